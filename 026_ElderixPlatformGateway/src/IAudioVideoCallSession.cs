@@ -85,7 +85,7 @@ namespace Elderix.PlatformGateway
         DateTime AnsweredTime { get; set; }
 
         /// <summary>Named values the routing code marks the call with.</summary>
-        ConcurrentDictionary<string, string> Tags { get; }
+        ConcurrentDictionary<string, string> Tags { get; set; }
 
         /// <summary>The call's SIP/channel headers and variables.</summary>
         Dictionary<string, string> CustomHeaders { get; set; }
@@ -140,6 +140,36 @@ namespace Elderix.PlatformGateway
         void Answer();
 
         Task EstablishOutbound(string destination, CallOriginateOptions options);
+
+        /// <summary>
+        /// Places the leg callId to the destination with the caller's number and name; the files play
+        /// once it answers, and each "name=value" of variablesToExport goes with the leg.
+        /// </summary>
+        Task EstablishOutbound(string callId, string destination, bool isExternal, int timeoutMs, string callerName, string callerNumber,
+            bool waitForAnswer, List<string> filesToPlayAfterAnswered, List<string> variablesToExport);
+
+        /// <summary>Calls the destination as a new leg newCallId that joins this call's conference; answers the new leg's id.</summary>
+        Task<string> Invite(string destination, jaltaRen.Lookup.DeviceTypes deviceType, string newCallId, string fromNumber, string fromName, int timeoutMs);
+
+        /// <summary>Calls the destination from this call's party while the call itself waits.</summary>
+        Task ConsultationCall(string callerNumber, string callerName, string destination, int timeoutMs);
+
+        /// <summary>Calls a supervisor who listens to (or coaches) this call at the level given.</summary>
+        Task SilentMonitor(string destination, global::jaltaRen.Common.SilentMonitorLevel level, string callerName, string callerNumber, int timeoutMs, string supervisorCallId);
+
+        /// <summary>Completes when the call has been silent for the time given.</summary>
+        Task ListenForSilence(int silenceTimeoutMs);
+
+        /// <summary>The known device the call was placed to.</summary>
+        Guid KnownDeviceToUri { get; set; }
+        /// <summary>The line number and the name of the station that answered.</summary>
+        string StationLineNumber { get; set; }
+        string StationPhoneName { get; set; }
+        /// <summary>The other party's short directory number (without the dial plan's host).</summary>
+        string OtherPartyDirectoryNumber { get; set; }
+
+        /// <summary>Ends what the session holds: its subscriptions.</summary>
+        void Dispose();
 
         void CancelBridge();
 

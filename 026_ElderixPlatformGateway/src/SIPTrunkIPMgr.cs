@@ -174,6 +174,15 @@ namespace Elderix.PlatformGateway
             return selectedTrunkIP;
         }
 
+        /// <summary>Every trunk address of the media server, in the order its IPAddress lists them; none for a server not loaded.</summary>
+        public static List<string> GetAllIPsForMediaServer(Guid mediaId)
+        {
+            List<SIPTrunk> trunks;
+            return mSipTrunkIPs.TryGetValue(mediaId, out trunks)
+                ? trunks.Select(t => t.IPAddress).ToList()
+                : new List<string>();
+        }
+
         public static int GetRetryCount(Guid mediaId)
         {
             int retryCount = 0;

@@ -87,7 +87,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
             // The customer leg is held before the agent leg is released below, so the caller is
             // not cut off while the transfer is set up.
-            await transferedConversation.VoiceActions.HoldCall(transferedConversation.MediaRecord, HoldTypes.OriginationHold);
+            await transferedConversation.VoiceActions.HoldCall(transferedConversation.MediaRecord, HoldTypes.OriginationHold, 60000);
 
             var agentConversation = mConversationMgr.GetConversation(releasingLeg);
             var callLegId = transferedConversation.VoiceConversationSession.CallId;

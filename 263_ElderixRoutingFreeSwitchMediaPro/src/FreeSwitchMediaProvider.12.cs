@@ -61,7 +61,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 // the call is then treated as an external caller.
                 var agents = mConfigProvider.Employees.Query(_ =>
                 {
-                    return _.Where(x => x.Dialable.Equals(call.FromUri) || x.LineURI.Equals(call.FromUri)).ToList();
+                    return _.Where(x => x.Reporting.Equals(call.FromUri) || x.LineURI.Equals(call.FromUri)).ToList();
                 });
 
 
@@ -84,7 +84,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 // Find media server with the incoming Sip Address (IP:Port) of Call
                 try
                 {
-                    var mediaServers = mConfigProvider.SIPMediaServers.Query<List<SIPMediaServer>>(entity => entity.OfType<SIPMediaServer>().Where(m => m.SipUri == call.ToUri).ToList());
+                    var mediaServers = mConfigProvider.SIPMediaServers.Query<List<SIPMediaServer>>(entity => entity.OfType<SIPMediaServer>().Where(m => IsValidEndpoint(m, call.ToUri)).ToList());
 
                     // Several media servers can share one SipUri. In that case the server whose
                     // IPAddress equals the call's origin server wins, and if none matches,
@@ -159,7 +159,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         // If running in 2013 Migration (listener media server is pointing to EMS, all other media server types are pointing to FS)
                         // we need to find the workflow indirectly relating thru the Queue, else, in 2014 R1 or up, the IncomingSipAddress is a unique endpoint 
                         // thus the media server, which means we should be able to get the workflow directly
-                        inBoundWorkflow = mConfigProvider.Workflows.Query<Callflow>(_ => _.FirstOrDefault(x => x.ID == queue.FKInboundCallflow));
+                        inBoundWorkflow = mConfigProvider.Workflows.Query<Callflow>(_ => _.FirstOrDefault(x => x.ID == queue.FKMediaWorkflow));
                     }
                     else
                     {

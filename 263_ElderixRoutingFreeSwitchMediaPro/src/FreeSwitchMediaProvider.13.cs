@@ -119,7 +119,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
         {
             // Only the first Endpoint device is considered. A missing device or empty id leaves
             // AgentId unchanged.
-            var answeringDevice = conversationEvent.DeviceIds.FirstOrDefault(dIds => dIds.DeviceType == DeviceType.Endpoint);
+            var answeringDevice = conversationEvent.DeviceIds.FirstOrDefault(dIds => dIds.DeviceType == DeviceType.EndPoint);
             if (answeringDevice != null && !string.IsNullOrEmpty(answeringDevice.Id))
             {
                 //get siteId of the conversation
@@ -148,10 +148,10 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 CallId = c.ConnectionID.CallId,
                 FromName =
                     c.DeviceIds.FirstOrDefault(
-                        dIDs => dIDs.DeviceType == DeviceType.FromDevice)?.CLID,
+                        dIDs => dIDs.DeviceType == DeviceType.CallingDevice)?.CLID,
                 FromUri =
                     c.DeviceIds.FirstOrDefault(
-                        dIDs => dIDs.DeviceType == DeviceType.FromDevice)?.Id,
+                        dIDs => dIDs.DeviceType == DeviceType.CallingDevice)?.Id,
                 ToName = string.Empty,
                 ToOriginatingUri =
                     c.DeviceIds.FirstOrDefault(
@@ -183,7 +183,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
             }
 
             // Sessions rebuilt here start in the Communicating state.
-            call.CallState = DeviceState.Communicating;
+            call.CallState = DeviceState.ACTIVE;
 
             // retrieve loggingToken after FromUri and ToUri are set
             call.LoggingToken = GetRedirectToken(call);

@@ -499,7 +499,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                             if (conv.MediaRecord.GetVariableData<Guid>("<<CallbackReferenceId>>") != Guid.Empty)
                                             {
                                                 var clientName = conv.MediaRecord.GetVariableData<string>("<<CallbackClientName>>");
-                                                callerId = $"{Resources.CallbackText} - {clientName}";
+                                                callerId = $"{(global::Elderix.Routing.Common.Properties.Resources.CallbackText)} - {clientName}";
                                             }
 
                                         }
@@ -508,7 +508,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                             if (otherConv.MediaRecord.GetVariableData<Guid>("<<CallbackReferenceId>>") != Guid.Empty)
                                             {
                                                 var clientName = otherConv.MediaRecord.GetVariableData<string>("<<CallbackClientName>>");
-                                                otherCallerId = $"{Resources.CallbackText} - {clientName}";
+                                                otherCallerId = $"{(global::Elderix.Routing.Common.Properties.Resources.CallbackText)} - {clientName}";
                                             }
                                             
                                         }

@@ -443,7 +443,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         var helperConversation = mConversationMgr.GetConversation(helperCallID, false);
                         // If the helper conversation is no longer found, the exception is logged
                         // by the catch block below and no hangup takes place.
-                        helperConversation.VoiceConversationSession.Hangup(helperCallID);
+                        helperConversation.VoiceConversationSession.Hangup(helperCallID, HangupCause.NormalClearing);
                     }
                     else
                     {

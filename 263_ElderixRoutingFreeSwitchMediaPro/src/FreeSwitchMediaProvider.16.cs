@@ -74,7 +74,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             if (mThrottleCallBackDelayInSeconds > 0)
                             {
                                 // Get count from CallbackRequests Entity/DB
-                                int totalCount = mReportingProvider.CallbackApiProxy.GetTotalCallBackRequestCount();
+                                int totalCount = mReportingProvider.CallbackApiProxy.GetTotalCallBackRequestCount(ms.SiteRefId);
                                 // Update with the count in the Dialer...
                                 lock (mSyncOutboundWfStart)
                                 {
@@ -89,7 +89,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                     // An empty callback table skips the evaluation, but the delay
                                     // below still runs. A dialer with nothing to do still costs
                                     // one full delay per pass.
-                                    EvaluateOutboundWfToStart(ms, dialer.Value);
+                                    EvaluateOutboundWfToStart(ms, dialer.Value, false);
                                 }
                                 // Delay - do not Spin; Check the delay...
                                 try
@@ -114,7 +114,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                 // With a zero delay there is no count lookup and no per-dialer
                                 // wait. Each pass evaluates directly, and the only pacing left is
                                 // the 5 s sleep after the foreach.
-                                EvaluateOutboundWfToStart(ms, dialer.Value);
+                                EvaluateOutboundWfToStart(ms, dialer.Value, false);
                             }
                         }
                     }
@@ -211,7 +211,10 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
             {
                 // An exception anywhere in the load or the loop is logged and ends the recovery
                 // for all remaining records.
-                IQueryable<tblAction_VWM_CallbackRequest> recordsBeforeStartUpphoneNumber = mReportingProvider.CallbackApiProxy.GetAllHPiQ();
+                // The callback service answers one site at a time: the sites of the SIP media servers are asked in turn.
+                IQueryable<tblAction_VWM_CallbackRequest> recordsBeforeStartUpphoneNumber = GetSipMediaServers().Select(m => m.SiteRefId).Distinct()
+                    .SelectMany(siteId => mReportingProvider.CallbackApiProxy.GetAllHPiQ(siteId) ?? Enumerable.Empty<tblAction_VWM_CallbackRequest>().AsQueryable())
+                    .ToList().AsQueryable();
                 if (recordsBeforeStartUpphoneNumber != null && recordsBeforeStartUpphoneNumber.Count() > 0)
                 {
                     Logger.Log(Level.Info, "HPiQSipTrace - Loaded [{0}] HPiQRecords.", recordsBeforeStartUpphoneNumber.Count());

@@ -29,6 +29,7 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using static Elderix.Routing.Common.Providers.WorkflowProvider;
 using jaltaRen.Framework.Common.Utils;
 using Polly;
+using Polly.Retry;
 
 
 namespace Elderix.Routing.FreeSwitch.MediaProvider
@@ -69,19 +70,19 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 throw new MediaProviderInvalidDestinationException($"Conference failed - Invalid Destination: [{destination}]", string.Empty, destination);
             }
 
-            await PlayPrompt(mediaRecord, CallLeg.Answered, false, preConnectPromptId);
+            await PlayPrompt(mediaRecord, CallLeg.Answered, false, preConnectPromptId, false);
 
             // A non-empty callback reference marks a callback call. The exported callback
             // caller-number variable is reset to an empty value before the outbound leg is placed.
             if (mediaRecord.GetVariableData<Guid>("<<CallbackReferenceId>>") != Guid.Empty)
             {
                 Logger.Log(Level.Trace, "{0} CallBackRequest - Clearing Variable [{1}] - CallID: [{2}]", this, FreeSwitchEventKeys.ElderixCallBackRequestCallerNumber.ToString(), callSession.VoiceConversationSession.CallId);
-                callSession.VoiceConversationSession.Connection.ExportChannelVariable(string.Format("{0}={1}", FreeSwitchEventKeys.ElderixCallBackRequestCallerNumber, string.Empty), callSession.VoiceConversationSession.CallId);
+                ((FreeswitchAudioVideoCallSession)callSession.VoiceConversationSession).Connection.ExportChannelVariable(string.Format("{0}={1}", FreeSwitchEventKeys.ElderixCallBackRequestCallerNumber, string.Empty), callSession.VoiceConversationSession.CallId);
             }
 
             // The greeting prompt files are passed to EstablishOutbound along with the outbound
             // leg.
-            List<string> filePaths = GetPromptsToPlay(mediaRecord, greetingPromptId, routingLanguage).Select(pm => pm.GetFullPath()).ToList();
+            List<string> filePaths = GetPromptsToPlay(mediaRecord, greetingPromptId, routingLanguage, false).Select(pm => pm.GetFullPath()).ToList();
 
             var mediaID = mediaRecord.GetVariableData<Guid>("<<MediaId>>");
             var initialOutbound = new List<string>();
@@ -131,7 +132,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     await callSession.VoiceConversationSession.EstablishOutbound(destCallID, destinationAddress, false, switchTimeout, callerName, callerNumber, true, filePaths, initialOutbound);
                 }
 
-                await PlayPrompt(mediaRecord, CallLeg.Answered, false, connectingToCustomerPromptId);
+                await PlayPrompt(mediaRecord, CallLeg.Answered, false, connectingToCustomerPromptId, false);
 
                 // Blocks the thread rather than awaiting, holding the bridge until the longest
                 // prompt duration has elapsed.
@@ -151,7 +152,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 if (mediaRecord.GetVariableData<Guid>("<<CallbackReferenceId>>") != Guid.Empty)
                 {
                     string callBackClientName = mediaRecord.GetVariableData<string>("<<CallbackClientName>>");
-                    string calleeSipToName = $"{Resources.CallbackText} - {callBackClientName}";
+                    string calleeSipToName = $"{(global::Elderix.Routing.Common.Properties.Resources.CallbackText)} - {callBackClientName}";
                     (callSession.VoiceConversationSession as FreeswitchAudioVideoCallSession).UpdateCalleeSipToHeader(FSHelper.GetDeviceNumber(destinationAddress), calleeSipToName);
                     (destCallSession as FreeswitchAudioVideoCallSession).UpdateCalleeSipToHeader(FSHelper.GetDeviceNumber(destinationAddress), calleeSipToName);
                     string sipToUser = "";

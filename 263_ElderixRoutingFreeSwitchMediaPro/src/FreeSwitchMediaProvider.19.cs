@@ -318,7 +318,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         }))
                         {
                             callerNumber = mediaRecord.GetVariableData<string>("<<CallbackClientNumber>>");
-                            callerName = $"{Elderix.Routing.Common.Properties.Resources.CallbackText} - {callerName}";
+                            callerName = $"{(global::Elderix.Routing.Common.Properties.Resources.CallbackText)} - {callerName}";
                             Logger.Log(Level.Info,
                                 "{0} CallBackRequest - Setting Variable [{1}={2}] - CallID: [{3}]", this,
                                 FreeSwitchEventKeys.ElderixCallBackRequestCallerNumber.ToString(), callerNumber,
@@ -374,8 +374,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         if (destinationDeviceType == DeviceTypes.NativePhone && !string.IsNullOrEmpty(supervisorNativePhone.VoiceConversationSession.SpecialDestinationDnChannelID))
                         {
                             var specialDNSession = mConversationMgr.GetConversation(
-                                supervisorNativePhone.VoiceConversationSession.SpecialDestinationDnChannelID,
-                                findSwitchConverstions: false);
+                                supervisorNativePhone.VoiceConversationSession.SpecialDestinationDnChannelID);
                             if (specialDNSession != null)
                             {
                                 // We need to specially update conversation contexts here to handle the special case of a 

@@ -47,7 +47,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 // those threads to reach Stopped.
                 mRun = true;
                 await base.Start();
-                ReportDataToEnterprise(isStart: true, isStop: true);
+                ReportDataToEnterprise(resetSessionCount: true, resetEngineCount: true);
                 // A new token source on each start, created before the throttle thread starts;
                 // Stop cancels it to end that thread.
                 mThrottleCallBackRequestsThreadCancelTokenSource = new CancellationTokenSource();
@@ -82,7 +82,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 // for this subscriber, so the report and alarm check are done here as well.
                 if (mRealtimeProvider.ProviderManager.IsConnected)
                 {
-                    ReportDataToEnterprise(isStart: true, isStop: true);
+                    ReportDataToEnterprise(resetSessionCount: true, resetEngineCount: true);
                     CheckAndSetConcurrentCallsAlarm(PlatformType.SIP, false);
                 }
 
@@ -161,7 +161,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 GetSipMediaServers().ForEach(OnSipMediaServerFound);
 
                 observer = mConfigProvider.Workflows.AsChildPropertyObservable()
-                    .Where(p => p.EventType == PropertyChangedEventType.ResetOutboundDialer).Subscribe(OnCallflowChanged);
+                    .Where(p => p.PropertyName == "SimultaneousCalls" || p.PropertyName == "ContinuouslyExecute").Subscribe(OnCallflowChanged);
                 // The dialer is reset once at start, after the subscription that resets it on
                 // later workflow changes is created.
                 ResetOutboundDialer();
@@ -203,7 +203,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
             mFreeSwitchPlatform.MediaEndpoints.ForEach(item => item.Value.ForEach(ep => ep.Stop().Wait()));
             mFreeSwitchPlatform.MediaEndpoints.Clear();
             mFreeSwitchPlatform.Shutdown().Wait();
-            ReportDataToEnterprise(isStart: true, isStop: true);
+            ReportDataToEnterprise(resetSessionCount: true, resetEngineCount: true);
             CheckAndSetConcurrentCallsAlarm(PlatformType.SIP, false);
             CancelToken(mCallBackAuditCancelTokenSource);
             CancelToken(auditFsReadinessTokenCancelTokenSource);

@@ -233,7 +233,8 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
                 // Caller and callee details are captured before and after Hold so the log shows
                 // how the held party changed.
-                success = await callSession.VoiceConversationSession.Hold(holdingCallLeg, deviceActionPerformer);
+                await callSession.VoiceConversationSession.Hold(holdingCallLeg, deviceActionPerformer);
+                success = true;
 
                 if (heldParty != null)
                 {
@@ -276,19 +277,19 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     if (mediaRecord == null)
                     {
                         var agent = mEntityCache.GetDevice<Agent>(callSession.AgentId);
-                        MediaServerBase mediaServer = null;
+                        MediaServerBase agentMediaServer = null;
                         if (agent == null)
                         {
                             Log(Level.ERROR, callSession, "Could not find agent from callSession AgentId {0}", callSession.AgentId);
-                            mediaServer = mEntityCache.GetDevice<MediaServerBase>(callSession.MediaRecord.GetVariableData<Guid>("<<MediaId>>"));
+                            agentMediaServer = mEntityCache.GetDevice<MediaServerBase>(callSession.MediaRecord.GetVariableData<Guid>("<<MediaId>>"));
                         }
                         else
                         {
-                            mediaServer = agent.GetMediaServer() as MediaServerBase;
+                            agentMediaServer = agent.GetMediaServer() as MediaServerBase;
                         }
-                        // If neither the agent nor its media server is found, mediaServer can be
+                        // If neither the agent nor its media server is found, agentMediaServer can be
                         // null when it is passed in here.
-                        mediaRecord = GetOrCreateMediaRecord(mediaServer, callSession.VoiceConversationSession, false);
+                        mediaRecord = GetOrCreateMediaRecord(agentMediaServer, callSession.VoiceConversationSession, false);
                     }
 
                     newCallSession = mConversationMgr.CreateConversation(hc, this, mediaRecord, true);

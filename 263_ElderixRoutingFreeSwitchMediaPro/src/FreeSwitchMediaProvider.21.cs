@@ -78,7 +78,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         // seen wins. Its tags are copied onto this session further down.
                         if (otherCall.VoiceConversationSession.Tags.ContainsKey("TransferringParties"))
                         {
-                            transferringParties = otherCall.VoiceConversationSession.Tags;
+                            transferringParties = new Dictionary<string, string>(otherCall.VoiceConversationSession.Tags);
                         }
 
                         // A ringing conversation is hung up and removed instead of held. Holding
@@ -403,9 +403,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                                                                        callSession.VoiceConversationSession.ToOriginatingUri,
                                                                                        Details != null ? Details.DeviceIds.FirstOrDefault(d => d.DeviceType == DeviceType.Telephone).Id : callSession.VoiceConversationSession.ToUri,
                                                                                        agentLegCallId,
-                                                                                       (SIPMediaServer)meidaServer,
-                                                                                       receiveRTP: false,
-                                                                                       initOutboundGateway: true);
+                                                                                       (SIPMediaServer)meidaServer);
                                 var newConversation = mConversationMgr.CreateConversation(otherSession, callSession.VoiceActions, callSession.MediaRecord, false);
                                 SetMusicOnHold(otherSession, callSession.MediaRecord);
                                 newConversation.AgentId = actionPerformerId;

@@ -152,7 +152,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             conversation2.VoiceConversationSession.ActionPerformerDN;
                             // Matches the first cached queue whose Uri is contained in the target
                             // URI.
-                            var queueBase = this.mEntityCache.GetDevice<QueueBase>(inqueue => toURI.Contains(inqueue.Uri));
+                            var queueBase = this.mEntityCache.GetDevice<QueueBase>(inqueue => toURI.Contains(inqueue.Dialable));
 
                             if (queueBase != null)
                             {

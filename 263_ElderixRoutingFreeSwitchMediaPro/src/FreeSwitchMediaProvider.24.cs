@@ -9,6 +9,7 @@ using Elderix.PlatformGateway;
 using Elderix.PlatformGateway.Freeswitch;
 using Elderix.PlatformGateway.Messaging;
 using Elderix.Routing.Common;
+using Elderix.Routing.Common.Logging;
 using Elderix.Routing.Common.MediaProviders;
 using Elderix.Routing.Common.WorkflowExtensions;
 using Elderix.Routing.Workflow.Common.Media;
@@ -269,6 +270,46 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 IAcdConversation conversation = origination.Provider.mConversationMgr.GetConversation(CallSetup.call.CallId, false);
                 if (conversation != null && conversation.VoiceConversationSession != null)
                     conversation.VoiceConversationSession.Hangup(true, false, HangupCause.None, false);
+            }
+        }
+
+        /// <summary>
+        /// An existing call offered to an agent (OfferRequestToTransferExistingCall): on the agent's
+        /// acknowledgement TransferPendingAgentAnswer places the call, and it completes tcs; no
+        /// acknowledgement within five seconds completes it false.
+        /// </summary>
+        private sealed class TransferOfferContext
+        {
+            public FreeSwitchMediaProvider Provider;
+            public IAcdConversation conversation;
+            public string callId;
+            public Guid agentId;
+            public string destination;
+            public IAcdConversation otherPartyConversation;
+            public IAudioVideoCallSession newCall;
+            public IMediaRecord newMediaRecordForMakeCall;
+            public IAcdConversation agentConversation;
+            public string callerName;
+            public string callerNumber;
+            public List<string> variablesToExport;
+            public bool actionPerformedByConversationOwner;
+            public Guid toDevice;
+            public IMediaRecord mediaRecord;
+            public Guid media;
+            public bool isMakeCallSuccessful;
+            public TaskCompletionSource<bool> tcs;
+
+            internal void ConfigureOfferRequest(TaskRequestConfigurator<WorkItemOfferRequest> contextCallback)
+            {
+                contextCallback.Handle<WorkItemOfferResponse>(HandleOfferAck);
+                contextCallback.HandleTimeout(TimeSpan.FromSeconds(5), () => tcs.TrySetResult(false));
+            }
+
+            internal void HandleOfferAck(WorkItemOfferResponse arg)
+            {
+                Provider.TransferPendingAgentAnswer(conversation, callId, agentId, destination, otherPartyConversation, newCall,
+                    newMediaRecordForMakeCall, agentConversation, callerName, callerNumber, variablesToExport, isMakeCallSuccessful,
+                    actionPerformedByConversationOwner, tcs, toDevice, mediaRecord, media).LogExceptions();
             }
         }
 

@@ -235,8 +235,8 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             // values set above.
                             if (!string.IsNullOrEmpty(session.VoiceConversationSession.SpecialDestinationDnChannelID))
                             {
-                                AgentNumber = FSHelper.GetDeviceNumber(callingLeg.VoiceConversationSession.Connection.GetVariable("channel_name", callingLeg.ConversationId));
-                                AgentName = FSHelper.GetDeviceNumber(calledLeg.VoiceConversationSession.Connection.GetVariable("channel_name", calledLeg.ConversationId));
+                                AgentNumber = FSHelper.GetDeviceNumber(((FreeswitchAudioVideoCallSession)callingLeg.VoiceConversationSession).Connection.GetVariable("channel_name", callingLeg.ConversationId));
+                                AgentName = FSHelper.GetDeviceNumber(((FreeswitchAudioVideoCallSession)calledLeg.VoiceConversationSession).Connection.GetVariable("channel_name", calledLeg.ConversationId));
                                 ((FreeswitchAudioVideoCallSession)calledLeg.VoiceConversationSession).UpdateCallerFromHeader(AgentNumber, string.Empty);
                                 ((FreeswitchAudioVideoCallSession)calledLeg.VoiceConversationSession).UpdateCalleeSipToHeader(AgentName, string.Empty);
                                 ((FreeswitchAudioVideoCallSession)callingLeg.VoiceConversationSession).UpdateCallerFromHeader(AgentNumber, string.Empty);
@@ -278,7 +278,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             {
                                 // Setting the variable with no value clears the caller-name
                                 // override that was set before the bridge after a swap hold.
-                                callingLeg.VoiceConversationSession.Connection.SetVariable(string.Format("{0}", FreeSwitchEventKeys.ElderixCustomUseCallerNameAndNumber), callingLeg.VoiceConversationSession.CallId);
+                                ((FreeswitchAudioVideoCallSession)callingLeg.VoiceConversationSession).Connection.SetVariable(string.Format("{0}", FreeSwitchEventKeys.ElderixCustomUseCallerNameAndNumber), callingLeg.VoiceConversationSession.CallId);
                                 callingLeg.VoiceConversationSession.HasSwapHoldBeenPerformed = false;
                             }
                             // A consult to a special device such as a route point leaves a
@@ -434,7 +434,6 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             x =>
                             {
                                 x.SetTimeout(TimeSpan.FromSeconds(ringTimeLimit));
-                                x.serverIndependentOriginator();
                             });
 
                         // The calling leg is marked Transferring and the called leg Alerting. Both

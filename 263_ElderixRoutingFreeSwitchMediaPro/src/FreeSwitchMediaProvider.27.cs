@@ -83,15 +83,15 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     // We need to update the Agent's call as well as the other party's call such that they are
                     // not affected by the Max Consecutive of Send Retries when trying to xfer the call (and failing due to Max Retries Exceeded)
                     // We can SkipTagUpdateForSendRetry since we are only checking for the InProgressTransfer tag once we process the Agent Hangup....
-                    AddTag(conversation.MediaRecord, InProgressTransferring, newCall.CallId, skipTagUpdateForSendRetry: true);
+                    AddTag(conversation.MediaRecord, InProgressTransferring, newCall.CallId);
                     // Both legs are tagged before MakeCall so that send-retry limits do not count
                     // a failing transfer against either call. The tags are removed again on
                     // success or in the finally block.
-                    AddTag(agentConversation.MediaRecord, InProgressTransferring, newCall.CallId, skipTagUpdateForSendRetry: true);
+                    AddTag(agentConversation.MediaRecord, InProgressTransferring, newCall.CallId);
 
                     //Issue the MakeCall. It'll get intercepted by MakeCallForAgent, which ends up doing a call transfer.
                     await conversation.VoiceActions.MakeCall(newMediaRecordForMakeCall, destination,
-                        false, 60000, callerName: callerName, callerNumber: callerNumber, true, callVariables: variablesToExport, sendRings: false);
+                        false, 60000, callerName, callerNumber, true, variablesToExport);
 
 
                     isMakeCallSuccessful = true;
@@ -176,7 +176,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         if (conversation.VoiceConversationSession.FromUri == releasingDevice)
                         {
                             Log(Level.Warn, conversation, "Customer hung up before the call was transferred");
-                            (conversation.VoiceActions as IInteractiveActions).HangUp(newMediaRecordForMakeCall, disconnectCallTimeout: 60000);
+                            (conversation.VoiceActions as IInteractiveActions).HangUp(newMediaRecordForMakeCall, 60000);
                         }
                         else
                         {

@@ -12,6 +12,7 @@ using System;
 using System.Activities;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Elderix.Routing.Workflow.Common.Variable;
 
 
 namespace Elderix.Routing.FreeSwitch.MediaProvider
@@ -39,7 +40,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
             {
                 return;
             }
-            Guid mediaId = mediaRecord.GetVariableData<Guid>(WellKnownKeys.MediaId);
+            Guid mediaId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.MediaId);
             QueueBase queue = mConfigProvider.GetQueueBasedOnDialable(destination, mediaId);
             DeviceTypes deviceType;
             // Only the device type is used here; the resolved address itself is discarded.
@@ -75,7 +76,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
                 // Dials with a 60000 timeout, keeping the record's caller name and ANI and passing
                 // on the variables listed for export.
-                await conv.VoiceActions.MakeCall(mediaRecord, destination, false, 60000, mediaRecord.GetVariableData<string>(WellKnownKeys.CallerName), mediaRecord.GetVariableData<string>(WellKnownKeys.ANI), true, custData, false);
+                await conv.VoiceActions.MakeCall(mediaRecord, destination, false, 60000, mediaRecord.GetVariableData<string>(SystemVariableConstants.CallerName), mediaRecord.GetVariableData<string>(SystemVariableConstants.Ani), true, custData, false);
             }
         }
     }

@@ -27,6 +27,7 @@ using System.Reactive.Concurrency;
 using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Elderix.Routing.Workflow.Common.Variable;
 
 namespace Elderix.Routing.FreeSwitch.MediaProvider
 {
@@ -68,7 +69,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     // If this is an IVR transfer to an external number, convert the destination to E164.
                     if (isFromIvr && deviceType == DeviceTypes.ExternalDialNumber)
                     {
-                        var convertedDestination = E164PhoneNumberMgr.GetE164Destination(mediaRecord.GetVariableData<Guid>(RoutingNetwork.Common.MediaRecordKeys.MediaId), destination);
+                        var convertedDestination = E164PhoneNumberMgr.GetE164Destination(mediaRecord.GetVariableData<Guid>(SystemVariableConstants.MediaId), destination);
 
                         Logger.Log(Level.Warning, "TransferCall - From IVR - Converting Destination " + destination + " to " + convertedDestination + " - " + logCallId);
                         destination = convertedDestination;
@@ -85,7 +86,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     //SBC Transfer Scenario
                     if (string.IsNullOrEmpty(agentLegCallId) && isFromIvr && !IsDialPlan(deviceType) && fsVoiceConversation.Tags.ContainsKey(global::Elderix.PlatformGateway.Freeswitch.FSUtils.SupervisedTransferAgentLeg))
                     {
-                        await this.MakeCall(mediaRecord, destination, false, actionTimeout, mediaRecord.GetVariableData<string>(MediaRecordKeys.CallerName), mediaRecord.GetVariableData<string>(MediaRecordKeys.Ani), transferType == TransferTypes.Blind);
+                        await this.MakeCall(mediaRecord, destination, false, actionTimeout, mediaRecord.GetVariableData<string>(SystemVariableConstants.CallerName), mediaRecord.GetVariableData<string>(SystemVariableConstants.Ani), transferType == TransferTypes.Blind, null);
                         return;
                     }
 
@@ -95,7 +96,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         var agentConversation = mConversationMgr.GetConversation(fsVoiceConversation.Tags[global::Elderix.PlatformGateway.Freeswitch.FSUtils.ConsultingAgentCallId]);
                         if (agentConversation != null)
                         {
-                            await this.MakeCall(agentConversation.MediaRecord, destination, false, actionTimeout, mediaRecord.GetVariableData<string>(MediaRecordKeys.CallerName), mediaRecord.GetVariableData<string>(MediaRecordKeys.Ani), transferType == TransferTypes.Blind);
+                            await this.MakeCall(agentConversation.MediaRecord, destination, false, actionTimeout, mediaRecord.GetVariableData<string>(SystemVariableConstants.CallerName), mediaRecord.GetVariableData<string>(SystemVariableConstants.Ani), transferType == TransferTypes.Blind, null);
                             return;
                         }
                     }
@@ -145,7 +146,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         Logger.Log(Level.Info, "{0} - Transfer CallId [{0}] is not established, will use the other party call id [{1}] to perform the transfer", callSession.VoiceConversationSession.CallId, callSession.VoiceConversationSession.OtherPartyCallId);
                     }
 
-                    var mediaServerId = mediaRecord.GetVariableData<Guid>(RoutingNetwork.Common.MediaRecordKeys.MediaId);
+                    var mediaServerId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.MediaId);
                     var ms = mEntityCache.GetDevice<MediaServerBase>(mediaServerId);
 
                     destinationAgent = mConfigProvider.GetAgentBySipAddress(callSession.VoiceConversationSession.FromUri, ms.SiteRefId);
@@ -181,7 +182,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     // Update Agent with new id to indicate being transferred
                     if (!IsDialPlan(deviceType))
                     {
-                        siteId = mediaRecord.GetVariableData<Guid>(RoutingNetwork.Common.MediaRecordKeys.SiteId);
+                        siteId = mediaRecord.GetVariableData<Guid>(SystemVariableConstants.SiteId);
                         destinationAgent = mConfigProvider.GetAgentBySipAddress(destination, siteId);
                         if (destinationAgent != null)
                         {
@@ -235,7 +236,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         var fromName = callSession.VoiceConversationSession.ActionPerformedByConversationOwner ? callSession.VoiceConversationSession.FromName : callSession.VoiceConversationSession.ToName;
                         if (destinationConversation == null)
                         {
-                            var siteId2 = callSession.MediaRecord.GetVariableData<Guid>(RoutingNetwork.Common.MediaRecordKeys.MediaId);
+                            var siteId2 = callSession.MediaRecord.GetVariableData<Guid>(SystemVariableConstants.MediaId);
                             var toUri = callSession.VoiceConversationSession.ToUri;
 
                             // An outbound session uses its own call id as the agent leg. Any other
@@ -251,7 +252,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                 Logger.Log(this, Level.Info, "Setting AgentLeg as [{0}] this is a outbound dialer that reached an agent and the agent is transferring the call", callSession.VoiceConversationSession.CallId);
                             }
                             var voiceConversation = CreateOutboundAudioVideoCallSession(otherPartyCallId, callSession.VoiceConversationSession.CallId,
-                                callSession.VoiceConversationSession.FromHostIP, fromName, callSession.MediaRecord.GetVariableData<string>(MediaRecordKeys.Ani) ?? fromUri, callSession.VoiceConversationSession.ToOriginatingUri, toUri,
+                                callSession.VoiceConversationSession.FromHostIP, fromName, callSession.MediaRecord.GetVariableData<string>(SystemVariableConstants.Ani) ?? fromUri, callSession.VoiceConversationSession.ToOriginatingUri, toUri,
                                 string.IsNullOrEmpty(agentLegCallIdToUseForOutBound) ? callSession.VoiceConversationSession.CallId : callSession.VoiceConversationSession.AgentLegCallId,
                                 mEntityCache.GetDevice<MediaServerBase>(siteId2) as SIPMediaServer);
 
@@ -264,7 +265,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             }
 
 
-                            voiceConversation.LoggingToken = callSession.MediaRecord.GetVariableData<Token>(RoutingNetwork.Common.MediaRecordKeys.TokenId);
+                            voiceConversation.LoggingToken = callSession.MediaRecord.GetVariableData<Token>(SystemVariableConstants.TokenId);
                             voiceConversation.CallState = DeviceState.Connecting;
                             mediaRecordOutbound = this.GetOrCreateMediaRecord(mEntityCache.GetDevice<MediaServerBase>(siteId2), voiceConversation);
 
@@ -331,8 +332,8 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                     //trasnferring the call
                                     AddTag(customerConversation.MediaRecord, sRogueCallId, destinationConversation.VoiceConversationSession.OtherPartyCallId);
                                 }
-                                PublishWorkItemCompleted(callSession, mediaRecord.GetVariableData<string>(MediaRecordKeys.Ani), WorkItemCompletedReason.TransferredToAgent);
-                                await this.MakeCall(mediaRecordOutbound, destination, false, actionTimeout, mediaRecord.GetVariableData<string>(MediaRecordKeys.CallerName), mediaRecord.GetVariableData<string>(MediaRecordKeys.Ani), transferType == TransferTypes.Blind);
+                                PublishWorkItemCompleted(callSession, mediaRecord.GetVariableData<string>(SystemVariableConstants.Ani), WorkItemCompletedReason.TransferredToAgent);
+                                await this.MakeCall(mediaRecordOutbound, destination, false, actionTimeout, mediaRecord.GetVariableData<string>(SystemVariableConstants.CallerName), mediaRecord.GetVariableData<string>(SystemVariableConstants.Ani), transferType == TransferTypes.Blind, null);
                                 return;
                             }
                         }
@@ -381,7 +382,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         // Without one, execution falls through to the normal transfer below.
                         if (!string.IsNullOrEmpty(callerNumber))
                         {
-                            Logger.Log(this, Level.Info, "Blind Transfer Customer CallId [{0}] CallerName [{1}] CallerNumber [{2}] Destination [{3}]", customerConversation.MediaRecord.GetVariableData<Guid>(RoutingNetwork.Common.MediaRecordKeys.GlobalCallId), callerName, callerNumber, destination);
+                            Logger.Log(this, Level.Info, "Blind Transfer Customer CallId [{0}] CallerName [{1}] CallerNumber [{2}] Destination [{3}]", customerConversation.MediaRecord.GetVariableData<Guid>(SystemVariableConstants.GlobalCallId), callerName, callerNumber, destination);
                             AddTag(customerConversation.MediaRecord, sCompleteTransferFromPhone, otherPartyCallId);
                             var var = string.Format("{0} true", FreeSwitchEventKeys.ElderixCustomConsulationTransfer);
                             // The consultation flag is set on both the agent leg and this
@@ -393,14 +394,14 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             AddTag(customerConversation.MediaRecord, FSUtils.SupervisedTransferCustomerLeg, agentLegCallId);
                             AddTag(mediaRecordOutbound, FSUtils.SupervisedTransferCustomerLeg, agentLegCallId);
 
-                            PublishWorkItemCompleted(callSession, mediaRecord.GetVariableData<string>(MediaRecordKeys.Ani), WorkItemCompletedReason.TransferredToAgent);
-                            await this.MakeCall(mediaRecordOutbound, destination, false, actionTimeout, callerName, callerNumber, transferType == TransferTypes.Blind);
+                            PublishWorkItemCompleted(callSession, mediaRecord.GetVariableData<string>(SystemVariableConstants.Ani), WorkItemCompletedReason.TransferredToAgent);
+                            await this.MakeCall(mediaRecordOutbound, destination, false, actionTimeout, callerName, callerNumber, transferType == TransferTypes.Blind, null);
                             return;
                         }
                     }
                     else if (!IsDialPlan(deviceType) && !string.IsNullOrEmpty(agentLegCallId) && customerConversation != null)
                     {
-                        Logger.Log(this, Level.Info, "Supervised Transfer Customer CallId  [{0}] Destination [{1}]", customerConversation.MediaRecord.GetVariableData<Guid>(RoutingNetwork.Common.MediaRecordKeys.GlobalCallId), destination);
+                        Logger.Log(this, Level.Info, "Supervised Transfer Customer CallId  [{0}] Destination [{1}]", customerConversation.MediaRecord.GetVariableData<Guid>(SystemVariableConstants.GlobalCallId), destination);
                     }
 
                     await Transfer(fsVoiceConversation.CallId, transferType, destinationAddress, otherPartyCallId,

@@ -306,7 +306,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 // cancel/reject processing is skipped.
                 if (!freeswitchSession.ForceCancelInvite)
                 {
-                    var reason = ex.GetFailureReasonFromException();
+                    var reason = global::Elderix.Routing.Common.CommonHelper.GetFailureReasonFromException(ex);
                     Logger.Log(Level.Warning, "Consumption of AddDeviceToConference is returning [{0}] for exception type [{1}] - CorrelationId [{2}]", reason, ex.GetType(), context.Message.CorrelationId);
                     // A busy cause while the call is already in conference still counts as a
                     // success, because the call itself carries on as a conference.
@@ -370,13 +370,13 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
         private async Task<bool> IsDestinationAlreadyPartOfConference(IAudioVideoCallSession voiceConversationSession, string destNumber)
         {
-            var session = voiceConversationSession as IAudioVideoCallSession;
+            var session = voiceConversationSession as FreeswitchAudioVideoCallSession;
             // Only conference sessions can already contain the participant. Membership is matched
-            // against participants' UserAccountId.
-            if (session.IsConference)
+            // against participants' numbers.
+            if (session != null && session.IsInConference)
             {
-                var participants = await session.GetConferenceParticipants();
-                return participants.Select(p => p.UserAccountId).Contains(destNumber);
+                var participants = await session.GetConferenceParticipantInfos();
+                return participants.Select(p => p.CallerNumber).Contains(destNumber);
             }
             return false;
         }

@@ -420,7 +420,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             // Transfer, and it returns the call ID actually used.
                             newCallId = OriginateCallToEndpointOrQueue(call, newCallId, message.To, message.From, mediaRecord, agent, agentCallId,
                                 WorkItemOfferRequestReason.Transfer, context.Message.ControlMessageType == ControlMessageType.BlindTransfer,
-                                callProgressedId: originateConv.VoiceConversationSession.OtherPartyCallId);
+                                customerCallId: originateConv.VoiceConversationSession.OtherPartyCallId);
                         }
                         else
                         {
@@ -495,7 +495,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                 // AggregateException, which the catch block unwraps.
                                 MakeCall(mr, FSHelper.GetDeviceNumber(ip), false,
                                     GetDefaultTransferTimeout(), transferCallerName, lineUriString,
-                                    tags: tag).Wait();
+                                    false, tag).Wait();
 
                                 mConversationMgr.GetConversation(newCallId);
 
@@ -532,7 +532,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             // A plain dial-plan call from an agent with no transfer under way. It
                             // is offered with no reason and is not treated as a callback.
                             newCallId = OriginateCallToEndpointOrQueue(call, newCallId, message.To, message.From,
-                                mediaRecord, agent, agentCallId, WorkItemOfferRequestReason.None, false, isCallBackCall: false);
+                                mediaRecord, agent, agentCallId, WorkItemOfferRequestReason.None, false);
 
                             // The caller header is rewritten to the originating number only for
                             // outbound legs placed by the conversation owner.
@@ -563,8 +563,8 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             // A supervised, non-blind flash-hook transfer. It is not awaited, and
                             // its continuation only logs and clears the called-device override.
                             Transfer(mediaRecord, Workflow.Common.Media.TransferTypes.FlashHookValue,
-                                FSHelper.GetDeviceNumber(ip), fromGateway: false, blind: false,
-                                    GetDefaultTransferTimeout(), replaces: false, isLastLeg: false, actionPerformedByConversationOwner: false).ContinueWith(x =>
+                                FSHelper.GetDeviceNumber(ip), false, false,
+                                    GetDefaultTransferTimeout(), false).ContinueWith(x =>
                                     {
                                         Log(Level.Debug, call, "Transfer ContinueWith Status [{0}]", x.Status);
                                         (call as FreeswitchAudioVideoCallSession).Connection.ExportChannelVariable($"{FreeSwitchEventKeys.ElderixCustomVariableOverrideCalledDevice}={string.Empty}", call.CallId);
@@ -616,22 +616,18 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     var request = new WorkItemOfferRequest(callId, agent.ID, message.To, TimeManager.CurrentTime);
                     mServiceBus.PublishRequestAsync(request, requestConfigurator =>
                     {
-                        // The task timeout (5 s) is shorter than the request timeout (6 s), so the
-                        // task side gives up first. The call is placed only from the
-                        // offer-response handler. If no offer response arrives, nothing is
-                        // dialled.
-                        requestConfigurator.TaskTimeout = TimeSpan.FromSeconds(5.0);
+                        // The call is placed only from the offer-response handler. If no offer
+                        // response arrives within 6 s, nothing is dialled.
                         requestConfigurator.Timeout = TimeSpan.FromSeconds(6.0);
-                        requestConfigurator.TaskUserToken = mediaRecord.ID;
-                        requestConfigurator.SetHandler<WorkItemOfferResponse>(offerResponse =>
+                        requestConfigurator.Handle<WorkItemOfferResponse>(offerResponse =>
                         {
-                            Log(Level.Debug,
+                            Log(Level.Debug, call,
                                 "OriginateConversation SetOriginatingCallInfo - AgentID: [{0}] - CallID: [{1}] - From: [{2}] to Destination [{3}]",
-                                mediaRecord.VariableLookup["<<AGENTDN>>"], call.GlobalCallId,
+                                mediaRecord.GetVariableData<string>("<<AGENTDN>>"), call.GlobalCallId,
                                 call.FromUri, call.ToUri);
-                            Log(Level.Debug,
+                            Log(Level.Debug, call,
                                 "OriginateConversation Launching - AgentID: [{0}] - CallID: [{1}] to Destination [{2}] - isCallBackCall: [{3}] - IsDialPlan [{4}]",
-                                mediaRecord.VariableLookup["<<AGENTDN>>"], call.GlobalCallId, calledDevice, "false", IsDialPlan(deviceType));
+                                mediaRecord.GetVariableData<string>("<<AGENTDN>>"), call.GlobalCallId, calledDevice, "false", IsDialPlan(deviceType));
 
                             // allow for native dial.
                             string initialAddress = null;
@@ -639,32 +635,29 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             {
                                 // The site prefix is removed so the dial plan gets the bare line
                                 // URI. The IP address has already been split into ip.
-                                initialAddress = FSUtils.FixupAddress(message.To); //strip off site prefix, we have split out the IP address, leave the LineUri
+                                initialAddress = FSHelper.GetDeviceNumber(message.To); //strip off site prefix, we have split out the IP address, leave the LineUri
 
                                 // set call direction variables to make sure status calls direction the same
                                 initialOutbound.Add($"{FreeSwitchEventKeys.ElderixCustomVariableIsInitialDirectionOutbound}=true");
                             }
-                            base.MakeCall(mediaRecord, FSHelper.GetDeviceNumber(ip), calledDevice, lineUri, "false", bypassMedia: call.BypassMedia,
-                                tags: initialOutbound, initialAddress: initialAddress).ContinueWith(
+                            base.MakeCall(mediaRecord, initialAddress ?? FSHelper.GetDeviceNumber(ip), false, 60000, calledDevice, lineUri,
+                                false, initialOutbound).ContinueWith(
                                     delegate (Task result)
                                     {
                                         // Dial failures here are only logged. They come after this
                                         // method has finished and do not change the response.
                                         if (result.IsFaulted)
                                         {
-                                            Log(Level.Error, this,
+                                            Log(Level.Error, call,
                                                 "OriginateConversation ERROR - AgentID: [{0}] - CallID: [{1}] - Error Message: [{2}] - Stack Trace: [{3}]",
-                                                mediaRecord.VariableLookup["<<AGENTDN>>"], call.GlobalCallId,
+                                                mediaRecord.GetVariableData<string>("<<AGENTDN>>"), call.GlobalCallId,
                                                 result.Exception.Message, result.Exception.StackTrace);
                                         }
                                         else
                                         {
-                                            Log(Level.Debug,
+                                            Log(Level.Debug, call,
                                                 "OriginateConversation - {2} from SBC [{0}] to FreeSwitch [{1}]",
-                                                call.FromHostIP, call.ToHostIP, ((FreeswitchAudioVideoCallSession)call)
-                                                    .CallSucceeded == true
-                                                    ? "Call Success"
-                                                    : "Call Failure");
+                                                call.FromHostIP, call.OriginServer, "Call Success");
                                         }
                                     });
                         });

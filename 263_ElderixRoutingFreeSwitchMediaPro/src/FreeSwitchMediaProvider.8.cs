@@ -333,7 +333,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             // A null ringtone path can be returned when GetRingtonePath finds no
                             // SIP media server or fails.
                             var ringtonePath = GetRingtonePath(partyOnHold.MediaRecord);
-                            (partyOnHold.VoiceConversationSession as FreeswitchAudioVideoCallSession).StartAudioPlayback(new List<string>() { ringtonePath }, AudioPlaybackChannel.Local);
+                            (partyOnHold.VoiceConversationSession as FreeswitchAudioVideoCallSession).StartAudioPlayback(new List<string>() { ringtonePath }, AudioPlaybackChannel.Local, false);
                         }
                     }
                 }

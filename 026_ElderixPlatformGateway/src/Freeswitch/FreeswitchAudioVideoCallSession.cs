@@ -28,7 +28,7 @@ namespace Elderix.PlatformGateway.Freeswitch
     /// </summary>
     public class FreeswitchAudioVideoCallSession : IAudioVideoCallSession
     {
-        private readonly ConcurrentDictionary<string, string> mTags = new ConcurrentDictionary<string, string>();
+        private ConcurrentDictionary<string, string> mTags = new ConcurrentDictionary<string, string>();
 
         public FreeswitchAudioVideoCallSession(FSSocketPlatformConnection connection, bool enableMediaByPass)
         {
@@ -99,6 +99,8 @@ namespace Elderix.PlatformGateway.Freeswitch
         public ConcurrentDictionary<string, string> Tags
         {
             get { return mTags; }
+            // A session that takes over another's leg shares that session's tags.
+            set { mTags = value ?? new ConcurrentDictionary<string, string>(); }
         }
 
         public Dictionary<string, string> CustomHeaders { get; set; } = new Dictionary<string, string>();
@@ -445,6 +447,73 @@ namespace Elderix.PlatformGateway.Freeswitch
         public virtual Task StopSpeechDetection()
         {
             return Task.CompletedTask;
+        }
+
+        public Guid KnownDeviceToUri { get; set; }
+        public string StationLineNumber { get; set; }
+        public string StationPhoneName { get; set; }
+        public string OtherPartyDirectoryNumber { get; set; }
+
+        /// <summary>The originate arguments of a new leg: its id, caller id, timeout and the exported "name=value" variables.</summary>
+        private static string OriginateArgs(string callId, string callerNumber, string callerName, int timeoutMs, IEnumerable<string> variables)
+        {
+            var vars = new List<string> { "origination_uuid=" + callId, "originate_timeout=" + Math.Max(1, timeoutMs / 1000) };
+            if (!string.IsNullOrEmpty(callerNumber)) vars.Add("origination_caller_id_number=" + callerNumber);
+            if (!string.IsNullOrEmpty(callerName)) vars.Add("origination_caller_id_name='" + callerName + "'");
+            if (variables != null) vars.AddRange(variables.Where(v => !string.IsNullOrEmpty(v)));
+            return "{" + string.Join(",", vars) + "}";
+        }
+
+        public virtual Task EstablishOutbound(string callId, string destination, bool isExternal, int timeoutMs, string callerName, string callerNumber,
+            bool waitForAnswer, List<string> filesToPlayAfterAnswered, List<string> variablesToExport)
+        {
+            var options = new CallOriginateOptions { MaximumTimeToEstablish = TimeSpan.FromMilliseconds(timeoutMs) };
+            foreach (var pair in (variablesToExport ?? new List<string>()).Select(v => v.Split(new[] { '=' }, 2)).Where(p => p.Length == 2))
+            {
+                options.SipHeaders[pair[0]] = pair[1];
+            }
+            OtherPartyCallId = callId;
+            Log(Level.Debug, "EstablishOutbound - CallId: [{0}] - Destination: [{1}] - Caller: [{2}] {3} - Files after answer: [{4}]",
+                callId, destination, callerNumber, callerName, filesToPlayAfterAnswered == null ? 0 : filesToPlayAfterAnswered.Count);
+            return EstablishOutbound(destination, options);
+        }
+
+        public virtual Task<string> Invite(string destination, jaltaRen.Lookup.DeviceTypes deviceType, string newCallId, string fromNumber, string fromName, int timeoutMs)
+        {
+            var conference = string.IsNullOrEmpty(ConferencingCallId) ? CallId : ConferencingCallId;
+            Connection.ExecuteApi("originate", OriginateArgs(newCallId, fromNumber, fromName, timeoutMs, null) + destination + " &conference(" + conference + ")");
+            OtherPartiesConnectedTo[newCallId] = Tuple.Create(PartyTypes.Callee, destination, fromNumber);
+            IsInConference = true;
+            return Task.FromResult(newCallId);
+        }
+
+        public virtual Task ConsultationCall(string callerNumber, string callerName, string destination, int timeoutMs)
+        {
+            var consultCallId = Guid.NewGuid().ToString();
+            Connection.ExecuteApi("originate", OriginateArgs(consultCallId, callerNumber, callerName, timeoutMs, null) + destination + " &park()");
+            OtherPartiesConnectedTo[consultCallId] = Tuple.Create(PartyTypes.Callee, destination, callerNumber);
+            return Task.CompletedTask;
+        }
+
+        /// <summary>The supervisor's leg eavesdrops on this call; coaching also lets the supervisor speak to the agent.</summary>
+        public virtual Task SilentMonitor(string destination, global::jaltaRen.Common.SilentMonitorLevel level, string callerName, string callerNumber, int timeoutMs, string supervisorCallId)
+        {
+            var coach = level == global::jaltaRen.Common.SilentMonitorLevel.Coach || level == global::jaltaRen.Common.SilentMonitorLevel.SilentCoach;
+            var variables = coach ? new[] { "eavesdrop_whisper_aleg=true" } : null;
+            Connection.ExecuteApi("originate", OriginateArgs(supervisorCallId, callerNumber, callerName, timeoutMs, variables) + destination + " &eavesdrop(" + CallId + ")");
+            OtherPartiesConnectedTo[supervisorCallId] = Tuple.Create(PartyTypes.External, destination, callerNumber);
+            return Task.CompletedTask;
+        }
+
+        /// <summary>The switch reports silence after the time given; the session waits that long for it.</summary>
+        public virtual Task ListenForSilence(int silenceTimeoutMs)
+        {
+            return Task.Delay(Math.Max(0, silenceTimeoutMs));
+        }
+
+        public void Dispose()
+        {
+            UnRegisterDisposable();
         }
 
         public IObservable<ICallStateChangedEventArgs> ObserveCallState()

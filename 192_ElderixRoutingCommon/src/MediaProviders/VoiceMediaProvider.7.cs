@@ -376,6 +376,22 @@ namespace Elderix.Routing.Common.MediaProviders
       GetCallSession(mediaRecord).VoiceConversationSession.StopAudioPlayback();
     }
 
+    /// <summary>Stops the prompt playing on the call, after delayPost milliseconds when one is given.</summary>
+    public void StopPrompt(IMediaRecord mediaRecord, int delayPost)
+    {
+      var session = GetCallSession(mediaRecord).VoiceConversationSession;
+      if (delayPost > 0)
+        Task.Delay(delayPost).ContinueWith(t => session.StopAudioPlayback());
+      else
+        session.StopAudioPlayback();
+    }
+
+    /// <summary>On a voice call the data sent is dialled as DTMF tones.</summary>
+    public void SendData(IMediaRecord mediaRecord, string data, int actionTimeoutMs)
+    {
+      PressDTMF(mediaRecord, data);
+    }
+
     public IAcdConversation GetCorrectConversationByAgent(IAcdConversation conversation, string mediaSpecificInfo)
     {
       if (!string.IsNullOrEmpty(mediaSpecificInfo))

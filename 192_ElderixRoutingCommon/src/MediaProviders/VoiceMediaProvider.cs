@@ -40,12 +40,18 @@ using Elderix.Routing.Workflow.Common.TextToSpeech;
 
 namespace Elderix.Routing.Common.MediaProviders
 {
-    public abstract partial class VoiceMediaProvider : BaseMediaProvider,
+    public abstract partial class VoiceMediaProvider : BaseMediaProvider, IMediaProvider,
         Consumes<AgentHoldWorkItemResponse>.All,
         Consumes<AgentRemoveHoldResponseWorkItem>.All,
         Consumes<AgentGreetingConfiguration>.All,
         Consumes<CloseConversationRequest>.Context
     {
+        /// <summary>The router asks each provider before it shuts down; a voice provider holds nothing back, as the multimedia ones.</summary>
+        public virtual bool CanShutdown
+        {
+            get { return true; }
+        }
+
         #region Protected Members
 
         #region Common Registered Values

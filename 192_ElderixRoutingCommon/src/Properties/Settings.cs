@@ -145,5 +145,18 @@ namespace Elderix.Routing.Common.Properties
         {
             get { return (bool)this["EnableARSDigitsAddition"]; }
         }
+
+        /// <summary>The event-socket port of each FreeSWITCH host the FreeSWITCH media provider connects to.</summary>
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue(@"8021")]
+        public int FreeswitchEventSocketPort
+        {
+            get { return (int)this["FreeswitchEventSocketPort"]; }
+        }
+
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue(@"ClueCon")]
+        public string FreeswitchEventSocketPassword
+        {
+            get { return (string)this["FreeswitchEventSocketPassword"]; }
+        }
     }
 }

@@ -402,5 +402,6 @@ namespace jaltaRen.Lookup
         WebCallbackManager = 495,
         WebFormsManager = 496,
         Zenvafen = 497,
+        PHONE = 498,
     }
 }

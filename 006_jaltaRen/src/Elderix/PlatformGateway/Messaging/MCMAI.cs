@@ -278,6 +278,7 @@ namespace Elderix.PlatformGateway.Messaging
         SipAccount = 158,
         TelephoneNumber = 159,
         SipAddress = 160,
+        OutboundAgent = 161,
     }
 
     /// <summary>
