@@ -426,9 +426,11 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
             AddTag(mediaRecord, "TerminateCallOnHangup", "false");
             SetSite(call, mediaRecord);
             SIPMediaServer ms;
-            // The candidate servers are those whose address or trunk IPs match the destination.
+            // The candidate servers are active ones whose vendor and version are both non-Standard
+            // and whose endpoint or trunk IPs match the destination.
             List<SIPMediaServer> servers = mConfigProvider.SIPMediaServers.Query<List<SIPMediaServer>>(
-                mediaServers => mediaServers.OfType<SIPMediaServer>().Where(m => (m.IPAddress == destination || SIPTrunkIPMgr.GetAllIPsForMediaServer(m.ID).Contains(destination))).ToList());
+                mediaServers => mediaServers.OfType<SIPMediaServer>().Where(m => (m.IsActive == true && m.Vendor != jaltaRen.Configuration.BusinessObjects.SIP.SIPMediaServer.VendorList.Standard
+                    && m.Version != jaltaRen.Configuration.BusinessObjects.SIP.SIPMediaServer.VersionN.Standard && (m.Endpoint == destination || SIPTrunkIPMgr.GetAllIPsForMediaServer(m.ID).Contains(destination)))).ToList());
             // When several servers share the endpoint, the one whose IPs include the call's origin
             // server is chosen. If none matches, ms is null and no workflow starts.
             if (servers.Count > 1)
