@@ -429,7 +429,7 @@ namespace jaltaRen.Services.Collector
             {
                 // In simulation mode success is reported before the action runs, and a fresh cmdId
                 // is used only as a tag for the simulated handlers.
-                m_mitaiNode.OnDeviceControlProcessed(ctrlMsg, (int) MITAI_RETURN_CODE.NO_ERROR);
+                m_mitaiNode.OnDeviceControlProcessed(ctrlMsg, (int) MITAI_RETURN_CODE.SX_OK);
                 cmdId = Guid.NewGuid() ;
             }
             else
@@ -459,7 +459,7 @@ namespace jaltaRen.Services.Collector
             {
                 switch (action)
                 {
-                    case DeviceCtrlActionType.AGENT_LOGIN:
+                    case DeviceCtrlActionType.AgentLogin:
                     case DeviceCtrlActionType.AGENT_LOGIN_PIN:
                         string loginPin = ctrlMsg.LoginPIN;
                         // "@" means no PIN was given and selects a plain AgentLogin.
@@ -469,65 +469,65 @@ namespace jaltaRen.Services.Collector
                         }
                         ProcessAgentLogin(cmdId, Reporting, DN, code, ip, name, loginPin);
                         break;
-                    case DeviceCtrlActionType.AGENT_LOGOUT:
+                    case DeviceCtrlActionType.AgentLogout:
                         ProcessAgentLogout(cmdId, Reporting, DN, code, ip, name);
                         break;
-                    case DeviceCtrlActionType.AGENT_SNAPSHOT:
+                    case DeviceCtrlActionType.DeviceSnapShot:
                         EvaluateAndExecuteDeviceSnapShot(cmdId, DN);
                         break;
-                    case DeviceCtrlActionType.AGENT_MKB_SET:
+                    case DeviceCtrlActionType.AgentSetMKB:
                         ProcessAgentSetMKB(cmdId, Reporting, DN, code, ip, name, "User Action");
                         break;
-                    case DeviceCtrlActionType.AGENT_MKB_REMOVE:
+                    case DeviceCtrlActionType.AgentRemMKB:
                         ProcessAgentRemMKB(cmdId, Reporting, DN, code, ip, name, "User Action");
                         break;
-                    case DeviceCtrlActionType.EXTN_DND_SET:
+                    case DeviceCtrlActionType.ExtnSetDND:
                         ProcessExtnSetDND(cmdId, Reporting, DN, code, ip, name, "User Action");
                         break;
-                    case DeviceCtrlActionType.EXTN_DND_REMOVE:
+                    case DeviceCtrlActionType.ExtnRemDND:
                         ProcessExtnRemDND(cmdId, Reporting, DN, code, ip, name, "User Action");
                         break;
-                    case DeviceCtrlActionType.AGENT_WRK_TIMER_CANCEL:
+                    case DeviceCtrlActionType.CancelWorkTimer:
                         ProcessCancelWorkTimer(cmdId, Reporting, DN, code, ip, name, "User Action");
                         break;
-                    case DeviceCtrlActionType.QUEUE_DND_SET:
+                    case DeviceCtrlActionType.QueueSetDND:
                         ProcessQueueSetDND(cmdId, Reporting, DN, code, ip, name, "User Action");
                         break;
-                    case DeviceCtrlActionType.QUEUE_DND_REMOVE:
+                    case DeviceCtrlActionType.QueueRemDND:
                         ProcessQueueRemDND(cmdId, Reporting, DN, code, ip, name, "User Action");
                         break;
-                    case DeviceCtrlActionType.REDIRECT_CALL:
+                    case DeviceCtrlActionType.RedirectCall:
                         ProcessRedirectCall(cmdId, ctrlMsg);
                         break;
-                    case DeviceCtrlActionType.HOT_DSK_LOGIN:
+                    case DeviceCtrlActionType.HotDskUsrLogin:
 						ProcessHotDskLogin( cmdId, Reporting, DN, ctrlMsg.Code, ip, name );
                         break;
-                    case DeviceCtrlActionType.HOT_DSK_LOGOUT:
+                    case DeviceCtrlActionType.HotDskUsrLogout:
 						ProcessHotDskLogout( cmdId, Reporting, DN, ctrlMsg.Code, ip, name );
                         break;
-                    case DeviceCtrlActionType.EXTERNAL_AGENT_LOGIN:
+                    case DeviceCtrlActionType.ExternalAgentLogin:
                         ProcessExternalAgentLogin(cmdId, Reporting, DN, ip, name);
                         break;
-                    case DeviceCtrlActionType.EXTERNAL_AGENT_LOGOUT:
+                    case DeviceCtrlActionType.ExternalAgentLogout:
                         ProcessExternalAgentLogout(cmdId, Reporting, DN, ip, name);
                         break;
-                    case DeviceCtrlActionType.EXTERNAL_HOT_DSK_USR_LOGIN:
+                    case DeviceCtrlActionType.ExternalHotDskUsrLogin:
                         ProcessExternalHotDskUsrLogin(cmdId, Reporting, DN, ip, name, ctrlMsg.Code);
                         break;
-                    case DeviceCtrlActionType.EXTERNAL_HOT_DSK_USR_LOGOUT:
+                    case DeviceCtrlActionType.ExternalHotDskUsrLogout:
                         ProcessExternalHotDskUsrLogout(cmdId, Reporting, DN, ip, name);
                         break;
-                    case DeviceCtrlActionType.TEST_HOT_DESK_BLANK_PIN:
+                    case DeviceCtrlActionType.TestHotDeskBlankPin:
                         ProcessTestHotDeskBlankPin(cmdId, Reporting, DN, ip, name);
                         break;
-                    case DeviceCtrlActionType.CANCEL_RESEIZE_TIMER:
+                    case DeviceCtrlActionType.CancelReseizeTimer:
                         ProcessCancelReseizeTimer(cmdId, Reporting, DN, ip, name);
                         break;
-                    case DeviceCtrlActionType.AGENT_JOIN_GROUPS:
+                    case DeviceCtrlActionType.DeviceJoinGroup:
                         // For group actions the Code field picks the target kind. EXTENSION goes
                         // to the extension handlers, and any other value goes to the agent
                         // handlers. Both kinds call the same engine methods.
-                        if (code == (int)DeviceType.EXTENSION)
+                        if (code == (int)DeviceType.VoiceSet)
                         {
                             ProcessExtnJoinGroups(cmdId, Reporting, ip, name, Groups, ctrlMsg.InvokerDN);
                         }
@@ -536,8 +536,8 @@ namespace jaltaRen.Services.Collector
                             ProcessAgentJoinGroup(cmdId, Reporting, ip, name, Groups, ctrlMsg.InvokerDN);
                         }
                         break;
-                    case DeviceCtrlActionType.AGENT_JOIN_ALL_GROUPS:
-                        if (code == (int)DeviceType.EXTENSION)
+                    case DeviceCtrlActionType.DeviceJoinAllGroups:
+                        if (code == (int)DeviceType.VoiceSet)
                         {
                             ProcessExtnJoinAllGroups(cmdId, Reporting, ip, name, ctrlMsg.InvokerDN);
                         }
@@ -546,8 +546,8 @@ namespace jaltaRen.Services.Collector
                             ProcessAgentJoinAllGroups(cmdId, Reporting, ip, name, ctrlMsg.InvokerDN);
                         }
                         break;
-                    case DeviceCtrlActionType.AGENT_LEAVE_GROUPS:
-                        if (code == (int)DeviceType.EXTENSION)
+                    case DeviceCtrlActionType.DeviceLeaveGroup:
+                        if (code == (int)DeviceType.VoiceSet)
                         {
                             ProcessExtnLeaveGroup(cmdId, Reporting, ip, name, Groups, ctrlMsg.InvokerDN);
                         }
@@ -556,8 +556,8 @@ namespace jaltaRen.Services.Collector
                             ProcessAgentLeaveGroup(cmdId, Reporting, ip, name, Groups, ctrlMsg.InvokerDN);
                         }
                         break;
-                    case DeviceCtrlActionType.AGENT_LEAVE_ALL_GROUPS:
-                        if (code == (int)DeviceType.EXTENSION)
+                    case DeviceCtrlActionType.DeviceLeaveAllGroups:
+                        if (code == (int)DeviceType.VoiceSet)
                         {
                             ProcessExtnLeaveAllGroups(cmdId, Reporting, ip, name, ctrlMsg.InvokerDN);
                         }
@@ -581,7 +581,7 @@ namespace jaltaRen.Services.Collector
             {
                 if ( !m_mitaiNode.IsRunningInMitaiSimulationMode )
                 {
-                    m_mitaiNode.OnDeviceControlProcessed( ctrlMsg, (int) MITAI_RETURN_CODE.INTERNAL_ERROR );
+                    m_mitaiNode.OnDeviceControlProcessed( ctrlMsg, (int) MITAI_RETURN_CODE.SXERR_MITAI_INTERNAL );
                     // RemovePendingMitaiRequest is called even when cmdId is Guid.Empty, and in
                     // that case it finds nothing to remove.
                     RemovePendingMitaiRequest( cmdId );
@@ -741,7 +741,7 @@ namespace jaltaRen.Services.Collector
             // Only a successful query writes records. Each branch writes the request record first
             // and then the resulting state record, and does this only when all-queue DND blocking
             // is off.
-            if ( rc == null || rc.ReturnCode != (int) MITAI_RETURN_CODE.NO_ERROR )
+            if ( rc == null || rc.ReturnCode != (int) MITAI_RETURN_CODE.SX_OK )
             {
                 return;
             }
@@ -793,23 +793,23 @@ namespace jaltaRen.Services.Collector
 
             try
             {
-                if ( msg.ActionType == QueueControlType.SetQueueDnd )
+                if ( msg.ActionType == QueueControlType.SetQueueDND )
                 {
                     // The ip and name arguments are "Queue Control" and "system", given in that
                     // order to the handlers.
                     ProcessQueueSetDND( cmdId, msg.Reporting, msg.Dialable, 0, "Queue Control", "system", msg.Reason );
                 }
-                else if ( msg.ActionType == QueueControlType.RemoveQueueDnd )
+                else if ( msg.ActionType == QueueControlType.RemoveQueueDND )
                 {
                     ProcessQueueRemDND( cmdId, msg.Reporting, msg.Dialable, 0, "Queue Control", "system", msg.Reason );
                 }
                 // This is a separate if, not an else-if, so one message runs at most one queue
                 // action and at most one extension action.
-                if ( msg.ActionType == QueueControlType.SetExtensionDnd )
+                if ( msg.ActionType == QueueControlType.SetExtnDND )
                 {
                     ProcessExtnSetDND( cmdId, msg.Reporting, msg.Dialable, 0, "Queue Control", "system", msg.Reason );
                 }
-                else if ( msg.ActionType == QueueControlType.RemoveExtensionDnd )
+                else if ( msg.ActionType == QueueControlType.RemoveExtnDND )
                 {
                     ProcessExtnRemDND( cmdId, msg.Reporting, msg.Dialable, 0, "Queue Control", "system", msg.Reason );
                 }
@@ -818,7 +818,7 @@ namespace jaltaRen.Services.Collector
             {
                 if ( !m_mitaiNode.IsRunningInMitaiSimulationMode )
                 {
-                    m_mitaiNode.OnQueueControlProcessed( msg, (int) MITAI_RETURN_CODE.INTERNAL_ERROR );
+                    m_mitaiNode.OnQueueControlProcessed( msg, (int) MITAI_RETURN_CODE.SXERR_MITAI_INTERNAL );
                     RemovePendingMitaiRequest( cmdId );
                 }
 
@@ -828,7 +828,7 @@ namespace jaltaRen.Services.Collector
 
         public void OnQueueControlProcessed( QueueControlMsg msg, IMiTAIReturn rc )
         {
-            int returnCode = ( rc == null ) ? (int) MITAI_RETURN_CODE.INTERNAL_ERROR : rc.ReturnCode;
+            int returnCode = ( rc == null ) ? (int) MITAI_RETURN_CODE.SXERR_MITAI_INTERNAL : rc.ReturnCode;
             m_mitaiNode.OnQueueControlProcessed( msg, returnCode );
         }
 
@@ -1040,16 +1040,16 @@ namespace jaltaRen.Services.Collector
             // caller.
             switch (deserializedEvent.EventType)
             {
-                case jaltaRen.CallControl.Events.EventType.ACDFeature:
+                case jaltaRen.CallControl.Events.EventType.ActivateFeatureEvent:
                     OnActivateFeatureEventProcessed(deserializedEvent);
                     break;
                 case jaltaRen.CallControl.Events.EventType.GroupPresence:
                     OnGroupPresenceFeatureEventProcessed( deserializedEvent );
                     break;
-                case jaltaRen.CallControl.Events.EventType.AgentFeature:
+                case jaltaRen.CallControl.Events.EventType.ACDAgentFeatureEvent:
                     OnACDAgentFeatureEventProcessed(deserializedEvent);
                     break;
-                case jaltaRen.CallControl.Events.EventType.UserIDFeature:
+                case jaltaRen.CallControl.Events.EventType.UserIDFeatureEvent:
                     OnUserIDFeatureEventProcessed(deserializedEvent);
                     break;
                 default:
@@ -1099,7 +1099,7 @@ namespace jaltaRen.Services.Collector
             // InvalidCastException.
             var evt = ( ActivateFeatureEvent )deserializedEvent;
 
-            if ( evt.FeatureType != FeatureEventType.GroupQueue )
+            if ( evt.FeatureType != ActivateFeatureType.GroupQueue )
             {
                 return;
             }
@@ -1224,15 +1224,15 @@ namespace jaltaRen.Services.Collector
 
         public void OnSetQueueMonitorProcessed( MitaiCollectorQueue queue, IMiTAIReturn rc )
         {
-            MITAI_RETURN_CODE percode = ( rc == null ) ? MITAI_RETURN_CODE.INTERNAL_ERROR : (MITAI_RETURN_CODE)rc.ReturnCode;
-            if ( percode == MITAI_RETURN_CODE.NO_ERROR )
+            MITAI_RETURN_CODE percode = ( rc == null ) ? MITAI_RETURN_CODE.SXERR_MITAI_INTERNAL : (MITAI_RETURN_CODE)rc.ReturnCode;
+            if ( percode == MITAI_RETURN_CODE.SX_OK )
             {
                 return;
             }
 
             // An already-set monitor, an active snapshot or a non-resilient fallback all count as
             // set. A grace period and all other failures leave the monitor unset.
-            if (percode == MITAI_RETURN_CODE.MON_ALREADY_SET_RETCODE)
+            if (percode == MITAI_RETURN_CODE.SXERR_DEVICE_ALREADY_MONITORED)
             {
                 queue.IsPathMonitorSet = true;
             }
@@ -1296,18 +1296,18 @@ namespace jaltaRen.Services.Collector
 
         public void OnSetDNMonitorProcessed( CollectorDevice device, IMiTAIReturn rc )
         {
-            MITAI_RETURN_CODE percode = ( rc == null ) ? MITAI_RETURN_CODE.INTERNAL_ERROR : (MITAI_RETURN_CODE)rc.ReturnCode;
+            MITAI_RETURN_CODE percode = ( rc == null ) ? MITAI_RETURN_CODE.SXERR_MITAI_INTERNAL : (MITAI_RETURN_CODE)rc.ReturnCode;
             // A new or already-set monitor triggers a state query, and a presence query when the
             // device allows it. IsMonitorSet is set here only for the already-set case. For
             // NO_ERROR it is left to the MonitorSet event.
-            if ( percode == MITAI_RETURN_CODE.NO_ERROR || percode == MITAI_RETURN_CODE.MON_ALREADY_SET_RETCODE )
+            if ( percode == MITAI_RETURN_CODE.SX_OK || percode == MITAI_RETURN_CODE.SXERR_DEVICE_ALREADY_MONITORED )
             {
                 QueryExtensionState(device.ID);
                 if (device.CanQueryPresence)
                 {
                     QueryAgentGroupPresence( device.ID ) ;
                 }
-                if ( percode == MITAI_RETURN_CODE.MON_ALREADY_SET_RETCODE )
+                if ( percode == MITAI_RETURN_CODE.SXERR_DEVICE_ALREADY_MONITORED )
                 {
                     device.IsMonitorSet = true ;
                 }
@@ -1378,7 +1378,7 @@ namespace jaltaRen.Services.Collector
                 }
 
                 MITAI_RETURN_CODE rc = callback.Process();
-                if ( rc == MITAI_RETURN_CODE.NETWORK_ERROR || rc == MITAI_RETURN_CODE.NO_CONNECTION )
+                if ( rc == MITAI_RETURN_CODE.SXERR_LAN_FAILING || rc == MITAI_RETURN_CODE.PF_SXERR_NO_MITAI_CONNECTION )
                 {
                     // With a resilient link the engine is left to recover on its own. Only a
                     // non-resilient link is torn down on network errors. Disconnect clears the
@@ -1590,7 +1590,7 @@ namespace jaltaRen.Services.Collector
                 bool rc = true;
                 var queue = m_mitaiNode.GetQueue(DN);
                 // Email queues and unknown DNs send nothing to the engine but still return true.
-                if (queue != null && queue.QueueType != QueueType.QUEUE_TYPE_EMAIL)
+                if (queue != null && queue.QueueType != QueueType.Email)
                 {
                     rc = m_mitaiEngine.QueueSetDND(cmdId, m_reqCompletedCallback, DN);
                     SetQueueDndStateQueryTimer(DN, true);
@@ -1627,7 +1627,7 @@ namespace jaltaRen.Services.Collector
             {
                 bool rc = true;
                 var queue = m_mitaiNode.GetQueue(DN);
-                if (queue != null && queue.QueueType != QueueType.QUEUE_TYPE_EMAIL)
+                if (queue != null && queue.QueueType != QueueType.Email)
                 {
                     // The engine's result is not used here, so a remove-DND always returns true
                     // for a voice queue.
@@ -1799,7 +1799,7 @@ namespace jaltaRen.Services.Collector
                         // A synthetic MITAI_TIME_OUT return goes through the normal completion
                         // path. The entry is removed and the request's handler is queued just as
                         // for a real reply.
-                        OnMitaiReqCompletedCallback( MiTAIClientLib.GenerateMiTAIReturn( req.CmdId, (int) MITAI_RETURN_CODE.MITAI_TIME_OUT ) );
+                        OnMitaiReqCompletedCallback( MiTAIClientLib.GenerateMiTAIReturn( req.CmdId, (int) MITAI_RETURN_CODE.PF_SXERR_INTERNAL_TIMEOUT ) );
                     }
                 }
             }

@@ -113,7 +113,7 @@ namespace jaltaRen.Services.Collector
 				base.Connect();
 				// The MiTAI link is started only once the TSAPI data manager is connected or a
 				// local IP address is known.
-				if (GetDataMgr(StreamTypes.TSAPI).IsConnected || !string.IsNullOrEmpty(Collector.GetInstance().NodeMgr.LocalIPAddress))
+				if (GetDataMgr(StreamTypes.ACD).IsConnected || !string.IsNullOrEmpty(Collector.GetInstance().NodeMgr.LocalIPAddress))
 				{
 					InitMitaiCollector();
 				}
@@ -702,7 +702,7 @@ namespace jaltaRen.Services.Collector
 			// InitAlarms also does not raise it in that mode.
 			if (IsRunningInMitaiSimulationMode)
 			{
-				ClearAlarm(AlarmTypes.MITAI);
+				ClearAlarm(AlarmTypes.MiTAILinkDown);
 			}
 		}
 
@@ -756,7 +756,7 @@ namespace jaltaRen.Services.Collector
 
 			if (!IsRunningInMitaiSimulationMode)
 			{
-				SetAlarm(AlarmTypes.MITAI);
+				SetAlarm(AlarmTypes.MiTAILinkDown);
 			}
 		}
 
@@ -843,7 +843,7 @@ namespace jaltaRen.Services.Collector
 							// Ring-group rows go into the ring-group table. All other queue types
 							// go into the queue table. Both tables are keyed by the dialable
 							// number.
-							if (queueRow.QueueType == (int)QueueType.RingGroup)
+							if (queueRow.QueueType == (int)jaltaRen.Framework.ContactCenterManagement.Interfaces.QueueType.RingGroup)
 							{
 								if (m_RingGroups.ContainsKey(queueRow.Dialable))
 								{
@@ -1230,7 +1230,7 @@ namespace jaltaRen.Services.Collector
 				{
 					if (m_mitaiStream != null)
 						m_mitaiStream.Disconnect();
-					m_mitaiStream = new MitaiCollectorStream(GetDataMgr(StreamTypes.TSAPI), MitaiConnectionString);
+					m_mitaiStream = new MitaiCollectorStream(GetDataMgr(StreamTypes.ACD), MitaiConnectionString);
                     // The new stream must pick up this node's hot-desking state. The IsHotdesking
                     // setter only pushes changes to a stream that already exists.
                     m_mitaiStream.SetHotdesking();

@@ -204,18 +204,18 @@ namespace jaltaRen.Services.Collector
                         }
                         break;
                     }
-                case DeviceCtrlActionType.ANSWER_CALL:
+                case DeviceCtrlActionType.AcceptCall:
                     // Int32.Parse throws on a CallID that is non-numeric or empty; nothing in this
                     // method catches it.
                     rc = blueStarConn.AnswerCall(Int32.Parse(msg.CallID), msg.DN);
                     break;
-                case DeviceCtrlActionType.HOLD_CALL:
+                case DeviceCtrlActionType.HoldCall:
                     rc = blueStarConn.HoldCall(Int32.Parse(msg.CallID), msg.DN);
                     break;
-                case DeviceCtrlActionType.RETRIEVE_CALL:
+                case DeviceCtrlActionType.RetrieveCall:
                     rc = blueStarConn.RetrieveCall(Int32.Parse(msg.CallID), msg.DN);
                     break;
-                case DeviceCtrlActionType.HANGUP_CALL:
+                case DeviceCtrlActionType.ClearCall:
                     rc = blueStarConn.ClearCall(Int32.Parse(msg.CallID), msg.DN);
                     break;
             }
@@ -313,16 +313,16 @@ namespace jaltaRen.Services.Collector
 
                 // The node up and down alarms are always cleared; only the CTI-server-down alarm
                 // reflects the connection state.
-                ClearAlarm(AlarmTypes.DATA_GATHER_SIP_NODEUOS);
-                ClearAlarm(AlarmTypes.DATA_GATHER_SIP_NODEDOS);
+                ClearAlarm(AlarmTypes.NodeOffline);
+                ClearAlarm(AlarmTypes.NodeOffline);
 
                 if (IsConnectedToTsapi)
                 {
-                    ClearAlarm(AlarmTypes.DATA_GATHER_SIP_TSERVER_DOWN);
+                    ClearAlarm(AlarmTypes.CTI);
                 }
                 else
                 {
-                    SetAlarm(AlarmTypes.DATA_GATHER_SIP_TSERVER_DOWN);
+                    SetAlarm(AlarmTypes.CTI);
                 }
 
                 SendAlarms();
@@ -419,7 +419,7 @@ namespace jaltaRen.Services.Collector
                             break;
 
                         case PbxType.Avaya:
-                            mMediaType = MediaType.AvayaCc;
+                            mMediaType = MediaType.Avaya;
                             break;
 
                         case PbxType.Twilio:
@@ -431,7 +431,7 @@ namespace jaltaRen.Services.Collector
                             break;
 
                         case PbxType.Cisco:
-                            mMediaType = MediaType.CiscoCc;
+                            mMediaType = MediaType.Cisco;
                             break;
 
                         case PbxType.Elderix:

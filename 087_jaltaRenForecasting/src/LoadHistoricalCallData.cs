@@ -13,9 +13,7 @@ using System.Windows.Forms;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Forecasting.Properties;
 using jaltaRen.CustomControls;
-using jaltaRen.Configuration.BusinessObjects.CustomServices;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.Common;
 using System.Reflection;
@@ -27,6 +25,8 @@ using jaltaRen.CustomControls.Types;
 
 namespace jaltaRen.Forecasting
 {
+    using jaltaRen.Forecasting.Properties;
+
     public class LoadHistoricalCallData : System.Windows.Forms.Form
     {
         #region Constant Strings
@@ -98,8 +98,8 @@ namespace jaltaRen.Forecasting
 
                 // Reporting and functional queues are always excluded, whatever filter the user
                 // picked. This matches the conditions set in LoadHistoricalCallData_Load.
-                WhereInfo excludeReportingWhereInfo = new WhereInfo(QueueBase.Properties.QueueType, new List<object> { QueueType.Reporting }, CriteriaOperator.NotEqualTo, CombinationOperator.And);
-                WhereInfo excludeFunctionalWhereInfo = new WhereInfo(QueueBase.Properties.QueueType, new List<object> { QueueType.Functional }, CriteriaOperator.NotEqualTo, CombinationOperator.And);
+                WhereInfo excludeReportingWhereInfo = new WhereInfo(QueueBase.Properties.QueueType, new List<object> { QueueType.Reporting }, CriteriaOperator.NotEquals, CombinationOperator.And);
+                WhereInfo excludeFunctionalWhereInfo = new WhereInfo(QueueBase.Properties.QueueType, new List<object> { QueueType.Functional }, CriteriaOperator.NotEquals, CombinationOperator.And);
 
                 // The caller's conditions come first, and the two exclusions are ANDed after them.
                 myWhereInfo = e.WhereInfos.ToList();
@@ -730,8 +730,8 @@ namespace jaltaRen.Forecasting
             this.QueueSelect.DataSource = new QueueCollection();
 
             // Now set the WhereInfos
-            this.QueueSelect.DataSource.Where(QueueBase.Properties.QueueType, QueueType.Reporting, CriteriaOperator.NotEqualTo, CombinationOperator.And);
-            this.QueueSelect.DataSource.Where(QueueBase.Properties.QueueType, QueueType.Functional, CriteriaOperator.NotEqualTo, CombinationOperator.And);
+            this.QueueSelect.DataSource.Where(QueueBase.Properties.QueueType, QueueType.Reporting, CriteriaOperator.NotEquals, CombinationOperator.And);
+            this.QueueSelect.DataSource.Where(QueueBase.Properties.QueueType, QueueType.Functional, CriteriaOperator.NotEquals, CombinationOperator.And);
 
             this.QueueGroupSelect.SynchronizeSelectedAndCheckedRecords = true;
             this.QueueGroupSelect.GroupingFilteredList.ShowCheckBoxesForEachRecord = true;

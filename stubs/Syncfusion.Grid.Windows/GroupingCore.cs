@@ -520,6 +520,8 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public GridTableCellStyleInfoEventArgs(GridTableCellStyleInfo style) { Style = style; TableCellIdentity = style.TableCellIdentity; }
         public GridTableCellStyleInfo Style { get; }
         public GridTableCellStyleInfoIdentity TableCellIdentity { get; }
+        /// <summary>Set by a handler that has given the cell its value itself.</summary>
+        public bool Handled { get; set; }
     }
 
     public partial class GridTable : Table

@@ -958,5 +958,6 @@ namespace jaltaRen.Interfaces
         Trunk,
         Queue = 3,
         UNKNOWN_DEVICE = 4,
+        Extension = 5,
     }
 }

@@ -168,6 +168,8 @@ namespace jaltaRen.RTStream
         opLeaveGroupSkillGrp = 79,
         opSetRecordCounter = 80,
         TransferWorkItem = 81,
+        AGENT_LOGIN_PIN = 82,
+        SET_MONITOR = 83,
     }
 
     /// <summary>
@@ -525,6 +527,8 @@ namespace jaltaRen.RTStream
         OSInstallDriveUsage =    0x10000000,
         ZENVAFENInstallDriveUsage =   0x20000000,
         SQLInstallDriveUsage =   0x40000000,
+        Agent =                  0x00008000,
+        CTI =                    0x80000000,
 
         /// <summary>
         /// All sets every bit, including the unassigned ones and 0x80000000.

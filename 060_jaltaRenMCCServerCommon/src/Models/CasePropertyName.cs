@@ -31,18 +31,6 @@ namespace jaltaRen.MCC.Server.Common.Models
         DateLastWarned,
         LastWarnedBy,
         GlobalReplyTemplateId,
-        Type,
-        AccountId,
-        Actions,
-        Case,
-        CaseId,
-        CaseNumber,
-        ContactId,
-        ElasticDateIndexed,
-        IsOutbound,
-        LastModifiedDateTime,
-        MessageDate,
-        Since,
-        Source,
+        Type
     }
 }

@@ -18,17 +18,6 @@ namespace jaltaRen.MCC.Server.Common.Models
         ReverseMobilePhone,
         Custom,
         Extension,
-        Type,
-        AccountId,
-        Actions,
-        ContactId,
-        ContactName,
-        CreatedBy,
-        DateIndexed,
-        ElasticDateIndexed,
-        InboundAddress,
-        LastModifiedDateTime,
-        MessageDate,
-        ModifiedBy,
+        Type
     }
 }

@@ -17,19 +17,6 @@ namespace jaltaRen.MCC.Server.Common.Models
         DateLiked,
         Reuses,
         DateLastReused,
-        Type,
-        Actions,
-        CreatedBy,
-        ElasticDateIndexed,
-        FilterQuery,
-        IndexName,
-        IsLongTerm,
-        ItemId,
-        KeywordEn,
-        KeywordFr,
-        LastModifiedDateTime,
-        MessageDate,
-        ProductId,
-        RelatedId,
+        Type
     }
 }

@@ -15,19 +15,6 @@ namespace jaltaRen.MCC.Server.Common.Models
         TemplateText,
         Media,
         Tags,
-        Type,
-        Actions,
-        BodyNoHtml,
-        BodyRawText,
-        Category,
-        CreatedBy,
-        ElasticDateIndexed,
-        LastModifiedBy,
-        LastModifiedDateTime,
-        MessageDate,
-        ModifiedBy,
-        Name,
-        Number,
-        ReplyTemplate,
+        Type
     }
 }

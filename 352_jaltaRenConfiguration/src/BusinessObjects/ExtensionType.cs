@@ -105,5 +105,12 @@ namespace jaltaRen.Configuration.BusinessObjects
     standard = 98,
     usr = 99,
     ExtnTypeVWM = 100,
+    Hotline = 101,
+    MailboxAdmin = 102,
+    OutboundDial = 103,
+    GotoIVR = 104,
+    VoicemailTaggedMessage = 105,
+    VoicemailTransferOnBusy = 106,
+    VoicemailSubscriberPort = 107,
   }
 }

@@ -289,5 +289,9 @@ namespace jaltaRen.BAL.DataAnalysis
         VisualQMediaChat = 25,
         VisualQVCenterVoice = 26,
         COMMAND = 27,
+        AgentStateChange = 28,
+        CallDataChange = 29,
+        Resource = 30,
+        Collector = 31,
     }
 }

@@ -37,6 +37,7 @@ namespace jaltaRen.CallControl.Events
 		DoNotDisturb = 1104,
 		MakeBusy = 1105,
 		HotDesking = 1106,
+		GroupQueue = 1107,
 	}
 
 	public enum AgentFeatureType

@@ -78,5 +78,11 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         SIPFlow = 51,
         SIPFlowV5 = 52,
         SkypeForBusiness = 53,
+        Teams = 54,
+        Avaya = 55,
+        Twilio = 56,
+        Genesys = 57,
+        Cisco = 58,
+        Elderix = 59,
     }
 }

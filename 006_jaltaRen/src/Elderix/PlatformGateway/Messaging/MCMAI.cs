@@ -1111,6 +1111,9 @@ namespace Elderix.PlatformGateway.Messaging
         AnyVoice = 21,
         Data = 22,
         MULTIMEDIA = 23,
+        MsTeams = 24,
+        Twilio = 25,
+        GenesysCc = 26,
     }
 
     /// <summary>

@@ -52,5 +52,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         VoiceMail = 48,
         Workflow = 49,
         Agent = 50,
+        Reporting = 51,
+        Functional = 52,
     }
 }
