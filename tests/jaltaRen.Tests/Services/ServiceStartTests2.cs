@@ -72,6 +72,15 @@ namespace jaltaRen.Tests.Services
         }
 
         [Fact]
+        public void CollectorServiceStartsItsCollectorWhichRetriesWhenNoSiteConfigurationLoads()
+        {
+            string log = StartUntilLogged("Collector", string.Empty, "Collector.log", "Will try again in 2 minutes", true);
+            Assert.Contains("GetDSYoursiteUsingConfigService - LoginProcess failed", log);
+            Assert.Contains("Initialisation failed because the configuration could not be loaded", log);
+            Assert.Contains("Initialization failed. Will try again in 2 minutes", log);
+        }
+
+        [Fact]
         public void MitaiProxyServiceStartsItsWorkersAndItsConfigServiceLoginRetries()
         {
             string log = StartUntilLogged("MitaiProxyService", string.Empty, "MiTAIProxyServerLog.log", "Login error!", true);
