@@ -1112,6 +1112,9 @@ namespace Elderix.PlatformGateway.Messaging
         AnyVoice = 21,
         Data = 22,
         MULTIMEDIA = 23,
+        MsTeams = 24,
+        Twilio = 25,
+        GenesysCc = 26,
     }
 
     /// <summary>
