@@ -39,6 +39,10 @@ namespace Microsoft.Owin.Host.SystemWeb
         public void Init(HttpApplication context)
         {
             if (Pipeline.Value == null) return;
+            // the request's environment is laid when the request begins, before its route is resolved, as the real host lays
+            // it: Web API's web host hands it to the request message that it makes then (the OWIN authentication manager of
+            // SuppressDefaultHostAuthentication and HostAuthenticationFilter)
+            context.BeginRequest += (sender, e) => OwinHttpHandler.CreateEnvironment(((HttpApplication)sender).Context);
             var run = new EventHandlerTaskAsyncHelper(async (sender, e) =>
             {
                 var application = (HttpApplication)sender;
@@ -129,15 +133,16 @@ namespace Microsoft.Owin.Host.SystemWeb
 
         internal const string PassedOn = "host.PassedOn";
 
-        /// <summary>False, with nothing written, when the request reached the pipeline's end.</summary>
-        internal async Task<bool> ProcessRequestAsync(HttpContext context)
+        internal const string EnvironmentKey = "owin.Environment";
+        private const string SendingHeadersKey = "host.SendingHeadersCallbacks";
+
+        /// <summary>The environment of the OWIN 1.0 keys from the request, kept in the request's items.</summary>
+        internal static IDictionary<string, object> CreateEnvironment(HttpContext context)
         {
             var request = context.Request;
             var requestHeaders = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
             foreach (string key in request.Headers)
                 requestHeaders[key] = request.Headers.GetValues(key);
-            var responseHeaders = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
-            var responseBody = new MemoryStream();
             var onSendingHeaders = new List<Tuple<Action<object>, object>>();
             var pathBase = request.ApplicationPath == "/" ? string.Empty : request.ApplicationPath;
 
@@ -152,22 +157,39 @@ namespace Microsoft.Owin.Host.SystemWeb
                 ["owin.RequestProtocol"] = request.ServerVariables["SERVER_PROTOCOL"] ?? "HTTP/1.1",
                 ["owin.RequestHeaders"] = requestHeaders,
                 ["owin.RequestBody"] = request.InputStream,
-                ["owin.ResponseHeaders"] = responseHeaders,
-                ["owin.ResponseBody"] = responseBody,
+                ["owin.ResponseHeaders"] = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase),
+                ["owin.ResponseBody"] = new MemoryStream(),
                 ["owin.ResponseStatusCode"] = 200,
                 ["owin.CallCancelled"] = CancellationToken.None,
                 ["server.RemoteIpAddress"] = request.UserHostAddress,
                 ["server.LocalPort"] = request.Url.Port.ToString(),
                 ["server.IsLocal"] = request.IsLocal,
-                // the request's user; an anonymous request carries an unauthenticated one with one identity, as under IIS
-                // (Mono's anonymous GenericPrincipal lists no identity)
-                ["server.User"] = context.User?.Identity?.IsAuthenticated == true ? context.User : new System.Security.Claims.ClaimsPrincipal(new System.Security.Claims.ClaimsIdentity()),
                 ["server.OnSendingHeaders"] = new Action<Action<object>, object>((callback, state) => onSendingHeaders.Add(Tuple.Create(callback, state))),
                 ["System.Web.HttpContextBase"] = new HttpContextWrapper(context)
             };
+            context.Items[EnvironmentKey] = env;
+            context.Items[SendingHeadersKey] = onSendingHeaders;
+            return env;
+        }
+
+        /// <summary>False, with nothing written, when the request reached the pipeline's end.</summary>
+        internal async Task<bool> ProcessRequestAsync(HttpContext context)
+        {
+            var env = context.Items[EnvironmentKey] as IDictionary<string, object> ?? CreateEnvironment(context);
+            var responseHeaders = (IDictionary<string, string[]>)env["owin.ResponseHeaders"];
+            var responseBody = (MemoryStream)env["owin.ResponseBody"];
+            var onSendingHeaders = (List<Tuple<Action<object>, object>>)context.Items[SendingHeadersKey];
+            // the request's user; an anonymous request carries an unauthenticated one with one identity, as under IIS
+            // (Mono's anonymous GenericPrincipal lists no identity)
+            env["server.User"] = context.User?.Identity?.IsAuthenticated == true ? context.User : new System.Security.Claims.ClaimsPrincipal(new System.Security.Claims.ClaimsIdentity());
 
             await mApp(env);
-            if (env.ContainsKey(PassedOn)) return false;
+            if (env.ContainsKey(PassedOn))
+            {
+                // the user that the pipeline's authentication set is the request's user, as server.User is under the real host
+                if (env["server.User"] is System.Security.Principal.IPrincipal user) context.User = user;
+                return false;
+            }
 
             for (var i = onSendingHeaders.Count - 1; i >= 0; i--)
                 onSendingHeaders[i].Item1(onSendingHeaders[i].Item2);
