@@ -57,7 +57,7 @@ namespace Elderix.RenvoVik.Infrastructure
             return source.IndexOf(toCheck, comp) >= 0;
         }
 
-        public static string GetGravatarPhotoUrl(string emailAddress)
+        public static string GetGravatarPhotoUrl(this string emailAddress)
         {
             if (string.IsNullOrEmpty(emailAddress) || !Settings.Default.UseGravatar)
             {

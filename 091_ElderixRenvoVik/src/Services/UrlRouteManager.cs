@@ -62,7 +62,7 @@ namespace Elderix.RenvoVik.Services
         /// <param name="request">Request.</param>
         /// <param name="routeName">Route name.</param>
         /// <param name="routeValues">Route values.</param>
-        internal static string GetUrl(HttpRequestMessage request, string routeName, object routeValues)
+        internal static string GetUrl(this HttpRequestMessage request, string routeName, object routeValues = null)
         {
             string key = string.Empty;
             string url = string.Empty;

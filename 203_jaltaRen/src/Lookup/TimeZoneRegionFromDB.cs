@@ -90,5 +90,7 @@ namespace jaltaRen.Lookup
         Guam = 73,
         Yakutsk = 74,
         Unknown = 75,
+        // no time zone given: the value of a request body that leaves the time zone out (282 SiteController)
+        NoValue = 0,
     }
 }

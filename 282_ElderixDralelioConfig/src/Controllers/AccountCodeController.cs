@@ -1,4 +1,5 @@
 using Csla;
+using static Elderix.RenvoVik.Services.UrlRouteManager;
 using Microsoft.AspNet.SignalR.Infrastructure;
 using Microsoft.OData;
 using Elderix.DralelioConfig.Infrastructure;

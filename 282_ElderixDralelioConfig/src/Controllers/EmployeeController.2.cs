@@ -247,9 +247,9 @@ namespace Elderix.DralelioConfig.Controllers
                     newTimeOff.Name = timeOff.Name;
                     // A missing override in the body is stored as 0, so omitting a field clears
                     // any earlier value rather than leaving it unset.
-                    newTimeOff.FixedAnnualAccrualAmountOverride = value.FixedAnnualAccrualAmountOverride ?? 0;
+                    newTimeOff.FixedAnnualAccrualAmountOverride = value.FixedAnnualAccrualAmountOverride ?? TimeSpan.Zero;
                     newTimeOff.PercentAccrualAmountOverride = value.PercentAccrualAmountOverride ?? 0;
-                    newTimeOff.CarryOverAmountOverride = value.CarryOverAmountOverride ?? 0;
+                    newTimeOff.CarryOverAmountOverride = value.CarryOverAmountOverride ?? TimeSpan.Zero;
 
 
                     employee.AssignedTimeOff.Add(newTimeOff);
@@ -337,9 +337,9 @@ namespace Elderix.DralelioConfig.Controllers
                     timeoff.Name = timeoff.Name;
                     // Every override is rewritten on PUT; a field left out of the body resets that
                     // override to 0.
-                    timeoff.FixedAnnualAccrualAmountOverride = value.FixedAnnualAccrualAmountOverride ?? 0;
+                    timeoff.FixedAnnualAccrualAmountOverride = value.FixedAnnualAccrualAmountOverride ?? TimeSpan.Zero;
                     timeoff.PercentAccrualAmountOverride = value.PercentAccrualAmountOverride ?? 0;
-                    timeoff.CarryOverAmountOverride = value.CarryOverAmountOverride ?? 0;
+                    timeoff.CarryOverAmountOverride = value.CarryOverAmountOverride ?? TimeSpan.Zero;
 
                     //Update employeeTimeOff
                     timeoff.MarkAsChild();

@@ -463,7 +463,7 @@ namespace Elderix.DralelioConfig.Controllers
 
                 var ret = ODataMyCollection(odata =>
                 {
-                    return new AlarmCollection().Where(Alarm.Properties.FKEmployeeID, employee.ID).Load().AsEnumerable()
+                    return new AlarmCollection().Where(Alarm.Properties.FKEmployeeID, employee.ID).Load().AsEnumerable<Alarm>()
                             .Select(item =>
                             {
                                 var model = item.ToModel();

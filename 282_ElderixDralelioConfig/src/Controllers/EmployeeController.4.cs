@@ -45,7 +45,7 @@ namespace Elderix.DralelioConfig.Controllers
                     return new AlarmSharingCollection()
                         .Where(AlarmSharing.Properties.FKEmployeeID, employee.ID)
                         .Load()
-                        .AsEnumerable()
+                        .AsEnumerable<AlarmSharing>()
                         .Select(item => item.ToModel(employee.Name))
                         .ToList();
                 });
@@ -78,7 +78,7 @@ namespace Elderix.DralelioConfig.Controllers
         [ResponseType(typeof(Models.ResourceCollection<Models.AlarmStatusModel>))]
         public IHttpActionResult GetAlarmStatusByEmployeeId(string id)
         {
-            Models.ResourceCollection<Models.AlarmStatusModel> Resp;
+            Models.ResourceCollection Resp;
 
             try
             {
@@ -93,7 +93,7 @@ namespace Elderix.DralelioConfig.Controllers
                 {
                     var result = new AlarmSharingCollection()
                        .Where(AlarmSharing.Properties.FKEmployeeID, employee.ID)
-                       .Load().AsEnumerable();
+                       .Load().AsEnumerable<AlarmSharing>();
 
                     List<AlarmStatusModel> asmCol = new List<AlarmStatusModel>();
                     result.ForEach(item =>

@@ -135,7 +135,7 @@ namespace Elderix.DralelioConfig.Controllers
         /// Copies, validates and then saves the employee. Any validation failure throws before
         /// SaveEntity is reached.
         /// </summary>
-        private async Task<Employee> AddOrUpdateEmployee(EmployeeUpdateModel newOrModifiedItem, Employee employee, Func<EmployeeUpdateModel, Employee, Employee> funcCreateAgent)
+        private async Task<Employee> AddOrUpdateEmployee(EmployeeUpdateModel newOrModifiedItem, Employee employee, Func<EmployeeUpdateModel, Employee, Employee> funcCreateAgent = null)
         {
 
             UpdateEmployeeValues(newOrModifiedItem, employee, funcCreateAgent);

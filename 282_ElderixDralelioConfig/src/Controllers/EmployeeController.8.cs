@@ -167,7 +167,7 @@ namespace Elderix.DralelioConfig.Controllers
             if (icp != null)
             {
                 // The external hot-desk default is used only when external hot desking is enabled.
-                var lDefaultType = isExternalHotDeskEnabled ? CosDefaultType.HotDeskExternal : CosDefaultType.Default;
+                var lDefaultType = isExternalHotDeskEnabled ? CosDefaultType.ExternalHotDeskUser : CosDefaultType.Default;
                 var defaultCos = icp.GetCosOptionsCollection().FirstOrDefault(cos => cos.DefaultType == lDefaultType);
 
                 if (defaultCos != null)

@@ -130,10 +130,11 @@ namespace Elderix.DralelioConfig.Controllers
 
                     var url = UrlRouteManager.GetUrl(Request, "GetEmployeeById", new { id = savedEmployee.ID.ToString() });
 
-                    var model = savedEmployee.ToModel().AddLinks(Request);
+                    var model = ToModel(savedEmployee);
+                    AddLinks(Request, model);
                     var queryOptions = GetODataQueryOptions<EmployeeModel>(Request);
-                    var expandOptions = queryOptions.ValidateExpandOptions();
-                    model.ExpandLinks<EmployeeModel, Employee>(Request, expandOptions);
+                    queryOptions.ValidateExpandOptions();
+                    ExpandLinks(queryOptions, model);
                     results.Add(model);
                 }
 
@@ -206,10 +207,11 @@ namespace Elderix.DralelioConfig.Controllers
                     return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
-                var model = employee.ToModel().AddLinks(Request);
+                var model = ToModel(employee);
+                AddLinks(Request, model);
                 var queryOptions = GetODataQueryOptions<EmployeeModel>(Request);
-                var expandOptions = queryOptions.ValidateExpandOptions();
-                model.ExpandLinks<EmployeeModel, Employee>(Request, expandOptions);
+                queryOptions.ValidateExpandOptions();
+                ExpandLinks(queryOptions, model);
 
 
                 return Ok(model);
@@ -291,7 +293,8 @@ namespace Elderix.DralelioConfig.Controllers
 
                 var url = UrlRouteManager.GetUrl(Request, "GetEmployeeById", new { id = savedEmployee.ID.ToString() });
 
-                var model = savedEmployee.ToModel().AddLinks(Request);
+                var model = ToModel(savedEmployee);
+                AddLinks(Request, model);
 
                 results.Add(model);
 

@@ -392,7 +392,7 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 var curEmployee = GetCallingEmployee();
 
-                if (!(curEmployee is null) && ((curEmployee.Reporting == mServiceReportingId && curEmployee.LastName == mServiceName && curEmployee.FirstName == mServiceName) == false && curEmployee.SecurityRoleRefId != SecurityService.EnterpriseAdminRole))
+                if (!(curEmployee is null) && ((curEmployee.Reporting == mServiceReportingId && curEmployee.LastName == mServiceName && curEmployee.FirstName == mServiceName) == false && curEmployee.SecurityRoleRefId != Services.SecurityService.EnterpriseAdminRole))
                 {
                     return Unauthorized();
                 }
@@ -435,7 +435,7 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 var curEmployee = GetCallingEmployee();
 
-                if (!(curEmployee is null) && ((curEmployee.Reporting == mServiceReportingId && curEmployee.LastName == mServiceName && curEmployee.FirstName == mServiceName) == false && curEmployee.SecurityRoleRefId != SecurityService.EnterpriseAdminRole))
+                if (!(curEmployee is null) && ((curEmployee.Reporting == mServiceReportingId && curEmployee.LastName == mServiceName && curEmployee.FirstName == mServiceName) == false && curEmployee.SecurityRoleRefId != Services.SecurityService.EnterpriseAdminRole))
                 {
                     return Unauthorized();
                 }
@@ -467,7 +467,7 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 var curEmployee = GetCallingEmployee();
 
-                if (!(curEmployee is null) && ((curEmployee.Reporting == mServiceReportingId && curEmployee.LastName == mServiceName && curEmployee.FirstName == mServiceName) == false && curEmployee.SecurityRoleRefId != SecurityService.EnterpriseAdminRole))
+                if (!(curEmployee is null) && ((curEmployee.Reporting == mServiceReportingId && curEmployee.LastName == mServiceName && curEmployee.FirstName == mServiceName) == false && curEmployee.SecurityRoleRefId != Services.SecurityService.EnterpriseAdminRole))
                 {
                     return Unauthorized();
                 }
@@ -1016,7 +1016,7 @@ namespace Elderix.DralelioConfig.Controllers
                 return;
             }
 
-            options.ValidateExpandOptions(maxDepth: 2);
+            options.ValidateExpandOptions(maxExpansions: 2);
 
             if (options.SelectExpand.RawExpand.Contains("sites"))
             {

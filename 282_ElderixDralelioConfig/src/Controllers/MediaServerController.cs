@@ -679,19 +679,19 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 case MediaServerType.Mcd:
                 case MediaServerType.Sip:
-                    wftype = WorkflowType.VoiceInputWorkflow;
+                    wftype = WorkflowType.Voice;
                     break;
                 case MediaServerType.Email:
-                    wftype = WorkflowType.EmailInputWorkflow;
+                    wftype = WorkflowType.EmailInbound;
                     break;
                 case MediaServerType.Chat:
-                    wftype = WorkflowType.ChatInputWorkflow;
+                    wftype = WorkflowType.ChatInbound;
                     break;
                 case MediaServerType.Sms:
-                    wftype = WorkflowType.SmsInputWorkflow;
+                    wftype = WorkflowType.SMSInbound;
                     break;
                 case MediaServerType.OpenMedia:
-                    wftype = WorkflowType.OpenMediaInputWorkflow;
+                    wftype = WorkflowType.OpenMediaInbound;
                     break;
             }
 
@@ -705,19 +705,19 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 case MediaServerType.Mcd:
                 case MediaServerType.Sip:
-                    wftype = WorkflowType.AgentGreetingWorkFlow;
+                    wftype = WorkflowType.Agent;
                     break;
                 case MediaServerType.Chat:
-                    wftype = WorkflowType.ChatResponseWorkflow;
+                    wftype = WorkflowType.ChatResponse;
                     break;
                 case MediaServerType.Email:
-                    wftype = WorkflowType.EmailResponseWorkflow;
+                    wftype = WorkflowType.EmailResponse;
                     break;
                 case MediaServerType.Sms:
-                    wftype = WorkflowType.SmsResponseWorkflow;
+                    wftype = WorkflowType.SMSResponse;
                     break;
                 case MediaServerType.OpenMedia:
-                    wftype = WorkflowType.OpenMediaResponseWorkflow;
+                    wftype = WorkflowType.OpenMediaResponse;
                     break;
             }
 
@@ -733,10 +733,10 @@ namespace Elderix.DralelioConfig.Controllers
                     wftype = WorkflowType.OutboundWorkflow;
                     break;
                 case MediaServerType.Email:
-                    wftype = WorkflowType.EmailOutboundWorkflow;
+                    wftype = WorkflowType.EmailOutbound;
                     break;
                 case MediaServerType.Sms:
-                    wftype = WorkflowType.SmsOutboundWorkflow;
+                    wftype = WorkflowType.SMSOutbound;
                     break;
             }
 

@@ -55,7 +55,7 @@ namespace Elderix.DralelioConfig.Controllers
                     // an empty QueueId are the employee's own greetings, rows with a queue id are
                     // queue assignments sharing the same name. Search is a case-insensitive
                     // substring match on the stored name, which includes the .wav suffix.
-                    return greetingCollection.OfType<PreAnnounce>().Where(PreAnnounce.Properties.EmployeeId, caller.ID).Load().ToList().
+                    return greetingCollection.Where(PreAnnounce.Properties.EmployeeId, caller.ID).Load().OfType<PreAnnounce>().ToList().
                         Where(g => g.QueueId == Guid.Empty).Where(item => search == null || item.Name.ToLowerInvariant().Contains(search.SearchClause.ToLowerInvariant())).
                         Select(item => item.ToModel()).ToList();
                 });
@@ -133,8 +133,8 @@ namespace Elderix.DralelioConfig.Controllers
 
 
                 var greetingCollection = new PreAnnounceCollection();
-                var defaultGreeting = greetingCollection.OfType<PreAnnounce>().Where(PreAnnounce.Properties.EmployeeId, caller.ID).
-                    Where(PreAnnounce.Properties.IsDefault, true).Load().ToList().FirstOrDefault();
+                var defaultGreeting = greetingCollection.Where(PreAnnounce.Properties.EmployeeId, caller.ID).
+                    Where(PreAnnounce.Properties.IsDefault, true).Load().OfType<PreAnnounce>().ToList().FirstOrDefault();
 
                 // With no default set, the result is 200 with an empty body, not 404.
                 return defaultGreeting == null ? (IHttpActionResult)Ok() : Ok(defaultGreeting.ToModel());
@@ -174,7 +174,7 @@ namespace Elderix.DralelioConfig.Controllers
 
 
                 var greetingCollection = new PreAnnounceCollection();
-                var greetings = greetingCollection.OfType<PreAnnounce>().Where(PreAnnounce.Properties.EmployeeId, caller.ID).Load().ToList();
+                var greetings = greetingCollection.Where(PreAnnounce.Properties.EmployeeId, caller.ID).Load().OfType<PreAnnounce>().ToList();
 
 
                 if (greetingName != newGreetingName)
@@ -274,8 +274,8 @@ namespace Elderix.DralelioConfig.Controllers
                 greetingName = (greetingName.Trim() + WAV_EXTENSION).Replace("'", "''");
 
                 var greetingCollection = new PreAnnounceCollection();
-                var greetings = greetingCollection.OfType<PreAnnounce>().Where(PreAnnounce.Properties.EmployeeId, caller.ID)
-                    .Where(PreAnnounce.Properties.Name, greetingName).Load().ToList();
+                var greetings = greetingCollection.Where(PreAnnounce.Properties.EmployeeId, caller.ID)
+                    .Where(PreAnnounce.Properties.Name, greetingName).Load().OfType<PreAnnounce>().ToList();
 
 
                 foreach (var greeting in greetings)
@@ -369,8 +369,8 @@ namespace Elderix.DralelioConfig.Controllers
 
                 var greetingCollection = new PreAnnounceCollection();
 
-                var greetings = greetingCollection.OfType<PreAnnounce>().Where(PreAnnounce.Properties.EmployeeId, caller.ID).
-                    Load().ToList().Where(g => g.QueueId != Guid.Empty);
+                var greetings = greetingCollection.Where(PreAnnounce.Properties.EmployeeId, caller.ID).
+                    Load().OfType<PreAnnounce>().ToList().Where(g => g.QueueId != Guid.Empty);
 
                 // Only voice queues the employee belongs to are listed; assignment rows for other
                 // queues are dropped by the group join.
@@ -437,8 +437,8 @@ namespace Elderix.DralelioConfig.Controllers
                 var queueGuid = Guid.Parse(queueId);
 
                 var greetingCollection = new PreAnnounceCollection();
-                var greeting = greetingCollection.OfType<PreAnnounce>().Where(PreAnnounce.Properties.EmployeeId, caller.ID).
-                    Where(PreAnnounce.Properties.Name, greetingName).Where(PreAnnounce.Properties.QueueId, queueGuid).Load().ToList().FirstOrDefault();
+                var greeting = greetingCollection.Where(PreAnnounce.Properties.EmployeeId, caller.ID).
+                    Where(PreAnnounce.Properties.Name, greetingName).Where(PreAnnounce.Properties.QueueId, queueGuid).Load().OfType<PreAnnounce>().ToList().FirstOrDefault();
 
 
                 if (greeting == null)
@@ -508,8 +508,8 @@ namespace Elderix.DralelioConfig.Controllers
 
 
                 var greetingCollection = new PreAnnounceCollection();
-                var greeting = greetingCollection.OfType<PreAnnounce>().Where(PreAnnounce.Properties.EmployeeId, caller.ID).
-                    Where(PreAnnounce.Properties.Name, greetingName).Where(PreAnnounce.Properties.QueueId, queueGuid).Load().ToList().FirstOrDefault();
+                var greeting = greetingCollection.Where(PreAnnounce.Properties.EmployeeId, caller.ID).
+                    Where(PreAnnounce.Properties.Name, greetingName).Where(PreAnnounce.Properties.QueueId, queueGuid).Load().OfType<PreAnnounce>().ToList().FirstOrDefault();
 
 
                 if (greeting == null)
@@ -537,8 +537,8 @@ namespace Elderix.DralelioConfig.Controllers
             // already escaped name would double the quotes twice.
             greetingName = (greetingName).Replace("'", "''");
 
-            var agentGreeting = greetingCollection.OfType<PreAnnounce>().Where(PreAnnounce.Properties.EmployeeId, employeeGuid).
-                Where(PreAnnounce.Properties.Name, greetingName).Load().ToList().Where(g => g.QueueId == Guid.Empty).FirstOrDefault();
+            var agentGreeting = greetingCollection.Where(PreAnnounce.Properties.EmployeeId, employeeGuid).
+                Where(PreAnnounce.Properties.Name, greetingName).Load().OfType<PreAnnounce>().ToList().Where(g => g.QueueId == Guid.Empty).FirstOrDefault();
 
             return agentGreeting == null ? null : agentGreeting.ToModel();
         }

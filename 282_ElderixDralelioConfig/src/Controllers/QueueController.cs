@@ -277,7 +277,7 @@ namespace Elderix.DralelioConfig.Controllers
 
                 var match = GetQueueForRequest(id, new RuleParameters { Delete = true });
 
-                await ConfigurationService.DeleteEntity(match);
+                await ConfigurationService.DeleteEntity<QueueCollection, QueueBase>(match);
                 return Ok($"Queue with 'ID'='{id}' has been deleted sucessfully.");
             }
             catch (InvalidOperationException exception)
@@ -353,7 +353,7 @@ namespace Elderix.DralelioConfig.Controllers
 
                 var queue = GetQueueForRequest(id);
                 // Members can be edited here only for voice and intelligent queues.
-                if (queue.QueueType != QueueType.VoiceQueue && queue.QueueType != QueueType.IntelligentQueue)
+                if (queue.QueueType != QueueType.Voice && queue.QueueType != QueueType.IntelligentQueue)
                 {
                     return BadRequest("Only Voice Queues can have their members edited using this endpoint! Use workflow editor to change members for other queue types.");
                 }
@@ -424,7 +424,7 @@ namespace Elderix.DralelioConfig.Controllers
                     return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
 
                 var queue = GetQueueForRequest(id);
-                if (queue.QueueType != QueueType.VoiceQueue && queue.QueueType != QueueType.IntelligentQueue)
+                if (queue.QueueType != QueueType.Voice && queue.QueueType != QueueType.IntelligentQueue)
                 {
                     return BadRequest("Only Voice Queues can have their members edited using this endpoint! Use workflow editor to change members for other queue types.");
                 }
@@ -537,7 +537,7 @@ namespace Elderix.DralelioConfig.Controllers
                     odata =>
                     {
                         options = odata;
-                        Elderix.DralelioConfig.Infrastructure.SearchQueryOption search = odata.SearchQuery();
+                        SearchQueryOption search = odata.SearchQuery();
                         return new QueueGroupCollection().Load().OfType<QueueGroup>().ToList().Where(item =>
                         {
                             if (!CheckDeviceAccess(item))
@@ -750,7 +750,7 @@ namespace Elderix.DralelioConfig.Controllers
                 // operation-level permission.
                 var match = GetQueueGroupForRequest(id, new RuleParameters { Delete = true });
 
-                await ConfigurationService.DeleteEntity(match);
+                await ConfigurationService.DeleteEntity<QueueGroupCollection, QueueGroup>(match);
             }
             catch (InvalidOperationException exception)
             {
@@ -1058,7 +1058,7 @@ namespace Elderix.DralelioConfig.Controllers
                         smsQueue.HoldRequeueTimeOut = SetIfNotNull(smsQueueAttributes.HoldRequeueTimeOut, smsQueue.HoldRequeueTimeOut).Value;
                     }
                     break;
-                case QueueType.VoiceQueue:
+                case QueueType.Voice:
                     var voiceQueue = (VoiceQueue)queue;
                     var voiceQueueAttributes = item.options;
                     if (voiceQueueAttributes != null)
@@ -1232,7 +1232,7 @@ namespace Elderix.DralelioConfig.Controllers
             switch (queue.QueueType)
             {
                 case QueueType.IntelligentQueue:
-                case QueueType.VoiceQueue:
+                case QueueType.Voice:
                     retVal = true;
                     break;
             }

@@ -263,7 +263,7 @@ namespace Elderix.DralelioConfig.Controllers
                 computer = null;
             }
             else
-                computer = query.Where(OriginalComputer.Properties.Name, id, CriteriaOperator.EqualIgnoreCase).Load().FirstOrDefault();
+                computer = query.Where(OriginalComputer.Properties.Name, id, CriteriaOperator.EqualIgnoreCase).Load().OfType<OriginalComputer>().FirstOrDefault();
 
             if (computer == null)
             {

@@ -394,9 +394,9 @@ namespace Elderix.DralelioConfig.Controllers
             if (value.TimeZone != TimeZoneRegionFromDB.NoValue) //needs to be something
                 item.TimeZoneRefId = value.TimeZone;
             
-            // Update skips the language when it is Languages.NoValue, so an absent language never
+            // Update skips the language when it is Languages.None, so an absent language never
             // overwrites the stored one.
-            if (value.Language != Languages.NoValue)
+            if (value.Language != Languages.None)
                 item.LanguageRefId = value.Language;
 
             // Unlike Add, an empty DefaultServerRefID on update keeps the site's current server
@@ -449,7 +449,7 @@ namespace Elderix.DralelioConfig.Controllers
                 return;
 
             //only allow certain selections
-            options.ValidateExpandOptions(null, queryDepth: 2);
+            options.ValidateExpandOptions(null, maxExpansions: 2);
 
             // This is a substring test on the raw $expand text, not a parse. Any expand string
             // that contains "employees" triggers the lookup.

@@ -105,5 +105,9 @@ namespace jaltaRen.Configuration.BusinessObjects
     standard = 98,
     usr = 99,
     ExtnTypeVWM = 100,
+    // the extension types of the hunt group membership (282 HuntGroupController)
+    TENANT_MUSIC_PLAYLIST = 101,
+    ANNOUNC_SEQ = 102,
+    DEFAULTED_EXCEPT_MUSIC = 103,
   }
 }

@@ -1,4 +1,5 @@
 using UrlRouteManager = Elderix.RenvoVik.Services.UrlRouteManager;
+using DatabaseExtension = Elderix.Routing.Common.DatabaseExtension;
 using Csla;
 using Elderix.DralelioConfig.Infrastructure;
 using Elderix.DralelioConfig.Models;
@@ -366,7 +367,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
 
             item.DatabaseType = value.Type;
 
-            if (value.Type == DatabaseType.MicrosoftSqlServer)
+            if (value.Type == DatabaseType.MSSQL)
             {
 
                 item.ServerName = SetIfNotNull(value.ServerName, item.ServerName);

@@ -22,5 +22,7 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
         LessThanOrEqual = 14,
         NotEqual = 15,
         NotEqualTo = 16,
+        ILike = 17,
+        EqualIgnoreCase = 18,
     }
 }

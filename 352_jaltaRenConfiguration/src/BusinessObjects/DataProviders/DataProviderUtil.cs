@@ -152,6 +152,15 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
 					// every row), and % on both sides makes it a substring match.
 					aBuilder.AppendSimpleParam(propertyName, "LIKE", value, "%", "%");
 					break;
+				case CriteriaOperator.ILike:
+					// a pattern matched without regard to case: DataSet expressions (CaseSensitive false) and the
+					// database's collation compare so, as for Like
+					aBuilder.AppendSimpleParam(propertyName, "LIKE", value, "%", "%");
+					break;
+				case CriteriaOperator.EqualIgnoreCase:
+					// equality without regard to case, which the DataSet expression and the collation give "="
+					aBuilder.AppendSimpleParam(propertyName, "=", value);
+					break;
 				case CriteriaOperator.In:
 					aBuilder.AppendInParam(propertyName, value, aParameters, aParameterIndex, false, aExpressionType);
 					break;

@@ -81,6 +81,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             MCCSMSInboundVoice = 57,
             OmInboundWorkflow = 58,
             OmResponseWorkflow = 59,
+            // the default voice workflows of the configuration Web API (282 MediaServerController, QueueController)
+            VoiceInputWorkflow = 60,
+            DefaultVoiceRouting = 61,
 		}
 		
 		/// <summary>
@@ -884,6 +887,10 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 					break;
 				case DefaultWorkflow.SubroutineChatResponseEmailTranscript:
 					workFlowType = WorkflowType.ChatResponse;
+					break;
+				case DefaultWorkflow.VoiceInputWorkflow:
+				case DefaultWorkflow.DefaultVoiceRouting:
+					workFlowType = WorkflowType.Voice;
 					break;
 				default:
 					throw new ArgumentOutOfRangeException("defaultWorkflowType");

@@ -24,6 +24,10 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         Callback = 12,
         RADPort = 13,
         Standard = 14,
+        // the hunt group types of the configuration Web API (282 HuntGroupController)
+        ANNOUNCEMENT = 15,
+        DESTINATION_MUSIC = 16,
+        EXCEPTION_MUSIC = 17,
     }
 
     /// <summary>
@@ -35,5 +39,6 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         Terminal,
         Circular,
         StrictOrder = 2,
+        SEQUENTIAL = 3,
     }
 }

@@ -52,5 +52,6 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         VoiceMail = 48,
         Workflow = 49,
         Agent = 50,
+        IntelligentQueue = 51,
     }
 }

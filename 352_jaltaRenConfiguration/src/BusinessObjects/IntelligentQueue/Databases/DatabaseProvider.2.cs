@@ -60,6 +60,12 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
         Cassandra, EZPower,
         Amazon = 43,
         Generic = 44,
+        // the configuration Web API's data provider types (282 DataProviderController)
+        Current = 45,
+        ODBCWrite = 46,
+        OLEDBConnection = 47,
+        MySql = 48,
+        PostgresSql = 49,
     }
 
     /// <summary>

@@ -33,5 +33,6 @@ namespace Elderix.Routing.Workflow.Common.Variable
         SysCaller = 23,
         SysDNIS = 24,
         Unspecified = 25,
+        CustomSessionCache = 26,
     }
 }
