@@ -49,6 +49,10 @@ namespace Microsoft.Owin.Host.SystemWeb
                 if (await new OwinHttpHandler(Pipeline.Value).ProcessRequestAsync(application.Context)) application.CompleteRequest();
             });
             context.AddOnPostResolveRequestCacheAsync(run.BeginEventHandler, run.EndEventHandler);
+            // a request handed on to the site's handlers holds the pipeline at its end until the request ends, as the real
+            // host holds it: the middlewares' work after their next (the authentication handlers that Web API's
+            // HostAuthenticationFilter asks) stays in place while the handler runs
+            context.EndRequest += (sender, e) => OwinHttpHandler.EndRequest(((HttpApplication)sender).Context);
             AppDomain.CurrentDomain.DomainUnload += (sender, e) => AppDisposing.Cancel();
         }
 
@@ -67,7 +71,7 @@ namespace Microsoft.Owin.Host.SystemWeb
             app.Properties["host.OnAppDisposing"] = AppDisposing.Token;
             app.Properties["host.AppName"] = HttpRuntime.AppDomainAppId;
             app.Properties["owin.Version"] = "1.0";
-            app.Properties["builder.DefaultApp"] = new AppFunc(env => { env[OwinHttpHandler.PassedOn] = true; return Task.FromResult(0); });
+            app.Properties["builder.DefaultApp"] = new AppFunc(OwinHttpHandler.PassOn);
             // the host's data protection for the bearer and cookie tickets: System.Web's machine key, as the real host gives it
             app.Properties["security.DataProtectionProvider"] = new Func<string[], Tuple<Func<byte[], byte[]>, Func<byte[], byte[]>>>(purposes =>
                 Tuple.Create<Func<byte[], byte[]>, Func<byte[], byte[]>>(
@@ -132,6 +136,20 @@ namespace Microsoft.Owin.Host.SystemWeb
         }
 
         internal const string PassedOn = "host.PassedOn";
+        private const string RequestEndKey = "host.RequestEnd";
+
+        /// <summary>The pipeline's end: signals that the request goes on to the site's handlers and waits for the request's end.</summary>
+        internal static Task PassOn(IDictionary<string, object> env)
+        {
+            env[PassedOn] = true;
+            ((TaskCompletionSource<bool>)env[PassedOn + ".Signal"]).TrySetResult(true);
+            return ((TaskCompletionSource<object>)env[RequestEndKey]).Task;
+        }
+
+        internal static void EndRequest(HttpContext context)
+        {
+            (context.Items[RequestEndKey] as TaskCompletionSource<object>)?.TrySetResult(null);
+        }
 
         internal const string EnvironmentKey = "owin.Environment";
         private const string SendingHeadersKey = "host.SendingHeadersCallbacks";
@@ -183,13 +201,22 @@ namespace Microsoft.Owin.Host.SystemWeb
             // (Mono's anonymous GenericPrincipal lists no identity)
             env["server.User"] = context.User?.Identity?.IsAuthenticated == true ? context.User : new System.Security.Claims.ClaimsPrincipal(new System.Security.Claims.ClaimsIdentity());
 
-            await mApp(env);
-            if (env.ContainsKey(PassedOn))
+            var passedOn = new TaskCompletionSource<bool>();
+            var requestEnd = new TaskCompletionSource<object>();
+            env[PassedOn + ".Signal"] = passedOn;
+            env[RequestEndKey] = requestEnd;
+            context.Items[RequestEndKey] = requestEnd;
+            var pipeline = mApp(env);
+            if (await Task.WhenAny(pipeline, passedOn.Task) != pipeline)
             {
+                // what the pipeline does after the request's end is not the request's any more
+                pipeline.ContinueWith(t => t.Exception, TaskContinuationOptions.OnlyOnFaulted);
                 // the user that the pipeline's authentication set is the request's user, as server.User is under the real host
                 if (env["server.User"] is System.Security.Principal.IPrincipal user) context.User = user;
                 return false;
             }
+            requestEnd.TrySetResult(null);
+            await pipeline;
 
             for (var i = onSendingHeaders.Count - 1; i >= 0; i--)
                 onSendingHeaders[i].Item1(onSendingHeaders[i].Item2);
