@@ -39,12 +39,20 @@ namespace Microsoft.Owin.Host.SystemWeb
         public void Init(HttpApplication context)
         {
             if (Pipeline.Value == null) return;
+            // the request's environment is laid when the request begins, before its route is resolved, as the real host lays
+            // it: Web API's web host hands it to the request message that it makes then (the OWIN authentication manager of
+            // SuppressDefaultHostAuthentication and HostAuthenticationFilter)
+            context.BeginRequest += (sender, e) => OwinHttpHandler.CreateEnvironment(((HttpApplication)sender).Context);
             var run = new EventHandlerTaskAsyncHelper(async (sender, e) =>
             {
                 var application = (HttpApplication)sender;
                 if (await new OwinHttpHandler(Pipeline.Value).ProcessRequestAsync(application.Context)) application.CompleteRequest();
             });
             context.AddOnPostResolveRequestCacheAsync(run.BeginEventHandler, run.EndEventHandler);
+            // a request handed on to the site's handlers holds the pipeline at its end until the request ends, as the real
+            // host holds it: the middlewares' work after their next (the authentication handlers that Web API's
+            // HostAuthenticationFilter asks) stays in place while the handler runs
+            context.EndRequest += (sender, e) => OwinHttpHandler.EndRequest(((HttpApplication)sender).Context);
             AppDomain.CurrentDomain.DomainUnload += (sender, e) => AppDisposing.Cancel();
         }
 
@@ -63,7 +71,7 @@ namespace Microsoft.Owin.Host.SystemWeb
             app.Properties["host.OnAppDisposing"] = AppDisposing.Token;
             app.Properties["host.AppName"] = HttpRuntime.AppDomainAppId;
             app.Properties["owin.Version"] = "1.0";
-            app.Properties["builder.DefaultApp"] = new AppFunc(env => { env[OwinHttpHandler.PassedOn] = true; return Task.FromResult(0); });
+            app.Properties["builder.DefaultApp"] = new AppFunc(OwinHttpHandler.PassOn);
             // the host's data protection for the bearer and cookie tickets: System.Web's machine key, as the real host gives it
             app.Properties["security.DataProtectionProvider"] = new Func<string[], Tuple<Func<byte[], byte[]>, Func<byte[], byte[]>>>(purposes =>
                 Tuple.Create<Func<byte[], byte[]>, Func<byte[], byte[]>>(
@@ -128,16 +136,31 @@ namespace Microsoft.Owin.Host.SystemWeb
         }
 
         internal const string PassedOn = "host.PassedOn";
+        private const string RequestEndKey = "host.RequestEnd";
 
-        /// <summary>False, with nothing written, when the request reached the pipeline's end.</summary>
-        internal async Task<bool> ProcessRequestAsync(HttpContext context)
+        /// <summary>The pipeline's end: signals that the request goes on to the site's handlers and waits for the request's end.</summary>
+        internal static Task PassOn(IDictionary<string, object> env)
+        {
+            env[PassedOn] = true;
+            ((TaskCompletionSource<bool>)env[PassedOn + ".Signal"]).TrySetResult(true);
+            return ((TaskCompletionSource<object>)env[RequestEndKey]).Task;
+        }
+
+        internal static void EndRequest(HttpContext context)
+        {
+            (context.Items[RequestEndKey] as TaskCompletionSource<object>)?.TrySetResult(null);
+        }
+
+        internal const string EnvironmentKey = "owin.Environment";
+        private const string SendingHeadersKey = "host.SendingHeadersCallbacks";
+
+        /// <summary>The environment of the OWIN 1.0 keys from the request, kept in the request's items.</summary>
+        internal static IDictionary<string, object> CreateEnvironment(HttpContext context)
         {
             var request = context.Request;
             var requestHeaders = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
             foreach (string key in request.Headers)
                 requestHeaders[key] = request.Headers.GetValues(key);
-            var responseHeaders = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
-            var responseBody = new MemoryStream();
             var onSendingHeaders = new List<Tuple<Action<object>, object>>();
             var pathBase = request.ApplicationPath == "/" ? string.Empty : request.ApplicationPath;
 
@@ -152,22 +175,48 @@ namespace Microsoft.Owin.Host.SystemWeb
                 ["owin.RequestProtocol"] = request.ServerVariables["SERVER_PROTOCOL"] ?? "HTTP/1.1",
                 ["owin.RequestHeaders"] = requestHeaders,
                 ["owin.RequestBody"] = request.InputStream,
-                ["owin.ResponseHeaders"] = responseHeaders,
-                ["owin.ResponseBody"] = responseBody,
+                ["owin.ResponseHeaders"] = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase),
+                ["owin.ResponseBody"] = new MemoryStream(),
                 ["owin.ResponseStatusCode"] = 200,
                 ["owin.CallCancelled"] = CancellationToken.None,
                 ["server.RemoteIpAddress"] = request.UserHostAddress,
                 ["server.LocalPort"] = request.Url.Port.ToString(),
                 ["server.IsLocal"] = request.IsLocal,
-                // the request's user; an anonymous request carries an unauthenticated one with one identity, as under IIS
-                // (Mono's anonymous GenericPrincipal lists no identity)
-                ["server.User"] = context.User?.Identity?.IsAuthenticated == true ? context.User : new System.Security.Claims.ClaimsPrincipal(new System.Security.Claims.ClaimsIdentity()),
                 ["server.OnSendingHeaders"] = new Action<Action<object>, object>((callback, state) => onSendingHeaders.Add(Tuple.Create(callback, state))),
                 ["System.Web.HttpContextBase"] = new HttpContextWrapper(context)
             };
+            context.Items[EnvironmentKey] = env;
+            context.Items[SendingHeadersKey] = onSendingHeaders;
+            return env;
+        }
 
-            await mApp(env);
-            if (env.ContainsKey(PassedOn)) return false;
+        /// <summary>False, with nothing written, when the request reached the pipeline's end.</summary>
+        internal async Task<bool> ProcessRequestAsync(HttpContext context)
+        {
+            var env = context.Items[EnvironmentKey] as IDictionary<string, object> ?? CreateEnvironment(context);
+            var responseHeaders = (IDictionary<string, string[]>)env["owin.ResponseHeaders"];
+            var responseBody = (MemoryStream)env["owin.ResponseBody"];
+            var onSendingHeaders = (List<Tuple<Action<object>, object>>)context.Items[SendingHeadersKey];
+            // the request's user; an anonymous request carries an unauthenticated one with one identity, as under IIS
+            // (Mono's anonymous GenericPrincipal lists no identity)
+            env["server.User"] = context.User?.Identity?.IsAuthenticated == true ? context.User : new System.Security.Claims.ClaimsPrincipal(new System.Security.Claims.ClaimsIdentity());
+
+            var passedOn = new TaskCompletionSource<bool>();
+            var requestEnd = new TaskCompletionSource<object>();
+            env[PassedOn + ".Signal"] = passedOn;
+            env[RequestEndKey] = requestEnd;
+            context.Items[RequestEndKey] = requestEnd;
+            var pipeline = mApp(env);
+            if (await Task.WhenAny(pipeline, passedOn.Task) != pipeline)
+            {
+                // what the pipeline does after the request's end is not the request's any more
+                pipeline.ContinueWith(t => t.Exception, TaskContinuationOptions.OnlyOnFaulted);
+                // the user that the pipeline's authentication set is the request's user, as server.User is under the real host
+                if (env["server.User"] is System.Security.Principal.IPrincipal user) context.User = user;
+                return false;
+            }
+            requestEnd.TrySetResult(null);
+            await pipeline;
 
             for (var i = onSendingHeaders.Count - 1; i >= 0; i--)
                 onSendingHeaders[i].Item1(onSendingHeaders[i].Item2);

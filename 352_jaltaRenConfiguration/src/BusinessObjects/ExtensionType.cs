@@ -112,5 +112,9 @@ namespace jaltaRen.Configuration.BusinessObjects
     VoicemailTaggedMessage = 105,
     VoicemailTransferOnBusy = 106,
     VoicemailSubscriberPort = 107,
+    // the extension types of the hunt group membership (282 HuntGroupController)
+    TENANT_MUSIC_PLAYLIST = 108,
+    ANNOUNC_SEQ = 109,
+    DEFAULTED_EXCEPT_MUSIC = 110,
   }
 }

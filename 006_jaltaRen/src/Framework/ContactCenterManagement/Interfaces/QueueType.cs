@@ -54,5 +54,6 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         Agent = 50,
         Reporting = 51,
         Functional = 52,
+        IntelligentQueue = 53,
     }
 }
