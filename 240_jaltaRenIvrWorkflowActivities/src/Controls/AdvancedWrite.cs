@@ -138,7 +138,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
 			{
 				foreach (string column in columns)
 				{
-					QuerySettings.ParameterVariables.Add(new Workflow.VariableColumnMapping()
+					QuerySettings.ParameterVariables.Add(new global::Elderix.Routing.Workflow.Common.VariableColumnMapping()
 					{
 						ColumnName = column,
 					});

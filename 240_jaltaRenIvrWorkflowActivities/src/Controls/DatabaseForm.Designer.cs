@@ -50,7 +50,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
             this.btnClear = new ComponentFactory.Krypton.Toolkit.KryptonButton();
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.dbResultTxtBox = new System.Windows.Forms.TextBox();
-            this.dsExtension1 = new jaltaRen.Ivr.Workflow.Configuration.DSExtension();
+            this.dsExtension1 = new global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSExtension();
             this.panel1.SuspendLayout();
             this.grpQueryTypes.SuspendLayout();
             this.grpQuerySetting.SuspendLayout();
@@ -290,7 +290,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
         private System.Windows.Forms.RadioButton rdoAdvWrite;
         private System.Windows.Forms.RadioButton rdoSimpleWrite;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
-        private Configuration.DSExtension dsExtension1;
+        private global::jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSExtension dsExtension1;
         private ComponentFactory.Krypton.Toolkit.KryptonButton btnClear;
         private System.Windows.Forms.TextBox dbResultTxtBox;
     }

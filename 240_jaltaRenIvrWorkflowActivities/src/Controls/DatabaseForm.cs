@@ -151,7 +151,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
         {
             // Lookup shows only the query groups and write shows only the write groups. Any other
             // command type leaves the layout as the designer set it.
-            if (querySettings.CommandType == jaltaRen.Ivr.Workflow.Activities.CommandType.LookUp)
+            if (querySettings.CommandType == jaltaRen.Ivr.Workflow.Activities.CommandType.Query)
             {
                 grpWriteTypes.Visible = false;
                 grpWriteSetting.Visible = false;
@@ -189,7 +189,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
                 {
                     // For the CRM web-services provider the test utilities are hidden in the
                     // simple write mode.
-                    if (querySettings.DatabaseProvider.DatabaseType == jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases.DatabaseType.CrmWebServices)
+                    if (querySettings.DatabaseProvider.DatabaseType == jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases.DatabaseType.DynamicsCRM)
                     {
                         grpUtilities.Visible = false;
                     }

@@ -18,6 +18,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
     using jaltaRen.Framework.Common.Utils;
     using jaltaRen.Ivr.Workflow.Activities.Properties;
     using QuerySettings = global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings;
+    using VariableColumnMapping = global::Elderix.Routing.Workflow.Common.VariableColumnMapping;
 
     public partial class SimpleWrite : DBBaseUserControl, IQuerySettings
     {
@@ -165,7 +166,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
             List<string> writeTypes = new List<string> { jaltaRen.Ivr.Workflow.Activities.Properties.Resource.Delete, jaltaRen.Ivr.Workflow.Activities.Properties.Resource.Insert, jaltaRen.Ivr.Workflow.Activities.Properties.Resource.Update };
 
             // The CRM provider offers no delete option.
-            if (QuerySettings.DatabaseProvider.DatabaseType == Databases.DatabaseType.Crm)
+            if (QuerySettings.DatabaseProvider.DatabaseType == jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases.DatabaseType.DynamicsCRM)
             {
                 writeTypes.Remove(jaltaRen.Ivr.Workflow.Activities.Properties.Resource.Delete);
             }
@@ -255,7 +256,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
 
                     DataTable source = GridColumn.Grid.DataSource as DataTable;
                     List<string> list = new List<string>();
-                    foreach (var item in QuerySettings.Variables)
+                    foreach (var item in QuerySettings.ListVariables)
                     {
                         if (!list.Contains(item.ColumnName))
                         {
@@ -463,7 +464,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
                 bool isQuatesRequired = IsQuotesNeeded(sb.ToString());
 
                 //STR-21199: Handle GUID hacks this way because GUID is the variable ID regardless, so we only fit display names
-                if (variableId.ToString().IsGuid())
+                if (Helper.IsGuid(variableId.ToString()))
                      {
                     var variable = CallVariables.Find(c => c.ID == new Guid(variableId.ToString()));
                     if (variable != null && variable.DisplayName != jaltaRen.Ivr.Workflow.Activities.Properties.Resource.NotAssigned)
