@@ -18,6 +18,8 @@ namespace jaltaRen.Ivr.Common
 		[StringValue("Dynamic")]      Dynamic     = 3,
         [StringValue("Variable")]     Variable    = 4,
         [StringValue("Speech")]       Speech      = 5,
-        [StringValue("Recording")]    Recording   = 6
+        [StringValue("Recording")]    Recording   = 6,
+        [StringValue("None")]         None        = 7,
+        [StringValue("Preset")]       Preset      = 8
 	}                                             
 }                                                 

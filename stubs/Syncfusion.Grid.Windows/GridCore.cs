@@ -822,6 +822,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public event EventHandler CurrentCellChanged;
         internal void RaiseCurrentCellChanging(CancelEventArgs e) { CurrentCellChanging?.Invoke(this, e); }
         internal void RaiseCurrentCellChanged() { CurrentCellChanged?.Invoke(this, EventArgs.Empty); }
+        internal virtual void OnCurrentCellEditEnded() { }
         public void ScrollCellInView(int row, int col) { }
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
@@ -862,7 +863,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public bool MoveTo(int row, int col) { if (RowIndex >= 0 && (row != RowIndex || col != ColIndex)) Grid?.RaiseCurrentCellDeactivated(RowIndex, ColIndex); MoveFromRowIndex = RowIndex; MoveFromColIndex = ColIndex; RowIndex = row; ColIndex = col; MoveCurrentCell?.Invoke(this, EventArgs.Empty); Grid?.RaiseCurrentCellActivated(); return true; }
         public bool MoveTo(GridRangeInfo r) => MoveTo(r.Top, r.Left);
         public void Deactivate(bool discardChanges) { IsEditing = false; }
-        public bool EndEdit() { IsEditing = false; return true; }
+        public bool EndEdit() { bool was = IsEditing; IsEditing = false; if (was) Grid?.OnCurrentCellEditEnded(); return true; }
         public void CancelEdit() { IsEditing = false; }
         public void BeginEdit() { IsEditing = true; }
     }

@@ -27,6 +27,13 @@ namespace Syncfusion.Windows.Forms.Grid
         public int RowIndexToPosition(int rowIndex) => rowIndex - 1;
         public int RowIndexToListManagerPosition(int rowIndex) => rowIndex - 1;
         public int PositionToRowIndex(int position) => position + 1;
+
+        /// <summary>Removes the records at list positions from..to (both included).</summary>
+        public void RemoveRecords(int from, int to)
+        {
+            if (List == null) return;
+            for (int i = System.Math.Min(to, List.Count - 1); i >= System.Math.Max(from, 0); i--) List.RemoveAt(i);
+        }
     }
 
     /// <summary>A grid of the rows of its DataSource, one column a field.</summary>
@@ -67,6 +74,17 @@ namespace Syncfusion.Windows.Forms.Grid
         }
 
         public string DataMember { get { return Binder.DataMember; } set { Binder.DataMember = value; } }
+
+        /// <summary>Raised when the current cell's edit ends.</summary>
+        public event EventHandler CurrentCellEditingComplete;
+        internal override void OnCurrentCellEditEnded() { CurrentCellEditingComplete?.Invoke(this, EventArgs.Empty); }
+
+        /// <summary>Ends the current cell's edit and the edit of its record, so the value reaches the list.</summary>
+        public void CommitChanges()
+        {
+            CurrentCell.EndEdit();
+            (Binder.GetRecordAt(CurrentCell.RowIndex - 1) as IEditableObject)?.EndEdit();
+        }
     }
 }
 

@@ -169,6 +169,15 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public StringTrimming Trimming { get; set; } = StringTrimming.Character;
         public void ResetTextColor() { TextColor = SystemColors.WindowText; }
+        /// <summary>The most characters a text cell takes (0: no limit).</summary>
+        public int MaxLength { get; set; }
+        /// <summary>The range of a NumericUpDown cell.</summary>
+        public GridNumericUpDownCellInfo NumericUpDown { get; set; } = new GridNumericUpDownCellInfo();
+    }
+
+    public class GridNumericUpDownCellInfo
+    {
+        public int Minimum { get; set; }
     }
 
     /// <summary>How many header rows or columns a grid has: row 0 and column 0.</summary>

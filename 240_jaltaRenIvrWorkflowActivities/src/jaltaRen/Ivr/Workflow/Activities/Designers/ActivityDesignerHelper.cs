@@ -3,7 +3,15 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Linq;
+using System.Windows.Forms;
 using System.Workflow.ComponentModel;
+using jaltaRen.Configuration.BusinessObjects;
+using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
+using jaltaRen.Framework.Common.Logging;
+using jaltaRen.Ivr.Common;
+using jaltaRen.Ivr.Workflow.Activities.Controls;
+using jaltaRen.Ivr.Workflow.Activities.Properties;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Designers
 {
@@ -151,6 +159,60 @@ namespace jaltaRen.Ivr.Workflow.Activities.Designers
                     properties[key] = TypeDescriptor.CreateProperty(property.ComponentType, property, new CategoryAttribute(category));
                 }
             }
+        }
+
+        /// <summary>
+        /// The prompt choice of a designer's prompt submenu, value its key: "ExistingPrompt" picks a
+        /// stored prompt, "AddVariableToPrompt" a call variable whose value names the prompt at run
+        /// time (promptType Preset), "QuickAdd" and "AddNew" save a new prompt under the name the
+        /// user gives, "ClearPrompt" gives the empty prompt (ID Guid.Empty). A chosen prompt sets
+        /// promptType None. Null, with promptType unchanged, when nothing is chosen or the new
+        /// prompt can't be saved.
+        /// </summary>
+        public static IEntity LaunchPromptOption(string value, ref PromptTypes promptType)
+        {
+            IEntity entity = null;
+            switch (value)
+            {
+                case "ExistingPrompt":
+                    entity = PromptPickerForm.Pick(Resource.Text_ExistingPrompts, LookUpManager.PromptAll.Cast<IEntity>());
+                    break;
+                case "AddVariableToPrompt":
+                    entity = PromptPickerForm.Pick(Resource.Text_AddVariableToPrompt, LookUpManager.CallVariableAll.Cast<IEntity>());
+                    if (entity != null)
+                    {
+                        promptType = PromptTypes.Preset;
+                    }
+                    return entity;
+                case "QuickAdd":
+                case "AddNew":
+                    string name = PromptPickerForm.AskName(value == "QuickAdd" ? Resource.Text_QuickAddPrompts : Resource.Text_AddNewPrompts);
+                    if (string.IsNullOrEmpty(name))
+                    {
+                        return null;
+                    }
+                    try
+                    {
+                        Prompt prompt = Prompt.New();
+                        prompt.Name = name;
+                        entity = (IEntity)prompt.Save();
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.Log(ex);
+                        MessageBox.Show(ex.Message, name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return null;
+                    }
+                    break;
+                case "ClearPrompt":
+                    entity = Prompt.Empty;
+                    break;
+            }
+            if (entity != null)
+            {
+                promptType = PromptTypes.None;
+            }
+            return entity;
         }
     }
 }
