@@ -110,7 +110,6 @@ namespace jaltaRen.BAL
         PhoneExtensionGroupIndividualCalls = 152,
         PhoneExtensionTotalsIndividualCalls = 153,
         PhoneExtensionGroup = 154,
-        ENUM = 155,
         MAKEBUSYCODE = 156,
     }
 }

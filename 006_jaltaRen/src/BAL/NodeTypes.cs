@@ -157,7 +157,6 @@ namespace jaltaRen.BAL
         CCS = 386,
         Chat = 387,
         ChatCustomer = 388,
-        ENUM = 389,
         EmailCustomer = 390,
         Eventing = 391,
         Exchange = 392,
@@ -205,5 +204,7 @@ namespace jaltaRen.BAL
         ShortelRealtim = 434,
         PXT_CACD_Gateway = 435,
         PXT_ACD_Gateway = 436,
+        AgentDesktop = 437,
+        Media_Elderix_Via_PGW = 438,
     }
 }

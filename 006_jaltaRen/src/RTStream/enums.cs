@@ -79,6 +79,9 @@ namespace jaltaRen.RTStream
         SALESFORCE_CONNECTOR_CLIENT = 15,
         SOFTPHONE_CLIENT = 16,
         ThickClient = 17,
+        AutomationService = 18,
+        PPService = 19,
+        ScriptExec = 20,
     }
 
     /// <summary>

@@ -28,6 +28,7 @@ using jaltaRen.Framework.Common.Logging;
 
 using Microsoft.IO;
 using jaltaRen.Framework.ContactCenterManagement.Realtime.Common.StateData;
+using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
 
 namespace jaltaRen.RTServer
 {
@@ -247,7 +248,7 @@ namespace jaltaRen.RTServer
             m_server = server;
             m_messagePool = messagePool;
             m_clientHandler = clientSocket;
-            m_clientType = ClientType.ServerUnknownType;
+            m_clientType = ClientType.eUnknown;
             m_incompleteMsgCache = new byte[0];
 
             m_inboundMessageQueue = new RTMessageQueue(32, 2);
@@ -532,7 +533,7 @@ namespace jaltaRen.RTServer
 
                     Framework.Common.Logging.Logger.Log(Level.Warn, "List of ID for invalid device monitors were:{0}", builder.ToString());
                 }
-                if (DeviceMgrAccessors == null && ClientType == ClientType.SuperAuditor && m_monitors.Count > 0)
+                if (DeviceMgrAccessors == null && ClientType == ClientType.eSuperAuditor && m_monitors.Count > 0)
                 {
                     Framework.Common.Logging.Logger.Log(Level.Warn,
                         "Auditing monitors - Removing {0} monitors for SuperAuditor realtime client since Statistics manager for the client is no longer valid",
@@ -664,9 +665,9 @@ namespace jaltaRen.RTServer
                     {
                         throw new Exception(string.Format("Invalid user and/or password. Could not authenticate {0}", aLoginRequest.UserName));
                     }
-                    else if (aLoginRequest.ClientType == ClientType.AgentMCCPlugin)
+                    else if (aLoginRequest.ClientType == ClientType.eMCCPlugin)
                     {
-                        RTClientProxy mccRTClient = m_server.FindDifferentClientByUserName(m_clientHandler.Handle, aLoginRequest.UserName, ClientType.AgentMCCPlugin);
+                        RTClientProxy mccRTClient = m_server.FindDifferentClientByUserName(m_clientHandler.Handle, aLoginRequest.UserName, ClientType.eMCCPlugin);
                         if (mccRTClient != null)
                         {
                             nLoginRC = RTServerReturnCode.LoginAuthenticationError;

@@ -45,19 +45,19 @@ namespace jaltaRen.RTServer
             BaseStateData stateData = null;
             switch (data.Type)
             {
-                case DataTypes.StatsQueueNowDetail:
+                case DataTypes.QueueNow:
                     stateData = new QueueNowData(devicePkey);
                     UpdateQueueNowData(data, (QueueNowData)stateData);
                     break;
-                case DataTypes.QueueByPeriodStats:
+                case DataTypes.QueueInterval:
                     stateData = new QueueByPeriodStateData(devicePkey, DateTime.MinValue, DateTime.MinValue);
                     UpdateQueueByPeriodData(data, (QueueByPeriodStateData)stateData);
                     break;
-                case DataTypes.QueueGroupByPeriodStats:
+                case DataTypes.QueueGroupInterval:
                     stateData = new QueueGroupByPeriodStateData(devicePkey, DateTime.MinValue, DateTime.MinValue);
                     UpdateQueueGroupByPeriodData(data, (QueueGroupByPeriodStateData)stateData);
                     break;
-                case DataTypes.QueueTotals:
+                case DataTypes.QueueTotal:
                     stateData = new QueueTotalsData(devicePkey);
                     UpdateQueueTotalData(data, (QueueTotalsData)stateData);
                     break;
@@ -95,43 +95,43 @@ namespace jaltaRen.RTServer
                         }
                     }
                     break;
-                case DataTypes.AgentGrpTotal:
+                case DataTypes.AgentGroupTotals:
                     stateData = new AgentGroupData(devicePkey);
                     UpdateAgentGroupData(data, (AgentGroupData)stateData);
                     break;
-                case DataTypes.IVQDelta:
+                case DataTypes.VisualQueue:
                     stateData = new VisualQueueDeltaData(devicePkey, null) { Version = version };
                     UpdateVisualQueueData(data, (VisualQueueDeltaData)stateData);
                     break;
-                case DataTypes.AgentPresenceData:
+                case DataTypes.AgentByGroupPresence:
                     stateData = new PresenceData(devicePkey, PresenceActionTypes.InitialBatch, null);
                     UpdateAgentPresenceData(data, (PresenceData)stateData);
                     break;
-                case DataTypes.EmployeePlannedAdherence:
+                case DataTypes.EmployeeAdherence:
                     stateData = new EmployeeAdherenceData(devicePkey);
                     UpdateEmployeeAdherenceData(data, (EmployeeAdherenceData)stateData);
                     break;
-                case DataTypes.EmployeeActualEventAdherence:
+                case DataTypes.ActualEvent:
                     stateData = new ActualEventAdherenceDeltaData(devicePkey, 0, null);
                     UpdateActualEventAdherenceData(data, (ActualEventAdherenceDeltaData)stateData);
                     break;
-                case DataTypes.EmployeeOutOfAdherence:
+                case DataTypes.OutOfAdherence:
                     stateData = new OutOfAdherenceDeltaData(devicePkey, null);
                     UpdateOutOfAdherenceData(data, (OutOfAdherenceDeltaData)stateData);
                     break;
-                case DataTypes.MultipleCentralizedFaxInbox:
+                case DataTypes.AgentInbox:
                     stateData = new AgentInboxData(devicePkey, null);
                     UpdateAgentInboxData(data, (AgentInboxData)stateData);
                     break;
-                case DataTypes.EmployeeShiftDay:
+                case DataTypes.EmployeeShiftDayTotals:
                     stateData = new EmployeeShiftDay(devicePkey);
                     UpdateEmployeeShiftDayData(data, (EmployeeShiftDay)stateData);
                     break;
-                case DataTypes.IVRCallRouting:
+                case DataTypes.IVRSate:
                     stateData = new IVRStateData(devicePkey);
                     UpdateIVRStateData(data, (IVRStateData)stateData);
                     break;
-                case DataTypes.ConcurrentAgentData:
+                case DataTypes.ConcurrentAgentsDataType:
                     stateData = new ConcurrentAgentStateData(Guid.Empty);
                     UpdateConcurrentAgentData(data, (ConcurrentAgentStateData)stateData);
                     break;
@@ -146,16 +146,16 @@ namespace jaltaRen.RTServer
         {
             switch (data.Type)
             {
-                case DataTypes.StatsQueueNowDetail:
+                case DataTypes.QueueNow:
                     UpdateQueueNowData(data, (QueueNowData)cData);
                     break;
-                case DataTypes.QueueByPeriodStats:
+                case DataTypes.QueueInterval:
                     UpdateQueueByPeriodData(data, (QueueByPeriodStateData)cData);
                     break;
-                case DataTypes.QueueGroupByPeriodStats:
+                case DataTypes.QueueGroupInterval:
                     UpdateQueueGroupByPeriodData(data, (QueueGroupByPeriodStateData)cData);
                     break;
-                case DataTypes.QueueTotals:
+                case DataTypes.QueueTotal:
                     UpdateQueueTotalData(data, (QueueTotalsData)cData);
                     break;
                 case DataTypes.AgentNow:
@@ -184,34 +184,34 @@ namespace jaltaRen.RTServer
                         UpdateEmployeeMultimediaStateData(data, (EmployeeMultiMediaStateData)cData);
                     }
                     break;
-                case DataTypes.AgentGrpTotal:
+                case DataTypes.AgentGroupTotals:
                     UpdateAgentGroupData(data, (AgentGroupData)cData);
                     break;
-                case DataTypes.IVQDelta:
+                case DataTypes.VisualQueue:
                     UpdateVisualQueueData(data, (VisualQueueDeltaData)cData);
                     break;
-                case DataTypes.AgentPresenceData:
+                case DataTypes.AgentByGroupPresence:
                     UpdateAgentPresenceData(data, (PresenceData)cData);
                     break;
-                case DataTypes.EmployeePlannedAdherence:
+                case DataTypes.EmployeeAdherence:
                     UpdateEmployeeAdherenceData(data, (EmployeeAdherenceData)cData);
                     break;
-                case DataTypes.EmployeeActualEventAdherence:
+                case DataTypes.ActualEvent:
                     UpdateActualEventAdherenceData(data, (ActualEventAdherenceDeltaData)cData);
                     break;
-                case DataTypes.EmployeeOutOfAdherence:
+                case DataTypes.OutOfAdherence:
                     UpdateOutOfAdherenceData(data, (OutOfAdherenceDeltaData)cData);
                     break;
-                case DataTypes.MultipleCentralizedFaxInbox:
+                case DataTypes.AgentInbox:
                     UpdateAgentInboxData(data, (AgentInboxData)cData);
                     break;
-                case DataTypes.EmployeeShiftDay:
+                case DataTypes.EmployeeShiftDayTotals:
                     UpdateEmployeeShiftDayData(data, (EmployeeShiftDay)cData);
                     break;
-                case DataTypes.IVRCallRouting:
+                case DataTypes.IVRSate:
                     UpdateIVRStateData(data, (IVRStateData)cData);
                     break;
-                case DataTypes.ConcurrentAgentData:
+                case DataTypes.ConcurrentAgentsDataType:
                     UpdateConcurrentAgentData(data, (ConcurrentAgentStateData)cData);
                     break;
                 default:
@@ -635,7 +635,7 @@ namespace jaltaRen.RTServer
                 }
             }
 
-            if (cData.EventState == (sbyte)AgentStates.Closed)
+            if (cData.EventState == unchecked((sbyte)AgentStates.Closed))
             {
                 var closedE = qData.Device as Extn;
                 // its close and something is not right
@@ -710,7 +710,7 @@ namespace jaltaRen.RTServer
                 {
                     cData.IsOnSecondaryMedia = vq.IsOnSecondaryMedia;
                 }
-                if (cData.EventState == (sbyte)AgentStates.Open)
+                if (cData.EventState == unchecked((sbyte)AgentStates.Open))
                 {
                     var dn = vq.AssocAgent;
                     if (dn != null)
@@ -730,7 +730,7 @@ namespace jaltaRen.RTServer
                         cData.Reporting = cq.AssocAgent.PKey;
                         cData.IsOnSecondaryMedia = cq.AssocAgent.IsOnSecondaryMedia;
                     }
-                    if (cData.EventState == (sbyte)AgentStates.Open)
+                    if (cData.EventState == unchecked((sbyte)AgentStates.Open))
                     {
                         var dn = cq.AssocAgent;
                         if (dn != null)
@@ -911,7 +911,7 @@ namespace jaltaRen.RTServer
                 cData.OverridingAgentNodeFamily = (int) qData.OverridingAgentNodeFamily;
             }
 
-            if (cData.EventState == (sbyte)AgentStates.Closed)
+            if (cData.EventState == unchecked((sbyte)AgentStates.Closed))
             {
                 // WARNING: .... should not happen, note: can happen when an extension gets deal-located when you are online
                 cData.EventState = (sbyte)AgentStates.Idle;
@@ -957,7 +957,7 @@ namespace jaltaRen.RTServer
                 cData.Misc = qData.IfDNDThisIsTheNotes;
             }
 
-            if (cData.EventState == (sbyte)AgentStates.Open)
+            if (cData.EventState == unchecked((sbyte)AgentStates.Open))
             {
                 // agent, and agent is open, give us an agent, to display agent groups
                 var rAgent = agent as VoiceAgent;
@@ -1029,6 +1029,79 @@ namespace jaltaRen.RTServer
                 }
             }
             cData.IsOnSecondaryMedia = agent.IsOnSecondaryMedia;
+        }
+
+        private static void UpdateAgentStateData(IData data, AgentStateData cData)
+        {
+            var qData = data as AgentNowData;
+            if (qData == null || qData.MyAgent == null)
+            {
+                return;
+            }
+            var agent = qData.MyAgent;
+
+            cData.AvailableState = (sbyte)qData.AvailableState;
+            cData.EventStartedAt = qData.EventState == AgentStates.Closed ? qData.PreviousEventStartedAt : qData.EventStartedAt;
+            cData.EventState = qData.EventState == AgentStates.Closed ? (sbyte)qData.PreviousState : (sbyte)qData.EventState;
+            if (cData.EventState == unchecked((sbyte)AgentStates.Closed))
+            {
+                cData.EventState = agent.IsDND ? (sbyte)AgentStates.DND : agent.IsMKB ? (sbyte)AgentStates.MKB : (sbyte)AgentStates.Idle;
+            }
+
+            cData.Extension = agent.AssocExtn != null ? agent.AssocExtn.ID : string.Empty;
+            cData.AssocExtension = agent.AssocExtn != null ? agent.AssocExtn.PKey : Guid.Empty;
+            cData.IsOnSecondaryMedia = agent.IsOnSecondaryMedia;
+            cData.InService = qData.InService;
+            cData.IsExternal = qData.IsExternal;
+            cData.CallerName = qData.CallerName;
+            cData.CallerNumber = qData.CallerNumber;
+            cData.CollectedDigits = qData.CollectedDigits;
+            cData.DialedDigits = qData.DialedDigits;
+            cData.CallEstablishedOn = qData.CallEstablishedOn;
+            cData.Rate = qData.Rate;
+            cData.IsTollFraud = qData.IsTollFraud;
+            cData.WorkTimerCount = qData.WorkTimerCount;
+            cData.AvailableToRouteTo = qData.RoutingAllowed;
+            cData.ClassificationCodeEntered = agent.ClassificationCodeReceivedSinceLastIdle;
+
+            cData.ReasonCodeIfMakeBusyOrDnd = Guid.Empty;
+            cData.ReasonCodeIsMkb = agent.IsMKB;
+            cData.MakeBusyCode = agent.MKBCode != null ? agent.MKBCode.PKey : Guid.Empty;
+            if (agent.IsMKB && qData.IfMakeBusyThisIsTheReason != null)
+            {
+                cData.ReasonCodeIfMakeBusyOrDnd = qData.IfMakeBusyThisIsTheReason.PKey;
+            }
+            if (agent.IsDND)
+            {
+                if (qData.IfDNDThisIsTheReason != null)
+                {
+                    cData.ReasonCodeIfMakeBusyOrDnd = qData.IfDNDThisIsTheReason.PKey;
+                }
+                cData.Misc = qData.IfDNDThisIsTheNotes;
+            }
+
+            cData.AgentGroupPresenceCounter = agent.PresenceData != null ? agent.PresenceData.GroupListPresentIn.Count : 0;
+            cData.SilentMonitorsSupervisors = qData.SilentMonitorSupervisors;
+            cData.IsSilentMonitored = agent.SilentMonitorSupervisors != null && agent.SilentMonitorSupervisors.Count > 0;
+
+            cData.CurrentCallGlobalCallID.Clear();
+            var extn = agent.AssocExtn;
+            if (extn != null && extn.LastGlobalCallId != null && !string.IsNullOrEmpty(extn.LastGlobalCallId.GlobalCallId))
+            {
+                cData.CurrentCallGlobalCallID.Add(extn.LastGlobalCallId.GlobalCallId);
+            }
+        }
+
+        private static void UpdateAgentInboxData(IData data, AgentInboxData cData)
+        {
+            var inbox = data as jaltaRen.BAL.DataAnalysis.Statistics.Agents.AgentInbox;
+            if (inbox == null)
+            {
+                return;
+            }
+            // A snapshot carries the whole inbox, otherwise only the items changed since the last flush.
+            cData.IsSnapshot = inbox.IsSnapshot;
+            cData.Items = new List<jaltaRen.Interfaces.IAgentInboxItem>(inbox.IsSnapshot || inbox.Delta == null ? inbox.Items : inbox.Delta);
         }
 
         private static void UpdateAgentShiftData(IData data, AgentShiftData cData)

@@ -113,7 +113,7 @@ namespace jaltaRen.BAL.DataAnalysis.ConcurrentAgents
 		/// Multimedia agents have no separate agent id, so the employee id is passed as both
 		/// EmployeeId and AgentId.
 		/// </summary>
-		public MultimediaLogin(string employeeId, DateTime? dateAdded)
+		public MultimediaLogin(string employeeId, DateTime? dateAdded = null)
 			: base(employeeId, employeeId)
 		{
 			DateAdded = dateAdded;

@@ -303,7 +303,7 @@ namespace jaltaRen.QueueControlLib
             return ysdOvernightState;
         }
 
-        public void EnforceQueueControl(Queue queue)
+        public void EnforceQueueControl(jaltaRen.BAL.DataAnalysis.Devices.Queue queue)
         {
             //Check if device is enabled
             if (Global.IsOnDemandSummarizeMode || !Global.IsRunningInLiveRealtimeMode || !jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats.StatisticGlobal.Settings.EnforceQueueControl || !QueueControlEnabled)
@@ -351,7 +351,7 @@ namespace jaltaRen.QueueControlLib
         /// This method sets the alarm as soon as it detects hat queue is in DND state
         /// </summary>
         /// <param name="aQueue">The queue object requested to check for alarm</param>
-        public void UpdateQueueControlAlarm(Queue aQueue)
+        public void UpdateQueueControlAlarm(jaltaRen.BAL.DataAnalysis.Devices.Queue aQueue)
         {
             if( Global.IsRunningInLiveRealtimeMode && this.QueueControlEnabled)
             {

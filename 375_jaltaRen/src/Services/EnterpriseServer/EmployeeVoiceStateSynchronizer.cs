@@ -159,6 +159,19 @@ namespace jaltaRen.Services.EnterpriseServer
             handleAgentStateChanged(voiceAgent, employee);
         }
 
+        /// <summary>
+        /// A call-control event on the phone can change the agent's login, MKB or DND without a
+        /// state change of its own, so it is evaluated against the last snapshot the same way.
+        /// </summary>
+        private void agent_OnAgentMitaiEvent(object sender, jaltaRen.BAL.DataAnalysis.Statistics.EventArguments.AgentMitaiEventArgs e)
+        {
+            var voiceAgent = e.VoiceAgent;
+            if (voiceAgent == null || voiceAgent.Employee == null)
+                return;
+
+            handleAgentStateChanged(voiceAgent, voiceAgent.Employee);
+        }
+
         private void handleAgentStateChanged(VoiceAgent voiceAgent, Employee employee)
         {
             try
@@ -212,7 +225,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 var sExtn = voiceAgent.AssocExtn != null ? voiceAgent.AssocExtn.ID : string.Empty;
 
                 mEnterpriseServer.CollectorServer.SendToCollector(serverID,
-                    new Interfaces.CollectorServerMsg(0, mEnterpriseServer.ServerIPAddress, string.Empty, 0, serverID,
+                    Interfaces.CollectorServerMsg.CreateDeviceControlMsg(0, mEnterpriseServer.ServerIPAddress, string.Empty, 0, serverID,
                     voiceAgent.ID, sExtn, "0", groups, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, (short)action));
             }
             catch (Exception ex)

@@ -131,7 +131,7 @@ namespace jaltaRen.Services.EnterpriseServer
         {
             lock (m_lock)
             {
-                m_messageQueue.Enqueue(new DeviceControlMsg(IccClientHandle, IccClientIP, IccClientUsername, 0, node, reporting, source,
+                m_messageQueue.Enqueue(new jaltaRen.Interfaces.DeviceControlMsg(IccClientHandle, IccClientIP, IccClientUsername, 0, node, reporting, source,
                     string.Empty, string.Empty, string.Empty, string.Empty, source, destination, callID, string.Empty, 
                     RedirectCallSubType));
             }
@@ -183,7 +183,7 @@ namespace jaltaRen.Services.EnterpriseServer
                                 {
                                     //When we are trying to url register, businesshours are not active so
                                     //the Queue control should not be disabled
-                                    if (GlobalStats.StatisticGlobal.Settings.EnforceQueueControl)
+                                    if (jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats.StatisticGlobal.Settings.EnforceQueueControl)
                                     {
                                         if (localMsg.ActionType == QueueControlType.RemoveQueueDND)
                                         {
@@ -262,7 +262,7 @@ namespace jaltaRen.Services.EnterpriseServer
                         }
                         else if (msg.MsgType == CollectorServerMsgType.DeviceCtrl)
                         {
-                            var localMsg = (DeviceControlMsg)msg;
+                            var localMsg = (jaltaRen.Interfaces.DeviceControlMsg)msg;
 
                             // Unlike queue control, a device control message for an offline
                             // collector is dropped without notifying anyone.

@@ -168,7 +168,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                         // so the router does not hand the same agent new work in the meantime.
                         setEmployeeSystemMKB(item.Agent.Employee);
                         // Request the enterprise to move the agent's item back into the queue
-                        mEnterprise.ServiceBus.Publish(new WorkItemTransferred(item.MessageID, item.Agent.PKey, item.Queue.PKey, TransferDestination.InputQueue, TransferReason.TransferredFromKeepWork, DateTimeOffset.Now, string.Empty) { NodeType = item.Agent.MediaServer.NodeType });
+                        mEnterprise.ServiceBus.Publish(new WorkItemTransferred(item.MessageID, item.Agent.PKey, item.Queue.PKey, TransferDestination.InputQueue, TransferReason.TransferredFromKeepWork, DateTimeOffset.Now, string.Empty) { NodeType = (jaltaRen.Lookup.NodeTypes)item.Agent.MediaServer.NodeType });
                     }
                 }
             }

@@ -650,7 +650,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                                 return;
                             }
 
-                            mEnterpriseServer.ServiceBus.Publish(new AgentDeclineRequest(suspect.TicketID, Utility.Now){AgentID = suspect.Agent.PKey, QueueId = suspect.QueuePkey, NodeType = suspect.Agent.MediaServer.NodeType, Reason = AgentDeclinedReason.InvalidAgentState});
+                            mEnterpriseServer.ServiceBus.Publish(new AgentDeclineRequest(suspect.TicketID, Utility.Now){AgentID = suspect.Agent.PKey, QueueId = suspect.QueuePkey, NodeType = (jaltaRen.Lookup.NodeTypes)suspect.Agent.MediaServer.NodeType, Reason = AgentDeclinedReason.InvalidAgentState});
 
                             Logger.Log(Level.Debug, new Token(typeof(MCCAudit)), "Agent not logged in. Publishing agent decline to move item. suspect Item[{0}], suspect Item AgentId[{1}], SearchItem AgentID[{2}]", suspect.TicketID, suspect.Agent.PKey, searchItem.LastAgentId);
                             return;

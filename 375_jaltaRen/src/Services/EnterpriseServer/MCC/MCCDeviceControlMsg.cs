@@ -105,7 +105,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                             IServiceBus bus = EnterpriseServer.GetInstance().ServiceBus;
                             var agentDecline = new AgentDeclineRequest(inboxItem.MessageID, Utility.Now)
                             {
-                                NodeType = agent.MediaServer.NodeType,
+                                NodeType = (jaltaRen.Lookup.NodeTypes)agent.MediaServer.NodeType,
                                 AgentID = agent.PKey,
                                 QueueId = (inboxItem as IAgentInboxItem).QueueID,
                                 Reason = AgentDeclinedReason.ForcedLogout
@@ -217,7 +217,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                             IServiceBus bus = EnterpriseServer.GetInstance().ServiceBus;
                             var agentDecline = new AgentDeclineRequest(item.MessageID, Utility.Now)
                             {
-                                NodeType = agent.MediaServer.NodeType,
+                                NodeType = (jaltaRen.Lookup.NodeTypes)agent.MediaServer.NodeType,
                                 AgentID = agent.PKey,
                                 QueueId = item.QueueID,
                                 Reason = AgentDeclinedReason.ForcedLogout
@@ -229,7 +229,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                             IServiceBus bus = EnterpriseServer.GetInstance().ServiceBus;
                             var wit = new WorkItemTransferred(item.MessageID, agent.PKey, item.QueueID, TransferDestination.Queue, TransferReason.AgentLogout, Utility.Now, string.Empty)
                             {
-                                NodeType = agent.MediaServer.NodeType
+                                NodeType = (jaltaRen.Lookup.NodeTypes)agent.MediaServer.NodeType
                             };
                             bus.Publish(wit);
                         }

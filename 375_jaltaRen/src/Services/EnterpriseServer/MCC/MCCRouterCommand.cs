@@ -451,6 +451,16 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         }
 
         /// <summary>
+        /// The commands' named form: the originating device, with an optional alerting device and
+        /// extra ID, as the two-device overload takes them.
+        /// </summary>
+        protected void GenerateConversationEvent(DeviceId oOriginDeviceId, EventType eEventType, EventCause eEventCause, DateTime dtTimeEvent, String sCallId, String sMcmId,
+            DeviceId oAlertingDevice = null, String dummy = null)
+        {
+            GenerateConversationEvent(oOriginDeviceId, oAlertingDevice, eEventType, eEventCause, dtTimeEvent, sCallId, sMcmId, dummy);
+        }
+
+        /// <summary>
         /// Unlike the list overload, a null primary is rejected here. The device list is built as
         /// the primary followed by the optional secondary.
         /// </summary>

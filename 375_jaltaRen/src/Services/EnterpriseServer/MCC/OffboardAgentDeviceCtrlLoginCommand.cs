@@ -50,7 +50,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             }
             // Nodes of any other type are looked up but then dropped without an event or a log
             // line.
-            if (node.Type == NodeType.Mitai)
+            if (node.Type == jaltaRen.BAL.NodeTypes.SX2000withMiTAI)
             {
                 Logger.Log(Level.Detailed, "Handling agent log request. AgentId [{0}] Media [{1}]", agent.ID, node.Id);
 

@@ -170,7 +170,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     AgentDeclineRequest request = new AgentDeclineRequest(
                         item.MessageID,
                         Utility.Now);
-                    request.NodeType = agent.MediaServer.NodeType;
+                    request.NodeType = (jaltaRen.Lookup.NodeTypes)agent.MediaServer.NodeType;
                     request.AgentID = agent.PKey;
                     request.QueueId = item.QueueID;
                     request.Reason = AgentDeclinedReason.AgentLoggedOff;
@@ -183,7 +183,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             // This is to prevent out-of sync internal agent states caused by DMCC coming back with negative responses as the call
             // was redirected over proxy.
             // Also consider Agents who are already in SignOff state and not required to clear their SIP lines anymore.
-            if (Settings.Default.ForceClearSIPAgentStateOnLogout && (!hasPlatformLegs) && agent.PreviousOveridingState != AgentStates.SignedOff)
+            if (Settings.Default.ForceClearSIPAgentStateOnLogout && (!hasPlatformLegs) && agent.PreviousOveridingState != jaltaRen.BAL.DataAnalysis.AgentStates.LoggedOut)
             {
                 Logger.Log(this, Level.Info, $"LogoutOffboardAgent:: Agent logged out will be calling Cleared Lines for Voice Agent [{agent.ID}] Inbox Items [{agent.Inbox.Items.Count}]");                
                 // Assumes MediaServer.ID is a numeric string. Int32.Parse throws on any other

@@ -52,7 +52,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             MediaServer media = device.MediaServer;
 
             // Only Proflie2 is supported at this time, return if it isn't Pro2
-            if (media.NodeType == NodeTypes.Media_Elderix_Via_PGW)
+            if (media.NodeType == jaltaRen.BAL.NodeTypes.Media_Elderix_Via_PGW)
             {
                 return;
             }

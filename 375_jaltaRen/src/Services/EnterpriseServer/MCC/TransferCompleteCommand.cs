@@ -205,15 +205,15 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 {
                     switch (fromDevice.Type)
                     {
-                        case DeviceTypes.Agent:
+                        case jaltaRen.BAL.DeviceTypes.Agent:
                             // The source is always typed User, while the destination below is
                             // always Multiline. An Agent is addressed by its employee's LineUri.
                             fromDevId = new DeviceId(DeviceType.User, (fromDevice as Agent).Employee.LineUri);
                             break;
-                        case DeviceTypes.Employee:
+                        case jaltaRen.BAL.DeviceTypes.Employee:
                             fromDevId = new DeviceId(DeviceType.User, (fromDevice as Employee).LineUri);
                             break;
-                        case DeviceTypes.Queue:
+                        case jaltaRen.BAL.DeviceTypes.Queue:
                             fromDevId = new DeviceId(DeviceType.User, (fromDevice as Queue).Dialable);
                             break;
                         default:
@@ -224,13 +224,13 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 {
                     switch (toDevice.Type)
                     {
-                        case DeviceTypes.Agent:
+                        case jaltaRen.BAL.DeviceTypes.Agent:
                             toDevId = new DeviceId(DeviceType.Multiline, (toDevice as Agent).Employee.LineUri);
                             break;
-                        case DeviceTypes.Employee:
+                        case jaltaRen.BAL.DeviceTypes.Employee:
                             toDevId = new DeviceId(DeviceType.Multiline, (toDevice as Employee).LineUri);
                             break;
-                        case DeviceTypes.Queue:
+                        case jaltaRen.BAL.DeviceTypes.Queue:
                             toDevId = new DeviceId(DeviceType.Multiline, (toDevice as Queue).Dialable);
                             break;
                         default:

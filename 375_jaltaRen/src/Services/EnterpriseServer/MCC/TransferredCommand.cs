@@ -224,11 +224,11 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 // If we are doing a supervisory retrieval, the agent isn't really active so the conversation counter shouldn't be incremented
                 // If we set the original handled status to "Queue Transferred" that will break conversation counter on this call
                 if (sourceAgent.LoggedIn)
-                    MakeAgentIdle(EventTime: m_message.EventTime.LocalDateTime, QueueID: queue.ID, TimeCreated: call.TimeOfferedToQueueForReporting, TimePickedOrRejected: timePicked,
-                                    CallerName: callerName, QueueNumber: string.Empty, Caller: string.Empty,
-                                    MessageID: m_message.MessageID, WorkItemData: string.Empty, AgentData: sourceAgent,
-                                    Disposition: reason == TransferReason.Agent_Transfer_To_Queue ? PFNode_HandledStatus.QueueTransfer : PFNode_HandledStatus.HandledByOtherDevice,
-                                    deviceType: PFNode_DeviceType.Queue, deviceId: destQueue.ID);
+                    MakeAgentIdle(m_message.EventTime.LocalDateTime, queue.ID, call.TimeOfferedToQueueForReporting, timePicked,
+                                    callerName, string.Empty, string.Empty,
+                                    m_message.MessageID, string.Empty, sourceAgent,
+                                    reason == TransferReason.Agent_Transfer_To_Queue ? PFNode_HandledStatus.QueueTransfer : PFNode_HandledStatus.HandledByOtherDevice,
+                                    PFNode_DeviceType.Queue, destQueue.ID);
                 else
                 {
                     // The completed record is built and sent through the source agent's own media
@@ -262,10 +262,10 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 // item stays in the source inbox.
                 if (isTransferToAllowed(destAgent))
                 {
-                    MakeAgentIdle(EventTime: m_message.EventTime.LocalDateTime, QueueID: queue.ID, TimeCreated: call.TimeCreated, TimePickedOrRejected: timePicked,
-                                    CallerName: callerName, QueueNumber: string.Empty, Caller: string.Empty, 
-                                    MessageID: m_message.MessageID, WorkItemData: string.Empty, AgentData: sourceAgent, 
-                                    Disposition: PFNode_HandledStatus.QueueTransfer, deviceType: PFNode_DeviceType.Agent, deviceId: destAgent.ID);
+                    MakeAgentIdle(m_message.EventTime.LocalDateTime, queue.ID, call.TimeCreated, timePicked,
+                                    callerName, string.Empty, string.Empty, 
+                                    m_message.MessageID, string.Empty, sourceAgent, 
+                                    PFNode_HandledStatus.QueueTransfer, PFNode_DeviceType.Agent, destAgent.ID);
 
                     // The offer uses an empty Guid, the current time and a zero delay, and is
                     // handled at once in this thread rather than sent on the bus.

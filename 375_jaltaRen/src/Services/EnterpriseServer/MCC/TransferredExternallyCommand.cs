@@ -131,10 +131,10 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 else
                 {
                     Logger.Log(Level.Info, "External Transfer from Agent to Destination while handling TransferredExternallyCommand: MessageID[{0}], EventTime[{1}], FromDeviceID[{2}], Destination[{3}]", mMessage.MessageID, mMessage.EventTime, mMessage.FromDeviceID, mMessage.Destination);
-                    MakeAgentIdle(EventTime: mMessage.EventTime.LocalDateTime, QueueID: queue.ID, TimeCreated: call.TimeCreated, TimePickedOrRejected: timePicked,
-                                    CallerName: callerName, QueueNumber: string.Empty, Caller: string.Empty, 
-                                    MessageID: mMessage.MessageID, WorkItemData: string.Empty, AgentData: agent, 
-                                    Disposition: PFNode_HandledStatus.QueueTransfer, deviceType: PFNode_DeviceType.Mailbox, deviceId: mMessage.Destination);
+                    MakeAgentIdle(mMessage.EventTime.LocalDateTime, queue.ID, call.TimeCreated, timePicked,
+                                    callerName, string.Empty, string.Empty, 
+                                    mMessage.MessageID, string.Empty, agent, 
+                                    PFNode_HandledStatus.QueueTransfer, PFNode_DeviceType.Mailbox, mMessage.Destination);
                 }
             }
             else

@@ -47,7 +47,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     // When the key is not a known device, the fallback is an AgentDesktop agent
                     // whose LineUri matches DestinationId. destId then stays empty, because the
                     // else-if chain below is skipped.
-                    KeyValuePair<Guid, Agent> agent = mEnterpriseServer.BALStateMachine.DeviceMgrAccessors.GetAllAgentsOfType(NodeTypes.ENUM.AgentDesktop).FirstOrDefault(c => c.Value.Employee.LineUri == m_message.DestinationId);
+                    KeyValuePair<Guid, Agent> agent = mEnterpriseServer.BALStateMachine.DeviceMgrAccessors.GetAllAgentsOfType(NodeTypes.AgentDesktop).FirstOrDefault(c => c.Value.Employee.LineUri == m_message.DestinationId);
                     if(agent.Value != null)
                     {
                         device = agent.Value;
@@ -62,15 +62,15 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     }
                 }
                
-                else if (device.Type == DeviceTypes.ENUM.ACDQueue)
+                else if (device.Type == DeviceTypes.ACDQueue)
                 {
                     destId = (device as Queue).Dialable;
                 }
-                else if (device.Type == DeviceTypes.ENUM.Agent)
+                else if (device.Type == DeviceTypes.Agent)
                 {                   
                     destId = (device as Agent).Employee.SipAddress;
                 }
-                else if (device.Type == DeviceTypes.ENUM.Employee)
+                else if (device.Type == DeviceTypes.Employee)
                 {                    
                     destId = (device as Employee).SipAddress;
                 }

@@ -97,7 +97,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     // in both ID slots and an empty Guid.
                     GenerateConversationEvent(new DeviceId(DeviceType.Queue, queue.Dialable), new DeviceId(DeviceType.Queue, queue.Dialable, m_message.CalIdOfQueue, m_message.CalIdOfQueue, new Guid()),
                                                   EventType.QueueIn, ConvertInCauseToSipEventCause(m_message.Cause), m_message.EventTime.UtcDateTime, m_message.MessageID,
-                                                  queue.MediaServer.ID, m_message.MediaSpecificInfo, "", null, global::Elderix.PlatformGateway.Messaging.CallDirection.NotSpecified, "", m_message.IsCallback);
+                                                  queue.MediaServer.ID, m_message.MediaSpecificInfo, "", null, global::Elderix.PlatformGateway.Messaging.CallDirection.Unknown, "", m_message.IsCallback);
                 }
                 else
                 {
@@ -250,7 +250,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     // raised with no endpoint rather than skipped.
                     GenerateConversationEvent(new DeviceId(DeviceType.Queue, queue.Dialable), (destinationDevice != null) ? new DeviceId(DeviceType.EndPoint, destinationDevice.ID) : null,
                                                                EventType.QueueOut, ConvertOutCauseToSipEventCause(m_message.Cause), m_message.EventTime.UtcDateTime, m_message.MessageID,
-                                                                 queue.MediaServer.ID, m_message.MediaSpecificInfo, "", null, global::Elderix.PlatformGateway.Messaging.CallDirection.NotSpecified, "", false);
+                                                                 queue.MediaServer.ID, m_message.MediaSpecificInfo, "", null, global::Elderix.PlatformGateway.Messaging.CallDirection.Unknown, "", false);
                 }
                 else
                 {
@@ -427,7 +427,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     }
                     GenerateConversationEvent(new DeviceId(DeviceType.Queue, queue.Dialable), destinationId,
                                               EventType.QueueOut, ConvertOutCauseToSipEventCause(m_message.Cause), m_message.EventTime.UtcDateTime, m_message.MessageID,
-                                              queue.MediaServer.ID, m_message.MediaSpecificInfo, "", null, global::Elderix.PlatformGateway.Messaging.CallDirection.NotSpecified, "", false);
+                                              queue.MediaServer.ID, m_message.MediaSpecificInfo, "", null, global::Elderix.PlatformGateway.Messaging.CallDirection.Unknown, "", false);
                     // The acknowledgement goes out only after the conversation event was generated
                     // without throwing; an unknown queue or an exception leaves the request with
                     // no reply.

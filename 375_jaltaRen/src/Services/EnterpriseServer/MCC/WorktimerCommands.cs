@@ -48,7 +48,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 }
                 var nodeType = agent.MediaServer.NodeType;
                 // Only MiTAI media servers get the event; other node types are logged and ignored.
-                if (nodeType == NodeType.Mitai)
+                if (nodeType == jaltaRen.BAL.NodeTypes.SX2000withMiTAI)
                 {
                     GenerateConversationEvent(
                         oOriginDeviceId: new DeviceId(DeviceType.Extension, agent.Employee.SipAddress),
@@ -166,7 +166,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     }
                 }
                 var nodeType = agent.MediaServer.NodeType;
-                if (nodeType == NodeType.Mitai)
+                if (nodeType == jaltaRen.BAL.NodeTypes.SX2000withMiTAI)
                 {
                     GenerateConversationEvent(
                         new DeviceId(DeviceType.Extension, agent.Employee.SipAddress),

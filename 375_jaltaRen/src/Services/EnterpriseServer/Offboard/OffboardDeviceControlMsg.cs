@@ -65,7 +65,7 @@ namespace jaltaRen.Services.EnterpriseServer.Offboard
 					case DeviceCtrlActionType.opCompleteDND:
 						// With queue control enforced, manual queue DND changes are logged and
 						// refused.
-						if (GlobalStats.StatisticGlobal.Settings.EnforceQueueControl)
+						if (jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats.StatisticGlobal.Settings.EnforceQueueControl)
 							Logger.Log(Level.info, "Queue Control is being enforced. Preventing manual DND Toggle on Queue[{0}] - Attempt by [{1} - {2}]", ID, Name, ClientIP);
 						else
 							cmd = new OffboardQueueDndCommand(this, EnterpriseServer.GetInstance());
