@@ -31,7 +31,6 @@ using Csla;
 using DevExpress.XtraEditors.Repository;
 using jaltaRen.CallRecording;
 using jaltaRen.WinForm_Applications.ClientShell;
-using EventBase = jaltaRen.Realtime.EventBase;
 using jaltaRen.CCS.Data;
 
 namespace jaltaRen.WinForm_Applications.ClientShell

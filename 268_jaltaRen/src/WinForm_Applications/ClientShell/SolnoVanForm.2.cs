@@ -319,9 +319,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell
             return mInstance.ClientShellDockingManager;
         }
 
-        public static MainFrameBarManager GetBarManager()
+        public static Syncfusion.Windows.Forms.Tools.XPMenus.MainFrameBarManager GetBarManager()
         {
-            MainFrameBarManager ret = null;
+            Syncfusion.Windows.Forms.Tools.XPMenus.MainFrameBarManager ret = null;
 
             if ( mInstance != null )
                 ret = mInstance.ClientFormBarManager;

@@ -30,7 +30,6 @@ using Syncfusion.Windows.Forms.Grid.Grouping;
 using Xceed.Grid;
 using System.Runtime.Versioning;
 using System.Resources;
-using BusinessObject = jaltaRen.WinForms.Monitors.ACardBusinessObject;
 
 
 namespace jaltaRen.WinForm_Applications.ClientShell

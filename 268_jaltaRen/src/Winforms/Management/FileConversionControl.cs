@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using jaltaRen.Configuration.EnterpriseServices.Client;
-using jaltaRen.Configuration.EnterpriseServices.Reporting.Contracts;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Data;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Types;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Messages;

@@ -9,10 +9,8 @@ using IXVIRA.Instruments.Marquee;
 using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.Application.Data.Configuration;
-using jaltaRen.Application.Data.Configuration.ApplicationDataTableAdapters;
 using jaltaRen.CallRecording;
 using jaltaRen.Configuration.EnterpriseServices.CallRecording;
-using jaltaRen.Configuration.EnterpriseServices.CallRecording.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
@@ -26,16 +24,13 @@ using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties;
 using jaltaRen.WinForms.CustomControls;
 using jaltaRen.WinForms.Monitors.Alarms;
 using jaltaRen.WinForms.Monitors.Alarms.Helpers;
-using ClientApp = jaltaRen.WinForm_Applications.ClientShell.Configuration.App.Configuration;
+using ClientApp = jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using MonitorResources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties.Resources;
 
 namespace jaltaRen.WinForms.Monitors
 {
 	using Framework.Common.Logging;
 	using Lookup;
-	using jaltaren.Configuration.EnterpriseServices.Configuration.Types;
-	using WinForm_Applications.ClientShell.Common;
-	using WinForm_Applications.ClientShell.Monitors.State;
 	using Level = Framework.Common.Logging.Level;
 
 	/// <summary>
@@ -298,7 +293,7 @@ namespace jaltaRen.WinForms.Monitors
 		{
 			// The node name is only for the log line and is null when no node matches the media
 			// server ID.
-			var lMediaServerName = ClientApp.GetApplicationData().tblEnterpriseConfig_Node
+			var lMediaServerName = ClientApp.Configuration.GetApplicationData().tblEnterpriseConfig_Node
 				.Where(aRow => aRow.Pkey == aRequest.MediaServerId).Select(aRow => aRow.Name).FirstOrDefault();
 			Logger.Log(Level.Information, "Sending {0} recording request to server for extension [{1}] on media server [{2}] : [{3}]", aRecordingOperationHeader, aRequest.Extension, lMediaServerName, aRequest.MediaServerId);
 		}
@@ -321,7 +316,7 @@ namespace jaltaRen.WinForms.Monitors
 		{
 			// Throws for device types outside the five mapped tables, and the caller's catch turns
 			// that into no menu.
-			var lDeviceRow = ClientApp.GetApplicationData().Tables[GetDeviceTableName(aDeviceType)].SelectSingle("PKey", aDeviceID);
+			var lDeviceRow = ClientApp.Configuration.GetApplicationData().Tables[GetDeviceTableName(aDeviceType)].SelectSingle("PKey", aDeviceID);
 			if (lDeviceRow != null && lDeviceRow.Table.Columns.Contains("FKNode"))
 			{
 				return (Guid) lDeviceRow["FKNode"];

@@ -4,13 +4,11 @@ using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.Application.Data;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime;
-using jaltaRen.Common.Common;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.RealTime.Statistics;
 using jaltaRen.Lookup;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
-using AgentShiftMonitorHelper = jaltaRen.Application.Data.RealTime.Statistics.AgentShiftMonitorHelper;
+using AgentShiftMonitorHelper = jaltaRen.WinForms.Monitors.AgentShiftMonitorHelper;
 
 namespace jaltaRen.WinForms.Monitors
 {

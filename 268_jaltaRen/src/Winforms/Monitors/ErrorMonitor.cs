@@ -7,31 +7,23 @@ using System.Media;
 
 using Microsoft.ApplicationBlocks.UIProcess;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
-using jaltaRen.ApplicationBlocks.Mail;
-using jaltaRen.ApplicationBlocks.Print;
 
 using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.FlowControllers;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.Devices;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
 
 using jaltaRen.Common;
 using jaltaRen.CallControl.Toolkit.Proserv;
-using jaltaRen.CallControl.Toolkit.Devices.Common;
-using jaltaRen.CallControl.Toolkit.Common;
 using jaltaRen.Application.Data;
 using jaltaRen.Extensions.PluginFramework;
 using jaltaRen.Configuration;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.UC.ClientCtrl;
-using static jaltaRen.ApplicationBlockExtensions.Configuration.App;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Monitoring.Contracts;
 using Xceed.Grid;
 using Xceed.Grid.Collections;
 using Xceed.Utils.XceedMisc;
-using jaltaRen.jaltaren.Framework.Common;
 using jaltaRen.Framework.Common;
 
 

@@ -39,21 +39,16 @@ namespace jaltaRen.WinForms.Monitors
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Framework.Common.Collections;
     using jaltaRen.Framework.Common.Data;
-    using jaltaRen.Framework.Common.Types;
     using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
     using jaltaRen.RTClient;
     using jaltaRen.Lookup;
-    using jaltaRen.Monitoring.Alarms.Monitoring.Monitors.Helpers;
-    using jaltaRen.UC.ClientCtrl.Monitors.Reusable;
     using jaltaRen.WinForm_Applications.ClientShell.Configuration;
     using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Alarms.Helpers;
     using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
-    using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Callback.DSCallbackTableAdapters;
     using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorControllers;
     using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable;
     using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties;
 
-    using jaltaRen.RealTimeClient;
 
     using jaltaRen.Application.Data.Proxy;
     using jaltaRen.WinForm_Applications.ClientShell.RealTime;

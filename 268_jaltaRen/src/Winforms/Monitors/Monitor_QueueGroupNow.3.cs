@@ -1,6 +1,5 @@
 #region Includes
 
-using jaltaRen.Application.Data.CCS.Queue;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.CCS.ClientRemoting;
 using jaltaRen.Framework.Common.Collections;

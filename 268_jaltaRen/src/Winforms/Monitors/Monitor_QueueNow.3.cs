@@ -24,7 +24,6 @@ using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable;
 using jaltaRen.Lookup;
 
 using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
-using Monitor_Base = jaltaRen.ApplicationBlockExtensions.UIProcess.Monitor_Base;
 using ShowContextMenuEventReturnData = jaltaRen.ApplicationBlockExtensions.UIProcess.ShowContextMenuEventReturnData;
 using ContextFunctionalityProvider = jaltaRen.ApplicationBlockExtensions.UIProcess.ContextFunctionalityProvider;
 using MenuTypeOrder = jaltaRen.ApplicationBlockExtensions.UIProcess.MenuTypeOrder;

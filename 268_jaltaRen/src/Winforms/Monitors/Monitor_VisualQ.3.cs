@@ -23,16 +23,13 @@ namespace jaltaRen.WinForms.Monitors
     using jaltaRen.Framework.Common.Collections;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Framework.ContactCenterManagement.Interfaces;
-    using jaltaRen.Framework.ContactCenterManagement.Messages.Command;
     using jaltaRen.Lookup;
     using jaltaRen.WinForm_Applications.ClientShell;
     using jaltaRen.WinForm_Applications.ClientShell.Configuration;
     using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
     using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceControl;
-    using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Monitors;
     using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties;
     using jaltaRen.Application.Data.RealTime.Statistics;
-    using jaltaRen.Framework.Common.CommonControls;
     using jaltaRen.WinForm_Applications.ClientShell.Properties;
     using ContextFunctionalityProvider = jaltaRen.ApplicationBlockExtensions.UIProcess.ContextFunctionalityProvider;
 

@@ -11,12 +11,7 @@ using Syncfusion.Windows.Forms.Tools.XPMenus;
 
 using StateChangedEventHandler = Microsoft.ApplicationBlocks.UIProcess.State.StateChangedEventHandler;
 
-using jaltaRen.WinForms.Common;
-using jaltaRen.WinForms.Common.Monitor;
 using jaltaRen.WinForm_Applications.ClientShell;
-using jaltaRen.WinForm_Applications.ClientShell.Common;
-using jaltaRen.WinForm_Applications.ClientShell.DataCache;
-using jaltaRen.WinForm_Applications.ClientShell.Logic.Monitor;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable;
 
 using ZENVAFENMonitors = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;

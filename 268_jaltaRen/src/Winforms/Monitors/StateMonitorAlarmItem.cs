@@ -1,22 +1,13 @@
 using System;
 using System.Collections;
 using System.Data;
-using jaltaRen.BAL.Alarms;
-using jaltaRen.CCS.Data.Cacheing;
-using jaltaRen.Configuration.Configuration.Nodes;
-using jaltaRen.Extensions.Plugin.AlarmItems;
-using jaltaRen.GUI.Abstractions;
 using jaltaRen.Alarms.Common;
 using System.Collections.Generic;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
 
-using AppConfig = jaltaRen.Configuration.Configuration.Nodes.Application;
 using jaltaRen.Alarms.Client;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.WinForms.Monitors.ContactCenterManagement;
 using jaltaRen.Application.Data.Configuration;
-using ContactCenter.Client.Extensions.ViewModel;
-using ContactCenter.Client.Extensions.ViewModel.GridView;
 
 namespace jaltaRen.WinForms.Monitors
 {

@@ -5,43 +5,25 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using Microsoft.ApplicationBlocks.UIProcess;
-using jaltaRen.ApplicationBlocks.MediaEngine;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.Client.CallControl;
-using jaltaRen.Client.Utility;
 using jaltaRen.CallControl.Events;
-using jaltaRen.CallControlClient;
-using jaltaRen.Configuration.EnterpriseServices.Management.Monitor;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Realtime;
-using jaltaRen.Realtime.Notifications;
 using jaltaRen.UC.ClientCtrl;
 using jaltaRen.Utility.CallRecording;
-using jaltaRen.ApplicationBlocks.MediaEngine.Configurator;
 using jaltaRen.CallControl.Toolkit.Proserv;
-using jaltaRen.Configuration.Base.License;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
-using jaltaRen.Configuration.Reporting.Reports;
 using jaltaRen.Extensions.PluginFramework;
-using jaltaRen.Reporting.FiltersManager;
 using jaltaRen.WinForm_Applications.ClientShell;
-using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.MonitorManager;
-using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.ObjectModelTemplates;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
-using jaltaRen.WinForm_Applications.ClientShell.Reporting.Monitor;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Controls;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.LongRunningOperation;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceControl;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.PINLogin;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.Reporting;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.Skills;
-using myNode = jaltaRen.WinForm_Applications.ClientShell.Configuration.Node;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.Skills.SingleAgentSelectPopup;
 
-using RealTimeStatistics = jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess.RealTimeStatistics;
 
 #endregion
 

@@ -6,15 +6,11 @@ namespace jaltaRen.WinForms.SoftPhone
     using jaltaRen.Application.Data.Configuration;
     using jaltaRen.Application.Data.RealTime;
     using jaltaRen.Client.CallControl;
-    using jaltaRen.Client.Monitoring.DataReceiver;
     using jaltaRen.Common.WaveLib;
     using jaltaRen.Configuration;
-    using jaltaRen.Framework.Common.Devices;
     using jaltaRen.Framework.Common.Logging;
     using jaltaRen.Interfaces.MiTAI;
     using jaltaRen.Realtime;
-    using jaltaRen.WinForm_Applications.ClientShell.Controls.MonitorConfiguration;
-    using jaltaRen.WinForm_Applications.ClientShell.CTI;
     using jaltaRen.WinForm_Applications.ClientShell.Properties;
     using System;
     using System.Collections.Generic;
@@ -34,8 +30,6 @@ namespace jaltaRen.WinForms.SoftPhone
     using Application8Card = jaltaRen.Application.Data.Configuration.ApplicationData.tblConfig_Application8CardRow;
     using App8CardData = System.Tuple<System.Guid, string, jaltaRen.Configuration.alertDisplayState>;
     using Xceed.Grid;
-    using ExtensionState = jaltaRen.Rules.Notificat.ExtensionState;
-    using jaltaRen.Client.Common;
     using Syncfusion.Windows.Forms.Tools;
     #endregion
 

@@ -2,26 +2,12 @@ using Microsoft.ApplicationBlocks.UIProcess;
 using NAudio.CoreAudioApi;
 using NAudio.CoreAudioApi.Interfaces;
 using jaltaRen.CallControl;
-using jaltaRen.CallControl.Enums;
 using jaltaRen.CallControl.Events;
-using jaltaRen.CallControlClient.ProServ;
-using jaltaRen.CallControlClient.ProServ.Interfaces;
 using jaltaRen.CCS.ClientRemoting;
 using jaltaRen.CCS.Data;
-using jaltaRen.Framework.Common.ACDMonitoringClientView.Messages.AgentMonitoringWindow;
-using jaltaRen.Framework.Common.Domain;
-using jaltaRen.Framework.Common.VCELClient;
-using jaltaRen.Framework.Remoting.SessionManagement.Domain;
-using jaltaRen.WinForms.Controls.Application.VCEL.VCELClientWinControls.AgentCallControls;
-using jaltaRen.WinForms.Controls.CallRecordingWithCallInfoSoftphone;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using jaltaRen.Framework.Common.VCELClient.AgentMonitoring;
-using jaltaRen.WinForms.SoftPhone.Proserv;
-using jaltaRen.WinForms.Controls.CallRecording;
-using jaltaRen.UC.ClientCtrl.ACDMonitoring;
-using jaltaRen.Application.Data.NG4DAL;
 
 namespace jaltaRen.WinForms.SoftPhone
 {

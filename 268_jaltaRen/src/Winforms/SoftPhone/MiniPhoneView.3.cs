@@ -9,16 +9,13 @@ using System.Linq;
 using System.ServiceProcess;
 using System.Windows.Forms;
 using System.Xml.XPath;
-using ContactCenterClient;
 using Elderix.Routing.Workflow.Common.Telephony;
 using Elderix.Routing.Workflow.Common.Variable;
 using NAudio.CoreAudioApi;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using Microsoft.ApplicationBlocks.UIProcess;
-using jaltaRen.CallControl.Toolkit.Control.Voice;
 using jaltaRen.CallControl.Toolkit.Proserv;
 using jaltaRen.Common;
-using jaltaRen.Common.HotDesking;
 using jaltaRen.Common.WaveLib;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
@@ -32,7 +29,6 @@ using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using jaltaRen.WinForms.CustomControls;
 using jaltaRen.Application.Data.Configuration;
 using ApplicationData = jaltaRen.Application.Data.Configuration.ApplicationData;
-using ApplicationContext = jaltaRen.WinForm_Applications.ClientShell.Configuration.App.ApplicationContext;
 using DialogResult = System.Windows.Forms.DialogResult;
 using File = System.IO.File;
 using Path = System.IO.Path;
@@ -478,7 +474,7 @@ namespace jaltaRen.WinForms.SoftPhone
         {
             // This function is an alternative to startWithNewExtension()
             SoftPhoneConfig frmPhoneConfig = new SoftPhoneConfig(SoftPhoneController, restrictToPhoneSettings: true);
-            SolnoVanForm frm = (SolnoVanForm)ApplicationContext.MainForm;
+            SolnoVanForm frm = (SolnoVanForm)jaltaRen.WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm;
             frm.userClickedCancelOnSoftPhoneConfigFrm = false;
             frmPhoneConfig.TopMost = true;
             frmPhoneConfig.Load += configWin_Load;
@@ -529,7 +525,7 @@ namespace jaltaRen.WinForms.SoftPhone
             // back to normal stacking.
             app.TopMost = false;
 
-            var appContext = ApplicationContext.MainForm;
+            var appContext = jaltaRen.WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm;
             if (appContext.TopMost)
                 appContext.TopMost = true;
         }

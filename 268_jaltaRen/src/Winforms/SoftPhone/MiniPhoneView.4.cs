@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using jaltaRen.Framework.Common;
-using jaltaRen.Common.Exceptions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Common;
 using System.Threading;
@@ -14,23 +13,13 @@ using jaltaRen.Application.Data.Configuration;
 
 using jaltaRen.CCS.Data;
 using jaltaRen.Client.CallControl;
-using jaltaRen.CallControl.Framework;
-using jaltaRen.CallControl.WithProSERV.Client;
 
 using jaltaRen.WinForm_Applications.ClientShell;
 using jaltaRen.CCS.ClientRemoting;
-using jaltaRen.CallControl.Toolkit.ProSERV;
-using jaltaRen.Licensing.Client;
-using jaltaRen.Configuration.Common;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
-using jaltaRen.Common.Enums;
 using jaltaRen.Common.Interfaces;
-using jaltaRen.WinForms.ContactCenterControls;
-using jaltaRen.CCS.Data.Skillsets;
-using jaltaRen.CallControl.Recording.IPCC;
 using jaltaRen.WinForms.SoftPhone;
 using jaltaRen.SoftPhone.Headsets.GN8120;
-using jaltaRen.WinForms.SoftPhone.Skillsets;
 using jaltaRen.UC.ClientCtrl;
 
 namespace jaltaRen.WinForms.SoftPhone

@@ -18,11 +18,9 @@ using jaltaRen.Application.Data.RealTime;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Client.CallControl;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.BusinessObjects;
 using jaltaRen.Extensions.PluginFramework;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
 using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
-using ApplicationContext = jaltaRen.WinForm_Applications.ClientShell.Configuration.App.ApplicationContext;
 
 namespace jaltaRen.WinForms.SoftPhone
 {
@@ -481,7 +479,7 @@ namespace jaltaRen.WinForms.SoftPhone
 			}
             if (!SoftPhoneState.BringToFrontOnRing) return;
 
-            var f = ApplicationContext.MainForm;
+            var f = jaltaRen.WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm;
 
             // Let's set WindowState to what it looks like main form thinks it should be
             // This deals with issue where main form window state is out of sync with Settings property

@@ -5,7 +5,6 @@ using jaltaRen.Common;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.WinForms.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common;
 
 namespace jaltaRen.WinForms.SoftPhone

@@ -5,7 +5,6 @@ using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIPro
 using System.Timers;
 using jaltaRen.Framework.Common.Logging;
 using System.Drawing;
-using CT = jaltaRen.Framework.Common.ContactCenter;
 using jaltaRen.Framework.Common;
 using jaltaRen.WinForm_Applications.ClientShell;
 

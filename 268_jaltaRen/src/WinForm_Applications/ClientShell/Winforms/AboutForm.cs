@@ -3,7 +3,6 @@
 using System.Drawing;
 
 using jaltaRen.CustomControls;
-using jaltaRen.Framework.Exceptions;
 
 using Microsoft.WindowsAPICodePack.Taskbar;
 #endregion

@@ -21,6 +21,7 @@ using jaltaRen.WinForm_Applications.ClientShell.Configuration;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Controls;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Controls.MessageConfiguration;
 using Group = Xceed.Grid.Group;
+using MDEF = jaltaRen.BAL.MessageDefinition;
 using GroupManagerRow = Xceed.Grid.GroupManagerRow;
 
 namespace jaltaRen.WinForms.Controls.MessageConfiguration
@@ -103,25 +104,25 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                 if ( this.mShowServerVariableTypes )
                 {
                     ResourceManager rm = new ResourceManager("jaltaRen.WinForm_Applications.ClientShell.WinForms.Controls.MessageConfiguration.AlarmStrings", this.GetType().Assembly);
-                    AddVarTypeToList(rm, MessageDefinition.eVARIABLE_TYPE.eQPERIODDATA);
-                    AddVarTypeToList(rm, MessageDefinition.eVARIABLE_TYPE.eENTERPRISESERVERDATA);
-                    AddVarTypeToList(rm, MessageDefinition.eVARIABLE_TYPE.eENTERPRISENODEDATA);
+                    AddVarTypeToList(rm, MDEF.eVARIABLE_TYPE.eQPERIODDATA);
+                    AddVarTypeToList(rm, MDEF.eVARIABLE_TYPE.eENTERPRISESERVERDATA);
+                    AddVarTypeToList(rm, MDEF.eVARIABLE_TYPE.eENTERPRISENODEDATA);
                 }
                 else
                 {
-                    RemoveVarTypeFromList(MessageDefinition.eVARIABLE_TYPE.eQPERIODDATA);
-                    RemoveVarTypeFromList(MessageDefinition.eVARIABLE_TYPE.eENTERPRISESERVERDATA);
-                    RemoveVarTypeFromList(MessageDefinition.eVARIABLE_TYPE.eENTERPRISENODEDATA);
+                    RemoveVarTypeFromList(MDEF.eVARIABLE_TYPE.eQPERIODDATA);
+                    RemoveVarTypeFromList(MDEF.eVARIABLE_TYPE.eENTERPRISESERVERDATA);
+                    RemoveVarTypeFromList(MDEF.eVARIABLE_TYPE.eENTERPRISENODEDATA);
                 }
             }
         }
 
         [System.ComponentModel.Browsable( false )]
-        public MessageDefinition.eVARIABLE_TYPE SelectedVariableType
+        public MDEF.eVARIABLE_TYPE SelectedVariableType
         {
             get
             {
-                return (MessageDefinition.eVARIABLE_TYPE)this.mVarTypeList[ this.cbVariableType.SelectedIndex ];
+                return (MDEF.eVARIABLE_TYPE)this.mVarTypeList[ this.cbVariableType.SelectedIndex ];
             }
 
             // Setting a fixed type disables the combo; IsDeviceSelected, OnFormLoad and
@@ -140,7 +141,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
         }
 
         [System.ComponentModel.Browsable( false )]
-        public MessageDefinition.eVARIABLE_NAME SelectedVariable
+        public MDEF.eVARIABLE_NAME SelectedVariable
         {
             // Only valid after the dialog closed with OK, because the list selection is checked in
             // OnFormClosing only on that path.
@@ -151,7 +152,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                     throw new System.InvalidOperationException( "Dialog was cancelled" );
                 }
 
-                MessageDefinition.eVARIABLE_TYPE varType = (MessageDefinition.eVARIABLE_TYPE)this.mVarTypeList[ this.cbVariableType.SelectedIndex ];
+                MDEF.eVARIABLE_TYPE varType = (MDEF.eVARIABLE_TYPE)this.mVarTypeList[ this.cbVariableType.SelectedIndex ];
 
                 return GetVariableValueThroughOffset( varType );
             }
@@ -215,11 +216,11 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
         }
 
         [System.ComponentModel.Browsable( false )]
-        public MessageDefinition.VariableKey VariableDefinition
+        public MDEF.VariableKey VariableDefinition
         {
             get
             {
-                return new MessageDefinition.VariableKey() { varName = SelectedVariable, deviceID = SelectedDevice };
+                return new MDEF.VariableKey() { varName = SelectedVariable, deviceID = SelectedDevice };
             }
 
             set
@@ -227,7 +228,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                 // The type is recovered from the thousands block of the id, so id 5013 gives 5 - 1
                 // = 4; this relies on the same (type + 1) * 1000 encoding used by
                 // GetVariableValueThroughOffset.
-                MessageDefinition.eVARIABLE_TYPE varType = (MessageDefinition.eVARIABLE_TYPE)((int)value.varName / 1000 - 1);
+                MDEF.eVARIABLE_TYPE varType = (MDEF.eVARIABLE_TYPE)((int)value.varName / 1000 - 1);
 
                 // Setting the type index first fires cbVariableType_SelectedIndexChanged, which
                 // refills the variable list; the list index can only be set after that refill.
@@ -278,12 +279,12 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
         {
             this.mVarTypeList = new ArrayList();
             // The type order here is also the combo order shown to the user.
-            this.mVarTypeList.AddRange( new MessageDefinition.eVARIABLE_TYPE[] {MessageDefinition.eVARIABLE_TYPE.eAGENTDATA,
-                                                                                MessageDefinition.eVARIABLE_TYPE.eAGENTSHIFTDATA,
-                                                                                MessageDefinition.eVARIABLE_TYPE.eEMPDATA,
-                                                                                MessageDefinition.eVARIABLE_TYPE.eEXTDATA,
-                                                                                MessageDefinition.eVARIABLE_TYPE.eQUEUEDATA,
-                                                                                MessageDefinition.eVARIABLE_TYPE.eQGRPDATA} );
+            this.mVarTypeList.AddRange( new MDEF.eVARIABLE_TYPE[] {MDEF.eVARIABLE_TYPE.eAGENTDATA,
+                                                                                MDEF.eVARIABLE_TYPE.eAGENTSHIFTDATA,
+                                                                                MDEF.eVARIABLE_TYPE.eEMPDATA,
+                                                                                MDEF.eVARIABLE_TYPE.eEXTDATA,
+                                                                                MDEF.eVARIABLE_TYPE.eQUEUEDATA,
+                                                                                MDEF.eVARIABLE_TYPE.eQGRPDATA} );
 
             this.cbVariableType.Items.AddRange( new object[] {AlarmStrings.eAGENTDATA,
                                                               AlarmStrings.eAGENTSHIFTDATA,
@@ -298,7 +299,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
             if ( !licenseInfo.IsLicensedForElderixCC )
             {
                 this.cbVariableType.Items.Remove( AlarmStrings.eEXTDATA );
-                this.mVarTypeList.Remove( MessageDefinition.eVARIABLE_TYPE.eEXTDATA );
+                this.mVarTypeList.Remove( MDEF.eVARIABLE_TYPE.eEXTDATA );
             }
 
             // Selecting index 0 fires the selection changed handler during construction, before
@@ -307,18 +308,18 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
             this.cbVariableType.SelectedIndex = 0;
         }
 
-        private void AddVarTypeToList( ResourceManager aResources, MessageDefinition.eVARIABLE_TYPE aVariableType )
+        private void AddVarTypeToList( ResourceManager aResources, MDEF.eVARIABLE_TYPE aVariableType )
         {
             // Guards against duplicates, so calling the setter twice or after SelectedVariableType
             // already added one of these types leaves the lists unchanged.
             if ( this.mVarTypeList.IndexOf( aVariableType ) < 0 )
             {
                 this.mVarTypeList.Add( aVariableType );
-                this.cbVariableType.Items.Add( aResources.GetString( Enum.GetName( typeof( MessageDefinition.eVARIABLE_TYPE ), aVariableType ) ) );
+                this.cbVariableType.Items.Add( aResources.GetString( Enum.GetName( typeof( MDEF.eVARIABLE_TYPE ), aVariableType ) ) );
             }
         }
 
-        private void RemoveVarTypeFromList( MessageDefinition.eVARIABLE_TYPE aVariableType )
+        private void RemoveVarTypeFromList( MDEF.eVARIABLE_TYPE aVariableType )
         {
             int varIndex = this.mVarTypeList.IndexOf( aVariableType );
             if ( varIndex >= 0 )
@@ -352,11 +353,11 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
         /// becomes the variable id; reordering entries changes which stored variable an old message
         /// refers to.
         /// </summary>
-        private void LoadVariablesForType( MessageDefinition.eVARIABLE_TYPE aVariableType )
+        private void LoadVariablesForType( MDEF.eVARIABLE_TYPE aVariableType )
         {
             switch ( aVariableType )
             {
-                case MessageDefinition.eVARIABLE_TYPE.eAGENTDATA :
+                case MDEF.eVARIABLE_TYPE.eAGENTDATA :
                     this.mVariablesListBox.Items.AddRange( new object[] { Strings.Variable_Name,
                                                                             Strings.Variable_Reporting,
                                                                             Strings.Variable_MediaServer,
@@ -368,7 +369,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                                                                             Strings.Variable_MKB} );
                     break;
 
-                case MessageDefinition.eVARIABLE_TYPE.eAGENTSHIFTDATA :
+                case MDEF.eVARIABLE_TYPE.eAGENTSHIFTDATA :
                     this.mVariablesListBox.Items.AddRange( new object[] { Strings.Variable_Name,
                                                                             Strings.Variable_Reporting,
                                                                             Strings.Variable_MediaServer,
@@ -398,7 +399,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                                                                             Strings.Variable_AgentUnavailablePercent} );
                     break;
 
-                case MessageDefinition.eVARIABLE_TYPE.eEMPDATA :
+                case MDEF.eVARIABLE_TYPE.eEMPDATA :
                     this.mVariablesListBox.Items.AddRange( new object[] { Strings.Variable_Name,
                                                                             Strings.Variable_Reporting,
                                                                             Strings.Variable_AvailableState,
@@ -408,7 +409,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                                                                             Strings.Variable_MKB} );
                     break;
 
-                case MessageDefinition.eVARIABLE_TYPE.eEXTDATA :
+                case MDEF.eVARIABLE_TYPE.eEXTDATA :
                     this.mVariablesListBox.Items.AddRange( new object[] { Strings.Variable_AgentName,
                                                                           Strings.Variable_AgentID,
                                                                           Strings.Variable_Extension,
@@ -419,7 +420,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                                                                           Strings.Variable_MKB} );
                     break;
 
-                case MessageDefinition.eVARIABLE_TYPE.eQGRPDATA :
+                case MDEF.eVARIABLE_TYPE.eQGRPDATA :
                     this.mVariablesListBox.Items.AddRange( new object[] { Strings.Variable_QGRPName,
                                                                           Strings.Variable_QGRPReporting,
                                                                           Strings.Variable_AgentsAvailable,
@@ -476,7 +477,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                     }
                     break;
 
-                case MessageDefinition.eVARIABLE_TYPE.eQUEUEDATA :
+                case MDEF.eVARIABLE_TYPE.eQUEUEDATA :
                     this.mVariablesListBox.Items.AddRange( new object[] {Strings.Variable_QName,
                                                                          Strings.Variable_QReporting,
                                                                          Strings.Variable_QState,
@@ -534,7 +535,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                     }
                     break;
 
-                case MessageDefinition.eVARIABLE_TYPE.eQPERIODDATA :
+                case MDEF.eVARIABLE_TYPE.eQPERIODDATA :
                     this.mVariablesListBox.Items.AddRange( new object[] {Strings.Variable_QName,
                                                                          Strings.Variable_QReporting,
                                                                          Strings.Variable_AbdnCount,
@@ -556,7 +557,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                                                                          Strings.Variable_TotalTalkTime} );
                     break;
 
-                case MessageDefinition.eVARIABLE_TYPE.eENTERPRISENODEDATA :
+                case MDEF.eVARIABLE_TYPE.eENTERPRISENODEDATA :
                     this.mVariablesListBox.Items.AddRange( new object[] {Strings.Variable_NodeName,
                                                                          Strings.Variable_SMDRTimeout,
                                                                          Strings.Variable_ACDTimeout,
@@ -567,7 +568,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                                                                          Strings.Variable_SMDRErrors} );
                     break;
 
-                case MessageDefinition.eVARIABLE_TYPE.eENTERPRISESERVERDATA :
+                case MDEF.eVARIABLE_TYPE.eENTERPRISESERVERDATA :
                     this.mVariablesListBox.Items.AddRange( new object[] {Strings.Variable_FileErrors,
                                                                          Strings.Variable_LowDisk,
                                                                          Strings.Variable_SQLDown,
@@ -587,7 +588,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
         {
             this.mVariablesListBox.Items.Clear();
 
-            MessageDefinition.eVARIABLE_TYPE varType = GetCurrentVariableType();
+            MDEF.eVARIABLE_TYPE varType = GetCurrentVariableType();
             LoadVariablesForType( varType );
 
             if ( this.cbVariableType.Enabled )
@@ -607,9 +608,9 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
             }
         }
 
-        private MessageDefinition.eVARIABLE_TYPE GetCurrentVariableType()
+        private MDEF.eVARIABLE_TYPE GetCurrentVariableType()
         {
-            return (MessageDefinition.eVARIABLE_TYPE)this.mVarTypeList[ this.cbVariableType.SelectedIndex ];
+            return (MDEF.eVARIABLE_TYPE)this.mVarTypeList[ this.cbVariableType.SelectedIndex ];
         }
 
         /// <summary>
@@ -685,7 +686,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                     // the list text.
                     this.txtVarName.Text = String.Format( "{0}'s {1}", this.mDeviceNameTextBox.Text, this.mVariablesListBox.Items[ this.mVariablesListBox.SelectedIndex ] );
 
-                    MessageDefinition.eVARIABLE_TYPE lvarType = (MessageDefinition.eVARIABLE_TYPE)this.mVarTypeList[ this.cbVariableType.SelectedIndex ];
+                    MDEF.eVARIABLE_TYPE lvarType = (MDEF.eVARIABLE_TYPE)this.mVarTypeList[ this.cbVariableType.SelectedIndex ];
                     if ( IsAlarmedVariable( this.GetVariableValueThroughOffset( lvarType ) ) )
                     {
                         this.ResetAlarms();
@@ -719,7 +720,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                 collection.Remove(collection[x]);
             }
 
-            MessageDefinition.eVARIABLE_TYPE varType = SelectedVariableType;
+            MDEF.eVARIABLE_TYPE varType = SelectedVariableType;
             ArrayList groups = PerformGrouping();
 
             foreach (string state in groups)
@@ -744,9 +745,9 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
             ArrayList groups = new ArrayList();
             switch (SelectedVariableType)
             {
-                case MessageDefinition.eVARIABLE_TYPE.eAGENTDATA:
-                case MessageDefinition.eVARIABLE_TYPE.eEMPDATA:
-                case MessageDefinition.eVARIABLE_TYPE.eEXTDATA:
+                case MDEF.eVARIABLE_TYPE.eAGENTDATA:
+                case MDEF.eVARIABLE_TYPE.eEMPDATA:
+                case MDEF.eVARIABLE_TYPE.eEXTDATA:
                     groups.AddRange(new string[] { AlarmStrings.State0, AlarmStrings.State1, AlarmStrings.State2, AlarmStrings.State3, AlarmStrings.State4, AlarmStrings.State5, AlarmStrings.State6, 
                                                    AlarmStrings.State7, AlarmStrings.State8, AlarmStrings.State9, AlarmStrings.State10, AlarmStrings.State11, AlarmStrings.State12, AlarmStrings.State13,
                                                    AlarmStrings.State14 });
@@ -764,15 +765,15 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
             return groups;
         }
 
-        private MessageDefinition.eVARIABLE_NAME GetVariableValueThroughOffset( MessageDefinition.eVARIABLE_TYPE lVariableType )
+        private MDEF.eVARIABLE_NAME GetVariableValueThroughOffset( MDEF.eVARIABLE_TYPE lVariableType )
         {
             int varId = this.mVariablesListBox.SelectedIndex;
 
             // These cut-offs must stay in step with the ones in GetVariableIndexThroughOffset and
             // with the order of the list built in LoadVariablesForType; adding or moving a list
             // entry before the gap shifts every id after it.
-            if ( ( lVariableType == MessageDefinition.eVARIABLE_TYPE.eQUEUEDATA && varId > 10 ) ||
-                 ( lVariableType == MessageDefinition.eVARIABLE_TYPE.eQGRPDATA && varId > 8 ) )
+            if ( ( lVariableType == MDEF.eVARIABLE_TYPE.eQUEUEDATA && varId > 10 ) ||
+                 ( lVariableType == MDEF.eVARIABLE_TYPE.eQGRPDATA && varId > 8 ) )
             {
                 varId += 2;
             }
@@ -783,17 +784,17 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
             // 13, giving (4+1)*1000+13 if the queue type value were 4. A selected index of -1
             // yields an id ending in 999 below the type block, so callers should check the
             // selection first.
-            return (MessageDefinition.eVARIABLE_NAME)( ( ( (int)lVariableType + 1 ) * 1000 ) + varId );
+            return (MDEF.eVARIABLE_NAME)( ( ( (int)lVariableType + 1 ) * 1000 ) + varId );
         }
 
-        private int GetVariableIndexThroughOffset( MessageDefinition.eVARIABLE_TYPE variableType, MessageDefinition.eVARIABLE_NAME lVariableName )
+        private int GetVariableIndexThroughOffset( MDEF.eVARIABLE_TYPE variableType, MDEF.eVARIABLE_NAME lVariableName )
         {
             // Inverse of GetVariableValueThroughOffset: the last three digits give the id within
             // the type, and ids above the two-id gap come back down by two, so queue id 13 maps to
             // list position 11 and queue group id 11 to position 9.
             int variableOffset = (int)lVariableName % 1000;
-            if ( (variableType == MessageDefinition.eVARIABLE_TYPE.eQUEUEDATA && variableOffset > 12)
-                || (variableType == MessageDefinition.eVARIABLE_TYPE.eQGRPDATA && variableOffset > 10))
+            if ( (variableType == MDEF.eVARIABLE_TYPE.eQUEUEDATA && variableOffset > 12)
+                || (variableType == MDEF.eVARIABLE_TYPE.eQGRPDATA && variableOffset > 10))
             {
                 variableOffset -= 2;
             }
@@ -844,7 +845,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                     }
                 }
             }
-            if (SelectedVariableType == MessageDefinition.eVARIABLE_TYPE.eAGENTDATA || SelectedVariableType == MessageDefinition.eVARIABLE_TYPE.eEMPDATA || SelectedVariableType == MessageDefinition.eVARIABLE_TYPE.eEXTDATA)
+            if (SelectedVariableType == MDEF.eVARIABLE_TYPE.eAGENTDATA || SelectedVariableType == MDEF.eVARIABLE_TYPE.eEMPDATA || SelectedVariableType == MDEF.eVARIABLE_TYPE.eEXTDATA)
             {
                 //Only add the state condition item if it's not already there.
                 if ( aAlarm.Conditions[0].ConditionItems.Length == 1 )
@@ -922,20 +923,20 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
         private SelectionConfiguration GetCurrentDeviceTypeInfo()
         {
             ApplicationData appData = WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData();
-            MessageDefinition.eVARIABLE_TYPE currentVariableType = GetCurrentVariableType();
+            MDEF.eVARIABLE_TYPE currentVariableType = GetCurrentVariableType();
             switch ( currentVariableType )
             {
-                case MessageDefinition.eVARIABLE_TYPE.eAGENTDATA:
-                case MessageDefinition.eVARIABLE_TYPE.eAGENTSHIFTDATA:
+                case MDEF.eVARIABLE_TYPE.eAGENTDATA:
+                case MDEF.eVARIABLE_TYPE.eAGENTSHIFTDATA:
                     return new SelectionConfiguration( appData.tblConfig_Agent, new AgentSelectionHelper() );
-                case MessageDefinition.eVARIABLE_TYPE.eEMPDATA:
+                case MDEF.eVARIABLE_TYPE.eEMPDATA:
                     return new SelectionConfiguration( appData.tblConfig_Employee, new EmployeeSelectionHelper() );
-                case MessageDefinition.eVARIABLE_TYPE.eEXTDATA:
+                case MDEF.eVARIABLE_TYPE.eEXTDATA:
                     return new SelectionConfiguration( appData.tblConfig_Extension, new ExtensionSelectionHelper() );
-                case MessageDefinition.eVARIABLE_TYPE.eQGRPDATA:
+                case MDEF.eVARIABLE_TYPE.eQGRPDATA:
                     return new SelectionConfiguration( appData.tblConfig_QueueGroup, new QueueSelectionHelper(), true );
-                case MessageDefinition.eVARIABLE_TYPE.eQUEUEDATA:
-                case MessageDefinition.eVARIABLE_TYPE.eQPERIODDATA:
+                case MDEF.eVARIABLE_TYPE.eQUEUEDATA:
+                case MDEF.eVARIABLE_TYPE.eQPERIODDATA:
                     return new SelectionConfiguration( appData.tblConfig_Queue, new QueueSelectionHelper() );
             }
 
@@ -1060,45 +1061,45 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
         /// start times, which get no thresholds; every other variable, including ones added later,
         /// is treated as alarmable unless listed here.
         /// </summary>
-        private static bool IsAlarmedVariable( MessageDefinition.eVARIABLE_NAME aVariableName )
+        private static bool IsAlarmedVariable( MDEF.eVARIABLE_NAME aVariableName )
         {
             bool retVal = true;
 
             switch ( aVariableName )
             {
-                case MessageDefinition.eVARIABLE_NAME.agtDataName :
-                case MessageDefinition.eVARIABLE_NAME.agtDataReporting :
-                case MessageDefinition.eVARIABLE_NAME.agtDataMediaServer :
-                case MessageDefinition.eVARIABLE_NAME.agtDataExtension :
-                case MessageDefinition.eVARIABLE_NAME.agtDataAvailableState :
-                case MessageDefinition.eVARIABLE_NAME.agtDataEventStartTime :
-                case MessageDefinition.eVARIABLE_NAME.agtDataMKBCode :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataName :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataReporting :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataMediaServer :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataExtension :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataLoginTime :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataLogoutTime :
-                case MessageDefinition.eVARIABLE_NAME.empDataName :
-                case MessageDefinition.eVARIABLE_NAME.empDataReporting :
-                case MessageDefinition.eVARIABLE_NAME.empDataAvailableState :
-                case MessageDefinition.eVARIABLE_NAME.empDataEventStartTime :
-                case MessageDefinition.eVARIABLE_NAME.empDataMKBCode :
-                case MessageDefinition.eVARIABLE_NAME.empDataMediaType :
-                case MessageDefinition.eVARIABLE_NAME.extDataAgentName :
-                case MessageDefinition.eVARIABLE_NAME.extDataAgentID :
-                case MessageDefinition.eVARIABLE_NAME.extDataExtension :
-                case MessageDefinition.eVARIABLE_NAME.extDataAvailableState :
-                case MessageDefinition.eVARIABLE_NAME.extDataEventStartTime :
-                case MessageDefinition.eVARIABLE_NAME.extDataMKBCode :
-                case MessageDefinition.eVARIABLE_NAME.qDataName :
-                case MessageDefinition.eVARIABLE_NAME.qDataReporting :
-                case MessageDefinition.eVARIABLE_NAME.qDataState :
-                case MessageDefinition.eVARIABLE_NAME.qDataMediaServer :
-                case MessageDefinition.eVARIABLE_NAME.qgrpDataName :
-                case MessageDefinition.eVARIABLE_NAME.qgrpDataReporting :
-                case MessageDefinition.eVARIABLE_NAME.qPerDataName :
-                case MessageDefinition.eVARIABLE_NAME.qPerDataReporting :
+                case MDEF.eVARIABLE_NAME.agtDataName :
+                case MDEF.eVARIABLE_NAME.agtDataReporting :
+                case MDEF.eVARIABLE_NAME.agtDataMediaServer :
+                case MDEF.eVARIABLE_NAME.agtDataExtension :
+                case MDEF.eVARIABLE_NAME.agtDataAvailableState :
+                case MDEF.eVARIABLE_NAME.agtDataEventStartTime :
+                case MDEF.eVARIABLE_NAME.agtDataMKBCode :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataName :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataReporting :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataMediaServer :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataExtension :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataLoginTime :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataLogoutTime :
+                case MDEF.eVARIABLE_NAME.empDataName :
+                case MDEF.eVARIABLE_NAME.empDataReporting :
+                case MDEF.eVARIABLE_NAME.empDataAvailableState :
+                case MDEF.eVARIABLE_NAME.empDataEventStartTime :
+                case MDEF.eVARIABLE_NAME.empDataMKBCode :
+                case MDEF.eVARIABLE_NAME.empDataMediaType :
+                case MDEF.eVARIABLE_NAME.extDataAgentName :
+                case MDEF.eVARIABLE_NAME.extDataAgentID :
+                case MDEF.eVARIABLE_NAME.extDataExtension :
+                case MDEF.eVARIABLE_NAME.extDataAvailableState :
+                case MDEF.eVARIABLE_NAME.extDataEventStartTime :
+                case MDEF.eVARIABLE_NAME.extDataMKBCode :
+                case MDEF.eVARIABLE_NAME.qDataName :
+                case MDEF.eVARIABLE_NAME.qDataReporting :
+                case MDEF.eVARIABLE_NAME.qDataState :
+                case MDEF.eVARIABLE_NAME.qDataMediaServer :
+                case MDEF.eVARIABLE_NAME.qgrpDataName :
+                case MDEF.eVARIABLE_NAME.qgrpDataReporting :
+                case MDEF.eVARIABLE_NAME.qPerDataName :
+                case MDEF.eVARIABLE_NAME.qPerDataReporting :
                     retVal = false;
                     break;
             }
@@ -1110,54 +1111,54 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
         /// Durations are compared with TimeSpan bounds and all others default to int; a new
         /// duration variable not listed here would get int thresholds.
         /// </summary>
-        private static Type GetVariableDataType( MessageDefinition.eVARIABLE_NAME aVariableName )
+        private static Type GetVariableDataType( MDEF.eVARIABLE_NAME aVariableName )
         {
             Type retVal = typeof(int);
 
             switch ( aVariableName )
             {
-                case MessageDefinition.eVARIABLE_NAME.agtDataEventState :
-                case MessageDefinition.eVARIABLE_NAME.agtDataTimeinState :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataACDTime :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataHoldACDTime :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataNonACDTime :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataNonACDHoldTime :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataOutboundTime :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataOutboundHoldTime :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataMKBTime :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataShiftDuration :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataWorkTimerTime :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataDNDTime :
-                case MessageDefinition.eVARIABLE_NAME.agtSHIFTDataAverageHandledCalls :
-                case MessageDefinition.eVARIABLE_NAME.empDataEventState :
-                case MessageDefinition.eVARIABLE_NAME.empDataTimeinState :
-                case MessageDefinition.eVARIABLE_NAME.extDataEventState :
-                case MessageDefinition.eVARIABLE_NAME.extDataTimeinState :
-                case MessageDefinition.eVARIABLE_NAME.qDataLongestWaiting :
-                case MessageDefinition.eVARIABLE_NAME.qDataRemoteLongestWaiting :
-                case MessageDefinition.eVARIABLE_NAME.qDataAverageTalkTime :
-                case MessageDefinition.eVARIABLE_NAME.qDataAverageTimeToAbandon :
-                case MessageDefinition.eVARIABLE_NAME.qDataAverageTimeToAnswer :
-                case MessageDefinition.eVARIABLE_NAME.qDataTotalTalkTime :
-                case MessageDefinition.eVARIABLE_NAME.qDataLastHourTimeToAnswer :
-                case MessageDefinition.eVARIABLE_NAME.qDataLastHourTalkTime :
-                case MessageDefinition.eVARIABLE_NAME.qDataLast15MinsTimeToAnswer :
-                case MessageDefinition.eVARIABLE_NAME.qDataLast15MinsTalkTime :
-                case MessageDefinition.eVARIABLE_NAME.qgrpDataLongestWaiting :
-                case MessageDefinition.eVARIABLE_NAME.qgrpDataRemoteLongestWaiting :
-                case MessageDefinition.eVARIABLE_NAME.qgrpDataAverageTalkTime :
-                case MessageDefinition.eVARIABLE_NAME.qgrpDataAverageTimeToAbandon :
-                case MessageDefinition.eVARIABLE_NAME.qgrpDataAverageTimeToAnswer :
-                case MessageDefinition.eVARIABLE_NAME.qgrpDataTotalTalkTime :
-                case MessageDefinition.eVARIABLE_NAME.qgrpDataLastHourTimeToAnswer :
-                case MessageDefinition.eVARIABLE_NAME.qgrpDataLastHourTalkTime :
-                case MessageDefinition.eVARIABLE_NAME.qgrpDataLast15MinsTimeToAnswer :
-                case MessageDefinition.eVARIABLE_NAME.qgrpDataLast15MinsTalkTime :
-                case MessageDefinition.eVARIABLE_NAME.qPerDataAverageTalkTime :
-                case MessageDefinition.eVARIABLE_NAME.qPerDataAverageTimeToAbandon :
-                case MessageDefinition.eVARIABLE_NAME.qPerDataAverageTimeToHandle :
-                case MessageDefinition.eVARIABLE_NAME.qPerDataAverageTimeToInterflow :
-                case MessageDefinition.eVARIABLE_NAME.qPerDataTotalTalkTime :
+                case MDEF.eVARIABLE_NAME.agtDataEventState :
+                case MDEF.eVARIABLE_NAME.agtDataTimeinState :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataACDTime :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataHoldACDTime :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataNonACDTime :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataNonACDHoldTime :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataOutboundTime :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataOutboundHoldTime :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataMKBTime :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataShiftDuration :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataWorkTimerTime :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataDNDTime :
+                case MDEF.eVARIABLE_NAME.agtSHIFTDataAverageHandledCalls :
+                case MDEF.eVARIABLE_NAME.empDataEventState :
+                case MDEF.eVARIABLE_NAME.empDataTimeinState :
+                case MDEF.eVARIABLE_NAME.extDataEventState :
+                case MDEF.eVARIABLE_NAME.extDataTimeinState :
+                case MDEF.eVARIABLE_NAME.qDataLongestWaiting :
+                case MDEF.eVARIABLE_NAME.qDataRemoteLongestWaiting :
+                case MDEF.eVARIABLE_NAME.qDataAverageTalkTime :
+                case MDEF.eVARIABLE_NAME.qDataAverageTimeToAbandon :
+                case MDEF.eVARIABLE_NAME.qDataAverageTimeToAnswer :
+                case MDEF.eVARIABLE_NAME.qDataTotalTalkTime :
+                case MDEF.eVARIABLE_NAME.qDataLastHourTimeToAnswer :
+                case MDEF.eVARIABLE_NAME.qDataLastHourTalkTime :
+                case MDEF.eVARIABLE_NAME.qDataLast15MinsTimeToAnswer :
+                case MDEF.eVARIABLE_NAME.qDataLast15MinsTalkTime :
+                case MDEF.eVARIABLE_NAME.qgrpDataLongestWaiting :
+                case MDEF.eVARIABLE_NAME.qgrpDataRemoteLongestWaiting :
+                case MDEF.eVARIABLE_NAME.qgrpDataAverageTalkTime :
+                case MDEF.eVARIABLE_NAME.qgrpDataAverageTimeToAbandon :
+                case MDEF.eVARIABLE_NAME.qgrpDataAverageTimeToAnswer :
+                case MDEF.eVARIABLE_NAME.qgrpDataTotalTalkTime :
+                case MDEF.eVARIABLE_NAME.qgrpDataLastHourTimeToAnswer :
+                case MDEF.eVARIABLE_NAME.qgrpDataLastHourTalkTime :
+                case MDEF.eVARIABLE_NAME.qgrpDataLast15MinsTimeToAnswer :
+                case MDEF.eVARIABLE_NAME.qgrpDataLast15MinsTalkTime :
+                case MDEF.eVARIABLE_NAME.qPerDataAverageTalkTime :
+                case MDEF.eVARIABLE_NAME.qPerDataAverageTimeToAbandon :
+                case MDEF.eVARIABLE_NAME.qPerDataAverageTimeToHandle :
+                case MDEF.eVARIABLE_NAME.qPerDataAverageTimeToInterflow :
+                case MDEF.eVARIABLE_NAME.qPerDataTotalTalkTime :
                     retVal = typeof(TimeSpan);
                     break;
             }

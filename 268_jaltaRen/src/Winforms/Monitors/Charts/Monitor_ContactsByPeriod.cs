@@ -18,7 +18,6 @@ using jaltaRen.Alarms.Client;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.BAL.MessageDefinition;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.WinForm_Applications.ClientShell.WinForms.Monitors.Resources;
 using jaltaRen.WinForm_Applications.ClientShell.Properties;
 using DSSourceData = jaltaRen.Application.Data.Configuration.DSSourceData;
 using jaltaRen.WinForm_Applications.ClientShell;

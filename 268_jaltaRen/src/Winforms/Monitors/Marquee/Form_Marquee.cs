@@ -10,7 +10,6 @@ using jaltaRen.Alarms.Common;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.BAL.MessageDefinition;
-using jaltaRen.BAL.MessageDefinition.VariableDataSourceMap;
 using jaltaRen.Common;
 using jaltaRen.WinForm_Applications.ClientShell;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;

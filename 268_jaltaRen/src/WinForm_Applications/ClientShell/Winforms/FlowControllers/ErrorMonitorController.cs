@@ -2,10 +2,9 @@ using System.Windows.Forms;
 using Microsoft.ApplicationBlocks.UIProcess;
 
 using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
-using jaltaRen.WinForm_Applications.ClientShell.Winforms.Devices;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
-using jaltaRen.jaltaren.Framework.Common;
 using jaltaRen.Framework.Common;
+using jaltaRen.WinForms.Monitors;
 using jaltaRen.ApplicationBlockExtensions.UIProcess;
 
 

@@ -19,6 +19,7 @@ using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
 using Xceed.Grid.Interactivity;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
+using ResourceManager = System.Resources.ResourceManager;
 
 namespace jaltaRen.WinForms.Monitors.Alarms.Helpers
 {

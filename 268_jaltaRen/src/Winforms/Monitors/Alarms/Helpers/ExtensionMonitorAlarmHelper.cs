@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
 using jaltaRen.Realtime;
+using ResourceManager = System.Resources.ResourceManager;
 
 namespace jaltaRen.WinForms.Monitors.Alarms.Helpers
 {

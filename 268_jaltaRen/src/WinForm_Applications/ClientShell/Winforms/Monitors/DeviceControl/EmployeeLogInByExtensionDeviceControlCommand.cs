@@ -8,7 +8,6 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
     using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.AsyncCommandsWithResult;
     using jaltaRen.WinForms.Monitors;
 
-    using ApplicationContext = jaltaRen.WinForm_Applications.ClientShell.Configuration.App.ApplicationContext;
 
     /// <summary>
     /// Log in by associated extension 
@@ -81,7 +80,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
             // Remove the TopMost flag, it is no longer needed. A warning message no more needs to be on the very top
             form.TopMost = false;
 
-            Form mainForm = ApplicationContext.MainForm;
+            Form mainForm = jaltaRen.WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm;
             // The main form's TopMost flag is set to the value it already has.
             if (mainForm.TopMost)
             {

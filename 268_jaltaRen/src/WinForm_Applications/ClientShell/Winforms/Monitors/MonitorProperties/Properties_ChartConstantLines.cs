@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Media;
 using Visifire.Charts;
 using Xceed.Grid;
-using ChartXceedSupport = jaltaRen.WinForms.Monitors.Charts.XceedSupport;
 using Color = System.Drawing.Color;
 using Properties_ConstantLineDialog = jaltaRen.WinForms.Monitors.Properties_ConstantLineDialog;
 using Resources = jaltaRen.WinForms.Monitors.Resources;

@@ -12,7 +12,6 @@ using jaltaRen.WinForms.CustomControls;
 using jaltaRen.WinForms.Monitors;
 using jaltaRen.WinForms.Monitors.Callback;
 using Xceed.Grid;
-using EnumViewer = jaltaRen.WinForms.CustomControls.EnumViewer;
 using Color = System.Drawing.Color;
 using SystemColors = System.Drawing.SystemColors;
 

@@ -14,7 +14,7 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Lookup;
 using jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime;
 using jaltaRen.CustomControls;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSMonitorCardDesign;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSMonitorCardDesign;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
 using jaltaRen.WinForms.Monitors;
 using Syncfusion.Grouping;
