@@ -118,7 +118,7 @@ namespace jaltaRen.WinForms.SoftPhone
             {
             }
 
-            void IMMNotificationClient.OnDeviceStateChanged(string deviceId, DeviceState newState)
+            void IMMNotificationClient.OnDeviceStateChanged(string deviceId, NAudio.CoreAudioApi.DeviceState newState)
             {
             }
         }

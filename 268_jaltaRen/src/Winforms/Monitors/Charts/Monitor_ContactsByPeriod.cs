@@ -19,7 +19,7 @@ using jaltaRen.Application.Data.Configuration;
 using jaltaRen.BAL.MessageDefinition;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.WinForm_Applications.ClientShell.Properties;
-using DSSourceData = jaltaRen.Application.Data.Configuration.DSSourceData;
+using DSSourceData = jaltaRen.WinForms.Monitors.Charts.DSSourceData;
 using jaltaRen.WinForm_Applications.ClientShell;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
 using Visifire.Charts;

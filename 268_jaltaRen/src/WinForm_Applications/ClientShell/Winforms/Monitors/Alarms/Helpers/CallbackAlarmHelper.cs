@@ -187,14 +187,14 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Alarms.Hel
             }
         }
 
-        protected MessageDefinition.eVARIABLE_TYPE VariableType()
+        protected jaltaRen.BAL.MessageDefinition.eVARIABLE_TYPE VariableType()
         {
-            return MessageDefinition.eVARIABLE_TYPE.eQUEUEDATA;
+            return jaltaRen.BAL.MessageDefinition.eVARIABLE_TYPE.eQUEUEDATA;
         }
 
-        protected MessageDefinition.VariableValueMappings ValueMappings()
+        protected jaltaRen.BAL.MessageDefinition.VariableValueMappings ValueMappings()
         {
-            return new MessageDefinition.VariableValueMappings(mParent.CallbackGlobalState.DeviceData);
+            return new jaltaRen.BAL.MessageDefinition.VariableValueMappings(mParent.CallbackGlobalState.DeviceData);
         }
 
         protected DeviceIDItem[] DeviceItems()
