@@ -13,7 +13,6 @@ using Xceed.Grid;
 using Xceed.Grid.Collections;
 using Xceed.Grid.Editors;
 
-using ColumnData = jaltaRen.Application.Data.Configuration.ApplicationData.ColumnsDataTable;
 
 #endregion
 

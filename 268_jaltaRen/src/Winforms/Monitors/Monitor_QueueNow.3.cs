@@ -15,7 +15,6 @@ using Xceed.Grid;
 
 using jaltaRen.Alarms.Common;
 using static jaltaRen.Application.Data.Configuration.ApplicationData;
-using jaltaRen.Application.Data.Configuration.ApplicationData.Enums;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Data;

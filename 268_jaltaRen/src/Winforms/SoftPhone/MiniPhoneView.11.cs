@@ -13,7 +13,6 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Realtime;
 using jaltaRen.UC.ClientCtrl;
-using jaltaRen.Utility.CallRecording;
 using jaltaRen.CallControl.Toolkit.Proserv;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Extensions.PluginFramework;

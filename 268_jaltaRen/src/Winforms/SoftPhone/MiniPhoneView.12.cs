@@ -25,10 +25,6 @@ namespace jaltaRen.WinForms.SoftPhone
     using System.Xml.Linq;
     using Application = System.Windows.Forms.Application;
     using IXVIRA.Instruments.Common;
-    using ClientCard = jaltaRen.Application.Data.Configuration.ApplicationData.tblConfig_ClientCardRow;
-    using Application7Card = jaltaRen.Application.Data.Configuration.ApplicationData.tblConfig_Application7CardRow;
-    using Application8Card = jaltaRen.Application.Data.Configuration.ApplicationData.tblConfig_Application8CardRow;
-    using App8CardData = System.Tuple<System.Guid, string, jaltaRen.Configuration.alertDisplayState>;
     using Xceed.Grid;
     using Syncfusion.Windows.Forms.Tools;
     #endregion
