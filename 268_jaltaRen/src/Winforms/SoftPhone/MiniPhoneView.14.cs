@@ -15,8 +15,6 @@ namespace jaltaRen.WinForms.SoftPhone
 	{
         public delegate void TearDownMiniPhoneViewDelegate();
 
-        private delegate void reloadDataFromProfileDelegate(bool bLoadFunctionButtons);
-        private delegate KeyValuePair<string, bool> preAnnounceEvaluator(CallReceivedEvent call, DateTime receivedTime, bool isDefjamData);
         private enum LoginType
         {
             ACD_LOGIN,

@@ -38,18 +38,6 @@ namespace jaltaRen.WinForms.SoftPhone
 {
     public partial class MiniPhoneView : WindowsFormControlView
     {
-        #region Members
-        private DeviceViewController m_deviceController = null;
-        private const string m_RingGroupExtensionKeyValue = "...";
-        private static AudioDeviceNotificationClient audioDeviceNotificationClient;
-        private readonly StringComparer m_caseInsensitiveComparer = StringComparer.InvariantCultureIgnoreCase;
-        private static MMDeviceEnumerator audioEnumerator;
-        #endregion Members
-
-        public SoftPhoneController SoftPhoneController { get; private set; }
-
-        public SoftPhoneState SoftPhoneState { get; private set; }
-
         #region Methods
 
         /// <summary>
