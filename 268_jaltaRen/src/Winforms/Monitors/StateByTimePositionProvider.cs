@@ -471,6 +471,23 @@ namespace jaltaRen.WinForms.Monitors
         }
         #endregion
 
+        /// <summary>
+        /// IPositionProvider: devices sit in the column of their state, ordered by time, so the
+        /// displayed devices (the monitor state's, which aDeviceIDs lists) are placed again from the
+        /// data and the column count is not used. Returns the rows needed: the longest column.
+        /// </summary>
+        public int AddRemoveDevices(IList<Guid> aDeviceIDs, int aNumOfCols)
+        {
+            DataContainer = mDataContainer;
+            int rows = 0;
+            foreach (SortedList<ByTimeSortKey, DataRow> lRows in mStateLists)
+            {
+                if (lRows.Count > rows)
+                    rows = lRows.Count;
+            }
+            return rows;
+        }
+
         #region Business Logic Methods
         /// <summary>
         /// Rebuilds both lookups from the lists: each device gets (list index, row index). A device

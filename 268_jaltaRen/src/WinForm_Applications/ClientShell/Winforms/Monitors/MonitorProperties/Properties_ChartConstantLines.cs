@@ -7,7 +7,7 @@ using Visifire.Charts;
 using Xceed.Grid;
 using Color = System.Drawing.Color;
 using Properties_ConstantLineDialog = jaltaRen.WinForms.Monitors.Properties_ConstantLineDialog;
-using Resources = jaltaRen.WinForms.Monitors.Resources;
+using MonitorNames = jaltaRen.WinForms.Monitors.Resources;
 
 namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorProperties
 {
@@ -134,15 +134,15 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorPro
 
 			// The column indexes assume the ConstantLineEx property order Name, Text, Value,
 			// Color, Width.
-			gridControl1.Columns[0].Title = Resources.Columnnames.Name_Header; 
+			gridControl1.Columns[0].Title = MonitorNames.Columnnames.Name_Header; 
 			gridControl1.Columns[0].Width = 50;
 			gridControl1.Columns[0].HorizontalAlignment = HorizontalAlignment.Center;
 
-			gridControl1.Columns[1].Title = Resources.Columnnames.Text_Header;
+			gridControl1.Columns[1].Title = MonitorNames.Columnnames.Text_Header;
             gridControl1.Columns[1].Width = 75;
 			gridControl1.Columns[1].HorizontalAlignment = HorizontalAlignment.Center;
 
-			gridControl1.Columns[2].Title = Resources.Columnnames.Value_Header;
+			gridControl1.Columns[2].Title = MonitorNames.Columnnames.Value_Header;
 			gridControl1.Columns[2].Width = 50;
 			gridControl1.Columns[2].HorizontalAlignment = HorizontalAlignment.Center;
 
@@ -150,12 +150,12 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorPro
 		    // shows them as a double.
 		    gridControl1.Columns[2].CellViewer = new jaltaRen.WinForms.CustomControls.XceedTimeSpanViewer() {DisplayAsDouble = ChartMonitorState.StatSelectionType != typeof (TimeSpan)};
 
-            gridControl1.Columns[3].Title = Resources.Columnnames.Color_Header;
+            gridControl1.Columns[3].Title = MonitorNames.Columnnames.Color_Header;
             gridControl1.Columns[3].Width = 50;
 			gridControl1.Columns[3].HorizontalAlignment = HorizontalAlignment.Center;
 			gridControl1.Columns[3].CellViewer = new jaltaRen.WinForms.CustomControls.XceedColorViewer();
 
-			gridControl1.Columns[4].Title = Resources.Columnnames.Width_Header;
+			gridControl1.Columns[4].Title = MonitorNames.Columnnames.Width_Header;
 			gridControl1.Columns[4].Width = gridControl1.Columns[4].GetFittedWidth();
 			gridControl1.Columns[4].HorizontalAlignment = HorizontalAlignment.Center;
 
