@@ -1,6 +1,5 @@
 #region Includes
 
-using jaltaRen.Application.Data.CCS.Queue;
 using jaltaRen.Application.Data.Configuration;
 using jaltaRen.CCS.ClientRemoting;
 using jaltaRen.Framework.Common.Collections;
@@ -14,7 +13,6 @@ using Xceed.Grid;
 using Xceed.Grid.Collections;
 using Xceed.Grid.Editors;
 
-using ColumnData = jaltaRen.Application.Data.Configuration.ApplicationData.ColumnsDataTable;
 
 #endregion
 

@@ -15,7 +15,6 @@ using Xceed.Grid;
 
 using jaltaRen.Alarms.Common;
 using static jaltaRen.Application.Data.Configuration.ApplicationData;
-using jaltaRen.Application.Data.Configuration.ApplicationData.Enums;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Data;
@@ -24,7 +23,6 @@ using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable;
 using jaltaRen.Lookup;
 
 using DeviceTypes = jaltaRen.Lookup.DeviceTypes;
-using Monitor_Base = jaltaRen.ApplicationBlockExtensions.UIProcess.Monitor_Base;
 using ShowContextMenuEventReturnData = jaltaRen.ApplicationBlockExtensions.UIProcess.ShowContextMenuEventReturnData;
 using ContextFunctionalityProvider = jaltaRen.ApplicationBlockExtensions.UIProcess.ContextFunctionalityProvider;
 using MenuTypeOrder = jaltaRen.ApplicationBlockExtensions.UIProcess.MenuTypeOrder;
