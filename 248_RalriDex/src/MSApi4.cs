@@ -152,6 +152,12 @@ namespace RalriDex
 	[global::System.Runtime.InteropServices.ComImport]
 	public interface IQueryResultSet4 : ISFCom4, global::System.Collections.IEnumerable
 	{
+		// members that 277's CTIAppExchange calls (DispIds as 277's copy of this interface gives them)
+		[global::System.Runtime.InteropServices.DispId(100)]
+		SError Error { get; }
+		[global::System.Runtime.InteropServices.DispId(20)]
+		int Size { get; }
+
 		/// <summary>
 		/// DispId -4 is the standard enumerator slot. The custom marshaler wraps the returned
 		/// IEnumVARIANT as an IEnumerator, so foreach works on a result set.
@@ -172,6 +178,24 @@ namespace RalriDex
 	[global::System.Runtime.InteropServices.Guid("F62F0670-3CEF-463E-A484-4A7B48FD8D8D")]
 	public interface ISForceSession4 : ISFCom4
 	{
+		// members that 277's CTIAppExchange calls (DispIds as 277's copy of this interface gives them)
+		[global::System.Runtime.InteropServices.DispId(0x65)]
+		string ErrorMessage { [return: global::System.Runtime.InteropServices.MarshalAs(UnmanagedType.BStr)] get; }
+		[global::System.Runtime.InteropServices.DispId(4)]
+		string SessionId { [return: global::System.Runtime.InteropServices.MarshalAs(UnmanagedType.BStr)] get; [param: global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.MarshalAs(UnmanagedType.BStr)] set; }
+		[global::System.Runtime.InteropServices.DispId(5)]
+		string UserId { [return: global::System.Runtime.InteropServices.MarshalAs(UnmanagedType.BStr)] get; }
+		[global::System.Runtime.InteropServices.DispId(6)]
+		string ServerUrl { [return: global::System.Runtime.InteropServices.MarshalAs(UnmanagedType.BStr)] get; }
+		[global::System.Runtime.InteropServices.DispId(0x1a)]
+		string UserFullName { [return: global::System.Runtime.InteropServices.MarshalAs(UnmanagedType.BStr)] get; }
+		[global::System.Runtime.InteropServices.DispId(70)]
+		int HTTPConnectTimeout { get; set; }
+		[global::System.Runtime.InteropServices.DispId(0x47)]
+		int HTTPReceiveTimeout { get; set; }
+		[global::System.Runtime.InteropServices.DispId(0x51)]
+		bool UseCache { set; }
+
 		[global::System.Runtime.InteropServices.DispId(1), global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		bool Login([global::System.Runtime.InteropServices.MarshalAs(UnmanagedType.BStr)] string username, [global::System.Runtime.InteropServices.MarshalAs(UnmanagedType.BStr)] string password);
 

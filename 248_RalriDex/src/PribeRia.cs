@@ -18,6 +18,11 @@ namespace RalriDex
     [ComImport()]
     public class QueryResultSet4Class : IQueryResultSet4, QueryResultSet4, _IQueryResultSetEvents4_Event, IEnumerable
     {
+        [DispId(100)]
+        public virtual extern SError Error { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(20)]
+        public virtual extern int Size { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
         /// <summary>
         /// DISPID_NEWENUM (-4) marks this as the COM enumerator member; the custom marshaler wraps
         /// the returned IEnumVARIANT so foreach works over the result set. FRestricted hides it
@@ -42,6 +47,22 @@ namespace RalriDex
     [ComImport()]
     public interface ISObject4 : ISFCom4
     {
+        // members that 277's CTIAppExchange calls (DispIds as 277's copy of this interface gives them)
+        [DispId(100)]
+        SError Error { get; }
+        [DispId(101)]
+        string ErrorMessage { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(5)]
+        string ObjectType { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(7)]
+        bool Createable { get; }
+        [DispId(10)]
+        dynamic Fields { [return: MarshalAs(UnmanagedType.Struct)] get; }
+        [DispId(29)]
+        string Label { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(36)]
+        string PluralLabel { [return: MarshalAs(UnmanagedType.BStr)] get; }
+
         
         /// <summary>
         /// DispId 0 is the default member, so indexer-style access from late-bound callers lands

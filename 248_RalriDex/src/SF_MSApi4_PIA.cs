@@ -44,6 +44,23 @@ namespace RalriDex
 	[ComImport()]
 	public class MelveFenSession4Class : ISForceSession4, MelveFenSession4, _ISForceSessionEvents4_Event
 	{
+		[DispId(0x65)]
+		public virtual extern string ErrorMessage { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(4)]
+		public virtual extern string SessionId { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(5)]
+		public virtual extern string UserId { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(6)]
+		public virtual extern string ServerUrl { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(0x1a)]
+		public virtual extern string UserFullName { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(70)]
+		public virtual extern int HTTPConnectTimeout { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(0x47)]
+		public virtual extern int HTTPReceiveTimeout { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(0x51)]
+		public virtual extern bool UseCache { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
 		/// <summary>
 		/// Every member here is an extern forwarded to the COM coclass; the order of the attributes
 		/// makes no difference, but each DispId and MarshalAs must match the toolkit's type
@@ -216,6 +233,21 @@ namespace RalriDex
 	[Guid("69872B33-C2A2-461F-A547-17DA4E71E9DB")]
 	public class SObject4Class : ISObject4, SObject4
 	{
+		[DispId(100)]
+		public virtual extern SError Error { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+		[DispId(101)]
+		public virtual extern string ErrorMessage { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(5)]
+		public virtual extern string ObjectType { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(7)]
+		public virtual extern bool Createable { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+		[DispId(10)]
+		public virtual extern dynamic Fields { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get; }
+		[DispId(29)]
+		public virtual extern string Label { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(36)]
+		public virtual extern string PluralLabel { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
 		/// <summary>
 		/// The key is a VARIANT, so a field may be looked up by whatever key type the toolkit
 		/// accepts, such as a name or a position.

@@ -16,5 +16,23 @@ namespace CTIAdapterSharpLib
         /// ships with the tree, so none is sent.
         /// </summary>
         public const string BROWSER_CONNECTOR_CTI_CLIENT_KEY = "";
+
+        /// <summary>
+        /// The application's name and version: the prefix of the user's CustomSetup key paths and
+        /// the label set that the save thread asks for; the adapter reports the version.
+        /// </summary>
+        public const string CTI_APPLICATION_NAME = "CTIConnector";
+        public const string CTI_APPLICATION_VERSION = "1.0";
+
+        /// <summary>
+        /// The softphone layouts that the searches name: inbound (the fallback), internal (a call
+        /// of type 1) and outbound (type 2, searched by the dialled number).
+        /// </summary>
+        public const int INBOUND_LAYOUT = 0;
+        public const int INTERNAL_LAYOUT = 10;
+        public const int OUTBOUND_LAYOUT = 20;
+
+        /// <summary>The partner API path under a Salesforce instance, as the browser connector builds it.</summary>
+        public const string API_SUBPATH = "/services/Soap/u/23.0";
     }
 }
