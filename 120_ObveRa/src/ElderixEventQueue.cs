@@ -1,6 +1,3 @@
-using jaltaRen.CallControlClient;
-using jaltaRen.CallControlClient.Elderix3300;
-using jaltaRen.Common.Collections;
 using System;
 using System.Collections.Generic;
 using System.Threading;

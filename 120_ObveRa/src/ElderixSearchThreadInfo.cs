@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using CTIAdapterSharpLib;
 
 namespace ObveRa
@@ -15,5 +16,22 @@ namespace ObveRa
         public bool m_OpenDNISRecordsWhenANIandDNISRecordsAreFound;
         public bool m_OpenANIDNISRecordsWhenANIDNISandAdvQueryRecordsAreFound;
         public bool m_OpenAdvQueryRecordsWhenANIDNISandAdvQueryRecordsAreFound;
+
+        /// <summary>
+        /// The base lookup (read from AppExchange, as the base constructor does), with the DNIS
+        /// query and the four choices of which records to open when several searches find some.
+        /// </summary>
+        public ElderixSearchThreadInfo(CTIAppExchange AppExchange, int Layout, string CallObjectId, string PartyId,
+            string CallLogQueryWho, string CallLogQueryWhat, List<string> listIVRQueries, string ANIQuery, string DNISQuery,
+            bool openANIRecordsWhenANIandDNISRecordsAreFound, bool openDNISRecordsWhenANIandDNISRecordsAreFound,
+            bool openANIDNISRecordsWhenANIDNISandAdvQueryRecordsAreFound, bool openAdvQueryRecordsWhenANIDNISandAdvQueryRecordsAreFound)
+            : base(AppExchange, Layout, CallObjectId, PartyId, CallLogQueryWho, CallLogQueryWhat, listIVRQueries, ANIQuery)
+        {
+            m_DNISQuery = DNISQuery ?? "";
+            m_OpenANIRecordsWhenANIandDNISRecordsAreFound = openANIRecordsWhenANIandDNISRecordsAreFound;
+            m_OpenDNISRecordsWhenANIandDNISRecordsAreFound = openDNISRecordsWhenANIandDNISRecordsAreFound;
+            m_OpenANIDNISRecordsWhenANIDNISandAdvQueryRecordsAreFound = openANIDNISRecordsWhenANIDNISandAdvQueryRecordsAreFound;
+            m_OpenAdvQueryRecordsWhenANIDNISandAdvQueryRecordsAreFound = openAdvQueryRecordsWhenANIDNISandAdvQueryRecordsAreFound;
+        }
     }
 }
