@@ -57,9 +57,9 @@ namespace YourSiteExplorer.Pages
             this.tabPageAdvSMDROptions = new Syncfusion.Windows.Forms.Tools.TabPageAdv();
             this.mSmdrOptionsPage = new YourSiteExplorer.Controls.SMDROptionsPage();
             this.tabPageAdvCOS = new Syncfusion.Windows.Forms.Tools.TabPageAdv();
-            this.cosCategorySplitLayoutPage = new YourSiteExplorer.Controls.COSCategorySplitLayoutPage();
+            this.cosCategorySplitLayoutPage = new YourSiteExplorer.Pages.COSCategorySplitLayoutPage();
             this.tabPageAdv2 = new Syncfusion.Windows.Forms.Tools.TabPageAdv();
-            this.corCategorySplitLayoutPage = new YourSiteExplorer.Controls.CORCategorySplitLayoutPage();
+            this.corCategorySplitLayoutPage = new YourSiteExplorer.Pages.CORCategorySplitLayoutPage();
             this.tabPageClusterSetting = new Syncfusion.Windows.Forms.Tools.TabPageAdv();
             this.gbClusterSettings = new System.Windows.Forms.GroupBox();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();

@@ -20,7 +20,7 @@ namespace YourSiteExplorer.Pages
         private System.ComponentModel.IContainer components;
 
         private MusicOnHoldPage musicOnHoldPage;
-        private MusicOnHoldCategoryPage musicOnHoldCategoryPage;
+        private MusicOnHoldPlaylistCategoryPage musicOnHoldCategoryPage;
 
         #endregion Fields 
 
@@ -190,7 +190,7 @@ namespace YourSiteExplorer.Pages
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MusicOnHoldCategorySplitLayoutPage));
             this.musicOnHoldPage = new YourSiteExplorer.Pages.MusicOnHoldPage();
-            this.musicOnHoldCategoryPage = new YourSiteExplorer.Pages.MusicOnHoldCategoryPage();
+            this.musicOnHoldCategoryPage = new YourSiteExplorer.MusicOnHoldPlaylistCategoryPage();
             this.splitContainer.Panel1.SuspendLayout();
             this.splitContainer.Panel2.SuspendLayout();
             this.splitContainer.SuspendLayout();

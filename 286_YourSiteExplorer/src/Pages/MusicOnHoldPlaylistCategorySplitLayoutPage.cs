@@ -75,8 +75,8 @@ namespace YourSiteExplorer.Pages
     private void InitializeComponent()
     {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MusicOnHoldPlaylistCategorySplitLayoutPage));
-      this.musicOnHoldPlaylistPage = new jaltaRen.YourSite.WinForms.Client.ApplicationExplorer.MusicOnHoldPlaylistPage();
-      this.musicOnHoldPlaylistCategoryPage = new YourSiteExplorer.Pages.CategoryPages.MusicOnHold.MusicOnHoldPlaylistCategoryPage();
+      this.musicOnHoldPlaylistPage = new YourSiteExplorer.MusicOnHoldPlaylistPage();
+      this.musicOnHoldPlaylistCategoryPage = new YourSiteExplorer.MusicOnHoldPlaylistCategoryPage();
       this.splitContainer.Panel1.SuspendLayout();
       this.splitContainer.SuspendLayout();
       this.panelContentContainer.SuspendLayout();
