@@ -90,7 +90,7 @@ namespace YourSiteExplorer.Pages
         /// The page of the selected tab (the rate calculator follows the outbound page or the
         /// internal pattern page); the general and trunk group tabs give this page.
         /// </summary>
-        public DataPageBase GetSelectedSubPage()
+        public IEntityPage GetSelectedSubPage()
         {
             if (tabControlMain.SelectedTab == tabInbound)
                 return carrierPlanInboundSplitLayoutPage;

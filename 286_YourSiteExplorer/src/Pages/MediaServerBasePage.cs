@@ -83,7 +83,7 @@ namespace YourSiteExplorer.Pages
                 lComputers.Load();
                 if (lComputers.Count == 1)
                 {
-                    DataSource.ComputerRefID = lComputers.First().ID;
+                    DataSource.ComputerRefID = lComputers.Cast<Computer>().First().ID;
                 }
             }
             catch (Exception e)

@@ -35,6 +35,7 @@ namespace YourSiteExplorer.Pages.Queues
 {
     using App = YourSiteExplorer.ObjectModel.App;
     using Resources = YourSiteExplorer.Properties.Resources;
+    using SearchStringToken = jaltaRen.CustomControls.Types.SearchStringToken;
     public partial class QueuePageBase : DataPageBase
     {
         protected PlatformType GetPlatformType(QueueBase queue)

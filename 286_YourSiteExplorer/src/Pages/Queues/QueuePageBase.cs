@@ -206,7 +206,7 @@ namespace YourSiteExplorer.Pages.Queues
             }
         }
 
-        protected void SetupRouting(WorkflowType workflowType, bool generateNewWorkflow)
+        protected void SetupRouting(WorkflowType workflowType, bool generateNewWorkflow = true)
         {
             Callflow callflow = SetupCallflow(DataSource.InqueueRoutingWorkflowEntity, DataSource.FKInQueueRoutingWorkflow, workflowType, generateNewWorkflow);
             if(callflow != null)

@@ -9,6 +9,8 @@ using YourSiteExplorer.Properties;
 
 namespace YourSiteExplorer.Dialogs.Ivr.Query
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
+    using CommandType = jaltaRen.Ivr.Workflow.Activities.CommandType;
     /// <summary>
     /// Free-SQL write settings. It reuses the verification control with m_isWriteDialog set, so the
     /// shared base behaves as a write dialog, and it hides the result and variable tabs on load.
@@ -64,7 +66,7 @@ namespace YourSiteExplorer.Dialogs.Ivr.Query
                 return qs;
             }
 
-            qs.CommandType = CommandType.SqlWrite;
+            qs.CommandType = CommandType.Write;
             qs.DBCommandType = System.Data.CommandType.Text;
             qs.SqlStatement = QueryText;
 
