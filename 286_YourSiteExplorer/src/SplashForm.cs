@@ -160,11 +160,11 @@ namespace YourSiteExplorer
         {
           // Downgrading the status here sends the flow into the failure branch below, which logs
           // the user out instead of opening the main window.
-          helper.LoginStatus = EnterpriseManagementTypes.LoginStatus.NotAuthorized;
+          helper.LoginStatus = EnterpriseManagementTypes.LoginStatus.AccessDenied;
           mLoginView.loginViewModel.SecurityRoleAccessDeniedCommand.Execute(Properties.Resources.LoginAccessDeniedSecurity);
         }
       }
-      // Checked again because the block above may have changed the status to NotAuthorized.
+      // Checked again because the block above may have changed the status to AccessDenied.
       if (helper.LoginStatus == EnterpriseManagementTypes.LoginStatus.Success)
       {
         OnLoginSuccessful(helper);

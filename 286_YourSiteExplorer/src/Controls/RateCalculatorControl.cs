@@ -8,6 +8,7 @@ using YourSiteExplorer.Properties;
 namespace YourSiteExplorer.Controls
 {
     using App = YourSiteExplorer.ObjectModel.App;
+    using Resources = YourSiteExplorer.Properties.Resources;
     public partial class RateCalculatorControl : UserControl
     {
         /// <summary>

@@ -567,7 +567,7 @@ namespace YourSiteExplorer.Dialogs
                     // A chat or SMS queue gets a dialable made of its name with all
                     // non-alphanumeric characters removed, then "_" and a random string. For
                     // example, "Sales Q-1" becomes "SalesQ1_" followed by the random part.
-                    queue.Dialable = string.Format("{0}_{1}", System.Text.RegularExpressions.Regex.Replace(queue.Name, "[^0-9a-zA-Z]+", ""), Helper.GenerateUniqueRandomString());
+                    queue.Dialable = string.Format("{0}_{1}", System.Text.RegularExpressions.Regex.Replace(queue.Name, "[^0-9a-zA-Z]+", ""), jaltaRen.Configuration.BusinessObjects.Util.Helper.GenerateUniqueRandomString());
                 }
                 Logger.Log(Level.INFO, "Saving Queue");
                 // The queue is saved before it is added to the group, so the group membership

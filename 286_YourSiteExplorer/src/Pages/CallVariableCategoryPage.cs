@@ -116,7 +116,7 @@ namespace YourSiteExplorer.Pages
                 // each collection, so AndIfNeeded needs no "and".
                 AddFilterBy(Properties.Resources.FilterBySystem, new CallVariableCollection().WhereIsSystem(CombinationOperator.AndIfNeeded).GetWhereInfos().ToList());
                 AddFilterBy(Properties.Resources.FilterByVoice, new CallVariableCollection().Where(CallVariable.Properties.CategoryType, CategoryType.Voice, CombinationOperator.AndIfNeeded).GetWhereInfos().ToList());
-                AddFilterBy(Properties.Resources.FilterByEmail, new CallVariableCollection().Where(CallVariable.Properties.CategoryType, CategoryType.EMail, CombinationOperator.AndIfNeeded).GetWhereInfos().ToList());
+                AddFilterBy(Properties.Resources.FilterByEmail, new CallVariableCollection().Where(CallVariable.Properties.CategoryType, CategoryType.Email, CombinationOperator.AndIfNeeded).GetWhereInfos().ToList());
                 AddFilterBy(Properties.Resources.FilterByChat, new CallVariableCollection().Where(CallVariable.Properties.CategoryType, CategoryType.Chat, CombinationOperator.AndIfNeeded).GetWhereInfos().ToList());
                 AddFilterBy(Properties.Resources.FilterByOpenMedia, new CallVariableCollection().Where(CallVariable.Properties.CategoryType, CategoryType.OpenMedia, CombinationOperator.AndIfNeeded).GetWhereInfos().ToList());
                 AddFilterBy(Properties.Resources.FilterBySms, new CallVariableCollection().Where(CallVariable.Properties.CategoryType, CategoryType.Sms, CombinationOperator.AndIfNeeded).GetWhereInfos().ToList());

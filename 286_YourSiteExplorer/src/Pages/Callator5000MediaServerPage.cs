@@ -14,6 +14,7 @@ using jaltaRen.Configuration;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     using App = YourSiteExplorer.ObjectModel.App;
 	public class Callator5000MediaServerPage : MediaServerBasePage
 	{

@@ -26,6 +26,7 @@ using static jaltaRen.CustomControls.WorkflowsRelatedGridHelper;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     using App = YourSiteExplorer.ObjectModel.App;
     /// <summary>
     /// Summary description for CallflowPage.

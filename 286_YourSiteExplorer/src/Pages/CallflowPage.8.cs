@@ -377,7 +377,7 @@ namespace YourSiteExplorer.Pages
                 return PlatformType.Email;
 
             if (DataSource.Type.IsSMSType())
-                return PlatformType.Sms;
+                return PlatformType.SMS;
 
             if (DataSource.Type.IsOpenMediaType())
                 return PlatformType.IqOpenMedia;

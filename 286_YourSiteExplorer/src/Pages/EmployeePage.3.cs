@@ -28,6 +28,7 @@ using Syncfusion.Windows.Forms.Tools;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     using App = YourSiteExplorer.ObjectModel.App;
     public partial class EmployeePage : DataPageBase, IPersistPageStateInfo
     {

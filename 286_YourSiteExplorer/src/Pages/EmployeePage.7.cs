@@ -27,6 +27,7 @@ using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     using App = YourSiteExplorer.ObjectModel.App;
     public partial class EmployeePage : DataPageBase, IPersistPageStateInfo
     {

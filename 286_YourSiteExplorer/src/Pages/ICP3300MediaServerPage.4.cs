@@ -11,6 +11,7 @@ using Callflow = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callflo
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
 	/// <summary>
 	/// Summary description for ICP3300MediaServerPage.
 	/// </summary>
@@ -222,7 +223,7 @@ namespace YourSiteExplorer.Pages
                 mLoadingProgressForm.LoadingStatusMessage = Resources.ApplyingChanges;
                 mLoadingProgressForm.Text = Resources.ApplyingChanges;
                 mFixItWorker.RunWorkerAsync();
-                mLoadingProgressForm.ShowDialog(ApplicationContext.MainForm);
+                mLoadingProgressForm.ShowDialog(YourSiteExplorer.ObjectModel.App.ApplicationContext.MainForm);
             }
         }
 

@@ -21,6 +21,7 @@ using YourSiteExplorer.Utils;
 
 namespace YourSiteExplorer.Pages
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     using App = YourSiteExplorer.ObjectModel.App;
     public partial class ICP3300MediaServerPage : MediaServerBasePage
     {

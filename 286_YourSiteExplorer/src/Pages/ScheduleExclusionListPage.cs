@@ -216,7 +216,7 @@ namespace YourSiteExplorer.Pages
 
             if (saveResponse.HasErrors)
             {
-                MessageBox.Show(ApplicationContext.MainForm, saveResponse.Error.Message, Resources.ErrorSaveFailed, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(YourSiteExplorer.ObjectModel.App.ApplicationContext.MainForm, saveResponse.Error.Message, Resources.ErrorSaveFailed, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             // Edit mode is left and the lookup is reloaded whether or not the save succeeded, so a

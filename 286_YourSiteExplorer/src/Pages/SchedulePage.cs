@@ -371,7 +371,7 @@ namespace YourSiteExplorer.Pages
 				new Office2007Form
 				{
 					Size = new Size(formWidth, formHeight),
-					Icon = ApplicationContext.MainForm.Icon,
+					Icon = YourSiteExplorer.ObjectModel.App.ApplicationContext.MainForm.Icon,
 					ShowIcon = false,
 					ShowInTaskbar = false,
 					FormBorderStyle = FormBorderStyle.FixedDialog,
@@ -397,7 +397,7 @@ namespace YourSiteExplorer.Pages
 				entityCollectionForm.Controls.Add(pageScheduleExclusionList);
 				pageScheduleExclusionList.Dock = DockStyle.Fill;
 
-				var result = entityCollectionForm.ShowDialog(ApplicationContext.MainForm);
+				var result = entityCollectionForm.ShowDialog(YourSiteExplorer.ObjectModel.App.ApplicationContext.MainForm);
 				// The edited list is attached to the schedule only on OK. Cancel leaves the
 				// current reference alone, apart from the cleanup below.
 				if (result == DialogResult.OK)

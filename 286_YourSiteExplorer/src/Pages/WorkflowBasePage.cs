@@ -141,7 +141,7 @@ namespace YourSiteExplorer.Pages
             }
             else if (WorkflowTypeHelper.IsSMSType(this.DataSource.Type))
             {
-                return PlatformType.Sms;
+                return PlatformType.SMS;
             }
             else if (WorkflowTypeHelper.IsOpenMediaType(this.DataSource.Type))
             {

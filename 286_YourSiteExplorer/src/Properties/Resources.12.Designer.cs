@@ -708,5 +708,65 @@ namespace YourSiteExplorer.Properties {
             }
         }
         
+        public static string EmployeeAccountCodeButtonToolTip {
+            get {
+                return ResourceManager.GetString("EmployeeAccountCodeButtonToolTip", resourceCulture);
+            }
+        }
+        
+        public static string EmployeeAssosiateAgent {
+            get {
+                return ResourceManager.GetString("EmployeeAssosiateAgent", resourceCulture);
+            }
+        }
+        
+        public static string EmployeeChatAgentButtonToolTip {
+            get {
+                return ResourceManager.GetString("EmployeeChatAgentButtonToolTip", resourceCulture);
+            }
+        }
+        
+        public static string EmployeeEmailAgentButtonToolTip {
+            get {
+                return ResourceManager.GetString("EmployeeEmailAgentButtonToolTip", resourceCulture);
+            }
+        }
+        
+        public static string EmployeeExtensionButtonToolTip {
+            get {
+                return ResourceManager.GetString("EmployeeExtensionButtonToolTip", resourceCulture);
+            }
+        }
+        
+        public static string EmployeeFaxAgentButtonToolTip {
+            get {
+                return ResourceManager.GetString("EmployeeFaxAgentButtonToolTip", resourceCulture);
+            }
+        }
+        
+        public static string EmployeeSmsAgentButtonToolTip {
+            get {
+                return ResourceManager.GetString("EmployeeSmsAgentButtonToolTip", resourceCulture);
+            }
+        }
+        
+        public static string EmployeeVoiceAgentButtonToolTip {
+            get {
+                return ResourceManager.GetString("EmployeeVoiceAgentButtonToolTip", resourceCulture);
+            }
+        }
+        
+        public static string ErrorDeletingDeviceCaption {
+            get {
+                return ResourceManager.GetString("ErrorDeletingDeviceCaption", resourceCulture);
+            }
+        }
+        
+        public static string ErrorDeletingDeviceMessage {
+            get {
+                return ResourceManager.GetString("ErrorDeletingDeviceMessage", resourceCulture);
+            }
+        }
+        
     }
 }

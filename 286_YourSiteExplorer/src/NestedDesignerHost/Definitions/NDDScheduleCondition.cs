@@ -24,6 +24,7 @@ using Syncfusion.Windows.Forms.Tools;
 
 namespace YourSiteExplorer.NestedDesignerHost.Definitions
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     // used in a call schedule
     public class NDDScheduleCondition :
         NDDExpressionBase<List<ConditionScheduleMember>, ConditionScheduleMember, CombinationOperator, GuidGrouping>

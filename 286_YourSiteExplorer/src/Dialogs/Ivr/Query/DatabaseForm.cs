@@ -12,6 +12,7 @@ using ComponentFactory.Krypton.Toolkit;
 
 namespace YourSiteExplorer.Dialogs.Ivr.Query
 {
+    using Resources = YourSiteExplorer.Properties.Resources;
     /// <summary>
     /// Hosts four controls that share one QuerySettings object. Its command type decides whether
     /// the read groups or the write groups are shown.

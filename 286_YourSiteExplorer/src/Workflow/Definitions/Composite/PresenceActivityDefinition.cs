@@ -112,7 +112,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
                     return !licenseType.HasFlag(IvrLicenseType.Standalone);
                 case PlatformType.Email:
                 case PlatformType.Chat:
-                case PlatformType.Sms:
+                case PlatformType.SMS:
                     return !licenseType.HasFlag(IvrLicenseType.Standalone);
             }
 
