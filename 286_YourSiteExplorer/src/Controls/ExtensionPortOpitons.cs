@@ -444,7 +444,7 @@ namespace YourSiteExplorer.Controls
                         switch (extensionType)
                         {
                             case ExtensionType.Queuing:
-                            case ExtensionType.IVR:
+                            case ExtensionType.ivr:
                                 ShowCallFlowControl = true;
                                 ucCallflow.ShowClearButton = true;
                                 ucCallflow.ShowLaunchButton = true;

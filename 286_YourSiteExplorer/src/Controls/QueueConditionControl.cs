@@ -271,10 +271,10 @@ namespace YourSiteExplorer.Controls
                             typeof(QueueConditionPercentageType)));
             defaultCellModels.Add(new EnumDropDownCellModel(GroupingFilteredList.Grid.TableModel,
                             3,
-                            new List<Enum>() { eTrueFalse.False, eTrueFalse.True },
+                            new List<Enum>() { eTrueFalse.FALSE, eTrueFalse.TRUE },
                             "BoolDropDownList",
                             typeof(bool),
-                            ResourceEnumConverter.ConvertToString(eTrueFalse.True)));
+                            ResourceEnumConverter.ConvertToString(eTrueFalse.TRUE)));
 
 
 
@@ -439,7 +439,7 @@ namespace YourSiteExplorer.Controls
                 { eQueueStatType.LongestWaitingTime, typeof(QueueConditionTimeVariableType)},
                 { eQueueStatType.AvailableAgents, typeof(QueueConditionCallVariableType)},
                 
-                { eQueueStatType.ServiceLevel, typeof(QueueConditionTimeVariableType) },
+                { eQueueStatType.SERVICE_LEVEL, typeof(QueueConditionTimeVariableType) },
                 { eQueueStatType.NotandoneTime, typeof(QueueConditionTimeVariableType)},
                 { eQueueStatType.CallsWaitingInRinging, typeof(QueueConditionCallVariableType)},
                 { eQueueStatType.ResourcesAvailable, typeof(bool) },

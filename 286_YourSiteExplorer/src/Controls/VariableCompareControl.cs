@@ -153,7 +153,7 @@ namespace YourSiteExplorer.Controls
             subroutineLookup.GridDualButtonClick += new EventHandler<DualLookupButtonEditCellClickedEventArgs>(lookup_GridDualButtonClick);
 
             var huntgroupLookupDialogMembers  = new Dictionary<IEntityCollection, BrowseDualEntityCollectionDialogMember>{ { new HuntGroupCollection(),         new BrowseDualEntityCollectionDialogMember(new string[] { HuntGroup.Properties.Name.Name }, typeof(HuntGroup), HuntGroup.New()) },
-                                                                                                                             { new CallVariableCollection().WhereIsSpecificType(Elderix.Routing.Workflow.Common.Variable.VariableType.Huntgroup), new BrowseDualEntityCollectionDialogMember (new string[] { CallVariable.Properties.Name.Name }, typeof(CallVariable), CallVariable.New(), true, new Filter(()=> { return Elderix.Routing.Workflow.Common.Variable.VariableType.Huntgroup; })) } };
+                                                                                                                             { new CallVariableCollection().WhereIsSpecificType(Elderix.Routing.Workflow.Common.Variable.VariableType.HuntGroup), new BrowseDualEntityCollectionDialogMember (new string[] { CallVariable.Properties.Name.Name }, typeof(CallVariable), CallVariable.New(), true, new Filter(()=> { return Elderix.Routing.Workflow.Common.Variable.VariableType.HuntGroup; })) } };
 
             string[] huntgroupLookupType = new string[] { YourSiteExplorer.Properties.Resources.HuntGroups, YourSiteExplorer.Properties.Resources.CallVariable };
             // Unlike the other lookups, this one binds to the Action property of Variable and not

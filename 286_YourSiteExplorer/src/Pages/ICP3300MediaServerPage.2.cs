@@ -491,7 +491,7 @@ namespace YourSiteExplorer.Pages
 
                     switch (DataSource.SMDRConnection.ConnectionType)
                     {
-                        case ConnectionTypes.Tcp:
+                        case ConnectionTypes.TCP:
                             // Each connection type selects its button, sets whether ACD options
                             // are enabled, and creates the matching data collection page.
                             kryptonCheckSetDataCollection.CheckedButton = kryptonCheckButtonTCP;

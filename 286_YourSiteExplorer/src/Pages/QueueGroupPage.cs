@@ -330,25 +330,25 @@ namespace YourSiteExplorer.Pages
                         customSplitButtonOpenMedia.ShowCollectionItems = true;
                 var mediaServerLookupList = LookupManagerEx.GetMediaServerBaseLookupList();
                 customSplitButtonChat.Enabled =
-                    mediaServerLookupList.Where(ms => ms.MediaServerFamilyType == NodeFamilies.chat && !ms.IsHistorical)
+                    mediaServerLookupList.Where(ms => ms.MediaServerFamilyType == NodeFamilies.Chat && !ms.IsHistorical)
                         .Any();
 
                 customSplitButtonEmail.Enabled =
-                    mediaServerLookupList.Where(ms => ms.MediaServerFamilyType == NodeFamilies.email && !ms.IsHistorical)
+                    mediaServerLookupList.Where(ms => ms.MediaServerFamilyType == NodeFamilies.Email && !ms.IsHistorical)
                         .Any();
 
                 customSplitButtonSMS.Enabled =
-                    mediaServerLookupList.Where(ms => ms.MediaServerFamilyType == NodeFamilies.sms && !ms.IsHistorical)
+                    mediaServerLookupList.Where(ms => ms.MediaServerFamilyType == NodeFamilies.SMS && !ms.IsHistorical)
                         .Any();
 
                 customSplitButtonOpenMedia.Enabled =
-                 mediaServerLookupList.Where(ms => ms.MediaServerFamilyType == NodeFamilies.openmedia && !ms.IsHistorical)
+                 mediaServerLookupList.Where(ms => ms.MediaServerFamilyType == NodeFamilies.OpenMedia && !ms.IsHistorical)
                      .Any();
 
                 customSplitButtonVoice.Enabled =
                     mediaServerLookupList.Where(
                             ms =>
-                                ms.MediaServerFamilyType == NodeFamilies.voice &&
+                                ms.MediaServerFamilyType == NodeFamilies.Voice &&
                                 ms.MediaServerType != NodeTypes.virtualmitel && !ms.IsHistorical)
                         .Any();
             }

@@ -152,7 +152,7 @@ namespace YourSiteExplorer.Pages
             if (DataSource.IsNew)
             {
                 ddlServerProtocol.SelectedItem = IncommingMailServerProtocol.IMAP;
-                comboBoxOutgoingServerProtocol.SelectedItem = OutgoingMailServerProtocol.Smtp;
+                comboBoxOutgoingServerProtocol.SelectedItem = OutgoingMailServerProtocol.SMTP;
 
                 // Set defaults for outgoing protocol (SMTP) and incoming protocol (IMAP).
                 if (DataSource.IncommingServerProtocol == IncommingMailServerProtocol.RebexOffice365)
@@ -357,7 +357,7 @@ namespace YourSiteExplorer.Pages
         {
             // Only the controls of the active tab are locked. A protocol outside these four values
             // locks nothing, and the button stays enabled.
-            if (DataSource.OutgoingServerProtocol == OutgoingMailServerProtocol.Smtp || 
+            if (DataSource.OutgoingServerProtocol == OutgoingMailServerProtocol.SMTP || 
                 DataSource.OutgoingServerProtocol == OutgoingMailServerProtocol.Http)
             {
                 progressBarTestOutgoingConnection.Visible = processRunning;
@@ -413,7 +413,7 @@ namespace YourSiteExplorer.Pages
         /// <param name="args"></param>
         private void BackgroundWorkerOutgoingDoWork(object sender, DoWorkEventArgs args)
         {
-            using (new DebugStopWatch("Email server setup test execution time: ", Level.Config))
+            using (new DebugStopWatch("Email server setup test execution time: ", Level.CONFIG))
             {
                 // The test mail goes to the logged-on user's own address. With no address, nothing
                 // is sent and the completed handler explains why.
@@ -478,7 +478,7 @@ namespace YourSiteExplorer.Pages
 
             // Indicate the logged on user does not have an email address.
             // E-mail is not sent out.
-            Logger.Log(Level.Config, "Result of outgoing email testing:");
+            Logger.Log(Level.CONFIG, "Result of outgoing email testing:");
             if (mResultEmailTesting == ResultEmailTesting.NoEmailAddress)
             {
                 Logger.Log(Level.Warning, "User logged in does not have an associated email address therefore cannot test outgoing email.");
@@ -501,7 +501,7 @@ namespace YourSiteExplorer.Pages
             }
             else if (mResultEmailTesting == ResultEmailTesting.Success)
             {
-                Logger.Log(Level.Config, "Outgoing email testing success!");
+                Logger.Log(Level.CONFIG, "Outgoing email testing success!");
                 
                 MessageBox.Show(this, Resources.SMTPEmalTestSuccess,
                     Resources.SMTPEMailTest, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -524,12 +524,12 @@ namespace YourSiteExplorer.Pages
         /// <param name="args"></param>
         private void BackgroundWorkerIncomingDoWork(object sender, DoWorkEventArgs args)
         {
-            using (new DebugStopWatch("Incoming server connection test time: ", Level.Config))
+            using (new DebugStopWatch("Incoming server connection test time: ", Level.CONFIG))
             {
                 try
                 {
                     // Log the incoming connection values, helps with debugging
-                    Logger.Log(Level.Config,
+                    Logger.Log(Level.CONFIG,
                         "Performing Incoming test with following parameters: Server Name: {0} Folder: {1}, Port: {2}, Connection Timeout: {3}, TLS Enabled: {4} Protocol: {5}",
                         DataSource.IncommingServerName, DataSource.IncommingFolder, DataSource.IncommingPort,
                         DataSource.IncommingConnectionTimeout, DataSource.IncommingEnableTLS,
@@ -631,7 +631,7 @@ namespace YourSiteExplorer.Pages
             var outgoingServerProtocol = (OutgoingMailServerProtocol)Enum.Parse(typeof(OutgoingMailServerProtocol),
                 comboBoxOutgoingServerProtocol.SelectedValue.ToString());
 
-            if (outgoingServerProtocol == OutgoingMailServerProtocol.Smtp)
+            if (outgoingServerProtocol == OutgoingMailServerProtocol.SMTP)
             {
                 // SMTP uses 587 with SSL and 25 without. Any other protocol leaves the port as it
                 // is.
@@ -666,7 +666,7 @@ namespace YourSiteExplorer.Pages
             var outgoingServerProtocol = (OutgoingMailServerProtocol)Enum.Parse(typeof(OutgoingMailServerProtocol),
                 comboBoxOutgoingServerProtocol.SelectedValue.ToString());
 
-            if (outgoingServerProtocol == OutgoingMailServerProtocol.Smtp)
+            if (outgoingServerProtocol == OutgoingMailServerProtocol.SMTP)
             {
                 bannerTextProvider1.GetBannerText(textBoxSMTPMailServer).Text = mSmtpBannerText;
             }

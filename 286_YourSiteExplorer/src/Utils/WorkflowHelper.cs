@@ -38,27 +38,27 @@ namespace YourSiteExplorer.Utils
 
             if (type == typeof(jaltaRen.Configuration.BusinessObjects.SIP.SIPMediaServer))
             {
-                return PlatformType.sip;
+                return PlatformType.SIP;
             }
 
             if (type == typeof(EmailMediaServer))
             {
-                return PlatformType.email;
+                return PlatformType.Email;
             }
 
             if (type == typeof(ChatMediaServer))
             {
-                return PlatformType.chat;
+                return PlatformType.Chat;
             }
 
             if (type == typeof(OpenMediaMediaServer))
             {
-                return PlatformType.openmedia;
+                return PlatformType.OpenMedia;
             }
 
             if (type == typeof(SmsMediaServer))
             {
-                return PlatformType.sms;
+                return PlatformType.SMS;
             }
 
             return PlatformType.generic;

@@ -145,10 +145,10 @@ namespace YourSiteExplorer.Dialogs.Ivr {
             m_addAvailable = false;
 
             // Reporting is offered for every rule type except these four.
-            grpReporting.Visible = ruleType != RuleTypes.ANI
+            grpReporting.Visible = ruleType != RuleTypes.Ani
                        && ruleType != RuleTypes.ANIII
                        && ruleType != RuleTypes.COS
-                       && ruleType != RuleTypes.DNIS;
+                       && ruleType != RuleTypes.Dnis;
 
             Setup();
         }

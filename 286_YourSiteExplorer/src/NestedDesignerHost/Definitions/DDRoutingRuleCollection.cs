@@ -660,13 +660,13 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
     protected override void Group_AND(Object sender, EventArgs e)
     {
       INestedDesignerHost target = (sender as NestedDesignerVerb).Host;
-      this.GroupExpressions(target, RuleOperators.AND);
+      this.GroupExpressions(target, RuleOperators.And);
     }
 
     protected override void Group_OR(Object sender, EventArgs e)
     {
       INestedDesignerHost target = (sender as NestedDesignerVerb).Host;
-      this.GroupExpressions(target, RuleOperators.OR);
+      this.GroupExpressions(target, RuleOperators.Or);
     }
 
     #endregion Context Menu Actions

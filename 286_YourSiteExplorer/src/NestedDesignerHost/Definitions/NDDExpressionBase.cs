@@ -209,15 +209,15 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
 			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.MMDDYY, TimeFormatType.Military), VCOverlayID.Value_DateTime_MMDDYYMilitary},
 			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.MMDDYYYY, TimeFormatType.Military), VCOverlayID.Value_DateTime_MMDDYYYYMilitary},
             //DateOnlys
-			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.DDMM, TimeFormatType.NONE), VCOverlayID.Value_Date_DDMM},
-			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.DDMMYY, TimeFormatType.NONE), VCOverlayID.Value_Date_DDMMYY},
-			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.DDMMYYYY, TimeFormatType.NONE), VCOverlayID.Value_Date_DDMMYYYY},
-			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.MMDD, TimeFormatType.NONE), VCOverlayID.Value_Date_MMDD},
-			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.MMDDYY, TimeFormatType.NONE), VCOverlayID.Value_Date_MMDDYY},
-			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.MMDDYYYY, TimeFormatType.NONE), VCOverlayID.Value_Date_MMDDYYYY},
+			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.DDMM, TimeFormatType.None), VCOverlayID.Value_Date_DDMM},
+			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.DDMMYY, TimeFormatType.None), VCOverlayID.Value_Date_DDMMYY},
+			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.DDMMYYYY, TimeFormatType.None), VCOverlayID.Value_Date_DDMMYYYY},
+			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.MMDD, TimeFormatType.None), VCOverlayID.Value_Date_MMDD},
+			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.MMDDYY, TimeFormatType.None), VCOverlayID.Value_Date_MMDDYY},
+			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.MMDDYYYY, TimeFormatType.None), VCOverlayID.Value_Date_MMDDYYYY},
             //TimeOnlys
-			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.NONE, TimeFormatType.Normal), VCOverlayID.Value_TimeAMPM},
-			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.NONE, TimeFormatType.Military), VCOverlayID.Value_TimeMilitary}
+			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.None, TimeFormatType.Normal), VCOverlayID.Value_TimeAMPM},
+			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.None, TimeFormatType.Military), VCOverlayID.Value_TimeMilitary}
         };
         private static Dictionary<Enum, NestedDesignerTheme<NestedDesigner>> m_DefaultStyles = new Dictionary<System.Enum, NestedDesignerTheme<NestedDesigner>>()
         {
@@ -346,7 +346,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                 NDDExpressionBase<M, N, O, P>.WhereID.CallVariable_TimeOnly,
                 new List<WhereInfo>
                 {
-                    new(CallVariable.Properties.DateFormatType, DateFormatType.NONE)
+                    new(CallVariable.Properties.DateFormatType, DateFormatType.None)
                 }
             },
             //Dates Only
@@ -354,7 +354,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                 NDDExpressionBase<M, N, O, P>.WhereID.CallVariable_DateOnly,
                 new List<WhereInfo>
                 {
-                    new(CallVariable.Properties.TimeFormatType, TimeFormatType.NONE)
+                    new(CallVariable.Properties.TimeFormatType, TimeFormatType.None)
                 }
             },
             //Extensions

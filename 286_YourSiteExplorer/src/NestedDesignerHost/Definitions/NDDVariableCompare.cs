@@ -122,7 +122,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
 						case NodeFamilies.OpenMedia:
 							mAllowedVariables = D_WhereInfo_Lookup[WhereID.CallVariable_WhereIsSystemCustomAndOpenMedia];
 							break;
-						case NodeFamilies.Sms:
+						case NodeFamilies.SMS:
 							mAllowedVariables = D_WhereInfo_Lookup[WhereID.CallVariable_WhereIsSystemCustomAndSms];
 							break;
 					}

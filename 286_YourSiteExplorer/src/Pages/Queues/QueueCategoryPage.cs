@@ -334,7 +334,7 @@ namespace YourSiteExplorer.Pages.Queues
 					}
 				}
 
-				if (server != null && server.MediaServerType == NodeTypes.Sip)
+				if (server != null && server.MediaServerType == NodeTypes.SIP)
 				{
 					isSip = true;
 					break;
@@ -542,7 +542,7 @@ namespace YourSiteExplorer.Pages.Queues
 
 		private void OnAddSipQueueClick(object sender, EventArgs args)
 		{
-			CreateQueue(new[] { NodeTypes.Sip }, SIPQueue.New);
+			CreateQueue(new[] { NodeTypes.SIP }, SIPQueue.New);
 		}
 
 		#endregion

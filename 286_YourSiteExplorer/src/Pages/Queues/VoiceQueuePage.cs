@@ -1092,7 +1092,7 @@ namespace YourSiteExplorer.Pages.Queues
         /// </summary>
         void eccHPiQWorkflow_LaunchSelectionDialog(object sender, EventArgs args)
         {
-            Callflow value = this.LaunchSelectionDialog(WorkflowType.Hpiq);
+            Callflow value = this.LaunchSelectionDialog(WorkflowType.HPiQ);
 
             if (value != null && this.DataSource.RoutingEditable)
             {

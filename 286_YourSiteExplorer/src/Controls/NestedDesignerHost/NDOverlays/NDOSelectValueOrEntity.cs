@@ -239,7 +239,7 @@ namespace YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays
         /// This list plays the same role for QueueStat_Time and LastQueueUpdateReceived_Time
         /// matching.
         /// </summary>
-        private static readonly List<eQueueStatType> TimeQueueStats = new List<eQueueStatType> { eQueueStatType.LongestTimeWaitingQueue, eQueueStatType.OldestTimeWaitingQueue, eQueueStatType.OldestTimeAbandoned, eQueueStatType.AverageTimeToAnswer, eQueueStatType.TimeSinceLastChange };
+        private static readonly List<eQueueStatType> TimeQueueStats = new List<eQueueStatType> { eQueueStatType.LongestTimeWaitingQueue, eQueueStatType.OldestTimeWaitingQueue, eQueueStatType.OldestTimeAbandoned, eQueueStatType.AVERAGE_TIME_TO_ANSWER, eQueueStatType.TimeSinceLastChange };
 
         #endregion
 

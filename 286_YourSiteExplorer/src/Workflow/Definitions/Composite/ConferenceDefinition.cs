@@ -66,7 +66,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
             switch (ActivityDefinitionHelper.GetWorkflowType(context))
             {
                 case WorkflowType.InboundStandard:
-                case WorkflowType.SIPOutbound:
+                case WorkflowType.SipOutbound:
                 case WorkflowType.CloudOutboundPOD:
                     return true;
                 default:
@@ -82,7 +82,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
             switch (ActivityDefinitionHelper.GetWorkflowType(context))
             {
                 case WorkflowType.InboundStandard:
-                case WorkflowType.SIPOutbound:
+                case WorkflowType.SipOutbound:
                 case WorkflowType.CloudOutboundPOD:
                     return true;
                 default:
