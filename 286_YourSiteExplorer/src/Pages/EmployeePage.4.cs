@@ -17,6 +17,7 @@ using YourSiteExplorer.ObjectModel;
 using static jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
 namespace YourSiteExplorer.Pages {
     using App = YourSiteExplorer.ObjectModel.App;
+    using Range = jaltaRen.Configuration.BusinessObjects.Util.Range;
 	public partial class EmployeePage : DataPageBase, IPersistPageStateInfo {
 		/// <summary>
 		/// Picks the voice media server for a new agent. A single non-historical voice server is

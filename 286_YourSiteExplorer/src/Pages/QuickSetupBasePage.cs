@@ -17,6 +17,8 @@ namespace YourSiteExplorer.Pages
 {
     using App = YourSiteExplorer.ObjectModel.App;
     using Resources = YourSiteExplorer.Properties.Resources;
+    using CommonRules = jaltaRen.Configuration.BusinessObjects.Util.CommonRules;
+    using Range = jaltaRen.Configuration.BusinessObjects.Util.Range;
     public partial class QuickSetupBasePage : DataPageBase
     {
         protected Func<IQuickSetupInfo, QuickSetUpResponse> mQuickSetupFunc;
@@ -80,7 +82,7 @@ namespace YourSiteExplorer.Pages
         private static ValidationError ValidateTextAsDialable(Control aControl)
         {
             // Controls whose Tag is not "Dialable" always pass, whatever their text.
-            var lArgs = CommonRules.DialableValidator("Text", new Range(Range.RangeTypes.All));
+            var lArgs = CommonRules.DialableValidator("Text", new Range(Range.RangeTypes.Infinite));
 
             if ((aControl.Tag != null) && (aControl.Tag.ToString() == "Dialable") &&
                 (!CommonRules.RegExMatch(aControl, lArgs)))
