@@ -80,7 +80,7 @@ namespace jaltaRen.MbgConnector
          {
             ConnectionInfo.MacAddress = mMacAddressTextBox.Text = 
                NetworkInterfaceUtility.GenerateMacAddress(                 
-                  NetworkInterfaceUtility.Algorithm.ExtensionBased, lValidator.Extension);
+                  NetworkInterfaceUtility.Algorithm.SeededByDn, lValidator.Extension);
          }
       }
 

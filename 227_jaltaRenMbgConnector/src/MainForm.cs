@@ -61,12 +61,12 @@ namespace jaltaRen.MbgConnector
 				{
 					new MenuItem
 					(
-						Resources.Open,
+						Properties.Resources.Open,
 						NotifyIconOnClick
 					),
 					new MenuItem
 					(
-						Resources.Close,
+						Properties.Resources.Close,
 						(aSender, aArgs) => Close()
 					)
 				})
@@ -175,7 +175,7 @@ namespace jaltaRen.MbgConnector
 			// Deleting first means AppendAllText writes into a fresh file rather than adding to
 			// old XML.
 			File.Delete (cConnectionFile);
-			File.AppendAllText (cConnectionFile, mConnectionInfos.ToXml());
+			File.AppendAllText (cConnectionFile, Serializer.ToXml(mConnectionInfos));
 		}
 
 		/// <summary>
@@ -355,7 +355,7 @@ namespace jaltaRen.MbgConnector
 			(
 				new ConnectionInfo
 				{
-					MacAddress = Settings.Default.AutoPopulateNewConnectionWithCurrentMacAddress ? Settings.Client.PhoneMacAddress : string.Empty
+					MacAddress = Settings.Default.AutoPopulateNewConnectionWithCurrentMacAddress ? BAL.Settings.Client.PhoneMacAddress : string.Empty
 				},
 				false
 			);
@@ -434,7 +434,7 @@ namespace jaltaRen.MbgConnector
 			double lScaleX = 1;
 			double lScaleY = 1;
 
-			var lWindow = Application.Current.MainWindow;
+			var lWindow = System.Windows.Application.Current.MainWindow;
 
 			if (lWindow != null)
 			{
@@ -528,16 +528,16 @@ namespace jaltaRen.MbgConnector
 
 			if (lInfo == null)
 			{
-				Settings.Client.MbgLocalConnectionAddress = string.Empty;
-				Settings.Client.MbgAddress = string.Empty;
-				Settings.Client.MbgIsLegacyConnection = false;
+				BAL.Settings.Client.MbgLocalConnectionAddress = string.Empty;
+				BAL.Settings.Client.MbgAddress = string.Empty;
+				BAL.Settings.Client.MbgIsLegacyConnection = false;
 			}
 			else
 			{
-				Settings.Client.MbgLocalConnectionAddress = lInfo.Name;
-				Settings.Client.MbgAddress = lInfo.MbgAddress;
-                Settings.Client.MbgIsLegacyConnection = lInfo.UseLegacyMbgConnection;
-				Settings.Client.PhoneMacAddress = lInfo.MacAddress;
+				BAL.Settings.Client.MbgLocalConnectionAddress = lInfo.Name;
+				BAL.Settings.Client.MbgAddress = lInfo.MbgAddress;
+                BAL.Settings.Client.MbgIsLegacyConnection = lInfo.UseLegacyMbgConnection;
+				BAL.Settings.Client.PhoneMacAddress = lInfo.MacAddress;
 
 				Logger.Log (this, Level.Info, "Connected to {0}-{1}-{2} , with MAC address {3}", lInfo.Name, lInfo.MbgAddress, lInfo.UseLegacyMbgConnection ? "Legacy" : "Standard", lInfo.MacAddress);
 
@@ -553,11 +553,11 @@ namespace jaltaRen.MbgConnector
 
 			if (lInfo == null)
 			{
-				lStringBuilder.AppendLine (Resources.NotConnected);
+				lStringBuilder.AppendLine (Properties.Resources.NotConnected);
 			}
 			else
 			{
-				lStringBuilder.AppendFormat ("{0} {1}", Resources.ConnectedTo, lInfo.Name);
+				lStringBuilder.AppendFormat ("{0} {1}", Properties.Resources.ConnectedTo, lInfo.Name);
 			}
 
 			// Pop off an "extra" so 63 

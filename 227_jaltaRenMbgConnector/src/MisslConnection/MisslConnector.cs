@@ -192,27 +192,27 @@ namespace jaltaRen.MbgConnector.MisslConnection
          MisslTunnelStatus lStatus = MisslTunnel.MisslTunnel.QueryStatus();
          switch (lStatus)
          {
-            case MisslTunnelStatus.NOT_INITIALIZED:
+            case MisslTunnelStatus.Uninitialized:
                PerformStateChange(MisslConnectionState.Initializing,
                                   () => MisslTunnel.MisslTunnel.Initialize(aTunnelFile));
                break;
-            case MisslTunnelStatus.NEED_TO_REQUEST_CONNECT_CERTIFICATE:
+            case MisslTunnelStatus.CertificateRequestNotCreated:
                PerformStateChange(MisslConnectionState.GeneratingCertificiateRequest,
                                   MisslTunnel.MisslTunnel.GenerateCertificateRequest);
                break;
-            case MisslTunnelStatus.NEED_TO_REGISTER_CERTIFICATE:
+            case MisslTunnelStatus.CertificateRequestNotSent:
                PerformStateChange(MisslConnectionState.SendingCertificateRequest,
                                   MisslTunnel.MisslTunnel.SendCertificateRequest);
                break;
-            case MisslTunnelStatus.REQUEST_FOR_CONNECTION_CERTIFICATE:
+            case MisslTunnelStatus.AwaitingCertificate:
                OnStateChanged(MisslConnectionState.WaitingForCertificateResponse);
                MisslTunnelResult lResult = MisslTunnel.MisslTunnel.QueryCertificateStatus();
-               // A non-success answer here means still waiting: NOT_APPROVED and PENDING pause one
+               // A non-success answer here means still waiting: queued and pending pause one
                // minute and poll again, any other result is an error.
-               if (lResult != MisslTunnelResult.NO_ERROR)
+               if (lResult != MisslTunnelResult.Success)
                {
                   PerformStateChange(MisslConnectionState.WaitingForCertificateApproval, TimeSpan.FromMinutes(1),
-                                     new[] { MisslTunnelResult.NOT_APPROVED, MisslTunnelResult.PENDING },
+                                     new[] { MisslTunnelResult.StatusQueued, MisslTunnelResult.StatusPending },
                                      () => lResult);
                }
                else
@@ -221,10 +221,10 @@ namespace jaltaRen.MbgConnector.MisslConnection
                                      MisslTunnel.MisslTunnel.RetrieveCertificate);
                }
                break;
-            case MisslTunnelStatus.HAVE_CERTIFICATE:
+            case MisslTunnelStatus.ReadyToGo:
                PerformStateChange(MisslConnectionState.InitializingTunnels, MisslTunnel.MisslTunnel.StartTunnels);
                break;
-            case MisslTunnelStatus.STARTED:
+            case MisslTunnelStatus.TunnelsRunning:
                OnStateChanged(MisslConnectionState.Connected);
                break;
             default:
@@ -232,16 +232,16 @@ namespace jaltaRen.MbgConnector.MisslConnection
                // Unknown statuses are reported as a send error so the step fails and the worker
                // cancels.
                PerformStateChange(MisslConnectionState.Disconnected,
-                                  () => MisslTunnelResult.ERROR_SendFromSocket);
+                                  () => MisslTunnelResult.SocketError);
                break;
          }
       }
 
       private void PerformStateChange(MisslConnectionState aState, Func<MisslTunnelResult> aAction)
       {
-         // Ordinary steps succeed only on NO_ERROR and pause one second before the next status
+         // Ordinary steps succeed only on Success and pause one second before the next status
          // query.
-         PerformStateChange(aState, TimeSpan.FromSeconds(1), new[] { MisslTunnelResult.NO_ERROR }, aAction);
+         PerformStateChange(aState, TimeSpan.FromSeconds(1), new[] { MisslTunnelResult.Success }, aAction);
       }
 
       private void PerformStateChange(MisslConnectionState aState, TimeSpan aWaitTime, IEnumerable<MisslTunnelResult> aSuccessResults, Func<MisslTunnelResult> aAction)
