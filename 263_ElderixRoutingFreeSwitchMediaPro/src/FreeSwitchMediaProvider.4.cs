@@ -191,6 +191,77 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
             }
         }
 
+        /// <summary>
+        /// Bridges the two calls on the switch from the leg of whichever of them has a session; the
+        /// device, when given, is the one whose bridge is awaited.
+        /// </summary>
+        public async Task Bridge(string callIdA, string callIdB, string device, bool hangupAfterBridge, bool reverseBridgeOrder)
+        {
+            IAcdConversation c1 = GetCallSession(callIdA);
+            var other = callIdB;
+            if (c1 == null || c1.VoiceConversationSession == null)
+            {
+                c1 = GetCallSession(callIdB);
+                other = callIdA;
+                if (c1 == null || c1.VoiceConversationSession == null)
+                {
+                    throw new MediaProviderInvalidCallSessionException("Invalid Call Session");
+                }
+            }
+            await c1.VoiceConversationSession.Bridge(other, reverseBridgeOrder, hangupAfterBridge);
+            if (!string.IsNullOrEmpty(device))
+            {
+                await ((FreeswitchAudioVideoCallSession)c1.VoiceConversationSession).WaitForBridge(other, device, TimeSpan.FromSeconds(5));
+            }
+        }
+
+        /// <summary>
+        /// Bridges the record's call with the party it is connected to.
+        /// </summary>
+        public async Task Bridge(IMediaRecord mediaRecord)
+        {
+            var session = CheckAndGetCallSession(mediaRecord).VoiceConversationSession;
+            await session.Bridge(session.OtherPartyCallId);
+        }
+
+        /// <summary>
+        /// A bridge of two known legs with no tags or transfer state of its own; the reason is
+        /// only logged.
+        /// </summary>
+        public Task SimpleBridge(string callIdA, string callIdB, string device, bool hangupAfterBridge, bool reverseBridgeOrder, string reason)
+        {
+            Logger.Log(this, jaltaRen.Framework.Common.Logging.Level.Info, "SimpleBridge [{0}] with [{1}] {2}", callIdA, callIdB, reason);
+            return Bridge(callIdA, callIdB, device, hangupAfterBridge, reverseBridgeOrder);
+        }
+
+        /// <summary>
+        /// True while the switch connection that carries the call is down (it reconnects).
+        /// </summary>
+        private bool IsReconnecting(FreeswitchAudioVideoCallSession session)
+        {
+            return session != null && session.Connection != null && session.Connection.Disconnected;
+        }
+
+        /// <summary>
+        /// A session for a call that the switch already holds, rebuilt when its record was lost.
+        /// </summary>
+        private IAudioVideoCallSession CreateInboundAudioVideoCallSession(string callId, string globalCallId, string otherPartyCallId, string fsHostToUse, string name, string lineUri, string toUri)
+        {
+            var session = new FreeswitchInboundAudioVideoCallSession(mFreeSwitchPlatform.FetchPlaformConnectionByIP(fsHostToUse), false)
+            {
+                CallId = callId,
+                GlobalCallId = globalCallId,
+                OtherPartyCallId = otherPartyCallId,
+                FromName = name,
+                FromUri = lineUri,
+                ToOriginatingUri = toUri,
+                ToUri = toUri,
+                FromHostIP = fsHostToUse
+            };
+            session.LoggingToken = GetRedirectToken(session);
+            return session;
+        }
+
         public void ConsultationCall(IMediaRecord mediaRecord, string callerNumber, string callerName, string destination, int timeout)
         {
             IAcdConversation callSession = CheckAndGetCallSession(mediaRecord);

@@ -2,6 +2,7 @@ using MassTransit;
 using Elderix.PlatformGateway;
 using Elderix.PlatformGateway.Freeswitch;
 using Elderix.PlatformGateway.Messaging;
+using Elderix.Routing.Common.Configuration;
 using Elderix.Routing.Common.MediaProviders;
 using Elderix.Routing.Common.WorkflowExtensions;
 using Elderix.Routing.Workflow.Common.Media;
@@ -127,12 +128,12 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
                 // Blind flows are left alone. When the flow tag is missing, not a Guid, or names
                 // no cached flow, processing goes on.
-                if (conv.MediaRecord.GetTagData(Common.MediaProviders.IVRAMediaProvider.CurrentFlowTag, out var flowData))
+                if (GetTagData(conv.MediaRecord, Common.MediaProviders.IVRAMediaProvider.CurrentFlowTag, out var flowData))
                 {
                     Guid flowId;
                     if (Guid.TryParse(flowData, out flowId))
                     {
-                        var flow = EntityCache.GetDevice<SRFlow>(flowId);
+                        var flow = mEntityCache.GetDevice<SRFlow>(flowId);
                         if (flow != null && flow.Type == SRFlowType.Blind)
                         {
                             Log(jaltaRen.Framework.Common.Logging.Level.Warn, calledParty, "In ConsulationBridgeCorrectParty Flow Type is [{0}], ignoring processing", flow.Type);
@@ -143,16 +144,16 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
                 // A leg already carrying BridgedIntoAgent returns here, so repeated requests never
                 // bridge the same call twice.
-                if (conv.MediaRecord.GetTagData(FSUtils.BridgedIntoAgent, out bridgedIntoAgent))
+                if (GetTagData(conv.MediaRecord, FSUtils.BridgedIntoAgent, out bridgedIntoAgent))
                 {
                     Log(jaltaRen.Framework.Common.Logging.Level.Warn, calledParty, "In ConsulationBridgeCorrectParty already on bridge are [{0} and {1}]", conv.VoiceConversationSession.OtherPartyCallId, bridgedIntoAgent);
                     return;
                 }
                 string targetToBridgeTo;
-                callSession = conv.MediaRecord.GetCallSession() as IAudioVideoCallSession;
+                callSession = GetCallSession(conv.MediaRecord)?.VoiceConversationSession;
                 if (callSession != null)
                 {
-                    if (conv.MediaRecord.GetTagData(global::Elderix.PlatformGateway.Freeswitch.FSUtils.SupervisedTransferCustomerLeg, out targetToBridgeTo))
+                    if (GetTagData(conv.MediaRecord, global::Elderix.PlatformGateway.Freeswitch.FSUtils.SupervisedTransferCustomerLeg, out targetToBridgeTo))
                     {
                         // A consulting leg carrying the customer-leg tag is a supervised transfer,
                         // so the agent leg is hung up once the customer is bridged in.
@@ -175,7 +176,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     if (!hangupAfterbridge)
                     {
                         AddTag(conv.MediaRecord, FSUtils.BridgedIntoAgent, "true");
-                        AddTag(conv.MediaRecord.GetRelatedMediaRecord().GetCallSession().CallId, FSUtils.BridgedIntoAgent, "true");
+                        AddTag(GetRelatedCallSession(conv.MediaRecord).CallId, FSUtils.BridgedIntoAgent, "true");
                     }
                 }
                 else
@@ -188,7 +189,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
             {
                 // we don't seem to have record of the agent conversation, re-createe it here
                 var callerName = calledParty.StationPhoneName;
-                var agentMediaServer = EntityCache.GetDevice<MediaServerBase>(calledParty.FromHostIP) as SIPMediaServer;
+                var agentMediaServer = mEntityCache.GetDevice<MediaServerBase>(m => m.IPAddress == calledParty.FromHostIP) as SIPMediaServer;
                 // The short directory number is used because the long form carries the dial plan's
                 // IP address and would not match an endpoint.
                 var callersNumber = calledParty.OtherPartyDirectoryNumber;   //use short one because long one will have the IP address of the dialplan
@@ -217,10 +218,10 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         // record keeps only what GetOrCreateMediaRecord set.
                         if (endpoint != null && !String.IsNullOrEmpty(endpoint.ForeignEntityRefID))
                         {
-                            employee = EntityCache.GetDevice<Employee>(new Guid(endpoint.ForeignEntityRefID));
+                            employee = mEntityCache.GetDevice<Employee>(new Guid(endpoint.ForeignEntityRefID));
                             if (employee != null)
                             {
-                                var agent = EntityCache.GetDevicesByReportingValue<Agent>(employee.LineURI, employee.SiteRefId).FirstOrDefault();
+                                var agent = mEntityCache.GetDevicesByReportingValue<Agent>(employee.LineURI, employee.SiteRefId).FirstOrDefault();
                                 if (agent != null)
                                 {
                                     agentOppositeSideMediaRecord.UpdateVariableData("<<AgentId>>", agent.ID, false);
@@ -244,20 +245,20 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         {
                             string bridgedIntoAgent;
 
-                            if (conv.MediaRecord.GetTagData(FSUtils.BridgedIntoAgent, out bridgedIntoAgent))
+                            if (GetTagData(conv.MediaRecord, FSUtils.BridgedIntoAgent, out bridgedIntoAgent))
                             {
                                 Log(jaltaRen.Framework.Common.Logging.Level.Warn, calledParty, "Not bridging the call as we are already bridged");
                             }
                             else
                             {
                                 // need to be able to bridge for the case where the agent transfers to the queue in a INCD call.
-                                ((oppositeLeg as FreeswitchAudioVideoCallSession).Connection as IFreeswitchConnection).AddOperation(new BridgeTransaction(oppositeLeg.CallId, oppositeLeg.OtherPartyCallId));
+                                oppositeLeg.Bridge(oppositeLeg.OtherPartyCallId);
                                 conv.MediaRecord.UpdateVariableData("<<TransferTarget>>", FSUtils.BridgedIntoAgent, false);
                                 AddTag(conv.MediaRecord, BridgedIntoAgent, true.ToString());
-                                conv.MediaRecord.GetRelatedMediaRecord().GetCallSession().DisplayName = calledNumber;
-                                AddTag(conv.MediaRecord.GetRelatedMediaRecord().GetCallSession().CallId, BridgedIntoAgent, true.ToString());
+                                GetRelatedCallSession(conv.MediaRecord).StationPhoneName = calledNumber;
+                                AddTag(GetRelatedCallSession(conv.MediaRecord).CallId, BridgedIntoAgent, true.ToString());
                                 AddTag(conv.MediaRecord, FSUtils.BridgedCall, "true", true);
-                                AddTag(conv.MediaRecord.GetRelatedMediaRecord().GetCallSession().CallId, BridgedCall, "true", true);
+                                AddTag(GetRelatedCallSession(conv.MediaRecord).CallId, BridgedCall, "true", true);
                                 Bridge(conv.MediaRecord);
                             }
 
@@ -280,7 +281,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 var targetToBridgeTo = session.VoiceConversationSession.OtherPartyCallId;
                 // Both the session and its connected party must be in the path tree; otherwise the
                 // transfer is not completed and only an error is logged.
-                if (!Path.Exists(mConversationMgr.GetConversation(targetToBridgeTo, false)))
+                if (mConversationMgr.GetConversation(targetToBridgeTo, false) == null)
                 {
                     Log(jaltaRen.Framework.Common.Logging.Level.Error, session.VoiceConversationSession, "completing an xfer but the session and connected party are not both in the path tree. cannot complete the xfer");
                 }
@@ -289,23 +290,23 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     string transferType;
                     // Only supervised consultation legs get the completion tags. A plain transfer
                     // goes straight to SimpleBridge.
-                    if (session.MediaRecord.GetTagData(SupervisedTransferAgentLeg, out transferType))
+                    if (GetTagData(session.MediaRecord, SupervisedTransferAgentLeg, out transferType))
                     {
                         session.MediaRecord.UpdateVariableData("<<TransferTarget>>", targetToBridgeTo, false);
-                        CallSession destinationCallSession = session.MediaRecord.GetRelatedMediaRecord().GetCallSession();
+                        IAudioVideoCallSession destinationCallSession = GetRelatedCallSession(session.MediaRecord);
                         AddTag(session.MediaRecord, FSUtils.BridgedIntoAgent, targetToBridgeTo, true);
                         AddTag(session.MediaRecord, SupervisedTransferCompleteAgentLeg, destinationCallSession.CallId, true);
                         // The employee is looked up by the destination's directory number and
                         // dereferenced with no null check, so an unknown number throws here before
                         // the bridge.
-                        AddTag(session.MediaRecord, SupervisedTransferCompleteAgentLegAgentId, EntityCache.GetDevice<Employee>(destinationCallSession.DirectoryNumber).ID.ToString(), true);
+                        AddTag(session.MediaRecord, SupervisedTransferCompleteAgentLegAgentId, mEntityCache.GetDevice<Employee>(e => e.LineURI == destinationCallSession.StationLineNumber).ID.ToString(), true);
 
                         AddTag(destinationCallSession.CallId, BridgedIntoAgent, session.VoiceConversationSession.CallId, true);
                         // The destination session is repointed at the transfer target and its
                         // transferring flag is cleared before the two legs are bridged.
                         destinationCallSession.OtherPartyCallId = targetToBridgeTo;
                         AddTag(destinationCallSession.CallId, SupervisedTransferCompleteCustomer, destinationCallSession.CallId, true);
-                        destinationCallSession.IsTransferring = false;
+                        destinationCallSession.IsSupervisedTransferBeingPerformed = false;
                     }
 
                     SimpleBridge(session.VoiceConversationSession.CallId, session.VoiceConversationSession.OtherPartyCallId, string.Empty, false, true, string.Empty);

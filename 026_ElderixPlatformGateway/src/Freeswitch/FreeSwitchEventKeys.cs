@@ -739,6 +739,14 @@ namespace Elderix.PlatformGateway.Freeswitch
         }
 
         /// <summary>
+        /// Gets X-ELDERIX-BridgeConsulationCallTo: the call that a consultation leg is bridged to
+        /// </summary>
+        public static string ElderixCustomVariableBridgeConsulationCallTo
+        {
+            get { return "X-ELDERIX-BridgeConsulationCallTo"; }
+        }
+
+        /// <summary>
         /// Gets X-ELDERIX-TransferringDeviceNumber
         /// </summary>
         /// <value>

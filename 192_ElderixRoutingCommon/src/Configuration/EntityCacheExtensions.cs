@@ -42,6 +42,15 @@ namespace Elderix.Routing.Common.Configuration
         /// agent name, "Last First", last name, first name. Reordering the steps changes which
         /// agents win when identifiers overlap.
         /// </summary>
+        /// <summary>
+        /// The devices whose reporting value is the one given, on a media server of the site given.
+        /// </summary>
+        public static IEnumerable<T> GetDevicesByReportingValue<T>(this IObservableEntityCache entityCache, string reporting, Guid siteRefId) where T : IMediaEntity
+        {
+            return entityCache.GetDevices<T>(device => device.Reporting == reporting
+                && entityCache.GetMediaServerForDevice(device)?.SiteRefId == siteRefId);
+        }
+
         public static IEnumerable<Agent> GetAgentsByStringIdByMedia(this IObservableEntityCache entityCache, string identifier, Guid mediaServerRefId)
         {
             var agents = entityCache.GetDevicesByMediaServerId<Agent>(mediaServerRefId);

@@ -425,6 +425,15 @@ namespace Elderix.Routing.Common.MediaProviders
             return GetCallSession(conversationId);
         }
 
+        /// <summary>
+        /// The session of the party that the record's call is connected to (null when there is none).
+        /// </summary>
+        protected IAudioVideoCallSession GetRelatedCallSession(IMediaRecord mediaRecord)
+        {
+            var session = GetCallSession(mediaRecord)?.VoiceConversationSession;
+            return session == null ? null : GetCallSession(session.OtherPartyCallId)?.VoiceConversationSession;
+        }
+
         protected IAcdConversation GetCallSession(string callId)
         {
             if (!string.IsNullOrEmpty(callId))

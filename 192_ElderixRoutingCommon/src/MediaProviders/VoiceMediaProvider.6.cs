@@ -455,6 +455,11 @@ namespace Elderix.Routing.Common.MediaProviders
             }
         }
 
+        public void AddTag(string callId, string key, string value, bool allowUpdatingValue = true)
+        {
+            AddTag(GetCallSession(callId), key, value, allowUpdatingValue);
+        }
+
         public string GetTagValue(IMediaRecord mediaRecord, string key)
         {
             // A missing session or key yields an empty string, never null.
@@ -466,6 +471,15 @@ namespace Elderix.Routing.Common.MediaProviders
                 callSession.VoiceConversationSession.Tags.TryGetValue(key, out value);
             }
             return value;
+        }
+
+        /// <summary>
+        /// True when the record's call carries the tag with a value, which comes back in value.
+        /// </summary>
+        public bool GetTagData(IMediaRecord mediaRecord, string key, out string value)
+        {
+            value = GetTagValue(mediaRecord, key);
+            return !string.IsNullOrEmpty(value);
         }
 
         public void RemoveTag(IMediaRecord mediaRecord, string key)

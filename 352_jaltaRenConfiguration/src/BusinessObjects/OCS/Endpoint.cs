@@ -128,6 +128,14 @@ namespace jaltaRen.Configuration.BusinessObjects.OCS
             get { return mLineUri; }
             set { SetPropertyValue<string>(ref mLineUri, value, Properties.LineUri); }
         }
+
+        private string mForeignEntityRefID;
+        /// <summary>The ID, as text, of the employee this endpoint stands for (empty for none).</summary>
+        public string ForeignEntityRefID
+        {
+            get { return mForeignEntityRefID; }
+            set { SetPropertyValue(ref mForeignEntityRefID, value, nameof(ForeignEntityRefID)); }
+        }
         #endregion
 
         #region Helpers

@@ -172,6 +172,48 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
             }
         }
 
+        /// <summary>The vendors a media server may be; the FreeSWITCH provider picks servers that are not Standard.</summary>
+        public enum VendorList
+        {
+            Standard
+        }
+
+        /// <summary>The versions a media server may run; the FreeSWITCH provider picks servers that are not Standard.</summary>
+        public enum VersionN
+        {
+            Standard
+        }
+
+        private bool mIsActive;
+        /// <summary>Whether the server takes calls; the FreeSWITCH provider matches only active servers.</summary>
+        public bool IsActive
+        {
+            get { return mIsActive; }
+            set { SetPropertyValue(ref mIsActive, value, nameof(IsActive)); }
+        }
+
+        private VendorList mVendor;
+        public VendorList Vendor
+        {
+            get { return mVendor; }
+            set { SetPropertyValue(ref mVendor, value, nameof(Vendor)); }
+        }
+
+        private VersionN mVersion;
+        public VersionN Version
+        {
+            get { return mVersion; }
+            set { SetPropertyValue(ref mVersion, value, nameof(Version)); }
+        }
+
+        private string mEndpoint;
+        /// <summary>The address that calls for this server arrive at, matched against a call's destination.</summary>
+        public string Endpoint
+        {
+            get { return mEndpoint; }
+            set { SetPropertyValue(ref mEndpoint, value, nameof(Endpoint)); }
+        }
+
         /// <summary>
         /// Backing Field
         /// </summary>
