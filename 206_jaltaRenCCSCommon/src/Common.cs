@@ -529,6 +529,15 @@ namespace jaltaRen.CCS.Common
 		UnlockShift = 9,
 	}
 
+	/// <summary>
+	/// The General_HourFormat preference: 0 shows times as 12-hour clock with AM/PM (the client
+	/// form and the schedule configuration dialog read 0 so).
+	/// </summary>
+	public enum ViewPreferenceDateTimeFormat
+	{
+		HoursMinutesPM = 0,
+	}
+
 	public enum ScheduleView: byte 
 	{
 		SixHours = 0,

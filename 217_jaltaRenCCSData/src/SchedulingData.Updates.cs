@@ -45,6 +45,35 @@ namespace jaltaRen.CCS.Data
         }
 
         /// <summary>
+        /// Loads the date span: it joins the loaded spans, and the time events of the loaded
+        /// schedules' employees between the dates are read from the database.
+        /// </summary>
+        public void LoadDateTimeSpans(DateTime startDateTime, DateTime endDateTime)
+        {
+            SpanLoading?.Invoke();
+
+            if (!LoadedDateTimeSpans.Any(span => span.Key <= startDateTime && endDateTime <= span.Value))
+            {
+                if (LoadedDateTimeSpans.ContainsKey(startDateTime))
+                    LoadedDateTimeSpans[startDateTime] = endDateTime > LoadedDateTimeSpans[startDateTime] ? endDateTime : LoadedDateTimeSpans[startDateTime];
+                else
+                    LoadedDateTimeSpans.Add(startDateTime, endDateTime);
+
+                var loaded = new HashSet<Guid>(TimeEventData.tblLoadedSchedule.Where(row => row.RowState != DataRowState.Deleted).Select(row => row.ScheduleID));
+                List<Guid> employees = ConfigurationData.tblScheduleEmployeeRelation
+                    .Where(row => row.RowState != DataRowState.Deleted && loaded.Contains(row.ScheduleID))
+                    .Select(row => row.EmployeeID).Distinct().ToList();
+                foreach (Guid employeeID in employees)
+                {
+                    LoadEmployeeTimeEventsWithoutSynchronizingLists(employeeID, startDateTime, endDateTime);
+                }
+                SynchTimeEventList();
+            }
+
+            SpanLoaded?.Invoke();
+        }
+
+        /// <summary>
         /// Reads the employees and the employee's time events in the loaded date spans again.
         /// </summary>
         public void LoadOrRefreshEmployeeData(Guid employeeID)

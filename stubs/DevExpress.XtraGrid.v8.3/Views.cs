@@ -185,6 +185,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void RefreshData() => Bind();
         public void LayoutChanged() { if (UpdateCount == 0) GridControl?.Invalidate(); }
         public void Invalidate() => GridControl?.Invalidate();
+        public bool Focus() => GridControl != null && GridControl.Focus();
         public bool IsDefaultState => true;
         internal abstract void Bind();
         internal abstract void Paint(Graphics g, Rectangle bounds);

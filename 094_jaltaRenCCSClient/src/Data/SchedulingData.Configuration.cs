@@ -82,6 +82,24 @@ namespace jaltaRen.CCS.Data
             ServerUpdateManager.SendConfigurationServerUpdate(updateType, cascadingPrimaryDeletes.ToArray(), cascadingEmbeddedDeletes.ToArray());
         }
 
+        /// <summary>
+        /// The same send, for a dialog that also names schedules left with no business hours (it
+        /// writes no hours rows for them): their business hours leave the loaded configuration,
+        /// and the deletes go with the changes.
+        /// </summary>
+        public void SendConfigurationData(DataUpdateType updateType, ConfigurationData changes, Guid[] schedulesWithNoBusinessHours)
+        {
+            HashSet<Guid> schedules = new HashSet<Guid>(schedulesWithNoBusinessHours);
+            foreach (ConfigurationData.tblScheduleBusinessHoursRow row in ConfigurationData.tblScheduleBusinessHours.Select())
+            {
+                if (schedules.Contains(row.ScheduleID))
+                {
+                    row.Delete();
+                }
+            }
+            SendConfigurationData(updateType, changes);
+        }
+
         private static HashSet<Guid> deletedIDs(DataTable table, string keyColumn)
         {
             HashSet<Guid> ids = new HashSet<Guid>();

@@ -16,6 +16,16 @@ namespace jaltaRen.CCS.Data
         public event SchedulesUnLoadedEventHandler SchedulesUnLoaded;
 
         /// <summary>
+        /// Closes every loaded schedule but the one named (Guid.Empty: all of them), as UnloadSchedules.
+        /// </summary>
+        public void UnloadAllOtherSchedules(Guid keptScheduleID)
+        {
+            Guid[] others = TimeEventData.tblLoadedSchedule.Where(row => row.RowState != DataRowState.Deleted && row.ScheduleID != keptScheduleID)
+                .Select(row => row.ScheduleID).ToArray();
+            UnloadSchedules(others, false, false);
+        }
+
+        /// <summary>
         /// Closes the schedules in the local data: their shifts (with the embedded events), shadow
         /// events and forecast leave, and so do all time events of the employees who belong to no
         /// schedule still loaded. Nothing is sent to the database. Progress is reported a schedule

@@ -384,7 +384,7 @@ namespace jaltaRen.CCS.Client.TimebarView
             {
                 case 17: // SnapToGrid
                     // The snap value is bounded by the client form, not parsed from the row.
-                    m_snapToGridMinutes = CCSClientForm.GetBoundedSnapToGrid();
+                    m_snapToGridMinutes = jaltaRen.CCS.ScheduleBuilder.ScheduleBuilder.GetBoundedSnapToGrid();
 
                     break;
 

@@ -123,8 +123,8 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     // 6:00 and 10:00. These defaults already pass the min, typical and max rules
                     // in ValidateRow.
                     ConfigurationData.tblShiftTypeRow newRow = localConfigurationData.tblShiftType.AddtblShiftTypeRow(Guid.NewGuid(),
-                        newNameDialog.NewNameValue, new TimeSpan(4, 0, 0), new TimeSpan(8, 0, 0), new TimeSpan(12,0,0),
-                        new TimeSpan(6, 0, 0), new TimeSpan(10, 0, 0), 0, false);
+                        newNameDialog.NewNameValue, 0, false, new TimeSpan(4, 0, 0),
+                        new TimeSpan(12,0,0), new TimeSpan(8, 0, 0), new TimeSpan(6, 0, 0), new TimeSpan(10, 0, 0));
                     // A null colour makes the grid use the shift colour from preferences.
                     newRow.SetColorNull();
                     // The view may sort or filter, so the new row's position is found by searching
@@ -221,8 +221,8 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     // Default break: 15 minutes long, after 2h worked, within 0:45 to 1:15 of
                     // shift start. The 30 minute window holds the 15 minute break.
                     ConfigurationData.tblBreakTypeRow newRow = localConfigurationData.tblBreakType.AddtblBreakTypeRow(Guid.NewGuid(),
-                        newNameDialog.NewNameValue, new TimeSpan(0, 15, 0), true, new TimeSpan(2, 0, 0),
-                        new TimeSpan(0, 45, 0), new TimeSpan(1, 15, 0), TimeSpan.Zero, 0, false);
+                        newNameDialog.NewNameValue, 0, new TimeSpan(0, 15, 0), false,
+                        true, new TimeSpan(0, 45, 0), new TimeSpan(1, 15, 0), TimeSpan.Zero, new TimeSpan(2, 0, 0));
                     newRow.SetColorNull();
                     // The new row is searched for in the DataView because the view's order may
                     // differ from the table's.
@@ -323,7 +323,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     // The zero TimeSpans are only placeholders for the row constructor. They are
                     // set to null just below, so the fixed-job cells stay empty.
                     ConfigurationData.tblJobTypeRow newRow = localConfigurationData.tblJobType.AddtblJobTypeRow(Guid.NewGuid(),
-                        newNameDialog.NewNameValue, false, TimeSpan.Zero, TimeSpan.Zero, 0, false);
+                        newNameDialog.NewNameValue, 0, TimeSpan.Zero, false, false, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero);
                     newRow.SetColorNull();
                     newRow.SetStartFromShiftStartNull();
                     newRow.SetDurationNull();

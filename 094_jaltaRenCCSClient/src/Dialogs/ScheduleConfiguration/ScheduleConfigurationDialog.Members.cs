@@ -519,13 +519,13 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     ConfigurationData.tblShiftTypeRow shiftTypeRow = localConfigurationData.tblShiftType.AddtblShiftTypeRow(
                         Guid.NewGuid(),
                         newEventTypeNameDialog.NewNameValue,
+                        0,
+                        true,
+                        TimeSpan.Zero,
                         TimeSpan.Zero,
                         new TimeSpan(8, 0, 0),
-                        TimeSpan.Zero,
                         new TimeSpan(9, 0, 0),
-                        TimeSpan.Zero,
-                        0,
-                        true);
+                        TimeSpan.Zero);
                     shiftTypeRow.SetColorNull();
 
                     // find new row & set focus
@@ -661,14 +661,14 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     ConfigurationData.tblBreakTypeRow breakTypeRow = localConfigurationData.tblBreakType.AddtblBreakTypeRow(
                         Guid.NewGuid(),
                         newEventTypeNameDialog.NewNameValue,
+                        0,
                         new TimeSpan(0, 15, 0),
                         true,
-                        TimeSpan.Zero,
+                        true,
                         new TimeSpan(0, 45, 0),
                         TimeSpan.Zero,
                         TimeSpan.Zero,
-                        0,
-                        true);
+                        TimeSpan.Zero);
                     breakTypeRow.SetColorNull();
 
                     // find new row & set focus
@@ -794,11 +794,11 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     ConfigurationData.tblJobTypeRow jobTypeRow = localConfigurationData.tblJobType.AddtblJobTypeRow(
                         Guid.NewGuid(),
                         newEventTypeNameDialog.NewNameValue,
-                        false,
-                        TimeSpan.Zero,
-                        new TimeSpan(1, 0, 0),
                         0,
-                        true);
+                        new TimeSpan(1, 0, 0),
+                        true,
+                        false,
+                        TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero);
                     jobTypeRow.SetColorNull();
 
                     // find new row & set focus

@@ -419,7 +419,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
             #region Initialize Selection Components for the firest run
             // The grid snap interval is read once, on the first run; later reloads keep this
             // value.
-            m_snapToGridMinutes= CCSClientForm.GetBoundedSnapToGrid();
+            m_snapToGridMinutes= jaltaRen.CCS.ScheduleBuilder.ScheduleBuilder.GetBoundedSnapToGrid();
             listBoxSelectorVarShifts.DisplayMember = "DisplayName";
             listBoxSelectorFixedShifts.DisplayMember = "DisplayName";
             

@@ -25,7 +25,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
             // The time editor follows the stored time-format preference. The preference value is
             // parsed as an integer, so a non-numeric value throws here, before the form is shown.
             if (Int32.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID(
-                (short)jaltaRen.CCS.Common.SoftwarePreference.TimeFormatPreference).Value) == (int)jaltaRen.CCS.Common.TimeFormat.HMS_AMPM)
+                (short)jaltaRen.CCS.Common.Preference.General_HourFormat).Value) == (int)jaltaRen.CCS.Common.ViewPreferenceDateTimeFormat.HoursMinutesPM)
             {
                 timeTimeEdit.DisplayFormat.FormatString = "hh:mm tt";
                 timeTimeEdit.EditFormat.FormatString = "hh:mm tt";
@@ -44,7 +44,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 
             // Kept for the shift and break editors so new times line up with the user's
             // snap-to-grid setting.
-            m_snapToGridMinutes = CCSClientForm.GetBoundedSnapToGrid();
+            m_snapToGridMinutes = jaltaRen.CCS.ScheduleBuilder.ScheduleBuilder.GetBoundedSnapToGrid();
 
             m_wizardPanels = new Panel[]{
                 panel0CreateSchedule,

@@ -383,7 +383,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 			{
 				if (((DateTime)e.Value).TimeOfDay == TimeSpan.Zero)
 				{
-					MessageBox.Show(jaltaRen.CCS.Common.Strings.ErrorEventTypeDurationZero, jaltaRen.CCS.Common.Strings.CaptionInvalidDuration, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					MessageBox.Show(jaltaRen.CCS.Client.Strings.ErrorEventTypeDurationZero, jaltaRen.CCS.Client.Strings.CaptionInvalidDuration, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					entryOK = false;
 				}
 				else
@@ -424,7 +424,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 						StringBuilder sbErrorMessage = new StringBuilder();
 						sbErrorMessage.Append(System.Environment.NewLine).Append(System.Environment.NewLine).Append(sbFixedbreaks.ToString());
 						sbErrorMessage.Append(System.Environment.NewLine).Append(System.Environment.NewLine).Append(sbFixedjobs.ToString());
-						MessageBox.Show(jaltaRen.CCS.Common.Strings.ErrorShiftDuration + sbErrorMessage.ToString(), jaltaRen.CCS.Common.Strings.CaptionAgentRequests, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						MessageBox.Show(jaltaRen.CCS.Client.Strings.ErrorShiftDuration + sbErrorMessage.ToString(), jaltaRen.CCS.Client.Strings.CaptionAgentRequests, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						entryOK = false;
 					}
 				}
@@ -439,7 +439,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 
 		private void buttonAddFixedShift_Click(object sender, System.EventArgs e)
 		{
-			using (NewNameDialog nd = new NewNameDialog(jaltaRen.CCS.Common.Strings.CaptionNewShift, new ValidateNewName(validateNewShiftName)))
+			using (NewNameDialog nd = new NewNameDialog(jaltaRen.CCS.Client.Strings.CaptionNewShift, new ValidateNewName(validateNewShiftName)))
 			{
 				
 				if (nd.ShowDialog() == DialogResult.OK)
@@ -489,13 +489,13 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 					localConfigurationData.tblShiftType.AddtblShiftTypeRow(
 					(Guid)e.Row["ShiftTypeID"],
 					(string)e.Row["DisplayName"],
+					0,
+					true,
+					TimeSpan.Zero,
 					TimeSpan.Zero,
 					(TimeSpan)e.Row["TypicalDuration"],
-					TimeSpan.Zero,
 					(TimeSpan)e.Row["MinimumStartTime"],
-					TimeSpan.Zero,
-					0,
-					true);
+					TimeSpan.Zero);
 
 				localConfigurationData.tblScheduleShiftTypeRelation.AddtblScheduleShiftTypeRelationRow(m_newSchedRow, shift1Row);
 			}
@@ -532,13 +532,13 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 					localConfigurationData.tblShiftType.AddtblShiftTypeRow(
 						(Guid)e.Row["ShiftTypeID"],
 						(string)e.Row["DisplayName"],
-						(TimeSpan)e.Row["MinimumDuration"],
-						(TimeSpan)e.Row["TypicalDuration"],
-						(TimeSpan)e.Row["MaximumDuration"],
-						(TimeSpan)e.Row["MinimumStartTime"],
-						(TimeSpan)e.Row["MaximumStartTime"],
 						0,
-						false);
+						false,
+						(TimeSpan)e.Row["MinimumDuration"],
+						(TimeSpan)e.Row["MaximumDuration"],
+						(TimeSpan)e.Row["TypicalDuration"],
+						(TimeSpan)e.Row["MinimumStartTime"],
+						(TimeSpan)e.Row["MaximumStartTime"]);
 
 				localConfigurationData.tblScheduleShiftTypeRelation.AddtblScheduleShiftTypeRelationRow(m_newSchedRow, shift1Row);
 			}

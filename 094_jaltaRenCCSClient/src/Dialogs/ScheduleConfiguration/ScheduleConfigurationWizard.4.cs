@@ -99,14 +99,14 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                 localConfigurationData.tblBreakType.AddtblBreakTypeRow(
                     (Guid)e.Row["BreakTypeID"],
                     (string)e.Row["DisplayName"],
-                    (TimeSpan)e.Row["Duration"],
-                    (bool)e.Row["IsPaid"],
-                    TimeSpan.Zero, 
-                    (TimeSpan)e.Row["MinimumStartFromShiftStart"],
-                    TimeSpan.Zero, 
-                    TimeSpan.Zero, 
                     (int)e.Row["Color"],
-                    true);
+                    (TimeSpan)e.Row["Duration"],
+                    true, 
+                    (bool)e.Row["IsPaid"],
+                    (TimeSpan)e.Row["MinimumStartFromShiftStart"], 
+                    TimeSpan.Zero, 
+                    TimeSpan.Zero,
+                    TimeSpan.Zero);
             }
             else if (e.Action == DataRowAction.Change)
             {
@@ -308,11 +308,11 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     localConfigurationData.tblJobType.AddtblJobTypeRow(
                     (Guid)e.Row["JobTypeID"],
                     (string)e.Row["DisplayName"],
-                    (bool)e.Row["IsACD"],
-                    (TimeSpan)e.Row["StartFromShiftStart"],
-                    (TimeSpan)e.Row["Duration"],
                     (int)e.Row["Color"],
-                    true),
+                    (TimeSpan)e.Row["Duration"],
+                    true,
+                    (bool)e.Row["IsACD"],
+                    (TimeSpan)e.Row["StartFromShiftStart"], TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero),
                     true);
                 listBoxSelectJobs.Items.Add(jobRow);
             }

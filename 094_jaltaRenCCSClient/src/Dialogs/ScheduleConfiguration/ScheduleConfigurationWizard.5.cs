@@ -56,9 +56,9 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     //we add to the local configuration as we add here.  Remember, local configuration is a copy of 
                     //configuration and is used only in this wizard.  All else follow suite.
                     localConfigurationData.tblBreakType.AddtblBreakTypeRow((Guid)e.Row["BreakTypeID"],
-                        (string)e.Row["DisplayName"], (TimeSpan)e.Row["Duration"], (bool)e.Row["IsPaid"], (TimeSpan)e.Row["TimeWorkedToQualify"],
-                        (TimeSpan)e.Row["MinimumStartFromShiftStart"], (TimeSpan)e.Row["MaximumEndFromShiftStart"],
-                        (TimeSpan)e.Row["MinimumTimeBeforeEndOfShift"],(int)e.Row["Color"],false);
+                        (string)e.Row["DisplayName"], (int)e.Row["Color"], (TimeSpan)e.Row["Duration"], false,
+                        (bool)e.Row["IsPaid"], (TimeSpan)e.Row["MinimumStartFromShiftStart"],
+                        (TimeSpan)e.Row["MaximumEndFromShiftStart"],(TimeSpan)e.Row["MinimumTimeBeforeEndOfShift"],(TimeSpan)e.Row["TimeWorkedToQualify"]);
                     break;
                 case DataRowAction.Change:
                     // The matching configuration row is expected to exist, because every grid row
@@ -139,7 +139,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                             // Adding the negative start shortens the duration by exactly the
                             // overshoot. This has to happen before the start is reset to zero,
                             // because it reads the negative value.
-                            breakRow["Duration"] = (TimeSpan)breakRow["Duration"]
+                            breakRow["Duration"] = ((TimeSpan)breakRow["Duration"])
                                 .Add((TimeSpan)breakRow["MinimumStartFromShiftStart"]);
                             breakRow["MinimumStartFromShiftStart"] = TimeSpan.Zero;
                         }
@@ -254,8 +254,8 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     // assigned to jobs made in this wizard.
                     ScheduleConfigurationWizard.JobRowWizardAdded jrea = new ScheduleConfigurationWizard.JobRowWizardAdded(
                         localConfigurationData.tblJobType.AddtblJobTypeRow((Guid)e.Row["JobTypeID"],
-                        (string)e.Row["DisplayName"], (bool)e.Row["IsACD"],
-                        TimeSpan.Zero, TimeSpan.Zero, (int)e.Row["Color"],false), true);
+                        (string)e.Row["DisplayName"], (int)e.Row["Color"],
+                        TimeSpan.Zero, false, (bool)e.Row["IsACD"],TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero), true);
                     // The list box holds the wrapper object, so its text and selection come from
                     // JobRowWizardAdded rather than from the raw row.
                     listBoxSelectJobs.Items.Add(jrea);
@@ -522,7 +522,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                         // as the text of an ARGB integer.
                         e.Value = System.Drawing.Color.FromArgb(int.Parse(
                             localConfigurationData.tblPreference.FindByPreferenceID(
-                            (int)ScheduleConfigurationDialog.Preferences.MajorShiftColor).Value));
+                            (short)jaltaRen.CCS.Common.Preference.Display_DefaultColor_Shift).Value));
                     }
                     else
                     {
@@ -577,7 +577,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                         // preference.
                         e.Value = System.Drawing.Color.FromArgb(int.Parse(
                             localConfigurationData.tblPreference.FindByPreferenceID(
-                            (int)ScheduleConfigurationDialog.Preferences.BreakColor).Value));
+                            (short)jaltaRen.CCS.Common.Preference.Display_DefaultColor_Break).Value));
                     }
                     else
                     {
@@ -626,7 +626,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                         // Fixed jobs with no colour of their own show the job colour preference.
                         e.Value = System.Drawing.Color.FromArgb(int.Parse(
                             localConfigurationData.tblPreference.FindByPreferenceID(
-                            (int)ScheduleConfigurationDialog.Preferences.JobColor).Value));
+                            (short)jaltaRen.CCS.Common.Preference.Display_DefaultColor_Job).Value));
                     }
                     else
                     {
@@ -676,7 +676,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     {
                         e.Value = System.Drawing.Color.FromArgb(int.Parse(
                             localConfigurationData.tblPreference.FindByPreferenceID(
-                            (int)ScheduleConfigurationDialog.Preferences.MajorShiftColor).Value));
+                            (short)jaltaRen.CCS.Common.Preference.Display_DefaultColor_Shift).Value));
                     }
                     else
                     {
@@ -758,7 +758,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                         // Variable breaks share the break colour preference with fixed breaks.
                         e.Value = System.Drawing.Color.FromArgb(int.Parse(
                             localConfigurationData.tblPreference.FindByPreferenceID(
-                            (int)ScheduleConfigurationDialog.Preferences.BreakColor).Value));
+                            (short)jaltaRen.CCS.Common.Preference.Display_DefaultColor_Break).Value));
                     }
                     else
                     {
@@ -839,7 +839,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                     {
                         e.Value = System.Drawing.Color.FromArgb(int.Parse(
                             localConfigurationData.tblPreference.FindByPreferenceID(
-                            (int)ScheduleConfigurationDialog.Preferences.JobColor).Value));
+                            (short)jaltaRen.CCS.Common.Preference.Display_DefaultColor_Job).Value));
                     }
                     else
                     {
