@@ -99,7 +99,7 @@ namespace jaltaRen.CCS.Client
                 TimeEventData.tblPrimaryTimeEventRow primaryRow = SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.FindByTimeEventID(conflictedTimeEventID);
                 if (primaryRow != null)
                 {
-                    if (primaryRow.EventType == (byte)EventType.ShadowTimeEvent)
+                    if (primaryRow.EventType == (byte)EventType.Shadow)
                     {
                         TimeEventData.tblShadowTimeEventRow[] shadowRows = primaryRow.GettblShadowTimeEventRows();
                         // The shadow lookup relies on exactly one child row, so any other count
@@ -244,7 +244,7 @@ namespace jaltaRen.CCS.Client
                         affected.EmployeeID = request.EmployeeID;
                         affected.StartDateTime = (summarizedEventSpan.StartDateTime < request.StartDateTime ? request.StartDateTime : summarizedEventSpan.StartDateTime);
                         affected.EndDateTime = (summarizedEventSpan.EndDateTime > request.EndDateTime ? request.EndDateTime : summarizedEventSpan.EndDateTime);
-                        affected.EventType = (byte)EventType.TimeOffEvent;
+                        affected.EventType = (byte)EventType.Timeoff;
                         affected.Notes = request.EmployeeNotes;
                         SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.AddtblPrimaryTimeEventRow(affected);
                         // These rows are added before the conflict loop, so a conflict row created
@@ -318,7 +318,7 @@ namespace jaltaRen.CCS.Client
                             hasChanges = true;
                         }
                         break;
-                    case EventType.TimeOffEvent:
+                    case EventType.Timeoff:
                         // The recurrence, the type and the original times are read before Delete,
                         // because a deleted row's current values can no longer be read.
                         newPrimRow = affected.IsRecurrenceIDNull() ? null : SchedulingData.Instance.TimeEventData.tblRecurrence.FindByRecurrenceID(affected.RecurrenceID);
@@ -342,7 +342,7 @@ namespace jaltaRen.CCS.Client
                             newPrimaryRow1.EmployeeID = request.EmployeeID;
                             newPrimaryRow1.StartDateTime = originalStart;
                             newPrimaryRow1.EndDateTime = startDateTime;
-                            newPrimaryRow1.EventType = (byte)EventType.TimeOffEvent;
+                            newPrimaryRow1.EventType = (byte)EventType.Timeoff;
                             if (newPrimRow != null)
                             {
                                 newPrimaryRow1.RecurrenceID = newPrimRow.RecurrenceID;
@@ -355,7 +355,7 @@ namespace jaltaRen.CCS.Client
                             newPrimaryRow2.EmployeeID = request.EmployeeID;
                             newPrimaryRow2.StartDateTime = startDateTime;
                             newPrimaryRow2.EndDateTime = endDateTime;
-                            newPrimaryRow2.EventType = (byte)EventType.TimeOffEvent;
+                            newPrimaryRow2.EventType = (byte)EventType.Timeoff;
                             newPrimaryRow2.Notes = request.EmployeeNotes;
                             SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.AddtblPrimaryTimeEventRow(newPrimaryRow2);
                             affecteds.Add(newPrimaryRow2.StartDateTime, newPrimaryRow2);
@@ -365,7 +365,7 @@ namespace jaltaRen.CCS.Client
                             newPrimaryRow3.EmployeeID = request.EmployeeID;
                             newPrimaryRow3.StartDateTime = endDateTime;
                             newPrimaryRow3.EndDateTime = originalEnd;
-                            newPrimaryRow3.EventType = (byte)EventType.TimeOffEvent;
+                            newPrimaryRow3.EventType = (byte)EventType.Timeoff;
                             if (newPrimRow != null)
                             {
                                 newPrimaryRow3.RecurrenceID = newPrimRow.RecurrenceID;
@@ -381,7 +381,7 @@ namespace jaltaRen.CCS.Client
                             newPrimaryRow2.EmployeeID = request.EmployeeID;
                             newPrimaryRow2.StartDateTime = originalStart;
                             newPrimaryRow2.EndDateTime = originalEnd;
-                            newPrimaryRow2.EventType = (byte)EventType.TimeOffEvent;
+                            newPrimaryRow2.EventType = (byte)EventType.Timeoff;
                             newPrimaryRow2.Notes = request.EmployeeNotes;
                             SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.AddtblPrimaryTimeEventRow(newPrimaryRow2);
                             affecteds.Add(newPrimaryRow2.StartDateTime, newPrimaryRow2);
@@ -394,7 +394,7 @@ namespace jaltaRen.CCS.Client
                             newPrimaryRow1.EmployeeID = request.EmployeeID;
                             newPrimaryRow1.StartDateTime = originalStart;
                             newPrimaryRow1.EndDateTime = startDateTime;
-                            newPrimaryRow1.EventType = (byte)EventType.TimeOffEvent;
+                            newPrimaryRow1.EventType = (byte)EventType.Timeoff;
                             if (newPrimRow != null)
                             {
                                 newPrimaryRow1.RecurrenceID = newPrimRow.RecurrenceID;
@@ -407,7 +407,7 @@ namespace jaltaRen.CCS.Client
                             newPrimaryRow2.EmployeeID = request.EmployeeID;
                             newPrimaryRow2.StartDateTime = startDateTime;
                             newPrimaryRow2.EndDateTime = originalEnd;
-                            newPrimaryRow2.EventType = (byte)EventType.TimeOffEvent;
+                            newPrimaryRow2.EventType = (byte)EventType.Timeoff;
                             newPrimaryRow2.Notes = request.EmployeeNotes;
                             SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.AddtblPrimaryTimeEventRow(newPrimaryRow2);
                             affecteds.Add(newPrimaryRow2.StartDateTime, newPrimaryRow2);
@@ -420,7 +420,7 @@ namespace jaltaRen.CCS.Client
                             newPrimaryRow2.EmployeeID = request.EmployeeID;
                             newPrimaryRow2.StartDateTime = originalStart;
                             newPrimaryRow2.EndDateTime = endDateTime;
-                            newPrimaryRow2.EventType = (byte)EventType.TimeOffEvent;
+                            newPrimaryRow2.EventType = (byte)EventType.Timeoff;
                             newPrimaryRow2.Notes = request.EmployeeNotes;
                             SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.AddtblPrimaryTimeEventRow(newPrimaryRow2);
                             affecteds.Add(newPrimaryRow2.StartDateTime, newPrimaryRow2);
@@ -430,7 +430,7 @@ namespace jaltaRen.CCS.Client
                             newPrimaryRow3.EmployeeID = request.EmployeeID;
                             newPrimaryRow3.StartDateTime = endDateTime;
                             newPrimaryRow3.EndDateTime = originalEnd;
-                            newPrimaryRow3.EventType = (byte)EventType.TimeOffEvent;
+                            newPrimaryRow3.EventType = (byte)EventType.Timeoff;
                             if (newPrimRow != null)
                             {
                                 newPrimaryRow3.RecurrenceID = newPrimRow.RecurrenceID;
@@ -500,7 +500,7 @@ namespace jaltaRen.CCS.Client
                             newPrimaryRow2.EmployeeID = request.EmployeeID;
                             newPrimaryRow2.StartDateTime = startDateTime;
                             newPrimaryRow2.EndDateTime = endDateTime;
-                            newPrimaryRow2.EventType = (byte)EventType.TimeOffEvent;
+                            newPrimaryRow2.EventType = (byte)EventType.Timeoff;
                             newPrimaryRow2.Notes = request.EmployeeNotes;
                             SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.AddtblPrimaryTimeEventRow(newPrimaryRow2);
                             affecteds.Add(newPrimaryRow2.StartDateTime, newPrimaryRow2);
@@ -526,7 +526,7 @@ namespace jaltaRen.CCS.Client
                             newPrimaryRow2.EmployeeID = request.EmployeeID;
                             newPrimaryRow2.StartDateTime = originalStart;
                             newPrimaryRow2.EndDateTime = originalEnd.Subtract(paidBreakSpan);
-                            newPrimaryRow2.EventType = (byte)EventType.TimeOffEvent;
+                            newPrimaryRow2.EventType = (byte)EventType.Timeoff;
                             newPrimaryRow2.Notes = request.EmployeeNotes;
                             SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.AddtblPrimaryTimeEventRow(newPrimaryRow2);
                             affecteds.Add(newPrimaryRow2.StartDateTime, newPrimaryRow2);
@@ -552,7 +552,7 @@ namespace jaltaRen.CCS.Client
                             newPrimaryRow2.EmployeeID = request.EmployeeID;
                             newPrimaryRow2.StartDateTime = startDateTime;
                             newPrimaryRow2.EndDateTime = originalEnd;
-                            newPrimaryRow2.EventType = (byte)EventType.TimeOffEvent;
+                            newPrimaryRow2.EventType = (byte)EventType.Timeoff;
                             newPrimaryRow2.Notes = request.EmployeeNotes;
                             SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.AddtblPrimaryTimeEventRow(newPrimaryRow2);
                             affecteds.Add(newPrimaryRow2.StartDateTime, newPrimaryRow2);
@@ -565,7 +565,7 @@ namespace jaltaRen.CCS.Client
                             newPrimaryRow2.EmployeeID = request.EmployeeID;
                             newPrimaryRow2.StartDateTime = originalStart;
                             newPrimaryRow2.EndDateTime = endDateTime;
-                            newPrimaryRow2.EventType = (byte)EventType.TimeOffEvent;
+                            newPrimaryRow2.EventType = (byte)EventType.Timeoff;
                             newPrimaryRow2.Notes = request.EmployeeNotes;
                             SchedulingData.Instance.TimeEventData.tblPrimaryTimeEvent.AddtblPrimaryTimeEventRow(newPrimaryRow2);
                             affecteds.Add(newPrimaryRow2.StartDateTime, newPrimaryRow2);
@@ -588,7 +588,7 @@ namespace jaltaRen.CCS.Client
                         // side of the shift was swallowed by the time-off.
                         GrantTimeoffAdjustEmbeddeds(newShiftRow1, newShiftRow2, embeddedRows, originalStart);
                         break;
-                    case EventType.ShadowTimeEvent:
+                    case EventType.Shadow:
                         throw new Exception("A Shadow Time Event should not arrive here");
                     default:
                         throw new Exception("Event type does not exist.");

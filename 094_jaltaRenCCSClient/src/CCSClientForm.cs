@@ -487,7 +487,7 @@ namespace jaltaRen.CCS.Client
             {
                 jobsToolStripCheckBox.CheckState = CheckState.Checked;
             }
-            if ((displayedTimebarTypes & DisplayedTimebarTypesFlag.TimeOffs) != 0)
+            if ((displayedTimebarTypes & DisplayedTimebarTypesFlag.Timeoffs) != 0)
             {
                 timeoffsToolStripCheckBox.CheckState = CheckState.Checked;
             }
@@ -569,11 +569,11 @@ namespace jaltaRen.CCS.Client
 
             if (timeoffsToolStripCheckBox.CheckState == CheckState.Checked)
             {
-                displayedTimebarTypes = displayedTimebarTypes | DisplayedTimebarTypesFlag.TimeOffs;
+                displayedTimebarTypes = displayedTimebarTypes | DisplayedTimebarTypesFlag.Timeoffs;
             }
             else
             {
-                displayedTimebarTypes = displayedTimebarTypes & ~(DisplayedTimebarTypesFlag.TimeOffs);
+                displayedTimebarTypes = displayedTimebarTypes & ~(DisplayedTimebarTypesFlag.Timeoffs);
             }
 
             changeDisplayedTimebarTypes(displayedTimebarTypes);

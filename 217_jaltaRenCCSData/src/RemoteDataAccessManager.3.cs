@@ -248,6 +248,8 @@ namespace jaltaRen.CCS.Data
 		/// </summary>
         public static void LoadRemoteConfigurationData()
         {
+            SchedulingData.Instance.FireConfigurationLoadingEvent();
+
             #region ConfigurationData
 
             // Only the schedules take the caller's load option; every other table is loaded with
@@ -288,6 +290,8 @@ namespace jaltaRen.CCS.Data
             LoadJobTypeAdherenceParameterRelation();
 
             #endregion
+
+            SchedulingData.Instance.FireConfigurationLoadedEvent();
         }
 
         /// <summary>

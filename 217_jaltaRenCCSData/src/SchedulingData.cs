@@ -119,6 +119,8 @@ namespace jaltaRen.CCS.Data
         public event TimeEventMassChangesEventHandler TimeEventMassChangesCompleted;
         public event EventHandler ConfigurationChanging;
         public event EventHandler ConfigurationChanged;
+        public event EventHandler ConfigurationLoading;
+        public event EventHandler ConfigurationLoaded;
 
         /// <summary>Tells the listeners that many time events are about to change at once.</summary>
         public void OnTimeEventMassChangesStarting() => TimeEventMassChangesStarting?.Invoke();
@@ -128,5 +130,10 @@ namespace jaltaRen.CCS.Data
         public void FireConfigurationChangingEvent() => ConfigurationChanging?.Invoke(this, EventArgs.Empty);
 
         public void FireConfigurationChangedEvent() => ConfigurationChanged?.Invoke(this, EventArgs.Empty);
+
+        /// <summary>Around RemoteDataAccessManager.LoadRemoteConfigurationData, which fills every configuration table anew.</summary>
+        public void FireConfigurationLoadingEvent() => ConfigurationLoading?.Invoke(this, EventArgs.Empty);
+
+        public void FireConfigurationLoadedEvent() => ConfigurationLoaded?.Invoke(this, EventArgs.Empty);
     }
 }

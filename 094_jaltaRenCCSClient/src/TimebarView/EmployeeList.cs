@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using jaltaRen.CCS.Data;
-using Resources = jaltaRen.CCS.Client.Properties.Resources;
 using tblEmployeeRow = jaltaRen.CCS.Data.ConfigurationData.tblEmployeeRow;
 
 namespace jaltaRen.CCS.Client.TimebarView
@@ -283,7 +282,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     if (GroupBySupervisor)
                     {
                         // Draw the supervisor rows
-                        Bitmap collapseExpandBitmap = Resources.Expanded;
+                        Bitmap collapseExpandBitmap = Properties.Resources.Expanded;
                         // The icon keeps its aspect ratio and is at most CellHeight - 4 tall,
                         // leaving at least 2 pixels above and below. A 16x16 bitmap in a 16-pixel
                         // row renders at 12x12 with a 2-pixel top margin.
@@ -301,7 +300,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                                 // Every key in SupervisorRowMappings was given an entry in
                                 // m_supervisorGroupExpanded when it was mapped, so this lookup
                                 // finds it.
-                                collapseExpandBitmap = m_supervisorGroupExpanded[supevisorID] ? Resources.Expanded : Resources.Collapsed;
+                                collapseExpandBitmap = m_supervisorGroupExpanded[supevisorID] ? Properties.Resources.Expanded : Properties.Resources.Collapsed;
                                 collapseExpandBitmap.MakeTransparent(Color.Magenta);
                                 // Guid.Empty stands for employees without a supervisor; it has no
                                 // supervisor row to look up.

@@ -1008,7 +1008,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     }
                     m_backbuffer = new Bitmap(this.Width, Height);
 
-                    Graphics g = Graphics.FromImage(m_backbuffer);
+                    System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(m_backbuffer);
 
                     using (SolidBrush b = new SolidBrush(BackColor))
                     {

@@ -33,7 +33,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 // but the control is still invalidated.
                 if (m_backbuffer != null && row >= RowOffset && row <= RowOffset + VisibleRowsCount)
                 {
-                    Graphics graphics = Graphics.FromImage(m_backbuffer);
+                    System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(m_backbuffer);
                     Rectangle rowRect = new Rectangle(0, (int)((row - RowOffset) * CellHeight), Width, (int)CellHeight);
 
                     // Clear the row
@@ -113,7 +113,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     }
 
                     // Selected primary timebars being moved
-                    if (m_currentAction == TimebarContainerAction.Moving && !m_embeddedsSelected)
+                    if (m_currentAction == TimebarContainerAction.DragMoving && !m_embeddedsSelected)
                     {
                         foreach (Timebar timebar in m_selectedTimebars)
                         {

@@ -37,7 +37,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                   isEmbeddedPrimaryEvent = true;
                 }
             } else {
-              isEmbeddedPrimaryEvent = m_insertEventType == EventType.BreakTimeEvent;
+              isEmbeddedPrimaryEvent = m_insertEventType == EventType.Break;
             }
             if (isEmbeddedPrimaryEvent) {
                 // The break type is looked up by the insert type ID even when a reference event is
@@ -60,7 +60,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     values.End = values.Start + SchedulingData.Instance.PrimaryTimeEventList.FindByTimeEventID(referenceTimeEventID).Duration;
 
                 if (m_insertMode == InsertMode.Point) {
-                    if (m_insertEventType == EventType.ShiftTimeEvent) {
+                    if (m_insertEventType == EventType.Shift) {
                         ConfigurationData.tblShiftTypeRow shiftType = SchedulingData.Instance.ConfigurationData.tblShiftType.FindByShiftTypeID(m_insertEventTypeID);
                         // A fixed shift type starts at its minimum start time on the snapped day,
                         // wherever in that day the cursor was.
@@ -72,8 +72,8 @@ namespace jaltaRen.CCS.Client.TimebarView
                     values.End = values.Start + m_insertEventTypeDuration;
                 }
                 else if (m_currentAction == TimebarContainerAction.Cutting
-                    || m_currentAction == TimebarContainerAction.LeftResizing
-                    || m_currentAction == TimebarContainerAction.RightResizing)
+                    || m_currentAction == TimebarContainerAction.LeftSideResize
+                    || m_currentAction == TimebarContainerAction.RightSideResize)
                     values = adjustPrimaryTimeEventValuesForOverlap(values, referenceTimeEventID);
             }
 
@@ -209,7 +209,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 // Embedded items from an earlier copy are cleared first, so a non-shift copy never
                 // pastes stale breaks.
                 m_clipBoardEmbeddeds.Clear();
-                if (timeEvent.EventType == EventType.ShiftTimeEvent) {
+                if (timeEvent.EventType == EventType.Shift) {
                     var shiftEvent = timeEvent as ShiftTimeEvent;
                     m_clipBoardScheduleID = shiftEvent.ScheduleID;
                     foreach (EmbeddedTimeEvent embedded in shiftEvent.EmbeddedTimeEvents) {
@@ -258,8 +258,8 @@ namespace jaltaRen.CCS.Client.TimebarView
                 // Without a schedule relation for the employee, paste goes on only for time off or
                 // unavailable events whose insertion is enabled.
                 if (relation == null && !(
-                    (m_clipBoardEventType == EventType.TimeOffTimeEvent && m_timeoffInsertEnabled) || 
-                    (m_clipBoardEventType == EventType.UnavailableTimeEvent && m_unavailableInsertEnabled)))
+                    (m_clipBoardEventType == EventType.Timeoff && m_timeoffInsertEnabled) || 
+                    (m_clipBoardEventType == EventType.Unavailable && m_unavailableInsertEnabled)))
                     return; // this is the check for disabled timeoff and unavailable types
 
                 // The pasted event keeps its time of day but takes a new date: either the view's
@@ -282,7 +282,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 }
 
                 // added 8/16/07 to check for unassigned timeoff types
-                if (m_clipBoardEventType == EventType.TimeOffTimeEvent) {
+                if (m_clipBoardEventType == EventType.Timeoff) {
                     // Time off can be pasted only to an employee who has that time-off type
                     // assigned.
                     var row2 = SchedulingData.Instance.ConfigurationData.tblEmployeeTimeOffTypeRelation.FindByEmployeeIDTimeOffTypeID(employeeID, m_clipBoardEventTypeID);
@@ -528,8 +528,8 @@ namespace jaltaRen.CCS.Client.TimebarView
         {
             // With an inactive schedule loaded, time off and unavailable bars ignore left clicks.
             if (timebar != null && timebar.TimeEvent != null && SchedulingData.Instance.IsInactiveScheduleLoaded) {
-                if (timebar.TimeEvent.EventType == EventType.TimeOffTimeEvent
-                    || timebar.TimeEvent.EventType == EventType.UnavailableTimeEvent)
+                if (timebar.TimeEvent.EventType == EventType.Timeoff
+                    || timebar.TimeEvent.EventType == EventType.Unavailable)
                     return;
             }
 
@@ -565,9 +565,9 @@ namespace jaltaRen.CCS.Client.TimebarView
                         // Whichever edge is nearer decides the resize direction. Ties go to right
                         // resizing.
                         if (System.Math.Abs(e.X - clientRectangle.X) < System.Math.Abs(e.X - clientRectangle.Right))
-                            m_currentAction = TimebarContainerAction.LeftResizing;
+                            m_currentAction = TimebarContainerAction.LeftSideResize;
                         else
-                            m_currentAction = TimebarContainerAction.RightResizing;
+                            m_currentAction = TimebarContainerAction.RightSideResize;
                     }
                     else if (Cursor.Current == Cursors.SizeAll)
                         m_currentAction = TimebarContainerAction.Cutting;
@@ -583,8 +583,8 @@ namespace jaltaRen.CCS.Client.TimebarView
             {
                 // Embedded events may only be drawn on a shift. Other types, except breaks, may be
                 // drawn on empty space or over a bar that allows overlap.
-                if ((m_insertEventType == EventType.EmbeddedTimeEvent && timebar != null && timebar.TimeEvent.EventType == EventType.ShiftTimeEvent)
-                    || (m_insertEventType != EventType.EmbeddedTimeEvent && m_insertEventType != EventType.BreakTimeEvent)
+                if ((m_insertEventType == EventType.EmbeddedTimeEvent && timebar != null && timebar.TimeEvent.EventType == EventType.Shift)
+                    || (m_insertEventType != EventType.EmbeddedTimeEvent && m_insertEventType != EventType.Break)
                         && (timebar == null || isValidInsertOverlap(timebar)))
                 {
                     m_leftClickLocation = location;
@@ -611,8 +611,8 @@ namespace jaltaRen.CCS.Client.TimebarView
                         case TimebarContainerAction.Cutting:
                             MoveTimebars();
                             break;
-                        case TimebarContainerAction.LeftResizing:
-                        case TimebarContainerAction.RightResizing:
+                        case TimebarContainerAction.LeftSideResize:
+                        case TimebarContainerAction.RightSideResize:
                             ResizeTimebars();
                             break;
                     }
@@ -620,7 +620,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 else if (InsertMode == InsertMode.Point && m_insertTimebar != null)
                 {
                     // make sure we aren't trying to draw fixed shifts outside the legal area
-                    if (m_insertEventType == EventType.ShiftTimeEvent)
+                    if (m_insertEventType == EventType.Shift)
                     {
                         var shiftType = SchedulingData.Instance.ConfigurationData.tblShiftType.FindByShiftTypeID(m_insertEventTypeID);
                         if (shiftType.IsFixed)
@@ -665,7 +665,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 TimeEventData.tblEmbeddedTimeEventRow row =
                         SchedulingData.Instance.TimeEventData.tblEmbeddedTimeEvent.FindByTimeEventID(m_selectedTimebars[0].TimeEvent.TimeEventID);
 
-                if (m_currentAction == TimebarContainerAction.LeftResizing) {
+                if (m_currentAction == TimebarContainerAction.LeftSideResize) {
                     // The embedded bar's position relative to its parent is added to the parent's
                     // X to get the absolute pixel start, then converted to time.
                     var start = StartDateTime.AddMinutes(
@@ -763,10 +763,10 @@ namespace jaltaRen.CCS.Client.TimebarView
                 // Only shifts have a schedule ID. Other events pass an empty one to the warning
                 // check.
                 Guid scheduleID = Guid.Empty;
-                if (row.EventType == (byte)EventType.ShiftTimeEvent)
+                if (row.EventType == (byte)EventType.Shift)
                     scheduleID = SchedulingData.Instance.TimeEventData.tblShiftTimeEvent.FindByTimeEventID(row.TimeEventID).ScheduleID;
 
-                if (m_currentAction == TimebarContainerAction.LeftResizing) {
+                if (m_currentAction == TimebarContainerAction.LeftSideResize) {
                     // The rectangle is passed with this event's ID, so overlap handling ignores
                     // the event itself.
                     TimeEventValues values = getTimeEventValuesFromRectangle(m_selectedTimebars[0].ClientRectangle, row.TimeEventID);
@@ -784,7 +784,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                                 row.StartDateTime = values.Start;
 
                                 // we still have db context, so ok to do additional design-level event updating here safely.
-                                if (row.EventType == (byte)EventType.ShiftTimeEvent) {
+                                if (row.EventType == (byte)EventType.Shift) {
                                     // A shift row is assumed to have exactly one shift-detail row,
                                     // and the first one is used.
                                     foreach (TimeEventData.tblEmbeddedTimeEventRow embedded in row.GettblShiftTimeEventRows()[0].GettblEmbeddedTimeEventRows())

@@ -361,7 +361,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 
                 //Cursor Change
                 if (InsertMode == InsertMode.None &&
-                    m_currentAction != TimebarContainerAction.Moving &&
+                    m_currentAction != TimebarContainerAction.DragMoving &&
                     m_currentAction != TimebarContainerAction.MovingEmbedded &&
                     m_currentAction != TimebarContainerAction.Resizing)
                 {
@@ -602,7 +602,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     if (m_insertMode == InsertMode.None && m_selectedTimebars.Count > 0)
                     {
                         if (m_currentAction == TimebarContainerAction.Resizing || 
-                            m_currentAction == TimebarContainerAction.Moving ||
+                            m_currentAction == TimebarContainerAction.DragMoving ||
                             m_currentAction == TimebarContainerAction.MovingEmbedded)
                         {
                             // Escape mid-drag restores the saved rectangles before deselecting.

@@ -719,10 +719,10 @@ namespace jaltaRen.CCS.Client.TimebarView
                 // well. Their visibility is tested through canShowEventType, which may depend on
                 // the shift flag too.
                 bool changeInShift = ((tempDispFlags & DisplayedTimebarTypesFlag.FixedShift) != (value & DisplayedTimebarTypesFlag.FixedShift));
-                bool changeInBreak = changeInShift || ((tempDispFlags & DisplayedTimebarTypesFlag.Break) != (value & DisplayedTimebarTypesFlag.Break));
-                bool changeInJob = changeInShift || ((tempDispFlags & DisplayedTimebarTypesFlag.Job) != (value & DisplayedTimebarTypesFlag.Job));
-                bool changeInTimeOff = ((tempDispFlags & DisplayedTimebarTypesFlag.TimeOff) != (value & DisplayedTimebarTypesFlag.TimeOff));
-                bool changeInUnavailable = ((tempDispFlags & DisplayedTimebarTypesFlag.Unavailable) != (value & DisplayedTimebarTypesFlag.Unavailable));
+                bool changeInBreak = changeInShift || ((tempDispFlags & DisplayedTimebarTypesFlag.Breaks) != (value & DisplayedTimebarTypesFlag.Breaks));
+                bool changeInJob = changeInShift || ((tempDispFlags & DisplayedTimebarTypesFlag.Jobs) != (value & DisplayedTimebarTypesFlag.Jobs));
+                bool changeInTimeOff = ((tempDispFlags & DisplayedTimebarTypesFlag.Timeoffs) != (value & DisplayedTimebarTypesFlag.Timeoffs));
+                bool changeInUnavailable = ((tempDispFlags & DisplayedTimebarTypesFlag.Unavailables) != (value & DisplayedTimebarTypesFlag.Unavailables));
                 bool changeInVariableShift = ((tempDispFlags & DisplayedTimebarTypesFlag.VariableShift) != (value & DisplayedTimebarTypesFlag.VariableShift));
 
                 if (changeInShift)

@@ -1,5 +1,6 @@
 using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Data;
+using jaltaRen.CCS.Data.BusinessObjects;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
