@@ -128,11 +128,16 @@ namespace Syncfusion.Windows.Forms.Tools
 
     public partial class SuperToolTip
     {
+        readonly Dictionary<ToolStripItem, ToolTipInfo> itemInfos = new Dictionary<ToolStripItem, ToolTipInfo>();
+
         /// <summary>A tool strip item shows the tip as its own tool tip text.</summary>
         public void SetToolTip(ToolStripItem item, ToolTipInfo info)
         {
+            if (info == null) itemInfos.Remove(item); else itemInfos[item] = info;
             item.ToolTipText = info?.ToString();
         }
+
+        public ToolTipInfo GetToolTip(ToolStripItem item) { ToolTipInfo i; return itemInfos.TryGetValue(item, out i) ? i : null; }
     }
 
     public partial class StatusStripEx
