@@ -384,7 +384,7 @@ namespace jaltaRen.CCS.Client.TimebarView
             {
                 case 17: // SnapToGrid
                     // The snap value is bounded by the client form, not parsed from the row.
-                    m_snapToGridMinutes = CCSClientForm.GetBoundedSnapToGrid();
+                    m_snapToGridMinutes = jaltaRen.CCS.ScheduleBuilder.ScheduleBuilder.GetBoundedSnapToGrid();
 
                     break;
 
@@ -1008,7 +1008,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     }
                     m_backbuffer = new Bitmap(this.Width, Height);
 
-                    Graphics g = Graphics.FromImage(m_backbuffer);
+                    System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(m_backbuffer);
 
                     using (SolidBrush b = new SolidBrush(BackColor))
                     {
