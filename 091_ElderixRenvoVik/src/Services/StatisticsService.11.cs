@@ -1,3 +1,4 @@
+using Token = jaltaRen.Framework.Common.Logging.Token;
 using System; 
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +14,6 @@ using System.Collections.Concurrent;
 using Nest;
 using jaltaRen.Application.Data;
 using Elderix.RenvoVik.Infrastructure;
-using Monitor = jaltaRen.Monitoring.Client.Monitor;
 using jaltaRen.Framework.Common;
 using Collections.Pooled;
 using MassTransit;

@@ -1,3 +1,5 @@
+using LightDirectoryEntryModel = Elderix.Routing.Common.Elasticsearch.LightDirectoryEntryModel;
+using ChangeType = Ccmwa.Infrastructure.ChangeType;
 using Collections.Pooled;
 using FastMember;
 using MassTransit;

@@ -1,3 +1,5 @@
+using CaseState = jaltaRen.Framework.ContactCenterManagement.MCC.CaseState;
+using ChangeType = Ccmwa.Infrastructure.ChangeType;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,3 +1,6 @@
+using Token = jaltaRen.Framework.Common.Logging.Token;
+using CaseState = jaltaRen.Framework.ContactCenterManagement.MCC.CaseState;
+using ChangeType = Ccmwa.Infrastructure.ChangeType;
 using Elderix.RenvoVik.Infrastructure;
 using System.Collections.Generic;
 using System.Linq;

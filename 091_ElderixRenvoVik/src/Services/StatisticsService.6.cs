@@ -1,3 +1,4 @@
+using LightDirectoryEntryModel = Elderix.Routing.Common.Elasticsearch.LightDirectoryEntryModel;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Properties;
 using jaltaRen.Application.Data.RealTime.Statistics;
@@ -95,13 +96,13 @@ namespace Elderix.RenvoVik.Services
 
                     IDictionary<VoicePropertyName, string> voiceData = ReadVoiceConversationProperties(indexedConversationId, new List<VoicePropertyName>
                     {
-                        VoicePropertyName.CaseID,
-                        VoicePropertyName.FailRoutedReason,
+                        VoicePropertyName.CaseId,
+                        VoicePropertyName.FailedRouteReason,
                         VoicePropertyName.QueueID,
                     });
 
-                    string caseId = voiceData[VoicePropertyName.CaseID];
-                    string failedRouteReason = voiceData[VoicePropertyName.FailRoutedReason];
+                    string caseId = voiceData[VoicePropertyName.CaseId];
+                    string failedRouteReason = voiceData[VoicePropertyName.FailedRouteReason];
                     string previousQueueId = voiceData[VoicePropertyName.QueueID];
 
                     // The stale failed-routing reason is cleared before the folder update, so the
@@ -183,7 +184,7 @@ namespace Elderix.RenvoVik.Services
                         IDictionary<VoicePropertyName, string> voiceData = ReadVoiceConversationProperties(indexedConversationId,
                             new List<VoicePropertyName>
                             {
-                                VoicePropertyName.CaseID,
+                                VoicePropertyName.CaseId,
                                 VoicePropertyName.Folder,
                                 VoicePropertyName.InteractionDirection,
                                 VoicePropertyName.State,
@@ -194,7 +195,7 @@ namespace Elderix.RenvoVik.Services
                                 VoicePropertyName.LastHandledBy,
                             }
                         );
-                        string caseId = voiceData[VoicePropertyName.CaseID];
+                        string caseId = voiceData[VoicePropertyName.CaseId];
                         string folderId = voiceData[VoicePropertyName.Folder];
 
 

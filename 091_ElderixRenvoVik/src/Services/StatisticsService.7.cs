@@ -1,3 +1,4 @@
+using CaseState = jaltaRen.Framework.ContactCenterManagement.MCC.CaseState;
 using Microsoft.Owin.Security.OAuth;
 using Elderix.RenvoVik.Controllers;
 using Elderix.RenvoVik.Models;
@@ -18,11 +19,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.MCC;
 using jaltaRen.MCC.Server.Common;
-using jaltaRen.MCC.Server.Common.Util.MediaServerOutputs;
-using jaltaRen.MCC.Server.Common.Util.MSTeams;
-using jaltaRen.MCC.Server.Common.Util.Query;
 using jaltaRen.Storage.Common.Models;
-using jaltaRen.Utility.Crypto;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -333,7 +330,7 @@ namespace Elderix.RenvoVik.Services
 
                 // Agent fields are copied only when the id parses as a Guid, so an empty or bad id
                 // leaves the stored agent as it was.
-                if (Guid.TryParse(voiceProperties[jaltaRen.MCC.Server.Common.Models.VoicePropertyName.LastAgentID], out Guid lAgentId))
+                if (Guid.TryParse(voiceProperties[jaltaRen.MCC.Server.Common.Models.VoicePropertyName.LastAgentId], out Guid lAgentId))
                 {
                     caseRecord.LastAgentId = lAgentId;
                     caseRecord.LastAgentName = voiceProperties[jaltaRen.MCC.Server.Common.Models.VoicePropertyName.LastAgentName];
@@ -341,7 +338,7 @@ namespace Elderix.RenvoVik.Services
                 }
 
                 // The same parse rule applies to the queue fields.
-                if (Guid.TryParse(voiceProperties[jaltaRen.MCC.Server.Common.Models.VoicePropertyName.LastQueueID], out Guid lQueueId))
+                if (Guid.TryParse(voiceProperties[jaltaRen.MCC.Server.Common.Models.VoicePropertyName.LastQueueId], out Guid lQueueId))
                 {
                     caseRecord.LastQueueId = lQueueId;
                     caseRecord.LastQueueName = voiceProperties[jaltaRen.MCC.Server.Common.Models.VoicePropertyName.LastQueueName];

@@ -1,3 +1,5 @@
+using CaseState = jaltaRen.Framework.ContactCenterManagement.MCC.CaseState;
+using ChangeType = Ccmwa.Infrastructure.ChangeType;
 using ikvm.extensions;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;

@@ -1,3 +1,4 @@
+using ChangeType = Ccmwa.Infrastructure.ChangeType;
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;
 using jaltaRen.Application.Data;

@@ -1,3 +1,4 @@
+using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 using jaltaRen.Application.Data;
 using jaltaRen.Application.Data.RealTime;
 using jaltaRen.Application.Data.RealTime.Statistics;
