@@ -39,7 +39,7 @@ namespace Elderix.RenvoVik.Services
 
         private void AppendNewContactToConversationAndCase(string conversationId, IEntity entity, ElasticsearchContact elasticsearchContact, DirectoryEntryModel directoryEntryModel)
         {
-            List<VoicePropertyName> lVoicePropertyNames = new List<VoicePropertyName>() { VoicePropertyName.CaseId, VoicePropertyName.Timestamp };
+            List<VoicePropertyName> lVoicePropertyNames = new List<VoicePropertyName>() { VoicePropertyName.Case, VoicePropertyName.Timestamp };
             Dictionary<VoicePropertyName, string> lConversationProperties;
             DateTime lTimestamp;
             // Peek fetches only the case id and timestamp of an already indexed conversation,
@@ -51,7 +51,7 @@ namespace Elderix.RenvoVik.Services
                 // A conversation found in the index but carrying no case id has nowhere to record
                 // the contact on the case side, so the whole append is abandoned and logged rather
                 // than half done.
-                string lCaseId = lConversationProperties[VoicePropertyName.CaseId];
+                string lCaseId = lConversationProperties[VoicePropertyName.Case];
                 if (lCaseId.IsNullOrEmpty())
                 {
                     Logger.Log(Level.Error, "Could not get Case ID from conversation Id {0} (StatisticsService::AppendNewContactToConversationAndCase)", conversationId);
@@ -183,7 +183,7 @@ namespace Elderix.RenvoVik.Services
             {
                 // This is the not-yet-indexed path. The case id is read straight from the
                 // conversation's properties, and here no check is made for an empty value.
-                string lCaseId = ReadVoiceConversationProperties(conversationId, new List<VoicePropertyName> { VoicePropertyName.CaseId })[VoicePropertyName.CaseId];
+                string lCaseId = ReadVoiceConversationProperties(conversationId, new List<VoicePropertyName> { VoicePropertyName.Case })[VoicePropertyName.Case];
 
                 // This stays null when only a directory entry was found. In that case the
                 // directory entry is handed to the voice service on its own.

@@ -212,7 +212,7 @@ namespace Elderix.RenvoVik.Services
                                 conversationId,
                                 new List<VoicePropertyName>
                                 {
-                                    VoicePropertyName.CaseId,
+                                    VoicePropertyName.Case,
                                     VoicePropertyName.CaseAddressedByQueueId,
                                     VoicePropertyName.CaseLastRoutedQueueId,
                                     VoicePropertyName.CaseLastQueuedDateTime,
@@ -221,7 +221,7 @@ namespace Elderix.RenvoVik.Services
                                     VoicePropertyName.CaseForwardedToEmail,
                                     VoicePropertyName.StoreAndForwardReason
                                 });
-                            var caseId = properties[VoicePropertyName.CaseId];
+                            var caseId = properties[VoicePropertyName.Case];
                             // The case is removed only when no other routed, non-junk conversation
                             // still belongs to it. Otherwise it stays open and is set to
                             // WaitingForCustomer.

@@ -167,9 +167,9 @@ namespace Elderix.RenvoVik.Services
 
                 UpdateVoiceConversation(elasticId, FolderNames.Handled, null, false);
 
-                var voiceProperties = ReadVoiceConversationProperties(elasticId, new List<VoicePropertyName> {VoicePropertyName.CaseId, VoicePropertyName.CaseRevisionId, VoicePropertyName.CaseRevisionMasterId, VoicePropertyName.CaseTypeId, VoicePropertyName.CaseTypeRevisionId, VoicePropertyName.CaseTypeRevisionMasterId, VoicePropertyName.CaseTypeName, VoicePropertyName.CaseSubject});
+                var voiceProperties = ReadVoiceConversationProperties(elasticId, new List<VoicePropertyName> {VoicePropertyName.Case, VoicePropertyName.CaseRevisionId, VoicePropertyName.CaseRevisionMasterId, VoicePropertyName.CaseTypeId, VoicePropertyName.CaseTypeRevisionId, VoicePropertyName.CaseTypeRevisionMasterId, VoicePropertyName.CaseTypeName, VoicePropertyName.CaseSubject});
 
-                var caseId = voiceProperties[VoicePropertyName.CaseId];
+                var caseId = voiceProperties[VoicePropertyName.Case];
                 var caseCurentState = ReadCaseState(caseId, elasticId);
                 // A case moved to FollowUpRequired or Resolved while the requeued call was
                 // alerting keeps that state; only other states are overwritten.

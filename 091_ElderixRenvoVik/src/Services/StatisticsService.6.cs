@@ -96,12 +96,12 @@ namespace Elderix.RenvoVik.Services
 
                     IDictionary<VoicePropertyName, string> voiceData = ReadVoiceConversationProperties(indexedConversationId, new List<VoicePropertyName>
                     {
-                        VoicePropertyName.CaseId,
+                        VoicePropertyName.Case,
                         VoicePropertyName.FailedRouteReason,
                         VoicePropertyName.QueueID,
                     });
 
-                    string caseId = voiceData[VoicePropertyName.CaseId];
+                    string caseId = voiceData[VoicePropertyName.Case];
                     string failedRouteReason = voiceData[VoicePropertyName.FailedRouteReason];
                     string previousQueueId = voiceData[VoicePropertyName.QueueID];
 
@@ -184,7 +184,7 @@ namespace Elderix.RenvoVik.Services
                         IDictionary<VoicePropertyName, string> voiceData = ReadVoiceConversationProperties(indexedConversationId,
                             new List<VoicePropertyName>
                             {
-                                VoicePropertyName.CaseId,
+                                VoicePropertyName.Case,
                                 VoicePropertyName.Folder,
                                 VoicePropertyName.InteractionDirection,
                                 VoicePropertyName.State,
@@ -195,7 +195,7 @@ namespace Elderix.RenvoVik.Services
                                 VoicePropertyName.LastHandledBy,
                             }
                         );
-                        string caseId = voiceData[VoicePropertyName.CaseId];
+                        string caseId = voiceData[VoicePropertyName.Case];
                         string folderId = voiceData[VoicePropertyName.Folder];
 
 
