@@ -1,3 +1,6 @@
+using Token = jaltaRen.Framework.Common.Logging.Token;
+using CaseState = jaltaRen.Framework.ContactCenterManagement.MCC.CaseState;
+using ChangeType = Ccmwa.Infrastructure.ChangeType;
 using Elderix.RenvoVik.Infrastructure;
 using System.Collections.Generic;
 using System.Linq;
@@ -164,9 +167,9 @@ namespace Elderix.RenvoVik.Services
 
                 UpdateVoiceConversation(elasticId, FolderNames.Handled, null, false);
 
-                var voiceProperties = ReadVoiceConversationProperties(elasticId, new List<VoicePropertyName> {VoicePropertyName.CaseId, VoicePropertyName.CaseRevisionId, VoicePropertyName.CaseRevisionMasterId, VoicePropertyName.CaseTypeId, VoicePropertyName.CaseTypeRevisionId, VoicePropertyName.CaseTypeRevisionMasterId, VoicePropertyName.CaseTypeName, VoicePropertyName.CaseSubject});
+                var voiceProperties = ReadVoiceConversationProperties(elasticId, new List<VoicePropertyName> {VoicePropertyName.Case, VoicePropertyName.CaseRevisionId, VoicePropertyName.CaseRevisionMasterId, VoicePropertyName.CaseTypeId, VoicePropertyName.CaseTypeRevisionId, VoicePropertyName.CaseTypeRevisionMasterId, VoicePropertyName.CaseTypeName, VoicePropertyName.CaseSubject});
 
-                var caseId = voiceProperties[VoicePropertyName.CaseId];
+                var caseId = voiceProperties[VoicePropertyName.Case];
                 var caseCurentState = ReadCaseState(caseId, elasticId);
                 // A case moved to FollowUpRequired or Resolved while the requeued call was
                 // alerting keeps that state; only other states are overwritten.
