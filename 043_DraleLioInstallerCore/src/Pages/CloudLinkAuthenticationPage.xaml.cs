@@ -36,12 +36,12 @@ namespace DraleLio.Installer.Core.Pages
         private string mCloudLinkAccessToken = string.Empty;
         private string mAuthenticateButtonText = null;
         private string mCloudLinkAuthProvisionedText = null;
-        private int mPortYSE = CloudLinkGlobalSettings.CloudLinkGateway_ListeningPort_YSE;
-        private int mPortFLEX = CloudLinkGlobalSettings.CloudLinkGateway_ListeningPort_FLEX;
-        private int mPortCCC = CloudLinkGlobalSettings.CloudLinkGateway_ListeningPort_CCC;
-        private int mPortWFS = CloudLinkGlobalSettings.CloudLinkGateway_ListeningPort_WFS;
-        private int mPortInspectors = CloudLinkGlobalSettings.CloudLinkGateway_ListeningPort_Inspectors;
-        private int mPortForecasting = CloudLinkGlobalSettings.CloudLinkGateway_ListeningPort_Forecasting;
+        private int mPortYSE = jaltaRen.BAL.Settings.Common.CloudLinkGatewayListeningPortYSE;
+        private int mPortFLEX = jaltaRen.BAL.Settings.Common.CloudLinkGatewayListeningPortFLEX;
+        private int mPortCCC = jaltaRen.BAL.Settings.Common.CloudLinkGatewayListeningPortCCC;
+        private int mPortWFS = jaltaRen.BAL.Settings.Common.CloudLinkGatewayListeningPortWFS;
+        private int mPortInspectors = jaltaRen.BAL.Settings.Common.CloudLinkGatewayListeningPortInspectors;
+        private int mPortForecasting = jaltaRen.BAL.Settings.Common.CloudLinkGatewayListeningPortForecasting;
         private TestResult mAuhenticationResult = null;
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -453,12 +453,12 @@ namespace DraleLio.Installer.Core.Pages
         {
             OverwriteListeningPortsScrollViewer.Visibility = Visibility.Visible;
             //set default listening port for each service
-            PortYSETextBox.Text = CloudLinkGlobalSettings.CloudLinkGateway_ListeningPort_YSE.ToString();
-            PortCCCTextBox.Text = CloudLinkGlobalSettings.CloudLinkGateway_ListeningPort_CCC.ToString();
-            PortFLEXTextBox.Text = CloudLinkGlobalSettings.CloudLinkGateway_ListeningPort_FLEX.ToString();
-            PortWFSTextBox.Text = CloudLinkGlobalSettings.CloudLinkGateway_ListeningPort_WFS.ToString();
-            PortInspectorsTextBox.Text = CloudLinkGlobalSettings.CloudLinkGateway_ListeningPort_Inspectors.ToString();
-            PortForecastingTextBox.Text = CloudLinkGlobalSettings.CloudLinkGateway_ListeningPort_Forecasting.ToString();
+            PortYSETextBox.Text = jaltaRen.BAL.Settings.Common.CloudLinkGatewayListeningPortYSE.ToString();
+            PortCCCTextBox.Text = jaltaRen.BAL.Settings.Common.CloudLinkGatewayListeningPortCCC.ToString();
+            PortFLEXTextBox.Text = jaltaRen.BAL.Settings.Common.CloudLinkGatewayListeningPortFLEX.ToString();
+            PortWFSTextBox.Text = jaltaRen.BAL.Settings.Common.CloudLinkGatewayListeningPortWFS.ToString();
+            PortInspectorsTextBox.Text = jaltaRen.BAL.Settings.Common.CloudLinkGatewayListeningPortInspectors.ToString();
+            PortForecastingTextBox.Text = jaltaRen.BAL.Settings.Common.CloudLinkGatewayListeningPortForecasting.ToString();
         }
 
         /// <summary>

@@ -839,6 +839,15 @@ namespace MultimediaExtension.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to ***INACTIVE_DRAFTS***.
+        /// </summary>
+        public static string InactiveDrafts {
+            get {
+                return ResourceManager.GetString("InactiveDrafts", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Inbox.
         /// </summary>
         public static string Inbox {

@@ -12,6 +12,7 @@ using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Lookup;
 using MultimediaExtension.Views;
 using Elderix.Routing.Workflow.Common.Telephony;
+using Csla;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

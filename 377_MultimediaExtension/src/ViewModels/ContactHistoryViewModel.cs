@@ -158,6 +158,11 @@ namespace MultimediaExtension.ViewModels
         /// </summary>
         public MediaServerBase GetMediaServer(Conversation conversation) => ConfigProvider.GetMediaServer(conversation.MediaServerId);
 
+        /// <summary>
+        /// The case number prefix of a multimedia server (email, chat, SMS); other servers have none.
+        /// </summary>
+        private static string GetCasePrefix(MediaServerBase mediaServer) => (mediaServer as MCCMediaServer)?.CaseNumberPrefix;
+
         public Task PrepareHistory(int numberOfItemsToSkip = 0, int numberOfItemsToTake = 50, bool populateCustomer = true, bool populateCase = true) =>
             Task.Factory.StartNew(() =>
             {

@@ -100,7 +100,7 @@ namespace MultimediaExtension.ViewModels {
             {
                 if (Model != null && Model.Source != null && Model.Source is AcdConversation)
                 {
-                    return Model.Source.AgentReporting;
+                    return ((AcdConversation)Model.Source).AgentReporting;
                 }
 
                 return null;
@@ -227,6 +227,26 @@ namespace MultimediaExtension.ViewModels {
         public bool IsPriorityItem
         {
             get { return Model != null && Model.MediaState == MediaMetaState.Ringing; }
+        }
+
+        /// <summary>
+        /// Registers a folder that shows this media; each observer is kept once.
+        /// </summary>
+        public void AddObserver(IMediaViewModelObserver observer)
+        {
+            lock (mObservers)
+            {
+                if (!mObservers.Contains(observer))
+                    mObservers.Add(observer);
+            }
+        }
+
+        public void RemoveObserver(IMediaViewModelObserver observer)
+        {
+            lock (mObservers)
+            {
+                mObservers.Remove(observer);
+            }
         }
 
         public bool HasObservers
@@ -457,7 +477,7 @@ namespace MultimediaExtension.ViewModels {
             get
             {
                 return  Model is jalreVia.pFAcdRecord && Model.MediaType == SystemMediaType.Email && Model.MediaState != MediaMetaState.Ringing
-                        && EmailQueue.GetByID(Model.Source.QueueId).RequeueOnLogout;
+                        && EmailQueue.GetByID(((AcdConversation)Model.Source).QueueId).RequeueOnLogout;
             }
         }
 
@@ -1082,7 +1102,7 @@ namespace MultimediaExtension.ViewModels {
                 var item = ((DataGridRow)data).Item as ContactHistoryItem;
                 if (item.Received == DateTime.MinValue)
                 {
-                    if (!string.IsNullOrEmpty(WebViewUri) && ContactHistoryContent.HistoryState == ContactHistoryState.CanLoad)
+                    if (!string.IsNullOrEmpty(WebViewUri) && ContactHistoryContent.HistoryState == ContactHistoryViewModel.PopulateHistoryState.Idle)
                     {
                         if (gridName == "CustomerHistoryGrid")
                         {
@@ -1330,7 +1350,7 @@ namespace MultimediaExtension.ViewModels {
                     // we need to navigate to the url again for the voice variables to be updated.
                     if (WebBrowserControl != default(WebBrowserControl) &&
                         WebBrowserControl.Overlay != default(WebBrowserOverlay) &&
-                        WebBrowserControl.Overlay.Browser != default(IWebBrowser))
+                        WebBrowserControl.Overlay.Browser != default(EO.WebBrowser.WebView))
                     {
                         WebBrowserControl.Overlay.Browser.LoadUrl(WebBrowserControl.Navigate);
                     }
@@ -1681,7 +1701,7 @@ namespace MultimediaExtension.ViewModels {
                     WebBrowserControl.Navigate = WebViewUri;
                 }
 
-                if (!IsDeleting && ContactHistoryContent.HistoryState == ContactHistoryState.CanLoad)
+                if (!IsDeleting && ContactHistoryContent.HistoryState == ContactHistoryViewModel.PopulateHistoryState.Idle)
                 {
                     ContactHistoryContent.PrepareHistory(0, 50, true, true);
                 }

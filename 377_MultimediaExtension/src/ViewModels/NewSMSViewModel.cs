@@ -108,7 +108,7 @@ namespace MultimediaExtension.ViewModels
         /// </summary>
         /// <param name="multimediaViewModel">The multimedia view model.</param>
         public NewSMSViewModel(MultimediaViewModel multimediaViewModel)
-            : base(isNotifyOnWorkerThread: false)
+            : base()
         {
             this.mNewSMSWindow = new NewSMSWindow
             {
@@ -126,7 +126,7 @@ namespace MultimediaExtension.ViewModels
         /// <param name="multimediaViewModel">The multimedia view model.</param>
         /// <param name="newSMSWindow">The new sms window.</param>
         internal NewSMSViewModel(MultimediaViewModel multimediaViewModel, NewSMSWindow newSMSWindow)
-            : base(isNotifyOnWorkerThread: false)
+            : base()
         {
             this.mNewSMSWindow = newSMSWindow;
             this.Setup(multimediaViewModel);

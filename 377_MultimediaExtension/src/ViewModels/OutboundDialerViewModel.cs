@@ -11,6 +11,7 @@ using System.Threading.Tasks;
 using System.Web.UI.WebControls;
 using System.Windows;
 using System.Windows.Controls;
+using ConversationResponseModel = Elderix.DralelioConfig.Models.ConversationResponseModel;
 
 namespace MultimediaExtension.ViewModels
 {

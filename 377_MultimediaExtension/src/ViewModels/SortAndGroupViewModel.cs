@@ -595,7 +595,7 @@ namespace MultimediaExtension.ViewModels
 				mSortByProperties[Resources.TicketId] = "Model.TicketId";
 			}
 			// Options are listed by display name in sorted order, after the fixed entries.
-			return mSortByProperties.Keys.Sort().ToList();
+			return mSortByProperties.Keys.OrderBy(key => key).ToList();
 		}
 
 		private string SerializeCardViewSettings()
@@ -725,7 +725,7 @@ namespace MultimediaExtension.ViewModels
 			{
 				mGroupByProperties[Resources.CaseId] = "Model.CaseId";
 			}
-			return mGroupByProperties.Keys.Sort().ToList();
+			return mGroupByProperties.Keys.OrderBy(key => key).ToList();
 		}
 
 		/// <summary>

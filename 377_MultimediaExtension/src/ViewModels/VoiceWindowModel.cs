@@ -1,3 +1,4 @@
+using Csla;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -71,6 +71,18 @@ namespace jaltaRen.BAL.Settings
 		public static string ServerInformationalVersion { get { return Get("ServerInformationalVersion"); } set { Set("ServerInformationalVersion", value); } }
 		public static string ServicePackLevel { get { return Get("ServicePackLevel"); } set { Set("ServicePackLevel", value); } }
 		public static DraleLioPlatform DraleLioPlatform { get { return (DraleLioPlatform)GetInt("DraleLioPlatform"); } set { Set("DraleLioPlatform", (int)value); } }
+		/// <summary>
+		/// The features a server install of this platform selects from the start (the installer's
+		/// feature page): the SIP contact-center platform brings the SIP feature; the page's own
+		/// platform rules lock or clear the rest.
+		/// </summary>
+		public static List<jaltaRen.ZENVAFEN.DraleLioFeature> GetFeaturesAssociatedWithPlatform(DraleLioPlatform platform)
+		{
+			var features = new List<jaltaRen.ZENVAFEN.DraleLioFeature>();
+			if (platform == DraleLioPlatform.SIP)
+				features.Add(jaltaRen.ZENVAFEN.DraleLioFeature.SIP);
+			return features;
+		}
 		public static string PreviousVersion { get { return Get("PreviousVersion"); } set { Set("PreviousVersion", value); } }
 		public static string LogsDir { get { return Get("LogsDir"); } set { Set("LogsDir", value); } }
 		public static bool IsMassTransitReady { get { return GetBool("MassTransitReady"); } set { Set("MassTransitReady", value); } }
