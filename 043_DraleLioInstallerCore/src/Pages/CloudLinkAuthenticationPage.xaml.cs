@@ -1,6 +1,7 @@
 using IHttpMachine.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using jaltaRen.Framework.Common.CloudLink;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Utils;
 using DraleLio.Installer.Core.Data;
@@ -42,7 +43,7 @@ namespace DraleLio.Installer.Core.Pages
         private int mPortWFS = jaltaRen.BAL.Settings.Common.CloudLinkGatewayListeningPortWFS;
         private int mPortInspectors = jaltaRen.BAL.Settings.Common.CloudLinkGatewayListeningPortInspectors;
         private int mPortForecasting = jaltaRen.BAL.Settings.Common.CloudLinkGatewayListeningPortForecasting;
-        private TestResult mAuhenticationResult = null;
+        private TestResult mAuhenticationResult;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
