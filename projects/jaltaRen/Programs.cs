@@ -39,3 +39,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("CCSClient")]
 // Inspectors' EntryPoint reads 289's Inspectors.Properties.Settings.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Inspectors")]
+// Ignite's Program hands on to 196's internal IgniteApplication.Main.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Ignite")]
