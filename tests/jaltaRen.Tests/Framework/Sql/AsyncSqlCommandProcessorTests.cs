@@ -51,9 +51,11 @@ namespace jaltaRen.Tests.Framework.Sql
                 // its own transaction, whatever ambient one an earlier test on this thread left
                 using (new TransactionScope(TransactionScopeOption.Suppress))
                     Assert.False(processor.Process("UPDATE tblQueue SET Name = 'x'"));
-                for (int i = 0; i < 100 && !medium.Events.Any(); i++)
+                // the logger hands events to its mediums on its own queue thread, which a loaded run can hold up
+                Func<Event, bool> logged = e => e.Message.Contains("Database Unavailable") && e.Message.Contains("sqlwriter_test");
+                for (int i = 0; i < 600 && !medium.Events.Any(logged); i++)
                     Thread.Sleep(50);
-                Assert.Contains(medium.Events, e => e.Message.Contains("Database Unavailable") && e.Message.Contains("sqlwriter_test"));
+                Assert.Contains(medium.Events, e => logged(e));
             }
             finally
             {
