@@ -32,6 +32,13 @@ namespace jaltaRen.Tests.Framework.Sql
             public bool Process(string sql) { string fixedSql; return ProcessMessage(sql, out fixedSql); }
         }
 
+        static AsyncSqlCommandProcessorTests()
+        {
+            // As the program's log file is: events no token matches go to a default medium; without one
+            // each circles on the logger's queue with a second's pause, which holds up this test's event.
+            Logger.Detailed.AddLoggerMedium(Level.Trace, new CollectingMedium(), string.Empty);
+        }
+
         [Fact]
         public void A_command_the_database_cannot_take_stays_queued_and_is_logged_under_the_exception_token()
         {
@@ -51,7 +58,7 @@ namespace jaltaRen.Tests.Framework.Sql
                 // its own transaction, whatever ambient one an earlier test on this thread left
                 using (new TransactionScope(TransactionScopeOption.Suppress))
                     Assert.False(processor.Process("UPDATE tblQueue SET Name = 'x'"));
-                // the logger hands events to its mediums on its own queue thread, which a loaded run can hold up
+                // the logger hands events to its mediums on its own queue thread
                 Func<Event, bool> logged = e => e.Message.Contains("Database Unavailable") && e.Message.Contains("sqlwriter_test");
                 for (int i = 0; i < 600 && !medium.Events.Any(logged); i++)
                     Thread.Sleep(50);
