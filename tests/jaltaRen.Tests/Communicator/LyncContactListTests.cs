@@ -31,6 +31,10 @@ namespace jaltaRen.Tests.Communicator
             string lExe = Path.Combine(mFolder, "Lync");
             File.Copy("/bin/sleep", lExe);
             mLyncProcess = Process.Start(new ProcessStartInfo(lExe, "600") { UseShellExecute = false });
+            // the started process carries its name only once it has run the copied program: wait for that
+            var lClock = Stopwatch.StartNew();
+            while (Process.GetProcessesByName("Lync").Length == 0 && lClock.Elapsed < TimeSpan.FromSeconds(10))
+                System.Threading.Thread.Sleep(20);
 
             Signed(mClient.Self.Contact, "Agent", 3500);
             mAnn = Signed(mClient.ContactManager.GetContactByUri("sip:ann@example.local"), "Ann", 3500);
