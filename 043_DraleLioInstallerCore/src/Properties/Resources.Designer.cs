@@ -425,6 +425,18 @@ namespace DraleLio.Installer.Core.Properties {
             }
         }
         
+        public static string ElasticSearchIndexMaxResultWindowValue {
+            get {
+                return ResourceManager.GetString("ElasticSearchIndexMaxResultWindowValue", resourceCulture);
+            }
+        }
+        
+        public static string ElasticSearchScriptEngineGroovyInlineUpdateValue {
+            get {
+                return ResourceManager.GetString("ElasticSearchScriptEngineGroovyInlineUpdateValue", resourceCulture);
+            }
+        }
+        
         public static string ElasticsearchNotConnected {
             get {
                 return ResourceManager.GetString("ElasticsearchNotConnected", resourceCulture);

@@ -101,6 +101,51 @@ namespace DraleLio.Installer.Core.Properties
         [ApplicationScopedSetting, DefaultSettingValue("10000")]
         public int ElasticSearchServiceStartWaitTime => (int)this["ElasticSearchServiceStartWaitTime"];
 
+        // The older Elasticsearch tasks' settings (ConfigureElasticSearchTask, UpgradeElasticSearchTask). Each Set…
+        // script sets one key of {0}\config\elasticsearch.yml to {1}, by the one-line PowerShell edit of 060's
+        // ElasticsearchUtil.GenerateScript; the folder, repository and package names are those 060 uses.
+        [ApplicationScopedSetting, DefaultSettingValue("$values = (Get-Content \"{0}\\config\\elasticsearch.yml\"); $setting = $values | select-string \"^cluster\\.name:\"; if($setting) {{ $values = $values | ForEach-Object {{ $_ -replace \"^cluster\\.name:.+\" , \"cluster.name: {1}\" }} }} else {{ $values = $values + \"`ncluster.name: {1}\" }}; $values | Set-Content \"{0}\\config\\elasticsearch.yml\"")]
+        public string ElasticSearchSetClusterNameScript => (string)this["ElasticSearchSetClusterNameScript"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("$values = (Get-Content \"{0}\\config\\elasticsearch.yml\"); $setting = $values | select-string \"^path\\.repo:\"; if($setting) {{ $values = $values | ForEach-Object {{ $_ -replace \"^path\\.repo:.+\" , \"path.repo: {1}\" }} }} else {{ $values = $values + \"`npath.repo: {1}\" }}; $values | Set-Content \"{0}\\config\\elasticsearch.yml\"")]
+        public string ElasticSearchSetPathRepo => (string)this["ElasticSearchSetPathRepo"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("$values = (Get-Content \"{0}\\config\\elasticsearch.yml\"); $setting = $values | select-string \"^node\\.name:\"; if($setting) {{ $values = $values | ForEach-Object {{ $_ -replace \"^node\\.name:.+\" , \"node.name: {1}\" }} }} else {{ $values = $values + \"`nnode.name: {1}\" }}; $values | Set-Content \"{0}\\config\\elasticsearch.yml\"")]
+        public string ElasticSearchSetNodeNameScript => (string)this["ElasticSearchSetNodeNameScript"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("$values = (Get-Content \"{0}\\config\\elasticsearch.yml\"); $setting = $values | select-string \"^path\\.logs:\"; if($setting) {{ $values = $values | ForEach-Object {{ $_ -replace \"^path\\.logs:.+\" , \"path.logs: {1}\" }} }} else {{ $values = $values + \"`npath.logs: {1}\" }}; $values | Set-Content \"{0}\\config\\elasticsearch.yml\"")]
+        public string ElasticSearchSetPathToLogs => (string)this["ElasticSearchSetPathToLogs"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("$values = (Get-Content \"{0}\\config\\elasticsearch.yml\"); $setting = $values | select-string \"^path\\.data:\"; if($setting) {{ $values = $values | ForEach-Object {{ $_ -replace \"^path\\.data:.+\" , \"path.data: {1}\" }} }} else {{ $values = $values + \"`npath.data: {1}\" }}; $values | Set-Content \"{0}\\config\\elasticsearch.yml\"")]
+        public string ElasticSearchSetPathDataScript => (string)this["ElasticSearchSetPathDataScript"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("$values = (Get-Content \"{0}\\config\\elasticsearch.yml\"); $setting = $values | select-string \"^index\\.max_result_window:\"; if($setting) {{ $values = $values | ForEach-Object {{ $_ -replace \"^index\\.max_result_window:.+\" , \"index.max_result_window: {1}\" }} }} else {{ $values = $values + \"`nindex.max_result_window: {1}\" }}; $values | Set-Content \"{0}\\config\\elasticsearch.yml\"")]
+        public string ElasticSearchSetIndexMaxResultWindowScript => (string)this["ElasticSearchSetIndexMaxResultWindowScript"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("$values = (Get-Content \"{0}\\config\\elasticsearch.yml\"); $setting = $values | select-string \"^script\\.engine\\.groovy\\.inline\\.update:\"; if($setting) {{ $values = $values | ForEach-Object {{ $_ -replace \"^script\\.engine\\.groovy\\.inline\\.update:.+\" , \"script.engine.groovy.inline.update: {1}\" }} }} else {{ $values = $values + \"`nscript.engine.groovy.inline.update: {1}\" }}; $values | Set-Content \"{0}\\config\\elasticsearch.yml\"")]
+        public string ElasticSearchSetScriptEngineGroovyInlineUpdateScript => (string)this["ElasticSearchSetScriptEngineGroovyInlineUpdateScript"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("& \"{0}\\bin\\plugin.bat\" install \"file:///{1}\"")]
+        public string ElasticSearchInstallHeadPluginScript => (string)this["ElasticSearchInstallHeadPluginScript"];
+
+        [ApplicationScopedSetting, DefaultSettingValue(@"%programdata%\chocolatey\lib\elasticsearch\tools\elasticsearch-2.4.1\bin\")]
+        public string ElasticSearchPath => (string)this["ElasticSearchPath"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("ContainsChocolateyPackage")]
+        public string ContainsChocoPackageKeyWord => (string)this["ContainsChocoPackageKeyWord"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("elasticsearch 1.4.1")]
+        public string ElasticSearchSearchKeyword => (string)this["ElasticSearchSearchKeyword"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("elasticsearch 2.4.1")]
+        public string ElasticSearch2SearchKeyword => (string)this["ElasticSearch2SearchKeyword"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("global-*.st")]
+        public string ElasticSearchStateFileSearchPattern => (string)this["ElasticSearchStateFileSearchPattern"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("elastic_index_full_snapshot")]
+        public string ElasticSearchMainRepository => (string)this["ElasticSearchMainRepository"];
+
         [ApplicationScopedSetting, DefaultSettingValue(ListStart + "<string>master</string><string>model</string><string>msdb</string><string>tempdb</string>" + ListEnd)]
         public StringCollection DefaultSystemDatabases => (StringCollection)this["DefaultSystemDatabases"];
 
