@@ -226,7 +226,7 @@ namespace jaltaRen.MCCWA.Controllers
             {
                 var agentEmployee = Employee.GetByID(agentEmployeeID);
                 if (agentEmployee != null)
-                    cultureString = Utility.getLanguageCodeForID(agentEmployee.Language);
+                    cultureString = jaltaRen.Lookup.Utility.getLanguageCodeForID(agentEmployee.Language);
                 else
                 {
                     Logger.Log(this, Level.Warn, "Unable to find employee with GUID {0} to set language culture", agentEmployeeID);
