@@ -16,7 +16,6 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Models;
-using jaltaRen.MCC.Server.Common.Security;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common.Models;
 using MessageConversation = jaltaRen.MCC.Server.Common.MessageConversation;

@@ -24,6 +24,7 @@ using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common;
 using jaltaRen.Storage.Common.Models;
 using Rebex.Mime.Headers;
+using MailAddress = Rebex.Mime.Headers.MailAddress;
 
 namespace jaltaRen.MCCWA.Models
 {

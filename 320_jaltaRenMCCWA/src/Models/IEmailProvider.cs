@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using System.IO;
-using Elderix.MCC.Routing;
 using jaltaRen.Application.Data;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
-using jaltaRen.Framework.ContactCenterManagement.Models.NonQueued;
 using jaltaRen.Lookup;
 using jaltaRen.MCC.Server.Common;
 using jaltaRen.MCC.Server.Common.Models;
