@@ -157,7 +157,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
         {
             string itemName = String.Empty;
 
-            WorkflowEntity workflowEntity = LookUpManager.SubroutineAll[m_workflowID];
+            IWorkflowEntity workflowEntity = LookUpManager.SubroutineAll[m_workflowID];
             if (workflowEntity != null)
             {
                 itemName = workflowEntity.Name;
@@ -507,7 +507,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
         protected void OnOpenSubroutine(object sender, System.EventArgs e)
         {
             ActivitySubroutine activity = this.Activity as ActivitySubroutine;
-            EventBroker.EventBroker.Execute("event://EventBrokerTests/OpenSubroutine", sender, new jaltaRen.Framework.Common.EventBroker.GlobalEventEventArgs(activity.SubroutineID));
+            jaltaRen.Framework.Common.EventBroker.EventBroker.Execute("event://EventBrokerTests/OpenSubroutine", sender, new jaltaRen.Framework.Common.EventBroker.GlobalEventEventArgs(activity.SubroutineID));
         }
 
         protected void OnAssignSubroutine(object sender, System.EventArgs e)
@@ -524,7 +524,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
         {
             jaltaRen.Framework.Common.EventBroker.GlobalEventEventArgs args = new jaltaRen.Framework.Common.EventBroker.GlobalEventEventArgs();
             args.Data = (this.Activity as ActivitySubroutine).SubroutineID;
-            EventBroker.EventBroker.Execute("event://EventBrokerTests/SelectSubroutine", null, args);
+            jaltaRen.Framework.Common.EventBroker.EventBroker.Execute("event://EventBrokerTests/SelectSubroutine", null, args);
             if (args.Data != null)
             {
                 (this.Activity as ActivitySubroutine).PropertyDescriptorCollection["SubroutineID"].SetValue(this.Activity, (args.Data as IEntity).ID);

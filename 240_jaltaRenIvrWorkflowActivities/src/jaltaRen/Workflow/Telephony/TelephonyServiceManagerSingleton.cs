@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using jaltaRen.IQInterfaces;
 using jaltaRen.Ivr.Common;
@@ -13,6 +14,8 @@ namespace jaltaRen.Workflow.Telephony
         private static readonly TelephonyServiceManagerSingleton s_instance = new TelephonyServiceManagerSingleton();
 
         private readonly Dictionary<IDeviceID, ICommandProcessor> m_ports = new Dictionary<IDeviceID, ICommandProcessor>();
+
+        private readonly Dictionary<IDeviceID, Guid> m_workflows = new Dictionary<IDeviceID, Guid>();
 
         private TelephonyServiceManagerSingleton()
         {
@@ -55,6 +58,40 @@ namespace jaltaRen.Workflow.Telephony
         /// <summary>
         /// The port's answer; null when no port of the request's device is registered.
         /// </summary>
+        /// <summary>
+        /// Makes the workflow instance the one that the device's line events go to (a subroutine
+        /// while it runs, then its caller again).
+        /// </summary>
+        public void RegisterWorkflow(IDeviceID deviceId, Guid workflowInstanceId)
+        {
+            if (deviceId == null)
+            {
+                return;
+            }
+
+            lock (m_workflows)
+            {
+                m_workflows[deviceId] = workflowInstanceId;
+            }
+        }
+
+        /// <summary>
+        /// The workflow instance that the device's line events go to; Guid.Empty when none is
+        /// registered.
+        /// </summary>
+        public Guid GetWorkflowInstanceId(IDeviceID deviceId)
+        {
+            Guid instanceId = Guid.Empty;
+            lock (m_workflows)
+            {
+                if (deviceId != null)
+                {
+                    m_workflows.TryGetValue(deviceId, out instanceId);
+                }
+            }
+            return instanceId;
+        }
+
         public TelephonyResponse ExecuteCommand(TelephonyRequest request)
         {
             ICommandProcessor port;

@@ -12,7 +12,7 @@ namespace jaltaRen.Ivr.Workflow.Telephony
     /// while it runs. The line itself (ID, Start, Stop, ExecuteCommand) is the IVR host's port
     /// driver, which is not in this tree.
     /// </summary>
-    public abstract class WFPortBase : Port
+    public abstract class WFPortBase : Port, jaltaRen.Workflow.Caching.IWorkflowCacheConsumer
     {
         private readonly Stack<Guid> m_instances = new Stack<Guid>();
 

@@ -17,6 +17,15 @@ namespace jaltaRen.Workflow.Telephony.Activities
             m_stateMachine = stateMachine;
         }
 
+        /// <summary>
+        /// The state machine that the handler runs (a goto that resets the repeat count resets
+        /// its attempts).
+        /// </summary>
+        public ActivityStateMachine StateMachine
+        {
+            get { return m_stateMachine; }
+        }
+
         public override bool PerformTask(IActivityAsync activity, ActivityExecutionContext context)
         {
             m_stateMachine.Start(context);

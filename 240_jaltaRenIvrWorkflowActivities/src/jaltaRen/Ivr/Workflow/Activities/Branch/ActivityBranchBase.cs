@@ -10,7 +10,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Branch
     /// children then run in sequence. A branch that sets ReExecuteParent while it runs asks its
     /// decision to run again with ReExecuteActivity (a loop over rows, a repeated menu).
     /// </summary>
-    public class ActivityBranchBase : SequenceActivity
+    public class ActivityBranchBase : SequenceActivity, IActivityEventListener<ActivityExecutionStatusChangedEventArgs>
     {
         private Guid m_id = Guid.NewGuid();
         private string m_friendlyName;
@@ -96,6 +96,30 @@ namespace jaltaRen.Ivr.Workflow.Activities.Branch
         public virtual bool Evaluate(ActivityExecutionContext executionContext)
         {
             return m_condition == null || m_condition.Evaluate(this, executionContext);
+        }
+
+        /// <summary>
+        /// Runs the branch's steps one after another, as the sequence does, but stops after the
+        /// step that asked for a goto (ReExecuteParent), so the decision that holds the branch
+        /// goes on at the goto's step.
+        /// </summary>
+        void IActivityEventListener<ActivityExecutionStatusChangedEventArgs>.OnEvent(object sender, ActivityExecutionStatusChangedEventArgs e)
+        {
+            ActivityExecutionContext executionContext = (ActivityExecutionContext)sender;
+            e.Activity.UnregisterForStatusChange(Activity.ClosedEvent, this);
+
+            if (ExecutionStatus == ActivityExecutionStatus.Executing)
+            {
+                int next = EnabledActivities.IndexOf(e.Activity) + 1;
+                if (!m_reExecuteParent && next > 0 && next < EnabledActivities.Count)
+                {
+                    EnabledActivities[next].RegisterForStatusChange(Activity.ClosedEvent, this);
+                    executionContext.ExecuteActivity(EnabledActivities[next]);
+                    return;
+                }
+                OnSequenceComplete(executionContext);
+            }
+            executionContext.CloseActivity();
         }
     }
 }

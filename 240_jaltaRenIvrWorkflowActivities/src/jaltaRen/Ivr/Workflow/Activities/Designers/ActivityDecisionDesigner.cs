@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel.Design;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Workflow.ComponentModel;
@@ -38,6 +40,14 @@ namespace jaltaRen.Ivr.Workflow.Activities.Designers
         public virtual bool CanShowEditSubMenu
         {
             get { return true; }
+        }
+
+        /// <summary>
+        /// The click of a verb whose entries are SubMenuVerbs: shows them to choose from.
+        /// </summary>
+        protected void OnGeneralClick(object sender, EventArgs e)
+        {
+            ActivityDesignerHelper.ShowSubMenu(sender as DesignerVerb);
         }
 
         protected void SetImage(Image image)

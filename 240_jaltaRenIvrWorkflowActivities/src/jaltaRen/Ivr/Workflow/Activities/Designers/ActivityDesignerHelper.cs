@@ -108,6 +108,35 @@ namespace jaltaRen.Ivr.Workflow.Activities.Designers
             }
         }
 
+        /// <summary>
+        /// Shows a verb's submenu entries (its SubMenuVerbs) as a context menu at the mouse; the
+        /// entry chosen sets its value as its own click does.
+        /// </summary>
+        public static void ShowSubMenu(DesignerVerb verb)
+        {
+            if (verb == null)
+            {
+                return;
+            }
+
+            ContextMenuStrip menu = new ContextMenuStrip();
+            foreach (object entry in verb.Properties.Values)
+            {
+                SubMenuVerb subMenu = entry as SubMenuVerb;
+                if (subMenu != null)
+                {
+                    ToolStripMenuItem item = new ToolStripMenuItem(subMenu.Text) { Checked = subMenu.CheckedItem };
+                    item.Click += delegate { subMenu.Invoke(); };
+                    menu.Items.Add(item);
+                }
+            }
+
+            if (menu.Items.Count > 0)
+            {
+                menu.Show(Cursor.Position);
+            }
+        }
+
         public static void HidePropertiesInDesigner(IEnumerable<string> names, IDictionary properties, Type designerType)
         {
             foreach (string name in names)

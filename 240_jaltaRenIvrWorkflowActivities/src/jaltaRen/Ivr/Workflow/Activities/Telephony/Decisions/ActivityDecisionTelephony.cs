@@ -189,7 +189,26 @@ namespace jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions
             if (ExecutionStatus == ActivityExecutionStatus.Executing && closed != null && closed.ReExecuteParent
                 && e.ExecutionResult == ActivityExecutionResult.Succeeded)
             {
-                Activity next = closed.ReExecuteActivity == null ? null : GetActivityByName(closed.ReExecuteActivity.QualifiedName, true);
+                Activity target = closed.ReExecuteActivity;
+                if (target != null && target.QualifiedName == QualifiedName)
+                {
+                    // A goto to this decision: it runs again from the start.
+                    if (Execute(executionContext) == ActivityExecutionStatus.Closed)
+                    {
+                        executionContext.CloseActivity();
+                    }
+                    return;
+                }
+
+                if (target != null && !(target is ActivityBranchBase))
+                {
+                    // A goto to a step outside this decision: the step that holds it goes on.
+                    ActivityHelper.SetGotoActivity(this, target);
+                    executionContext.CloseActivity();
+                    return;
+                }
+
+                Activity next = target == null ? null : GetActivityByName(target.QualifiedName, true);
                 if (next == null)
                 {
                     next = EvaluateConditions(executionContext);
