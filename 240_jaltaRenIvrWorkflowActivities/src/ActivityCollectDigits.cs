@@ -32,7 +32,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
     /// Activity Collect Digits
     /// </summary>
     [Designer(typeof(ActivityCollectDigitsDesigner))]
-    [WorkflowSupported(EnterpriseVWMLicense.Corteva, IntelligentQueue.WorkflowType.Telephony, IntelligentQueue.WorkflowType.Branch, IntelligentQueue.WorkflowType.Plugin)]
+    [WorkflowSupported(EnterpriseVWMLicense.Corteva, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.Telephony, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.Branch, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType.Plugin)]
     [ToolboxItem(typeof(ActivityCollectDigitsToolboxItem))]
     [ActivityValidator(typeof(ActivityCollectDigitsValidator))]
     [ToolboxBitmap(typeof(ActivityCollectDigits), "Resources.CollectDigits32x32.png")]

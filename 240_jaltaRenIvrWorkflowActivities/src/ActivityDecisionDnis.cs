@@ -4,7 +4,6 @@ using System.Workflow.ComponentModel.Serialization;
 using System.Workflow.ComponentModel;
 using System.Workflow.ComponentModel.Compiler;
 using System.Workflow.ComponentModel.Design;
-using System.Workflow.ComponentModel.Expression;
 using System.Workflow.Activities;
 using jaltaRen.Ivr.Workflow.Activities.Telephony;
 using System.ComponentModel;
@@ -60,13 +59,13 @@ namespace jaltaRen.Ivr.Workflow.Activities
         {
             ActivityDecisionDnis activity = new ActivityDecisionDnis()
             {
-                FriendlyName = Ivr.Workflow.Properties.Resource.nameDnis,
-                Description = Ivr.Workflow.Properties.Resource.DnisDescription,
+                FriendlyName = Ivr.Workflow.Activities.Properties.Resource.nameDnis,
+                Description = Ivr.Workflow.Activities.Properties.Resource.DnisDescription,
             };
 
             // New instances start with a NoMatch fault branch, so the case where no pattern
             // matches has a path by default.
-            activity.Activities.Add(new ActivityBranchFaultBase(Ivr.Workflow.Properties.Resource.NoMatch, Ivr.Workflow.Properties.Resource.NoMatch, Ivr.Workflow.Properties.Resource.NoMatchDescription));
+            activity.Activities.Add(new ActivityBranchFaultBase(Ivr.Workflow.Activities.Properties.Resource.NoMatch, Ivr.Workflow.Activities.Properties.Resource.NoMatch, Ivr.Workflow.Activities.Properties.Resource.NoMatchDescription));
             return new IComponent[] { activity };
         }
     }

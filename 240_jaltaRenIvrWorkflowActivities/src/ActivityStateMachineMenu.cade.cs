@@ -128,8 +128,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
                     switch (mediaResponse.MediaRequest)
                     {
-                        case eMediaEvent.PlayFilename:
-                        case eMediaEvent.PlayFileList:
+                        case eMediaEvent.PlaybackComplete:
                             // Playback only counts as complete when barge-in is on or the greeting
                             // at the root has finished, and this is what lets digits through
                             // later.

@@ -69,7 +69,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
             WFPromptHelper.Stop(Guid.Empty, executionContext);
 
             // Check for out of attempts condition..
-            if (m_attempts.IsMaxAttemptsBeenReached())
+            if (m_attempts.IsMaxAttemptsReached())
             {
                 Logger.Log(Level.Info, TelephonyActivityHelper.GetLoggingToken(executionContext), string.Format("{0} - Max Attempts Reached ({1}). Failing...", executionContext.Activity, m_attempts.MaxAttempts));
 

@@ -333,7 +333,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                     {
                         // A failed line stops playback and replays from the start; the state is
                         // not left.
-                        case eLineState.Failed:
+                        case eLineState.ERROR:
                             {
                                 WFPromptHelper.Stop(Guid.NewGuid(), executionContext);
                                 this.Execute(executionContext);
@@ -482,7 +482,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
             switch (mediaResponse.MediaRequest)
             {
-                case eMediaEvent.MEDIA_PLAY_COMPLETE:
+                case eMediaEvent.PlaybackComplete:
                     {
                         Logger.Log(Level.DEBUG, TelephonyActivityHelper.GetLoggingToken(context), string.Format("{0} - Wave Playback Completed. [{1}]", this, mediaResponse.MediaRequest.ToString()));
                         // Error is treated like completion so the caller still leaves through the
@@ -492,7 +492,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                     }
                     break;
 
-                case eMediaEvent.MEDIA_PLAY_ERROR:
+                case eMediaEvent.PlaybackError:
                     {
                         Logger.Log(Level.WARN, TelephonyActivityHelper.GetLoggingToken(context), string.Format("{0} - Wave Playback Error. [{1}]", this, mediaResponse.MediaRequest.ToString()));
                         RegisterForTimeoutEvent(context);

@@ -26,6 +26,7 @@ namespace jaltaRen.Ivr.Common
         [StringValue("9")]    NINE = 9,
         [StringValue("*")]    STAR = 10,
         [StringValue("#")]    POUND = 11,
+        DigitNo = 12,
     }
 
     /// <summary>
@@ -46,6 +47,7 @@ namespace jaltaRen.Ivr.Common
         [StringValue("9")]    NINE = 9,
         [StringValue("*")]    STAR = 10,
         [StringValue("#")]    POUND = 11,
+        DigitNo = 12,
     }
 
 }

@@ -1,12 +1,10 @@
 using System.Workflow.Activities;
 using System.Workflow.ComponentModel;
 using System.Windows.Forms;
-using jaltaRen.Ivr.Workflow.Activities.Base;
 using jaltaRen.Ivr.Common.Messages;
 using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
-using jaltaRen.ControlLibrary.Windows.Winform.Common;
 using jaltaRen.Ivr.Common.Performance;
 using jaltaRen.Ivr.Workflow.Activities;
 using jaltaRen.Ivr.Workflow.Activities.Branch;

@@ -25,6 +25,11 @@ namespace jaltaRen.Workflow.Telephony.Activities
 
         public ActivityStateMachine StateMachine { get; private set; }
 
+        /// <summary>
+        /// How long (ms) the state waits before its timeout child; 0 for no wait.
+        /// </summary>
+        public int Timeout { get; set; }
+
         public abstract string StateIdentifier { get; }
 
         /// <summary>

@@ -28,6 +28,14 @@ namespace jaltaRen.Workflow.Telephony.Activities
             return CurrentAttempt >= MaxAttempts;
         }
 
+        /// <summary>
+        /// Counts one more attempt (a timeout or an invalid entry).
+        /// </summary>
+        public void IncrementAttempt()
+        {
+            CurrentAttempt++;
+        }
+
         public void ResetAttempts()
         {
             CurrentAttempt = 0;

@@ -35,8 +35,6 @@ namespace jaltaRen.Workflow.Telephony.Activities
 
         public IDeviceID DeviceID { get; protected set; }
 
-        public int Timeout { get; set; }
-
         public DateTime StartTime { get; set; }
 
         public string MessageQueueName
@@ -52,6 +50,25 @@ namespace jaltaRen.Workflow.Telephony.Activities
         protected void UnregisterForTimeoutEvent(ActivityExecutionContext executionContext)
         {
             executionContext.GetService<ActivityTimeoutService>().Unregister(executionContext, this);
+        }
+
+        /// <summary>
+        /// Starts the state's wait again, timeout ms from now; the state keeps that Timeout until
+        /// it is set again (the machines put back the first state's own on Reset).
+        /// </summary>
+        protected void ResetTimeout(ActivityExecutionContext executionContext, int timeout)
+        {
+            UnregisterForTimeoutEvent(executionContext);
+            Timeout = timeout;
+            RegisterForTimeoutEvent(executionContext);
+        }
+
+        /// <summary>
+        /// Starts the state's wait again, for its Timeout.
+        /// </summary>
+        protected void ResetTimeout(ActivityExecutionContext executionContext)
+        {
+            ResetTimeout(executionContext, Timeout);
         }
 
         /// <summary>

@@ -1,0 +1,38 @@
+using System.ComponentModel;
+
+namespace jaltaRen.Ivr.Workflow.Activities.Telephony.Branch
+{
+    /// <summary>
+    /// A branch of a digit-pattern decision or a menu: runs when its ConditionDigitPattern
+    /// matches the number or digits that the decision holds. IsReportable reports the choice;
+    /// MaskBranchResult hides the digits in what is reported.
+    /// </summary>
+    public class ActivityBranchPatterns : ActivityBranchTelephony
+    {
+        private bool m_isReportable;
+        private bool m_maskBranchResult;
+
+        public ActivityBranchPatterns()
+        {
+        }
+
+        public ActivityBranchPatterns(string type, string name, string description)
+            : base(type, name, description)
+        {
+        }
+
+        [DefaultValue(false)]
+        public bool IsReportable
+        {
+            get { return m_isReportable; }
+            set { m_isReportable = value; }
+        }
+
+        [DefaultValue(false)]
+        public bool MaskBranchResult
+        {
+            get { return m_maskBranchResult; }
+            set { m_maskBranchResult = value; }
+        }
+    }
+}
