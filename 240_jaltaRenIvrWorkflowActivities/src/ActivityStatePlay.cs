@@ -450,7 +450,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
                         if (matchingCollectionCode != null && matchingCollectionCode.MaskBranchResult)
                         {
-                            digits = ReportingProvider.MaskCharacters;
+                            digits = global::Elderix.Routing.Common.Reporting.ReportingProvider.MaskCharacters;
                         }
 
                         Logger.Log(Level.WARN, TelephonyActivityHelper.GetLoggingToken(executionContext),

@@ -92,7 +92,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                         Boolean evaluation = (variable != null && variable.Data != null);
                         // When the branch asks for masking, the logged data is replaced by the
                         // mask characters so the caller's input does not reach the logs.
-                        Object data = (activity is ActivityBranchSuccessReportableBase && (activity as ActivityBranchSuccessReportableBase).MaskBranchResult) ? ReportingProvider.MaskCharacters : (variable != null ? variable.Data : null);
+                        Object data = (activity is ActivityBranchSuccessReportableBase && (activity as ActivityBranchSuccessReportableBase).MaskBranchResult) ? global::Elderix.Routing.Common.Reporting.ReportingProvider.MaskCharacters : (variable != null ? variable.Data : null);
                         Logger.Log(Level.Debug, token, cLogEvaluateCustomVariable, parent, variable != null ? variable.Name : "null", variable != null && data != null ? data.ToString() : "null");
 
                         // In any-variable mode the first collected variable ends the loop with

@@ -78,6 +78,19 @@ namespace jaltaRen.Ivr.Workflow
         eResultCannotReachDestination,
         eResultGeneralError,
         eResultLineError,
-        eResultTimeOut
+        eResultTimeOut,
+        // the keyed digit a state's child is kept under (EnumsActivities), in eDigit's order
+        DTMF_0,
+        DTMF_1,
+        DTMF_2,
+        DTMF_3,
+        DTMF_4,
+        DTMF_5,
+        DTMF_6,
+        DTMF_7,
+        DTMF_8,
+        DTMF_9,
+        DTMF_STAR,
+        DTMF_POUND
     }
 }

@@ -26,7 +26,6 @@ namespace jaltaRen.Ivr.Common
         [StringValue("9")]    NINE = 9,
         [StringValue("*")]    STAR = 10,
         [StringValue("#")]    POUND = 11,
-        DigitNo = 12,
     }
 
     /// <summary>

@@ -44,6 +44,11 @@ namespace Elderix.Routing.Common.Reporting
     /// </summary>
     public class ReportingProvider : IReportingProvider, IDisposable
     {
+        /// <summary>
+        /// What a masked branch result (digits the caller keyed in) is reported and logged as.
+        /// </summary>
+        public const string MaskCharacters = "********";
+
         #region Member Variables
 
         private bool mRegisteredToMSMQ;
@@ -174,7 +179,7 @@ namespace Elderix.Routing.Common.Reporting
                     GlobalContactID = globalContactId,
                     BranchSystemName = branchSystemName,
                     BranchFriendlyName = branchFriendlyName.Length > 100 ? branchFriendlyName.Substring(0, 100) : branchFriendlyName,
-                    BranchResult = maskDigitResult ? "********" : digitsPressed,
+                    BranchResult = maskDigitResult ? MaskCharacters : digitsPressed,
                     SubroutineName = mediaRecord.GetVariableData<string>(SystemVariableConstants.SubroutineName),
                     IsTerminatedByWorkflow = true,
                     IsDirty = true,

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Workflow.ComponentModel;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Framework.Common.Logging;
@@ -35,6 +36,66 @@ namespace jaltaRen.Workflow.Telephony
         /// <summary>
         /// The name a prompt is stored under: the routing's prompt recorder gives it.
         /// </summary>
+        /// <summary>
+        /// Asks the call's port to play the prompts, each by its stored name, then the beep when
+        /// appendBeep; true when the port took a request (its completion comes as a media event).
+        /// Empty ids and prompts that can't be read are left out.
+        /// </summary>
+        public static bool Play(ActivityExecutionContext context, bool appendBeep, Guid[] promptIds)
+        {
+            bool started = false;
+            foreach (Guid promptId in promptIds)
+            {
+                Prompt prompt = promptId == Guid.Empty ? null : Load(promptId, context);
+                if (prompt != null)
+                {
+                    started |= SendMediaCommand(Guid.NewGuid(), context, eMediaCommand.PLAY, FormatPromptName(prompt.ID, prompt.Name), 0);
+                }
+            }
+            return PlayBeep(context, appendBeep, started);
+        }
+
+        /// <summary>
+        /// As Play by ids; a Preset prompt's id is a call variable's, whose value is the id of the
+        /// prompt to play.
+        /// </summary>
+        public static bool Play(ActivityExecutionContext context, bool appendBeep, PromptTypes promptType, Guid[] promptIds)
+        {
+            if (promptType != PromptTypes.Preset)
+            {
+                return Play(context, appendBeep, promptIds);
+            }
+
+            CallRecord callRecord = TelephonyActivityHelper.GetCallRecord(context);
+            List<Guid> ids = new List<Guid>();
+            foreach (Guid variableId in promptIds)
+            {
+                ICallVariable variable = callRecord == null ? null : callRecord.GetVariable(variableId);
+                if (variable != null && variable.Data is Guid)
+                {
+                    ids.Add((Guid)variable.Data);
+                }
+            }
+            return Play(context, appendBeep, ids.ToArray());
+        }
+
+        /// <summary>
+        /// Asks the call's port to play the sound file, then the beep when appendBeep.
+        /// </summary>
+        public static bool Play(ActivityExecutionContext context, bool appendBeep, string fileName)
+        {
+            return PlayBeep(context, appendBeep, SendMediaCommand(Guid.NewGuid(), context, eMediaCommand.PLAY, fileName, 0));
+        }
+
+        private static bool PlayBeep(ActivityExecutionContext context, bool appendBeep, bool started)
+        {
+            if (appendBeep && started)
+            {
+                SendMediaCommand(Guid.NewGuid(), context, eMediaCommand.PLAY, PromptConstants.cFilenameBeep, 0);
+            }
+            return started;
+        }
+
         public static string FormatPromptName(Guid identifier, string name)
         {
             return PromptRecorder.FormatPromptName(identifier, name, null);
@@ -56,16 +117,16 @@ namespace jaltaRen.Workflow.Telephony
             }
         }
 
-        private static void SendMediaCommand(Guid commandId, ActivityExecutionContext context, eMediaCommand command, string promptName, int delay)
+        private static bool SendMediaCommand(Guid commandId, ActivityExecutionContext context, eMediaCommand command, string promptName, int delay)
         {
             IPort port = TelephonyActivityHelper.GetPort<IPort>(context);
             if (port == null)
             {
-                return;
+                return false;
             }
 
             TelephonyRequestMediaControl request = new TelephonyRequestMediaControl(commandId, port.DeviceID, command) { PromptName = promptName, DelayPre = delay };
-            TelephonyServiceManagerSingleton.Instance.ExecuteCommand(request);
+            return TelephonyServiceManagerSingleton.Instance.ExecuteCommand(request) != null;
         }
     }
 }

@@ -67,6 +67,30 @@ namespace jaltaRen.Workflow.Telephony.Activities
             return m_children.TryGetValue(returnCode, out child) ? child : null;
         }
 
+        /// <summary>
+        /// Whether a child is kept under the return code.
+        /// </summary>
+        protected bool IsChildProgrammed(eActivityReturns returnCode)
+        {
+            return m_children.ContainsKey(returnCode);
+        }
+
+        /// <summary>
+        /// The child kept for the keyed digit; null when none is.
+        /// </summary>
+        protected ActivityStateBase GetDigitChild(jaltaRen.Ivr.Common.eDigit digit)
+        {
+            return GetChild(EnumsActivities.ConvertDigitToReturnCode(digit));
+        }
+
+        /// <summary>
+        /// Makes child the next state for every keyed digit.
+        /// </summary>
+        public void SetAllDigitChild(ActivityStateBase child)
+        {
+            SetChild(child, EnumsActivities.DigitReturnCodes);
+        }
+
         public ActivityStateBase GetFailureChild()
         {
             return GetChild(eActivityReturns.Failure);
