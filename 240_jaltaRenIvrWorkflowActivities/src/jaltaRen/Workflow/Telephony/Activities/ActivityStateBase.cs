@@ -25,6 +25,11 @@ namespace jaltaRen.Workflow.Telephony.Activities
 
         public ActivityStateMachine StateMachine { get; private set; }
 
+        /// <summary>
+        /// How long (ms) the state waits before its timeout child; 0 for no wait.
+        /// </summary>
+        public int Timeout { get; set; }
+
         public abstract string StateIdentifier { get; }
 
         /// <summary>
@@ -60,6 +65,30 @@ namespace jaltaRen.Workflow.Telephony.Activities
         {
             ActivityStateBase child;
             return m_children.TryGetValue(returnCode, out child) ? child : null;
+        }
+
+        /// <summary>
+        /// Whether a child is kept under the return code.
+        /// </summary>
+        protected bool IsChildProgrammed(eActivityReturns returnCode)
+        {
+            return m_children.ContainsKey(returnCode);
+        }
+
+        /// <summary>
+        /// The child kept for the keyed digit; null when none is.
+        /// </summary>
+        protected ActivityStateBase GetDigitChild(jaltaRen.Ivr.Common.eDigit digit)
+        {
+            return GetChild(EnumsActivities.ConvertDigitToReturnCode(digit));
+        }
+
+        /// <summary>
+        /// Makes child the next state for every keyed digit.
+        /// </summary>
+        public void SetAllDigitChild(ActivityStateBase child)
+        {
+            SetChild(child, EnumsActivities.DigitReturnCodes);
         }
 
         public ActivityStateBase GetFailureChild()
