@@ -77,8 +77,8 @@ namespace Ignite.Extensibility.UI.Controls
 
                 if (!string.IsNullOrEmpty(value))
                 {
-                    // The converted XAML is read as ASCII bytes, so any non-ASCII characters in it
-                    // are not carried through.
+                    // The converted XAML is read as ASCII bytes; the converter writes any non-ASCII
+                    // character as a character reference, so it is carried through.
                     using (MemoryStream stream = new MemoryStream(Encoding.ASCII.GetBytes(value)))
                     {
                         ParserContext context = new ParserContext();
