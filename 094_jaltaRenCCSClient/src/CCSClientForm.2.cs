@@ -235,7 +235,7 @@ namespace jaltaRen.CCS.Client
 
         private void CCSClientForm_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            HelpDialog help = new HelpDialog("http{0}://{1}/ZENVAFENWeb/webforms/help/securityfreehelp.aspx?Culture={1}")
+            HelpDialog help = new HelpDialog(FormatUri("http{0}://{1}/ZENVAFENWeb/webforms/help/securityfreehelp.aspx?Culture={2}").AbsoluteUri)
             {
                 JaltarenProductLogo = this.Icon.ToBitmap(),
                 JaltarenProductName = Strings.StringWFSClient
@@ -313,7 +313,7 @@ namespace jaltaRen.CCS.Client
 
         private void timebarView_ContextMenuInsertModeSelected(InsertMode insertMode, InsertType insertType)
         {
-            if (insertMode == InsertMode.NoInserts)
+            if (insertMode == InsertMode.None)
             {
                 forceSelectMode();
             }
@@ -331,7 +331,7 @@ namespace jaltaRen.CCS.Client
                     }
                 }
 
-                if (insertMode == InsertMode.InsertDropMode)
+                if (insertMode == InsertMode.DropInsert)
                 {
                     dropInsertToolStripButton.Checked = true;
                     dropInsertToolStripButton_Click(this, null);
@@ -462,8 +462,8 @@ namespace jaltaRen.CCS.Client
 
                             // If not a bidable shift then there is no option for locking.
                             if ((timeEvent is ShiftTimeEvent) &&
-                                ((((ShiftTimeEvent)timeEvent).BidStatus != ShiftTimeEvent.BidStatusValue.NoBid) &&
-                                (((ShiftTimeEvent)timeEvent).BidStatus != ShiftTimeEvent.BidStatusValue.Pending)))
+                                ((((ShiftTimeEvent)timeEvent).BidStatus != (short)BidStatus.None) &&
+                                (((ShiftTimeEvent)timeEvent).BidStatus != (short)BidStatus.Pending)))
                             {
                                 //prevent toggle events to fire
                                 lockToolStripButton.Enabled = false;
@@ -603,7 +603,7 @@ namespace jaltaRen.CCS.Client
             RecurringDialog dialog = new RecurringDialog(primaryTimeEventID, recurrenceChoice);
 
             // Log them together, so the use sees the edit as a recurrence.
-            SchedulingData.Instance.BeginServerUpdate(DataUpdateType.Indefinite);
+            ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.Reccurrence);
             if (dialog.ShowDialog() != DialogResult.OK)
             {
                 ServerUpdateManager.CancelServerUpdate(false);
@@ -772,8 +772,8 @@ namespace jaltaRen.CCS.Client
                 if (timeEvent is PrimaryTimeEvent)
                 {
                     if ((timeEvent is ShiftTimeEvent) &&
-                        (((ShiftTimeEvent)timeEvent).BidStatus != ShiftTimeEvent.BidStatusValue.NoBid &&
-                        ((ShiftTimeEvent)timeEvent).BidStatus != ShiftTimeEvent.BidStatusValue.Pending))
+                        (((ShiftTimeEvent)timeEvent).BidStatus != (short)BidStatus.None &&
+                        ((ShiftTimeEvent)timeEvent).BidStatus != (short)BidStatus.Pending))
                     {
                         //prevent toggle events to fire
                         lockToolStripButton.Enabled = false;
@@ -804,7 +804,7 @@ namespace jaltaRen.CCS.Client
             }
 
             // Selecting from the grid ends any insert mode by switching back to select mode.
-            if (timebarView.InsertMode != InsertMode.NoInserts)
+            if (timebarView.InsertMode != InsertMode.None)
             {
                 selectToolStripButton.Checked = true;
                 selectToolStripButton_Click(this, EventArgs.Empty);

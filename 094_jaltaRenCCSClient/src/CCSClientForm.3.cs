@@ -226,7 +226,7 @@ namespace jaltaRen.CCS.Client
                 {
                     e.Value = newValue;
                     // The update is started here but not sent in this method.
-                    SchedulingData.Instance.BeginServerUpdate(DataUpdateType.UpdateEventTime);
+                    ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
                     if (eventType == EventType.Break)
                     {
                         EmbeddedTimeEvent embEvent = gridView.GetRow(gridView.FocusedRowHandle) as EmbeddedTimeEvent;
@@ -294,7 +294,7 @@ namespace jaltaRen.CCS.Client
                 {
                     PrimaryTimeEvent primaryTimeEvent = timeEvent as PrimaryTimeEvent;
                     if (primaryTimeEvent != null &&
-                        (primaryTimeEvent.EventType == EventType.Available ||
+                        (primaryTimeEvent.EventType == EventType.AvailableEvent ||
                          primaryTimeEvent.EventType == EventType.Back))
                     {
                         MessageBox.Show(Strings.MessageCannotEditInactive,
@@ -344,7 +344,7 @@ namespace jaltaRen.CCS.Client
                         // This flag suppresses the notes-changed handler while the note is set
                         // directly, so the update is sent once.
                         m_ignoreNotesChanged = true;
-                        SchedulingData.Instance.BeginServerUpdate(DataUpdateType.UpdateEventNotes);
+                        ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
                         focusedEvent.Notes = editor.EditedNote;
                         ServerUpdateManager.SendServerUpdate(false);
                         m_ignoreNotesChanged = false;
@@ -681,7 +681,7 @@ namespace jaltaRen.CCS.Client
         {
             if (selectToolStripButton.Checked)
             {
-                timebarView.InsertMode = InsertMode.Off;
+                timebarView.InsertMode = InsertMode.None;
                 dropInsertToolStripButton.Checked = false;
                 dragInsertToolStripButton.Checked = false;
                 insertComboBox1.SelectedIndex = -1;
@@ -697,12 +697,12 @@ namespace jaltaRen.CCS.Client
         {
             if (dropInsertToolStripButton.Checked)
             {
-                timebarView.InsertMode = InsertMode.Drop;
+                timebarView.InsertMode = InsertMode.DropInsert;
                 selectToolStripButton.Checked = false;
                 dragInsertToolStripButton.Checked = false;
                 insertComboBox1.Items.Clear();
 
-                foreach (InsertTypeListItem insertItem in m_comboBox1ItemsLists[InsertMode.Drop])
+                foreach (InsertTypeListItem insertItem in m_comboBox1ItemsLists[InsertMode.DropInsert])
                 {
                     insertComboBox1.Items.Add(insertItem);
                 }
@@ -711,7 +711,7 @@ namespace jaltaRen.CCS.Client
                 // instead of using the cached index.
                 if (e != null)
                 {
-                    insertComboBox1.SelectedIndex = m_comboBox1SelectionCache[InsertMode.Drop];
+                    insertComboBox1.SelectedIndex = m_comboBox1SelectionCache[InsertMode.DropInsert];
                 }
             }
         }
@@ -720,12 +720,12 @@ namespace jaltaRen.CCS.Client
         {
             if (dragInsertToolStripButton.Checked)
             {
-                timebarView.InsertMode = InsertMode.Drag;
+                timebarView.InsertMode = InsertMode.DragInsert;
                 selectToolStripButton.Checked = false;
                 dropInsertToolStripButton.Checked = false;
                 insertComboBox1.Items.Clear();
 
-                foreach (InsertTypeListItem insertItem in m_comboBox1ItemsLists[InsertMode.Drag])
+                foreach (InsertTypeListItem insertItem in m_comboBox1ItemsLists[InsertMode.DragInsert])
                 {
                     insertComboBox1.Items.Add(insertItem);
                 }
@@ -736,12 +736,12 @@ namespace jaltaRen.CCS.Client
                     insertComboBox1.Enabled = true;
                     if (e != null)
                     {
-                        insertComboBox1.SelectedIndex = m_comboBox1SelectionCache[InsertMode.Drag];
+                        insertComboBox1.SelectedIndex = m_comboBox1SelectionCache[InsertMode.DragInsert];
                     }
                 }
                 else
                 {
-                    timebarView.InsertMode = InsertMode.Off;
+                    timebarView.InsertMode = InsertMode.None;
                 }
             }
         }

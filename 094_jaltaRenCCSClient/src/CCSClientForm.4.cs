@@ -156,46 +156,46 @@ namespace jaltaRen.CCS.Client
             m_comboBox2ItemsLists.Clear();
             m_comboBox3ItemsLists.Clear();
 
-            m_comboBox1SelectionCache.Add(InsertMode.Drag, 0);
-            m_comboBox1SelectionCache.Add(InsertMode.Drop, 0);
+            m_comboBox1SelectionCache.Add(InsertMode.DragInsert, 0);
+            m_comboBox1SelectionCache.Add(InsertMode.DropInsert, 0);
 
-            m_comboBox1ItemsLists.Add(InsertMode.Drag, new List<InsertTypeListItem>());
-            m_comboBox1ItemsLists.Add(InsertMode.Drop, new List<InsertTypeListItem>());
+            m_comboBox1ItemsLists.Add(InsertMode.DragInsert, new List<InsertTypeListItem>());
+            m_comboBox1ItemsLists.Add(InsertMode.DropInsert, new List<InsertTypeListItem>());
 
-            m_comboBox2SelectionCache.Add(InsertMode.Drag, new Dictionary<InsertType, int>());
-            m_comboBox2SelectionCache.Add(InsertMode.Drop, new Dictionary<InsertType, int>());
+            m_comboBox2SelectionCache.Add(InsertMode.DragInsert, new Dictionary<InsertType, int>());
+            m_comboBox2SelectionCache.Add(InsertMode.DropInsert, new Dictionary<InsertType, int>());
 
-            m_comboBox2ItemsLists.Add(InsertMode.Drag, new Dictionary<InsertType, List<InsertListItem>>());
-            m_comboBox2ItemsLists.Add(InsertMode.Drop, new Dictionary<InsertType, List<InsertListItem>>());
+            m_comboBox2ItemsLists.Add(InsertMode.DragInsert, new Dictionary<InsertType, List<InsertListItem>>());
+            m_comboBox2ItemsLists.Add(InsertMode.DropInsert, new Dictionary<InsertType, List<InsertListItem>>());
 
             // Every InsertType cast from 0 through 5 gets an empty list and a zero selection in
             // both modes. The combo handlers index these dictionaries directly, so a type outside
             // that range throws KeyNotFoundException.
             for (int i = 0; i < 6; i++)
             {
-                m_comboBox2SelectionCache[InsertMode.Drag].Add((InsertType)i, 0);
-                m_comboBox2SelectionCache[InsertMode.Drop].Add((InsertType)i, 0);
+                m_comboBox2SelectionCache[InsertMode.DragInsert].Add((InsertType)i, 0);
+                m_comboBox2SelectionCache[InsertMode.DropInsert].Add((InsertType)i, 0);
 
-                m_comboBox2ItemsLists[InsertMode.Drag].Add((InsertType)i, new List<InsertListItem>());
-                m_comboBox2ItemsLists[InsertMode.Drop].Add((InsertType)i, new List<InsertListItem>());
+                m_comboBox2ItemsLists[InsertMode.DragInsert].Add((InsertType)i, new List<InsertListItem>());
+                m_comboBox2ItemsLists[InsertMode.DropInsert].Add((InsertType)i, new List<InsertListItem>());
             }
 
             // The third-level caches exist only for shift types: FixedShift in Drag mode, and
             // VariableShift in both modes. Drop mode has no FixedShift entry, so a fixed shift
             // selected in Drop mode has no key to look up.
-            m_comboBox3SelectionCache.Add(InsertMode.Drag, new Dictionary<InsertType, Dictionary<Guid, int>>());
-            m_comboBox3SelectionCache.Add(InsertMode.Drop, new Dictionary<InsertType, Dictionary<Guid, int>>());
+            m_comboBox3SelectionCache.Add(InsertMode.DragInsert, new Dictionary<InsertType, Dictionary<Guid, int>>());
+            m_comboBox3SelectionCache.Add(InsertMode.DropInsert, new Dictionary<InsertType, Dictionary<Guid, int>>());
 
-            m_comboBox3SelectionCache[InsertMode.Drag].Add(InsertType.FixedShift, new Dictionary<Guid, int>());
-            m_comboBox3SelectionCache[InsertMode.Drag].Add(InsertType.VariableShift, new Dictionary<Guid, int>());
-            m_comboBox3SelectionCache[InsertMode.Drop].Add(InsertType.VariableShift, new Dictionary<Guid, int>());
+            m_comboBox3SelectionCache[InsertMode.DragInsert].Add(InsertType.FixedShift, new Dictionary<Guid, int>());
+            m_comboBox3SelectionCache[InsertMode.DragInsert].Add(InsertType.VariableShift, new Dictionary<Guid, int>());
+            m_comboBox3SelectionCache[InsertMode.DropInsert].Add(InsertType.VariableShift, new Dictionary<Guid, int>());
 
-            m_comboBox3ItemsLists.Add(InsertMode.Drag, new Dictionary<InsertType, Dictionary<Guid, List<InsertListItem>>>());
-            m_comboBox3ItemsLists.Add(InsertMode.Drop, new Dictionary<InsertType, Dictionary<Guid, List<InsertListItem>>>());
+            m_comboBox3ItemsLists.Add(InsertMode.DragInsert, new Dictionary<InsertType, Dictionary<Guid, List<InsertListItem>>>());
+            m_comboBox3ItemsLists.Add(InsertMode.DropInsert, new Dictionary<InsertType, Dictionary<Guid, List<InsertListItem>>>());
 
-            m_comboBox3ItemsLists[InsertMode.Drag].Add(InsertType.FixedShift, new Dictionary<Guid, List<InsertListItem>>());
-            m_comboBox3ItemsLists[InsertMode.Drag].Add(InsertType.VariableShift, new Dictionary<Guid, List<InsertListItem>>());
-            m_comboBox3ItemsLists[InsertMode.Drop].Add(InsertType.VariableShift, new Dictionary<Guid, List<InsertListItem>>());
+            m_comboBox3ItemsLists[InsertMode.DragInsert].Add(InsertType.FixedShift, new Dictionary<Guid, List<InsertListItem>>());
+            m_comboBox3ItemsLists[InsertMode.DragInsert].Add(InsertType.VariableShift, new Dictionary<Guid, List<InsertListItem>>());
+            m_comboBox3ItemsLists[InsertMode.DropInsert].Add(InsertType.VariableShift, new Dictionary<Guid, List<InsertListItem>>());
 
             // Every schedule that is not deleted gets an empty list, including schedules that are
             // not loaded. That way a lookup by any schedule ID offered in the second combo always
@@ -204,13 +204,13 @@ namespace jaltaRen.CCS.Client
             {
                 if (scheduleRow.RowState != DataRowState.Deleted)
                 {
-                    m_comboBox3SelectionCache[InsertMode.Drag][InsertType.FixedShift].Add(scheduleRow.ScheduleID, 0);
-                    m_comboBox3SelectionCache[InsertMode.Drag][InsertType.VariableShift].Add(scheduleRow.ScheduleID, 0);
-                    m_comboBox3SelectionCache[InsertMode.Drop][InsertType.VariableShift].Add(scheduleRow.ScheduleID, 0);
+                    m_comboBox3SelectionCache[InsertMode.DragInsert][InsertType.FixedShift].Add(scheduleRow.ScheduleID, 0);
+                    m_comboBox3SelectionCache[InsertMode.DragInsert][InsertType.VariableShift].Add(scheduleRow.ScheduleID, 0);
+                    m_comboBox3SelectionCache[InsertMode.DropInsert][InsertType.VariableShift].Add(scheduleRow.ScheduleID, 0);
 
-                    m_comboBox3ItemsLists[InsertMode.Drag][InsertType.FixedShift].Add(scheduleRow.ScheduleID, new List<InsertListItem>());
-                    m_comboBox3ItemsLists[InsertMode.Drag][InsertType.VariableShift].Add(scheduleRow.ScheduleID, new List<InsertListItem>());
-                    m_comboBox3ItemsLists[InsertMode.Drop][InsertType.VariableShift].Add(scheduleRow.ScheduleID, new List<InsertListItem>());
+                    m_comboBox3ItemsLists[InsertMode.DragInsert][InsertType.FixedShift].Add(scheduleRow.ScheduleID, new List<InsertListItem>());
+                    m_comboBox3ItemsLists[InsertMode.DragInsert][InsertType.VariableShift].Add(scheduleRow.ScheduleID, new List<InsertListItem>());
+                    m_comboBox3ItemsLists[InsertMode.DropInsert][InsertType.VariableShift].Add(scheduleRow.ScheduleID, new List<InsertListItem>());
                 }
             }
 
@@ -233,7 +233,7 @@ namespace jaltaRen.CCS.Client
                         if (!addedFixedScheduleRows.Contains(scheduleID))
                         {
                             addedFixedScheduleRows.Add(scheduleID);
-                            m_comboBox2ItemsLists[InsertMode.Drag][InsertType.FixedShift].Add(new InsertListItem(scheduleID, sstRelRow.tblScheduleRow.DisplayName));
+                            m_comboBox2ItemsLists[InsertMode.DragInsert][InsertType.FixedShift].Add(new InsertListItem(scheduleID, sstRelRow.tblScheduleRow.DisplayName));
                         }
                         fixedShiftTypeRows.Add(sstRelRow);
                     }
@@ -242,8 +242,8 @@ namespace jaltaRen.CCS.Client
                         if (!addedVariableScheduleRows.Contains(scheduleID))
                         {
                             addedVariableScheduleRows.Add(scheduleID);
-                            m_comboBox2ItemsLists[InsertMode.Drag][InsertType.VariableShift].Add(new InsertListItem(scheduleID, sstRelRow.tblScheduleRow.DisplayName));
-                            m_comboBox2ItemsLists[InsertMode.Drop][InsertType.VariableShift].Add(new InsertListItem(scheduleID, sstRelRow.tblScheduleRow.DisplayName));
+                            m_comboBox2ItemsLists[InsertMode.DragInsert][InsertType.VariableShift].Add(new InsertListItem(scheduleID, sstRelRow.tblScheduleRow.DisplayName));
+                            m_comboBox2ItemsLists[InsertMode.DropInsert][InsertType.VariableShift].Add(new InsertListItem(scheduleID, sstRelRow.tblScheduleRow.DisplayName));
                         }
                         variableShiftTypeRows.Add(sstRelRow);
                     }
@@ -256,24 +256,24 @@ namespace jaltaRen.CCS.Client
 
             foreach (tblScheduleShiftTypeRelationRow relRow in fixedShiftTypeRows)
             {
-                m_comboBox3ItemsLists[InsertMode.Drag][InsertType.FixedShift][relRow.ScheduleID].Add(new InsertListItem(relRow.ShiftTypeID, relRow.tblShiftTypeRow.DisplayName));
+                m_comboBox3ItemsLists[InsertMode.DragInsert][InsertType.FixedShift][relRow.ScheduleID].Add(new InsertListItem(relRow.ShiftTypeID, relRow.tblShiftTypeRow.DisplayName));
             }
 
             foreach (tblScheduleShiftTypeRelationRow relRow in variableShiftTypeRows)
             {
-                m_comboBox3ItemsLists[InsertMode.Drag][InsertType.VariableShift][relRow.ScheduleID].Add(new InsertListItem(relRow.ShiftTypeID, relRow.tblShiftTypeRow.DisplayName));
-                m_comboBox3ItemsLists[InsertMode.Drop][InsertType.VariableShift][relRow.ScheduleID].Add(new InsertListItem(relRow.ShiftTypeID, relRow.tblShiftTypeRow.DisplayName));
+                m_comboBox3ItemsLists[InsertMode.DragInsert][InsertType.VariableShift][relRow.ScheduleID].Add(new InsertListItem(relRow.ShiftTypeID, relRow.tblShiftTypeRow.DisplayName));
+                m_comboBox3ItemsLists[InsertMode.DropInsert][InsertType.VariableShift][relRow.ScheduleID].Add(new InsertListItem(relRow.ShiftTypeID, relRow.tblShiftTypeRow.DisplayName));
             }
 
             if (fixedShiftTypeRows.Count > 0)
             {
-                m_comboBox1ItemsLists[InsertMode.Drag].Add(new InsertTypeListItem(InsertType.FixedShift, Strings.InsertTypeFixedShift));
+                m_comboBox1ItemsLists[InsertMode.DragInsert].Add(new InsertTypeListItem(InsertType.FixedShift, Strings.InsertTypeFixedShift));
             }
 
             if (variableShiftTypeRows.Count > 0)
             {
-                m_comboBox1ItemsLists[InsertMode.Drag].Add(new InsertTypeListItem(InsertType.VariableShift, Strings.InsertTypeVariableShift));
-                m_comboBox1ItemsLists[InsertMode.Drop].Add(new InsertTypeListItem(InsertType.VariableShift, Strings.InsertTypeVariableShift));
+                m_comboBox1ItemsLists[InsertMode.DragInsert].Add(new InsertTypeListItem(InsertType.VariableShift, Strings.InsertTypeVariableShift));
+                m_comboBox1ItemsLists[InsertMode.DropInsert].Add(new InsertTypeListItem(InsertType.VariableShift, Strings.InsertTypeVariableShift));
             }
 
             bool noTimeoffs = false;
@@ -285,14 +285,14 @@ namespace jaltaRen.CCS.Client
             {
                 noUnavailables = true;
 
-                m_comboBox1ItemsLists[InsertMode.Drag].Add(new InsertTypeListItem(InsertType.Unavailable, Strings.InsertTypeUnavailable));
-                m_comboBox1ItemsLists[InsertMode.Drop].Add(new InsertTypeListItem(InsertType.Unavailable, Strings.InsertTypeUnavailable));
+                m_comboBox1ItemsLists[InsertMode.DragInsert].Add(new InsertTypeListItem(InsertType.Unavailable, Strings.InsertTypeUnavailable));
+                m_comboBox1ItemsLists[InsertMode.DropInsert].Add(new InsertTypeListItem(InsertType.Unavailable, Strings.InsertTypeUnavailable));
                 if (SchedulingData.Instance.ConfigurationData.tblTimeOffType.Count > 0)
                 {
                     noTimeoffs = true;
 
-                    m_comboBox1ItemsLists[InsertMode.Drag].Add(new InsertTypeListItem(InsertType.Timeoff, Strings.InsertTypeTimeoff));
-                    m_comboBox1ItemsLists[InsertMode.Drop].Add(new InsertTypeListItem(InsertType.Timeoff, Strings.InsertTypeTimeoff));
+                    m_comboBox1ItemsLists[InsertMode.DragInsert].Add(new InsertTypeListItem(InsertType.Timeoff, Strings.InsertTypeTimeoff));
+                    m_comboBox1ItemsLists[InsertMode.DropInsert].Add(new InsertTypeListItem(InsertType.Timeoff, Strings.InsertTypeTimeoff));
 
                     // CurrentRows leaves out deleted time-off types, and the view sorts them by
                     // display name.
@@ -301,8 +301,8 @@ namespace jaltaRen.CCS.Client
                     {
                         tblTimeOffTypeRow timeoffRow = drv.Row as tblTimeOffTypeRow;
 
-                        m_comboBox2ItemsLists[InsertMode.Drag][InsertType.Timeoff].Add(new InsertListItem(timeoffRow.TimeOffTypeID, timeoffRow.DisplayName));
-                        m_comboBox2ItemsLists[InsertMode.Drop][InsertType.Timeoff].Add(new InsertListItem(timeoffRow.TimeOffTypeID, timeoffRow.DisplayName));
+                        m_comboBox2ItemsLists[InsertMode.DragInsert][InsertType.Timeoff].Add(new InsertListItem(timeoffRow.TimeOffTypeID, timeoffRow.DisplayName));
+                        m_comboBox2ItemsLists[InsertMode.DropInsert][InsertType.Timeoff].Add(new InsertListItem(timeoffRow.TimeOffTypeID, timeoffRow.DisplayName));
                     }
                 }
             }
@@ -356,10 +356,10 @@ namespace jaltaRen.CCS.Client
             if (breakTypeRows.Count > 0)
             {
                 noBreaks = true;
-                m_comboBox1ItemsLists[InsertMode.Drag].Add(new InsertTypeListItem(InsertType.Break, Strings.InsertTypeBreak));
+                m_comboBox1ItemsLists[InsertMode.DragInsert].Add(new InsertTypeListItem(InsertType.Break, Strings.InsertTypeBreak));
                 foreach (tblBreakTypeRow btRow in breakTypeRows)
                 {
-                    m_comboBox2ItemsLists[InsertMode.Drag][InsertType.Break].Add(new InsertListItem(btRow.BreakTypeID, btRow.DisplayName));
+                    m_comboBox2ItemsLists[InsertMode.DragInsert][InsertType.Break].Add(new InsertListItem(btRow.BreakTypeID, btRow.DisplayName));
                 }
             }
 
@@ -367,13 +367,13 @@ namespace jaltaRen.CCS.Client
             if (jobTypeRows.Count > 0)
             {
                 noJobs = true;
-                m_comboBox1ItemsLists[InsertMode.Drag].Add(new InsertTypeListItem(InsertType.Job, Strings.InsertTypeJob));
-                m_comboBox1ItemsLists[InsertMode.Drop].Add(new InsertTypeListItem(InsertType.Job, Strings.InsertTypeJob));
+                m_comboBox1ItemsLists[InsertMode.DragInsert].Add(new InsertTypeListItem(InsertType.Job, Strings.InsertTypeJob));
+                m_comboBox1ItemsLists[InsertMode.DropInsert].Add(new InsertTypeListItem(InsertType.Job, Strings.InsertTypeJob));
 
                 foreach (tblJobTypeRow jtRow in jobTypeRows)
                 {
-                    m_comboBox2ItemsLists[InsertMode.Drag][InsertType.Job].Add(new InsertListItem(jtRow.JobTypeID, jtRow.DisplayName));
-                    m_comboBox2ItemsLists[InsertMode.Drop][InsertType.Job].Add(new InsertListItem(jtRow.JobTypeID, jtRow.DisplayName));
+                    m_comboBox2ItemsLists[InsertMode.DragInsert][InsertType.Job].Add(new InsertListItem(jtRow.JobTypeID, jtRow.DisplayName));
+                    m_comboBox2ItemsLists[InsertMode.DropInsert][InsertType.Job].Add(new InsertListItem(jtRow.JobTypeID, jtRow.DisplayName));
                 }
             }
 

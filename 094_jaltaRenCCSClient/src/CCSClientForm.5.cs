@@ -141,11 +141,11 @@ namespace jaltaRen.CCS.Client
             }
             else
             {
-                SchedulingData.Instance.BeginServerUpdate(DataUpdateType.Legacy);
+                ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.TimeEventEdit);
 
                 // The state is set before the notes prompt, so it is already Accepted if the
                 // request is withdrawn while the prompt is open.
-                request.RequestState = RequestState.Accepted;
+                request.RequestState = RequestState.Approved;
                 string schedulerNotes = promptForSchedulerNotes(request.SupervisorNotes);
 
                 // The request can be withdrawn while the modal prompt is open. The server update
@@ -459,7 +459,7 @@ namespace jaltaRen.CCS.Client
                         // types missing from the configuration are skipped.
                         foreach (TimeEventData.tblEmbeddedTimeEventRow embeddedRow in embeddedRows)
                         {
-                            if (embeddedRow.EventType == (byte)EventType.BreakEvent)
+                            if (embeddedRow.EventType == (byte)EventType.Break)
                             {
                                 ConfigurationData.tblBreakTypeRow breakTypeRow = SchedulingData.Instance.ConfigurationData.tblBreakType.FindByBreakTypeID(embeddedRow.EventTypeID);
                                 if (breakTypeRow != null)

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using jaltaRen.CCS.Common;
+using jaltaRen.CCS.Client.Dialogs;
 
 namespace jaltaRen.CCS.Client
 {
@@ -9,12 +10,14 @@ namespace jaltaRen.CCS.Client
     public partial class CCSClientForm
     {
         private System.ComponentModel.IContainer components = null;
+        /// <summary>The row handle the grid gives for no row.</summary>
+        private const int c_undefinedRowHandle = DevExpress.XtraGrid.Views.Base.BaseView.InvalidRowHandle;
         private System.Collections.Generic.Dictionary<InsertMode, System.Collections.Generic.List<InsertTypeListItem>> m_comboBox1ItemsLists;
         private System.Collections.Generic.Dictionary<InsertMode, int> m_comboBox1SelectionCache;
-        private System.Collections.Generic.Dictionary<InsertMode, System.Collections.Generic.List<InsertTypeListItem>> m_comboBox2ItemsLists;
-        private System.Collections.Generic.Dictionary<InsertMode, int> m_comboBox2SelectionCache;
-        private System.Collections.Generic.Dictionary<InsertMode, System.Collections.Generic.List<InsertTypeListItem>> m_comboBox3ItemsLists;
-        private System.Collections.Generic.Dictionary<InsertMode, int> m_comboBox3SelectionCache;
+        private System.Collections.Generic.Dictionary<InsertMode, System.Collections.Generic.Dictionary<InsertType, System.Collections.Generic.List<InsertListItem>>> m_comboBox2ItemsLists;
+        private System.Collections.Generic.Dictionary<InsertMode, System.Collections.Generic.Dictionary<InsertType, int>> m_comboBox2SelectionCache;
+        private System.Collections.Generic.Dictionary<InsertMode, System.Collections.Generic.Dictionary<InsertType, System.Collections.Generic.Dictionary<System.Guid, System.Collections.Generic.List<InsertListItem>>>> m_comboBox3ItemsLists;
+        private System.Collections.Generic.Dictionary<InsertMode, System.Collections.Generic.Dictionary<InsertType, System.Collections.Generic.Dictionary<System.Guid, int>>> m_comboBox3SelectionCache;
         private System.Collections.Generic.List<System.Windows.Forms.ToolStripButton> m_recentSchedulesButtons;
         private Syncfusion.Windows.Forms.Tools.ToolStripEx InsertModeToolStripEx;
         private System.Windows.Forms.ToolStripButton acceptScheduleToolStripButton;
@@ -64,7 +67,7 @@ namespace jaltaRen.CCS.Client
         private Syncfusion.Windows.Forms.Tools.ToolStripEx dateToolStripEx;
         private System.Windows.Forms.ToolStripButton deleteToolStripButton;
         private System.Windows.Forms.ToolStripButton denyToolStripButton;
-        private DevExpress.XtraGrid.Views.Grid.GridView detailsView;
+        private DevExpress.XtraGrid.GridControl detailsView;
         private System.Windows.Forms.ToolStripButton dragInsertToolStripButton;
         private System.Windows.Forms.ToolStripButton dropInsertToolStripButton;
         private Syncfusion.Windows.Forms.Tools.ToolStripEx editToolStripEx;
@@ -112,7 +115,7 @@ namespace jaltaRen.CCS.Client
         private DevExpress.XtraGrid.Views.Grid.GridView m_selectedGridView;
         private int m_snapToGridMinutes;
         private bool m_suspendSynchingViews;
-        private System.Windows.Forms.MonthCalendar m_visibleDateCalendar;
+        internal System.Windows.Forms.MonthCalendar m_visibleDateCalendar;
         private DevExpress.XtraGrid.Views.Grid.GridView mainDetailsView;
         private System.Windows.Forms.ToolStripButton massDeleteToolStripButton;
         private System.Windows.Forms.ToolStripButton massJobToolStripButton;
@@ -213,10 +216,10 @@ namespace jaltaRen.CCS.Client
             this.components = new System.ComponentModel.Container();
             this.m_comboBox1ItemsLists = new System.Collections.Generic.Dictionary<InsertMode, System.Collections.Generic.List<InsertTypeListItem>>();
             this.m_comboBox1SelectionCache = new System.Collections.Generic.Dictionary<InsertMode, int>();
-            this.m_comboBox2ItemsLists = new System.Collections.Generic.Dictionary<InsertMode, System.Collections.Generic.List<InsertTypeListItem>>();
-            this.m_comboBox2SelectionCache = new System.Collections.Generic.Dictionary<InsertMode, int>();
-            this.m_comboBox3ItemsLists = new System.Collections.Generic.Dictionary<InsertMode, System.Collections.Generic.List<InsertTypeListItem>>();
-            this.m_comboBox3SelectionCache = new System.Collections.Generic.Dictionary<InsertMode, int>();
+            this.m_comboBox2ItemsLists = new System.Collections.Generic.Dictionary<InsertMode, System.Collections.Generic.Dictionary<InsertType, System.Collections.Generic.List<InsertListItem>>>();
+            this.m_comboBox2SelectionCache = new System.Collections.Generic.Dictionary<InsertMode, System.Collections.Generic.Dictionary<InsertType, int>>();
+            this.m_comboBox3ItemsLists = new System.Collections.Generic.Dictionary<InsertMode, System.Collections.Generic.Dictionary<InsertType, System.Collections.Generic.Dictionary<System.Guid, System.Collections.Generic.List<InsertListItem>>>>();
+            this.m_comboBox3SelectionCache = new System.Collections.Generic.Dictionary<InsertMode, System.Collections.Generic.Dictionary<InsertType, System.Collections.Generic.Dictionary<System.Guid, int>>>();
             this.m_recentSchedulesButtons = new System.Collections.Generic.List<System.Windows.Forms.ToolStripButton>();
             this.InsertModeToolStripEx = new Syncfusion.Windows.Forms.Tools.ToolStripEx();
             this.acceptScheduleToolStripButton = new System.Windows.Forms.ToolStripButton();
@@ -265,7 +268,7 @@ namespace jaltaRen.CCS.Client
             this.dateToolStripEx = new Syncfusion.Windows.Forms.Tools.ToolStripEx();
             this.deleteToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.denyToolStripButton = new System.Windows.Forms.ToolStripButton();
-            this.detailsView = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.detailsView = new DevExpress.XtraGrid.GridControl();
             this.dragInsertToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.dropInsertToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.editToolStripEx = new Syncfusion.Windows.Forms.Tools.ToolStripEx();
@@ -393,6 +396,14 @@ namespace jaltaRen.CCS.Client
             this.viewToolStripEx = new Syncfusion.Windows.Forms.Tools.ToolStripEx();
             InitializeComponentPart3();
             this.splitContainer1.Dock = DockStyle.Fill;
+            this.splitContainer1.Orientation = Orientation.Horizontal;
+            this.timebarView.Dock = DockStyle.Fill;
+            this.totalsView1.Dock = DockStyle.Bottom;
+            this.splitContainer1.Panel1.Controls.Add(this.timebarView);
+            this.splitContainer1.Panel1.Controls.Add(this.totalsView1);
+            this.detailsView.MainView = this.mainDetailsView;
+            this.detailsView.Dock = DockStyle.Fill;
+            this.splitContainer1.Panel2.Controls.Add(this.detailsView);
             this.Controls.Add(this.splitContainer1);
             this.Controls.Add(this.ribbonControlAdv);
             this.Text = "CCS";

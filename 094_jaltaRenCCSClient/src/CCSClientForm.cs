@@ -32,7 +32,7 @@ namespace jaltaRen.CCS.Client
         private void Set12Or24HourView()
         {
             // Please pardone the abuse of the meaning in this preference setting
-            int viewPreference = int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)PreferenceType.CreateShiftsStart).Value);
+            int viewPreference = int.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.General_HourFormat).Value);
             if (viewPreference == 0)
             {
                 // User prefers 12 hour format
@@ -218,7 +218,7 @@ namespace jaltaRen.CCS.Client
             logOffHelper(sender, e);
             // Restarting the application after log off brings back the login flow in a new
             // process.
-            Application.Restart();
+            System.Windows.Forms.Application.Restart();
         }
         #endregion
 
@@ -270,7 +270,7 @@ namespace jaltaRen.CCS.Client
         private void backStageButtonLogOff_Click(object sender, EventArgs e)
         {
             logOffHelper(sender, e);
-            Application.Restart();
+            System.Windows.Forms.Application.Restart();
         }
 
         //menubar's Exit button event
@@ -297,7 +297,7 @@ namespace jaltaRen.CCS.Client
 
             // The preference is saved on every selection change. That includes the -1 and the
             // restored index set by synchViewsToolStripCheckBox_Click.
-            RemoteDataAccessManager.UpdateEmployeePreference(PreferenceType.EmployeesAreGroupedBySupervisors, employeesAreGroupedBySupervisors.ToString());
+            RemoteDataAccessManager.UpdateEmployeePreference((short)Preference.General_GroupEmployeesBySupervisors, employeesAreGroupedBySupervisors.ToString());
         }
 
         private void schedViewToolStripComboBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -308,12 +308,12 @@ namespace jaltaRen.CCS.Client
             timebarView.ScheduleView = selectedView;
             totalsView1.SetScheduleView(selectedView, timebarView.CellWidth);
             // Changing the view drops any active insert mode and goes back to select mode.
-            if (timebarView.InsertMode != InsertMode.NoneSelected)
+            if (timebarView.InsertMode != InsertMode.None)
             {
                 forceSelectMode();
             }
 
-            RemoteDataAccessManager.UpdateEmployeePreference(PreferenceType.ScheduleView, schedViewToolStripComboBox.SelectedIndex.ToString());
+            RemoteDataAccessManager.UpdateEmployeePreference((short)Preference.General_ScheduleView, schedViewToolStripComboBox.SelectedIndex.ToString());
 
             changeDateLabelText();
 
@@ -434,7 +434,7 @@ namespace jaltaRen.CCS.Client
             }
 
             bool viewsAreSynchronized = synchViewsToolStripCheckBox.CheckState == CheckState.Checked;
-            RemoteDataAccessManager.UpdateEmployeePreference(PreferenceType.ViewsAreSynchronized, viewsAreSynchronized.ToString());
+            RemoteDataAccessManager.UpdateEmployeePreference((short)Preference.General_SynchronizeViews, viewsAreSynchronized.ToString());
         }
 
         private void synchScrollToolStripCheckBox_Click(object sender, EventArgs e)
@@ -457,7 +457,7 @@ namespace jaltaRen.CCS.Client
             }
 
             bool viewsVerticalScrollIsSynchronized = synchScrollToolStripCheckBox.CheckState == CheckState.Checked;
-            RemoteDataAccessManager.UpdateEmployeePreference(PreferenceType.ViewsVerticalScrollIsSynchronized, viewsVerticalScrollIsSynchronized.ToString());
+            RemoteDataAccessManager.UpdateEmployeePreference((short)Preference.General_SynchronizeScrolling, viewsVerticalScrollIsSynchronized.ToString());
         }
 
         private void FilteredPrimaryTimeEventList_EndFilter(object sender, EventArgs e)
@@ -471,7 +471,7 @@ namespace jaltaRen.CCS.Client
             // does not parse as a byte makes byte.Parse throw.
             DisplayedTimebarTypesFlag displayedTimebarTypes = (DisplayedTimebarTypesFlag)byte.Parse(
                 SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID(
-                (short)PreferenceType.TimebarDisplayedTimebarTypes).Value);
+                (short)Preference.General_DisplayedTimebarTypes).Value);
 
             // Boxes are only checked here, never unchecked, so this relies on every box starting
             // unchecked.
@@ -614,7 +614,7 @@ namespace jaltaRen.CCS.Client
         private void changeDisplayedTimebarTypes(DisplayedTimebarTypesFlag displayedTimebarTypes)
         {
             ConfigurationData.tblPreferenceRow tblPreferencesRow = SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID(
-                (short)PreferenceType.TimebarDisplayedTimebarTypes);
+                (short)Preference.General_DisplayedTimebarTypes);
 
             // The stored value is parsed only as a check. The result is discarded, and a value
             // that does not parse throws before anything is changed.
@@ -627,7 +627,7 @@ namespace jaltaRen.CCS.Client
             tblPreferencesRow.Value = ((byte)displayedTimebarTypes).ToString();
             tblPreferencesRow.AcceptChanges();
 
-            RemoteDataAccessManager.UpdateEmployeePreference(PreferenceType.TimebarDisplayedTimebarTypes, tblPreferencesRow.Value);
+            RemoteDataAccessManager.UpdateEmployeePreference((short)Preference.General_DisplayedTimebarTypes, tblPreferencesRow.Value);
         }
 
         private void selectEmployeesToolStripButton_Click(object sender, EventArgs e)
@@ -661,7 +661,7 @@ namespace jaltaRen.CCS.Client
             MassRecurrenceWizard rw = new MassRecurrenceWizard(this);
 
             // DO all loading in MassRW
-            SchedulingData.Instance.BeginServerUpdate(DataUpdateType.ScheduleCommitted);
+            ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.MassRecurrence);
             DialogResult dr = rw.ShowDialog();
             if (dr == DialogResult.OK)
             {
@@ -735,7 +735,7 @@ namespace jaltaRen.CCS.Client
             // The server update begins before the dialog opens. Every path out of the dialog must
             // either end in accept/reject (OK) or call CancelServerUpdate, or the update would
             // stay open.
-            SchedulingData.Instance.BeginServerUpdate(DataUpdateType.ScheduleBuilderBulkChange);
+            ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.ScheduleBuilder);
             ScheduleBuilderDialog schedBldrDlg = new ScheduleBuilderDialog();
             if (schedBldrDlg.ShowDialog() == DialogResult.OK)
             {
@@ -761,7 +761,7 @@ namespace jaltaRen.CCS.Client
         {
             // Same protocol as the Schedule Builder dialog: begin the update first, then cancel it
             // on any result other than OK.
-            SchedulingData.Instance.BeginServerUpdate(DataUpdateType.ScheduleBuilderBulkChange);
+            ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.ScheduleBuilder);
             ScheduleBuilderWizard schedBldrDlg = new ScheduleBuilderWizard();
             if (schedBldrDlg.ShowDialog() == DialogResult.OK)
             {

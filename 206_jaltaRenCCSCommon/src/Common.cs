@@ -224,6 +224,18 @@ namespace jaltaRen.CCS.Common
 		ScheduledTimeOff,
 		VacationDay = 11,
 		Transfer = 12,
+		Overtime = 13,
+		Virtual = 14,
+		CrossDayShift = 15,
+		TimeAdj = 16,
+		Task = 17,
+		PositionRequirementEvent = 18,
+		DeletedShift = 19,
+		FixedShiftEmbedded = 20,
+		AvailableEvent = 21,
+		Back = 22,
+		Request = 23,
+		RequestException = 24,
 	}
 
 	/// <summary> 
@@ -435,7 +447,10 @@ namespace jaltaRen.CCS.Common
 		Unavailable = 2,
 		Timeoff = 3,
 		Break = 4,
-		Job = 5
+		Job = 5,
+		SplitPublishedSchedule = 6,
+		Schedule = 7,
+		Event = 8,
 	}
 
 	public enum PayPeriod: byte
@@ -513,6 +528,7 @@ namespace jaltaRen.CCS.Common
 		// the board's request state of a plain bid (read back as RequestState.TakeShift 1) and of a swap (RequestState.Trade 2)
 		Pending = 1,
 		Commited = 2,
+		Draft = 5,
 	}
 
 	public enum PortalEventType: int
@@ -551,6 +567,8 @@ namespace jaltaRen.CCS.Common
 		/// NoValue is the last member, 7, and lies outside the real view ranges 0 to 6.
 		/// </summary>
 		NoValue = 7,
+		Summary = 8,
+		AgendaDefault = 9,
 	}
 
 	[System.Flags]

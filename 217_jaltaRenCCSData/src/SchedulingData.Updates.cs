@@ -63,9 +63,10 @@ namespace jaltaRen.CCS.Data
                 List<Guid> employees = ConfigurationData.tblScheduleEmployeeRelation
                     .Where(row => row.RowState != DataRowState.Deleted && loaded.Contains(row.ScheduleID))
                     .Select(row => row.EmployeeID).Distinct().ToList();
-                foreach (Guid employeeID in employees)
+                for (int i = 0; i < employees.Count; i++)
                 {
-                    LoadEmployeeTimeEventsWithoutSynchronizingLists(employeeID, startDateTime, endDateTime);
+                    LoadEmployeeTimeEventsWithoutSynchronizingLists(employees[i], startDateTime, endDateTime);
+                    SpanLoadingProgress?.Invoke(i + 1, employees.Count);
                 }
                 SynchTimeEventList();
             }

@@ -31,10 +31,35 @@ namespace jaltaRen.CCS.Data
 
         public PrimaryTimeEventList<PrimaryTimeEvent> PrimaryTimeEventList { get; }
 
+        private FilteredPrimaryTimeEventList m_filteredPrimaryTimeEventList;
+
+        /// <summary>
+        /// The primary time events within the dates the timebar view shows (its SetFilterRange),
+        /// following PrimaryTimeEventList; made on first use, once the instance stands.
+        /// </summary>
+        public FilteredPrimaryTimeEventList FilteredPrimaryTimeEventList
+        {
+            get
+            {
+                if (m_filteredPrimaryTimeEventList == null)
+                {
+                    m_filteredPrimaryTimeEventList = new FilteredPrimaryTimeEventList();
+                    m_filteredPrimaryTimeEventList.Setup();
+                }
+                return m_filteredPrimaryTimeEventList;
+            }
+        }
+
+        /// <summary>True while the client shows an agent request to accept or reject: the time events are then not edited.</summary>
+        public bool IsInAcceptRejectMode { get; set; }
+
         /// <summary>
         /// The date spans whose time events are loaded: start, end.
         /// </summary>
         public SortedList<DateTime, DateTime> LoadedDateTimeSpans { get; } = new SortedList<DateTime, DateTime>();
+
+        /// <summary>The schedules the user opened last, most recent first (the main form's recent list).</summary>
+        public RecentSchedules RecentSchedules { get; } = new RecentSchedules();
 
         /// <summary>The employees the client's employee list shows, set by that list.</summary>
         public List<Guid> VisibleEmployeeList { get; set; } = new List<Guid>();
@@ -115,6 +140,8 @@ namespace jaltaRen.CCS.Data
         public event SchedulesLoadedEventHandler SchedulesLoaded;
         public event SpanLoadedEventHandler SpanLoading;
         public event SpanLoadedEventHandler SpanLoaded;
+        /// <summary>Raised by LoadDateTimeSpans after each employee's time events of the span are read: done, of all.</summary>
+        public event SpanLoadingProgressHandler SpanLoadingProgress;
         public event TimeEventMassChangesEventHandler TimeEventMassChangesStarting;
         public event TimeEventMassChangesEventHandler TimeEventMassChangesCompleted;
         public event EventHandler ConfigurationChanging;

@@ -13,6 +13,12 @@ namespace jaltaRen.CCS.Client.Properties
 
         internal static Icon WarningIcon => (Icon)ResourceManager.GetObject("WarningIcon");
         internal static Bitmap Shift => (Bitmap)ResourceManager.GetObject("Shift");
+        internal static Bitmap Up => (Bitmap)ResourceManager.GetObject("Up");
+        internal static Bitmap Down => (Bitmap)ResourceManager.GetObject("Down");
+        internal static Bitmap newDocument => (Bitmap)ResourceManager.GetObject("newDocument");
+        internal static Bitmap exitword_icon_16 => (Bitmap)ResourceManager.GetObject("exitword_icon_16");
+        internal static Bitmap auction_hammer => (Bitmap)ResourceManager.GetObject("auction_hammer");
+        internal static Bitmap SwishBottomRight => (Bitmap)ResourceManager.GetObject("SwishBottomRight");
         internal static string FatalErrorOccured => ResourceManager.GetString("FatalErrorOccured");
         internal static string SQLConnectionMessage => ResourceManager.GetString("SQLConnectionMessage");
         internal static string ApplicationRestart => ResourceManager.GetString("ApplicationRestart");

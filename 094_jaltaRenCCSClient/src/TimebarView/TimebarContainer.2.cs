@@ -533,9 +533,9 @@ namespace jaltaRen.CCS.Client.TimebarView
 
         private void UpdateDecalsOnTimebars(TimebarContent timebarContent, Type timeEventType)
         {
-            bool includeImage = ((timebarContent & TimebarContent.EventTypeImage) != 0);
-            bool includeText = ((timebarContent & TimebarContent.EventTypeText) != 0);
-            bool includeTextNotes = ((timebarContent & TimebarContent.WindowsNotsText) != 0);
+            bool includeImage = ((timebarContent & TimebarContent.Icon) != 0);
+            bool includeText = ((timebarContent & TimebarContent.TypeName) != 0);
+            bool includeTextNotes = ((timebarContent & TimebarContent.TypeNotes) != 0);
 
             foreach (Timebar tbData in m_visibleTimebarsList)
             {

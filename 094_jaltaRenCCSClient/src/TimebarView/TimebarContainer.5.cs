@@ -56,10 +56,10 @@ namespace jaltaRen.CCS.Client.TimebarView
             // resolve overlaps. Month and coarser views keep the raw rectangle values.
             if (m_scheduleView > ScheduleView.OneMonth) {
                 // when moving, keep the duration of the reference event
-                if (m_currentAction == TimebarContainerAction.Cutting)
+                if (m_currentAction == TimebarContainerAction.DragMoving)
                     values.End = values.Start + SchedulingData.Instance.PrimaryTimeEventList.FindByTimeEventID(referenceTimeEventID).Duration;
 
-                if (m_insertMode == InsertMode.Point) {
+                if (m_insertMode == InsertMode.DropInsert) {
                     if (m_insertEventType == EventType.Shift) {
                         ConfigurationData.tblShiftTypeRow shiftType = SchedulingData.Instance.ConfigurationData.tblShiftType.FindByShiftTypeID(m_insertEventTypeID);
                         // A fixed shift type starts at its minimum start time on the snapped day,
@@ -71,7 +71,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     // from the rectangle's width.
                     values.End = values.Start + m_insertEventTypeDuration;
                 }
-                else if (m_currentAction == TimebarContainerAction.Cutting
+                else if (m_currentAction == TimebarContainerAction.DragMoving
                     || m_currentAction == TimebarContainerAction.LeftSideResize
                     || m_currentAction == TimebarContainerAction.RightSideResize)
                     values = adjustPrimaryTimeEventValuesForOverlap(values, referenceTimeEventID);
@@ -107,7 +107,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                             // neighbour at 10:00 becomes 8:00 to 10:00.
                             if (values.Start < timeEvent.StartDateTime)
                             {
-                                if (m_currentAction == TimebarContainerAction.Cutting) // cutting & pasting
+                                if (m_currentAction == TimebarContainerAction.DragMoving) // cutting & pasting
                                     values.Start -= (values.End - timeEvent.StartDateTime);
                                 values.End = timeEvent.StartDateTime;
                             }
@@ -117,7 +117,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                                 // a move it shifts right past the neighbour's end, keeping its
                                 // length. Against 8:00 to 10:00, a span of 9:00 to 11:00 becomes
                                 // 10:00 to 12:00.
-                                if (m_currentAction == TimebarContainerAction.Cutting) // cutting & pasting
+                                if (m_currentAction == TimebarContainerAction.DragMoving) // cutting & pasting
                                     values.End += (timeEvent.EndDateTime - values.Start);
                                 values.Start = timeEvent.EndDateTime;
                             }
@@ -475,7 +475,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 m_rightClickLocation = e.Location;
                 // A right click always leaves insert mode.
                 if (m_insertMode != InsertMode.None)
-                    OnContextMenuInsertModeSelected(InsertMode.None, unchecked(InsertType.All));
+                    OnContextMenuInsertModeSelected(InsertMode.None, unchecked(InsertType.Undefined));
             }
 
             if (m_timebarContainerLocked)
@@ -560,7 +560,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                         selectTimebar(timebar);
 
                         Rectangle clientRectangle = timebar.ClientRectangle;
-                        if (timebar.TimeEvent.EventType == EventType.EmbeddedTimeEvent)
+                        if (timebar.TimeEvent is EmbeddedTimeEvent)
                             clientRectangle.Offset(timebar.ParentTimebar.ClientRectangle.Location);
                         // Whichever edge is nearer decides the resize direction. Ties go to right
                         // resizing.
@@ -570,7 +570,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                             m_currentAction = TimebarContainerAction.RightSideResize;
                     }
                     else if (Cursor.Current == Cursors.SizeAll)
-                        m_currentAction = TimebarContainerAction.Cutting;
+                        m_currentAction = TimebarContainerAction.DragMoving;
                 }
                 m_leftClickLocation = location;
                 m_prevSnappedLocation = location;
@@ -579,16 +579,16 @@ namespace jaltaRen.CCS.Client.TimebarView
             }
 
             // deal with drawing a new timebar
-            else if (InsertMode == InsertMode.Draw && this.Cursor != Cursors.No)
+            else if (InsertMode == InsertMode.DragInsert && this.Cursor != Cursors.No)
             {
                 // Embedded events may only be drawn on a shift. Other types, except breaks, may be
                 // drawn on empty space or over a bar that allows overlap.
-                if ((m_insertEventType == EventType.EmbeddedTimeEvent && timebar != null && timebar.TimeEvent.EventType == EventType.Shift)
-                    || (m_insertEventType != EventType.EmbeddedTimeEvent && m_insertEventType != EventType.Break)
+                if (((m_insertEventType == EventType.Break || m_insertEventType == EventType.Job) && timebar != null && timebar.TimeEvent.EventType == EventType.Shift)
+                    || (m_insertEventType != EventType.Break && m_insertEventType != EventType.Job && m_insertEventType != EventType.Break)
                         && (timebar == null || isValidInsertOverlap(timebar)))
                 {
                     m_leftClickLocation = location;
-                    m_currentAction = TimebarContainerAction.Drawing;
+                    m_currentAction = TimebarContainerAction.DragInserting;
                 }
             }
         }
@@ -608,7 +608,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 {
                     switch (m_currentAction)
                     {
-                        case TimebarContainerAction.Cutting:
+                        case TimebarContainerAction.DragMoving:
                             MoveTimebars();
                             break;
                         case TimebarContainerAction.LeftSideResize:
@@ -617,7 +617,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                             break;
                     }
                 }
-                else if (InsertMode == InsertMode.Point && m_insertTimebar != null)
+                else if (InsertMode == InsertMode.DropInsert && m_insertTimebar != null)
                 {
                     // make sure we aren't trying to draw fixed shifts outside the legal area
                     if (m_insertEventType == EventType.Shift)
@@ -637,7 +637,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     else
                         createTimeEventFromInsertTimebar();
                 }
-                else if (InsertMode == InsertMode.Draw)
+                else if (InsertMode == InsertMode.DragInsert)
                 {
                     if (m_insertTimebar != null)
                         createTimeEventFromInsertTimebar();
@@ -661,7 +661,7 @@ namespace jaltaRen.CCS.Client.TimebarView
         private void ResizeTimebars()
         {
             // embedded timebars
-            if (m_selectedTimebars[0].TimeEvent.EventType == EventType.EmbeddedTimeEvent) {
+            if (m_selectedTimebars[0].TimeEvent is EmbeddedTimeEvent) {
                 TimeEventData.tblEmbeddedTimeEventRow row =
                         SchedulingData.Instance.TimeEventData.tblEmbeddedTimeEvent.FindByTimeEventID(m_selectedTimebars[0].TimeEvent.TimeEventID);
 

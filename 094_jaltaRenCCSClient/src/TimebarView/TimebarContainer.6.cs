@@ -362,8 +362,9 @@ namespace jaltaRen.CCS.Client.TimebarView
                 //Cursor Change
                 if (InsertMode == InsertMode.None &&
                     m_currentAction != TimebarContainerAction.DragMoving &&
-                    m_currentAction != TimebarContainerAction.MovingEmbedded &&
-                    m_currentAction != TimebarContainerAction.Resizing)
+                    m_currentAction != TimebarContainerAction.DragMoving &&
+                    m_currentAction != TimebarContainerAction.LeftSideResize &&
+                    m_currentAction != TimebarContainerAction.RightSideResize)
                 {
                     SetCursor(e.Location);
                 }
@@ -386,7 +387,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     InsertMode == InsertMode.DropInsert &&
                     m_insertTimebar != null &&
                     m_insertEventType != EventType.Timeoff &&
-                    m_insertEventType != EventType.Embedded)
+                    m_insertEventType != EventType.Break && m_insertEventType != EventType.Job)
                 {
                     DeleteInsertTimebar();
                 }
@@ -421,32 +422,32 @@ namespace jaltaRen.CCS.Client.TimebarView
 
                     if (tempTimeEvent is ShiftTimeEvent) 
                     {
-                        tooltipData = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preferences.SchedulerToolTipDataDisplayedShift).Value);
+                        tooltipData = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarTooltip_Shift).Value);
                         eventType = Strings.EventTypeShift;
                     }
                     else if (tempTimeEvent is BreakTimeEvent)
                     {
-                        tooltipData = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preferences.SchedulerToolTipDataDisplayedBreak).Value);
+                        tooltipData = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarTooltip_Break).Value);
                         eventType = Strings.EventTypeBreak;
                     }
                     else if (tempTimeEvent is JobTimeEvent)
                     {
-                        tooltipData = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preferences.SchedulerToolTipDataDisplayedJob).Value);
+                        tooltipData = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarTooltip_Job).Value);
                         eventType = Strings.EventTypeJob;
                     }
                     else if (tempTimeEvent is TimeOffTimeEvent)
                     {
-                        tooltipData = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preferences.SchedulerToolTipDataDisplayedTimeOff).Value);
+                        tooltipData = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarTooltip_TimeOff).Value);
                         eventType = Strings.EventTypeTimeoff;
                     }
                     else if (tempTimeEvent is UnavailableTimeEvent)
                     {
-                        tooltipData = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preferences.SchedulerToolTipDataDisplayedUnavailable).Value);
+                        tooltipData = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarTooltip_Unavailable).Value);
                         eventType = Strings.EventTypeUnavailable;
                     }
                     else if (tempTimeEvent is ShadowTimeEvent)
                     {
-                        tooltipData = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preferences.SchedulerToolTipDataDisplayedShadow).Value);
+                        tooltipData = (TimebarToolTipData)byte.Parse(SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Display_TimebarTooltip_Shadow).Value);
                         eventType = Strings.EventTypeShadow;
                     }
                     else
@@ -601,9 +602,9 @@ namespace jaltaRen.CCS.Client.TimebarView
                     //Drag Mode - not currently performing an insert
                     if (m_insertMode == InsertMode.None && m_selectedTimebars.Count > 0)
                     {
-                        if (m_currentAction == TimebarContainerAction.Resizing || 
+                        if (m_currentAction == TimebarContainerAction.LeftSideResize || m_currentAction == TimebarContainerAction.RightSideResize || 
                             m_currentAction == TimebarContainerAction.DragMoving ||
-                            m_currentAction == TimebarContainerAction.MovingEmbedded)
+                            m_currentAction == TimebarContainerAction.DragMoving)
                         {
                             // Escape mid-drag restores the saved rectangles before deselecting.
                             // Otherwise the bars would stay where they were dragged with no server
@@ -735,13 +736,13 @@ namespace jaltaRen.CCS.Client.TimebarView
                     tempRect.Width = location.X - m_leftClickLocation.X;
 
                     //Embedded - Temp rectangle is valid - create the insert timebar
-                    if (m_insertEventType == EventType.Embedded && insertEmbeddedSetParentTimebar(ref tempRect) == true)
+                    if ((m_insertEventType == EventType.Break || m_insertEventType == EventType.Job) && insertEmbeddedSetParentTimebar(ref tempRect) == true)
                     {
                         CreateInsertTimebar(tempRect);
                         invalidateRow = true;
                         rv = true;
                     }
-                    else if (m_insertEventType != EventType.Embedded && handlePrimaryTimebarOverlap(tempRect) == true)
+                    else if (m_insertEventType != EventType.Break && m_insertEventType != EventType.Job && handlePrimaryTimebarOverlap(tempRect) == true)
                     {
                         CreateInsertTimebar(tempRect);
                         invalidateRow = true;
@@ -755,14 +756,14 @@ namespace jaltaRen.CCS.Client.TimebarView
                     tempRect.Width = location.X - m_leftClickLocation.X;
 
                     //Embedded - check validity and modify
-                    if (m_insertEventType == EventType.Embedded && insertEmbeddedSetParentTimebar(ref tempRect))
+                    if ((m_insertEventType == EventType.Break || m_insertEventType == EventType.Job) && insertEmbeddedSetParentTimebar(ref tempRect))
                     {
                         m_insertTimebar.ClientRectangle = tempRect;
                         invalidateRow = true;
                         rv = true;
                     }
                     //Non-Embedded - check validity and modify
-                    else if (m_insertEventType != EventType.Embedded && handlePrimaryTimebarOverlap(m_insertTimebar, tempRect) == true)
+                    else if (m_insertEventType != EventType.Break && m_insertEventType != EventType.Job && handlePrimaryTimebarOverlap(m_insertTimebar, tempRect) == true)
                     {
                         m_insertTimebar.ClientRectangle = tempRect;
                         invalidateRow = true;

@@ -214,27 +214,27 @@ namespace jaltaRen.CCS.Client.TimebarView {
     }
 
     private void fixedShiftToolStripMenuItem_Click(object sender, EventArgs e) {
-      OnContextMenuInsertModeSelected(Common.InsertMode.Mouse, InsertType.FixedLength);
+      OnContextMenuInsertModeSelected(Common.InsertMode.DropInsert, InsertType.FixedShift);
     }
 
     private void variableShiftToolStripMenuItem_Click(object sender, EventArgs e) {
-      OnContextMenuInsertModeSelected(Common.InsertMode.Mouse, InsertType.VariableLength);
+      OnContextMenuInsertModeSelected(Common.InsertMode.DropInsert, InsertType.VariableShift);
     }
 
     private void unavailableToolStripMenuItem_Click(object sender, EventArgs e) {
-      OnContextMenuInsertModeSelected(Common.InsertMode.Mouse, InsertType.Unavailable);
+      OnContextMenuInsertModeSelected(Common.InsertMode.DropInsert, InsertType.Unavailable);
     }
 
     private void timeoffToolStripMenuItem_Click(object sender, EventArgs e) {
-      OnContextMenuInsertModeSelected(Common.InsertMode.Mouse, InsertType.TimeOff);
+      OnContextMenuInsertModeSelected(Common.InsertMode.DropInsert, InsertType.Timeoff);
     }
 
     private void breakToolStripMenuItem_Click(object sender, EventArgs e) {
-      OnContextMenuInsertModeSelected(Common.InsertMode.Mouse, InsertType.Break);
+      OnContextMenuInsertModeSelected(Common.InsertMode.DropInsert, InsertType.Break);
     }
 
     private void jobToolStripMenuItem_Click(object sender, EventArgs e) {
-      OnContextMenuInsertModeSelected(Common.InsertMode.Mouse, InsertType.Job);
+      OnContextMenuInsertModeSelected(Common.InsertMode.DropInsert, InsertType.Job);
     }
 
     private void dragInsertToolStripMenuItem_DropDownOpening(object sender, EventArgs e) {
@@ -245,19 +245,19 @@ namespace jaltaRen.CCS.Client.TimebarView {
     }
 
     private void variableShiftToolStripMenuItem1_Click(object sender, EventArgs e) {
-      OnContextMenuInsertModeSelected(Common.InsertMode.Drag, InsertType.VariableLength);
+      OnContextMenuInsertModeSelected(Common.InsertMode.DragInsert, InsertType.VariableShift);
     }
 
     private void unavailableToolStripMenuItem1_Click(object sender, EventArgs e) {
-      OnContextMenuInsertModeSelected(Common.InsertMode.Drag, InsertType.Unavailable);
+      OnContextMenuInsertModeSelected(Common.InsertMode.DragInsert, InsertType.Unavailable);
     }
 
     private void timeoffToolStripMenuItem1_Click(object sender, EventArgs e) {
-      OnContextMenuInsertModeSelected(Common.InsertMode.Drag, InsertType.TimeOff);
+      OnContextMenuInsertModeSelected(Common.InsertMode.DragInsert, InsertType.Timeoff);
     }
 
     private void jobToolStripMenuItem1_Click(object sender, EventArgs e) {
-      OnContextMenuInsertModeSelected(Common.InsertMode.Drag, InsertType.Job);
+      OnContextMenuInsertModeSelected(Common.InsertMode.DragInsert, InsertType.Job);
     }
 
     #endregion
@@ -421,7 +421,7 @@ namespace jaltaRen.CCS.Client.TimebarView {
 
     private void editRecurring_Click(object sender, EventArgs e) {
       // Invalid is passed when opening an existing recurrence rather than choosing a new pattern.
-      OnEditRecurrence(m_selectedTimebars[0].TimeEvent.TimeEventID, RecurrenceChoice.Invalid);
+      OnEditRecurrence(m_selectedTimebars[0].TimeEvent.TimeEventID, RecurrenceChoice.Unknown);
     }
 
     private void dailyRecurring_Click(object sender, EventArgs e) {

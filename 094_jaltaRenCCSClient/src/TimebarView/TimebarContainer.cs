@@ -432,7 +432,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     {   // revert from insert mode
                         // Only an in-progress insert action is cancelled; any other current action
                         // is left as it is.
-                        if (m_currentAction == TimebarContainerAction.InsertingTimebar)
+                        if (m_currentAction == TimebarContainerAction.DragInserting)
                         {
                             m_currentAction = TimebarContainerAction.None;
                         }
@@ -718,16 +718,16 @@ namespace jaltaRen.CCS.Client.TimebarView
                 // A fixed-shift visibility change forces breaks and jobs to be re-evaluated as
                 // well. Their visibility is tested through canShowEventType, which may depend on
                 // the shift flag too.
-                bool changeInShift = ((tempDispFlags & DisplayedTimebarTypesFlag.FixedShift) != (value & DisplayedTimebarTypesFlag.FixedShift));
+                bool changeInShift = ((tempDispFlags & DisplayedTimebarTypesFlag.Shifts) != (value & DisplayedTimebarTypesFlag.Shifts));
                 bool changeInBreak = changeInShift || ((tempDispFlags & DisplayedTimebarTypesFlag.Breaks) != (value & DisplayedTimebarTypesFlag.Breaks));
                 bool changeInJob = changeInShift || ((tempDispFlags & DisplayedTimebarTypesFlag.Jobs) != (value & DisplayedTimebarTypesFlag.Jobs));
                 bool changeInTimeOff = ((tempDispFlags & DisplayedTimebarTypesFlag.Timeoffs) != (value & DisplayedTimebarTypesFlag.Timeoffs));
                 bool changeInUnavailable = ((tempDispFlags & DisplayedTimebarTypesFlag.Unavailables) != (value & DisplayedTimebarTypesFlag.Unavailables));
-                bool changeInVariableShift = ((tempDispFlags & DisplayedTimebarTypesFlag.VariableShift) != (value & DisplayedTimebarTypesFlag.VariableShift));
+                bool changeInVariableShift = ((tempDispFlags & DisplayedTimebarTypesFlag.Shifts) != (value & DisplayedTimebarTypesFlag.Shifts));
 
                 if (changeInShift)
                 {
-                    this.showHideTimebars(EventType.FixedShift, canShowEventType(EventType.FixedShift));
+                    this.showHideTimebars(EventType.Shift, canShowEventType(EventType.Shift));
                     this.showHideTimebars(EventType.FixedShiftEmbedded, canShowEventType(EventType.FixedShiftEmbedded));
                 }
                 if (changeInBreak)
@@ -748,7 +748,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 }
                 if (changeInVariableShift)
                 {
-                    this.showHideTimebars(EventType.VariableShift, this.canShowEventType(EventType.VariableShift));
+                    this.showHideTimebars(EventType.Shift, this.canShowEventType(EventType.Shift));
                 }
 
                 // Repaints unconditionally, even when no flag changed and no showHideTimebars call
