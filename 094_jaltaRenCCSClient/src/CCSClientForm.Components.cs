@@ -86,7 +86,6 @@ namespace jaltaRen.CCS.Client
         private System.Windows.Forms.ToolStripLabel groupToolStripLabel;
         private System.Windows.Forms.ToolStripComboBox groupingToolStripComboBox;
         private Syncfusion.Windows.Forms.Tools.ToolStripPanelItem groupingToolStripPanelItem;
-        private System.Windows.Forms.ToolStripButton handleRecentScheduleToolStripButtonClick;
         private System.Windows.Forms.HelpProvider helpProvider;
         private Syncfusion.Windows.Forms.Tools.ToolStripTabItem homeToolStripTabItem;
         private System.Windows.Forms.ToolStripComboBox insertComboBox1;
@@ -287,7 +286,6 @@ namespace jaltaRen.CCS.Client
             this.groupToolStripLabel = new System.Windows.Forms.ToolStripLabel();
             this.groupingToolStripComboBox = new System.Windows.Forms.ToolStripComboBox();
             this.groupingToolStripPanelItem = new Syncfusion.Windows.Forms.Tools.ToolStripPanelItem();
-            this.handleRecentScheduleToolStripButtonClick = new System.Windows.Forms.ToolStripButton();
             this.helpProvider = new System.Windows.Forms.HelpProvider();
             this.homeToolStripTabItem = new Syncfusion.Windows.Forms.Tools.ToolStripTabItem();
             this.insertComboBox1 = new System.Windows.Forms.ToolStripComboBox();

@@ -11,6 +11,32 @@ namespace jaltaRen.CCS.Data
     // of the CCS database like the neighbouring pieces' calls.
     public static partial class RemoteDataAccessManager
     {
+        /// <summary>
+        /// The number of shifts that the schedules hold on the date (the days a time-off request
+        /// finds no schedule working).
+        /// </summary>
+        public static int GetShiftCountForDaysInGivenSchedules(Guid[] scheduleIDs, DateTime date)
+        {
+            int count = 0;
+            using (SqlConnection connection = new SqlConnection(m_connectionString))
+            {
+                connection.Open();
+                foreach (Guid scheduleID in scheduleIDs)
+                {
+                    using (SqlCommand command = createSQLCommand("proc_CCS_GetShiftCountForDay", connection))
+                    {
+                        command.CommandType = CommandType.StoredProcedure;
+                        command.Parameters.Add("@ScheduleID", SqlDbType.UniqueIdentifier).Value = scheduleID;
+                        command.Parameters.Add("@Date", SqlDbType.DateTime).Value = date.Date;
+                        object result = command.ExecuteScalar();
+                        if (result != null && result != DBNull.Value)
+                            count += Convert.ToInt32(result);
+                    }
+                }
+            }
+            return count;
+        }
+
         #region API - Pending Changes
         /// <summary>
         /// The other clients that hold a pending change on one of these employees over an

@@ -417,6 +417,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public void ClearSelection() { if (m_selected.Count == 0) return; m_selected.Clear(); OnSelection(CollectionChangeAction.Refresh, InvalidRowHandle); }
         internal void OnSelection(CollectionChangeAction action, int row) { Invalidate(); SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(action, row)); }
         public void ClearSorting() { foreach (var c in Columns) c.SortOrder = ColumnSortOrder.None; Rebuild(); }
+        /// <summary>The sorted columns, by sort index.</summary>
+        public IList<GridColumn> SortedColumns => Columns.Where(c => c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex < 0 ? int.MaxValue : c.SortIndex).ToList();
+        public GridColumnSortInfoCollection SortInfo => new GridColumnSortInfoCollection(this);
         public void ClearColumnsFilter() { ActiveFilterString = ""; ColumnFilterChanged?.Invoke(this, EventArgs.Empty); }
         public void MoveFirst() => FocusedRowHandle = 0;
         public void MoveLast() => FocusedRowHandle = RowCount - 1;
@@ -505,7 +508,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int ColumnPanelRowHeight { get; set; } = -1;
         public int RowHeight { get => m_rowHeight; set => m_rowHeight = value; }
         public int BestFitMaxRowCount { get; set; } = -1;
-        public int TopRowIndex { get; set; }
+        private int m_topRowIndex;
+        public int TopRowIndex { get => m_topRowIndex; set { if (m_topRowIndex == value) return; m_topRowIndex = value; TopRowChanged?.Invoke(this, EventArgs.Empty); } }
+        public event EventHandler TopRowChanged;
+        /// <summary>Rows are not grouped here: a row's visible index is its handle.</summary>
+        public int GetVisibleIndex(int rowHandle) => IsValidRowHandle(rowHandle) ? rowHandle : -1;
+        public int GetVisibleRowHandle(int visibleIndex) => IsValidRowHandle(visibleIndex) ? visibleIndex : InvalidRowHandle;
+        /// <summary>This grid has no master-detail levels: no row expands, and no row has a detail view.</summary>
+        public void ExpandMasterRow(int rowHandle) { }
+        public BaseView GetDetailView(int rowHandle, int relationIndex) => null;
         public ScrollVisibility VertScrollVisibility { get; set; } = ScrollVisibility.Auto;
         public ScrollVisibility HorzScrollVisibility { get; set; } = ScrollVisibility.Auto;
         public string GroupPanelText { get; set; } = "";
@@ -804,3 +815,22 @@ namespace DevExpress.XtraExport
     }
 }
 namespace DevExpress.XtraGrid.Filter.Parser { internal static class NamespaceMarker { } }
+
+namespace DevExpress.XtraGrid.Columns
+{
+    /// <summary>A view's sorting as sort infos: reading it reads the columns' sort orders, changing it sets them.</summary>
+    public class GridColumnSortInfoCollection
+    {
+        private readonly DevExpress.XtraGrid.Views.Base.ColumnView m_view;
+        public GridColumnSortInfoCollection(DevExpress.XtraGrid.Views.Base.ColumnView view) { m_view = view; }
+        public int Count => m_view.SortedColumns.Count;
+        public DevExpress.XtraGrid.Columns.GridColumnSortInfo this[int index] { get { var c = m_view.SortedColumns[index]; return new DevExpress.XtraGrid.Columns.GridColumnSortInfo(c, c.SortOrder); } }
+        public void ClearSorting() => m_view.ClearSorting();
+        public void Add(DevExpress.XtraGrid.Columns.GridColumnSortInfo info)
+        {
+            info.Column.SortIndex = Count;
+            info.Column.SortOrder = info.SortOrder;
+            m_view.Rebuild();
+        }
+    }
+}

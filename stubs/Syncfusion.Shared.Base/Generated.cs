@@ -29,6 +29,7 @@ namespace Syncfusion.Windows.Forms
     {
         public BackStage() { }
         public object OfficeColorScheme { get; set; }
+        public global::System.Drawing.Size ItemSize { get; set; }
         public BackStage(global::System.ComponentModel.IContainer container) { container?.Add(this); }
         public void BeginInit() { }
         public void EndInit() { }

@@ -7,6 +7,7 @@ namespace Syncfusion.Windows.Forms.Tools
     public partial class AuxPanelValues
     {
         public global::System.Drawing.Font Font { get; set; }
+        public global::System.Collections.Generic.List<global::System.Windows.Forms.ToolStripItem> Items { get; } = new global::System.Collections.Generic.List<global::System.Windows.Forms.ToolStripItem>();
         public string Text { get; set; }
     }
     public partial class BodyValues
