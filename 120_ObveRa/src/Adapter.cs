@@ -8,7 +8,6 @@ using CTIAdapterSharpLib;
 using jaltaRen.RTClient;
 using jaltaRen.Client.CallControl;
 using jaltaRen.CallControl.Events;
-using jaltaRen.CallControl.Arguments;
 
 using System.Reflection;
 

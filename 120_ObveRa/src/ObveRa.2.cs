@@ -1,5 +1,4 @@
 using CTIAdapterSharpLib;
-using CTIAdapterSharpLib.Enums;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Client.CallControl;
 using jaltaRen.Common;

@@ -12,8 +12,6 @@ namespace ObveRa
     using jaltaRen.Configuration.EnterpriseServices.Client;
     using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
     using jaltaRen.Configuration.EnterpriseServices.Management.Types;
-    using jaltaRen.Configuration.EnterpriseServices.Presence.Types;
-    using jaltaRen.Configuration.EnterpriseServices.SalesforcePresence.Types;
 
     public partial class ObveRa : IObveRa
     {

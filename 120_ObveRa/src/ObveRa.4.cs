@@ -10,7 +10,6 @@ using System.Reflection;
 using CTIAdapterSharpLib;
 
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Services.Types;
 using jaltaRen.Configuration.EnterpriseServices.Configuration;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Configuration.EnterpriseServices.Management;

@@ -8,16 +8,11 @@ using System.Configuration;
 using CTIAdapterSharpLib;
 using jaltaRen.RTClient;
 using jaltaRen.RTStream;
-using jaltaRen.BAL.Voice;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.Realtime;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
-using jaltaRen.Configuration.System;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.General;
-using jaltaRen.Framework.ContactCenterManagement.Configuration;
-using jaltaRen.CallControlClient.LegSupervision;
 
 namespace ObveRa
 {

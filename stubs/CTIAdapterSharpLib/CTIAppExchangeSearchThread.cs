@@ -112,5 +112,10 @@ namespace CTIAdapterSharpLib
         public const string WRAPUP = "WRAPUP";
         public const string BUSY = "BUSY";
         public const string LOGOUT = "LOGOUT";
+        public const string LOGGED_IN = "LOGGED_IN";
+        public const string IDLE = "IDLE";
+        public const string ACD = "ACD";
+        public const string NOT_AVAILABLE = "NOT_AVAILABLE";
+        public const string UNKNOWN_LOGGED_OUT = "UNKNOWN_LOGGED_OUT";
     }
 }

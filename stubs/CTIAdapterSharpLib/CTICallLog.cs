@@ -33,6 +33,8 @@ namespace CTIAdapterSharpLib
         public string SelectedWhoId { get; set; }
         public string SelectedWhatId { get; set; }
         public bool Dirty { get; set; }
+        /// <summary>Whether the log is saved by itself when its call ends.</summary>
+        public bool SaveOnEnd { get; set; }
         public Dictionary<string, string> CallLogData { get; set; }
 
         public override string Tag
