@@ -263,7 +263,7 @@ namespace ObveRa
 
 			// A silent-monitor drop is not treated as a party leaving. It does not reset stats and
 			// is not forwarded.
-			if (e.Cause == CallControlCause.acdSilentMonitorDropped)
+			if (e.Cause == DeviceDroppedCause.ACDSilentMonitorDropped)
 			{
 				m_EventSink.LogAdded(false, string.Format("[{0}] Ignore the ACDSilentMonitorDropped call event.", MethodBase.GetCurrentMethod().Name));
 				return;

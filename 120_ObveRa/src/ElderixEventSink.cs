@@ -1318,7 +1318,7 @@ namespace ObveRa
             int lineType = 0;
             bool allowHold = true;
             bool allowTransfer = true;
-            if (CTIUtils.StringIsEqual(sCallingDeviceDomain, DeviceDomain.INTERNAL.ToString()))
+            if (CTIUtils.StringIsEqual(sCallingDeviceDomain, DeviceDomain.Internal.ToString()))
             {
                 if (!CTIUtils.StringIsEqual(sConsultationCallerANI, string.Empty))
                 {
@@ -1330,7 +1330,7 @@ namespace ObveRa
                     allowTransfer = false;
                 }
             }
-            else if (CTIUtils.StringIsEqual(sCallingDeviceDomain, DeviceDomain.EXTERNAL.ToString()))
+            else if (CTIUtils.StringIsEqual(sCallingDeviceDomain, DeviceDomain.External.ToString()))
             {
                 if (m_Engine.IsInternalCallType)
                 {
@@ -1352,9 +1352,9 @@ namespace ObveRa
             // DND reject and forwarded only for an ACD-logged-in agent. Any other cause not
             // handled below creates no line.
             if (CTIUtils.StringIsEqual(sCause, CallReceivedCause.NORMAL.ToString()) || 
-                CTIUtils.StringIsEqual(sCause, CallReceivedCause.TRANSFERRED.ToString()) || 
+                CTIUtils.StringIsEqual(sCause, CallReceivedCause.TransferredCall.ToString()) || 
                 (CTIUtils.StringIsEqual(sCause, CallReceivedCause.SS_DND_CALL_REJECT.ToString()) && IsACDLoggedIn()) ||
-                (CTIUtils.StringIsEqual(sCause, CallReceivedCause.FORWARDED.ToString()) && IsACDLoggedIn()) || CTIUtils.StringIsEqual(sCause, CallReceivedCause.ACD_QUEUE.ToString()))
+                (CTIUtils.StringIsEqual(sCause, CallReceivedCause.Forwarded.ToString()) && IsACDLoggedIn()) || CTIUtils.StringIsEqual(sCause, CallReceivedCause.ACDCallReceived.ToString()))
             {
                 nLine = m_UI.OnCallRinging(sCallObjectId, lineType, allowTransfer, allowHold, mapAgentInfoFields, mapNonAgentInfoFields, 0);
                 nFlags |= BUTTON_FLAG_NEW_LEAD;
@@ -1409,7 +1409,7 @@ namespace ObveRa
                 }
                 m_UI.OnAgentStateChange(AgentState.BUSY);
             }
-            else if (CTIUtils.StringIsEqual(sCause, CallReceivedCause.BARGING.ToString()))
+            else if (CTIUtils.StringIsEqual(sCause, CallReceivedCause.BargedIn.ToString()))
             {
                 int lineNumber = 1; // always 1
                 // Find the first line that is not open
@@ -1442,7 +1442,7 @@ namespace ObveRa
             // Runs for every cause that gets here, using the line stored in nLine. An internal
             // consultation call is thereby shown as an internal PBX call even though it rang as
             // external.
-            if (CTIUtils.StringIsEqual(sCallingDeviceDomain, DeviceDomain.INTERNAL.ToString())
+            if (CTIUtils.StringIsEqual(sCallingDeviceDomain, DeviceDomain.Internal.ToString())
                 && !CTIUtils.StringIsEqual(sConsultationCallerANI, string.Empty))
             {
                 m_UI.GetLine(nLine).CallType = CTILine.INTERNAL_PBX;
@@ -1579,7 +1579,7 @@ namespace ObveRa
                             // e.g. will use Line 2 instead of Line 1
                             if (line.CallType == CTILine.INTERNAL_PBX)
                             {
-                                if (CTIUtils.StringIsEqual(sConnectedToDeviceDomain, DeviceDomain.EXTERNAL.ToString()))
+                                if (CTIUtils.StringIsEqual(sConnectedToDeviceDomain, DeviceDomain.External.ToString()))
                                 {
                                     line.CallType = CTILine.EXTERNAL;
                                 }
@@ -1661,7 +1661,7 @@ namespace ObveRa
                         SetButtonEnablement(sCallObjectId, CTILine.ON_HOLD, nFlags, true);
                         m_UI.OnCallHeld(sCallObjectId);
                     }
-                    else if (CTIUtils.StringIsEqual(sCause, CallHeldCause.OTHERPARTY.ToString()))
+                    else if (CTIUtils.StringIsEqual(sCause, CallHeldCause.CallerHolds.ToString()))
                     {
                         int nFlags = BUTTON_FLAG_HOLD_FROM_OTHER_PARTY;
                         SetButtonEnablement(sCallObjectId, CTILine.ON_HOLD, nFlags, true);
@@ -1769,7 +1769,7 @@ namespace ObveRa
                     {
                         lineOnHold.ClearLineCookie(CANCEL_CONSULT_CALL);
                     }
-                    if (CTIUtils.StringIsEqual(sCause, CallRetreivedCause.NORMAL.ToString()) || CTIUtils.StringIsEqual(sCause, CallRetreivedCause.TIMEOUT.ToString()))
+                    if (CTIUtils.StringIsEqual(sCause, CallRetreivedCause.Normal.ToString()) || CTIUtils.StringIsEqual(sCause, CallRetreivedCause.TIMEOUT.ToString()))
                     {
                         // With another line still in use, the non-held line is ended and the
                         // retrieved line is fixed in place. When the retrieved line is alone, it
@@ -2078,7 +2078,7 @@ namespace ObveRa
                     List<string> strConferenceMembersDNs = m_UI.ConvertCSVToList(sConferenceMembersDNs);
                     List<string> strConferenceMembersNames = m_UI.ConvertCSVToList(sConferenceMembersNames);
 
-                    if (CTIUtils.StringIsEqual(sCause, CallConferencedCause.ADD_PARTY.ToString()))
+                    if (CTIUtils.StringIsEqual(sCause, CallConferencedCause.ConferenceAdded.ToString()))
                     {
                         // Hide the last Line which is alway the new call Dialing screen, since it is more than likely
                         // the conference/transfer fails because he didn't answer, and we may be creating one to edit
@@ -2211,7 +2211,7 @@ namespace ObveRa
                     CTILine line = m_UI.GetLine(1);
                     if (line != null && line.GetNumberOfParties() > 0)
                     {
-                        if (CTIUtils.StringIsEqual(sCause, CallOriginatedCause.SS_CONSULT.ToString()))
+                        if (CTIUtils.StringIsEqual(sCause, CallOriginatedCause.Consultation.ToString()))
                         {
                             // The cookie marks line 1 as the line a consultation started from;
                             // later failure, delivery, retrieve and drop events act on it.
@@ -2265,7 +2265,7 @@ namespace ObveRa
                     }
 
                     // Different Call Fail Causes
-                    if (CTIUtils.StringIsEqual(sCause, CallFailedCause.INVALID_NUMBER.ToString()))
+                    if (CTIUtils.StringIsEqual(sCause, CallFailedCause.INVALID_DESTINATION.ToString()))
                     {
                         m_UI.OnCallAttemptFailed(Key.ENTER_VALID_NUMBER, string.Empty, string.Empty, CTILine.PENDING_HANGUP_ACKNOWLEDGENT);
                         if (line.HasLineCookie(CANCEL_CONSULT_CALL))
@@ -2279,7 +2279,7 @@ namespace ObveRa
                             SetButtonEnablement(1, CTILine.DIALING, 0, true);
                         }
                     }
-                    else if (CTIUtils.StringIsEqual(sCause, CallFailedCause.BUSY.ToString()) || CTIUtils.StringIsEqual(sCause, CallFailedCause.NONMON_DN.ToString()))
+                    else if (CTIUtils.StringIsEqual(sCause, CallFailedCause.Busy.ToString()) || CTIUtils.StringIsEqual(sCause, CallFailedCause.NONMON_DN.ToString()))
                     {
                         m_UI.OnCallAttemptFailed(string.Empty, "The number you have specified is busy.", string.Empty, CTILine.PENDING_HANGUP_ACKNOWLEDGENT);
 

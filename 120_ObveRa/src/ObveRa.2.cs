@@ -122,7 +122,7 @@ namespace ObveRa
                 if (WrapUpCodes.ContainsKey(accountCode) == true)
                 {
                     LogLocal(string.Format("[{0}] EnterpriseServerClient.SendMsg(DeviceCtrlMsg) accountCode: {1}", MethodBase.GetCurrentMethod().Name, accountCode));
-                    EnterpriseServerClient.SendMsg(new DeviceCtrlMsg(AgentPKey, string.Empty, accountCode, DeviceCtrlActionType.DCSetAccountInfo));
+                    EnterpriseServerClient.SendMsg(new DeviceCtrlMsg(AgentPKey, string.Empty, accountCode, DeviceCtrlActionType.ExtnAddClassificationCode));
                 }
                 else
                 {
@@ -148,7 +148,7 @@ namespace ObveRa
             try
             {
                 LogLocal(string.Format("[{0}] EnterpriseServerClient.SendMsg(DeviceCtrlMsg) wrapUpCode: {1}", MethodBase.GetCurrentMethod().Name, wrapUpCode));
-                EnterpriseServerClient.SendMsg(new DeviceCtrlMsg(AgentPKey, string.Empty, wrapUpCode, DeviceCtrlActionType.DCSetAccountInfo));
+                EnterpriseServerClient.SendMsg(new DeviceCtrlMsg(AgentPKey, string.Empty, wrapUpCode, DeviceCtrlActionType.ExtnAddClassificationCode));
             }
             catch (Exception e)
             {
@@ -193,8 +193,8 @@ namespace ObveRa
                 ClientContext.Configure(GetCCMIP(null));
                 Enterprise enterprise = Enterprise.Get();
 
-                // Identity login is on only when the enterprise authentication type is Merlin.
-                return enterprise.AuthenticationType == AuthenticationType.Merlin;
+                // Identity login is on only when the enterprise authentication type is Identity.
+                return enterprise.AuthenticationType == AuthenticationType.Identity;
             }
             catch (Exception e)
             {

@@ -111,7 +111,7 @@ namespace ObveRa
             // business object calls go through it.
             jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus loginStatus = jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.LoginUser(CCMIP, Username, Password, true, "Salesforce", null, null);
 
-            if (loginStatus == jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Successful)
+            if (loginStatus == jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Success)
             {
                 m_EventSink.LogAdded(false, string.Format("[{0}] Logged into {1} [{2}]", System.Reflection.MethodBase.GetCurrentMethod().Name, CCMIP, DateTime.Now.TimeOfDay.ToString()));
                 #region Data Changed Event Handlers

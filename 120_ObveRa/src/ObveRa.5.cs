@@ -231,7 +231,7 @@ namespace ObveRa
                 if (AgentState == -1) // First time call.
                 {
                     AgentState = agentAvailableState;
-                    if (AgentState == (sbyte)AgentAvailableState.LoggedOut)
+                    if (AgentState == (sbyte)AgentAvailableState.UnknownLoggedout)
                     {
                         LoginACDAgent();
                         return;
@@ -242,9 +242,9 @@ namespace ObveRa
                     AgentState = agentAvailableState;
                 }
 
-                if (agentAvailableState == (sbyte)AgentAvailableState.LoggedOut)
+                if (agentAvailableState == (sbyte)AgentAvailableState.UnknownLoggedout)
                 {
-                    if (agentEventState == (sbyte)AgentEventState.Logout)
+                    if (agentEventState == (sbyte)AgentStates.Logout)
                     {
                         // Tears down only on a connected-to-disconnected change, so repeated
                         // Logout events do not disconnect or reset twice.
@@ -259,7 +259,7 @@ namespace ObveRa
                                 RemoveAllAgentMonitors();
                             }
 
-                            m_EventSink.ConnectionStatusChanged(CallControlConnectionState.Disconnected.ToString().ToUpper(), AgentAvailableState.LoggedOut.ToString());
+                            m_EventSink.ConnectionStatusChanged(CallControlConnectionState.Offline.ToString().ToUpper(), AgentAvailableState.UnknownLoggedout.ToString());
 
                             // Disconnect comes before ResetStats, so call fields are cleared only
                             // after the connection is down.
@@ -289,7 +289,7 @@ namespace ObveRa
                     // calling-device domain or a delivered call ID is still set.
                     if (!m_CallingDeviceDomain1.StringIsEqual(String.Empty) || !m_CallingDeviceDomain2.StringIsEqual(String.Empty) || !m_DeliveredCallID.StringIsEqual(String.Empty))
                     {
-                        if (agentEventState == (sbyte)AgentEventState.WrapUp)
+                        if (agentEventState == (sbyte)AgentStates.WrapUp)
                         {
                             /////////////////////////////////////////////////////////////////////
                             // Wait a maximum of 2 secs for call terminating events to occur.   /
@@ -337,7 +337,7 @@ namespace ObveRa
                         {
                             // While on hold, a Dialing or InConversation event is given up to 20
                             // sleeps for the retrieve event before one is raised here.
-                            if (agentEventState == (sbyte)AgentEventState.Dialing || agentEventState == (sbyte)AgentEventState.InConversation)
+                            if (agentEventState == (sbyte)AgentStates.Dialing || agentEventState == (sbyte)AgentStates.Talk)
                             {
                                 /////////////////////////////////////////////////////////////////////
                                 // Wait a maximum of 2 secs for the call to be retrieved.           /
@@ -359,7 +359,7 @@ namespace ObveRa
                                 {
                                     m_IsAgentOnHold = false;
                                     m_EventSink.LogAdded(false, String.Format("[{0}] Simulated call retrieved", MethodInfo.GetCurrentMethod().Name));
-                                    m_EventSink.CallRetrieved(DeviceDN, m_CallID, ElderixCTITypes.CTIStateEvents.ConfRetrieveInvoked.ToString().ToUpper(), String.Empty);
+                                    m_EventSink.CallRetrieved(DeviceDN, m_CallID, jaltaRen.CallControl.Events.CallRetreivedCause.ConfRetrieveInvoked.ToString().ToUpper(), String.Empty);
                                 }
                             }
                         }

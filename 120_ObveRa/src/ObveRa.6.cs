@@ -344,7 +344,7 @@ namespace ObveRa
         {
           switch (e.Msg.OriginatingMessage.MsgType)
           {
-            case ClientMsgType.LoginReq:
+            case ClientMsgType.Login:
               {
                 RTClient client = sender as RTClient;
                 if (client != null)

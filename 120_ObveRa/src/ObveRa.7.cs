@@ -207,7 +207,7 @@ namespace ObveRa
                 // When an external caller's DN differs from the server ANI, this is treated as a
                 // different party, for example a consultation, and the details are sent again even
                 // if a set was already sent.
-                if (CTIUtils.StringIsEqual(callingDeviceDomain_temp, DeviceDomain.EXTERNAL_DEVICE.ToString()))
+                if (CTIUtils.StringIsEqual(callingDeviceDomain_temp, DeviceDomain.External.ToString()))
                 {
                     if (!CTIUtils.StringIsEqual(strANI, callingDeviceDn_temp))
                     {
@@ -259,7 +259,7 @@ namespace ObveRa
                     // The consultation fields are filled only when the switch's calling DN and the
                     // server ANI disagree for an external device. In every other case they stay
                     // empty.
-                    if (CTIUtils.StringIsEqual(callingDeviceDomain_temp, DeviceDomain.EXTERNAL_DEVICE.ToString()) &&
+                    if (CTIUtils.StringIsEqual(callingDeviceDomain_temp, DeviceDomain.External.ToString()) &&
                         !CTIUtils.StringIsEqual(strANI, callingDeviceDn_temp))
                     {
                         consultationCallerANI = callingDeviceDn_temp;
@@ -269,11 +269,11 @@ namespace ObveRa
                     // In Ready state, with slot domains that differ, an external call whose DN
                     // matches the ANI takes the ANI as the consultation party. The main ANI
                     // becomes PRIVATE_CALL, and the names are swapped the same way.
-                    if (AgentState == (sbyte)AgentStates.Ready &&
+                    if (AgentState == (sbyte)jaltaRen.BAL.DataAnalysis.AgentAvailableState.Available &&
                         !CTIUtils.StringIsEqual(m_CallingDeviceDomain1, m_CallingDeviceDomain2))
                     {
                         // On consultation call: strANI is agent extension
-                        if (CTIUtils.StringIsEqual(callingDeviceDomain_temp, DeviceDomain.EXTERNAL_DEVICE.ToString()) &&
+                        if (CTIUtils.StringIsEqual(callingDeviceDomain_temp, DeviceDomain.External.ToString()) &&
                             CTIUtils.StringIsEqual(consultationCallerANI, string.Empty))
                         {
                             string asi_temp = strANI;
@@ -342,7 +342,7 @@ namespace ObveRa
                     m_EventSink.ConnectionStatusChanged(e.ConnectionState.ToString(), e.Reason);
                 }
                 else if (m_GeneralConnectionState == (byte)ConnectionState.CONNECTED &&
-                         e.ConnectionState == CallControlConnectionState.NotConnected)
+                         e.ConnectionState == CallControlConnectionState.Offline)
                 {
                     m_GeneralConnectionState = (byte)ConnectionState.NOT_CONNECTED;
                     m_EventSink.ConnectionStatusChanged(e.ConnectionState.ToString(), e.Reason);
@@ -363,7 +363,7 @@ namespace ObveRa
                     m_EventSink.ConnectionStatusChanged("CallControlClientReconnected", e.Reason);
                 }
             }
-            else if (e.ConnectionState == CallControlConnectionState.NotConnected ||
+            else if (e.ConnectionState == CallControlConnectionState.Offline ||
                      e.ConnectionState == CallControlConnectionState.Reconnecting)
             {
                 if (e.ConnectionState == CallControlConnectionState.Reconnecting)
@@ -411,7 +411,7 @@ namespace ObveRa
 
             // Ignore event in case of Mitai Server Reload!
             if (e.CallEventData.RawData == null &&
-                eventData.EventCause == OutServiceCause.OUT_MONITORED_SERVICE)
+                eventData.EventCause == OutServiceCause.DeviceOutOfService)
             {
                 m_EventSink.LogAdded(true, "Mitai hot reload detected...");
                 return;
@@ -471,7 +471,7 @@ namespace ObveRa
                 // into slot 2 for the details handler to pair with.
                 if (CTIUtils.StringIsEqual(m_CallingDeviceDomain1, string.Empty) ||
                     m_ClientDetailsReceived ||
-                    CTIUtils.StringIsEqual(m_CallReceivedCause1, CallReceivedCause.ON_REDIRECTED.ToString()))
+                    CTIUtils.StringIsEqual(m_CallReceivedCause1, CallReceivedCause.RedirectedFrom.ToString()))
                 {
                     m_CallingDeviceDomain1 = e.CallingDevice.DeviceDomain.ToString();
                     m_CallReceivedCause1 = e.Cause.ToString();
@@ -489,7 +489,7 @@ namespace ObveRa
                 // Only a plain CALL_RECEIVED recomputes the flag. A network caller counts as
                 // internal only for the listed subscriber and attendant line categories. Other
                 // causes keep the previous value.
-                if (e.Cause == (int)CallReceivedCause.CALL_RECEIVED)
+                if (e.Cause == CallReceivedCause.CALL_RECEIVED)
                 {
                     IsInternalCallType = false;
                     if (e.CallingDevice.DeviceDomain == DeviceDomain.NETWORK_DEVICE)
@@ -517,16 +517,16 @@ namespace ObveRa
                 if (EnterpriseServerClient != null && EnterpriseServerClient.IsConnected)
                 {
                     if (e.CallingDevice.DeviceDomain == DeviceDomain.NETWORK_DEVICE ||
-                        (e.CallingDevice.DeviceDomain == DeviceDomain.EXTERNAL_DEVICE &&
-                            e.Cause == (int)CallReceivedCause.ON_INTERNAL_CALL_RECEIVED) ||
-                        (e.CallingDevice.DeviceDomain == DeviceDomain.EXTERNAL_DEVICE &&
-                            e.Cause == (int)CallReceivedCause.CALL_RECEIVED) ||
-                        (e.CallingDevice.DeviceDomain == DeviceDomain.EXTERNAL_DEVICE &&
-                            e.Cause == (int)CallReceivedCause.ON_SETUP_TRANSFER) ||
-                        (e.CallingDevice.DeviceDomain == DeviceDomain.EXTERNAL_DEVICE &&
-                            e.Cause == (int)CallReceivedCause.ON_REDIRECTED) ||
-                        (e.CallingDevice.DeviceDomain == DeviceDomain.EXTERNAL_DEVICE &&
-                            e.Cause == (int)CallReceivedCause.ON_MASKING))
+                        (e.CallingDevice.DeviceDomain == DeviceDomain.External &&
+                            e.Cause == CallReceivedCause.ON_INTERNAL_CALL_RECEIVED) ||
+                        (e.CallingDevice.DeviceDomain == DeviceDomain.External &&
+                            e.Cause == CallReceivedCause.CALL_RECEIVED) ||
+                        (e.CallingDevice.DeviceDomain == DeviceDomain.External &&
+                            e.Cause == CallReceivedCause.ON_SETUP_TRANSFER) ||
+                        (e.CallingDevice.DeviceDomain == DeviceDomain.External &&
+                            e.Cause == CallReceivedCause.RedirectedFrom) ||
+                        (e.CallingDevice.DeviceDomain == DeviceDomain.External &&
+                            e.Cause == CallReceivedCause.ON_MASKING))
                     {
                         // A new details request is made only for a new calling DN, so repeat
                         // CallReceived events for the same caller do not reset the flag.

@@ -386,7 +386,7 @@ namespace ObveRa
                 this.m_UI.IsError = true;
                 // On any failure the agent is shown as logged out, so the UI does not stay in a
                 // connected-looking state.
-                this.CurrentAgentStateChanged((byte)AgentStateConstants.LoggedOut, (ushort)AgentStateReason.UserInitiated, 0);
+                this.CurrentAgentStateChanged((sbyte)jaltaRen.BAL.DataAnalysis.AgentAvailableState.UnknownLoggedout, (sbyte)jaltaRen.BAL.DataAnalysis.AgentStates.Logout, 0);
                 Thread.Sleep(1000);
                 if (ex is ArgumentException)
                 {
@@ -474,7 +474,7 @@ namespace ObveRa
                 UserIdentity = null;
                 m_IsACDControlClientReconnecting = false;
                 m_IsCallControlClientReconnecting = false;
-                m_GeneralConnectionState = (byte)CallControlConnectionState.Clear;
+                m_GeneralConnectionState = (byte)CallControlConnectionState.Offline;
 
                 ConnectionStatus = 0;
 
@@ -559,7 +559,7 @@ namespace ObveRa
             {
                 if (EnterpriseServerClient.IsLoggedIn)
                 {
-                    if (AgentState != (sbyte)CTIAdapterSharpLib.AgentState.LoggedOut)
+                    if (AgentState != (sbyte)jaltaRen.BAL.DataAnalysis.AgentAvailableState.UnknownLoggedout)
                     {
                         if (this.AgentPKey != Guid.Empty)
                         {
@@ -574,9 +574,9 @@ namespace ObveRa
             {
                 if (((RealtimeCallControlClient)MiTaiProxyCallControlClient).IsOpen)
                 {
-                    if (this.AgentPKey == Guid.Empty && m_GeneralConnectionState == (byte)CallControlConnectionState.Ready)
+                    if (this.AgentPKey == Guid.Empty && m_GeneralConnectionState == (byte)CallControlConnectionState.Online)
                     {
-                        m_EventSink.ConnectionStatusChanged(jaltaRen.Client.CallControl.CallControlConnectionState.Clear.ToString(), "LoggedOut");
+                        m_EventSink.ConnectionStatusChanged(jaltaRen.Client.CallControl.CallControlConnectionState.Offline.ToString(), "LoggedOut");
 
                         LogLocal(string.Format("[{0}] EnterpriseServerClient.Disconnect()", System.Reflection.MethodBase.GetCurrentMethod().Name));
                         this.EnterpriseServerClient.Disconnect();
@@ -645,7 +645,7 @@ namespace ObveRa
                         if (line != null)
                             lineNumber = line.LineNumber.ToString();
                         jaltaRen.CallControl.Events.CallClearedEvent callClearedEvent = new jaltaRen.CallControl.Events.CallClearedEvent();
-                        callClearedEvent.EventCause = CallClearedCause.Normal;
+                        callClearedEvent.EventCause = CallClearedCause.NORMAL;
                         // The event is marked Alerting with a Normal cause and uses this device's
                         // DN, so Device_CallCleared treats it like a call that ended before it was
                         // answered on this set.
@@ -689,7 +689,7 @@ namespace ObveRa
                         if (line != null)
                             lineNumber = line.LineNumber.ToString();
                         jaltaRen.CallControl.Events.CallClearedEvent callClearedEvent = new jaltaRen.CallControl.Events.CallClearedEvent();
-                        callClearedEvent.EventCause = CallClearedCause.Normal;
+                        callClearedEvent.EventCause = CallClearedCause.NORMAL;
                         callClearedEvent.EventState = jaltaRen.CallControl.Events.EventState.Alerting;
                         callClearedEvent.DN = this.DeviceDN;
                         callClearedEvent.CallID = new jaltaRen.CallControl.Events.CallID(callID.ToInt32());

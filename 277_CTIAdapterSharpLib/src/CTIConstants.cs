@@ -17,6 +17,12 @@ namespace CTIAdapterSharpLib
         /// </summary>
         public const string BROWSER_CONNECTOR_CTI_CLIENT_KEY = "";
 
+        /// <summary>The client id that the adapter's page sends (no key ships either).</summary>
+        public const string CTI_CLIENT_KEY = "";
+
+        /// <summary>The folder, under the user's documents, of the adapter's own logs.</summary>
+        public const string ZENVAFENLogs = "ZENVAFENLogs";
+
         /// <summary>
         /// The application's name and version: the prefix of the user's CustomSetup key paths and
         /// the label set that the save thread asks for; the adapter reports the version.

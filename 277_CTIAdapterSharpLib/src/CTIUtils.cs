@@ -163,7 +163,7 @@ namespace CTIAdapterSharpLib
         /// Unparseable or null input is logged and returns 0, so 0 cannot be told apart from a
         /// failure.
         /// </summary>
-        public static int ToInt32(String value)
+        public static int ToInt32(this String value)
         {
             int result = 0;
             if (!Int32.TryParse(value, NumberStyles.Number, mInvariantCulture, out result))
@@ -178,7 +178,7 @@ namespace CTIAdapterSharpLib
         /// Case-insensitive comparison under the invariant culture; two nulls compare equal, and a
         /// null never equals a non-null.
         /// </summary>
-        public static bool StringIsEqual(string valueA, string valueB)
+        public static bool StringIsEqual(this string valueA, string valueB)
         {
             bool ignoreCase = true;
             return String.Compare(valueA, valueB, ignoreCase, mInvariantCulture) == 0;

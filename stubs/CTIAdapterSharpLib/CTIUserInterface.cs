@@ -38,6 +38,12 @@ namespace CTIAdapterSharpLib
         protected CTIPreviousCalls m_PreviousCalls;
         protected CTIAppExchange m_AppExchange;
         protected string m_LastEndedCallId = string.Empty;
+        /// <summary>A login that waits for the connection (made with the user's saved parameters once connected).</summary>
+        protected bool m_bQueuedLogin;
+        /// <summary>The record the agent clicked to dial (its id and object name) and the number clicked.</summary>
+        protected string m_Id = string.Empty;
+        protected string m_EntityName = string.Empty;
+        protected string m_LastDN = string.Empty;
         protected bool m_bDirty;
 
         protected CTIUserInterface(CTIAdapter Adapter, int nFixedLines)
@@ -85,6 +91,12 @@ namespace CTIAdapterSharpLib
         public string E164InternationalCallPrefix { get; set; }
         public int MinimumLengthLocalPhoneDigits { get; set; }
         public int MaximumLengthLocalPhoneDigits { get; set; }
+        /// <summary>The number last dialled, stripped to its digits.</summary>
+        public string StrippedDN { get; set; } = string.Empty;
+        /// <summary>The call centre's dialling prefixes: for an outside line, long distance and international.</summary>
+        public string DialOutCode { get; set; } = string.Empty;
+        public string DomesticDialCode { get; set; } = string.Empty;
+        public string InternationalDialCode { get; set; } = string.Empty;
 
         public override string Tag
         {
@@ -244,6 +256,19 @@ namespace CTIAdapterSharpLib
         /// <summary>Keeps the call centre's settings; the adapter reads its own from them.</summary>
         public virtual void CTIConnect(Dictionary<string, string> parameters)
         {
+            string value;
+            if (parameters.TryGetValue("/reqDialingOptions/reqOutsidePrefix", out value))
+            {
+                DialOutCode = value ?? string.Empty;
+            }
+            if (parameters.TryGetValue("/reqDialingOptions/reqLongDistPrefix", out value))
+            {
+                DomesticDialCode = value ?? string.Empty;
+            }
+            if (parameters.TryGetValue("/reqDialingOptions/reqInternationalPrefix", out value))
+            {
+                InternationalDialCode = value ?? string.Empty;
+            }
             UIHideStatusBar();
         }
 
@@ -288,8 +313,13 @@ namespace CTIAdapterSharpLib
             UIHideStatusBar();
         }
 
+        /// <summary>A number clicked on a record: the record is kept, so the call's log is filed under it.</summary>
         public virtual void CallClickToDial(Dictionary<string, string> parameters)
         {
+            string value;
+            m_Id = parameters.TryGetValue(Key.ID, out value) ? value : string.Empty;
+            m_EntityName = parameters.TryGetValue("ENTITY_NAME", out value) ? value : string.Empty;
+            m_LastDN = parameters.TryGetValue(Key.DN, out value) ? value : string.Empty;
             CallInitiate(parameters);
         }
 
@@ -417,6 +447,11 @@ namespace CTIAdapterSharpLib
         public virtual void OnCTIConnection()
         {
             Connected = true;
+            if (m_bQueuedLogin)
+            {
+                m_bQueuedLogin = false;
+                CTILogin(m_mapUserParams);
+            }
             if (m_LoginForm != null && !LoggedIn)
             {
                 m_LoginForm.Visible = true;
@@ -576,7 +611,7 @@ namespace CTIAdapterSharpLib
             CTILine line = nLine > 0 ? GetLine(nLine) : GetLineByCallId(sCallObjectId);
             if (line != null)
             {
-                line.ShowLineStatusBar(true, sErrorMessageId);
+                line.ShowLineStatusBar(true, sErrorMessageId, sErrorMessage);
             }
             else
             {
@@ -1040,7 +1075,7 @@ namespace CTIAdapterSharpLib
             set { SetAttribute(Key.CALL_OBJECT_ID, value); }
         }
 
-        public bool Fixed { get; protected set; }
+        public bool Fixed { get; set; }
 
         public int State
         {
@@ -1101,6 +1136,17 @@ namespace CTIAdapterSharpLib
             Visible = true;
         }
 
+        public void RemoveAllParties()
+        {
+            m_listParties.Clear();
+        }
+
+        /// <summary>The call's time on the line starts now (the page counts it up).</summary>
+        public void StartCallDurationTimer()
+        {
+            SetAttribute("CALL_START", DateTime.UtcNow.ToString("o"));
+        }
+
         public void RemoveParty(string ANI)
         {
             m_listParties.RemoveAll(party => party.ANI == ANI);
@@ -1114,6 +1160,7 @@ namespace CTIAdapterSharpLib
             m_mapButtons.Clear();
             Payload = new Dictionary<string, string>();
             RemoveAttribute(Key.CALL_OBJECT_ID);
+            RemoveAttribute("CALL_START");
             State = OPEN;
             CallType = EXTERNAL;
             NumCallsWaiting = 0;
@@ -1169,10 +1216,10 @@ namespace CTIAdapterSharpLib
             RemoveAttribute("DIALPAD");
         }
 
-        /// <summary>Shows (or clears) a status message on the line.</summary>
-        public virtual void ShowLineStatusBar(bool bError, string MessageKey)
+        /// <summary>Shows a status message on the line.</summary>
+        public virtual void ShowLineStatusBar(bool bError, string MessageKey, string Label = "")
         {
-            m_statusBar = new CTIStatic(MessageKey);
+            m_statusBar = new CTIStatic(MessageKey, Label);
             m_statusBar.Error = bError;
         }
 
@@ -1230,6 +1277,17 @@ namespace CTIAdapterSharpLib
         public override string Tag
         {
             get { return "CTIParty"; }
+        }
+
+        public string GetInfoFieldValue(string Id)
+        {
+            CTIInfoField field = m_listInfoFields.FirstOrDefault(f => f.Id == Id);
+            return field == null ? string.Empty : field.Value ?? string.Empty;
+        }
+
+        public void ClearInfoFields()
+        {
+            m_listInfoFields.Clear();
         }
 
         public void AddInfoField(CTIInfoField Field)

@@ -38,6 +38,7 @@ namespace jaltaRen.CallControl.Events
 		MakeBusy = 1105,
 		HotDesking = 1106,
 		GroupQueue = 1107,
+		FEATURE_TYPE_PROFILE = 1108,
 	}
 
 	public enum AgentFeatureType
@@ -206,6 +207,10 @@ namespace jaltaRen.CallControl.Events
 		ConferenceCompleted = 112,
 		NewCall = 113,
 		ANSWERED_FROM_RINGING = 114,
+		CONFERENCE_END = 115,
+		SS_CONSULTATION_ANSWERED = 116,
+		SS_CONSULT_MAKECALL = 117,
+		SS_TRANSFER_ANSWERED = 118,
 	}
 
 	public enum CallFailedCause
@@ -244,6 +249,7 @@ namespace jaltaRen.CallControl.Events
         InvalidDestinationAddress = 653,
         OperationBusy = 654,
         Treatment = 655,
+		NONMON_DN = 656,
 	}
 
 
@@ -273,6 +279,8 @@ namespace jaltaRen.CallControl.Events
 		CallerHolds = 596,
 		RemoteHotDeskRecoveryNotification = 597,
 		SingleStepConferenceCompleted = 598,
+		NORMAL = 599,
+		BUSY_TONE = 600,
 	}
 
 	public enum CallOriginatedCause
@@ -294,6 +302,8 @@ namespace jaltaRen.CallControl.Events
 		REASON_FORWARD = 167,
 		LCA_FOLLOWROUTE = 168,
 		NewCall = 169,
+		SS_REMOTE = 170,
+		SS_SINGLESTEP_TRANSFER = 171,
 	}
 
 	public enum CallQueuedCause
@@ -306,6 +316,7 @@ namespace jaltaRen.CallControl.Events
 		CppWaitTimeout = 175,
 		Callback = 176,
 		CampBack = 177,
+		BARGE = 178,
 	}
 
 	public enum CallReceivedCause
@@ -348,6 +359,14 @@ namespace jaltaRen.CallControl.Events
         SATISFACTION_RECEIVED = 651,
         EC_CONFERENCE = 652,
         Camped = 653,
+		NORMAL = 654,
+		CALL_RECEIVED = 655,
+		ON_INTERNAL_CALL_RECEIVED = 656,
+		ON_MASKING = 657,
+		ON_SETUP_TRANSFER = 658,
+		SS_DND_CALL_REJECT = 659,
+		SS_EM_FORCE_ANSWERED = 660,
+		SS_QUEUE_ANSWERED = 661,
 	}
 
 	public enum CallRetreivedCause
@@ -368,6 +387,9 @@ namespace jaltaRen.CallControl.Events
 		ConferenceComplete = 443,
 		CampedDropped = 444,
 		HotDeskRecovery = 445,
+		TIMEOUT = 446,
+		CONFERENCE_END = 447,
+		SS_TIMEOUT_REVERT = 448,
 	}
 
 	/// <summary>
@@ -424,6 +446,10 @@ namespace jaltaRen.CallControl.Events
 		Clc_Net = 7, //7
 		Clc_Conf = 8, //8
 		Clc_Ani = 9, //9
+		SUBSCRIBER_WITHOUT_BARGE_IN = 10,
+		ATTENDANT_CONSOLE = 11,
+		ATTENDANT_CONSOLE_INSTALLER = 12,
+		ATTENDANT_CONSOLE_OLD = 13,
 	}
 
 
@@ -451,6 +477,7 @@ namespace jaltaRen.CallControl.Events
 		Distributed = 9,
 		Any = 10,
 		Local = 11,
+		NETWORK_DEVICE = 12,
 	}
 
 	/// <summary>
