@@ -484,7 +484,7 @@ namespace jaltaRen.Client.CallControl.Mitai
 
             // Forwarding state is mapped field by field only when the engine returns the
             // forwarding result type. Any other successful return is reported as a failure.
-            if (workItem.ReturnValue.ReturnType == MitaiReturnType.ExtnForwardFeatureStateReturnType)
+            if (workItem.ReturnValue.ReturnType == MitaiReturnType.ForwardFeatureState)
             {
                 MiTAIEngine.ExtnForwardFeatureStateReturn returnValue = (MiTAIEngine.ExtnForwardFeatureStateReturn)workItem.ReturnValue;
 
@@ -990,7 +990,7 @@ namespace jaltaRen.Client.CallControl.Mitai
         {
             // Success needs both a return object and a code equal to MITAI_SUCCESS. Anything else
             // counts as failure.
-            return workItem.ReturnValue != null && workItem.ReturnValue.ReturnCode == (int)MITAI_RETURN_CODE.MITAI_SUCCESS;
+            return workItem.ReturnValue != null && workItem.ReturnValue.ReturnCode == (int)MITAI_RETURN_CODE.SX_OK;
         }
 
         /// <summary>
@@ -1298,7 +1298,7 @@ namespace jaltaRen.Client.CallControl.Mitai
             // Close, during the loop.
             if (m_connectionState != CallControlConnectionState.Online)
             {
-                Logger.Log(Level.Notify, "{0} - {1}",
+                Logger.Log(Level.Notice, "{0} - {1}",
                     logId, "Reconnect cancelled");
             }
         }

@@ -184,7 +184,7 @@ namespace jaltaRen.Client.CallControl.Mitai {
                     // This assumes Lines has been assigned. A null array throws here.
                     for(int i=0; i != m_lines.Length; ++i) {
                         if(!m_monitorState.ContainsKey(m_lines[i].Key)) {
-                            m_monitorState[m_lines[i].Key] = jaltaRen.CallControl.Events.EventState.EVENT_INVALID;
+                            m_monitorState[m_lines[i].Key] = jaltaRen.CallControl.Events.EventState.INVALID;
                         }
                     }
 
@@ -221,7 +221,7 @@ namespace jaltaRen.Client.CallControl.Mitai {
             get {
                 // A hot-desk user of type EHDU who is not also logged in as an agent. Reading
                 // ACDAgent may trigger a server query.
-                return HotDeskUserType == HotDeskUserType.EHDU && (ACDAgent == null || ACDAgent == string.Empty); 
+                return HotDeskUserType == HotDeskUserType.External && (ACDAgent == null || ACDAgent == string.Empty); 
             }
         }
 
@@ -232,7 +232,7 @@ namespace jaltaRen.Client.CallControl.Mitai {
             get {
                 // The complement of IsExtHotDeskUser among EHDU users. It needs a non-empty agent
                 // ID.
-                return HotDeskUserType == HotDeskUserType.EHDU && ACDAgent != null && ACDAgent != string.Empty;
+                return HotDeskUserType == HotDeskUserType.External && ACDAgent != null && ACDAgent != string.Empty;
             }
         }
 
@@ -574,7 +574,7 @@ namespace jaltaRen.Client.CallControl.Mitai {
             // reaches the party count the begin event announced. For example, a begin event with a
             // party count of 3 is raised after the third member event, and not before.
             if(m_waitingConferencedEvent != null) {
-                if(callControlEvent.EventType == EventType.EV_CALL_CONFERENCE_MEMBERS) {
+                if(callControlEvent.EventType == EventType.CallConferenceMemberEvent) {
                     CallConferenceMemberEvent conferenceMemberEvent = (CallConferenceMemberEvent) callControlEvent;
                     m_waitingConferencedEvent.ConferenceMemberCollection.Add(conferenceMemberEvent.ConferenceMemberInfo);
                     if(m_waitingConferencedEvent.ConferenceMemberCollection.Count == m_waitingConferencedEvent.PartyMemberCount) {
@@ -585,7 +585,7 @@ namespace jaltaRen.Client.CallControl.Mitai {
                     // not they complete the held conference event.
                     return;
                 } else {
-                    String reason = String.Format("Unexpected event type - Expected:[{0}] Actual:[{1}]", EventType.EV_CALL_CONFERENCE_MEMBERS, callControlEvent.EventType);
+                    String reason = String.Format("Unexpected event type - Expected:[{0}] Actual:[{1}]", EventType.CallConferenceMemberEvent, callControlEvent.EventType);
                     FireCallControlEvent(m_waitingConferencedEvent);
                     m_waitingConferencedEvent = null;
                     jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.INFO, "{0} - {1}", sMet, reason);
@@ -596,16 +596,16 @@ namespace jaltaRen.Client.CallControl.Mitai {
             // Cached feature state is updated before the event is raised. Handlers that read this
             // device's properties during the event then see the state the event reports.
             switch(callControlEvent.EventType) {
-                case EventType.EV_CALL_CLEARED:
+                case EventType.CallClearedEvent:
                     m_isWorkTimerActive = ((CallClearedEvent) callControlEvent).IsWorkTimerActive;
                     break;
-                case EventType.EV_DEVICE_DROPPED:
+                case EventType.DeviceDroppedEvent:
                     m_isWorkTimerActive = ((DeviceDroppedEvent) callControlEvent).IsWorkTimerActive;
                     break;
-                case EventType.EV_CALL_TRANSFERRED:
+                case EventType.CallTransferredEvent:
                     m_isWorkTimerActive = ((CallTransferredEvent) callControlEvent).IsWorkTimerActive;
                     break;
-                case EventType.EV_CALL_CONFERENCE_BEGIN:
+                case EventType.CallConferencedEvent:
                     CallConferencedEvent conferenceBeginEvent = (CallConferencedEvent) callControlEvent;
                     // The begin event is stored rather than raised. It is raised later from the
                     // block above, once its member events have arrived. A second begin event
@@ -615,82 +615,82 @@ namespace jaltaRen.Client.CallControl.Mitai {
                     return;
                 // A member event reaches this point only when no conference event is waiting. It
                 // is dropped because it has nothing to attach to.
-                case EventType.EV_CALL_CONFERENCE_MEMBERS:
+                case EventType.CallConferenceMemberEvent:
                     //Dont send these independant of the associated conference event
                     return;
-                case EventType.EV_WORK_TIMER_EXPIRED:
+                case EventType.WorkTimerExpiredEvent:
                     m_isWorkTimerActive = false;
                     break;
-                case EventType.EV_ACD_FEATURE:
+                case EventType.ACDAgentFeatureEvent:
                     ACDAgentFeatureEvent acdAgentEvent = (ACDAgentFeatureEvent) callControlEvent;
                     // Only agent-type ACD feature events change the cached agent, but all ACD
                     // feature events are still raised below.
-                    if(acdAgentEvent.FeatureType != FeatureType.FEATURE_TYPE_ACD_AGENT) {
+                    if(acdAgentEvent.FeatureType != AgentFeatureType.ACDAgentFeature) {
                         break;
                     }
 
                     // States other than in-service and out-of-service leave the cached agent
                     // unchanged.
                     switch(acdAgentEvent.State) {
-                        case FeatureState.FEATURE_IN_SERVICE:
+                        case FeatureState.FeatureEnabled:
                             m_acdAgent = acdAgentEvent.AgentID;
                             break;
                         // Logging an agent out also clears make-busy in the cache, with no
                         // separate make-busy event needed.
-                        case FeatureState.FEATURE_OUT_OF_SERVICE:
+                        case FeatureState.FeatureDisabled:
                             m_acdAgent = "";
                             m_isMkbActive = false;
                             break;
                     }
                     break;
 
-                case EventType.EV_ACTIVATE_FEATURE: // Handle phone state changes where we can and send appropriate FirePhoneState*() //
+                case EventType.ActivateFeatureEvent: // Handle phone state changes where we can and send appropriate FirePhoneState*() //
                     ActivateFeatureEvent activateFeatureEvent = (ActivateFeatureEvent) callControlEvent;
                     switch(activateFeatureEvent.FeatureType) {
-                        case ActivateFeatureType.FEATURE_TYPE_AUTO_ANSWER:
-                            m_isAutoAnswer = (activateFeatureEvent.State == FeatureState.FEATURE_IN_SERVICE);
+                        case ActivateFeatureType.AutoAnswerFeature:
+                            m_isAutoAnswer = (activateFeatureEvent.State == FeatureState.FeatureEnabled);
                             break;
-                        case ActivateFeatureType.FEATURE_TYPE_DND:
-                            m_isDNDActive = (activateFeatureEvent.State == FeatureState.FEATURE_IN_SERVICE);
+                        case ActivateFeatureType.DNDFeature:
+                            m_isDNDActive = (activateFeatureEvent.State == FeatureState.FeatureEnabled);
                             break;
-                        case ActivateFeatureType.FEATURE_TYPE_MKB:
-                            m_isMkbActive = (activateFeatureEvent.State == FeatureState.FEATURE_IN_SERVICE);
+                        case ActivateFeatureType.MakeBusyFeature:
+                            m_isMkbActive = (activateFeatureEvent.State == FeatureState.FeatureEnabled);
                             break;
                         // The profile feature carries the make-busy code rather than an on/off
                         // state, so it sets the active code and leaves the make-busy flag alone.
                         case ActivateFeatureType.FEATURE_TYPE_PROFILE:
                             m_activeMkbCode = activateFeatureEvent.MakeBusyCode.ToString();
                             break;
-                        case ActivateFeatureType.FEATURE_TYPE_WAIT:
-                            m_isMsgWaiting = (activateFeatureEvent.State == FeatureState.FEATURE_IN_SERVICE);
+                        case ActivateFeatureType.MessageWaitingIndicatorFeature:
+                            m_isMsgWaiting = (activateFeatureEvent.State == FeatureState.FeatureEnabled);
                             break;
-                        case ActivateFeatureType.FEATURE_TYPE_RESEIZE_TIMER:
-                            m_isReseizeTimerActive = (activateFeatureEvent.State == FeatureState.FEATURE_IN_SERVICE);
+                        case ActivateFeatureType.ReseizeTimerFeature:
+                            m_isReseizeTimerActive = (activateFeatureEvent.State == FeatureState.FeatureEnabled);
                             break;
                     }
                     break;
-                case EventType.EV_DEVICE_OUT_OF_SERVICE:
+                case EventType.OutOfServiceEvent:
                     Logger.Log(Level.INFO, "{0} - Phone out of service event received - DN:[{1}]", sMet, callControlEvent.DN);
                     break;
-                case EventType.EV_DEVICE_IN_SERVICE:
+                case EventType.InServiceEvent:
                     Logger.Log(Level.DEBUG, "{0} - Phone in service event received - DN:[{1}]", sMet, callControlEvent.DN);
                     // An extension coming back into service may have changed features while it was
                     // out, so the next property read requeries them from the server.
                     m_isFeatureStateDirty = true;
                     break;
-                case EventType.EV_MONITOR_SET:
+                case EventType.MonitorSetEvent:
                     MonitorSetEvent monitorSetEvent = (MonitorSetEvent) callControlEvent;
                     // Monitor-set events record their state per line DN, which feeds MonitorState.
                     m_monitorState[monitorSetEvent.DN] = monitorSetEvent.EventState;
                     break;
-                case EventType.EV_USERID_FEATURE:
+                case EventType.UserIDFeatureEvent:
                     UserIDFeatureEvent hotDeskEvent = (UserIDFeatureEvent) callControlEvent;
                     // Only user-type events change hot-desk state. A hot-desk login stores the
                     // hot-desk user in the same field as the ACD agent, so ACDAgent reports it
                     // too.
-                    if(hotDeskEvent.FeatureType == FeatureType.FEATURE_TYPE_USER) {
+                    if(hotDeskEvent.FeatureType == UserIDFeatureType.HotDeskUserFeature) {
                         switch(hotDeskEvent.State) {
-                            case FeatureState.FEATURE_IN_SERVICE:
+                            case FeatureState.FeatureEnabled:
                                 //for Hot Desking
                                 this.m_acdAgent = hotDeskEvent.HotDeskingUser;
                                 this.m_registrationDN = hotDeskEvent.RegistrationDN;
@@ -698,10 +698,10 @@ namespace jaltaRen.Client.CallControl.Mitai {
                                 break;
                             // Logout resets the type to NONE, which makes IsExtHotDeskUser and
                             // IsExtHotDeskAgent both false.
-                            case FeatureState.FEATURE_OUT_OF_SERVICE:
+                            case FeatureState.FeatureDisabled:
                                 this.m_acdAgent = "";
                                 this.m_registrationDN = "";
-                                this.m_hotDeskUserType = HotDeskUserType.NONE;
+                                this.m_hotDeskUserType = HotDeskUserType.NillType;
                                 break;
                         }
                     }
@@ -726,132 +726,132 @@ namespace jaltaRen.Client.CallControl.Mitai {
             // that take one.
             string src = mitaiEvent.DN;
             switch(mitaiEvent.EventType) {
-                case EventType.EV_ACCOUNT_CODE_SET:
+                case EventType.AccountCodeSetEvent:
                     if(AccountCodeSet != null) {
                         AccountCodeSet(this, new AccountCodeSetEventArgs(src, (AccountCodeSetEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_CALL_CLEARED:
+                case EventType.CallClearedEvent:
                     if(CallCleared != null) {
                         CallCleared(this, new CallClearedEventArgs(src, (CallClearedEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_CALL_DELIVERED:
+                case EventType.CallDeliveredEvent:
                     if(CallDelivered != null) {
                         CallDelivered(this, new CallDeliveredEventArgs(src, (CallDeliveredEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_CALL_DIVERTED:
+                case EventType.CallDivertedEvent:
                     if(CallDiverted != null) {
                         CallDiverted(this, new CallDivertedEventArgs(src, (CallDivertedEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_CALL_ESTABLISHED:
+                case EventType.CallEstablishedEvent:
                     if(CallEstablished != null) {
                         CallEstablished(this, new CallEstablishedEventArgs(src, (CallEstablishedEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_CALL_FAILED:
+                case EventType.CallFailedEvent:
                     if(CallFailed != null) {
                         CallFailed(this, new CallFailedEventArgs(src, (CallFailedEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_CALL_HELD:
+                case EventType.CallHeldEvent:
                     if(CallHeld != null) {
                         CallHeld(this, new CallHeldEventArgs(src, (CallHeldEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_CALL_ORIGINATED:
+                case EventType.CallOriginatedEvent:
                     if(CallOriginated != null) {
                         CallOriginated(this, new CallOriginatedEventArgs(src, (CallOriginatedEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_CALL_QUEUED:
+                case EventType.CallQueuedEvent:
                     if(CallQueued != null) {
                         CallQueued(this, new CallQueuedEventArgs(src, (CallQueuedEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_CALL_RECEIVED:
+                case EventType.CallReceivedEvent:
                     if(CallReceived != null) {
                         CallReceived(this, new CallReceivedEventArgs(src, (CallReceivedEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_CALL_RETRIEVED:
+                case EventType.CallRetrievedEvent:
                     if(CallRetreived != null) {
                         CallRetreived(this, new CallRetreivedEventArgs(src, (CallRetrievedEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_CALL_TRANSFERRED:
+                case EventType.CallTransferredEvent:
                     if(CallTransferred != null) {
                         CallTransferred(this, new CallTransferredEventArgs(src, (CallTransferredEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_CALL_CONFERENCE_BEGIN:
+                case EventType.CallConferencedEvent:
                     if(CallConferenced != null) {
                         CallConferenced(this, new CallConferencedEventArgs(src, (CallConferencedEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_CONFERENCE_HELD:
+                case EventType.ConferenceHeldEvent:
                     if(ConferenceHeld != null) {
                         ConferenceHeld(this, new ConferenceHeldEventArgs(src, (ConferenceHeldEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_DEVICE_DROPPED:
+                case EventType.DeviceDroppedEvent:
                     if(DeviceDropped != null) {
                         DeviceDropped(this, new DeviceDroppedEventArgs(src, (DeviceDroppedEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_EXTENSION_IN_USE:
+                case EventType.ExtensionInUseEvent:
                     if(ExtensionInUse != null) {
                         ExtensionInUse(this, new ExtensionInUseEventArgs(src, (ExtensionInUseEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_DEVICE_IN_SERVICE:
+                case EventType.InServiceEvent:
                     if(InService != null) {
                         InService(this, new CallEventArgs(mitaiEvent));
                     }
                     break;
-                case EventType.EV_DEVICE_OUT_OF_SERVICE:
+                case EventType.OutOfServiceEvent:
                     if(OutOfService != null) {
                         OutOfService(this, new CallEventArgs(mitaiEvent));
                     }
                     break;
-                case EventType.EV_REMOTE_PARTY_UPDATED:
+                case EventType.RemotePartyUpdateEvent:
                     if(RemotePartyUpdated != null) {
                         RemotePartyUpdated(this, new RemotePartyUpdatedEventArgs(src, (RemotePartyUpdateEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_WORK_TIMER_EXPIRED:
+                case EventType.WorkTimerExpiredEvent:
                     if(WorkTimerExpired != null) {
                         WorkTimerExpired(this, new CallEventArgs(mitaiEvent));
                     }
                     break;
-                case EventType.EV_ACD_FEATURE:
+                case EventType.ACDAgentFeatureEvent:
                     if(ACDAgentStateChanged != null) {
                         ACDAgentStateChanged(this, new ACDAgentEventArgs((ACDAgentFeatureEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_ACTIVATE_FEATURE:
+                case EventType.ActivateFeatureEvent:
                     if(FeatureActivationChanged != null) {
                         FeatureActivationChanged(this, new ActivateFeatureEventArgs((ActivateFeatureEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_FORWARD_FEATURE:
+                case EventType.ForwardFeatureEvent:
                     if(ForwardingChanged != null) {
                         ForwardingChanged(this, new ForwardingChangedEventArgs((ForwardFeatureEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_MONITOR_SET:
+                case EventType.MonitorSetEvent:
                     if(MonitorSet != null) {
                         MonitorSet(this, new MonitorSetEventArgs((MonitorSetEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_USERID_FEATURE:
+                case EventType.UserIDFeatureEvent:
                     if(UserIDChanged != null) {
                         UserIDChanged(this, new UserIDEventArgs((UserIDFeatureEvent) mitaiEvent));
                     }
                     break;
-                case EventType.EV_RESILIENT_DEVICE:
+                case EventType.ResilientDeviceEvent:
                     if(ResilientDevice != null) {
                         ResilientDevice(this, new ResilientDeviceEventArgs((ResilientDeviceEvent) mitaiEvent));
                     }
