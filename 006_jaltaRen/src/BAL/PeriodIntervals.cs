@@ -10,5 +10,6 @@ namespace jaltaRen.BAL
         By_30_Minutes = 2,
         By_60_Minutes = 4,
         Day = 8,
+        SixMinutes = 16,
     }
 }

@@ -20,7 +20,15 @@ namespace jaltaRen.Lookup
         /// Explicitly pinned to 60, so members added before it must not push the implicit count
         /// past 59 or two names would share a value.
         /// </summary>
-        QueueUnavailableTrace = 60
+        QueueUnavailableTrace = 60,
+        DivisionActivityReport = 61,
+        CcsDetailSchedule = 62,
+        CcsCoverageInterval = 63,
+        CcsCoverageDaily = 64,
+        CcsCoverageTimeline = 65,
+        ScheduleVsForecastIntra = 66,
+        WFOCallActivity = 67,
+        WfoStaffingEmployee = 68,
     }
 
     /// <summary>

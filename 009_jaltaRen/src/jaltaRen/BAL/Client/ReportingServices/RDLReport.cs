@@ -6,7 +6,6 @@ using System.Collections;
 using System.Reflection.Emit;
 using System.CodeDom.Compiler;
 using System.Configuration;
-using jaltaRen.BAL.Client.Common_v4;
 
 using jaltaRen.Lookup.Translation;
 
@@ -397,7 +396,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
                         CallDirection.Add(0);   // zero indicates internal call.
                     }
 
-                    aParm.Name = jaltaRen.Configuration.BusinessObjects.Reporting.Parameters.ParameterType.CallDir.ToString();
+                    aParm.Name = jaltaRen.Configuration.BusinessObjects.Reporting.Parameters.ParameterType.CallDirection.ToString();
                     aParm.IsFilter = true;
                     aParm.Operator = jaltaRen.RDL.Operator.In.ToString();
                     foreach (int callDir in CallDirection)  // create range string
@@ -417,7 +416,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
             {
                 aParm = new jaltaRen.Configuration.BusinessObjects.Reporting.ReportParameter() 
                 { 
-                        Name        = jaltaRen.Configuration.BusinessObjects.Reporting.Parameters.ParameterType.MultiSelDevices.ToString(),
+                        Name        = jaltaRen.Configuration.BusinessObjects.Reporting.Parameters.ParameterType.MultiSelectDevices.ToString(),
                         IsFilter    = false,
                         Operator    = jaltaRen.RDL.Operator.In.ToString(),
                         Value       = string.Join(",", MultiSelectedDevices.ToArray())
@@ -502,7 +501,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
             {
                 aParm = new jaltaRen.Configuration.BusinessObjects.Reporting.ReportParameter()
                 {
-                    Name = jaltaRen.Configuration.BusinessObjects.Reporting.Parameters.ParameterType.PhoneNbr.ToString(),
+                    Name = jaltaRen.Configuration.BusinessObjects.Reporting.Parameters.ParameterType.PhoneNumber.ToString(),
                     IsFilter = true,
                     Value = GetParties(PhoneNumber),
                     Operator = jaltaRen.RDL.Operator.In.ToString()
@@ -617,7 +616,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
                     Name = jaltaRen.Configuration.BusinessObjects.Reporting.Parameters.ParameterType.TopN.ToString(), 
                     IsFilter = true, 
                     Value = TopNValue, 
-                    Operator = jaltaRen.RDL.Operator.Top.ToString() 
+                    Operator = jaltaRen.RDL.Operator.TopN.ToString() 
                 };
                 aParmList.Add(aParm);
             }
@@ -626,10 +625,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
             {
                 aParm = new jaltaRen.Configuration.BusinessObjects.Reporting.ReportParameter() 
                 { 
-                    Name = jaltaRen.Configuration.BusinessObjects.Reporting.Parameters.ParameterType.SortColumn.ToString(), 
+                    Name = jaltaRen.Configuration.BusinessObjects.Reporting.Parameters.ParameterType.SortBy.ToString(), 
                     IsFilter = false, 
                     Value = SortBy, 
-                    Value2 = SortDirection == 0 ? jaltaRen.RDL.Direction.Asc.ToString() : jaltaRen.RDL.Direction.Desc.ToString()
+                    Value2 = SortDirection == 0 ? jaltaRen.RDL.Direction.Ascending.ToString() : jaltaRen.RDL.Direction.Descending.ToString()
                 };
                 aParmList.Add(aParm);
             }
@@ -707,7 +706,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
             {
                     aParm = new jaltaRen.Configuration.BusinessObjects.Reporting.ReportParameter()
                     {
-                        Name = jaltaRen.Configuration.BusinessObjects.Reporting.Parameters.ParameterType.CallEvents.ToString(),
+                        Name = jaltaRen.Configuration.BusinessObjects.Reporting.Parameters.ParameterType.EventType.ToString(),
                         IsFilter = true
                     };
                     foreach (int eventType in CallEvents)  // create range string
@@ -772,7 +771,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
                 aParm = new jaltaRen.Configuration.BusinessObjects.Reporting.ReportParameter()
                 {
                     Name = "AgentEventShiftType",
-                    Operator = jaltaRen.RDL.Operator.Equals.ToString(),
+                    Operator = jaltaRen.RDL.Operator.Equal.ToString(),
                     IsFilter = true,
                     Value = AgentEventShiftType.ToString()
                 };

@@ -355,7 +355,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 		{
 			if(DateTime.Compare(startDate, endDate) > 0)
 			{
-				throw new InvalidDateRangeException(rm.GetString(PFResource.InvalidDateRange));
+				throw new InvalidDateRangeException(rm.GetString("strInvalidDateRange"));
 			}
 
 			EnterpriseReportingService svc = jaltaRen.Configuration.EnterpriseServices.Client.ServiceFactory.Reporting.CreateEnterpriseReportingService();
@@ -460,9 +460,9 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			DSReporting.proc_ReportingService_GetSingleReportScheduleRow drSchedule = GetScheduleRow();
 
 			drSchedule.Name = m_Name;
-			// A from-date is stored only for the Minutes time span. Every other span saves it as
+			// A from-date is stored only for the span from a given start date. Every other span saves it as
 			// null, whatever FromDate holds.
-			if(m_TimeSpanKey != TimeSpans.Minutes)
+			if(m_TimeSpanKey != TimeSpans.FromGivenStartDateToCurrentDate)
 				drSchedule.SetFromDateNull();
 			else
 				drSchedule.FromDate = m_FromDate;
@@ -567,13 +567,13 @@ namespace jaltaRen.BAL.Client.ReportingServices
 
 				foreach (DSReporting.proc_ReportingService_GetScheduleAutoMailDevicesRow drDevice in dtDevices.Rows)
 				{
-					if ( (DeviceTypes)drDevice.FKDeviceType == DeviceTypes.Teams )
+					if ( (DeviceTypes)drDevice.FKDeviceType == DeviceTypes.Team )
 					  m_AssociatedTeams.Add(drDevice.FKDevice);
-					else if ((DeviceTypes)drDevice.FKDeviceType == DeviceTypes.EmployeeGroups )
+					else if ((DeviceTypes)drDevice.FKDeviceType == DeviceTypes.EmployeeGroup )
 						m_AssociatedEmployeeGroups.Add(drDevice.FKDevice);
-					else if ((DeviceTypes)drDevice.FKDeviceType == DeviceTypes.AgentGroups )
+					else if ((DeviceTypes)drDevice.FKDeviceType == DeviceTypes.AgentGroup )
 						m_AssociatedAgentGroups.Add(drDevice.FKDevice);
-					else if ((DeviceTypes)drDevice.FKDeviceType == DeviceTypes.Schedular6120 )
+					else if ((DeviceTypes)drDevice.FKDeviceType == DeviceTypes.Schedule6120 )
 						m_Associated6120Shedules.Add(drDevice.FKGuidDevice.ToString());
 				}
 			}
@@ -583,7 +583,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 		private void ValidateUserID()
 		{
 			if (m_UserKey.Equals(new Guid()))
-				throw new InvalidUserIDException(rm.GetString(PFResource.InvalidUserID));
+				throw new InvalidUserIDException(rm.GetString("strInvalidUserID"));
 		}
 
 		private void ValidateScheduleName()
@@ -591,7 +591,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			// Only an exactly empty name is rejected here. The message key used belongs to group
 			// names.
 			if (string.Empty == m_Name)
-				throw new MissingOrBlankValueException(rm.GetString(PFResource.InvalidGroupName));
+				throw new MissingOrBlankValueException(rm.GetString("strInvalidGroupName"));
 		}
 
 		
@@ -609,7 +609,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			// after this method returns. It is used here only to skip the delete pass when this
 			// schedule has no team rows.
 			DataView dvFilter = dtDevices.DefaultView;
-			dvFilter.RowFilter = "FKDeviceType = " + ((int)DeviceTypes.Teams).ToString();
+			dvFilter.RowFilter = "FKDeviceType = " + ((int)DeviceTypes.Team).ToString();
 			dvFilter.RowFilter += string.Format(" AND FKReportSchedule = '{0}'", m_ScheduleUniqueID.ToString());
 			
 			if (dvFilter.Count > 0)
@@ -620,7 +620,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 					// RowState is tested first because reading a field of a Deleted row throws.
 					// Membership is checked against the string form of FKDevice, so list entries
 					// match only if they compare equal to that string.
-					if (  drItem.RowState !=  DataRowState.Deleted  &&  (DeviceTypes)drItem["FKDeviceType"] == DeviceTypes.Teams  &&  drItem["FKReportSchedule"].ToString() == m_ScheduleUniqueID.ToString() && !m_AssociatedTeams.Contains(drItem["FKDevice"].ToString()))
+					if (  drItem.RowState !=  DataRowState.Deleted  &&  (DeviceTypes)drItem["FKDeviceType"] == DeviceTypes.Team  &&  drItem["FKReportSchedule"].ToString() == m_ScheduleUniqueID.ToString() && !m_AssociatedTeams.Contains(drItem["FKDevice"].ToString()))
 						drItem.Delete();
 				}
 			}
@@ -630,9 +630,9 @@ namespace jaltaRen.BAL.Client.ReportingServices
 				// Select leaves out deleted rows by default. A team whose old row was just marked
 				// deleted therefore gets a new row. Each entry must parse as a Guid, or the
 				// constructor below throws.
-				DataRow[] drMatch = m_DSReporting.proc_ReportingService_GetScheduleAutoMailDevices.Select("FKDevice = '" + m_AssociatedTeams[i].ToString() + "' AND FKDeviceType = " + ((int)DeviceTypes.Teams).ToString() + string.Format(" AND FKReportSchedule = '{0}'", m_ScheduleUniqueID.ToString()));
+				DataRow[] drMatch = m_DSReporting.proc_ReportingService_GetScheduleAutoMailDevices.Select("FKDevice = '" + m_AssociatedTeams[i].ToString() + "' AND FKDeviceType = " + ((int)DeviceTypes.Team).ToString() + string.Format(" AND FKReportSchedule = '{0}'", m_ScheduleUniqueID.ToString()));
 				if (drMatch.Length == 0)
-					AddNewDeviceAssoicationRow(DeviceTypes.Teams, new Guid(m_AssociatedTeams[i].ToString()), new Guid());
+					AddNewDeviceAssoicationRow(DeviceTypes.Team, new Guid(m_AssociatedTeams[i].ToString()), new Guid());
 			}
 		}
 
@@ -642,23 +642,23 @@ namespace jaltaRen.BAL.Client.ReportingServices
 		private void SetAgentGroupDevices()
 		{
 			DataView dvFilter = m_DSReporting.proc_ReportingService_GetScheduleAutoMailDevices.DefaultView;
-			dvFilter.RowFilter = "FKDeviceType = " + ((int)DeviceTypes.AgentGroups).ToString();
+			dvFilter.RowFilter = "FKDeviceType = " + ((int)DeviceTypes.AgentGroup).ToString();
 			dvFilter.RowFilter += string.Format(" AND FKReportSchedule = '{0}'", m_ScheduleUniqueID.ToString());
 			
 			if (dvFilter.Count > 0)
 			{
 				foreach (DataRow drItem in m_DSReporting.proc_ReportingService_GetScheduleAutoMailDevices.Rows)
 				{
-					if (drItem.RowState !=  DataRowState.Deleted  &&  (DeviceTypes)drItem["FKDeviceType"] == DeviceTypes.AgentGroups && drItem["FKReportSchedule"].ToString() == this.m_ScheduleUniqueID.ToString() && !m_AssociatedAgentGroups.Contains(drItem["FKDevice"].ToString()))
+					if (drItem.RowState !=  DataRowState.Deleted  &&  (DeviceTypes)drItem["FKDeviceType"] == DeviceTypes.AgentGroup && drItem["FKReportSchedule"].ToString() == this.m_ScheduleUniqueID.ToString() && !m_AssociatedAgentGroups.Contains(drItem["FKDevice"].ToString()))
 						drItem.Delete();
 				}
 			}
 
 			for (int i = 0; i < m_AssociatedAgentGroups.Count; i++)
 			{
-				DataRow[] drMatch = m_DSReporting.proc_ReportingService_GetScheduleAutoMailDevices.Select("FKDevice = '" + m_AssociatedAgentGroups[i].ToString() + "' AND FKDeviceType = " + ((int)DeviceTypes.AgentGroups).ToString() + string.Format(" AND FKReportSchedule = '{0}'", m_ScheduleUniqueID.ToString()));
+				DataRow[] drMatch = m_DSReporting.proc_ReportingService_GetScheduleAutoMailDevices.Select("FKDevice = '" + m_AssociatedAgentGroups[i].ToString() + "' AND FKDeviceType = " + ((int)DeviceTypes.AgentGroup).ToString() + string.Format(" AND FKReportSchedule = '{0}'", m_ScheduleUniqueID.ToString()));
 				if (drMatch.Length == 0)
-					AddNewDeviceAssoicationRow(DeviceTypes.AgentGroups, new Guid(m_AssociatedAgentGroups[i].ToString()), new Guid());
+					AddNewDeviceAssoicationRow(DeviceTypes.AgentGroup, new Guid(m_AssociatedAgentGroups[i].ToString()), new Guid());
 			}
 		}
 
@@ -668,23 +668,23 @@ namespace jaltaRen.BAL.Client.ReportingServices
 		private void SetEmployeeGroupDevices()
 		{
 			DataView dvFilter = m_DSReporting.proc_ReportingService_GetScheduleAutoMailDevices.DefaultView;
-			dvFilter.RowFilter = "FKDeviceType = " + ((int)DeviceTypes.EmployeeGroups ).ToString();
+			dvFilter.RowFilter = "FKDeviceType = " + ((int)DeviceTypes.EmployeeGroup ).ToString();
 			dvFilter.RowFilter += string.Format(" AND FKReportSchedule = '{0}'", m_ScheduleUniqueID.ToString());
 			
 			if (dvFilter.Count > 0)
 			{
 				foreach (DataRow drItem in m_DSReporting.proc_ReportingService_GetScheduleAutoMailDevices.Rows)
 				{
-					if (  drItem.RowState !=  DataRowState.Deleted  &&  (DeviceTypes)drItem["FKDeviceType"] == DeviceTypes.EmployeeGroups  &&  drItem["FKReportSchedule"].ToString() == m_ScheduleUniqueID.ToString() && !m_AssociatedEmployeeGroups.Contains(drItem["FKDevice"].ToString()))
+					if (  drItem.RowState !=  DataRowState.Deleted  &&  (DeviceTypes)drItem["FKDeviceType"] == DeviceTypes.EmployeeGroup  &&  drItem["FKReportSchedule"].ToString() == m_ScheduleUniqueID.ToString() && !m_AssociatedEmployeeGroups.Contains(drItem["FKDevice"].ToString()))
 						drItem.Delete();
 				}
 			}
 
 			for (int i = 0; i < m_AssociatedEmployeeGroups.Count; i++)
 			{
-				DataRow[] drMatch = m_DSReporting.proc_ReportingService_GetScheduleAutoMailDevices.Select("FKDevice = '" + m_AssociatedEmployeeGroups[i].ToString() + "' AND FKDeviceType = " + ((int)DeviceTypes.EmployeeGroups).ToString() + string.Format(" AND FKReportSchedule = '{0}'", m_ScheduleUniqueID.ToString()));
+				DataRow[] drMatch = m_DSReporting.proc_ReportingService_GetScheduleAutoMailDevices.Select("FKDevice = '" + m_AssociatedEmployeeGroups[i].ToString() + "' AND FKDeviceType = " + ((int)DeviceTypes.EmployeeGroup).ToString() + string.Format(" AND FKReportSchedule = '{0}'", m_ScheduleUniqueID.ToString()));
 				if (drMatch.Length == 0)
-					AddNewDeviceAssoicationRow(DeviceTypes.EmployeeGroups, new Guid(m_AssociatedEmployeeGroups[i].ToString()), new Guid());
+					AddNewDeviceAssoicationRow(DeviceTypes.EmployeeGroup, new Guid(m_AssociatedEmployeeGroups[i].ToString()), new Guid());
 			}
 		}
 
@@ -695,23 +695,23 @@ namespace jaltaRen.BAL.Client.ReportingServices
 		private void Set6120Devices()
 		{
 			DataView dvFilter = m_DSReporting.proc_ReportingService_GetScheduleAutoMailDevices.DefaultView;
-			dvFilter.RowFilter = "FKDeviceType = " + ((int)DeviceTypes.Schedular6120 ).ToString();
+			dvFilter.RowFilter = "FKDeviceType = " + ((int)DeviceTypes.Schedule6120 ).ToString();
 			dvFilter.RowFilter += string.Format(" AND FKReportSchedule = '{0}'", m_ScheduleUniqueID.ToString());
 			
 			if (dvFilter.Count > 0)
 			{
 				foreach (DataRow drItem in m_DSReporting.proc_ReportingService_GetScheduleAutoMailDevices.Rows)
 				{
-					if (  drItem.RowState !=  DataRowState.Deleted  &&  (DeviceTypes)drItem["FKDeviceType"] == DeviceTypes.Schedular6120  &&  drItem["FKReportSchedule"].ToString() == m_ScheduleUniqueID.ToString() && !m_Associated6120Shedules.Contains(drItem["FKGuidDevice"].ToString()))
+					if (  drItem.RowState !=  DataRowState.Deleted  &&  (DeviceTypes)drItem["FKDeviceType"] == DeviceTypes.Schedule6120  &&  drItem["FKReportSchedule"].ToString() == m_ScheduleUniqueID.ToString() && !m_Associated6120Shedules.Contains(drItem["FKGuidDevice"].ToString()))
 						drItem.Delete();
 				}
 			}
 
 			for (int i = 0; i < m_Associated6120Shedules.Count; i++)
 			{
-				DataRow[] drMatch = m_DSReporting.proc_ReportingService_GetScheduleAutoMailDevices.Select("FKGuidDevice ='" + m_Associated6120Shedules[i].ToString() + "' " + " AND FKDeviceType = " + ((int)DeviceTypes.Schedular6120).ToString() + string.Format(" AND FKReportSchedule = '{0}'", m_ScheduleUniqueID.ToString()));
+				DataRow[] drMatch = m_DSReporting.proc_ReportingService_GetScheduleAutoMailDevices.Select("FKGuidDevice ='" + m_Associated6120Shedules[i].ToString() + "' " + " AND FKDeviceType = " + ((int)DeviceTypes.Schedule6120).ToString() + string.Format(" AND FKReportSchedule = '{0}'", m_ScheduleUniqueID.ToString()));
 				if (drMatch.Length == 0)
-					AddNewDeviceAssoicationRow(DeviceTypes.Schedular6120, new Guid(), new Guid(m_Associated6120Shedules[i].ToString()));
+					AddNewDeviceAssoicationRow(DeviceTypes.Schedule6120, new Guid(), new Guid(m_Associated6120Shedules[i].ToString()));
 			}
 		}
 

@@ -97,4 +97,12 @@ namespace jaltaRen.BAL.Client.ReportingServices
         {
             public MissingWeekDaysException(string message) : base(message) { }
         }
+
+        /// <summary>
+        /// A value that must be given (such as a schedule's name) is missing or blank.
+        /// </summary>
+        public class MissingOrBlankValueException : ReportingServicesException
+        {
+            public MissingOrBlankValueException(string message) : base(message) { }
+        }
 }
