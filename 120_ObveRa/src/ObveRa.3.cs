@@ -12,8 +12,6 @@ namespace ObveRa
     using jaltaRen.Configuration.EnterpriseServices.Client;
     using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
     using jaltaRen.Configuration.EnterpriseServices.Management.Types;
-    using jaltaRen.Configuration.EnterpriseServices.Presence.Types;
-    using jaltaRen.Configuration.EnterpriseServices.SalesforcePresence.Types;
 
     public partial class ObveRa : IObveRa
     {
@@ -113,7 +111,7 @@ namespace ObveRa
             // business object calls go through it.
             jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus loginStatus = jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.LoginUser(CCMIP, Username, Password, true, "Salesforce", null, null);
 
-            if (loginStatus == jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Successful)
+            if (loginStatus == jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Success)
             {
                 m_EventSink.LogAdded(false, string.Format("[{0}] Logged into {1} [{2}]", System.Reflection.MethodBase.GetCurrentMethod().Name, CCMIP, DateTime.Now.TimeOfDay.ToString()));
                 #region Data Changed Event Handlers
