@@ -93,7 +93,8 @@ namespace jaltaRen.Messaging
             PFEmailRouter_OUT,
             PFSummarize,
             PFEnterpriseRealTimeFiling,
-            PFInlineTraceFiling
+            PFInlineTraceFiling,
+            ProxyCache
         }
 
         [Guid("E36A2257-2000-406e-A693-8C28849475AC")]

@@ -148,7 +148,7 @@ namespace RTStatsSnapshot
         {
             // Items still in the offered state are not inserted. This is a plain INSERT with no
             // existence check, so calling it twice for the same inbox adds duplicate rows.
-            foreach (IAgentInboxItem item in data.Items.Where(item => item.State != InboxItemState.IB_OFFERED))
+            foreach (IAgentInboxItem item in data.Items.Where(item => item.State != InboxItemState.Offered))
             {
                 using (var SQLConnection = new SqlConnection(m_SQLConnnectionString))
                 {
@@ -801,7 +801,7 @@ namespace RTStatsSnapshot
                     InsertIVRCallRecord(record);
                 }
                 
-                if (record.RecordState == jaltaRen.Framework.ContactCenterManagement.Realtime.Common.StateData.IVRCallEventState.Ended)
+                if (record.RecordState == jaltaRen.Framework.ContactCenterManagement.Realtime.Common.StateData.IVRCallEventState.CallExited)
                 {
                     DeleteIVRCallRecord(record);
                 }

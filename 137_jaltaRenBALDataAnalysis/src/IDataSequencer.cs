@@ -22,6 +22,10 @@ namespace jaltaRen.BAL.DataAnalysis
 		Sequencing,
 		Traffic,
 		ProcessOAIData,
+		FlushReport,
+		Summarizing,
+		AddToHHourList,
+		PopulateHHour,
 	}
 	
 	

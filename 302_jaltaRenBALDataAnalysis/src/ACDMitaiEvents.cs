@@ -62,7 +62,7 @@ namespace jaltaRen.BAL.DataAnalysis
             string rec = string.Empty;
             // The record format comes from the SX2K ACD simulation stream, so no other media type
             // has a builder here.
-            if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+            if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
             {
                 // A new simulation stream is built per call, keyed by the media id as text. The
                 // parser is cast with "as", so a secondary parser that is not an IACDParser
@@ -98,7 +98,7 @@ namespace jaltaRen.BAL.DataAnalysis
         if (media != null)
         {
             string rec = string.Empty;
-            if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+            if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
             {
                 jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                     (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -129,7 +129,7 @@ namespace jaltaRen.BAL.DataAnalysis
         if (media != null)
         {
             string rec = string.Empty;
-            if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+            if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
             {
                 jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                     (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -158,7 +158,7 @@ namespace jaltaRen.BAL.DataAnalysis
         if (media != null)
         {
             string rec = string.Empty;
-            if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+            if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
             {
                 jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                     (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -187,7 +187,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -216,7 +216,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -245,7 +245,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -273,7 +273,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -302,7 +302,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -331,7 +331,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -360,7 +360,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -389,7 +389,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -418,7 +418,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -447,7 +447,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -476,7 +476,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -505,7 +505,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -534,7 +534,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -563,7 +563,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -594,7 +594,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -623,7 +623,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -652,7 +652,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -679,7 +679,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -708,7 +708,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     // Declared as the base simulation stream type, so CreateQueueInfo is called
                     // through the base type. The object built is still the SX2K stream.
@@ -739,7 +739,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);
@@ -768,7 +768,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (media != null)
             {
                 string rec = string.Empty;
-                if (jaltaRen.BAL.DataAnalysis.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
+                if (jaltaRen.BAL.MediaTypeHelper.IsMediaAcceptingSX2KStream(media.MediaType))
                 {
                     jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream simStream = new jaltaRen.BAL.DataAnalysis.Stream.SX2KACDSimulationStream
                         (mediaServer.ToString(), media.SecondaryParser as jaltaRen.BAL.DataAnalysis.Interfaces.IACDParser);

@@ -10,6 +10,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Realtime;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Devices;
+using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
 
 
 
@@ -101,7 +102,7 @@ namespace RTStatsSnapshotProcess
                     }
                     break;
                 // Like the UCD case, this type has no ACD link.
-                case NodeTypes.SX200:
+                case NodeTypes.SX200ACD:
                     {
                         var selectResult = ((jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite)m_nodeRow.Table.DataSet).tblEnterpriseConfig_Node_Attributes_SX200.Select(filter) as jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.tblEnterpriseConfig_Node_Attributes_SX200Row[];
                         if (selectResult != null && selectResult.Length == 1)
@@ -117,7 +118,7 @@ namespace RTStatsSnapshotProcess
                         }
                     }
                     break;
-                case NodeTypes.SX200RT:
+                case NodeTypes.SX200ACDwithRealTime:
                     {
                         var selectResult = ((jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite)m_nodeRow.Table.DataSet).tblEnterpriseConfig_Node_Attributes_SX200RT.Select(filter) as jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.tblEnterpriseConfig_Node_Attributes_SX200RTRow[];
                         if (selectResult != null && selectResult.Length == 1)
@@ -133,7 +134,7 @@ namespace RTStatsSnapshotProcess
                         }
                     }
                     break;
-                case NodeTypes.MiTAI3300ICP:
+                case NodeTypes.ICP3300withMiTAI:
                     {
                         var selectResult = ((jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite)m_nodeRow.Table.DataSet).tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI.Select(filter) as jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIRow[];
                         if (selectResult != null && selectResult.Length == 1)
@@ -149,12 +150,12 @@ namespace RTStatsSnapshotProcess
                         }
                     }                
                     break;                     
-                case NodeTypes.SX2000MiTAI:
+                case NodeTypes.SX2000withMiTAI:
                     {
                         var selectResult = ((jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite)m_nodeRow.Table.DataSet).tblEnterpriseConfig_Node_Attributes_SX2000MiTAI.Select(filter) as jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite.tblEnterpriseConfig_Node_Attributes_SX2000MiTAIRow[];
                         if (selectResult != null && selectResult.Length == 1)
                         {
-                            if (!selectResult[0].RunInSimulationMode)
+                            if (selectResult[0].RunInSimulationMode == 0)
                             {
                                 SmdrConnectionString = selectResult[0].SMDRComportSettings;
                                 AcdConnectionString = selectResult[0].ACDComportSettings;
@@ -239,12 +240,12 @@ namespace RTStatsSnapshotProcess
         {
             foreach (var record in args.RecordsDelta)
             {
-                if (record.CallEventState == QueueCallEventState.Enqueued)
+                if (record.CallEventState == QueueCallEventState.Enter)
                 {
                     // No duplicate check is made. The same call enqueued twice is listed twice.
                     m_visual.RecordsInQueue.Add(record.Call);
                 }
-                else if (record.CallEventState == QueueCallEventState.Dequeued)
+                else if (record.CallEventState == QueueCallEventState.Exit)
                 {
                     CallRecord found = null;
                     foreach (CallRecord rec in m_visual.RecordsInQueue)

@@ -48,7 +48,7 @@ namespace RTStatsSnapshotProcess
         {
             get
             {
-                return Settings.Common.EnterpriseIPAddress;
+                return jaltaRen.BAL.Settings.Common.EnterpriseIPAddress;
             }
         }
 
@@ -233,7 +233,7 @@ namespace RTStatsSnapshotProcess
 
                     // Only extension-type devices are watched. Other device types in Extns are
                     // skipped.
-                    foreach (Extn extn in mediaServer.Extns.Values.Where((Extn extn) => extn.Type == DeviceTypes.EXT))
+                    foreach (Extn extn in mediaServer.Extns.Values.Where((Extn extn) => extn.Type == DeviceTypes.VoiceExtension))
                     {
                         {
                             // handle extension live updates
@@ -281,7 +281,7 @@ namespace RTStatsSnapshotProcess
                     wrapper.DataLink.RemoveMediaTimeMonitor(node.Pkey);
                     wrapper.Monitor.RemoveIVRStateMonitor(node.Pkey);
 
-                    foreach (Extn extn in mediaServer.Extns.Values.Where((Extn extn) => extn.Type == DeviceTypes.EXT))
+                    foreach (Extn extn in mediaServer.Extns.Values.Where((Extn extn) => extn.Type == DeviceTypes.VoiceExtension))
                     {
                         // handle extension live updates
                         wrapper.Monitor.RemoveExtensionNowMonitor(extn.PKey);
@@ -385,7 +385,7 @@ namespace RTStatsSnapshotProcess
                     if (args.Accepted == true)
                     {
                         ++Global.GetInstance().ClientsConnected;
-                        wrapper.Client.Login("", "", ClientType.ADVISOR_3);
+                        wrapper.Client.Login("", "", ClientType.eSuperAdvisor);
                         Logger.Log(Level.INFO, "{0} - Clients connected: {1}", DateTime.Now.ToString("hh:mm:ss"), Global.GetInstance().ClientsConnected);
                     }
 

@@ -41,3 +41,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Inspectors")]
 // Ignite's Program hands on to 196's internal IgniteApplication.Main.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Ignite")]
+// DataService's Program reads 300's Properties.Settings.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DataService")]

@@ -206,5 +206,9 @@ namespace jaltaRen.BAL
         PXT_ACD_Gateway = 436,
         AgentDesktop = 437,
         Media_Elderix_Via_PGW = 438,
+        Proact = 439,
+        LotusNotes = 440,
+        BlackBerry = 441,
+        SX200MiTAI = 442,
     }
 }

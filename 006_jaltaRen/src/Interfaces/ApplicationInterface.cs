@@ -256,6 +256,11 @@ namespace jaltaRen.Interfaces
         eOnHoldWorktimer = 57,
         eReady = 58,
         eRingingAccepted = 59,
+        OfferedHardAlerting = 60,
+        Connected = 61,
+        LocalHold = 62,
+        LocalHoldInitiated = 63,
+        RemoteHold = 64,
 	}
 
     /// <summary>

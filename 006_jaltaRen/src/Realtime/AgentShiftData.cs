@@ -34,6 +34,7 @@ namespace jaltaRen.Realtime
         public TimeSpan WTDuration { get; set; }
         public TimeSpan DNDDuration { get; set; }
         public short DNDCount { get; set; }
+        public bool InService { get; set; }
         public bool IsOnSecondaryMedia { get; set; }
         public TimeSpan Occupancy { get; set; }
         public short ExternalACDCount { get; set; }

@@ -27,6 +27,7 @@ namespace jaltaRen.Realtime
         public string CallerNumber { get; set; }
         public string CollectedDigits { get; set; }
         public string DialedDigits { get; set; }
+        public string DNIS { get; set; }
         public bool IsTollFraud { get; set; }
         public DateTime CallEstablishedOn { get; set; }
         public Guid Rate { get; set; }

@@ -51,5 +51,13 @@ namespace jaltaRen.Realtime
         public TimeSpan TotalTTAns { get; set; }
         public TimeSpan TotalTTInt { get; set; }
         public DateTime IntervalTime { get; set; }
+
+        /// <summary>True once the period has counted a call or a duration (071's backup writes only such periods).</summary>
+        public bool HasData()
+        {
+            return AnswerCount != 0 || AbandonCount != 0 || ShortAbandonCount != 0 || InterflowCount != 0 || RequeueCount != 0
+                || ServiceCount != 0 || InternalACDCount != 0 || ExternalACDCount != 0 || TotalTalk != TimeSpan.Zero
+                || TotalWorktimer != TimeSpan.Zero || TotalMakeBusy != TimeSpan.Zero || TotalOccupancy != TimeSpan.Zero;
+        }
     }
 }

@@ -65,6 +65,7 @@ namespace jaltaRen.Realtime
         Full = 5,
         Add = 6,
         InitialBatch = 7,
+        Undefined = 8,
     }
 
     /// <summary>

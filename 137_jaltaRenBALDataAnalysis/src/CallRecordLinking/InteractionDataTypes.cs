@@ -94,7 +94,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 	{
 		Unknown,
 		Active,
-		Inactive
+		Inactive,
+		ConnectorOut,
+		QueueIn,
 	}
 
 	/// <summary>

@@ -126,7 +126,7 @@ namespace jaltaRen.BAL.DataAnalysis.Simulation
 			{
 				switch(m_NodeType )
 				{
-					case NodeTypes.MicrosoftExchange:
+					case NodeTypes.Exchange:
 						parserType = 9;
 						break;
 					case NodeTypes.LotusNotes:

@@ -397,6 +397,10 @@ namespace jaltaRen.CallControl.Events
 		ENQUEUED = 17,
 		FINISHED = 18,
 		PATH = 19,
+		New = 20,
+		VisualQueueOnHold = 21,
+		VisualQueueAbandoned = 22,
+		VisualQueueCallback = 23,
 	}
 
 	public enum CallTransferredEventCause

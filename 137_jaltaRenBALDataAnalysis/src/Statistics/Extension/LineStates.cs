@@ -22,5 +22,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
         NotKnown = 13,
         Not_Monitored = 14,
         Dialing = 15,
+        OnDial = 16,
+        Hold = 17,
+        LocalHoldInitiated = 18,
+        RemoteHold = 19,
     }
 }

@@ -5,6 +5,8 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.EventArguments;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
+using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
+using Extension = jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.CallControl.Events;
 using jaltaRen.Framework.Common.Collections;
@@ -57,7 +59,7 @@ namespace jaltaRen.Services.EnterpriseServer
 			// fields stay unset.
 			if (!m_RecoveryStats.IsDatabaseExists)
 			{
-				Logger.Log(Level.Sensitive, "Recovery database doesn't exist, nothing to recover");
+				Logger.Log(Level.Confidential, "Recovery database doesn't exist, nothing to recover");
 				return false;
 			}
 
@@ -108,7 +110,7 @@ namespace jaltaRen.Services.EnterpriseServer
 						if (extn != null) 
 							extn.ExtensionNow.RecoverState(entry);
 						else
-							Logger.Log(Level.Sensitive, "Can not recover state of the extension {0} because it doesn't exist in the system", entry.PKey);
+							Logger.Log(Level.Confidential, "Can not recover state of the extension {0} because it doesn't exist in the system", entry.PKey);
 					}
 
 					// m_ExtensionStates is kept after this step because RecoverLinker,
@@ -116,16 +118,16 @@ namespace jaltaRen.Services.EnterpriseServer
 					m_ExtensionStates = m_RecoveryStats.GetExtensionState();
 					// Extensions whose saved available state is None are skipped here. They still
 					// stay in m_ExtensionStates for the later steps.
-					foreach (ExtensionStateData extnStateData in m_ExtensionStates.Values.Where(extnStateData => extnStateData.AvailableState != AgentStates.None))
+					foreach (ExtensionStateData extnStateData in m_ExtensionStates.Values.Where(extnStateData => (AgentStates)extnStateData.AvailableState != AgentStates.None))
 					{
 						var extn = (Extension.VoiceExtn) m_StatsMgr.GetDeviceByPkey(extnStateData.PKey);
 						if (extn != null) 
 							extn.RecoverState(extnStateData);
 						else
-							Logger.Log(Level.Sensitive, "Can not recover state of the extension {0} because it doesn't exist in the system", extnStateData.PKey);
+							Logger.Log(Level.Confidential, "Can not recover state of the extension {0} because it doesn't exist in the system", extnStateData.PKey);
 					}
 
-					Logger.Log(Level.Sensitive, "RecoverExtensions() - done");
+					Logger.Log(Level.Confidential, "RecoverExtensions() - done");
 				}
 				catch (Exception ex)
 				{
@@ -150,7 +152,7 @@ namespace jaltaRen.Services.EnterpriseServer
 						if (agent != null)
 							agent.RecoverState(entry.Value);
 						else
-							Logger.Log(Level.Sensitive, "Can not recover Agent Inbox for agent {0} because agent doesn't exist in the system", entry.Key);
+							Logger.Log(Level.Confidential, "Can not recover Agent Inbox for agent {0} because agent doesn't exist in the system", entry.Key);
 					}
 
 					m_AgentStates = m_RecoveryStats.GetAgentState();
@@ -171,7 +173,7 @@ namespace jaltaRen.Services.EnterpriseServer
 							agent.RecoverState(agentState);
 						}
 						else
-							Logger.Log(Level.Sensitive, "Can not recover state of the agent {0} because agent doesn't exist in the system", agentState.PKey);
+							Logger.Log(Level.Confidential, "Can not recover state of the agent {0} because agent doesn't exist in the system", agentState.PKey);
 					}
 
 					m_AgentShifts = m_RecoveryStats.GetAgentShift();
@@ -183,7 +185,7 @@ namespace jaltaRen.Services.EnterpriseServer
 							agent.RecoverState(item);
 						}
 						else
-							Logger.Log(Level.Sensitive, "Can not recover AgentShift for agent {0} because agent doesn't exist in the system", item.PKey);
+							Logger.Log(Level.Confidential, "Can not recover AgentShift for agent {0} because agent doesn't exist in the system", item.PKey);
 					}
 
 					m_AgentsPresence = m_RecoveryStats.GetQueueAgentsPresence();
@@ -193,9 +195,9 @@ namespace jaltaRen.Services.EnterpriseServer
 						if (agent != null)
 							agent.RecoverState(m_AgentsPresence[agentId]);
 						else
-							Logger.Log(Level.Sensitive, "Can not recover presence of the agent {0} because agent doesn't exist in the system", agentId);
+							Logger.Log(Level.Confidential, "Can not recover presence of the agent {0} because agent doesn't exist in the system", agentId);
 					}
-					Logger.Log(Level.Sensitive, "RecoverAgents() - done");
+					Logger.Log(Level.Confidential, "RecoverAgents() - done");
 				}
 				catch (Exception ex)
 				{
@@ -219,7 +221,7 @@ namespace jaltaRen.Services.EnterpriseServer
 						if (queue != null)
 							queue.RecoverState(item);
 						else
-							Logger.Log(Level.Sensitive, "Can not recover QueueNow for the queue {0}. Queue doesn't exist in the system", item.PKey);
+							Logger.Log(Level.Confidential, "Can not recover QueueNow for the queue {0}. Queue doesn't exist in the system", item.PKey);
 					}
 
 					// Gathers each queue group once, even when several queues belong to it. For
@@ -241,7 +243,7 @@ namespace jaltaRen.Services.EnterpriseServer
 							});
 						}
 						else
-							Logger.Log(Level.Sensitive, "Can not recover QueueTotals for the queue {0}. Queue doesn't exist in the system", item.PKey);
+							Logger.Log(Level.Confidential, "Can not recover QueueTotals for the queue {0}. Queue doesn't exist in the system", item.PKey);
 					}
 
 					m_QueueByPeriodData = m_RecoveryStats.GetQueueByPeriod();
@@ -251,7 +253,7 @@ namespace jaltaRen.Services.EnterpriseServer
 						if (queue != null)
 							queue.RecoverState(m_QueueByPeriodData[queuePKey]);
 						else
-							Logger.Log(Level.Sensitive, "Can not recover QueueByPeriod for the queue {0}. Queue doesn't exist in the system", queuePKey);
+							Logger.Log(Level.Confidential, "Can not recover QueueByPeriod for the queue {0}. Queue doesn't exist in the system", queuePKey);
 					}
 
 					// Groups are loaded only after all queue totals and per-period data are
@@ -262,9 +264,9 @@ namespace jaltaRen.Services.EnterpriseServer
 						if (queueGroup != null)
 							queueGroup.Load();
 						else
-							Logger.Log(Level.Sensitive, "Can not recover QueueGroupTotals for the queue group {0}. Queue group doesn't exist in the system", id);
+							Logger.Log(Level.Confidential, "Can not recover QueueGroupTotals for the queue group {0}. Queue group doesn't exist in the system", id);
 					}
-					Logger.Log(Level.Sensitive, "RecoverQueues() - done");
+					Logger.Log(Level.Confidential, "RecoverQueues() - done");
 				}
 				catch (Exception ex)
 				{
@@ -466,7 +468,7 @@ namespace jaltaRen.Services.EnterpriseServer
 									(agent as jaltaRen.BAL.DataAnalysis.Statistics.Mcc.MCCAgent).SpecificWorktimerMessageIdForEvent = item.MessageID;
 								}
 
-								Logger.Log(Level.Sensitive, "Agent [{0}] MessageID [{1}] QueueID [{2}] AssocQueue [{3}]", agent.ID, item.MessageID, item.QueueID, agent.AssocQueue == null ? "NULL" : agent.AssocQueue.Name);
+								Logger.Log(Level.Confidential, "Agent [{0}] MessageID [{1}] QueueID [{2}] AssocQueue [{3}]", agent.ID, item.MessageID, item.QueueID, agent.AssocQueue == null ? "NULL" : agent.AssocQueue.Name);
 							}
 							var currentNewConvData = ConvMetadata.CreateKeyValueDataFromXMLData(item.ClientInfo);
 							var convData = new Dictionary<string, Tuple<string, bool>>();
@@ -497,7 +499,7 @@ namespace jaltaRen.Services.EnterpriseServer
 						}	
 					}
 				} // foreach(AgentInbox)
-				Logger.Log(Level.Sensitive, "RecoverLinker() - done");
+				Logger.Log(Level.Confidential, "RecoverLinker() - done");
 			});
 			return true;
 		}
@@ -551,7 +553,7 @@ namespace jaltaRen.Services.EnterpriseServer
 
 							try
 							{
-	                            Logger.Log(this, Level.Sensitive, "Recover Lines for Agent [{0}] AssocExt [{1}] AssocQueue [{2}]", agent.ID, agent.AssocExtn == null ? "NULL" : agent.AssocExtn.ID, agent.AssocQueue == null ? "NULL" : agent.AssocQueue.ID);
+	                            Logger.Log(this, Level.Confidential, "Recover Lines for Agent [{0}] AssocExt [{1}] AssocQueue [{2}]", agent.ID, agent.AssocExtn == null ? "NULL" : agent.AssocExtn.ID, agent.AssocQueue == null ? "NULL" : agent.AssocQueue.ID);
 
 								// Replays the recovered state through the worktimer manager, using
 								// the ACD time of the agent's active media. The inner catch keeps
@@ -583,11 +585,11 @@ namespace jaltaRen.Services.EnterpriseServer
 							// Inbox states not listed here leave the line state as it was.
 							switch (item.State)
 							{
-								case InboxItemState.Alerting:
-									line.CurrentLineState = LineStates.InAlerting;
+								case InboxItemState.Alert:
+									line.CurrentLineState = LineStates.Ringing;
 									break;
 								case InboxItemState.OfferedHardAlerting:
-									line.CurrentLineState = LineStates.InAlerting;
+									line.CurrentLineState = LineStates.Ringing;
 									break;
 								case InboxItemState.Connected:
 									line.CurrentLineState = LineStates.OnDial;

@@ -359,7 +359,7 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
                 response = (AcquireSummarizeWorkItemResponse)data;
                 DateTime start = DateTime.Now;
                 Logger.Log(Level.Debug, "Starting Ticket: " + response.Ticket);
-                Summarize summarize = new jaltaRen.BAL.DataAnalysis.Summarize();
+                jaltaRen.BAL.DataAnalysis.Summarize summarize = new jaltaRen.BAL.DataAnalysis.Summarize();
 
                 Global.LoadLicenseInformation();
                 Global.LoadYourSiteData();
@@ -428,11 +428,11 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
                     UpdateSummarizeWorkItemRequest progressUpdateWorkItemRequest = new UpdateSummarizeWorkItemRequest();
                     switch (currentStatus.CurrentStage)
                     {
-                        case Stage.Destroy:
-                                progressUpdateWorkItemRequest.CurrentTask = SummarizeTask.DestroySummaryInfo;
+                        case Stage.DeleteStats:
+                                progressUpdateWorkItemRequest.CurrentTask = SummarizeTask.DeleteStats;
                                 break;
-                            case Stage.Flush:
-                                progressUpdateWorkItemRequest.CurrentTask = SummarizeTask.FlushSummaryInfo;
+                            case Stage.SendToSQL:
+                                progressUpdateWorkItemRequest.CurrentTask = SummarizeTask.SendToSQL;
                                 #region StopSQLWriter
                                 // m_SQLWriterEnabled is cleared after every suspend attempt, so
                                 // the suspend command goes out at most once per Flush stage and
@@ -447,10 +447,10 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
                         case Stage.Summarize:
                             progressUpdateWorkItemRequest.CurrentTask = SummarizeTask.Summarize;
                             break;
-                        case Stage.CleanLock:
-                            progressUpdateWorkItemRequest.CurrentTask = SummarizeTask.SummarizeComplete;
+                        case Stage.Finished:
+                            progressUpdateWorkItemRequest.CurrentTask = SummarizeTask.Finished;
                             break;
-                        case Stage.Setup:
+                        case Stage.LoadDatabase:
                             progressUpdateWorkItemRequest.CurrentTask = SummarizeTask.SummarizeStart;
                             break;
                         case Stage.FlushReport:
@@ -595,7 +595,7 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
                         if (!smartInspector.OpenSelectMedia(
                             response.MediaServerIDs,
                             new DateTime[] { day },
-                            StreamTypes.ACD,
+                            jaltaRen.BAL.DataAnalysis.SmartInspector.StreamTypes.ACDStream,
                             3600,
                             null,
                             null))
@@ -738,7 +738,7 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
                         if (!smartInspector.OpenSelectMedia(
                             response.MediaServerIDs,
                             new DateTime[] { day },
-                            StreamTypes.SMDR,
+                            jaltaRen.BAL.DataAnalysis.SmartInspector.StreamTypes.SMDRStream,
                             3600,
                             null,
                             null))
@@ -867,7 +867,7 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
             bool bIsLoggedIn = Authentication.Instance.IsLoggedIn;
             if (!bIsLoggedIn)
             {
-                if (Authentication.Instance.LoginProcess(Settings.Common.EnterpriseServicesUrl, true, null, null) == jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Successful)
+                if (Authentication.Instance.LoginProcess(Settings.Common.EnterpriseServicesUrl, true, null, null) == jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Success)
                     bIsLoggedIn = true;
                 else
                     Logger.Log(Level.Warning, "Failed to Login to ESWeb - Address - " + Settings.Common.EnterpriseServicesUrl);

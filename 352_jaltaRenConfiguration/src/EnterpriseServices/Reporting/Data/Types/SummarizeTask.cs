@@ -57,6 +57,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Types
 		/// <summary>
 		/// Processing OAI stream files
 		/// </summary>
-		ProcessOAIData = 10
+		ProcessOAIData = 10,
+		SummarizeStart = 11,
+		FlushReport = 12,
+		AddToHHourList = 13,
+		PopulateHHour = 14,
+		HHourListPopulateComplete = 15,
 	}
 }

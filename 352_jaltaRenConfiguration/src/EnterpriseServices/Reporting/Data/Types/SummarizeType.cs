@@ -36,6 +36,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data.Types
 		/// <summary>
 		/// Adherence reporting
 		/// </summary>
-		Adherence
+		Adherence,
+		/// <summary>
+		/// Summarization asked for by a user (the data service's tickets)
+		/// </summary>
+		Manual
 	}
 }

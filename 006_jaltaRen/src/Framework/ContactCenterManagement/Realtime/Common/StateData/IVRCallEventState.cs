@@ -27,5 +27,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.Realtime.Common.StateData {
         CallInformationUpdated = 5,
         None = 6,
         CallEntered = 7,
+        Active = 8,
+        Paused = 9,
     }
 }
