@@ -170,6 +170,21 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
       return true;
     }
 
+    public bool UpdateIQPortByPeriodStats(jaltaRen.BAL.DataAnalysis.Statistics.IQ.Port.StatisticsIQPortIntervalData byPeriodStats)
+    {
+      return true;
+    }
+
+    public bool UpdateIQLayerByPeriodStats(jaltaRen.BAL.DataAnalysis.Statistics.IQ.Layer.StatisticsIQLayerIntervalData byPeriodStats)
+    {
+      return true;
+    }
+
+    public bool UpdateIQExitCodeByIQLayer(jaltaRen.BAL.DataAnalysis.Statistics.IQ.Layer.StatisticsIQExitCodeByIQLayerInterval data)
+    {
+      return true;
+    }
+
     public bool UpdateDNISByCall(jaltaRen.BAL.DataAnalysis.Sequencer.Call call)
     {
       return true;

@@ -1532,6 +1532,137 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
         }
 
         /// <summary>
+        /// One IQ port's interval, written like the IQ DNIS interval above (one procedure call with
+        /// the counts as parameters).
+        /// </summary>
+        public bool UpdateIQPortByPeriodStats(jaltaRen.BAL.DataAnalysis.Statistics.IQ.Port.StatisticsIQPortIntervalData byPeriodStats)
+        {
+            bool retval = false;
+
+            if (StatStreamHelper.FlushDeviceByPeriod(this, byPeriodStats.Device.MediaServer))
+            {
+                try
+                {
+                    using (GenericInsertProc insertProc = new GenericInsertProc("proc_InsertUpdateData_IQueue_PortPerformanceByPeriod"))
+                    {
+                        insertProc.AddParameter<DateTime>("MidnightStartDate", byPeriodStats.IntervalTime);
+                        insertProc.AddParameter<int>("FKDayofWeek", byPeriodStats.DayOfWeek);
+                        insertProc.AddParameter<int>("FKTimeInterval", byPeriodStats.Interval);
+                        insertProc.AddParameter<Guid>("FKPort", byPeriodStats.Device.PKey);
+                        insertProc.AddParameter<int>("Answered", byPeriodStats.NumberOfCallsAnswered);
+                        insertProc.AddParameter<int>("LayersEntered", byPeriodStats.NumberOfLayersEntered);
+                        insertProc.AddParameter<int>("EndedInPort", byPeriodStats.NumberOfCallsAnsweredEndingInPort);
+                        insertProc.AddParameter<int>("TransferredFromPort", byPeriodStats.NumberOfCallsAnsweredTransferredFromPort);
+                        insertProc.AddParameter<int>("TotalDuration", byPeriodStats.TotalDurationSeconds);
+
+                        if (mUseMSMQ)
+                        {
+                            mByPeriodQueue.Enqueue(insertProc.ToString());
+                        }
+                        else
+                        {
+                            insertProc.Execute();
+                        }
+                    }
+
+                    retval = true;
+                }
+                catch (Exception ex)
+                {
+                    retval = false;
+                    Logger.Log(Level.Exception, "{0} {1}", ex.Message, ex.StackTrace);
+                }
+            }
+            return retval;
+        }
+
+        /// <summary>
+        /// One IQ menu layer's interval, written like the IQ port's.
+        /// </summary>
+        public bool UpdateIQLayerByPeriodStats(jaltaRen.BAL.DataAnalysis.Statistics.IQ.Layer.StatisticsIQLayerIntervalData byPeriodStats)
+        {
+            bool retval = false;
+
+            if (StatStreamHelper.FlushDeviceByPeriod(this, byPeriodStats.Device.MediaServer))
+            {
+                try
+                {
+                    using (GenericInsertProc insertProc = new GenericInsertProc("proc_InsertUpdateData_IQueue_LayerPerformanceByPeriod"))
+                    {
+                        insertProc.AddParameter<DateTime>("MidnightStartDate", byPeriodStats.IntervalTime);
+                        insertProc.AddParameter<int>("FKDayofWeek", byPeriodStats.DayOfWeek);
+                        insertProc.AddParameter<int>("FKTimeInterval", byPeriodStats.Interval);
+                        insertProc.AddParameter<Guid>("FKLayer", byPeriodStats.Device.PKey);
+                        insertProc.AddParameter<int>("Entered", byPeriodStats.NumberOfCallsEntered);
+                        insertProc.AddParameter<int>("Exited", byPeriodStats.NumberOfCallsExited);
+                        insertProc.AddParameter<int>("EndedInLayer", byPeriodStats.NumberOfCallsEndedInLayer);
+                        insertProc.AddParameter<int>("TotalDuration", byPeriodStats.TotalDurationSeconds);
+
+                        if (mUseMSMQ)
+                        {
+                            mByPeriodQueue.Enqueue(insertProc.ToString());
+                        }
+                        else
+                        {
+                            insertProc.Execute();
+                        }
+                    }
+
+                    retval = true;
+                }
+                catch (Exception ex)
+                {
+                    retval = false;
+                    Logger.Log(Level.Exception, "{0} {1}", ex.Message, ex.StackTrace);
+                }
+            }
+            return retval;
+        }
+
+        /// <summary>
+        /// The calls that left one IQ menu layer by one exit code in an interval, keyed as the device
+        /// by device rows are (the exit code, then its layer).
+        /// </summary>
+        public bool UpdateIQExitCodeByIQLayer(jaltaRen.BAL.DataAnalysis.Statistics.IQ.Layer.StatisticsIQExitCodeByIQLayerInterval data)
+        {
+            bool retval = false;
+
+            if (StatStreamHelper.FlushDeviceByDevice(this, data.Device.MediaServer ?? data.ParentDevice.MediaServer))
+            {
+                try
+                {
+                    using (GenericInsertProc insertProc = new GenericInsertProc("proc_InsertUpdateData_IQueue_ExitCodeByLayer"))
+                    {
+                        insertProc.AddParameter<DateTime>("MidnightStartDate", data.IntervalTime);
+                        insertProc.AddParameter<int>("FKDayofWeek", (int)data.IntervalTime.DayOfWeek + 1);
+                        insertProc.AddParameter<int>("FKTimeInterval", data.Interval);
+                        insertProc.AddParameter<Guid>("FKExitCode", data.Device.PKey);
+                        insertProc.AddParameter<Guid>("FKLayer", data.ParentDevice.PKey);
+                        insertProc.AddParameter<int>("PegCount", data.PegCount);
+                        insertProc.AddParameter<int>("Duration", data.Duration);
+
+                        if (mUseMSMQ)
+                        {
+                            mByPeriodQueue.Enqueue(insertProc.ToString());
+                        }
+                        else
+                        {
+                            insertProc.Execute();
+                        }
+                    }
+
+                    retval = true;
+                }
+                catch (Exception ex)
+                {
+                    retval = false;
+                    Logger.Log(Level.Exception, "{0} {1}", ex.Message, ex.StackTrace);
+                }
+            }
+            return retval;
+        }
+
+        /// <summary>
         /// Voice workflow port trace. There is no try/catch here, so SQL errors on the direct path
         /// reach the caller.
         /// </summary>

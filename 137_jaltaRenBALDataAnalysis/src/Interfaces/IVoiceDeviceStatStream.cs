@@ -46,6 +46,9 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
         bool UpdateQueueByPeriodStats(QueueByPeriodData byPeriodStats);
         bool UpdateDNISByPeriodStats(DNISIntervalData byPeriodStats);
         bool UpdateIQDNISByPeriodStats(DNISIntervalData byPeriodStats);
+        bool UpdateIQPortByPeriodStats(jaltaRen.BAL.DataAnalysis.Statistics.IQ.Port.StatisticsIQPortIntervalData byPeriodStats);
+        bool UpdateIQLayerByPeriodStats(jaltaRen.BAL.DataAnalysis.Statistics.IQ.Layer.StatisticsIQLayerIntervalData byPeriodStats);
+        bool UpdateIQExitCodeByIQLayer(jaltaRen.BAL.DataAnalysis.Statistics.IQ.Layer.StatisticsIQExitCodeByIQLayerInterval data);
         bool UpdateCostingTrace(IRecord costRecord);
         
         bool UpdateAgentTraceEvent(DateTime start, DateTime end, Guid agentPkey, string line, int eventType, string makeBusyCode, Guid makeBusyPkey, string extnID, Guid extnPkey, string queueID, Guid queuePkey, MediaServer Media); 
