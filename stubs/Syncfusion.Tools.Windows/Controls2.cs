@@ -193,6 +193,11 @@ namespace Syncfusion.Windows.Forms.Tools
         public ScrollableControl AttachedTo { get => m_attached; set { m_attached = value; if (value != null) value.AutoScroll = true; } }
     }
 
+    /// <summary>The tool window a floating command bar sits in.</summary>
+    public class CommandBarForm : Form
+    {
+    }
+
     public enum CommandBarDockState { Top, Bottom, Left, Right, Floating }
     [Flags] public enum CommandBarDockBorder { None = 0, Top = 1, Bottom = 2, Left = 4, Right = 8, All = 15 }
 
@@ -200,7 +205,7 @@ namespace Syncfusion.Windows.Forms.Tools
     public class CommandBar : Panel
     {
         private CommandBarDockState m_state = CommandBarDockState.Top;
-        private Form m_floatForm;
+        private CommandBarForm m_floatForm;
 
         public CommandBar() { Dock = DockStyle.Top; Height = 26; }
         public int MinHeight { get => MinimumSize.Height; set => MinimumSize = new Size(MinimumSize.Width, value); }
@@ -225,7 +230,7 @@ namespace Syncfusion.Windows.Forms.Tools
                 m_state = value;
                 if (value == CommandBarDockState.Floating)
                 {
-                    m_floatForm = new Form { FormBorderStyle = FormBorderStyle.SizableToolWindow, Text = Text, ShowInTaskbar = false, Owner = host, ClientSize = Size };
+                    m_floatForm = new CommandBarForm { FormBorderStyle = FormBorderStyle.SizableToolWindow, Text = Text, ShowInTaskbar = false, Owner = host, ClientSize = Size };
                     Dock = DockStyle.Fill;
                     m_floatForm.Controls.Add(this);
                     if (host != null && host.Visible) m_floatForm.Show();
@@ -255,10 +260,15 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
         internal CommandBar Control;
     }
 
+    /// <summary>The bar manager's bars.</summary>
+    public class Bars : List<Bar>
+    {
+    }
+
     public class BarManager : Component, ISupportInitialize
     {
         public BarManager(IContainer container) { container?.Add(this); DetachedCommandBars = new CommandBarCollection(this); }
-        public List<Bar> Bars { get; } = new List<Bar>();
+        public Bars Bars { get; } = new Bars();
         public BarManager() : this(null) { }
         public CommandBarCollection DetachedCommandBars { get; }
         internal virtual void OnBarAdded(CommandBar bar) { }

@@ -301,6 +301,7 @@ namespace Syncfusion.Windows.Forms.Tools
         {
             if (!control.Visible) SetDockVisibility(control, true);
             if (Get(control).AutoHide) ShowAutoHidden(control);
+            ActiveControl = control;
             if (ControllerOf(control)?.ParentController is DockTabController tabs) tabs.SelectedController = ControllerOf(control);
             control.Focus();
             DockControlActivated?.Invoke(this, new DockActivationChangedEventArgs(control));

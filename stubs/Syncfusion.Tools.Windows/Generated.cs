@@ -380,7 +380,6 @@ namespace Syncfusion.Windows.Forms.Tools
     public partial class QuickButtonReflectable
     {
         public QuickButtonReflectable() { }
-        public QuickButtonReflectable(global::System.Windows.Forms.ToolStripButton p0) { }
     }
     public partial class RadioButtonAdv : global::System.Windows.Forms.RadioButton, global::System.ComponentModel.ISupportInitialize
     {
@@ -459,17 +458,14 @@ namespace Syncfusion.Windows.Forms.Tools
         public void BeginInit() { }
         public void EndInit() { }
     }
-    public partial class StatusBarAdv : global::System.ComponentModel.Component, global::System.ComponentModel.ISupportInitialize
+    public partial class StatusBarAdv : global::System.Windows.Forms.Panel, global::System.ComponentModel.ISupportInitialize
     {
         public StatusBarAdv() { }
         public global::Syncfusion.Drawing.BrushInfo BackgroundColor { get; set; }
         public global::System.Windows.Forms.Border3DStyle Border3DStyle { get; set; }
-        public global::System.Windows.Forms.BorderStyle BorderStyle { get; set; }
         public global::System.Drawing.Rectangle CustomLayoutBounds { get; set; }
-        public string Name { get; set; }
         public bool SizingGrip { get; set; }
         public global::System.Drawing.Size Spacing { get; set; }
-        public global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Tools.StatusBarAdvPanel> Controls { get; } = new global::Syncfusion.Collections.ItemCollection<global::Syncfusion.Windows.Forms.Tools.StatusBarAdvPanel>();
         public StatusBarAdv(global::System.ComponentModel.IContainer container) { container?.Add(this); }
         public void BeginInit() { }
         public void EndInit() { }

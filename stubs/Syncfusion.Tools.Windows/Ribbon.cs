@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Tools
 {
-    public class ContextMenuEventArgs : CancelEventArgs
+    public partial class ContextMenuEventArgs : CancelEventArgs
     {
     }
 
@@ -18,9 +18,19 @@ namespace Syncfusion.Windows.Forms.Tools
         {
             base.OnMouseUp(e);
             if (e.Button != MouseButtons.Right) return;
+            // The ribbon's own items come first (disable the header, a separator, quick access
+            // above the ribbon); handlers may remove them before the menu opens.
             var args = new ContextMenuEventArgs();
+            args.ContextMenuItems.Add(new ToolStripMenuItem("Disable Ribbon Header"));
+            args.ContextMenuItems.Add(new ToolStripSeparator());
+            args.ContextMenuItems.Add(new ToolStripMenuItem("Show Quick Access Toolbar Above the Ribbon", null, (s, a) => ShowQuickPanelBelowRibbon = false));
+            args.ContextMenuItems.Add(new ToolStripMenuItem("Minimize the Ribbon", null, (s, a) => MinimizePanel = !MinimizePanel));
             BeforeContextMenuOpen?.Invoke(this, args);
-            if (!args.Cancel && ContextMenuStrip != null) ContextMenuStrip.Show(this, e.Location);
+            if (args.Cancel) return;
+            var menu = new ContextMenuStrip();
+            menu.Items.AddRange(args.ContextMenuItems.ToArray());
+            if (ContextMenuStrip != null) foreach (ToolStripItem item in ContextMenuStrip.Items) menu.Items.Add(item.Text, item.Image, (s, a) => item.PerformClick());
+            menu.Show(this, e.Location);
         }
     }
 }

@@ -125,7 +125,23 @@ namespace Xceed.Grid.Editors
             return true;
         }
     }
-    public class GridImageBox : PictureBox { }
+    /// <summary>A picture box that also draws a cell: the image GetImage gives for the cell's value, centred.</summary>
+    public class GridImageBox : PictureBox, ICellViewer
+    {
+        /// <summary>The image for a cell's value: the value itself when it is an image, else the box's own image.</summary>
+        protected virtual Image GetImage(object cellValue) => cellValue as Image ?? Image;
+
+        int ICellViewer.GetFittedHeight(Cell cell, AutoHeightMode mode) => (GetImage(cell.Value)?.Height ?? 0) + 4;
+        int ICellViewer.GetFittedWidth(Cell cell) => (GetImage(cell.Value)?.Width ?? 0) + 4;
+        bool ICellViewer.PaintCellValue(GridPaintEventArgs e, Cell cell)
+        {
+            var image = GetImage(cell.Value);
+            if (image == null) return true;
+            var r = e.ClientRectangle;
+            e.Graphics.DrawImage(image, r.X + (r.Width - image.Width) / 2, r.Y + (r.Height - image.Height) / 2, image.Width, image.Height);
+            return true;
+        }
+    }
     public class GridCheckBox : CheckBox { }
 }
 

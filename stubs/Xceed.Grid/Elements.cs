@@ -141,6 +141,8 @@ namespace Xceed.Grid
         public object Tag { get; set; }
         public virtual Color ForeColor { get; set; }
         public virtual Font Font { get; set; }
+        public virtual HorizontalAlignment HorizontalAlignment { get; set; }
+        public virtual VerticalAlignment VerticalAlignment { get; set; }
         public virtual object Clone() => MemberwiseClone();
         internal void Redraw() { GridControl?.Invalidate(); }
         private bool m_visible = true;
@@ -157,8 +159,6 @@ namespace Xceed.Grid
         public virtual Color BackColor { get => m_back.IsEmpty && InheritFrom != null ? InheritFrom.BackColor : m_back; set { m_back = value; Redraw(); } }
         public override Color ForeColor { get => m_fore.IsEmpty && InheritFrom != null ? InheritFrom.ForeColor : m_fore; set { m_fore = value; Redraw(); } }
         public override Font Font { get => m_font ?? InheritFrom?.Font ?? GridControl?.Font ?? Control.DefaultFont; set { m_font = value; Redraw(); } }
-        public virtual HorizontalAlignment HorizontalAlignment { get; set; }
-        public virtual VerticalAlignment VerticalAlignment { get; set; }
         public Image BackgroundImage { get; set; }
         public ImageStyle BackgroundImageStyle { get; set; }
         public ContentAlignment BackgroundImageAlignment { get; set; }
@@ -171,6 +171,8 @@ namespace Xceed.Grid
         public bool CanBeSelected { get; set; } = true;
         public bool CanBeCurrent { get; set; } = true;
         public VisualGridElementStyle VisualStyle { get; set; }
+        /// <summary>The style the element takes while the mouse is over it.</summary>
+        public VisualGridElementStyle HotVisualStyle { get; set; } = new VisualGridElementStyle();
         public virtual ContextMenu ContextMenu { get; set; }
         public virtual ContextMenuStrip ContextMenuStrip { get; set; }
         internal virtual VisualGridElement InheritFrom => null;
@@ -420,6 +422,8 @@ namespace Xceed.Grid
         public Editors.CellViewerManager CellViewerManager { get; set; }
         public Editors.CellEditorManager CellEditorManager { get; set; }
         public string ErrorDescription { get; set; }
+        /// <summary>Clears the cell's error text.</summary>
+        public void ResetErrorDescription() { ErrorDescription = null; }
         public Image ErrorImage { get; set; }
         public bool IsBeingEdited { get; private set; }
         public bool IsCurrent => GridControl?.CurrentCell == this;
@@ -551,6 +555,11 @@ namespace Xceed.Grid
             g?.FixedHeaderRows.Remove(this); g?.FixedFooterRows.Remove(this); g?.HeaderRows.Remove(this); g?.FooterRows.Remove(this);
         }
         public override object Clone() { var r = (Row)base.Clone(); r.HeightChanged = null; return r; }
+    }
+
+    /// <summary>A blank row that spaces a detail grid from its neighbours.</summary>
+    public class Margin : Row
+    {
     }
 
     public class RowSelector : VisualGridElement

@@ -93,8 +93,10 @@ namespace Xceed.Grid
         public int SideMargin { get; set; }
         public DataRow DataRowTemplate { get => m_dataManager.Template; set => m_dataManager.Template = value; }
         public string DataMember { get; set; }
-        public int TopMargin { get; set; }
-        public int BottomMargin { get; set; }
+        /// <summary>The blank rows above and below the detail grid's rows (their height is the margin).</summary>
+        public Margin TopMargin { get; } = new Margin();
+        public Margin BottomMargin { get; } = new Margin();
+        public bool AllowCellNavigation { get; set; } = true;
         public object DataSource { get => m_dataManager.DataSource; set { m_dataManager.DataSource = value; m_dataManager.Bind(); } }
         public bool Collapsed { get => m_collapsed; set { if (m_collapsed == value) return; m_collapsed = value; Redraw(); CollapsedChanged?.Invoke(this, EventArgs.Empty); } }
         public void Collapse() => Collapsed = true;

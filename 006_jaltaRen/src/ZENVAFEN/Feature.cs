@@ -73,5 +73,6 @@ namespace jaltaRen.ZENVAFEN
         Reports = 35,
         ServerMonitoring = 36,
         Supertrafficserver = 37,
+        MiFone = 38,
     }
 }

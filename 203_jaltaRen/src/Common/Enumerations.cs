@@ -472,7 +472,14 @@ namespace jaltaRen.Common
         NM_WARNING = 1,
         NM_CRITICAL = 2,
         SOFTPHONE = 3,
-        CHAT = 4
+        CHAT = 4,
+        NetworkMonitorUsage = 5,
+        Connected = 6,
+        NewMessage = 7,
+        NoCCS = 8,
+        None = 9,
+        alertIcon = 10,
+        whiteAlertIcon = 11
     }
 
 

@@ -84,5 +84,9 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
         ReadyForCall = 63,
         Undefined = 64,
         WorkingOffline = 65,
+        OnVoiceConversation = 66,
+        OnChatSession = 67,
+        OnEmailInteraction = 68,
+        OnSocialMediaInteraction = 69,
     }
 }

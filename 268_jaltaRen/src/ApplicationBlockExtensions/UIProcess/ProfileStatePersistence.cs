@@ -17,6 +17,12 @@ namespace jaltaRen.ApplicationBlockExtensions.UIProcess
     {
         private const string cStateKeyPrefix = "CurrentStateForTask";
 
+        /// <summary>
+        /// Raised by Load with the task, whether its saved state could be read (a task with no
+        /// saved state starts fresh and counts as read) and this provider.
+        /// </summary>
+        public event Action<Guid, bool, ProfileStatePersistence> TaskLoadEvent;
+
         public void Save(State aState)
         {
             Profile lProfile = Authentication.Instance.CurrentPrincipal.Profile;
@@ -36,14 +42,27 @@ namespace jaltaRen.ApplicationBlockExtensions.UIProcess
             string lValue = Authentication.Instance.CurrentPrincipal.Profile.GetValue(cStateKeyPrefix + aTaskId);
             if (string.IsNullOrEmpty(lValue))
             {
+                TaskLoadEvent?.Invoke(aTaskId, true, this);
                 return null;
             }
-            using (MemoryStream lStream = new MemoryStream(Convert.FromBase64String(lValue)))
+            State lState;
+            try
             {
-                // States saved by other builds of the client still load: assembly versions are ignored.
-                BinaryFormatter lFormatter = new BinaryFormatter { Binder = new WeakNameBinder() };
-                return (State)lFormatter.Deserialize(lStream);
+                using (MemoryStream lStream = new MemoryStream(Convert.FromBase64String(lValue)))
+                {
+                    // States saved by other builds of the client still load: assembly versions are ignored.
+                    BinaryFormatter lFormatter = new BinaryFormatter { Binder = new WeakNameBinder() };
+                    lState = (State)lFormatter.Deserialize(lStream);
+                }
             }
+            catch (Exception) when (TaskLoadEvent != null)
+            {
+                // A listener is told the saved state could not be read; the task starts fresh.
+                TaskLoadEvent(aTaskId, false, this);
+                return null;
+            }
+            TaskLoadEvent?.Invoke(aTaskId, true, this);
+            return lState;
         }
     }
 }

@@ -386,7 +386,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
         {
             try
             {
-                var form = new ShellAboutForm();
+                var form = new Winforms.AboutForm();
                 form.ShowDialog();
             }
             catch (Exception ex)
@@ -464,18 +464,18 @@ namespace jaltaRen.WinForm_Applications.ClientShell
             if (DialogResult.Cancel != ShellController.CloseApp())
             {
                 //turn off remember me
-                Settings.Client.RememberCredentials = false;
+                BAL.Settings.Client.RememberCredentials = false;
                 // The credentials are cleared together with RememberCredentials so the restarted
                 // instance cannot sign in again without input.
-                Settings.Client.Username = string.Empty;
-                Settings.Client.Password = string.Empty;
+                BAL.Settings.Client.Username = string.Empty;
+                BAL.Settings.Client.Password = string.Empty;
 
                 // Stop the chat services
                 LogoutChat();
 
                 // Start the new instance before tearing down this one, because the Kill below ends
                 // the process at once and nothing after it runs.
-                Process.Start(Application.ExecutablePath, string.Empty);
+                Process.Start(System.Windows.Forms.Application.ExecutablePath, string.Empty);
                
                 // This runs before the Kill because the kill skips normal form closing, so this is
                 // the only place the real-time client, auditor, softphone and local report
@@ -588,7 +588,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 
         private Uri FormatUri(string baseUri)
         {
-            return new Uri(string.Format(baseUri, Settings.Common.SSL ? "s" : string.Empty,
+            return new Uri(string.Format(baseUri, BAL.Settings.Common.SSL ? "s" : string.Empty,
                                          Authentication.Instance.ServerIPAddress,
                                          Thread.CurrentThread.CurrentUICulture));
         }

@@ -178,22 +178,22 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                 this.softPhoneToolStripButton.ToolTipText = Strings.ClickToEnable;
                 this.mChatClientCommandBarView = new ChatClientCommandBarView();
                 this.mChatClientCommandBarView.Tag = "ChatClientCommandBarViewTask";
-                this.mVoiceLegend = new Winforms.Monitors.VoiceLegend();
+                this.mVoiceLegend = new jaltaRen.Winforms.Monitors.VoiceLegend();
                 this.mVoiceLegend.Tag = null;
-                this.mChatLegend = new Winforms.Monitors.ChatLegend();
+                this.mChatLegend = new jaltaRen.Winforms.Monitors.ChatLegend();
                 this.mChatLegend.Tag = null;
-                this.mEmailLegend = new Winforms.Monitors.EmailLegend();
+                this.mEmailLegend = new jaltaRen.Winforms.Monitors.EmailLegend();
                 this.mEmailLegend.Tag = null;
-                this.mSmsLegend = new Winforms.Monitors.SmsLegend();
+                this.mSmsLegend = new jaltaRen.Winforms.Monitors.SmsLegend();
                 this.mSmsLegend.Tag = null;
-                this.mOpenMediaLegend = new Winforms.Monitors.OpenMediaLegend();
+                this.mOpenMediaLegend = new jaltaRen.Winforms.Monitors.OpenMediaLegend();
                 this.mOpenMediaLegend.Tag = null;
                 // The plugin button is shown only when a plugin configuration exists and defines
                 // at least one command bar.
                 this.mPluginToolStripButton.Visible = PluginConfiguration.GetConfiguration() != null && PluginConfiguration.GetConfiguration().CommandBars != null && PluginConfiguration.GetConfiguration().CommandBars.Any();
                 // Taskbar thumbnail buttons exist only where the shell library is supported. Every
                 // use of them checks the same condition, because otherwise the fields stay null.
-                if ( this.IsShellLibraryPlatformSupported() )
+                if ( IsShellLibraryPlatformSupported() )
                 {
                     thumbnailToolBarButtonOne = new ThumbnailToolBarButton(Properties.Resources.answer, "");
                     thumbnailToolBarButtonTwo = new ThumbnailToolBarButton(Properties.Resources.hold, "");
@@ -247,7 +247,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 				// used only for the initial icon.
 				mTrayIcon.LoadIcons(imgListSysTray, new[] { 0, 1, 2, 3 });
                 mTrayIcon.OpeningContextMenu += ContextMenuStrip_Opening;
-                mTrayIcon.iconType = eSystemTrayIcon.defaultIcon;
+                mTrayIcon.iconType = eSystemTrayIcon.NORMAL;
 				DestroyIcon(ptr);
             }
             mRealTimeClient = RealTimeFactory.GetRealtimeClient();

@@ -40,7 +40,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
 
                 //If we're an APP BAR, modify the CreateParams style to remove the caption
                 //so we can use a lot of vertical real estate.
-                if (screenDockFormEx1 != null && screenDockFormEx1.AppBarDock != DockStyle.None)
+                if (screenDockFormEx1 != null && screenDockFormEx1.AppBarDock != AppBarDockStyle.None)
                     cp.Style &= ~(0x00800000);
 
                 return cp;
@@ -520,7 +520,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
             if (showErrorMonitor) return;
 
             showErrorMonitor = true;
-            progressStatus.Text = Resources.ViewErrorMonitor;
+            progressStatus.Text = Properties.Resources.ViewErrorMonitor;
             progressStatus.BackColor = Color.Red;
             progressStatus.ForeColor = Color.Black;
 #pragma warning disable CS0618 // Type or member is obsolete
@@ -598,16 +598,16 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
             Icon handleIcon;
 
             switch (e.iconType) {
-                case eSystemTrayIcon.NetworkMonitor_Critical:
+                case eSystemTrayIcon.NM_CRITICAL:
                     iconArray = new[] { 5, 9 };
                     break;
-                case eSystemTrayIcon.NetworkMonitor_Warning:
+                case eSystemTrayIcon.NM_WARNING:
                     iconArray = new[] { 6, 9 };
                     break;
                 case eSystemTrayIcon.NetworkMonitorUsage:
                     iconArray = new[] { 7, 8 };
                     break;
-                case eSystemTrayIcon.PFClientShell:
+                case eSystemTrayIcon.NORMAL:
                     iconArray = new[] { 0, 1, 2, 3 };
                     break;
                 default:
@@ -625,13 +625,13 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
             bool networkMonitorAlert = false;
             // Alert entries are added only if not already present; while any new alert was added,
             // the requested icon type is not added this round.
-            if (e.NetworkMonitor_Critical && !mTrayIcon.ContainsSystemTray(eSystemTrayIcon.NetworkMonitor_Critical)) {
-                mTrayIcon.addToSystemTray(eSystemTrayIcon.NetworkMonitor_Critical, Strings.NetworkMonoitorCritical_ToolTip, new[] { 5, 9 });
+            if (e.NetworkMonitor_Critical && !mTrayIcon.ContainsSystemTray(eSystemTrayIcon.NM_CRITICAL)) {
+                mTrayIcon.addToSystemTray(eSystemTrayIcon.NM_CRITICAL, Strings.NetworkMonoitorCritical_ToolTip, new[] { 5, 9 });
                 networkMonitorAlert = true;
             }
 
-            if (e.NetworkMonitor_Warning && !mTrayIcon.ContainsSystemTray(eSystemTrayIcon.NetworkMonitor_Warning)) {
-                mTrayIcon.addToSystemTray(eSystemTrayIcon.NetworkMonitor_Warning, Strings.NetworkMonoitorWarning_ToolTip, new[] { 6, 9 });
+            if (e.NetworkMonitor_Warning && !mTrayIcon.ContainsSystemTray(eSystemTrayIcon.NM_WARNING)) {
+                mTrayIcon.addToSystemTray(eSystemTrayIcon.NM_WARNING, Strings.NetworkMonoitorWarning_ToolTip, new[] { 6, 9 });
                 networkMonitorAlert = true;
             }
 
@@ -642,15 +642,15 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
 
             #region mTrayIcon.removeFromSystemTray
 
-            if (!e.NetworkMonitor_Critical && mTrayIcon.ContainsSystemTray(eSystemTrayIcon.NetworkMonitor_Critical)) {
-                mTrayIcon.removeFromSystemTray(eSystemTrayIcon.NetworkMonitor_Critical);
+            if (!e.NetworkMonitor_Critical && mTrayIcon.ContainsSystemTray(eSystemTrayIcon.NM_CRITICAL)) {
+                mTrayIcon.removeFromSystemTray(eSystemTrayIcon.NM_CRITICAL);
             }
 
-            if (!e.NetworkMonitor_Warning && mTrayIcon.ContainsSystemTray(eSystemTrayIcon.NetworkMonitor_Warning)) {
-                mTrayIcon.removeFromSystemTray(eSystemTrayIcon.NetworkMonitor_Warning);
+            if (!e.NetworkMonitor_Warning && mTrayIcon.ContainsSystemTray(eSystemTrayIcon.NM_WARNING)) {
+                mTrayIcon.removeFromSystemTray(eSystemTrayIcon.NM_WARNING);
             }
 
-            if (e.iconType == eSystemTrayIcon.PFClientShell) {
+            if (e.iconType == eSystemTrayIcon.NORMAL) {
                 mTrayIcon.removeFromSystemTray(e.iconTypeOrg);
             }
             #endregion
@@ -665,7 +665,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
             // shown.
             if (mTrayIcon.countSystemTray() > 1) {
                 //remove the default shell icon, cause we have an alert.
-                mTrayIcon.removeFromSystemTray(eSystemTrayIcon.PFClientShell);
+                mTrayIcon.removeFromSystemTray(eSystemTrayIcon.NORMAL);
             }
 
             int index = 1;
@@ -707,32 +707,32 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
                     mTrayIcon.LoadIcons(imgListSysTray, iconList.ToArray());
                     mTrayIcon.iconType = eSystemTrayIcon.NetworkMonitorUsage;
                     break;
-                case eSystemTrayIcon.NetworkMonitor_Critical:
+                case eSystemTrayIcon.NM_CRITICAL:
                     intPtrIcon = ((Bitmap)imgListSysTray.Images[5]).GetHicon();
                     mTrayIcon.Text = message;
                     handleIcon = Icon.FromHandle(intPtrIcon);
                     mTrayIcon.iconImage = (Icon)handleIcon.Clone();
                     handleIcon.Dispose();
                     mTrayIcon.LoadIcons(imgListSysTray, iconList.ToArray());
-                    mTrayIcon.iconType = eSystemTrayIcon.NetworkMonitor_Critical;
+                    mTrayIcon.iconType = eSystemTrayIcon.NM_CRITICAL;
                     break;
-                case eSystemTrayIcon.NetworkMonitor_Warning:
+                case eSystemTrayIcon.NM_WARNING:
                     intPtrIcon = ((Bitmap)imgListSysTray.Images[6]).GetHicon();
                     mTrayIcon.Text = message;
                     handleIcon = Icon.FromHandle(intPtrIcon);
                     mTrayIcon.iconImage = (Icon)handleIcon.Clone();
                     handleIcon.Dispose();
                     mTrayIcon.LoadIcons(imgListSysTray, iconList.ToArray());
-                    mTrayIcon.iconType = eSystemTrayIcon.NetworkMonitor_Warning;
+                    mTrayIcon.iconType = eSystemTrayIcon.NM_WARNING;
                     break;
-                case eSystemTrayIcon.PFClientShell:
+                case eSystemTrayIcon.NORMAL:
                     intPtrIcon = ((Bitmap)imgListSysTray.Images[0]).GetHicon();
                     mTrayIcon.Text = message;
                     handleIcon = Icon.FromHandle(intPtrIcon);
                     mTrayIcon.iconImage = (Icon)handleIcon.Clone();
                     handleIcon.Dispose();
                     mTrayIcon.LoadIcons(imgListSysTray, iconList.ToArray());
-                    mTrayIcon.iconType = eSystemTrayIcon.PFClientShell;
+                    mTrayIcon.iconType = eSystemTrayIcon.NORMAL;
                     break;
             }
             // Stays zero when iconType matched no case, in which case no handle was created.
@@ -762,8 +762,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
                 // A successful restore leaves the running session inconsistent, so a restart is
                 // offered and the status shows it is required.
                 Logger.Log(Level.Info, "Restore complete - Any use of the application until it is restarted is suspect");
-                SetConnectStatus(Resources.RestartRequired);
-                if (Show(Resources.RestoreWarning, Resources.RestartRequired, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes) {
+                SetConnectStatus(Properties.Resources.RestartRequired);
+                if (Show(Properties.Resources.RestoreWarning, Properties.Resources.RestartRequired, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes) {
                     // The app is closed before Restart so the new process starts only after
                     // shutdown has begun.
                     ShellController.CloseApp(false);
@@ -772,7 +772,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
             }
             else {
                 Logger.Log(Level.Info, "Restore failed - A failed restore attempt was detected.");
-                SetConnectStatus(Resources.RestoreFailed);
+                SetConnectStatus(Properties.Resources.RestoreFailed);
             }
         }
     }

@@ -45,7 +45,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 		private void OnRestoreStarted(object aSender, RestoreStartedEventArgs aArgs)
 		{
 			TearDownClientSideReportDistribution();
-			SetConnectStatus(Resources.RestoreInProgress);
+			SetConnectStatus(Properties.Resources.RestoreInProgress);
 		}
 
 		private void TearDownClientSideReportDistribution()
@@ -65,7 +65,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 		
 		private void Application_Idle(object sender, EventArgs e)
 		{
-			Application.Idle -= Application_Idle;
+			System.Windows.Forms.Application.Idle -= Application_Idle;
 			if (!m_forcedRepaintFlag)
 			{
 				foreach (CommandBar cb in ClientFormBarManager.DetachedCommandBars)
@@ -75,7 +75,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 				}
 				m_forcedRepaintFlag = true;
 			}
-			Application.Idle += Application_Idle;
+			System.Windows.Forms.Application.Idle += Application_Idle;
 		}
 		#endregion
 
@@ -350,9 +350,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 
 		private void UpdateProfileDisplay()
 		{
-			string lProfileTitle = string.Format(jaltaRen.WinForm_Applications.ClientShell.Properties.Strings.CurrentProfileTitle, ShellController.ProfileName);
+			string lProfileTitle = string.Format(jaltaRen.WinForm_Applications.ClientShell.Strings.CurrentProfileTitle, ShellController.ProfileName);
 
-			Text = string.Format("{0} - {1}", ShellController.ProfileName, jaltaRen.WinForm_Applications.ClientShell.Properties.Strings.AppTitle);
+			Text = string.Format("{0} - {1}", ShellController.ProfileName, jaltaRen.WinForm_Applications.ClientShell.Strings.AppTitle);
 			mTrayIcon.Text = lProfileTitle.Length <= 64 ? lProfileTitle : string.Format("{0}...", lProfileTitle.Substring(0, 60));
 			profileName.Text = lProfileTitle;
 		}
@@ -652,7 +652,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 		private void SolnoVanForm_Closed(object sender, EventArgs e)
 		{
 			OnBeforeClose();
-			Application.Exit();
+			System.Windows.Forms.Application.Exit();
 		}
 		#endregion
 		#region Client MDI Event Handlers

@@ -241,7 +241,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
                     insertNewExtension = true;
                     this.clearEventCategory = "agent";
                     targetDeviceId = agentId;
-                    RibbonDictionary = this.EnableDeviceControl(monitor, DeviceTypes.Agent, targetDeviceId);
+                    RibbonDictionary = EnableDeviceControl(monitor, DeviceTypes.Agent, targetDeviceId);
                     // The agent dictionary has no extension entry. It is added as false so that
                     // the lookups below find the key and the extension tab stays hidden.
                     RibbonDictionary.Add("extension", false);
@@ -249,7 +249,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
                 else
                 {
                     targetDeviceId = extentionDeviceId;
-                    RibbonDictionary = this.EnableDeviceControl(monitor, DeviceTypes.VoiceExtension, targetDeviceId);
+                    RibbonDictionary = EnableDeviceControl(monitor, DeviceTypes.VoiceExtension, targetDeviceId);
                 }
 
                 string extNum = reporting;
@@ -337,7 +337,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
             {
                 // With no device selected, only monitor-wide commands make sense, so the extension
                 // tab is forced off.
-                RibbonDictionary = this.EnableDeviceControl(monitor, DeviceTypes.VoiceExtension, Guid.Empty);
+                RibbonDictionary = EnableDeviceControl(monitor, DeviceTypes.VoiceExtension, Guid.Empty);
                 RibbonDictionary["extension"] = false;
                 this.CreateExtensionMonitorRibbonTab(monitor, RibbonDictionary);
             }

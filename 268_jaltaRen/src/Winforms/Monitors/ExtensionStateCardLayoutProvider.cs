@@ -13,6 +13,7 @@ using jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xceed;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
 using jaltaRen.WinForms.CustomControls;
 using jaltaRen.WinForm_Applications.ClientShell.Properties;
+using Strings = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Strings;
 
 namespace jaltaRen.WinForms.Monitors
 {

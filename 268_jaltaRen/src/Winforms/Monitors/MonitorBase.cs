@@ -35,6 +35,7 @@ using jaltaRen.Common;
 using jaltaRen.BAL.MessageDefinition;
 using jaltaRen.WinForms.Controls;
 using DevExpress.XtraEditors;
+using Strings = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Strings;
 
 namespace jaltaRen.WinForms.Monitors
 {

@@ -30,6 +30,7 @@ using jaltaRen.Realtime;
 using jaltaRen.WinForms.Monitors.Resources;
 using Xceed.Grid;
 using Xceed.Utils.Collections;
+using Strings = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Strings;
 
 namespace jaltaRen.WinForms.Monitors
 {

@@ -623,7 +623,7 @@ namespace jaltaRen.WinForms.Monitors
                     // The result is filter value compared to cell value, so the signs are
                     // reversed. For example, with GreaterOrEqual and a value of 5, a cell of 3
                     // gives 1 and is hidden. A cell of 7 gives -1 and stays.
-                    if (((m_comparer == jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.CompareOperationType.Equal) && lCompareValue != 0)
+                    if (((m_comparer == jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.CompareOperationType.Equals) && lCompareValue != 0)
                         || ((m_comparer == jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.CompareOperationType.GreaterOrEqual) && lCompareValue > 0)
                         || ((m_comparer == jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.CompareOperationType.GreaterThan) && lCompareValue > -1)
                         || ((m_comparer == jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.CompareOperationType.LessOrEqual) && lCompareValue < 0)
@@ -817,7 +817,7 @@ namespace jaltaRen.WinForms.Monitors
             {
                 var queueGroupId = (Guid)queueGroupNowGrid.ParentDataRow.Cells[colPkey.FieldName].Value;
                 var queueGroupMembersDataTable = QueueGroupNowMonitorState.DeviceData.tblConfig_QueueGroupMembers;
-                var queueIds = queueGroupMembersDataTable.SelectByColumn(queueGroupMembersDataTable.FKQueueGroupColumn, (Guid)queueGroupId).Where(aRow => aRow.tblConfig_QueueRow != null).
+                var queueIds = queueGroupMembersDataTable.SelectByColumn(queueGroupMembersDataTable.FKQueueGroupColumn, (Guid)queueGroupId).Cast<tblConfig_QueueGroupMembersRow>().Where(aRow => aRow.tblConfig_QueueRow != null).
                     Select(aRow => aRow.FKQueue);
                 if (queueGroupNowGrid.Collapsed == false)
                 {

@@ -168,7 +168,7 @@ namespace jaltaRen.WinForms.Monitors {
             ((GridElement)(this.celldataRowTemplate1Pkey)).HorizontalAlignment = ((Xceed.Grid.HorizontalAlignment)(resources.GetObject("celldataRowTemplate1Pkey.HorizontalAlignment")));
             ((Cell)(this.celldataRowTemplate1Pkey)).NullText = resources.GetString("celldataRowTemplate1Pkey.NullText");
             ((GridElement)(this.celldataRowTemplate1Pkey)).VerticalAlignment = ((Xceed.Grid.VerticalAlignment)(resources.GetObject("celldataRowTemplate1Pkey.VerticalAlignment")));
-            this.celldataRowTemplate1Pkey.Initialize(this.cPkey);
+            this.celldataRowTemplate1Pkey.Initialize(cPkey);
             ((Cell)(this.celldataRowTemplate1MitaiQueueStatus)).AccessibleDefaultActionDescription = resources.GetString("celldataRowTemplate1MitaiQueueStatus.AccessibleDefaultActionDescription");
             ((Cell)(this.celldataRowTemplate1MitaiQueueStatus)).AccessibleDescription = resources.GetString("celldataRowTemplate1MitaiQueueStatus.AccessibleDescription");
             ((Cell)(this.celldataRowTemplate1MitaiQueueStatus)).AccessibleName = resources.GetString("celldataRowTemplate1MitaiQueueStatus.AccessibleName");

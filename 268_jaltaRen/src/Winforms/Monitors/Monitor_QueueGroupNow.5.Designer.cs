@@ -364,7 +364,7 @@ namespace jaltaRen.WinForms.Monitors
 			this.mQueueDetailGrid.BottomMargin.RowSelector.AccessibleDescription = jaltaRen.WinForms.Monitors.Resources.Columnnames.HandlePercent;
 			this.mQueueDetailGrid.BottomMargin.RowSelector.AccessibleName = resources.GetString("mQueueDetailGrid.BottomMargin.RowSelector.AccessibleName");
 			this.mQueueDetailGrid.Collapsed = true;
-			this.mQueueDetailGrid.DataSource = this.mDSCCC.QueueNow;
+			this.mQueueDetailGrid.DataSource = mDSCCC.QueueNow;
 			this.mQueueDetailGrid.HeaderRows.Add(this.mQueueColManager);
 			this.mQueueDetailGrid.Title = "Queues";
 			this.mQueueDetailGrid.TopMargin.AccessibleDefaultActionDescription = resources.GetString("mQueueDetailGrid.TopMargin.AccessibleDefaultActionDescription");

@@ -411,7 +411,7 @@ namespace jaltaRen.WinForms.Monitors
             this.gridQueueGroupNow.Columns.Add(this.colHandleBy4Count);
             this.gridQueueGroupNow.DataRowTemplate = this.dataRowTemplate1;
             this.gridQueueGroupNow.DetailGridTemplates.Add(this.mQueueDetailGrid);
-            this.gridQueueGroupNow.DataSource = this.mDSCCC.QueueGroupNow;
+            this.gridQueueGroupNow.DataSource = mDSCCC.QueueGroupNow;
             this.gridQueueGroupNow.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("gridQueueGroupNow.Dock")));
             this.gridQueueGroupNow.Enabled = ((bool)(resources.GetObject("gridQueueGroupNow.Enabled")));
             this.gridQueueGroupNow.FixedColumnSplitter.Visible = false;
@@ -456,7 +456,7 @@ namespace jaltaRen.WinForms.Monitors
             this.colPkey.VerticalAlignment = ((Xceed.Grid.VerticalAlignment)(resources.GetObject("colPkey.VerticalAlignment")));
             this.colPkey.VisibleIndex = ((int)(resources.GetObject("colPkey.VisibleIndex")));
             this.colPkey.Width = ((int)(resources.GetObject("colPkey.Width")));
-            this.colPkey.Initialize(this.cPkey);
+            this.colPkey.Initialize(cPkey);
             // 
             // colName
             // 

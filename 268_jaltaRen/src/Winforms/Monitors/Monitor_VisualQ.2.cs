@@ -40,6 +40,7 @@ using System.Linq;
 using System.Windows.Forms;
 using jaltaRen.Extensions.PluginFramework;
 using MonitorResources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties.Resources;
+using Strings = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Strings;
 #pragma warning disable 612, 618
 namespace jaltaRen.WinForms.Monitors
 {

@@ -13,6 +13,7 @@ namespace jaltaRen.WinForms.Monitors
     using jaltaRen.Lookup;
     using jaltaRen.BAL.MessageDefinition;
     using jaltaRen.Framework.Common;
+    using jaltaRen.Application.Data.Configuration;
     using static jaltaRen.Application.Data.Configuration.ApplicationData;
 
 

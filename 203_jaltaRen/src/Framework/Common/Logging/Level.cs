@@ -36,7 +36,7 @@ namespace jaltaRen.Framework.Common.Logging
         FATAL = Fatal, Unhandled = Fatal, Command = Fatal, Always = Fatal,
         ERROR = Error, error = Error, eError = Error, Err = Error, ERR = Error, Exception = Error, EXCEPTION = Error,
         Critical = Error, CRITICAL = Error, Crit = Error, CRITICAL_ERROR = Error, CriticalError = Error, SYSTEM_ERR = Error, Severe = Error, SEVERE = Error, Emergency = Error, Alert = Error, LogError = Error, Fault = Error, ErrorLevel = Error, Minimal = Error, Minimum = Error, Major = Error, High = Error, HIGH = Error,
-        Warn = Warning, WARN = Warning, warn = Warning, WARNING = Warning, warning = Warning, eWarn = Warning, SYSTEM_WARN = Warning, LogWarning = Warning, WarnLevel = Warning, Medium = Warning, Gotcha = Warning, Caution = Warning,
+        Warn = Warning, WARN = Warning, warn = Warning, WARNING = Warning, eWARNING = Warning, warning = Warning, eWarn = Warning, SYSTEM_WARN = Warning, LogWarning = Warning, WarnLevel = Warning, Medium = Warning, Gotcha = Warning, Caution = Warning,
         INFO = Info, info = Info, eInfo = Info, Information = Info, INFORMATION = Info, Informational = Info, INFORMATIONAL = Info, INFORMATIONAL_MESSAGE = Info,
         INFORM = Info, Inform = Info, LogInformation = Info, Msg = Info, Message = Info, Normal = Info, Notice = Info, NOTICE = Info, Notification = Info, InfoLevel = Info, Status = Info, Standard = Info, Event = Info, EVENT = Info, CONFIG = Info,
         Debug = Verbose, DEBUG = Verbose, debug = Verbose, eDebug = Verbose, SYSTEM_DEBUG = Verbose, Debugging = Verbose, VERBOSE = Verbose, verbose = Verbose,
