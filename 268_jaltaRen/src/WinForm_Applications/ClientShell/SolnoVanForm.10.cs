@@ -101,7 +101,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                         agentConversationTagSilentMonitorToolStripButton,
                         new DeviceControlClickAdapter(
                             new AgentSilentMonitorCommand(aAgentRow.Pkey, SilentMonitorLevel.Listen,
-                                agentConversationTagSilentMonitorToolStripButton, UpdateRibbonButtonFromSilentMonitorRequest, UpdateRibbonButtonFromSilentMonitorResult, isJustTag: true)).OnClickHandler);
+                                agentConversationTagSilentMonitorToolStripButton, UpdateRibbonButtonFromSilentMonitorRequest, UpdateRibbonButtonFromSilentMonitorResult, isTag: true)).OnClickHandler);
                 }
             }
         }

@@ -40,7 +40,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
 
                 //If we're an APP BAR, modify the CreateParams style to remove the caption
                 //so we can use a lot of vertical real estate.
-                if (screenDockFormEx1 != null && screenDockFormEx1.AppBarDock != AppBarDockStyle.None)
+                if (screenDockFormEx1 != null && screenDockFormEx1.AppBarDock != jaltaRen.WinForms.Controls.ExtenderProviders.AppBarDockStyle.None)
                     cp.Style &= ~(0x00800000);
 
                 return cp;

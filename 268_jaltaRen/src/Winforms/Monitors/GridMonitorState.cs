@@ -17,7 +17,7 @@ namespace jaltaRen.WinForms.Monitors
     public abstract class GridMonitorState : XceedGridMonitorState
     {
         private bool m_groupPanelVisible;
-        private FilterPerformanceVariable mFilterPerformanceVariable;
+        private jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.FilterPerformanceVariable mFilterPerformanceVariable;
         private object m_compareValue;
         private CompareOperationType m_comparer;
 
@@ -65,7 +65,7 @@ namespace jaltaRen.WinForms.Monitors
             set { m_groupPanelVisible = value; }
         }
 
-        public FilterPerformanceVariable FilterPerformanceVariable
+        public jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.FilterPerformanceVariable FilterPerformanceVariable
         {
             get { return mFilterPerformanceVariable; }
             set { mFilterPerformanceVariable = value; }
@@ -114,7 +114,7 @@ namespace jaltaRen.WinForms.Monitors
             // older workspace.
             m_groupPanelVisible = reader.GetObject<bool>(GROUP_PANEL_VISIBLE, false);
             mFilterPerformanceVariable = reader
-                .GetObject<FilterPerformanceVariable>(FILTERING_PERFORMANCE_VARIABLE);
+                .GetObject<jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.FilterPerformanceVariable>(FILTERING_PERFORMANCE_VARIABLE);
             m_compareValue = reader.GetObject<object>(FILTERING_COMPARE_VALUE);
             m_comparer = reader.GetObject<CompareOperationType>(FILTERING_COMPARER);
         }

@@ -39,7 +39,7 @@ namespace jaltaRen.WinForms.Monitors
 		#region Private Fields
 
 		private GridExtender m_extender;
-		private FilterPerformanceVariable mFilterPerformanceVariable;
+		private jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.FilterPerformanceVariable mFilterPerformanceVariable;
 		private CompareOperationType m_comparer;
 		private object m_compareValue;
 		private StyleSheet m_gridStyle;

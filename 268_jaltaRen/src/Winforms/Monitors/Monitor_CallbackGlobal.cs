@@ -1086,7 +1086,7 @@ namespace jaltaRen.WinForms.Monitors
         /// </summary>
         private void FilterItem_Click(object sender, EventArgs e)
         {
-            List<FilterPerformanceVariable> variables = new List<FilterPerformanceVariable>();
+            List<jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.FilterPerformanceVariable> variables = new List<jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.FilterPerformanceVariable>();
             foreach (var column in this.callbackGridControl.Columns.Cast<Column>().Where(column => ((GridElement)column).Visible && !column.Title.Equals(string.Empty)))
             {
                 if (mColNameToEnumMap.ContainsKey(column.FieldName))
@@ -1637,7 +1637,7 @@ namespace jaltaRen.WinForms.Monitors
 
         private GridExtender m_extender;
         private Point m_mouseLocation = Point.Empty;
-        private FilterPerformanceVariable mFilterPerformanceVariable;
+        private jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.FilterPerformanceVariable mFilterPerformanceVariable;
         protected CallbackAlarmHelper mAlarmHelper;
         private CompareOperationType m_comparer;
         private object m_compareValue;

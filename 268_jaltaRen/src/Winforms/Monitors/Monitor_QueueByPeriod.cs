@@ -87,7 +87,7 @@ namespace jaltaRen.WinForms.Monitors
         private GridExtender m_extender;
         private readonly TimeInStateViewer m_timeSpanViewer;
         private readonly DateTimeViewer m_timeViewer;
-        private FilterPerformanceVariable mFilterPerformanceVariable;
+        private jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.FilterPerformanceVariable mFilterPerformanceVariable;
         private CompareOperationType m_comparer;
         private object m_compareValue;
         private readonly GetPropertyValueDelegate m_getPropertyValueDelegate;

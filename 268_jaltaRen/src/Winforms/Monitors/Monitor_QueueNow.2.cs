@@ -233,8 +233,8 @@ namespace jaltaRen.WinForms.Monitors
             // EnumWindows finds this process's main window and stores it in m_MainWindowHandle.
             // The properties dialog needs that handle to get its owner.
             EnumWindows(ProcessCallback, new IntPtr(GetCurrentProcessId()));
-            // Only columns outside QueueGridHiddenColumns are offered in the properties dialog.
-            QueueNowMonitorController.ShowProperties(gridQueueNow.Columns, Control.FromHandle(m_MainWindowHandle), QueueGridHiddenColumns);
+            // Only columns outside mHiddenColumns are offered in the properties dialog.
+            QueueNowMonitorController.ShowProperties(gridQueueNow.Columns, Control.FromHandle(m_MainWindowHandle), mHiddenColumns);
 
         }
 
@@ -321,6 +321,23 @@ namespace jaltaRen.WinForms.Monitors
                 }
                 return mPerformanceVariables;
             }
+        }
+
+        /// <summary>
+        /// The displayed queues, as the alarm set-up lists them (with their configured Reporting).
+        /// </summary>
+        private DeviceIDItem[] DeviceIDITems()
+        {
+            ApplicationData data = QueueNowMonitorState.DeviceData;
+            return QueueNowMonitorState.GetDisplayedDevices()
+                .Select(id => data.QueueNow.FindByPkey(id))
+                .Where(row => row != null)
+                .Select(row =>
+                {
+                    var config = data.tblConfig_Queue.FindByPkey(row.Pkey);
+                    return new DeviceIDItem(row.Pkey, config != null ? config.Reporting : string.Empty, row.Name);
+                })
+                .ToArray();
         }
 
         /// <summary>

@@ -476,7 +476,7 @@ namespace jaltaRen.WinForms.Monitors
         private void OnFilterItemClick(object sender, EventArgs args)
         {
             // Hidden columns and untitled columns are excluded from the filter choices.
-            var excludedColumns = new List<string>(QueueGridHiddenColumns);
+            var excludedColumns = new List<string>(mHiddenColumns);
             var columnsList = new List<FilterPerformanceVariable>();
 
             // Iterate through all the Grid Columns(Performance Variables)

@@ -362,7 +362,7 @@ namespace jaltaRen.WinForms.Monitors
             grid.DataSource = view;
 
             // Names with no matching column return null and are skipped.
-            QueueGridHiddenColumns.Select(column => gridQueueNow.Columns[column]).Where(column => column != null).ForEach(column => column.Visible = false);
+            mHiddenColumns.Select(column => gridQueueNow.Columns[column]).Where(column => column != null).ForEach(column => column.Visible = false);
         }
         #endregion
     }
