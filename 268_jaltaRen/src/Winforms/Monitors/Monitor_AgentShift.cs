@@ -31,6 +31,7 @@ using jaltaRen.WinForms.Monitors.Resources;
 using Xceed.Grid;
 using Xceed.Utils.Collections;
 using Strings = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Strings;
+using ShellReusable = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable;
 
 namespace jaltaRen.WinForms.Monitors
 {
@@ -1168,15 +1169,15 @@ namespace jaltaRen.WinForms.Monitors
 					if( col.CellViewer is jaltaRen.WinForms.CustomControls.LookupViewer )
 					{
                         jaltaRen.WinForms.CustomControls.LookupViewer lv = col.CellViewer as jaltaRen.WinForms.CustomControls.LookupViewer;
-						prInfoList.Add( new FilterPerformanceVariable( col.Title, col.FieldName, lv.LookupType ) );
+						prInfoList.Add( new ShellReusable.FilterPerformanceVariable( col.Title, col.FieldName, lv.LookupType ) );
 					}
 					else
 					{
-						prInfoList.Add( new FilterPerformanceVariable( col.Title, col.FieldName, col.DataType ) );
+						prInfoList.Add( new ShellReusable.FilterPerformanceVariable( col.Title, col.FieldName, col.DataType ) );
 					}
 				}
 			}
-			FilterPerformanceVariable[] performanceVariables = new FilterPerformanceVariable[ prInfoList.Count ];
+			ShellReusable.FilterPerformanceVariable[] performanceVariables = new ShellReusable.FilterPerformanceVariable[ prInfoList.Count ];
 			prInfoList.CopyTo( performanceVariables );
 
 			// Create the datafiltering dialog

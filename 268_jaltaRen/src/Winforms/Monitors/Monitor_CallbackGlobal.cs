@@ -57,7 +57,8 @@ namespace jaltaRen.WinForms.Monitors
     using jaltaRen.WinForms.Monitors.Alarms;
 
     using DSCALLBACK = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Callback.DSCallback;
-    using Properties = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties;
+    using CallbackProperties = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties;
+    using ShellReusable = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable;
 
     public class Monitor_CallbackGlobal : MonitorBase
     {
@@ -189,9 +190,9 @@ namespace jaltaRen.WinForms.Monitors
 
         public void InitializeLabelDefaults()
         {
-            this.tssRejected.Text = string.Format(Properties.Resources.RejectTotal, 0);
-            this.tssRequeued.Text = string.Format(Properties.Resources.RequeuedTotal, 0);
-            this.tssTotal.Text = string.Format(Properties.Resources.TotalCallbacks, 0);
+            this.tssRejected.Text = string.Format(CallbackProperties.Resources.RejectTotal, 0);
+            this.tssRequeued.Text = string.Format(CallbackProperties.Resources.RequeuedTotal, 0);
+            this.tssTotal.Text = string.Format(CallbackProperties.Resources.TotalCallbacks, 0);
         }
 
         /// <summary>
@@ -611,7 +612,7 @@ namespace jaltaRen.WinForms.Monitors
                     ToolStripMenuItem menuItemDelete2 = new ToolStripMenuItem();
 
                     mnuItemPriorityHigh.Name = "menuItemPriorityHigh";
-                    mnuItemPriorityHigh.Text = Properties.Resources.CallbackHighPriority;
+                    mnuItemPriorityHigh.Text = CallbackProperties.Resources.CallbackHighPriority;
                     mnuItemPriorityHigh.Click += (senderHigh, e) =>
                     {
                         this.UpdateSelectedCallback(CallbackRequestPriority.High);
@@ -619,7 +620,7 @@ namespace jaltaRen.WinForms.Monitors
                     mnuItemPriorityHigh.Enabled = IsCallbackRequestRunning();
 
                     mnuItemPriorityNormal.Name = "menuItemPriorityNormal";
-                    mnuItemPriorityNormal.Text = Properties.Resources.CallbackNormalPriority;
+                    mnuItemPriorityNormal.Text = CallbackProperties.Resources.CallbackNormalPriority;
                     mnuItemPriorityNormal.Click += (senderHigh, e) =>
                     {
                         this.UpdateSelectedCallback(CallbackRequestPriority.Normal);
@@ -627,21 +628,21 @@ namespace jaltaRen.WinForms.Monitors
                     mnuItemPriorityNormal.Enabled = IsCallbackRequestRunning();
 
                     mnuItemPriorityLow.Name = "menuItemPriorityLow";
-                    mnuItemPriorityLow.Text = Properties.Resources.CallbackLowPriority;
+                    mnuItemPriorityLow.Text = CallbackProperties.Resources.CallbackLowPriority;
                     mnuItemPriorityLow.Click += (senderHigh, e) =>
                     {
                         this.UpdateSelectedCallback(CallbackRequestPriority.Low);
                     };
                     mnuItemPriorityLow.Enabled = IsCallbackRequestRunning();
 
-                    mnuItemChangePriority.Text = Properties.Resources.CallbackChangePriority;
+                    mnuItemChangePriority.Text = CallbackProperties.Resources.CallbackChangePriority;
                     mnuItemChangePriority.Enabled = IsCallbackRequestRunning();
                     mnuItemChangePriority.DropDownItems.AddRange(new ToolStripItem[] { mnuItemPriorityHigh, mnuItemPriorityNormal, mnuItemPriorityLow });
                     // Accept is configured below but never added to the menu.
                     menu.Items.AddRange(new ToolStripItem[] { menuItemRequeue, menuItemDelete, menuItemDelete2 });
 
                     mnuItemAccept.Name = "mnuItemAccept";
-                    mnuItemAccept.Text = Properties.Resources.Accept;
+                    mnuItemAccept.Text = CallbackProperties.Resources.Accept;
                     CellRow lrow = (CellRow)this.callbackGridControl.CurrentRow;
                     // The row used for the Accept item and priority checks is CurrentRow, which
                     // need not be the row under the cursor that enabled the menu.
@@ -660,19 +661,19 @@ namespace jaltaRen.WinForms.Monitors
                     }
 
                     menuItemDelete.Name = "mnuItemDelete";
-                    menuItemDelete.Text = Properties.Resources.Reject;
+                    menuItemDelete.Text = CallbackProperties.Resources.Reject;
                     menuItemDelete.Click += this.mnuItemReject_Click;
                     // Reject, Requeue and Delete are disabled for a request in progress or of type
                     // HPiQ.
                     menuItemDelete.Enabled = !this.IsCallbackRequestInProgress() && !this.HasHPiQMaturedIntoCallbackRequest();
 
                     menuItemRequeue.Name = "menuItemRequeue";
-                    menuItemRequeue.Text = Properties.Resources.Requeue;
+                    menuItemRequeue.Text = CallbackProperties.Resources.Requeue;
                     menuItemRequeue.Click += this.mnuItemRequeue_Click;
                     menuItemRequeue.Enabled = !this.IsCallbackRequestInProgress() && !this.HasHPiQMaturedIntoCallbackRequest();
 
                     menuItemDelete2.Name = "menuItemDelete";
-                    menuItemDelete2.Text = Properties.Resources.DeleteTitle;
+                    menuItemDelete2.Text = CallbackProperties.Resources.DeleteTitle;
                     menuItemDelete2.Click += this.mnuItemDelete_Click;
                     menuItemDelete2.Enabled = !this.IsCallbackRequestInProgress() && !this.HasHPiQMaturedIntoCallbackRequest();
 
@@ -1005,17 +1006,17 @@ namespace jaltaRen.WinForms.Monitors
 
         private void TotalCallbackPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            this.tssTotal.Text = string.Format(Properties.Resources.TotalCallbacks, this.CallbackGlobalState.TotalCallbackRequestCount);
+            this.tssTotal.Text = string.Format(CallbackProperties.Resources.TotalCallbacks, this.CallbackGlobalState.TotalCallbackRequestCount);
         }
 
         private void RequeuedCallbackCountPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            this.tssRequeued.Text = string.Format(Properties.Resources.RequeuedTotal, this.CallbackGlobalState.CallbackRequeueCount);
+            this.tssRequeued.Text = string.Format(CallbackProperties.Resources.RequeuedTotal, this.CallbackGlobalState.CallbackRequeueCount);
         }
 
         private void RejectedCallbackCountPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            this.tssRejected.Text = string.Format(Properties.Resources.RejectTotal, this.CallbackGlobalState.RejectedCallbackCount);
+            this.tssRejected.Text = string.Format(CallbackProperties.Resources.RejectTotal, this.CallbackGlobalState.RejectedCallbackCount);
         }
 
         private void tblAction_VWM_CallbackRequest_RowChanged(object sender, DataRowChangeEventArgs e)
@@ -1091,17 +1092,17 @@ namespace jaltaRen.WinForms.Monitors
             {
                 if (mColNameToEnumMap.ContainsKey(column.FieldName))
                 {
-                    variables.Add(new FilterPerformanceVariable(column.Title, column.FieldName, this.mColNameToEnumMap[column.FieldName]));
+                    variables.Add(new ShellReusable.FilterPerformanceVariable(column.Title, column.FieldName, this.mColNameToEnumMap[column.FieldName]));
                 }
                 else
                 {
                     if (column.DataType == typeof(DateTime))
                     {
-                        variables.Add(new FilterPerformanceVariable(column.Title, column.FieldName, typeof(DateTime), FilterPerformanceVariable.eDateTimePortion.TimeOfDay));
+                        variables.Add(new ShellReusable.FilterPerformanceVariable(column.Title, column.FieldName, typeof(DateTime), ShellReusable.FilterPerformanceVariable.eDateTimePortion.TimeOfDay));
                     }
                     else
                     {
-                        variables.Add(new FilterPerformanceVariable(column.Title, column.FieldName, column.DataType));
+                        variables.Add(new ShellReusable.FilterPerformanceVariable(column.Title, column.FieldName, column.DataType));
                     }
                 }
             }
@@ -1201,8 +1202,8 @@ namespace jaltaRen.WinForms.Monitors
 
         private void mnuItemReject_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show(Properties.Resources.CallbackGlobalReject,
-                Properties.Resources.CallbackGlobalReject_Title,
+            if (MessageBox.Show(CallbackProperties.Resources.CallbackGlobalReject,
+                CallbackProperties.Resources.CallbackGlobalReject_Title,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 this.UpdateSelectedCallback(CallbackRequestStatus.Rejected, CallbackRequestReason.UserReject);
@@ -1211,8 +1212,8 @@ namespace jaltaRen.WinForms.Monitors
 
         private void mnuItemRequeue_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show(Properties.Resources.CallbackGlobalRequeue,
-                Properties.Resources.CallbackGlobalRequeue_Title,
+            if (MessageBox.Show(CallbackProperties.Resources.CallbackGlobalRequeue,
+                CallbackProperties.Resources.CallbackGlobalRequeue_Title,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 this.UpdateSelectedCallback(CallbackRequestStatus.Requeued, CallbackRequestReason.Requeue);
@@ -1221,8 +1222,8 @@ namespace jaltaRen.WinForms.Monitors
 
         private void mnuItemDelete_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show(Properties.Resources.CallbackGlobalDelete,
-                Properties.Resources.CallbackGlobalDelete_Title,
+            if (MessageBox.Show(CallbackProperties.Resources.CallbackGlobalDelete,
+                CallbackProperties.Resources.CallbackGlobalDelete_Title,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                // Delete sends Rejected status with reason Deleted. It differs from Reject only in

@@ -17,6 +17,7 @@ namespace jaltaRen.WinForms.Monitors
     using jaltaRen.Alarms.Common;
     using jaltaRen.Common;
     using jaltaRen.WinForms.CustomControls;
+    using ShellReusable = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable;
 
 	public partial class Monitor_QueueByPeriod : MonitorBase
 	{
@@ -156,25 +157,25 @@ namespace jaltaRen.WinForms.Monitors
         void FilterItem_Click(object sender, EventArgs e)
         {
             ArrayList arryPerfVar = new ArrayList();
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["IntervalTime"].Title, "IntervalTime", typeof(TimeSpan)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["Offerred"].Title, "Offerred", typeof(int)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["Handled"].Title, "Handled", typeof(int)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["ShortAbandon"].Title, "ShortAbandon", typeof(int)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["Abandon"].Title, "Abandon", typeof(int)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["Interflow"].Title, "Interflow", typeof(int)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["Requeue"].Title, "Requeue", typeof(int)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["HandleByOnePercent"].Title, "HandleByOnePercent", typeof(int)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["HandleByTwoPercent"].Title, "HandleByTwoPercent", typeof(int)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["HandleByThreePercent"].Title, "HandleByThreePercent", typeof(int)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["HandleByFourPercent"].Title, "HandleByFourPercent", typeof(int)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["AverageTimeToHandle"].Title, "AverageTimeToHandle", typeof(TimeSpan)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["AverageTimeToAbandon"].Title, "AverageTimeToAbandon", typeof(TimeSpan)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["AverageTimeToInterflow"].Title, "AverageTimeToInterflow", typeof(TimeSpan)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["TotalTalk"].Title, "TotalTalk", typeof(TimeSpan)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["AverageTalk"].Title, "AverageTalk", typeof(TimeSpan)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["ServiceLevelPercentToday"].Title, "ServiceLevelPercentToday", typeof(int)));
-            arryPerfVar.Add(new FilterPerformanceVariable(gridControl1.Columns["HandlePercent"].Title, "HandlePercent", typeof(int)));      
-            FilterPerformanceVariable[] variables = new FilterPerformanceVariable[arryPerfVar.Count];
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["IntervalTime"].Title, "IntervalTime", typeof(TimeSpan)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["Offerred"].Title, "Offerred", typeof(int)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["Handled"].Title, "Handled", typeof(int)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["ShortAbandon"].Title, "ShortAbandon", typeof(int)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["Abandon"].Title, "Abandon", typeof(int)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["Interflow"].Title, "Interflow", typeof(int)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["Requeue"].Title, "Requeue", typeof(int)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["HandleByOnePercent"].Title, "HandleByOnePercent", typeof(int)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["HandleByTwoPercent"].Title, "HandleByTwoPercent", typeof(int)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["HandleByThreePercent"].Title, "HandleByThreePercent", typeof(int)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["HandleByFourPercent"].Title, "HandleByFourPercent", typeof(int)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["AverageTimeToHandle"].Title, "AverageTimeToHandle", typeof(TimeSpan)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["AverageTimeToAbandon"].Title, "AverageTimeToAbandon", typeof(TimeSpan)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["AverageTimeToInterflow"].Title, "AverageTimeToInterflow", typeof(TimeSpan)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["TotalTalk"].Title, "TotalTalk", typeof(TimeSpan)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["AverageTalk"].Title, "AverageTalk", typeof(TimeSpan)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["ServiceLevelPercentToday"].Title, "ServiceLevelPercentToday", typeof(int)));
+            arryPerfVar.Add(new ShellReusable.FilterPerformanceVariable(gridControl1.Columns["HandlePercent"].Title, "HandlePercent", typeof(int)));      
+            ShellReusable.FilterPerformanceVariable[] variables = new ShellReusable.FilterPerformanceVariable[arryPerfVar.Count];
             arryPerfVar.CopyTo(variables);
 
             DataFilteringDialog dlg = new DataFilteringDialog(variables);
