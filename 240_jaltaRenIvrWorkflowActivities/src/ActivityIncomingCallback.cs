@@ -283,7 +283,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
             if (CallbackRequest.IsAbandoned)
             {
-                CallbackRequest.Reason = CallbackRequestReason.Abandoned;
+                CallbackRequest.Reason = CallbackRequestReason.NewRequest_Abandon;
                 CallbackRequestSingleton.Instance.InsertUpdateCallbackRequest(CallbackRequest, port.CallRecord, port.DeviceID);
             }
         } 

@@ -159,7 +159,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                             // Only Supervisor and Normal members are previewed. Each member's
                             // Value is cast to PromptRecording, and a different value type becomes
                             // a null entry.
-                            if (member.PromptType == PromptTypes.Supervisor ||member.PromptType == PromptTypes.Normal)
+                            if (member.PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Supervisor ||member.PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Normal)
                             {
                                 prompts.Add((IAudioFile)((member as PromptMember).Value as PromptRecording));
                             }

@@ -18,6 +18,7 @@ using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Ivr.Workflow.Activities.Interfaces;
 using jaltaRen.CustomControls;
+using ValidationError = System.Workflow.ComponentModel.Compiler.ValidationError;
 using System.Threading;
 
 namespace jaltaRen.Ivr.Workflow.Activities
@@ -147,7 +148,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
             {
                 // Only Normal and Emergency prompt members are played; each value is cast to
                 // PromptRecording with "as", so a value of another type is added as null.
-                if (item.PromptType == PromptTypes.Normal || item.PromptType == PromptTypes.Emergency)
+                if (item.PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Normal || item.PromptType == global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.Emergency)
                     audioFiles.Add(item.Value as PromptRecording );
             }
 

@@ -290,7 +290,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
         protected void UpdateVariable(CallRecord callRecordInstance, ICallVariable variable, List<eDigit> collectedDigits, Token token, ActivityExecutionContext executionContext)
         {
-            string collectedDigitsToString = collectedDigits.ConvertDigitListToString();
+            string collectedDigitsToString = TelephonyHelper.ConvertDigitListToString(collectedDigits);
             DateTime dateTimeValue = DateTime.MinValue;
 
             // Nothing is written when there is no variable or no digits. In that case
@@ -309,8 +309,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
                 if (variable.VariableType == VariableType.DTMFDATETIME)
                 {
-                    dateTimeValue = collectedDigitsToString.ConvertDateTimeEnteredByPhoneToDateTime(variable.DateFormatType, variable.TimeFormatType);
-                    string extractedDateTimeValue = dateTimeValue.ExtractDateTimeValue(variable.DateFormatType, variable.TimeFormatType);
+                    dateTimeValue = TelephonyHelper.ConvertDateTimeEnteredByPhoneToDateTime(collectedDigitsToString, variable.DateFormatType, variable.TimeFormatType);
+                    string extractedDateTimeValue = TelephonyHelper.ExtractDateTimeValue(dateTimeValue, variable.DateFormatType, variable.TimeFormatType);
 
                     // A format type of -1 means that part is unused. Only the date or only the
                     // time is stored, as text, instead of the full DateTime.
@@ -343,7 +343,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
                         string updatedDoubledValue = string.Empty;
 
-                        if (variable.FormatCurrencyType == CurrencyFormatType.DollarAndCents)
+                        if (variable.FormatCurrencyType == CurrencyFormatType.DollarsAndCents)
                         {
                             // With DollarAndCents the digits are read as cents: "1234" is stored
                             // as "12.34".

@@ -95,7 +95,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                             else
                             {
                                 MsmqSingleton.Instance.DeleteEntity(
-                                    PromptRecording.New(recording.Filename, recording.Language, recording.PromptType));
+                                    PromptRecording.New(recording.Filename, recording.Language, (global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes)recording.PromptType));
                             }
                         }
                     }
@@ -112,7 +112,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
                     Languages language = executionContext.GetActiveLanguage();
                     MsmqSingleton.Instance.DeleteEntity(
-                        PromptRecording.New(filename, language, PromptTypes.NoneRecording));
+                        PromptRecording.New(filename, language, global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.NoneRecording));
                 }
             }
             catch (Exception ex)

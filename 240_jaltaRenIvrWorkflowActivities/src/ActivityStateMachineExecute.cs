@@ -198,10 +198,9 @@ namespace jaltaRen.Ivr.Workflow.Activities
             // Without a device there is no tree and rv stays null.
             if (oActivity != null && oActivity.DeviceID != null)
             {
-                rv = new ActivityStatePlay(context, (ActivityStateMachine)this, name: "WaitingForExecution",
-                    promptRefIds: oActivity.WaitingForExecutionPromptRefID,
-                    cutoffPrompt: oActivity.CutOffPromptOnExecutionComplete,
-                    level: 0);
+                rv = new ActivityStatePlay(context, (ActivityStateMachine)this, "WaitingForExecution",
+                    new[] { oActivity.WaitingForExecutionPromptRefID },
+                    oActivity.CutOffPromptOnExecutionComplete, 0);
                 // The play state is its own Success child, so the waiting prompt loops until
                 // CompleteExecution stops it.
                 rv.SetChild(rv, eActivityReturns.Success);

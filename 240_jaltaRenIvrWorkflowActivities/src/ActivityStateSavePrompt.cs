@@ -68,7 +68,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
             if (PromptID != Guid.Empty)
             {
                 CallRecord call = TelephonyActivityHelper.GetCallRecord(executionContext);
-                PromptRecording prompt = PromptRecording.New(call.GetVariableData<String>(CallVariablesConstants.LastRecordingFilename), call.ActiveLanguage, PromptTypes.UserRecording);
+                PromptRecording prompt = PromptRecording.New(call.GetVariableData<String>(CallVariablesConstants.LastRecordingFilename), call.ActiveLanguage, global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.UserRecording);
                 if (prompt != null)
                 {
                     // Starts as a new prompt and is swapped for the existing one further down when
@@ -153,7 +153,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 CallRecord call = TelephonyActivityHelper.GetCallRecord(executionContext);
                 String file = call.GetVariableData<String>(CallVariablesConstants.LastRecordingFilename);
                 Languages playLanguage = TelephonyActivityHelper.GetActiveLanguage(executionContext);
-                PromptRecording prompt = PromptRecording.New(file, playLanguage, PromptTypes.UserRecording);
+                PromptRecording prompt = PromptRecording.New(file, playLanguage, global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.UserRecording);
                 // As above, the file is compressed only off the server. On the server the entity
                 // is queued without file data.
                 if (!BAL.Settings.Common.IsServer)

@@ -56,6 +56,8 @@ namespace jaltaRen.Ivr.Common
         Completed_Invalid_Destination_Agent = 86,
         Completed_Invalid_Destination_Client = 87, 
         Completed_Fail_Exceeded_Client_Attempts = 88,
-        Completed_Deleted_Agent = 89
+        Completed_Deleted_Agent = 89,
+        Sleeping = 90,
+        UPDATED_CALLBACK_CANCELED = 91
     }
 }

@@ -17,6 +17,9 @@ namespace jaltaRen.Ivr.Common
         NewRequest = 0, 
         InProgress = 1, 
         Requeued = 2,
-        Completed = 3
+        Completed = 3,
+        Waiting = 4,
+        Sleeping = 5,
+        UPDATED = 6
     }
 }

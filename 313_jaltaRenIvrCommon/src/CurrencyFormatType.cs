@@ -13,5 +13,6 @@ namespace jaltaRen.Ivr.Common
         /// </summary>
         DollarsOnly    = 0,
         DollarsAndCents = 1,
+        USCurrency = 2,
     }
 }

@@ -18,6 +18,11 @@ namespace jaltaRen.Ivr.Common
         DDMMYY      = 2, 
         MMDDYY      = 3,
 		MMDDNoYear  = 4,
-        DDMMNoYear  = 5
+        DDMMNoYear  = 5,
+        MMDDYYYY = 6,
+        DDMMYYYY = 7,
+        ddddMMMMMddyyyyhh = 8,
+        dddyydoMMMdyhh = 9,
+        OnlydddyydoMMMddyyyy = 10
     }
 }

@@ -20,6 +20,7 @@ namespace jaltaRen.Ivr.Common
         [StringValue("Speech")]       Speech      = 5,
         [StringValue("Recording")]    Recording   = 6,
         [StringValue("None")]         None        = 7,
-        [StringValue("Preset")]       Preset      = 8
+        [StringValue("Preset")]       Preset      = 8,
+        [StringValue("General")]      General     = 9
 	}                                             
 }                                                 

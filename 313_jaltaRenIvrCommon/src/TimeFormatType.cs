@@ -13,5 +13,6 @@ namespace jaltaRen.Ivr.Common
        None = -1,
        AMPM= 0,
        Military  = 1,   
+       AorNAorM = 2,
    }
 }

@@ -27,6 +27,13 @@ namespace jaltaRen.Ivr.Common
         Currency_Pounds     = 9,
         Subroutine          = 10,
         HuntGroup           = 11,
-        DateTime            = 12
+        DateTime            = 12,
+        DTMFDATETIME        = 13,
+        DTMFCURRENCY        = 14,
+        DTMFNUMBER          = 15,
+        DTMFPERCENT         = 16,
+        UnsignedInteger     = 17,
+        BigInteger          = 18,
+        Integer             = 19
     }
 }

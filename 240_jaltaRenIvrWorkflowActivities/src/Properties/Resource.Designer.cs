@@ -2328,6 +2328,13 @@ namespace jaltaRen.Ivr.Workflow.Activities.Properties {
             }
         }
         
+        internal static System.Drawing.Bitmap playMessageNoBarge32x32 {
+            get {
+                object obj = ResourceManager.GetObject("playMessageNoBarge32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         internal static string PlayTimeout {
             get {
                 return ResourceManager.GetString("PlayTimeout", resourceCulture);

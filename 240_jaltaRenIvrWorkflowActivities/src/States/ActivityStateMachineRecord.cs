@@ -37,7 +37,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.States
             }
             else
             {
-                Logger.Log(jaltaRen.Framework.Common.Logging.Level.Warn, context.GetLoggingToken(), string.Format("<{0}|StateMachine> - Cannot find associated ActivityRecord.", this.ActivityName));
+                Logger.Log(jaltaRen.Framework.Common.Logging.Level.Warn, context.GetLoggingToken(), string.Format("<{0}|StateMachine> - Cannot find associated ActivityRecord.", context.Activity.Name));
             }
 
             return rv;

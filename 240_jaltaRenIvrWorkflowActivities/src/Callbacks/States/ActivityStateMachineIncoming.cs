@@ -12,6 +12,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
     using jaltaRen.Ivr.Common;
     using jaltaRen.Ivr.Workflow.Activities.User_Input.States;
     using jaltaRen.Workflow.Telephony;
+    using jaltaRen.Workflow.Telephony.Activities;
     using CallbackPlan = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks.CallbackPlan;
     using PhoneNumberType = jaltaRen.Ivr.Common.DataContracts.PhoneNumberType;
 
@@ -98,12 +99,13 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                     new List<eActivityReturns> { eActivityReturns.USERENTEREDNO, eActivityReturns.ANYKEY },
                     eActivityReturns.USERENTEREDYES,
                     this.MaxAttempts,
-                    validatorTimeout);
+                    validatorTimeout,
+                    null);
 
 
                 // The FALSE branch of the confirm state is its max-attempts outcome. DLVALIDDIGITS
                 // on that state loops back onto itself.
-                ActivityStateBase maxOption = root.FindChild(eActivityReturns.FALSE);
+                ActivityStateBase maxOption = root.GetChild(eActivityReturns.FALSE);
                 // A timeout at the entry state plays goodbye.
                 root.SetChild(new ActivityStatePlay(context, this, SystemPromptsConstants.GoodbyePrompt.ID), eActivityReturns.TIMEOUT);
                 maxOption.SetChild(maxOption, eActivityReturns.DLVALIDDIGITS);
@@ -119,7 +121,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                         root);
 
                 confirmationCallerPhoneState = root;
-                ActivityStateBase yesOption = confirmationCallerPhoneState.FindChild(eActivityReturns.TRUE);
+                ActivityStateBase yesOption = confirmationCallerPhoneState.GetChild(eActivityReturns.TRUE);
 
                 // A confirmed number goes to validation. A validator timeout restarts number
                 // collection from root.
@@ -143,7 +145,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                                                                                callbackPlan.CallbackTimePromptId,
                                                                            MaxDigitCollect =
                                                                                callbackPlan.TimeFormatType ==
-                                                                               TimeFormatType.hhmmtt
+                                                                               TimeFormatType.AMPM
                                                                                    ?
                                                                                        c_DateTimeAMPMLength
                                                                                    : c_DateTimeLength,
@@ -197,11 +199,11 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                             validatorTime);
 
                     // The max-attempts FALSE branch of the time confirmation loops onto itself.
-                    ActivityStateBase dateTimeMaxOption = preferredTimeChoice.FindChild(eActivityReturns.FALSE);
+                    ActivityStateBase dateTimeMaxOption = preferredTimeChoice.GetChild(eActivityReturns.FALSE);
                     dateTimeMaxOption.SetChild(dateTimeMaxOption, eActivityReturns.FALSE);
                     validatorTime.SetChild(preferredTimeChoice, eActivityReturns.TIMEOUT);
 
-                    ActivityStateBase yesDateTimeOption = preferredTimeChoice.FindChild(eActivityReturns.TRUE);
+                    ActivityStateBase yesDateTimeOption = preferredTimeChoice.GetChild(eActivityReturns.TRUE);
                     yesDateTimeOption.SetChild(validatorTime, eActivityReturns.TRUE, eActivityReturns.USERENTEREDYES);
 
                     ActivityStatePlay playDateTime =
@@ -241,8 +243,8 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                     {
                         // This follows TRUE twice from root and hangs the recording on that
                         // state's TRUE and USERENTEREDYES.
-                        noMatchTimeRoot = root.FindChild(eActivityReturns.TRUE);
-                        noMatchTimeRoot = noMatchTimeRoot.FindChild(eActivityReturns.TRUE);
+                        noMatchTimeRoot = root.GetChild(eActivityReturns.TRUE);
+                        noMatchTimeRoot = noMatchTimeRoot.GetChild(eActivityReturns.TRUE);
                         noMatchTimeRoot.SetChild(recordingState, eActivityReturns.TRUE, eActivityReturns.USERENTEREDYES);
                     }
                 }
@@ -250,7 +252,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                 {
                     if (preferredTimeChoice != null && root != null)
                     {
-                        noMatchTimeRoot = root.FindChild(eActivityReturns.TRUE, false);
+                        noMatchTimeRoot = root.GetChild(eActivityReturns.TRUE);
                         noMatchTimeRoot.SetChild(preferredTimeChoice, eActivityReturns.TRUE, eActivityReturns.USERENTEREDYES);
                     }
                 }
@@ -259,7 +261,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                 // straight to the decision menu.
                 if (noMatchTimeRoot == null && root != null)
                 {
-                    noMatchTimeRoot = root.FindChild(eActivityReturns.TRUE, false);
+                    noMatchTimeRoot = root.GetChild(eActivityReturns.TRUE);
                     noMatchTimeRoot.SetChild(callbackDecisionMenu, eActivityReturns.TRUE, eActivityReturns.USERENTEREDYES);
                 }
 
@@ -310,7 +312,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                 try
                 {
                     command =
-                    DataPortal.Execute(new PhoneNumberDataCommand(activity.CallbackRequest.CallerPhoneNumber, callRecord.Ani,  ((Port)TelephonyActivityHelper.GetPort<WFInboundPort>(context)).DeviceID.DN, PhoneNumberDataCommand.PhoneNumberFunctions.TimezoneRegion));
+                    DataPortal.Execute(new PhoneNumberDataCommand(activity.CallbackRequest.CallerPhoneNumber, callRecord.Ani,  ((Port)TelephonyActivityHelper.GetPort<jaltaRen.Ivr.Workflow.Telephony.WFInboundPort>(context)).DeviceID.DN, PhoneNumberDataCommand.PhoneNumberFunctions.GetTimeZoneRegion));
 
                 }
                 catch (Exception ex)

@@ -49,6 +49,14 @@ namespace jaltaRen.Workflow.Telephony
             return port == null ? null : port.CallRecord;
         }
 
+        /// <summary>
+        /// Clears the call record's value of the variable with this name.
+        /// </summary>
+        public static void CleanVariable(CallRecord callRecord, string variableName)
+        {
+            callRecord.ClearVariableData(variableName);
+        }
+
         public static jaltaRen.IQInterfaces.IDeviceID GetDeviceId(this ActivityExecutionContext context)
         {
             IPort port = GetPort<IPort>(context);

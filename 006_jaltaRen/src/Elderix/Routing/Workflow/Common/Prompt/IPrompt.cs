@@ -103,6 +103,11 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         File = 28,
         SystemRecording = 29,
         UserControl = 30,
+        Normal = 31,
+        Supervisor = 32,
+        Emergency = 33,
+        UserRecording = 34,
+        NoneRecording = 35,
     }
 
     public interface IPrompt
