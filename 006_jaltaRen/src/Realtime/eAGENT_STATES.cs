@@ -148,5 +148,9 @@ namespace jaltaRen.Realtime
         eAGENT_STATE_EMP_LOGGED_IN_NOT_PRESENT = 125,
         // No voice state: what ToCccAgentState returns for an unknown current state.
         UNKNOWN = 126,
+        EXT_BUSY = 127,
+        EXT_UNAVAILABLE = -3,
+        AGENT_LOGGED_ON = -2,
+        AGENT_LOGIN_FAILED = -1,
     }
 }

@@ -39,5 +39,6 @@ namespace jaltaRen.Realtime
         IvrEndpoint = 26,
         CONCURRENT_RTCLIENT_MONITOR = 27,
         eDATATYPE_DATALINK_STATUS = 28,
+        eDT_EMPLOYEEBASESTATE = 29,
     }
 }

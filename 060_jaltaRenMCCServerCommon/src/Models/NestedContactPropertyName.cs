@@ -23,5 +23,9 @@ namespace jaltaRen.MCC.Server.Common.Models
         Parent = 15,
         Role = 16,
         SubjectTitle = 17,
+        ContactAddress = 18,
+        ContactPriority = 19,
+        ContactReference = 20,
+        ContactType = 21,
     }
 }

@@ -23,5 +23,8 @@ namespace jaltaRen.MCC.Server.Common.Models
         Parent = 15,
         Role = 16,
         SubjectTitle = 17,
+        DirectoryAddress = 18,
+        DirectoryPriority = 19,
+        DirectoryReference = 20,
     }
 }

@@ -78,5 +78,14 @@ namespace jaltaRen.MCC.Server.Common.Models
         LastModified = 62,
         RealTimeId = 63,
         session_datetime = 64,
+        ConversationId = 65,
+        MediaType = 66,
+        RoutingLineName = 67,
+        RoutingLineReporting = 68,
+        SenderNumber = 69,
+        SenderName = 70,
+        DateTimeOffered = 71,
+        AgentName = 72,
+        AgentReporting = 73,
     }
 }

@@ -35,5 +35,7 @@ namespace jaltaRen.MCC.Server.Common.Models
         ReplyTemplates,
         Equalsvalue = 7,
         Ticket = 8,
+        Media = 9,
+        Relevance = 10,
     }
 }

@@ -15,5 +15,6 @@ namespace jaltaRen.MCC.Server.Common.Models
         CaseCreated = 7,
         CaseStateChange = 8,
         Generic = 9,
+        CaseStateUpdated = 10,
     }
 }

@@ -1,3 +1,4 @@
+using SearchType = jaltaRen.MCC.Server.Common.Models.SearchType;
 using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
 using DirectoryEntryType = Elderix.DralelioConfig.Models.DirectoryEntryType;
 using System;
@@ -69,7 +70,7 @@ namespace Elderix.RenvoVik.Controllers
             {SearchService.GetPropertyName<ContactModel, string>(c => c.Email).ToLower(), jaltaRen.MCC.Server.Common.Models.ContactPropertyName.Email},
             {SearchService.GetPropertyName<ContactModel, string>(c => c.Phone).ToLower(), jaltaRen.MCC.Server.Common.Models.ContactPropertyName.Phone},
             {SearchService.GetPropertyName<ContactModel, string>(c => c.MobilePhone).ToLower(), jaltaRen.MCC.Server.Common.Models.ContactPropertyName.MobilePhone},
-            {SearchService.GetPropertyName<ContactModel, string>(c => c.Id).ToLower(), jaltaRen.MCC.Server.Common.Models.ContactPropertyName.ID}
+            {SearchService.GetPropertyName<ContactModel, string>(c => c.Id).ToLower(), jaltaRen.MCC.Server.Common.Models.ContactPropertyName.Id}
         };
 
         #endregion
@@ -337,8 +338,8 @@ namespace Elderix.RenvoVik.Controllers
 
                 await mContactIndexController.InsertAsync(contact, true);
                 var createdContact = contact.ToModel();
-                createdContact.PhoneDialable = FormatPhoneNumberForOutboundCall(createdContact.Phone);
-                createdContact.MobilePhoneDialable = FormatPhoneNumberForOutboundCall(createdContact.MobilePhone);
+                createdContact.PhoneDialable = FormatPhoneNumberForOutboundCall(createdContact.Phone, false);
+                createdContact.MobilePhoneDialable = FormatPhoneNumberForOutboundCall(createdContact.MobilePhone, false);
                 var sLocation = GetDirectoryEntryModelLocation(createdContact);
                 createdContact.AddLink("self", sLocation, false);
                 // Return HTTP 201 with Location set to the Get URI and the contact in the body
@@ -436,8 +437,8 @@ namespace Elderix.RenvoVik.Controllers
                 var dma = GetUpdatedDirectoryEntryModelFromElasticsearch(contact.ToModel());
                 UpdateNestedContactInConversations(dma);
                 UpdateNestedContactInCases(dma);
-                dma.PhoneDialable = FormatPhoneNumberForOutboundCall(dma.Phone);
-                dma.MobilePhoneDialable = FormatPhoneNumberForOutboundCall(dma.MobilePhone);
+                dma.PhoneDialable = FormatPhoneNumberForOutboundCall(dma.Phone, false);
+                dma.MobilePhoneDialable = FormatPhoneNumberForOutboundCall(dma.MobilePhone, false);
                 dma.AddLink("self", GetDirectoryEntryModelLocation(dma), false);
                 return Ok(dma);
             }
@@ -1157,7 +1158,7 @@ namespace Elderix.RenvoVik.Controllers
                         foreach (var agent in allAgents)
                         {
                             var state = mStatistics.GetAgentState(agent.ID).CurrentState;
-                            if (state != CurrentState.LoggedOut && state != CurrentState.Offline)
+                            if (state != CurrentState.LoggedOut && state != CurrentState.OFFLINE)
                             {
                                 selectedVoiceAgent = agent;
                                 break;
@@ -1210,8 +1211,8 @@ namespace Elderix.RenvoVik.Controllers
                     }
                 }
                 model.Presence = mStatistics.GetPresenceForEmployee(employee.ID);
-                model.PhoneDialable = FormatPhoneNumberForOutboundCall(model.Phone);
-                model.MobilePhoneDialable = FormatPhoneNumberForOutboundCall(model.MobilePhone);
+                model.PhoneDialable = FormatPhoneNumberForOutboundCall(model.Phone, false);
+                model.MobilePhoneDialable = FormatPhoneNumberForOutboundCall(model.MobilePhone, false);
                 if (selectedVoiceAgent != null)
                 {
                     model.VoiceMediaServerType = selectedVoiceAgent.MediaServerType.ToMediaServerType();
@@ -1326,8 +1327,8 @@ namespace Elderix.RenvoVik.Controllers
                                         break;
                                 }
                                 queue.Presence = mStatistics.GetPresenceForQueue(q.ID);
-                                queue.PhoneDialable = FormatPhoneNumberForOutboundCall(queue.Phone);
-                                queue.MobilePhoneDialable = FormatPhoneNumberForOutboundCall(queue.MobilePhone);
+                                queue.PhoneDialable = FormatPhoneNumberForOutboundCall(queue.Phone, false);
+                                queue.MobilePhoneDialable = FormatPhoneNumberForOutboundCall(queue.MobilePhone, false);
                                 queue.IsMediaQueueWorkflowValidated = true;
                                 switch (q.MediaServerType)
                                 {
@@ -1379,7 +1380,7 @@ namespace Elderix.RenvoVik.Controllers
                     Name = e.Name,
                     Type = DirectoryEntryType.EndPoint,
                     Phone = e.Dialable,
-                    PhoneDialable = FormatPhoneNumberForOutboundCall(e.Dialable)
+                    PhoneDialable = FormatPhoneNumberForOutboundCall(e.Dialable, false)
                 };
             return endpointDirectoryEntryModels.ToArray();
         }
@@ -1536,7 +1537,7 @@ namespace Elderix.RenvoVik.Controllers
                     {
                         var escapedSearchClause = (searchClause ?? string.Empty).Replace("'", "''");
                         var query2 = String.Format(queryWithoutMessageConnectorGuid[1], escapedSearchClause);
-                        var databaseDataCommand = new DatabaseRunOnServerDataCommand(databaseProvider, DatabaseDataCommand.DBActionType.ExecuteSqlText, query2);
+                        var databaseDataCommand = new DatabaseRunOnServerDataCommand(databaseProvider, DatabaseDataCommand.DBActionType.QueryForceText, query2);
                         databaseDataCommand = Csla.DataPortal.Execute(databaseDataCommand);
                         var result = databaseDataCommand.Result;
                         if (result != null && result.Tables.Count > 0 && !result.Tables[0].Columns.Contains("ExecuteReaderException"))
@@ -1664,8 +1665,8 @@ namespace Elderix.RenvoVik.Controllers
                 Email = c.Email,
                 Phone = c.Phone,
                 MobilePhone = c.MobilePhone,
-                PhoneDialable = dialAsIs ? rawSearchClause : FormatPhoneNumberForOutboundCall(c.Phone),
-                MobilePhoneDialable = dialAsIs ? rawSearchClause : FormatPhoneNumberForOutboundCall(c.MobilePhone),
+                PhoneDialable = dialAsIs ? rawSearchClause : FormatPhoneNumberForOutboundCall(c.Phone, false),
+                MobilePhoneDialable = dialAsIs ? rawSearchClause : FormatPhoneNumberForOutboundCall(c.MobilePhone, false),
                 Type = DirectoryEntryType.ElasticContact,
                 Custom = c.Custom,
                 CreatedOn = c.DateCreatedUtc.ToDateTimeOffset(),
@@ -1685,14 +1686,14 @@ namespace Elderix.RenvoVik.Controllers
             try
             {
                 var dateCreatedString = string.Empty;
-                if (mContactIndexController.Peek(id, jaltaRen.MCC.Server.Common.Models.ContactPropertyName.DateCreatedUtc, out dateCreatedString))
+                if (mContactIndexController.Peek(id, jaltaRen.MCC.Server.Common.Models.ContactPropertyName.DateCreated, out dateCreatedString))
                 {
                     DateTime dateCreated;
                     if (DateTime.TryParse(dateCreatedString, CultureInfo.CurrentCulture, DateTimeStyles.AdjustToUniversal, out dateCreated))
                     {
                         var modelFromElasticContactIndex = mContactIndexController.Read(id, dateCreated).ToModel();
-                        modelFromElasticContactIndex.PhoneDialable = FormatPhoneNumberForOutboundCall(modelFromElasticContactIndex.Phone);
-                        modelFromElasticContactIndex.MobilePhoneDialable = FormatPhoneNumberForOutboundCall(modelFromElasticContactIndex.MobilePhone);
+                        modelFromElasticContactIndex.PhoneDialable = FormatPhoneNumberForOutboundCall(modelFromElasticContactIndex.Phone, false);
+                        modelFromElasticContactIndex.MobilePhoneDialable = FormatPhoneNumberForOutboundCall(modelFromElasticContactIndex.MobilePhone, false);
                         directoryEntryModels.Add(modelFromElasticContactIndex);
                     }
                 }
@@ -1894,7 +1895,7 @@ namespace Elderix.RenvoVik.Controllers
             {
                 var properties = new List<jaltaRen.MCC.Server.Common.Models.ContactPropertyName>
                 {
-                    jaltaRen.MCC.Server.Common.Models.ContactPropertyName.SiteID,
+                    jaltaRen.MCC.Server.Common.Models.ContactPropertyName.SiteKey,
                     jaltaRen.MCC.Server.Common.Models.ContactPropertyName.Name,
                     jaltaRen.MCC.Server.Common.Models.ContactPropertyName.Phone,
                     jaltaRen.MCC.Server.Common.Models.ContactPropertyName.MobilePhone,
@@ -1904,9 +1905,9 @@ namespace Elderix.RenvoVik.Controllers
                 var contact = mContactIndexController.Read(directoryEntryModel.Id, properties);
                 if (contact != null)
                 {
-                    if (!String.IsNullOrEmpty(contact[jaltaRen.MCC.Server.Common.Models.ContactPropertyName.SiteID]))
+                    if (!String.IsNullOrEmpty(contact[jaltaRen.MCC.Server.Common.Models.ContactPropertyName.SiteKey]))
                     {
-                        dma.SiteId = new Guid(contact[jaltaRen.MCC.Server.Common.Models.ContactPropertyName.SiteID]);
+                        dma.SiteId = new Guid(contact[jaltaRen.MCC.Server.Common.Models.ContactPropertyName.SiteKey]);
                     }
                     dma.Name = contact[jaltaRen.MCC.Server.Common.Models.ContactPropertyName.Name];
                     dma.Phone = contact[jaltaRen.MCC.Server.Common.Models.ContactPropertyName.Phone];
@@ -2287,7 +2288,7 @@ namespace Elderix.RenvoVik.Controllers
         private MediaServerBase GetCallerVoiceMediaServer()
         {
             MediaServerBase callerVoiceMediaServer = null;
-            var voiceServers = mConfiguration.MediaServers.Query(list => list.Where(ms => ms.MediaServerFamilyType == NodeFamilies.Phone && ms.MediaServerType != NodeTypes.SipMediaServer));
+            var voiceServers = mConfiguration.MediaServers.Query(list => list.Where(ms => ms.MediaServerFamilyType == NodeFamilies.Phone && ms.MediaServerType != NodeTypes.SIPMediaServer));
 
             var callingEmployee = mConfiguration.GetEmployeeById(new Guid(Caller.Id));
             if (callingEmployee != null)
@@ -2297,7 +2298,7 @@ namespace Elderix.RenvoVik.Controllers
                 foreach (var agent in callingEmployeeAgentsHavingVoiceMs)
                 {
                     var state = mStatistics.GetAgentState(agent.Id).CurrentState;
-                    if (state != CurrentState.LoggedOut && state != CurrentState.Offline)
+                    if (state != CurrentState.LoggedOut && state != CurrentState.OFFLINE)
                     {
                         activeVoiceAgent = agent;
                     }
@@ -2323,7 +2324,7 @@ namespace Elderix.RenvoVik.Controllers
         private DirectoryEntryModel AddSelfLink(DirectoryEntryModel item)
         {
             var location = GetDirectoryEntryModelLocation(item);
-            item.AddLink("self", location, applyUrlDecoding: false);
+            item.AddLink("self", location);
             return item;
         }
     }

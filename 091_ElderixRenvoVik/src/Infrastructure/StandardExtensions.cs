@@ -8,6 +8,9 @@ namespace Elderix.RenvoVik.Infrastructure
 {
     public static class StandardExtensions
     {
+        /// <summary>The value's text; empty for null.</summary>
+        public static string ToStringSafe(this object value) => value?.ToString() ?? string.Empty;
+
         public static DateTimeOffset ToDateTimeOffset(this DateTime dateTime)
         {
             // The range check is done in UTC, so local times near the limits clamp instead of

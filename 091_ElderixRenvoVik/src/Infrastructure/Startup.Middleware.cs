@@ -1,4 +1,3 @@
-using StandardCounters = Elderix.DralelioConfig.Infrastructure.StandardCounters;
 using Microsoft.Owin;
 using Elderix.RenvoVik.Services;
 using Elderix.RenvoVik.Properties;

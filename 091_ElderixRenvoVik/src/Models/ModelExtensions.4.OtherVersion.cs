@@ -20,8 +20,7 @@ using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 
 namespace Elderix.RenvoVik.Models
 {
-    // Members of another version, kept apart from ModelExtensions.4.cs: FolderNames.OutboxDrafts*, FailedRouteReason.VirusDetected/DangerousAttachment,
-    // VariableType Currency/Percent/TimeSpan/CampaignRef/TemplateRef/SegmentRef, NodeTypes.MCC155Address (no member here means the same).
+    // Mappings of ModelExtensions.4.cs that name members written for them (docs/NOTES.md, h/web2), in a file of their own.
     public static partial class ModelExtensions
     {
         /// <summary>

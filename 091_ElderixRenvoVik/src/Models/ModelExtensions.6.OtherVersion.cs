@@ -19,8 +19,7 @@ using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 
 namespace Elderix.RenvoVik.Models
 {
-    // Members of another version, kept apart from ModelExtensions.6.cs: the media-server mappings call AssignBaseMediaServerProperties, kept apart in
-    // ModelExtensions.7.OtherVersion.cs (NodeTypes MCT*MediaServer through ToMediaServerType).
+    // Mappings of ModelExtensions.6.cs that name members written for them (docs/NOTES.md, h/web2), in a file of their own.
 	public static partial class ModelExtensions
 	{
 		/// <summary>

@@ -22,8 +22,7 @@ namespace Elderix.RenvoVik.Models
     /// <summary>
     /// Provides extension methods for SDK models
     /// </summary>
-    // Members of another version, kept apart from ModelExtensions.7.cs: AssignBaseMediaServerProperties calls ToMediaServerType(NodeTypes) (NodeTypes MCT*MediaServer);
-    // the message GetConversationPropertiesFromElasticsearch calls GetContacts/GetDirectory (Nested*PropertyName fields), all kept apart.
+    // Mappings of ModelExtensions.7.cs that name members written for them (docs/NOTES.md, h/web2), in a file of their own.
     public static partial class ModelExtensions
     {
         /// <summary>

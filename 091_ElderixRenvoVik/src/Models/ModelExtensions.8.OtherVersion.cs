@@ -26,8 +26,7 @@ namespace Elderix.RenvoVik.Models
     /// <summary>
     /// Various extensions for conversation models.
     /// </summary>
-    // Members of another version, kept apart from ModelExtensions.8.cs: NestedContactPropertyName/NestedDirectoryPropertyName Contact*/Directory* fields,
-    // CallState DoubleAccepted/FailedToConnect/Released, NodeTypes MCTChat/Email/Sms/OpenMedia/SipMediaServer, and the methods calling them.
+    // Mappings of ModelExtensions.8.cs that name members written for them (docs/NOTES.md, h/web2), in a file of their own.
     public static partial class ModelExtensions
     {
         /// <summary>
@@ -163,8 +162,8 @@ namespace Elderix.RenvoVik.Models
                 var nestedContactPropertyNames = new List<NestedContactPropertyName>
                 {
                     NestedContactPropertyName.ContactAddress,
-                    NestedContactPropertyName.ContactId,
-                    NestedContactPropertyName.ContactName,
+                    NestedContactPropertyName.Contacts_Id,
+                    NestedContactPropertyName.Contacts_Name,
                     NestedContactPropertyName.ContactPriority,
                     NestedContactPropertyName.ContactReference,
                     NestedContactPropertyName.ContactType
@@ -208,11 +207,11 @@ namespace Elderix.RenvoVik.Models
                 var nestedDirectoryPropertyNames = new List<NestedDirectoryPropertyName>
                 {
                     NestedDirectoryPropertyName.DirectoryAddress,
-                    NestedDirectoryPropertyName.DirectoryId,
-                    NestedDirectoryPropertyName.DirectoryName,
+                    NestedDirectoryPropertyName.Directory_Id,
+                    NestedDirectoryPropertyName.Directory_Name,
                     NestedDirectoryPropertyName.DirectoryPriority,
                     NestedDirectoryPropertyName.DirectoryReference,
-                    NestedDirectoryPropertyName.DirectoryType
+                    NestedDirectoryPropertyName.Directory_Type
                 };
 
                 if (rollingIndexController != null && !string.IsNullOrEmpty(conversationId))
@@ -246,7 +245,7 @@ namespace Elderix.RenvoVik.Models
                 // map to Unknown.
                 case CallState.DoubleAccepted:
                 case CallState.FailedToConnect:
-                case CallState.Released:
+                case CallState.CALL_RELEASED:
                     return ConversationState.ExitedQueue;
                 case CallState.Queued:
                     return ConversationState.Queued;

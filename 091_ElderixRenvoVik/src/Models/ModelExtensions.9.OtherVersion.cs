@@ -16,7 +16,7 @@ using jaltaRen.Common;
 
 namespace Elderix.RenvoVik.Models
 {
-    // Members of another version, kept apart from ModelExtensions.9.cs: NodeTypes MCD425/MCD426, ConversationType.Incoming, SilentMonitorLevel Normal/Coaching/Whisper.
+    // Mappings of ModelExtensions.9.cs that name members written for them (docs/NOTES.md, h/web2), in a file of their own.
     public static partial class ModelExtensions
     {
         /// <summary>
@@ -193,7 +193,7 @@ namespace Elderix.RenvoVik.Models
                 // address; which end is the monitored party depends on the call direction.
                 if (data.MediaServerType == NodeTypes.Cisco)
                 {
-                    agentReporting = data.ConversationType == ConversationType.Incoming ? data.ToAddress : data.FromAddress;
+                    agentReporting = data.ConversationType == ConversationType.Inbound ? data.ToAddress : data.FromAddress;
 
                     var ciscoEmployee = entityCache.GetDevices<Employee>(e => e.LineURI == agentReporting);
                     if (ciscoEmployee.Any())
@@ -270,7 +270,7 @@ namespace Elderix.RenvoVik.Models
                     // default value, which still counts as monitored if that value is one of the
                     // three listed.
                     Enum.TryParse(outboundCallType.Second, out type);
-                    return type == SilentMonitorLevel.Normal || type == SilentMonitorLevel.Coaching || type == SilentMonitorLevel.Whisper;
+                    return type == SilentMonitorLevel.Normal || type == SilentMonitorLevel.Coach || type == SilentMonitorLevel.Whisper;
                 }
 
                 return false;

@@ -12,11 +12,11 @@ using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Properties;
 using Microsoft.AspNet.Identity;
 using jaltaRen.Lookup;
+using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
 
 namespace Elderix.RenvoVik.Models
 {
-    // Members of another version, kept apart from ModelExtensions.cs: AgentState and ExtensionState mapping: AgentAvailableState.AvailableNotReady, CurrentState.LoggedIn,
-    // eAGENT_STATES.EXT_DND/EXT_IDLE/EXT_BUSY/EXT_UNAVAILABLE, PresenceAvailability.Do_Not_Disturb/Unavailable (no member here means the same).
+    // Mappings of ModelExtensions.cs that name members written for them (docs/NOTES.md, h/web2), in a file of their own.
     public static partial class ModelExtensions
     {
         /// <summary>
@@ -43,7 +43,7 @@ namespace Elderix.RenvoVik.Models
                 if (data.AvailableState == AgentAvailableState.AvailableNotReady &&
                     data.CurrentState == CurrentState.LoggedIn && data.WorkTimerCount > 0)
                 {
-                    reason = Resources.WorkTimer;
+                    reason = Properties.Resources.WorkTimer;
                 }
                 else if (data.MakeBusyId != Guid.Empty)
                 {
@@ -93,7 +93,7 @@ namespace Elderix.RenvoVik.Models
                 MediaServerRefId = data.AgentMediaServerId,
                 Reporting = data.AgentReporting,
                 AcdConversationsToday = data.AcdConversationsToday,
-                CurrentState = data.CurrentState,
+                CurrentState = (AcdState)data.CurrentState,
                 AvailableState = data.AvailableState,
                 EnteredStateOn = data.EnteredStateOn.ToDateTimeOffset(),
                 Reason = reason,
@@ -145,8 +145,8 @@ namespace Elderix.RenvoVik.Models
                 Name = data.Name,
                 State = data.EventState switch
                 {
-                    eAGENT_STATES.EXT_DND => PresenceAvailability.Do_Not_Disturb,
-                    eAGENT_STATES.EXT_IDLE => PresenceAvailability.Available,
+                    eAGENT_STATES.eAGENT_STATE_EXT_DND => PresenceAvailability.DoNotDisturb,
+                    eAGENT_STATES.eAGENT_STATE_EXT_IDLE => PresenceAvailability.Available,
                     eAGENT_STATES.EXT_BUSY => PresenceAvailability.Busy,
                     eAGENT_STATES.EXT_UNAVAILABLE => PresenceAvailability.Unavailable,
                     _ => PresenceAvailability.Offline

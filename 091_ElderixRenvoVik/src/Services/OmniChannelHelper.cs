@@ -561,7 +561,7 @@ namespace Elderix.RenvoVik.Services
             {   
                 List<ContactPropertyName> properties = new List<ContactPropertyName>
                 { 
-                    ContactPropertyName.SiteID,
+                    ContactPropertyName.SiteKey,
                     ContactPropertyName.Name,
                     ContactPropertyName.Phone,
                     ContactPropertyName.MobilePhone,
@@ -570,9 +570,9 @@ namespace Elderix.RenvoVik.Services
 
                 var contactDictionaryValues = mContactIndexController.Read(directoryEntryModel.Id, properties);
 
-                if (!string.IsNullOrEmpty(contactDictionaryValues[ContactPropertyName.SiteID]))
+                if (!string.IsNullOrEmpty(contactDictionaryValues[ContactPropertyName.SiteKey]))
                 {
-                    updatedContact.SiteKey = new Guid(contactDictionaryValues[ContactPropertyName.SiteID]);
+                    updatedContact.SiteKey = new Guid(contactDictionaryValues[ContactPropertyName.SiteKey]);
                 }
                    
                 updatedContact.Id = directoryEntryModel.Id;

@@ -1,3 +1,4 @@
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -77,7 +78,7 @@ namespace Elderix.RenvoVik.Services
                 },
                 {
                     GetPropertyName<ConversationModel, string>(c => c.CaseId).ToLower(),
-                    PropertyName.CaseId
+                    PropertyName.Case
                 },
                 {
                     GetPropertyName<ConversationModel, FailedRouteReason>(c => c.FailedRouteReason).ToLower(),
@@ -207,7 +208,7 @@ namespace Elderix.RenvoVik.Services
                     : string.Join(" OR ", orConditions.Select(kvp => $@"{kvp.Key}={kvp.Value}")));
             // The flags are checked case-sensitively against the whole string, prefix included, so
             // "#likes>" stays a media search. Counting never does this and always searches media.
-            var searchType = searchTerm.Contains("#LIKES>") || searchTerm.Contains("#REUSES>") || searchTerm.Contains("#CONTAINSWARNING") || searchTerm.Contains("#DISLIKED") ? SearchType.Case : SearchType.Media;
+            var searchType = searchTerm.Contains("#LIKES>") || searchTerm.Contains("#REUSES>") || searchTerm.Contains("#CONTAINSWARNING") || searchTerm.Contains("#DISLIKED") ? SearchType.Cases : SearchType.Media;
             var results = mSearch.SearchQuery(searchTerm, siteId.GetValueOrDefault(), skip, top, searchType, false, 0, sortList, orConditions);
             // Call variables are loaded once per search and handed to every result's conversion.
             var callVariables = mEntityCache.GetDevices<CallVariable>().ToList();

@@ -1,3 +1,4 @@
+using LightDirectoryEntryModel = Elderix.Routing.Common.Elasticsearch.LightDirectoryEntryModel;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -234,7 +235,7 @@ namespace Elderix.RenvoVik.Services
             // LDAP searching follows the enterprise device's setting. This relies on the cache
             // always returning an Enterprise, because a null one here throws.
             OmniChannelHelper lOmniChannelHelper = new OmniChannelHelper(conversationId, entity.SiteRefId, string.Empty, toAddress, string.Empty, string.Empty, mSearch, mContactIndexController, mIsMultiTenant, lEnterprise.DisableLdapSearching);
-            if (lOmniChannelHelper.CanContactWithPhoneBeIndexedAsExternalContact(mConfiguration, mediaServerId, searchExternalContacts: true, result: ref lDirectoryEntryModel, contactResult: ref lContactSearchResultItem))
+            if (lOmniChannelHelper.CanContactWithPhoneBeIndexedAsExternalContact(mConfiguration, mediaServerId, true, ref lDirectoryEntryModel, ref lContactSearchResultItem))
             {
                 // When neither lookup filled in a result, a fresh index contact is built from the
                 // address. If none can be built, the append is skipped.

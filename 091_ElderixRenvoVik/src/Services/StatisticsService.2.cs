@@ -1,3 +1,4 @@
+using SearchType = jaltaRen.MCC.Server.Common.Models.SearchType;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -99,7 +100,7 @@ namespace Elderix.RenvoVik.Services
                 }
 
                 var messageQuery = $"DateDetails:en-US|UTC|0;folder:FailedRoute;FailedRouteReason: FailedSend OR BounceDetected;DateModified:>{startTime} AND DateModified:<{endTime}";
-                var messageResults = mSearch.SearchQuery(messageQuery, Guid.Empty, 0, 9999, SearchType.Email, false, sort: null).ToList();
+                var messageResults = mSearch.SearchQuery(messageQuery, Guid.Empty, 0, 9999, SearchType.Messages, false, sortFields: null).ToList();
                 if (messageResults.Any())
                 {
                     // Failed e-mails are grouped by handling employee, and each group is sent only

@@ -1,3 +1,4 @@
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using CaseState = jaltaRen.Framework.ContactCenterManagement.MCC.CaseState;
 using ChangeType = Ccmwa.Infrastructure.ChangeType;
 using System;
@@ -170,7 +171,7 @@ namespace Elderix.RenvoVik.Services
                     // Take care of a transferee to a queue
                     string redirectToDestination = string.Empty;
                     foreach (var redirectTo in queue.Where(c => c.MediaServerType.ToMediaType() == MediaType.Voice &&
-                                                                IsPathRedirectTo(c.SupplementalDetails, out redirectToDestination)))
+                                                                IsPathRedirectTo(c.SupplementalDetails, ref redirectToDestination)))
                     {
                         if (queueBase == null)
                         {
@@ -187,7 +188,7 @@ namespace Elderix.RenvoVik.Services
 
                     // Take care of a queued call abandonment
                     foreach (var queuedCall in queue.Where(c => c.MediaServerType.ToMediaType() == MediaType.Voice &&
-                                                                c.ConversationState == CallState.QueuedCall))
+                                                                c.ConversationState == CallState.Queued))
                     {
                         // Looks back at most ActiveVoiceCallMaxMonthsToLookbackOnPeek months. A
                         // null or blank result means no indexed conversation matched, and the

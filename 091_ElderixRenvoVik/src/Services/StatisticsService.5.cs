@@ -1,3 +1,4 @@
+using ConversationState = jaltaRen.Application.Data.RealTime.Statistics.ConversationState;
 using Token = jaltaRen.Framework.Common.Logging.Token;
 using CaseState = jaltaRen.Framework.ContactCenterManagement.MCC.CaseState;
 using ChangeType = Ccmwa.Infrastructure.ChangeType;
@@ -38,9 +39,9 @@ namespace Elderix.RenvoVik.Services
         // Each change goes only to the client group for that agent id, not to every connected
         // client.
         mSignalRGroupService.SendToClients<AgentState, Hubs.AgentHub>(
-          group: group => ((dynamic)group)
+          sendToClientAction: group => ((dynamic)group)
             .onAgentStateChanged(agentStateModel),
-          id: agentStateModel.Id.ToString());
+          deviceId: agentStateModel.Id.ToString());
         // Counter failures are logged and swallowed so one failed increment does not stop the
         // other state changes in the batch from being sent.
         try
@@ -61,9 +62,9 @@ namespace Elderix.RenvoVik.Services
         var statisticsExtension = extensionState.Item.ToModel();
 
         mSignalRGroupService.SendToClients<ExtensionState, Hubs.ExtensionHub>(
-          group: group => ((dynamic)group)
+          sendToClientAction: group => ((dynamic)group)
             .onExtensionStateChanged(statisticsExtension),
-          id: statisticsExtension.Id.ToString());
+          deviceId: statisticsExtension.Id.ToString());
         try
         {
           PerformanceCounterMiddleware.counterHelper.Increment(StandardCounters.ExtensionStateChangeSignalREventsPerSecond);
@@ -160,7 +161,7 @@ namespace Elderix.RenvoVik.Services
                 Logger.Log(this, Level.Fine, "Call Id {0} was already handled - transfer initiator [{1}], queue reporting [{2}]", elasticId, transferInitiator, upsertedVoiceConversation.QueueReporting);
                 isAlreadyHandled                  = true;
               }
-              else if (conversationFolderName == FolderNames.Alerting.ToString() && GetCallParticipantsCount(supplementalDetails) == 1 && upsertedVoiceConversation.ConversationState == jaltaRen.CallControl.Events.CallState.Destroyed)
+              else if (conversationFolderName == FolderNames.Ringing.ToString() && GetCallParticipantsCount(supplementalDetails) == 1 && upsertedVoiceConversation.ConversationState == jaltaRen.CallControl.Events.CallState.Destroyed)
               {
                 //This is a case where the call was requeued, but the requeued call was cancelled by the customer (hang up)
                 //In this case we change folder to handled and we set the case state to "WaitingForCustomer"  (only if it is not followup required or solved)
@@ -234,7 +235,7 @@ namespace Elderix.RenvoVik.Services
       var upsertedVoiceItems = upsertedItems.Where(upsertedItem => upsertedItem.MediaServerType.ToMediaType() == MediaType.Voice).ToArray();
       // upsertedVoiceItems filters the items, for event types that are not desired, such as weird events
       var upsertedVoiceItemsDistinctById = upsertedVoiceItems
-        .Where(upsertedVoiceItem => upsertedVoiceItem.ConversationDirection == ConversationDirection.Outbound && upsertedVoiceItem.ConversationState == ConversationState.Alerting && !upsertedVoiceItem.ToAddress.IsNullOrEmpty())
+        .Where(upsertedVoiceItem => upsertedVoiceItem.ConversationDirection == ConversationDirection.Outbound && upsertedVoiceItem.ConversationState == ConversationState.Offered && !upsertedVoiceItem.ToAddress.IsNullOrEmpty())
         .DistinctBy(upsertedVoiceItem => upsertedVoiceItem.ConversationId).ToList();
 
       // An item already indexed under a global call id, or whose target address is not a valid
@@ -289,7 +290,7 @@ namespace Elderix.RenvoVik.Services
             ((dynamic)group)
               .employeeConversationRemoved(grouping.ToList().Select(c => c.ConversationId));
           },
-            id: grouping.Key.ToString());
+            deviceId: grouping.Key.ToString());
 
           // Update Elasticsearch for removed conversations
           var enforceDistinctByConversationIDAndState = grouping.ToList().Where(c => c.MediaServerType.ToMediaType() == MediaType.Voice).DistinctBy(c => c.ConversationId).DistinctBy(c => c.ConversationState).ToList();

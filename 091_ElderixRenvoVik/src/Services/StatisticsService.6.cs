@@ -1,3 +1,4 @@
+using ConversationState = jaltaRen.Application.Data.RealTime.Statistics.ConversationState;
 using LightDirectoryEntryModel = Elderix.Routing.Common.Elasticsearch.LightDirectoryEntryModel;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Properties;
@@ -44,10 +45,10 @@ namespace Elderix.RenvoVik.Services
                     FolderNames desiredFolder;
                     switch (upsertedVoiceConversation.ConversationState)
                     {
-                        case ConversationState.Ringing:
-                            desiredFolder = FolderNames.Queue;
+                        case ConversationState.Offered:
+                            desiredFolder = FolderNames.InQueue;
                             break;
-                        case ConversationState.Connected:
+                        case ConversationState.Active:
                             desiredFolder = FolderNames.Active;
                             break;
                         // Any state other than Ringing or Connected maps to Unknown.
@@ -123,7 +124,7 @@ namespace Elderix.RenvoVik.Services
 
                     // A ringing call does not advance the case's in-progress state. Only the
                     // case's queue list is updated below while ringing.
-                    if (upsertedVoiceConversation.ConversationState != ConversationState.Ringing)
+                    if (upsertedVoiceConversation.ConversationState != ConversationState.Offered)
                     {
                         UpdateInProgressCase(caseId, indexedConversationId, upsertedVoiceConversation, queueForCase);
                     }
@@ -133,7 +134,7 @@ namespace Elderix.RenvoVik.Services
                         Logger.Log(Level.Trace, "Updating queue information for indexed conversation Id {0}", indexedConversationId);
                         UpdateRingingVoiceConversationQueue(indexedConversationId, queueForCase);
 
-                        if (upsertedVoiceConversation.ConversationState == ConversationState.Ringing)
+                        if (upsertedVoiceConversation.ConversationState == ConversationState.Offered)
                         {
                             UpdateCaseQueues(caseId, indexedConversationId, queueForCase);
                         }
@@ -235,7 +236,7 @@ namespace Elderix.RenvoVik.Services
                             Logger.Log(Level.Debug, "ElasticUpdate - Folder set from '{0}' to 'Handled' for conversation Id {1} " + (setFollowUpRequired ? ". The state of its case (Id {2}) was set to 'WaitingForCustomer' " : ""),
                                         folderId, indexedConversationId, caseId);
                         }
-                        else if ((folderId == FolderNames.Queue.ToString()) &&  // bug #488
+                        else if ((folderId == FolderNames.InQueue.ToString()) &&  // bug #488
                                 (deletedVoiceConversation.ConversationState == ConversationState.Ended))
                         {
                             Logger.Log(Level.Debug, "ElasticUpdate - UpdateElasticsearchForDistinctDeletedVoiceConversations - ID: [{0}] - Changing Folder: [{1}] - ConvState is Ended for Agt: [{2}].", indexedConversationId, folderId.ToString(), lastHandledBy);
@@ -365,11 +366,11 @@ namespace Elderix.RenvoVik.Services
                     Enterprise enterprise = mEntityCache.GetDevice<Enterprise>(null);
 
                     OmniChannelHelper helper = new OmniChannelHelper(
-                        indexedConversationId: voiceOutboundUpdate.ConversationId,
-                        siteId: agent.SiteRefId,
-                        emailAddress: string.Empty,
-                        phoneNumber: otherPartyPhoneNumber,
-                        mobile: string.Empty,
+                        conversationId: voiceOutboundUpdate.ConversationId,
+                        siteKey: agent.SiteRefId,
+                        email: string.Empty,
+                        phone: otherPartyPhoneNumber,
+                        mobilePhone: string.Empty,
                         name: voiceOutboundUpdate.ToName,
                         mSearch,
                         mContactIndexController,

@@ -1,3 +1,4 @@
+using ConversationState = jaltaRen.Application.Data.RealTime.Statistics.ConversationState;
 using CaseState = jaltaRen.Framework.ContactCenterManagement.MCC.CaseState;
 using Microsoft.Owin.Security.OAuth;
 using Elderix.RenvoVik.Controllers;
@@ -57,7 +58,7 @@ namespace Elderix.RenvoVik.Services
                     // A leading + on a MiVoice Business server is the only sign of an inbound call
                     // here. Every other server type, and any number without +, is handled as
                     // outbound.
-                    if (lMediaServerBase.MediaServerType.Equals(NodeTypes.ElderixMiVoiceBusiness) && lRawPhoneNumber.StartsWith("+"))
+                    if (lMediaServerBase.MediaServerType.Equals(NodeTypes.MiVoiceBusiness) && lRawPhoneNumber.StartsWith("+"))
                     {
                         lCallIsInbound = true;
                     }
@@ -250,7 +251,7 @@ namespace Elderix.RenvoVik.Services
                 // in neither Archive nor Junk; the minus sign negates a term. Fetching at most one
                 // hit is enough to answer whether any exist.
                 return mSearch.SearchQuery(
-                        $"{jaltaRen.MCC.Server.Common.Models.PropertyName.CaseId}:{caseId};{jaltaRen.MCC.Server.Common.Models.PropertyName.ConversationId}:-{conversationId};{jaltaRen.MCC.Server.Common.Models.PropertyName.Folder}:-{FolderNames.Archive};{jaltaRen.MCC.Server.Common.Models.PropertyName.Folder}:-{FolderNames.Junk}",
+                        $"{jaltaRen.MCC.Server.Common.Models.PropertyName.Case}:{caseId};{jaltaRen.MCC.Server.Common.Models.PropertyName.ConversationId}:-{conversationId};{jaltaRen.MCC.Server.Common.Models.PropertyName.Folder}:-{FolderNames.Archive};{jaltaRen.MCC.Server.Common.Models.PropertyName.Folder}:-{FolderNames.Junk}",
                         0,
                         1)
                     .Any();
@@ -298,7 +299,7 @@ namespace Elderix.RenvoVik.Services
             return string.Empty;
         }
 
-        private void UpdateCaseProperties(string caseId, Dictionary<jaltaRen.MCC.Server.Common.Models.VoicePropertyName, string> voiceProperties, string conversationId, CaseState desiredState, bool updateState)
+        private void UpdateCaseProperties(string caseId, IDictionary<jaltaRen.MCC.Server.Common.Models.VoicePropertyName, string> voiceProperties, string conversationId, CaseState desiredState, bool updateState)
         {
             try
             {
@@ -353,6 +354,43 @@ namespace Elderix.RenvoVik.Services
             }
         }
 
+        /// <summary>
+        /// Moves the case of a connected call to InProgress, with a system note when its state
+        /// changes, and records the call's agent and queue on it.
+        /// </summary>
+        private void UpdateInProgressCase(string caseId, string conversationId, AcdConversation conversation, QueueBase queue)
+        {
+            try
+            {
+                var caseRecord = new jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord.CaseRecord(caseId);
+
+                if (ReadCaseState(caseId, conversationId) != CaseState.InProgress.ToString())
+                {
+                    caseRecord.State = CaseState.InProgress.ToString();
+                    mCaseIndexController.AddSystemNoteToCaseRecord(caseRecord, mCaseIndexController.GetNestedNotesRecords(caseId), jaltaRen.MCC.Server.Common.Models.SystemNoteType.CaseStateUpdated);
+                }
+
+                caseRecord.DateStateModified = DateTime.UtcNow;
+                caseRecord.LastMediaType = MediaType.Voice.ToString();
+                caseRecord.LastAgentId = conversation.AgentId;
+                caseRecord.LastAgentName = conversation.AgentFirstName + " " + conversation.AgentLastName;
+                caseRecord.LastAgentReporting = conversation.AgentReporting;
+
+                if (queue != null)
+                {
+                    caseRecord.LastQueueId = queue.PKey;
+                    caseRecord.LastQueueReporting = queue.Reporting;
+                    caseRecord.LastQueueName = queue.Name;
+                }
+
+                mCaseIndexController.Update(caseRecord);
+            }
+            catch (Exception exception)
+            {
+                Logger.Log(Level.Error, "Cannot set case Id {0} in progress for conversation Id {1}, {2}", caseId, conversationId, exception);
+            }
+        }
+
         private void UpdateCaseQueues(string caseId, string conversationId, QueueBase queue)
         {
             try
@@ -376,7 +414,7 @@ namespace Elderix.RenvoVik.Services
                     caseRecord.LastQueueReporting = queue.Reporting;
                     caseRecord.LastQueueName = queue.Name;
 
-                    var nestedQueueRecords = jaltaRen.MCC.Server.Common.Util.GetNestedQueueRecords(mCaseIndexController.Read(caseId, new[] { jaltaRen.MCC.Server.Common.Models.NestedQueuePropertyName.QueueRefIds, jaltaRen.MCC.Server.Common.Models.NestedQueuePropertyName.QueueReportings, jaltaRen.MCC.Server.Common.Models.NestedQueuePropertyName.QueueNames }));
+                    var nestedQueueRecords = jaltaRen.MCC.Server.Common.Util.GetNestedQueueRecords(mCaseIndexController.Read(caseId, new[] { jaltaRen.MCC.Server.Common.Models.NestedQueuePropertyName.Queues_Id, jaltaRen.MCC.Server.Common.Models.NestedQueuePropertyName.Queues_Reporting, jaltaRen.MCC.Server.Common.Models.NestedQueuePropertyName.Queues_Name }));
                     // The existing nested queues are read back first and the new one is appended,
                     // because the record replaces the stored Queues collection.
                     caseRecord.Queues = nestedQueueRecords.Any() ? nestedQueueRecords : new List<jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord.NestedQueueRecord>();
@@ -415,7 +453,7 @@ namespace Elderix.RenvoVik.Services
                     LastAgentReporting = acdConversation.AgentReporting,
                     LastEmployeeName = acdConversation.AgentFirstName + " " + acdConversation.AgentLastName,
                     Folder = desiredFolder.ToString(),
-                    LastAgentAction = acdConversation.ConversationType == ConversationType.OutgoingCall ? ActionType.CONN_OBAGENT.ToString() : acdConversation.ConversationState == ConversationState.Holding ? ActionType.VOICE_HOLD.ToString() : ActionType.VOICE_INCOM.ToString(),
+                    LastAgentAction = acdConversation.ConversationType == ConversationType.OutgoingCall ? ActionType.CONN_OBAGENT.ToString() : acdConversation.ConversationState == ConversationState.Held ? ActionType.VOICE_HOLD.ToString() : ActionType.VOICE_INCOM.ToString(),
                     LastAgentActionDate = DateTime.UtcNow
                 };
                 voiceIndexController.Update(voiceRecord);
@@ -443,7 +481,7 @@ namespace Elderix.RenvoVik.Services
                     case FolderNames.Archive:
                         voiceRecord.FailedRouteReason = FailedRouteReason.RecoverDeleted.ToString();
                         break;
-                    case FolderNames.Queue:
+                    case FolderNames.InQueue:
                         voiceRecord.LastAgentAction = ActionType.VOICE_QUEUE.ToString();
                         voiceRecord.LastAgentActionDate = DateTime.UtcNow;
                         break;

@@ -1,3 +1,4 @@
+using Elderix.RenvoVik.Infrastructure;
 using CaseState = jaltaRen.Framework.ContactCenterManagement.MCC.CaseState;
 using ChangeType = Ccmwa.Infrastructure.ChangeType;
 using ikvm.extensions;
@@ -86,7 +87,7 @@ namespace Elderix.RenvoVik.Services {
                     RemoveFailedRoutedReasonIfObsolete(conversationId, originalStrategy);      // Clear the fail route reason...
                     // The folder change is flagged only for a requeue out of Ringing. A transfer
                     // from an agent's folder is written without it.
-                    UpdateVoiceConversation(conversationId, FolderNames.Queued, queue, folderChanged: oldFolder == FolderNames.Ringing.ToString());
+                    UpdateVoiceConversation(conversationId, FolderNames.Queued, queue, isRequeued: oldFolder == FolderNames.Ringing.ToString());
 
                     // Rebuild partial voice properties...
                     if (queue != null) {
@@ -273,11 +274,29 @@ namespace Elderix.RenvoVik.Services {
             return String.Empty;
         }
 
+        /// <summary>
+        /// Reads the folder, last agent id and last queue id of the voice record; all three are null
+        /// when it is not found or the peek fails.
+        /// </summary>
+        bool PeekVoiceConversation(string conversationId, out string folder, out string lastAgentId, out string lastQueueId, int? maxTimesToRoll = null) {
+            folder = lastAgentId = lastQueueId = null;
+            try {
+                if (mVoiceIndexController.Peek(conversationId, new[] { VoicePropertyName.Folder, VoicePropertyName.LastAgentId, VoicePropertyName.LastQueueId }, out var values, maxTimesToRoll: maxTimesToRoll)) {
+                    values.TryGetValue(VoicePropertyName.Folder, out folder);
+                    values.TryGetValue(VoicePropertyName.LastAgentId, out lastAgentId);
+                    values.TryGetValue(VoicePropertyName.LastQueueId, out lastQueueId);
+                    return true;
+                }
+            }
+            catch (Exception ex) { Logger.Log(Level.Error, "Cannot peek conversation Id {0}, exception message: {1}", conversationId, ex.Message); }
+            return false;
+        }
+
         bool PeekVoiceConversation(string conversationId, int? maxTimesToRoll = null) {
             try {
                 // The search runs newest first, so with duplicate records the most recent one is
                 // matched. A thrown error is logged and reported as not found.
-                return mVoiceIndexController.Peek(conversationId, VoicePropertyName.ConversationId, out var _, maxTimesToRoll: maxTimesToRoll, isSearchDescending: true);
+                return mVoiceIndexController.Peek(conversationId, VoicePropertyName.ConversationId, out var _, maxTimesToRoll: maxTimesToRoll);
             }
             catch (Exception ex) { Logger.Log(Level.Error, "Cannot peek conversation Id {0}, exception message: {1}", conversationId, ex.Message); }
             return false;
@@ -318,7 +337,7 @@ namespace Elderix.RenvoVik.Services {
             // disposed.
             mDisposables.Add(stream.Subscribe(group => {
                 // Register a group listener and subscribe for hub events...
-                group.Subscribe(change => mEventProcessor.Notify<T>(change), exception => {; });
+                group.Subscribe(change => mEventProcessor.AddEvent<T>(group.Key, change), exception => {; });
             }, exception => {; }));
         }
     }

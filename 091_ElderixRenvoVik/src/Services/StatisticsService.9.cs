@@ -175,7 +175,7 @@ namespace Elderix.RenvoVik.Services
             // Every extension event state not listed below, including call states, is reported as
             // Busy.
             var availability = PresenceAvailability.Busy;
-            if (state.EventState == jaltaRen.Realtime.eAGENT_STATES.AGENT_LOGGED_OFF)
+            if (state.EventState == jaltaRen.Realtime.eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_OUT)
                 availability = PresenceAvailability.Unknown;
             else if (state.EventState == jaltaRen.Realtime.eAGENT_STATES.AGENT_LOGGED_ON)
                 availability = PresenceAvailability.Available;
@@ -220,7 +220,7 @@ namespace Elderix.RenvoVik.Services
             var presenceAvailability = PresenceAvailability.Unknown;
             switch (data)
             {
-                case CurrentState.Wrapup:
+                case CurrentState.ACW:
                     presenceAvailability = PresenceAvailability.Away;
                     break;
                 case CurrentState.NotReady:
@@ -239,7 +239,7 @@ namespace Elderix.RenvoVik.Services
                 case CurrentState.Reserved:
                 case CurrentState.PassiveMedia:
                 case CurrentState.WaitingForGrant:
-                case CurrentState.Held:
+                case CurrentState.Holding:
                 case CurrentState.Queued:
                 case CurrentState.PendingDial:
                     presenceAvailability = PresenceAvailability.Busy;

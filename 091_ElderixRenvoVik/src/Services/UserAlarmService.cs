@@ -1,3 +1,4 @@
+using ConversationState = jaltaRen.Application.Data.RealTime.Statistics.ConversationState;
 using jaltaRen.Application.Data.RealTime.Statistics;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
@@ -670,7 +671,7 @@ namespace Elderix.RenvoVik.Services
                 case "CurrentState":
                     // Outgoing calls are reported by direction alone. The ACD/non-ACD split
                     // applies only to other directions. A held call gets the "Hold" suffix.
-                    if (conversation.ConversationDirection == ConversationDirection.Outgoing)
+                    if (conversation.ConversationDirection == ConversationDirection.Outbound)
                     {
                         variableValue = conversation.ConversationState == ConversationState.Held ? "OutboundHold" : "Outbound";
                     }

@@ -116,5 +116,7 @@ namespace jaltaRen.Configuration.BusinessObjects
     TENANT_MUSIC_PLAYLIST = 108,
     ANNOUNC_SEQ = 109,
     DEFAULTED_EXCEPT_MUSIC = 110,
+    ShortCode = 111,
+    DialByLocation = 112,
   }
 }

@@ -19,6 +19,7 @@ namespace jaltaRen.BAL.DataAnalysis
         Unknown = 12,
         AfterCallWork = 13,
         BUSY = 14,
+        AvailableNotReady = 15,
     }
 
     /// <summary>

@@ -397,6 +397,10 @@ namespace jaltaRen.CallControl.Events
 		ENQUEUED = 17,
 		FINISHED = 18,
 		PATH = 19,
+		Destroyed = 20,
+		Talking = 21,
+		DoubleAccepted = 22,
+		FailedToConnect = 23,
 	}
 
 	public enum CallTransferredEventCause

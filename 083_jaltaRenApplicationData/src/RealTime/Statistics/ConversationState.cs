@@ -35,5 +35,6 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
         Inbound,
         Simple,
         Voice,
+        OutgoingCall = 6,
     }
 }

@@ -84,5 +84,16 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
         ReadyForCall = 63,
         Undefined = 64,
         WorkingOffline = 65,
+        LoggedIn = 66,
+        ProgressianlType2 = 67,
+        NotSet = 68,
+        ForwardIndication = 69,
+        Dialing = 70,
+        Reserved = 71,
+        PassiveMedia = 72,
+        WaitingForGrant = 73,
+        Queued = 74,
+        PendingDial = 75,
+        NotSupported = 76,
     }
 }

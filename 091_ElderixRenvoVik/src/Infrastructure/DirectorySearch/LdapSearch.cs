@@ -1,4 +1,8 @@
 using DirectoryEntryType = Elderix.DralelioConfig.Models.DirectoryEntryType;
+using LdapContext = StorageService.CaseContactMigration.DirectorySearch.LdapContext;
+using User = StorageService.CaseContactMigration.DirectorySearch.User;
+using Contact = StorageService.CaseContactMigration.DirectorySearch.Contact;
+using Group = StorageService.CaseContactMigration.DirectorySearch.Group;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Properties;
 using System;
@@ -681,7 +685,7 @@ namespace Elderix.RenvoVik.Infrastructure.DirectorySearch
             }
 
             // Empty pieces from repeated spaces are dropped before counting.
-            var splitResults = term.Trim().Split(' ').Where(x => !CollectionUtil.IsNullOrEmpty(x));
+            var splitResults = term.Trim().Split(' ').Where(x => !CollectionUtil.IsNullOrEmpty(x)).ToArray();
             for (var iCounter = 0; (iCounter < splitResults.Length) && (iCounter < 3); iCounter++)
             {
                 subTerms.Add(splitResults[iCounter]);

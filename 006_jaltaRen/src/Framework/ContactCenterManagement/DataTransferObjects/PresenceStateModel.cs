@@ -14,7 +14,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects
         public DateTimeOffset EnteredStateOn { get; set; }
         public string Reason { get; set; }
         public string ReasonReporting { get; set; }
-        public AcdState AcdState { get; set; }
+        public jaltaRen.Application.Data.RealTime.Statistics.CurrentState AcdState { get; set; }
         public bool IsMakeBusyReason { get; set; }
     }
 }

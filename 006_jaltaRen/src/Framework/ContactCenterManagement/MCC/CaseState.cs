@@ -50,5 +50,6 @@ namespace jaltaRen.Framework.ContactCenterManagement.MCC
         Open = 20,
         QueueWait = 21,
         Targeted = 22,
+        Queued = 23,
     }
 }

@@ -55,5 +55,11 @@ namespace jaltaRen.Storage.Common.Models
         Inbound = 25,
         AcceptRetry = 26,
         Received = 27,
+        CONN_OBAGENT = 28,
+        VOICE_HOLD = 29,
+        VOICE_INCOM = 30,
+        VOICE_QUEUE = 31,
+        VOICE_RECV = 32,
+        VOICE_REQUE = 33,
     }
 }

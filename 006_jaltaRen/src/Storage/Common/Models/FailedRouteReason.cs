@@ -101,5 +101,8 @@ namespace jaltaRen.Storage.Common.Models
         SmtpReceipt = 38,
         UndeliverableMailbox = 39,
         Unset = 40,
+        VirusDetected = 41,
+        DangerousAttachment = 42,
+        RecoverDeleted = 43,
     }
 }

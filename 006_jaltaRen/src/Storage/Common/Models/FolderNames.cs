@@ -71,5 +71,15 @@ namespace jaltaRen.Storage.Common.Models
         Queued = 80,
         Unassigned = 81,
         Worktable = 82,
+        Unknown = 83,
+        Bad = 84,
+        Connected = 85,
+        Auxiliary = 86,
+        OutboxDrafts = 87,
+        OutboxDrafts_Attachments = 88,
+        OutboxDrafts_EmbeddedAttachments = 89,
+        OutboxDrafts_External = 90,
+        OutboxDrafts_Locked = 91,
+        OutboxDrafts_Temporary = 92,
     }
 }

@@ -134,5 +134,9 @@ namespace Elderix.Routing.Workflow.Common.Variable
         ModelPrompt = 122,
         AudioPrompt = 123,
         File = 124,
+        Percent = 125,
+        CampaignRef = 126,
+        TemplateRef = 127,
+        SegmentRef = 128,
     }
 }
