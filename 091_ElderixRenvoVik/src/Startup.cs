@@ -41,6 +41,9 @@ using Owin;
 using WebApiThrottle;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Diagnostics;
+using UserAccessMiddleware = Elderix.DralelioConfig.Infrastructure.UserAccessMiddleware;
+using ApiLoggingMiddleware = CloudLinkProxy.Infrastructure.Tracing.ApiLoggingMiddleware;
+using SignalRLoggingMiddleware = Elderix.DralelioConfig.Infrastructure.SignalRLoggingMiddleware;
 
 namespace Elderix.RenvoVik
 {

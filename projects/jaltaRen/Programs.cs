@@ -41,3 +41,6 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Inspectors")]
 // Ignite's Program hands on to 196's internal IgniteApplication.Main.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Ignite")]
+// The Web SDK site's (091) Startup hands the OWIN pipeline its internal middlewares (with 282's UserAccessMiddleware
+// and 346's ApiLoggingMiddleware).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Elderix.RenvoVik")]

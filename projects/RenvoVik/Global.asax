@@ -1,0 +1,1 @@
+<%@ Application Inherits="Elderix.RenvoVik.WebApiApplication" Language="C#" %>
