@@ -49,6 +49,7 @@ namespace Elderix.RenvoVik.App_Start
             // library holds every site's, and the twins' attribute routes share names.
             var config = System.Web.Http.GlobalConfiguration.Configuration;
             config.DependencyResolver = new NinjectDependencyResolver(mBootstrapper.Kernel);
+            config.Services.Replace(typeof(System.Web.Http.Dispatcher.IAssembliesResolver), new System.Web.Http.Dispatcher.DefaultAssembliesResolver());
             config.Services.Replace(typeof(System.Web.Http.Dispatcher.IHttpControllerTypeResolver),
                 new System.Web.Http.Dispatcher.DefaultHttpControllerTypeResolver(t =>
                     t.Namespace != null && t.Namespace.StartsWith("Elderix.RenvoVik.Controllers", StringComparison.Ordinal)
