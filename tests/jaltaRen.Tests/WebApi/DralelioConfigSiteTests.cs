@@ -16,28 +16,36 @@ namespace jaltaRen.Tests.WebApi
     /// own at / (System.Web.Hosting.ApplicationHost), with its Global.asax (Startup.Register: the Web API routes) and
     /// Web.config (the OWIN start: the site's kernel, the bearer tokens, the connection and licence middlewares).
     /// </summary>
-    public sealed class DralelioConfigSiteFixture : IDisposable
+    public sealed class DralelioConfigSiteFixture : SiteFixture
+    {
+        public DralelioConfigSiteFixture() : base("DralelioConfig")
+        {
+        }
+    }
+
+    /// <summary>A site folder (projects/&lt;project&gt;/bin/site) hosted by ASP.NET in an application domain of its own at /.</summary>
+    public abstract class SiteFixture : IDisposable
     {
         // Mono's System.Web puts its configuration system in the process's place: the test host's is put back.
         private static readonly FieldInfo sConfigSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
         private readonly object mHostConfigSystem = sConfigSystem.GetValue(null);
-        private readonly string mDir = Path.Combine(Path.GetTempPath(), "dralelioconfigsite-" + Guid.NewGuid().ToString("N"));
-        private readonly DralelioConfigSiteHost mHost;
+        private readonly string mDir = Path.Combine(Path.GetTempPath(), "site-" + Guid.NewGuid().ToString("N"));
+        private readonly SiteHost mHost;
 
-        public DralelioConfigSiteFixture()
+        protected SiteFixture(string project)
         {
-            // tests/jaltaRen.Tests/bin/<Configuration>/net48 -> projects/DralelioConfig/bin/site
+            // tests/jaltaRen.Tests/bin/<Configuration>/net48 -> projects/<project>/bin/site
             var testBin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-            string site = Path.Combine(testBin.Parent.Parent.Parent.Parent.Parent.FullName, "projects", "DralelioConfig", "bin", "site");
+            string site = Path.Combine(testBin.Parent.Parent.Parent.Parent.Parent.FullName, "projects", project, "bin", "site");
             Directory.CreateDirectory(Path.Combine(mDir, "bin"));
             File.Copy(Path.Combine(site, "Global.asax"), Path.Combine(mDir, "Global.asax"));
             File.Copy(Path.Combine(site, "Web.config"), Path.Combine(mDir, "Web.config"));
             // bin/: the site's assemblies linked in, and this one, which holds the host class
             using (var p = Process.Start(new ProcessStartInfo("/bin/sh", "-c 'cp -s \"" + site + "/bin/\"*.dll \"" + mDir + "/bin/\"'") { UseShellExecute = false })) p.WaitForExit();
-            File.Copy(typeof(DralelioConfigSiteHost).Assembly.Location, Path.Combine(mDir, "bin", Path.GetFileName(typeof(DralelioConfigSiteHost).Assembly.Location)));
+            File.Copy(typeof(SiteHost).Assembly.Location, Path.Combine(mDir, "bin", Path.GetFileName(typeof(SiteHost).Assembly.Location)));
             try
             {
-                mHost = (DralelioConfigSiteHost)ApplicationHost.CreateApplicationHost(typeof(DralelioConfigSiteHost), "/", mDir);
+                mHost = (SiteHost)ApplicationHost.CreateApplicationHost(typeof(SiteHost), "/", mDir);
             }
             finally
             {
@@ -45,7 +53,7 @@ namespace jaltaRen.Tests.WebApi
             }
         }
 
-        public DralelioConfigSiteHost.Answer Send(string verb, string path, string json = null)
+        public SiteHost.Answer Send(string verb, string path, string json = null)
         {
             return mHost.Send(verb, path, json);
         }
@@ -59,7 +67,7 @@ namespace jaltaRen.Tests.WebApi
     }
 
     /// <summary>Runs in the site's application domain: one request through HttpRuntime, its answer captured.</summary>
-    public class DralelioConfigSiteHost : MarshalByRefObject
+    public class SiteHost : MarshalByRefObject
     {
         [Serializable]
         public class Answer
