@@ -85,7 +85,7 @@ namespace Elderix.RenvoVik.Controllers
 
                 if (employee != null && (employee.Reporting != mServiceReportingId || employee.LastName != mServiceName || employee.FirstName != mServiceName))
                 {
-                    if (employee.SecurityRoleRefId != SecurityService.EnterpriseAdminRole)
+                    if (employee.SecurityRoleRefId != Services.SecurityService.EnterpriseAdminRole)
                     {
                         return Unauthorized();
                     }
@@ -285,7 +285,7 @@ namespace Elderix.RenvoVik.Controllers
         {
             if (options != null && options.SelectExpand != null)
             {
-                options.ValidateExpandOptions(levelsMaxLiteralExpansionDepth: 2);
+                options.ValidateExpandOptions(maxExpansions: 2);
 
                 if (options.SelectExpand.RawExpand.Contains("sites"))
                 {

@@ -685,7 +685,7 @@ namespace Elderix.RenvoVik.Controllers
                     wfType = WorkflowType.ChatInbound;
                     break;
                 case MediaServerType.Sms:
-                    wfType = WorkflowType.SmsInbound;
+                    wfType = WorkflowType.SMSInbound;
                     break;
                 case MediaServerType.OpenMedia:
                     wfType = WorkflowType.OpenMediaInbound;
@@ -734,7 +734,7 @@ namespace Elderix.RenvoVik.Controllers
                     wfType = WorkflowType.EmailOutbound;
                     break;
                 case MediaServerType.Sms:
-                    wfType = WorkflowType.SmsOutbound;
+                    wfType = WorkflowType.SMSOutbound;
                     break;
             }
             return wfType;

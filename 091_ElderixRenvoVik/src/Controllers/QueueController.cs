@@ -30,7 +30,6 @@ using Elderix.RenvoVik.Services;
 using NSwag.Annotations;
 using ResponseType = System.Web.Http.Description.ResponseTypeAttribute;
 using Microsoft.AspNet.OData.Query;
-using Monitoring = jaltaRen.Monitoring.Client.Monitoring;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;

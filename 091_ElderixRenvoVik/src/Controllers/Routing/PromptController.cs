@@ -49,7 +49,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
                     return EntityCache.GetDevices<Prompt>(item => this.CheckDeviceAccess(callingEmployee, item) && (search == null || $"{item.Name}".Contains(search.SearchClause, StringComparison.InvariantCultureIgnoreCase))).Select(item =>
                     {
                         var model = item.ToModel();
-                        this.AddLinks(this.Request, model);
+                        AddLinks(this.Request, model);
                         return model;
                     });
                 });

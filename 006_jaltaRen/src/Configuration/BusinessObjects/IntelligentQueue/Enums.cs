@@ -483,5 +483,12 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         ShortCallClassification = 471,
         Out = 472,
         OutBusinessHours = 473,
+        IQVoice = 474,
+        IQVoiceOutbound = 475,
+        VoiceLeaveMessage = 476,
+        EmailLeaveMessageResponse = 477,
+        ChatLeaveMessageResponse = 478,
+        SmsLeaveMessageResponse = 479,
+        OpenMediaLeaveMessageResponse = 480,
     }
 }
