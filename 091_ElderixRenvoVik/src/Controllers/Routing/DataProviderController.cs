@@ -181,7 +181,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
                 string checkedPropertyName = "uuid://OPERATION/devicechangemanagment";
                 if (!this.CheckAccess(checkedPropertyName, new jaltaRen.Configuration.EnterpriseServices.Client.Management.RuleParameters() { Create = true }))
                 {
-                    return new Elderix.RenvoVik.Infrastructure.ForbiddenResult(this.Request, Elderix.RenvoVik.Models.ErrorReason.Security.ToString());
+                    return new Elderix.RenvoVik.Infrastructure.ForbiddenResult(this.Request, ErrorReason.Security.ToString());
                 }
 
                 // Web API binds an unreadable or empty body to null, so this guard comes before
@@ -457,7 +457,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
             // This check runs only after the device is found, so a caller without rights can still
             // tell a missing id (404) from one it may not use.
             if (!this.CheckDeviceAccess(device, accessRights))
-                throw new InvalidOperationException(Elderix.RenvoVik.Models.ErrorReason.Security.ToString());
+                throw new InvalidOperationException(ErrorReason.Security.ToString());
             return device;
         }
     }

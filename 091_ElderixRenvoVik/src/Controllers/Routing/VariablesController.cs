@@ -113,7 +113,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
                             // the desktop whose display name still equals the bare name. A display
                             // name already changed by a user is never replaced.
                             if (
-                            model.CategoryType != CategoryType.Dynamic &&
+                            model.CategoryType != CategoryType.Runtime &&
                             model.SendToDesktop &&
                             model.DisplayName == searchThisName
                             )
@@ -207,7 +207,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
                 string checkedPropertyName = "uuid://OPERATION/devicechangemanagment";
                 if (!this.CheckAccess(checkedPropertyName, new jaltaRen.Configuration.EnterpriseServices.Client.Management.RuleParameters() { Create = true }))
                 {
-                    return new Elderix.RenvoVik.Infrastructure.ForbiddenResult(this.Request, Elderix.RenvoVik.Models.ErrorReason.Security.ToString());
+                    return new Elderix.RenvoVik.Infrastructure.ForbiddenResult(this.Request, ErrorReason.Security.ToString());
                 }
 
                 if (value == null)
@@ -443,7 +443,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
             // Access is checked only after a match is found, so an unknown id gives 404 before any
             // rights check.
             if (!this.CheckDeviceAccess(device, accessRights))
-                throw new InvalidOperationException(Elderix.RenvoVik.Models.ErrorReason.Security.ToString());
+                throw new InvalidOperationException(ErrorReason.Security.ToString());
             return device;
         }
 
