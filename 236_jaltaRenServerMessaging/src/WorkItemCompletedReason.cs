@@ -58,5 +58,6 @@ namespace jaltaRen.Server.Messaging
         MessageDeleted = 49,
         Requeued = 50,
         Sent = 51,
+        Handled = 52,
     }
 }

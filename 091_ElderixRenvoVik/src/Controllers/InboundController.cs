@@ -74,7 +74,7 @@ namespace Elderix.RenvoVik.Controllers
                         }
                         await mConversationControl.Junk(conversation, employeeId);
                         break;
-                    case ConversationActionType.Noreply:
+                    case ConversationActionType.NoReply:
                         await mConversationControl.NoReplyNeeded(conversation, employeeId);
                         break;
                     case ConversationActionType.Transfer:

@@ -41,6 +41,8 @@ namespace Elderix.RenvoVik.Services
     using System.Threading.Tasks;
     using Magnum.Extensions;
     using CurrentState = jaltaRen.Application.Data.RealTime.Statistics.CurrentState;
+    using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
+    using TransferDestinationType = jaltaRen.Framework.ContactCenterManagement.Interfaces.TransferDestinationType;
 
     public class ConversationControlService : IConversationControl
     {
@@ -223,7 +225,7 @@ namespace Elderix.RenvoVik.Services
             {
                 Logger.Log(this, Level.Warning, "Hold - Executing a hang up instead - RetrieveCaller is TRUE - Agt: [{0}] - ConversationID: [{1}]", conversation.AgentReporting, conversation.ConversationId);
 
-                return End(conversation, Guid.Empty, mediaSpecificInfo, WorkItemCompletedReason.Clear);
+                return End(conversation, Guid.Empty, mediaSpecificInfo, WorkItemCompletedReason.CallCleared);
             }
 
             return Task.Factory.StartNew(() =>
@@ -376,7 +378,7 @@ namespace Elderix.RenvoVik.Services
         ///     End the Conversation. In Multimedia case, we need not wait for ACD Enterprise
         /// to send workitem complete. 
         /// </summary>
-        public Task End(Conversation conversation, Guid callingEmployeeId, string mediaSpecificInfo, WorkItemCompletedReason workItemCompletedReason = WorkItemCompletedReason.Clear)
+        public Task End(Conversation conversation, Guid callingEmployeeId, string mediaSpecificInfo, WorkItemCompletedReason workItemCompletedReason = WorkItemCompletedReason.CallCleared)
         {
             return Task.Factory.StartNew(() =>
             {
@@ -411,7 +413,7 @@ namespace Elderix.RenvoVik.Services
         /// The CloudLink delete is attempted only for an active ACD conversation. Any failure there
         /// is logged, and the completion message is published in every case.
         /// </summary>
-        public async Task EndCloudLinkChatSession(Conversation conversation, Guid callingEmployeeId, string mediaSpecificInfo, WorkItemCompletedReason workItemCompletedReason = WorkItemCompletedReason.Clear)
+        public async Task EndCloudLinkChatSession(Conversation conversation, Guid callingEmployeeId, string mediaSpecificInfo, WorkItemCompletedReason workItemCompletedReason = WorkItemCompletedReason.CallCleared)
         {
             var workItemCompletedMessage = new WorkItemCompleteRequest(conversation.ConversationId, workItemCompletedReason, conversation.MediaServerType, DateTimeOffset.Now);
             var acdConversation = conversation as AcdConversation;
@@ -482,7 +484,7 @@ namespace Elderix.RenvoVik.Services
         /// before anything else. That check runs before `to` is parsed as a Guid, so a failed check
         /// throws ValidationException or InvalidOperationException rather than ArgumentException.
         /// </summary>
-        public async Task Transfer(Conversation conversation, Guid from, string to, TransferDestinationType transferType, string mediaSpecificInfo, ConversationActionType conversationActionType = ConversationActionType.Undefined, string baseUrl = "", string userName = "", string userIpAddress = "localhost")
+        public async Task Transfer(Conversation conversation, Guid from, string to, TransferDestinationType transferType, string mediaSpecificInfo, ConversationActionType conversationActionType = ConversationActionType.Unknown, string baseUrl = "", string userName = "", string userIpAddress = "localhost")
         {
             if (transferType == TransferDestinationType.AgentAgent || transferType == TransferDestinationType.AgentAgentVM)
             {

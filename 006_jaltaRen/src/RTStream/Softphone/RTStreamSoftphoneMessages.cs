@@ -224,6 +224,8 @@ namespace jaltaRen.RTStream.Softphone
         SwapHold = 62,
         TransferComplete = 63,
         TERMINATE_RESTARTED_AGENT_CALL = 64,
+        Normal = 65,
+        RingIn = 66,
     }
 
     /// <summary>

@@ -121,5 +121,6 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects
         /// </summary>
         StartRecord,
         StopRecord,
+        TransferExternally = 42,
     }
 }
