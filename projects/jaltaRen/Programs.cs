@@ -43,3 +43,6 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Ignite")]
 // DataService's Program reads 300's Properties.Settings.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DataService")]
+// The Web SDK site's (091) Startup hands the OWIN pipeline its internal middlewares (with 282's UserAccessMiddleware
+// and 346's ApiLoggingMiddleware).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Elderix.RenvoVik")]

@@ -423,6 +423,10 @@ namespace jaltaRen.CallControl.Events
 		VisualQueueOnHold = 21,
 		VisualQueueAbandoned = 22,
 		VisualQueueCallback = 23,
+		Destroyed = 24,
+		Talking = 25,
+		DoubleAccepted = 26,
+		FailedToConnect = 27,
 	}
 
 	public enum CallTransferredEventCause

@@ -88,5 +88,16 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
         OnChatSession = 67,
         OnEmailInteraction = 68,
         OnSocialMediaInteraction = 69,
+        LoggedIn = 70,
+        ProgressianlType2 = 71,
+        NotSet = 72,
+        ForwardIndication = 73,
+        Dialing = 74,
+        Reserved = 75,
+        PassiveMedia = 76,
+        WaitingForGrant = 77,
+        Queued = 78,
+        PendingDial = 79,
+        NotSupported = 80,
     }
 }
