@@ -14,6 +14,8 @@ namespace jaltaRen.CustomControls
             Information = 3,
         }
 
+        public ValidationError(string description) : this(description, RuleSeverity.Error) { }
+
         public ValidationError(string description, RuleSeverity severity)
         {
             Description = description;

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace ComponentFactory.Krypton.Toolkit
 {
     /// <summary>The text and images of a Krypton control; Text and Heading are the owner's text.</summary>
-    public partial class KryptonValues
+    public partial class KryptonValues : HeaderValuesBase
     {
         readonly Control owner;
         string description, extraText;
@@ -18,8 +18,8 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonValues(Control owner) { this.owner = owner; }
 
         public string Text { get { return owner.Text; } set { owner.Text = value; } }
-        public string Heading { get { return owner.Text; } set { owner.Text = value; } }
-        public string Description { get { return description; } set { description = value; owner.Invalidate(); } }
+        public override string Heading { get { return owner.Text; } set { owner.Text = value; } }
+        public override string Description { get { return description; } set { description = value; owner.Invalidate(); } }
         public string ExtraText { get { return extraText; } set { extraText = value; owner.Invalidate(); } }
 
         public Image Image
@@ -176,8 +176,15 @@ namespace ComponentFactory.Krypton.Toolkit
         }
     }
 
+    /// <summary>The base of the Krypton controls that draw through a palette: the palette and its mode are kept.</summary>
+    public class VisualControl : Control
+    {
+        public KryptonPalette Palette { get; set; }
+        public PaletteMode PaletteMode { get; set; }
+    }
+
     /// <summary>A group with a heading bar above its Panel, which holds the child controls.</summary>
-    public partial class KryptonHeaderGroup : Control, ISupportInitialize
+    public partial class KryptonHeaderGroup : VisualControl, ISupportInitialize
     {
         readonly KryptonHeader primary = new KryptonHeader { Dock = DockStyle.Top };
         readonly KryptonHeader secondary = new KryptonHeader { Dock = DockStyle.Bottom, Visible = false };
@@ -201,7 +208,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public void EndInit() { }
     }
 
-    public partial class KryptonGroup : Control, ISupportInitialize
+    public partial class KryptonGroup : VisualControl, ISupportInitialize
     {
         public KryptonGroup()
         {
@@ -359,6 +366,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonContextMenuHeading() { }
         public KryptonContextMenuHeading(string text) { Text = text; }
         public string Text { get; set; }
+        public string ExtraText { get; set; }
         internal override void AddTo(ToolStripItemCollection items) { items.Add(new ToolStripLabel(Text) { Font = new Font(SystemFonts.MenuFont, FontStyle.Bold) }); }
     }
 

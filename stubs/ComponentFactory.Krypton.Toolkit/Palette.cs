@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace ComponentFactory.Krypton.Toolkit
 {
-    public partial class StateCommonValues
+    public partial class StateCommonValues : PaletteTripleRedirect
     {
         readonly Control owner;
         Color color1;
@@ -21,7 +21,6 @@ namespace ComponentFactory.Krypton.Toolkit
             Content = new ContentValues(owner);
         }
 
-        public BackValues Back { get; }
         public ShortTextValues ShortText { get; }
         public ContentValues Content { get; }
 

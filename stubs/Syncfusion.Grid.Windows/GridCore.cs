@@ -860,7 +860,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public bool HasCurrentCell => RowIndex >= 0;
         public bool IsEditing { get; set; }
         public event EventHandler MoveCurrentCell;
-        public bool MoveTo(int row, int col) { if (RowIndex >= 0 && (row != RowIndex || col != ColIndex)) Grid?.RaiseCurrentCellDeactivated(RowIndex, ColIndex); MoveFromRowIndex = RowIndex; MoveFromColIndex = ColIndex; RowIndex = row; ColIndex = col; MoveCurrentCell?.Invoke(this, EventArgs.Empty); Grid?.RaiseCurrentCellActivated(); return true; }
+        public bool MoveTo(int row, int col) { if (locks > 0 && (row != RowIndex || col != ColIndex)) return false; if (RowIndex >= 0 && (row != RowIndex || col != ColIndex)) Grid?.RaiseCurrentCellDeactivated(RowIndex, ColIndex); MoveFromRowIndex = RowIndex; MoveFromColIndex = ColIndex; RowIndex = row; ColIndex = col; MoveCurrentCell?.Invoke(this, EventArgs.Empty); Grid?.RaiseCurrentCellActivated(); return true; }
         public bool MoveTo(GridRangeInfo r) => MoveTo(r.Top, r.Left);
         public void Deactivate(bool discardChanges) { IsEditing = false; }
         public bool EndEdit() { bool was = IsEditing; IsEditing = false; if (was) Grid?.OnCurrentCellEditEnded(); return true; }

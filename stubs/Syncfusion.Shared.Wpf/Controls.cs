@@ -31,14 +31,18 @@ namespace Syncfusion.Windows.Shared
 
     public class UpDown : TextBox
     {
-        public double Value { get; set; }
+        public static readonly DependencyProperty ValueProperty =
+            DependencyProperty.Register("Value", typeof(double), typeof(UpDown), new FrameworkPropertyMetadata(0d, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+        public double Value { get { return (double)GetValue(ValueProperty); } set { SetValue(ValueProperty, value); } }
         public double MinValue { get; set; }
         public double MaxValue { get; set; } = double.MaxValue;
     }
 
     public class PercentTextBox : TextBox
     {
-        public double PercentValue { get; set; }
+        public static readonly DependencyProperty PercentValueProperty =
+            DependencyProperty.Register("PercentValue", typeof(double), typeof(PercentTextBox), new FrameworkPropertyMetadata(0d, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+        public double PercentValue { get { return (double)GetValue(PercentValueProperty); } set { SetValue(PercentValueProperty, value); } }
     }
 
     public class TimeSpanEdit : TextBox
@@ -83,7 +87,7 @@ namespace Syncfusion.Windows.Tools.Controls
         public bool FinishEnabled { get; set; }
         public bool CancelEnabled { get; set; } = true;
         public event EventHandler<WizardPageSelectionChangeEventArgs> SelectedPageChanging;
-        public event EventHandler SelectedPageChanged;
+        public event RoutedEventHandler SelectedPageChanged;
         public event RoutedEventHandler Finish;
         public event RoutedEventHandler Cancel;
 
@@ -99,7 +103,7 @@ namespace Syncfusion.Windows.Tools.Controls
             SelectedPageChanging?.Invoke(this, e);
             if (e.Cancel) return false;
             selected = page;
-            SelectedPageChanged?.Invoke(this, EventArgs.Empty);
+            SelectedPageChanged?.Invoke(this, new RoutedEventArgs());
             return true;
         }
 

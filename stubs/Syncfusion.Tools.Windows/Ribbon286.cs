@@ -182,6 +182,14 @@ namespace Syncfusion.Windows.Forms.Tools
     {
         public TabPageAdvCollection(TabControl owner) : base(owner) { }
         public new TabPageAdv this[int index] => (TabPageAdv)base[index];
+
+        /// <summary>Moves the page at one index to another place in the tab order.</summary>
+        public void MoveTabPage(int from, int to)
+        {
+            var page = base[from];
+            Remove(page);
+            Insert(Math.Min(to, Count), page);
+        }
     }
 
     public enum DockLabelAlignmentStyle { Default, Left, Right, Top, Bottom }

@@ -177,7 +177,7 @@ namespace Syncfusion.Windows.Forms.Tools
                     else page.Text = f.Text;
                 }
                 var active = tabs.Cast<TabPage>().FirstOrDefault(p => p.Tag == container.ActiveMdiChild);
-                if (active != null) host.MDITabPanel.SelectedTab = active;
+                if (active != null) ((TabControl)host.MDITabPanel).SelectedTab = active;
             }
             finally { syncing = false; }
         }

@@ -100,25 +100,44 @@ namespace Syncfusion.Windows.Forms.Tools
         }
     }
 
+    /// <summary>A node's (or the tree's) child nodes; made on its own it is a plain list of nodes that stay where they are.</summary>
     public partial class TreeNodeAdvCollection : IEnumerable<TreeNodeAdv>
     {
         readonly TreeNodeCollection inner;
         readonly TreeNodeAdv owner;
+        readonly List<TreeNodeAdv> list;
+        public TreeNodeAdvCollection() { list = new List<TreeNodeAdv>(); }
         public TreeNodeAdvCollection(TreeNodeCollection inner) : this(inner, null) { }
         internal TreeNodeAdvCollection(TreeNodeCollection inner, TreeNodeAdv owner) { this.inner = inner; this.owner = owner; }
 
-        public int Count => inner.Count;
-        public TreeNodeAdv this[int i] => (TreeNodeAdv)inner[i];
-        public int Add(TreeNodeAdv n) { int i = inner.Add(n); Changed(); return i; }
-        public void AddRange(TreeNodeAdv[] nodes) { inner.AddRange(nodes); Changed(); }
-        public void Insert(int i, TreeNodeAdv n) { inner.Insert(i, n); Changed(); }
-        public void Remove(TreeNodeAdv n) { inner.Remove(n); Changed(); }
-        public void RemoveAt(int i) { inner.RemoveAt(i); Changed(); }
-        public void Clear() { inner.Clear(); Changed(); }
+        public int Count => list?.Count ?? inner.Count;
+        public TreeNodeAdv this[int i] => list != null ? list[i] : (TreeNodeAdv)inner[i];
+        public int Add(TreeNodeAdv n) { if (list != null) { list.Add(n); return list.Count - 1; } int i = inner.Add(n); Changed(); return i; }
+        public void AddRange(TreeNodeAdv[] nodes) { if (list != null) list.AddRange(nodes); else { inner.AddRange(nodes); Changed(); } }
+        public void AddRange(TreeNodeAdvCollection nodes) { AddRange(nodes.ToArray()); }
+        public void Insert(int i, TreeNodeAdv n) { if (list != null) list.Insert(i, n); else { inner.Insert(i, n); Changed(); } }
+        public void Remove(TreeNodeAdv n) { if (list != null) list.Remove(n); else { inner.Remove(n); Changed(); } }
+        public void RemoveAt(int i) { if (list != null) list.RemoveAt(i); else { inner.RemoveAt(i); Changed(); } }
+        public void Clear() { if (list != null) list.Clear(); else { inner.Clear(); Changed(); } }
         void Changed() { owner?.ShowStateImage(); }
-        public bool Contains(TreeNodeAdv n) => inner.Contains(n);
-        public int IndexOf(TreeNodeAdv n) => inner.IndexOf(n);
-        public IEnumerator<TreeNodeAdv> GetEnumerator() { foreach (TreeNode n in inner) yield return (TreeNodeAdv)n; }
+        public bool Contains(TreeNodeAdv n) => list?.Contains(n) ?? inner.Contains(n);
+        public int IndexOf(TreeNodeAdv n) => list?.IndexOf(n) ?? inner.IndexOf(n);
+        public TreeNodeAdv[] ToArray() { var a = new TreeNodeAdv[Count]; for (int i = 0; i < a.Length; i++) a[i] = this[i]; return a; }
+
+        /// <summary>Orders the nodes by their text.</summary>
+        public void Sort(SortOrder order)
+        {
+            var sorted = ToArray();
+            Array.Sort(sorted, (a, b) => string.Compare(a.Text, b.Text, StringComparison.CurrentCulture) * (order == SortOrder.Descending ? -1 : 1));
+            Clear();
+            AddRange(sorted);
+        }
+
+        public IEnumerator<TreeNodeAdv> GetEnumerator()
+        {
+            if (list != null) { foreach (var n in list.ToArray()) yield return n; yield break; }
+            foreach (TreeNode n in inner) yield return (TreeNodeAdv)n;
+        }
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
@@ -191,8 +210,13 @@ namespace Syncfusion.Windows.Forms.Tools
         protected override void OnDrawNode(DrawTreeNodeEventArgs e)
         {
             var node = e.Node as TreeNodeAdv;
-            if (ownerDrawNodes && node != null) BeforeNodePaint?.Invoke(this, new TreeNodeAdvPaintEventArgs(node));
             e.DrawDefault = true;
+            if (ownerDrawNodes && node != null)
+            {
+                var args = new TreeNodeAdvPaintEventArgs(node, e.Graphics, (e.State & TreeNodeStates.Selected) != 0, Focused);
+                BeforeNodePaint?.Invoke(this, args);
+                if (args.HandledText) e.DrawDefault = false;
+            }
             base.OnDrawNode(e);
         }
 
@@ -229,7 +253,18 @@ namespace Syncfusion.Windows.Forms.Tools
     public partial class TreeNodeAdvPaintEventArgs : EventArgs
     {
         public TreeNodeAdvPaintEventArgs(TreeNodeAdv node) { Node = node; }
+        public TreeNodeAdvPaintEventArgs(TreeNodeAdv node, Graphics graphics, bool selected, bool active) : this(node)
+        {
+            Graphics = graphics; Selected = selected; Active = active;
+            ForeColor = selected ? SystemColors.HighlightText : node.ForeColor.IsEmpty ? SystemColors.WindowText : node.ForeColor;
+        }
         public TreeNodeAdv Node { get; }
+        public Graphics Graphics { get; }
+        public Color ForeColor { get; set; }
+        public bool Selected { get; }
+        public bool Active { get; }
+        /// <summary>Set by a handler that has drawn the node's text itself.</summary>
+        public bool HandledText { get; set; }
     }
 
     /// <summary>The checked nodes of a tree, in the order checked; CollectionChanged tells each change.</summary>

@@ -6,6 +6,8 @@ namespace YourSiteExplorer.Dialogs
 {
     public struct BrowseEntityCollectionDialogInfo
     {
+        public BrowseEntityCollectionDialogInfo( string headerText, string columnName ) : this( headerText, new[] { columnName } ) { }
+
         /// <summary>
         /// A struct constructor must assign every field, which is why all flags are set to false
         /// here.

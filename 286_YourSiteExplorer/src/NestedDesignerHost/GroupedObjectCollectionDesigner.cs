@@ -323,13 +323,13 @@ namespace YourSiteExplorer.NestedDesignerHost
         #endregion Unused
 
         #region Commit Functions
-        public virtual void Action_Entity_Add(G group, bool doSync) { throw new NotImplementedException(); }
-        public virtual void Action_Entity_Remove(N toRemove, bool doSync) { throw new NotImplementedException(); }
-        public virtual void Action_Entity_UnGroup(N toUnGroup, bool doSync) { throw new NotImplementedException(); }
+        public virtual void Action_Entity_Add(G group, bool doSync = true) { throw new NotImplementedException(); }
+        public virtual void Action_Entity_Remove(N toRemove, bool doSync = true) { throw new NotImplementedException(); }
+        public virtual void Action_Entity_UnGroup(N toUnGroup, bool doSync = true) { throw new NotImplementedException(); }
 
-        public virtual void Action_Group_Add(List<N> toGroup, D groupData, bool doSync) { throw new NotImplementedException(); }
-        public virtual void Action_Group_Remove(G group, bool doSync) { throw new NotImplementedException(); }
-        public virtual void Action_Group_UnGroup(G group, bool doSync) { throw new NotImplementedException(); }
+        public virtual void Action_Group_Add(List<N> toGroup, D groupData, bool doSync = true) { throw new NotImplementedException(); }
+        public virtual void Action_Group_Remove(G group, bool doSync = true) { throw new NotImplementedException(); }
+        public virtual void Action_Group_UnGroup(G group, bool doSync = true) { throw new NotImplementedException(); }
 
         /// <summary>
         /// A sync always starts at the root, so the whole tree is rebuilt whichever designer asks.

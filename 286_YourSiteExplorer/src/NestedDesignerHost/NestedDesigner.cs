@@ -216,7 +216,7 @@ namespace YourSiteExplorer.NestedDesignerHost
         /// With topLevelOnly, the search stops descending at a selected child, so a selected child
         /// hides any selected descendants; otherwise every selected descendant is returned.
         /// </summary>
-        public List<NestedDesigner> GetAllSelected(bool topLevelOnly)
+        public List<NestedDesigner> GetAllSelected(bool topLevelOnly = true)
         {
             List<NestedDesigner> result = new List<NestedDesigner>();
             if (topLevelOnly)

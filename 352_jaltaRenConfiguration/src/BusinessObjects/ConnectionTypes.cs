@@ -11,5 +11,6 @@ namespace jaltaRen.Configuration.BusinessObjects
     File,
     VT100,
     ConnectionNative = 5,
+    Simulation,
   }
 }

@@ -81,7 +81,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
         private static void ReactToPresenceStateChange(PresenceActivityDialog dialog, PresenceAvailability state)
 		{
             dialog.ReasonReferenceSelector.EntityReference = null;
-            if (state == PresenceAvailability.Busy || state == PresenceAvailability.DND)
+            if (state == PresenceAvailability.Busy || state == PresenceAvailability.DoNotDisturb)
             {
                 dialog.ReasonReferenceSelector.Visibility = Visibility.Visible;
                 dialog.ReasonLabel.Visibility = Visibility.Visible;
@@ -113,7 +113,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
                 // Restores the reason row from the current state, since a prior Read may have
                 // hidden the selector.
                 dialog.ReasonReferenceSelector.Visibility = dialog.ReasonLabel.Visibility = dialog.PresenceState == PresenceAvailability.Busy
-                || dialog.PresenceState == PresenceAvailability.DND ? Visibility.Visible : Visibility.Collapsed;
+                || dialog.PresenceState == PresenceAvailability.DoNotDisturb ? Visibility.Visible : Visibility.Collapsed;
             }
         }
 
@@ -252,7 +252,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
                 columnDescMap.Add(busyReasonEntity.Key, busyReasonEntity.Value);
                 columnDescMap.Add(callVariableEntity.Key, callVariableEntity.Value);
             }
-            else if (PresenceState == PresenceAvailability.DND)
+            else if (PresenceState == PresenceAvailability.DoNotDisturb)
             {
                 displayLabels.Insert(0, Properties.Resources.DNDReasonCode);
                 columnDescMap.Add(dndReasonEntity.Key, dndReasonEntity.Value);

@@ -195,12 +195,12 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
         protected static Dictionary<Tuple<DateFormatType, TimeFormatType>, VCOverlayID> D_ValueID_DateTime_Format = new Dictionary<Tuple<DateFormatType, TimeFormatType>, VCOverlayID>()
         {
             //Date and time
-            {new Tuple<DateFormatType, TimeFormatType>(DateFormatType.DDMM, TimeFormatType.Normal), VCOverlayID.Value_DateTime_DDMM},
-			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.DDMMYY, TimeFormatType.Normal), VCOverlayID.Value_DateTime_DDMMYY},
-			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.DDMMYYYY, TimeFormatType.Normal), VCOverlayID.Value_DateTime_DDMMYYYY},
-			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.MMDD, TimeFormatType.Normal), VCOverlayID.Value_DateTime_MMDD},
-			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.MMDDYY, TimeFormatType.Normal), VCOverlayID.Value_DateTime_MMDDYY},
-			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.MMDDYYYY, TimeFormatType.Normal), VCOverlayID.Value_DateTime_MMDDYYYY},
+            {new Tuple<DateFormatType, TimeFormatType>(DateFormatType.DDMM, TimeFormatType.None), VCOverlayID.Value_DateTime_DDMM},
+			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.DDMMYY, TimeFormatType.None), VCOverlayID.Value_DateTime_DDMMYY},
+			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.DDMMYYYY, TimeFormatType.None), VCOverlayID.Value_DateTime_DDMMYYYY},
+			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.MMDD, TimeFormatType.None), VCOverlayID.Value_DateTime_MMDD},
+			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.MMDDYY, TimeFormatType.None), VCOverlayID.Value_DateTime_MMDDYY},
+			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.MMDDYYYY, TimeFormatType.None), VCOverlayID.Value_DateTime_MMDDYYYY},
             //Date and time Military
             {new Tuple<DateFormatType, TimeFormatType>(DateFormatType.DDMM, TimeFormatType.Military), VCOverlayID.Value_DateTime_DDMMMilitary},
 			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.DDMMYY, TimeFormatType.Military), VCOverlayID.Value_DateTime_DDMMYYMilitary},
@@ -216,7 +216,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
 			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.MMDDYY, TimeFormatType.None), VCOverlayID.Value_Date_MMDDYY},
 			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.MMDDYYYY, TimeFormatType.None), VCOverlayID.Value_Date_MMDDYYYY},
             //TimeOnlys
-			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.None, TimeFormatType.Normal), VCOverlayID.Value_TimeAMPM},
+			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.None, TimeFormatType.None), VCOverlayID.Value_TimeAMPM},
 			{new Tuple<DateFormatType, TimeFormatType>(DateFormatType.None, TimeFormatType.Military), VCOverlayID.Value_TimeMilitary}
         };
         private static Dictionary<Enum, NestedDesignerTheme<NestedDesigner>> m_DefaultStyles = new Dictionary<System.Enum, NestedDesignerTheme<NestedDesigner>>()

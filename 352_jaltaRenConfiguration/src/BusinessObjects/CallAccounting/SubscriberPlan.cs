@@ -17,7 +17,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
     /// billed under it are rated by. Unlike a carrier plan it is not assigned to media servers or trunk groups.
     /// </summary>
     [Serializable]
-    public class SubscriberPlan : Entity<SubscriberPlan>, IDigitPatternPlan
+    public partial class SubscriberPlan : Entity<SubscriberPlan>, IDigitPatternPlan
     {
         /// <summary>The registered properties and the columns they map to.</summary>
         public static class Properties
@@ -246,7 +246,8 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
                     || (m_DNISCollection != null && m_DNISCollection.IsDirty)
                     || (m_InboundPatternRoot != null && m_InboundPatternRoot.IsDirty)
                     || (m_InternalPatternRoot != null && m_InternalPatternRoot.IsDirty)
-                    || (m_OutboundPatternRoot != null && m_OutboundPatternRoot.IsDirty);
+                    || (m_OutboundPatternRoot != null && m_OutboundPatternRoot.IsDirty)
+                    || MembershipIsDirty;
             }
         }
 
@@ -276,6 +277,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
             if (m_InternalPatternRoot != null) m_InternalPatternRoot.MarkOld();
             if (m_OutboundPatternRoot != null) m_OutboundPatternRoot.MarkOld();
             if (m_DNISCollection != null) m_DNISCollection.MarkOld();
+            MarkMembershipOld();
             base.MarkOld();
         }
 

@@ -33,6 +33,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects
         /// <summary>
         /// Agent is offline
         /// </summary>
-        Offline
+        Offline,
+        Custom
     }
 }

@@ -592,126 +592,126 @@ namespace YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays
                         // locale. A value that matches none of the formats shows the current date
                         // and time.
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMM, TimeFormatType._12).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMM, TimeFormatType.AMPM).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.Date_DDMMYY,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDDYY, TimeFormatType._12).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDDYY, TimeFormatType.AMPM).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.Date_DDMMYYYY,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDDYYYY, TimeFormatType._12).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDDYYYY, TimeFormatType.AMPM).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.Date_MMDD,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDD, TimeFormatType._12).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDD, TimeFormatType.AMPM).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.Date_MMDDYY,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMMYY, TimeFormatType._12).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMMYY, TimeFormatType.AMPM).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.Date_MMDDYYYY,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMMYYYY, TimeFormatType._12).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMMYYYY, TimeFormatType.AMPM).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.DateTime_DDMM,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMM, TimeFormatType._12).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMM, TimeFormatType.AMPM).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.DateTime_DDMMYY,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDDYY, TimeFormatType._12).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDDYY, TimeFormatType.AMPM).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.DateTime_DDMMYYYY,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDDYYYY, TimeFormatType._12).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDDYYYY, TimeFormatType.AMPM).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.DateTime_MMDD,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDD, TimeFormatType._12).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDD, TimeFormatType.AMPM).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.DateTime_MMDDYY,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMMYY, TimeFormatType._12).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMMYY, TimeFormatType.AMPM).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.DateTime_MMDDYYYY,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMMYYYY, TimeFormatType._12).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMMYYYY, TimeFormatType.AMPM).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.DateTime_DDMMMilitary,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMM, TimeFormatType._24).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMM, TimeFormatType.Military).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.DateTime_DDMMYYMilitary,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDDYY, TimeFormatType._24).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDDYY, TimeFormatType.Military).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                { ValueType.DateTime_DDMMYYYYMilitary,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDDYYYY, TimeFormatType._24).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDDYYYY, TimeFormatType.Military).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.DateTime_MMDDMilitary,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDD, TimeFormatType._24).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.MMDD, TimeFormatType.Military).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.DateTime_MMDDYYMilitary,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMMYY, TimeFormatType._24).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMMYY, TimeFormatType.Military).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.DateTime_MMDDYYYYMilitary,
                     (This, val) =>
                     {
                         DateTime asDateTime;
-                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMMYYYY, TimeFormatType._24).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
+                        (This as DateTimeEditor).Value = DateTime.TryParseExact(val, TelephonyHelper.GetDateFormats(DateFormatType.DDMMYYYY, TimeFormatType.Military).ToArray(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out asDateTime) ? asDateTime : DateTime.Now;
                     }
                 },
                 { ValueType.Duration,
