@@ -76,7 +76,18 @@ namespace Syncfusion.Windows.Forms.Tools
         public int CurrencyDecimalDigits { get; set; } = 2;
         public event EventHandler DecimalValueChanged;
         protected override decimal Number { get { return value; } set { this.value = value; } }
-        protected override string Show(decimal v) => v.ToString("C" + CurrencyDecimalDigits, Culture);
+        /// <summary>The symbol shown (the culture's when not set).</summary>
+        public string CurrencySymbol { get; set; }
+        /// <summary>Trailing zero decimals are not shown.</summary>
+        public bool RemoveDecimalZeros { get; set; }
+        protected override string Show(decimal v)
+        {
+            var format = (NumberFormatInfo)Culture.NumberFormat.Clone();
+            if (CurrencySymbol != null) format.CurrencySymbol = CurrencySymbol;
+            int digits = CurrencyDecimalDigits;
+            while (RemoveDecimalZeros && digits > 0 && decimal.Round(v, digits - 1) == v) digits--;
+            return v.ToString("C" + digits, format);
+        }
         protected override void RaiseChanged() { DecimalValueChanged?.Invoke(this, EventArgs.Empty); }
     }
 

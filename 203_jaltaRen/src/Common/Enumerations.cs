@@ -45,6 +45,12 @@ namespace jaltaRen.Common
         CompareVariable = 10,
         // a condition that always holds
         Always = 11,
+        IsNumericallyEqualTo = 12,
+        CaseContains = 13,
+        IsEmpty = 14,
+        NotNull = 15,
+        NotContains = 16,
+        Between = 17,
     }
 
     /// <summary>

@@ -16,5 +16,7 @@ namespace jaltaRen.Configuration.BusinessObjects
     Minutes7 = 8,
     Seconds15 = 9,
     Seconds60 = 10,
+    Licensed = 11,
+    AllowAuditException = 12,
   }
 }

@@ -501,8 +501,8 @@ namespace YourSiteExplorer.Dialogs.Ivr
 				dictionary.Add(new CallVariableCollection().WhereIsSpecificTypes(new List<VariableType>
 				{
 					VariableType.BOOL,
-					VariableType.INTEGER,
-					VariableType.STRING,
+					VariableType.Integer,
+					VariableType.String,
 					VariableType.VARBINARY
 				}), new BrowseDualEntityCollectionDialogMember(new string[1]
 				{
@@ -560,8 +560,8 @@ namespace YourSiteExplorer.Dialogs.Ivr
 			dictionary2.Add(new CallVariableCollection().WhereIsSpecificTypes(new List<VariableType>
 			{
 				VariableType.BOOL,
-				VariableType.INTEGER,
-				VariableType.STRING,
+				VariableType.Integer,
+				VariableType.String,
 				VariableType.VARBINARY
 			}), new BrowseDualEntityCollectionDialogMember(new string[1]
 			{
@@ -927,7 +927,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 				// ticks.
 				queueExpressionTestParameters.AddTestParameter(eQueueStatType.available_time, TestParameters[eQueueStatType.available_time].ToString());
 				queueExpressionTestParameters.AddTestParameter(eQueueStatType.bafetimer, TestParameters[eQueueStatType.bafetimer]);
-				queueExpressionTestParameters.AddTestParameter(eQueueStatType.agents_available, TestParameters[eQueueStatType.agents_available]);
+				queueExpressionTestParameters.AddTestParameter(eQueueStatType.AGENTS_AVAILABLE, TestParameters[eQueueStatType.AGENTS_AVAILABLE]);
 				queueExpressionTestParameters.AddTestParameter(eQueueStatType.total_time_available, ((TimeSpan)TestParameters[eQueueStatType.total_time_available]).Ticks);
 				queueExpressionTestParameters.AddTestParameter(eQueueStatType.workcode_time, TestParameters[eQueueStatType.workcode_time].ToString());
 				// The test runs the same expression text that QueueConditionTest builds from the

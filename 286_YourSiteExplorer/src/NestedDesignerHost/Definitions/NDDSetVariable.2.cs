@@ -764,7 +764,7 @@ custom_ValueSelectorTitle: Properties.Resources.ValueToEvaluate)
 new NDOEnumSelector<eOperator, eOperator>(target: target,
 X => X,
 Custom_ListSelectorTitle: string.Empty,
-displayItems: new List<eOperator>() { eOperator.Equals, eOperator.NotEquals, eOperator.Less, eOperator.LessThanOrEquals, eOperator.Greater, eOperator.GreaterThanOrEquals, eOperator.Between })
+displayItems: new List<eOperator>() { eOperator.Equal, eOperator.NotEqual, eOperator.LessThan, eOperator.LessThanOrEqual, eOperator.GreaterThan, eOperator.GreaterThanOrEqual, eOperator.Between })
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = DropDownListSize

@@ -625,12 +625,12 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
             iReturn.Add(VCOverlayID.Variable, mVariable);
 
             // The integer comparison is limited to numeric equality, greater-than and less-than.
-            NDOEnumSelector<eOperator, eOperator> mOperator_Integer = new NDOEnumSelector<eOperator, eOperator>(target, X => X, string.Empty, new List<eOperator>() { eOperator.IsNumericallyEqualTo, eOperator.IsGreaterThan, eOperator.IsLessThan }) { Style = VisualStyle.Office2010, MinimumSize = comboSizeSmall };
+            NDOEnumSelector<eOperator, eOperator> mOperator_Integer = new NDOEnumSelector<eOperator, eOperator>(target, X => X, string.Empty, new List<eOperator>() { eOperator.IsNumericallyEqualTo, eOperator.GreaterThan, eOperator.LessThan }) { Style = VisualStyle.Office2010, MinimumSize = comboSizeSmall };
             iReturn.Add(VCOverlayID.Operator_Integer, mOperator_Integer);
 
             // The string comparison offers equality, inequality and the two contains operators. It
             // has no numeric ordering.
-            NDOEnumSelector<eOperator, eOperator> mOperator_String = new NDOEnumSelector<eOperator, eOperator>(target, X => X, string.Empty, new List<eOperator>() { eOperator.IsEqualTo, eOperator.IsNotEqualTo, eOperator.Contains, eOperator.CaseContains }) { Style = VisualStyle.Office2010, MinimumSize = comboSizeSmall };
+            NDOEnumSelector<eOperator, eOperator> mOperator_String = new NDOEnumSelector<eOperator, eOperator>(target, X => X, string.Empty, new List<eOperator>() { eOperator.Equal, eOperator.NotEqual, eOperator.Contains, eOperator.CaseContains }) { Style = VisualStyle.Office2010, MinimumSize = comboSizeSmall };
             iReturn.Add(VCOverlayID.Operator_String, mOperator_String);
 
             // The boolean picker's caption is Resources.ValueToEvaluate, unlike the
@@ -663,12 +663,12 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
 
             // The boolean operator list allows all seven operators, including both string and
             // numeric forms.
-            NDOEnumSelector<eOperator, eOperator> mOperator_Boolean = new NDOEnumSelector<eOperator, eOperator>(target, X => X, string.Empty, new List<eOperator>() { eOperator.IsEqualTo, eOperator.IsNotEqualTo, eOperator.Contains, eOperator.CaseContains, eOperator.IsNumericallyEqualTo, eOperator.IsGreaterThan, eOperator.IsLessThan }) { Style = VisualStyle.Office2010, MinimumSize = comboSizeSmall };
+            NDOEnumSelector<eOperator, eOperator> mOperator_Boolean = new NDOEnumSelector<eOperator, eOperator>(target, X => X, string.Empty, new List<eOperator>() { eOperator.Equal, eOperator.NotEqual, eOperator.Contains, eOperator.CaseContains, eOperator.IsNumericallyEqualTo, eOperator.GreaterThan, eOperator.LessThan }) { Style = VisualStyle.Office2010, MinimumSize = comboSizeSmall };
             iReturn.Add(VCOverlayID.Operator_Boolean, mOperator_Boolean);
 
             // The lookup operator list offers the same seven operators as the boolean list, but
             // with less-than before greater-than.
-            NDOEnumSelector<eOperator, eOperator> mOperator_Lookup = new NDOEnumSelector<eOperator, eOperator>(target, X => X, string.Empty, new List<eOperator>() { eOperator.IsEqualTo, eOperator.IsNotEqualTo, eOperator.Contains, eOperator.CaseContains, eOperator.IsNumericallyEqualTo, eOperator.IsLessThan, eOperator.IsGreaterThan }) { Style = VisualStyle.Office2010, MinimumSize = comboSizeSmall };
+            NDOEnumSelector<eOperator, eOperator> mOperator_Lookup = new NDOEnumSelector<eOperator, eOperator>(target, X => X, string.Empty, new List<eOperator>() { eOperator.Equal, eOperator.NotEqual, eOperator.Contains, eOperator.CaseContains, eOperator.IsNumericallyEqualTo, eOperator.LessThan, eOperator.GreaterThan }) { Style = VisualStyle.Office2010, MinimumSize = comboSizeSmall };
             iReturn.Add(VCOverlayID.Operator_Lookup, mOperator_Lookup);
 
             // The number, currency, text and entity pickers pass their call-variable filter

@@ -221,7 +221,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
             // reached when This is null.
             eOperator Operator = This != null ? (This.HostNestedDesigner.DataSource as VariableCompareCondition).Operator : eOperator.Equal;
 
-            if (Operator.Equals(eOperator.StringLength))
+            if (Operator.Equals(eOperator.Length))
             {
                 //! Make sure this is a number before returning that we want a numeric editor.......
                 string ValueToEval = (This.HostNestedDesigner.DataSource as VariableCompareCondition).ValueToEvaluate;

@@ -20,6 +20,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Alarms
         LowerBoundIncludeBoundary,       
         Activate = 4,
         Count = 5,
+        Always = 6,
     }
 
     [TypeConverter(typeof(LocalizedEnumConverter<AlarmCategory>))]
