@@ -768,5 +768,31 @@ namespace YourSiteExplorer.Properties {
             }
         }
         
+        public static string Enable {
+            get {
+                return ResourceManager.GetString("Enable", resourceCulture);
+            }
+        }
+        
+        public static string EmployeeConfigurationError {
+            get {
+                return ResourceManager.GetString("EmployeeConfigurationError", resourceCulture);
+            }
+        }
+        
+        public static global::System.Drawing.Bitmap Error16x16 {
+            get {
+                object obj = ResourceManager.GetObject("Error16x16", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static global::System.Drawing.Bitmap error {
+            get {
+                object obj = ResourceManager.GetObject("error", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
     }
 }
