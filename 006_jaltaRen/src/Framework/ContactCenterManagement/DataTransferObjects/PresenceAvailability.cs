@@ -35,5 +35,6 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects
         /// </summary>
         Offline,
         Unavailable = 6,
+        Custom
     }
 }
