@@ -74,7 +74,9 @@ namespace jaltaRen.Tests.Inspectors
                 Assert.True(done.HasErrors);
                 Assert.Equal(file, done.FileName);
 
-                // A second export before ResetExportedFlag runs but reports nothing.
+                // A second export before ResetExportedFlag runs but reports nothing. The state sets its
+                // once-only flag on the export's thread just after the handlers return: let it.
+                Thread.Sleep(500);
                 controller.ExportTo(ExportTypes.ExportType.MSExcel, view, file);
                 Assert.False(finished.WaitOne(TimeSpan.FromSeconds(2)));
                 state.ResetExportedFlag();
