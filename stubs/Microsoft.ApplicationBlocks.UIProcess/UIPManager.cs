@@ -82,10 +82,7 @@ namespace Microsoft.ApplicationBlocks.UIProcess
                 }
             }
 
-            string persistType = string.IsNullOrEmpty(graph.StatePersistType) ? config.StatePersistType : graph.StatePersistType;
-            IStatePersistence persistence = string.IsNullOrEmpty(persistType)
-                ? MemoryStatePersistence.Instance
-                : (IStatePersistence)Activator.CreateInstance(UIPConfiguration.GetType(persistType));
+            IStatePersistence persistence = StatePersistenceFactory.Create(navigationGraph);
 
             State state = null;
             if (taskId != Guid.Empty)

@@ -79,13 +79,47 @@ namespace Microsoft.ApplicationBlocks.UIProcess
         }
     }
 
-    /// <summary>The view type of the main window; it is a WindowsFormView.</summary>
+    /// <summary>The view type of the main window; it is a WindowsFormView whose ribbon items take
+    /// shortcut keys: a registered key clicks its item.</summary>
     public class WindowsFormRibbonView : WindowsFormView
     {
+        private readonly Dictionary<Keys, ToolStripItem> mShortcuts = new Dictionary<Keys, ToolStripItem>();
+
+        /// <summary>The image of the caption's help button.</summary>
+        public System.Drawing.Image HelpButtonImage { get; set; }
+
+        /// <summary>The tool tip of the caption's help button.</summary>
+        public string HelpButtonToolTip { get; set; }
+
+        /// <summary>Gives the item the shortcut key; Keys.None takes its shortcut away.</summary>
+        public void SetShortcut(ToolStripItem item, Keys shortcut)
+        {
+            foreach (Keys key in mShortcuts.Where(entry => entry.Value == item).Select(entry => entry.Key).ToList())
+            {
+                mShortcuts.Remove(key);
+            }
+            if (shortcut != Keys.None)
+            {
+                mShortcuts[shortcut] = item;
+            }
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            ToolStripItem item;
+            if (mShortcuts.TryGetValue(keyData, out item) && item.Enabled)
+            {
+                item.PerformClick();
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
     }
 
     public class WindowsFormControlView : UserControl, IView
     {
+        /// <summary>Set by a view whose task goes on while the view is hidden.</summary>
+        protected bool mCanRunHidden;
         private Navigator mNavigator;
         private ControllerBase mController;
         private string mViewName;
@@ -93,6 +127,12 @@ namespace Microsoft.ApplicationBlocks.UIProcess
         public ControllerBase Controller
         {
             get { return mController; }
+        }
+
+        /// <summary>Whether the view's task goes on while the view is hidden.</summary>
+        public bool CanRunHidden
+        {
+            get { return mCanRunHidden; }
         }
 
         public Navigator Navigator

@@ -76,5 +76,12 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
                     return false;
             }
         }
+
+        /// <summary>Whether the agent's node type (the same number as its NodeTypes member) serves
+        /// the given media family.</summary>
+        public static bool IsProperMedia(MediaFamilyTypes aMediaFamily, jaltaRen.Realtime.eNODETYPE aNodeType)
+        {
+            return IsMediaFamily((NodeTypes)(int)aNodeType, aMediaFamily);
+        }
     }
 }
