@@ -118,11 +118,11 @@ namespace jaltaRen.PBXSimulator
             try
             {
                 // Locate old data files to be deleted.
-                string strInstallDir = Server.InstallDir + "\\DataDirectory";
+                string strInstallDir = BAL.Settings.Server.InstallDir + "\\DataDirectory";
                 // The clock is read once, so both file names for every media use the same yyyyMMdd
                 // day, even if the loop runs across midnight.
                 var currentTime = DateTime.Now;
-                foreach (var media in SimMediaMgr.GetIntance().Medias.Values)
+                foreach (SimMedia media in SimMediaMgr.GetIntance().Medias.Values)
                 {
                     // Media not running in simulation mode keep their files.
                     if (media.ReplayParams.IsRunningInSimulationMode)
@@ -235,7 +235,7 @@ namespace jaltaRen.PBXSimulator
                 // LoadingComplete, and the AutoResetEvent clears itself after each wait, so one
                 // signal releases exactly one media. There is no timeout, so a control that never
                 // completes its load holds this loop.
-                foreach (var media in SimMediaMgr.GetIntance().Medias.Values)
+                foreach (SimMedia media in SimMediaMgr.GetIntance().Medias.Values)
                 {
                     // If the media is running in simulation mode.
                     if (media.ReplayParams.IsRunningInSimulationMode)
