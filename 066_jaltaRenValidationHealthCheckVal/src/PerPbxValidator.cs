@@ -25,7 +25,7 @@ namespace jaltaRen.Validation.HealthCheckValidator.ValidationEngine
             {
                 // Returns the hot-desking flag of the first attribute row found that joins to any
                 // node row, not only to this server's own node.
-                foreach (DSYourSite.tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIRow nodeRow in configuration.tblEnterpriseConfig_Node.Cast<DSYourSite.tblEnterpriseConfig_NodeRow>().SelectMany(row => configuration.tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI.Cast<DSYourSite.tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIRow>().Where(nodeRow => row.Pkey == nodeRow.FKNode)))
+                foreach (DSYourSite.tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIRow nodeRow in configuration.tblEnterpriseConfig_Node.Cast<DSYourSite.tblEnterpriseConfig_NodeRow>().SelectMany(row => configuration.tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI.Cast<DSYourSite.tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIRow>().Where(nodeRow => row.Pkey == nodeRow.Pkey)))
                 {
                     return nodeRow.HasACDHotDesking;
                 }

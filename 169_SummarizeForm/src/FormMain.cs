@@ -28,6 +28,9 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 
 namespace SummarizeForm
 {
+    using Level = jaltaRen.Framework.Common.Logging.Level;
+    using Task = System.Threading.Tasks.Task;
+
     public partial class FormMain : Form
     {
         private static readonly TimeSpan LogoutTimeout = TimeSpan.FromSeconds(20);
@@ -551,7 +554,7 @@ namespace SummarizeForm
                 string message = "STAGE: " + updateArgs.CurrentStage.ToString() + " " + updateArgs.CurrentDay.ToString() + " " + updateArgs.Message;
                 double p = 0;
 
-                if (updateArgs.CurrentStage == Stage.Aggregation)
+                if (updateArgs.CurrentStage == Stage.Summarize)
                 {
                     // AddDays(1) makes the end date inclusive, so a single-day run spans 24 hours
                     // rather than zero and the division never divides by zero.

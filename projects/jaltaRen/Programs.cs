@@ -46,3 +46,5 @@
 // The Web SDK site's (091) Startup hands the OWIN pipeline its internal middlewares (with 282's UserAccessMiddleware
 // and 346's ApiLoggingMiddleware).
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Elderix.RenvoVik")]
+// SummarizeForm's Program reads 169's Properties.Settings.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("SummarizeForm")]

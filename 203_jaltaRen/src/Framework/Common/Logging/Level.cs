@@ -80,6 +80,7 @@ namespace jaltaRen.Framework.Common.Logging
         Confidential = 23,
         Simple = 24,
         MSG = Info,
+        ForceAllLogging = Fatal,
     }
 
     /// <summary>
