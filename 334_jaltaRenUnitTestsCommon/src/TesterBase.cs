@@ -7,7 +7,7 @@ using jaltaRen.BAL.DataAnalysis.ObjectLinker;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Sequencer;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Framework.Common.Logging;

@@ -8,6 +8,8 @@ namespace jaltaRen.UnitTests.Common
     using jaltaRen.Configuration.EnterpriseServices;
     using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
     using jaltaRen.Framework.Common.Logging;
+    using jaltaRen.Framework.ContactCenterManagement.Interfaces;
+    using jaltaRen.Common;
     using System.Linq;
 
     public class YoursiteFactory
@@ -1066,7 +1068,7 @@ namespace jaltaRen.UnitTests.Common
             queue.Short_Talk = 10;
             queue.CreatedOn = DateTime.Now;
             queue.ModifiedOn = DateTime.Now;
-            queue.QueueType = (int) QueueTypes.Queue;
+            queue.QueueType = (int) QueueType.Queue;
 
             ds.tblConfig_Queue.AddtblConfig_QueueRow(queue);
 
@@ -1098,7 +1100,7 @@ namespace jaltaRen.UnitTests.Common
             queue.Short_Talk = 10;
             queue.CreatedOn = DateTime.Now;
             queue.ModifiedOn = DateTime.Now;
-            queue.QueueType = (int) QueueTypes.Queue;
+            queue.QueueType = (int) QueueType.Queue;
 
             ds.tblConfig_Queue.AddtblConfig_QueueRow(queue);
 
@@ -1153,7 +1155,7 @@ namespace jaltaRen.UnitTests.Common
             rg.Short_Talk = 10;
             rg.CreatedOn = DateTime.Now;
             rg.ModifiedOn = DateTime.Now;
-            rg.QueueType = (int) QueueTypes.RingGroup;
+            rg.QueueType = (int) QueueType.RingGroup;
             
             ds.tblConfig_Queue.AddtblConfig_QueueRow(rg);
 
@@ -1563,7 +1565,7 @@ namespace jaltaRen.UnitTests.Common
             agm.FKAgentGroup = agentGroupKey;
             agm.CreatedOn = DateTime.Now;
             agm.ModifiedOn = DateTime.Now;
-            agm.Presence = (int)AgentPresence.Major;
+            agm.Presence = (int)EnumAgentPresence.Major;
 
             ds.tblConfig_AgentGroupMembers.AddtblConfig_AgentGroupMembersRow(agm);
         }

@@ -11,6 +11,9 @@ namespace jaltaRen.BAL
         VoiceExtension = 1,
         VoiceMailExtension = 2,
         AutoAttendant = 3,
-        Attendant = 4
+        Attendant = 4,
+        Voice = 5,
+        IvrMessagingPort = 6,
+        ActiveExtension = 7
     }
 }

@@ -19,6 +19,12 @@ namespace jaltaRen.BAL
         CCS6125 = 12,
         TrafficAnalysis = 13,
         VWM = 14,
-        SMS = 15
+        SMS = 15,
+        Unknown = 16,
+        CallCenter = 17,
+        Informational = 18,
+        Interactive_Queue = 19,
+        Web_Collaboration = 20,
+        CCSWeb = 21
     }
 }

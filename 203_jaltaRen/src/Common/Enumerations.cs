@@ -23,6 +23,7 @@ namespace jaltaRen.Common
         OnBreak = 10,
         OutOfService = 11,
         PreLoggedIn = 12,
+        Major = 13,
     }
 
     /// <summary>
