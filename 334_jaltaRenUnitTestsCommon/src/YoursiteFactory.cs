@@ -293,7 +293,7 @@ namespace jaltaRen.UnitTests.Common
             // tied to it by FKNode and the relation.
             Guid pkey = AddNode(d, nodeID, clusterPkey, isHistorical);
             DSYourSite.tblEnterpriseConfig_NodeRow node = d.tblEnterpriseConfig_Node.FindByPkey(pkey);
-            node.FKNodeType = (int)NodeTypes.SX200ICPwithMiTAI;
+            node.FKNodeType = (int)NodeTypes.ICP3300withMiTAI;
             node.Is24HourEnabled = false;
             node.DoCreditNonAnsOutboundCalls = false;
             node.MkbDndStartOnlyAfterCallIsOver = false;

@@ -210,6 +210,5 @@ namespace jaltaRen.BAL
         LotusNotes = 440,
         BlackBerry = 441,
         SX200MiTAI = 442,
-        SX200ICPwithMiTAI = 443,
     }
 }
