@@ -13,7 +13,7 @@ namespace jaltaRen.BAL
         AutoAttendant = 3,
         Attendant = 4,
         Voice = 5,
-        IvrMessagingPort = 6,
+        IvrMessagingPort = 11,
         ActiveExtension = 7
     }
 }
