@@ -1907,14 +1907,14 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             MediaServer mediaServer = GetMedia(iD);
             if (mediaServer == null)
             {
-                mediaServer = (CreateDevice(DeviceTypes.Media, pKey, iD, name, name, null) as MediaServer);
+                mediaServer = (CreateDevice(DeviceTypes.MediaServer, pKey, iD, name, name, null) as MediaServer);
                 Media.Add(iD, mediaServer);
             }
             else
             {
                 UpdateDevice(mediaServer, name, pKey);
                 mediaServer.ID = iD;
-                mediaServer.Type = DeviceTypes.Media;
+                mediaServer.Type = DeviceTypes.MediaServer;
             }
             if (mediaServer != null)
             {
@@ -3116,7 +3116,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                     }
                 }
             }
-            else if (type == DeviceTypes.Media)
+            else if (type == DeviceTypes.MediaServer)
             {
                 DSYourSite.tblEnterpriseConfig_NodeRow nodeRow = Global.YoursiteDS.tblEnterpriseConfig_Node.FindByPkey(pKey);
                 if (nodeRow != null && !nodeRow.IsNull("FKNodeType"))
