@@ -971,7 +971,7 @@ namespace SummarizeForm
         {
             try
             {
-                Logger.Log(this, Level.Basic, "Logging out...");
+                Logger.Log(this, Level.Info, "Logging out...");
                 // Logout runs on a task with a 20-second cap so a hung logout cannot block
                 // closing; a timeout is only logged.
                 if (!Task.Factory.StartNew(() => Authentication.Instance.Logout()).Wait(LogoutTimeout))

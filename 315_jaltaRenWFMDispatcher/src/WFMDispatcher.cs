@@ -233,7 +233,7 @@ namespace jaltaRen.WFM.Dispatcher
             {
                 // Any status other than Success is turned into an exception so it is logged
                 // through the same path as connection errors.
-                if (Authentication.Instance.LoginProcess(Common.EnterpriseIPAddress, true, null, null) != LoginStatus.Success)
+                if (Authentication.Instance.LoginProcess(BAL.Settings.Common.EnterpriseIPAddress, true, null, null) != LoginStatus.Success)
                 {
                     throw new Exception("Could not login to the DraleLio Configuration Manager Service.");
                 }
