@@ -19,7 +19,12 @@ namespace jaltaRen.WinForm_Applications.ClientShell
     /// </summary>
     public class EntryPoint
     {
-        internal static PersistedLoginSettings LoginSettings { get; set; }
+        // Handed on to App, where the shell's main form reads the settings loaded at start.
+        internal static PersistedLoginSettings LoginSettings
+        {
+            get { return WinForm_Applications.ClientShell.Configuration.App.LoginSettings; }
+            set { WinForm_Applications.ClientShell.Configuration.App.LoginSettings = value; }
+        }
 
         [STAThread]
         private static void Main()

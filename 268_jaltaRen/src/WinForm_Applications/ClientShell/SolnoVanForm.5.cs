@@ -646,9 +646,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 				lArguments.AppendFormat(" /username:{0}", WinForm_Applications.ClientShell.Configuration.App.GetIdentity().Name);
 			}
 
-			if (!string.IsNullOrWhiteSpace(jaltaRen.WinForm_Applications.ClientShell.EntryPoint.LoginSettings.Password))
+			if (!string.IsNullOrWhiteSpace(WinForm_Applications.ClientShell.Configuration.App.LoginSettings.Password))
 			{
-				lArguments.AppendFormat(" /encryptedpassword:{0}", SecurityUtils.Encrypt(jaltaRen.WinForm_Applications.ClientShell.EntryPoint.LoginSettings.Password));
+				lArguments.AppendFormat(" /encryptedpassword:{0}", SecurityUtils.Encrypt(WinForm_Applications.ClientShell.Configuration.App.LoginSettings.Password));
 			}
 
 			return lArguments.ToString().Trim();

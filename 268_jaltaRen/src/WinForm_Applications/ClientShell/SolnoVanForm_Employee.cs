@@ -334,7 +334,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                 // value and the icon for their media type.
                 if (DeviceControl.ShouldShowAgentJoinLeave(monitorState.DeviceData,agentRow.Pkey) )
                 {
-                    mEmployeeVoiceJoinLeaveAgentGroupToolStripButton.DropDown.Items.Add(new System.Windows.Forms.ToolStripButton(string.Format("{0} {1} {2}", agentRow.FirstName, agentRow.LastName, agentRow.Reporting), DeviceControl.GetMediaTypeIcon(lDeviceType), new DeviceControlClickAdapter(new DeviceJoinLeaveGroupCommand(agentRow.Pkey, lExtension, aMonitor.MonitorController.MonitorState.DeviceData, false, aMonitor)).OnClickHandler));
+                    mEmployeeVoiceJoinLeaveAgentGroupToolStripButton.DropDown.Items.Add(new System.Windows.Forms.ToolStripButton(string.Format("{0} {1} {2}", agentRow.FirstName, agentRow.LastName, agentRow.Reporting), jaltaRen.Realtime.DeviceConfigurationHelper.GetMediaServerTypeImage((int)lDeviceType), new DeviceControlClickAdapter(new DeviceJoinLeaveGroupCommand(agentRow.Pkey, lExtension, aMonitor.MonitorController.MonitorState.DeviceData, false, aMonitor)).OnClickHandler));
                 }
             }
 

@@ -181,6 +181,10 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Configuration
 
         public static ApplicationContext ApplicationContext { get; set; }
 
+        /// <summary>The login settings that the entry loaded at start (the main form's restart
+        /// passes their password on).</summary>
+        public static global::jaltaRen.Configuration.BusinessObjects.Login.PersistedLoginSettings LoginSettings { get; set; }
+
         public static bool IsApplicationClosing { get; set; }
 
         public static bool UsingSiteBasedSecurity
