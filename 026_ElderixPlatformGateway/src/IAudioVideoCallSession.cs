@@ -195,6 +195,9 @@ namespace Elderix.PlatformGateway
 
         void SendTone(string tone);
 
+        /// <summary>Sends the caller an instant message with the text.</summary>
+        Task SendMessage(string message);
+
         /// <summary>Plays the files; the result tells whether the caller barged in.</summary>
         Task<bool> StartAudioPlayback(List<string> files, AudioPlaybackChannel channel, bool bargeInEnabled);
 

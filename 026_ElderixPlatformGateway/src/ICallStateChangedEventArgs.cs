@@ -10,6 +10,9 @@ namespace Elderix.PlatformGateway
     {
         IAudioVideoCallSession Sender { get; }
 
+        /// <summary>The state the call was in before this change.</summary>
+        DeviceState PreviousState { get; }
+
         DeviceState CurrentState { get; }
 
         EventType EventType { get; }

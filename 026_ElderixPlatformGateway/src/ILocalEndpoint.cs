@@ -13,6 +13,8 @@ namespace Elderix.PlatformGateway
         string DisplayName { get; set; }
         string Uri { get; set; }
         string EndpointHost { get; set; }
+        /// <summary>The SIP domain of the endpoint (the host of the addresses it makes up).</summary>
+        string DefaultDomain { get; }
         bool IsRoutingEndpoint { get; set; }
         bool IsMediaByPassEnabled { get; set; }
         IDisposable Subscribed { get; set; }
@@ -20,5 +22,8 @@ namespace Elderix.PlatformGateway
         IObservable<IAudioVideoCallSession> ObserveIncomingCalls();
         Task Start();
         Task Stop();
+
+        /// <summary>Hands over a conference that the endpoint keeps ready for a queued call; null when it has none.</summary>
+        IDisposable FetchConferenceFromPool();
     }
 }

@@ -384,6 +384,13 @@ namespace Elderix.PlatformGateway.Freeswitch
         {
         }
 
+        /// <summary>A SIP MESSAGE from the number the caller dialled to the caller, through the switch's chat API.</summary>
+        public virtual Task SendMessage(string message)
+        {
+            Connection.ExecuteApi("chat", "sip|" + ToUri + "|" + FromUri + "|" + message);
+            return Task.CompletedTask;
+        }
+
         public virtual Task<bool> StartAudioPlayback(List<string> files, AudioPlaybackChannel channel, bool bargeInEnabled)
         {
             return Task.FromResult(false);

@@ -75,6 +75,13 @@ namespace Elderix.PlatformGateway.Freeswitch
             mPlatformConnection = platform;
             MediaServerIpAddressesForSystem = mediaServerIpAddressesForSystem;
         }
+        /// <summary>
+        /// FreeSWITCH makes a conference when a call first joins it; it keeps no pool.
+        /// </summary>
+        public IDisposable FetchConferenceFromPool()
+        {
+            return null;
+        }
         /// <inheritdoc />
         public IObservable<IAudioVideoCallSession> ObserveIncomingCalls()
         {

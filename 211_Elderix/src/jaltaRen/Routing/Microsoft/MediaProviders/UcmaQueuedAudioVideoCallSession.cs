@@ -34,7 +34,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
     /// are then invited into that same conference. CallState is the gate that stops transfer, offer
     /// and teardown from overlapping.
     /// </summary>
-    internal class UcmaQueuedAudioVideoCallSession : IAudioVideoCallSession
+    internal partial class UcmaQueuedAudioVideoCallSession : IAudioVideoCallSession
     {
         #region Member Variables
 
@@ -58,7 +58,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
         private IEndpoint mMusicPlayer;
         private UcmaAudioVideoCallSession mIncomingBackCallLeg;
         
-        private Languages mLanguages = Languages.eAmericanEnglish;
+        private Languages mLanguages = Languages.AmericanEnglish;
 
         /// <summary>
         /// Set only while OfferToAgent is inviting the agent. StartRingingPlayback loops while this
@@ -243,8 +243,8 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
                     throw new MediaProviderFailureException("There is no incoming call!");
                 }
 
-                if (mIncomingCallLeg.CallState == DeviceState.Terminating ||
-                    mIncomingCallLeg.CallState == DeviceState.Terminated)
+                if (mIncomingCallLeg.CallState == DeviceState.HANGING_UP ||
+                    mIncomingCallLeg.CallState == DeviceState.HANGUP)
                 {
                     throw new MediaProviderFailureException("Incoming call is not in an active state!");
                 }
@@ -296,7 +296,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
                     {
                         Logger.Log(Level.Information, "[{0}] - Incoming call previous state [{1}] changed to [{2}]",
                             mIncomingCallLeg.CallId, s.PreviousState, s.CurrentState);
-                        if (s.CurrentState == DeviceState.Terminated)
+                        if (s.CurrentState == DeviceState.HANGUP)
                         {
                             try
                             {
@@ -343,7 +343,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
 
                 mIncomingBackCallLeg =
                     await mConferenceCallSession.AddToConference(mIncomingCallLeg,
-                        Elderix.PlatformGateway.Interfaces.InviteMode.Client,
+                        global::Elderix.PlatformGateway.Interfaces.InviteMode.Client,
                         ConferenceJoinMode.Client,
                         mCustomHeader) as UcmaAudioVideoCallSession;
 
@@ -369,7 +369,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
                     CreateToneController();
                     // Busy marks a queued caller that is not yet with an agent. Transfer and
                     // OfferToAgent accept this state.
-                    CallState = DeviceState.Busy;
+                    CallState = DeviceState.QUEUED;
                 }
                 else
                 {
@@ -451,7 +451,8 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
                 return Task.FromResult<Object>(null);
             }
 
-            return mIncomingCallLeg.Hangup(true, force);
+            mIncomingCallLeg.Hangup(true, force);
+            return Task.FromResult<Object>(null);
         }
 
         public void RegisterDisposable(IDisposable item)
@@ -574,7 +575,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
                 await mConferenceCallSession.ControlCallLeg.Speak(callLeg, language, voice, text, bargeIn);
           
                 await ResetAudioRouteForMusicOnHold();
-                await SetCallLeg(AudioPlaybackChannel.All).ConfigureAwait(false);
+                await SetCallLeg(AudioPlaybackChannel.Both).ConfigureAwait(false);
             }
 
             return true;
@@ -617,7 +618,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
 
             lock (mSync)
             {
-                if (CallState == DeviceState.Conferencing || CallState == DeviceState.Transferring ||
+                if (CallState == DeviceState.CONFERENCING || CallState == DeviceState.TRANSFERRING ||
                     CallState == DeviceState.Connected)
                 {
                     Logger.Log(Level.Warning,
@@ -627,7 +628,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
                 }
 
                 prevState = CallState;
-                CallState = DeviceState.Transferring;
+                CallState = DeviceState.TRANSFERRING;
             }
 
             try
@@ -636,7 +637,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
                            type);
 
                 if (mIncomingCallLeg != null)
-                    await mIncomingCallLeg.Transfer(destination, type, ringtone, timeoutMs);
+                    await mIncomingCallLeg.Transfer(destination, null, type, ringtone, timeoutMs);
             }
             catch (Exception e)
             {
@@ -663,7 +664,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
 
             lock (mSync)
             {
-                if (CallState == DeviceState.Conferencing || CallState == DeviceState.Transferring ||
+                if (CallState == DeviceState.CONFERENCING || CallState == DeviceState.TRANSFERRING ||
                     CallState == DeviceState.Connected)
                 {
                     Logger.Log(Level.Warning,
@@ -692,7 +693,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
             StartRingingPlayback(mLanguages).LogExceptions();
             try
             {
-                await mConferenceCallSession.InviteToConference(Elderix.PlatformGateway.Interfaces.ConferenceInviteMode.Client,
+                await mConferenceCallSession.InviteToConference(global::Elderix.PlatformGateway.Interfaces.ConferenceInviteMode.Client,
                     destination, TimeSpan.FromMilliseconds(timeoutMs), mCustomHeader);
 
                 // Active is the state in which StartMusicOnHold refuses to play, so queue music
@@ -856,7 +857,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
                     var outgoing = new OutgoingAudioRoute(p);
                     if (IsCustomer(p.Participant.Uri))
                     {
-                        outgoing.Operation = mode == SilentMonitorLevel.ListenAndWhisper
+                        outgoing.Operation = mode == SilentMonitorLevel.MonitorAndWhisper
                                                  ? RouteUpdateOperation.AddRouting
                                                  : RouteUpdateOperation.RemoveRouting;
                         outgoingRoutes.Add(outgoing);
@@ -864,7 +865,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
                     else
                         if (p.Participant.Uri.Equals(AgentSipAddress, StringComparison.InvariantCultureIgnoreCase))
                         {
-                            outgoing.Operation = mode == SilentMonitorLevel.ListenOnly
+                            outgoing.Operation = mode == SilentMonitorLevel.MonitorOnly
                                                      ? RouteUpdateOperation.RemoveRouting
                                                      : RouteUpdateOperation.AddRouting;
                             outgoingRoutes.Add(outgoing);
@@ -935,10 +936,10 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
             switch (target)
             {
                 case AudioPlaybackChannel.BChannel:
-                    callLeg = CallLeg.Bleg;
+                    callLeg = CallLeg.Agent;
                     break;
-                case AudioPlaybackChannel.Client:
-                    callLeg = CallLeg.Aleg;
+                case AudioPlaybackChannel.AChannel:
+                    callLeg = CallLeg.Caller;
                     break;
                 default:
                     callLeg = CallLeg.Both;
@@ -953,7 +954,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
         /// everyone stays on. Failures are logged and never thrown, so a caller cannot tell whether
         /// the route changed.
         /// </summary>
-        public async Task SetCallLeg(Elderix.Routing.Workflow.Common.Telephony.CallLeg callLeg)
+        public async Task SetCallLeg(global::Elderix.Routing.Workflow.Common.Telephony.CallLeg callLeg)
         {
             try
             {
@@ -976,12 +977,12 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
 
                     if (IsCustomer(p.Participant.Uri))
                     {
-                        outgoing.Operation = callLeg == CallLeg.Bleg ? RouteUpdateOperation.RemoveRouting : RouteUpdateOperation.AddRouting;
+                        outgoing.Operation = callLeg == CallLeg.Agent ? RouteUpdateOperation.RemoveRouting : RouteUpdateOperation.AddRouting;
                         outgoingRoutes.Add(outgoing);
                     }
                     else if (p.Participant.Uri.Equals(AgentSipAddress, StringComparison.InvariantCultureIgnoreCase))
                     {
-                        outgoing.Operation = callLeg == CallLeg.Aleg ? RouteUpdateOperation.RemoveRouting : RouteUpdateOperation.AddRouting;
+                        outgoing.Operation = callLeg == CallLeg.Caller ? RouteUpdateOperation.RemoveRouting : RouteUpdateOperation.AddRouting;
                         outgoingRoutes.Add(outgoing);
                     }
                 }
@@ -1282,7 +1283,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
             if (alreadyOnHoldCount < mHoldStatus.Count)
             {
                 // Held must be set first, because StartMusicOnHold refuses Connected and Active.
-                CallState = DeviceState.Held;
+                CallState = DeviceState.HELD;
                 await StartMusicOnHold();
             }
             else
@@ -1410,7 +1411,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
         {
             lock (mSync)
             {
-                if (CallState == DeviceState.Terminating || CallState == DeviceState.Terminated)
+                if (CallState == DeviceState.HANGING_UP || CallState == DeviceState.HANGUP)
                 {
                     Logger.Log(Level.Warning,
                                "[{0}] - Ignoring remove participants request, call is in an invalid state:[{1}]",
@@ -1418,7 +1419,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
                     return;
                 }
 
-                CallState = DeviceState.Terminating;
+                CallState = DeviceState.HANGING_UP;
             }
 
             try
@@ -1436,7 +1437,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
             }
             finally
             {
-                CallState = DeviceState.Terminated;
+                CallState = DeviceState.HANGUP;
                 ClearDisposableResources();
             }
         }
@@ -1542,7 +1543,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
                     await mConferenceCallSession.ControlCallLeg.StartAudioPlayback(sourceFiles, target, bargeIn);
 
                     await ResetAudioRouteForMusicOnHold();
-                    await SetCallLeg(AudioPlaybackChannel.All);
+                    await SetCallLeg(AudioPlaybackChannel.Both);
                 }
                 finally
                 {
@@ -1562,7 +1563,7 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
                 try
                 {
                     var files = new List<string>() { GetRingingToneFilePath(language, Settings.Default.DefaultRingingFile) };
-                    await StartAudioPlayback(files, AudioPlaybackChannel.Client, true, false);
+                    await StartAudioPlayback(files, AudioPlaybackChannel.AChannel, true, false);
                 }
                 catch (Exception)
                 {
