@@ -1107,7 +1107,7 @@ namespace RTStatsSnapshot {
                                 qbpData.AnswerBy1Percent = ReadValue<short>( reader, index++ );
                                 qbpData.AnswerBy2Percent = ReadValue<short>( reader, index++ );
                                 qbpData.AnswerBy3Percent = ReadValue<short>( reader, index++ );
-                                qbpData.AnswerBy3Percent = ReadValue<short>( reader, index++ );
+                                qbpData.AnswerBy4Percent = ReadValue<short>( reader, index++ );
                                 qbpData.InternalACDCount = ReadValue<short>( reader, index++ );
                                 qbpData.ExternalACDCount = ReadValue<short>( reader, index++ );
                                 // These two durations are plain ints here, not the
