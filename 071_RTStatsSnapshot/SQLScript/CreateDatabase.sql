@@ -575,10 +575,10 @@ BEGIN
     END
     ELSE IF @ResyncDevices = ''MEDIA''
     BEGIN
-        DELETE FROM tblData_MediaTime WHERE NodeID NOT IN (SELECT NodeID FROM ZENVAFENData.dbo.tblEnterpriseConfig_Node)
+        DELETE FROM tblData_MediaTime WHERE NodeID NOT IN (SELECT NodeID FROM ZENVAFENData.dbo.tblEnterpriseConfig_Node WHERE NodeID IS NOT NULL)
         INSERT INTO tblData_MediaTime (NodeID, HasData)
             SELECT DISTINCT NodeID, 0 FROM ZENVAFENData.dbo.tblEnterpriseConfig_Node
-            WHERE NodeID NOT IN (SELECT NodeID FROM tblData_MediaTime)
+            WHERE NodeID IS NOT NULL AND NodeID NOT IN (SELECT NodeID FROM tblData_MediaTime)
     END
     ELSE IF @ResyncDevices = ''EMPLOYEE''
         DELETE FROM tblData_EmployeeState WHERE PKey NOT IN (SELECT Pkey FROM ZENVAFENData.dbo.tblConfig_Employee)
