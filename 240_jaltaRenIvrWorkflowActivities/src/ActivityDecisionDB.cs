@@ -29,6 +29,7 @@ using System.Drawing;
 using Mindscape.WpfPropertyGrid;
 using Csla.Core;
 using QuerySettings = global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings;
+using VariableColumnMapping = global::Elderix.Routing.Workflow.Common.VariableColumnMapping;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {
@@ -634,8 +635,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
             {
                 // The values are set through property descriptors rather than directly, so the
                 // designer sees the change for undo and serialization.
-                this.Activity.PropertyDescriptorCollection["DataProviderId"].SetValue(this.Activity, (eventArgs.Data as IEntity).ID);
-                this.Activity.PropertyDescriptorCollection["DataProviderName"].SetValue(this.Activity, (eventArgs.Data as IEntity).Name);
+                (this.Activity as ActivityDecisionDB).PropertyDescriptorCollection["DataProviderId"].SetValue(this.Activity, (eventArgs.Data as IEntity).ID);
+                (this.Activity as ActivityDecisionDB).PropertyDescriptorCollection["DataProviderName"].SetValue(this.Activity, (eventArgs.Data as IEntity).Name);
             }            
         }
 
@@ -663,7 +664,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                         // QuerySettings.
                         QuerySettings querySettings = decisionDBActivity.GetType().GetProperty(propertyName).GetValue(decisionDBActivity, null) as QuerySettings;
                         querySettings.DatabaseProviderID = decisionDBActivity.DataProviderId;
-                        querySettings.CommandType = (propertyName == "WriteDefinition") ? CommandType.Write : CommandType.Read;
+                        querySettings.CommandType = (propertyName == "WriteDefinition") ? CommandType.Write : CommandType.Query;
 
                         using (DatabaseForm queryForm = new DatabaseForm(querySettings))
                         {

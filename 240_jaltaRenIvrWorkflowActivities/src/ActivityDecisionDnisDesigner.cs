@@ -15,6 +15,9 @@ using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
 using jaltaRen.Workflow.Telephony;
+using PatternForm = YourSiteExplorer.Dialogs.Ivr.PatternForm;
+using PatternContainer = YourSiteExplorer.Dialogs.Ivr.PatternContainer;
+using ReportingLevel = YourSiteExplorer.Dialogs.Ivr.ReportingLevel;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

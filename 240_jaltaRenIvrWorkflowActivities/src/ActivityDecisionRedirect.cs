@@ -22,6 +22,8 @@ using jaltaRen.Interfaces.Activities;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
+using PatternForm = YourSiteExplorer.Dialogs.Ivr.PatternForm;
+using PatternContainer = YourSiteExplorer.Dialogs.Ivr.PatternContainer;
 namespace jaltaRen.Ivr.Workflow.Activities
 {
    /// <summary>

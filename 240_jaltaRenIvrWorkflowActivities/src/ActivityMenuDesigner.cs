@@ -14,6 +14,8 @@ using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
+using PatternForm = YourSiteExplorer.Dialogs.Ivr.PatternForm;
+using PatternContainer = YourSiteExplorer.Dialogs.Ivr.PatternContainer;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

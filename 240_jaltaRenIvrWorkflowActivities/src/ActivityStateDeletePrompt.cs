@@ -11,6 +11,8 @@ using jaltaRen.Ivr.Workflow.Configuration;
 using jaltaRen.Lookup;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
+using IPromptMemberRecording = global::Elderix.Routing.Workflow.Common.Prompt.IPromptMemberRecording;
+using IPromptMemberVariable = global::Elderix.Routing.Workflow.Common.Prompt.IPromptMemberVariable;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {
@@ -19,7 +21,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
     /// deletes every recording of that prompt's last recording; with Guid.Empty it deletes the
     /// call's last recording.
     /// </summary>
-    public class ActivityStateDeletePrompt : ActivityStateTelephony
+    public partial class ActivityStateDeletePrompt : ActivityStateTelephony
     {
         private const string cStateName = "stDelPrompt";
 

@@ -17,6 +17,7 @@ using System.Data;
 using jaltaRen.Ivr.Workflow.Configuration;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using Csla;
+using IPromptMemberRecording = global::Elderix.Routing.Workflow.Common.Prompt.IPromptMemberRecording;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {
@@ -68,7 +69,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
             if (PromptID != Guid.Empty)
             {
                 CallRecord call = TelephonyActivityHelper.GetCallRecord(executionContext);
-                PromptRecording prompt = PromptRecording.New(call.GetVariableData<String>(CallVariablesConstants.LastRecordingFilename), call.ActiveLanguage, global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.UserRecording);
+                PromptRecording prompt = PromptRecording.New(call.GetVariableData<String>(SystemVariableConstants.NameLastRecordedFilename), call.ActiveLanguage, global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.UserRecording);
                 if (prompt != null)
                 {
                     // Starts as a new prompt and is swapped for the existing one further down when
@@ -151,7 +152,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 // With no prompt ID the recording is queued on its own and is not grouped under
                 // any prompt.
                 CallRecord call = TelephonyActivityHelper.GetCallRecord(executionContext);
-                String file = call.GetVariableData<String>(CallVariablesConstants.LastRecordingFilename);
+                String file = call.GetVariableData<String>(SystemVariableConstants.NameLastRecordedFilename);
                 Languages playLanguage = TelephonyActivityHelper.GetActiveLanguage(executionContext);
                 PromptRecording prompt = PromptRecording.New(file, playLanguage, global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.UserRecording);
                 // As above, the file is compressed only off the server. On the server the entity

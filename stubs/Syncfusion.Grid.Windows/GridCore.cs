@@ -188,6 +188,13 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridStyleInfoIdentity(int rowIndex, int colIndex) { RowIndex = rowIndex; ColIndex = colIndex; }
         public int RowIndex { get; }
         public int ColIndex { get; }
+        internal GridModel Model { get; set; }
+        /// <summary>The text of the cell in its grid's model (empty when the identity belongs to no grid).</summary>
+        public string ControlText
+        {
+            get { return Model == null ? string.Empty : Model[RowIndex, ColIndex].Text; }
+            set { if (Model != null) Model[RowIndex, ColIndex].Text = value; }
+        }
     }
 
     public partial class GridBordersInfo
@@ -276,7 +283,18 @@ namespace Syncfusion.Windows.Forms.Grid
         public event GridQueryOleDataSourceDataEventHandler QueryOleDataSourceData;
         public void RaiseQueryOleDataSourceData(GridQueryOleDataSourceDataEventArgs e) { QueryOleDataSourceData?.Invoke(this, e); }
         public event GridSelectionChangingEventHandler SelectionChanging { add { SelectedRanges.SelectionChanging += value; } remove { SelectedRanges.SelectionChanging -= value; } }
-        public GridCurrentCellInfo CurrentCellInfo { get; set; }
+        GridCurrentCellInfo currentCellInfo;
+        /// <summary>The current cell of the grid that shows the model, unless one was set.</summary>
+        public GridCurrentCellInfo CurrentCellInfo
+        {
+            get
+            {
+                var cc = ActiveGridView?.CurrentCell;
+                if (currentCellInfo == null && cc != null && cc.HasCurrentCell) return new GridCurrentCellInfo(cc.RowIndex, cc.ColIndex) { Model = this };
+                return currentCellInfo;
+            }
+            set { currentCellInfo = value; }
+        }
         public GridStyleInfo BaseStylesMap { get; set; }
         public GridControlBase ActiveGridView { get; internal set; }
         public GridStyleInfo TableStyle { get; } = new GridStyleInfo();
@@ -304,7 +322,7 @@ namespace Syncfusion.Windows.Forms.Grid
                 GridStyleInfo s;
                 if (!cells.TryGetValue(Key(row, col), out s))
                 {
-                    s = new GridStyleInfo { CellIdentity = new GridStyleInfoIdentity(row, col) };
+                    s = new GridStyleInfo { CellIdentity = new GridStyleInfoIdentity(row, col) { Model = this } };
                     cells[Key(row, col)] = s;
                 }
                 var q = QueryCellInfo;
@@ -424,6 +442,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridCurrentCellInfo(int row, int col) { RowIndex = row; ColIndex = col; }
         public int RowIndex { get; }
         public int ColIndex { get; }
+        internal GridModel Model { get; set; }
     }
 
     /// <summary>Cell models by their cell type name.</summary>

@@ -225,7 +225,7 @@ namespace Syncfusion.Windows.Forms.Grid
     public partial class GridCurrentCellInfo
     {
         /// <summary>Where the current cell is shown.</summary>
-        public GridStyleInfoIdentity CellView => new GridStyleInfoIdentity(RowIndex, ColIndex);
+        public GridStyleInfoIdentity CellView => new GridStyleInfoIdentity(RowIndex, ColIndex) { Model = Model };
     }
 
     public partial class GridCellModelCollection
@@ -262,6 +262,8 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
     {
         internal GridGroupingControl Owner { get; set; }
         public GridTableModel TableModel => Owner?.TableModel;
+        /// <summary>The height of a record's row: the table model's default row height.</summary>
+        public int DefaultRecordRowHeight => TableModel?.RowHeights.DefaultSize ?? 20;
         /// <summary>The style of a cell as the grid shows it (after QueryCellStyleInfo).</summary>
         public GridTableCellStyleInfo GetTableCellStyle(int row, int col) => Owner.TableCellStyle(row, col);
         /// <summary>Shows the records of every group; the stand-in's table lists all records, never collapsed, so nothing is hidden to open.</summary>

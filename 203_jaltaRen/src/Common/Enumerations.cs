@@ -368,6 +368,9 @@ namespace jaltaRen.Common
         ClickCallback = 160,
         Failed = 161,
         AbandonedCall = 162,
+        UpdateCallback = 163,
+        ProcessCallback = 164,
+        PortAndQueueOnDifferentControllerWithRadEnabled = 165,
     }
 
 

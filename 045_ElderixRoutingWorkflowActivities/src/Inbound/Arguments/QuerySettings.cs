@@ -337,6 +337,37 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.Arguments
 
         }
 
+        /// <summary>
+        /// The IVR call flow's form (its call record in place of a media record): each
+        /// "&lt;&lt;name&gt;&gt;" takes the call variable's value, each parameter ("@Name") the value
+        /// of the call variable mapped to it (by id, else by its name), quotes doubled; then the
+        /// statement runs on the provider.
+        /// </summary>
+        public static DataSet ExecuteQuery(string sqlStatement, DatabaseProvider dataProvider, jaltaRen.Ivr.Common.CallRecord callRecord, BindingList<VariableColumnMapping> variableColumnMap, Token token)
+        {
+            string runtimeText = jaltaRen.Workflow.Telephony.TelephonyActivityHelper.ReplaceCallVariablesWithValues(sqlStatement, callRecord);
+            if (variableColumnMap != null)
+            {
+                foreach (VariableColumnMapping parameter in variableColumnMap)
+                {
+                    string name = (parameter.ColumnName ?? string.Empty).Replace("'", "");
+                    jaltaRen.Ivr.Common.ICallVariable variable = parameter.VariableRefId != Guid.Empty
+                        ? callRecord.GetVariable(parameter.VariableRefId)
+                        : callRecord.GetVariable(name.TrimStart('@'));
+                    if (name.Length > 0 && variable != null)
+                    {
+                        object data = variable.GetCastedData();
+                        string value = data == null ? string.Empty : data.ToString().Replace("'", "''");
+                        runtimeText = Regex.Replace(runtimeText, Regex.Escape(name) + @"\b", value.Replace("$", "$$"));
+                    }
+                }
+            }
+
+            Logger.Log(Level.Debug, token, "{0} - Conducting DB Query {1}  Raw Query:[{2}].", MethodBase.GetCurrentMethod().Name, dataProvider.Name, sqlStatement);
+
+            return QuerySettings.ExecuteQuery(runtimeText, dataProvider);
+        }
+
         public static bool CheckSyntax(DatabaseProvider dataProvider, string sqlStatement)
         {
             DatabaseDataCommand c;

@@ -270,7 +270,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 //Updating the media record variables
                 mediaRecord.UpdateVariableData("<<CallbackReasonCode>>", CallbackRequestReason.ProcessCallback, false);
 
-                if (Elderix.Routing.Workflow.Activities.Properties.Settings.Default.PersistCallbackVariables)
+                if (global::Elderix.Routing.Workflow.Activities.Properties.Settings.Default.PersistCallbackVariables)
                 {
                     ExtractPersistedVariables(context, mediaRecord.GetVariableData<string>("<<MediaRecord>>"));
                 }
@@ -334,7 +334,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                         {
                             // Variables mapped to call variables are skipped so persisted values
                             // don't overwrite the caller details set from the callback.
-                            if (!Elderix.Routing.Workflow.Common.Variable.SystemVariableConstants.CallVariableMapping.ContainsKey(tuple.Item2))
+                            if (!global::Elderix.Routing.Workflow.Common.Variable.SystemVariableConstants.CallVariableMapping.ContainsKey(tuple.Item2))
                             {
                                 Log(context, Level.Debug, $"Persisted data found for callback. Assigning {tuple.Item1} - {tuple.Item2}");
 

@@ -60,9 +60,10 @@ namespace jaltaRen.Ivr.Workflow.Activities.Decisions.Branch
    
         protected override void OnSequenceComplete(ActivityExecutionContext executionContext)
         {
-            // Loops over DB rows: if no goto ran and IncrementIndex moves to another row, the
-            // parent runs again with this branch; m_actDB must be set through SetDBActivity first.
-            if (!ActivityHelper.GetParent<ActivityWorkflowBase>(this).Monitor.GotoExecuted && m_actDB.IncrementIndex())
+            // Loops over DB rows: if no goto ran (a goto from the branch's steps marks it
+            // ReExecuteParent) and IncrementIndex moves to another row, the parent runs again with
+            // this branch; m_actDB must be set through SetDBActivity first.
+            if (!ReExecuteParent && m_actDB.IncrementIndex())
             {
                 ReExecuteParent = true;
                 ReExecuteActivity = this;

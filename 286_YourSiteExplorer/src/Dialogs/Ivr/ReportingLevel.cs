@@ -8,5 +8,6 @@ namespace YourSiteExplorer.Dialogs.Ivr
         HideAll,
         ShowAll,
         None = 2,
+        ParentActivity = 3,
     }
 }

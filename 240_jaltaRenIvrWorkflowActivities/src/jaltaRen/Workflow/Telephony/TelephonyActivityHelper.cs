@@ -180,6 +180,33 @@ namespace jaltaRen.Workflow.Telephony
     
 
         /// <summary>
+        /// Writes the patterns to the file as one comma separated line (the form the pattern
+        /// dialog's import reads), replacing what the file held: one set of patterns a file.
+        /// </summary>
+        public static void ExportPatterns(string fileName, List<string> patterns)
+        {
+            System.IO.File.WriteAllText(fileName, string.Join(",", patterns) + Environment.NewLine);
+        }
+
+        /// <summary>
+        /// The recordings a prompt's variable member speaks on this call: the file its call
+        /// variable holds (the IVR records into files), as a user recording in the member's
+        /// language; none when the variable is missing or empty.
+        /// </summary>
+        public static List<global::Elderix.Routing.Workflow.Common.Prompt.IPromptMemberRecording> ConvertToRecordings(this global::Elderix.Routing.Workflow.Common.Prompt.IPromptMemberVariable member, CallRecord callRecord)
+        {
+            List<global::Elderix.Routing.Workflow.Common.Prompt.IPromptMemberRecording> recordings = new List<global::Elderix.Routing.Workflow.Common.Prompt.IPromptMemberRecording>();
+            jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts.PromptVariable stored = member as jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts.PromptVariable;
+            ICallVariable variable = stored != null ? callRecord.GetVariable(stored.VariableId) : callRecord.GetVariable(member.Variable);
+            string file = variable == null ? null : callRecord.GetVariableData<string>(variable);
+            if (!string.IsNullOrEmpty(file))
+            {
+                recordings.Add(jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts.PromptRecording.New(file, member.Language, global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.UserRecording));
+            }
+            return recordings;
+        }
+
+        /// <summary>
         /// The ports as loaded by a port query, each given the callflow stored for it, so that
         /// saving a port's new state writes back the callflow it already has.
         /// </summary>

@@ -3634,9 +3634,41 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         public partial class tblConfig_VWM_PromptMembersRow : DataRow {
             internal tblConfig_VWM_PromptMembersRow(DataRowBuilder rb) : base(rb) { }
         }
+        public partial class tblConfig_VWM_PromptMembersRow { public System.Guid Pkey { get => (System.Guid)this["Pkey"]; set => this["Pkey"] = value; } }
+        public partial class tblConfig_VWM_PromptMembersRow { public System.Guid FKPrompt { get => (System.Guid)this["FKPrompt"]; set => this["FKPrompt"] = value; } }
+        public partial class tblConfig_VWM_PromptMembersRow { public string Name { get => (string)this["Name"]; set => this["Name"] = value; } }
+        public partial class tblConfig_VWM_PromptMembersRow { public string ValueMember { get => (string)this["ValueMember"]; set => this["ValueMember"] = value; } }
+        public partial class tblConfig_VWM_PromptMembersRow { public int LanguageType { get => (int)this["LanguageType"]; set => this["LanguageType"] = value; } }
+        public partial class tblConfig_VWM_PromptMembersRow { public int PromptType { get => (int)this["PromptType"]; set => this["PromptType"] = value; } }
+        public partial class tblConfig_VWM_PromptMembersRow { public int Priority { get => (int)this["Priority"]; set => this["Priority"] = value; } }
+        public partial class tblConfig_VWM_PromptMembersRow { public System.Guid CreatedByClientId { get => (System.Guid)this["CreatedByClientId"]; set => this["CreatedByClientId"] = value; } }
+        public partial class tblConfig_VWM_PromptMembersRow { public System.Guid ModifiedByClientId { get => (System.Guid)this["ModifiedByClientId"]; set => this["ModifiedByClientId"] = value; } }
+        public partial class tblConfig_VWM_PromptMembersRow { public System.DateTime CreatedOn { get => (System.DateTime)this["CreatedOn"]; set => this["CreatedOn"] = value; } }
+        public partial class tblConfig_VWM_PromptMembersRow { public System.DateTime ModifiedOn { get => (System.DateTime)this["ModifiedOn"]; set => this["ModifiedOn"] = value; } }
+        public partial class tblConfig_VWM_PromptMembersRow { public string CreatedBy { get => (string)this["CreatedBy"]; set => this["CreatedBy"] = value; } }
+        public partial class tblConfig_VWM_PromptMembersRow { public string ModifiedBy { get => (string)this["ModifiedBy"]; set => this["ModifiedBy"] = value; } }
+        public partial class tblConfig_VWM_PromptMembersRow { public bool ExistsOnDisk { get => (bool)this["ExistsOnDisk"]; set => this["ExistsOnDisk"] = value; } }
         public partial class tblConfig_VWM_PromptMembersDataTable : DSYourSiteTable<tblConfig_VWM_PromptMembersRow> {
-            public tblConfig_VWM_PromptMembersDataTable() : base("tblConfig_VWM_PromptMembers") { }
+            public tblConfig_VWM_PromptMembersDataTable() : base("tblConfig_VWM_PromptMembers", "Pkey", typeof(System.Guid), "FKPrompt", typeof(System.Guid), "Name", typeof(string), "ValueMember", typeof(string), "LanguageType", typeof(int), "PromptType", typeof(int), "Priority", typeof(int), "CreatedByClientId", typeof(System.Guid), "ModifiedByClientId", typeof(System.Guid), "CreatedOn", typeof(System.DateTime), "ModifiedOn", typeof(System.DateTime), "CreatedBy", typeof(string), "ModifiedBy", typeof(string), "ExistsOnDisk", typeof(bool)) { }
             internal tblConfig_VWM_PromptMembersDataTable(DataTable table) : base(table) { }
+            public DataColumn PkeyColumn => Columns["Pkey"];
+            public DataColumn FKPromptColumn => Columns["FKPrompt"];
+            public DataColumn NameColumn => Columns["Name"];
+            public DataColumn ValueMemberColumn => Columns["ValueMember"];
+            public DataColumn LanguageTypeColumn => Columns["LanguageType"];
+            public DataColumn PromptTypeColumn => Columns["PromptType"];
+            public DataColumn PriorityColumn => Columns["Priority"];
+            public DataColumn CreatedByClientIdColumn => Columns["CreatedByClientId"];
+            public DataColumn ModifiedByClientIdColumn => Columns["ModifiedByClientId"];
+            public DataColumn CreatedOnColumn => Columns["CreatedOn"];
+            public DataColumn ModifiedOnColumn => Columns["ModifiedOn"];
+            public DataColumn CreatedByColumn => Columns["CreatedBy"];
+            public DataColumn ModifiedByColumn => Columns["ModifiedBy"];
+            public DataColumn ExistsOnDiskColumn => Columns["ExistsOnDisk"];
+            public tblConfig_VWM_PromptMembersRow NewtblConfig_VWM_PromptMembersRow() => (tblConfig_VWM_PromptMembersRow)NewRow();
+            public void AddtblConfig_VWM_PromptMembersRow(tblConfig_VWM_PromptMembersRow row) => Rows.Add(row);
+            public void RemovetblConfig_VWM_PromptMembersRow(tblConfig_VWM_PromptMembersRow row) => Rows.Remove(row);
+            public tblConfig_VWM_PromptMembersRow FindByPkey(System.Guid Pkey) => (tblConfig_VWM_PromptMembersRow)Rows.Find(Pkey);
         }
         public class tblConfig_VWM_PromptMembersRowChangeEvent : EventArgs {
             public tblConfig_VWM_PromptMembersRowChangeEvent(tblConfig_VWM_PromptMembersRow row, DataRowAction action) { Row = row; Action = action; }
@@ -3646,10 +3678,39 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         public partial class tblConfig_VWM_PromptsRow : DataRow {
             internal tblConfig_VWM_PromptsRow(DataRowBuilder rb) : base(rb) { }
         }
+        public partial class tblConfig_VWM_PromptsRow { public string Name { get => (string)this["Name"]; set => this["Name"] = value; } }
+        public partial class tblConfig_VWM_PromptsRow { public string Description { get => (string)this["Description"]; set => this["Description"] = value; } }
+        public partial class tblConfig_VWM_PromptsRow { public string Category { get => (string)this["Category"]; set => this["Category"] = value; } }
+        public partial class tblConfig_VWM_PromptsRow { public int Delay { get => (int)this["Delay"]; set => this["Delay"] = value; } }
+        public partial class tblConfig_VWM_PromptsRow { public System.DateTime CreatedOn { get => (System.DateTime)this["CreatedOn"]; set => this["CreatedOn"] = value; } }
+        public partial class tblConfig_VWM_PromptsRow { public string CreatedBy { get => (string)this["CreatedBy"]; set => this["CreatedBy"] = value; } }
+        public partial class tblConfig_VWM_PromptsRow { public System.DateTime ModifiedOn { get => (System.DateTime)this["ModifiedOn"]; set => this["ModifiedOn"] = value; } }
+        public partial class tblConfig_VWM_PromptsRow { public string ModifiedBy { get => (string)this["ModifiedBy"]; set => this["ModifiedBy"] = value; } }
+        public partial class tblConfig_VWM_PromptsRow { public System.Guid CreatedByClientId { get => (System.Guid)this["CreatedByClientId"]; set => this["CreatedByClientId"] = value; } }
+        public partial class tblConfig_VWM_PromptsRow { public System.Guid ModifiedByClientId { get => (System.Guid)this["ModifiedByClientId"]; set => this["ModifiedByClientId"] = value; } }
+        public partial class tblConfig_VWM_PromptsRow { public bool IsSystem { get => (bool)this["IsSystem"]; set => this["IsSystem"] = value; } }
+        public partial class tblConfig_VWM_PromptsRow { public System.Guid FKSite { get => (System.Guid)this["FKSite"]; set => this["FKSite"] = value; } }
         public partial class tblConfig_VWM_PromptsRow { public System.Guid Pkey { get => (System.Guid)this["Pkey"]; set => this["Pkey"] = value; } }
         public partial class tblConfig_VWM_PromptsDataTable : DSYourSiteTable<tblConfig_VWM_PromptsRow> {
-            public tblConfig_VWM_PromptsDataTable() : base("tblConfig_VWM_Prompts") { }
+            public tblConfig_VWM_PromptsDataTable() : base("tblConfig_VWM_Prompts", "Pkey", typeof(System.Guid), "Name", typeof(string), "Description", typeof(string), "Category", typeof(string), "Delay", typeof(int), "CreatedOn", typeof(System.DateTime), "CreatedBy", typeof(string), "ModifiedOn", typeof(System.DateTime), "ModifiedBy", typeof(string), "CreatedByClientId", typeof(System.Guid), "ModifiedByClientId", typeof(System.Guid), "IsSystem", typeof(bool), "FKSite", typeof(System.Guid)) { }
             internal tblConfig_VWM_PromptsDataTable(DataTable table) : base(table) { }
+            public DataColumn PkeyColumn => Columns["Pkey"];
+            public DataColumn NameColumn => Columns["Name"];
+            public DataColumn DescriptionColumn => Columns["Description"];
+            public DataColumn CategoryColumn => Columns["Category"];
+            public DataColumn DelayColumn => Columns["Delay"];
+            public DataColumn CreatedOnColumn => Columns["CreatedOn"];
+            public DataColumn CreatedByColumn => Columns["CreatedBy"];
+            public DataColumn ModifiedOnColumn => Columns["ModifiedOn"];
+            public DataColumn ModifiedByColumn => Columns["ModifiedBy"];
+            public DataColumn CreatedByClientIdColumn => Columns["CreatedByClientId"];
+            public DataColumn ModifiedByClientIdColumn => Columns["ModifiedByClientId"];
+            public DataColumn IsSystemColumn => Columns["IsSystem"];
+            public DataColumn FKSiteColumn => Columns["FKSite"];
+            public tblConfig_VWM_PromptsRow NewtblConfig_VWM_PromptsRow() => (tblConfig_VWM_PromptsRow)NewRow();
+            public void AddtblConfig_VWM_PromptsRow(tblConfig_VWM_PromptsRow row) => Rows.Add(row);
+            public void RemovetblConfig_VWM_PromptsRow(tblConfig_VWM_PromptsRow row) => Rows.Remove(row);
+            public tblConfig_VWM_PromptsRow FindByPkey(System.Guid Pkey) => (tblConfig_VWM_PromptsRow)Rows.Find(Pkey);
         }
         public class tblConfig_VWM_PromptsRowChangeEvent : EventArgs {
             public tblConfig_VWM_PromptsRowChangeEvent(tblConfig_VWM_PromptsRow row, DataRowAction action) { Row = row; Action = action; }

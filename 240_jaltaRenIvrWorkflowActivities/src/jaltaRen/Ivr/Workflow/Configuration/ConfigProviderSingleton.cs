@@ -1,4 +1,6 @@
 using System;
+using jaltaRen.Configuration.BusinessObjects;
+using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Configuration.EnterpriseServices.Management.Messages;
@@ -47,6 +49,16 @@ namespace jaltaRen.Ivr.Workflow.Configuration
                 }
                 return mVwmData;
             }
+        }
+
+        /// <summary>
+        /// Drops the cached prompt and prompt member lookups, so that the next lookup (the
+        /// validators' and pickers' LookupManagerEx lists) reads the prompts as they are stored now.
+        /// </summary>
+        public void RefreshPromptLookup()
+        {
+            LookupManagerEx.Clear<PromptCollection>();
+            LookupManagerEx.Clear<PromptMemberCollection>();
         }
 
         public bool IsIvrEnterpriseLicensePremiumOrMore

@@ -28,6 +28,15 @@ namespace jaltaRen.Ivr.Workflow.Activities.Telephony.Branch
             set { m_isReportable = value; }
         }
 
+        /// <summary>
+        /// The name a pattern branch shows: its patterns, comma separated; without patterns the
+        /// name it has.
+        /// </summary>
+        public string GetFriendlyName(string[] patterns)
+        {
+            return patterns == null || patterns.Length == 0 ? FriendlyName : string.Join(", ", patterns);
+        }
+
         [DefaultValue(false)]
         public bool MaskBranchResult
         {
