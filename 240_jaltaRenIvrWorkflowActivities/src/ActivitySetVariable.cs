@@ -95,7 +95,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                     {
                         switch (newCallVariable.DataType)
                         {
-                            case jaltaRen.Ivr.Common.DataType.Number:
+                            case global::Elderix.Routing.Workflow.Common.Variable.DataType.Number:
                                 {
                                     int intValue;
                                     double dblValue;
@@ -157,14 +157,14 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
                                     break;
                                 }
-                            case jaltaRen.Ivr.Common.DataType.Guid:
+                            case global::Elderix.Routing.Workflow.Common.Variable.DataType.Guid:
                                 {
                                     // Throws on text that is not a Guid, which sends execution to
                                     // the catch and marks the activity as faulting.
                                     newValue = new Guid(setVariable.Action);
                                     break;
                                 }
-                            case jaltaRen.Ivr.Common.DataType.String:
+                            case global::Elderix.Routing.Workflow.Common.Variable.DataType.String:
                                 {
                                     // A string action is resolved in order: as a variable named by
                                     // the text in double angle brackets, then as a variable Guid,
@@ -190,7 +190,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                                                 // date and time formats and re-rendered with the
                                                 // destination's, so the text matches the target's
                                                 // format.
-                                                if (lookupValue.VariableType == VariableType.FromCallDate)
+                                                if (lookupValue.VariableType == VariableType.DateTime)
                                                 {
                                                     ICallVariable destination = callRecord.GetVariable(setVariable.FKCallVariable);
 

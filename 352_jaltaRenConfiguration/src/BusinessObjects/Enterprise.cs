@@ -2147,6 +2147,37 @@ namespace jaltaRen.Configuration.BusinessObjects {
             }
         }
 
+        /// <summary>
+        /// The number the IVR dials for the default destination: the DN as stored, or the
+        /// dialable of the agent, extension or queue whose id is stored; empty when none is set
+        /// or the entity can't be read.
+        /// </summary>
+        public string GetVWMDefaultDestinationDialable()
+        {
+            Guid id;
+            if (string.IsNullOrEmpty(VWMDefaultDestination) || VWMDefaultDestinationType == VWMDestinationType.DN || !Guid.TryParse(VWMDefaultDestination, out id))
+            {
+                return VWMDefaultDestination ?? string.Empty;
+            }
+            try
+            {
+                switch (VWMDefaultDestinationType)
+                {
+                    case VWMDestinationType.Agent:
+                        return MediaEntities.Agent.GetByID(id)?.Dialable ?? string.Empty;
+                    case VWMDestinationType.Extension:
+                        return Extension.GetByID(id)?.Dialable ?? string.Empty;
+                    default:
+                        return MediaEntities.VoiceQueue.GetByID(id)?.Dialable ?? string.Empty;
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(ex);
+                return string.Empty;
+            }
+        }
+
         [Browsable( false )]
         public LicenseInformation LicenseInfo
         {

@@ -120,6 +120,15 @@ namespace jaltaRen.Workflow.Telephony
         }
 
         /// <summary>
+        /// Whether the device's line is talking now, as the port answers a phone-state request.
+        /// </summary>
+        public static bool IsPortTalking(jaltaRen.IQInterfaces.IDeviceID deviceId)
+        {
+            TelephonyResponsePhoneState phoneState = TelephonyServiceManagerSingleton.Instance.ExecuteCommand(new TelephonyRequestPhoneState(deviceId)) as TelephonyResponsePhoneState;
+            return phoneState != null && phoneState.PhoneState == ePrimeLineState.TALKING;
+        }
+
+        /// <summary>
         /// The call-variable notation "&lt;&lt;name&gt;&gt;" in a text, as the routing workflows write it.
         /// </summary>
         public static Regex GetVariableRegex()
