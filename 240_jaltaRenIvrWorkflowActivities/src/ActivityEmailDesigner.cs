@@ -18,6 +18,7 @@ using jaltaRen.Ivr.Workflow.Activities.Designers;
 using jaltaRen.Ivr.Workflow.Activities.Interfaces;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Framework.Common.EventBroker;
+using EmailDialog = YourSiteExplorer.Dialogs.Ivr.EmailDialog;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {
@@ -182,7 +183,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                             // descriptors, so these two changes skip the descriptor path used for
                             // the other fields.
                             activity.Attachments = emailDialog.GetAttachments();
-                            activity.Priority = emailDialog.Priority;
+                            activity.Priority = (eEmailPriorityType)emailDialog.Priority;
                         }
                     }
                 }
