@@ -120,6 +120,15 @@ namespace jaltaRen.Workflow.Telephony
         }
 
         /// <summary>
+        /// Whether the device's line is talking now, as the port answers a phone-state request.
+        /// </summary>
+        public static bool IsPortTalking(jaltaRen.IQInterfaces.IDeviceID deviceId)
+        {
+            TelephonyResponsePhoneState phoneState = TelephonyServiceManagerSingleton.Instance.ExecuteCommand(new TelephonyRequestPhoneState(deviceId)) as TelephonyResponsePhoneState;
+            return phoneState != null && phoneState.PhoneState == ePrimeLineState.TALKING;
+        }
+
+        /// <summary>
         /// The call-variable notation "&lt;&lt;name&gt;&gt;" in a text, as the routing workflows write it.
         /// </summary>
         public static Regex GetVariableRegex()
@@ -178,6 +187,33 @@ namespace jaltaRen.Workflow.Telephony
             return result;
         }
     
+
+        /// <summary>
+        /// Writes the patterns to the file as one comma separated line (the form the pattern
+        /// dialog's import reads), replacing what the file held: one set of patterns a file.
+        /// </summary>
+        public static void ExportPatterns(string fileName, List<string> patterns)
+        {
+            System.IO.File.WriteAllText(fileName, string.Join(",", patterns) + Environment.NewLine);
+        }
+
+        /// <summary>
+        /// The recordings a prompt's variable member speaks on this call: the file its call
+        /// variable holds (the IVR records into files), as a user recording in the member's
+        /// language; none when the variable is missing or empty.
+        /// </summary>
+        public static List<global::Elderix.Routing.Workflow.Common.Prompt.IPromptMemberRecording> ConvertToRecordings(this global::Elderix.Routing.Workflow.Common.Prompt.IPromptMemberVariable member, CallRecord callRecord)
+        {
+            List<global::Elderix.Routing.Workflow.Common.Prompt.IPromptMemberRecording> recordings = new List<global::Elderix.Routing.Workflow.Common.Prompt.IPromptMemberRecording>();
+            jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts.PromptVariable stored = member as jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts.PromptVariable;
+            ICallVariable variable = stored != null ? callRecord.GetVariable(stored.VariableId) : callRecord.GetVariable(member.Variable);
+            string file = variable == null ? null : callRecord.GetVariableData<string>(variable);
+            if (!string.IsNullOrEmpty(file))
+            {
+                recordings.Add(jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts.PromptRecording.New(file, member.Language, global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.UserRecording));
+            }
+            return recordings;
+        }
 
         /// <summary>
         /// The ports as loaded by a port query, each given the callflow stored for it, so that
