@@ -31,6 +31,18 @@ namespace jaltaRen.MCC.Server.Common.Models
         DateLastWarned,
         LastWarnedBy,
         GlobalReplyTemplateId,
-        Type
+        Type,
+        AccountId = 26,
+        Actions = 27,
+        Case = 28,
+        CaseId = 29,
+        CaseNumber = 30,
+        ContactId = 31,
+        ElasticDateIndexed = 32,
+        IsOutbound = 33,
+        LastModifiedDateTime = 34,
+        MessageDate = 35,
+        Since = 36,
+        Source = 37,
     }
 }

@@ -18,6 +18,17 @@ namespace jaltaRen.MCC.Server.Common.Models
         ReverseMobilePhone,
         Custom,
         Extension,
-        Type
+        Type,
+        AccountId = 13,
+        Actions = 14,
+        ContactId = 15,
+        ContactName = 16,
+        CreatedBy = 17,
+        DateIndexed = 18,
+        ElasticDateIndexed = 19,
+        InboundAddress = 20,
+        LastModifiedDateTime = 21,
+        MessageDate = 22,
+        ModifiedBy = 23,
     }
 }

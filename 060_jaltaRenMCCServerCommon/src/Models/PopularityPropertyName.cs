@@ -17,6 +17,19 @@ namespace jaltaRen.MCC.Server.Common.Models
         DateLiked,
         Reuses,
         DateLastReused,
-        Type
+        Type,
+        Actions = 13,
+        CreatedBy = 14,
+        ElasticDateIndexed = 15,
+        FilterQuery = 16,
+        IndexName = 17,
+        IsLongTerm = 18,
+        ItemId = 19,
+        KeywordEn = 20,
+        KeywordFr = 21,
+        LastModifiedDateTime = 22,
+        MessageDate = 23,
+        ProductId = 24,
+        RelatedId = 25,
     }
 }

@@ -15,6 +15,19 @@ namespace jaltaRen.MCC.Server.Common.Models
         TemplateText,
         Media,
         Tags,
-        Type
+        Type,
+        Actions = 10,
+        BodyNoHtml = 11,
+        BodyRawText = 12,
+        Category = 13,
+        CreatedBy = 14,
+        ElasticDateIndexed = 15,
+        LastModifiedBy = 16,
+        LastModifiedDateTime = 17,
+        MessageDate = 18,
+        ModifiedBy = 19,
+        Name = 20,
+        Number = 21,
+        ReplyTemplate = 22,
     }
 }
