@@ -8,7 +8,7 @@ using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common.Models;
 
-namespace Symerix.GridComponent
+namespace Mi.GridComponent
 {
   public partial class FrmGridContainer : Form
   {

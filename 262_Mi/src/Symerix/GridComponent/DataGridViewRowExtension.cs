@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MCC.Server.Common.Models;
 
-namespace Symerix.GridComponent
+namespace Mi.GridComponent
 {
     public static class DataGridViewRowExtension
     {

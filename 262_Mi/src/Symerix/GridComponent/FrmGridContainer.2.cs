@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace Symerix.GridComponent
+namespace Mi.GridComponent
 {
     public partial class FrmGridContainer : Form
     {

@@ -1,4 +1,4 @@
-namespace Symerix.GridComponent.Properties {
+namespace Mi.GridComponent.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
