@@ -25,7 +25,7 @@ using System.Threading.Tasks;
 
 namespace Elderix.Routing.Microsoft.MediaProviders
 {
-    public partial class LyncMediaProvider : BaseMediaProvider, IVoiceActions, IInteractiveActions, IRoutingActions,
+    public partial class LyncMediaProvider : VoiceMediaProvider, IVoiceActions, IInteractiveActions, IRoutingActions,
         Consumes<AcdLoginRequest>.All
     {
         #region Private Main Functions

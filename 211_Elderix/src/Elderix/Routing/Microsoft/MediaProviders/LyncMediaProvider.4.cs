@@ -26,7 +26,7 @@ using Elderix.Routing.Acd.DeviceMgr;
 
 namespace Elderix.Routing.Microsoft.MediaProviders
 {
-    public partial class LyncMediaProvider : BaseMediaProvider, IVoiceActions, IInteractiveActions, IRoutingActions, Consumes<AcdLoginRequest>.All
+    public partial class LyncMediaProvider : VoiceMediaProvider, IVoiceActions, IInteractiveActions, IRoutingActions, Consumes<AcdLoginRequest>.All
     {
         private MediaServerBase FetchMediaServerBySip(string sip)
         {
@@ -46,9 +46,9 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             return mediaServer;
         }
 
-        protected override NodeTypes GetNodeType()
+        protected NodeTypes GetNodeType()
         {
-            return NodeTypes.PlatformCio;
+            return NodeTypes.LyncNode;
         }
 
         public override string GetSpeechVoiceName(Guid mediaServerId, Languages language)
@@ -102,12 +102,12 @@ namespace Elderix.Routing.Microsoft.MediaProviders
 
                             //Create and start the call processing workflow if it does not exist
 
-                            if (mConversationManager.GetConversation(callSession.CallId) == null)
+                            if (mConversationMgr.GetConversation(callSession.CallId) == null)
                             {
                                 // The conversation and its call-state and DTMF subscriptions are
                                 // made only once per call id; the subscriptions are registered on
                                 // the session so they are disposed with it.
-                                mConversationManager.CreateConversation(callSession, this, record, true);
+                                mConversationMgr.CreateConversation(callSession, this, record, true);
 
                                 IDisposable disposable = callSession.ObserveCallState().Subscribe(CallStateChanged);
                                 callSession.RegisterDisposable(disposable);
@@ -120,7 +120,8 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                             }
 
                             // call the base class
-                            Startworkflow(executingWorkflow, record);
+                            var workflowApplicationId = Guid.Empty;
+                            Startworkflow(executingWorkflow, record, ref workflowApplicationId);
                         }
                         else
                         {
@@ -147,7 +148,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
 
         protected override bool IsSupportedAgentMediaType(NodeTypes mediaType)
         {
-            return mediaType == NodeTypes.PlatformCio;
+            return mediaType == NodeTypes.LyncNode;
         }
         protected override void StartOutboundWorkflow(MediaServerBase mediaServer, Callflow workflow)
         {
@@ -174,9 +175,9 @@ namespace Elderix.Routing.Microsoft.MediaProviders
 
                             if (record != null)
                             {
-                                if (mConversationManager.GetConversation(callSession.CallId) == null)
+                                if (mConversationMgr.GetConversation(callSession.CallId) == null)
                                 {
-                                    mConversationManager.CreateConversation(callSession, this, record, true);
+                                    mConversationMgr.CreateConversation(callSession, this, record, true);
 
                                     IDisposable disposable = callSession.ObserveCallState().Subscribe(CallStateChanged);
                                     callSession.RegisterDisposable(disposable);
@@ -190,7 +191,8 @@ namespace Elderix.Routing.Microsoft.MediaProviders
 
                                 callSession.RegisterDisposable(disposable1);
 
-                                Startworkflow(executingWorkflow, record);
+                                var workflowApplicationId = Guid.Empty;
+                                Startworkflow(executingWorkflow, record, ref workflowApplicationId);
                             }
                             else
                             {
@@ -304,7 +306,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             return session.VoiceConversationSession.SilentMonitor(supervisorDn, silentMonitorLevel, agentName, reportingID, timeout);
         }
 
-        public async Task Conference(IMediaRecord mediaRecord, string destination, int switchTimeout, Guid preConnectPromptId, Guid connectingToCustomerPromptId, Guid greetingPromptId)
+        public async Task Conference(IMediaRecord mediaRecord, string destination, int switchTimeout, Guid preConnectPromptId, Guid connectingToCustomerPromptId, Guid greetingPromptId, string callerName, string callerNumber)
         {
             var session = CheckAndGetCallSession(mediaRecord);
 
@@ -368,7 +370,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
         }
 
         public async override Task Transfer(IMediaRecord mediaRecord, TransferTypes transferType,
-            string destination, bool campOnBusy, bool isInterflow, int actionTimeout, bool maintainPriority)
+            string destination, bool campOnBusy, bool isInterflow, int actionTimeout, bool maintainPriority, bool clearExportChannels = false, bool isFromIvr = false, bool retryPollyEnabled = false)
         {
 
             var session = CheckAndGetCallSession(mediaRecord);
@@ -377,10 +379,10 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             Logger.Log(this, session.VoiceConversationSession, Level.Information, "{0} Transfer - call is being transferred - TransferType:[{1}] TargetAddress:[{2}]",
                                             Name, transferType, destination);
 
-            await base.Transfer(mediaRecord, transferType, destination, campOnBusy, isInterflow, actionTimeout, maintainPriority);
+            await base.Transfer(mediaRecord, transferType, destination, campOnBusy, isInterflow, actionTimeout, maintainPriority, clearExportChannels, isFromIvr, retryPollyEnabled);
         }
 
-        public override Task MakeCall(IMediaRecord mediaRecord, string destination, bool isExternal, int timeout, string callerName, string callerNumber, bool waitForAnswer, List<string> variablesToExport)
+        public override Task MakeCall(IMediaRecord mediaRecord, string destination, bool isExternal, int timeout, string callerName, string callerNumber, bool waitForAnswer, List<string> variablesToExport, bool retryPollyEnabled = false)
         {
             // The returned task is driven by tcs rather than by base.MakeCall directly, so it can
             // stay pending after the base call succeeds until the answering side reports who
@@ -389,7 +391,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
 
             Guid callId = mediaRecord.GetVariableData<Guid>("<<CallID>>");
 
-            base.MakeCall(mediaRecord, destination, isExternal, timeout, callerName, callerNumber, waitForAnswer, variablesToExport).ContinueWith(result =>
+            base.MakeCall(mediaRecord, destination, isExternal, timeout, callerName, callerNumber, waitForAnswer, variablesToExport, retryPollyEnabled).ContinueWith(result =>
             {
                 // A faulted base call is translated through UcmaExceptionHelper and surfaced on
                 // the returned task; the rest of the continuation is skipped.
@@ -452,7 +454,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                             // header; the match needs the header key to exist and any header value
                             // to equal the reference id.
                             var callBackRequestConversation =
-                                ((ConversationManager)mConversationManager).AllCalls.FirstOrDefault(
+                                mConversationMgr.GetAllConversations.FirstOrDefault(
                                     c =>
                                         (c.Value.VoiceConversationSession is UcmaQueuedAudioVideoCallSession
                                          && c.Value.VoiceConversationSession.CustomHeaders.ContainsKey("X-Elderix-CallBackRequestId"))

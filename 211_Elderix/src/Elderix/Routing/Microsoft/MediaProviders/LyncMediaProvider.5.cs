@@ -35,7 +35,7 @@ using Elderix.Routing.Workflow.Common.Speech;
 
 namespace Elderix.Routing.Microsoft.MediaProviders
 {
-    public partial class LyncMediaProvider : BaseMediaProvider, IVoiceActions, IInteractiveActions, IRoutingActions, Consumes<AcdLoginRequest>.All
+    public partial class LyncMediaProvider : VoiceMediaProvider, IVoiceActions, IInteractiveActions, IRoutingActions, Consumes<AcdLoginRequest>.All
     {
         #region Private Members
 
@@ -53,7 +53,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                 // separate, so a match needs the callback header present and the id among any of
                 // the custom header values, not necessarily under that header. The first match
                 // wins if several calls qualify.
-                return mConversationManager.AllCalls.FirstOrDefault(c => (c.Value.VoiceConversationSession is UcmaQueuedAudioVideoCallSession &&
+                return mConversationMgr.GetAllConversations.FirstOrDefault(c => (c.Value.VoiceConversationSession is UcmaQueuedAudioVideoCallSession &&
                         c.Value.VoiceConversationSession.CustomHeaders.ContainsKey("X-Elderix-CallBackRequestId") &&
                         c.Value.VoiceConversationSession.CustomHeaders.ContainsValue(callBackRefId.ToString()))).Value;
             }
@@ -109,7 +109,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             // The call takes its logging token from the media record before the conversation is
             // created, so log lines from conversation setup and events carry the same token.
             call.LoggingToken = mediaRecord.GetVariableData<Token>("<<TokenId>>");
-            var converstation = mConversationManager.CreateConversation(call, this, mediaRecord, true);
+            var converstation = mConversationMgr.CreateConversation(call, this, mediaRecord, true);
             RegisterCallEvents(converstation);
 
             ReportDataToEnterprise(false, false);
@@ -118,7 +118,8 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             // prompts before the call is answered.
             await call.EstablishEarlyMedia();
 
-            Startworkflow(wfCallflow, mediaRecord);
+            var workflowApplicationId = Guid.Empty;
+            Startworkflow(wfCallflow, mediaRecord, ref workflowApplicationId);
 
             Logger.Log(this, Level.Info, "{0} - Total number of Calls being processed currently: [{1}]", this, GetNumberOfLiveCalls());
         }
@@ -170,7 +171,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                     catch (Exception ex)
                     {
                         // clean up the conversation
-                        mConversationManager.RemoveConversation(call.CallId, jaltaRen.CallControl.Events.OutQueueEventCause.DestinationUnknown);
+                        mConversationMgr.RemoveConversation(call.CallId, jaltaRen.CallControl.Events.OutQueueEventCause.DestinationUnknown);
 
                         Logger.Log(this, ex);
                     }
@@ -237,9 +238,9 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             base.SwapPrompt(callRecord, promptIdToRemove, newPromptId);
         }
 
-        Task IVoiceActions.StopMusicOnHold(IMediaRecord callRecord)
+        void IVoiceActions.StopMusicOnHold(IMediaRecord callRecord)
         {
-            return base.StopMusicOnHold(callRecord);
+            base.StopMusicOnHold(callRecord);
         }
 
         Task IVoiceActions.StartMusicOnHold(IMediaRecord callRecord)
@@ -273,7 +274,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             remove { base.OnCollectedDataReceived -= value; }
         }
 
-        void IRoutingActions.Route(IMediaRecord callRecord, Guid routeTo, TimeSpan timeout)
+        void IRoutingActions.Route(IMediaRecord callRecord, Guid? routeTo, TimeSpan timeout)
         {
             base.Route(callRecord, routeTo, timeout);
         }

@@ -27,7 +27,7 @@ using MassTransit;
 
 namespace Elderix.Routing.Microsoft.MediaProviders
 {
-    public partial class LyncMediaProvider : BaseMediaProvider, IVoiceActions, IInteractiveActions, IRoutingActions,
+    public partial class LyncMediaProvider : VoiceMediaProvider, IVoiceActions, IInteractiveActions, IRoutingActions,
         Consumes<AcdLoginRequest>.All
     {
         #region Music Engine Methods

@@ -29,7 +29,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
     /// This is the Microsft Lync Specific MediaProvider called by the WWE Activity Set: SystemPrimitives.CM.LyncMessaging.Activities
     /// </summary>
     public partial class LyncMediaProvider :
-        BaseMediaProvider,
+        VoiceMediaProvider,
         IVoiceActions,
         IInteractiveActions,
         IRoutingActions,
@@ -95,7 +95,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
         /// </summary>
         /// <param name="callSession">the call session</param>
         /// <param name="digit">the collected digit</param>
-        protected override void OnCollectedDigitReceived(IAudioVideoCallSession callSession, eDigit digit)
+        protected void OnCollectedDigitReceived(IAudioVideoCallSession callSession, eDigit digit)
         {
             // Only the call id is passed on to the callback, not the session itself.
             this.OnCollectedDigitReceivedCallBack(callSession.CallId, digit);
@@ -302,7 +302,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
         /// <summary>
         /// This Method will initialize the Provider and Listen for Media Server Changes
         /// </summary>
-        protected override async Task InitializeProvider()
+        protected async Task InitializeProvider()
         {
             try
             {

@@ -5,6 +5,7 @@ using System.Reactive.Linq;
 using System.Threading.Tasks;
 using MassTransit;
 using Microsoft.Rtc.Collaboration.AudioVideo;
+using Elderix.PlatformGateway.Messaging;
 using Elderix.Routing.Common;
 using Elderix.Routing.Common.Logging;
 using Elderix.Routing.Common.MediaProviders;
@@ -20,7 +21,7 @@ using jaltaRen.Server.Messaging;
 
 namespace Elderix.Routing.Microsoft.MediaProviders
 {
-    public partial class LyncMediaProvider : BaseMediaProvider, IVoiceActions, IInteractiveActions, IRoutingActions, Consumes<AcdLoginRequest>.All
+    public partial class LyncMediaProvider : VoiceMediaProvider, IVoiceActions, IInteractiveActions, IRoutingActions, Consumes<AcdLoginRequest>.All
     {
 
         #region Queue
@@ -31,9 +32,9 @@ namespace Elderix.Routing.Microsoft.MediaProviders
         public async Task StopMusicOnHoldActionAsync(Workflow.Common.Media.IMediaRecord mediaRecord)
         {
             var callSession = GetCallSession(mediaRecord);
-            if (callSession != null && (callSession.VoiceConversationSession as UcmaQueuedAudioVideoCallSession) is not null)
+            if (callSession != null && callSession.VoiceConversationSession is UcmaQueuedAudioVideoCallSession queuedSession)
             {
-                await callSession.VoiceConversationSession.StopMusicOnHold();
+                await queuedSession.StopMusicOnHold();
             }
             else
             {
@@ -81,7 +82,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             }
             else
             {
-                await base.RunTransferActionAsync(mediaRecord, transferType, destination, campOnBusy, isInterflow,
+                await base.Transfer(mediaRecord, transferType, destination, campOnBusy, isInterflow,
                     actionTimeout, maintainPriority);
             }
         }
@@ -119,8 +120,51 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             }
             
             // The prompt is always played, whether or not a tone subscription was set up.
-            await base.PlayPromptActionAsync(mediaRecord, callLeg, appendBeep, promptId,
+            await base.PlayPrompt(mediaRecord, callLeg, appendBeep, promptId,
                 bargeInEnabled);
+        }
+
+        #endregion
+
+        #region IVoiceActions forms the other pieces lack
+
+        /// <summary>The hold the workflow asks by device: this provider holds through its own Hold.</summary>
+        public Task HoldCall(IMediaRecord mediaRecord, HoldTypes holdType, string holdingDevice, string deviceActionPerformer, int timeout)
+        {
+            return Hold(mediaRecord, holdType, timeout);
+        }
+
+        public void ConsultationCall(IMediaRecord mediaRecord, string callerNumber, string callerName, string destination, int timeout)
+        {
+            CheckAndGetCallSession(mediaRecord).VoiceConversationSession.ConsultationCall(callerNumber, callerName, destination, timeout).Wait();
+        }
+
+        /// <summary>Blocks until the call is answered (or ends).</summary>
+        public void WaitForAgentToAnswer(IMediaRecord mediaRecord)
+        {
+            var session = CheckAndGetCallSession(mediaRecord).VoiceConversationSession;
+            using (var answered = new System.Threading.ManualResetEventSlim(false))
+            using (session.ObserveCallState().Subscribe(e =>
+            {
+                if (e.CurrentState == DeviceState.ACTIVE || e.CurrentState == DeviceState.TALKING || e.CurrentState == DeviceState.HANGUP)
+                {
+                    answered.Set();
+                }
+            }))
+            {
+                if (session.CallState != DeviceState.ACTIVE && session.CallState != DeviceState.TALKING)
+                {
+                    answered.Wait();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Nothing calls this form; this provider transfers through the asynchronous Transfer.
+        /// </summary>
+        void IVoiceActions.Transfer(IMediaRecord mediaRecord, TransferTypes transferType, string ani, string callerName, bool destinationIsThirdParty, string destination, int timeout)
+        {
+            throw new NotSupportedException("LyncMediaProvider transfers through Transfer(mediaRecord, transferType, destination, campOnBusy, isInterflow, actionTimeout, ...)");
         }
 
         #endregion

@@ -2,6 +2,7 @@ using MassTransit;
 using Elderix.PlatformGateway;
 using Elderix.Routing.Common;
 using Elderix.Routing.Common.Configuration;
+using Elderix.Routing.Common.Interfaces;
 using Elderix.Routing.Common.MediaProviders;
 using Elderix.Routing.Common.Prompts;
 using Elderix.Routing.Common.Providers;
@@ -29,7 +30,7 @@ using Elderix.Routing.Common.WorkflowExtensions;
 
 namespace Elderix.Routing.Microsoft.MediaProviders
 {
-   public partial class LyncMediaProvider : BaseMediaProvider, IVoiceActions, IInteractiveActions, IRoutingActions, Consumes<AcdLoginRequest>.All
+   public partial class LyncMediaProvider : VoiceMediaProvider, IVoiceActions, IInteractiveActions, IRoutingActions, Consumes<AcdLoginRequest>.All
    {
       /// <summary>
       /// Static, so the setting is shared by every provider instance in the process rather than
@@ -50,9 +51,12 @@ namespace Elderix.Routing.Microsoft.MediaProviders
          ITextToSpeechProvider textToSpeechProvider,
          IReportingProvider reportingProvider,
          IServiceBus serviceBus,
-         IConversationManager conversationManager,
+         IConversationRouter conversationRouter,
          [Named("UcmaPlatform")] IPlatform ucmaPlatform,
-         IObservableEntityCache entityCache)
+         IObservableEntityCache entityCache,
+         IConversationMgr conversationMgr,
+         ICaseHelper caseHelper,
+         IRenvoVikDiagnostics renvoVikDiagnostics)
          : base(configProvider,
          reportingProvider,
          workflowProvider,
@@ -61,9 +65,12 @@ namespace Elderix.Routing.Microsoft.MediaProviders
          promptPlayerFactory,
          textToSpeechProvider,
          inqueueDataService,
-         conversationManager,
+         conversationRouter,
          serviceBus,
-         entityCache)
+         entityCache,
+         conversationMgr,
+         caseHelper,
+         renvoVikDiagnostics)
       {
          // The injected platform is cast directly to UcmaPlatform, so binding the "UcmaPlatform"
          // name to any other IPlatform makes construction throw InvalidCastException.
