@@ -210,11 +210,42 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             return this.mEntityCache.GetDevicesByMediaServerTypes<QueueBase>(MediaServerCollection.LyncNodeTypes).OfType<SIPQueue>();
         }
 
+        private async Task RunInboundWorkflow(IAudioVideoCallSession call, OCS.FrontEndMediaServer mediaServer, Guid workflowId)
+        {
+            // The call is accepted and answered before the conversation is recorded. This lets the
+            // presence offer and the later lookup by CallId find it.
+            call.Accept(global::Elderix.PlatformGateway.Ucma.AudioVideoCallMcuType.Conferencing);
+            call.Answer(mConfigProvider.PlatformSettings);
+            
+            this.mConversationManager.AddConversation(call.CallId, this.CreateMediaRecord(mediaServer, call), call.Contact.Uri);
+
+            // If no active computer member is found, the media server name is used in place of the
+            // computer name.
+            var computerMember = mediaServer.ComputerMemberHelper.Lookup(mediaServer.ActiveMembers);
+
+            // Update this call's state to "offering", so that clients subscribed to Contact's presence will be able to get this update.
+            this.mPresenceControllers[mediaServer.Name].Offer(call.Contact.Uri, mediaServer.Name, computerMember != null ? computerMember.ComputerName : mediaServer.Name);
+
+            await call.WaitForEstablishment();
+
+            // Delay to allow the last speaker play out
+            await Task.Delay(TimeSpan.FromSeconds(2));
+            
+            var conversation = mConversationManager.GetConversation(call.CallId);
+            var media = new Media(call.CallId);
+            
+            // This is sent without awaiting the reply. The log below records that the resume was
+            // requested, not that it completed.
+            mMessageQueue.SendRequestAsync<RoutingCompletedResponse>(new ResurrectWorkflowRequest(workflowId));
+            
+            Logger.Log(this, Level.Verbose, "{0} [{1}] - Started Inbound Workflow for Call [{2} | {3}]", this, call.GetType(), conversation.Caller, media.Id);
+        }
+
         private async Task RunInqueueWorkflow(IAudioVideoCallSession call, QueueBase queue)
         {
             var media = new Media(call.CallId);
 
-            var conversation = this.mConversationMgr.GetConversation(call.CallId);
+            var conversation = this.mConversationManager.GetConversation(call.CallId);
 
             call.Accept(global::Elderix.PlatformGateway.Ucma.AudioVideoCallMcuType.Conferencing);
 
@@ -333,7 +364,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
 
         private int GetNumberOfLiveCalls()
         {
-            return mConversationMgr.ConversationVoiceCount;
+            return mConversationManager.ConversationVoiceCount;
         }
 
         private void StartMusicEngine(MediaServerBase fms)
@@ -391,6 +422,35 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             }
         }
 
+        private async Task ResetMusicEngine(MediaServerBase fms)
+        {
+            IMusicEngine value = null;
+
+            // The old engine is removed before it is stopped. This lets StartMusicEngine build a
+            // fresh one rather than skip with "already started".
+            if (this.mMusicEngines.TryRemove(fms.Name, out value))
+            {
+                await StopMusicEngine(value);
+            }
+
+            this.StartMusicEngine(fms);
+        }
+
+        private async Task ResetMusicEngine(QueueBase queue)
+        {
+            // Only servers listed as SIP media servers are searched. A queue on any other server
+            // is logged and left unreset.
+            var fms = mConfigProvider.SipMediaServers.Query<MediaServerBase>(ms => ms.FirstOrDefault(m => m.ID == queue.MediaEntityID().MediaServerRefID));
+            if (fms != null)
+            {
+                await ResetMusicEngine(fms);
+            }
+            else
+            {
+                Logger.Log(this, Level.Warn, "{0} - Could not find associated Sip Media Server for Queue {1}.", this, queue.Extension + "@" + queue.Dialable);
+            }
+        }
+        
         private async Task ResetMusicEngine(ICollection<Playlist> playlists)
         {
             foreach (var playlist in playlists)
@@ -431,6 +491,48 @@ namespace Elderix.Routing.Microsoft.MediaProviders
         }
         
         /// <summary>
+        ///     Reset the Music Engine by associating the reloaded Music Queues and Playlists with the running engine.
+        /// </summary>
+        /// <param name="fms">MediaServerBase</param>
+        private async Task ResetMusicEngine(MediaServerBase fms, IMusicEngine musicEngine, List<QueueBase> changedQueues, IEnumerable<Playlist> changedPlaylists)
+        {
+            try
+            {
+                foreach (var musicQueue in changedQueues)
+                {
+                    // Changed queues always take the server's default hold playlist, replacing any
+                    // playlist they carried before.
+                    musicQueue.PlaylistRefId = fms.FKMusicOnHoldPlaylist;
+
+                    musicEngine.ModifyMusicQueue(musicQueue);
+                }
+
+                // Each queue the engine holds is either attached or deleted, depending on
+                // ShouldAttachToZENVAFEN. The checks run concurrently.
+                await Task.WhenAll(musicEngine.GetAllMusicQueues().Select(async mq =>
+                    {
+                        if (await ShouldAttachToZENVAFEN(mq.Dialable))
+                        {
+                            musicEngine.AttachMusicQueueToZENVAFEN(mq.PlaylistRefId, mq.Dialable);
+                        }
+                        else
+                        {
+                            musicEngine.DeleteMusicQueue(mq.Dialable);
+                        }
+                    }));
+
+                foreach (var playlist in changedPlaylists)
+                {
+                    musicEngine.ModifyPlaylist(playlist);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(this, ex);
+            }
+        }
+
+        /// <summary>
         ///     Stop All MusicEngines
         /// </summary>
         /// <returns>Task</returns>
@@ -442,14 +544,40 @@ namespace Elderix.Routing.Microsoft.MediaProviders
         }
 
         /// <summary>
+        ///     Stop A MusicEngine
+        /// </summary>
+        /// <param name="musicEngine">IMusicEngine</param>
+        /// <returns>Task</returns>
+        private static async Task StopMusicEngine(IMusicEngine musicEngine)
+        {
+            try
+            {
+                // A null engine is ignored. Shutdown errors are logged and not rethrown, so one
+                // failing engine does not fail the others in StopMusicEngines.
+                if (musicEngine != null)
+                {
+                    var serverName = musicEngine.Name;
+
+                    await musicEngine.ShutdownAsync();
+
+                    Logger.Log(null, Level.Info, "Successfully Shutdown MusicEngine for Queue [{0}]", serverName);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(null, ex);
+            }
+        }
+        
+        /// <summary>
         /// Attempt to find a matching Music Endpoint given a dialed queue that is in hold.
         /// </summary>
         /// <param name="queue">the dialed queue name we are trying to find the music endpoint uri for.</param>
         /// <returns>null or a matching IEndpoint object</returns>
-        private global::Elderix.PlatformGateway.IEndpoint FindLyncMusicEndpointByQueue(string queue)
+        private IEndpoint FindLyncMusicEndpointByQueue(string queue)
         {
             Logger.Log(this, Level.Verbose, "{0} - Try to Find MusicEngine for [{1}]. ", this, queue);
-            global::Elderix.PlatformGateway.IEndpoint endpoint = null;
+            IEndpoint endpoint = null;
 
             // Find if we have an ME engine associated with the dialed number.
             foreach (var key in mMusicEngines.Values)
