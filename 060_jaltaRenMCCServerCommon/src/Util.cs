@@ -736,7 +736,7 @@ namespace jaltaRen.MCC.Server.Common
 		/// </summary>
 		/// <param name="dictionary">The dictionary.</param>
 		/// <returns></returns>
-		public static List<NestedQueueRecord> GetNestedQueueRecords(Dictionary<NestedQueuePropertyName, IEnumerable<string>> nestedQueueRecordDictionary)
+		public static List<NestedQueueRecord> GetNestedQueueRecords(this Dictionary<NestedQueuePropertyName, IEnumerable<string>> nestedQueueRecordDictionary)
 		{
 			List<NestedQueueRecord> queues = new List<NestedQueueRecord>();
 

@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Helpers;
 
 namespace Elderix.RenvoVik
@@ -11,5 +13,18 @@ namespace Elderix.RenvoVik
         /// True when the text is one well-formed e-mail address.
         /// </summary>
         public static bool CheckValidEmail(string email) => new RegexUtility().IsValidEmail(email);
+
+        /// <summary>
+        /// The first moment (UTC) of the month a conversation's MonthYearCreated names ("MMyyyy", as the models write it:
+        /// "032017" gives 2017-03-01); null when the text is empty or not in that form, so the search walks every roll.
+        /// </summary>
+        public static DateTime? GetDateCreatedFromMonthYearString(string monthYear)
+        {
+            if (DateTime.TryParseExact(monthYear, "MMyyyy", CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal, out DateTime date))
+            {
+                return DateTime.SpecifyKind(date, DateTimeKind.Utc);
+            }
+            return null;
+        }
     }
 }

@@ -87,5 +87,8 @@ namespace jaltaRen.MCC.Server.Common.Models
         DateTimeOffered = 71,
         AgentName = 72,
         AgentReporting = 73,
+        ChatTranscript = 74,
+        ChatTranscriptDateModified = 75,
+        ChatMessageDate = 76,
     }
 }

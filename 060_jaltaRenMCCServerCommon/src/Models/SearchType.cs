@@ -37,5 +37,6 @@ namespace jaltaRen.MCC.Server.Common.Models
         Ticket = 8,
         Media = 9,
         Relevance = 10,
+        Raw = 11,
     }
 }

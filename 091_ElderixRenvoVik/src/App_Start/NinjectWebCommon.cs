@@ -106,6 +106,9 @@ namespace Elderix.RenvoVik.App_Start
             kernel.Bind<IStatistics>().To<StatisticsService>().InSingletonScope();
             kernel.Bind<IUserAlarm>().To<UserAlarmService>().InSingletonScope();
             kernel.Bind<ISearchService>().To<SearchService>().InSingletonScope();
+            kernel.Bind<IConfiguration>().To<ConfigurationService>().InSingletonScope();
+            kernel.Bind<IVoiceService>().To<VoiceService>().InSingletonScope();
+            kernel.Bind<ISmsService>().To<Services.SmsService>().InSingletonScope();
 
             kernel.Bind<IConnectionManager>().ToMethod(ctx => GlobalHost.ConnectionManager).InSingletonScope();
             kernel.Bind<ISignalRGroupService>().To<SignalRGroupService>().InSingletonScope();
@@ -115,6 +118,8 @@ namespace Elderix.RenvoVik.App_Start
             kernel.Bind<IContactIndexController>().To<ContactIndexController>().InSingletonScope();
             kernel.Bind<IMessageIndexController>().To<MessageIndexController>().InSingletonScope();
             kernel.Bind<ICaseIndexController>().To<CaseIndexController>().InSingletonScope();
+            kernel.Bind<IReplyTemplateIndexController>().To<ReplyTemplateIndexController>().InSingletonScope();
+            kernel.Bind<IDistributedLockClient>().To<DistributedLockClient>().InSingletonScope();
             kernel.Bind<IVoiceIndexController>().To<VoiceIndexController>().InSingletonScope();
             kernel.Bind<ISearch>().To<ElasticsearchProxy>().InSingletonScope();
 

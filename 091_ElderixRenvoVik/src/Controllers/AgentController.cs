@@ -1,5 +1,6 @@
 using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
 using AgentGroupPresenceState = Elderix.DralelioConfig.Models.AgentGroupPresenceState;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -671,7 +672,7 @@ namespace Elderix.RenvoVik.Controllers
                     member.MediaServerRefId = item.MediaServerRefId;
                     // New members always start as present. Presence is not taken from the request
                     // or from the agent.
-                    member.Presence = EnumAgentPresence.PRESENT;
+                    member.Presence = EnumAgentPresence.Present;
                     member.Reporting = item.Reporting;
                     match.AddToGroup(member);
                 }
@@ -836,29 +837,29 @@ namespace Elderix.RenvoVik.Controllers
                 // with only Id, Name and SkillLevel set.
                 switch (agent.MediaServerType)
                 {
-                    case NodeTypes.MSE_SUMMIT:
+                    case NodeTypes.EmailServer:
                         model.EmailAgentRefId = agent.ID;
                         model.EmailPresenceStateDefault = GetAgentGroupPresenceStateFromEnumAgentPresence(m.Presence);
                         break;
 
-                    case NodeTypes.MSE_MAPI:
+                    case NodeTypes.ChatServer:
                         model.ChatAgentRefId = agent.ID;
                         model.ChatPresenceStateDefault = GetAgentGroupPresenceStateFromEnumAgentPresence(m.Presence);
                         break;
 
-                    case NodeTypes.MSE_MIEW:
+                    case NodeTypes.OpenMedia:
                         model.OpenMediaAgentRefId = agent.ID;
                         model.OpenMediaPresenceStateDefault = GetAgentGroupPresenceStateFromEnumAgentPresence(m.Presence);
                         break;
-                    case NodeTypes.MSE_SMPP_SMS:
+                    case NodeTypes.SMSServer:
                         model.SmsAgentRefId = agent.ID;
                         model.SmsPresenceStateDefault = GetAgentGroupPresenceStateFromEnumAgentPresence(m.Presence);
                         break;
 
                     // Both voice server types write to the same voice fields. If an employee has
                     // agents on both, the row read last wins.
-                    case NodeTypes.MSE_MIVOICE:
-                    case NodeTypes.MSE_MIVOICE_C5:
+                    case NodeTypes.MiVoiceBusiness:
+                    case NodeTypes.MiVoice5000:
                         model.VoiceAgentRefId = agent.ID;
                         model.VoicePresenceStateDefault = GetAgentGroupPresenceStateFromEnumAgentPresence(m.Presence);
                         break;
@@ -876,11 +877,11 @@ namespace Elderix.RenvoVik.Controllers
             var result = AgentGroupPresenceState.Present;
             switch (value)
             {
-                case EnumAgentPresence.NotPresent:
+                case EnumAgentPresence.Absent:
                     result = AgentGroupPresenceState.NotPresent;
                     break;
 
-                case EnumAgentPresence.PRESENT:
+                case EnumAgentPresence.Present:
                     result = AgentGroupPresenceState.Present;
                     break;
 
@@ -960,7 +961,7 @@ namespace Elderix.RenvoVik.Controllers
                 {
                     // With no server given, the first voice-family media server at the caller's
                     // site is used.
-                    voice = mEntityCache.GetDevice<MediaServerBase>(m => m.SiteRefId == Caller.SiteRefId && m.MediaServerFamilyType == NodeFamilies.VOICE) as MediaServerBase;
+                    voice = mEntityCache.GetDevice<MediaServerBase>(m => m.SiteRefId == Caller.SiteRefId && m.MediaServerFamilyType == NodeFamilies.Voice) as MediaServerBase;
                 }
 
                 // Fails with a general exception, so the caller reports it as an internal server
@@ -976,10 +977,10 @@ namespace Elderix.RenvoVik.Controllers
 
             // A media flag is set only if a server of that type exists at the caller's site.
             // Otherwise the request's flag is silently turned off.
-            group.IsEnabledForSMS = model.IsSmsEnabled && mEntityCache.Any<MediaServerBase>(m => (m.SiteRefId == Caller.SiteRefId) && m.MediaServerType == NodeTypes.MSE_SMPP_SMS);
-            group.IsEnabledForChat = model.IsChatEnabled && mEntityCache.Any<MediaServerBase>(m => (m.SiteRefId == Caller.SiteRefId) && m.MediaServerType == NodeTypes.MSE_MAPI);
-            group.IsEnabledForEmail = model.IsEmailEnabled && mEntityCache.Any<MediaServerBase>(m => (m.SiteRefId == Caller.SiteRefId) && m.MediaServerType == NodeTypes.MSE_SUMMIT);
-            group.IsEnabledForOpenMedia = model.IsOpenMediaEnabled && mEntityCache.Any<MediaServerBase>(m => (m.SiteRefId == Caller.SiteRefId) && m.MediaServerType == NodeTypes.MSE_MIEW);
+            group.IsEnabledForSMS = model.IsSmsEnabled && mEntityCache.Any<MediaServerBase>(m => (m.SiteRefId == Caller.SiteRefId) && m.MediaServerType == NodeTypes.SMSServer);
+            group.IsEnabledForChat = model.IsChatEnabled && mEntityCache.Any<MediaServerBase>(m => (m.SiteRefId == Caller.SiteRefId) && m.MediaServerType == NodeTypes.ChatServer);
+            group.IsEnabledForEmail = model.IsEmailEnabled && mEntityCache.Any<MediaServerBase>(m => (m.SiteRefId == Caller.SiteRefId) && m.MediaServerType == NodeTypes.EmailServer);
+            group.IsEnabledForOpenMedia = model.IsOpenMediaEnabled && mEntityCache.Any<MediaServerBase>(m => (m.SiteRefId == Caller.SiteRefId) && m.MediaServerType == NodeTypes.OpenMedia);
             // Saves before members are added. AddMemberToGroup filters on the group's media
             // servers, which reflect the settings just applied.
             var result = await ConfigurationService.SaveAgentGroup(group);

@@ -1,4 +1,6 @@
 using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
+using CaseState = jaltaRen.Framework.ContactCenterManagement.MCC.CaseState;
 using AllowedODataQueryOptions = Elderix.DralelioConfig.Infrastructure.AllowedODataQueryOptions;
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Services;
@@ -49,7 +51,7 @@ namespace Elderix.RenvoVik.Controllers
             }
             catch (Exception e)
             {
-                Logger.Log(this, Level.Exceptional, "Failed to determine if multi-tenant mode", e);
+                Logger.Log(this, Level.Exception, "Failed to determine if multi-tenant mode", e);
                 throw;
             }
         }
@@ -210,7 +212,7 @@ namespace Elderix.RenvoVik.Controllers
                 }
                 else
                 {
-                    Logger.Log(this, Level.Exceptional, $"Case {id} not found: it cannot be read");
+                    Logger.Log(this, Level.Exception, $"Case {id} not found: it cannot be read");
                     return NotFound();
                 }
             }
@@ -233,7 +235,7 @@ namespace Elderix.RenvoVik.Controllers
                 {
                     try
                     {
-                        if(mCaseIndexController.Peek(id, CasePropertyName.ID, out string value))
+                        if(mCaseIndexController.Peek(id, CasePropertyName.Id, out string value))
                         {
                             return true;
                         }
@@ -274,7 +276,7 @@ namespace Elderix.RenvoVik.Controllers
             // Verify contact info
             if (!contacts.Any())
             {
-                Logger.Log(this, Level.Exceptional, $"Bad request, invalid contact information {contactinfo}");
+                Logger.Log(this, Level.Exception, $"Bad request, invalid contact information {contactinfo}");
                 return BadRequest("Invalid contact information");
             }
 
@@ -283,7 +285,7 @@ namespace Elderix.RenvoVik.Controllers
                 Employee me = GetCallingEmployee();
                 if ((me == null) || ((me.Reporting == mServiceReportingId) && (me.LastName == mServiceName) && (me.FirstName == mServiceName)))
                 {
-                    Logger.Log(this, Level.Exceptional, "Bad request, site ID must be specified", siteId);
+                    Logger.Log(this, Level.Exception, "Bad request, site ID must be specified", siteId);
                     return BadRequest("Site ID must be specified");
                 }
                 else
@@ -498,7 +500,7 @@ namespace Elderix.RenvoVik.Controllers
                 }
                 else
                 {
-                    Logger.Log(this, Level.Exceptional, $"Caller [{Caller.Reporting} - {Caller.Name}] does not have permission to update case Id: [{id}]");
+                    Logger.Log(this, Level.Exception, $"Caller [{Caller.Reporting} - {Caller.Name}] does not have permission to update case Id: [{id}]");
                     return new ForbiddenResult(Request, ErrorReason.Security.ToString());
                 }
             }
@@ -607,19 +609,19 @@ namespace Elderix.RenvoVik.Controllers
                     if (string.IsNullOrEmpty(agentId))
                     {
                         string reason = "Calling employee and agent not specified";
-                        Logger.Log(this, Level.Exceptional, reason);
+                        Logger.Log(this, Level.Exception, reason);
                         return BadRequest(reason);
                     }
                     else if (!Guid.TryParse(agentId, out Guid agentGuid))
                     {
                         string reason = $"Invalid agentID {agentId}";
-                        Logger.Log(this, Level.Exceptional, reason);
+                        Logger.Log(this, Level.Exception, reason);
                         return BadRequest(reason);
                     }
                     else if (EntityCache.GetDevice<Agent>(agentGuid) == null)
                     {
                         string reason = $"Agent {agentId} not found";
-                        Logger.Log(this, Level.Exceptional, reason);
+                        Logger.Log(this, Level.Exception, reason);
                         return BadRequest(reason);
                     }
                     else
@@ -637,14 +639,14 @@ namespace Elderix.RenvoVik.Controllers
                     if (!await Task.Run(() => mCaseIndexController.Peek(id)))
                     {
                         string reason = $"Case {id} not found: it cannot be locked";
-                        Logger.Log(this, Level.Exceptional, reason);
+                        Logger.Log(this, Level.Exception, reason);
                         return BadRequest(reason);
                     }
                 }
 
                 bool lockAttemptResult = (acquire) ? await mLockClient.AcquireAsync(id, ownerId) :
                                                      await mLockClient.ReleaseAsync(id, ownerId);
-                Logger.Log(this, Level.Result, (acquire) ? $"Acquired Lock result [{lockAttemptResult}] for case [{id}]" :
+                Logger.Log(this, Level.Info, (acquire) ? $"Acquired Lock result [{lockAttemptResult}] for case [{id}]" :
                                                            $"Released Lock result [{lockAttemptResult}] for case [{id}]");
 
                 Employee owner = null;
@@ -689,7 +691,7 @@ namespace Elderix.RenvoVik.Controllers
                 if ((me == null) || ((me.Reporting == mServiceReportingId) && (me.LastName == mServiceName) && (me.FirstName == mServiceName)))
                 {
                     string reason = "Could not determine calling employee";
-                    Logger.Log(this, Level.Exceptional, reason);
+                    Logger.Log(this, Level.Exception, reason);
                     return BadRequest(reason);
                 }
 
@@ -799,7 +801,7 @@ namespace Elderix.RenvoVik.Controllers
             }
             catch (Exception e)
             {
-                Logger.Log(this, Level.Exceptional, "Error encoding {0} to Base64: {1}", toEncode, e);
+                Logger.Log(this, Level.Exception, "Error encoding {0} to Base64: {1}", toEncode, e);
             }
 
             return result;
@@ -853,7 +855,7 @@ namespace Elderix.RenvoVik.Controllers
                 }
                 catch (Exception e)
                 {
-                    Logger.Log(this, Level.Exceptional, "Failed to read state of case '{0}'.Exception: {1}", caseModel.Id, e.Message);
+                    Logger.Log(this, Level.Exception, "Failed to read state of case '{0}'.Exception: {1}", caseModel.Id, e.Message);
 
                 }
 
@@ -931,7 +933,7 @@ namespace Elderix.RenvoVik.Controllers
             {
                 if (task.Exception != null)
                 {
-                    Logger.Log(this, Level.Exceptional, "An error was encountered when searching for cases in the system...");
+                    Logger.Log(this, Level.Exception, "An error was encountered when searching for cases in the system...");
                     return new List<CaseModel>();
                 }
                 else

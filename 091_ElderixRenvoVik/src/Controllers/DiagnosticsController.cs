@@ -84,7 +84,7 @@ namespace Elderix.RenvoVik.Controllers
 			{
 				return Ok(mProviderManager
 					.GetMonitorManager()
-					.GetMonitorSubscriptions(eDATA_TYPE.eDT_EMPLOYEE, employee.ID));
+					.GetMonitorSubscriptions(eDATA_TYPE.EMP_STATE_RTCLIENT_MONITOR, employee.ID));
 			}
 			catch (UnauthorizedAccessException ex)
 			{
@@ -127,7 +127,7 @@ namespace Elderix.RenvoVik.Controllers
 			{
 				// With skipIfContained true (the default), a monitor that already exists is left
 				// alone. Passing false always calls Add, even when one exists.
-				if (!skipIfContained || !mProviderManager.GetMonitorManager().ContainsMonitor(eDATA_TYPE.eDT_EMPLOYEE, employee.ID))
+				if (!skipIfContained || !mProviderManager.GetMonitorManager().ContainsMonitor(eDATA_TYPE.EMP_STATE_RTCLIENT_MONITOR, employee.ID))
 				{
 					Logger.Log(this, Level.Debug, "PostEmployeeStateMonitor: Adding Employee State Monitor for Employee {0}", employee.Name);
 					mProviderManager.GetMonitorManager().AddEmployeeMonitor(employee.ID);
@@ -224,7 +224,7 @@ namespace Elderix.RenvoVik.Controllers
 				{
 					// Dictionary.Add throws on a duplicate key. That exception would turn the
 					// whole request into a 500 response.
-					agentDictionary.Add(agent.ID, mProviderManager.GetMonitorManager().GetMonitorSubscriptions(eDATA_TYPE.eDT_AGENT, agent.ID));
+					agentDictionary.Add(agent.ID, mProviderManager.GetMonitorManager().GetMonitorSubscriptions(eDATA_TYPE.AGTSTATE_RTCLIENT_MONITOR, agent.ID));
 				});
 
 				return Ok(agentDictionary);
@@ -273,7 +273,7 @@ namespace Elderix.RenvoVik.Controllers
 				// and returns an error.
 				EntityCache.GetAgentsByEmployeeId(employee.ID).ToList().ForEach(agent =>
 				{
-					if (!skipIfContained || !mProviderManager.GetMonitorManager().ContainsMonitor(eDATA_TYPE.eDT_AGENT, agent.ID))
+					if (!skipIfContained || !mProviderManager.GetMonitorManager().ContainsMonitor(eDATA_TYPE.AGTSTATE_RTCLIENT_MONITOR, agent.ID))
 					{
 						Logger.Log(this, Level.Debug, "PostAgentStateMonitors: Adding Agent State Monitor for agent {0} for employee {1}", agent.ID, employee.Name);
 						mProviderManager.GetMonitorManager().AddAgentMonitor(agent.ID);
@@ -373,7 +373,7 @@ namespace Elderix.RenvoVik.Controllers
 				{
 					// Inbox monitors are stored under the ACD conversation data type but are keyed
 					// by agent id, the same key the state monitors use.
-					agentInboxDictionary.Add(agent.ID, mProviderManager.GetMonitorManager().GetMonitorSubscriptions(eDATA_TYPE.eDT_ACD_CONVERSATION, agent.ID));
+					agentInboxDictionary.Add(agent.ID, mProviderManager.GetMonitorManager().GetMonitorSubscriptions(eDATA_TYPE.AgentInboxMonitor, agent.ID));
 				});
 
 				return Ok(agentInboxDictionary);
@@ -419,7 +419,7 @@ namespace Elderix.RenvoVik.Controllers
 			{
 				EntityCache.GetAgentsByEmployeeId(employee.ID).ToList().ForEach(agent =>
 				{
-					if (!skipIfContained || !mProviderManager.GetMonitorManager().ContainsMonitor(eDATA_TYPE.eDT_ACD_CONVERSATION, agent.ID))
+					if (!skipIfContained || !mProviderManager.GetMonitorManager().ContainsMonitor(eDATA_TYPE.AgentInboxMonitor, agent.ID))
 					{
 						Logger.Log(this, Level.Debug, "PostAgentInboxMonitors: Adding Agent Inbox Monitor for agent {0} for employee {1}", agent.ID, employee.Name);
 						mProviderManager.GetMonitorManager().AddAcdConversationMontior(agent.ID);

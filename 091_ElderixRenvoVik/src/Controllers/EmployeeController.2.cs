@@ -140,7 +140,7 @@ namespace Elderix.RenvoVik.Controllers
                     value.State == PresenceAvailability.Available &&
                     (employeeState.CurrentState == CurrentState.LoggedOut ||
                      employeeState.CurrentState == CurrentState.Unknown ||
-                     value.AvailableReason == AvailableReason.ForceLogin);
+                     value.AvailableReason == AvailableReason.Login);
 
                 var multimediaAgents = agentStates.Where(a => !a.AgentMediaServerType.IsVoice()).ToList();
                 var voiceAgents = agentStates.Where(a => a.AgentMediaServerType.IsVoice()).ToList();
@@ -193,7 +193,7 @@ namespace Elderix.RenvoVik.Controllers
 
                         switch (value.AvailableReason)
                         {
-                            case AvailableReason.ClearWork:
+                            case AvailableReason.ClearWorkTimer:
                                 Logger.Log(this, Level.Debug, "Clearing work timer for [{0} - {1}]", employee.Reporting, employee.Name);
                                 await mEmployeeControl.CancelWorkTimer(employee.ID);
                                 break;
@@ -201,7 +201,7 @@ namespace Elderix.RenvoVik.Controllers
                                 Logger.Log(this, Level.Debug, "Clearing MKB for [{0} - {1}], caller:{2}", employee.Reporting, employee.Name, Caller.UserName);
                                 await mEmployeeControl.RemoveBusy(employee.ID, Caller.UserName);
                                 break;
-                            case AvailableReason.ClearDnd:
+                            case AvailableReason.ClearDoNotDisturb:
                                 Logger.Log(this, Level.Debug, "Clearing DND for [{0} - {1}], caller:{2}", employee.Reporting, employee.Name, Caller.UserName);
                                 await mEmployeeControl.RemoveDoNotDisturb(employee.ID, Caller.UserName);
                                 break;

@@ -1,5 +1,6 @@
 using ConversationResponseModel = Elderix.DralelioConfig.Models.ConversationResponseModel;
 using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
+using Elderix.DralelioConfig.AuthorizationPolicies;
 using Elderix.RenvoVik.Infrastructure;
 using Elderix.RenvoVik.Models;
 using Elderix.RenvoVik.Services;

@@ -1,3 +1,4 @@
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using AllowedODataQueryOptions = Elderix.DralelioConfig.Infrastructure.AllowedODataQueryOptions;
 #region Usings
 
@@ -506,7 +507,7 @@ namespace Elderix.RenvoVik.Controllers
             catch (TimeoutException e)
             {
                 Logger.Log(this, e);
-                return RequestTimeout(e.Message);
+                return this.RequestTimeout(e.Message);
             }
             catch (ArgumentException e)
             {
@@ -773,9 +774,9 @@ namespace Elderix.RenvoVik.Controllers
 
                 var queuePropertyNames = new List<NestedQueuePropertyName>
                 {
-                    NestedQueuePropertyName.Id,
-                    NestedQueuePropertyName.Reporting,
-                    NestedQueuePropertyName.Name
+                    NestedQueuePropertyName.Queues_Id,
+                    NestedQueuePropertyName.Queues_Reporting,
+                    NestedQueuePropertyName.Queues_Name
                 };
 
                 var updatedModelQueueRecords = mReplyTemplateIndexController.Read(replyTemplateId, queuePropertyNames, modifiedDate).GetNestedQueueRecords();

@@ -1,3 +1,4 @@
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using AllowedODataQueryOptions = Elderix.DralelioConfig.Infrastructure.AllowedODataQueryOptions;
 using FastMember;
 using Microsoft.OData;
@@ -377,7 +378,7 @@ namespace Elderix.RenvoVik.Controllers
 			// page, not the full total.
 			var hits = search(optionsWithExpand);
 			result.AddEmbeddedResource("items", hits);
-			result.AddLink("self", odataRequestWithExpand.RequestUri.AbsolutePath, templated: false);
+			result.AddLink("self", odataRequestWithExpand.RequestUri.AbsolutePath, isTemplated: false);
 			var history = hits.OfType<T>();
 			result.Count = history.Count();
 			return result;

@@ -86,7 +86,7 @@ namespace Elderix.RenvoVik.Services
             {
                 if (item.ChangeType == jaltaRen.Configuration.EnterpriseServices.Configuration.Types.EntityDataChangeType.Delete)
                 {
-                    AddConfigChangedEvent(item.ID, ConfigurationElement.AlarmStatus, ConfigChangeType.Remove);
+                    AddConfigChangedEvent(item.ID, ConfigurationElement.AlarmStatus, ConfigChangeType.Delete);
                 }
             });
             CheckConfigEventBuffer();
@@ -98,7 +98,7 @@ namespace Elderix.RenvoVik.Services
             {
                 if (item.ChangeType == jaltaRen.Configuration.EnterpriseServices.Configuration.Types.EntityDataChangeType.Delete)
                 {
-                    AddConfigChangedEvent(item.ID, ConfigurationElement.Alarm, ConfigChangeType.Remove);
+                    AddConfigChangedEvent(item.ID, ConfigurationElement.Alarm, ConfigChangeType.Delete);
                 }
             });
             CheckConfigEventBuffer();
@@ -366,7 +366,7 @@ namespace Elderix.RenvoVik.Services
                 employee = Employee.New(employeeGuid);
                 if (originalConversation != null)
                 {
-                    employee.SiteRefId = Guid.Parse(originalConversation.LoadProperty<string>(PropertyName.SITE_ID));
+                    employee.SiteRefId = Guid.Parse(originalConversation.LoadProperty(PropertyName.SiteKey));
                 }
             }
             else
@@ -452,7 +452,7 @@ namespace Elderix.RenvoVik.Services
 
         public List<QueueBase> GetEmailQueues()
         {
-            return mEntityCache.GetDevices<QueueBase>(q => q.MediaServerType == NodeTypes.DSIMTA).Distinct().ToList();
+            return mEntityCache.GetDevices<QueueBase>(q => q.MediaServerType == NodeTypes.EmailServer).Distinct().ToList();
         }
 
         #endregion
@@ -471,7 +471,7 @@ namespace Elderix.RenvoVik.Services
         public List<QueueBase> GetEmailQueuesForAgent(Agent agent)
         {
             var agentGroupIds = mEntityCache.GetDevices<AgentGroup>(ag => ag.MemberIds.Contains(agent.ID)).Select(ag => ag.ID).Distinct().ToList();
-            return mEntityCache.GetDevices<QueueBase>(q => q.MediaServerType == NodeTypes.DSIMTA && q.MemberIds.Any(qmid => agentGroupIds.Contains(qmid))).Distinct().ToList();
+            return mEntityCache.GetDevices<QueueBase>(q => q.MediaServerType == NodeTypes.EmailServer && q.MemberIds.Any(qmid => agentGroupIds.Contains(qmid))).Distinct().ToList();
         }
 
         public List<QueueBase> GetSmsQueuesForAgent(Agent agent)
@@ -638,7 +638,7 @@ namespace Elderix.RenvoVik.Services
 
         public Task<IWorkflowEntity> SaveWorkflowEntity(IWorkflowEntity item)
         {
-            return Task.Factory.StartNew(() =>
+            return Task.Factory.StartNew<IWorkflowEntity>(() =>
             {
                 if (item is Callflow)
                 {
@@ -713,15 +713,15 @@ namespace Elderix.RenvoVik.Services
             // map array of filename for each workflow type
             Dictionary<WorkflowType, string> workflowNameFileMap = new Dictionary<WorkflowType, string>()
             {
-                { WorkflowType.InboundChat, "DefaultInboundChat" },
-                { WorkflowType.InboundEmail, "DefaultInboundEmail" },
-                { WorkflowType.InboundMultimedia, "DefaultInboundOpenMedia" },
-                { WorkflowType.InboundText, "DefaultInboundSMS" },
-                { WorkflowType.InQueueChat, "DefaultInqueueChat" },
-                { WorkflowType.InQueueEmail, "DefaultInqueueEmail" },
-                { WorkflowType.InQueueMultimedia, "DefaultInqueueOpenMedia" },
-                { WorkflowType.InQueueText, "DefaultInqueueSMS" },
-                { WorkflowType.ResponseChat, "DefaultResponseChat" },
+                { WorkflowType.ChatInbound, "DefaultInboundChat" },
+                { WorkflowType.EmailInbound, "DefaultInboundEmail" },
+                { WorkflowType.OpenMediaInbound, "DefaultInboundOpenMedia" },
+                { WorkflowType.SMSInbound, "DefaultInboundSMS" },
+                { WorkflowType.ChatInqueue, "DefaultInqueueChat" },
+                { WorkflowType.EmailInqueue, "DefaultInqueueEmail" },
+                { WorkflowType.OpenMediaInqueue, "DefaultInqueueOpenMedia" },
+                { WorkflowType.SMSInqueue, "DefaultInqueueSMS" },
+                { WorkflowType.ChatResponse, "DefaultResponseChat" },
             };
 
             if (!workflowNameFileMap.ContainsKey(workflowtype))

@@ -64,7 +64,7 @@ namespace Elderix.RenvoVik.Services
                     .Subscribe(state => resetEvent.Set()))
                 {
                     var loginResult = new LoginResult();
-                    var voiceAgent = GetAgents(employeeId).Where(a => a.MediaServerType == NodeTypes.ElderixMCD && a.IsActive);
+                    var voiceAgent = GetAgents(employeeId).Where(a => a.MediaServerType == NodeTypes.MCD && a.IsActive);
 
                     // A voice login is tried when voice was requested and there is either a
                     // hot-desk base extension or an active MCD agent. An external hot-desk request
@@ -72,7 +72,7 @@ namespace Elderix.RenvoVik.Services
                     if ((loginVoiceAgent && !string.IsNullOrEmpty(hotDeskBaseExtension) || (loginVoiceAgent && voiceAgent.Any())) || isExternalHotDesk)
                     {
                         Logger.Log(this, jaltaRen.Framework.Common.Logging.Level.Info, "Employee [{0}] is attempting to login voice agent. The media server type is [{1}]",
-                            employeeId, voiceAgent.Any() ? NodeTypes.ElderixMCD : NodeTypes.ElderixHDA);
+                            employeeId, voiceAgent.Any() ? NodeTypes.MCD : NodeTypes.ElderixHDA);
                         if (mStatistics.IsVoiceLicenseAvailable())
                         {
                             LoginVoiceAgent(employeeId, hotDeskBaseExtension, isExternalHotDesk, hotDeskAgentReporting, pin);
@@ -184,16 +184,16 @@ namespace Elderix.RenvoVik.Services
                         {
                             if (agentState.AgentMediaServerType == NodeTypes.MediaServerChatSingleCampaignAgent)
                             {
-                                if (agentState.CurrentState == CurrentState.Engaged || agentState.CurrentState == CurrentState.Alert)
+                                if (agentState.CurrentState == CurrentState.Engaged || agentState.CurrentState == CurrentState.Alerting)
                                 {
                                     Logger.Log(this, jaltaRen.Framework.Common.Logging.Level.Warn, "Cannot logout chat agent[{0}] while on active chat", agentState.AgentReporting);
                                     throw new LogoutException(ErrorReason.ChatLogoutFailed.ToString());
                                 }
                             }
                             if (agentState.AgentMediaServerType == NodeTypes.MediaServerVoiceSingleCampaignAgent
-                                || agentState.AgentMediaServerType == NodeTypes.ElderixMCD || agentState.AgentMediaServerType == NodeTypes.ElderixHDA)
+                                || agentState.AgentMediaServerType == NodeTypes.MCD || agentState.AgentMediaServerType == NodeTypes.ElderixHDA)
                             {
-                                if (agentState.CurrentState == CurrentState.Engaged || agentState.CurrentState == CurrentState.Alert || agentState.CurrentState == CurrentState.PostProcess
+                                if (agentState.CurrentState == CurrentState.Engaged || agentState.CurrentState == CurrentState.Alerting || agentState.CurrentState == CurrentState.ACW
                                     || agentState.CurrentState == CurrentState.ConsultingSilentMonitor || agentState.CurrentState == CurrentState.SilentMonitoring
                                     || agentState.CurrentState == CurrentState.Whisper || agentState.CurrentState == CurrentState.BargeIn)
                                 {
@@ -376,7 +376,7 @@ namespace Elderix.RenvoVik.Services
 
         internal void LoginVoiceAgent(Guid employeeId, string baseExtension = null, bool isExternalHotDesk = false, string hotDeskAgentReporting = "", string pin = null)
         {
-            var voiceAgents = GetAgents(employeeId).Where(a => a.MediaServerType == NodeTypes.ElderixMCD || a.MediaServerType == NodeTypes.ElderixHDA).ToList();
+            var voiceAgents = GetAgents(employeeId).Where(a => a.MediaServerType == NodeTypes.MCD || a.MediaServerType == NodeTypes.ElderixHDA).ToList();
             Agent voiceAgent = null;
             if (!voiceAgents.Any())
             {

@@ -3,6 +3,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
+using jaltaRen.Framework.ContactCenterManagement.MCC;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -118,7 +119,7 @@ namespace Elderix.RenvoVik.Services
                 };
                 // The creation note is attached before contacts, agents and queues are filled in,
                 // so it is part of the record passed to Insert.
-                mCaseIndexController.AddSystemNoteToCaseRecord(caseModel, new List<NestedNoteRecord>(), SystemNoteType.NewCaseCreated, "");
+                mCaseIndexController.AddSystemNoteToCaseRecord(caseModel, new List<NestedNoteRecord>(), SystemNoteType.CaseCreated, "");
 
                 // Null or empty lists leave Contacts and Directory unset rather than set to an
                 // empty list.

@@ -1,3 +1,4 @@
+using LightDirectoryEntryModel = Elderix.Routing.Common.Elasticsearch.LightDirectoryEntryModel;
 using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using DirectoryEntryType = Elderix.DralelioConfig.Models.DirectoryEntryType;
 using Elderix.RenvoVik.Models;
@@ -180,7 +181,7 @@ namespace Elderix.RenvoVik.Services
                     LastEmployeeName = employee.Name,
                     LastAgentId = agent.ID,
                     LastAgentReporting = agent.Reporting,
-                    LastAgentAction = ActionType.Send.ToString(),
+                    LastAgentAction = ActionType.Sent.ToString(),
                     LastAgentActionDate = DateTime.UtcNow
                 };
                 if (!string.IsNullOrEmpty(caseNumber))
@@ -344,7 +345,7 @@ namespace Elderix.RenvoVik.Services
                     {
                         // The contacts and directory lists are passed from the message so the case
                         // is linked to the same recipients.
-                        UpsertCase(caseIsNew, caseNumber, string.Format("{0} {1}", Resources.SmsFrom, message.From), message.SiteKey, agent, notificationQueue, message.Contacts, message.Directory, false);
+                        UpsertCase(caseIsNew, caseNumber, string.Format("{0} {1}", Properties.Resources.SmsFrom, message.From), message.SiteKey, agent, notificationQueue, message.Contacts, message.Directory, false);
                     }
                 }
 

@@ -428,5 +428,10 @@ namespace jaltaRen.Lookup
         ChatProcessor = 521,
         Tcl = 522,
         CallControl = 523,
+        CiscoUCCESipMediaServer = 524,
+        CIUCCENGSip = 525,
+        ElderixHDA = 526,
+        MediaServerChatSingleCampaignAgent = 527,
+        MediaServerVoiceSingleCampaignAgent = 528,
     }
 }

@@ -32,5 +32,18 @@ namespace jaltaRen.Tests.WebApi
             var employee = mSite.Send("GET", "api/v1/employees/me");
             Assert.Equal(503, employee.Status);
         }
+
+        /// <summary>
+        /// A case route that the connection middleware lets through (its path ends in "/status") reaches CasesController; the
+        /// site's configuration service can't load here (its Entity Framework context stops on the library's WPF and
+        /// workflow types under Mono, and no SQL Server answers), so the site's own error handler answers.
+        /// </summary>
+        [Fact]
+        public void A_case_route_reaches_its_controller_and_ends_in_the_sites_error_answer()
+        {
+            var answer = mSite.Send("GET", "api/v1/cases/status");
+            Assert.Equal(500, answer.Status);
+            Assert.Contains("An error occurred, please retry", answer.Body);
+        }
     }
 }

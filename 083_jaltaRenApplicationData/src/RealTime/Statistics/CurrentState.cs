@@ -99,5 +99,12 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
         Queued = 78,
         PendingDial = 79,
         NotSupported = 80,
+        Unavailable = 81,
+        CTIFailure = 82,
+        Engaged = 83,
+        SilentMonitoring = 84,
+        ConsultingSilentMonitor = 85,
+        BargeIn = 86,
+        Whisper = 87,
     }
 }

@@ -38,6 +38,15 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 		{
 			return Name.CompareTo(aMember.Name);
 		}
+
+		/// <summary>
+		/// A queue with no agent group among its members is not narrowed by membership: every agent of its media server
+		/// type may take its items, so an employee with an agent of one of these types has it (091 GetQueueIdsForEmployee).
+		/// </summary>
+		public bool IsQueueUnaffected(IEnumerable<NodeTypes> agentsNodeTypes)
+		{
+			return !MemberIds.Any() && agentsNodeTypes.Contains(MediaServerType);
+		}
 		#endregion
 		#region Constructors
 		/// <summary>

@@ -122,5 +122,6 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects
         StartRecord,
         StopRecord,
         TransferExternally = 42,
+        AcceptAck = 43,
     }
 }

@@ -61,5 +61,8 @@ namespace jaltaRen.Storage.Common.Models
         VOICE_QUEUE = 31,
         VOICE_RECV = 32,
         VOICE_REQUE = 33,
+        Sms = 34,
+        Outbound = 35,
+        Routing = 36,
     }
 }

@@ -104,5 +104,7 @@ namespace jaltaRen.Storage.Common.Models
         VirusDetected = 41,
         DangerousAttachment = 42,
         RecoverDeleted = 43,
+        OnHold = 44,
+        Screening = 45,
     }
 }
