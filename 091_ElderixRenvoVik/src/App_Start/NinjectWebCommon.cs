@@ -120,6 +120,7 @@ namespace Elderix.RenvoVik.App_Start
             kernel.Bind<ICaseIndexController>().To<CaseIndexController>().InSingletonScope();
             kernel.Bind<IReplyTemplateIndexController>().To<ReplyTemplateIndexController>().InSingletonScope();
             kernel.Bind<IDistributedLockClient>().To<DistributedLockClient>().InSingletonScope();
+            kernel.Bind<IPopularityIndexController>().To<PopularityIndexController>().InSingletonScope();
             kernel.Bind<IVoiceIndexController>().To<VoiceIndexController>().InSingletonScope();
             kernel.Bind<ISearch>().To<ElasticsearchProxy>().InSingletonScope();
 

@@ -416,7 +416,7 @@ namespace Elderix.RenvoVik.Controllers
         {
 
           //// Attempt to delete the Popularity by id in the indexes...
-          mPopularityIndexController.Delete(id, clearCacheAfterDeleting: true);
+          mPopularityIndexController.Delete(id, delayedCommit: true);
         });
 
         return Ok();
@@ -455,7 +455,7 @@ namespace Elderix.RenvoVik.Controllers
         await Task.Run(() =>
         {
           //// Attempt to delete the Popularity by id in the indexes...
-          mPopularityIndexController.Delete(id, clearCacheAfterDeleting: false);
+          mPopularityIndexController.Delete(id, delayedCommit: false);
         });
 
         return Ok();
