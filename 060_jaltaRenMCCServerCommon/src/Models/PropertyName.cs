@@ -111,5 +111,8 @@ namespace jaltaRen.MCC.Server.Common.Models
         VoiceId = 95,
         WorkflowName = 96,
         WorkflowRef = 97,
+        ChatTranscript = 98,
+        ChatTranscriptDateModified = 99,
+        ChatMessageDate = 100,
     }
 }
