@@ -18,6 +18,7 @@ using jaltaRen.Ivr.Common;
 using jaltaRen.Ivr.Common.Messages;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
+using jaltaRen.Workflow.Reporting;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

@@ -6,6 +6,7 @@ using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
 using System;
 using System.Workflow.ComponentModel;
+using jaltaRen.Workflow.Reporting;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

@@ -6,6 +6,7 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Ivr.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
+using jaltaRen.Workflow.Reporting;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

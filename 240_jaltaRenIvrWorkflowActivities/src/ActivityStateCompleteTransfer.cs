@@ -16,6 +16,7 @@ using jaltaRen.Ivr.Workflow.Telephony;
 
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
+using jaltaRen.Workflow.Reporting;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

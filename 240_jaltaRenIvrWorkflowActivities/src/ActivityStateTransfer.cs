@@ -9,6 +9,7 @@ using jaltaRen.Interfaces.Activities;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
+using jaltaRen.Workflow.Reporting;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

@@ -19,6 +19,7 @@ using jaltaRen.Ivr.Workflow.Callback;
 using jaltaRen.Ivr.Workflow.Configuration;
 using jaltaRen.Lookup;
 using jaltaRen.Workflow.Telephony;
+using jaltaRen.Workflow.Reporting;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
 {

@@ -6,6 +6,7 @@ using jaltaRen.Ivr.Workflow.Callback;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Telephony.Activities;
 using System.Workflow.ComponentModel;
+using jaltaRen.Workflow.Reporting;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
 {
