@@ -46,6 +46,12 @@ namespace jaltaRen.CustomControls
             set { mStatusLabel.Text = value; }
         }
 
+        /// <summary>Lays the status line and bar out again for the panel's size.</summary>
+        public void ForceResize()
+        {
+            PerformLayout();
+        }
+
         protected override void OnLayout(LayoutEventArgs e)
         {
             base.OnLayout(e);

@@ -471,6 +471,7 @@ namespace Syncfusion.Windows.Forms.Grid
     public partial class GridStaticCellModel : GridCellModelBase
     {
         public GridStaticCellModel(GridModel grid) : base(grid) { }
+        protected GridStaticCellModel(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
         public override GridCellRendererBase CreateRenderer(GridControlBase control) => new GridStaticCellRenderer(control, this);
     }
 
@@ -832,7 +833,6 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public GridCurrentCell() { }
         public GridCurrentCell(GridControlBase grid) { Grid = grid; }
-        public GridControlBase Grid { get; internal set; }
         public int MoveFromRowIndex { get; private set; } = -1;
         public int MoveFromColIndex { get; private set; } = -1;
         public bool IsModified { get; set; }

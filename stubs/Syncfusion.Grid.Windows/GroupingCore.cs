@@ -370,9 +370,8 @@ namespace Syncfusion.Grouping
     }
 
     /// <summary>What the engine shows of its data source: fields, sort, grouping.</summary>
-    public partial class TableDescriptor
+    public partial class TableDescriptor : SourceListDescriptor
     {
-        public string Name { get; set; }
         public IList List { get; set; }
         public FieldDescriptorCollection Fields { get; } = new FieldDescriptorCollection();
         public FieldDescriptorCollection UnboundFields { get; } = new FieldDescriptorCollection();

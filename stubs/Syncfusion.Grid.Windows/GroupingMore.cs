@@ -178,6 +178,7 @@ namespace Syncfusion.Windows.Forms.Grid
     public class GridNumericUpDownCellInfo
     {
         public int Minimum { get; set; }
+        public int Maximum { get; set; } = 100;
     }
 
     /// <summary>How many header rows or columns a grid has: row 0 and column 0.</summary>

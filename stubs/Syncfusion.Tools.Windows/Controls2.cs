@@ -144,7 +144,11 @@ namespace Syncfusion.Windows.Forms.Tools
         /// <summary>The height the edit needs for its font.</summary>
         protected void DetermineHeightsBasedOnFont(Graphics g, ref int height) { height = ComboDropDown.FontHeight(g, Font); }
         public bool ReadOnly { get => m_text.ReadOnly; set => m_text.ReadOnly = value; }
-        public VisualStyle UseVisualStyle { get; set; }
+        public bool UseVisualStyle { get; set; }
+        /// <summary>How the buttons are drawn (kept as set).</summary>
+        public ButtonAppearance ButtonStyle { get; set; }
+        /// <summary>Lays the text box and the buttons out again in the edit's bounds (the given height).</summary>
+        protected void UpdateTextBoxAndButtonBounds(int height) { Height = height; PerformLayout(); }
         public event ButtonEditClickEventHandler ButtonClicked;
         internal void Clicked(ButtonEditChildButton b) => ButtonClicked?.Invoke(this, new ButtonEditClickEventArgs(b));
     }

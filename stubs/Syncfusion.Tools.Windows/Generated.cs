@@ -222,7 +222,7 @@ namespace Syncfusion.Windows.Forms.Tools
     public partial class HelpTextControlValues
     {
         public global::System.Windows.Forms.BorderStyle BorderStyle { get; set; }
-        public global::System.Windows.Forms.Cursors Cursor { get; set; }
+        public global::System.Windows.Forms.Cursor Cursor { get; set; }
         public global::System.Drawing.Font Font { get; set; }
         public global::System.Windows.Forms.ImeMode ImeMode { get; set; }
         public global::System.Drawing.Point Location { get; set; }
@@ -614,7 +614,7 @@ namespace Syncfusion.Windows.Forms.Tools
     {
         public global::System.Drawing.Color BackColor { get; set; }
         public global::System.Windows.Forms.BorderStyle BorderStyle { get; set; }
-        public global::System.Windows.Forms.Cursors Cursor { get; set; }
+        public global::System.Windows.Forms.Cursor Cursor { get; set; }
         public global::System.Drawing.Font Font { get; set; }
         public global::System.Windows.Forms.ImeMode ImeMode { get; set; }
         public global::System.Drawing.Point Location { get; set; }

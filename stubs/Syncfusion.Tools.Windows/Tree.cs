@@ -262,27 +262,24 @@ namespace Syncfusion.Windows.Forms.Tools
         public Graphics Graphics { get; }
         public Color ForeColor { get; set; }
         public bool Selected { get; }
-        public bool Active { get; }
+        public bool Active { get; set; }
         /// <summary>Set by a handler that has drawn the node's text itself.</summary>
         public bool HandledText { get; set; }
     }
 
     /// <summary>The checked nodes of a tree, in the order checked; CollectionChanged tells each change.</summary>
-    public partial class CheckedNodesColection : IEnumerable<TreeNodeAdv>
+    public partial class CheckedNodesColection : ArrayList, IEnumerable<TreeNodeAdv>
     {
-        readonly List<TreeNodeAdv> nodes = new List<TreeNodeAdv>();
         public event System.ComponentModel.CollectionChangeEventHandler CollectionChanged;
-        public int Count => nodes.Count;
 
         internal void Set(TreeNodeAdv node, bool isChecked)
         {
-            if (isChecked == nodes.Contains(node)) return;
-            if (isChecked) nodes.Add(node); else nodes.Remove(node);
+            if (isChecked == Contains(node)) return;
+            if (isChecked) Add(node); else Remove(node);
             CollectionChanged?.Invoke(this, new System.ComponentModel.CollectionChangeEventArgs(
                 isChecked ? System.ComponentModel.CollectionChangeAction.Add : System.ComponentModel.CollectionChangeAction.Remove, node));
         }
 
-        public IEnumerator<TreeNodeAdv> GetEnumerator() => nodes.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        IEnumerator<TreeNodeAdv> IEnumerable<TreeNodeAdv>.GetEnumerator() { foreach (TreeNodeAdv node in this) yield return node; }
     }
 }

@@ -105,6 +105,7 @@ namespace jaltaRen.Lookup
         Resource = 6,
         Monitoring = 7,
         SalesEnablement = 8,
+        ZENVAFEN = 9,
     }
 
     public enum SortableFields

@@ -27,5 +27,7 @@ namespace jaltaRen.Monitoring.Client.Alarms
       Critical,
       Info = 5,
       Severe = 6,
+      None = 7,
+      Clear = 8,
    }
 }

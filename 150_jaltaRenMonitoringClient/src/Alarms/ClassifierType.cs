@@ -31,5 +31,6 @@ namespace jaltaRen.Monitoring.Client.Alarms
       Instance,
       System,
       External,
+      ScriptRunner,
    }
 }

@@ -12,7 +12,7 @@ namespace jaltaRen.CustomControls.CellModel
 	/// <summary>
 	/// Summary description for LocalizedEnumCellModel.
 	/// </summary>
-	public class LocalizedEnumCellModel<T> : GridComboBoxCellModel
+	public class LocalizedEnumCellModel<T> : GenericEnumCellModel<T>
 	{
         /// <summary>
         /// When set, the renderer hides the drop-down button.

@@ -85,4 +85,15 @@ namespace jaltaRen.Common
             return string.IsNullOrEmpty(lText) ? aName : lText;
         }
     }
+
+    /// <summary>
+    /// The text of an enum value as ResourceEnumConverter.ConvertToString gives it.
+    /// </summary>
+    public static class ResourceEnumConverterExtensions
+    {
+        public static string ConvertToString(this Enum aValue)
+        {
+            return ResourceEnumConverter.ConvertToString(aValue);
+        }
+    }
 }

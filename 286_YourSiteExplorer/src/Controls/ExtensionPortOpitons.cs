@@ -304,8 +304,8 @@ namespace YourSiteExplorer.Controls
             // The display functions resolve an ID to a name through the lookup lists at display
             // time, so a name shown always comes from the current lookup list rather than one
             // captured at load.
-            ucCallflow.DisplayMemberFunc = id => LookupManagerExtensions.FindNameByID(LookupManagerEx.GetLookupValueList<CallflowCollection>(), id);
-            ucRemoteComputer.DisplayMemberFunc = id => LookupManagerExtensions.FindNameByID(LookupManagerEx.GetLookupValueList<ComputerCollection>(), id);
+            ucCallflow.DisplayMemberFunc = id => jaltaRen.Configuration.BusinessObjects.LookupManagerExtensions.FindNameByID(LookupManagerEx.GetLookupValueList<CallflowCollection>(), id);
+            ucRemoteComputer.DisplayMemberFunc = id => jaltaRen.Configuration.BusinessObjects.LookupManagerExtensions.FindNameByID(LookupManagerEx.GetLookupValueList<ComputerCollection>(), id);
 
             var isEnterpriseAdmin = SecurityRoleHelper.IsCurrentUserEnterpriseAdmin(jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.CurrentIdentity);
 

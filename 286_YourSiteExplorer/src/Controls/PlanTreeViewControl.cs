@@ -392,7 +392,7 @@ namespace YourSiteExplorer.Controls
             }
 
             // Construct alphabetical order nodes.
-            List<DigitPattern> orderedDigitPatternList = children.OrderBy(x => x.Pattern).ToList();
+            List<DigitPattern> orderedDigitPatternList = children.Cast<DigitPattern>().OrderBy(x => x.Pattern).ToList();
             foreach (DigitPattern digitPattern in orderedDigitPatternList)
             {
                 TreeNodeAdv childNode = CreateChildNode(rootNode, digitPattern);

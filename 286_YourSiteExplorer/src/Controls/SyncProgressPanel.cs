@@ -402,7 +402,7 @@ namespace YourSiteExplorer.Controls
 
             // The handler is attached after the initializer sets Value to 1, so the change back to
             // 0 below is a real value change that raises the event.
-            syncProgressBar.ValueChanged += this.MediaServerSyncProgressBarOnValueChanged;
+            syncProgressBar.ValueChanged += MediaServerSyncProgressBarOnValueChanged;
 
             // Setting the value here will fire the value changed event that will update the text according to the initial sub phase step.
             syncProgressBar.Value = 0;

@@ -13,6 +13,7 @@ using jaltaRen.Common;
 using jaltaRen.CustomControls.Types;
 using RefreshEventArgs = YourSiteExplorer.ObjectModel.Types.RefreshEventArgs;
 using jaltaRen.Framework.Common.Logging;
+using jaltaRen.Framework.Common.Collections;
 using Syncfusion.Linq;
 using Syncfusion.Grouping;
 using YourSiteExplorer.Pages;

@@ -81,7 +81,7 @@ UpdateStreamSet(args, this.dataStreamControl.AcdStreamSet);
 else if (args.StreamType == StreamType.SMDR) {
 UpdateStreamSet(args, this.dataStreamControl.SmdrStreamSet);
 }
-else if (args.StreamType == StreamType.Conversation) {
+else if (args.StreamType == StreamType.ConversationEvent) {
 UpdateStreamSet(args, this.dataStreamControl.ConversationStreamSet);
 }
 this.dataStreamControl.Invalidate();
@@ -115,7 +115,7 @@ return StreamType.SMDR;
 case YourSiteExplorer.Controls.NetworkMonitor.StreamType.Acd:
 return StreamType.ACD;
 case YourSiteExplorer.Controls.NetworkMonitor.StreamType.Conversation:
-return StreamType.Conversation;
+return StreamType.ConversationEvent;
 default:
 // An unmapped stream type throws rather than resetting some other link.
 throw new ArgumentOutOfRangeException("args", args.StreamType, null);

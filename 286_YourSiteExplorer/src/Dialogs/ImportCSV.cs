@@ -615,7 +615,7 @@ namespace YourSiteExplorer.Dialogs
             var allMandatoryFields = GetAllManditoryCSVFieldsAdded();
             // The lambda is deferred and is re-evaluated for every mandatory field; names are
             // lowered on both sides so case never blocks a match.
-            var selectedItems = listViewSelected.Items.ToList<ListViewItem>().Select(listViewItem => listViewItem.Name.ToLower());
+            var selectedItems = listViewSelected.Items.Cast<ListViewItem>().ToList().Select(listViewItem => listViewItem.Name.ToLower());
 
             return allMandatoryFields.All(field => selectedItems.Contains(field.ToLower()));
         }

@@ -284,7 +284,7 @@ namespace YourSiteExplorer.Dialogs
 
                 Brush brush = new SolidBrush( e.ForeColor );
 
-                NodeCountInfo countInfo = treeViewSyncableDevices.GetTotalChildrenCounts( e.Node, false );
+                Controls.NodeCountInfo countInfo = treeViewSyncableDevices.GetTotalChildrenCounts( e.Node, false );
 
                 var summaryString = new StringBuilder();
 
@@ -563,7 +563,7 @@ namespace YourSiteExplorer.Dialogs
             {
                 TreeNodeAdv n = aArgs.Node;
 
-                NodeCountInfo countInfo = treeViewDeviceSelection.GetTotalChildrenCounts( aArgs.Node, true );
+                Controls.NodeCountInfo countInfo = treeViewDeviceSelection.GetTotalChildrenCounts( aArgs.Node, true );
                 string summaryString = string.Format( Resources.SelectedDevicesCount, countInfo.TotalSelectedDesendantsMinusParentNodes, countInfo.TotalDesendantsMinusParentNodes );
 
                 var countString = new StringBuilder();

@@ -127,13 +127,13 @@ namespace YourSiteExplorer.Pages
         {
             base.InitializeCustomCellModels();
             AddLookupBrowseButtonCell(
-                propertyName: Agent.Properties.EmployeeRefId.Name,
-                cellName: "EmployeeLookup",
-                cellModel: new LookupBrowseButtonCellModel<EmployeeCollection, Employee>(
-                    parentModel: groupingFilteredList.Grid.TableModel,
-                    valuesGetter: LookupManagerEx.GetLookupValueList<EmployeeCollection>,
-                    boundProperty: Agent.Properties.EmployeeRefId.Name),
-                dialogInfo: new BrowseEntityCollectionDialogInfo(Properties.Resources.SelectEmployeeTitle,
+                Agent.Properties.EmployeeRefId.Name,
+                "EmployeeLookup",
+                new LookupBrowseButtonCellModel<EmployeeCollection, Employee>(
+                    groupingFilteredList.Grid.TableModel,
+                    LookupManagerEx.GetLookupValueList<EmployeeCollection>,
+                    Agent.Properties.EmployeeRefId.Name),
+                new BrowseEntityCollectionDialogInfo(Properties.Resources.SelectEmployeeTitle,
                     new[]
                     {
                         Employee.Properties.Reporting.Name,
@@ -147,65 +147,65 @@ namespace YourSiteExplorer.Pages
             MediaServerCollection whereIsDeviceMediaOnly = LookUpManager.MediaServersAll;
 
             AddLookupBrowseButtonCell(
-                propertyName: Agent.Properties.MediaServerRefId.Name,
-                cellName: "MediaServerLookup",
-                cellModel: new LookupBrowseButtonCellModel<MediaServerCollection, MediaServerBase>(
-                    parentModel: groupingFilteredList.Grid.TableModel,
-                    valuesGetter: () => LookupManagerEx.GetLookupValueList<MediaServerCollection>(whereIsDeviceMediaOnly),
-                    boundProperty: Agent.Properties.MediaServerRefId.Name),
-                dialogInfo: new BrowseEntityCollectionDialogInfo(Properties.Resources.SelectMediaServerTitle,
+                Agent.Properties.MediaServerRefId.Name,
+                "MediaServerLookup",
+                new LookupBrowseButtonCellModel<MediaServerCollection, MediaServerBase>(
+                    groupingFilteredList.Grid.TableModel,
+                    () => LookupManagerEx.GetLookupValueList<MediaServerCollection>(whereIsDeviceMediaOnly),
+                    Agent.Properties.MediaServerRefId.Name),
+                new BrowseEntityCollectionDialogInfo(Properties.Resources.SelectMediaServerTitle,
                     new[]
                     {
                         MediaServerBase.Properties.Name.Name
                     }));
 
             AddLookupBrowseButtonCell(
-               propertyName: Agent.Properties.FailOverMediaServerRefId.Name,
-               cellName: "FailOverMediaServerLookup",
-               cellModel: new LookupBrowseButtonCellModel<MediaServerCollection, MediaServerBase>(
-                   parentModel: groupingFilteredList.Grid.TableModel,
-                   valuesGetter: () => LookupManagerEx.GetLookupValueList<MediaServerCollection>(whereIsDeviceMediaOnly),
-                   boundProperty: Agent.Properties.FailOverMediaServerRefId.Name),
-               dialogInfo: new BrowseEntityCollectionDialogInfo(Properties.Resources.SelectFailOverMediaServerTitle,
+               Agent.Properties.FailOverMediaServerRefId.Name,
+               "FailOverMediaServerLookup",
+               new LookupBrowseButtonCellModel<MediaServerCollection, MediaServerBase>(
+                   groupingFilteredList.Grid.TableModel,
+                   () => LookupManagerEx.GetLookupValueList<MediaServerCollection>(whereIsDeviceMediaOnly),
+                   Agent.Properties.FailOverMediaServerRefId.Name),
+               new BrowseEntityCollectionDialogInfo(Properties.Resources.SelectFailOverMediaServerTitle,
                    new[]
                     {
                         MediaServerBase.Properties.Name.Name
                     }));
 
             AddLookupBrowseButtonCell(
-                propertyName: Agent.Properties.CosRefID.Name,
-                cellName: "COSLookup",
-                cellModel: new LookupBrowseButtonCellModel<COSCollection, COS>(
-                    parentModel: groupingFilteredList.Grid.TableModel,
-                    valuesGetter: LookupManagerEx.GetLookupValueList<COSCollection>,
-                    boundProperty: Agent.Properties.CosRefID.Name),
-                dialogInfo: new BrowseEntityCollectionDialogInfo(Properties.Resources.SelectCOSTitle,
+                Agent.Properties.CosRefID.Name,
+                "COSLookup",
+                new LookupBrowseButtonCellModel<COSCollection, COS>(
+                    groupingFilteredList.Grid.TableModel,
+                    LookupManagerEx.GetLookupValueList<COSCollection>,
+                    Agent.Properties.CosRefID.Name),
+                new BrowseEntityCollectionDialogInfo(Properties.Resources.SelectCOSTitle,
                     new[]
                     {
                         COS.Properties.Name.Name
                     }));
 
             AddLookupBrowseButtonCell(
-                propertyName: Agent.Properties.CorRefID.Name,
-                cellName: "CORLookup",
-                cellModel: new LookupBrowseButtonCellModel<CORCollection, COR>(
-                    parentModel: groupingFilteredList.Grid.TableModel,
-                    valuesGetter: LookupManagerEx.GetLookupValueList<CORCollection>,
-                    boundProperty: Agent.Properties.CorRefID.Name),
-                dialogInfo: new BrowseEntityCollectionDialogInfo(Properties.Resources.SelectCORTitle,
+                Agent.Properties.CorRefID.Name,
+                "CORLookup",
+                new LookupBrowseButtonCellModel<CORCollection, COR>(
+                    groupingFilteredList.Grid.TableModel,
+                    LookupManagerEx.GetLookupValueList<CORCollection>,
+                    Agent.Properties.CorRefID.Name),
+                new BrowseEntityCollectionDialogInfo(Properties.Resources.SelectCORTitle,
                     new[]
                     {
                         COR.Properties.Name.Name
                     }));
 
             AddLookupBrowseButtonCell(
-                propertyName: Agent.Properties.GatewayMediaServerRefId.Name,
-                cellName: "GatewayMediaServerLookup",
-                cellModel: new LookupBrowseButtonCellModel<GatewayMediaServerCollection, GatewayMediaServer>(
-                    parentModel: groupingFilteredList.Grid.TableModel,
-                    valuesGetter: LookupManagerEx.GetLookupValueList<GatewayMediaServerCollection>,
-                    boundProperty: Agent.Properties.GatewayMediaServerRefId.Name),
-                dialogInfo: new BrowseEntityCollectionDialogInfo(Properties.Resources.SelectMediaServerTitle,
+                Agent.Properties.GatewayMediaServerRefId.Name,
+                "GatewayMediaServerLookup",
+                new LookupBrowseButtonCellModel<GatewayMediaServerCollection, GatewayMediaServer>(
+                    groupingFilteredList.Grid.TableModel,
+                    LookupManagerEx.GetLookupValueList<GatewayMediaServerCollection>,
+                    Agent.Properties.GatewayMediaServerRefId.Name),
+                new BrowseEntityCollectionDialogInfo(Properties.Resources.SelectMediaServerTitle,
                     new[]
                     {
                         GatewayMediaServer.Properties.Name.Name

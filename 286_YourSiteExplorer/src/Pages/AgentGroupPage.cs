@@ -997,7 +997,7 @@ namespace YourSiteExplorer.Pages
 
         void PresenceChanged(string columnName, string newValue, Guid empId)
         {
-            NodeTypes[] matchingMS = null;
+            IEnumerable<NodeTypes> matchingMS = null;
             switch (columnName)
             {
                 case VoicePresenceColumnName:

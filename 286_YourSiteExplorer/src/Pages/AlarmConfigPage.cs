@@ -372,7 +372,7 @@ namespace YourSiteExplorer.Pages
         void OnClassiferTypeChanged(object aSender, EventArgs aArgs)
         {
             var mClassiferTypeComboBox_SelectedItem = (ClassifierType)mClassiferTypeComboBox.SelectedItem;
-            var lShouldShow = mClassiferTypeComboBox_SelectedItem == ClassifierType.PerformanceCounter 
+            var lShouldShow = mClassiferTypeComboBox_SelectedItem == ClassifierType.Counter 
                 || mClassiferTypeComboBox_SelectedItem == ClassifierType.ScriptRunner;
             
             // Drawing is suspended so that the many visibility changes repaint once. ResumeDrawing
@@ -500,7 +500,7 @@ namespace YourSiteExplorer.Pages
             if (aTargetSeverity == aSelectedSeverity)
             {
                 lThresholdValues.First = 1;
-                lThresholdValues.Second = ThresholdType.GreaterThanOrEqual;
+                lThresholdValues.Second = ThresholdType.LowerBoundIncludeBoundary;
             }
             return lThresholdValues;
         }
@@ -599,7 +599,7 @@ namespace YourSiteExplorer.Pages
             var lMeddia = LookUpManager.MediaServersAll;
 
             mDisabledClassifiersTextBox.Text = string.Join(",",
-                    lMeddia.Where(aLookup => DataSource.DisabledClassifiers.Contains(aLookup.ID.ToString())).Select(aLookup => aLookup.Name));
+                    lMeddia.Cast<MediaServerBase>().Where(aLookup => DataSource.DisabledClassifiers.Contains(aLookup.ID.ToString())).Select(aLookup => aLookup.Name));
         }
 
         /// <summary>

@@ -79,7 +79,7 @@ namespace YourSiteExplorer.Pages
             // more types depending on the license.
             List<WorkflowType> hideWorkflowTypes = new List<WorkflowType>
             {
-                WorkflowType.queue, 
+                WorkflowType.Queue, 
                 WorkflowType.popout,
                 WorkflowType.survey
             };
@@ -94,7 +94,7 @@ namespace YourSiteExplorer.Pages
             // also hides these multimedia types.
             if (licType.HasFlag(IvrLicenseType.Standalone))
             {
-                hideWorkflowTypes.AddRange(new List<WorkflowType> { WorkflowType.email, WorkflowType.chat, WorkflowType.outbound, WorkflowType.agentless });
+                hideWorkflowTypes.AddRange(new List<WorkflowType> { WorkflowType.EMail, WorkflowType.chat, WorkflowType.Outbound, WorkflowType.agentless });
             }
 
             HideWorkflowTypes(hideWorkflowTypes);
@@ -113,7 +113,7 @@ namespace YourSiteExplorer.Pages
             callflow.Visible = true;
             // Only outbound and inbound workflows get ContinuouslyExecute. Other types keep the
             // default from GetDefaultWorkflow.
-            if(callflow.Type == WorkflowType.outbound || callflow.Type == WorkflowType.inbound)
+            if(callflow.Type == WorkflowType.Outbound || callflow.Type == WorkflowType.inbound)
             {
                 callflow.ContinuouslyExecute = true;
             }
@@ -330,7 +330,7 @@ namespace YourSiteExplorer.Pages
                 case WorkflowType.qcallback:
                 case WorkflowType.click_to_call:
                 case WorkflowType.outpulse:
-                case WorkflowType.service:
+                case WorkflowType.SERVICE:
                 case WorkflowType.queueonly:
                 case WorkflowType.open_media:
                 case WorkflowType.messaging:

@@ -73,14 +73,14 @@ namespace YourSiteExplorer.Pages
 			{
 				BindCountrySelector(mSelectCountryControl, lblCountry);
 				BindAreaSelector(mSelectAreaControl, lblArea);
-				AddBoundControl(new BindingInfo(txtName, Callator5000MediaServer.Properties.Name));
-                AddBoundControl(new BindingInfo(lblNodeID, Callator5000MediaServer.Properties.NodeID.Name, false));
+				AddBoundControl(new BindingInfo(txtName, VoiceMediaServerBase.Properties.Name));
+                AddBoundControl(new BindingInfo(lblNodeID, VoiceMediaServerBase.Properties.NodeID.Name, false));
 				AddBoundControl(new BindingInfo(chk24hrs));
 				AddBoundControl(new BindingInfo(chkIgnoreSecLine));
 				AddBoundControl(new BindingInfo(chkTraceReporting));
 				AddBoundControl(new BindingInfo(chkUnAnsOutbound));
-				AddBoundControl(new BindingInfo(textBoxIpAddress, Callator5000MediaServer.Properties.IPAddress.Name, false, true, new Control[] { labelIpAddress }));
-				AddBoundControl(new BindingInfo(txtPassword, Callator5000MediaServer.Properties.Password.Name, false, true, new Control[] { lblPassword }));
+				AddBoundControl(new BindingInfo(textBoxIpAddress, VoiceMediaServerBase.Properties.IPAddress.Name, false, true, new Control[] { labelIpAddress }));
+				AddBoundControl(new BindingInfo(txtPassword, VoiceMediaServerBase.Properties.Password.Name, false, true, new Control[] { lblPassword }));
 				AddBoundControl(new BindingInfo(txtConfirmPassword, false, true, labelConfirmPassword));
 				AddBoundControl(new BindingInfo(numMaxDigits));
 				AddBoundControl(new BindingInfo(numMinDigits));
@@ -88,7 +88,7 @@ namespace YourSiteExplorer.Pages
 				AddBoundControl(new BindingInfo(txtPrefixDigits));
 				AddBoundControl(new BindingInfo(mRecorderTypeComboBox));
 				AddBoundControl(new BindingInfo(mRecorderConnectionInfoView));
-                AddBoundControl(new BindingInfo(textBoxOutboundDialingPrefix, Callator5000MediaServer.Properties.OutboundDialingPrefix));
+                AddBoundControl(new BindingInfo(textBoxOutboundDialingPrefix, VoiceMediaServerBase.Properties.OutboundDialingPrefix));
 				AddBoundControl(new BindingInfo(chkCallatorGateway, Callator5000MediaServer.Properties.IsGatewayEnabled));
                 AddBoundControl(new BindingInfo(txtGatewayID, Callator5000MediaServer.Properties.GatewayID.Name, false, false, lblGatewayID));
 				AddBoundControl(new BindingInfo(mStartAwayTimerOnCallEndCheckBox));
@@ -103,7 +103,7 @@ namespace YourSiteExplorer.Pages
 				// Bind Computer selector
                 entityCollectionComputerName.DisplayMemberFunc = (id) => LookupManagerEx.GetLookupValueList<ComputerCollection>().FindNameByID(id);
 				AddBoundControl(new BindingInfo(entityCollectionComputerName, MediaServerBase.Properties.ComputerRefID));
-				AddBoundControl(new BindingInfo(mEnabledForAlarmsCheckBox, Callator5000MediaServer.Properties.EnabledForAlarms));
+				AddBoundControl(new BindingInfo(mEnabledForAlarmsCheckBox, VoiceMediaServerBase.Properties.EnabledForAlarms));
 			}
 			finally
 			{

@@ -157,11 +157,11 @@ namespace YourSiteExplorer.Pages
                 // Each BeginUpdate above needs a matching EndUpdate, or the grid stays frozen.
                 // List-changed events are raised here so the grid picks up the collection changes
                 // deferred during the update.
-                dualGridPortMembershipControl.GridMembers.Grid.EndUpdate(raiseListChangedEvents: true);
+                dualGridPortMembershipControl.GridMembers.Grid.EndUpdate(true);
                 dualGridPortMembershipControl.GridMembers.Grid.Reinitialize();
                 dualGridPortMembershipControl.GridMembers.Grid.Refresh();
 
-                dualGridPortMembershipControl.GridNonMembers.Grid.EndUpdate(raiseListChangedEvents: true);
+                dualGridPortMembershipControl.GridNonMembers.Grid.EndUpdate(true);
                 dualGridPortMembershipControl.GridNonMembers.Grid.Reinitialize();
                 dualGridPortMembershipControl.GridNonMembers.Grid.Refresh();
             }
@@ -211,11 +211,11 @@ namespace YourSiteExplorer.Pages
             }
             finally
             {
-                dualGridPortMembershipControl.GridMembers.Grid.EndUpdate(raiseListChangedEvents: true);
+                dualGridPortMembershipControl.GridMembers.Grid.EndUpdate(true);
                 dualGridPortMembershipControl.GridMembers.Grid.Reinitialize();
                 dualGridPortMembershipControl.GridMembers.Grid.Refresh();
 
-                dualGridPortMembershipControl.GridNonMembers.Grid.EndUpdate(raiseListChangedEvents: true);
+                dualGridPortMembershipControl.GridNonMembers.Grid.EndUpdate(true);
                 dualGridPortMembershipControl.GridNonMembers.Grid.Reinitialize();
                 dualGridPortMembershipControl.GridNonMembers.Grid.Refresh();
             }
@@ -270,11 +270,11 @@ namespace YourSiteExplorer.Pages
             }
             finally
             {
-                dualGridMediaServerMembershipControl.GridMembers.Grid.EndUpdate(raiseListChangedEvents: true);
+                dualGridMediaServerMembershipControl.GridMembers.Grid.EndUpdate(true);
                 dualGridMediaServerMembershipControl.GridMembers.Grid.Reinitialize();
                 dualGridMediaServerMembershipControl.GridMembers.Grid.Refresh();
 
-                dualGridMediaServerMembershipControl.GridNonMembers.Grid.EndUpdate(raiseListChangedEvents: true);
+                dualGridMediaServerMembershipControl.GridNonMembers.Grid.EndUpdate(true);
                 dualGridMediaServerMembershipControl.GridNonMembers.Grid.Reinitialize();
                 dualGridMediaServerMembershipControl.GridNonMembers.Grid.Refresh();
             }
@@ -323,11 +323,11 @@ namespace YourSiteExplorer.Pages
             }
             finally
             {
-                dualGridMediaServerMembershipControl.GridMembers.Grid.EndUpdate(raiseListChangedEvents: true);
+                dualGridMediaServerMembershipControl.GridMembers.Grid.EndUpdate(true);
                 dualGridMediaServerMembershipControl.GridMembers.Grid.Reinitialize();
                 dualGridMediaServerMembershipControl.GridMembers.Grid.Refresh();
 
-                dualGridMediaServerMembershipControl.GridNonMembers.Grid.EndUpdate(raiseListChangedEvents: true);
+                dualGridMediaServerMembershipControl.GridNonMembers.Grid.EndUpdate(true);
                 dualGridMediaServerMembershipControl.GridNonMembers.Grid.Reinitialize();
                 dualGridMediaServerMembershipControl.GridNonMembers.Grid.Refresh();
             }

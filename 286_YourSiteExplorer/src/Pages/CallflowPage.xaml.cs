@@ -44,8 +44,8 @@ namespace YourSiteExplorer.Pages
 				// Cell styling is hooked on the grouping table, not the model. One shared handler
 				// styles all eight grids, so any change to it affects hunt groups, ports, media
 				// servers and queues alike.
-				this.dualGridHuntGroupMembershipControl.GridMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(this.DualMembershipGrids_Table_QueryCellStyleInfo);
-				this.dualGridHuntGroupMembershipControl.GridNonMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(this.DualMembershipGrids_Table_QueryCellStyleInfo);
+				this.dualGridHuntGroupMembershipControl.GridMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(DualMembershipGrids_Table_QueryCellStyleInfo);
+				this.dualGridHuntGroupMembershipControl.GridNonMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(DualMembershipGrids_Table_QueryCellStyleInfo);
 
 				// Searching and resetting the search have separate handlers for members and
 				// non-members, so each list keeps its own filter. Clearing one does not reset the
@@ -94,8 +94,8 @@ namespace YourSiteExplorer.Pages
 				this.dualGridPortMembershipControl.GridNonMembers.Grid.TableControl.Model.QueryColWidth += new Syncfusion.Windows.Forms.Grid.GridRowColSizeEventHandler(this.Model_QueryColWidth);
 				this.dualGridPortMembershipControl.GridMembers.Grid.TableControl.Model.QueryColWidth += new Syncfusion.Windows.Forms.Grid.GridRowColSizeEventHandler(this.Model_QueryColWidth);
 
-				this.dualGridPortMembershipControl.GridMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(this.DualMembershipGrids_Table_QueryCellStyleInfo);
-				this.dualGridPortMembershipControl.GridNonMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(this.DualMembershipGrids_Table_QueryCellStyleInfo);
+				this.dualGridPortMembershipControl.GridMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(DualMembershipGrids_Table_QueryCellStyleInfo);
+				this.dualGridPortMembershipControl.GridNonMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(DualMembershipGrids_Table_QueryCellStyleInfo);
 
 				this.dualGridPortMembershipControl.GridMembers.PerformSearch += new EventHandler<jaltaRen.CustomControls.Types.PerformSearchEventArgs>(this.PortMembers_PerformSearch);
 				this.dualGridPortMembershipControl.GridMembers.SearchReset += new EventHandler<EventArgs>(this.PortMembers_SearchReset);
@@ -130,8 +130,8 @@ namespace YourSiteExplorer.Pages
 				this.dualGridMediaServerMembershipControl.GridNonMembers.Grid.TableControl.Model.QueryColWidth += new Syncfusion.Windows.Forms.Grid.GridRowColSizeEventHandler(this.Model_QueryColWidth);
 				this.dualGridMediaServerMembershipControl.GridMembers.Grid.TableControl.Model.QueryColWidth += new Syncfusion.Windows.Forms.Grid.GridRowColSizeEventHandler(this.Model_QueryColWidth);
 
-				this.dualGridMediaServerMembershipControl.GridMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(this.DualMembershipGrids_Table_QueryCellStyleInfo);
-				this.dualGridMediaServerMembershipControl.GridNonMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(this.DualMembershipGrids_Table_QueryCellStyleInfo);
+				this.dualGridMediaServerMembershipControl.GridMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(DualMembershipGrids_Table_QueryCellStyleInfo);
+				this.dualGridMediaServerMembershipControl.GridNonMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(DualMembershipGrids_Table_QueryCellStyleInfo);
 
 				this.dualGridMediaServerMembershipControl.GridMembers.PerformSearch += new EventHandler<jaltaRen.CustomControls.Types.PerformSearchEventArgs>(this.MediaServerMembers_PerformSearch);
 				this.dualGridMediaServerMembershipControl.GridMembers.SearchReset += new EventHandler<EventArgs>(this.MediaServerMembers_SearchReset);
@@ -165,8 +165,8 @@ namespace YourSiteExplorer.Pages
 				this.dualGridQueueMembershipControl.GridNonMembers.Grid.TableControl.Model.QueryColWidth += new Syncfusion.Windows.Forms.Grid.GridRowColSizeEventHandler(this.Model_QueryColWidth);
 				this.dualGridQueueMembershipControl.GridMembers.Grid.TableControl.Model.QueryColWidth += new Syncfusion.Windows.Forms.Grid.GridRowColSizeEventHandler(this.Model_QueryColWidth);
 
-				this.dualGridQueueMembershipControl.GridMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(this.DualMembershipGrids_Table_QueryCellStyleInfo);
-				this.dualGridQueueMembershipControl.GridNonMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(this.DualMembershipGrids_Table_QueryCellStyleInfo);
+				this.dualGridQueueMembershipControl.GridMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(DualMembershipGrids_Table_QueryCellStyleInfo);
+				this.dualGridQueueMembershipControl.GridNonMembers.Grid.Table.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(DualMembershipGrids_Table_QueryCellStyleInfo);
 
 				this.dualGridQueueMembershipControl.GridMembers.PerformSearch += new EventHandler<jaltaRen.CustomControls.Types.PerformSearchEventArgs>(this.QueueMembers_PerformSearch);
 				this.dualGridQueueMembershipControl.GridMembers.SearchReset += new EventHandler<EventArgs>(this.QueueMembers_SearchReset);

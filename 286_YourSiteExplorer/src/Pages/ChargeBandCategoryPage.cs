@@ -219,7 +219,7 @@ namespace YourSiteExplorer.Pages
 		{
 			base.InitializeCustomCellModels();
 
-			AddLookupBrowseButtonCell<TimeSlotCollection, TimeSlot>(ChargeBand.Properties.TimeSlotRefId.Name,
+			AddLookupBrowseButtonCell(ChargeBand.Properties.TimeSlotRefId.Name,
 																	"TimeSlotLookup",
 																	new LookupBrowseButtonCellModel<TimeSlotCollection, TimeSlot>(groupingFilteredList.Grid.TableModel,
 																																  () => LookupManagerEx.GetLookupValueList<TimeSlotCollection>(),

@@ -255,7 +255,7 @@ namespace YourSiteExplorer.Pages
 
 			// The account code binding is never visible; it is enabled whenever a live voice-only
 			// media server exists.
-			AddBoundControl(new BindingInfo(customSplitButtonAccountcode, isVisible: false, initialState: customSplitButtonAccountcode.Enabled = hasVoiceOnlyMediaServer));
+			AddBoundControl(new BindingInfo(customSplitButtonAccountcode, supportsMultiSelectEditing: true, originalEnabledState: customSplitButtonAccountcode.Enabled = hasVoiceOnlyMediaServer));
 
 			SetupMccButtonBindings();
 
@@ -271,10 +271,10 @@ namespace YourSiteExplorer.Pages
 		private void SetupMccButtonBindings()
 		{
 			// Each media button is enabled only when a live media server of its type exists.
-			AddBoundControl(new BindingInfo(customSplitButtonChat, isVisible: true, initialState: customSplitButtonChat.ButtonEnabled = LookUpManager.ChatMediaServerOnly.Any(ms => !ms.IsHistorical)));
-			AddBoundControl(new BindingInfo(customSplitButtonEmail, isVisible: true, initialState: customSplitButtonEmail.ButtonEnabled = LookUpManager.EmailMediaServerOnly.Any(ms => !ms.IsHistorical)));
-			AddBoundControl(new BindingInfo(customSplitButtonFax, isVisible: true, initialState: customSplitButtonFax.ButtonEnabled = LookUpManager.OpenMediaMediaServerOnly.Any(ms => !ms.IsHistorical)));
-			AddBoundControl(new BindingInfo(customSplitButtonSMS, isVisible: true, initialState: customSplitButtonSMS.ButtonEnabled = LookUpManager.SmsMediaServerOnly.Any(ms => !ms.IsHistorical)));
+			AddBoundControl(new BindingInfo(customSplitButtonChat, supportsMultiSelectEditing: true, originalEnabledState: customSplitButtonChat.ButtonEnabled = LookUpManager.ChatMediaServerOnly.Any(ms => !ms.IsHistorical)));
+			AddBoundControl(new BindingInfo(customSplitButtonEmail, supportsMultiSelectEditing: true, originalEnabledState: customSplitButtonEmail.ButtonEnabled = LookUpManager.EmailMediaServerOnly.Any(ms => !ms.IsHistorical)));
+			AddBoundControl(new BindingInfo(customSplitButtonFax, supportsMultiSelectEditing: true, originalEnabledState: customSplitButtonFax.ButtonEnabled = LookUpManager.OpenMediaMediaServerOnly.Any(ms => !ms.IsHistorical)));
+			AddBoundControl(new BindingInfo(customSplitButtonSMS, supportsMultiSelectEditing: true, originalEnabledState: customSplitButtonSMS.ButtonEnabled = LookUpManager.SmsMediaServerOnly.Any(ms => !ms.IsHistorical)));
 		}
 
 		/// <summary>

@@ -72,7 +72,7 @@ namespace YourSiteExplorer.Pages
             // Agent lists and page state are reloaded only when the save response has no errors or
             // broken rules and the employee has no broken rules. A failed save leaves the page as
             // the user left it.
-            if (!e.SaveResponse.HasErrors && !e.SaveResponse.HasBrokenRules && !((Employee)mDataSource).BrokenRulesCollection.Any())
+            if (!e.SaveResponse.HasErrors && !e.SaveResponse.HasBrokenRules && !((Employee)DataSource).BrokenRulesCollection.Any())
             {
                 if (PageStateInfo != null)
                 {
@@ -316,7 +316,7 @@ namespace YourSiteExplorer.Pages
                         break;
                 }
 
-                if (selectDeleteOptions.SelectedOptions != DeviceDeleteOptions.Cancel)
+                if (selectDeleteOptions.SelectedOptions != DeviceDeleteOptions.None)
                 {
                     // Only the voice button removes a single agent by its tag; chat, e-mail, fax
                     // and SMS deletes go through UpdateMemberships.

@@ -18,6 +18,7 @@ using jaltaRen.Configuration.BusinessObjects.ConfigExceptions;
 using jaltaRen.Configuration.BusinessObjects.Util;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
+using jaltaRen.Framework.Common.CloudLink;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Lookup;
 using jaltaRen.Monitoring.Client.Alarms;
@@ -543,7 +544,7 @@ namespace YourSiteExplorer.Pages
             if (enterprise == null)
                 return;
 
-            using (var browseSMTPServersDialog = new BrowseEntityCollectionDialog(Resources.SelectSiteTitle,
+            using (var browseSMTPServersDialog = new Dialogs.BrowseEntityCollectionDialog(Resources.SelectSiteTitle,
                 new[] { jaltaRen.Configuration.BusinessObjects.SMTPServer.Properties.Name.Name }))
             {
                 // The current server is pre-checked and sorted to the top, so the existing choice
@@ -554,14 +555,14 @@ namespace YourSiteExplorer.Pages
                     browseSMTPServersDialog.GroupingFilteredpagedList.SortByChecked = true;
                 }
 
-                browseSMTPServersDialog.SetDataSource<SMTPServerCollection, SMTPServer>(Entity<SMTPServer>.New());
+                browseSMTPServersDialog.SetDataSource<SMTPServerCollection, jaltaRen.Configuration.BusinessObjects.SMTPServer>(Entity<jaltaRen.Configuration.BusinessObjects.SMTPServer>.New());
                 browseSMTPServersDialog.GroupingFilteredpagedList.GroupingFilteredList.ColumnAutoSize = true;
                 // Only one mail server can be associated, so multi-select is turned off.
                 browseSMTPServersDialog.GroupingFilteredpagedList.AllowMultiSelect = false;
 
                 if (browseSMTPServersDialog.ShowDialog() == DialogResult.OK)
                 {
-                    var record = (SMTPServer)browseSMTPServersDialog.GetSelectedRecord();
+                    var record = (jaltaRen.Configuration.BusinessObjects.SMTPServer)browseSMTPServersDialog.GetSelectedRecord();
                     // A confirmed dialog with nothing selected clears the association, using
                     // Guid.Empty.
                     entityCollectionControlMailServer.Value = record == null
@@ -840,7 +841,7 @@ namespace YourSiteExplorer.Pages
         }
         void btnManageStopTerms_Click(object sender, System.EventArgs e)
         {
-            using (mBrowseEntityCollectionDialog = new BrowseEntityCollectionDialog(Resources.SmartSuggestionsScoringStopTerms,
+            using (mBrowseEntityCollectionDialog = new Dialogs.BrowseEntityCollectionDialog(Resources.SmartSuggestionsScoringStopTerms,
                                                              new[]
                 {
                     ScoringStopTerm.Properties.Name.Name,

@@ -970,28 +970,28 @@ namespace YourSiteExplorer.Pages
 
         private static WorkflowType GetResponseWorkflowType(MediaServerBase mediaServer)
         {
-            if (mediaServer is EmailMediaServer) return WorkflowType.ResponseRouting;
-            if (mediaServer is ChatMediaServer) return WorkflowType.ChatResponseRouting;
-            if (mediaServer is SmsMediaServer) return WorkflowType.SmsCallbackRouting;
-            if (mediaServer is OpenMediaMediaServer) return WorkflowType.OpenMediaResponseRouting;
+            if (mediaServer is EmailMediaServer) return WorkflowType.EmailResponse;
+            if (mediaServer is ChatMediaServer) return WorkflowType.ChatResponse;
+            if (mediaServer is SmsMediaServer) return WorkflowType.SMSResponse;
+            if (mediaServer is OpenMediaMediaServer) return WorkflowType.OpenMediaResponse;
             throw new InvalidDataException();
         }
 
         private static WorkflowType GetInboundWorkflowType(MediaServerBase mediaServer)
         {
-            if (mediaServer is EmailMediaServer) return WorkflowType.EmailRouting;
-            if (mediaServer is ChatMediaServer) return WorkflowType.ChatRouting;
-            if (mediaServer is SmsMediaServer) return WorkflowType.SmsRouting;
-            if (mediaServer is OpenMediaMediaServer) return WorkflowType.OpenMediaRouting;
+            if (mediaServer is EmailMediaServer) return WorkflowType.EmailInbound;
+            if (mediaServer is ChatMediaServer) return WorkflowType.ChatInbound;
+            if (mediaServer is SmsMediaServer) return WorkflowType.SMSInbound;
+            if (mediaServer is OpenMediaMediaServer) return WorkflowType.OpenMediaInbound;
             throw new InvalidDataException();
         }
 
         private static WorkflowType GetOutboundWorkflowType(MediaServerBase mediaServer)
         {
-            if (mediaServer is EmailMediaServer) return WorkflowType.EmailOutboundRouting;
-            if (mediaServer is ChatMediaServer) return WorkflowType.ChatOutboundRouting;
-            if (mediaServer is SmsMediaServer) return WorkflowType.SmsOutboundRouting;
-            if (mediaServer is OpenMediaMediaServer) return WorkflowType.OpenMediaRouting;
+            if (mediaServer is EmailMediaServer) return WorkflowType.EmailOutbound;
+            if (mediaServer is ChatMediaServer) return WorkflowType.ChatOutbound;
+            if (mediaServer is SmsMediaServer) return WorkflowType.SMSOutbound;
+            if (mediaServer is OpenMediaMediaServer) return WorkflowType.OpenMediaInbound;
             throw new InvalidDataException();
         }
 
@@ -1375,7 +1375,7 @@ namespace YourSiteExplorer.Pages
                         a => a.MediaServerRefId == DataSource.ID && a.EmployeeRefId != Guid.Empty)
                         .Select(a => a.EmployeeRefId))
                     .Union(new List<Guid>(
-                        LookUpManager.EmployeeAll.Where(e => e.SupervisorLicense > SupervisorLicense.None)
+                        LookUpManager.EmployeeAll.Where(e => e.SupervisorLicense > EmployeeSupervisorLicenseType.None)
                             .Select(e => e.ID)))
                     .ToList<Guid>();
 

@@ -149,15 +149,15 @@ namespace YourSiteExplorer.Pages
                         {
                             // Primary and failover media server columns share the same lookup, and
                             // an empty Guid shows the not-assigned text instead of a lookup miss.
-                            entityName = deviceId == Guid.Empty ? Resources.NotAssigned : LookupManagerExtensions.FindNameByID(LookupManagerEx.GetMediaServerBaseLookupList(LookUpManager.MediaServerDevicesMediaOnly), deviceId);
+                            entityName = deviceId == Guid.Empty ? Resources.NotAssigned : jaltaRen.Configuration.BusinessObjects.LookupManagerExtensions.FindNameByID(LookupManagerEx.GetMediaServerBaseLookupList(LookUpManager.MediaServerDevicesMediaOnly), deviceId);
                         }
                         else if (columnName.Equals("ComputerRefID"))
                         {
-                            entityName = deviceId == Guid.Empty ? Resources.NotAssigned : LookupManagerExtensions.FindNameByID(LookupManagerEx.GetLookupValueList(new ComputerCollection()), deviceId);
+                            entityName = deviceId == Guid.Empty ? Resources.NotAssigned : jaltaRen.Configuration.BusinessObjects.LookupManagerExtensions.FindNameByID(LookupManagerEx.GetLookupValueList(new ComputerCollection()), deviceId);
                         }
                         else if (columnName.Equals("CallflowRefId"))
                         {
-                            entityName = deviceId == Guid.Empty ? Resources.NotAssigned : LookupManagerExtensions.FindNameByID(LookupManagerEx.GetLookupValueList(new CallflowCollection()), deviceId);
+                            entityName = deviceId == Guid.Empty ? Resources.NotAssigned : jaltaRen.Configuration.BusinessObjects.LookupManagerExtensions.FindNameByID(LookupManagerEx.GetLookupValueList(new CallflowCollection()), deviceId);
                         }                        
 
                         // Caption reads "Header: Name - Count Extension(s)", for example a group

@@ -89,7 +89,7 @@ namespace YourSiteExplorer.Pages
             {
                 // EndUpdate runs even if column loading throws, so the grid never stays in update
                 // mode; it also reloads the saved layout.
-                groupingFilteredList.Grid.EndUpdate(loadGridLayout: true);
+                groupingFilteredList.Grid.EndUpdate(true);
             }
         }
 

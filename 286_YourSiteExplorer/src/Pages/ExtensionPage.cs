@@ -137,13 +137,13 @@ namespace YourSiteExplorer.Pages
 			((ExtensionCollection)DataSource.Parent).SelectedRecords = DataSourceContainer.DataSource.Cast<Extension>().ToList();
 			PortOptionControl.LoadState();
 			AddBoundControl(new BindingInfo(textBoxName, Extension.Properties.Name));
-			AddBoundControl(new BindingInfo(textBoxDialable, Extension.Properties.Reporting.Name, isRequired: false, isEnabled: true, labelReportingDialable));
+			AddBoundControl(new BindingInfo(textBoxDialable, Extension.Properties.Reporting.Name, supportsMultiSelectEditing: false, originalEnabledState: true, labelReportingDialable));
 			AddBoundControl(new BindingInfo(txtPreviousOwner, Extension.Properties.PreviousOwner));
 			ucMediaServer.DisplayMemberFunc = (Guid id) => LookupManagerEx.GetLookupValueList<MediaServerCollection>().FindNameByID(id);
 			AddBoundControl(new BindingInfo(ucMediaServer, Extension.Properties.MediaServerRefId.Name));
 			ucFailoverMediaServer.DisplayMemberFunc = (Guid id) => LookupManagerEx.GetLookupValueList<MediaServerCollection>().FindNameByID(id);
 			AddBoundControl(new BindingInfo(ucFailoverMediaServer, Extension.Properties.FailOverMediaServerRefId.Name));
-			AddBoundControl(new BindingInfo(mIsCostedCheckBox, Extension.Properties.IsCosted.Name, isRequired: true, isEnabled: true, new List<Control> { mExtensionLicensesLabel, mExtensionLicensesRemainingCountLabel }));
+			AddBoundControl(new BindingInfo(mIsCostedCheckBox, Extension.Properties.IsCosted.Name, supportsMultiSelectEditing: true, originalEnabledState: true, new List<Control> { mExtensionLicensesLabel, mExtensionLicensesRemainingCountLabel }));
 			AddBoundControl(new BindingInfo(mRealTimeMonitoringDisabledCheckBox, "RealtimeMonitoringDisabled"));
 			// The type list must be filled before the combo is bound, so the bound ExtType can
 			// find a matching item.
@@ -151,10 +151,10 @@ namespace YourSiteExplorer.Pages
 			AddBoundControl(new BindingInfo(cmbExtensionTypes, Extension.Properties.ExtType));
 			NodeTypes currentMediaServer = DataSource.MediaServerType;
 			ucFailoverMediaServer.ShowLaunchButton = currentMediaServer == NodeTypes.isa || currentMediaServer == NodeTypes.ivrServerUom;
-			AddBoundControl(new BindingInfo(PortOptionControl.CallFlowControl, Extension.Properties.CallflowRefId.Name, isRequired: true, isEnabled: true, PortOptionControl.LabelCallflow));
+			AddBoundControl(new BindingInfo(PortOptionControl.CallFlowControl, Extension.Properties.CallflowRefId.Name, supportsMultiSelectEditing: true, originalEnabledState: true, PortOptionControl.LabelCallflow));
 			LoadPortOptionControlState();
-			AddBoundControl(new BindingInfo(PortOptionControl.MiTAIBindings, Extension.Properties.IPAddress.Name, isRequired: true, isEnabled: true, PortOptionControl.LabelIPAddress));
-			AddBoundControl(new BindingInfo(PortOptionControl.CboPorts, Extension.Properties.PortState.Name, isRequired: true, isEnabled: true, PortOptionControl.CboPorts));
+			AddBoundControl(new BindingInfo(PortOptionControl.MiTAIBindings, Extension.Properties.IPAddress.Name, supportsMultiSelectEditing: true, originalEnabledState: true, PortOptionControl.LabelIPAddress));
+			AddBoundControl(new BindingInfo(PortOptionControl.CboPorts, Extension.Properties.PortState.Name, supportsMultiSelectEditing: true, originalEnabledState: true, PortOptionControl.CboPorts));
 			AddBoundControl(new BindingInfo(mCosComboBox, Extension.Properties.CosRefId.Name));
 			AddBoundControl(new BindingInfo(mExternalHotDeskUserEnabledCheckBox, Extension.Properties.IsExternalHotDeskUserEnabled)
 			{
@@ -226,7 +226,7 @@ namespace YourSiteExplorer.Pages
 					DataSource.ComputerRefID = LookUpManager.Sites[ClientContext.AssociatedSite].DefaultServerRefId;
 				}
 			}
-			AddBoundControl(new BindingInfo(PortOptionControl.RemoteComputerControl, Extension.Properties.ComputerRefID.Name, isRequired: true, isEnabled: true, PortOptionControl.LabelRemoteComputer));
+			AddBoundControl(new BindingInfo(PortOptionControl.RemoteComputerControl, Extension.Properties.ComputerRefID.Name, supportsMultiSelectEditing: true, originalEnabledState: true, PortOptionControl.LabelRemoteComputer));
 			TogglePortUi();
 			ToggleExtensionLicenseControls();
 		}
@@ -296,7 +296,7 @@ namespace YourSiteExplorer.Pages
 				}
 			}
 			// Rebound because the list is being replaced by the fetched one.
-			AddBoundControl(new BindingInfo(PortOptionControl.MiTAIBindings, Extension.Properties.IPAddress.Name, isRequired: true, isEnabled: true, PortOptionControl.LabelIPAddress));
+			AddBoundControl(new BindingInfo(PortOptionControl.MiTAIBindings, Extension.Properties.IPAddress.Name, supportsMultiSelectEditing: true, originalEnabledState: true, PortOptionControl.LabelIPAddress));
 			PortOptionControl.MiTAIBindings.DataSource = stringList.Distinct().ToList();
 			PortOptionControl.MiTAIBindings.Enabled = true;
 		}

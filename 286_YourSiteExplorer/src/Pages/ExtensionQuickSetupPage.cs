@@ -382,7 +382,7 @@ namespace YourSiteExplorer.Pages
 
         private void ucMediaServer_LaunchSelectionDialog(object sender, EventArgs e)
         {
-            using (var dialog = new BrowseEntityCollectionDialog(Resources.SelectMediaServerTitle, MediaServerBase.Properties.Name.FieldName))
+            using (var dialog = new BrowseEntityCollectionDialog(Resources.SelectMediaServerTitle, new[] { MediaServerBase.Properties.Name.FieldName }))
             {
                 if (mMediaServer != null)
                 {
@@ -411,7 +411,7 @@ namespace YourSiteExplorer.Pages
 
         private void ucFailOverMediaServer_LaunchSelectionDialog(object sender, EventArgs e)
         {
-            using (var dialog = new BrowseEntityCollectionDialog(Resources.SelectMediaServerTitle, MediaServerBase.Properties.Name.FieldName))
+            using (var dialog = new BrowseEntityCollectionDialog(Resources.SelectMediaServerTitle, new[] { MediaServerBase.Properties.Name.FieldName }))
             {
                 if (mFailOverMediaServer != null)
                 {

@@ -120,8 +120,8 @@ namespace YourSiteExplorer.Pages
         {
             // The handler is removed before it is added, so repeated calls leave exactly one
             // double-click handler.
-            this.groupingFilteredList.Grid.TableControl.CellDoubleClick -= new GridCellClickEventHandler(this.OnRecordDoubleClicked);
-            this.groupingFilteredList.Grid.TableControl.CellDoubleClick += new GridCellClickEventHandler(this.OnRecordDoubleClicked);
+            this.groupingFilteredList.Grid.TableControl.CellDoubleClick -= new Syncfusion.Windows.Forms.Grid.GridCellClickEventHandler(this.OnRecordDoubleClicked);
+            this.groupingFilteredList.Grid.TableControl.CellDoubleClick += new Syncfusion.Windows.Forms.Grid.GridCellClickEventHandler(this.OnRecordDoubleClicked);
             if (displayLayout == DisplayLayout.Extended)
             {
                 // Extended layout has no detail panel, so grid key presses are not handled there.

@@ -8,6 +8,7 @@ namespace YourSiteExplorer.Pages
         Port,
         HuntGroup,
         MediaServer,
-        Queue
+        Queue,
+        Extension
     }
 }

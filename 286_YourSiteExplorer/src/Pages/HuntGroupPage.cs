@@ -484,7 +484,7 @@ namespace YourSiteExplorer.Pages
                 // type. All other types use the Default workflow type.
                 if (workflowType == HuntGroupType.CBX)
                 {
-                    dialog.SetDataSource(Callflow.New(),
+                    dialog.SetDataSource<CallflowCollection, Callflow>(Callflow.New(),
                         new List<WhereInfo>
                         {
                             new WhereInfo(Callflow.Properties.Visible, true),
@@ -496,7 +496,7 @@ namespace YourSiteExplorer.Pages
                 }
                 else
                 {
-                    dialog.SetDataSource(Callflow.New(),
+                    dialog.SetDataSource<CallflowCollection, Callflow>(Callflow.New(),
                         new List<WhereInfo>
                         {
                             new WhereInfo(Callflow.Properties.Visible, true),

@@ -309,7 +309,7 @@ namespace YourSiteExplorer.Pages
 
             // While a sync is in progress, only the sync warning is shown and the base information
             // bar is skipped.
-            if (mIsCurrentlySynchronizing)
+            if (Enterprise.SyncIsActive)
             {
                 informationBarControl.ShowWarningMessage(Resources.SyncMediaServerCurrentlySynchronizingWarning);
                 return;
@@ -447,7 +447,7 @@ namespace YourSiteExplorer.Pages
         {
             // The MiTAI options tab is shown only for MiTAI servers and hidden for every other
             // type.
-            if (DataSource.MediaServerType == NodeTypes.MiTAI)
+            if (DataSource.MediaServerType == NodeTypes.Mitai)
             {
                 tabPageMiTAIOptions.TabVisible = true;
 
@@ -483,7 +483,7 @@ namespace YourSiteExplorer.Pages
                                    "RunInSimulationMode",
                                    true, true));
 
-                if (DataSource.MediaServerType == NodeTypes.ICP3300 || DataSource.MediaServerType == NodeTypes.MiTAI)
+                if (DataSource.MediaServerType == NodeTypes.ICP3300 || DataSource.MediaServerType == NodeTypes.Mitai)
                 {
                     // ICP3300 and MiTAI servers offer no COM port option. Other server types get
                     // no data collection page here.
@@ -501,7 +501,7 @@ namespace YourSiteExplorer.Pages
                             ((DataCollectionTCPControl)m_activeDataCollectionPage).ACDEnabledChanged += DataCollectionTCPControl_ACDEnabledChanged;
                             ((DataCollectionTCPControl)m_activeDataCollectionPage).DataChangeCollection += MediaServerPage_DataChangeCollection;
                             break;
-                        case ConnectionTypes.OpsMgrFile:
+                        case ConnectionTypes.EnterpriseManager:
                             kryptonCheckSetDataCollection.CheckedButton = kryptonCheckButtonOPSManager;
                             groupBoxACDOptions.Enabled = false;
                             m_activeDataCollectionPage = new DataCollectionEnterpriseManagerControl(DataSourceContainer as BusinessObjectContainer);

@@ -308,11 +308,11 @@ namespace YourSiteExplorer.Pages
                 {
                     if (kryptonCheckSetDataCollection.CheckedButton == kryptonCheckButtonComPort)
                     {
-                        DataSource.SetDataCollectionConnectionType(ConnectionTypes.ComPort);
+                        DataSource.SetDataCollectionConnectionType(ConnectionTypes.COM);
                     }
                     else if (kryptonCheckSetDataCollection.CheckedButton == kryptonCheckButtonTCP)
                     {
-                        DataSource.SetDataCollectionConnectionType(ConnectionTypes.TcpIp);
+                        DataSource.SetDataCollectionConnectionType(ConnectionTypes.TCP);
                         groupBoxACDOptions.Enabled = true;
                         m_activeDataCollectionPage = new DataCollectionTCPControl((DataSourceContainer as BusinessObjectContainer));
                         ((DataCollectionTCPControl)m_activeDataCollectionPage).ACDEnabledChanged += DataCollectionTCPControl_ACDEnabledChanged;

@@ -58,7 +58,7 @@ namespace YourSiteExplorer.Pages
             Callflow wf;
             if (DataSource.AgentGreetingWorkflowRefID == Guid.Empty)
             {
-                wf = this.AddNewWorkflow(DefaultWorkflowProvider.DefaultWorkflow.AgentGreeting);
+                wf = this.AddNewWorkflow(DefaultWorkflowProvider.DefaultWorkflow.AgentGreetingWorkflow);
                 if (wf != null)
                 {
                     m_newAgentGreetingId = wf.ID;
@@ -170,7 +170,7 @@ namespace YourSiteExplorer.Pages
                     Computer computer = (Computer)browse.GetSelectedRecord();
                     Guid value = computer == null ? Guid.Empty : computer.ID;
 
-                    entityCollectionComputerName.Value = (object)value;
+                    entityCollectionComputerName.Value = value;
                     DataSource.ComputerRefID = value;
                 }
             }

@@ -323,7 +323,7 @@ namespace YourSiteExplorer.Pages
                         new BindingInfo(
                             lblNodeID,
                             ICP3300MediaServer.Properties.NodeID.Name,
-                            relatedControl: lblMediaServerID));
+                            true, true, relatedControl: lblMediaServerID));
                 AddBoundControl(new BindingInfo(chk24hrs));
                 AddBoundControl(new BindingInfo(chkIgnoreSecLine));
                 AddBoundControl(new BindingInfo(chkRingingState));
@@ -333,7 +333,7 @@ namespace YourSiteExplorer.Pages
                     new BindingInfo(
                         textBoxIpAddress,
                         ICP3300MediaServer.Properties.IPAddress.Name,
-                        relatedControls:
+                        true, true, relatedControls:
                         new Control[] {
                             labelIpAddress
                         }));
@@ -341,7 +341,7 @@ namespace YourSiteExplorer.Pages
                     new BindingInfo(
                         txtPassword,
                         ICP3300MediaServer.Properties.Password.Name,
-                        relatedControls:
+                        true, true, relatedControls:
                         new Control[] {
                             lblPassword
                         }));
@@ -349,10 +349,10 @@ namespace YourSiteExplorer.Pages
                     new BindingInfo(
                         txtUsername,
                         ICP3300MediaServer.Properties.Username.Name,
-                        relatedControl: lblUserName));
+                        true, true, relatedControl: lblUserName));
 
                 AddBoundControl(
-                    new BindingInfo(txtConfirmPassword, relatedControl: labelConfirmPassword));
+                    new BindingInfo(txtConfirmPassword, true, true, relatedControl: labelConfirmPassword));
                 AddBoundControl(new BindingInfo(numMaxDigits));
                 AddBoundControl(new BindingInfo(numMinDigits));
                 AddBoundControl(new BindingInfo(txtPostFixDigits));
@@ -384,7 +384,7 @@ namespace YourSiteExplorer.Pages
                     new BindingInfo(
                         cmbClusterName,
                         ICP3300MediaServer.Properties.ClusterNameRefId.Name,
-                        relatedControl: lblClusterName));               
+                        true, true, relatedControl: lblClusterName));               
                 AddBoundControl(new BindingInfo(mStartAwayTimerOnCallEndCheckBox, ICP3300MediaServer.Properties.StartAwayTimerOnCallEnd));
                 AddBoundControl(new BindingInfo(mPbxVersionTextBox));
                 AddBoundControl(new BindingInfo(mIsInGdmModeCheckBox));
@@ -526,10 +526,10 @@ namespace YourSiteExplorer.Pages
             if (category != null)
             {
                 // find the tab that contains the grid.
-                List<ObjectModel.Tab> tabs = App.Tabs.FindAllTabsContainingBusinessObjectContainer(category);
+                List<YourSiteExplorer.Tab> tabs = App.Tabs.FindAllTabsContainingBusinessObjectContainer(category);
                 if (tabs != null)
                 {
-                    foreach (ObjectModel.Tab tab in tabs)
+                    foreach (YourSiteExplorer.Tab tab in tabs)
                     {
                         DataSplitLayoutPageBase page = tab.Page as DataSplitLayoutPageBase;
                         if (page != null && page.CategoryPage != null)

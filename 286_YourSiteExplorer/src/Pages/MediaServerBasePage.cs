@@ -27,6 +27,9 @@ namespace YourSiteExplorer.Pages
     {
         /// <summary>Tag of the password box: the pages mark it so.</summary>
         public const string cPasswordKeyName = "Password";
+        /// <summary>The columns of a key/value pair list bound to a combo box.</summary>
+        protected const string cKeyColumnName = "Key";
+        protected const string cValueColumnName = "Value";
 
         /// <summary>Raised when a page has made its media server historical.</summary>
         public static event EventHandler HistoricalMediaServer;

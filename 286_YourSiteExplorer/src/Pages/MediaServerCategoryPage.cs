@@ -27,6 +27,7 @@ using YourSiteExplorer.Utils;
 namespace YourSiteExplorer.Pages
 {
     using App = YourSiteExplorer.ObjectModel.App;
+    using jaltaRen.Framework.Common.Collections;
     public class MediaServerCategoryPage : CategoryPageBase
     {
         #region Fields

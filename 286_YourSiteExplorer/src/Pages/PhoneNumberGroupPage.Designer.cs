@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Resources;
 using System.Windows.Forms;
+using YourSiteExplorer.ObjectModel.Types;
 
 namespace YourSiteExplorer.Pages
 {

@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using YourSiteExplorer.ObjectModel;
+using jaltaRen.Framework.Common.Collections;
 #endregion USING STATEMENTS
 
 namespace YourSiteExplorer.Pages

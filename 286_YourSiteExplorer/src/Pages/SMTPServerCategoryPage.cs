@@ -14,6 +14,7 @@ namespace YourSiteExplorer.Pages
 {
     using App = YourSiteExplorer.ObjectModel.App;
     using Resources = YourSiteExplorer.Properties.Resources;
+    using jaltaRen.Framework.Common.Collections;
     /// <summary>
     /// Category page listing mail servers, whose Add button opens a menu of three server kinds
     /// instead of adding a row at once.

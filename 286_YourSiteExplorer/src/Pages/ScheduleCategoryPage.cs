@@ -148,17 +148,17 @@ namespace YourSiteExplorer.Pages
             // The exclusion-days reference gets a browse-button cell that fetches its choices from
             // the lookup list each time it is opened and displays them by name.
             AddLookupBrowseButtonCell(
-                propertyName: BusinessSchedule.Properties.ScheduleExclusionDaysListRefId.Name,
-                cellType: "ScheduleExclusionDaysListLookup",
-                model: new LookupBrowseButtonCellModel<ScheduleExclusionDaysListCollection, ScheduleExclusionDaysList>(
-                    gridModel: this.groupingFilteredList.Grid.TableModel,
-                    lookupCollectionFetcher: 
+                BusinessSchedule.Properties.ScheduleExclusionDaysListRefId.Name,
+                "ScheduleExclusionDaysListLookup",
+                new LookupBrowseButtonCellModel<ScheduleExclusionDaysListCollection, ScheduleExclusionDaysList>(
+                    this.groupingFilteredList.Grid.TableModel,
+                    
                         () => LookupManagerEx.GetLookupValueList<ScheduleExclusionDaysListCollection>(),
-                    columnName: BusinessSchedule.Properties.ScheduleExclusionDaysListRefId.Name
+                    BusinessSchedule.Properties.ScheduleExclusionDaysListRefId.Name
                     ),
-                browseDialogInfo: new BrowseEntityCollectionDialogInfo(
-                    dialogTitle: Resources.SelectScheduleExclutionDaysTitle,
-                    displayPropertyNames: new[] { ScheduleExclusionDaysList.Properties.Name.Name }
+                new BrowseEntityCollectionDialogInfo(
+                    Resources.SelectScheduleExclutionDaysTitle,
+                    new[] { ScheduleExclusionDaysList.Properties.Name.Name }
                     )
                 );
         }

@@ -157,7 +157,7 @@ namespace YourSiteExplorer.Pages
 
             // A membership change makes the page dirty even when the change came from a helper
             // rather than a bound control.
-            if (e.ChangedPropertyName != null && MembershipChanged(e))
+            if (e.ChangedPropertyName != null && DataGroupPageBase.MembershipChanged(e))
             {
                 this.PageIsDirty = true;
             }
@@ -342,7 +342,7 @@ namespace YourSiteExplorer.Pages
             this.gflPBXAddresses.Grid.SourceListRecordChanged += this.gflPBXAddresses_SourceListRecordChanged;
             this.gflPBXAddresses.Grid.Table.QueryCellStyleInfo +=
                 new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(
-                    this.gflPBXAddresses_QueryCellStyleInfo);
+                    gflPBXAddresses_QueryCellStyleInfo);
             this.gflPBXAddresses.Grid.TableControlCurrentCellChanged += Grid_TableControlCurrentCellChanged;
             this.ucMusicOnHold.LaunchSelectionDialog += new EventHandler(this.ucMusicOnHold_LaunchSelectionDialog);
             this.ucMusicOnHold.ClearButtonClicked += new EventHandler(this.ucMusicOnHold_ClearButtonClicked);
@@ -377,7 +377,7 @@ namespace YourSiteExplorer.Pages
             this.gflPBXAddresses.Grid.SourceListRecordChanged -= this.gflPBXAddresses_SourceListRecordChanged;
             this.gflPBXAddresses.Grid.Table.QueryCellStyleInfo -=
                 new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(
-                    this.gflPBXAddresses_QueryCellStyleInfo);
+                    gflPBXAddresses_QueryCellStyleInfo);
             this.gflPBXAddresses.Grid.TableControlCurrentCellChanged -= Grid_TableControlCurrentCellChanged;
             this.ucMusicOnHold.LaunchSelectionDialog -= new EventHandler(this.ucMusicOnHold_LaunchSelectionDialog);
             this.ucMusicOnHold.ClearButtonClicked -= new EventHandler(this.ucMusicOnHold_ClearButtonClicked);
@@ -616,7 +616,7 @@ namespace YourSiteExplorer.Pages
         private void ucMusicOnHold_LaunchSelectionDialog(object sender, EventArgs e)
         {
             using (
-                var dlg = new BrowseEntityCollectionDialog(
+                var dlg = new Dialogs.BrowseEntityCollectionDialog(
                     Resources.SelectMOHTitle,
                     new[] { Playlist.Properties.Name.FieldName },
                     allowNew: false,
@@ -689,12 +689,12 @@ namespace YourSiteExplorer.Pages
             // active workflows.
             if (this.DataSource.AgentGreetingWorkflow == null || this.DataSource.AgentGreetingWorkflow.ID == Guid.Empty)
             {
-                this.DataSource.AgentGreetingWorkflow = this.AddNewWorkflow(DefaultWorkflowProvider.DefaultWorkflow.SystemCallStart);
+                this.DataSource.AgentGreetingWorkflow = this.AddNewWorkflow(DefaultWorkflowProvider.DefaultWorkflow.AgentGreetingWorkflow);
             }
 
             if (this.DataSource.OutboundWorkflow == null || this.DataSource.OutboundWorkflow.ID == Guid.Empty)
             {
-                this.DataSource.OutboundWorkflow = this.AddNewWorkflow(DefaultWorkflowProvider.DefaultWorkflow.SipCallStart);
+                this.DataSource.OutboundWorkflow = this.AddNewWorkflow(DefaultWorkflowProvider.DefaultWorkflow.SIPMediaServerOutbound);
             }
 
             if (this.DataSource.InboundWorkflow == null || this.DataSource.InboundWorkflow.ID == Guid.Empty)
@@ -741,7 +741,7 @@ namespace YourSiteExplorer.Pages
        
         private void eccSite_LaunchSelectionDialog(object sender, EventArgs e)
         {
-            using (var dlg = new BrowseEntityCollectionDialog(Resources.SelectSiteTitle, new[] { Sites.Properties.Name.Name }))
+            using (var dlg = new Dialogs.BrowseEntityCollectionDialog(Resources.SelectSiteTitle, new[] { Sites.Properties.Name.Name }))
             {
                 // The current site is pre-checked and sorted first, so it is visible when the
                 // dialog opens.

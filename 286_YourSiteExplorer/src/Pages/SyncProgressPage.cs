@@ -109,7 +109,7 @@ namespace YourSiteExplorer.Pages
 			}
 			else
 			{
-				mSyncProgressPanel.OverallPhaseStatusText = string.Format(Resources.SyncOverallPhaseText, Phase.PhaseStep.Initializing.ConvertToString());
+				mSyncProgressPanel.OverallPhaseStatusText = string.Format(Resources.SyncOverallPhaseText, Phase.PhaseStep.Initialize.ConvertToString());
 				mSyncProgressPanel.WasSyncInProgress = false;
 			}
 
@@ -642,13 +642,13 @@ namespace YourSiteExplorer.Pages
 			// After a cancel has been requested, every progress update other than Done sends the
 			// cancel again and skips the progress display. Only a Done update still gets through
 			// to produce the final status.
-			if (args.Phase.Step != Phase.PhaseStep.Done && mCancelRequested)
+			if (args.Phase.Step != Phase.PhaseStep.Finish && mCancelRequested)
 			{
 				CancelButton_Click(sender, EventArgs.Empty);
 				return;
 			}
 
-			if (args.Phase.Step == Phase.PhaseStep.Done)
+			if (args.Phase.Step == Phase.PhaseStep.Finish)
 			{
 				// This runs on the messager's thread, before the UI work is invoked. The delta
 				// therefore has to be stored first, because GenerateReport reads it in device sync
@@ -696,7 +696,7 @@ namespace YourSiteExplorer.Pages
 				// complete by this point.
 				Enterprise.SyncIsActive = false;
 			}
-			else if (args.Phase.Step == Phase.PhaseStep.MediaServerSync)
+			else if (args.Phase.Step == Phase.PhaseStep.Read)
 			{
 				Invoke(new MethodInvoker(() =>
 				{
@@ -757,7 +757,7 @@ namespace YourSiteExplorer.Pages
 				                         		mSyncProgressPanel.OverallPhaseProgressBar.Value = DataSource.Commit ? 85 : 95;
 				                         	}));
 			}
-			else if (args.Phase.Step == Phase.PhaseStep.DiffingConfigurations)
+			else if (args.Phase.Step == Phase.PhaseStep.Synchronize)
 			{
 				Invoke(new MethodInvoker(() =>
 				                         	{
@@ -765,7 +765,7 @@ namespace YourSiteExplorer.Pages
 				                         		mSyncProgressPanel.OverallPhaseProgressBar.Value = DataSource.Commit ? 90 : 95;
 				                         	}));
 			}
-			else if (args.Phase.Step == Phase.PhaseStep.WritingToDatabase)
+			else if (args.Phase.Step == Phase.PhaseStep.Commit)
 			{
 				Invoke(new MethodInvoker(() =>
 				                         	{
@@ -1151,7 +1151,7 @@ namespace YourSiteExplorer.Pages
             mSyncProgressPanel.CancelButton.Visible = false;
 
 			mSyncProgressPanel.SetOverallProgressBarToMarquee();
-			mSyncProgressPanel.OverallPhaseStatusText = string.Format(Resources.SyncOverallPhaseText, Phase.PhaseStep.WritingToDatabase.ConvertToString());
+			mSyncProgressPanel.OverallPhaseStatusText = string.Format(Resources.SyncOverallPhaseText, Phase.PhaseStep.Commit.ConvertToString());
 
 			mSyncProgressPanel.OverallPhaseProgressBar.Maximum = 100;
 			mSyncProgressPanel.InitializeMediaServerSubPhaseTreeView(DataSource.SelectedMediaServers);

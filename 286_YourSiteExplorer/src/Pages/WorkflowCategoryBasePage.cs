@@ -31,6 +31,7 @@ using Syncfusion.Collections;
 using Syncfusion.Linq;
 using System.Xml;
 using static jaltaRen.Configuration.BusinessObjects.LookUpManager;
+using jaltaRen.Framework.Common.Collections;
 
 namespace YourSiteExplorer.Pages
 {
@@ -589,8 +590,8 @@ namespace YourSiteExplorer.Pages
                AddFilterBy(Properties.Resources.FilterByChatInqueue, CallflowCollection.WhereClauseByWorkflowType(WorkflowType.ChatInqueue));
                AddFilterBy(Properties.Resources.FilterByFaxInbound, CallflowCollection.WhereClauseByWorkflowType(WorkflowType.FaxInbound));
                AddFilterBy(Properties.Resources.FilterByFaxInqueue, CallflowCollection.WhereClauseByWorkflowType(WorkflowType.FaxInqueue));
-               AddFilterBy(Properties.Resources.FilterBySMSInbound, CallflowCollection.WhereClauseByWorkflowType(WorkflowType.SmsInbound));
-               AddFilterBy(Properties.Resources.FilterBySMSInqueue, CallflowCollection.WhereClauseByWorkflowType(WorkflowType.SmsInqueue));
+               AddFilterBy(Properties.Resources.FilterBySMSInbound, CallflowCollection.WhereClauseByWorkflowType(WorkflowType.SMSInbound));
+               AddFilterBy(Properties.Resources.FilterBySMSInqueue, CallflowCollection.WhereClauseByWorkflowType(WorkflowType.SMSInqueue));
            }
            finally
            {
@@ -1039,17 +1040,17 @@ namespace YourSiteExplorer.Pages
 
        private void tsSMSInbound_Click(object sender, EventArgs e)
        {
-           AddNewWorkflow(WorkflowType.SmsInbound);
+           AddNewWorkflow(WorkflowType.SMSInbound);
        }
 
        private void tsSMSOutbound_Click(object sender, EventArgs e)
        {
-           AddNewWorkflow(WorkflowType.SmsOutbound);
+           AddNewWorkflow(WorkflowType.SMSOutbound);
        }
 
        private void tsSMSInqueue_Click(object sender, EventArgs e)
        {
-           AddNewWorkflow(WorkflowType.SmsInqueue);
+           AddNewWorkflow(WorkflowType.SMSInqueue);
        }
 
        private void tsSMSResponse_Click(object sender, EventArgs e)

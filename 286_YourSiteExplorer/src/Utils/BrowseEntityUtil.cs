@@ -42,7 +42,7 @@ namespace YourSiteExplorer.Utils
 		public static MediaServerBase ShowBrowseDialogFor(IMediaServer aMediaServer, MediaServerFilterType filerType)
 		{
 			using (BrowseEntityCollectionDialog dialog = new BrowseEntityCollectionDialog(Resources.SelectMediaServerTitle,
-				MediaServerBase.Properties.Name.Name))
+				new[] { MediaServerBase.Properties.Name.Name }))
 			{
 				MediaServerCollection list = new MediaServerCollection().
 					Where(MediaServerBase.Properties.IsHistorical, false).
@@ -179,7 +179,7 @@ namespace YourSiteExplorer.Utils
 			}
 			else
 			{
-				aPage.AddBoundControl(new ObjectModel.Types.BindingInfo(aSelector, aProperty.Name, relatedControl: aRelatedControl));
+				aPage.AddBoundControl(new ObjectModel.Types.BindingInfo(aSelector, aProperty.Name, true, true, aRelatedControl));
 			}
 		}
 
@@ -241,7 +241,7 @@ namespace YourSiteExplorer.Utils
 			}
 			else
 			{
-				aPage.AddBoundControl(new ObjectModel.Types.BindingInfo(aSelector, aProperty.Name, relatedControl: aRelatedControl));
+				aPage.AddBoundControl(new ObjectModel.Types.BindingInfo(aSelector, aProperty.Name, true, true, aRelatedControl));
 			}
 		}
 

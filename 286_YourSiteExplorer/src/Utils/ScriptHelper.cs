@@ -28,18 +28,18 @@ namespace YourSiteExplorer.Utils
 
         public void RequestCulture()
         {
-            mPage.InvokeScript("SetCulture", Thread.CurrentThread.CurrentUICulture.ToString());
+            mPage.InvokeScript("SetCulture", new object[] { Thread.CurrentThread.CurrentUICulture.ToString() });
         }
 
         public void RequestRoleID()
         {
-            mPage.InvokeScript("SetRoleId", GetRoleId());
+            mPage.InvokeScript("SetRoleId", new object[] { GetRoleId() });
         }
 
 
         public void RequestPageSize()
         {
-            mPage.InvokeScript("PageSize", App.Options.PageSize);
+            mPage.InvokeScript("PageSize", new object[] { App.Options.PageSize });
         }
 
         public void Save()

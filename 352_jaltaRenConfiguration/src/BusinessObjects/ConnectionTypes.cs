@@ -12,5 +12,6 @@ namespace jaltaRen.Configuration.BusinessObjects
     VT100,
     ConnectionNative = 5,
     Simulation,
+    EnterpriseManager,
   }
 }

@@ -129,6 +129,14 @@ namespace jaltaRen.Configuration.BusinessObjects
         }
 
         /// <summary>
+        /// The item with the ID, or null, as the indexer finds it.
+        /// </summary>
+        public C GetByID(Guid id)
+        {
+            return this[id];
+        }
+
+        /// <summary>
         /// Looks an item up by ID in a linear scan. The getter returns null when nothing matches.
         /// </summary>
         public C this[Guid itemId]

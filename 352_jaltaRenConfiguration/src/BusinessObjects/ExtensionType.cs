@@ -118,5 +118,6 @@ namespace jaltaRen.Configuration.BusinessObjects
     DEFAULTED_EXCEPT_MUSIC = 110,
     ShortCode = 111,
     DialByLocation = 112,
+    MediaServer = 113,
   }
 }

@@ -19,5 +19,7 @@ namespace jaltaRen.Common
 		Forms = 10,
 		Identity = 11,
 		SuperVisor = 12,
+		UserPasswordAuthentication = 13,
+		LdapAuthentication = 14,
 	}
 }

@@ -13,5 +13,6 @@ namespace YourSiteExplorer.Controls.CustomEventArgs
         Create = 5,
         CreateUsingItem = 6,
         Summary = 7,
+        Assign = 8,
     }
 }

@@ -283,7 +283,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
                 "GreetingPromptRefID",
                 "PromptLookup",
                 cellModelLookupPromptType,
-                new BrowseEntityCollectionDialogInfo(
+                new jaltaRen.CustomControls.Dialog.BrowseEntityCollectionDialogInfo(
                 YourSiteExplorer.Properties.Resources.SelectPromptTitle,
                 new string[]
                     {
@@ -304,7 +304,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
                 "VariableRefID",
                 "VariableLookup",
                 cellModelLookupVarType,
-                new BrowseEntityCollectionDialogInfo(YourSiteExplorer.Properties.Resources.SelectCallVariableTitle,
+                new jaltaRen.CustomControls.Dialog.BrowseEntityCollectionDialogInfo(YourSiteExplorer.Properties.Resources.SelectCallVariableTitle,
                 new string[]
                     {
                         jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariable.Properties.DisplayName.Name,

@@ -214,7 +214,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 			{
 				// The label's caption is kept up to the colon and the count after it is replaced.
 				// This relies on the constructor having appended ": " once.
-				int count = this.lblCharacterCount.Text.FindIndex(':');
+				int count = this.lblCharacterCount.Text.IndexOf(':');
 				this.lblCharacterCount.Text = this.lblCharacterCount.Text.Remove(count) + ": " + textBoxBase.Text.Length.ToString();
 			}
 		}

@@ -86,7 +86,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                     case VT.Queue:
                     case VT.Employee:
                     case VT.AgentGroup:
-                    case VT.QueueGroup:
+                    case VT.QUEUE_GROUP:
                         // Agent, queue, employee and group variables hold an id, so their default
                         // is the empty Guid in string form.
                         valueToEvaluate = Guid.Empty.ToString();

@@ -381,7 +381,7 @@ namespace YourSiteExplorer.Workflow.Definitions
             string s = e.Data == null ? string.Empty : e.Data.ToString();
             // A non-GUID or absent event payload falls back to Guid.Empty. This value is passed to
             // the dialog as its parent call-flow ID.
-            Guid parentCallflow = Helper.IsGuid(s) ? new Guid(s) : Guid.Empty;
+            Guid parentCallflow = jaltaRen.Framework.Common.Utils.Helper.IsGuid(s) ? new Guid(s) : Guid.Empty;
             var nameList = new string[] { Resources.Subroutines, Resources.CallVariable };
 
             // This null check comes after the name list is built but before mp is first used.
@@ -828,7 +828,7 @@ namespace YourSiteExplorer.Workflow.Definitions
                     = mp.Parent.GetCurrentValue() as Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.CallbackRequestActivity;
 
                 string s = activity.DestinationRefId.ToString();
-                var parentCallflow = Helper.IsGuid(s) ? new Guid(s) : Guid.Empty;
+                var parentCallflow = jaltaRen.Framework.Common.Utils.Helper.IsGuid(s) ? new Guid(s) : Guid.Empty;
                 var nameList = new List<string> { Resources.Queue, Resources.QueueGroup, Resources.CallVariable, Resources.Agent };
                 // Extensions are offered only without a SIP contact-centre licence. The name list
                 // and the source dictionary must stay in step, so both are guarded by the same
@@ -1421,7 +1421,7 @@ namespace YourSiteExplorer.Workflow.Definitions
             string s = mp.Parent.Properties[propertyNameRefID].Value.ToString();
             // A reference ID that is missing or not a GUID becomes Guid.Empty. The destination may
             // then be found from a dialable number below.
-            var currRefId = Helper.IsGuid(s) ? new Guid(s) : Guid.Empty;
+            var currRefId = jaltaRen.Framework.Common.Utils.Helper.IsGuid(s) ? new Guid(s) : Guid.Empty;
 
             var dialable = -1;
 

@@ -167,7 +167,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         /// Same set as IsWorkflowInbound with VoiceRAD left out; the two lists must be kept in step
         /// when a type is added.
         /// </summary>
-        public static bool IsWorkflowInboundExRAD(WorkflowType wfType)
+        public static bool IsWorkflowInboundExRAD(this WorkflowType wfType)
         {
             switch (wfType)
             {
@@ -216,7 +216,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             }
         }
 
-        public static bool IsEmailType(WorkflowType workflowType)
+        public static bool IsEmailType(this WorkflowType workflowType)
         {
             return (workflowType == WorkflowType.EmailInbound ||
                 workflowType == WorkflowType.EmailOutbound ||
@@ -234,7 +234,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
                  workflowType == WorkflowType.MessagingIn);
         }
 
-        public static bool IsOpenMediaType(WorkflowType workflowType)
+        public static bool IsOpenMediaType(this WorkflowType workflowType)
         {
             return (workflowType == WorkflowType.OpenMediaInbound ||
                 workflowType == WorkflowType.OpenMediaResponse ||
@@ -255,7 +255,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         /// ClickToCallInbound and VoiceCallPark also count as inbound, VoiceOutbound also counts as
         /// a callback type; the groups overlap and are not exclusive.
         /// </summary>
-        public static bool IsVoice(WorkflowType workflowType)
+        public static bool IsVoice(this WorkflowType workflowType)
         {
             return (workflowType == WorkflowType.Voice ||
                 workflowType == WorkflowType.Rad ||
@@ -305,7 +305,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
                 workflowType == WorkflowType.Outbound;
         }
 
-        public static bool IsOutboundType(WorkflowType workflowType)
+        public static bool IsOutboundType(this WorkflowType workflowType)
         {
             return workflowType == WorkflowType.Outbound ||
                 workflowType == WorkflowType.VoiceHangUp ||
@@ -316,7 +316,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
                 workflowType == WorkflowType.SMSOutbound;
         }
 
-        public static bool IsRadType(WorkflowType workflowType)
+        public static bool IsRadType(this WorkflowType workflowType)
         {
             return workflowType == WorkflowType.Rad;
         }

@@ -84,5 +84,9 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         Genesys = 57,
         Cisco = 58,
         Elderix = 59,
+        LG = 60,
+        LG_NS = 61,
+        Siemens = 62,
+        Customize = 63,
     }
 }

@@ -5,6 +5,9 @@ namespace jaltaRen.Configuration.BusinessObjects.Util{
 	public enum AssociationStatus{
 		Inactive,
 		Reporting,
-		RealtimeReporting
+		RealtimeReporting,
+		ElderixCC,
+		Unassociated,
+		Callator3300,
 	}
 }

@@ -490,5 +490,6 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         ChatLeaveMessageResponse = 478,
         SmsLeaveMessageResponse = 479,
         OpenMediaLeaveMessageResponse = 480,
+        Activity = 481,
     }
 }

@@ -35,6 +35,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects
         /// </summary>
         Offline,
         Unavailable = 6,
-        Custom
+        Custom,
+        AvailableOrGone,
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 
 namespace jaltaRen.Framework.Common.Utils
 {
@@ -24,6 +25,15 @@ namespace jaltaRen.Framework.Common.Utils
             }
 
             return (T)Enum.ToObject(returnType, Enum.IsDefined(returnType, aValue) ? aValue : aDefaultValue);
+        }
+
+        /// <summary>
+        /// The first value of the enum, in value order, that the test accepts; the enum's default
+        /// (0) when none does.
+        /// </summary>
+        public static T GetEnumValueFor<T>(Func<T, bool> aTest)
+        {
+            return Enum.GetValues(typeof(T)).Cast<T>().FirstOrDefault(aTest);
         }
 
         public static string TypeConverterToString(this Object aObject)

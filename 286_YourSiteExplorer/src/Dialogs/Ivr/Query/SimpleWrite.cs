@@ -528,7 +528,7 @@ namespace YourSiteExplorer.Dialogs.Ivr.Query
                 var isNumber = IsQuotesNeeded(sb.ToString());
 
                 // Column has a variable assigned to it 
-                if (varID.ToString().IsGuid())
+                if (jaltaRen.Framework.Common.Utils.Helper.IsGuid(varID.ToString()))
                 {
                     var cv =
                        CallVariables.Find(c => c.ID == new Guid(varID.ToString()));

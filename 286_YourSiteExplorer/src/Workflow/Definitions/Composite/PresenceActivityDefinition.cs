@@ -167,7 +167,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
                                 }
 
                                 break;
-                            case PresenceAvailability.DND:
+                            case PresenceAvailability.DoNotDisturb:
                                 if (LookUpManager.DNDReasonCodeAll.FirstOrDefault(dndReason => dndReason.ID == reasonGuid) is { })
                                 {
                                     reasonEntityReference = new DndReasonReference(reasonGuid);
@@ -230,7 +230,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
                     // A reason is written only for Busy and DND; for other states the previous
                     // reason value is left unchanged.
                     if (presenceActivityDialog.PresenceState == PresenceAvailability.Busy
-                        || presenceActivityDialog.PresenceState == PresenceAvailability.DND)
+                        || presenceActivityDialog.PresenceState == PresenceAvailability.DoNotDisturb)
                     {
                         activityModelProperty.Parent.Properties[mReasonReferenceField].SetValue(
                             presenceActivityDialog.ReasonEntityReference.Reference.ToString());

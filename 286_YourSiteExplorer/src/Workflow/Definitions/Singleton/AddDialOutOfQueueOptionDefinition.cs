@@ -204,7 +204,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             Activity activity = addDialOutOfQueueOptionActivity;
             // The display name is set after construction so that it applies to the finished
             // activity.
-            ActivityDefinitionHelper.SetDisplayName<AddDialOutOfQueueOptionActivity>(target, activity);
+            ActivityDefinitionHelper.SetDisplayName<AddDialOutOfQueueOptionActivity>(target, addDialOutOfQueueOptionActivity);
             return activity;
         }
 

@@ -96,7 +96,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             };
             Activity activity = answerActivity;
             // The display name is assigned from the target's context once the activity exists.
-            ActivityDefinitionHelper.SetDisplayName<AnswerActivity>(target, activity);
+            ActivityDefinitionHelper.SetDisplayName<AnswerActivity>(target, answerActivity);
             return activity;
         }
         #endregion Instance Methods

@@ -66,6 +66,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
         OLEDBConnection = 47,
         MySql = 48,
         PostgresSql = 49,
+        SAPR3 = 50,
+        DB2 = 51,
     }
 
     /// <summary>

@@ -125,6 +125,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.SyncServices.MediaSync
 			VerifyLicensing,
 			Finish,
 			ValidatingZenvafenConfig = 7,
+			ActiveDirectorySync = 8,
+			WritingToYourSite = 9,
 		}
 
 		public List<Guid> MediaServers { get; set; }

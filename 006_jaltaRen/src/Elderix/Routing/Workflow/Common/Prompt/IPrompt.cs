@@ -108,6 +108,7 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         Emergency = 33,
         UserRecording = 34,
         NoneRecording = 35,
+        CallRecording = 36,
     }
 
     public interface IPrompt
