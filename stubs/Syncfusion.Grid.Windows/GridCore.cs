@@ -490,6 +490,7 @@ namespace Syncfusion.Windows.Forms.Grid
     public partial class GridStaticCellModel : GridCellModelBase
     {
         public GridStaticCellModel(GridModel grid) : base(grid) { }
+        protected GridStaticCellModel(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
         public override GridCellRendererBase CreateRenderer(GridControlBase control) => new GridStaticCellRenderer(control, this);
     }
 
@@ -851,7 +852,6 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public GridCurrentCell() { }
         public GridCurrentCell(GridControlBase grid) { Grid = grid; }
-        public GridControlBase Grid { get; internal set; }
         public int MoveFromRowIndex { get; private set; } = -1;
         public int MoveFromColIndex { get; private set; } = -1;
         public bool IsModified { get; set; }

@@ -109,6 +109,7 @@ namespace Elderix.Routing.Workflow.Common.Prompt
         UserRecording = 34,
         NoneRecording = 35,
         CallbackRequestMessage = 36,
+        CallRecording = 37,
     }
 
     public interface IPrompt
