@@ -78,8 +78,6 @@ namespace jaltaRen.BAL
         ExternalParty = 114,
         ExternalNumber = 115,
         Media = 116,
-        Person = 117,
-        PersonGroup = 118,
         IQExit = 119,
         iQueueMenuNode = 120,
         iQueuePort = 121,
