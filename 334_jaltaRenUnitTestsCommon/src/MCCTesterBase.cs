@@ -50,9 +50,9 @@ namespace jaltaRen.UnitTests.Common
             // Node numbers 1, 2 and 3 become the media IDs used below in GetMedia, GetQueue and
             // GetAgentByReportingDN; changing one here means changing those lookups too.
             Guid clusterId = yf.AddCluster(Global.YoursiteDS, "ClusterName");
-            Guid emailNodeId = yf.AddMCCNode(Global.YoursiteDS, 1, clusterId, NodeTypes.MCCNode);
-            Guid chatNodeId = yf.AddMCCNode(Global.YoursiteDS, 2, clusterId, NodeTypes.MCCChat);
-            Guid smsNodeId = yf.AddMCCNode(Global.YoursiteDS, 3, clusterId, NodeTypes.MCCSMS);
+            Guid emailNodeId = yf.AddMCCNode(Global.YoursiteDS, 1, clusterId, NodeTypes.MCCEmail);
+            Guid chatNodeId = yf.AddMCCNode(Global.YoursiteDS, 2, clusterId, NodeTypes.MCCWebChat);
+            Guid smsNodeId = yf.AddMCCNode(Global.YoursiteDS, 3, clusterId, NodeTypes.MCCSms);
 
             // setup a few agents
             Guid agentId1 = yf.AddAgent(Global.YoursiteDS, 1001, true, false, "1");
@@ -138,9 +138,9 @@ namespace jaltaRen.UnitTests.Common
 
             // Both streams of each linker are handed to its state machine, primary first, before
             // the linkers are registered and the manager is loaded.
-            m_emailMediaLinker = new MediaObjectLinker(mccEmailMedia1.PKey, mccEmailMedia1.ID, NodeTypes.MCCNode, m_stats, m_cs);
-            m_chatMediaLinker  = new MediaObjectLinker(mccChatMedia1.PKey, mccChatMedia1.ID, NodeTypes.MCCChat, m_stats, m_cs);
-            m_smsMediaLinker   = new MediaObjectLinker(mccSMSMedia1.PKey, mccSMSMedia1.ID, NodeTypes.MCCSMS, m_stats, m_cs);
+            m_emailMediaLinker = new MediaObjectLinker(mccEmailMedia1.PKey, mccEmailMedia1.ID, NodeTypes.MCCEmail, m_stats, m_cs);
+            m_chatMediaLinker  = new MediaObjectLinker(mccChatMedia1.PKey, mccChatMedia1.ID, NodeTypes.MCCWebChat, m_stats, m_cs);
+            m_smsMediaLinker   = new MediaObjectLinker(mccSMSMedia1.PKey, mccSMSMedia1.ID, NodeTypes.MCCSms, m_stats, m_cs);
             m_emailMediaLinker.StateMachine.SetStream(m_emailMediaLinker.PrimaryStream);
             m_emailMediaLinker.StateMachine.SetStream(m_emailMediaLinker.SecondaryStream);
             m_chatMediaLinker.StateMachine.SetStream(m_chatMediaLinker.PrimaryStream);

@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using Newtonsoft.Json;
 using jaltaRen.Framework.Common.Logging;
 using Sms.Common.Helpers;
-using Sms.Common.Providers;
 
 namespace Sms.TestCommon
 {

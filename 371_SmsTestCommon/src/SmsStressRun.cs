@@ -238,7 +238,7 @@ namespace Sms.TestCommon
         private ConversationOnDisk ValidateAndReturnAssociatedConversationOnDisk(SimulatedConversation simulatedConversation)
         {
             // Looks up conversations by from/to owner, newest first, up to 50 results.
-            System.Collections.Generic.IEnumerable<SearchResultsItem> conversationOnDisk = mSearch.SearchQuery($"{PropertyName.LocalOwner}:{simulatedConversation.FromNumber};{PropertyName.RemoteOwner}:{simulatedConversation.ToNumber}", 0, 50, SearchType.Term, ascending: false, 0, null, (System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>)null);
+            System.Collections.Generic.IEnumerable<SearchResultsItem> conversationOnDisk = mSearch.SearchQuery($"{PropertyName.LocalOwner}:{simulatedConversation.FromNumber};{PropertyName.RemoteOwner}:{simulatedConversation.ToNumber}", 0, 50, SearchType.Term, false, 0, null, (System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>)null);
             // Drops conversations from earlier runs that reused the same number pair.
             // StressRunStarted is UTC, so it is converted to local time to compare with
             // DateReceived.
@@ -270,7 +270,7 @@ namespace Sms.TestCommon
             {
                 // A read failure fails only this conversation, so validation of the others carries
                 // on.
-                actualConversationBody = mMessageIndexController.Read(conversationOnDisk.ElementAt(0).Ticket, PropertyName.MessageBody, DateTime.Now);
+                actualConversationBody = mMessageIndexController.Read(conversationOnDisk.ElementAt(0).Ticket, PropertyName.Body, DateTime.Now);
             }
             catch (Exception ex)
             {
@@ -295,7 +295,7 @@ namespace Sms.TestCommon
             // actualConversationBody.
             return new ConversationOnDisk(conversationOnDisk.ElementAt(0).Ticket)
             {
-                Body = mMessageIndexController.Read(conversationOnDisk.ElementAt(0).Ticket, PropertyName.MessageBody, DateTime.Now),
+                Body = mMessageIndexController.Read(conversationOnDisk.ElementAt(0).Ticket, PropertyName.Body, DateTime.Now),
                 Properties = conversationOnDisk.ElementAt(0),
             };
         }

@@ -210,5 +210,6 @@ namespace jaltaRen.BAL
         LotusNotes = 440,
         BlackBerry = 441,
         SX200MiTAI = 442,
+        VoiceMediaServer = 443,
     }
 }

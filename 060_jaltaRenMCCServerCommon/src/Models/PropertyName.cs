@@ -87,5 +87,8 @@ namespace jaltaRen.MCC.Server.Common.Models
         DateTimeOffered = 71,
         AgentName = 72,
         AgentReporting = 73,
+        SearchId = 74,
+        LocalOwner = 75,
+        RemoteOwner = 76,
     }
 }

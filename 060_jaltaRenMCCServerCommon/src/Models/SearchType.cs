@@ -37,5 +37,7 @@ namespace jaltaRen.MCC.Server.Common.Models
         Ticket = 8,
         Media = 9,
         Relevance = 10,
+        Ownership = 11,
+        Term = 12,
     }
 }

@@ -24,7 +24,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		Hold,
 		Ringing,
 		CalledPartyAnswer,
-		ClassificationCode
+		ClassificationCode,
+		agentInactive = 20,
+		dropped = 21,
+		conferenceCompleted = 22,
+		externalOutbound = 23,
 	}
 
 	/// <summary>

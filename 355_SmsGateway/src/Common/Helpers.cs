@@ -44,6 +44,16 @@ namespace Sms.Common.Helpers
     }
 
     /// <summary>The latest messages of each phone number (by To), newest first, at most MaxMessages each.</summary>
+    /// <summary>Reads the numbers of a message's or an answer's text (371's traffic runs): 0 when the text is no number.</summary>
+    public static class MessageHelper
+    {
+        public static int ToInt(string value)
+        {
+            int result;
+            return int.TryParse(value, out result) ? result : 0;
+        }
+    }
+
     public class LastStoredMessageContainer : ILastStoredMessageContainer
     {
         public const int MaxMessages = 50;

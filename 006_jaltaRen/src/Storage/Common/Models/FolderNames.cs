@@ -81,5 +81,6 @@ namespace jaltaRen.Storage.Common.Models
         OutboxDrafts_External = 90,
         OutboxDrafts_Locked = 91,
         OutboxDrafts_Temporary = 92,
+        MIC_In = 93,
     }
 }
