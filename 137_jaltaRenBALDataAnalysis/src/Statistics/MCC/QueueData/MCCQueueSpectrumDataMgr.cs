@@ -19,7 +19,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
         public MCCQueueSpectrumDataMgr(Device queue)
             : base(queue)
         {
-            if (DeviceTypes.ACDQueue != queue.Type)
+            if (DeviceTypes.Queue != queue.Type)
                 throw new Exception("MCCQueueSpectrumDataMgr - Device Type should be a queue");
             m_Queue = queue as MCCQueue;
         }
