@@ -114,5 +114,8 @@ namespace jaltaRen.MCC.Server.Common.Models
         ChatTranscript = 98,
         ChatTranscriptDateModified = 99,
         ChatMessageDate = 100,
+        SearchId = 101,
+        LocalOwner = 102,
+        RemoteOwner = 103,
     }
 }

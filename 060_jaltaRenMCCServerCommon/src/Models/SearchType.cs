@@ -38,5 +38,7 @@ namespace jaltaRen.MCC.Server.Common.Models
         Media = 9,
         Relevance = 10,
         Raw = 11,
+        Ownership = 12,
+        Term = 13,
     }
 }

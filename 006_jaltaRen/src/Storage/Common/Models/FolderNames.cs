@@ -82,5 +82,6 @@ namespace jaltaRen.Storage.Common.Models
         OutboxDrafts_Locked = 91,
         OutboxDrafts_Temporary = 92,
         Outbound = 93,
+        MIC_In = 94,
     }
 }
