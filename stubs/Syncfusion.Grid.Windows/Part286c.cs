@@ -156,9 +156,4 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public GridCellModelBase CellModel => TableCellIdentity?.Table?.TableModel?.CellModels.GetCellModel(CellType ?? "Static");
     }
 
-    public partial class GridTable
-    {
-        /// <summary>The height of a record row.</summary>
-        public int DefaultRecordRowHeight => TableModel != null ? TableModel.RowHeights.DefaultSize : 20;
-    }
 }
