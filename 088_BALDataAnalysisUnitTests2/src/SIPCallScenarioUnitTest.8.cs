@@ -2,13 +2,10 @@ using System;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Settings;
 using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Configuration;
-using jaltaRen.BAL.DataAnalysis.Events;
-using jaltaRen.BAL.DataAnalysis.CallModels;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using System.Threading;
 

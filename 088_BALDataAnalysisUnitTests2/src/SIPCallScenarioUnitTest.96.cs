@@ -2,7 +2,6 @@ namespace BAL.DataAnalysis.UnitTests2
 {
     using NUnit.Framework;
     using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-    using jaltaRen.DomainEntities.ExternalConfigurationManagement;
     using jaltaRen.UnitTests.Common;
 
     /// <summary>

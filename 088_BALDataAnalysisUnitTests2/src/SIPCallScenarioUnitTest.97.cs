@@ -1,9 +1,7 @@
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.DataAccess;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.CallControl;
 using jaltaRen.CallControl.Events;
-using jaltaRen.CallControl.EventSnapshots;
 using jaltaRen.Configuration;
 using jaltaRen.UnitTests.Common;
 using System.Collections.Concurrent;

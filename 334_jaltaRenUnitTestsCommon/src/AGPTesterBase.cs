@@ -58,7 +58,7 @@ namespace jaltaRen.UnitTests.Common {
 			yf.Add3300MiTAINode( Global.YoursiteDS, nVoiceNodeNumber, false, clusterKey);
 
 			int nEmailNodeNumber = 2;
-			yf.AddMCCNode( Global.YoursiteDS, nEmailNodeNumber, clusterKey, NodeTypes.IPBlueMCC/* IP-Blue(MCC) */);
+			yf.AddMCCNode( Global.YoursiteDS, nEmailNodeNumber, clusterKey, NodeTypes.MCCEmail/* IP-Blue(MCC) */);
 			
 			Guid voiceAgentForVoiceKey = yf.AddAgent( Global.YoursiteDS, 2001, true, true, "1");
 			Guid voiceAgentForHybridKey = yf.AddAgent( Global.YoursiteDS, 2002, true, true, "2");
@@ -116,13 +116,13 @@ namespace jaltaRen.UnitTests.Common {
 			Assert.IsNotNull( emailAgentForHybrid );
 
 			voiceMediaServer = (VoiceMediaServer)m_stats.GetMedia("1");
-			m_voiceMedia = new MediaObjectLinker(voiceMediaServer.PKey, voiceMediaServer.ID, NodeTypes.Media, m_stats, m_cs);
+			m_voiceMedia = new MediaObjectLinker(voiceMediaServer.PKey, voiceMediaServer.ID, NodeTypes.ICP3300withMiTAI, m_stats, m_cs);
 			// Both the primary and the secondary stream are attached to the same state machine.
 			m_voiceMedia.StateMachine.SetStream(m_voiceMedia.PrimaryStream);
 			m_voiceMedia.StateMachine.SetStream(m_voiceMedia.SecondaryStream);
 
 			emailMediaServer = m_stats.GetMedia("2") as MCCMediaServer;
-			m_emailMedia = new MediaObjectLinker(emailMediaServer.PKey, emailMediaServer.ID, NodeTypes.IPBlueMCC/* IP-Blue(MCC) */, m_stats, m_cs);
+			m_emailMedia = new MediaObjectLinker(emailMediaServer.PKey, emailMediaServer.ID, NodeTypes.MCCEmail/* IP-Blue(MCC) */, m_stats, m_cs);
 			m_emailMedia.StateMachine.SetStream(m_emailMedia.PrimaryStream);
 			m_emailMedia.StateMachine.SetStream(m_emailMedia.SecondaryStream);
 

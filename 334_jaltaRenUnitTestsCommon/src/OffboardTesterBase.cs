@@ -1,52 +1,29 @@
 using NUnit.Framework;
 using Elderix.PlatformGateway.Messaging;
 using jaltaRen.BAL;
-using jaltaRen.BAL.DataAnalysis.NTServices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics.DNIS;
-using jaltaRen.BAL.DataAnalysis.Statistics.Platform;
 using jaltaRen.BAL.DataAnalysis.Statistics.AccountCode;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
-using jaltaRen.BAL.DataAnalysis.NTServices.DcaAlarmService;
-using jaltaRen.BAL.DataAnalysis.NTServices.DcaAlarmService.Emailing;
-using jaltaRen.BAL.DataAnalysis.Reports.Dataset;
-using jaltaRen.Configuration.EnterpriseServices.License.Exceptions;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.TypedDatasets;
-using jaltaRen.Configuration.EnterpriseServices.License._Base;
 using jaltaRen.UnitTests.Common.TestDevices;
 using jaltaRen.BAL.DataAnalysis.Stream;
-using jaltaRen.Configuration.Exceptions;
-using jaltaRen.Configuration.EnterpriseServices.License;
 using jaltaRen.Configuration;
-using jaltaRen.BAL.DataAnalysis.Statistics.Conference;
-using jaltaRen.BAL.DataAnalysis.AlarmMachine;
-using jaltaRen.BAL.DataAnalysis.Statistics.PublicHolidays;
-using jaltaRen.BAL.DataAnalysis.Statistics.SLA;
-using jaltaRen.BAL.DataAnalysis.DataAccess;
-using jaltaRen.BAL.DataAnalysis.Statistics.Dt;
 
 using System.Collections.Generic;
 using System.Threading;
 using System.Linq;
 using System;
-using jaltaRen.BAL.DataAnalysis.NTServices.PollServices.Alarms;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Configuration.EnterpriseServices.Directory;
-using jaltaRen.Configuration.EnterpriseServices.Directory.Types;
 
-using jaltaRen.BAL.DataAnalysis.Statistics.DataCollection;
 using jaltaRen.BAL.DataAnalysis.Event;
-using jaltaRen.BAL.DataAnalysis.Devices.NodeTime;
-using jaltaRen.BAL.DataAnalysis.Event.ServerDataObjects;
-using jaltaRen.BAL.DataAnalysis.Devices.Types;
 using jaltaRen.BAL.DataAnalysis.UnitTests;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 
@@ -264,12 +241,12 @@ namespace jaltaRen.UnitTests.Common
             Global.YoursiteDS = yf.CreateBlankOnlySite();
             // The site has a single node with id 2; the agent, queue and media lookups below all
             // use "2" for that reason.
-            Guid NODE1 = yf.AddOffboardNode(Global.YoursiteDS, 2, NodeTypes.NodeScoDralelio);
+            Guid NODE1 = yf.AddOffboardNode(Global.YoursiteDS, 2, NodeTypes.SIP);
 
             // Agents with ids 1000 and 1001 are placed under reporting "1" with URI-style
             // dialables, unlike the others under "2".
             Guid AGENT1 = yf.AddAgent(Global.YoursiteDS, 1000, true, false, "1", false, YoursiteFactory.AgentType.Agnostic, "tel:+7000");
-            Guid AGPR1 = yf.AddExtn(Global.YoursiteDS, "1", "1000", (int)ExtensionTypes.PruneView);
+            Guid AGPR1 = yf.AddExtn(Global.YoursiteDS, "1", "1000", ExtensionTypes.PruneView);
             yf.AddExtensionToEmployee(Global.YoursiteDS, AGPR1, yf.GetEmployeeForAgent(Global.YoursiteDS, AGENT1));
             Guid AGENT2 = yf.AddAgent(Global.YoursiteDS, 1001, true, false, "1", false, YoursiteFactory.AgentType.Agnostic, "tel:+9111");
             Guid AGENT3 = yf.AddAgent(Global.YoursiteDS, 2000, true, false, "2", false, YoursiteFactory.AgentType.Agnostic, "2000");
@@ -894,37 +871,37 @@ namespace jaltaRen.UnitTests.Common
             //Spectrum1 - Inboound calls
             if (answeredCount > 0)
             {
-                var spectrumData = q.SpectrumDataMgr.GetIntervalIfExists(callTime, SpectrumTypes.Inbound) as QueueSpectrumData;
+                var spectrumData = q.SpectrumDataMgr.GetIntervalIfExists(callTime, SpectrumTypes.ACDTime) as QueueSpectrumData;
                 // Credit returns a one-based bucket for the time to answer, so subtracting one
                 // gives the zero-based column the answered call should land in.
-                var b = q.Spectrums[SpectrumTypes.Inbound].Credit(ringTime + callWaitTime) - 1;
-                for (int i = 0; i < q.Spectrums[SpectrumTypes.Inbound].MaxBuckets; i++)
+                var b = q.Spectrums[SpectrumTypes.ACDTime].Credit(ringTime + callWaitTime) - 1;
+                for (int i = 0; i < q.Spectrums[SpectrumTypes.ACDTime].MaxBuckets; i++)
                 {
                     // Every column from the credited bucket up to the last regular bucket is
                     // expected to hold one, so the spectrum is checked as cumulative counts, not a
                     // single hit.
-                    if (i >= b && i < q.Spectrums[SpectrumTypes.Inbound].MaxBuckets)
+                    if (i >= b && i < q.Spectrums[SpectrumTypes.ACDTime].MaxBuckets)
                         Assert.AreEqual(1, spectrumData.GetColumn(i));
                     else
                         Assert.AreEqual(0, spectrumData.GetColumn(i));
                 }
                 // The extra column at index MaxBuckets is the overflow bucket; it should hold one
                 // only when the credited bucket falls at or past the last regular bucket.
-                Assert.AreEqual(b < q.Spectrums[SpectrumTypes.Inbound].MaxBuckets ? 0 : 1, spectrumData.GetColumn(q.Spectrums[SpectrumTypes.Inbound].MaxBuckets));
+                Assert.AreEqual(b < q.Spectrums[SpectrumTypes.ACDTime].MaxBuckets ? 0 : 1, spectrumData.GetColumn(q.Spectrums[SpectrumTypes.ACDTime].MaxBuckets));
 
                 //Spectrum3 - for conversation time
-                spectrumData = q.SpectrumDataMgr.GetIntervalIfExists(callTime, SpectrumTypes.Talk) as QueueSpectrumData;
+                spectrumData = q.SpectrumDataMgr.GetIntervalIfExists(callTime, SpectrumTypes.TalkTime) as QueueSpectrumData;
                 // Talk spectrum is credited with talk plus hold time, matching how TotalTalk is
                 // asserted above.
-                b = q.Spectrums[SpectrumTypes.Talk].Credit(talkTime + holdTime) - 1;
-                for (int i = 0; i < q.Spectrums[SpectrumTypes.Talk].MaxBuckets; i++)
+                b = q.Spectrums[SpectrumTypes.TalkTime].Credit(talkTime + holdTime) - 1;
+                for (int i = 0; i < q.Spectrums[SpectrumTypes.TalkTime].MaxBuckets; i++)
                 {
-                    if (i >= b && i < q.Spectrums[SpectrumTypes.Talk].MaxBuckets)
+                    if (i >= b && i < q.Spectrums[SpectrumTypes.TalkTime].MaxBuckets)
                         Assert.AreEqual(1, spectrumData.GetColumn(i));
                     else
                         Assert.AreEqual(0, spectrumData.GetColumn(i));
                 }
-                Assert.AreEqual(b < q.Spectrums[SpectrumTypes.Talk].MaxBuckets ? 0 : 1, spectrumData.GetColumn(q.Spectrums[SpectrumTypes.Talk].MaxBuckets));
+                Assert.AreEqual(b < q.Spectrums[SpectrumTypes.TalkTime].MaxBuckets ? 0 : 1, spectrumData.GetColumn(q.Spectrums[SpectrumTypes.TalkTime].MaxBuckets));
             }
         }
 

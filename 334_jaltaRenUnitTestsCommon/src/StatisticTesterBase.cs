@@ -72,10 +72,10 @@ namespace jaltaRen.UnitTests.Common
 
             var queue2RowPk = yf.AddQueue(Global.YoursiteDS, "P101", "10101");
             yf.AddTrunk(Global.YoursiteDS, "T100");
-            yf.Add3300MiTAINode(Global.YoursiteDS, nodeId: 2);
+            yf.Add3300MiTAINode(Global.YoursiteDS, 2, false);
 
-            var agent1 = yf.AddAgent(ds: Global.YoursiteDS, reportingNo: 2001, checkEmployees: true, agentGroupMembership: true);
-            yf.AddAgent(ds: Global.YoursiteDS, reportingNo: 3000, checkEmployees: true, agentGroupMembership: true, evtNode: "2");
+            var agent1 = yf.AddAgent(Global.YoursiteDS, 2001, true, true);
+            yf.AddAgent(Global.YoursiteDS, 3000, true, true, "2");
 
             var ag101RowPkey = yf.GetAgentGroupRow(Global.YoursiteDS, "101").Pkey;
             yf.AddAgentToAgentGroup(Global.YoursiteDS, agent1, ag101RowPkey);
@@ -134,8 +134,8 @@ namespace jaltaRen.UnitTests.Common
             yf.AddAccountCode(Global.YoursiteDS, "-1", true);
             yf.AddAccountCode(Global.YoursiteDS, "7002", false);
 
-            yf.AddAgent(Global.YoursiteDS, reportingNo: 6666, checkEmployees: true, agentGroupMembership: false, evtNode: "1");
-            yf.AddAgent(Global.YoursiteDS, reportingNo: 3141, checkEmployees: true, agentGroupMembership: false, evtNode: "1");
+            yf.AddAgent(Global.YoursiteDS, 6666, true, false, "1");
+            yf.AddAgent(Global.YoursiteDS, 3141, true, false, "1");
 
             license = CreateLicense();
             license.SetAllocation(new LicenseAllocation());
@@ -206,7 +206,7 @@ namespace jaltaRen.UnitTests.Common
 
             mediaServer1.PhoneRegionalSettings.LocalNumberMinLength = 7;
 
-            m_media = new MediaObjectLinker(mediaServer1.PKey, mediaServer1.ID, NodeTypes.MEDIA, m_stats, m_cs);
+            m_media = new MediaObjectLinker(mediaServer1.PKey, mediaServer1.ID, NodeTypes.ICP3300withMiTAI, m_stats, m_cs);
             // Both the primary and the secondary stream are attached to each linker's state
             // machine.
             m_media.StateMachine.SetStream(m_media.PrimaryStream);
@@ -214,7 +214,7 @@ namespace jaltaRen.UnitTests.Common
 
             mediaServer2 = m_stats.GetMedia("2") as VoiceMediaServer;
             Assert.IsNotNull(mediaServer2, "Secondary media server failed to get set up properly");
-            m_media2 = new MediaObjectLinker(mediaServer2.PKey, mediaServer2.ID, NodeTypes.MEDIA, m_stats, m_cs);
+            m_media2 = new MediaObjectLinker(mediaServer2.PKey, mediaServer2.ID, NodeTypes.ICP3300withMiTAI, m_stats, m_cs);
             m_media2.StateMachine.SetStream(m_media2.PrimaryStream);
             m_media2.StateMachine.SetStream(m_media2.SecondaryStream);
 

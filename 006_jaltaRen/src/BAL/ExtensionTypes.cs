@@ -14,6 +14,7 @@ namespace jaltaRen.BAL
         Attendant = 4,
         Voice = 5,
         IvrMessagingPort = 11,
-        ActiveExtension = 7
+        ActiveExtension = 7,
+        PruneView = 6
     }
 }

@@ -4,7 +4,6 @@ using NUnit.Framework;
 using Rhino.Mocks;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Framework.ContactCenter;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.Framework.Common;
 using Csla;

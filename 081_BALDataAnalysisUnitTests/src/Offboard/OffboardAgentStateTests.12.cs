@@ -7,7 +7,6 @@ using NUnit.Mocks;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Framework.ContactCenterManagement.ThinClient.n2o;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

@@ -1,13 +1,10 @@
 using Rhino.Mocks;
 using NUnit.Framework;
 
-using jaltaRen.Framework.Cache;
 using jaltaRen.Framework.Common;
 
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Reports;
-using jaltaRen.BAL.DataAnalysis.Partitions;
 using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

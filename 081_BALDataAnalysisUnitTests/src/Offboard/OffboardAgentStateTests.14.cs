@@ -6,7 +6,6 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
     using Rhino.Mocks;
     using jaltaRen.BAL.DataAnalysis;
-    using jaltaRen.BAL.DataAnalysis.Entities;
     using jaltaRen.UnitTests.Common;
     using jaltaRen.BAL.DataAnalysis.Devices;
 

@@ -2,7 +2,6 @@ using System;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Offboard;
 using jaltaRen.Framework.Common;
 using jaltaRen.UnitTests.Common;
 

@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Routing;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.WorkTypes;
 using Rhino.Mocks;
 using NUnit.Framework;
 using Rhino.Mocks.Constraints;
@@ -12,7 +10,6 @@ using Is = Rhino.Mocks.Constraints.Is;
 using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
 using AgentStates = jaltaRen.BAL.DataAnalysis.AgentStates;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.ContactCenterManagement.Persistance;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

@@ -1,5 +1,4 @@
 using NUnit.Framework;
-using jaltaRen.Framework.ContactCenterManagement.Entities;
 using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

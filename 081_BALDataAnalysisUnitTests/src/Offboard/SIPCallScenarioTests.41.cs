@@ -7,14 +7,7 @@ using jaltaRen.UnitTests.Common;
 using jaltaRen.Configuration;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Handler;
-using jaltaRen.Framework.CCMgnt.Common.Identities;
-using jaltaRen.BAL.DataAnalysis.TaskProcessor;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.Offboard.NotificationEventLogger;
-using jaltaRen.BAL.DataAnalysis.Statistics.Processing;
-using jaltaRen.Offboard;
-using jaltaRen.Offboard.HDBExtractor.FileHandling.KnowledgeCenter;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using jaltaRen.BAL.DataAnalysis.Conversation;
 using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
 using System.Diagnostics.CodeAnalysis;

@@ -5,8 +5,6 @@ using NUnit.Framework;
 using Rhino.Mocks;
 
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.Framework.ContactCenterManagement.Common;
-using jaltaRen.Framework.ContactCenterManagement.Common.ExtensionMethods;
 using jaltaRen.UnitTests.Common;
 
 

@@ -1,13 +1,10 @@
 namespace BAL.DataAnalysis.UnitTests.Statistics
 {
-    using jaltaRen.BAL.DataAnalysis.AgentStats;
     using jaltaRen.BAL.DataAnalysis.Devices;
-    using jaltaRen.BAL.DataAnalysis.Events;
     using jaltaRen.BAL.DataAnalysis.Interfaces;
     using jaltaRen.BAL.DataAnalysis.Statistics;
     using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
     using jaltaRen.BAL.DataAnalysis.Stream;
-    using jaltaRen.BAL.DataAnalysis.Utils;
     using jaltaRen.UnitTests.Common;
     using NUnit.Framework;
     using System;

@@ -8,8 +8,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.Framework.Configuration;
-using jaltaRen.Framework.ContactCenterManagement.Configuration;
-using jaltaRen.Framework.ContactCenterManagement.Configuration.Variables;
 
 
 namespace BAL.DataAnalysis.UnitTests.Statistics
@@ -493,7 +491,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
         /// This compares the queue's delta output with expected text, including positions.
         /// </summary>
         [Test]
-        [Ignore]
+        [Ignore("")]
         public void ValidateIvqDeltaUsingInitializeData()
         {
             // The expected strings print times as HH:mm:ss, so one baseTime must be used for both
@@ -521,7 +519,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
         /// This compares the snapshot output, which includes abandoned calls, with expected text.
         /// </summary>
         [Test]
-        [Ignore]
+        [Ignore("")]
         public void ValidateIvqSnapShotUsingInitializeData()
         {
             DateTime baseTime = DateTime.Now;

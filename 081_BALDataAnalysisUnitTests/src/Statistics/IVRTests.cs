@@ -95,7 +95,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
         }
 
         [Test]
-        [Ignore]
+        [Ignore("")]
         public void VerifyIQWorksInAtlantic()
         {
             // ref1 is never used; every record in this test has its time written out in full.

@@ -2295,7 +2295,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
             Employee employee = GetEmployee(pKey);
             if (employee == null)
             {
-                employee = (CreateDevice(DeviceTypes.Person, pKey, string.Empty, iD, name) as Employee);
+                employee = (CreateDevice(DeviceTypes.Employee, pKey, string.Empty, iD, name) as Employee);
                 try
                 {
                     Employees.Add(pKey, employee);

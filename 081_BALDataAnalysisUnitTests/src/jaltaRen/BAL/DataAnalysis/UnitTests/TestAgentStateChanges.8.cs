@@ -2,7 +2,6 @@ using System;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Specification;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis.Stream;
 using jaltaRen.BAL.DataAnalysis.Devices;
