@@ -7,7 +7,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
 
     public partial class DSYourSite {
         public partial class tblConfig_AccountCodeDataTable : DSYourSiteTable<tblConfig_AccountCodeRow> {
-            public tblConfig_AccountCodeDataTable() : base("tblConfig_AccountCode", "ModifiedOn", typeof(System.DateTime), "ModifiedBy", typeof(string), "IsClassificationCodeEnabled", typeof(bool), "CreatedByClientId", typeof(System.Guid), "ModifiedByClientId", typeof(System.Guid), "CategoryPath", typeof(string), "FKEmployee", typeof(string), "CreatedBy", typeof(string), "Pkey", typeof(System.Guid), "Reporting", typeof(string), "Name", typeof(string), "FKSite", typeof(System.Guid), "Auto_Programmed", typeof(bool), "CreatedOn", typeof(System.DateTime), "Last_Modified", typeof(System.DateTime)) { }
+            public tblConfig_AccountCodeDataTable() : base("tblConfig_AccountCode", "ModifiedOn", typeof(System.DateTime), "ModifiedBy", typeof(string), "IsClassificationCodeEnabled", typeof(bool), "CreatedByClientId", typeof(System.Guid), "ModifiedByClientId", typeof(System.Guid), "CategoryPath", typeof(string), "FKEmployee", typeof(string), "CreatedBy", typeof(string), "Pkey", typeof(System.Guid), "Reporting", typeof(string), "Name", typeof(string), "FKSite", typeof(System.Guid), "Auto_Programmed", typeof(bool), "CreatedOn", typeof(System.DateTime), "Last_Modified", typeof(System.DateTime)) { NameColumn.DefaultValue = string.Empty; }
             internal tblConfig_AccountCodeDataTable(DataTable table) : base(table) { }
             public DataColumn ModifiedOnColumn => Columns["ModifiedOn"];
             public DataColumn ModifiedByColumn => Columns["ModifiedBy"];
