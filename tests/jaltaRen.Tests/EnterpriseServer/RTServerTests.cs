@@ -33,7 +33,8 @@ namespace jaltaRen.Tests.EnterpriseServer
                     Assert.True(SpinWait.SpinUntil(() => { lock (counts) return counts.Count == 1; }, 20000));
                     Assert.Equal(1, server.ClientCount);
                 }
-                Assert.True(SpinWait.SpinUntil(() => server.ClientCount == 0, 20000));
+                Assert.True(SpinWait.SpinUntil(() => { lock (counts) return counts.Count == 2; }, 20000));
+                Assert.Equal(0, server.ClientCount);
                 lock (counts) Assert.Equal(new[] { 1, 0 }, counts);
             }
             finally
