@@ -119,8 +119,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 // destination type are set together so they stay in step.
                 if (e.Data != null)
                 {
-                    ((CompositeActivityBase)(this.Activity as ActivityMakeCall)).PropertyDescriptorCollection["DestinationRefId"].SetValue(this.Activity, (e.Data as IEntity).ID);
-                    ((CompositeActivityBase)(this.Activity as ActivityMakeCall)).PropertyDescriptorCollection["DestinationEntityChange"].SetValue(this.Activity, (e.Data as IEntity).Name);
+                    ((jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions.ActivityDecisionTelephony)(this.Activity as ActivityMakeCall)).PropertyDescriptorCollection["DestinationRefId"].SetValue(this.Activity, (e.Data as IEntity).ID);
+                    ((jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions.ActivityDecisionTelephony)(this.Activity as ActivityMakeCall)).PropertyDescriptorCollection["DestinationEntityChange"].SetValue(this.Activity, (e.Data as IEntity).Name);
                     (this.Activity as ActivityMakeCall).SetDestinationType(e.Data as IEntity);
                 }
             }

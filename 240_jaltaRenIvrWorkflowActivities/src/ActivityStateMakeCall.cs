@@ -10,7 +10,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Ivr.Workflow.Telephony;
 using jaltaRen.Ivr.Common.Performance;
 using jaltaRen.Interfaces.Activities;
-using jaltaRen.Ivr.Workflow.Performance;
 using jaltaRen.Ivr.Workflow.Activities;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects;
@@ -51,7 +50,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
             try
             {
                 ActivityMakeCall actMakeCall = ActivityHelper.GetActivity<ActivityMakeCall>(executionContext);
-                ePrimeLineState linestate = ePrimeLineState.NONE;
+                ePrimeLineState linestate = ePrimeLineState.UNKNOWN;
 
                 // Get Lastest Device State
                 jaltaRen.Ivr.Common.TelephonyResponse response = WaitForIdleLine(executionContext);
@@ -68,7 +67,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 bool isMinetDialerEnabled = true;
                 try
                 {
-                    TelephonyConfigurationSection telConfigSection = ConfigurationManagerSingleton.GetInstance.GetSection<TelephonyConfigurationSection>();
+                    ConfigurationSectionTelephony telConfigSection = ConfigurationManagerSingleton.GetInstance.GetSection<ConfigurationSectionTelephony>();
                     isMinetDialerEnabled = telConfigSection.MinetDialerEnabled;
                 }
                 catch (Exception)
@@ -83,7 +82,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 bool externalCall = actMakeCall.ExternalCall;
 
                 CallControlHelper ccHelper = new CallControlHelper(actMakeCall.Destination, actMakeCall.DestinationRefId, 
-                    ((ActivityDecisionAsyncTelephony)actMakeCall).Port, actMakeCall.DestinationType, externalCall);
+                    ((ActivityDecisionAsyncReturnCode)actMakeCall).Port, actMakeCall.DestinationType, externalCall);
 
                 ccHelper.CallflowName = ActivityHelper.RootActivity(executionContext.Activity).Name;
                 String destination = ccHelper.GetDestinationRuntime();
@@ -110,14 +109,14 @@ namespace jaltaRen.Ivr.Workflow.Activities
                     case ePrimeLineState.IDLE:
                         if (isMinetDialerEnabled)
                         {
-                            Logger.Log(Level.DEBUGGING, TelephonyActivityHelper.GetLoggingToken(executionContext),
+                            Logger.Log(Level.Debug, TelephonyActivityHelper.GetLoggingToken(executionContext),
                                 String.Format("{0} - MinetDialer is enabled, calling destination [{1}] using MiAUDIO...", this, destination));
 
                                 telRequest = new TelephonyRequestPressDialButton(DeviceID, destination);
                         }
                         else
                         {
-                            Logger.Log(Level.DEBUGGING, TelephonyActivityHelper.GetLoggingToken(executionContext),
+                            Logger.Log(Level.Debug, TelephonyActivityHelper.GetLoggingToken(executionContext),
                                 String.Format("{0} - MinetDialer is disabled, calling destination [{1}] using MiTAI...", this, destination));
                          
                             telRequest = new TelephonyRequestLineCommand(ID, DeviceID, eLineCommand.MAKE_CALL, destination);
@@ -231,7 +230,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
                         switch (lineState.LineState)
                         {
-                            case eLineState.INVALID_DESTINATION:
+                            case eLineState.ERR_INVALID_DESTINATION:
 
                                 Logger.Log(Level.INFORMATIONAL, TelephonyActivityHelper.GetLoggingToken(executionContext),
                                     String.Format("{0} - MakeCall failed. Invalid Destination.", this));
@@ -250,7 +249,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                                 UpdateOutboundDialerPerfCounters(CallbackCounters.NCallFailedInvalidDest, executionContext);
                                 break;
 
-                            case eLineState.BUSY:
+                            case eLineState.ERR_BUSY_DESTINATION:
 
                                 Logger.Log(Level.INFORMATIONAL, TelephonyActivityHelper.GetLoggingToken(executionContext),
                                     String.Format("{0} - MakeCall failed. Busy Destination.", this));
@@ -343,10 +342,10 @@ namespace jaltaRen.Ivr.Workflow.Activities
             // integer division runs before the multiply, so 10100 ms also gives 12.
             double iterations = ComputeWaitCounts(intervalms);
 
-            Logger.Log(Level.DEBUGGING, ActivityHelper.GetLoggingToken(executionContext),
+            Logger.Log(Level.Debug, ActivityHelper.GetLoggingToken(executionContext),
                 String.Format("{0} - Waiting up to {1}ms to get line state [IDLE].", this, iterations * 100));
 
-            TelephonyResponse response = TelephonyActivityHelper.WaitForLineState(executionContext, intervalms, Convert.ToInt32(System.Math.Ceiling(iterations)), ePrimeLineState.IDLE, ePrimeLineState.NONE);
+            TelephonyResponse response = TelephonyActivityHelper.WaitForLineState(executionContext, intervalms, Convert.ToInt32(System.Math.Ceiling(iterations)), ePrimeLineState.IDLE, ePrimeLineState.UNKNOWN);
 
             return response;
         }
@@ -404,7 +403,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
             {
                 UnregisterForTimeoutEvent(executionContext);
 
-                Logger.Log(Level.DEBUGGING, TelephonyActivityHelper.GetLoggingToken(executionContext),
+                Logger.Log(Level.Debug, TelephonyActivityHelper.GetLoggingToken(executionContext),
                     "{0} - UnRegisteriing from Timet Out Event...", this);
             }
         }

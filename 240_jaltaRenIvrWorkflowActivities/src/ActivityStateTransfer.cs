@@ -203,7 +203,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
                     switch (lineState.LineState)
                     {
-                        case eLineState.DialError:
+                        case eLineState.ERROR:
                             Logger.Log(Level.Debug, TelephonyActivityHelper.GetLoggingToken(executionContext), 
                                 string.Format("{0} - Transfer failed due to an unexpected error.", this));
 
@@ -225,7 +225,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                             }
                             break;
 
-                        case eLineState.DnInvalid:
+                        case eLineState.ERR_INVALID_DESTINATION:
                             Logger.Log(Level.Debug, TelephonyActivityHelper.GetLoggingToken(executionContext), string.Format("{0} - Transfer failed. Invalid Destination.", this));
                             // Falls back to the failure child when the tree has no CallflowError
                             // branch, so the flow always has somewhere to go.
@@ -239,7 +239,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                             }
                             break;
 
-                        case eLineState.DnBusy:
+                        case eLineState.ERR_BUSY_DESTINATION:
                             Logger.Log(Level.Debug, TelephonyActivityHelper.GetLoggingToken(executionContext), string.Format("{0} - Transfer failed. Busy Destination.", this));
                             transferBranch = GetChild(eActivityReturns.DestinationBusy);
                             if (transferBranch == null)
@@ -303,7 +303,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
             switch (transferType)
             {
                 case eTransferType.Supervised:
-                    transferCommand = eLineCommand.SupervisedTransfer;
+                    transferCommand = eLineCommand.TRANSFER_CONSULTATION;
                     break;
 
                 case eTransferType.Blind:

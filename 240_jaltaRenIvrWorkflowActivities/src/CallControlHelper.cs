@@ -13,6 +13,8 @@ using jaltaRen.Framework.Common.ExtensionMethods;
 namespace jaltaRen.Ivr.Workflow.Activities
 {
     using Configuration = jaltaRen.Configuration;
+    using DataType = global::Elderix.Routing.Workflow.Common.Variable.DataType;
+    using VariableType = global::Elderix.Routing.Workflow.Common.Variable.VariableType;
 
     [Serializable]
     public class CallControlHelper
@@ -405,7 +407,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                     {
                         Logger.Log(Level.Trace, this.Port.LoggingToken, "[{0}] - Can not find value for variable {1}", this, callVariable.Name);
                     }
-                    else if (callVariable.VariableType == jaltaRen.Ivr.Common.VariableType.Destination && callVariable.DataType == DataType.Hash)
+                    else if (callVariable.VariableType == VariableType.Destination && callVariable.DataType == DataType.Hash)
                     {
                         // A Destination variable may hold either an extension id or a literal
                         // number; only a Guid is resolved through the extension table.

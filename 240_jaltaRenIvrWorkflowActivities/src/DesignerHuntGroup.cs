@@ -32,9 +32,11 @@ using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Branch;
 
 using jaltaRen.Workflow.Telephony;
+using PatternForm = YourSiteExplorer.Dialogs.Ivr.PatternForm;
+using PatternContainer = YourSiteExplorer.Dialogs.Ivr.PatternContainer;
+using ReportingLevel = YourSiteExplorer.Dialogs.Ivr.ReportingLevel;
 
 
-using Validation = jaltaRen.Interfaces.ContactCenterManagement.Validation;
 
 
 
@@ -151,7 +153,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
             // The form is disposed on leaving this block, so its Tag is read inside.
             using (PatternForm patternForm = new PatternForm(
-                (this.Activity as IActivityBase).FriendlyName, Resource.HuntGroup, this, ReportingLevel.All, true, true, false, true))
+                (this.Activity as IActivityBase).FriendlyName, Resource.HuntGroup, this, ReportingLevel.ShowAll, true, true, false, true))
             {
                 // Show the pattern form
                 if (patternForm.ShowDialog() == DialogResult.OK)
@@ -327,19 +329,5 @@ namespace jaltaRen.Ivr.Workflow.Activities
         }
 
         #endregion
-    }
-
-    /// <summary>
-    /// Validation class for ActivityDecisionHuntGroup
-    /// </summary>
-    public class ActivityDecisionHuntGroupValidator : ActivityValidator
-    {
-        public override ValidationErrorCollection Validate(ValidationManager manager, object obj)
-        {
-            ValidationErrorCollection valErrors = base.Validate(manager, obj);
-
-            // Adds no checks beyond the base activity validation.
-            return valErrors;
-        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Configuration;
+using jaltaRen.Framework.Configuration;
 
 namespace jaltaRen.Ivr.Common
 {
@@ -6,7 +7,7 @@ namespace jaltaRen.Ivr.Common
     /// Every key is optional. Leaving one out falls back to the relative folder name in
     /// DefaultValue.
     /// </summary>
-    public class ConfigurationSectionTelephony : ConfigurationSection
+    public class ConfigurationSectionTelephony : PFConfigurationSection
     {
         [ConfigurationProperty("DRIVER_PATH", DefaultValue = "Drivers", IsRequired = false)]
         public string DriverPath
@@ -27,6 +28,17 @@ namespace jaltaRen.Ivr.Common
         {
             get { return (string)this["DISPATCHER_PATH"]; }
             set { this["DISPATCHER_PATH"] = value; }
+        }
+
+        /// <summary>
+        /// Whether 240's make-call state dials by pressing the port's dial buttons (MiAUDIO) rather
+        /// than with a MiTAI make-call command; on unless the section says otherwise.
+        /// </summary>
+        [ConfigurationProperty("MINET_DIALER_ENABLED", DefaultValue = true, IsRequired = false)]
+        public bool MinetDialerEnabled
+        {
+            get { return (bool)this["MINET_DIALER_ENABLED"]; }
+            set { this["MINET_DIALER_ENABLED"] = value; }
         }
     }
 }

@@ -35,6 +35,8 @@ namespace jaltaRen.Ivr.Common
         ERR_BUSY_DESTINATION = -98,
         ERR_PRIVILEGE = -97,
         ERR_NETWORK = -96,
-        ERR_OUTOFORDER = -95
+        ERR_OUTOFORDER = -95,
+        // the transfer's destination rings back (a dialling state, next free after DIALING_TRANSFER)
+        RingBackDetected = 34
     }
 }

@@ -194,6 +194,26 @@ namespace jaltaRen.Ivr.Workflow
         }
 
         /// <summary>
+        /// The call flow that holds the activity: its root's name; empty in a subroutine, whose
+        /// calling call flow runs as another workflow instance.
+        /// </summary>
+        public static string GetCallflowName(Activity activity)
+        {
+            Activity root = RootActivity(activity);
+            return root == null || root is TelephonySubroutine ? string.Empty : root.Name;
+        }
+
+        /// <summary>
+        /// The subroutine that holds the activity: its root's name when the root is a subroutine,
+        /// else empty.
+        /// </summary>
+        public static string GetSubroutineName(Activity activity)
+        {
+            Activity root = RootActivity(activity);
+            return root is TelephonySubroutine ? root.Name : string.Empty;
+        }
+
+        /// <summary>
         /// Raises the missing-callflow-device alarm for the device that the workflow names when it
         /// is missing, and clears it when it is found.
         /// </summary>

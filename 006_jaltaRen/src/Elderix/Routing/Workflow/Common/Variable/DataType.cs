@@ -15,5 +15,6 @@ namespace Elderix.Routing.Workflow.Common.Variable
         Guid = 6,
         Currency = 7,
         Number = 8,
+        Hash = 9,
     }
 }

@@ -138,5 +138,6 @@ namespace Elderix.Routing.Workflow.Common.Variable
         CampaignRef = 126,
         TemplateRef = 127,
         SegmentRef = 128,
+        Destination = 129,
     }
 }

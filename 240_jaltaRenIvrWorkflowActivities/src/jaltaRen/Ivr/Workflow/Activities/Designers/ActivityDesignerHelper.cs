@@ -24,6 +24,9 @@ namespace jaltaRen.Ivr.Workflow.Activities.Designers
         /// <summary>The text of the verb that adds a branch to a decision.</summary>
         public const string AddBranch_Verb = "&Add Branch";
 
+        /// <summary>The text of the verb that sorts a decision's branches (hidden where the branches are fixed; no designer here adds one).</summary>
+        public const string Sort_Verb = "&Sort Branches";
+
         public static void HideVerb(DesignerVerbCollection verbs, string verbText)
         {
             foreach (DesignerVerb verb in verbs)
