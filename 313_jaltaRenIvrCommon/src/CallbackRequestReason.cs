@@ -58,6 +58,7 @@ namespace jaltaRen.Ivr.Common
         Completed_Fail_Exceeded_Client_Attempts = 88,
         Completed_Deleted_Agent = 89,
         Sleeping = 90,
-        UPDATED_CALLBACK_CANCELED = 91
+        UPDATED_CALLBACK_CANCELED = 91,
+        BridgeWorkedDialedCustomer = 92
     }
 }

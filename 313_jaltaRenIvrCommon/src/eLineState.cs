@@ -37,6 +37,8 @@ namespace jaltaRen.Ivr.Common
         ERR_NETWORK = -96,
         ERR_OUTOFORDER = -95,
         // the transfer's destination rings back (a dialling state, next free after DIALING_TRANSFER)
-        RingBackDetected = 34
+        RingBackDetected = 34,
+        // the port's call was handed on by a completed transfer or conference (an idle sub-state, next free after IDLE_IN_SERVICE)
+        TransferCompleted = 4
     }
 }

@@ -34,6 +34,24 @@ namespace jaltaRen.Ivr.Workflow.Callback
             InsertUpdateCallbackRequest(request, context.GetCallRecord(), context.GetDeviceId());
         }
 
+        /// <summary>
+        /// Gives the call's callback request (its outbound port's) the status and reason, and
+        /// stores it; a call with no callback request changes nothing.
+        /// </summary>
+        public void InsertUpdateCallbackRequest(ActivityExecutionContext context, CallbackRequestStatus status, CallbackRequestReason reason)
+        {
+            CallbackRequest request = CallbackHelper.GetCallbackRequest(context);
+            if (request == null)
+            {
+                Logger.Log(Level.Warning, context.GetLoggingToken(), String.Format("{0} - The call has no callback request to mark {1}/{2}.", this, status, reason));
+                return;
+            }
+
+            request.Status = status;
+            request.Reason = reason;
+            InsertUpdateCallbackRequest(request, context);
+        }
+
         public void InsertUpdateCallbackRequest(CallbackRequest request, CallRecord callRecord, IDeviceID deviceId)
         {
             request.ModifiedOn = DateTime.Now;
