@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Reflection;
-using BAL.DataAnalysis.UnitTests2.UnitTestFramework;
 using NUnit.Framework;
 
 // jaltaRen specific:

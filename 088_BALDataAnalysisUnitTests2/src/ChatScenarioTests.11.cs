@@ -18,12 +18,12 @@ namespace BAL.DataAnalysis.UnitTests2
     {
       Guid agentGroupKey = Guid.NewGuid();
 
-      yf.AddAgent(Global.YoursiteDS, agentLoginID: 65343, useCMS: true, log: true, agentGroupID: "1");
+      yf.AddAgent(Global.YoursiteDS, 65343, true, true, "1");
 
-      Guid queueKey = yf.AddQueueToMedia(Global.YoursiteDS, agentCenterId: mMediaservers["1"], queueName: "OneChat", queueID: "615");
+      Guid queueKey = yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "OneChat", "615");
 
-      yf.AddAgentGroup(Global.YoursiteDS, agentGroupKey, mediaServerID: "1", agentCenterID: "1");
-      yf.AddAgentGroupToQueue(Global.YoursiteDS, agentGroupKey, queueKey: queueKey, priority: 1);
+      yf.AddAgentGroup(Global.YoursiteDS, agentGroupKey, "1", "1");
+      yf.AddAgentGroupToQueue(Global.YoursiteDS, agentGroupKey, queueKey, 1);
       // Load runs after the agent, queue and group setup so the statistics see that configuration
       // before the recording is replayed.
       statsMgr.Load();
@@ -56,8 +56,8 @@ namespace BAL.DataAnalysis.UnitTests2
         expectedDict.ANI = "chat.visitor@mail.example";
         expectedDict.CallerID = "Visitor";
 
-        AssertMock(expectedDict, actualDict, $"{methodName} InteractionFacts");
-        AssertFacts(expectedDict, actualDict, "InteractionFacts", $"{methodName} InteractionFacts");
+        AssertMock(actualDict, expectedDict, $"{methodName} InteractionFacts");
+        AssertFacts(actualDict, expectedDict, "InteractionFacts", $"{methodName} InteractionFacts");
       }
 
       {
@@ -74,8 +74,8 @@ namespace BAL.DataAnalysis.UnitTests2
         // The time key has no leading zero: 07:03:45 becomes "70345", not "070345".
         expectedDict.TimeKey = "70345";
 
-        AssertMock(expectedDict, actualDict, $"{methodName} CustomerFact");
-        AssertFacts(expectedDict, actualDict, "CustomerFacts", $"{methodName} CustomerFact");
+        AssertMock(actualDict, expectedDict, $"{methodName} CustomerFact");
+        AssertFacts(actualDict, expectedDict, "CustomerFacts", $"{methodName} CustomerFact");
       }
 
       {
@@ -109,8 +109,8 @@ namespace BAL.DataAnalysis.UnitTests2
             expectedDict.DateKey = "20200716";
             expectedDict.TimeKey = "70345";
 
-            AssertMock(expectedDict, actualDict, methodName);
-            AssertFacts(expectedDict, actualDict, "QueueFacts", $"{methodName} {qFact.QueueID}");
+            AssertMock(actualDict, expectedDict, methodName);
+            AssertFacts(actualDict, expectedDict, "QueueFacts", $"{methodName} {qFact.QueueID}");
           }
       }
 

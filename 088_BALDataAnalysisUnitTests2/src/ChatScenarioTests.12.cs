@@ -5,7 +5,6 @@ using System.Dynamic;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.UserManagement;
 using System.Reflection;
 using jaltaRen.UnitTests.Common;
 

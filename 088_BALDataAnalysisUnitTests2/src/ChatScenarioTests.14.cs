@@ -7,11 +7,7 @@ using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Helper;
-using jaltaRen.BAL.DataAnalysis.StatCollectors;
-using jaltaRen.Data.Analysis;
 
-using static jaltaRen.BAL.DataAnalysis.UnitTestsCommon.GlobalDevices;
 
 namespace BAL.DataAnalysis.UnitTests2
 {
@@ -64,8 +60,8 @@ namespace BAL.DataAnalysis.UnitTests2
 			expectations.DNIS = "4001";
 			expectations.ANI = "";
 			expectations.CallerID = "";
-			AssertMock(this, interactionFacts, expectations, $"{testName} InteractionFacts");
-			AssertFacts(this, interactionFacts, expectations, "InteractionFacts", $"{testName} InteractionFacts");
+			AssertMock(interactionFacts, expectations, $"{testName} InteractionFacts");
+			AssertFacts(interactionFacts, expectations, "InteractionFacts", $"{testName} InteractionFacts");
 			
 			var customerFacts = stats.CustomerFacts.ToDictionary();
 			Assert.IsTrue(customerFacts.Count == 13,
@@ -85,8 +81,8 @@ namespace BAL.DataAnalysis.UnitTests2
 			// DateKey and TimeKey split OfferedTimeStamp into its date and time-of-day parts,
 			// 20200324 and 140930.
 			expectations.TimeKey = 140930;
-			AssertMock(this, customerFacts, expectations, $"{testName} CustomerFact");
-			AssertFacts(this, customerFacts, expectations, "CustomerFacts", $"{testName} CustomerFact");
+			AssertMock(customerFacts, expectations, $"{testName} CustomerFact");
+			AssertFacts(customerFacts, expectations, "CustomerFacts", $"{testName} CustomerFact");
 			
 			var queueFacts = stats.QueueFacts;
 			Assert.AreEqual(queueFacts.Count, queueFactInteractionsCount, $"{testName} AllQueueFacts.Count Expected {queueFactInteractionsCount} Was {queueFacts.Count}");
@@ -123,8 +119,8 @@ namespace BAL.DataAnalysis.UnitTests2
 				// below start from this moment.
 				expectations.OfferedToAgentGroup1TimeStamp = "20200324 140932";
 
-				AssertMock(this, interactionFacts, expectations, testName);
-				AssertFacts(this, interactionFacts, expectations, "QueueFacts", $"{testName} {qFact.QueueID}");
+				AssertMock(interactionFacts, expectations, testName);
+				AssertFacts(interactionFacts, expectations, "QueueFacts", $"{testName} {qFact.QueueID}");
 			}
 			var deviceFacts = stats.DeviceFacts;
 			Assert.AreEqual(deviceFacts.Count, deviceFactDevicesCount,
@@ -168,8 +164,8 @@ namespace BAL.DataAnalysis.UnitTests2
 				expectations.ACDRingingTime = 8;
 				expectations.CompleteTimeStamp = "20200324 141045";
 				expectations.OtherPartyDN = "4001";
-				AssertMock(this, interactionFacts, expectations, $"{testName} {dFact.DeviceID}");
-				AssertFacts(this, interactionFacts, expectations, null, $"{testName} {dFact.DeviceID}");
+				AssertMock(interactionFacts, expectations, $"{testName} {dFact.DeviceID}");
+				AssertFacts(interactionFacts, expectations, null, $"{testName} {dFact.DeviceID}");
 
 			}
 			// The merged device facts must carry the same keys and timings as the per-device facts
@@ -199,8 +195,8 @@ namespace BAL.DataAnalysis.UnitTests2
 				expectations.ACDDuration = 65;
 				expectations.ACDRingingTime = 8;
 				expectations.CompleteTimeStamp = "20200324 141045";
-				AssertMock(this, interactionFacts, expectations, $"{testName} {dFact.DeviceID}");
-				AssertFacts(this, interactionFacts, expectations, "DeviceFacts", $"{testName} {dFact.DeviceID}");
+				AssertMock(interactionFacts, expectations, $"{testName} {dFact.DeviceID}");
+				AssertFacts(interactionFacts, expectations, "DeviceFacts", $"{testName} {dFact.DeviceID}");
 
 			}
 		}

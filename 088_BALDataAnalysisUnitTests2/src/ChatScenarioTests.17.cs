@@ -3,12 +3,10 @@ using System.Linq;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL;
-using jaltaRen.BAL.DataAnalysis.IP;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFacts;
-using static jaltaRen.BAL.DataAnalysis.IP.ElderixFactsExtensions;
 
 namespace BAL.DataAnalysis.UnitTests2
 {
@@ -19,8 +17,8 @@ namespace BAL.DataAnalysis.UnitTests2
         public void CC_AgentPickReplyQueuePreview()
         {
             var groupID = Guid.NewGuid();
-            yf.AddAgent(Global.YoursiteDS, 1401, postToEventQueue: true, wait: true, mediaID: "1");
-            var queueGuid = yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], queueName: "SampleChatQ", dn: "4001");
+            yf.AddAgent(Global.YoursiteDS, 1401, true, true, "1");
+            var queueGuid = yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "SampleChatQ", "4001");
             yf.AddAgentGroup(Global.YoursiteDS, groupID, "101", "101");
             yf.AddAgentGroupToQueue(Global.YoursiteDS, groupID, queueGuid, 1);
 

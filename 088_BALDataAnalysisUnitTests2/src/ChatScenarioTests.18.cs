@@ -5,7 +5,6 @@ using System.Linq;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.ExtensionMethods;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

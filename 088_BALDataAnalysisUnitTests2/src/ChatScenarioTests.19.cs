@@ -1,14 +1,6 @@
-using CallRecording.Entity;
-using CallRecording.Entity.Config;
-using CallRecording.Entity.Search;
-using Integration.BusinessProcess;
-using Integration.Entity;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.CustomEx;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFacts;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.CallFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Common.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -16,7 +8,6 @@ using System.Linq;
 using System.Reflection;
 using NUnit.Framework;
 using System.Dynamic;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.FactBuilders.V2;
 
 
 namespace BAL.DataAnalysis.UnitTests2
@@ -48,7 +39,7 @@ namespace BAL.DataAnalysis.UnitTests2
 			// The method name picks the recording to replay from the test folder, so renaming this
 			// test means renaming its recording too.
 			var mtd = MethodBase.GetCurrentMethod().Name;
-			MultiMediaStats stats = GetStats(base.TestFolder, mtd);
+			MultiMediaStats stats = GetStats(TestFolder, mtd);
 			var caseName = string.Format("CallScenarioCrediting.{0}", mtd);
 			dynamic f;
 			var iFacts = stats.InteractionFacts;
@@ -63,8 +54,8 @@ namespace BAL.DataAnalysis.UnitTests2
 			f.DNIS = "4001";
 			f.ANI = "casey@mail.example";
 			f.CallerID = "Casey";
-			AssertMock((Dictionary<string, string>)interaction, (object)f, $"{caseName} InteractionFacts");
-			AssertFacts((Dictionary<string, string>)interaction, (object)f, "InteractionFacts", $"{caseName} InteractionFacts");
+			AssertMock((Dictionary<string, string>)interaction, (ExpandoObject)f, $"{caseName} InteractionFacts");
+			AssertFacts((Dictionary<string, string>)interaction, (ExpandoObject)f, "InteractionFacts", $"{caseName} InteractionFacts");
 			var cFacts = stats.CustomerFacts;
 			var customer = cFacts.ToDictionary();
 			Assert.IsTrue(customer.Count == (13), string.Format("[{0}] Customer Fact property count has changed [{1}]", caseName, customer.Count));
@@ -84,8 +75,8 @@ namespace BAL.DataAnalysis.UnitTests2
 			f.DateKey = 20200324;
 			f.TimeKey = 165104;
 			
-			AssertMock((Dictionary<string, string>)customer, (object)f, $"{caseName} CustomerFact");
-			AssertFacts((Dictionary<string, string>)customer, (object)f, "CustomerFacts", $"{caseName} CustomerFact");
+			AssertMock((Dictionary<string, string>)customer, (ExpandoObject)f, $"{caseName} CustomerFact");
+			AssertFacts((Dictionary<string, string>)customer, (ExpandoObject)f, "CustomerFacts", $"{caseName} CustomerFact");
 
 			#region QueueFacts
 			var aQueueFacts = stats.QueueFacts;
@@ -122,8 +113,8 @@ namespace BAL.DataAnalysis.UnitTests2
 					// The offer to the agent group is one second after the interaction start, so
 					// the device TimeKey below is 165105 and not 165104.
 					f.OfferedToAgentGroup1TimeStamp = "20200324 165105";
-					AssertMock((Dictionary<string, string>)queue, (object)f, $"{caseName}");
-					AssertFacts((Dictionary<string, string>)queue, (object)f, "QueueFacts", $"{caseName} {qFact.QueueID}");
+					AssertMock((Dictionary<string, string>)queue, (ExpandoObject)f, $"{caseName}");
+					AssertFacts((Dictionary<string, string>)queue, (ExpandoObject)f, "QueueFacts", $"{caseName} {qFact.QueueID}");
 				}
 			}
 			#endregion
@@ -164,10 +155,10 @@ namespace BAL.DataAnalysis.UnitTests2
 					f.ACDRingingTime = 6;
                     f.CompleteTimeStamp = "20200324 165148";
 					f.OtherPartyDN = "4001";
-                    AssertMock((Dictionary<string, string>)device2, (object)f, $"{caseName} {dFact.DeviceID}");
+                    AssertMock((Dictionary<string, string>)device2, (ExpandoObject)f, $"{caseName} {dFact.DeviceID}");
 					// A null table name is passed here, unlike the merged device loop, which
 					// checks against "DeviceFacts".
-					AssertFacts((Dictionary<string, string>)device2, (object)f, null, $"{caseName} {dFact.DeviceID}");
+					AssertFacts((Dictionary<string, string>)device2, (ExpandoObject)f, null, $"{caseName} {dFact.DeviceID}");
 				}
 			}
 			#endregion
@@ -199,8 +190,8 @@ namespace BAL.DataAnalysis.UnitTests2
                 f.ACDRingingTime = 6;
                 // OtherPartyDN is not set for merged facts, unlike the per-device fact above.
                 f.CompleteTimeStamp = "20200324 165148";
-				AssertMock((Dictionary<string, string>)device2, (object)f, $"{caseName} {mFact.DeviceID}");
-				AssertFacts((Dictionary<string, string>)device2, (object)f, "DeviceFacts", $"{caseName} {mFact.DeviceID}");
+				AssertMock((Dictionary<string, string>)device2, (ExpandoObject)f, $"{caseName} {mFact.DeviceID}");
+				AssertFacts((Dictionary<string, string>)device2, (ExpandoObject)f, "DeviceFacts", $"{caseName} {mFact.DeviceID}");
 			}
 		}
     }

@@ -4,8 +4,6 @@ using System.Reflection;
 
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.MultiMedia;
-using jaltaRen.BAL.DataAnalysis.MultiMedia.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFacts;
 
@@ -56,7 +54,7 @@ namespace BAL.DataAnalysis.UnitTests2
             expando.CallerID = "Sam";
             
             AssertMock(fAct, expando, String.Format("{0} InteractionFacts", classContext));
-            AssertFacts(this, fAct, expando, "InteractionFacts", String.Format("{0} InteractionFacts", classContext));
+            AssertFacts(fAct, expando, "InteractionFacts", String.Format("{0} InteractionFacts", classContext));
             
             var cFact = stats.CustomerFacts.ToDictionary();
             Assert.IsTrue(cFact.Count == 13, string.Format("[{0}] Customer Fact property count has changed [{1}]", classContext, cFact.Count));
@@ -75,7 +73,7 @@ namespace BAL.DataAnalysis.UnitTests2
 
             
             AssertMock(cFact, expando, String.Format("{0} CustomerFact", classContext));
-            AssertFacts(this, cFact, expando, "CustomerFacts", String.Format("{0} CustomerFact", classContext));
+            AssertFacts(cFact, expando, "CustomerFacts", String.Format("{0} CustomerFact", classContext));
             
 
             var queueStats = stats.QueueFacts;
@@ -119,7 +117,7 @@ namespace BAL.DataAnalysis.UnitTests2
 
                     AssertMock(fAct, expando, classContext);
                     
-                    AssertFacts(this, fAct, expando, "QueueFacts", String.Format("{0} {1}", classContext, qFact.QueueID));
+                    AssertFacts(fAct, expando, "QueueFacts", String.Format("{0} {1}", classContext, qFact.QueueID));
                   
                 }
             }
@@ -172,7 +170,7 @@ namespace BAL.DataAnalysis.UnitTests2
                     
                     // No fact category name is passed here, unlike the merged check below, which
                     // passes "DeviceFacts".
-                    AssertFacts(this, fAct, expando, null, String.Format("{0} {1}", classContext, dFact.DeviceID));
+                    AssertFacts(fAct, expando, null, String.Format("{0} {1}", classContext, dFact.DeviceID));
                 }
             }
             
@@ -209,7 +207,7 @@ namespace BAL.DataAnalysis.UnitTests2
 
                 AssertMock(fAct, expando, String.Format("{0} {1}", classContext, merged.DeviceID));
 
-                AssertFacts(this, fAct, expando, "DeviceFacts", String.Format("{0} {1}", classContext, merged.DeviceID));
+                AssertFacts(fAct, expando, "DeviceFacts", String.Format("{0} {1}", classContext, merged.DeviceID));
             }
         }
     }

@@ -1,11 +1,7 @@
-using BAL.DataAnalysis.CallRecordFacts;
 using BAL.DataAnalysis.UnitTests2;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.Common;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.MediaInteractions;
-using jaltaRen.BAL.DataAnalysis.UnitTests2;
 using jaltaRen.Common;
 using jaltaRen.UnitTests.Common;
 using System;

@@ -9,7 +9,6 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.UnitTests;
-using jaltaRen.Framework.Common.CallRecords;
 using System.Dynamic;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.Framework.ContactCenterManagement;

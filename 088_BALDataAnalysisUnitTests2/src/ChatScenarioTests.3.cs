@@ -6,14 +6,10 @@ using jaltaRen.Common;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Queues;
-using jaltaRen.BAL.DataAnalysis.AgentGroups;
-using jaltaRen.BAL.DataAnalysis.LogicalAgents;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.ContactCenterSimulator;
-using jaltaRen.BAL.CallRecords;
 using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
+using Devices = jaltaRen.BAL.DataAnalysis.Devices;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

@@ -1,7 +1,6 @@
 using System;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.Reporting;
 using System.Collections.Generic;
 using System.Dynamic;
 
@@ -16,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests2
             // Arrange
             var agentGroup1 = Guid.NewGuid();
 
-            yf.AddAgent(jaltaRen.BAL.DataAnalysis.Devices.Global.YoursiteDS, 1401, internalAgent: true, voiceChat: true, "1");
+            yf.AddAgent(jaltaRen.BAL.DataAnalysis.Devices.Global.YoursiteDS, 1401, true, true, "1");
             var queue1 = yf.AddQueueToMedia(jaltaRen.BAL.DataAnalysis.Devices.Global.YoursiteDS, mMediaservers["1"], "SampleChatQ", "4001");
             yf.AddAgentGroup(jaltaRen.BAL.DataAnalysis.Devices.Global.YoursiteDS, agentGroup1, "101", "101");
             yf.AddAgentGroupToQueue(jaltaRen.BAL.DataAnalysis.Devices.Global.YoursiteDS, agentGroup1, queue1, 1);

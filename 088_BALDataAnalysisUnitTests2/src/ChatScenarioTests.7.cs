@@ -28,7 +28,7 @@ namespace BAL.DataAnalysis.UnitTests2
             aGUID = Guid.NewGuid();
 
             // Set up the devices used by the scenario.
-            yf.AddAgent(Global.YoursiteDS, 1401, true, true, isAnswerTracked: "1");
+            yf.AddAgent(Global.YoursiteDS, 1401, true, true, "1");
             var chatQID = yf.AddQueueToMedia(
                 Global.YoursiteDS, mMediaservers["1"], "DemoChatQ", "4001");
 

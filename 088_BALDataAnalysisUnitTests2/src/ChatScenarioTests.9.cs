@@ -55,7 +55,7 @@ namespace BAL.DataAnalysis.UnitTests2
 
             #region InteractionFact
             var intf = stats.InteractionFacts;
-            var hasIntf = intf.ToDictionary(keyToLower: true);
+            var hasIntf = intf.ToDictionary(true);
             // Fixed property counts make a new or removed fact column fail here before any value
             // comparison runs.
             Assert.IsTrue(hasIntf.Count == 6, $"[{fNamePrefix}] Interaction Fact property count has changed [{hasIntf.Count}]");

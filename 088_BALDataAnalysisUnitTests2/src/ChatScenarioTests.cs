@@ -15,13 +15,12 @@ namespace BAL.DataAnalysis.UnitTests2
     [TestFixture]
     public partial class ChatScenarioTests : MCCScenarioTestsBase
     {
-        string TestFolder;
 
         [SetUp]
         public void Setup()
         {
             // Set before the site is built because AddMCCNode reads mNodeType.
-            base.mNodeType = NodeTypes.Chat; //Start out as an Chat Node
+            base.mNodeType = NodeTypes.MCCWebChat; //Start out as an Chat Node
 
             statsMgr = new StatisticMgr();
 

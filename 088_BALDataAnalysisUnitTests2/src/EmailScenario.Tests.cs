@@ -12,11 +12,10 @@ namespace BAL.DataAnalysis.UnitTests2
     [TestFixture]
     public partial class EmailScenarioTests : MCCScenarioTestsBase
     {
-        private string TestFolder;
         [SetUp]
         public void Setup()
         {
-            this.mNodeType = jaltaRen.BAL.NodeTypes.Email;
+            this.mNodeType = jaltaRen.BAL.NodeTypes.MCCEmail;
             this.statsMgr = new jaltaRen.BAL.DataAnalysis.Statistics.StatisticMgr();
             this.tracker = new jaltaRen.UnitTests.Common.TestConversationTracker(statsMgr);
             yf = new jaltaRen.UnitTests.Common.YoursiteFactory();

@@ -1,9 +1,7 @@
-using BAL.DataAnalysis.UnitTests.Framework.Components;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Enums;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -33,9 +31,9 @@ namespace BAL.DataAnalysis.UnitTests2
             // Load must run after the agent, queues and group are written. The lookups below read
             // from what it loaded, and a missing key throws.
             statsMgr.Load();
-            mAgt1 = statsMgr.Agents[DNObject.UniqueKey(1, "4010")];
-            mQueue1 = statsMgr.Queues[DNObject.UniqueKey(1, "3101")];
-            mQueue2 = statsMgr.Queues[DNObject.UniqueKey(1, "3102")];
+            mAgt1 = statsMgr.Agents[DeviceHelper.MakeKey("1", "4010")];
+            mQueue1 = statsMgr.Queues[DeviceHelper.MakeKey("1", "3101")];
+            mQueue2 = statsMgr.Queues[DeviceHelper.MakeKey("1", "3102")];
 
             // The method name picks the recorded scenario folder. Renaming the test requires
             // renaming its data to match.

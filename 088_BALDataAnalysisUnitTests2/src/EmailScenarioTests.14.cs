@@ -6,6 +6,7 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using System.Reflection;
+using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFacts;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

@@ -1,7 +1,6 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Framework.ContactCenterManagement.DTO;
 using System;
 using System.Dynamic;
 using System.Reflection;

@@ -9,18 +9,11 @@ using system = System;
 using NUnit.Framework;
 using NUnit.Framework.Internal;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.DAL;
-using jaltaRen.Framework.Common.PCMManager;
-using jaltaRen.Framework.ContactCenterManagement.Queues;
-using jaltaRen.Framework.ContactCenterManagement.Queues.DAL;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.ContactCenterManagement.DataProvider;
-using jaltaRen.Framework.ContactCenterManagement.Resources;
-using jaltaRen.Framework.ContactCenterManagement.Resources.DAL;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.Devices.DAL;
 using jaltaRen.Configuration;
+using Devices = jaltaRen.BAL.DataAnalysis.Devices;
 
 namespace BAL.DataAnalysis.UnitTests2
 {
@@ -33,16 +26,16 @@ namespace BAL.DataAnalysis.UnitTests2
         {
             var agentGroupKey = Guid.NewGuid();
 
-            yf.AddAgent(Devices.Global.YoursiteDS, key: 2301, extensionEnabled: true, loginEnabled: true, yfid: "1");
+            yf.AddAgent(Devices.Global.YoursiteDS, 2301, true, true, "1");
 
-            var queueKey = yf.AddQueueToMedia(Devices.Global.YoursiteDS, mMediaservers["1"], queueName: "Harbor Supply", interpregressDN: "3304");
-            var mailboxKey = yf.AddQueueToMedia(Devices.Global.YoursiteDS, mMediaservers["1"], queueName: "General Inquiries", interpregressDN: "3305");
+            var queueKey = yf.AddQueueToMedia(Devices.Global.YoursiteDS, mMediaservers["1"], "Harbor Supply", "3304");
+            var mailboxKey = yf.AddQueueToMedia(Devices.Global.YoursiteDS, mMediaservers["1"], "General Inquiries", "3305");
 
-            yf.AddAgentGroup(Devices.Global.YoursiteDS, key: agentGroupKey, name: "101", countryCode: "101");
+            yf.AddAgentGroup(Devices.Global.YoursiteDS, agentGroupKey, "101", "101");
             // The same agent group serves both queues, so the email can be offered to group 101
             // after it interflows into 3305.
-            yf.AddAgentGroupToQueue(Devices.Global.YoursiteDS, agentGroupKey: agentGroupKey, queueKey: queueKey, multiMediaType: 1);
-            yf.AddAgentGroupToQueue(Devices.Global.YoursiteDS, agentGroupKey: agentGroupKey, queueKey: mailboxKey, multiMediaType: 1);
+            yf.AddAgentGroupToQueue(Devices.Global.YoursiteDS, agentGroupKey, queueKey, 1);
+            yf.AddAgentGroupToQueue(Devices.Global.YoursiteDS, agentGroupKey, mailboxKey, 1);
             ((DeviceMgr)statsMgr).Load();
 
             // An agent added with key 2301 is looked up as "0012301", and queues 3304/3305 as

@@ -63,8 +63,8 @@ namespace BAL.DataAnalysis.UnitTests2
             actual.DNIS = "support.inbox@mail.example";
             actual.ANI = "pat.sender@corp.example";
             actual.CallerID = "Pat Sender";
-            AssertMock(this, iFacts, actual, $"{blame} InteractionFacts");
-            AssertFacts(this, iFacts, actual, "InteractionFacts", $"{blame} InteractionFacts");
+            AssertMock(iFacts, actual, $"{blame} InteractionFacts");
+            AssertFacts(iFacts, actual, "InteractionFacts", $"{blame} InteractionFacts");
 
             var customerFacts = stats.CustomerFacts;
             var cFacts = customerFacts.ToDictionary();
@@ -84,8 +84,8 @@ namespace BAL.DataAnalysis.UnitTests2
             // 20200317 and 155452.
             actual.DateKey = 20200317;
             actual.TimeKey = 155452;
-            AssertMock(this, cFacts, actual, $"{blame} CustomerFact");
-            AssertFacts(this, cFacts, actual, "CustomerFacts", $"{blame} CustomerFact");
+            AssertMock(cFacts, actual, $"{blame} CustomerFact");
+            AssertFacts(cFacts, actual, "CustomerFacts", $"{blame} CustomerFact");
 
             // [QueueFacts]
             var allQueueFacts = stats.QueueFacts;
@@ -125,8 +125,8 @@ namespace BAL.DataAnalysis.UnitTests2
                     // The email reached the agent group one second after it was offered. This is
                     // the start of agent ringing.
                     actual.OfferedToAgentGroup1TimeStamp = "20200317 155453";
-                    AssertMock(this, iFacts, actual, $"{blame}");
-                    AssertFacts(this, iFacts, actual, "QueueFacts", $"{blame} {qFact.QueueID}");
+                    AssertMock(iFacts, actual, $"{blame}");
+                    AssertFacts(iFacts, actual, "QueueFacts", $"{blame} {qFact.QueueID}");
                 }
             }
             // [/QueueFacts]
@@ -173,10 +173,10 @@ namespace BAL.DataAnalysis.UnitTests2
                     actual.TimeKey = 155453;
                     actual.OtherPartyDN = "3304";
                     actual.GlobalCallID = "oK1POo";
-                    AssertMock(this, iFacts, actual, $"{blame} {dFact.DeviceID}");
+                    AssertMock(iFacts, actual, $"{blame} {dFact.DeviceID}");
                     // This check passes null as the section, whereas the merged facts check below
                     // passes "DeviceFacts".
-                    AssertFacts(this, iFacts, actual, null, $"{blame} {dFact.DeviceID}");
+                    AssertFacts(iFacts, actual, null, $"{blame} {dFact.DeviceID}");
                 }
             }
             // [/DeviceFacts]
@@ -207,8 +207,8 @@ namespace BAL.DataAnalysis.UnitTests2
                 actual.CompleteTimeStamp = "20200317 155502";
                 actual.TimeKey = 155453;
 
-                AssertMock(this, iFacts, actual, $"{blame} {dFact.DeviceID}");
-                AssertFacts(this, iFacts, actual, "DeviceFacts", $"{blame} {dFact.DeviceID}");
+                AssertMock(iFacts, actual, $"{blame} {dFact.DeviceID}");
+                AssertFacts(iFacts, actual, "DeviceFacts", $"{blame} {dFact.DeviceID}");
             }
         }
 

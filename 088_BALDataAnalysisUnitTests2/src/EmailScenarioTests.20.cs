@@ -8,13 +8,9 @@ using System.Reflection;
 using System.Transactions;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Recordsets;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Utility;
-using jaltaRen.Data.Common.Filters;
-using jaltaRen.Data.Common.MediaServerMessage;
 using Devices = jaltaRen.BAL.DataAnalysis.Devices;
 
 namespace BAL.DataAnalysis.UnitTests2

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using System.Reflection;
-using static BAL.DataAnalysis.UnitTests2.TestDataSetup;
 
 namespace BAL.DataAnalysis.UnitTests2
 {
@@ -18,12 +17,12 @@ namespace BAL.DataAnalysis.UnitTests2
         {
             //init
             var agtGroup = Guid.NewGuid();
-            AddAgent(Global.YoursiteDS, 2301, true, true, "1");
-            var queue1 = AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "Harbor Lighting", "3304");
-            var queue2 = AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "General Inquiries", "3305");
-            AddAgentGroup(Global.YoursiteDS, agtGroup, "101", "101");
-            AddAgentGroupToQueue(Global.YoursiteDS, agtGroup, queue1, 1);
-            AddAgentGroupToQueue(Global.YoursiteDS, agtGroup, queue2, 1);
+            yf.AddAgent(Global.YoursiteDS, 2301, true, true, "1");
+            var queue1 = yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "Harbor Lighting", "3304");
+            var queue2 = yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "General Inquiries", "3305");
+            yf.AddAgentGroup(Global.YoursiteDS, agtGroup, "101", "101");
+            yf.AddAgentGroupToQueue(Global.YoursiteDS, agtGroup, queue1, 1);
+            yf.AddAgentGroupToQueue(Global.YoursiteDS, agtGroup, queue2, 1);
             // Load must run after all agents, queues and groups are added, or the lookups below
             // will not find them.
             statsMgr.Load();
@@ -54,8 +53,8 @@ namespace BAL.DataAnalysis.UnitTests2
                 expect.DNIS = "support.inbox@example.com";
                 expect.ANI = "jane.sample@example.com";
                 expect.CallerID = "Jane Sample";
-                AssertMock(this, d, expect, $"{tag} InteractionFacts");
-                AssertFacts(this, d, expect, "InteractionFacts", $"{tag} InteractionFacts");
+                AssertMock(d, expect, $"{tag} InteractionFacts");
+                AssertFacts(d, expect, "InteractionFacts", $"{tag} InteractionFacts");
             }
             //custfacts
             {
@@ -75,8 +74,8 @@ namespace BAL.DataAnalysis.UnitTests2
                 // even though the interaction completes the next day.
                 expect.DateKey = 20200319;
                 expect.TimeKey = 161409;
-                AssertMock(this, d, expect, $"{tag} CustomerFact");
-                AssertFacts(this, d, expect, "CustomerFacts", $"{tag} CustomerFact");
+                AssertMock(d, expect, $"{tag} CustomerFact");
+                AssertFacts(d, expect, "CustomerFacts", $"{tag} CustomerFact");
             }
             //qfacts
             {
@@ -119,8 +118,8 @@ namespace BAL.DataAnalysis.UnitTests2
                             expect.AgentGroup1 = "101";
                             expect.AnsweringAgentGroup = "101";
                         }
-                        AssertMock(this, d, expect, tag);
-                        AssertFacts(this, d, expect, "QueueFacts", $"{tag} {f.QueueID}");
+                        AssertMock(d, expect, tag);
+                        AssertFacts(d, expect, "QueueFacts", $"{tag} {f.QueueID}");
                     }
                 }
             }
@@ -171,8 +170,8 @@ namespace BAL.DataAnalysis.UnitTests2
                             expect.CompleteTimeStamp = "20200320 080131";
                             expect.OtherPartyDN = "3304";
                         }
-                        AssertMock(this, d, expect, $"{tag} {dFact.DeviceID}");
-                        AssertFacts(this, d, expect, null, $"{tag} {dFact.DeviceID}");
+                        AssertMock(d, expect, $"{tag} {dFact.DeviceID}");
+                        AssertFacts(d, expect, null, $"{tag} {dFact.DeviceID}");
                     }
                 }
             }
@@ -213,8 +212,8 @@ namespace BAL.DataAnalysis.UnitTests2
                         expect.WorkTimerDuration = 10;
                         expect.CompleteTimeStamp = "20200320 080131";
                     }
-                    AssertMock(this, d, expect, $"{tag} {dFact.DeviceID}");
-                    AssertFacts(this, d, expect, "DeviceFacts", $"{tag} {dFact.DeviceID}");
+                    AssertMock(d, expect, $"{tag} {dFact.DeviceID}");
+                    AssertFacts(d, expect, "DeviceFacts", $"{tag} {dFact.DeviceID}");
                 }
             }
         }

@@ -5,6 +5,7 @@ namespace BAL.DataAnalysis.UnitTests2
     using jaltaRen.BAL.DataAnalysis.Devices;
     using System;
     using System.Dynamic;
+    using MultiMediaFacts = jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFacts;
 
     [TestFixture]
     public partial class EmailScenarioTests : MCCScenarioTestsBase

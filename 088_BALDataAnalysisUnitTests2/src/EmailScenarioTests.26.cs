@@ -5,6 +5,7 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 
 using System;
 using System.Dynamic;
+using MultiMediaFacts = jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFacts;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

@@ -65,8 +65,8 @@ namespace BAL.DataAnalysis.UnitTests2
       v.ANI = "sample.customer@mail.example";
       v.CallerID = "Sample Customer";
 
-      AssertMock(this, dic, v, $"{msg} InteractionFacts");
-      AssertFacts(this, dic, v, $"InteractionFacts", $"{msg} InteractionFacts");
+      AssertMock(dic, v, $"{msg} InteractionFacts");
+      AssertFacts(dic, v, $"InteractionFacts", $"{msg} InteractionFacts");
       #endregion
 
       var c = AggregateStats.CustomerFacts;
@@ -88,8 +88,8 @@ namespace BAL.DataAnalysis.UnitTests2
       v.DateKey = 20200417;
       v.TimeKey = 100419;
 
-      AssertMock(this, dic, v, $"{msg} CustomerFact");
-      AssertFacts(this, dic, v, $"CustomerFacts", $"{msg} CustomerFact");
+      AssertMock(dic, v, $"{msg} CustomerFact");
+      AssertFacts(dic, v, $"CustomerFacts", $"{msg} CustomerFact");
 
       #region Show Queues
       //show which queues
@@ -131,8 +131,8 @@ namespace BAL.DataAnalysis.UnitTests2
           // The logout sends the email back to the queue once, which is why one requeue is
           // expected both here and on the device.
           v.RequeueCount = 1;
-          AssertMock(this, dic, v, msg);
-          AssertFacts(this, dic, v, $"QueueFacts", $"{msg} {qFact.QueueID}");
+          AssertMock(dic, v, msg);
+          AssertFacts(dic, v, $"QueueFacts", $"{msg} {qFact.QueueID}");
         }
       }
       #endregion
@@ -185,10 +185,10 @@ namespace BAL.DataAnalysis.UnitTests2
           v.TimeKey = 100424;
           v.OtherPartyDN = "306";
           v.GlobalCallID = "ZjZC7v";
-          AssertMock(this, dic, v, $"{msg} {devFact.DeviceID}");
+          AssertMock(dic, v, $"{msg} {devFact.DeviceID}");
           // A null fact type is passed here, whereas the merged device loop below passes
           // "DeviceFacts".
-          AssertFacts(this, dic, v, null, $"{msg} {devFact.DeviceID}");
+          AssertFacts(dic, v, null, $"{msg} {devFact.DeviceID}");
         }
       }
 
@@ -225,8 +225,8 @@ namespace BAL.DataAnalysis.UnitTests2
         v.CustomerHoldDuration = 11;
         v.CompleteTimeStamp = "20200417 100922";
         v.TimeKey = 100424;
-        AssertMock(this, dic, v, $"{msg} {devFact.DeviceID}");
-        AssertFacts(this, dic, v, $"DeviceFacts", $"{msg} {devFact.DeviceID}");
+        AssertMock(dic, v, $"{msg} {devFact.DeviceID}");
+        AssertFacts(dic, v, $"DeviceFacts", $"{msg} {devFact.DeviceID}");
       }
 
     }

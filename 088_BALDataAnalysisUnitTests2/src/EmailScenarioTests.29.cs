@@ -5,17 +5,11 @@ using NUnit.Framework;
 
 using jaltaRen.Framework.ContactCenterManagement.DataAccess;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Configuration;
-using jaltaRen.BAL.DataAnalysis.Queues;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Network;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.Messaging;
-using jaltaRen.BAL.DataAnalysis.Messaging.CallCenterEvents;
 
 using jaltaRen.Configuration;
 
-using jaltaRen.Framework.Common.Processor;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using System.Reflection;
-using BAL.DataAnalysis.UnitTests.Base;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
@@ -53,7 +52,7 @@ namespace BAL.DataAnalysis.UnitTests2
 			interactionFact.ANI = "casey.morgan@example.com";
 			interactionFact.CallerID = "Casey Morgan";
 			AssertMock(dictionary, interactionFact, $"{TestNameLine} InteractionFacts");
-			AssertFacts(dictionary, ifact, "InteractionFacts", $"{TestNameLine} InteractionFacts");
+			AssertFacts(dictionary, interactionFact, "InteractionFacts", $"{TestNameLine} InteractionFacts");
 			var cfact = stats.CustomerFacts;
 			dictionary = cfact.ToDictionary();
 			Assert.IsTrue(dictionary.Count == 13, $"[{TestNameLine}] Customer Fact property count has changed [{dictionary.Count}]");
@@ -70,7 +69,7 @@ namespace BAL.DataAnalysis.UnitTests2
 			interactionFact.TimeKey = 165906;
 
 			AssertMock(dictionary, interactionFact, $"{TestNameLine} CustomerFact");
-			AssertFacts(dictionary, cfact, "CustomerFacts", $"{TestNameLine} CustomerFact");
+			AssertFacts(dictionary, interactionFact, "CustomerFacts", $"{TestNameLine} CustomerFact");
 			var queueFacts = stats.QueueFacts;
 			// Only one queue and one device record are expected, so the nested loops below each
 			// run a single time; a second entry fails these counts before any field check.
@@ -111,7 +110,7 @@ namespace BAL.DataAnalysis.UnitTests2
 					interactionFact.AgentGroup1 = "101";
 					interactionFact.OfferedToAgentGroup1TimeStamp = "20200317 165908";
 					AssertMock(dictionary, interactionFact, $"{TestNameLine}");
-					AssertFacts(dictionary, qFact, "QueueFacts", $"{TestNameLine} {qFact.QueueID}");
+					AssertFacts(dictionary, interactionFact, "QueueFacts", $"{TestNameLine} {qFact.QueueID}");
 				}
 			}
 			var deviceFacts = stats.DeviceFacts;
@@ -162,7 +161,7 @@ namespace BAL.DataAnalysis.UnitTests2
 					interactionFact.OtherPartyDN = "3304";
 					interactionFact.GlobalCallID = "3R9BZB";
 					AssertMock(dictionary, interactionFact, $"{TestNameLine} {dFact.DeviceID}");
-					AssertFacts(dictionary, dFact, null, $"{TestNameLine} {dFact.DeviceID}");
+					AssertFacts(dictionary, interactionFact, null, $"{TestNameLine} {dFact.DeviceID}");
 				}
 			}
 			// Merged facts repeat the device expectations but leave out OtherPartyDN and
@@ -195,7 +194,7 @@ namespace BAL.DataAnalysis.UnitTests2
 				interactionFact.TimeKey = 165908;
 
 				AssertMock(dictionary, interactionFact, $"{TestNameLine} {dFact.DeviceID}");
-				AssertFacts(dictionary, dFact, "DeviceFacts", $"{TestNameLine} {dFact.DeviceID}");
+				AssertFacts(dictionary, interactionFact, "DeviceFacts", $"{TestNameLine} {dFact.DeviceID}");
 			}
 		}
 	}

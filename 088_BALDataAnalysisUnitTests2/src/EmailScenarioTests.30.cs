@@ -1,27 +1,15 @@
-using CallFinal;
 using Microsoft.SqlServer.Server;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Pool;
-using jaltaRen.BAL.DataAnalysis.RecordingProcessing;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.ContactCenterManagement.Common;
-using jaltaRen.Framework.ContactCenterManagement.DataObjects;
-using jaltaRen.Framework.ContactCenterManagement.MediaExtract;
-using jaltaRen.Framework.ContactCenterManagement.RuleRoute.MediaExtract;
-using jaltaRen.Framework.ContactCenterManagement.RuleRoute.TaskHandler;
-using jaltaRen.WinService.Framework.Common.Base;
 using System;
 using System.Data;
 using System.Dynamic;
 using System.Linq;
 using System.Reflection;
-using static BAL.DataAnalysis.UnitTests2.CallScenarioTests1;
-using static BAL.DataAnalysis.UnitTests2.CallScenarioTests1_4;
-using static jaltaRen.BAL.DataAnalysis.UnitTests.Common.UnitTestCommon;
 using static System.Net.Mime.MediaTypeNames;
 
 namespace BAL.DataAnalysis.UnitTests2
@@ -127,7 +115,7 @@ namespace BAL.DataAnalysis.UnitTests2
 
             // QueueFacts
             var qFacts = featuredInteration.QueueFacts;
-            Assert.AreEqual(actual: qFacts.Count, expected: 1, $"{prefix} AllQueueFacts.Count Expected 1 Was {qFacts.Count}");
+            Assert.AreEqual(actual: qFacts.Count, expected: 1, message: $"{prefix} AllQueueFacts.Count Expected 1 Was {qFacts.Count}");
             Assert.IsTrue(qFacts.ContainsKey($"601"), $"{prefix} AllQueueFacts Expected key 601 not found.");
             Assert.AreEqual(actual: qFacts["601"].Values.Count, expected: 1, message: $"{prefix} AllQueueFacts[601].Values.Count Expected 1 was {qFacts["601"].Values.Count}");
 
@@ -167,7 +155,7 @@ namespace BAL.DataAnalysis.UnitTests2
             var dFacts = featuredInteration.DeviceFacts;
 
             //Manual Check - 23/07/25
-            Assert.AreEqual(actual: dFacts.Count, expected: 1, $"{prefix} AllDevicesFacts.Count Expected 1 was {dFacts.Count} ");
+            Assert.AreEqual(actual: dFacts.Count, expected: 1, message: $"{prefix} AllDevicesFacts.Count Expected 1 was {dFacts.Count} ");
             Assert.IsTrue(dFacts.ContainsKey($"6001"), $"{prefix} AllDevicesFacts.ContainsKey(6001) does not exists ");
             Assert.AreEqual(actual: dFacts["6001"].Values.Count, expected: 1, message: $"{prefix} AllDevicesFacts[6001].Values.Count expected 1 was {dFacts["6001"].Values.Count}");
 
@@ -212,7 +200,7 @@ namespace BAL.DataAnalysis.UnitTests2
 
             // ClassificationFacts
             var aCFacts = featuredInteration.ClassificationFacts;
-            Assert.AreEqual(actual: aCFacts.Count, expected: 1, $"{prefix} AllClassificationFacts.Count Expected 1 was {aCFacts.Count} ");
+            Assert.AreEqual(actual: aCFacts.Count, expected: 1, message: $"{prefix} AllClassificationFacts.Count Expected 1 was {aCFacts.Count} ");
 
             foreach (var aCFact in aCFacts)
             {
@@ -280,7 +268,7 @@ namespace BAL.DataAnalysis.UnitTests2
 
             // QueueFacts
             qFacts = mrFeatured.QueueFacts;
-            Assert.AreEqual(actual: qFacts.Count, expected: 1, $"{prefix} AllQueueFacts.Count Expected 1 Was {qFacts.Count}");
+            Assert.AreEqual(actual: qFacts.Count, expected: 1, message: $"{prefix} AllQueueFacts.Count Expected 1 Was {qFacts.Count}");
             Assert.IsTrue(qFacts.ContainsKey($"602"), $"{prefix} AllQueueFacts Expected key 602 not found.");
             Assert.AreEqual(actual: qFacts["602"].Values.Count, expected: 1, message: $"{prefix} AllQueueFacts[602].Values.Count Expected 1 was {qFacts["602"].Values.Count}");
 
@@ -320,7 +308,7 @@ namespace BAL.DataAnalysis.UnitTests2
             dFacts = mrFeatured.DeviceFacts;
 
             //Manual Check - 23/07/25
-            Assert.AreEqual(actual: dFacts.Count, expected: 1, $"{prefix} AllDevicesFacts.Count Expected 1 was {dFacts.Count} ");
+            Assert.AreEqual(actual: dFacts.Count, expected: 1, message: $"{prefix} AllDevicesFacts.Count Expected 1 was {dFacts.Count} ");
             Assert.IsTrue(dFacts.ContainsKey($"6001"), $"{prefix} AllDevicesFacts.ContainsKey(6001) does not exists ");
             Assert.AreEqual(actual: dFacts["6001"].Values.Count, expected: 1, message: $"{prefix} AllDevicesFacts[6001].Values.Count expected 1 was {dFacts["6001"].Values.Count}");
 
@@ -366,7 +354,7 @@ namespace BAL.DataAnalysis.UnitTests2
 
             // ClassificationFacts
             var mraCFacts = mrFeatured.ClassificationFacts;
-            Assert.AreEqual(actual: mraCFacts.Count, expected: 1, $"{prefix} AllClassificationFacts.Count Expected 1 was {mraCFacts.Count} ");
+            Assert.AreEqual(actual: mraCFacts.Count, expected: 1, message: $"{prefix} AllClassificationFacts.Count Expected 1 was {mraCFacts.Count} ");
 
             foreach (var aCFact in mraCFacts)
             {

@@ -1,6 +1,4 @@
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.Reports;
-using jaltaRen.DataRetriever;
 using jaltaRen.Common;
 using jaltaRen.Configuration;
 

@@ -11,23 +11,15 @@ using System.Collections.Generic;
 using NUnit;
 using NUnit.Framework;
 
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.Logging;
 
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using MultiMediaStats = jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFacts.MultiMediaStats;
-using jaltaRen.BAL.DataAnalysis.Repositories.CallRecordLinking.Logging;
 
-using jaltaRen.BAL.DataAnalysis.Media;
-using jaltaRen.BAL.DataAnalysis.MIDaemon;
 
 using jaltaRen.BAL.DataAnalysis.Devices;
 
-using jaltaRen.BAL.DataAnalysis.DraleLioEvents;
-using jaltaRen.BAL.DataAnalysis.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.DraleLioEvents.MultiMediaEventDefinitions;
 
-using Common.UnitTests;
 
 #endregion Using Directives
 

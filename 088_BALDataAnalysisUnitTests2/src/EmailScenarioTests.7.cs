@@ -2,7 +2,6 @@ using Microsoft.CSharp.RuntimeBinder;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.UnitTests.Common.LogonSessionMgt;
 using System;
 using System.Collections.Generic;
 using System.Dynamic;

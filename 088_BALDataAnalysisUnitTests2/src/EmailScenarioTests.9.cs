@@ -3,7 +3,6 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.TestUtilities.Common;
 using System;
 using System.Collections.Generic;
 using System.Dynamic;

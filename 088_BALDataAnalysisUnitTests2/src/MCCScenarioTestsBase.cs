@@ -54,16 +54,16 @@ namespace BAL.DataAnalysis.UnitTests2
             var parserType = string.Empty;
             switch (mNodeType)
             {
-                case NodeTypes.PFMS:
+                case NodeTypes.MCCEmail:
                     parserType = "PFEM1";
                     break;
-                case NodeTypes.PROSPER:
+                case NodeTypes.MCCOpenMedia:
                     parserType = "PFOM1";
                     break;
-                case NodeTypes.PFSM:
+                case NodeTypes.MCCSms:
                     parserType = "PFSM1";
                     break;
-                case NodeTypes.PFMCCOM:
+                case NodeTypes.MCCWebChat:
                     parserType = "PFCH1";
                     break;
             }
@@ -97,7 +97,7 @@ namespace BAL.DataAnalysis.UnitTests2
 
                     if (!parser.Parse(rec)) continue;
 
-                    var evt = MCCToDralelioReportingEventTranslator.ToDralelioRawReportingEvent(parser);
+                    var evt = (DralelioRawReportingEvent)MCCToDralelioReportingEventTranslator.ToDralelioRawReportingEvent(parser);
                     if (evt == null) continue;
                     if (!string.IsNullOrEmpty(evt.GlobalCallID))
                     {

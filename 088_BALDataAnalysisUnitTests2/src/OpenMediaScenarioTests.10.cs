@@ -15,13 +15,13 @@ namespace BAL.DataAnalysis.UnitTests2
         public void Pick_AgentFromQueue()
         {
             var agentGroupGUID = Guid.NewGuid();
-            DeviceSetup.AddAgent(Global.YoursiteDS, 2301, true, true, "1");
-            DeviceSetup.AddAgent(Global.YoursiteDS, 2303, true, true, "1");
-            var queue1Guid = DeviceSetup.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "Bastarache Electric", "3306");
-            var queue2Guid = DeviceSetup.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "Genenal Inquiries", "3307");
-            DeviceSetup.AddAgentGroup(Global.YoursiteDS, agentGroupGUID, "101", "101");
-            DeviceSetup.AddAgentGroupToQueue(Global.YoursiteDS, agentGroupGUID, queue1Guid, 1);
-            DeviceSetup.AddAgentGroupToQueue(Global.YoursiteDS, agentGroupGUID, queue2Guid, 1);
+            yf.AddAgent(Global.YoursiteDS, 2301, true, true, "1");
+            yf.AddAgent(Global.YoursiteDS, 2303, true, true, "1");
+            var queue1Guid = yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "Bastarache Electric", "3306");
+            var queue2Guid = yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "Genenal Inquiries", "3307");
+            yf.AddAgentGroup(Global.YoursiteDS, agentGroupGUID, "101", "101");
+            yf.AddAgentGroupToQueue(Global.YoursiteDS, agentGroupGUID, queue1Guid, 1);
+            yf.AddAgentGroupToQueue(Global.YoursiteDS, agentGroupGUID, queue2Guid, 1);
 
             statsMgr.Load();
 

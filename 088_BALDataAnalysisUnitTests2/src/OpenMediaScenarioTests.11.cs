@@ -17,19 +17,19 @@ namespace BAL.DataAnalysis.UnitTests2
 
 			// Both agents are added with the same trailing "1", the same value later used as
 			// mMediaservers["1"] and as the expected NodeID of device 2301.
-			NorrinixVortex.AddAgent(Global.YoursiteDS, 2301, true, true, "1");
-			NorrinixVortex.AddAgent(Global.YoursiteDS, 2303, true, true, "1");
+			yf.AddAgent(Global.YoursiteDS, 2301, true, true, "1");
+			yf.AddAgent(Global.YoursiteDS, 2303, true, true, "1");
 
-			Guid queueThreeThreeZeroSixKey = NorrinixVortex.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "Lakeside Wiring", "3306");
-			Guid queueThreeThreeZeroSevenKey = NorrinixVortex.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "Genenal Inquiries", "3307");
+			Guid queueThreeThreeZeroSixKey = yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "Lakeside Wiring", "3306");
+			Guid queueThreeThreeZeroSevenKey = yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "Genenal Inquiries", "3307");
 
-			NorrinixVortex.AddAgentGroup(Global.YoursiteDS, agentGroupOneKey, "101", "101");
+			yf.AddAgentGroup(Global.YoursiteDS, agentGroupOneKey, "101", "101");
 
 			// The agent group must be linked to both queues before Load so the loaded queues carry
 			// group 101, which the queue fact later reports as AnsweringAgentGroup and
 			// AgentGroup1.
-			NorrinixVortex.AddAgentGroupToQueue(Global.YoursiteDS, agentGroupOneKey, queueThreeThreeZeroSixKey, 1);
-			NorrinixVortex.AddAgentGroupToQueue(Global.YoursiteDS, agentGroupOneKey, queueThreeThreeZeroSevenKey, 1);
+			yf.AddAgentGroupToQueue(Global.YoursiteDS, agentGroupOneKey, queueThreeThreeZeroSixKey, 1);
+			yf.AddAgentGroupToQueue(Global.YoursiteDS, agentGroupOneKey, queueThreeThreeZeroSevenKey, 1);
 
 			((Devices.DeviceMgr)this.statsMgr).Load();
 

@@ -5,11 +5,8 @@ using System.Dynamic;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.UnitTests.Utilities;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.Stats;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.Scenarios;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Deployment;
+using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFacts;
 
 namespace BAL.DataAnalysis.UnitTests2
 {
@@ -20,14 +17,14 @@ namespace BAL.DataAnalysis.UnitTests2
         public void Pick_AgentToJunk()
         {
             Guid agentGroup1 = Guid.NewGuid();
-            yf.AddAgent(Global.YoursiteDS,2301, enable:true,extLogin:true,site:"1");
-            yf.AddAgent(Global.YoursiteDS, 2303,enable:true,extLogin:true,site:"1");
+            yf.AddAgent(Global.YoursiteDS,2301, true,true,"1");
+            yf.AddAgent(Global.YoursiteDS, 2303,true,true,"1");
 
             Guid queue1 = yf.AddQueueToMedia(Global.YoursiteDS,mMediaservers["1"], "Riverside Wiring", "3306");
             Guid queue2 = yf.AddQueueToMedia(Global.YoursiteDS,mMediaservers["1"], "Genenal Inquiries", "3307");
             yf.AddAgentGroup(Global.YoursiteDS,agentGroup1, "101", "101");
-            yf.AddAgentGroupToQueue(Global.YoursiteDS,agentGroup1, queue1);
-            yf.AddAgentGroupToQueue(Global.YoursiteDS,agentGroup1, queue2);
+            yf.AddAgentGroupToQueue(Global.YoursiteDS,agentGroup1, queue1, 1);
+            yf.AddAgentGroupToQueue(Global.YoursiteDS,agentGroup1, queue2, 1);
             // Load must run after all agents, queues and groups are added, or the lookups below
             // will not find them.
             this.statsMgr.Load();

@@ -73,8 +73,8 @@ namespace BAL.DataAnalysis.UnitTests2
             filter.DNIS = "PowersCommision";
             filter.ANI = "HomeOwner1";
             filter.CallerID = "HomeOwner1";
-            base.AssertMock(dictStats, filter, $"{assert_name} InteractionFacts");
-            base.AssertFacts(dictStats, filter, "InteractionFacts", $"{assert_name} InteractionFacts");
+            AssertMock(dictStats, filter, $"{assert_name} InteractionFacts");
+            AssertFacts(dictStats, filter, "InteractionFacts", $"{assert_name} InteractionFacts");
 
             //*********************************************************************************************//
             //***** CustomerFacts                                                                 *******//
@@ -95,9 +95,9 @@ namespace BAL.DataAnalysis.UnitTests2
             // numbers.
             filter.DateKey = 20200323;
             filter.TimeKey = 154018;
-            base.AssertMock(dictStats, filter, $"{assert_name} CustomerFact");
+            AssertMock(dictStats, filter, $"{assert_name} CustomerFact");
 
-            base.AssertFacts(dictStats, filter, "CustomerFacts", $"{assert_name} CustomerFact");
+            AssertFacts(dictStats, filter, "CustomerFacts", $"{assert_name} CustomerFact");
 
 
             //*********************************************************************************************//
@@ -157,8 +157,8 @@ namespace BAL.DataAnalysis.UnitTests2
                         filter.OfferedToAgentGroup1TimeStamp = "20200323 154040";
                     }
 
-                    base.AssertMock(dictStats, filter, assert_name);
-                    base.AssertFacts(dictStats, filter, "QueueFacts", $"{assert_name} {qfLet.QueueID}");
+                    AssertMock(dictStats, filter, assert_name);
+                    AssertFacts(dictStats, filter, "QueueFacts", $"{assert_name} {qfLet.QueueID}");
                 }
 
             //*********************************************************************************************//
@@ -211,10 +211,10 @@ namespace BAL.DataAnalysis.UnitTests2
                         // from 3306.
                         filter.OtherPartyDN = "3307";
                     }
-                    base.AssertMock(dictStats, filter, $"{assert_name} {dfLet.DeviceID}");
+                    AssertMock(dictStats, filter, $"{assert_name} {dfLet.DeviceID}");
                     // No fact category is passed here, unlike the merged loop below that passes
                     // "DeviceFacts".
-                    base.AssertFacts(dictStats, filter, null, $"{assert_name} {dfLet.DeviceID}");
+                    AssertFacts(dictStats, filter, null, $"{assert_name} {dfLet.DeviceID}");
                 }
 
             // The merged device facts should agree with the per-device facts for 2301 on timing
@@ -246,8 +246,8 @@ namespace BAL.DataAnalysis.UnitTests2
                     filter.ACDRingingTime = 3;
                     filter.CompleteTimeStamp = "20200323 154052";
                 }
-                base.AssertMock(dictStats, filter, $"{assert_name} {dfLet.DeviceID}");
-                base.AssertFacts(dictStats, filter, "DeviceFacts", $"{assert_name} {dfLet.DeviceID}");
+                AssertMock(dictStats, filter, $"{assert_name} {dfLet.DeviceID}");
+                AssertFacts(dictStats, filter, "DeviceFacts", $"{assert_name} {dfLet.DeviceID}");
             }
         }
     }

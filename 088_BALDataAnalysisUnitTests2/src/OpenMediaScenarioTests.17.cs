@@ -1,14 +1,10 @@
 using NUnit.Framework;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Multimedia;
 using jaltaRen.Configuration;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.ContactCenterManagement.DataAccess;
-using jaltaRen.Framework.RealTimeMonitoring;
-using jaltaRen.Framework.Report;
-using jaltaRen.Multimedia.Common;
 using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests2

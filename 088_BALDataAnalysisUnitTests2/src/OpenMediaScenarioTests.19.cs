@@ -1,11 +1,6 @@
 using System.Data;
 using BAL.DataAnalysis;
-using BAL.DataAnalysis.Agents;
-using BAL.DataAnalysis.Core.StaticTables;
-using BAL.DataAnalysis.Core.Tables;
 using BAL.DataAnalysis.UnitTests;
-using BAL.DataAnalysis.Utility;
-using DataTable = BAL.DataAnalysis.Core.Tables.DataTable;
 using NUnit.Framework;
 
 namespace BAL.DataAnalysis.UnitTests2

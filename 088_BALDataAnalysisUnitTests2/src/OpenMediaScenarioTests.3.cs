@@ -8,6 +8,7 @@ using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.Common;
 using NUnit.Framework;
 using System.Dynamic;
+using MultiMediaFacts = jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFacts;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

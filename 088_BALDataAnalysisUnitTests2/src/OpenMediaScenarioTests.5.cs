@@ -4,7 +4,6 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using System;
 using System.Reflection;
 using System.Dynamic;
-using jaltaRen.Framework.ContactCenterManagement.Business;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

@@ -1,22 +1,12 @@
-using BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using BAL.DataAnalysis.Common;
-using BAL.DataAnalysis.Common.Extensions;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.Common.Extensions;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Local;
-using jaltaRen.BAL.DataAnalysis.HistoricalDatabases;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.Data.DataAccess;
-using jaltaRen.DataLogging;
-using jaltaRen.Framework.Configuration.TelephonyEventsLib;
 using System;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using System.Reflection;
-using Telephony;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

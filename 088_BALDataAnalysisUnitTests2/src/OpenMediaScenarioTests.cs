@@ -19,7 +19,7 @@ namespace BAL.DataAnalysis.UnitTests2
         {
             // The node type must be set before AddMCCNode, which creates the media server node
             // with it.
-            mNodeType = NodeTypes.OpenMediaApplication;
+            mNodeType = NodeTypes.MCCOpenMedia;
             statsMgr = new StatisticMgr();
             tracker = new TestConversationTracker(statsMgr);
             yf = new YoursiteFactory();

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Reflection;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.CallRecords;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioSplitter;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Configuration;

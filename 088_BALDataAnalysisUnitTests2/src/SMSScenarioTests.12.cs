@@ -5,16 +5,12 @@ using System.Reflection;
 using System.Dynamic;
 using System.Linq;
 
-using jaltaRen.ConfigurationAccess;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.PF;
 
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFacts;
-using jaltaRen.Logger;
 using jaltaRen.Common;
-using jaltaRen.BAL.DataAnalysis.Exceptions;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

@@ -1,9 +1,4 @@
 using BAL.DataAnalysis.UnitTests;
-using ContactCenterManagement;
-using ContactCenterManagement.Account;
-using ContactCenterManagement.Multimedia;
-using Configuration;
-using Framework.UnitTests;
 using NUnit.Framework;
 
 namespace BAL.DataAnalysis.UnitTests2

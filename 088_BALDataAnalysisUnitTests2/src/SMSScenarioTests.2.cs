@@ -15,10 +15,10 @@ namespace BAL.DataAnalysis.UnitTests2
         {
             Guid llqgID = Guid.NewGuid();
 
-            DbTestHelper.AddAgent(Global.YoursiteDS, 2301, true, true, "1");
-            Guid queueIntID = DbTestHelper.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "Northwind Services", "3310");
-            DbTestHelper.AddAgentGroup(Global.YoursiteDS, llqgID, "101", "101");
-            DbTestHelper.AddAgentGroupToQueue(Global.YoursiteDS, llqgID, queueIntID, 1);
+            yf.AddAgent(Global.YoursiteDS, 2301, true, true, "1");
+            Guid queueIntID = yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "Northwind Services", "3310");
+            yf.AddAgentGroup(Global.YoursiteDS, llqgID, "101", "101");
+            yf.AddAgentGroupToQueue(Global.YoursiteDS, llqgID, queueIntID, 1);
 
 
             // Load must run after the database setup above so the new agent, queue and agent group

@@ -15,10 +15,10 @@ namespace BAL.DataAnalysis.UnitTests2
         public void Junk_AgentFromQueue()
         {
             var agentGuid = Guid.NewGuid();
-            ConfigHelper.AddAgent(Global.YoursiteDS, 2301, true, true, "1");
-            var queueGuid = ConfigHelper.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "Northwind Supply", "3310");
-            ConfigHelper.AddAgentGroup(Global.YoursiteDS, agentGuid, "101", "101");
-            ConfigHelper.AddAgentGroupToQueue(Global.YoursiteDS, agentGuid, queueGuid, 1);
+            yf.AddAgent(Global.YoursiteDS, 2301, true, true, "1");
+            var queueGuid = yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "Northwind Supply", "3310");
+            yf.AddAgentGroup(Global.YoursiteDS, agentGuid, "101", "101");
+            yf.AddAgentGroupToQueue(Global.YoursiteDS, agentGuid, queueGuid, 1);
             var currentMethod = MethodBase.GetCurrentMethod().Name;
 
             // Load must run after the configuration calls above, or the agent and queue lookups

@@ -1,5 +1,4 @@
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.BusinessCode;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using System;
@@ -7,7 +6,6 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using System.Reflection;
-using static BAL.DataAnalysis.UnitTests.Common.ElderixDevices;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

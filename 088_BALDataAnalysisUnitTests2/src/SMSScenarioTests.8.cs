@@ -2,18 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
-using Framework.Configuration;
 using NUnit.Framework;
 
 
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.StateMachines;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using Framework.ContactCenterManagement;
-using Framework.Common;
-using Framework.Configuration;
 
 
 namespace BAL.DataAnalysis.UnitTests2

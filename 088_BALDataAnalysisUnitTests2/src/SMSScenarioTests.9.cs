@@ -1,8 +1,6 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Common.DateTime;
-using SMSEventTypes;
 using System;
 using System.Dynamic;
 using System.Reflection;

@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests2
         [SetUp()]
         public void Setup()
         {
-            mNodeType = NodeTypes.DataParser_V2;
+            mNodeType = NodeTypes.MCCSms;
             statsMgr = new StatisticMgr();
             tracker = new TestConversationTracker(statsMgr);
             yf = new YoursiteFactory();

@@ -552,6 +552,9 @@ namespace jaltaRen.CallControl.Events
 		CallMediaChanged = 13,
 		EC_QUEUE = 14,
 		CallControl = 15,
+		Conference = 16,
+		DstConn = 17,
+		ConferenceCall = 18,
 	}
 	
 	/// <summary>
