@@ -59,5 +59,7 @@ namespace jaltaRen.Server.Messaging
         Requeued = 50,
         Sent = 51,
         Handled = 52,
+        Failed = 53,
+        ArchiveDeletion = 54,
     }
 }

@@ -65,6 +65,8 @@ namespace jaltaRen.MCC.Server.Common.Models
         StoreAndForwardReason,
         TenantName,
         Timestamp,
-        UnstructuredKeyValuePairs
+        UnstructuredKeyValuePairs,
+        End,
+        ActionType
     }
 }

@@ -102,7 +102,7 @@ namespace jaltaRen.Server.Messaging.Helpers
         /// Blocks until the first matching service is Running and Common.IsMassTransitReady is
         /// true, or until the token is cancelled.
         /// </summary>
-        public static void InitializeMassTransitService(CancellationToken token, Action<bool> connectionAttemptCompletionAction = null)
+        public static void InitializeMassTransitService(CancellationToken token = default, Action<bool> connectionAttemptCompletionAction = null)
         {
             /* there may be more than one mass transit services for multiple servers */
             var massTransitService = ServiceController.GetServices().Where(service => service.ServiceName.Contains("MassTransitRuntimeServices"));

@@ -447,5 +447,6 @@ namespace jaltaRen.Lookup
         SocialMediaServer = 540,
         Unspecified = 541,
         VoiceServer = 542,
+        EFAX = 543,
     }
 }

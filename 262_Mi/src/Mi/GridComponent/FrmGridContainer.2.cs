@@ -9,7 +9,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
-using Mi.SettingInterface;
 using jaltaRen.MCC.Server.Common.Models;
 
 
@@ -21,23 +20,16 @@ using jaltaRen.Framework.Common.Logging;
 
 
 using Nest;
-using jaltaRen.MCC.Server.Common.IndexManager;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
-using jaltaRen.MCC.Server.Common.RecipientsColumnComputing;
 
-using jaltaRen.Elasticsearch;
 
 using jaltaRen.Storage.Common.Models;
 using jaltaRen.BAL.Settings;
 
-using jaltaRen.Common.Messaging.DTOs;
-using jaltaRen.Common.Messaging.DTOs.Messages.Multimedia;
-using jaltaRen.MCC.Server.Common.IndexManager.Client;
-using jaltaRen.MCC.Server.Common.UI;
 using jaltaRen.MCC.Server.Common;
 using System.Windows.Interop;
-using jaltaRen.MCC.Server.Common.CannedMessageDefaultReplies.DTOs.Multimedia;
+using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
 
 namespace Mi.GridComponent
 {
@@ -63,14 +55,14 @@ namespace Mi.GridComponent
             // runs again.
             searchStripNameLabel.Text = IsMultiMediaGrid() ? "Filter with" + (mGetArchivedRecordsCheckBox.Checked ? "" : "out") + " archives:" : "Filter:";
             // only multimedia grid allows user to view failed routes
-            if (mProtectedColumns.Contains(nameof(MultiMediaIndexTypeRecord.FailedRouteReason)))
+            if (mProtectedColumns.Contains(nameof(IMediaRecordBase.FailedRouteReason)))
             {
                 // FailedRouteReason stays in the protected set only for multimedia and voice
                 // grids. Contact, case, reply template and popularity grids take it out. The check
                 // before Add keeps the column from being added twice when this method runs again
                 // for the same kind of grid.
                 if (IsContactGrid() || IsCaseGrid() || IsReplyTemplateGrid() || IsPopularityGrid())
-                    mProtectedColumns.Remove(nameof(MultiMediaIndexTypeRecord.FailedRouteReason));
+                    mProtectedColumns.Remove(nameof(IMediaRecordBase.FailedRouteReason));
             }
             else
             {
@@ -78,7 +70,7 @@ namespace Mi.GridComponent
                 // or voice grid. This keeps the protected set in line with the grid type last
                 // applied.
                 if (IsMultiMediaGrid() || IsVoiceGrid())
-                    mProtectedColumns.Add(nameof(MultiMediaIndexTypeRecord.FailedRouteReason));
+                    mProtectedColumns.Add(nameof(IMediaRecordBase.FailedRouteReason));
             }
             // not all options are available for different grids
             toolStripSeparatorMultimedia.Visible = IsMultiMediaGrid() || IsReplyTemplateGrid();
@@ -598,7 +590,7 @@ namespace Mi.GridComponent
 
         public void ShowCustomPropsEditor(ContactRecord contact)
         {
-            var customPropsView = new CustomPropertiesView(ContactIndexController, contact);
+            var customPropsView = new Symerix.GridComponent.CustomPropertiesView(ContactIndexController, contact);
             // This lets the WPF window receive keyboard input while it is hosted from a Windows
             // Forms process.
             ElementHost.EnableModelessKeyboardInterop(customPropsView);
@@ -788,7 +780,7 @@ namespace Mi.GridComponent
 
                 if (sortedMessageCellChanges.Any(cellChange => (cellChange.PropertyName == PropertyName.Folder)
                     && (cellChange.Value.ToString() == FolderNames.Trash.ToString()
-                            || cellChange.Value.ToString() == FolderNames.Archived.ToString()
+                            || cellChange.Value.ToString() == FolderNames.Archive.ToString()
                             || cellChange.Value.ToString() == FolderNames.Inbox.ToString()))
                 )
                 {
@@ -803,11 +795,11 @@ namespace Mi.GridComponent
                     mAllChangedVoiceCellsOnCurrentPage,
                     new VoiceCellChangeComparer());
 
-                // Values are compared as strings. A change value of "Archived" matches
-                // FolderNames.Archived.ToString().
+                // Values are compared as strings. A change value of "Archive" matches
+                // FolderNames.Archive.ToString().
                 if (sortedVoiceCellChanges.Any(cellChange =>
                     (cellChange.PropertyName == VoicePropertyName.Folder)
-                        && (cellChange.Value.ToString() == FolderNames.Archived.ToString())))
+                        && (cellChange.Value.ToString() == FolderNames.Archive.ToString())))
                 {
                     return true;
                 }

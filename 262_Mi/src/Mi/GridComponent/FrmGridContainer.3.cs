@@ -1,40 +1,21 @@
-using Mi.GridComponent.Components;
 using jaltaRen.BAL.Settings;
 using jaltaRen.MCC.Server.Common;
-using jaltaRen.MCC.Server.Common.Controllers;
-using jaltaRen.MCC.Server.Common.Managers;
-using jaltaRen.MCC.Server.Common.Messages;
 using jaltaRen.MCC.Server.Common.Models;
-using jaltaRen.MCC.Server.Common.Models.Search;
-using jaltaRen.Storage.Common.Comparers;
-using jaltaRen.MCC.Server.Common.Managers.Queues;
-using jaltaRen.MCC.Server.Common.Managers.Reply;
-using jaltaRen.MCC.Server.Common.Extensions;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.Queues;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Models.Search.Queue;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Models.Search.Reply;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Models.Search.Contact;
 using jaltaRen.Server.Messaging;
-using jaltaRen.Server.Messaging.Messages.Reply;
 using jaltaRen.Storage.Common;
 using jaltaRen.Storage.Common.Models;
-using jaltaRen.Storage.Common.Models.Settings;
 using Syncfusion.Windows.Forms;
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Windows.Forms;
-using Mi.Framework;
 using System.Collections.Generic;
 using System.Data;
-using jaltaRen.Framework.Common.Appenders;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.BAL.Settings.Models;
-using jaltaRen.MCC.Server.Common.Caching;
 using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
 using System.Threading.Tasks;
 namespace Mi.GridComponent
@@ -292,12 +273,12 @@ namespace Mi.GridComponent
             // and the first hit is removed using its id and creation date.
             deletedRows.ForEach(r =>
             {
-                var popularityRecordSearchResult = SearchPopularity($"{PopularityPropertyName.ItemId.ToLowerCaseString()}:{r.GetId()}");
+                var popularityRecordSearchResult = SearchPopularityRecords($"{PopularityPropertyName.ItemId.ToLowerCaseString()}:{r.GetId()}", 0, 1);
                 
                 if (popularityRecordSearchResult.Any())
                 {
                     var popularityIndexRecord = popularityRecordSearchResult.ToList()[0];
-                    PopularityIndexController.Remove(popularityIndexRecord.Id, PopularityPropertyName.ItemId, popularityIndexRecord.DateCreated);
+                    PopularityIndexController.Remove(popularityIndexRecord.Id, PopularityPropertyName.ItemId);
 
                 }
             });

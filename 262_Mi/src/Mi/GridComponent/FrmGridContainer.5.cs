@@ -15,6 +15,7 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
+using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
 
 namespace Mi.GridComponent
 {
@@ -75,7 +76,7 @@ namespace Mi.GridComponent
             var eventTime = DateTimeOffset.Now;
             if (MediaTypeIs(jaltaRen.Storage.Common.Models.MediaType.Email))
             {
-                nodeType = NodeTypes.EMAIL;
+                nodeType = NodeTypes.Email;
             }
             else if (MediaTypeIs(jaltaRen.Storage.Common.Models.MediaType.SMS))
             {
@@ -83,7 +84,7 @@ namespace Mi.GridComponent
             }
             else if (MediaTypeIs(jaltaRen.Storage.Common.Models.MediaType.Fax))
             {
-                nodeType = NodeTypes.FAX;
+                nodeType = NodeTypes.Fax;
             }
             else if (MediaTypeIs(jaltaRen.Storage.Common.Models.MediaType.eFax))
             {
@@ -93,7 +94,7 @@ namespace Mi.GridComponent
             {
                 // A record id that parses as a Guid is treated as a live voice record, and any
                 // other id as a voice mail.
-                nodeType = Guid.TryParse(recordId, out Guid recordIdGuid) ? NodeTypes.VOICE : NodeTypes.VOICE_MAIL;
+                nodeType = Guid.TryParse(recordId, out Guid recordIdGuid) ? NodeTypes.Voice : NodeTypes.VoiceMail;
             }
             else
             {
@@ -191,7 +192,7 @@ namespace Mi.GridComponent
             const int Take = 1000; // Some huge number that we think will never be exceeded to search all records
             // Builds a field query of the form "caseid:<caseId>" from the property name in lower
             // case.
-            return SearchVoiceRecords(string.Format("{0}:{1}", VoicePropertyName.CaseId.ToLowerCaseString(), caseId), 0, Take);
+            return SearchVoiceRecords(string.Format("{0}:{1}", VoicePropertyName.Case.ToLowerCaseString(), caseId), 0, Take);
         }
 
         public IEnumerable<MsgRecord> SearchMessages(string queryString, int skip, int take)

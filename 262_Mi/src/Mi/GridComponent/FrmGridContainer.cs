@@ -17,7 +17,6 @@ namespace Mi.GridComponent
     using jaltaRen.MCC.Server.Common.Elasticsearch;
     using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
     using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
-    using jaltaRen.MCC.Server.Common.Entities;
     using jaltaRen.Storage.Common;
 
     public partial class FrmGridContainer : Form

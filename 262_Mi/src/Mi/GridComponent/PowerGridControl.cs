@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Mi.BusinessEntities.Collections;
 
@@ -83,7 +86,8 @@ namespace Mi.GridComponent
 
     #region Cleanup
     /// <summary>
-    /// Flags and hooks for the owner of the grid; none of them is read here.
+    /// Flags and hooks for the owner of the grid; Configure sets Configured and CleanUp, which
+    /// drops the current page from the page cache.
     /// </summary>
     public bool Configured { get; set; }
 
@@ -111,6 +115,58 @@ namespace Mi.GridComponent
       }
       base.Dispose(disposing);
     }
+
+    #region Configure
+    /// <summary>
+    /// The pages shown since the grid was first configured, by zero-based page number; a page
+    /// stays until CleanUp drops it (the owner does so when its data changed).
+    /// </summary>
+    private readonly Dictionary<int, IList> mPageCache = new Dictionary<int, IList>();
+
+    /// <summary>
+    /// Pages the query (written for this build from its callers, FrmGridContainer.Configure and
+    /// the Elasticsearch manager's paging): page n holds the rows pageSize * n to
+    /// pageSize * (n + 1) - 1 of the query, read when the page is first shown and then kept in
+    /// the cache. The Goto actions and OnPageNumberEntered (one-based) show a page within
+    /// 0 .. TotalPages() - 1 and raise OnPageChange.
+    /// </summary>
+    public void Configure<T>(IQueryable<T> query, Func<int> totalRowCount, int pageSize)
+    {
+      PageSize = pageSize;
+      TotalPages = () => pageSize > 0 ? (totalRowCount() + pageSize - 1) / pageSize : 0;
+
+      Action<int> showPage = page =>
+      {
+        page = Math.Max(0, Math.Min(page, TotalPages() - 1));
+        IList rows;
+        if (!mPageCache.TryGetValue(page, out rows))
+        {
+          rows = query.Skip(page * pageSize).Take(pageSize).ToList();
+          mPageCache[page] = rows;
+        }
+
+        CurrentPage = page;
+        DataSource = rows;
+        OnPageChange?.Invoke();
+      };
+
+      OnGotoFirst = () => showPage(0);
+      OnGotoPrev = () => showPage(CurrentPage - 1);
+      OnGotoNext = () => showPage(CurrentPage + 1);
+      OnGotoLast = () => showPage(TotalPages() - 1);
+      OnPageNumberEntered = pageNumber => showPage(pageNumber - 1);
+      CleanUp = () => mPageCache.Remove(CurrentPage);
+      Configured = true;
+    }
+
+    /// <summary>
+    /// Whether the zero-based page has been shown and not cleaned up since.
+    /// </summary>
+    public bool PageIsInCache(int pageNum)
+    {
+      return mPageCache.ContainsKey(pageNum);
+    }
+    #endregion
 
     #region ISupportPaging Members
 

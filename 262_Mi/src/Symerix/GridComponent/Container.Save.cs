@@ -104,7 +104,7 @@ namespace Mi.GridComponent
                   // report the work item as Deleted.
                   if (msgRecord.Folder == FolderNames.PLACED_IN_DELETE.ToString() || msgRecord.Folder == FolderNames.ADD_TO_ROUTING_TABLE_FAILED.ToString())
                   {
-                    PublishWorkItemCompleted(msgRecord.Id, WorkItemCompletedReason.Deleted);
+                    PublishWorkItemCompleted(msgRecord.Id, WorkItemCompletedReason.MessageDeleted);
                   }
                   else if (msgRecord.Folder == FolderNames.PROCESSED_SUCCESSFULLY.ToString())
                   {
@@ -195,7 +195,7 @@ namespace Mi.GridComponent
               {
                 // On top of the enum checks, voice records cannot be moved into any processed or
                 // deleted folder from the grid.
-                if (!cell.IsValid<FolderNames>(VoicePropertyName.Folder) || !cell.IsValid<FailedRouteReason>(VoicePropertyName.FailedRouteReason) || !cell.IsValid<MediaType>(VoicePropertyName.MediaType) || !cell.IsValid<ActionType>(VoicePropertyName.ActionType)
+                if (!cell.IsValid<FolderNames>(VoicePropertyName.Folder) || !cell.IsValid<FailedRouteReason>(VoicePropertyName.FailedRouteReason) || !cell.IsValid<MediaType>(VoicePropertyName.Media) || !cell.IsValid<ActionType>(VoicePropertyName.ActionType)
                   || (cell.PropertyName == VoicePropertyName.Folder && (cell.Value.ToString() == FolderNames.PLACED_IN_DELETE.ToString()
                                                                      || cell.Value.ToString() == FolderNames.PROCESSED_SUCCESSFULLY.ToString()
                                                                      || cell.Value.ToString() == FolderNames.DELETED_AND_ANONYMIZED.ToString()

@@ -106,5 +106,6 @@ namespace jaltaRen.Storage.Common.Models
         RecoverDeleted = 43,
         OnHold = 44,
         Screening = 45,
+        ErrorToFailedRoute = 46,
     }
 }

@@ -83,5 +83,14 @@ namespace jaltaRen.Storage.Common.Models
         OutboxDrafts_Temporary = 92,
         Outbound = 93,
         MIC_In = 94,
+        PLACED_IN_DELETE = 95,
+        ADD_TO_ROUTING_TABLE_FAILED = 96,
+        PROCESSED_SUCCESSFULLY = 97,
+        DELETED_AND_ANONYMIZED = 98,
+        PROCESSED_WITH_ERRORS_IN_DATA = 99,
+        PROCESSED_WITH_ERRORS_IN_RULES = 100,
+        PROCESSED_WITH_ANONYMIZED = 101,
+        DELETED_AS_IS = 102,
+        DELETED_WITHOUT_PROCESSING = 103,
     }
 }

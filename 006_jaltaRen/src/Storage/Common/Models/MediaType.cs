@@ -32,5 +32,7 @@ namespace jaltaRen.Storage.Common.Models
         Mail = 17,
         UC = 18,
         WebForm = 19,
+        Fax = 20,
+        eFax = 21,
     }
 }
