@@ -1,8 +1,5 @@
 using Mi.GridComponent;
-using Mi.GridComponent.Controllers;
-using Mi.GridComponent.Dto;
 using Mi.GridComponent.Properties;
-using Mi.GridComponent.Providers;
 using Mi.Settings;
 using Nest;
 using jaltaRen.Framework.Common;
@@ -11,7 +8,6 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Models.Enums;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Models;
 using System;
@@ -318,7 +314,7 @@ namespace Mi.ElasticsearchManager {
           // A case counts as empty when no message record has a voice id equal to the case id, and
           // no voice record has a case id equal to it. Both lookups check contents.
           if (!mCancelBtnPressed && (!RecordFound<MsgRecord>(MessageSearchAllAlias, string.Format("{0}:{1}", jaltaRen.MCC.Server.Common.Models.PropertyName.VoiceId.ToLowerCaseString(), record.Id), checkContents: true) &&
-                                   !RecordFound<VoiceRecord>(VoiceSearchAllAlias, string.Format("{0}:{1}", VoicePropertyName.CaseId.ToLowerCaseString(), record.Id), checkContents: true))) {
+                                   !RecordFound<VoiceRecord>(VoiceSearchAllAlias, string.Format("{0}:{1}", VoicePropertyName.Case.ToLowerCaseString(), record.Id), checkContents: true))) {
             if (deleteOneAtATime) CaseIndexController.Delete(record.Id, record.DateCreated, true);
             else if (!casesToDelete.ContainsKey(record.Id)) {
               casesToDelete.Add(record.Id, record.DateCreated);

@@ -14,7 +14,6 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
-using jaltaRen.MCC.Server.Common.Enums;
 using jaltaRen.MCC.Server.Common.Models;
 using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
 
@@ -22,6 +21,8 @@ using System.Data;
 
 using System.Threading;
 using System.Threading.Tasks;
+using Level = jaltaRen.Framework.Common.Logging.Level;
+using Exception = System.Exception;
 
 namespace Mi.ElasticsearchManager {
     public partial class FrmMain : Form {

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using jaltaRen.Framework.Common.Logging;
 using Mi.Settings;
 using jaltaRen.MCC.Server.Common.Models;
+using Level = jaltaRen.Framework.Common.Logging.Level;
 
 namespace Mi.ElasticsearchManager
 {

@@ -3,18 +3,12 @@ using Nest;
 using jaltaRen.Application.Data;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Configuration;
-using jaltaRen.Framework.Common.Elasticsearch;
-using jaltaRen.Framework.Common.Elasticsearch.Extensions;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Reflection;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.MCC.Server.Common;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
-using jaltaRen.MCC.Server.Common.Logging;
 using jaltaRen.MCC.Server.Common.Models;
-using jaltaRen.MCC.Server.Common.Models.Helpers;
-using jaltaRen.MCC.Server.Common.Models.Validators;
-using jaltaRen.Server.Messaging.Rabbit;
 using jaltaRen.Storage.Common.Helpers;
 using Rebex.Mail;
 using System;
@@ -31,9 +25,9 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static jaltaRen.MCC.Server.Common.Constants;
-using static jaltaRen.MCC.Server.Common.Constants.Parameter;
 using Timer = System.Timers.Timer;
+using TaskStatus = System.Threading.Tasks.TaskStatus;
+using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
 
 namespace Mi.ElasticsearchManager
 {

@@ -1,39 +1,19 @@
-using jaltaRen.ElasticsearchHandler.Common.Models;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Data;
-using jaltaRen.Framework.Common.Data.SqlHandler;
 using jaltaRen.Framework.Common.Diagnostics;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.Common.OperationContext;
-using jaltaRen.Framework.ContactCenterManagement.NonInteractive;
-using jaltaRen.Framework.OperationContext;
 using jaltaRen.MCC.Server.Common;
-using jaltaRen.MCC.Server.Common.Concurrency;
 using jaltaRen.MCC.Server.Common.Elasticsearch;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Models.CaseStatus;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Models.PopularityStatus;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Search;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Utilities;
-using jaltaRen.MCC.Server.Common.Lucene.Utilities;
 using jaltaRen.MCC.Server.Common.Models;
-using jaltaRen.MCC.Server.Common.Models.ReplyBuilder;
-using jaltaRen.MCC.Server.Common.Models.Settings;
-using jaltaRen.MCC.Server.Common.Models.SubmitMessages;
-using jaltaRen.MCC.Server.Common.Resources;
-using Mi.Framework.Common.HelperFunctions;
-using Mi.Framework.Common.Messaging.MessagingSystem;
-using Mi.Framework.Common.Settings.Resources;
-using Mi.Framework.Common.Settings.Server;
-using Mi.Framework.Common.Settings.UI.ServerSettingsEditor;
 using Mi.GridComponent;
-using Mi.GridComponent.EventArgs;
-using Mi.GridComponent.Exceptions;
 using Mi.Settings;
 using Nest;
+using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
 using Rebex.Mail;
 using System;
 using System.Collections.Generic;
@@ -50,7 +30,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Application = System.Windows.Forms.Application;
 using Environment = System.Environment;
-using MoveToIntermediary = jaltaRen.Framework.Client.Common.Migration.MoveToIntermediary;
 
 namespace Mi.ElasticsearchManager
 {

@@ -10,7 +10,6 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MCC.Server.Common.Elasticsearch;
 using Mi.GridComponent;
-using jaltaRen.MCC.Server.Common.Extensions;
 using Microsoft.VisualBasic;
 using System.Diagnostics;
 using Mi.Settings;

@@ -9,6 +9,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Mi.GridComponent;
+using Symerix.GridComponent;
 using Mi.Settings;
 using MassTransit;
 using Nest;
@@ -18,30 +19,14 @@ using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MCC.Server.Common;
 using jaltaRen.MCC.Server.Common.Elasticsearch;
-using jaltaRen.MCC.Server.Common.Elasticsearch.BackgroundTask.Maintenance;
-using jaltaRen.MCC.Server.Common.Elasticsearch.BackgroundTask.Migration;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Mappings;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Maps;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexStorage;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Search;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Util;
 using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.MCC.Server.Common.Properties;
-using jaltaRen.MCC.Server.Common.Search;
-using jaltaRen.MCC.Server.Common.Search.SortOrder;
-using jaltaRen.Server.Messaging.EventMessage;
-using jaltaRen.Storage.Common.Components;
-using jaltaRen.Storage.Common.EmailBackup.Model;
-using jaltaRen.Storage.Common.EmailBackup.Protocol.Zimbra;
-using jaltaRen.Storage.Common.Extension;
 using jaltaRen.Storage.Common.Models;
-using jaltaRen.Storage.Common.Util.Generic;
-using jaltaRen.Storage.Common.Util.Search;
-using SortOrder = jaltaRen.Storage.Common.Util.Search.SortOrder;
 
 namespace Mi.ElasticsearchManager {
     public partial class FrmMain : Form {
@@ -673,7 +658,7 @@ namespace Mi.ElasticsearchManager {
         /// <param name="sender">Object's whose events are handled (in this case it is the Multimedia button).</param>
         /// <param name="e">EventArgs that does not contain event data.</param>
         private void MultimediaOnClick(object sender, EventArgs e) {
-            StartGridClick(GridType.MULTIMEDIA);
+            StartGridClick(GridType.Multimedia);
         }
 
         /// <summary>
@@ -682,7 +667,7 @@ namespace Mi.ElasticsearchManager {
         /// <param name="sender">Object's whose events are handled (in this case it is the Voice button).</param>
         /// <param name="e">EventArgs that does not contain event data.</param>
         private void OnVoiceBtnClick(object sender, EventArgs e) {
-            StartGridClick(GridType.VOICE);
+            StartGridClick(GridType.Voice);
         }
 
         /// <summary>
@@ -691,7 +676,7 @@ namespace Mi.ElasticsearchManager {
         /// <param name="sender">Object's whose events are handled (in this case it is the Contact button).</param>
         /// <param name="e">EventArgs that does not contain event data.</param>
         private void OnContactClick(object sender, EventArgs e) {
-            StartGridClick(GridType.CONTACT);
+            StartGridClick(GridType.Contact);
         }
 
         /// <summary>
@@ -700,16 +685,16 @@ namespace Mi.ElasticsearchManager {
         /// <param name="sender">Object's whose events are handled (in this case it is the Case button).</param>
         /// <param name="e">EventArgs that does not contain event data.</param>
         private void OnCaseBtnClick(object sender, EventArgs e) {
-            StartGridClick(GridType.CASE);
+            StartGridClick(GridType.Case);
         }
 
         private void OnReplyTemplateBtnClick(object sender, EventArgs e) {
-            StartGridClick(GridType.REPLY_TEMPLATE);
+            StartGridClick(GridType.ReplyTemplate);
         }
 
         private void PopularityBtnClick(object sender, EventArgs e)
         {
-            StartGridClick(GridType.POPULARITY);
+            StartGridClick(GridType.Popularity);
         }
 
         /// <summary>

@@ -343,8 +343,8 @@ namespace Mi.ElasticsearchManager
         /// </summary>
         private async void IndexTypeChanged(object sender, EventArgs e)
         {
-            if ((mIndexTypeToolStripComboBox.SelectedIndex == mIndexTypeToolStripComboBox.FindStringExact(GridType.MultiMedia.ToString()))
-                && (mGridType != GridType.MultiMedia || mGridView == null))
+            if ((mIndexTypeToolStripComboBox.SelectedIndex == mIndexTypeToolStripComboBox.FindStringExact(GridType.Multimedia.ToString()))
+                && (mGridType != GridType.Multimedia || mGridView == null))
             {
                 // When the user cancels the save prompt, the combo box has already been put back
                 // to the previous type, and no state for the new type may be applied.
@@ -353,7 +353,7 @@ namespace Mi.ElasticsearchManager
                     return;
                 }
 
-                mGridType = GridType.MultiMedia;
+                mGridType = GridType.Multimedia;
 
                 mGrid.GetArchivedRecordsCheckBox().Checked = mGlobal.GetArchivedRecords;
                 mGrid.GetDraftsCheckBox().Checked = mGlobal.GetDrafts;

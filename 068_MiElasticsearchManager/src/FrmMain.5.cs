@@ -1,5 +1,6 @@
 using Elasticsearch.Net;
 using Mi.GridComponent;
+using Symerix.GridComponent;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -22,6 +23,7 @@ using Control = System.Windows.Forms.Control;
 using MessageBox = System.Windows.Forms.MessageBox;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common;
+using Level = jaltaRen.Framework.Common.Logging.Level;
 
 namespace Mi.ElasticsearchManager
 {

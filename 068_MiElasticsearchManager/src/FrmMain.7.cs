@@ -17,7 +17,6 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 
 using ElasticsearchUtil = jaltaRen.MCC.Server.Common.Elasticsearch.ElasticsearchUtil;
-using FileStorageUtil = jaltaRen.MCC.Server.Common.Elasticsearch.Helpers.FileStorageUtil;
 using PowershellTask = jaltaRen.MCC.Server.Common.Elasticsearch.Helpers.PowershellTask;
 using Version = jaltaRen.MCC.Server.Common.Elasticsearch.ElasticsearchUtil.Version;
 using Nest;

@@ -1,4 +1,3 @@
-using Mi.Filebeat;
 using Mi.GridComponent;
 using Mi.Settings;
 using Nest;
@@ -7,20 +6,11 @@ using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.Common.Security;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.MCC.Server.Common;
-using jaltaRen.MCC.Server.Common.Configuration;
 using jaltaRen.MCC.Server.Common.Elasticsearch;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Models.Commands;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Models.Queries;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Models.Recordings;
-using jaltaRen.MCC.Server.Common.Filebeat;
 using jaltaRen.MCC.Server.Common.Models;
-using jaltaRen.MCC.Server.Multimedia.Internal;
-using jaltaRen.MCC.Server.Voice.NICE;
-using jaltaRen.Server.Common;
-using jaltaRen.Server.Common.SecurityServices;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common;
 using System;
@@ -33,6 +23,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
+using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
 
 namespace Mi.ElasticsearchManager {
     public partial class FrmMain : Form {
@@ -61,7 +52,7 @@ namespace Mi.ElasticsearchManager {
                         //Don't try to delete cases that have associated messages or voices
                         //The reason for this is because other components of the system sometimes rely on the case's existence in order to function properly.
                         if ( !RecordFound<MsgRecord>(MessageSearchAllAlias, $"{PropertyNameExtension.ToLowerCaseString(PropertyName.Case)}:{row.GetId()}", 1) &&
-                             !RecordFound<VoiceRecord>(VoiceSearchAllAlias, $"{PropertyNameExtension.ToLowerCaseString(VoicePropertyName.CaseId)}:{row.GetId()}", 1) ) {
+                             !RecordFound<VoiceRecord>(VoiceSearchAllAlias, $"{PropertyNameExtension.ToLowerCaseString(VoicePropertyName.Case)}:{row.GetId()}", 1) ) {
                             selectedCases.Add(row);
                             // Dates are converted to UTC before being handed to DeleteData, so the
                             // record is identified by its UTC creation time.

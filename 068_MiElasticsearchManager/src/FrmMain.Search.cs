@@ -2,29 +2,16 @@ using Elasticsearch.Net;
 using Mi.GridComponent;
 using Nest;
 using jaltaRen.MCC.Server.Common;
-using jaltaRen.MCC.Server.Common.Configuration;
-using jaltaRen.MCC.Server.Common.Constants;
 using jaltaRen.MCC.Server.Common.Elasticsearch;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Indexing.Service;
-using jaltaRen.MCC.Server.Common.Elasticsearch.Mappings;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryString.SearchString;
-using jaltaRen.MCC.Server.Common.Extensions;
 using jaltaRen.MCC.Server.Common.Models;
-using jaltaRen.MCC.Server.Common.Monitoring;
-using jaltaRen.MCC.Server.Common.Services.Email;
-using jaltaRen.MCC.Server.Common.Services.Search;
-using jaltaRen.MCC.Server.Common.Validation;
 using jaltaRen.Framework.Common.Events;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Framework.ContactCenterManagement.Common;
-using jaltaRen.Framework.ContactCenterManagement.Common.Constants;
-using jaltaRen.Server.Messaging.Utilities.Providers.Wcf;
 using jaltaRen.Storage.Common;
 using jaltaRen.Storage.Common.Models;
-using jaltaRen.Storage.Common.StreamedStorage;
 using Rebex.Mail;
 using System;
 using System.Collections.Generic;
@@ -35,6 +22,8 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
+using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
+using Level = jaltaRen.Framework.Common.Logging.Level;
 
 namespace Mi.ElasticsearchManager
 {
