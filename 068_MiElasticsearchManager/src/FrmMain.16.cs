@@ -176,9 +176,6 @@ namespace Mi.ElasticsearchManager
             return results; // Return the combined results.
         }
 
-        // A second copy of DeleteRecords<T> (same parameters, another version's): FrmMain.10 holds the
-        // one built, which every caller's call fits and which also returns the count deleted.
-#if SECOND_COPY
         /// <summary>
         /// Delete records in index.
         /// </summary>
@@ -245,7 +242,6 @@ namespace Mi.ElasticsearchManager
                 UpdateProgressDialog(100, false, showProgressBar);
             }
         }
-#endif
 
         /// <summary>
         /// Delete records from popularity index based on a search query.
