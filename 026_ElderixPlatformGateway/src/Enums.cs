@@ -88,5 +88,6 @@ namespace Elderix.PlatformGateway
         None = 0,
         Park = 1,
         Hold = 2,
+        Dynamic = 3,
     }
 }

@@ -224,6 +224,8 @@ namespace Elderix.PlatformGateway
         IObservable<ICallStateChangedEventArgs> ObserveCallState();
 
         IObservable<eDigit> ObserveDtmfTones();
+        /// <summary>Instant messages that the other party sends on this call.</summary>
+        IObservable<string> ObserveIncomingMessages();
 
         IObservable<IEnumerable<SpeechResult>> ObserveSpeechDetected();
 

@@ -25,5 +25,8 @@ namespace Elderix.PlatformGateway
 
         /// <summary>Hands over a conference that the endpoint keeps ready for a queued call; null when it has none.</summary>
         IDisposable FetchConferenceFromPool();
+
+        /// <summary>A new outbound call session from this endpoint (not yet dialled), shown as displayName from uri.</summary>
+        IAudioVideoCallSession CreateOutboundAudioVideoCallSession(string displayName, string uri, bool enableMediaByPass);
     }
 }

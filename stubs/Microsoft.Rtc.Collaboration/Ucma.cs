@@ -57,6 +57,91 @@ namespace Microsoft.Rtc.Collaboration
         public string DefaultDomain { get; protected set; }
     }
 
+    /// <summary>Settings of a trusted application's platform: its user agent, this machine's FQDN, the trusted port and the application's GRUU.</summary>
+    public class ServerPlatformSettings
+    {
+        public ServerPlatformSettings(string userAgent, string localhost, int port, string gruu)
+        {
+            UserAgent = userAgent; Localhost = localhost; Port = port; Gruu = gruu;
+        }
+
+        public string UserAgent { get; }
+        public string Localhost { get; }
+        public int Port { get; }
+        public string Gruu { get; }
+    }
+
+    public enum PlatformState { Idle, Starting, Started, Terminating, Terminated }
+
+    /// <summary>The trusted application's collaboration platform: started and shut down; it holds its settings.</summary>
+    public class CollaborationPlatform
+    {
+        public CollaborationPlatform(ServerPlatformSettings settings)
+        {
+            Settings = settings ?? throw new ArgumentNullException(nameof(settings));
+        }
+
+        public ServerPlatformSettings Settings { get; }
+        public PlatformState State { get; private set; } = PlatformState.Idle;
+
+        public IAsyncResult BeginStartup(AsyncCallback userCallback, object state)
+        {
+            if (State != PlatformState.Idle) throw new InvalidOperationException("The platform was started already.");
+            if (Settings.Port <= 0) throw new RealTimeException("No trusted application port.");
+            State = PlatformState.Started;
+            return CompletedOperation.Complete(userCallback, state);
+        }
+
+        public void EndStartup(IAsyncResult result) { }
+
+        public IAsyncResult BeginShutdown(AsyncCallback userCallback, object state)
+        {
+            State = PlatformState.Terminated;
+            return CompletedOperation.Complete(userCallback, state);
+        }
+
+        public void EndShutdown(IAsyncResult result) { }
+    }
+
+    /// <summary>An application endpoint's owner URI and the front-end pool it registers with.</summary>
+    public class ApplicationEndpointSettings
+    {
+        public ApplicationEndpointSettings(string ownerUri, string proxyHost, int proxyPort)
+        {
+            OwnerUri = ownerUri; ProxyHost = proxyHost; ProxyPort = proxyPort;
+        }
+
+        public string OwnerUri { get; }
+        public string ProxyHost { get; }
+        public int ProxyPort { get; }
+    }
+
+    /// <summary>A trusted application endpoint on a started platform.</summary>
+    public class ApplicationEndpoint : LocalEndpoint
+    {
+        public ApplicationEndpoint(CollaborationPlatform platform, ApplicationEndpointSettings settings)
+        {
+            Platform = platform;
+            Uri = settings.OwnerUri;
+            var at = settings.OwnerUri?.IndexOf('@') ?? -1;
+            DefaultDomain = at >= 0 ? settings.OwnerUri.Substring(at + 1) : settings.ProxyHost;
+        }
+
+        public CollaborationPlatform Platform { get; }
+
+        public IAsyncResult BeginEstablish(AsyncCallback userCallback, object state)
+        {
+            if (Platform.State != PlatformState.Started) throw new InvalidOperationException("The platform is not started.");
+            return CompletedOperation.Complete(userCallback, state);
+        }
+
+        public void EndEstablish(IAsyncResult result) { }
+
+        public IAsyncResult BeginTerminate(AsyncCallback userCallback, object state) => CompletedOperation.Complete(userCallback, state);
+
+        public void EndTerminate(IAsyncResult result) { }
+    }
+
     public class ConversationParticipant
     {
         public ConversationParticipant(string uri) { Uri = uri; }

@@ -152,6 +152,7 @@ namespace Elderix.PlatformGateway.Freeswitch
         private readonly ConcurrentDictionary<string, Tuple<PartyTypes, string, string>> mOtherParties = new ConcurrentDictionary<string, Tuple<PartyTypes, string, string>>();
         private readonly Subject<ICallStateChangedEventArgs> mCallStates = new Subject<ICallStateChangedEventArgs>();
         private readonly Subject<eDigit> mDtmfTones = new Subject<eDigit>();
+        private readonly Subject<string> mIncomingMessages = new Subject<string>();
         private readonly Subject<IEnumerable<SpeechResult>> mSpeech = new Subject<IEnumerable<SpeechResult>>();
         private readonly List<IDisposable> mDisposables = new List<IDisposable>();
 
@@ -531,6 +532,11 @@ namespace Elderix.PlatformGateway.Freeswitch
         public IObservable<eDigit> ObserveDtmfTones()
         {
             return mDtmfTones.AsObservable();
+        }
+
+        public IObservable<string> ObserveIncomingMessages()
+        {
+            return mIncomingMessages.AsObservable();
         }
 
         public IObservable<IEnumerable<SpeechResult>> ObserveSpeechDetected()

@@ -82,6 +82,14 @@ namespace Elderix.PlatformGateway.Freeswitch
         {
             return null;
         }
+        /// <summary>
+        /// An outbound session on this endpoint's switch connection, calling from uri.
+        /// </summary>
+        public IAudioVideoCallSession CreateOutboundAudioVideoCallSession(string displayName, string uri, bool enableMediaByPass)
+        {
+            return new FreeswitchOutboundAudioVideoCallSession(mPlatformConnection, enableMediaByPass) { FromName = displayName, FromUri = uri };
+        }
+
         /// <inheritdoc />
         public IObservable<IAudioVideoCallSession> ObserveIncomingCalls()
         {

@@ -91,6 +91,9 @@ namespace jaltaRen.Monitoring.Client.Alarms {
 
         public static readonly Guid VwmEndpointNotAnswering = new Guid("01458334-F731-431C-9FB8-C275BEDD830F");
 
+        /// <summary>The Lync media provider's front end lacks the UCMA 4.0 runtime.</summary>
+        public static readonly Guid UCMA40RuntimeNotInstalled = new Guid("9AC91D0E-EC14-47E7-8673-A34CE939DE5B");
+
         #region Surgemail Alarms
         public static readonly Guid CloudlinkClientLoginFailed = new Guid("3851a497-2c70-4dea-bd91-f1b31f08e8cc");
         public static readonly Guid CloudlinkProxyUnavailable = new Guid("24ab75b0-7bd1-461d-a4c0-c2919a04460c");

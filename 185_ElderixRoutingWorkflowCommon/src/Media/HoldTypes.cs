@@ -10,5 +10,6 @@ namespace Elderix.Routing.Workflow.Common.Media
         Hold = 2,
         OriginationHold = 3,
         Retreive = 4,
+        Silence = 5,
     }
 }

@@ -120,6 +120,9 @@ namespace Elderix.Routing.Workflow.Common.Media
         eBlind = 9,
         eConsultation = 10,
         OneStepReferral = 11,
+        ConsultOffer = 12,
+        Agent = 13,
+        Transfer = 14,
     }
 
     /// <summary>

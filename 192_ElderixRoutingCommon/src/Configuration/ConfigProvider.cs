@@ -38,6 +38,7 @@ namespace Elderix.Routing.Common.Configuration
         private IObservableCollection<QueueBase> mEmailQueues;
         private IObservableCollection<QueueBase> mOpenMediaQueues;
         private IObservableCollection<MediaServerBase> mSipMediaServers;
+        private IObservableCollection<MediaServerBase> mLyncMediaServers;
         private IObservableCollection<MediaServerBase> mEmailMediaServers;
         private IObservableCollection<PromptRecording> mPromptRecordings;
         private IObservableCollection<PromptRecording> mPromptTexts;
@@ -97,6 +98,7 @@ namespace Elderix.Routing.Common.Configuration
         public IObservableCollection<Employee> Employees => this.EntityCache.GetObservable<Employee>();
         public IObservableCollection<Agent> Agents => this.EntityCache.GetObservable<Agent>();
         public IObservableCollection<MediaServerBase> SIPMediaServers => this.GetCreateMediaServerFilteredObservable(ref mSipMediaServers, MediaServerCollection.SIPNodeTypes);
+        public IObservableCollection<MediaServerBase> LyncMediaServers => this.GetCreateMediaServerFilteredObservable(ref mLyncMediaServers, MediaServerCollection.LyncNodeTypes);
         public IObservableCollection<MediaServerBase> EmailMediaServers => this.GetCreateMediaServerFilteredObservable(ref mEmailMediaServers, MediaServerCollection.EmailNodeTypes);
         /// <summary>
         /// This shares mOpenMediaMediaServers with OpenMediaMediaServers, so both properties return
@@ -183,6 +185,11 @@ namespace Elderix.Routing.Common.Configuration
         /// 0.
         /// </summary>
         public bool IsLicensedForSIP => this.LicenseInformation == null || this.LicenseInformation.TotalSIPMediaServerLicenses > 0;
+        /// <summary>
+        /// Lync contact center only when the licence loaded says so: with no licence loaded this
+        /// reads false.
+        /// </summary>
+        public bool IsLicensedForLyncCC => this.LicenseInformation != null && this.LicenseInformation.IsLicensedForLyncCC;
         public int TotalIvrPortsAllowedToBeInUse => LicenseInformation?.TotalIVRPortsAllowedToBeInUse ?? int.MaxValue;
         public int TotalIvrPorts => LicenseInformation?.TotalIVRPorts ?? int.MaxValue;
         public bool IsIvrEnterpriseLicenseStandardOrMore => this.LicenseInformation == null || this.LicenseInformation.HasIvrLicense;

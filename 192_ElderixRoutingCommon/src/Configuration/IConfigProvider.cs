@@ -34,6 +34,7 @@ namespace Elderix.Routing.Common.Configuration
         IObservableCollection<QueueBase> SmsQueues { get; }
         IObservableCollection<QueueBase> Queues { get; }
         IObservableCollection<MediaServerBase> SIPMediaServers { get; }
+        IObservableCollection<MediaServerBase> LyncMediaServers { get; }
         IObservableCollection<MediaServerBase> ElderixMediaServers { get; }
         IObservableCollection<Extension> Extensions { get; }
         IObservableCollection<COS> Cos { get; }
@@ -91,6 +92,7 @@ namespace Elderix.Routing.Common.Configuration
         bool IsLicensedForMCC { get; }
         bool IsLicensedForElderix { get; }
         bool IsLicensedForSIP { get; }
+        bool IsLicensedForLyncCC { get; }
         bool IsConfiguredForCloudlink { get; }
 
         /// <summary>

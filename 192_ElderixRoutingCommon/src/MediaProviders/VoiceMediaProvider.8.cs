@@ -188,11 +188,17 @@ namespace Elderix.Routing.Common.MediaProviders
         public int TotalWfRunning;
         public int TotalCallBackCount;
         public DateTime Now;
+        /// <summary>The workflow's AlwaysRun and simultaneous-call count, the one before the last change and the current.</summary>
+        public bool ContinuouslyExecute;
+        public int PrevSimVal;
+        public int CurrSimVal;
 
         public OutboundDialer(Callflow wf)
         {
             Workflow = wf;
             TotalWfRunning = 0;
+            ContinuouslyExecute = wf != null && wf.ContinuouslyExecute;
+            CurrSimVal = wf != null ? wf.SimultaneousCalls : 0;
         }
     }
 }

@@ -107,6 +107,9 @@ namespace Elderix.Routing.Common.MediaProviders
 
         protected readonly ConcurrentDictionary<Guid, OutboundDialer> mOutbountDialers;
 
+        /// <summary>Set while the provider runs (Start to Stop); calls that arrive outside it are refused.</summary>
+        protected bool mRun;
+
         // Maps workflow instance IDs to media servers so we know which dialer to take action on when the outbound call workflow finishes.
         // This map associates a workflow instance ID with a media server device ID.
         protected readonly ConcurrentDictionary<Guid, Guid> mOutboundWorkflowMap;
@@ -242,7 +245,21 @@ namespace Elderix.Routing.Common.MediaProviders
 
         public override async Task Start()
         {
+            mRun = true;
             await Task.FromResult(0);
+        }
+
+        /// <summary>Clears the run flag; providers stop their own platform.</summary>
+        public override void Stop()
+        {
+            mRun = false;
+        }
+
+        /// <summary>The AlwaysRun (ContinuouslyExecute) value cached in the dialer of this workflow; false when it has none.</summary>
+        protected bool GetCachedAlwaysRunVal(Guid workflowId)
+        {
+            var dialer = mOutbountDialers.Values.FirstOrDefault(d => d.Workflow != null && d.Workflow.ID == workflowId);
+            return dialer != null && dialer.ContinuouslyExecute;
         }
 
         #region Outbound Dialer Methods

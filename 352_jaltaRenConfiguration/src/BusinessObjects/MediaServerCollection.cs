@@ -78,6 +78,9 @@ namespace jaltaRen.Configuration.BusinessObjects
 
         public static readonly IEnumerable<NodeTypes> OffboardVoiceNodeTypes = new List<NodeTypes>() { NodeTypes.SIP };
 
+        /// <summary>Lync front ends (the UCMA platform's media servers).</summary>
+        public static readonly IEnumerable<NodeTypes> LyncNodeTypes = new List<NodeTypes>() { NodeTypes.Lync, NodeTypes.LyncNode };
+
         public static readonly IEnumerable<NodeTypes> MCCNodeTypes = new List<NodeTypes>(){NodeTypes.Chat,
                                                                                                                     NodeTypes.Email,
                                                                                                                     NodeTypes.OpenMedia,
@@ -467,6 +470,10 @@ namespace jaltaRen.Configuration.BusinessObjects
                     break;
                 case NodeTypes.SIP:
                     mediaServer = new SIPMediaServer(aQueryResult, true);
+                    break;
+                case NodeTypes.Lync:
+                case NodeTypes.LyncNode:
+                    mediaServer = new OCS.FrontEndMediaServer(aQueryResult, true);
                     break;
                 default:
                     mediaServer = new MediaServerBase(aQueryResult, true);

@@ -1273,6 +1273,7 @@ namespace jaltaRen.CallControl.Events
 		TakeoverOffer = 75,
 		TakeoverRejected = 76,
 		Talking = 77,
+		DestinationUnknown = 70,
 	}
 
 	public enum OutServiceCause

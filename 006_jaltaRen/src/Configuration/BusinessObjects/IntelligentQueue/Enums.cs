@@ -108,6 +108,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         TR = 92,
         US = 93,
         Windows = 94,
+        LyncConnection = 95,
+        UCMA = 96,
     }
 
     public enum WorkflowType

@@ -78,6 +78,12 @@ namespace Elderix.PlatformGateway
 
     public static class UcmaHelper
     {
+        /// <summary>Whether the UCMA 4.0 runtime (the Microsoft.Rtc.Collaboration assembly) loads on this machine.</summary>
+        public static bool IsUcma4Dot0RuntimeInstalled()
+        {
+            return Type.GetType("Microsoft.Rtc.Collaboration.CollaborationPlatform, Microsoft.Rtc.Collaboration") != null;
+        }
+
         public static bool Contains(string source, string value, StringComparison comparison)
         {
             return source != null && value != null && source.IndexOf(value, comparison) >= 0;

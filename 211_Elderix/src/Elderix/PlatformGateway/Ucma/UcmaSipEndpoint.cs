@@ -53,6 +53,12 @@ namespace Elderix.PlatformGateway
             return Task.FromResult<object>(null);
         }
 
+        /// <summary>No class of the tree places an outbound UCMA call (the provider's pre-announce and outbound dialer need one).</summary>
+        public IAudioVideoCallSession CreateOutboundAudioVideoCallSession(string displayName, string uri, bool enableMediaByPass)
+        {
+            throw new NotSupportedException("Outbound UCMA call sessions are not available");
+        }
+
         public IDisposable FetchConferenceFromPool()
         {
             mConferencePool.Enqueue(new UcmaConferenceAudioVideoCallSession(Endpoint));

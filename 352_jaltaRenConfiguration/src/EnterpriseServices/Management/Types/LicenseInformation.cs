@@ -317,6 +317,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management.Types
         [EmbeddedInLicenseFile]
         [System.Runtime.Serialization.DataMember(Order = 6)]
         public bool IsLicensedForCodecG729 { get; set; }
+
+        [Category("\t\t\t\t\t\t\tIVR Routing")]
+        [EmbeddedInLicenseFile]
+        [System.Runtime.Serialization.DataMember(Order = 6)]
+        public bool IsLicensedForLyncCC { get; set; }
         #endregion
 
         #region Licensing Workforce Scheduling / Management Connector

@@ -40,7 +40,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             // monitorRequests left false. The connected-now case below is handled separately, so
             // that data is reported even when the connection came up before this subscription
             // existed.
-            mRealtimeProvider.ProviderManager.Subscribe((onNext) =>
+            mRealtimeProvider.ProviderManager.Subscribe<jaltaRen.Application.Data.RealTime.ConnectedEventArgs>((onNext) =>
                 {
                     Logger.Log(this, Level.Info, "{0} - ProviderManager is now connected. Now reporting data to enterprise...", this);
                     ReportDataToEnterprise(false);
@@ -52,7 +52,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             {
                 // This first report is the only one that asks for request monitoring and an
                 // initial state check. The handler above skips both on later connections.
-                ReportDataToEnterprise(monitorRequests: true, performInitialStateCheck: true);
+                ReportDataToEnterprise();
                 CheckAndSetConcurrentCallsAlarm(PlatformType.LyncConnection);
             }
 
@@ -110,7 +110,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                 });
 
             //Monitor FrontEnd MediaServers adding/removal
-            mConfigProvider.FrontEndMediaServerMembers.AsCollectionObservable()
+            mConfigProvider.SIPMediaServerMembers.AsCollectionObservable()
                 .SelectMany(args => args.NewItems).Subscribe(computer =>
                 {
                     // In this collection an empty NodeRefID marks a member that was taken off its
@@ -205,7 +205,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                 });
 
             //Log Port change for UCMA Trusted peer
-            mConfigProvider.FrontEndMediaServerMembers.AsChildPropertyObservable().Where(args => args.PropertyName == FrontEndMediaServerMember.Properties.TrustedApplicationPort.Name)
+            mConfigProvider.SIPMediaServerMembers.AsChildPropertyObservable().Where(args => args.PropertyName == jaltaRen.Configuration.BusinessObjects.SIP.SIPMediaServerMember.Properties.TrustedApplicationPort.Name)
                 .Subscribe(args =>
                 {
                     try
@@ -221,7 +221,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                 });
 
             //Log Threshold change for FrontEnd MediaServer members.
-            mConfigProvider.FrontEndMediaServerMembers.AsChildPropertyObservable().Where(args => args.PropertyName == FrontEndMediaServerMember.Properties.Threshold.Name)
+            mConfigProvider.SIPMediaServerMembers.AsChildPropertyObservable().Where(args => args.PropertyName == jaltaRen.Configuration.BusinessObjects.SIP.SIPMediaServerMember.Properties.Threshold.Name)
                 .Subscribe(args =>
                 {
                     try
@@ -251,12 +251,12 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                         mEntityCache.GetAssignedMediaServers(cf).OfType<FrontEndMediaServer>().ToList().ForEach(mediaServer =>
                         {
 
-                            var endpoint = mEntityCache.GetEndpoints(mediaServer).FirstOrDefault();
+                            var endpoint = mediaServer.EndpointHelper.Members.FirstOrDefault<Endpoint>();
 
                             // Dialers are keyed by media server name. A server with no dialer
                             // gives a null outDialer, the next assignment throws, and the
                             // remaining servers in this ForEach are skipped.
-                            var outDialer = mOutbountDialers.FirstOrDefault(n => n.Key == mediaServer.Name).Value;
+                            var outDialer = mOutbountDialers.FirstOrDefault(n => n.Key == mediaServer.ID).Value;
 
                             if (cf.ContinuouslyExecute)
                             {
@@ -269,7 +269,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                                 {
                                     outDialer.PrevSimVal = 0;
                                     outDialer.CurrSimVal = mEntityCache.GetDevice<Callflow>(cf.ID).SimultaneousCalls;
-                                    base.InspectOutboundDialerSettings(FetchMediaServerBySip(endpoint.Sip), false);
+                                    base.EvaluateOutboundWfToStart(FetchMediaServerBySip(endpoint.Sip));
                                 }
                                 else if (args.PropertyName == Callflow.Properties.SimultaneousCalls.Name)
                                 {
@@ -315,10 +315,10 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                         // Only the server that has a member on this machine stops its dialer.
                         // Other nodes handle their own dialers. An inbound workflow change is
                         // logged only and leaves the dialer running.
-                        var member = mEntityCache.GetLyncMediaServerMembers(server).FirstOrDefault(fmm => fmm.IsLocal);
+                        var member = server.NodeMemberHelper.Members.Load().FirstOrDefault<jaltaRen.Configuration.BusinessObjects.SIP.SIPMediaServerMember>(fmm => fmm.IsLocal);
                         if (member != null)
                         {
-                            base.TryAddRemoveOutboundDialer(server, false); //Stop Outbound Dialer.
+                            base.RemoveOutboundDialer(server); //Stop Outbound Dialer.
                         }
                     }
                 }
@@ -380,7 +380,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                                 // does not remove the endpoint of the queue it replaced.
                                 ResetMusicEngine(queue).LogExceptions();
 
-                                AddEndpoint(queue.MediaServerRefId, queue.MediaServerName, queue.GetMediaServer().IPAddress, queue.Dialable);
+                                AddEndpoint(queue.MediaServerRefId, queue.MediaServerName, queue.GetMediaServer().IPAddress, queue.Dialable, false);
                             }
                         }
                     }
@@ -423,7 +423,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                     Logger.Log(this, Level.Info, "{0} - [PlaylistMember]  [{1}] Removed.", this, string.Join(",", playlistMember.OldItems.Select(song => song.Name)));
                     // The removed members are passed to ResetMusicEngine so that the playlists
                     // containing them can be reloaded.
-                    ResetMusicEngine(playlistMember.OldItems).LogExceptions();
+                    ResetMusicEngineRelatedToPlaylistMembers(playlistMember.OldItems).LogExceptions();
                 });
 
             // A Replace passes only the new members, so the playlist is worked out from the items
@@ -432,7 +432,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                 .Subscribe(playlistMember =>
                 {
                     Logger.Log(this, Level.Info, "{0} - [PlaylistMember] [{1}] Changed.", this, string.Join(",", playlistMember.NewItems.Select(song => song.Name)));
-                    ResetMusicEngine(playlistMember.NewItems).LogExceptions();
+                    ResetMusicEngineRelatedToPlaylistMembers(playlistMember.NewItems).LogExceptions();
                 });
 
             //Monitor Playlist modification: Reset/Reload MusicEngine
@@ -441,7 +441,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                 .Subscribe(playlists =>
                 {
                     Logger.Log(this, Level.Info, "{0} - [Playlist] - [{1}] added.", this, string.Join(",", playlists.NewItems.Select(playlist => playlist.Name)));                
-                    ResetMusicEngine(playlists.NewItems).LogExceptions();                    
+                    ResetMusicEngineRelatedToPlaylists(playlists.NewItems).LogExceptions();                    
                 });
 
             mConfigProvider.Playlists.AsCollectionObservable()
@@ -451,7 +451,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                     Logger.Log(this, Level.Info, "{0} - [Playlist] [{1}] Removed.", this, string.Join(",", playlists.OldItems.Select(playlist => playlist.Name)));
                     // Removed playlists are passed too, so that any server or queue that used them
                     // is reloaded.
-                    ResetMusicEngine(playlists.OldItems).LogExceptions();
+                    ResetMusicEngineRelatedToPlaylists(playlists.OldItems).LogExceptions();
                 });
         }        
         #endregion

@@ -55,7 +55,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                 // Each incoming call is handed to its own background task, so a slow or failing
                 // call never holds up the observable stream for the calls that follow on this
                 // endpoint.
-                endpoint.ObserveIncomingCalls().Subscribe(call => SafeTask.Run(() => InboundCallReceived(call)));
+                endpoint.ObserveIncomingCalls().Subscribe(call => Task.Run(() => HandleInQueueCall(call)));
             }
         }
 
@@ -66,13 +66,13 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                 var frontEndMembers = fms.NodeMemberHelper.Members.Load();
                 // Only the member flagged as local to this machine can host the platform. When no
                 // member is local, nothing is started and only an error is logged.
-                var computerMember = frontEndMembers.FirstOrDefault(fmm => fmm.IsLocal);
+                var computerMember = frontEndMembers.FirstOrDefault<jaltaRen.Configuration.BusinessObjects.SIP.SIPMediaServerMember>(fmm => fmm.IsLocal);
 
                 if (computerMember != null)
                 {
                     // Only the first configured endpoint is used. A missing endpoint is passed on
                     // as null, and StartUcmaPlatform rejects it.
-                    var endpoint = fms.EndpointHelper.Members.Load().FirstOrDefault();
+                    var endpoint = fms.EndpointHelper.Members.Load().FirstOrDefault<OCS.Endpoint>();
 
                     // The music engine starts only after the platform has come up, so a failed
                     // platform start also leaves this server without hold music.
@@ -108,11 +108,11 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                 Logger.Log(this, Level.Info, "{0} - Received Media Server Unload Request from Enterprise.  Attempting to Unload [{1}].", this, mediaServer.Name);
 
                 // This shuts down the whole provider, not just the named server.
-                await Shutdown();
+                await Task.Run(() => Stop());
             }
         }
 
-        private bool StartUcmaPlatform(OCS.Endpoint endpoint, OCS.FrontEndMediaServer fms, OCS.FrontEndMediaServerMember computerMember)
+        private bool StartUcmaPlatform(OCS.Endpoint endpoint, OCS.FrontEndMediaServer fms, jaltaRen.Configuration.BusinessObjects.SIP.SIPMediaServerMember computerMember)
         {
             var ret = false;
 
@@ -148,7 +148,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
 
                 // The platform starts only when this check returns false. After a successful
                 // start, the same helper is called again at the end with the opposite flags.
-                if (!CheckAndSetMediaServerOfflineAlarm(PlatformType.Lync, fms, true, false))
+                if (!CheckAndSetMediaServerOfflineAlarm(PlatformType.MSLync, fms, true, false))
                 {
                     var ucmaSettings = new UcmaPlatformSettings
                     {
@@ -187,9 +187,9 @@ namespace Elderix.Routing.Microsoft.MediaProviders
 
                     Logger.Log(this, Level.Info, "{0} - Successfully Started Ucma platform.", this);
 
-                    CheckAndSetMediaServerOfflineAlarm(PlatformType.Lync, fms, false, true);
+                    CheckAndSetMediaServerOfflineAlarm(PlatformType.MSLync, fms, false, true);
 
-                    TryAddRemoveOutboundDialer(fms, true);
+                    UpdateOutboundDialerWf(fms);
 
                     // The count sent here includes the endpoints just added.
                     ReportDataToEnterprise();
@@ -210,141 +210,30 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             return this.mEntityCache.GetDevicesByMediaServerTypes<QueueBase>(MediaServerCollection.LyncNodeTypes).OfType<SIPQueue>();
         }
 
-        private async Task RunInboundWorkflow(IAudioVideoCallSession call, OCS.FrontEndMediaServer mediaServer, Guid workflowId)
-        {
-            // The call is accepted and answered before the conversation is recorded. This lets the
-            // presence offer and the later lookup by CallId find it.
-            call.Accept(global::Elderix.PlatformGateway.Ucma.AudioVideoCallMcuType.Conferencing);
-            call.Answer(mConfigProvider.PlatformSettings);
-            
-            this.mConversationManager.AddConversation(call.CallId, this.CreateMediaRecord(mediaServer, call), call.Contact.Uri);
-
-            // If no active computer member is found, the media server name is used in place of the
-            // computer name.
-            var computerMember = mediaServer.ComputerMemberHelper.Lookup(mediaServer.ActiveMembers);
-
-            // Update this call's state to "offering", so that clients subscribed to Contact's presence will be able to get this update.
-            this.mPresenceControllers[mediaServer.Name].Offer(call.Contact.Uri, mediaServer.Name, computerMember != null ? computerMember.ComputerName : mediaServer.Name);
-
-            await call.WaitForEstablishment();
-
-            // Delay to allow the last speaker play out
-            await Task.Delay(TimeSpan.FromSeconds(2));
-            
-            var conversation = mConversationManager.GetConversation(call.CallId);
-            var media = new Media(call.CallId);
-            
-            // This is sent without awaiting the reply. The log below records that the resume was
-            // requested, not that it completed.
-            mMessageQueue.SendRequestAsync<RoutingCompletedResponse>(new ResurrectWorkflowRequest(workflowId));
-            
-            Logger.Log(this, Level.Verbose, "{0} [{1}] - Started Inbound Workflow for Call [{2} | {3}]", this, call.GetType(), conversation.Caller, media.Id);
-        }
-
         private async Task RunInqueueWorkflow(IAudioVideoCallSession call, QueueBase queue)
         {
-            var media = new Media(call.CallId);
+            // The caller waits in a conference on the queue's endpoint, with the queue's hold music.
+            var endpoint = mUcmaPlatform.MediaEndpoints.Values.SelectMany(e => e).FirstOrDefault(e => e.Uri == queue.Dialable);
+            var queuedCall = new jaltaRen.Routing.Microsoft.MediaProviders.UcmaQueuedAudioVideoCallSession(endpoint, call, FindLyncMusicEndpointByQueue(queue.Dialable)) { LocalEndpoint = endpoint, ToUri = call.ToUri, FromUri = call.FromUri };
 
-            var conversation = this.mConversationManager.GetConversation(call.CallId);
+            var media = CreateMediaRecord(queue, queuedCall);
 
-            call.Accept(global::Elderix.PlatformGateway.Ucma.AudioVideoCallMcuType.Conferencing);
+            var conversation = this.mConversationMgr.CreateConversation(queuedCall, this, media, true);
+            RegisterCallEvents(conversation);
 
             // Opens in Band3 Communicator or when in correct region of Communicator.
-            call.Answer(this.mConfigProvider.PlatformSettings);
-
-            await call.WaitForEstablishment();
+            await queuedCall.Answer();
 
             // Delay to allow the last speaker play out before Enqueueing and Music Queueing
             await Task.Delay(TimeSpan.FromSeconds(2));
 
             // Start inqueue workflow
-            var activityRequest = new WorkflowActivityRequest
-            {
-                WorkflowID = media["<<WorkflowID>>"].ToString(),
-                ActivityKey = queue.ActivityKey,
-                EnablePatternNotification = false
-            };
+            System.Activities.WorkflowApplication workflowApplication;
+            await this.mWorkflowProvider.RunInqueueWorkflow(media, queue.ID, out workflowApplication, this);
 
-            WorkflowActivityResponse rsp;
-            // Blocks until the queue workflow replies. The navigate event below is published only
-            // after that reply.
-            this.mMessageQueue.SendRequest(activityRequest, out rsp);
-
-            // Last call activity should be navigate since the workflow has returned.
-            this.mEventQueueProvider.PublishCallNavigate(call.CallId, conversation.Caller, queue.Extension, media);
-            
-            Logger.Log(this, Level.Verbose, "{0} - Started InQueue Workflow for Call [{1} | {2}]", this, call.CallId, media.Id);
+            Logger.Log(this, Level.Verbose, "{0} - Started InQueue Workflow for Call [{1} | {2}]", this, call.CallId, conversation.ConversationId);
         }
         
-        private async Task InboundCallReceived(IAudioVideoCallSession call)
-        {
-            Logger.Log(this, Level.Verbose, "{0} - Incoming Call: {1}.", this, call.CallId);
-
-            // If the contact is known, load the extended attributes - requires contact search permissions
-            if (string.IsNullOrEmpty(call.Contact.FirstName) && string.IsNullOrEmpty(call.Contact.LastName))
-            {
-                call.Contact.AttributesEnabled = ContactAttributes.Extended;
-                call.Contact.Load();
-            }
-
-            // Create media object and store it in the call history.
-            var dialable = call.Uri.Split(new string[] { "@", ":" }, StringSplitOptions.RemoveEmptyEntries)[1];
-
-            try
-            {
-                var mediaServer = GetMediaServerFromPlatformEndpoint((Listener) call.Endpoint);
-
-                var mediaServerConfig = GetLyncMediaServer(mediaServer.ID);
-
-                // A queue matches only when both its media server and its dialable match, so the
-                // same dialable can route to different queues on different servers.
-                var queue =
-                    this.mConfigProvider.NonResidentManagedAcdQueues.Items.SelectMany(pair => pair.Value)
-                        .FirstOrDefault(aq => aq.MediaServerID == mediaServer.ID && aq.Dialable == dialable);
-
-                // Supports same queue on different media servers
-                if (queue != null)
-                {
-                    // Queue
-                    Logger.Log(this, Level.Info, "{0} - Found a NRACD Queue for URL [{1}]", this, dialable);
-
-                    await RunInqueueWorkflow(call, queue);
-                }
-                else
-                {
-                    // Inbound
-                    Logger.Log(this, Level.Info, "{0} - No NRACD Queue for URL [{1}]", this, call.Uri);
-
-                    var inboundRequest = new RunWorkflowActivityRequest
-                    {
-                        Activity = mediaServerConfig.InboundActivity,
-                        Arguments = new Dictionary<string, object>
-                        {
-                            { "<<Dialed>>", dialable },
-                            { "<<TimeOfCall>>", DateTime.Now },
-                            { "<<GlobalCallId>>", call.CallId },
-                            { "<<NRACDQueue>>", string.Empty }
-                        },
-                        CallFlowID = mediaServerConfig.FKCallFlowInbound
-                    };
-
-                    // The inbound call-flow is started first. Answering the call happens in the
-                    // reply callback, once the new workflow ID is known.
-                    this.mMessageQueue.SendRequest<RunWorkflowActivityRequest, RunWorkflowActivityResponse>(inboundRequest, (request, response) => this.RunInboundWorkflow(call, mediaServerConfig, response.WorkflowID));
-                }
-            }
-            catch (Exception ex)
-            {
-                // On any failure, the call-end event is published and the call is dropped, so no
-                // half-handled call stays open.
-                mEventQueueProvider.PublishCallEnd(call.CallId);
-
-                // End the call
-                call.EndCall();
-
-                Logger.Log(this, Level.Error, "{0} - An Error Occured Processing a Platform Event [{1}]", this, ex.Message);
-            }
-        }
         protected void ReportDataToEnterprise(bool resetSessionCount = false, bool resetEngineCount = false)
         {
             
@@ -364,7 +253,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
 
         private int GetNumberOfLiveCalls()
         {
-            return mConversationManager.ConversationVoiceCount;
+            return mConversationMgr.GetAllConversations.Count(c => c.Value.VoiceConversationSession != null);
         }
 
         private void StartMusicEngine(MediaServerBase fms)
@@ -422,116 +311,6 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             }
         }
 
-        private async Task ResetMusicEngine(MediaServerBase fms)
-        {
-            IMusicEngine value = null;
-
-            // The old engine is removed before it is stopped. This lets StartMusicEngine build a
-            // fresh one rather than skip with "already started".
-            if (this.mMusicEngines.TryRemove(fms.Name, out value))
-            {
-                await StopMusicEngine(value);
-            }
-
-            this.StartMusicEngine(fms);
-        }
-
-        private async Task ResetMusicEngine(QueueBase queue)
-        {
-            // Only servers listed as SIP media servers are searched. A queue on any other server
-            // is logged and left unreset.
-            var fms = mConfigProvider.SipMediaServers.Query<MediaServerBase>(ms => ms.FirstOrDefault(m => m.ID == queue.MediaEntityID().MediaServerRefID));
-            if (fms != null)
-            {
-                await ResetMusicEngine(fms);
-            }
-            else
-            {
-                Logger.Log(this, Level.Warn, "{0} - Could not find associated Sip Media Server for Queue {1}.", this, queue.Extension + "@" + queue.Dialable);
-            }
-        }
-        
-        private async Task ResetMusicEngine(ICollection<Playlist> playlists)
-        {
-            foreach (var playlist in playlists)
-            {
-                // One reset runs per changed playlist, so several playlists on one server restart
-                // that engine several times.
-                var fms = mConfigProvider.SipMediaServers.Query<MediaServerBase>(
-                    ms => ms.FirstOrDefault(m => m.ID == playlist.MediaServerRefId));
-                
-                if (fms != null)
-                {
-                    await ResetMusicEngine(fms);
-                }
-                else
-                {
-                    Logger.Log(this, Level.Warn, "{0} - Could not find associated Media Server for Playlist {1}.", this, playlist.Name + "@" + playlist.SiteName);
-                }
-            }
-        }
-
-        private async Task ResetMusicEngine(ICollection<PlaylistMember> playlistMembers)
-        {
-            foreach (var playlistMember in playlistMembers)
-            {
-                // This is awful, but I imagine this notification feature for playlists will be re-worked at some point
-                // for all media types, so until then, jam it in here
-                var fms = mConfigProvider.SipMediaServers.Query<MediaServerBase>(ms => ms.FirstOrDefault(m => m.Playlists.Items.ContainsKey(playlistMember.PlaylistID)));
-
-                if (fms != null)
-                {
-                    await this.ResetMusicEngine(fms);
-                }
-                else
-                {
-                    Logger.Log(this, Level.Warn, "{0} - Could not find associated Media Server for PlaylistMember {1}.", this, playlistMember.Name + "@" + playlistMember.FK_PlaylistID);
-                }
-            }
-        }
-        
-        /// <summary>
-        ///     Reset the Music Engine by associating the reloaded Music Queues and Playlists with the running engine.
-        /// </summary>
-        /// <param name="fms">MediaServerBase</param>
-        private async Task ResetMusicEngine(MediaServerBase fms, IMusicEngine musicEngine, List<QueueBase> changedQueues, IEnumerable<Playlist> changedPlaylists)
-        {
-            try
-            {
-                foreach (var musicQueue in changedQueues)
-                {
-                    // Changed queues always take the server's default hold playlist, replacing any
-                    // playlist they carried before.
-                    musicQueue.PlaylistRefId = fms.FKMusicOnHoldPlaylist;
-
-                    musicEngine.ModifyMusicQueue(musicQueue);
-                }
-
-                // Each queue the engine holds is either attached or deleted, depending on
-                // ShouldAttachToZENVAFEN. The checks run concurrently.
-                await Task.WhenAll(musicEngine.GetAllMusicQueues().Select(async mq =>
-                    {
-                        if (await ShouldAttachToZENVAFEN(mq.Dialable))
-                        {
-                            musicEngine.AttachMusicQueueToZENVAFEN(mq.PlaylistRefId, mq.Dialable);
-                        }
-                        else
-                        {
-                            musicEngine.DeleteMusicQueue(mq.Dialable);
-                        }
-                    }));
-
-                foreach (var playlist in changedPlaylists)
-                {
-                    musicEngine.ModifyPlaylist(playlist);
-                }
-            }
-            catch (Exception ex)
-            {
-                Logger.Log(this, ex);
-            }
-        }
-
         /// <summary>
         ///     Stop All MusicEngines
         /// </summary>
@@ -544,40 +323,14 @@ namespace Elderix.Routing.Microsoft.MediaProviders
         }
 
         /// <summary>
-        ///     Stop A MusicEngine
-        /// </summary>
-        /// <param name="musicEngine">IMusicEngine</param>
-        /// <returns>Task</returns>
-        private static async Task StopMusicEngine(IMusicEngine musicEngine)
-        {
-            try
-            {
-                // A null engine is ignored. Shutdown errors are logged and not rethrown, so one
-                // failing engine does not fail the others in StopMusicEngines.
-                if (musicEngine != null)
-                {
-                    var serverName = musicEngine.Name;
-
-                    await musicEngine.ShutdownAsync();
-
-                    Logger.Log(null, Level.Info, "Successfully Shutdown MusicEngine for Queue [{0}]", serverName);
-                }
-            }
-            catch (Exception ex)
-            {
-                Logger.Log(null, ex);
-            }
-        }
-        
-        /// <summary>
         /// Attempt to find a matching Music Endpoint given a dialed queue that is in hold.
         /// </summary>
         /// <param name="queue">the dialed queue name we are trying to find the music endpoint uri for.</param>
         /// <returns>null or a matching IEndpoint object</returns>
-        private IEndpoint FindLyncMusicEndpointByQueue(string queue)
+        private global::Elderix.PlatformGateway.IEndpoint FindLyncMusicEndpointByQueue(string queue)
         {
             Logger.Log(this, Level.Verbose, "{0} - Try to Find MusicEngine for [{1}]. ", this, queue);
-            IEndpoint endpoint = null;
+            global::Elderix.PlatformGateway.IEndpoint endpoint = null;
 
             // Find if we have an ME engine associated with the dialed number.
             foreach (var key in mMusicEngines.Values)

@@ -36,7 +36,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             {
                 // Returns null both when no front-end server lists the SIP URI and when the lookup
                 // throws; the exception is only logged.
-                mediaServer = mConfigProvider.LyncMediaServers.Query(md=> md.OfType<FrontEndMediaServer>().FirstOrDefault(m=>m.AssociationUris.Any(u=> u.Value == sip)));
+                mediaServer = mConfigProvider.LyncMediaServers.Query(md=> md.OfType<FrontEndMediaServer>().FirstOrDefault(m=>m.EndpointHelper.Members.Any<Endpoint>(u=> u.Sip == sip)));
             }
             catch (Exception ex)
             {
@@ -54,7 +54,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
         public override string GetSpeechVoiceName(Guid mediaServerId, Languages language)
         {
             // In Lync Speech Synthesizer VoiceName need language code like fr-CA
-            return language.getLanguageCodeForID();
+            return Utility.getLanguageCodeForID(language);
         }
 
         protected override void StartPreAnnounceConfigurationWorkflow(MediaServerBase mediaServer, Agent agent, ExecutingWorkflow executingWorkflow, AgentGreetingConfiguration request)
@@ -238,13 +238,13 @@ namespace Elderix.Routing.Microsoft.MediaProviders
 
         public override async Task Start()
         {
-            await StartUcmaPlatform();
+            await InitializeProvider();
 
             // StartUcmaPlatform leaves mUcmaPlatform null on failure; the provider then stops
             // itself and the base start never runs.
             if (mUcmaPlatform == null)
             {
-                Logger.Log(this, Level.Error, "LyncMediaProvider ({0}) failed to start. Shutting down media provider.", Name);
+                Logger.Log(this, Level.Error, "LyncMediaProvider ({0}) failed to start. Shutting down media provider.", this);
 
                 Stop();
 
@@ -253,7 +253,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
 
             base.Start();
 
-            Logger.Log(this, Level.Information, "LyncMediaProvider ({0}) start complete.", Name);
+            Logger.Log(this, Level.Information, "LyncMediaProvider ({0}) start complete.", this);
         }
 
         public override void Stop()
@@ -293,7 +293,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             var session = CheckAndGetCallSession(mediaRecord);
 
             // A queue with no music-on-hold type set falls back to the default type.
-            await session.VoiceConversationSession.PlayMusic(queue.ID.ToString(), queue.MusicOnHold, queue.MusicOnHoldType == null ? MusicOnHoldType.Default : (MusicOnHoldType)queue.MusicOnHoldType, queue.TextToSpeechLanguage);
+            await session.VoiceConversationSession.StartMusicOnHold();
         }
 
         public Task SilentMonitor(IMediaRecord mediaRecord, SilentMonitorLevel silentMonitorLevel, string supervisorDn, int timeout)
@@ -303,14 +303,14 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             var agentID = mediaRecord.GetVariableData<Guid>("<<AgentId>>");
             string agentName = mConfigProvider.GetAgentNameFromId(agentID);
             string reportingID = mConfigProvider.GetAgentReportingFromId(agentID);
-            return session.VoiceConversationSession.SilentMonitor(supervisorDn, silentMonitorLevel, agentName, reportingID, timeout);
+            return session.VoiceConversationSession.SilentMonitor(supervisorDn, silentMonitorLevel, agentName, reportingID, timeout, null);
         }
 
         public async Task Conference(IMediaRecord mediaRecord, string destination, int switchTimeout, Guid preConnectPromptId, Guid connectingToCustomerPromptId, Guid greetingPromptId, string callerName, string callerNumber)
         {
             var session = CheckAndGetCallSession(mediaRecord);
 
-            await session.VoiceConversationSession.Conference(destination, TimeSpan.FromSeconds(switchTimeout),preConnectPromptId,connectingToCustomerPromptId, greetingPromptId);
+            await Conference(mediaRecord, destination, preConnectPromptId, connectingToCustomerPromptId, greetingPromptId);
         }
 
         
@@ -337,7 +337,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
         {
             var conversation = CheckAndGetCallSession(mediaRecord);
 
-            await conversation.VoiceConversationSession.Hold(holdType.ToString(), timeout);
+            await conversation.VoiceConversationSession.Hold(holdType.ToString(), string.Empty);
         }
 
         public void Consume(AcdLoginRequest message)
@@ -356,7 +356,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
 
             // Plays default hold music with no queue, file or language; the timeout argument is
             // not used.
-            await session.VoiceConversationSession.PlayMusic(null, null, MusicOnHoldType.Default,(Languages?)null);
+            await session.VoiceConversationSession.StartMusicOnHold();
         }
 
         public async Task StopMusic(IMediaRecord mediaRecord, TimeSpan timeout)
@@ -364,9 +364,8 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             //allow the user input by wrapping it into the Task
             var session = CheckAndGetCallSession(mediaRecord);
 
-            // The timeout argument is not used; the wait ends when the session's StopMusic
-            // completes.
-            await session.VoiceConversationSession.StopMusic();
+            // The timeout argument is not used; the session's StopMusicOnHold stops the music.
+            session.VoiceConversationSession.StopMusicOnHold();
         }
 
         public async override Task Transfer(IMediaRecord mediaRecord, TransferTypes transferType,
@@ -376,8 +375,8 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             var session = CheckAndGetCallSession(mediaRecord);
 
             // The transfer is logged against the session before the base class does the transfer.
-            Logger.Log(this, session.VoiceConversationSession, Level.Information, "{0} Transfer - call is being transferred - TransferType:[{1}] TargetAddress:[{2}]",
-                                            Name, transferType, destination);
+            this.ConversationLog(Level.Information, session.VoiceConversationSession.LoggingToken, "{0} Transfer - call is being transferred - TransferType:[{1}] TargetAddress:[{2}]",
+                                            this, transferType, destination);
 
             await base.Transfer(mediaRecord, transferType, destination, campOnBusy, isInterflow, actionTimeout, maintainPriority, clearExportChannels, isFromIvr, retryPollyEnabled);
         }
@@ -398,7 +397,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                 if (result.IsFaulted && result.Exception != null)
                 {
                     //application provider already handle logging
-                    var ex = UcmaExceptionHelper.TranslateException(result.Exception);
+                    var ex = global::Elderix.PlatformGateway.UcmaExceptionHelper.TranslateException(result.Exception);
 
                     tcs.SetException(ex);
 
@@ -514,7 +513,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             var session = CheckAndGetCallSession(mediaRecord);
 
             //allow the user input by wrapping it into the Task
-            await session.VoiceConversationSession.PlayPrompt(promptId, appendBeep ? TonePlaybackOptions.PlayBeep : TonePlaybackOptions.Mute, allowBargeIn: bargeInEnabled);
+            await base.PlayPrompt(mediaRecord, callLeg, appendBeep, promptId, bargeInEnabled);
         }
     }
 }

@@ -78,18 +78,18 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             }
 
             // When the concurrent-call alarm check returns true, the call is not started here:
-            // after a blocking two-second wait it is handed back to InboundCallReceived, so it is
+            // after a blocking two-second wait it is handed back to HandleInQueueCall, so it is
             // retried rather than dropped. The wait blocks the calling thread, not just this task.
-            if (CheckAndSetConcurrentCallsAlarm(PlatformType.Lync, true))
+            if (CheckAndSetConcurrentCallsAlarm(PlatformType.MSLync, true))
             {
                 Task.Delay(2000).Wait();
-                await InboundCallReceived(call);
+                await HandleInQueueCall(call);
                 return;
             }
 
             var callflow = mEntityCache.GetDevice<Callflow>(workflowId);
             var wfCallflow = new ExecutingWorkflow(callflow);
-            if (!CommonHelper.IsValidXamlPath(wfCallflow.FilePath, string.Format("{0}-Inbound", call.LocalEndpoint.Uri), mAlarmProvider))
+            if (!CommonHelper.IsValidXamlPath(wfCallflow.FilePath, string.Format("{0}-Inbound", call.ToUri), mAlarmProvider))
             {
                 Logger.Log(this, Level.Alert, "{0} - Failed to Start Workflow - FilePath is Null or Empty - WorkflowRefId: [{1}].", this, workflowId);
                 return;
@@ -116,7 +116,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
 
             // Early media is established before the workflow starts, so the workflow can play
             // prompts before the call is answered.
-            await call.EstablishEarlyMedia();
+            call.Answer();
 
             var workflowApplicationId = Guid.Empty;
             Startworkflow(wfCallflow, mediaRecord, ref workflowApplicationId);
@@ -130,7 +130,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             {
                 if (!mRun)
                 {
-                    Logger.Log(this, Level.Vital, "{0} - Cannot Process Incoming Call - Service is stopping....", this);
+                    Logger.Log(this, Level.Always, "{0} - Cannot Process Incoming Call - Service is stopping....", this);
                     return;
                 }
 
@@ -142,11 +142,11 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                     // The called SIP address is matched case-insensitively against the members of
                     // each front-end media server. A match means the number belongs to an inbound
                     // workflow, and that takes priority over queues.
-                    media = mConfigProvider.LyncMediaServers.Query<FrontEndMediaServer>(mediaServers => mediaServers.OfType<FrontEndMediaServer>().FirstOrDefault(m => m.EndpointHelper.Members.Select(n => n.Sip.ToLower()).Contains(call.ToUri.ToLower())));
+                    media = mConfigProvider.LyncMediaServers.Query<FrontEndMediaServer>(mediaServers => mediaServers.OfType<FrontEndMediaServer>().FirstOrDefault(m => m.EndpointHelper.Members.Select<Endpoint, string>(n => n.Sip.ToLower()).Contains(call.ToUri.ToLower())));
                 }
                 catch (Exception)
                 {
-                    Logger.Log(this, Level.Alert, "{0} - Could not find MediaServer for IncomingSipAddress: [{1}], using the first Lync Media Server", this, call.LocalEndpoint.Uri);
+                    Logger.Log(this, Level.Alert, "{0} - Could not find MediaServer for IncomingSipAddress: [{1}], using the first Lync Media Server", this, call.ToUri);
                 }
 
                 if (media == null)
@@ -171,7 +171,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                     catch (Exception ex)
                     {
                         // clean up the conversation
-                        mConversationMgr.RemoveConversation(call.CallId, jaltaRen.CallControl.Events.OutQueueEventCause.DestinationUnknown);
+                        await mConversationRouter.RemoveConversation(call.CallId, jaltaRen.CallControl.Events.OutQueueEventCause.DestinationUnknown);
 
                         Logger.Log(this, ex);
                     }

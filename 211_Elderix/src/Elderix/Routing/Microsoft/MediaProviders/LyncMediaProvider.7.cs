@@ -83,7 +83,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             // SingleOrDefault returns null when no front-end server has this SIP among its
             // endpoint members. It throws InvalidOperationException when more than one server
             // does, so a SIP must belong to at most one front-end media server.
-            return mediaServers.OfType<FrontEndMediaServer>().SingleOrDefault(media => media.EndpointHelper.Members.Select(n => n.Sip).Contains(sip));
+            return mediaServers.OfType<FrontEndMediaServer>().SingleOrDefault(media => media.EndpointHelper.Members.Select<Endpoint, string>(n => n.Sip).Contains(sip));
         }
 
         #endregion
@@ -191,7 +191,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
             if (holdType == global::Elderix.Routing.Workflow.Common.Media.HoldTypes.Silence)
             {
                 //put the call on hold
-                await acdConversation.VoiceConversationSession.Hold(global::Elderix.PlatformGateway.HoldType.Dynamic, "");
+                await acdConversation.VoiceConversationSession.Hold(global::Elderix.PlatformGateway.HoldType.Dynamic.ToString(), "");
                 //look after music
                 await PlayMusic(mediaRecord, new TimeSpan(0, 0, 0, 0, timeout));
             }

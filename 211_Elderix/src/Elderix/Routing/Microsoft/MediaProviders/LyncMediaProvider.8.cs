@@ -57,7 +57,7 @@ namespace Elderix.Routing.Microsoft.MediaProviders
         {
             // Fall back to Consult transfer for now.
             if (transferType == TransferTypes.ConsultOffer)
-                transferType = TransferTypes.Consult;
+                transferType = TransferTypes.eConsultation;
 
             // The fallback above has already turned ConsultOffer into Consult, so this branch is
             // never taken as the code stands.

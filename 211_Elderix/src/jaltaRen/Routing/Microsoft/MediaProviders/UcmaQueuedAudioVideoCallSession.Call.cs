@@ -260,6 +260,12 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
             return mIncomingCallLeg != null ? mIncomingCallLeg.ObserveCallState() : Observable.Never<ICallStateChangedEventArgs>();
         }
 
+        /// <summary>The caller's instant messages on its leg.</summary>
+        public IObservable<string> ObserveIncomingMessages()
+        {
+            return mIncomingCallLeg != null ? mIncomingCallLeg.ObserveIncomingMessages() : Observable.Never<string>();
+        }
+
         /// <summary>No speech is recognised on a Lync conference.</summary>
         public IObservable<IEnumerable<SpeechResult>> ObserveSpeechDetected()
         {

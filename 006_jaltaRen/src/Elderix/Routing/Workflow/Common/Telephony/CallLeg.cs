@@ -16,5 +16,6 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         Mute = 8,
         Self = 9,
         TN = 10,
+        Consult = 11,
     }
 }
