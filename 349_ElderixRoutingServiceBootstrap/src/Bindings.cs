@@ -57,6 +57,7 @@ using Elderix.PlatformGateway.Freeswitch;
 using Routing.EnterpriseServer;
 using Elderix.Routing.FreeSwitch.MediaProvider;
 using Elderix.Routing.Elderix.MediaProvider;
+using Elderix.Routing.Microsoft.MediaProviders;
 
 namespace Elderix.Routing.ServiceBootstrap
 {
@@ -70,6 +71,7 @@ namespace Elderix.Routing.ServiceBootstrap
         private const string SmsKey = "sms";
         private const string OpenMediaKey = "openmedia";
         private const string FreeSwitchKey = "freeswitch";
+        private const string LyncKey = "lync";
         private const string EnterpriseServer = "enterpriseserver";
         private readonly List<string> mParameterList;
         private readonly IDictionary<string, string> mArguments;
@@ -283,6 +285,10 @@ namespace Elderix.Routing.ServiceBootstrap
                     .To<FreeswitchPlatform>()
                     .Named("FreeswitchPlatform");
 
+                mKernel.Bind<IPlatform>()
+                    .To<UcmaPlatform>()
+                    .Named("UcmaPlatform");
+
                 if (jaltaRen.BAL.Settings.Common.IsServer && IsMccRunning())
                 {
                     // Registration blocks here until a search client is created. Each failed
@@ -347,6 +353,8 @@ namespace Elderix.Routing.ServiceBootstrap
                 nodeTypes.AddRange(MediaServerCollection.OpenMediaNodeTypes);
             if (mArguments.ContainsKey(FreeSwitchKey))
                 nodeTypes.AddRange(MediaServerCollection.SIPNodeTypes);
+            if (mArguments.ContainsKey(LyncKey))
+                nodeTypes.AddRange(MediaServerCollection.LyncNodeTypes);
 
             return nodeTypes;
         }
@@ -406,6 +414,14 @@ namespace Elderix.Routing.ServiceBootstrap
                     mParameterList.Add("FreeSwitch");
                 },
                 runOutboundWorkflow => { });
+
+            SetProviderArguments<LyncMediaProvider>(mArguments, LyncKey,
+                () =>
+                {
+                    LoadModule(new LyncModule());
+                    mParameterList.Add("Lync");
+                },
+                runOutboundWorkflow => LyncMediaProvider.RunOutboundWorkflow = runOutboundWorkflow);
             
             SetProviderArguments<GlobalMediaProvider>(mArguments, OpenMediaKey,
                 () =>
