@@ -59,5 +59,8 @@ namespace jaltaRen.Server.Messaging
         Requeued = 50,
         Sent = 51,
         Handled = 52,
+        Success = 53,
+        SuccessCloud = 54,
+        SuccessWithOutcomeCloud = 55,
     }
 }

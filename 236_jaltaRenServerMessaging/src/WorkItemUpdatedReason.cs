@@ -6,6 +6,7 @@ namespace jaltaRen.Server.Messaging
     public enum WorkItemUpdatedReason
     {
         Unknown = 0,
-        RecordingStateChanged
+        RecordingStateChanged,
+        ConversationActionType = 2,
     }
 }

@@ -42,6 +42,12 @@ namespace Rebex.Mail
         public ContentType ContentType { get; set; }
         public long Length { get { return content.LongLength; } }
 
+        /// <summary>The part's Content-Location header (how a body without cids names it), or null.</summary>
+        public string ContentLocation { get; set; }
+
+        /// <summary>The media type of the part's Content-Type, or null.</summary>
+        public string MediaType { get { return ContentType == null ? null : ContentType.MediaType; } }
+
         public Stream GetContentStream() { return new MemoryStream(content, false); }
 
         public byte[] GetData() { return (byte[])content.Clone(); }
@@ -67,12 +73,6 @@ namespace Rebex.Mail
         public LinkedResource(Stream stream, string mediaType) : base(stream, null, mediaType) { }
 
         internal LinkedResource(byte[] content, string fileName, ContentType type) : base(content, fileName, type) { }
-
-        /// <summary>The part's Content-Location header (how a body without cids names it), or null.</summary>
-        public string ContentLocation { get; set; }
-
-        /// <summary>The media type of the part's Content-Type, or null.</summary>
-        public string MediaType { get { return ContentType == null ? null : ContentType.MediaType; } }
     }
 
     public class LinkedResourceCollection : Collection<LinkedResource> { }

@@ -69,7 +69,7 @@ namespace Rebex.Mail
             else if (inRelated && !attachment)
                 message.Resources.Add(new LinkedResource(content, fileName, type) { ContentId = Header(headers, "content-id"), ContentLocation = Header(headers, "content-location") });
             else
-                message.Attachments.Add(new Attachment(content, fileName, type) { ContentId = Header(headers, "content-id") });
+                message.Attachments.Add(new Attachment(content, fileName, type) { ContentId = Header(headers, "content-id"), ContentLocation = Header(headers, "content-location") });
         }
 
         static List<KeyValuePair<string, string>> SplitHeaders(string text, out string body, bool ignoreUnparsable = true)

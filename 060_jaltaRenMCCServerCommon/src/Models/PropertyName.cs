@@ -117,5 +117,6 @@ namespace jaltaRen.MCC.Server.Common.Models
         SearchId = 101,
         LocalOwner = 102,
         RemoteOwner = 103,
+        MailboxId = 104,
     }
 }

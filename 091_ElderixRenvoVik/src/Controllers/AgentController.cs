@@ -607,7 +607,7 @@ namespace Elderix.RenvoVik.Controllers
                 // Assigned agents must be loaded before their IDs are read below.
                 employee.LoadAssignedAgents();
 
-                var assignedAgentIds = employee.AssignedAgents.Select(a => a.ID).ToList();
+                var assignedAgentIds = employee.AssignedAgents.Select<Agent, Guid>(a => a.ID).ToList();
 
                 match.RemoveFromGroup(assignedAgentIds);
                 // Iterates over a copy because removing members while enumerating the live
@@ -655,7 +655,7 @@ namespace Elderix.RenvoVik.Controllers
             employee.LoadAssignedAgents();
             var possibleAgents =
                 new AgentCollection()
-                    .WhereIn(Agent.Properties.ID, employee.AssignedAgents.Select(agent => agent.ID).ToList())
+                    .WhereIn(Agent.Properties.ID, employee.AssignedAgents.Select<Agent, Guid>(agent => agent.ID).ToList())
                     .Where(Agent.Properties.IsRealTime, true)
                     .Load();
 
@@ -1043,7 +1043,7 @@ namespace Elderix.RenvoVik.Controllers
                 // Only the caller's own assigned agents are allowed, whether the ID was given as a
                 // GUID or as a reporting number. This applies even when the general device access
                 // check passed.
-                if (!employee.AssignedAgents.Where(a => a.ID == guidId || a.Reporting == id).Any())
+                if (!employee.AssignedAgents.Where<Agent>(a => a.ID == guidId || a.Reporting == id).Any())
                 {
                     throw new UnauthorizedAccessException(
                         $"Caller [{employee.Reporting} - {employee.Name}] is not authorized to access Integrated Softphone for Agent Id [{id}]");

@@ -47,19 +47,19 @@ namespace Elderix.RenvoVik.Controllers
                         {
                                 state.Presence.Voice = null;
                         }
-                        else if (agent.MediaServerType == NodeTypes.EmailServers)
+                        else if (agent.MediaServerType == NodeTypes.EmailServer)
                         {
                                 state.Presence.Email = null;
                         }
-                        else if (agent.MediaServerType == NodeTypes.WebChatServers)
+                        else if (agent.MediaServerType == NodeTypes.ChatServer)
                         {
                                 state.Presence.Chat = null;
                         }
-                        else if (agent.MediaServerType == NodeTypes.SmsServers)
+                        else if (agent.MediaServerType == NodeTypes.SMSServer)
                         {
                                 state.Presence.Sms = null;
                         }
-                        else if (agent.MediaServerType == NodeTypes.OSOHServers)
+                        else if (agent.MediaServerType == NodeTypes.OpenMedia)
                         {
                                 state.Presence.OpenMedia = null;
                         }
@@ -155,11 +155,11 @@ namespace Elderix.RenvoVik.Controllers
                 // that says "not Cloudlink authenticated" while a chat agent is still logged out
                 // has the flag cleared to null, so the login below passes no explicit false for
                 // it.
-                if (mEntityCache.GetDevices<MediaServerBase>(item => item.MediaServerType == NodeTypes.WebChatServers && item.CloudlinkEnabled).Any())
+                if (mEntityCache.GetDevices<MediaServerBase>(item => item.MediaServerType == NodeTypes.ChatServer && item.CloudlinkEnabled).Any())
                 {
                     if (value.IsCloudlinkAuthenticated.HasValue && value.IsCloudlinkAuthenticated.Value == false)
                     {
-                        if (multimediaAgents.Any(ma => ma.AgentMediaServerType == NodeTypes.WebChatServers && (ma.CurrentState == CurrentState.LoggedOut || ma.CurrentState == CurrentState.Unknown)))
+                        if (multimediaAgents.Any(ma => ma.AgentMediaServerType == NodeTypes.ChatServer && (ma.CurrentState == CurrentState.LoggedOut || ma.CurrentState == CurrentState.Unknown)))
                         {
                             value.IsCloudlinkAuthenticated = null;
                         }
@@ -178,7 +178,7 @@ namespace Elderix.RenvoVik.Controllers
                         return new ForbiddenResult(Request, ErrorReason.Security.ToString());
                     }
                 }
-                else if (!CheckAccess("uuid://OPERATION/devicecontrolcurrentuser", new RuleParameters() { Execute = true }) && value.State != PresenceAvailability.LoggedOut && !isLoginCommandAndEmployeeLoggedOut && !loginMultimedia)
+                else if (!CheckAccess("uuid://OPERATION/devicecontrolcurrentuser", new RuleParameters() { Execute = true }) && value.State != PresenceAvailability.Offline && !isLoginCommandAndEmployeeLoggedOut && !loginMultimedia)
                 {
                     Logger.Log(this, Level.Debug, "403 - Employee [{0} - {1}] is trying to update own state - this is not allowed based on the calling user's security role", Caller.Id, Caller.Name);
 
@@ -301,7 +301,7 @@ namespace Elderix.RenvoVik.Controllers
                         Logger.Log(this, Level.Debug, "Removing [{0} - {1}] from all agent groups", employee.Reporting, employee.Name);
                         await mEmployeeControl.LeaveAllAgentGroups(employee.ID);
                         break;
-                    case PresenceAvailability.LoggedOut:
+                    case PresenceAvailability.Offline:
                         Logger.Log(this, Level.Debug, "Logging out employee [{0} - {1}]", employee.Reporting, employee.Name);
                         await mEmployeeControl.Logout(employee.ID);
                         break;

@@ -1,5 +1,6 @@
 using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
 using DirectoryEntryType = Elderix.DralelioConfig.Models.DirectoryEntryType;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -220,17 +221,17 @@ namespace Elderix.RenvoVik.Controllers
 
                             var contactCreationHelper = new OmniChannelHelper(
                                     conversationId: conversationUpdList.Id,
-                                    siteRefId: GetEmployeeForRequest(id).SiteRefId,
+                                    siteKey: GetEmployeeForRequest(id).SiteRefId,
                                     //email address
                                     email: email,
                                     //voice contact
-                                    voiceContact: phone,
-                                    primarySMSAddress: sms,
-                                    workSMSAddress: voicemail,
+                                    phone: phone,
+                                    mobilePhone: sms,
+                                    name: voicemail,
                                     search: mSearch,
                                     contactIndexController: mContactIndexController,
-                                    useSiteBasedSecurity: ent.UseSiteBasedSecurity,
-                                    disableLdapsSearching: ent.DisableLdapSearching);
+                                    isMultiTenant: ent.UseSiteBasedSecurity,
+                                    disableLdapSearching: ent.DisableLdapSearching);
 
                             // The contact is created before any update runs, and synchronously. If
                             // it throws, no conversation is updated.
@@ -535,7 +536,7 @@ namespace Elderix.RenvoVik.Controllers
             DateTime? approximateDateCreated = null;
             if (tags != null)
             {
-                jaltaRen.Framework.Common.Collections.CollectionExtensions.ForEach(tags, tag =>
+                jaltaRen.Framework.Common.Collections.CollectionUtil.ForEach(tags, tag =>
                 {
                     if (!string.IsNullOrEmpty(tag.Value))
                     {

@@ -1,5 +1,6 @@
 using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
 using AgentGroupPresenceState = Elderix.DralelioConfig.Models.AgentGroupPresenceState;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,16 +45,16 @@ namespace Elderix.RenvoVik.Controllers
 
                 // Without $skip and $top the search returns the first 100 results; the default
                 // query lists the caller's new and forward drafts, not the requested employee's.
-                var query = $"***INCLUDE_DRAFTS*** folder:{TargetRouteType.NewDraft.ToString()} OR {TargetRouteType.ForwardDraft.ToString()};owner:{Caller.Id}";
+                var query = $"***INCLUDE_DRAFTS*** folder:{FolderNames.NewDraft.ToString()} OR {FolderNames.ForwardDraft.ToString()};owner:{Caller.Id}";
                 if (getFailed)
                 {
                     // Failed-route search keeps only messages that failed for the email or open
                     // media reason and are handled by the caller. Supervisors get the same search
                     // without the handler filter, so they see every such message.
-                    query = $"folder:{TargetRouteType.FailedRoute.ToString()};{nameof(MessageIndexSchema.FailedRouteReason)}: {FailedRouteReason.IDWR_Email} OR {FailedRouteReason.IDWR_OpenMedia};{nameof(MessageIndexSchema.HandlingEmployeeId)}:{Caller.Id}";
+                    query = $"folder:{FolderNames.FailedRoute.ToString()};{nameof(PropertyName.FailedRouteReason)}: {FailedRouteReason.IDWR_Email} OR {FailedRouteReason.IDWR_OpenMedia};{nameof(PropertyName.HandlingEmployeeId)}:{Caller.Id}";
                     if (isSupervisor)
                     {
-                        query = $"folder:{TargetRouteType.FailedRoute.ToString()};{nameof(MessageIndexSchema.FailedRouteReason)}: {FailedRouteReason.IDWR_Email} OR {FailedRouteReason.IDWR_OpenMedia}";
+                        query = $"folder:{FolderNames.FailedRoute.ToString()};{nameof(PropertyName.FailedRouteReason)}: {FailedRouteReason.IDWR_Email} OR {FailedRouteReason.IDWR_OpenMedia}";
                     }
                 }
 

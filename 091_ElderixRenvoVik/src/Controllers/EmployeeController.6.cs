@@ -525,7 +525,7 @@ namespace Elderix.RenvoVik.Controllers
                     // Live recorder state is only queried for connected conversations. Any other
                     // conversation state reports neither recordable nor recording, whatever the
                     // conversation flags say.
-                    if (conversation.ConversationState == preFA.RealTime.Statistics.ConversationState.Connected)
+                    if (conversation.ConversationState == preFA.RealTime.Statistics.ConversationState.Active)
                     {
                         response.CanRecord = conversation.CanRecord;
                         response.IsRecording = conversation.IsRecording;
@@ -594,7 +594,7 @@ namespace Elderix.RenvoVik.Controllers
             {
                 // The cast is only attempted for SIP media servers, so sipTrunk is null for every
                 // other node type.
-                var sipTrunk = mediaServer.MediaServerType == preFL.NodeTypes.SIP_MS ? mediaServer as preFCSIP.SIPMediaServer : null;
+                var sipTrunk = mediaServer.MediaServerType == preFL.NodeTypes.SIPMediaServer ? mediaServer as preFCSIP.SIPMediaServer : null;
 
                 // Recording is only considered for CUCM nodes, or SIP media servers whose PBX type
                 // is CUCM, CUSE, UCM or UCMR. Other node types stay false.
@@ -636,7 +636,7 @@ namespace Elderix.RenvoVik.Controllers
                 return string.Empty;
             }
 
-            if (mediaServer.MediaServerType == preFL.NodeTypes.SIP_MS)
+            if (mediaServer.MediaServerType == preFL.NodeTypes.SIPMediaServer)
             {
                 return employee.LineURI;
             }

@@ -14,6 +14,7 @@ using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using jaltaRen.Lookup;
 using jaltaRen.RTStream.Softphone;
+using Elderix.Routing.Workflow.Common.Telephony;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -94,7 +95,7 @@ namespace Elderix.RenvoVik.Controllers
                 }
                 switch (model.Type)
                 {
-                    case ConversationRequestType.Call:
+                    case ConversationRequestType.Voice:
                         var voiceAgent = GetActiveVoiceAgent(voiceAgents);
                         if (voiceAgent != null)
                         {
@@ -121,10 +122,10 @@ namespace Elderix.RenvoVik.Controllers
                         }
                         break;
 
-                    case ConversationRequestType.SilentMonitor:
-                    case ConversationRequestType.Barge:
+                    case ConversationRequestType.VoiceSilent:
+                    case ConversationRequestType.VoiceBarge:
                     case ConversationRequestType.Escalate:
-                    case ConversationRequestType.Whisper:
+                    case ConversationRequestType.VoiceWhisper:
 
                         // The access check runs before To is validated as a GUID, so
                         // GetEmployeeByAgentId sees the raw To value.
@@ -181,23 +182,23 @@ namespace Elderix.RenvoVik.Controllers
                             // Insert media specific info with the GUID for the agent
                             mediaSpecificInfo = CreateMediaSpecificInfoForOutboundCall(from);
                         }
-                        else if (from.MediaServerType == NodeTypes.ElderixMiVb)
+                        else if (from.MediaServerType == NodeTypes.MiVoiceBusiness)
                         {
                             // Sip-based silent monitor (always dial-as-is)
                             // No feature access code is necessary
 
-                            var currentState = mStatistics.GetAgentState(agent.ID) == null ? CurrentState.Logout : mStatistics.GetAgentState(agent.ID).CurrentState;
+                            var currentState = mStatistics.GetAgentState(agent.ID) == null ? CurrentState.LoggedOut : mStatistics.GetAgentState(agent.ID).CurrentState;
                             // currentState belongs to the monitored agent and agentState to the
                             // supervisor's own agent. An agent with no statistics entry counts as
                             // Logout.
-                            var agentState = mStatistics.GetAgentState(from.ID) == null ? CurrentState.Logout : mStatistics.GetAgentState(from.ID).CurrentState;
+                            var agentState = mStatistics.GetAgentState(from.ID) == null ? CurrentState.LoggedOut : mStatistics.GetAgentState(from.ID).CurrentState;
 
                             // Escalate or Whisper is refused while the monitored agent is Ringing
                             // or on Hold. Barge and SilentMonitor go on to the supervisor state
                             // check.
-                            if (currentState == CurrentState.Ringing || currentState == CurrentState.Hold)
+                            if (currentState == CurrentState.Ringing || currentState == CurrentState.Holding)
                             {
-                                if (model.Type == ConversationRequestType.Escalate || model.Type == ConversationRequestType.Whisper)
+                                if (model.Type == ConversationRequestType.Escalate || model.Type == ConversationRequestType.VoiceWhisper)
                                 {
                                     Logger.Log(this, Level.Warning, "PostConversationsById() - Supervisor agent [{0}] cannot escalate to [{1}] while agent [{2}] has call on hold.", from.Reporting, model.Type, agent.Reporting);
                                     return new ForbiddenResult(Request, ErrorReason.SipSilentMonitorEscalationWhileOnHold.toString());
@@ -208,8 +209,8 @@ namespace Elderix.RenvoVik.Controllers
                             // ACD or NonACD. Escalate and Whisper need it to be Idle.
                             // SilentMonitor meets neither condition, so on this path it always
                             // ends in the 403 below.
-                            bool enrollAgent = model.Type == ConversationRequestType.Barge && (agentState == CurrentState.ACD || agentState == CurrentState.NonACD); //_Sv=ABCD
-                            bool dialAgentWarm = ((model.Type == ConversationRequestType.Escalate || model.Type == ConversationRequestType.Whisper) && agentState == CurrentState.Idle); // dial _Ag=ABCD
+                            bool enrollAgent = model.Type == ConversationRequestType.VoiceBarge && (agentState == CurrentState.Acd || agentState == CurrentState.NonAcd); //_Sv=ABCD
+                            bool dialAgentWarm = ((model.Type == ConversationRequestType.Escalate || model.Type == ConversationRequestType.VoiceWhisper) && agentState == CurrentState.Idle); // dial _Ag=ABCD
                             Logger.Log(this, Level.Debug, "PostConversationsById() - Sip voice agent [{0} - {1}] in current state [{2}] requested silent monitor level [{3}]", from.Reporting, from.Name, agentState, model.Type.toString());
 
                             if (enrollAgent || dialAgentWarm)
@@ -257,7 +258,7 @@ namespace Elderix.RenvoVik.Controllers
 
                 // When the resolved agent already has ACD conversations, the most recent one by
                 // TimeOfferedToSystem wins. Its MediaSpecificInfo replaces any value built above.
-                var conversations = mStatistics.GetAcdConversations().Where(c => c.Agents.Any(a => a.AgentId == agent.ID.ToString())).ToList();
+                var conversations = mStatistics.GetAcdConversations().Where(c => c.AgentId == agent.ID).ToList();
                 var conversation = conversations.OrderByDescending(c => c.TimeOfferedToSystem).FirstOrDefault();
                 if (conversation != null && conversations.Count > 1)
                 {
@@ -313,7 +314,7 @@ namespace Elderix.RenvoVik.Controllers
                         // ArgumentException, which becomes a 400.
                         if (model.To.Trim() == model.From.Trim())
                         {
-                            throw new ArgumentException(ConfigurationService.GetNotificationString(Properties.Resources.CantSendSMSToTheFromPhoneNumber));
+                            throw new ArgumentException(Services.ConfigurationService.GetNotificationString(Properties.Resources.CantSendSMSToTheFromPhoneNumber));
                         }
 
                         response.Reason = await mConversationControl.OriginateSms(employee, agent, model);

@@ -44,7 +44,7 @@ namespace Elderix.RenvoVik.Controllers
         /// anything else gives 500.
         /// </summary>
         [Route("{id}/conversations/{conversationId}")]
-        public async Task<IHttpActionResult> PutConversationByConversationId(string id, string conversationId, [FromBody] ConversationModel value)
+        public async Task<IHttpActionResult> PutConversationByConversationId(string id, string conversationId, [FromBody] jaltaRen.Application.Data.RealTime.Commands.DataTransferObjects.ConversationUpdateModel value)
         {
             try
             {
@@ -87,7 +87,7 @@ namespace Elderix.RenvoVik.Controllers
                                         ? employee.ID
                                         : new Guid(Caller.Id);
 
-                var conversation = default(jaltaRen.Application.Data.RealTime.Statistics.Conversation);
+                var conversation = default(jaltaRen.Application.Data.RealTime.Statistics.AcdConversation);
 
                 var attempts = 0;
                 var retries = 3;
@@ -146,7 +146,7 @@ namespace Elderix.RenvoVik.Controllers
                 ConversationModel inboxConversation = null;
                 if (conversation == null &&
                     value.ConversationAction != ConversationActionType.ForwardHistorical &&
-                    value.ConversationAction != ConversationActionType.JunkFailedEmail &&
+                    value.ConversationAction != ConversationActionType.JunkFailed &&
                     value.ConversationAction != ConversationActionType.Retry &&
                     value.ConversationAction != ConversationActionType.Reroute &&
                     value.ConversationAction != ConversationActionType.ChangeCase &&
@@ -154,9 +154,9 @@ namespace Elderix.RenvoVik.Controllers
                     value.ConversationAction != ConversationActionType.UndoLike &&
                     value.ConversationAction != ConversationActionType.Reuse &&
                     value.ConversationAction != ConversationActionType.Dislike &&
-                    value.ConversationAction != ConversationActionType.WarnInteraction &&
+                    value.ConversationAction != ConversationActionType.Warn &&
                     value.ConversationAction != ConversationActionType.RemoveWarning &&
-                    value.ConversationAction != ConversationActionType.LinkTemplate &&
+                    value.ConversationAction != ConversationActionType.LinkToTemplate &&
                     value.ConversationAction != ConversationActionType.UnlinkTemplate)
                 {
                     inboxConversation = GetInboxConversationForUser(employee, conversationId, false, false);
@@ -192,7 +192,7 @@ namespace Elderix.RenvoVik.Controllers
 
                 switch (value.ConversationAction)
                 {
-                    case ConversationActionType.StopRecording:
+                    case ConversationActionType.StopRecord:
                         // When recording is not supported, the request falls through to a plain Ok
                         // with no recorder call.
                         if (!IsRecordingSupported(conversation))
@@ -221,7 +221,7 @@ namespace Elderix.RenvoVik.Controllers
                         // The recording couldn't be stopped?
                         if (!stopResponse.RecordingStopped)
                         {
-                            return new ForbiddenResult(new HttpRequestMessage(), Resources.FailedToStopRecorder);
+                            return new ForbiddenResult(new HttpRequestMessage(), Properties.Resources.FailedToStopRecorder);
                         }
 
                         // The conversation is published again only after a confirmed stop, so
@@ -230,7 +230,7 @@ namespace Elderix.RenvoVik.Controllers
 
                         break;
 
-                    case ConversationActionType.StartRecording:
+                    case ConversationActionType.StartRecord:
                         if (!IsRecordingSupported(conversation))
                             break;
 
@@ -254,7 +254,7 @@ namespace Elderix.RenvoVik.Controllers
                         // couldn't be started
                         if (!startResponse.IsRecording)
                         {
-                            return new ForbiddenResult(new HttpRequestMessage(), Resources.FailedToStopRecorder);
+                            return new ForbiddenResult(new HttpRequestMessage(), Properties.Resources.FailedToStopRecorder);
                         }
                         if (!string.IsNullOrEmpty(startResponse.ErrorMessage))
                         {
@@ -299,15 +299,15 @@ namespace Elderix.RenvoVik.Controllers
 
                         conversation.MediaServerType.ToMediaType();
 
-                        var queue = mEntityCache.GetDevice<QueueBase>(q => (q.CallDistributionGroupId == conversation.ACDGroupId));
+                        var queue = mEntityCache.GetDevice<QueueBase>(q => q.ID == conversation.QueueId);
 
                         // For a PureConnect conversation that is still alerting, has no queue for
                         // its ACD group, and belongs to an employee who is not in the
                         // route-until-first-reject state, the accept acknowledgement is skipped
                         // and only logged. The request still returns Ok.
-                        if (conversation.MediaServerType == NodeTypes.PureConnect &&
+                        if (conversation.MediaServerType == NodeTypes.GenesysPureConnect &&
                             state.CurrentState != CurrentState.RoutingUntilFirstReject &&
-                            queue == null && conversation.ConversationState == ConversationState.Alerting)
+                            queue == null && conversation.ConversationState == jaltaRen.Application.Data.RealTime.Statistics.ConversationState.Offered)
                         {
                             Logger.Log(this, Level.Info, "Conversation [{0}] with action [{1}] for employee [{2}] did not publish | Employee current state: [{3}] | Queue is [{4}]", conversationId, value.ConversationAction, employee.Name, state.CurrentState, queue == null ? "NULL" : queue.Name);
                             break;
@@ -344,7 +344,7 @@ namespace Elderix.RenvoVik.Controllers
 
                         break;
 
-                    case ConversationActionType.NoReplyNeeded:
+                    case ConversationActionType.NoReply:
                         await mConversationControl.NoReplyNeeded(conversation, callerEmployee);
 
                         break;
@@ -389,7 +389,7 @@ namespace Elderix.RenvoVik.Controllers
                         {
                             if (!Guid.TryParse(value.Invitees[i], out Guid inviteeId))
                             {
-                                value.Invitees[i] = FormatPhoneNumberForOutboundCall(value.Invitees[i], conversation.MediaServerId, e164: dialAsIs);
+                                value.Invitees[i] = FormatPhoneNumberForOutboundCall(value.Invitees[i], conversation.MediaServerId, dialAsIs: dialAsIs);
                             }
 
                             mConversationControl.CheckNotDndOrOffline(value.Invitees[i]);
@@ -438,7 +438,7 @@ namespace Elderix.RenvoVik.Controllers
                         var enhancedTransferdest = default(Guid);
                         // The DND check runs before the voice check. A non-voice request can
                         // therefore be rejected for DND before it is refused as not voice.
-                        if (value.TransferDestinationType == TransferDestinationType.User || value.TransferDestinationType == TransferDestinationType.QueueForExistingConversation)
+                        if (value.TransferDestinationType == TransferDestinationType.Employee || value.TransferDestinationType == TransferDestinationType.QueueForExistingConversation)
                         {
                             if (value.MediaType != "Voice" || value.MediaServerType != NodeTypes.None)
                             {
@@ -464,17 +464,17 @@ namespace Elderix.RenvoVik.Controllers
                         // cloud type. Every other case fails the request with DestinationInDND.
                         if (value.TransferDestinationType == TransferDestinationType.Queue && mConversationControl.IsQueueDND(value.TransferDestination))
                         {
-                            var destQueue = mEntityCache.GetDevice<QueueBase>(e => e.DialableOrAddress.Equals(to));
+                            var destQueue = mEntityCache.GetDevice<QueueBase>(e => e.Dialable.Equals(to));
 
-                            if (destQueue != null && (destQueue.MediaServerType == NodeTypes.PureConnect && destQueue.UnavailableAnswerPointDirectoryNumber != null ||
+                            if (destQueue != null && (destQueue.MediaServerType == NodeTypes.GenesysPureConnect && destQueue.UnavailableAnswerPointDirectoryNumber != null ||
                                                       destQueue.MediaServerType == NodeTypes.Dialogic_PowerCloud_CIC))
                             {
                                 Logger.Log(this, Level.Info, "Queue {0} is in DND, redirecting the call to Path Unavailable Answer Point Directory Number {1}", destQueue.Dialable, destQueue.UnavailableAnswerPointDirectoryNumber);
                             }
                             else
                             {
-                                Logger.Log(this, Level.Exception, "Employee: [{0} - {1}] cannot transfer call: [{2}] to Queue: [{3} - {4}] - Cause: [{5}]. No PUAP configured.", employee.Name, employee.Reporting, conversationId, to, value.TransferDestination, OriginateResponseReason.DestinationInDND.toString());
-                                return this.RequestFailed(Resources.DestinationInDND, OriginateResponseReason.DestinationInDND.toString());
+                                Logger.Log(this, Level.Exception, "Employee: [{0} - {1}] cannot transfer call: [{2}] to Queue: [{3} - {4}] - Cause: [{5}]. No PUAP configured.", employee.Name, employee.Reporting, conversationId, to, value.TransferDestination, OriginateResponseReason.DoNotDisturb.toString());
+                                return this.RequestFailed(Properties.Resources.DestinationInDND, OriginateResponseReason.DoNotDisturb.toString());
                             }
                         }
 
@@ -483,7 +483,7 @@ namespace Elderix.RenvoVik.Controllers
                         // replaces the device-resolved dialable.
                         if (!Guid.TryParse(value.TransferDestination, out transferTargetEmployeeId))
                         {
-                            to = FormatPhoneNumberForOutboundCall(value.TransferDestination, conversation.MediaServerId, e164: dialAsIs);
+                            to = FormatPhoneNumberForOutboundCall(value.TransferDestination, conversation.MediaServerId, dialAsIs: dialAsIs);
                         }
                         var fromMediaKeyInfoAgentCallLegId = @"";
                         // The agent call leg id is passed on when it is known. Otherwise an empty
@@ -495,7 +495,7 @@ namespace Elderix.RenvoVik.Controllers
 
                         // The transfer type chooses the control message: Blind sends a blind
                         // transfer, and anything else keeps the call in the transferring state.
-                        var response2 = await mConversationControl.OriginateVoice(ConversationRequestType.BlindTransfer, callerEmployee, to, Guid.Empty, callerEmployee.ToString(), "", value.Id, conversation.MediaSpecificInfo, null, value.TransferType.Equals(ConversationTransferType.Blind) ? ControlMessageType.BlindTransfer : ControlMessageType.MaintainTransferring, fromMediaKeyInfoAgentCallLegId);
+                        var response2 = await mConversationControl.OriginateVoice(ConversationRequestType.BlindTransfer, callerEmployee, to, Guid.Empty, callerEmployee.ToString(), "", value.Id, conversation.MediaSpecificInfo, null, value.TransferType.Equals(ConversationTransferType.VoiceBlindTransfer) ? ControlMessageType.BlindTransfer : ControlMessageType.MaintainTransferring, fromMediaKeyInfoAgentCallLegId);
                         if (response2.Reason != OriginateResponseReason.WorkflowRequestAccepted)
                         {
                             return this.RequestFailed(string.Concat("Transfer failed with reason ", response2.Reason.ToString()), response2.Reason.ToString());
@@ -526,12 +526,12 @@ namespace Elderix.RenvoVik.Controllers
 
                                 break;
 
-                            case TransferDestinationType.User:
+                            case TransferDestinationType.Employee:
                             case TransferDestinationType.QueueForExistingConversation:
                                 if (!Guid.TryParse(value.TransferDestination, out Guid transferDestinationUser))
                                     break;
 
-                                await mConversationControl.Transfer(conversation, callerEmployee, transferDestinationUser.ToString(), value.TransferDestinationType == TransferDestinationType.QueueForExistingConversation ? TransferDestinationType.QueueForExistingConversation : TransferDestinationType.User, conversation.MediaSpecificInfo, value.ConversationAction, Request.RequestUri.GetLeftPart(UriPartial.Authority));
+                                await mConversationControl.Transfer(conversation, callerEmployee, transferDestinationUser.ToString(), value.TransferDestinationType == TransferDestinationType.QueueForExistingConversation ? TransferDestinationType.QueueForExistingConversation : TransferDestinationType.Employee, conversation.MediaSpecificInfo, value.ConversationAction, Request.RequestUri.GetLeftPart(UriPartial.Authority));
                                 break;
 
                             case TransferDestinationType.ExternalService:
@@ -663,7 +663,7 @@ namespace Elderix.RenvoVik.Controllers
 
                         break;
 
-                    case ConversationActionType.JunkFailedEmail:
+                    case ConversationActionType.JunkFailed:
                         mConversationControl.JunkFailedEmail(conversationId, callerEmployee);
 
                         break;
@@ -714,7 +714,7 @@ namespace Elderix.RenvoVik.Controllers
 
                         break;
 
-                    case ConversationActionType.WarnInteraction:
+                    case ConversationActionType.Warn:
                         string warningReason = null;
                         value.Tags?.ForEach(p =>
                         {
@@ -739,7 +739,7 @@ namespace Elderix.RenvoVik.Controllers
 
                         break;
 
-                    case ConversationActionType.LinkTemplate:
+                    case ConversationActionType.LinkToTemplate:
                         string templateId = null;
                         value.Tags?.ForEach(p =>
                         {

@@ -11,6 +11,12 @@ namespace Elderix.RenvoVik.Infrastructure
         /// <summary>The value's text; empty for null.</summary>
         public static string ToStringSafe(this object value) => value?.ToString() ?? string.Empty;
 
+        /// <summary>True when the id is set and not Guid.Empty.</summary>
+        public static bool HasValueAndNotEmpty(this Guid? value) => value.HasValue && value.Value != Guid.Empty;
+
+        /// <summary>The id, or Guid.Empty when it is not set.</summary>
+        public static Guid ToGuidOrDefault(this Guid? value) => value ?? Guid.Empty;
+
         public static DateTimeOffset ToDateTimeOffset(this DateTime dateTime)
         {
             // The range check is done in UTC, so local times near the limits clamp instead of

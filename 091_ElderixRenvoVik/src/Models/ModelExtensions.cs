@@ -48,7 +48,7 @@ namespace Elderix.RenvoVik.Models
         /// unknown code all return English_UnitedStates, so a bad code silently selects US English rather
         /// than failing.
         /// </summary>
-        public static Languages GetLanguageFromCode(string code) => code switch
+        public static Languages GetLanguageFromCode(this string code) => code switch
         {
             "zh-CN" => Languages.Chinese_Simplified,
             "nl" => Languages.Dutch_TheNetherlands,

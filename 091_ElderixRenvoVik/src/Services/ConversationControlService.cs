@@ -106,6 +106,28 @@ namespace Elderix.RenvoVik.Services
         }
 
         /// <summary>
+        /// Marks a CloudLink conversation processed for the employee, as Preview asks CloudLink:
+        /// true when the PUT returns 200; every other media type returns false with no call made.
+        /// </summary>
+        public async Task<bool> MarkConversationProcessed(Conversation conversation, System.Guid callingEmployeeId)
+        {
+            if (conversation.MediaServerType == NodeTypes.CLOUDLINKTYPE && Guid.TryParse(conversation.ConversationId, out _))
+            {
+                var cloudLinkProxy = new CloudlinkProxy();
+                var response = await cloudLinkProxy.PutAsync(String.Format("interaction/{0}/processed?deviceId={1}", conversation.ConversationId, callingEmployeeId.ToString()), new { });
+
+                if (response.StatusCode == HttpStatusCode.OK)
+                {
+                    return true;
+                }
+
+                Logger.Log(this, Level.Error, "{0} - EmployeeId: [{1}] - InteractionId: [{2}] - HTTP status code {3} was returned when trying to mark the interaction processed in CloudLink", this, callingEmployeeId, conversation.ConversationId, response.StatusCode);
+            }
+
+            return false;
+        }
+
+        /// <summary>
         /// Email returns the id of the prepared email and publishes nothing. Other multimedia types
         /// publish an accepted message at once and report success without waiting. Voice waits for
         /// the AgentAcceptedWorkItem reply up to AgentAcceptTimeout.

@@ -22,6 +22,7 @@ namespace Elderix.RenvoVik.Services
     public interface IConversationControl
     {
         Task<bool> Preview(Conversation conversation, Guid callingEmployeeId);
+        Task<bool> MarkConversationProcessed(Conversation conversation, Guid callingEmployeeId);
         /// <summary>
         /// Accept is synchronous and returns a response model. emailAcceptType defaults to an empty
         /// string, not null.

@@ -831,7 +831,7 @@ namespace Elderix.RenvoVik.Services
             // throws a FormatException.
             Guid queueIdGuid = string.IsNullOrEmpty(queueId) ? Guid.Empty : Guid.Parse(queueId);
             List<string> queueEmailAddresses = new List<string>();
-            var queue = mConfiguration.GetQueueForMedia(queueIdGuid, NodeTypes.EmailMedia) as EmailQueue;
+            var queue = mConfiguration.GetQueueForMedia(queueIdGuid, NodeTypes.EmailQueue) as EmailQueue;
             List<string> allSmtpAddressesAndAliases = new List<string>();
             string smtpEmailAddress = string.Empty;
             var replySmtpId = Guid.Parse(smtpId);
@@ -925,7 +925,7 @@ namespace Elderix.RenvoVik.Services
         {
             try
             {
-                var queue = mConfiguration.GetQueueForMedia(queueId, NodeTypes.EmailMedia) as EmailQueue;
+                var queue = mConfiguration.GetQueueForMedia(queueId, NodeTypes.EmailQueue) as EmailQueue;
                 if (queue != null && queue.IsEmailSignEnabled == true)
                 {
                     return queue.EmailSignFilePath;

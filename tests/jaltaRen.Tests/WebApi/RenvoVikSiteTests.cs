@@ -45,5 +45,18 @@ namespace jaltaRen.Tests.WebApi
             Assert.Equal(500, answer.Status);
             Assert.Contains("An error occurred, please retry", answer.Body);
         }
+
+        /// <summary>
+        /// An employee route (EmployeeController, its pieces and ChangeCase built) that the connection middleware lets
+        /// through: "status" is taken as the employee's id, the controller is reached, and the site's own error handler
+        /// answers as it does for the case route (no route would answer 404).
+        /// </summary>
+        [Fact]
+        public void An_employee_route_reaches_its_controller_and_ends_in_the_sites_error_answer()
+        {
+            var answer = mSite.Send("GET", "api/v1/employees/status");
+            Assert.Equal(500, answer.Status);
+            Assert.Contains("An error occurred, please retry", answer.Body);
+        }
     }
 }

@@ -226,6 +226,7 @@ namespace jaltaRen.RTStream.Softphone
         TERMINATE_RESTARTED_AGENT_CALL = 64,
         Normal = 65,
         RingIn = 66,
+        MaintainTransferring = 67,
     }
 
     /// <summary>

@@ -106,5 +106,6 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
         ConsultingSilentMonitor = 85,
         BargeIn = 86,
         Whisper = 87,
+        RoutingUntilFirstReject = 88,
     }
 }

@@ -88,5 +88,9 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         LG_NS = 61,
         Siemens = 62,
         Customize = 63,
+        CUCM = 64,
+        CUSE = 65,
+        UCM = 66,
+        UCMR = 67,
     }
 }

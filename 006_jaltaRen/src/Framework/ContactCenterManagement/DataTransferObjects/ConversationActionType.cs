@@ -123,5 +123,9 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects
         StopRecord,
         TransferExternally = 42,
         AcceptAck = 43,
+        ForwardHistorical = 44,
+        DiscardDraft = 45,
+        EndSuccess = 46,
+        EndSuccessWithStatus = 47,
     }
 }

@@ -57,5 +57,9 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects
         OutboundPhone,
         SMS,
         SupervisorRequestHelp,
+        Escalate = 13,
+        Create = 14,
+        SmsPull = 15,
+        BlindTransfer = 16,
     }
 }

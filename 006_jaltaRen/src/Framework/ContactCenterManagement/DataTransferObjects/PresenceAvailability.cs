@@ -37,5 +37,6 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects
         Unavailable = 6,
         Custom,
         AvailableOrGone,
+        LeaveAll = 9,
     }
 }

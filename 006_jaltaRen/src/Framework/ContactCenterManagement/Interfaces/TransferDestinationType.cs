@@ -17,5 +17,8 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         Agent,
         ExternalNumber,
         Identifier,
+        DirectoryEntry = 8,
+        QueueForExistingConversation = 9,
+        ExternalService = 10,
     }
 }

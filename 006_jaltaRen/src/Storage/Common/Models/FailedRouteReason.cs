@@ -106,5 +106,7 @@ namespace jaltaRen.Storage.Common.Models
         RecoverDeleted = 43,
         OnHold = 44,
         Screening = 45,
+        IDWR_Email = 46,
+        IDWR_OpenMedia = 47,
     }
 }

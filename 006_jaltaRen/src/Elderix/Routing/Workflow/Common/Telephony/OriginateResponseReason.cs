@@ -59,5 +59,10 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         DestinationHasDeclined = 51,
         DestinationIsBusy = 52,
         YourPhoneIsBusyOffhook = 53,
+        ExecutionCompletedWithError = 54,
+        InvalidMessageDestination = 55,
+        WorkflowNotFound = 56,
+        WorkflowSessionFound = 57,
+        WorkflowRequestAccepted = 58,
     }
 }
