@@ -26,5 +26,19 @@ namespace Elderix.RenvoVik
             }
             return null;
         }
+
+        /// <summary>
+        /// A file path as a mutex name (the reply-template files are locked by path): a mutex name takes no backslash, so each
+        /// '\\', '/' and ':' becomes '_', and the name is lower case (Windows paths match whatever their case).
+        /// </summary>
+        public static string SanitizeFilePath(string path) =>
+            (path ?? string.Empty).Replace('\\', '_').Replace('/', '_').Replace(':', '_').ToLowerInvariant();
+
+        /// <summary>
+        /// Plain text's line breaks as HTML breaks (a text reply template shown in an e-mail body): "\r\n", "\n" and "\r"
+        /// each become "&lt;br /&gt;".
+        /// </summary>
+        public static string ParseNewLinesToHtml(string text) =>
+            (text ?? string.Empty).Replace("\r\n", "<br />").Replace("\n", "<br />").Replace("\r", "<br />");
     }
 }

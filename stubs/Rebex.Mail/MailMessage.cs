@@ -1,6 +1,7 @@
 // Stand-in for Rebex.Mail's MailMessage, Attachment and LinkedResource: a message is written as
 // MIME by System.Net.Mail (through a pickup folder) and read back from MIME by a small parser here.
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
@@ -75,7 +76,10 @@ namespace Rebex.Mail
         internal LinkedResource(byte[] content, string fileName, ContentType type) : base(content, fileName, type) { }
     }
 
-    public class LinkedResourceCollection : Collection<LinkedResource> { }
+    public class LinkedResourceCollection : Collection<LinkedResource>
+    {
+        public void AddRange(IEnumerable<LinkedResource> resources) { foreach (var r in resources) Add(r); }
+    }
 
     /// <summary>Another form of the body (html beside the text); its content is read when it is made.</summary>
     public class AlternateView

@@ -109,6 +109,7 @@ namespace Elderix.RenvoVik.App_Start
             kernel.Bind<IConfiguration>().To<ConfigurationService>().InSingletonScope();
             kernel.Bind<IVoiceService>().To<VoiceService>().InSingletonScope();
             kernel.Bind<ISmsService>().To<Services.SmsService>().InSingletonScope();
+            kernel.Bind<IReplyTemplateService>().To<ReplyTemplateService>().InSingletonScope();
 
             kernel.Bind<IConnectionManager>().ToMethod(ctx => GlobalHost.ConnectionManager).InSingletonScope();
             kernel.Bind<ISignalRGroupService>().To<SignalRGroupService>().InSingletonScope();

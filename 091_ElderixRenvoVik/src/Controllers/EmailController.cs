@@ -123,7 +123,7 @@ namespace Elderix.RenvoVik.Controllers
                         break;
 
                     case GetEmailType.NewDraft:
-                        mailData = mEmailService.GetDraft(conversationId, Caller.Id, ActionType.New, null);
+                        mailData = mEmailService.GetDraft(conversationId, Caller.Id, ActionType.NewDraft, null);
                         break;
 
                     case GetEmailType.ReplyDraft:

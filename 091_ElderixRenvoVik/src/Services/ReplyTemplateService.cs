@@ -49,14 +49,14 @@ namespace Elderix.RenvoVik.Services
         private readonly string mPersonalReplyTemplateFolder = "PersonalReplyTemplates";
         private readonly Dictionary<string, ReplyTemplatePropertyName> mReplyTemplatePropertyNameDictionary = new Dictionary<string, ReplyTemplatePropertyName>
         {
-            { GetPropertyName((GlobalReplyTemplateModel m) => m.Id).ToLower(), ReplyTemplatePropertyName.ID },
+            { GetPropertyName((GlobalReplyTemplateModel m) => m.Id).ToLower(), ReplyTemplatePropertyName.Id },
             { GetPropertyName((GlobalReplyTemplateModel m) => m.CustomerText).ToLower(), ReplyTemplatePropertyName.CustomerText },
             { GetPropertyName((GlobalReplyTemplateModel m) => m.Template).ToLower(), ReplyTemplatePropertyName.Template },
             { GetPropertyName((GlobalReplyTemplateModel m) => m.TemplateText).ToLower(), ReplyTemplatePropertyName.TemplateText },
             { GetPropertyName((GlobalReplyTemplateModel m) => m.Media).ToLower(), ReplyTemplatePropertyName.Media },
             { GetPropertyName((GlobalReplyTemplateModel m) => m.Tags).ToLower(), ReplyTemplatePropertyName.Tags },
-            { GetPropertyName((GlobalReplyTemplateModel m) => m.CreatedOn).ToLower(), ReplyTemplatePropertyName.CreatedOn },
-            { GetPropertyName((GlobalReplyTemplateModel m) => m.ModifiedOn).ToLower(), ReplyTemplatePropertyName.ModifiedOn }
+            { GetPropertyName((GlobalReplyTemplateModel m) => m.CreatedOn).ToLower(), ReplyTemplatePropertyName.DateCreated },
+            { GetPropertyName((GlobalReplyTemplateModel m) => m.ModifiedOn).ToLower(), ReplyTemplatePropertyName.DateModified }
         };
 
         public ReplyTemplateService(IConfiguration configuration,
@@ -349,7 +349,7 @@ namespace Elderix.RenvoVik.Services
                         // Build reply directories
                         ReplyTemplateFolderModel ret = new ReplyTemplateFolderModel()
                         {
-                            Label = Resources.PersonalReplyTemplates,
+                            Label = Properties.Resources.PersonalReplyTemplates,
                             Data = new ReplyTemplateFolderModelData()
                             {
                                 Path = replyTemplatesDir
@@ -477,7 +477,7 @@ namespace Elderix.RenvoVik.Services
         {
             var topLevelReplyTemplateFolderModel = new ReplyTemplateFolderModel()
             {
-                Label = Resources.GlobalReplyTemplates,
+                Label = Properties.Resources.GlobalReplyTemplates,
                 Data = new ReplyTemplateFolderModelData()
                 {
                     Level = 0
@@ -868,7 +868,7 @@ namespace Elderix.RenvoVik.Services
                 catch (UnauthorizedAccessException ex)
                 {
                     Logger.Log(this, Level.Info, "Error creating personal reply template folder directory: {0}", ex);
-                    throw new UnauthorizedAccessException(ConfigurationService.GetNotificationString(Resources.UnableToAccessTheReplyTemplateLocation));
+                    throw new UnauthorizedAccessException(ConfigurationService.GetNotificationString(Properties.Resources.UnableToAccessTheReplyTemplateLocation));
                 }
 
                 fileCreated = true;

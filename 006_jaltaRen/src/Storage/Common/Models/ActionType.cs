@@ -64,5 +64,7 @@ namespace jaltaRen.Storage.Common.Models
         Sms = 34,
         Outbound = 35,
         Routing = 36,
+        Bounce = 37,
+        FailedSend = 38,
     }
 }
