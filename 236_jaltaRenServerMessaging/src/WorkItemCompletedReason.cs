@@ -61,5 +61,8 @@ namespace jaltaRen.Server.Messaging
         Handled = 52,
         Failed = 53,
         ArchiveDeletion = 54,
+        Success = 55,
+        SuccessCloud = 56,
+        SuccessWithOutcomeCloud = 57,
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for Rebex.Mail's MailMessage, Attachment and LinkedResource: a message is written as
 // MIME by System.Net.Mail (through a pickup folder) and read back from MIME by a small parser here.
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
@@ -42,6 +43,12 @@ namespace Rebex.Mail
         public ContentType ContentType { get; set; }
         public long Length { get { return content.LongLength; } }
 
+        /// <summary>The part's Content-Location header (how a body without cids names it), or null.</summary>
+        public string ContentLocation { get; set; }
+
+        /// <summary>The media type of the part's Content-Type, or null.</summary>
+        public string MediaType { get { return ContentType == null ? null : ContentType.MediaType; } }
+
         public Stream GetContentStream() { return new MemoryStream(content, false); }
 
         public byte[] GetData() { return (byte[])content.Clone(); }
@@ -67,15 +74,12 @@ namespace Rebex.Mail
         public LinkedResource(Stream stream, string mediaType) : base(stream, null, mediaType) { }
 
         internal LinkedResource(byte[] content, string fileName, ContentType type) : base(content, fileName, type) { }
-
-        /// <summary>The part's Content-Location header (how a body without cids names it), or null.</summary>
-        public string ContentLocation { get; set; }
-
-        /// <summary>The media type of the part's Content-Type, or null.</summary>
-        public string MediaType { get { return ContentType == null ? null : ContentType.MediaType; } }
     }
 
-    public class LinkedResourceCollection : Collection<LinkedResource> { }
+    public class LinkedResourceCollection : Collection<LinkedResource>
+    {
+        public void AddRange(IEnumerable<LinkedResource> resources) { foreach (var r in resources) Add(r); }
+    }
 
     /// <summary>Another form of the body (html beside the text); its content is read when it is made.</summary>
     public class AlternateView

@@ -107,5 +107,7 @@ namespace jaltaRen.Storage.Common.Models
         OnHold = 44,
         Screening = 45,
         ErrorToFailedRoute = 46,
+        IDWR_Email = 47,
+        IDWR_OpenMedia = 48,
     }
 }
