@@ -183,6 +183,11 @@ namespace Ccmwa
             Room(room).sendMeMessage(user.Name, content, room.Name);
         }
 
+        public void AddMessage(ChatUser user, ChatRoom room, ChatMessage message)
+        {
+            Room(room).addMessage(new { message.Id, message.Content, message.When, User = user.Name }, room.Name);
+        }
+
         public void SendPrivateMessage(ChatUser fromUser, ChatUser toUser, string message)
         {
             User(toUser).sendPrivateMessage(fromUser.Name, toUser.Name, message);

@@ -29,6 +29,9 @@ namespace Ccmwa
             System.Web.Mvc.MvcHandler.DisableMvcResponseHeader = true;
 
             GlobalConfiguration.Configure(WebApiConfig.Register);
+            ControllerBuilder.Current.SetControllerFactory(new SiteControllerFactory());
+            FilterConfig.RegisterGlobalFilters(GlobalFilters.Filters);
+            RouteConfig.RegisterRoutes(RouteTable.Routes);
             DependencyResolver.SetResolver(type => WebApiConfig.Kernel.TryGet(type), type => WebApiConfig.Kernel.GetAll(type));
         }
 
@@ -120,6 +123,20 @@ namespace Ccmwa
                 // If we get here then something above has thrown another exception upon which we can't do
                 // anything else, so at least log that fact then exit.
                 Logger.Log(Level.ERROR, "Another exception caught while attempting to handle unhandled exception: {0}", ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// The one library holds every site's controllers (several Home, Error, Chat …) and types that Mono
+        /// can't load (MVC's scan of them all throws TypeLoadException): the site's MVC controllers are
+        /// looked up by name in Ccmwa.Controllers alone, as WebApiConfig does for Web API.
+        /// </summary>
+        private class SiteControllerFactory : DefaultControllerFactory
+        {
+            protected override Type GetControllerType(RequestContext requestContext, string controllerName)
+            {
+                Type type = typeof(MvcApplication).Assembly.GetType("Ccmwa.Controllers." + controllerName + "Controller", false, true);
+                return type != null && typeof(IController).IsAssignableFrom(type) ? type : null;
             }
         }
 

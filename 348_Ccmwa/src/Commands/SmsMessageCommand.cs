@@ -1,22 +1,12 @@
-using Ccmwa.CarriersUtility;
 using jaltaRen.Ccmwa.ViewModels;
-using jaltaRen.Configuration.EnterpriseServices.Application;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
-using jaltaRen.Configuration.BusinessObjects.Members;
-using jaltaRen.Configuration.EnterpriseServices.Communications.Email;
 using jaltaRen.Framework.Common.BaseServices;
 using jaltaRen.Framework.Common.Logging;
-using jaltaRen.Server.Messaging.Base;
 using System;
 using System.Collections.Generic;
 using Ccmwa.Models;
 using System.Linq;
 using System.Web;
-using jaltaRen.Server.Messaging.General;
-using jaltaRen.Server.Messaging.Packets;
-using jaltaRen.Configuration.EnterpriseServices.Communications.Sms;
-using jaltaRen.Configuration.BusinessObjects.CC.SystemServices;
-using jaltaRen.Configuration.EnterpriseServices.Usage.Metrics.UsageCounters;
 using Ccmwa.Properties;
 using Ccmwa.Services;
 

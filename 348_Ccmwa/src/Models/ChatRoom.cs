@@ -15,6 +15,7 @@ namespace Ccmwa.Models
             Owners = new List<ChatUser>();
             AllowedUsers = new List<ChatUser>();
             SilentUsers = new List<ChatUser>();
+            Messages = new List<ChatMessage>();
         }
 
         public int Key { get; set; }
@@ -37,5 +38,6 @@ namespace Ccmwa.Models
         public ICollection<ChatUser> Owners { get; private set; }
         public ICollection<ChatUser> AllowedUsers { get; private set; }
         public ICollection<ChatUser> SilentUsers { get; private set; }
+        public ICollection<ChatMessage> Messages { get; private set; }
     }
 }

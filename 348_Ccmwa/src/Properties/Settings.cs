@@ -22,5 +22,11 @@ namespace Ccmwa.Properties
 
         [ApplicationScopedSetting, DefaultSettingValue("8095")]
         public int SmsServicePort => (int)this[nameof(SmsServicePort)];
+
+        /// <summary>
+        /// How long SmsMessageCommand remembers an SMS id it has handled, so a resent one is ignored.
+        /// </summary>
+        [ApplicationScopedSetting, DefaultSettingValue("01:00:00")]
+        public TimeSpan SmsIdCacheExpiration => (TimeSpan)this[nameof(SmsIdCacheExpiration)];
     }
 }

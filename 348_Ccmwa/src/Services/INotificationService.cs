@@ -37,6 +37,7 @@ namespace Ccmwa.Services
         void ChangeWelcome(ChatUser user, ChatRoom room);
         void PostNotification(ChatRoom room, ChatUser user, string message);
         void OnSelfMessage(ChatRoom room, ChatUser user, string content);
+        void AddMessage(ChatUser user, ChatRoom room, ChatMessage message);
         void SendPrivateMessage(ChatUser fromUser, ChatUser toUser, string message);
         void ListRooms(ChatUser user);
         void ListUsers();

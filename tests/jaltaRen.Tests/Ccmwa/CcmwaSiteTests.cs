@@ -137,5 +137,13 @@ namespace jaltaRen.Tests.Ccmwa
             Assert.Equal(401, login.Status);
             Assert.Equal("false", login.Body);
         }
+
+        [Fact]
+        public void A_culture_route_reaches_the_sites_own_home_controller_whose_view_is_not_shipped()
+        {
+            var home = mSite.Send("GET", "en/home/index");
+            Assert.Equal(500, home.Status);
+            Assert.Contains("The view &#39;index&#39; or its master was not found", home.Body);
+        }
     }
 }

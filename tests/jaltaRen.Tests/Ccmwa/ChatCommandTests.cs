@@ -124,5 +124,25 @@ namespace jaltaRen.Tests.Ccmwa
             Assert.Equal("You're not an admin", notAdmin.Message);
             Assert.NotNull(mContext.Repository.GetRoomByName("sales"));
         }
+
+        [Fact]
+        public void AnSmsIsSaidInItsRoomAsItsSenderOnceHoweverOftenItIsDelivered()
+        {
+            ChatUser bot = LogOn("smsbot", "b1");
+            bot.IsBot = true;
+            ChatUser sender = LogOn("15550001", "c1");
+            ChatRoom room = mContext.Service.AddRoom(bot, "sms1", true, true, null, "15550001_15550002", "");
+            mContext.Service.JoinRoom(sender, room, room.InviteCode);
+            string smsId = Guid.NewGuid().ToString();
+
+            Run(new SmsMessageCommand(), bot, null, "15550001_15550002", smsId, "+15550001", "where", "is", "it");
+            Run(new SmsMessageCommand(), bot, null, "15550001_15550002", smsId, "+15550001", "where", "is", "it");
+
+            ChatMessage said = Assert.Single(room.Messages);
+            Assert.Equal("where is it", said.Content);
+            Assert.Same(sender, said.User);
+            Assert.Equal(smsId, said.SmsId);
+            Assert.Single(mNotifications.Calls, "AddMessage");
+        }
     }
 }

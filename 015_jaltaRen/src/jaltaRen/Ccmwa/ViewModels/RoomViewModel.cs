@@ -26,4 +26,13 @@ public class RoomViewModel
     public IEnumerable<MessageViewModel> RecentMessages { get; set; }
 
     public Exception Exception { get; set; }
+
+    /// <summary>
+    /// The number texted to, from an SMS room's numbers "[from]_[to]" (SmsMessage.SmsNumbers).
+    /// </summary>
+    public static string GetSmsTo(string smsNumbers)
+    {
+        int separator = smsNumbers.IndexOf('_');
+        return separator < 0 ? smsNumbers : smsNumbers.Substring(separator + 1);
+    }
 }
