@@ -394,7 +394,7 @@ public abstract class Agent : Device
         if (deviceMgr.IsMCCDevice(DeviceTypes.Agent, pKey, media.ID))
             return new jaltaRen.BAL.DataAnalysis.Statistics.Mcc.MCCAgent(pKey, media, iD, name, deviceMgr);
 
-        if (media.NodeType == NodeTypes.ADC)
+        if (MediaTypeHelper.IsOffboardMedia(media.NodeType))
             return new AgAgent(pKey, media, iD, name, deviceMgr);
 
         return new VoiceAgent(pKey, media, iD, name, deviceMgr);

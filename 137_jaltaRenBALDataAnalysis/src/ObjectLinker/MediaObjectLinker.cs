@@ -167,22 +167,22 @@ namespace jaltaRen.BAL.DataAnalysis.ObjectLinker
                 m_SMDRParser		 = new SX2KSMDRParser( System.DateTime.Now.Year );
                 m_StateMachine	 = new SX2KStateMachine( m_MediaID, statisticMgr, sequencer );
 			}
-			else if( jaltaRen.BAL.NodeTypes.MCCEmailMediaServer == nodeType )
+			else if( jaltaRen.BAL.NodeTypes.MCCEmail == nodeType )
 			{
                 m_SMDRParser		 = new ALVOTOParser( "PFEM1" );
                 m_StateMachine	 = new ALVOTOStateMachine( m_MediaID, statisticMgr, sequencer );
 			}
-			else if( jaltaRen.BAL.NodeTypes.MCCOpenMediaMediaServer == nodeType )
+			else if( jaltaRen.BAL.NodeTypes.MCCOpenMedia == nodeType )
 			{
 				m_SMDRParser		 = new ALVOTOParser( "PFOM1" );
                 m_StateMachine	 = new ALVOTOStateMachine( m_MediaID, statisticMgr, sequencer );
 			}
-			else if (jaltaRen.BAL.NodeTypes.MCCChatMediaServer == nodeType)
+			else if (jaltaRen.BAL.NodeTypes.MCCWebChat == nodeType)
 			{
 				m_SMDRParser		 = new ALVOTOParser( "PFCH1" );
                 m_StateMachine	 = new ALVOTOStateMachine( m_MediaID, statisticMgr, sequencer );
 			}
-			else if (jaltaRen.BAL.NodeTypes.MCCSMSMediaServer == nodeType)
+			else if (jaltaRen.BAL.NodeTypes.MCCSms == nodeType)
 			{
                 m_SMDRParser = new ALVOTOParser("PFSM1");
                 m_StateMachine	 = new ALVOTOStateMachine( m_MediaID, statisticMgr, sequencer );

@@ -438,10 +438,10 @@ namespace jaltaRen.BAL.DataAnalysis.ObjectLinker
                 mediaCount.Add(row.Pkey, new Dictionary<NodeTypes, Int32>());
                 mediaCount[row.Pkey].Add(NodeTypes.SX200MediaServer, 0);
                 mediaCount[row.Pkey].Add(NodeTypes.SX200ReversedMediaServer, 0);
-                mediaCount[row.Pkey].Add(NodeTypes.MCCChatMediaServer, 0);
-                mediaCount[row.Pkey].Add(NodeTypes.MCCEmailMediaServer, 0);
-                mediaCount[row.Pkey].Add(NodeTypes.MCCSMSMediaServer, 0);
-                mediaCount[row.Pkey].Add(NodeTypes.MCCOpenMediaMediaServer, 0);
+                mediaCount[row.Pkey].Add(NodeTypes.MCCWebChat, 0);
+                mediaCount[row.Pkey].Add(NodeTypes.MCCEmail, 0);
+                mediaCount[row.Pkey].Add(NodeTypes.MCCSms, 0);
+                mediaCount[row.Pkey].Add(NodeTypes.MCCOpenMedia, 0);
             }
 
             // Read but not used for limiting here; voice nodes are never counted against a licence
@@ -488,24 +488,24 @@ namespace jaltaRen.BAL.DataAnalysis.ObjectLinker
 								{
 										Boolean licenseExceeded = false;
 
-										if (type == NodeTypes.MCCEmailMediaServer)
+										if (type == NodeTypes.MCCEmail)
 										{
 												// Pre-increment counts this node before comparing,
 												// so with a limit of 2 the third node of that type
 												// at the site is refused.
-												licenseExceeded = ++(mediaCount[nodeRow.FKSite])[NodeTypes.MCCEmailMediaServer] > m_LicenseInfo.TotalMCCEmailMediaServerLicenses;
+												licenseExceeded = ++(mediaCount[nodeRow.FKSite])[NodeTypes.MCCEmail] > m_LicenseInfo.TotalMCCEmailMediaServerLicenses;
 										}
-										else if (type == NodeTypes.MCCOpenMediaMediaServer)
+										else if (type == NodeTypes.MCCOpenMedia)
 										{
-												licenseExceeded = ++(mediaCount[nodeRow.FKSite])[NodeTypes.MCCOpenMediaMediaServer] > m_LicenseInfo.TotalMCCOpenMediaMediaServerLicenses;
+												licenseExceeded = ++(mediaCount[nodeRow.FKSite])[NodeTypes.MCCOpenMedia] > m_LicenseInfo.TotalMCCOpenMediaMediaServerLicenses;
 										}
-										else if (type == NodeTypes.MCCChatMediaServer)
+										else if (type == NodeTypes.MCCWebChat)
 										{
-												licenseExceeded = ++(mediaCount[nodeRow.FKSite])[NodeTypes.MCCChatMediaServer] > m_LicenseInfo.TotalMCCChatMediaServerLicenses;
+												licenseExceeded = ++(mediaCount[nodeRow.FKSite])[NodeTypes.MCCWebChat] > m_LicenseInfo.TotalMCCChatMediaServerLicenses;
 										}
-										else if (type == NodeTypes.MCCSMSMediaServer)
+										else if (type == NodeTypes.MCCSms)
 										{
-												licenseExceeded = ++(mediaCount[nodeRow.FKSite])[NodeTypes.MCCSMSMediaServer] > m_LicenseInfo.TotalMCCSMSMediaServerLicenses;
+												licenseExceeded = ++(mediaCount[nodeRow.FKSite])[NodeTypes.MCCSms] > m_LicenseInfo.TotalMCCSMSMediaServerLicenses;
 										}
 
 										if (licenseExceeded)

@@ -31,7 +31,7 @@ namespace jaltaRen.Tests.DataAnalysis
             Assert.IsType<SX2KSMDRParser>(icp.PrimaryParser);
             Assert.IsType<SX2KStateMachine>(icp.StateMachine);
 
-            var email = Linker(NodeTypes.MCCEmailMediaServer);
+            var email = Linker(NodeTypes.MCCEmail);
             Assert.IsType<ALVOTOParser>(email.PrimaryParser);
             Assert.Null(email.SecondaryParser);
 

@@ -193,10 +193,10 @@ namespace jaltaRen.Services.EnterpriseServer
                 var type = (NodeTypes)row.FKNodeType;
                 string key;
                 int total;
-                if (type == NodeTypes.MCCEmailMediaServer) { key = row.FKSite + "e"; total = license.TotalMCCEmailMediaServerLicenses; }
-                else if (type == NodeTypes.MCCOpenMediaMediaServer) { key = row.FKSite + "o"; total = license.TotalMCCOpenMediaMediaServerLicenses; }
-                else if (type == NodeTypes.MCCChatMediaServer) { key = row.FKSite + "c"; total = license.TotalMCCChatMediaServerLicenses; }
-                else if (type == NodeTypes.MCCSMSMediaServer) { key = row.FKSite + "s"; total = license.TotalMCCSMSMediaServerLicenses; }
+                if (type == NodeTypes.MCCEmail) { key = row.FKSite + "e"; total = license.TotalMCCEmailMediaServerLicenses; }
+                else if (type == NodeTypes.MCCOpenMedia) { key = row.FKSite + "o"; total = license.TotalMCCOpenMediaMediaServerLicenses; }
+                else if (type == NodeTypes.MCCWebChat) { key = row.FKSite + "c"; total = license.TotalMCCChatMediaServerLicenses; }
+                else if (type == NodeTypes.MCCSms) { key = row.FKSite + "s"; total = license.TotalMCCSMSMediaServerLicenses; }
                 else if (type.IsOffboardMedia()) { key = "sip"; total = license.TotalSIPMediaServerLicenses; }
                 else if (type.IsVoiceMedia()) { key = "voice"; total = license.TotalVoiceMediaServerLicenses; }
                 else { node.Licensed = false; continue; }

@@ -388,7 +388,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
             ConvMetadata callLinkingData = this.Device.StatisticManager.CallTracking.GetCall(record.Parser.MessageID);
 
             if (record.Parser.IsQueueAnsweredEvent && record.Agent == null && record.Parser.CaseHandledStatus == MCCHandledStatus.Answered_No_Reply_Spam
-                && record.Media != null && record.Media.NodeType == NodeTypes.Media_Chat)
+                && record.Media != null && record.Media.NodeType == NodeTypes.MCCWebChat)
             {
                 isSpam = true;
             }
@@ -421,8 +421,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
         /// </summary>
         private void CalculateStats(ALVOTORecord MCCRecord, MCCQueue queue, int TimeToAns, int Duration, bool PegCountCompleted, bool PegCountAnswered)
         {
-            if (queue.MediaServer.NodeType == NodeTypes.Media_Chat ||
-                queue.MediaServer.NodeType == NodeTypes.Media_Email)
+            if (queue.MediaServer.NodeType == NodeTypes.MCCWebChat ||
+                queue.MediaServer.NodeType == NodeTypes.MCCEmail)
             {
                 MCCMessageData data = null;
                 if (!queue.MCCMessages.ContainsKey(MCCRecord.Parser.MessageID))

@@ -32,16 +32,16 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
                     // CreditInterval then dereference it.
                     switch (media.NodeType)
                     {
-                        case NodeTypes.Media_Email:
+                        case NodeTypes.MCCEmail:
                             QueueTotals = new MCCQueueTotalsData(queue, DateTime.MinValue);
                             break;
-                        case NodeTypes.Media_OpenMedia:
+                        case NodeTypes.MCCOpenMedia:
                             QueueTotals = new MCCOpenMediaQueueTotalsData(queue, DateTime.MinValue);
                             break;
-                        case NodeTypes.Media_Chat:
+                        case NodeTypes.MCCWebChat:
                             QueueTotals = new MCCChatQueueTotalsData(queue, DateTime.MinValue);
                             break;
-                        case NodeTypes.Media_SMS:
+                        case NodeTypes.MCCSms:
                             QueueTotals = new MCCSMSQueueTotalsData(queue, DateTime.MinValue);
                             break;
                     }
@@ -112,16 +112,16 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
                 // Unlisted media types keep the base-class interval data.
                 switch (media.NodeType)
                 {
-                    case NodeTypes.Media_Email:
+                    case NodeTypes.MCCEmail:
                         newIntrData = new MCCEmailQueueByPeriodData(mQueue, date);
                         break;
-                    case NodeTypes.Media_OpenMedia:
+                    case NodeTypes.MCCOpenMedia:
                         newIntrData = new MCCOpenMediaQueueByPeriodData(mQueue, date);
                         break;
-                    case NodeTypes.Media_Chat:
+                    case NodeTypes.MCCWebChat:
                         newIntrData = new MCCChatQueueByPeriodData(mQueue, date);
                         break;
-                    case NodeTypes.Media_SMS:
+                    case NodeTypes.MCCSms:
                         newIntrData = new MCCSMSQueueByPeriodData(mQueue, date);
                         break;
                 }

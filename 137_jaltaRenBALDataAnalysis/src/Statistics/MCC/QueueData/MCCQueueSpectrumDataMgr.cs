@@ -78,7 +78,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData
             {
                 // Email queues get their own spectrum subclass; every other media uses the common
                 // one.
-                if (media.NodeType == NodeTypes.Media_Email)
+                if (media.NodeType == NodeTypes.MCCEmail)
                     newIntrData = new MCCEmailQueueSpectrumData(Device, date, type);
                 else
                     newIntrData = new MCCQueueSpectrumData(Device, date, type);
