@@ -378,21 +378,21 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
                                 {
                                     switch (media.NodeType)
                                     {
-                                        case NodeTypes.Email:
+                                        case NodeTypes.MCCEmail:
                                             dict = m_EmailAgents;
                                             break;
-                                        case NodeTypes.GenericMediaServer:
+                                        case NodeTypes.MCCOpenMedia:
                                             dict = m_OpenMediaAgents;
                                             break;
-                                        case NodeTypes.NativeChat:
+                                        case NodeTypes.MCCWebChat:
                                             dict = m_ChatAgents;
                                             break;
-                                        case NodeTypes.SMS:
+                                        case NodeTypes.MCCSms:
                                             dict = m_SMSAgents;
                                             break;
                                     }
                                 }
-                                else if (media.NodeType == NodeTypes.MediaGateway)
+                                else if (media.NodeType.IsOffboardMedia())
                                 {
                                     dict = mSIPAgents;
                                 }

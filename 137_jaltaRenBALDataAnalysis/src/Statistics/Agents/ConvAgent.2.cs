@@ -38,37 +38,37 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 					case EventType.ForceLogOutAndCleanUpConvMetadata:
 						ForceLogOutAndCleanUpConvMetadata(cEvent.EventTime);
 						break;
-					case EventType.CancelWorkTimer:
+					case EventType.AgentCancelWKT:
 						CancelWorkTimer(cEvent, CurrentCredittingLine, false);
 						break;
-					case EventType.JoinGroup:
+					case EventType.AgentJoinGrp:
 						JoinGroup(cEvent.Groups);
 						break;
-					case EventType.LeaveGroup:
+					case EventType.AgentLeaveGrp:
 						LeaveGroup(cEvent.Groups);
 						break;
 
-					case EventType.Login:
+					case EventType.AgentLogin:
 						HasLogInRequested = true;
 						Login(cEvent.EventTime);
 						break;
-					case EventType.Logout:
+					case EventType.AgentLogout:
 						HasLogInRequested = false;
 						LogOut(cEvent.EventTime);
 						break;
-					case EventType.RemoveDND:
+					case EventType.AgentRemDND:
 						RemoveDND();
 						break;
 
-					case EventType.RemoveMKB:
+					case EventType.AgentRemMKB:
 						RemoveMKB();
 						break;
 
-					case EventType.SetDND:
+					case EventType.AgentSetDND:
 						SetDND(cEvent.EventTime, cEvent.DNDCode);
 						break;
 
-					case EventType.SetMKB:
+					case EventType.AgentSetMKB:
 						SetMKB(cEvent);
 						break;
 

@@ -248,13 +248,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.StatsEmployee
         }
 
         /// <summary>
-        /// Only CICS media resolve to an agent, the first SIP agent; any other or null media yields
+        /// Only offboard media resolve to an agent, the first SIP agent; any other or null media yields
         /// null, so callers must handle a missing agent.
         /// </summary>
         public jaltaRen.BAL.DataAnalysis.Devices.Agent GetAgent(jaltaRen.BAL.DataAnalysis.Devices.MediaServer media)
         {
             jaltaRen.BAL.DataAnalysis.Devices.Agent _agent = null;
-            if ((media != null) && (media.NodeType == NodeTypes.CICS))
+            if ((media != null) && media.NodeType.IsOffboardMedia())
             {
                 _agent = this.SIPAgents.Values.FirstOrDefault();
             }
