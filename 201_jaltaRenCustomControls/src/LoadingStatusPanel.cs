@@ -10,6 +10,7 @@ namespace jaltaRen.CustomControls
     {
         private readonly Label mStatusLabel;
         private readonly ProgressBar mProgressBar;
+        private readonly Button mCancelButton;
 
         public LoadingStatusPanel()
             : this(Properties.Resources.Loading)
@@ -24,9 +25,13 @@ namespace jaltaRen.CustomControls
             mStatusLabel.Text = statusText;
             mProgressBar = new ProgressBar();
             mProgressBar.Style = ProgressBarStyle.Marquee;
+            mCancelButton = new Button();
+            mCancelButton.Text = "Cancel";
+            mCancelButton.Visible = false;
             BackColor = SystemColors.Window;
             Controls.Add(mStatusLabel);
             Controls.Add(mProgressBar);
+            Controls.Add(mCancelButton);
         }
 
         /// <summary>The line that says what is loading.</summary>
@@ -38,6 +43,12 @@ namespace jaltaRen.CustomControls
         public ProgressBar ProgressBar
         {
             get { return mProgressBar; }
+        }
+
+        /// <summary>A button under the bar, hidden until a long job lets its user stop it.</summary>
+        public Button CancelButton
+        {
+            get { return mCancelButton; }
         }
 
         public string StatusText
@@ -60,6 +71,7 @@ namespace jaltaRen.CustomControls
             int middle = ClientSize.Height / 2;
             mStatusLabel.SetBounds(left, middle - 40, width, 36);
             mProgressBar.SetBounds(left, middle, width, 18);
+            mCancelButton.SetBounds((ClientSize.Width - 75) / 2, middle + 26, 75, 23);
         }
     }
 }

@@ -13,7 +13,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
   public enum QueryFormType
   {
     Simple = 0,
-    Advanced = 1
+    Advanced = 1,
+    SimpleWrite = 2
   }
 
   public enum WebServiceType

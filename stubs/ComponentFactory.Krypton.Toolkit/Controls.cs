@@ -234,6 +234,7 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         public string Text { get; set; }
         public string ToolTipTitle { get; set; }
+        public PaletteButtonStyle Style { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
         public object Tag { get; set; }

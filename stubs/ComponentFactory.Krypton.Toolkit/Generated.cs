@@ -31,7 +31,7 @@ namespace ComponentFactory.Krypton.Toolkit
     }
     public partial class ButtonSpecHeaderGroup
     {
-        public global::System.Drawing.Image ExtraText { get; set; }
+        public string ExtraText { get; set; }
         public object Image { get; set; }
         public object ToolTipImage { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.PaletteButtonSpecStyle Type { get; set; }
@@ -113,7 +113,12 @@ namespace ComponentFactory.Krypton.Toolkit
     }
     public partial class KryptonCheckSet
     {
-        public object CheckedIndex { get; set; }
+        /// <summary>The index of the checked button among CheckButtons (-1 for none); setting it checks that button.</summary>
+        public int CheckedIndex
+        {
+            get { return CheckedButton == null ? -1 : CheckButtons.IndexOf(CheckedButton); }
+            set { CheckedButton = value >= 0 && value < CheckButtons.Count ? CheckButtons[value] : null; }
+        }
     }
     public partial class KryptonHeaderGroup
     {
@@ -121,6 +126,8 @@ namespace ComponentFactory.Krypton.Toolkit
         public global::ComponentFactory.Krypton.Toolkit.PaletteBackStyle GroupBackStyle { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.PaletteBorderStyle GroupBorderStyle { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.VisualOrientation HeaderPositionPrimary { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.VisualOrientation HeaderPositionSecondary { get; set; }
+        public global::ComponentFactory.Krypton.Toolkit.HeaderGroupCollapsedTarget CollapseTarget { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.HeaderStyle HeaderStylePrimary { get; set; }
         public global::ComponentFactory.Krypton.Toolkit.StateCommonValues StateCommon { get; } = new global::ComponentFactory.Krypton.Toolkit.StateCommonValues();
     }
@@ -205,4 +212,6 @@ namespace ComponentFactory.Krypton.Toolkit
         public global::ComponentFactory.Krypton.Toolkit.ContentValues Content { get; } = new global::ComponentFactory.Krypton.Toolkit.ContentValues();
     }
     public enum VisualOrientation { Right, Top }
+    public enum HeaderGroupCollapsedTarget { CollapsedToPrimary, CollapsedToSecondary, CollapsedToBoth }
+    public enum PaletteButtonStyle { Inherit, Standalone }
 }

@@ -251,7 +251,7 @@ namespace YourSiteExplorer.Controls
 
       // This groups the servers by cluster ID, and the first server seen creates the list for its
       // cluster.
-      lMediaServers.ToList().ForEach(ms =>
+      lMediaServers.Cast<MediaServerBase>().ToList().ForEach(ms =>
       {
         List<MediaServerBase> listOfMediaServers;
 

@@ -569,7 +569,7 @@ namespace YourSiteExplorer.Controls
         /// <param name="e">An instance of <see cref="EventArgs"/></param>
         private void ucCallflow_LaunchSelectionDialog(Object sender, EventArgs e)
         {
-            using (var dialog = new BrowseEntityCollectionDialog(Resources.SelectCallflowTitle, new[] { Callflow.Properties.Name.FieldName }, showRadioButtonForMultiSelect: false, enableOK: false, pages: new CallflowPage()))
+            using (var dialog = new BrowseEntityCollectionDialog(Resources.SelectCallflowTitle, new[] { Callflow.Properties.Name.FieldName }, false, false, new CallflowPage()))
             {
                 // Every extension type is offered its own workflow type of call flow, plus
                 // Attendant flows, except Datami, which gets CallTask flows in their place. The Or

@@ -162,20 +162,20 @@ namespace YourSiteExplorer.Controls
             DualLookupBrowseButtonCellModel huntgroupLookup = new DualLookupBrowseButtonCellModel(this.groupingFilteredList.Grid.TableModel, huntgroupLookupType, huntgroupLookupDialogMembers, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Variable.Properties.Action.Name, "HuntGroupLookup", 3);
 
             // The text value list offers only call variables of type String.
-            var textBoxValues  = System.Linq.Queryable.Where(CallVariableCollection.GetAll(), n => n.VariableType == Elderix.Routing.Workflow.Common.Variable.VariableType.String).ToList();
+            var textBoxValues  = System.Linq.Enumerable.Where<CallVariable>(CallVariableCollection.GetAll(), n => n.VariableType == Elderix.Routing.Workflow.Common.Variable.VariableType.String).ToList();
 
             CollectionDropDownCellModel<CallVariable> textLookup = new CollectionDropDownCellModel<CallVariable>(this.groupingFilteredList.Grid.TableModel, "TextBox", textBoxValues, 3, typeof(string), true);
 
             // Digit values may come from any of these call variable types; they all share the
             // numeric value cell.
             List<Elderix.Routing.Workflow.Common.Variable.VariableType> digitSupportedTypes = new List<Elderix.Routing.Workflow.Common.Variable.VariableType> { Elderix.Routing.Workflow.Common.Variable.VariableType.Service, Elderix.Routing.Workflow.Common.Variable.VariableType.DialString, Elderix.Routing.Workflow.Common.Variable.VariableType.Dtmf, Elderix.Routing.Workflow.Common.Variable.VariableType.Address, Elderix.Routing.Workflow.Common.Variable.VariableType.CommunicationProfile };
-            var digitLookupValues = System.Linq.Queryable.Where<CallVariable>(CallVariableCollection.GetAll(), n => digitSupportedTypes.Contains(n.VariableType)).ToList();
+            var digitLookupValues = System.Linq.Enumerable.Where<CallVariable>(CallVariableCollection.GetAll(), n => digitSupportedTypes.Contains(n.VariableType)).ToList();
 
             // The last argument is false here but true for the text list, so the two drop-downs
             // are not set up the same way.
             CollectionDropDownCellModel<CallVariable> digitLookup = new CollectionDropDownCellModel<CallVariable>(this.groupingFilteredList.Grid.TableModel, "DigitTextBox", digitLookupValues, 3, typeof(int), false);
 
-            var dtValuesAll = System.Linq.Queryable.Where(CallVariableCollection.GetAll(), n => n.VariableType == Elderix.Routing.Workflow.Common.Variable.VariableType.DateTime).ToList();
+            var dtValuesAll = System.Linq.Enumerable.Where<CallVariable>(CallVariableCollection.GetAll(), n => n.VariableType == Elderix.Routing.Workflow.Common.Variable.VariableType.DateTime).ToList();
             // Guid.Empty marks this item as the calendar choice rather than a stored call
             // variable.
             CallVariable dtValueNew = CallVariable.New(Guid.Empty);

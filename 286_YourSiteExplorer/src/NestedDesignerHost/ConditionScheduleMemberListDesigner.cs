@@ -198,7 +198,7 @@ namespace YourSiteExplorer.NestedDesignerHost
 
 				var firstObject = group.StartingCondition;
 				var potentialGroups = GF_Group_Contained_Groups_Exclusive(group);
-				var matchingGroup = potentialGroups.FirstOrDefault(g => GF_Group_Contains(g, firstObject)); //a group in this designer that contains firstObject
+				var matchingGroup = potentialGroups.FirstOrDefault(g => GF_Group_Contains(g, GetEntityByGroupingID(firstObject))); //a group in this designer that contains firstObject
 
 				if (matchingGroup != null)
 				{

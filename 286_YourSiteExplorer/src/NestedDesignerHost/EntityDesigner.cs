@@ -67,32 +67,32 @@ namespace YourSiteExplorer.NestedDesignerHost
             {
                 // Each entity is validated before the data is bound, so IsValid is current for the
                 // isValid check. A null value throws here.
-                value.ToList().ForEach(n => n.Validate());
+                Enumerable.ToList<N>(value).ForEach(n => n.Validate());
                 base.DataSource = value;
             }
         }
 
         public EntityCollectionDesigner(YourSiteExplorer.NestedDesignerHost.Interfaces.INestedDesignerHost hostControl, Enum designerType)
-            : base(hostControl, designerType, f_isDirtyFunction, f_isValidFunction)
+            : base(hostControl, designerType, f_isDirtyFunction, f_isValidFunction, f_isChildDirtyFunction, f_isChildValidFunction)
         {
 
 
         }
 
         public EntityCollectionDesigner(NestedDesigner parentDesigner, Enum designerType)
-            : base(parentDesigner, designerType, f_isDirtyFunction, f_isValidFunction)
+            : base(parentDesigner, designerType, f_isDirtyFunction, f_isValidFunction, f_isChildDirtyFunction, f_isChildValidFunction)
         { }
 
 
         public EntityCollectionDesigner(YourSiteExplorer.NestedDesignerHost.Interfaces.INestedDesignerHost hostControl)
-            : base(hostControl, Types.CollectionRoot, f_isDirtyFunction, f_isValidFunction)
+            : base(hostControl, Types.CollectionRoot, f_isDirtyFunction, f_isValidFunction, f_isChildDirtyFunction, f_isChildValidFunction)
         {
 
 
         }
 
         public EntityCollectionDesigner(NestedDesigner parentDesigner)
-            : base(parentDesigner, Types.CollectionRoot, f_isDirtyFunction, f_isValidFunction)
+            : base(parentDesigner, Types.CollectionRoot, f_isDirtyFunction, f_isValidFunction, f_isChildDirtyFunction, f_isChildValidFunction)
         { }
 
 
@@ -186,8 +186,8 @@ namespace YourSiteExplorer.NestedDesignerHost
         /// The collection is dirty if any entity is dirty and valid only if every entity is valid;
         /// an empty collection is clean and valid.
         /// </summary>
-        private static Func<ObjectDesigner<M>, bool> f_isDirtyFunction = This => { return (This as EntityCollectionDesigner<M, N>).DataSource.ToList().Any(n => n.IsDirty); };
-        private static Func<ObjectDesigner<M>, bool> f_isValidFunction = This => { return !((This as EntityCollectionDesigner<M, N>).DataSource.ToList().Any(n => !n.IsValid)); };
+        private static Func<ObjectDesigner<M>, bool> f_isDirtyFunction = This => { return Enumerable.ToList<N>((This as EntityCollectionDesigner<M, N>).DataSource).Any(n => n.IsDirty); };
+        private static Func<ObjectDesigner<M>, bool> f_isValidFunction = This => { return !(Enumerable.ToList<N>((This as EntityCollectionDesigner<M, N>).DataSource).Any(n => !n.IsValid)); };
         private static Func<ObjectDesigner<N>, bool> f_isChildDirtyFunction = This => { return This.DataSource.IsDirty; };
         private static Func<ObjectDesigner<N>, bool> f_isChildValidFunction = This => { return This.DataSource.IsValid; };
     }

@@ -21,7 +21,7 @@ namespace YourSiteExplorer.NestedDesignerHost
                 // Every entity is validated before the base setter runs, so its IsValid reflects
                 // current data when designers are built. A null collection throws here before
                 // reaching the base.
-                value.ToList().ForEach(n => n.Validate());
+                Enumerable.ToList<N>(value).ForEach(n => n.Validate());
                 base.DataSource = value;
             }
         }
@@ -71,7 +71,7 @@ namespace YourSiteExplorer.NestedDesignerHost
         /// if two entities share a grouping ID.
         /// </summary>
         protected override N GetEntityByGroupingID(Guid groupingID) {
-            var result = DataSource.SingleOrDefault(e => GroupingID(e) == groupingID);
+            var result = Enumerable.SingleOrDefault<N>(DataSource, e => GroupingID(e) == groupingID);
             if (result == null) { result = new N(); }
             return result;
         }

@@ -157,7 +157,7 @@ namespace YourSiteExplorer.NestedDesignerHost
 
                 var firstObject = group.StartingCondition;
                 var potentialGroups = GF_Group_Contained_Groups_Exclusive(group);
-                var matchingGroup = potentialGroups.FirstOrDefault(g => GF_Group_Contains(g, firstObject)); //a group in this designer that contains firstObject
+                var matchingGroup = potentialGroups.FirstOrDefault(g => GF_Group_Contains(g, GetEntityByGroupingID(firstObject))); //a group in this designer that contains firstObject
                 
 
                 // When an inner group begins at the first entry, the join is read from that inner

@@ -133,7 +133,7 @@ namespace YourSiteExplorer.Pages
                 AgentCollection agentCol = new AgentCollection()
                     .Where( Agent.Properties.EmployeeRefId, DataSource.ID)
                     .Where( Agent.Properties.IsRealTime, true) //non realtime agents are never displayed in the wfs
-                    .Where(Agent.Properties.MediaServerType, MediaServerCollection.VoiceNodeTypes, CriteriaOperator.In);//only include voice nodes
+                    .Where(Agent.Properties.MediaServerType, MediaServerCollection.VoiceNodeTypes, CriteriaOperator.In, CombinationOperator.And);//only include voice nodes
 
                     
                 // Agents are queried for one employee, or for a multi-selection only when every

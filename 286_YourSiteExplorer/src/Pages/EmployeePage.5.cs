@@ -211,11 +211,11 @@ namespace YourSiteExplorer.Pages
 		    {
 			// The button's Node value is cast to MediaServerType to match agents by server type.
 			// Nothing happens when no agent matches.
-			if (employee.AssignedAgents.Any(agent => agent.MediaServerType == (MediaServerType)mSelectedCustomSplitButton.Node))
+			if (employee.AssignedAgents.Any(agent => agent.MediaServerType == (NodeTypes)mSelectedCustomSplitButton.Node))
 			{
 			    // The matches are copied to a list first because UnassignAgents changes
 			    // AssignedAgents during the loop.
-			    List<Agent> agentToDisassociate = employee.AssignedAgents.Where(agent => agent.MediaServerType == (MediaServerType)mSelectedCustomSplitButton.Node).ToList();
+			    List<Agent> agentToDisassociate = employee.AssignedAgents.Where(agent => agent.MediaServerType == (NodeTypes)mSelectedCustomSplitButton.Node).ToList();
 			    foreach (Agent agent in agentToDisassociate)
 			    {
 				employee.UnassignAgents(agent);
@@ -239,7 +239,7 @@ namespace YourSiteExplorer.Pages
 			    MediaServerBase mediaServer = FindMediaServer(employee);
 			    // Agents are matched by server type, so this removes the employee's agents on
 			    // every server of that type, not only on this one server.
-			    List<Agent> agents = employee.AssignedAgents.Where(agent => agent.MediaServerType == (MediaServerType)mediaServer.MediaServerType).ToList();
+			    List<Agent> agents = employee.AssignedAgents.Where(agent => agent.MediaServerType == (NodeTypes)mediaServer.MediaServerType).ToList();
 			    try
 			    {
 				foreach (Agent agent in agents)

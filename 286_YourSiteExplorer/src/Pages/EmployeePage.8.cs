@@ -530,7 +530,7 @@ namespace YourSiteExplorer.Pages
             List<TypeData> successfulTimeOff = new List<TypeData>();
             foreach (TypeData timeOffTypeData in availableTimeOffListBox.SelectedItems)
             {
-                foreach (ISmartPropertyContainer dataSource in DataSourceContainer.DataSource)
+                foreach (object dataSource in DataSourceContainer.DataSource)
                 {
                     Employee employee = (Employee)dataSource;
                     // Only employees that lack this type get a new entry.

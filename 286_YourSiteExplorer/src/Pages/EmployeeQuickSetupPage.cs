@@ -47,7 +47,7 @@ namespace YourSiteExplorer.Pages
             // Materialised once, and this single list instance is the DataSource of both failover
             // combos. Each media-server combo gets its own ToList copy.
             IEnumerable<MediaServerBase> failoverMediaServers =
-                FunctionalExtensions.ToList<MediaServerBase>(LookUpManager.MediaServerVoiceOnly);
+                Enumerable.ToList<MediaServerBase>(LookUpManager.MediaServerVoiceOnly);
 
             try
             {

@@ -55,7 +55,7 @@ namespace YourSiteExplorer.Pages
             this.lblFeatureAccessCodeRules = new System.Windows.Forms.Label();
             this.lblFeatureAccessCode = new System.Windows.Forms.Label();
             this.tabPageAdvSMDROptions = new Syncfusion.Windows.Forms.Tools.TabPageAdv();
-            this.mSmdrOptionsPage = new YourSiteExplorer.Controls.SMDROptionsPage();
+            this.mSmdrOptionsPage = new YourSiteExplorer.Pages.SMDROptionsPage();
             this.tabPageAdvCOS = new Syncfusion.Windows.Forms.Tools.TabPageAdv();
             this.cosCategorySplitLayoutPage = new YourSiteExplorer.Pages.COSCategorySplitLayoutPage();
             this.tabPageAdv2 = new Syncfusion.Windows.Forms.Tools.TabPageAdv();

@@ -524,7 +524,7 @@ namespace YourSiteExplorer.Pages
                         string column = (e.TableCellIdentity.Column != null) ? e.TableCellIdentity.Column.Name.ToLower() : string.Empty;
                         if (column.ToLower() == "category")
                         {
-                            if (((jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariable)obj).CategoryType != Variable.CategoryType.Custom)
+                            if (((jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariable)obj).CategoryType != Elderix.Routing.Workflow.Common.Variable.CategoryType.Custom)
                             {
                                 e.Style.Font.Italic = true;
                                 e.Style.Text = Resources.SystemText;
@@ -549,7 +549,7 @@ namespace YourSiteExplorer.Pages
             foreach (SelectedRecord record in dualGridMembershipControlVariablePrompt.GridNonMembers.Grid.Table.SelectedRecords)
             {
                 var varible = record.Record.GetData() as jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariable;
-                if (varible != null && varible.CategoryType == Variable.CategoryType.System)
+                if (varible != null && varible.CategoryType == Elderix.Routing.Workflow.Common.Variable.CategoryType.System)
                 {
                     return;
                 }

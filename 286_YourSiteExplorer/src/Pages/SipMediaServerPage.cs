@@ -568,7 +568,7 @@ namespace YourSiteExplorer.Pages
             var available = this.DataSource.NodeMemberHelper.NonMembers.FirstOrDefault(nm => nm.ComputerIP == jaltaRen.BAL.Settings.Common.EnterpriseIPAddress);
             if (available != null)
             {
-                this.DataSource.NodeMemberHelper.AddToGroup(available);
+                this.DataSource.NodeMemberHelper.AddToGroup(new IEntity[] { available });
                 return;
             }
 
@@ -582,7 +582,7 @@ namespace YourSiteExplorer.Pages
             newMember.NodeRefID = this.DataSource.ID;
             newMember.Name = computer.Name;
 
-            this.DataSource.NodeMemberHelper.AddToGroup(newMember);
+            this.DataSource.NodeMemberHelper.AddToGroup(new IEntity[] { newMember });
         }
 
         /// <summary>
@@ -619,9 +619,9 @@ namespace YourSiteExplorer.Pages
                 var dlg = new Dialogs.BrowseEntityCollectionDialog(
                     Resources.SelectMOHTitle,
                     new[] { Playlist.Properties.Name.FieldName },
-                    allowNew: false,
-                    allowEdit: false,
-                    dataPage: new MusicOnHoldPlaylistPage()))
+                    false,
+                    false,
+                    new MusicOnHoldPlaylistPage()))
             {
                 dlg.GroupingFilteredpagedList.DataSource = new PlaylistCollection();
                 dlg.GroupingFilteredpagedList.GroupingFilteredList.ColumnAutoSize = true;
@@ -955,7 +955,7 @@ namespace YourSiteExplorer.Pages
                 // A new endpoint starts with the SIP scheme prefix, so the user only types the
                 // rest of the address.
                 endpoint.Sip = "sip:";
-                this.DataSource.EndpointHelper.AddToGroup(endpoint);
+                this.DataSource.EndpointHelper.AddToGroup(new IEntity[] { endpoint });
             }
             catch (Exception)
             {

@@ -594,7 +594,7 @@ namespace YourSiteExplorer.Pages
                 var newSpeechSynthesisVoice = SpeechSynthesisVoice.New();
                 // New voices default to English so the language combo starts with a valid key.
                 newSpeechSynthesisVoice.LanguageRefId = Languages.English_UnitedStates;
-                this.DataSource.SpeechSynthesisVoices.AddToGroup(newSpeechSynthesisVoice);
+                this.DataSource.SpeechSynthesisVoices.AddToGroup(new IEntity[] { newSpeechSynthesisVoice });
             }
             catch (Exception ex)
             {

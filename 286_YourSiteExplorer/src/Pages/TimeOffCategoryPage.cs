@@ -104,7 +104,8 @@ namespace YourSiteExplorer.Pages
 
                 groupingFilteredList.Grid.TableModel.CellModels.Add( "NullableFloat",
                                                       new NullableCellModel<float>(
-                                                          groupingFilteredList.Grid.TableModel ) );
+                                                          groupingFilteredList.Grid.TableModel,
+                                                          float.MinValue ) );
 
                 groupingFilteredList.Grid.TableModel.CellModels.Add( "AccrualMethod",
                                                       new AccrualMethodCellModel(

@@ -238,11 +238,11 @@ namespace YourSiteExplorer.Pages
             if (this.IsDisposed || IsClosing)
                 return;
 
-            Profile.CategoryView categoryView = App.Options.GetCategoryView(this.ID);
+            ObjectModel.Profile.CategoryView categoryView = App.Options.GetCategoryView(this.ID);
             if (categoryView != null)
             {
-                Profile.PageView pageView = App.Options.GetPageView(categoryView);
-                List<Profile.ColumnInfo> savedColumnInfos = pageView.ColumnInfos;
+                ObjectModel.Profile.PageView pageView = App.Options.GetPageView(categoryView);
+                List<ObjectModel.Profile.ColumnInfo> savedColumnInfos = pageView.ColumnInfos;
                 // This page has no grid, so the stored view is saved with zero row height and
                 // empty group, sort and visible column lists.
                 pageView.RowHeight = 0;

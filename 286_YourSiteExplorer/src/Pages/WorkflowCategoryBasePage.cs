@@ -422,7 +422,7 @@ namespace YourSiteExplorer.Pages
            if ((e.TableCellIdentity.RowIndex > 1) && (e.TableCellIdentity.Column != null && e.TableCellIdentity.Column.Name == cFileSyncColumn))
            {
                GridTableCellStyleInfo info = e.Style;
-               TableViewCellInfo repTVInfo = e.TableCellIdentity.DisplayElement;
+               Element repTVInfo = e.TableCellIdentity.DisplayElement;
                Record rec = repTVInfo.GetRecord();
                Guid lEntityID = Guid.Empty;
                if (rec == null)

@@ -240,7 +240,7 @@ namespace YourSiteExplorer.Utils
                         recording.Filename = recordingFilename;
                         recording.Name = recording.Filename;
                         recording.Language = language;
-                        recording.PromptType = Prompt.PromptTypes.WAV;
+                        recording.PromptType = Elderix.Routing.Workflow.Common.Prompt.PromptTypes.UploadedWav;
                         // SetLength reads the converted file, so it must run before the temp file
                         // is deleted below.
                         recording.SetLength(SoundInfo.GetSoundLengthAsString(convertedFileName));

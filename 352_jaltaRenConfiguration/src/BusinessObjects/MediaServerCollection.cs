@@ -197,6 +197,14 @@ namespace jaltaRen.Configuration.BusinessObjects
             return this.Where(OnboardVoiceNodeTypes);
         }
 
+        /// <summary>
+        /// Media servers whose PBX configuration the sync reads (ExecuteSync, the on-board voice nodes).
+        /// </summary>
+        public MediaServerCollection WhereIsSyncable()
+        {
+            return this.Where(OnboardVoiceNodeTypes);
+        }
+
         public MediaServerCollection WhereIsElderix()
         {
             return this.Where(ElderixNodeTypes);

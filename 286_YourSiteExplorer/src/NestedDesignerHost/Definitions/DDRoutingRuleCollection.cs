@@ -935,7 +935,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
 
           if (isEditor == false)
           {
-            if (LicenseInfo.HasIvrLicense == true)
+            if (YourSiteExplorer.ObjectModel.App.LicenseInfo.HasIvrLicense == true)
             {
               retVal.Remove(RuleTypes.Ani);
               retVal.Remove(RuleTypes.Dnis);
@@ -944,7 +944,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
             retVal.Remove(RuleTypes.Emergency);
             retVal.Remove(RuleTypes.Schedule);
 
-            if (LicenseInfo.IsLicensedForElderixCC == true)
+            if (YourSiteExplorer.ObjectModel.App.LicenseInfo.IsLicensedForElderixCC == true)
             {
               retVal.Remove(RuleTypes.Hunt);
               retVal.Remove(RuleTypes.Queue);
@@ -962,7 +962,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
           retVal.Remove(RuleTypes.Emergency);
           retVal.Remove(RuleTypes.Schedule);
 
-          if (LicenseInfo.IsLicensedForElderixCC == true)
+          if (YourSiteExplorer.ObjectModel.App.LicenseInfo.IsLicensedForElderixCC == true)
             retVal.Remove(RuleTypes.Queue);
 
           break;

@@ -419,8 +419,8 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
 
                 // The operator and value editors choose their overlay per condition through the
                 // rules above, so changing the stat switches the control in place.
-                var operatorEditor = new NDCDataSourceEditor<eOperator, QueueCondition>(f_Operator_OverlayRule, hostDesigner, This => typeof(QueueCondition).GetProperty("Operator"));
-                var valueEditor = new NDCDataSourceEditor<string, QueueCondition>(f_ValueToEval_OverlayRule, hostDesigner, This => typeof(QueueCondition).GetProperty("ValueToEvaluate"));
+                var operatorEditor = new NDCDataSourceEditor<eOperator, QueueCondition>(f_Operator_OverlayRule, hostDesigner, This => typeof(QueueCondition).GetProperty("Operator"), null);
+                var valueEditor = new NDCDataSourceEditor<string, QueueCondition>(f_ValueToEval_OverlayRule, hostDesigner, This => typeof(QueueCondition).GetProperty("ValueToEvaluate"), null);
 
                 retVal.Add(menu, new GridBagConstraints
                                  {
@@ -454,7 +454,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                 // given the spare width.
                 if(!m_GroupingEnabled)
                 {
-                    var joinTypeEditor = new NDCDataSourceEditor<jaltaRen.Common.CombinationOperator, QueueCondition>(QCOverlayID.JoinType, hostDesigner, typeof(QueueCondition).GetProperty("DecisionType", typeof(CombinationOperator)));
+                    var joinTypeEditor = new NDCDataSourceEditor<jaltaRen.Common.CombinationOperator, QueueCondition>(QCOverlayID.JoinType, hostDesigner, typeof(QueueCondition).GetProperty("DecisionType", typeof(CombinationOperator)), null);
 
                     retVal.Add(valueEditor, new GridBagConstraints
                                             {
@@ -497,7 +497,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                 //Main Faces
                 var menu = new NDControlBase<object>(NDDQueueCondition.QCOverlayID.Menu, hostDesigner);
                 //Data Faces
-                var logicalJoinEditor = new NDCPropertyEditor<CombinationOperator, QueueConditionCollectionDesigner>(QCOverlayID.JoinType, (QueueConditionCollectionDesigner)hostDesigner, hostDesigner.GetType().GetProperty("GroupingData", typeof(CombinationOperator)));
+                var logicalJoinEditor = new NDCPropertyEditor<CombinationOperator, QueueConditionCollectionDesigner>(QCOverlayID.JoinType, (QueueConditionCollectionDesigner)hostDesigner, hostDesigner.GetType().GetProperty("GroupingData", typeof(CombinationOperator)), null);
 
                 retVal.Add(menu, new GridBagConstraints
                 {
@@ -596,7 +596,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                 {
                     // The whole root ConditionQueue is written as XAML, with its conditions and
                     // groupings.
-                    outputFile.Write(host.RootDesigner.DataSource.ToXaml());
+                    outputFile.Write(Elderix.Routing.Workflow.Presentation.MiActivityXamlServices.ToXaml(host.RootDesigner.DataSource));
                     outputFile.Close();
                 }
             }
@@ -625,7 +625,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                         {
                             // A file that does not parse is logged and marks the import as failed.
                             // The remaining files are still read.
-                            var newObject = objectInput.ReadToEnd().FromXaml<ConditionQueue>();
+                            var newObject = (ConditionQueue)Elderix.Routing.Workflow.Presentation.MiActivityXamlServices.FromXaml(objectInput.ReadToEnd());
                             objectsToImport.Add(newObject);
                         }
                         catch (Exception exc)

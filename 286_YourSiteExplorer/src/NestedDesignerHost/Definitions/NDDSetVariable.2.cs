@@ -40,15 +40,15 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
             // CallVariable_WhereIsCustomAndNotMasked. It is the only picker here whose stored
             // value is a Guid rather than a string.
             YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<Guid> _Variable =
-                new YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<Guid>(target: target,
-settings: new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, List<IPropertyInfo>>>()
+                new YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<Guid>(target,
+new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, List<IPropertyInfo>>>()
                 {
                     {Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, List<IPropertyInfo>>(D_SourceData_Lookup[SourceID.CallVariable], D_WhereInfo_Lookup[WhereID.CallVariable_WhereIsCustomAndNotMasked], new List<IPropertyInfo>(){CallVariable.Properties.DisplayName})},
                 },
-sourceValues: () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-valueTranslator: X => Guid.Parse(X),
-reTranslator: X => X.ToString(),
-custom_MainWindowTitle: Properties.Resources.SelectVariable)
+() => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
+X => Guid.Parse(X),
+X => X.ToString(),
+Properties.Resources.SelectVariable)
                 {
                     // Every picker except the operator list gets the same visual style and a 210 x
                     // 21 minimum size, so the overlays line up at one width.
@@ -73,7 +73,7 @@ target, D_Value_RawNumber,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_Number]), CallVariable.Properties.DisplayName) }
 }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -96,7 +96,7 @@ target, D_Value_RawMoney,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_CurrencyOnly]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -113,7 +113,7 @@ target, D_Value_MoneyAndCent,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_Currency]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -130,7 +130,7 @@ target, D_Value_Dollars,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_CurrencyOnly]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -147,7 +147,7 @@ target, D_Value_DollarsAndCents,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_Currency]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -163,7 +163,7 @@ target, D_Value_Euros,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_CurrencyOnly]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -179,7 +179,7 @@ target, D_Value_EurosAndCents,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_Currency]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -195,7 +195,7 @@ target, D_Value_Pounds,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_CurrencyOnly]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -212,7 +212,7 @@ target, D_Value_PoundsAndCents,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_Currency]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -231,7 +231,7 @@ target, D_Value_RawString,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_Unspec]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -250,7 +250,7 @@ target, D_Value_DateTime_DDMM,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_TimeSpan]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -265,7 +265,7 @@ target, D_Value_DateTime_DDMMYY,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_TimeSpan]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -280,7 +280,7 @@ target, D_Value_DateTime_DDMMYYYY,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_TimeSpan]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -295,7 +295,7 @@ target, D_Value_DateTime_MMDD,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_TimeSpan]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -310,7 +310,7 @@ target, D_Value_DateTime_MMDDYY,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_TimeSpan]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -325,7 +325,7 @@ target, D_Value_DateTime_MMDDYYYY,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_TimeSpan]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -342,7 +342,7 @@ target, D_Value_DateTime_DDMMMilitary,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_TimeSpan]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -357,7 +357,7 @@ target, D_Value_DateTime_DDMMYYMilitary,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_TimeSpan]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -372,7 +372,7 @@ target, D_Value_DateTime_DDMMYYYYMilitary,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_TimeSpan]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -387,7 +387,7 @@ target, D_Value_DateTime_MMDDMilitary,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_TimeSpan]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -402,7 +402,7 @@ target, D_Value_DateTime_MMDDYYMilitary,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_TimeSpan]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -417,7 +417,7 @@ target, D_Value_DateTime_MMDDYYYYMilitary,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_TimeSpan]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -434,7 +434,7 @@ target, D_Value_Date_DDMM,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_DateOnly]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -449,7 +449,7 @@ target, D_Value_Date_DDMMYY,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_DateOnly]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -464,7 +464,7 @@ target, D_Value_Date_DDMMYYYY,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_DateOnly]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -479,7 +479,7 @@ target, D_Value_Date_MMDD,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_DateOnly]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -494,7 +494,7 @@ target, D_Value_Date_MMDDYY,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_DateOnly]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -509,7 +509,7 @@ target, D_Value_Date_MMDDYYYY,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_DateOnly]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -526,7 +526,7 @@ target, D_Value_Time_AMPM,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_TimeOnly]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -541,7 +541,7 @@ target, D_Value_Time_Military,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_TimeOnly]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -557,7 +557,7 @@ target, D_Value_Duration,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_Duration]), CallVariable.Properties.DisplayName) }
         }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.Value)
+Properties.Resources.Value)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -579,17 +579,17 @@ new Dictionary<string, Tuple<IEntityCollection, List<WhereInfo>, List<IPropertyI
                 // From here on, the entity pickers store the selected value as a string with
                 // identity translators. The string is passed through unchanged in both directions.
                 YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String> _Device_Guid_Extension =
-new YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String>(target: target,
-settings: D_Agent,
-sourceValues: () => {
+new YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String>(target,
+D_Agent,
+() => {
 // The combined list must cover every source named in D_Agent, so entries from each tab can be
 // resolved back to a display value. Here those sources are call variables and agents.
 List<LookupValue> L = new List<LookupValue>();
 L.AddRange(LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList());
                         L.AddRange(LookupManagerEx.GetLookupValueList<AgentCollection>().ToList());return L;                    },
-valueTranslator: X => X,
-reTranslator: X => X,
-custom_MainWindowTitle: Properties.Resources.SelectDeviceTitle)
+X => X,
+X => X,
+Properties.Resources.SelectDeviceTitle)
                     {
                         Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                         MinimumSize = new Size(210, 21)
@@ -611,9 +611,9 @@ new Dictionary<string, Tuple<IEntityCollection, List<WhereInfo>, List<IPropertyI
 
 
                 YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String> _Device_Guid_Extension =
-new YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String>(target: target,
-settings: D_Agent,
-sourceValues: () => {
+new YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String>(target,
+D_Agent,
+() => {
 // The merged lookup list includes extensions here, matching the extra Extensions entry in the
 // settings.
 List<LookupValue> L = new List<LookupValue>();
@@ -621,9 +621,9 @@ L.AddRange(LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList()
                         L.AddRange(LookupManagerEx.GetLookupValueList<AgentCollection>().ToList());
 L.AddRange(LookupManagerEx.GetLookupValueList<ExtensionCollection>().ToList());
 return L;                    },
-valueTranslator: X => X,
-reTranslator: X => X,
-custom_MainWindowTitle: Properties.Resources.SelectExtensionTitle)
+X => X,
+X => X,
+Properties.Resources.SelectExtensionTitle)
                     {
                         Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                         MinimumSize = new Size(210, 21)
@@ -638,15 +638,15 @@ new Dictionary<string, Tuple<IEntityCollection, List<WhereInfo>, List<IPropertyI
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, List<IPropertyInfo>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_HuntGroup]), new List<IPropertyInfo>(){CallVariable.Properties.DisplayName}) }
 };
             YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String> _Device_Guid_HuntGroup =
-new YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String>(target: target,
-settings: D_HuntGroup,
-sourceValues: () => {
+new YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String>(target,
+D_HuntGroup,
+() => {
 List<LookupValue> L = new List<LookupValue>();
 L.AddRange(LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList());
                 L.AddRange(LookupManagerEx.GetLookupValueList<HuntGroupCollection>().ToList());return L;            },
-valueTranslator: X => X,
-reTranslator: X => X,
-custom_MainWindowTitle: Properties.Resources.HuntGroups)
+X => X,
+X => X,
+Properties.Resources.HuntGroups)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -661,15 +661,15 @@ new Dictionary<string, Tuple<IEntityCollection, List<WhereInfo>, List<IPropertyI
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, List<IPropertyInfo>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_Prompt]), new List<IPropertyInfo>(){CallVariable.Properties.DisplayName}) }
 };
             YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String> _Prompt_Guid_Prompt =
-new YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String>(target: target,
-settings: D_Prompt,
-sourceValues: () => {
+new YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String>(target,
+D_Prompt,
+() => {
 List<LookupValue> L = new List<LookupValue>();
 L.AddRange(LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList());
 L.AddRange(LookupManagerEx.GetLookupValueList<PromptCollection>().ToList());return L;            },
-valueTranslator: X => X,
-reTranslator: X => X,
-custom_MainWindowTitle: Properties.Resources.SelectPromptTitle)
+X => X,
+X => X,
+Properties.Resources.SelectPromptTitle)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -702,12 +702,12 @@ new Dictionary<string, Tuple<IEntityCollection, List<WhereInfo>, List<IPropertyI
                 _R.AddRange(D_SourceLookupValues_Lookup[SourceID.QueueGroup]);
                 return _R;
             };
-            _VQ_Guid_VoiceQueue = new YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String>(target: target,
-            settings: D_VQ,
-            sourceValues: D_SourceLookupValues,
-            valueTranslator: X => X,
-            reTranslator: X => X,
-            custom_MainWindowTitle: Properties.Resources.SelectQueueOrVariableTitle)
+            _VQ_Guid_VoiceQueue = new YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String>(target,
+            D_VQ,
+            D_SourceLookupValues,
+            X => X,
+            X => X,
+            Properties.Resources.SelectQueueOrVariableTitle)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -722,15 +722,15 @@ new Dictionary<string, Tuple<IEntityCollection, List<WhereInfo>, List<IPropertyI
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, List<IPropertyInfo>>(D_SourceData_Lookup[SourceID.CallVariable], FilterAllowedVariables(D_WhereInfo_Lookup[WhereID.CallVariable_Subroutine]), new List<IPropertyInfo>(){CallVariable.Properties.DisplayName}) }
         };
             YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String> _Subroutine_Guid_Subroutine =
-new YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String>(target: target,
-settings: D_Subroutine,
-sourceValues: () => {
+new YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays.NDOSelectAnEntity<String>(target,
+D_Subroutine,
+() => {
 List<LookupValue> L = new List<LookupValue>();
 L.AddRange(LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList()); 
 L.AddRange(LookupManagerEx.GetLookupValueList<SubroutineCollection>().ToList());return L;        },
-valueTranslator: X => X,
-reTranslator: X => X,
-custom_MainWindowTitle: Properties.Resources.SelectSubroutineOrVariable)
+X => X,
+X => X,
+Properties.Resources.SelectSubroutineOrVariable)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -749,7 +749,7 @@ target, D_V_Boolean,
 new Dictionary<String, Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>>() {
     { Properties.Resources.CallVariable, new Tuple<IEntityCollection, List<WhereInfo>, PropertyInfo<String>>(D_SourceData_Lookup[SourceID.CallVariable], D_WhereInfo_Lookup[WhereID.CallVariable_Boolean], CallVariable.Properties.DisplayName) }
 }, () => { return LookupManagerEx.GetLookupValueList<CallVariableCollection>().ToList(); },
-custom_ValueSelectorTitle: Properties.Resources.ValueToEvaluate)
+Properties.Resources.ValueToEvaluate)
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = new Size(210, 21)
@@ -759,12 +759,12 @@ custom_ValueSelectorTitle: Properties.Resources.ValueToEvaluate)
             // pickers.
             Size DropDownListSize = new Size(90, 21);
             // The identity translator stores the chosen eOperator as is. displayItems limits the
-            // list to these seven operators, in this order, including Between.
+            // list to these seven operators (every other operator is excluded), including Between.
             NDOEnumSelector<eOperator, eOperator> _Operator = 
-new NDOEnumSelector<eOperator, eOperator>(target: target,
+new NDOEnumSelector<eOperator, eOperator>(target,
 X => X,
-Custom_ListSelectorTitle: string.Empty,
-displayItems: new List<eOperator>() { eOperator.Equal, eOperator.NotEqual, eOperator.LessThan, eOperator.LessThanOrEqual, eOperator.GreaterThan, eOperator.GreaterThanOrEqual, eOperator.Between })
+string.Empty,
+Enum.GetValues(typeof(eOperator)).Cast<eOperator>().Except(new List<eOperator>() { eOperator.Equal, eOperator.NotEqual, eOperator.LessThan, eOperator.LessThanOrEqual, eOperator.GreaterThan, eOperator.GreaterThanOrEqual, eOperator.Between }).ToList())
             {
                 Style = Syncfusion.Windows.Forms.VisualStyle.Office2007Outlook,
                 MinimumSize = DropDownListSize

@@ -942,7 +942,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
             // Both branches register VCOverlayID.Value_GuidString_Extension, so exactly one device
             // picker exists either way. The licensed picker offers agents and call variables only.
             // The unlicensed one also offers extensions and adds the extension lookup values.
-            if (LicenseInfo.IsLicensedForSIPCC)
+            if (YourSiteExplorer.ObjectModel.App.LicenseInfo.IsLicensedForSIPCC)
             {
                 // The identity conversions mean the picker stores and shows the selected key
                 // string unchanged.

@@ -72,26 +72,26 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                 Variable_Combobox = new NDCDataSourceMultiEditor<Guid, VariableCompareCondition>(
                     ControlID, 
                     hostDesignerForVCC, 
-                    MemberPath_Primary: MultiEditorMemberPath,
-                    ObjectToGuid: f_ObjectToGuid, 
-                    Variable_Get: f_Variable_Get,
-                    Variable_Set: a_Variable_Set);
+                    MultiEditorMemberPath,
+                    f_ObjectToGuid, 
+                    f_Variable_Get,
+                    a_Variable_Set);
                 #endregion
 
                 #region Operator Combo
                 Operator_Combobox = new NDCDataSourceEditor<eOperator, VariableCompareCondition>(
                     f_Operator_OverlayRule,
                     hostDesigner,
-                    MemberPath: Host => typeof(VariableCompareCondition).GetProperty(nameof(VariableCompareCondition.Properties.Operator)),
-                    PreSet_Convert: null);
+                    Host => typeof(VariableCompareCondition).GetProperty(nameof(VariableCompareCondition.Properties.Operator)),
+                    null);
                 #endregion
 
                 #region ValueToEvaluate Combo
                 ValueToEval_Combobox = new NDCDataSourceEditor<string, VariableCompareCondition>(
                    f_ValueToEval_OverlayRule,
                    hostDesigner,
-                   MemberPath: Host => typeof(VariableCompareCondition).GetProperty(nameof(VariableCompareCondition.Properties.ValueToEvaluate)),
-                   PreSet_Convert: null);
+                   Host => typeof(VariableCompareCondition).GetProperty(nameof(VariableCompareCondition.Properties.ValueToEvaluate)),
+                   null);
                 #endregion
                 #endregion
 
@@ -120,8 +120,8 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                 NDCPropertyEditor<CombinationOperator, VariableCompareConditionCollectionDesigner> JoinType_Display = new NDCPropertyEditor<CombinationOperator, VariableCompareConditionCollectionDesigner>(
                     VCOverlayID.JoinType,
                     (VariableCompareConditionCollectionDesigner)(object)hostDesigner,
-                    MemberPath: typeof(VariableCompareConditionCollectionDesigner).GetProperty(nameof(VariableCompareConditionCollectionDesigner.GroupingData), typeof(CombinationOperator)),
-                    PreSet_Convert: null);
+                    typeof(VariableCompareConditionCollectionDesigner).GetProperty(nameof(VariableCompareConditionCollectionDesigner.GroupingData), typeof(CombinationOperator)),
+                    null);
                 #endregion
 
                 #region ControlSpecification

@@ -334,9 +334,8 @@ namespace YourSiteExplorer.Pages.Queues
 					queueSpectrumCategoryPage.DataSourceContainer.DataSourceChanged -=
 						QueueSpectrumOnDataSourceChanged;
 				}
-				// isInitializing is set so that building the container is not taken for a user
-				// edit.
-				queueSpectrumCategoryPage.DataSourceContainer = new BusinessObjectContainer(DataSource.SpectrumCollection, isInitializing: true);
+				// The container is built over the spectrum collection as it stands.
+				queueSpectrumCategoryPage.DataSourceContainer = new BusinessObjectContainer(DataSource.SpectrumCollection);
 
 				queueSpectrumCategoryPage.DataSourceContainer.DataSourceChanged +=
 					QueueSpectrumOnDataSourceChanged;

@@ -671,7 +671,7 @@ namespace YourSiteExplorer.Pages.Queues
                 // foreign key is not Guid.Empty.
                 if (selectedTab != null && selectedTab.Equals(this.mAgentWorkflowTab) && this.DataSource != null && this.DataSource.FKAgentWorkflow != Guid.Empty)
                 {
-                    App.WorkflowManager.Load(this.AgentWorkflow, this.AgentWorkflow.Type, GetPlatformType(this.DataSource), GetMediaServer(this.DataSource), false, this.AgentWorkflowHost);
+                    App.WorkflowManager.Load(this.AgentWorkflow, this.AgentWorkflow.Type, GetPlatformType(this.DataSource), GetMediaServer(this.DataSource), false, this.ehAgentWorkflow);
                 }
                 else if (selectedTab != null && selectedTab.Equals(this.mRoutingTabPage) && this.DataSource != null && this.DataSource.FKInQueueRoutingWorkflow != Guid.Empty)
                 {

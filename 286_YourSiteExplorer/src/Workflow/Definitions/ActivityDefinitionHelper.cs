@@ -1039,7 +1039,7 @@ namespace YourSiteExplorer.Workflow.Definitions
                 if (prompt != null)
                 {
                     prompt.LoadMembers();
-                    var member = prompt.Members.FirstOrDefault(n => n.PromptType == PromptType.TextSpeech);
+                    var member = prompt.Members.FirstOrDefault(n => n.PromptType == Elderix.Routing.Workflow.Common.Prompt.PromptTypes.TextToSpeech);
                     if (member != null)
                     {
                         textPromptName = member.ValueMember;
@@ -1084,7 +1084,7 @@ namespace YourSiteExplorer.Workflow.Definitions
 
                 // Any existing text member is removed first, so the prompt keeps one text member
                 // and the new one replaces the old.
-                var member = prompt.Members.FirstOrDefault(n => n.PromptType == PromptType.TextSpeech);
+                var member = prompt.Members.FirstOrDefault(n => n.PromptType == Elderix.Routing.Workflow.Common.Prompt.PromptTypes.TextToSpeech);
                 if (member != null)
                 {
                     prompt.RemoveFromGroup(member);

@@ -108,6 +108,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         TR = 92,
         US = 93,
         Windows = 94,
+        NetOnly = 95,
     }
 
     public enum WorkflowType

@@ -13,6 +13,7 @@ using ComponentFactory.Krypton.Toolkit;
 namespace YourSiteExplorer.Dialogs.Ivr.Query
 {
     using Resources = YourSiteExplorer.Properties.Resources;
+    using CommandType = jaltaRen.Ivr.Workflow.Activities.CommandType;
     /// <summary>
     /// Hosts four controls that share one QuerySettings object. Its command type decides whether
     /// the read groups or the write groups are shown.
@@ -156,7 +157,7 @@ namespace YourSiteExplorer.Dialogs.Ivr.Query
         /// </summary>
         private void SetActiveControl(QuerySettings querySettings)
         {
-            if (querySettings.CommandType == CommandType.SqlRead)
+            if (querySettings.CommandType == CommandType.Query)
             {
                 //Query type.
                 grpWriteTypes.Visible = false;
@@ -179,7 +180,7 @@ namespace YourSiteExplorer.Dialogs.Ivr.Query
                     rdoSimpleQuery.Checked = true;
                 }
             }
-            else if (querySettings.CommandType == CommandType.SqlWrite)
+            else if (querySettings.CommandType == CommandType.Write)
             {
                 //Write type.
                 Text = Resources.DatabaseWrite_Text;

@@ -21,6 +21,7 @@ using jaltaRen.Framework.Common.Utils;
 using YourSiteExplorer.Dialogs.Ivr.Query.Interfaces;
 using YourSiteExplorer.Properties;
 using Level = jaltaRen.Framework.Common.Logging.Level;
+using QueryFormType = jaltaRen.Ivr.Workflow.Activities.QueryFormType;
 
 #endregion
 

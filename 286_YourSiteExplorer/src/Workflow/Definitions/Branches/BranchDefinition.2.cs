@@ -87,14 +87,14 @@ namespace YourSiteExplorer.Workflow.Definitions.Branches
                                             // The dialog shows the branch's display name as the
                                             // condition name, so the user can rename it
                                             // (AllowRename below).
-                                            condition.ConditionName   = mp.Parent.GetDisplayName();
+                                            condition.ConditionName   = ActivityDefinitionHelper.GetDisplayName(mp.Parent);
 
                                             var ConditionDialog = new ConditionEditorDialog(mp.Parent.GetEditingContext())
                                             {
                                                 ActiveTheme = mp.Parent.GetEditingContext().Items.GetValue<WorkflowTheme>(),
                                                 Target      = mp,
                                                 Condition   = condition,
-                                                Title       = mp.Parent.GetDisplayName(),
+                                                Title       = ActivityDefinitionHelper.GetDisplayName(mp.Parent),
                                                 AllowRename = true,
                                             };
 
@@ -280,7 +280,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Branches
                                         var condition = 
                                             (branch.Condition as Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions.ConditionSchedule).Clone() as 
                                                 Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions.ConditionSchedule;
-                                        condition.ConditionName = mp.Parent.GetDisplayName();
+                                        condition.ConditionName = ActivityDefinitionHelper.GetDisplayName(mp.Parent);
 
                                         // No Title is set here, unlike the queue branch dialog.
                                         var ConditionDialog = new ConditionEditorDialog(mp.Parent.GetEditingContext())

@@ -80,7 +80,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Branches
                       // The dialog edits a clone so that cancelling leaves the branch's stored
                       // condition untouched.
                       ConditionVariableCompare clone = ( (ConditionVariableCompare)branch.Condition ).Clone() as ConditionVariableCompare;
-                      clone.ConditionName = mp.Parent.GetDisplayName();
+                      clone.ConditionName = ActivityDefinitionHelper.GetDisplayName(mp.Parent);
 
                       // The smart header title is captured before editing so SetSmartHeaderValue
                       // can compare old and new titles afterwards.
@@ -174,7 +174,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Branches
                       // This branch runs when Condition is not a ConditionVariableCompare, yet the
                       // same cast is applied, so any other non-null condition type throws here.
                       ConditionVariableCompare clone = ( (ConditionVariableCompare)branch.Condition ).Clone() as ConditionVariableCompare;
-                      clone.ConditionName = mp.Parent.GetDisplayName();
+                      clone.ConditionName = ActivityDefinitionHelper.GetDisplayName(mp.Parent);
 
                       // Without a recognised owner, the dialog is bound to the last menu collected
                       // digits variable.

@@ -98,10 +98,10 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
                 // indeterminate.
                 newBranch.IsReportable = dlg.IsReportable.IsChecked.Value;
                 ActivityDefinitionHelper.SetSmartHeaderValue(
-                    value: (dlg.Condition as ConditionVariableCompare).GetSmartHeaderTitle(),
-                    conditionName: newBranch.Condition.ConditionName,
-                    oldName: oldHeaderValue,
-                    designer: mp.Collection.SingleOrDefault(mi => mi.GetCurrentValue() == newBranch));
+                    (dlg.Condition as ConditionVariableCompare).GetSmartHeaderTitle(),
+                    newBranch.Condition.ConditionName,
+                    oldHeaderValue,
+                    mp.Collection.SingleOrDefault(mi => mi.GetCurrentValue() == newBranch));
             }
 
         });

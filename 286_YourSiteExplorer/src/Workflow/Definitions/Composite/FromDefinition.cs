@@ -93,7 +93,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
             ActivityDefinitionHelper.SetDisplayName<FromActivity>(target, ret);
 
             // configure the IfNoBranch property (via dynamic branch)
-            ret.NoMatchBranch = BranchDefinition.NoMatchBranch(target, ret, Branches.NoMatch);
+            ret.NoMatchBranch = BranchDefinition.NoMatchBranch(target, ret, Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper.Branches.NoMatch);
 
             return ret;
         }

@@ -253,7 +253,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
             ActivityDefinitionHelper.SetDisplayName<HuntGroupDigitPatternCompare>(target, ret);
 
             // configure the IfNoBranch property (via dynamic branch)
-            ret.NoMatchBranch = BranchDefinition.NoMatchBranch(target, ret, Branches.NoMatch);
+            ret.NoMatchBranch = BranchDefinition.NoMatchBranch(target, ret, Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper.Branches.NoMatch);
 
             // The new step starts with only its no-match branch; match branches are added later
             // from the context menu.

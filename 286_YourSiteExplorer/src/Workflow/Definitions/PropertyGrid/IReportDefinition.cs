@@ -58,7 +58,7 @@ namespace YourSiteExplorer.Workflow.Definitions.PropertyGrid
     /// </summary>
     private static Dictionary<PropertyInfo, ObjectEditorSettings> mPropertyGridSettings = new Dictionary<PropertyInfo, ObjectEditorSettings>()
     {
-      { ChildReportingEnabled, new ObjectEditorSettings( ChildReportingEnabled, ( ActivityDefinitionHelper.EditorSource[ "TriSateCheckBox" ] as System.Windows.DataTemplate ), ( c ) => true, before: BeforeChildReportingEnabled ) }
+      { ChildReportingEnabled, new ObjectEditorSettings( ChildReportingEnabled, ( ActivityDefinitionHelper.EditorSource[ "TriSateCheckBox" ] as System.Windows.DataTemplate ), ( c ) => true, BeforeChildReportingEnabled, null ) }
     };
 
     /// <summary>

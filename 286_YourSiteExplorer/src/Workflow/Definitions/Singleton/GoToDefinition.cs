@@ -140,7 +140,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             LicenseInformation license = context.Items.GetValue<WorkflowDesignerRequirement<LicenseInformation>>().DataSource;
 
             // The license type is read but never used. Visibility does not depend on it.
-            IvrLicenseType licenseType = license.GetLicenseType();
+            IvrLicenseType licenseType = ActivityDefinitionHelper.GetLicenseType(license);
 
             // This activity shows in all queue and all platform types.
             return true;

@@ -166,7 +166,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             // missing license item may still fail here before the platform check runs.
             LicenseInformation license = context.Items.GetValue<WorkflowDesignerRequirement<LicenseInformation>>().DataSource;
 
-            IvrLicenseType licenseType = license.GetLicenseType();
+            IvrLicenseType licenseType = ActivityDefinitionHelper.GetLicenseType(license);
 
             // Visible on every Talk workflow. On Talk IVR it is visible everywhere except CallDesk
             // workflows, and hidden on all other platforms.
@@ -246,7 +246,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             IQTYPES.WorkflowType workflowType = context.Items.GetValue<WorkflowDesignerRequirement<IQTYPES.WorkflowType>>().DataSource;
             LicenseInformation license = context.Items.GetValue<WorkflowDesignerRequirement<LicenseInformation>>().DataSource;
 
-            IvrLicenseType licenseType = license.GetLicenseType();
+            IvrLicenseType licenseType = ActivityDefinitionHelper.GetLicenseType(license);
 
             // On both Intelligent Queue platforms the step is hidden for macro queue and
             // alternate-number workflows. Every other platform hides it completely.
@@ -346,7 +346,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
 
             // The license type is computed only for its side effects. The visibility result
             // ignores it.
-            IvrLicenseType licenseType = license.GetLicenseType();
+            IvrLicenseType licenseType = ActivityDefinitionHelper.GetLicenseType(license);
 
             if (platformtype == IQTYPES.PlatformType.Talk)
             {

@@ -15,7 +15,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
     using YourSiteExplorer.Workflow.Definitions.Branches;
     using Microsoft.VisualBasic.Activities;
     using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
-    using static jaltaRen.Configuration.EnterpriseServices.Management.Types.LicenseInformation;
+    using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 
     /// <summary>
     /// Designer definition for the hold state step. It has no property editors or menu entries of

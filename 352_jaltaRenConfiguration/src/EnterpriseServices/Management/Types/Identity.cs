@@ -59,6 +59,15 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management.Types
 			}
 		}
 
+		/// <summary>
+		/// The culture the user works in: the UI culture of the process that holds the identity.
+		/// </summary>
+		[XmlIgnore]
+		public System.Globalization.CultureInfo Culture
+		{
+			get { return System.Globalization.CultureInfo.CurrentUICulture; }
+		}
+
 		#region Connection Information
 
 		[DataMember]

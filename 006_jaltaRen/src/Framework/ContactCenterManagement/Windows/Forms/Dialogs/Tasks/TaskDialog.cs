@@ -38,12 +38,29 @@ namespace jaltaRen.Framework.ContactCenterManagement.Windows.Forms.Dialogs.Tasks
             MessageBoxButtons buttons = aShowFeedbackOption ? MessageBoxButtons.YesNo : MessageBoxButtons.OK;
             MessageBoxIcon icon = aIsWarning ? MessageBoxIcon.Warning : MessageBoxIcon.Error;
             DialogResult result = aOwner == null
-                ? MessageBox.Show(text.ToString(), title, buttons, icon)
-                : MessageBox.Show(aOwner, text.ToString(), title, buttons, icon);
+                ? System.Windows.Forms.MessageBox.Show(text.ToString(), title, buttons, icon)
+                : System.Windows.Forms.MessageBox.Show(aOwner, text.ToString(), title, buttons, icon);
 
             if (aException != null && (aSendReport || result == DialogResult.Yes))
                 ApplicationErrorReportingAndFeedback.BuildAndSendErrorReport(aException, aMessage);
             return result;
         }
+
+        /// <summary>A message over the owner: its title, the main instruction above the content, the buttons and icon asked for.</summary>
+        public static DialogResult MessageBox(IWin32Window aOwner, string aTitle, string aMainInstruction, string aContent,
+            PublicTaskDialogEnums.eTaskDialogButtons aButtons, PublicTaskDialogEnums.eSysIcons aIcon) {
+            string text = string.IsNullOrEmpty(aContent) ? aMainInstruction : aMainInstruction + Environment.NewLine + Environment.NewLine + aContent;
+            MessageBoxButtons buttons = MessageBoxButtons.OK;
+            MessageBoxIcon icon = aIcon == PublicTaskDialogEnums.eSysIcons.Warning ? MessageBoxIcon.Warning : MessageBoxIcon.None;
+            return aOwner == null
+                ? System.Windows.Forms.MessageBox.Show(text, aTitle, buttons, icon)
+                : System.Windows.Forms.MessageBox.Show(aOwner, text, aTitle, buttons, icon);
+        }
+    }
+
+    /// <summary>The buttons and system icons that TaskDialog.MessageBox takes.</summary>
+    public static class PublicTaskDialogEnums {
+        public enum eTaskDialogButtons { OK }
+        public enum eSysIcons { None, Warning }
     }
 }
