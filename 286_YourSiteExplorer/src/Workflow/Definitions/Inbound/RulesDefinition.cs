@@ -105,8 +105,8 @@ namespace YourSiteExplorer.Workflow.Definitions.Inbound
                 StopEvaluatingAtFirstMatch,
                 new Dictionary<string, PropertyConfiguration>
                 {
-                    { StopEvaluatingAtFirstMatchTrue.PropertyKey, StopEvaluatingAtFirstMatchTrue },
-                    { StopEvaluatingAtFirstMatchFalse.PropertyKey, StopEvaluatingAtFirstMatchFalse }
+                    { StopEvaluatingAtFirstMatchTrue.Key, StopEvaluatingAtFirstMatchTrue },
+                    { StopEvaluatingAtFirstMatchFalse.Key, StopEvaluatingAtFirstMatchFalse }
                 }
             }
         };
@@ -162,7 +162,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Inbound
         {
             var list = new List<IDynamicObject>
             {
-                new ModelPropertyMenuItem("RuleIds", ConfigureRulesKey){ Header = WorkflowLocalizationHelper.Configure },
+                new ModelPropertyMenuItem("RuleIds", ConfigureRulesKey){ Header = Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper.Configure },
                 new ModelPropertyRadioMenu<bool>("StopEvaluatingAtFirstMatch", new DisplayConverter<bool>(b => Resources.ResourceManager.GetString(b.ToString())), false)
                 {
                     Header = Rules.StopAtFirstMatch
