@@ -110,6 +110,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         Windows = 94,
         LyncConnection = 95,
         UCMA = 96,
+        NetOnly = 97,
     }
 
     public enum WorkflowType
