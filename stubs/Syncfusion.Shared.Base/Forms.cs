@@ -8,6 +8,9 @@ namespace Syncfusion.Windows.Forms
     {
         /// <summary>Whether the form takes its back colour from the Office 2007 colour scheme.</summary>
         public bool UseOffice2007SchemeBackColor { get; set; }
+
+        /// <summary>The Office 2007 colour scheme of the form's frame (the stand-in draws a plain frame).</summary>
+        public Office2007Theme ColorScheme { get; set; }
     }
 
     public partial class MetroForm : Form

@@ -80,6 +80,9 @@ namespace Syncfusion.Windows.Forms.Tools
     public partial class ToolStripEx
     {
         public enum ColorScheme { Blue, Silver, Black, Managed }
+
+        /// <summary>Where the strip's caption stands (the stand-in draws no caption).</summary>
+        public CaptionAlignment CaptionAlignment { get; set; }
     }
 
     /// <summary>A combo box: an edit box (TextBox) over a drop-down list of the bound items.</summary>
@@ -96,6 +99,13 @@ namespace Syncfusion.Windows.Forms.Tools
             m_text.Click += (s, e) => m_list.DroppedDown = true;
             Size = new Size(121, 21);
             Layout += (s, e) => { m_text.SetBounds(2, 2, Math.Max(0, Width - SystemInformation.VerticalScrollBarWidth - 4), Math.Max(0, Height - 4)); m_text.BringToFront(); };
+        }
+
+        /// <summary>Whether the user may type a text that is not one of the items.</summary>
+        public bool AllowNewText
+        {
+            get { return !m_text.ReadOnly; }
+            set { m_text.ReadOnly = !value; }
         }
 
         /// <summary>The edit box that shows the selected item's text.</summary>

@@ -103,7 +103,7 @@ namespace Csla.Validation
         }
 
         public string RuleName { get; }
-        public string Description { get; }
+        public string Description { get; set; }
         public string Property { get; }
         public RuleSeverity Severity { get; }
         public object SuggestedValue { get; }
