@@ -25,6 +25,11 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Interfaces
     public abstract class ActivityDefinition<T> : IActivityDefinition<T>
         where T : Activity
     {
+        /// <summary>
+        /// The toolbox group that a ToolboxHint names: the one group the toolbox shows.
+        /// </summary>
+        protected const string ToolboxCategory = "All";
+
         #region IActivityDefinition Methods
 
         /// <summary>

@@ -119,7 +119,8 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Toolbox
             // Non-inherited lookup; SingleOrDefault throws if the type declares more than one
             // DefinitionAttribute.
             this.mSourceAttr = source.GetType().GetCustomAttributes(typeof(DefinitionAttribute), false).OfType<DefinitionAttribute>().SingleOrDefault();
-            this.Category = "All";
+            var hint = source.GetType().GetCustomAttributes(typeof(ToolboxHintAttribute), false).OfType<ToolboxHintAttribute>().SingleOrDefault();
+            this.Category = hint != null && hint.Category != null ? hint.Category : "All";
         }
 
         private static string WordWrapName(string name)

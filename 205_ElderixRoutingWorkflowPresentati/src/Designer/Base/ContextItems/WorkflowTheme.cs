@@ -94,7 +94,9 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems
         public static BitmapImage GetActivityIconSource(IActivityDefinition source)
         {
             var att = source.GetType().GetCustomAttributes(typeof(global::Elderix.Routing.Workflow.Presentation.Attributes.DefinitionAttribute), false)
-                          .OfType<global::Elderix.Routing.Workflow.Presentation.Attributes.DefinitionAttribute>().SingleOrDefault();
+                          .OfType<global::Elderix.Routing.Workflow.Presentation.Attributes.BaseAttribute>().SingleOrDefault()
+                      ?? source.GetType().GetCustomAttributes(typeof(global::Elderix.Routing.Workflow.Presentation.Designer.Interfaces.ToolboxHintAttribute), false)
+                          .OfType<global::Elderix.Routing.Workflow.Presentation.Attributes.BaseAttribute>().SingleOrDefault();
             if (att != null)
             {
                 using (var img = att.GetImage())

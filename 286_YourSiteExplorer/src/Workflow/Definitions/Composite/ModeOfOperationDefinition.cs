@@ -73,7 +73,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
             activityModel.FailureBranch = BranchDefinition.EmergencyBranch(target, activityModel, WorkflowLocalizationHelper.Branches.Emergency);
 
             //The Failure Branch of Mode Of Operation is the Emergency Branch
-            var emergencyBranch = activityModel.FailureBranch.Handler;
+            var emergencyBranch = activityModel.FailureBranch.Handler as Elderix.Routing.Workflow.Activities.Base.Branch;
             // Only the emergency branch gets a mode-of-operation condition; the normal branch
             // keeps whatever its branch definition supplied.
             emergencyBranch.Condition = new ConditionModeOfOperation();

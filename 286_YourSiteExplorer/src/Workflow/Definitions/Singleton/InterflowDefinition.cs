@@ -151,7 +151,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
                     {
                         Header = WorkflowLocalizationHelper.Menu.Destination
                     },
-                    new ModelPropertyRadioMenu<bool>("ExternalTransfer", b => YourSiteExplorer.Properties.Resources.ResourceManager.GetString(b.ToString()), false)
+                    new ModelPropertyRadioMenu<bool>("ExternalTransfer", new DisplayConverter<bool>(b => YourSiteExplorer.Properties.Resources.ResourceManager.GetString(b.ToString())), false)
                     {
                         Header = WorkflowLocalizationHelper.Menu.ExternalTransfer
                     }

@@ -75,10 +75,10 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             switch (platform)
             {
                 case jaltaRen.Configuration.BusinessObjects.IntelligentQueue.PlatformType.Windows:
-                    return new[] { WorkflowType.Inqueue }.Contains(workflowType) && designerVisibility == InternalToolboxItemVisibility.Public;
+                    return new[] { WorkflowType.Inqueue }.Contains(workflowType) && designerVisibility == InternalToolboxItemVisibility.Visible;
 
                 case jaltaRen.Configuration.BusinessObjects.IntelligentQueue.PlatformType.Linux:
-                    return new[] { WorkflowType.Inqueue }.Contains(workflowType) && designerVisibility == InternalToolboxItemVisibility.Public;
+                    return new[] { WorkflowType.Inqueue }.Contains(workflowType) && designerVisibility == InternalToolboxItemVisibility.Visible;
             }
             // A platform other than Windows or Linux never shows the step.
             return false;

@@ -26,6 +26,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
     using jaltaRen.Configuration.BusinessObjects;
     using Elderix.Routing.Workflow.Common.Media;
     using Elderix.Routing.Workflow.Common.Variable;
+    using Resources = Elderix.Routing.Workflow.Presentation.Properties.Resources;
 
     /// <summary>
     /// Declares a Transfer step for six workflow types and four platforms, always shown in the
@@ -253,7 +254,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
                         Header = WorkflowLocalizationHelper.Menu.Destination
                     },
                     new ModelPropertyRadioMenu<bool>("ExternalTransfer",
-                        b => { return Properties.Resources.ResourceManager.GetString(b.ToString()); }, false)
+                        new DisplayConverter<bool>(b => { return Properties.Resources.ResourceManager.GetString(b.ToString()); }), false)
                     {
                         Header = WorkflowLocalizationHelper.Menu.ExternalTransfer
                     }                        

@@ -61,10 +61,10 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             switch (platform)
             {
                 case PlatformType.Linux:
-                    return new[] { WorkflowType.AutoAttendant }.Contains(workflowType) && (licenseType.HasFlag(IvrLicenseType.Ivr)            || licenseType.HasFlag(IvrLicenseType.MessagingAndRouting)) && !licenseType.HasFlag(IvrLicenseType.Standalone);
+                    return new[] { WorkflowType.Attendant }.Contains(workflowType) && (licenseType.HasFlag(IvrLicenseType.Ivr)            || licenseType.HasFlag(IvrLicenseType.MessagingAndRouting)) && !licenseType.HasFlag(IvrLicenseType.Standalone);
 
                 case PlatformType.Windows:
-                    return new[] { WorkflowType.AutoAttendant }.Contains(workflowType) && (licenseType.HasFlag(IvrLicenseType.Ivr)    ||    licenseType.HasFlag(IvrLicenseType.MessagingAndRouting)) && !licenseType.HasFlag(IvrLicenseType.Standalone);
+                    return new[] { WorkflowType.Attendant }.Contains(workflowType) && (licenseType.HasFlag(IvrLicenseType.Ivr)    ||    licenseType.HasFlag(IvrLicenseType.MessagingAndRouting)) && !licenseType.HasFlag(IvrLicenseType.Standalone);
             }
 
             // A platform other than Linux or Windows never shows the step.

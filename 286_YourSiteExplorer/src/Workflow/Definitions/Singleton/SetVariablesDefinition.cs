@@ -66,7 +66,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
                 {
                     // A clone is assigned so that the model property gets a new object rather than
                     // the instance the dialog changed in place.
-                    var newValue = oldValue.Clone<SetVariableContainer>();
+                    var newValue = oldValue.Clone();
                     mp.SetValue(newValue);
 
                     var smartHeaderValue = string.Empty;

@@ -22,12 +22,13 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
     /// </summary>
     [Definition(
         typeof(TerminateActivity),
+        new object[] { },
         new WorkflowType[] { WorkflowType.MultimediaSelfServiceIVR, WorkflowType.MultimediaAndVoice, WorkflowType.MultimediaQueue, WorkflowType.BreakoutQueue, WorkflowType.MultimediaAndVoiceBranchWhenANI, WorkflowType.ALOHAInbound, WorkflowType.Video, WorkflowType.SIP, WorkflowType.web_chat, WorkflowType.Facebook, WorkflowType.SMSInbound, WorkflowType.SMSInbound, WorkflowType.ALOHAOutbound, WorkflowType.Voice, WorkflowType.Outbound, WorkflowType.OutdialWithGreeting, WorkflowType.EmailInboundBranchWhenANI, WorkflowType.SMSEmailBranchWhenANI, WorkflowType.DTMF },
         new PlatformType[] { PlatformType.Windows, PlatformType.Linux, PlatformType.AppliancePower300, PlatformType.ApplianceActive900, PlatformType.Cloud },
         WorkflowToolboxVisibility.ModernDesignerOnly,
         "Terminate_DisplayName",
         "Terminate_Description",
-        Category = "Icon_Terminate")]
+        "Icon_Terminate")]
     public sealed class TerminateDefinition : ActivityDefinition<TerminateActivity>
     {
         #region Fields
