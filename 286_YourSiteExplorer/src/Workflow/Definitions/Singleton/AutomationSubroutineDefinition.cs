@@ -72,6 +72,25 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             AssignSubroutine);
 
         /// <summary>
+        /// The Assign menu item: picks a subroutine in the selection dialog (as the management
+        /// step does) and stores its id; the header follows the chosen name. Cancel changes nothing.
+        /// </summary>
+        static void AssignSubroutine(ModelProperty mp)
+        {
+            var eventArgs = new jaltaRen.Framework.Common.EventBroker.GlobalEventEventArgs();
+            eventArgs.Data = (mp.Parent.GetCurrentValue() as AutomationSubroutineActivity).SubroutineId;
+            eventArgs.Name = ActivityDefinitionHelper.GetDisplayName(mp.Parent);
+            string oldName = ActivityDefinitionHelper.GetDisplayName(mp.Parent);
+            ActivityDefinitionHelper.OpenSubroutineSelectionDialog(mp, null, eventArgs);
+            if (eventArgs.Data != null)
+            {
+                var entity = eventArgs.Data as jaltaRen.Configuration.BusinessObjects.IEntity;
+                mp.Parent.Properties["SubroutineId"].SetValue(entity.ID);
+                ActivityDefinitionHelper.SetSmartHeaderValueNoDialogName(entity.Name, oldName, ActivityDefinitionHelper.GetDisplayName(mp.Parent), mp.Parent);
+            }
+        }
+
+        /// <summary>
         /// This is shared by the default configuration and the SetInputParams menu entry, so the
         /// grid editor and the context menu open the same dialog.
         /// </summary>

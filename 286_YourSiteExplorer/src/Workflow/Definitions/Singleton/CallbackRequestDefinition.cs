@@ -45,17 +45,17 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             var activity = mp.Parent.GetCurrentValue() as CallbackRequestActivity;
             args.Data = activity.SubroutineId;
             args.Name = "Callback";
-            var type = mp.GetWorkflowType();
+            var type = ActivityDefinitionHelper.GetWorkflowType(mp);
             // Only a workflow of type 22 is offered subroutines of type 22; every other workflow
             // type is offered type 26. Both lists are limited to subroutines with the validation
             // rule enabled.
             if (type == (WorkflowType)22)
             {
-                mp.OpenSubroutineSelectionDialog(new SubroutineCollection().Where(Subroutine.Properties.EnableValidationRule, true).Where(Subroutine.Properties.Type, (WorkflowType)22), args);
+                ActivityDefinitionHelper.OpenSubroutineSelectionDialog(mp, new SubroutineCollection().Where(Subroutine.Properties.EnableValidationRule, true).Where(Subroutine.Properties.Type, (WorkflowType)22), args);
             }
             else
             {
-                mp.OpenSubroutineSelectionDialog(new SubroutineCollection().Where(Subroutine.Properties.EnableValidationRule, true).Where(Subroutine.Properties.Type, (WorkflowType)26), args);
+                ActivityDefinitionHelper.OpenSubroutineSelectionDialog(mp, new SubroutineCollection().Where(Subroutine.Properties.EnableValidationRule, true).Where(Subroutine.Properties.Type, (WorkflowType)26), args);
             }
             // args.Data is pre-filled with the current id, so a non-null value here may be that id
             // rather than a new pick. The casts below then expect an IEntity, and a non-entity
@@ -77,7 +77,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
 
             // Outbound picks are filtered through Callflow's property keys and limited to outbound
             // workflow types, unlike the inbound picker, which uses Subroutine's keys.
-            mp.OpenSubroutineSelectionDialog(new SubroutineCollection().Where(Callflow.Properties.EnableValidationRule, true).Where(Callflow.Properties.Type, WorkflowType.Outbound), args);
+            ActivityDefinitionHelper.OpenSubroutineSelectionDialog(mp, new SubroutineCollection().Where(Callflow.Properties.EnableValidationRule, true).Where(Callflow.Properties.Type, WorkflowType.Outbound), args);
             if (args.Data != null)
             {
                 mp.Parent.Properties["OutboundSubroutineId"].SetValue((args.Data as IEntity).ID);
@@ -89,8 +89,8 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
         /// This default-key destination config is the one registered in mPropertyConfigSettings;
         /// AssignDestination below is not placed in that table.
         /// </summary>
-        private static PropertyConfiguration cDestination = PropertyConfiguration.BuildDefaultConfiguration(Destination, mp => mp.OpenMultipleDeviceSelectionDialog());
-        private static PropertyConfiguration AssignDestination = new PropertyConfiguration(Destination, PropertyConfiguration.DefaultConfigKey, mp => mp.OpenMultipleDeviceSelectionDialog());
+        private static PropertyConfiguration cDestination = PropertyConfiguration.BuildDefaultConfiguration(Destination, mp => ActivityDefinitionHelper.OpenMultipleDeviceSelectionDialog(mp));
+        private static PropertyConfiguration AssignDestination = new PropertyConfiguration(Destination, PropertyConfiguration.DefaultConfigKey, mp => ActivityDefinitionHelper.OpenMultipleDeviceSelectionDialog(mp));
         private static PropertyConfiguration OpenInBoundSubroutine = new PropertyConfiguration(InboundSubroutine, OpenInboundSubroutine, mp =>
         {
             var args = new GlobalEventEventArgs();
