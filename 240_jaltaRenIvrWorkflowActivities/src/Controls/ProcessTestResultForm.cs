@@ -16,7 +16,33 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
 
         public ProcessTestResultForm(ExecutionResult result)
         {
-            Text = result.Process == null ? "Test result" : "Test result - " + result.Process.GetType().Name;
+            LayOut(result.Process);
+            Fill(result);
+        }
+
+        /// <summary>
+        /// The test result of a 045 process (286's ProcessSetupForm), which carries no return code.
+        /// </summary>
+        public ProcessTestResultForm(global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult result)
+        {
+            LayOut(result.Process);
+            if (result.HasErrors)
+            {
+                result.Errors.ForEach(e => Add("Error", e.Message));
+            }
+            if (result.Results != null && result.Process != null)
+            {
+                result.ReportOutputValues().ForEach(p => Add(p.Key, p.Value));
+                if (result.Process.OutputMappings != null && result.Process.OutputMappings.Count > 0)
+                {
+                    result.ReportOutputMappings().ForEach(p => Add(p.Key, p.Value));
+                }
+            }
+        }
+
+        private void LayOut(object process)
+        {
+            Text = process == null ? "Test result" : "Test result - " + process.GetType().Name;
             Size = new Size(520, 400);
             StartPosition = FormStartPosition.CenterParent;
 
@@ -25,7 +51,6 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
             m_list.FullRowSelect = true;
             m_list.Columns.Add("Output", 220);
             m_list.Columns.Add("Value", 260);
-            Fill(result);
 
             Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
             Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
@@ -65,6 +90,17 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
         /// the one handed in.
         /// </summary>
         public static DialogResult ShowResultDialog(ref ExecutionResult result, ExecuteProcess process)
+        {
+            using (ProcessTestResultForm form = new ProcessTestResultForm(result))
+            {
+                return form.ShowDialog();
+            }
+        }
+
+        /// <summary>
+        /// Shows the result of a test run of a 045 process; OK when the user accepts it.
+        /// </summary>
+        public static DialogResult ShowResultDialog(ref global::Elderix.Routing.Workflow.Activities.Execution.ExecutionResult result, global::Elderix.Routing.Workflow.Activities.Execution.IExecuteProcess process)
         {
             using (ProcessTestResultForm form = new ProcessTestResultForm(result))
             {

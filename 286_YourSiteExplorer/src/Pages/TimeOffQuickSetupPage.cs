@@ -13,9 +13,6 @@ namespace YourSiteExplorer.Pages
 
 		public TimeOffQuickSetupPage( bool initialize ) : base(initialize)
 		{
-			if (initialize)		{
-				InitializeComponent();
-			}
 		}
 
 		#region Header

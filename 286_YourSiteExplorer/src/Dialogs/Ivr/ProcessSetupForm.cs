@@ -15,6 +15,7 @@ using YourSiteExplorer.Properties;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Configuration.BusinessObjects;
+using ProcessTestResultForm = jaltaRen.Ivr.Workflow.Activities.Controls.ProcessTestResultForm;
 
 
 namespace YourSiteExplorer.Dialogs.Ivr
@@ -95,7 +96,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 		/// defined member shows as its digits.
 		/// </summary>
 		List<String> d_CrmEntityNames = Enumerable.Range(0, 140)
-			.Select((int value) => ((CrmEntityName)value).ToString())
+			.Select((int value) => ((Microsoft.Crm.SdkTypeProxy.EntityName)value).ToString())
 			.ToList();
 		#endregion
 

@@ -2,6 +2,9 @@ using System;
 using System.Linq;
 using System.Data;
 using Csla;
+using jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup;
+using jaltaRen.Configuration.BusinessObjects.Messages;
+using jaltaRen.Configuration.BusinessObjects.QuickSetup;
 
 namespace jaltaRen.Configuration.BusinessObjects.CCS
 {
@@ -23,6 +26,15 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
         internal static TimeOffCollection Get(IDataReader aDataReader)
         {
             return new TimeOffCollection(aDataReader);
+        }
+
+        /// <summary>
+        /// Creates the numbered time-off types of qsInfo (286 TimeOffQuickSetupPage); any other
+        /// info type is passed to the command as null.
+        /// </summary>
+        public static QuickSetUpResponse QuickSetUp(IQuickSetupInfo qsInfo)
+        {
+            return DataPortal.Execute(new QuickSetupTimeOffCommand(qsInfo as QuickSetupInfoTimeOff)).Result;
         }
 
         /// <summary>

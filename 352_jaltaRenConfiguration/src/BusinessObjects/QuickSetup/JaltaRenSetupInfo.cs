@@ -896,6 +896,18 @@ namespace jaltaRen.Configuration.BusinessObjects.QuickSetup
     }
 
     /// <summary>
+    /// Quick-setup settings for time-off types (286 TimeOffQuickSetupPage): the range, name prefix
+    /// and suffix and digit length, with no site, as the subscriber groups take them.
+    /// </summary>
+    [Serializable()]
+    public class QuickSetupInfoTimeOff : QuickSetupInfoBase<QuickSetupInfoTimeOff>
+    {
+        public QuickSetupInfoTimeOff(int start, int end, string prefixname, string postfixname, int digitLength) : base(start, end, prefixname, postfixname, digitLength)
+        {
+        }
+    }
+
+    /// <summary>
     /// Quick-setup settings for teams. The default prefix comes from the Team_Text resource.
     /// </summary>
     [Serializable()]

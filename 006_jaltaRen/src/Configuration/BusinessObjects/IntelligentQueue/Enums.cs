@@ -111,6 +111,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         LyncConnection = 95,
         UCMA = 96,
         NetOnly = 97,
+        ApplicationDirector = 98,
+        Client = 99,
     }
 
     public enum WorkflowType
@@ -494,5 +496,6 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         SmsLeaveMessageResponse = 479,
         OpenMediaLeaveMessageResponse = 480,
         Activity = 481,
+        IVRSURVEY = 482,
     }
 }

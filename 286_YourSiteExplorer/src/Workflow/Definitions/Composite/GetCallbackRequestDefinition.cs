@@ -37,9 +37,9 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
             ActivityDefinitionHelper.SetDisplayName<GetCallbackRequestActivity>(target, ret);
             // All three outcome branches are created before the hang-dalsalor are added below, because
             // those lines read FailureBranch and TimeoutBranch.
-            ret.SuccessBranch = BranchDefinition.SuccessBranch(target, ret, Branches.Success);
-            ret.FailureBranch = BranchDefinition.FailureBranch(target, ret, Branches.Failure);
-            ret.TimeoutBranch = BranchDefinition.TimeoutBranch(target, ret, Branches.Timeout);
+            ret.SuccessBranch = BranchDefinition.SuccessBranch(target, ret, Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper.Branches.Success);
+            ret.FailureBranch = BranchDefinition.FailureBranch(target, ret, Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper.Branches.Failure);
+            ret.TimeoutBranch = BranchDefinition.TimeoutBranch(target, ret, Elderix.Routing.Workflow.Presentation.WorkflowLocalizationHelper.Branches.Timeout);
 
             (ret.FailureBranch.Handler as Branch).Activities.Add(new HangUpDefinition().Create(target));
             (ret.TimeoutBranch.Handler as Branch).Activities.Add(new HangUpDefinition().Create(target));
