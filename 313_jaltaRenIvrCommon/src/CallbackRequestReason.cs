@@ -59,6 +59,15 @@ namespace jaltaRen.Ivr.Common
         Completed_Deleted_Agent = 89,
         Sleeping = 90,
         UPDATED_CALLBACK_CANCELED = 91,
-        BridgeWorkedDialedCustomer = 92
+        BridgeWorkedDialedCustomer = 92,
+        CallbackPlanAgentRequeueOrFailure = 93,
+        FAIL = 94,
+        NOT_CONNECTED_OUT_OF_SERVICE = 95,
+        NOT_CONNECTED_UNEXPECTED_ERROR = 96,
+        CompleteBridgeWorkerDialingClient = 97,
+        BridgeWorkerDialingInternalCustomer = 98,
+        CompleteBridgeCallAnswered = 99,
+        AgentsInBreak = 100,
+        TimeoutCallback = 101
     }
 }

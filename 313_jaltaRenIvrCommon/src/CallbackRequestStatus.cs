@@ -20,6 +20,12 @@ namespace jaltaRen.Ivr.Common
         Completed = 3,
         Waiting = 4,
         Sleeping = 5,
-        UPDATED = 6
+        UPDATED = 6,
+        Failed = 7,
+        Rejected = 8,
+        Attempted = 9,
+        CallCapturedbyAgent = 10,
+        CANCELED = 11,
+        NOTCONNECTED_INVALID = 12
     }
 }

@@ -39,6 +39,8 @@ namespace jaltaRen.Ivr.Common
         // the transfer's destination rings back (a dialling state, next free after DIALING_TRANSFER)
         RingBackDetected = 34,
         // the port's call was handed on by a completed transfer or conference (an idle sub-state, next free after IDLE_IN_SERVICE)
-        TransferCompleted = 4
+        TransferCompleted = 4,
+        // the outbound call is pending on the network (a dialling state, next free after RingBackDetected)
+        PendingNet = 35
     }
 }

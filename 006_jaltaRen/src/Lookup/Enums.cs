@@ -700,6 +700,8 @@ namespace jaltaRen.Lookup
         CallbackTimeReceived,
         PFCALLBACKCLIENTPREFERREDTIME,
         LastQueryResult,
+        CallbackInformation,
+        CallbackClientHour,
     }
 
     public enum AlarmDeviceType

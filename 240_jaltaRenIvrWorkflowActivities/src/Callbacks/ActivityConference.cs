@@ -25,6 +25,8 @@ using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects.MediaServers;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
+using jaltaRen.Ivr.Workflow.Activities.Designers;
+using jaltaRen.Ivr.Workflow.Activities.Themes;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
 {
@@ -253,7 +255,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
         /// </summary>
         protected override System.Workflow.ComponentModel.ActivityExecutionStatus Execute(ActivityExecutionContext executionContext)
         {
-            string token = ActivityHelper.GetLoggingToken(executionContext);
+            Token token = ActivityHelper.GetLoggingToken(executionContext);
             Logger.Log(Level.Debug, Port.LoggingToken, string.Format("{0} - Executing...", this));
 
             base.Execute(executionContext);

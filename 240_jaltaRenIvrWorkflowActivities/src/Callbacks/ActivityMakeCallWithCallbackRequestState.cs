@@ -20,6 +20,9 @@ using jaltaRen.Ivr.Workflow.Configuration;
 using jaltaRen.Lookup;
 using jaltaRen.Workflow.Telephony;
 using jaltaRen.Workflow.Reporting;
+using Csla;
+using jaltaRen.Workflow.ZENVAFEN.Realtime;
+using MiTAICallId = Elderix.Routing.Common.Reporting.MiTAICallId;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
 {
@@ -296,7 +299,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
                 }
                 else if (m_queueStats.AgentsLoggedIn == 0)
                 {
-                    CallbackRequestSingleton.Instance.InsertUpdateCallbackRequest(context, CallbackRequestStatus.Attempted, CallbackRequestReason.NoAgentsLoggedIn);
+                    CallbackRequestSingleton.Instance.InsertUpdateCallbackRequest(context, CallbackRequestStatus.Attempted, CallbackRequestReason.Requeued_NoAnswer_AgentNotLoggedIn);
                 }
                 else
                     CallbackRequestSingleton.Instance.InsertUpdateCallbackRequest(context, CallbackRequestStatus.Attempted, CallbackRequestReason.TimeoutCallback);

@@ -12,6 +12,7 @@ using jaltaRen.Ivr.Workflow.Activities.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Conditions;
 using jaltaRen.Ivr.Workflow.Activities.Telephony;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Branch;
+using jaltaRen.Ivr.Workflow.Callback;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
 {

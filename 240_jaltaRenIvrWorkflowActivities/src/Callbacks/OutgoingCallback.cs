@@ -169,7 +169,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
 
             activityDBCallbackRequestReject.CallbackRequest = GenericClone.CloneObjectWithILShallow<CallbackRequest>(CallbackRequest);
             activityDBCallbackRequestReject.CallbackRequest.Status = CallbackRequestStatus.Rejected;
-            activityDBCallbackRequestReject.CallbackRequest.Reason = CallbackRequestReason.CallbackPlanAgentRejectsCallback;
+            activityDBCallbackRequestReject.CallbackRequest.Reason = CallbackRequestReason.Completed_Rejected_Agent;
 
             // The menu's Failure branch saves this copy and then plays the goodbye prompt. A fault
             // is recorded with the same status and reason as an agent requeue.

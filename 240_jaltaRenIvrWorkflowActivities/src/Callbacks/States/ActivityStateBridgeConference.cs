@@ -225,7 +225,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                                     activityReturnCode.ReturnCode = eActivityReturns.ErrorInvalidDestination;
                                 // An invalid number completes the request instead of leaving it
                                 // for another attempt.
-                                activityCallback.CallbackRequest.Reason = CallbackRequestReason.CompleteBridgeIncorrectDN;
+                                activityCallback.CallbackRequest.Reason = CallbackRequestReason.Completed_Invalid_Destination_Client;
                                 activityCallback.CallbackRequest.Status = CallbackRequestStatus.Completed;
                                 var callbackStatisticService = executionContext.GetService<CallbackStatisticService>();
                                 if(callbackStatisticService != null)

@@ -221,14 +221,14 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
             {
                 Logger.Log(Level.Warning, TelephonyActivityHelper.GetPort<IPort>(executionContext).LoggingToken, string.Format("{0} - The maximum number of attempts to the client have exceeded the limit of {1}", this, maxAttempts), new object[0]);
                 outgoinActivity.CallbackRequest.Status = CallbackRequestStatus.CANCELED;
-                outgoinActivity.CallbackRequest.Reason = CallbackRequestReason.SYSMAXATTEMPT;
+                outgoinActivity.CallbackRequest.Reason = CallbackRequestReason.Completed_Fail_Exceeded_Client_Attempts;
                 jaltaRen.Workflow.Reporting.ReportingProviderSingleton.Instance.SetCallbackMaxRetriesExceeded(outgoinActivity.Port.DeviceID.DN);
             }
             else if (outgoinActivity.CallbackRequest.Status != CallbackRequestStatus.CANCELED)
             {
                 // A request already CANCELED keeps its status and reason. Any other request is
                 // marked FAILED.
-                outgoinActivity.CallbackRequest.Status = CallbackRequestStatus.FAILED;
+                outgoinActivity.CallbackRequest.Status = CallbackRequestStatus.Failed;
                 outgoinActivity.CallbackRequest.Reason = CallbackRequestReason.FAIL;
             }
 

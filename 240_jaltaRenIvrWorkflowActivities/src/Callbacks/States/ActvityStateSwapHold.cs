@@ -105,7 +105,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
 
                 // Every message that reaches this point first marks the request in progress, and
                 // error cases then overwrite it.
-                outgoingCallback.CallbackRequest.Status = CallbackRequestStatus.INPROGRESS;
+                outgoingCallback.CallbackRequest.Status = CallbackRequestStatus.InProgress;
                                 
                 if (response is TelephonyResponseLineState)
                 {
@@ -159,7 +159,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                                 }
                                 break;
 
-                            case eLineState.FailUnknown:
+                            case eLineState.ERROR:
                                 {
                                     outgoingCallback.CallbackRequest.Status = CallbackRequestStatus.UPDATED;
                                     outgoingCallback.CallbackRequest.Reason = CallbackRequestReason.NOT_CONNECTED_UNEXPECTED_ERROR;

@@ -11,6 +11,8 @@ namespace jaltaRen.Framework.Common.Alarms
     {
         Low,
         Medium,
-        High
+        High,
+        Minor,
+        Information
     }
 }

@@ -26,6 +26,7 @@ namespace jaltaRen.Framework.Common.Alarms
         IisDown = 4096,
         TelephonyServiceDown = 8192,
         InsufficientCallbackPorts = 16384,
-        InsufficientOutboundPorts = 32768
+        InsufficientOutboundPorts = 32768,
+        System = 65536
     }
 }

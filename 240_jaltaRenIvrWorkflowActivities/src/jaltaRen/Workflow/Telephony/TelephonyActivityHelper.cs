@@ -28,6 +28,14 @@ namespace jaltaRen.Workflow.Telephony
             return workflow == null ? null : workflow.Port as T;
         }
 
+        /// <summary>
+        /// The executing activity, or the nearest of its parents, that is a T (ActivityHelper.GetActivity).
+        /// </summary>
+        public static T GetActivity<T>(this ActivityExecutionContext context) where T : class
+        {
+            return ActivityHelper.GetActivity<T>(context);
+        }
+
         public static Token GetLoggingToken(this ActivityExecutionContext context)
         {
             IPort port = GetPort<IPort>(context);

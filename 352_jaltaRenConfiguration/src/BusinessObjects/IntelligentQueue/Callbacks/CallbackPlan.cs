@@ -32,6 +32,20 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks
         private Guid m_callbackTimePromptId;
         private Guid m_submittedConfirmationPromptId;
         private Guid m_cancelConfirmationPromptId;
+        private Guid m_agentGreetingPromptId;
+        private Guid m_agentInstructionPromptId;
+        private Guid m_agentPreConnectPromptId;
+        private Guid m_agentConnectionPromptId;
+        private Guid m_clientGreetingPromptId;
+        private Guid m_clientFailurePromptId;
+        private eDigit m_callersMessageDigit = eDigit.NOT_SET;
+        private eDigit m_connectPhoneNumberDigit = eDigit.NOT_SET;
+        private eDigit m_requeueCallbackDigit = eDigit.NOT_SET;
+        private eDigit m_rejectCallbackDigit = eDigit.NOT_SET;
+        private eDigit m_replayInstructionDigit = eDigit.NOT_SET;
+        private int m_numberAttemptToContactClient;
+        private TimeSpan m_noAnswerTimeoutAgent;
+        private TimeSpan m_noAnswerTimeoutClient;
 
         /// <summary>
         /// Registered property metadata, indexed by property name in GetAll.
@@ -81,6 +95,21 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks
             public static PropertyInfo<Guid> CallbackTimePromptId = Register<Guid>("CallbackTimePromptId", "CallbackTimePromptId", Guid.Empty, "FKPreferredTimePromptCaller", typeof(Guid));
             public static PropertyInfo<Guid> SubmittedConfirmationPromptId = Register<Guid>("SubmittedConfirmationPromptId", "SubmittedConfirmationPromptId", Guid.Empty, "FKSubmittedConfirmationPromptCaller", typeof(Guid));
             public static PropertyInfo<Guid> CancelConfirmationPromptId = Register<Guid>("CancelConfirmationPromptId", "CancelConfirmationPromptId", Guid.Empty, "FKCancelConfirmationPromptCaller", typeof(Guid));
+            // the agent's side of an outgoing callback (the agent menu and the conference with the client)
+            public static PropertyInfo<Guid> AgentGreetingPromptId = Register<Guid>("AgentGreetingPromptId", "AgentGreetingPromptId", Guid.Empty, "FKGreetingPromptAgent", typeof(Guid));
+            public static PropertyInfo<Guid> AgentInstructionPromptId = Register<Guid>("AgentInstructionPromptId", "AgentInstructionPromptId", Guid.Empty, "FKInstructionPromptAgent", typeof(Guid));
+            public static PropertyInfo<Guid> AgentPreConnectPromptId = Register<Guid>("AgentPreConnectPromptId", "AgentPreConnectPromptId", Guid.Empty, "FKPreConnectPromptAgent", typeof(Guid));
+            public static PropertyInfo<Guid> AgentConnectionPromptId = Register<Guid>("AgentConnectionPromptId", "AgentConnectionPromptId", Guid.Empty, "FKConnectionPromptAgent", typeof(Guid));
+            public static PropertyInfo<Guid> ClientGreetingPromptId = Register<Guid>("ClientGreetingPromptId", "ClientGreetingPromptId", Guid.Empty, "FKClientGreetingPromptAgent", typeof(Guid));
+            public static PropertyInfo<Guid> ClientFailurePromptId = Register<Guid>("ClientFailurePromptId", "ClientFailurePromptId", Guid.Empty, "FKClientFailurePromptAgent", typeof(Guid));
+            public static PropertyInfo<eDigit> CallersMessageDigit = Register<eDigit>("CallersMessageDigit", "CallersMessageDigit", eDigit.NOT_SET, "CallersMessageDigitAgent", typeof(int));
+            public static PropertyInfo<eDigit> ConnectPhoneNumberDigit = Register<eDigit>("ConnectPhoneNumberDigit", "ConnectPhoneNumberDigit", eDigit.NOT_SET, "ConnectPhoneNumberDigitAgent", typeof(int));
+            public static PropertyInfo<eDigit> RequeueCallbackDigit = Register<eDigit>("RequeueCallbackDigit", "RequeueCallbackDigit", eDigit.NOT_SET, "RequeueCallbackDigitAgent", typeof(int));
+            public static PropertyInfo<eDigit> RejectCallbackDigit = Register<eDigit>("RejectCallbackDigit", "RejectCallbackDigit", eDigit.NOT_SET, "RejectCallbackDigitAgent", typeof(int));
+            public static PropertyInfo<eDigit> ReplayInstructionDigit = Register<eDigit>("ReplayInstructionDigit", "ReplayInstructionDigit", eDigit.NOT_SET, "ReplayInstructionDigitAgent", typeof(int));
+            public static PropertyInfo<int> NumberAttemptToContactClient = Register<int>("NumberAttemptToContactClient", "NumberAttemptToContactClient", 0, "NumberAttemptToContactClientRouting", typeof(int));
+            public static PropertyInfo<TimeSpan> NoAnswerTimeoutAgent = Register<TimeSpan>("NoAnswerTimeoutAgent", "NoAnswerTimeoutAgent", TimeSpan.Zero, "NoAnswerTimeoutAgent", typeof(long));
+            public static PropertyInfo<TimeSpan> NoAnswerTimeoutClient = Register<TimeSpan>("NoAnswerTimeoutClient", "NoAnswerTimeoutClient", TimeSpan.Zero, "NoAnswerTimeoutClient", typeof(long));
 
             private static PropertyInfo<P> Register<P>(string name, string friendlyName, P defaultValue, string fieldName, Type fieldType)
             {
@@ -124,6 +153,10 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks
             lConverter.Register<DateFormatType, int>(Properties.DateFormatType, aFormat => (int)aFormat, aInt => (DateFormatType)aInt);
             lConverter.Register<TimeFormatType, int>(Properties.TimeFormatType, aFormat => (int)aFormat, aInt => (TimeFormatType)aInt);
             lConverter.Register<TimeSpan, Int64>(Properties.RecordingTimeout, aTimeSpan => aTimeSpan.Ticks, aTicks => new TimeSpan(aTicks));
+            lConverter.Register<TimeSpan, Int64>(Properties.NoAnswerTimeoutAgent, aTimeSpan => aTimeSpan.Ticks, aTicks => new TimeSpan(aTicks));
+            lConverter.Register<TimeSpan, Int64>(Properties.NoAnswerTimeoutClient, aTimeSpan => aTimeSpan.Ticks, aTicks => new TimeSpan(aTicks));
+            foreach (PropertyInfo<eDigit> lDigit in new[] { Properties.CallersMessageDigit, Properties.ConnectPhoneNumberDigit, Properties.RequeueCallbackDigit, Properties.RejectCallbackDigit, Properties.ReplayInstructionDigit })
+                lConverter.Register<eDigit, int>(lDigit, aDigit => (int)aDigit, aInt => (eDigit)aInt);
         }
 
         CallbackPlan() { /* require use of factory method */ }
@@ -150,6 +183,23 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks
         public Guid SubmittedConfirmationPromptId { get { return m_submittedConfirmationPromptId; } }
         public Guid CancelConfirmationPromptId { get { return m_cancelConfirmationPromptId; } }
 
+        public Guid AgentGreetingPromptId { get { return m_agentGreetingPromptId; } }
+        public Guid AgentInstructionPromptId { get { return m_agentInstructionPromptId; } }
+        public Guid AgentPreConnectPromptId { get { return m_agentPreConnectPromptId; } }
+        /// <summary>The music the agent hears while the client's call is swapped in; none when empty.</summary>
+        public Guid AgentConnectionPromptId { get { return m_agentConnectionPromptId; } }
+        public Guid ClientGreetingPromptId { get { return m_clientGreetingPromptId; } }
+        public Guid ClientFailurePromptId { get { return m_clientFailurePromptId; } }
+        /// <summary>The agent menu's digits: hear the caller's message, connect to the client, requeue, reject, replay the instructions (NOT_SET: none).</summary>
+        public eDigit CallersMessageDigit { get { return m_callersMessageDigit; } }
+        public eDigit ConnectPhoneNumberDigit { get { return m_connectPhoneNumberDigit; } }
+        public eDigit RequeueCallbackDigit { get { return m_requeueCallbackDigit; } }
+        public eDigit RejectCallbackDigit { get { return m_rejectCallbackDigit; } }
+        public eDigit ReplayInstructionDigit { get { return m_replayInstructionDigit; } }
+        public int NumberAttemptToContactClient { get { return m_numberAttemptToContactClient; } }
+        public TimeSpan NoAnswerTimeoutAgent { get { return m_noAnswerTimeoutAgent; } }
+        public TimeSpan NoAnswerTimeoutClient { get { return m_noAnswerTimeoutClient; } }
+
         public bool IsEnabledRecording { get { return m_recordMessagePromptId != Guid.Empty; } }
         public bool IsEnabledPreferredTime { get { return m_callbackTimePromptId != Guid.Empty; } }
         public bool IsEnabledConfirmation { get { return m_submissionMenuCallerPromptId != Guid.Empty; } }
@@ -171,6 +221,20 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks
             m_callbackTimePromptId = aQueryResult.GetField<Guid>(Properties.CallbackTimePromptId);
             m_submittedConfirmationPromptId = aQueryResult.GetField<Guid>(Properties.SubmittedConfirmationPromptId);
             m_cancelConfirmationPromptId = aQueryResult.GetField<Guid>(Properties.CancelConfirmationPromptId);
+            m_agentGreetingPromptId = aQueryResult.GetField<Guid>(Properties.AgentGreetingPromptId);
+            m_agentInstructionPromptId = aQueryResult.GetField<Guid>(Properties.AgentInstructionPromptId);
+            m_agentPreConnectPromptId = aQueryResult.GetField<Guid>(Properties.AgentPreConnectPromptId);
+            m_agentConnectionPromptId = aQueryResult.GetField<Guid>(Properties.AgentConnectionPromptId);
+            m_clientGreetingPromptId = aQueryResult.GetField<Guid>(Properties.ClientGreetingPromptId);
+            m_clientFailurePromptId = aQueryResult.GetField<Guid>(Properties.ClientFailurePromptId);
+            m_callersMessageDigit = aQueryResult.GetField<eDigit>(Properties.CallersMessageDigit);
+            m_connectPhoneNumberDigit = aQueryResult.GetField<eDigit>(Properties.ConnectPhoneNumberDigit);
+            m_requeueCallbackDigit = aQueryResult.GetField<eDigit>(Properties.RequeueCallbackDigit);
+            m_rejectCallbackDigit = aQueryResult.GetField<eDigit>(Properties.RejectCallbackDigit);
+            m_replayInstructionDigit = aQueryResult.GetField<eDigit>(Properties.ReplayInstructionDigit);
+            m_numberAttemptToContactClient = aQueryResult.GetField<int>(Properties.NumberAttemptToContactClient);
+            m_noAnswerTimeoutAgent = aQueryResult.GetField<TimeSpan>(Properties.NoAnswerTimeoutAgent);
+            m_noAnswerTimeoutClient = aQueryResult.GetField<TimeSpan>(Properties.NoAnswerTimeoutClient);
         }
 
         protected override void AdditionalParams(IDictionary<string, object> aParams)
@@ -190,6 +254,20 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks
             AddParamTo(aParams, Properties.CallbackTimePromptId, m_callbackTimePromptId);
             AddParamTo(aParams, Properties.SubmittedConfirmationPromptId, m_submittedConfirmationPromptId);
             AddParamTo(aParams, Properties.CancelConfirmationPromptId, m_cancelConfirmationPromptId);
+            AddParamTo(aParams, Properties.AgentGreetingPromptId, m_agentGreetingPromptId);
+            AddParamTo(aParams, Properties.AgentInstructionPromptId, m_agentInstructionPromptId);
+            AddParamTo(aParams, Properties.AgentPreConnectPromptId, m_agentPreConnectPromptId);
+            AddParamTo(aParams, Properties.AgentConnectionPromptId, m_agentConnectionPromptId);
+            AddParamTo(aParams, Properties.ClientGreetingPromptId, m_clientGreetingPromptId);
+            AddParamTo(aParams, Properties.ClientFailurePromptId, m_clientFailurePromptId);
+            AddParamTo(aParams, Properties.CallersMessageDigit, m_callersMessageDigit);
+            AddParamTo(aParams, Properties.ConnectPhoneNumberDigit, m_connectPhoneNumberDigit);
+            AddParamTo(aParams, Properties.RequeueCallbackDigit, m_requeueCallbackDigit);
+            AddParamTo(aParams, Properties.RejectCallbackDigit, m_rejectCallbackDigit);
+            AddParamTo(aParams, Properties.ReplayInstructionDigit, m_replayInstructionDigit);
+            AddParamTo(aParams, Properties.NumberAttemptToContactClient, m_numberAttemptToContactClient);
+            AddParamTo(aParams, Properties.NoAnswerTimeoutAgent, m_noAnswerTimeoutAgent);
+            AddParamTo(aParams, Properties.NoAnswerTimeoutClient, m_noAnswerTimeoutClient);
         }
 
         protected override string[] ConstraintValues()

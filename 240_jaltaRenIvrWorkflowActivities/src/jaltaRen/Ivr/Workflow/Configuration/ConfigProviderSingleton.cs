@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using Csla;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts;
 using jaltaRen.Configuration.EnterpriseServices.Client;
@@ -64,6 +66,29 @@ namespace jaltaRen.Ivr.Workflow.Configuration
         public bool IsIvrEnterpriseLicensePremiumOrMore
         {
             get { return GetIvrLicense() == EnterpriseVWMLicense.Premium; }
+        }
+
+        /// <summary>
+        /// The employee whose extension has the DN (as the callback's agent answers on it); null when
+        /// no extension or member has it, or the configuration can't be read.
+        /// </summary>
+        public Employee GetEmployeeAssociatedToDN(string dn)
+        {
+            try
+            {
+                Extension extension = ExtensionCollection.GetAll().FirstOrDefault(e => e.Dialable == dn);
+                if (extension == null)
+                {
+                    return null;
+                }
+                EmployeeExtensionMember member = EmployeeExtensionMemberCollection.GetAll().FirstOrDefault(m => m.ExtensionRefId == extension.ID);
+                return member == null ? null : Employee.GetByID(member.EmployeeRefId);
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(Level.Error, new Token(typeof(ConfigProviderSingleton)), "The employee of DN {0} could not be read: {1}", dn, ex.Message);
+                return null;
+            }
         }
 
         public bool IsIvrEnterpriseLicenseAdvancedOrMore

@@ -25,6 +25,16 @@ namespace jaltaRen.Workflow.ZENVAFEN.Realtime
         }
 
         /// <summary>
+        /// The live statistics of a queue (its agents' states, calls waiting); null when none are
+        /// held, which is always so here: the feed that fills them is the IVR host's.
+        /// </summary>
+        public jaltaRen.Ivr.Common.IQueueStats GetQueueStats(Guid queueId)
+        {
+            Logger.Log(Level.Debug, new Token(typeof(QueueStatsProviderSingleton)), "No live statistics held for queue {0}", queueId);
+            return null;
+        }
+
+        /// <summary>
         /// The voice queue of the group that a call should go to; null when the group has none or
         /// its members can't be read.
         /// </summary>

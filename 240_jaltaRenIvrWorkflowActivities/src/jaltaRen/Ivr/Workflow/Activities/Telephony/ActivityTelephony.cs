@@ -63,6 +63,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Telephony
         public bool IsDirty
         {
             get { return m_isDirty; }
+            set { m_isDirty = value; }
         }
 
         [Browsable(false)]

@@ -71,6 +71,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions
         public bool IsDirty
         {
             get { return m_isDirty; }
+            set { m_isDirty = value; }
         }
 
         public void MarkDirty()
