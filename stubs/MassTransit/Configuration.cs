@@ -41,6 +41,13 @@ namespace MassTransit
             configurator.AddBusConfigurator(new PostCreateBusBuilderConfigurator(bus => ((ServiceBus)bus).TraceDepth = 100));
         }
 
+        /// <summary>Hands every message the bus sends or publishes to the interceptor, once the bus is built.</summary>
+        public static void AddOutboundInterceptor(this ServiceBusConfigurator configurator, IOutboundMessageInterceptor interceptor)
+        {
+            configurator.AddBusConfigurator(new PostCreateBusBuilderConfigurator(bus =>
+                new Pipeline.Configuration.OutboundMessageInterceptorConfigurator(((ServiceBus)bus).OutboundPipeline).Create(interceptor)));
+        }
+
         /// <summary>Hands every message the bus receives to the interceptor, once the bus is built.</summary>
         public static void AddInboundInterceptor(this ServiceBusConfigurator configurator, IInboundMessageInterceptor interceptor)
         {

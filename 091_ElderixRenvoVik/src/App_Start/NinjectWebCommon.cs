@@ -110,6 +110,7 @@ namespace Elderix.RenvoVik.App_Start
             kernel.Bind<IVoiceService>().To<VoiceService>().InSingletonScope();
             kernel.Bind<ISmsService>().To<Services.SmsService>().InSingletonScope();
             kernel.Bind<IReplyTemplateService>().To<ReplyTemplateService>().InSingletonScope();
+            kernel.Bind<ICallbackRequestService>().To<CallbackRequestService>().InSingletonScope();
 
             kernel.Bind<IConnectionManager>().ToMethod(ctx => GlobalHost.ConnectionManager).InSingletonScope();
             kernel.Bind<ISignalRGroupService>().To<SignalRGroupService>().InSingletonScope();
@@ -126,6 +127,9 @@ namespace Elderix.RenvoVik.App_Start
             kernel.Bind<ISearch>().To<ElasticsearchProxy>().InSingletonScope();
 
             kernel.Bind<IRouteService>().To<RouteService>().InTransientScope();
+
+            // the service bus that ServerConnection, the chat and callback services take (reads the application settings)
+            kernel.Load(new Infrastructure.MassTransitModule());
         }
     }
 

@@ -1,4 +1,7 @@
 using IZenvafenDataContext = Elderix.DralelioConfig.Models.EntityFramework.IZenvafenDataContext;
+using EntityState = System.Data.Entity.EntityState;
+using Helper = jaltaRen.Framework.Common.Utils.Helper;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -519,7 +522,7 @@ namespace Elderix.RenvoVik.Controllers
 
                 if (cbrDb.Status == CallbackRequestStatus.InProgress)
                 {
-                    if (cbrModel.Reason == CallbackRequestReason.RecordingSyncFail)
+                    if (cbrModel.Reason == CallbackRequestReason.Requeued_RecordingNotSyncd)
                     {
                         cbrDb.RequestExpiry = DateTime.UtcNow.Add(TimeSpan.FromSeconds(30));
                         Logger.Log(this, Level.Warning,
@@ -561,7 +564,7 @@ namespace Elderix.RenvoVik.Controllers
                     cbrDb.Status == CallbackRequestStatus.InProgress)
                 {
                     cbrDb.Status = CallbackRequestStatus.Invalid;
-                    cbrDb.Reason = CallbackRequestReason.ExceededMaxAttemptsToClient;
+                    cbrDb.Reason = CallbackRequestReason.ClientMaxAttemptsReached;
 
                     Logger.Log(this, Level.Warning,
                         "Callback request exceeds number of times to contact client [{0}]",
@@ -631,7 +634,7 @@ namespace Elderix.RenvoVik.Controllers
                 cbrModel.ModifiedOn = DateTime.UtcNow;
                 cbrModel.CreatedBy = mWhoAmI;
                 cbrModel.ModifiedBy = mWhoAmI;
-                cbrModel.Priority = CallbackRequestPriority.Level5;           // Set to 5, may be overridden later
+                cbrModel.Priority = CallbackRequestPriority.NORMAL;           // Set to 5, may be overridden later
                 cbrModel.MediaRecord = cbrModel.MediaRecord;
 
                 Logger.Log(this, Level.Verbose,
@@ -675,7 +678,7 @@ namespace Elderix.RenvoVik.Controllers
                 // Set the reason to "Web Callback"
                 if (cbrModel.Type == (byte)CallbackRequestType.Client)
                 {
-                    cbrModel.Reason = CallbackRequestReason.Web;
+                    cbrModel.Reason = CallbackRequestReason.NewRequest_Web;
                 }
 
                 // Check if the extension exists so we can get its location
@@ -753,7 +756,7 @@ namespace Elderix.RenvoVik.Controllers
                                 var mediaFilename = Common.MediaDir;
                                 newRecording.Filename = Path.Combine(Path.Combine(mediaFilename, "Recording", "en-US"), cbrModel.RecordedFileName);
                                 newRecording.Name = cbrModel.RecordedFileName;
-                                newRecording.Language = Languages.en_US;
+                                newRecording.Language = Languages.English_UnitedStates;
                                 newRecording.PromptType = PromptTypes.Recording;
                                 
                                 // Only update database with recording file if Elderix CC
@@ -892,7 +895,7 @@ namespace Elderix.RenvoVik.Controllers
 
             Logger.Log(this, Level.Verbose, "Valdating callers preferred time [{0}]", preferredTime);
             Logger.Log(this, Level.Verbose, "Getting the time region of the callers phone number [{0}], ANI [{1}]", callerPhoneNumber, ani);
-            var timezoneRegion = TimeZoneRegion.Pacific;
+            var timezoneRegion = TimeZoneRegion.Pacific_Standard_Time;
 
             try
             {
@@ -1471,7 +1474,7 @@ namespace Elderix.RenvoVik.Controllers
 
                 // Set the output to ULAW format
                 var speechAudioFormatInfo = new SpeechAudioFormatInfo(EncodingFormat.ULaw, 8000, 8, 1, 64000, 2, null);
-                var path = new PromptRecording(fileName, Languages.en_US, PromptTypes.Recording, mIsTenantMode ? siteId : Guid.Empty).GetFullPath();
+                var path = new PromptRecording(fileName, Languages.English_UnitedStates, PromptTypes.Recording, mIsTenantMode ? siteId : Guid.Empty).GetFullPath();
 
                 // Ensure the the WebCallback directory exists
                 var file = new FileInfo(path);

@@ -13,8 +13,8 @@ using MediaType = Elderix.DralelioConfig.Models.MediaType;
 
 namespace Elderix.RenvoVik.Models
 {
-    // Members of another version, kept apart from ModelExtensions.3.cs: the workflow types FacebookMessenger, StandardChat,
-    // WhatsAppBusiness, InboundEmail, Gmail, Slack, WeChat, VoiceBargeIn, PreRoute ... (this tree's WorkflowType has none that means the same).
+    // Another version's piece of ModelExtensions.3.cs: the workflow list's media families. Its WorkflowType names point at this
+    // tree's members of the same meaning (FacebookMessengerChat, EmailInbound, EmailOutbound, SMSInbound); the others were added.
     public static partial class ModelExtensions
     {
         /// <summary>
@@ -35,15 +35,15 @@ namespace Elderix.RenvoVik.Models
             // workflows.
             switch (item.Type)
             {
-                case WorkflowType.FacebookMessenger:
+                case WorkflowType.FacebookMessengerChat:
                 case WorkflowType.StandardChat:
                 case WorkflowType.UserDefinedChat:
                 case WorkflowType.WhatsAppBusiness:
                 case WorkflowType.SecureMessageInbound:
                     model.MediaType = MediaType.Chat;
                     break;
-                case WorkflowType.InboundEmail:
-                case WorkflowType.OutboundEmail:
+                case WorkflowType.EmailInbound:
+                case WorkflowType.EmailOutbound:
                 case WorkflowType.ReplyInbound:
                 case WorkflowType.ReplyComposed:
                 case WorkflowType.SecureMessaging:
@@ -55,7 +55,7 @@ namespace Elderix.RenvoVik.Models
                 case WorkflowType.Slack:
                     model.MediaType = MediaType.OpenMedia;
                     break;
-                case WorkflowType.Sms:
+                case WorkflowType.SMSInbound:
                 case WorkflowType.WhatsAppPersonal:
                 case WorkflowType.WeChat:
                 case WorkflowType.Youtube:

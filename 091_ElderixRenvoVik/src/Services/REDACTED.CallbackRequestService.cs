@@ -117,7 +117,7 @@ namespace Elderix.RenvoVik.Services
                                     if (Enum.TryParse<CallbackType>(cbrModel.Type.ToString(), out callbackType))
                                     {
                                         // If Reason was set then default to Complete
-                                        if (cbrModel.Reason == CallbackRequestReason.Wrapup)
+                                        if (cbrModel.Reason == CallbackRequestReason.AgentWrapup)
                                         {
                                             Logger.Log(this, Level.Info, "Auditing CallBackRequest Pkey= [{0}] - Setting Status to Completed - PreviousStatus= [{1}]",
                                                 cbrModel.Pkey, cbrModel.Status.ToString());
@@ -139,11 +139,11 @@ namespace Elderix.RenvoVik.Services
                                                     break;
 
                                                 case CallbackType.OutboundBusy:
-                                                    cbrModel.Reason = CallbackRequestReason.Busy;
+                                                    cbrModel.Reason = CallbackRequestReason.NumberBusy;
                                                     break;
 
                                                 case CallbackType.OutboundVoiceMail:
-                                                    cbrModel.Reason = CallbackRequestReason.VoiceMail;
+                                                    cbrModel.Reason = CallbackRequestReason.AnsweringMachine;
                                                     break;
 
                                                 default:

@@ -227,7 +227,11 @@ namespace jaltaRen.Common
         Voice = 0,
         WebCallback = 1,
         CallerAbandon = 2,
-        Holdpositioninqueue = 3
+        Holdpositioninqueue = 3,
+        // the site's callback audit (091 CallbackRequestService): the outbound call's result
+        OutboundNoAnswer = 4,
+        OutboundBusy = 5,
+        OutboundVoiceMail = 6,
     }
     
 
@@ -272,6 +276,8 @@ namespace jaltaRen.Common
         None = 6,
         // The callback API's statuses.
         Submitted = 7, Queued = 8,
+        // the site's callback API (091 CallbackController): a request that can't be called back
+        Invalid = 9,
     }
 
     public enum CallbackRequestReason
@@ -371,6 +377,13 @@ namespace jaltaRen.Common
         UpdateCallback = 163,
         ProcessCallback = 164,
         PortAndQueueOnDifferentControllerWithRadEnabled = 165,
+        // the site's callback API and audit (091 CallbackController, CallbackRequestService)
+        ConditionsEngineReject = 166,
+        CallerPhoneNumberEmpty = 167,
+        CallbackInitiated = 168,
+        CallbackCallInitiated = 169,
+        ManualRequeued = 170,
+        Disconnected = 171,
     }
 
 

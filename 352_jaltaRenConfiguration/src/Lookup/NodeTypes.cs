@@ -466,5 +466,7 @@ namespace jaltaRen.Lookup
         omniChannelServer = 559,
         queueServer = 560,
         subscribedEventHandlingManagementServer = 561,
+        // the SIP trunk media server whose routing service audits the callbacks (091 CallbackRequestService)
+        ElderixSipTrunk2 = 562,
     }
 }

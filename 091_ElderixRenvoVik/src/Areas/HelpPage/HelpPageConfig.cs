@@ -1,6 +1,7 @@
 using System.Net.Http.Headers;
 using System.Web;
 using System.Web.Http;
+using Elderix.DralelioConfig.Areas.HelpPage;
 
 namespace Elderix.RenvoVik.Areas.HelpPage
 {
