@@ -40,8 +40,9 @@ namespace jaltaRen.Tests.WebApi
             Directory.CreateDirectory(Path.Combine(mDir, "bin"));
             File.Copy(Path.Combine(site, "Global.asax"), Path.Combine(mDir, "Global.asax"));
             File.Copy(Path.Combine(site, "Web.config"), Path.Combine(mDir, "Web.config"));
-            // bin/: the site's assemblies linked in, and this one, which holds the host class
-            using (var p = Process.Start(new ProcessStartInfo("/bin/sh", "-c 'cp -s \"" + site + "/bin/\"*.dll \"" + mDir + "/bin/\"'") { UseShellExecute = false })) p.WaitForExit();
+            // bin/: the site's assemblies and API documentation (091's help page reads it) linked in, and this one, which holds
+            // the host class
+            using (var p = Process.Start(new ProcessStartInfo("/bin/sh", "-c 'cp -s \"" + site + "/bin/\"*.dll \"" + site + "/bin/\"*.XML \"" + mDir + "/bin/\" 2>/dev/null'") { UseShellExecute = false })) p.WaitForExit();
             File.Copy(typeof(SiteHost).Assembly.Location, Path.Combine(mDir, "bin", Path.GetFileName(typeof(SiteHost).Assembly.Location)));
             try
             {

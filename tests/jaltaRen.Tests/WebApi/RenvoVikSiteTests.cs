@@ -58,5 +58,18 @@ namespace jaltaRen.Tests.WebApi
             Assert.Equal(500, answer.Status);
             Assert.Contains("An error occurred, please retry", answer.Body);
         }
+
+        /// <summary>
+        /// A workflow route (WorkflowController, its ToModel mapping in): the site starts with its help page area registered
+        /// (HelpPageConfig reads bin/Elderix.RenvoVik.XML, or every request fails), the connection middleware lets the
+        /// "/status" path by, and WorkflowController, on BaseConfigApiController, ends in the site's own error answer.
+        /// </summary>
+        [Fact]
+        public void A_workflow_route_reaches_its_controller_and_ends_in_the_sites_error_answer()
+        {
+            var answer = mSite.Send("GET", "api/v1/routing/workflows/status");
+            Assert.Equal(500, answer.Status);
+            Assert.Contains("An error occurred, please retry", answer.Body);
+        }
     }
 }
