@@ -279,9 +279,9 @@ namespace jaltaRen.Ivr.Workflow.Activities
             string prop = string.Empty;
 
             if(type == "IsReportable")
-                prop = Resources.Text_IsReportable;
+                prop = Ivr.Workflow.Properties.Resources.Text_IsReportable;
             else if(type == "MaskBranchResult")
-                prop = Resources.Text_MaskBranchResult;
+                prop = Ivr.Workflow.Properties.Resources.Text_MaskBranchResult;
 
             // The two flags are offered as a bool choice list on the branch's context menu.
             ActivityDesignerHelper.SelectValueFromContextMenuBranchActivity<ActivityBranchSchedule>(prop, value, type, typeof(bool),

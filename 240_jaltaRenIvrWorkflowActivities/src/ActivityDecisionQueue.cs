@@ -12,17 +12,9 @@ using System.Xml.Serialization;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Interfaces;
 using jaltaRen.Ivr.Workflow.Activities.Branch;
-using jaltaRen.Ivr.Workflow.Activities.Exceptions;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Branch;
 using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
-using jaltaRen.Ivr.Workflow.Engine.Telephony;
-using jaltaRen.Ivr.Workflow.Interfaces.Activities;
-using jaltaRen.Ivr.Workflow.Interfaces.Exceptions;
-using jaltaRen.Ivr.Workflow.Interfaces.Exceptions.Telephony;
-using jaltaRen.Ivr.Workflow.Queue;
-using jaltaRen.Ivr.Workflow.VirtualQueue;
-using jaltaRen.Logs;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {

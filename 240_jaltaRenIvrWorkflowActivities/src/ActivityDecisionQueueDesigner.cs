@@ -16,6 +16,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
     using jaltaRen.Ivr.Workflow.Activities.Conditions;
     using jaltaRen.Ivr.Workflow.Activities.Designers;
     using jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions;
+    using jaltaRen.Ivr.Workflow.Telephony.Utils;
 
     #endregion
 

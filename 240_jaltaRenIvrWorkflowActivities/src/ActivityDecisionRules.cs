@@ -18,7 +18,9 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Ivr.Common;
 using BusinessObjects = jaltaRen.Configuration.BusinessObjects;
 using Logging = jaltaRen.Framework.Common.Logging;
-using IvrVariableDataType = jaltaRen.Ivr.Common.DataType;
+using IvrVariableDataType = Elderix.Routing.Workflow.Common.Variable.DataType;
+using RuleTypes = Elderix.Routing.Workflow.Common.Telephony.RuleTypes;
+using PatternHelper = Elderix.Routing.Workflow.Common.ActivityHelper;
 
 namespace jaltaRen.Ivr.Workflow.Activities
 {
@@ -109,10 +111,10 @@ namespace jaltaRen.Ivr.Workflow.Activities
                         stringBuilder.Append('(', numberOfStarts);
                     }
                     //Evaluate The Actual Rule
-                    if (routingRule.Type == Ivr.Common.RuleTypes.Ani
-                        || routingRule.Type == Ivr.Common.RuleTypes.Dnis
-                        || routingRule.Type == Ivr.Common.RuleTypes.Redirect
-                        || routingRule.Type == Ivr.Common.RuleTypes.HuntGroup)
+                    if (routingRule.Type == RuleTypes.Ani
+                        || routingRule.Type == RuleTypes.Dnis
+                        || routingRule.Type == RuleTypes.Redirect
+                        || routingRule.Type == RuleTypes.HuntGroup)
                     {
                         //Redirection Check, translate between TRUE and FALSE
                         if (CreateAndEvaluateRoutingRuleExpression(routingRule, executionContext))
@@ -124,7 +126,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                             stringBuilder.Append("FALSE");
                         }
                     }
-                    else if (routingRule.Type == Ivr.Common.RuleTypes.Schedule)
+                    else if (routingRule.Type == RuleTypes.Schedule)
                     {
                         if (CreateAndEvaluateScheduleConditionExpression(routingRule, executionContext))
                         {
@@ -135,7 +137,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                             stringBuilder.Append("FALSE");
                         }
                     }
-                    else if (routingRule.Type == Ivr.Common.RuleTypes.Queue)
+                    else if (routingRule.Type == RuleTypes.Queue)
                     {
                         if (CreateAndEvaluateQueueConditionExpression(routingRule, executionContext))
                         {
@@ -146,7 +148,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                             stringBuilder.Append("FALSE");
                         }
                     }
-                    else if (routingRule.Type == Ivr.Common.RuleTypes.Emergency)
+                    else if (routingRule.Type == RuleTypes.Emergency)
                     {
                         var conditionModeOfOperation = new Ivr.Workflow.Activities.Conditions.ConditionModeOfOperation();
                         var isRouterOperational = conditionModeOfOperation.Evaluate(this, executionContext);
@@ -170,7 +172,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                     }
                     //Append the Logical operator
                     //Don't append on the last iteration
-                    if (routingRule.ID != routingRules.Last().ID)
+                    if (routingRule.ID != routingRules.Last<BusinessObjects.IntelligentQueue.RoutingRule>().ID)
                     {
                         stringBuilder.Append(string.Format(" {0} ", routingRule.Operator));
                     }
@@ -419,7 +421,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
             try
             {
-                Logging.Logger.Log(Framework.Common.Logging.Level.Verbose, context.GetLoggingToken(), string.Format("{0} - Evaluating  Queue Condition: {1}", this, routingRule.DisplayValue));
+                Logging.Logger.Log(Framework.Common.Logging.Level.Verbose, jaltaRen.Workflow.Telephony.TelephonyActivityHelper.GetLoggingToken(context), string.Format("{0} - Evaluating  Queue Condition: {1}", this, routingRule.DisplayValue));
 
                 var serializer = new WorkflowMarkupSerializer();
                 var conditionQueue = serializer.Deserialize(XmlReader.Create(new StringReader(routingRule.Value.ToString()))) as Ivr.Workflow.Activities.Conditions.ConditionQueue;
@@ -446,7 +448,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
             try
             {
-                Logging.Logger.Log(Framework.Common.Logging.Level.Verbose, context.GetLoggingToken(), string.Format("{0} - Evaluating Schedule Condition: {1}", this, routingRule.DisplayValue));
+                Logging.Logger.Log(Framework.Common.Logging.Level.Verbose, jaltaRen.Workflow.Telephony.TelephonyActivityHelper.GetLoggingToken(context), string.Format("{0} - Evaluating Schedule Condition: {1}", this, routingRule.DisplayValue));
                 var serializer = new WorkflowMarkupSerializer();
                 var conditionSchedule = serializer.Deserialize(XmlReader.Create(new StringReader(routingRule.Value.ToString()))) as Ivr.Workflow.Activities.Conditions.ConditionSchedule;
 
@@ -470,28 +472,28 @@ namespace jaltaRen.Ivr.Workflow.Activities
             var routingRuleConditionValid = false;
 
             var callRecord = jaltaRen.Workflow.Telephony.TelephonyActivityHelper.GetCallRecord(context);
-            Logging.Logger.Log(Framework.Common.Logging.Level.Verbose, context.GetLoggingToken(), string.Format("{0} - Evaluating {1} Condition: {2}", this, (routingRule.Type).ToString(), routingRule.DisplayValue));
+            Logging.Logger.Log(Framework.Common.Logging.Level.Verbose, jaltaRen.Workflow.Telephony.TelephonyActivityHelper.GetLoggingToken(context), string.Format("{0} - Evaluating {1} Condition: {2}", this, (routingRule.Type).ToString(), routingRule.DisplayValue));
 
             if (callRecord != null)
             {
                 // The value is split on commas with no trimming, so "1234, 5678" keeps the leading
                 // space in the second pattern.
                 var patternOrValue = routingRule.Value.Split(new char[] { ',' }).ToList();
-                if (routingRule.Type == Ivr.Common.RuleTypes.Dnis)
+                if (routingRule.Type == RuleTypes.Dnis)
                 {
-                    routingRuleConditionValid = jaltaRen.Workflow.Telephony.TelephonyActivityHelper.PatternMatches(callRecord.Dnis, patternOrValue, context);
+                    routingRuleConditionValid = PatternHelper.PatternMatches(callRecord.Dnis, patternOrValue, jaltaRen.Workflow.Telephony.TelephonyActivityHelper.GetLoggingToken(context));
                 }
-                else if (routingRule.Type == Ivr.Common.RuleTypes.HuntGroup)
+                else if (routingRule.Type == RuleTypes.HuntGroup)
                 {
-                    routingRuleConditionValid = jaltaRen.Workflow.Telephony.TelephonyActivityHelper.PatternMatches(callRecord.HuntGroup, patternOrValue, context);
+                    routingRuleConditionValid = PatternHelper.PatternMatches(callRecord.HuntGroup, patternOrValue, jaltaRen.Workflow.Telephony.TelephonyActivityHelper.GetLoggingToken(context));
                 }
-                else if (routingRule.Type == Ivr.Common.RuleTypes.Redirect)
+                else if (routingRule.Type == RuleTypes.Redirect)
                 {
-                    routingRuleConditionValid = jaltaRen.Workflow.Telephony.TelephonyActivityHelper.PatternMatches(callRecord.Redirection, patternOrValue, context);
+                    routingRuleConditionValid = PatternHelper.PatternMatches(callRecord.Redirection, patternOrValue, jaltaRen.Workflow.Telephony.TelephonyActivityHelper.GetLoggingToken(context));
                 }
-                else if (routingRule.Type == Ivr.Common.RuleTypes.Ani)
+                else if (routingRule.Type == RuleTypes.Ani)
                 {
-                    routingRuleConditionValid = jaltaRen.Workflow.Telephony.TelephonyActivityHelper.PatternMatches(callRecord.Ani, patternOrValue, context);
+                    routingRuleConditionValid = PatternHelper.PatternMatches(callRecord.Ani, patternOrValue, jaltaRen.Workflow.Telephony.TelephonyActivityHelper.GetLoggingToken(context));
                 }
             }
             else
@@ -542,7 +544,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
         protected override IComponent[] CreateComponentsCore(IDesignerHost host)
         {
             
-            CompositeActivityBase parentComp = new ActivityDecisionRules()
+            jaltaRen.Ivr.Workflow.Activities.Telephony.Decisions.ActivityDecisionTelephony parentComp = new ActivityDecisionRules()
                                 {
                                     FriendlyName = jaltaRen.Ivr.Workflow.Activities.Properties.Resource.NotAssigned,
                                     Description = jaltaRen.Ivr.Workflow.Activities.Properties.Resource.RulesDescription

@@ -116,9 +116,9 @@ namespace jaltaRen.Ivr.Workflow.Activities
                                                      System.Windows.Forms.MessageBoxIcon.Error);
             }
             ruleData.Rules.Name = ((ActivityDecisionRules)Activity).FriendlyName;
-            // Assumes the root activity is an ActivityWorkflowBase; any other root gives a
+            // Assumes the root activity is a TelephonyWorkflowBase; any other root gives a
             // NullReferenceException here.
-            ruleData.WorkflowType = (Ivr.Workflow.ActivityHelper.RootActivity(Activity) as ActivityWorkflowBase).Type;
+            ruleData.WorkflowType = (Ivr.Workflow.ActivityHelper.RootActivity(Activity) as Telephony.TelephonyWorkflowBase).Type;
 
             // set the data for the event
             globalEvent.Data = ruleData;

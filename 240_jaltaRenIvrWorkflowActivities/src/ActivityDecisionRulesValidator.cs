@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Workflow.ComponentModel.Compiler;
 using AppLogging = jaltaRen.Framework.Common.Logging;
+using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.IntelligentQueue;
 using jaltaRen.Ivr.Workflow.Activities.Properties;
 

@@ -109,11 +109,11 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 string valueName = string.Empty;
                 if (type == "IsReportable")
                 {
-                    valueName = Resources.Text_IsReportable;
+                    valueName = Ivr.Workflow.Properties.Resources.Text_IsReportable;
                 }
                 else if (type == "MaskBranchResult")
                 {
-                    valueName = Resources.Text_MaskBranchResult;
+                    valueName = Ivr.Workflow.Properties.Resources.Text_MaskBranchResult;
                 }
 
                 ActivityDesignerHelper.SelectValueFromContextMenuBranchActivity<ActivityBranchVariableCompare>(valueName, value, type, typeof(bool), this.Activity as ActivityBranchVariableCompare, this.Verbs);

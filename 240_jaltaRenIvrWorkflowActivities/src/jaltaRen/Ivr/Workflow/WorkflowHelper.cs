@@ -1,4 +1,5 @@
 using System;
+using jaltaRen.Ivr.Common;
 
 namespace jaltaRen.Ivr.Workflow
 {
@@ -13,6 +14,16 @@ namespace jaltaRen.Ivr.Workflow
         public static bool IsRunningInService()
         {
             return !Environment.UserInteractive;
+        }
+
+        /// <summary>
+        /// The telephony service the workflows are built for: appSettings "TelephonyServiceType"
+        /// (a TelephonyServiceType name); Unknown when it is not set.
+        /// </summary>
+        public static TelephonyServiceType GetServiceType()
+        {
+            TelephonyServiceType serviceType;
+            return Enum.TryParse(global::System.Configuration.ConfigurationManager.AppSettings["TelephonyServiceType"], true, out serviceType) ? serviceType : TelephonyServiceType.Unknown;
         }
     }
 }

@@ -30,6 +30,12 @@ namespace jaltaRen.Ivr.Workflow.Activities.Telephony
         public Guid WorkflowInstanceBaseId { get; set; }
 
         /// <summary>
+        /// The kind of callflow this is (as its workflow entity is stored); the rules dialog lists
+        /// the rules of this type.
+        /// </summary>
+        public jaltaRen.Configuration.BusinessObjects.IntelligentQueue.WorkflowType Type { get; set; }
+
+        /// <summary>
         /// The step at the top of the call flow that a goto asked for; the call flow goes on
         /// there once the running step has closed.
         /// </summary>
