@@ -20,6 +20,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Conditions
         private readonly QueueConditionCollection m_conditions = new QueueConditionCollection();
         private GuidGroupingContainer m_groupings = new GuidGroupingContainer();
         private QueueExpression m_expression = new QueueExpression();
+        private Guid m_queueId;
 
         public ConditionQueue()
         {
@@ -35,7 +36,18 @@ namespace jaltaRen.Ivr.Workflow.Activities.Conditions
 
         public string ConditionName { get; set; }
 
-        public Guid QueueId { get; set; }
+        /// <summary>
+        /// The queue, queue group or call variable; the expression carries the same id.
+        /// </summary>
+        public Guid QueueId
+        {
+            get { return m_queueId != Guid.Empty ? m_queueId : m_expression.QueueID; }
+            set
+            {
+                m_queueId = value;
+                m_expression.QueueID = value;
+            }
+        }
 
         public bool IsReportable { get; set; }
 
@@ -58,7 +70,14 @@ namespace jaltaRen.Ivr.Workflow.Activities.Conditions
         public QueueExpression Expression
         {
             get { return m_expression; }
-            set { m_expression = value ?? new QueueExpression(); }
+            set
+            {
+                m_expression = value ?? new QueueExpression();
+                if (m_queueId != Guid.Empty)
+                {
+                    m_expression.QueueID = m_queueId;
+                }
+            }
         }
 
         public override bool Evaluate(Activity activity, IServiceProvider provider)
@@ -68,8 +87,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Conditions
             try
             {
                 string diagnosis = string.Empty;
-                Guid queueId = QueueId != Guid.Empty ? QueueId : Expression.QueueID;
-                result = new QueueExpression(Expression.ToString(), queueId).Evaluate(ref diagnosis, context);
+                result = new QueueExpression(Expression.ToString(), QueueId).Evaluate(ref diagnosis, context);
                 Logger.Log(Level.Debug, TelephonyActivityHelper.GetLoggingToken(context), String.Format("{0} - Evaluated Condition ({1}) - result = {2}", activity, diagnosis, result));
             }
             catch (Exception ex)
@@ -84,11 +102,11 @@ namespace jaltaRen.Ivr.Workflow.Activities.Conditions
         {
             ConditionQueue clone = new ConditionQueue();
             clone.ConditionName = ConditionName;
-            clone.QueueId = QueueId;
             clone.IsReportable = IsReportable;
             clone.Groupings = Groupings.Clone();
             clone.QueueConditions = QueueConditions;
-            clone.Expression = new QueueExpression(Expression.ToString(), Expression.QueueID);
+            clone.Expression = new QueueExpression(Expression.ToString(), QueueId);
+            clone.QueueId = QueueId;
             return clone;
         }
 

@@ -11,9 +11,7 @@ namespace jaltaRen.Ivr.Workflow.Telephony.Utils
     /// <summary>
     /// A queue condition's expression over the queue's statistics ("number_calls_waiting > 5 and
     /// path_dnd = false"): each statistic named is replaced by the queue's current value, then the
-    /// expression is evaluated. The statistics come from the IQueueStatsProvider that the IVR host
-    /// adds to the workflow runtime; the queue is QueueID, or the queue that the call variable
-    /// with that id holds (its id, DN or name).
+    /// expression is evaluated (in a callflow through QueueExpressionExtensions).
     /// </summary>
     [Serializable]
     public class QueueExpression : Expression
@@ -35,26 +33,6 @@ namespace jaltaRen.Ivr.Workflow.Telephony.Utils
         }
 
         public Guid QueueID { get; set; }
-
-        public bool Evaluate(ref string diagnosisMessage, ActivityExecutionContext context)
-        {
-            IQueueStatsProvider provider = context == null ? null : context.GetService<IQueueStatsProvider>();
-            if (provider == null)
-            {
-                throw new InvalidOperationException("No queue statistics service in the workflow runtime");
-            }
-
-            IQueueStats stats = provider.GetQueueStats(QueueID);
-            CallRecord callRecord = TelephonyActivityHelper.GetCallRecord(context);
-            var variable = callRecord == null ? null : callRecord.GetVariable(QueueID);
-            if (stats == null && variable != null && variable.Data != null)
-            {
-                Guid queueId;
-                stats = Guid.TryParse(variable.Data.ToString(), out queueId) ? provider.GetQueueStats(queueId) : provider.GetQueueStats(variable.Data.ToString());
-            }
-
-            return Evaluate(ref diagnosisMessage, stats);
-        }
 
         /// <summary>
         /// True for an empty expression (no conditions to check); diagnosisMessage gets the
@@ -106,6 +84,38 @@ namespace jaltaRen.Ivr.Workflow.Telephony.Utils
         public override string ToString()
         {
             return ExpressionStr;
+        }
+    }
+}
+
+namespace jaltaRen.Ivr.Workflow
+{
+    /// <summary>
+    /// A queue expression evaluated in a running callflow: the statistics of its queue from the
+    /// runtime's IQueueStatsProvider (by QueueID, else the queue id, DN or name that the call
+    /// variable with that id holds). Kept apart from QueueExpression so that the expression itself
+    /// needs no WF3 types.
+    /// </summary>
+    public static class QueueExpressionExtensions
+    {
+        public static bool Evaluate(this Telephony.Utils.QueueExpression expression, ref string diagnosisMessage, ActivityExecutionContext context)
+        {
+            IQueueStatsProvider provider = context == null ? null : context.GetService<IQueueStatsProvider>();
+            if (provider == null)
+            {
+                throw new InvalidOperationException("No queue statistics service in the workflow runtime");
+            }
+
+            IQueueStats stats = provider.GetQueueStats(expression.QueueID);
+            CallRecord callRecord = TelephonyActivityHelper.GetCallRecord(context);
+            var variable = callRecord == null ? null : callRecord.GetVariable(expression.QueueID);
+            if (stats == null && variable != null && variable.Data != null)
+            {
+                Guid queueId;
+                stats = Guid.TryParse(variable.Data.ToString(), out queueId) ? provider.GetQueueStats(queueId) : provider.GetQueueStats(variable.Data.ToString());
+            }
+
+            return expression.Evaluate(ref diagnosisMessage, stats);
         }
     }
 }
