@@ -1,5 +1,8 @@
 using System;
 using System.Globalization;
+using Elderix.RenvoVik.Services;
+using jaltaRen.MCC.Server.Common;
+using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Helpers;
 
 namespace Elderix.RenvoVik
@@ -40,5 +43,12 @@ namespace Elderix.RenvoVik
         /// </summary>
         public static string ParseNewLinesToHtml(string text) =>
             (text ?? string.Empty).Replace("\r\n", "<br />").Replace("\n", "<br />").Replace("\r", "<br />");
+
+        /// <summary>
+        /// The mutex name of a conversation (the lock that e-mail and open-media actions on one conversation share): its
+        /// message file's path under the site's storage path, sanitized as a mutex name (as 060's Util does for the services).
+        /// </summary>
+        public static string GetMutexNameByConversationId(string conversationId, IMessageIndexController messageIndexController, IConfiguration configuration, DateTime? dateCreated = null) =>
+            SanitizeFilePath(new MessageConversation(conversationId, messageIndexController, configuration.StoragePath).GetFilePath(dateCreated));
     }
 }

@@ -22,7 +22,18 @@ namespace jaltaRen.Server.Messaging
             Level = level;
         }
 
+        /// <summary>
+        /// With the node of the supervisor's device (-1: none known), as a help request carries it.
+        /// </summary>
+        public TagSilentMonitor( string messageId, Guid agentId, string supervisorDialable, int supervisorNodeId, SilentMonitorLevel level )
+            : this( messageId, agentId, supervisorDialable, level )
+        {
+            SupervisorNodeId = supervisorNodeId;
+        }
+
         public Guid AgentId { get; set; }
+
+        public int SupervisorNodeId { get; set; } = -1;
 
         public string SupervisorDialable { get; set; }
 

@@ -152,5 +152,6 @@ namespace jaltaRen.Realtime
         EXT_UNAVAILABLE = -3,
         AGENT_LOGGED_ON = -2,
         AGENT_LOGIN_FAILED = -1,
+        STATE_AVAILABLE = -4,
     }
 }

@@ -118,5 +118,10 @@ namespace jaltaRen.MCC.Server.Common.Models
         LocalOwner = 102,
         RemoteOwner = 103,
         MailboxId = 104,
+        OverrideFolder = 105,
+        EmailWorkflowResponsibility = 106,
+        EmailWorkflowResponsibilityId = 107,
+        EmailWorkflowResponsibilityName = 108,
+        OutboundDistributionQueueSearchFilter = 109,
     }
 }

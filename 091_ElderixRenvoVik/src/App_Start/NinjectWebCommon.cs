@@ -110,6 +110,8 @@ namespace Elderix.RenvoVik.App_Start
             kernel.Bind<IVoiceService>().To<VoiceService>().InSingletonScope();
             kernel.Bind<ISmsService>().To<Services.SmsService>().InSingletonScope();
             kernel.Bind<IReplyTemplateService>().To<ReplyTemplateService>().InSingletonScope();
+            kernel.Bind<IOpenMediaService>().To<OpenMediaService>().InSingletonScope();
+            kernel.Bind<IConversationControl>().To<ConversationControlService>().InSingletonScope();
 
             kernel.Bind<IConnectionManager>().ToMethod(ctx => GlobalHost.ConnectionManager).InSingletonScope();
             kernel.Bind<ISignalRGroupService>().To<SignalRGroupService>().InSingletonScope();

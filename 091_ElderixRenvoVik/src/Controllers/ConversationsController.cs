@@ -47,6 +47,7 @@ namespace Elderix.RenvoVik.Controllers
     using MediaType = Elderix.DralelioConfig.Models.MediaType;
     using MediaFolder = Elderix.DralelioConfig.Models.MediaFolder;
     using ConversationState = Elderix.RenvoVik.Models.ConversationState;
+    using ConversationType = Elderix.DralelioConfig.Models.ConversationType;
 
     [Authorize]
     [RoutePrefix("api/v1/conversations")]
@@ -195,7 +196,7 @@ namespace Elderix.RenvoVik.Controllers
                 {
                     try
                     {
-                        return mVoiceIndexController.Peek(id, VoicePropertyName.CallerId, out string value, returnLatest: true, maxMonthsToLookback: Properties.Settings.Default.ActiveVoiceCallMaxMonthsToLookbackOnPeek);
+                        return mVoiceIndexController.Peek(id, VoicePropertyName.From, out string value, roll: true, maxTimesToRoll: Properties.Settings.Default.ActiveVoiceCallMaxMonthsToLookbackOnPeek);
                     }
                     catch (Exception ex)
                     {
@@ -240,7 +241,7 @@ namespace Elderix.RenvoVik.Controllers
 
                     conversationModelReadFromElastic = voiceRecord.ToModel();
 
-                    Logger.Log(Level.Chatter, "ElasticUpdate - PostConversation inserted - ID: [{0}] - Folder: [{1}]", voiceRecord.Id, voiceRecord.Folder?.ToString() ?? string.Empty);
+                    Logger.Log(Level.Trace, "ElasticUpdate - PostConversation inserted - ID: [{0}] - Folder: [{1}]", voiceRecord.Id, voiceRecord.Folder?.ToString() ?? string.Empty);
                 }
                 else
                 {
@@ -304,7 +305,7 @@ namespace Elderix.RenvoVik.Controllers
 
                     await mVoiceIndexController.UpdateAsync(voiceRecord);
 
-                    Logger.Log(Level.Chatter, "ElasticUpdate - PutConversationById - ID: [{0}] - Folder: [{1}]", id, voiceRecord.Folder?.ToString() ?? string.Empty);
+                    Logger.Log(Level.Trace, "ElasticUpdate - PutConversationById - ID: [{0}] - Folder: [{1}]", id, voiceRecord.Folder?.ToString() ?? string.Empty);
 
                     if (CollectionUtil.IsNullOrEmpty(voiceRecord.Temporary))
                     {
@@ -412,7 +413,7 @@ namespace Elderix.RenvoVik.Controllers
 
                     await mVoiceIndexController.UpdateAsync(voiceRecord, true);
 
-                    Logger.Log(Level.Chatter, "ElasticUpdate - PutConversationContactsById - ID: [{0}] - Folder: [{1}]", id, voiceRecord.Folder?.ToString() ?? string.Empty);
+                    Logger.Log(Level.Trace, "ElasticUpdate - PutConversationContactsById - ID: [{0}] - Folder: [{1}]", id, voiceRecord.Folder?.ToString() ?? string.Empty);
                 }
                 else
                 {
@@ -469,9 +470,9 @@ namespace Elderix.RenvoVik.Controllers
             try
             {
                 var refreshConvId = new List<string>();
-                if (Logger.ShouldLog(Level.Chatter))
+                if (Logger.ShouldLog(Level.Trace))
                 {                    
-                    Logger.Log(this, Level.Chatter, "Posted Call Details Data ConversationId:{0} Variables:{1}", id, value.ToString());
+                    Logger.Log(this, Level.Trace, "Posted Call Details Data ConversationId:{0} Variables:{1}", id, value.ToString());
                 }
 
                 ConversationModel conversation = null;
@@ -507,9 +508,9 @@ namespace Elderix.RenvoVik.Controllers
                                             if (targetVar.ToLower() == supVar.ToLower())
                                             {
                                                 varValue = varValue.Replace(subVariable, supKeyValue.Value);
-                                                if (Logger.ShouldLog(Level.Chatter))
+                                                if (Logger.ShouldLog(Level.Trace))
                                                 {
-                                                    Logger.Log(this, Level.Chatter, "Match variable with supplementary, expression is {0}", varValue);
+                                                    Logger.Log(this, Level.Trace, "Match variable with supplementary, expression is {0}", varValue);
                                                 }
                                                 isMatched = true;
                                                 break;
@@ -524,9 +525,9 @@ namespace Elderix.RenvoVik.Controllers
 
                                 // Send conversation detail to Call Story
                                 refreshConvId.Add(id);
-                                if (Logger.ShouldLog(Level.Chatter))
+                                if (Logger.ShouldLog(Level.Trace))
                                 {
-                                    Logger.Log(this, Level.Chatter, "Sending Variable Data: MS:{0} Destination:{1} ConvId:{2}, VarName:{3} VarValue:{4}",
+                                    Logger.Log(this, Level.Trace, "Sending Variable Data: MS:{0} Destination:{1} ConvId:{2}, VarName:{3} VarValue:{4}",
                                         conversation.MediaServerId, conversation.ToAddress, id, item.Key, varValue);
                                 }
                                 await mCommands.AddConversationDetails(System.DateTime.Now, conversation.MediaServerId, conversation.ToAddress,
@@ -536,9 +537,9 @@ namespace Elderix.RenvoVik.Controllers
                                 if (conversation.SupplementalDetails != null && conversation.SupplementalDetails.ContainsKey("TicketId"))
                                 {
                                     var globalCallId = conversation.SupplementalDetails["TicketId"];
-                                    if (Logger.ShouldLog(Level.Chatter))
+                                    if (Logger.ShouldLog(Level.Trace))
                                     {
-                                        Logger.Log(this, Level.Chatter, "Sending Variable Data for GlobalCallId: MS:{0} Destination:{1} ConvId:{2}, VarName:{3} VarValue:{4}",
+                                        Logger.Log(this, Level.Trace, "Sending Variable Data for GlobalCallId: MS:{0} Destination:{1} ConvId:{2}, VarName:{3} VarValue:{4}",
                                             conversation.MediaServerId, conversation.ToAddress, globalCallId, item.Key, varValue);
                                     }
 
@@ -553,9 +554,9 @@ namespace Elderix.RenvoVik.Controllers
                             //publish message to refresh all employees with having the interaction that was published 
                             refreshConvId.ForEach(f =>
                             {
-                                if (Logger.ShouldLog(Level.Chatter))
+                                if (Logger.ShouldLog(Level.Trace))
                                 {
-                                    Logger.Log(this, Level.Chatter, "Publishing a request to refresh employees for ConversationId inbox:{0} ", f);
+                                    Logger.Log(this, Level.Trace, "Publishing a request to refresh employees for ConversationId inbox:{0} ", f);
                                 }
                                 mServiceBus.Publish(new RefreshEmployeeInbox(f));
                             });
@@ -672,7 +673,7 @@ namespace Elderix.RenvoVik.Controllers
             {
                 case MediaFolder.SystemInbox:
                 case MediaFolder.Inbound:
-                    return FolderNames.Inbound.ToString();
+                    return FolderNames.SystemInbox.ToString();
                 case MediaFolder.Handled:
                 case MediaFolder.Sent:
                     return FolderNames.Handled.ToString();
@@ -690,7 +691,7 @@ namespace Elderix.RenvoVik.Controllers
                 case MediaFolder.Junk:
                     return FolderNames.Junk.ToString();
                 default:
-                    return FolderNames.Any.ToString();
+                    return FolderNames.All.ToString();
             }
         }
 
@@ -810,7 +811,7 @@ namespace Elderix.RenvoVik.Controllers
             {
                 switch (conversationModel.LastAgentAction)
                 {
-                    case ActionType.Accepted:
+                    case ActionType.Accept:
                     case ActionType.Connected:
                     case ActionType.Answered:
                         mediaRecord.DateAnswered = conversationModel.TimeOfLastAgentResponse.Value.UtcDateTime;
@@ -1011,6 +1012,28 @@ namespace Elderix.RenvoVik.Controllers
             return locationBuilder.ToString();
         }
 
+        /// <summary>
+        /// The message conversation as stored after an update (the multimedia sibling of the voice read below): the
+        /// message record read back from its roll and mapped as message records are; an empty model when none is found.
+        /// </summary>
+        private ConversationModel GetUpdatedMultimediaConversationModelFromElasticsearch(string id, DateTime? dateCreated = null)
+        {
+            try
+            {
+                var messageRecord = mMessageIndexController.Read(id, dateCreated);
+                if (messageRecord != null)
+                {
+                    return messageRecord.ToModel();
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(this, ex);
+            }
+
+            return new ConversationModel();
+        }
+
         private ConversationModel GetUpdatedVoiceConversationModelFromElasticsearch(string id, DateTime? dateCreated = null)
         {
             var conversation = new ConversationModel();
@@ -1018,17 +1041,17 @@ namespace Elderix.RenvoVik.Controllers
             try
             {
                 var voicePropertyList = new List<VoicePropertyName>() {
-                    VoicePropertyName.TimeOffered, VoicePropertyName.Subject, VoicePropertyName.Case, VoicePropertyName.Media,
+                    VoicePropertyName.DateReceived, VoicePropertyName.Subject, VoicePropertyName.Case, VoicePropertyName.Media,
                     VoicePropertyName.From, VoicePropertyName.FromName, VoicePropertyName.To, VoicePropertyName.ToNames,
-                    VoicePropertyName.Folder, VoicePropertyName.FailedRouteReason, VoicePropertyName.LastAgentAction, VoicePropertyName.Recording,
-                    VoicePropertyName.QueueId, VoicePropertyName.QueueReporting, VoicePropertyName.QueueName, VoicePropertyName.AgentId,
-                    VoicePropertyName.AgentReporting, VoicePropertyName.LastAgentActionDate, VoicePropertyName.DateAnswered, VoicePropertyName.DateCompleted,
+                    VoicePropertyName.Folder, VoicePropertyName.FailedRouteReason, VoicePropertyName.LastAgentAction, VoicePropertyName.ActionType,
+                    VoicePropertyName.LastQueueId, VoicePropertyName.LastQueueReporting, VoicePropertyName.LastQueueName, VoicePropertyName.LastAgentId,
+                    VoicePropertyName.LastAgentReporting, VoicePropertyName.LastAgentActionDate, VoicePropertyName.DateAnswered, VoicePropertyName.DateCompleted,
                     VoicePropertyName.CallRecording, VoicePropertyName.Temporary };
                 var conversationImageDictionary = mVoiceIndexController.Read(id, voicePropertyList, dateCreated);
                 DateTime? dateReceived = null;
 
-                if (!string.IsNullOrEmpty(conversationImageDictionary[VoicePropertyName.TimeOffered])
-                    && DateTime.TryParse(conversationImageDictionary[VoicePropertyName.TimeOffered], CultureInfo.CurrentCulture, DateTimeStyles.None, out var dateTime))
+                if (!string.IsNullOrEmpty(conversationImageDictionary[VoicePropertyName.DateReceived])
+                    && DateTime.TryParse(conversationImageDictionary[VoicePropertyName.DateReceived], CultureInfo.CurrentCulture, DateTimeStyles.None, out var dateTime))
                 {
                     dateReceived = dateTime.ToUniversalTime();
                     conversation.TimeOfferedToSystem = dateTime.ToDateTimeOffset();
@@ -1057,16 +1080,16 @@ namespace Elderix.RenvoVik.Controllers
                 }
 
                 if (!string.IsNullOrEmpty(conversationImageDictionary[VoicePropertyName.LastAgentAction])
-                    || !string.IsNullOrEmpty(conversationImageDictionary[VoicePropertyName.Recording]))
+                    || !string.IsNullOrEmpty(conversationImageDictionary[VoicePropertyName.ActionType]))
                 {
                     conversation.LastAgentAction = Enum.TryParse(conversationImageDictionary[VoicePropertyName.LastAgentAction], true, out ActionType actionType)
-                        ? actionType : Enum.TryParse(conversationImageDictionary[VoicePropertyName.Recording], true, out actionType) ? actionType : ActionType.None;
+                        ? actionType : Enum.TryParse(conversationImageDictionary[VoicePropertyName.ActionType], true, out actionType) ? actionType : ActionType.None;
 
                     if (!string.IsNullOrEmpty(conversationImageDictionary[VoicePropertyName.DateAnswered])
                         && DateTime.TryParse(conversationImageDictionary[VoicePropertyName.DateAnswered], CultureInfo.CurrentCulture, DateTimeStyles.None, out var dateAnsweredValue))
                     {
                         if (conversation.LastAgentAction == ActionType.Answered
-                            || conversation.LastAgentAction == ActionType.Accepted
+                            || conversation.LastAgentAction == ActionType.Accept
                             || conversation.LastAgentAction == ActionType.Connected)
                         {
                             conversation.TimeOfLastAgentResponse = dateAnsweredValue.ToDateTimeOffset();
@@ -1086,17 +1109,17 @@ namespace Elderix.RenvoVik.Controllers
                     }
                 }
 
-                if (!string.IsNullOrEmpty(conversationImageDictionary[VoicePropertyName.QueueId]))
+                if (!string.IsNullOrEmpty(conversationImageDictionary[VoicePropertyName.LastQueueId]))
                 {
-                    conversation.QueueId = new Guid(conversationImageDictionary[VoicePropertyName.QueueId]);
+                    conversation.QueueId = new Guid(conversationImageDictionary[VoicePropertyName.LastQueueId]);
                 }
 
-                conversation.QueueReporting = conversationImageDictionary[VoicePropertyName.QueueReporting];
-                conversation.QueueName = conversationImageDictionary[VoicePropertyName.QueueName];
+                conversation.QueueReporting = conversationImageDictionary[VoicePropertyName.LastQueueReporting];
+                conversation.QueueName = conversationImageDictionary[VoicePropertyName.LastQueueName];
 
-                if (!string.IsNullOrEmpty(conversationImageDictionary[VoicePropertyName.AgentId]))
+                if (!string.IsNullOrEmpty(conversationImageDictionary[VoicePropertyName.LastAgentId]))
                 {
-                    conversation.AgentId = new Guid(conversationImageDictionary[VoicePropertyName.AgentId]);
+                    conversation.AgentId = new Guid(conversationImageDictionary[VoicePropertyName.LastAgentId]);
 
                     var agent = mEntityCache.GetDevice<Agent>(conversation.AgentId.Value);
 
@@ -1112,7 +1135,7 @@ namespace Elderix.RenvoVik.Controllers
                     }
                 }
 
-                conversation.AgentReporting = conversationImageDictionary[VoicePropertyName.AgentReporting];                
+                conversation.AgentReporting = conversationImageDictionary[VoicePropertyName.LastAgentReporting];                
 
                 if (!string.IsNullOrEmpty(conversationImageDictionary[VoicePropertyName.LastAgentActionDate])
                     && DateTime.TryParse(conversationImageDictionary[VoicePropertyName.LastAgentActionDate], CultureInfo.CurrentCulture, DateTimeStyles.None, out var lastActionDate))
@@ -1164,7 +1187,7 @@ namespace Elderix.RenvoVik.Controllers
 
         private Task<List<ConversationModel>> RunSearchAsync(string searchClause, Guid siteKey, int skip, int top, int timeoutInMilliseconds)
         {
-            return mSearch.SearchQueryAsync(searchClause, siteKey, skip, top, SearchType.ConversationSearch, false, timeoutInMilliseconds, null, null)
+            return mSearch.SearchQueryAsync(searchClause, siteKey, skip, top, SearchType.MessagesAndVoiceCalls, false, timeoutInMilliseconds, null, null)
                 .ContinueWith(task =>
                 {
                     if (task.Exception != null)

@@ -26,6 +26,8 @@ using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.Server.Messaging;
 using jaltaRen.Storage.Common.Models;
+using ActionType = Elderix.DralelioConfig.Models.OpenMedia.ActionType;
+using ConversationState = Elderix.RenvoVik.Models.ConversationState;
 
 namespace Elderix.RenvoVik.Controllers
 {
@@ -84,12 +86,12 @@ namespace Elderix.RenvoVik.Controllers
                     MediaServerBase openMediaServer = null;
                     if (mIsMultiTenant)
                     {
-                        openMediaServer = EntityCache.GetDevice<MediaServerBase>(m => m.SiteRefId == caller.SiteRefId && m.MediaServerType == NodeTypes.OPEN_MEDIA_SERVER);
+                        openMediaServer = EntityCache.GetDevice<MediaServerBase>(m => m.SiteRefId == caller.SiteRefId && m.MediaServerType == NodeTypes.OpenMedia);
                         if (openMediaServer == null)
                             return new List<OpenMediaConversationModel>();
                     }
 
-                    var queued = mStatistics.GetQueuedConversations().Where(c => c.MediaServerType == NodeTypes.OPEN_MEDIA_SERVER &&
+                    var queued = mStatistics.GetQueuedConversations().Where(c => c.MediaServerType == NodeTypes.OpenMedia &&
                         (openMediaServer == null || c.MediaServerId == openMediaServer.ID)).Select(item =>
                     {
                         var model = ToModel(item);
@@ -97,7 +99,7 @@ namespace Elderix.RenvoVik.Controllers
                         return model;
                     });
 
-                    var conversations = mStatistics.GetAcdConversations().Where(c => c.MediaServerType == NodeTypes.OPEN_MEDIA_SERVER &&
+                    var conversations = mStatistics.GetAcdConversations().Where(c => c.MediaServerType == NodeTypes.OpenMedia &&
                         (openMediaServer == null || c.MediaServerId == openMediaServer.ID)).Select(item =>
                     {
                         var model = ToModel(item);
@@ -105,7 +107,7 @@ namespace Elderix.RenvoVik.Controllers
                         return model;
                     });
 
-                    var ivrConversations = mStatistics.GetIvrConversations().Where(c => c.MediaServerType == NodeTypes.OPEN_MEDIA_SERVER &&
+                    var ivrConversations = mStatistics.GetIvrConversations().Where(c => c.MediaServerType == NodeTypes.OpenMedia &&
                         (openMediaServer == null || c.MediaServerId == openMediaServer.ID)).Select(item =>
                     {
                         var model = ToModel(item);
@@ -234,7 +236,7 @@ namespace Elderix.RenvoVik.Controllers
 
                 if (mIsMultiTenant)
                 {
-                    var openMediaServer = EntityCache.GetDevice<MediaServerBase>(m => m.SiteRefId == caller.SiteRefId && m.MediaServerType == NodeTypes.OPEN_MEDIA_SERVER);
+                    var openMediaServer = EntityCache.GetDevice<MediaServerBase>(m => m.SiteRefId == caller.SiteRefId && m.MediaServerType == NodeTypes.OpenMedia);
                     if (openMediaServer == null)
                         return NotFound();
 
@@ -292,7 +294,7 @@ namespace Elderix.RenvoVik.Controllers
 
                 if (mIsMultiTenant)
                 {
-                    var openMediaServer = EntityCache.GetDevice<MediaServerBase>(m => m.SiteRefId == caller.SiteRefId && m.MediaServerType == NodeTypes.OPEN_MEDIA_SERVER);
+                    var openMediaServer = EntityCache.GetDevice<MediaServerBase>(m => m.SiteRefId == caller.SiteRefId && m.MediaServerType == NodeTypes.OpenMedia);
                     if (openMediaServer == null)
                         return NotFound();
 
@@ -310,11 +312,11 @@ namespace Elderix.RenvoVik.Controllers
                         Conversation conversation = mStatistics.GetQueuedConversation(id);
                         if (conversation != null)
                         {
-                            if (conversation.MediaServerType != NodeTypes.OPEN_MEDIA_SERVER)
+                            if (conversation.MediaServerType != NodeTypes.OpenMedia)
                                 throw new ValidationException("The conversation specified is not an open media conversation");
 
                             mConversationControl.End(conversation, callingEmployeeId, string.Empty, 
-                                WorkItemCompletedReason.AgentCompleted);
+                                WorkItemCompletedReason.CompletedByAgent);
 
                             mMessageIndexController.UpdateAsync(new MsgRecord(conversation.ConversationId) {Folder = FolderNames.Removed.ToString(), 
                                 FailedRouteReason = FailedRouteReason.OpenMediaCompleted.ToString()});
@@ -325,10 +327,10 @@ namespace Elderix.RenvoVik.Controllers
                             if (acdConversation == null)
                                 throw new ValidationException("The conversation did not exist in a Queue or ACD state.");
 
-                            if (acdConversation.MediaServerType != NodeTypes.OPEN_MEDIA_SERVER)
+                            if (acdConversation.MediaServerType != NodeTypes.OpenMedia)
                                 throw new ValidationException("The conversation specified is not an open media conversation");
 
-                            if (acdConversation.ConversationState == ConversationState.Ringing)
+                            if (acdConversation.ConversationState == jaltaRen.Application.Data.RealTime.Statistics.ConversationState.Offered)
                             {
                                 // conversation is not offered to agent yet, so we consider it a failed route attempt
                                 mMessageIndexController.UpdateAsync(new MsgRecord(acdConversation.ConversationId)
@@ -338,7 +340,7 @@ namespace Elderix.RenvoVik.Controllers
                                 });
 
                                 mConversationControl.End(acdConversation, callingEmployeeId, string.Empty,
-                                    WorkItemCompletedReason.AgentCompleted);
+                                    WorkItemCompletedReason.CompletedByAgent);
                             }
                             else
                             {
@@ -349,7 +351,7 @@ namespace Elderix.RenvoVik.Controllers
                                 });
 
                                 mConversationControl.End(acdConversation, Guid.Empty, string.Empty,
-                                    WorkItemCompletedReason.CustomerHangup);
+                                    WorkItemCompletedReason.CompleteCaller);
                             }
                         }
 
@@ -390,7 +392,7 @@ namespace Elderix.RenvoVik.Controllers
 				var collection = this.ODataMyCollection(odata =>
 				{
 					var search = odata.SearchQuery();
-					var list = EntityCache.GetDevices<QueueBase>(item => item.MediaServerType == NodeTypes.OPEN_MEDIA_SERVER 
+					var list = EntityCache.GetDevices<QueueBase>(item => item.MediaServerType == NodeTypes.OpenMedia 
 						&& CheckDeviceAccess(caller, item) 
 						&& (
 							search == null || 
@@ -426,7 +428,7 @@ namespace Elderix.RenvoVik.Controllers
 
         private static OpenMediaConversationModel ToModel(AcdConversation conversation)
         {
-            var data = conversation.ToModel();
+            var data = conversation.ToModel(false);
             return new OpenMediaConversationModel
             {
                 AgentId = data.AgentId,
@@ -445,7 +447,7 @@ namespace Elderix.RenvoVik.Controllers
 
         private static OpenMediaConversationModel ToModel(QueuedConversation conversation)
         {
-            var data = conversation.ToModel();
+            var data = conversation.ToModel(false);
             return new OpenMediaConversationModel
             {
                 ConversationState = data.ConversationState,
@@ -534,14 +536,14 @@ namespace Elderix.RenvoVik.Controllers
                 if (mIsMultiTenant || !string.IsNullOrEmpty(value.Tenant))
 		        {
 		            var openMediaServer = this.EntityCache.GetDevice<MediaServerBase>(m => m.SiteRefId.ToString() == value.Tenant &&
-		                m.MediaServerType == NodeTypes.OPEN_MEDIA_SERVER);
+		                m.MediaServerType == NodeTypes.OpenMedia);
                     queue = this.EntityCache.GetDevice<QueueBase>(q => openMediaServer != null && q.MediaServerRefId == openMediaServer.ID &&
-                        q.IsFuzzyIdentifierMatch(value.Queue) && q.MediaServerType == NodeTypes.OPEN_MEDIA_SERVER);                    
+                        q.IsFuzzyIdentifierMatch(value.Queue) && q.MediaServerType == NodeTypes.OpenMedia);                    
                 }
                 else
                 {
                     queue = this.EntityCache.GetDevice<QueueBase>(q => q.IsFuzzyIdentifierMatch(value.Queue) &&
-                        q.MediaServerType == NodeTypes.OPEN_MEDIA_SERVER);                    
+                        q.MediaServerType == NodeTypes.OpenMedia);                    
                 }
 
                 if (queue == null)

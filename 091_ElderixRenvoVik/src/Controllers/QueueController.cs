@@ -1,5 +1,6 @@
 using ErrorReason = Elderix.DralelioConfig.Models.ErrorReason;
 using DirectoryEntryType = Elderix.DralelioConfig.Models.DirectoryEntryType;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -1030,13 +1031,13 @@ namespace Elderix.RenvoVik.Controllers
 
                         // check if this agent is currently in DND state
                         var agentState = mStatistics.GetAgentState(agentId);
-                        if (agentState.CurrentState == CurrentState.DND)
+                        if (agentState.CurrentState == CurrentState.DoNotDisturb)
                         {
                             // if the agent is in DND state, then reject
                             return new ForbiddenResult(Request, ErrorReason.Dnd.ToString());
                         }
 
-                        if (agentState.CurrentState == CurrentState.LoggedOff
+                        if (agentState.CurrentState == CurrentState.OFFLINE
                             || agentState.CurrentState == CurrentState.LoggedOut)
                         {
                             // if the agent is offline, then reject
@@ -1062,7 +1063,7 @@ namespace Elderix.RenvoVik.Controllers
 
                             if (employee.SupervisorLicense == EmployeeSupervisorLicenseType.None)
                             {
-                                if (agentState.CurrentState == CurrentState.LoggedOff
+                                if (agentState.CurrentState == CurrentState.OFFLINE
                                     || agentState.CurrentState == CurrentState.LoggedOut)
                                 {
                                     // if the agent is offline, then reject
@@ -1073,7 +1074,7 @@ namespace Elderix.RenvoVik.Controllers
 
                          await mConversationControl.Junk(conversation, employeeId);
                         break;
-                    case ConversationActionType.NoResponseNeeded:
+                    case ConversationActionType.NoReply:
                         if (employee != null)
                         {
                             var agents = EntityCache.GetAgentsByEmployeeId(employee.ID).Where(a => a.MediaServerType == conversation.MediaServerType).Select(a => a.ID);
@@ -1084,7 +1085,7 @@ namespace Elderix.RenvoVik.Controllers
 
                             if (employee.SupervisorLicense == EmployeeSupervisorLicenseType.None)
                             {
-                                if (agentState.CurrentState == CurrentState.LoggedOff
+                                if (agentState.CurrentState == CurrentState.OFFLINE
                                     || agentState.CurrentState == CurrentState.LoggedOut)
                                 {
                                     // if the agent is offline, then reject
@@ -1116,7 +1117,7 @@ namespace Elderix.RenvoVik.Controllers
 
                             if (employee.SupervisorLicense == EmployeeSupervisorLicenseType.None)
                             {
-                                if (agentState.CurrentState == CurrentState.LoggedOff
+                                if (agentState.CurrentState == CurrentState.OFFLINE
                                     || agentState.CurrentState == CurrentState.LoggedOut)
                                 {
                                     // if the agent is offline, then reject
@@ -1137,7 +1138,7 @@ namespace Elderix.RenvoVik.Controllers
                         Guid i;
                         var destination = value.TransferDestination;
                         if (!String.IsNullOrEmpty(value.TransferDestination) && !Guid.TryParse(value.TransferDestination, out i)) {
-                            if (conversation.MediaServerType == NodeTypes.TES || conversation.MediaServerType == NodeTypes.XMPP) {
+                            if (conversation.MediaServerType == NodeTypes.TES || conversation.MediaServerType == NodeTypes.XmpP) {
                                 // we only need to transform the destination number for a voice call
                                 destination = FormatPhoneNumberForOutboundCall(value.TransferDestination, conversation.MediaServerId);
                             }
@@ -1158,9 +1159,9 @@ namespace Elderix.RenvoVik.Controllers
                         
                         await mConversationControl.Transfer(conversation, employeeId, destination, value.TransferDestinationType, conversation.MediaSpecificInfo, ConversationActionType.Transfer, "", Caller.Name, lastIpAddress);
                         break;
-                    case ConversationActionType.Complete:
+                    case ConversationActionType.End:
                         break;
-                    case ConversationActionType.PickAndReply:
+                    case ConversationActionType.Preview:
                         // Send the preview command
                         await mConversationControl.Preview(conversation, employeeId);
                         break;
@@ -1963,7 +1964,7 @@ namespace Elderix.RenvoVik.Controllers
                 foreach (var agent in agentsForMedia)
                 {
                     var currentState = mStatistics.GetAgentState(agent.ID).CurrentState;
-                    if (currentState != CurrentState.LoggedOff && currentState != CurrentState.LoggedOut)
+                    if (currentState != CurrentState.OFFLINE && currentState != CurrentState.LoggedOut)
                     {
                         return agent;
                     }

@@ -91,7 +91,7 @@ namespace Elderix.RenvoVik.Models
         /// <param name="model">The conversation model.</param>
         /// <param name="messageIndexController">The message index controller.</param>
         /// <param name="voiceIndexController">The voice index controller.</param>
-        public static void UpdateElasticProperties(ConversationModel model, IMessageIndexController messageIndexController, IVoiceIndexController voiceIndexController)
+        public static void UpdateElasticProperties(this ConversationModel model, IMessageIndexController messageIndexController, IVoiceIndexController voiceIndexController)
         {
             var caseId = string.Empty;
             var subject = model.Subject;

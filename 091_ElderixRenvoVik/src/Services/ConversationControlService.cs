@@ -43,6 +43,8 @@ namespace Elderix.RenvoVik.Services
     using CurrentState = jaltaRen.Application.Data.RealTime.Statistics.CurrentState;
     using Agent = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent;
     using TransferDestinationType = jaltaRen.Framework.ContactCenterManagement.Interfaces.TransferDestinationType;
+    using ConversationState = jaltaRen.Application.Data.RealTime.Statistics.ConversationState;
+    using ActionType = jaltaRen.Storage.Common.Models.ActionType;
 
     public class ConversationControlService : IConversationControl
     {
@@ -89,7 +91,7 @@ namespace Elderix.RenvoVik.Services
         /// </summary>
         public async Task<bool> Preview(Conversation conversation, System.Guid callingEmployeeId)
         {
-            if (conversation.MediaServerType == NodeTypes.CLOUDLINKTYPE && Guid.TryParse(conversation.ConversationId, out _))
+            if (conversation.MediaServerType == NodeTypes.CloudLink && Guid.TryParse(conversation.ConversationId, out _))
             {
                 var cloudLinkProxy = new CloudlinkProxy();
                 var response = await cloudLinkProxy.PutAsync(String.Format("interaction/{0}/preview?deviceId={1}", conversation.ConversationId, callingEmployeeId.ToString()), new { });
@@ -111,7 +113,7 @@ namespace Elderix.RenvoVik.Services
         /// </summary>
         public async Task<bool> MarkConversationProcessed(Conversation conversation, System.Guid callingEmployeeId)
         {
-            if (conversation.MediaServerType == NodeTypes.CLOUDLINKTYPE && Guid.TryParse(conversation.ConversationId, out _))
+            if (conversation.MediaServerType == NodeTypes.CloudLink && Guid.TryParse(conversation.ConversationId, out _))
             {
                 var cloudLinkProxy = new CloudlinkProxy();
                 var response = await cloudLinkProxy.PutAsync(String.Format("interaction/{0}/processed?deviceId={1}", conversation.ConversationId, callingEmployeeId.ToString()), new { });
@@ -137,7 +139,7 @@ namespace Elderix.RenvoVik.Services
             if (MediaSyncUtil.IsMultiMedia(conversation.MediaServerType))
             {
                 string newConversationid;
-                if (conversation.MediaServerType == NodeTypes.EMAILTYPE)
+                if (conversation.MediaServerType == NodeTypes.EmailServer)
                 {
                     newConversationid = mEmailService.PrepareEmail(conversation.ConversationId, callingEmployeeId.ToString(), conversation.QueueId.ToString(), conversation.QueueReporting, conversation.QueueName, emailAcceptType);
                     ConversationResponseModel model = Success();
@@ -150,7 +152,7 @@ namespace Elderix.RenvoVik.Services
                 mServiceBus.Publish(new AgentAcceptedWorkItem(Guid.NewGuid(), conversation.ConversationId, conversation.AgentId, DateTimeOffset.Now) { NodeType = conversation.MediaServerType, MediaSpecificInfo = mediaSpecificInfo, Success = true });
                 // The CloudLink calls in this class run only when the conversation id parses as a
                 // Guid. Other CloudLink ids skip the REST call.
-                if (conversation.MediaServerType == NodeTypes.CLOUDLINKTYPE && Guid.TryParse(conversation.ConversationId, out _))
+                if (conversation.MediaServerType == NodeTypes.CloudLink && Guid.TryParse(conversation.ConversationId, out _))
                 {
                     AcceptInteractionInCloudlink(conversation.ConversationId, callingEmployeeId);
                 }
@@ -218,7 +220,7 @@ namespace Elderix.RenvoVik.Services
         {
             return Task.Factory.StartNew(() =>
             {
-                mServiceBus.Publish(new AgentDeclineRequest(conversation.ConversationId, DateTimeOffset.Now) { AgentID = conversation.AgentId, QueueId = conversation.QueueId, NodeType = conversation.MediaServerType, Reason = AgentDeclinedReason.Decline });
+                mServiceBus.Publish(new AgentDeclineRequest(conversation.ConversationId, DateTimeOffset.Now) { AgentID = conversation.AgentId, QueueId = conversation.QueueId, NodeType = conversation.MediaServerType, Reason = AgentDeclinedReason.Declined });
             });
         }
 
@@ -358,13 +360,13 @@ namespace Elderix.RenvoVik.Services
         {
             // Email and open media are completed directly by their services without waiting for
             // the enterprise. Every other type publishes a Junk completion request.
-            if (conversation.MediaServerType == NodeTypes.EMAILTYPE)
+            if (conversation.MediaServerType == NodeTypes.EmailServer)
             {
                 mEmailService.Junk(conversation.ConversationId, callingEmployeeId.ToString());
                 return;
             }
 
-            if (conversation.MediaServerType == NodeTypes.OPENMEDIATYPE)
+            if (conversation.MediaServerType == NodeTypes.OpenMedia)
             {
                 mOpenMediaService.Junk(conversation.ConversationId, callingEmployeeId.ToString());
                 return;
@@ -381,13 +383,13 @@ namespace Elderix.RenvoVik.Services
         {
             // Email and open media are completed directly by their services. Every other type
             // publishes a NoReply completion request.
-            if (conversation.MediaServerType == NodeTypes.EMAILTYPE)
+            if (conversation.MediaServerType == NodeTypes.EmailServer)
             {
                 mEmailService.NoReply(conversation.ConversationId, callingEmployeeId.ToString());
                 return;
             }
 
-            if (conversation.MediaServerType == NodeTypes.OPENMEDIATYPE)
+            if (conversation.MediaServerType == NodeTypes.OpenMedia)
             {
                 mOpenMediaService.NoReply(conversation.ConversationId, callingEmployeeId.ToString());
                 return;
@@ -424,7 +426,7 @@ namespace Elderix.RenvoVik.Services
                 if (conversation is AcdConversation acdConversation)
                 {
                     workItemCompleteMessage.AgentID = acdConversation.AgentId;
-                    workItemCompleteMessage.IsOnHold = acdConversation.ConversationState == ConversationState.Hold;
+                    workItemCompleteMessage.IsOnHold = acdConversation.ConversationState == ConversationState.Held;
                 }
 
                 mServiceBus.Publish(workItemCompleteMessage);
@@ -442,7 +444,7 @@ namespace Elderix.RenvoVik.Services
             if (acdConversation != null)
             {
                 workItemCompletedMessage.AgentID = acdConversation.AgentId;
-                workItemCompletedMessage.IsOnHold = acdConversation.ConversationState == ConversationState.Hold;
+                workItemCompletedMessage.IsOnHold = acdConversation.ConversationState == ConversationState.Held;
             }
 
             if (acdConversation != null && acdConversation.ConversationState == ConversationState.Active)
@@ -508,7 +510,7 @@ namespace Elderix.RenvoVik.Services
         /// </summary>
         public async Task Transfer(Conversation conversation, Guid from, string to, TransferDestinationType transferType, string mediaSpecificInfo, ConversationActionType conversationActionType = ConversationActionType.Unknown, string baseUrl = "", string userName = "", string userIpAddress = "localhost")
         {
-            if (transferType == TransferDestinationType.AgentAgent || transferType == TransferDestinationType.AgentAgentVM)
+            if (transferType == TransferDestinationType.Agent || transferType == TransferDestinationType.VoiceMail)
             {
                 CheckNotDndOrOffline(to);
             }
@@ -518,11 +520,11 @@ namespace Elderix.RenvoVik.Services
             // published, and their failures do not stop the transfer.
             if (conversation != null && conversation is AcdConversation && !String.IsNullOrEmpty(baseUrl))
             {
-                if (conversation.MediaServerType == NodeTypes.CLOUDLINKTYPE || conversation.MediaServerType == NodeTypes.CHATTYPE)
+                if (conversation.MediaServerType == NodeTypes.CloudLink || conversation.MediaServerType == NodeTypes.ChatServer)
                 {
-                    if ((conversation as AcdConversation).ConversationState == ConversationState.Active || (conversation as AcdConversation).ConversationState == ConversationState.Hold)
+                    if ((conversation as AcdConversation).ConversationState == ConversationState.Active || (conversation as AcdConversation).ConversationState == ConversationState.Held)
                     {
-                        if (conversation.MediaServerType == NodeTypes.CLOUDLINKTYPE && Guid.TryParse(conversation.ConversationId, out _))
+                        if (conversation.MediaServerType == NodeTypes.CloudLink && Guid.TryParse(conversation.ConversationId, out _))
                         {
                             // The CloudLink transfer is sent with the current agent's employee id,
                             // not the destination's. When the agent device is not cached, the
@@ -562,16 +564,16 @@ namespace Elderix.RenvoVik.Services
                     }
                 }
             }
-            DeviceTypes fromKind = DeviceTypes.EXTENSION;
+            DeviceTypes fromKind = DeviceTypes.VoiceExtension;
             // Queued conversations are reported as coming from a hunt group, and every other
             // conversation as coming from an extension.
             if (conversation is QueuedConversation)
             {
-                fromKind = DeviceTypes.HUNTGROUP;
+                fromKind = DeviceTypes.HuntGroup;
             }
             switch (transferType)
             {
-                case TransferDestinationType.AgentAgent:
+                case TransferDestinationType.Agent:
                     if (!Guid.TryParse(to, out Guid deviceId))
                     {
                         throw new ArgumentException("It must be a Guid of an agent when transfering a conversation to an agent.");
@@ -581,7 +583,7 @@ namespace Elderix.RenvoVik.Services
                     // For voice transfers to an agent that is not on a hot-desking media server,
                     // the target becomes the first base extension linked to that agent's employee.
                     // The agent id is kept when no employee or no extension is found.
-                    if (toDevice != null && conversation.MediaServerType == NodeTypes.VOICETYPE && !Controllers.MediaServerController.isHotDeskingMediaServer(toDevice, mEntityCache))
+                    if (toDevice != null && conversation.MediaServerType == NodeTypes.MCD && !Controllers.MediaServerController.isHotDeskingMediaServer(toDevice, mEntityCache))
                     {
                         var agentEmpRef = toDevice.EmployeeRefId;
                         Logger.Log(this, Level.Verbose, "{0} - Emp: [{1}] - Agt: [{2}] association - ConversationId: [{3}]", this, agentEmpRef, toDevice.Dialable, conversation.ConversationId);
@@ -613,27 +615,27 @@ namespace Elderix.RenvoVik.Services
                         }
                     }
 
-                    mServiceBus.Publish(new WorkItemTransferred(conversation.ConversationId, from, deviceId, TransferDestination.TransferToAgent, TransferReason.Blind, DateTimeOffset.Now, mediaSpecificInfo, fromKind, userName, userIpAddress) { NodeType = conversation.MediaServerType });
+                    mServiceBus.Publish(new WorkItemTransferred(conversation.ConversationId, from, deviceId, TransferDestination.Agent, TransferReason.NonConsultative, DateTimeOffset.Now, mediaSpecificInfo, fromKind, userName, userIpAddress) { NodeType = conversation.MediaServerType });
                     break;
 
-                case TransferDestinationType.AgentAgentVM:
+                case TransferDestinationType.VoiceMail:
                     if (!Guid.TryParse(to, out Guid vmDeviceId))
                     {
                         throw new ArgumentException("To must be a Guid of an agent when transfering a conversation to voicemail of an agent.");
                     }
-                    mServiceBus.Publish(new WorkItemTransferred(conversation.ConversationId, from, vmDeviceId, TransferDestination.TransferToAgentVM, TransferReason.Blind, DateTimeOffset.Now, mediaSpecificInfo, fromKind, userName, userIpAddress) { NodeType = conversation.MediaServerType });
+                    mServiceBus.Publish(new WorkItemTransferred(conversation.ConversationId, from, vmDeviceId, TransferDestination.VoiceMail, TransferReason.NonConsultative, DateTimeOffset.Now, mediaSpecificInfo, fromKind, userName, userIpAddress) { NodeType = conversation.MediaServerType });
                     break;
 
-                case TransferDestinationType.AgentQueue:
+                case TransferDestinationType.Queue:
                     if (!Guid.TryParse(to, out Guid queueDeviceId))
                     {
                         throw new ArgumentException("To must be a Guid of a queue destination when transfering a conversation to a queue.");
                     }
-                    mServiceBus.Publish(new WorkItemTransferred(conversation.ConversationId, from, queueDeviceId, TransferDestination.TransferToQueue, TransferReason.Blind, DateTimeOffset.Now, mediaSpecificInfo, fromKind, userName, userIpAddress) { NodeType = conversation.MediaServerType });
+                    mServiceBus.Publish(new WorkItemTransferred(conversation.ConversationId, from, queueDeviceId, TransferDestination.Queue, TransferReason.NonConsultative, DateTimeOffset.Now, mediaSpecificInfo, fromKind, userName, userIpAddress) { NodeType = conversation.MediaServerType });
                     break;
 
-                case TransferDestinationType.AgentExternal:
-                    if (conversation.MediaServerType == NodeTypes.EMAILTYPE)
+                case TransferDestinationType.ExternalService:
+                    if (conversation.MediaServerType == NodeTypes.EmailServer)
                     {
                         mEmailService.TransferExternally(conversation.ConversationId, to, from.ToString());
                     }
@@ -659,7 +661,7 @@ namespace Elderix.RenvoVik.Services
             var conversationId = conversation.ConversationId;
             var pickRequest = new AgentPickRequest(Guid.NewGuid(), targetAgentId, conversationId, DateTimeOffset.Now, mediaSpecificInfo);
 
-            if (conversation.MediaServerType == NodeTypes.VOICETYPE)
+            if (conversation.MediaServerType == NodeTypes.MCD)
             {
                 // Publish only since a Miccs client for voice will not wait for the response from ACD enterprise
                 return Task.Factory.StartNew(() => mServiceBus.Publish(pickRequest));
@@ -724,7 +726,7 @@ namespace Elderix.RenvoVik.Services
         public Task Cancel(AcdConversation conversation, System.Guid callingEmployeeId, TransferringState transferringState)
         {
             //Cant believe this is so crisp in C# - conversation on hold?
-            var heldConversation = mStatistics.GetEmployeeAcdConversations(callingEmployeeId).FirstOrDefault(e => e.ConversationState == ConversationState.Hold);
+            var heldConversation = mStatistics.GetEmployeeAcdConversations(callingEmployeeId).FirstOrDefault(e => e.ConversationState == ConversationState.Held);
             var secondaryConversationIdOnHold = "";
             if (heldConversation != null)
             {
@@ -733,7 +735,7 @@ namespace Elderix.RenvoVik.Services
 
             return Task.Factory.StartNew(() =>
             {
-                mServiceBus.Publish(new CancelMessage(conversation.ConversationId, callingEmployeeId, transferringState, conversation.MediaSpecificInfo, conversation.ConversationState == ConversationState.Hold, secondaryConversationIdOnHold));
+                mServiceBus.Publish(new CancelMessage(conversation.ConversationId, callingEmployeeId, transferringState, conversation.MediaSpecificInfo, conversation.ConversationState == ConversationState.Held, secondaryConversationIdOnHold));
             });
         }
 
@@ -768,13 +770,13 @@ namespace Elderix.RenvoVik.Services
 
             switch (type)
             {
-                case ConversationRequestType.SilentMonitor:
+                case ConversationRequestType.VoiceSilent:
                     responseModel = OriginateSilentMonitor(SilentMonitorLevel.None, to, agentId, toAgent, relatedConversationId, mediaSpecificInfo);
                     break;
-                case ConversationRequestType.Whisper:
+                case ConversationRequestType.VoiceWhisper:
                     responseModel = OriginateSilentMonitor(SilentMonitorLevel.Whisper, to, agentId, toAgent, relatedConversationId, mediaSpecificInfo);
                     break;
-                case ConversationRequestType.Barge:
+                case ConversationRequestType.VoiceBarge:
                     responseModel = OriginateSilentMonitor(SilentMonitorLevel.Barge, to, agentId, toAgent, relatedConversationId, mediaSpecificInfo);
                     break;
                 case ConversationRequestType.RequestHelp:
@@ -783,7 +785,7 @@ namespace Elderix.RenvoVik.Services
                 case ConversationRequestType.Coach:
                     responseModel = OriginateSilentMonitor(SilentMonitorLevel.Coach, to, agentId, toAgent, relatedConversationId, mediaSpecificInfo);
                     break;
-                case ConversationRequestType.VoiceCall:
+                case ConversationRequestType.Voice:
                     responseModel = OriginateVoiceCall(agentId, to, toAgent, from, subject, mediaSpecificInfo, relatedConversationId, directoryEntryModel, controlMessageType, agentCallLegId);
                     break;
                 default:
@@ -837,7 +839,7 @@ namespace Elderix.RenvoVik.Services
             }).ToList();
             // Only the first CC entry is passed on to the draft, and the rest are ignored. A null
             // result throws instead of returning an empty id.
-            var result = mEmailService.CreateEmailDraft(employeeId, ActionType.Create, null, conversationRequest.From, conversationRequest.To, conversationRequest.Subject, conversationRequest.Case, cc?.FirstOrDefault());
+            var result = mEmailService.CreateEmailDraft(employeeId, ActionType.NewDraft, null, conversationRequest.From, conversationRequest.To, conversationRequest.Subject, conversationRequest.Case, cc?.FirstOrDefault());
 
             if (result != null)
             {
@@ -911,7 +913,7 @@ namespace Elderix.RenvoVik.Services
                 throw new InvalidOperationException($"{ErrorReason.Dnd}");
             }
 
-            if (agentState != null && (agentState.CurrentState == CurrentState.LoggedInOffline ||
+            if (agentState != null && (agentState.CurrentState == CurrentState.LoggedInNotPresent ||
                 agentState.CurrentState == CurrentState.LoggedOut))
             {
                 // Agents on an aggregate contact center media server may be offline or logged out
@@ -920,7 +922,7 @@ namespace Elderix.RenvoVik.Services
                 var destinationMediaserverInformation = mEntityCache.GetDevice<MediaServerBase>(specifiedAgent.MediaServerRefId);
 
                 // Dont check DND state for Aggregate Contact Center agents
-                if (destinationMediaserverInformation == null || destinationMediaserverInformation.MediaServerType != NodeTypes.AGGREGATESYSTYPE)
+                if (destinationMediaserverInformation == null || destinationMediaserverInformation.MediaServerType != NodeTypes.AggregateContactCenter)
                 {
                     throw new InvalidOperationException($"{ErrorReason.Offline}");
                 }
@@ -958,7 +960,7 @@ namespace Elderix.RenvoVik.Services
                     tmpAgentState = mStatistics.GetVoiceAgentState(supervisorDialable);
                     // A voice agent who is logged in but offline cannot take a help call. That
                     // case is reported as Unexpected rather than Unavailable.
-                    if (tmpAgentState != null && tmpAgentState.CurrentState == CurrentState.LoggedInOffline && tmpAgentState.AgentMediaServerType == NodeTypes.VOICETYPE)
+                    if (tmpAgentState != null && tmpAgentState.CurrentState == CurrentState.LoggedInNotPresent && tmpAgentState.AgentMediaServerType == NodeTypes.MCD)
                     {
                         return new ConversationResponseModel { Reason = OriginateResponseReason.Unexpected, NewConversationId = string.Empty };
                     }
@@ -971,15 +973,15 @@ namespace Elderix.RenvoVik.Services
                             tmpAgentState.CurrentState == CurrentState.OnHook ||
                             tmpAgentState.CurrentState == CurrentState.InUse ||
                             tmpAgentState.CurrentState == CurrentState.Unknown ||
-                            (tmpAgentState.AgentMediaServerType != NodeTypes.VOICETYPE && tmpAgentState.CurrentState == CurrentState.DoNotDisturb))
+                            (tmpAgentState.AgentMediaServerType != NodeTypes.MCD && tmpAgentState.CurrentState == CurrentState.DoNotDisturb))
                         {
                             if (tmpAgentState.CurrentState == CurrentState.DoNotDisturb)
                             {
-                                return new ConversationResponseModel { Reason = OriginateResponseReason.PublishingDnd, NewConversationId = string.Empty };
+                                return new ConversationResponseModel { Reason = OriginateResponseReason.DoNotDisturb, NewConversationId = string.Empty };
                             }
                             else
                             {
-                                return new ConversationResponseModel { Reason = OriginateResponseReason.Unavailable, NewConversationId = string.Empty };
+                                return new ConversationResponseModel { Reason = OriginateResponseReason.DestinationUnavailable, NewConversationId = string.Empty };
                             }
                         }
                     }
@@ -1013,12 +1015,12 @@ namespace Elderix.RenvoVik.Services
                         // Any extension state other than free equipment blocks the call.
                         // DoNotDisturb maps to PublishingDnd, Available maps to Unexpected, and
                         // every other state maps to Unavailable.
-                        if (tmpExtensionState != null && (tmpExtensionState.EventState != eAGENT_STATES.STATE_FREEEQUIP))
+                        if (tmpExtensionState != null && (tmpExtensionState.EventState != eAGENT_STATES.eAGENT_STATE_EXT_IDLE))
                         {
-                            var originateResponseReason = OriginateResponseReason.Unavailable;
-                            if (tmpExtensionState.EventState == eAGENT_STATES.STATE_DO_NOT_DISTURB)
+                            var originateResponseReason = OriginateResponseReason.DestinationUnavailable;
+                            if (tmpExtensionState.EventState == eAGENT_STATES.eAGENT_STATE_EXT_DND)
                             {
-                                originateResponseReason = OriginateResponseReason.PublishingDnd;
+                                originateResponseReason = OriginateResponseReason.DoNotDisturb;
                             }
                             else if (tmpExtensionState.EventState == eAGENT_STATES.STATE_AVAILABLE)
                             {
@@ -1115,7 +1117,7 @@ namespace Elderix.RenvoVik.Services
                     }
                 }
 
-                var req = new OriginateConversation(relatedConversationId, agentId.ToString(), to, from, subject, MediaType.GeneralTelephony, mediaSpecificInfo, controlMessageType, agentCallLegId);
+                var req = new OriginateConversation(relatedConversationId, agentId.ToString(), to, from, subject, jaltaRen.Storage.Common.Models.MediaType.Voice, mediaSpecificInfo, controlMessageType, agentCallLegId);
 
                 // Blocks until a reply arrives or the 61 second timeout passes. A timeout becomes
                 // Reason Timeout through the catch below.

@@ -29,7 +29,6 @@ using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.Storage.Common.Models;
 using Rebex.Mail;
 using Attachment = Rebex.Mail.Attachment;
-using Event = jaltaRen.MCC.Server.Common.Events.Event;
 
 namespace Elderix.RenvoVik.Services
 {

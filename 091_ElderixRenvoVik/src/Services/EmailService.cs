@@ -26,6 +26,7 @@ using System.Linq;
 using Elderix.RenvoVik.Properties;
 using MassTransit;
 using Message = jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord.MsgRecord;
+using MediaType = Elderix.DralelioConfig.Models.MediaType;
 
 #endregion Using directives
 

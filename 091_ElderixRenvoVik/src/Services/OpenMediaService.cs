@@ -113,16 +113,16 @@ namespace Elderix.RenvoVik.Services
                 // and LSAgentEID change.
                 if (agent is not null)
                 {
-                    conversation.UpdateProperty(PropertyName.ActingAgentId, agent.ID.ToString());
-                    conversation.UpdateProperty(PropertyName.SessionState, ActionType.NoReply.ToString());
-                    conversation.UpdateProperty(PropertyName.SessionLastEvent, DateTimeExtension.ToElasticsearchDateFormat(DateTime.Now));
-                    conversation.UpdateProperty(PropertyName.SessionUserName, agent.Name);
-                    conversation.UpdateProperty(PropertyName.SessionReporting, agent.Reporting);
+                    conversation.UpdateProperty(PropertyName.LastAgentId, agent.ID.ToString());
+                    conversation.UpdateProperty(PropertyName.LastAgentAction, ActionType.NoReply.ToString());
+                    conversation.UpdateProperty(PropertyName.LastAgentActionDate, DateTimeExtension.ToElasticsearchDateFormat(DateTime.Now));
+                    conversation.UpdateProperty(PropertyName.AgentName, agent.Name);
+                    conversation.UpdateProperty(PropertyName.LastAgentReporting, agent.Reporting);
                 }
 
                 if (!string.IsNullOrEmpty(employeeId))
                 {
-                    conversation.UpdateProperty(PropertyName.LSAgentEID, employeeId);
+                    conversation.UpdateProperty(PropertyName.HandlingEmployeeId, employeeId);
                 }
                 // Second write commits only the properties set since the first Update.
                 conversation.Update();
@@ -186,18 +186,18 @@ namespace Elderix.RenvoVik.Services
 
                 if (agent is not null)
                 {
-                    conversation.UpdateProperty(PropertyName.ActingAgentId, agent.ID.ToString());
+                    conversation.UpdateProperty(PropertyName.LastAgentId, agent.ID.ToString());
                     // Session state records Junk so reporting can tell it apart from NoReply,
                     // which otherwise follows the same path.
-                    conversation.UpdateProperty(PropertyName.SessionState, ActionType.Junk.ToString());
-                    conversation.UpdateProperty(PropertyName.SessionLastEvent, DateTimeExtension.ToElasticsearchDateFormat(DateTime.Now));
-                    conversation.UpdateProperty(PropertyName.SessionUserName, agent.Name);
-                    conversation.UpdateProperty(PropertyName.SessionReporting, agent.Reporting);
+                    conversation.UpdateProperty(PropertyName.LastAgentAction, ActionType.Junk.ToString());
+                    conversation.UpdateProperty(PropertyName.LastAgentActionDate, DateTimeExtension.ToElasticsearchDateFormat(DateTime.Now));
+                    conversation.UpdateProperty(PropertyName.AgentName, agent.Name);
+                    conversation.UpdateProperty(PropertyName.LastAgentReporting, agent.Reporting);
                 }
 
                 if (!string.IsNullOrEmpty(employeeId))
                 {
-                    conversation.UpdateProperty(PropertyName.LSAgentEID, employeeId);
+                    conversation.UpdateProperty(PropertyName.HandlingEmployeeId, employeeId);
                 }
                 // Both writes swallow a missing record, so Junk completes and publishes even when
                 // the conversation was never filed.
@@ -239,7 +239,7 @@ namespace Elderix.RenvoVik.Services
                 var properties = originalConversation.LoadProperties(new[] { PropertyName.Folder });
 
                 // String comparison of the existing Folder property and the RefusedRouteUnhandled folder. Strings chosen to deliberately throw an exception for further processing.
-                if (originalConversation.GetProperty(properties, PropertyName.Folder) != FolderNames.RefusedRouteUnhandled.ToString())
+                if (originalConversation.GetProperty(properties, PropertyName.Folder) != FolderNames.FailedRoute.ToString())
                 {
                     // Only items currently in RefusedRouteUnhandled may be rerouted; the exception
                     // escapes AcquireAndAct and reaches the caller with the reason name as its
@@ -260,16 +260,16 @@ namespace Elderix.RenvoVik.Services
                             ActionType.Login);
                         if (agent is not null)
                         {
-                            originalConversation.UpdateProperty(PropertyName.ActingAgentId, agent.ID.ToString());
-                            originalConversation.UpdateProperty(PropertyName.SessionUserName, agent.Name);
-                            originalConversation.UpdateProperty(PropertyName.SessionReporting, agent.Reporting);
-                            originalConversation.UpdateProperty(PropertyName.SessionLastEvent, DateTimeExtension.ToElasticsearchDateFormat(DateTime.Now));
-                            originalConversation.UpdateProperty(PropertyName.SessionState, ActionType.RefusedRouteHandled.ToString());
+                            originalConversation.UpdateProperty(PropertyName.LastAgentId, agent.ID.ToString());
+                            originalConversation.UpdateProperty(PropertyName.AgentName, agent.Name);
+                            originalConversation.UpdateProperty(PropertyName.LastAgentReporting, agent.Reporting);
+                            originalConversation.UpdateProperty(PropertyName.LastAgentActionDate, DateTimeExtension.ToElasticsearchDateFormat(DateTime.Now));
+                            originalConversation.UpdateProperty(PropertyName.LastAgentAction, ActionType.RefusedRouteHandled.ToString());
                         }
                     }
                     // Recorded even for the workflow employee id, when no agent fields are
                     // written.
-                    originalConversation.UpdateProperty(PropertyName.LSAgentEID, employeeId);
+                    originalConversation.UpdateProperty(PropertyName.HandlingEmployeeId, employeeId);
                 }
 
                 // Update the override folder property to AtAgent to prevent RouteSearching from beginning. RouteSearching will begin if this is any other name.

@@ -466,5 +466,8 @@ namespace jaltaRen.Lookup
         omniChannelServer = 559,
         queueServer = 560,
         subscribedEventHandlingManagementServer = 561,
+        CloudLink = 562,
+        AggregateContactCenter = 563,
+        TES = 564,
     }
 }

@@ -58,5 +58,18 @@ namespace jaltaRen.Tests.WebApi
             Assert.Equal(500, answer.Status);
             Assert.Contains("An error occurred, please retry", answer.Body);
         }
+
+        /// <summary>
+        /// A conversation route (ConversationsController, built with ConversationControlService and OpenMediaService, both
+        /// bound in the site's kernel) that the connection middleware lets through: "status" is taken as the conversation's
+        /// id, and the site's own error handler answers, as it does for the case route.
+        /// </summary>
+        [Fact]
+        public void A_conversation_route_reaches_its_controller_and_ends_in_the_sites_error_answer()
+        {
+            var answer = mSite.Send("GET", "api/v1/conversations/status");
+            Assert.Equal(500, answer.Status);
+            Assert.Contains("An error occurred, please retry", answer.Body);
+        }
     }
 }

@@ -107,5 +107,7 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
         BargeIn = 86,
         Whisper = 87,
         RoutingUntilFirstReject = 88,
+        OnHook = 89,
+        InUse = 90,
     }
 }

@@ -2,7 +2,7 @@ using System;
 
 namespace Elderix.RenvoVik.Models.OpenMedia
 {
-  using ConversationState = jaltaRen.Application.Data.RealTime.Statistics.ConversationState;
+  using ConversationState = Elderix.RenvoVik.Models.ConversationState;
 
   /// <summary>
   /// Snapshot of an open-media conversation; queue and agent fields stay null until offered there.

@@ -9,6 +9,7 @@ namespace Elderix.DralelioConfig.Models.OpenMedia
     [ModelName("OpenMediaActionType")]
     public enum ActionType
     {
-        Complete = 0
+        Complete = 0,
+        Reroute = 1,
     }
 }

@@ -61,5 +61,6 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects
         Create = 14,
         SmsPull = 15,
         BlindTransfer = 16,
+        Coach = 17,
     }
 }

@@ -20,5 +20,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         DirectoryEntry = 8,
         QueueForExistingConversation = 9,
         ExternalService = 10,
+        QueueExternal = 11,
+        Email = 12,
     }
 }

@@ -66,5 +66,13 @@ namespace jaltaRen.Storage.Common.Models
         Routing = 36,
         Bounce = 37,
         FailedSend = 38,
+        Login = 39,
+        RefusedRouteHandled = 40,
+        Answered = 41,
+        Connected = 42,
+        Completed = 43,
+        Reassigned = 44,
+        Disconnected = 45,
+        Transferred = 46,
     }
 }

@@ -64,5 +64,6 @@ namespace Elderix.Routing.Workflow.Common.Telephony
         WorkflowNotFound = 56,
         WorkflowSessionFound = 57,
         WorkflowRequestAccepted = 58,
+        Unexpected = 59,
     }
 }
