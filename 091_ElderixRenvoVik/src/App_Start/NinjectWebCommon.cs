@@ -111,6 +111,8 @@ namespace Elderix.RenvoVik.App_Start
             kernel.Bind<ISmsService>().To<Services.SmsService>().InSingletonScope();
             kernel.Bind<IReplyTemplateService>().To<ReplyTemplateService>().InSingletonScope();
             kernel.Bind<ICallbackRequestService>().To<CallbackRequestService>().InSingletonScope();
+            kernel.Bind<IOpenMediaService>().To<OpenMediaService>().InSingletonScope();
+            kernel.Bind<IConversationControl>().To<ConversationControlService>().InSingletonScope();
 
             kernel.Bind<IConnectionManager>().ToMethod(ctx => GlobalHost.ConnectionManager).InSingletonScope();
             kernel.Bind<ISignalRGroupService>().To<SignalRGroupService>().InSingletonScope();

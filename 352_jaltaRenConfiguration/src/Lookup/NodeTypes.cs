@@ -468,5 +468,8 @@ namespace jaltaRen.Lookup
         subscribedEventHandlingManagementServer = 561,
         // the SIP trunk media server whose routing service audits the callbacks (091 CallbackRequestService)
         ElderixSipTrunk2 = 562,
+        CloudLink = 563,
+        AggregateContactCenter = 564,
+        TES = 565,
     }
 }
