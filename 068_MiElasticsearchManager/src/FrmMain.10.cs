@@ -119,19 +119,19 @@ namespace Mi.ElasticsearchManager {
           float remainingDocuments;
           switch (recordType) {
             case "Voice": // Voice
-              var voiceRecords = GetAllDocumentsInIndex<VoiceRecord>(indexName);
+              var voiceRecords = GetAllDocumentsInIndex<VoiceRecord>(indexName, "", false);
               if (!mCancelBtnPressed) deleteCount = DeleteData<VoiceRecord>(voiceRecords, showProgressBar: true);
               break;
             case "Multimedia": // Messages
-              var msgRecords = GetAllDocumentsInIndex<MsgRecord>(indexName);
+              var msgRecords = GetAllDocumentsInIndex<MsgRecord>(indexName, "", false);
               if (!mCancelBtnPressed) deleteCount = DeleteData<MsgRecord>(msgRecords, showProgressBar: true);
               break;
             case "Popularity":
-              var popularityRecords = GetAllDocumentsInIndex<PopularityRecord>(indexName);
+              var popularityRecords = GetAllDocumentsInIndex<PopularityRecord>(indexName, "", false);
               if (!mCancelBtnPressed) deleteCount = (cleanupEmpty) ? DeleteEmptyPopularityData(popularityRecords, showProgressBar: true) : DeleteData<PopularityRecord>(popularityRecords, showProgressBar: true);
               break;
             case "Case":
-              var caseRecords = GetAllDocumentsInIndex<CaseRecord>(indexName);
+              var caseRecords = GetAllDocumentsInIndex<CaseRecord>(indexName, "", false);
               if (!mCancelBtnPressed) deleteCount = (cleanupEmpty) ? DeleteEmptyCaseData(caseRecords, showProgressBar: true) : DeleteData<CaseRecord>(caseRecords, showProgressBar: true);
               break;
             default:
@@ -205,7 +205,7 @@ namespace Mi.ElasticsearchManager {
         progressDialog.Setup(string.Format("Bulk Deleting Documents..."), 100, OnCancelButtonClicked, false, showProgressBar);
         Task task = new Task(delegate {
           // Process records in bulk
-          ResultsResponse deleteResponse = Delete<T>(records, out failedDeleteRecords);
+          Delete<T>(records, out failedDeleteRecords);
           deleteComplete = true;
         });
         task.Start();
@@ -232,7 +232,7 @@ namespace Mi.ElasticsearchManager {
       
       string recordType = GetRecordType<T>();
       var progressDialog = mGrid.GetProgressBarWindow();
-      progressDialog.Setup(string.Format("Delete {0} Documents...", recordType), 100, OnCancelButtonClicked, showProgressBarEnabled: true, showProgressBar: showProgressBar);
+      progressDialog.Setup(string.Format("Delete {0} Documents...", recordType), 100, OnCancelButtonClicked, showProgressBar: showProgressBar);
       Logger.Log(this, Level.Information, "DeleteData() - Deleting {0} documents... delete one at a time [{1}]", recordType.ToString(), deleteOneAtATime); // Caller info
       Dictionary<string, DateTime?> recordsToDeleteDictionary = new Dictionary<string, DateTime?>();      
       float deleteCount = 0;
@@ -273,7 +273,7 @@ namespace Mi.ElasticsearchManager {
           progressDialog.SetStatus1(string.Format("{0} {1} of {2}", deleteOneAtATime ? "Deleting" : "Processing", deleteCount.FormatNumber(), total.FormatNumber()), true);
           // Percent is processed over total. Example: 25 of 200 gives 12. total is above 0 here
           // because the task only starts when total > 0.
-          UpdateProgressDialog((int)((deleteCount / total) * 100), isNeedToPassShowBar: showProgressBar);
+          UpdateProgressDialog((int)((deleteCount / total) * 100), showProgressBar: showProgressBar);
         } // End foreach
       }); // End Delegate/Task
       if (total > 0) {
@@ -335,7 +335,7 @@ namespace Mi.ElasticsearchManager {
           } //End if
           // Update the progress bar
           progressDialog.SetStatus1(string.Format("Processing {0} of {1}", count.FormatNumber(), total.FormatNumber()), true);
-          UpdateProgressDialog((int)((count / total) * 100), isNeedToPassShowBar: showProgressBar);
+          UpdateProgressDialog((int)((count / total) * 100), showProgressBar: showProgressBar);
         } // End foreach
       }); // End Delegate/Task
       if (total > 0) {
@@ -366,9 +366,9 @@ namespace Mi.ElasticsearchManager {
       progressDialog.SetStatus3(string.Format("Associated popularity records {0}: 0", deleteOneAtATime ? "deleted" : "found"), showProgressBar);
       Task task = new Task(delegate {
         foreach (var record in recordsToSearch) {
-          // A popularity record counts as empty when no case record has a record id equal to its
-          // RelatedId.
-          if (!mCancelBtnPressed && (!RecordFound<CaseRecord>(jaltaRen.MCC.Server.Common.Elasticsearch.Models.Enums.Term.RecordID, record.RelatedId))) {
+          // A popularity record counts as empty when no case record is its case (the popularity
+          // record's CaseId, kept in the RecordBase's Case).
+          if (!mCancelBtnPressed && (!RecordFound<CaseRecord>(CaseSearchAllAlias, $"{CasePropertyName.Case.ToLowerCaseString()}:{record.Case}"))) {
             if (deleteOneAtATime) PopularityIndexController.Delete(record.Id, record.DateCreated, true);
             else if (!popularityToDelete.ContainsKey(record.Id)) {
               popularityToDelete.Add(record.Id, record.DateCreated);
@@ -376,8 +376,8 @@ namespace Mi.ElasticsearchManager {
             } // End If
             deleteCount++;
             mGrid.GetProgressBarWindow().SetStatus2(string.Format("Empty popularity records {0}: {1}", deleteOneAtATime ? "deleted" : "found", deleteCount.FormatNumber()), showProgressBar);
-            // Other popularity records sharing the same RelatedId are removed along with it.
-            DeleteAssociatedPopularityRecords(record.RelatedId, PopularityPropertyName.RelatedId, showProgressBar);
+            // Other popularity records of the same case are removed along with it.
+            DeleteAssociatedPopularityRecords(record.Case, PopularityPropertyName.CaseId, showProgressBar);
           } //End if
           count++;
           // Break if user clicks X/cancel button
@@ -388,7 +388,7 @@ namespace Mi.ElasticsearchManager {
           } //End if
             // Update the progress bar
           progressDialog.SetStatus1(string.Format("Processing {0} of {1}", count.FormatNumber(), total.FormatNumber()), showProgressBar);
-          UpdateProgressDialog((int)((count / total) * 100), isNeedToPassShowBar: showProgressBar);
+          UpdateProgressDialog((int)((count / total) * 100), showProgressBar: showProgressBar);
         } // End foreach
       }); // End Delegate/Task
       if (total > 0) {
@@ -416,7 +416,7 @@ namespace Mi.ElasticsearchManager {
 
     private void OnCleanupSelectedIndexChanged(object myObject, EventArgs myArgs) {
       var indexName = mDocumentCleanupForm.GetIndexComboBox().Text;
-      var recordType = mDocumentCleanupForm.GetRecordTypeComboBox().SelectedItem as RecordTypeItem;
+      var recordType = mDocumentCleanupForm.GetRecordTypeComboBox().SelectedItem as CBI;
       var indexDocumentCount = GetIndexDocumentCount(indexName);
       mDocumentCleanupForm.GetDeleteOptionCheckbox().Visible = !mCancelBtnPressed && indexDocumentCount > 0;
       mDocumentCleanupForm.GetDeleteOptionCheckbox().Checked = deleteOneAtATime;

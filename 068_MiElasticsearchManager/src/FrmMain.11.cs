@@ -100,7 +100,7 @@ namespace Mi.ElasticsearchManager {
         /// </summary>
         private void OnDeleteRepository(object sender, EventArgs e) {
             ProgressBarWindow progressBar = mGrid.GetProgressBarWindow();
-            progressBar.Setup("Deleting Repository...", 100);
+            progressBar.Setup("Deleting Repository...", 100, null);
             progressBar.SetStatus1("Please wait...");
             CancellationTokenSource taskCancelToken = new CancellationTokenSource();
 

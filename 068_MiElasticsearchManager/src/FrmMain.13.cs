@@ -673,7 +673,7 @@ namespace Mi.ElasticsearchManager
                             {
                                 propertyValue = GetFailedRouteReasonStringValue(propertyValue);
                             }
-                            if (propertyName == VoicePropertyName.CreationDateTime)
+                            if (propertyName == VoicePropertyName.DateCreated)
                             {
                                 row[propertyName.ToString()] = ((DateTime)propertyValue).ToLocalTime();
                             }
@@ -692,7 +692,7 @@ namespace Mi.ElasticsearchManager
             return row;
         }
 
-        private void UpdateProgressDialog(int value, bool isCanceled, bool showProgressBar = true)
+        private void UpdateProgressDialog(int value, bool isCanceled = false, bool showProgressBar = true)
         {
             if (showProgressBar)
             {

@@ -54,7 +54,7 @@ namespace Mi.ElasticsearchManager
                 {
                     // With no query string the total is a plain count of the whole index, so the
                     // progress figure matches the match-all search below.
-                    total = mClient.CountFor<T>((a) => a.Index(indexName)).Count;
+                    total = mClient.Count<T>(c => c.Index(indexName)).Count;
                 }
                 else
                 {
@@ -176,6 +176,7 @@ namespace Mi.ElasticsearchManager
             return results; // Return the combined results.
         }
 
+#if SECOND_COPY // second copy of FrmMain.10's DeleteRecords<T>, which returns the count and fits every call
         /// <summary>
         /// Delete records in index.
         /// </summary>
@@ -242,6 +243,7 @@ namespace Mi.ElasticsearchManager
                 UpdateProgressDialog(100, false, showProgressBar);
             }
         }
+#endif
 
         /// <summary>
         /// Delete records from popularity index based on a search query.
@@ -251,7 +253,7 @@ namespace Mi.ElasticsearchManager
             IEnumerable<RecordBase> recordsToSearch;
 
             // Get all documents that match the queryString criteria
-            recordsToSearch = GetAllDocumentsInIndex<PopularityRecord>(PopularityIndexController.IndexName, queryString, 10000, "10s", 0, showProgressBar)
+            recordsToSearch = GetAllDocumentsInIndex<PopularityRecord>(PopularityIndexController.IndexPrefix, queryString, 10000, "10s", 0, showProgressBar)
                 .Select(x => new RecordBase(x.Id, x.DateCreated, null, x.CaseId, x.SiteKey, null, x.InteractionId, x.Liked, x.Reuses));
 
             Dictionary<string, DateTime?> popularityToDelete = new Dictionary<string, DateTime?>();
@@ -293,6 +295,7 @@ namespace Mi.ElasticsearchManager
             }
         }
 
+#if SECOND_COPY // second copy of FrmMain.11's Archive(records, action, destinationFolder), which returns the count and fits every call
         void Archive(List<RecordBase> records, string destinationFolder, ActionType action)
         {
             float count = 0;
@@ -437,6 +440,7 @@ namespace Mi.ElasticsearchManager
                 UpdateProgressDialog(101, false, true);
             }
         }
+#endif
 
         enum ActionType
         {

@@ -97,7 +97,7 @@ namespace Mi.ElasticsearchManager {
                     progressDialog.SetProgressBar_Minimum(0);
                     // The float count is truncated to int for the bar, so totals are limited to
                     // the int range.
-                    progressDialog.SetProgressBar_Maximum((int)total);
+                    progressDialog.SetMaximum((int)total);
 
                     while(true) {
                         using(var enumerator = result.Hits.GetEnumerator()) {
@@ -126,7 +126,7 @@ namespace Mi.ElasticsearchManager {
                                 // cancelled is a constant false here, so only showProgressBar
                                 // controls the label update.
                                 if(cancelled || showProgressBar) {
-                                    progressDialog.SetLabel($"Loaded {results.Count.FormatNumber()} out of {total.FormatNumber()} {GetRecordType<T>()} record(s).");
+                                    progressDialog.SetStatus1($"Loaded {results.Count.FormatNumber()} out of {total.FormatNumber()} {GetRecordType<T>()} record(s).");
                                 }
 
                                 newRecord = null;
@@ -135,7 +135,7 @@ namespace Mi.ElasticsearchManager {
                                     return;
                                 }
 
-                                progressDialog.SetProgressBar_Value((int)count);
+                                progressDialog.Update((int)count, false);
 
                                 if(showProgressBar)
                                     Thread.Sleep(1);
@@ -265,7 +265,7 @@ namespace Mi.ElasticsearchManager {
             var task = new Task(() => {
                 if (total > 0) {
                     progressDialog.SetProgressBar_Minimum(0);
-                    progressDialog.SetProgressBar_Maximum((int)total);
+                    progressDialog.SetMaximum((int)total);
 
                     // An invalid response that was only logged, or an empty first page, skips
                     // scrolling entirely.
@@ -316,7 +316,7 @@ namespace Mi.ElasticsearchManager {
                                         }
 
                                         if(cancelled || showProgressBar) {
-                                            progressDialog.SetLabel(results.Count.FormatNumber() + " out of " + total.FormatNumber() + " " + this.GetRecordType<T>() +  " record(s) have been loaded.");
+                                            progressDialog.SetStatus1(results.Count.FormatNumber() + " out of " + total.FormatNumber() + " " + this.GetRecordType<T>() +  " record(s) have been loaded.");
                                         }
 
                                         newRecord = null;
@@ -325,7 +325,7 @@ namespace Mi.ElasticsearchManager {
                                             return;
                                         }
 
-                                        progressDialog.SetProgressBar_Value((int)count);
+                                        progressDialog.Update((int)count, false);
                                         // With the dialog, the loop sleeps 1 ms per document to
                                         // let it repaint. Without it, the loop sleeps 1 ms after
                                         // every 100th result.
@@ -495,7 +495,7 @@ namespace Mi.ElasticsearchManager {
         /// Returns true only when the match count equals take exactly. With take 1, two matches
         /// return false.
         /// </summary>
-        public bool RecordFound<TRecord>(string indexName, string queryString, int take = 1) where TRecord : class {
+        public bool RecordFound<TRecord>(string indexName, string queryString, int take = 1, bool checkContents = false) where TRecord : class {
             CountResponse resp = mClient.Count<TRecord>(cs => cs
                     .Index(indexName)
                     .Query(q => q
@@ -505,7 +505,8 @@ namespace Mi.ElasticsearchManager {
             Logger.Log(this, Level.INFO, $"[{resp.Count}] { (resp.Count == 1 ? "Record" : "Records")} found in index [{indexName}] with queryString [{queryString}]");
             // A failed count request leaves Count at its default value, which then compares
             // against take.
-            return resp.Count == take;
+            // checkContents asks only whether the index holds any match.
+            return checkContents ? resp.Count > 0 : resp.Count == take;
         }
 
         /// <summary>
@@ -636,7 +637,7 @@ namespace Mi.ElasticsearchManager {
             bool isConnected = false;
             try {
                 // throwErrors makes a failed connection throw, which this method turns into false.
-                mClient = Util.CreateElasticsearchClient(numberOfReplicas: 1, throwErrors: true);
+                mClient = Util.CreateElasticsearchClient(1, true);
                     isConnected = true;
 
                 // Repository creation runs only after the client was created. Its errors are

@@ -99,7 +99,7 @@ namespace Mi.ElasticsearchManager
                             // answer.
                             mEmailMsgStorageWizard.EnableAllFormItems(false);
 
-                            var searchResults = GetAllDocumentsInIndex<MsgRecord>(MessageSearchAllAlias, queryString);
+                            var searchResults = GetAllDocumentsInIndex<MsgRecord>(MessageSearchAllAlias, queryString, false);
                             int movedFilesCount = Archive(searchResults, ActionType.Move, destinationFolder);
 
                             Logger.Log(this, Level.LogInformation, "Email Msg Storage wizard finished moving messages with queryString [{0}] filesMoved [{1}] total [{2}]", queryString, movedFilesCount, totalMoveCount);
@@ -137,7 +137,7 @@ namespace Mi.ElasticsearchManager
                         {
                             mEmailMsgStorageWizard.EnableAllFormItems(false);
 
-                            var searchResults = GetAllDocumentsInIndex<MsgRecord>(MessageSearchAllAlias, queryString);
+                            var searchResults = GetAllDocumentsInIndex<MsgRecord>(MessageSearchAllAlias, queryString, false);
                             // A delete has no destination, so an empty folder is passed.
                             int deletedFilesCount = Archive(searchResults, ActionType.Delete, "");
 

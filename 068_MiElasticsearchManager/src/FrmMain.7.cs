@@ -552,7 +552,7 @@ namespace Mi.ElasticsearchManager
                                     StartProgressBarTask(estimatedSeconds, "Copy index", cancelToken);
                                     progressDialog.SetStatus1($"Copying index '{indexName}'", true);
                                     progressDialog.SetStatus2($"{(count + 1).FormatNumber()} of {total.FormatNumber()}", true);
-                                    ElasticsearchUtil.Reindex(indexName, indexCopyName, Version.V1, docCount);
+                                    ElasticsearchUtil.Reindex(indexName, indexCopyName, ElasticsearchUtil.Version.New, docCount);
 
                                     foreach (var alias in aliases)
                                     {

@@ -66,17 +66,17 @@ namespace Mi.ElasticsearchManager {
                         string recordingFilePath = row.Cells[ PropertyName.Case.ToString() ].Value.ToString();
                         idsToDelete.Add(new RecordBase(id: row.GetId(),
                                                        dateCreated: row.GetDateCreated()?.ToUniversalTime(),
-                                                       startTime: row.GetMedia(),
+                                                       media: row.GetMedia(),
                                                        caseId: recordingFilePath,
                                                        siteKey: row.GetSiteKey(),
-                                                       path: row.GetArchivePath()));
+                                                       archivePath: row.GetArchivePath()));
                         rowsToRemove.Add(row);
                     }
                     else if ( searchCategory == "Voice" ) {
                         string recordingFilePath = row.Cells[ PropertyName.Case.ToString() ].Value.ToString();
                         idsToDelete.Add(new RecordBase(id: row.GetId(),
                                                        dateCreated: row.GetDateCreated()?.ToUniversalTime(),
-                                                       startTime: row.GetMedia(),
+                                                       media: row.GetMedia(),
                                                        caseId: recordingFilePath));
                         rowsToRemove.Add(row);
                     }
@@ -344,7 +344,7 @@ namespace Mi.ElasticsearchManager {
                             //Make sure the copy has no aliases.
                             RemoveIndexAliases(indexTemp);
                             //Reindex original to copy
-                            ElasticsearchUtil.Reindex(indexName, indexTemp, ElasticsearchUtil.Version.MCC_9_DEVELOP, docCount, 100);
+                            ElasticsearchUtil.Reindex(indexName, indexTemp, ElasticsearchUtil.Version.New, docCount, 100);
 
                             //Cleanup
                             DeleteIndex(indexName);
@@ -363,7 +363,7 @@ namespace Mi.ElasticsearchManager {
                             Thread.Sleep(1000);
 
                             //Reindex copy back to original index name
-                            ElasticsearchUtil.Reindex(indexTemp, indexName, ElasticsearchUtil.Version.MCC_9_DEVELOP, docCount, 100);
+                            ElasticsearchUtil.Reindex(indexTemp, indexName, ElasticsearchUtil.Version.New, docCount, 100);
 
                             //Delete copy
                             DeleteIndex(indexTemp);

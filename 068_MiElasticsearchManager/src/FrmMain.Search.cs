@@ -67,7 +67,7 @@ namespace Mi.ElasticsearchManager
                         // Only drafts limits the folder field to the six draft folder names. It
                         // takes effect only while drafts are included, because it sits inside the
                         // drafts check.
-                        searchString += $" {PropertyName.Folder.ToLowerCaseString()}:({FolderNames.Draft.ToString()} OR {FolderNames.DraftAttachment.ToString()} OR {FolderNames.DraftHistory.ToString()} OR {FolderNames.DraftRedactedAttachment.ToString()} OR {FolderNames.DraftRedactedHistory.ToString()} OR {FolderNames.DraftRedactedEntityValue.ToString()})";
+                        searchString += $" {PropertyName.Folder.ToLowerCaseString()}:({FolderNames.Draft.ToString()} OR {FolderNames.DraftAttachments.ToString()} OR {FolderNames.DraftHistory.ToString()} OR {FolderNames.DraftRedactedAttachment.ToString()} OR {FolderNames.DraftRedactedHistory.ToString()} OR {FolderNames.DraftRedactedEntityValue.ToString()})";
                     }
                 }
             }

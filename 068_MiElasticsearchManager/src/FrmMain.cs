@@ -327,7 +327,7 @@ namespace Mi.ElasticsearchManager
                 {
                     // stop task
                     cancelToken.Cancel();
-                    UpdateProgressDialog(100, showProgressMin: showProgress);
+                    UpdateProgressDialog(100, showProgressBar: showProgress);
                 }
             });
             task.Start();
@@ -357,7 +357,7 @@ namespace Mi.ElasticsearchManager
             {
                 // Only mail records have a stored .msg file. The media comparison here ignores
                 // case, unlike the Case comparison below.
-                if (r.Media.Equals(MediaType.mmail.ToString(), StringComparison.OrdinalIgnoreCase))
+                if (r.Media.Equals(MediaType.Email.ToString(), StringComparison.OrdinalIgnoreCase))
                 {
                     // delete .msg files
                     try
@@ -443,7 +443,7 @@ namespace Mi.ElasticsearchManager
             // documents.
             if (GetIndexDocumentCount(index, query) > 0)
             {
-                var popularityRecords = GetAllDocumentsInIndex<PopularityRecord>(index, query);
+                var popularityRecords = GetAllDocumentsInIndex<PopularityRecord>(index, query, false);
 
                 foreach (var popularityRecord in popularityRecords)
                 {
@@ -513,7 +513,7 @@ namespace Mi.ElasticsearchManager
                 {
                     // stop task
                     cancelToken.Cancel();
-                    UpdateProgressDialog(100, showProgressMin: showProgress);
+                    UpdateProgressDialog(100, showProgressBar: showProgress);
                 }
             });
             task.Start();

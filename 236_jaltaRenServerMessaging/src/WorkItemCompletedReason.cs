@@ -64,5 +64,7 @@ namespace jaltaRen.Server.Messaging
         Success = 55,
         SuccessCloud = 56,
         SuccessWithOutcomeCloud = 57,
+        DeletedByAdmin = 58,
+        Unknown = 59,
     }
 }

@@ -48,3 +48,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Elderix.RenvoVik")]
 // SummarizeForm's Program reads 169's Properties.Settings.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("SummarizeForm")]
+// The Elasticsearch manager's Program sets FrmMain's internal IsInTestMode (/t).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ElasticsearchManager")]

@@ -255,6 +255,39 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch
 		}
 
 		/// <summary>
+		/// Moves a message record's .msg file from the multimedia storage (or its archive folder)
+		/// into the destination folder, then records that folder as the message's archive path in
+		/// its index (written for this build from the Elasticsearch manager's archive job). The
+		/// file's path is left in the record's _messagePath. False, and nothing moved, when the
+		/// destination already holds the file. dontAskAgain belongs to the caller's error prompt;
+		/// nothing here asks.
+		/// </summary>
+		public static bool MoveToArchive(RecordBase record, string destinationFolder, IDralelioElasticClient client, ref bool dontAskAgain)
+		{
+			var storagePath = SettingsCommonWrapper.MultimediaStoragePath;
+			if (string.IsNullOrEmpty(storagePath))
+			{
+				storagePath = Path.Combine(SettingsCommonWrapper.InstallDir, @"DataDirectory\SearchStorage");
+			}
+			var dateCreated = record.DateCreated ?? DateTime.UtcNow;
+			var controller = new MessageIndexController(client);
+			record._messagePath = new MessageConversation(record.Id, controller, storagePath).GetFilePath(record.SiteKey ?? Guid.Empty, dateCreated, record.ArchivePath);
+			var destination = Path.Combine(destinationFolder, Path.GetFileName(record._messagePath));
+			if (File.Exists(destination))
+			{
+				Logger.Log(Level.Warning, mToken, "MoveToArchive() - '{0}' already exists.", destination);
+				return false;
+			}
+
+			Directory.CreateDirectory(destinationFolder);
+			File.Move(record._messagePath, destination);
+			// The index is updated only once the file has moved.
+			controller.Update(new MsgRecord(record.Id) { DateCreated = dateCreated, ArchivePath = destinationFolder }, false);
+			Logger.Log(Level.Info, mToken, "MoveToArchive() - Moved '{0}' to '{1}'.", record._messagePath, destination);
+			return true;
+		}
+
+		/// <summary>
 		/// Deletes the snapshot.
 		/// </summary>
 		/// <returns><c>true</c>, if snapshot was deleted, <c>false</c> otherwise.</returns>

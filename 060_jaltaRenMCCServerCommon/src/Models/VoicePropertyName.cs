@@ -67,6 +67,10 @@ namespace jaltaRen.MCC.Server.Common.Models
         Timestamp,
         UnstructuredKeyValuePairs,
         End,
-        ActionType
+        ActionType,
+        Actions,
+        Name,
+        Link,
+        PlaybackUrl,
     }
 }

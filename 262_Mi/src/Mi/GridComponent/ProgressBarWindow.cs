@@ -185,6 +185,11 @@ namespace Mi.GridComponent
       }
     }
 
+    public void SetProgressBar_Minimum(Int32 min)
+    {
+      mProgressBar.InvokeEx(p => p.Minimum = min);
+    }
+
     public void SetTitleText(String title, Boolean showProgressBar = true)
     {
       if (showProgressBar)

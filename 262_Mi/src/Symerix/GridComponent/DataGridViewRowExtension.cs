@@ -43,6 +43,21 @@ namespace Mi.GridComponent
             return row.Cells[PropertyName.Media.ToString()].Value.ToString().Equals(jaltaRen.Storage.Common.Models.MediaType.Email.ToString(), StringComparison.OrdinalIgnoreCase);
         }
 
+        public static bool IsChat(this DataGridViewRow row)
+        {
+            return row.Cells[PropertyName.Media.ToString()].Value.ToString().Equals(jaltaRen.Storage.Common.Models.MediaType.Chat.ToString(), StringComparison.OrdinalIgnoreCase);
+        }
+
+        public static string GetContactId(this DataGridViewRow row)
+        {
+            return row.Cells[ContactPropertyName.Id.ToString()].Value as string;
+        }
+
+        public static string GetValue(this DataGridViewRow row, PropertyName propertyName)
+        {
+            return row.Cells[propertyName.ToString()].Value?.ToString();
+        }
+
         public static string GetFilePath(this DataGridViewRow row, string searchStorage)
         {
             var id = row.GetId();

@@ -92,5 +92,9 @@ namespace jaltaRen.Storage.Common.Models
         PROCESSED_WITH_ANONYMIZED = 101,
         DELETED_AS_IS = 102,
         DELETED_WITHOUT_PROCESSING = 103,
+        DraftHistory = 104,
+        DraftRedactedAttachment = 105,
+        DraftRedactedHistory = 106,
+        DraftRedactedEntityValue = 107,
     }
 }

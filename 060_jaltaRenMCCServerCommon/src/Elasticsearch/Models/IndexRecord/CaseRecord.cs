@@ -14,8 +14,10 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
     /// equal Ids overwrite the same document.
     /// </summary>
     [ElasticsearchType(RelationName = "caserecord", IdProperty = nameof(Id))]
-    public class CaseRecord : RollingRecordBase<CasePropertyName> ,ICaseRecord
+    public class CaseRecord : RollingRecordBase<CasePropertyName> ,ICaseRecord, IndexableCase
     {
+        object IndexableCase.ToRecord() => this;
+
         /// <summary>
         /// Built once per type from the CasePropertyName enum and shared by every instance;
         /// GetProperty searches this list.

@@ -12,8 +12,10 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
     /// Indexed as "contactrecord" and keyed by Id.
     /// </summary>
     [ElasticsearchType(RelationName = "contactrecord", IdProperty = nameof(ContactRecord.Id))]
-    public class ContactRecord : IndexRecordBase<ContactPropertyName>
+    public class ContactRecord : IndexRecordBase<ContactPropertyName>, IndexableContact
     {
+        object IndexableContact.ToRecord() => this;
+
         #region Constructors
 
         public ContactRecord(string id)

@@ -16,8 +16,10 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
     /// makes the Id property the document id in the index.
     /// </summary>
     [ElasticsearchType(RelationName = "msgrecord", IdProperty = "Id")]
-    public class MsgRecord : MediaRecordBase<PropertyName>, IMsgRecord
+    public class MsgRecord : MediaRecordBase<PropertyName>, IMsgRecord, IndexableMsg
     {
+        object IndexableMsg.ToRecord() => this;
+
         /// <summary>
         /// One shared property table for every instance, so GetProperty can resolve a field name
         /// without building a record first.

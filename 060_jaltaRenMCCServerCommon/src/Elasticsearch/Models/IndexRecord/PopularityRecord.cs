@@ -11,8 +11,10 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
     /// Documents use the relation name "popularityrecord", with the id taken from Id.
     /// </summary>
     [ElasticsearchType(RelationName = "popularityrecord", IdProperty = nameof(Id))]
-    public class PopularityRecord : IndexRecordBase<PopularityPropertyName>, IPopularityRecord
+    public class PopularityRecord : IndexRecordBase<PopularityPropertyName>, IPopularityRecord, IndexablePopularity
     {
+        object IndexablePopularity.ToRecord() => this;
+
         private static readonly PopularityProperties mProperties = new PopularityProperties();
         private DateTime? mDateLiked;
         private DateTime? mDateLastReused;

@@ -76,6 +76,11 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
         }
 
         /// <summary>
+        /// The message file's path, set by ElasticsearchUtil.MoveToArchive for the caller's report.
+        /// </summary>
+        public string _messagePath { get; set; }
+
+        /// <summary>
         /// Values are stored exactly as given, with no UTC conversion or truncation of DateCreated.
         /// </summary>
         public RecordBase(string id, DateTime? dateCreated,

@@ -12,8 +12,10 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
     /// records with the same Id overwrite one another.
     /// </summary>
     [ElasticsearchType(RelationName = "replytemplaterecord", IdProperty = nameof(ReplyTemplateRecord.Id))]
-    public class ReplyTemplateRecord : IndexRecordBase<ReplyTemplatePropertyName>, IReplyTemplateRecord
+    public class ReplyTemplateRecord : IndexRecordBase<ReplyTemplatePropertyName>, IReplyTemplateRecord, IndexableReplyTemplate
     {
+        object IndexableReplyTemplate.ToRecord() => this;
+
         #region Constructors
 
         public ReplyTemplateRecord(string id)

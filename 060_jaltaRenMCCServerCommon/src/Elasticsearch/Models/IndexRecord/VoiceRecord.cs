@@ -17,8 +17,10 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord
     /// Indexed as "voicerecord" and keyed by Id.
     /// </summary>
     [ElasticsearchType(RelationName = "voicerecord", IdProperty = nameof(VoiceRecord.Id))]
-    public class VoiceRecord : MediaRecordBase<VoicePropertyName>, IVoiceRecord
+    public class VoiceRecord : MediaRecordBase<VoicePropertyName>, IVoiceRecord, IndexableVoice
     {
+        object IndexableVoice.ToRecord() => this;
+
         #region Constructors
 
         public VoiceRecord(string id)
