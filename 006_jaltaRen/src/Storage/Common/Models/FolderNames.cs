@@ -95,5 +95,9 @@ namespace jaltaRen.Storage.Common.Models
         RefusedRouteHandled = 104,
         Reroute = 105,
         Removed = 106,
+        DraftHistory = 107,
+        DraftRedactedAttachment = 108,
+        DraftRedactedHistory = 109,
+        DraftRedactedEntityValue = 110,
     }
 }
