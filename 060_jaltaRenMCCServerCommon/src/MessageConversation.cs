@@ -560,6 +560,59 @@ namespace jaltaRen.MCC.Server.Common
         }
 
         /// <summary>
+        /// The number of attachments the index records for this message.
+        /// </summary>
+        public int GetAttachmentCount(DateTime? dateCreated = null) => GetAttachments(dateCreated).Count;
+
+        /// <summary>
+        /// The attachment at a 1-based position, as the senders count them: its name, which is also the name of its
+        /// file in the interaction's attachment folder (AddAttachment records it so).
+        /// </summary>
+        public Attachment GetAttachmentInfo(int index, DateTime? dateCreated = null)
+        {
+            var record = GetAttachments(dateCreated)[index - 1];
+            return new Attachment { Name = record.Name, GuidName = record.Name };
+        }
+
+        /// <summary>
+        /// Records a file copied into the interaction's attachment folder as one more attachment of this message.
+        /// </summary>
+        public void AddAttachment(string name, string filePath)
+        {
+            var record = new MsgRecord(ConversationId);
+            record.SetPropertyValues(LoadAllProperties());
+            record.Attachments = GetAttachments();
+            record.Attachments.Add(new NestedAttachmentRecord(name, string.Empty, new FileInfo(filePath).Length));
+            Update(record);
+        }
+
+        /// <summary>
+        /// The node type of the conversation's medium (its Media property): chat for a chat, e-mail otherwise.
+        /// </summary>
+        public jaltaRen.Lookup.NodeTypes LoadNodeTypeFromConvoId()
+        {
+            return Enum.TryParse(LoadProperty(PropertyName.Media), out MediaType media) && media == MediaType.Chat ? jaltaRen.Lookup.NodeTypes.Chat : jaltaRen.Lookup.NodeTypes.Email;
+        }
+
+        /// <summary>
+        /// When the conversation started (its creation date); null when the index has none.
+        /// </summary>
+        public DateTime? LoadStartDate()
+        {
+            return DateTime.TryParse(LoadProperty(PropertyName.DateCreated), out var dateCreated) ? dateCreated : (DateTime?)null;
+        }
+
+        /// <summary>
+        /// One attachment of a message: its name, and the name of its file in the interaction's attachment folder.
+        /// </summary>
+        public class Attachment
+        {
+            public string Name { get; set; }
+
+            public string GuidName { get; set; }
+        }
+
+        /// <summary>
         /// Deletes the saved attachment in the processed file.
         /// </summary>
         public void DeleteAttachments()

@@ -47,6 +47,9 @@ namespace jaltaRen.Server.Messaging
 
         /// <summary>  Agent PKEY </summary>
         public Guid AgentID { get; set; }
+
+        /// <summary>  The employee who completed the item (the agent's employee), Guid.Empty when unknown </summary>
+        public Guid EmployeeID { get; set; }
         /// <summary>  Reason </summary>
         public jaltaRen.Server.Messaging.WorkItemCompletedReason Reason { get; set; }
         /// <summary>  MailItem </summary>

@@ -170,5 +170,16 @@ namespace jaltaRen.MCC.Server.Common.Models
         /// </summary>
         bool DisableRebexSmtpPipliningAndChunking { get; }
 
+        /// <summary>
+        /// Copies a file (an attachment from a draft's folder to its original's); false when it could not be copied.
+        /// </summary>
+        bool FileCopy(string sourcePath, string destinationPath);
+
+        /// <summary>
+        /// Writes an agent's outgoing e-mail (addresses, subject, body) into this mail and sends it through the SMTP
+        /// server its from address belongs to.
+        /// </summary>
+        void SaveEmail(EmailAction emailAction);
+
     }
 }

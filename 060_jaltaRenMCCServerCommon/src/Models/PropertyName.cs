@@ -118,5 +118,15 @@ namespace jaltaRen.MCC.Server.Common.Models
         LocalOwner = 102,
         RemoteOwner = 103,
         MailboxId = 104,
+        AcceptType = 105,
+        DateDraftSent = 106,
+        DateReached = 107,
+        DateRouted = 108,
+        DateTagged = 109,
+        DestinationIp = 110,
+        HandlingType = 111,
+        OutboundType = 112,
+        PendingRoute = 113,
+        StateTransitionDateTime = 114,
     }
 }

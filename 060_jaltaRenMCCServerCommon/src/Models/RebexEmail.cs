@@ -1385,6 +1385,45 @@ namespace jaltaRen.MCC.Server.Common.Models
 
             return mList;
         }
+        public bool FileCopy(string sourcePath, string destinationPath)
+        {
+            try
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(destinationPath));
+                File.Copy(sourcePath, destinationPath, true);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(this, Level.Error, "RebexEmail: Unable to copy {0} to {1}: {2}", sourcePath, destinationPath, ex.Message);
+                return false;
+            }
+        }
+
+        public void SaveEmail(EmailAction emailAction)
+        {
+            Id = emailAction.Id;
+            SetFrom(emailAction.From);
+            SetTo(emailAction.To);
+            SetCc(emailAction.Cc);
+            SetBcc(emailAction.Bcc);
+            Subject = emailAction.Subject;
+            BodyHtml = emailAction.BodyText;
+            if (!string.IsNullOrEmpty(emailAction.MessageId))
+            {
+                InReplyToId = emailAction.MessageId;
+            }
+
+            var smtpServer = FindAssociatedSmtpServerUsingFromAddress(emailAction.From, emailAction.OriginalId);
+            if (smtpServer == null)
+            {
+                throw new InvalidOperationException(string.Format("No SMTP server sends from {0} (conversation {1})", emailAction.From, emailAction.OriginalId));
+            }
+            SmtpServerId = smtpServer.ID.ToString();
+            Send(smtpServer.OutgoingServerName, smtpServer.Port, smtpServer.Username, smtpServer.Password, smtpServer.EnableSSL,
+                smtpServer.IsSMTPAutheticationRequired, emailAction.OriginalId);
+        }
+
         public void RemoveOldEmbeddedFiles()
         {
             int removedCount = 0;

@@ -167,9 +167,9 @@ namespace jaltaRen.MCCWA.Controllers
 			{
 				var messageConversation = new MessageConversation(conversationId, mMessageIndexController, mConfigProvider);
 
-				var props = messageConversation.LoadProperties(PropertyName.currentContainer, PropertyName.id);
-				string currentContainer = messageConversation.GetProperty(props, PropertyName.currentContainer);
-				string draftId = messageConversation.GetProperty(props, PropertyName.id);
+				var props = messageConversation.LoadProperties(PropertyName.CurrentFolder, PropertyName.Id);
+				string currentContainer = messageConversation.GetProperty(props, PropertyName.CurrentFolder);
+				string draftId = messageConversation.GetProperty(props, PropertyName.Id);
 
 				if (!CanSaveOrSend(conversationId, currentContainer, draftId))
 				{
@@ -243,7 +243,7 @@ namespace jaltaRen.MCCWA.Controllers
 			this.mHelper.LogRequest(Request, "InboxDraft", conversationId, employeeId);
 			var messageConversation = new MessageConversation(conversationId, mMessageIndexController, mConfigProvider);
 
-			string originalId = messageConversation.LoadProperty(PropertyName.originalId) as string;
+			string originalId = messageConversation.LoadProperty(PropertyName.OriginalMessageIdReplyingTo) as string;
 
 			if (string.IsNullOrWhiteSpace(originalId))
 			{
@@ -262,7 +262,7 @@ namespace jaltaRen.MCCWA.Controllers
 			this.mHelper.LogRequest(Request, "ForwardDraft", conversationId, employeeId);
 			var messageConversation = new MessageConversation(conversationId, mMessageIndexController, mConfigProvider);
 
-			string originalId = messageConversation.LoadProperty(PropertyName.forwardedFrom) as string;
+			string originalId = messageConversation.LoadProperty(PropertyName.OriginalMessageIdForwardingFrom) as string;
 
 			if (string.IsNullOrWhiteSpace(originalId))
 			{

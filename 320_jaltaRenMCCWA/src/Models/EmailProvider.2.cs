@@ -45,7 +45,7 @@ namespace jaltaRen.MCCWA.Models
                     {
                         // Only these two accept types may go on without an agent. Later steps must
                         // therefore allow agent to be null on these paths.
-                        if (emailAcceptType == ActionType.DoomsdayEmailAccept.ToString() || emailAcceptType == ActionType.EmailForward.ToString())
+                        if (emailAcceptType == ActionType.AcceptRetry.ToString() || emailAcceptType == ActionType.Forward.ToString())
                         {
                             Logger.Log(this, Level.Info, "No email agent found for conversation {0} for employee id {1}. Should be a supervisor.", conversationId, employeeId);
                         }
@@ -74,7 +74,7 @@ namespace jaltaRen.MCCWA.Models
 
                     MessageConversation newDraftConversation = null;
                     var originalConversation = new MessageConversation(conversationId, mMessageIndexController, mConfigProvider);
-                    if (emailAcceptType == ActionType.CallEmail.ToString() || emailAcceptType == ActionType.EmailReply.ToString() || emailAcceptType == ActionType.EmailForward.ToString()
+                    if (emailAcceptType == ActionType.CallEmail.ToString() || emailAcceptType == ActionType.Reply.ToString() || emailAcceptType == ActionType.Forward.ToString()
                         || emailAcceptType == ActionType.DoomsdayEmailSupervisorPickup.ToString())
                     {
                         // Any draft whose file is missing on disk is dropped from the
@@ -115,7 +115,7 @@ namespace jaltaRen.MCCWA.Models
 
                             // For call and reply accepts, the first draft that has a file is used,
                             // whoever owns it. More than one draft is only logged.
-                            if (emailAcceptType == ActionType.CallEmail.ToString() || emailAcceptType == ActionType.EmailReply.ToString())
+                            if (emailAcceptType == ActionType.CallEmail.ToString() || emailAcceptType == ActionType.Reply.ToString())
                             {
                                 if (draftConversationIds.Count > 1)
                                 {
@@ -130,11 +130,11 @@ namespace jaltaRen.MCCWA.Models
                             // For forward and supervisor pickup, a draft is reused only if this
                             // employee owns it and it is still in Drafts. Otherwise the loop keeps
                             // searching, and a new draft is created if none matches.
-                            if (emailAcceptType == ActionType.EmailForward.ToString()
+                            if (emailAcceptType == ActionType.Forward.ToString()
                                 || emailAcceptType == ActionType.DoomsdayEmailSupervisorPickup.ToString())
                             {
                                 var tempDraftConversation = new MessageConversation(draftConversationId, mMessageIndexController, mConfigProvider);
-                                if (tempDraftConversation.LoadProperty(PropertyName.Employee) == employeeId && tempDraftConversation.LoadProperty(PropertyName.FolderName) == FolderNames.Draft.ToString())
+                                if (tempDraftConversation.LoadProperty(PropertyName.HandlingEmployeeId) == employeeId && tempDraftConversation.LoadProperty(PropertyName.Folder) == FolderNames.Draft.ToString())
                                 {
                                     newDraftConversation = tempDraftConversation;
                                     newDraftId = draftConversationId;
@@ -143,7 +143,7 @@ namespace jaltaRen.MCCWA.Models
                             }
                         }
 
-                        if (emailAcceptType == ActionType.CallEmail.ToString() || emailAcceptType == ActionType.EmailReply.ToString())
+                        if (emailAcceptType == ActionType.CallEmail.ToString() || emailAcceptType == ActionType.Reply.ToString())
                         {
                             if (newDraftConversation == null)
                             {
@@ -174,7 +174,7 @@ namespace jaltaRen.MCCWA.Models
                             mServiceBus.Publish(agentAcceptRequest);
                             Logger.Log(this, Level.Debug, "MT=> Published AgentAcceptRequest with for Interaction Id: {0}, Agent Guid: {1} (Employee Guid: {2})", conversationId, agent.ID, employeeId);
                         }
-                        else if (emailAcceptType == ActionType.EmailForward.ToString() || emailAcceptType == ActionType.DoomsdayEmailSupervisorPickup.ToString())
+                        else if (emailAcceptType == ActionType.Forward.ToString() || emailAcceptType == ActionType.DoomsdayEmailSupervisorPickup.ToString())
                         {
                             if (newDraftConversation == null)
                             {
@@ -187,7 +187,7 @@ namespace jaltaRen.MCCWA.Models
                             }
                         }
                     }
-                    else if (emailAcceptType == ActionType.DoomsdayEmailAccept.ToString())
+                    else if (emailAcceptType == ActionType.AcceptRetry.ToString())
                     {
                         // The named mutex serializes accepts of the same conversation, so the
                         // read-check-write on the retry lock field below cannot interleave with
@@ -197,7 +197,7 @@ namespace jaltaRen.MCCWA.Models
                             mutexName,
                             () =>
                             {
-                                var originalProperties = originalConversation.LoadProperties(originalConversationDateCreated, PropertyName.ConversationId, PropertyName.FolderName);
+                                var originalProperties = originalConversation.LoadProperties(originalConversationDateCreated, PropertyName.ConversationId, PropertyName.Folder);
 
                                 var originalConversationId = originalConversation.GetProperty(originalProperties, PropertyName.ConversationId);
                                 var retryTempField = originalConversation.GetTemporaryField(mRetryLockString, originalConversationId);
@@ -208,7 +208,7 @@ namespace jaltaRen.MCCWA.Models
                                 // AccessViolationException.
                                 if (retryTempField == string.Empty || retryTempField == employeeId)
                                 {
-                                    if (originalConversation.GetProperty(originalProperties, PropertyName.FolderName) == FolderNames.Sent.ToString())
+                                    if (originalConversation.GetProperty(originalProperties, PropertyName.Folder) == FolderNames.Sent.ToString())
                                     {
                                         throw new UpdateException(string.Format("Conversation <{0}> has already been sent", conversationId));
                                     }
@@ -216,9 +216,9 @@ namespace jaltaRen.MCCWA.Models
                                     // On this path agent may be null for a supervisor. In that
                                     // case the agent ID is stored empty and the employee's
                                     // reporting value is used.
-                                    originalConversation.UpdateProperty(PropertyName.AgentID, agent == null ? string.Empty : agent.ID.ToString());
+                                    originalConversation.UpdateProperty(PropertyName.LastAgentId, agent == null ? string.Empty : agent.ID.ToString());
                                     originalConversation.UpdateProperty(PropertyName.AcceptType, emailAcceptType);
-                                    originalConversation.UpdateProperty(PropertyName.AcceptTime, DateTime.Now.ToElasticsearchDateFormat());
+                                    originalConversation.UpdateProperty(PropertyName.DateAnswered, DateTime.Now.ToElasticsearchDateFormat());
                                     originalConversation.UpdateProperty(PropertyName.AgentName, employee.Name);
                                     originalConversation.UpdateProperty(PropertyName.AgentReporting, agent == null ? employee.Reporting : agent.Reporting);
 
@@ -266,12 +266,12 @@ namespace jaltaRen.MCCWA.Models
         /// </summary>
         private void VerifyLastKnownQueue(MessageConversation originalConversation, string queueId, string queueReporting, string queueName)
         {
-            if (string.IsNullOrWhiteSpace(originalConversation.LoadProperty(PropertyName.LastKnownQueueId)))
+            if (string.IsNullOrWhiteSpace(originalConversation.LoadProperty(PropertyName.LastQueueId)))
             {
                 Logger.Log(this, Level.Warn, "Conversation {0} has no LastKnownQueue tags, updating with {1}, {2}, {3}", originalConversation.ConversationId, queueId, queueReporting, queueName);
-                originalConversation.UpdateProperty(PropertyName.LastKnownQueueId, queueId);
-                originalConversation.UpdateProperty(PropertyName.LastKnownQueueReporting, queueReporting);
-                originalConversation.UpdateProperty(PropertyName.LastKnownQueueName, queueName);
+                originalConversation.UpdateProperty(PropertyName.LastQueueId, queueId);
+                originalConversation.UpdateProperty(PropertyName.LastQueueReporting, queueReporting);
+                originalConversation.UpdateProperty(PropertyName.LastQueueName, queueName);
                 originalConversation.Update();
             }
         }
@@ -310,9 +310,9 @@ namespace jaltaRen.MCCWA.Models
             {
                 try
                 {
-                    var draftProperties = draftConversation.LoadProperties(PropertyName.ConversationId, PropertyName.ReplyId, PropertyName.ForwardId);
-                    replyId = draftConversation.GetProperty(draftProperties, PropertyName.ReplyId);
-                    forwardId = draftConversation.GetProperty(draftProperties, PropertyName.ForwardId);
+                    var draftProperties = draftConversation.LoadProperties(PropertyName.ConversationId, PropertyName.OriginalMessageIdReplyingTo, PropertyName.OriginalMessageIdForwardingFrom);
+                    replyId = draftConversation.GetProperty(draftProperties, PropertyName.OriginalMessageIdReplyingTo);
+                    forwardId = draftConversation.GetProperty(draftProperties, PropertyName.OriginalMessageIdForwardingFrom);
                     return true;
                 }
                 catch (Exception ex)
@@ -358,21 +358,21 @@ namespace jaltaRen.MCCWA.Models
             // kept. An empty string, by contrast, clears it.
             if (to != "null")
             {
-                draftConversation.UpdateProperty(PropertyName.EmailTo, to);
+                draftConversation.UpdateProperty(PropertyName.DraftTo, to);
             }
             if (cc != "null")
             {
-                draftConversation.UpdateProperty(PropertyName.EmailCc, cc);
+                draftConversation.UpdateProperty(PropertyName.DraftCc, cc);
             }
             if (bcc != "null")
             {
-                draftConversation.UpdateProperty(PropertyName.EmailBcc, bcc);
+                draftConversation.UpdateProperty(PropertyName.DraftBcc, bcc);
             }
 
-            draftConversation.UpdateProperty(PropertyName.EmailSubject, subject);
+            draftConversation.UpdateProperty(PropertyName.Subject, subject);
             // Embedded images are converted to cid references before the HTML body is stored.
-            draftConversation.UpdateProperty(PropertyName.EmailHtmlBody, mMail.ConvertEmbeddedToCid(emailHtmlBody));
-            draftConversation.UpdateProperty(PropertyName.EmailPlainTextBody, emailPlainTextBody);
+            draftConversation.UpdateProperty(PropertyName.Body, mMail.ConvertEmbeddedToCid(emailHtmlBody));
+            draftConversation.UpdateProperty(PropertyName.BodyText, emailPlainTextBody);
 
             // A retry-exit save clears the retry lock field, which frees the conversation for
             // another employee to accept.

@@ -36,7 +36,7 @@ namespace jaltaRen.MCCWA.Models
         {
             Guid employeeIdGuid = Util.ValidateEmployeeIdAsGuid(employeeId);
 
-            Guid agentId = mConfigProvider.GetAgentIdFromEmployeeIdByMedia(employeeIdGuid, NodeTypes.EmailIC);
+            Guid agentId = mConfigProvider.GetAgentIdFromEmployeeIdByMedia(employeeIdGuid, NodeTypes.Email);
             // An employee with no e-mail agent mapping cannot send, so this throws before any lock
             // is taken or any state changes.
             if (agentId == Guid.Empty)
@@ -61,12 +61,12 @@ namespace jaltaRen.MCCWA.Models
                 emailaction.BodyText = emailHtmlBody + emailPlainTextBody;
                 emailaction.Bcc = bcc;
                 emailaction.Cc = cc;
-                emailaction.From = draftConversation.LoadProperty(PropertyName.FromAddress);
+                emailaction.From = draftConversation.LoadProperty(PropertyName.From);
                 emailaction.Id = draftConversation.ConversationId;
                 emailaction.Ip = draftConversation.LoadProperty(PropertyName.DestinationIp);
                 emailaction.To = to;
                 emailaction.Subject = subject;
-                emailaction.MessageId = draftConversation.LoadProperty(PropertyName.Guid);
+                emailaction.MessageId = draftConversation.LoadProperty(PropertyName.MessageId);
 
                 // CreationDateTime keeps its default unless the original conversation has a start
                 // date; the same value becomes the due date of the completion request.
@@ -87,7 +87,7 @@ namespace jaltaRen.MCCWA.Models
                     // Attachment indexes are 1-based, running 1..attachmentCount inclusive.
                     for (int attachmentIndex = 1; attachmentIndex <= attachmentCount; attachmentIndex++)
                     {
-                        Attachment attachment = draftConversation.GetAttachmentInfo(attachmentIndex);
+                        MessageConversation.Attachment attachment = draftConversation.GetAttachmentInfo(attachmentIndex);
                         string original_FilePath = Path.Combine(originalAttachmentFolder, attachment.GuidName);
                         string draft_FilePath = Path.Combine(draftAttachmentFolder, attachment.GuidName);
                         // Each file keeps its GuidName in the original's folder. It is registered
@@ -108,15 +108,15 @@ namespace jaltaRen.MCCWA.Models
                     DeleteEmail(draftConversation);
                 }
 
-                originalConversation.UpdateProperty(PropertyName.SpecialFolder, FolderNames.Sent.ToString());
+                originalConversation.UpdateProperty(PropertyName.CurrentFolder, FolderNames.Sent.ToString());
                 originalConversation.UpdateProperty(PropertyName.OutboundType, OutboundTypes.ReplyEmail.ToString());
                 // Folder and outbound type are saved before the completion request is published,
                 // so consumers of the request see the item as a sent reply.
                 originalConversation.Update();
-                WorkItemCompleteRequest wfcr = new(generatingInteractionId: originalConversation.ConversationId,
+                WorkItemCompleteRequest wfcr = new(messageID: originalConversation.ConversationId,
                                                    reason: WorkItemCompletedReason.Sent,
                                                    nodeType: originalConversation.LoadNodeTypeFromConvoId(),
-                                                   dueDate: emailaction.CreationDateTime)
+                                                   eventTime: emailaction.CreationDateTime)
                 {
                     AgentID = agentId,
                     EmployeeID = employeeIdGuid
@@ -129,17 +129,17 @@ namespace jaltaRen.MCCWA.Models
                 // leaves the item completed but unsent.
                 mMail.SaveEmail(emailaction);
 
-                Logger.Log(this, Level.DEBUG, "Email sent via {0} server for Outbound Id: {1}", ChannelType.SMTP.ToString(), mMail.InteractionId);
+                Logger.Log(this, Level.DEBUG, "Email sent via {0} server for Outbound Id: {1}", ChannelType.SMTP.ToString(), mMail.Id);
 
                 // This property block is saved by a second Update, separate from the folder change
                 // above.
                 Agent assignedagent = GetAgentFromEmployeeId(employeeId, ActionType.Sent);
-                originalConversation.UpdateProperty(PropertyName.AssignedAgentId, assignedagent.ID.ToString());
-                originalConversation.UpdateProperty(PropertyName.LastActionBy, ActionType.Sent.ToString());
-                originalConversation.UpdateProperty(PropertyName.LastActionDate, DateTimeExtension.ToElasticsearchDateFormat(DateTime.Now));
-                originalConversation.UpdateProperty(PropertyName.LastActionPerson, assignedagent.Name);
-                originalConversation.UpdateProperty(PropertyName.LastActionPersonEmpId, assignedagent.Reporting);
-                originalConversation.UpdateProperty(PropertyName.EmployeeId, employeeId);
+                originalConversation.UpdateProperty(PropertyName.LastAgentId, assignedagent.ID.ToString());
+                originalConversation.UpdateProperty(PropertyName.LastAgentAction, ActionType.Sent.ToString());
+                originalConversation.UpdateProperty(PropertyName.LastAgentActionDate, DateTimeExtension.ToElasticsearchDateFormat(DateTime.Now));
+                originalConversation.UpdateProperty(PropertyName.LastEmployeeName, assignedagent.Name);
+                originalConversation.UpdateProperty(PropertyName.LastAgentReporting, assignedagent.Reporting);
+                originalConversation.UpdateProperty(PropertyName.HandlingEmployeeId, employeeId);
                 originalConversation.Update();
 
                 Logger.Log(this, Level.INFO, "EmailProvider: {0} released by Send", lock_file);
@@ -158,8 +158,8 @@ namespace jaltaRen.MCCWA.Models
         {
             MessageConversation originalConversation = new(
                 conversationId,
-               _MessageIndexCtrl: mMessageIndexController,
-               cfgProvider: mConfigProvider);
+               messageIndexController: mMessageIndexController,
+               configProvider: mConfigProvider);
 
             // A malformed invoking employee id is not rejected; it becomes Guid.Empty in the
             // published messages.
@@ -174,7 +174,7 @@ namespace jaltaRen.MCCWA.Models
                     TransferToQueue(conversationId, destination, invokingEmployeeGuid);
                     // For queues the folder is set here, after publishing; the agent path sets its
                     // own folder inside TransferToAgent.
-                    originalConversation.UpdateProperty(PropertyName.SpecialFolder, FolderNames.Queued.ToString());
+                    originalConversation.UpdateProperty(PropertyName.CurrentFolder, FolderNames.Queued.ToString());
                     break;
                 default:
                     TransferExternally(originalConversation, destination, invokingEmployeeGuid);
@@ -184,21 +184,21 @@ namespace jaltaRen.MCCWA.Models
             // Mark original conversation as Workflow specialFolder
             if (destinationType == TransferDestinationType.Workflow)
             {
-                originalConversation.UpdateProperty(PropertyName.SpecialFolder, FolderNames.Workflow.ToString());
+                originalConversation.UpdateProperty(PropertyName.CurrentFolder, FolderNames.Workflow.ToString());
             }
 
             // update original conversation 
-            Agent agent = GetAgentFromEmployeeId(invokingEmployeeId, ActionType.Unknown);
+            Agent agent = GetAgentFromEmployeeId(invokingEmployeeId, ActionType.None);
             // Without a matching agent, the last-action properties are left unchanged, but any
             // folder change is still saved.
             if (agent != null)
             {
-                originalConversation.UpdateProperty(PropertyName.AssignedAgentId, agent.ID.ToString());
-                originalConversation.UpdateProperty(PropertyName.LastActionBy, ActionType.Transferred.ToString());
-                originalConversation.UpdateProperty(PropertyName.LastActionDate, DateTimeExtension.ToElasticsearchDateFormat(DateTime.Now));
-                originalConversation.UpdateProperty(PropertyName.LastActionPerson, agent.Name);
-                originalConversation.UpdateProperty(PropertyName.LastActionPersonEmpId, agent.Reporting);
-                originalConversation.UpdateProperty(PropertyName.EmployeeId, invokingEmployeeId);
+                originalConversation.UpdateProperty(PropertyName.LastAgentId, agent.ID.ToString());
+                originalConversation.UpdateProperty(PropertyName.LastAgentAction, ActionType.Transfer.ToString());
+                originalConversation.UpdateProperty(PropertyName.LastAgentActionDate, DateTimeExtension.ToElasticsearchDateFormat(DateTime.Now));
+                originalConversation.UpdateProperty(PropertyName.LastEmployeeName, agent.Name);
+                originalConversation.UpdateProperty(PropertyName.LastAgentReporting, agent.Reporting);
+                originalConversation.UpdateProperty(PropertyName.HandlingEmployeeId, invokingEmployeeId);
             }
             originalConversation.Update();
 
@@ -214,7 +214,7 @@ namespace jaltaRen.MCCWA.Models
         {
             // Before we transfer the email to agent, 
             // move the email to To Be Sent first.
-            originalConversation.UpdateProperty(PropertyName.SpecialFolder, FolderNames.To_Be_Sent.ToString());
+            originalConversation.UpdateProperty(PropertyName.CurrentFolder, FolderNames.Outbox.ToString());
 
             // Get all the drafts and set the special folder to Outbound.
             List<string> drafts = originalConversation.GetDrafts();
@@ -227,10 +227,10 @@ namespace jaltaRen.MCCWA.Models
                     Logger.Log(this, Level.ERROR, "There are multiple drafts for ACD item {0}", originalConversation.ConversationId);
                 }
 
-                List<MessageConversation> draftConversations = drafts.Select(draftId => new MessageConversation(draftId, _MessageIndexCtrl: mMessageIndexController, cfgProvider: mConfigProvider)).ToList();
+                List<MessageConversation> draftConversations = drafts.Select(draftId => new MessageConversation(draftId, messageIndexController: mMessageIndexController, configProvider: mConfigProvider)).ToList();
                 foreach (MessageConversation draftConversation in draftConversations)
                 {
-                    draftConversation.UpdateProperty(PropertyName.SpecialFolder, FolderNames.Outbound.ToString());
+                    draftConversation.UpdateProperty(PropertyName.CurrentFolder, FolderNames.Outbound.ToString());
                     draftConversation.Update();
                 }
             }
@@ -239,12 +239,12 @@ namespace jaltaRen.MCCWA.Models
             Guid.TryParse(destination, out Guid agentGuid);
 
             WorkItemTransferred wftx = new(
-                interactionId: originalConversation.ConversationId,
-                employeeId: invokingEmployeeGuid,
-                destinationId: agentGuid,
-                transferType: TransferDestination.Individual,
-                upsertDueDateWith: DateTime.Now)
-            { NodeType = NodeTypes.EmailIC };
+                messageID: originalConversation.ConversationId,
+                fromDevice: invokingEmployeeGuid,
+                toDevice: agentGuid,
+                transferDestination: TransferDestination.Agent,
+                eventTime: DateTime.Now)
+            { NodeType = NodeTypes.Email };
 
             mServiceBus.Publish(wftx);
             Logger.Log(this, Level.DEBUG, "MT=> Published WorkItemTransferred by Employee Guid {0} to Agent Guid {1} for Interaction Id {2}", invokingEmployeeGuid, agentGuid, originalConversation.ConversationId);
@@ -256,12 +256,12 @@ namespace jaltaRen.MCCWA.Models
             Guid.TryParse(destination, out Guid queueGuid);
 
             WorkItemTransferred wftx = new(
-                interactionId: conversationId,
-                employeeId: invokingEmployeeGuid,
-                destinationId: queueGuid,
-                transferType: TransferDestination.Group,
-                upsertDueDateWith: DateTime.Now)
-            { NodeType = NodeTypes.EmailIC };
+                messageID: conversationId,
+                fromDevice: invokingEmployeeGuid,
+                toDevice: queueGuid,
+                transferDestination: TransferDestination.Queue,
+                eventTime: DateTime.Now)
+            { NodeType = NodeTypes.Email };
 
             mServiceBus.Publish(wftx);
             Logger.Log(this, Level.DEBUG, "MT=> Published WorkItemTransferred by Employee Guid {0} to Queue Guid {1} for Interaction Id {2}", invokingEmployeeGuid, queueGuid, conversationId);
@@ -329,9 +329,9 @@ namespace jaltaRen.MCCWA.Models
         {
             try
             {
-                MessageConversation originalConversation = new(conversationId: conversationId, _MessageIndexCtrl: mMessageIndexController, cfgProvider: mConfigProvider);
+                MessageConversation originalConversation = new(conversationId: conversationId, messageIndexController: mMessageIndexController, configProvider: mConfigProvider);
                 originalConversation.ValidateFilePath();
-                string qIdStr = originalConversation.LoadProperty(PropertyName.Queue);
+                string qIdStr = originalConversation.LoadProperty(PropertyName.LastQueueId);
                 if (!string.IsNullOrEmpty(qIdStr))
                 {
                     if (Guid.TryParse(qIdStr, out Guid qId))
@@ -387,20 +387,20 @@ namespace jaltaRen.MCCWA.Models
                 // and does not change the last-action fields.
                 if (!empid.Equals(WORKFLOWGUID)) // The employee is selecting No Reply from the Complete button.
                 {
-                    agent = GetAgentFromEmployeeId(employeeId, ActionType.Unknown);
+                    agent = GetAgentFromEmployeeId(employeeId, ActionType.None);
                 }
 
-                MessageConversation originalConversation = new(conversationId: conversationId, _MessageIndexCtrl: mMessageIndexController, cfgProvider: mConfigProvider);
-                originalConversation.UpdateProperty(PropertyName.SpecialFolder, FolderNames.Completed.ToString());
+                MessageConversation originalConversation = new(conversationId: conversationId, messageIndexController: mMessageIndexController, configProvider: mConfigProvider);
+                originalConversation.UpdateProperty(PropertyName.CurrentFolder, FolderNames.Completed.ToString());
                 // Completed is saved before the request is published and before the drafts are
                 // deleted.
                 originalConversation.Update();
 
                 mMail.ActionType = ActionType.Completed;
-                WorkItemCompleteRequest wfcr = new(generatingInteractionId: conversationId,
+                WorkItemCompleteRequest wfcr = new(messageID: conversationId,
                                                    reason: WorkItemCompletedReason.NoReply,
-                                                   nodeType: NodeTypes.EmailIC,
-                                                   dueDate: DateTimeOffset.Now)
+                                                   nodeType: NodeTypes.Email,
+                                                   eventTime: DateTimeOffset.Now)
                 {
                     AgentID = (agent != null) ? agent.ID : Guid.Empty // If not one of our agents (TEMP) or the workflow agent
                 };
@@ -411,24 +411,24 @@ namespace jaltaRen.MCCWA.Models
                 List<string> drafts = originalConversation.GetDrafts();
                 if (drafts.Any())
                 {
-                    drafts.Select(draftID => new MessageConversation(draftID, _MessageIndexCtrl: mMessageIndexController, cfgProvider: mConfigProvider)).ToList().ForEach(DeleteEmail);
+                    drafts.Select(draftID => new MessageConversation(draftID, messageIndexController: mMessageIndexController, configProvider: mConfigProvider)).ToList().ForEach(DeleteEmail);
                 }
 
                 // Clearing OutboundType drops any reply marking the item may have had.
                 originalConversation.UpdateProperty(PropertyName.OutboundType, string.Empty);
                 if (agent != null) // The employee is selecting No Reply from the Complete button.
                 {
-                    originalConversation.UpdateProperty(PropertyName.AssignedAgentId, agent.ID.ToString());
-                    originalConversation.UpdateProperty(PropertyName.LastActionBy, ActionType.Completed.ToString());
-                    originalConversation.UpdateProperty(PropertyName.LastActionDate, DateTimeExtension.ToElasticsearchDateFormat(DateTime.Now));
-                    originalConversation.UpdateProperty(PropertyName.LastActionPerson, agent.Name);
-                    originalConversation.UpdateProperty(PropertyName.LastActionPersonEmpId, agent.Reporting);
+                    originalConversation.UpdateProperty(PropertyName.LastAgentId, agent.ID.ToString());
+                    originalConversation.UpdateProperty(PropertyName.LastAgentAction, ActionType.Completed.ToString());
+                    originalConversation.UpdateProperty(PropertyName.LastAgentActionDate, DateTimeExtension.ToElasticsearchDateFormat(DateTime.Now));
+                    originalConversation.UpdateProperty(PropertyName.LastEmployeeName, agent.Name);
+                    originalConversation.UpdateProperty(PropertyName.LastAgentReporting, agent.Reporting);
                 }
                 // EmployeeId is recorded even for the workflow identity, so later reads show who
                 // closed the item.
                 if (!string.IsNullOrEmpty(employeeId))
                 {
-                    originalConversation.UpdateProperty(PropertyName.EmployeeId, employeeId);
+                    originalConversation.UpdateProperty(PropertyName.HandlingEmployeeId, employeeId);
                 }
                 originalConversation.Update();
             }, TimeSpan.FromSeconds(Utilities.GetMutexTimeoutSeconds())))

@@ -27,13 +27,13 @@ namespace jaltaRen.MCCWA.Models
             {
                 // tag whether the item was inbound or outbound.
                 conversation.ClearPropertiesToUpdate();
-                Dictionary<PropertyName, string> properties = conversation.LoadProperties(PropertyName.SmtpServerId,
-                                                                                          PropertyName.Drafts);
+                Dictionary<PropertyName, string> properties = conversation.LoadProperties(PropertyName.SmtpId,
+                                                                                          PropertyName.DraftId);
                 Guid smtpIdGuid;
 
                 // Check that the Smtp server associated with the conversation still exists.
                 // If not, associate a new one.
-                if (!Guid.TryParse(conversation.GetProperty(properties, PropertyName.SmtpServerId), out smtpIdGuid) ||
+                if (!Guid.TryParse(conversation.GetProperty(properties, PropertyName.SmtpId), out smtpIdGuid) ||
                     !mConfigProvider.EmailMediaServerSmtpServers.Query(smtpServers => smtpServers.Any(smtpServer => smtpServer.ID.Equals(smtpIdGuid))))
                 {
                     SMTPServer defaultSmtpServer = mConfigProvider.EmailMediaServerSmtpServers.Query(q => q.FirstOrDefault());
@@ -41,7 +41,7 @@ namespace jaltaRen.MCCWA.Models
                     if(defaultSmtpServer != null)
                     {
                         smtpIdGuid = defaultSmtpServer.ID;
-                        conversation.UpdateProperty(PropertyName.SmtpServerId, smtpIdGuid.ToString());
+                        conversation.UpdateProperty(PropertyName.SmtpId, smtpIdGuid.ToString());
                     }
                 }
 
@@ -53,18 +53,18 @@ namespace jaltaRen.MCCWA.Models
                         Agent agent = GetAgentFromEmployeeId(employeeId, ActionType.WorkItemTagged);
                         if (agent != null) //If we fail to find the agent, don't update anything
                         {
-                            conversation.UpdateProperty(PropertyName.AgentId, agent.ID.ToString());
+                            conversation.UpdateProperty(PropertyName.LastAgentId, agent.ID.ToString());
                             conversation.UpdateProperty(PropertyName.AgentName, agent.Name);
-                            conversation.UpdateProperty(PropertyName.AgentRegistration, agent.Reporting);
+                            conversation.UpdateProperty(PropertyName.LastAgentReporting, agent.Reporting);
                             conversation.UpdateProperty(PropertyName.DateTagged, DateTime.Now.ToElasticsearchDateFormat());
                             if (folder.Equals(FolderNames.Sent.ToString()))
                             {
-                                conversation.UpdateProperty(PropertyName.HandlingType, ActionType.Replied.ToString());
+                                conversation.UpdateProperty(PropertyName.HandlingType, ActionType.Reply.ToString());
                                 conversation.UpdateProperty(PropertyName.FailedRouteReason, string.Empty);
                             }
                             else if (folder.Equals(FolderNames.Junk.ToString()))
                             {
-                                conversation.UpdateProperty(PropertyName.HandlingType, ActionType.Junked.ToString());
+                                conversation.UpdateProperty(PropertyName.HandlingType, ActionType.Junk.ToString());
                                 conversation.UpdateProperty(PropertyName.FailedRouteReason, string.Empty);
                             }
                             else
@@ -73,7 +73,7 @@ namespace jaltaRen.MCCWA.Models
                             }
                         }
                     }
-                    conversation.UpdateProperty(PropertyName.ConversationOwner, employeeId);
+                    conversation.UpdateProperty(PropertyName.HandlingEmployeeId, employeeId);
                 }
 
                 string deletedDrafts = string.Empty;
@@ -81,20 +81,20 @@ namespace jaltaRen.MCCWA.Models
                 // try to clear out any forwarding drafts
                 if (folder == FolderNames.Sent.ToString())
                 {
-                    List<string> items = conversation.GetDrafts(conversation.GetProperty(properties, PropertyName.Drafts));
+                    List<string> items = conversation.GetDrafts(conversation.GetProperty(properties, PropertyName.DraftId));
                     foreach (string item in items.ToList())
                     {
                         MessageConversation draftConv = new MessageConversation(item, mMessageIndexController, mConfigProvider);
-                        string type = draftConv.LoadProperty(PropertyName.FolderName);
+                        string type = draftConv.LoadProperty(PropertyName.Folder);
 
-                        if (type == FolderNames.Forwards.ToString())
+                        if (type == FolderNames.ForwardDraft.ToString())
                         {
                             if (deletedDrafts != string.Empty)
                             {
                                 deletedDrafts += ";";
                             }
 
-                            deletedDrafts += draftConv.ConversationId + ":" + draftConv.LoadProperty(PropertyName.AgentId);
+                            deletedDrafts += draftConv.ConversationId + ":" + draftConv.LoadProperty(PropertyName.LastAgentId);
 
                             Logger.Log(this, Level.Notify, "Deleting forward draft {0} for item {1} because we are rerouting", item, conversation.ConversationId);
                             conversation.UpdateDraftRemove(item, items);
@@ -104,14 +104,14 @@ namespace jaltaRen.MCCWA.Models
                 }
                 else if (folder == FolderNames.Junk.ToString())
                 {
-                    List<string> items = conversation.GetDrafts(conversation.GetProperty(properties, PropertyName.Drafts));
+                    List<string> items = conversation.GetDrafts(conversation.GetProperty(properties, PropertyName.DraftId));
                     foreach (string item in items.ToList())
                     {
                         MessageConversation draftConv = new MessageConversation(item, mMessageIndexController, mConfigProvider);
 
                         // we only want to delete inactive drafts here.
-                        string type = draftConv.LoadProperty(PropertyName.FolderName);
-                        if (type == FolderNames.Inactive.ToString())
+                        string type = draftConv.LoadProperty(PropertyName.Folder);
+                        if (type == FolderNames.InactiveDraft.ToString())
                         {
                             Logger.Log(this, Level.Notify, "Deleting inactive draft {0} for item {1} because we are junking", item, conversation.ConversationId);
                             conversation.UpdateDraftRemove(item, items);
@@ -127,7 +127,7 @@ namespace jaltaRen.MCCWA.Models
                 conversation.UpdateProperty(PropertyName.DateReceived, string.Empty);
                 conversation.UpdateProperty(PropertyName.DateReached, string.Empty);
 
-                conversation.UpdateProperty(PropertyName.FolderName, folder);
+                conversation.UpdateProperty(PropertyName.Folder, folder);
 
                 conversation.Update();
 
@@ -255,7 +255,7 @@ namespace jaltaRen.MCCWA.Models
             if (!MutexUtil.AcquireAndAct(mutexName, () =>
                 {
                     MessageConversation conversation = new MessageConversation(conversationId, mMessageIndexController, mConfigProvider);
-                    returnValue = (conversation.LoadProperty(PropertyName.FolderName) == FolderNames.Inbox.ToString());
+                    returnValue = (conversation.LoadProperty(PropertyName.Folder) == FolderNames.Inbox.ToString());
                 }, TimeSpan.FromSeconds(Utilities.GetMutexTimeoutSeconds())))
             {
                 Logger.Log(this, Level.Error, "EmailProvider: Unable to aquire access to {0} for IsInbox", mutexName);
@@ -272,12 +272,12 @@ namespace jaltaRen.MCCWA.Models
                     if (conversation.LoadProperty(PropertyName.DateDraftSent) != string.Empty)
                     {
                         Logger.Log(this, Level.Notify, "{0} has a sent draft, marking as handled", conversationId);
-                        conversation.UpdateProperty(PropertyName.FolderName, FolderNames.InProgress.ToString());
+                        conversation.UpdateProperty(PropertyName.Folder, FolderNames.Handled.ToString());
                     }
                     else
                     {
                         Logger.Log(this, Level.Notify, "{0} has no sent draft, marking as failed route", conversationId);
-                        conversation.UpdateProperty(PropertyName.FolderName, FolderNames.FailedRoute.ToString());
+                        conversation.UpdateProperty(PropertyName.Folder, FolderNames.FailedRoute.ToString());
                         conversation.UpdateProperty(PropertyName.FailedRouteReason, FailedRouteReason.InboundMessageWithNoReply.ToString());
                     }
                     conversation.Update();

@@ -6,7 +6,7 @@ namespace jaltaRen.MCCWA.Models
     using System.Net;
     using System.Web.Mvc;
 
-    using MassTransit;
+    using global::MassTransit;
     using global::MassTransit.RequestResponse;
     using Storage.Common;
     using MCC.Server.Common;
@@ -34,7 +34,7 @@ namespace jaltaRen.MCCWA.Models
             if (
                 !MutexUtil.AcquireAndAct(
                     mutexName,
-                    () => returnValue = conversation.IsProcessedOriginal(conversation.LoadProperty(PropertyName.DraftContainer)),
+                    () => returnValue = conversation.IsProcessedOriginal(conversation.LoadProperty(PropertyName.Folder)),
                     TimeSpan.FromSeconds(Utilities.GetMutexTimeoutSeconds())))
             {
                 Logger.Log(
@@ -77,7 +77,7 @@ namespace jaltaRen.MCCWA.Models
                                 mMessageIndexController,
                                 mConfigProvider);
 
-                            if (draft.LoadProperty(PropertyName.DraftContainer) ==
+                            if (draft.LoadProperty(PropertyName.Folder) ==
                                 FolderNames.InboxDraft.ToString())
                             {
                                 Logger.Log(
@@ -94,7 +94,7 @@ namespace jaltaRen.MCCWA.Models
 
                         // remove drafts from original
                         originalConversation.UpdateProperty(
-                            PropertyName.Drafts,
+                            PropertyName.DraftId,
                             string.Empty);
                         originalConversation.Update();
                     },
@@ -135,7 +135,7 @@ namespace jaltaRen.MCCWA.Models
                                  draftId,
                                  mMessageIndexController,
                                  mConfigProvider);
-                            if (draft.LoadProperty(PropertyName.RepliedTo) ==
+                            if (draft.LoadProperty(PropertyName.OriginalMessageIdReplyingTo) ==
                                 originalId)
                             {
                                 Logger.Log(
@@ -306,24 +306,24 @@ namespace jaltaRen.MCCWA.Models
                 {
                     var isModeLegal = Enum.IsDefined(typeof(ActionType), actionEnum);
                     // if a valid action
-                    if (isModeLegal && actionEnum != ActionType.AnswerInteraction && !string.IsNullOrEmpty(employeeId))
+                    if (isModeLegal && actionEnum != ActionType.Accept && !string.IsNullOrEmpty(employeeId))
                     {
                         // if ownership type property change and legal employee, do extra work to change owner name
                         if (!Guid.Parse(employeeId).Equals(WORKFLOWGUID))
                         {
-                            var agent = GetAgentFromEmployeeId(employeeId, ActionType.AnswerInteraction);
+                            var agent = GetAgentFromEmployeeId(employeeId, ActionType.Accept);
 
                             if (agent != null)
                             {
-                                message.UpdateProperty(PropertyName.OwnerId, agent.ID.ToString());
-                                message.UpdateProperty(PropertyName.OwnerName, agent.Name);
-                                message.UpdateProperty(PropertyName.OwnerType, actionEnum.ToString());
-                                message.UpdateProperty(PropertyName.OwnerDate, DateTime.Now.ToElasticsearchDateFormat());
+                                message.UpdateProperty(PropertyName.LastAgentId, agent.ID.ToString());
+                                message.UpdateProperty(PropertyName.LastEmployeeName, agent.Name);
+                                message.UpdateProperty(PropertyName.LastAgentAction, actionEnum.ToString());
+                                message.UpdateProperty(PropertyName.LastAgentActionDate, DateTime.Now.ToElasticsearchDateFormat());
                             }
                         }
 
                         // legal employee and action change assignment to that employee
-                        message.UpdateProperty(PropertyName.AssignedTo, employeeId);
+                        message.UpdateProperty(PropertyName.HandlingEmployeeId, employeeId);
                     }
                 }
 
@@ -365,7 +365,7 @@ namespace jaltaRen.MCCWA.Models
             // check if emails associated with queue match emails associated against mail servers
             // publish a NotificationCenter message in this event
             var queuesToReturn = new List<QueueInfo>();
-            var employeeIdGuid = employeeId.ValidateEmployeeIdAsGuid();
+            var employeeIdGuid = Util.ValidateEmployeeIdAsGuid(employeeId);
             var siteKey = GetSiteKeyFromEmployeeId(employeeIdGuid);
             var emailMediaServer = mConfigProvider.GetEmailMediaServer(siteKey);
             if (emailMediaServer != null)
@@ -407,7 +407,7 @@ namespace jaltaRen.MCCWA.Models
                 mMessageIndexController,
                 mConfigProvider);
 
-            var results = mSearch.SearchMessage(convo.LoadProperty(PropertyName.MsgParentId), false, 0);
+            var results = mSearch.SearchMessage(convo.LoadProperty(PropertyName.OriginalMessageIdReplyingTo), false, 0);
             var result = results as IList<SearchResultsItem> ?? results.ToList();
             if (result.Any())
             {
@@ -415,7 +415,7 @@ namespace jaltaRen.MCCWA.Models
             }
             if (!employeeIdGuid.Equals(WORKFLOWGUID))
             {
-                var agent = GetAgentFromEmployeeId(employeeId, ActionType.AnswerInteraction);
+                var agent = GetAgentFromEmployeeId(employeeId, ActionType.Accept);
                 if (agent != null)
                 {
                     var queues = mConfigProvider.GetEmailQueuesForAgent(agent);
@@ -446,7 +446,7 @@ namespace jaltaRen.MCCWA.Models
             // mail servers and user is restricted by site accordingly.
             // currently called in conjunction with GetEmailQueues
             var emails = new List<string>();
-            var employeeIdGuid = employeeId.ValidateEmployeeIdAsGuid();
+            var employeeIdGuid = Util.ValidateEmployeeIdAsGuid(employeeId);
             var siteKey = GetSiteKeyFromEmployeeId(employeeIdGuid);
             var emailMediaServer = mConfigProvider.GetEmailMediaServer(siteKey);
             if (emailMediaServer == null)
@@ -506,7 +506,7 @@ namespace jaltaRen.MCCWA.Models
             var employeeIdGuid = Guid.Parse(employeeId);
             if (!employeeIdGuid.Equals(WORKFLOWGUID))
             {
-                var agent = GetAgentFromEmployeeId(employeeId, ActionType.AnswerInteraction);
+                var agent = GetAgentFromEmployeeId(employeeId, ActionType.Accept);
                 if (agent != null)
                 {
                     var queues = mConfigProvider.GetEmailQueuesForAgent(agent);

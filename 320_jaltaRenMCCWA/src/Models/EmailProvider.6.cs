@@ -146,7 +146,7 @@ namespace jaltaRen.MCCWA.Models
                                     }
 
                                     // Search for email among the original's recipients. Could be multiple in Reply All.
-                                    var emailAddresses = mMessageIndexController.Read(orignalId, PropertyName.EmailToList).Split(new char[] { ';' }).Where(a => a.Length > 0);
+                                    var emailAddresses = mMessageIndexController.Read(orignalId, PropertyName.To).Split(new char[] { ';' }).Where(a => a.Length > 0);
                                     foreach (var emailAddress in emailAddresses)
                                     {
                                         // Matching ignores case, but the recipient is used exactly
@@ -166,8 +166,8 @@ namespace jaltaRen.MCCWA.Models
 
                     // The display name always comes from the chosen server, even when the address
                     // came from the queue or a recipient.
-                    draftConversation.UpdateProperty(PropertyName.EmailFromName, smtpServer.FromName);
-                    draftConversation.UpdateProperty(PropertyName.EmailFrom, fromEmailAddress);
+                    draftConversation.UpdateProperty(PropertyName.FromName, smtpServer.FromName);
+                    draftConversation.UpdateProperty(PropertyName.From, fromEmailAddress);
                 }
             }
         }
@@ -190,7 +190,7 @@ namespace jaltaRen.MCCWA.Models
 
             // The conversation moves to Held or back to Personal; its drafts move to MyHeld or My
             // so they follow the same state.
-            conversation.UpdateProperty(PropertyName.MediaState, actionType == ActionType.Hold ? FolderNames.Held.ToString() : FolderNames.Personal.ToString());
+            conversation.UpdateProperty(PropertyName.HandlingState, actionType == ActionType.Hold ? FolderNames.Hold.ToString() : FolderNames.Personal.ToString());
             conversation.Update();
 
             var drafts = conversation.GetDrafts();
@@ -202,7 +202,7 @@ namespace jaltaRen.MCCWA.Models
 
                 foreach (var draft in drafts.Select(draftId => new MessageConversation(draftId, mMessageIndexController, mConfigProvider)))
                 {
-                    draft.UpdateProperty(PropertyName.MediaState, actionType == ActionType.Hold ? FolderNames.MyHeld.ToString() : FolderNames.My.ToString());
+                    draft.UpdateProperty(PropertyName.HandlingState, actionType == ActionType.Hold ? FolderNames.MyHeld.ToString() : FolderNames.My.ToString());
                     draft.Update();
                 }
             }
@@ -230,7 +230,7 @@ namespace jaltaRen.MCCWA.Models
                 }
 
                 // update the ACD interaction index with agent
-                conversation.UpdateProperty(PropertyName.AgentId, agent.ID.ToString());
+                conversation.UpdateProperty(PropertyName.LastAgentId, agent.ID.ToString());
                 conversation.UpdateProperty(PropertyName.ActionType, actionType.ToString());
                 // Converted to the index's date format; this is local time, unlike the offset
                 // times in the events.
@@ -272,7 +272,7 @@ namespace jaltaRen.MCCWA.Models
             return returnAgent;
         }
 
-        private Agent GetAgentFromEmployeeId(string employeeId, ActionType actionType = ActionType.Complete)
+        private Agent GetAgentFromEmployeeId(string employeeId, ActionType actionType = ActionType.Completed)
         {
             
             // Ignore employee id of the System
@@ -289,7 +289,7 @@ namespace jaltaRen.MCCWA.Models
                 }
                 catch (InvalidOperationException)
                 {
-                    Logger.Log(this, Level.Error, "GetAgentFromEmployeeId: Invalid employee id [{0}].{1}", employeeId, actionType != ActionType.Complete ? " ActionType: " + actionType : string.Empty);   
+                    Logger.Log(this, Level.Error, "GetAgentFromEmployeeId: Invalid employee id [{0}].{1}", employeeId, actionType != ActionType.Completed ? " ActionType: " + actionType : string.Empty);   
                 }
                 catch (MissingAgentException missingAgentException)
                 {

@@ -187,13 +187,10 @@ namespace jaltaRen.MCCWA.Models
             var mutexNameByConversationId = Util.GetMutexNameByConversationId(GetOriginalId(draftConversation), mMessageIndexController, mConfigProvider);
             if (!MutexUtil.AcquireAndAct(mutexNameByConversationId, () =>
             {
-                foreach (var fileResourceInfo in mFilesToAttach.Values)
-                {
-                    mMail.AttachFile(fileResourceInfo.WebPath, fileResourceInfo.FileName);
-                }
+                mMail.AttachFiles(mFilesToAttach.Values);
                 // Files are cleared only after the save succeeds. If attaching or saving throws,
                 // the queued streams stay open and queued.
-                mMail.SaveAll(filePath);
+                mMail.Save(filePath);
 
                 //ok, clear out the files.
                 ClearFilesToAttach();
@@ -304,7 +301,7 @@ namespace jaltaRen.MCCWA.Models
                     mMail.EmbedFile(fileResourceInfo.WebPath, fileResourceInfo.FileStream,
                         fileResourceInfo.Mimetype, fileResourceInfo.FileName);
                 }
-                mMail.SaveAll(filePath);
+                mMail.Save(filePath);
 
                 //ok, clear out the files.
                 ClearFilesToEmbed();
@@ -485,7 +482,7 @@ namespace jaltaRen.MCCWA.Models
         {
             // A workflow-run action has no employee record, so it goes straight to the default
             // site.
-            if (employeeId != Elderix.Routing.Workflow.Common.Variable.SystemVariableConstants.WorkflowEmployeeId)
+            if (employeeId != global::Elderix.Routing.Workflow.Common.Variable.SystemVariableConstants.WorkflowEmployeeId)
             {
                 try
                 {
@@ -526,7 +523,7 @@ namespace jaltaRen.MCCWA.Models
             if (employeeGuid == SystemVariableConstants.WorkflowEmployeeId && originalConversation != null) //workflow, use site from web portal.
             {
                 employee = Entity<Employee>.New(employeeGuid);
-                employee.SiteRefId = Guid.Parse(originalConversation.LoadProperty(PropertyName.SiteGUID));
+                employee.SiteRefId = Guid.Parse(originalConversation.LoadProperty(PropertyName.SiteKey));
             }
             else
             {

@@ -25,5 +25,9 @@ namespace jaltaRen.MCCWA.Resources
         internal static string StatusDescription1 => ResourceManager.GetString(nameof(StatusDescription1));
         internal static string StatusDescription2 => ResourceManager.GetString(nameof(StatusDescription2));
         internal static string MaximumFileSizeExceeded => ResourceManager.GetString(nameof(MaximumFileSizeExceeded));
+        internal static string NoEmailQueuesOrMailServers => ResourceManager.GetString(nameof(NoEmailQueuesOrMailServers));
+        internal static string AgentNoLongerAnswersForQueue => ResourceManager.GetString(nameof(AgentNoLongerAnswersForQueue));
+        internal static string NoEmailAgentAssociatedWithEmployee => ResourceManager.GetString(nameof(NoEmailAgentAssociatedWithEmployee));
+        internal static string MessageSizeLimitExceededMegabytes => ResourceManager.GetString(nameof(MessageSizeLimitExceededMegabytes));
     }
 }

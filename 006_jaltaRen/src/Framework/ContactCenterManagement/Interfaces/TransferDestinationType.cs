@@ -20,5 +20,6 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         DirectoryEntry = 8,
         QueueForExistingConversation = 9,
         ExternalService = 10,
+        Workflow = 11,
     }
 }

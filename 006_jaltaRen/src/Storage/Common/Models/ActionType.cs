@@ -66,5 +66,10 @@ namespace jaltaRen.Storage.Common.Models
         Routing = 36,
         Bounce = 37,
         FailedSend = 38,
+        CallEmail = 39,
+        DoomsdayEmailSupervisorPickup = 40,
+        Email = 41,
+        WorkItemTagged = 42,
+        Completed = 43,
     }
 }

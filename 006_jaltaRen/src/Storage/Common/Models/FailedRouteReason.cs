@@ -109,5 +109,6 @@ namespace jaltaRen.Storage.Common.Models
         ErrorToFailedRoute = 46,
         IDWR_Email = 47,
         IDWR_OpenMedia = 48,
+        InboundMessageWithNoReply = 49,
     }
 }

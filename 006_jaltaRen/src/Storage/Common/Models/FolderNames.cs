@@ -92,5 +92,8 @@ namespace jaltaRen.Storage.Common.Models
         PROCESSED_WITH_ANONYMIZED = 101,
         DELETED_AS_IS = 102,
         DELETED_WITHOUT_PROCESSING = 103,
+        Workflow = 104,
+        Personal = 105,
+        MyHeld = 106,
     }
 }

@@ -34,5 +34,6 @@ namespace jaltaRen.Storage.Common.Models
         WebForm = 19,
         Fax = 20,
         eFax = 21,
+        Outbound = 22,
     }
 }

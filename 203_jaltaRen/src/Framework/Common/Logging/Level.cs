@@ -81,6 +81,7 @@ namespace jaltaRen.Framework.Common.Logging
         Simple = 24,
         MSG = Info,
         ForceAllLogging = Fatal,
+        Notify = Info,
     }
 
     /// <summary>
