@@ -813,12 +813,12 @@ namespace jaltaRen.MCCWA.Controllers
 		private void SetCulture(Guid employeeGuid)
 		{
 			string culture = "en-US";
-			if (employeeGuid != Guid.Empty && employeeGuid != Elderix.Routing.Workflow.Common.Variable.SystemVariableConstants.WorkflowEmployeeId)
+			if (employeeGuid != Guid.Empty && employeeGuid != global::Elderix.Routing.Workflow.Common.Variable.SystemVariableConstants.WorkflowEmployeeId)
 			{
 				var anEmployee = Entity<Employee>.GetByID(employeeGuid);
 				if (anEmployee != null)
 				{
-					culture = Utility.getLanguageCodeForID(anEmployee.Language);
+					culture = jaltaRen.Lookup.Utility.getLanguageCodeForID(anEmployee.Language);
 				}
 				else
 				{
@@ -844,12 +844,12 @@ namespace jaltaRen.MCCWA.Controllers
 			}
 
             Logger.Log(this, Level.Error, "The file [{0}] does not exist on the file system!", conversationId);
-            var request = new WorkItemCompleteRequest(conversationId, WorkItemCompletedReason.InvalidLifeCycle, NodeTypes.Email, DateTimeOffset.Now)
+            var request = new WorkItemCompleteRequest(conversationId, WorkItemCompletedReason.FileNotFound, NodeTypes.Email, DateTimeOffset.Now)
 			{
 				AgentID = agentId
 			};
 			mServiceBus.Publish(request);
-			Logger.Log(this, Level.Debug, "MT=> Published WorkItemCompleteRequest with Reason '{0}' for Interaction Id: {1}, Agent Guid: {2} (Employee Guid: {3})", WorkItemCompletedReason.InvalidLifeCycle.ToString(), conversationId, agentId, employeeId);
+			Logger.Log(this, Level.Debug, "MT=> Published WorkItemCompleteRequest with Reason '{0}' for Interaction Id: {1}, Agent Guid: {2} (Employee Guid: {3})", WorkItemCompletedReason.FileNotFound.ToString(), conversationId, agentId, employeeId);
 		}
 
 		private void ConversationAlreadyHandled(string conversationId, string employeeId)
@@ -857,12 +857,12 @@ namespace jaltaRen.MCCWA.Controllers
 			Guid agentId = mConfigProvider.GetAgentIdFromEmployeeIdByMedia(employeeId, NodeTypes.Email);
 
             Logger.Log(this, Level.Error, "The file [{0}] is in the archive and has already been handled!", conversationId);
-            var request = new WorkItemCompleteRequest(conversationId, WorkItemCompletedReason.AlreadyHandled, NodeTypes.Email, DateTimeOffset.Now)
+            var request = new WorkItemCompleteRequest(conversationId, WorkItemCompletedReason.Handled, NodeTypes.Email, DateTimeOffset.Now)
             {
                 AgentID = agentId
             };
             mServiceBus.Publish(request);
-            Logger.Log(this, Level.Debug, "MT=> Published WorkItemCompleteRequest with Reason '{0}' for Interaction Id: {1}, Agent Guid: {2} (Employee Guid: {3})", WorkItemCompletedReason.AlreadyHandled.ToString(), conversationId, agentId, employeeId);
+            Logger.Log(this, Level.Debug, "MT=> Published WorkItemCompleteRequest with Reason '{0}' for Interaction Id: {1}, Agent Guid: {2} (Employee Guid: {3})", WorkItemCompletedReason.Handled.ToString(), conversationId, agentId, employeeId);
 		}
 
 		private bool CanSaveOrSend(string draftId, string draftFolder, string failedRouteReason)

@@ -15,6 +15,7 @@ using jaltaRen.MCC.Server.Common;
 using jaltaRen.MCC.Server.Common.Elasticsearch;
 using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.MCCWA.Models;
+using EmailAttachmentResponse = Elderix.RenvoVik.Models.EmailAttachmentResponse;
 using jaltaRen.MCCWA.Resources;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Logging;

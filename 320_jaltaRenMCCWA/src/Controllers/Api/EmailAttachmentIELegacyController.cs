@@ -1,6 +1,7 @@
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.MCCWA.Models;
+using EmailAttachmentResponse = Elderix.RenvoVik.Models.EmailAttachmentResponse;
 using jaltaRen.Storage.Common.Helpers;
 using System;
 using System.Collections.Generic;
