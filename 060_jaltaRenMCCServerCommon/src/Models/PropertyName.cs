@@ -123,5 +123,15 @@ namespace jaltaRen.MCC.Server.Common.Models
         EmailWorkflowResponsibilityId = 107,
         EmailWorkflowResponsibilityName = 108,
         OutboundDistributionQueueSearchFilter = 109,
+        AcceptType = 110,
+        DateDraftSent = 111,
+        DateReached = 112,
+        DateRouted = 113,
+        DateTagged = 114,
+        DestinationIp = 115,
+        HandlingType = 116,
+        OutboundType = 117,
+        PendingRoute = 118,
+        StateTransitionDateTime = 119,
     }
 }

@@ -22,5 +22,6 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         ExternalService = 10,
         QueueExternal = 11,
         Email = 12,
+        Workflow = 13,
     }
 }

@@ -74,5 +74,9 @@ namespace jaltaRen.Storage.Common.Models
         Reassigned = 44,
         Disconnected = 45,
         Transferred = 46,
+        CallEmail = 47,
+        DoomsdayEmailSupervisorPickup = 48,
+        Email = 49,
+        WorkItemTagged = 50,
     }
 }

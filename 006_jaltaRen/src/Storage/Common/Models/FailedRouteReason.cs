@@ -110,5 +110,6 @@ namespace jaltaRen.Storage.Common.Models
         IDWR_Email = 47,
         IDWR_OpenMedia = 48,
         OpenMediaCompleted = 49,
+        InboundMessageWithNoReply = 50,
     }
 }

@@ -99,5 +99,8 @@ namespace jaltaRen.Storage.Common.Models
         DraftRedactedAttachment = 108,
         DraftRedactedHistory = 109,
         DraftRedactedEntityValue = 110,
+        Workflow = 111,
+        Personal = 112,
+        MyHeld = 113,
     }
 }

@@ -35,5 +35,6 @@ namespace jaltaRen.Storage.Common.Models
         Fax = 20,
         eFax = 21,
         Case = 22,
+        Outbound = 23,
     }
 }

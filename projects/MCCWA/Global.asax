@@ -1,0 +1,1 @@
+<%@ Application Inherits="jaltaRen.MCCWA.MccwaApplication" Language="C#" %>
