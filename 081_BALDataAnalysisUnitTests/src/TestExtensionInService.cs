@@ -8,7 +8,6 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
-using jaltaRen.BAL.DataAnalysis.Statistics.Device;
 
 namespace BAL.DataAnalysis.UnitTests
 {

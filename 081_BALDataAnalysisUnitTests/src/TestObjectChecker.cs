@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests {
             Assert.AreEqual(agent, cost.Agent == null ? Guid.Empty : ((Device) cost.Agent).PKey);
             // A ghost extension skips both extension checks, so the trace's extension key goes
             // unchecked as well.
-            if(cost.Extension != null && ((Device)cost.Extension).ID == Device.SPECIAL_DEVICE_ID) {
+            if(cost.Extension != null && ((Device)cost.Extension).ID == Device.GHOST_ID) {
                 Logger.Log(Level.INFO, "Skipping extension comparison since the extension is a ghost ID");
             }
             else {

@@ -3,10 +3,7 @@ using System.Linq;
 using System.Threading;
 using NUnit.Framework;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.Framework.Configurations.ConversationData;
-using jaltaRen.Framework.ContactCenterManagement.BusinessObjects;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.Utilities.MiscTypes.SIP;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 

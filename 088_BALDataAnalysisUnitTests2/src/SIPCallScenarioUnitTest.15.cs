@@ -5,8 +5,6 @@ using System.Threading;
 using NUnit.Framework;
 
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Media;
-using jaltaRen.BAL.DataAnalysis.SharedDataTypes;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.UnitTests.Common;
 

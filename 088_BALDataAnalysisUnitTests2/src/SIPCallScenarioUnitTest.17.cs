@@ -1,12 +1,8 @@
 using System.Linq;
-using BAL.AdministrationManager;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.UnitTests.Common;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.Data.DBO;
-using jaltaRen.Framework.CodeRepository.Utility;
 using jaltaRen.Framework.Common;
 using jaltaRen.UnitTests.Common;
 

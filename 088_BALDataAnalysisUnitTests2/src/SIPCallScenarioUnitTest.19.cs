@@ -22,7 +22,7 @@ namespace BAL.DataAnalysis.UnitTests2
             fsMedia1.PhoneRegionalSettings.LocalNumberMinLength = 7;
             fsMedia1.PhoneRegionalSettings.LocalNumberMaxLength = 10;
             fsMedia1.PhoneRegionalSettings.OutboundDialingPrefix = "9";
-            fsMedia1.PBXType = jaltaRen.Configuration.BusinessObjects.SIP.PbxType.ELDERIX;
+            fsMedia1.PBXType = jaltaRen.Configuration.BusinessObjects.SIP.PbxType.Elderix;
             // The node address given here is the same as the OIP field in every injected event.
             // The "9" prefix and the 7 and 10 length limits repeat the regional settings set on
             // fsMedia1 just above.

@@ -2,13 +2,10 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.Core.Common;
 using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
 using log4net;
-using jaltaRen.UnitTests.Common.Utils.Can;
 using System.Xml.Serialization;
-using jaltaRen.Core.Common.CTIEvents;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

@@ -5,37 +5,10 @@ using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.Interfaces;
-using jaltaRen.Interfaces.ServiceInstances;
-using jaltaRen.BAL.DataAnalysis.Conversations.Media;
-using jaltaRen.BAL.DataAnalysis.Devices.Media;
-using jaltaRen.BAL.DataAnalysis.Locations;
-using jaltaRen.UnitTests.Common.DAO;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.Framework.Common.DAO;
-using jaltaRen.Configuration.BusinessObjects.ContactCenters;
-using jaltaRen.BAL.DataAnalysis.CallManagers.SIP;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.Configuration.DAL.DAO;
-using Configuration.BusinessObjects.SIP;
-using jaltaRen.Configuration.DAL.DAO.ServiceInstances;
-using Configuration.BusinessObjects.Interfaces;
-using jaltaRen.Configuration.DAL;
-using jaltaRen.BAL.DataAnalysis.Conversations.Statistics;
 using jaltaRen.Interfaces;
-using jaltaRen.Configuration.DAL.DAO.ContactCenters;
-using jaltaRen.Configuration.Common;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Devices;
-using jaltaRen.Configuration.BusinessObjects.Callrouting;
-using jaltaRen.Configuration.DAL.DAO.Callrouting;
-using jaltaRen.Configuration.BusinessObjects.Interfaces;
-using jaltaRen.Interfaces.ReportDataAnalysis;
-using jaltaRen.Interfaces.Configuration;
-using jaltaRen.Configuration.DAL.DAO.Enterprises;
-using jaltaRen.Configuration.BusinessObjects.Enterprises; 
-using jaltaRen.Configuration.BusinessObjects.DAO;
-using jaltaRen.Interfaces.Common;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

@@ -4,15 +4,11 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.Inboxes.Conversations;
-using jaltaRen.BAL.DataAnalysis.Statistics.StatisticsGroups;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.Configuration.BusinessObjects.StatisticsDatas;
 using jaltaRen.Interfaces;
 using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Permissions;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

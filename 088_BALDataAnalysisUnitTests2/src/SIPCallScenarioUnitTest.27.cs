@@ -1,11 +1,8 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.ContactCenter;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.Framework.ContactCenterManagement.Common;
-using jaltaRen.Framework.ContactCenterManagement.Recordings;
 using jaltaRen.UnitTests.Common;
 using System;
 using System.Linq;

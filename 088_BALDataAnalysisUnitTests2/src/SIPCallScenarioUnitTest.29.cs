@@ -6,11 +6,7 @@ using jaltaRen.Framework.Common;
 using jaltaRen.BAL.DataAnalysis.Devices;
 
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.Configuration.BusinessObjects.BAD;
-using jaltaRen.Configuration.BusinessObjects.Callstatistics;
-using jaltaRen.BAL.DataAnalysis.Realtimestatistics;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.Configuration.BusinessObjects.VMDX;
 using jaltaRen.Configuration.BusinessObjects.Enums;
 
 using jaltaRen.Framework.ContactCenterManagement;

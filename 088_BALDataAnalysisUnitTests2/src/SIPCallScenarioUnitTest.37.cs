@@ -32,7 +32,7 @@ namespace BAL.DataAnalysis.UnitTests2
       fsMedia1.PhoneRegionalSettings.LocalNumberMinLength = 7;
       fsMedia1.PhoneRegionalSettings.LocalNumberMaxLength = 10;
       fsMedia1.PhoneRegionalSettings.OutboundDialingPrefix = "9";
-      fsMedia1.PBXType = jaltaRen.Configuration.BusinessObjects.SIP.PbxType.Freeswitch;
+      fsMedia1.PBXType = jaltaRen.Configuration.BusinessObjects.SIP.PbxType.FreeSwitch;
       // Node 2 is the same node number passed as the second argument to every
       // InjectConversationEvent call below. The address given here is the one in the recorded
       // "sip:2xx@…" device ids and the OIP fields. If the two drift apart, the events no longer

@@ -1,10 +1,5 @@
 using NUnit.Framework;
-using jaltaRen.BAL.BusinessObjects.BusinessPartition;
-using jaltaRen.BAL.BusinessObjects.MediaFile;
-using jaltaRen.BAL.DataAnalysis.VSThroughCommandStateStruct;
-using jaltaRen.DataAccess.DataEntities;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.Utility;
 using jaltaRen.Framework.Common;
 using jaltaRen.UnitTests.Common;
 using System.Threading;

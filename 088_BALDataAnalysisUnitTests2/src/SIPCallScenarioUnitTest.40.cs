@@ -6,9 +6,6 @@ using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Queues;
-using jaltaRen.BAL.DataAnalysis.Devices.Endpoints;
-using jaltaRen.Configuration.ComponentConfigurations;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 
 

@@ -6,9 +6,7 @@ using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.BAL.DataAnalysis.Configuration;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.BAL.DataAnalysis.BusinessObjects;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

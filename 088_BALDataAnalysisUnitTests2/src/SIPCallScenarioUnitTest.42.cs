@@ -5,7 +5,6 @@ using System.Reflection;
 using NUnit.Framework;
 
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Interactions;
 using jaltaRen.BAL.DataAnalysis;
 
 namespace BAL.DataAnalysis.UnitTests2

@@ -1,14 +1,9 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.ReportsConfig;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.ContactCenterManagement.AgentStats;
-using jaltaRen.Framework.ContactCenterManagement.AgentStats.AgentSessionBreakdowns;
-using jaltaRen.Framework.ContactCenterManagement.AgentStats.AgentSessionBreakdowns.IndividualActivities;
-using jaltaRen.Framework.ContactCenterManagement.AgentStats.AgentSessionBreakdowns.IndividualActivities.Events;
 using jaltaRen.UnitTests.Common;
 using System;
 using System.Reflection;

@@ -3,12 +3,7 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using NUnit.Framework;
-using IBB.Interfaces.Common;
-using IBB.Interfaces.BAL.Framework.ConversationService;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Framework;
-using jaltaRen.BAL.DataAnalysis.Channels;
-using jaltaRen.BAL.DataAnalysis.Mediates;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 

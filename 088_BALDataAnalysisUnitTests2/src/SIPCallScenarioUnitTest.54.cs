@@ -2,15 +2,11 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using System.Runtime.Remoting.Messaging;
-using BAL.DataAnalysis.UnitTests.Common;
 using NUnit.Framework;
-using jaltaRen.Config.BAL;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Data.Caller;
 using NUnit.Framework.Interfaces;
-using jaltaRen.BAL.DataAnalysis.DataRefactoring;
 
 namespace BAL.DataAnalysis.UnitTests2
 

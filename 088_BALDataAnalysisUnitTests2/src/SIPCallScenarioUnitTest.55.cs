@@ -2,8 +2,6 @@ using System;
 using NUnit.Framework;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Constants;
-using jaltaRen.BAL.DataAnalysis.CallRecords;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis;
@@ -12,9 +10,7 @@ using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Framework.Common;
 using System.Threading;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Media;
 using System.Reflection;
-using jaltaRen.BAL.DataAnalysis.Constants.Notification;
 
 
 namespace BAL.DataAnalysis.UnitTests2

@@ -4,8 +4,6 @@ using System.Linq;
 using BAL.DataAnalysis.UnitTests2;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.Framework.Common.SQL;
-using jaltaRen.Framework.ContactCenterManagement.ACD.Acd;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.ContactCenterManagement;

@@ -3,22 +3,17 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;
-using BAL.DataAnalysis.UnitTests.Tests;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.ServiceClasses;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.UnitTests.Common;
-using Action = jaltaRen.BAL.DataAnalysis.CallRecordLinking.Action;
-using ActionType = jaltaRen.BAL.DataAnalysis.CallRecordLinking.ActionType;
 using ConversationLogSaveTypeParameters =
     jaltaRen.Configuration.BusinessObjects.ConversationLogSaveTypeParameters;
-using OperationMode = jaltaRen.Framework.Common.OperationMode;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

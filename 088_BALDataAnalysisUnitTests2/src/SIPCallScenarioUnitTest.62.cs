@@ -1,5 +1,4 @@
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.DataManagement;
 using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
 using System;

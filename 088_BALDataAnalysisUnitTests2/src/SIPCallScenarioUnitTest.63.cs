@@ -1,8 +1,6 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.SIP;
-using jaltaRen.BAL.DataAnalysis.PersistMgt;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics.Trunks;
 using jaltaRen.Configuration.BusinessObjects.SIP;

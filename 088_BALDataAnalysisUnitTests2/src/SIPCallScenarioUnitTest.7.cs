@@ -7,10 +7,7 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Framework.Common.BO;
-using jaltaRen.Framework.Common.ContactCenter.SIP;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.Common.ContactCenter.Events;
 using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests2

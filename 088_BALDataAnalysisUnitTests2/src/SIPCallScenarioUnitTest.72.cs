@@ -1,12 +1,9 @@
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.Records.SIP;
 using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.Framework.Common;
-using jaltaRen.Configuration.Certificates;
-using jaltaRen.BAL.DataAnalysis.Common;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

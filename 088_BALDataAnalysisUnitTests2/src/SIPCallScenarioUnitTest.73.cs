@@ -7,12 +7,8 @@ namespace BAL.DataAnalysis.UnitTests2
     using System.Threading;
     using System.Reflection;
     using jaltaRen.BAL.DataAnalysis.Devices;
-    using jaltaRen.BAL.DataAnalysis.CallCenter.ACD;
-    using jaltaRen.Framework.ContactCenterManagement.Queue;
     using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
     using jaltaRen.BAL.DataAnalysis.Statistics.AccountCode;
-    using jaltaRen.BAL.DataAnalysis.CallCenter.Communication;
-    using jaltaRen.Framework.Common.Database;
 
     public partial class SIPCallScenarioUnitTest : OffboardTesterBase
     {

@@ -1,28 +1,16 @@
 using System;
 using System.Linq;
-using AcsodEntities;
-using BAL.DataAnalysis.EntityManagers;
-using DataAccess;
-using DBManager;
 using log4net;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Aggregation;
-using jaltaRen.BAL.DataAnalysis.Contracts;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.DataAnalysis;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Collections;
 using jaltaRen.Framework.Common.Configuration;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.ContactCenterManagement.BusinessObjects._Base;
-using jaltaRen.Framework.ContactCenterManagement.BusinessObjects.Administration;
-using jaltaRen.Framework.ContactCenterManagement.Criteria;
-using jaltaRen.Framework.ContactCenterManagement.DataAccessLayer;
 using jaltaRen.UnitTests.Common;
-using Registry = jaltaRen.Framework.ContactCenterManagement.Registry;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

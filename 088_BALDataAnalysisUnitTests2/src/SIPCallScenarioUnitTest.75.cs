@@ -1,8 +1,5 @@
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.Framework.BusinessObjects;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Entities;
-using jaltaRen.BAL.DataAnalysis.ReportCards;
 using jaltaRen.BAL.DataAnalysis.Utilities;
 using NUnit.Framework;
 using jaltaRen.UnitTests.Common;

@@ -202,9 +202,9 @@ namespace BAL.DataAnalysis.UnitTests2
             InjectConversationEvent("{\"T\":\"2023-02-17T16:03:51.2868624Z\",\"ET\":30,\"Cause\":120,\"CLD\":{\"GCId\":\"\"},\"CId\":{\"CId\":\"\",\"DId\":\"sip:202@10.46.56.38\",\"DPkey\":\"f56677ad-fdc3-44b0-88fa-6d410fa44eec\"},\"DIds\":[{\"DT\":3,\"Id\":\"202\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"f56677ad-fdc3-44b0-88fa-6d410fa44eec\"}],\"FSCId\":\"\",\"SS\":3}", 2);
             // At the end both agents are in wrap-up with empty inboxes, so neither call is left
             // pending.
-            Assert.AreEqual(AgentStates.Wrapup, ((Devices.Agent)fsAgent1).GetOverridingState());
+            Assert.AreEqual(AgentStates.WrapUp, ((Devices.Agent)fsAgent1).GetOverridingState());
             Assert.AreEqual(0, ((Devices.Agent)fsAgent1).Inbox.Items.Count);
-            Assert.AreEqual(AgentStates.Wrapup, ((Devices.Agent)fsAgent2).GetOverridingState());
+            Assert.AreEqual(AgentStates.WrapUp, ((Devices.Agent)fsAgent2).GetOverridingState());
             Assert.AreEqual(0, ((Devices.Agent)fsAgent2).Inbox.Items.Count);
         }
 

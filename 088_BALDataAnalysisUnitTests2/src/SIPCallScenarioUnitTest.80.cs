@@ -111,7 +111,7 @@ namespace BAL.DataAnalysis.UnitTests2
             // At this point the only call touching agent 202 is 02537f4f…, offered from queue 522
             // and then from consult leg b458fc32…. It still counts as one inbox item, because both
             // legs share global call id 02537f4f….
-            Assert.AreEqual(AgentStates.RINGING, ((Agent)fsAgent2).GetOverridingState());
+            Assert.AreEqual(AgentStates.Ringing, ((Agent)fsAgent2).GetOverridingState());
             Assert.AreEqual(1, ((Agent)fsAgent2).Inbox.Items.Count);
 
             // These events for agent 200 carry no call id. They come before the consult so that
@@ -140,7 +140,7 @@ namespace BAL.DataAnalysis.UnitTests2
 
             // After the consult call 521550af… from 202 to 200 is bridged, agent 200 holds exactly
             // one item: the consult.
-            Assert.AreEqual(AgentStates.BUSY, ((Agent)fsAgent1).GetOverridingState());
+            Assert.AreEqual(AgentStates.Busy, ((Agent)fsAgent1).GetOverridingState());
             Assert.AreEqual(1, ((Agent)fsAgent1).Inbox.Items.Count);
             // Agent 202 now holds two items at once, the original customer call 02537f4f… and the
             // consult 521550af…. That is why the count is 2 and the state is CONSULTING, not BUSY.
@@ -179,7 +179,7 @@ namespace BAL.DataAnalysis.UnitTests2
 
             // After the transfer, agent 200 still has a single item. The customer call replaced
             // the consult call in that slot instead of adding a second entry.
-            Assert.AreEqual(AgentStates.RINGING, ((Agent)fsAgent1).GetOverridingState());
+            Assert.AreEqual(AgentStates.Ringing, ((Agent)fsAgent1).GetOverridingState());
             Assert.AreEqual(1, ((Agent)fsAgent1).Inbox.Items.Count);
 
             // The call reaches agent 200 now carrying the queue 522 key as a DT 13 device. This

@@ -3,10 +3,6 @@ using System.Linq;
 
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.EventLoggers.Base;
-using jaltaRen.BAL.DataAnalysis.Managers;
-using jaltaRen.Framework.ContactCenterManagement.Exceptions;
-using jaltaRen.Framework.ContactCenterManagement.Schema;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.BusinessObjects.SIP;

@@ -1,10 +1,8 @@
-using jaltaRen.BAL.DataAnalysis.CallTypes;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.MessageBus;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

@@ -3,7 +3,6 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.ContactCenterManagement.Events;
 using jaltaRen.UnitTests.Common;
 using System;
 using System.Linq;

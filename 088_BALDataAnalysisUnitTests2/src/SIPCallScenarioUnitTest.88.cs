@@ -7,13 +7,10 @@ using System;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.Framework.ContactCenterManagement.Events;
-using jaltaRen.Framework.ContactCenterManagement.Events.Conversations;
 
 using Configuration = jaltaRen.Configuration;
 using AC = jaltaRen.Framework.ContactCenterManagement;
 using static jaltaRen.UnitTests.Common.OffboardTesterBase;
-using ACE = jaltaRen.Framework.ContactCenterManagement.Events;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

@@ -1,17 +1,9 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Enumerations;
-using jaltaRen.BAL.DataAnalysis.Events;
-using jaltaRen.BAL.DataAnalysis.Interface;
-using jaltaRen.BAL.DataAnalysis.Monitoring;
-using jaltaRen.BAL.DataAnalysis.Stateless;
-using jaltaRen.BAL.DataAnalysis.Misc.Collector;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.Configuration.BusinessObjects.FreeSWITCH;
 using jaltaRen.Configuration;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.ContactCenterManagement.Routing;
 using jaltaRen.Framework.Common.Events;
 using jaltaRen.UnitTests.Common;
 

@@ -6,18 +6,12 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.Statistics.Tenant;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
 using BAL.DataAnalysis.UnitTests2;
-using jaltaRen.Framework.ComponentModel;
-using jaltaRen.Framework.ContactCenterManagement.Profiles;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.ContactCenterManagement.Dispositions;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.BAL.DataAnalysis.SharedFunctions;
-using jaltaRen.DataLayerManager.DataAccess;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

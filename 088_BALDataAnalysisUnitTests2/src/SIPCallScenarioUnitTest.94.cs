@@ -39,7 +39,7 @@ namespace BAL.DataAnalysis.UnitTests2
 
             // This is checked after only the first two events, before the queued call exists. The
             // agent must already show as ringing at this point.
-            Assert.AreEqual(AgentStates.RINGING, ((Agent)fsAgent1).GetOverridingState());
+            Assert.AreEqual(AgentStates.Ringing, ((Agent)fsAgent1).GetOverridingState());
             // Ringing alone must not create a work item, so the inbox is still empty here.
             Assert.AreEqual(0, ((Agent)fsAgent1).Inbox.Items.Count);
 

@@ -796,6 +796,14 @@ namespace jaltaRen.UnitTests.Common
             return feedCEvent;
         }
 
+        /// <summary>
+        /// Feeds one recorded event line to the site's single node, 2.
+        /// </summary>
+        protected ConvEvent InjectConversationEvent(string record)
+        {
+            return InjectConversationEvent(record, 2);
+        }
+
         protected void InjectConversationEvent(ConvEvent evt)
         {
             // Goes through the feeder, so injected events follow the same path as replayed ones.

@@ -15,6 +15,22 @@ namespace jaltaRen.BAL
         Voice = 5,
         IvrMessagingPort = 11,
         ActiveExtension = 7,
-        PruneView = 6
+        PruneView = 6,
+        ACD = 12,
+        Agent = 13,
+        Agentless = 14,
+        DigitalStation = 15,
+        Emp = 16,
+        HardExtension = 17,
+        MITAIPlayer = 18,
+        Mobile = 19,
+        OUTBOUND = 20,
+        Phantom = 21,
+        Phone = 22,
+        QueueAgent = 23,
+        Standard = 24,
+        Station = 25,
+        Undefined = 26,
+        eDeluxePortableSet = 27,
     }
 }

@@ -198,5 +198,10 @@ namespace jaltaRen.BAL
         BlackBerry = 441,
         SX200MiTAI = 442,
         VoiceMediaServer = 443,
+        ChatAutoResponder = 444,
+        ElderixMediaServer = 445,
+        MultimediaServer = 446,
+        VD_NODE_MEDIA1 = 447,
+        WithCollaborate = 448,
     }
 }

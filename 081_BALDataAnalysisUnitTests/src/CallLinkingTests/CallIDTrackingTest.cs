@@ -480,13 +480,13 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
         }
 
         [Test]
-        [Ignore]
+        [Ignore("")]
         public void TestMiTAICallIdTrackingFromACDFile()
         {
         }
 
         [Test]
-        [Ignore]
+        [Ignore("")]
         public void TestMiTAICallIdTrackingFromACDFile2()
         {
         }
@@ -607,7 +607,7 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
         }
 
         [Test]
-        [Ignore]
+        [Ignore("")]
         public void TestMiTAICallIdTrackingTransferToLocalExtn()
         {
             ConversationTracker callTracker = new ConversationTracker(m_dm);

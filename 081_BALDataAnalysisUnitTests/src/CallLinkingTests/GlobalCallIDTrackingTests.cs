@@ -6,7 +6,6 @@ using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.ObjectLinker;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Statistics.CTIInterface;
 using jaltaRen.BAL.DataAnalysis.Stream;
 using jaltaRen.CallControl.Events;
 using jaltaRen.CallControl.Events.Formatters;

@@ -528,7 +528,7 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
         }
 
         [Test]
-        [Ignore]
+        [Ignore("")]
         public void PulsingAfterCallFinishedRemovesCall()
         {
             AddEvent("1", device1, CallEventDeviceState.Active);
@@ -562,7 +562,7 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
         }
 
         [Test]
-        [Ignore]
+        [Ignore("")]
         public void CallIsNotCompleteIfOnlyRecordIndicatesCompletion()
         {
             AddEvent("1", device1, CallEventDeviceState.Idle);

@@ -7,16 +7,8 @@ using NUnit.Framework;
 using Rhino.Mocks.Constraints;
 using Rhino.Mocks;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DataAccess;
-using jaltaRen.Framework.ContactCenterManagement.CDR;
-using jaltaRen.Framework.Common.Cache;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.ContactCenterManagement.CDR.DataAccess;
-using jaltaRen.Framework.ContactCenterManagement.Monitoring.AdvancedAnalytics.AdvancedReporting;
-using jaltaRen.Framework.ContactCenterManagement.Monitoring.AdvancedAnalytics.AdvancedReporting.SpecializedReports;
-using jaltaRen.Framework.ContactCenterManagement.Monitoring.ScheduledReports;
 using jaltaRen.Framework.ContactCenterManagement.Properties;
-using jaltaRen.Services.DataAccess.CacheManagement;
 using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.MCC

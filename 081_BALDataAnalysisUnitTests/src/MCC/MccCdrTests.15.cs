@@ -9,23 +9,15 @@ namespace BAL.DataAnalysis.UnitTests.MCC
     using jaltaRen.BAL;
     using jaltaRen.BAL.DataAnalysis;
     using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-    using BAL.DataAnalysis.UnitTests.ChatCdrTestCases.Devices.DataServices.UnitTests;
     using System.Collections;
     using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
     using jaltaRen.BAL.DataAnalysis.Devices;
     using System.Data.SqlClient;
-    using JaltaRen.Framework.Common.Services;
-    using jaltaRen.BAL.DataAnalysis.Ixn.Statistics;
-    using JaltaRen.Framework.Common.Configuration;
-    using jaltaRen.BAL.WorkTimer;
-    using jaltaRen.BAL.WorkTimerEventLogging;
     using jaltaRen.Configuration;
-    using JaltaRen.Framework.Common.WorkTimerEventLogging;
     using jaltaRen.UnitTests.Common;
     
     using jaltaRen.BAL.DataAnalysis.Statistics;
     
-    using MccTime = jaltaRen.BAL.DataAnalysis.Statistics.Mcc.MCCTime;
     using jaltaRen.Framework.ContactCenterManagement;
     
     public partial class MccCdrTests : GenericSipTestBase

@@ -1,12 +1,6 @@
-using BAL.DataAnalysis.UnitTests.SIP;
 using NUnit.Framework;
-using jaltaRen.BAL.ConfigurationManagement;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.CallRecords;
-using jaltaRen.BAL.MCC.Conversations;
-using jaltaRen.BAL.MCC.Entities;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.UnitTesting;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.UnitTests.Common;
 using System;

@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using BAL.DataAnalysis.UnitTests.Devtest;
-using BAL.DataAnalysis.UnitTests.Devtest.SIPCDR;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.UnitTests.Common.Utils;
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.Enums;
 using jaltaRen.Framework.Common;
 using Rhino.Mocks;
 

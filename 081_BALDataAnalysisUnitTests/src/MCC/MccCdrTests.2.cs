@@ -5,7 +5,6 @@ using Csla;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.Framework.ContactCenterManagement.CID.MCC;
 using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.MCC

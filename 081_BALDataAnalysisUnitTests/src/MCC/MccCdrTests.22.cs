@@ -1,13 +1,8 @@
-using BAL.DataAnalysis.CallRecordLinking;
 using global::jaltaRen.Framework.Common;
 using global::jaltaRen.Framework.ContactCenterManagement;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.DAL;
-using jaltaRen.BAL.DataAnalysis.Logging;
-using jaltaRen.BAL.DataAnalysis.StringParsers;
-using jaltaRen.Framework.Common.XMLConfiguration;
 using jaltaRen.UnitTests.Common;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,7 +2,6 @@ using NUnit.Framework;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.CallRecords;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
 using jaltaRen.Framework.Common;

@@ -2,15 +2,7 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.ZENVAFEN;
-using jaltaRen.BAL.DataAnalysis.ZENVAFEN.CCA;
-using jaltaRen.BAL.DataAnalysis.ZENVAFEN.CCA.CCMD;
-using jaltaRen.BAL.DataAnalysis.ZENVAFEN.CCA.MCC;
-using jaltaRen.BAL.DataAnalysis.ZENVAFEN.CCA.SBC;
-using jaltaRen.BAL.DataAnalysis.ZENVAFEN.CCMS;
 using jaltaRen.BAL.DataAnalysis.Utilities;
-using jaltaRen.Framework.ContactCenterManagement.Utilities;
-using jaltaRen.Framework.Data.DataSource;
 using jaltaRen.UnitTests.Common;
 
 using NUnit.Framework;

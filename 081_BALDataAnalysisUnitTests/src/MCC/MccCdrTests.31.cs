@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.Reports.Common;
 using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
 

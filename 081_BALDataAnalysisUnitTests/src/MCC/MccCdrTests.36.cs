@@ -1,6 +1,4 @@
 using NUnit.Framework;
-using jaltaRen.Framework.ContactCenterManagement.Utilities;
-using jaltaRen.BAL.DataAnalysis.MCC;
 using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;

@@ -1,13 +1,5 @@
-using BAL.DataAnalysis.UnitTests.CallRecordLinking._CallLeg;
-using BAL.DataAnalysis.UnitTests.Media;
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.CallLegConsolidation;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.InputMessageMappings;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.Messages;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.Transform;
-using jaltaRen.BAL.DataAnalysis.Csla;
-using jaltaRen.BAL.DataAnalysis.IO;
 using jaltaRen.UnitTests.Common;
 using System.Collections.Generic;
 using System.Dynamic;

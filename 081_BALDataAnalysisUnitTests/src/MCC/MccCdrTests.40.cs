@@ -7,18 +7,11 @@ using System.CodeDom;
 using System.Dynamic;
 using System.Linq;
 using jaltaRen.Framework.Common.Utils;
-using CompareExtension;
 using BAL.DataAnalysis.UnitTests;
 using jaltaRen.Configuration;
-using jaltaRen.Framework.ContactCenterManagement.UnitTests.Common;
-using jaltaRen.Framework.ContactCenterManagement.UnitTests;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.ContactCenterManagement.Cabinet;
 using Rhino.Mocks;
-using BAL.DataAnalysis.UnitTests.Common;
 using Newtonsoft.Json;
-using jaltaRen.UnitTests.Common.ConversationBuilder.Api;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.Api;
 
 namespace BAL.DataAnalysis.UnitTests.MCC
 {

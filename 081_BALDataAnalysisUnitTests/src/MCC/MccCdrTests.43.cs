@@ -5,12 +5,6 @@ using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
-using jaltaRen.BAL.DataAnalysis.Statistics.Messaging;
-using jaltaRen.Framework.Common.Entity.AccountOrganization;
-using jaltaRen.Framework.Common.Entity.ACCQueue;
-using jaltaRen.Framework.Common.Entity.ZENVAFEN;
-using jaltaRen.Framework.Common.Entity.Scheduling;
-using jaltaRen.Framework.Common.Entity.Security;
 using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
 

@@ -3,13 +3,7 @@ using System.Dynamic;
 using System.Linq;
 using Csla.Data;
 using NUnit.Framework;
-using jaltaRen.BAL.ContactCenterManagement;
-using jaltaRen.BAL.ContactCenterManagement.Enums;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.Enums;
-using jaltaRen.Configuration.Core.Controllers;
-using jaltaRen.Framework.Common.Controllers;
-using jaltaRen.Framework.Common.Core.Controllers.Snapshot;
 using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.MCC

@@ -1,12 +1,9 @@
 using BAL.DataAnalysis.UnitTests;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.ConversationReconstruction;
 using jaltaRen.UnitTests.Common;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
-using jaltaRen.BAL.DataAnalysis.MediaClassReporting;
-using jaltaRen.BAL.DataAnalysis.CallObjects;
 
 namespace BAL.DataAnalysis.UnitTests.MCC
 {

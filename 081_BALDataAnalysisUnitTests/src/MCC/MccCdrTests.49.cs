@@ -2,11 +2,8 @@ using System;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Statistics.Cdr;
-using jaltaRen.BAL.DataAnalysis.Statistics.Common;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
 using jaltaRen.BAL.NodeTypes;
-using jaltaRen.BAL.Statistics.SummarizedStatistics;
 using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
 

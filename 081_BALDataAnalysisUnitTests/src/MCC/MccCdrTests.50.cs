@@ -5,10 +5,7 @@ using System.Linq;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.Framework.DataAccess;
 using Rhino.Mocks;
-using jaltaRen.BAL.DataAnalysis.CdrGeneration;
-using jaltaRen.Configuration.ConfigurationManagement;
 using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.MCC

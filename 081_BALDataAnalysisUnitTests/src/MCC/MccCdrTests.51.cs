@@ -3,16 +3,11 @@
 using System;
 using System.Collections.Generic;
 using System.Dynamic;
-using BAL.DataAnalysis.UnitTests.UTAppConfig;
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.Mcc;
-using jaltaRen.BAL.DataAnalysis.UnitTests.TestData;
 using jaltaRen.Configuration;
 using jaltaRen.UnitTests.Common;
 using Rhino.Mocks;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.Framework.ContactCenterManagement.MediaTypes.Sip;
-using jaltaRen.DAL.Framework.QueryBuilder;
 
 
 namespace BAL.DataAnalysis.UnitTests.MCC

@@ -8,10 +8,7 @@ using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
-using jaltaRen.BAL.DataAnalysis.Statistics.Mcc.ConversationSummaries;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.MediaTypes;
-using jaltaRen.BAL.DataAnalysis.DataOperations;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 
 namespace BAL.DataAnalysis.UnitTests.MCC

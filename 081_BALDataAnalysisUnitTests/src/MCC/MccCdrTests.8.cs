@@ -11,7 +11,6 @@ using System.Data.SqlClient;
 using System.Dynamic;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.Framework.ContactCenterManagement.QueueManagement;
 
 namespace BAL.DataAnalysis.UnitTests.MCC
 {

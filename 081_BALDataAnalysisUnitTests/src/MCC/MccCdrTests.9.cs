@@ -1,5 +1,4 @@
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.Mcc;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
 using jaltaRen.Framework.Common.Configuration;
 using jaltaRen.UnitTests.Common;

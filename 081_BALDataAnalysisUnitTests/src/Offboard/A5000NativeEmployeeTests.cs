@@ -175,7 +175,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // This is the mid-transfer check, run while 33677420 is still open. Agent 1 is already
             // out of the call, while agents 2 and 4 remain on it.
-            Assert.AreEqual(AgentStates.Acw, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.ACW, fsAgent1.GetOverridingState());
             Assert.AreEqual(AgentStates.Held, fsAgent2.GetOverridingState());
             Assert.AreEqual(AgentStates.Held, fsAgent4.GetOverridingState());
 
@@ -195,9 +195,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // After the last call ends, all three agents must have left the held state and agree
             // on the same final state.
-            Assert.AreEqual(AgentStates.Acw, fsAgent1.GetOverridingState());
-            Assert.AreEqual(AgentStates.Acw, fsAgent2.GetOverridingState());
-            Assert.AreEqual(AgentStates.Acw, fsAgent4.GetOverridingState());
+            Assert.AreEqual(AgentStates.ACW, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.ACW, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.ACW, fsAgent4.GetOverridingState());
         }
     }
 }

@@ -2,9 +2,7 @@ using System;
 using System.Dynamic;
 using System.Linq;
 using System.Reflection;
-using BAL.DataAnalysis.UnitTests.Support;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.Devices.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
@@ -12,8 +10,6 @@ using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Framework.Common.Security;
-using jaltaRen.Framework.Common.Security.Authentication;
-using jaltaRen.Framework.ContactCenterManagement.Configuration;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

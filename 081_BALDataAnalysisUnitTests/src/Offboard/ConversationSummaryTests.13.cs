@@ -3,8 +3,6 @@ using System.Dynamic;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.CDRFileImport;
-using jaltaRen.BAL.DataAnalysis.ImportManagers;
 using jaltaRen.UnitTests.Common;
 using Rhino.Mocks;
 using System.Linq;

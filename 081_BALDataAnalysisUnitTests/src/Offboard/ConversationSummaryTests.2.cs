@@ -1,5 +1,4 @@
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.DataCollection.SessionManagers;
 using jaltaRen.Configuration;
 using jaltaRen.UnitTests.Common;
 using System;

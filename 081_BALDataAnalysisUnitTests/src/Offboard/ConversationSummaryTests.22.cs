@@ -12,14 +12,10 @@ using Rhino.Mocks.Constraints;
 
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.ReferenceData;
 using jaltaRen.Common;
 
-using jaltaRen.Framework.ContactCenterManagement.SipCDR;
-using jaltaRen.Framework.ContactCenterManagement.ContactCenterReporting;
 
 using jaltaRen.UnitTests.Common;
-using jaltaRen.UnitTests.Common.jaltaRen.Common;
 
 
 namespace BAL.DataAnalysis.UnitTests.Offboard {

@@ -1,6 +1,5 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.CallRecords;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.UnitTests.Common;
 using System;

@@ -199,13 +199,13 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// All five segments are typed ACD, even the first one, which comes before the call
 			// reaches an agent. The ACD type is taken from the whole conversation, not from each
 			// leg.
-			Helper.AssertSegmentType(CallType.ACD, Disposition.Abort, csSum[0], "");
-			Helper.AssertSegmentType(CallType.ACD, Disposition.Handled, csSum[1], "");
-			Helper.AssertSegmentType(CallType.ACD, Disposition.Transfer, csSum[2], "");
+			Helper.AssertSegmentType(CallType.Acd, Disposition.Abort, csSum[0], "");
+			Helper.AssertSegmentType(CallType.Acd, Disposition.Handled, csSum[1], "");
+			Helper.AssertSegmentType(CallType.Acd, Disposition.Transfer, csSum[2], "");
 			// The Flush outcome comes after the Transfer. Together with Abort in the first
 			// segment, these record the queue being unavailable at the time of the offer.
-			Helper.AssertSegmentType(CallType.ACD, Disposition.Flush, csSum[3], "");
-			Helper.AssertSegmentType(CallType.ACD, Disposition.Other, csSum[4], "");
+			Helper.AssertSegmentType(CallType.Acd, Disposition.Flush, csSum[3], "");
+			Helper.AssertSegmentType(CallType.Acd, Disposition.Other, csSum[4], "");
 			// No account code is expected, even though codes exist, because no event in this
 			// replay sets one.
 			Helper.AssertSegmentAccountCode(Guid.Empty, null, csSum, "");

@@ -1,11 +1,6 @@
 using Csla;
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.Offboard;
-using jaltaRen.BAL.DataAnalysis.Offboard.Reporting;
 using jaltaRen.Configuration;
-using jaltaRen.Configuration.EntityClasses;
-using jaltaRen.Configuration.ProxyClasses;
-using jaltaRen.Framework.ContactCenterManagement.Messages.Events.CallCenterElement.External;
 using jaltaRen.UnitTests.Common;
 using System;
 using System.Collections.Generic;

@@ -5,8 +5,6 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.UnitTests.Common;
 using Rhino.Mocks;
-using jaltaRen.BAL.DataAnalysis.Schema;
-using jaltaRen.BAL.DataAnalysis.Models;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

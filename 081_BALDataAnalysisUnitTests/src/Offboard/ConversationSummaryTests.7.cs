@@ -10,10 +10,7 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.AccountCode;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.DataAccess;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.Statistics.Queues.SubQueues;
-using jaltaRen.BAL.DataAnalysis.Statistics.RandomAccess;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

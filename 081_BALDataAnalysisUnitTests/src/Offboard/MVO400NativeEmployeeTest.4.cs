@@ -4,18 +4,8 @@ using NUnit.Framework;
 using Rhino.Mocks;
 using Rhino.Mocks.Constraints;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.Common.Helpers;
-using jaltaRen.BAL.DataAnalysis.Attributes;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Reports;
-using jaltaRen.BAL.DataAnalysis.Validation;
-using jaltaRen.BAL.DataAnalysis.OverridingStateEngine;
-using jaltaRen.BAL.DataAnalysis.Config;
-using jaltaRen.Common.Reflection;
-using jaltaRen.BAL.DataAnalysis.BulkSpaceEvents;
-using jaltaRen.BAL.DataAnalysis.BulkSpaceEvents.Implementation;
-using jaltaRen.Framework.ASRI;
 using Csla;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

@@ -4,17 +4,8 @@ using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Framework.Config.Manager;
 using jaltaRen.Utility.Common.Objects;
-using jaltaRen.Core.Logger;
-using jaltaRen.UnitTests.Common._Attribs;
 using Rhino.Mocks;
-using jaltaRen.BAL.DataAnalysis.Contracts.Offboard;
-using jaltaRen.BAL.DataAnalysis.Contracts.Offboard.Session;
-using jaltaRen.BAL.DataAnalysis.Contracts.Offboard.Client;
-using jaltaRen.BAL.DataAnalysis.Contracts.Offboard.Common.UI;
-using jaltaRen.BAL.DataAnalysis.Contracts.Offboard.Common;
-using jaltaRen.BAL.DataAnalysis.Data.Offboard;
 using jaltaRen.Framework.Common;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

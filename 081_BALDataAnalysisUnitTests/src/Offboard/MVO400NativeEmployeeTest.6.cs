@@ -330,7 +330,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 2);
             // This state is read right after the DS 16 event for device 2004. Moving the assertion
             // past the bridge event below would check a different point in the sequence.
-            Assert.AreEqual(AgentStates.WAITING, ((Agent)fsAgent4).GetOverridingState()); // 3-Waiting
+            Assert.AreEqual(AgentStates.Waiting, ((Agent)fsAgent4).GetOverridingState()); // 3-Waiting
 
             // This event bridges 4400fb44 to ddb5b12a, the same pattern used at 18:49:10.952 for
             // the first call.

@@ -1,13 +1,5 @@
-using BAL.DataAnalysis.Offboard;
-using BAL.DataAnalysis.Offboard.Interfaces;
-using DataAnalysis;
-using DataAnalysis.BusinessProcessors;
-using DataAnalysis.BusinessProcessors.Interfaces;
-using DataAnalysis.Interfaces;
-using DataAnalysis.Utilities;
 using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.UnitTests.Common.Interfaces;
 using Rhino.Mocks;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

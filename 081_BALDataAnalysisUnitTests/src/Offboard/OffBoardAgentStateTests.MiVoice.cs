@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Stats;
-using jaltaRen.Framework.Common.DataAccessLayer;
 using BAL.DataAnalysis.UnitTests;
 using Rhino.Mocks;
 using jaltaRen.Framework.ContactCenterManagement;

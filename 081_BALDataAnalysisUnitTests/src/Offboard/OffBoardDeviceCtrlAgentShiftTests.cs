@@ -4,7 +4,6 @@ using jaltaRen.UnitTests.Common;
 
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Offboard;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;

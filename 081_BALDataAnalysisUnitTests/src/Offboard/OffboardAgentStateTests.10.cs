@@ -1,20 +1,12 @@
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.UnitTests.Common;
 
-using jaltaRen.BAL.DataAnalysis.Events.OB;
-using jaltaRen.Framework.ContactCenterManagement.Common.DataContracts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Events;
-using jaltaRen.BAL.DataAnalysis.Common;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using Rhino.Mocks;
 using jaltaRen.Configuration;
 
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.ContactCenterManagement.Adapters;
-using jaltaRen.BAL.DataAnalysis.Archive;
-using jaltaRen.BAL.DataAnalysis.DataServices;
-using jaltaRen.BAL.DataAnalysis.Locations;
 
 using NUnit.Framework;
 

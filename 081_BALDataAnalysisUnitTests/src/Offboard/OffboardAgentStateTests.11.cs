@@ -181,10 +181,10 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // At the end, agents 1 and 2 show ANSWERED, all three stay logged in, and every inbox
             // is empty. Call teardown must clear work items without logging agents out. Agent 3's
             // state is left unchecked here.
-            Assert.AreEqual(AgentStates.ANSWERED, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.answered, fsAgent1.GetOverridingState());
             Assert.IsTrue(fsAgent1.LoggedIn);
             Assert.AreEqual(0, fsAgent1.Inbox.Items.Count);
-            Assert.AreEqual(AgentStates.ANSWERED, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.answered, fsAgent2.GetOverridingState());
             Assert.IsTrue(fsAgent2.LoggedIn);
             Assert.AreEqual(0, fsAgent2.Inbox.Items.Count);
             Assert.IsTrue(fsAgent3.LoggedIn);

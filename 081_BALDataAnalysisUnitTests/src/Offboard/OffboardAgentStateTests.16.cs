@@ -42,8 +42,8 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // This is the baseline check before any call exists. If it fails, the setup events
             // changed an agent's state and every later assertion is measured from the wrong
             // starting point.
-            Assert.AreEqual(fsAgent1.GetOverridingState(), AgentStates.LogOut);
-            Assert.AreEqual(fsAgent2.GetOverridingState(), AgentStates.LogOut);
+            Assert.AreEqual(fsAgent1.GetOverridingState(), AgentStates.Logout);
+            Assert.AreEqual(fsAgent2.GetOverridingState(), AgentStates.Logout);
 
             // From here on, events carry the call's global id (GCId). The ET 36 block and the
             // decline/answer cycles further down all share this id, so they are tied to one and
@@ -69,7 +69,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // After the first agent's call is set up, only that agent rings. The second agent is
             // still LogOut, because none of the events so far name its device.
             Assert.AreEqual(fsAgent1.GetOverridingState(), AgentStates.Ringing);
-            Assert.AreEqual(fsAgent2.GetOverridingState(), AgentStates.LogOut);
+            Assert.AreEqual(fsAgent2.GetOverridingState(), AgentStates.Logout);
 
             // This block is a run of ET 36 events that differ only in the single CallDetail XML
             // element each one carries. The assertions that follow still show the first agent

@@ -128,7 +128,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Consulting. Neither agent's inbox count changes at this point.
             Assert.AreEqual(AgentStates.TransferConference, fsAgent1.GetOverridingState());
             Assert.AreEqual(1, fsAgent1.Inbox.Items.Count);
-            Assert.AreEqual(AgentStates.Consulting, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.CONSULTING, fsAgent2.GetOverridingState());
             Assert.AreEqual(1, fsAgent2.Inbox.Items.Count);
             // This event and the matching one after the endpoint leg rings use the endpoint id
             // "6662" as the DId and set CD to 1. Every other event with a CD field uses 2.
@@ -154,7 +154,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // The second agent stays in Consulting after the transfer completes. The replay never
             // sends an event that clears that agent's leg, so the state carries over from the
             // earlier check.
-            Assert.AreEqual(AgentStates.Consulting, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.CONSULTING, fsAgent2.GetOverridingState());
             Assert.AreEqual(1, fsAgent2.Inbox.Items.Count);
             // The third agent is reached only through the endpoint. This agent ends in
             // Conversation holding a single work item, while the first agent holds two.

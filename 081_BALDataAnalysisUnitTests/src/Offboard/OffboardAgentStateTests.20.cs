@@ -1,7 +1,6 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Enums.FsEnums;
 using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

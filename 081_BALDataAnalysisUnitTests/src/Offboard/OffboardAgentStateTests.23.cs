@@ -2,9 +2,7 @@ using System;
 using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
 
-using jaltaRen.BAL.DataAnalysis.DB3DataSetTableAdapters;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.ContactCenterManagement;
 
 
 using jaltaRen.BAL.DataAnalysis;

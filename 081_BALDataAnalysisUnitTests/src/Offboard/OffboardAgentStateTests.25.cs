@@ -1,14 +1,11 @@
 using System;
 using NUnit.Framework;
-using NUnit.Extensions;
 using Rhino.Mocks;
 
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Databases;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.Framework.Common.DataObjects;
 using jaltaRen.Framework.Common.Interfaces;
 
 

@@ -114,7 +114,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Agent A holds one open item: the outbound call it placed.
             Assert.AreEqual(1, fsAgent1.Inbox.Items.Count);
             // AGENT B
-            Assert.AreEqual(AgentStates.OutBound, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Outbound, fsAgent2.GetOverridingState());
             // Agent B holds one item for the call it answered.
             Assert.AreEqual(1, fsAgent2.Inbox.Items.Count);
             // AGENT C
@@ -192,7 +192,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(AgentStates.Idle, fsAgent2.GetOverridingState());
             Assert.AreEqual(0, fsAgent2.Inbox.Items.Count);
             // Agent C now holds the transferred call as an outbound call, with one item.
-            Assert.AreEqual(AgentStates.OutBound, fsAgent3.GetOverridingState());
+            Assert.AreEqual(AgentStates.Outbound, fsAgent3.GetOverridingState());
             Assert.AreEqual(1, fsAgent3.Inbox.Items.Count);
 
             // No assertions follow this point; the remaining events run the transfer to completion

@@ -4,20 +4,11 @@ using jaltaRen.Framework.Common;
 
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.DAL;
-using jaltaRen.BAL.DataAnalysis.Cim;
-using jaltaRen.BAL.DataAnalysis.Cim.Calls;
-using jaltaRen.BAL.DataAnalysis.Enums;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using Rhino.Mocks;
-using jaltaRen.BAL.DataAnalysis.Messages;
-using jaltaRen.BAL.StatisticsEngine;
-using jaltaRen.BAL.Entities;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.Common;
 using jaltaRen.Configuration.BusinessObjects.SIP;
-using jaltaRen.Framework.ContactCenterManagement.Common;
 using System.Linq;
 using NUnit.Framework.Internal;
 

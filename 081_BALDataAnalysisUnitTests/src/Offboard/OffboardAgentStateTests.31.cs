@@ -179,7 +179,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
 
             // First checkpoint. 3012 and 4000 each have one conversation, and 4005 has not been
             // reached yet. At this point agent1 is expected to be Active and agent2 Busy.
-            Assert.AreEqual(AgentStates.Active, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.ACTIVE, fsAgent1.GetOverridingState());
             Assert.AreEqual(1, fsAgent1.Inbox.Items.Count);
             Assert.AreEqual(AgentStates.Busy, fsAgent2.GetOverridingState());
             Assert.AreEqual(1, fsAgent2.Inbox.Items.Count);

@@ -5,7 +5,6 @@ using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Framework.Common.Objects;
 using jaltaRen.Interfaces;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

@@ -1,5 +1,4 @@
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.Actors;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.UnitTests.Common;
 

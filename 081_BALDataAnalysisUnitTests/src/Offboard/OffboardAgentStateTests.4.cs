@@ -414,7 +414,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 				"\":\"10.47.32.159\",\"MT\":2,\"SS\":3}", 2);
 			// RINGING is checked on the second agent only. The first agent's state is not asserted
 			// again, so changes to it after the consultation go unchecked.
-			Assert.AreEqual(AgentStates.RINGING, this.fsAgent4.GetOverridingState());
+			Assert.AreEqual(AgentStates.Ringing, this.fsAgent4.GetOverridingState());
 			// This is still exactly 1. The GUID leg, its detail events and the native event must
 			// all map to one record for this agent.
 			Assert.AreEqual(1, this.fsAgent4.Inbox.Items.Count);
@@ -545,7 +545,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 				">\"}],\"SS\":3}", 2);
 			// DIALING is checked with no native event for the third call, unlike the earlier
 			// RINGING and TALK checks.
-			Assert.AreEqual(AgentStates.DIALING, this.fsAgent4.GetOverridingState());
+			Assert.AreEqual(AgentStates.Dialing, this.fsAgent4.GetOverridingState());
 			// The count of 2 is the parked conversation plus the new outbound call. A third record
 			// here would mean the detail events were counted separately.
 			Assert.AreEqual(2, this.fsAgent4.Inbox.Items.Count);

@@ -8,22 +8,13 @@ using Rhino.Mocks;
 using jaltaRen.UnitTests.Common;
 
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Configuration;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 
-using jaltaRen.BAL.DataAnalysis.Events;
-using jaltaRen.BAL.DataAnalysis.Events.ConversationEvents;
-using jaltaRen.BAL.DataAnalysis.Events.ConversationEvents.ConversationStateEvents;
-using jaltaRen.BAL.DataAnalysis.Events.AgentEvents;
-using jaltaRen.BAL.DataAnalysis.Events.AgentEvents.AgentStateEvents;
 
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.Common;
 
-using qmAgent1 = jaltaRen.Framework.ContactCenterManagement.Agent;
-using qmQueue1 = jaltaRen.Framework.ContactCenterManagement.Queue;
-using qmConversation1 = jaltaRen.Framework.ContactCenterManagement.Conversation;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

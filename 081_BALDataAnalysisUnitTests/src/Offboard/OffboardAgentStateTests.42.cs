@@ -4,8 +4,6 @@ using jaltaRen.Framework.ContactCenterManagement;
 using BAL.DataAnalysis;
 using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
-using Configuration;
-using jaltaRen.Framework.DataAccess;
 using Rhino.Mocks;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

@@ -87,7 +87,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // The state must change away from WORK_ONLY between these two asserts. If either of
             // the two preceding events is dropped or reordered, this check is the one that fails.
-            Assert.AreEqual(AgentStates.WORK,fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.Work,fsAgent1.GetOverridingState());
 
             // A single native event here returns the overriding state to WORK_ONLY. No non-native
             // event is needed for this step.
@@ -110,7 +110,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // After both legs are released the agent must be in WRAP_UP, not logged out and not
             // idle.
-            Assert.AreEqual(AgentStates.WRAP_UP,fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.WrapUp,fsAgent1.GetOverridingState());
 
             // Checked a second time because the release events must not log the agent out as a
             // side effect.

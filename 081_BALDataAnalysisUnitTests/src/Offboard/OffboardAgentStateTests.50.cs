@@ -74,7 +74,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(json, 2);
             // Index 0 assumes this call is the first and only inbox item for agent 1. An extra
             // earlier event that created an item would shift the index.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.RINGING, fsAgent1.Name, fsAgent1.Employee.LineUri, agent1duration, agent2duration, Guid.Empty, 0, false, "", "27486");
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Ringing, fsAgent1.Name, fsAgent1.Employee.LineUri, agent1duration, agent2duration, Guid.Empty, 0, false, "", "27486");
 
             json = @"{""IsNative"":true,""T"":""2018-04-05T13:37:18.8522993-04:00"",""ET"":6,""Cause"":77,""CLD"":{""GCId"":""27486""},""CId"":{""CId"":""27486"",""DId"":""4005"",""DPkey"":""c726fd09-6a75-4dee-9a21-16b2b165f9e7""},""DIds"":[{""DT"":9,""Id"":""4005"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""c726fd09-6a75-4dee-9a21-16b2b165f9e7""},{""DT"":5,""Id"":""4005"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""c726fd09-6a75-4dee-9a21-16b2b165f9e7""},{""DT"":4,""Id"":""4000"",""CLID"":"""",""DeviceCallid"":""""}],""FSCId"":""27486"",""OIP"":""10.47.32.159"",""MT"":2,""SS"":3}";
             InjectConversationEvent(json, 2);
@@ -92,7 +92,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(json, 2);
             // The second call, 27487, rings on agent 2. Agent 2's inbox has its own index 0, so
             // the two agents' items are kept separately.
-            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.RINGING, fsAgent2.Name, fsAgent2.Employee.LineUri, agent1duration, agent2duration, Guid.Empty, 0, false, "", "27487");
+            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.Ringing, fsAgent2.Name, fsAgent2.Employee.LineUri, agent1duration, agent2duration, Guid.Empty, 0, false, "", "27487");
 
             // The two type 15 events a millisecond apart merge 27487 and 27486 into the new call
             // 27488 on both devices (the "PId"/"CIds" fields). They must arrive after both source

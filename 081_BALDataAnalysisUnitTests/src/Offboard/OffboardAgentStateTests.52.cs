@@ -4,8 +4,6 @@ using jaltaRen.Interfaces;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using System;
-using jaltaRen.BAL.DataAnalysis.Presence;
-using jaltaRen.DAL.ContactCenterManagement;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

@@ -1,19 +1,11 @@
 using System;
 using System.Linq;
-using jaltaRen.BAL.ZENVAFEN.Agents;
 using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
 
-using jaltaRen.Data.Core;
-using jaltaRen.Database.DAL;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.BusinessCore;
-using jaltaRen.BAL.DataAnalysis.BusinessLayer;
-using jaltaRen.BAL.DataAnalysis.Cisco;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Sessions;
 using jaltaRen.Interfaces;
-using jaltaRen.BAL.DataAnalysis.BusinessLayer.Employees;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

@@ -52,11 +52,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             
             // This baseline proves both inboxes start empty, so the single item asserted at the
             // end can only come from the call replayed below.
-            Assert.AreEqual(AgentStates.Login, ((Agent)fsAgent1).GetOverridingState());
+            Assert.AreEqual(AgentStates.LogIn, ((Agent)fsAgent1).GetOverridingState());
             Assert.IsTrue(((Agent)fsAgent1).LoggedIn);
             Assert.AreEqual(0, ((Agent)fsAgent1).Inbox.Items.Count);
 
-            Assert.AreEqual(AgentStates.Login, ((Agent)fsAgent2).GetOverridingState());
+            Assert.AreEqual(AgentStates.LogIn, ((Agent)fsAgent2).GetOverridingState());
             Assert.IsTrue(((Agent)fsAgent2).LoggedIn);
             Assert.AreEqual(0, ((Agent)fsAgent2).Inbox.Items.Count);
 

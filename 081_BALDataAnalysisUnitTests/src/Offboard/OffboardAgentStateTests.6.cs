@@ -316,7 +316,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // Once the call ends, the agent that took it from the queue should be in wrap-up, not
             // idle or ACD.
-            Assert.AreEqual(AgentStates.Wrapup, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.WrapUp, fsAgent1.GetOverridingState());
             // An empty inbox shows that every leg this agent was on, native and GUID, was closed.
             // If any end event were missing, a call would be left behind here.
             Assert.AreEqual(0, fsAgent1.Inbox.Items.Count);

@@ -195,7 +195,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(AgentStates.Talking, ((Agent)fsAgent2).GetOverridingState());
             Assert.IsTrue(((Agent)fsAgent2).LoggedIn);
             Assert.AreEqual(1, ((Agent)fsAgent2).Inbox.Items.Count);
-            Assert.AreEqual(AgentStates.Wrapup, ((Agent)fsAgent3).GetOverridingState());
+            Assert.AreEqual(AgentStates.WrapUp, ((Agent)fsAgent3).GetOverridingState());
             Assert.IsTrue(((Agent)fsAgent3).LoggedIn);
             Assert.AreEqual(1, ((Agent)fsAgent3).Inbox.Items.Count);
             // Within one second the swap is reversed, re-bridging 52fe with 3ebb and then 52fe

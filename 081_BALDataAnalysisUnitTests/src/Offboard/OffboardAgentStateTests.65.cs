@@ -29,7 +29,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             UseNodeAs(2, "10.47.48.41", "128", 5, 10) ;
             // The media server type is set before any event is injected, so every event below is
             // handled as coming from this PBX type.
-            fsMedia1.PBXType = PbxType.FS ;
+            fsMedia1.PBXType = PbxType.fs ;
             // Each agent is registered with two ids, such as 52000 and 2000. Both forms appear in
             // the events: the first agent's later event uses DId 52000, while most others use the
             // plain extension. Both ids must resolve to the same agent.

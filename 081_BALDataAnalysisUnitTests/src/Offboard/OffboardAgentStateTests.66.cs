@@ -4,14 +4,11 @@ using System;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Base;
 using jaltaRen.Framework.Common;
-using BAL.DataAnalysis.UnitTests.Utility;
 using NUnit.Framework;
 using Rhino.Mocks;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.Framework.ContactCenterManagement;
-using BAL.DataAnalysis.UnitTests.Utilities.Base;
 #endregion
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

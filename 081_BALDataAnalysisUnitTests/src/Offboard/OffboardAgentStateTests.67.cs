@@ -111,7 +111,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // After the first caller, only agent 9204 holds work. Agent 9200 must not be affected
             // by events on device 204.
-            Assert.AreEqual(AgentStates.ACD_Talking, (fsAgent1 as Agent).GetOverridingState());
+            Assert.AreEqual(AgentStates.ACDTalking, (fsAgent1 as Agent).GetOverridingState());
             Assert.AreEqual(1, (fsAgent1 as Agent).Inbox.Items.Count);
             Assert.AreEqual(AgentStates.OffDuty, (fsAgent2 as Agent).GetOverridingState());
             Assert.AreEqual(0, (fsAgent2 as Agent).Inbox.Items.Count);
@@ -133,7 +133,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // Agent 9204 is unchanged by the second caller. Its ACD_Talking state and single inbox
             // item still come from the bridged queued call.
-            Assert.AreEqual(AgentStates.ACD_Talking, (fsAgent1 as Agent).GetOverridingState());
+            Assert.AreEqual(AgentStates.ACDTalking, (fsAgent1 as Agent).GetOverridingState());
             Assert.AreEqual(1, (fsAgent1 as Agent).Inbox.Items.Count);
             // While call 78294 is active, agent 9200 is asserted to be in Misc with one inbox
             // item.
@@ -148,7 +148,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent("{\"IsNative\":true,\"T\":\"2019-07-12T15:16:18.8873621-04:00\",\"ET\":1,\"Cause\":77,\"CLD\":{\"GCId\":\"78294\"},\"CId\":{\"CId\":\"78294\",\"DId\":\"200\",\"DPkey\":\"fc0eebac-fe4a-46e3-8507-98b9d7469b0e\"},\"DIds\":[{\"DT\":5,\"Id\":\"200\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"fc0eebac-fe4a-46e3-8507-98b9d7469b0e\"},{\"DT\":2,\"Id\":\"\",\"CLID\":\"\",\"DeviceCallid\":\"\"}],\"FSCId\":\"78294\",\"OIP\":\"10.46.56.38\",\"MT\":8,\"SS\":3}", 2);
             InjectConversationEvent("{\"IsNative\":true,\"T\":\"2019-07-12T15:16:18.9863629-04:00\",\"ET\":1,\"Cause\":77,\"CLD\":{\"GCId\":\"78294\"},\"CId\":{\"CId\":\"78294\",\"DId\":\"200\",\"DPkey\":\"fc0eebac-fe4a-46e3-8507-98b9d7469b0e\"},\"DIds\":[{\"DT\":5,\"Id\":\"200\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"fc0eebac-fe4a-46e3-8507-98b9d7469b0e\"},{\"DT\":2,\"Id\":\"200\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"fc0eebac-fe4a-46e3-8507-98b9d7469b0e\"}],\"FSCId\":\"78294\",\"OIP\":\"10.46.56.38\",\"MT\":8,\"SS\":3}", 2);
 
-            Assert.AreEqual(AgentStates.ACD_Talking, (fsAgent1 as Agent).GetOverridingState());
+            Assert.AreEqual(AgentStates.ACDTalking, (fsAgent1 as Agent).GetOverridingState());
             Assert.AreEqual(1, (fsAgent1 as Agent).Inbox.Items.Count);
             // After call 78294 ends, agent 9200 is asserted back to off duty with an empty inbox.
             // Agent 9204 is still on the queued call.

@@ -3,9 +3,6 @@ using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Global;
-using jaltaRen.BAL.DataAnalysis.Options;
-using jaltaRen.BAL.DataAnalysis.Queue;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

@@ -5,7 +5,6 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Framework.Common;
 using Rhino.Mocks;
-using PropertyNameProvider = jaltaRen.UnitTests.Common.PropertyNameProvider;
 
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

@@ -1,27 +1,11 @@
 using System.Linq;
-using Depository = jaltaRen.BAL.DataAnalysis.Depository;
-using CommonClasses = jaltaRen.BAL.DataAnalysis.CommonClasses;
 using CommonEnums = jaltaRen.BAL.DataAnalysis;
-using Agent = jaltaRen.BAL.DataAnalysis.Agent;
-using Call = jaltaRen.BAL.DataAnalysis.Call;
-using Conversation = jaltaRen.BAL.DataAnalysis.Conversation;
-using Device = jaltaRen.BAL.DataAnalysis.Device;
-using CallStatistics = jaltaRen.BAL.DataAnalysis.CallStatistics;
-using ProcessedReportStatistics = jaltaRen.BAL.DataAnalysis.ProcessedReportStatistics;
-using Conference = jaltaRen.BAL.DataAnalysis.Conference;
-using BCommon = jaltaRen.Framework.ContactCenterManagement.BusinessObjects.Common;
-using BAL = jaltaRen.Framework.ContactCenterManagement.BusinessObjects;
-using DAL = jaltaRen.DAL.Framework.ContactCenterManagement.DataEntities.Core;
-using DALData = jaltaRen.DAL.Framework.ContactCenterManagement.DataContainers.Data;
 using CommonFramework = jaltaRen.Framework.Common;
-using CommonDAL = jaltaRen.DAL.Framework.Common;
 using Config = jaltaRen.Configuration;
 using jaltaRen;
-using jaltaRen.DAL.Core.Transactions;
 using csla = Csla;
 using Rhino.Mocks;
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.csla;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.UnitTests.Common;
 

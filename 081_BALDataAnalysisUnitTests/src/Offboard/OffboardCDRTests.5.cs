@@ -6,13 +6,7 @@ using System.Linq;
 
 using jaltaRen.Framework.ContactCenterManagement;
 
-using jaltaRen.BAL.DataAnalysis.Tenant;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Server;
-using jaltaRen.BAL.DataAnalysis.RuleSet;
-using jaltaRen.BAL.DataAnalysis.AttrSet;
-using jaltaRen.BAL.DataAnalysis.Participants;
-using jaltaRen.BAL.DataAnalysis.Stats.InMemory;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 
 using jaltaRen.Configuration.BusinessObjects.SIP;

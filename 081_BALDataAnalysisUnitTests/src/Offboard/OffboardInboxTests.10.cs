@@ -10,7 +10,6 @@ using AgentGrp = jaltaRen.BAL.DataAnalysis.Devices.AgentGrp;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-    [Localizable(true)]
     [TestFixture]
     public partial class OffboardInboxTests : GenericSipTestBase
     {

@@ -15,7 +15,6 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// the resources must be injected in their numbered order. Inserting, removing or reordering an
     /// event changes what every later assertion sees.
     /// </summary>
-    [Localizable(true)]
     [TestFixture]
     public partial class OffboardInboxTests : GenericSipTestBase
     {

@@ -20,7 +20,6 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// InjectConversationEvent come from GenericSipTestBase.
     /// </summary>
     [NUnit.Framework.TestFixture]
-    [System.ComponentModel.Localizable(true)]
     public partial class OffboardInboxTests : GenericSipTestBase
     {
         [NUnit.Framework.Test]

@@ -11,7 +11,6 @@ using System.ComponentModel;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-	[Localizable(true)]
 	[TestFixture]
 	public partial class OffboardInboxTests : GenericSipTestBase
 	{

@@ -4,14 +4,11 @@ using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Messages;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.BAL.DataAnalysis.Statistics.Gateways;
 using jaltaRen.Interfaces;
-using FwIscGroup = jaltaRen.Framework.ContactCenterManagement.Group;
 using jaltaRen.BAL.DataAnalysis.Statistics.Trunks;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

@@ -13,7 +13,6 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	/// <summary>
 	/// Validate that the Offboard-Inbox accurately reflects the lifecycle of CallRequests within it
 	/// </summary>
-	[System.ComponentModel.Localizable(true)]
 	[TestFixture]
 	public partial class OffboardInboxTests : GenericSipTestBase
 	{

@@ -3,12 +3,10 @@ using jaltaRen.UnitTests.Common;
 
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Conversations;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using BAL.DataAnalysis.UnitTests.Properties;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Interfaces;
-using jaltaRen.UnitTests.Common.MockObjects;
 using AgAgent = jaltaRen.BAL.DataAnalysis.Statistics.Agents.AgAgent;
 using Rhino.Mocks;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;

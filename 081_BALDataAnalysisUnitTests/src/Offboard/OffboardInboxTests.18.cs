@@ -2,13 +2,10 @@ using System;
 using System.ComponentModel;
 using NUnit.Framework;
 using Rhino.Mocks;
-using jaltaRen.Abstractions;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Calls;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.Calls;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.Data;
@@ -17,7 +14,7 @@ using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-    [TestFixture, Localizable(true)]
+    [TestFixture]
     public partial class OffboardInboxTests : GenericSipTestBase
     {
         [Test]

@@ -12,7 +12,6 @@ using ContactCenterFramework=jaltaRen.Framework.ContactCenterManagement;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-	[Localizable(true)]
 	[TestFixture]
 	public partial class OffboardInboxTests : GenericSipTestBase
 	{

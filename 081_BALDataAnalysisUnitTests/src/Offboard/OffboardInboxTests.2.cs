@@ -7,13 +7,10 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Routing;
 using jaltaRen.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Events.Routing;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-    [System.ComponentModel.Localizable(true)]
     [TestFixture]
     public partial class OffboardInboxTests : GenericSipTestBase
     {

@@ -19,7 +19,6 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	/// Localizable(true) comes from System.ComponentModel. NUnit does not read it, so the tests run
 	/// the same without it.
 	/// </summary>
-	[Localizable(true)]
 	[TestFixture]
 	public partial class OffboardInboxTests : GenericSipTestBase
 	{

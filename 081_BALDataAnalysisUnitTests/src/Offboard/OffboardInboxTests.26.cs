@@ -15,7 +15,6 @@ using BAL.DataAnalysis.UnitTests.Properties;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-	[Localizable(true)]
 	[TestFixture]
 	public partial class OffboardInboxTests : GenericSipTestBase
 	{

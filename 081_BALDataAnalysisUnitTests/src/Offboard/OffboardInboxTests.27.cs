@@ -11,7 +11,6 @@ using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-    [Localizable(true)]
     [TestFixture]
     public partial class OffboardInboxTests: GenericSipTestBase
     {

@@ -15,7 +15,6 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     #endregion
 
     [TestFixture]
-    [System.ComponentModel.Localizable(true)]
     public partial class OffboardInboxTests : GenericSipTestBase
     {
         [Test]

@@ -8,11 +8,8 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.Statistics.Media;
-using jaltaRen.BAL.DataAnalysis.Devices.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.Interfaces;
-using jaltaRen.FoundationClasses.Lists;
 using BAL.DataAnalysis.UnitTests.Properties;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

@@ -10,7 +10,6 @@ using OffboardInboxTestsResources = BAL.DataAnalysis.UnitTests.Properties.Resour
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-    [System.ComponentModel.Localizable(true)]
     [TestFixture]
     public partial class OffboardInboxTests : GenericSipTestBase
     {

@@ -5,12 +5,10 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.ContactCenterManagement.ACD.Conversations;
 using jaltaRen.Interfaces;
 using BAL.DataAnalysis.UnitTests.Properties;
 using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.UnitTests.Common.Inbound.Simulator;
 
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

@@ -5,7 +5,6 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.Framework.ContactCenterManagement.Statistics;
 using jaltaRen.Interfaces;
 using jaltaRen.UnitTests.Common;
 

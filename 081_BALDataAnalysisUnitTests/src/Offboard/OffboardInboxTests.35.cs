@@ -17,7 +17,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
   /// on, and then hands to agent 2; agent 3 stays idle throughout and serves as a control that must
   /// never gain inbox items.
   /// </summary>
-  [TestFixture, Localizable(true)]
+  [TestFixture]
   public partial class OffboardInboxTests: GenericSipTestBase
   {
     #region NonACDCallWithSupervisedTransferToAgent

@@ -10,7 +10,6 @@ using jaltaRen.UnitTests.Common;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
     [TestFixture]
-    [Localizable(true)]
     public partial class OffboardInboxTests : GenericSipTestBase
     {
         [Test]

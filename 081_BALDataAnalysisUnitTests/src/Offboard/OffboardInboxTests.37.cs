@@ -5,7 +5,6 @@ using System.ComponentModel;
 using jaltaRen.UnitTests.Common;
 
 using jaltaRen.Interfaces;
-using jaltaRen.Framework.ContactCenterManagement.Cheetah;
 
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
@@ -19,7 +18,6 @@ using NUnit.Framework;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-	[ Localizable(true)]
 	[TestFixture] 
 	public partial class OffboardInboxTests : GenericSipTestBase
 	{

@@ -9,7 +9,6 @@ using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-    [Localizable(true)]
     [TestFixture]
     public partial class OffboardInboxTests : GenericSipTestBase
     {

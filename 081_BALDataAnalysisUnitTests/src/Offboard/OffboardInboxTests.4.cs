@@ -5,12 +5,10 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.UnitTests.Common.Helpers;
 using jaltaRen.UnitTests.Common.TestDevices;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-    [System.ComponentModel.Localizable(true)]
     [TestFixture()]
     public partial class OffboardInboxTests : GenericSipTestBase
     {

@@ -6,34 +6,13 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 	using System.ComponentModel;
 	using NUnit.Framework;
 	using jaltaRen.BAL.DataAnalysis;
-	using jaltaRen.BAL.DataAnalysis.Agents;
 	using jaltaRen.BAL.DataAnalysis.Devices;
 	using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-	using jaltaRen.BAL.DataAnalysis.Statistics.Calls;
-	using jaltaRen.BAL.DataAnalysis.Statistics.ConversationRecords;
-	using jaltaRen.BAL.DataAnalysis.Statistics.LineStates;
-	using jaltaRen.BAL.DataAnalysis.Statistics.Members;
-	using jaltaRen.BAL.DataAnalysis.Statistics.MWI;
-	using jaltaRen.BAL.DataAnalysis.Statistics.MWIStates;
-	using jaltaRen.BAL.DataAnalysis.Statistics.PhoneBooks;
 	using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-	using jaltaRen.BAL.DataAnalysis.Statistics.Sips;
-	using jaltaRen.BAL.DataAnalysis.Statistics.Sips.States;
-	using jaltaRen.BAL.DataAnalysis.Statistics.Sips.TransferStates;
-	using jaltaRen.BAL.DataAnalysis.Statistics.Sites;
-	using jaltaRen.BAL.DataAnalysis.Statistics.Stations;
-	using jaltaRen.BAL.DataAnalysis.Statistics.UserDataStates;
-	using jaltaRen.BAL.DataAnalysis.Statistics.VmStates;
-	using jaltaRen.BAL.DataAnalysis.Statistics.VPStates;
-	using jaltaRen.BAL.DataAnalysis.Statistics.WorkStates;
 	using jaltaRen.UnitTests.Common;
-	using jaltaRen.UnitTests.Common.SipTestCalls;
-    using jaltaRen.BAL.DataAnalysis.Conversations.Media;
     using jaltaRen.Interfaces;
     using jaltaRen.BAL.DataAnalysis.Statistics;
-    using jaltaRen.BAL.DataAnalysis.Statistics.Sips.States.Dialogs;
     using jaltaRen.Framework.Common;
-    using jaltaRen.BAL.DataAnalysis.UserEnvironments;
 
     #endregion
 
@@ -42,7 +21,6 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     /// <summary>
     /// OffboardInboxTests class
     /// </summary>
-    [Localizable( true )]
     [TestFixture]
     public partial class OffboardInboxTests : jaltaRen.UnitTests.Common.GenericSipTestBase
         {

@@ -4,11 +4,8 @@ using Csla;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Events.AgentEvents;
-using jaltaRen.BAL.DataAnalysis.Events.ConversationEvents;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.ICs;
 using jaltaRen.Interfaces;
 using jaltaRen.UnitTests.Common;
 using BAL.DataAnalysis.UnitTests.Properties;
@@ -16,7 +13,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-    [Localizable(true)]
     [TestFixture]
     public partial class OffboardInboxTests : GenericSipTestBase
     {

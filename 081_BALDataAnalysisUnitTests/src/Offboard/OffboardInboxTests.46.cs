@@ -7,7 +7,7 @@ using Statistics = jaltaRen.BAL.DataAnalysis.Statistics;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-    [global::System.ComponentModel.LocalizableAttribute(true), TestFixtureAttribute]
+    [TestFixtureAttribute]
     public partial class OffboardInboxTests : GenericSipTestBase
     {
         /// <summary>

@@ -14,7 +14,7 @@ using jaltaRen.UnitTests.Common.TestDevices;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-    [TestFixture, Localizable(true)]
+    [TestFixture]
     public partial class OffboardInboxTests : GenericSipTestBase
     {
         #region Testcases

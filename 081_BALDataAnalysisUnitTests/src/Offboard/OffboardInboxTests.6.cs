@@ -1,13 +1,8 @@
 using BAL.DataAnalysis.UnitTests.Properties;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Alarms;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.Conversations;
-using jaltaRen.BAL.DataAnalysis.Statistics.Devices;
-using jaltaRen.BAL.DataAnalysis.Statistics.Experience;
-using jaltaRen.Framework.ContactCenterManagement.Configuration.SiteMap;
 using jaltaRen.Interfaces;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.UnitTests.Common.TestDevices;

@@ -6,18 +6,13 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.Conversations.Managers;
-using jaltaRen.BAL.DataAnalysis.SubscriptionServices;
-using jaltaRen.Framework.ContactCenterManagement.BusinessLogic.Abstract;
 using jaltaRen.Interfaces;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.UnitTests.Common.TestDevices;
 using Rhino.Mocks;
-using ConversationEventEnum = jaltaRen.BAL.DataAnalysis.ConversationEventEnum;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
-    [Localizable(true)]
     [TestFixture]
     public partial class OffboardInboxTests : GenericSipTestBase
     {

@@ -101,9 +101,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(Tcore.OffboardInboxTests_ACDCallSupervisedTransferCallerHangsUpMidTransfer_25, 4);
             InjectConversationEvent(Tcore.OffboardInboxTests_ACDCallSupervisedTransferCallerHangsUpMidTransfer_26, 4);
             
-            Helper.AssertAgentState(agent1, AgentStates.CONNECTED, AgentAvailableState.WorkTimer, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Connected, AgentAvailableState.WorkTimer, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0],
-                InboxItemState.Answered, agent1.Name, agent1.ID, "Max Power", "8000", null, 0, false, "Agent 1", "");
+                InboxItemState.ANSWERED, agent1.Name, agent1.ID, "Max Power", "8000", null, 0, false, "Agent 1", "");
             InjectConversationEvent(Tcore.OffboardInboxTests_ACDCallSupervisedTransferCallerHangsUpMidTransfer_27, 4);
             InjectConversationEvent(Tcore.OffboardInboxTests_ACDCallSupervisedTransferCallerHangsUpMidTransfer_28, 4);
             
@@ -111,9 +111,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // while the caller's item stays Answered at index 0. That consult item already shows
             // as Abandoned, with agent 2 as owner and agent 1 as the other party.
             Assert.AreEqual(2, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertAgentState(agent1, AgentStates.CONNECTED, AgentAvailableState.WorkTimer, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Connected, AgentAvailableState.WorkTimer, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0],
-                InboxItemState.Answered, agent1.Name, agent1.ID, "Max Power", "8000", null, 0, false, "Agent 1", "");
+                InboxItemState.ANSWERED, agent1.Name, agent1.ID, "Max Power", "8000", null, 0, false, "Agent 1", "");
             Helper.AssertInboxItem(agent1.Inbox.Items[1],
                 InboxItemState.Abandoned, agent2.Name, agent2.ID, agent1.Name, agent1.ID, null, 0, false, "Agent 1", "");
             Assert.AreEqual(1, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
@@ -130,7 +130,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             
             // Events 30 and 31 move agent 2 to DIALING and its single item to Transferring, while
             // its availability stays ACW.
-            Helper.AssertAgentState(agent2, AgentStates.DIALING, AgentAvailableState.ACW, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.Dialing, AgentAvailableState.ACW, "Agent 2");
             Helper.AssertInboxItem(agent2.Inbox.Items[0],
                 InboxItemState.Transferring, agent2.Name, agent2.ID, agent1.Name, agent1.ID, null, 0, false, "Agent 2", "");
             InjectConversationEvent(Tcore.OffboardInboxTests_ACDCallSupervisedTransferCallerHangsUpMidTransfer_32, 4);
@@ -144,7 +144,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             
             // During the transfer agent 1 rings again, and its availability has moved from
             // WorkTimer to ACW.
-            Helper.AssertAgentState(agent1, AgentStates.RINGING, AgentAvailableState.ACW, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Ringing, AgentAvailableState.ACW, "Agent 1");
             InjectConversationEvent(Tcore.OffboardInboxTests_ACDCallSupervisedTransferCallerHangsUpMidTransfer_40, 4);
             InjectConversationEvent(Tcore.OffboardInboxTests_ACDCallSupervisedTransferCallerHangsUpMidTransfer_41, 4);
             
@@ -162,7 +162,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Event 42 removes the Abandoning caller item, so only the consult item is left. The
             // agent is still reported as RINGING.
             Assert.AreEqual(1, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertAgentState(agent1, AgentStates.RINGING, AgentAvailableState.ACW, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Ringing, AgentAvailableState.ACW, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0],
                 InboxItemState.Abandoned, agent2.Name, agent2.ID, agent1.Name, agent1.ID, null, 0, false, "Agent 1", "");
             InjectConversationEvent(Tcore.OffboardInboxTests_ACDCallSupervisedTransferCallerHangsUpMidTransfer_43, 4);

@@ -3,9 +3,6 @@ using System.Linq;
 using System.Threading;
 using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.Utilities.Data;
-using jaltaRen.Utilities.Diagnostics;
-using jaltaRen.Data.DatabaseInitializers;
 using jaltaRen.Utilities;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.ContactCenterManagement;
@@ -15,12 +12,6 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.Interfaces;
 using Rhino.Mocks;
 using jaltaRen.Configuration;
-using jaltaRen.Utilities.TimerService;
-using jaltaRen.Framework.Messaging;
-using jaltaRen.BAL.DataAnalysis.Messaging;
-using jaltaRen.Utilities.Mathematics;
-using jaltaRen.Interfaces.Messaging;
-using Media = jaltaRen.BAL.DataAnalysis.Messaging.Media;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

@@ -26,7 +26,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// numbering rules.
 			fsMedia1.PhoneRegionalSettings.LocalNumberMaxLength = 10;
 			fsMedia1.PhoneRegionalSettings.OutboundDialingPrefix = "9";
-			fsMedia1.PBXType = jaltaRen.Configuration.BusinessObjects.SIP.PbxType.Freeswitch;
+			fsMedia1.PBXType = jaltaRen.Configuration.BusinessObjects.SIP.PbxType.FreeSwitch;
 			// Every injected event carries this node address in its OIP field. If the address
 			// changes here, the events will no longer match this node.
 			UseNodeAs(2, "10.46.56.146", "9", 7, 10);

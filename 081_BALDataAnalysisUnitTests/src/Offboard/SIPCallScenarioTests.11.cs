@@ -3,22 +3,16 @@ using Csla.Rules.CommonRules;
 using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Statistics.IntervalWriters;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using BAL.DataAnalysis.UnitTests.Statistics;
-using jaltaRen.BAL.DataAnalysis.CTIConfigurations;
-using jaltaRen.UnitTests.Common.Devices;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.AccountCode;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.UnitTests.Common.Enums;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
-using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice.ByPeriod;
-using jaltaRen.BAL.DataAnalysis.Statistics.Conference;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

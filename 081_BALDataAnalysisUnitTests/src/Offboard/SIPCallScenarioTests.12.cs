@@ -1,10 +1,7 @@
-using BAL.DataAnalysis.UnitTests.Base;
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.Polling.Collectors.CallConversationEvents;
 using jaltaRen.UnitTests.Common;
 using System;
 using System.Collections.Generic;
-using jaltaRen.BAL.DataAnalysis.ContactCenter;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
 using Interfaces = jaltaRen.Interfaces;

@@ -3,7 +3,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Statistics.Calls;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.UnitTests.Common;

@@ -137,7 +137,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			InjectConversationEvent(@"{""IsNative"":true,""T"":""2018-03-19T15:23:15.5625693-04:00"",""ET"":6,""Cause"":77,""CLD"":{""GCId"":""30284""},""CId"":{""CId"":""30284"",""DId"":""3025"",""DPkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},""DIds"":[{""DT"":9,""Id"":""3025"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":5,""Id"":""3025"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":4,""Id"":""2998"",""CLID"":"""",""DeviceCallid"":""""}],""FSCId"":""30284"",""OIP"":""10.47.32.159"",""MT"":2,""SS"":3}");
 
 			//Supervisor is on call
-			Assert.IsTrue(fsAgent1.GetOverridingState() == AgentStates.OnACDCall);
+			Assert.IsTrue(fsAgent1.GetOverridingState() == AgentStates.OnAcdCall);
 			Assert.IsTrue(fsAgent1.Inbox.Items[0].State == InboxItemState.HandlingACD, string.Format("Expected fsAgent1.Inbox.Items[0].State == InboxItemState.HandlingACD Was [{0}]", fsAgent1.Inbox.Items[0].State));
 			Assert.IsTrue(fsAgent1.Inbox.Items[0].FromAddress == "2998", string.Format("Expected fsAgent1.Inbox.Items[0].FromAddress == 2998 Was [{0}]", fsAgent1.Inbox.Items[0].FromAddress));
 			Assert.IsTrue(fsAgent1.Inbox.Items[0].FromName == "K.MiVCR", string.Format("Expected fsAgent1.Inbox.Items[0].FromName == K.MiVCR Was[{0}]", fsAgent1.Inbox.Items[0].FromName));

@@ -1,21 +1,13 @@
 using System;
 using NUnit.Framework;
-using BAL.DataAnalysis.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.Common;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.ContactCenterManagement.AgentGroup;
 using jaltaRen.UnitTests.Common;
-using BAL.DataAnalysis.UnitTests.Mocks;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.AccountCode;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.TimePeriods;
-using jaltaRen.BAL.DataAnalysis.Exchange;
-using jaltaRen.BAL.DataAnalysis.PartitionContexts;
-using jaltaRen.BAL.DataAnalysis.Statistics.NodeStatisticsPeriods;
-using jaltaRen.BAL.DataAnalysis.Filters.Statistics.AccountCode;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

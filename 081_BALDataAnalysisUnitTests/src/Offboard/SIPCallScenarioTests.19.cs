@@ -3,17 +3,8 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
     using jaltaRen.BAL.DataAnalysis;
     using jaltaRen.UnitTests.Common;
     using System;
-    using jaltaRen.BAL.DataAnalysis.Cidds;
     using jaltaRen.Common;
     using Csla;
-    using jaltaRen.BAL.DataAnalysis.Device2s;
-    using jaltaRen.BAL.DataAnalysis.Objects;
-    using jaltaRen.Common.Base.ObjectEvents.Conversations;
-    using jaltaRen.BAL.DataAnalysis.Subscribers;
-    using jaltaRen.BAL.DataAnalysis.AccountCodes;
-    using jaltaRen.BAL.DataAnalysis.Objects.Conversations.Calls;
-    using jaltaRen.BAL.DataAnalysis.Objects.Conversations.Messages;
-    using jaltaRen.Framework.Common.Enums;
     using jaltaRen.BAL.DataAnalysis.Devices;
     using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
     using jaltaRen.BAL.DataAnalysis.Statistics.Queues;

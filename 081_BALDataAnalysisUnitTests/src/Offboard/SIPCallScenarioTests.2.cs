@@ -180,7 +180,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.IsTrue(((Agent)fsAgent1).Inbox.Items[0].QueueID == ((Device)fsQueue1).PKey, string.Format("Expected fsAgent1.Inbox.Items[0].QueueId == fsQueue1.PKey Was [{0}]", ((Agent)fsAgent1).Inbox.Items[0].QueueID));
             // The item now shows WorkTimer even though the message text still names the handling
             // state. The compared enum value is what decides the result.
-            Assert.IsTrue(((Agent)fsAgent1).Inbox.Items[0].State == jaltaRen.Interfaces.InboxItemState.WorkTimer, string.Format("Expected fsAgent1.Inbox.Items[0].State == InboxItemState.HandlingACD Was [{0}]", ((Agent)fsAgent1).Inbox.Items[0].State));
+            Assert.IsTrue(((Agent)fsAgent1).Inbox.Items[0].State == jaltaRen.Interfaces.InboxItemState.Worktimer, string.Format("Expected fsAgent1.Inbox.Items[0].State == InboxItemState.HandlingACD Was [{0}]", ((Agent)fsAgent1).Inbox.Items[0].State));
             Assert.IsTrue(((Agent)fsAgent1).Inbox.Items[0].ToAddress == "3025@10.47.32.159", string.Format("Expected fsAgent1.Inbox.Items[0].ToAddress == 3025@10.47.32.159 Was [{0}]", ((Agent)fsAgent1).Inbox.Items[0].ToAddress));
             // The name stays in "last, first" form after hang-up, even though the failure text
             // quotes the event's display form.

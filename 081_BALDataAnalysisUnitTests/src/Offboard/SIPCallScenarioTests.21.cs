@@ -4,16 +4,11 @@ using NUnit.Framework;
 using Rhino.Mocks;
 
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.BAL.DataAnalysis.Containers;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.DataProviders;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.UnitTests.Test;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.CallEvent;
-using jaltaRen.Framework.DataAnalysis.DataProviders;
 using SD = System.Diagnostics;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
 using jaltaRen.Configuration;

@@ -5,12 +5,8 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
-using jaltaRen.BAL.DataAnalysis.Statistics.AccountCodes;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.BAL.DataAnalysis.Statistics.Inputs;
-using jaltaRen.BAL.DataAnalysis.Statistics.Extensions;
 using BAL.DataAnalysis.UnitTests.Statistics;
-using jaltaRen.Framework.ContactCenterManagement.Entities.CampaignEntities;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

@@ -1,7 +1,6 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.Configuration;
 using jaltaRen.UnitTests.Common;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.UnitTests.Common;
 using System;
-using Json = jaltaRen.Framework.Common.Json;
 using NUnit.Framework;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

@@ -1,12 +1,6 @@
 using System;
 using NUnit.Framework;
-using jaltaRen.BAL.Configuration.LogicalCache;
-using jaltaRen.BAL.CTI;
-using jaltaRen.BAL.DataAnalysis.Conversations;
-using jaltaRen.BAL.DataAnalysis.Core;
-using jaltaRen.BAL.DataAnalysis.Feeders;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.Framework.Common.Constants;
 using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

@@ -1,10 +1,5 @@
-using jaltaRen.BAL.DataAnalysis.Constants;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Configuration.Hierarchy;
-using jaltaRen.Framework.ContactCenter;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.DBComm;
-using jaltaRen.Framework.Tenant;
 using jaltaRen.Interfaces;
 using jaltaRen.UnitTests.Common;
 using NUnit.Framework;

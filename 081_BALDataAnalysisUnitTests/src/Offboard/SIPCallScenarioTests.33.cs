@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.BAL.DataAnalysis.Data.Messages.InteractionMessages;
-using jaltaRen.BAL.DataAnalysis.Devices.Identification;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.Framework.ContactCenterManagement.Offboard;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 

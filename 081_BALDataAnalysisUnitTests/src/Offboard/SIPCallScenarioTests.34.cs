@@ -5,14 +5,10 @@ using Rhino.Mocks;
 using NUnit.Framework;
 
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Statistics.AgentDnis;
 using jaltaRen.BAL.DataAnalysis.Statistics.DNIS;
-using jaltaRen.BAL.DataAnalysis.Statistics.SiteGroup;
 using jaltaRen.Configuration;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.Common.Diagnostics;
-using jaltaRen.Framework.Common.Operation;
-using jaltaRen.Framework.Common.Settings;
 using jaltaRen.UnitTests.Common;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

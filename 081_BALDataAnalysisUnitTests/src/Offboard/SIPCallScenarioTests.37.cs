@@ -1,10 +1,8 @@
-using jaltaRen.Framework.ContactCenterManagement.Common.Enums;
 using jaltaRen.UnitTests.Common;
 using System;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Enums;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

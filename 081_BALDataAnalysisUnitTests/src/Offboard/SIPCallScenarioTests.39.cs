@@ -128,7 +128,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // The check that follows expects the item to move from alerting to connected.
             InjectConversationEvent(
     @"{""T"":""2018-05-25T16:15:08.581"",""ET"":6,""Cause"":77,""CLD"":{""GCId"":""90106dde-5484-4a2c-b0db-3c436e862766""},""CId"":{""CId"":""93f0ea13-317f-4247-a5c6-9c7011d667be"",""DId"":""2998""},""DIds"":[{""DT"":4,""Id"":""2998"",""CLID"":""K.MiVCR"",""DeviceCallid"":""90106dde-5484-4a2c-b0db-3c436e862766""},{""DT"":5,""Id"":""3025"",""CLID"":""Alex Morgan 3025"",""DeviceCallid"":""93f0ea13-317f-4247-a5c6-9c7011d667be"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":15,""Id"":""2998"",""CLID"":"""",""DeviceCallid"":""""},{""DT"":9,""Id"":""3025"",""CLID"":""Alex Morgan 3025"",""DeviceCallid"":""90106dde-5484-4a2c-b0db-3c436e862766"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""}],""DS"":16,""CD"":2,""FSCId"":"""",""OLLU"":"""",""IsACD"":true,""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91"",""SiteId"":""ff19740a-faca-4672-ad2f-a0e2c29aa381""}", 2);
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.connected, fsAgent1.Name,
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Connected, fsAgent1.Name,
                 fsAgent1.Employee.LineUri, cLID, lineUri, queueId: fsQueue1.PKey);
 
             // BridgeAId and BridgeBId pair the caller's leg with agent 1's leg. Later bridge
@@ -156,7 +156,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // this pair expects agent 1's item to be held.
             InjectConversationEvent(
     @"{""T"":""2018-05-25T16:15:42.661"",""ET"":8,""Cause"":120,""CLD"":{""GCId"":""90106dde-5484-4a2c-b0db-3c436e862766""},""CId"":{""CId"":""90106dde-5484-4a2c-b0db-3c436e862766"",""DId"":""3025"",""DPkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},""DIds"":[{""DT"":4,""Id"":""2998"",""CLID"":""K.MiVCR"",""DeviceCallid"":""""},{""DT"":5,""Id"":""3025"",""CLID"":""Alex Morgan 3025"",""DeviceCallid"":""90106dde-5484-4a2c-b0db-3c436e862766"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":15,""Id"":""2998"",""CLID"":"""",""DeviceCallid"":""90106dde-5484-4a2c-b0db-3c436e862766""},{""DT"":9,""Id"":""3025"",""CLID"":""Alex Morgan 3025"",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""}],""DS"":6,""CD"":1,""FSCId"":"""",""OLLU"":"""",""IsACD"":true,""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91""}", 2);
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.held, fsAgent1.Name,
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Held, fsAgent1.Name,
                 fsAgent1.Employee.LineUri, cLID, lineUri, queueId: fsQueue1.PKey);
 
             // The third call id, for the consult leg to agent 2, first appears here. Its DT 5
@@ -186,7 +186,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // the consult at index 1. The consult item names agent 2 as the party and agent 1 as
             // the caller. Agent 2's single item names the same two parties, so both sides are
             // checked against one another.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.held, fsAgent1.Name,
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Held, fsAgent1.Name,
                 fsAgent1.Employee.LineUri, cLID, lineUri, queueId: fsQueue1.PKey);
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[1], InboxItemState.consulting, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
@@ -205,11 +205,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // Agent 1's two items must stay exactly as they were.
             InjectConversationEvent(
     @"{""T"":""2018-05-25T16:15:48.22"",""ET"":6,""Cause"":77,""CLD"":{""GCId"":""d391b5cf-170b-4945-ba2a-61ef0f1da037""},""CId"":{""CId"":""d391b5cf-170b-4945-ba2a-61ef0f1da037"",""DId"":""3025"",""DPkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},""DIds"":[{""DT"":4,""Id"":""3025"",""CLID"":""Alex Morgan"",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":5,""Id"":""4006"",""CLID"":""Jamie Lee"",""DeviceCallid"":""d391b5cf-170b-4945-ba2a-61ef0f1da037"",""DevicePkey"":""aac7f9f0-717d-47ed-942e-d5616cd43e8a""},{""DT"":15,""Id"":""3025"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":9,""Id"":""4006"",""CLID"":""Jamie Lee"",""DeviceCallid"":"""",""DevicePkey"":""aac7f9f0-717d-47ed-942e-d5616cd43e8a""}],""DS"":16,""CD"":2,""FSCId"":"""",""OLLU"":"""",""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91""}", 2);
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.held, fsAgent1.Name,
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Held, fsAgent1.Name,
                 fsAgent1.Employee.LineUri, cLID, lineUri, queueId: fsQueue1.PKey);
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[1], InboxItemState.consulting, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
-            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.connected, fsAgent2.Name,
+            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.Connected, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
 
             InjectConversationEvent(
@@ -243,14 +243,14 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // alternate between the two agents on each swap, and the indices flip with them, so
             // the list order follows the swaps too. Anyone editing these checks has to keep the
             // index and the expected state paired exactly as written.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[1], InboxItemState.connected, fsAgent1.Name,
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[1], InboxItemState.Connected, fsAgent1.Name,
                 fsAgent1.Employee.LineUri, cLID, lineUri, queueId: fsQueue1.PKey);
             // After this swap the consult item on agent 1's list must read consultingHeld rather
             // than consulting. Every other field is the same as in the earlier consult checks, so
             // this state and the index are the only things this step adds.
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.consultingHeld, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
-            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.held, fsAgent2.Name,
+            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.Held, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
             InjectConversationEvent(
 @"{""T"":""2018-05-25T16:16:20.741"",""ET"":47,""Cause"":93,""CLD"":{""GCId"":""90106dde-5484-4a2c-b0db-3c436e862766""},""CId"":{""CId"":""93f0ea13-317f-4247-a5c6-9c7011d667be"",""DId"":""3025"",""DPkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},""DIds"":[{""DT"":4,""Id"":""2998"",""CLID"":""K.MiVCR"",""DeviceCallid"":""90106dde-5484-4a2c-b0db-3c436e862766""},{""DT"":5,""Id"":""3025"",""CLID"":""Alex Morgan 3025"",""DeviceCallid"":""93f0ea13-317f-4247-a5c6-9c7011d667be"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":15,""Id"":""2998"",""CLID"":"""",""DeviceCallid"":""90106dde-5484-4a2c-b0db-3c436e862766""},{""DT"":9,""Id"":""3025"",""CLID"":""Alex Morgan 3025"",""DeviceCallid"":""93f0ea13-317f-4247-a5c6-9c7011d667be"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""}],""DS"":14,""CD"":1,""FSCId"":"""",""OLLU"":"""",""IsACD"":true,""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""BridgeAId"":""90106dde-5484-4a2c-b0db-3c436e862766"",""BridgeBId"":""93f0ea13-317f-4247-a5c6-9c7011d667be"",""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91""}", 2);
@@ -261,11 +261,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // The list order flips back. The caller's item returns to index 0 and reads held, and
             // the consult returns to index 1 and reads consulting. Together with the previous
             // block, this shows the order is not fixed by when each item was created.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.held, fsAgent1.Name,
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Held, fsAgent1.Name,
                 fsAgent1.Employee.LineUri, cLID, lineUri, queueId: fsQueue1.PKey);
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[1], InboxItemState.consulting, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
-            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.connected, fsAgent2.Name,
+            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.Connected, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
 
             // This is the second swap, back to the consult. The event trio is the same as the
@@ -279,11 +279,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // This is the second swap back to the caller. The expected states and indices repeat
             // the first swap exactly. A change in how the list is reordered has to give the same
             // result on each repeat, not only on the first one.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[1], InboxItemState.connected, fsAgent1.Name,
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[1], InboxItemState.Connected, fsAgent1.Name,
                 fsAgent1.Employee.LineUri, cLID, lineUri, queueId: fsQueue1.PKey);
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.consultingHeld, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
-            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.held, fsAgent2.Name,
+            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.Held, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
 
             InjectConversationEvent(
@@ -292,11 +292,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
     @"{""T"":""2018-05-25T16:16:58.101"",""ET"":8,""Cause"":120,""CLD"":{""GCId"":""90106dde-5484-4a2c-b0db-3c436e862766""},""CId"":{""CId"":""90106dde-5484-4a2c-b0db-3c436e862766"",""DId"":""3000025""},""DIds"":[{""DT"":4,""Id"":""2998"",""CLID"":""K.MiVCR"",""DeviceCallid"":""""},{""DT"":5,""Id"":""3025"",""CLID"":""Alex Morgan 3025"",""DeviceCallid"":""90106dde-5484-4a2c-b0db-3c436e862766"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":15,""Id"":""2998"",""CLID"":"""",""DeviceCallid"":""90106dde-5484-4a2c-b0db-3c436e862766""},{""DT"":9,""Id"":""3025"",""CLID"":""Alex Morgan 3025"",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""}],""DS"":6,""CD"":1,""FSCId"":"""",""OLLU"":"""",""IsACD"":true,""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91""}", 2);
             InjectConversationEvent(
 @"{""T"":""2018-05-25T16:16:58.821"",""ET"":46,""Cause"":120,""CLD"":{""GCId"":""93f0ea13-317f-4247-a5c6-9c7011d667be""},""CId"":{""CId"":""d391b5cf-170b-4945-ba2a-61ef0f1da037"",""DId"":""4006"",""DPkey"":""aac7f9f0-717d-47ed-942e-d5616cd43e8a""},""DIds"":[{""DT"":4,""Id"":""3025"",""CLID"":""Alex Morgan"",""DeviceCallid"":""93f0ea13-317f-4247-a5c6-9c7011d667be"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":5,""Id"":""4006"",""CLID"":""Jamie Lee"",""DeviceCallid"":""d391b5cf-170b-4945-ba2a-61ef0f1da037"",""DevicePkey"":""aac7f9f0-717d-47ed-942e-d5616cd43e8a""},{""DT"":15,""Id"":""2998"",""CLID"":"""",""DeviceCallid"":""""},{""DT"":9,""Id"":""4006"",""CLID"":""Jamie Lee"",""DeviceCallid"":""d391b5cf-170b-4945-ba2a-61ef0f1da037"",""DevicePkey"":""aac7f9f0-717d-47ed-942e-d5616cd43e8a""}],""DS"":9,""CD"":2,""FSCId"":"""",""OLLU"":"""",""IsACD"":true,""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""BridgeAId"":""93f0ea13-317f-4247-a5c6-9c7011d667be"",""BridgeBId"":""d391b5cf-170b-4945-ba2a-61ef0f1da037"",""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91""}", 2);
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.held, fsAgent1.Name,
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Held, fsAgent1.Name,
                 fsAgent1.Employee.LineUri, cLID, lineUri, queueId: fsQueue1.PKey);
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[1], InboxItemState.consulting, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
-            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.connected, fsAgent2.Name,
+            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.Connected, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
 
             // This is the first ET 1 event on the caller's id. It is followed by TransferringState
@@ -319,7 +319,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
                 fsAgent1.Employee.LineUri, cLID, lineUri, queueId: fsQueue1.PKey);
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.consulting, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
-            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.connected, fsAgent2.Name,
+            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.Connected, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
 
             // These two ET 1 events are identical except for FSCId: one is empty and the other is
@@ -345,7 +345,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // states they had before.
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.consulting, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
-            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.connected, fsAgent2.Name,
+            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.Connected, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
 
             

@@ -1,7 +1,5 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Events;
-using jaltaRen.BAL.DataAnalysis.Sessions;
 using jaltaRen.Configuration;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.UnitTests.Common;

@@ -2,14 +2,10 @@ using System;
 using NUnit.Framework;
 using jaltaRen.Configuration;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Statistics.Queues.Ccmis;
-using jaltaRen.BAL.DataAnalysis.Data.Ccmis;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.BAL.DataAnalysis.Statistics.Agents.Ccmis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.Data;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

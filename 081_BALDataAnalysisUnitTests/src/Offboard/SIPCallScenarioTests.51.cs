@@ -1,5 +1,3 @@
-using BAL.DataAnalysis.UnitTests.Devices;
-using BAL.DataAnalysis.UnitTests.Utilities;
 using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
 

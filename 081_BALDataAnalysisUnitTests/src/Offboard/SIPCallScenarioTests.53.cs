@@ -1,20 +1,12 @@
 using System;
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.ApTracker;
-using jaltaRen.BAL.DataAnalysis.Conversations;
-using jaltaRen.BAL.DataAnalysis.DataManagers;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Configuration;
-using jaltaRen.Framework.Config;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.BAL.DataAnalysis.Session;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.Common.Messages.Conversations.Events;
-using jaltaRen.Framework.Common.StateManagement;
-using jaltaRen.Framework.Configuration.Enums;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

@@ -1,19 +1,14 @@
 using System;
 
 using NUnit.Framework;
-using PF.NUnitExtensions;
 using jaltaRen.UnitTests.Common;
 using Rhino.Mocks;
 
 using jaltaRen.BAL;
-using jaltaRen.BAL.DataAnalysis.Common;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.StandardFormatConversion;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Statistics.Common;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.MessageService;
 using jaltaRen.Framework.ContactCenterManagement;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

@@ -3,7 +3,6 @@ using Csla;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.MediaInteractions;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

@@ -2,7 +2,6 @@ using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.Framework.ContactCenterManagement.Enum;
 using jaltaRen.UnitTests.Common;
 using Rhino.Mocks;
 using System;

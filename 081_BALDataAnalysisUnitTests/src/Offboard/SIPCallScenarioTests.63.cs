@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.Framework.ContactCenterManagement.Constants;
-using jaltaRen.BAL.DataAnalysis.CLRs;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;

@@ -3,18 +3,12 @@ using NUnit.Framework;
 using NUnit.Mocks;
 
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Base;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Device;
-using jaltaRen.Framework.ContactCenterManagement.QueueEvents;
 using jaltaRen.Framework.Configuration;
 
-using jaltaRen.BAL.DataAnalysis.Configuration;
 
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.Statistics.CallActivities;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.Sites;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using Rhino.Mocks;
 using jaltaRen.UnitTests.Common;

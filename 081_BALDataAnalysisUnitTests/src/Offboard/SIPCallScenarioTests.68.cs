@@ -1,20 +1,9 @@
 using System;
 using System.Linq;
 using NUnit.Framework;
-using jaltaRen.Framework.Configuration.Business;
-using jaltaRen.Configuration.Configurations;
-using jaltaRen.BAL.DataAnalysis.Configuration.SQL;
-using jaltaRen.BAL.DataAnalysis.DataRequest;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.Framework.ContactCenterManagement.Module.Business;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.BAL.DataAnalysis.ConversationAndMediaEvents;
-using jaltaRen.BAL.DataAnalysis.Configuration.Setup;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Statistics.Stations;
-using jaltaRen.Framework.Configuration.DataAccess;
-using jaltaRen.Framework.DataAccess.DALC;
-using jaltaRen.Framework.ReportsConfiguration.Module.Business;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

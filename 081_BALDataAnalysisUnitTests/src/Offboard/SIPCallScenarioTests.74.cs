@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.Framework.ContactCenterManagement.DataCollection;
-using jaltaRen.Framework.Common.SystemManagement;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.UnitTests.Common.Attributes;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

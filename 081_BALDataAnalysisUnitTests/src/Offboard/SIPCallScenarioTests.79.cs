@@ -1,8 +1,6 @@
 using BAL.DataAnalysis.UnitTests.Properties;
 using NUnit.Framework;
-using jaltaRen.ZENVAFEN.Entities;
 using jaltaRen.Configuration;
-using jaltaRen.Configuration.Interface;
 using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

@@ -3,20 +3,12 @@ using NUnit.Framework;
 using System.Text;
 
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Constants;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Report;
-using jaltaRen.BAL.DataAnalysis.Report.Formatters;
-using jaltaRen.BAL.DataAnalysis.Setup;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.AccountCode;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
-using jaltaRen.BAL.DataAnalysis.Statistics.EventCounters;
-using jaltaRen.BAL.DataAnalysis.Statistics.Locations;
-using jaltaRen.BAL.DataAnalysis.Statistics.QueryResults;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.Utils;
 using Csla;
 
 using jaltaRen.UnitTests.Common;

@@ -7,12 +7,10 @@ using jaltaRen.UnitTests.Common;
 
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Configuration;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.AccountCode;
-using jaltaRen.BAL.DataAnalysis.CustomReports;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard

@@ -7,19 +7,12 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Configuration;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Messages;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.Statistics.Devices;
-using jaltaRen.BAL.DataAnalysis.Statistics.Summarizing;
-using jaltaRen.BAL.DataAnalysis.Statistics.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
-using jaltaRen.Framework.ContactCenterManagement.StatsHelpers;
 
 using jaltaRen.UnitTests.Common;
-using jaltaRen.BAL.DataAnalysis.Statistics.Agents.Core;
-using jaltaRen.BAL.DataAnalysis.Messages.Support;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

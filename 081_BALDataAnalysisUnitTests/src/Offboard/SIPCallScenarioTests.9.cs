@@ -6,15 +6,9 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.Sites;
-using jaltaRen.BAL.DataAnalysis.Statistics.Business;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
-using jaltaRen.BAL.Configuration;
-using jaltaRen.BAL.DataAnalysis.Configuration;
-using jaltaRen.BAL.DataAnalysis.Voice;
 using Csla;
 using jaltaRen.UnitTests.Common;
-using BAL.DataAnalysis.UnitTests.Stats;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {

@@ -4,7 +4,6 @@ using Rhino.Mocks;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Sessions;
 using jaltaRen.BAL.DataAnalysis.Statistics.AccountCode;
 using jaltaRen.UnitTests.Common;
 

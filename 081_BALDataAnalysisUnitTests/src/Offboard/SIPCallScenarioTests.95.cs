@@ -348,7 +348,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.IsTrue(((Agent)fsAgent1).GetOverridingState() == jaltaRen.BAL.DataAnalysis.AgentStates.OFF, "Item inbox should be 0");
             
             // fsAgent2 is the agent set up as 316.
-            Assert.IsTrue(((Agent)fsAgent2).GetOverridingState() == jaltaRen.BAL.DataAnalysis.AgentStates.READY, "State should be nonACD");
+            Assert.IsTrue(((Agent)fsAgent2).GetOverridingState() == jaltaRen.BAL.DataAnalysis.AgentStates.Ready, "State should be nonACD");
             // One item is expected on 316 even though the b1dbcfab leg was delivered with DT 5
             // naming 317.
             Assert.IsTrue(((Agent)fsAgent2).Inbox.Items.Count() == 1, "Item inbox should be 1");

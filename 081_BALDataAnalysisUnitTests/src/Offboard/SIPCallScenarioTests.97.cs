@@ -1,7 +1,6 @@
 using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.Framework.Common;
-using jaltaRen.BAL.DataAnalysis.Events;
 using Rhino.Mocks;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 

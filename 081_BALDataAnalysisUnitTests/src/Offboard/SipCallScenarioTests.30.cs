@@ -4,9 +4,6 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
     using NUnit.Framework;
     using jaltaRen.BAL.DataAnalysis.Devices;
     using jaltaRen.UnitTests.Common;
-    using jaltaRen.Framework.Common.EventArguments;
-    using jaltaRen.Framework.ContactCenterManagement.Agents;
-    using jaltaRen.Framework.Common.LogAdapter;
     using jaltaRen.Framework.Common;
 
     public partial class SIPCallScenarioTests : OffboardTesterBase

@@ -6,7 +6,6 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Storage.Intervals;
 using jaltaRen.BAL.DataAnalysis.Stream;
 using jaltaRen.UnitTests.Common;
 

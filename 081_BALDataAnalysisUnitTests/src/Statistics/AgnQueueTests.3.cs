@@ -19,7 +19,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
         /// NUnit's Ignore attribute makes the runner skip this test. The event sequence stays in
         /// place so it can be replayed once the attribute is removed.
         /// </summary>
-        [Test, Ignore]
+        [Test, Ignore("")]
         public void AgentConsultCallsQueue()
         {
             // Events are replayed strictly in recorded order, one call at a time. The assertions

@@ -2,25 +2,14 @@ using System;
 using System.Linq;
 using NUnit.Framework;
 using Rhino.Mocks;
-using jaltaRen.BAL.DataAnalysis.AnalyticsManagement.Facilities;
-using jaltaRen.BAL.DataAnalysis.Channels;
-using jaltaRen.BAL.DataAnalysis.Collections;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Statistics.StatMetadata;
 using jaltaRen.BAL.DataAnalysis.Event;
-using jaltaRen.BAL.DataAnalysis.Database;
-using jaltaRen.FrameWork.Cache;
 using jaltaRen.Framework.Common;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.BAL.DataAnalysis.AnalyticsManagement.Criteria;
-using jaltaRen.BAL.DataAnalysis.Runtime;
-using jaltaRen.BAL.DataAnalysis.Runtime.Recovery;
-using jaltaRen.BAL.DataAnalysis.Statistics.History;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.Channel;
 namespace BAL.DataAnalysis.UnitTests.Statistics
 {
     /// <summary>
@@ -38,7 +27,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
         /// state right after a specific event.
         /// </summary>
         [Test]
-        [Ignore]
+        [Ignore("")]
         public void AcdCallTransferToAnotherQueue()
         {
             

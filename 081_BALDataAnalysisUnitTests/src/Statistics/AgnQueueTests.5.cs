@@ -1,10 +1,7 @@
 using NUnit.Framework;
 using jaltaRen.Configuration;
-using BAL.DataAnalysis.Configuration;
-using jaltaRen.BAL.DataAnalysis.Data;
 using cc = jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Int;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.Common;
 

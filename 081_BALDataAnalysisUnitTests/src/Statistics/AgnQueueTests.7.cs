@@ -17,7 +17,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 		/// The test replays one outside call that slips out of the queue twice. Each slip is
 		/// followed by a recall to a DND agent who does not answer it.
 		/// </summary>
-		[Test, Ignore]		
+		[Test, Ignore("")]		
 		public void DoubleInterflowCall()
 		{
 			// internal call from 2002

@@ -1,15 +1,10 @@
 using System;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using BC = jaltaRen.BAL.DataAnalysis.BusinessComponents;
-using jaltaRen.UnitTests.Common.Mocks;
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.Callbacks;
 using jaltaRen.UnitTests.Common;
 using Rhino.Mocks;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Interfaces.DataAdapter;
-using jaltaRen.BAL.DataAnalysis.Calls;
 
 namespace BAL.DataAnalysis.UnitTests.Statistics
 {

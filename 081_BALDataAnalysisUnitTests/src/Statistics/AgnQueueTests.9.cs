@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 
 using NUnit.Framework;
-using jaltaRen.BAL.CallEvent;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Event;
-using jaltaRen.BAL.DataAnalysis.Groups;
-using jaltaRen.BAL.DataAnalysis.Versioning;
 using jaltaRen.Interfaces;
 using jaltaRen.UnitTests.Common;
 using Rhino.Mocks;
@@ -24,7 +21,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
         /// them. Every injection passes 2 as its second argument.
         /// </summary>
         [Test]
-        [Ignore]
+        [Ignore("")]
         public void SupervisedTransferToQueue()
         {
             /*1	19:15:18.203	CallQueued	00:00:00	640d93d2-cc12-490b-aa8a-dceb73ff99a0	(640d93d2-cc12-490b-aa8a-dceb73ff99a0, 2200) 

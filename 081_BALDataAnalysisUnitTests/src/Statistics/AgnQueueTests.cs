@@ -1,8 +1,6 @@
 using System;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Enhanced;
-using jaltaRen.BAL.DataAnalysis.Devices.Telephony;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
@@ -16,7 +14,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
    public partial class AgnQueueTests : OffboardTesterBase
    {
       [Test]
-      [Ignore]
+      [Ignore("")]
       public void TestSimpleCallWithTwoHolds()
       {
          // Wrap-up is turned off before any event is injected. That is why the work-timer figures

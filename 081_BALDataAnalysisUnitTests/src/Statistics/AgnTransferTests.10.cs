@@ -1,14 +1,8 @@
-using BAL.DataAnalysis.Stream;
-using DAL.Services;
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.AvayaEvents;
-using jaltaRen.BAL.DataAnalysis.RunningStatistics;
 using jaltaRen.BAL.DataAnalysis.Stream;
-using jaltaRen.BAL.PFBase;
 using jaltaRen.Configuration;
 using jaltaRen.UnitTests.Common;
 using Rhino.Mocks;
-using Plugins = jaltaRen.Framework.Common.Plugins;
 
 namespace BAL.DataAnalysis.UnitTests.Statistics
 {

@@ -24,7 +24,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 		/// the exact event order and timestamps below.
 		/// </summary>
 		[Test]
-		[Ignore]
+		[Ignore("")]
 		public void SupervisedNewCallMergeTransferTest()
 		{
 			// The sequence opens and ends with the same event type and no call id, bracketing the

@@ -6,10 +6,6 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis;
 using Rhino.Mocks;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.BAL.DataAnalysis.Config;
-using jaltaRen.BAL.DataAnalysis.Event.Conversation;
-using jaltaRen.Framework.ContactCenterManagement.BO;
-using jaltaRen.BAL.DataAnalysis.Event.Offboard;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 
 namespace BAL.DataAnalysis.UnitTests.Statistics {
@@ -26,7 +22,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics {
         /// every expected value below take effect.
         /// </summary>
         [Test]
-        [Ignore]
+        [Ignore("")]
         public void SupervisedInviteAgnetTransferTest() {
             // Events are replayed strictly in their recorded order. Each assertion checks state
             // built up by all earlier injections, so reordering, dropping or adding an event can

@@ -5,7 +5,6 @@ using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Interaction;
 
 namespace BAL.DataAnalysis.UnitTests.Statistics
 {
@@ -21,7 +20,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
         /// it run with every build.
         /// </summary>
         [Test]
-        [Ignore]
+        [Ignore("")]
         public void AgnAgentACDConferenceTest()
         {
             // These three events share one timestamp and an empty GCId, and each carries one of

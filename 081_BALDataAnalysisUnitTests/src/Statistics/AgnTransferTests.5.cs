@@ -17,7 +17,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
         /// <summary>
         /// This test is marked Ignore, so the runner skips it. Removing the attribute lets it run.
         /// </summary>
-        [Test][Ignore]
+        [Test][Ignore("")]
         public void AgnAgentNonACDThreewayConferenceTest()
         {
             //Seed do not #

@@ -21,7 +21,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 		/// effect when it is run on purpose.
 		/// </summary>
 		[Test]
-		[Ignore]
+		[Ignore("")]
 		public void QueueAgentBlindTransferConferencedBack()
 		{
 			// These first three events come before any call exists. The two events that name the

@@ -3,12 +3,10 @@ using System.Linq;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Groups;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.Configuration;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.Configuration.Common;
 using jaltaRen.BAL.DataAnalysis.Event;
 using System.Xml.Serialization;
 using Rhino.Mocks;
@@ -29,7 +27,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
         /// is removed.
         /// </summary>
         [Test]
-        [Ignore]
+        [Ignore("")]
         public void AgentFinishConsultCallRejectsRetrieve()
         {
             // DISC agent2700 -> agent2004

@@ -22,7 +22,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
     {
         // Consult transfer from FS, to DMCC
         [Test]
-        [Ignore]
+        [Ignore("")]
         public void AcdAgentConsultCallToQueueCustomerAbandons()
         {
             // The ET 37 event at the start and the one at the very end bracket the scenario. The

@@ -1,10 +1,5 @@
-using BAL.DataAnalysis.Stream;
-using DAL.Services;
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.AvayaEvents;
-using jaltaRen.BAL.DataAnalysis.RunningStatistics;
 using jaltaRen.BAL.DataAnalysis.Stream;
-using jaltaRen.BAL.PFBase;
 using jaltaRen.Configuration;
 using jaltaRen.UnitTests.Common;
 using Rhino.Mocks;

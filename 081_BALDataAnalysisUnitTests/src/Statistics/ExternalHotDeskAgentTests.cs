@@ -8,7 +8,6 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
     using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
     using jaltaRen.BAL.DataAnalysis.Stream;
     using jaltaRen.UnitTests.Common;
-    using jaltaRen.BAL.DataAnalysis.Utils;
 
     [TestFixture]
     public class ExternalHotDeskAgentTests : StatisticTesterBase

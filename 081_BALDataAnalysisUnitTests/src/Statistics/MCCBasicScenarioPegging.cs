@@ -6,7 +6,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.UnitTests.Common;
 using jaltaRen.UnitTests.Common;
 using System;
 

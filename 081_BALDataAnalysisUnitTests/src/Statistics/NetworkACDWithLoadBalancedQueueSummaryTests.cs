@@ -7,7 +7,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Switch;
 using jaltaRen.BAL.DataAnalysis.ObjectLinker;
 using jaltaRen.BAL;
 using jaltaRen.UnitTests.Common;
@@ -142,7 +141,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
 
         [Test]
-        [Ignore]
+        [Ignore("")]
         public void QueueDoesNotDoublePegInSummaryWithLoadBalancedQueueAndCallIDNodeIsIncorrect()
         {
             int tempMedia4ID;

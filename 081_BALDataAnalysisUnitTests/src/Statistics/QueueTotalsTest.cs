@@ -1,6 +1,5 @@
 using System;
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.Definitions.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis.Engine;

@@ -6,7 +6,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Trunks;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.Interfaces;
-using BAL.DataAnalysis.UnitTests.Statistics.TestDevices;
 using System;
 using jaltaRen.UnitTests.Common.TestDevices;
 using jaltaRen.BAL.DataAnalysis.Devices;
@@ -17,7 +16,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
 
 namespace BAL.DataAnalysis.UnitTests.Statistics
 {
-    using jaltaRen.BAL.DataAnalysis.Statistics.VoiceOperators;
     using jaltaRen.UnitTests.Common;
     
     

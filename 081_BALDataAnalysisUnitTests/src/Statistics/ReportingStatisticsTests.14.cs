@@ -3,27 +3,18 @@ using System.IO;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using jaltaRen.UnitTests.Common;
-using BAL.DataAnalysis.Devices.MessagingPorts.Port;
-using BAL.DataAnalysis.Files;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Telephony;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.BAL.DataAnalysis.Statistics.Locations;
-using jaltaRen.BAL.DataAnalysis.Statistics.OutOfService;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics.Trunks;
 using jaltaRen.Configuration;
 using jaltaRen.Framework.ContactCenterManagement;
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.Statistics.Accounts;
-using jaltaRen.BAL.DataAnalysis.Statistics.LocationMoves;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.Util;
 using AgentState = jaltaRen.BAL.DataAnalysis.AgentStates;
 using AgentAvailableState = jaltaRen.BAL.DataAnalysis.AgentAvailableState;
-using VirtualStation = jaltaRen.BAL.DataAnalysis.Devices.VirtualStation;
 
 
 namespace BAL.DataAnalysis.UnitTests.Statistics

@@ -1,6 +1,5 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BALCommon;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
@@ -8,25 +7,14 @@ using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
 using jaltaRen.BAL.DataAnalysis.Statistics.DNIS;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.Statistics.StatsBase;
 using jaltaRen.BAL.DataAnalysis.Statistics.Trunks;
-using jaltaRen.BAL.DataAnalysis.Statistics.XferCenters;
 using jaltaRen.Framework.Configuration;
 using jaltaRen.Interfaces;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.UnitTests.Common.TestDevices;
 using System;
 using System.Collections;
-using jaltaRen.BAL.DataAnalysis.Statistics.Extensions;
 
-using jaltaRen.BAL.DataAnalysis.Statistics.ReportSchedule;
-using jaltaRen.UnitTests.Common.TestPersist;
-using jaltaRen.BAL.DataAnalysis.Statistics.Persistence;
-using jaltaRen.UnitTests.Common.Constants;
-using jaltaRen.Framework.Common.Enums;
-using jaltaRen.BAL.DataAnalysis.Constants;
-using jaltaRen.Framework.ContactCenterManagement.Constants;
-using jaltaRen.UnitTests.Common.TestingHelpers;
 
 namespace BAL.DataAnalysis.UnitTests.Statistics
 {

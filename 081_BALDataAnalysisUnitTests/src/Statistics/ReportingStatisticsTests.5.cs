@@ -8,12 +8,9 @@ using System.Collections.Generic;
 
 #region NameSpaces
 
-using jaltaRen.UnitTests.Common.Test_Utility;
-using av = jaltaRen.BAL.DataAnalysis.Agents;
 using Stat = jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats.StatisticGlobal;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Statistics.Service;
 using jaltaRen.BAL.DataAnalysis.Statistics.DNIS;
 
 using Dev = jaltaRen.BAL.DataAnalysis.Devices;

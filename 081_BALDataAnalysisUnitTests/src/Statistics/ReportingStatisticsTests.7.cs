@@ -111,7 +111,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             Assert.IsTrue(agent1.LoggedIn);
             // Here agent1 must be logged in and IDLE. Every later state check assumes this
             // starting point.
-            Assert.AreEqual(agent1.GetOverridingState(), AgentStates.IDLE, string.Format("Agent overriding state SHOULD be idle: current state is [{0}]", agent1.GetOverridingState()));
+            Assert.AreEqual(agent1.GetOverridingState(), AgentStates.Idle, string.Format("Agent overriding state SHOULD be idle: current state is [{0}]", agent1.GetOverridingState()));
 
             // Queue should have one Idle & Not Logged In :
             Assert.AreEqual(queue1.QueueNow.Idle.Count, 1, string.Format("Queue Idle collection SHOULD be 1: current count is [{0}]", queue1.QueueNow.Idle.Count));
@@ -195,7 +195,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("--y102312|57|4|53|3000-|144484412|3030|293|6|843|0|7|9204|1|Customer Service Fro|||0|7|9204|2000|Lee Morgan|||843|AD2DB9A735A506776C60|||");  //"01021845111503131773T601   2053-53             11-5314448441210300928434                                      AD2DB9A735A506776C600xC0E1xA290xBAF0xF840xB042xB08510300928"              "000110000000"
 
             // Validate that the agent's inbox is in the right state:
-            Assert.IsTrue(agent1.Inbox.Items[0].State == InboxItemState.RingingAcd, string.Format("Aegnt inbox state SHOULD be Ringing ACD: actual {0}", agent1.Inbox.Items[0].State.ToString()));
+            Assert.IsTrue(agent1.Inbox.Items[0].State == InboxItemState.RingingACD, string.Format("Aegnt inbox state SHOULD be Ringing ACD: actual {0}", agent1.Inbox.Items[0].State.ToString()));
 
             // The ring-agent record, with its follow-up call record, moves the inbox item from
             // RingingAcd to HandlingAcd and the agent to ACD.
@@ -212,7 +212,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             Assert.AreEqual(m_stats.QueueGrps[strQG1].QueueGroupNow.ACD.Count, 1, string.Format("Queue Group Now ACD SHOULD be 1; current value [{0}]", m_stats.QueueGrps[strQG1].QueueGroupNow.ACD.Count));
 
             // Validate that the agent's inbox is in the right state:
-            Assert.IsTrue(agent1.Inbox.Items[0].State == InboxItemState.HandlingAcd, string.Format("Aegnt inbox state SHOULD be Handling ACD: actual {0}", agent1.Inbox.Items[0].State.ToString()));
+            Assert.IsTrue(agent1.Inbox.Items[0].State == InboxItemState.HandlingACD, string.Format("Aegnt inbox state SHOULD be Handling ACD: actual {0}", agent1.Inbox.Items[0].State.ToString()));
             // The caller number and name come from the call record injected at 10:23:12, not from
             // the ring record.
             Assert.IsTrue(agent1.Inbox.Items[0].FromAddress == "4006", string.Format("Aegnt inbox From address SHOULD be 4006: actual {0}", agent1.Inbox.Items[0].FromAddress));
@@ -239,7 +239,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("58M1024542000   2000   00"); //"010218545715031320551T          2000   00" Jaltaren.Dac.Acquisition.NortelMeridianAcd.Messages.NotReadyMessage
 
             // Time for the WT to go away - without crediting the agent
-            Assert.AreEqual(agent1.GetOverridingState(), AgentStates.IDLE, string.Format("Agent overriding state SHOULD be Idle: is [{0}]", agent1.GetOverridingState()));
+            Assert.AreEqual(agent1.GetOverridingState(), AgentStates.Idle, string.Format("Agent overriding state SHOULD be Idle: is [{0}]", agent1.GetOverridingState()));
             // The work timer must leave the queue's Worktimer collection once the agent is back in
             // IDLE. Otherwise WT time would keep being credited after the agent returned.
             Assert.IsTrue(queue1.QueueNow.Worktimer.Count == 0, string.Format("Queue SHOULD have no one in WT : actual Worktimer count[{0}] ", queue1.QueueNow.Worktimer.Count));

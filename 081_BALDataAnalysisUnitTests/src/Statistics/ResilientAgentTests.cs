@@ -2,10 +2,8 @@ using System;
 using System.Linq;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Message.RawDataTaggingService;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Stream.ACDSimulationClasses;
 
 namespace BAL.DataAnalysis.UnitTests.Statistics
 {
@@ -56,7 +54,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 		}
 
 		[Test]
-		[Ignore]
+		[Ignore("")]
 		public void SoftwareWorktimerStateRespectedEvenWhenRequestRecordTimeIsAhead()
 		{
 			InjectRecord("1", sim.CreateRefreshRecord(baseTime));
@@ -75,7 +73,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 		}
 
 		[Test]
-		[Ignore]
+		[Ignore("")]
 		public void SoftwareWorktimerStateNotRespectedWhenRequestRecordTimeIsFarBehind()
 		{
 			InjectRecord("1", sim.CreateRefreshRecord(baseTime));

@@ -4,9 +4,7 @@ using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.Statistics.Device;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
-using jaltaRen.BAL.DataAnalysis.Statistics.SystemIVR;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using Rhino.Mocks;
 

@@ -1,5 +1,4 @@
 using System;
-using BAL.DataAnalysis.UnitTests.Data;
 using NUnit.Framework;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using jaltaRen.BAL;

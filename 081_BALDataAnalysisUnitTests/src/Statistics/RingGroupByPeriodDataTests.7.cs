@@ -6,13 +6,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
-using jaltaRen.Lib.PDSComms.Events.EventMessages;
 using jaltaRen.BAL.DataAnalysis.Statistics.Trunks;
-using jaltaRen.BAL.DataAnalysis.Statistics.OnChangeEvents;
-using jaltaRen.BAL.Common.Statistics.Trunks.MinuteData;
-using jaltaRen.BAL.DataAnalysis.Statistics.TrunkGroups;
-using jaltaRen.BAL.DataAnalysis.Statistics.CommonObjectStats.TrunkGroups;
-using jaltaRen.BAL.DataAnalysis.Statistics.Extns;
 using Rhino.Mocks;
 using jaltaRen.BAL.DataAnalysis.Devices;
 

@@ -1,20 +1,14 @@
 using System;
 using NUnit.Framework;
 using jaltaRen.BAL;
-using jaltaRen.BAL.DataAnalysis.CallDataRecords;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Network;
-using jaltaRen.BAL.DataAnalysis.NetworkDevices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.UnitTests;
 using jaltaRen.Framework.Configuration;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
-using jaltaRen.Framework.Framework;
 using Rhino.Mocks;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using jaltaRen.BAL.DataAnalysis.StatisticsDatabase.BulkSQLHelpers;
-using jaltaRen.BAL.DataAnalysis.NetlinkUpgradeRecord;
 
 namespace BAL.DataAnalysis.UnitTests.Statistics
 {

@@ -5,12 +5,10 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
     using NUnit.Mocks;
     using Rhino.Mocks;
     using jaltaRen.UnitTests.Common;
-    using jaltaRen.Framework.SystemServices.Common.Types;
     using jaltaRen.BAL;
     using jaltaRen.BAL.DataAnalysis.Statistics;
     using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
     using jaltaRen.BAL.DataAnalysis.Statistics.AccountCode;
-    using jaltaRen.BAL.DataAnalysis.Statistics.ChargeEngines;
     using jaltaRen.BAL.DataAnalysis.CallAccounting;
     using jaltaRen.BAL.DataAnalysis.Devices;
     using jaltaRen.BAL.DataAnalysis.Stream;

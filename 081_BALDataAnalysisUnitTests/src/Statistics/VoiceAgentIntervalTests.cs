@@ -6,21 +6,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Contracts.DataAnalysis;
-using jaltaRen.Framework.Common.BusinessObjects;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.Interfaces.ContactCenter;
-using jaltaRen.Framework.Common.Proxy;
-using jaltaRen.UnitTests.Common.Proxy;
-using jaltaRen.Framework.Common.EnterpriseFamework.Proxy.Contracts;
-using jaltaRen.Framework.Common.Services;
-using jaltaRen.BAL.DataAnalysis.Executive;
-using jaltaRen.UnitTests.Common.Mocks;
-using jaltaRen.UnitTests.Common.Stubs;
-using jaltaRen.Interfaces.ContactCenter.ChannelStats;
-using jaltaRen.UnitTests.Common.Mocks.Contracts;
-using jaltaRen.Contracts.ContactCenter;
-using jaltaRen.Contracts;
 
 namespace BAL.DataAnalysis.UnitTests.Statistics
 {

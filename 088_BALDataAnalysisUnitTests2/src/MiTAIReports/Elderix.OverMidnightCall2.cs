@@ -10,17 +10,9 @@ using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.BAL.DataAnalysis.Common;
-using jaltaRen.BAL.DataAnalysis.CommonData;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.VisPostReports;
 using jaltaRen.Common;
-using jaltaRen.Common.Collection;
-using jaltaRen.Common.Logging;
-using jaltaRen.Common.XmlSerializationEx;
 using jaltaRen.Configuration;
-using jaltaRen.Configuration.Configurator;
-using jaltaRen.Configuration.Enums;
 
 #endregion
 

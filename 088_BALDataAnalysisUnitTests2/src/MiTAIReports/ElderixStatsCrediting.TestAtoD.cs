@@ -5,12 +5,8 @@ using System.Linq;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.Enumerations;
-using jaltaRen.BAL.Design.C2012.YourSite;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.BAL.Design.C2012.ContactCenter;
-using jaltaRen.BAL.Yoursite;
 using jaltaRen.BAL;
 
 

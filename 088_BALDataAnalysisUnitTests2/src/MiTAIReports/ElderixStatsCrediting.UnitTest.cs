@@ -4,7 +4,6 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using jaltaRen.Framework.ContactCenterManagement.Enums;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -4,13 +4,10 @@ using System.Linq;
 using System.Reflection;
 
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Merging.Merging2;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.OnDemand;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.Common.DataTransport;
 
 using NUnit.Framework;
 using System.Dynamic;

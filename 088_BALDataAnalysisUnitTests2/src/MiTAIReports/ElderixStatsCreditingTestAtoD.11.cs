@@ -1,4 +1,3 @@
-using BAL.DataAnalysis.UnitTests.MiTAIReports;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;

@@ -1,11 +1,6 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Sources.MiTAC.SMDRStream;
-using jaltaRen.BAL.DataAnalysis.Execution;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.Mining;
-using jaltaRen.BAL.DataAnalysis.End2EndTests;
-using jaltaRen.BAL.DomainObjects.DataDictionaries;
 using System;
 using System.Collections.Generic;
 using System.Dynamic;

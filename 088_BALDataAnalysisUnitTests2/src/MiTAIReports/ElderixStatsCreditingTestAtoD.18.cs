@@ -3,8 +3,6 @@ using NUnit.Framework;
 using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.Framework;
-using jaltaRen.Data.Intermedia;
 using jaltaRen.UnitTests.Common;
 using static jaltaRen.BAL.DataAnalysis.Devices.Global;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;

@@ -4,12 +4,8 @@ using System.Linq;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Foundation;
-using jaltaRen.Foundation.DataProvider;
 using NUnit.Framework;
 using System.Reflection;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.YourSiteAdhocCrediting;
-using jaltaRen.BAL.DataAnalysis.Devices.Facts;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -5,12 +5,9 @@ using System.Linq;
 using System.Reflection;
 using NUnit.Framework;
 using jaltaRen.BAL;
-using jaltaRen.BAL.CallRecordLinking.CallRecords;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.MediaServers.Elderix;
-using jaltaRen.BAL.DataAnalysis.Utils;
 using jaltaRen.UnitTests.Common;
 using static jaltaRen.BAL.DataAnalysis.Devices.Global;
 

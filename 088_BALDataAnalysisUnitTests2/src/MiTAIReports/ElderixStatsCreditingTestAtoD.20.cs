@@ -4,7 +4,6 @@ using System.Dynamic;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.MiTAIStats;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

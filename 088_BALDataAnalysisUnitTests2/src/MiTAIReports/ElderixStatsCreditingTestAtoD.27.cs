@@ -4,18 +4,12 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.Elderix.Tools;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Media;
-using jaltaRen.BAL.DataAnalysis.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.DraleLioStats.Elderix;
-using jaltaRen.BAL.DataAnalysis.DraleLioStats.Elderix.Tools;
 using System;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using System.Reflection;
-using yf = jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.YoursiteCommon;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

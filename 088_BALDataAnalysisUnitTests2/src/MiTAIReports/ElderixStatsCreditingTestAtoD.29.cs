@@ -10,7 +10,6 @@ using TestMethod = NUnit.Framework.TestAttribute;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.Common;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using Devices = jaltaRen.BAL.DataAnalysis.Devices;
 

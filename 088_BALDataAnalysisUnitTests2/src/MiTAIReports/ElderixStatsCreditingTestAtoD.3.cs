@@ -1,7 +1,4 @@
 using BAL.DataAnalysis.UnitTests2;
-using BAL.DataAnalysis.UnitTests2.MiTAIReports.ScenarioDataGroup;
-using DAL.DataAnalysis.CallRecordLinking;
-using DAL.DataAnalysis.DbManagerLnL;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;

@@ -7,15 +7,7 @@ using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.ElderixStats;
-using jaltaRen.BAL.DataAnalysis.ElderixToRegularStats.CallNormalisation;
-using jaltaRen.BAL.Exceptions;
-using jaltaRen.BAL.Parsing;
-using jaltaRen.BAL.Parsing.VarProcessors;
 using jaltaRen.Common;
-using jaltaRen.Common.Logging;
-using jaltaRen.Data.DataAccess;
-using BALReports = jaltaRen.BAL.DataAnalysis.Reports;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

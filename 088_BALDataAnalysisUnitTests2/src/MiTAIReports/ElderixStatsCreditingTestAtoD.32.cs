@@ -1,16 +1,9 @@
 using NUnit.Framework;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.Collections;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Elderix.Regex;
-using jaltaRen.BAL.DataAnalysis.Devices.Elderix.Stats;
-using jaltaRen.BAL.DataAnalysis.MidCall;
-using jaltaRen.BAL.DataAnalysis.Rules;
-using jaltaRen.Framework.ContactCenterManagement.TroubleTickets;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.Framework.Common;
-using jaltaRen.BAL.DataAnalysis.Interface;
 using System;
 using System.Collections.Generic;
 using System.Linq;

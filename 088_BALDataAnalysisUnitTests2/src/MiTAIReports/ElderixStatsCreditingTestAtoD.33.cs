@@ -6,21 +6,12 @@ using System.Dynamic;
 using System.Reflection;
 using NUnit.Framework;
 using jaltaRen.Common;
-using jaltaRen.BALProxy;
-using jaltaRen.BAL.ContactCenter.MessageManager;
-using jaltaRen.BAL.Framework.Common.Messages;
-using jaltaRen.BAL.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.BuildInfo;
 using jaltaRen.BAL.DataAnalysis.UnitTests;
-using jaltaRen.BAL.DataAnalysis.Bus;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Framework.ContactCenterManagement.DataAccess.CallRecordLinking;
-using jaltaRen.Framework.ContactCenterManagement.DataAccess.CallRecordLinking.DraleLioStats;
-using jaltaRen.Framework.ContactCenterManagement.DataAccess.DraleLioStats;
 using ExtensionTypes = jaltaRen.BAL.ExtensionTypes;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

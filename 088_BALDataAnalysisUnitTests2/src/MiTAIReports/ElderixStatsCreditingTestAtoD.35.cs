@@ -6,15 +6,10 @@ using System.Dynamic;
 using NUnit.Framework;
 
 using jaltaRen.BAL;
-using jaltaRen.BAL.Configuration.BusinessFacts;
-using jaltaRen.BAL.ContactCenterManagement;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Deviceless;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.Customer.Elderix;
-using jaltaRen.Data.Warehouse;
 using jaltaRen.Framework.Common;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

@@ -7,8 +7,6 @@ using NUnit.Framework;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.Devices;
 
-using DraleLio = jaltaRen.BAL.DataAnalysis.Devices.Extensions.DraleLio;
-using MiCCAT = jaltaRen.BAL.DataAnalysis.Devices.Extensions.DraleLio.AgentTransaction;
 
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

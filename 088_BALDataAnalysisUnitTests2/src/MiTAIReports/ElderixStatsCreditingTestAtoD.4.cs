@@ -3,16 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using NUnit.Framework;
 using Core = jaltaRen.UnitTests.Common;
-using BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.Model;
 using System.Reflection;
-using static jaltaRen.BAL.DataAnalysis.Tests.BCDataTestRunMerge;
 using System.Dynamic;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using BAL.DataAnalysis.UnitTests2.MiTAIReports;
-using static BAL.DataAnalysis.UnitTests2.MiTAIReports.ElderixGetHelper;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

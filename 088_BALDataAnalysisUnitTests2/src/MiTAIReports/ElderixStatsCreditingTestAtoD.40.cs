@@ -1,18 +1,12 @@
-using BAL.DataAnalysis.UnitTests2.Helpers;
 using jaltaRen.BAL;
-using jaltaRen.BAL.Configuration;
-using jaltaRen.BAL.ContactCenterManagement;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Managers.SignalProcessing;
-using jaltaRen.BAL.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using NUnit.Framework;
 using System.Dynamic;
-using BAL.DataAnalysis.UnitTests2.Attributes;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

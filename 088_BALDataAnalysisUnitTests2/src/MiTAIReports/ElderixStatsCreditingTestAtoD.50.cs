@@ -16,8 +16,8 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         [Test()]
         public void ACDShortAbandon()
         {
-            yf.AddExtn(DEV.Global.YoursiteDS, "2", "2301", jaltaRen.BAL.ExtensionTypes.AGENT);
-            yf.AddExtn(DEV.Global.YoursiteDS, "2", "2303", jaltaRen.BAL.ExtensionTypes.AGENT);
+            yf.AddExtn(DEV.Global.YoursiteDS, "2", "2301", jaltaRen.BAL.ExtensionTypes.Agent);
+            yf.AddExtn(DEV.Global.YoursiteDS, "2", "2303", jaltaRen.BAL.ExtensionTypes.Agent);
             yf.AddAgent(DEV.Global.YoursiteDS, 2301, true, true, "2");
             yf.AddAgent(DEV.Global.YoursiteDS, 2303, true, true, "2");
             yf.AddQueueToMedia(DEV.Global.YoursiteDS, mMediaservers["1"], "P301", "3301");

@@ -1,10 +1,6 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.Configuration;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.MetaData.Objects;
-using jaltaRen.BAL.DataAnalysis.MetaData.Objects.DataState;
-using jaltaRen.Framework.Config;
 using jaltaRen.UnitTests.Common;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,8 +9,6 @@ using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Configuration.Data;
 using jaltaRen.Common;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Common;
-using jaltaRen.BAL.DataAnalysis.RecordRequest;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
 

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.DTO;
 using NUnit.Framework;
-using BAL.DataAnalysis.UnitTests2.DraleLioStats;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

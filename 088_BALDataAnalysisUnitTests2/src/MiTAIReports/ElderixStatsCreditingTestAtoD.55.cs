@@ -8,8 +8,6 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.UnitTests2.TestDataCreators;
-using jaltaRen.BAL.DataAnalysis.UnitTests2.TestDataCreators.ElderixDataCreators;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -1,7 +1,6 @@
 using NUnit.Framework;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.ContactCenterManagement.DataAnalysis;
 using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

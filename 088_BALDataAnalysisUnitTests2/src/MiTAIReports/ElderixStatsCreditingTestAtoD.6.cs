@@ -8,34 +8,22 @@ using NUnit.Framework;
 
 using jaltaRen.Configuration;
 using jaltaRen.Framework;
-using jaltaRen.Framework.Extensions;
 using jaltaRen.Framework.Common;
 
 
 using jaltaRen.Data;
-using jaltaRen.Data.Common;
-using jaltaRen.Data.Helpers;
-using jaltaRen.Data.DBHelpers;
-using jaltaRen.Data.SQL;
 
 
 using jaltaRen.Framework.ContactCenterManagement;
 
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Base;
-using jaltaRen.BAL.DataAnalysis.UserSession;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.CallRecords;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.BAL.DataAnalysis.UnitTests2.CallRecordLinking.Base;
 
 using System.Reflection;
-using CH;
 
-using jaltaRen.BAL.UnitTests;
-using jaltaRen.BAL.DataAnalysis.UnitTests2.MiTAIReports;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -1,6 +1,5 @@
 using System.Dynamic;
 using NUnit.Framework;
-using BAL.DataAnalysis.UnitTests2.Common;
 
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

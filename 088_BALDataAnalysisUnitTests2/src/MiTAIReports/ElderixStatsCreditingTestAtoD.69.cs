@@ -1,9 +1,7 @@
 using System.Dynamic;
 
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.Repos;
 using System.Data.SqlClient;
-using jaltaRen.Framework.DAL.Utility;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.Framework.Common;
 

@@ -1,10 +1,7 @@
-using BAL.DataAnalysis.UnitTests.MiTAIReports;
 using NUnit.Framework;
 using System.Dynamic;
 using System.Linq;
-using jaltaRen.Framework.Queue;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.BAL.DataAnalysis.DataAnalysisProcessor.MOL.QueueProcessor.MonaJobRequest;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -1,6 +1,5 @@
 using System.Dynamic;
 
-using BAL.DataAnalysis.ElderixServices;
 using NUnit.Framework;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

@@ -5,7 +5,6 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports {
 
     using jaltaRen.Framework.ContactCenterManagement;
     using jaltaRen.Framework.Common;
-    using jaltaRen.Framework.ContactCenterManagement.BC;
     using NUnit.Framework;
     using System.CodeDom.Compiler;
     using System.Data.SqlClient;

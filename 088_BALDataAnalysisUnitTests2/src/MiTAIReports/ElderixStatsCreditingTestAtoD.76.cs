@@ -4,11 +4,9 @@ using jaltaRen.Framework.Common.Interfaces;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using jaltaRen.UnitTests.Common;
 using BAL.DataAnalysis.UnitTests2.MiTAIReports;
-using jaltaRen.Framework.ContactCenterManagement.Elderix_AI;
 using System.Runtime.CompilerServices;
 using jaltaRen.Framework.Common.Interfaces;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
-using jaltaRen.Framework.ContactCenterManagement.Elderix_AI;
 
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

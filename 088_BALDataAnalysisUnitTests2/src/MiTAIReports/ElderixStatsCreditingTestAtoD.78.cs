@@ -1,6 +1,4 @@
-using MiTAIReports;
 using NUnit.Framework;
-using UnitTestsCommon;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

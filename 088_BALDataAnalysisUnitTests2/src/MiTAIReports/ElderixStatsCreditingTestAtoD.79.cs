@@ -1,6 +1,4 @@
 using BAL.DataAnalysis.UnitTests2.MiTAIReports;
-using jaltaRen.BAL.DataAnalysis.MTAI;
-using static jaltaRen.BAL.DataAnalysis.MTAI.ElderixStatsCreditingReportGenerator;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -7,8 +7,6 @@ using NUnit.Framework;
 
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.IVR;
-using jaltaRen.BAL.DataAnalysis.Members;
 using jaltaRen.BAL.DataAnalysis;
 
 

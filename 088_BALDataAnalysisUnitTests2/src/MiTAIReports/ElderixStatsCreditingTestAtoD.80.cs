@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using BAL.DataAnalysis;
-using BAL.DataAnalysis.Models;
 using jaltaRen.Framework.ContactCenterManagement;
 using NUnit.Framework;
 

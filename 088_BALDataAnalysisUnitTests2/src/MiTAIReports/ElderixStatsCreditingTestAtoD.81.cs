@@ -1,7 +1,3 @@
-using jaltaRen.Framework.ContactCenterManagement.BO;
-using jaltaRen.BAL.DataAnalysis.UiPath.MiTAIReports;
-using jaltaRen.BAL.DataAnalysis.UiPath;
-using jaltaRen.Framework.ContactCenterManagement.BO.InformationStatistics;
 using NunitAssert = NUnit.Framework.Assert;
 using NUnit.Framework;
 

@@ -2,10 +2,7 @@ using System.Data.SqlClient;
 using System.Dynamic;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.MiTAIReports;
 using jaltaRen.Configuration;
-using jaltaRen.Configuration.Caching;
-using jaltaRen.Framework.Factories;
 using jaltaRen.UnitTests.Common;
 
 #nullable enable

@@ -1,4 +1,3 @@
-using BAL.DataAnalysis.MediaRecords;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.UnitTests.Common;

@@ -1,10 +1,6 @@
 using System.Dynamic;
-using AGG = jaltaRen.BAL.DataAnalysis.MiTAIReports.Aggregation;
-using BCI = jaltaRen.BAL.ConfigurationInterface;
-using DAR = jaltaRen.BAL.DataAnalysis.MiTAIReports;
 using FWK = jaltaRen.Framework.Common;
 using FWT = jaltaRen.Framework.ContactCenterManagement;
-using IND = jaltaRen.BAL.DataAnalysis.MiTAIReports.Indicator;
 using NUnit.Framework;
 using jaltaRen.Configuration;
 

@@ -4,9 +4,7 @@ using System.Runtime.InteropServices.ComTypes;
 
 using NUnit.Framework;
 
-using jaltaRen.UnitTesting.Common;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.DisplayPages;
 using jaltaRen.Configuration;
 using jaltaRen.BAL.DataAnalysis;
 

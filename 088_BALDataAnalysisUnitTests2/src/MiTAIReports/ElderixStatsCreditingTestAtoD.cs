@@ -3,22 +3,12 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.Calls;
-using jaltaRen.BAL.DataAnalysis.Exceptions;
-using jaltaRen.BAL.DataAnalysis.Utils;
-using jaltaRen.BAL.DataAnalysis.Agents;
-using jaltaRen.BAL.DataAnalysis.Calls.Files;
-using jaltaRen.BAL.DataAnalysis.Calls.Snapshots;
-using jaltaRen.BAL.DataAnalysis.Utils.CCConstants;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.Agents.AgentStats;
-using jaltaRen.BAL.DataAnalysis.Common;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using DraleLio = jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using System.Reflection;
-using FileLib = jaltaRen.BAL.DataAnalysis.Utils.FileLib;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -6,7 +6,6 @@ using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Framework.ContactCenterManagement.OccupancyReasons;
 
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

@@ -7,7 +7,6 @@ using System.Reflection;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Statistics.DraleLio;
 using jaltaRen.BAL.DataAnalysis.Utilities;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports {

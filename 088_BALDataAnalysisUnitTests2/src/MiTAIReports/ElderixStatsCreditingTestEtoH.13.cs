@@ -1,5 +1,4 @@
 using System.Dynamic;
-using Config.Configuration;
 using jaltaRen.Framework.Common;
 using NUnit.Framework;
 using jaltaRen.Data;

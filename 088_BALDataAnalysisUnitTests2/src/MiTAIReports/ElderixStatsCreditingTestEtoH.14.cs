@@ -1,6 +1,5 @@
 using NUnit.Framework;
 
-using JaltaRen.BAL.DataAnalysis.Dashboards.Elderix.Models;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

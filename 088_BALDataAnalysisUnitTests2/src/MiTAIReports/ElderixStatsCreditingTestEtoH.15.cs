@@ -1,8 +1,4 @@
 using BAL.DataAnalysis;
-using Framework.Common;
-using Framework.Common.Configuration;
-using Framework.ContactCenter.DataManagement;
-using Framework.ContactCenter.FileManagement;
 using Microsoft.CSharp.RuntimeBinder;
 using NUnit.Framework;
 using System.Data.SqlClient;

@@ -9,8 +9,6 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Common.Agent;
-using jaltaRen.Common.CallRecordLinking;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -7,16 +7,8 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.BAL.DataAnalysis.ContactCenterAddOn;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.MiTAIModels;
-using jaltaRen.Data.DataAccess.All;
-using jaltaRen.Data.DataAccess.Common;
-using jaltaRen.Data.DataAccess.MiTAI;
-using jaltaRen.Data.Memento;
 using jaltaRen.Framework.Common;
-using jaltaRen.UnitTests.Common.Junk;
-using jaltaRen.UnitTests.Common.Memento;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -1,6 +1,5 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.MiTAIStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using System;
 using System.Dynamic;

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Reflection;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.CallRecords.Elderix;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioInterfaceStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
 

@@ -4,17 +4,11 @@ using System.Linq;
 using System.Reflection;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.DALDataSetTableAdapters;
-using jaltaRen.BAL.Devices;
-using jaltaRen.BAL.ACD;
 using DevicesCommon = jaltaRen.BAL.DataAnalysis.Devices.Global;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.BAL.DataAnalysis.DataAcquisition.Elderix;
-using jaltaRen.BAL.DataAnalysis.Client;
 using System.Dynamic;
-using CM = jaltaRen.Framework.ContactCenterManagement.DAL;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

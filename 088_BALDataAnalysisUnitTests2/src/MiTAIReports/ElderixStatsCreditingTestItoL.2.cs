@@ -8,15 +8,8 @@ using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.Processors;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.Processors.YScConnection;
-using jaltaRen.BAL.DataAnalysis.MediaServer;
-using jaltaRen.BAL.DataAnalysis.Switching;
-using jaltaRen.BAL.DataAnalysis.SWQueue;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using System.Dynamic;
-using jaltaRen.Framework.Common.StarToolKit;
-using jaltaRen.BAL.BusinessProcessor;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -10,30 +10,13 @@ using NUnit.Framework;
 using System.Reflection;
 using System.Dynamic;
 
-using jaltaRen.DataAccess.TableDataGateways;
 
-using jaltaRen.configuration;
 
-using jaltaRen.Framework.Common.Utilities.Threading;
 using jaltaRen.Framework.Common;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioLinker;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioLinker.Interpreters;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.MiTAIStats;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.Algorithms;
-using jaltaRen.BAL.DataAnalysis.Error;
-using jaltaRen.BAL.DataAnalysis.Facts;
-using jaltaRen.BAL.DataAnalysis.FileReaders;
-using jaltaRen.BAL.ContactCenterManagement.Enums;
-using jaltaRen.BAL.ContactCenterManagement.LocalizationServices;
-using jaltaRen.Framework.ContactCenterManagement.Enums;
-using jaltaRen.Framework.Common.Notifiers;
-using jaltaRen.UnitTests.Common.BusinessLogicLayer;
-using jaltaRen.Configuration.SectionHandlers.Cisco;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.MiTAIStats.MiTAIFacts;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using Microsoft.CSharp.RuntimeBinder;

@@ -1,4 +1,3 @@
-using Miscellaneous_Functions;
 using NUnit.Framework;
 using jaltaRen.Configuration;
 using jaltaRen.Framework.Common;

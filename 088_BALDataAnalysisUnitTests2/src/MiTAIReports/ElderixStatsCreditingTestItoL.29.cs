@@ -1,7 +1,5 @@
 using NUnit.Framework;
-using Jaltaren.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.ReportManagement;
 using jaltaRen.Framework.ContactCenterManagement;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

@@ -3,7 +3,6 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     #region namespace -------------------------------------------------------------------------------------------------
 
     using System.Dynamic;
-    using BusinessAccess.Framework;
     using jaltaRen.UnitTests.Common;
     using NUnit.Framework;
     using jaltaRen.Framework.ContactCenterManagement;

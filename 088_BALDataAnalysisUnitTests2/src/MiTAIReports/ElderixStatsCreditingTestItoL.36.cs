@@ -4,7 +4,6 @@ using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.Common;
-using jaltaRen.Configuration.ConfigurationManager;
 using DataRow = System.Data.DataRow;
 using DataColumnCollection = System.Data.DataColumnCollection;
 

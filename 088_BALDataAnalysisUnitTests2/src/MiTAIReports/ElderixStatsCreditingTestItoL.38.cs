@@ -1,9 +1,6 @@
 using NUnit.Framework;
-using jaltaRen.Common.Collections;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.DataProcessing;
 using jaltaRen.Configuration;
-using jaltaRen.Framework.ContactCenterManagement.Elderix;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

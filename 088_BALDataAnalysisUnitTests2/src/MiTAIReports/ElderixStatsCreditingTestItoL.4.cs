@@ -4,12 +4,10 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using jaltaRen.BAL;
-using jaltaRen.Base.BAL.MiCommon;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts.MitaiCampaignFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

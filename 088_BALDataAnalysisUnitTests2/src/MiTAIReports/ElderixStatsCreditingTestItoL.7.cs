@@ -1,15 +1,12 @@
 #region using...
 using NUnit.Framework;
 using System;
-using jaltaRen.BAL.DataAnalysis.InboundCallAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.Framework.Common;
-using jaltaRen.BAL.DataAnalysis.OutboundAndCallBackAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using System.Linq;
 using System.Collections.Generic;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.MiTAI;
 using System.Dynamic;
 using System.Reflection;
 using jaltaRen.Framework.ContactCenterManagement;

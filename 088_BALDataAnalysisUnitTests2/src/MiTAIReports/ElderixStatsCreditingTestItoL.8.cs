@@ -6,16 +6,12 @@ using NUnit.Framework;
 
 using jaltaRen.Common;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Calls;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.Staging;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using DraleLioParticipant = jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts.MitaiParticipant;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 
 using jaltaRen.UnitTests.Common;
-using jaltaRen.BAL.DataAnalysis.Schedule;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

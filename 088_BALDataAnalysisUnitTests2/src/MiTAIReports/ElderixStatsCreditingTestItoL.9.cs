@@ -4,11 +4,8 @@ using System.Linq;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
-using jaltaRen.BAL.Devices;
 using System.Reflection;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.UnitTests.Common.Factory;
-using jaltaRen.Data.Common;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -5,13 +5,11 @@ using System.Reflection;
 
 using NUnit.Framework;
 
-using jaltaRen.BAL.DataAnalysis.Accessor;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Utilities;
 
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.MyLeg;
 
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

@@ -1,23 +1,16 @@
 using BAL.DataAnalysis;
-using BAL.DataAnalysis.UnitTests2.CallRecordLinking.Fakes;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Queues;
 using jaltaRen.BAL.DataAnalysis.UnitTests;
-using jaltaRen.BAL.DataAnalysis.UnitTests2.CallRecordLinking.ElderixStatsCrediting.Fakes;
-using jaltaRen.Data.DataAnalysis;
 using jaltaRen.Framework.ContactCenterManagement;
 using System;
 using System.Dynamic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
-using static jaltaRen.BAL.DataAnalysis.DataMgrExtensions;
-using static jaltaRen.BAL.DataAnalysis.UnitTests2.MiTAIReports.MiTAIReportsHelper;
-using jaltaRen.BAL.DataAnalysis.Agents;
 using System.Reflection;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

@@ -18,16 +18,11 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 
 using jaltaRen.BAL.DataAnalysis.Devices;
 
-using jaltaRen.BAL.ContactCenterManagement.Helpers;
-using jaltaRen.BAL.ContactCenterManagement.Global;
 
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
 #pragma warning disable 0168
-    using SystemEventLog;
-    using jaltaRen.BAL.ContactCenterManagement;
-    using jaltaRen.BAL.DataAnalysis.Providers.Interfaces;
     /// <summary>
     /// Class containing all unit test cases related to MiTAI Audit Record Generations.
     /// </summary>

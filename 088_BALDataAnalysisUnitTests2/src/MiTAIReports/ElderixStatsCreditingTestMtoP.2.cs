@@ -6,7 +6,6 @@ using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Framework.Common.Loggers;
 using jaltaRen.BAL;
 using jaltaRen.Framework.Common;
 

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Linq;
 using NUnit.Framework;
 
-using jaltaRen.FrameworkManager;
 using jaltaRen.BAL;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.Common;

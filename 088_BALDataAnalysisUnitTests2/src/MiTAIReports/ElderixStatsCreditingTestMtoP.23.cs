@@ -1,7 +1,5 @@
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.Agents;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Queues;
 using System;
 using System.Collections.Generic;
 using System.Linq;

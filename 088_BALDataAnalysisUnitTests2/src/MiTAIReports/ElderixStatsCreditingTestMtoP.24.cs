@@ -3,13 +3,8 @@ using System.Dynamic;
 using System.Linq;
 using System.Reflection;
 using NUnit.Framework;
-using jaltaRen.BAL.ContactCenterManagement;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Elderix.MiTAI;
-using jaltaRen.BAL.MonitoringMgmt;
-using jaltaRen.BAL.StatsExtraction;
-using jaltaRen.BASE.Data;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

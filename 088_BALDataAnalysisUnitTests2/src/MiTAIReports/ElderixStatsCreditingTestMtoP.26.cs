@@ -5,14 +5,12 @@ using System.Reflection;
 using NUnit.Framework;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.CDR;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Data;
-using jaltaRen.Framework.Common.Lib;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

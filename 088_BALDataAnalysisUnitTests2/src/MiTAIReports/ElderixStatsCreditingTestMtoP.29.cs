@@ -4,13 +4,11 @@ using System.Dynamic;
 using System.Linq;
 
 using BalCRL = jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using BalMMDA = jaltaRen.BAL.DataAnalysis.MiTAIReports;
 
 using NUnit.Framework;
 
 
 using jaltaRen.UnitTests.Common;
-using jaltaRen.BAL.DataAnalysis.MiTAIReports;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;

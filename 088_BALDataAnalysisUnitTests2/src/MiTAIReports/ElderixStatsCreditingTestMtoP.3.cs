@@ -11,7 +11,6 @@ using TestClassAttribute = NUnit.Framework.TestFixtureAttribute;
 using System.Linq;
 using System.Reflection;
 using System.Dynamic;
-using jaltaRen.BAL.DataAnalysis.UnitTests2;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

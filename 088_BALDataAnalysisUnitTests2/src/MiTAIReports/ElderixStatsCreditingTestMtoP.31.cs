@@ -10,15 +10,11 @@ using NUnit.Framework;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Engine;
-using jaltaRen.BAL.DataAnalysis.Engine.Elderix;
 using jaltaRen.BAL.DataAnalysis.Devices;
 
-using jaltaRen.BAL.DataAnalysis.StatMgr;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 
-using jaltaRen.BAL.ContactCenterManagement;
-using jaltaRen.BAL.ContactCenterManagement.MiTAI;
 #endregion
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

@@ -15,7 +15,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         /// <summary>
         /// Ignore keeps NUnit from running this test.
         /// </summary>
-        [Test, Ignore]
+        [Test, Ignore("")]
         public void OutHoldDurationLessThan0_539672()
         {
             #region Setup

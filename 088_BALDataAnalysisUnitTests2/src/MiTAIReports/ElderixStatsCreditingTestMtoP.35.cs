@@ -1,11 +1,8 @@
-using AutomatedTestModule;
 using BAL.DataAnalysis;
 using System.Dynamic;
 using System.Data.SqlClient;
 using NUnit.Framework;
-using ContactCenterManagement; 
 using jaltaRen.Configuration;
-using BAL.DataAnalysis.UnitTests2.MiTAIReports.ElderixStatsCrediting;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
-using BAL.DataAnalysis.UnitTests2.ContactCenterManagement.ElderixRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using System.Linq;
 using NUnit.Framework;
 using System.Dynamic;
 using System.Reflection;
-using BAL.DataAnalysis.UnitTests2.MiTAIWorker.RecordLinking;
-using BAL.DataAnalysis.UnitTests2.ContactCenterManagement.ElderixRecordLinking.ElderixDevice;
 using jaltaRen.Framework.ContactCenterManagement.DataAccess;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.Framework.ContactCenterManagement;

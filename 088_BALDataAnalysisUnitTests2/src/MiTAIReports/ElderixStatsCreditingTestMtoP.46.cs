@@ -1,9 +1,7 @@
 using BAL.DataAnalysis;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.Framework.Configuration;
-using jaltaRen.Framework.ContactCenterManagement.DataTable;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.Framework.ContactCenterManagement.DataAnalysis;
 using System.Dynamic;
 using NUnit.Framework;
 using Microsoft.CSharp.RuntimeBinder;

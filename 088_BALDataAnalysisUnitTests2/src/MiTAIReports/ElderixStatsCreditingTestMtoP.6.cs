@@ -8,9 +8,6 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.UnitTests.MockParent;
-using jaltaRen.BAL.DataAnalysis.UnitTests.ComparisonRecords;
-using jaltaRen.BAL.DataAnalysis.UnitTests.ComparisonRecords.ElderixComparision;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

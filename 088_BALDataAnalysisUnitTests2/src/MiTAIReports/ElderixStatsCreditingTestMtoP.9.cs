@@ -9,7 +9,6 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     using jaltaRen.Framework.ContactCenterManagement;
     using jaltaRen.BAL.DataAnalysis;
     using jaltaRen.BAL.DataAnalysis.Devices;
-    using jaltaRen.BAL.DataAnalysis.Queues;
 
     using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 

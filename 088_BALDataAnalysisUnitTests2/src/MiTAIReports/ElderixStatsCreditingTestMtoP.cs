@@ -1,10 +1,7 @@
-using BAL.DataAnalysis.UnitTests2.Base;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Elderix.DraleLio.MiTAI;
-using jaltaRen.BAL.DataAnalysis.Devices.Elderix.DraleLio.MiTAI.Events;
 using System;
 using System.Collections.Generic;
 using System.Linq;

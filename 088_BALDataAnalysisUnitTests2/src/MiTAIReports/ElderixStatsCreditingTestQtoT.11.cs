@@ -4,14 +4,10 @@ using System.Reflection;
 using NUnit.Framework;
 using System.Linq;
 using System.Dynamic;
-using jaltaRen.UnitTests.Common.Common;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.Framework.ContactCenterManagement.Global;
 using jaltaRen.Framework.Common.Interfaces;
 using jaltaRen.Configuration;
-using jaltaRen.Framework.ContactCenterManagement.Common;
-using jaltaRen.Framework.ContactCenterManagement.ExtendedEntities;
 using jaltaRen.BAL;
 using static jaltaRen.BAL.DataAnalysis.Devices.Global;
 

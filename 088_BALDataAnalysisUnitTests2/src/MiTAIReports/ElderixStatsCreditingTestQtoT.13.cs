@@ -4,13 +4,10 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Dynamic;
 using System.Configuration;
-using Configuration = jaltaRen.Configuration.Configuration;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Resources;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.BAL.DataAnalysis.Devices.ElderixKeyConstants;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 

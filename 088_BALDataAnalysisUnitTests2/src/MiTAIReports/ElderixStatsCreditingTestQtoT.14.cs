@@ -4,20 +4,11 @@ using System.Linq;
 using NUnit.Framework;
 using System.Reflection;
 using jaltaRen.BAL;
-using jaltaRen.BAL.Common;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Common;
-using jaltaRen.BAL.DataAnalysis.Agents;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Vendors;
-using jaltaRen.BAL.DataAnalysis.Devices.Vendors.Elderix;
-using jaltaRen.BAL.DataAnalysis.Reports;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.CallRecords;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.AgentActivities;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.RecordSetups;
 using System.Collections.Concurrent;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

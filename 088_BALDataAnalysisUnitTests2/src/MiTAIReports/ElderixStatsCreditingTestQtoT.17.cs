@@ -6,7 +6,6 @@ using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using System.Dynamic;
-using DA.UnitTests.Common;
 using System.Reflection;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

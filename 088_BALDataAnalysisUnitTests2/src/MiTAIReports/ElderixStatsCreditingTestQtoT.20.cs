@@ -4,28 +4,8 @@ using System.Reflection;
 
 using NUnit.Framework;
 
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.CallRecordProcessing;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.MediaLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.NodeInteractions;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.GenericContracts;
-using jaltaRen.BAL.DataAnalysis.Tables;
-using jaltaRen.BAL.DataAnalysis.YoursiteFramework;
-using jaltaRen.Configuration.GenericContracts.Configuration.Elements.SiteInfo;
-using jaltaRen.Framework.Common.Constants;
-using jaltaRen.Framework.Common.Constants.ErrorMessages;
-using jaltaRen.Framework.Common.Elements;
-using jaltaRen.Framework.Common.Entities;
-using jaltaRen.Framework.Common.Entities.Communication.Email;
-using jaltaRen.Framework.Common.Entities.WebMethodCallers.IClientWebServices.MVC.ViewModel._1._4;
-using jaltaRen.Framework.Common.YoursiteTime;
-using jaltaRen.Framework.ContactCenterManagement.Constants;
-using jaltaRen.Framework.ContactCenterManagement.Handler.ContactCenter;
-using jaltaRen.Framework.ContactCenterManagement.Handler.ContactCenter.Media.Email;
-using jaltaRen.Framework.ContactCenterManagement.Handler.ContactCenter.Media.MultiMedia;
-using jaltaRen.UnitTests.Common.MethodAttributes;
-using jaltaRen.UnitTests.Common.Tools;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

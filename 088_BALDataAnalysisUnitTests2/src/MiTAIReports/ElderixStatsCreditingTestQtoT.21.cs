@@ -7,8 +7,6 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
-using jaltaRen.BAL.Time;
-using jaltaRen.Common.DataLoader;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using System.Linq;

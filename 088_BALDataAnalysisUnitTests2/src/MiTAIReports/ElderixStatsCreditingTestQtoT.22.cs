@@ -3,17 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using NUnit.Framework;
 
-using jaltaRen.BAL.DataAnalysis.Archive;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.Strategies;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.StrategyFactory;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Elderix;
-using jaltaRen.BAL.DataAnalysis.Logic;
-using jaltaRen.BAL.DataAnalysis.Reconstruction;
-using jaltaRen.BAL.DataAnalysis.UnitTestHelpers;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -7,31 +7,10 @@ using System.Reflection;
 using NUnit.Framework;
 
 using jaltaRen.Common;
-using jaltaRen.Common.DataAccess;
-using jaltaRen.Common.DataAccess.Provider;
-using jaltaRen.Common.Logging;
-using jaltaRen.Framework.Common.Enums;
-using jaltaRen.Framework.ContactCenterManagement.Customers;
-using jaltaRen.Framework.ContactCenterManagement.Administration.Agents;
-using jaltaRen.Framework.ContactCenterManagement.Cradles;
-using jaltaRen.Framework.ContactCenterManagement.Administration.Departments;
-using jaltaRen.Framework.ContactCenterManagement.Administration.Sites;
-using jaltaRen.Framework.ContactCenterManagement.ScheduleManagement.ActivityOverrideRules;
-using jaltaRen.Framework.ContactCenterManagement.ScheduleManagement.ActivityTypeOverrideRules;
 using jaltaRen.Framework.ContactCenterManagement.DataAccess;
-using jaltaRen.BAL.DataAnalysis.DedupeManagement;
-using jaltaRen.BAL.DataAnalysis.DedupeManagement.DedupeResolvers;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.Reports.ViewModels.OperationalReports; using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Elderix;
-using jaltaRen.BAL.DataAnalysis.BackupCalls.FileBased;
-using jaltaRen.UnitTests.common;
-using jaltaRen.UnitTests.common.domain;
-using jaltaRen.UnitTests.common.domain.ZENVAFENAdmin;
 
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.Managers.ScreenPopManagers;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.Managers;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

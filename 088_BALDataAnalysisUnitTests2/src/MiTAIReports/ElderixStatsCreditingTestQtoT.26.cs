@@ -8,8 +8,6 @@ using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Reports;
-using jaltaRen.BAL.DataAnalysis.Reports.Interfaces;
 using jaltaRen.Configuration;
 using jaltaRen.Framework.Common;
 

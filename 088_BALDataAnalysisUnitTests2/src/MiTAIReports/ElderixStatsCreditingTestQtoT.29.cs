@@ -7,7 +7,6 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     using NUnit.Framework;
     using jaltaRen.Framework.Common;
     using jaltaRen.Framework.ContactCenterManagement.Interfaces;
-    using jaltaRen.BAL.DataAnalysis.Common;
     using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
     using jaltaRen.BAL.DataAnalysis.Devices;
     using jaltaRen.BAL.DataAnalysis.Statistics.Queues;

@@ -13,20 +13,11 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 
-using jaltaRen.BAL.DataAnalysis.Globals;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.DevicesToQueues;
-using jaltaRen.Data.Devices;
-using jaltaRen.BAL.Config.Devices;
-using jaltaRen.BAL.CallRecordLinking;
 
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
-using jaltaRen.BAL.IPCC;
-using jaltaRen.BAL.DataAnalysis.Queues;
-using jaltaRen.BAL.DataAnalysis.Logging;
 using System.Data.SqlTypes;
 
-using jaltaRen.BAL.Helpers;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -6,10 +6,8 @@ using System.Reflection;
 using NUnit.Framework;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.DataAnalysis.DatabaseConfigurationFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.Tasks.Tasks2MpCc;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using System.Reflection;
-using UnitTests.Framework.Common;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -3,18 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Framework.ContactCenterManagement.Db;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.ACDDomain.BPlus;
 using System.Collections.Concurrent;
 using System.Data.SqlClient;
 using System.Reflection;
 using System.Dynamic;
 using System.Data.Common;
-using jaltaRen.BAL.DataAnalysis.IMergable;
 using jaltaRen.Framework.Common;
-using BAL.DataAnalysis.UnitTests2.Elderix;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

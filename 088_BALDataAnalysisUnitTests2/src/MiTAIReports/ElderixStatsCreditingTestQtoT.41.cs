@@ -10,7 +10,6 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.BAL.DataAnalysis.Enums;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

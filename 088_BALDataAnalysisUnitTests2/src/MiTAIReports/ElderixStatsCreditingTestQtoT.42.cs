@@ -8,11 +8,7 @@ using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.BAL.DataAnalysis.UnitTests2.Base;
-using jaltaRen.BAL.DataAnalysis.UnitTests2.MiTAIReports.ConfigBuilder;
-using jaltaRen.DAL.Extensions;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
-using jaltaRen.Framework.Logging;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -5,18 +5,13 @@ using System.Reflection;
 using System.Collections.Generic;
 using NUnit.Framework;
 
-using jaltaRen.Framework.Common.Config;
-using jaltaRen.Framework.Common.Config.Providers;
 
-using jaltaRen.Framework.ContactCenterManagement.ElderixMiVoice;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Routing;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.BAL.DataAnalysis.UnitTests2;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -22,8 +22,8 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         {
             #region create RG
             // Add extensions to Yoursite
-            yf.AddExtn(Global.YoursiteDS, "1", "6303", ExtensionTypes.PHONE);
-            yf.AddExtn(Global.YoursiteDS, "1", "6304", ExtensionTypes.PHONE);
+            yf.AddExtn(Global.YoursiteDS, "1", "6303", ExtensionTypes.Phone);
+            yf.AddExtn(Global.YoursiteDS, "1", "6304", ExtensionTypes.Phone);
 
             yf.AddMessagingPort(Global.YoursiteDS, mMediaservers["1"].PKey, "1313");
 

@@ -2,24 +2,13 @@ using System;
 using System.Dynamic;
 using System.Linq;
 using System.Reflection;
-using jaltaRen.BAL.Datasets;
 using System.Collections.Generic;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.CallRecordLinking.Commands;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.q2;
-using jaltaRen.BAL.DataAnalysis.Switches.Commands;
-using jaltaRen.BAL.DataAnalysis.Switches.Media;
-using jaltaRen.BAL.DataAnalysis.UnitTests2.Factories;
-using jaltaRen.BAL.DataAnalysis.UnitTests2.MiTAIReports.MockDataProviders;
-using jaltaRen.BAL.DataAnalysis.Switches.Elderix.CTI.DataProviders;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.Framework.DataAccess.SqlServer;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.BAL.DataAnalysis.UnitTests2.Mocks;
-using jaltaRen.Framework.Contracts;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

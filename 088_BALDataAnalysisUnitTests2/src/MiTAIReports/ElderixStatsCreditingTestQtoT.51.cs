@@ -10,7 +10,6 @@ using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
-using jaltaRen.BAL.ContactCenterManagement;
 
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

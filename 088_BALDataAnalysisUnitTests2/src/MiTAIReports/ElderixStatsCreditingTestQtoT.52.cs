@@ -1,9 +1,7 @@
-using BAL.DataAnalysis.UnitTests2.ElderixHelpers;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
-using jaltaRen.Data.DataAnalysis.DatabaseMgr;
 using System;
 using System.Linq;
 using System.Collections.Generic;

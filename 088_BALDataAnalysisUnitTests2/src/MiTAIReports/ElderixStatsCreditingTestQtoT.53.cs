@@ -1,9 +1,6 @@
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     using BAL.DataAnalysis;
-    using Framework.Common;
-    using Framework.ContactCenterManagement;
-    using Framework.Utilities.RequestResponseGenerator;
     using NUnit.Framework;
     using System.Dynamic;
 

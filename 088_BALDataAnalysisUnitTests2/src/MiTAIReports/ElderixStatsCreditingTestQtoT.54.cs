@@ -1,4 +1,3 @@
-using BAL.DataAnalysis.Repository.Modularization;
 using NUnit.Framework;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

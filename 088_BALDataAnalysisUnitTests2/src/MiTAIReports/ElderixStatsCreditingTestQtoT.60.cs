@@ -1,6 +1,5 @@
 #region using
 
-using CommonNUnitTests = jaltaRen.UnitTests.Common.AggregateNUnitTests;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.Framework.ContactCenterManagement;

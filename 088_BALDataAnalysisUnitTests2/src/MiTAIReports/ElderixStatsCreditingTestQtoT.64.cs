@@ -1,25 +1,14 @@
-using BAL.DataAnalysis.MiTAIReports.Credit;
 using NUnit.Framework;
 using System.Dynamic;
 
 using System;
 using System.Linq.Expressions;
 using System.Linq;
-using jaltaRen.TA.BAL;
-using jaltaRen.Framework.ContactAgent;
 using jaltaRen.Framework.ContactCenterManagement;
-using jaltaRen.TA.TO.DataAnalysis.Exceptions;
-using jaltaRen.TA.TO.DataAnalysis;
-using jaltaRen.TA.TO;
-using jaltaRen.TA.ExtractTransformLoad.Exceptions;
-using jaltaRen.TA.ExtractTransformLoad;
-using DataFetcherControl = jaltaRen.Framework.ContactCenterManagement.DataFetcherControl;
 
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {   
-    using static ElderixStatsUpsertControl;   
-    using static ElderixStatsCredit;
 
 
     [TestFixture]

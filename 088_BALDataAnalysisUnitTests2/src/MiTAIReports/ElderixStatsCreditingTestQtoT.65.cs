@@ -2,7 +2,6 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     using System.Data.SqlTypes;
     using System.Dynamic;
-    using BAL.DataAnalysis.BusinessAssemblies;
 
     using NUnit.Framework;
 

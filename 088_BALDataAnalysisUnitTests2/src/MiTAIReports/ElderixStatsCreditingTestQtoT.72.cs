@@ -1,19 +1,7 @@
 using System.Dynamic;
-using BAL.DataAnalysis.BL.SQL;
-using BAL.DataAnalysis.UnitTests.Common;
-using Framework.ContactCenterManagement.BO;
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.BL;
-using jaltaRen.BAL.DataAnalysis.BL.XL;
-using jaltaRen.UnitTests.Common.XL;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.Framework.Common;
-using jaltaRen.Framework.Common.BL;
-using jaltaRen.Framework.Common.BO;
-using jaltaRen.Framework.Common.BO.Util;
-using Framework.ContactCenterManagement.BL;
-using Framework.Cacheing;
-using BAL.DataAnalysis.BL;
 using jaltaRen.BAL.DataAnalysis.UnitTests;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

@@ -7,14 +7,11 @@ using WF = jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Configuration;
 
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.ICMInfoXML;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.MicrosoftCallCenter;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
 
 using jaltaRen.Framework.Common;
-using Common;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

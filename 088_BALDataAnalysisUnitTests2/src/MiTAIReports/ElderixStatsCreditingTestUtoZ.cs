@@ -1,4 +1,3 @@
-using BAL.DataAnalysis.UnitTests2.Utils;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;

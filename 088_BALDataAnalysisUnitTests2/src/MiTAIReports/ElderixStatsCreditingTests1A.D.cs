@@ -1,7 +1,5 @@
-using BAL.DataAnalysis.UnitTests2.DraleLioStats.YourSite;
 using NUnit.Framework;
 using jaltaRen.BAL;
-using jaltaRen.BAL.CallEvents.MiTAI;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
@@ -11,7 +9,6 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using System.Reflection;
-using Ext = jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.ElderixFactsExtensions;
 using Gl = jaltaRen.BAL.DataAnalysis.Devices.Global;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

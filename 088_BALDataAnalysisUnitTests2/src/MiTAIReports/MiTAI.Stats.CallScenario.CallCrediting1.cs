@@ -5,7 +5,6 @@ using System.Linq;
 
 using NUnit.Framework;
 
-using BAL.DataAnalysis.UnitTests2.MiTAIReports.A1MakeCallScenarios;
 
 using jaltaRen.BAL.DataAnalysis;
 

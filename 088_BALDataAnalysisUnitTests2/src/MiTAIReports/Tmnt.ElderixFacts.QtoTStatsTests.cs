@@ -14,8 +14,6 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 
-using jaltaRen.BALConfiguration;
-using jaltaRen.BALDataAccess;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using jaltaRen.UnitTests.Common;

@@ -29,6 +29,29 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		dropped = 21,
 		conferenceCompleted = 22,
 		externalOutbound = 23,
+		Abort = 24,
+		Answered = 25,
+		CallBridged = 26,
+		CallHold = 27,
+		CallRouted = 28,
+		ClearConnection = 29,
+		Dequeued = 30,
+		Disconnect = 31,
+		Flush = 32,
+		Handled = 33,
+		IvrScreenPop = 34,
+		OUTBOUND_ABANDONED = 35,
+		OUTBOUND_AGENT_RELEASED = 36,
+		OUTBOUND_HELD = 37,
+		OUTBOUND_SUCCESSFUL = 38,
+		OUTBOUND_VOICETIMEOUT = 39,
+		Offered = 40,
+		Other = 41,
+		Placed = 42,
+		ServerFailure = 43,
+		TransferAnswered = 44,
+		TransferInitiated = 45,
+		UnknownRedirect = 46,
 	}
 
 	/// <summary>
@@ -41,6 +64,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		NonAcd,
 		Outbound,
 		Normal = 4,
+		DeviceToMedia = 5,
+		Inbound = 6,
+		MyAgentToMyAgent = 7,
 	}
 }
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking

@@ -20,6 +20,11 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         ActiveTimeInterflow,
         AgentWorkTime,
         CompletedTalk,
-        OverallCompletedTalk
+        OverallCompletedTalk,
+        AcdSpectrum = 14,
+        ExternalCallTalk = 15,
+        FourSecondSpectrum = 16,
+        ThirtySecondSpectrum = 17,
+        TotalTalk = 18,
     }
 }

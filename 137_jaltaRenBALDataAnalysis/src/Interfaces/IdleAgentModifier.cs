@@ -9,6 +9,15 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
        NoDNDNoMKBSet,
        DNDSet,
        MKBSet,
-       MKBAndDNDSet
+       MKBAndDNDSet,
+       ActionWork = 5,
+       AfterACD = 6,
+       AfterManualACD = 7,
+       Default = 8,
+       FinishIdle = 9,
+       Idle = 10,
+       Terminal = 11,
+       WhenCallEnds = 12,
+       WorkTimer = 13,
     }
 }

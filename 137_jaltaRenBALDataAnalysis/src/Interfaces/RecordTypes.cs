@@ -14,5 +14,6 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
         IQSMDRRecord,
         SMDR = 7,
         SX2K = 8,
+        Answer = 9,
     }
 }

@@ -29,8 +29,8 @@ namespace BAL.DataAnalysis.UnitTests.Statistics.Extension
 
 			// The rollover must keep the idle state for both the available state and the event
 			// state.
-			Assert.AreEqual(AgentAvailableState.IDLE, extn.ExtensionNow.AvailableState);
-			Assert.AreEqual(AgentStates.IDLE, extn.ExtensionNow.EventState);
+			Assert.AreEqual(AgentAvailableState.Idle, extn.ExtensionNow.AvailableState);
+			Assert.AreEqual(AgentStates.Idle, extn.ExtensionNow.EventState);
 		}
 	}
 }

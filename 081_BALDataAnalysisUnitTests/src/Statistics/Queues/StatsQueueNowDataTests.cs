@@ -166,7 +166,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics.Queues
 			String str8 = sim.CreateACDLogout(time.AddSeconds(1), extn1.ID, agent1.ID, 0);
 			base.InjectRecord(str8);
 						
-			Assert.AreEqual(AgentStates.READY, agent1.GetOverridingState());
+			Assert.AreEqual(AgentStates.Ready, agent1.GetOverridingState());
 		}
 
 

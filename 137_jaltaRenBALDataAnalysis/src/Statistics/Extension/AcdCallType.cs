@@ -8,6 +8,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
         Unknown,
         Acd,
         NonAcd,
-        Outbound
+        Outbound,
+        Virtual = 4,
     }
 }

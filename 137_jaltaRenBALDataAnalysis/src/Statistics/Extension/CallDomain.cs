@@ -12,6 +12,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
         /// <summary>
         /// A call terminating or originating outside of the company system.  Usually means the call was dialed thru a trunk.
         /// </summary>
-        External
+        External,
+        None = 2,
     }
 }

@@ -28,6 +28,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         ANNOUNCEMENT = 15,
         DESTINATION_MUSIC = 16,
         EXCEPTION_MUSIC = 17,
+        NORMAL = 18,
     }
 
     /// <summary>

@@ -108,6 +108,7 @@ namespace Elderix.PlatformGateway.Messaging
         Parked = 61,
         RemoteHeld = 62,
         InService = 63,
+        DS_NONE = 64,
     }
 
     public enum DeviceType
@@ -620,6 +621,10 @@ namespace Elderix.PlatformGateway.Messaging
         Undefined = 318,
         UnsupportedMedia = 319,
         User_Information = 320,
+        EC_NONE = 321,
+        NONSPECIFIC_CAUSE = 322,
+        ORIGINATOR = 323,
+        TIMER_EXPIRED = 324,
     }
 
     public enum EventType

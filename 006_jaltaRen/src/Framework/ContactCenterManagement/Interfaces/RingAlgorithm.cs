@@ -21,5 +21,9 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         Priority = 10,
         TreatGrpAsOne = 11,
         Cascade = 12,
+        Parallel = 13,
+        RingAllMembers = 14,
+        Sequential = 15,
+        SequentialHuntingWithOverflow = 16,
     }
 }

@@ -39,7 +39,7 @@ namespace jaltaRen.BAL.DataAnalysis
 			YoursiteFactory factory = new YoursiteFactory();
 			jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite site = factory.CreateBlankOnlySite();
 			Guid id = factory.AddSX200Node(site, 0, true);
-			MediaObjectLinker linker = new MediaObjectLinker(id, "1", NodeTypes.Logger, null, null, site);
+			MediaObjectLinker linker = new MediaObjectLinker(id, "1", NodeTypes.SX200ACD, null, null, site);
 			// The node was added with the 24-hour flag set, so the linker's parser must read
 			// "00:01" as Hour 0 without any suffix.
 			Assert.IsTrue(linker.PrimaryParser.Parse (" 03/25 00:01  00:03:19 X101  003 *6135550101*709             843 X 110               097 6135550123   709        DOE JONATHAN"), "Failed to parse midnight record");
@@ -48,7 +48,7 @@ namespace jaltaRen.BAL.DataAnalysis
 
 			// A fresh linker is built so the second record is parsed by a new parser, with no
 			// state left from the first parse.
-			linker = new MediaObjectLinker(id, "1", NodeTypes.Logger, null, null, site);
+			linker = new MediaObjectLinker(id, "1", NodeTypes.SX200ACD, null, null, site);
 			Assert.IsTrue(linker.PrimaryParser.Parse (" 03/25 12:01  00:03:19 X101  003 *6135550101*709             843 X 110               097 6135550123   709        DOE JONATHAN"), "Failed to parse noon record");
 			Assert.IsTrue((linker.PrimaryParser as SX200SMDRParser).RecordTime.Hour == 12, String.Format("Hour set to {0} instead of 12", (linker.PrimaryParser as SX200SMDRParser).RecordTime.Hour));			
 
@@ -61,14 +61,14 @@ namespace jaltaRen.BAL.DataAnalysis
 			YoursiteFactory factory = new YoursiteFactory();
 			jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite site = factory.CreateBlankOnlySite();
 			Guid id = factory.AddSX200Node(site, 0, false);
-			MediaObjectLinker linker = new MediaObjectLinker(id, "1", NodeTypes.Logger, null, null, site);
+			MediaObjectLinker linker = new MediaObjectLinker(id, "1", NodeTypes.SX200ACD, null, null, site);
 			Assert.IsTrue(linker.PrimaryParser.Parse (" 03/25 12:01  00:03:19 X101  003 *6135550101*709             843 X 110               097 6135550123   709        DOE JONATHAN"), "Failed to parse noon record");
 
 			// With the 12-hour flag off, "12:01" with no suffix is read as the hour after
 			// midnight, so Hour is 0, not 12.
 			Assert.IsTrue((linker.PrimaryParser as SX200SMDRParser).RecordTime.Hour == 0, String.Format("Hour set to {0} instead of 0", (linker.PrimaryParser as SX200SMDRParser).RecordTime.Hour));
 
-			linker = new MediaObjectLinker(id, "1", NodeTypes.Logger, null, null, site);
+			linker = new MediaObjectLinker(id, "1", NodeTypes.SX200ACD, null, null, site);
 			// The trailing "P" after the time marks an afternoon hour in 12-hour mode, so "12:01P"
 			// gives Hour 12.
 			Assert.IsTrue(linker.PrimaryParser.Parse (" 03/25 12:01P 00:03:19 X101  003 *6135550101*709             843 X 110               097 6135550123   709        DOE JONATHAN"), "Failed to parse noon record");
@@ -84,12 +84,12 @@ namespace jaltaRen.BAL.DataAnalysis
 			Guid id = factory.AddSX200Node(site, 0, true);
 			// This overload takes no site, so the parser's clock format comes from defaults; the
 			// record is the same as in the 24-hour test and must still give Hour 0.
-			MediaObjectLinker linker = new MediaObjectLinker(id, "1", NodeTypes.Logger, (StatisticMgr)null, (ICallSequencer)null);
+			MediaObjectLinker linker = new MediaObjectLinker(id, "1", NodeTypes.SX200ACD, (StatisticMgr)null, (ICallSequencer)null);
 			Assert.IsTrue(linker.PrimaryParser.Parse (" 03/25 00:01  00:03:19 X101  003 *6135550101*709             843 X 110               097 6135550123   709        DOE JONATHAN"), "Failed to parse midnight record");
 
 			Assert.IsTrue((linker.PrimaryParser as SX200SMDRParser).RecordTime.Hour == 0, String.Format("Hour set to {0} instead of 0", (linker.PrimaryParser as SX200SMDRParser).RecordTime.Hour));
 
-			linker = new MediaObjectLinker(id, "1", NodeTypes.Logger, null, null, site);
+			linker = new MediaObjectLinker(id, "1", NodeTypes.SX200ACD, null, null, site);
 			Assert.IsTrue(linker.PrimaryParser.Parse (" 03/25 12:01  00:03:19 X101  003 *6135550101*709             843 X 110               097 6135550123   709        DOE JONATHAN"), "Failed to parse noon record");
 			Assert.IsTrue((linker.PrimaryParser as SX200SMDRParser).RecordTime.Hour == 12, String.Format("Hour set to {0} instead of 12", (linker.PrimaryParser as SX200SMDRParser).RecordTime.Hour));			
 		}

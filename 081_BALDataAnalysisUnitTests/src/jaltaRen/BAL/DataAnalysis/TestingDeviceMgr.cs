@@ -121,7 +121,7 @@ namespace jaltaRen.BAL.DataAnalysis
                 // These types have no test implementation; they log an error, assert in debug
                 // builds and yield null.
                 case DeviceTypes.VXSwitch:
-                case DeviceTypes.Service:
+                case DeviceTypes.SERVICE:
                 case DeviceTypes.Trace:
                 case DeviceTypes.Media:
                 case DeviceTypes.ACDCode:

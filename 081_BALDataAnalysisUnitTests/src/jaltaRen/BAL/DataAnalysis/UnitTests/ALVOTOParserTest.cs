@@ -211,11 +211,11 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			Assert.AreEqual( "", target.CallerID ); // Blank on outgoing email
 			Assert.AreEqual( "1146", target.CaseID );
 			Assert.AreEqual( "2001239", target.MessageID );
-			Assert.AreEqual( MCCHandledStatus.NewCase, target.CaseHandledStatus );
+			Assert.AreEqual( MCCHandledStatus.Ringing_NewCase, target.CaseHandledStatus );
 			Assert.AreEqual( "", target.LastAgent );
-			// The text "NewMsg" in the record maps to MCCHandledStatus.NewMessage, so the enum
+			// The text "NewMsg" in the record maps to MCCHandledStatus.Ringing_NewMsg, so the enum
 			// name need not match the record text.
-			Assert.AreEqual( MCCHandledStatus.NewMessage, target.MsgHandledStatus );
+			Assert.AreEqual( MCCHandledStatus.Ringing_NewMsg, target.MsgHandledStatus );
 			// No last agent is given in the record, so the last handled device type is expected to
 			// be ECS and LastID empty rather than null.
 			Assert.AreEqual( jaltaRen.BAL.DeviceTypes.ECS, target.LastHandledDeviceType );
@@ -243,7 +243,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			Assert.AreEqual( String.Empty, target.CallerID ); // Blank on outgoing email
 			Assert.AreEqual( "1151", target.CaseID );
 			Assert.AreEqual( "2001244", target.MessageID );
-			Assert.AreEqual( MCCHandledStatus.ContinueMsg, target.CaseHandledStatus );
+			Assert.AreEqual( MCCHandledStatus.Ringing_ContinuingMsg, target.CaseHandledStatus );
 			// "Agent" followed by "2041" in the record gives the destination device type and the
 			// device number.
 			Assert.AreEqual( jaltaRen.BAL.DeviceTypes.Agent, target.ToDeviceType );
@@ -277,7 +277,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			// "100" is the field after the message ID and "2044" follows it; only the first is
 			// checked here.
 			Assert.AreEqual( "100", target.AgentGroup );
-			Assert.AreEqual( MCCHandledStatus.AnsWithReply, target.CaseHandledStatus );
+			Assert.AreEqual( MCCHandledStatus.Answered_With_Reply, target.CaseHandledStatus );
 			// The field after AnsWithReply is blank, and the parser is expected to report an ECS
 			// destination with an empty ToDevice in that case.
 			Assert.AreEqual( jaltaRen.BAL.DeviceTypes.ECS, target.ToDeviceType );

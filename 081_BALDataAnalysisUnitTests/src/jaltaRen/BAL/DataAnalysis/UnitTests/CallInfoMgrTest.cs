@@ -11,23 +11,17 @@ using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.Configuration.Base.BusinessObjects;
 using jaltaRen.BAL.DataAnalysis.Sequencer;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.CallLifeCycle;
-using jaltaRen.BAL.DataAnalysis.Filter;
 using jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.SummaryEvent;
 using System.Linq;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Reflection;
-using jaltaRen.Framework.Common.Threads;
-using jaltaRen.Framework.ContactCenterManagement.PhoneCalls;
-using jaltaRen.Framework.ContactCenterManagement.Queuing;
 
 #endregion
 namespace jaltaRen.BAL.DataAnalysis.UnitTests

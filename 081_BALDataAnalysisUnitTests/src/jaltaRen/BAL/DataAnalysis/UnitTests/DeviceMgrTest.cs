@@ -3,18 +3,13 @@ using System.Collections.Generic;
 using NUnit.Framework;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Agents;
 using jaltaRen.Framework.Common.Reflection;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
-using jaltaRen.BAL.DataAnalysis.ProductManagement;
 using jaltaRen.UnitTests.Common;
-using jaltaRen.BAL.DataAnalysis.Messages;
-using jaltaRen.BAL.DataAnalysis.ProductManagement.Keys;
 
-using jaltaRen.UnitTests.Common.MockObjects;
 
 namespace jaltaRen.BAL.DataAnalysis.UnitTests
 {

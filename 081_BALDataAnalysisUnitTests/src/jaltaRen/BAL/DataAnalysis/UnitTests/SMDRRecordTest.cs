@@ -1,5 +1,4 @@
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.Configuration;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Engine;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
@@ -244,7 +243,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
         /// <summary>
         /// This test is ignored, so its expectation that "1949..." stays whole is not enforced.
         /// </summary>
-        [Ignore]
+        [Ignore("")]
         [Test]
         public void StripPrefixFromNumberWhenRegistryKeySet()
         {

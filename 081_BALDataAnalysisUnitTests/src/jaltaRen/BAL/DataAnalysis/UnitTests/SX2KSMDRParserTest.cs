@@ -31,7 +31,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.IsNotNull(rc);
             Assert.AreEqual(2004, rc.Year, "Year");
             // The parser type is fixed at construction, before any line is parsed.
-            Assert.AreEqual(jaltaRen.Framework.ContactCenterManagement.Interfaces.ParserTypes.V53Plus, rc.ParserType, "Parser Type");
+            Assert.AreEqual(jaltaRen.Framework.ContactCenterManagement.Interfaces.ParserTypes.SX2K_SMDR, rc.ParserType, "Parser Type");
         }
 
         [Test]
@@ -108,7 +108,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual("8112", rc.NormalizedCalledPartyTrunk, "Normalized Called Party Trunk");
             Assert.AreEqual(String.Empty, rc.NormalizedCallingPartyTrunk, "Normalized Calling Party Trunk");
             Assert.AreEqual(String.Empty, rc.NormalizedThirdPartyTrunk, "Normalized Third Party Trunk");
-            Assert.AreEqual(jaltaRen.Framework.ContactCenterManagement.Interfaces.ParserTypes.V53Plus, rc.ParserType, "Parser Type");
+            Assert.AreEqual(jaltaRen.Framework.ContactCenterManagement.Interfaces.ParserTypes.SX2K_SMDR, rc.ParserType, "Parser Type");
             // The generated time is the start time plus the duration: 16:45:00 + 0:04:12 =
             // 16:49:12.
             Assert.AreEqual(new DateTime(2004, 9, 24, 16, 49, 12), rc.RecordGenerated, "Record Generated");
@@ -202,7 +202,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             // "X40" is normalized to "40".
             Assert.AreEqual("40", rc.NormalizedCallingPartyTrunk, "Normalized Calling Party Trunk");
             Assert.AreEqual(String.Empty, rc.NormalizedThirdPartyTrunk, "Normalized Third Party Trunk");
-            Assert.AreEqual(jaltaRen.Framework.ContactCenterManagement.Interfaces.ParserTypes.V53Plus, rc.ParserType, "Parser Type");
+            Assert.AreEqual(jaltaRen.Framework.ContactCenterManagement.Interfaces.ParserTypes.SX2K_SMDR, rc.ParserType, "Parser Type");
             // 07:37:00 + 0:08:31 = 07:45:31.
             Assert.AreEqual(new DateTime(2004, 4, 23, 7, 45, 31), rc.RecordGenerated, "Record Generated");
             // 7*3600 + 45*60 = 27900. With no seconds field, the HHMMSS value is the same.
@@ -279,7 +279,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual(String.Empty, rc.NormalizedCalledPartyTrunk, "Normalized Called Party Trunk");
             Assert.AreEqual(String.Empty, rc.NormalizedCallingPartyTrunk, "Normalized Calling Party Trunk");
             Assert.AreEqual(String.Empty, rc.NormalizedThirdPartyTrunk, "Normalized Third Party Trunk");
-            Assert.AreEqual(jaltaRen.Framework.ContactCenterManagement.Interfaces.ParserTypes.V53Plus, rc.ParserType, "Parser Type");
+            Assert.AreEqual(jaltaRen.Framework.ContactCenterManagement.Interfaces.ParserTypes.SX2K_SMDR, rc.ParserType, "Parser Type");
             // 14:02:24 + 6 s = 14:02:30.
             Assert.AreEqual(new DateTime(2004, 10, 18, 14, 2, 30), rc.RecordGenerated, "Record Generated");
             // HHMM drops the seconds: 14*3600 + 2*60 = 50520.
@@ -362,7 +362,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual(String.Empty, rc.NormalizedCalledPartyTrunk, "Normalized Called Party Trunk");
             Assert.AreEqual("9999", rc.NormalizedCallingPartyTrunk, "Normalized Calling Party Trunk");
             Assert.AreEqual(String.Empty, rc.NormalizedThirdPartyTrunk, "Normalized Third Party Trunk");
-            Assert.AreEqual(jaltaRen.Framework.ContactCenterManagement.Interfaces.ParserTypes.V53Plus, rc.ParserType, "Parser Type");
+            Assert.AreEqual(jaltaRen.Framework.ContactCenterManagement.Interfaces.ParserTypes.SX2K_SMDR, rc.ParserType, "Parser Type");
             // 10:37:12 + 40 s = 10:37:52.
             Assert.AreEqual(new DateTime(2006, 6, 20, 10, 37, 52), rc.RecordGenerated, "Record Generated");
             // 10*3600 + 37*60 = 38220. Adding 52 s gives the HHMMSS value 38272.
@@ -446,7 +446,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual("223", rc.NormalizedCalledPartyTrunk, "Normalized Called Party Trunk");
             Assert.AreEqual(String.Empty, rc.NormalizedCallingPartyTrunk, "Normalized Calling Party Trunk");
             Assert.AreEqual(String.Empty, rc.NormalizedThirdPartyTrunk, "Normalized Third Party Trunk");
-            Assert.AreEqual(jaltaRen.Framework.ContactCenterManagement.Interfaces.ParserTypes.V53Plus, rc.ParserType, "Parser Type");
+            Assert.AreEqual(jaltaRen.Framework.ContactCenterManagement.Interfaces.ParserTypes.SX2K_SMDR, rc.ParserType, "Parser Type");
             // With a zero duration, the generated, started and record times all equal 14:19:27.
             Assert.AreEqual(new DateTime(2006, 8, 10, 14, 19, 27), rc.RecordGenerated, "Record Generated");
             // 14*3600 + 19*60 = 51540. Adding 27 s gives the HHMMSS value 51567.

@@ -1,7 +1,6 @@
 using System;
 using NUnit.Framework;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
-using jaltaRen.Configuration.Common.Collections;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.BAL.DataAnalysis.Engine;
@@ -14,7 +13,6 @@ using jaltaRen.BAL.DataAnalysis.Stream;
 using jaltaRen.Framework.Common.Reflection;
 using jaltaRen.BAL.DataAnalysis.ObjectLinker;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Sequencer.InCallEvents; 
 using jaltaRen.BAL.DataAnalysis.CallAccounting;
 using jaltaRen.UnitTests.Common;
 

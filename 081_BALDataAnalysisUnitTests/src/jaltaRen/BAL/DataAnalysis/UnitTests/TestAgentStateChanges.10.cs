@@ -20,7 +20,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
 
             InjectRecord("1", sim.CreateACDRinging(System.DateTime.Now, queue.ID, agent.ID, 0));
 
-            Assert.AreEqual(AgentStates.LOGGEDOUT, agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.LoggedOut, agent.GetOverridingState());
             Assert.AreEqual(0, queue.QueueNow.DevicesAvailable.Count);
             Assert.AreEqual(0, queue.QueueNow.Idle.Count);
             Assert.AreEqual(0, queue.QueueNow.ACD.Count);
@@ -93,7 +93,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             // Removing the work timer leaves the agent logged in with no call, which is the only
             // point in each pass where idle is one.
             InjectRecord("1", sim.CreateACDRemoveWorktimer(System.DateTime.Now, extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.LOGGEDIN, agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.LoggedIn, agent.GetOverridingState());
             Assert.AreEqual(1, queue.QueueNow.DevicesAvailable.Count);
             Assert.AreEqual(1, queue.QueueNow.Idle.Count);
             Assert.AreEqual(0, queue.QueueNow.ACD.Count);
@@ -169,7 +169,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             Assert.AreEqual(queue.Agents.Count - 1, queue.QueueNow.LoggedOut.Count);
 
             InjectRecord("1", sim.CreateACDRemoveWorktimer(System.DateTime.Now, extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.LOGGEDIN, agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.LoggedIn, agent.GetOverridingState());
             Assert.AreEqual(1, queue.QueueNow.DevicesAvailable.Count);
             Assert.AreEqual(1, queue.QueueNow.Idle.Count);
             Assert.AreEqual(0, queue.QueueNow.ACD.Count);

@@ -30,7 +30,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 
             InjectRecord("1", sim.CreateACDSetMKB(testTime.AddSeconds(10), extn.ID, agent.ID, 1));
 
-            Assert.AreEqual(AgentStates.MkB, agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.MKB, agent.GetOverridingState());
             Assert.AreEqual(testTime.AddSeconds(10), agent.AgentNow.EventStartedAt);
             Assert.AreEqual(0, queue.QueueNow.DevicesAvailable.Count);
             Assert.AreEqual(0, queue.QueueNow.Idle.Count);
@@ -55,7 +55,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             // MkB.
             InjectRecord("1", sim.CreateACDSetMKB(testTime.AddSeconds(10), extn.ID, agent.ID, 1));
 
-            Assert.AreEqual(AgentStates.MkB, agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.MKB, agent.GetOverridingState());
             // After rollover the carried-over MkB state starts at the new date's midnight. It does
             // not start at testTime.AddSeconds(10). For example, a set at 14:05:10 yesterday
             // becomes today at 00:00:00.
@@ -88,7 +88,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 
             InjectRecord("1", sim.CreateACDSetMKB(testTime.AddSeconds(30), extn.ID, agent.ID, 1));
 
-            Assert.AreEqual(AgentStates.MkB, agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.MKB, agent.GetOverridingState());
             Assert.AreEqual(testTime.AddSeconds(30), agent.AgentNow.EventStartedAt);
             Assert.AreEqual(0, queue.QueueNow.DevicesAvailable.Count);
             Assert.AreEqual(0, queue.QueueNow.Idle.Count);
@@ -116,7 +116,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 
             InjectRecord("1", sim.CreateACDSetMKB(testTime.AddSeconds(10), extn.ID, agent.ID, 1));
 
-            Assert.AreEqual(AgentStates.MkB, agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.MKB, agent.GetOverridingState());
             Assert.AreEqual(testTime.AddSeconds(10), agent.AgentNow.EventStartedAt);
             Assert.AreEqual(0, queue.QueueNow.DevicesAvailable.Count);
             Assert.AreEqual(0, queue.QueueNow.Idle.Count);
@@ -152,7 +152,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             // be MkB regardless of which code is sent.
             InjectRecord("1", sim.CreateACDSetMKB(testTime.AddSeconds(20), extn.ID, agent.ID, 0));
 
-            Assert.AreEqual(AgentStates.MkB, agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.MKB, agent.GetOverridingState());
             Assert.AreEqual(testTime.AddSeconds(20), agent.AgentNow.EventStartedAt);
             Assert.AreEqual(0, queue.QueueNow.DevicesAvailable.Count);
             Assert.AreEqual(0, queue.QueueNow.Idle.Count);

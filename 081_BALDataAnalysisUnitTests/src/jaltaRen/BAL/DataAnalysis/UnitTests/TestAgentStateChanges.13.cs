@@ -5,9 +5,7 @@ using NUnit.Mocks;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Stream;
-using jaltaRen.BAL.DataAnalysis.Common;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Statistics.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Devices;
 

@@ -3,7 +3,6 @@ using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
 using Rhino.Mocks;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Records;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Stream;

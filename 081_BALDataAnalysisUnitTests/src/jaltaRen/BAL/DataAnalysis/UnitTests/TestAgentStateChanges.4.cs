@@ -8,7 +8,6 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Stream;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.Configuration.TMSWindowsService;
 using jaltaRen.Framework.ContactCenterManagement;
 
 namespace jaltaRen.BAL.DataAnalysis.UnitTests

@@ -1,7 +1,6 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
-using jaltaRen.BAL.DataAnalysis.Stream.PostProcessor;
 using jaltaRen.UnitTests.Common;
 using System;
 

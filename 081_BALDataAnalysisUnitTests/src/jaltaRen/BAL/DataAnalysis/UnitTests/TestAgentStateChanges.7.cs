@@ -1,10 +1,7 @@
 using System;
-using jaltaRen.BAL.Common.Exceptions;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.PhoneCallHanlding;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using NUnit.Framework;
-using jaltaRen.BAL.DataAnalysis.Statistics.HistoricalEnumerators;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.UnitTests.Common;

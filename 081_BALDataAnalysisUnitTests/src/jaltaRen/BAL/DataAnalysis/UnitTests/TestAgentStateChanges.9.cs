@@ -6,7 +6,6 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 
 using jaltaRen.UnitTests.Common;
-using jaltaRen.UnitTests.BAL.DataAnalysis.Stream;
 
 namespace jaltaRen.BAL.DataAnalysis.UnitTests
 {

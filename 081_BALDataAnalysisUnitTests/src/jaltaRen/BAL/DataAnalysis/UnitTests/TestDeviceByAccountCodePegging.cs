@@ -12,19 +12,10 @@ using Rhino.Mocks.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Engine.Constants;
-using jaltaRen.BAL.DataAnalysis.PerformanceCriteria;
 
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
-using jaltaRen.BAL.DataAnalysis.Statistics.Network;
-using jaltaRen.BAL.DataAnalysis.Statistics.LocalMedia;
-using jaltaRen.BAL.DataAnalysis.Statistics.Media;
 
-using jaltaRen.BAL.DataAnalysis.Statistics.LocalTrunkGrp;
-using jaltaRen.BAL.DataAnalysis.Statistics.VoiceMail;
-using jaltaRen.BAL.DataAnalysis.Statistics.VoiceMail.Pilot;
 using jaltaRen.BAL.DataAnalysis.Statistics.AccountCode;
-using jaltaRen.BAL.DataAnalysis.Statistics.FRL;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Engine;
 
@@ -35,17 +26,12 @@ using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Stream;
 
-using jaltaRen.Configuration.BusinessObjects.Base;
 using jaltaRen.Configuration.BusinessObjects;
-using jaltaRen.Configuration.BusinessObjects.ApplicationConfig;
 using jaltaRen.Configuration.BusinessObjects.CallAccounting;
-using jaltaRen.Configuration.BusinessObjects.Exceptions;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 
 using jaltaRen.Framework.Common.Reflection;
-using jaltaRen.Framework.Common.Time;
 using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
-using jaltaRen.BAL.DataAnalysis.Enumerations;
 #endregion
 
 namespace jaltaRen.BAL.DataAnalysis.UnitTests

@@ -1,7 +1,6 @@
 using NUnit.Framework;
 
 using jaltaRen.BAL.DataAnalysis.CallLifeCycle;
-using jaltaRen.BAL.DataAnalysis.Configuration;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 
 namespace jaltaRen.BAL.DataAnalysis.UnitTests

@@ -1,15 +1,9 @@
 using NUnit.Framework;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.BAL.DataAnalysis.Calibration;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
-using jaltaRen.BAL.DataAnalysis.Data;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Statistics.CallMetadata;
-using jaltaRen.BAL.DataAnalysis.Statistics.CiscoInIac;
-using jaltaRen.BAL.DataAnalysis.Statistics.Ipcc;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
-using jaltaRen.BAL.DataAnalysis.Statistics.Sip;
 using jaltaRen.UnitTests.Common;
 using System;
 using System.Collections;

@@ -14,10 +14,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using jaltaRen.Common.Enums;
-using jaltaRen.BE.DataAnalysis;
-using jaltaRen.Common.Utility;
-using jaltaRen.Common.Tests;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.Interfaces;
 #endregion
