@@ -35,7 +35,7 @@ namespace BAL.DataAnalysis.UnitTests2
             fsMedia1.EventBufferDueTime = 500;
             // The replayed events come from FreeSWITCH, so the PBX type is set before any event is
             // injected.
-            fsMedia1.PBXType =jaltaRen.Configuration.BusinessObjects.SIP.PbxType.FreeSWITCH;
+            fsMedia1.PBXType =jaltaRen.Configuration.BusinessObjects.SIP.PbxType.FreeSwitch;
 
             // Both setup events are injected on node 2, the node registered above. They use UTC
             // timestamps and empty call ids, and they log the agent in before any call traffic

@@ -29,7 +29,7 @@ namespace BAL.DataAnalysis.UnitTests2
 			fsMedia1.PhoneRegionalSettings.LocalNumberMinLength = 7;
 			fsMedia1.PhoneRegionalSettings.LocalNumberMaxLength = 10;
 			fsMedia1.PhoneRegionalSettings.OutboundDialingPrefix = "9";
-			((MediaServer)fsMedia1).PBXType = PbxType.MIVC;
+			((MediaServer)fsMedia1).PBXType = PbxType.MiVC;
 
 			// Node 2 takes the same outbound prefix "9" and the same 7 to 10 digit local number
 			// range as the media server above. Every injection in this test passes node 2, so the
@@ -380,7 +380,7 @@ namespace BAL.DataAnalysis.UnitTests2
 			agent = (Agent)this.fsAgent2;
 			Assert.IsTrue(agent.GetOverridingState() == AgentStates.NonACDHold, "Agent2 should be NonACDHold but is {0}", agent.GetOverridingState().ToString());
 			Assert.IsTrue(((Agent)this.fsAgent2).Inbox.Items.Count == 1, "Agent2 should have 1 inbox item but has {0}", ((Agent)this.fsAgent2).Inbox.Items.Count);
-			Helper.AssertInboxItem(((Agent)this.fsAgent2).Inbox.Items[0], InboxItemState.NonAcd
+			Helper.AssertInboxItem(((Agent)this.fsAgent2).Inbox.Items[0], InboxItemState.NonACD
 								   , ((Device)this.fsAgent2).Name
 								   , ((Agent)this.fsAgent2).Employee.LineUri
 								   , ((Device)this.fsAgent1).Name

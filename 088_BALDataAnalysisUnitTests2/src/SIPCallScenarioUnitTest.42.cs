@@ -77,11 +77,11 @@ namespace BAL.DataAnalysis.UnitTests2
 
             // Baseline check: both agents are logged on and idle with empty inboxes. Every later
             // count is measured against this zero.
-            Assert.AreEqual(AgentStates.AVAIL, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.Avail, fsAgent1.GetOverridingState());
             Assert.IsTrue(fsAgent1.LoggedIn);
             Assert.AreEqual(0, fsAgent1.Inbox.Items.Count);
 
-            Assert.AreEqual(AgentStates.AVAIL, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Avail, fsAgent2.GetOverridingState());
             Assert.IsTrue(fsAgent2.LoggedIn);
             Assert.AreEqual(0, fsAgent2.Inbox.Items.Count);
 
@@ -138,11 +138,11 @@ namespace BAL.DataAnalysis.UnitTests2
             InjectConversationEvent("{\"T\":\"2021-02-26T19:14:25.1182545Z\",\"ET\":36,\"Cause\":80,\"CLD\":{\"GCId\":\"3a8f4aec-eefb-48a7-8de9-b78a27e10f74\"},\"CId\":{\"CId\":\"3a8f4aec-eefb-48a7-8de9-b78a27e10f74\",\"DId\":\"520\",\"DPkey\":\"3ceeea6f-c352-4cf5-80b4-cdd324e55ccc\"},\"DIds\":[{\"DT\":3,\"Id\":\"520\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"3ceeea6f-c352-4cf5-80b4-cdd324e55ccc\"}],\"MI\":[{\"CTSt\":\"CallDetail\",\"CT\":\"<?xml version=\\\"1.0\\\" encoding=\\\"utf-16\\\"?><TransferringState>TransferAnswered</TransferringState>\"}],\"SS\":3}", 2);
             // With the customer connected to agent 200 through queue 520, agent 200 is in WORK
             // with exactly one inbox item. Agent 202 has not been touched yet.
-            Assert.AreEqual(AgentStates.WORK, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.Work, fsAgent1.GetOverridingState());
             Assert.IsTrue(fsAgent1.LoggedIn);
             Assert.AreEqual(1, fsAgent1.Inbox.Items.Count);
 
-            Assert.AreEqual(AgentStates.AVAIL, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Avail, fsAgent2.GetOverridingState());
             Assert.IsTrue(fsAgent2.LoggedIn);
             Assert.AreEqual(0, fsAgent2.Inbox.Items.Count);
 
@@ -194,7 +194,7 @@ namespace BAL.DataAnalysis.UnitTests2
             Assert.IsTrue(fsAgent1.LoggedIn);
             Assert.AreEqual(2, fsAgent1.Inbox.Items.Count);
 
-            Assert.AreEqual(AgentStates.AVAIL, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Avail, fsAgent2.GetOverridingState());
             Assert.IsTrue(fsAgent2.LoggedIn);
             Assert.AreEqual(0, fsAgent2.Inbox.Items.Count);
 
@@ -227,7 +227,7 @@ namespace BAL.DataAnalysis.UnitTests2
             Assert.IsTrue(fsAgent1.LoggedIn);
             Assert.AreEqual(2, fsAgent1.Inbox.Items.Count);
 
-            Assert.AreEqual(AgentStates.WORK, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Work, fsAgent2.GetOverridingState());
             Assert.IsTrue(fsAgent2.LoggedIn);
             Assert.AreEqual(1, fsAgent2.Inbox.Items.Count);
 
@@ -258,7 +258,7 @@ namespace BAL.DataAnalysis.UnitTests2
             // Agent 200 returns to WORK with one item, the customer call. Agent 202 is in
             // SYSTEM_RELEASE and still holds its one item, so ending a call does not empty the
             // inbox.
-            Assert.AreEqual(AgentStates.WORK, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.Work, fsAgent1.GetOverridingState());
             Assert.IsTrue(fsAgent1.LoggedIn);
             Assert.AreEqual(1, fsAgent1.Inbox.Items.Count);
 
@@ -296,11 +296,11 @@ namespace BAL.DataAnalysis.UnitTests2
 
             // Only after both log-off events do the inboxes return to zero and the states to
             // AVAIL. The assertions still expect LoggedIn to be true for both agents.
-            Assert.AreEqual(AgentStates.AVAIL, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.Avail, fsAgent1.GetOverridingState());
             Assert.IsTrue(fsAgent1.LoggedIn);
             Assert.AreEqual(0, fsAgent1.Inbox.Items.Count);
 
-            Assert.AreEqual(AgentStates.AVAIL, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Avail, fsAgent2.GetOverridingState());
             Assert.IsTrue(fsAgent2.LoggedIn);
             Assert.AreEqual(0, fsAgent2.Inbox.Items.Count);
 

@@ -41,10 +41,10 @@ namespace BAL.DataAnalysis.UnitTests2
             InjectConversationEvent("{\"T\":\"2019-09-06T14:12:51.0956326Z\",\"ET\":28,\"Cause\":120,\"CLD\":{\"GCId\":\"\"},\"CId\":{\"CId\":\"\",\"DId\":\"sip:200@10.46.56.38\",\"DPkey\":\"8c20f513-b31a-4d49-b4b4-fa120a281dad\"},\"DIds\":[{\"DT\":3,\"Id\":\"200\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"8c20f513-b31a-4d49-b4b4-fa120a281dad\"}],\"FSCId\":\"\",\"SS\":3,\"GRP\":[\"eb40cbcb-cd88-4ad3-997c-410e5388cd6e\"]}", 2);
             // Both agents must already be consulting with empty inboxes before any customer call
             // arrives; the final asserts depend on the second agent staying in this state.
-            Assert.AreEqual(AgentStates.Consulting, ((Agent)fsAgent1).GetOverridingState());
+            Assert.AreEqual(AgentStates.CONSULTING, ((Agent)fsAgent1).GetOverridingState());
             Assert.IsTrue(((Agent)fsAgent1).LoggedIn);
             Assert.AreEqual(0, ((Agent)fsAgent1).Inbox.Items.Count);
-            Assert.AreEqual(AgentStates.Consulting, ((Agent)fsAgent2).GetOverridingState());
+            Assert.AreEqual(AgentStates.CONSULTING, ((Agent)fsAgent2).GetOverridingState());
             Assert.IsTrue(((Agent)fsAgent2).LoggedIn);
             Assert.AreEqual(0, ((Agent)fsAgent2).Inbox.Items.Count);
             //-- ALERT CUSTOMER CALL
@@ -121,7 +121,7 @@ namespace BAL.DataAnalysis.UnitTests2
             // Agent 202 is expected to stay in the consulting state with an empty inbox even
             // though its conference events were injected too, because the customer call reached
             // through 5705 is attached only to 200.
-            Assert.AreEqual(AgentStates.Consulting, ((Agent)fsAgent2).GetOverridingState());
+            Assert.AreEqual(AgentStates.CONSULTING, ((Agent)fsAgent2).GetOverridingState());
             Assert.AreEqual(0, ((Agent)fsAgent2).Inbox.Items.Count);
         }
         #endregion

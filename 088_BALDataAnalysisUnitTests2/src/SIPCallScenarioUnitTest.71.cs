@@ -23,7 +23,7 @@ namespace BAL.DataAnalysis.UnitTests2
             UseQueueAs(fsQueue1, "7202", "7202");
 
            ((MediaServer)fsMedia1).EventBufferDueTime = 1000;
-            ((MediaServer)fsMedia1).PBXType = PbxType.FreeSWITCH;
+            ((MediaServer)fsMedia1).PBXType = PbxType.FreeSwitch;
 
             // The test method's name selects the recorded call to replay.
             string testName = MethodBase.GetCurrentMethod().Name;

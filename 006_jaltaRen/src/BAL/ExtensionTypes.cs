@@ -32,5 +32,15 @@ namespace jaltaRen.BAL
         Station = 25,
         Undefined = 26,
         eDeluxePortableSet = 27,
+        ACDAgent = 28,
+        AttendantConsole = 29,
+        DID = 30,
+        External = 31,
+        IPPhone = 32,
+        Internal = 33,
+        None = 34,
+        Normal = 35,
+        Static = 36,
+        VirtDraleLioAgent = 37,
     }
 }

@@ -203,5 +203,14 @@ namespace jaltaRen.BAL
         MultimediaServer = 446,
         VD_NODE_MEDIA1 = 447,
         WithCollaborate = 448,
+        ChatServer = 449,
+        ContactCenter = 450,
+        MCCMediaServer = 451,
+        MccProxyServer = 452,
+        MciSpeechAnalytics = 453,
+        SX200 = 454,
+        Site = 455,
+        ccMccMediaserver2 = 456,
+        eMiTaiPbx = 457,
     }
 }

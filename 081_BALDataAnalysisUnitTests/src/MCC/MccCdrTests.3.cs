@@ -26,7 +26,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
         {
             int localServerPkey = 5;
 
-            MCCMediaServer localServer = CreateMccMediaServer(localServerPkey, NodeTypes.Sip);
+            MCCMediaServer localServer = CreateMccMediaServer(localServerPkey, NodeTypes.SIP);
             MCCAgent agent = CreateMccAgent(localServerPkey, 4010, "Alex", "Morgan");
             AgentGrp agentGrp = CreateAgentGroup(new Guid("3901A951-763E-405C-A2C9-066E898AD53B"),
                 localServerPkey, "001", "ag1", new Agent[] { agent });

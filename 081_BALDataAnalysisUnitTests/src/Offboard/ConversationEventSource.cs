@@ -44,9 +44,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // The channel create, the OFFERED call state and the call received event all share one
             // time.
             events.Add(ConversationEventBuilder.BuildChannelCreateEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, globalCallId1, ivrDn, "", globalCallId1, ivrDn,
-                    CallDirection.INBOUND, mediaServerIp));
+                    CallDirection.Inbound, mediaServerIp));
             events.Add(ConversationEventBuilder.BuildCallStateEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, globalCallId1, ivrDn, "", globalCallId1, ivrDn, mediaServerIp,
-                    DeviceState.OFFERED, CallDirection.INBOUND));
+                    DeviceState.OFFERED, CallDirection.Inbound));
             events.Add(ConversationEventBuilder.BuildCallReceivedEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, ivrDn, mediaServerIp));
 
             // The two offsets add to exactly one second: 0.9934221 + 0.0065779 = 1.0.
@@ -55,9 +55,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             timestamp = timestamp.AddSeconds(0.0065779);
             events.Add(ConversationEventBuilder.BuildCallStateEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, globalCallId1, ivrDn, "", globalCallId1, ivrDn, mediaServerIp,
-                    DeviceState.RINGING, CallDirection.INBOUND));
+                    DeviceState.RINGING, CallDirection.Inbound));
             events.Add(ConversationEventBuilder.BuildCallStateEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, globalCallId1, ivrDn, "", globalCallId1, ivrDn, mediaServerIp,
-                DeviceState.RINGBACK, CallDirection.INBOUND));
+                DeviceState.RINGBACK, CallDirection.Inbound));
 
             return events;
         }
@@ -73,9 +73,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // the IVR exit that precedes them in the list; list order and time order differ.
             timestamp = timestamp.AddSeconds(-0.0090332);
             events.Add(ConversationEventBuilder.BuildCallStateEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, globalCallId1, ivrDn, "", globalCallId1, queueDn, mediaServerIp,
-                    DeviceState.OFFERED, CallDirection.INBOUND));
+                    DeviceState.OFFERED, CallDirection.Inbound));
             events.Add(ConversationEventBuilder.BuildCallStateEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, globalCallId1, ivrDn, "", globalCallId1, queueDn, mediaServerIp,
-                DeviceState.RINGBACK, CallDirection.INBOUND));
+                DeviceState.RINGBACK, CallDirection.Inbound));
 
             // The routed queued event keeps the IVR as the called device; the two queue-only
             // events follow about 77 ms and 2 ms later.
@@ -105,20 +105,20 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             events.Add(ConversationEventBuilder.BuildCallStateEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, globalCallId1, queueDn, "", globalCallId1,
                 "continue_on_fail=true,set:hangup_after_bridge=true,set:transfer_ringback=file_string://C:/program files (x86)/ExampleVendor/MiContact Center/Ivr/Media/Songs,bridge:sofia/internal/2000,park:",
                 mediaServerIp,
-                DeviceState.OFFERED, CallDirection.INBOUND));
+                DeviceState.OFFERED, CallDirection.Inbound));
             events.Add(ConversationEventBuilder.BuildCallStateEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, globalCallId1, queueDn, "", globalCallId1, queueDn, mediaServerIp,
-                DeviceState.RINGBACK, CallDirection.INBOUND));
+                DeviceState.RINGBACK, CallDirection.Inbound));
             events.Add(ConversationEventBuilder.BuildCallStateEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, globalCallId1, queueDn, "", globalCallId1, queueDn, mediaServerIp,
-                DeviceState.RINGING, CallDirection.INBOUND));
+                DeviceState.RINGING, CallDirection.Inbound));
             // Second leg toward the agent: its connection call id is globalCallId2, with
             // globalCallId1 as the route point call id and an empty initiating call id.
             events.Add(ConversationEventBuilder.BuildChannelCreateEvent(timestamp, globalCallId1, globalCallId2, agentDn, agentName, globalCallId2, agentId, globalCallId1, "", agentDn,
-                                    CallDirection.OUTBOUND, mediaServerIp));
+                                    CallDirection.Outbound, mediaServerIp));
 
             timestamp = timestamp.AddSeconds(0.139);
             // OFFERED on the agent leg is marked INBOUND, though that leg was created OUTBOUND.
             events.Add(ConversationEventBuilder.BuildCallStateEvent(timestamp, globalCallId1, globalCallId2, agentDn, agentName, globalCallId2, agentId, globalCallId1, "", agentDn, mediaServerIp,
-                    DeviceState.OFFERED, CallDirection.INBOUND));
+                    DeviceState.OFFERED, CallDirection.Inbound));
 
             return events;
         }
@@ -153,13 +153,13 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Puts the agent leg on hold, then the original leg goes through RINGBACK, OFFERED and
             // RINGBACK again, all at one time.
             events.Add(ConversationEventBuilder.BuildCallStateEvent(timestamp, globalCallId1, globalCallId2, agentDn, agentName, globalCallId2, agentId, globalCallId1, "", agentDn, mediaServerIp,
-                    DeviceState.HELD, CallDirection.OUTBOUND));
+                    DeviceState.HELD, CallDirection.Outbound));
             events.Add(ConversationEventBuilder.BuildCallStateEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, globalCallId1, queueDn, "", globalCallId1, queueDn, mediaServerIp,
-                   DeviceState.RINGBACK, CallDirection.INBOUND));
+                   DeviceState.RINGBACK, CallDirection.Inbound));
             events.Add(ConversationEventBuilder.BuildCallStateEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, globalCallId1, queueDn, "", globalCallId1, queueDn, mediaServerIp,
-                   DeviceState.OFFERED, CallDirection.INBOUND));
+                   DeviceState.OFFERED, CallDirection.Inbound));
             events.Add(ConversationEventBuilder.BuildCallStateEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, globalCallId1, queueDn, "", globalCallId1, queueDn, mediaServerIp,
-                   DeviceState.RINGBACK, CallDirection.INBOUND));
+                   DeviceState.RINGBACK, CallDirection.Inbound));
 
             timestamp = timestamp.AddSeconds(1.52);
             events.Add(ConversationEventBuilder.BuildQueuedEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, queueDn, queueDn, mediaServerIp, EventCause.INVALID_ROUTING_DESTINATION));
@@ -167,7 +167,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Roughly 436 s of queue time before the call is held with REQUEST_ABORTED.
             timestamp = timestamp.AddSeconds(436.261);
             events.Add(ConversationEventBuilder.BuildCallStateEvent(timestamp, globalCallId1, globalCallId1, agentDn, agentName, globalCallId1, queueDn, "", globalCallId1, queueDn, mediaServerIp,
-                DeviceState.HELD, CallDirection.INBOUND, EventCause.REQUEST_ABORTED));
+                DeviceState.HELD, CallDirection.Inbound, EventCause.REQUEST_ABORTED));
             
             timestamp = timestamp.AddSeconds(0.3621754);
             events.Add(ConversationEventBuilder.BuildConnectionClearedEvent(timestamp, globalCallId1, globalCallId1, DeviceType.QUEUEDEVICE, queueDn, EventCause.UNALLOCATED));

@@ -73,7 +73,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 }
                 if (i == 1)
                 {
-                    expected.SegmentDisposition = Disposition.Dropped;
+                    expected.SegmentDisposition = Disposition.dropped;
                     expected.ConvStartTime = "20180402 143822";
                     expected.ConvEndTime = "20180402 144035";
                     expected.SegmentStartTime = "20180402 143824";
@@ -124,7 +124,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 {
                     // The agent-side leg starts at 143858, one second after the segment 3 marker.
                     // It runs parallel to segment 2 rather than after it.
-                    expected.SegmentDisposition = Disposition.Dropped;
+                    expected.SegmentDisposition = Disposition.dropped;
                     expected.ConvStartTime = "20180402 143822";
                     expected.ConvEndTime = "20180402 144035";
                     expected.SegmentStartTime = "20180402 143858";
@@ -245,7 +245,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 {
                     // The second conversation sets no FromName. Segment 11 also sets no
                     // OriginatingParty or AnsweringParty.
-                    expected.SegmentDisposition = Disposition.Dropped;
+                    expected.SegmentDisposition = Disposition.dropped;
                     expected.ConvStartTime = "20180402 144142";
                     expected.ConvEndTime = "20180402 144148";
                     expected.SegmentStartTime = "20180402 144142";

@@ -189,7 +189,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                     // The work timer starts at the same instant as Handled and ends with the
                     // conversation: 122514 to 122545 is 31 s. Its ToName is a person's name, not
                     // the extension 4010 used by the talk legs.
-                    expected.SegmentDisposition = Disposition.WorkTimer;
+                    expected.SegmentDisposition = Disposition.Worktimer;
                     expected.ConvStartTime = "20180326 122232";
                     expected.ConvEndTime = "20180326 122545";
                     expected.SegmentStartTime = "20180326 122514";

@@ -98,7 +98,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // After the bridge and the details for both legs, the agent must show OFFERED. This is
             // checked on fsAgent1Dect rather than through a device list, so a change to how the
             // agent is resolved from "1532" or "6201" shows up here.
-            Assert.AreEqual(((jaltaRen.BAL.DataAnalysis.Devices.Agent)fsAgent1Dect).GetOverridingState(), AgentStates.OFFERED);
+            Assert.AreEqual(((jaltaRen.BAL.DataAnalysis.Devices.Agent)fsAgent1Dect).GetOverridingState(), AgentStates.Offered);
             // These native events are stamped 11:13:54-04:00, which is 15:13:54Z, about two
             // minutes after the bridge. Lines 69 to 71 share one timestamp, so their order as
             // written is what the engine sees.
@@ -111,7 +111,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(@"{""IsNative"":true,""T"":""2016-07-21T11:13:54.7241025-04:00"",""ET"":1,""Cause"":105,""CLD"":{""GCId"":""1566""},""CId"":{""CId"":""1566"",""DId"":""1532""},""DIds"":[{""DT"":5,""Id"":""1532"",""CLID"":"""",""DeviceCallid"":""""},{""DT"":2,""Id"":""6201"",""CLID"":"""",""DeviceCallid"":""""}],""FSCId"":""1566"",""OIP"":""10.47.32.159"",""MT"":2,""SS"":3}", 2);
             // The native events above change no "Is*" flags and bring no bridge. The agent must
             // still be OFFERED afterwards, so these events alone must not clear the offer.
-            Assert.AreEqual(((jaltaRen.BAL.DataAnalysis.Devices.Agent)fsAgent1Dect).GetOverridingState(), AgentStates.OFFERED);
+            Assert.AreEqual(((jaltaRen.BAL.DataAnalysis.Devices.Agent)fsAgent1Dect).GetOverridingState(), AgentStates.Offered);
             // This event carries the same BridgeAId and BridgeBId as line 61, again with "IsACD":
             // true. It closes out the bridged ACD call on the non-native side.
             InjectConversationEvent(@"{""T"":""2016-07-21T15:14:56.414"",""ET"":47,""Cause"":120,""CLD"":{""GCId"":""c9fd8376-e8f7-438d-b1a1-16a821a112cd""},""CId"":{""CId"":""c9fd8376-e8f7-438d-b1a1-16a821a112cd"",""DId"":""3002""},""DIds"":[{""DT"":4,""Id"":""6201"",""CLID"":""Jordan Tester"",""DeviceCallid"":""942c0067-2610-4b22-bf92-e6bda6586f46""},{""DT"":5,""Id"":""1532"",""CLID"":""TDM DECT 2"",""DeviceCallid"":""c9fd8376-e8f7-438d-b1a1-16a821a112cd""},{""DT"":15,""Id"":""6201"",""CLID"":"""",""DeviceCallid"":""c9fd8376-e8f7-438d-b1a1-16a821a112cd""},{""DT"":9,""Id"":""1532"",""CLID"":""TDM DECT 2"",""DeviceCallid"":""942c0067-2610-4b22-bf92-e6bda6586f46""}],""DS"":5,""CD"":1,""FSCId"":"""",""OLLU"":"""",""IsACD"":true,""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""BridgeAId"":""c9fd8376-e8f7-438d-b1a1-16a821a112cd"",""BridgeBId"":""942c0067-2610-4b22-bf92-e6bda6586f46"",""SMACId"":"""",""HostIP"":""10.47.24.34""}", 2);

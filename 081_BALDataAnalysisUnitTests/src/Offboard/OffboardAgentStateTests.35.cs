@@ -75,7 +75,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(AgentStates.WrapUp, fsAgent1.GetOverridingState());
             Assert.AreEqual(1, fsAgent1.Inbox.Items.Count);
             Assert.AreEqual("b684e035-bcf1-45d3-8479-860a4d5c43d1", fsAgent1.Inbox.Items[0].MessageID);
-            Assert.AreEqual(InboxItemState.Alerting, fsAgent1.Inbox.Items[0].State);
+            Assert.AreEqual(InboxItemState.alerting, fsAgent1.Inbox.Items[0].State);
             Assert.AreEqual("3012", fsAgent1.Inbox.Items[0].ToAddress);
             // The expected ToName differs from the CLID names carried in the events, so this name
             // comes from the agent set up through UseAgentAs and not from the event payload.

@@ -54,7 +54,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent("{\"IsNative\":true,\"T\":\"2018-04-11T11:42:00.7429319-04:00\",\"ET\":6,\"Cause\":77,\"CLD\":{\"GCId\":\"2036\"},\"CId\":{\"CId\":\"2036\",\"DId\":\"4904\",\"DPkey\":\"f2daa8c9-5df2-4a65-b09d-06cb1efaa627\"},\"DIds\":[{\"DT\":9,\"Id\":\"4904\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"f2daa8c9-5df2-4a65-b09d-06cb1efaa627\"},{\"DT\":5,\"Id\":\"4904\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"f2daa8c9-5df2-4a65-b09d-06cb1efaa627\"},{\"DT\":4,\"Id\":\"3802\",\"CLID\":\"\",\"DeviceCallid\":\"\"}],\"FSCId\":\"2036\",\"OIP\":\"10.47.32.159\",\"MT\":2,\"SS\":3}");
             // The final argument is the call id that the item must carry. Here it is "2036", the
             // id of agent 1's outbound call.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Active, fsAgent1.Name, fsAgent1.Employee.LineUri, customerNumber, customLineUri, Guid.Empty, 0, false, string.Empty, "2036");
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.ACTIVE, fsAgent1.Name, fsAgent1.Employee.LineUri, customerNumber, customLineUri, Guid.Empty, 0, false, string.Empty, "2036");
             Assert.AreEqual(1, fsAgent1.Inbox.Items.Count);
 
             #endregion
@@ -88,8 +88,8 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Once the two legs are joined, both agents' single item carries the shared call id
             // "2039" and shows the same two parties, fsAgent2 and fsAgent1. Only the owning inbox
             // differs. The customer number no longer appears in either item.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Active, fsAgent2.Name, fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, Guid.Empty, 0, false, string.Empty, "2039");
-            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.Active, fsAgent2.Name, fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, Guid.Empty, 0, false, string.Empty, "2039");
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.ACTIVE, fsAgent2.Name, fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, Guid.Empty, 0, false, string.Empty, "2039");
+            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.ACTIVE, fsAgent2.Name, fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, Guid.Empty, 0, false, string.Empty, "2039");
             Assert.AreEqual(1, fsAgent1.Inbox.Items.Count);
             Assert.AreEqual(1, fsAgent2.Inbox.Items.Count);
             #endregion

@@ -54,15 +54,15 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // This is the baseline. Every later stage is checked against these idle, empty-inbox
             // states.
             Assert.IsTrue(fsAgent1.LoggedIn);
-            Assert.AreEqual(AgentStates.IDLE, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.Idle, fsAgent1.GetOverridingState());
             Assert.AreEqual(0, fsAgent1.Inbox.Items.Count);
 
             Assert.IsTrue(fsAgent2.LoggedIn);
-            Assert.AreEqual(AgentStates.IDLE, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Idle, fsAgent2.GetOverridingState());
             Assert.AreEqual(0, fsAgent2.Inbox.Items.Count);
 
             Assert.IsTrue(fsAgent3.LoggedIn);
-            Assert.AreEqual(AgentStates.IDLE, fsAgent3.GetOverridingState());
+            Assert.AreEqual(AgentStates.Idle, fsAgent3.GetOverridingState());
             Assert.AreEqual(0, fsAgent3.Inbox.Items.Count);
 
             // This is the start of the outbound call from 4901 to 6662. The call id 19fa8707... is
@@ -150,13 +150,13 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // After the first swap, agent 1 is working with one pending item that names agent 3.
             // Agent 2 is unavailable after rejecting. Agent 3 is talking with one running item.
-            Assert.AreEqual(AgentStates.WORKING, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.Working, fsAgent1.GetOverridingState());
             Assert.AreEqual(1, fsAgent1.Inbox.Items.Count);
 
             Assert.AreEqual(AgentStates.UNAVAILABLE, fsAgent2.GetOverridingState());
             Assert.AreEqual(0, fsAgent2.Inbox.Items.Count);
 
-            Assert.AreEqual(AgentStates.TALKING, fsAgent3.GetOverridingState());
+            Assert.AreEqual(AgentStates.Talking, fsAgent3.GetOverridingState());
             Assert.AreEqual(1, fsAgent3.Inbox.Items.Count);
 
             // Agent 1's item points at the queue leg 9a1cb4ff... and at queue 3000. The third
@@ -224,11 +224,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // During the transfer, agent 1 is on hold. Agent 2 is talking on a running item that
             // names agent 3 as the other party. Agent 3 is consulting with two items: the original
             // leg, now blind-transferring, and a pending item for the consult leg 2e9552ae....
-            Assert.AreEqual(AgentStates.ONHOLD, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.OnHold, fsAgent1.GetOverridingState());
             Assert.AreEqual(1, fsAgent1.Inbox.Items.Count);
             Helper.AssertInboxItem(
                 fsAgent1.Inbox.Items[0],
-                InboxItemState.ONHOLD,
+                InboxItemState.OnHold,
                 fsAgent3.Name,
                 fsAgent3.ID,
                 fsAgent1.Name,
@@ -239,7 +239,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 "",
                 "9a1cb4ff-e504-435f-baf0-3e58f8a3475f");
 
-            Assert.AreEqual(AgentStates.TALKING, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Talking, fsAgent2.GetOverridingState());
             Assert.AreEqual(1, fsAgent2.Inbox.Items.Count);
             Helper.AssertInboxItem(
                 fsAgent2.Inbox.Items[0],
@@ -307,7 +307,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // 2e9552ae.... Agent 2's running item names agent 1 and leg 19fa8707.... Agent 3 is
             // expected to be ringing with one item still present, and its details are not
             // asserted.
-            Assert.AreEqual(AgentStates.WORKING, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.Working, fsAgent1.GetOverridingState());
             Assert.AreEqual(1, fsAgent1.Inbox.Items.Count);
             Helper.AssertInboxItem(
                 fsAgent1.Inbox.Items[0],
@@ -322,7 +322,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 "",
                 "2e9552ae-bcc6-49fc-9b05-17c847f31903");
 
-            Assert.AreEqual(AgentStates.TALKING, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Talking, fsAgent2.GetOverridingState());
             Assert.AreEqual(1, fsAgent2.Inbox.Items.Count);
             Helper.AssertInboxItem(
                 fsAgent2.Inbox.Items[0],
@@ -337,7 +337,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 "",
                 "19fa8707-c5f3-4caa-920a-b850bcd28eb2");
 
-            Assert.AreEqual(AgentStates.RINGING, fsAgent3.GetOverridingState());
+            Assert.AreEqual(AgentStates.Ringing, fsAgent3.GetOverridingState());
             Assert.AreEqual(1, fsAgent3.Inbox.Items.Count);
 
             // This is a device event for 4903 before the final hangup.
@@ -371,11 +371,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // These are the final assertions. No inbox item from any of the three call ids may
             // remain on any agent.
-            Assert.AreEqual(AgentStates.IDLE, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.Idle, fsAgent1.GetOverridingState());
             Assert.AreEqual(0, fsAgent1.Inbox.Items.Count);
-            Assert.AreEqual(AgentStates.IDLE, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Idle, fsAgent2.GetOverridingState());
             Assert.AreEqual(0, fsAgent2.Inbox.Items.Count);
-            Assert.AreEqual(AgentStates.IDLE, fsAgent3.GetOverridingState());
+            Assert.AreEqual(AgentStates.Idle, fsAgent3.GetOverridingState());
             Assert.AreEqual(0, fsAgent3.Inbox.Items.Count);
         }
     }

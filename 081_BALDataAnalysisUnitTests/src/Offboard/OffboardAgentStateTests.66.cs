@@ -47,11 +47,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // Baseline: both agents must be idle before any call arrives. Every later count is
             // measured from zero.
-            Assert.AreEqual(AgentStates.WAIT, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.Wait, fsAgent1.GetOverridingState());
             Assert.IsTrue(fsAgent1.LoggedIn);
             Assert.AreEqual(0, fsAgent1.Inbox.Items.Count);
 
-            Assert.AreEqual(AgentStates.WAIT, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Wait, fsAgent2.GetOverridingState());
             Assert.IsTrue(fsAgent2.LoggedIn);
             Assert.AreEqual(0, fsAgent2.Inbox.Items.Count);
 
@@ -107,7 +107,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(AgentStates.TALK, fsAgent1.GetOverridingState());
             Assert.AreEqual(1, fsAgent1.Inbox.Items.Count);
             // Agent 2 took no part in the queued call and must still be idle.
-            Assert.AreEqual(AgentStates.WAIT, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Wait, fsAgent2.GetOverridingState());
             Assert.AreEqual(0, fsAgent2.Inbox.Items.Count);
 
             // Agent 2 starts an outbound call to agent 1's extension while agent 1 is busy. The
@@ -197,7 +197,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // queued call must be untouched.
             Assert.AreEqual(AgentStates.TALK, fsAgent1.GetOverridingState());
             Assert.AreEqual(1, fsAgent1.Inbox.Items.Count);
-            Assert.AreEqual(AgentStates.WAIT, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Wait, fsAgent2.GetOverridingState());
             Assert.AreEqual(0, fsAgent2.Inbox.Items.Count);
 
             // This repeats the native end event at line 134 with the same timestamp and call id,
@@ -216,9 +216,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent("{\"IsNative\":true,\"T\":\"2019-07-12T15:09:55.0558404-04:00\",\"ET\":1,\"Cause\":77,\"CLD\":{\"GCId\":\"76908\"},\"CId\":{\"CId\":\"76908\",\"DId\":\"204\",\"DPkey\":\"073178ce-37f3-419f-b001-7a1eb151c5ca\"},\"DIds\":[{\"DT\":5,\"Id\":\"204\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"073178ce-37f3-419f-b001-7a1eb151c5ca\"},{\"DT\":2,\"Id\":\"204\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"073178ce-37f3-419f-b001-7a1eb151c5ca\"}],\"FSCId\":\"76908\",\"OIP\":\"10.46.56.38\",\"MT\":8,\"SS\":3}", 2);
             // Final state: both agents are idle with empty inboxes. No leg of either the queued
             // call or the forwarded call may remain behind.
-            Assert.AreEqual(AgentStates.WAIT, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.Wait, fsAgent1.GetOverridingState());
             Assert.AreEqual(0, fsAgent1.Inbox.Items.Count);
-            Assert.AreEqual(AgentStates.WAIT, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Wait, fsAgent2.GetOverridingState());
             Assert.AreEqual(0, fsAgent2.Inbox.Items.Count);
         }
     }

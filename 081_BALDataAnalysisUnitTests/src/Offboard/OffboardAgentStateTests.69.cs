@@ -211,10 +211,10 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // From the same pair of calls, fsAgent2 must end up Onhold and fsAgent3 Offhook, each
             // with exactly one item.
-            Assert.AreEqual(AgentStates.Onhold, ((Agent)fsAgent2).GetOverridingState());
+            Assert.AreEqual(AgentStates.OnHold, ((Agent)fsAgent2).GetOverridingState());
             Assert.AreEqual(1, ((Agent)fsAgent2).Inbox.Items.Count);
 
-            Assert.AreEqual(AgentStates.Offhook, ((Agent)fsAgent3).GetOverridingState());
+            Assert.AreEqual(AgentStates.OffHook, ((Agent)fsAgent3).GetOverridingState());
             Assert.AreEqual(1, ((Agent)fsAgent3).Inbox.Items.Count);
 
             // Both consultation calls now get the same event type. The expected results differ:
@@ -228,10 +228,10 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             Assert.AreEqual(AgentStates.Notready, ((Agent)fsAgent1).GetOverridingState());
             Assert.AreEqual(1, ((Agent)fsAgent1).Inbox.Items.Count);
-            Assert.AreEqual(AgentStates.Onhold, ((Agent)fsAgent2).GetOverridingState());
+            Assert.AreEqual(AgentStates.OnHold, ((Agent)fsAgent2).GetOverridingState());
             Assert.AreEqual(1, ((Agent)fsAgent2).Inbox.Items.Count);
             // Wrapup still counts the call as an inbox item, so the count stays at 1.
-            Assert.AreEqual(AgentStates.Wrapup, ((Agent)fsAgent3).GetOverridingState());
+            Assert.AreEqual(AgentStates.WrapUp, ((Agent)fsAgent3).GetOverridingState());
             Assert.AreEqual(1, ((Agent)fsAgent3).Inbox.Items.Count);
 
             // Each of the two consultation calls is released twice. The first event has an empty

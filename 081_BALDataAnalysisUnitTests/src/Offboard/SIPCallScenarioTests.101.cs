@@ -228,13 +228,13 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             NUnit.Framework.Assert.IsTrue(fsAgent1.Inbox.Items.Count == 1, "Agent1 should have1 inbox item but has {0}", fsAgent1.Inbox.Items.Count);
             // The item has to be Active, carry the conference label in all four label fields, have
             // an empty Guid and 0 for the next value, and false for the final flag.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Active, labelSingleMonitoredAgent, labelSingleMonitoredAgent, labelSingleMonitoredAgent, labelSingleMonitoredAgent, Guid.Empty, 0, false); 
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.ACTIVE, labelSingleMonitoredAgent, labelSingleMonitoredAgent, labelSingleMonitoredAgent, labelSingleMonitoredAgent, Guid.Empty, 0, false); 
 
             // Agent2 is held to the same rules as agent1. Both sides have to reach an identical
             // state.
             NUnit.Framework.Assert.IsTrue(fsAgent2.GetOverridingState() == AgentStates.NotReady, "Agent2 should be NonACD but is {0}", fsAgent2.GetOverridingState());
             NUnit.Framework.Assert.IsTrue(fsAgent2.Inbox.Items.Count == 1, "Agent2 should have 1 inbox item but has {0}", fsAgent2.Inbox.Items.Count);
-            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.Active, labelSingleMonitoredAgent, labelSingleMonitoredAgent, labelSingleMonitoredAgent, labelSingleMonitoredAgent, Guid.Empty, 0, false);
+            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.ACTIVE, labelSingleMonitoredAgent, labelSingleMonitoredAgent, labelSingleMonitoredAgent, labelSingleMonitoredAgent, Guid.Empty, 0, false);
 
             // From here the conference is released. This first release goes to 71673 on 1405, and
             // it is sent before the pause below.

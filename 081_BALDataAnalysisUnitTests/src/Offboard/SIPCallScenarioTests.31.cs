@@ -215,7 +215,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].State == InboxItemState.Outbound);
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].MessageID == "3568f56e-5ad9-4cbe-912b-23491602d78c");
 
-            Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].State == InboxItemState.Answered);
+            Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].State == InboxItemState.ANSWERED);
             Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].MessageID == "3568f56e-5ad9-4cbe-912b-23491602d78c");
                         
                 
@@ -241,7 +241,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // After the bridge, fsAgent3's item reports 36acfa5c…, the BridgeAId, instead of
             // 3568f56e…. fsAgent1 still lists the consultation under 3568f56e….
-            Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].State == InboxItemState.Answered);
+            Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].State == InboxItemState.ANSWERED);
             Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].MessageID == "36acfa5c-070f-479a-aa8d-54cc24a5fdc9");
             
             
@@ -331,7 +331,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].State == InboxItemState.Disconnected);
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].MessageID == "0681e30d-a78d-4f60-b5fc-f3b443681714");
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].State == InboxItemState.Outbound);
-            Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].State == InboxItemState.Answered);
+            Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].State == InboxItemState.ANSWERED);
             
             
             // These repeated close-out events for the customer call must not remove or reorder the
@@ -360,7 +360,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 , 2); 
             
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].State == InboxItemState.Outbound);
-            Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].State == InboxItemState.Answered);
+            Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].State == InboxItemState.ANSWERED);
 
             // The consultation is released from here on: first the bridge, then native releases
             // for 30158 and 30157 for each side.

@@ -155,7 +155,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			NUnit.Framework.Assert.IsTrue(fsAgent1.Inbox.Items[1].FromName == fsAgent1.Name, $"Expected fsAgent1.Inbox.Items[1].FromName == fsAgent1.Name Was [{fsAgent1.Inbox.Items[1].FromName}]");
 			NUnit.Framework.Assert.IsTrue(fsAgent1.Inbox.Items[1].ToAddress == fsQueue2.ID, $"Expected fsAgent1.Inbox.Items[1].ToAddress == fsQueue2.ID Was [{fsAgent1.Inbox.Items[1].ToAddress}]");
 			NUnit.Framework.Assert.IsTrue(fsAgent1.Inbox.Items[1].ToName == fsQueue2.Name, $"Expected fsAgent1.Inbox.Items[1].ToName == fsQueue2.Name Was [{fsAgent1.Inbox.Items[1].ToName}]");
-			NUnit.Framework.Assert.IsTrue(fsAgent1.Inbox.Items[1].State == InboxItemState.Consulting, $"Expected fsAgent1.Inbox.Items[1].State == InboxItemState.RingingACD Was [{fsAgent1.Inbox.Items[1].State}]");
+			NUnit.Framework.Assert.IsTrue(fsAgent1.Inbox.Items[1].State == InboxItemState.consulting, $"Expected fsAgent1.Inbox.Items[1].State == InboxItemState.RingingACD Was [{fsAgent1.Inbox.Items[1].State}]");
 			// The consult item carries no queue id, unlike the queued items checked elsewhere.
 			NUnit.Framework.Assert.IsTrue(fsAgent1.Inbox.Items[1].QueueID == Guid.Empty, $"Expected fsAgent1.Inbox.Items[1].QueueID == Guid.Empty Was [{fsAgent1.Inbox.Items[1].QueueID}]");
 

@@ -87,7 +87,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectConversationEvent("{\"T\":\"2015-06-24T13:03:14.092\",\"ET\":10,\"Cause\":120,\"CLD\":{\"GCId\":\"5fe47e03-ad20-43b5-a43a-da715a15ffe3\"},\"CId\":{\"CId\":\"5fe47e03-ad20-43b5-a43a-da715a15ffe3\",\"DId\":\"9145101\"},\"DIds\":[{\"DT\":4,\"Id\":\"9145101\",\"CLID\":\"IVR Team 3 5xxx\",\"DeviceCallid\":\"5fe47e03-ad20-43b5-a43a-da715a15ffe3\"},{\"DT\":5,\"Id\":\"2001\",\"CLID\":\"Lee\",\"DeviceCallid\":\"\"},{\"DT\":15,\"Id\":\"9145101\",\"CLID\":\"\",\"DeviceCallid\":\"\"},{\"DT\":9,\"Id\":\"2001\",\"CLID\":\"Lee\",\"DeviceCallid\":\"\"}],\"DS\":5,\"CD\":2,\"FSCId\":\"\",\"OLLU\":\"\",\"OIP\":\"10.47.32.159\",\"MT\":2,\"SS\":3,\"PreTransferCallerNumber\":\"\",\"PreTransferCallerName\":\"\"}", 2);
             // After the answer on 5fe47e03, agent 2 must report Answered while agent 1 still
             // reports Busy.
-            Assert.AreEqual(AgentStates.Answered, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.answered, fsAgent2.GetOverridingState());
             Assert.AreEqual(AgentStates.Busy, fsAgent1.GetOverridingState());
             // A fourth call, 53e7c5aa, rings device 2002 for agent 3. The assertion after it
             // checks only agent 3.
@@ -101,8 +101,8 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // All three agents must hold separate states at once: Busy for agent 1, Answered for
             // agents 2 and 3.
             Assert.AreEqual(AgentStates.Busy, fsAgent1.GetOverridingState());
-            Assert.AreEqual(AgentStates.Answered, fsAgent2.GetOverridingState());
-            Assert.AreEqual(AgentStates.Answered, fsAgent3.GetOverridingState());
+            Assert.AreEqual(AgentStates.answered, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.answered, fsAgent3.GetOverridingState());
             // Each call id now gets its own final event, 6da99d96, then 5fe47e03, then 53e7c5aa,
             // and last 31ef91b9. The LoggedOut checks come only after the last one, so they cover
             // the whole set of events.

@@ -60,7 +60,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectConversationEvent(@"{""T"":""2015-06-24T13:05:01.712"",""ET"":10,""Cause"":120,""CLD"":{""GCId"":""116c1f9e-5a7e-455a-9aad-8717cb3f6bcb""},""CId"":{""CId"":""f6905003-ede2-484e-a684-e52b6644073b"",""DId"":""2000""},""DIds"":[{""DT"":4,""Id"":""2000"",""CLID"":""Alex Moore"",""DeviceCallid"":""f6905003-ede2-484e-a684-e52b6644073b""},{""DT"":5,""Id"":""2001"",""CLID"":""Robin"",""DeviceCallid"":""116c1f9e-5a7e-455a-9aad-8717cb3f6bcb""},{""DT"":15,""Id"":""2000"",""CLID"":"""",""DeviceCallid"":""""},{""DT"":9,""Id"":""2001"",""CLID"":""Robin"",""DeviceCallid"":""116c1f9e-5a7e-455a-9aad-8717cb3f6bcb""}],""DS"":5,""CD"":2,""FSCId"":"""",""OLLU"":"""",""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""PreTransferCallerNumber"":"""",""PreTransferCallerName"":""""}", 2);
             InjectConversationEvent(@"{""T"":""2015-06-24T13:05:01.732"",""ET"":10,""Cause"":120,""CLD"":{""GCId"":""116c1f9e-5a7e-455a-9aad-8717cb3f6bcb""},""CId"":{""CId"":""116c1f9e-5a7e-455a-9aad-8717cb3f6bcb"",""DId"":""2000""},""DIds"":[{""DT"":4,""Id"":""2000"",""CLID"":""Alex Moore"",""DeviceCallid"":""116c1f9e-5a7e-455a-9aad-8717cb3f6bcb""},{""DT"":5,""Id"":""2001"",""CLID"":""Robin"",""DeviceCallid"":""f6905003-ede2-484e-a684-e52b6644073b""},{""DT"":15,""Id"":""2000"",""CLID"":"""",""DeviceCallid"":""""},{""DT"":9,""Id"":""2001"",""CLID"":""Robin"",""DeviceCallid"":""f6905003-ede2-484e-a684-e52b6644073b""}],""DS"":5,""CD"":2,""FSCId"":"""",""OLLU"":"""",""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""PreTransferCallerNumber"":"""",""PreTransferCallerName"":""""}", 2);
 
-            Assert.AreEqual(AgentStates.READY, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Ready, fsAgent2.GetOverridingState());
             // Once the transfer completes, agent 2 reads READY. Agent 1 keeps ALL_CALLS_ON_HOLD
             // because its original leg, 116c1f9e, is still held.
             Assert.AreEqual(AgentStates.ALL_CALLS_ON_HOLD, fsAgent1.GetOverridingState());
@@ -84,27 +84,27 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // These checks are taken at the same point, after both legs are answered. Agent 1
             // stays on hold while both other agents report READY.
             Assert.AreEqual(AgentStates.ALL_CALLS_ON_HOLD, fsAgent1.GetOverridingState());
-            Assert.AreEqual(AgentStates.READY, fsAgent2.GetOverridingState());
-            Assert.AreEqual(AgentStates.READY, fsAgent3.GetOverridingState());
+            Assert.AreEqual(AgentStates.Ready, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Ready, fsAgent3.GetOverridingState());
 
             // After the hang-up on the original call, agent 1 reports ON_CALL rather than READY.
             // It still holds the f6905003 leg to 2001 and the e77fd66c leg to 2002.
             InjectConversationEvent(@"{""T"":""2015-06-24T13:05:32.253"",""ET"":10,""Cause"":81,""CLD"":{""GCId"":""116c1f9e-5a7e-455a-9aad-8717cb3f6bcb""},""CId"":{""CId"":""116c1f9e-5a7e-455a-9aad-8717cb3f6bcb"",""DId"":""2000""},""DIds"":[{""DT"":4,""Id"":""2000"",""CLID"":""Alex Moore"",""DeviceCallid"":""116c1f9e-5a7e-455a-9aad-8717cb3f6bcb""},{""DT"":5,""Id"":""2001"",""CLID"":""Robin"",""DeviceCallid"":""""},{""DT"":15,""Id"":""2000"",""CLID"":"""",""DeviceCallid"":""""},{""DT"":9,""Id"":""2001"",""CLID"":""Robin"",""DeviceCallid"":""""},{""DT"":2,""Id"":""2000""}],""DS"":8,""CD"":2,""FSCId"":"""",""OLLU"":"""",""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""PreTransferCallerNumber"":"""",""PreTransferCallerName"":""""}", 2);
 
-            Assert.AreEqual(AgentStates.ON_CALL, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.OnCall, fsAgent1.GetOverridingState());
 
             // Hanging up the transferred f6905003 leg leaves agent 2 in ON_CALL, not READY. The
             // check below pins this ordering: the state is read after the leg ends and before the
             // switch-wide event at 13:06.
             InjectConversationEvent(@"{""T"":""2015-06-24T13:05:37.813"",""ET"":10,""Cause"":81,""CLD"":{""GCId"":""f6905003-ede2-484e-a684-e52b6644073b""},""CId"":{""CId"":""f6905003-ede2-484e-a684-e52b6644073b"",""DId"":""2001""},""DIds"":[{""DT"":4,""Id"":""2001"",""CLID"":""Robin"",""DeviceCallid"":""f6905003-ede2-484e-a684-e52b6644073b""},{""DT"":5,""Id"":""2000"",""CLID"":""Alex Moore"",""DeviceCallid"":""""},{""DT"":15,""Id"":""2000"",""CLID"":"""",""DeviceCallid"":""""},{""DT"":9,""Id"":""2000"",""CLID"":""Alex Moore"",""DeviceCallid"":""""},{""DT"":2,""Id"":""2001""}],""DS"":8,""CD"":2,""FSCId"":"""",""OLLU"":"""",""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""PreTransferCallerNumber"":"""",""PreTransferCallerName"":""""}", 2);
 
-            Assert.AreEqual(AgentStates.ON_CALL, fsAgent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.OnCall, fsAgent2.GetOverridingState());
 
             // This is the last agent leg to hang up. Agent 3's state is checked before the closing
             // event, so any change that the closing event triggers is not covered here.
             InjectConversationEvent(@"{""T"":""2015-06-24T13:05:37.853"",""ET"":10,""Cause"":81,""CLD"":{""GCId"":""e77fd66c-c146-432d-ba80-40b6b82074a6""},""CId"":{""CId"":""e77fd66c-c146-432d-ba80-40b6b82074a6"",""DId"":""2002""},""DIds"":[{""DT"":4,""Id"":""2002"",""CLID"":""Casey 2002"",""DeviceCallid"":""e77fd66c-c146-432d-ba80-40b6b82074a6""},{""DT"":5,""Id"":""2000"",""CLID"":""2000 2000"",""DeviceCallid"":""""},{""DT"":15,""Id"":""2000"",""CLID"":"""",""DeviceCallid"":""""},{""DT"":9,""Id"":""2000"",""CLID"":""2000 2000"",""DeviceCallid"":""""},{""DT"":2,""Id"":""2002""}],""DS"":8,""CD"":2,""FSCId"":"""",""OLLU"":"""",""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""PreTransferCallerNumber"":"""",""PreTransferCallerName"":""""}", 2);
 
-            Assert.AreEqual(AgentStates.ON_CALL, fsAgent3.GetOverridingState());
+            Assert.AreEqual(AgentStates.OnCall, fsAgent3.GetOverridingState());
 
             // This closing event has no CLD or DIds and names only the switch address. It ends the
             // replay before the statistics are read, so the last hang-dalsalor are accounted for.

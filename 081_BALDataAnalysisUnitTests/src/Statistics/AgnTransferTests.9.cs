@@ -128,7 +128,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // becomes Accepted.
             Assert.AreEqual(AgentStates.InCall, fsAgent1.GetOverridingState());
             Assert.AreEqual(1, fsAgent1.Inbox.Items.Count);
-            Assert.AreEqual(InboxItemState.Accepted, fsAgent1.Inbox.Items[0].State);
+            Assert.AreEqual(InboxItemState.ACCEPTED, fsAgent1.Inbox.Items[0].State);
 
             // These follow the bridge without adding new inbox items. The assertions above have to
             // hold after them too.
@@ -169,7 +169,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // Accepted. Index 1 is the consult leg, in HeldToHeld. These assertions rely on items
             // being kept in arrival order.
             Assert.AreEqual(2, fsAgent1.Inbox.Items.Count);
-            Assert.AreEqual(InboxItemState.Accepted, fsAgent1.Inbox.Items[0].State);
+            Assert.AreEqual(InboxItemState.ACCEPTED, fsAgent1.Inbox.Items[0].State);
             // The second item is HeldToHeld, not TransferInitiated. The consult here starts from a
             // call the agent already holds, so the second call's item is classed differently from
             // a fresh consult.
@@ -201,7 +201,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // unchanged.
             Assert.AreEqual(AgentStates.InCall, fsAgent1.GetOverridingState());
             Assert.AreEqual(2, fsAgent1.Inbox.Items.Count);
-            Assert.AreEqual(InboxItemState.Accepted, fsAgent1.Inbox.Items[0].State);
+            Assert.AreEqual(InboxItemState.ACCEPTED, fsAgent1.Inbox.Items[0].State);
             Assert.AreEqual(InboxItemState.HeldToHeld, fsAgent1.Inbox.Items[1].State);
 
             // The three events from here to the next assertion share or nearly share timestamps.

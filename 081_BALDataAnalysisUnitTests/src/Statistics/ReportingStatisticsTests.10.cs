@@ -168,7 +168,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("75G091116P100   2100   00");
             // Answer time 09:11:16 starts Agent 1's ACD time. The queue moves its member from Idle
             // to ACD at the same moment.
-            Helper.AssertAgentState(agent1, AgentStates.OnACDCall, AgentAvailableState.Available, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.OnAcdCall, AgentAvailableState.Available, "Agent 1");
             Assert.AreEqual(0, queue1.QueueNow.Idle.Count, "Queue1 Idle");
             Assert.AreEqual(1, queue1.QueueNow.ACD.Count, "Queue1 ACD");
 
@@ -176,7 +176,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // string, "<agent1 id>|<caller number>|".
             InjectRecord("--y091115|64|1|49|2100-|224847012|3005|78|2|1067|7|9204|4010|Jordan Avery|4100||1065|7|9204|2100|Agent 2100|4100||0|AD2DB9A735A508BB478A|||");
             // CDR Data: Deposit to DNIS 4100, Xfer from 2100 to 4100 via 3103
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Accepted, agent1.Name, agent1.ID, callerName, callerNumber,
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ACCEPTED, agent1.Name, agent1.ID, callerName, callerNumber,
                 queue1.PKey, 1, false, "Agent 1");
             // The history string ends with a separator here. The consult entry that Agent 2
             // receives later lacks the trailing one.
@@ -239,7 +239,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("--y091155|68|1|49|2101-|224850612|3005|78|2|1068|7|9204|2100|Agent 2100|2101||1067|7|9204|2101|Agent 2101|2101||0|AD2DB9A735A508BB4AEE|||");
             // Once Agent 2 answers, the caller shown is Agent 1 rather than the customer, and
             // Agent 2's id is added to the history.
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Accepted, agent2.Name, agent2.ID, agent1.Name, agent1.ID,
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.ACCEPTED, agent2.Name, agent2.ID, agent1.Name, agent1.ID,
                 queue1.PKey, 1, false, "Agent 2");
             Helper.AssertInboxItemClientInfo(agent2.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID, agent1.ID, false, agent1.ID + "|" + callerNumber + "|" + agent2.ID + "|", "Agent 2");
             // Agent 2's current call shows Agent 1's name and id.
@@ -259,7 +259,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // CDR deposit to Agent 1
             InjectRecord("94O0912172100   2100   00");
             // The hold swap returns Agent 1 to the ACD call at 09:12:17.
-            Helper.AssertAgentState(agent1, AgentStates.OnACDCall, AgentAvailableState.Available, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.OnAcdCall, AgentAvailableState.Available, "Agent 1");
             // Held Agent 2
             InjectRecord("--y091216|70|1|50|2101-|224850612|3007|133|5|1068|AD2DB9A735A508BB4AEE|||");
             // Each swap holds the consult leg and resumes the customer leg. Agent 2's hold spells
@@ -273,7 +273,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("--y091216|71|1|49|2100-|224847012|3011|226|2|1067|7|9204|4010|Jordan Avery|4100||1065|7|9204|||||0|AD2DB9A735A508BB478A|AD2DB9A735A508BB4AEE||");
             // The customer leg is active again, so Agent 1's caller fields go back to the
             // customer.
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Accepted, agent1.Name, agent1.ID, callerName, callerNumber,
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ACCEPTED, agent1.Name, agent1.ID, callerName, callerNumber,
                 queue1.PKey, 1, false, "Agent 1");
             Helper.AssertInboxItemClientInfo(agent1.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID, agent1.ID, false, agent1.ID + "|" + callerNumber + "|" + agent2.ID + "|", "Agent 1");
             // The third field goes back to the DNIS while Agent 1 talks with the customer.
@@ -294,7 +294,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // New CDR 78G, Agent 2
             InjectRecord("--y091229|73|1|49|2101-|224850612|3011|229|2|1068|7|9204|2100|Agent 2100|2101||1067|7|9204|||||0|AD2DB9A735A508BB4AEE|||");
             // The consult leg resumes for Agent 2 and returns to non-ACD.
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Accepted, agent2.Name, agent2.ID, agent1.Name, agent1.ID,
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.ACCEPTED, agent2.Name, agent2.ID, agent1.Name, agent1.ID,
                 queue1.PKey, 1, false, "Agent 2");
             Helper.AssertInboxItemClientInfo(agent2.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID, agent1.ID, false, agent1.ID + "|" + callerNumber + "|" + agent2.ID + "|", "Agent 2");
             // The non-ACD state returns without a new call being counted. NonACDCount stays at 1
@@ -317,7 +317,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             //Now call back to original caller to consult
             InjectRecord("--y091246|75|1|49|2100-|224847012|3011|226|2|1067|7|9204|4010|Jordan Avery|4100||1065|7|9204|||||0|AD2DB9A735A508BB478A|AD2DB9A735A508BB4AEE||");
             // The customer leg is taken back a second time.
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Accepted, agent1.Name, agent1.ID, callerName, callerNumber,
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ACCEPTED, agent1.Name, agent1.ID, callerName, callerNumber,
                 queue1.PKey, 1, false, "Agent 1");
             // Nothing new is added to the history on a repeated swap.
             Helper.AssertInboxItemClientInfo(agent1.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID, agent1.ID, false, agent1.ID + "|" + callerNumber + "|" + agent2.ID + "|", "Agent 1");
@@ -339,7 +339,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // New CDR: Consult to Agent 2100
             InjectRecord("--y091257|77|1|49|2101-|224850612|3011|229|2|1068|7|9204|2100|Agent 2100|2101||1067|7|9204|||||0|AD2DB9A735A508BB4AEE|||");
             // Agent 2 is back on the consult.
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Accepted, agent2.Name, agent2.ID, agent1.Name, agent1.ID,
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.ACCEPTED, agent2.Name, agent2.ID, agent1.Name, agent1.ID,
                 queue1.PKey, 1, false, "Agent 2");
             Helper.AssertInboxItemClientInfo(agent2.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID, agent1.ID, false, agent1.ID + "|" + callerNumber + "|" + agent2.ID + "|", "Agent 2");
             // Agent 2 is still non-ACD.
@@ -350,7 +350,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("09G091303P100   2101   00");
             // Agent 2's ACD time runs from this moment until 09:13:34, which gives the 31 seconds
             // of ACDDuration.
-            Helper.AssertAgentState(agent2, AgentStates.OnACDCall, AgentAvailableState.Available, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.OnAcdCall, AgentAvailableState.Available, "Agent 2");
             // The queue counts Agent 2 once, so the NonACD count drops to 0 as ACD rises to 1.
             Assert.AreEqual(0, queue2.QueueNow.NonACD.Count, "Queue2 NonACD");
             // ACD now counts Agent 2.
@@ -360,7 +360,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("10L0913032100   2100   00");
             // Agent 1's work timer starts at 09:13:03. The idle record at 09:13:33 gives
             // WTDuration 30.
-            Helper.AssertAgentState(agent1, AgentStates.OnWorkTimer, AgentAvailableState.Acw, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.OnWorkTimer, AgentAvailableState.ACW, "Agent 1");
             // Agent 1 has left ACD.
             Assert.AreEqual(0, queue1.QueueNow.ACD.Count, "Queue1 ACD");
             // The queue member moves from ACD to Worktimer.
@@ -380,7 +380,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("--y091302|79|1|49|2101-|224850612|3005|97|2|1068|7|9204|4010|Jordan Avery|4100||1065|7|9204|2100|Agent 2100|4100||0|AD2DB9A735A508BB50A8|AD2DB9A735A508BB4AEE||");
 
             // Agent 2's item now lists the DNIS as owner with a count of 2.
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Accepted, dnis1.Name, dnis1.ID, callerName, callerNumber,
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.ACCEPTED, dnis1.Name, dnis1.ID, callerName, callerNumber,
                 queue1.PKey, 2, false, "Agent 2");
             // The history is the same as on Agent 1's released item.
             Helper.AssertInboxItemClientInfo(agent2.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID, null, false, callerNumber + "|" + agent2.ID + "|", "Agent 2");
@@ -407,7 +407,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // gives 30 seconds.
             InjectRecord("20L0913342101   2101   00");
             // Agent 2 is now in after-call work.
-            Helper.AssertAgentState(agent2, AgentStates.OnWorkTimer, AgentAvailableState.Acw, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.OnWorkTimer, AgentAvailableState.ACW, "Agent 2");
             // Agent 2 has left ACD.
             Assert.AreEqual(0, queue2.QueueNow.ACD.Count, "Queue2 ACD");
             // The queue member moves from ACD to Worktimer.

@@ -265,7 +265,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // During the consult, agent 1's item shows agent 2 as the other party, and agent 1
             // itself as the caller.
             Helper.AssertAgentNowCallDetails(agent1.AgentNow, "Agent 2101", agent2.ID, string.Empty, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Consulting, "Agent 2101", agent2.ID, agent1.Name, agent1.ID, queue1.PKey, 1, false, "Agent1", "");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.consulting, "Agent 2101", agent2.ID, agent1.Name, agent1.ID, queue1.PKey, 1, false, "Agent1", "");
 
             //                                      c1c2                                                                      
             //37             2101                 AD91C8BD590BE622346742N                                                     
@@ -353,7 +353,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // In work timer, the current call details are empty, but the inbox item remains in the
             // WorkTimer state until the record after the next login.
             Helper.AssertAgentNowCallDetails(agent1.AgentNow, string.Empty, string.Empty, string.Empty, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.WorkTimer, agent1.Name, agent1.ID, callerName, callerNumber, queue1.PKey, 1, false, "Agent1", "");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Worktimer, agent1.Name, agent1.ID, callerName, callerNumber, queue1.PKey, 1, false, "Agent1", "");
             //10T614203P100 2100 T01AA58AD22100600647B022AD91C8BD590BE600Check-in.          2100PFEA0AD2DB9A735A50A9B4321                                    0000000000000000002215P100
             //20      2100 P01AA58AD22100600647B022AD92D2B6B3093FEF2Check-in.                             TFE7201822115P100   010910070800060003030  0001200002006003200030AD2DB9A735A50A9B4321{hhhhhhhhhhhhhhhhhhhhhhhhhhhhh129}
             InjectSmdrRecord(" 12/05 14:04:51  0000:01:42 T1111   0010 P100 110 110                2100                                  000   4010                 4100               A0002224 A A0002221                                   ", "1");

@@ -99,7 +99,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // Before the caller details arrive, the live call shows the IVR port name and the
             // queue's dialable number instead of the caller.
             Helper.AssertAgentNowCallDetails(agent1.AgentNow, "IVR Port 4100", port1.ID, queue1.Dialable, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.RINGING, agent1.Name, agent1.ID, string.Empty, string.Empty, queue1.PKey, 0, false, "Agent1", "");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Ringing, agent1.Name, agent1.ID, string.Empty, string.Empty, queue1.PKey, 0, false, "Agent1", "");
             InjectRecord("--y151852|11|4|53|3100-|151833684|3030|293|6|2046|0|7|9204|110|Agent Group 110|||0|7|9204|2100|Agent 2100|||2046|AD2DB9A735A50AD15B5E|||");
             InjectRecord("--w151852G0     4100   AD2DB9A735A50AD15B5E                    <?xml version=\"1.0\" encoding=\"utf-16\"?><GlobalCallId>AD2DB9A735A50AD15B5E</GlobalCallId>");
             InjectRecord("--w151852G0     4100   AD2DB9A735A50AD15B5E                    <?xml version=\"1.0\" encoding=\"utf-16\"?><PrimaryGlobalCallId>AD2DB9A735A50AD15B08</PrimaryGlobalCallId>");
@@ -110,7 +110,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             Helper.AssertAgentNowCallDetails(agent1.AgentNow, callerName, callerNumber, port1.ID, "Agent 1");
             // The inbox item now carries the caller and a count of 1 where the earlier check had
             // 0. It is still ringing.
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.RINGING, agent1.Name, agent1.ID, callerName, callerNumber, queue1.PKey, 1, false, "Agent1", "");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Ringing, agent1.Name, agent1.ID, callerName, callerNumber, queue1.PKey, 1, false, "Agent1", "");
             InjectRecord("--w151852G0     4100   AD2DB9A735A50AD15B69                    <?xml version=\"1.0\" encoding=\"utf-16\"?><GlobalCallId>AD2DB9A735A50AD15B69</GlobalCallId>");
             InjectRecord("--w151852G0     4100   AD2DB9A735A50AD15B69                    <?xml version=\"1.0\" encoding=\"utf-16\"?><PrimaryGlobalCallId>AD2DB9A735A50AD15B08</PrimaryGlobalCallId>");
             InjectRecord("--w151852G0     4100   AD2DB9A735A50AD15B69                    <?xml version=\"1.0\" encoding=\"utf-16\"?><SecondaryGlobalCallId>AD2DB9A735A50AD15B5E</SecondaryGlobalCallId>");
@@ -137,7 +137,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("--y151940|15|1|49|2101-|221921396|3010|197|10|2047|7|9204|2100|Agent 2100|2101||2046|7|9204|||2101||0|7|9204|||||0|2101|AD2DB9A735A50AD15F18|||7|9204|||2101||0|");
             Assert.AreEqual(1, agent2.Inbox.Items.Count, "Agent2 Inbox Items");
             Helper.AssertAgentNowCallDetails(agent2.AgentNow, callerName, callerNumber, agent2.ID, "Agent 1");
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.RINGING, agent2.Name, agent2.ID, callerName, callerNumber, queue1.PKey, 1, false, "Agent2", "");
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Ringing, agent2.Name, agent2.ID, callerName, callerNumber, queue1.PKey, 1, false, "Agent2", "");
             InjectRecord("--y151940|16|1|49|2100-|221907636|3003|32|1|2046|7|9204|2101|Agent 2101|2101||2047|7|9204|||2101||0|AD2DB9A735A50AD15F18|AD2DB9A735A50AD15B69||");
             // While the consultation rings, agent1's item changes to screening and shows agent2 as
             // the other party.

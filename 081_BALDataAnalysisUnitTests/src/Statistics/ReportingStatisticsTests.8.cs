@@ -147,7 +147,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // AGENT1 ANSWERS
             InjectRecord("07N1432282100   2100   00");
             // Only the explicit answer record makes the agent active.
-            Helper.AssertAgentState(agent1, AgentStates.Active, AgentAvailableState.ACD, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.ACTIVE, AgentAvailableState.ACD, "Agent 1");
 
             // AGENT2 GETS SUPERVISED TRANSFER FROM AGENT1
             InjectRecord("--y143227|98|1|50|2100-|209249444|3008|150|7|987|AD2DB9A735A508720FF7|AD2DB9A735A508720BD1||");
@@ -251,7 +251,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // Agent 1 enters after-call work at 14:33:54 and leaves it at 14:34:25, giving
             // WTDuration 31.
             InjectRecord("35L1433542100   2100   00");
-            Helper.AssertAgentState(agent1, AgentStates.Acw, AgentAvailableState.Acw, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.ACW, AgentAvailableState.ACW, "Agent 1");
             Assert.AreEqual(0, queue1.QueueNow.ACD.Count, "Queue1 ACD");
             Assert.AreEqual(1, queue1.QueueNow.Worktimer.Count, "Queue1 Worktimer");
             // The completing record gives the call a third global call id. Agent 1's item
@@ -282,7 +282,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             // AGENT2 HANGS UP
             InjectRecord("49L1434412101   2101   00");
-            Helper.AssertAgentState(agent2, AgentStates.Acw, AgentAvailableState.Acw, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.ACW, AgentAvailableState.ACW, "Agent 2");
             Assert.AreEqual(0, queue2.QueueNow.ACD.Count, "Queue2 ACD");
             Assert.AreEqual(1, queue2.QueueNow.Worktimer.Count, "Queue2 Worktimer");
             InjectRecord("--y143441|15|1|49|2101-|209260604|3001|10|6|988|1|AD2DB9A735A5087216B2|||");

@@ -236,7 +236,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // sequence value of 1.
             InjectRecord(
                 "--y145504|20|1|49|2100-|209249444|3005|78|2|1023|7|9204|4010|Jordan Pike|4100||1021|7|9204|2100|Agent 2100|4100||0|AD2DB9A735A5088CD76B|||");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Answered, agent1.Name, agent1.ID, callerName
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ANSWERED, agent1.Name, agent1.ID, callerName
                                    , callerNumber, queue1.PKey, 1, false, "Agent 1");
             // The client info trail now starts as "agent1|callerNumber|". Each later hop appends
             // to it.
@@ -286,7 +286,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // is appended to the trail.
             InjectRecord(
                 "--y145535|24|1|49|2101-|209260604|3005|78|2|1024|7|9204|2100|Agent 2100|2101||1023|7|9204|2101|Agent 2101|2101||0|AD2DB9A735A5088CD9F5|||");
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Answered, agent2.Name, agent2.ID, agent1.Name,
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.ANSWERED, agent2.Name, agent2.ID, agent1.Name,
                                    agent1.ID, queue1.PKey, 1, false, "Agent 2");
             Helper.AssertInboxItemClientInfo(agent2.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID,
                                              agent1.ID, false, string.Format("{0}|{1}|{2}|", agent1.ID, callerNumber, agent2.ID), "Agent 2");
@@ -317,7 +317,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // caller details, while the trail keeps agent 2.
             InjectRecord(
                 "--y145547|27|1|49|2100-|209249444|3011|226|2|1023|7|9204|4010|Jordan Pike|4100||1021|7|9204|||||0|AD2DB9A735A5088CD76B|AD2DB9A735A5088CD9F5||");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Answered, agent1.Name, agent1.ID, callerName
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ANSWERED, agent1.Name, agent1.ID, callerName
                                    , callerNumber, queue1.PKey, 1, false, "Agent 1");
             Helper.AssertInboxItemClientInfo(agent1.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID,
                                              agent1.ID, false, string.Format("{0}|{1}|{2}|", agent1.ID, callerNumber, agent2.ID), "Agent 1");
@@ -334,7 +334,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             Helper.AssertAgentNowCallDetails(agent1.AgentNow, "Agent 2101", agent2.ID, string.Empty, "Agent 1");
             InjectRecord(
                 "--y145605|29|1|49|2101-|209260604|3011|229|2|1024|7|9204|2100|Agent 2100|2101||1023|7|9204|||||0|AD2DB9A735A5088CD9F5|||");
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Answered, agent2.Name, agent2.ID, agent1.Name,
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.ANSWERED, agent2.Name, agent2.ID, agent1.Name,
                                    agent1.ID, queue1.PKey, 1, false, "Agent 2");
             Helper.AssertInboxItemClientInfo(agent2.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID,
                                              agent1.ID, false, string.Format("{0}|{1}|{2}|", agent1.ID, callerNumber, agent2.ID), "Agent 2");
@@ -352,7 +352,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             Helper.AssertAgentState(agent2, AgentStates.Hold, AgentAvailableState.Busy, "Agent 2"); // Checks the swapped call stays
             InjectRecord(
                 "--y145635|31|1|49|2100-|209249444|3011|226|2|1023|7|9204|4010|Jordan Pike|4100||1021|7|9204|||||0|AD2DB9A735A5088CD76B|AD2DB9A735A5088CD9F5||");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Answered, agent1.Name, agent1.ID, callerName
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ANSWERED, agent1.Name, agent1.ID, callerName
                                    , callerNumber, queue1.PKey, 1, false, "Agent 1");
             Helper.AssertInboxItemClientInfo(agent1.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID,
                                              agent1.ID, false, string.Format("{0}|{1}|{2}|", agent1.ID, callerNumber, agent2.ID), "Agent 1");
@@ -369,7 +369,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             Helper.AssertAgentNowCallDetails(agent1.AgentNow, "Agent 2101", agent2.ID, string.Empty, "Agent 1");
             InjectRecord(
                 "--y145647|33|1|49|2101-|209260604|3011|229|2|1024|7|9204|2100|Agent 2100|2101||1023|7|9204|||||0|AD2DB9A735A5088CD9F5|||");
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Answered, agent2.Name, agent2.ID, agent1.Name,
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.ANSWERED, agent2.Name, agent2.ID, agent1.Name,
                                    agent1.ID, queue1.PKey, 1, false, "Agent 2");
             Helper.AssertInboxItemClientInfo(agent2.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID,
                                              agent1.ID, false, string.Format("{0}|{1}|{2}|", agent1.ID, callerNumber, agent2.ID), "Agent 2");
@@ -384,7 +384,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // Agent 1 leaves the call and enters the work timer, so queue1 moves agent 1 from ACD
             // to Worktimer.
             InjectRecord("27L1456552100   2100   00"); // X4100 talk time 281
-            Helper.AssertAgentState(agent1, AgentStates.Worktimer, AgentAvailableState.Worktimer, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Worktimer, AgentAvailableState.WorkTimer, "Agent 1");
             Assert.AreEqual(0, queue1.QueueNow.ACD.Count, "Queue1 ACD");
             Assert.AreEqual(1, queue1.QueueNow.Worktimer.Count, "Queue1 Worktimer");
 
@@ -400,13 +400,13 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // source and a sequence value of 2.
             InjectRecord(
                 "--y145654|35|1|49|2101-|209260604|3005|97|2|1024|7|9204|4010|Jordan Pike|4100||1021|7|9204|2100|Agent 2100|4100||0|AD2DB9A735A5088CE092|AD2DB9A735A5088CD9F5||");
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Answered, dnis1.Name, dnis1.ID, callerName
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.ANSWERED, dnis1.Name, dnis1.ID, callerName
                                    , callerNumber, queue1.PKey, 2, false, "Agent 1");
             Helper.AssertInboxItemClientInfo(agent2.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID, null, false, string.Format("{0}|{1}|", callerNumber, agent2.ID), "Agent 1");
             Helper.AssertAgentNowCallDetails(agent2.AgentNow, callerName, callerNumber, dnis1.ID, "Agent 2");
             // Agent 2 hangs up and enters the work timer in queue2.
             InjectRecord("35L1457212101   2101   00"); // X4010 talk time 90
-            Helper.AssertAgentState(agent2, AgentStates.Worktimer, AgentAvailableState.Worktimer, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.Worktimer, AgentAvailableState.WorkTimer, "Agent 2");
             Assert.AreEqual(0, queue2.QueueNow.ACD.Count, "Queue2 ACD");
             Assert.AreEqual(1, queue2.QueueNow.Worktimer.Count, "Queue2 Worktimer");
             // Record 36 ends agent 2's item. Only the caller number remains in the trail.

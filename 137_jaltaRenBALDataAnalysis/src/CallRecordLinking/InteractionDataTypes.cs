@@ -52,6 +52,27 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		TransferAnswered = 44,
 		TransferInitiated = 45,
 		UnknownRedirect = 46,
+		Abandoned = 47,
+		AcdInAbandon = 48,
+		Agent = 49,
+		Aux = 50,
+		Completed = 51,
+		Dequeue = 52,
+		Flow = 53,
+		ForwardedToAgent = 54,
+		Ignored = 55,
+		Inbound = 56,
+		Incoming = 57,
+		NonEngagement = 58,
+		None = 59,
+		NotChecked = 60,
+		OnHold = 61,
+		Queue = 62,
+		Resolved = 63,
+		Routed = 64,
+		TransferToAcd = 65,
+		TransferToQueue = 66,
+		Wrap = 67,
 	}
 
 	/// <summary>
@@ -67,6 +88,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		DeviceToMedia = 5,
 		Inbound = 6,
 		MyAgentToMyAgent = 7,
+		AcdCall = 8,
+		Internal = 9,
 	}
 }
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking

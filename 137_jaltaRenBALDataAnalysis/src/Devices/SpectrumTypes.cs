@@ -26,5 +26,8 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         FourSecondSpectrum = 16,
         ThirtySecondSpectrum = 17,
         TotalTalk = 18,
+        AbandonTimes = 19,
+        ExternalTalk = 20,
+        Talk = 21,
     }
 }

@@ -19,5 +19,13 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
        Terminal = 11,
        WhenCallEnds = 12,
        WorkTimer = 13,
+       Default__JustIdle = 14,
+       Direct = 15,
+       EndAcdWork = 16,
+       IdleMod2 = 17,
+       IdlingZeroCalls = 18,
+       Other = 19,
+       PosttoPreRing = 20,
+       Work = 21,
     }
 }

@@ -117,5 +117,18 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         fs = 90,
         miVC_CUCM_10_5 = 91,
         ShorelineAvaya = 92,
+        ACISS = 93,
+        AlcatelOmniPCX = 94,
+        AvayaAES = 95,
+        BroadworksXSI = 96,
+        CISCO_UCM = 97,
+        Galdevia = 98,
+        Management = 99,
+        MiVoice = 100,
+        MiVoiceCall = 101,
+        NativeSip = 102,
+        Panasonic = 103,
+        RSIP = 104,
+        Sipera = 105,
     }
 }

@@ -109,6 +109,7 @@ namespace Elderix.PlatformGateway.Messaging
         RemoteHeld = 62,
         InService = 63,
         DS_NONE = 64,
+        RINGBACK = 65,
     }
 
     public enum DeviceType
@@ -280,6 +281,8 @@ namespace Elderix.PlatformGateway.Messaging
         TelephoneNumber = 159,
         SipAddress = 160,
         OutboundAgent = 161,
+        AGENTDEVICE = 162,
+        QUEUEDEVICE = 163,
     }
 
     /// <summary>
@@ -625,6 +628,10 @@ namespace Elderix.PlatformGateway.Messaging
         NONSPECIFIC_CAUSE = 322,
         ORIGINATOR = 323,
         TIMER_EXPIRED = 324,
+        INVALID_ROUTING_DESTINATION = 325,
+        NO_DEST_ROUTE_RECEIVED = 326,
+        REQUEST_ABORTED = 327,
+        UNALLOCATED = 328,
     }
 
     public enum EventType

@@ -23,21 +23,21 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             // any durations.
             this.InjectRecord("1", sim.CreateACDLogin(DateTime.Now, extn.ID, agent.ID, 0));
             // This first check is made right after login, before any call.
-            Assert.AreEqual(AgentStates.LOGGEDIN, agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.LoggedIn, agent.GetOverridingState());
             this.InjectRecord("1", sim.CreateACDAnswerACD(DateTime.Now, queue.ID, agent.ID, 0));
             this.InjectRecord("1", sim.CreateACDWorktimer(DateTime.Now, extn.ID, agent.ID, 0));
             this.InjectRecord("1", sim.CreateMiTAIExtnAddClassificationCode(DateTime.Now, extn.ID, agent.ID, classificationCode.ID));
-            Assert.AreEqual(AgentStates.WORKTIMER, agent.GetOverridingState(), string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
+            Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
             Assert.IsTrue(extn.ClassificationCodeReceivedSinceLastIdle, "Extn doesn't recognise that a classification code has been entered");
             InjectRecord("1", sim.CreateACDAnswerNonACD(DateTime.Now, extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.NONACD, agent.GetOverridingState(), string.Format("Agent state should be NonACD, was {0}", agent.GetOverridingState()));
+            Assert.AreEqual(AgentStates.NonACD, agent.GetOverridingState(), string.Format("Agent state should be NonACD, was {0}", agent.GetOverridingState()));
             // The idle is Direct and arrives while the agent is still in worktimer. The agent
             // returns to WORKTIMER and the flag stays true. Only RemoveWorktimer below clears it.
             InjectRecord("1", sim.CreateACDIdle(DateTime.Now, extn.ID, agent.ID, 0, IdleAgentModifier.Direct));
-            Assert.AreEqual(AgentStates.WORKTIMER, agent.GetOverridingState(), string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
+            Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
             Assert.IsTrue(extn.ClassificationCodeReceivedSinceLastIdle, "Extn's ClassificationCodeReceivedSinceLastIdle property was reset to false after direct call");
             InjectRecord("1", sim.CreateACDRemoveWorktimer(DateTime.Now, extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.LOGGEDIN, agent.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", agent.GetOverridingState()));
+            Assert.AreEqual(AgentStates.LoggedIn, agent.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", agent.GetOverridingState()));
             Assert.IsFalse(extn.ClassificationCodeReceivedSinceLastIdle, "Extn's ClassificationCodeReceivedSinceLastIdle failed to reset at end of call");
         }
 
@@ -50,10 +50,10 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             // of every other event in the test.
             this.InjectRecord("1", sim.CreateRefreshRecord(baseTime.Subtract(new TimeSpan(0,0,3))));
             this.InjectRecord("1", sim.CreateACDLogin(baseTime.Subtract(new TimeSpan(0, 0, 1)), extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.LOGGEDIN, agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.LoggedIn, agent.GetOverridingState());
             this.InjectRecord("1", sim.CreateACDAnswerACD(baseTime, queue.ID, agent.ID, 0));
             this.InjectRecord("1", sim.CreateACDWorktimer(baseTime.Add(new TimeSpan(0, 10, 0)), extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.WORKTIMER, agent.GetOverridingState(), string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
+            Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
             this.InjectRecord("1", sim.CreateACDRemoveWorktimer(baseTime.Add(new TimeSpan(0, 45, 0)), extn.ID, agent.ID, 0));
             // 2100 is the span from the work-timer start at baseTime+10min to its removal at
             // baseTime+45min, 35 minutes times 60 seconds, so WTDuration is counted in seconds.
@@ -71,7 +71,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             // Checked straight after the refresh and before login. The flag must start false.
             Assert.IsFalse(extn.ClassificationCodeReceivedSinceLastIdle, "Extn's class code flag incorrectly defaulted to true");
             InjectRecord("1", sim.CreateACDLogin(baseTime.Subtract(new TimeSpan(0, 0, 1)), extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.LOGGEDIN, agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.LoggedIn, agent.GetOverridingState());
             // Login alone must not set the flag.
             Assert.IsFalse(extn.ClassificationCodeReceivedSinceLastIdle, "Extn failed to recognise start of call");
             InjectRecord("1", sim.CreateACDAnswerACD(baseTime, queue.ID, agent.ID, 0));
@@ -92,7 +92,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             InjectRecord("1", sim.CreateRefreshRecord(baseTime.Subtract(new TimeSpan(0, 0, 3))));
             Assert.IsFalse(extn.ClassificationCodeReceivedSinceLastIdle, "Extn's class code flag incorrectly defaulted to true");
             InjectRecord("1", sim.CreateACDLogin(baseTime.Subtract(new TimeSpan(0, 0, 1)), extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.LOGGEDIN, agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.LoggedIn, agent.GetOverridingState());
             Assert.IsFalse(extn.ClassificationCodeReceivedSinceLastIdle, "Extn failed to recognise start of call");
             InjectRecord("1", sim.CreateACDAnswerACD(baseTime, queue.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateMiTAIExtnAddClassificationCode(baseTime.AddSeconds(10), extn.ID, agent.ID, classificationCode.ID));
@@ -119,7 +119,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             InjectRecord("1", sim.CreateRefreshRecord(baseTime.AddSeconds(-3)));
             Assert.IsFalse(extn.ClassificationCodeReceivedSinceLastIdle, "Extn's class code flag incorrectly defaulted to true");
             InjectRecord("1", sim.CreateACDLogin(baseTime.AddSeconds(-2), extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.LOGGEDIN, agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.LoggedIn, agent.GetOverridingState());
             Assert.IsFalse(extn.ClassificationCodeReceivedSinceLastIdle, "Extn failed to recognise start of call");
             InjectRecord("1", sim.CreateACDRinging(baseTime.AddSeconds(-1), queue.ID, agent.ID, 0));
             // This answer is a remote ACD answer after ringing, not a local ACD answer. The
@@ -129,7 +129,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             Assert.IsTrue(extn.ClassificationCodeReceivedSinceLastIdle, "Extn failed to pick up that a classification code was entered");
             InjectRecord("1", sim.CreateACDWorktimer(baseTime.AddSeconds(20), extn.ID, agent.ID, 0));
             Assert.IsTrue(extn.ClassificationCodeReceivedSinceLastIdle, "Extn shouldn't reset flag on worktimer start");
-            Assert.AreEqual(AgentStates.WORKTIMER, agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState());
             InjectRecord("1", sim.CreateACDRemoveWorktimer(baseTime.AddSeconds(80), extn.ID, agent.ID, 0));
             Assert.IsFalse(extn.ClassificationCodeReceivedSinceLastIdle, "Extn failed to recognise end of pfwkt");
         }
@@ -140,7 +140,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             InjectRecord("1", sim.CreateRefreshRecord(baseTime.Subtract(new TimeSpan(0,0,3))));
             Assert.IsFalse(extn.ClassificationCodeReceivedSinceLastIdle, "Extn's class code flag incorrectly defaulted to true");
             InjectRecord("1", sim.CreateACDLogin(baseTime.Subtract(new TimeSpan(0,0,1)), extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.LOGGEDIN, agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.LoggedIn, agent.GetOverridingState());
             Assert.IsFalse(extn.ClassificationCodeReceivedSinceLastIdle, "Extn failed to recognise start of call");
             InjectRecord("1", sim.CreateACDAnswerACD(baseTime, queue.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateMiTAIExtnAddClassificationCode(baseTime.AddSeconds(10), extn.ID, agent.ID, classificationCode.ID));
@@ -183,7 +183,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             InjectRecord("1", sim.CreateACDRemoveWorktimer(baseTime.AddSeconds(120), agent.ID, agent.ID, 0));
             // After the worktimer is removed the agent must be back at LOGGEDIN, even with calls
             // having been made during the worktimer.
-            Assert.AreEqual(AgentStates.LOGGEDIN, agent.GetOverridingState(), "Failed to return to idle");
+            Assert.AreEqual(AgentStates.LoggedIn, agent.GetOverridingState(), "Failed to return to idle");
 
         }
 
@@ -199,16 +199,16 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             InjectRecord("1", sim.CreateACDAnswerRemoteACD(baseTime, queue.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateMiTAIExtnAddClassificationCode(baseTime.AddSeconds(10), extn.ID, agent.ID, classificationCode.ID));
             InjectRecord("1", sim.CreateACDWorktimer(baseTime.AddSeconds(20), extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.WORKTIMER, agent.GetOverridingState(), "Agent state failed to be set to worktimer");
+            Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), "Agent state failed to be set to worktimer");
             
             // A non-ACD answer during worktimer moves the agent out of WORKTIMER. The idle that
             // follows must bring the agent back to WORKTIMER, not to LOGGEDIN.
             InjectRecord("1", sim.CreateACDAnswerNonACD(baseTime.AddSeconds(40), extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDIdle(baseTime.AddSeconds(50), extn.ID, agent.ID, 0, IdleAgentModifier.Direct));
             // State is checked after the idle, once the intervening call is over.
-            Assert.AreEqual(AgentStates.WORKTIMER, agent.GetOverridingState(), "Agent state failed to be reset to worktimer after call during worktimer");
+            Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), "Agent state failed to be reset to worktimer after call during worktimer");
             InjectRecord("1", sim.CreateACDRemoveWorktimer(baseTime.AddSeconds(80), extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.LOGGEDIN, agent.GetOverridingState(), "Agent state failed to return to idle after worktimer end");
+            Assert.AreEqual(AgentStates.LoggedIn, agent.GetOverridingState(), "Agent state failed to return to idle after worktimer end");
         }
 
         [Test]

@@ -91,7 +91,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 
             this.InjectRecord("1", this.sim.CreateACDWorktimer(DateTime.Now, this.extn.ID, this.agent.ID, 0));
 
-            Assert.AreEqual(AgentStates.WORKTIMER, this.agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.Worktimer, this.agent.GetOverridingState());
             // Wrap-up takes the agent out of DevicesAvailable and ACD and counts it only under
             // Worktimer.
             Assert.AreEqual(0, this.queue.QueueNow.DevicesAvailable.Count);
@@ -108,7 +108,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 
             // Once wrap-up ends the state reads BUSY, yet the queue counts the agent as both
             // available and idle.
-            Assert.AreEqual(AgentStates.BUSY, this.agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.Busy, this.agent.GetOverridingState());
             Assert.AreEqual(1, this.queue.QueueNow.DevicesAvailable.Count);
             Assert.AreEqual(1, this.queue.QueueNow.Idle.Count);
             Assert.AreEqual(0, this.queue.QueueNow.ACD.Count);
@@ -128,7 +128,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             // it out of the logged-out set.
             this.InjectRecord("1", this.sim.CreateACDRinging(DateTime.Now, this.queue.ID, this.agent.ID, 0));
 
-            Assert.AreEqual(AgentStates.RINGING, this.agent.GetOverridingState());     // Agent State should be ringing because we're ringing just after logout
+            Assert.AreEqual(AgentStates.Ringing, this.agent.GetOverridingState());     // Agent State should be ringing because we're ringing just after logout
             Assert.AreEqual(1, this.queue.QueueNow.DevicesAvailable.Count);
             Assert.AreEqual(0, this.queue.QueueNow.Idle.Count);
             Assert.AreEqual(1, this.queue.QueueNow.ACD.Count);
@@ -176,7 +176,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 
             this.InjectRecord("1", this.sim.CreateACDWorktimer(DateTime.Now, this.extn.ID, this.agent.ID, 0));
 
-            Assert.AreEqual(AgentStates.WORKTIMER, this.agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.Worktimer, this.agent.GetOverridingState());
             Assert.AreEqual(0, this.queue.QueueNow.DevicesAvailable.Count);
             Assert.AreEqual(0, this.queue.QueueNow.Idle.Count);
             Assert.AreEqual(0, this.queue.QueueNow.ACD.Count);
@@ -194,7 +194,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 
             // The second pass must end in the same state and counts as the first, so including
             // ringing leaves the later transitions unchanged.
-            Assert.AreEqual(AgentStates.BUSY, this.agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.Busy, this.agent.GetOverridingState());
             Assert.AreEqual(1, this.queue.QueueNow.DevicesAvailable.Count);
             Assert.AreEqual(1, this.queue.QueueNow.Idle.Count);
             Assert.AreEqual(0, this.queue.QueueNow.ACD.Count);
