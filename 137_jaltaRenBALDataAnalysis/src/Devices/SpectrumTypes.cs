@@ -20,6 +20,14 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         ActiveTimeInterflow,
         AgentWorkTime,
         CompletedTalk,
-        OverallCompletedTalk
+        OverallCompletedTalk,
+        AcdSpectrum = 14,
+        ExternalCallTalk = 15,
+        FourSecondSpectrum = 16,
+        ThirtySecondSpectrum = 17,
+        TotalTalk = 18,
+        AbandonTimes = 19,
+        ExternalTalk = 20,
+        Talk = 21,
     }
 }

@@ -108,6 +108,8 @@ namespace Elderix.PlatformGateway.Messaging
         Parked = 61,
         RemoteHeld = 62,
         InService = 63,
+        DS_NONE = 64,
+        RINGBACK = 65,
     }
 
     public enum DeviceType
@@ -279,6 +281,8 @@ namespace Elderix.PlatformGateway.Messaging
         TelephoneNumber = 159,
         SipAddress = 160,
         OutboundAgent = 161,
+        AGENTDEVICE = 162,
+        QUEUEDEVICE = 163,
     }
 
     /// <summary>
@@ -620,6 +624,14 @@ namespace Elderix.PlatformGateway.Messaging
         Undefined = 318,
         UnsupportedMedia = 319,
         User_Information = 320,
+        EC_NONE = 321,
+        NONSPECIFIC_CAUSE = 322,
+        ORIGINATOR = 323,
+        TIMER_EXPIRED = 324,
+        INVALID_ROUTING_DESTINATION = 325,
+        NO_DEST_ROUTE_RECEIVED = 326,
+        REQUEST_ABORTED = 327,
+        UNALLOCATED = 328,
     }
 
     public enum EventType
