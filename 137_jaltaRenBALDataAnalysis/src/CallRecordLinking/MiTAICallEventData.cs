@@ -318,9 +318,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 case EventType.PathRequestEvent:
                     HandlePathRequestEvent(BaseEvent as PathRequestEvent);
                     break;
-                case EventType.CallEstablishedEvent:
-                    // This is a direct cast, so an Established event that is not a
-                    // CallReceivedEvent throws here, which stops construction.
+                case EventType.CallReceivedEvent:
                     HandleCallReceivedEvent((CallReceivedEvent)BaseEvent);
                     break;
             }

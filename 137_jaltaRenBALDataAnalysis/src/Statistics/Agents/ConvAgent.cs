@@ -204,10 +204,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 {
                     switch (cEvent.EventType)
                     {
-                        case EventType.UserLoginUpdate:
+                        case EventType.AgentLogin:
                             eventAffectsMe = Employee.Equals(cEvent.PrimaryDevice);
                             break;
-                        case EventType.UserLoggedOff:
+                        case EventType.AgentLogout:
                             eventAffectsMe = Employee.Equals(cEvent.PrimaryDevice);
                             break;
                         case EventType.ACDStatusChanged:
@@ -293,13 +293,13 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 {
                     switch (cEvent.EventType)
                     {
-                        case EventType.UserLoginUpdate:
+                        case EventType.AgentLogin:
                             eventAffectsMe = Employee.Equals(cEvent.PrimaryDevice);
                             break;
-                        case EventType.UserLoggedOff:
+                        case EventType.AgentLogout:
                             eventAffectsMe = Employee.Equals(cEvent.PrimaryDevice);
                             break;
-                        case EventType.Remarked:
+                        case EventType.AgentCancelWKT:
                             // A remark affects the agent only when it cancels wrap-up, and in that
                             // case the agent also leaves the conversation.
                             eventAffectsMe = leaveConv = CheckCancelWorktimer(cEvent);
@@ -401,7 +401,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         case EventType.ChannelCreate:
                             eventAffectsMe = CheckChannelCreate(cEvent, out joinConv);
                             break;
-                        case EventType.Connect:
+                        case EventType.ConnectionCleared:
                             {
                                 // The non-short-circuit | makes sure the check runs and sets
                                 // cleared; the event counts when either the result or cleared is
@@ -438,7 +438,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                         case EventType.Diverted:
                             eventAffectsMe = CheckDivertedEvent(cEvent, ref leaveConv, ref joinConv);
                             break;
-                        case EventType.ConnectionEstablished:
+                        case EventType.Established:
                         {
                             if (CheckCallEstablished(cEvent))
                             {
@@ -449,7 +449,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             }
                             break;
                         }
-                        case EventType.ConnectionFailed:
+                        case EventType.Failed:
                         {
                             if (CheckCallFailed(cEvent))
                             {
@@ -523,7 +523,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                             eventAffectsMe = CheckWorktimer(cEvent, ref joinConv, ref leaveConv);
                             break;
                         }
-                        case EventType.ConnectionConferenced:
+                        case EventType.Conferenced:
                         {
                             eventAffectsMe = true;
                             joinConv = true;

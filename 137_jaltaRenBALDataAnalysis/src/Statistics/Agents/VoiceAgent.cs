@@ -118,8 +118,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                 if (state == AgentStates.Worktimer)
                     return !StatisticGlobal.Settings.IsWorktimerPeggedAsUnavailable;
 
-                if (state == AgentStates.Inactive ||
-                    state == AgentStates.NotReady ||
+                if (state == AgentStates.NotReady ||
                     state == AgentStates.Unknown)
                     return false;
 
@@ -379,13 +378,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
             PreviousOveridingState = GetOverridingState();
             // Logout is deferred while the agent is in any active state (ACD, non-ACD, work timer
-            // and so on); only Idle, NotReady, Unknown and Inactive allow it at once, unless a
+            // and so on); only Idle, NotReady and Unknown allow it at once, unless a
             // forced logout is in progress. The deferred logout is completed later by an
             // OUT_OF_SERVICE event on the agent DN.
             if (((PreviousOveridingState != AgentStates.Idle &&
                     PreviousOveridingState != AgentStates.NotReady &&
-                    PreviousOveridingState != AgentStates.Unknown &&
-                    PreviousOveridingState != AgentStates.Inactive) && !m_forceLogoutBeforeLogin) )
+                    PreviousOveridingState != AgentStates.Unknown) && !m_forceLogoutBeforeLogin) )
             {
                 HasPendingLogout = true;
                 return;
@@ -479,12 +477,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
         public override AgentStates GetOverridingState()
         {
-            // With no current and no remembered extension the agent is Inactive; otherwise a
+            // With no current and no remembered extension the agent is Unknown; otherwise a
             // logged-out agent reports LoggedOut and a logged-in one takes the extension's state.
             if (m_AssocExtn == null && lastRememberedAssocExt == null)
-                return AgentStates.Inactive;
+                return AgentStates.Unknown;
 
-            AgentStates state = AgentStates.Inactive;
+            AgentStates state = AgentStates.Unknown;
            
             if(m_AssocExtn != null)
                 state = (LoggedIn && m_AssocExtn != null) ? m_AssocExtn.GetOverridingState() : AgentStates.LoggedOut;
@@ -840,7 +838,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
             if (AgentNow != null)
                 AgentNow.ResetStats();
 
-            PreviousOveridingState = AgentStates.Inactive;
+            PreviousOveridingState = AgentStates.Unknown;
             LoggedIn = false;
             LoggedInLoggedOutTime = DateTime.MinValue;
 
@@ -849,7 +847,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
         private void Init()
         {
-            PreviousOveridingState = AgentStates.Inactive;
+            PreviousOveridingState = AgentStates.Unknown;
             m_Shifts = new VoiceAgentShifts(this);
             m_IntervalData = new VoiceAgentIntervalDataMgr(this);
             DeviceByDeviceMgr = new DeviceByDeviceDataMgr(this);
