@@ -14,6 +14,7 @@ using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using System.Data.SqlClient;
 using QuerySettings = global::Elderix.Routing.Workflow.Activities.Inbound.Arguments.QuerySettings;
+using VariableColumnMapping = global::Elderix.Routing.Workflow.Common.VariableColumnMapping;
 
 namespace jaltaRen.Ivr.Workflow.Activities.Controls
 {
@@ -91,7 +92,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
             workerLoadComponents.DoWork += workerLoadComboBoxes_DoWork;
             // Loads parameter definitions off the UI thread; the second slot is null because
             // GetSchema takes no values.
-            workerLoadComponents.RunWorkerAsync(new object[] { DatabaseDataCommand.DBActionType.GetSchema, null });
+            workerLoadComponents.RunWorkerAsync(new object[] { DatabaseDataCommand.DBActionType.Discover, null });
         }
 
         
@@ -102,7 +103,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
             // Mappings are rebuilt from the grid on every execute; for text statements
             // ReplaceSQLVariablesParametersWithValues adds them back.
             QuerySetting.ParameterVariables.Clear();
-            if (QuerySetting.DBCommandType==CommandType.StoredProcedure)
+            if (QuerySetting.DBCommandType==System.Data.CommandType.StoredProcedure)
             {
                 foreach (DataRow row in m_dtParameters.Rows)
                 {
@@ -133,7 +134,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
             workerLoadComponents.DoWork += workerLoadComboBoxes_DoWork;
             // The argument array is [action, values]; DoWork relies on that order. Text statements
             // send an empty array because values are already in the SQL.
-            workerLoadComponents.RunWorkerAsync(new object[] { DatabaseDataCommand.DBActionType.Execute,parameters.ToArray()});
+            workerLoadComponents.RunWorkerAsync(new object[] { DatabaseDataCommand.DBActionType.Query,parameters.ToArray()});
         }
 
         #endregion 
@@ -148,27 +149,27 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
                 // and fail in the cast below.
                 var param = e.Argument as object[];
 
-                if ((DatabaseDataCommand.DBActionType)param[0] == DatabaseDataCommand.DBActionType.GetSchema)
+                if ((DatabaseDataCommand.DBActionType)param[0] == DatabaseDataCommand.DBActionType.Discover)
                 {
-                    if (QuerySetting.DBCommandType == CommandType.StoredProcedure)
+                    if (QuerySetting.DBCommandType == System.Data.CommandType.StoredProcedure)
                     {
                         Logger.Log(Level.Debug, "Executing the following StoreProc: {0}",QuerySetting.SqlStatement);
-                        m_dtParameters = QuerySetting.ExecuteQuery(DatabaseDataCommand.DBActionType.GetSchema, null);
+                        m_dtParameters = QuerySetting.ExecuteQuery(DatabaseDataCommand.DBActionType.Discover, null);
                     }
                     else
                     {
                         CreateSQLParameters();
                     }
-                    e.Result = DatabaseDataCommand.DBActionType.GetSchema;
+                    e.Result = DatabaseDataCommand.DBActionType.Discover;
                 }
                 else
                 {
                     Logger.Log(Level.Debug, "Executing the following Query Statement: {0}", QuerySetting.SqlStatement);
 
-                    m_dtResult = QuerySetting.ExecuteQuery(DatabaseDataCommand.DBActionType.Execute, (e.Argument as object[])[1] as object[]);
-                    if (QuerySetting.DBCommandType == CommandType.Text)
+                    m_dtResult = QuerySetting.ExecuteQuery(DatabaseDataCommand.DBActionType.Query, (e.Argument as object[])[1] as object[]);
+                    if (QuerySetting.DBCommandType == System.Data.CommandType.Text)
                         QuerySetting.SqlStatement = m_sqlStatement;
-                    e.Result = DatabaseDataCommand.DBActionType.Execute;
+                    e.Result = DatabaseDataCommand.DBActionType.Query;
                 }
             }
             catch (Exception exc)
@@ -304,7 +305,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
                 if (!e.Cancelled)
                 {
                     QuerySetting.ListVariables.Clear();
-                    if ((DatabaseDataCommand.DBActionType)e.Result == DatabaseDataCommand.DBActionType.Execute)
+                    if ((DatabaseDataCommand.DBActionType)e.Result == DatabaseDataCommand.DBActionType.Query)
                     {
                         // On a successful execute the dialog closes with OK and the caller reads
                         // ResultsFromQuery; LoadParameterGrid still runs after Close on the
@@ -360,7 +361,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
             // DataType, OutputParameter and PassNullValue exist only in the stored-procedure
             // schema table; a text statement's table has just Parameter, Value and the dial-pad
             // flag.
-            if (QuerySetting.DBCommandType != CommandType.Text)
+            if (QuerySetting.DBCommandType != System.Data.CommandType.Text)
             {
                 gridParameters.Grid.TableDescriptor.Columns["DataType"].Width = 120;
                 gridParameters.Grid.TableDescriptor.Columns["DataType"].HeaderText = Properties.Resource.DataType_Text;
