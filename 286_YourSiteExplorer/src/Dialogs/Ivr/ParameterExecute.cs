@@ -123,7 +123,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
             worker.RunWorkerAsync(
                 new object[] 
 						{ 
-							DatabaseDataCommand.DBActionType.Get, 
+							DatabaseDataCommand.DBActionType.Query, 
 							sqlParameters.ToArray()
 						});
         }
@@ -134,13 +134,13 @@ namespace YourSiteExplorer.Dialogs.Ivr
             {
                 object[] parms = e.Argument as object[];
 
-                if ((DatabaseDataCommand.DBActionType)parms[0] == DatabaseDataCommand.DBActionType.Get)
+                if ((DatabaseDataCommand.DBActionType)parms[0] == DatabaseDataCommand.DBActionType.Query)
                 {
                     Logger.Log(jaltaRen.Framework.Common.Logging.Level.Info, "Executing the following Query Statement: {0}", this.QuerySetting.SqlStatement);
-                    m_dtResult = QuerySetting.ExecuteQuery(DatabaseDataCommand.DBActionType.Get, (e.Argument as object[])[1] as object[]);
+                    m_dtResult = QuerySetting.ExecuteQuery(DatabaseDataCommand.DBActionType.Query, (e.Argument as object[])[1] as object[]);
                     if (QuerySetting.DBCommandType == System.Data.CommandType.Text)
                         QuerySetting.SqlStatement = m_sqlStatement;
-                    e.Result = DatabaseDataCommand.DBActionType.Get;
+                    e.Result = DatabaseDataCommand.DBActionType.Query;
                 }
             }
             catch (Exception ex)
@@ -220,7 +220,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
             {
                 if (!e.Cancelled)
                 {
-                    if ((DatabaseDataCommand.DBActionType)e.Result == DatabaseDataCommand.DBActionType.Get)
+                    if ((DatabaseDataCommand.DBActionType)e.Result == DatabaseDataCommand.DBActionType.Query)
                     {
                         this.DialogResult = DialogResult.OK;
                         this.Close();

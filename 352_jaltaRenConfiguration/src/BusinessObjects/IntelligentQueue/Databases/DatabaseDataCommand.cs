@@ -26,7 +26,6 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
             CheckSyntax,
             Discover,
             QueryForceText,
-            Get = 5,
         }
 
         protected DBActionType m_commandTypes;
