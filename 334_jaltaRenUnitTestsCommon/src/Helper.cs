@@ -1343,5 +1343,22 @@ namespace jaltaRen.UnitTests.Common
         {
             return source.Union(Enumerable.Repeat(item, 1));
         }
+
+        /// <summary>
+        /// The six-string form with the transfer count optional and the class code not checked.
+        /// </summary>
+        public static void AssertInboxItem(IAgentInboxItem inboxItem, InboxItemState state, string toName, string toAddress, string fromName, string fromAddress, Guid? queueId, int? transferCount = null)
+        {
+            AssertInboxItem(inboxItem, state, toName, toAddress, fromName, fromAddress, queueId, transferCount, null);
+        }
+
+        /// <summary>
+        /// The remote party is the From name, the assignee the From address and the device the
+        /// queue. No inbox item field holds privacy, so isPrivate is not compared.
+        /// </summary>
+        public static void AssertInboxItem(IAgentInboxItem inboxItem, InboxItemState state, string toName, string toAddress, string remoteParty, string assignee, Guid? deviceGuid, bool isPrivate)
+        {
+            AssertInboxItem(inboxItem, state, toName, toAddress, remoteParty, assignee, deviceGuid, null, null);
+        }
     }
 }

@@ -624,7 +624,7 @@ namespace jaltaRen.UnitTests.Common
         /// Adds agents to an existing group and attaches the group to the queue with a fixed answer
         /// position of 2.
         /// </summary>
-        public void SetupQueueAs(Guid queueID, Guid agrpID, Guid[] agents)
+        public void SetupQueueAs(Guid queueID, Guid agrpID, params Guid[] agents)
         {
 
             if (Global.YoursiteDS.tblConfig_AgentGroup.FindByPkey(agrpID) == null)
@@ -1084,6 +1084,41 @@ namespace jaltaRen.UnitTests.Common
             // True only when every tracked call is finished; with no tracked calls at all it also
             // returns true.
             return !mStats.CallTracking.CallsByGlobalCallIDs.Any(c => !c.Value.IsFinished);
+        }
+
+        /// <summary>
+        /// Feeds one recorded event line, tagged with its kind, to the site's single node, 2.
+        /// </summary>
+        protected ConvEvent InjectConversationEvent(string record, CEventType eventType)
+        {
+            return InjectConversationEvent(record);
+        }
+
+        /// <summary>
+        /// Adds an account code with classification enabled.
+        /// </summary>
+        public void SetAccountCodeAs(ref VoiceAccCode currentCode, string reporting, string name)
+        {
+            SetAccountCodeAs(ref currentCode, reporting, name, true);
+        }
+
+        /// <summary>
+        /// Reconfigures an existing queue, keeping its wrap-up setting.
+        /// </summary>
+        public void SetCurrentQueueAs(ref ConvQueue currentQueue, string reporting, string dialable)
+        {
+            DSYourSite.tblConfig_QueueRow queue = Global.YoursiteDS.tblConfig_Queue.FindByPkey(currentQueue.PKey);
+            SetCurrentQueueAs(ref currentQueue, reporting, dialable, queue != null && queue.IsWrapUpTimeEnabled);
+        }
+
+        /// <summary>
+        /// The queue's statistics for one account code in the interval that holds the given time;
+        /// GetCreateInterval is not public, so it is called by name.
+        /// </summary>
+        public AccountCodeByQueueInterval GetAccountCodeByQueueInterval(ConvQueue queue, VoiceAccCode accountCode, DateTime time)
+        {
+            var data = queue.DeviceByDeviceManager.GetCreateData(accountCode);
+            return jaltaRen.Framework.Common.Reflection.TypeUtil.Invoke(data, "GetCreateInterval", new object[] { time }) as AccountCodeByQueueInterval;
         }
     }
 }

@@ -360,6 +360,8 @@ namespace jaltaRen.Interfaces
         TransferringOut = 161,
         Unanswered = 162,
         Warned = 163,
+        BusyOut = 164,
+        OutboundPending = 165,
 	}
 
     /// <summary>

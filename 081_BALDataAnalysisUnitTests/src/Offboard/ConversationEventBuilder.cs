@@ -56,14 +56,14 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
         {
             // A timestamp event carries only time and type; no linkage, connection or device list
             // is set.
-            return BuildEvent(time, EventType.TIMESTAMP_EVENT);
+            return BuildEvent(time, EventType.Timestamp);
         }
 
         public static string BuildAgentLoginEvent(DateTime time, string agentDeviceId, EventCause eventCause = EventCause.normalClearing)
         {
             // Empty strings, not nulls, for the call ids make CallLinkageData and ConnectionID
             // both appear, with the agent device as the connection device.
-            return BuildEvent(time, EventType.USER_LOGGED_IN_EVENT, eventCause, "", "", agentDeviceId,
+            return BuildEvent(time, EventType.AgentLogin, eventCause, "", "", agentDeviceId,
                 new List<DeviceId>()
                 {
                     new DeviceId() { DeviceType = DeviceType.AGENTDEVICE, Id = agentDeviceId, CLID = "", DeviceCallid = "" }
@@ -77,7 +77,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
         {
             // The device list is always path, route point, then media server park; the calling
             // device id appears twice, as path and as park device.
-            return BuildEvent(time, EventType.CHANNEL_CREATE_EVENT, eventCause, globalCallId, connectionCallId, connectionDeviceId,
+            return BuildEvent(time, EventType.ChannelCreate, eventCause, globalCallId, connectionCallId, connectionDeviceId,
                 new List<DeviceId>()
                 {
                     new DeviceId() { DeviceType = DeviceType.PATHDEVICE, Id = callingDeviceId, CLID = callingDeviceName, DeviceCallid = callingDeviceCallId },
@@ -93,7 +93,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
         {
             // Same device layout as the channel create event, but the device state and direction
             // come from the caller instead of being fixed to INITIATED.
-            return BuildEvent(time, EventType.Call_State_Event, eventCause, globalCallId, connectionCallId, connectionDeviceId,
+            return BuildEvent(time, EventType.CallState, eventCause, globalCallId, connectionCallId, connectionDeviceId,
                 new List<DeviceId>()
                 {
                     new DeviceId() { DeviceType = DeviceType.PATHDEVICE, Id = callingDeviceId, CLID = callingDeviceName, DeviceCallid = callingDeviceCallId },
@@ -108,14 +108,14 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
         {
             // The called device doubles as the connection device, and the global call id is reused
             // as the path and park device call ids; the route point call id is empty.
-            return BuildEvent(time, EventType.CALL_RECEIVED_EVENT, eventCause, globalCallId, connectionCallId, calledDeviceId,
+            return BuildEvent(time, EventType.CallReceived, eventCause, globalCallId, connectionCallId, calledDeviceId,
                 new List<DeviceId>()
                 {
                     new DeviceId() { DeviceType = DeviceType.PATHDEVICE, Id = callingDeviceId, CLID = callingDeviceName, DeviceCallid = globalCallId },
                     new DeviceId() { DeviceType = DeviceType.ROUTEPOINTDEVICE, Id = calledDeviceId, DeviceCallid = "" },
                     new DeviceId() { DeviceType = DeviceType.MEDIASERVERPARKDEVICE, Id = callingDeviceId, CLID = "", DeviceCallid = globalCallId }
                 },
-                DeviceState.OFFERED, CallDirection.INBOUND, mediaServerIp, true);
+                DeviceState.OFFERED, CallDirection.Inbound, mediaServerIp, true);
         }
 
         /// <summary>
@@ -124,22 +124,22 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
         /// </summary>
         public static string BuildCallEnteredIVREvent(DateTime time, string globalCallId, string connectionCallId, string ivrDeviceId, EventCause eventCause = EventCause.normalClearing)
         {
-            return BuildEvent(time, EventType.CALL_IVR_ENTER_EVENT, eventCause, globalCallId, connectionCallId, ivrDeviceId,
+            return BuildEvent(time, EventType.CallEnteredIVR, eventCause, globalCallId, connectionCallId, ivrDeviceId,
                 new List<DeviceId>()
                 {
                     new DeviceId() { DeviceType = DeviceType.AGENTDEVICE, Id = ivrDeviceId, CLID = "", DeviceCallid = "" }
                 },
-                DeviceState.DS_NONE, CallDirection.INBOUND);
+                DeviceState.DS_NONE, CallDirection.Inbound);
         }
 
         public static string BuildCallExitedIVREvent(DateTime time, string globalCallId, string connectionCallId, string ivrDeviceId, EventCause eventCause = EventCause.normalClearing)
         {
-            return BuildEvent(time, EventType.CALL_IVR_EXIT_EVENT, eventCause, globalCallId, connectionCallId, ivrDeviceId,
+            return BuildEvent(time, EventType.CallExitedIVR, eventCause, globalCallId, connectionCallId, ivrDeviceId,
                 new List<DeviceId>()
                 {
                     new DeviceId() { DeviceType = DeviceType.AGENTDEVICE, Id = ivrDeviceId, CLID = "", DeviceCallid = "" }
                 },
-                DeviceState.DS_NONE, CallDirection.INBOUND);
+                DeviceState.DS_NONE, CallDirection.Inbound);
         }
 
         /// <summary>
@@ -149,14 +149,14 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
         public static string BuildQueuedEvent(DateTime time, string globalCallId, string connectionCallId, string callingDeviceId, string callingDeviceName,
             string calledDeviceId, string connectionDeviceId, string mediaServerIp, EventCause eventCause)
         {
-            return BuildEvent(time, EventType.QUEUED_EVENT, eventCause, globalCallId, connectionCallId, connectionDeviceId,
+            return BuildEvent(time, EventType.Queued, eventCause, globalCallId, connectionCallId, connectionDeviceId,
                 new List<DeviceId>()
                 {
                     new DeviceId() { DeviceType = DeviceType.PATHDEVICE, Id = callingDeviceId, CLID = callingDeviceName, DeviceCallid = globalCallId },
                     new DeviceId() { DeviceType = DeviceType.ROUTEPOINTDEVICE, Id = calledDeviceId, DeviceCallid = "" },
                     new DeviceId() { DeviceType = DeviceType.MEDIASERVERPARKDEVICE, Id = callingDeviceId, CLID = "", DeviceCallid = globalCallId }
                 },
-                DeviceState.RINGBACK, CallDirection.INBOUND, mediaServerIp, true);
+                DeviceState.RINGBACK, CallDirection.Inbound, mediaServerIp, true);
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
         /// </summary>
         public static string BuildQueuedEvent(DateTime time, string globalCallId, string connectionCallId, string queueDeviceId, EventCause eventCause)
         {
-            return BuildEvent(time, EventType.QUEUED_EVENT, eventCause, globalCallId, connectionCallId, queueDeviceId,
+            return BuildEvent(time, EventType.Queued, eventCause, globalCallId, connectionCallId, queueDeviceId,
                 new List<DeviceId>()
                 {
                     new DeviceId() { DeviceType = DeviceType.QUEUEDEVICE, Id = queueDeviceId, CLID = "", DeviceCallid = "" }
@@ -174,7 +174,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
         public static string BuildOfferedEvent(DateTime time, string globalCallId, string connectionCallId, string agentDeviceId, EventCause eventCause = EventCause.ORIGINATOR)
         {
-            return BuildEvent(time, EventType.CALL_OFFERED_EVENT, eventCause, globalCallId, connectionCallId, agentDeviceId,
+            return BuildEvent(time, EventType.Offered, eventCause, globalCallId, connectionCallId, agentDeviceId,
                 new List<DeviceId>()
                 {
                     new DeviceId() { DeviceType = DeviceType.AGENTDEVICE, Id = agentDeviceId, CLID = "", DeviceCallid = "" }
@@ -188,7 +188,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
         /// </summary>
         public static string BuildConnectionClearedEvent(DateTime time, string globalCallId, string connectionCallId, string queueDeviceId, string agentDeviceId, EventCause eventCause = EventCause.NONSPECIFIC_CAUSE)
         {
-            return BuildEvent(time, EventType.CONNECTION_CLEARED_EVENT, eventCause, globalCallId, connectionCallId, queueDeviceId,
+            return BuildEvent(time, EventType.ConnectionCleared, eventCause, globalCallId, connectionCallId, queueDeviceId,
                 new List<DeviceId>()
                 {
                     new DeviceId() { DeviceType = DeviceType.QUEUEDEVICE, Id = queueDeviceId, CLID = "", DeviceCallid = "" },
@@ -202,7 +202,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
         /// </summary>
         public static string BuildCallClearedEvent(DateTime time, string globalCallId, string connectionCallId, string agentDeviceId, string queueDeviceId, EventCause eventCause = EventCause.TIMER_EXPIRED)
         {
-            return BuildEvent(time, EventType.CALL_CLEARED_EVENT, eventCause, globalCallId, connectionCallId, agentDeviceId,
+            return BuildEvent(time, EventType.CallCleared, eventCause, globalCallId, connectionCallId, agentDeviceId,
                 new List<DeviceId>()
                 {
                     new DeviceId() { DeviceType = DeviceType.AGENTDEVICE, Id = agentDeviceId, CLID = "", DeviceCallid = "" },
@@ -215,7 +215,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
         /// </summary>
         public static string BuildConnectionClearedEvent(DateTime time, string globalCallId, string connectionCallId, DeviceType deviceType, string deviceId, EventCause eventCause = EventCause.NONSPECIFIC_CAUSE)
         {
-            return BuildEvent(time, EventType.CONNECTION_CLEARED_EVENT, eventCause, globalCallId, connectionCallId, deviceId,
+            return BuildEvent(time, EventType.ConnectionCleared, eventCause, globalCallId, connectionCallId, deviceId,
                 new List<DeviceId>()
                 {
                     new DeviceId() { DeviceType = deviceType, Id = deviceId, CLID = "", DeviceCallid = "" }

@@ -83,7 +83,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // .. Agent 1 answers the call.
             InjectConversationEvent(@"{""T"":""2018-03-13T15:11:18.227"",""ET"":6,""Cause"":77,""CLD"":{""GCId"":""dab7bb3d-0200-4c18-829d-e289c44c5a23"" },""CId"":{""CId"":""48c1d2b1-6380-4778-9a24-dae921efb979"",""DId"":""2998""},""DIds"":[{""DT"":4,""Id"":""2998"",""CLID"":""K.MiVCR"",""DeviceCallid"":""dab7bb3d-0200-4c18-829d-e289c44c5a23""},{""DT"":5,""Id"":""3025"",""CLID"":""Alex Moreno 3025"",""DeviceCallid"":""48c1d2b1-6380-4778-9a24-dae921efb979"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":15,""Id"":""2998"",""CLID"":"""",""DeviceCallid"":""""},{""DT"":9,""Id"":""3025"",""CLID"":""Alex Moreno 3025"",""DeviceCallid"":""dab7bb3d-0200-4c18-829d-e289c44c5a23"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""}],""DS"":16,""CD"":2,""FSCId"":"""",""OLLU"":"""",""IsACD"":true,""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91"",""SiteId"":""ff19740a-faca-4672-ad2f-a0e2c29aa381""}");
 
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], Interfaces.InboxItemState.Active, fsAgent1.Name, fsAgent1.Employee.LineUri, "K.MiVCR", "2998", fsQueue1.PKey, 0, false, "fsAgent1 Is Handling ACD");
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], Interfaces.InboxItemState.ACTIVE, fsAgent1.Name, fsAgent1.Employee.LineUri, "K.MiVCR", "2998", fsQueue1.PKey, 0, false, "fsAgent1 Is Handling ACD");
 
             InjectConversationEvent(@"{""T"":""2018-03-13T15:11:18.247"",""ET"":46,""Cause"":120,""CLD"":{""GCId"":""dab7bb3d-0200-4c18-829d-e289c44c5a23""},""CId"":{""CId"":""48c1d2b1-6380-4778-9a24-dae921efb979"",""DId"":""3025"",""DPkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},""DIds"":[{""DT"":4,""Id"":""2998"",""CLID"":""K.MiVCR"",""DeviceCallid"":""dab7bb3d-0200-4c18-829d-e289c44c5a23""},{""DT"":5,""Id"":""3025"",""CLID"":""Alex Moreno 3025"",""DeviceCallid"":""48c1d2b1-6380-4778-9a24-dae921efb979"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":15,""Id"":""2998"",""CLID"":"""",""DeviceCallid"":""dab7bb3d-0200-4c18-829d-e289c44c5a23""},{""DT"":9,""Id"":""3025"",""CLID"":""Alex Moreno 3025"",""DeviceCallid"":""48c1d2b1-6380-4778-9a24-dae921efb979"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""}],""DS"":15,""CD"":1,""FSCId"":"""",""OLLU"":"""",""IsACD"":true,""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""BridgeAId"":""dab7bb3d-0200-4c18-829d-e289c44c5a23"",""BridgeBId"":""48c1d2b1-6380-4778-9a24-dae921efb979"",""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91"",""SiteId"":""ff19740a-faca-4672-ad2f-a0e2c29aa381""}");
             InjectConversationEvent(@"{""IsNative"":true,""T"":""2018-03-13T11:11:18.2928797-04:00"",""ET"":6,""Cause"":77,""CLD"":{""GCId"":""29486""},""CId"":{""CId"":""29486"",""DId"":""3025"",""DPkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},""DIds"":[{""DT"":9,""Id"":""3025"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":5,""Id"":""3025"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":4,""Id"":""2998"",""CLID"":"""",""DeviceCallid"":""""}],""FSCId"":""29486"",""OIP"":""10.47.32.159"",""MT"":2,""SS"":3}");
@@ -94,7 +94,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(@"{""T"":""2018-03-13T15:12:06.206"",""ET"":12,""Cause"":103,""CLD"":{""GCId"":""48c1d2b1-6380-4778-9a24-dae921efb979""},""CId"":{""CId"":""48c1d2b1-6380-4778-9a24-dae921efb979"",""DId"":""3025"",""DPkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},""DIds"":[{""DT"":4,""Id"":""3025"",""CLID"":""Alex Moreno 3025"",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":5,""Id"":""3025"",""CLID"":""K.MiVCR"",""DeviceCallid"":""48c1d2b1-6380-4778-9a24-dae921efb979"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":15,""Id"":""2998"",""CLID"":"""",""DeviceCallid"":""""},{""DT"":9,""Id"":""3025"",""CLID"":""K.MiVCR"",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""}],""DS"":5,""CD"":2,""FSCId"":"""",""OLLU"":"""",""IsACD"":true,""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91""}");
             InjectConversationEvent(@"{""T"":""2018-03-13T15:12:06.206"",""ET"":8,""Cause"":120,""CLD"":{""GCId"":""dab7bb3d-0200-4c18-829d-e289c44c5a23""},""CId"":{""CId"":""dab7bb3d-0200-4c18-829d-e289c44c5a23"",""DId"":""3025"",""DPkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},""DIds"":[{""DT"":4,""Id"":""2998"",""CLID"":""K.MiVCR"",""DeviceCallid"":""""},{""DT"":5,""Id"":""3025"",""CLID"":""Alex Moreno 3025"",""DeviceCallid"":""dab7bb3d-0200-4c18-829d-e289c44c5a23"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":15,""Id"":""2998"",""CLID"":"""",""DeviceCallid"":""dab7bb3d-0200-4c18-829d-e289c44c5a23""},{""DT"":9,""Id"":""3025"",""CLID"":""Alex Moreno 3025"",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""}],""DS"":6,""CD"":1,""FSCId"":"""",""OLLU"":"""",""IsACD"":true,""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91""}");
             // The hold is reported on the customer leg, item 0, before any consult leg exists.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], Interfaces.InboxItemState.Holding, fsAgent1.Name, fsAgent1.Employee.LineUri, "K.MiVCR", "2998", fsQueue1.PKey, 0, false, "fsAgent1 Is Holding for transfer");
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], Interfaces.InboxItemState.HOLDING, fsAgent1.Name, fsAgent1.Employee.LineUri, "K.MiVCR", "2998", fsQueue1.PKey, 0, false, "fsAgent1 Is Holding for transfer");
 
             // Requery
 
@@ -105,7 +105,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             InjectConversationEvent(@"{""T"":""2018-03-13T15:12:06.9859633Z"",""ET"":36,""Cause"":80,""CLD"":{""GCId"":""81ce2357-6270-4035-b755-41900835167d""},""CId"":{""CId"":""81ce2357-6270-4035-b755-41900835167d"",""DId"":""8022"",""DPkey"":""33eb031b-9cc2-4275-8751-67d54a0dee78""},""DIds"":[{""DT"":3,""Id"":""8022"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""33eb031b-9cc2-4275-8751-67d54a0dee78""}],""MI"":[{""CTSt"":""CallDetail"",""CT"":""<?xml version=\""1.0\"" encoding=\""utf-16\""?><TransferringState>TransferRinging</TransferringState>""}],""SS"":3}");
             // A TransferRinging detail must not change the held customer leg.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], Interfaces.InboxItemState.Holding, fsAgent1.Name, fsAgent1.Employee.LineUri, "K.MiVCR", "2998", fsQueue1.PKey, 0, false, "fsAgent1 Is Handling ACD");
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], Interfaces.InboxItemState.HOLDING, fsAgent1.Name, fsAgent1.Employee.LineUri, "K.MiVCR", "2998", fsQueue1.PKey, 0, false, "fsAgent1 Is Handling ACD");
 
 
             InjectConversationEvent(@"{""T"":""2018-03-13T15:12:07.007"",""ET"":12,""Cause"":103,""CLD"":{""GCId"":""48c1d2b1-6380-4778-9a24-dae921efb979""},""CId"":{""CId"":""48c1d2b1-6380-4778-9a24-dae921efb979"",""DId"":""3025"",""DPkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},""DIds"":[{""DT"":4,""Id"":""3025"",""CLID"":""Alex Moreno 3025"",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":5,""Id"":""8022"",""CLID"":""K.MiVCR"",""DeviceCallid"":""81ce2357-6270-4035-b755-41900835167d"",""DevicePkey"":""33eb031b-9cc2-4275-8751-67d54a0dee78""},{""DT"":15,""Id"":""3025"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":9,""Id"":""8022"",""CLID"":""K.MiVCR"",""DeviceCallid"":"""",""DevicePkey"":""33eb031b-9cc2-4275-8751-67d54a0dee78""}],""DS"":5,""CD"":2,""FSCId"":"""",""OLLU"":"""",""IsACD"":true,""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91"",""SiteId"":""ff19740a-faca-4672-ad2f-a0e2c29aa381""}");
@@ -126,7 +126,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             InjectConversationEvent(@"{""T"":""2018-03-13T15:12:08.4929675Z"",""ET"":36,""Cause"":80,""CLD"":{""GCId"":""81ce2357-6270-4035-b755-41900835167d""},""CId"":{""CId"":""81ce2357-6270-4035-b755-41900835167d"",""DId"":""8022"",""DPkey"":""33eb031b-9cc2-4275-8751-67d54a0dee78""},""DIds"":[{""DT"":3,""Id"":""8022"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""33eb031b-9cc2-4275-8751-67d54a0dee78""}],""MI"":[{""CTSt"":""CallDetail"",""CT"":""<?xml version=\""1.0\"" encoding=\""utf-16\""?><TransferringState>TransferRinging</TransferringState>""}],""SS"":3}");
             InjectConversationEvent(@"{""T"":""2018-03-13T15:12:12.607"",""ET"":6,""Cause"":77,""CLD"":{""GCId"":""81ce2357-6270-4035-b755-41900835167d""},""CId"":{""CId"":""81ce2357-6270-4035-b755-41900835167d"",""DId"":""3025"",""DPkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},""DIds"":[{""DT"":4,""Id"":""3025"",""CLID"":""Alex Moreno"",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":5,""Id"":""4006"",""CLID"":""Dana Whitfield"",""DeviceCallid"":""81ce2357-6270-4035-b755-41900835167d"",""DevicePkey"":""aac7f9f0-717d-47ed-942e-d5616cd43e8a""},{""DT"":15,""Id"":""3025"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":9,""Id"":""4006"",""CLID"":""Dana Whitfield"",""DeviceCallid"":"""",""DevicePkey"":""aac7f9f0-717d-47ed-942e-d5616cd43e8a""}],""DS"":16,""CD"":2,""FSCId"":"""",""OLLU"":"""",""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91""}");
-            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], Interfaces.InboxItemState.Active, fsAgent2.Name, fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, fsQueue2.PKey, 0, false, "fsAgent2 Is Outbound on line 2");
+            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], Interfaces.InboxItemState.ACTIVE, fsAgent2.Name, fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, fsQueue2.PKey, 0, false, "fsAgent2 Is Outbound on line 2");
 
             InjectConversationEvent(@"{""T"":""2018-03-13T15:12:12.7537945Z"",""ET"":36,""Cause"":80,""CLD"":{""GCId"":""81ce2357-6270-4035-b755-41900835167d""},""CId"":{""CId"":""81ce2357-6270-4035-b755-41900835167d"",""DId"":""8022"",""DPkey"":""33eb031b-9cc2-4275-8751-67d54a0dee78""},""DIds"":[{""DT"":3,""Id"":""8022"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""33eb031b-9cc2-4275-8751-67d54a0dee78""}],""MI"":[{""CTSt"":""CallDetail"",""CT"":""<?xml version=\""1.0\"" encoding=\""utf-16\""?><TransferringState>TransferAnswered</TransferringState>""}],""SS"":3}");
 
@@ -149,20 +149,20 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // After the bridge event the second agent's item shows the original caller rather than
             // the transferring agent. The customer leg is now joined straight to the second agent.
-            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], Interfaces.InboxItemState.Active, fsAgent2.Name, fsAgent2.Employee.LineUri, "K.MiVCR", "2998", fsQueue2.PKey, 0, false, "fsAgent2 Is Outbound on line 2");
+            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], Interfaces.InboxItemState.ACTIVE, fsAgent2.Name, fsAgent2.Employee.LineUri, "K.MiVCR", "2998", fsQueue2.PKey, 0, false, "fsAgent2 Is Outbound on line 2");
 
             // At this point - agent 1 should have removed the call leg in Inbox.
             Assert.IsTrue(fsAgent1.Inbox.Items.Count == 1, $"Expected fsAgent1.Inbox.Items.Count == 1 Was [{fsAgent1.Inbox.Items.Count}]");
             // The held leg has been reattributed to the second queue here, but once the work timer
             // starts the queue reverts to fsQueue1. The remote-party fields also switch to the
             // second agent after the drop that follows.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], Interfaces.InboxItemState.Holding, fsAgent1.Name, fsAgent1.Employee.LineUri, "K.MiVCR", "2998", fsQueue2.PKey, 0, false, "fsAgent1 Is Handling ACD");
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], Interfaces.InboxItemState.HOLDING, fsAgent1.Name, fsAgent1.Employee.LineUri, "K.MiVCR", "2998", fsQueue2.PKey, 0, false, "fsAgent1 Is Handling ACD");
 
 
             InjectConversationEvent(@"{""T"":""2018-03-13T15:12:20.642Z"",""ET"":15,""Cause"":116,""CLD"":{""GCId"":""dab7bb3d-0200-4c18-829d-e289c44c5a23""},""CId"":{""CId"":""dab7bb3d-0200-4c18-829d-e289c44c5a23"",""DId"":""3025"",""DPkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},""DIds"":[{""DT"":16,""Id"":""3025"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""}],""FSCId"":"""",""SS"":3}");
             // After the transferring agent drops, the surviving item shows the second agent as the
             // remote party, while the queue stays the second queue.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], Interfaces.InboxItemState.Holding, fsAgent2.Name, fsAgent2.Employee.LineUri, "K.MiVCR", "2998", fsQueue2.PKey, 0, false, "fsAgent1 Is OnHold");
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], Interfaces.InboxItemState.HOLDING, fsAgent2.Name, fsAgent2.Employee.LineUri, "K.MiVCR", "2998", fsQueue2.PKey, 0, false, "fsAgent1 Is OnHold");
 
 
             // TransferringState Unknown is sent for both global ids to close the transfer on each
@@ -176,7 +176,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // The work timer is tied back to the original queue, and the queue-1 work-timer count
             // asserted below depends on this attribution.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], Interfaces.InboxItemState.WorkTimer, fsAgent2.Name, fsAgent2.Employee.LineUri, "K.MiVCR", "2998", fsQueue1.PKey, 0, false, "fsAgent1 Is Worktimer");
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], Interfaces.InboxItemState.Worktimer, fsAgent2.Name, fsAgent2.Employee.LineUri, "K.MiVCR", "2998", fsQueue1.PKey, 0, false, "fsAgent1 Is Worktimer");
 
 
             // More native duplicates arrive after the work timer has started, and they must not
@@ -230,7 +230,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // in for the second agent (see TransInCount).
             Assert.IsTrue(alexPerf.TransOutCount == 1, $"Expected alexPerf.TransOutCount  == 1 Was [{alexPerf.TransOutCount}]");
 
-            var alexShift = ((Statistics.Agents.AgentShifts) fsAgent1.ShiftStats).ShiftDayTotals;
+            var alexShift = ((jaltaRen.BAL.DataAnalysis.Statistics.Agents.AgentShifts) fsAgent1.ShiftStats).ShiftDayTotals;
             Assert.IsTrue(alexShift.ACDCount == 1, $"Expected alexShift.ACDCount == 1 Was [{alexShift.ACDCount}]");
             // The shift total counts only the talk before the hold, from 15:11:18.2 to 15:12:06.2,
             // which is 48 seconds. The interval figure above is 122, so the two statistics measure
@@ -259,7 +259,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.IsTrue(danaPerf.InternalACDCount == 1, $"Expected danaPerf.InternalACDCount == 1 Was [{danaPerf.InternalACDCount}]");
             Assert.IsTrue(danaPerf.InternalACDDuration == 44, $"Expected danaPerf.InternalACDDuration == 44 Was [{danaPerf.InternalACDDuration}]");
             Assert.IsTrue(danaPerf.TransInCount == 1, $"Expected danaPerf.TransInCount == 1 Was [{danaPerf.TransInCount}]");
-            var danaShift = ((Statistics.Agents.AgentShifts) fsAgent2.ShiftStats).ShiftDayTotals;
+            var danaShift = ((jaltaRen.BAL.DataAnalysis.Statistics.Agents.AgentShifts) fsAgent2.ShiftStats).ShiftDayTotals;
             Assert.IsTrue(danaShift.ACDCount == 1, $"Expected danaShift.ACDCount == 1 Was [{danaShift.ACDCount}]");
             Assert.IsTrue(danaShift.ACDDuration == 44, $"Expected danaShift.ACDDuration == 44 Was [{danaShift.ACDDuration}]");
             Assert.IsTrue(danaShift.AvgACDDuration == 44, $"Expected danaShift.AvgACDDuration == 44 Was [{danaShift.AvgACDDuration}]");
@@ -271,7 +271,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // ++++++++++++++++++++++++++++++++++++++++++++++++++++
             // Queue Stats   
             // ++++++++++++++++++++++++++++++++++++++++++++++++++++
-            var queue1Perf = fsQueue1.IntervalData.GetCreateInterval(_10_11_00) as Statistics.Queues.VoiceQueueByPeriodData;
+            var queue1Perf = fsQueue1.IntervalData.GetCreateInterval(_10_11_00) as jaltaRen.BAL.DataAnalysis.Statistics.Queues.VoiceQueueByPeriodData;
             // Offered and ACDCount are each 1 on both queues, so the transferred call is counted
             // once per queue and not twice on the first queue.
             Assert.IsTrue(queue1Perf.ACDCount == 1, $"Expected queue1Perf.ACDCount == 1 was [{queue1Perf.ACDCount}]");
@@ -296,7 +296,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // The second queue gets a full ACD record of its own from the supervised transfer,
             // including offered, answered and service counts.
-            var queue2Perf = fsQueue2.IntervalData.GetCreateInterval(_10_11_00) as Statistics.Queues.VoiceQueueByPeriodData;
+            var queue2Perf = fsQueue2.IntervalData.GetCreateInterval(_10_11_00) as jaltaRen.BAL.DataAnalysis.Statistics.Queues.VoiceQueueByPeriodData;
             Assert.IsTrue(queue2Perf.ACDCount == 1, $"Expected queue2Perf.ACDCount == 1 was [{queue2Perf.ACDCount}]");
             Assert.IsTrue(queue2Perf.AnsACDByAgentCount == 1, $"Expected queue2Perf.AnsACDByAgentCount == 1 was [{queue2Perf.AnsACDByAgentCount}]");
             Assert.IsTrue(queue2Perf.AnsACDByAgentDuration == 44, $"Expected queue2Perf.AnsACDByAgentDuration == 44 was [{queue2Perf.AnsACDByAgentDuration}]");

@@ -256,7 +256,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // In the work timer state the queue key goes back to fsQueue1. The wrap-up is credited
             // to the first queue, which gives WkTimerByAgentCount 1 on queue1 and 0 on queue2.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.WorkTimer, fsAgent2.Name, fsAgent2.Employee.LineUri, "K.MiVCR", "2998", fsQueue1.PKey, 0, false, "fsAgent1 Is Worktimer");
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Worktimer, fsAgent2.Name, fsAgent2.Employee.LineUri, "K.MiVCR", "2998", fsQueue1.PKey, 0, false, "fsAgent1 Is Worktimer");
 
             InjectConversationEvent(
             									  "{\"IsNative\":true,\"T\":\"2018-03-13T11:12:21.0029937-04:00\",\"ET\":1,\"Cause\":18,\"CLD\":{\"GCId\":\"29486\"},\"CId\":{\"CId\":\"29486\",\"DId\":\"3025\",\"DPkey\":\"ab86c58e-31c9-463c-8916-799a82684eac\"},\"DIds\":[{\"DT\":5,\"Id\":\"3025\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"ab86c58e-31c9-463c-8916-799a82684eac\"},{\"DT\":2,\"Id\":\"3025\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"ab86c58e-31c9-463c-8916-799a82684eac\"}],\"FSCId\":\"29486\",\"OIP\":\"10.47.32.159\",\"MT\":2,\"SS\":3}", 2);

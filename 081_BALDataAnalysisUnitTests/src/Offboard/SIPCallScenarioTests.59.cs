@@ -189,12 +189,12 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // 13:08 and 13:11 local. Keying the interval at 13:00 local therefore catches the
             // whole call for both agents. If the interval start were given in UTC (17:00) instead,
             // the counters read back would belong to a different bucket.
-            AgnAgentByPeriod a1Period = fsAgent1.AgentByPeriod;
+            AgnAgentIntervalDataMgr a1Period = fsAgent1.AgentByPeriod;
             // GetCreateAgentInterval creates the interval when none exists. A wrong key therefore
             // does not throw; the asserts simply fail against zero counters, so check the key
             // first when every assert fails at once.
             AgnAgentInterval a1 = a1Period.GetCreateAgentInterval(new DateTime(2018, 8, 8, 13, 0, 0));
-            AgnAgentByPeriod a2Period = fsAgent2.AgentByPeriod;
+            AgnAgentIntervalDataMgr a2Period = fsAgent2.AgentByPeriod;
             AgnAgentInterval a2 = a2Period.GetCreateAgentInterval(new DateTime(2018, 8, 8, 13, 0, 0));
 
             // The false flag and the cast follow the queue interval API as it stands. If the cast

@@ -197,7 +197,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             AgentInterval a1 = fsAgent1.AgentByPeriod.GetCreateAgentInterval(dt_15Min);
             AgentInterval a2 = fsAgent2.AgentByPeriod.GetCreateAgentInterval(dt_15Min);
             // This interval is fetched but not asserted against.
-            QueueInterval q2 = fsQueue2.IntervalData.GetCreateInterval(dt_15Min, false);
+            IntervalData q2 = fsQueue2.IntervalData.GetCreateInterval(dt_15Min, false);
 
             // The first agent gets one non-queue call, which is the inbound call it answered
             // before transferring.

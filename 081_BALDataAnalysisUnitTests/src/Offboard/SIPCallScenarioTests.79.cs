@@ -1,10 +1,11 @@
-using BAL.DataAnalysis.UnitTests.Properties;
 using NUnit.Framework;
 using jaltaRen.Configuration;
 using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
+
     public partial class SIPCallScenarioTests : OffboardTesterBase
     {
         /// <summary>

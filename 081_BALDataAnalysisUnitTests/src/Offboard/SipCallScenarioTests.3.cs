@@ -244,7 +244,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.IsTrue(queue8021Perf.TotalTTAns == aByQueue.ACDTimeToAns, string.Format("Expected queue8021Perf.TotalTTAns == qByAgent.ACDTimeToAns was [{0}] [{1}] ", queue8021Perf.TotalTTAns, aByQueue.ACDTimeToAns));
 
             // ansSpectrum results
-            QueueSpectrumData ansSpectrum = fsQueue1.SpectrumDataMgr.GetCreateInterval(new DateTime(2018, 02, 05, 12, 30, 00), SpectrumTypes.ans) as QueueSpectrumData;
+            QueueSpectrumData ansSpectrum = fsQueue1.SpectrumDataMgr.GetCreateInterval(new DateTime(2018, 02, 05, 12, 30, 00), jaltaRen.BAL.DataAnalysis.Devices.SpectrumTypes.ACDTime) as QueueSpectrumData;
             Assert.IsTrue(ansSpectrum.Column2 == 1, string.Format("expected ansSpectrum .Column2 == 1 waas [{0}])", ansSpectrum.Column2));
             Assert.IsTrue(ansSpectrum.MaxTimeTo == 4, string.Format("expected ansSpectrum .MaxTimeTo  == 24 waas [{0}])", ansSpectrum.MaxTimeTo));
             Assert.IsTrue(ansSpectrum.TotalCalls == 1, string.Format("expected ansSpectrum .TotalCalls  == 1 waas [{0}])", ansSpectrum.TotalCalls));
@@ -257,7 +257,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.IsTrue(ansSpectrum.Column9 == 1, string.Format("expected ansSpectrum .Column9  == 1 waas [{0}])", ansSpectrum.Column9));
 
             // handleSpectrum results
-            QueueSpectrumData handleSpectrum = fsQueue1.SpectrumDataMgr.GetCreateInterval(new DateTime(2018, 02, 05, 12, 30, 00), SpectrumTypes.handle) as QueueSpectrumData;
+            QueueSpectrumData handleSpectrum = fsQueue1.SpectrumDataMgr.GetCreateInterval(new DateTime(2018, 02, 05, 12, 30, 00), jaltaRen.BAL.DataAnalysis.Devices.SpectrumTypes.TalkTime) as QueueSpectrumData;
             // Handle spectrum uses the 132-second talk figure, not 161. With one call, the max and
             // the single column count both describe that call.
             Assert.IsTrue(handleSpectrum.Column10 == 1, string.Format("expected handleSpectrum.Column10 == 1 waas [{0}])", handleSpectrum.Column10));

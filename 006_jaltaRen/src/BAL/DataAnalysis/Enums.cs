@@ -463,6 +463,7 @@ namespace jaltaRen.BAL.DataAnalysis
         WAIT_CALL = 415,
         Working = 416,
         WrapupTimeout = 417,
+        ACDACDHoldHold = 418,
     }
 
     /// <summary>

@@ -283,6 +283,9 @@ namespace Elderix.PlatformGateway.Messaging
         OutboundAgent = 161,
         AGENTDEVICE = 162,
         QUEUEDEVICE = 163,
+        PATHDEVICE = 164,
+        ROUTEPOINTDEVICE = 165,
+        MEDIASERVERPARKDEVICE = 166,
     }
 
     /// <summary>
@@ -1121,6 +1124,7 @@ namespace Elderix.PlatformGateway.Messaging
         MsTeams = 24,
         Twilio = 25,
         GenesysCc = 26,
+        CONTACT_CENTER = 27,
     }
 
     /// <summary>
@@ -1139,5 +1143,6 @@ namespace Elderix.PlatformGateway.Messaging
         Disconnected = 1,
         Historical = 2,
         RealTime = 3,
+        snapshotUpdate = 4,
     }
 }
