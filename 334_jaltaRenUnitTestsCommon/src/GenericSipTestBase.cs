@@ -326,9 +326,9 @@ namespace jaltaRen.UnitTests.Common
             return CreateAgent(nodeId, reporting, lineUri, "Agent", reporting.ToString());
         }
 
-        protected AgAgent CreateAgent(int nodeId, int reporting, string lineUri, string firstName, string lastName) 
+        protected AgAgent CreateAgent(int nodeId, int reporting, string extension, string firstName, string lastName) 
         {
-            return CreateNewAgent(nodeId, reporting, lineUri, firstName, lastName, YoursiteFactory.AgentType.Agnostic) as AgAgent;
+            return CreateNewAgent(nodeId, reporting, extension, firstName, lastName, YoursiteFactory.AgentType.Agnostic) as AgAgent;
         }
 
         protected MCCAgent CreateMccAgent( int nodeId, int reporting, string firstName, string lastName) 
@@ -790,6 +790,56 @@ namespace jaltaRen.UnitTests.Common
                 .ThenBy(x => x.SegmentStartTime)
                 .ThenBy(x => x.UniqueId);
             return summary;
+        }
+
+        /// <summary>
+        /// The offboard voice node 4 at the SIP media server's IP address, as every test here
+        /// configures it.
+        /// </summary>
+        protected VoiceMediaServer CreateSipMediaServer(int nodeId = 4)
+        {
+            return CreateSipMediaServer(nodeId, sip400MediaServerIP);
+        }
+
+        /// <summary>
+        /// The IVR endpoint (RAND DN 9913000) on the given media server.
+        /// </summary>
+        protected string CreateEndPoint(Guid mediaId)
+        {
+            return CreateEndPoint(mediaId, endpointName, oldEndpointNumber);
+        }
+
+        /// <summary>
+        /// An account code that is not a classification code.
+        /// </summary>
+        protected VoiceAccCode CreateAccountCode(string reporting, string name)
+        {
+            return CreateAccountCode(reporting, name, false);
+        }
+
+        /// <summary>
+        /// Feeds one recorded event line to the SIP media server's node, 4.
+        /// </summary>
+        protected ConvEvent InjectConversationEvent(string record)
+        {
+            return InjectConversationEvent(record, 4);
+        }
+
+        /// <summary>
+        /// An agent on the node (groupId) with the reporting number (id) and the line (employeeId).
+        /// </summary>
+        protected AgAgent CreateAgent(int groupId, int id, string employeeId, string firstname, string lastname,
+            YoursiteFactory.AgentType type = YoursiteFactory.AgentType.Agnostic)
+        {
+            return CreateNewAgent(groupId, id, employeeId, firstname, lastname, type) as AgAgent;
+        }
+
+        /// <summary>
+        /// An agent group on the node (groupId) with the reporting number (employeeId) and its agents.
+        /// </summary>
+        protected AgentGrp CreateAgentGroup(Guid agentGroupID, int groupId, string employeeId, string name, AgAgent[] agents)
+        {
+            return CreateAgentGroup(agentGroupID, groupId, employeeId, name, agents.Cast<Agent>().ToArray());
         }
     }
 }

@@ -1183,6 +1183,16 @@ namespace jaltaRen.UnitTests.Common
             }
         }
 
+        /// <summary>
+        /// Checks an inbox item by its owner's side: the owning device's name and id as To name
+        /// and To address, the other party's name and phone as From name and From address, and
+        /// the queue. The item keeps no priority or missed flag, so those are not compared.
+        /// </summary>
+        public static void AssertInboxItem(IAgentInboxItem inboxItem, InboxItemState state, string ownerDeviceKey, string ownerDeviceId, string ownerName, string ownerPhone, Guid? queue, int? priority = null, bool? missed = null)
+        {
+            AssertInboxItem(inboxItem, state, ownerDeviceKey, ownerDeviceId, ownerName, ownerPhone, queue, null, null);
+        }
+
         public static void AssertInboxItemClientInfo(IAgentInboxItem inboxItem, string recievingAgent, string recievingExtn, string sendingAgent, string sendingExtn, string transferInitiator, bool? isConference, string participants, string messagePrefix = "")
         {
             string prefix = string.IsNullOrEmpty(messagePrefix) ? string.Empty : string.Format("{0} : ", messagePrefix);

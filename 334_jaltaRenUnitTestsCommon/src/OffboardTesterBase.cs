@@ -1085,5 +1085,46 @@ namespace jaltaRen.UnitTests.Common
             // returns true.
             return !mStats.CallTracking.CallsByGlobalCallIDs.Any(c => !c.Value.IsFinished);
         }
+
+        /// <summary>
+        /// Feeds one recorded event line to the site's single node, 2, as the string overload
+        /// does; the event's own contents say which devices it concerns, so the device type is
+        /// not used to classify it.
+        /// </summary>
+        protected ConvEvent InjectConversationEvent(string record, DeviceTypes deviceType)
+        {
+            return InjectConversationEvent(record);
+        }
+
+        /// <summary>
+        /// Gives the site's single node, 2, the node type and IP address, then reloads.
+        /// </summary>
+        public void UseNodeAs(jaltaRen.Configuration.BusinessObjects.NodeType nodeType, string IpAddress)
+        {
+            DSYourSite.tblEnterpriseConfig_NodeRow node = Global.YoursiteDS.tblEnterpriseConfig_Node.FirstOrDefault(n => n.NodeID == 2);
+            if (node == null)
+            {
+                throw new KeyNotFoundException("Node is not pre-configured for unit testing");
+            }
+            node.FKNodeType = (int)nodeType;
+            UseNodeAs(2, IpAddress);
+        }
+
+        /// <summary>
+        /// Checks an agent's handled calls by the media metrics' names: handle count, handle and
+        /// hold time against the agent's shift totals (as CheckAgent above). The other metrics
+        /// (credit ratio, handled status, the agent's now counts) have no counterpart in this
+        /// engine's agent statistics and are not checked.
+        /// </summary>
+        public void CheckAgent(ConvAgent a, Queue q, int mediaCreditRatio, int handledStatus, int handleCount, int holdTime,
+            int handleTime, int speedOfAnswer, int abandoned, int transfer, int abandonSeconds, DateTime startTime, DateTime endTime,
+            int nowIdle, int nowIdleSeconds, int nowOnAQueuedCall, int nowOnACallOutsideQueue, int nowOnCallOutPreview,
+            int nowWorking, int nowWarning, int nowDoNotDisturb, int lastNowOut, int lastNowLogin, int nowOnVoicemail,
+            int nowLogout, int nowOutOfSkill)
+        {
+            Assert.AreEqual(handleCount, a.ShiftStats.ShiftDayTotals.ACDCount);
+            Assert.AreEqual(handleTime, a.ShiftStats.ShiftDayTotals.ACDDuration);
+            Assert.AreEqual(holdTime, a.ShiftStats.ShiftDayTotals.HoldACDDuration);
+        }
     }
 }

@@ -50,3 +50,6 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("SummarizeForm")]
 // The Elasticsearch manager's Program sets FrmMain's internal IsInTestMode (/t).
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ElasticsearchManager")]
+// The first commit's NUnit tests (projects/UnitTests) set the engine's protected internal settings
+// (Queue.ShortAbdn, IsWrapUpTimeEnabled) and read internal line state (AgnLineInfo.DevicesInConsultation).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("UnitTests")]

@@ -360,6 +360,12 @@ namespace jaltaRen.Interfaces
         TransferringOut = 161,
         Unanswered = 162,
         Warned = 163,
+        AgentwayTransferInbound = 164,
+        AgentwayTransferOutbound = 165,
+        IntraQueueInbound = 166,
+        IntraQueueTransferringUnknown = 167,
+        Notified = 168,
+        Supervising = 169,
 	}
 
     /// <summary>

@@ -27,7 +27,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             dynamic expected = new ExpandoObject();
 
             VoiceMediaServer mediaServer = CreateSipMediaServer(4, "10.47.32.159");
-            EndPoint tNineThousandThirteen = CreateEndPoint(mediaServer.PKey, "IVR", "9913000");
+            string tNineThousandThirteen = CreateEndPoint(mediaServer.PKey, "IVR", "9913000");
             
             AgAgent agent1 = CreateAgent(4, 4010, "4010", "Sam", "Porter");
             AgAgent agent2 = CreateAgent(4, 4011, "4011", "Lee", "Hanson");

@@ -2,6 +2,7 @@ using System;
 using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
 
+using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis.Devices;
 
 

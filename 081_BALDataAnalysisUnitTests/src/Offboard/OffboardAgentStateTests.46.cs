@@ -114,7 +114,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Answering turns the first agent's item Active and the agent Busy, while the queue
             // key of the original call is kept.
             jaltaRen.UnitTests.Common.Helper.AssertInboxItem(fsAgent1.Inbox.Items[0],
-                state: InboxItemState.Active,
+                state: InboxItemState.ACTIVE,
 
                 ownerDeviceKey: fsAgent1.Name,
                 ownerDeviceId: fsAgent1.ID,
@@ -145,7 +145,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(fsAgent1.GetOverridingState(), AgentStates.CallOnHold);
             Assert.AreEqual(fsAgent2.GetOverridingState(), AgentStates.Available);
             jaltaRen.UnitTests.Common.Helper.AssertInboxItem(fsAgent1.Inbox.Items[0],
-                state: InboxItemState.Holding,
+                state: InboxItemState.HOLDING,
 
                 ownerDeviceKey: fsAgent1.Name,
                 ownerDeviceId: fsAgent1.ID,
@@ -167,7 +167,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(fsAgent1.GetOverridingState(), AgentStates.CallOnHold);
             Assert.AreEqual(fsAgent2.GetOverridingState(), AgentStates.CallRinging);
             jaltaRen.UnitTests.Common.Helper.AssertInboxItem(fsAgent1.Inbox.Items[0],
-                state: InboxItemState.Holding,
+                state: InboxItemState.HOLDING,
 
                 ownerDeviceKey: fsAgent1.Name,
                 ownerDeviceId: fsAgent1.ID,
@@ -205,7 +205,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(fsAgent1.GetOverridingState(), AgentStates.CallOnHold);
             Assert.AreEqual(fsAgent2.GetOverridingState(), AgentStates.CallRinging);
             jaltaRen.UnitTests.Common.Helper.AssertInboxItem(fsAgent1.Inbox.Items[0],
-                state: InboxItemState.Holding,
+                state: InboxItemState.HOLDING,
 
                 ownerDeviceKey: fsAgent1.Name,
                 ownerDeviceId: fsAgent1.ID,
@@ -242,7 +242,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // queue work yet.
             Assert.AreEqual(fsAgent2.GetOverridingState(), AgentStates.BusyNonACD);
             jaltaRen.UnitTests.Common.Helper.AssertInboxItem(fsAgent1.Inbox.Items[0],
-                state: InboxItemState.Holding,
+                state: InboxItemState.HOLDING,
 
                 ownerDeviceKey: fsAgent1.Name,
                 ownerDeviceId: fsAgent1.ID,
@@ -254,7 +254,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 missed: false
                 );
             jaltaRen.UnitTests.Common.Helper.AssertInboxItem(fsAgent2.Inbox.Items[0],
-                state: InboxItemState.Waiting,
+                state: InboxItemState.WAITING,
 
                 ownerDeviceKey: fsAgent2.Name,
                 ownerDeviceId: fsAgent2.ID,
@@ -334,7 +334,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 );
 
             jaltaRen.UnitTests.Common.Helper.AssertInboxItem(fsAgent2.Inbox.Items[0],
-                state: InboxItemState.Active,
+                state: InboxItemState.ACTIVE,
 
                 ownerDeviceKey: fsAgent2.Name,
                 ownerDeviceId: fsAgent2.ID,

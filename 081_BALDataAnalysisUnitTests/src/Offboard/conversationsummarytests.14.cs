@@ -276,17 +276,17 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // Dispositions are asserted by position. A change in segment order breaks these checks
             // even when the set of segments is right.
-            Helper.AssertSegmentType(CallType.ACDCall, Disposition.Abandoned, segments[0]);
-            Helper.AssertSegmentType(CallType.ACDCall, Disposition.RemovedFromQueue, segments[1]);
-            Helper.AssertSegmentType(CallType.ACDCall, Disposition.NotAnswered, segments[2]);
-            Helper.AssertSegmentType(CallType.ACDCall, Disposition.AnsweredByAgent, segments[3]);
-            Helper.AssertSegmentType(CallType.ACDCall, Disposition.RemovedFromQueue, segments[4]);
+            Helper.AssertSegmentType(CallType.AcdCall, Disposition.Abandoned, segments[0]);
+            Helper.AssertSegmentType(CallType.AcdCall, Disposition.RemovedFromQueue, segments[1]);
+            Helper.AssertSegmentType(CallType.AcdCall, Disposition.NotAnswered, segments[2]);
+            Helper.AssertSegmentType(CallType.AcdCall, Disposition.AnsweredByAgent, segments[3]);
+            Helper.AssertSegmentType(CallType.AcdCall, Disposition.RemovedFromQueue, segments[4]);
             // Segment 5 is the only one expected to be an outbound call rather than an ACD call.
             // That matches the separate consultation leg from 4010 to 4011.
             Helper.AssertSegmentType(CallType.OutboundCall, Disposition.NotAnswered, segments[5]);
-            Helper.AssertSegmentType(CallType.ACDCall, Disposition.OutboundCallToRemote, segments[6]);
-            Helper.AssertSegmentType(CallType.ACDCall, Disposition.Other, segments[7]);
-            Helper.AssertSegmentType(CallType.ACDCall, Disposition.Other, segments[8]);
+            Helper.AssertSegmentType(CallType.AcdCall, Disposition.OutboundCallToRemote, segments[6]);
+            Helper.AssertSegmentType(CallType.AcdCall, Disposition.Other, segments[7]);
+            Helper.AssertSegmentType(CallType.AcdCall, Disposition.Other, segments[8]);
 
             // Guid.Empty and null mean no account code is expected on any segment, even though
             // codes exist in the data.

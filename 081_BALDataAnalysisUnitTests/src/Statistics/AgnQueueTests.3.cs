@@ -183,7 +183,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             // fsAgent3 must be in Wrapup as soon as its own leg ends, even though the first and
             // third legs are still open.
-            Assert.AreEqual(AgentStates.Wrapup, fsAgent3.GetOverridingState());
+            Assert.AreEqual(AgentStates.WrapUp, fsAgent3.GetOverridingState());
 
             // This event ends the first call with the same DS and Cause as the second leg's end.
             // Its order relative to line 105 is as recorded.
@@ -193,7 +193,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             // fsAgent1 only reaches Wrapup after the third leg ends on line 105. Checking it
             // earlier would still find the agent on the call.
-            Assert.AreEqual(AgentStates.Wrapup, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.WrapUp, fsAgent1.GetOverridingState());
 
             // This last event comes after all the legs have ended and carries the second leg's id
             // in both FSCId and CLD. It is replayed so that any follow-up record is applied to an

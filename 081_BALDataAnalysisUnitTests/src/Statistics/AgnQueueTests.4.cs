@@ -206,11 +206,11 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectConversationEvent("{\"T\":\"2015-06-25T17:47:52.159Z\",\"ET\":1,\"Cause\":123,\"CLD\":{\"GCId\":\"8c1c1779-9698-49de-8f62-3d10432f27fd\"},\"CId\":{\"CId\":\"8c1c1779-9698-49de-8f62-3d10432f27fd\",\"DId\":\"sip:2004@10.47.32.159\"},\"FSCId\":\"8c1c1779-9698-49de-8f62-3d10432f27fd\",\"SS\":3}");
             // Once both conversations are over, each agent must end idle with an empty inbox. Any
             // item left behind by the bridge or park events would make these checks fail.
-            Assert.AreEqual(AgentStates.IDLE, fsAgent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.Idle, fsAgent1.GetOverridingState());
             Assert.AreEqual(0, fsAgent1.Inbox.Items.Count);
             // fsAgent4 must be idle with no items. This shows that the item from the transferred
             // call was created and closed under fsAgent4 and not left with fsAgent1.
-            Assert.AreEqual(AgentStates.IDLE, fsAgent4.GetOverridingState());
+            Assert.AreEqual(AgentStates.Idle, fsAgent4.GetOverridingState());
             Assert.AreEqual(0, fsAgent4.Inbox.Items.Count);
         }
     }

@@ -29,5 +29,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         AbandonTimes = 19,
         ExternalTalk = 20,
         Talk = 21,
+        AvgTime = 22,
+        CountTime = 23,
     }
 }

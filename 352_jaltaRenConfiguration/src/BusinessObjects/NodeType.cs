@@ -6,6 +6,7 @@ namespace jaltaRen.Configuration.BusinessObjects
     /// </summary>
     public enum NodeType
     {
-        SipClient = (int)jaltaRen.Lookup.NodeTypes.SIP
+        SipClient = (int)jaltaRen.Lookup.NodeTypes.SIP,
+        Avaya = (int)jaltaRen.Lookup.NodeTypes.Avaya,
     }
 }

@@ -95,11 +95,11 @@ namespace jaltaRen.BAL
         }
 
         /// <summary>
-        /// Voice off the monitored switches: SIP.
+        /// Voice off the monitored switches: SIP and the offboard voice media server.
         /// </summary>
         public static bool IsOffboardMedia(this NodeTypes nodeType)
         {
-            return nodeType == NodeTypes.SIP;
+            return nodeType == NodeTypes.SIP || nodeType == NodeTypes.VoiceMediaServer;
         }
     }
 }

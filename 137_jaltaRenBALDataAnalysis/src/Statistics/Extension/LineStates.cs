@@ -26,5 +26,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
         Hold = 17,
         LocalHoldInitiated = 18,
         RemoteHold = 19,
+        IN_THE_MIDDLE__LEFT_WITH_OTHERS = 20,
+        Retrieving = 21,
+        Talking = 22,
+        Terminated = 23,
     }
 }

@@ -130,5 +130,6 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         Panasonic = 103,
         RSIP = 104,
         Sipera = 105,
+        MiV5000 = 106,
     }
 }
