@@ -362,6 +362,12 @@ namespace jaltaRen.Interfaces
         Warned = 163,
         BusyOut = 164,
         OutboundPending = 165,
+        AgentwayTransferInbound = 166,
+        AgentwayTransferOutbound = 167,
+        IntraQueueInbound = 168,
+        IntraQueueTransferringUnknown = 169,
+        Notified = 170,
+        Supervising = 171,
 	}
 
     /// <summary>
