@@ -32,10 +32,10 @@ namespace BAL.DataAnalysis.UnitTests2
             // media server and on node 2 will differ.
             fsMedia1.PhoneRegionalSettings.LocalNumberMaxLength = 10;
             fsMedia1.PhoneRegionalSettings.OutboundDialingPrefix = "9";
-            // The MIVC media-server type is cast to PbxType. The replayed events are in the native
+            // The PBX type is MiVC. The replayed events are in the native
             // format of that PBX, so changing this value changes how every native event below is
             // read.
-            fsMedia1.PBXType = (PbxType)MediaServerTypes.MIVC;
+            fsMedia1.PBXType = PbxType.MiVC;
             // Node 2 must be set up before any InjectConversationEvent call. Every injected event
             // targets node 2, and its "OIP" field carries this same address.
             UseNodeAs(2, "10.46.56.146", "9", 7, 10);

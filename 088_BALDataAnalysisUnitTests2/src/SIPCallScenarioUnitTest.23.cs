@@ -23,7 +23,7 @@ namespace BAL.DataAnalysis.UnitTests2
             fsMedia1.PhoneRegionalSettings.LocalNumberMinLength = 7;
             fsMedia1.PhoneRegionalSettings.LocalNumberMaxLength = 10;
             fsMedia1.PhoneRegionalSettings.OutboundDialingPrefix = "9";
-            ((MediaServer)fsMedia1).PBXType = SIP.PbxType.PRAIRIE_FIRE;
+            ((MediaServer)fsMedia1).PBXType = jaltaRen.Configuration.BusinessObjects.SIP.PbxType.PRAIRIE_FIRE;
             UseNodeAs(2, "10.46.56.38", "9", 7, 10);
             // The extensions 2909 and 2158 match the Id values inside the injected events;
             // changing one side without the other would stop the events lining up with these

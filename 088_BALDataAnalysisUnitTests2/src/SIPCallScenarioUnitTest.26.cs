@@ -28,9 +28,9 @@ namespace BAL.DataAnalysis.UnitTests2
             // Each agent's second argument is the short extension the events use as device "Id"
             // and in "sip:NNN@..." URIs. Agent1 is 317, agent2 is 318 and agent3 is 316. Changing
             // one of these detaches that agent from every event below that names the extension.
-            SetCurrentAgentAs(out fsAgent1, "1317", "317", "agent1", "agent1");
-            SetCurrentAgentAs(out fsAgent2, "1318", "318", "agent2", "agent2");
-            SetCurrentAgentAs(out fsAgent3, "1316", "316", "agent3", "agent3");
+            SetCurrentAgentAs(ref fsAgent1, "1317", "317", "agent1", "agent1");
+            SetCurrentAgentAs(ref fsAgent2, "1318", "318", "agent2", "agent2");
+            SetCurrentAgentAs(ref fsAgent3, "1316", "316", "agent3", "agent3");
 
             // Inbound CallOffered via <Device>
             InjectConversationEvent("{\"T\":\"2019-11-20T21:53:04.7569066Z\",\"ET\":22,\"Cause\":120,\"CLD\":{\"GCId\":\"\"},\"CId\":{\"CId\":\"\",\"DId\":\"sip:317@0.46.56.38\",\"DPkey\":\"d83171fa-70a8-454a-8384-da311825c5f7\"},\"FSCId\":\"\",\"SS\":3}");

@@ -2,8 +2,6 @@ using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
 using System;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
-using jaltaRen.Configuration.BusinessObjects.Contact.Agent;
-using jaltaRen.Configuration.BusinessObjects.Contact.Queue;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;

@@ -30,14 +30,14 @@ namespace BAL.DataAnalysis.UnitTests2
 			// numbers from that node are read the same way.
 			UseNodeAs(2, "10.53.0.47", "9", 7, 10);
 
-			SetCurrentAgentAs(out fsAgent1, "1631", "1631", "agent1", "agent1");
-			SetCurrentAgentAs(out fsAgent2, "1362", "1362", "agent2", "agent2");
+			SetCurrentAgentAs(ref fsAgent1, "1631", "1631", "agent1", "agent1");
+			SetCurrentAgentAs(ref fsAgent2, "1362", "1362", "agent2", "agent2");
 
 
 			// The queue is registered under two different numbers; the summary checks expect the
 			// first one as the answering party for queued segments, while the events route the
 			// call to the second.
-			SetCurrentQueueAs(out fsQueue1, "8873", "8733", true);
+			SetCurrentQueueAs(ref fsQueue1, "8873", "8733", true);
 			//Set answering point as the MainIVR
 			SetEndPointAs("8786", "MainIVR");
 			// Events are buffered for this many milliseconds before processing; the wait after

@@ -47,7 +47,7 @@ namespace BAL.DataAnalysis.UnitTests2
             UseQueueAs(fsQueue2, "522", "522");
             // The endpoint is added on node 2, the same node as the agents and queues.
             AddSIPEndpoint(2, "666", "Main");
-            ((MediaServer)fsMedia1).PBXType = PbxType.MiVoice_Connect;
+            ((MediaServer)fsMedia1).PBXType = PbxType.MiVoiceConnect;
             // mSpecialDeviceDNs is a private static field, so it is reached through reflection
             // with NonPublic | Static. It is static, which means the value written here is shared
             // by every test in the process until it is written again at the end of this method.

@@ -12,8 +12,6 @@ using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.ContactCenterManagement;
 using jaltaRen.UnitTests.Common;
-using ConversationLogSaveTypeParameters =
-    jaltaRen.Configuration.BusinessObjects.ConversationLogSaveTypeParameters;
 
 namespace BAL.DataAnalysis.UnitTests2
 {

@@ -17,7 +17,7 @@ namespace BAL.DataAnalysis.UnitTests2
         {
             UseNodeAs(2, "10.211.52.45", "", 0, 0);
             
-            fsMedia1.PBXType = PbxType.CISCO;
+            fsMedia1.PBXType = PbxType.Cisco;
             SetCurrentAgentAs(ref fsAgent1, "231", "231@10.211.52.45", "231", "231");
             SetCurrentQueueAs(ref fsQueue1, "p731", "731", false, 60);
             SetCurrentQueueAs(ref fsQueue2, "p732", "732", false, 60);

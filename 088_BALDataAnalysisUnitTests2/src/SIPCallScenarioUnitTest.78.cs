@@ -39,10 +39,10 @@ namespace BAL.DataAnalysis.UnitTests2
 
             // The endpoint number must match the 668 device id that the inbound call first arrives
             // on.
-            base.AddSIPEndpoint(2, rtpEndPoint: "668", epName: "Main");
+            base.AddSIPEndpoint(2, "668", "Main");
             // The endpoint type is set before any event is injected, because the replayed events
             // come from that PBX type and are read as such.
-            fsMedia1.PBXType = PbxType.FreeSWITCH;
+            fsMedia1.PBXType = PbxType.FreeSwitch;
 
             // This first block holds device-level events for agents 200 and 202 that carry no
             // global call id. It sets up the agents' devices before any call exists, so it has to

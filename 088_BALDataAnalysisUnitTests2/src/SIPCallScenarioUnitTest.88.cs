@@ -35,8 +35,8 @@ namespace BAL.DataAnalysis.UnitTests2
 			// Extension "668" is the DId carried by the original call c220f972 and by every
 			// ConversationState (ET 36) event. Without this endpoint those events have no device
 			// to attach to.
-			AddSIPEndpoint(Node2.NodeID, extension: "668", userpart: "Main");
-			((MediaServer)this.fsMedia1).PBXType = PbxType.Freeswitch;
+			AddSIPEndpoint(Node2.NodeID, "668", "Main");
+			((MediaServer)this.fsMedia1).PBXType = PbxType.FreeSwitch;
 
 			// Initial INVITE Request from caller to a DID   
 			var InviteRequestFromCallerToDID_ET22 = @"{""T"":""2023-02-17T16:38:58.125889Z"",""ET"":22,""Cause"":120,""CLD"":{""GCId"":""""},""CId"":{""CId"":"""",""DId"":""sip:201@10.46.56.38"",""DPkey"":""1bdb5f7b-8cb5-49ec-a8b8-020a4f507cd8""},""FSCId"":"""",""SS"":3}";

@@ -37,8 +37,8 @@ namespace BAL.DataAnalysis.UnitTests2
 
             // The agent rings after the two events for its SIP address alone, and the inbox stays
             // empty until a call id arrives.
-            Assert.AreEqual(AgentStates.RINGING, ((Devices.Agent)fsAgent1).GetOverridingState());
-            Assert.AreEqual(0, ((Devices.Agent)fsAgent1).Inbox.Items.Count);
+            Assert.AreEqual(AgentStates.Ringing, ((jaltaRen.BAL.DataAnalysis.Devices.Agent)fsAgent1).GetOverridingState());
+            Assert.AreEqual(0, ((jaltaRen.BAL.DataAnalysis.Devices.Agent)fsAgent1).Inbox.Items.Count);
 
             // Event type 4 carries call id 33682842 and lists device 3009 beside the agent's 2444;
             // 3009 has no device key and was never set up by a monitor event, so it stands for the
@@ -50,12 +50,12 @@ namespace BAL.DataAnalysis.UnitTests2
             InjectConversationEvent(@"{""IsNative"":true,""T"":""2024-08-30T16:15:10.2388725-04:00"",""ET"":8,""Cause"":131,""CLD"":{""GCId"":""33682842""},""CId"":{""CId"":""33682842"",""DId"":""2444"",""DPkey"":""97da49c9-7a9d-419b-aac3-7403502a5390""},""DIds"":[{""DT"":10,""Id"":""3009"",""CLID"":"""",""DeviceCallid"":"""",""Dialable"":""3009""}],""FSCId"":""33682842"",""OIP"":""10.47.48.41"",""MT"":3,""SS"":3}", 2);
             // The hold from 3009 must leave the agent talking rather than ringing, and must create
             // exactly one inbox entry, not one per event.
-            Assert.AreEqual(AgentStates.TALKING, ((Devices.Agent)fsAgent1).GetOverridingState());
-            Assert.AreEqual(1, ((Devices.Agent)fsAgent1).Inbox.Items.Count);
+            Assert.AreEqual(AgentStates.Talking, ((jaltaRen.BAL.DataAnalysis.Devices.Agent)fsAgent1).GetOverridingState());
+            Assert.AreEqual(1, ((jaltaRen.BAL.DataAnalysis.Devices.Agent)fsAgent1).Inbox.Items.Count);
             // The hold is written as "initiator;held|", so "3009;2444|" means 3009 held 2444; a
             // trailing "|" suggests more pairs could follow, so the check uses Contains rather
             // than exact equality.
-            Assert.IsTrue(((Devices.Agent)fsAgent1).Inbox.Items.ElementAt(0).ClientInfo.Contains("<HoldInitiatorHeldDevice>3009;2444|</HoldInitiatorHeldDevice>"));
+            Assert.IsTrue(((jaltaRen.BAL.DataAnalysis.Devices.Agent)fsAgent1).Inbox.Items.ElementAt(0).ClientInfo.Contains("<HoldInitiatorHeldDevice>3009;2444|</HoldInitiatorHeldDevice>"));
 
             // Events after the last assertion are only replayed and never checked, so a change
             // here is caught only if it throws.

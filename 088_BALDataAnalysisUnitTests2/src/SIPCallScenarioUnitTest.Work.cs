@@ -184,8 +184,8 @@ namespace BAL.DataAnalysis.UnitTests2
 
                 // Both checks receive the same expectation and a message naming the test and
                 // segment index, so a failure points to the segment that diverged.
-                this.AssertMock(expected, actual, string.Format("{0} Segment {1} ", testName, i));
-                this.AssertFacts(expected, actual, string.Format("{0} Segment {1} ", testName, i));
+                this.AssertMock(actual, expected, string.Format("{0} Segment {1} ", testName, i));
+                this.AssertFacts(actual, expected, string.Format("{0} Segment {1} ", testName, i));
             }
 
 

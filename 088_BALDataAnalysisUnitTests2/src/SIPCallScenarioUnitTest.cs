@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests2
         [TearDown]
         public void TearDown()
         {
-            if (TestContext.CurrentContext.Result.Status == TestStatus.Failed)
+            if (TestContext.CurrentContext.Result.Outcome.Status == NUnit.Framework.Interfaces.TestStatus.Failed)
             {
                 // Restores the private static field only after a failure, so a value a failed test
                 // left behind cannot carry into later tests; passing tests leave it unchanged.

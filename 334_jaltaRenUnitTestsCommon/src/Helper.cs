@@ -1343,5 +1343,13 @@ namespace jaltaRen.UnitTests.Common
         {
             return source.Union(Enumerable.Repeat(item, 1));
         }
+
+        /// <summary>
+        /// Checks state and the To/From names and addresses only.
+        /// </summary>
+        public static void AssertInboxItem(IAgentInboxItem inboxItem, InboxItemState state, string toName, string toAddress, string fromName, string fromAddress)
+        {
+            AssertInboxItem(inboxItem, state, toName, toAddress, fromName, fromAddress, null, null, null);
+        }
     }
 }

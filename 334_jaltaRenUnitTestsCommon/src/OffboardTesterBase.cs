@@ -360,7 +360,7 @@ namespace jaltaRen.UnitTests.Common
         /// <summary>
         /// Changes a pre-configured node and reloads statistics; an unknown node id throws.
         /// </summary>
-        public void UseNodeAs(int nodeId, string IpAddress, string prefixDigit = "", int minDigit = 0, int maxDigit = 0)
+        public DSYourSite.tblEnterpriseConfig_NodeRow UseNodeAs(int nodeId, string IpAddress, string prefixDigit = "", int minDigit = 0, int maxDigit = 0)
         {
             DSYourSite.tblEnterpriseConfig_NodeRow node = Global.YoursiteDS.tblEnterpriseConfig_Node.FirstOrDefault(n => n.NodeID == nodeId);
             if (node == null)
@@ -375,12 +375,13 @@ namespace jaltaRen.UnitTests.Common
             // Changes are accepted before Load so the engine reads the new values.
             Global.YoursiteDS.tblEnterpriseConfig_Node.AcceptChanges();
             mStats.Load();
+            return node;
         }
 
         /// <summary>
         /// Sets the agent's and its employee's reporting and line URI, then reloads.
         /// </summary>
-        public void UseAgentAs(ConvAgent convAgent, string reporting, string lineURI)
+        public DSYourSite.tblConfig_AgentRow UseAgentAs(ConvAgent convAgent, string reporting, string lineURI)
         {
             DSYourSite.tblConfig_AgentRow agent = Global.YoursiteDS.tblConfig_Agent.FindByPkey(convAgent.PKey);
             if (agent == null)
@@ -397,7 +398,7 @@ namespace jaltaRen.UnitTests.Common
             employee.LineURI = lineURI;
             Global.YoursiteDS.tblConfig_Employee.AcceptChanges();
             mStats.Load();
-
+            return agent;
         }
 
         /// <summary>
@@ -781,7 +782,7 @@ namespace jaltaRen.UnitTests.Common
         /// Parses one recorded event line, resolves its devices and feeds it; returns the event
         /// fed.
         /// </summary>
-        protected ConvEvent InjectConversationEvent(string record, int mediaId)
+        protected ConvEvent InjectConversationEvent(string record, int node)
         {
             var convEvent = ConversationEvent.MakeConversationEvent(record);
             // Drops the sub-second part so event times are whole seconds, keeping durations
@@ -791,7 +792,7 @@ namespace jaltaRen.UnitTests.Common
             // Must run before the ConvEvent is built so the record already carries device keys
             // resolved against the currently loaded configuration.
             MassageDeviceIds(convEvent);
-            var feedCEvent = new ConvEvent(convEvent, mStats, mediaId.ToString());
+            var feedCEvent = new ConvEvent(convEvent, mStats, node.ToString());
             InjectConversationEvent(feedCEvent);
             return feedCEvent;
         }
@@ -1084,6 +1085,42 @@ namespace jaltaRen.UnitTests.Common
             // True only when every tracked call is finished; with no tracked calls at all it also
             // returns true.
             return !mStats.CallTracking.CallsByGlobalCallIDs.Any(c => !c.Value.IsFinished);
+        }
+
+        /// <summary>
+        /// The site's single node, 2, that Init configures.
+        /// </summary>
+        protected DSYourSite.tblEnterpriseConfig_NodeRow Node2
+        {
+            get { return Global.YoursiteDS.tblEnterpriseConfig_Node.FirstOrDefault(n => n.NodeID == 2); }
+        }
+
+        /// <summary>
+        /// Agent states as the agent views show them, numbered as AgentStates.
+        /// </summary>
+        protected enum Visibles
+        {
+            NotReady = jaltaRen.BAL.DataAnalysis.AgentStates.NotReady,
+            Talking = jaltaRen.BAL.DataAnalysis.AgentStates.Talking,
+            Unavailable = jaltaRen.BAL.DataAnalysis.AgentStates.Unavailable,
+            Wrap = jaltaRen.BAL.DataAnalysis.AgentStates.Wrap,
+            Ringing = jaltaRen.BAL.DataAnalysis.AgentStates.Ringing
+        }
+
+        /// <summary>
+        /// Same as the overload with the wrap-up flag, with no wrap-up timer.
+        /// </summary>
+        public void SetCurrentQueueAs(ref ConvQueue currentQueue, string reporting, string dialable)
+        {
+            SetCurrentQueueAs(ref currentQueue, reporting, dialable, false);
+        }
+
+        /// <summary>
+        /// Adds an endpoint named as its line URI.
+        /// </summary>
+        public void AddSIPEndpoint(int nodeId, string endpoint)
+        {
+            AddSIPEndpoint(nodeId, endpoint, endpoint);
         }
     }
 }

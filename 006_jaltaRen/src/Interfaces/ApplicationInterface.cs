@@ -360,6 +360,14 @@ namespace jaltaRen.Interfaces
         TransferringOut = 161,
         Unanswered = 162,
         Warned = 163,
+        NonACDConsultOutbound = 164,
+        NonACDInbound = 165,
+        NonACDInboundTalking = 166,
+        OutboundConsult = 167,
+        HoldCallFromHopper = 168,
+        HoldCallOriginatorOut = 169,
+        WaitCallFromHopper = 170,
+        WaitCallOriginatorOut = 171,
 	}
 
     /// <summary>

@@ -73,6 +73,13 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		TransferToAcd = 65,
 		TransferToQueue = 66,
 		Wrap = 67,
+		Active = 68,
+		Delivered = 69,
+		Idle = 70,
+		NotLogged = 71,
+		OtherPickup = 72,
+		QueueMessage = 73,
+		Wrapping = 74,
 	}
 
 	/// <summary>

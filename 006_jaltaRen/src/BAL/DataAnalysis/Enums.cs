@@ -463,6 +463,10 @@ namespace jaltaRen.BAL.DataAnalysis
         WAIT_CALL = 415,
         Working = 416,
         WrapupTimeout = 417,
+        NonACDOutboundHold = 418,
+        SpeakingOnWork = 419,
+        Consult = 420,
+        OnCallWithHold = 421,
     }
 
     /// <summary>

@@ -130,5 +130,15 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         Panasonic = 103,
         RSIP = 104,
         Sipera = 105,
+        ShoreTel = 106,
+        Generic_SIP = 107,
+        ZultysMiVC = 108,
+        CS1K = 109,
+        CiscoEngineered = 110,
+        CuicSip = 111,
+        Broadsoft = 112,
+        Nortel = 113,
+        PRAIRIE_FIRE = 114,
+        Cisco_CUCM = 115,
     }
 }
