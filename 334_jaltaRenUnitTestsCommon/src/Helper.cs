@@ -1370,5 +1370,13 @@ namespace jaltaRen.UnitTests.Common
         {
             AssertInboxItem(inboxItem, state, toName, toAddress, remoteParty, assignee, deviceGuid, null, null);
         }
+
+        /// <summary>
+        /// Checks state and the To/From names and addresses only.
+        /// </summary>
+        public static void AssertInboxItem(IAgentInboxItem inboxItem, InboxItemState state, string toName, string toAddress, string fromName, string fromAddress)
+        {
+            AssertInboxItem(inboxItem, state, toName, toAddress, fromName, fromAddress, null, null, null);
+        }
     }
 }

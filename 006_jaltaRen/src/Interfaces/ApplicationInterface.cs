@@ -368,6 +368,14 @@ namespace jaltaRen.Interfaces
         IntraQueueTransferringUnknown = 169,
         Notified = 170,
         Supervising = 171,
+        NonACDConsultOutbound = 172,
+        NonACDInbound = 173,
+        NonACDInboundTalking = 174,
+        OutboundConsult = 175,
+        HoldCallFromHopper = 176,
+        HoldCallOriginatorOut = 177,
+        WaitCallFromHopper = 178,
+        WaitCallOriginatorOut = 179,
 	}
 
     /// <summary>

@@ -103,6 +103,13 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		UndevicedRedirect = 95,
 		Voicemail = 96,
 		Work = 97,
+		Active = 98,
+		Delivered = 99,
+		Idle = 100,
+		NotLogged = 101,
+		OtherPickup = 102,
+		QueueMessage = 103,
+		Wrapping = 104,
 	}
 
 	/// <summary>

@@ -491,6 +491,9 @@ namespace jaltaRen.BAL.DataAnalysis
         WORKING_AFTER_CALL = 443,
         WorkingAcdCall = 444,
         WorkingNonAcdCall = 445,
+        NonACDOutboundHold = 446,
+        SpeakingOnWork = 447,
+        OnCallWithHold = 448,
     }
 
     /// <summary>

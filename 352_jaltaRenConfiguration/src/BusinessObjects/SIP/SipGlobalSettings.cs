@@ -131,5 +131,15 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
         RSIP = 104,
         Sipera = 105,
         MiV5000 = 106,
+        ShoreTel = 107,
+        Generic_SIP = 108,
+        ZultysMiVC = 109,
+        CS1K = 110,
+        CiscoEngineered = 111,
+        CuicSip = 112,
+        Broadsoft = 113,
+        Nortel = 114,
+        PRAIRIE_FIRE = 115,
+        Cisco_CUCM = 116,
     }
 }
