@@ -16,16 +16,16 @@ namespace jaltaRen.UnitTests.Common
             set;
         }
 
-        public CallParticipant(string name, string number)
+        public CallParticipant(string participantName, string typedDigits)
         {
-            Name = name;
-            Number = number;
+            Name = participantName;
+            Number = typedDigits;
         }
 
-        public CallParticipant(string name, int number)
+        public CallParticipant(string participantName, int participantInternalID)
         {
-            Name = name;
-            Number = number.ToString();
+            Name = participantName;
+            Number = participantInternalID.ToString();
         }
 
         /// <summary>

@@ -624,7 +624,7 @@ namespace jaltaRen.UnitTests.Common
             return queue;
         }
 
-        protected VoiceAccCode CreateAccountCode(string reporting, string name, bool classCode)
+        protected VoiceAccCode CreateAccountCode(string reporting, string name, bool classCode = true)
         {
             Guid pkey = yf.AddAccountCode(Global.YoursiteDS, reporting, classCode);
 
@@ -790,6 +790,16 @@ namespace jaltaRen.UnitTests.Common
                 .ThenBy(x => x.SegmentStartTime)
                 .ThenBy(x => x.UniqueId);
             return summary;
+        }
+
+        /// <summary>
+        /// Feeds one recorded event line to the test's SIP media server, the node that
+        /// CreateSipMediaServer added last.
+        /// </summary>
+        protected ConvEvent InjectConversationEvent(string record)
+        {
+            var node = Global.YoursiteDS.tblEnterpriseConfig_Node.Last(n => n.FKNodeType == (int)NodeTypes.VoiceMediaServer);
+            return InjectConversationEvent(record, node.NodeID);
         }
     }
 }

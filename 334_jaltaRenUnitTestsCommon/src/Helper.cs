@@ -1343,5 +1343,32 @@ namespace jaltaRen.UnitTests.Common
         {
             return source.Union(Enumerable.Repeat(item, 1));
         }
+
+        /// <summary>
+        /// The form that names the agent whose inbox item is checked; the name leads the message.
+        /// </summary>
+        public static void AssertInboxItemCallbackDetailsNull(IAgentInboxItem inboxItem, string agentName, string messagePrefix = "")
+        {
+            AssertInboxItemCallbackDetailsNull(inboxItem, string.IsNullOrEmpty(messagePrefix) ? agentName : string.Format("{0} : {1}", agentName, messagePrefix));
+        }
+
+        /// <summary>
+        /// The queue's statistics for one account code in the interval that holds the given time;
+        /// GetCreateInterval is not public, so it is called by name.
+        /// </summary>
+        public static AccountCodeByQueueInterval GetAccountCodeByQueueInterval(jaltaRen.BAL.DataAnalysis.Devices.Queue queue, VoiceAccCode accountCode, DateTime time)
+        {
+            var data = queue.DeviceByDeviceManager.GetCreateData(accountCode);
+            return TypeUtil.Invoke(data, "GetCreateInterval", new object[] { time }) as AccountCodeByQueueInterval;
+        }
+
+        /// <summary>
+        /// The agent's statistics for one account code in the interval that holds the given time.
+        /// </summary>
+        public static AccountCodeByAgentInterval GetAccountCodeByAgentInterval(Agent agent, VoiceAccCode accountCode, DateTime time)
+        {
+            var data = agent.DeviceByDeviceMgr.GetCreateData(accountCode);
+            return TypeUtil.Invoke(data, "GetCreateInterval", new object[] { time }) as AccountCodeByAgentInterval;
+        }
     }
 }

@@ -1085,5 +1085,14 @@ namespace jaltaRen.UnitTests.Common
             // returns true.
             return !mStats.CallTracking.CallsByGlobalCallIDs.Any(c => !c.Value.IsFinished);
         }
+
+        /// <summary>
+        /// Feeds one recorded event line, taken at the given service level, to the site's single
+        /// node, 2.
+        /// </summary>
+        protected ConvEvent InjectConversationEvent(string record, ServiceSupportedLevel level)
+        {
+            return InjectConversationEvent(record);
+        }
     }
 }

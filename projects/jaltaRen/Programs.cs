@@ -50,3 +50,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("SummarizeForm")]
 // The Elasticsearch manager's Program sets FrmMain's internal IsInTestMode (/t).
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ElasticsearchManager")]
+// UnitTests (the first commit's NUnit fixtures) set 137 Queue's protected-internal wrap-up settings.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("UnitTests")]

@@ -4,7 +4,6 @@ using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Utility.Common.Objects;
 using Rhino.Mocks;
 using jaltaRen.Framework.Common;
 

@@ -40,7 +40,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             DateTime time = new DateTime(2014, 11, 18, 17, 27, 59);
             // After a login followed by a make-busy event, the agent's raw state is MISC, not
             // Busy.
-            Assert.AreEqual(fsAgent1.AgentNow.EventState, AgentStates.MISC);
+            Assert.AreEqual(fsAgent1.AgentNow.EventState, AgentStates.Misc);
             // Code "0" fetched above resolves to the default make-busy code, so this checks the
             // key in the event was matched to it.
             Assert.AreEqual(fsAgent1.MKBCode.IsDefaultMKBCode, true);
@@ -61,7 +61,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 InjectConversationEvent(testStrings[i], 2);
             }
             DateTime time = new DateTime(2014, 11, 18, 17, 27, 59);
-            Assert.AreEqual(fsAgent1.AgentNow.EventState, AgentStates.MISC);
+            Assert.AreEqual(fsAgent1.AgentNow.EventState, AgentStates.Misc);
             // The same checks as TestAgnAgentSetMKB confirm the agent is in make-busy before the
             // period is ended.
             Assert.AreEqual(fsAgent1.MKBCode.IsDefaultMKBCode, true);
@@ -296,7 +296,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             string test3 = "{\"T\":\"2016-08-11T15:55:50.1734208Z\",\"ET\":24,\"Cause\":120,\"CLD\":{\"GCId\":\"\"},\"CId\":{\"CId\":\"\",\"DId\":\"sip:2000@10.47.32.159\"},\"DIds\":[{\"DT\":3,\"Id\":\"sip:2000@10.47.32.159\",\"CLID\":\"\",\"DeviceCallid\":\"\"}],\"FSCId\":\"\",\"SS\":3,\"MKB\":\" " + mkbcode.PKey.ToString() + "\"}";
             InjectConversationEvent(test3, 2);
 
-            Assert.AreEqual(fsAgent1.GetOverridingState(), AgentStates.MISC);
+            Assert.AreEqual(fsAgent1.GetOverridingState(), AgentStates.Misc);
             Assert.AreEqual(fsAgent1.MKBCode.ID,"0");
 
             //Availbale Event

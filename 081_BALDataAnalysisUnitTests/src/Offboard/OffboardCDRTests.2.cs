@@ -39,7 +39,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(@"{""T"":""2015-07-15T18:36:39.053"",""ET"":6,""Cause"":77,""CLD"":{""GCId"":""e356021d-2098-40a8-b2ac-5d8dc99d4595""},""CId"":{""CId"":""e356021d-2098-40a8-b2ac-5d8dc99d4595"",""DId"":""20000""},""DIds"":[{""DT"":5,""Id"":""20000"",""CLID"":"""",""DeviceCallid"":""e356021d-2098-40a8-b2ac-5d8dc99d4595""},{""DT"":4,""Id"":""2001"",""CLID"":""Jordan"",""DeviceCallid"":""e356021d-2098-40a8-b2ac-5d8dc99d4595""},{""DT"":16,""Id"":"""",""DeviceCallid"":""e356021d-2098-40a8-b2ac-5d8dc99d4595""},{""DT"":15,""Id"":""2001"",""CLID"":"""",""DeviceCallid"":""e356021d-2098-40a8-b2ac-5d8dc99d4595""}],""DS"":5,""CD"":1,""OIP"":""10.47.32.159"",""MT"":2,""SS"":3}");
 
             // call is not disconnected other wise clean up...
-            CallRecordLinker callLinker = mStats.CallTracking;
+            ConversationTracker callLinker = mStats.CallTracking;
             // The call is fetched once, part-way through the stream, and the same reference is
             // asserted on afterwards. The asserts therefore expect later events to update this
             // object in place rather than replace it in the linker. The lookup must stay after the

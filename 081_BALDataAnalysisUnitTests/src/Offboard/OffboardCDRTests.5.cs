@@ -32,20 +32,20 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // Extension 315 is the device that appears throughout the events, and every segment's
             // originating party is checked against this agent.
-            SetCurrentAgentAs(ref fsAgent1, pExtension: "315", pLoginId: "315", pIdentifier: "agent1", pName: "agent1");
+            SetCurrentAgentAs(ref fsAgent1, reporting: "315", lineURI: "315", firstname: "agent1", lastname: "agent1");
             // None of the events below mention 144. The assertions still expect "144" as the
             // answering and "to" party in the later segments, so this agent's extension must stay
             // in step with those expected strings.
-            SetCurrentAgentAs(ref fsAgent2, pExtension: "144", pLoginId: "144", pIdentifier: "agent2", pName: "agent2");
+            SetCurrentAgentAs(ref fsAgent2, reporting: "144", lineURI: "144", firstname: "agent2", lastname: "agent2");
             // Extension 545 is the DId the call moves to from the event where DId changes from 543
             // to 545. If this queue extension changes, that step no longer resolves to a
             // configured queue.
-            SetCurrentQueueAs(ref fsQueue1, pExtension: "545", pRoutingQueue: "545", pIsQuickQueue: false);
+            SetCurrentQueueAs(ref fsQueue1, reporting: "545", dialable: "545", wtEnabled: false);
 
             // DNIS 543 matches the DId of the first tracked-call events and the DNIS and PFDNIS
             // call details. The endpoint must resolve from this number for the call to start where
             // the assertions expect.
-            SetEndPointAs(pDnis: "543", pCampaignAppName: "MainIVR");
+            SetEndPointAs(dialable: "543", name: "MainIVR");
             // The PBX type is set by raw value rather than by a named member. It has to be in
             // place before any event is injected, because the events are interpreted under this
             // setting.
@@ -146,7 +146,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // The lookup key must match case for case with the id the tracker stored, as the
             // parameter name indicates. If the tracker holds no call under this id,
             // cTempConversation is null and the next line fails with a NullReferenceException.
-            ConvMetadata cTempConversation = mStats.CallTracking.GetCall(pCallIdInOriginalCase: "2371ed73-971e-4d55-b653-38511074ca69");
+            ConvMetadata cTempConversation = mStats.CallTracking.GetCall("2371ed73-971e-4d55-b653-38511074ca69");
 
             int i = 0;
             // The count is checked before any segment is read. If fewer segments existed,

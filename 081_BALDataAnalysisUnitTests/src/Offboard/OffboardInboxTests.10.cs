@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using BAL.DataAnalysis.UnitTests.Properties;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.Interfaces;
@@ -10,6 +9,7 @@ using AgentGrp = jaltaRen.BAL.DataAnalysis.Devices.AgentGrp;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
     [TestFixture]
     public partial class OffboardInboxTests : GenericSipTestBase
     {
@@ -120,7 +120,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // The queued call is the only inbox item here and is tied to queue1, so the events
             // above must route it through Q1. Its remote party "Max Power" / "8000" comes from the
             // recorded events, not from this configuration, so both must change together.
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Active, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ACTIVE, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
             #endregion
             #region Agent Conference Queued Call
 

@@ -205,7 +205,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // A second call moves agent 3 to InACD while its available state stays Wrap, and the
             // existing item becomes SecondCall.
-            Helper.AssertAgentState(agent3, AgentStates.InACD, AgentAvailableState.Wrap, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.InAcd, AgentAvailableState.Wrap, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.SecondCall, agent3.Name, agent3.ID, "Max Power", "8000", queue2.PKey, 0, false, "Agent 3", "");
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_73, 4);
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_74, 4);
@@ -215,7 +215,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // name and ID as the other party and has no queue key (Guid.Empty).
             Assert.AreEqual(2, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.SecondCall, agent3.Name, agent3.ID, "Max Power", "8000", queue2.PKey, 0, false, "Agent 3", "");
-            Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.Answered, queue1.Name, queue1.ID, agent3.Name, agent3.ID, Guid.Empty, 0, false, "Agent 3", "");
+            Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ANSWERED, queue1.Name, queue1.ID, agent3.Name, agent3.ID, Guid.Empty, 0, false, "Agent 3", "");
 
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_76, 4);
 
@@ -225,7 +225,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_80, 4);
             // After events 76 to 80 the same item index 1 is rewritten in place. It now shows
             // agent 1 as the other party and queue1 as its queue, with no new item added.
-            Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.Answered, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 3", "");
+            Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ANSWERED, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 3", "");
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_81, 4);
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_82, 4);
 
@@ -253,7 +253,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // From here the same pattern repeats several times. One agent answering or retrieving
             // moves the other to InACD/SecondCall. The call between agent 1 and agent 3 toggles
             // between Answered and OnHold on agent 3's side.
-            Helper.AssertAgentState(agent1, AgentStates.InACD, AgentAvailableState.Wrap, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.InAcd, AgentAvailableState.Wrap, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.SecondCall, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 1", "");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.OnHold, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 3", "");
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_92, 4);
@@ -269,7 +269,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // Only one event separates this check from the previous one. The queue 2 item flips
             // from Answering to SecondCall and agent 3 returns to InACD.
-            Helper.AssertAgentState(agent3, AgentStates.InACD, AgentAvailableState.Wrap, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.InAcd, AgentAvailableState.Wrap, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.SecondCall, agent3.Name, agent3.ID, "Max Power", "8000", queue2.PKey, 0, false, "Agent 3", "");
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_95, 4);
 
@@ -279,14 +279,14 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Later checks rely on this position again.
             Helper.AssertAgentState(agent1, AgentStates.InboundCallWrap, AgentAvailableState.Wrap, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Answering, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 1", "");
-            Helper.AssertAgentState(agent3, AgentStates.InACD, AgentAvailableState.Wrap, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.InAcd, AgentAvailableState.Wrap, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.SecondCall, agent3.Name, agent3.ID, "Max Power", "8000", queue2.PKey, 0, false, "Agent 3", "");
-            Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.Answered, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 3", "");
+            Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ANSWERED, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 3", "");
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_97, 4);
 
             // Agent 1 mirrors agent 3: its only item goes to SecondCall at the point where agent
             // 3's copy of their call goes OnHold.
-            Helper.AssertAgentState(agent1, AgentStates.InACD, AgentAvailableState.Wrap, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.InAcd, AgentAvailableState.Wrap, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.SecondCall, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 1", "");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.OnHold, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 3", "");
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_98, 4);
@@ -298,19 +298,19 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Same transition as events 94 and 100, repeated so the engine is shown to handle the
             // cycle more than once without adding or losing items.
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_100, 4);
-            Helper.AssertAgentState(agent3, AgentStates.InACD, AgentAvailableState.Wrap, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.InAcd, AgentAvailableState.Wrap, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.SecondCall, agent3.Name, agent3.ID, "Max Power", "8000", queue2.PKey, 0, false, "Agent 3", "");
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_101, 4);
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_102, 4);
 
             Helper.AssertAgentState(agent1, AgentStates.InboundCallWrap, AgentAvailableState.Wrap, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Answering, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 1", "");
-            Helper.AssertAgentState(agent3, AgentStates.InACD, AgentAvailableState.Wrap, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.InAcd, AgentAvailableState.Wrap, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.SecondCall, agent3.Name, agent3.ID, "Max Power", "8000", queue2.PKey, 0, false, "Agent 3", "");
-            Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.Answered, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 3", "");
+            Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ANSWERED, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 3", "");
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_103, 4);  
             
-            Helper.AssertAgentState(agent1, AgentStates.InACD, AgentAvailableState.Wrap, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.InAcd, AgentAvailableState.Wrap, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.SecondCall, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 1", "");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.OnHold, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 3", "");
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_104, 4);
@@ -320,19 +320,19 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.OnHold, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 3", "");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.Answering, agent3.Name, agent3.ID, "Max Power", "8000", queue2.PKey, 0, false, "Agent 3", "");
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_106, 4);
-            Helper.AssertAgentState(agent3, AgentStates.InACD, AgentAvailableState.Wrap, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.InAcd, AgentAvailableState.Wrap, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.SecondCall, agent3.Name, agent3.ID, "Max Power", "8000", queue2.PKey, 0, false, "Agent 3", "");
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_107, 4);
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_108, 4);
 
             Helper.AssertAgentState(agent1, AgentStates.InboundCallWrap, AgentAvailableState.Wrap, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Answering, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 1", "");
-            Helper.AssertAgentState(agent3, AgentStates.InACD, AgentAvailableState.Wrap, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.InAcd, AgentAvailableState.Wrap, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.SecondCall, agent3.Name, agent3.ID, "Max Power", "8000", queue2.PKey, 0, false, "Agent 3", "");
-            Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.Answered, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 3", "");
+            Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ANSWERED, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 3", "");
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_109, 4);
 
-            Helper.AssertAgentState(agent1, AgentStates.InACD, AgentAvailableState.Wrap, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.InAcd, AgentAvailableState.Wrap, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.SecondCall, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 1", "");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.OnHold, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 3", "");
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_110, 4);
@@ -367,7 +367,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // The state says a second call is in progress but unanswered, yet the remaining item
             // is Answered. The state and the item state are again checked separately.
             Helper.AssertAgentState(agent3, AgentStates.InProgress2ndCallUnanswered, AgentAvailableState.DestinationBusy, "Agent 3");
-            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.Answered, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 3", "");
+            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.ANSWERED, agent1.Name, agent1.ID, agent3.Name, agent3.ID, queue1.PKey, 0, false, "Agent 3", "");
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_123, 4);
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest1_124, 4);
             // Agent 3's inbox is emptied and the agent made Available before agent 1's item goes.

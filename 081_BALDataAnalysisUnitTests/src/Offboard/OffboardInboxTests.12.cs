@@ -10,10 +10,10 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.Configuration;
 using jaltaRen.Interfaces;
 using jaltaRen.UnitTests.Common;
-using BAL.DataAnalysis.UnitTests.Properties;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
     /// <summary>
     /// This fixture replays one recorded session across three agents and checks agent states and
     /// inbox contents after each group of events. Helpers such as CreateAgent and
@@ -55,9 +55,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // Before any event is injected, every agent must be logged out with an empty inbox, so
             // that every later state comes from the replayed events alone.
-            Helper.AssertAgentState(agent1, AgentStates.NOT_LOGGED_IN, AgentAvailableState.LOGGED_OUT, "Agent 1");
-            Helper.AssertAgentState(agent2, AgentStates.NOT_LOGGED_IN, AgentAvailableState.LOGGED_OUT, "Agent 2");
-            Helper.AssertAgentState(agent3, AgentStates.NOT_LOGGED_IN, AgentAvailableState.LOGGED_OUT, "Agent 3");
+            Helper.AssertAgentState(agent1, AgentStates.NotLoggedIn, AgentAvailableState.LoggedOut, "Agent 1");
+            Helper.AssertAgentState(agent2, AgentStates.NotLoggedIn, AgentAvailableState.LoggedOut, "Agent 2");
+            Helper.AssertAgentState(agent3, AgentStates.NotLoggedIn, AgentAvailableState.LoggedOut, "Agent 3");
 
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
             Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
@@ -76,13 +76,13 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // After the first six events, all three agents are in NOT_READY and MAKEBUSY with
             // empty inboxes, and none of them has a contact yet.
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertAgentState(agent1, AgentStates.NOT_READY, AgentAvailableState.MAKEBUSY, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.NOT_READY, AgentAvailableState.MakeBusy, "Agent 1");
 
             Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
-            Helper.AssertAgentState(agent2, AgentStates.NOT_READY, AgentAvailableState.MAKEBUSY, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.NOT_READY, AgentAvailableState.MakeBusy, "Agent 2");
 
             Assert.AreEqual(0, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");
-            Helper.AssertAgentState(agent3, AgentStates.NOT_READY, AgentAvailableState.MAKEBUSY, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.NOT_READY, AgentAvailableState.MakeBusy, "Agent 3");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_6, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_7, 4);
@@ -146,7 +146,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // Agent 1 comes out of the reseize state and returns to NOT_READY and MAKEBUSY, the
             // same pair it had after login at line 64.
-            Helper.AssertAgentState(agent1, AgentStates.NOT_READY, AgentAvailableState.MAKEBUSY, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.NOT_READY, AgentAvailableState.MakeBusy, "Agent 1");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_44, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_45, 4);
@@ -170,14 +170,14 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_52, 4);
             // The accepted item at line 142 has gone back to ContactOfferedToMe at the same index,
             // so the item stays in place while its state steps backwards.
-            Helper.AssertAgentState(agent3, AgentStates.OFFERED, AgentAvailableState.BUSY, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.Offered, AgentAvailableState.BUSY, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.ContactOfferedToMe, agent3.Name, agent3.ID, "Max Power", "8000", q2.PKey, 0, false, "Agent 3", "");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_53, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_54, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_55, 4);
             // Agent 2 is back in NOT_READY and MAKEBUSY while agent 3 still holds the Q2 call.
-            Helper.AssertAgentState(agent2, AgentStates.NOT_READY, AgentAvailableState.MAKEBUSY, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.NOT_READY, AgentAvailableState.MakeBusy, "Agent 2");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_56, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_57, 4);
@@ -185,7 +185,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_59, 4);
             // From OFFERED, agent 3 moves to ALERTING, and the item follows with ContactAlerting
             // at the same index.
-            Helper.AssertAgentState(agent3, AgentStates.ALERTING, AgentAvailableState.BUSY, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.Alerting, AgentAvailableState.BUSY, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.ContactAlerting, agent3.Name, agent3.ID, "Max Power", "8000", q2.PKey, 0, false, "Agent 3", "");
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_60, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_61, 4);
@@ -217,7 +217,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_69, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_70, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_71, 4);
-            Helper.AssertAgentState(agent1, AgentStates.OFFERED, AgentAvailableState.BUSY, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Offered, AgentAvailableState.BUSY, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ContactOfferedToMe, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 1", "");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_72, 4);
@@ -226,7 +226,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_75, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_76, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_77, 4);
-            Helper.AssertAgentState(agent1, AgentStates.ALERTING, AgentAvailableState.BUSY, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Alerting, AgentAvailableState.BUSY, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ContactAlerting, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 1", "");
             // While agent 1 is alerting, agent 3's index 1 item changes from ContactOfferedToOther
             // to ContactOpenNotice. The two agents' inboxes change together, so both are checked
@@ -234,7 +234,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ContactOpenNotice, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 3", "");
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_78, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_79, 4);
-            Helper.AssertAgentState(agent3, AgentStates.OFFERED, AgentAvailableState.BUSY, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.Offered, AgentAvailableState.BUSY, "Agent 3");
             // The two items in agent 3's inbox have swapped places since line 193. The open notice
             // is now at index 0 and the offered item at index 1, so the positions checked below
             // depend on the exact event order.
@@ -242,7 +242,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ContactOfferedToMe, agent3.Name, agent3.ID, "Max Power", "8000", q2.PKey, 0, false, "Agent 3", "");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_80, 4);
-            Helper.AssertAgentState(agent3, AgentStates.ALERTING, AgentAvailableState.BUSY, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.Alerting, AgentAvailableState.BUSY, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ContactAlerting, agent3.Name, agent3.ID, "Max Power", "8000", q2.PKey, 0, false, "Agent 3", "");
 
             // Events 81 to 97 repeat the same offered and alerting cycle four times, and each
@@ -250,66 +250,66 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // because every round checks both item indexes.
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_81, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_82, 4);
-            Helper.AssertAgentState(agent1, AgentStates.OFFERED, AgentAvailableState.BUSY, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Offered, AgentAvailableState.BUSY, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ContactOfferedToMe, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 1", "");
-            Helper.AssertAgentState(agent3, AgentStates.ALERTING, AgentAvailableState.BUSY, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.Alerting, AgentAvailableState.BUSY, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.ContactAlerting, agent3.Name, agent3.ID, "Max Power", "8000", q2.PKey, 0, false, "Agent 3", "");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ContactOfferedToOther, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 3", "");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_83, 4);
-            Helper.AssertAgentState(agent1, AgentStates.ALERTING, AgentAvailableState.BUSY, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Alerting, AgentAvailableState.BUSY, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ContactAlerting, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 1", "");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ContactOpenNotice, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 3", "");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_84, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_85, 4);
-            Helper.AssertAgentState(agent3, AgentStates.OFFERED, AgentAvailableState.BUSY, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.Offered, AgentAvailableState.BUSY, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.ContactOpenNotice, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 3", "");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ContactOfferedToMe, agent3.Name, agent3.ID, "Max Power", "8000", q2.PKey, 0, false, "Agent 3", "");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_86, 4);
-            Helper.AssertAgentState(agent3, AgentStates.ALERTING, AgentAvailableState.BUSY, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.Alerting, AgentAvailableState.BUSY, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ContactAlerting, agent3.Name, agent3.ID, "Max Power", "8000", q2.PKey, 0, false, "Agent 3", "");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_87, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_88, 4);
-            Helper.AssertAgentState(agent1, AgentStates.OFFERED, AgentAvailableState.BUSY, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Offered, AgentAvailableState.BUSY, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ContactOfferedToMe, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 1", "");
-            Helper.AssertAgentState(agent3, AgentStates.ALERTING, AgentAvailableState.BUSY, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.Alerting, AgentAvailableState.BUSY, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.ContactAlerting, agent3.Name, agent3.ID, "Max Power", "8000", q2.PKey, 0, false, "Agent 3", "");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ContactOfferedToOther, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 3", "");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_89, 4);
-            Helper.AssertAgentState(agent1, AgentStates.ALERTING, AgentAvailableState.BUSY, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Alerting, AgentAvailableState.BUSY, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ContactAlerting, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 1", "");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ContactOpenNotice, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 3", "");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_90, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_91, 4);
-            Helper.AssertAgentState(agent3, AgentStates.OFFERED, AgentAvailableState.BUSY, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.Offered, AgentAvailableState.BUSY, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.ContactOpenNotice, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 3", "");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ContactOfferedToMe, agent3.Name, agent3.ID, "Max Power", "8000", q2.PKey, 0, false, "Agent 3", "");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_92, 4);
-            Helper.AssertAgentState(agent3, AgentStates.ALERTING, AgentAvailableState.BUSY, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.Alerting, AgentAvailableState.BUSY, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ContactAlerting, agent3.Name, agent3.ID, "Max Power", "8000", q2.PKey, 0, false, "Agent 3", "");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_93, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_94, 4);
-            Helper.AssertAgentState(agent1, AgentStates.OFFERED, AgentAvailableState.BUSY, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Offered, AgentAvailableState.BUSY, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ContactOfferedToMe, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 1", "");
-            Helper.AssertAgentState(agent3, AgentStates.ALERTING, AgentAvailableState.BUSY, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.Alerting, AgentAvailableState.BUSY, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.ContactAlerting, agent3.Name, agent3.ID, "Max Power", "8000", q2.PKey, 0, false, "Agent 3", "");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ContactOfferedToOther, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 3", "");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_95, 4);
-            Helper.AssertAgentState(agent1, AgentStates.ALERTING, AgentAvailableState.BUSY, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Alerting, AgentAvailableState.BUSY, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ContactAlerting, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 1", "");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ContactOpenNotice, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 3", "");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_96, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_97, 4);
-            Helper.AssertAgentState(agent3, AgentStates.OFFERED, AgentAvailableState.BUSY, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.Offered, AgentAvailableState.BUSY, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.ContactOpenNotice, agent1.Name, agent1.ID, agent3.Name, agent3.ID, q1.PKey, 0, false, "Agent 3", "");
             Helper.AssertInboxItem(agent3.Inbox.Items[1], InboxItemState.ContactOfferedToMe, agent3.Name, agent3.ID, "Max Power", "8000", q2.PKey, 0, false, "Agent 3", "");
 
@@ -322,7 +322,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_100, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_101, 4);
-            Helper.AssertAgentState(agent1, AgentStates.OFFERED, AgentAvailableState.BUSY, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Offered, AgentAvailableState.BUSY, "Agent 1");
             // Agent 1's item now names "Max Power" and "8000" again rather than agent 3, while
             // still on q1. Agent 3's notice at line 278 carries the same caller data under agent
             // 3's own name.
@@ -333,7 +333,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(0, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");
             // With its last item gone, agent 3 drops from COMPLETING_WORK straight to NOT_READY
             // and MAKEBUSY.
-            Helper.AssertAgentState(agent3, AgentStates.NOT_READY, AgentAvailableState.MAKEBUSY, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.NOT_READY, AgentAvailableState.MakeBusy, "Agent 3");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_103, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_104, 4);
@@ -347,7 +347,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
             // Agent 1 ends its calls in NOT_READY and MAKEBUSY with an empty inbox before the
             // final logout events.
-            Helper.AssertAgentState(agent1, AgentStates.NOT_READY, AgentAvailableState.MAKEBUSY, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.NOT_READY, AgentAvailableState.MakeBusy, "Agent 1");
 
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_111, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_InboundBaselineTest2_112, 4);
@@ -355,9 +355,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // After the final three events, every agent must be logged out again with an empty
             // inbox, which matches the start of the test.
-            Helper.AssertAgentState(agent1, AgentStates.NOT_LOGGED_IN, AgentAvailableState.LOGGED_OUT, "Agent 1");
-            Helper.AssertAgentState(agent2, AgentStates.NOT_LOGGED_IN, AgentAvailableState.LOGGED_OUT, "Agent 2");
-            Helper.AssertAgentState(agent3, AgentStates.NOT_LOGGED_IN, AgentAvailableState.LOGGED_OUT, "Agent 3");
+            Helper.AssertAgentState(agent1, AgentStates.NotLoggedIn, AgentAvailableState.LoggedOut, "Agent 1");
+            Helper.AssertAgentState(agent2, AgentStates.NotLoggedIn, AgentAvailableState.LoggedOut, "Agent 2");
+            Helper.AssertAgentState(agent3, AgentStates.NotLoggedIn, AgentAvailableState.LoggedOut, "Agent 3");
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
             Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
             Assert.AreEqual(0, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");

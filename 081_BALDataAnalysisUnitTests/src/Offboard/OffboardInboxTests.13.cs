@@ -72,11 +72,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Logging in alone must not create inbox items. A non-zero count here would offset
             // every later index-based assertion.
             Assert.AreEqual(0, a1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertAgentState(a1, AgentStates.Login, AgentAvailableState.MakeBusy, "Agent 1");
+            Helper.AssertAgentState(a1, AgentStates.LogIn, AgentAvailableState.MakeBusy, "Agent 1");
             Assert.AreEqual(0, a2.Inbox.Items.Count, "Agent 2 Inbox Items");
-            Helper.AssertAgentState(a2, AgentStates.Login, AgentAvailableState.MakeBusy, "Agent 2");
+            Helper.AssertAgentState(a2, AgentStates.LogIn, AgentAvailableState.MakeBusy, "Agent 2");
             Assert.AreEqual(0, a3.Inbox.Items.Count, "Agent 3 Inbox Items");
-            Helper.AssertAgentState(a3, AgentStates.Login, AgentAvailableState.MakeBusy, "Agent 3");
+            Helper.AssertAgentState(a3, AgentStates.LogIn, AgentAvailableState.MakeBusy, "Agent 3");
 
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest3_7, 4);
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest3_8, 4);
@@ -152,7 +152,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest3_47, 4);
             // Agent 1 returns to Login/MakeBusy once its re-seize period ends. The other agents
             // are not checked here because their states are asserted elsewhere.
-            Helper.AssertAgentState(a1, AgentStates.Login, AgentAvailableState.MakeBusy, "Agent 1");
+            Helper.AssertAgentState(a1, AgentStates.LogIn, AgentAvailableState.MakeBusy, "Agent 1");
 
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest3_48, 4);
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest3_49, 4);
@@ -357,7 +357,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Agent 1's transfer item is removed once its leg ends, and the agent returns to Login
             // with MakeBusy rather than to a ready state.
             Assert.AreEqual(0, a1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertAgentState(a1, AgentStates.Login, AgentAvailableState.MakeBusy, "Agent 1");
+            Helper.AssertAgentState(a1, AgentStates.LogIn, AgentAvailableState.MakeBusy, "Agent 1");
 
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest3_107, 4);
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_InboundBaselineTest3_108, 4);
@@ -371,7 +371,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // After the caller leg is finished, agent 3's inbox is empty and the agent is back at
             // Login/MakeBusy. This matches the state after the first login batch.
             Assert.AreEqual(0, a3.Inbox.Items.Count, "Agent 3 Inbox Items");
-            Helper.AssertAgentState(a3, AgentStates.Login, AgentAvailableState.MakeBusy, "Agent 3");
+            Helper.AssertAgentState(a3, AgentStates.LogIn, AgentAvailableState.MakeBusy, "Agent 3");
 
             // The last three events log all agents off. Each must end in Logoff/End with an empty
             // inbox, the same as the starting baseline, so no items may survive the logoff.

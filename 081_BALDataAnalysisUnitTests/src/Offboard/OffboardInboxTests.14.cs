@@ -1,4 +1,3 @@
-using BAL.DataAnalysis.UnitTests.Properties;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
@@ -11,6 +10,7 @@ using System.ComponentModel;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
 	[TestFixture]
 	public partial class OffboardInboxTests : GenericSipTestBase
 	{

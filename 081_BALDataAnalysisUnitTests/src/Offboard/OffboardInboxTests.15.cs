@@ -104,7 +104,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Power" on 8000, and agent 1 turns A_BUSY.
             Assert.AreEqual(1, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
             Helper.AssertAgentState(agent1, AgentStates.A_BUSY, AgentAvailableState.R, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Waiting, agent1.Name, agent1.ID, "Max Power", "8000", q1.PKey, 0,false, "Agent 1", "");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.WAITING, agent1.Name, agent1.ID, "Max Power", "8000", q1.PKey, 0,false, "Agent 1", "");
 
             InjectConversationEvent(BAL.DataAnalysis.UnitTests.Properties.Resources.OffboardInboxTests_ACDCallWithNativeBlindTransferToQueue_30, 4);
             InjectConversationEvent(BAL.DataAnalysis.UnitTests.Properties.Resources.OffboardInboxTests_ACDCallWithNativeBlindTransferToQueue_31, 4);
@@ -160,7 +160,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Helper.AssertAgentState(agent2, AgentStates.A_BUSY, AgentAvailableState.R, "Agent 2");
             // Agent 2 is offered the transfer leg with agent 1 shown as the other party, so the
             // item records who transferred the call rather than the original caller.
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Waiting, agent2.Name, agent2.ID, agent1.Name, agent1.ID, q2.PKey, 0, false, "Agent 2", "");
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.WAITING, agent2.Name, agent2.ID, agent1.Name, agent1.ID, q2.PKey, 0, false, "Agent 2", "");
 
             InjectConversationEvent(BAL.DataAnalysis.UnitTests.Properties.Resources.OffboardInboxTests_ACDCallWithNativeBlindTransferToQueue_55, 4);
 
@@ -179,7 +179,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // both hold q2.ID, while agent 2's waiting item now shows the caller "Max Power" on
             // 8000 instead of agent 1.
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Working, q2.ID, q2.ID, "Max Power", "8000", q2.PKey, 0, false, "Agent 1", "");
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Waiting, agent1.Name, agent1.ID, "Max Power", "8000", q2.PKey, 0, false, "Agent 2", "");
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.WAITING, agent1.Name, agent1.ID, "Max Power", "8000", q2.PKey, 0, false, "Agent 2", "");
 
             InjectConversationEvent(BAL.DataAnalysis.UnitTests.Properties.Resources.OffboardInboxTests_ACDCallWithNativeBlindTransferToQueue_58, 4);
             // After event 58 agent 1's item reports q1 again as its queue, although before it the

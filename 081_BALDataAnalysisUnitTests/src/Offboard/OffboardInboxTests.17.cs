@@ -4,7 +4,6 @@ using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Statistics;
-using BAL.DataAnalysis.UnitTests.Properties;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Interfaces;
 using AgAgent = jaltaRen.BAL.DataAnalysis.Statistics.Agents.AgAgent;
@@ -14,6 +13,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
     // ReSharper disable once InconsistentNaming
     public partial class OffboardInboxTests : GenericSipTestBase
     {
@@ -142,7 +142,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.ConferenceComplete, ag2.Name, ag2.ID, ag1.Name, ag1.ID, Guid.Empty, 0, false, "Agent 1");
 
             Helper.AssertAgentState(ag2, AgentStates.TalkingOut, AgentAvailableState.Busy, "Agent 2");
-            Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.TransferComplete, ag2.Name, ag2.ID, ag1.Name, ag1.ID, Guid.Empty, 0, false, "Agent 2");
+            Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.Transfer_Complete, ag2.Name, ag2.ID, ag1.Name, ag1.ID, Guid.Empty, 0, false, "Agent 2");
 
             // Completion acknowledged
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeSupervisedTransferToQueue_45, 4);
@@ -186,7 +186,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Agent 3 is Reserved, not Ringing, and its item is Waiting until the two answer
             // events below.
             Helper.AssertAgentState(ag3, AgentStates.Reserved, AgentAvailableState.Ready, "Agent 3");
-            Helper.AssertInboxItem(ag3.Inbox.Items[0], InboxItemState.Waiting, ag3.Name, ag3.ID, ag1.Name, ag1.ID, q3.PKey, 0, false, "Agent 3");
+            Helper.AssertInboxItem(ag3.Inbox.Items[0], InboxItemState.WAITING, ag3.Name, ag3.ID, ag1.Name, ag1.ID, q3.PKey, 0, false, "Agent 3");
 
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeSupervisedTransferToQueue_65, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeSupervisedTransferToQueue_66, 4);

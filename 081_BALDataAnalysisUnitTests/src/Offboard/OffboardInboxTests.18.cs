@@ -44,9 +44,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // Setup alone must leave each agent InQueue but NotAvail; nothing here makes an agent
             // available.
-            Helper.AssertAgentState(ag1, AgentStates.InQueue, AgentAvailableState.NotAvail, "Agent 1");
-            Helper.AssertAgentState(ag2, AgentStates.InQueue, AgentAvailableState.NotAvail, "Agent 2");
-            Helper.AssertAgentState(ag3, AgentStates.InQueue, AgentAvailableState.NotAvail, "Agent 3");
+            Helper.AssertAgentState(ag1, AgentStates.INQUEUE, AgentAvailableState.NotAvail, "Agent 1");
+            Helper.AssertAgentState(ag2, AgentStates.INQUEUE, AgentAvailableState.NotAvail, "Agent 2");
+            Helper.AssertAgentState(ag3, AgentStates.INQUEUE, AgentAvailableState.NotAvail, "Agent 3");
 
             Assert.AreEqual(0, ag1.Inbox.Items.Count, "Agent 1 Inbox Items");
             Assert.AreEqual(0, ag2.Inbox.Items.Count, "Agent 2 Inbox Items");
@@ -54,9 +54,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // The same state and inbox checks are repeated with nothing in between, so both rounds
             // must see InQueue, NotAvail and zero items.
-            Helper.AssertAgentState(ag1, AgentStates.InQueue, AgentAvailableState.NotAvail, "Agent 1");
-            Helper.AssertAgentState(ag2, AgentStates.InQueue, AgentAvailableState.NotAvail, "Agent 2");
-            Helper.AssertAgentState(ag3, AgentStates.InQueue, AgentAvailableState.NotAvail, "Agent 3");
+            Helper.AssertAgentState(ag1, AgentStates.INQUEUE, AgentAvailableState.NotAvail, "Agent 1");
+            Helper.AssertAgentState(ag2, AgentStates.INQUEUE, AgentAvailableState.NotAvail, "Agent 2");
+            Helper.AssertAgentState(ag3, AgentStates.INQUEUE, AgentAvailableState.NotAvail, "Agent 3");
 
             Assert.AreEqual(0, ag1.Inbox.Items.Count, "Agent 1 Inbox Items");
             Assert.AreEqual(0, ag2.Inbox.Items.Count, "Agent 2 Inbox Items");

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using BAL.DataAnalysis.UnitTests.Properties;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
@@ -12,6 +11,7 @@ using ContactCenterFramework=jaltaRen.Framework.ContactCenterManagement;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
 	[TestFixture]
 	public partial class OffboardInboxTests : GenericSipTestBase
 	{
@@ -102,7 +102,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // TransferComplete. It does not remove that item; the item is only dropped after event
             // 42.
             Helper.AssertAgentState(agent1, AgentStates.Transferring, AgentAvailableState.NotReady, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.TransferComplete, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Transfer_Complete, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1", "");
             
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeBlindTransferToQueue_16, 4);
             Helper.AssertAgentState(agent2, AgentStates.ACW, AgentAvailableState.NotReady, "Agent 2");
@@ -114,7 +114,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // 2. The original item keeps index 0 and the new leg takes index 1, which the next two
             // checks rely on.
             Assert.AreEqual(2, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.TransferComplete, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Transfer_Complete, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1", "");
             Helper.AssertInboxItem(agent1.Inbox.Items[1], InboxItemState.InUse, queue3.Name, queue3.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1", "");
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeBlindTransferToQueue_19, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeBlindTransferToQueue_20, 4);

@@ -55,9 +55,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // Events 0 to 6 put all three agents on non-ACD calls without creating any inbox
             // items. Inbox items appear only once a consult starts.
-            Helper.AssertAgentState(agent1, AgentStates.NonAcdOnCall, AgentAvailableState.UnAvailable, "Agent 1");
-            Helper.AssertAgentState(agent2, AgentStates.NonAcdOnCall, AgentAvailableState.UnAvailable, "Agent 2");
-            Helper.AssertAgentState(agent3, AgentStates.NonAcdOnCall, AgentAvailableState.UnAvailable, "Agent 3");
+            Helper.AssertAgentState(agent1, AgentStates.NonAcdOnCall, AgentAvailableState.Unavailable, "Agent 1");
+            Helper.AssertAgentState(agent2, AgentStates.NonAcdOnCall, AgentAvailableState.Unavailable, "Agent 2");
+            Helper.AssertAgentState(agent3, AgentStates.NonAcdOnCall, AgentAvailableState.Unavailable, "Agent 3");
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
             Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
             Assert.AreEqual(0, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");
@@ -188,7 +188,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.NonAcdOnInboundConsultCall, agent3.Name, agent3.Employee.LineUri, agent1.Name, agent1.Employee.LineUri, null, 0, false, "Agent 3");
 
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_NonAcdCallWithBlindTransfer_56, 4);
-            Helper.AssertAgentState(agent2, AgentStates.NonAcdOnCall, AgentAvailableState.UnAvailable, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.NonAcdOnCall, AgentAvailableState.Unavailable, "Agent 2");
             // Event 56 leaves agent 2 on a plain non-ACD call with an empty inbox and cleared live
             // details, so its part in the transfer chain is over.
             Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
@@ -215,13 +215,13 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Events 60 to 66 settle agent 3 onto the call. Its inbox must be empty before agent 1
             // is checked, because agent 1's item is cleared only after events 67 and 68.
             Assert.AreEqual(0, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");
-            Helper.AssertAgentState(agent3, AgentStates.NonAcdOnCall, AgentAvailableState.UnAvailable, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.NonAcdOnCall, AgentAvailableState.Unavailable, "Agent 3");
             Helper.AssertAgentNowCallDetails(agent3.AgentNow, string.Empty, string.Empty, string.Empty, "Agent 3");
 
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_NonAcdCallWithBlindTransfer_67, 4);
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_NonAcdCallWithBlindTransfer_68, 4);
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertAgentState(agent1, AgentStates.NonAcdOnCall, AgentAvailableState.UnAvailable, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.NonAcdOnCall, AgentAvailableState.Unavailable, "Agent 1");
             Helper.AssertAgentNowCallDetails(agent1.AgentNow, string.Empty, string.Empty, string.Empty, "Agent 1");
 
             InjectConversationEvent(Properties.Resources.OffboardInboxTests_NonAcdCallWithBlindTransfer_69, 4);

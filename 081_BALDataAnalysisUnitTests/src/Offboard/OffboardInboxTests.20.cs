@@ -7,7 +7,6 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
-using BAL.DataAnalysis.UnitTests.Properties;
 using jaltaRen.Configuration;
 using jaltaRen.Interfaces;
 using jaltaRen.UnitTests.Common;
@@ -15,6 +14,7 @@ using Csla;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
 	public partial class OffboardInboxTests : GenericSipTestBase
 	{
 		#region NonACDCallWithNativeBlindTransferToAgent
@@ -58,9 +58,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// the extension of any agent created above (4010, 4011, 4013).
 			string ag_xfer_ext_num = "4012";
 			#region Verify agent's state before call
-			Helper.AssertAgentState(ag1, AgentStates.LOGGED_IN, AgentAvailableState.AVAIL, "Agent 1");
-			Helper.AssertAgentState(ag2, AgentStates.LOGGED_IN, AgentAvailableState.AVAIL, "Agent 2");
-			Helper.AssertAgentState(ag3, AgentStates.LOGGED_IN, AgentAvailableState.AVAIL, "Agent 3");
+			Helper.AssertAgentState(ag1, AgentStates.LoggedIn, AgentAvailableState.AVAIL, "Agent 1");
+			Helper.AssertAgentState(ag2, AgentStates.LoggedIn, AgentAvailableState.AVAIL, "Agent 2");
+			Helper.AssertAgentState(ag3, AgentStates.LoggedIn, AgentAvailableState.AVAIL, "Agent 3");
 			Assert.AreEqual(0, ag1.Inbox.Items.Count, "Agent 1 Inbox Items");
 			Assert.AreEqual(0, ag2.Inbox.Items.Count, "Agent 2 Inbox Items");
 			Assert.AreEqual(0, ag3.Inbox.Items.Count, "Agent 3 Inbox Items");
@@ -97,7 +97,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// The direct call shows up as RINGING_FORWARDED on the callee, not as a plain ringing
 			// state.
 			Helper.AssertAgentState(ag2, AgentStates.RINGING_FORWARDED, AgentAvailableState.ONCALL, "Agent 2");
-			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.RINGING, ag2.Name, ag2.ID,
+			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.Ringing, ag2.Name, ag2.ID,
 			                       ag1.Name, ag1.ID, Guid.Empty, 0, false, "Agent 2", string.Empty);
 			#endregion
 
@@ -107,7 +107,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeBlindTransferToAgent_7, 4);
 			Assert.AreEqual(1, ag1.Inbox.Items.Count, "Agent 1 Inbox Items");
 			Helper.AssertAgentState(ag1, AgentStates.ON_CALL_OUTBOUND_WAITING, AgentAvailableState.ONCALL, "Agent 1");
-			Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.DIALING, ag2.Name, ag2.ID,
+			Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.Dialing, ag2.Name, ag2.ID,
 			                       ag1.Name, ag1.ID,  Guid.Empty, 0, false, "Agent 1", string.Empty);
 			#endregion
 
@@ -115,7 +115,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeBlindTransferToAgent_8, 4);
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeBlindTransferToAgent_9, 4);
 			Helper.AssertAgentState(ag2, AgentStates.ON_CALL_INBOUND, AgentAvailableState.ONCALL, "Agent 2");
-			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.CONNECTED, ag2.Name, ag2.ID,
+			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.Connected, ag2.Name, ag2.ID,
 			                       ag1.Name, ag1.ID,  Guid.Empty, 0, false, "Agent 2", string.Empty);
 			#endregion
 
@@ -131,8 +131,8 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
 			#region Make agent 2 onhold
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeBlindTransferToAgent_12, 4);
-			Helper.AssertAgentState(ag2, AgentStates.ON_HOLD, AgentAvailableState.ONCALL, "Agent 2");
-			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.ON_HOLD, ag2.Name, ag2.ID,
+			Helper.AssertAgentState(ag2, AgentStates.OnHold, AgentAvailableState.ONCALL, "Agent 2");
+			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.OnHold, ag2.Name, ag2.ID,
 			                       ag1.Name, ag1.ID, Guid.Empty, 0, false, "Agent 2", string.Empty);
 			#endregion
 			#region Agent 1 dial out to the 3rd party
@@ -145,7 +145,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			                       ag1.Name, ag1.ID, Guid.Empty, 0, false, "Agent 1", string.Empty);
 			// The third-party leg is dialed to a bare extension with no agent name, so the item
 			// carries string.Empty as the name and the extension 4012 as the ID.
-			Helper.AssertInboxItem(ag1.Inbox.Items[1], InboxItemState.DIALING, string.Empty, ag_xfer_ext_num,
+			Helper.AssertInboxItem(ag1.Inbox.Items[1], InboxItemState.Dialing, string.Empty, ag_xfer_ext_num,
 			                       ag1.Name, ag1.ID, Guid.Empty, 0, false, "Agent 1", string.Empty);
 			#endregion
 
@@ -157,7 +157,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			#region Verify after blind transfer
 			// After the blind transfer, agent 1's answered item is gone and the dialing item to
 			// the transfer extension shifts to index 0, so index 0 now holds the 4012 entry.
-			Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.DIALING, string.Empty, ag_xfer_ext_num,
+			Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.Dialing, string.Empty, ag_xfer_ext_num,
 			                       ag1.Name, ag1.ID, Guid.Empty, 0, false, "Agent 1", string.Empty);
 			#endregion
 			#region Disconnect xferer
@@ -171,7 +171,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// After the transferer drops, agent 2's item shows the transfer extension 4012 for
 			// both name and ID, not agent 3's name and ID, while the caller fields now hold agent
 			// 2 itself.
-			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.CONNECTED,
+			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.Connected,
 			       ag_xfer_ext_num, ag_xfer_ext_num, ag2.Name, ag2.ID, Guid.Empty, 0, false, "Agent 2", string.Empty);
 			#endregion
 			#region End call between agent 2 and agent 3
@@ -196,9 +196,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			#endregion
 
 			#region Verify agent's state after call
-			Helper.AssertAgentState(ag1, AgentStates.LOGGED_IN, AgentAvailableState.AVAIL, "Agent 1");
-			Helper.AssertAgentState(ag2, AgentStates.LOGGED_IN, AgentAvailableState.AVAIL, "Agent 2");
-			Helper.AssertAgentState(ag3, AgentStates.LOGGED_IN, AgentAvailableState.AVAIL, "Agent 3");
+			Helper.AssertAgentState(ag1, AgentStates.LoggedIn, AgentAvailableState.AVAIL, "Agent 1");
+			Helper.AssertAgentState(ag2, AgentStates.LoggedIn, AgentAvailableState.AVAIL, "Agent 2");
+			Helper.AssertAgentState(ag3, AgentStates.LoggedIn, AgentAvailableState.AVAIL, "Agent 3");
 			Assert.AreEqual(0, ag1.Inbox.Items.Count, "Agent 1 Inbox Items");
 			Assert.AreEqual(0, ag2.Inbox.Items.Count, "Agent 2 Inbox Items");
 			Assert.AreEqual(0, ag3.Inbox.Items.Count, "Agent 3 Inbox Items");

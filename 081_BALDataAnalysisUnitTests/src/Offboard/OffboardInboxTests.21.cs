@@ -23,7 +23,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// The server key is shared by the endpoint and all three queues, so the injected
 			// events are resolved against this one server.
 			VoiceMediaServer avSrv = CreateSipMediaServer( 4, "10.47.32.159" );
-			IVREndPoint ivrEP = CreateEndPoint( avSrv.PKey, "IVR", "3000" );
+			string ivrEP = CreateEndPoint( avSrv.PKey, "IVR", "3000" );
 
 			Agent agent1 = CreateAgent( 4, 4010, "4010", "Alan", "Parker" );
 			Agent agent2 = CreateAgent( 4, 4011, "4011", "Chris", "Dalton" );

@@ -30,7 +30,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             VoiceMediaServer mediaServer = CreateSipMediaServer(2, "192.168.156.61");
             // The endpoint number 9010 is the dialed number in the first call. The inbox assertion
             // at line 149 expects it as both from and to.
-            Endpoint endPt_9010 = CreateEndPoint(mediaServer.PKey, "9010", "9010");
+            string endPt_9010 = CreateEndPoint(mediaServer.PKey, "9010", "9010");
 
             //Agents
             AgAgent ag_3001 = CreateAgent(2, 3001, "3001", "3001", "3001");
@@ -220,7 +220,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(@"{""IsNative"":true,""T"":""2019-09-17T12:49:15.3981017+03:00"",""ET"":6,""Cause"":77,""CLD"":{""GCId"":""33648437""},""CId"":{""CId"":""33648437"",""DId"":""3002"",""DPkey"":""45f34141-0287-4ed0-b257-f3f812fafd00""},""DIds"":[{""DT"":9,""Id"":""3002"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""45f34141-0287-4ed0-b257-f3f812fafd00""},{""DT"":5,""Id"":""3002"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""45f34141-0287-4ed0-b257-f3f812fafd00""},{""DT"":4,""Id"":""3001"",""CLID"":"""",""DeviceCallid"":""""}],""FSCId"":""33648437"",""OIP"":""192.168.156.61"",""MT"":2,""SS"":3}", 2);
             // While helping, 3002 counts as on a non-ACD call and Unavailable, but the item is
             // ServiceDelivered.
-            Helper.AssertAgentState(ag_3002, AgentStates.OnNonAcdCall, AgentAvailableState.Unavailable, "Agent 2");
+            Helper.AssertAgentState(ag_3002, AgentStates.OnNonACDCall, AgentAvailableState.Unavailable, "Agent 2");
             Helper.AssertInboxItem(ag_3002.Inbox.Items[0], InboxItemState.ServiceDelivered, ag_3001.Name, ag_3001.ID, ag_3003.Name, ag_3003.ID, q1.PKey, 0, false, "Agent 2", "");
 
             // An empty RequestHelpState ends the help. The three events that follow hang up the

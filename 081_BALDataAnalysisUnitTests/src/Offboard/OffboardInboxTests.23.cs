@@ -2,7 +2,6 @@ using System;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using BAL.DataAnalysis.UnitTests.Properties;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics;
@@ -11,6 +10,7 @@ using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
     public partial class OffboardInboxTests : GenericSipTestBase
     {
         #region Tests
@@ -100,7 +100,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(1, a1.Inbox.Items.Count, "Agent 1 Inbox Items");
             Helper.AssertAgentState(a1, AgentStates.Ringing_Direct | AgentStates.Reserved, AgentAvailableState.Idle,
                 "Agent 1");
-            Helper.AssertInboxItem(a1.Inbox.Items[0], InboxItemState.Alerting, a1.Name, a1.ID, "Max Power", "8000",
+            Helper.AssertInboxItem(a1.Inbox.Items[0], InboxItemState.alerting, a1.Name, a1.ID, "Max Power", "8000",
                 Guid.Empty, 0, false, "Agent 1", "");
 
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWitRequestHelp_23, 4);
@@ -124,7 +124,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(1, a2.Inbox.Items.Count, "Agent 2 Inbox Items");
             Helper.AssertAgentState(a2, AgentStates.Ringing_Direct | AgentStates.Reserved, AgentAvailableState.Idle,
                 "Agent 2");
-            Helper.AssertInboxItem(a2.Inbox.Items[0], InboxItemState.Alerting, a1.Name, a1.ID,
+            Helper.AssertInboxItem(a2.Inbox.Items[0], InboxItemState.alerting, a1.Name, a1.ID,
                 "Max Power", "8000", Guid.Empty, 0, false, "Agent 2", "");
 
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWitRequestHelp_32, 4);

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using BAL.DataAnalysis.UnitTests.Properties;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
@@ -15,6 +14,7 @@ using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
     public partial class OffboardInboxTests : GenericSipTestBase
     {
         /// <summary>
@@ -137,7 +137,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             base.InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithSilentMonitor_31, 4);
 
             //Assert Inbox Item has progressed from ringing
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Waiting, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.WAITING, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1", "");
 
             // These events bring in the silent monitor request that reaches agent 2.
             base.InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithSilentMonitor_32, 4);
@@ -169,7 +169,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // Once agent 2 accepts, its item moves from WaitingForAction to Waiting, the same step
             // agent 1's item took after accepting the call.
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Waiting, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 2", "");
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.WAITING, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 2", "");
 
 
             // These events end the silent monitor while agent 1's call continues.

@@ -7,7 +7,6 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.Interfaces;
 using jaltaRen.UnitTests.Common;
 
-using BAL.DataAnalysis.UnitTests.Properties;
 
 using BALEnums = jaltaRen.BAL.DataAnalysis;
 
@@ -15,6 +14,7 @@ using NUnit.Framework;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
 	/// <summary>
 	/// Localizable(true) comes from System.ComponentModel. NUnit does not read it, so the tests run
 	/// the same without it.
@@ -157,7 +157,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
 			// Events 33 and 34 move agent 1's item from Generating to Accepted without adding a
 			// second item, so Items[0] refers to the same entry.
-			Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Accepted, agent1.Name, agent1.ID, "Max Power", "8000", q1.PKey, 0, false, "Agent 1", "");
+			Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ACCEPTED, agent1.Name, agent1.ID, "Max Power", "8000", q1.PKey, 0, false, "Agent 1", "");
 
 			InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithMultipleTagForSilentMonitor_35, 4);
 
@@ -203,7 +203,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// Agent 2 moves from AcwMonitored to Wrap while keeping LoggedOut, and its item
 			// becomes Accepted.
 			Helper.AssertAgentState(agent2, BALEnums.AgentStates.Wrap, BALEnums.AgentAvailableState.LoggedOut, "Agent 2");
-			Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Accepted, agent1.Name, agent1.ID, "Max Power", "8000", q1.PKey, 0, false, "Agent 2", "");
+			Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.ACCEPTED, agent1.Name, agent1.ID, "Max Power", "8000", q1.PKey, 0, false, "Agent 2", "");
 
 			InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithMultipleTagForSilentMonitor_48, 4);
 
@@ -214,7 +214,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithMultipleTagForSilentMonitor_51, 4);
 
 			Helper.AssertAgentState(agent3, BALEnums.AgentStates.Wrap, BALEnums.AgentAvailableState.LoggedOut, "Agent 3");
-			Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.Accepted, agent1.Name, agent1.ID, "Max Power", "8000", q1.PKey, 0, false, "Agent 3", "");
+			Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.ACCEPTED, agent1.Name, agent1.ID, "Max Power", "8000", q1.PKey, 0, false, "Agent 3", "");
 
 			InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithMultipleTagForSilentMonitor_52, 4);
 

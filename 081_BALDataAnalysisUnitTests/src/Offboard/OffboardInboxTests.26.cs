@@ -11,10 +11,10 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.UnitTests.Common;
-using BAL.DataAnalysis.UnitTests.Properties;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
 	[TestFixture]
 	public partial class OffboardInboxTests : GenericSipTestBase
 	{

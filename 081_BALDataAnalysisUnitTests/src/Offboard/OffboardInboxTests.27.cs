@@ -6,11 +6,11 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.Interfaces;
-using BAL.DataAnalysis.UnitTests.Properties;
 using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
     [TestFixture]
     public partial class OffboardInboxTests: GenericSipTestBase
     {
@@ -68,11 +68,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // After event 10, all three agents are in WORK_NOT_READY / WorkNotReady but still have
             // empty inboxes. A state change alone must not create an inbox item.
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertAgentState(agent1, AgentStates.WORK_NOT_READY, AgentAvailableState.WorkNotReady, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.WorkNotReady, AgentAvailableState.WorkNotReady, "Agent 1");
             Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
-            Helper.AssertAgentState(agent2, AgentStates.WORK_NOT_READY, AgentAvailableState.WorkNotReady, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.WorkNotReady, AgentAvailableState.WorkNotReady, "Agent 2");
             Assert.AreEqual(0, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");
-            Helper.AssertAgentState(agent3, AgentStates.WORK_NOT_READY, AgentAvailableState.WorkNotReady, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.WorkNotReady, AgentAvailableState.WorkNotReady, "Agent 3");
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_11, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_12, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_13, 4);
@@ -100,26 +100,26 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // here. The item is Active, and only the caller is listed, so agent 1 is not yet a
             // participant.
             Assert.AreEqual(1, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertAgentState(agent1, AgentStates.TALKING_INBOUND, AgentAvailableState.Busy, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.TalkingInbound, AgentAvailableState.Busy, "Agent 1");
             // In this call, the item's Guid field is Guid.Empty, the integer field is 0, the flag
             // is false and the trailing string is empty. Every later AssertInboxItem call expects
             // the same values, so only the state, owner and participants vary between checks.
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Active, agent1.Name, agent1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1", string.Empty);
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ACTIVE, agent1.Name, agent1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1", string.Empty);
             Helper.AssertCallParticipants(agent1.Inbox.Items[0], "Agent 1", maxPower);
             // Events 34 to 36 must leave agent 1's state, item and participant list exactly as
             // they were after event 33.
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_34, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_35, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_36, 4);
-            Helper.AssertAgentState(agent1, AgentStates.TALKING_INBOUND, AgentAvailableState.Busy, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Active, agent1.Name, agent1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1", string.Empty);
+            Helper.AssertAgentState(agent1, AgentStates.TalkingInbound, AgentAvailableState.Busy, "Agent 1");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ACTIVE, agent1.Name, agent1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1", string.Empty);
             Helper.AssertCallParticipants(agent1.Inbox.Items[0], "Agent 1", maxPower);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_37, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_38, 4);
             // After event 38, agent 1's state flips from TALKING_INBOUND to TALKING_OUTBOUND. The
             // item moves from Active to Talking, and agent1CP joins the participant list beside
             // the caller.
-            Helper.AssertAgentState(agent1, AgentStates.TALKING_OUTBOUND, AgentAvailableState.Busy, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.TalkingOutbound, AgentAvailableState.Busy, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Talking, agent1.Name, agent1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1", string.Empty);
             Helper.AssertCallParticipants(agent1.Inbox.Items[0], "Agent 1", maxPower, agent1CP);
 
@@ -135,19 +135,19 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_46, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_47, 4);
             Assert.AreEqual(1, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");
-            Helper.AssertAgentState(agent3, AgentStates.TALKING_INBOUND, AgentAvailableState.Busy, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.TalkingInbound, AgentAvailableState.Busy, "Agent 3");
             // The item in agent 3's inbox carries agent 1's name and ID, not agent 3's, and lists
             // both the caller and agent 1 as participants. The monitoring agent sees agent 1's
             // call rather than a call of its own.
-            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.Active, agent1.Name, agent1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 3", string.Empty);
+            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.ACTIVE, agent1.Name, agent1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 3", string.Empty);
             Helper.AssertCallParticipants(agent3.Inbox.Items[0], "Agent 3", maxPower, agent1CP);
 
             // One event, 48, is enough to give agent 2 its own Active item. That item also carries
             // agent 1's name and ID.
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_48, 4);
             Assert.AreEqual(1, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
-            Helper.AssertAgentState(agent2, AgentStates.TALKING_INBOUND, AgentAvailableState.Busy, "Agent 2");
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Active, agent1.Name, agent1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 2", string.Empty);
+            Helper.AssertAgentState(agent2, AgentStates.TalkingInbound, AgentAvailableState.Busy, "Agent 2");
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.ACTIVE, agent1.Name, agent1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 2", string.Empty);
             Helper.AssertCallParticipants(agent2.Inbox.Items[0], "Agent 2", maxPower, agent1CP);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_49, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_50, 4);
@@ -156,14 +156,14 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // After events 49 to 52, agent 2 is TALKING_INTERNAL rather than TALKING_INBOUND, and
             // its item becomes Talking. Agent 3 is not rechecked until events 53 to 56 make the
             // same change for it.
-            Helper.AssertAgentState(agent2, AgentStates.TALKING_INTERNAL, AgentAvailableState.Busy, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.TalkingInternal, AgentAvailableState.Busy, "Agent 2");
             Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Talking, agent1.Name, agent1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 2", string.Empty);
             Helper.AssertCallParticipants(agent2.Inbox.Items[0], "Agent 2", maxPower, agent1CP);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_53, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_54, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_55, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_56, 4);
-            Helper.AssertAgentState(agent3, AgentStates.TALKING_INTERNAL, AgentAvailableState.Busy, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.TalkingInternal, AgentAvailableState.Busy, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.Talking, agent1.Name, agent1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 3", string.Empty);
             Helper.AssertCallParticipants(agent3.Inbox.Items[0], "Agent 3", maxPower, agent1CP);
 
@@ -182,13 +182,13 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // of its participant list. Both stay TALKING_INTERNAL / Busy, so their state does not
             // follow the item's Released state.
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertAgentState(agent1, AgentStates.WORK_NOT_READY, AgentAvailableState.WorkNotReady, "Agent 1");
-            Helper.AssertAgentState(agent2, AgentStates.TALKING_INTERNAL, AgentAvailableState.Busy, "Agent 2");
+            Helper.AssertAgentState(agent1, AgentStates.WorkNotReady, AgentAvailableState.WorkNotReady, "Agent 1");
+            Helper.AssertAgentState(agent2, AgentStates.TalkingInternal, AgentAvailableState.Busy, "Agent 2");
             // Agent 2's Released item keeps agent 1's name and ID even though agent 1 no longer
             // has an inbox item.
             Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Released, agent1.Name, agent1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 2", string.Empty);
             Helper.AssertCallParticipants(agent2.Inbox.Items[0], "Agent 2", maxPower);
-            Helper.AssertAgentState(agent3, AgentStates.TALKING_INTERNAL, AgentAvailableState.Busy, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.TalkingInternal, AgentAvailableState.Busy, "Agent 3");
             Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.Released, agent1.Name, agent1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 3", string.Empty);
             Helper.AssertCallParticipants(agent3.Inbox.Items[0], "Agent 3", maxPower);
 
@@ -196,10 +196,10 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // each monitoring agent is released by a separate event.
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_67, 4);
             Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
-            Helper.AssertAgentState(agent2, AgentStates.WORK_NOT_READY, AgentAvailableState.WorkNotReady, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.WorkNotReady, AgentAvailableState.WorkNotReady, "Agent 2");
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithMultipleTagForSilentMonitor_68, 4);
             Assert.AreEqual(0, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");
-            Helper.AssertAgentState(agent3, AgentStates.WORK_NOT_READY, AgentAvailableState.WorkNotReady, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.WorkNotReady, AgentAvailableState.WorkNotReady, "Agent 3");
 
             // Events 69 to 85 must return all three agents to the same not-ready, empty-inbox
             // state that was asserted before any event was injected.

@@ -10,10 +10,10 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using BAL.DataAnalysis.UnitTests.Properties;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
 	public partial class OffboardInboxTests : GenericSipTestBase
 	{
 		/// <summary>
@@ -101,10 +101,10 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			base.InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue_23, switchKey);
 
 			Assert.AreEqual(1, a1.Inbox.Items.Count, "Agent 1 Inbox Items");
-			Helper.AssertAgentState(a1, AgentStates.Active, AgentAvailableState.OffReady, "Agent 1");
+			Helper.AssertAgentState(a1, AgentStates.ACTIVE, AgentAvailableState.OffReady, "Agent 1");
 			// Guid.Empty and the caller's own name and number show a non-ACD call with no queue
 			// attached.
-			Helper.AssertInboxItem(a1.Inbox.Items[0], InboxItemState.Accepted, a1.Name, a1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1");
+			Helper.AssertInboxItem(a1.Inbox.Items[0], InboxItemState.ACCEPTED, a1.Name, a1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1");
 			// Before the IVR leg drops, the endpoint "3000" is listed as a participant along with
 			// the IVR caller.
 			Helper.AssertCallParticipants(a1.Inbox.Items[0], "Agent 1", new string[] { "3000", ivr.ToString() });

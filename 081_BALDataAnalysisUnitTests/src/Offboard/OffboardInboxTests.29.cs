@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using NUnit.Framework;
-using BAL.DataAnalysis.UnitTests.Properties;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.Interfaces;
@@ -13,6 +12,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
 	public partial class OffboardInboxTests : GenericSipTestBase
 	{
 		/// <summary>
@@ -46,9 +46,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
 			// Baseline check: every agent starts available with an empty inbox, so any item
 			// counted later comes from the injected events.
-			Helper.AssertAgentState(agent1, AgentStates.Available, AgentAvailableState.AVAILABLE, "Agent 1");
-			Helper.AssertAgentState(agent2, AgentStates.Available, AgentAvailableState.AVAILABLE, "Agent 2");
-			Helper.AssertAgentState(agent3, AgentStates.Available, AgentAvailableState.AVAILABLE, "Agent 3");
+			Helper.AssertAgentState(agent1, AgentStates.Available, AgentAvailableState.Available, "Agent 1");
+			Helper.AssertAgentState(agent2, AgentStates.Available, AgentAvailableState.Available, "Agent 2");
+			Helper.AssertAgentState(agent3, AgentStates.Available, AgentAvailableState.Available, "Agent 3");
 			Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
 			Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
 			Assert.AreEqual(0, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");
@@ -103,7 +103,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue2_10, 4);//PARTY ADDITION(recipient=agent1)
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue2_11, 4);
-			Helper.AssertAgentState(agent1, AgentStates.Active, AgentAvailableState.RESERVED, "Agent 1");
+			Helper.AssertAgentState(agent1, AgentStates.ACTIVE, AgentAvailableState.RESERVED, "Agent 1");
 			Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ActiveInbound, agent2.Name, agent2.ID, agent1.Name, agent1.ID,
 				Guid.Empty, 0, false, "Agent 1");
 			Helper.AssertCallParticipants(agent1.Inbox.Items[0], "Agent 1", party41.Number, party42.Number);
@@ -226,7 +226,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Talking, agent2.Name, agent2.ID, agent1.Name, agent1.ID,
 				queue3.PKey, 0, false, "Agent 2");
 			Helper.AssertCallParticipants(agent2.Inbox.Items[0],"Agent 2", party41.Number, party42.Number);
-			Helper.AssertAgentState(agent3, AgentStates.ACW, AgentAvailableState.UNAVAILABLE, "Agent 3");
+			Helper.AssertAgentState(agent3, AgentStates.ACW, AgentAvailableState.Unavailable, "Agent 3");
 			Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.Conference, agent2.Name, agent2.ID, agent1.Name, agent1.ID,
 				queue3.PKey, 0, false, "Agent 3");
 			Helper.AssertCallParticipants(agent3.Inbox.Items[0], "Agent 3", party41.Number, party42.Number);
@@ -257,9 +257,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue2_52, 4);
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue2_53, 4);
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue2_54, 4);
-			Helper.AssertAgentState(agent1, AgentStates.Available, AgentAvailableState.AVAILABLE, "Agent 1");
-			Helper.AssertAgentState(agent2, AgentStates.Available, AgentAvailableState.AVAILABLE, "Agent 2");
-			Helper.AssertAgentState(agent3, AgentStates.Available, AgentAvailableState.AVAILABLE, "Agent 3");
+			Helper.AssertAgentState(agent1, AgentStates.Available, AgentAvailableState.Available, "Agent 1");
+			Helper.AssertAgentState(agent2, AgentStates.Available, AgentAvailableState.Available, "Agent 2");
+			Helper.AssertAgentState(agent3, AgentStates.Available, AgentAvailableState.Available, "Agent 3");
 			Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
 			Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
 			Assert.AreEqual(0, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");

@@ -57,10 +57,10 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // After Agent 1 dials and retrieves its own outgoing call, it has exactly one item.
             // Both parties are still blank, because Agent 2 has not yet been identified.
             Assert.AreEqual(1, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertAgentState(agent1, AgentStates.TALKING, AgentAvailableState.ONLINE, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Talking, AgentAvailableState.ONLINE, "Agent 1");
             Helper.AssertAgentNowCallDetails(agent1.AgentNow, string.Empty, string.Empty, string.Empty, "Agent 1");
             Helper.AssertInboxItem(
-                agent1.Inbox.Items[0], InboxItemState.TALKING, string.Empty, string.Empty, 
+                agent1.Inbox.Items[0], InboxItemState.Talking, string.Empty, string.Empty, 
                 agent1.ID, agent1.ID, null, 0, false, "Agent 1", "");
 
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_10, 4); // INCOMING Call *Agent2
@@ -95,25 +95,25 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // processed. Asserting it before event 37 would see empty strings.
             Helper.AssertAgentNowCallDetails(agent1.AgentNow,
                 agent2.Name, agent2.Employee.LineUri, agent2.Employee.LineUri, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.TALKING, 
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Talking, 
                 agent2.Name, agent2.Employee.LineUri, agent1.Name, agent1.ID, null, 0, false, "Agent 1", "");
 
             // While its own leg is on hold, Agent 2's call details are empty, even though the
             // inbox item already names Agent 1 as the other side.
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_38, 4); // ON HOLD *Agent 2
             Assert.AreEqual(1, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
-            Helper.AssertAgentState(agent2, AgentStates.ON_HOLD, AgentAvailableState.ONLINE, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.OnHold, AgentAvailableState.ONLINE, "Agent 2");
             Helper.AssertAgentNowCallDetails(agent2.AgentNow, string.Empty, string.Empty, string.Empty, "Agent 2");
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.ON_HOLD, 
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.OnHold, 
                 agent2.Name, agent2.Employee.LineUri, agent1.Name, agent1.ID, null, 0, false, "Agent 2", "");
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_39, 4); // INFO Consult On Hold
             // The ringing event on both agents is what fills in Agent 2's call details, with Agent
             // 1 as the caller and Agent 2's own line as the dialled number.
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_40, 4); // RINGING *Agent 1*Agent 2
-            Helper.AssertAgentState(agent2, AgentStates.RINGING, AgentAvailableState.ONLINE, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.Ringing, AgentAvailableState.ONLINE, "Agent 2");
             Helper.AssertAgentNowCallDetails(agent2.AgentNow, agent1.Name, agent1.Employee.LineUri, 
                 agent2.Employee.LineUri, "Agent 2");
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.RINGING, 
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Ringing, 
                 agent2.Name, agent2.Employee.LineUri, agent1.Name, agent1.Employee.LineUri, null, 0, false, "Agent 2", "");
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_41, 4); // INFO Alerted
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_42, 4); // INFO Alerted
@@ -139,22 +139,22 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 agent3.Name, agent3.Employee.LineUri, agent3.Employee.LineUri, "Agent 2");
             Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.CONSULT_RINGING,
                 agent2.Name, agent2.Employee.LineUri, agent1.Name, agent1.Employee.LineUri, null, 0, false, "Agent 2", "");
-            Helper.AssertInboxItem(agent2.Inbox.Items[1], InboxItemState.TALKING,
+            Helper.AssertInboxItem(agent2.Inbox.Items[1], InboxItemState.Talking,
                 agent3.Name, agent3.Employee.LineUri, agent2.Name, agent2.Employee.LineUri, null, 0, false, "Agent 2", "");
             // Agent 3's first item appears on hold with empty call details. It moves to RINGING
             // only after the alerted events that follow.
             Assert.AreEqual(1, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");
-            Helper.AssertAgentState(agent3, AgentStates.ON_HOLD, AgentAvailableState.ONLINE, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.OnHold, AgentAvailableState.ONLINE, "Agent 3");
             Helper.AssertAgentNowCallDetails(agent3.AgentNow, string.Empty, string.Empty, string.Empty, "Agent 3");
-            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.ON_HOLD,
+            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.OnHold,
                 agent3.Name, agent3.Employee.LineUri, agent2.Name, agent2.Employee.LineUri, null, 0, false, "Agent 3", "");
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_48, 4); // INFO Alerted
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_49, 4); // INFO Alerted
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_50, 4); // RINGING *Agent 2*Agent 3
-            Helper.AssertAgentState(agent3, AgentStates.RINGING, AgentAvailableState.ONLINE, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.Ringing, AgentAvailableState.ONLINE, "Agent 3");
             Helper.AssertAgentNowCallDetails(agent3.AgentNow, agent2.Name, agent2.Employee.LineUri,
                 agent3.Employee.LineUri, "Agent 3");
-            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.RINGING,
+            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.Ringing,
                 agent3.Name, agent3.Employee.LineUri, agent2.Name, agent2.Employee.LineUri, null, 0, false, "Agent 3", "");
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_51, 4); // INFO Code Playback
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_52, 4); // ON HOLD *Agent 2
@@ -169,17 +169,17 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // After the transfer completes, Agent 1's call details show Agent 3 as the far party.
             // The third field still carries Agent 2's line, because that is the line that was
             // originally dialled.
-            Helper.AssertAgentState(agent1, AgentStates.TALKING, AgentAvailableState.ONLINE, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Talking, AgentAvailableState.ONLINE, "Agent 1");
             Helper.AssertAgentNowCallDetails(agent1.AgentNow,
                 agent3.Name, agent3.Employee.LineUri, agent2.Employee.LineUri, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.TALKING,
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Talking,
                 agent3.Name, agent3.Employee.LineUri, agent1.Name, agent1.Employee.LineUri, null, 0, false, "Agent 1", "");
             // Once the transfer completes, the consultation leg is dropped and Agent 2 is back to
             // a single item. Inbox indices after this point refer to the remaining call only.
             Assert.AreEqual(1, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
             Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.CONSULT_RINGING,
                 agent3.Name, agent2.Employee.LineUri, agent2.Name, agent2.Employee.LineUri, null, 0, false, "Agent 2", "");
-            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.RINGING,
+            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.Ringing,
                 agent3.Name, agent3.Employee.LineUri, agent1.Name, agent1.Employee.LineUri, null, 0, false, "Agent 3", "");
             // The conferenced-call releases and clears leave every inbox item in place. The items
             // only disappear on the logout and disconnect events later.
@@ -188,17 +188,17 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_63, 4); // RELEASED Conferenced Call
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_64, 4); // INFO Call Cleared
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_65, 4); // INFO Call Cleared
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.TALKING,
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Talking,
                 agent3.Name, agent3.Employee.LineUri, agent1.Name, agent1.Employee.LineUri, null, 0, false, "Agent 1", "");
             Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.CONSULT_RINGING,
                 agent3.Name, agent3.Employee.LineUri, agent1.Name, agent1.Employee.LineUri, null, 0, false, "Agent 2", "");
-            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.RINGING,
+            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.Ringing,
                 agent3.Name, agent3.Employee.LineUri, agent1.Name, agent1.Employee.LineUri, null, 0, false, "Agent 3", "");
             // Logging out must clear the inbox and the call details of the agent who logs out,
             // even while that agent's call item still exists. Agent 2 goes offline here, before
             // either remaining leg is released.
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_66, 4); // INFO Logged Out
-            Helper.AssertAgentState(agent2, AgentStates.UNKNOWN, AgentAvailableState.OFFLINE, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.Unknown, AgentAvailableState.OFFLINE, "Agent 2");
             Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
             Helper.AssertAgentNowCallDetails(agent2.AgentNow, string.Empty, string.Empty, string.Empty, "Agent 2");
             // Agent 3 only reaches zero items and OFFLINE after its leg is released and the clear
@@ -206,13 +206,13 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_67, 4); // RELEASED Caller Disconnected Destination
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_68, 4); // INFO Call Cleared
             Assert.AreEqual(0, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");
-            Helper.AssertAgentState(agent3, AgentStates.UNKNOWN, AgentAvailableState.OFFLINE, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.Unknown, AgentAvailableState.OFFLINE, "Agent 3");
             Helper.AssertAgentNowCallDetails(agent3.AgentNow, string.Empty, string.Empty, string.Empty, "Agent 3");
             // Agent 1 is cleared last, because its leg is the last one released in the recording.
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_69, 4); // RELEASED Caller Disconnected
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_70, 4); // INFO Call Cleared
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertAgentState(agent1, AgentStates.UNKNOWN, AgentAvailableState.OFFLINE, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Unknown, AgentAvailableState.OFFLINE, "Agent 1");
             Helper.AssertAgentNowCallDetails(agent1.AgentNow, string.Empty, string.Empty, string.Empty, "Agent 1");
             // The login and not-ready events bring all three agents back to LOGGED_IN/AVAILABLE
             // with empty inboxes. The totals below are only read after this, so every call leg has
@@ -226,9 +226,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_77, 4); // LOGIN ai
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_78, 4); // INFO Agent Not Ready
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithSupervisedTransfer_79, 4); // NOT_READY an
-            Helper.AssertAgentState(agent1, AgentStates.LOGGED_IN, AgentAvailableState.AVAILABLE, "Agent 1");
-            Helper.AssertAgentState(agent2, AgentStates.LOGGED_IN, AgentAvailableState.AVAILABLE, "Agent 2");
-            Helper.AssertAgentState(agent3, AgentStates.LOGGED_IN, AgentAvailableState.AVAILABLE, "Agent 3");
+            Helper.AssertAgentState(agent1, AgentStates.LoggedIn, AgentAvailableState.Available, "Agent 1");
+            Helper.AssertAgentState(agent2, AgentStates.LoggedIn, AgentAvailableState.Available, "Agent 2");
+            Helper.AssertAgentState(agent3, AgentStates.LoggedIn, AgentAvailableState.Available, "Agent 3");
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
             Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
             Assert.AreEqual(0, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");

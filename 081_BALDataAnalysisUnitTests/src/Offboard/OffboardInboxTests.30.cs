@@ -10,10 +10,10 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.Interfaces;
-using BAL.DataAnalysis.UnitTests.Properties;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
     public partial class OffboardInboxTests : GenericSipTestBase
     {
         #region Non Acd call with native conference through queue
@@ -90,18 +90,18 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // Check Agent inboxes have no items at all
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertAgentState((Agent)agent1, AgentStates.TALKING, AgentAvailableState.NRING, "Agent 1");
+            Helper.AssertAgentState((Agent)agent1, AgentStates.Talking, AgentAvailableState.NRING, "Agent 1");
             Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
-            Helper.AssertAgentState((Agent)agent2, AgentStates.TALKING, AgentAvailableState.NRING, "Agent 2");
+            Helper.AssertAgentState((Agent)agent2, AgentStates.Talking, AgentAvailableState.NRING, "Agent 2");
             Assert.AreEqual(0, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");
-            Helper.AssertAgentState((Agent)agent3, AgentStates.TALKING, AgentAvailableState.NRING, "Agent 3");
+            Helper.AssertAgentState((Agent)agent3, AgentStates.Talking, AgentAvailableState.NRING, "Agent 3");
 
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue3_6,4);
 
             // Verify agent2's inbox
             Assert.AreEqual(1, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
-            Helper.AssertAgentState((Agent)agent2, AgentStates.DIALING, AgentAvailableState.NACW, "Agent 2");
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.DIALING, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 2", "");
+            Helper.AssertAgentState((Agent)agent2, AgentStates.Dialing, AgentAvailableState.NACW, "Agent 2");
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Dialing, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 2", "");
             Helper.AssertCallParticipantsEmpty(agent2.Inbox.Items[0], "Agent 2");
 
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue3_7,4);
@@ -111,7 +111,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Event 7 gives agent1 the matching INCOMING item for the same call. Participants are
             // still empty until events 8 and 9 arrive.
             Helper.AssertAgentState((Agent)agent1, AgentStates.CONSULTWAIT, AgentAvailableState.NACW, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.INCOMING, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Incoming, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1", "");
             Helper.AssertCallParticipantsEmpty(agent1.Inbox.Items[0], "Agent 1");
 
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue3_8,4);
@@ -119,11 +119,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // Check agent 1
             Helper.AssertAgentState((Agent)agent1, AgentStates.CONSULTWAIT, AgentAvailableState.NACW, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.INCOMING, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Incoming, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1", "");
             Helper.AssertCallParticipants(agent1.Inbox.Items[0], "Agent 1", new string[] {agent1Participant.Number, agent2Participant.Number});
 
             // Check agent 2
-            Helper.AssertAgentState((Agent)agent2, AgentStates.CONSULTHOLD, AgentAvailableState.NACW, "Agent 2");
+            Helper.AssertAgentState((Agent)agent2, AgentStates.CONSULT_HOLD, AgentAvailableState.NACW, "Agent 2");
             Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.INTERMEDIATE, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 2", "");
             Helper.AssertCallParticipants(agent2.Inbox.Items[0], "Agent 2", new string[] { agent1Participant.Number, agent2Participant.Number });
 
@@ -138,8 +138,8 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue3_12,4);
 
             // check agent1's inbox
-            Helper.AssertAgentState((Agent)agent1, AgentStates.WORK, AgentAvailableState.NACW, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.OFFERING, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1", "");
+            Helper.AssertAgentState((Agent)agent1, AgentStates.Work, AgentAvailableState.NACW, "Agent 1");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Offering, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1", "");
             Helper.AssertCallParticipants(agent1.Inbox.Items[0], "Agent 1", new string[] { agent1Participant.Number, agent2Participant.Number });
 
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue3_13,4);
@@ -151,7 +151,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.ALERTSENT, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 2", "");
             // Before events 15 to 32 the queue call item shows queue3 as originator, but its queue
             // key is still Guid.Empty. Compare this with the next block, where queue3.PKey is set.
-            Helper.AssertInboxItem(agent2.Inbox.Items[1], InboxItemState.INCOMING, queue3.Name, queue3.ID, agent2.Name, agent2.ID, Guid.Empty, 0, false, "Agent 2", "");
+            Helper.AssertInboxItem(agent2.Inbox.Items[1], InboxItemState.Incoming, queue3.Name, queue3.ID, agent2.Name, agent2.ID, Guid.Empty, 0, false, "Agent 2", "");
             Helper.AssertCallParticipants(agent2.Inbox.Items[0], "Agent 2", new string[] { agent1Participant.Number, agent2Participant.Number });
             Helper.AssertCallParticipantsEmpty(agent2.Inbox.Items[1], "Agent 2");
 
@@ -176,7 +176,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // Verify conversation state is as expected
             Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.ALERTSENT, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 2", "");
-            Helper.AssertInboxItem(agent2.Inbox.Items[1], InboxItemState.INCOMING, queue3.Name, queue3.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 2", "");
+            Helper.AssertInboxItem(agent2.Inbox.Items[1], InboxItemState.Incoming, queue3.Name, queue3.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 2", "");
             Helper.AssertCallParticipants(agent2.Inbox.Items[0], "Agent 2", new string[] { agent1Participant.Number, agent2Participant.Number });
             // Here the queue call lists agent2 by ToString() and queue3 by its ID. The queue party
             // has not yet been replaced by an agent.
@@ -192,7 +192,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // After events 33 to 36 the queue call is presented to agent3. The originator changes
             // from queue3 to agent3 while the queue key stays queue3.PKey, and the queue drops out
             // of the participant list.
-            Helper.AssertInboxItem(agent2.Inbox.Items[1], InboxItemState.INCOMING, agent3.Name, agent3.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 2", "");
+            Helper.AssertInboxItem(agent2.Inbox.Items[1], InboxItemState.Incoming, agent3.Name, agent3.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 2", "");
 
             // verify the call participants are as expected in Agent2's inbox
             Helper.AssertCallParticipants(agent2.Inbox.Items[0], "Agent 2", new string[] { agent1Participant.Number, agent2Participant.Number });
@@ -202,8 +202,8 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(1, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");
             // Agent3 is in ACD states (ACDRINGING/ACDBUSY) because the call reached it through
             // queue3, unlike the non-queued calls of agents 1 and 2.
-            Helper.AssertAgentState((Agent)agent3, AgentStates.ACDRINGING, AgentAvailableState.ACDBUSY, "Agent 3");
-            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.RINGING, agent3.Name, agent3.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 3", "");
+            Helper.AssertAgentState((Agent)agent3, AgentStates.ACDRinging, AgentAvailableState.AcdBusy, "Agent 3");
+            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.Ringing, agent3.Name, agent3.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 3", "");
             Helper.AssertCallParticipants(agent3.Inbox.Items[0], "Agent 3", new CallParticipant[] { agent2Participant });
 
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue3_37,4);
@@ -211,7 +211,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // verify Agent2's conversation inbox
             Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.ALERTSENT, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 2", "");
-            Helper.AssertInboxItem(agent2.Inbox.Items[1], InboxItemState.INCOMING, agent3.Name, agent3.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 2", "");
+            Helper.AssertInboxItem(agent2.Inbox.Items[1], InboxItemState.Incoming, agent3.Name, agent3.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 2", "");
 
             // verify Agent2's conversation inbox participants
             Helper.AssertCallParticipants(agent2.Inbox.Items[0], "Agent 2", new string[] { agent1Participant.Number, agent2Participant.Number });
@@ -220,8 +220,8 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Helper.AssertCallParticipants(agent2.Inbox.Items[1], "Agent 2", new CallParticipant[] { agent2Participant, agent3Participant });
 
             // verify Agent3's conversation inbox
-            Helper.AssertAgentState((Agent)agent3, AgentStates.ACDTALKING, AgentAvailableState.ACDBUSY, "Agent 3");
-            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.TALKING, agent3.Name, agent3.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 3", "");
+            Helper.AssertAgentState((Agent)agent3, AgentStates.ACDTalking, AgentAvailableState.AcdBusy, "Agent 3");
+            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.Talking, agent3.Name, agent3.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 3", "");
             Helper.AssertCallParticipants(agent3.Inbox.Items[0], "Agent 3", new CallParticipant[] { agent2Participant, agent3Participant });
 
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue3_39,4);
@@ -230,14 +230,14 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // all three agents are now in the conference
             Assert.AreEqual(1, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.TALKING, Helper.Conf(3), queue3.PKey, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Talking, Helper.Conf(3), queue3.PKey, 0, false, "Agent 1", "");
             Helper.AssertCallParticipants(agent1.Inbox.Items[0], "Agent 1", new string[] { agent1Participant.Number, agent2Participant.Number, agent3Participant.ToString() });
             // Agent2 is still reported as CONSULTHOLD even though its item is TALKING in the
             // conference. Agent state and item state are tracked separately.
-            Helper.AssertAgentState((Agent)agent2, AgentStates.CONSULTHOLD, AgentAvailableState.NACW, "Agent 2");
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.TALKING, Helper.Conf(3), queue3.PKey, 0, false, "Agent 2", "");
+            Helper.AssertAgentState((Agent)agent2, AgentStates.CONSULT_HOLD, AgentAvailableState.NACW, "Agent 2");
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Talking, Helper.Conf(3), queue3.PKey, 0, false, "Agent 2", "");
             Helper.AssertCallParticipants(agent2.Inbox.Items[0], "Agent 2", new string[] { agent1Participant.Number, agent2Participant.Number, agent3Participant.ToString() });
-            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.TALKING, Helper.Conf(3), queue3.PKey, 0, false, "Agent 3", "");
+            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.Talking, Helper.Conf(3), queue3.PKey, 0, false, "Agent 3", "");
             Helper.AssertCallParticipants(agent3.Inbox.Items[0], "Agent 3", new string[] { agent1Participant.Number, agent2Participant.Number, agent3Participant.ToString() });
 
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue3_42,4);
@@ -245,7 +245,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Event 42 puts agent1 back to CONSULTWAIT. The item state returns to INCOMING while
             // the participants still list all three parties.
             Helper.AssertAgentState((Agent)agent1, AgentStates.CONSULTWAIT, AgentAvailableState.NACW, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.INCOMING, Helper.Conf(3), queue3.PKey, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Incoming, Helper.Conf(3), queue3.PKey, 0, false, "Agent 1", "");
             Helper.AssertCallParticipants(agent1.Inbox.Items[0], "Agent 1", new string[] { agent1Participant.Number, agent2Participant.Number, agent3Participant.ToString() });
             Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.INTERMEDIATE, Helper.Conf(3), queue3.PKey, 0, false, "Agent 2", "");
             Helper.AssertCallParticipants(agent2.Inbox.Items[0], "Agent 2", new string[] { agent1Participant.Number, agent2Participant.Number, agent3Participant.ToString() });
@@ -256,21 +256,21 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // After events 43 and 44 the conference breaks back into a two-party call. The items
             // return to agent1-to-agent2 naming but keep queue3.PKey. Agent3 also drops from the
             // participant lists of every item.
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.INCOMING, agent1.Name, agent1.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Incoming, agent1.Name, agent1.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 1", "");
             Helper.AssertCallParticipants(agent1.Inbox.Items[0], "Agent 1", new string[] { agent1Participant.Number, agent2Participant.Number });
             Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.INTERMEDIATE, agent1.Name, agent1.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 2", "");
             Helper.AssertCallParticipants(agent2.Inbox.Items[0], "Agent 2", new string[] { agent1Participant.Number, agent2Participant.Number });
             // Agent3 goes into wrap-up (WORK2/NWORK) while its item still reads TALKING. The item
             // only reaches ENDED after events 45 to 47.
             Helper.AssertAgentState((Agent)agent3, AgentStates.WORK2, AgentAvailableState.NWORK, "Agent 3");
-            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.TALKING, agent1.Name, agent1.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 3", "");
+            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.Talking, agent1.Name, agent1.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 3", "");
             Helper.AssertCallParticipants(agent3.Inbox.Items[0], "Agent 3", new string[] { agent1Participant.Number, agent2Participant.Number });
 
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue3_45,4);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue3_46,4);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue3_47,4);
 
-            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.ENDED, agent1.Name, agent1.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 3", "");
+            Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.Ended, agent1.Name, agent1.ID, agent2.Name, agent2.ID, queue3.PKey, 0, false, "Agent 3", "");
             Helper.AssertCallParticipants(agent3.Inbox.Items[0], "Agent 3", new string[] { agent1Participant.Number, agent2Participant.Number });
 
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue3_48,4);
@@ -278,18 +278,18 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // verify that the first conversation (the orginal one) has gone
             Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
-            Helper.AssertAgentState((Agent)agent2, AgentStates.TALKING, AgentAvailableState.NRING, "Agent 2");
+            Helper.AssertAgentState((Agent)agent2, AgentStates.Talking, AgentAvailableState.NRING, "Agent 2");
 
             // The teardown is checked one agent at a time: agent1 clears after event 50 and agent3
             // after event 51. This means each of these events must arrive after the previous
             // check.
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue3_50,4);
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
-            Helper.AssertAgentState((Agent)agent1, AgentStates.TALKING, AgentAvailableState.NRING, "Agent 1");
+            Helper.AssertAgentState((Agent)agent1, AgentStates.Talking, AgentAvailableState.NRING, "Agent 1");
 
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue3_51,4);
             Assert.AreEqual(0, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");
-            Helper.AssertAgentState((Agent)agent3, AgentStates.TALKING, AgentAvailableState.NRING, "Agent 3");
+            Helper.AssertAgentState((Agent)agent3, AgentStates.Talking, AgentAvailableState.NRING, "Agent 3");
 
             // these are the rest of the events sent after the last verification - ok to just inject these now
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueue3_52,4);

@@ -110,7 +110,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             Helper.AssertAgentState(ag1, AgentStates.HoldingRinging, AgentAvailableState.Ready, "Agent 1");
             // No queue key is checked here even though the call came through q1. Guid.Empty is the
             // expected value at this point.
-            Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.Pending, ag1.Name, ag1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.PENDING, ag1.Name, ag1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1", "");
             Helper.AssertCallParticipants(ag1.Inbox.Items[0], "Agent 1", ani1);
 
             InjectConversationEvent(BAL.DataAnalysis.UnitTests.Properties.Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueueViaIVR_23, 4);
@@ -119,7 +119,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
 
             // Agent 1 is now listed as a participant alongside the caller.
             Helper.AssertAgentState(ag1, AgentStates.AlertingActive, AgentAvailableState.Ready, "Agent 1");
-            Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.Alerting, ag1.Name, ag1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.alerting, ag1.Name, ag1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1", "");
             Helper.AssertCallParticipants(ag1.Inbox.Items[0], "Agent 1", ani1, ag1CallParticipant);
 
             InjectConversationEvent(BAL.DataAnalysis.UnitTests.Properties.Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueueViaIVR_26, 4);
@@ -127,7 +127,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             InjectConversationEvent(BAL.DataAnalysis.UnitTests.Properties.Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueueViaIVR_28, 4);
 
             Helper.AssertAgentState(ag1, AgentStates.CallActive, AgentAvailableState.Ready, "Agent 1");
-            Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.Active, ag1.Name, ag1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.ACTIVE, ag1.Name, ag1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1", "");
             Helper.AssertCallParticipants(ag1.Inbox.Items[0], "Agent 1", ani1, ag1CallParticipant);
 
             InjectConversationEvent(BAL.DataAnalysis.UnitTests.Properties.Resources.OffboardInboxTests_NonACDCallWithNativeConferenceThroughQueueViaIVR_29, 4);
@@ -138,7 +138,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // leaves the agent state unchanged.
             Assert.AreEqual(2, ag1.Inbox.Items.Count, "Agent 1 Inbox Items");
             Helper.AssertAgentState(ag1, AgentStates.CallActive, AgentAvailableState.Ready, "Agent 1");
-            Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.Active, ag1.Name, ag1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.ACTIVE, ag1.Name, ag1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1", "");
             // The second item is agent 1's outbound consult leg to the menu number, so caller and
             // callee swap places compared with the first item. It shows no participants until
             // event 34.
@@ -229,7 +229,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // to agent 2 and index 1 the original call. Checks on this path must follow the new
             // order rather than the order items were created in.
             Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.Dialing, ag2.Name, ag2.ID, ag1.Name, ag1.ID, q2.PKey, 0, false, "Agent 1", "");
-            Helper.AssertInboxItem(ag1.Inbox.Items[1], InboxItemState.Alerting, ag1.Name, ag1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(ag1.Inbox.Items[1], InboxItemState.alerting, ag1.Name, ag1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1", "");
             Helper.AssertCallParticipants(ag1.Inbox.Items[0], "Agent 1", ag1CallParticipant, ag2CallParticipant);
             Helper.AssertCallParticipants(ag1.Inbox.Items[1], "Agent 1", ani1, ag1CallParticipant);
 
@@ -242,7 +242,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // Once the conference forms, agent 1's two items collapse into the single item checked
             // here. Its parties come from Helper.Conf(3) rather than a named pair, and it carries
             // the queue key of q2 taken from the consult leg.
-            Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.Alerting, jaltaRen.UnitTests.Common.Helper.Conf(3), q2.PKey, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.alerting, jaltaRen.UnitTests.Common.Helper.Conf(3), q2.PKey, 0, false, "Agent 1", "");
             Helper.AssertCallParticipants(ag1.Inbox.Items[0], "Agent 1", ani1, ag1CallParticipant, ag2CallParticipant);
 
             Helper.AssertAgentState(ag2, AgentStates.Busy, AgentAvailableState.ReadyEmphasized, "Agent 2");

@@ -6,13 +6,13 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using jaltaRen.Framework.Common;
 using jaltaRen.Interfaces;
-using BAL.DataAnalysis.UnitTests.Properties;
 using NUnit.Framework;
 using jaltaRen.UnitTests.Common;
 
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
 	public partial class OffboardInboxTests : GenericSipTestBase
 	{
 		[Test]
@@ -130,7 +130,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// Once ringing starts, the same inbox item moves to Pending, and agent 1 is added as a
 			// second participant beside the caller.
 			Helper.AssertAgentState(agent1, AgentStates.Ringing, AgentAvailableState.UnavailableForInboundOffers, "Agent 1");
-			Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Pending, agent1.Name, agent1.ID, key1, caller.Number, convQueue1.PKey, 0, false, "Agent 1", "");
+			Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.PENDING, agent1.Name, agent1.ID, key1, caller.Number, convQueue1.PKey, 0, false, "Agent 1", "");
 			Helper.AssertCallParticipants(agent1.Inbox.Items[0], "Agent 1", new[] {
 				caller, a1
 			});
@@ -144,7 +144,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
 			// While the call is Active, the item's participant list holds only the caller again,
 			// without the agent entry seen while ringing.
-			Helper.AssertAgentState(agent1, AgentStates.Active, AgentAvailableState.UnavailableForOutboundOffer, "Agent 1");
+			Helper.AssertAgentState(agent1, AgentStates.ACTIVE, AgentAvailableState.UnavailableForOutboundOffer, "Agent 1");
 			Helper.AssertCallParticipants(agent1.Inbox.Items[0], "Agent 1", new[] {
 				caller, 
 			});
@@ -154,7 +154,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
 			// Ending the conversation puts the item into WorkTimer, which is the 30-second wrap-up
 			// enabled on Q1, rather than removing it at once.
-			Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.WorkTimer, agent1.Name, agent1.ID, key1, caller.Number, convQueue1.PKey, 0, false, "Agent 1", "");
+			Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Worktimer, agent1.Name, agent1.ID, key1, caller.Number, convQueue1.PKey, 0, false, "Agent 1", "");
 
 			// MediaServer removes Call at this point causing the InboxItem to be completed
 			InjectConversationEvent(Resources.OffboardInboxTests_CallbackThroughIvrToQueue_47, mediaServerID);

@@ -128,7 +128,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
       // second participant, while the agent state moves to NotReady.
       InjectConversationEvent(BAL.DataAnalysis.UnitTests.Properties.Resources.OffboardInboxTests_NonACDCallWithSupervisedTransferToAgent_25, 4);
       Helper.AssertAgentState(agent1, AgentStates.NotReady, AgentAvailableState.Ringing, "Agent 1");
-      Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Pending, agent1.Name, agent1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1",  "");
+      Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.PENDING, agent1.Name, agent1.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 1",  "");
       Helper.AssertCallParticipants(agent1.Inbox.Items[0], "Agent 1", party1, party3);
 
       InjectConversationEvent(BAL.DataAnalysis.UnitTests.Properties.Resources.OffboardInboxTests_NonACDCallWithSupervisedTransferToAgent_26, 4);
@@ -168,7 +168,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
       Helper.AssertCallParticipants(agent1.Inbox.Items[1], "Agent 1", party3, party4);
 
       Helper.AssertAgentState(agent2, AgentStates.NotReady, AgentAvailableState.Ringing, "Agent 2");
-      Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Pending, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 2",  "");
+      Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.PENDING, agent2.Name, agent2.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 2",  "");
       Helper.AssertCallParticipants(agent2.Inbox.Items[0], "Agent 2", party3, party4);
 
       InjectConversationEvent(BAL.DataAnalysis.UnitTests.Properties.Resources.OffboardInboxTests_NonACDCallWithSupervisedTransferToAgent_37, 4);
@@ -194,7 +194,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
       InjectConversationEvent(BAL.DataAnalysis.UnitTests.Properties.Resources.OffboardInboxTests_NonACDCallWithSupervisedTransferToAgent_45, 4);
       // After the transfer, agent 2's item is rewritten to show the external caller in place of
       // agent 1, both as the counterpart and among the participants, and it stays Pending.
-      Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Pending, agent2.Name, agent2.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 2",  "");
+      Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.PENDING, agent2.Name, agent2.ID, "Max Power", "8000", Guid.Empty, 0, false, "Agent 2",  "");
       Helper.AssertCallParticipants(agent2.Inbox.Items[0], "Agent 2", party1, party4);
 
       InjectConversationEvent(BAL.DataAnalysis.UnitTests.Properties.Resources.OffboardInboxTests_NonACDCallWithSupervisedTransferToAgent_46, 4);

@@ -81,11 +81,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
             // Ringing alone creates no inbox item. All three agents sit in Ring/Ringing with empty
             // inboxes until the IVR setup and the dial-out below.
-            Helper.AssertAgentState(agent1, AgentStates.Ring, AgentAvailableState.Ringing, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.RING, AgentAvailableState.Ringing, "Agent 1");
             Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
-            Helper.AssertAgentState(agent2, AgentStates.Ring, AgentAvailableState.Ringing, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.RING, AgentAvailableState.Ringing, "Agent 2");
             Assert.AreEqual(0, agent3.Inbox.Items.Count, "Agent 3 Inbox Items");
-            Helper.AssertAgentState(agent3, AgentStates.Ring, AgentAvailableState.Ringing, "Agent 3");
+            Helper.AssertAgentState(agent3, AgentStates.RING, AgentAvailableState.Ringing, "Agent 3");
 
 
             this.InjectConversationEvent(BAL.DataAnalysis.UnitTests.Properties.Resources.OffboardInboxTests_OutboundCall_6, 4);//3000 IVR Setup Req - TT UUID 1
@@ -100,7 +100,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(1, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
             // After agent 1 dials out, exactly one item exists and the agent is Off/OffHoldDialing
             // rather than Ring. The other two agents are not checked at this stage.
-            Helper.AssertAgentState(agent1, AgentStates.Off, AgentAvailableState.OffHoldDialing, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.OFF, AgentAvailableState.OffHoldDialing, "Agent 1");
             // This is the baseline item before any transfer: both leading strings are empty and
             // agent 1's ID fills the next two slots. The later checks show which of these fields
             // the transfer and conference events fill in.
@@ -113,7 +113,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                                    Guid.Empty,
                                    0,
                                    false,
-                                   agentName: "Agent 1");
+                                   "Agent 1");
             // Callback details must stay null at every stage, because this is a plain outbound
             // call with no callback involved.
             Helper.AssertInboxItemCallbackDetailsNull(agent1.Inbox.Items[0], agentName: "Agent 1");
@@ -157,7 +157,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                                    Guid.Empty,
                                    0,
                                    false,
-                                   agentName: "Agent 1");
+                                   "Agent 1");
             // The consult target becomes visible as agent 2's ID in the third argument while agent
             // 1's own fields are unchanged.
             Helper.AssertInboxItemCallbackDetailsNull(agent1.Inbox.Items[0], agentName: "Agent 1");
@@ -178,7 +178,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                                    Guid.Empty,
                                    0,
                                    false,
-                                   agentName: "Agent 1");
+                                   "Agent 1");
             Helper.AssertInboxItemCallbackDetailsNull(agent1.Inbox.Items[0], agentName: "Agent 1");
 
 
@@ -209,7 +209,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                                    Guid.Empty,
                                    0,
                                    false,
-                                   agentName: "Agent 1");
+                                   "Agent 1");
             // This is the last check of agent 1's item. Its count is next asserted after event 44.
             Helper.AssertInboxItemCallbackDetailsNull(agent1.Inbox.Items[0], agentName: "Agent 1");
 
@@ -230,7 +230,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                                    Guid.Empty,
                                    0,
                                    false,
-                                   agentName: "Agent 2");
+                                   "Agent 2");
             // Agent 2's item carries agent 1 in the fourth and fifth slots, the same values agent
             // 1's item carried after the transfer.
             Helper.AssertInboxItemCallbackDetailsNull(agent2.Inbox.Items[0], agentName: "Agent 2");
@@ -251,7 +251,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                                    Guid.Empty,
                                    0,
                                    false,
-                                   agentName: "Agent 2");
+                                   "Agent 2");
             Helper.AssertInboxItemCallbackDetailsNull(agent2.Inbox.Items[0], agentName: "Agent 2");
 
 
@@ -267,7 +267,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent 2 Inbox Items");
             // After the conference ends, agent 2's inbox is empty and the state reverts to
             // Ring/Ringing, not Avail.
-            Helper.AssertAgentState(agent2, AgentStates.Ring, AgentAvailableState.Ringing, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.RING, AgentAvailableState.Ringing, "Agent 2");
 
 
             // The event comment says it removes agent 2's inbox, but the assertion that follows
@@ -278,7 +278,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
             // Agent 1's item is removed only by event 44. Until then it survives agent 2's
             // conference completion.
-            Helper.AssertAgentState(agent1, AgentStates.Ring, AgentAvailableState.Ringing, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.RING, AgentAvailableState.Ringing, "Agent 1");
 
             // The refer-terminated events for both parties are replayed before recording stops and
             // before the ReferSucceeded events, matching the recorded sequence.

@@ -12,12 +12,12 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 
-using BAL.DataAnalysis.UnitTests.Properties;
 
 using NUnit.Framework;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
 	[TestFixture] 
 	public partial class OffboardInboxTests : GenericSipTestBase
 	{
@@ -245,7 +245,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// Agent 1's item becomes FINISHED and switches back to queue 1, while agent 2's item
 			// stays on queue 2 until the next re-invite.
 			Helper.AssertInboxItem( agent1.Inbox.Items[ 0 ],
-				InboxItemState.FINISHED, agent2.Name, agent2.ID,
+				InboxItemState.Finished, agent2.Name, agent2.ID,
 				"Max Power", "8000",	queue1.PKey, 0, false, "Agent 1", "" );
 			Helper.AssertCallParticipants( agent1.Inbox.Items[ 0 ], "Agent 1", MaxPower, Dunmore );
 			
@@ -254,7 +254,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// Event 54 is expected to leave agent 1's finished item unchanged. This checkpoint
 			// guards against that event altering it.
 			Helper.AssertInboxItem( agent1.Inbox.Items[ 0 ],
-				InboxItemState.FINISHED, agent2.Name, agent2.ID,
+				InboxItemState.Finished, agent2.Name, agent2.ID,
 				"Max Power", "8000",	queue1.PKey, 0, false, "Agent 1", "" );
 			Helper.AssertCallParticipants( agent1.Inbox.Items[ 0 ], "Agent 1", MaxPower, Dunmore );
 			
@@ -352,7 +352,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// Agent 2's finished item reports queue 2 while agent 1's item reports queue 1. The
 			// two items are not kept on the same queue.
 			Helper.AssertInboxItem( agent2.Inbox.Items[ 0 ],
-				InboxItemState.FINISHED, agent1.Name, agent1.ID,
+				InboxItemState.Finished, agent1.Name, agent1.ID,
 				"Max Power", "8000",	queue2.PKey, 0, false, "Agent 2", "" );
 			Helper.AssertCallParticipants( agent2.Inbox.Items[ 0 ], "Agent 2", MaxPower, Fenwick );
 	
@@ -371,7 +371,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
 			// Event 80 is expected to leave agent 2's finished item as it was after event 76.
 			Helper.AssertInboxItem( agent2.Inbox.Items[ 0 ],
-				InboxItemState.FINISHED, agent1.Name, agent1.ID,
+				InboxItemState.Finished, agent1.Name, agent1.ID,
 				"Max Power", "8000",	queue2.PKey, 0, false, "Agent 2", "" );
 			Helper.AssertCallParticipants( agent2.Inbox.Items[ 0 ], "Agent 2", MaxPower, Fenwick );
 			
@@ -385,7 +385,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// and only the caller remains.
 			Helper.AssertAgentState( agent1, AgentStates.ACW, AgentAvailableState.FollowUp, "Agent 1" );
 			Helper.AssertInboxItem( agent1.Inbox.Items[ 0 ],
-				InboxItemState.FINISHED, agent1.Name, agent1.ID,
+				InboxItemState.Finished, agent1.Name, agent1.ID,
 				"Max Power", "8000",	queue1.PKey, 0, false, "Agent 1", "" );
 			Helper.AssertCallParticipants( agent1.Inbox.Items[ 0 ], "Agent 1", MaxPower );
 			
@@ -394,7 +394,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			InjectConversationEvent( Resources.OffboardInboxTests_ACDCallWithMultipleInviteToQueue_88, 4 );
 			
 			Helper.AssertInboxItem( agent1.Inbox.Items[ 0 ],
-				InboxItemState.FINISHED, agent1.Name, agent1.ID,
+				InboxItemState.Finished, agent1.Name, agent1.ID,
 				"Max Power", "8000",	queue1.PKey, 0, false, "Agent 1", "" );
 			Helper.AssertCallParticipants( agent1.Inbox.Items[ 0 ], "Agent 1", MaxPower );			
 

@@ -1,5 +1,4 @@
 using System;
-using BAL.DataAnalysis.UnitTests.Properties;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
@@ -12,6 +11,7 @@ using jaltaRen.UnitTests.Common;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
     public partial class OffboardInboxTests : GenericSipTestBase
     {
         [Test]
@@ -21,7 +21,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // below.
             VoiceMediaServer mediaServer = CreateSipMediaServer(4, "10.47.32.159");
 
-            EndPoint endPoint = CreateEndPoint(mediaServer.PKey, "IVR", "3000");
+            string endPoint = CreateEndPoint(mediaServer.PKey, "IVR", "3000");
 
             Agent agent1 = CreateAgent(4, 4010, "4010", "John", "Smith");
             Agent agent2 = CreateAgent(4, 4011, "4011", "Jane", "Doe");

@@ -1,6 +1,5 @@
 using System;
 using NUnit.Framework;
-using BAL.DataAnalysis.UnitTests.Properties;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Devices;
@@ -9,6 +8,7 @@ using jaltaRen.UnitTests.Common.TestDevices;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
     [TestFixture()]
     public partial class OffboardInboxTests : GenericSipTestBase
     {
@@ -19,7 +19,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // also passes 4, so the replayed events resolve against these objects only while the
             // two values stay equal.
             jaltaRen.BAL.DataAnalysis.Statistics.VoiceMediaServer vMS = base.CreateSipMediaServer(4, "10.47.32.159");
-            jaltaRen.BAL.DataAnalysis.Devices.Endpoint ep = base.CreateEndPoint(vMS.PKey, "IVR", "9913000");
+            string ep = base.CreateEndPoint(vMS.PKey, "IVR", "9913000");
 
             jaltaRen.BAL.DataAnalysis.Statistics.Agents.AgAgent ant = base.CreateAgent(4, 4010, "4010", "Alex", "Morgan");
             jaltaRen.BAL.DataAnalysis.Statistics.Agents.AgAgent anr = base.CreateAgent(4, 4011, "4011", "Sam", "Porter");
@@ -129,7 +129,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // The two states are tracked separately and are asserted as the recording leaves them.
             jaltaRen.UnitTests.Common.Helper.AssertAgentState(anr, jaltaRen.BAL.DataAnalysis.AgentStates.Talking, AgentAvailableState.OnThePhone, "Agent 2");
             jaltaRen.UnitTests.Common.Helper.AssertAgentNowCallDetails(anr.AgentNow, ant.Name, ant.ID, anr.Employee.LineUri, "Agent 2");
-            jaltaRen.UnitTests.Common.Helper.AssertInboxItem(anr.Inbox.Items[0], jaltaRen.Interfaces.InboxItemState.Alerting,
+            jaltaRen.UnitTests.Common.Helper.AssertInboxItem(anr.Inbox.Items[0], jaltaRen.Interfaces.InboxItemState.alerting,
                                                                   anr.Name, anr.Employee.LineUri, ant.Name, ant.ID, null, 0, false, "Agent 2");
 
             base.InjectConversationEvent(Resources.OffboardInboxTests_NonAcdCallCancelSupervisedTransferRemoveHold_41, 4);
@@ -202,7 +202,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             jaltaRen.UnitTests.Common.Helper.AssertAgentState(anr, jaltaRen.BAL.DataAnalysis.AgentStates.Talking, AgentAvailableState.OnThePhone,  "Agent 2");
             jaltaRen.UnitTests.Common.Helper.AssertAgentNowCallDetails(anr.AgentNow,  ant.Name, ant.ID, anr.Employee.LineUri, "Agent 2");
-            jaltaRen.UnitTests.Common.Helper.AssertInboxItem(anr.Inbox.Items[0], jaltaRen.Interfaces.InboxItemState.Alerting, 
+            jaltaRen.UnitTests.Common.Helper.AssertInboxItem(anr.Inbox.Items[0], jaltaRen.Interfaces.InboxItemState.alerting, 
 			                                                      anr.Name, anr.Employee.LineUri, ant.Name, ant.ID, null, 0, false, "Agent 2");
 
             base.InjectConversationEvent(Resources.OffboardInboxTests_NonAcdCallCancelSupervisedTransferRemoveHold_58, 4);

@@ -1,6 +1,5 @@
 using System;
 using NUnit.Framework;
-using BAL.DataAnalysis.UnitTests.Properties;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
@@ -11,6 +10,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
 	public partial class OffboardInboxTests : GenericSipTestBase
 	{
 		/// <summary>

@@ -8,11 +8,11 @@ using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.Interfaces;
 using jaltaRen.UnitTests.Common;
-using BAL.DataAnalysis.UnitTests.Properties;
 using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
     [TestFixture]
     public partial class OffboardInboxTests : GenericSipTestBase
     {

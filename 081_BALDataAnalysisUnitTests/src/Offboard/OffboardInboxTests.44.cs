@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BAL.DataAnalysis.UnitTests.Properties;
 using Csla;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
@@ -16,6 +15,7 @@ using Rhino.Mocks;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
 	/// <summary>
 	/// Testing offboard inbox processing
 	/// </summary>

@@ -1,4 +1,3 @@
-using BAL.DataAnalysis.UnitTests.Properties;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Statistics.AccountCode;
@@ -8,6 +7,7 @@ using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
 using AgentGroup = jaltaRen.BAL.DataAnalysis.Devices.AgentGrp;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard {
+    using BAL.DataAnalysis.UnitTests.Properties;
 
     public partial class OffboardInboxTests :GenericSipTestBase {
 

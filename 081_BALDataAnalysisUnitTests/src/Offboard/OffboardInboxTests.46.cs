@@ -7,14 +7,10 @@ using Statistics = jaltaRen.BAL.DataAnalysis.Statistics;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using Statistics = jaltaRen.BAL.DataAnalysis.Statistics;
     [TestFixtureAttribute]
     public partial class OffboardInboxTests : GenericSipTestBase
     {
-        /// <summary>
-        /// Holds the interval start that all statistic lookups in the test share.
-        /// </summary>
-        private DateTime mTestInterval;
-
         [TestAttribute]
         public void ACDCallWithSupervisedTransferToQueueAndDuplicateForcedClassCodes()
         {

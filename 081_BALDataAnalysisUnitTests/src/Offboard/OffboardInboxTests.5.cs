@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using NUnit.Framework;
-using BAL.DataAnalysis.UnitTests.Properties;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
@@ -14,6 +13,7 @@ using jaltaRen.UnitTests.Common.TestDevices;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
     [TestFixture]
     public partial class OffboardInboxTests : GenericSipTestBase
     {

@@ -1,4 +1,3 @@
-using BAL.DataAnalysis.UnitTests.Properties;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics;
@@ -11,6 +10,7 @@ using NUnit.Framework;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
 	public partial class OffboardInboxTests:GenericSipTestBase
 	{
 		[Test]
@@ -86,7 +86,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			Helper.AssertAgentNowCallDetails(ag1.AgentNow, String.Empty, String.Empty, String.Empty, "Agent 1");
 			// The first inbox item has empty party names until the far end is identified. Events 9
 			// to 36 fill in Agent 2's name and line URI on Agent 1's side.
-			Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.MakingIntercom, string.Empty, string.Empty, ag1.ID, ag1.ID,defaultCallId:null,answerSeqNum:0,isSplitCall:false, description:"Agent 1");
+			Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.MakingIntercom, string.Empty, string.Empty, ag1.ID, ag1.ID,null, 0, false, "Agent 1");
 
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeSupervisedTransfer_9, 4);
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeSupervisedTransfer_10, 4);
@@ -120,7 +120,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// The expected line URI for Agent 2 appears twice. Both call-detail fields must
 			// resolve to the same line URI of the called agent.
 			Helper.AssertAgentNowCallDetails(ag1.AgentNow, ag2.Name, ag2.Employee.LineUri, ag2.Employee.LineUri, "Agent 1");
-			Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.MakingIntercom, ag2.Name, ag2.Employee.LineUri, ag1.Name, ag1.ID, defaultCallId: null, answerSeqNum: 0, isSplitCall: false, description: "Agent 1");
+			Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.MakingIntercom, ag2.Name, ag2.Employee.LineUri, ag1.Name, ag1.ID, null, 0, false, "Agent 1");
 
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeSupervisedTransfer_37, 4);
 
@@ -129,7 +129,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			Helper.AssertAgentNowCallDetails(ag2.AgentNow, String.Empty, String.Empty, String.Empty, "Agent 2");
 			// Agent 2 gets an inbox item as soon as its leg appears, while its live call details
 			// stay empty until it answers.
-			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.GettingIntercom, ag2.Name, ag2.Employee.LineUri, ag1.Name, ag1.ID, defaultCallId: null, answerSeqNum: 0, isSplitCall: false, description: "Agent 2");
+			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.GettingIntercom, ag2.Name, ag2.Employee.LineUri, ag1.Name, ag1.ID, null, 0, false, "Agent 2");
 
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeSupervisedTransfer_38, 4);
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeSupervisedTransfer_39, 4);
@@ -137,7 +137,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// The parked state for Agent 2 comes with call details that now name Agent 1 as the
 			// other party.
 			Helper.AssertAgentNowCallDetails(ag2.AgentNow, ag1.Name, ag1.Employee.LineUri, ag2.Employee.LineUri, "Agent 2");
-			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.IntercomParked, ag2.Name, ag2.Employee.LineUri, ag1.Name, ag1.Employee.LineUri, defaultCallId: null, answerSeqNum: 0, isSplitCall: false, description: "Agent 2");
+			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.IntercomParked, ag2.Name, ag2.Employee.LineUri, ag1.Name, ag1.Employee.LineUri, null, 0, false, "Agent 2");
 
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeSupervisedTransfer_40, 4);
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeSupervisedTransfer_41, 4);
@@ -147,10 +147,10 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// itself is still IntercomTalking. Agent 2's item is IntercomDisconnected, and Agent 2
 			// goes to InlineIdle rather than Idle. The call record and the agent state are tracked
 			// separately.
-			Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.IntercomCompleted, ag2.Name, ag2.Employee.LineUri, ag1.Name, ag1.ID, defaultCallId: null, answerSeqNum: 0, isSplitCall: false, description: "Agent 1");
+			Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.IntercomCompleted, ag2.Name, ag2.Employee.LineUri, ag1.Name, ag1.ID, null, 0, false, "Agent 1");
 
 			Helper.AssertAgentState(ag2, AgentStates.InlineIdle, AgentAvailableState.NotReady, "Agent 2");
-			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.IntercomDisconnected, ag2.Name, ag2.Employee.LineUri, ag1.Name, ag1.Employee.LineUri, defaultCallId: null, answerSeqNum: 0, isSplitCall: false, description: "Agent 2");
+			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.IntercomDisconnected, ag2.Name, ag2.Employee.LineUri, ag1.Name, ag1.Employee.LineUri, null, 0, false, "Agent 2");
 			#endregion
 
 			//-----------------------------------------
@@ -162,7 +162,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			Assert.AreEqual(1, ag3.Inbox.Items.Count, "Agent 3 Inbox Items");
 			Helper.AssertAgentState(ag3, AgentStates.GettingIntercom, AgentAvailableState.NotReady, "Agent 3");
 			Helper.AssertAgentNowCallDetails(ag3.AgentNow, String.Empty, String.Empty, String.Empty, "Agent 3");
-			Helper.AssertInboxItem(ag3.Inbox.Items[0], InboxItemState.GettingIntercom, ag3.Name, ag3.Employee.LineUri, ag1.Name, ag1.Employee.LineUri, defaultCallId: null, answerSeqNum: 0, isSplitCall: false, description: "Agent 3");
+			Helper.AssertInboxItem(ag3.Inbox.Items[0], InboxItemState.GettingIntercom, ag3.Name, ag3.Employee.LineUri, ag1.Name, ag1.Employee.LineUri, null, 0, false, "Agent 3");
 
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeSupervisedTransfer_45, 4);
 
@@ -170,8 +170,8 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// Agent 3 is added as a second item at index 1.
 			Assert.AreEqual(2, ag1.Inbox.Items.Count, "Agent 1 Inbox Items");
 			Helper.AssertAgentNowCallDetails(ag1.AgentNow, ag3.Name, ag3.Employee.LineUri, ag3.Employee.LineUri, "Agent 1");
-			Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.IntercomCompleted, ag2.Name, ag2.Employee.LineUri, ag1.Name, ag1.ID, defaultCallId: null, answerSeqNum: 0, isSplitCall: false, description: "Agent 1");
-			Helper.AssertInboxItem(ag1.Inbox.Items[1], InboxItemState.MakingIntercom, ag3.Name,ag3.Employee.LineUri, ag1.Name, ag1.ID, defaultCallId: null, answerSeqNum: 0, isSplitCall: false, description: "Agent 1");
+			Helper.AssertInboxItem(ag1.Inbox.Items[0], InboxItemState.IntercomCompleted, ag2.Name, ag2.Employee.LineUri, ag1.Name, ag1.ID, null, 0, false, "Agent 1");
+			Helper.AssertInboxItem(ag1.Inbox.Items[1], InboxItemState.MakingIntercom, ag3.Name,ag3.Employee.LineUri, ag1.Name, ag1.ID, null, 0, false, "Agent 1");
 
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeSupervisedTransfer_46, 4);
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeSupervisedTransfer_47, 4);
@@ -179,15 +179,15 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// Here the expected call details for Agent 3 use the agents' IDs, not their line URIs
 			// as elsewhere.
 			Helper.AssertAgentNowCallDetails(ag3.AgentNow, ag1.Name, ag1.ID, ag3.ID, "Agent 3");
-			Helper.AssertInboxItem(ag3.Inbox.Items[0], InboxItemState.IntercomParked, ag3.Name, ag3.Employee.LineUri, ag1.Name, ag1.Employee.LineUri, defaultCallId: null, answerSeqNum: 0, isSplitCall: false, description: "Agent 3");
+			Helper.AssertInboxItem(ag3.Inbox.Items[0], InboxItemState.IntercomParked, ag3.Name, ag3.Employee.LineUri, ag1.Name, ag1.Employee.LineUri, null, 0, false, "Agent 3");
 
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeSupervisedTransfer_48, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeSupervisedTransfer_49, 4);
 
 			// After events 48 and 49, Agent 2's and Agent 3's items both show each other as the
 			// parties. Agent 1 no longer appears on either item.
-			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.IntercomParked, ag3.Name, ag3.Employee.LineUri, ag2.Name, ag2.Employee.LineUri, defaultCallId: null, answerSeqNum: 0, isSplitCall: false, description: "Agent 2");
-			Helper.AssertInboxItem(ag3.Inbox.Items[0], InboxItemState.IntercomParked, ag3.Name, ag3.Employee.LineUri, ag2.Name, ag2.Employee.LineUri, defaultCallId: null, answerSeqNum: 0, isSplitCall: false, description: "Agent 3");
+			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.IntercomParked, ag3.Name, ag3.Employee.LineUri, ag2.Name, ag2.Employee.LineUri, null, 0, false, "Agent 2");
+			Helper.AssertInboxItem(ag3.Inbox.Items[0], InboxItemState.IntercomParked, ag3.Name, ag3.Employee.LineUri, ag2.Name, ag2.Employee.LineUri, null, 0, false, "Agent 3");
 
 			InjectConversationEvent(Resources.OffboardInboxTests_NonACDCallWithNativeSupervisedTransfer_50, 4);
 
@@ -199,8 +199,8 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
 			// Agent 1 leaving does not change the joined call between Agent 2 and Agent 3. Both
 			// items stay parked with the same parties.
-			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.IntercomParked, ag3.Name, ag3.Employee.LineUri, ag2.Name, ag2.Employee.LineUri, defaultCallId: null, answerSeqNum: 0, isSplitCall: false, description: "Agent 2");
-			Helper.AssertInboxItem(ag3.Inbox.Items[0], InboxItemState.IntercomParked, ag3.Name, ag3.Employee.LineUri, ag2.Name, ag2.Employee.LineUri, defaultCallId: null, answerSeqNum: 0, isSplitCall: false, description: "Agent 3");
+			Helper.AssertInboxItem(ag2.Inbox.Items[0], InboxItemState.IntercomParked, ag3.Name, ag3.Employee.LineUri, ag2.Name, ag2.Employee.LineUri, null, 0, false, "Agent 2");
+			Helper.AssertInboxItem(ag3.Inbox.Items[0], InboxItemState.IntercomParked, ag3.Name, ag3.Employee.LineUri, ag2.Name, ag2.Employee.LineUri, null, 0, false, "Agent 3");
 			#endregion
 
 			//-----------------------------------------

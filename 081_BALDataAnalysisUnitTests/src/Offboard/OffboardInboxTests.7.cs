@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using BAL.DataAnalysis.UnitTests.Properties;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
@@ -13,11 +12,10 @@ using Rhino.Mocks;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
     [TestFixture]
     public partial class OffboardInboxTests : GenericSipTestBase
     {
-        private DateTime mTestInterval;
-
         [Test]
         public void NonACDCallWithOfflineAgentInvite()
         {
@@ -90,7 +88,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // AgentStates is combined with a bitwise OR, so the agent is expected to hold the
             // Ringing and Active flags together at this point in the replay, while the
             // availability shows DND.
-            Helper.AssertAgentState(agent1, AgentStates.Ringing|AgentStates.Active, AgentAvailableState.DND, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Ringing|AgentStates.ACTIVE, AgentAvailableState.DND, "Agent 1");
             // The current-call details are still empty even though an inbox item already exists.
             // They only fill in after events 19 to 21, so the inbox item and the AgentNow details
             // are updated by different events.

@@ -73,6 +73,17 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		TransferToAcd = 65,
 		TransferToQueue = 66,
 		Wrap = 67,
+		HelpRecorded = 68,
+		AgentTransfer = 69,
+		CallCompletion = 70,
+		CallTransfer = 71,
+		AbandonCall = 72,
+		Detached = 73,
+		NoAnswer = 74,
+		Offering = 75,
+		ConsultTransferred = 76,
+		TransferredToAgent = 77,
+		EndedOutBound = 78,
 	}
 
 	/// <summary>
@@ -90,6 +101,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		MyAgentToMyAgent = 7,
 		AcdCall = 8,
 		Internal = 9,
+		Agent = 10,
 	}
 }
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
