@@ -255,7 +255,7 @@ namespace jaltaRen.UnitTests.Common
         /// </summary>
         protected VoiceMediaServer CreateSipMediaServer(int nodeId, string ipAddress)
         {
-            yf.AddOffboardNode(Global.YoursiteDS, nodeId, NodeTypes.VoiceMediaServer);
+            yf.AddOffboardNode(Global.YoursiteDS, nodeId, NodeTypes.SIP);
             var node = Global.YoursiteDS.tblEnterpriseConfig_Node.FirstOrDefault(n => n.NodeID == nodeId);
             if (node == null)
                 throw new KeyNotFoundException(String.Format(cNotConfigured, "Node"));
@@ -798,7 +798,7 @@ namespace jaltaRen.UnitTests.Common
         /// </summary>
         protected ConvEvent InjectConversationEvent(string record)
         {
-            var node = Global.YoursiteDS.tblEnterpriseConfig_Node.Last(n => n.FKNodeType == (int)NodeTypes.VoiceMediaServer);
+            var node = Global.YoursiteDS.tblEnterpriseConfig_Node.Last(n => n.FKNodeType == (int)NodeTypes.SIP);
             return InjectConversationEvent(record, node.NodeID);
         }
     }
