@@ -215,7 +215,7 @@ namespace BAL.DataAnalysis.UnitTests2
 			// call.
 			Assert.IsTrue(fsAgent2.GetOverridingState() == AgentStates.NonACDHold, "Agent2 should be NonACDHold but is {0}", fsAgent2.GetOverridingState()); 
 			Assert.IsTrue(fsAgent2.Inbox.Items.Count == 1, "Agent2 should have 1 inbox item but has {0}", fsAgent2.Inbox.Items.Count);
-			Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.Hold, fsAgent2.Name, fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri);
+			Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.OnHold, fsAgent2.Name, fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri);
 			Assert.IsTrue(fsAgent3.GetOverridingState() == AgentStates.NonACD, "Agent3 should be NonACD but is {0}", fsAgent3.GetOverridingState()); 
 			Assert.IsTrue(fsAgent3.Inbox.Items.Count == 1, "Agent3 should have 1 inbox item but has {0}", fsAgent3.Inbox.Items.Count);
 			Helper.AssertInboxItem(fsAgent3.Inbox.Items[0], InboxItemState.NonACD, fsAgent3.Name, fsAgent3.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri);

@@ -360,7 +360,7 @@ namespace BAL.DataAnalysis.UnitTests2
 			// The expected count of 2 is the original held item plus the consult item created by
 			// call 66342.
 			Assert.IsTrue(((Agent)this.fsAgent1).Inbox.Items.Count == 2, "Agent1 should have1 inbox item but has {0}", ((Agent)this.fsAgent1).Inbox.Items.Count);
-			Helper.AssertInboxItem(((Agent)this.fsAgent1).Inbox.Items[0], InboxItemState.Transfering
+			Helper.AssertInboxItem(((Agent)this.fsAgent1).Inbox.Items[0], InboxItemState.Transferring
 								   , ((Device)this.fsAgent2).Name
 								   , ((Agent)this.fsAgent2).Employee.LineUri
 								   , ((Device)this.fsAgent1).Name

@@ -162,7 +162,7 @@ namespace BAL.DataAnalysis.UnitTests2
             Assert.AreEqual("69e7fea2-28fa-468a-83ee-46ba9426837a", (fsAgent1 as Agent).Inbox.Items[0].MessageID);
             // The states are compared by name through ToString, so these checks depend on both
             // sides rendering the same enum member name.
-            Assert.AreEqual(InboxItemState.Held.ToString(), (fsAgent1 as Agent).Inbox.Items[0].State.ToString());
+            Assert.AreEqual(InboxItemState.OnHold.ToString(), (fsAgent1 as Agent).Inbox.Items[0].State.ToString());
             Assert.AreEqual("dff6f99e-b663-4908-9a08-eb057f1e3813", (fsAgent1 as Agent).Inbox.Items[1].MessageID);
             Assert.AreEqual(InboxItemState.Connected.ToString(), (fsAgent1 as Agent).Inbox.Items[1].State.ToString());
 

@@ -1190,5 +1190,14 @@ namespace jaltaRen.UnitTests.Common
         {
             AddSIPEndpoint(nodeId, endpoint, endpoint);
         }
+
+        /// <summary>
+        /// Feeds one recorded event line, taken at the given service level, to the site's single
+        /// node, 2.
+        /// </summary>
+        protected ConvEvent InjectConversationEvent(string record, ServiceSupportedLevel level)
+        {
+            return InjectConversationEvent(record);
+        }
     }
 }

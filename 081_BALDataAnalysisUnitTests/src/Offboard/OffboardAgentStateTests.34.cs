@@ -243,7 +243,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// Hold keeps the original item, with the same id, rather than replacing it.
 			Assert.AreEqual (1, fsAgent1.Inbox.Items.Count);
 			Assert.AreEqual ("aa8c07f6-aa80-429f-81da-4f515cc37b1e", fsAgent1.Inbox.Items [0].MessageID);
-			Assert.AreEqual (InboxItemState.Hold, fsAgent1.Inbox.Items [0].State);
+			Assert.AreEqual (InboxItemState.OnHold, fsAgent1.Inbox.Items [0].State);
 			Assert.AreEqual ("9145100", fsAgent1.Inbox.Items [0].FromAddress);
 			Assert.AreEqual ("IVR Team 3 5xxx", fsAgent1.Inbox.Items [0].FromName);
 			// Consult call from 3012 to 4006 under a new global id, 90df3f40.... It carries no

@@ -153,7 +153,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(fsAgent2.Inbox.Items.Count, 1);
             Assert.AreEqual(fsAgent1.GetOverridingState(), AgentStates.Talking);
             Assert.AreEqual(fsAgent2.GetOverridingState(), AgentStates.AlertingInternal);
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Hold, fsAgent1.Name, fsAgent1.ID, TransferringCallCLID, TransferringCallANI, Guid.Empty, 0, false, "", "");
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.OnHold, fsAgent1.Name, fsAgent1.ID, TransferringCallCLID, TransferringCallANI, Guid.Empty, 0, false, "", "");
             // For the ringing-out item the name and id fields hold the second agent as the target
             // and the first agent as the caller, the reverse of the second agent's item.
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[1], InboxItemState.OutRingout, fsAgent2.Name, fsAgent2.ID, fsAgent1.Name, fsAgent1.ID, Guid.Empty, 0, false, "", "");
@@ -175,7 +175,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(fsAgent2.Inbox.Items.Count, 1);
             Assert.AreEqual(fsAgent1.GetOverridingState(), AgentStates.Talking);
             Assert.AreEqual(fsAgent2.GetOverridingState(), AgentStates.Busy);
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Hold, fsAgent1.Name, fsAgent1.ID, TransferringCallCLID, TransferringCallANI, Guid.Empty, 0, false, "", "");
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.OnHold, fsAgent1.Name, fsAgent1.ID, TransferringCallCLID, TransferringCallANI, Guid.Empty, 0, false, "", "");
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[1], InboxItemState.OutRingout, fsAgent2.Name, fsAgent2.ID, fsAgent1.Name, fsAgent1.ID, Guid.Empty, 0, false, "", "");
             Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.Talking, fsAgent2.Name, fsAgent2.ID, fsAgent1.Name, fsAgent1.ID, Guid.Empty, 0, false, "", "");
 

@@ -283,7 +283,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual(1,                     fsAgent2.Inbox.Items.Count);
 
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[0],
-                                   InboxItemState.Held,       fsAgent2.Name, fsAgent2.ID, fsAgent1.Name, fsAgent1.ID, new Guid(), 0, false, string.Empty, string.Empty);
+                                   InboxItemState.OnHold,       fsAgent2.Name, fsAgent2.ID, fsAgent1.Name, fsAgent1.ID, new Guid(), 0, false, string.Empty, string.Empty);
             // The external party's name and number come from the connected event on the consult
             // call. outboundCallExternalID must match that event's CLID, and
             // outboundCallSecondaryTicket must match the device Id 3012.

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using BAL.DataAnalysis.UnitTests.Properties;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.Interfaces;
@@ -10,6 +9,7 @@ using AgentGrp = jaltaRen.BAL.DataAnalysis.Devices.AgentGrp;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
     [TestFixture]
     public partial class OffboardInboxTests : GenericSipTestBase
     {
@@ -120,7 +120,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // The queued call is the only inbox item here and is tied to queue1, so the events
             // above must route it through Q1. Its remote party "Max Power" / "8000" comes from the
             // recorded events, not from this configuration, so both must change together.
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Active, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ACTIVE, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
             #endregion
             #region Agent Conference Queued Call
 
@@ -145,7 +145,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Placing the consult puts the queued item on Hold, with the agent in MakeConsultCall.
             // The consult leg does not exist yet, so only index 0 is checked.
             Helper.AssertAgentState(agent1, AgentStates.MakeConsultCall, AgentAvailableState.Busy, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Hold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.OnHold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
 
             InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithConsultToInternalExtensionWithMultipleSwapHold_36, 4);
             InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithConsultToInternalExtensionWithMultipleSwapHold_37, 4);
@@ -154,7 +154,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // unchanged.
             Assert.AreEqual(2, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
             Helper.AssertAgentState(agent1, AgentStates.MakeConsultCall, AgentAvailableState.Busy, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Hold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.OnHold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
             // The consult leg is listed with the caller fields first and the agent second, the
             // reverse of the queued item. It carries Guid.Empty as its queue key because it was
             // dialled directly to extension 4011 and did not come through a queue.
@@ -192,14 +192,14 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // consult item keeps Connected at index 0.
             Helper.AssertAgentState(agent1, AgentStates.MakeConsultCall, AgentAvailableState.Busy, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Connected, aCallerLabel, aCaller, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[1], InboxItemState.Hold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
+            Helper.AssertInboxItem(agent1.Inbox.Items[1], InboxItemState.OnHold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
 
             InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithConsultToInternalExtensionWithMultipleSwapHold_50, 4);
 
             // Swapping hold swaps the indexes back: the held queued call returns to index 0 and
             // the consult leg is at index 1 again, in Dialing. Each swap cycle below checks both
             // orderings, so removing a check would hide a reorder bug.
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Hold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.OnHold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[1], InboxItemState.Dialing, aCallerLabel, aCaller, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1");
 
             InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithConsultToInternalExtensionWithMultipleSwapHold_51, 4);
@@ -222,11 +222,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             Helper.AssertAgentState(agent1, AgentStates.MakeConsultCall, AgentAvailableState.Busy, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Connected, aCallerLabel, aCaller, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[1], InboxItemState.Hold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
+            Helper.AssertInboxItem(agent1.Inbox.Items[1], InboxItemState.OnHold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
 
             InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithConsultToInternalExtensionWithMultipleSwapHold_57, 4);
 
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Hold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.OnHold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[1], InboxItemState.Dialing, aCallerLabel, aCaller, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1");
 
             InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithConsultToInternalExtensionWithMultipleSwapHold_58, 4);
@@ -246,11 +246,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             Helper.AssertAgentState(agent1, AgentStates.MakeConsultCall, AgentAvailableState.Busy, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Connected, aCallerLabel, aCaller, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[1], InboxItemState.Hold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
+            Helper.AssertInboxItem(agent1.Inbox.Items[1], InboxItemState.OnHold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
 
             InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithConsultToInternalExtensionWithMultipleSwapHold_64, 4);
 
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Hold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.OnHold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[1], InboxItemState.Dialing, aCallerLabel, aCaller, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1");
 
             InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithConsultToInternalExtensionWithMultipleSwapHold_65, 4);
@@ -270,11 +270,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             Helper.AssertAgentState(agent1, AgentStates.MakeConsultCall, AgentAvailableState.Busy, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Connected, aCallerLabel, aCaller, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[1], InboxItemState.Hold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
+            Helper.AssertInboxItem(agent1.Inbox.Items[1], InboxItemState.OnHold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
 
             InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithConsultToInternalExtensionWithMultipleSwapHold_71, 4);
 
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Hold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.OnHold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[1], InboxItemState.Dialing, aCallerLabel, aCaller, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1");
 
             InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithConsultToInternalExtensionWithMultipleSwapHold_72, 4);
@@ -294,11 +294,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             Helper.AssertAgentState(agent1, AgentStates.MakeConsultCall, AgentAvailableState.Busy, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Connected, aCallerLabel, aCaller, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1");
-            Helper.AssertInboxItem(agent1.Inbox.Items[1], InboxItemState.Hold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
+            Helper.AssertInboxItem(agent1.Inbox.Items[1], InboxItemState.OnHold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
 
             InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithConsultToInternalExtensionWithMultipleSwapHold_78, 4);
 
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Hold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.OnHold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1");
             Helper.AssertInboxItem(agent1.Inbox.Items[1], InboxItemState.Dialing, aCallerLabel, aCaller, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1");
 
             InjectConversationEvent(Resources.OffboardInboxTests_ACDCallWithConsultToInternalExtensionWithMultipleSwapHold_79, 4);

@@ -23,7 +23,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// The server key is shared by the endpoint and all three queues, so the injected
 			// events are resolved against this one server.
 			VoiceMediaServer avSrv = CreateSipMediaServer( 4, "10.47.32.159" );
-			IVREndPoint ivrEP = CreateEndPoint( avSrv.PKey, "IVR", "3000" );
+			string ivrEP = CreateEndPoint( avSrv.PKey, "IVR", "3000" );
 
 			Agent agent1 = CreateAgent( 4, 4010, "4010", "Alan", "Parker" );
 			Agent agent2 = CreateAgent( 4, 4011, "4011", "Chris", "Dalton" );
@@ -259,7 +259,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
 			// The item stays in the inbox in the Endeed state rather than being removed at once.
 			// Removal is checked separately after two more events.
-			Helper.AssertInboxItem( agent1.Inbox.Items[0], InboxItemState.Endeed, agent1.Name, agent1.ID, "Max Power", "8000", Q1.PKey, 0, false, "Agent 1", "" );
+			Helper.AssertInboxItem( agent1.Inbox.Items[0], InboxItemState.Ended, agent1.Name, agent1.ID, "Max Power", "8000", Q1.PKey, 0, false, "Agent 1", "" );
 
 			//INJECT, see test/log for details.
 			InjectConversationEvent( Properties.Resources.OffboardInboxTests_ACDCallWithRequestHelp_51, 4 );

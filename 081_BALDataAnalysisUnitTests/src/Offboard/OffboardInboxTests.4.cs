@@ -1,6 +1,5 @@
 using System;
 using NUnit.Framework;
-using BAL.DataAnalysis.UnitTests.Properties;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Devices;
@@ -9,6 +8,7 @@ using jaltaRen.UnitTests.Common.TestDevices;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
     [TestFixture()]
     public partial class OffboardInboxTests : GenericSipTestBase
     {
@@ -19,7 +19,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // also passes 4, so the replayed events resolve against these objects only while the
             // two values stay equal.
             jaltaRen.BAL.DataAnalysis.Statistics.VoiceMediaServer vMS = base.CreateSipMediaServer(4, "10.47.32.159");
-            jaltaRen.BAL.DataAnalysis.Devices.Endpoint ep = base.CreateEndPoint(vMS.PKey, "IVR", "9913000");
+            string ep = base.CreateEndPoint(vMS.PKey, "IVR", "9913000");
 
             jaltaRen.BAL.DataAnalysis.Statistics.Agents.AgAgent ant = base.CreateAgent(4, 4010, "4010", "Alex", "Morgan");
             jaltaRen.BAL.DataAnalysis.Statistics.Agents.AgAgent anr = base.CreateAgent(4, 4011, "4011", "Sam", "Porter");
@@ -129,7 +129,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // The two states are tracked separately and are asserted as the recording leaves them.
             jaltaRen.UnitTests.Common.Helper.AssertAgentState(anr, jaltaRen.BAL.DataAnalysis.AgentStates.Talking, AgentAvailableState.OnThePhone, "Agent 2");
             jaltaRen.UnitTests.Common.Helper.AssertAgentNowCallDetails(anr.AgentNow, ant.Name, ant.ID, anr.Employee.LineUri, "Agent 2");
-            jaltaRen.UnitTests.Common.Helper.AssertInboxItem(anr.Inbox.Items[0], jaltaRen.Interfaces.InboxItemState.Alerting,
+            jaltaRen.UnitTests.Common.Helper.AssertInboxItem(anr.Inbox.Items[0], jaltaRen.Interfaces.InboxItemState.alerting,
                                                                   anr.Name, anr.Employee.LineUri, ant.Name, ant.ID, null, 0, false, "Agent 2");
 
             base.InjectConversationEvent(Resources.OffboardInboxTests_NonAcdCallCancelSupervisedTransferRemoveHold_41, 4);
@@ -140,10 +140,10 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Starting the supervised transfer puts the first call on hold. The holding side reads
             // Hold and the held side reads Held, on both the agent and the inbox item.
             jaltaRen.UnitTests.Common.Helper.AssertAgentState(ant, jaltaRen.BAL.DataAnalysis.AgentStates.Hold, AgentAvailableState.OnThePhone, "Agent 1");
-            jaltaRen.UnitTests.Common.Helper.AssertInboxItem(ant.Inbox.Items[0], jaltaRen.Interfaces.InboxItemState.Hold,
+            jaltaRen.UnitTests.Common.Helper.AssertInboxItem(ant.Inbox.Items[0], jaltaRen.Interfaces.InboxItemState.OnHold,
                                                                   anr.Name, anr.Employee.LineUri, ant.Name, ant.ID, null, 0, false, "Agent 1");
             jaltaRen.UnitTests.Common.Helper.AssertAgentState(anr, jaltaRen.BAL.DataAnalysis.AgentStates.Held, AgentAvailableState.OnThePhone, "Agent 2");
-            jaltaRen.UnitTests.Common.Helper.AssertInboxItem(anr.Inbox.Items[0], jaltaRen.Interfaces.InboxItemState.Held,
+            jaltaRen.UnitTests.Common.Helper.AssertInboxItem(anr.Inbox.Items[0], jaltaRen.Interfaces.InboxItemState.OnHold,
                                                                   anr.Name, anr.Employee.LineUri, ant.Name, ant.ID, null, 0, false, "Agent 2");
 
             base.InjectConversationEvent(Resources.OffboardInboxTests_NonAcdCallCancelSupervisedTransferRemoveHold_46, 4);
@@ -163,7 +163,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // the new Dialing item. AgentNow follows the consult call and names Agent 3.
             Assert.AreEqual(2, ant.Inbox.Items.Count, "Agent 1 Inbox Items");
             jaltaRen.UnitTests.Common.Helper.AssertAgentNowCallDetails(ant.AgentNow, awk.Name, awk.ID, awk.ID, "Agent 1");
-            jaltaRen.UnitTests.Common.Helper.AssertInboxItem(ant.Inbox.Items[0], jaltaRen.Interfaces.InboxItemState.Hold,
+            jaltaRen.UnitTests.Common.Helper.AssertInboxItem(ant.Inbox.Items[0], jaltaRen.Interfaces.InboxItemState.OnHold,
                                                                   anr.Name, anr.Employee.LineUri, ant.Name, ant.ID, null, 0, false, "Agent 1");
             jaltaRen.UnitTests.Common.Helper.AssertInboxItem(ant.Inbox.Items[1], jaltaRen.Interfaces.InboxItemState.Dialing,
                                                                   awk.Name, awk.Employee.LineUri, ant.Name, ant.Employee.LineUri, null, 0, false, "Agent 1");
@@ -175,7 +175,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // 0, still in Hold, and AgentNow is cleared rather than switched back to Agent 2.
             Assert.AreEqual(1, ant.Inbox.Items.Count, "Agent 1 Inbox Items");
             jaltaRen.UnitTests.Common.Helper.AssertAgentNowCallDetails(ant.AgentNow, string.Empty, string.Empty, string.Empty, "Agent 1");
-            jaltaRen.UnitTests.Common.Helper.AssertInboxItem(ant.Inbox.Items[0], jaltaRen.Interfaces.InboxItemState.Hold,
+            jaltaRen.UnitTests.Common.Helper.AssertInboxItem(ant.Inbox.Items[0], jaltaRen.Interfaces.InboxItemState.OnHold,
                                                                   anr.Name, anr.Employee.LineUri, ant.Name, ant.ID, null, 0, false, "Agent 1");
 
             base.InjectConversationEvent(Resources.OffboardInboxTests_NonAcdCallCancelSupervisedTransferRemoveHold_51, 4);
@@ -202,7 +202,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             jaltaRen.UnitTests.Common.Helper.AssertAgentState(anr, jaltaRen.BAL.DataAnalysis.AgentStates.Talking, AgentAvailableState.OnThePhone,  "Agent 2");
             jaltaRen.UnitTests.Common.Helper.AssertAgentNowCallDetails(anr.AgentNow,  ant.Name, ant.ID, anr.Employee.LineUri, "Agent 2");
-            jaltaRen.UnitTests.Common.Helper.AssertInboxItem(anr.Inbox.Items[0], jaltaRen.Interfaces.InboxItemState.Alerting, 
+            jaltaRen.UnitTests.Common.Helper.AssertInboxItem(anr.Inbox.Items[0], jaltaRen.Interfaces.InboxItemState.alerting, 
 			                                                      anr.Name, anr.Employee.LineUri, ant.Name, ant.ID, null, 0, false, "Agent 2");
 
             base.InjectConversationEvent(Resources.OffboardInboxTests_NonAcdCallCancelSupervisedTransferRemoveHold_58, 4);

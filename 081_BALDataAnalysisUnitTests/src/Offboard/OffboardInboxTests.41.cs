@@ -181,7 +181,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // These events begin the consult, so agent 1's original call goes on hold while the
             // agent state changes to transfer.
             Helper.AssertAgentState( agent1, AgentStates.Transfer, AgentAvailableState.NotAvailable, "Agent 1" );
-            Helper.AssertInboxItem( agent1.Inbox.Items[0], InboxItemState.Hold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1", "" );
+            Helper.AssertInboxItem( agent1.Inbox.Items[0], InboxItemState.OnHold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1", "" );
 
             InjectConversationEvent( Properties.Resources.OffboardInboxTests_ACDCallWithSilentMonitorAndNativeSupervisedTransfer_44, 4 );
             InjectConversationEvent( Properties.Resources.OffboardInboxTests_ACDCallWithSilentMonitorAndNativeSupervisedTransfer_45, 4 );
@@ -200,7 +200,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.AreEqual( 2, agent1.Inbox.Items.Count, "Agent 1 Inbox Items" );
             // Agent 1 now holds two items: the held ACD call and the new supervised-transfer leg.
             Helper.AssertAgentState( agent1, AgentStates.Transfer, AgentAvailableState.NotAvailable, "Agent 1" );
-            Helper.AssertInboxItem( agent1.Inbox.Items[0], InboxItemState.Hold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1", "" );
+            Helper.AssertInboxItem( agent1.Inbox.Items[0], InboxItemState.OnHold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1", "" );
             // The second item is the consult leg to agent 3. It carries agent 1 as the other party
             // and Guid.Empty as its queue, unlike the held item, which keeps queue1.
             Helper.AssertInboxItem( agent1.Inbox.Items[1], InboxItemState.SupervisedTransfer, agent3.Name, agent3.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1", "" );
@@ -215,7 +215,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // transfer leg and index 1 the held ACD call. These index-based checks depend on the
             // order the inbox keeps.
             Helper.AssertInboxItem( agent1.Inbox.Items[0], InboxItemState.SupervisedTransfer, agent3.Name, agent3.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1", "" );
-            Helper.AssertInboxItem( agent1.Inbox.Items[1], InboxItemState.Hold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1", "" );
+            Helper.AssertInboxItem( agent1.Inbox.Items[1], InboxItemState.OnHold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1", "" );
 
             // Complete the transfer
             InjectConversationEvent( Properties.Resources.OffboardInboxTests_ACDCallWithSilentMonitorAndNativeSupervisedTransfer_49, 4 );
@@ -225,12 +225,12 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Helper.AssertAgentState( agent1, AgentStates.Transfer, AgentAvailableState.NotAvailable, "Agent 1" );
             // Completing the transfer swaps the items back, so the held ACD call is again at index
             // 0. This ordering is asserted exactly as the replay produces it.
-            Helper.AssertInboxItem( agent1.Inbox.Items[0], InboxItemState.Hold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1", "" );
+            Helper.AssertInboxItem( agent1.Inbox.Items[0], InboxItemState.OnHold, agent1.Name, agent1.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1", "" );
             Helper.AssertInboxItem( agent1.Inbox.Items[1], InboxItemState.SupervisedTransfer, agent3.Name, agent3.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 1", "" );
 
             // Agent 3's item becomes an interflow, while agent 3 itself shows ready.
             Helper.AssertAgentState( agent3, AgentStates.Ready, AgentAvailableState.ACW, "Agent 3" );
-            Helper.AssertInboxItem( agent3.Inbox.Items[0], InboxItemState.Interflow, agent3.Name, agent3.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 3", "" );
+            Helper.AssertInboxItem( agent3.Inbox.Items[0], InboxItemState.Interflowed, agent3.Name, agent3.ID, agent1.Name, agent1.ID, Guid.Empty, 0, false, "Agent 3", "" );
 
             // Check that the supervised transfer hold inbox item has been removed and that the state is now intflow held
             InjectConversationEvent( Properties.Resources.OffboardInboxTests_ACDCallWithSilentMonitorAndNativeSupervisedTransfer_51, 4 );
@@ -239,7 +239,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Helper.AssertAgentState( agent1, AgentStates.AcwWorkTimer, AgentAvailableState.Alone, "Agent 1" );
             // With the held leg gone, agent 1 keeps one item. Its first party is now agent 3
             // instead of agent 1, while caller and queue still come from the original ACD call.
-            Helper.AssertInboxItem( agent1.Inbox.Items[0], InboxItemState.Hold, agent3.Name, agent3.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1", "" );
+            Helper.AssertInboxItem( agent1.Inbox.Items[0], InboxItemState.OnHold, agent3.Name, agent3.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1", "" );
 
             // Connect the interflow
             Helper.AssertAgentState( agent2, AgentStates.Listen, AgentAvailableState.ACW, "Agent 2" );
@@ -252,7 +252,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Helper.AssertAgentState( agent3, AgentStates.Connected, AgentAvailableState.NotAvailable, "Agent 3" ); 
             // Agent 3's interflow item now carries the original caller and queue1 in place of
             // agent 1's details.
-            Helper.AssertInboxItem( agent3.Inbox.Items[0], InboxItemState.Interflow, agent3.Name, agent3.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 3", "" );
+            Helper.AssertInboxItem( agent3.Inbox.Items[0], InboxItemState.Interflowed, agent3.Name, agent3.ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 3", "" );
 
             // Pickup the interflowed call
             InjectConversationEvent( Properties.Resources.OffboardInboxTests_ACDCallWithSilentMonitorAndNativeSupervisedTransfer_53, 4 );

@@ -121,7 +121,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // is ACW.
             Helper.AssertAgentState(agent2, AgentStates.HELDCONNECTED, AgentAvailableState.ACW, "Agent 2");
             Helper.AssertInboxItem(agent2.Inbox.Items[0],
-                InboxItemState.Held, agent2.Name, agent2.ID, agent1.Name, agent1.ID, null, 0, false, "Agent 2", "");
+                InboxItemState.OnHold, agent2.Name, agent2.ID, agent1.Name, agent1.ID, null, 0, false, "Agent 2", "");
 
             InjectConversationEvent(Tcore.OffboardInboxTests_ACDCallSupervisedTransferCallerHangsUpMidTransfer_29, 4);
             //Agent 2 initiates transfer

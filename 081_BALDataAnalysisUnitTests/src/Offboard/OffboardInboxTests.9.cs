@@ -1,4 +1,3 @@
-using BAL.DataAnalysis.UnitTests.Properties;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
@@ -11,6 +10,7 @@ using System;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
+    using BAL.DataAnalysis.UnitTests.Properties;
     /// <summary>
     /// Summary description for OffboardInboxTests
     /// </summary>
@@ -222,7 +222,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Helper.AssertAgentState(agents[0], AgentStates.OnHold, AgentAvailableState.AgentBusy, "Agent 1");
             // Putting the caller on hold for the supervised transfer also attaches queue 1's key
             // to the original item. Before this point that key was null.
-            Helper.AssertInboxItem(agents[0].Inbox.Items[0], InboxItemState.Hold, agents[0].Name, agents[0].ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(agents[0].Inbox.Items[0], InboxItemState.OnHold, agents[0].Name, agents[0].ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1", "");
 
             //Message 1803, ChannelID_2466064
             InjectConversationEvent(Resources.OffboardInboxTests_SupervisedTransferToQueueWithAgentDecline_37, 4);
@@ -233,7 +233,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // queue 2 as the party and agent 1 as the originator. The original call stays at index
             // 0.
             Helper.AssertAgentState(agents[0], AgentStates.OnHold, AgentAvailableState.AgentBusy, "Agent 1");
-            Helper.AssertInboxItem(agents[0].Inbox.Items[0], InboxItemState.Hold, agents[0].Name, agents[0].ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(agents[0].Inbox.Items[0], InboxItemState.OnHold, agents[0].Name, agents[0].ID, "Max Power", "8000", queue1.PKey, 0, false, "Agent 1", "");
             Helper.AssertInboxItem(agents[0].Inbox.Items[1], InboxItemState.Offered, queue2.Name, queue2.ID, agents[0].Name, agents[0].ID, null, 0, false, "Agent 1", "");
 
             //Message 3422, ChannelID_2466063
@@ -388,7 +388,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // item now names the caller instead of agent 1.
             Assert.AreEqual(1, agents[0].Inbox.Items.Count, "Agent 1 Inbox Items");
             Helper.AssertAgentState(agents[0], AgentStates.OnHold, AgentAvailableState.AgentBusy, "Agent 1");
-            Helper.AssertInboxItem(agents[0].Inbox.Items[0], InboxItemState.Hold, agents[0].Name, agents[0].ID, "Max Power", "8000", queue2.PKey, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(agents[0].Inbox.Items[0], InboxItemState.OnHold, agents[0].Name, agents[0].ID, "Max Power", "8000", queue2.PKey, 0, false, "Agent 1", "");
             Helper.AssertInboxItem(agents[1].Inbox.Items[0], InboxItemState.Connected, agents[1].Name, agents[1].ID, "Max Power", "8000", queue2.PKey, 0, false, "Agent 2", "");
 
             //Message 3481, ChannelID_2466064

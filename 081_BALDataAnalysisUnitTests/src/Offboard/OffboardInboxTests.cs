@@ -131,7 +131,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // followed by Agent 2's own URI.
             Helper.AssertAgentNowCallDetails(agent2.AgentNow, agent1.Name, agent1.Employee.LineUri, agent2.Employee.LineUri, "Agent 2");
             Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Ringing, agent2.Name, agent2.Employee.LineUri, agent1.Name, agent1.Employee.LineUri, default(Guid?), 0, false, "Agent 1", "");
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Dial, agent2.Name, agent2.Employee.LineUri, agent1.Name, agent1.Employee.LineUri, default(Guid?), 0, false, "Agent 2", "");
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Dialing, agent2.Name, agent2.Employee.LineUri, agent1.Name, agent1.Employee.LineUri, default(Guid?), 0, false, "Agent 2", "");
 
             this.InjectConversationEvent(Resources.OffboardInboxTests_NonAcdCallFromAgentToAgent_40, 4);
             this.InjectConversationEvent(Resources.OffboardInboxTests_NonAcdCallFromAgentToAgent_41, 4);

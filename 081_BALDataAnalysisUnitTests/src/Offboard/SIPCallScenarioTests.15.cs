@@ -156,7 +156,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // The list still holds only the original call at index 0. The consult leg shows up at
             // index 1 only after the next event.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Hold, fsAgent1.Name, fsAgent1.Employee.LineUri, "K.MiVCR", "2998", fsQueue1.PKey, 0, false, "fsAgent1 Is Holding for transfer");
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.OnHold, fsAgent1.Name, fsAgent1.Employee.LineUri, "K.MiVCR", "2998", fsQueue1.PKey, 0, false, "fsAgent1 Is Holding for transfer");
 
             // The consult call 81ce2357... goes to 8022. Its CLID marks 8022 as the second queue,
             // and the assert below expects that queue's name and ID on line 1 with a Guid.Empty
@@ -169,7 +169,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             InjectConversationEvent(
             									  "{\"T\":\"2018-03-13T15:12:06.9859633Z\",\"ET\":36,\"Cause\":80,\"CLD\":{\"GCId\":\"81ce2357-6270-4035-b755-41900835167d\"},\"CId\":{\"CId\":\"81ce2357-6270-4035-b755-41900835167d\",\"DId\":\"8022\",\"DPkey\":\"33eb031b-9cc2-4275-8751-67d54a0dee78\"},\"DIds\":[{\"DT\":3,\"Id\":\"8022\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"33eb031b-9cc2-4275-8751-67d54a0dee78\"}],\"MI\":[{\"CTSt\":\"CallDetail\",\"CT\":\"<?xml version=\\\"1.0\\\" encoding=\\\"utf-16\\\"?><TransferringState>TransferRinging</TransferringState>\"}],\"SS\":3}", 2);
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Hold, fsAgent1.Name, fsAgent1.Employee.LineUri, "K.MiVCR", "2998", fsQueue1.PKey, 0, false, "fsAgent1 Is Handling ACD");
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.OnHold, fsAgent1.Name, fsAgent1.Employee.LineUri, "K.MiVCR", "2998", fsQueue1.PKey, 0, false, "fsAgent1 Is Handling ACD");
             InjectConversationEvent("{\"T\":\"2018-03-13T15:12:07.007\",\"ET\":12,\"Cause\":103,\"CLD\":{\"GCId\":\"48c1d2b1-6380-4778-9a24-dae921efb979\"},\"CId\":{\"CId\":\"48c1d2b1-6380-4778-9a24-dae921efb979\",\"DId\":\"3025\",\"DPkey\":\"ab86c58e-31c9-463c-8916-799a82684eac\"},\"DIds\":[{\"DT\":4,\"Id\":\"3025\",\"CLID\":\"Alex Carter 3025\",\"DeviceCallid\":\"\",\"DevicePkey\":\"ab86c58e-31c9-463c-8916-799a82684eac\"},{\"DT\":5,\"Id\":\"8022\",\"CLID\":\"K.MiVCR\",\"DeviceCallid\":\"81ce2357-6270-4035-b755-41900835167d\",\"DevicePkey\":\"33eb031b-9cc2-4275-8751-67d54a0dee78\"},{\"DT\":15,\"Id\":\"3025\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"ab86c58e-31c9-463c-8916-799a82684eac\"},{\"DT\":9,\"Id\":\"8022\",\"CLID\":\"K.MiVCR\",\"DeviceCallid\":\"\",\"DevicePkey\":\"33eb031b-9cc2-4275-8751-67d54a0dee78\"}],\"DS\":5,\"CD\":2,\"FSCId\":\"\",\"OLLU\":\"\",\"IsACD\":true,\"OIP\":\"10.47.32.159\",\"MT\":2,\"SS\":3,\"ConferenceID\":\"\",\"SMACId\":\"\",\"HostIP\":\"10.33.28.91\",\"SiteId\":\"ff19740a-faca-4672-ad2f-a0e2c29aa381\"}", 2);
 
             // This ET 12 event on 8022 at 15:12:07.491 is where queue2's 5 s time-to-answer
@@ -230,14 +230,14 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // The consult line must already be gone, leaving a single item. The assert after it
             // still expects Hold, now carrying fsQueue2.PKey.
             Assert.IsTrue(fsAgent1.Inbox.Items.Count == 1, string.Format("Expected fsAgent1.Inbox.Items.Count == 1 Was [{0}]", fsAgent1.Inbox.Items.Count));
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Hold, fsAgent1.Name, fsAgent1.Employee.LineUri, "K.MiVCR", "2998", fsQueue2.PKey, 0, false, "fsAgent1 Is Handling ACD");
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.OnHold, fsAgent1.Name, fsAgent1.Employee.LineUri, "K.MiVCR", "2998", fsQueue2.PKey, 0, false, "fsAgent1 Is Handling ACD");
 
             // The ET 15 event for 3025 at 15:12:20.642 ends the hold. The 14 s of hold time is
             // measured up to this timestamp.
             InjectConversationEvent("{\"T\":\"2018-03-13T15:12:20.642Z\",\"ET\":15,\"Cause\":116,\"CLD\":{\"GCId\":\"dab7bb3d-0200-4c18-829d-e289c44c5a23\"},\"CId\":{\"CId\":\"dab7bb3d-0200-4c18-829d-e289c44c5a23\",\"DId\":\"3025\",\"DPkey\":\"ab86c58e-31c9-463c-8916-799a82684eac\"},\"DIds\":[{\"DT\":16,\"Id\":\"3025\",\"CLID\":\"\",\"DeviceCallid\":\"\",\"DevicePkey\":\"ab86c58e-31c9-463c-8916-799a82684eac\"}],\"FSCId\":\"\",\"SS\":3}", 2);
             // Line 0 now names the second agent as the far end, so the list shows where the held
             // call was handed over.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Hold, fsAgent2.Name, fsAgent2.Employee.LineUri, "K.MiVCR", "2998", fsQueue2.PKey, 0, false, "fsAgent1 Is OnHold");
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.OnHold, fsAgent2.Name, fsAgent2.Employee.LineUri, "K.MiVCR", "2998", fsQueue2.PKey, 0, false, "fsAgent1 Is OnHold");
 
             // TransferringState Unknown is sent for both the trunk and the queue device. These
             // must not add to, or reset, any count.

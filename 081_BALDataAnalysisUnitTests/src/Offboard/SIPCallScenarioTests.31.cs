@@ -170,7 +170,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 2);
             // After the hold, fsAgent1's item reports the customer call id 0681e30d… instead of
             // the agent-leg id asserted earlier.
-            Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].State == InboxItemState.Held);
+            Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].State == InboxItemState.OnHold);
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].MessageID == "0681e30d-a78d-4f60-b5fc-f3b443681714");
             
             // fsAgent1 dials fsAgent3. This creates the consultation call 3568f56e…, with 3025 as
@@ -187,7 +187,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 
             // The held customer call stays at index 0, and the new consultation item is appended
             // at index 1.
-            Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].State == InboxItemState.Held);
+            Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].State == InboxItemState.OnHold);
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].MessageID == "0681e30d-a78d-4f60-b5fc-f3b443681714");
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].State == InboxItemState.Outbound);
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].MessageID == "3568f56e-5ad9-4cbe-912b-23491602d78c");
@@ -210,7 +210,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 , 2);
             // fsAgent1's items keep their order and states while fsAgent3 answers; only fsAgent3's
             // item changes.
-            Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].State == InboxItemState.Held);
+            Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].State == InboxItemState.OnHold);
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].MessageID == "0681e30d-a78d-4f60-b5fc-f3b443681714");
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].State == InboxItemState.Outbound);
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].MessageID == "3568f56e-5ad9-4cbe-912b-23491602d78c");
@@ -234,7 +234,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
                 "{\"T\":\"2018-05-01T17:51:41.151\",\"ET\":46,\"Cause\":120,\"CLD\":{\"GCId\":\"36acfa5c-070f-479a-aa8d-54cc24a5fdc9\"},\"CId\":{\"CId\":\"3568f56e-5ad9-4cbe-912b-23491602d78c\",\"DId\":\"4012\",\"DPkey\":\"3f3ce093-d199-4b59-9836-05b2b6c9c984\"},\"DIds\":[{\"DT\":4,\"Id\":\"3025\",\"CLID\":\"Jamie Field\",\"DeviceCallid\":\"36acfa5c-070f-479a-aa8d-54cc24a5fdc9\",\"DevicePkey\":\"ab86c58e-31c9-463c-8916-799a82684eac\"},{\"DT\":5,\"Id\":\"4012\",\"CLID\":\"4012 4012\",\"DeviceCallid\":\"3568f56e-5ad9-4cbe-912b-23491602d78c\",\"DevicePkey\":\"3f3ce093-d199-4b59-9836-05b2b6c9c984\"},{\"DT\":15,\"Id\":\"2998\",\"CLID\":\"\",\"DeviceCallid\":\"\"},{\"DT\":9,\"Id\":\"4012\",\"CLID\":\"4012 4012\",\"DeviceCallid\":\"3568f56e-5ad9-4cbe-912b-23491602d78c\",\"DevicePkey\":\"3f3ce093-d199-4b59-9836-05b2b6c9c984\"}],\"DS\":9,\"CD\":2,\"FSCId\":\"\",\"OLLU\":\"\",\"IsACD\":true,\"OIP\":\"10.47.32.159\",\"MT\":2,\"SS\":3,\"BridgeAId\":\"36acfa5c-070f-479a-aa8d-54cc24a5fdc9\",\"BridgeBId\":\"3568f56e-5ad9-4cbe-912b-23491602d78c\",\"ConferenceID\":\"\",\"SMACId\":\"\",\"HostIP\":\"10.33.28.91\"}"
                 , 2);
             
-            Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].State == InboxItemState.Held);
+            Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].State == InboxItemState.OnHold);
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].MessageID == "0681e30d-a78d-4f60-b5fc-f3b443681714");
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].State == InboxItemState.Outbound);
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].MessageID == "3568f56e-5ad9-4cbe-912b-23491602d78c");
@@ -260,12 +260,12 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // With the consultation held, fsAgent1's second item becomes OutboundHeld rather than
             // Held, and fsAgent3's item is Held as well.
-            Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].State == InboxItemState.Held);
+            Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].State == InboxItemState.OnHold);
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].MessageID == "0681e30d-a78d-4f60-b5fc-f3b443681714");
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].State == InboxItemState.OutboundHeld);
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].MessageID == "3568f56e-5ad9-4cbe-912b-23491602d78c");
      
-            Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].State == InboxItemState.Held);
+            Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].State == InboxItemState.OnHold);
             Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].MessageID == "36acfa5c-070f-479a-aa8d-54cc24a5fdc9");
             
             
@@ -281,7 +281,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].State == InboxItemState.Connected);
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].MessageID == "0681e30d-a78d-4f60-b5fc-f3b443681714");
 
-            Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].State == InboxItemState.Held);
+            Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].State == InboxItemState.OnHold);
             Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].MessageID == "36acfa5c-070f-479a-aa8d-54cc24a5fdc9");
 
             
@@ -302,10 +302,10 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // swap: the consultation stays at index 0 and the customer call stays at index 1.
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].State == InboxItemState.OutboundHeld);
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[0].MessageID == "3568f56e-5ad9-4cbe-912b-23491602d78c");
-            Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].State == InboxItemState.Held);
+            Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].State == InboxItemState.OnHold);
             Assert.IsTrue(((Agent) fsAgent1).Inbox.Items[1].MessageID == "0681e30d-a78d-4f60-b5fc-f3b443681714");
 
-            Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].State == InboxItemState.Held);
+            Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].State == InboxItemState.OnHold);
             Assert.IsTrue(((Agent) fsAgent3).Inbox.Items[0].MessageID == "36acfa5c-070f-479a-aa8d-54cc24a5fdc9");
             
             // Re-bridging the consultation resumes it; the asserts after the hangup show the

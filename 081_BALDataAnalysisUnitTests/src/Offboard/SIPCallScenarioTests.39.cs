@@ -156,7 +156,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // this pair expects agent 1's item to be held.
             InjectConversationEvent(
     @"{""T"":""2018-05-25T16:15:42.661"",""ET"":8,""Cause"":120,""CLD"":{""GCId"":""90106dde-5484-4a2c-b0db-3c436e862766""},""CId"":{""CId"":""90106dde-5484-4a2c-b0db-3c436e862766"",""DId"":""3025"",""DPkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},""DIds"":[{""DT"":4,""Id"":""2998"",""CLID"":""K.MiVCR"",""DeviceCallid"":""""},{""DT"":5,""Id"":""3025"",""CLID"":""Alex Morgan 3025"",""DeviceCallid"":""90106dde-5484-4a2c-b0db-3c436e862766"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":15,""Id"":""2998"",""CLID"":"""",""DeviceCallid"":""90106dde-5484-4a2c-b0db-3c436e862766""},{""DT"":9,""Id"":""3025"",""CLID"":""Alex Morgan 3025"",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""}],""DS"":6,""CD"":1,""FSCId"":"""",""OLLU"":"""",""IsACD"":true,""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91""}", 2);
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Held, fsAgent1.Name,
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.OnHold, fsAgent1.Name,
                 fsAgent1.Employee.LineUri, cLID, lineUri, queueId: fsQueue1.PKey);
 
             // The third call id, for the consult leg to agent 2, first appears here. Its DT 5
@@ -186,7 +186,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // the consult at index 1. The consult item names agent 2 as the party and agent 1 as
             // the caller. Agent 2's single item names the same two parties, so both sides are
             // checked against one another.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Held, fsAgent1.Name,
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.OnHold, fsAgent1.Name,
                 fsAgent1.Employee.LineUri, cLID, lineUri, queueId: fsQueue1.PKey);
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[1], InboxItemState.consulting, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
@@ -205,7 +205,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // Agent 1's two items must stay exactly as they were.
             InjectConversationEvent(
     @"{""T"":""2018-05-25T16:15:48.22"",""ET"":6,""Cause"":77,""CLD"":{""GCId"":""d391b5cf-170b-4945-ba2a-61ef0f1da037""},""CId"":{""CId"":""d391b5cf-170b-4945-ba2a-61ef0f1da037"",""DId"":""3025"",""DPkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},""DIds"":[{""DT"":4,""Id"":""3025"",""CLID"":""Alex Morgan"",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":5,""Id"":""4006"",""CLID"":""Jamie Lee"",""DeviceCallid"":""d391b5cf-170b-4945-ba2a-61ef0f1da037"",""DevicePkey"":""aac7f9f0-717d-47ed-942e-d5616cd43e8a""},{""DT"":15,""Id"":""3025"",""CLID"":"""",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":9,""Id"":""4006"",""CLID"":""Jamie Lee"",""DeviceCallid"":"""",""DevicePkey"":""aac7f9f0-717d-47ed-942e-d5616cd43e8a""}],""DS"":16,""CD"":2,""FSCId"":"""",""OLLU"":"""",""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91""}", 2);
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Held, fsAgent1.Name,
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.OnHold, fsAgent1.Name,
                 fsAgent1.Employee.LineUri, cLID, lineUri, queueId: fsQueue1.PKey);
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[1], InboxItemState.consulting, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
@@ -250,7 +250,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // this state and the index are the only things this step adds.
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.consultingHeld, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
-            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.Held, fsAgent2.Name,
+            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.OnHold, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
             InjectConversationEvent(
 @"{""T"":""2018-05-25T16:16:20.741"",""ET"":47,""Cause"":93,""CLD"":{""GCId"":""90106dde-5484-4a2c-b0db-3c436e862766""},""CId"":{""CId"":""93f0ea13-317f-4247-a5c6-9c7011d667be"",""DId"":""3025"",""DPkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},""DIds"":[{""DT"":4,""Id"":""2998"",""CLID"":""K.MiVCR"",""DeviceCallid"":""90106dde-5484-4a2c-b0db-3c436e862766""},{""DT"":5,""Id"":""3025"",""CLID"":""Alex Morgan 3025"",""DeviceCallid"":""93f0ea13-317f-4247-a5c6-9c7011d667be"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":15,""Id"":""2998"",""CLID"":"""",""DeviceCallid"":""90106dde-5484-4a2c-b0db-3c436e862766""},{""DT"":9,""Id"":""3025"",""CLID"":""Alex Morgan 3025"",""DeviceCallid"":""93f0ea13-317f-4247-a5c6-9c7011d667be"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""}],""DS"":14,""CD"":1,""FSCId"":"""",""OLLU"":"""",""IsACD"":true,""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""BridgeAId"":""90106dde-5484-4a2c-b0db-3c436e862766"",""BridgeBId"":""93f0ea13-317f-4247-a5c6-9c7011d667be"",""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91""}", 2);
@@ -261,7 +261,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // The list order flips back. The caller's item returns to index 0 and reads held, and
             // the consult returns to index 1 and reads consulting. Together with the previous
             // block, this shows the order is not fixed by when each item was created.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Held, fsAgent1.Name,
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.OnHold, fsAgent1.Name,
                 fsAgent1.Employee.LineUri, cLID, lineUri, queueId: fsQueue1.PKey);
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[1], InboxItemState.consulting, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
@@ -283,7 +283,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
                 fsAgent1.Employee.LineUri, cLID, lineUri, queueId: fsQueue1.PKey);
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.consultingHeld, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
-            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.Held, fsAgent2.Name,
+            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.OnHold, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);
 
             InjectConversationEvent(
@@ -292,7 +292,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
     @"{""T"":""2018-05-25T16:16:58.101"",""ET"":8,""Cause"":120,""CLD"":{""GCId"":""90106dde-5484-4a2c-b0db-3c436e862766""},""CId"":{""CId"":""90106dde-5484-4a2c-b0db-3c436e862766"",""DId"":""3000025""},""DIds"":[{""DT"":4,""Id"":""2998"",""CLID"":""K.MiVCR"",""DeviceCallid"":""""},{""DT"":5,""Id"":""3025"",""CLID"":""Alex Morgan 3025"",""DeviceCallid"":""90106dde-5484-4a2c-b0db-3c436e862766"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":15,""Id"":""2998"",""CLID"":"""",""DeviceCallid"":""90106dde-5484-4a2c-b0db-3c436e862766""},{""DT"":9,""Id"":""3025"",""CLID"":""Alex Morgan 3025"",""DeviceCallid"":"""",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""}],""DS"":6,""CD"":1,""FSCId"":"""",""OLLU"":"""",""IsACD"":true,""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91""}", 2);
             InjectConversationEvent(
 @"{""T"":""2018-05-25T16:16:58.821"",""ET"":46,""Cause"":120,""CLD"":{""GCId"":""93f0ea13-317f-4247-a5c6-9c7011d667be""},""CId"":{""CId"":""d391b5cf-170b-4945-ba2a-61ef0f1da037"",""DId"":""4006"",""DPkey"":""aac7f9f0-717d-47ed-942e-d5616cd43e8a""},""DIds"":[{""DT"":4,""Id"":""3025"",""CLID"":""Alex Morgan"",""DeviceCallid"":""93f0ea13-317f-4247-a5c6-9c7011d667be"",""DevicePkey"":""ab86c58e-31c9-463c-8916-799a82684eac""},{""DT"":5,""Id"":""4006"",""CLID"":""Jamie Lee"",""DeviceCallid"":""d391b5cf-170b-4945-ba2a-61ef0f1da037"",""DevicePkey"":""aac7f9f0-717d-47ed-942e-d5616cd43e8a""},{""DT"":15,""Id"":""2998"",""CLID"":"""",""DeviceCallid"":""""},{""DT"":9,""Id"":""4006"",""CLID"":""Jamie Lee"",""DeviceCallid"":""d391b5cf-170b-4945-ba2a-61ef0f1da037"",""DevicePkey"":""aac7f9f0-717d-47ed-942e-d5616cd43e8a""}],""DS"":9,""CD"":2,""FSCId"":"""",""OLLU"":"""",""IsACD"":true,""OIP"":""10.47.32.159"",""MT"":2,""SS"":3,""BridgeAId"":""93f0ea13-317f-4247-a5c6-9c7011d667be"",""BridgeBId"":""d391b5cf-170b-4945-ba2a-61ef0f1da037"",""ConferenceID"":"""",""SMACId"":"""",""HostIP"":""10.33.28.91""}", 2);
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Held, fsAgent1.Name,
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.OnHold, fsAgent1.Name,
                 fsAgent1.Employee.LineUri, cLID, lineUri, queueId: fsQueue1.PKey);
             Helper.AssertInboxItem(fsAgent1.Inbox.Items[1], InboxItemState.consulting, fsAgent2.Name,
                 fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, queueId: fsQueue2.PKey);

@@ -120,7 +120,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // Items[0] is the same item that was Connected above, so the state change must update
             // it in place. A new item at the front would break this check.
-            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.Held, fsAgent1.Name, fsAgent1.Employee.LineUri, initialANI, initialDN, fsQueue1.PKey, 0);
+            Helper.AssertInboxItem(fsAgent1.Inbox.Items[0], InboxItemState.OnHold, fsAgent1.Name, fsAgent1.Employee.LineUri, initialANI, initialDN, fsQueue1.PKey, 0);
 
             InjectConversationEvent("{\"T\":\"2018-05-29T15:55:08.021\",\"ET\":8,\"Cause\":120,\"CLD\":{\"GCId\":\"60474078-cddc-41a0-9841-a6649ae4cf56\"},\"CId\":{\"CId\":\"60474078-cddc-41a0-9841-a6649ae4cf56\",\"DId\":\"3025\",\"DPkey\":\"ab86c58e-31c9-463c-8916-799a82684eac\"},\"DIds\":[{\"DT\":4,\"Id\":\"2998\",\"CLID\":\"K.MiVCR\",\"DeviceCallid\":\"\"},{\"DT\":5,\"Id\":\"3025\",\"CLID\":\"Dana Whitfield 3025\",\"DeviceCallid\":\"60474078-cddc-41a0-9841-a6649ae4cf56\",\"DevicePkey\":\"ab86c58e-31c9-463c-8916-799a82684eac\"},{\"DT\":15,\"Id\":\"2998\",\"CLID\":\"\",\"DeviceCallid\":\"60474078-cddc-41a0-9841-a6649ae4cf56\"},{\"DT\":9,\"Id\":\"3025\",\"CLID\":\"Dana Whitfield 3025\",\"DeviceCallid\":\"\",\"DevicePkey\":\"ab86c58e-31c9-463c-8916-799a82684eac\"}],\"DS\":6,\"CD\":1,\"FSCId\":\"\",\"OLLU\":\"\",\"IsACD\":true,\"OIP\":\"10.47.32.159\",\"MT\":2,\"SS\":3,\"ConferenceID\":\"\",\"SMACId\":\"\",\"HostIP\":\"10.33.28.91\"}", 2);
             // The consultation call c395face… has its own GCId. It runs from the first agent's
@@ -190,7 +190,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // Same in-place check as for the first agent: the item that was Connected must now be
             // Held.
-            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.Held, fsAgent2.Name, fsAgent2.Employee.LineUri, initialANI, initialDN, fsQueue1.PKey, 0);
+            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.OnHold, fsAgent2.Name, fsAgent2.Employee.LineUri, initialANI, initialDN, fsQueue1.PKey, 0);
 
             InjectConversationEvent("{\"T\":\"2018-05-29T15:55:46.581\",\"ET\":8,\"Cause\":120,\"CLD\":{\"GCId\":\"60474078-cddc-41a0-9841-a6649ae4cf56\"},\"CId\":{\"CId\":\"60474078-cddc-41a0-9841-a6649ae4cf56\",\"DId\":\"4006\",\"DPkey\":\"aac7f9f0-717d-47ed-942e-d5616cd43e8a\"},\"DIds\":[{\"DT\":4,\"Id\":\"2998\",\"CLID\":\"K.MiVCR\",\"DeviceCallid\":\"\"},{\"DT\":5,\"Id\":\"4006\",\"CLID\":\"Lee Porter\",\"DeviceCallid\":\"60474078-cddc-41a0-9841-a6649ae4cf56\",\"DevicePkey\":\"aac7f9f0-717d-47ed-942e-d5616cd43e8a\"},{\"DT\":15,\"Id\":\"2998\",\"CLID\":\"\",\"DeviceCallid\":\"60474078-cddc-41a0-9841-a6649ae4cf56\"},{\"DT\":9,\"Id\":\"4006\",\"CLID\":\"Lee Porter\",\"DeviceCallid\":\"\",\"DevicePkey\":\"aac7f9f0-717d-47ed-942e-d5616cd43e8a\"}],\"DS\":6,\"CD\":1,\"FSCId\":\"\",\"OLLU\":\"\",\"IsACD\":true,\"OIP\":\"10.47.32.159\",\"MT\":2,\"SS\":3,\"ConferenceID\":\"\",\"SMACId\":\"\",\"HostIP\":\"10.33.28.91\"}", 2);
             // The consultation de34d12a… carries the second agent's consultation leg c395face… as

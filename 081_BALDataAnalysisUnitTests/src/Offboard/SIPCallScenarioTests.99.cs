@@ -283,7 +283,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // Agent2 is on hold at this point, and its single item reflects the hold.
             Assert.IsTrue(fsAgent2.GetOverridingState() == AgentStates.NonACDHold, "Agent2 should be NonACDHold but is {0}", fsAgent2.GetOverridingState());
             Assert.IsTrue(fsAgent2.Inbox.Items.Count == 1, "Agent2 should have 1 inbox item but has {0}", fsAgent2.Inbox.Items.Count);
-            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.NonACDHold, fsAgent2.Name, fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, Guid.Empty, 0, false);
+            Helper.AssertInboxItem(fsAgent2.Inbox.Items[0], InboxItemState.NonACDHeld, fsAgent2.Name, fsAgent2.Employee.LineUri, fsAgent1.Name, fsAgent1.Employee.LineUri, Guid.Empty, 0, false);
             
 
             // Agent3 gets one NonACD item for the call from 315, with agent1 as the second party.

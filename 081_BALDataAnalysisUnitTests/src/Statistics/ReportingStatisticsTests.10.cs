@@ -190,7 +190,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("--y091149|65|1|50|2100-|224847012|3008|150|7|1067|AD2DB9A735A508BB4AEE|AD2DB9A735A508BB478A||");
             // Call Deposit to Agent Group 110 (CDR)
 
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Hold, agent1.Name, agent1.ID, callerName, callerNumber,
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.OnHold, agent1.Name, agent1.ID, callerName, callerNumber,
                 queue1.PKey, 1, false, "Agent 1");
             // While held, the item records Agent 1 as the holding party. The current-call details
             // are cleared just below.
@@ -264,7 +264,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("--y091216|70|1|50|2101-|224850612|3007|133|5|1068|AD2DB9A735A508BB4AEE|||");
             // Each swap holds the consult leg and resumes the customer leg. Agent 2's hold spells
             // sum to the 24 seconds of non-ACD hold checked at the end.
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Hold, agent2.Name, agent2.ID, agent1.Name, agent1.ID,
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.OnHold, agent2.Name, agent2.ID, agent1.Name, agent1.ID,
                 queue1.PKey, 1, false, "Agent 2");
             Helper.AssertInboxItemClientInfo(agent2.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID, agent1.ID, false, agent1.ID + "|" + callerNumber + "|" + agent2.ID + "|", "Agent 2");
             // Agent 2 stays in ExternalCall availability while on hold.
@@ -308,7 +308,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // This is the second hold swap, repeating the sequence of 09:12:16.
             InjectRecord("--y091246|74|1|50|2101-|224850612|3007|133|5|1068|AD2DB9A735A508BB4AEE|||");
             // The hold state is the same as in the first swap.
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Hold, agent2.Name, agent2.ID, agent1.Name, agent1.ID,
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.OnHold, agent2.Name, agent2.ID, agent1.Name, agent1.ID,
                 queue1.PKey, 1, false, "Agent 2");
             Helper.AssertInboxItemClientInfo(agent2.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID, agent1.ID, false, agent1.ID + "|" + callerNumber + "|" + agent2.ID + "|", "Agent 2");
             // The availability state is also the same as in the first swap.

@@ -235,7 +235,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
                                              string.Empty,
                                              "Agent 2");
             Helper.AssertInboxItem(agent2.Inbox.Items[0],
-       InboxItemState.Abandon,
+       InboxItemState.Abandoned,
        agent2.Name,
        agent2.ID,
        agent1.Name,

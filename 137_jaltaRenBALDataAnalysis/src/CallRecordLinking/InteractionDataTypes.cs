@@ -110,6 +110,17 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		OtherPickup = 102,
 		QueueMessage = 103,
 		Wrapping = 104,
+		HelpRecorded = 105,
+		AgentTransfer = 106,
+		CallCompletion = 107,
+		CallTransfer = 108,
+		AbandonCall = 109,
+		Detached = 110,
+		NoAnswer = 111,
+		Offering = 112,
+		ConsultTransferred = 113,
+		TransferredToAgent = 114,
+		EndedOutBound = 115,
 	}
 
 	/// <summary>
@@ -128,6 +139,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		AcdCall = 8,
 		Internal = 9,
 		OutboundCall = 10,
+		Agent = 11,
 	}
 }
 namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking

@@ -298,7 +298,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 this.mMessage.MessageID = messageID;
             }
             // only allow decline from "Offer" or "Ringing" states
-            if ((agent.Inbox[this.mMessage.MessageID].State != InboxItemState.Offer) &&
+            if ((agent.Inbox[this.mMessage.MessageID].State != InboxItemState.Offered) &&
                 (agent.Inbox[this.mMessage.MessageID].State != InboxItemState.Ringing))
             {
                 if (Logger.ShouldLog(Level.Debug))
