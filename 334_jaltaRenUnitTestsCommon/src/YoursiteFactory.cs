@@ -1800,5 +1800,23 @@ namespace jaltaRen.UnitTests.Common
         }
 
         #endregion Create DataSets
+
+        // The crediting fixtures add a Voice extension by node number and dialable alone.
+        public Guid AddExtn(DSYourSite d, string mediaID, string dialable)
+        {
+            return AddExtn(d, mediaID, dialable, ExtensionTypes.Voice);
+        }
+
+        // An agent with its employee on node "1", as the crediting fixtures add it by reporting number alone.
+        public Guid AddAgent(DSYourSite d, int reporting)
+        {
+            return AddAgent(d, reporting, true);
+        }
+
+        // A ring group with no overflow point.
+        public Guid AddRingGroup(DSYourSite ds, string reporting, Guid scheduleKey, string dialable, Guid mediaPkey)
+        {
+            return AddRingGroup(ds, reporting, scheduleKey, dialable, mediaPkey, "");
+        }
     }
 }

@@ -31,10 +31,10 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         [Test]
         public void A1CallsA2_A1HangsUp()
         {
-            TestDataHelper.AddExtn(Global.YoursiteDS, "2", "2601", ExtensionTypes.Station);
-            TestDataHelper.AddAgent(Global.YoursiteDS, 2601, true, true, "2");
-            TestDataHelper.AddExtn(Global.YoursiteDS, "2", "2602", ExtensionTypes.Station);
-            TestDataHelper.AddAgent(Global.YoursiteDS, 2602, true, true, "2");
+            yf.AddExtn(Global.YoursiteDS, "2", "2601", ExtensionTypes.Station);
+            yf.AddAgent(Global.YoursiteDS, 2601, true, true, "2");
+            yf.AddExtn(Global.YoursiteDS, "2", "2602", ExtensionTypes.Station);
+            yf.AddAgent(Global.YoursiteDS, 2602, true, true, "2");
             // Both extensions and agents must exist before Load, so the stats manager sees them as
             // agent devices when the call is processed.
             this.statsMgr.Load();

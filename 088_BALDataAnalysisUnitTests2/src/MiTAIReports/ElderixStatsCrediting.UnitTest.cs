@@ -4,6 +4,7 @@ using jaltaRen.BAL.DataAnalysis.Devices;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using MiTAIFacts = jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

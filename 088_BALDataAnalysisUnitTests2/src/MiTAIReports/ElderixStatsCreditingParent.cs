@@ -1,5 +1,6 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
+using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Engine;
@@ -229,6 +230,60 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
                 retVal.GlobalCallId.GlobalCallId = globalCallID;
             }
             return retVal;
+        }
+
+        // The other forms the crediting fixtures call AssertMock/AssertFacts in: the fixture or the
+        // call bible's facts ahead of the pair, the expected values ahead of the stats, a facts record
+        // in place of its dictionary, or one of the pair alone (the other is then taken as empty).
+        protected void AssertMock(object first, object second, string errMsgHeader)
+        {
+            AssertMock(StatsOf(first, second), MockOf(first, second), errMsgHeader);
+        }
+
+        protected void AssertFacts(object first, object second, string errMsgHeader)
+        {
+            AssertFacts(StatsOf(first, second), MockOf(first, second), errMsgHeader);
+        }
+
+        protected void AssertMock(object only, string errMsgHeader)
+        {
+            AssertMock(only, null, errMsgHeader);
+        }
+
+        protected void AssertFacts(object only, string errMsgHeader)
+        {
+            AssertFacts(only, null, errMsgHeader);
+        }
+
+        protected void AssertMock(object context, object first, object second, string errMsgHeader)
+        {
+            AssertMock(first, second, errMsgHeader);
+        }
+
+        protected void AssertFacts(object context, object first, object second, string errMsgHeader)
+        {
+            AssertFacts(first, second, errMsgHeader);
+        }
+
+        private static Dictionary<string, string> StatsOf(object first, object second)
+        {
+            foreach (var candidate in new[] { first, second })
+            {
+                if (candidate is Dictionary<string, string> stats)
+                {
+                    return stats;
+                }
+                if (candidate is CustomerFacts || candidate is QueueFacts || candidate is DeviceFacts || candidate is InteractionFacts || candidate is ClassificationFacts)
+                {
+                    return ElderixFactsExtensions.ToDictionary((dynamic)candidate);
+                }
+            }
+            return new Dictionary<string, string>();
+        }
+
+        private static ExpandoObject MockOf(object first, object second)
+        {
+            return first as ExpandoObject ?? second as ExpandoObject ?? new ExpandoObject();
         }
     }
 }

@@ -15,10 +15,10 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         public void IVRQ1_A1_ClassCode2()
         {
             dynamic ccEvent;
-            Global.YoursiteDS.AddExtn("2", "2303");
-            Global.YoursiteDS.AddAgent(2303, true, true, "2");
-            Global.YoursiteDS.AddMessagingPort(mMediaservers["1"].PKey, "1312");
-            Global.YoursiteDS.AddQueueToMedia(mMediaservers["1"], "P170", "3302");
+            yf.AddExtn(Global.YoursiteDS, "2", "2303");
+            yf.AddAgent(Global.YoursiteDS, 2303, true, true, "2");
+            yf.AddMessagingPort(Global.YoursiteDS, mMediaservers["1"].PKey, "1312");
+            yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "P170", "3302");
             // The extension, agent, messaging port and queue must all be registered before Load,
             // so that devices 2303, 1312 and queue 3302 are known when the stats are built.
             statsMgr.Load();

@@ -7,6 +7,7 @@ using System.Linq;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
+using MiTAIFacts = jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

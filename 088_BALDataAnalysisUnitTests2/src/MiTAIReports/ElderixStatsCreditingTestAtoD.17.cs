@@ -26,8 +26,8 @@ internal partial class ElderixStatsCreditingTestAtoD : ElderixStatsCreditingPare
     {
         // Both extensions are registered on node "1" before the stats are built, so calls on them
         // are credited as device facts; without this the DeviceFacts count of 2 would not hold.
-        yf.AddExtn(jaltaRen.BAL.DataAnalysis.Devices.Global.YoursiteDS, "1", "9833332", jaltaRen.BAL.ExtensionTypes.NONE);
-        yf.AddExtn(jaltaRen.BAL.DataAnalysis.Devices.Global.YoursiteDS, "1", "9834113", jaltaRen.BAL.ExtensionTypes.NONE);
+        yf.AddExtn(jaltaRen.BAL.DataAnalysis.Devices.Global.YoursiteDS, "1", "9833332", jaltaRen.BAL.ExtensionTypes.None);
+        yf.AddExtn(jaltaRen.BAL.DataAnalysis.Devices.Global.YoursiteDS, "1", "9834113", jaltaRen.BAL.ExtensionTypes.None);
 
         // data setup
         var lDataSetName = MethodInfo.GetCurrentMethod().Name;

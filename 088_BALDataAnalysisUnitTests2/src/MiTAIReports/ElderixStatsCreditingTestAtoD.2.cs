@@ -22,13 +22,13 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 			// Agents, the messaging port and the extensions all go on node "5", the same node the
 			// device facts check as NodeID 5. They are added before Load so the loaded
 			// configuration includes them.
-			YoursiteDS.AddAgent(2401, true, true, "5");
-			YoursiteDS.AddAgent(2402, true, true, "5");
-			YoursiteDS.AddAgent(2403, true, true, "5");
-			YoursiteDS.AddMessagingPort(mMediaservers["5"].PKey, "1211");
-			YoursiteDS.AddExtn("5", "1201", ExtensionTypes.Sip);
-			YoursiteDS.AddExtn("5", "1202", ExtensionTypes.Sip);
-			YoursiteDS.AddExtn("5", "1203", ExtensionTypes.Sip);
+			yf.AddAgent(YoursiteDS, 2401, true, true, "5");
+			yf.AddAgent(YoursiteDS, 2402, true, true, "5");
+			yf.AddAgent(YoursiteDS, 2403, true, true, "5");
+			yf.AddMessagingPort(YoursiteDS, mMediaservers["5"].PKey, "1211");
+			yf.AddExtn(YoursiteDS, "5", "1201", ExtensionTypes.Sip);
+			yf.AddExtn(YoursiteDS, "5", "1202", ExtensionTypes.Sip);
+			yf.AddExtn(YoursiteDS, "5", "1203", ExtensionTypes.Sip);
 			statsMgr.Load();
 
 			// The scenario is picked by the test method's name, so renaming this method changes

@@ -8,7 +8,7 @@ using System.Reflection;
 using System;
 using System.Collections.Generic;
 using System.Dynamic;
-using static jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
+using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using System.Linq;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

@@ -27,17 +27,17 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             dynamic all = new ExpandoObject();
 
             //==[ Create Devices/Stat Hours/Cause Groups/Terminations ]=======================
-            Yoursite.AddExtn(Global.YoursiteDS, "3", "1002");
+            yf.AddExtn(Global.YoursiteDS, "3", "1002");
             // Agent 1002 is the device that answers from queue 1701.
-            Yoursite.AddAgent(Global.YoursiteDS, 1002, true, true, "3");
+            yf.AddAgent(Global.YoursiteDS, 1002, true, true, "3");
 
             // Both queues sit on media server "2", and their facts expect NodeID 2.
-            Yoursite.AddQueueToMedia(Global.YoursiteDS, mMediaservers["2"], "P170", "1700");   // 1700
-            Yoursite.AddQueueToMedia(Global.YoursiteDS, mMediaservers["2"], "P171", "1701");   // 1701
+            yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["2"], "P170", "1700");   // 1700
+            yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["2"], "P171", "1701");   // 1701
 
             // The messaging port is on media server "1" and is the DNIS the caller dialled. Its
             // device legs expect NodeID 1.
-            Yoursite.AddMessagingPort(Global.YoursiteDS, mMediaservers["1"].PKey, "1501");   // 1501
+            yf.AddMessagingPort(Global.YoursiteDS, mMediaservers["1"].PKey, "1501");   // 1501
 
             statsMgr.Load();
 

@@ -27,18 +27,18 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             dynamic newData = new ExpandoObject();
             // Agents 2401 and 2402 sit on media server "5", which is why every device fact below
             // carries NodeID 5, while queue facts carry NodeID 7.
-            YoursiteDataHelper.AddAgent(Global.YoursiteDS, 2401, true, true, "5");
-            YoursiteDataHelper.AddAgent(Global.YoursiteDS, 2402, true, true, "5");
+            yf.AddAgent(Global.YoursiteDS, 2401, true, true, "5");
+            yf.AddAgent(Global.YoursiteDS, 2402, true, true, "5");
             // 1211 is the messaging port that answers the call first. It is the interaction's DNIS
             // and the device that blind-transfers the call into queue 4001.
-            YoursiteDataHelper.AddMessagingPort(Global.YoursiteDS, mMediaservers["5"].PKey, "1211");
+            yf.AddMessagingPort(Global.YoursiteDS, mMediaservers["5"].PKey, "1211");
 
-            YoursiteDataHelper.AddExtn(Global.YoursiteDS, "5", "1201", ExtensionTypes.Station);
-            YoursiteDataHelper.AddExtn(Global.YoursiteDS, "5", "1202", ExtensionTypes.Station);
+            yf.AddExtn(Global.YoursiteDS, "5", "1201", ExtensionTypes.Station);
+            yf.AddExtn(Global.YoursiteDS, "5", "1202", ExtensionTypes.Station);
             // The queues are added to media server "7" under agent groups P401/P402. The queue
             // facts expect AgentGroup1 401 and 402 and NodeID 7 to follow from this.
-            YoursiteDataHelper.AddQueueToMedia(Global.YoursiteDS, mMediaservers["7"], "P401", "4001");
-            YoursiteDataHelper.AddQueueToMedia(Global.YoursiteDS, mMediaservers["7"], "P402", "4002");
+            yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["7"], "P401", "4001");
+            yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["7"], "P402", "4002");
 
             // Load runs only after every agent, port, extension and queue is added, so the stats
             // manager sees the full configuration before the call is replayed.

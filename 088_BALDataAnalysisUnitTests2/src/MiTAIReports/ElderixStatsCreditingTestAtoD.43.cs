@@ -7,6 +7,7 @@ using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using Devices=jaltaRen.BAL.DataAnalysis.Devices;
 using static jaltaRen.BAL.ExtensionTypes;
+using MiTAIFacts = jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

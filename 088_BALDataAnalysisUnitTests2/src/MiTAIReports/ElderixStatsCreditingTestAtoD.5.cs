@@ -1,7 +1,7 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Global;
+using static jaltaRen.BAL.DataAnalysis.Devices.Global;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,7 +20,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             dynamic cc = new System.Dynamic.ExpandoObject();
             // The agent is registered before statsMgr.Load so that the load picks up extension
             // 2605 on node "1" and credits the call to it.
-            YoursiteDS.AddAgent(2605, true, true, "1");
+            yf.AddAgent(YoursiteDS, 2605, true, true, "1");
             statsMgr.Load();
 
             string tName = MethodBase.GetCurrentMethod().Name;

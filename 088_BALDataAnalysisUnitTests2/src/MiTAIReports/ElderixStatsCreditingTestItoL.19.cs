@@ -24,10 +24,10 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 
             // All configuration is added ahead of statsMgr.Load. The agent extension goes on node
             // 2, and the messaging port and queue go on media server 1.
-            Global.YoursiteDS.AddExtn("2", "2303", ExtensionTypes.ACD);
-            Global.YoursiteDS.AddAgent(2303, true, true, "2");
-            Global.YoursiteDS.AddMessagingPort(mMediaservers["1"].PKey, "1312");
-            Global.YoursiteDS.AddQueueToMedia(mMediaservers["1"], "P170", "3302");
+            yf.AddExtn(Global.YoursiteDS, "2", "2303", ExtensionTypes.ACD);
+            yf.AddAgent(Global.YoursiteDS, 2303, true, true, "2");
+            yf.AddMessagingPort(Global.YoursiteDS, mMediaservers["1"].PKey, "1312");
+            yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "P170", "3302");
 
             statsMgr.Load();
 

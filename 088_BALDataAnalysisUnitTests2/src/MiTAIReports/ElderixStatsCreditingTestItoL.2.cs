@@ -24,10 +24,10 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             /*
              * Create an internal-to-internal call between two A1 agents.
              */
-            YoursiteFunctions.AddAgent(Global.YoursiteDS, 2301, true, true, "2");
-            YoursiteFunctions.AddAgent(Global.YoursiteDS, 2303, true, true, "2");
+            yf.AddAgent(Global.YoursiteDS, 2301, true, true, "2");
+            yf.AddAgent(Global.YoursiteDS, 2303, true, true, "2");
 
-            YoursiteFunctions.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "P601", "6601");
+            yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["1"], "P601", "6601");
 
             // Load the new cache of agent/queue facts.
             this.statsMgr.Load();

@@ -26,8 +26,8 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         {
             // The extension and agent are registered before Load so that the loaded data includes
             // them.
-            AddExtn(Global.YoursiteDS, "8", "2501", ExtensionTypes.Unknown);
-            AddAgent(Global.YoursiteDS, 2501, true, true, "8");
+            yf.AddExtn(Global.YoursiteDS, "8", "2501", ExtensionTypes.Unknown);
+            yf.AddAgent(Global.YoursiteDS, 2501, true, true, "8");
             statsMgr.Load();
             dynamic exp = new ExpandoObject(); Dictionary<string, string> props;
 

@@ -1,7 +1,7 @@
 using Microsoft.CSharp.RuntimeBinder;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis;
-using jaltaRen.Utility;
+using static jaltaRen.Utility;
 using System.ComponentModel.Design;
 using System.Dynamic;
 using System.Runtime.CompilerServices;

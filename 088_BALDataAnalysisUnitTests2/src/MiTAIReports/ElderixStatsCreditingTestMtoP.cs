@@ -17,11 +17,11 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         [Test]
         public void NegativeWorktimer_505297()
         {
-            TestDeviceSetup.AddAgent(Global.YoursiteDS, 65542, true, true, "2");
-            TestDeviceSetup.AddQueueToMedia(Global.YoursiteDS, mMediaservers["2"], "P170", "70074");
+            yf.AddAgent(Global.YoursiteDS, 65542, true, true, "2");
+            yf.AddQueueToMedia(Global.YoursiteDS, mMediaservers["2"], "P170", "70074");
 
             // The virtual receptionist
-            TestDeviceSetup.AddMessagingPort(Global.YoursiteDS, mMediaservers["1"].PKey, "50806");
+            yf.AddMessagingPort(Global.YoursiteDS, mMediaservers["1"].PKey, "50806");
 
             statsMgr.Load();
 

@@ -26,11 +26,11 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
     public void Q1A1_ConferenceLoggedOutA2()
     {
       dynamic prop = new ExpandoObject();
-      YoursiteHelper.AddAgent(YoursiteDS, 2601, true, true, "2");
-      YoursiteHelper.AddAgent(YoursiteDS, 2602, true, true, "2");
+      yf.AddAgent(YoursiteDS, 2601, true, true, "2");
+      yf.AddAgent(YoursiteDS, 2602, true, true, "2");
       // Queue 6601 must be on media server "1"; the queue fact expects NodeID "1" while the agent
       // device facts expect NodeID "2".
-      YoursiteHelper.AddQueueToMedia(YoursiteDS, mMediaservers["1"], "P601", "6601");
+      yf.AddQueueToMedia(YoursiteDS, mMediaservers["1"], "P601", "6601");
       // Load must run after the agents and queue are added, or the stats manager will not see them
       // when the call is replayed.
       statsMgr.Load();

@@ -11,6 +11,8 @@ using System.Dynamic;
 using jaltaRen.Framework.ContactCenterManagement;
 
 
+using Devices = jaltaRen.BAL.DataAnalysis.Devices;
+
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
     [TestFixture]

@@ -12,6 +12,7 @@ using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
+using jaltaRen.BAL.DataAnalysis.Devices;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

@@ -12,6 +12,7 @@ using System.Dynamic;
 using System.Data.Common;
 using jaltaRen.Framework.Common;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
+using MiTAIFacts = jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
@@ -37,7 +38,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             // 2303 --> X
 
             dynamic data = new ExpandoObject();
-            yf.AddExtn(Global.YoursiteDS, "2", "2303", ExtensionTypes.SIP);
+            yf.AddExtn(Global.YoursiteDS, "2", "2303", ExtensionTypes.Sip);
             yf.AddAgent(Global.YoursiteDS, 2303, true, true, "2");
             yf.AddQueueToMedia
             (

@@ -26,8 +26,8 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         {
             // OVERRIDES
             
-            yf.AddExtn(Global.YoursiteDS, "1", "6303", ExtensionTypes.PHONE);
-            yf.AddExtn(Global.YoursiteDS, "1", "6304", ExtensionTypes.PHONE);
+            yf.AddExtn(Global.YoursiteDS, "1", "6303", ExtensionTypes.Phone);
+            yf.AddExtn(Global.YoursiteDS, "1", "6304", ExtensionTypes.Phone);
             yf.AddMessagingPort(Global.YoursiteDS, mMediaservers["1"].PKey, "1313");
             yf.AddMessagingPort(Global.YoursiteDS, mMediaservers["1"].PKey, "1312");
             

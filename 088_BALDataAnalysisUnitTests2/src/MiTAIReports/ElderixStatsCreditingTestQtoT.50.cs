@@ -10,6 +10,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Queues;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts;
 using jaltaRen.Framework.ContactCenterManagement.Interfaces;
+using jaltaRen.BAL;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
@@ -37,7 +38,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             // GetRingGroup only returns groups that Load has built. Setting it before Load would
             // have no object to change. The recorded call is then credited using Terminal_Cascade
             // rather than whatever algorithm the data set holds.
-            prGroup.RingingAlgorithm = RingAlgorithm.Terminal_Cascade;
+            prGroup.RingingAlgorithm = RingAlgorithm.TerminalCascade;
 
             // The test method's own name is passed to GetStats and forms the prefix of every
             // assertion message. Renaming the method changes both.

@@ -20,9 +20,9 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
          public void RingGroup_TerminalCascade_AnsByE1()
         {
             dynamic myExp = new System.Dynamic.ExpandoObject();
-            Common.AddExtn(Global.YoursiteDS, "1", "6303", ExtensionTypes.Analog);
-            Common.AddExtn(Global.YoursiteDS, "1", "6304", ExtensionTypes.Analog);
-            Common.AddMessagingPort(Global.YoursiteDS, mMediaservers["1"].PKey, "1313");
+            yf.AddExtn(Global.YoursiteDS, "1", "6303", ExtensionTypes.Analog);
+            yf.AddExtn(Global.YoursiteDS, "1", "6304", ExtensionTypes.Analog);
+            yf.AddMessagingPort(Global.YoursiteDS, mMediaservers["1"].PKey, "1313");
             Guid tblConfigExclusion;
             // An existing exclusion list is reused when one is present, and a new one is created
             // only when the list is empty.
@@ -32,17 +32,17 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             }
             else
             {
-                tblConfigExclusion = Common.AddExclusionList(Global.YoursiteDS);
+                tblConfigExclusion = yf.AddExclusionList(Global.YoursiteDS);
             }
-            Guid scheduleKey1 = Common.AddSchedule(Global.YoursiteDS, tblConfigExclusion, "Test",
+            Guid scheduleKey1 = yf.AddSchedule(Global.YoursiteDS, tblConfigExclusion, "Test",
                                   0, 90, true, 0, 90, true, 0, 90, true, 0, 90, true, 0, 90, true,
                                   0, 90, true, 0, 90, true);
-            Guid ringGroupKey1 = Common.AddRingGroup(Global.YoursiteDS, @"3303", scheduleKey1, "3303",
+            Guid ringGroupKey1 = yf.AddRingGroup(Global.YoursiteDS, @"3303", scheduleKey1, "3303",
                 mMediaservers["1"].PKey, string.Empty);
             // Both analog extensions belong to ring group 3303. The recording has the second one,
             // 6304, answer.
-            Common.AddExtensionToRingGroup(Global.YoursiteDS, 6303, ringGroupKey1);
-            Common.AddExtensionToRingGroup(Global.YoursiteDS, 6304, ringGroupKey1);
+            yf.AddExtensionToRingGroup(Global.YoursiteDS, 6303, ringGroupKey1);
+            yf.AddExtensionToRingGroup(Global.YoursiteDS, 6304, ringGroupKey1);
             // The load comes after the extensions, messaging port, schedule and ring group are
             // added, so that this configuration is in place when the stats are produced.
             statsMgr.Load();

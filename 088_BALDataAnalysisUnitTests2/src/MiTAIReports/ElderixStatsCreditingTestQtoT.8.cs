@@ -20,9 +20,9 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             // Extension 2303 is placed on node 2 and queue 3302 on media server "1". That is why
             // the queue facts expect NodeID "1" and the device and classification facts expect
             // NodeID "2".
-            ContactCenterManagement.DataSetSchema.Yoursite.AddExtn(YoursiteDS, "2", "2303");
-            ContactCenterManagement.DataSetSchema.Yoursite.AddAgent(YoursiteDS, 2303, true, true, "2");
-            ContactCenterManagement.DataSetSchema.Yoursite.AddQueueToMedia(YoursiteDS, mMediaservers["1"], "P170", "3302");
+            yf.AddExtn(YoursiteDS, "2", "2303");
+            yf.AddAgent(YoursiteDS, 2303, true, true, "2");
+            yf.AddQueueToMedia(YoursiteDS, mMediaservers["1"], "P170", "3302");
             // Load runs after the site configuration is added so the stats manager sees the new
             // extension, agent and queue before the scenario is read.
             statsMgr.Load();

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
+using jaltaRen.BAL;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {

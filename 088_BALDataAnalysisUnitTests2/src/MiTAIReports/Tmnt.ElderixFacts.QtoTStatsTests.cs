@@ -26,19 +26,19 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         [Test]
         public void RingGroup_OverflowToVM()
         {
-            YoursiteHelper.AddExtn( Global.YoursiteDS, "1", "1604");
-            YoursiteHelper.AddExtn( Global.YoursiteDS, "1", "1605");
+            yf.AddExtn( Global.YoursiteDS, "1", "1604");
+            yf.AddExtn( Global.YoursiteDS, "1", "1605");
 
             // Reuse the first exclusion list if one exists, and create one only when the table is
             // empty. Repeated setups in the same dataset then do not pile up extra lists.
-            Guid exclusionKey = (Global.YoursiteDS.tblConfig_Schedule_ExclusionDaysList.Count > 0) ? Global.YoursiteDS.tblConfig_Schedule_ExclusionDaysList[0].PKey : YoursiteHelper.AddExclusionList( Global.YoursiteDS);
+            Guid exclusionKey = (Global.YoursiteDS.tblConfig_Schedule_ExclusionDaysList.Count > 0) ? Global.YoursiteDS.tblConfig_Schedule_ExclusionDaysList[0].PKey : yf.AddExclusionList( Global.YoursiteDS);
             // The same value group is given once for each of the seven days, so the schedule is
             // open all week and routing is never decided by time of day.
-            Guid scheduleKey = YoursiteHelper.AddSchedule( Global.YoursiteDS, exclusionKey, "Test", 0, 90, true, 0, 90, true, 0, 90, true, 0, 90, true, 0, 90, true, 0, 90, true, 0, 90, true);
-            Guid ringGroupKey = YoursiteHelper.AddRingGroup( Global.YoursiteDS, "1850", scheduleKey, "1850", mMediaservers["1"].PKey, "");
+            Guid scheduleKey = yf.AddSchedule( Global.YoursiteDS, exclusionKey, "Test", 0, 90, true, 0, 90, true, 0, 90, true, 0, 90, true, 0, 90, true, 0, 90, true, 0, 90, true);
+            Guid ringGroupKey = yf.AddRingGroup( Global.YoursiteDS, "1850", scheduleKey, "1850", mMediaservers["1"].PKey, "");
             
-            YoursiteHelper.AddExtensionToRingGroup( Global.YoursiteDS, 1604, ringGroupKey);
-            YoursiteHelper.AddExtensionToRingGroup( Global.YoursiteDS, 1605, ringGroupKey);
+            yf.AddExtensionToRingGroup( Global.YoursiteDS, 1604, ringGroupKey);
+            yf.AddExtensionToRingGroup( Global.YoursiteDS, 1605, ringGroupKey);
 
             // Load runs only after the extensions, schedule and ring group rows exist, so the
             // loaded ring group sees them. The ringing algorithm is then set on the loaded object,

@@ -25,5 +25,15 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         RingAllMembers = 14,
         Sequential = 15,
         SequentialHuntingWithOverflow = 16,
+        Simultaneous = 17,
+        LongestIdle = 18,
+        AllAvailables = 19,
+        All = 20,
+        SIMRingAll = 21,
+        LeastRecentlyUsed = 22,
+        EllipseDestinationHighestUtilized = 23,
+        AllRingingAvailableAgents = 24,
+        LongestAvailable = 25,
+        Longest_Idle_Time = 26,
     }
 }
