@@ -57,5 +57,6 @@ namespace jaltaRen.BAL
         PhysicalSet = 50,
         Ctd = 51,
         XD = 52,
+        xtAgent = 53,
     }
 }

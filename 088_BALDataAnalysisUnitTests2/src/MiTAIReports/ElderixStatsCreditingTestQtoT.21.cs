@@ -57,8 +57,8 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             cf.CallerID = "K.External";
             // AssertMock and AssertFacts are both called with the same dictionary and expected
             // object for every fact type below.
-            base.AssertMock(this, dictIFact, cf, $"{callscenario} InteractionFact");
-            base.AssertFacts(this, dictIFact, cf, $"{callscenario} InteractionFact");
+            AssertMock(this, dictIFact, cf, $"{callscenario} InteractionFact");
+            AssertFacts(this, dictIFact, cf, $"{callscenario} InteractionFact");
             // Each verified expected set is stored in mCallBible under a fixed key. The same key
             // cannot be added twice, so each fact type is added only once.
             mCallBible.Facts.Add("InteractionFacts", cf);
@@ -83,8 +83,8 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             // The TimeKey is the offered time as an HHmmss integer, so 08:28:54 becomes 82854 with
             // no leading zero.
             cf.TimeKey = 82854;  
-            base.AssertMock(this, dictCFact, cf, $"{callscenario} CustomerFact");
-            base.AssertFacts(this, dictCFact, cf, $"{callscenario} CustomerFact");
+            AssertMock(this, dictCFact, cf, $"{callscenario} CustomerFact");
+            AssertFacts(this, dictCFact, cf, $"{callscenario} CustomerFact");
             mCallBible.Facts.Add("CustomerFacts", cf);
             cFact = null; dictCFact.Clear(); dictCFact = null;
 
@@ -118,8 +118,8 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
                         cf.OfferedToAgentGroup1TimeStamp = "20200304 082855"; //4426                     
                         cf.DateKey = 20200304;
                         cf.TimeKey = 82854; //4425
-                        base.AssertMock(this, dictQFact, cf, $"{callscenario} QueueFact");
-                        base.AssertFacts(this, dictQFact, cf, $"{callscenario} QueueFact");
+                        AssertMock(this, dictQFact, cf, $"{callscenario} QueueFact");
+                        AssertFacts(this, dictQFact, cf, $"{callscenario} QueueFact");
                         mCallBible.Facts.Add("QueueFacts", cf);
                         dictQFact.Clear(); dictQFact = null;                        
                     }
@@ -174,8 +174,8 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
                     // The device TimeKey follows the agent-group offer at 08:28:55, not the call
                     // start, so it is one second later than the customer and queue TimeKey.
                     cf.TimeKey = 82855; //4426
-                    base.AssertMock(this, dictDFact, cf, $"{callscenario} DeviceFact Legs");
-                    base.AssertFacts(this, dictDFact, cf, $"{callscenario} DeviceFact Legs");
+                    AssertMock(this, dictDFact, cf, $"{callscenario} DeviceFact Legs");
+                    AssertFacts(this, dictDFact, cf, $"{callscenario} DeviceFact Legs");
                     // The per-leg device fact is checked but not added to mCallBible. Only the
                     // merged device fact below is stored under "DeviceFacts".
                     dictDFact.Clear(); dictDFact = null;
@@ -208,8 +208,8 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             // the hangup, its key differs from the interaction's keys.
             cf.TimeKey = 83020;
             cf.GlobalCallID = "3B45F580D65B00E77F63";
-            base.AssertMock(this, dictCFact1, cf, $"{callscenario} ClassificationFact");
-            base.AssertFacts(this, dictCFact1, cf, $"{callscenario} ClassificationFact");
+            AssertMock(this, dictCFact1, cf, $"{callscenario} ClassificationFact");
+            AssertFacts(this, dictCFact1, cf, $"{callscenario} ClassificationFact");
             mCallBible.Facts.Add("ClassificationFacts1", cf); //add all fact to the Faccts of Crediting CallBible
             dictCFact1.Clear(); dictCFact1 = null;
 
@@ -233,8 +233,8 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             cf.DateKey = 20200304;
             cf.TimeKey = 83027;
             cf.GlobalCallID = "3B45F580D65B00E77F63";
-            base.AssertMock(this, dictCFact2, cf, $"{callscenario} ClassificationFact");
-            base.AssertFacts(this, dictCFact2, cf, $"{callscenario} ClassificationFact");
+            AssertMock(this, dictCFact2, cf, $"{callscenario} ClassificationFact");
+            AssertFacts(this, dictCFact2, cf, $"{callscenario} ClassificationFact");
             mCallBible.Facts.Add("ClassificationFacts2", cf); //add all fact to the Facts of Crediting CallBible
             dictCFact2.Clear(); dictCFact2 = null;
 
@@ -269,8 +269,8 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
                     cf.CompleteTimeStamp = "20200304 083011"; //4579
                     cf.DateKey = 20200304;
                     cf.TimeKey = 82855; //4426
-                    base.AssertMock(this, dictMDFact, cf, $"{callscenario} Merged DeviceFact");
-                    base.AssertFacts(this, dictMDFact, cf, $"{callscenario} Merged DeviceFact");
+                    AssertMock(this, dictMDFact, cf, $"{callscenario} Merged DeviceFact");
+                    AssertFacts(this, dictMDFact, cf, $"{callscenario} Merged DeviceFact");
                     mCallBible.Facts.Add("DeviceFacts", cf); //add all fact to the Faccts of Crediting CallBible 
                     dictMDFact.Clear(); dictMDFact = null;
                 }
