@@ -278,7 +278,7 @@ namespace jaltaRen.UnitTests.Common
         /// Adds a multimedia node and also registers an object linker for it. InjectMccRecord needs
         /// that linker to find the node by id.
         /// </summary>
-        protected MCCMediaServer CreateMccMediaServer(int nodeId, NodeTypes nodeType)
+        protected MCCMediaServer CreateMccMediaServer(int nodeId, NodeTypes nodeType = NodeTypes.MCCMediaServer)
         {
             yf.AddMCCNode(Global.YoursiteDS, nodeId, Guid.Empty, nodeType);
             if (Global.YoursiteDS.tblEnterpriseConfig_Node.FirstOrDefault(n => n.NodeID == nodeId) == null)
@@ -509,7 +509,7 @@ namespace jaltaRen.UnitTests.Common
         /// The ref wrappers cast the reloaded queue back to the caller's type. A type that does not
         /// match leaves null, and the private helper's assert does not catch that.
         /// </summary>
-        protected void EnableWorkTimer(ref MCCQueue queue, int duration)
+        protected void EnableWorkTimer(ref MCCQueue queue, int duration = 30)
         {
             queue = EnableWorkTimer(queue, duration) as MCCQueue;
         }
@@ -624,9 +624,9 @@ namespace jaltaRen.UnitTests.Common
             return queue;
         }
 
-        protected VoiceAccCode CreateAccountCode(string reporting, string name, bool classCode)
+        protected VoiceAccCode CreateAccountCode(string reporting, string name, bool qualityAssurance = true)
         {
-            Guid pkey = yf.AddAccountCode(Global.YoursiteDS, reporting, classCode);
+            Guid pkey = yf.AddAccountCode(Global.YoursiteDS, reporting, qualityAssurance);
 
             var ds = Global.YoursiteDS.tblConfig_AccountCode.FindByPkey(pkey);
             if (ds == null)
@@ -790,6 +790,14 @@ namespace jaltaRen.UnitTests.Common
                 .ThenBy(x => x.SegmentStartTime)
                 .ThenBy(x => x.UniqueId);
             return summary;
+        }
+
+        /// <summary>
+        /// The one-argument form feeds the single multimedia node the test created.
+        /// </summary>
+        protected void InjectMccRecord(string record)
+        {
+            InjectMccRecord(record, int.Parse(mediasById.Keys.Single()));
         }
     }
 }

@@ -261,14 +261,15 @@ namespace jaltaRen.UnitTests.Common
         /// Changes a node's IP address and reloads the statistics manager. The node row must exist,
         /// otherwise KeyNotFoundException is thrown.
         /// </summary>
-        public void UseNodeAs(int nodeId, string IpAddress)
+        public void UseNodeAs(int nodeId, string IpAddress = null)
         {
             var nodeRow = Global.YoursiteDS.tblEnterpriseConfig_Node.FirstOrDefault(n => n.NodeID == nodeId);
             if (nodeRow == null)
             {
                 throw new KeyNotFoundException("Node is not pre-configured for unit testing");
             }
-            nodeRow.IPAddress = IpAddress;
+            if (IpAddress != null)
+                nodeRow.IPAddress = IpAddress;
             Global.YoursiteDS.tblEnterpriseConfig_Node.AcceptChanges();
             m_stats.Load();
         }

@@ -1525,7 +1525,7 @@ namespace jaltaRen.UnitTests.Common
             return tgRow.Pkey;
         }
 
-        public Guid AddQueueGrp(DSYourSite ds, string reporting, Guid[] members)
+        public Guid AddQueueGrp(DSYourSite ds, string reporting, params Guid[] members)
         {
             DSYourSite.tblConfig_QueueGroupRow qgRow = ds.tblConfig_QueueGroup.NewtblConfig_QueueGroupRow();
 

@@ -212,5 +212,9 @@ namespace jaltaRen.BAL
         Site = 455,
         ccMccMediaserver2 = 456,
         eMiTaiPbx = 457,
+        Media = 458,
+        MteMSP = 459,
+        MultimediaContactCenter = 460,
+        MccSipServer = 461,
     }
 }

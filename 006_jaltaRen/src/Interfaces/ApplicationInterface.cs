@@ -360,6 +360,13 @@ namespace jaltaRen.Interfaces
         TransferringOut = 161,
         Unanswered = 162,
         Warned = 163,
+        ConfirmDialing = 164,
+        Encouraging = 165,
+        Home = 166,
+        OutCall = 167,
+        WaitingTransfer = 168,
+        WaitingXfer = 169,
+        Wrapping = 170,
 	}
 
     /// <summary>

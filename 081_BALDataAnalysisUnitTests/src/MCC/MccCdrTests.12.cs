@@ -23,7 +23,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
         /// </summary>
         private void AcdChatWithMultipleAccountCodeWorkTimer_ValidateCDR(
            List<ConversationDetailSegment> segments,
-           string methodName)
+           string methodName = "AcdChatWithMultipleAccountCodeWorkTimer")
         {
             var testName = $"ConversationSummaryTests.{methodName}";
             // A dynamic ExpandoObject lets each segment carry only the expected fields that apply

@@ -22,7 +22,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
         /// AgentAnswer, Complete, Worktimer. Fewer than seven makes ElementAt throw; any past the
         /// seventh are not checked.
         /// </summary>
-        private void AcdEmailWithParkWorkTimer_ValidateCDR(List<ConversationDetailSegment> segments, string methodName)
+        private void AcdEmailWithParkWorkTimer_ValidateCDR(List<ConversationDetailSegment> segments, string methodName = "AcdEmailWithParkWorkTimer")
         {
             string message = string.Format("ConversationSummaryTests.{0}", methodName);
             dynamic cdrSegment1 = new ExpandoObject();

@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
         /// answer, transfer, wrap-up, ring and answer by the second agent, transfer back to the
         /// queue, wrap-up, requeue, ring, answer, account code, completion and final wrap-up.
         /// </summary>
-        private void AcdEmailWithTransferToAgentTransferToQueueAccountCodeWorktimer_ValidateCDR(List<ConversationDetailSegment> segments, string methodName)
+        private void AcdEmailWithTransferToAgentTransferToQueueAccountCodeWorktimer_ValidateCDR(List<ConversationDetailSegment> segments, string methodName = "AcdEmailWithTransferToAgentTransferToQueueAccountCodeWorktimer")
         {
             string dicID = $"ConversationSummaryTests.{methodName}";
             dynamic item = new ExpandoObject();

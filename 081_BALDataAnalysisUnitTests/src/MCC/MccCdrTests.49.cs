@@ -3,7 +3,7 @@ using System.Linq;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc;
-using jaltaRen.BAL.NodeTypes;
+using NodeTypeEnum = jaltaRen.BAL.NodeTypes;
 using jaltaRen.UnitTests.Common;
 using NUnit.Framework;
 

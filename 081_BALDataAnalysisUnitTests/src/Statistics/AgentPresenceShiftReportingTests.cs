@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.BAL.DataAnalysis.Devices.Global;
+using static jaltaRen.BAL.DataAnalysis.Devices.Global;
 using jaltaRen.BAL.DataAnalysis.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Stream;
@@ -400,7 +400,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // An Idle with the MakeBusy modifier at 23:45 stops make-busy time from accruing. The
             // old shift therefore holds 23:00 to 23:45 = 2700 s, and the 01:00 refresh adds
             // nothing.
-            InjectRecord("1", sim.CreateACDIdle(baseTime.AddHours(15).AddMinutes(45), extn.ID, agent.ID, 0, IdleAgentModifier.MakeBusy));
+            InjectRecord("1", sim.CreateACDIdle(baseTime.AddHours(15).AddMinutes(45), extn.ID, agent.ID, 0, IdleAgentModifier.MKBSet));
 
             // baseTime is reassigned here, and every later line in this test uses the new value
             // (01:00, then 08:00 next day).
@@ -412,7 +412,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             baseTime = baseTime.Date.AddHours(8);
             // This is the first agent activity of the new day, and it is what creates the new
             // presence shift.
-            InjectRecord("1", sim.CreateACDIdle(baseTime, extn.ID, agent.ID, 0, IdleAgentModifier.MakeBusy));
+            InjectRecord("1", sim.CreateACDIdle(baseTime, extn.ID, agent.ID, 0, IdleAgentModifier.MKBSet));
             InjectRecord("1", sim.CreateACDRemoveMKB(baseTime.AddMinutes(10), extn.ID, agent.ID));
 
             AgentShift currentShift = agent.ShiftStats.CurrentPresenceShift;

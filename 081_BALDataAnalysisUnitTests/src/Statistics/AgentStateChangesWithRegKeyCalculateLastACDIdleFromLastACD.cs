@@ -11,6 +11,7 @@ using jaltaRen.BAL.DataAnalysis.Stream;
 using jaltaRen.UnitTests.Common;
 
 using Rhino.Mocks;
+using GlobalStats = jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 
 namespace BAL.DataAnalysis.UnitTests.Statistics
 {
@@ -49,7 +50,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
                                          removeTime.Minute, removeTime.Second);
 
             InjectRecord("1", sim.CreateACDRemoveWorktimer(removeTime, extn.ID, agent.ID, 0));
-            InjectRecord("1", sim.CreateACDIdle(removeTime.AddMinutes(1), extn.ID, agent.ID, 0, IdleAgentModifier.None));
+            InjectRecord("1", sim.CreateACDIdle(removeTime.AddMinutes(1), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
             Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
             // The idle start is the worktimer removal, not the later idle event a minute on, nor
             // the outbound call made during the worktimer.
@@ -70,7 +71,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
                                          removeTime.Minute, removeTime.Second);
 
             InjectRecord("1", sim.CreateACDRemoveWorktimer(removeTime, extn.ID, agent.ID, 0));
-            InjectRecord("1", sim.CreateACDIdle(removeTime.AddMinutes(1), extn.ID, agent.ID, 0, IdleAgentModifier.None));
+            InjectRecord("1", sim.CreateACDIdle(removeTime.AddMinutes(1), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
             Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
             // Same as the outbound case: a non-queued call during wrap-up leaves the idle start at
             // the worktimer removal.
@@ -87,7 +88,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             InjectRecord("1", sim.CreateACDLogin(startTime, extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDMakeOutbound(startTime.AddMinutes(1), extn.ID, agent.ID, 0));
-            InjectRecord("1", sim.CreateACDIdle(startTime.AddMinutes(2), extn.ID, agent.ID, 0, IdleAgentModifier.None));
+            InjectRecord("1", sim.CreateACDIdle(startTime.AddMinutes(2), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
             Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
             // Idle is still counted from login: an outbound call with no queued call before it
             // does not restart the idle period.
@@ -104,7 +105,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             InjectRecord("1", sim.CreateACDLogin(startTime, extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDAnswerNonACD(startTime.AddMinutes(1), extn.ID, agent.ID, 0));
-            InjectRecord("1", sim.CreateACDIdle(startTime.AddMinutes(2), extn.ID, agent.ID, 0, IdleAgentModifier.None));
+            InjectRecord("1", sim.CreateACDIdle(startTime.AddMinutes(2), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
             Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
             // As with outbound, a non-queued answered call does not reset the idle start, so it
             // stays at login.
@@ -171,7 +172,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("1", sim.CreateACDMakeOutbound(startTime.AddMinutes(1), queue.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDSetMKB(startTime.AddMinutes(2), extn.ID, agent.ID, 1));
             InjectRecord("1", sim.CreateACDRemoveMKB(startTime.AddMinutes(3), extn.ID, agent.ID, 0));
-            InjectRecord("1", sim.CreateACDIdle(startTime.AddMinutes(4), extn.ID, agent.ID, 0, IdleAgentModifier.None));
+            InjectRecord("1", sim.CreateACDIdle(startTime.AddMinutes(4), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
             Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
             // Unlike a call, leaving make-busy restarts the idle period, so the expected start is
             // the removal at minute 3, not login.
@@ -262,13 +263,13 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("1", sim.CreateACDAnswerACD(DateTime.Now, queue.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDWorktimer(DateTime.Now, extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDMakeOutbound(DateTime.Now, extn.ID, agent.ID, 0));
-            InjectRecord("1", sim.CreateACDIdle(DateTime.Now, extn.ID, agent.ID, 0, IdleAgentModifier.None));
+            InjectRecord("1", sim.CreateACDIdle(DateTime.Now, extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
 
             // An idle event during wrap-up does not end it; the agent stays in the worktimer
             // state.
             Assert.AreEqual(AgentStates.OutWorkTimerActivated, agent.AgentNow.EventState);
             
-            InjectRecord("1", sim.CreateACDIdle(DateTime.Now, extn.ID, agent.ID, 0, IdleAgentModifier.None));
+            InjectRecord("1", sim.CreateACDIdle(DateTime.Now, extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
 
             // A repeated idle event changes nothing either; only removing the worktimer returns
             // the agent to idle.

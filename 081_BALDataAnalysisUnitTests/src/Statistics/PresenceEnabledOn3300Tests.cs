@@ -3,7 +3,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.UnitTests.Common;
 using Rhino.Mocks;
 using NUnit.Framework;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using System;
 
 namespace BAL.DataAnalysis.UnitTests.Statistics

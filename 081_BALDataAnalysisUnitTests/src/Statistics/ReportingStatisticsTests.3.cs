@@ -18,12 +18,8 @@ using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 using jaltaRen;
-using jaltaRen.Common.Utils;
-using jaltaRen.Common.Utils.XsltUtils;
 using jaltaRen.Data;
 using jaltaRen.Framework.Common.Security;
-using jaltaRen.Common.Utils.Interfaces;
-using jaltaRen.Common.Utils.SmdrParser;
 using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Configuration;
 using jaltaRen.UnitTests.Common.TestDevices;
@@ -214,7 +210,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             Helper.AssertAgentNowCallDetails(agent1.AgentNow, savedCallerName, savedCallerNumber, queue1.Dialable, "Agent 1");
             // The queue key is set on this item because the call reached agent 1 through the
             // queue.
-            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Alerting, agent1.Name, agent1.ID, savedCallerName, savedCallerNumber, queue1.PKey, 0, false, "Agent 1", "");
+            Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.alerting, agent1.Name, agent1.ID, savedCallerName, savedCallerNumber, queue1.PKey, 0, false, "Agent 1", "");
             Helper.AssertInboxItemClientInfo(agent1.Inbox.Items[0], agent1.ID, extn1.ID, null, null, null, false, null, "Agent 1");
 
             InjectRecord("17Q1211491000000010000");
@@ -258,7 +254,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             Assert.AreEqual(AgentAvailableState.LoggedInAvailable, agent2.AgentNow.AvailableState, "Agent2 AvailableState");
 
-            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Alerting, agent2.Name, agent2.ID, savedCallerName, savedCallerNumber, queue1.PKey, 0, false, "Agent 2", "");
+            Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.alerting, agent2.Name, agent2.ID, savedCallerName, savedCallerNumber, queue1.PKey, 0, false, "Agent 2", "");
             // The client info chain begins with agent 1's ID followed by the caller number. This
             // shows that agent 2's alert came from agent 1 while agent 1 was handling the caller.
             Helper.AssertInboxItemClientInfo(agent2.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID, agent1.ID, false, string.Format("{0}|{1}", agent1.ID, savedCallerNumber), "Agent 2");

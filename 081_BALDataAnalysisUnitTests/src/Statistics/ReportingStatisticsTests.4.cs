@@ -42,8 +42,8 @@ internal partial class ReportingStatisticsTests : ReportingStatisticsTestBase
 
         // Local copies so the inbox and call-detail checks compare against one fixed caller
         // identity for the whole replay.
-        var callerName = this.callerName;
-        var callerNumber = this.callerNumber;
+        var callerName = ReportingStatisticsTests.callerName;
+        var callerNumber = ReportingStatisticsTests.callerNumber;
 
         InjectRecord("57R13253920171102");
         InjectRecord("--d132607P002   3001   10.47.45.25     system          Query Queue Request");
@@ -180,7 +180,7 @@ internal partial class ReportingStatisticsTests : ReportingStatisticsTestBase
         // Agent1 now holds the queued call. The inbox item carries queue1's key, and the queue no
         // longer counts it as waiting.
         Assert.AreEqual(1, agent1.Inbox.Items.Count, "Agent1 Inbox Items");
-        Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.Active, agent1.Name, agent1.ID, callerName, callerNumber, queue1.PKey, 0, false, "Agent 1");
+        Helper.AssertInboxItem(agent1.Inbox.Items[0], InboxItemState.ACTIVE, agent1.Name, agent1.ID, callerName, callerNumber, queue1.PKey, 0, false, "Agent 1");
         // No transfer fields are set yet, so the transfer-related arguments are null.
         Helper.AssertInboxItemClientInfo(agent1.Inbox.Items[0], agent1.ID, extn1.ID, null, null, null, false, null, "Agent 1");
         Helper.AssertAgentNowCallDetails(agent1.AgentNow, callerName, callerNumber, queue1.Dialable, "Agent 1");
@@ -225,7 +225,7 @@ internal partial class ReportingStatisticsTests : ReportingStatisticsTestBase
         InjectRecord("--y132914|76|1|49|2101-|212192180|3010|197|10|886|7|9204|2100|Agent 2100|2101||885|7|9204|||2101||0|7|9204|||||0|2101|AD2DB9A735A5073365F3|||7|9204|||2101||0|");
         Assert.AreEqual(AgentAvailableState.EvaluatingCall, agent2.AgentNow.AvailableState, "Agent2 AvailableState");
         Assert.AreEqual(1, agent2.Inbox.Items.Count, "Agent2 Inbox Items");
-        Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.Active, agent2.Name, agent2.ID, callerName, callerNumber, queue1.PKey, 0, false, "Agent 2");
+        Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.ACTIVE, agent2.Name, agent2.ID, callerName, callerNumber, queue1.PKey, 0, false, "Agent 2");
         Helper.AssertInboxItemClientInfo(agent2.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID, agent1.ID, false, $"{agent1.ID}|{callerNumber}", "Agent 2");
         // On agent2 the queue field of the call details holds agent2's ID instead of queue1's
         // dialable number.

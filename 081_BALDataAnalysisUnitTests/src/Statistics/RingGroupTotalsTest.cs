@@ -40,7 +40,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
                 // record layout is reused for every member.
                 string record = string.Format("--y123116|{1}|1|50|{0}-|216862348|3015|270|6|0|", ext.ID, m_NextSequenceNumber++);
                 // The record must be injected inside the loop. Each extension needs its own record
-                // for the ACD and available counts to reach NUMBER_OF_EXT.
+                // for the ACD and available counts to reach NUM_EXTENSION.
                 InjectRecord(record);
             }
 
@@ -49,7 +49,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             //flag  calling dev        calling party     called number    alt cust  caller  time  connectTrunk         callingNumber  port  number  classOfRest logicaRest userNum  extNum  position class             feature  port   auth code  moved   ID       ID      direction time  device     device     side reason  status device rep    number    partyID
             InjectRecord("--y123116|21|1|49|1001-|339353764|3010|197|10|388|10|9203|1997302|7.RGE|1000||387|54|7.RGE|3|7|9204|||1000||0|7|9204|||||0|1000|DD383541FC9F01A70E42|||7|9204|1000||1000||0|");
             // One call record is sent per member extension, 1001 through 1010. Every member must
-            // see the call for ACD.Count to equal NUMBER_OF_EXT below.
+            // see the call for ACD.Count to equal NUM_EXTENSION below.
             InjectRecord("--y123116|22|1|49|1002-|339398884|3010|197|10|388|10|9203|1997302|7.RGE|1000||387|54|7.RGE|3|7|9204|||1000||0|7|9204|||||0|1000|DD383541FC9F01A70E42|||7|9204|1000||1000||0|");
             InjectRecord("--y123116|22|1|49|1003-|339398884|3010|197|10|388|10|9203|1997302|7.RGE|1000||387|54|7.RGE|3|7|9204|||1000||0|7|9204|||||0|1000|DD383541FC9F01A70E42|||7|9204|1000||1000||0|");
             InjectRecord("--y123116|22|1|49|1004-|339398884|3010|197|10|388|10|9203|1997302|7.RGE|1000||387|54|7.RGE|3|7|9204|||1000||0|7|9204|||||0|1000|DD383541FC9F01A70E42|||7|9204|1000||1000||0|");
@@ -65,8 +65,8 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.UserFeature));
             Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.UserFeature));
             // Every member is counted under ACD while the call is offered, and none under Idle.
-            Assert.IsTrue(ringGroup.QueueNow.ACD.Count == NUMBER_OF_EXT);
-            Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == NUMBER_OF_EXT);
+            Assert.IsTrue(ringGroup.QueueNow.ACD.Count == NUM_EXTENSION);
+            Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == NUM_EXTENSION);
             Assert.IsTrue(ringGroup.QueueNow.DND.Count == 0);
             Assert.IsTrue(ringGroup.QueueNow.Idle.Count == 0);
 
@@ -124,16 +124,16 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
  
             // One relase record does put all agents back in an idle state.
             Assert.IsTrue(overflowPoint.GetOverridingState().Equals(AgentStates.Logoff));
-            // With the call gone from every member, ACD drops to zero and all NUMBER_OF_EXT
+            // With the call gone from every member, ACD drops to zero and all NUM_EXTENSION
             // members are idle, available and present.
             Assert.IsTrue(ringGroup.QueueNow.ACD.Count == 0);
-            Assert.IsTrue(ringGroup.QueueNow.Idle.Count == NUMBER_OF_EXT);
-            Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == NUMBER_OF_EXT);
-            Assert.IsTrue(ringGroup.QueueNow.DevicesPresent.Count == NUMBER_OF_EXT);
+            Assert.IsTrue(ringGroup.QueueNow.Idle.Count == NUM_EXTENSION);
+            Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == NUM_EXTENSION);
+            Assert.IsTrue(ringGroup.QueueNow.DevicesPresent.Count == NUM_EXTENSION);
             Assert.IsTrue(ringGroup.QueueNow.DND.Count == 0);
 
             // ACD comp totals pump
-            for (int i = 0; i < NUMBER_OF_EXT; i++)
+            for (int i = 0; i < NUM_EXTENSION; i++)
             {
                 // Every member ends logged off with no ACD, hold or non-ACD calls. The call was
                 // never answered inside the ring group.
@@ -203,7 +203,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("--y115256|48|1|49|1010-|339398884|3010|197|10|407|10|9203|1997302|7.RGE|1000||406|61|7.RGE|3|7|9204|||1000||0|7|9204|||||0|1000|DD383541FC9F01F57496|||7|9204|1000||1000||0|");
 
             // The loop advances i twice per pass, so only every other extension is checked.
-            for (int i = 0; i < NUMBER_OF_EXT; i++ )
+            for (int i = 0; i < NUM_EXTENSION; i++ )
             {
                 // Every member shows UserFeature while the call is offered.
                 Assert.IsTrue(extns[i++].GetOverridingState().Equals(AgentStates.UserFeature));
@@ -242,7 +242,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("--y115317|53|1|49|1010-|339398884|3001|5|6|407|0|DD383541FC9F01F57496|||");
 
             // The loop advances i twice per pass, so only every other extension is checked.
-            for (int i = 0; i < NUMBER_OF_EXT; i++)
+            for (int i = 0; i < NUM_EXTENSION; i++)
             {
                 // Every checked member is logged off once released, before the overflow happens.
                 Assert.IsTrue(extns[i++].GetOverridingState().Equals(AgentStates.Logoff));
@@ -275,12 +275,12 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // The first ring group ends with no ACD calls and every member idle, available and
             // present.
             Assert.IsTrue(ringGroup.QueueNow.ACD.Count == 0);
-            Assert.IsTrue(ringGroup.QueueNow.Idle.Count == NUMBER_OF_EXT);
-            Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == NUMBER_OF_EXT);
-            Assert.IsTrue(ringGroup.QueueNow.DevicesPresent.Count == NUMBER_OF_EXT);
+            Assert.IsTrue(ringGroup.QueueNow.Idle.Count == NUM_EXTENSION);
+            Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == NUM_EXTENSION);
+            Assert.IsTrue(ringGroup.QueueNow.DevicesPresent.Count == NUM_EXTENSION);
             Assert.IsTrue(ringGroup.QueueNow.DND.Count == 0);
             // Agent States and Hold Countersck
-            for (int i = 0; i < NUMBER_OF_EXT; i++)
+            for (int i = 0; i < NUM_EXTENSION; i++)
             {
                 // Members of the first ring group took no part in the overflowed call. Every
                 // counter stays zero.
@@ -291,7 +291,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             }
             // ringGroup2 ends with no ACD calls. Its two members are idle and available.
             Assert.IsTrue(ringGroup2.QueueNow.ACD.Count == 0);
-            // ringGroup2 has two members, unlike NUMBER_OF_EXT for ringGroup.
+            // ringGroup2 has two members, unlike NUM_EXTENSION for ringGroup.
             Assert.IsTrue(ringGroup2.QueueNow.Idle.Count == 2);
             Assert.AreEqual(2, ringGroup2.QueueNow.DevicesAvailable.Count);
             Assert.IsTrue(ringGroup2.QueueNow.DND.Count == 0);
@@ -364,8 +364,8 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.UserFeature));
             Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.UserFeature));
             // While the call is offered, every member counts under ACD and none under Idle.
-            Assert.IsTrue(ringGroup.QueueNow.ACD.Count == NUMBER_OF_EXT);
-            Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == NUMBER_OF_EXT);
+            Assert.IsTrue(ringGroup.QueueNow.ACD.Count == NUM_EXTENSION);
+            Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == NUM_EXTENSION);
             Assert.IsTrue(ringGroup.QueueNow.DND.Count == 0);
             Assert.IsTrue(ringGroup.QueueNow.Idle.Count == 0);
 
@@ -407,12 +407,12 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("--y155258|91|1|49|1010-|340373780|3001|5|6|2172|0|BBD450D22B6003CFA5E6|||");
             // extns[0] is 1001, which was released, so it is logged off.
             Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Logoff));
-            // One ACD call remains on 1002, so Idle is one short of NUMBER_OF_EXT. Every member is
+            // One ACD call remains on 1002, so Idle is one short of NUM_EXTENSION. Every member is
             // still available and present.
             Assert.IsTrue(ringGroup.QueueNow.ACD.Count == 1);
-            Assert.IsTrue(ringGroup.QueueNow.Idle.Count == NUMBER_OF_EXT - 1);
-            Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == NUMBER_OF_EXT);
-            Assert.IsTrue(ringGroup.QueueNow.DevicesPresent.Count == NUMBER_OF_EXT);
+            Assert.IsTrue(ringGroup.QueueNow.Idle.Count == NUM_EXTENSION - 1);
+            Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == NUM_EXTENSION);
+            Assert.IsTrue(ringGroup.QueueNow.DevicesPresent.Count == NUM_EXTENSION);
             Assert.IsTrue(ringGroup.QueueNow.DND.Count == 0);
 
             //Agent Responding Record
@@ -463,9 +463,9 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // present.
             Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Logoff));
             Assert.IsTrue(ringGroup.QueueNow.ACD.Count == 0);
-            Assert.IsTrue(ringGroup.QueueNow.Idle.Count == NUMBER_OF_EXT);
-            Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == NUMBER_OF_EXT);
-            Assert.IsTrue(ringGroup.QueueNow.DevicesPresent.Count == NUMBER_OF_EXT);
+            Assert.IsTrue(ringGroup.QueueNow.Idle.Count == NUM_EXTENSION);
+            Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == NUM_EXTENSION);
+            Assert.IsTrue(ringGroup.QueueNow.DevicesPresent.Count == NUM_EXTENSION);
             Assert.IsTrue(ringGroup.QueueNow.DND.Count == 0);
 
             // Two holds of the same call still count as one ACD call on 1002, with two holds

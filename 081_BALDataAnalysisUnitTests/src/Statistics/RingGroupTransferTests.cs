@@ -8,6 +8,7 @@ using jaltaRen.Framework.ContactCenterManagement.Interfaces;
 using jaltaRen.BAL.DataAnalysis.Devices;
 using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
+using GlobalStats = jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 
 namespace BAL.DataAnalysis.UnitTests.Statistics
 {

@@ -73,6 +73,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		TransferToAcd = 65,
 		TransferToQueue = 66,
 		Wrap = 67,
+		Returned = 68,
+		TransferredFrom = 69,
+		TransferredTo = 70,
 	}
 
 	/// <summary>

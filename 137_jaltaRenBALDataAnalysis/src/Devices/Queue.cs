@@ -57,7 +57,7 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         public Dictionary<string, QueueGrp> QGrps { get { return m_qGrps; } }
         public string[] QueueGroups { get { return m_QueueGrps; } }
         public int ShortACDTalk { get; protected set; }
-        public int ShortAbdn { get; protected internal set; }
+        public int ShortAbdn { get; set; }
         public int ServiceLevel { get { return m_ServiceLevel; } }
         public int Priority { get { return m_Priority; } }
         public bool ReportOutsideOfBusinessHours { get { return m_ReportOutsideBusHours; } }

@@ -29,5 +29,11 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         AbandonTimes = 19,
         ExternalTalk = 20,
         Talk = 21,
+        Answered = 22,
+        AnsweredWithin10 = 23,
+        SPECTRUM_ABANDON = 24,
+        SPECTRUM_IF_IN = 25,
+        SPECTRUM_QUEUE = 26,
+        SPECTRUM_RING_GROUP = 27,
     }
 }

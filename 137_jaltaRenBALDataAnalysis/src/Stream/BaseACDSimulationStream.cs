@@ -61,7 +61,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
         /// </summary>
         public abstract string CreateQueueInfo(DateTime time, string sPath, int iCW, int iAA, int iLW);
 
-        public abstract string CreateACDSetMKB(DateTime time, string extn, string agentID, int code);
+        public abstract string CreateACDSetMKB(DateTime time, string extn, string agentID, int code = 0);
 
         #endregion Abstract Methods
 
@@ -101,7 +101,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
         /// Only the login record takes a sequence number; every other Create method writes a
         /// literal "--" prefix, so the counter advances only on logins.
         /// </summary>
-        public string CreateACDLogin(DateTime time, string extn, string agentID, int line)
+        public string CreateACDLogin(DateTime time, string extn, string agentID, int line = 0)
         {
             // Layout is sequence(2) + type letter + HHmmss + extn left-padded to 7 + agent
             // left-padded to 7 + two-digit line, e.g. "--A0930051234   77     03". Values longer
@@ -117,7 +117,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDLogout(DateTime time, string extn, string agentID, int line)
+        public string CreateACDLogout(DateTime time, string extn, string agentID, int line = 0)
         {
             return string.Format("--B{0:HHmmss}{1,-7}{2,-7}{3}", time, extn, agentID, line.ToString("00"));
         }
@@ -130,7 +130,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDSetDND(DateTime time, string extn, string agentID, int line)
+        public string CreateACDSetDND(DateTime time, string extn, string agentID, int line = 0)
         {
             return string.Format("--C{0:HHmmss}{1,-7}{2,-7}{3}", time, extn, agentID, line.ToString("00"));
         }
@@ -143,7 +143,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDRemoveDND(DateTime time, string extn, string agentID, int line)
+        public string CreateACDRemoveDND(DateTime time, string extn, string agentID, int line = 0)
         {
             return string.Format("--D{0:HHmmss}{1,-7}{2,-7}{3}", time, extn, agentID, line.ToString("00"));
         }
@@ -164,7 +164,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDRemoveMKB(DateTime time, string extn, string agentID, int line)
+        public string CreateACDRemoveMKB(DateTime time, string extn, string agentID, int line = 0)
         {
             return string.Format("--F{0:HHmmss}{1,-7}{2,-7}{3}", time, extn, agentID, line.ToString("00"));
         }
@@ -177,7 +177,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDAnswerACD(DateTime time, string queueID, string agentID, int line)
+        public string CreateACDAnswerACD(DateTime time, string queueID, string agentID, int line = 0)
         {
             return string.Format("--G{0:HHmmss}{1,-7}{2,-7}{3}", time, queueID, agentID, line.ToString("00"));
         }
@@ -190,7 +190,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDAnswerNonACD(DateTime time, string extn, string agentID, int line)
+        public string CreateACDAnswerNonACD(DateTime time, string extn, string agentID, int line = 0)
         {
             return string.Format("--H{0:HHmmss}{1,-7}{2,-7}{3}", time, extn, agentID, line.ToString("00"));
         }
@@ -203,7 +203,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDMakeOutbound(DateTime time, string extn, string agentID, int line)
+        public string CreateACDMakeOutbound(DateTime time, string extn, string agentID, int line = 0)
         {
             return string.Format("--I{0:HHmmss}{1,-7}{2,-7}{3}", time, extn, agentID, line.ToString("00"));
         }
@@ -219,7 +219,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
         /// <summary>
         /// An unknown modifier value falls through the switch and keeps the default '0'.
         /// </summary>
-        public string CreateACDIdle(DateTime time, string extn, string agentID, int line, IdleAgentModifier idleModifier)
+        public string CreateACDIdle(DateTime time, string extn, string agentID, int line = 0, IdleAgentModifier idleModifier = IdleAgentModifier.NoDNDNoMKBSet)
         {
             char modifierCode = '0';
             switch (idleModifier)
@@ -250,7 +250,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDWorktimer(DateTime time, string extn, string agentID, int line)
+        public string CreateACDWorktimer(DateTime time, string extn, string agentID, int line = 0)
         {
             return string.Format("--L{0:HHmmss}{1,-7}{2,-7}{3}", time, extn, agentID, line.ToString("00"));
         }
@@ -263,7 +263,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDRemoveWorktimer(DateTime time, string extn, string agentID, int line)
+        public string CreateACDRemoveWorktimer(DateTime time, string extn, string agentID, int line = 0)
         {
             return string.Format("--M{0:HHmmss}{1,-7}{2,-7}{3}", time, extn, agentID, line.ToString("00"));
         }
@@ -276,7 +276,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDHold(DateTime time, string extn, string agentID, int line)
+        public string CreateACDHold(DateTime time, string extn, string agentID, int line = 0)
         {
             return string.Format("--N{0:HHmmss}{1,-7}{2,-7}{3}", time, extn, agentID, line.ToString("00"));
         }
@@ -289,7 +289,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDRetrieveHold(DateTime time, string extn, string agentID, int line)
+        public string CreateACDRetrieveHold(DateTime time, string extn, string agentID, int line = 0)
         {
             return string.Format("--O{0:HHmmss}{1,-7}{2,-7}{3}", time, extn, agentID, line.ToString("00"));
         }
@@ -302,7 +302,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDHoldAbandon(DateTime time, string extn, string agentID, int line)
+        public string CreateACDHoldAbandon(DateTime time, string extn, string agentID, int line = 0)
         {
             return string.Format("--P{0:HHmmss}{1,-7}{2,-7}{3}", time, extn, agentID, line.ToString("00"));
         }

@@ -206,7 +206,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
         //"--E" + Timestamp (HHmmss) + Agent extension (7 Digits) + Queue number (7 digits trim) + 2 digit actual message waiting lamp (0x01) color
         //This record would be sent when the agent at extension 6060026 gets a call in queue number 6001. The last 2 digits signify that the MWL for him should be glowing allthe time
 
-        public override string CreateACDSetMKB(DateTime time, string extn, string agentID, int code)
+        public override string CreateACDSetMKB(DateTime time, string extn, string agentID, int code = 0)
         {
             //Default to off
             string sColor = code.ToString("00");
@@ -264,7 +264,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
         /// <summary>
         /// Queue field is 14 wide here, unlike the 7-wide queue field in the ringing records.
         /// </summary>
-        public string CreateACDAnswerRemoteACD(DateTime time, string queueID, string agentID, int line)
+        public string CreateACDAnswerRemoteACD(DateTime time, string queueID, string agentID, int line = 0)
         {
             //S Record
             return string.Format("--S{0:HHmmss}{1,-14}{2,-7}{3}", time, queueID, agentID, line.ToString("00"));
@@ -283,7 +283,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
 
         }
 
-        public string CreateACDRinging(DateTime time, string queueID, string agentID, int line)
+        public string CreateACDRinging(DateTime time, string queueID, string agentID, int line = 0)
         {
             //T Record
             return string.Format("--T{0:HHmmss}{1,-7}{2,-7}{3}", time, queueID, agentID, line.ToString("00"));
@@ -298,7 +298,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDStopRinging(DateTime time, string queueID, string agentID, int line)
+        public string CreateACDStopRinging(DateTime time, string queueID, string agentID, int line = 0)
         {
             //U Record
             return string.Format("--U{0:HHmmss}{1,-7}{2,-7}{3}", time, queueID, agentID, line.ToString("00"));

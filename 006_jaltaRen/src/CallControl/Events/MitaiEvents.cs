@@ -1116,6 +1116,8 @@ namespace jaltaRen.CallControl.Events
 		GroupBusy = 13,
 		GroupNotBusy = 14,
 		TreatmentChange = 15,
+		Busy = 16,
+		LoginPresenceFeatureOn = 17,
 	}
 
 	public enum HotDeskUserType

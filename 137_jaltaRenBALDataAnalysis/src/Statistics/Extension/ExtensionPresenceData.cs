@@ -160,7 +160,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 		/// Records a join or leave. Repeats of the current state add no delta item and do not set
 		/// Dirty, but the ring group is still updated.
 		/// </summary>
-		internal void SetPresence(Queue queue, bool present)
+		public void SetPresence(Queue queue, bool present)
 		{
 			// queue is used before the null check below, so a null queue throws here.
 			string key = queue.MakeKey();
@@ -192,7 +192,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 			}
 		}
 		
-		internal bool IsPresent(RingGroup toCheck)
+		public bool IsPresent(RingGroup toCheck)
 		{
 			return QueuesPresentIn.ContainsKey(toCheck.MakeKey());
 		}

@@ -21,7 +21,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
         protected Dictionary<String, VoiceExtn> mExtension;
         protected Dictionary<String, VoiceExtn> mCachedMembers;
         public RingAlgorithm RingingAlgorithm { get; set; }
-        public string OverflowPointID { get; protected internal set; }
+        public string OverflowPointID { get; set; }
         public MediaServer SecondaryMediaServer { get; private set; }
         public Dictionary<String, VoiceExtn> Extensions { get { return mExtension; } }
 

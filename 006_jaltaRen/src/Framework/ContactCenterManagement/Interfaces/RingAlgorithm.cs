@@ -25,5 +25,10 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         RingAllMembers = 14,
         Sequential = 15,
         SequentialHuntingWithOverflow = 16,
+        AssignCallTypeStat = 17,
+        PriorityRundRobin = 18,
+        Rotatary = 19,
+        RoundRobin = 20,
+        Simultaneous = 21,
     }
 }
