@@ -212,9 +212,8 @@ namespace jaltaRen.BAL
         Site = 455,
         ccMccMediaserver2 = 456,
         eMiTaiPbx = 457,
-        Media = 458,
-        MteMSP = 459,
-        MultimediaContactCenter = 460,
-        MccSipServer = 461,
+        MteMSP = 458,
+        MultimediaContactCenter = 459,
+        MccSipServer = 460,
     }
 }

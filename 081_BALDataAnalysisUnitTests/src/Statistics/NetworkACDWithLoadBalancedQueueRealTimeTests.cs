@@ -298,7 +298,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             MediaObjectLinker med4Linker = new MediaObjectLinker(media4PKey,
                                                                  media4ID.ToString(),
-                                                                 NodeTypes.Media,
+                                                                 NodeTypes.ICP3300withMiTAI,
                                                                  m_stats,
                                                                  m_cs);
 
@@ -308,7 +308,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             MediaObjectLinker med5Linker = new MediaObjectLinker(media5PKey,
                                                      media5ID.ToString(),
-                                                     NodeTypes.Media,
+                                                     NodeTypes.ICP3300withMiTAI,
                                                      m_stats,
                                                      m_cs);
 

@@ -208,7 +208,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       // Dialled numbers shorter than seven digits are not treated as local numbers.
       mediaServer1.PhoneRegionalSettings.LocalNumberMinLength = 7;
 
-      m_media = new PfBALObjectLinker.MediaObjectLinker(mediaServer1.PKey, mediaServer1.ID, PfBALNamespace.NodeTypes.Media, this.m_stats, this.m_cs);
+      m_media = new PfBALObjectLinker.MediaObjectLinker(mediaServer1.PKey, mediaServer1.ID, PfBALNamespace.NodeTypes.ICP3300withMiTAI, this.m_stats, this.m_cs);
       // The primary stream is set first and the secondary stream second, so both are attached to
       // the state machine.
       m_media.StateMachine.SetStream(m_media.PrimaryStream);

@@ -5427,7 +5427,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                 new[] { "tblLookup_NodeType_tblEnterpriseConfig_Node_fk_constraint", "tblLookup_NodeType", "tblEnterpriseConfig_Node", "FKNodeType" },
             }) {
                 DataTable parent = base.Tables[r[1]];
-                base.Relations.Add(new DataRelation(r[0], parent.PrimaryKey[0], base.Tables[r[2]].Columns[r[3]], false));
+                // The agent group's member relation keeps its foreign key constraint, as the typed
+                // DataSet has it: a ring group's set-up removes it to list extensions as members.
+                bool withConstraint = r[0] == "tblConfig_AgentGroup_tblConfig_QueueAgentGroupMembers_fk_constraint";
+                base.Relations.Add(new DataRelation(r[0], parent.PrimaryKey[0], base.Tables[r[2]].Columns[r[3]], withConstraint));
             }
         }
         internal void InitVars() { this.InitVars(true); }
