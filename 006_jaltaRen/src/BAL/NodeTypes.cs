@@ -212,5 +212,8 @@ namespace jaltaRen.BAL
         Site = 455,
         ccMccMediaserver2 = 456,
         eMiTaiPbx = 457,
+        MteMSP = 458,
+        MultimediaContactCenter = 459,
+        MccSipServer = 460,
     }
 }

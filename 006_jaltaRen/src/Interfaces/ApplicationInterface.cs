@@ -448,6 +448,10 @@ namespace jaltaRen.Interfaces
         IntercomDisconnected = 97,
         DND = 129,
         IxfrAlerting = 160,
+        ConfirmDialing = 181,
+        Encouraging = 211,
+        Home = 214,
+        WaitingTransfer = 246,
 	}
 
     /// <summary>

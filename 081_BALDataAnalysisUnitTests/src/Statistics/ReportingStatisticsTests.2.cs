@@ -273,7 +273,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             //MKB+ - 74 ends ans removes from Not Ans
             InjectRecord("--y151858|90|1|49|2100-|225222532|3001|10|6|831|1|AD2DB9A735A506626C68|||");
             // The inbox item stays present in Wrapping state until the agent is available again.
-            Assert.AreEqual(InboxItemState.Wrapping, agent1.Inbox.Items[0].State, "agent1 Inbox Item State");
+            Assert.AreEqual(InboxItemState.WrapUp, agent1.Inbox.Items[0].State, "agent1 Inbox Item State");
 
             InjectRecord("--m1519282100   2100   00                                User Action");
             InjectRecord("83M1519292100   2100   00");

@@ -121,6 +121,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		ConsultTransferred = 113,
 		TransferredToAgent = 114,
 		EndedOutBound = 115,
+		Returned = 116,
+		TransferredFrom = 117,
+		TransferredTo = 118,
 	}
 
 	/// <summary>

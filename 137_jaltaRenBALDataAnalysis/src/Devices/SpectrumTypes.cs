@@ -31,5 +31,11 @@ namespace jaltaRen.BAL.DataAnalysis.Devices
         Talk = 21,
         AvgTime = 22,
         CountTime = 23,
+        Answered = 24,
+        AnsweredWithin10 = 25,
+        SPECTRUM_ABANDON = 26,
+        SPECTRUM_IF_IN = 27,
+        SPECTRUM_QUEUE = 28,
+        SPECTRUM_RING_GROUP = 29,
     }
 }

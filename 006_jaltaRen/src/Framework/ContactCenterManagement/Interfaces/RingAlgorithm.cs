@@ -35,5 +35,9 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         AllRingingAvailableAgents = 24,
         LongestAvailable = 25,
         Longest_Idle_Time = 26,
+        AssignCallTypeStat = 27,
+        PriorityRundRobin = 28,
+        Rotatary = 29,
+        RoundRobin = 30,
     }
 }
