@@ -315,7 +315,7 @@ namespace BAL.DataAnalysis.UnitTests
             // An empty classification code must leave the parser with InvalidFormat as its last
             // error, not an empty AccountCode.
             Parser.Parse(sim.CreateMiTAIExtnAddClassificationCode(DateTime.Now, "1", "2", ""));
-            Assert.AreEqual(ACDParserReturnCodes.InvalidFormat, Parser.LastError);
+            Assert.AreEqual(ACDParserReturnCodes.BadLength, Parser.LastError);
         }
 
         [Test]

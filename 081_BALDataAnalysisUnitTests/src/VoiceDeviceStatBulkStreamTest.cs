@@ -129,7 +129,7 @@ namespace BAL.DataAnalysis.UnitTests
             VoiceDeviceStatBulkStream target = new VoiceDeviceStatBulkStream();
 
             Guid id = Guid.NewGuid();
-            StatisticMgr statsMgr = new ObjectLinkerMgr().StatisticManager;
+            StatisticMgr statsMgr = new jaltaRen.BAL.DataAnalysis.ObjectLinker.ObjectLinkerMgr().StatisticManager;
             // This builds the server inline; it matches what GetTestMccMediaServer returns.
             MCCMediaServer server = new MCCMediaServer(Guid.NewGuid(), "1", "MCCTestNode", statsMgr) { IsLicensedForVoice = true };
             MCCAgent testAgent = new MCCAgent(id, server, "999", "TEST", statsMgr);
@@ -457,7 +457,7 @@ namespace BAL.DataAnalysis.UnitTests
         /// </summary>
         public MCCMediaServer GetTestMccMediaServer(ref StatisticMgr statsMgr)
         {
-            ObjectLinkerMgr linkerMgr = new ObjectLinkerMgr();
+            jaltaRen.BAL.DataAnalysis.ObjectLinker.ObjectLinkerMgr linkerMgr = new jaltaRen.BAL.DataAnalysis.ObjectLinker.ObjectLinkerMgr();
             statsMgr = linkerMgr.StatisticManager;
             
             // IsLicensedForVoice is set on the test server, and every agent test builds its agent

@@ -50,3 +50,5 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("SummarizeForm")]
 // The Elasticsearch manager's Program sets FrmMain's internal IsInTestMode (/t).
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ElasticsearchManager")]
+// The first commit's NUnit tests (projects/UnitTests) test 137's internal DailyIncrementingIdGenerator.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("UnitTests")]

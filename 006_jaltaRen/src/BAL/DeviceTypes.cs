@@ -138,5 +138,6 @@ namespace jaltaRen.BAL
         VDNGrp = 183,
         VXExtension = 184,
         VXSwitch = 185,
+        RTTrunk = 186,
     }
 }

@@ -31,7 +31,7 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
         /// Linker under test, rebuilt by Init before every test so queues and extensions added by
         /// one test do not reach the next.
         /// </summary>
-        private ObjectLinkerMgr m_objLinker;
+        private jaltaRen.BAL.DataAnalysis.ObjectLinker.ObjectLinkerMgr m_objLinker;
         private StatisticMgr m_statsMgr;
         /// <summary>
         /// Same object as m_statsMgr, held under a second name. Anything added through either one
@@ -61,7 +61,7 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
             licenseInformation.IsLicensedForCCNetworkLicense = true;
             licenseInformation.SetAllocation(new LicenseAllocation());
 
-            m_objLinker = new ObjectLinkerMgr();
+            m_objLinker = new jaltaRen.BAL.DataAnalysis.ObjectLinker.ObjectLinkerMgr();
 
             // Assigned before Load runs, so Load sees this empty collection on the statistic
             // manager.

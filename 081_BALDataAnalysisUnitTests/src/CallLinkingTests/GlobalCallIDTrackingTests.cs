@@ -34,7 +34,7 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
         /// <summary>
         /// Owns the per-node linkers, whose secondary streams each test writes to directly.
         /// </summary>
-        private ObjectLinkerMgr m_objLinker;
+        private jaltaRen.BAL.DataAnalysis.ObjectLinker.ObjectLinkerMgr m_objLinker;
         private StatisticMgr m_statsMgr;
         /// <summary>
         /// Holds the same instance as m_statsMgr, so queues and extensions added through either
@@ -62,7 +62,7 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
             licenseinfo.TotalCCPremiumEmployeeLicenses = 100;
             licenseinfo.IsLicensedForCCNetworkLicense = true;
             licenseinfo.SetAllocation(new jaltaRen.Configuration.EnterpriseServices.Management.Types.LicenseAllocation());
-            m_objLinker = new ObjectLinkerMgr();
+            m_objLinker = new jaltaRen.BAL.DataAnalysis.ObjectLinker.ObjectLinkerMgr();
             ((DeviceMgr)m_objLinker.StatisticManager).HideInReportPhoneNumbers = new jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberCollection();
             // Load builds the linkers in m_objLinker.Medias; the casts to MediaObjectLinker in the
             // tests rely on that.

@@ -532,7 +532,7 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
         public void PulsingAfterCallFinishedRemovesCall()
         {
             AddEvent("1", device1, CallEventDeviceState.Active);
-            AddEvent("1", device1, CallEventDeviceState.Idle);
+            AddEvent("1", device1, CallEventDeviceState.Inactive);
             AdjustClock(tracker.CompleteCallReleaseLimit + 1);
             tracker.Pulse();
             Assert.AreEqual(0, tracker.ActiveCalls);
@@ -542,7 +542,7 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
         public void CallIsNotCompleteIfDeviceRejoinsCall()
         {
             AddEvent("1", device1, CallEventDeviceState.Active);
-            AddEvent("1", device1, CallEventDeviceState.Idle);
+            AddEvent("1", device1, CallEventDeviceState.Inactive);
             // The device goes active again after going idle, so the earlier idle state must not
             // count as completion.
             AddEvent("1", device1, CallEventDeviceState.Active);
@@ -565,7 +565,7 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
         [Ignore("")]
         public void CallIsNotCompleteIfOnlyRecordIndicatesCompletion()
         {
-            AddEvent("1", device1, CallEventDeviceState.Idle);
+            AddEvent("1", device1, CallEventDeviceState.Inactive);
             AdjustClock(tracker.CompleteCallReleaseLimit*2);
             tracker.Pulse();
             Assert.AreEqual(0, tracker.ActiveCalls);
@@ -577,7 +577,7 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
             AddEvent("1", device1, CallEventDeviceState.Active);
             // Only device1 goes idle. device2 is still active, which keeps the call alive.
             AddEvent("1", device2, CallEventDeviceState.Active);
-            AddEvent("1", device1, CallEventDeviceState.Idle);
+            AddEvent("1", device1, CallEventDeviceState.Inactive);
             AdjustClock(tracker.CompleteCallReleaseLimit - 5);
             tracker.Pulse();
             Assert.AreEqual(1, tracker.ActiveCalls);
@@ -802,7 +802,7 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
             AddEvent("1", device1);
             // The idle state on the call's only device lets the call become finishable once enough
             // time has passed.
-            AddEvent("1", device1, CallEventDeviceState.Idle);
+            AddEvent("1", device1, CallEventDeviceState.Inactive);
 
             AdjustClock(11); // Advance the time so that the call is ready to finish
 
@@ -903,16 +903,16 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
         {
             var call = tracker.GetCallById(callId);
             Assert.IsNotNull(call);
-            Assert.AreEqual(expectedAgent, call.GetDetail(CallEventDetailType.ReceivingAgentDN));
-            Assert.AreEqual(expectedExtension, call.GetDetail(CallEventDetailType.ReceivingExtensionDN));
+            Assert.AreEqual(expectedAgent, call.GetDetail(CallEventDetailType.ReceivingAgent));
+            Assert.AreEqual(expectedExtension, call.GetDetail(CallEventDetailType.ReceivingExtension));
         }
 
         private void AssertSendingDevices(string callId, string expectedAgent, string expectedExtension)
         {
             var call = tracker.GetCallById(callId);
             Assert.IsNotNull(call);
-            Assert.AreEqual(expectedAgent, call.GetDetail(CallEventDetailType.SendingAgentDN));
-            Assert.AreEqual(expectedExtension, call.GetDetail(CallEventDetailType.SendingExtensionDN));
+            Assert.AreEqual(expectedAgent, call.GetDetail(CallEventDetailType.SendingAgent));
+            Assert.AreEqual(expectedExtension, call.GetDetail(CallEventDetailType.SendingExtension));
         }
 
         private void AddReceivingDeviceEvent(string callId, string agentDn, string extensionDn)
@@ -920,8 +920,8 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
             // Receiving-device events always use device1 in the Active state, so they never finish
             // the call.
             var eventData = CreateEventData(new[] { callId }, device1, CallEventDeviceState.Active);
-            AddEventDetailToEvent(eventData, CallEventDetailType.ReceivingAgentDN, agentDn);
-            AddEventDetailToEvent(eventData, CallEventDetailType.ReceivingExtensionDN, extensionDn);
+            AddEventDetailToEvent(eventData, CallEventDetailType.ReceivingAgent, agentDn);
+            AddEventDetailToEvent(eventData, CallEventDetailType.ReceivingExtension, extensionDn);
             InjectEvent(eventData);
         }
 

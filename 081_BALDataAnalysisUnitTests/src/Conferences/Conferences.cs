@@ -69,19 +69,19 @@ namespace BAL.DataAnalysis.UnitTests.Conferences
             InjectRecord("27I1513211000          00");
             // extn, extn2 and extn3 come from the base fixture. Each assertion checks the state
             // reached after the records above it.
-            Assert.AreEqual(AgentStates.OnOutboundCall, extn.GetOverridingState());
-            Assert.AreEqual(AgentStates.OnCall, extn2.GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extn3.GetOverridingState());
+            Assert.AreEqual(AgentStates.Outbound, extn.GetOverridingState());
+            Assert.AreEqual(AgentStates.NonACD, extn2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extn3.GetOverridingState());
             InjectRecord("--y151319|32|1|49|1500-|181167460|3005|78|2|18|7|9204|1000|Test Extension 1|1500||17|7|9204|1500|Test Extension 2|1500||0|0111218BC9D8000425B7|||");
             InjectRecord("--y151319|33|1|49|1000-|181160676|3005|73|2|17|7|9204|1500|Test Extension 2|1500||18|7|9204|1500|Test Extension 2|1500||18|0111218BC9D8000425B7|||");
             InjectRecord("33N1513251500          00");
-            Assert.AreEqual(AgentStates.OnOutboundCall, extn.GetOverridingState());
-            Assert.AreEqual(AgentStates.OnCallHeld, extn2.GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extn3.GetOverridingState());
+            Assert.AreEqual(AgentStates.Outbound, extn.GetOverridingState());
+            Assert.AreEqual(AgentStates.NonACDHold, extn2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extn3.GetOverridingState());
             InjectRecord("--y151323|34|1|50|1000-|181160676|3007|133|5|17|0111218BC9D8000425B7|||");
             // Only extn is checked here. This record is expected to move it from OnOutboundCall to
             // OnOutboundCallHeld without other records in between.
-            Assert.AreEqual(AgentStates.OnOutboundCallHeld, extn.GetOverridingState());
+            Assert.AreEqual(AgentStates.OutboundHold, extn.GetOverridingState());
             InjectRecord("--y151323|35|1|50|1500-|181167460|3008|150|7|18|0111218BC9D800042631|0111218BC9D8000425B7||");
             InjectRecord("--y151329|36|1|49|2000-|181174244|3010|197|10|19|7|9204|1500|Test Extension 2|2000||18|7|9204|||2000||0|7|9204|||||0|2000|0111218BC9D800042631|||7|9204|||2000||0|");
             InjectRecord("--y151329|37|1|49|1500-|181167460|3003|32|1|18|7|9204|2000|Test Extension 3|2000||19|7|9204|||2000||0|0111218BC9D800042631|0111218BC9D8000425B7||");
@@ -103,13 +103,13 @@ namespace BAL.DataAnalysis.UnitTests.Conferences
             // This check sits between record groups on purpose. extn must already be
             // OnOutboundCall before its remaining records arrive, and must stay there afterwards
             // (see the repeat check below).
-            Assert.AreEqual(AgentStates.OnOutboundCall, extn.GetOverridingState());
+            Assert.AreEqual(AgentStates.Outbound, extn.GetOverridingState());
             InjectRecord("--y151339|51|1|53|1000-|181160676|3002|13|2|17|9212|1500|Test Extension 2|18|||3|1|");
             InjectRecord("--y151339|52|1|53|1000-|181160676|3002|13|2|17|9212|2000|Test Extension 3|19|||3|2|");
             InjectRecord("--y151339|53|1|53|1000-|181160676|3002|13|2|17|9212|1000|Test Extension 1|17|||3|3|");
-            Assert.AreEqual(AgentStates.OnOutboundCall, extn.GetOverridingState());
+            Assert.AreEqual(AgentStates.Outbound, extn.GetOverridingState());
             // extn2 is not asserted at the end of this sequence.
-            Assert.AreEqual(AgentStates.OnCall, extn3.GetOverridingState());
+            Assert.AreEqual(AgentStates.NonACD, extn3.GetOverridingState());
         }
 
         [Test()]
@@ -120,17 +120,17 @@ namespace BAL.DataAnalysis.UnitTests.Conferences
             InjectRecord("--y170314|98|1|49|1000-|181160676|3003|32|1|23|7|9204|1500|Test Extension 2|1500||24|7|9204|||1500||0|0111218BC9D8000628FA|||");
             InjectRecord("56H1703181500          00");
             InjectRecord("57I1703181000          00");
-            Assert.AreEqual(AgentStates.OnOutboundCall, extn.GetOverridingState());
-            Assert.AreEqual(AgentStates.OnCall, extn2.GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extn3.GetOverridingState());
+            Assert.AreEqual(AgentStates.Outbound, extn.GetOverridingState());
+            Assert.AreEqual(AgentStates.NonACD, extn2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extn3.GetOverridingState());
             InjectRecord("--y170317|99|1|49|1500-|181167460|3005|78|2|24|7|9204|1000|Test Extension 1|1500||23|7|9204|1500|Test Extension 2|1500||0|0111218BC9D8000628FA|||");
             InjectRecord("--y170317|01|1|49|1000-|181160676|3005|73|2|23|7|9204|1500|Test Extension 2|1500||24|7|9204|1500|Test Extension 2|1500||24|0111218BC9D8000628FA|||");
             InjectRecord("60N1703211500          00");
-            Assert.AreEqual(AgentStates.OnOutboundCall, extn.GetOverridingState());
-            Assert.AreEqual(AgentStates.OnCallHeld, extn2.GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extn3.GetOverridingState());
+            Assert.AreEqual(AgentStates.Outbound, extn.GetOverridingState());
+            Assert.AreEqual(AgentStates.NonACDHold, extn2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extn3.GetOverridingState());
             InjectRecord("--y170319|02|1|50|1000-|181160676|3007|133|5|23|0111218BC9D8000628FA|||");
-            Assert.AreEqual(AgentStates.OnOutboundCallHeld, extn.GetOverridingState());
+            Assert.AreEqual(AgentStates.OutboundHold, extn.GetOverridingState());
             InjectRecord("--y170319|03|1|50|1500-|181167460|3008|150|7|24|0111218BC9D800062972|0111218BC9D8000628FA||");
             InjectRecord("--y170321|04|1|49|2000-|181174244|3010|197|10|25|7|9204|1500|Test Extension 2|2000||24|7|9204|||2000||0|7|9204|||||0|2000|0111218BC9D800062972|||7|9204|||2000||0|");
             InjectRecord("--y170322|05|1|49|1500-|181167460|3003|32|1|24|7|9204|2000|Test Extension 3|2000||25|7|9204|||2000||0|0111218BC9D800062972|0111218BC9D8000628FA||");
@@ -145,9 +145,9 @@ namespace BAL.DataAnalysis.UnitTests.Conferences
             InjectRecord("--y170337|10|1|49|2000-|181174244|3005|97|2|25|7|9204|1000|Test Extension 1|1500||23|7|9204|1500|Test Extension 2|1500||0|0111218BC9D800062AD6|0111218BC9D800062972||");
             // All three are checked only after the whole record group has been injected.
             // Intermediate states within the group are not asserted.
-            Assert.AreEqual(AgentStates.OnOutboundCall, extn.GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extn2.GetOverridingState());
-            Assert.AreEqual(AgentStates.OnCall, extn3.GetOverridingState());
+            Assert.AreEqual(AgentStates.Outbound, extn.GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extn2.GetOverridingState());
+            Assert.AreEqual(AgentStates.NonACD, extn3.GetOverridingState());
         }
 
         [Test()]
@@ -158,17 +158,17 @@ namespace BAL.DataAnalysis.UnitTests.Conferences
             InjectRecord("--y173026|95|1|49|1000-|181160676|3003|32|1|44|7|9204|1500|Test extension 2|1500||45|7|9204|||1500||0|0111218BC9D80006A899|||");
             InjectRecord("31H1730291500          00");
             InjectRecord("32I1730291000          00");
-            Assert.AreEqual(AgentStates.OnOutboundCall, extn.GetOverridingState());
-            Assert.AreEqual(AgentStates.OnCall, extn2.GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extn3.GetOverridingState());
+            Assert.AreEqual(AgentStates.Outbound, extn.GetOverridingState());
+            Assert.AreEqual(AgentStates.NonACD, extn2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extn3.GetOverridingState());
             InjectRecord("--y173026|96|1|49|1500-|181167460|3005|78|2|45|7|9204|1000|Test extension 1|1500||44|7|9204|1500|Test extension 2|1500||0|0111218BC9D80006A899|||");
             InjectRecord("--y173026|97|1|49|1000-|181160676|3005|73|2|44|7|9204|1500|Test extension 2|1500||45|7|9204|1500|Test extension 2|1500||45|0111218BC9D80006A899|||");
             InjectRecord("35N1730311500          00");
-            Assert.AreEqual(AgentStates.OnOutboundCall, extn.GetOverridingState());
-            Assert.AreEqual(AgentStates.OnCallHeld, extn2.GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extn3.GetOverridingState());
+            Assert.AreEqual(AgentStates.Outbound, extn.GetOverridingState());
+            Assert.AreEqual(AgentStates.NonACDHold, extn2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extn3.GetOverridingState());
             InjectRecord("--y173029|98|1|50|1000-|181160676|3007|133|5|44|0111218BC9D80006A899|||");
-            Assert.AreEqual(AgentStates.OnOutboundCallHeld, extn.GetOverridingState());
+            Assert.AreEqual(AgentStates.OutboundHold, extn.GetOverridingState());
             InjectRecord("--y173029|99|1|50|1500-|181167460|3008|150|7|45|0111218BC9D80006A8D5|0111218BC9D80006A899||");
             InjectRecord("--y173041|01|1|49|2000-|181174244|3010|197|10|46|7|9204|1500|Test extension 2|2000||45|7|9204|||2000||0|7|9204|||||0|2000|0111218BC9D80006A8D5|||7|9204|||2000||0|");
             InjectRecord("--y173041|02|1|49|1500-|181167460|3003|32|1|45|7|9204|2000|Test extension 3|2000||46|7|9204|||2000||0|0111218BC9D80006A8D5|0111218BC9D80006A899||");
@@ -181,9 +181,9 @@ namespace BAL.DataAnalysis.UnitTests.Conferences
             InjectRecord("81H1731152000          00");
             InjectRecord("--y173112|06|1|49|2000-|181174244|3005|78|2|46|7|9204|1000|Test extension 1|1500||44|7|9204|2000|Test extension 3|1500||0|0111218BC9D80006AC07|||");
             InjectRecord("--y173114|07|1|49|1000-|181160676|3005|73|2|44|7|9204|2000|Test extension 3|1500||46|7|9204|2000|Test extension 3|1500||46|0111218BC9D80006AC07|||");
-            Assert.AreEqual(AgentStates.OnOutboundCall, extn.GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extn2.GetOverridingState());
-            Assert.AreEqual(AgentStates.OnCall, extn3.GetOverridingState());
+            Assert.AreEqual(AgentStates.Outbound, extn.GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extn2.GetOverridingState());
+            Assert.AreEqual(AgentStates.NonACD, extn3.GetOverridingState());
         }
 
         [Test()]
@@ -203,7 +203,7 @@ namespace BAL.DataAnalysis.UnitTests.Conferences
 
             // Agent2 must be Idle before the queued call starts. Otherwise the OnAcdCall check
             // below proves nothing.
-            Assert.AreEqual(AgentStates.Idle, Agent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, Agent2.GetOverridingState());
 
             InjectRecord("1", "--y101309|43|1|50|1101-|185418132|3008|158|7|153|0111218BC9D8003362AC|||");//call
             InjectRecord("2", "65T101310P402   2202   00");//login to queue
@@ -215,14 +215,14 @@ namespace BAL.DataAnalysis.UnitTests.Conferences
 
             // The call reached 2202 through the queue records, so OnAcdCall is expected rather
             // than OnCall.
-            Assert.AreEqual(AgentStates.OnAcdCall, Agent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.ACD, Agent2.GetOverridingState());
 
             InjectRecord("1", "72I1013151101          00");
             InjectRecord("2", "--y101314|48|1|49|2202-|185345300|3005|78|2|154|7|9204|1101|Test Agent 1|4002||153|7|9204|2202|Test Agent 2|4002||0|0111218BC9D8003362AC|||");
             InjectRecord("1", "--y101314|49|1|49|1101-|185418132|3005|73|2|153|7|9204|2202|Test Agent 2|4002||154|7|9204|2202|Test Agent 2|4002||154|0111218BC9D8003362AC|||");
             InjectRecord("2", "78N1013212202   2202   00");
 
-            Assert.AreEqual(AgentStates.OnAcdCallHeld, Agent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.ACDHold, Agent2.GetOverridingState());
 
             InjectRecord("1", "--y101320|50|1|50|1101-|185418132|3007|133|5|153|0111218BC9D8003362AC|||");
             InjectRecord("2", "--y101320|51|1|50|2202-|185345300|3007|142|5|0|0111218BC9D8003362AC|||");
@@ -252,7 +252,7 @@ namespace BAL.DataAnalysis.UnitTests.Conferences
 
             // Agent2 must return to Idle once the transfer has completed and the records that
             // follow it are in.
-            Assert.AreEqual(AgentStates.Idle, Agent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, Agent2.GetOverridingState());
 
             InjectRecord("2", "--y101450|59|1|50|2202-|185345300|3018|322|6|0|");
             InjectRecord("1", "--y101507|60|1|50|1101-|185418132|3017|278|11|0|");
@@ -260,7 +260,7 @@ namespace BAL.DataAnalysis.UnitTests.Conferences
 
             // After the record just above, Agent1 (2201) must be Idle before the direct-call part
             // starts.
-            Assert.AreEqual(AgentStates.Idle, Agent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, Agent1.GetOverridingState());
 
             InjectRecord("2", "--y101507|64|1|50|2201-|185336364|3015|270|6|0|");
 
@@ -274,20 +274,20 @@ namespace BAL.DataAnalysis.UnitTests.Conferences
             InjectRecord("2", "32I1015402201   2201   00");
             // This is the direct call between the two hotdesking agents. The caller is expected as
             // OnOutboundCall and the callee as OnCall, with no ACD states.
-            Assert.AreEqual(AgentStates.OnOutboundCall, Agent1.GetOverridingState());
-            Assert.AreEqual(AgentStates.OnCall, Agent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.Outbound, Agent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.NonACD, Agent2.GetOverridingState());
 
             InjectRecord("2", "--y101539|70|1|49|2202-|185345300|3005|78|2|160|7|9204|2201|Test Agent 1|2202||159|7|9204|2202|Test Agent 2|2202||0|0111218BC9D800336D2C|||");
             InjectRecord("2", "--y101539|71|1|49|2201-|185336364|3005|73|2|159|7|9204|2202|Test Agent 2|2202||160|7|9204|2202|Test Agent 2|2202||160|0111218BC9D800336D2C|||");
             InjectRecord("2", "40N1015472202   2202   00");
 
-            Assert.AreEqual(AgentStates.OnCallHeld, Agent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.NonACDHold, Agent2.GetOverridingState());
 
             InjectRecord("2", "--y101546|72|1|50|2201-|185336364|3007|133|5|159|0111218BC9D800336D2C|||");
 
             // This is checked right after Agent1's own record, before 2202's matching record is
             // injected.
-            Assert.AreEqual(AgentStates.OnOutboundCallHeld, Agent1.GetOverridingState());
+            Assert.AreEqual(AgentStates.OutboundHold, Agent1.GetOverridingState());
 
             InjectRecord("2", "--y101546|73|1|50|2202-|185345300|3007|142|5|0|0111218BC9D800336D2C|||");
             InjectRecord("2", "--y101546|74|1|50|2201-|185336364|3007|137|5|159|0111218BC9D800336D2C|||");
@@ -300,7 +300,7 @@ namespace BAL.DataAnalysis.UnitTests.Conferences
 
             // After the consult is connected, 2202 is expected back in OnCall, not a held or
             // consult state.
-            Assert.AreEqual(AgentStates.OnCall, Agent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.NonACD, Agent2.GetOverridingState());
         }
 
         [Test()]
@@ -343,9 +343,9 @@ namespace BAL.DataAnalysis.UnitTests.Conferences
 
             // This is the end state after the three-party join. With a non-queued start, Agent2 is
             // expected as OnCall.
-            Assert.AreEqual(AgentStates.OnOutboundCall, extn.GetOverridingState());
-            Assert.AreEqual(AgentStates.OnCall, Agent2.GetOverridingState());
-            Assert.AreEqual(AgentStates.OnCall, extn3.GetOverridingState());
+            Assert.AreEqual(AgentStates.Outbound, extn.GetOverridingState());
+            Assert.AreEqual(AgentStates.NonACD, Agent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.NonACD, extn3.GetOverridingState());
         }
 
         [Test()]
@@ -386,11 +386,11 @@ namespace BAL.DataAnalysis.UnitTests.Conferences
             InjectRecord("--y155955|44|1|53|1000-|193218868|3002|13|2|312|9212|2202|Test Agent 2|313|||3|1|");
             InjectRecord("--y155955|45|1|53|1000-|193218868|3002|13|2|312|9212|2000|Test Agent 3|314|||3|2|");
             InjectRecord("--y155955|46|1|53|1000-|193218868|3002|13|2|312|9212|1000|Test Agent 1|312|||3|3|");
-            Assert.AreEqual(AgentStates.OnOutboundCall, extn.GetOverridingState());
+            Assert.AreEqual(AgentStates.Outbound, extn.GetOverridingState());
             // Because the first leg was queued, Agent2 keeps OnAcdCall after the join. Compare
             // with OnCall in TFS169426_NonACD.
-            Assert.AreEqual(AgentStates.OnAcdCall, Agent2.GetOverridingState());
-            Assert.AreEqual(AgentStates.OnCall, extn3.GetOverridingState());
+            Assert.AreEqual(AgentStates.ACD, Agent2.GetOverridingState());
+            Assert.AreEqual(AgentStates.NonACD, extn3.GetOverridingState());
         }
     }
 }

@@ -36,7 +36,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // An empty extension ID is what marks the login as external.
             InjectRecord("1", sim.CreateACDLogin(time, "", agent.ID, 0));                                       // Agent logs in externally and stays logged in
             Assert.IsTrue(agent.LoggedIn);
-            Assert.AreEqual(AgentStates.IdleLoggedIn, agent.GetOverridingState());                             // Agent should be in login state
+            Assert.AreEqual(AgentStates.Available, agent.GetOverridingState());                             // Agent should be in login state
             Assert.AreEqual(time, agent.AgentNow.EventStartedAt);
         }
 
@@ -51,7 +51,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("1", sim.CreateRefreshRecord(time));                                           // put agent in state idle
             InjectRecord("1", sim.CreateACDLogin(time, "", agent.ID, 0));                               // Agent logs in externally and stays logged in
             Assert.IsTrue(agent.LoggedIn);
-            Assert.AreEqual(AgentStates.IdleLoggedIn, agent.GetOverridingState());                    // Agent should be in login state
+            Assert.AreEqual(AgentStates.Available, agent.GetOverridingState());                    // Agent should be in login state
             Assert.AreEqual(time, agent.AgentNow.EventStartedAt);
             // ShiftDuration appears to be updated only when a new record arrives, so each check
             // follows an injected event.
@@ -92,7 +92,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // A raw stream record is injected directly; it is expected to assign overflow
             // extension -2 and so move the agent to make busy.
             InjectRecord("1", $"--y{time:HHmmss}|29|2|49|{agent.ID}-|210876876|3027|1012|13|");        // assign agent an overflow extension -2
-            Assert.AreEqual(AgentStates.IdleMakeBusy, agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.MKB, agent.GetOverridingState());
             Assert.AreEqual("-2", agent.AssocExtn.MKBCode.ID);                                          // overflow extn should have been assigned to the agent
             // The make busy start takes the raw record's time, which is formatted from the same
             // 08:00 value.
@@ -107,10 +107,10 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("1", sim.CreateRefreshRecord(time));                                           // put agent in state idle
             InjectRecord("1", sim.CreateACDLogin(time, "", agent.ID, 0));                               // Agent logs in externally and stays logged in
             Assert.IsTrue(agent.LoggedIn);
-            Assert.AreEqual(AgentStates.IdleLoggedIn, agent.GetOverridingState());                    // Agent should be in login state
+            Assert.AreEqual(AgentStates.Available, agent.GetOverridingState());                    // Agent should be in login state
             Assert.AreEqual(time, agent.AgentNow.EventStartedAt);
             InjectRecord("1", sim.CreateACDSetMKB(time, agent.ID, agent.ID, 0));                        // Agent goes in Make Busy
-            Assert.AreEqual(AgentStates.IdleMakeBusy, agent.GetOverridingState());                      // agent should be in Make Busy state
+            Assert.AreEqual(AgentStates.MKB, agent.GetOverridingState());                      // agent should be in Make Busy state
             Assert.AreEqual(time, agent.AgentNow.EventStartedAt);
         }
 
@@ -125,7 +125,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // Ringing comes before the answer, following the usual order of an ACD call.
             InjectRecord("1", sim.CreateACDRinging(time, queue.ID, agent.ID, 0));                       // agent is ringing
             InjectRecord("1", sim.CreateACDAnswerACD(time, queue.ID, agent.ID, 0));                     // agent answers call
-            Assert.AreEqual(AgentStates.Working, agent.GetOverridingState());                         // agent should in working state
+            Assert.AreEqual(AgentStates.ACD, agent.GetOverridingState());                         // agent should in working state
         }
 
         [Test]
@@ -137,7 +137,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("1", sim.CreateACDLogin(time, "", agent.ID, 0));                               // Agent logs in externally and stays logged in
             Assert.IsTrue(agent.LoggedIn);
             InjectRecord("1", sim.CreateACDAnswerNonACD(time, agent.ID, agent.ID, 0));                  // agent answers non-acd call
-            Assert.AreEqual(AgentStates.TalkingNonACDCall, agent.GetOverridingState());                 // agent should in TalkingNonACD state;
+            Assert.AreEqual(AgentStates.NonACD, agent.GetOverridingState());                 // agent should in TalkingNonACD state;
         }
 
         [Test]
@@ -148,9 +148,9 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("1", sim.CreateRefreshRecord(time));                                           // put agent in state idle
             InjectRecord("1", sim.CreateACDLogin(time, "", agent.ID, 0));                               // Agent logs in externally and stays logged in
             Assert.IsTrue(agent.LoggedIn);
-            Assert.AreEqual(AgentStates.IdleLoggedIn, agent.GetOverridingState());                    // Agent should be in login state
+            Assert.AreEqual(AgentStates.Available, agent.GetOverridingState());                    // Agent should be in login state
             InjectRecord("1", sim.CreateACDMakeOutbound(time, agent.ID, agent.ID, 0));                  // agent makes outbound call
-            Assert.AreEqual(AgentStates.MakingACDOutboundCall, agent.GetOverridingState());             // Agent should in making outbound call state
+            Assert.AreEqual(AgentStates.Outbound, agent.GetOverridingState());             // Agent should in making outbound call state
         }
 
         [Test]
@@ -162,12 +162,12 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("1", sim.CreateACDLogin(time, "", agent.ID, 0));                               // Agent logs in externally and stays logged in
             Assert.IsTrue(agent.LoggedIn);
             InjectRecord("1", sim.CreateACDAnswerNonACD(time, agent.ID, agent.ID, 0));                  // agent answers non-acd call
-            Assert.AreEqual(AgentStates.TalkingNonACDCall, agent.GetOverridingState());                 // agent should in TalkingNonACD state;
+            Assert.AreEqual(AgentStates.NonACD, agent.GetOverridingState());                 // agent should in TalkingNonACD state;
             // This record is injected without a stream ID; the idle record with an empty extension
             // and IdlingZeroCalls closes the non-ACD call five seconds later.
             InjectRecord(sim.CreateACDIdle(time.AddSeconds(5), "", agent.ID, 0,                // call is ended/transfered/conferenced thus agent is idling
                 IdleAgentModifier.IdlingZeroCalls));
-            Assert.AreEqual(AgentStates.IdleLoggedIn, agent.GetOverridingState());                      // agent should come back to login state
+            Assert.AreEqual(AgentStates.Available, agent.GetOverridingState());                      // agent should come back to login state
         }
     }
 }

@@ -34,7 +34,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 			// on line 0.
 			InjectRecord("1", sim.CreateACDIdle(baseTime.AddSeconds(21), extn.ID, agent.ID, 2, IdleAgentModifier.Terminal));
 
-			Assert.AreEqual(AgentStates.AG_ACDHOLD, agent.GetOverridingState());
+			Assert.AreEqual(AgentStates.ACDHold, agent.GetOverridingState());
 		}
 
 		#endregion

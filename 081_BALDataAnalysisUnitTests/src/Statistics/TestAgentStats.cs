@@ -40,7 +40,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       InjectRecord("1", sim.CreateACDWorktimer(time.AddSeconds(60), extn.ID, agent.ID, 0));
       Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
       InjectRecord("1", sim.CreateACDRemoveWorktimer(time.AddSeconds(75), extn.ID, agent.ID, 0));
-      Assert.AreEqual(AgentStates.Idle, agent.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", agent.GetOverridingState()));
+      Assert.AreEqual(AgentStates.Available, agent.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", agent.GetOverridingState()));
       VoiceAgentIntervalDataMgr intervalMgr = TypeUtil.GetFieldValue(agent, "m_IntervalData") as VoiceAgentIntervalDataMgr;
       Assert.IsNotNull(intervalMgr, "Interval mgr should not be null");
       VoiceAgentInterval interval = intervalMgr.GetCreateAgentInterval(time);
@@ -62,7 +62,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       InjectRecord("1", sim.CreateACDWorktimer(time.AddSeconds(60), extn.ID, agent.ID, 0));
       Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
       InjectRecord("1", sim.CreateACDRemoveWorktimer(time.AddSeconds(75), extn.ID, agent.ID, 0));
-      Assert.AreEqual(AgentStates.Idle, agent.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", agent.GetOverridingState()));
+      Assert.AreEqual(AgentStates.Available, agent.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", agent.GetOverridingState()));
       VoiceAgentIntervalDataMgr intervalMgr = TypeUtil.GetFieldValue(agent, "m_IntervalData") as VoiceAgentIntervalDataMgr;
       Assert.IsNotNull(intervalMgr, "Interval mgr should not be null");
       VoiceAgentInterval interval = intervalMgr.GetCreateAgentInterval(time);
@@ -84,7 +84,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       InjectRecord("1", sim.CreateACDWorktimer(time.AddSeconds(60), extn.ID, agent.ID, 0));
       Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
       InjectRecord("1", sim.CreateACDRemoveWorktimer(time.AddSeconds(75), extn.ID, agent.ID, 0));
-      Assert.AreEqual(AgentStates.Idle, agent.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", agent.GetOverridingState()));
+      Assert.AreEqual(AgentStates.Available, agent.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", agent.GetOverridingState()));
       ExtnIntervalDataMgr intervalMgr = extn.IntervalData;
       Assert.IsNotNull(intervalMgr, "Interval mgr should not be null");
       ExtnInterval interval = intervalMgr.GetCreateExtnInterval(time);
@@ -106,7 +106,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       InjectRecord("1", sim.CreateACDWorktimer(time.AddSeconds(60), extn.ID, agent.ID, 0));
       Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
       InjectRecord("1", sim.CreateACDRemoveWorktimer(time.AddSeconds(75), extn.ID, agent.ID, 0));
-      Assert.AreEqual(AgentStates.Idle, agent.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", agent.GetOverridingState()));
+      Assert.AreEqual(AgentStates.Available, agent.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", agent.GetOverridingState()));
       ExtnIntervalDataMgr intervalMgr = extn.IntervalData;
       Assert.IsNotNull(intervalMgr, "Interval mgr should not be null");
       ExtnInterval interval = intervalMgr.GetCreateExtnInterval(time);
@@ -120,7 +120,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       DateTime now = DateTime.Now;
       DateTime time = new DateTime(now.Year, now.Month, now.Day, now.Hour, 15, 0);
       InjectRecord("1", sim.CreateACDLogin(time, extn.ID, agent.ID, 0));
-      Assert.AreEqual(AgentStates.Idle, agent.GetOverridingState());
+      Assert.AreEqual(AgentStates.Available, agent.GetOverridingState());
       Assert.IsNotNull(agent.AssocExtn);
       Assert.AreEqual(extn.ID, agent.AssocExtn.ID);
       InjectRecord("1", sim.CreateACDAnswerACD(time.AddSeconds(10), queue.ID, agent.ID, 0));
@@ -156,7 +156,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
                      string.Format("Agent state should be worktimer, was {0}", agent.GetOverridingState()));
       // Only this make busy removal ends the old-style worktimer and returns the agent to Idle.
       InjectRecord("1", sim.CreateACDRemoveMKB(time.AddSeconds(205), extn.ID, agent.ID, 0));
-      Assert.AreEqual(AgentStates.Idle, agent.GetOverridingState(),
+      Assert.AreEqual(AgentStates.Available, agent.GetOverridingState(),
              string.Format("Agent state should be worktimer, was {0}", agent.GetOverridingState()));
       Assert.IsFalse(extn.IsOldPFWorkTimer, "OldPFWorktimer is still on.");
 
@@ -183,7 +183,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       DateTime now = DateTime.Now;
       DateTime time = new DateTime(now.Year, now.Month, now.Day, now.Hour, 15, 0);
       InjectRecord("1", sim.CreateACDLogin(time, extn.ID, agent.ID, 0));
-      Assert.AreEqual(AgentStates.Idle, agent.GetOverridingState());
+      Assert.AreEqual(AgentStates.Available, agent.GetOverridingState());
       Assert.IsNotNull(agent.AssocExtn);
       Assert.AreEqual(extn.ID, agent.AssocExtn.ID);
       InjectRecord("1", sim.CreateACDAnswerACD(time.AddSeconds(10), queue.ID, agent.ID, 0));
@@ -212,7 +212,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       DateTime now = DateTime.Now;
       DateTime time = new DateTime(now.Year, now.Month, now.Day, now.Hour, 15, 0);
       InjectRecord("1", sim.CreateACDLogin(time, extn.ID, agent.ID, 0));
-      Assert.AreEqual(AgentStates.Idle, agent.GetOverridingState());
+      Assert.AreEqual(AgentStates.Available, agent.GetOverridingState());
       Assert.IsNotNull(agent.AssocExtn);
       Assert.AreEqual(extn.ID, agent.AssocExtn.ID);
       InjectRecord("1", sim.CreateACDAnswerACD(time.AddSeconds(10), queue.ID, agent.ID, 0));
@@ -220,7 +220,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), 
         string.Format("Agent state should be Worktimer, was {0}", agent.GetOverridingState()));
       InjectRecord("1", sim.CreateACDRemoveWorktimer(time.AddSeconds(60), extn.ID, agent.ID, 0));
-      Assert.AreEqual(AgentStates.Idle, agent.GetOverridingState(),
+      Assert.AreEqual(AgentStates.Available, agent.GetOverridingState(),
         string.Format("Agent state should be Idle, was {0}", agent.GetOverridingState()));
 
       Assert.AreEqual(0, agent.ShiftStats.CurrentShift.MKBCount, "Agent should not have been credited with make busy count");
@@ -255,7 +255,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       InjectRecord("1", sim.CreateACDAnswerNonACD(time.AddSeconds(80), extn.ID, agent.ID, 0));
       InjectRecord("1", sim.CreateACDIdle(time.AddSeconds(90), extn.ID, agent.ID, 0, IdleAgentModifier.WorkTimer));
       InjectRecord("1", sim.CreateACDRemoveWorktimer(time.AddSeconds(100), extn.ID, agent.ID, 0));
-      Assert.AreEqual(AgentStates.Idle, agent.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", agent.GetOverridingState()));
+      Assert.AreEqual(AgentStates.Available, agent.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", agent.GetOverridingState()));
       ExtnIntervalDataMgr intervalMgr = extn.IntervalData;
       Assert.IsNotNull(intervalMgr, "Interval mgr should not be null");
       ExtnInterval interval = intervalMgr.GetCreateExtnInterval(time);
@@ -279,7 +279,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       // A refresh far past the worktimer start lets the line audit time out the worktimer.
       InjectRecord("1", sim.CreateRefreshRecord(wtTime.AddSeconds(14415)));
       extn.AuditLines();
-      Assert.AreEqual(AgentStates.Idle, extn.GetOverridingState(), "Failed to time out the worktimer");
+      Assert.AreEqual(AgentStates.Available, extn.GetOverridingState(), "Failed to time out the worktimer");
       VoiceAgentShiftInterval intervalGauge = (VoiceAgentShiftInterval)agent.ShiftStats.ShiftIntervalData.GetCreateInterval(wtTime, false);
       // Only the 2 seconds from 15:59:58 to 16:00:00 fall in the interval holding the worktimer
       // start.
@@ -302,7 +302,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       InjectRecord("1", sim.CreateACDAnswerNonACD(time.AddSeconds(80), extn.ID, agent.ID, 0));
       InjectRecord("1", sim.CreateACDIdle(time.AddSeconds(90), extn.ID, agent.ID, 0, IdleAgentModifier.WorkTimer));
       InjectRecord("1", sim.CreateACDRemoveWorktimer(time.AddSeconds(100), extn.ID, agent.ID, 0));
-      Assert.AreEqual(AgentStates.Idle, agent.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", agent.GetOverridingState()));
+      Assert.AreEqual(AgentStates.Available, agent.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", agent.GetOverridingState()));
       // The shift total must match the interval total of 30 seconds, with the intervening personal
       // call excluded.
       Assert.AreEqual(30, agent.ShiftStats.CurrentShift.WTDuration, "Shift's worktimer duration is incorrect");

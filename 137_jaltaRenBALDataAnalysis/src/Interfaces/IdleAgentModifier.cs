@@ -27,5 +27,8 @@ namespace jaltaRen.BAL.DataAnalysis.Interfaces
        Other = 19,
        PosttoPreRing = 20,
        Work = 21,
+       AUX = 22,
+       JourneyLogout = 23,
+       RINGING = 24,
     }
 }

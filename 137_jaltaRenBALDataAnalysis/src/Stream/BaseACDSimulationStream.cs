@@ -101,7 +101,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
         /// Only the login record takes a sequence number; every other Create method writes a
         /// literal "--" prefix, so the counter advances only on logins.
         /// </summary>
-        public string CreateACDLogin(DateTime time, string extn, string agentID, int line)
+        public string CreateACDLogin(DateTime time, string extn, string agentID, int line = 0)
         {
             // Layout is sequence(2) + type letter + HHmmss + extn left-padded to 7 + agent
             // left-padded to 7 + two-digit line, e.g. "--A0930051234   77     03". Values longer
@@ -117,7 +117,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDLogout(DateTime time, string extn, string agentID, int line)
+        public string CreateACDLogout(DateTime time, string extn, string agentID, int line = 0)
         {
             return string.Format("--B{0:HHmmss}{1,-7}{2,-7}{3}", time, extn, agentID, line.ToString("00"));
         }
@@ -177,7 +177,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDAnswerACD(DateTime time, string queueID, string agentID, int line)
+        public string CreateACDAnswerACD(DateTime time, string queueID, string agentID, int line = 0)
         {
             return string.Format("--G{0:HHmmss}{1,-7}{2,-7}{3}", time, queueID, agentID, line.ToString("00"));
         }
@@ -276,7 +276,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDHold(DateTime time, string extn, string agentID, int line)
+        public string CreateACDHold(DateTime time, string extn, string agentID, int line = 0)
         {
             return string.Format("--N{0:HHmmss}{1,-7}{2,-7}{3}", time, extn, agentID, line.ToString("00"));
         }
@@ -289,7 +289,7 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             return true;
         }
 
-        public string CreateACDRetrieveHold(DateTime time, string extn, string agentID, int line)
+        public string CreateACDRetrieveHold(DateTime time, string extn, string agentID, int line = 0)
         {
             return string.Format("--O{0:HHmmss}{1,-7}{2,-7}{3}", time, extn, agentID, line.ToString("00"));
         }

@@ -463,6 +463,8 @@ namespace jaltaRen.BAL.DataAnalysis
         WAIT_CALL = 415,
         Working = 416,
         WrapupTimeout = 417,
+        IDLE_AUX = 418,
+        ManualOutOfServiceAgentNotLoggedIn = 419,
     }
 
     /// <summary>

@@ -3308,6 +3308,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public bool ExternalHotDeskUserReporting { get => (bool)this[this.tabletblConfig_SMDROptions.ExternalHotDeskUserReportingColumn]; set => this[this.tabletblConfig_SMDROptions.ExternalHotDeskUserReportingColumn] = value; }
             public bool LocationInformationReporting { get => (bool)this[this.tabletblConfig_SMDROptions.LocationInformationReportingColumn]; set => this[this.tabletblConfig_SMDROptions.LocationInformationReportingColumn] = value; }
             public bool TwoBChannelTransferReporting { get => (bool)this[this.tabletblConfig_SMDROptions.TwoBChannelTransferReportingColumn]; set => this[this.tabletblConfig_SMDROptions.TwoBChannelTransferReportingColumn] = value; }
+            // The audit columns 093's designer creates (the first commit's AlarmTest fills them).
+            public string CreatedBy { get => (string)this[this.tabletblConfig_SMDROptions.CreatedByColumn]; set => this[this.tabletblConfig_SMDROptions.CreatedByColumn] = value; }
+            public System.Guid CreatedByClientId { get => (System.Guid)this[this.tabletblConfig_SMDROptions.CreatedByClientIdColumn]; set => this[this.tabletblConfig_SMDROptions.CreatedByClientIdColumn] = value; }
+            public System.DateTime CreatedOn { get => (System.DateTime)this[this.tabletblConfig_SMDROptions.CreatedOnColumn]; set => this[this.tabletblConfig_SMDROptions.CreatedOnColumn] = value; }
+            public string ModifiedBy { get => (string)this[this.tabletblConfig_SMDROptions.ModifiedByColumn]; set => this[this.tabletblConfig_SMDROptions.ModifiedByColumn] = value; }
+            public System.Guid ModifiedByClientId { get => (System.Guid)this[this.tabletblConfig_SMDROptions.ModifiedByClientIdColumn]; set => this[this.tabletblConfig_SMDROptions.ModifiedByClientIdColumn] = value; }
+            public System.DateTime ModifiedOn { get => (System.DateTime)this[this.tabletblConfig_SMDROptions.ModifiedOnColumn]; set => this[this.tabletblConfig_SMDROptions.ModifiedOnColumn] = value; }
         }
         public class tblConfig_SMDROptionsRowChangeEvent : EventArgs {
             public tblConfig_SMDROptionsRowChangeEvent(tblConfig_SMDROptionsRow row, DataRowAction action) { Row = row; Action = action; }

@@ -1538,17 +1538,17 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
                 .MissingDevicesInUse;
             // An unknown number may be classed as either agent or extension, so only the sum is
             // checked; 3 agents and 3 extensions give 6.
-            Assert.AreEqual(6, (list1[DeviceTypes.ACD_AGENT].Count + list1[DeviceTypes.EXTENSION].Count));
-            Assert.AreEqual(0, list1[DeviceTypes.HUNT_AGENT].Count);
+            Assert.AreEqual(6, (list1[DeviceTypes.Agent].Count + list1[DeviceTypes.VoiceExtension].Count));
+            Assert.AreEqual(0, list1[DeviceTypes.HuntGroup].Count);
             // The account code and the DNIS add one entry each, and hunt agents stay at zero.
-            Assert.AreEqual(1, list1[DeviceTypes.ACCOUNT_CODE].Count);
+            Assert.AreEqual(1, list1[DeviceTypes.AccountCode].Count);
             Assert.AreEqual(1, list1[DeviceTypes.DNIS].Count);
 
             Dictionary<DeviceTypes, Dictionary<string, AlarmState>> list2 = (m_stats.GetMedia("2") as VoiceMediaServer)
                 .MissingDevicesInUse;
-            Assert.AreEqual(6, (list2[DeviceTypes.ACD_AGENT].Count + list2[DeviceTypes.EXTENSION].Count));
-            Assert.AreEqual(0, list2[DeviceTypes.HUNT_AGENT].Count);
-            Assert.AreEqual(1, list2[DeviceTypes.ACCOUNT_CODE].Count);
+            Assert.AreEqual(6, (list2[DeviceTypes.Agent].Count + list2[DeviceTypes.VoiceExtension].Count));
+            Assert.AreEqual(0, list2[DeviceTypes.HuntGroup].Count);
+            Assert.AreEqual(1, list2[DeviceTypes.AccountCode].Count);
             Assert.AreEqual(1, list2[DeviceTypes.DNIS].Count);
 
             // The configuration is added only after the alarms were raised, to check that the
@@ -1574,17 +1574,17 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             list1 = (m_stats.GetMedia("1") as VoiceMediaServer).MissingDevicesInUse;
             // The audit rechecks every entry against the new configuration and removes all that
             // now exist.
-            Assert.AreEqual(0, list1[DeviceTypes.ACD_AGENT].Count);
-            Assert.AreEqual(0, list1[DeviceTypes.EXTENSION].Count);
-            Assert.AreEqual(0, list1[DeviceTypes.HUNT_AGENT].Count);
-            Assert.AreEqual(0, list1[DeviceTypes.ACCOUNT_CODE].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.Agent].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.VoiceExtension].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.HuntGroup].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.AccountCode].Count);
             Assert.AreEqual(0, list1[DeviceTypes.DNIS].Count);
 
             list2 = (m_stats.GetMedia("2") as VoiceMediaServer).MissingDevicesInUse;
-            Assert.AreEqual(0, list2[DeviceTypes.ACD_AGENT].Count);
-            Assert.AreEqual(0, list2[DeviceTypes.EXTENSION].Count);
-            Assert.AreEqual(0, list2[DeviceTypes.HUNT_AGENT].Count);
-            Assert.AreEqual(0, list2[DeviceTypes.ACCOUNT_CODE].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.Agent].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.VoiceExtension].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.HuntGroup].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.AccountCode].Count);
             Assert.AreEqual(0, list2[DeviceTypes.DNIS].Count);
         }
 
@@ -1626,16 +1626,16 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             Dictionary<DeviceTypes, Dictionary<string, AlarmState>> list1 = (m_stats.GetMedia("1") as VoiceMediaServer)
                 .MissingDevicesInUse;
             // Shared agent and extension numbers collapse to 3 combined entries per node.
-            Assert.AreEqual(3, (list1[DeviceTypes.ACD_AGENT].Count + list1[DeviceTypes.EXTENSION].Count));
-            Assert.AreEqual(0, list1[DeviceTypes.HUNT_AGENT].Count);
-            Assert.AreEqual(1, list1[DeviceTypes.ACCOUNT_CODE].Count);
+            Assert.AreEqual(3, (list1[DeviceTypes.Agent].Count + list1[DeviceTypes.VoiceExtension].Count));
+            Assert.AreEqual(0, list1[DeviceTypes.HuntGroup].Count);
+            Assert.AreEqual(1, list1[DeviceTypes.AccountCode].Count);
             Assert.AreEqual(1, list1[DeviceTypes.DNIS].Count);
 
             Dictionary<DeviceTypes, Dictionary<string, AlarmState>> list2 = (m_stats.GetMedia("2") as VoiceMediaServer)
                 .MissingDevicesInUse;
-            Assert.AreEqual(3, (list2[DeviceTypes.ACD_AGENT].Count + list2[DeviceTypes.EXTENSION].Count));
-            Assert.AreEqual(0, list2[DeviceTypes.HUNT_AGENT].Count);
-            Assert.AreEqual(1, list2[DeviceTypes.ACCOUNT_CODE].Count);
+            Assert.AreEqual(3, (list2[DeviceTypes.Agent].Count + list2[DeviceTypes.VoiceExtension].Count));
+            Assert.AreEqual(0, list2[DeviceTypes.HuntGroup].Count);
+            Assert.AreEqual(1, list2[DeviceTypes.AccountCode].Count);
             Assert.AreEqual(1, list2[DeviceTypes.DNIS].Count);
 
             // Adding agents alone, numbered like the extensions, is enough to clear both the agent
@@ -1654,17 +1654,17 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             (m_stats.GetMedia("2") as VoiceMediaServer).AuditDevicesAlarm(true);
 
             list1 = (m_stats.GetMedia("1") as VoiceMediaServer).MissingDevicesInUse;
-            Assert.AreEqual(0, list1[DeviceTypes.ACD_AGENT].Count);
-            Assert.AreEqual(0, list1[DeviceTypes.EXTENSION].Count);
-            Assert.AreEqual(0, list1[DeviceTypes.HUNT_AGENT].Count);
-            Assert.AreEqual(0, list1[DeviceTypes.ACCOUNT_CODE].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.Agent].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.VoiceExtension].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.HuntGroup].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.AccountCode].Count);
             Assert.AreEqual(0, list1[DeviceTypes.DNIS].Count);
 
             list2 = (m_stats.GetMedia("2") as VoiceMediaServer).MissingDevicesInUse;
-            Assert.AreEqual(0, list2[DeviceTypes.ACD_AGENT].Count);
-            Assert.AreEqual(0, list2[DeviceTypes.EXTENSION].Count);
-            Assert.AreEqual(0, list2[DeviceTypes.HUNT_AGENT].Count);
-            Assert.AreEqual(0, list2[DeviceTypes.ACCOUNT_CODE].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.Agent].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.VoiceExtension].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.HuntGroup].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.AccountCode].Count);
             Assert.AreEqual(0, list2[DeviceTypes.DNIS].Count);
         }
 
@@ -1705,16 +1705,16 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             //Assert
             Dictionary<DeviceTypes, Dictionary<string, AlarmState>> list1 = (m_stats.GetMedia("1") as VoiceMediaServer)
                 .MissingDevicesInUse;
-            Assert.AreEqual(3, (list1[DeviceTypes.ACD_AGENT].Count + list1[DeviceTypes.EXTENSION].Count));
-            Assert.AreEqual(0, list1[DeviceTypes.HUNT_AGENT].Count);
-            Assert.AreEqual(1, list1[DeviceTypes.ACCOUNT_CODE].Count);
+            Assert.AreEqual(3, (list1[DeviceTypes.Agent].Count + list1[DeviceTypes.VoiceExtension].Count));
+            Assert.AreEqual(0, list1[DeviceTypes.HuntGroup].Count);
+            Assert.AreEqual(1, list1[DeviceTypes.AccountCode].Count);
             Assert.AreEqual(1, list1[DeviceTypes.DNIS].Count);
 
             Dictionary<DeviceTypes, Dictionary<string, AlarmState>> list2 = (m_stats.GetMedia("2") as VoiceMediaServer)
                 .MissingDevicesInUse;
-            Assert.AreEqual(3, (list2[DeviceTypes.ACD_AGENT].Count + list2[DeviceTypes.EXTENSION].Count));
-            Assert.AreEqual(0, list2[DeviceTypes.HUNT_AGENT].Count);
-            Assert.AreEqual(1, list2[DeviceTypes.ACCOUNT_CODE].Count);
+            Assert.AreEqual(3, (list2[DeviceTypes.Agent].Count + list2[DeviceTypes.VoiceExtension].Count));
+            Assert.AreEqual(0, list2[DeviceTypes.HuntGroup].Count);
+            Assert.AreEqual(1, list2[DeviceTypes.AccountCode].Count);
             Assert.AreEqual(1, list2[DeviceTypes.DNIS].Count);
 
             yf.AddQueue(Global.YoursiteDS, queueReporting, queueId);
@@ -1733,17 +1733,17 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             (m_stats.GetMedia("2") as VoiceMediaServer).AuditDevicesAlarm(true);
 
             list1 = (m_stats.GetMedia("1") as VoiceMediaServer).MissingDevicesInUse;
-            Assert.AreEqual(0, list1[DeviceTypes.ACD_AGENT].Count);
-            Assert.AreEqual(0, list1[DeviceTypes.EXTENSION].Count);
-            Assert.AreEqual(0, list1[DeviceTypes.HUNT_AGENT].Count);
-            Assert.AreEqual(0, list1[DeviceTypes.ACCOUNT_CODE].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.Agent].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.VoiceExtension].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.HuntGroup].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.AccountCode].Count);
             Assert.AreEqual(0, list1[DeviceTypes.DNIS].Count);
 
             list2 = (m_stats.GetMedia("2") as VoiceMediaServer).MissingDevicesInUse;
-            Assert.AreEqual(0, list2[DeviceTypes.ACD_AGENT].Count);
-            Assert.AreEqual(0, list2[DeviceTypes.EXTENSION].Count);
-            Assert.AreEqual(0, list2[DeviceTypes.HUNT_AGENT].Count);
-            Assert.AreEqual(0, list2[DeviceTypes.ACCOUNT_CODE].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.Agent].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.VoiceExtension].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.HuntGroup].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.AccountCode].Count);
             Assert.AreEqual(0, list2[DeviceTypes.DNIS].Count);
         }
 
@@ -1766,19 +1766,19 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
                 .MissingDevicesInUse;
             // With nothing configured, each node lists exactly one entry for each of the five
             // device types.
-            Assert.AreEqual(1, list1[DeviceTypes.ACD_AGENT].Count);
-            Assert.AreEqual(1, list1[DeviceTypes.EXTENSION].Count);
-            Assert.AreEqual(1, list1[DeviceTypes.HUNT_AGENT].Count);
-            Assert.AreEqual(1, list1[DeviceTypes.MAKE_BUSY_CODE].Count);
-            Assert.AreEqual(1, list1[DeviceTypes.ACCOUNT_CODE].Count);
+            Assert.AreEqual(1, list1[DeviceTypes.Agent].Count);
+            Assert.AreEqual(1, list1[DeviceTypes.VoiceExtension].Count);
+            Assert.AreEqual(1, list1[DeviceTypes.HuntGroup].Count);
+            Assert.AreEqual(1, list1[DeviceTypes.MakeBusyReasonCode].Count);
+            Assert.AreEqual(1, list1[DeviceTypes.AccountCode].Count);
 
             Dictionary<DeviceTypes, Dictionary<string, AlarmState>> list2 = (m_stats.GetMedia("2") as VoiceMediaServer)
                 .MissingDevicesInUse;
-            Assert.AreEqual(1, list2[DeviceTypes.ACD_AGENT].Count);
-            Assert.AreEqual(1, list2[DeviceTypes.EXTENSION].Count);
-            Assert.AreEqual(1, list2[DeviceTypes.HUNT_AGENT].Count);
-            Assert.AreEqual(1, list2[DeviceTypes.MAKE_BUSY_CODE].Count);
-            Assert.AreEqual(1, list2[DeviceTypes.ACCOUNT_CODE].Count);
+            Assert.AreEqual(1, list2[DeviceTypes.Agent].Count);
+            Assert.AreEqual(1, list2[DeviceTypes.VoiceExtension].Count);
+            Assert.AreEqual(1, list2[DeviceTypes.HuntGroup].Count);
+            Assert.AreEqual(1, list2[DeviceTypes.MakeBusyReasonCode].Count);
+            Assert.AreEqual(1, list2[DeviceTypes.AccountCode].Count);
 
             yf.AddAgent(Global.YoursiteDS, Convert.ToInt32(agentId), true, false, "1");
             yf.AddQueue(Global.YoursiteDS, queueReporting, queueId);
@@ -1790,16 +1790,16 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             (m_stats.GetMedia("2") as VoiceMediaServer).AuditDevicesAlarm(true);
 
             list1 = (m_stats.GetMedia("1") as VoiceMediaServer).MissingDevicesInUse;
-            Assert.AreEqual(0, list1[DeviceTypes.ACD_AGENT].Count);
-            Assert.AreEqual(0, list1[DeviceTypes.EXTENSION].Count);
-            Assert.AreEqual(0, list1[DeviceTypes.HUNT_AGENT].Count);
-            Assert.AreEqual(0, list1[DeviceTypes.MAKE_BUSY_CODE].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.Agent].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.VoiceExtension].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.HuntGroup].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.MakeBusyReasonCode].Count);
 
             list2 = (m_stats.GetMedia("2") as VoiceMediaServer).MissingDevicesInUse;
-            Assert.AreEqual(0, list2[DeviceTypes.ACD_AGENT].Count);
-            Assert.AreEqual(0, list2[DeviceTypes.EXTENSION].Count);
-            Assert.AreEqual(0, list2[DeviceTypes.HUNT_AGENT].Count);
-            Assert.AreEqual(0, list2[DeviceTypes.MAKE_BUSY_CODE].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.Agent].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.VoiceExtension].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.HuntGroup].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.MakeBusyReasonCode].Count);
         }
 
         [Test]
@@ -1822,9 +1822,9 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             //Assert
             Dictionary<DeviceTypes, Dictionary<string, AlarmState>> list1 = (m_stats.GetMedia("1") as VoiceMediaServer).HistoricalDevicesInUse;
             // Historical entries land only on node 1, the agent's node.
-            Assert.AreEqual(1, list1[DeviceTypes.ACD_AGENT].Count);
+            Assert.AreEqual(1, list1[DeviceTypes.Agent].Count);
             Dictionary<DeviceTypes, Dictionary<string, AlarmState>> list2 = (m_stats.GetMedia("2") as VoiceMediaServer).HistoricalDevicesInUse;
-            Assert.AreEqual(0, list2[DeviceTypes.ACD_AGENT].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.Agent].Count);
 
             // Turning the agent back to real-time and reloading before the audit must clear its
             // historical entry.
@@ -1834,9 +1834,9 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             (m_stats.GetMedia("2") as VoiceMediaServer).AuditDevicesAlarm(true);
 
             list1 = (m_stats.GetMedia("1") as VoiceMediaServer).HistoricalDevicesInUse;
-            Assert.AreEqual(0, list1[DeviceTypes.ACD_AGENT].Count);
+            Assert.AreEqual(0, list1[DeviceTypes.Agent].Count);
             list2 = (m_stats.GetMedia("2") as VoiceMediaServer).HistoricalDevicesInUse;
-            Assert.AreEqual(0, list2[DeviceTypes.ACD_AGENT].Count);
+            Assert.AreEqual(0, list2[DeviceTypes.Agent].Count);
         }
 
         //Helpers

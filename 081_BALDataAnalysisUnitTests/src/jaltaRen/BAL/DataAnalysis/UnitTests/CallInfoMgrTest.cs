@@ -257,7 +257,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             bool found = false;
             foreach (CallEvent currentCallEvent in call1.CallEvents)
             {
-                if (currentCallEvent.EventType == CallEventType.Call_Info_Event_Token)
+                if (currentCallEvent.EventType == CallEventType.CallNote)
                 {
                     found = (currentCallEvent.Record as IACDRecord).Parser.CallInfo == "Hello Mary Check Me out";
                     break;
@@ -402,7 +402,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual(5, call.CallEvents.Count, "Incorrect number of call events");
             
             // Last event should be end w/t since intervening call does not link
-            Assert.AreEqual(CallEventType.End_WorkTimer_Time_Event, call.CallEvents[4].EventType, "Last event is of wrong type");
+            Assert.AreEqual(CallEventType.FinishWorktimer, call.CallEvents[4].EventType, "Last event is of wrong type");
         }
 
         [Test]
@@ -443,7 +443,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             SetUpBasicTest(false, false);
             // The summary event must carry the same duration the call reports.
             call.AddSummaryEvent();
-            CallEvent[] summaryEvents = call.CallEvents.FindAll(current => current.EventType == CallEventType.Summary_Event_Token).ToArray();
+            CallEvent[] summaryEvents = call.CallEvents.FindAll(current => current.EventType == CallEventType.Summary).ToArray();
             Assert.AreEqual(1, summaryEvents.Length, "Incorrect number of summary events");
             Assert.AreEqual(call.Duration, summaryEvents[0].Duration, "Incorrect duration in Summary event");
         }

@@ -34,7 +34,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             var intDummy = 0;
             // Rhino Mocks requires variables for out parameters in the expectation; their values
             // are irrelevant, only the true return matters.
-            record.Stub(r => r.CreditAnswerACD(voiceAgent, out boolDummy, out intDummy)).Return(true);
+            record.Stub(r => r.CreditAnswerACD(voiceAgent, ref boolDummy, ref intDummy)).Return(true);
             // An empty set means the answer event credits no extra devices, so any peg observed
             // comes from the classification code path.
             HashSet<Device> uniqueDevices = new HashSet<Device>();

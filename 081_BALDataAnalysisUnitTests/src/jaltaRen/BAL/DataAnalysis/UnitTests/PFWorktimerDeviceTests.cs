@@ -11,7 +11,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Extension;
 using jaltaRen.BAL.DataAnalysis.Stream;
 using jaltaRen.BAL.DataAnalysis.ObjectLinker;
 using jaltaRen.BAL.DataAnalysis.Devices;
-using jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
+using static jaltaRen.Configuration.EnterpriseServices.Configuration.Types.DSYourSite;
 using jaltaRen.BAL.DataAnalysis.CallAccounting;
 using jaltaRen.Framework.Common.Reflection;
 using jaltaRen.UnitTests.Common;
@@ -53,7 +53,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 
             extn.CreditDevice(CreateACDRecord(sim.CreateACDSetMKB(DateTime.Now, extn.ID, agent.ID, 0)));
             Assert.IsFalse(extn.IsPFWorktimer, "PFWorktimer incorrectly engaged");
-            Assert.AreEqual(AgentStates.AUX_OUT, extn.ExtensionNow.EventState, "ExtensionNow not being set to make busy");
+            Assert.AreEqual(AgentStates.MKB, extn.ExtensionNow.EventState, "ExtensionNow not being set to make busy");
             Assert.IsTrue(extn.IsMKB, "Extension not set to make busy");
         }
 
@@ -149,7 +149,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			YoursiteFactory factory = new YoursiteFactory();
 
 			// add global setting to disable CreditQNow Agent on ACD only if Agent is on ACD on this Queue
-			TypeUtil.SetPropertyValue(GlobalStats.StatisticGlobal.Settings, "CreditQNowAgentOnACDOnlyIfAgentOnACDThisQueue", false);
+			TypeUtil.SetPropertyValue(jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats.StatisticGlobal.Settings, "CreditQNowAgentOnACDOnlyIfAgentOnACDThisQueue", false);
 
 			// set up yoursite dataset
 			Global.YoursiteDS = factory.CreateOneQueueOneAgentGroupOneAgent();
@@ -211,7 +211,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			Assert.IsNotNull(queue);
 
 			// record is not on an acd call (unlike sim.Record, which is on an acd call currently)
-			Assert.AreEqual(AgentStates.UNKNOWN_REASON, agent.GetOverridingState());
+			Assert.AreEqual(AgentStates.Unknown, agent.GetOverridingState());
 
 			// Set up media object linker
 			VoiceMediaServer ms = (VoiceMediaServer)m_stats.GetMedia("1");

@@ -234,7 +234,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             // GenerateMock is used instead of GenerateStub so that the virtual CallingAgent,
             // CallingParty and IsAnsweredOutboundCall return the stubbed agent while
             // CreditAnswerOutbound runs its own code.
-            Assert.IsTrue(mockTestClass.CreditAnswerOutbound(agent, server, out retryCall, out retryCallCreditType), "Agent should be credited with outbound call");
+            Assert.IsTrue(mockTestClass.CreditAnswerOutbound(agent, server, ref retryCall, ref retryCallCreditType), "Agent should be credited with outbound call");
         }
 
         [Test]
@@ -280,7 +280,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             // An answered inbound record does not credit the called trunk as an answered outbound,
             // even when the media credits unanswered outbound calls. The out values must stay
             // false and 0, so no retry is requested.
-            Assert.That(record.CreditAnswerOutbound(calledTrunk, media, out retryCall, out retryCallCreditType), Is.False);
+            Assert.That(record.CreditAnswerOutbound(calledTrunk, media, ref retryCall, ref retryCallCreditType), Is.False);
             Assert.That(retryCall, Is.False);
             Assert.That(retryCallCreditType, Is.EqualTo(0));
 

@@ -54,7 +54,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			Assert.IsFalse(extn.ClassificationCodeReceivedSinceLastIdle, "Code entered during non-ACD call shouldn't set extension's flag");
 
 			//idle the agent, shouldn't reset the flag to false
-			InjectRecord("1", sim.CreateACDIdle(datetime.AddSeconds(50), extn.ID, agent.ID, 0, IdleAgentModifier.ModeNone));
+			InjectRecord("1", sim.CreateACDIdle(datetime.AddSeconds(50), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
 			// Nothing set the flag before this point, so this checks that an idle inside worktimer
 			// leaves the flag alone rather than setting it.
 			Assert.IsFalse(extn.ClassificationCodeReceivedSinceLastIdle, "Flag should not have been set by idle record");
@@ -97,7 +97,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 				// The idle comes one second after the worktimer (dt+60s to dt+61s) with no call
 				// between them, which makes it an orphaned idle. With the setting on, it must
 				// leave the agent in worktimer.
-				InjectRecord("1", sim.CreateACDIdle(dt.AddSeconds(61), extn.ID, agent.ID, 0, IdleAgentModifier.ModeNone));
+				InjectRecord("1", sim.CreateACDIdle(dt.AddSeconds(61), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
 				Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), "Agent state incorrectly moved out of worktimer");
 
 			}
@@ -130,7 +130,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 				Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), "Agent failed to enter worktimer state");
 				// Same one-second orphaned idle as in the ignore test, now with the setting turned
 				// off.
-				InjectRecord("1", sim.CreateACDIdle(dt.AddSeconds(61), extn.ID, agent.ID, 0, IdleAgentModifier.ModeNone));
+				InjectRecord("1", sim.CreateACDIdle(dt.AddSeconds(61), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
 				Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), "Agent state failed to be reset to idle");
 
 			}
@@ -191,7 +191,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			//inject non acd call, go back to idle
 			InjectRecord("1", sim.CreateACDAnswerNonACD(datetime.AddSeconds(40), extn.ID, agent.ID, 0));
 			InjectRecord("1", sim.CreateACDRemoveWorktimer(datetime.AddSeconds(60), extn.ID, agent.ID, 0));
-			InjectRecord("1", sim.CreateACDIdle(datetime.AddSeconds(80), extn.ID, agent.ID, 0, IdleAgentModifier.ModeNone));
+			InjectRecord("1", sim.CreateACDIdle(datetime.AddSeconds(80), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
 			// The removal of the worktimer at 60s ends worktimer even though a non-ACD call came
 			// in at 40s. The idle at 80s then leaves the agent idle.
 			Assert.AreEqual(AgentStates.Idle, agent.GetOverridingState(), "Agent state failed to return to idle after worktimer end");
@@ -219,7 +219,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			InjectRecord("1", sim.CreateACDAnswerNonACD(datetime.AddSeconds(40), extn.ID, agent.ID, 0));
 			// Time in state runs from the worktimer record at 20s to this idle at 60s, giving 40
 			// seconds. The non-ACD call at 40s must not restart that count.
-			InjectRecord("1", sim.CreateACDIdle(datetime.AddSeconds(60), extn.ID, agent.ID, 0, IdleAgentModifier.ModeNone));
+			InjectRecord("1", sim.CreateACDIdle(datetime.AddSeconds(60), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
 
 			// make sure they're the same
 			Assert.AreEqual(timeStartedAt, extn.ExtensionNow.EventStartedAt, "Worktimer start time doesn't match after non-ACD call");
@@ -251,7 +251,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			InjectRecord("1", sim.CreateACDAnswerNonACD(datetime.AddSeconds(40), extn.ID, agent.ID, 0));
 			// As in the PF case, 60s minus the worktimer start at 20s gives 40 seconds in state.
 			// The non-ACD call must neither move EventStartedAt nor restart the count.
-			InjectRecord("1", sim.CreateACDIdle(datetime.AddSeconds(60), extn.ID, agent.ID, 0, IdleAgentModifier.ModeNone));
+			InjectRecord("1", sim.CreateACDIdle(datetime.AddSeconds(60), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
 
 			// make sure they're the same
 			Assert.AreEqual(timeStartedAt, extn.ExtensionNow.EventStartedAt, "Worktimer start time doesn't match after non-ACD call");
@@ -277,7 +277,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			//inject non acd call, leaves the worktimer state an goes back to idle
 			InjectRecord("1", sim.CreateACDAnswerNonACD(datetime.AddSeconds(40), extn.ID, agent.ID, 0));
 			InjectRecord("1", sim.CreateACDRemoveWorktimer(datetime.AddSeconds(60), extn.ID, agent.ID, 0));
-			InjectRecord("1", sim.CreateACDIdle(datetime.AddSeconds(90), extn.ID, agent.ID, 0, IdleAgentModifier.ModeNone));
+			InjectRecord("1", sim.CreateACDIdle(datetime.AddSeconds(90), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
 			// This checks the extension's overriding state, not the agent's, after the worktimer
 			// was removed at 60s and the idle came at 90s.
 			Assert.AreEqual(AgentStates.Idle, extn.GetOverridingState(), "Agent should have returned to idle");
@@ -305,12 +305,12 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			InjectRecord("1", sim.CreateACDLogin(datetime.AddSeconds(-2), extn.ID, agent.ID, 0));
 
 			// Right after login with no call yet, the last call type reads NonAcd.
-			Assert.AreEqual(Extension.AcdCallType.NonAcd, extn.LastAcdCallType, "Last call type not set to unknown.");
+			Assert.AreEqual(Statistics.Extension.AcdCallType.NonAcd, extn.LastAcdCallType, "Last call type not set to unknown.");
 
 			InjectRecord("1", sim.CreateACDAnswerACD(datetime, queue.ID, agent.ID, 0));
 
 			// Answering a queued call records Acd as the last call type.
-			Assert.AreEqual(Extension.AcdCallType.Acd, extn.LastAcdCallType, "Failed to pick up ACD call type");
+			Assert.AreEqual(Statistics.Extension.AcdCallType.Acd, extn.LastAcdCallType, "Failed to pick up ACD call type");
 
 			// The record is built with fixed-width spacing. The call's month, day and time come
 			// from datetime, and the queue and agent IDs fill their own columns, so the spacing
@@ -322,7 +322,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 
 			// The SMDR record for the finished call must not overwrite the call type recorded at
 			// answer time.
-			Assert.AreEqual(Extension.AcdCallType.Acd, extn.LastAcdCallType, "Last call type changed unexpectedly.");
+			Assert.AreEqual(Statistics.Extension.AcdCallType.Acd, extn.LastAcdCallType, "Last call type changed unexpectedly.");
 		}
 
 		/// <summary>
@@ -335,12 +335,12 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			InjectRecord("1", sim.CreateRefreshRecord(datetime.AddSeconds(-3)));
 			InjectRecord("1", sim.CreateACDLogin(datetime.AddSeconds(-2), extn.ID, agent.ID, 0));
 
-			Assert.AreEqual(Extension.AcdCallType.NonAcd, extn.LastAcdCallType, "Last call type not set to unknown.");
+			Assert.AreEqual(Statistics.Extension.AcdCallType.NonAcd, extn.LastAcdCallType, "Last call type not set to unknown.");
 
 			// A remote ACD answer must record the call type just as a local ACD answer does.
 			InjectRecord("1", sim.CreateACDAnswerRemoteACD(datetime, queue.ID, agent.ID, 0));
 
-			Assert.AreEqual(Extension.AcdCallType.Acd, extn.LastAcdCallType, "Failed to pick up ACD call type");
+			Assert.AreEqual(Statistics.Extension.AcdCallType.Acd, extn.LastAcdCallType, "Failed to pick up ACD call type");
 
 			string smdrASCII = string.Format(" {0:MM}/{0:dd} {0:HH:mm:ss}  0000:00:31 X9999   0003 {1} 823 823                {2}                                  002   61273                                   A0061586 D                 ",
 				datetime, queue.ID, agent.ID);
@@ -349,7 +349,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 
 			// The call type must survive the SMDR record in the same way as after a local ACD
 			// answer.
-			Assert.AreEqual(Extension.AcdCallType.Acd, extn.LastAcdCallType, "Acd call type has changed unexpectedly.");
+			Assert.AreEqual(Statistics.Extension.AcdCallType.Acd, extn.LastAcdCallType, "Acd call type has changed unexpectedly.");
 		}
 		
 	}

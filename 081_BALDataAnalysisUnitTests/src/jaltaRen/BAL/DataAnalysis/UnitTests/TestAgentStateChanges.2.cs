@@ -24,7 +24,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			// The answer record carries the queue ID where the other records carry the extension
 			// ID; this ties the ACD call to the queue whose counts are checked.
 			InjectRecord("1", this.sim.CreateACDAnswerACD(DateTime.Now, this.queue.ID, this.agent.ID));
-			Assert.AreEqual(AgentStates.ANSWERED_ACD, this.agent.GetOverridingState());
+			Assert.AreEqual(AgentStates.ACD, this.agent.GetOverridingState());
 			Assert.AreEqual(1, this.queue.QueueNow.DevicesAvailable.Count);
 			Assert.AreEqual(0, this.queue.QueueNow.Idle.Count);
 			Assert.AreEqual(1, this.queue.QueueNow.ACD.Count);
@@ -37,7 +37,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual(this.queue.Agents.Count - 1, this.queue.QueueNow.LoggedOut.Count);
 
 			InjectRecord("1", this.sim.CreateACDHold(DateTime.Now, this.extn.ID, this.agent.ID));
-            Assert.AreEqual(AgentStates.HELD_ACD, this.agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.ACDHold, this.agent.GetOverridingState());
 			Assert.AreEqual(1, this.queue.QueueNow.DevicesAvailable.Count);
 			Assert.AreEqual(0, this.queue.QueueNow.Idle.Count);
 			Assert.AreEqual(1, this.queue.QueueNow.ACD.Count);
@@ -50,7 +50,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             // The outbound call is made on line index 1 while the ACD call on the first line is
             // held; the overriding state stays HELD_ACD and Outbound stays 0.
             InjectRecord("1", this.sim.CreateACDMakeOutbound(DateTime.Now, this.extn.ID, this.agent.ID, 1));
-            Assert.AreEqual(AgentStates.HELD_ACD, this.agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.ACDHold, this.agent.GetOverridingState());
             Assert.AreEqual(1, this.queue.QueueNow.DevicesAvailable.Count);
             Assert.AreEqual(0, this.queue.QueueNow.Idle.Count);
             Assert.AreEqual(1, this.queue.QueueNow.ACD.Count);
@@ -63,7 +63,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             // Holding line 1 as well leaves the overriding state at HELD_ACD and every queue count
             // unchanged.
             InjectRecord("1", this.sim.CreateACDHold(DateTime.Now, this.extn.ID, this.agent.ID, 1));
-            Assert.AreEqual(AgentStates.HELD_ACD, this.agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.ACDHold, this.agent.GetOverridingState());
             Assert.AreEqual(1, this.queue.QueueNow.DevicesAvailable.Count);
             Assert.AreEqual(0, this.queue.QueueNow.Idle.Count);
             Assert.AreEqual(1, this.queue.QueueNow.ACD.Count);
@@ -76,7 +76,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			// Retrieval is called without a line index, yet it restores ANSWERED_ACD with the same
 			// counts as before the hold.
 			InjectRecord("1", this.sim.CreateACDRetrieveHold(DateTime.Now, this.extn.ID, this.agent.ID));
-            Assert.AreEqual(AgentStates.ANSWERED_ACD, this.agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.ACD, this.agent.GetOverridingState());
 			Assert.AreEqual(1, this.queue.QueueNow.DevicesAvailable.Count);
 			Assert.AreEqual(0, this.queue.QueueNow.Idle.Count);
 			Assert.AreEqual(1, this.queue.QueueNow.ACD.Count);
@@ -104,7 +104,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             InjectRecord("1", this.sim.CreateACDIdle(DateTime.Now, this.extn.ID, this.agent.ID, 1, IdleAgentModifier.AUX));
 			// Idling the second line (index 1) clears the outbound count and returns the agent to
 			// READY, so Idle becomes 1 and DevicesAvailable stays 1.
-			Assert.AreEqual(AgentStates.READY, this.agent.GetOverridingState());
+			Assert.AreEqual(AgentStates.Available, this.agent.GetOverridingState());
 			Assert.AreEqual(1, this.queue.QueueNow.DevicesAvailable.Count);
 			Assert.AreEqual(1, this.queue.QueueNow.Idle.Count);
 			Assert.AreEqual(0, this.queue.QueueNow.ACD.Count);
@@ -121,7 +121,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			// No login record is injected first, yet the answer still counts the agent as
 			// available and in ACD, so an answer alone is treated as an implicit login.
 			InjectRecord("1", this.sim.CreateACDAnswerACD(DateTime.Now, this.queue.ID, this.agent.ID));
-            Assert.AreEqual(AgentStates.ANSWERED_ACD, this.agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.ACD, this.agent.GetOverridingState());
 			Assert.AreEqual(1, this.queue.QueueNow.DevicesAvailable.Count);
 			Assert.AreEqual(0, this.queue.QueueNow.Idle.Count);
 			Assert.AreEqual(1, this.queue.QueueNow.ACD.Count);
@@ -134,7 +134,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual(this.queue.Agents.Count - 1, this.queue.QueueNow.LoggedOut.Count);
 
 			InjectRecord("1", this.sim.CreateACDHold(DateTime.Now, this.extn.ID, this.agent.ID));
-            Assert.AreEqual(AgentStates.HELD_ACD, this.agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.ACDHold, this.agent.GetOverridingState());
 			Assert.AreEqual(1, this.queue.QueueNow.DevicesAvailable.Count);
 			Assert.AreEqual(0, this.queue.QueueNow.Idle.Count);
 			Assert.AreEqual(1, this.queue.QueueNow.ACD.Count);
@@ -145,7 +145,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual(this.queue.Agents.Count - 1, this.queue.QueueNow.LoggedOut.Count);
 
 			InjectRecord("1", this.sim.CreateACDRetrieveHold(DateTime.Now, this.extn.ID, this.agent.ID));
-            Assert.AreEqual(AgentStates.ANSWERED_ACD, this.agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.ACD, this.agent.GetOverridingState());
 			Assert.AreEqual(1, this.queue.QueueNow.DevicesAvailable.Count);
 			Assert.AreEqual(0, this.queue.QueueNow.Idle.Count);
 			Assert.AreEqual(1, this.queue.QueueNow.ACD.Count);
@@ -158,7 +158,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             InjectRecord("1", this.sim.CreateACDIdle(DateTime.Now, this.extn.ID, this.agent.ID, 0, IdleAgentModifier.AUX));
             // With no outbound call on a second line, one AUX idle on line 0 takes the agent
             // straight to READY rather than IDLE_AUX, unlike the matching step in the test above.
-            Assert.AreEqual(AgentStates.READY, this.agent.GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, this.agent.GetOverridingState());
 			Assert.AreEqual(1, this.queue.QueueNow.DevicesAvailable.Count);
 			Assert.AreEqual(1, this.queue.QueueNow.Idle.Count);
 			Assert.AreEqual(0, this.queue.QueueNow.ACD.Count);

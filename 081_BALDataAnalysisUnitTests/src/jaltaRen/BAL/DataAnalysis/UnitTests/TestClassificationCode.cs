@@ -45,7 +45,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			m_media.SecondaryParser.Parse(miTaiMessage);
 
 			// The record reads from the secondary parser, so Parse must run before ProcessRecord.
-			IACDRecord record = new SX2KACDRecord((m_stats.GetMedia("1") as SwitchMedia), m_stats, m_cs,  m_media.SecondaryParser as IACDParser);
+			IACDRecord record = new SX2KACDRecord((m_stats.GetMedia("1") as MediaServer), m_stats, m_cs,  m_media.SecondaryParser as IACDParser);
 
 			Assert.IsTrue(record.ProcessRecord(), "Failed to successfully process record");
 
@@ -59,7 +59,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			string miTaiMessage = sim.CreateMiTAIExtnAddClassificationCode(DateTime.Now, extn.ID, null, classificationCode.ID);
 			m_media.SecondaryParser.Parse(miTaiMessage);
 
-			IACDRecord record = new SX2KACDRecord((m_stats.GetMedia("1") as SwitchMedia), m_stats, m_cs,  m_media.SecondaryParser as IACDParser);
+			IACDRecord record = new SX2KACDRecord((m_stats.GetMedia("1") as MediaServer), m_stats, m_cs,  m_media.SecondaryParser as IACDParser);
 
 			Assert.IsTrue(record.ProcessRecord(), "Failed to successfully process record");
 
@@ -78,7 +78,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			IACDParser clonedParser = m_media.SecondaryParser.Clone() as IACDParser;
 			clonedParser.Parse(miTaiMessage);
 
-			IACDRecord record = new SX2KACDRecord((m_stats.GetMedia("1") as SwitchMedia), m_stats, m_cs, clonedParser);
+			IACDRecord record = new SX2KACDRecord((m_stats.GetMedia("1") as MediaServer), m_stats, m_cs, clonedParser);
 
 			Assert.IsTrue(record.ProcessRecord(), "Failed to successfully process record");
 
@@ -103,10 +103,10 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 			IACDParser clonedParser = m_media.SecondaryParser.Clone() as IACDParser;
 			clonedParser.Parse(miTaiMessage);
 
-			IACDRecord record = new SX2KACDRecord((m_stats.GetMedia("1") as SwitchMedia), m_stats, m_cs, clonedParser);
+			IACDRecord record = new SX2KACDRecord((m_stats.GetMedia("1") as MediaServer), m_stats, m_cs, clonedParser);
 
 			record.ProcessRecord();
-			MiTaiCallControlEvent ccEvent = record.MiTaiCallControlEvent;
+			jaltaRen.CallControl.Events.BaseCallControlEvent ccEvent = record.MiTaiCallControlEvent;
 		}
 
 	}

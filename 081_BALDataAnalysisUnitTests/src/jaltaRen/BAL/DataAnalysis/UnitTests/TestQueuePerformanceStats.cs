@@ -159,7 +159,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             InjectSmdrRecord(record2, "1");
 
             VoiceQueueByPeriodData byPeriod = intervalData.GetCreateQueueInterval(d) as VoiceQueueByPeriodData;
-            var spectrum = spectrumData.GetCreateInterval(d, SpectrumTypes.QueueAbandon) as QueueSpectrumData;
+            var spectrum = spectrumData.GetCreateInterval(d, SpectrumTypes.AbandonedTime) as QueueSpectrumData;
 
             Assert.AreEqual(byPeriod.TotalTTAbd, spectrum.MaxTimeTo);
         }
@@ -279,7 +279,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             InjectRecord( "1", sim.CreateACDLogin( start, extn.ID, agent.ID, 0 ) );
             InjectRecord( "1", sim.CreateACDRinging( start, queue.ID, agent.ID, 0 ) );
             InjectRecord( "1", sim.CreateACDAnswerACD( start.AddSeconds( 5 ), queue.ID, agent.ID, 0 ) );
-            InjectRecord( "1", sim.CreateACDIdle( start.AddSeconds( 30 ), extn.ID, agent.ID, 0,IdleAgentModifier.None ) );
+            InjectRecord( "1", sim.CreateACDIdle( start.AddSeconds( 30 ), extn.ID, agent.ID, 0,IdleAgentModifier.NoDNDNoMKBSet ) );
             InjectRecord( "1", sim.CreateACDSetMKB( start.AddSeconds( 60 ), extn.ID, agent.ID, 0 ) );
             InjectRecord( "1", sim.CreateACDRemoveMKB(start.AddSeconds(75), extn.ID, agent.ID, 0));
 
@@ -300,7 +300,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             InjectRecord("1", sim.CreateACDLogin(start, extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDRinging(start, queue.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDAnswerACD(start.AddSeconds(5), queue.ID, agent.ID, 0));
-            InjectRecord("1", sim.CreateACDIdle(start.AddSeconds(30), extn.ID, agent.ID, 0, IdleAgentModifier.None));
+            InjectRecord("1", sim.CreateACDIdle(start.AddSeconds(30), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
             InjectRecord("1", sim.CreateACDSetMKB(start.AddSeconds(60), extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDRemoveMKB(start.AddSeconds(75), extn.ID, agent.ID, 0));
 
@@ -321,7 +321,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             InjectRecord( "1", sim.CreateACDLogin( start, extn.ID, agent.ID, 0 ) );
             InjectRecord( "1", sim.CreateACDRinging( start, queue.ID, agent.ID, 0 ) );
             InjectRecord( "1", sim.CreateACDAnswerACD( start.AddSeconds( 5 ), queue.ID, agent.ID, 0 ) );
-            InjectRecord( "1", sim.CreateACDIdle( start.AddSeconds( 30 ), extn.ID, agent.ID, 0, IdleAgentModifier.None ) );
+            InjectRecord( "1", sim.CreateACDIdle( start.AddSeconds( 30 ), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet ) );
             InjectRecord( "1", sim.CreateACDSetMKB( start.AddSeconds( 60 ), extn.ID, agent.ID, 0 ) );
             InjectRecord( "1", sim.CreateACDRemoveMKB(start.AddSeconds(75), extn.ID, agent.ID, 0));
 

@@ -15,6 +15,7 @@ using jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData;
 using jaltaRen.BAL.DataAnalysis.Statistics.Mcc.QueueData;
 using jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking;
+using CallEventData = jaltaRen.BAL.DataAnalysis.CallRecordLinking.CallEventData;
 
 namespace jaltaRen.BAL.DataAnalysis.UnitTests
 {
@@ -87,6 +88,21 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
         }
 
         public bool UpdateIQDNISByPeriodStats(DNISIntervalData byPeriodStats)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool UpdateIQPortByPeriodStats(jaltaRen.BAL.DataAnalysis.Statistics.IQ.Port.StatisticsIQPortIntervalData byPeriodStats)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool UpdateIQLayerByPeriodStats(jaltaRen.BAL.DataAnalysis.Statistics.IQ.Layer.StatisticsIQLayerIntervalData byPeriodStats)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool UpdateIQExitCodeByIQLayer(jaltaRen.BAL.DataAnalysis.Statistics.IQ.Layer.StatisticsIQExitCodeByIQLayerInterval data)
         {
             throw new NotImplementedException();
         }
