@@ -692,7 +692,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
                         case DeviceTypes.ANI:
                             data = new ANIByQueueData( device, m_Device );
                             break;
-                        case DeviceTypes.Account:
+                        case DeviceTypes.AccountCode:
                             if( MediaTypeHelper.IsVoiceMedia( nodeType ) || MediaTypeHelper.IsOffboardMedia( nodeType ) )
                             {
                                 data = new AccountCodeByQueueData( device, m_Device );
@@ -735,7 +735,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
                 case DeviceTypes.Agent:
                     switch( device.Type )
                     {
-                        case DeviceTypes.Account:
+                        case DeviceTypes.AccountCode:
                             if( MediaTypeHelper.IsVoiceMedia( nodeType ) || MediaTypeHelper.IsOffboardMedia( nodeType ) )
                             {
                                 data = new AccountCodeByAgentData( device, m_Device );
@@ -763,7 +763,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice
 
                     break;
                 case DeviceTypes.VoiceExtension:
-                    if (device.Type == DeviceTypes.Account)
+                    if (device.Type == DeviceTypes.AccountCode)
                     {
                         data = new AccountCodeByExtnData(device, m_Device);
                     }
