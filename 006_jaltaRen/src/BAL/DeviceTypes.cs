@@ -139,5 +139,6 @@ namespace jaltaRen.BAL
         VXExtension = 184,
         VXSwitch = 185,
         RoutingPoint = 186,
+        RTTrunk = 187,
     }
 }

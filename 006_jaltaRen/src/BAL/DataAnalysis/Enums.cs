@@ -705,6 +705,8 @@ namespace jaltaRen.BAL.DataAnalysis
         PersonalCallPick = 576,
         Screening = 577,
         UserFeature = 578,
+        IDLE_AUX = 579,
+        ManualOutOfServiceAgentNotLoggedIn = 580,
     }
 
     /// <summary>
