@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using Elderix.RenvoVik.Properties;
 using Elderix.RenvoVik.Services;
 using jaltaRen.MCC.Server.Common;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
@@ -50,5 +51,16 @@ namespace Elderix.RenvoVik
         /// </summary>
         public static string GetMutexNameByConversationId(string conversationId, IMessageIndexController messageIndexController, IConfiguration configuration, DateTime? dateCreated = null) =>
             SanitizeFilePath(new MessageConversation(conversationId, messageIndexController, configuration.StoragePath).GetFilePath(dateCreated));
+
+        /// <summary>
+        /// The largest message the site sends when its SMTP server names no limit (setting EmailDefaultMaxSizeLimitMB), in bytes.
+        /// </summary>
+        public static long GetEmailDefaultMaxSizeLimitBytes() => Settings.Default.EmailDefaultMaxSizeLimitMB * 1024L * 1024L;
+
+        /// <summary>
+        /// The MIME type of a file by its extension (".png" gives "image/png"); "application/octet-stream" when none is known.
+        /// </summary>
+        public static string GetMimeType(string extension) =>
+            string.IsNullOrEmpty(extension) ? "application/octet-stream" : System.Web.MimeMapping.GetMimeMapping("file" + (extension.StartsWith(".") ? extension : "." + extension));
     }
 }

@@ -133,5 +133,9 @@ namespace jaltaRen.MCC.Server.Common.Models
         OutboundType = 117,
         PendingRoute = 118,
         StateTransitionDateTime = 119,
+        BackupEmployeeId = 120,
+        BackupEmployeeId2 = 121,
+        BackupEmployeeId3 = 122,
+        IsJunk = 123,
     }
 }

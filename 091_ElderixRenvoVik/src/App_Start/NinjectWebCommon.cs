@@ -112,6 +112,7 @@ namespace Elderix.RenvoVik.App_Start
             kernel.Bind<IReplyTemplateService>().To<ReplyTemplateService>().InSingletonScope();
             kernel.Bind<ICallbackRequestService>().To<CallbackRequestService>().InSingletonScope();
             kernel.Bind<IOpenMediaService>().To<OpenMediaService>().InSingletonScope();
+            kernel.Bind<IEmailService>().To<EmailService>().InSingletonScope();
             kernel.Bind<IConversationControl>().To<ConversationControlService>().InSingletonScope();
 
             kernel.Bind<IConnectionManager>().ToMethod(ctx => GlobalHost.ConnectionManager).InSingletonScope();

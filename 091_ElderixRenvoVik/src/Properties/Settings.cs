@@ -60,6 +60,9 @@ namespace Elderix.RenvoVik.Properties
         [ApplicationScopedSetting, DefaultSettingValue("False")]
         public bool DisableSignalRKeepAlive => (bool)this[nameof(DisableSignalRKeepAlive)];
 
+        [ApplicationScopedSetting, DefaultSettingValue("10")]
+        public int EmailDefaultMaxSizeLimitMB => (int)this[nameof(EmailDefaultMaxSizeLimitMB)];
+
         [ApplicationScopedSetting, DefaultSettingValue("50")]
         public int EmailMaxImagesToLoad => (int)this[nameof(EmailMaxImagesToLoad)];
 

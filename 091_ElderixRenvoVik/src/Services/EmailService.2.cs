@@ -327,23 +327,23 @@ namespace Elderix.RenvoVik.Services
 
             if (String.IsNullOrWhiteSpace(originalFromAddress))
             {
-                htmlString.AppendFormat(@"<div><b>{0}:</b> {1} ", Resources.From, originalFromName);
+                htmlString.AppendFormat(@"<div><b>{0}:</b> {1} ", Properties.Resources.From, originalFromName);
             }
             else
             {
-                htmlString.AppendFormat(@"<div><b>{0}:</b> {1} &lt;{2}&gt; ", Resources.From, originalFromName,
+                htmlString.AppendFormat(@"<div><b>{0}:</b> {1} &lt;{2}&gt; ", Properties.Resources.From, originalFromName,
                                         originalFromAddress);
             }
 
-            htmlString.AppendFormat("<br/><b>{0}:</b> {1}", Resources.Date,
+            htmlString.AppendFormat("<br/><b>{0}:</b> {1}", Properties.Resources.Date,
                                     ((actionType == ActionType.Aian) || originalCase
                                          ? originalDateReceived
                                          : "!$dateReceived$!"));
 
             if (originalToAddresses.Any())
             {
-                htmlString.AppendFormat("<br/><b>{0}:</b> ", Resources.To);
-                if (originalMedia != MediaType.Chat.ToString())
+                htmlString.AppendFormat("<br/><b>{0}:</b> ", Properties.Resources.To);
+                if (originalMedia != jaltaRen.Storage.Common.Models.MediaType.Chat.ToString())
                 {
                     int toCount = originalToAddresses.Count < originalToNames.Count
                                       ? originalToAddresses.Count
@@ -388,7 +388,7 @@ namespace Elderix.RenvoVik.Services
 
             if (originalCcAddresses.Any() && !string.IsNullOrWhiteSpace(originalCcAddresses[0]))
             {
-                htmlString.AppendFormat("<br/><b>{0}:</b> ", Resources.Cc);
+                htmlString.AppendFormat("<br/><b>{0}:</b> ", Properties.Resources.Cc);
 
                 int ccCount = originalCcAddresses.Count < originalCcNames.Count
                                   ? originalCcAddresses.Count
@@ -416,10 +416,10 @@ namespace Elderix.RenvoVik.Services
                 }
             }
 
-            if (string.Equals(originalMedia, MediaType.Email.ToString(), StringComparison.OrdinalIgnoreCase) ||
-                string.Equals(originalMedia, MediaType.Chat.ToString(), StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(originalMedia, jaltaRen.Storage.Common.Models.MediaType.Email.ToString(), StringComparison.OrdinalIgnoreCase) ||
+                string.Equals(originalMedia, jaltaRen.Storage.Common.Models.MediaType.Chat.ToString(), StringComparison.OrdinalIgnoreCase))
             {
-                htmlString.AppendFormat("<br/><b>{0}:</b> ", Resources.Subject);
+                htmlString.AppendFormat("<br/><b>{0}:</b> ", Properties.Resources.Subject);
                 htmlString.Append(originalSubject);
             }
 

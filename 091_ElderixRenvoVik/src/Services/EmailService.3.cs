@@ -369,7 +369,7 @@ namespace Elderix.RenvoVik.Services
                         }
 
                         //Verify the backup employee hasn't already picked up this message and process any removals before returning the results and exiting the loop
-                        if (!originalConversation.LoadProperty(PropertyName.EmployeeId).Equals(employeeId))
+                        if (!originalConversation.LoadProperty(PropertyName.HandlingEmployeeId).Equals(employeeId))
                         {
                             if (backupSeq == 1 && !originalConversation.LoadProperty(PropertyName.BackupEmployeeId).Equals(employeeId))
                             {
@@ -396,8 +396,8 @@ namespace Elderix.RenvoVik.Services
                         // A draft is first detached from the conversation it was created from, and
                         // only then is its own file deleted. This stops the original conversation
                         // from pointing at a missing draft.
-                        var existingConversation = new MessageConversation(originalConversation.LoadProperty(PropertyName.OriginalConversationId), mMessageIndexController, mConfiguration.StoragePath);
-                        Logger.Log(this, Level.Debug, $"Deleting ForwardDraft {conversationId} for original conversation {originalConversation.LoadProperty(PropertyName.OriginalConversationId)}");
+                        var existingConversation = new MessageConversation(originalConversation.LoadProperty(PropertyName.OriginalMessageIdForwardingFrom), mMessageIndexController, mConfiguration.StoragePath);
+                        Logger.Log(this, Level.Debug, $"Deleting ForwardDraft {conversationId} for original conversation {originalConversation.LoadProperty(PropertyName.OriginalMessageIdForwardingFrom)}");
                         existingConversation.UpdateDraftRemove(conversationId);
                         existingConversation.Update();
 
@@ -427,23 +427,23 @@ namespace Elderix.RenvoVik.Services
         public void DiscardDraft(string draftId, string employeeId)
         {
             var originalConversation = new MessageConversation(draftId, mMessageIndexController, mConfiguration.StoragePath);
-            var properties = originalConversation.LoadProperties(PropertyName.Folder, PropertyName.InteractionStateReason);
+            var properties = originalConversation.LoadProperties(PropertyName.Folder, PropertyName.FailedRouteReason);
             if (originalConversation.GetProperty(properties, PropertyName.Folder) == jaltaRen.Storage.Common.Models.FolderNames.Draft.ToString())
             {
-                MessageConversation existingConversation = new MessageConversation(originalConversation.LoadProperty(PropertyName.OriginalConversationId), mMessageIndexController, mConfiguration.StoragePath);
-                Logger.Log(this, Level.Debug, $"Deleting ForwardDraft {draftId} for original conversation {originalConversation.LoadProperty(PropertyName.OriginalConversationId)}");
+                MessageConversation existingConversation = new MessageConversation(originalConversation.LoadProperty(PropertyName.OriginalMessageIdForwardingFrom), mMessageIndexController, mConfiguration.StoragePath);
+                Logger.Log(this, Level.Debug, $"Deleting ForwardDraft {draftId} for original conversation {originalConversation.LoadProperty(PropertyName.OriginalMessageIdForwardingFrom)}");
                 existingConversation.UpdateDraftRemove(draftId);
                 existingConversation.Update();
             }
-            if (originalConversation.GetProperty(properties, PropertyName.InteractionStateReason) == jaltaRen.Storage.Common.Models.FailedRouteReason.SAVED_DRAFT.ToString())
+            if (originalConversation.GetProperty(properties, PropertyName.FailedRouteReason) == jaltaRen.Storage.Common.Models.FailedRouteReason.SAVED_DRAFT.ToString())
             {
-                originalConversation.UpdateProperty(PropertyName.InteractionStateReason, FailedRouteReason.DISCARD_DRAFT.ToString());
-                originalConversation.UpdateProperty(PropertyName.LastInteractionAction, ActionType.UPDATE.ToString());
+                originalConversation.UpdateProperty(PropertyName.FailedRouteReason, FailedRouteReason.DiscardedDraft.ToString());
+                originalConversation.UpdateProperty(PropertyName.LastAgentAction, ActionType.UPDATE.ToString());
                 // Local time is used, converted to the format the Elasticsearch index stores.
-                originalConversation.UpdateProperty(PropertyName.LastInteractionActionDateTime, DateTime.Now.ToElasticsearchDateFormat());
+                originalConversation.UpdateProperty(PropertyName.LastAgentActionDate, DateTime.Now.ToElasticsearchDateFormat());
                 // An empty employeeId keeps the employee currently recorded on the conversation.
                 if (!string.IsNullOrEmpty(employeeId))
-                    originalConversation.UpdateProperty(PropertyName.EmployeeId, employeeId);
+                    originalConversation.UpdateProperty(PropertyName.HandlingEmployeeId, employeeId);
                 originalConversation.Update();
             }
             else

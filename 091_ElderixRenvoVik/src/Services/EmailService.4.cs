@@ -29,6 +29,8 @@ using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.Storage.Common.Models;
 using Rebex.Mail;
 using Attachment = Rebex.Mail.Attachment;
+using ActionType = jaltaRen.Storage.Common.Models.ActionType;
+using PropertyName = jaltaRen.MCC.Server.Common.Models.PropertyName;
 
 namespace Elderix.RenvoVik.Services
 {
@@ -68,7 +70,7 @@ namespace Elderix.RenvoVik.Services
                     .Select(draftConversation => new
                     {
                         draftConversation,
-                        draftLastEmployeeId = draftConversation.LoadProperty(PropertyName.DraftLastEmployee)
+                        draftLastEmployeeId = draftConversation.LoadProperty(PropertyName.HandlingEmployeeId)
                     }).Where(a => a.draftLastEmployeeId == employee.ID.ToString()).Select(a => a.draftConversation);
 
                 foreach (var draftConversation in draftConversations)
@@ -273,7 +275,7 @@ namespace Elderix.RenvoVik.Services
         public Guid GetSiteForConversation(string conversationId)
         {
             // Returns Guid.Empty when the stored site id is missing or not a Guid.
-            return Guid.TryParse(mMessageIndexController.Read(conversationId, PropertyName.SiteId), out var siteId) ? siteId : Guid.Empty;
+            return Guid.TryParse(mMessageIndexController.Read(conversationId, PropertyName.SiteKey), out var siteId) ? siteId : Guid.Empty;
         }
 
         /// <summary>
@@ -289,7 +291,7 @@ namespace Elderix.RenvoVik.Services
             if(!string.IsNullOrWhiteSpace(conversationId))
             {
                 var conversation = new MessageConversation(conversationId, mMessageIndexController, mConfiguration.StoragePath);
-                var query = mSearch.SearchMessage(conversation.LoadProperty(PropertyName.ParentConversationId));
+                var query = mSearch.SearchMessage(conversation.LoadProperty(PropertyName.OriginalMessageIdReplyingTo));
                 var searchResultsItems = query as IList<SearchResultsItem> ?? query.ToList();
 
                 if (searchResultsItems.Any())
@@ -331,7 +333,7 @@ namespace Elderix.RenvoVik.Services
             string signature = string.Empty;
             string fromName = string.Empty;
             var conversation = new MessageConversation(conversationId, mMessageIndexController, mConfiguration.StoragePath);
-            var parentConversation = new MessageConversation(conversation.LoadProperty(PropertyName.ParentConversationId), mMessageIndexController, mConfiguration.StoragePath);
+            var parentConversation = new MessageConversation(conversation.LoadProperty(PropertyName.OriginalMessageIdReplyingTo), mMessageIndexController, mConfiguration.StoragePath);
 
            // Handling SMS
             try
@@ -376,15 +378,15 @@ namespace Elderix.RenvoVik.Services
 
                     if (queueBase != null)
                     {
-                        conversation.UpdateProperty(PropertyName.EmailQueueId, queueId);
-                        conversation.UpdateProperty(PropertyName.QueueName, queueBase.Name);
-                        conversation.UpdateProperty(PropertyName.Reporting, queueBase.Reporting);
+                        conversation.UpdateProperty(PropertyName.LastQueueId, queueId);
+                        conversation.UpdateProperty(PropertyName.LastQueueName, queueBase.Name);
+                        conversation.UpdateProperty(PropertyName.LastQueueReporting, queueBase.Reporting);
                         signature = rebexEmail.GetSignature(queueId, conversationId);
                         // The message is saved once after the signature is read and again after
                         // the From address is set. Both saves happen inside the mutex, so no other
                         // writer to this file can interleave.
                         rebexEmail.Save(rebexEmail.FilePath);
-                        conversation.UpdateProperty(PropertyName.AssociatedEmail, email);
+                        conversation.UpdateProperty(PropertyName.From, email);
                         var smtpServer = FindActiveAssociatedSmtpServerUsingFromAddress(email, conversationId, queueBase.SiteRefId);
                         // In "queue" mode, the display name comes from the first email queue that
                         // lists the address, compared case-insensitively. The SMTP server's
@@ -405,7 +407,7 @@ namespace Elderix.RenvoVik.Services
                             fromName = smtpServer.FromName;
                         }
 
-                        conversation.UpdateProperty(PropertyName.AssociatedQueueName, fromName);
+                        conversation.UpdateProperty(PropertyName.FromName, fromName);
 
                         conversation.Update();
 

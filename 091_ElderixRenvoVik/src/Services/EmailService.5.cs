@@ -414,7 +414,7 @@ namespace Elderix.RenvoVik.Services
 					fileList.Add(new EmailAttachmentResponse
 					{
 						FileName = fileToAttach.Value.FileName,
-						Size = fileToAttach.Value.FileStream.Length.ToSize()
+						FormattedFileNameWithSize = $"{fileToAttach.Value.FileName} {FormattedFileSize(fileToAttach.Value.FileStream.Length)}"
 					});
 				}
 
@@ -505,17 +505,17 @@ namespace Elderix.RenvoVik.Services
 			{
 				rebexEmail.Load(filePath, conversationId);
 				var replyTemplateEmbededBodyParts = new Dictionary<string, LinkedResource>();
-				if (rebexEmail.MailMessage.EmbeddedResources.Any())
+				if (rebexEmail.MailMessage.Resources.Any())
 				{
-					foreach (var resource in rebexEmail.MailMessage.EmbeddedResources)
+					foreach (var resource in rebexEmail.MailMessage.Resources)
 					{
 						// ContentId is the dictionary key, so two embedded resources with the same
 						// ContentId make Add throw and abort the whole update.
-						replyTemplateEmbededBodyParts.Add(resource.ContentId, resource);
+						replyTemplateEmbededBodyParts.Add(resource.ContentId.Id, resource);
 					}
 					// remove the existing embedded resources, so that when we do EmbedFile
 					// it can handle the cids correctly in the source
-					rebexEmail.MailMessage.EmbeddedResources.Clear();
+					rebexEmail.MailMessage.Resources.Clear();
 				}
 
 				foreach (var fileToEmbed in mFilesToEmbed)
@@ -532,7 +532,7 @@ namespace Elderix.RenvoVik.Services
 				// re-add the embedded resources
 				foreach (var resource in replyTemplateEmbededBodyParts.Values)
 				{
-					rebexEmail.MailMessage.EmbeddedResources.Add(resource);
+					rebexEmail.MailMessage.Resources.Add(resource);
 				}
 
 				rebexEmail.Save(filePath);
@@ -582,23 +582,23 @@ namespace Elderix.RenvoVik.Services
 			// every hit is a Cmail, Facebook or Twitter message, the newest one is reused.
 			// Otherwise the newest SMS, telephony or video hit is used, and First throws if none
 			// exists.
-			var searchResultItems = mSearch.SearchQuery($@"{PropertyName.SourceId}:{caseId};{PropertyName.FolderKey}:-{FolderNames.Sent} -{FolderNames.DeletedEmail} -{FolderNames.Draft}", siteKey, 0, 50, jaltaRen.MCC.Server.Common.Models.SearchType.Document, true, 0, new List<Nest.ISort> { new Nest.FieldSort { Field = PropertyName.Date.ToString(), Order = Nest.SortOrder.Descending } }).ToList();
+			var searchResultItems = mSearch.SearchQuery($@"{PropertyName.Case}:{caseId};{PropertyName.Folder}:-{FolderNames.Sent} -{FolderNames.DeletedEmail} -{FolderNames.Draft}", siteKey, 0, 50, jaltaRen.MCC.Server.Common.Models.SearchType.Messages, true, 0, new List<Nest.ISort> { new Nest.FieldSort { Field = PropertyName.DateCreated.ToString(), Order = Nest.SortOrder.Descending } }).ToList();
 			if (searchResultItems.Any())
 			{
-				reuseEmail = searchResultItems.All(m => m.Media == MessageMediaType.Cmail || m.Media == MessageMediaType.Facebook || m.Media == MessageMediaType.Twitter)
-					? searchResultItems.First(m => m.Media == MessageMediaType.Cmail || m.Media == MessageMediaType.Facebook || m.Media ==MessageMediaType.Twitter)
-					: searchResultItems.First(m => m.Media == MessageMediaType.Sms || m.Media == MessageMediaType.Telephony || m.Media == MessageMediaType.Video);
+				reuseEmail = searchResultItems.All(m => m.Media == MessageMediaType.Email || m.Media == MessageMediaType.Facebook || m.Media == MessageMediaType.Twitter)
+					? searchResultItems.First(m => m.Media == MessageMediaType.Email || m.Media == MessageMediaType.Facebook || m.Media ==MessageMediaType.Twitter)
+					: searchResultItems.First(m => m.Media == MessageMediaType.Sms || m.Media == MessageMediaType.Voice || m.Media == MessageMediaType.Video);
 			}
 			else
 			{
 				// The fallback widens the search to everything but deleted items and applies the
 				// same choice.
-				searchResultItems = mSearch.SearchQuery($@"{PropertyName.SourceId}:{caseId};{PropertyName.FolderKey}:-{FolderNames.DeletedEmail}", siteKey, 0, 50, jaltaRen.MCC.Server.Common.Models.SearchType.Document, true, 0, new List<Nest.ISort> { new Nest.FieldSort { Field = PropertyName.Date.ToString(), Order = Nest.SortOrder.Descending } }).ToList();
+				searchResultItems = mSearch.SearchQuery($@"{PropertyName.Case}:{caseId};{PropertyName.Folder}:-{FolderNames.DeletedEmail}", siteKey, 0, 50, jaltaRen.MCC.Server.Common.Models.SearchType.Messages, true, 0, new List<Nest.ISort> { new Nest.FieldSort { Field = PropertyName.DateCreated.ToString(), Order = Nest.SortOrder.Descending } }).ToList();
 				if (searchResultItems.Any())
 				{
-					reuseEmail = searchResultItems.All(m => m.Media == MessageMediaType.Cmail || m.Media == MessageMediaType.Facebook || m.Media == MessageMediaType.Twitter)
-						? searchResultItems.First(m => m.Media == MessageMediaType.Cmail || m.Media == MessageMediaType.Facebook || m.Media == MessageMediaType.Twitter)
-						: searchResultItems.First(m => m.Media == MessageMediaType.Sms || m.Media == MessageMediaType.Telephony || m.Media == MessageMediaType.Video);
+					reuseEmail = searchResultItems.All(m => m.Media == MessageMediaType.Email || m.Media == MessageMediaType.Facebook || m.Media == MessageMediaType.Twitter)
+						? searchResultItems.First(m => m.Media == MessageMediaType.Email || m.Media == MessageMediaType.Facebook || m.Media == MessageMediaType.Twitter)
+						: searchResultItems.First(m => m.Media == MessageMediaType.Sms || m.Media == MessageMediaType.Voice || m.Media == MessageMediaType.Video);
 				}
 				else
 				{

@@ -87,13 +87,13 @@ namespace Elderix.RenvoVik.Services
         {
             var fromAddress = string.Empty;
             fromAddressOut = string.Empty;
-            var conversationFromAddress = conversation.GetProperty(loadResults, PropertyName.FromField);
+            var conversationFromAddress = conversation.GetProperty(loadResults, PropertyName.From);
             // An empty indexed from field falls back to the caller's original address. A null from
             // field is left alone here and still counts as empty below.
             if (conversationFromAddress == string.Empty)
                 conversationFromAddress = originalFromAddress;
-            var queueRefId = conversation.GetProperty(loadResults, PropertyName.QueueRefId);
-            var mailServerId = conversation.GetProperty(loadResults, PropertyName.MailServerId);
+            var queueRefId = conversation.GetProperty(loadResults, PropertyName.LastQueueId);
+            var mailServerId = conversation.GetProperty(loadResults, PropertyName.MailboxId);
 
             SMTPServer smtpServer = null;
 
@@ -334,25 +334,25 @@ namespace Elderix.RenvoVik.Services
             // Check if the new values are sent from client.
             if (to != "null")
             {
-                draftConversation.UpdateProperty(PropertyName.To, to);
+                draftConversation.UpdateProperty(PropertyName.DraftTo, to);
             }
             if (cc != "null")
             {
-                draftConversation.UpdateProperty(PropertyName.Cc, cc);
+                draftConversation.UpdateProperty(PropertyName.DraftCc, cc);
             }
             if (bcc != "null")
             {
-                draftConversation.UpdateProperty(PropertyName.Bcc, bcc);
+                draftConversation.UpdateProperty(PropertyName.DraftBcc, bcc);
             }
             draftConversation.UpdateProperty(PropertyName.Subject, subject);
             // Embedded images in the HTML body are stored converted to cid references.
-            draftConversation.UpdateProperty(PropertyName.EmailHtmlBody, rebexEmail.ConvertEmbeddedToCid(emailHtmlBody));
-            draftConversation.UpdateProperty(PropertyName.EmailPlainTextBody, emailPlainTextBody);
+            draftConversation.UpdateProperty(PropertyName.Body, rebexEmail.ConvertEmbeddedToCid(emailHtmlBody));
+            draftConversation.UpdateProperty(PropertyName.BodyText, emailPlainTextBody);
             if (isRetryExitSave)
             {
                 // Clears the retry lock field on a retry exit save, keeping the conversation's
                 // existing expiration time.
-                draftConversation.UpdateTemporaryField(mRetryLockString, string.Empty, draftConversation.LoadProperty(PropertyName.ExpirationTime));
+                draftConversation.UpdateTemporaryField(mRetryLockString, string.Empty, draftConversation.LoadProperty(PropertyName.DateReceived));
             }
             draftConversation.Update();
             Logger.Log(this, Level.DEBUG, "EmailService: Updated conversation for {0}", draftConversation.GetFilePath());

@@ -91,10 +91,10 @@ namespace Elderix.RenvoVik.Services
             var retryCount = 0;
             RetryReadWriteAction(() =>
             {
-                replyId = draftConversation.LoadProperty(PropertyName.InReplyToID);
+                replyId = draftConversation.LoadProperty(PropertyName.OriginalMessageIdReplyingTo);
                 if (string.IsNullOrWhiteSpace(replyId))
                 {
-                    forwardId = draftConversation.LoadProperty(PropertyName.ForwardID);
+                    forwardId = draftConversation.LoadProperty(PropertyName.OriginalMessageIdForwardingFrom);
                 }
 
                 if (string.IsNullOrWhiteSpace(replyId) && string.IsNullOrWhiteSpace(forwardId))
@@ -217,7 +217,7 @@ namespace Elderix.RenvoVik.Services
                             }
 
                             // find the given from address in the list of originals
-                            foreach (var from in mMessageIndexController.Read(orignalId, PropertyName.TOo).Split(';').Where(a => a.Length > 0))
+                            foreach (var from in mMessageIndexController.Read(orignalId, PropertyName.To).Split(';').Where(a => a.Length > 0))
                             {
                                 if (fromAddresses.Contains(from, StringComparer.InvariantCultureIgnoreCase))
                                 {
@@ -232,24 +232,24 @@ namespace Elderix.RenvoVik.Services
                         // it is cleared.
                         if (GetQueueEmails(employeeId, "").Select(queueEmailInfo => queueEmailInfo.Id).Any(queueIdString => queueIdString.Equals(queueId.ToString(), StringComparison.OrdinalIgnoreCase)))
                         {
-                            draftConversation.UpdateProperty(PropertyName.FromN, smtpServer == null ? fromAddress : smtpServer.FromName);
-                            draftConversation.UpdateProperty(PropertyName.FromO, fromAddress);
+                            draftConversation.UpdateProperty(PropertyName.FromName, smtpServer == null ? fromAddress : smtpServer.FromName);
+                            draftConversation.UpdateProperty(PropertyName.From, fromAddress);
                         }
                         else
                         {
-                            draftConversation.UpdateProperty(PropertyName.FromN, string.Empty);
-                            draftConversation.UpdateProperty(PropertyName.FromO, string.Empty);
+                            draftConversation.UpdateProperty(PropertyName.FromName, string.Empty);
+                            draftConversation.UpdateProperty(PropertyName.From, string.Empty);
                         }
                     }
                     else if (GetQueueEmails(employeeId, "").Select(queueEmailInfo => queueEmailInfo.EmailList).Any(emails => emails.Contains(fromAddress)))
                     {
-                        draftConversation.UpdateProperty(PropertyName.FromN, smtpServer.FromName);
-                        draftConversation.UpdateProperty(PropertyName.FromO, fromAddress);
+                        draftConversation.UpdateProperty(PropertyName.FromName, smtpServer.FromName);
+                        draftConversation.UpdateProperty(PropertyName.From, fromAddress);
                     }
                     else
                     {
-                        draftConversation.UpdateProperty(PropertyName.FromN, string.Empty);
-                        draftConversation.UpdateProperty(PropertyName.FromO, string.Empty);
+                        draftConversation.UpdateProperty(PropertyName.FromName, string.Empty);
+                        draftConversation.UpdateProperty(PropertyName.From, string.Empty);
                     }
                 }
             }
@@ -279,10 +279,10 @@ namespace Elderix.RenvoVik.Services
             // The status is read under the file's mutex so it is not read while another writer is
             // changing it. A timeout throws instead of returning this default.
             var returnValue = true;
-            var filePath = SanitizeFilePath(conversation.GetFilePath());
+            var filePath = EmailUtilities.SanitizeFilePath(conversation.GetFilePath());
             if (!MutexUtil.AcquireAndAct(filePath, () =>
             {
-                returnValue = conversation.IsProcessedOriginal(conversation.LoadProperty(PropertyName.Status));
+                returnValue = conversation.IsProcessedOriginal(conversation.LoadProperty(PropertyName.Folder));
             }, Settings.Default.EmailMutexTimeout))
             {
                 Logger.Log(this, Level.Warning, "EmailService: Unable to aquire access to {0} for IsProcessedOriginal", filePath);
@@ -297,12 +297,12 @@ namespace Elderix.RenvoVik.Services
             Logger.Log(this, Level.Error, "The file [{0}] is in the archive and has already been handled!", conversationId);
             // Reports the interaction as a duplicate so the agent's work item is closed on the
             // bus. Nothing on disk or in the index is changed.
-            var request = new WorkItemCompleteRequest(conversationId, WorkItemCompletedReason.DuplicateInteraction, NodeTypes.EmailQueue, DateTimeOffset.Now)
+            var request = new WorkItemCompleteRequest(conversationId, WorkItemCompletedReason.Handled, NodeTypes.EmailQueue, DateTimeOffset.Now)
             {
                 AgentID = agentId
             };
             mServiceBus.Publish(request);
-            Logger.Log(this, Level.Data, "MT=> Published WorkItemCompleteRequest with Reason '{0}' for Interaction Id: {1}, Agent Guid: {2} (Employee Guid: {3})", WorkItemCompletedReason.DuplicateInteraction, conversationId, agentId, employeeId);
+            Logger.Log(this, Level.Info, "MT=> Published WorkItemCompleteRequest with Reason '{0}' for Interaction Id: {1}, Agent Guid: {2} (Employee Guid: {3})", WorkItemCompletedReason.Handled, conversationId, agentId, employeeId);
         }
 
         private bool IsInbox(string conversationId)
@@ -310,11 +310,11 @@ namespace Elderix.RenvoVik.Services
             var returnValue = false;
             // The mutex is keyed by conversation, so checks and updates on the same message are
             // serialized across callers.
-            var mutexName = GetMutexNameByConversationId(conversationId, mMessageIndexController, mConfiguration);
+            var mutexName = EmailUtilities.GetMutexNameByConversationId(conversationId, mMessageIndexController, mConfiguration);
             if (!MutexUtil.AcquireAndAct(mutexName, () =>
             {
                 var message = new MessageConversation(conversationId, mMessageIndexController, mConfiguration.StoragePath);
-                returnValue = message.LoadProperty(PropertyName.Status) == FolderNames.Inbox.ToString();
+                returnValue = message.LoadProperty(PropertyName.Folder) == FolderNames.Inbox.ToString();
             }, Settings.Default.EmailMutexTimeout))
             {
                 Logger.Log(this, Level.Warning, "EmailService: Unable to aquire access to {0} for IsInbox", mutexName);
@@ -325,22 +325,22 @@ namespace Elderix.RenvoVik.Services
 
         private void TagInbox(string conversationId)
         {
-            var mutexName = GetMutexNameByConversationId(conversationId, mMessageIndexController, mConfiguration);
+            var mutexName = EmailUtilities.GetMutexNameByConversationId(conversationId, mMessageIndexController, mConfiguration);
             if (!MutexUtil.AcquireAndAct(mutexName, () =>
             {
                 var message = new MessageConversation(conversationId, mMessageIndexController, mConfiguration.StoragePath);
                 // A non-empty MailingContactId counts as evidence that a draft was sent. Without
                 // it the message goes to failed routes as unroutable rather than handled.
-                if (message.LoadProperty(PropertyName.MailingContactId) != "")
+                if (message.LoadProperty(PropertyName.SentId) != "")
                 {
                     Logger.Log(this, Level.Info, "{0} has a sent draft, marking as handled", conversationId);
-                    message.UpdateProperty(PropertyName.Status, FolderNames.Handled.ToString());
+                    message.UpdateProperty(PropertyName.Folder, FolderNames.Handled.ToString());
                 }
                 else
                 {
                     Logger.Log(this, Level.Info, "{0} has no sent draft, marking as failed route", conversationId);
-                    message.UpdateProperty(PropertyName.Status, FolderNames.FailedRoutes.ToString());
-                    message.UpdateProperty(PropertyName.Classification, FailedRouteReason.Unroutable.ToString());
+                    message.UpdateProperty(PropertyName.Folder, FolderNames.FailedRoute.ToString());
+                    message.UpdateProperty(PropertyName.FailedRouteReason, FailedRouteReason.Unroutable.ToString());
                 }
                 // The property changes are persisted only by Update, and this happens inside the
                 // mutex.
@@ -362,7 +362,7 @@ namespace Elderix.RenvoVik.Services
             Logger.Log(this, Level.All, "DeleteInboxDraftsFromOriginal on original conversation {0}", originalId);
             var hasDeleted = false;
 
-            var mutexName = GetMutexNameByConversationId(originalId, mMessageIndexController, mConfiguration);
+            var mutexName = EmailUtilities.GetMutexNameByConversationId(originalId, mMessageIndexController, mConfiguration);
             if (!MutexUtil.AcquireAndAct(mutexName, () =>
             {
                 var original = new MessageConversation(originalId, mMessageIndexController, mConfiguration.StoragePath);
@@ -372,14 +372,14 @@ namespace Elderix.RenvoVik.Services
                 {
                     var draftConversation = new MessageConversation(draftID, mMessageIndexController, mConfiguration.StoragePath);
                     //This relies on drafts being properly moved in spam conditions
-                    if (draftConversation.LoadProperty(PropertyName.Status) == FolderNames.InboxDraft.ToString())
+                    if (draftConversation.LoadProperty(PropertyName.Folder) == FolderNames.InboxDraft.ToString())
                     {
                         Logger.Log(this, Level.Info, "Deleting InboxDraft {0} for original conversation {1} in DeleteInboxDraftsFromOriginal", draftID, originalId);
                         DeleteEmail(draftConversation);
                         hasDeleted = true;
                     }
                 }
-                original.UpdateProperty(PropertyName.Drafts, string.Empty);
+                original.UpdateProperty(PropertyName.DraftId, string.Empty);
                 original.Update();
             }, Settings.Default.EmailMutexTimeout))
             {
@@ -424,13 +424,13 @@ namespace Elderix.RenvoVik.Services
             try
             {
                 Logger.Log(this, Level.All, "DeleteInboxDraft for draft conversation {0} and original conversation {1}", draftId, originalId);
-                var mutexName = GetMutexNameByConversationId(draftId, mMessageIndexController, mConfiguration);
+                var mutexName = EmailUtilities.GetMutexNameByConversationId(draftId, mMessageIndexController, mConfiguration);
                 if (!MutexUtil.AcquireAndAct(mutexName, () =>
                 {
                     var draftConversation = new MessageConversation(draftId, mMessageIndexController, mConfiguration.StoragePath);
                     // The draft is deleted only if it still belongs to this original, which guards
                     // against a draft id that now points elsewhere.
-                    if (draftConversation.LoadProperty(PropertyName.OriginalId) == originalId)
+                    if (draftConversation.LoadProperty(PropertyName.OriginalMessageIdReplyingTo) == originalId)
                     {
                         Logger.Log(this, Level.Info, "Deleting InboxDraft {0} for original conversation {1} in DeleteInboxDraft", draftId, originalId);
                         DeleteEmail(draftConversation);

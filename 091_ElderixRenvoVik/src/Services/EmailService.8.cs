@@ -28,15 +28,15 @@ namespace Elderix.RenvoVik.Services
             {
                 // Throws FormatException when a non-blank employeeId is not a Guid; when blank the
                 // request is still published with Guid.Empty as the agent.
-                agentId = mConfiguration.GetAgentIdFromEmployeeIdByMedia(Guid.Parse(employeeId),NodeTypes.Eas);
+                agentId = mConfiguration.GetAgentIdFromEmployeeIdByMedia(Guid.Parse(employeeId),NodeTypes.EmailQueue);
             }
 
             Logger.Log(this, Level.Verbose, "The file [{0}] does not exist on the file system!", conversationId);
             // The item is reported as jailed rather than completed normally, stamped with local
             // time including its offset.
-            var request = new WorkItemCompleteRequest(conversationId, WorkItemCompletedReason.WorkItemJailed, NodeTypes.Eas,  DateTimeOffset.Now) { AgentID = agentId };
+            var request = new WorkItemCompleteRequest(conversationId, WorkItemCompletedReason.FileNotFound, NodeTypes.EmailQueue,  DateTimeOffset.Now) { AgentID = agentId };
             mServiceBus.Publish(request);
-            Logger.Log(this, Level.Info, "MT=> Published WorkItemCompleteRequest with Reason '{0}' for Interaction Id: {1}, Agent Guid: {2} (Employee Guid: {3})", WorkItemCompletedReason.WorkItemJailed.ToString(), conversationId, agentId, employeeId);
+            Logger.Log(this, Level.Info, "MT=> Published WorkItemCompleteRequest with Reason '{0}' for Interaction Id: {1}, Agent Guid: {2} (Employee Guid: {3})", WorkItemCompletedReason.FileNotFound.ToString(), conversationId, agentId, employeeId);
         }
 
         private string GetFilePath(string conversationId)
@@ -66,14 +66,14 @@ namespace Elderix.RenvoVik.Services
         {
             // Only fills in the three queue properties when LastKnownQueue is blank; an existing
             // value is never overwritten, and Update persists all three together.
-            if (string.IsNullOrWhiteSpace(originalConversation.LoadProperty(PropertyName.LastKnownQueue)))
+            if (string.IsNullOrWhiteSpace(originalConversation.LoadProperty(PropertyName.LastQueueId)))
             {
                 Logger.Log(this, Level.Warning,
                     "Conversation {0} has no LastKnownQueue tags, updating with {1}, {2}, {3}",
                     originalConversation.ConversationId, queueId, queueReporting, queueName);
-                originalConversation.UpdateProperty(PropertyName.LastKnownQueue, queueId);
-                originalConversation.UpdateProperty(PropertyName.LastKnownQueueReportingNumber, queueReporting);
-                originalConversation.UpdateProperty(PropertyName.LastKnownQueueName, queueName);
+                originalConversation.UpdateProperty(PropertyName.LastQueueId, queueId);
+                originalConversation.UpdateProperty(PropertyName.LastQueueReporting, queueReporting);
+                originalConversation.UpdateProperty(PropertyName.LastQueueName, queueName);
                 originalConversation.Update();
             }
         }
@@ -95,7 +95,7 @@ namespace Elderix.RenvoVik.Services
             // no-agent reason and returns false.
             if (!employeeIdGuid.Equals(SystemVariableConstants.WorkflowEmployeeId))
             {
-                var agent = mConfiguration.GetAgentFromEmployeeIdByMedia(employeeIdGuid, NodeTypes.Eas,
+                var agent = mConfiguration.GetAgentFromEmployeeIdByMedia(employeeIdGuid, NodeTypes.Email,
                     ActionType.Search);
                 if (agent != null)
                 {
@@ -106,7 +106,7 @@ namespace Elderix.RenvoVik.Services
                     queue = emailQueues.FirstOrDefault(q => q.ID.ToString() == draftLastQueueId) as EmailQueue;
                     if (queue == null)
                     {
-                        reason = ConfigurationService.GetNotificationString(Resources.YouNoLongerHaveAnEmailAgentThatAnswers);
+                        reason = ConfigurationService.GetNotificationString(Properties.Resources.YouNoLongerHaveAnEmailAgentThatAnswers);
                         return false;
                     }
 
@@ -114,7 +114,7 @@ namespace Elderix.RenvoVik.Services
                 }
             }
 
-            reason = ConfigurationService.GetNotificationString(Resources.NoEmailAgentIsAssociatedWithYourEmployee);
+            reason = ConfigurationService.GetNotificationString(Properties.Resources.NoEmailAgentIsAssociatedWithYourEmployee);
             return false;
         }
 
@@ -127,12 +127,12 @@ namespace Elderix.RenvoVik.Services
                 if (Guid.TryParse(queueId, out guid))
                 {
                     var queue = mConfiguration.GetQueueForMedia(
-                        Guid.Parse(queueId), NodeTypes.Eas) as jaltaRen.Configuration.BusinessObjects.MediaEntities.EmailQueue;
+                        Guid.Parse(queueId), NodeTypes.EmailQueue) as jaltaRen.Configuration.BusinessObjects.MediaEntities.EmailQueue;
                     // The From field must be filled only when the queue lets agents pick the
                     // address and there is no mail-server fallback address.
                     if (queue != null && queue.AllowPickFromAddress && !queue.UseMailServerFromAddressWhenQueueAddressIsNotDefined)
                     {
-                        throw new ValidationException(ConfigurationService.GetNotificationString(Resources.FromFieldIsEmpty));
+                        throw new ValidationException(ConfigurationService.GetNotificationString(Properties.Resources.FromFieldIsEmpty));
                     }
                 }
                 else
@@ -153,10 +153,10 @@ namespace Elderix.RenvoVik.Services
                     || !string.IsNullOrEmpty(cc) && cc.Contains(',') && cc.Count(c => c == '@') > 1
                     || !string.IsNullOrEmpty(bcc) && bcc.Contains(',') && bcc.Count(c => c == '@') > 1)
                 {
-                    throw new ValidationException(ConfigurationService.GetNotificationString(Resources.SemicolonsMustBeUsedToSeperateMultipleEmailAddresses));
+                    throw new ValidationException(ConfigurationService.GetNotificationString(Properties.Resources.SemicolonsMustBeUsedToSeperateMultipleEmailAddresses));
                 }
 
-                throw new ValidationException(ConfigurationService.GetNotificationString(Resources.InvalidEmailAddressPresent));
+                throw new ValidationException(ConfigurationService.GetNotificationString(Properties.Resources.InvalidEmailAddressPresent));
             }
         }
 

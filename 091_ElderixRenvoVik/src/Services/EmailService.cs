@@ -100,7 +100,7 @@ namespace Elderix.RenvoVik.Services
 
             // The draft records the id of the message it was forwarded from. Without it the draft
             // cannot be resolved, so the draft is deleted and the call fails.
-            var originalMessageId = originalConversation.LoadProperty(PropertyName.FwdID);
+            var originalMessageId = originalConversation.LoadProperty(PropertyName.OriginalMessageIdForwardingFrom);
             if (string.IsNullOrWhiteSpace(originalMessageId))
             {
                 Logger.Log(this, Level.Error, "No original message id forwarding from found for {0}, deleting it.", conversationId);
@@ -141,7 +141,7 @@ namespace Elderix.RenvoVik.Services
 
             var employee = mConfiguration.GetEmployee(employeeIdGuid);
             agent = mConfiguration.GetAgentFromEmployeeIdByMedia(employeeIdGuid, NodeTypes.Email,
-                ActionType.OperationalStatus);
+                ActionType.Accept);
 
             if (employee == null)
                 throw new Exception($"Employee is null for conversation {conversationId} & employee id {employeeId}!");
@@ -305,7 +305,7 @@ namespace Elderix.RenvoVik.Services
 
                         // both agent and supervisor have same ado so need to check the folder too
                         if ((checkDraftConversation.LoadProperty(
-                                PropertyName.EmployeeId) == employeeId) &&
+                                PropertyName.HandlingEmployeeId) == employeeId) &&
                             ((checkDraftConversation.LoadProperty(PropertyName.Folder) ==
                               FolderNames.Draft.ToString())))
                         {
@@ -443,16 +443,16 @@ namespace Elderix.RenvoVik.Services
                             }
                             // Prepare for answering the email
                             // Update the state, agent id
-                            originalMessageConversation.UpdateProperty(PropertyName.AgnId,
+                            originalMessageConversation.UpdateProperty(PropertyName.LastAgentId,
                                 agent == null ? string.Empty : agent.ID.ToString());
-                            originalMessageConversation.UpdateProperty(PropertyName.RspStatus, emailAcceptType);
-                            originalMessageConversation.UpdateProperty(PropertyName.RspTime,
+                            originalMessageConversation.UpdateProperty(PropertyName.LastAgentAction, emailAcceptType);
+                            originalMessageConversation.UpdateProperty(PropertyName.LastAgentActionDate,
                                 DateTime.Now.ToElasticsearchDateFormat());
                             originalMessageConversation.UpdateProperty(
-                                PropertyName.RspAgent,
+                                PropertyName.LastEmployeeName,
                                 employee.Name);
                             originalMessageConversation.UpdateProperty(
-                                PropertyName.RspGrp,
+                                PropertyName.LastAgentReporting,
                                 (agent == null) ? employee.Reporting : agent.Reporting);
 
                             // Hold off on creating the draft, mark the conversation as being retried by this employee
@@ -467,7 +467,7 @@ namespace Elderix.RenvoVik.Services
                             // The message names both the current lock holder id and the stored
                             // responding agent, so the caller can see who holds the email.
                             throw new AccessViolationException(
-                                $"Conversation <{conversationId}> is already being edited by id:<{retryLock}> name:<{originalMessageConversation.LoadProperty(PropertyName.RspAgent, originalConversationDateCreated)}>");
+                                $"Conversation <{conversationId}> is already being edited by id:<{retryLock}> name:<{originalMessageConversation.LoadProperty(PropertyName.LastEmployeeName, originalConversationDateCreated)}>");
                         }
                     },
                     Properties.Settings.Default.EmailMutexTimeout))

@@ -10,6 +10,7 @@ using jaltaRen.Framework.Common.Threading;
 using jaltaRen.Lookup;
 using jaltaRen.MCC.Server.Common;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
+using jaltaRen.MCC.Server.Common.Elasticsearch.Extensions;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord;
 using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.Storage.Common.Helpers;
@@ -33,6 +34,14 @@ namespace Elderix.RenvoVik.Services
             mMessageIndexController = messageIndexController;
             mConfiguration = configuration;
             mEntityCache = entityCache;
+            MailMessage = new MailMessage();
+        }
+
+        /// <summary>
+        /// A mail on its file alone (no message store): Load(filePath, id) names the file that Save() writes back.
+        /// </summary>
+        public RebexEmail()
+        {
             MailMessage = new MailMessage();
         }
 
@@ -942,5 +951,48 @@ namespace Elderix.RenvoVik.Services
         private readonly IConfiguration mConfiguration;
         private readonly IObservableEntityCache mEntityCache;
         private string mFilePath;
+
+        /// <summary>
+        /// The header that each message entry adds to the message's file.
+        /// </summary>
+        private const string MessageEntryHeader = "X-Message-Entry";
+
+        private readonly Dictionary<PropertyName, string> mChangedProperties = new Dictionary<PropertyName, string>();
+
+        /// <summary>
+        /// Writes the message back to the file it was loaded from.
+        /// </summary>
+        public void Save()
+        {
+            Save(FilePath);
+        }
+
+        /// <summary>
+        /// Records an agent's answer on the message: a header in its file ("ReplyAll No Reply Needed") and the index
+        /// fields that it changes (the last action and its time), which GetChangedPropertiesForUpdate hands on.
+        /// </summary>
+        public void AddMessageEntry(MessageEntryType entryType, string note = null)
+        {
+            MailMessage.Headers.Add(MessageEntryHeader, string.IsNullOrEmpty(note) ? entryType.ToString() : entryType + " " + note);
+            mChangedProperties[PropertyName.LastAgentAction] = entryType.ToString();
+            mChangedProperties[PropertyName.LastAgentActionDate] = DateTime.Now.ToElasticsearchDateFormat();
+        }
+
+        /// <summary>
+        /// The index fields that the message entries changed since the mail was made.
+        /// </summary>
+        public Dictionary<PropertyName, string> GetChangedPropertiesForUpdate()
+        {
+            return new Dictionary<PropertyName, string>(mChangedProperties);
+        }
+
+        /// <summary>
+        /// Attaches an uploaded file's content under its name and MIME type.
+        /// </summary>
+        public void AddAttachmentFromStream(Stream fileStream, string mimeType, string fileName)
+        {
+            fileStream.Position = 0;
+            MailMessage.Attachments.Add(new Attachment(fileStream, fileName, mimeType));
+        }
     }
 }

@@ -222,5 +222,10 @@ namespace Elderix.Routing.Common.Elasticsearch
         {
             throw new NotImplementedException();
         }
+
+        public Task WriteAsync(string recordId, PropertyName propertyName, string value)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

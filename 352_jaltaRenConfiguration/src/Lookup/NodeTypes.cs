@@ -471,5 +471,6 @@ namespace jaltaRen.Lookup
         CloudLink = 563,
         AggregateContactCenter = 564,
         TES = 565,
+        ChatQueue = 566,
     }
 }

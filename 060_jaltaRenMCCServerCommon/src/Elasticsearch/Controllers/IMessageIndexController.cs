@@ -56,6 +56,14 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers
          DateTime dateCreated,
          bool isCustomerText);
 
+      /// <summary>
+      /// Writes one property of a message record (an e-mail's changed fields after an agent's answer), in the background.
+      /// </summary>
+      /// <param name="recordId">Target record id</param>
+      /// <param name="propertyName">The property to write</param>
+      /// <param name="value">Its value; empty removes it</param>
+      System.Threading.Tasks.Task WriteAsync(string recordId, PropertyName propertyName, string value);
+
       #endregion aggregate read
 
       #endregion read

@@ -69,5 +69,14 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers
             GetIndex(recordId, dateCreated).Execute(indexName =>
                 Client.UpsertChatSmsMessage(recordId, messageTranscript, messageContent, indexName, isCustomerText));
         }
+
+        public System.Threading.Tasks.Task WriteAsync(string recordId, PropertyName propertyName, string value) =>
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                // The record is written as MessageConversation writes its queued properties.
+                var conversation = new MessageConversation(recordId, this, string.Empty);
+                conversation.UpdateProperty(propertyName, value);
+                conversation.Update();
+            });
     }
 }

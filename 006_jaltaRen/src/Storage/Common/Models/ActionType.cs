@@ -78,5 +78,12 @@ namespace jaltaRen.Storage.Common.Models
         DoomsdayEmailSupervisorPickup = 48,
         Email = 49,
         WorkItemTagged = 50,
+        SupervisedAccept = 51,
+        SupervisedAcceptAutomatic = 52,
+        SelfAccept = 53,
+        UPDATE = 54,
+        Search = 55,
+        Aian = 56,
+        WriteAction = 57,
     }
 }

@@ -111,5 +111,7 @@ namespace jaltaRen.Storage.Common.Models
         IDWR_OpenMedia = 48,
         OpenMediaCompleted = 49,
         InboundMessageWithNoReply = 50,
+        SAVED_DRAFT = 51,
+        Unroutable = 52,
     }
 }

@@ -102,5 +102,7 @@ namespace jaltaRen.Storage.Common.Models
         Workflow = 111,
         Personal = 112,
         MyHeld = 113,
+        Discarded = 114,
+        OutboxSent = 115,
     }
 }

@@ -36,5 +36,7 @@ namespace jaltaRen.Storage.Common.Models
         eFax = 21,
         Case = 22,
         Outbound = 23,
+        Mobile = 24,
+        Video = 25,
     }
 }
