@@ -228,8 +228,8 @@ namespace Elderix.RenvoVik.Services
             draftConversation.UpdateProperty(PropertyName.HandlingEmployeeId, employee.ID.ToString());
             draftConversation.UpdateProperty(PropertyName.ActionType, actionType.ToString());
             draftConversation.UpdateProperty(PropertyName.Subject, draftEmail.MailMessage.Subject);
-            draftConversation.UpdateProperty(PropertyName.DraftTo, draftEmail.MailMessage.To.ToString());
-            draftConversation.UpdateProperty(PropertyName.DraftCc, draftEmail.MailMessage.CC.ToString());
+            draftConversation.UpdateProperty(PropertyName.DraftTo, AddressList(draftEmail.MailMessage.To));
+            draftConversation.UpdateProperty(PropertyName.DraftCc, AddressList(draftEmail.MailMessage.CC));
             draftConversation.UpdateProperty(PropertyName.Body, draftEmail.MailMessage.BodyHtml);
             draftConversation.UpdateProperty(PropertyName.LastQueueId, lastQueueId);
             draftConversation.UpdateProperty(PropertyName.Case, emailCase);
@@ -250,8 +250,8 @@ namespace Elderix.RenvoVik.Services
             return new EmailUpdateModel
             {
                 Id = draftId,
-                To = draftEmail.MailMessage.To.ToString(),
-                Cc = draftEmail.MailMessage.CC.ToString(),
+                To = AddressList(draftEmail.MailMessage.To),
+                Cc = AddressList(draftEmail.MailMessage.CC),
                 Bcc = string.Empty,
                 Subject = draftEmail.MailMessage.Subject,
                 EmailHtmlBody = draftEmail.MailMessage.BodyHtml,
@@ -288,9 +288,9 @@ namespace Elderix.RenvoVik.Services
                 originalEmail.Load(originalConversation.GetFilePath(), originalConversation.ConversationId);
             }
             var replyAll = actionType == ActionType.ReplyAll || StringUtil.EqualsIgnoreCase(emailForwardType, "HistoricalReplyAll");
-            draftConversation.UpdateProperty(PropertyName.DraftTo, originalEmail.MailMessage.From.ToString());
+            draftConversation.UpdateProperty(PropertyName.DraftTo, AddressList(originalEmail.MailMessage.From));
             draftConversation.UpdateProperty(PropertyName.DraftCc, replyAll
-                ? string.Join(";", new[] { originalEmail.MailMessage.To.ToString(), originalEmail.MailMessage.CC.ToString() }.Where(s => !string.IsNullOrWhiteSpace(s)))
+                ? string.Join(";", new[] { AddressList(originalEmail.MailMessage.To), AddressList(originalEmail.MailMessage.CC) }.Where(s => !string.IsNullOrWhiteSpace(s)))
                 : string.Empty);
             if (update)
             {
@@ -352,7 +352,7 @@ namespace Elderix.RenvoVik.Services
             {
                 var draftConversation = CreateMessageConversation(draftId);
                 var props = draftConversation.LoadProperties(PropertyName.Folder, PropertyName.FailedRouteReason, PropertyName.LastQueueId, PropertyName.From,
-                    PropertyName.SmtpId, PropertyName.Case, PropertyName.Subject, PropertyName.SiteKey,
+                    PropertyName.SmtpId, PropertyName.Case, PropertyName.Subject, PropertyName.SiteKey, PropertyName.MailboxId,
                     PropertyName.OriginalMessageIdReplyingTo, PropertyName.OriginalMessageIdForwardingFrom);
                 var folder = draftConversation.GetProperty(props, PropertyName.Folder);
                 if (!CanSaveOrSend(draftId, folder, draftConversation.GetProperty(props, PropertyName.FailedRouteReason)))
@@ -463,6 +463,14 @@ namespace Elderix.RenvoVik.Services
             {
                 Logger.Log(this, Level.Error, "Error {0} for conversation id {1}: {2}", what, conversationId, e);
             }
+        }
+
+        /// <summary>
+        /// A mail's addresses as the site's fields hold them: "a@x;b@y" (CreateMailAddressList reads them back).
+        /// </summary>
+        private static string AddressList(Rebex.Mime.Headers.MailAddressCollection addresses)
+        {
+            return string.Join(";", addresses.Select(a => a.Address));
         }
 
         private static IReadOnlyList<string> SplitList(string list)
