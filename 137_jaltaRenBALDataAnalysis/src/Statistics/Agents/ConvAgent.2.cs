@@ -89,9 +89,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 						}
 						break;
 
-					case EventType.PresenceState:
+					case EventType.CallState:
 						switch (cEvent.DeviceState) {
-							case DeviceState.Destroyed:
+							case DeviceState.HANGUP:
 								HandleCallClearedEvent(cEvent, CurrentCredittingLine);
 								break;
 
@@ -100,7 +100,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents {
 								considerMyInbox = true;
 								break;
 
-							case DeviceState.Original:
+							case DeviceState.UNHELD:
 								RetrieveHold(cEvent, CurrentCredittingLine);
 								break;
 

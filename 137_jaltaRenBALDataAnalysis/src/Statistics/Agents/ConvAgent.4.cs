@@ -535,7 +535,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
                 }
             }
-            if (cEvent.EventType == EventType.Ringing)
+            if (cEvent.EventType == EventType.CallState && cEvent.DeviceState == DeviceState.RINGING)
             {
 				// Rings are tried in order: main line with a queue as primary device, a transfer
 				// to this employee, a caller already known to the line, and then the employee as

@@ -372,7 +372,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
 
                             break;
                         }
-                        case EventType.FeatureChanged:
+                        case EventType.CallState:
                         {
                             switch (cEvent.DeviceState)
                             {
@@ -381,7 +381,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Agents
                                     eventAffectsMe = CheckHoldEvent(cEvent);
                                     break;
                                 }
-                                case DeviceState.Talk:
+                                case DeviceState.UNHELD:
                                 {
                                     eventAffectsMe = CheckRetreiveHoldEvent(cEvent);
                                     break;
