@@ -1405,5 +1405,15 @@ namespace jaltaRen.UnitTests.Common
             var data = agent.DeviceByDeviceMgr.GetCreateData(accountCode);
             return TypeUtil.Invoke(data, "GetCreateInterval", new object[] { time }) as AccountCodeByAgentInterval;
         }
+
+        /// <summary>
+        /// The six-string form with the transfer count, its three last arguments named by its callers
+        /// (their order keeps it apart from the class-code form). The inbox item keeps no conference
+        /// display flag, state display or reason code, so those are not compared.
+        /// </summary>
+        public static void AssertInboxItem(IAgentInboxItem inboxItem, InboxItemState state, string toName, string toAddress, string fromName, string fromAddress, Guid? queueId, int? transferCount, string stateDisplay, string reasonCode, bool? displayConference)
+        {
+            AssertInboxItem(inboxItem, state, toName, toAddress, fromName, fromAddress, queueId, transferCount, null);
+        }
     }
 }
