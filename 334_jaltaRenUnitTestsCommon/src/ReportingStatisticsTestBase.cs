@@ -250,7 +250,7 @@ namespace jaltaRen.UnitTests.Common
 
             // The linker shares the statistics manager and sequencer built above, so records fed
             // through it reach the same statistics the tests inspect.
-            m_media = new MediaObjectLinker(mediaServer1.PKey, mediaServer1.ID, BAL.NodeTypes.Voice, m_stats, m_cs);
+            m_media = new MediaObjectLinker(mediaServer1.PKey, mediaServer1.ID, BAL.NodeTypes.ICP3300withMiTAI, m_stats, m_cs);
 
             // Set the streams to prevent dumping huge ixc files on the hard drive.
             m_media.StateMachine.SetStream(m_media.PrimaryStream);
