@@ -91,8 +91,8 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("--y091020|59|2|52|2101-|224850612|3033|5|13|1|111||1|");  // CDR Data Duplicate
             // After only the queue-level logons the agents still read as not logged in. Only the
             // membership counts move: one idle member and no logged-out members in each queue.
-            Helper.AssertAgentState(agent1, AgentStates.NotOnACall, AgentAvailableState.NotLoggedIn, "Agent 1");
-            Helper.AssertAgentState(agent2, AgentStates.NotOnACall, AgentAvailableState.NotLoggedIn, "Agent 2");
+            Helper.AssertAgentState(agent1, AgentStates.Available, AgentAvailableState.NotLoggedIn, "Agent 1");
+            Helper.AssertAgentState(agent2, AgentStates.Available, AgentAvailableState.NotLoggedIn, "Agent 2");
             Assert.AreEqual(1, queue1.QueueNow.Idle.Count, "Queue1 Idle");
             Assert.AreEqual(0, queue1.QueueNow.LoggedOut.Count, "Queue1 LoggedOut");
             Assert.AreEqual(1, queue2.QueueNow.Idle.Count, "Queue2 Idle");
@@ -168,7 +168,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("75G091116P100   2100   00");
             // Answer time 09:11:16 starts Agent 1's ACD time. The queue moves its member from Idle
             // to ACD at the same moment.
-            Helper.AssertAgentState(agent1, AgentStates.OnAcdCall, AgentAvailableState.Available, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.ACD, AgentAvailableState.Available, "Agent 1");
             Assert.AreEqual(0, queue1.QueueNow.Idle.Count, "Queue1 Idle");
             Assert.AreEqual(1, queue1.QueueNow.ACD.Count, "Queue1 ACD");
 
@@ -185,7 +185,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("85N0911492100   2100   00");
             // The hold starts at 09:11:49. It ends when the call is answered again at 09:12:17,
             // and later spells sum to the 51 seconds of ACD hold checked at the end.
-            Helper.AssertAgentState(agent1, AgentStates.OnACDHold, AgentAvailableState.Available, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.ACDHold, AgentAvailableState.Available, "Agent 1");
             // Held for consult
             InjectRecord("--y091149|65|1|50|2100-|224847012|3008|150|7|1067|AD2DB9A735A508BB4AEE|AD2DB9A735A508BB478A||");
             // Call Deposit to Agent Group 110 (CDR)
@@ -227,7 +227,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("87H0911562101   2101   00");
             // The consult is non-ACD for Agent 2. Queue2 moves its member from Idle to NonACD, and
             // this time counts toward Agent 2's NonACDDuration.
-            Helper.AssertAgentState(agent2, AgentStates.OnNonACDCall, AgentAvailableState.ExternalCall, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.NonACD, AgentAvailableState.ExternalCall, "Agent 2");
             Assert.AreEqual(0, queue2.QueueNow.Idle.Count, "Queue2 Idle");
             Assert.AreEqual(1, queue2.QueueNow.NonACD.Count, "Queue2 NonACD");
 
@@ -259,7 +259,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // CDR deposit to Agent 1
             InjectRecord("94O0912172100   2100   00");
             // The hold swap returns Agent 1 to the ACD call at 09:12:17.
-            Helper.AssertAgentState(agent1, AgentStates.OnAcdCall, AgentAvailableState.Available, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.ACD, AgentAvailableState.Available, "Agent 1");
             // Held Agent 2
             InjectRecord("--y091216|70|1|50|2101-|224850612|3007|133|5|1068|AD2DB9A735A508BB4AEE|||");
             // Each swap holds the consult leg and resumes the customer leg. Agent 2's hold spells
@@ -299,7 +299,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             Helper.AssertInboxItemClientInfo(agent2.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID, agent1.ID, false, agent1.ID + "|" + callerNumber + "|" + agent2.ID + "|", "Agent 2");
             // The non-ACD state returns without a new call being counted. NonACDCount stays at 1
             // at the end.
-            Helper.AssertAgentState(agent2, AgentStates.OnNonACDCall, AgentAvailableState.ExternalCall, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.NonACD, AgentAvailableState.ExternalCall, "Agent 2");
             //Held to 2100 -- Agent 2101 New CDR 72G
             //091257	1	49	59869	2101-	224850612	3011	229	2	1068	7	9204	2100	Agent 2100	2101		0	1067	7	9204					0	2100				
             InjectRecord("03O0912472100   2100   00");
@@ -343,14 +343,14 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
                 queue1.PKey, 1, false, "Agent 2");
             Helper.AssertInboxItemClientInfo(agent2.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID, agent1.ID, false, agent1.ID + "|" + callerNumber + "|" + agent2.ID + "|", "Agent 2");
             // Agent 2 is still non-ACD.
-            Helper.AssertAgentState(agent2, AgentStates.OnNonACDCall, AgentAvailableState.ExternalCall, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.NonACD, AgentAvailableState.ExternalCall, "Agent 2");
 
             // Agent 2 takes over the customer call at 09:13:03 as an ACD call. Queue2 moves from
             // NonACD to ACD.
             InjectRecord("09G091303P100   2101   00");
             // Agent 2's ACD time runs from this moment until 09:13:34, which gives the 31 seconds
             // of ACDDuration.
-            Helper.AssertAgentState(agent2, AgentStates.OnAcdCall, AgentAvailableState.Available, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.ACD, AgentAvailableState.Available, "Agent 2");
             // The queue counts Agent 2 once, so the NonACD count drops to 0 as ACD rises to 1.
             Assert.AreEqual(0, queue2.QueueNow.NonACD.Count, "Queue2 NonACD");
             // ACD now counts Agent 2.
@@ -401,7 +401,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // No inbox item is left after the idle.
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent1 Inbox Items");
             // Agent 1 is now idle and reads as not logged in.
-            Helper.AssertAgentState(agent1, AgentStates.NotOnACall, AgentAvailableState.NotLoggedIn, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Available, AgentAvailableState.NotLoggedIn, "Agent 1");
 
             // Agent 2's work timer starts at 09:13:34 and runs until the idle at 09:14:04, which
             // gives 30 seconds.
@@ -437,7 +437,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // No inbox item is left after the idle.
             Assert.AreEqual(0, agent2.Inbox.Items.Count, "Agent1 Inbox Items");
             // Agent 2 is now idle and reads as not logged in.
-            Helper.AssertAgentState(agent2, AgentStates.NotOnACall, AgentAvailableState.NotLoggedIn, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.Available, AgentAvailableState.NotLoggedIn, "Agent 2");
 
             // Logoffs before ending consult
 

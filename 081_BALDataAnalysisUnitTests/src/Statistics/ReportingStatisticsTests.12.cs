@@ -87,10 +87,10 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("--y140419|11|2|52|2101-|222015356|3033|5|13|1|111||1|");
 
             // Now that the startup is complete assert all of the stats things.  These are redundant asserts that should be reasonable pass!
-            Helper.AssertAgentState(agent1, AgentStates.Idle, AgentAvailableState.Available, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Available, AgentAvailableState.Available, "Agent 1");
             // Startup checks. If any of these fail, every later assertion that counts from this
             // baseline is meaningless.
-            Helper.AssertAgentState(agent2, AgentStates.Idle, AgentAvailableState.Available, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.Available, AgentAvailableState.Available, "Agent 2");
             // Each queue should hold exactly one idle agent at this point. Later checks expect
             // that agent to move into another bucket and back again.
             Assert.AreEqual(1, queue1.QueueNow.Idle.Count, "Queue1 Idle");
@@ -236,7 +236,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("28N1405182100   2100   00");
             // The hold record switches agent 1 to HoldACD. The availability state stays Talking
             // while the call is on hold.
-            Helper.AssertAgentState(agent1, AgentStates.HoldACD, AgentAvailableState.Talking, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.ACDHold, AgentAvailableState.Talking, "Agent 1");
 
             //           1         2         3         4         5         6         7         8         9         10        11        12        13        14        15        16        17        18        19        20        21        22        23        24        25        26        27        28        29        30        31        32        33        34        35        36        37        38        39        40        41
             //0123456789012345678901234567890123456789012345678901234567890123456789012345678901234567890123456789012345678901234567890123456789012345678901234567890123456789012345678901234567890123456
@@ -296,7 +296,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("40J1406012101   2101   000");
             // Agent 2 hanging up returns agent 2 to Idle. Agent 1 is checked after the next
             // record.
-            Helper.AssertAgentState(agent2, AgentStates.Idle, AgentAvailableState.Available, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.Available, AgentAvailableState.Available, "Agent 2");
             Assert.AreEqual(1, queue2.QueueNow.Idle.Count, "Queue2 Idle");
             Assert.AreEqual(0, queue2.QueueNow.NonACD.Count, "Queue2 LoggedOut");
 
@@ -376,7 +376,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("59M1407032100   2100   00");
             // Leaving work timer returns agent 1 to Idle, and queue1 moves the agent back from
             // Worktimer to Idle.
-            Helper.AssertAgentState(agent1, AgentStates.Idle, AgentAvailableState.Available, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Available, AgentAvailableState.Available, "Agent 1");
             Assert.AreEqual(1, queue1.QueueNow.Idle.Count, "Queue1 Idle");
             Assert.AreEqual(0, queue1.QueueNow.Worktimer.Count, "Queue1 LoggedOut");
 

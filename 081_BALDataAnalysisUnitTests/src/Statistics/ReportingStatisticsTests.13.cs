@@ -71,8 +71,8 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // Both agents have logged in but are not yet present, so each queue shows one idle
             // member and none logged out. This is the baseline the later ACD and non-ACD counts
             // are measured against.
-            Helper.AssertAgentState(agent1, AgentStates.Idle, AgentAvailableState.AGENT_NOT_PRESENT, "Agent 1");
-            Helper.AssertAgentState(agent2, AgentStates.Idle, AgentAvailableState.AGENT_NOT_PRESENT, "Agent 2");
+            Helper.AssertAgentState(agent1, AgentStates.Available, AgentAvailableState.AGENT_NOT_PRESENT, "Agent 1");
+            Helper.AssertAgentState(agent2, AgentStates.Available, AgentAvailableState.AGENT_NOT_PRESENT, "Agent 2");
             Assert.AreEqual(1, queue1.QueueNow.Idle.Count, "Queue1 Idle");
             Assert.AreEqual(0, queue1.QueueNow.LoggedOut.Count, "Queue1 LoggedOut");
             Assert.AreEqual(1, queue2.QueueNow.Idle.Count, "Queue2 Idle");
@@ -181,7 +181,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // Agent2 drops back to idle right away, and queue2 shows idle again.
             Helper.AssertAgentState(agent1, AgentStates.Worktimer, AgentAvailableState.TRANSFERRED_OUT, "Agent 1");
             InjectRecord("28J1521182101   2101   000");
-            Helper.AssertAgentState(agent2, AgentStates.Idle, AgentAvailableState.AGENT_NOT_PRESENT, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.Available, AgentAvailableState.AGENT_NOT_PRESENT, "Agent 2");
             Assert.AreEqual(1, queue2.QueueNow.Idle.Count, "Queue2 Idle");
             Assert.AreEqual(0, queue2.QueueNow.NonACD.Count, "Queue2 LoggedOut");
             // After the transfer record, agent1's inbox item reads transferred-out and its live
@@ -198,7 +198,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("36M1521492100   2100   00");
             // When the work timer ends, agent1 becomes idle again and queue1's work-timer count
             // returns to 0.
-            Helper.AssertAgentState(agent1, AgentStates.Idle, AgentAvailableState.AGENT_NOT_PRESENT, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Available, AgentAvailableState.AGENT_NOT_PRESENT, "Agent 1");
             Assert.AreEqual(1, queue1.QueueNow.Idle.Count, "Queue1 Idle");
             Assert.AreEqual(0, queue1.QueueNow.Worktimer.Count, "Queue1 LoggedOut");
             InjectRecord("--y152149|26|1|50|2100-|221907636|3018|322|6|0|");

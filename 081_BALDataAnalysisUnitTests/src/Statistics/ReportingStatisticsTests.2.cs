@@ -132,8 +132,8 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
                "queue1 Idle");
             // While logins are still in use, both agents are expected to stay Occupied and Avail
             // even after the --j logout records.
-            Helper.AssertAgentState(agent1, AgentStates.Occupied, AgentAvailableState.Avail, "Agent 1");
-            Helper.AssertAgentState(agent2, AgentStates.Occupied, AgentAvailableState.Avail, "Agent 2");
+            Helper.AssertAgentState(agent1, AgentStates.Available, AgentAvailableState.Avail, "Agent 1");
+            Helper.AssertAgentState(agent2, AgentStates.Available, AgentAvailableState.Avail, "Agent 2");
 
             // logout - decrement In Use timers -no logout indicator until end of call given logins in use.
             InjectRecord("03E1515552100   2100   00");
@@ -190,7 +190,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             // The login of 2100 brings agent 1 back to Avail. This moves one entry from MKB to
             // Idle, giving 1 and 1.
-            Helper.AssertAgentState(agent1, AgentStates.Occupied, AgentAvailableState.Avail, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Available, AgentAvailableState.Avail, "Agent 1");
             Assert.AreEqual(1, queue1.QueueNow.Idle.Count,
               "queue1 Idle");
             Assert.AreEqual(1, queue1.QueueNow.MKB.Count,
@@ -277,7 +277,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             InjectRecord("--m1519282100   2100   00                                User Action");
             InjectRecord("83M1519292100   2100   00");
-            Helper.AssertAgentState(agent1, AgentStates.Occupied, AgentAvailableState.Avail, "Agent 1");
+            Helper.AssertAgentState(agent1, AgentStates.Available, AgentAvailableState.Avail, "Agent 1");
 
             // this makes Q available again
             InjectRecord("--y151929|91|1|50|2100-|225222532|3018|322|6|0|");

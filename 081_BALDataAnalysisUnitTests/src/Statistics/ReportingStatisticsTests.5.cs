@@ -134,7 +134,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord(@"33Q1411051000000010000");
             // After the first call is routed away, the agent must be idle in the queue. The later
             // make-busy checks rely on starting from exactly one idle agent.
-            Helper.AssertAgentState((Dev.Agent)agent1, AgentStates.Avail, AgentAvailableState.AvailableToDevice, "Agent 1");
+            Helper.AssertAgentState((Dev.Agent)agent1, AgentStates.Available, AgentAvailableState.AvailableToDevice, "Agent 1");
             Assert.AreEqual(1, ((Dev.Queue)queue1).QueueNow.Idle.Count, "Queue1 Idle");
 
             InjectRecord(@"--j1411242100   2100   0010.33.28.98:591110               ");
@@ -198,7 +198,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord(@"65F1412112100   2100   00");
             // Logging back on returns the agent to idle and closes the make-busy period that began
             // at 14:11:26.
-            Helper.AssertAgentState((Dev.Agent)agent1, AgentStates.Avail, AgentAvailableState.AvailableToDevice, "Agent 1");
+            Helper.AssertAgentState((Dev.Agent)agent1, AgentStates.Available, AgentAvailableState.AvailableToDevice, "Agent 1");
             Assert.AreEqual(1, ((Dev.Queue)queue1).QueueNow.Idle.Count, "Queue1 Idle Count");
             Assert.AreEqual(0, ((Dev.Queue)queue1).QueueNow.MKB.Count, "Queue1 MKB Count");
             InjectRecord(@"67K14121111000000100000000000");

@@ -137,9 +137,9 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
 			// Baseline check before the call. All three agents are logged in and available, queue
 			// 1 has its two agents idle and queue 2 has agent 3 idle.
-			Helper.AssertAgentState(agent1, AgentStates.NotOnACall, AgentAvailableState.Available, "Agent 1");
-			Helper.AssertAgentState(agent2, AgentStates.NotOnACall, AgentAvailableState.Available, "Agent 2");
-			Helper.AssertAgentState(agent3, AgentStates.NotOnACall, AgentAvailableState.Available, "Agent 3");
+			Helper.AssertAgentState(agent1, AgentStates.Available, AgentAvailableState.Available, "Agent 1");
+			Helper.AssertAgentState(agent2, AgentStates.Available, AgentAvailableState.Available, "Agent 2");
+			Helper.AssertAgentState(agent3, AgentStates.Available, AgentAvailableState.Available, "Agent 3");
 			//q reveals that queue 1 has 0 calls in it.
 			Assert.AreEqual(0, queue1.CallLoad, "Queue1 Call load");
 			Assert.AreEqual(0, queue2.CallLoad, "Queue2 Call load");
@@ -197,7 +197,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 			InjectRecord("--y134908|84|1|49|2102-|236061580|3010|385|10|913|7|9204|4010|Jordan Reed|3100||911|7|9204|3101|Queue 3101|3100||0|7|9204|111|AgentGroup 111|3100||0|3100|AD2DB9A735A5079E5422|||7|9204|3101|Queue 3101|3100||0|");
 
 			//agent inbox, still not on call
-			Helper.AssertAgentState(agent3, AgentStates.NotOnACall, AgentAvailableState.Available, "Agent 3");
+			Helper.AssertAgentState(agent3, AgentStates.Available, AgentAvailableState.Available, "Agent 3");
 			// While the interflowed call rings, agent 3's state is still not on a call. Only the
 			// inbox item shows it, ringing and tied to queue 2 rather than queue 1.
 			Helper.AssertInboxItem(agent3.Inbox.Items[0], InboxItemState.Ringing, agent3.Name,
@@ -246,7 +246,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 			// When the work timer ends, agent 3 returns to idle in queue 2 and the inbox item for
 			// the finished call is removed.
 			Assert.AreEqual(1, queue2.QueueNow.Idle.Count, "Queue2 Idle Count");
-			Helper.AssertAgentState(agent3, AgentStates.NotOnACall, AgentAvailableState.Available, "Agent 3");
+			Helper.AssertAgentState(agent3, AgentStates.Available, AgentAvailableState.Available, "Agent 3");
 			Assert.AreEqual(0, agent3.Inbox.Items.Count, "Agent3 Inbox Items");
 			InjectRecord("--l1350332100   2100   0010.33.28.98:566590               ");//43 CHARS
 			InjectRecord("--l1350332101   2101   0010.33.28.98:566590               ");//43 CHARS
@@ -255,8 +255,8 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 			InjectRecord("12F1350342101   2101   00");
 			InjectRecord("14K13503511000000200000000000");
 			InjectRecord("15Q1350371000000020000");
-			Helper.AssertAgentState(agent1, AgentStates.NotOnACall, AgentAvailableState.Available, "Agent 1");
-			Helper.AssertAgentState(agent2, AgentStates.NotOnACall, AgentAvailableState.Available, "Agent 2");
+			Helper.AssertAgentState(agent1, AgentStates.Available, AgentAvailableState.Available, "Agent 1");
+			Helper.AssertAgentState(agent2, AgentStates.Available, AgentAvailableState.Available, "Agent 2");
 			//q reveals that agent1 and 2 are in Idle for P100
 			Assert.AreEqual(2, queue1.QueueNow.Idle.Count, "Queue1 Idle Count");
 			Assert.AreEqual(0, queue1.QueueNow.MKB.Count, "Queue1 MKB Count");

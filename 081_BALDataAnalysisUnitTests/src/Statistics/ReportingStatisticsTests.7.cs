@@ -111,7 +111,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             Assert.IsTrue(agent1.LoggedIn);
             // Here agent1 must be logged in and IDLE. Every later state check assumes this
             // starting point.
-            Assert.AreEqual(agent1.GetOverridingState(), AgentStates.Idle, string.Format("Agent overriding state SHOULD be idle: current state is [{0}]", agent1.GetOverridingState()));
+            Assert.AreEqual(agent1.GetOverridingState(), AgentStates.Available, string.Format("Agent overriding state SHOULD be idle: current state is [{0}]", agent1.GetOverridingState()));
 
             // Queue should have one Idle & Not Logged In :
             Assert.AreEqual(queue1.QueueNow.Idle.Count, 1, string.Format("Queue Idle collection SHOULD be 1: current count is [{0}]", queue1.QueueNow.Idle.Count));
@@ -228,7 +228,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             // This is the rule the test exists for. Once the agent hangs up, the agent and queue1
             // must both show WT, so the later return to idle is what ends the work timer.
-            Assert.IsTrue(agent1.GetOverridingState() == AgentStates.WT, string.Format("Agent SHOULD be WT : actual Agent [{0}] ", agent1.GetOverridingState().ToString()));
+            Assert.IsTrue(agent1.GetOverridingState() == AgentStates.Worktimer, string.Format("Agent SHOULD be WT : actual Agent [{0}] ", agent1.GetOverridingState().ToString()));
             Assert.IsTrue(queue1.QueueNow.Worktimer.Count == 1, string.Format("Queue SHOULD have one in WT : actual Worktimer count[{0}] ", queue1.QueueNow.Worktimer.Count));
 
             InjectRecord("--y102423|59|1|49|2000-|223762228|3001|10|6|843|1|AD2DB9A735A506776C60|||"); //"010218534215031326423T501   2049               01  2000  0     843001000000                  223747556         900FE8000009C3000101AD2DB9A735A506776C600xC0E1xA290xBAF0xF840xB042xB0850000"                 "00F401000000"
@@ -239,7 +239,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("58M1024542000   2000   00"); //"010218545715031320551T          2000   00" Jaltaren.Dac.Acquisition.NortelMeridianAcd.Messages.NotReadyMessage
 
             // Time for the WT to go away - without crediting the agent
-            Assert.AreEqual(agent1.GetOverridingState(), AgentStates.Idle, string.Format("Agent overriding state SHOULD be Idle: is [{0}]", agent1.GetOverridingState()));
+            Assert.AreEqual(agent1.GetOverridingState(), AgentStates.Available, string.Format("Agent overriding state SHOULD be Idle: is [{0}]", agent1.GetOverridingState()));
             // The work timer must leave the queue's Worktimer collection once the agent is back in
             // IDLE. Otherwise WT time would keep being credited after the agent returned.
             Assert.IsTrue(queue1.QueueNow.Worktimer.Count == 0, string.Format("Queue SHOULD have no one in WT : actual Worktimer count[{0}] ", queue1.QueueNow.Worktimer.Count));

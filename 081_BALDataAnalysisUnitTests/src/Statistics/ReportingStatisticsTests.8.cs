@@ -197,7 +197,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             // AGENT2 RECEIVES SUPERVISED TRANSFEREE HOLD NOTIFICATION
             InjectRecord("--y143244|04|1|50|2101-|209260604|3007|133|5|988|AD2DB9A735A508720FF7|||");
-            Helper.AssertAgentState(agent2, AgentStates.OutboundHeld, AgentAvailableState.NonACD, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.OutboundHold, AgentAvailableState.NonACD, "Agent 2");
             Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.TransferOut, agent2.Name, agent2.ID, agent1.Name, agent1.ID, queue1.PKey, 0, false, "Agent 2", "");
             Helper.AssertInboxItemClientInfo(agent2.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID, agent1.ID, false, string.Format("{0}|{1}|{2}|", agent1.ID, callerNumber, agent2.ID), "Agent 2");
 
@@ -225,7 +225,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("--y143318|08|1|50|2101-|209260604|3007|133|5|988|AD2DB9A735A508720FF7|||");
             Helper.AssertInboxItem(agent2.Inbox.Items[0], InboxItemState.TransferOut, agent2.Name, agent2.ID, agent1.Name, agent1.ID, queue1.PKey, 0, false, "Agent 2", "");
             Helper.AssertInboxItemClientInfo(agent2.Inbox.Items[0], agent2.ID, extn2.ID, agent1.ID, extn1.ID, agent1.ID, false, string.Format("{0}|{1}|{2}|", agent1.ID, callerNumber, agent2.ID), "Agent 2");
-            Helper.AssertAgentState(agent2, AgentStates.OutboundHeld, AgentAvailableState.NonACD, "Agent 2");
+            Helper.AssertAgentState(agent2, AgentStates.OutboundHold, AgentAvailableState.NonACD, "Agent 2");
 
             // AGENT1 ANSWERED THE ORIGINAL CALLER
             InjectRecord("--y143318|09|1|49|2100-|209249444|3011|226|2|987|7|9204|4010|Chris Example|4100||985|7|9204|||||0|AD2DB9A735A508720BD1|AD2DB9A735A508720FF7||");

@@ -232,7 +232,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics {
             Assert.IsTrue(((QueueByPeriodData)ringGroup.IntervalData.GetCreateInterval(dt, false)).Occupancy == 41);
             // Extension ACD time counts only talk time after establishment: 40 s, with no extra
             // second.
-            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == 40);
+            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.ACD) == 40);
 
             dt = dt.AddSeconds(60);
             mediaServer1.ACDTime = dt;
@@ -258,8 +258,8 @@ namespace BAL.DataAnalysis.UnitTests.Statistics {
             // 42 + 45 = 87 in total. The current interval holds 1 + 45 = 46.
             Assert.IsTrue(ringGroup.IntervalData.QueueTotals.TotalOccupancy == 87);
             Assert.IsTrue(((QueueByPeriodData)ringGroup.IntervalData.GetCreateInterval(dt, false)).Occupancy == 46);
-            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == 40);
-            Assert.IsTrue(((DeviceNowData)extns[1].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == 45);
+            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.ACD) == 40);
+            Assert.IsTrue(((DeviceNowData)extns[1].ExtensionNow).GetTimeForState(AgentStates.ACD) == 45);
 
             // Jumping 15 minutes puts the next calls in the 10:15 interval. Earlier intervals must
             // keep their values as totals grow.
@@ -319,7 +319,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics {
             // interval holds 2 + 51 = 53. Occupancy is credited when a call clears, so the
             // still-open call on extns[3] is not yet counted.
             Assert.IsTrue(ringGroup.IntervalData.QueueTotals.TotalOccupancy == 140);
-            Assert.IsTrue(((DeviceNowData)extns[2].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == 51);
+            Assert.IsTrue(((DeviceNowData)extns[2].ExtensionNow).GetTimeForState(AgentStates.ACD) == 51);
             Assert.IsTrue(((QueueByPeriodData)ringGroup.IntervalData.GetCreateInterval(dt, false)).Occupancy == 53);
             Assert.IsTrue(((QueueByPeriodData)ringGroup.IntervalData.GetCreateInterval(intervalTime, false)).Occupancy == 41);
             Assert.IsTrue(((QueueByPeriodData)ringGroup.IntervalData.GetCreateInterval(intervalTime.AddMinutes(15), false)).Occupancy == 46);
@@ -333,8 +333,8 @@ namespace BAL.DataAnalysis.UnitTests.Statistics {
             // extns[3] clears after 85 s (10 + 40 + 45 past its start). 53 + 85 = 138 in the
             // interval, and 140 + 85 = 225 in total.
             Assert.IsTrue(((QueueByPeriodData)ringGroup.IntervalData.GetCreateInterval(dt, false)).Occupancy == 138);
-            Assert.IsTrue(((DeviceNowData)extns[2].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == 51);
-            Assert.IsTrue(((DeviceNowData)extns[3].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == 85);
+            Assert.IsTrue(((DeviceNowData)extns[2].ExtensionNow).GetTimeForState(AgentStates.ACD) == 51);
+            Assert.IsTrue(((DeviceNowData)extns[3].ExtensionNow).GetTimeForState(AgentStates.ACD) == 85);
             Assert.IsTrue(((QueueByPeriodData)ringGroup.IntervalData.GetCreateInterval(intervalTime, false)).Occupancy == 41);
             Assert.IsTrue(((QueueByPeriodData)ringGroup.IntervalData.GetCreateInterval(intervalTime.AddMinutes(15), false)).Occupancy == 46);
 
@@ -371,7 +371,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics {
             Assert.IsTrue(totalEOccupancy == (16*60) + 1);
 
             // Extension ACD time again leaves out the establishing second: 961 - 1 = 960.
-            Assert.IsTrue(((DeviceNowData)extns[4].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == totalEOccupancy-1);
+            Assert.IsTrue(((DeviceNowData)extns[4].ExtensionNow).GetTimeForState(AgentStates.ACD) == totalEOccupancy-1);
 
             Assert.IsTrue(((QueueByPeriodData)ringGroup.IntervalData.GetCreateInterval(dt, false)).Occupancy == 0);
             // All of the call's 961 s is credited to the interval where it was established, not
@@ -409,19 +409,19 @@ namespace BAL.DataAnalysis.UnitTests.Statistics {
             // Send extn ring messages
             InjectRecord(sim.CreateMiTAIExtnNewCall(dt, ringGroup.ID, extns[0].ID, m_NextSequenceNumber++, 1000));
             InjectRecord(sim.CreateMiTAINewCall(dt, ringGroup.ID, extns[0].ID, m_NextSequenceNumber++, 1000));
-            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == 0, "ACD state should be 0");
+            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.ACD) == 0, "ACD state should be 0");
             dt = dt.AddSeconds(1);
             mediaServer1.ACDTime = dt;
             InjectRecord(sim.CreateMiTAICallEstablished(dt, ringGroup.ID, extns[0].ID, m_NextSequenceNumber++, 1000));
             InjectRecord(sim.CreateMiTAIExtnCallEstablished(dt, ringGroup.ID, extns[0].ID, m_NextSequenceNumber++, 1000));
-            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == 0, "ACD state should still be 0, since ringing doesn't count for ACD.");
+            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.ACD) == 0, "ACD state should still be 0, since ringing doesn't count for ACD.");
             // LW here is the age of the call still waiting, START_EXTENSION. It entered 3 s after
             // 1000 began waiting: 6 s + 3 s + 1 s - 6 s = 4 s.
             Assert.IsTrue(ringGroup.QueueNow.LW == 4);
             dt = dt.AddSeconds(40);
             mediaServer1.ACDTime = dt;
             InjectRecord(sim.CreateMiTAICallCleared(dt, extns[0].ID, m_NextSequenceNumber++, 1000));
-            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == 40, "ACD state should be 40");
+            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.ACD) == 40, "ACD state should be 40");
 
             dt = dt.AddSeconds(10);
             mediaServer1.ACDTime = dt;
@@ -441,12 +441,12 @@ namespace BAL.DataAnalysis.UnitTests.Statistics {
             InjectRecord(sim.CreateMiTAIExtnCallEstablished(dt, ringGroup.ID, extns[0].ID, m_NextSequenceNumber++, START_EXTENSION));
             // Establishing the second call adds nothing yet. ACD time stays at the first call's 40
             // s.
-            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == 40, "ACD state should be 40");
+            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.ACD) == 40, "ACD state should be 40");
             dt = dt.AddSeconds(50);
             mediaServer1.ACDTime = dt;
             InjectRecord(sim.CreateMiTAICallCleared(dt, extns[0].ID, m_NextSequenceNumber++, START_EXTENSION));
             // ACD time adds up across calls on the same extension: 40 + 50 = 90.
-            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == 90, "ACD state should be 90");
+            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.ACD) == 90, "ACD state should be 90");
         }
 
         [ Test]
@@ -480,7 +480,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics {
                 mediaServer1.ACDTime = dt;
                 InjectRecord(sim.CreateMiTAICallEstablished(dt, ringGroup.ID, extns[i].ID, m_NextSequenceNumber++, 1000 + i));
                 InjectRecord(sim.CreateMiTAIExtnCallEstablished(dt, ringGroup.ID, extns[i].ID, m_NextSequenceNumber++, 1000 + i));
-                Assert.IsTrue(((DeviceNowData)extns[i].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == 0, "ACD state should be 0 since call was just established");
+                Assert.IsTrue(((DeviceNowData)extns[i].ExtensionNow).GetTimeForState(AgentStates.ACD) == 0, "ACD state should be 0 since call was just established");
             }
 
             // All 10 extensions still count as available to the ring group while talking. Being on
@@ -659,18 +659,18 @@ namespace BAL.DataAnalysis.UnitTests.Statistics {
             // Send extn ring messages
             InjectRecord(sim.CreateMiTAIExtnNewCall(dt, ringGroup.ID, extns[0].ID, m_NextSequenceNumber++, 1000));
             InjectRecord(sim.CreateMiTAINewCall(dt, ringGroup.ID, extns[0].ID, m_NextSequenceNumber++, 1000));
-            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == 0, "ACD state should be 0");
+            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.ACD) == 0, "ACD state should be 0");
             dt = dt.AddSeconds(1);
             mediaServer1.ACDTime = dt;
             InjectRecord(sim.CreateMiTAICallEstablished(dt, ringGroup.ID, extns[0].ID, m_NextSequenceNumber++, 1000));
             InjectRecord(sim.CreateMiTAIExtnCallEstablished(dt, ringGroup.ID, extns[0].ID, m_NextSequenceNumber++, 1000));
-            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == 0, "ACD state should still be 0, since ringing doesn't count for ACD.");
+            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.ACD) == 0, "ACD state should still be 0, since ringing doesn't count for ACD.");
             // When the call is established on extns[0], no call is left waiting, so LW reads 0.
             Assert.IsTrue(ringGroup.QueueNow.LW == 0);
             dt = dt.AddSeconds(20);
             mediaServer1.ACDTime = dt;
             InjectRecord(sim.CreateMiTAICallCleared(dt, extns[0].ID, m_NextSequenceNumber++, 1000));
-            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == 20, "ACD state should be 20");
+            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.ACD) == 20, "ACD state should be 20");
 
             //  agent logs on.
             InjectRecord("1", ((BaseACDSimulationStream)sim).CreateACDLogin(dt, extns[0].ID, mAgent.ID, 0));
@@ -707,7 +707,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics {
             Assert.AreEqual(5, previousTotals.TotalTTAns);
             Assert.AreEqual(0, previousTotals.TotalMkb);
             Assert.AreEqual(previousTotals.ServiceCount, 1);
-            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.EXT_ACD) == 20, "ACD state should be 0");
+            Assert.IsTrue(((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.ACD) == 20, "ACD state should be 0");
         }
 
         [ Test]

@@ -134,7 +134,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             // After clearing, all ten members are Idle and ACD is 0. The hold still counts toward
             // ACDHoldCount.
-            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Available));
             Assert.IsTrue(ringGroup.QueueNow.ACD.Count == 0);
             Assert.IsTrue(ringGroup.QueueNow.Idle.Count == 10);
             Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == 10);
@@ -262,7 +262,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             base.InjectRecord("--y155350|64|1|49|1001-|339353764|3001|10|6|375|0|DD383541FC9F01904CE2|||");
             base.InjectRecord("08R15580420140807");
 
-            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Available));
             Assert.IsTrue(ringGroup.QueueNow.ACD.Count == 0);
             Assert.IsTrue(ringGroup.QueueNow.Idle.Count == 10);
             Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == 10);
@@ -390,12 +390,12 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // Back on the original call, the agent is Talking and the consulted member is Idle
             // again.
             Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Talking));
-            Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Available));
 
             base.InjectRecord("--y165735|80|1|49|1001-|339353764|3001|10|6|377|0|DD383541FC9F01904CE2|||");
             base.InjectRecord("09R17030420140807");
 
-            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Available));
             Assert.IsTrue(ringGroup.QueueNow.ACD.Count == 0);
             Assert.IsTrue(ringGroup.QueueNow.Idle.Count == 10);
             Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == 10);
@@ -514,14 +514,14 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             base.InjectRecord("--y092927|93|1|50|1001-|339353764|3012|238|6|380|0|DD383541FC9F01A3B9FB|DD383541FC9F01A3B688|DD383541FC9F01A3B7E8|");
             // The consulted member now carries the caller on the new call ID and becomes Talking.
             base.InjectRecord("--y092927|94|1|49|1002-|339398884|3005|97|2|381|10|9203|1997302|7.RGE|1000||379|51|7.RGE|3|7|9204|1001|Alex Morgan|1000||0|DD383541FC9F01A3B9FB|DD383541FC9F01A3B7E8||");
-            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Available));
             Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Talking));
 
             base.InjectRecord("--y092949|95|1|49|1002-|339398884|3001|10|6|381|0|DD383541FC9F01A3B9FB|||");
             base.InjectRecord("93R09295920140808");
 
-            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Idle));
-            Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Available));
+            Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Available));
             Assert.IsTrue(ringGroup.QueueNow.ACD.Count == 0);
             Assert.IsTrue(ringGroup.QueueNow.Idle.Count == 10);
             Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == 10);
@@ -635,7 +635,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             base.InjectRecord("--y103111|17|1|50|1001-|339353764|3012|238|6|385|0|DD383541FC9F01A4DB5D|DD383541FC9F01A4DA19|DD383541FC9F01A4DAE1|");
             // The agent goes Idle once the transfer record is in, before the second member
             // answers.
-            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Available));
 
             // The second member answers the transferred caller directly and is Talking.
             base.InjectRecord("--y103114|18|1|49|1002-|339398884|3005|78|2|386|10|9203|1997302|7.RGE|1000||384|53|7.RGE|3|7|9204|1002|Alex2 Morgan|1000||0|DD383541FC9F01A4DB5D|||");
@@ -644,8 +644,8 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             base.InjectRecord("--y103125|19|1|49|1002-|339398884|3001|10|6|386|0|DD383541FC9F01A4DB5D|||");
             base.InjectRecord("17R10370020140808");
 
-            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Idle));
-            Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Available));
+            Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Available));
             Assert.IsTrue(ringGroup.QueueNow.ACD.Count == 0);
             Assert.IsTrue(ringGroup.QueueNow.Idle.Count == 10);
             Assert.IsTrue(ringGroup.QueueNow.DevicesAvailable.Count == 10);
@@ -695,7 +695,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             base.InjectRecord("--y094439|22|1|49|1001-|239165148|3005|78|2|3238|10|9203|8112|Alex2 Trad2|1000||3237|11380|Alex2 Trad2|1|7|9204|1001|M1 RG2|1000||0|717F9FBCB5640D32A5A2|||");
             base.InjectRecord("--y094439|23|1|49|1002-|239168740|3001|5|6|3238|0|717F9FBCB5640D32A5A2|||");
             Assert.AreEqual(AgentStates.Talking, extns[0].GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extns[1].GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extns[1].GetOverridingState());
             // The agent starts a consult to an extension outside the first ring group.
             base.InjectRecord("--y094449|24|1|50|1001-|239165148|3008|150|7|3238|F913F072A5C30D32B53B|717F9FBCB5640D32A5A2||");
             base.InjectRecord("--y094453|25|1|49|1001-|239165148|3003|32|1|3238|10|9203|7001|A.Morgan|7001||3231|11381|A.Morgan|1|7|9204|||7001||0|F913F072A5C30D32B53B|717F9FBCB5640D32A5A2||");
@@ -712,7 +712,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             Assert.AreEqual(AgentStates.LocalBusy, extnsRg2[1].GetOverridingState());
             base.InjectRecord("34R09450020150127");
             base.InjectRecord("--y094513|87|1|49|7001-|149923644|3001|10|6|1294|0|F913F072A5C30D32B5C2|||");
-            Assert.AreEqual(AgentStates.Idle, extnsRg2[1].GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extnsRg2[1].GetOverridingState());
             base.InjectRecord("35R09451320150127");
             base.InjectRecord("35R09461420150127");
             // Only the first ring group credits the call. The second group's totals must stay at
@@ -800,7 +800,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             base.InjectRecord("--y095048|32|1|49|1001-|239165148|3005|78|2|3242|10|9203|8112|Alex2 Trad2|1000||3232|11382|Alex2 Trad2|1|7|9204|1001|M1 RG2|1000||0|717F9FBCB5640D32C28B|||");
             base.InjectRecord("--y095048|33|1|49|1002-|239168740|3001|5|6|3242|0|717F9FBCB5640D32C28B|||");
             Assert.AreEqual(AgentStates.Talking, extns[0].GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extns[1].GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extns[1].GetOverridingState());
             // The target's ringing record follows the agent's consult record but comes before the
             // agent's own ringing record.
             base.InjectRecord("--y095137|34|1|50|1001-|239165148|3008|150|7|3242|F913F072A5C30D32D513|717F9FBCB5640D32C28B||");
@@ -824,10 +824,10 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             base.InjectRecord("--y095218|94|1|49|7001-|149923644|3001|5|6|1296|0|F913F072A5C30D32D68F|||");
             base.InjectRecord("--y095221|39|1|49|1001-|239165148|3001|10|6|3244|0|F913F072A5C30D32D7D7|||");
             // Only end states are checked here, all four Idle, with no totals asserted.
-            Assert.AreEqual(AgentStates.Idle, extns[0].GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extns[1].GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extnsRg2[0].GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extnsRg2[1].GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extns[0].GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extns[1].GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extnsRg2[0].GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extnsRg2[1].GetOverridingState());
         }
 
         /// <summary>
@@ -853,8 +853,8 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // The transfer record arrives before the target rings, and both first-group members
             // are Idle right after it.
             base.InjectRecord("--y101540|07|1|50|1001-|239165148|3012|238|6|3250|0|F913F072A5C30D3345D7|717F9FBCB5640D3336B7|F913F072A5C30D334599|");
-            Assert.AreEqual(AgentStates.Idle, extns[0].GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extns[1].GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extns[0].GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extns[1].GetOverridingState());
             // The target's ringing records end early, and the test expects the replay to go on
             // past them.
             base.InjectRecord("--y101541|99|1|49|7001-|149923644|3010|197|10|1300|10|9203|8112|Alex2 Trad2|8337001||1299|11379|Alex2 Trad2|1|7|9204|||8337001||0|7|9204|||||0|8337001|F913F072A5C30D334599|||7|");
@@ -866,7 +866,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             base.InjectRecord("--y101622|08|1|49|1001-|239165148|3010|209|10|3255|10|9203|8112|Alex2 Trad2|1000||3249|11387|Alex2 Trad2|1|10|9203|||1000||3253|11388||0|7|9204|||||0|1000|F913F072A5C30D3345D7|||10|9203|||1000||3253|11388||0|");
             base.InjectRecord("--y101626|09|1|49|1001-|239165148|3005|78|2|3255|10|9203|8112|Alex2 Trad2|1000||3249|11387|Alex2 Trad2|1|7|9204|1001|M1 RG2|1000||0|F913F072A5C30D3345D7|||");
             Assert.AreEqual(AgentStates.LocalBusy, extns[0].GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extnsRg2[1].GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extnsRg2[1].GetOverridingState());
             base.InjectRecord("--y101634|10|1|49|1001-|239165148|3001|10|6|3255|0|F913F072A5C30D3345D7|||");
             base.InjectRecord("98R10164020150127");
 
@@ -903,7 +903,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             base.InjectRecord("--y104451|26|1|49|1001-|239165148|3005|78|2|3258|10|9203|8112|Alex2 Trad2|1000||3257|11391|Alex2 Trad2|1|7|9204|1001|M1 RG2|1000||0|717F9FBCB5640D33BFED|||");
             base.InjectRecord("--y104451|27|1|49|1002-|239168740|3001|5|6|3258|0|717F9FBCB5640D33BFED|||");
             Assert.AreEqual(AgentStates.Talking, extns[0].GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extns[1].GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extns[1].GetOverridingState());
 
             base.InjectRecord("--y104455|28|1|50|1001-|239165148|3008|150|7|3258|F913F072A5C30D33CEE6|717F9FBCB5640D33BFED||");
             // A short record falls in the middle of the transfer and must not reset the calls that
@@ -934,13 +934,13 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             base.InjectRecord("--y104510|30|1|49|1100-|149916460|3032|545|6|1304|10|9203|8112|Alex2 Trad2|||1303|11381|Alex2 Trad2|1|7|9204|7000|Alex Morgan|||1304|F913F072A5C30D33CFB5|||");
             base.InjectRecord("--y104510|31|1|49|7000-|149920052|3005|78|2|1304|10|9203|8112|Alex2 Trad2|8331100||1303|11381|Alex2 Trad2|1|7|9204|7000|Alex Morgan|8331100||0|F913F072A5C30D33CFB5|||");
             base.InjectRecord("--y104510|32|1|49|7001-|149923644|3001|5|6|1304|0|F913F072A5C30D33CFB5|||");
-            Assert.AreEqual(AgentStates.Idle, extns[0].GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extns[1].GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extns[0].GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extns[1].GetOverridingState());
             Assert.AreEqual(AgentStates.Talking, extnsRg2[0].GetOverridingState());
-            Assert.AreEqual(AgentStates.Idle, extnsRg2[1].GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extnsRg2[1].GetOverridingState());
 
             base.InjectRecord("--y104515|33|1|49|7000-|149920052|3001|10|6|1304|0|F913F072A5C30D33CFB5|||");
-            Assert.AreEqual(AgentStates.Idle, extnsRg2[1].GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, extnsRg2[1].GetOverridingState());
             base.InjectRecord("98R10451520150127");
             base.InjectRecord("98R10461620150127");
 
@@ -1108,7 +1108,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             base.InjectRecord("--y104453|38|1|49|1002-|257743020|3005|78|2|24|10|9203|6103|6103|1000||23|10425|6103|3|7|9204|1002|7905 RGE|1000||0|BBD450D22B6002C2570A|||");
             Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Talking));
             base.InjectRecord("--y104453|39|1|49|1001-|257686620|3001|5|6|24|0|BBD450D22B6002C2570A|||");
-            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Available));
             // A short record comes between the answer and the consult and must not disturb the
             // call in progress.
             base.InjectRecord("35R10450020140714");
@@ -1122,12 +1122,12 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // agent's transfer record then makes it Idle.
             base.InjectRecord("--y104508|43|1|49|1001-|257686620|3010|217|10|25|10|9203|6103|6103|1000||23|10425|6103|3|7|9204|1002|7905 RGE|1000||0|7|9204|||||0|1000|2B2CE6D3F06403CCBEA5|2B2CE6D3F06403CCBE19||7|9204|1002|7905 RGE|1000||0|");
             base.InjectRecord("--y104508|44|1|50|1002-|257743020|3012|238|6|24|0|2B2CE6D3F06403CCBEA5|BBD450D22B6002C2570A|2B2CE6D3F06403CCBE19|");
-            Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Available));
             // The target answers the transferred caller and becomes Talking.
             base.InjectRecord("--y104511|45|1|49|1001-|257686620|3005|78|2|25|10|9203|6103|6103|1000||23|10425|6103|3|7|9204|1001|7904 RGE|1000||0|2B2CE6D3F06403CCBEA5|||");
             Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Talking));
             base.InjectRecord("--y104517|46|1|49|1001-|257686620|3001|10|6|25|0|2B2CE6D3F06403CCBEA5|||");
-            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Available));
             // Each member keeps its own ACD call: 8 for the first leg and 6 for the part after the
             // transfer.
             Assert.AreEqual(extns[1].ExtensionNow.ACDCount, 1, "Extension 1 should have had exactly one ACD call.");
@@ -1155,7 +1155,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             base.InjectRecord("--y115028|64|1|49|1002-|257743020|3005|78|2|28|10|9203|6103|6103|1000||27|10426|6103|3|7|9204|1002|7905 RGE|1000||0|BBD450D22B6002C38A93|||");
             Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Talking));
             base.InjectRecord("--y115028|65|1|49|1001-|257686620|3001|5|6|28|0|BBD450D22B6002C38A93|||");
-            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Available));
             base.InjectRecord("--y115031|66|1|50|1002-|257743020|3008|150|7|28|2B2CE6D3F06403CDF118|BBD450D22B6002C38A93||");
             Assert.AreEqual(AgentStates.Hold, extns[1].GetOverridingState());
             base.InjectRecord("--y115037|67|1|49|1001-|257686620|3010|197|10|29|7|9204|1002|7905 RGE|1001||28|7|9204|||1001||0|7|9204|||||0|1001|2B2CE6D3F06403CDF118|||7|9204|||1001||0|");
@@ -1168,7 +1168,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             Assert.AreEqual(AgentStates.Hold, extns[1].GetOverridingState());
             Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.LocalBusy));
             base.InjectRecord("--y115048|71|1|50|1002-|257743020|3012|238|6|28|0|2B2CE6D3F06403CDF260|BBD450D22B6002C38A93|2B2CE6D3F06403CDF118|");
-            Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Available));
             // After the transfer the same consult call carries the caller, and the target becomes
             // Talking.
             base.InjectRecord("--y115048|72|1|49|1001-|257686620|3005|97|2|29|10|9203|6103|6103|1000||27|10426|6103|3|7|9204|1002|7905 RGE|1000||0|2B2CE6D3F06403CDF260|2B2CE6D3F06403CDF118||");
@@ -1178,8 +1178,8 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             base.InjectRecord("--y115048|73|1|50|1001-|257686620|3025|473|2|29|10|9203|6103|6103|1000||27|10426|6103|3|2B2CE6D3F06403CDF260|||");
             base.InjectRecord("--y115048|74|1|49|1001-|257686620|3040|613|2|29|10|9203|6103|6103|1000||27|10426|6103|3|7|9204|1001|7904 RGE|||0|");
             base.InjectRecord("--y115053|75|1|49|1001-|257686620|3001|10|6|29|0|2B2CE6D3F06403CDF260|||");
-            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Idle));
-            Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Available));
+            Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Available));
             // ACD durations are 3 for the first agent and 5 for the target.
             Assert.AreEqual(extns[1].ExtensionNow.ACDCount, 1, "Extension 1 should have had exactly one ACD call.");
             Assert.AreEqual(extns[1].ExtensionNow.ACDDuration, 3, "Extension 0 ACD duration should be 3.");
@@ -1204,7 +1204,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             base.InjectRecord("--y125537|93|1|49|1002-|257743020|3005|78|2|32|10|9203|6103|6103|1000||31|10427|6103|3|7|9204|1002|7905 RGE|1000||0|BBD450D22B6002C4BC05|||");
             Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Talking));
             base.InjectRecord("--y125537|94|1|49|1001-|257686620|3001|5|6|32|0|BBD450D22B6002C4BC05|||");
-            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Available));
             base.InjectRecord("--y125546|95|1|50|1002-|257743020|3008|150|7|32|2B2CE6D3F06403CF22FF|BBD450D22B6002C4BC05||");
             Assert.AreEqual(AgentStates.Hold, extns[1].GetOverridingState());
             // The consult leg receives a record that does not complete a transfer. Then the agent
@@ -1214,7 +1214,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // A failed transfer returns the agent to Talking on the original call ID.
             Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Talking));
             base.InjectRecord("--y125606|98|1|49|1002-|257743020|3001|10|6|32|0|BBD450D22B6002C4BC05|||");
-            Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Available));
             // One ACD call only. The duration covers the parts before and after the consult, and
             // the target gets no ACD call.
             Assert.AreEqual(extns[1].ExtensionNow.ACDCount, 1, "Extension 1 should have had exactly one ACD call.");
@@ -1240,7 +1240,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             base.InjectRecord("--y131856|05|1|49|1002-|257743020|3005|78|2|34|10|9203|6103|6103|1000||35|10428|6103|3|7|9204|1002|7905 RGE|1000||0|BBD450D22B6002C5295A|||");
             Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Talking));
             base.InjectRecord("--y131856|06|1|49|1001-|257686620|3001|5|6|34|0|BBD450D22B6002C5295A|||");
-            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Available));
             // Consult and conference, after which the target hangs up and the agent goes back to
             // the caller.
             base.InjectRecord("--y131859|07|1|50|1002-|257743020|3008|150|7|34|2B2CE6D3F06403CF8FD1|BBD450D22B6002C5295A||");
@@ -1254,12 +1254,12 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             Assert.AreEqual(AgentStates.Hold, extns[1].GetOverridingState());
             // The target's hang-up leaves it Idle, while the agent opens a further leg to return.
             base.InjectRecord("--y131913|12|1|49|1001-|257686620|3001|10|6|36|0|2B2CE6D3F06403CF8FD1|||");
-            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[0].GetOverridingState().Equals(AgentStates.Available));
             base.InjectRecord("--y131913|13|1|50|1002-|257743020|3008|161|7|34|2B2CE6D3F06403CF90ED|2B2CE6D3F06403CF8FD1||");
             base.InjectRecord("--y131916|14|1|49|1002-|257743020|3011|234|2|34|10|9203|6103|6103|1000||35|10428|6103|3|7|9204|||||0|BBD450D22B6002C5295A|2B2CE6D3F06403CF90ED||");
             Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Talking));
             base.InjectRecord("--y131924|15|1|49|1002-|257743020|3001|10|6|34|0|BBD450D22B6002C5295A|||");
-            Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Idle));
+            Assert.IsTrue(extns[1].GetOverridingState().Equals(AgentStates.Available));
             // Only the first agent is credited with an ACD call. The target gets none, even though
             // it joined the conference.
             Assert.AreEqual(extns[1].ExtensionNow.ACDCount, 1, "Extension 1 should have had exactly one ACD call.");
