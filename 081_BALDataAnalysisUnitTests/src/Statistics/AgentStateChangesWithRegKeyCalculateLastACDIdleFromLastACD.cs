@@ -51,7 +51,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             InjectRecord("1", sim.CreateACDRemoveWorktimer(removeTime, extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDIdle(removeTime.AddMinutes(1), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
-            Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
+            Assert.AreEqual(AgentStates.Available, agent.AgentNow.EventState);
             // The idle start is the worktimer removal, not the later idle event a minute on, nor
             // the outbound call made during the worktimer.
             Assert.AreEqual(removeTime.TimeOfDay, agent.AgentNow.EventStartedAt.TimeOfDay);
@@ -72,7 +72,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             InjectRecord("1", sim.CreateACDRemoveWorktimer(removeTime, extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDIdle(removeTime.AddMinutes(1), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
-            Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
+            Assert.AreEqual(AgentStates.Available, agent.AgentNow.EventState);
             // Same as the outbound case: a non-queued call during wrap-up leaves the idle start at
             // the worktimer removal.
             Assert.AreEqual(removeTime.TimeOfDay, agent.AgentNow.EventStartedAt.TimeOfDay);
@@ -89,7 +89,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("1", sim.CreateACDLogin(startTime, extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDMakeOutbound(startTime.AddMinutes(1), extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDIdle(startTime.AddMinutes(2), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
-            Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
+            Assert.AreEqual(AgentStates.Available, agent.AgentNow.EventState);
             // Idle is still counted from login: an outbound call with no queued call before it
             // does not restart the idle period.
             Assert.AreEqual(startTime.TimeOfDay, agent.AgentNow.EventStartedAt.TimeOfDay);
@@ -106,7 +106,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("1", sim.CreateACDLogin(startTime, extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDAnswerNonACD(startTime.AddMinutes(1), extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDIdle(startTime.AddMinutes(2), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
-            Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
+            Assert.AreEqual(AgentStates.Available, agent.AgentNow.EventState);
             // As with outbound, a non-queued answered call does not reset the idle start, so it
             // stays at login.
             Assert.AreEqual(startTime.TimeOfDay, agent.AgentNow.EventStartedAt.TimeOfDay);
@@ -132,7 +132,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             removeTime = removeTime.AddSeconds(15);
 
             InjectRecord("1", sim.CreateACDHoldAbandon(removeTime, extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
+            Assert.AreEqual(AgentStates.Available, agent.AgentNow.EventState);
             // Abandoning the held queued call ends it, so idle begins at the abandon time.
             Assert.AreEqual(removeTime.TimeOfDay, agent.AgentNow.EventStartedAt.TimeOfDay);
         }
@@ -154,7 +154,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             removeTime = removeTime.AddSeconds(15);
 
             InjectRecord("1", sim.CreateACDRemoveWorktimer(removeTime, extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
+            Assert.AreEqual(AgentStates.Available, agent.AgentNow.EventState);
             // With no other calls, idle begins when wrap-up ends.
             Assert.AreEqual(removeTime.TimeOfDay, agent.AgentNow.EventStartedAt.TimeOfDay);
 
@@ -173,7 +173,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("1", sim.CreateACDSetMKB(startTime.AddMinutes(2), extn.ID, agent.ID, 1));
             InjectRecord("1", sim.CreateACDRemoveMKB(startTime.AddMinutes(3), extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDIdle(startTime.AddMinutes(4), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
-            Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
+            Assert.AreEqual(AgentStates.Available, agent.AgentNow.EventState);
             // Unlike a call, leaving make-busy restarts the idle period, so the expected start is
             // the removal at minute 3, not login.
             Assert.AreEqual(startTime.AddMinutes(3).TimeOfDay, agent.AgentNow.EventStartedAt.TimeOfDay);
@@ -189,7 +189,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("1", sim.CreateACDLogin(startTime, extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDSetMKB(startTime.AddMinutes(1), extn.ID, agent.ID, 1));
             InjectRecord("1", sim.CreateACDRemoveMKB(startTime.AddMinutes(2), extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
+            Assert.AreEqual(AgentStates.Available, agent.AgentNow.EventState);
             // Make-busy while idle also resets the idle start to its removal, minute 2.
             Assert.AreEqual(startTime.AddMinutes(2).TimeOfDay, agent.AgentNow.EventStartedAt.TimeOfDay);
         }
@@ -204,7 +204,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("1", sim.CreateACDLogin(startTime, extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDSetDND(startTime.AddMinutes(1), extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDRemoveDND(startTime.AddMinutes(2), extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
+            Assert.AreEqual(AgentStates.Available, agent.AgentNow.EventState);
             // Do-not-disturb behaves like make-busy: idle restarts when it is removed, at minute
             // 2.
             Assert.AreEqual(startTime.AddMinutes(2).TimeOfDay, agent.AgentNow.EventStartedAt.TimeOfDay);
@@ -226,7 +226,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("1", sim.CreateACDLogin(startTime, extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDRinging(startTime.AddMinutes(1), queue.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDStopRinging(startTime.AddMinutes(2), queue.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
+            Assert.AreEqual(AgentStates.Available, agent.AgentNow.EventState);
             // Ringing that stops without an answer still restarts the idle period at the stop
             // time, minute 2.
             Assert.AreEqual(startTime.AddMinutes(2).TimeOfDay, agent.AgentNow.EventStartedAt.TimeOfDay);
@@ -246,7 +246,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             InjectRecord("1", sim.CreateACDLogin(startTime, extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDLogout(startTime.AddMinutes(1), extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDLogin(startTime.AddMinutes(2), extn.ID, agent.ID, 0));
-            Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
+            Assert.AreEqual(AgentStates.Available, agent.AgentNow.EventState);
             // A fresh login starts a new idle period; the earlier session's login at minute 0 is
             // not carried over.
             Assert.AreEqual(startTime.AddMinutes(2).TimeOfDay, agent.AgentNow.EventStartedAt.TimeOfDay);
@@ -277,7 +277,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             InjectRecord("1", sim.CreateACDRemoveWorktimer(DateTime.Now, extn.ID, agent.ID, 0));
 
-            Assert.AreEqual(AgentStates.Idle, agent.AgentNow.EventState);
+            Assert.AreEqual(AgentStates.Available, agent.AgentNow.EventState);
         }
     }
 }

@@ -518,7 +518,7 @@ public abstract class Agent : Device
             AgentNow.CreditState(overridingState, acdTime, GetOverridingState());
         }
         else
-            AgentNow.CreditState(GetOverridingState(), acdTime, AgentStates.None);
+            AgentNow.CreditState(GetOverridingState(), acdTime, AgentStates.Unknown);
 
         var agentArgs = new AgentStateChangedEventArgs(acdTime, this);
 
