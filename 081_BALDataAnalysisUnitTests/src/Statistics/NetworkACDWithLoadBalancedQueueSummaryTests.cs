@@ -283,13 +283,13 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
 
 
-            MediaObjectLinker toplevel = new MediaObjectLinker(media4, media4ID.ToString(), NodeTypes.eMiTaiPbx, m_stats, m_cs);
+            MediaObjectLinker toplevel = new MediaObjectLinker(media4, media4ID.ToString(), NodeTypes.ICP3300withMiTAI, m_stats, m_cs);
             // Primary and secondary streams are both set so either stream's records drive the
             // state machine.
             toplevel.StateMachine.SetStream(toplevel.PrimaryStream);
             toplevel.StateMachine.SetStream(toplevel.SecondaryStream);
 
-            MediaObjectLinker toplevel5 = new MediaObjectLinker(media5, media5ID.ToString(), NodeTypes.eMiTaiPbx, m_stats, m_cs);
+            MediaObjectLinker toplevel5 = new MediaObjectLinker(media5, media5ID.ToString(), NodeTypes.ICP3300withMiTAI, m_stats, m_cs);
             toplevel5.StateMachine.SetStream(toplevel5.PrimaryStream);
             toplevel5.StateMachine.SetStream(toplevel5.SecondaryStream);
 

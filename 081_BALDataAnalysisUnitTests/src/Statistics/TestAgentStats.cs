@@ -649,11 +649,11 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
       // Each node gets its own linker with both streams set before being added, so records for
       // site 4 and site 5 are routed to separate nodes.
-      MediaObjectLinker link0 = new MediaObjectLinker(media4PKey, media4.ID, NodeTypes.VD_NODE_MEDIA1, m_stats, m_cs);
+      MediaObjectLinker link0 = new MediaObjectLinker(media4PKey, media4.ID, NodeTypes.ICP3300withMiTAI, m_stats, m_cs);
       link0.StateMachine.SetStream(link0.PrimaryStream);
       link0.StateMachine.SetStream(link0.SecondaryStream);
 
-      MediaObjectLinker link1 = new MediaObjectLinker(media5PKey, media5.ID, NodeTypes.VD_NODE_MEDIA1, m_stats, m_cs);
+      MediaObjectLinker link1 = new MediaObjectLinker(media5PKey, media5.ID, NodeTypes.ICP3300withMiTAI, m_stats, m_cs);
       link1.StateMachine.SetStream(link1.PrimaryStream);
       link1.StateMachine.SetStream(link1.SecondaryStream);
 

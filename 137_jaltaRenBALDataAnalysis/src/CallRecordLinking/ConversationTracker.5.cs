@@ -574,7 +574,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         }
                         break;                    
 
-                    case CallControl.Events.EventType.CallFailedEvent:
+                    case CallControl.Events.EventType.DeviceDroppedEvent:
                         var deviceDropped = callControlEvent as CallControl.Events.DeviceDroppedEvent;
                         call = GetCall(deviceDropped.GlobalCallId);
                         if (call != null)

@@ -28,7 +28,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
 			// Arrange
 			//
 			var siteKey = 3;
-			var ms = CreateMccMediaServer(siteKey, NodeTypes.ccMccMediaserver2);
+			var ms = CreateMccMediaServer(siteKey, NodeTypes.MCCEmail);
 			var newAgent = CreateMccAgent(siteKey, 655648, "Sample Purchasing", "Mailer");
 			var group = CreateAgentGroup(new Guid("3901A951-763E-405C-A2C9-066E898AD53B"), siteKey, "001", "ag1", newAgent);
 			var newQueue = CreateMccQueue(ms.PKey, "122", string.Empty, "EQ1", group);
