@@ -642,7 +642,15 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     break;
 
                 default:
-                    return null;
+                    // The nodes that this tree configures: the exchange (MCC) and offboard (SIP)
+                    // media, told apart as FlushTraceEvents tells them.
+                    if (data.Media.NodeType.IsExchangeMedia())
+                        result = new MccCdrSegment(data, this, previousSegment);
+                    else if (data.Media.NodeType.IsOffboardMedia())
+                        result = new SipCdrSegment(data, this, previousSegment);
+                    else
+                        return null;
+                    break;
             }
 
             //Special GenBan file comes in with "Feature" items in it which we ignore - this is a result of a call being transferred to supervised.
