@@ -53,10 +53,12 @@ namespace BAL.DataAnalysis.UnitTests2
         }
 
         /// <summary>
-        /// Passing false keeps CallOriginatedInternal in the map.
+        /// Passing false keeps CallOriginatedInternal in the map. The crediting fixtures also name the flag
+        /// isCallRecord, useInMocking, log or useDBPropertyName; one of those, when given, decides it.
         /// </summary>
-        public static Dictionary<string, string> ToDictionary(this InteractionFacts facts, bool filterProperties = true)
+        public static Dictionary<string, string> ToDictionary(this InteractionFacts facts, bool filterProperties = true, bool? isCallRecord = null, bool? useInMocking = null, bool? log = null, bool? useDBPropertyName = null)
         {
+            filterProperties = isCallRecord ?? useInMocking ?? log ?? useDBPropertyName ?? filterProperties;
             var dictionary = new Dictionary<string, string>();
 
             var properties = typeof(InteractionFacts).GetProperties();

@@ -1818,5 +1818,25 @@ namespace jaltaRen.UnitTests.Common
         {
             return AddRingGroup(ds, reporting, scheduleKey, dialable, mediaPkey, "");
         }
+
+        // The crediting fixtures name AddAgent's arguments in other versions' words. Each pair of flags
+        // (on/login, internalCall/handledAcd, useZeroRingNoAnswer/autoAnswerTrunkCalls, enabled/logon,
+        // extnLoggedIn/isSkilled, a_bASCG/a_bASC) stands where createEmployee/createCOS stand, as the
+        // fixtures beside them pass true, true for the same agents; the string names the agent's node
+        // (mediaID), "1" when none is named, as the four-argument form.
+        public Guid AddAgent(DSYourSite dmgr, int UCN, string switchName = null, string nodeId = null, string ExtnGroup = null, string team = null, string vmgbx = null,
+            bool on = false, bool login = false, bool internalCall = false, bool handledAcd = false, bool useZeroRingNoAnswer = false, bool autoAnswerTrunkCalls = false,
+            bool enabled = false, bool logon = false, bool extnLoggedIn = false, bool isSkilled = false, bool a_bASCG = false, bool a_bASC = false)
+        {
+            bool createEmployee = on || internalCall || useZeroRingNoAnswer || enabled || extnLoggedIn || a_bASCG;
+            bool createCOS = login || handledAcd || autoAnswerTrunkCalls || logon || isSkilled || a_bASC;
+            return AddAgent(dmgr, UCN, createEmployee, createCOS, switchName ?? nodeId ?? ExtnGroup ?? team ?? vmgbx ?? "1");
+        }
+
+        // The queue's reporting number and dialable as a crediting fixture names them (portSearchStr, queueName).
+        public Guid AddQueueToMedia(DSYourSite ds, MediaServer media, string reporting = null, string dialable = null, string portSearchStr = null, string queueName = null)
+        {
+            return AddQueueToMedia(ds, media, reporting ?? portSearchStr, dialable ?? queueName);
+        }
     }
 }

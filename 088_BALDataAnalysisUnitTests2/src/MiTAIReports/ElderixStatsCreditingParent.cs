@@ -285,5 +285,19 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         {
             return first as ExpandoObject ?? second as ExpandoObject ?? new ExpandoObject();
         }
+
+        // A fixture that names the scenario beside its test (a phase, or the call flow the recording
+        // holds written out) replays the test's recording as the written form does: the text itself
+        // is not replayed.
+        protected MitaiCallStats GetStats(string testFile, string scenario, List<string> exclusionDNList = null)
+        {
+            return GetStats(testFile, exclusionDNList);
+        }
+
+        // The facts type named ahead of a fact's dictionary checks it as the written form does.
+        protected void AssertFacts<T>(Dictionary<string, string> stats, ExpandoObject mock, string errMsgHeader)
+        {
+            AssertFacts(stats, mock, errMsgHeader);
+        }
     }
 }
