@@ -285,5 +285,11 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         {
             return first as ExpandoObject ?? second as ExpandoObject ?? new ExpandoObject();
         }
+
+        /// <summary>
+        /// The crediting job's request (parameter values by name) that a fixture's tests share:
+        /// made once for the fixture object, every field present and unset (null).
+        /// </summary>
+        protected Dictionary<string, string> q1 = DataDictionaryInterpreter<ElderixStatsCreditingJobRequestParameters>.CreateParameterValuesDictionary();
     }
 }

@@ -2,6 +2,7 @@ using NUnit.Framework;
 using System.Dynamic;
 using System.Linq;
 using jaltaRen.UnitTests.Common;
+using jaltaRen.Configuration;
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 {
