@@ -299,5 +299,11 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         {
             AssertFacts(stats, mock, errMsgHeader);
         }
+
+        /// <summary>
+        /// The crediting job's request (parameter values by name) that a fixture's tests share:
+        /// made once for the fixture object, every field present and unset (null).
+        /// </summary>
+        protected Dictionary<string, string> q1 = DataDictionaryInterpreter<ElderixStatsCreditingJobRequestParameters>.CreateParameterValuesDictionary();
     }
 }
