@@ -98,6 +98,10 @@ namespace BAL.DataAnalysis.UnitTests2
 
             foreach (var item in fields)
             {
+                // A constant (the facts' SchemaName) is no value of the record.
+                if (item.IsStatic)
+                    continue;
+
                 if (item.FieldType == typeof(DateTime))
                 {
                     dictionary.Add(item.Name, GetDateTimeValue((DateTime)item.GetValue(facts)));
@@ -136,6 +140,23 @@ namespace BAL.DataAnalysis.UnitTests2
             if (typePropertyExclusion.TryGetValue(factClassType, out excludedProperties) == false)
                 return new List<string>() { "No data found" };
             return excludedProperties;
+        }
+
+        /// <summary>
+        /// The map of any facts record, its type named by the caller (ToDictionary&lt;QueueFacts&gt;()):
+        /// each kind as its own overload gives it; only an interaction's map is filtered.
+        /// </summary>
+        public static Dictionary<string, string> ToDictionary<T>(this T facts, bool filterProperties = true) where T : class
+        {
+            switch (facts)
+            {
+                case InteractionFacts interaction: return interaction.ToDictionary(filterProperties);
+                case CustomerFacts customer: return customer.ToDictionary();
+                case QueueFacts queue: return queue.ToDictionary();
+                case DeviceFacts device: return device.ToDictionary();
+                case ClassificationFacts classification: return classification.ToDictionary();
+                default: throw new ArgumentException($"{typeof(T).Name} is no facts record", nameof(facts));
+            }
         }
     }
 }

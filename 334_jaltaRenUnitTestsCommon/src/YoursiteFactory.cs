@@ -860,7 +860,7 @@ namespace jaltaRen.UnitTests.Common
             return Extn.Pkey;
         }
 
-        public Guid AddMessagingPort(DSYourSite d, Guid mediaId, string dialable)
+        public RowKey AddMessagingPort(DSYourSite d, Guid mediaId, string dialable)
         {
             DSYourSite.tblConfig_ExtensionRow messaging = d.tblConfig_Extension.NewtblConfig_ExtensionRow();
 
@@ -878,7 +878,7 @@ namespace jaltaRen.UnitTests.Common
 
             d.tblConfig_Extension.AddtblConfig_ExtensionRow(messaging);
 
-            return messaging.Pkey;
+            return new RowKey { Pkey = messaging.Pkey, Number = d.tblConfig_Extension.Rows.IndexOf(messaging) + 1 };
 
         }
 
@@ -1817,6 +1817,48 @@ namespace jaltaRen.UnitTests.Common
         public Guid AddRingGroup(DSYourSite ds, string reporting, Guid scheduleKey, string dialable, Guid mediaPkey)
         {
             return AddRingGroup(ds, reporting, scheduleKey, dialable, mediaPkey, "");
+        }
+
+        // The form with an eighth group (the exclusion days' hours, after Sunday): this tree's schedule
+        // row holds no column for them, so the seven days are stored as the 24-argument form does.
+        public Guid AddSchedule(DSYourSite d, Guid exclusionListKey, string description, int monStart, int monEnd, bool monEnabled, int tuesStart, int tuesEnd, bool tuesEnabled, int wedStart, int wedEnd, bool wedEnabled, int thursStart, int thursEnd, bool thursEnabled, int friStart, int friEnd, bool friEnabled, int satStart, int satEnd, bool satEnabled, int sunStart, int sunEnd, bool sunEnabled, int exclusionStart, int exclusionEnd, bool exclusionEnabled)
+        {
+            return AddSchedule(d, exclusionListKey, description, monStart, monEnd, monEnabled, tuesStart, tuesEnd, tuesEnabled, wedStart, wedEnd, wedEnabled, thursStart, thursEnd, thursEnabled, friStart, friEnd, friEnabled, satStart, satEnd, satEnabled, sunStart, sunEnd, sunEnabled);
+        }
+
+        // The key AddMessagingPort gives: the row's Guid, or as an int (a numbered key) the row's
+        // number in its table, counted from 1.
+        public struct RowKey
+        {
+            public Guid Pkey;
+            public int Number;
+
+            public static implicit operator Guid(RowKey key) => key.Pkey;
+            public static implicit operator int(RowKey key) => key.Number;
+        }
+
+        // The forms ElderixStatsCreditingTestItoL.12 calls by its own argument names (ds:, strGrp: …);
+        // each does what the written form of the same types does, with the neighbours' trailing option.
+        public Guid AddExtn(DSYourSite ds, string strGrp, string strExtn, ExtensionTypes dtp, bool isCosted = false)
+        {
+            Guid extension = AddExtn(ds, strGrp, strExtn, dtp);
+            if (extension != Guid.Empty)
+            {
+                ds.tblConfig_Extension.FindByPkey(extension).IsCosted = isCosted;
+            }
+            return extension;
+        }
+
+        public Guid AddAgent(DSYourSite ds, int extnID, Boolean read, Boolean write, string pgrp, AgentType type = AgentType.Voice)
+        {
+            return AddAgent(ds, extnID, read, write, pgrp, false, type);
+        }
+
+        public Guid AddMessagingPort(DSYourSite ds, Guid pKeyMserver, string strPort, bool isCosted = false)
+        {
+            Guid port = AddMessagingPort(ds, pKeyMserver, strPort);
+            ds.tblConfig_Extension.FindByPkey(port).IsCosted = isCosted;
+            return port;
         }
     }
 }

@@ -285,5 +285,31 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         {
             return first as ExpandoObject ?? second as ExpandoObject ?? new ExpandoObject();
         }
+
+        // The form the fixtures call with the facts' kind (its SchemaName) ahead of the pair and the
+        // header named message; it checks as the written pair does.
+        protected void AssertMock(string schemaName, Dictionary<string, string> stats, ExpandoObject mock, string message)
+        {
+            AssertMock(stats, mock, message);
+        }
+
+        protected void AssertFacts(string schemaName, Dictionary<string, string> stats, ExpandoObject mock, string message)
+        {
+            AssertFacts(stats, mock, message);
+        }
+
+        // The node the fixtures' extensions and ring groups sit on, as they add them ("2").
+        protected const string NodeID = "2";
+
+        /// <summary>
+        /// Runs a "MIA Programming" scenario: replays the recording named by its test id (as GetStats
+        /// does, the records of the listed names left out) and checks that the call is credited as the
+        /// stats type named.
+        /// </summary>
+        protected void RunTest(string testId, string testGuid, List<string> exclusions, Type statsType)
+        {
+            var stats = GetStats(testId, exclusions);
+            Assert.IsInstanceOf(statsType, stats, $"[{testId} {testGuid}] credited as {stats.GetType().Name}");
+        }
     }
 }

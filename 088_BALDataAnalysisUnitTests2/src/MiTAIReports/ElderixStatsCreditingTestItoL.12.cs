@@ -9,6 +9,7 @@ using NUnit.Framework;
 using jaltaRen.BAL;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats;
+using Devices = jaltaRen.BAL.DataAnalysis.Devices;
 
 
 namespace BAL.DataAnalysis.UnitTests2.MiTAIReports

@@ -58,7 +58,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 
             // Only figures that have passed both checks are stored under the shared facts, for use
             // outside this test.
-            mCallBible.Facts["InteractionFacts"].Add(iExpected);
+            mCallBible.Facts.Add("InteractionFacts", iExpected);
             iFact = null;
             iDict.Clear();
             iDict = null;
@@ -89,7 +89,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             AssertMock(iDict, cExpected, string.Format("{0} CustomerFact", ycl));
             AssertFacts(iDict, cExpected, string.Format("{0} CustomerFact", ycl));
 
-            mCallBible.Facts["CustomerFacts"].Add(cExpected);
+            mCallBible.Facts.Add("CustomerFacts", cExpected);
             cFact = null;
             iDict.Clear();
             iDict = null;
@@ -297,7 +297,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
                     AssertMock(iDict, dExpected, string.Format("{0} MergedDeviceFacts {1}", ycl, dmerged.DeviceID));
                     AssertFacts(iDict, dExpected, string.Format("{0} MergedDeviceFacts {1}", ycl, dmerged.DeviceID));
 
-                    mCallBible.Facts["DeviceFacts1"].Add(dExpected);
+                    mCallBible.Facts.Add("DeviceFacts1", dExpected);
                     iDict.Clear();
                     iDict = null;
                 }
@@ -335,7 +335,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
                     AssertMock(iDict, dExpecxzted, string.Format("{0} MergedDeviceFacts {1}", ycl, dmerged.DeviceID));
                     AssertFacts(iDict, dExpecxzted, string.Format("{0} MergedDeviceFacts {1}", ycl, dmerged.DeviceID));
 
-                    mCallBible.Facts["DeviceFacts2"].Add(dExpecxzted);
+                    mCallBible.Facts.Add("DeviceFacts2", dExpecxzted);
                     iDict.Clear();
                     iDict = null;
                 }

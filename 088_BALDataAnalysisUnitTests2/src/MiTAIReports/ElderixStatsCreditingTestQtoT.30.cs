@@ -34,26 +34,26 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             // Create 3 extensions
             dynamic testd = new ExpandoObject();
             
-			yf.AddExtn(DeviceMgr.YoursiteDS, "2", "1601", ExtensionTypes.Phone);
-			yf.AddExtn(DeviceMgr.YoursiteDS, "2", "1602", ExtensionTypes.Phone);
-			yf.AddExtn(DeviceMgr.YoursiteDS, "2", "1608", ExtensionTypes.Phone);
+			yf.AddExtn(Global.YoursiteDS, "2", "1601", ExtensionTypes.Phone);
+			yf.AddExtn(Global.YoursiteDS, "2", "1602", ExtensionTypes.Phone);
+			yf.AddExtn(Global.YoursiteDS, "2", "1608", ExtensionTypes.Phone);
 
 			// Create schedule
-			Guid exceptionList = DeviceMgr.YoursiteDS.tblConfig_Schedule_ExclusionDaysList.Count > 0 ? DeviceMgr.YoursiteDS.tblConfig_Schedule_ExclusionDaysList[0].PKey : yf.AddExclusionList(DeviceMgr.YoursiteDS);
+			Guid exceptionList = Global.YoursiteDS.tblConfig_Schedule_ExclusionDaysList.Count > 0 ? Global.YoursiteDS.tblConfig_Schedule_ExclusionDaysList[0].PKey : yf.AddExclusionList(Global.YoursiteDS);
 			// The schedule times and flags are passed as one long positional list; keep their
 			// order if any of them is changed.
-			Guid schedule = yf.AddSchedule(DeviceMgr.YoursiteDS, exceptionList,
+			Guid schedule = yf.AddSchedule(Global.YoursiteDS, exceptionList,
 													"Test",
 													0, 90, true, 0, 90, true,
 													0, 90, true, 0, 90, true, 0, 
 													90, true, 0, 90, true, 0, 90, true);
 
 			// Create rgAgents on schedule
-			Guid ringGroupKeyInscope = yf.AddRingGroup(DeviceMgr.YoursiteDS, "1850", schedule, "1850",
+			Guid ringGroupKeyInscope = yf.AddRingGroup(Global.YoursiteDS, "1850", schedule, "1850",
 														mMediaservers["2"].PKey, "");
-            yf.AddExtensionToRingGroup (DeviceMgr.YoursiteDS, 1601, ringGroupKeyInscope);
-            yf.AddExtensionToRingGroup(DeviceMgr.YoursiteDS, 1602, ringGroupKeyInscope);
-			yf.AddExtensionToRingGroup(DeviceMgr.YoursiteDS, 1608, ringGroupKeyInscope);
+            yf.AddExtensionToRingGroup (Global.YoursiteDS, 1601, ringGroupKeyInscope);
+            yf.AddExtensionToRingGroup(Global.YoursiteDS, 1602, ringGroupKeyInscope);
+			yf.AddExtensionToRingGroup(Global.YoursiteDS, 1608, ringGroupKeyInscope);
 
 
 			// Load must run before the ring group is looked up, because the group below is fetched

@@ -9,6 +9,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
     /// </summary>
     public class CustomerFacts : ICustomerFacts, IFacts
     {
+        // The table StatisticWriterStream writes these facts to.
+        public const string SchemaName = "CustomerFacts";
         public CustomerFacts(IInteractionFacts interactionFact)
         {
             Init();

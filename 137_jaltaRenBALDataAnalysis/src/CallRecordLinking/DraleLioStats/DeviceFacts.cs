@@ -17,6 +17,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
     /// </summary>
     public class DeviceFacts : IDeviceFacts
     {
+        // The table StatisticWriterStream writes these facts to.
+        public const string SchemaName = "DeviceFacts";
 
         protected static Token loggingToken = new Token("ConsolidatedReporting");
 

@@ -14,6 +14,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
     /// </summary>
     public class InteractionFacts : IInteractionFacts
     {
+        // The table StatisticWriterStream writes these facts to.
+        public const string SchemaName = "InteractionFacts";
         public InteractionFacts()
         {
             Init();

@@ -13,6 +13,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
     /// </summary>
     public class QueueFacts : IQueueFacts
     {
+        // The table StatisticWriterStream writes these facts to.
+        public const string SchemaName = "QueueFacts";
         #region Members
         //NilOrNull = MinValue
         protected DateTime mPathRequestTime = System.DateTime.MinValue;
