@@ -1,5 +1,8 @@
 using NUnit.Framework;
 using jaltaRen.BAL.DataAnalysis.Devices;
+using jaltaRen.BAL.DataAnalysis.Statistics.AccountCode;
+using jaltaRen.BAL.DataAnalysis.Statistics.Agents;
+using jaltaRen.BAL.DataAnalysis.Statistics.DeviceByDevice;
 using jaltaRen.Configuration.BusinessObjects.SIP;
 using jaltaRen.UnitTests.Common;
 using System;
@@ -88,8 +91,14 @@ namespace BAL.DataAnalysis.UnitTests2
             }
             Assert.IsTrue(passed, message);
         }
-        private void InjectRecords(string testFile, int nodeID)
+        /// <summary>
+        /// Returns the first injected record's id: its line number in the call log file (0 when the
+        /// file holds no record).
+        /// </summary>
+        private int InjectRecords(string testFile, int nodeID)
         {
+            int firstRecordId = 0;
+            int lineNumber = 0;
             // The record file is resolved relative to the working directory and named after the
             // calling test, so renaming a test method requires renaming its .txt file;
             // FileShare.ReadWrite lets the file stay open in an editor while the test runs.
@@ -98,14 +107,28 @@ namespace BAL.DataAnalysis.UnitTests2
                 while (!sr.EndOfStream || sr.Peek() > 0)
                 {
                     string record = sr.ReadLine();
+                    lineNumber++;
                     // Blank and whitespace-only lines are skipped so trailing newlines in a record
                     // file do not inject empty events.
                     if (!string.IsNullOrEmpty(record) && !string.IsNullOrWhiteSpace(record))
                     {
+                        if (firstRecordId == 0)
+                        {
+                            firstRecordId = lineNumber;
+                        }
                         InjectConversationEvent(record, nodeID);
                     }
                 }
             }
+            return firstRecordId;
+        }
+
+        /// <summary>
+        /// The agent's statistics for one account code in the interval that holds the given time.
+        /// </summary>
+        private AccountCodeByAgentInterval GetAccountCodeByAgentInterval(ConvAgent agent, VoiceAccCode accountCode, DateTime time)
+        {
+            return Helper.GetAccountCodeByAgentInterval(agent, accountCode, time);
         }
 
         private string EscapeIt(string record)
