@@ -317,5 +317,14 @@ namespace jaltaRen.UnitTests.Common
             // does not change.
             voiceQueue = m_stats.GetQueue(queueRow.tblEnterpriseConfig_NodeRow.NodeID.ToString(), reporting) as VoiceQueue;
         }
+
+        /// <summary>
+        /// The site factory under the name TestQueuePerformanceStats gives it: the one that built
+        /// this fixture's site in Init.
+        /// </summary>
+        protected YoursiteFactory R115
+        {
+            get { return yf; }
+        }
     }
 }

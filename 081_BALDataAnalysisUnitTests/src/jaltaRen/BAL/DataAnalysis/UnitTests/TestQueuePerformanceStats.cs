@@ -206,7 +206,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             m_stats.GetDeviceByPkey( group1151 );
 
             VoiceQueue queue1 = m_stats.GetDeviceByPkey( queue1_inner ) as VoiceQueue;
-            var stream = new MediaObjectLinker( mediaServer.PKey, mediaServer.ID, NodeTypes.ACD, m_stats, m_cs );
+            var stream = new MediaObjectLinker( mediaServer.PKey, mediaServer.ID, NodeTypes.ICP3300withMiTAI, m_stats, m_cs );
             // Both the primary and secondary streams feed the same state machine, so records
             // arriving on either are processed against one call model.
             stream.StateMachine.SetStream( stream.PrimaryStream );
