@@ -1,4 +1,5 @@
 using jaltaRen.BAL.DataAnalysis.AdvancedInspection;
+using jaltaRen.BAL.DataAnalysis.Stream;
 
 namespace jaltaRen.BAL.DataAnalysis.DataExport
 {
@@ -22,6 +23,16 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
         public VoiceDeviceStatBulkStream(IAdvancedInspectionEngine advancedInspectionEngine)
             : this()
         {
+        }
+
+        /// <summary>
+        /// The folder the stream's bulk files go to: the statistics data folder, under which the raw
+        /// data files keep their node folders (RawDataFile.GetRootDataDir). Rows go straight to SQL
+        /// here, so no bulk file is written to it.
+        /// </summary>
+        public string CurrentDataFilesDir
+        {
+            get { return RawDataFile.GetRootDataDir(); }
         }
     }
 }
