@@ -8,6 +8,7 @@ using jaltaRen.UnitTests.Common;
 using jaltaRen.BAL.DataAnalysis.Statistics;
 using jaltaRen.BAL.DataAnalysis.Statistics.AccountCode;
 using jaltaRen.BAL.DataAnalysis.Devices;
+using jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
@@ -86,6 +87,18 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             SetupQueueAs(fsQueue1.PKey, agGrp2Guid, null, 2);
 
             mStats.Load();
+        }
+
+        /// <summary>
+        /// The four-argument configuration (both queues' include flags on, as the supervised-transfer
+        /// scenarios use it) with the statistics settings for supervised transfers.
+        /// </summary>
+        private void ConfigWithCustomWT(int q1WT, int q2WT, bool supTransUsesCustWT, bool treatSupTransAsInternal,
+            bool q1IncludeWT = true, bool q2IncludeWT = true)
+        {
+            StatisticGlobal.Settings.SupervisedTransferUsesCustomWorktimer = supTransUsesCustWT;
+            StatisticGlobal.Settings.TreatSupervisedTransferAsInternal = treatSupTransAsInternal;
+            ConfigWithCustomWT(q1WT, q2WT, q1IncludeWT, q2IncludeWT);
         }
 
         /// <summary>

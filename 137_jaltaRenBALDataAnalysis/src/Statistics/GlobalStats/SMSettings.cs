@@ -589,6 +589,16 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats
         /// Get or set if the call length should be adjusted for calls transferred via ACD
         /// </summary>
         public bool ModifyTransferDurationsWithACD { get; private set; }
+
+        /// <summary>
+        /// Get or set if a supervised transfer's wrap-up takes the queue's custom work timer.
+        /// </summary>
+        public bool SupervisedTransferUsesCustomWorktimer { get; set; }
+
+        /// <summary>
+        /// Get or set if a supervised transfer is credited as an internal call.
+        /// </summary>
+        public bool TreatSupervisedTransferAsInternal { get; set; }
         
 
         /// <summary>
