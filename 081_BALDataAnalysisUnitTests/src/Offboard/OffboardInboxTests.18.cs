@@ -11,6 +11,7 @@ using jaltaRen.Configuration;
 using jaltaRen.Configuration.Data;
 using jaltaRen.Framework.ContactCenterManagement.Reporting;
 using jaltaRen.UnitTests.Common;
+using Agent = jaltaRen.BAL.DataAnalysis.Devices.Agent;
 
 namespace BAL.DataAnalysis.UnitTests.Offboard
 {
@@ -21,7 +22,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
         public void NonACDCallWithNativeConferenceToQueue()
         {
             VoiceMediaServer vms1 = CreateSipMediaServer(7, "10.47.48.41");
-            ((ConvDevice)CreateEndPoint(vms1.PKey, "IVR", "3000")).PhysAddress = "00:22:33:44:55:66";
+            ((Device)mStats.GetDeviceBySipEndpoint(CreateEndPoint(vms1.PKey, "IVR", "3000"))).PhysAddress = "00:22:33:44:55:66";
             CreateEndPoint(vms1.PKey, "IVR", "3001");
             Agent ag1 = CreateAgent(7, 4020, "4020", "Morgan", "Ellis");
             Agent ag2 = CreateAgent(7, 4021, "4021", "Casey", "Brandt");

@@ -123,6 +123,10 @@ public class Device {
     public string ID { get; set; }
     public string Name { get; set; }
     public Guid PKey { get; set; }
+    /// <summary>
+    /// The physical (MAC) address of the device's endpoint, e.g. "00:22:33:44:55:66".
+    /// </summary>
+    public string PhysAddress { get; set; }
     public bool IsHistorical { get; protected set; }
 
     public StatisticMgr DeviceManager { get; protected set; }
