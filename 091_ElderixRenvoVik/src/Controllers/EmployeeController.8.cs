@@ -7,6 +7,8 @@ using jaltaRen.Application.Data.RealTime.Commands.DataTransferObjects;
 using jaltaRen.CallRecording.MIR;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.MediaEntities;
+using jaltaRen.Framework.Common.Collections;
+using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using jaltaRen.Monitoring.Client;
 using System;
@@ -16,6 +18,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Description;
+using MediaType = jaltaRen.Storage.Common.Models.MediaType;
 
 namespace Elderix.RenvoVik.Controllers
 {
@@ -75,7 +78,7 @@ namespace Elderix.RenvoVik.Controllers
                 return BadRequest();
             }
 
-            var transferToResponse = await this.ServicesFrom(_HttpContext.ContactCenter()).GetQueueBasesAsync(EnvironmentId, 1, Int32.MaxValue);
+            var transferToResponse = await _HttpContext.ContactCenter().GetQueueBasesAsync(EnvironmentId, 1, Int32.MaxValue);
             var transferToQueue = transferToResponse.Value.FirstOrDefault(q => q.IsFuzzyIdentifierMatch(value.TransferDestination));
             if (transferToQueue == null)
             {
@@ -92,8 +95,7 @@ namespace Elderix.RenvoVik.Controllers
                 return NotFound();
             }
 
-            var logging = _HttpContext.Components().Resolve<ILogging>();
-            var me = _HttpContext.Employee();
+            var me = GetCallingEmployee();
             var tag = string.Empty;
             var shareDispositionCodes = false;
             value.Tags?.ForEach(t =>
@@ -108,16 +110,16 @@ namespace Elderix.RenvoVik.Controllers
                 }
             });
 
-            logging.Debug($"Performing a {value.TransferType} transfer of conversation {conversationId} to {transferToQueue.Name}.");
+            Logger.Log(this, Level.Debug, $"Performing a {value.TransferType} transfer of conversation {conversationId} to {transferToQueue.Name}.");
             while (true)
             {
                 var response = await _HttpContext.ContactCenter().PatchAndWaitAsync(me,
                     new UpdateConversationInQueueBaseRequest(conversationId,
-                        me.EmployeeId,
-                        heldQueues.Page.First().QueueId,
+                        me.ID,
+                        heldQueues.Page.First().ID,
                         new ConversationTransfer
                         {
-                            TransferToQueueBaseId = transferToQueue.QueueId,
+                            TransferToQueueBaseId = transferToQueue.ID,
                             TransferType = value.TransferType.ToDtoValue(),
                             ContinuityTag = tag,
                             ShareDispositionCodes = shareDispositionCodes
@@ -128,17 +130,17 @@ namespace Elderix.RenvoVik.Controllers
                 switch (response.Result)
                 {
                     case CommandResult.Success:
-                        logging.Info($"Transferred conversation {conversationId} to {transferToQueue.Name}.");
+                        Logger.Log(this, Level.Info, $"Transferred conversation {conversationId} to {transferToQueue.Name}.");
                         return this.Created(String.Empty, response.Value.ConversationId);
 
-                    case CommandResult.Failure:
+                    case CommandResult.Fail:
                         if (response.ValidationResult.ValidationErrors.Any(e => e.Identifier == UpdateConversationAsTransferRequestValidator.QueueBaseNotAssociatedWithConversation))
                         {
                             return NotFound();
                         }
                         if (--heldQueues.Page.First().Conversation.TransferCount == 0)
                         {
-                            logging.Warn($"Unable to transfer conversation: {response.ValidationResult.ToString()}");
+                            Logger.Log(this, Level.Warning, $"Unable to transfer conversation: {response.ValidationResult.ToString()}");
                             return this.PreconditionFailed();
                         }
                         heldQueues = await _HttpContext.ContactCenter().GetQueueBasesAsync(r => r.ByConversation(conversationId));
@@ -216,8 +218,8 @@ namespace Elderix.RenvoVik.Controllers
             {
                 return NotFound();
             }
-            var me = _HttpContext.Employee();
-            var associatedQueue = heldQueues.Page.FirstOrDefault(q => me.HasMembership(q));
+            var me = GetCallingEmployee();
+            var associatedQueue = heldQueues.Page.FirstOrDefault(q => HasMembership(me, q));
             if (associatedQueue == null || (associatedQueue as EmailQueue) == null)
             {
                 return NotFound();
@@ -237,7 +239,7 @@ namespace Elderix.RenvoVik.Controllers
                 return this.PreconditionFailed();
             }
 
-            var request = new CreateContactDetailForConversationRequest(Guid.NewGuid().ToString(), conversationId, acceptTypeResponse.Page[0].ContactDetailId, (associatedQueue as EmailQueue).Receiver);
+            var request = new CreateContactDetailForConversationRequest(Guid.NewGuid().ToString(), conversationId, acceptTypeResponse.Page[0].ContactDetailId, (associatedQueue as EmailQueue).PrimaryEmailAddress);
             request.ConversationUpdateOnly = true;
             var response = await _HttpContext.ContactCenter().SendAndWaitAsync(me, request);
             if (!response.ValidationResult.IsValid)
@@ -309,7 +311,7 @@ namespace Elderix.RenvoVik.Controllers
 
             var to = value.TransferDestination;
             var response = await _HttpContext.ContactCenter().GetQueueBasesAsync(EnvironmentId, int.MaxValue);
-            var transferToQueue = response.Value.FirstOrDefault(q => (q as EmailQueue) != null && (q as EmailQueue).Receiver == value.TransferDestination);
+            var transferToQueue = response.Value.FirstOrDefault(q => (q as EmailQueue) != null && (q as EmailQueue).PrimaryEmailAddress == value.TransferDestination);
             if (transferToQueue == null)
             {
                 transferToQueue = response.Value.FirstOrDefault(q => q.Dialable == to);
@@ -341,7 +343,7 @@ namespace Elderix.RenvoVik.Controllers
             var request = new CreateContactDetailForConversationRequest(Guid.NewGuid().ToString(), conversationId, forwardTypeResponse.Page[0].ContactDetailId, transferToQueue.Dialable);
             request.ConversationUpdateOnly = true;
 
-            var me = _HttpContext.Employee();
+            var me = GetCallingEmployee();
             var sendResponse = await _HttpContext.ContactCenter().SendAndWaitAsync(me, request);
             if (!sendResponse.ValidationResult.IsValid)
             {

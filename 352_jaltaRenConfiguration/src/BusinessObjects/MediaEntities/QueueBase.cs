@@ -257,6 +257,20 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 			}
 		}
 
+		[NonSerialized]
+		private jaltaRen.Application.Data.RealTime.Commands.QueueConversation mConversation;
+
+		/// <summary>
+		/// The conversation as this queue holds it, on a copy of the queue that the contact-center client read for
+		/// that conversation (its queues by conversation); null on a configured queue.
+		/// </summary>
+		[Browsable(false)]
+		public jaltaRen.Application.Data.RealTime.Commands.QueueConversation Conversation
+		{
+			get { return mConversation; }
+			set { mConversation = value; }
+		}
+
 		[PropertyMetadata("Short_Abd","ShortAbandon", FieldType = typeof(int))]
 		public TimeSpan ShortAbandon
 		{

@@ -31,6 +31,11 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataTransferObjects
         /// <summary>
         /// Is a MCC transfer.
         /// </summary>
-        MccTransfer
+        MccTransfer,
+
+        /// <summary>
+        /// Is a complete transfer: the conversation leaves the employee for the destination (create-and-transfer).
+        /// </summary>
+        Complete
     }
 }

@@ -57,5 +57,11 @@ namespace jaltaRen.Application.Data.RealTime.Commands.DataTransferObjects
         public string MediaType { get; set; }
 
         public ConversationTransferType TransferType { get; set; }
+
+        /// <summary>
+        /// The e-mail contact detail placed on an accepted or forwarded e-mail conversation (EmployeeController's accept
+        /// and forward routes require it).
+        /// </summary>
+        public string EmailContactDetail { get; set; }
     }
 }
