@@ -148,11 +148,16 @@ namespace BAL.DataAnalysis.UnitTests2
         /// The map of any facts record, its type named by the caller (ToDictionary&lt;QueueFacts&gt;()):
         /// each kind as its own overload gives it; only an interaction's map is filtered.
         /// </summary>
-        public static Dictionary<string, string> ToDictionary<T>(this T facts, bool filterProperties = true) where T : class
+        public static Dictionary<string, string> ToDictionary<T>(this T facts) where T : class
+        {
+            return ToDictionary<T>(facts, true);
+        }
+
+        public static Dictionary<string, string> ToDictionary<T>(this T facts, bool filterProperties) where T : class
         {
             switch (facts)
             {
-                case InteractionFacts interaction: return interaction.ToDictionary(filterProperties);
+                case InteractionFacts interaction: return interaction.ToDictionary(filterProperties, null);
                 case CustomerFacts customer: return customer.ToDictionary();
                 case QueueFacts queue: return queue.ToDictionary();
                 case DeviceFacts device: return device.ToDictionary();
