@@ -10,6 +10,7 @@ using jaltaRen.BAL;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.BAL.DataAnalysis;
 using jaltaRen.BAL.DataAnalysis.Statistics;
+using jaltaRen.BAL.DataAnalysis.Stream;
 
 namespace jaltaRen.UnitTests.Common
 {
@@ -90,7 +91,7 @@ namespace jaltaRen.UnitTests.Common
 
             // The sequencer, call accounting and statistics are chained as statistics to call
             // accounting to sequencer, and the chain is set before Load.
-            m_stats = new StatisticMgr();
+            m_stats = new MccDeviceMgr();
 
             m_cs = new CallSequencer();
             CallAccountingMgr callAccounting = new CallAccountingMgr();
@@ -175,6 +176,34 @@ namespace jaltaRen.UnitTests.Common
             }
 
             return mediaLinker;
+        }
+
+        private readonly System.Collections.Generic.List<string[]> m_pendingTransactions = new System.Collections.Generic.List<string[]>();
+
+        /// <summary>
+        /// Parses the record with its media's parser, as InjectSmdrRecord does, and queues it;
+        /// it reaches the statistics only when executePendingTransactionsNow runs the queue.
+        /// </summary>
+        protected void parseAndQueueTransaction(string record, string media)
+        {
+            Console.WriteLine(record);
+            MediaObjectLinker linker = GetMediaLinker(media);
+            if (linker == null) return;
+
+            linker.PrimaryParser.Parse(record);
+            m_pendingTransactions.Add(new string[] { record, media });
+        }
+
+        /// <summary>
+        /// Injects the queued records in the order they were queued, and empties the queue.
+        /// </summary>
+        protected void executePendingTransactionsNow()
+        {
+            foreach (string[] transaction in m_pendingTransactions)
+            {
+                ((ManualStream)GetMediaLinker(transaction[1]).PrimaryStream).InjectRecord(transaction[0], -1);
+            }
+            m_pendingTransactions.Clear();
         }
     }
 }

@@ -42,7 +42,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             s = "PFEM1,005,2013/04/29 10:10:00,JOINGRP,1001,sam,10.1.3.121:64715,102,";
             InjectSmdrRecord(s, queueArgs);
 
-            Assert.AreEqual(AgentStates.IDLE, ((Agent)emailAgent1).GetOverridingState(), String.Format("Agent state should be Idle, was {0}", ((Agent)emailAgent1).GetOverridingState()));
+            Assert.AreEqual(AgentStates.Idle, ((Agent)emailAgent1).GetOverridingState(), String.Format("Agent state should be Idle, was {0}", ((Agent)emailAgent1).GetOverridingState()));
             Assert.AreEqual(1, ((Queue)emailQueue1).QueueNow.Idle.Count);
 
             // inject an call and get our agent to answer it
@@ -58,7 +58,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             s = "PFEM1,005,2013/04/29 10:10:11,QACDCLEARED,P101,2013/04/29 10:10:10,,,0,p5wxDN,ACDDelivered,Queue,,";
             InjectSmdrRecord(s, queueArgs);
 
-            Assert.AreEqual(AgentStates.RINGING, ((Agent)emailAgent1).GetOverridingState(), String.Format("Agent state should be Ringing, was {0}", ((Agent)emailAgent1).GetOverridingState()));
+            Assert.AreEqual(AgentStates.Ringing, ((Agent)emailAgent1).GetOverridingState(), String.Format("Agent state should be Ringing, was {0}", ((Agent)emailAgent1).GetOverridingState()));
             // The clear is what drops the call-waiting count to 0 while the agent keeps ringing.
             Assert.AreEqual(0, ((Queue)emailQueue1).QueueNow.CW, String.Format("Should have 0 calls waiting. Actual: {0}", ((Queue)emailQueue1).QueueNow.CW));
 
@@ -80,7 +80,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             s = "PFEM1,008,2013/04/29 10:11:00,IDLE,1001,p5wxDN,,";
             InjectSmdrRecord(s, queueArgs);
 
-            Assert.AreEqual(AgentStates.IDLE, ((Agent)emailAgent1).GetOverridingState(), String.Format("Agent state should be Idle, was {0}", ((Agent)emailAgent1).GetOverridingState()));
+            Assert.AreEqual(AgentStates.Idle, ((Agent)emailAgent1).GetOverridingState(), String.Format("Agent state should be Idle, was {0}", ((Agent)emailAgent1).GetOverridingState()));
             #endregion ////// test queue and agent pegging here ----
 
             #region CHECK PEGGING
@@ -143,7 +143,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             s = "PFSM1,005,2013/04/30 10:10:00,JOINGRP,1001,sam,10.1.3.121:64715,102,";
             InjectSmdrRecord(s, queueArgs);
 
-            Assert.AreEqual(AgentStates.IDLE, ((Agent)smsAgent1).GetOverridingState(), String.Format("Agent state should be Idle, was {0}", ((Agent)smsAgent1).GetOverridingState()));
+            Assert.AreEqual(AgentStates.Idle, ((Agent)smsAgent1).GetOverridingState(), String.Format("Agent state should be Idle, was {0}", ((Agent)smsAgent1).GetOverridingState()));
             Assert.AreEqual(1, ((Queue)smsQueue1).QueueNow.Idle.Count);
 
             // inject an call and get our agent to answer it
@@ -158,7 +158,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             s = "PFSM1,005,2013/04/30 10:10:11,QACDCLEARED,P301,2013/04/30 10:10:10,,,0,p5wxDN,ACDDelivered,Queue,,";
             InjectSmdrRecord(s, queueArgs);
 
-            Assert.AreEqual(AgentStates.RINGING, ((Agent)smsAgent1).GetOverridingState(), String.Format("Agent state should be Ringing, was {0}", ((Agent)smsAgent1).GetOverridingState()));
+            Assert.AreEqual(AgentStates.Ringing, ((Agent)smsAgent1).GetOverridingState(), String.Format("Agent state should be Ringing, was {0}", ((Agent)smsAgent1).GetOverridingState()));
             Assert.AreEqual(0, ((Queue)smsQueue1).QueueNow.CW, String.Format("Should have 0 calls waiting. Actual: {0}", ((Queue)smsQueue1).QueueNow.CW));
 
             s = "PFSM1,006,2013/04/30 10:10:30,ANSACD,1001,P301,agent.one@mail.example (Sam Carter),,p5wxDN,";
@@ -177,7 +177,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             s = "PFSM1,008,2013/04/30 10:11:00,IDLE,1001,p5wxDN,,";
             InjectSmdrRecord(s, queueArgs);
 
-            Assert.AreEqual(AgentStates.IDLE, ((Agent)smsAgent1).GetOverridingState(), String.Format("Agent state should be Idle, was {0}", ((Agent)smsAgent1).GetOverridingState()));
+            Assert.AreEqual(AgentStates.Idle, ((Agent)smsAgent1).GetOverridingState(), String.Format("Agent state should be Idle, was {0}", ((Agent)smsAgent1).GetOverridingState()));
             #endregion ////// test queue and agent pegging here ----
 
             #region CHECK PEGGING
@@ -222,7 +222,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             s = "PFEM1,005,2013/04/30 10:10:00,JOINGRP,1001,sam,10.1.3.121:64715,102,";
             InjectSmdrRecord(s, queueArgs);
 
-            Assert.AreEqual(AgentStates.IDLE, ((Agent)emailAgent1).GetOverridingState(), String.Format("Agent state should be Idle, was {0}", ((Agent)emailAgent1).GetOverridingState()));
+            Assert.AreEqual(AgentStates.Idle, ((Agent)emailAgent1).GetOverridingState(), String.Format("Agent state should be Idle, was {0}", ((Agent)emailAgent1).GetOverridingState()));
             Assert.AreEqual(1, ((Queue)emailQueue1).QueueNow.Idle.Count);
 
             // inject an call and get our agent to answer it
@@ -237,7 +237,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             s = "PFEM1,005,2013/04/30 10:10:11,QACDCLEARED,P101,2013/04/30 10:10:10,,,0,p5wxDN,ACDDelivered,Queue,,";
             InjectSmdrRecord(s, queueArgs);
 
-            Assert.AreEqual(AgentStates.RINGING, ((Agent)emailAgent1).GetOverridingState(), String.Format("Agent state should be Ringing, was {0}", ((Agent)emailAgent1).GetOverridingState()));
+            Assert.AreEqual(AgentStates.Ringing, ((Agent)emailAgent1).GetOverridingState(), String.Format("Agent state should be Ringing, was {0}", ((Agent)emailAgent1).GetOverridingState()));
             Assert.AreEqual(0, ((Queue)emailQueue1).QueueNow.CW, String.Format("Should have 0 calls waiting. Actual: {0}", ((Queue)emailQueue1).QueueNow.CW));
 
             s = "PFEM1,006,2013/04/30 10:10:30,ANSACD,1001,P101,agent.one@mail.example (Sam Carter),,p5wxDN,";
@@ -254,7 +254,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             s = "PFEM1,008,2013/04/30 10:11:00,IDLE,1001,p5wxDN,,";
             InjectSmdrRecord(s, queueArgs);
 
-            Assert.AreEqual(AgentStates.IDLE, ((Agent)emailAgent1).GetOverridingState(), String.Format("Agent state should be Idle, was {0}", ((Agent)emailAgent1).GetOverridingState()));
+            Assert.AreEqual(AgentStates.Idle, ((Agent)emailAgent1).GetOverridingState(), String.Format("Agent state should be Idle, was {0}", ((Agent)emailAgent1).GetOverridingState()));
 
             // the ticket is re-queued
             s = "PFEM1,009,2013/04/30 10:11:00,QACDDELIVERED,P101,2013/04/30 10:11:00,,agent.one@mail.example (Sam Carter),0,p5wxDN,TransfTo,,TransfTo,Queue,,agent.one@mail.example (Sam Carter),agent.one@mail.example (Sam Carter),email Queue,customer.one@mail.example (customer.one@mail.example),test 1";
@@ -317,14 +317,14 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             s = "PFCH1,009,2013/05/24 09:46:00,JOINGRP,1001,sam,10.1.3.76:64133,,";
             InjectSmdrRecord(s, queueArgs);
 
-            Assert.AreEqual(AgentStates.IDLE, ((Agent)chatAgent1).GetOverridingState(), String.Format("Agent state should be Idle, was {0}", ((Agent)chatAgent1).GetOverridingState()));
+            Assert.AreEqual(AgentStates.Idle, ((Agent)chatAgent1).GetOverridingState(), String.Format("Agent state should be Idle, was {0}", ((Agent)chatAgent1).GetOverridingState()));
             Assert.AreEqual(1, ((Queue)chatQueue1).QueueNow.Idle.Count);
 
 
             InjectSmdrRecord("PFCH1,010,2013/05/24 09:46:00,RINGACD,1001,P201,arnold,,ac072230-a5dd-4e23-8f7a-e79890f0eae9,", queueArgs);
             InjectSmdrRecord("PFCH1,012,2013/05/24 09:46:01,QACDCLEARED,P201,2013/05/24 09:45:30,pftest,,0,ac072230-a5dd-4e23-8f7a-e79890f0eae9,ACDDelivered,Queue,,", queueArgs);
 
-            Assert.AreEqual(AgentStates.RINGING, ((Agent)chatAgent1).GetOverridingState(), String.Format("Agent state should be Ringing, was {0}", ((Agent)chatAgent1).GetOverridingState()));
+            Assert.AreEqual(AgentStates.Ringing, ((Agent)chatAgent1).GetOverridingState(), String.Format("Agent state should be Ringing, was {0}", ((Agent)chatAgent1).GetOverridingState()));
             Assert.AreEqual(0, ((Queue)chatQueue1).QueueNow.CW, String.Format("Should have 0 calls waiting. Actual: {0}", ((Queue)chatQueue1).QueueNow.CW));
 
             InjectSmdrRecord("PFCH1,013,2013/05/24 09:46:10,ANSACD,1001,P201,arnold,,ac072230-a5dd-4e23-8f7a-e79890f0eae9,", queueArgs);
@@ -345,7 +345,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             s = "PFCH1,018,2013/05/24 09:47:10,IDLE,1001,ac072230-a5dd-4e23-8f7a-e79890f0eae9,,";
             InjectSmdrRecord(s, queueArgs);
 
-            Assert.AreEqual(AgentStates.IDLE, ((Agent)chatAgent1).GetOverridingState(), String.Format("Agent state should be Idle, was {0}", ((Agent)chatAgent1).GetOverridingState()));
+            Assert.AreEqual(AgentStates.Idle, ((Agent)chatAgent1).GetOverridingState(), String.Format("Agent state should be Idle, was {0}", ((Agent)chatAgent1).GetOverridingState()));
             #endregion
 
             #region move time forward

@@ -212,7 +212,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
                 (Parser.CaseHandledStatus == MCCHandledStatus.TransferFrom_BySystem) ||
                 (Parser.CaseHandledStatus == MCCHandledStatus.RoutingFailure)  ||
                 ((Parser.CaseHandledStatus == MCCHandledStatus.Answered_No_Reply_Spam) && subtractJunkEmail) ||
-                ((Parser.CaseHandledStatus == MCCHandledStatus.Answered_No_Reply_Spam || Parser.CaseHandledStatus == MCCHandledStatus.NonAcdDelivered) && Media.NodeType == jaltaRen.BAL.NodeTypes.OmniPCX_Chat))
+                ((Parser.CaseHandledStatus == MCCHandledStatus.Answered_No_Reply_Spam || Parser.CaseHandledStatus == MCCHandledStatus.NonAcdDelivered) && Media.NodeType == jaltaRen.BAL.NodeTypes.MCCWebChat))
                 return false;
 
             // Chat abandons are credited by CreditAbandonned, so they must not also count as
@@ -258,7 +258,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
         public bool CheckForAbandonChat()
         {
             bool isAbdunded = false;
-            if (Media.NodeType == jaltaRen.BAL.NodeTypes.OmniPCX_Chat)
+            if (Media.NodeType == jaltaRen.BAL.NodeTypes.MCCWebChat)
             {
 
                 if (Parser.FunctionCode == "QACDCLEARED" && Parser.CaseHandledStatus == MCCHandledStatus.Abandoned)
@@ -438,7 +438,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             }
             // Non-chat abandons come from IsAbandonedCall. Chat abandons come only from
             // CheckForAbandonChat.
-            if ((IsAbandonedCall && !(Media.NodeType==jaltaRen.BAL.NodeTypes.OmniPCX_Chat)) || isEnteredQLessAnsweredDurValid)
+            if ((IsAbandonedCall && !(Media.NodeType==jaltaRen.BAL.NodeTypes.MCCWebChat)) || isEnteredQLessAnsweredDurValid)
             {
                 switch (device.Type)
                 {

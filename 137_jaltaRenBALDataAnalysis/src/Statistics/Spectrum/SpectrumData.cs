@@ -88,6 +88,15 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Spectrum
             return m_Data[key];
         }
 
+        /// <summary>
+        /// The interval at this time of the abandoned-calls spectrum, the one an abandoned MCC
+        /// chat is credited to.
+        /// </summary>
+        public SpectrumData GetCreateInterval(DateTime time)
+        {
+            return GetCreateInterval(time, SpectrumTypes.Abandoned);
+        }
+
         public SpectrumData GetCreateNextInterval(DateTime time, SpectrumTypes type)
         {
             try
