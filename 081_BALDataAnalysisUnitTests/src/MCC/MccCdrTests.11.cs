@@ -22,7 +22,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
         {
             int serverKey = 5;
 
-            MCCMediaServer pimBoss = CreateMccMediaServer(serverKey, NodeTypes.WebChat);
+            MCCMediaServer pimBoss = CreateMccMediaServer(serverKey, NodeTypes.MCCWebChat);
 
             // Create agent 4010
             MCCAgent danaWhitfield = CreateMccAgent(serverKey, 4010, "Dana", "Whitfield");

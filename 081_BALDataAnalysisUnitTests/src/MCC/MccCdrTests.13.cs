@@ -20,7 +20,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
             const int agi = 5;
 
             ///     INSTANTIATION OF TEST PREREQUISITES     ///
-            var mccMediaServer = CreateMccMediaServer(agi, NodeTypes.MultimediaServer);
+            var mccMediaServer = CreateMccMediaServer(agi, NodeTypes.MCCWebChat);
             // Agent 4012 never logs in or gets a chat, so no segment should involve it.
             var mccAgent1 = CreateMccAgent(agi, 4010, "Alan", "Porter");
             var mccAgent2 = CreateMccAgent(agi, 4011, "Sam", "Dorsey");

@@ -31,7 +31,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
         {
             int _partitionId = 5;
 
-            MCCMediaServer _mccMediaServer = CreateMccMediaServer(_partitionId, NodeTypes.Chat);
+            MCCMediaServer _mccMediaServer = CreateMccMediaServer(_partitionId, NodeTypes.MCCWebChat);
 
             MCCAgent _mccAgent2 = CreateMccAgent(_partitionId, 4010, "Alan", "Fenwick");
             MCCAgent _mccAgent6 = CreateMccAgent(_partitionId, 4011, "Dana", "Whitcombe");

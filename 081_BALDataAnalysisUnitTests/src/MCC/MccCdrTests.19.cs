@@ -25,7 +25,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
             // Every agent, group and injected record uses this server key, so they must all
             // resolve to the same media server.
             var serverDbKey = 5;
-            var mediaServer = CreateMccMediaServer(serverDbKey, NodeTypes.MCC);
+            var mediaServer = CreateMccMediaServer(serverDbKey, NodeTypes.MCCWebChat);
             var agent1 = CreateMccAgent(serverDbKey, 4010, "Alan", "Sample");
             var agent2 = CreateMccAgent(serverDbKey, 4011, "Dana", "Tester");
             var agent3 = CreateMccAgent(serverDbKey, 4012, "Bobby", "Orr");

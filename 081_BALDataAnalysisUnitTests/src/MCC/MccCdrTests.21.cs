@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
         public void AcdChatWithTransferToAgentTransferToQueueAccountCodeWorktimer()
         {
             int fnac = 5;
-            MCCMediaServer mediaServer = CreateMccMediaServer(fnac, NodeTypes.MCCMediaServer);
+            MCCMediaServer mediaServer = CreateMccMediaServer(fnac, NodeTypes.MCCWebChat);
             MCCAgent firstAgent = CreateMccAgent(fnac, 4010, "Dana", "Whitlock");
             MCCAgent secondAgent = CreateMccAgent(fnac, 4011, "Owen", "Marsh");
             MCCAgent thirdAgent = CreateMccAgent(fnac, 4012, "Bobby", "Orr");

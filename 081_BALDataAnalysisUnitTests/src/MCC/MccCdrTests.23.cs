@@ -25,7 +25,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
             // equal for the events to match the configured media server, agent and queue.
             int mod1 = 3;
 
-            MCCMediaServer ms = CreateMccMediaServer(mod1, NodeTypes.Email); ;
+            MCCMediaServer ms = CreateMccMediaServer(mod1, NodeTypes.MCCEmail); ;
 
             MCCAgent agent = CreateMccAgent(mod1, 4010, "Jordan", "Blake");
             AgentGrp grp1 = CreateAgentGroup(new Guid("3901A951-763E-405C-A2C9-066E898AD53B"), mod1, "001", "ag1", new Agent[] { agent });

@@ -32,7 +32,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
             int dn = 3;
             #region  Build Dn-structure ...
             // build device structure ...
-            var ms = CreateMccMediaServer(dn, NodeTypes.Email);
+            var ms = CreateMccMediaServer(dn, NodeTypes.MCCEmail);
 
             // build agent entity
             MCCAgent a = CreateMccAgent(dn

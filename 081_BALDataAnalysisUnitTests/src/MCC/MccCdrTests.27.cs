@@ -32,7 +32,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
             // SETUP
             int serverId = 3;
 
-            var mediaServer = CreateMccMediaServer(serverId, NodeTypes.ElderixMediaServer);
+            var mediaServer = CreateMccMediaServer(serverId, NodeTypes.MCCEmail);
             MCCAgent agent1 = CreateMccAgent(serverId, 4010, "Alex", "Morgan");
             // This group GUID must equal the one in the JOINGRP record, matched without regard to
             // case, or the agent's group join cannot be tied to this group.

@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
         public void AcdEmailWithMultipleHoldWorkTimer()
         {
             int siteKey = 3;
-            MCCMediaServer mediaServer = CreateMccMediaServer(siteKey);
+            MCCMediaServer mediaServer = CreateMccMediaServer(siteKey, jaltaRen.BAL.NodeTypes.MCCEmail);
             MCCAgent agent = CreateMccAgent(siteKey, 4010 , "Dana", "Whitcombe");
             AgentGrp group = CreateAgentGroup(new Guid("3901A951-763E-405C-A2C9-066E898AD53B"), siteKey , "001", "ag1", new[] { agent });
             MCCQueue queue = CreateMccQueue(mediaServer.PKey, "3101", String.Empty, "EQ1", new[] { group });

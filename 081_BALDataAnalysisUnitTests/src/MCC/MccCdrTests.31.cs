@@ -20,7 +20,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
 
             #region Setup
 
-            var ms = CreateMccMediaServer(e1ServerPKey, NodeTypes.MteMSP);
+            var ms = CreateMccMediaServer(e1ServerPKey, NodeTypes.MCCEmail);
             var a2 = CreateMccAgent(e1ServerPKey, 4010, "Alex", "Morgan");
             var ag1 = CreateAgentGroup(new Guid("3901A951-763E-405C-A2C9-066E898AD53B"), e1ServerPKey, "001", "ag1", a2);
             var q1 = CreateMccQueue(ms.PKey, "3101", string.Empty, "EQ1", ag1);

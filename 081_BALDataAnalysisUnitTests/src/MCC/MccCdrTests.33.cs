@@ -25,7 +25,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
             int mccNodeId = 3;
 
             // Create a MCC Media Server
-            MCCMediaServer mccMediaServer = CreateMccMediaServer(mccNodeId, NodeTypes.MCC);
+            MCCMediaServer mccMediaServer = CreateMccMediaServer(mccNodeId, NodeTypes.MCCEmail);
 
             // Create Mcc Agents
             MCCAgent agent4010 = CreateMccAgent(mccNodeId, 4010, "Alex", "Carter");

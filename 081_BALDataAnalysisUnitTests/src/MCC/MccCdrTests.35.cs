@@ -24,7 +24,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
         public void AcdEmailWithMultipleAccountCodeWorkTimer()
         {
             int serverId =3;
-            MCCMediaServer _mediaServer = CreateMccMediaServer(serverId, jaltaRen.BAL.NodeTypes.MCC);
+            MCCMediaServer _mediaServer = CreateMccMediaServer(serverId, jaltaRen.BAL.NodeTypes.MCCEmail);
             MCCAgent agent1 = CreateMccAgent(serverId, 4010, "Alex", "Rivera");
             AgentGrp group = CreateAgentGroup(new Guid("3901A951-763E-405C-A2C9-066E898AD53B"), serverId, "001", "ag1", agent1); //ACD8000 Queue
             MCCQueue queue = CreateMccQueue(_mediaServer.PKey, "3101", string.Empty, "EQ1", group);

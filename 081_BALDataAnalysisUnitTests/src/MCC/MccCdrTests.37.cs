@@ -33,7 +33,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
             //
             // Create media servers
             //
-            var mediaServer = CreateMccMediaServer(inSiteKey, NodeTypes.MCC);
+            var mediaServer = CreateMccMediaServer(inSiteKey, NodeTypes.MCCEmail);
 
             //
             // Create Mcc Goodiess

@@ -22,7 +22,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
 			const Int32 tenentId = 3;
 
 			// create server...
-			MCCMediaServer mccServer = CreateMccMediaServer(tenentId, NodeTypes.MccProxyServer);
+			MCCMediaServer mccServer = CreateMccMediaServer(tenentId, NodeTypes.MCCEmail);
 
 			// create agents...
 			MCCAgent agent1 = CreateMccAgent(tenentId, 4010, "Dana", "Whitfield");

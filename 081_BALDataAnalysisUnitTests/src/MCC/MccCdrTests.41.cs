@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
         {
             const int tenantId = 3;
 
-            var mediaServer = CreateMccMediaServer(tenantId, NodeTypes.WithCollaborate);
+            var mediaServer = CreateMccMediaServer(tenantId, NodeTypes.MCCEmail);
 
             var fooAgent = CreateMccAgent(tenantId, 4010, "Alan", "Porter");
             var barAgent = CreateMccAgent(tenantId, 4011, "Dana", "Whitfield");

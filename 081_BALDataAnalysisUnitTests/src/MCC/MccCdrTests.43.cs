@@ -20,7 +20,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
 			var partition = 3;
 
 			//create some devices for the test
-			var mediaServer = CreateMccMediaServer( partition, NodeTypes.MultimediaContactCenter );
+			var mediaServer = CreateMccMediaServer( partition, NodeTypes.MCCEmail );
 
 			//agent definition for the test
 			var agent4010 = CreateMccAgent( partition, 4010, "Alan", "Porter" );

@@ -21,7 +21,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
       // the same node.
       var mcaNodeKey = 3;
 
-      var mediaServer = CreateMccMediaServer(mcaNodeKey);
+      var mediaServer = CreateMccMediaServer(mcaNodeKey, jaltaRen.BAL.NodeTypes.MCCEmail);
 
       var agent1 = CreateMccAgent(mcaNodeKey, 4010, "Adam", "Fielding");
       var agent2 = CreateMccAgent(mcaNodeKey, 4011, "Carl", "Mendez");

@@ -23,7 +23,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
         public void CDR_Emal_AgentWithRemoteWT()
         {
             var tenantKey = 3;
-            var ms = CreateMccMediaServer(tenantKey, jaltaRen.BAL.NodeTypes.MciSpeechAnalytics);
+            var ms = CreateMccMediaServer(tenantKey, jaltaRen.BAL.NodeTypes.MCCEmail);
             var agent = CreateMccAgent(tenantKey, 1034, "Alan", "Porter");
             var agent2 = CreateMccAgent(tenantKey, 1006, "Mark", "Dunmore");
             var grp = CreateAgentGroup(new Guid("3901A951-763E-405C-A2C9-066E898AD53B"), tenantKey, "001", "ag1", new Agent[]{agent});

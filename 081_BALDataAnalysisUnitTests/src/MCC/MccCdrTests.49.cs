@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
         {
             var nodeNumber = 1;
             // Create EMD SERVER
-            MCCMediaServer mediaServer = CreateMccMediaServer(nodeNumber, NodeTypeEnum.MccSipServer);
+            MCCMediaServer mediaServer = CreateMccMediaServer(nodeNumber, NodeTypeEnum.MCCEmail);
 
             MCCAgent mccAgent = CreateMccAgent(nodeNumber, 6001, "Alex","Sample");
 

@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
         {
             int unit = 5;
 
-            MCCMediaServer media = base.CreateMccMediaServer(unit);
+            MCCMediaServer media = base.CreateMccMediaServer(unit, jaltaRen.BAL.NodeTypes.MCCWebChat);
             MCCAgent agent = base.CreateMccAgent(unit, 4010, "Alex", "Morgan");
             AgentGrp agentGrp = base.CreateAgentGroup(new Guid("3901A951-763E-405C-A2C9-066E898AD53B"), unit, "001", "ag1", agent);
             // The queue is bound to this media server's key and to the agent group, so records

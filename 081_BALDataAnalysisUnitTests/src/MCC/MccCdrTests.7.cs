@@ -28,7 +28,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
 
             const int SOURCE = 5;
 
-            var mms = CreateMccMediaServer(SOURCE, NodeTypes.ContactCenter);
+            var mms = CreateMccMediaServer(SOURCE, NodeTypes.MCCWebChat);
 
 			var bob = CreateMccAgent(
 				SOURCE, 

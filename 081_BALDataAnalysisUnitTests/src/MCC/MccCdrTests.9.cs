@@ -17,7 +17,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
         {
             int orgKey = 5;
 
-            MCCMediaServer mediaServer = CreateMccMediaServer(orgKey);
+            MCCMediaServer mediaServer = CreateMccMediaServer(orgKey, jaltaRen.BAL.NodeTypes.MCCWebChat);
             MCCAgent agent1 = CreateMccAgent(orgKey, 4010, "Dana", "Fairweather");
             AgentGrp AgentGrp1 = CreateAgentGroup(new Guid("3901A951-763E-405C-A2C9-066E898AD53B"), orgKey, "001", "ag1", new Agent[] { agent1 });
 

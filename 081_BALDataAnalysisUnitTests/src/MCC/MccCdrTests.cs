@@ -18,7 +18,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
         {
             const int tenantID = 5;
             
-            var s = CreateMccMediaServer(tenantID, NodeTypes.MCCMediaServer);
+            var s = CreateMccMediaServer(tenantID, NodeTypes.MCCWebChat);
 
             // *** AGENT STOCK-TAKE ***
             //

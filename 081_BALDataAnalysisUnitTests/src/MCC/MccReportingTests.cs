@@ -31,7 +31,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
             // The chat media server has to exist before the queue, because its key is passed when
             // the queue is created.
             var mccMediaServer = CreateMccMediaServer(mccOffset, 
-                NodeTypes.ChatAutoResponder);
+                NodeTypes.MCCWebChat);
 
             var mccDani = CreateMccAgent(mccOffset, 4010, "Dana", "Whitfield");
             var mccSuzuki = CreateMccAgent(mccOffset, 4011, "Omar", "Castellan");
@@ -220,7 +220,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
             var mccOffset = 5;
 
             var mccMediaServer = CreateMccMediaServer(mccOffset, 
-                NodeTypes.ChatAutoResponder);
+                NodeTypes.MCCWebChat);
 
             var mccDani = CreateMccAgent(mccOffset, 4010, "Dana", "Whitfield");
             var mccSuzuki = CreateMccAgent(mccOffset, 4011, "Omar", "Castellan");

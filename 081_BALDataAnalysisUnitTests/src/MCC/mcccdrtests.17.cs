@@ -16,7 +16,7 @@ namespace BAL.DataAnalysis.UnitTests.MCC
         {
             int siteId = 5;
 
-            MCCMediaServer mediaServer = CreateMccMediaServer(siteId, jaltaRen.BAL.NodeTypes.ChatServer);
+            MCCMediaServer mediaServer = CreateMccMediaServer(siteId, jaltaRen.BAL.NodeTypes.MCCWebChat);
             MCCAgent mccAgent1 = CreateMccAgent(siteId, 4010, "Adam", "Marsh");
             MCCAgent mccAgent2 = CreateMccAgent(siteId, 4011, "Carl", "Brooks");
             MCCAgent mccAgent3 = CreateMccAgent(siteId, 4012, "Bobby", "Orr");

@@ -634,10 +634,16 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 case NodeTypes.IPOfficeMedia:
                 case NodeTypes.ExchangeMedia:
                 case NodeTypes.OutboundCallDevice:
+                case NodeTypes.MCCEmail:
+                case NodeTypes.MCCWebChat:
+                case NodeTypes.MCCOpenMedia:
+                case NodeTypes.MCCSms:
                     result = new MccCdrSegment(data, this, previousSegment);
                     break;
 
                 case NodeTypes.SipMedia:
+                case NodeTypes.SIP:
+                case NodeTypes.VoiceMediaServer:
                     result = new SipCdrSegment(data, this, previousSegment);
                     break;
 

@@ -976,7 +976,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
             // Under the global setting, or on web-chat nodes, ACD activity on a different queue is
             // re-credited here as non-ACD, or as hold when it is a hold state.
             if (jaltaRen.BAL.DataAnalysis.Statistics.GlobalStats.StatisticGlobal.Settings.CreditQNowAgentOnACDOnlyIfAgentOnACDThisQueue ||
-                this.MyDevice.MediaServer.NodeType == jaltaRen.BAL.NodeTypes.WebChat)
+                this.MyDevice.MediaServer.NodeType == jaltaRen.BAL.NodeTypes.MCCWebChat)
             {
                 if (device != null)
                 {

@@ -54,25 +54,25 @@ namespace jaltaRen.BAL.DataAnalysis
                     ret = Agent.CreateAgent(pKey, ms, iD, name, this);
                     break;
 
-                case DeviceTypes.AgentGrp:
+                case DeviceTypes.AgentGroup:
                     ret = new AgentGrp(pKey, ms, iD, name, this);
                     break;
 
-                case DeviceTypes.StatsEmp:
+                case DeviceTypes.Employee:
                     // Employee, subscriber and group devices are built with no media server even
                     // when one is named.
                     ret = new StatisticsEmployee(pKey, (MediaServer)null, iD, name, this);
                     break;
 
-                case DeviceTypes.StatsEmpGrp:
+                case DeviceTypes.EmployeeGroup:
                     ret = new EmployeeGrp(pKey, null, iD, name, this);
                     break;
 
-                case DeviceTypes.Sub:
+                case DeviceTypes.Subscriber:
                     ret = new Subscriber(pKey, null, iD, name, this);
                     break;
 
-                case DeviceTypes.SubGrp:
+                case DeviceTypes.SubscriberGroup:
                     ret = new SubscriberGrp(pKey, null, iD, name, this);
                     break;
 
@@ -80,27 +80,27 @@ namespace jaltaRen.BAL.DataAnalysis
                     ret = new Queue(pKey, ms, iD, name, this);
                     break;
 
-                case DeviceTypes.QueueGrp:
+                case DeviceTypes.QueueGroup:
                     ret = new StatisticsQueueGrp(pKey, null, iD, name, this);
                     break;
 
-                case DeviceTypes.VXExtension:
+                case DeviceTypes.VoiceExtension:
                     ret = new VoiceExtn(pKey, ms, iD, name, this);
                     break;
 
-                case DeviceTypes.AccCode:
+                case DeviceTypes.AccountCode:
                     ret = new AccCode(pKey, iD, name, this, Guid.Empty);
                     break;
 
-                case DeviceTypes.ANIDigits:
+                case DeviceTypes.ANI:
                     ret = new ANIDigits(pKey, iD, name, this);
                     break;
 
-                case DeviceTypes.DNISDigits:
+                case DeviceTypes.DNIS:
                     ret = new DNISDigits(pKey, ms, iD, name, this);
                     break;
 
-                case DeviceTypes.MKBCode:
+                case DeviceTypes.MakeBusyReasonCode:
                     // MKBCode is the only device given the site; AccCode always gets an empty site
                     // key.
                     ret = new MKBCode(pKey, iD, name, this, site);

@@ -55,7 +55,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                     case NodeTypes.MCCOpenMedia:
                         intervalData = new MCCOpenMediaAgentByPeriodData(this.Device as Agent, date);
                         break;
-                    case NodeTypes.MccChat:
+                    case NodeTypes.MCCWebChat:
                         intervalData = new MCCChatAgentByPeriodData(this.Device as Agent, date);
                         break;
                     case NodeTypes.MCCSms:

@@ -312,7 +312,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                     if (Logger.ShouldLog(Level.detail))
                         Logger.Log(Level.detail, "MCCAgentShifts.Login(), creating shift for OpenMedia Agent {0}: , login time: {1}", this.Agent.Name, loginTime.ToString());
                     break;
-                case NodeTypes.MccChat:
+                case NodeTypes.MCCWebChat:
                     if (Logger.ShouldLog(Level.detail))
                         Logger.Log(Level.detail, "MCCAgentShifts.Login(), creating shift for Chat Agent {0}: , login time: {1}", this.Agent.Name, loginTime.ToString());
                     this.CurrentShift = new MCCChatAgentShift(loginTime, this);

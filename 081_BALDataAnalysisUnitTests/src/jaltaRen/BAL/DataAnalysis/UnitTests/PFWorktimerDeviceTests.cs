@@ -215,7 +215,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 
 			// Set up media object linker
 			VoiceMediaServer ms = (VoiceMediaServer)m_stats.GetMedia("1");
-			m_media = new MediaObjectLinker(ms.PKey, ms.ID, NodeTypes.VoiceMediaServer, m_stats, m_cs);
+			m_media = new MediaObjectLinker(ms.PKey, ms.ID, NodeTypes.SX2000ACD, m_stats, m_cs);
 
 			// Both streams are attached to the state machine before the manager loads the media
 			// linker.
