@@ -502,7 +502,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 RemoveMKB(time);
                 ClearLines(time, false, GlobalStats.StatisticGlobal.Settings.LoginClearLinesThreshold);
 
-                this.ExtensionNow.CreditState(this.GetOverridingState(), time, AgentStates.Not_Monitored);
+                this.ExtensionNow.CreditState(this.GetOverridingState(), time, AgentStates.Unknown);
                 this.ExtensionNow.Dirty = true;
             }
             else
@@ -510,7 +510,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 SetLineStateTimes(time);
                 RemoveDND(time);
                 RemoveMKB(time);
-                this.ExtensionNow.CreditState(this.GetOverridingState(), time, AgentStates.Not_Monitored);
+                this.ExtensionNow.CreditState(this.GetOverridingState(), time, AgentStates.Unknown);
                 m_ClassCodeReceivedSinceLastIdle = false;
             }
         }
@@ -1133,7 +1133,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 
         protected void OnExtnStateChanged(DateTime time)
         {
-            this.ExtensionNow.CreditState(GetOverridingState(), time, AgentStates.Not_Monitored);
+            this.ExtensionNow.CreditState(GetOverridingState(), time, AgentStates.Unknown);
         }
 
         public void OnExtnLineChanged(LineInfo line, DateTime time)
@@ -2356,7 +2356,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 
             if (eventState == EventState.Removed)
             {
-                ExtensionNow.CreditState(AgentStates.NotLoggedOut, evt.EventTime, AgentStates.Not_Monitored);
+                ExtensionNow.CreditState(AgentStates.NotLoggedOut, evt.EventTime, AgentStates.Unknown);
                 return;
             }
 
@@ -2373,7 +2373,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                     return;
                 }
 
-                ExtensionNow.CreditState(AgentStates.Available, evt.EventTime, AgentStates.Not_Monitored);
+                ExtensionNow.CreditState(AgentStates.Available, evt.EventTime, AgentStates.Unknown);
             }
         }
 
