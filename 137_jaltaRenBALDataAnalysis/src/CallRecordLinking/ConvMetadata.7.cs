@@ -634,23 +634,21 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 case NodeTypes.IPOfficeMedia:
                 case NodeTypes.ExchangeMedia:
                 case NodeTypes.OutboundCallDevice:
+                case NodeTypes.MCCEmail:
+                case NodeTypes.MCCWebChat:
+                case NodeTypes.MCCOpenMedia:
+                case NodeTypes.MCCSms:
                     result = new MccCdrSegment(data, this, previousSegment);
                     break;
 
                 case NodeTypes.SipMedia:
+                case NodeTypes.SIP:
+                case NodeTypes.VoiceMediaServer:
                     result = new SipCdrSegment(data, this, previousSegment);
                     break;
 
                 default:
-                    // The nodes that this tree configures: the exchange (MCC) and offboard (SIP)
-                    // media, told apart as FlushTraceEvents tells them.
-                    if (data.Media.NodeType.IsExchangeMedia())
-                        result = new MccCdrSegment(data, this, previousSegment);
-                    else if (data.Media.NodeType.IsOffboardMedia())
-                        result = new SipCdrSegment(data, this, previousSegment);
-                    else
-                        return null;
-                    break;
+                    return null;
             }
 
             //Special GenBan file comes in with "Feature" items in it which we ignore - this is a result of a call being transferred to supervised.
