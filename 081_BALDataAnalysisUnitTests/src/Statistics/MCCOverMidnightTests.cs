@@ -27,19 +27,19 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 			Assert.AreEqual(1, emailQueue1.QueueNow.LoggedOut.Count);
 			InjectSmdrRecord("PFEM1,002,2013/04/27 23:45:00,LOGIN,1001,jdoe,10.1.3.121:64715,", "1");
 			InjectSmdrRecord("PFEM1,005,2013/04/27 23:45:00,JOINGRP,1001,jdoe,10.1.3.121:64715,102,", "1");
-			Assert.AreEqual(AgentStates.AG_IDLE, emailAgent1.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", emailAgent1.GetOverridingState()));
+			Assert.AreEqual(AgentStates.Idle, emailAgent1.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", emailAgent1.GetOverridingState()));
 			Assert.AreEqual(1, emailQueue1.QueueNow.Idle.Count);
 			InjectSmdrRecord("PFEM1,003,2013/04/27 23:45:10,QACDDELIVERED,P101,2013/04/27 23:45:10,,jdoe@mail.example (Jane Doe),0,p5wxDN,NewCase,,NewCase,Queue,,jdoe@mail.example (Jane Doe),jdoe@mail.example (Jane Doe),email Queue,customer1@mail.example (customer1@mail.example),test 1", "1");
 			Assert.AreEqual(1, emailQueue1.QueueNow.CW, string.Format("Should have 1 call waiting. Actual: {0}", emailQueue1.QueueNow.CW));
 			InjectSmdrRecord("PFEM1,004,2013/04/27 23:45:11,RINGACD,1001,P101,jdoe@mail.example (Jane Doe),,p5wxDN,", "1");
 			InjectSmdrRecord("PFEM1,005,2013/04/27 23:45:11,QACDCLEARED,P101,2013/04/27 23:45:10,,,0,p5wxDN,ACDDelivered,Queue,,", "1");
-			Assert.AreEqual(AgentStates.AG_RINGING, emailAgent1.GetOverridingState(), string.Format("Agent state should be Ringing, was {0}", emailAgent1.GetOverridingState()));
+			Assert.AreEqual(AgentStates.Ringing, emailAgent1.GetOverridingState(), string.Format("Agent state should be Ringing, was {0}", emailAgent1.GetOverridingState()));
 			Assert.AreEqual(0, emailQueue1.QueueNow.CW, string.Format("Should have 0 calls waiting. Actual: {0}", emailQueue1.QueueNow.CW));
 			InjectSmdrRecord("PFEM1,006,2013/04/27 23:45:30,ANSACD,1001,P101,jdoe@mail.example (Jane Doe),,p5wxDN,", "1");
-			Assert.AreEqual(AgentStates.AG_ANSWEREDACD, emailAgent1.GetOverridingState(), string.Format("Agent state should be ACD, was {0}", emailAgent1.GetOverridingState()));
+			Assert.AreEqual(AgentStates.ACD, emailAgent1.GetOverridingState(), string.Format("Agent state should be ACD, was {0}", emailAgent1.GetOverridingState()));
 			Assert.AreEqual(1, emailQueue1.QueueNow.ACD.Count);
 			InjectSmdrRecord("PFEM1,007,2013/04/27 23:50:00,HOLDACD,1001,P101,,,p5wxDN,", "1");
-			Assert.AreEqual(AgentStates.AG_ACDHOLD, emailAgent1.GetOverridingState(), string.Format("Agent state should be ACDHold, was {0}", emailAgent1.GetOverridingState()));
+			Assert.AreEqual(AgentStates.ACDHold, emailAgent1.GetOverridingState(), string.Format("Agent state should be ACDHold, was {0}", emailAgent1.GetOverridingState()));
 			// Hold at 23:50:00 ends the ACD period that began with the answer at 23:45:30: 300 -
 			// 30 = 270 seconds.
 			Assert.AreEqual(300-30, emailAgent1.MCCShiftStats.MCCCurrentShift.ACDDuration);
@@ -61,12 +61,12 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 			// The retrieve record names a different case id from P101, yet the agent still returns
 			// to ACD, so the hold is released by agent and not by case id.
 			InjectSmdrRecord("PFEM1,011,2013/04/28 00:01:00,HOLDRETRIEVE,1001,P726,,,p5wxDN,", "1");
-			Assert.AreEqual(AgentStates.AG_ANSWEREDACD, emailAgent1.GetOverridingState(), string.Format("Agent state should be ACD, was {0}", emailAgent1.GetOverridingState()));
+			Assert.AreEqual(AgentStates.ACD, emailAgent1.GetOverridingState(), string.Format("Agent state should be ACD, was {0}", emailAgent1.GetOverridingState()));
 			// The timestamps inside this record belong to the previous morning; the completed
 			// duration asserted below does not come from them.
 			InjectSmdrRecord("PFEM1,012,2013/04/28 00:01:10,QCOMPLETE,P101,2013/04/27 10:10:10,2013/04/27 10:10:30,jdoe@mail.example (Jane Doe),,,p5wxDN,,1001,AnsWithReply,Agent,1001,", "1");
 			InjectSmdrRecord("PFEM1,013,2013/04/28 00:01:10,IDLE,1001,p5wxDN,,", "1");
-			Assert.AreEqual(AgentStates.AG_IDLE, emailAgent1.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", emailAgent1.GetOverridingState()));
+			Assert.AreEqual(AgentStates.Idle, emailAgent1.GetOverridingState(), string.Format("Agent state should be Idle, was {0}", emailAgent1.GetOverridingState()));
 			var shift = emailAgent1.MCCShiftStats.MCCCurrentShift;
 			// Completed time spans only the new day's part of the case: 60 seconds of hold from
 			// midnight to the retrieve, plus 10 seconds of talk up to completion.

@@ -161,7 +161,7 @@ public static class AgentStateHelper {
                 return 4;
             case AgentStates.Idle:
                 return 3;
-            case AgentStates.LoggedOutFromQueue:
+            case AgentStates.LoggedOut:
                 return 2;
             case AgentStates.Unknown:
                 return 1;
@@ -178,7 +178,7 @@ public static class AgentStateHelper {
     static public bool IsLoggedOutToQueue(this AgentStates state) {
         // Unknown is treated as logged out, so an agent with no reported state counts as not
         // logged in.
-        return ((state == AgentStates.Unknown) || (AgentStates.LoggedOutFromQueue == state));
+        return ((state == AgentStates.Unknown) || (AgentStates.LoggedOut == state));
     }
 
     /// <summary>

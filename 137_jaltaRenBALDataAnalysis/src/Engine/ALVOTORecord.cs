@@ -165,7 +165,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
 
             switch (device.Type)
             {
-                case DeviceTypes.AgentPosition:
+                case DeviceTypes.Agent:
                     if (this.Agent != null)
                     {
                         findResult = (device == this.Agent);
@@ -223,7 +223,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             {
                 switch (device.Type)
                 {
-                    case DeviceTypes.AgentPosition:
+                    case DeviceTypes.Agent:
                         if (this.Agent != null)
                         {
                             findResult = (device == this.Agent);
@@ -343,7 +343,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             bool findResult = false;
             switch (device.Type)
             {
-                case DeviceTypes.AgentPosition:
+                case DeviceTypes.Agent:
                     // The agent side of a transfer in is the destination device, so ToDevice must
                     // have been resolved in AnalyzeRecord.
                     findResult = this.IsTransferredCall && (device == ToDevice);
@@ -363,7 +363,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             {
                 switch (device.Type)
                 {
-                    case DeviceTypes.AgentPosition:
+                    case DeviceTypes.Agent:
                         findResult = (device == this.Agent);
                         break;
                     case DeviceTypes.Queue:
@@ -378,7 +378,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             bool findResult = false;
             pegCount = false;
             if (Parser.FunctionCode == "HOLDRETRIEVE" &&
-                device.Type == DeviceTypes.AgentPosition)
+                device.Type == DeviceTypes.Agent)
             {
                 findResult = (device == Agent);
                 pegCount = true;
@@ -398,7 +398,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             {
                 switch (device.Type)
                 {
-                    case DeviceTypes.AgentPosition:
+                    case DeviceTypes.Agent:
                         findResult = (device == Agent);
                         pegCount = true;
                         break;
@@ -442,7 +442,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             {
                 switch (device.Type)
                 {
-                    case DeviceTypes.AgentPosition:
+                    case DeviceTypes.Agent:
                         findResult = (device == Agent);
                         pegCount = true;
                         break;
@@ -477,7 +477,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             {
                 switch (device.Type)
                 {
-                    case DeviceTypes.AgentPosition:
+                    case DeviceTypes.Agent:
                         findResult = (device == Agent);
                         pegCount = true;
                         break;
@@ -569,7 +569,7 @@ namespace jaltaRen.BAL.DataAnalysis.Engine
             {
                 switch (Parser.ToDeviceType)
                 {
-                    case DeviceTypes.AgentPosition:
+                    case DeviceTypes.Agent:
                         findResult = m_DeviceMgr.GetAgentByReportingDN(Media.ID, Parser.ToDevice);
                         break;
                     case DeviceTypes.Queue:

@@ -201,7 +201,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
                     overridingState = overridingMsgState.CurrentMsgState;
                     // A non-overloaded MKB replaces a message state such as RING. TALK, HOLD and
                     // IDLE are never replaced.
-                    if (overridingState != AgentStates.HOLD && overridingState != AgentStates.Idle && overridingState != AgentStates.TALK)
+                    if (overridingState != AgentStates.ACDHold && overridingState != AgentStates.Idle && overridingState != AgentStates.ACD)
                     {
                         if (IsMKB == true && MKBCode != null)//IsOverloadedCode was the condition to check from Right hand 9.2.2014
                         {
@@ -216,7 +216,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
                 {
                     if (WorkTimerCount > 0)
                     {
-                        overridingState = AgentStates.WT;
+                        overridingState = AgentStates.Worktimer;
                     }
                     else
                     {
@@ -232,7 +232,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
                             }
                             else
                             {
-                                overridingState = AgentStates.AVAILABLE;
+                                overridingState = AgentStates.Idle;
                             }
                         }
                     }
@@ -768,7 +768,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
                 List<string> idleList = new List<string>();
                 foreach (String key in m_Msgs.Keys)
                 {
-                    if (m_Msgs[key].CurrentMsgState != AgentStates.HOLD)
+                    if (m_Msgs[key].CurrentMsgState != AgentStates.ACDHold)
                     {
                         idleList.Add(key);
                     }
@@ -883,7 +883,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
             {
                 foreach (var state in this.m_Msgs.Values)
                 {
-                    if (state.CurrentMsgState != AgentStates.HOLD)
+                    if (state.CurrentMsgState != AgentStates.ACDHold)
                     {
                         return false;
                     }
@@ -1050,8 +1050,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
             if (stateInfo != null && stateInfo.CurrentMsgState == AgentStates.Unknown)
             {
                 m_Msgs[msgID].SetStateTimes(new DateTime(time.Year, time.Month, time.Day, 0, 0, 0));
-                m_Msgs[msgID].UpdateStateFromUnknown(AgentStates.TALK);
-                MCCShiftStats.OverridingState = AgentStates.TALK;
+                m_Msgs[msgID].UpdateStateFromUnknown(AgentStates.ACD);
+                MCCShiftStats.OverridingState = AgentStates.ACD;
             }
             if (stateInfo != null)
             {
@@ -1076,8 +1076,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
             if (stateInfo != null && stateInfo.CurrentMsgState == AgentStates.Unknown)
             {
                 m_Msgs[msgID].SetStateTimes(new DateTime(time.Year, time.Month, time.Day, 0, 0, 0));
-                m_Msgs[msgID].UpdateStateFromUnknown(AgentStates.HOLD);
-                MCCShiftStats.OverridingState = AgentStates.HOLD;
+                m_Msgs[msgID].UpdateStateFromUnknown(AgentStates.ACDHold);
+                MCCShiftStats.OverridingState = AgentStates.ACDHold;
             }
             if (stateInfo != null)
             {

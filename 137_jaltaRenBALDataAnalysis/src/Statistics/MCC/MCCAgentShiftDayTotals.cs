@@ -86,8 +86,8 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
                     // on this slice alone. Time after hold or ringing is never counted as short.
                     if (AssocAgent != null && AssocAgent.AssocQueue != null
                         && m_AgentShifts.GetACDDuration(msgID) < AssocAgent.AssocQueue.ShortACDTalk
-                        && prevState != AgentStates.Hold
-                        && prevState != AgentStates.PNP_RingNoAnswer)
+                        && prevState != AgentStates.ACDHold
+                        && prevState != AgentStates.Ringing)
                     {
                         // This guard keeps the short ACD count from ever exceeding the ACD count.
                         if (m_ShortACDCount < m_ACDCount)
@@ -100,7 +100,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
                         LastCreditedShortACD = false;
                     }
                     break;
-                case AgentStates.MKBCode:
+                case AgentStates.MKB:
                     {
                         // Time in an overloaded reason code is not added to the reason-code
                         // duration.
@@ -109,7 +109,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
 
                         break;
                     }
-                case AgentStates.Hold:
+                case AgentStates.ACDHold:
                     m_HoldACDDuration += stateDuration;
                     break;
                 case AgentStates.DND:
@@ -122,7 +122,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
                     m_WTDuration += stateDuration;
                     break;
 
-                case AgentStates.PNP_RingNoAnswer:
+                case AgentStates.Ringing:
                     m_RingingACDDuration += stateDuration;
                     break;
             }
@@ -135,7 +135,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
             {
                 switch (mccAgentState.GetMsgState(m_LastMsgID).CurrentMsgState)
                 {
-                    case AgentStates.PNP_RingNoAnswer:
+                    case AgentStates.Ringing:
                         reasonPeg = m_AgentShifts.GetRingingPegCount(m_LastMsgID);
                         if (reasonPeg)
                         {
@@ -185,7 +185,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
                         }
                         break;
 
-                    case AgentStates.MKBCode:
+                    case AgentStates.MKB:
                         reasonPeg = m_AgentShifts.MKBPegCount;
 
                         if (reasonPeg)
@@ -202,7 +202,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc
                             m_WTCount++;
                         break;
 
-                    case AgentStates.Hold:
+                    case AgentStates.ACDHold:
                         reasonPeg = m_AgentShifts.GetHoldPegCount(m_LastMsgID);
                         if (reasonPeg)
                             m_HoldACDCount++;

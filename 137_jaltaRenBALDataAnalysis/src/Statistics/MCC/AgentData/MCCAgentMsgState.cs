@@ -123,10 +123,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             {
                 if (IsRinging())
                 {
-                    StateChange(time, AgentStates.ON_CALL_STATE);
+                    StateChange(time, AgentStates.ACD);
                     return;
                 }
-                NewCall(time, AgentStates.ON_CALL_STATE);
+                NewCall(time, AgentStates.ACD);
             }
         }
 
@@ -147,7 +147,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             }
             else
             {
-                StateChange(time, AgentStates.ON_HOLD_STATE);
+                StateChange(time, AgentStates.ACDHold);
             }
         }
 
@@ -163,7 +163,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             //just logging if we are wrong
             if (AgentStateHelper.IsHoldState(m_AgentStateIs))
             {
-                StateChange(time, AgentStates.ON_CALL_STATE);
+                StateChange(time, AgentStates.ACD);
             }
             else
             {
@@ -179,12 +179,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
 
         public bool IsACD()
         {
-            return (AgentStates.ON_CALL_STATE == m_AgentStateIs);
+            return (AgentStates.ACD == m_AgentStateIs);
         }
 
         public bool IsACDHold()
         {
-            return (AgentStates.ON_HOLD_STATE == m_AgentStateIs);
+            return (AgentStates.ACDHold == m_AgentStateIs);
         }
 
         public bool IsIdle
@@ -290,7 +290,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
         {
             // Only a message with no known state takes this value, so a real tracked state is
             // never overwritten.
-            if (AgentStates.NONE == m_AgentStateIs)
+            if (AgentStates.Unknown == m_AgentStateIs)
             {
                 m_AgentStateIs = agentState;
                 jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.INFO, "DataAnalysis::MCCAgentMsgState::UpdateStateFromUnknown - Manually updating message state (Message:[{0}] Unknown->{1})", m_MsgID, agentState);
@@ -307,7 +307,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             if (AgentStateHelper.IsIdle(m_AgentStateIs))
             {
                 // Idle may go directly to hold, which the transition table above does not list.
-                stateChangeValid = (AgentStates.Ringing == agentState) || (AgentStates.ON_CALL_STATE == agentState) || (AgentStates.ON_HOLD_STATE == agentState);
+                stateChangeValid = (AgentStates.Ringing == agentState) || (AgentStates.ACD == agentState) || (AgentStates.ACDHold == agentState);
             }
 
             //AgentRinging -> AgentRinging     : No action
@@ -317,22 +317,22 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             {
                 // Ringing cannot go straight to hold; that change fails validation and resets the
                 // totals.
-                stateChangeValid = (AgentStates.ON_CALL_STATE == agentState) || AgentStateHelper.IsIdle(agentState);
+                stateChangeValid = (AgentStates.ACD == agentState) || AgentStateHelper.IsIdle(agentState);
             }
             //'   AgentTalking            -> AgentIdle        : Severed Connection; Call Abandon
             //'                                                   endCall; [Hold] Time
             //'   AgentTalking            -> AgentHold        : StateChange: [Talk] Time
-            else if (AgentStates.ON_CALL_STATE == m_AgentStateIs)
+            else if (AgentStates.ACD == m_AgentStateIs)
             {
-                stateChangeValid = (AgentStates.ON_HOLD_STATE == agentState) || AgentStateHelper.IsIdle(agentState);
+                stateChangeValid = (AgentStates.ACDHold == agentState) || AgentStateHelper.IsIdle(agentState);
             }
 
             //'   AgentHold               -> AgentHold        : No action
             //'   AgentHold               -> AgentTalking     : StateChange: [Hold] Time
             //'   AgentHold               -> AgentIdle        : endCall; [Hold] Time
-            else if (AgentStates.ON_HOLD_STATE == m_AgentStateIs)
+            else if (AgentStates.ACDHold == m_AgentStateIs)
             {
-                stateChangeValid = (AgentStates.ON_CALL_STATE == agentState) || AgentStateHelper.IsIdle(agentState);
+                stateChangeValid = (AgentStates.ACD == agentState) || AgentStateHelper.IsIdle(agentState);
             }
             else
             {
@@ -356,11 +356,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                     {
                         m_AccumulatedRingtime += elapsedTime.TotalSeconds;
                     }
-                    else if (AgentStates.ON_CALL_STATE == agentState)
+                    else if (AgentStates.ACD == agentState)
                     {
                         m_AccumulatedTalkTime += elapsedTime.TotalSeconds;
                     }
-                    else if (AgentStates.ON_HOLD_STATE == agentState)
+                    else if (AgentStates.ACDHold == agentState)
                     {
                         m_AccumulatedHoldTime += elapsedTime.TotalSeconds;
                     }

@@ -47,7 +47,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                             credited = true;
                         }
                     }
-                    else if (rec.Parser.CaseHandledStatus == MCCHandledStatus.Answered_No_Reply_Needed)
+                    else if (rec.Parser.CaseHandledStatus == MCCHandledStatus.Answered_No_Reply)
                     {
                         NoReplyNeeded += 1;
                         credit = true;

@@ -50,7 +50,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                         }
                     }
 
-                    else if (rec.Parser.CaseHandledStatus == MCCHandledStatus.Answered_No_Reply_Needed)
+                    else if (rec.Parser.CaseHandledStatus == MCCHandledStatus.Answered_No_Reply)
                     {
                         NoReply += 1;
                         credit = true;

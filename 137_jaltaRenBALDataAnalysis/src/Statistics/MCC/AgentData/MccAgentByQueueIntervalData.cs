@@ -408,7 +408,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                 {
                     RepliedCount = RepliedCount + 1;
                 }
-                else if (MCCRecord.Parser.CaseHandledStatus == MCCHandledStatus.Answered_No_Reply_No_Spam)
+                else if (MCCRecord.Parser.CaseHandledStatus == MCCHandledStatus.Answered_No_Reply)
                 {
                     NoReplyNeeded = NoReplyNeeded + 1;
                 }

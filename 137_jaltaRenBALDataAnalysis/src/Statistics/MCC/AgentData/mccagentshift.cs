@@ -534,7 +534,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             HoldTotalDuration += stateDurationSecs;
             shiftInterval.HoldTotalDuration += currentIntervalStateDurationSecs;
             CompletedTotalDurationSecs += stateDurationSecs;
-            FireAgentShiftIntervalChanged(shiftInterval, AgentStates.MsgHold, pegCount, currentIntervalStateDurationSecs);
+            FireAgentShiftIntervalChanged(shiftInterval, AgentStates.ACDHold, pegCount, currentIntervalStateDurationSecs);
 
             stateDurationSecs -= currentIntervalStateDurationSecs;
 
@@ -548,7 +548,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                 int tempStateDurationSecs = System.Math.Min(900, stateDurationSecs);
                 shiftInterval.Shift += tempStateDurationSecs;
                 shiftInterval.HoldTotalDuration += tempStateDurationSecs;
-                FireAgentShiftIntervalChanged(shiftInterval, AgentStates.MsgHold, false, tempStateDurationSecs);
+                FireAgentShiftIntervalChanged(shiftInterval, AgentStates.ACDHold, false, tempStateDurationSecs);
             }
         }
 
@@ -793,11 +793,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                     stateDurationSecs = CreditIdleDuration(stateDurationSecs, ShiftIntervalByPeriod, currentIntervalStateDurationSecs);
                     break;
 
-                case AgentStates.ACDResponse:
+                case AgentStates.ACD:
                     stateDurationSecs = CreditAcdDuration(ShiftIntervalByPeriod, currentIntervalStateDurationSecs, stateDurationSecs);
                     break;
 
-                case AgentStates.Busy:      //aka,SYSTEM Makebusy
+                case AgentStates.MKB:      //aka,SYSTEM Makebusy
                     stateDurationSecs = CreditMkbDuration(ShiftIntervalByPeriod, currentIntervalStateDurationSecs, stateDurationSecs);
                     break;
 
@@ -813,7 +813,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                     stateDurationSecs = CreditRingingDuration(ShiftIntervalByPeriod, currentIntervalStateDurationSecs, stateDurationSecs);
                     break;
 
-                case AgentStates.MsgHold:
+                case AgentStates.ACDHold:
                     // The whole hold time is added to the shift totals here; CreditHoldDuration
                     // then splits the same time across intervals.
                     HoldACDDuration = HoldACDDuration + stateDurationSecs;
@@ -930,7 +930,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             {
                 shiftInterval.CreditMakeBusyCode(mkbCode, false, currentIntervalStateDurationSecs);
             }
-            FireAgentShiftIntervalChanged(shiftInterval, AgentStates.Busy, pegCount, currentIntervalStateDurationSecs);
+            FireAgentShiftIntervalChanged(shiftInterval, AgentStates.MKB, pegCount, currentIntervalStateDurationSecs);
 
             stateDurationSecs -= currentIntervalStateDurationSecs;
 
@@ -951,7 +951,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                 {
                     shiftInterval.CreditMakeBusyCode(mkbCode, false, tempStateDurationSecs);
                 }
-                FireAgentShiftIntervalChanged(shiftInterval, AgentStates.Busy, false, tempStateDurationSecs);
+                FireAgentShiftIntervalChanged(shiftInterval, AgentStates.MKB, false, tempStateDurationSecs);
             }
             return stateDurationSecs;
         }
@@ -964,7 +964,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             CompletedTotalDurationSecs += stateDurationSecs;
             shiftInterval.HandledTotalDurationSecs += currentIntervalStateDurationSecs;
 
-            FireAgentShiftIntervalChanged(shiftInterval, AgentStates.ACDResponse, pegCount, currentIntervalStateDurationSecs);
+            FireAgentShiftIntervalChanged(shiftInterval, AgentStates.ACD, pegCount, currentIntervalStateDurationSecs);
 
             stateDurationSecs -= currentIntervalStateDurationSecs;
 
@@ -974,7 +974,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                 int tempStateDurationSecs = System.Math.Min(900, stateDurationSecs);
                 shiftInterval.HandledTotalDurationSecs += tempStateDurationSecs;
                 shiftInterval.Shift += tempStateDurationSecs;
-                FireAgentShiftIntervalChanged(shiftInterval, AgentStates.ACDResponse, false, tempStateDurationSecs);
+                FireAgentShiftIntervalChanged(shiftInterval, AgentStates.ACD, false, tempStateDurationSecs);
             }
             return stateDurationSecs;
         }
@@ -1013,7 +1013,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                 AgentStates overridingState = mccAgent.GetMsgState(m_LastMsgID).CurrentMsgState;
                 switch (overridingState)
                 {
-                    case AgentStates.ACDResponse:
+                    case AgentStates.ACD:
                         pegCount = m_AgentShifts.GetAnswerPegCount(m_LastMsgID);
                         if (pegCount)
                         {
@@ -1024,7 +1024,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                         }
                         break;
 
-                    case AgentStates.MsgHold:
+                    case AgentStates.ACDHold:
                         pegCount = m_AgentShifts.GetHoldPegCount(m_LastMsgID);
                         if (pegCount)
                         {
@@ -1052,7 +1052,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             switch (agentState)
             {
 
-                case AgentStates.Busy:
+                case AgentStates.MKB:
                     pegCount = m_AgentShifts.MKBPegCount;
                     MKBCode mkbCode = AssocAgent.MKBCode;
                     bool isSystemMkb = mkbCode != null && mkbCode.IsSystemMKBCode;
@@ -1107,10 +1107,10 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             //Short Talk Time Record
             AgentNowData agentNow = AssocAgent.AgentNow;
             // True only when the current event began at exactly this time and is not an ACD
-            // response. The hold test adds nothing, since MsgHold already differs from
-            // ACDResponse.
+            // response. The hold test adds nothing, since ACDHold already differs from
+            // ACD.
             return agentNow.EventStartedAt == time
-                && (agentNow.EventState != AgentStates.ACDResponse || agentNow.EventState == AgentStates.MsgHold);
+                && (agentNow.EventState != AgentStates.ACD || agentNow.EventState == AgentStates.ACDHold);
         }
         #endregion
 

@@ -350,7 +350,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests.MCC
 
             // Agent state ACDPreview goes with the inbox item state Ringing; the failure text says
             // Ringing.
-            Assert.AreEqual(AgentStates.ACDPreview, emailAgent1.GetOverridingState(), string.Format("Agent state should be Ringing, was {0}", emailAgent1.GetOverridingState()));
+            Assert.AreEqual(AgentStates.Ringing, emailAgent1.GetOverridingState(), string.Format("Agent state should be Ringing, was {0}", emailAgent1.GetOverridingState()));
             Assert.AreEqual(true, emailAgent1.Inbox.Dirty);
             Assert.AreEqual(1, emailAgent1.Inbox.Items.Count);
             Assert.AreEqual(InboxItemState.Ringing, emailAgent1.Inbox.Delta.First().State);
@@ -417,7 +417,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests.MCC
             InjectSmdrRecord("PFEM1,004,2013/04/30 10:10:11,RINGACD,1001,P101,asmith@vendor.example (Alex Smith),,p5wxDN,", "1");
             InjectSmdrRecord("PFEM1,005,2013/04/30 10:10:11,QACDCLEARED,P101,2013/04/30 10:10:10,,,0,p5wxDN,ACDDelivered,Queue,,", "1");
 
-            Assert.AreEqual(AgentStates.ACDPreview, emailAgent1.GetOverridingState(), string.Format("Agent state should be Ringing, was {0}", emailAgent1.GetOverridingState()));
+            Assert.AreEqual(AgentStates.Ringing, emailAgent1.GetOverridingState(), string.Format("Agent state should be Ringing, was {0}", emailAgent1.GetOverridingState()));
             Assert.AreEqual(true, emailAgent1.Inbox.Dirty);
             Assert.AreEqual(1, emailAgent1.Inbox.Items.Count);
             Assert.AreEqual(InboxItemState.Ringing, emailAgent1.Inbox.Delta.First().State);
@@ -480,7 +480,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests.MCC
             InjectSmdrRecord("PFEM1,004,2013/04/30 10:10:11,RINGACD,1001,P101,bjones@vendor.example (Blake Jones),,p5wxDN,", "1");
             InjectSmdrRecord("PFEM1,005,2013/04/30 10:10:11,QACDCLEARED,P101,2013/04/30 10:10:10,,,0,p5wxDN,ACDDelivered,Queue,,", "1");
 
-            Assert.AreEqual(AgentStates.ACDPreview, emailAgent1.GetOverridingState(), string.Format("Agent state should be Ringing, was {0}", emailAgent1.GetOverridingState()));
+            Assert.AreEqual(AgentStates.Ringing, emailAgent1.GetOverridingState(), string.Format("Agent state should be Ringing, was {0}", emailAgent1.GetOverridingState()));
             Assert.AreEqual(true, emailAgent1.Inbox.Dirty);
             Assert.AreEqual(1, emailAgent1.Inbox.Items.Count);
             Assert.AreEqual(InboxItemState.Ringing, emailAgent1.Inbox.Delta.First().State);
@@ -558,7 +558,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests.MCC
             InjectSmdrRecord("PFEM1,004,2013/04/30 10:10:11,RINGACD,1001,P101,bjones@vendor.example (Blake Jones),,p5wxDN,", "1");
             InjectSmdrRecord("PFEM1,005,2013/04/30 10:10:11,QACDCLEARED,P101,2013/04/30 10:10:10,,,0,p5wxDN,ACDDelivered,Queue,,", "1");
 
-            Assert.AreEqual(AgentStates.ACDPreview, emailAgent1.GetOverridingState(), string.Format("Agent state should be Ringing, was {0}", emailAgent1.GetOverridingState()));
+            Assert.AreEqual(AgentStates.Ringing, emailAgent1.GetOverridingState(), string.Format("Agent state should be Ringing, was {0}", emailAgent1.GetOverridingState()));
             Assert.AreEqual(true, emailAgent1.Inbox.Dirty);
             Assert.AreEqual(1, emailAgent1.Inbox.Items.Count);
             Assert.AreEqual(InboxItemState.Ringing, emailAgent1.Inbox.Delta.First().State);
@@ -627,7 +627,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests.MCC
             InjectSmdrRecord("PFEM1,004,2014/05/12 10:10:11,RINGACD,1001,P101,bjones@vendor.example (Blake Jones),,p5wxDN,", "1");
             InjectSmdrRecord("PFEM1,005,2014/05/12 10:10:11,QACDCLEARED,P101,2013/04/30 10:10:10,,,0,p5wxDN,ACDDelivered,Queue,,", "1");
 
-            Assert.AreEqual(AgentStates.ACDPreview, emailAgent1.GetOverridingState(), string.Format("Agent state should be Ringing, was {0}", emailAgent1.GetOverridingState()));
+            Assert.AreEqual(AgentStates.Ringing, emailAgent1.GetOverridingState(), string.Format("Agent state should be Ringing, was {0}", emailAgent1.GetOverridingState()));
             Assert.AreEqual(true, emailAgent1.Inbox.Dirty);
             Assert.AreEqual(1, emailAgent1.Inbox.Items.Count);
             Assert.AreEqual(InboxItemState.Ringing, emailAgent1.Inbox.Delta.First().State);
