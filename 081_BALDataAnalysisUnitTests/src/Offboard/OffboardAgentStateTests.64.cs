@@ -32,11 +32,11 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
 			// Baseline check: after login alone both agents are free with empty inboxes. Any items
 			// seen later therefore come from the call events only.
-			Assert.AreEqual(AgentStates.FREE_2, fsAgent1.GetOverridingState());
+			Assert.AreEqual(AgentStates.Idle, fsAgent1.GetOverridingState());
 			Assert.IsTrue(fsAgent1.LoggedIn);
 			Assert.AreEqual(0, fsAgent1.Inbox.Items.Count);
 
-			Assert.AreEqual(AgentStates.FREE_2, fsAgent2.GetOverridingState());
+			Assert.AreEqual(AgentStates.Idle, fsAgent2.GetOverridingState());
 			Assert.IsTrue(fsAgent2.LoggedIn);
 			Assert.AreEqual(0, fsAgent2.Inbox.Items.Count);
 
@@ -69,7 +69,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
 			// The caller must end talking even though the last event for 4903 was a native
 			// delivered event that arrived after the answered-style events.
-			Assert.AreEqual(AgentStates.TALKING_7, fsAgent1.GetOverridingState());
+			Assert.AreEqual(AgentStates.Outbound, fsAgent1.GetOverridingState());
 			Assert.IsTrue(fsAgent1.LoggedIn);
 			// Exactly one item, not two, shows the duplicate native event was not counted as a
 			// second conversation for the caller.
@@ -77,7 +77,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
 			// The called agent must end inbound, not talking. The last injected event is a native
 			// delivered event for 4904, and the test expects that state to win.
-			Assert.AreEqual(AgentStates.INBOUND_18, fsAgent2.GetOverridingState());
+			Assert.AreEqual(AgentStates.RingingNonACD, fsAgent2.GetOverridingState());
 			Assert.IsTrue(fsAgent2.LoggedIn);
 			// One item for the called agent confirms that the second leg, with its own CId but the
 			// same GCId, joined the existing conversation rather than adding another item.
