@@ -178,14 +178,14 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             {//set state for ringing
                 // An empty queue name marks a system routed message, so ringing is classed as
                 // system rather than queue ringing.
-                newState = (parser.Queue == String.Empty) ? InboxItemState.SystemRinging : InboxItemState.QueueRinging;
+                newState = (parser.Queue == String.Empty) ? InboxItemState.SystemRinging : InboxItemState.Ringing;
             }else if (parser.IsAgentAnswerEvent || parser.IsAgentRetriveHoldEvent)
             {//set state for talking
-                newState = (parser.Queue == String.Empty) ? InboxItemState.SystemTalking : InboxItemState.QueueTalking;
+                newState = (parser.Queue == String.Empty) ? InboxItemState.SystemTalking : InboxItemState.ACD;
             }
             else if (parser.IsAgentHoldEvent || parser.IsAgentEmailParkEvent || parser.IsAgentParkRefreshEvent)
             {//set state for hold
-                newState = InboxItemState.AgentHold;
+                newState = InboxItemState.OnHold;
             }
             else if (parser.IsAgentSetAccountCodeEvent)
             {//resume state before account code override
@@ -240,11 +240,11 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                     if (m_inbox[i].MessageID == messageId)
                     {
                         prevState = m_inbox[i].State;
-                        InboxItemState newState = InboxItemState.DeltaDropped;
+                        InboxItemState newState = InboxItemState.Completed;
 
                         // Only an item still ringing from a queue can be reported as a routing
-                        // failure; from any other state the drop is reported as DeltaDropped.
-                        if(prevState == InboxItemState.QueueRinging)
+                        // failure; from any other state the drop is reported as Completed.
+                        if(prevState == InboxItemState.Ringing)
                         {
                             if (parser.CaseHandledStatus == MCCHandledStatus.RoutingFailure ||
                                 parser.CaseHandledStatus == MCCHandledStatus.None)
@@ -302,7 +302,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
             if (callInfo != null)
             {
                 // The branches are exclusive; one event stamps at most one time field.
-                if (state == InboxItemState.QueueRinging)
+                if (state == InboxItemState.Ringing)
                 {
                     // Offer time and receiving agent are recorded only for queue ringing, not for
                     // system ringing.

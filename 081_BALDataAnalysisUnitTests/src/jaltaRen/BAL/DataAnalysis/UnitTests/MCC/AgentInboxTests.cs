@@ -123,7 +123,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests.MCC
             // HOLDACD keeps the item listed and reports one change with state ACDHold.
             Assert.IsTrue(inbox.Items.Count == 1);
             Assert.IsTrue(inbox.Delta.Count == 1);
-            Assert.IsTrue(inbox.Delta[0].State == InboxItemState.ACDHold);
+            Assert.IsTrue(inbox.Delta[0].State == InboxItemState.OnHold);
 
             ALVOTOParser _parser5 = new ALVOTOParser("PFEM1");
             _parser5.Parse("PFEM1,007,2013/05/03 09:31:52,HOLDRETRIEVE,2001,1001,,,MsgID1,");
@@ -499,7 +499,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests.MCC
             Assert.AreEqual(AgentStates.ACDHold, emailAgent1.GetOverridingState(), string.Format("Agent state should be ACD, was {0}", emailAgent1.GetOverridingState()));
             Assert.AreEqual(true, emailAgent1.Inbox.Dirty);
             Assert.AreEqual(1, emailAgent1.Inbox.Items.Count);
-            Assert.AreEqual(InboxItemState.ACDHold, emailAgent1.Inbox.Delta.First().State);
+            Assert.AreEqual(InboxItemState.OnHold, emailAgent1.Inbox.Delta.First().State);
 
             InjectSmdrRecord("PFEM1,011,2013/04/30 10:10:50,HOLDRETRIEVE,1001,P101,,,p5wxDN,", "1");
 
@@ -575,7 +575,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests.MCC
             Assert.AreEqual(AgentStates.ACDHold, emailAgent1.GetOverridingState(), string.Format("Agent state should be ACD, was {0}", emailAgent1.GetOverridingState()));
             Assert.AreEqual(true, emailAgent1.Inbox.Dirty);
             Assert.AreEqual(1, emailAgent1.Inbox.Items.Count);
-            Assert.AreEqual(InboxItemState.ACDHold, emailAgent1.Inbox.Delta.First().State);
+            Assert.AreEqual(InboxItemState.OnHold, emailAgent1.Inbox.Delta.First().State);
 
             InjectSmdrRecord("PFEM1,007,2013/04/30 10:11:00,QCOMPLETE,P726,2013/04/30 10:10:10,2013/04/30 10:10:30,bjones@vendor.example (Blake Jones),,,p5wxDN,,1001,TransfFrom,Queue,P101,", "1");
 
@@ -651,7 +651,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests.MCC
             // After logout the parked item is kept and shows as ACDHold.
             Assert.AreEqual(AgentStates.LoggedOut, emailAgent1.GetOverridingState(), string.Format("Agent state should be logged out, was {0}", emailAgent1.GetOverridingState()));
             Assert.AreEqual(1, emailAgent1.Inbox.Items.Count, string.Format("Agent inbox should contain 1 item, has {0}", emailAgent1.Inbox.Items.Count));
-            Assert.AreEqual(InboxItemState.ACDHold, emailAgent1.Inbox.Items[0].State, string.Format("Inbox item should be on hold, was {0}", emailAgent1.Inbox.Items[0].State));
+            Assert.AreEqual(InboxItemState.OnHold, emailAgent1.Inbox.Items[0].State, string.Format("Inbox item should be on hold, was {0}", emailAgent1.Inbox.Items[0].State));
 
             // The call is looked up by the message id. It records the parking agent and the logout
             // time, which is used later to measure the logged-out park duration.
@@ -683,7 +683,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests.MCC
             // The restored parked item puts the agent straight into ACDHold after login.
             Assert.AreEqual(AgentStates.ACDHold, emailAgent1.GetOverridingState(), string.Format("Agent state should be ACDHold, was {0}", emailAgent1.GetOverridingState()));
             Assert.AreEqual(1, emailAgent1.Inbox.Items.Count, string.Format("Agent inbox should contain 1 item, has {0}", emailAgent1.Inbox.Items.Count));
-            Assert.AreEqual(InboxItemState.ACDHold, emailAgent1.Inbox.Items[0].State, string.Format("Inbox item should be on hold, was {0}", emailAgent1.Inbox.Items[0].State));
+            Assert.AreEqual(InboxItemState.OnHold, emailAgent1.Inbox.Items[0].State, string.Format("Inbox item should be on hold, was {0}", emailAgent1.Inbox.Items[0].State));
             Assert.AreEqual(60, call.LoggedOutParkDuration, string.Format("Call LoggedOutParkDuration should be 60, was {0}", call.LoggedOutParkDuration));
 
             InjectSmdrRecord("PFEM1,011,2014/05/12 10:13:30,HOLDRETRIEVE,1001,P101,,,p5wxDN,", "1");
@@ -761,7 +761,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests.MCC
 
             Assert.AreEqual(AgentStates.ACDHold, emailAgent1.GetOverridingState(), string.Format("Agent state should be ACDHold, was {0}", emailAgent1.GetOverridingState()));
             Assert.AreEqual(1, emailAgent1.Inbox.Items.Count, string.Format("Agent inbox should contain 1 item, has {0}", emailAgent1.Inbox.Items.Count));
-            Assert.AreEqual(InboxItemState.ACDHold, emailAgent1.Inbox.Items[0].State, string.Format("Inbox item should be on hold, was {0}", emailAgent1.Inbox.Items[0].State));
+            Assert.AreEqual(InboxItemState.OnHold, emailAgent1.Inbox.Items[0].State, string.Format("Inbox item should be on hold, was {0}", emailAgent1.Inbox.Items[0].State));
 
             ConvMetadata call = m_stats.CallTracking.GetCall("p5wxDN");
             Assert.AreEqual(emailAgent1, call.ParkingAgent, string.Format("LinkedCall ParkedAgent property not updated."));
