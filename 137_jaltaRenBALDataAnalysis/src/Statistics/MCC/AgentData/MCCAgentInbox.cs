@@ -98,7 +98,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Mcc.AgentData
                             mccRecord.Parser.CaseHandledStatus == MCCHandledStatus.RoutingFailure ||
                             mccRecord.Parser.CaseHandledStatus == MCCHandledStatus.TransferFrom ||
                             mccRecord.Parser.CaseHandledStatus == MCCHandledStatus.TransferFrom_BySystem ||
-                            mccRecord.Parser.CaseHandledStatus == MCCHandledStatus.RoutingFailure ||
+                            mccRecord.Parser.CaseHandledStatus == MCCHandledStatus.Answered_No_Reply ||
                             mccRecord.Parser.CaseHandledStatus == MCCHandledStatus.UnAvailableRoutedFrom)
                     {//remove item from inbox
                         // Passing true writes a drop item to the delta buffer so the removal is
