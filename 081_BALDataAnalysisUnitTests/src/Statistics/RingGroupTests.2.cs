@@ -432,7 +432,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics {
             InjectRecord(sim.CreateMiTAINewCall(dt, ringGroup.ID, extns[0].ID, m_NextSequenceNumber++, START_EXTENSION));
             // Between the first clear and the next ring the extension sat idle for 10 s. That must
             // be recorded as EXT_IDLE time.
-            Assert.AreEqual(10, ((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.EXT_IDLE), "Idle state should be 10 seconds.");
+            Assert.AreEqual(10, ((DeviceNowData)extns[0].ExtensionNow).GetTimeForState(AgentStates.Available), "Idle state should be 10 seconds.");
             Assert.IsTrue(ringGroup.QueueNow.LW == 0);
             Assert.IsTrue(ringGroup.QueueNow.CW == 0);
             dt = dt.AddSeconds(1);
@@ -726,7 +726,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics {
 
             // extns[0] placed its own call, so it is unavailable to the ring group. The next call
             // to the group has to interflow to 7103.
-            Assert.AreEqual(AgentStates.EXT_MADE_CALL_UNAVAIL, extns[0].GetOverridingState());
+            Assert.AreEqual(AgentStates.Outbound, extns[0].GetOverridingState());
 
             InjectRecord("--y141620|92|1|49|1000-|216832164|3032|169|10|1413|10|9203|5902|B.Sample|||1412|439|B.Sample|3|DD383541FC9F01DF6902|||");
             // Call to ring group 1000; it waits because its only free member is busy.
@@ -738,9 +738,9 @@ namespace BAL.DataAnalysis.UnitTests.Statistics {
             // answered in the group.
             Assert.AreEqual(0, ringGroup.QueueNow.CW);
             InjectRecord("--y141723|95|1|49|7103-|216948876|3005|78|2|1414|10|9203|5902|B.Sample|1000||1412|439|B.Sample|3|7|9204|7103|jordan smith|1000||0|DD383541FC9F01DF6902|||");
-            Assert.AreEqual(AgentStates.EXT_TALKING, mOtherExtn.GetOverridingState());
+            Assert.AreEqual(AgentStates.NonACD, mOtherExtn.GetOverridingState());
             InjectRecord("--y141737|96|1|49|7103-|216948876|3001|10|6|1414|0|DD383541FC9F01DF6902|||");
-            Assert.AreEqual(AgentStates.EXT_IDLE, mOtherExtn.GetOverridingState());
+            Assert.AreEqual(AgentStates.Available, mOtherExtn.GetOverridingState());
 
             InjectRecord("26R14180020150731");
 

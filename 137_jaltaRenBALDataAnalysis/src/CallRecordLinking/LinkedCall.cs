@@ -308,7 +308,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 							this.IsHPiQ = false;
 							this.UpdateCallInfoParticipants(text3, true);
 						}
-						else if (callEstablishedEvent.EventCause == CallEstablishedCause.Conference)
+						else if (callEstablishedEvent.EventCause == CallEstablishedCause.AnsweredInvoked)
 						{
 							if (callEstablishedEvent.ConnectedDevice != null)
 							{
@@ -984,7 +984,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 			case EventType.CallEstablishedEvent:
 			{
 				CallEstablishedEvent callEstablishedEvent = evt as CallEstablishedEvent;
-				if (callEstablishedEvent != null && callEstablishedEvent.ConnectedDevice != null && callEstablishedEvent.EventCause == CallEstablishedCause.Conference)
+				if (callEstablishedEvent != null && callEstablishedEvent.ConnectedDevice != null && callEstablishedEvent.EventCause == CallEstablishedCause.AnsweredInvoked)
 				{
 					this.UpdateCallInfo(LinkedCall.c_ANI_KEY, callEstablishedEvent.ConnectedDevice.Dn, false, false);
 					this.UpdateCallInfo(LinkedCall.c_CALLER_NAME_KEY, callEstablishedEvent.ConnectedDevice.Name, false, false);
@@ -1576,7 +1576,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 								if (callEventData2.BaseEvent is CallEstablishedEvent)
 								{
 									CallEstablishedEvent callEstablishedEvent = callEventData2.BaseEvent as CallEstablishedEvent;
-									if (callEstablishedEvent.EventCause == CallEstablishedCause.Conference && callEstablishedEvent.DN == text && callReceivedEvent.DN == callEstablishedEvent.ControllerDevice.Dn)
+									if (callEstablishedEvent.EventCause == CallEstablishedCause.AnsweredInvoked && callEstablishedEvent.DN == text && callReceivedEvent.DN == callEstablishedEvent.ControllerDevice.Dn)
 									{
 										return true;
 									}

@@ -1558,7 +1558,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics
             VoiceAgent agent = mgr.GetAgentByReportingDN(this.ID, evt.DN) as VoiceAgent;
 
             // Get the GlobalCallId of the record being notified
-            if (evt.EventType == EventType.GroupPresence || evt.EventType == EventType.ACDAgentFeatureEvent)
+            if (evt.EventType == EventType.GroupPresenceFeatureEvent || evt.EventType == EventType.ACDAgentFeatureEvent)
             {
                 if (extn != null && extn.AssocAgent != null) // Presence event to agent dn
                 {

@@ -123,22 +123,22 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
 				this.HasReceivedPresenceData = true;
 				switch (evt.FeatureType)
 				{
-					case GroupPresenceFeatureType.GrpJoin:
+					case GroupPresenceFeatureType.JoinGroup:
 						{
 							JoinOrLeaveGroup(evt.Groups, true);
 							break;
 						}
-					case GroupPresenceFeatureType.GrpLeave:
+					case GroupPresenceFeatureType.LeaveGroup:
 						{
 							JoinOrLeaveGroup(evt.Groups, false);
 							break;
 						}
-					case GroupPresenceFeatureType.JoinAll:
+					case GroupPresenceFeatureType.JoinAllAcdGroups:
 						{
 							JoinOrLeaveAllGroups(true);
 							break;
 						}
-					case GroupPresenceFeatureType.LeaveAll:
+					case GroupPresenceFeatureType.LeaveAllAcdGroups:
 						{
 							JoinOrLeaveAllGroups(false);
 							break;

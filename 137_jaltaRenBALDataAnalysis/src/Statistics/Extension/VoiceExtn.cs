@@ -800,7 +800,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                             CreditHotDeskEvent(evt);
                         break;
                     }
-                case EventType.GroupPresence:
+                case EventType.GroupPresenceFeatureEvent:
                     {
                         if (Logger.ShouldLog(Level.DEBUG))
                             Logger.Log(Level.DEBUG, "Group presence event received.");
@@ -2128,7 +2128,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                         }
                         break;
                     }
-                case CallEstablishedCause.Conference:
+                case CallEstablishedCause.AnsweredInvoked:
                     {
                         if (AgentStateHelper.IsHoldState(state))
                         {
@@ -2214,7 +2214,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                         MakeOutbound(evt.EventTime, GetOverridingLine(), domain);
                         break;
                     }
-                case CallEstablishedCause.Conference:
+                case CallEstablishedCause.AnsweredInvoked:
                 case CallEstablishedCause.CollectedTransfer:
                     {
                         if (AgentStateHelper.IsHoldState(state))
@@ -3193,7 +3193,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Extension
                 if (call != null && callEstablishedEvent != null)
                 {
                     RingGroup ringGrp = queue as RingGroup;
-                    if (ringGrp != null && callEstablishedEvent.EventCause == CallEstablishedCause.Conference)
+                    if (ringGrp != null && callEstablishedEvent.EventCause == CallEstablishedCause.AnsweredInvoked)
                     {
                         // The call counts as collected (picked up) when neither this extension nor
                         // the ring group had the call distributed to it.

@@ -68,19 +68,20 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
         {
             switch (callControlEvent.EventType)
             {
-                    case EventType.CallEstablishedEvent:
+                    case EventType.CallIsWaiting:
                         if (Logger.ShouldLog(Framework.Common.Logging.Level.Debug))
                         {
                             Logger.Log(Framework.Common.Logging.Level.Debug, "Call is waiting event detected, incrementing calls waiting.");
                         }
 
-                        // CONNECTED adds a waiting call; the other cases below remove it using the
+                        // The call-is-waiting event adds a waiting call; the other cases below remove it using the
                         // same first call ID.
                         AddWaitingCall(callControlEvent.GlobalCallId.GetFirstCallID(), callControlEvent.EventTime);
 
                         break;
                 
                     case EventType.Abandoned:
+                    case EventType.CallWaitingPartyDisconnected:
                         if (Logger.ShouldLog(Framework.Common.Logging.Level.Debug))
                         {
                             Logger.Log(Framework.Common.Logging.Level.Debug, "Event detected indicating call waiting has left. Decrementing calls waiting.");
@@ -89,11 +90,12 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                         RemoveWaitingCall(callControlEvent.GlobalCallId.GetFirstCallID(), callControlEvent.EventTime);
                         break;
 
-                    case EventType.CALLED:
+                    case EventType.CallDistributed:
                         RemoveWaitingCall(callControlEvent.GlobalCallId.GetFirstCallID(), callControlEvent.EventTime);
                         break;
 
                     case EventType.REMOVED:
+                    case EventType.CallOverflowed:
                     case EventType.Redirected:
                     case EventType.CallTransferredEvent:
                         if (Logger.ShouldLog(Framework.Common.Logging.Level.Debug))

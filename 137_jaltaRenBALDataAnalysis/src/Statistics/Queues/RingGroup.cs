@@ -187,7 +187,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                         DeviceManager.RemoveRingGroupFromFailed(this);
                     }
                     break;
-                case EventType.GroupCallDistributed:
+                case EventType.CallDistributed:
                     var distEvent = callControlEvent as GroupCallDistributedEvent;
                     
                     if (distEvent != null)
@@ -237,7 +237,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                         }
                     }
                     break;
-                case EventType.GroupCallOverflowed:
+                case EventType.CallOverflowed:
                     var overflowEvent = callControlEvent as GroupCallOverflowedEvent;
                     
                     if (overflowEvent != null)
@@ -260,7 +260,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                         break;
                     }
                     break;
-                case EventType.GroupCallAnswered:
+                case EventType.CallAnswered:
                     var answeredEvent = callControlEvent as GroupCallAnsweredEvent;
                     if (answeredEvent != null)
                     {
@@ -284,9 +284,9 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                         }
                     }
                     break;
-                // This case and GroupCallDisconnected credit QueueNow here and again at the end of
+                // This case and CallDisconnected credit QueueNow here and again at the end of
                 // the method, so these events are credited twice.
-                case EventType.GroupCallWaitingPartyDisconnected:
+                case EventType.CallWaitingPartyDisconnected:
                     QueueNow.Credit(callControlEvent);
 
                     var waitingDisconnectEvent = callControlEvent as GroupCallWaitingPartyDisconnectedEvent;
@@ -295,7 +295,7 @@ namespace jaltaRen.BAL.DataAnalysis.Statistics.Queues
                         convMetaData.AddDequeuedUnanswered(this, callControlEvent.EventTime, ABANDON_TYPE.AbandonBeforeOverflow);
                     }
                     break;
-                case EventType.GroupCallDisconnected:
+                case EventType.CallDisconnected:
                     QueueNow.Credit(callControlEvent);
 
                     var groupCallDisconnected = callControlEvent as GroupCallDisconnectedEvent;
