@@ -1671,7 +1671,7 @@ namespace jaltaRen.BAL.DataAnalysis.SmartInspector
                         cause = callQueuedEvent.EventCause.ToString();
                     }
                     return 302;
-                case EventType.GroupCallDistributed:
+                case EventType.CallDistributed:
                     var groupDistribEvt = evt as GroupCallDistributedEvent;
                     if (null != groupDistribEvt)
                     {
@@ -1686,7 +1686,7 @@ namespace jaltaRen.BAL.DataAnalysis.SmartInspector
                         }
                     }
                     return 303;
-                case EventType.GroupCallOverflowed:
+                case EventType.CallOverflowed:
                     var groupOverfEvt = evt as GroupCallOverflowedEvent;
                     if (null != groupOverfEvt)
                     {
@@ -1701,28 +1701,28 @@ namespace jaltaRen.BAL.DataAnalysis.SmartInspector
                         }
                     }
                     return 304;
-                case EventType.GroupCallAnswered:
+                case EventType.CallAnswered:
                     var groupAnsEvt = evt as GroupCallAnsweredEvent;
                     if ((null != groupAnsEvt) && (null != groupAnsEvt.GroupMemberDevice) && !string.IsNullOrEmpty(groupAnsEvt.GroupMemberDevice.Dn))
                     {
                         cause = groupAnsEvt.GroupMemberDevice.Dn;
                     }
                     return 305;
-                case EventType.GroupCallDisconnected:
+                case EventType.CallDisconnected:
                     var groupDiscEvt = evt as GroupCallDisconnectedEvent;
                     if ((null != groupDiscEvt) && (null != groupDiscEvt.GroupMemberDevice) && !string.IsNullOrEmpty(groupDiscEvt.GroupMemberDevice.Dn))
                     {
                         cause = groupDiscEvt.GroupMemberDevice.Dn;
                     }
                     return 306;
-                case EventType.GroupCallIsWaiting:
+                case EventType.CallIsWaiting:
                     var groupWaitEvt = evt as GroupCallIsWaitingEvent;
                     if (null != groupWaitEvt)
                     {
                         cause = groupWaitEvt.Cause.ToString();
                     }
                     return 307;
-                case EventType.GroupCallWaitingPartyDisconnected:
+                case EventType.CallWaitingPartyDisconnected:
                     var groupWaitDiscEvt = evt as GroupCallWaitingPartyDisconnectedEvent;
                     if (null != groupWaitDiscEvt)
                     {

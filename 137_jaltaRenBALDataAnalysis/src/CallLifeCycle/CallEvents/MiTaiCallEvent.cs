@@ -197,7 +197,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents
                     {
                         // there was no extension for  CallControlEvent.DN, so extract it from the event data
                         GroupCallDistributedEvent groupEvent = this.m_CallControlEvent as GroupCallDistributedEvent;
-                        if (m_CallControlEvent.EventType == CallControl.Events.EventType.GroupCallDistributed && groupEvent != null)
+                        if (m_CallControlEvent.EventType == CallControl.Events.EventType.CallDistributed && groupEvent != null)
                         {
                             if (groupEvent.GroupMemberDevice != null)
                             {
