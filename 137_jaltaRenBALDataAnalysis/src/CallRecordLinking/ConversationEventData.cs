@@ -177,7 +177,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                             return CallEventDataType.AgentDeclined;
                         }
                         return CallEventDataType.CallCleared;
-                    case EventType.State:
+                    case EventType.CallState:
                         // Only Idle and Ringing states have a trace meaning. Every other device
                         // state maps to Unknown.
                         if (ConversationEvent.DeviceState == global::Elderix.PlatformGateway.Messaging.DeviceState.Idle)
@@ -275,20 +275,20 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         }
 
         /// <summary>
-        /// Segment close, call end and trace-ignore rules apply only on the SIP media call record
-        /// linker node. On any other node all three properties are false.
+        /// Segment close, call end and trace-ignore rules apply only on offboard (SIP) media
+        /// nodes. On any other node all three properties are false.
         /// </summary>
         public override bool IsSegmentCloseEvent
         {
-            get { return Media.NodeType == NodeTypes.SipMediaCallRecordLinker && SipSegmentClose(); }
+            get { return Media.NodeType.IsOffboardMedia() && SipSegmentClose(); }
         }
 
         public override bool IsCallEndEvent
         {
-            get { return Media.NodeType == NodeTypes.SipMediaCallRecordLinker && SipCallEnd(); }
+            get { return Media.NodeType.IsOffboardMedia() && SipCallEnd(); }
         }
 
-        public override bool IgnoreForTrace { get { return Media.NodeType == NodeTypes.SipMediaCallRecordLinker && SipIgnoreForTrace(); } }
+        public override bool IgnoreForTrace { get { return Media.NodeType.IsOffboardMedia() && SipIgnoreForTrace(); } }
 
         public ConversationEventData(ConvEvent cEvent)
         {
@@ -596,7 +596,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 case EventType.AriCallDumpedCallNode:
                     ignoreForTrace = (ConversationEvent.EventCause != EventCause.ANSWERING_AGENT_IS_UNAVAILABLE);
                     break;
-                case EventType.State:
+                case EventType.CallState:
                     // Any State event other than Idle is ignored by default. The Ringing branch
                     // below can take that back.
                     if (ConversationEvent.DeviceState != global::Elderix.PlatformGateway.Messaging.DeviceState.Idle)
@@ -748,7 +748,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                             break;
                     }
                     break;
-                case EventType.State:
+                case EventType.CallState:
                     // Idle ends the call only for non-ACD calls. ACD calls end through the
                     // work-time events.
                     if (ConversationEvent.DeviceState == global::Elderix.PlatformGateway.Messaging.DeviceState.Idle && !ConversationEvent.ConversationMetadata.IsACD)
@@ -797,7 +797,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 case EventType.WorkTimer:
                     segmentClose = true;
                     break;
-                case EventType.State:
+                case EventType.CallState:
                     if (ConversationEvent.DeviceState == global::Elderix.PlatformGateway.Messaging.DeviceState.Idle && !ConversationEvent.ConversationMetadata.IsACD)
                     {
                         segmentClose = true;
