@@ -53,8 +53,9 @@ namespace jaltaRen.Monitoring.Client
 
     public void Stop()
     {
-      // The event is set before taking the lock. The loop holds mLocker while it waits, and
-      // setting the event wakes it so that it releases the lock.
+      // The flag is cleared and the event set before taking the lock. The loop holds mLocker while
+      // it waits; the event wakes it, and the cleared flag ends it instead of another run.
+      this.mIsRunning = false;
       this.mWaitHandle.Set();
       lock (mLocker)
       {

@@ -70,6 +70,23 @@ namespace jaltaRen.Tests.Monitoring
         }
 
         [Fact]
+        public void AStoppedExecutorRunsItsActionNoMore()
+        {
+            // A woken loop that re-took the lock before Stop ran again; it won that race most times, not
+            // every time, so a few executors are stopped.
+            for (int i = 0; i < 5; i++)
+            {
+                int runs = 0;
+                var ran = new System.Threading.ManualResetEvent(false);
+                var executor = new PeriodicActionExecutorFactory().Create("KeepAlive", TimeSpan.FromHours(1), "KeepAlive failed", () => { runs++; ran.Set(); });
+                executor.Start();
+                Assert.True(ran.WaitOne(5000));
+                executor.Stop();
+                Assert.Equal(1, runs);
+            }
+        }
+
+        [Fact]
         public void AlarmValueIsShownThroughItsConverterExpression()
         {
             var status = new AlarmStatus(Guid.NewGuid(), "DiskSpace", AlarmSeverity.Minor, 3072) { ValueConverterExpression = "{0} / 1024 + ' GB'" };
