@@ -704,27 +704,13 @@ namespace Syncfusion.Windows.Forms.Tools
     public partial class WizardControl
     {
         public global::System.Windows.Forms.Control Banner { get; set; }
-        public global::Syncfusion.Windows.Forms.Tools.GradientPanel BannerPanel { get; set; }
-        public global::System.Windows.Forms.Control Description { get; set; }
-        public global::System.Windows.Forms.Control Title { get; set; }
     }
     public partial class WizardControlPage
     {
-        public bool BackEnabled { get; set; }
-        public bool BackVisible { get; set; }
         public global::Syncfusion.Drawing.BrushInfo BackgroundColor { get; set; }
         public global::System.Drawing.Color BorderColor { get; set; }
-        public bool CancelEnabled { get; set; }
         public bool CancelOverFinish { get; set; }
-        public bool CancelVisible { get; set; }
-        public bool FinishEnabled { get; set; }
-        public bool FinishVisible { get; set; }
-        public bool FullPage { get; set; }
-        public bool HelpEnabled { get; set; }
-        public bool HelpVisible { get; set; }
         public string LayoutName { get; set; }
-        public bool NextEnabled { get; set; }
-        public bool NextVisible { get; set; }
         public event global::System.EventHandler BackClick;
         public event global::System.EventHandler FinishClick;
         public event global::System.EventHandler HelpClick;

@@ -4,14 +4,17 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
+using Syncfusion.Windows.Forms.Tools;
 using Xunit;
 
 namespace jaltaRen.Tests.Tools
 {
     // 325's support package wizard builds its package as Form1 hands it over: the user's files are
     // copied by their task, the HTML report is written, the zip task packs both into the chosen
-    // folder, and the FTP task is skipped when the user did not ask for an upload.
+    // folder, and the FTP task is skipped when the user did not ask for an upload. Form1's wizard
+    // gets there as the user does: Next through its pages, and the create page builds the package.
     public class ClientSupportPackageTests
     {
         static readonly Assembly Library = typeof(global::ClientSupportPackage.Form1).Assembly;
@@ -67,6 +70,46 @@ namespace jaltaRen.Tests.Tools
             {
                 ((IDisposable)package).Dispose();
                 File.Delete(userFile);
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void NextToTheCreatePageBuildsThePackageInTheChosenFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "csp-" + Guid.NewGuid().ToString("N"));
+            var form = new global::ClientSupportPackage.Form1();
+            // the "processing complete" message is answered as soon as it shows
+            var answer = new Timer { Interval = 200 };
+            answer.Tick += (s, e) => { foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) box.Close(); };
+            try
+            {
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+                var wizard = (WizardControl)form.Controls.Find("wizControl", true).Single();
+                Assert.Equal("wizPage1", wizard.SelectedWizardPage.Name);
+                for (int i = 0; i < 3; i++) wizard.NextButton.PerformClick();
+                Assert.Equal("wizPageOutputOptions", wizard.SelectedWizardPage.Name);
+                Assert.True(wizard.SelectedWizardPage.Visible);
+
+                form.Controls.Find("txtPackageFolder", true).Single().Text = folder;
+                ((CheckBox)form.Controls.Find("chkFTP", true).Single()).Checked = false;
+                answer.Start();
+                wizard.NextButton.PerformClick();
+                Assert.Equal("wizPageCreatePackage", wizard.SelectedWizardPage.Name);
+                Assert.False(wizard.NextButton.Enabled);
+                var until = DateTime.Now.AddSeconds(60);
+                while (!wizard.NextButton.Enabled && DateTime.Now < until) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+
+                Assert.True(wizard.NextButton.Enabled);
+                using (var zip = new ZipFile(Path.Combine(folder, "ClientSupportPackage.zip")))
+                    Assert.Contains("ClientSupportPackageReport.html", zip.Cast<ZipEntry>().Select(e => e.Name));
+            }
+            finally
+            {
+                answer.Dispose();
+                form.Close();
+                form.Dispose();
                 if (Directory.Exists(folder)) Directory.Delete(folder, true);
             }
         }
