@@ -18,6 +18,7 @@ namespace jaltaRen.CCS.ClientRemoting
         Monitor = 4,
         Wfs = 5,
         Wfm = 6,
+        ClientManager = 7,
     }
 }
 

@@ -75,6 +75,23 @@ namespace jaltaRen.CCS.Data
         }
 
         /// <summary>
+        /// Reads the configuration (schedules, employees, shift, time-off and break types …) from
+        /// the database into ConfigurationData, as the remote data access manager loads it.
+        /// </summary>
+        public void LoadConfigurationData()
+        {
+            RemoteDataAccessManager.LoadRemoteConfigurationData();
+        }
+
+        /// <summary>
+        /// Whether the date lies within a date span already loaded.
+        /// </summary>
+        public bool IsWithinLoadedTimeSpans(DateTime date)
+        {
+            return LoadedDateTimeSpans.Any(span => span.Key <= date && date <= span.Value);
+        }
+
+        /// <summary>
         /// Reads the employees and the employee's time events in the loaded date spans again.
         /// </summary>
         public void LoadOrRefreshEmployeeData(Guid employeeID)

@@ -170,6 +170,8 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public GridColumnDescriptor Column { get; }
         public GridCellClickEventArgs CellClickEventArgs { get; }
         public bool AllowSort { get; set; } = true;
+        /// <summary>The table control whose header was clicked.</summary>
+        public GridTableControl TableControl { get; internal set; }
     }
     public delegate void GridQueryAllowSortColumnEventHandler(object sender, GridQueryAllowSortColumnEventArgs e);
 
@@ -204,7 +206,7 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         /// <summary>A header click sorts by the column (toggling its direction) when QueryAllowSortColumn allows it.</summary>
         internal void HeaderClicked(GridCellClickEventArgs click, GridColumnDescriptor column)
         {
-            var e = new GridQueryAllowSortColumnEventArgs(column, click);
+            var e = new GridQueryAllowSortColumnEventArgs(column, click) { TableControl = this };
             QueryAllowSortColumn?.Invoke(this, e);
             if (!owner.TableOptions.AllowSortColumns || !e.AllowSort || (click.MouseEventArgs != null && click.MouseEventArgs.Button != MouseButtons.Left)) return;
             var sorted = TableDescriptor.SortedColumns;

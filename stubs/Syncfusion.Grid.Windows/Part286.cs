@@ -102,6 +102,10 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public bool AllowDropDownCell { get; set; }
         /// <summary>How the columns' maximum text lengths are found.</summary>
         public GridColumnsMaxLengthStrategy ColumnsMaxLengthStrategy { get; set; }
+        /// <summary>Whether a header click keeps the other sorted columns (the header sort here sorts by one column).</summary>
+        public bool AllowMultiColumnSort { get; set; } = true;
+        /// <summary>The height of the column header row.</summary>
+        public int ColumnHeaderRowHeight { get; set; } = 22;
     }
 
     public partial class GridTableControl

@@ -285,6 +285,8 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
         public Bars Bars { get; } = new Bars();
         public BarManager() : this(null) { }
         public CommandBarCollection DetachedCommandBars { get; }
+        /// <summary>The bar items registered with the manager (the shell looks its View item up by ID).</summary>
+        public List<BarItem> Items { get; } = new List<BarItem>();
         internal virtual void OnBarAdded(CommandBar bar) { }
         public VisualStyle Style { get; set; }
         public Font Font { get; set; }
@@ -311,7 +313,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
         /// <summary>Reads what SaveBarState wrote: each command bar's dock state, row and visibility by name.</summary>
         public void LoadBarState(Syncfusion.Runtime.Serialization.AppStateSerializer serializer)
         {
-            foreach (var bar in DetachedCommandBars.Concat(Bars.Select(GetBarControl)))
+            foreach (var bar in DetachedCommandBars.Cast<CommandBar>().Concat(Bars.Select(GetBarControl)))
             {
                 var v = serializer.DeserializeObject("CommandBar." + bar.Name) as string;
                 if (v == null) continue;
@@ -324,7 +326,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 
         public void SaveBarState(Syncfusion.Runtime.Serialization.AppStateSerializer serializer)
         {
-            foreach (var bar in DetachedCommandBars.Concat(Bars.Select(GetBarControl)))
+            foreach (var bar in DetachedCommandBars.Cast<CommandBar>().Concat(Bars.Select(GetBarControl)))
                 serializer.SerializeObject("CommandBar." + bar.Name, string.Format(CultureInfo.InvariantCulture, "{0};{1};{2}", bar.DockState, bar.RowIndex, bar.Visible));
             serializer.PersistNow();
         }
@@ -333,11 +335,13 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
         public CommandBarManager GetCommandBarManager() => m_commandBars;
     }
 
-    public class CommandBarCollection : System.Collections.ObjectModel.Collection<CommandBar>
+    /// <summary>The detached command bars: an ArrayList (the shell's profile save reads it as one); a bar added is put on the manager's form.</summary>
+    public class CommandBarCollection : System.Collections.ArrayList
     {
         private readonly BarManager m_owner;
         internal CommandBarCollection(BarManager owner) { m_owner = owner; }
-        protected override void InsertItem(int index, CommandBar item) { base.InsertItem(index, item); m_owner.OnBarAdded(item); }
+        public override int Add(object value) { int i = base.Add(value); m_owner.OnBarAdded((CommandBar)value); return i; }
+        public override void Insert(int index, object value) { base.Insert(index, value); m_owner.OnBarAdded((CommandBar)value); }
     }
 
     /// <summary>Keeps the command bars' docking context menu.</summary>
@@ -353,7 +357,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
         public Form Form
         {
             get => m_form;
-            set { m_form = value; foreach (var b in DetachedCommandBars) OnBarAdded(b); }
+            set { m_form = value; foreach (CommandBar b in DetachedCommandBars) OnBarAdded(b); }
         }
         internal override void OnBarAdded(CommandBar bar) { if (bar.Parent == null) m_form?.Controls.Add(bar); }
     }

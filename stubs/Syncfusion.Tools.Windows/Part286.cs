@@ -7,6 +7,8 @@ using System.Windows.Forms;
 namespace Syncfusion.Windows.Forms.Tools
 {
     public enum SplashBorderType { None, SingleBorder, ThreeDBorder }
+    /// <summary>Why a splash panel closes.</summary>
+    public enum SplashCloseType { TimerExpired, UserClose, Deactivate }
 
     public partial class SplashPanel
     {
@@ -38,6 +40,18 @@ namespace Syncfusion.Windows.Forms.Tools
         public void ShowDialogSplash(Point location, Form owner)
         {
             ShowSplash(location, owner, true);
+        }
+
+        /// <summary>Shows the panel, not modal, where its DesktopAlignment places it.</summary>
+        public void ShowSplash()
+        {
+            ShowSplash(Location, null, false);
+        }
+
+        /// <summary>Hides the panel; the reason is the caller's (a click, or the timer's end).</summary>
+        public void HideSplash(SplashCloseType closeType)
+        {
+            HideSplash();
         }
 
         /// <summary>Stops the auto-close timer: the panel stays until HideSplash.</summary>

@@ -81,6 +81,8 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 
         public PopupMenu() { }
         public PopupMenu(IContainer container) { container?.Add(this); }
+        /// <summary>Whether the popup is shown synchronously (kept; Show returns once the menu is up).</summary>
+        public bool SynchronousPopup { get; set; } = true;
         public ParentBarItem ParentBarItem { get; set; } = new ParentBarItem();
         public event CancelMouseEventHandler BeforePopup;
         bool Cancelled(Point p)

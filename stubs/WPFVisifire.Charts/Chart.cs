@@ -95,8 +95,8 @@ namespace Visifire.Charts
 
         internal Chart Chart { get; set; }
 
-        public DataPointCollection DataPoints { get; private set; }
-        public DataMappingCollection DataMappings { get; private set; }
+        public DataPointCollection DataPoints { get; }
+        public DataMappingCollection DataMappings { get; }
         public RenderAs RenderAs { get; set; }
         public string LegendText { get; set; }
         public string Legend { get; set; }
@@ -257,7 +257,7 @@ namespace Visifire.Charts
         }
 
         public bool? Enabled { get; set; }
-        public ObservableCollection<CustomAxisLabel> Labels { get; private set; }
+        public ObservableCollection<CustomAxisLabel> Labels { get; }
     }
 
     /// <summary>An axis: its range, interval and labels.</summary>
@@ -278,9 +278,9 @@ namespace Visifire.Charts
         public string Prefix { get; set; }
         public string Suffix { get; set; }
         public string Title { get; set; }
-        public ObservableCollection<Ticks> Ticks { get; private set; }
+        public ObservableCollection<Ticks> Ticks { get; }
         public AxisLabels AxisLabels { get; set; }
-        public ObservableCollection<CustomAxisLabels> CustomAxisLabels { get; private set; }
+        public ObservableCollection<CustomAxisLabels> CustomAxisLabels { get; }
 
         /// <summary>The maximum in use: the one set, else the data's, rounded up to the interval.</summary>
         public double ActualAxisMaximum { get; internal set; } = 1;
@@ -343,12 +343,12 @@ namespace Visifire.Charts
         /// <summary>Raised after the chart has drawn its series.</summary>
         public event EventHandler Rendered;
 
-        public ObservableCollection<DataSeries> Series { get; private set; }
-        public ObservableCollection<TrendLine> TrendLines { get; private set; }
-        public ObservableCollection<Legend> Legends { get; private set; }
-        public ObservableCollection<Title> Titles { get; private set; }
-        public ObservableCollection<Axis> AxesX { get; private set; }
-        public ObservableCollection<Axis> AxesY { get; private set; }
+        public ObservableCollection<DataSeries> Series { get; }
+        public ObservableCollection<TrendLine> TrendLines { get; }
+        public ObservableCollection<Legend> Legends { get; }
+        public ObservableCollection<Title> Titles { get; }
+        public ObservableCollection<Axis> AxesX { get; }
+        public ObservableCollection<Axis> AxesY { get; }
         public string ColorSet { get; set; }
         public bool View3D { get; set; }
         public bool AnimatedUpdate { get; set; }

@@ -382,6 +382,8 @@ namespace Xceed.Grid
         public Cell(Column parentColumn) { m_column = parentColumn; m_fieldName = parentColumn?.FieldName; }
         internal Column m_column;
         public CellRow ParentRow { get; internal set; }
+        /// <summary>The cell's rectangle in its grid, as last laid out (empty before the first paint).</summary>
+        public Rectangle Bounds => DisplayRectangle;
         public Column ParentColumn => m_column ?? FindColumn();
         public string FieldName => m_fieldName ?? m_column?.FieldName;
         public override GridControl GridControl => ParentRow?.GridControl ?? base.GridControl;

@@ -73,6 +73,8 @@ namespace Xceed.Grid
         public RowSelectorPane RowSelectorPane { get; } = new RowSelectorPane { Visible = false };
         public GroupMargin GroupMargin { get; } = new GroupMargin();
         public GroupMargin SideMargin { get; } = new GroupMargin();
+        /// <summary>Whether lines join the detail grids to their parent rows.</summary>
+        public bool ShowTreeLines { get; set; } = true;
         public VisualGridElementStyle SelectionVisualStyle { get; set; } = new VisualGridElementStyle();
         public VisualGridElementStyle InactiveSelectionVisualStyle { get; set; } = new VisualGridElementStyle();
         public VisualGridElementStyle ErrorVisualStyle { get; set; } = new VisualGridElementStyle();

@@ -25,8 +25,8 @@ namespace Xceed.Grid
         public new Group ParentGroup { get; private set; }
         public RowList HeaderRows { get; private set; }
         public RowList FooterRows { get; private set; }
-        public int SideMargin { get; set; }
-        public GroupMargin SideMarginStyle { get; } = new GroupMargin();
+        /// <summary>The margin drawn at the group's side (its visibility and width).</summary>
+        public GroupMargin SideMargin { get; } = new GroupMargin();
         public ReadOnlyGroupList Groups => new ReadOnlyGroupList(m_groups);
         public int Index => (ParentGroup?.m_groups ?? m_owner?.Data.Groups.m_items)?.IndexOf(this) ?? -1;
         public bool Collapsed { get => m_collapsed; set { if (m_collapsed == value) return; m_collapsed = value; Redraw(); CollapsedChanged?.Invoke(this, EventArgs.Empty); } }
@@ -90,7 +90,10 @@ namespace Xceed.Grid
         public DataRow ParentDataRow { get; private set; }
         public DetailGrid Template { get; private set; }
         public string Title { get; set; }
-        public int SideMargin { get; set; }
+        /// <summary>The margin drawn at the detail grid's side (its visibility and width).</summary>
+        public GroupMargin SideMargin { get; } = new GroupMargin();
+        /// <summary>Whether lines join the detail grid to its parent row.</summary>
+        public bool ShowTreeLines { get; set; } = true;
         public DataRow DataRowTemplate { get => m_dataManager.Template; set => m_dataManager.Template = value; }
         public string DataMember { get; set; }
         /// <summary>The blank rows above and below the detail grid's rows (their height is the margin).</summary>

@@ -413,6 +413,11 @@ namespace jaltaRen.Lookup
 
         UserAlarm = 142,
         Server = 143,
+        UserTable = 144,
+        EmployeeTable = 145,
+        SkillTable = 146,
+        MonitorSkillEventCounter = 147,
+        AgentSkillActivityCounter = 148,
     }
 
     /// <summary>

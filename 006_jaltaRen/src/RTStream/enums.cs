@@ -461,6 +461,7 @@ namespace jaltaRen.RTStream
         UNKNWON_USERNAME = 240,
         VOICE_LICENSE_NOT_AVAILABLE = 241,
         ProviderTimeout = 242,
+        DRALELIO_MWI_SERVICE_LICENSE_FAILED = 243,
     }
 
     /// <summary>
@@ -480,6 +481,7 @@ namespace jaltaRen.RTStream
         DEVICE_CONTROL = 8,
         ENTERPRISE = 9,
         RTSERVER_DEVICECTRL = 10,
+        eAppError = 11,
     }
 
     /// <summary>

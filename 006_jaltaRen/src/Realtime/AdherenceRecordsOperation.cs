@@ -10,5 +10,6 @@ namespace jaltaRen.Realtime
         Closed = 1,
         ReOpened = 2,
         Removed = 3,
+        Snapshot = 4,
     }
 }

@@ -40,5 +40,6 @@ namespace jaltaRen.Realtime
         CONCURRENT_RTCLIENT_MONITOR = 27,
         eDATATYPE_DATALINK_STATUS = 28,
         eDT_EMPLOYEEBASESTATE = 29,
+        NONE = 30,
     }
 }

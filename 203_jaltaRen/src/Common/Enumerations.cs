@@ -167,14 +167,18 @@ namespace jaltaRen.Common
     public enum ePFDayFormat
     {
         eHideDay = 0,
-        eShowDay = 1
+        eShowDay = 1,
+        d = 2,
+        h_MM_SS = 3
     }
 
 
     public enum ePFTimeFormat
     {
         eLeadingZero = 0,
-        eNoLeadingZero = 1
+        eNoLeadingZero = 1,
+        HH_MM_SS_NotationLess = 2,
+        d_HH_MM_SS = 3
     }
 
     public enum eTrueFalse

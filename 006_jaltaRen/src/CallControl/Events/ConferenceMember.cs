@@ -13,7 +13,8 @@ namespace jaltaRen.CallControl.Events
         public enum CONFERENCE_DEVICE_TYPE
         {
             VoiceSet = 9212,
-            PrivateTrunk = 9206
+            PrivateTrunk = 9206,
+            CO = 9213
         }
 
         #region "data members"

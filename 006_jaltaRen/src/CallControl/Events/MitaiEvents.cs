@@ -39,6 +39,9 @@ namespace jaltaRen.CallControl.Events
 		HotDesking = 1106,
 		GroupQueue = 1107,
 		FEATURE_TYPE_PROFILE = 1108,
+		AF_DONOTDISTURB_OFF = 1109,
+		AF_MAKECALL_OFF = 1110,
+		AF_MESSAGEWAITING_OFF = 1111,
 	}
 
 	public enum AgentFeatureType
@@ -141,6 +144,7 @@ namespace jaltaRen.CallControl.Events
 		ConsultationConferenced = 293,
 		MoveConsultToSession = 294,
 		Transferred = 295,
+		ToneInitiated = 296,
 	}
 
 	public enum CallDeliveredCause
@@ -367,6 +371,14 @@ namespace jaltaRen.CallControl.Events
 		SS_DND_CALL_REJECT = 659,
 		SS_EM_FORCE_ANSWERED = 660,
 		SS_QUEUE_ANSWERED = 661,
+		CAUSE_BRIDGE = 662,
+		CAUSE_CALLPARKED = 663,
+		CAUSE_CALLPICKUP = 664,
+		CAUSE_PARTIALDIAL = 665,
+		CAUSE_CALLHELD = 666,
+		DndDiversion = 667,
+		SendAll = 668,
+		HuntGroupBusySocMultiLine = 669,
 	}
 
 	public enum CallRetreivedCause
@@ -427,6 +439,8 @@ namespace jaltaRen.CallControl.Events
 		Talking = 25,
 		DoubleAccepted = 26,
 		FailedToConnect = 27,
+		Idle = 28,
+		Error = 29,
 	}
 
 	public enum CallTransferredEventCause
@@ -1044,6 +1058,7 @@ namespace jaltaRen.CallControl.Events
 		Activated = 24,
 		Enabled = 25,
 		Disabled = 26,
+		Inactive = 27,
 	}
 	
 	/// <summary>
@@ -1127,6 +1142,7 @@ namespace jaltaRen.CallControl.Events
 		External = 2,
 		AGENT = 3,
 		ExternalHotDeskAgent = 4,
+		Visiting = 5,
 	}
 
 	public enum InQueueEventCause

@@ -148,19 +148,19 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
         /// result is 24-hour.
         /// </summary>
         private ePFHourFormat GetHourFormat() {
-            if (rb12HourDefault.Checked) return ePFHourFormat.Default;
-            if (rbHour12.Checked) return ePFHourFormat.TwelveHour;
-            return ePFHourFormat.TwentyFourHour;
+            if (rb12HourDefault.Checked) return ePFHourFormat.eSysDefault;
+            if (rbHour12.Checked) return ePFHourFormat.e12Hours;
+            return ePFHourFormat.e24Hours;
         }
 
         private ePFTimeFormat GetTimeFormat() {
-            if (rbTimeNoSecs.Checked) return ePFTimeFormat.NoSeconds;
-            return ePFTimeFormat.Default;
+            if (rbTimeNoSecs.Checked) return ePFTimeFormat.eNoLeadingZero;
+            return ePFTimeFormat.eLeadingZero;
         }
 
         private ePFDayFormat GetDayFormat() {
-            if (rbDayHide.Checked) return ePFDayFormat.Hide;
-            return ePFDayFormat.Default;
+            if (rbDayHide.Checked) return ePFDayFormat.eHideDay;
+            return ePFDayFormat.eShowDay;
         }
 
         /// <summary>
@@ -168,13 +168,13 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
         /// </summary>
         private void SetHourFormat(ePFHourFormat format) {
             switch (format) {
-                case ePFHourFormat.Default:
+                case ePFHourFormat.eSysDefault:
                     rb12HourDefault.Checked = true;
                     break;
-                case ePFHourFormat.TwelveHour:
+                case ePFHourFormat.e12Hours:
                     rbHour12.Checked = true;
                     break;
-                case ePFHourFormat.TwentyFourHour:
+                case ePFHourFormat.e24Hours:
                     rbHour24.Checked = true;
                     break;
                 default:
@@ -184,10 +184,10 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
 
         private void SetTimeFormat(ePFTimeFormat format) {
             switch (format) {
-                case ePFTimeFormat.Default:
+                case ePFTimeFormat.eLeadingZero:
                     rbTimeSecs.Checked = true;
                     break;
-                case ePFTimeFormat.NoSeconds:
+                case ePFTimeFormat.eNoLeadingZero:
                     rbTimeNoSecs.Checked = true;
                     break;
                 default:
@@ -198,11 +198,11 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
 
         private void SetDayFormat(ePFDayFormat format) {
             switch (format) {
-                case ePFDayFormat.Hide:
+                case ePFDayFormat.eHideDay:
                     rbDayHide.Checked = true;
                     break;
                 // The stored Default value selects the "show" radio button.
-                case ePFDayFormat.Default: //Default means "Show"
+                case ePFDayFormat.eShowDay: //Default means "Show"
                     rbDayShow.Checked = true;
                     break;
                 default:

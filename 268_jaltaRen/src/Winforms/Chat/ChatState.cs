@@ -622,7 +622,7 @@ namespace jaltaRen.WinForms.Chat
             switch (cs)
             {
                 case CommunicatorStatus.Busy:
-                case CommunicatorStatus.BRB:
+                case CommunicatorStatus.BeRightBack:
                 case CommunicatorStatus.Away:
                     PhoneIMStateSyncProvider.GetInstance().FireIMStateChanged(IMState.Busy);
                     break;
@@ -630,7 +630,7 @@ namespace jaltaRen.WinForms.Chat
                 case CommunicatorStatus.Idle:
                     PhoneIMStateSyncProvider.GetInstance().FireIMStateChanged(IMState.Online);
                     break;
-                case CommunicatorStatus.DND:
+                case CommunicatorStatus.DoNotDisturb:
                     PhoneIMStateSyncProvider.GetInstance().FireIMStateChanged(IMState.DND);
                     break;
 
@@ -773,8 +773,8 @@ namespace jaltaRen.WinForms.Chat
                         switch (_lyncClient.MyStatus)
                         {
                             case CommunicatorStatus.Busy:
-                            case CommunicatorStatus.OnPhone:
-                            case CommunicatorStatus.DND:
+                            case CommunicatorStatus.OnThePhone:
+                            case CommunicatorStatus.DoNotDisturb:
                                 _lyncClient.MyStatus = CommunicatorStatus.Online;
                                 break;
                         }
@@ -784,8 +784,8 @@ namespace jaltaRen.WinForms.Chat
                         {
                             case CommunicatorStatus.Online:
                             case CommunicatorStatus.Idle:
-                            case CommunicatorStatus.OnPhone:
-                            case CommunicatorStatus.DND:
+                            case CommunicatorStatus.OnThePhone:
+                            case CommunicatorStatus.DoNotDisturb:
                                 _lyncClient.MyStatus = CommunicatorStatus.Busy;
                                 break;
                         }
@@ -796,8 +796,8 @@ namespace jaltaRen.WinForms.Chat
                             case CommunicatorStatus.Online:
                             case CommunicatorStatus.Idle:
                             case CommunicatorStatus.Busy:
-                            case CommunicatorStatus.OnPhone:
-                                _lyncClient.MyStatus = CommunicatorStatus.DND;
+                            case CommunicatorStatus.OnThePhone:
+                                _lyncClient.MyStatus = CommunicatorStatus.DoNotDisturb;
                                 break;
                         }
                         break;
@@ -1033,7 +1033,7 @@ namespace jaltaRen.WinForms.Chat
                 m_currentProgress = progress;
 
                 WaitCallback waitCallback = new WaitCallback(GetCccData);
-                ThreadPool.QueueUserWorkItem(waitCallback, progress);
+                global::System.Threading.ThreadPool.QueueUserWorkItem(waitCallback, progress);
             }
 
             void GetCccData(object progressObject)

@@ -378,7 +378,7 @@ namespace jaltaRen.WinForms.CustomControls
                 {
                     // A null format counts as a logged-out time, not a date.
                     aFieldControl.FieldType = (lCardDateTimeField.TimeFormat != null && lCardDateTimeField.TimeFormat.Equals("MMM d, yy"))
-                                                ? CardFieldControl.EFieldType.LoggedOutDateTime
+                                                ? CardFieldControl.EFieldType.LoggedOutDate
                                                 : CardFieldControl.EFieldType.LoggedOutTime;
 
                 }

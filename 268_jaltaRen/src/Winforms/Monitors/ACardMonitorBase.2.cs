@@ -351,7 +351,7 @@ namespace jaltaRen.WinForms.Monitors
 
 			// Local designs come from the saved monitor state; any other mode loads the shared
 			// designs from the profile service, which throws on an error response.
-			lCardLayout = this.CardMonitorState.SelectedCardDesignMode == CardDesignMode.Local ? this.RestoreLocalCard(lCardLayout) : this.RestoreSharedCard(lCardLayout);
+			lCardLayout = this.CardMonitorState.SelectedCardDesignMode == CardMonitorState.CardDesignMode.Profile ? this.RestoreLocalCard(lCardLayout) : this.RestoreSharedCard(lCardLayout);
 
 			// The device data is attached after either restore path, including when the default
 			// layout was kept.

@@ -576,27 +576,27 @@ namespace jaltaRen.WinForms.Monitors
             eAGENT_STATES state = (eAGENT_STATES)e.Stats.EventState;
 
             // reset
-            CallbackRequestStatus status = CallbackRequestStatus.null_Unknown;
-            CallbackRequestReason reason = CallbackRequestReason.null_Unknown;
+            CallbackRequestStatus status = CallbackRequestStatus.Unknown;
+            CallbackRequestReason reason = CallbackRequestReason.Unknown;
 
             if (IsRinging(state))
             {
-                status = CallbackRequestStatus.Dialing;
-                reason = CallbackRequestReason.RingNoAnswer;
+                status = CallbackRequestStatus.InProgress;
+                reason = CallbackRequestReason.InProgress_Dialing_Agent;
             }
             else if (IsTalking(state))
             {
-                status = CallbackRequestStatus.Dialing;
-                reason = CallbackRequestReason.TalkNoWrapup;
+                status = CallbackRequestStatus.InProgress;
+                reason = CallbackRequestReason.InProgress_Agent;
             }
             else if (IsIdle(state))
             {
                 status = CallbackRequestStatus.Requeued;
-                reason = CallbackRequestReason.AgentReady;
+                reason = CallbackRequestReason.Requeued_Agent;
             }
 
             // Only logs the derived reason. Nothing in this method changes a callback request.
-            if (status != CallbackRequestStatus.null_Unknown)
+            if (status != CallbackRequestStatus.Unknown)
             {
                 Logger.Log(this, Level.Info, "Send reason to IVR server:  {0}", reason);
             }

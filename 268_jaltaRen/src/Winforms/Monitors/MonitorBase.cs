@@ -36,6 +36,7 @@ using jaltaRen.BAL.MessageDefinition;
 using jaltaRen.WinForms.Controls;
 using DevExpress.XtraEditors;
 using Strings = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Strings;
+using ShellResources = jaltaRen.WinForm_Applications.ClientShell.Properties.Resources;
 
 namespace jaltaRen.WinForms.Monitors
 {
@@ -472,9 +473,9 @@ namespace jaltaRen.WinForms.Monitors
 
                 if (ShowAddRemoveDevices)
                 {
-                    menu.Items.Add(Strings.AddRemoveDevice_Text, Resources.queue, new EventHandler(AddRemoveItem_Click));
+                    menu.Items.Add(Strings.AddRemoveDevice_Text, ShellResources.queue, new EventHandler(AddRemoveItem_Click));
                 }
-                menu.Items.Add(Strings.Properties_Text, Resources.preferences, new EventHandler(PropertiesItem_Click));
+                menu.Items.Add(Strings.Properties_Text, ShellResources.preferences, new EventHandler(PropertiesItem_Click));
                 if (ShowPrintMonitor)
                 {
                     menu.Items.Add(Strings.PrintGridItem_Text, null, new EventHandler(PrintGridItem_Click));
@@ -493,8 +494,8 @@ namespace jaltaRen.WinForms.Monitors
             {
                 ContextMenuStrip menu = new ContextMenuStrip();
 
-                menu.Items.Add(Strings.ClearAlarmsMenu, Resources.alarmclock_stop, new EventHandler(ClearAlarmsItem_Click));
-                menu.Items.Add(Strings.SetAlarm_Text, Resources.alarmclock_run, new EventHandler(AlarmItem_Click));
+                menu.Items.Add(Strings.ClearAlarmsMenu, ShellResources.alarmclock_stop, new EventHandler(ClearAlarmsItem_Click));
+                menu.Items.Add(Strings.SetAlarm_Text, ShellResources.alarmclock_run, new EventHandler(AlarmItem_Click));
 
                 contextMenu = new ShowContextMenuEventReturnData(menu, MenuTypeOrder.eAlarms);
             }
@@ -636,7 +637,7 @@ namespace jaltaRen.WinForms.Monitors
                 // none of the branches below, the result keeps this value and nothing is queued.
                 object result = unchecked((MITAI_RETURN_CODE)(-2));
 
-                if (e.Msg.RCType == RealtimeRCType.eMiTAI)
+                if (e.Msg.RCType == RealtimeRCType.MiTAI)
                 {
                     result = (MITAI_RETURN_CODE)e.Msg.RC;
                 }
@@ -644,7 +645,7 @@ namespace jaltaRen.WinForms.Monitors
                 {
                     result = MITAI_RETURN_CODE.eSTATE_VIOLATION;
                 }
-                else if (e.Msg.RCType == RealtimeRCType.eRcServer)
+                else if (e.Msg.RCType == RealtimeRCType.RTSERVER_DEVICECTRL)
                 {
                     // Here the boxed result is an RTServerReturnCode rather than a
                     // MITAI_RETURN_CODE. For that reason the sentinel test below uses

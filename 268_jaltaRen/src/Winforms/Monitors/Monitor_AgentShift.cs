@@ -1434,17 +1434,17 @@ namespace jaltaRen.WinForms.Monitors
             var format = (ePFHourFormat) oFormat;
 		    switch (format)
 		    {
-		        case ePFHourFormat.eLongStringHour:
+		        case ePFHourFormat.eSysDefault:
                     // "t" is the culture's short time pattern; the other two force a 12-hour or
                     // 24-hour clock whatever the culture.
                     colLogOnTime.FormatSpecifier = "t";
                     colLogOffTime.FormatSpecifier = "t";
 		            break;
-		        case ePFHourFormat.e12StringHour:
+		        case ePFHourFormat.e12Hours:
                     colLogOnTime.FormatSpecifier = "h:mm tt";
                     colLogOffTime.FormatSpecifier = "h:mm tt";
 		            break;
-		        case ePFHourFormat.e24StringHour:
+		        case ePFHourFormat.e24Hours:
                     colLogOnTime.FormatSpecifier = "HH:mm";
                     colLogOffTime.FormatSpecifier = "HH:mm";
 		            break;
@@ -1457,12 +1457,12 @@ namespace jaltaRen.WinForms.Monitors
 			{
 				switch( (ePFTimeFormat) oFormat )
 				{
-					case ePFTimeFormat.eLongStringTime:
+					case ePFTimeFormat.eLeadingZero:
 						// eLongStringTime shows leading zeros; e12StringTime hides them. Any other
 						// value leaves the setting unchanged but still repaints.
 						m_timeSpanViewer.ShowLeadingZeros = true;
 						break;
-					case ePFTimeFormat.e12StringTime:
+					case ePFTimeFormat.eNoLeadingZero:
 						m_timeSpanViewer.ShowLeadingZeros = false;
 						break;
 				}
@@ -1476,10 +1476,10 @@ namespace jaltaRen.WinForms.Monitors
 			{
 				switch( (ePFDayFormat) oFormat )
 				{
-					case ePFDayFormat.eInvisible:
+					case ePFDayFormat.eHideDay:
 						m_timeSpanViewer.ShowDays = false;
 						break;
-					case ePFDayFormat.eVisible:
+					case ePFDayFormat.eShowDay:
 						m_timeSpanViewer.ShowDays = true;
 						break;
 				}

@@ -615,7 +615,7 @@ namespace jaltaRen.WinForms.Monitors
                     mnuItemPriorityHigh.Text = CallbackProperties.Resources.CallbackHighPriority;
                     mnuItemPriorityHigh.Click += (senderHigh, e) =>
                     {
-                        this.UpdateSelectedCallback(CallbackRequestPriority.High);
+                        this.UpdateSelectedCallback(CallbackRequestPriority.HIGH);
                     };
                     mnuItemPriorityHigh.Enabled = IsCallbackRequestRunning();
 
@@ -623,7 +623,7 @@ namespace jaltaRen.WinForms.Monitors
                     mnuItemPriorityNormal.Text = CallbackProperties.Resources.CallbackNormalPriority;
                     mnuItemPriorityNormal.Click += (senderHigh, e) =>
                     {
-                        this.UpdateSelectedCallback(CallbackRequestPriority.Normal);
+                        this.UpdateSelectedCallback(CallbackRequestPriority.NORMAL);
                     };
                     mnuItemPriorityNormal.Enabled = IsCallbackRequestRunning();
 
@@ -631,7 +631,7 @@ namespace jaltaRen.WinForms.Monitors
                     mnuItemPriorityLow.Text = CallbackProperties.Resources.CallbackLowPriority;
                     mnuItemPriorityLow.Click += (senderHigh, e) =>
                     {
-                        this.UpdateSelectedCallback(CallbackRequestPriority.Low);
+                        this.UpdateSelectedCallback(CallbackRequestPriority.LOW);
                     };
                     mnuItemPriorityLow.Enabled = IsCallbackRequestRunning();
 
@@ -649,13 +649,13 @@ namespace jaltaRen.WinForms.Monitors
                     CallbackGlobalState.ActiveCallingRecord = new Guid(lrow.Cells[cPkey].Value.ToString());
                     switch ((CallbackRequestPriority)Enum.Parse(typeof(CallbackRequestPriority), this.callbackDataView.Table.Rows[((Xceed.Grid.DataRow)lrow).Index]["Priority"].ToString()))
                     {
-                        case CallbackRequestPriority.High:
+                        case CallbackRequestPriority.HIGH:
                             mnuItemPriorityHigh.Checked = true;
                             break;
-                        case CallbackRequestPriority.Low:
+                        case CallbackRequestPriority.LOW:
                             mnuItemPriorityLow.Checked = true;
                             break;
-                        case CallbackRequestPriority.Normal:
+                        case CallbackRequestPriority.NORMAL:
                             mnuItemPriorityNormal.Checked = true;
                             break;
                     }
@@ -887,7 +887,7 @@ namespace jaltaRen.WinForms.Monitors
                     // Each clause lists the condition under which a row is hidden. For example,
                     // GreaterThan hides the row when comparison is 0 or 1, meaning the row value
                     // is not above the filter value.
-                    if ((this.m_comparer == CompareOperationType.Equal && comparison != 0) ||
+                    if ((this.m_comparer == CompareOperationType.Equals && comparison != 0) ||
                         (this.m_comparer == CompareOperationType.GreaterOrEqual && comparison > 0) ||
                         (this.m_comparer == CompareOperationType.GreaterThan && comparison > -1) ||
                         (this.m_comparer == CompareOperationType.LessOrEqual && comparison < 0) ||
@@ -1058,7 +1058,7 @@ namespace jaltaRen.WinForms.Monitors
                 catch
                 {
                     Logger.Log(Level.Alert, "Could not convert languageType {0}, defaulting to English_US", languageType);
-                    recording.Language = Languages.English_US;
+                    recording.Language = Languages.English_UnitedStates;
                 }
                 recording.PromptType = Elderix.Routing.Workflow.Common.Prompt.PromptTypes.CallRecord;
                 recording.Name = cell.Value.ToString();
@@ -1206,7 +1206,7 @@ namespace jaltaRen.WinForms.Monitors
                 CallbackProperties.Resources.CallbackGlobalReject_Title,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                this.UpdateSelectedCallback(CallbackRequestStatus.Rejected, CallbackRequestReason.UserReject);
+                this.UpdateSelectedCallback(CallbackRequestStatus.Rejected, CallbackRequestReason.Completed_Rejected_Agent);
             }
         }
 
@@ -1216,7 +1216,7 @@ namespace jaltaRen.WinForms.Monitors
                 CallbackProperties.Resources.CallbackGlobalRequeue_Title,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                this.UpdateSelectedCallback(CallbackRequestStatus.Requeued, CallbackRequestReason.Requeue);
+                this.UpdateSelectedCallback(CallbackRequestStatus.Requeued, CallbackRequestReason.Requeued);
             }
         }
 
@@ -1228,7 +1228,7 @@ namespace jaltaRen.WinForms.Monitors
             {
                // Delete sends Rejected status with reason Deleted. It differs from Reject only in
                // the reason.
-               this.UpdateSelectedCallback(CallbackRequestStatus.Rejected, CallbackRequestReason.Deleted);
+               this.UpdateSelectedCallback(CallbackRequestStatus.Rejected, CallbackRequestReason.RequestDeleted);
             }
         }
 
@@ -1252,7 +1252,7 @@ namespace jaltaRen.WinForms.Monitors
             {
                 string type = this.callbackDataView.Table.Rows[((Xceed.Grid.DataRow)((DataCell)element).ParentRow).Index]["Type"].ToString();
                 CallbackType lType = (CallbackType)Enum.Parse(typeof(CallbackType), type);
-                return lType == CallbackType.HPiQ;
+                return lType == CallbackType.Holdpositioninqueue;
             }
             return false;
         }

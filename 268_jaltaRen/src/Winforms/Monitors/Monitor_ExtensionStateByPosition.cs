@@ -329,11 +329,11 @@ namespace jaltaRen.WinForms.Monitors
 						// menu with Guid.Empty and state -1.
 						if (!extensionRow.IsFKAgentNull())  // Nullable
 						{
-							contextProvider.FireShowDeviceContextMenuEvent(this, ms, DeviceTypes.Agent, extensionRow.FKAgent, string.Empty, (Int16) extensionRow.EventState);
+							contextProvider.FireShowDeviceContextMenuEvent(this, ms, DeviceTypes.Agent, extensionRow.FKAgent, string.Empty, (sbyte) extensionRow.EventState);
 						}
 						else
 						{
-							contextProvider.FireShowDeviceContextMenuEvent(this, ms, DeviceTypes.VoiceExtension, extensionRow.Pkey, extensionRow.Reporting, (Int16) extensionRow.EventState);
+							contextProvider.FireShowDeviceContextMenuEvent(this, ms, DeviceTypes.VoiceExtension, extensionRow.Pkey, extensionRow.Reporting, (sbyte) extensionRow.EventState);
 						}
 					}
 					else
@@ -543,7 +543,7 @@ namespace jaltaRen.WinForms.Monitors
 			if (this.ExtensionStateMonitorState.Alarms.Contains(Guid.Empty))
 			{
 				AlarmCollection tAC = (AlarmCollection)this.ExtensionStateMonitorState.Alarms[Guid.Empty];
-				foreach (Row dr in customXceedGrid1.DataRows)
+				foreach (CellRow dr in customXceedGrid1.DataRows)
 				{
 					foreach (Cell c in dr.Cells)
 					{
@@ -912,7 +912,7 @@ namespace jaltaRen.WinForms.Monitors
 						// Only monitors that take their card design from the database rebuild
 						// their layout from the shared designs. A missing row or empty design data
 						// falls back to the default layout.
-						if (this.ExtensionStateMonitorState.SelectedCardDesignMode == jaltaRen.Configuration.EnterpriseServices.Configuration.Base.DiagramMode.DBID)
+						if (this.ExtensionStateMonitorState.SelectedCardDesignMode == CardMonitorState.CardDesignMode.Global)
 						{
 							DSMonitorCardDesign all = (DSMonitorCardDesign) DockingState.GetGlobalProperty("CARDDESIGN");
 							DSMonitorCardDesign.tblMonitorCardDesignsRow desp_cardrow = all.tblMonitorCardDesigns.FindByPkey(this.ExtensionStateMonitorState.CardDesignID);

@@ -67,7 +67,7 @@ namespace jaltaRen.WinForms.Monitors
 
 			// Empty colours act as placeholders. The real colours come from each alarm item the
 			// user edits.
-			var action = new XceedCellColourAction(QueuePeriodMonitorState.DeviceData.QueueByPeriod[0][this.cPkey], string.Empty, this.gridControl1.DataRows[0], Color.Empty, Color.Empty);
+			var action = new XceedCellColourAction(QueuePeriodMonitorState.DeviceData.QueueByPeriod[0][cPkey], string.Empty, this.gridControl1.DataRows[0], Color.Empty, Color.Empty);
 			alarm.AddAction(action);
 			alarm.AddCondition(condition);
 			#endregion
@@ -347,7 +347,7 @@ namespace jaltaRen.WinForms.Monitors
 									colorAction.DeviceID = item.DeviceID;
 									foreach (GridDataRow row in this.gridControl1.DataRows)
 									{
-										if (row.Cells[this.cPkey].Value.Equals(item.DeviceID) &&
+										if (row.Cells[cPkey].Value.Equals(item.DeviceID) &&
 											row.Cells["Interval"].Value.Equals(interval))
 										{
 											colorAction.Row = row;

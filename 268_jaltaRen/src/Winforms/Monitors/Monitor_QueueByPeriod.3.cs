@@ -287,7 +287,7 @@ namespace jaltaRen.WinForms.Monitors
                     // filter's wording. A row is hidden when it fails the filter; for
                     // GreaterOrEqual with filter 10 and cell 5, result is positive and the row is
                     // hidden.
-                    if (((m_comparer == CompareOperationType.Equal) && (result != 0)) ||
+                    if (((m_comparer == CompareOperationType.Equals) && (result != 0)) ||
                         ((m_comparer == CompareOperationType.GreaterOrEqual) && (result > 0)) ||
                         ((m_comparer == CompareOperationType.GreaterThan) && (result >= 0)) ||
                         ((m_comparer == CompareOperationType.LessOrEqual) && (result < 0)) ||
@@ -406,16 +406,16 @@ namespace jaltaRen.WinForms.Monitors
                 // edited and cells being displayed show the same format.
                 switch ((ePFHourFormat)aFormat)
                 {
-                    case ePFHourFormat._12Hour:
+                    case ePFHourFormat.eSysDefault:
                         colIntervalTime.FormatSpecifier = "t";
                         m_timeViewer.TimeFormat = "t";
                         break;
-                    case ePFHourFormat._12HourMM:
+                    case ePFHourFormat.e12Hours:
                         colIntervalTime.FormatSpecifier = "h:mm tt";
                         m_timeViewer.TimeFormat = "h:mm tt";
 
                         break;
-                    case ePFHourFormat._24Hour:
+                    case ePFHourFormat.e24Hours:
                         colIntervalTime.FormatSpecifier = "HH:mm";
                         m_timeViewer.TimeFormat = "HH:mm";
                         break;
@@ -432,10 +432,10 @@ namespace jaltaRen.WinForms.Monitors
             {
                 switch ((ePFTimeFormat)aFormat)
                 {
-                    case ePFTimeFormat.ShowSeconds:
+                    case ePFTimeFormat.eLeadingZero:
                         m_timeSpanViewer.ShowLeadingZeros = true;
                         break;
-                    case ePFTimeFormat.HideSeconds:
+                    case ePFTimeFormat.eNoLeadingZero:
                         m_timeSpanViewer.ShowLeadingZeros = false;
                         break;
                 }

@@ -88,13 +88,13 @@ namespace jaltaRen.WinForms.Monitors
             {
                 switch ((ePFHourFormat) hourFormat)
                 {
-                    case ePFHourFormat.HRS12:
+                    case ePFHourFormat.eSysDefault:
                         mTimeViewer.TimeFormat = "t";
                         break;
-                    case ePFHourFormat.HRS12_MINS_SEC:
+                    case ePFHourFormat.e12Hours:
                         mTimeViewer.TimeFormat = "h:mm tt";
                         break;
-                    case ePFHourFormat.HRS24:
+                    case ePFHourFormat.e24Hours:
                         mTimeViewer.TimeFormat = "HH:mm";
                         break;
                 }
@@ -111,10 +111,10 @@ namespace jaltaRen.WinForms.Monitors
             {
                 switch ((ePFTimeFormat) timeFormat)
                 {
-                    case ePFTimeFormat.HHMMSS:
+                    case ePFTimeFormat.eLeadingZero:
                         mTimeSpanViewer.ShowLeadingZeros = true;
                         break;
-                    case ePFTimeFormat.HMS:
+                    case ePFTimeFormat.eNoLeadingZero:
                         mTimeSpanViewer.ShowLeadingZeros = false;
                         break;
                 }
@@ -129,10 +129,10 @@ namespace jaltaRen.WinForms.Monitors
             {
                 switch ((ePFDayFormat)dayFormat)
                 {
-                    case ePFDayFormat.DH:
+                    case ePFDayFormat.eHideDay:
                         mTimeSpanViewer.ShowDays = false;
                         break;
-                    case ePFDayFormat.DDH:
+                    case ePFDayFormat.eShowDay:
                         mTimeSpanViewer.ShowDays = true;
                         break;
                 }

@@ -54,7 +54,7 @@ namespace jaltaRen.WinForms.Monitors
         /// One agent's real-time figures for a queue. Each setter goes through SetPropertyValue so
         /// bound grids hear about changes. Identity is the agent key alone.
         /// </summary>
-        private class QueueNowMember : NotifyPropertyChangedBase
+        private class QueueNowMember : NotifyPropertyChangedBase<QueueNowMember>
         {
             private int mACDCount;
             private TimeSpan mACDDuration;

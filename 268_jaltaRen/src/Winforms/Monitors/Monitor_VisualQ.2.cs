@@ -561,7 +561,7 @@ namespace jaltaRen.WinForms.Monitors
 						break;
 				}
 				// The queue list is also restricted to the id of the first selected row's queue.
-				lwhere.Add(new WhereInfo(QueueBase.Properties.ID, values, CriteriaOperator.IN));
+				lwhere.Add(new WhereInfo(QueueBase.Properties.ID, values, CriteriaOperator.In));
 				lBrowseDialog.SetDataSource<QueueCollection, QueueBase>(QueueBase.New(), lwhere);
 
 				// Cancelling the dialog transfers nothing.

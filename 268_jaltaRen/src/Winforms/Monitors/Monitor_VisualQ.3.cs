@@ -101,7 +101,7 @@ namespace jaltaRen.WinForms.Monitors
                     var lAgentFilters = new List<WhereInfo>
                                             {
                                                 new WhereInfo(Agent.Properties.MediaServerType, mediaFilter),
-                                                new WhereInfo(Agent.Properties.ID, availableAgents.ToArray().Select(aGuid => aGuid), CriteriaOperator.InList),
+                                                new WhereInfo(Agent.Properties.ID, availableAgents.ToArray().Select(aGuid => aGuid), CriteriaOperator.In),
                                             };
                     lAgentDialog.SetDataSource<AgentCollection, Agent>(Entity<Agent>.New(), lAgentFilters);
                     // The filtered list is loaded once here so an empty result shows the message

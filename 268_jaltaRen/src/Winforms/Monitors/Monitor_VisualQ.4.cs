@@ -581,7 +581,7 @@ namespace jaltaRen.WinForms.Monitors
 
                         // Every state except DISCONNECT belongs to the queued grid and its alarms.
                         // DISCONNECT rows belong to the abandoned grid.
-                        bool isQueuedCall = (CallState)callRow.State != CallState.DISCONNECT;
+                        bool isQueuedCall = (CallState)callRow.State != CallState.CALL_RELEASED;
                         GridControl grid = isQueuedCall ? queuedCallsGridControl : abandonnedCallsGridControl;
                         AlarmCollection alarms = isQueuedCall
                             ? VisualQState.Alarms[mQueueCallsAlarms] as AlarmCollection

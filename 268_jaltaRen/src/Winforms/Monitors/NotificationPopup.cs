@@ -270,7 +270,7 @@ namespace jaltaRen.WinForms.Monitors
         {
             string format = string.Empty;
             // Defaults to the short-time pattern when no hour format is set globally.
-            ePFHourFormat pfHourFormat = ePFHourFormat.h_TT;
+            ePFHourFormat pfHourFormat = ePFHourFormat.eSysDefault;
             object objTypePFHourFormat = DockingState.GetGlobalProperty("PFHourFormat");
             if (objTypePFHourFormat != null)
             {
@@ -281,13 +281,13 @@ namespace jaltaRen.WinForms.Monitors
             // the general format.
             switch (pfHourFormat)
             {
-                case ePFHourFormat.h_TT:
+                case ePFHourFormat.eSysDefault:
                     format = "t";
                     break;
-                case ePFHourFormat.h_MM_TT:
+                case ePFHourFormat.e12Hours:
                     format = "h:mm tt";
                     break;
-                case ePFHourFormat.HH_MM:
+                case ePFHourFormat.e24Hours:
                     format = "HH:mm";
                     break;
             }

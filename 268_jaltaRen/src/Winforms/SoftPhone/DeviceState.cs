@@ -1259,7 +1259,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
             // Dialed digits are looked up only for trunk (CO) members. Everything else gets an
             // empty string.
-            if (member.DeviceType == DeviceType.CO)
+            if (member.DeviceType == ConferenceMember.CONFERENCE_DEVICE_TYPE.CO)
             {
                 if (line.CurrentParty != null)
                 {
@@ -1286,7 +1286,7 @@ namespace jaltaRen.WinForms.SoftPhone
                 foreach (ConfMember confMember in party.ConferenceMembers)
                 {
                     ConferenceMember member = confMember.GetMember();
-                    if (member.DeviceType == DeviceType.CO && member.DN == strTrunkNumber)
+                    if (member.DeviceType == ConferenceMember.CONFERENCE_DEVICE_TYPE.CO && member.DN == strTrunkNumber)
                     {
                         strDialedDigits = confMember.Number;
                         break;

@@ -137,14 +137,14 @@ namespace jaltaRen.WinForms.SoftPhone
                     // Any other cause, including help and recall calls, leaves it false.
                     switch (m_state.ReceivedCause)
                     {
-                        case CallReceivedCause.AcdCall:
-                        case CallReceivedCause.Diverted:
+                        case CallReceivedCause.ACDCallReceived:
+                        case CallReceivedCause.DivertedAlwaysFrom:
                         case CallReceivedCause.DndDiversion:
                         case CallReceivedCause.SendAll:
                         case CallReceivedCause.HuntGroupBusySocMultiLine:
                         case CallReceivedCause.NewCall:
                         case CallReceivedCause.TransferredCall:
-                        case CallReceivedCause.Waiting:
+                        case CallReceivedCause.WaitingCallRinging:
                             canForward = true;
                             break;
                     }
@@ -284,7 +284,7 @@ namespace jaltaRen.WinForms.SoftPhone
                 // received cause not listed also yields an empty string.
                 switch (state.ReceivedCause)
                 {
-                    case CallReceivedCause.AcdCall:
+                    case CallReceivedCause.ACDCallReceived:
                         {
                             // The queue name defaults to "???" when neither the original
                             // destination nor a queue lookup gives a name.
@@ -330,7 +330,7 @@ namespace jaltaRen.WinForms.SoftPhone
                     case CallReceivedCause.CallbackMatured:
                         strReturn = MyResources.ReceivedCauseCallbackMatured;
                         break;
-                    case CallReceivedCause.Diverted:
+                    case CallReceivedCause.DivertedAlwaysFrom:
                     case CallReceivedCause.DndDiversion:
                     case CallReceivedCause.SendAll:
                     case CallReceivedCause.HuntGroupBusySocMultiLine:
@@ -356,7 +356,7 @@ namespace jaltaRen.WinForms.SoftPhone
                     case CallReceivedCause.TransferredCall:
                         strReturn = MyResources.ReceivedCauseTransferredCall;
                         break;
-                    case CallReceivedCause.Waiting:
+                    case CallReceivedCause.WaitingCallRinging:
                         strReturn = MyResources.ReceivedCauseWaitingCall;
                         break;
                 }                                

@@ -64,7 +64,7 @@ namespace jaltaRen.WinForms.SoftPhone
                     else
                     {
                         SoftPhoneState.DeviceState.MonitoredDevice.SetExternalHotDskUsrLoginStatus(extRow.Reporting, pin, true);
-                        SoftPhoneState.DeviceState.MonitoredDevice.HotDeskUserType = jaltaRen.CallControl.Events.HotDeskUserType.ExternalHotDeskUser;
+                        SoftPhoneState.DeviceState.MonitoredDevice.HotDeskUserType = jaltaRen.CallControl.Events.HotDeskUserType.External;
                         Logger.Log(Level.VERBOSE, "MiniPhoneView::LoginHotDeskingUser - Logged in External Hotdesking user: " + extRow.Reporting);
                     }
                     // Reached only if the device login call did not throw, so the key, flag and
@@ -499,7 +499,7 @@ namespace jaltaRen.WinForms.SoftPhone
             {
                         bool blHotdskUserLogin = false;
 
-                        bool isExtHotDeskUser = (this.SoftPhoneState.DeviceState.MonitoredDevice.HotDeskUserType == jaltaRen.CallControl.Events.HotDeskUserType.ExternalHotDeskUser);
+                        bool isExtHotDeskUser = (this.SoftPhoneState.DeviceState.MonitoredDevice.HotDeskUserType == jaltaRen.CallControl.Events.HotDeskUserType.External);
 
                         // Only a device with no ACD agent is checked for hot-desking; it counts as
                         // a hot-desking user only when line 0's key resolves to an extension on

@@ -35,13 +35,13 @@ namespace jaltaRen.WinForms.SoftPhone
 			jaltaRen.CallControl.Events.ActivateFeatureEvent callEvent = activateFeatureEvent;
 			jaltaRen.Client.CallControl.ActivateFeatureEventArgs e = new jaltaRen.Client.CallControl.ActivateFeatureEventArgs(callEvent);
 			this.SoftPhoneState.DeviceState.FireActivateFeatureEvent(e);
-			callEvent.FeatureType = jaltaRen.CallControl.Events.ActivateFeatureType.UserMakeBusyOn2;
+			callEvent.FeatureType = jaltaRen.CallControl.Events.ActivateFeatureType.MakeBusyFeature;
 			((jaltaRen.CallControl.Events.FeatureEvent)callEvent).State = (this.SoftPhoneState.DeviceState.IsMKB ? jaltaRen.CallControl.Events.FeatureState.On : jaltaRen.CallControl.Events.FeatureState.Off);
 			this.SoftPhoneState.DeviceState.FireActivateFeatureEvent(e);
-			callEvent.FeatureType = jaltaRen.CallControl.Events.ActivateFeatureType.MessageWaiting;
+			callEvent.FeatureType = jaltaRen.CallControl.Events.ActivateFeatureType.MessageWaitingIndicatorFeature;
 			((jaltaRen.CallControl.Events.FeatureEvent)callEvent).State = (this.SoftPhoneState.DeviceState.IsMsgWaiting ? jaltaRen.CallControl.Events.FeatureState.On : jaltaRen.CallControl.Events.FeatureState.Off);
 			this.SoftPhoneState.DeviceState.FireActivateFeatureEvent(e);
-			callEvent.FeatureType = jaltaRen.CallControl.Events.ActivateFeatureType.AutoAnswer2;
+			callEvent.FeatureType = jaltaRen.CallControl.Events.ActivateFeatureType.AutoAnswerFeature;
 			((jaltaRen.CallControl.Events.FeatureEvent)callEvent).State = (this.SoftPhoneState.DeviceState.AutoAnswer ? jaltaRen.CallControl.Events.FeatureState.On : jaltaRen.CallControl.Events.FeatureState.Off);
 			this.SoftPhoneState.DeviceState.FireActivateFeatureEvent(e);
 			reloadMKBMenu();
@@ -551,11 +551,11 @@ namespace jaltaRen.WinForms.SoftPhone
 				// These event states clear the work-timer expiry; state 10 sets it instead.
 				m_WorkTimerExpiryTime = DateTime.MinValue;
 			}
-			if (m_agentState.IsExternal && this.SoftPhoneState.DeviceState.MonitoredDevice.HotDeskUserType != jaltaRen.CallControl.Events.HotDeskUserType.Agent)
+			if (m_agentState.IsExternal && this.SoftPhoneState.DeviceState.MonitoredDevice.HotDeskUserType != jaltaRen.CallControl.Events.HotDeskUserType.AGENT)
 			{
 				Logger.Log(Level.DEBUG, "MiniPhoneView::MiniPhoneView_AgentStateChanged - Agent is external according to Realtime server");
 				this.SoftPhoneController.SoftPhoneState.ExternalHotDeskingTypeOnPhoneInit = ExternalHotDeskingType.Agent;
-				this.SoftPhoneState.DeviceState.MonitoredDevice.HotDeskUserType = jaltaRen.CallControl.Events.HotDeskUserType.Agent;
+				this.SoftPhoneState.DeviceState.MonitoredDevice.HotDeskUserType = jaltaRen.CallControl.Events.HotDeskUserType.AGENT;
 			}
 			if (m_agentState.EventState == 3)
 			{

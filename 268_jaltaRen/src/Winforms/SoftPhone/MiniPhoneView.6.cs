@@ -174,10 +174,10 @@ namespace jaltaRen.WinForms.SoftPhone
                     disableControls = false;
                     break;
 
-                case CallControlConnectionState.Closed:
+                case CallControlConnectionState.Offline:
                     // Closed is remembered so that the next Connected pass can log the
                     // reconnection and run the hot-desking check below.
-                    prevMitaiConnStatus = CallControlConnectionState.Closed;
+                    prevMitaiConnStatus = CallControlConnectionState.Offline;
                     disableControls = true;
                     break;
                     
@@ -251,7 +251,7 @@ namespace jaltaRen.WinForms.SoftPhone
                         SoftPhoneState.DeviceState.FireActivateFeatureEvent(activateFeatureEventArgs);
 
                         // Restore state of MsgWaiting button
-                        activateFeatureEvent.FeatureType = ActivateFeatureType.MsgWaiting;
+                        activateFeatureEvent.FeatureType = ActivateFeatureType.MessageWaitingIndicatorFeature;
                         activateFeatureEvent.State = SoftPhoneState.DeviceState.IsMsgWaiting ? FeatureState.On : FeatureState.Off;
                         SoftPhoneState.DeviceState.FireActivateFeatureEvent(activateFeatureEventArgs);
 
@@ -266,7 +266,7 @@ namespace jaltaRen.WinForms.SoftPhone
                     }
                 }
 
-                if (this.prevMitaiConnStatus == CallControlConnectionState.Closed)
+                if (this.prevMitaiConnStatus == CallControlConnectionState.Offline)
                 {
                     try
                     {
@@ -388,7 +388,7 @@ namespace jaltaRen.WinForms.SoftPhone
         {
             // Events for other feature types are dropped before any cross-thread marshalling takes
             // place.
-            if (e.FeatureType != ActivateFeatureType.ACDAgent)
+            if (e.FeatureType != ActivateFeatureType.ACDAgentFeature)
             {
                 return;
             }

@@ -133,7 +133,7 @@ namespace jaltaRen.WinForms.SoftPhone
             BringMainFormToFrontIfNeeded();
 
 			//	CCSOS-764: for ACD pre-call steering
-			if( (e.Cause) == CallReceivedCause.CAUSE_ACDQUEUEING )
+			if( (e.Cause) == CallReceivedCause.ACDCallReceived )
 			{
 				Logger.Log(Level.Info, "Incoming Call Received is an ACD call.");
 
@@ -378,7 +378,7 @@ namespace jaltaRen.WinForms.SoftPhone
 					// A detail monitor is added only once per line, but a transferred call always
 					// gets a new one because its call reference differs.
 					if( lineState.HasAddedClientDetailsMonitor == false ||
-						e.Cause == CallReceivedCause.CAUSE_CALLTRANSFERRED )
+						e.Cause == CallReceivedCause.TransferredCall )
 					{
 						lineState.SetAddingClientDetailsMonitor();
 
@@ -408,7 +408,7 @@ namespace jaltaRen.WinForms.SoftPhone
 			if( bIsPrimeLine && this.IsCallAnnotationsRunning )
 			{
                 // Don't notify on callback triggered re-queues
-                if (e.Cause != CallReceivedCause.CAUSE_CALLTRANSFERRED)
+                if (e.Cause != CallReceivedCause.TransferredCall)
                 {
                     // Transferred re-queues still get an annotation monitor but do not raise the
                     // new-call notification.
@@ -516,7 +516,7 @@ namespace jaltaRen.WinForms.SoftPhone
                     Logger.Log(Level.Fatal, "lineState.CurrentParty is null.");
                 }
 
-                if (e.Cause == CallReceivedCause.CAUSE_ACDQUEUEING)
+                if (e.Cause == CallReceivedCause.ACDCallReceived)
                 {
                     QueueDataHelper queueDataHelper = SoftPhoneState.GetQueueHelper();
                     if (queueDataHelper != null)
@@ -545,8 +545,8 @@ namespace jaltaRen.WinForms.SoftPhone
                 //	CCSOS-657
                 //	For Recall on hard phone.
                 //	RingBack displaying Transfer Recall
-                else if (e.Cause == CallReceivedCause.CAUSE_RECALL ||
-                        e.Cause == CallReceivedCause.CAUSE_TRANSFERRING)
+                else if (e.Cause == CallReceivedCause.Recall ||
+                        e.Cause == CallReceivedCause.Transfer)
                 {
                     // Recall and transfer text is written to the line display only on hard phones;
                     // soft phones show nothing extra here.
@@ -651,13 +651,13 @@ namespace jaltaRen.WinForms.SoftPhone
 			string soundLocation = string.Empty;
 			switch( lineState.ReceivedCause )
 			{
-			case CallReceivedCause.CAUSE_HELP:
+			case CallReceivedCause.ACDHelpCall:
 				soundLocation = findRingTone( "RequestHelpNode" );
 				break;
-			case CallReceivedCause.CAUSE_ACDQUEUEING:
+			case CallReceivedCause.ACDCallReceived:
 				soundLocation = findRingTone( "ACDCallNode" ); 
 				break;
-			case CallReceivedCause.CAUSE_CALLBACKMATURING:
+			case CallReceivedCause.CallbackMatured:
 				soundLocation = findRingTone( "CallBackMaturingNode" ); 
 				break;
 			case CallReceivedCause.CAUSE_BRIDGE:
@@ -666,12 +666,12 @@ namespace jaltaRen.WinForms.SoftPhone
 			case CallReceivedCause.CAUSE_PARTIALDIAL:
 				soundLocation = findRingTone( lineState.Line, "Diverted" ); 
 				break;
-			case CallReceivedCause.CAUSE_NEWCALL:
+			case CallReceivedCause.NewCall:
 				if( lineState.CurrentParty != null )
 				{
 					// Callers on the core PBX domain get the internal ring tone; everyone else
 					// gets the external one.
-					if( lineState.CurrentParty.GetDeviceInfo().DeviceDomain == DeviceDomain.DD_COREPBX )
+					if( lineState.CurrentParty.GetDeviceInfo().DeviceDomain == DeviceDomain.Internal )
 					{
 						soundLocation = findRingTone( lineState.Line, "InternalCall" );
 					}
@@ -686,18 +686,18 @@ namespace jaltaRen.WinForms.SoftPhone
 				}
 				break;
 			case CallReceivedCause.CAUSE_CALLHELD:
-			case CallReceivedCause.CAUSE_HOLDRECALL:
+			case CallReceivedCause.RecallHeldParty:
 				soundLocation = findRingTone( lineState.Line, "HoldRecall" ); 
 				break;
-			case CallReceivedCause.CAUSE_RECALL:
-			case CallReceivedCause.CAUSE_TRANSFERRING:
-            case CallReceivedCause.CAUSE_CALLFORWARDING:
+			case CallReceivedCause.Recall:
+			case CallReceivedCause.Transfer:
+            case CallReceivedCause.Forwarded:
 				soundLocation = findRingTone( lineState.Line, "Recall" ); 
 				break;
-			case CallReceivedCause.CAUSE_CALLTRANSFERRED:
+			case CallReceivedCause.TransferredCall:
 				soundLocation = findRingTone( lineState.Line, "Transferred" ); 
 				break;
-			case CallReceivedCause.CAUSE_WAITINGCALL:
+			case CallReceivedCause.WaitingCallRinging:
 				soundLocation = findRingTone( lineState.Line, "WaitingCall" ); 
 				break;
 			default:
@@ -763,7 +763,7 @@ namespace jaltaRen.WinForms.SoftPhone
 			{
 				// The on and off cases both forward e.Enabled, so the displayed state follows the
 				// flag rather than which case matched.
-				case ActivateFeatureType.AF_DONOTDISTURB:
+				case ActivateFeatureType.DNDFeature:
 					{
 						setDNDStatus(e.Enabled);
 						break;
@@ -773,7 +773,7 @@ namespace jaltaRen.WinForms.SoftPhone
 						setDNDStatus(e.Enabled);
 						break;
 					}
-				case ActivateFeatureType.AF_MAKECALL:
+				case ActivateFeatureType.MakeBusyFeature:
 					{
 						setMKBStatus(e.Enabled);
 						break;
@@ -783,7 +783,7 @@ namespace jaltaRen.WinForms.SoftPhone
 						setMKBStatus(e.Enabled);
 						break;
 					}
-				case ActivateFeatureType.AF_MESSAGEWAITING:
+				case ActivateFeatureType.MessageWaitingIndicatorFeature:
 					{
 						setMessageWaiting(e.Enabled);
 						break;
@@ -793,7 +793,7 @@ namespace jaltaRen.WinForms.SoftPhone
 						setMessageWaiting(e.Enabled);
 						break;
 					}
-				case ActivateFeatureType.AF_RESEIZEWHENIDLE:
+				case ActivateFeatureType.ReseizeTimerFeature:
 					{
 						setReseizeTimerStatus(e.Enabled);
 						break;

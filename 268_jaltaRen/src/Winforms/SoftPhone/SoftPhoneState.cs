@@ -131,7 +131,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
         #region Run-time state
 
-        public SoftPhoneConfigData ConfigData { get { return mConfigData; } }
+        public SoftPhoneConfigData ConfigData { get { return mConfigData; } set { mConfigData = value; } }
         public DeviceState DeviceState { get; set; }
         public SoftPhoneConnector SoftphoneConnector { get; set; }
         public AudioWrapper AudioWrapper { get; set; }
@@ -346,6 +346,21 @@ namespace jaltaRen.WinForms.SoftPhone
             var identity = AppConfig.GetIdentity();
             Guid employee = identity != null ? identity.EmployeeID : Guid.Empty;
             return Data.tblConfig_AccountCode.Where(aRow => aRow.IsFKEmployeeNull() || aRow.FKEmployee == Guid.Empty || aRow.FKEmployee == employee);
+        }
+
+        /// <summary>The account code groups that hold an account code available to the logged-in employee.</summary>
+        public IEnumerable<ApplicationData.tblConfig_AccountCodeGroupRow> GetAvailableAccountCodeGroups()
+        {
+            var codes = new HashSet<Guid>(GetAvailableAccountCodes().Select(aRow => aRow.Pkey));
+            var groups = new HashSet<Guid>(Data.tblConfig_AccountCodeGroupMembers.Where(aRow => codes.Contains(aRow.FKAccountCode)).Select(aRow => aRow.FKAccountCodeGroup));
+            return Data.tblConfig_AccountCodeGroup.Where(aRow => groups.Contains(aRow.Pkey));
+        }
+
+        /// <summary>The order of account codes in the phone's menus: by reporting number, then name.</summary>
+        public int compareAcctCodeRows(ApplicationData.tblConfig_AccountCodeRow aFirst, ApplicationData.tblConfig_AccountCodeRow aSecond)
+        {
+            int byReporting = string.Compare(aFirst.Reporting, aSecond.Reporting, StringComparison.CurrentCulture);
+            return byReporting != 0 ? byReporting : string.Compare(aFirst.Name, aSecond.Name, StringComparison.CurrentCulture);
         }
 
         public IEnumerable<ApplicationData.tblConfig_AccountCodeRow> GetAvailableClassificationCodes()

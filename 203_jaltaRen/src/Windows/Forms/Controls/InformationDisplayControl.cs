@@ -511,6 +511,13 @@ namespace jaltaRen.Windows.Forms.Controls
     }
 
     /// <summary>
+    /// Show the message that Message holds (set in the designer or before), at the current severity
+    /// </summary>
+    public void ShowMessage()
+    {
+      this.showMessage(this.Message, this.m_messageSeverity);
+    }
+    /// <summary>
     /// Hide the message
     /// </summary>
     public void HideMessage()

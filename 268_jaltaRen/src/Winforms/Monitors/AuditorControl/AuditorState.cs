@@ -159,7 +159,7 @@ namespace jaltaRen.WinForms.Monitors.AuditorControl
                 }
                 else
                 {
-                    throw new ArgumentOutOfRangeException("value", value.ToString(), WinForms.Monitors.Strings.ValueLessThan24HoursMessage);
+                    throw new ArgumentOutOfRangeException("value", value.ToString(), Strings.ValueLessThan24HoursMessage);
                 }
             }
         }
@@ -178,7 +178,7 @@ namespace jaltaRen.WinForms.Monitors.AuditorControl
                 }
                 else
                 {
-                    throw new ArgumentOutOfRangeException("value", value, string.Format(WinForms.Monitors.Strings.ValueBetweenErrorMessage, 1, 120));
+                    throw new ArgumentOutOfRangeException("value", value, string.Format(Strings.ValueBetweenErrorMessage, 1, 120));
                 }
             }
         }
@@ -196,7 +196,7 @@ namespace jaltaRen.WinForms.Monitors.AuditorControl
                 }
                 else
                 {
-                    throw new ArgumentOutOfRangeException("value", value, string.Format(WinForms.Monitors.Strings.ValueBetweenErrorMessage, 1, 60));
+                    throw new ArgumentOutOfRangeException("value", value, string.Format(Strings.ValueBetweenErrorMessage, 1, 60));
                 }
             }
         }
@@ -214,7 +214,7 @@ namespace jaltaRen.WinForms.Monitors.AuditorControl
                 }
                 else
                 {
-                    throw new ArgumentOutOfRangeException("value", value, string.Format(WinForms.Monitors.Strings.ValueBetweenErrorMessage, 1, 3600));
+                    throw new ArgumentOutOfRangeException("value", value, string.Format(Strings.ValueBetweenErrorMessage, 1, 3600));
                 }
             }
         }

@@ -626,7 +626,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 					{
 						// Add, Snapshot and Update are handled the same way. Fields are written
 						// only when they differ, so no change events are raised for equal values.
-						if (e.Operation == AdherenceRecordsOperation.Add ||	e.Operation == AdherenceRecordsOperation.Snapshot || e.Operation == AdherenceRecordsOperation.Update)
+						if (e.Operation == AdherenceRecordsOperation.Created ||	e.Operation == AdherenceRecordsOperation.Snapshot || e.Operation == AdherenceRecordsOperation.Closed || e.Operation == AdherenceRecordsOperation.ReOpened)
 						{
 							if (lShiftAdherenceRow.IsActualStartNull() ||
 								lShiftAdherenceRow.ActualStart != e.Stats.ActualStart)
@@ -649,7 +649,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 								m_activeShiftForEmployees[e.DevicePKey] = lShiftAdherenceRow;
 							}
 						}
-						else if (e.Operation == AdherenceRecordsOperation.Delete)
+						else if (e.Operation == AdherenceRecordsOperation.Removed)
 						{
 							// Delete removes the actual times but keeps the scheduled row.
 							lShiftAdherenceRow.SetActualStartNull();
@@ -667,7 +667,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 					var lEmbeddedAdherenceRow = DeviceData.EmbeddedAdherence.FindByEmbeddedID(e.Stats.TimeEventID);
 					if (lEmbeddedAdherenceRow != null)
 					{
-						if (e.Operation == AdherenceRecordsOperation.Add ||	e.Operation == AdherenceRecordsOperation.Snapshot || e.Operation == AdherenceRecordsOperation.Update)
+						if (e.Operation == AdherenceRecordsOperation.Created ||	e.Operation == AdherenceRecordsOperation.Snapshot || e.Operation == AdherenceRecordsOperation.Closed || e.Operation == AdherenceRecordsOperation.ReOpened)
 						{
 							if (lEmbeddedAdherenceRow.IsActualStartNull() ||
 								lEmbeddedAdherenceRow.ActualStart != e.Stats.ActualStart)
@@ -688,7 +688,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 								m_activeShiftForEmployees[lEmbeddedAdherenceRow.ShiftAdherenceRow.EmployeeID] = lEmbeddedAdherenceRow.ShiftAdherenceRow;
 							}
 						}
-						else if (e.Operation == AdherenceRecordsOperation.Delete)
+						else if (e.Operation == AdherenceRecordsOperation.Removed)
 						{
 							lEmbeddedAdherenceRow.SetActualStartNull();
 							lEmbeddedAdherenceRow.SetActualEndNull();

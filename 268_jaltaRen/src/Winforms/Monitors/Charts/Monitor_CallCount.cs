@@ -38,6 +38,7 @@ using System.Windows.Media.Effects;
 using Visifire.Commons;
 using Clipboard = System.Windows.Clipboard;
 using DataFormats = System.Windows.DataFormats;
+using DataRow = System.Data.DataRow;
 using Image = System.Windows.Controls.Image;
 using HorizontalAlignment = System.Windows.HorizontalAlignment;
 using VerticalAlignment = System.Windows.VerticalAlignment;
@@ -1859,10 +1860,10 @@ namespace jaltaRen.WinForms.Monitors.Charts
                             if ((Guid)deviceIDRow[cPkey] == alarmItem.DeviceID)
                             {
                                 // change the condition to be specific for the monitored queue
-                                IConditionItem conditionItem = alarmItem.Alarm.Conditions[0].ConditionItems[0];
+                                IConditionItem queueConditionItem = alarmItem.Alarm.Conditions[0].ConditionItems[0];
                                 alarmItem.Alarm.RemoveCondition(alarmItem.Alarm.Conditions[0]);
                                 Condition newCondition = new Condition(deviceIDRow);
-                                newCondition.AddConditionItem(conditionItem);
+                                newCondition.AddConditionItem(queueConditionItem);
                                 alarmItem.Alarm.AddCondition(newCondition);
                                 break;
                             }

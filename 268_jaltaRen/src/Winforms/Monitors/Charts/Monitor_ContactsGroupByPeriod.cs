@@ -464,7 +464,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
                                 break;
                             }
                         }
-                        foreach (var alarm in alarmCollection)
+                        foreach (Alarm alarm in alarmCollection)
                         {
                             if (alarm.Conditions[0].ConditionItems[0].PropertyToEvaluate
                                 == e.Column.ColumnName)
@@ -507,7 +507,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
                 {
                     var alarmCollection = (AlarmCollection)MonitorState.Alarms[deviceId];
                     var alarmed = new Hashtable();
-                    foreach (var alarm in alarmCollection)
+                    foreach (Alarm alarm in alarmCollection)
                     {
                         var isAlarmed = false;
                         var alarmValue = alarm.Conditions[0].ConditionItems[0].PropertyToEvaluate;
@@ -547,7 +547,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
             {
                 // This cast is expected.
                 var alarmCollection = (AlarmCollection)MonitorState.Alarms[deviceId];
-                foreach (var alarm in alarmCollection)
+                foreach (Alarm alarm in alarmCollection)
                 {
                     // Every alarm item is built against the first device slot.
                     var item = new ChartAlarmItem(idItems[0].PKey, alarm.Clone() as Alarm);
@@ -811,7 +811,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
             foreach (var key in MonitorController.MonitorState.Alarms.Keys)
             {
                 var alarms = (AlarmCollection)MonitorController.MonitorState.Alarms[key];
-                foreach (var alarm in alarms)
+                foreach (Alarm alarm in alarms)
                 {
                     if (key.Equals(Guid.Empty))
                     {
@@ -1055,7 +1055,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
             foreach (var key in MonitorController.MonitorState.Alarms.Keys)
             {
                 var alarms = (AlarmCollection)MonitorController.MonitorState.Alarms[key];
-                foreach (var alarm in alarms)
+                foreach (Alarm alarm in alarms)
                 {
                     // Ensure that the GetPropertyValue delegate is set for BoundedConditionItems.
                     foreach (var condition in alarm.Conditions)
@@ -1238,7 +1238,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
             if (MonitorState.Alarms.Contains(Guid.Empty))
             {
                 var alarmCollection = (AlarmCollection)MonitorState.Alarms[Guid.Empty];
-                foreach (var alarm in alarmCollection)
+                foreach (Alarm alarm in alarmCollection)
                 {
                     foreach (DataRowView row in MonitorState.CurrentDataView)
                     {
@@ -1252,7 +1252,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
                 foreach (DictionaryEntry de in MonitorState.Alarms)
                 {
                     var alarmCollection = (AlarmCollection)de.Value;
-                    foreach (var alarm in alarmCollection)
+                    foreach (Alarm alarm in alarmCollection)
                     {
                         foreach (DataRowView row in MonitorState.CurrentDataView)
                         {
@@ -1530,7 +1530,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
                 // Only the collection under the first key in Alarms is shown for editing.
                 var alarmKey = alarmKeys[0];
                 var alarmCollection = (AlarmCollection)MonitorState.Alarms[alarmKey];
-                foreach (var existingAlarm in alarmCollection)
+                foreach (Alarm existingAlarm in alarmCollection)
                 {
                     var chartAlarm = new ChartAlarmItem(idItems[0].PKey, existingAlarm.Clone() as Alarm)
                     {

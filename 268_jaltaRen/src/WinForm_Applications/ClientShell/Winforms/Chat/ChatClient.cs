@@ -380,7 +380,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 						// returns at once.
 						var args = new AsyncDownloadProgress(1);
 						WaitCallback wc = loadCccData;
-						ThreadPool.QueueUserWorkItem(wc, args);
+						global::System.Threading.ThreadPool.QueueUserWorkItem(wc, args);
 					}
 				}
 			}

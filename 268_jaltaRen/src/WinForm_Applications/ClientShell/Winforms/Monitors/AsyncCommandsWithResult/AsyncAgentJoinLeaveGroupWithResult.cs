@@ -87,7 +87,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.AsyncComma
         {
             Cleanup();
 
-            if (Equals(commandResponse, MITAI_RETURN_CODE.SXERR_SUCCESS))
+            if (Equals(commandResponse, MITAI_RETURN_CODE.SX_OK))
             {
                 return;
             }

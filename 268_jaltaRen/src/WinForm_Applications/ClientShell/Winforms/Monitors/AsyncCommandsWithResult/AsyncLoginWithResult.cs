@@ -87,7 +87,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.AsyncComma
                             commandResponse = MITAI_RETURN_CODE.SXERR_INVALID_PASSWORD;
                             // No command may have been issued yet, so a placeholder LogInMonitor
                             // message gives PostErrorMessage an action type to report.
-                            CommandIssued = CommandIssued ?? new DeviceCtrlMsg(agentId, String.Empty, String.Empty, DeviceCtrlActionType.LogInMonitor);
+                            CommandIssued = CommandIssued ?? new DeviceCtrlMsg(agentId, String.Empty, String.Empty, DeviceCtrlActionType.AgentLogin);
                             PostErrorMessage();
                         }
 
@@ -252,9 +252,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.AsyncComma
         /// </summary>
         private bool IsSuccess()
         {
-            return Equals(commandResponse, MITAI_RETURN_CODE.SXERR_SUCCESS) ||
-                   Equals(commandResponse, RTServerReturnCode.DRALELIO_SUCCEED) ||
-                   Equals(commandResponse, RTClientReturnCode.DRALELIO_CLIENT_SUCCESS);
+            return Equals(commandResponse, MITAI_RETURN_CODE.SX_OK) ||
+                   Equals(commandResponse, RTServerReturnCode.Success) ||
+                   Equals(commandResponse, RTClientReturnCode.Success);
         }
     }
 }

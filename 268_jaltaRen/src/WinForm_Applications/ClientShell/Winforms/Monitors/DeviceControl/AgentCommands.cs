@@ -605,7 +605,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
                 // monitoring off, whatever mode was given.
                 if (mItem.CheckState==CheckState.Unchecked && mIsTag)
                 {
-                    silentMonitorLevel = SilentMonitorLevel.Off;
+                    silentMonitorLevel = SilentMonitorLevel.None;
                 }
 
                 // Calling .Result blocks this worker thread until the originate call finishes. Any
@@ -630,13 +630,13 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
             switch (level)
             {
                 case SilentMonitorLevel.Whisper:
-                    return ConversationRequestType.SilentMonitorWhisper;
+                    return ConversationRequestType.VoiceWhisper;
                 case SilentMonitorLevel.Barge:
-                    return ConversationRequestType.SilentMonitorBarge;
+                    return ConversationRequestType.VoiceBarge;
                 case SilentMonitorLevel.Listen:
-                    return ConversationRequestType.SilentMonitorListen;
+                    return ConversationRequestType.VoiceSilent;
                 default:
-                    return ConversationRequestType.SilentMonitorStart;
+                    return ConversationRequestType.VoiceNone;
             }
         }
     }

@@ -7,6 +7,7 @@ using jaltaRen.Configuration.BusinessObjects.MediaEntities;
 using jaltaRen.Configuration.BusinessObjects.DataProviders;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
 using jaltaRen.WinForm_Applications.ClientShell.Properties;
+using ShellResources = jaltaRen.WinForm_Applications.ClientShell.Properties.Resources;
 
 using jaltaRen.WinForms.CustomControls;
 
@@ -27,7 +28,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
     {
         protected override IEntityCollection FilterDeviceCollection( IEntityCollection aCollection )
         {
-            return base.FilterDeviceCollection( aCollection.Where(jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase.Properties.QueueType, QueueType.ACD, CriteriaOperator.Equal, CombinationOperator.And) );
+            return base.FilterDeviceCollection( aCollection.Where(jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase.Properties.QueueType, QueueType.ACD, CriteriaOperator.Equals, CombinationOperator.And) );
         }
     }
 
@@ -37,7 +38,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
         /// Hunt-group column bound to the Dialable field but shown under the "Reporting" caption,
         /// 75 pixels wide.
         /// </summary>
-        private static readonly SelectionColumnInfo mDialableColumn = new SelectionColumnInfo { Name = jaltaRen.Configuration.BusinessObjects.MediaEntities.HuntGroup.Properties.Dialable.FieldName, DisplayName = Resources.Reporting, Width = 75 };
+        private static readonly SelectionColumnInfo mDialableColumn = new SelectionColumnInfo { Name = jaltaRen.Configuration.BusinessObjects.MediaEntities.HuntGroup.Properties.Dialable.FieldName, DisplayName = ShellResources.Reporting, Width = 75 };
 
 
         public override IEnumerable<SelectionColumnInfo> DeviceColumns
@@ -52,12 +53,12 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
 
         public override string DeviceGridHeaderText
         {
-            get { return Resources.Ports; }
+            get { return ShellResources.Ports; }
         }
 
         public override string GroupGridHeaderText
         {
-            get { return Resources.HuntGroups; }
+            get { return ShellResources.HuntGroups; }
         }
 
         public override EMonitorType MonitorType
@@ -102,12 +103,12 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
 
         public override string DeviceGridHeaderText
         {
-            get { return Resources.Employees; }
+            get { return ShellResources.Employees; }
         }
 
         public override string GroupGridHeaderText
         {
-            get { return Resources.Schedules; }
+            get { return ShellResources.Schedules; }
         }
 
         public override EMonitorType MonitorType
@@ -156,13 +157,13 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
                 reporting = queue.Reporting;
 			}
 
-			return string.Format( Resources.AgentStateByQueueByTimeTitle, reporting) +
-				( queueGroup == null ? string.Empty : ( " " + Resources.VirtualTag ) );
+			return string.Format( ShellResources.AgentStateByQueueByTimeTitle, reporting) +
+				( queueGroup == null ? string.Empty : ( " " + ShellResources.VirtualTag ) );
         }
 
         public override string GroupGridHeaderText
         {
-            get { return Resources.VirtualQueueGroups; }
+            get { return ShellResources.VirtualQueueGroups; }
         }
 
         /// <summary>
@@ -170,7 +171,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
         /// </summary>
         protected override IEntityCollection FilterDeviceCollection( IEntityCollection aCollection )
         {
-            return base.FilterDeviceCollection( aCollection.Where(jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase.Properties.QueueType, QueueType.ACD, CriteriaOperator.Equal, CombinationOperator.And) );
+            return base.FilterDeviceCollection( aCollection.Where(jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase.Properties.QueueType, QueueType.ACD, CriteriaOperator.Equals, CombinationOperator.And) );
         }
 
         /// <summary>
@@ -205,12 +206,12 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
 
         public override string DeviceGridHeaderText
         {
-            get { return Resources.Agents; }
+            get { return ShellResources.Agents; }
         }
 
         public override string GroupGridHeaderText
         {
-            get { return Resources.AgentGroups; }
+            get { return ShellResources.AgentGroups; }
         }
 
         public override EMonitorType MonitorType
