@@ -10,18 +10,19 @@ namespace jaltaRen.Realtime
 	{
 		public static string GetStateName ( int state )
 		{
-			ResourceManager manager = new ResourceManager("jaltaRen.WinForm_Applications.ClientShell.WinForms.Monitors.Legend.strings", typeof(ACDStateResourcer).Assembly);
-			// This range check relies on the enum values from VOICE_UNKNWON to
+			// jaltaRen.Realtime.ResourceManager hides the System.Resources one in this namespace
+			global::System.Resources.ResourceManager manager = new global::System.Resources.ResourceManager("jaltaRen.WinForm_Applications.ClientShell.WinForms.Monitors.Legend.strings", typeof(ACDStateResourcer).Assembly);
+			// This range check relies on the enum values from VOICE_UNKNOWN to
 			// EXT_LOGGED_IN_NOT_PRESENT being contiguous. Values in that range read their label
 			// from the strongly typed Resources class.
-			if( state >= (int)eAGENT_STATES.eAGENT_STATE_VOICE_UNKNWON && state <= (int)eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_IN_NOT_PRESENT )
+			if( state >= (int)eAGENT_STATES.eAGENT_STATE_VOICE_UNKNOWN && state <= (int)eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_IN_NOT_PRESENT )
 				switch( (eAGENT_STATES)state )
 				{
-					case eAGENT_STATES.eAGENT_STATE_VOICE_UNKNWON:
+					case eAGENT_STATES.eAGENT_STATE_VOICE_UNKNOWN:
 						return Resources.eAGENT_STATE_VOICE_UNKNOWN;
 					case eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT:
 						return Resources.eAGENT_STATE_VOICE_LOGGED_OUT;
-					case eAGENT_STATES.eAGENT_STATE_VOICE_SYSTEM_IDLE:
+					case eAGENT_STATES.eAGENT_STATE_VOICE_IDLE:
 						return Resources.eAGENT_STATE_VOICE_SYSTEM_IDLE;
 					case eAGENT_STATES.eAGENT_STATE_VOICE_TALK_NONACD:
 						return Resources.eAGENT_STATE_VOICE_TALK_NONACD;

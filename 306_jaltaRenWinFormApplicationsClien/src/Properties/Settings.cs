@@ -99,5 +99,21 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Properties {
                 return ((string)(this["TrayIconRefreshIntervalMilliseconds"]));
             }
         }
+        
+        /// <summary>The card mask's hatch style (a HatchStyle number); not set keeps the small checker board.</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        public string PatternType {
+            get {
+                return ((string)(this["PatternType"]));
+            }
+        }
+        
+        /// <summary>The card mask's colour name; not set keeps light grey.</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        public string PatternColor {
+            get {
+                return ((string)(this["PatternColor"]));
+            }
+        }
     }
 }

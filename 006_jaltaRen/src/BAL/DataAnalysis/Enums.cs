@@ -118,6 +118,8 @@ namespace jaltaRen.BAL.DataAnalysis
         OnACD = 111,
         OnNonAcdCall = 112,
         OnTransfer = 113,
+        // Other-version name that 268's StateByTimePositionProvider reads (RULINGS 1): next free value.
+        DIALING = 114,
     }
 
     /// <summary>

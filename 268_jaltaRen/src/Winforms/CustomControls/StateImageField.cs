@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 using jaltaRen.Application.Data.Configuration;
+using jaltaRen.Application.Data.RealTime.Utils;
 using jaltaRen.BAL;
 using jaltaRen.Realtime;
 using jaltaRen.WinForm_Applications.ClientShell.Graphics;
@@ -67,13 +68,13 @@ namespace jaltaRen.WinForms.CustomControls
                     case NodeTypes.INBOUND_SKILL_GROUP:
                     case NodeTypes.OUTBOUND_ACD_GROUP:
                     case NodeTypes.OUTBOUND_SKILL_GROUP:
-                        state = AgentStateUtil.VoiceToMccState(state, nodeType);
+                        state = StateUtil.VoiceToMccState(state, (jaltaRen.Lookup.NodeTypes)nodeType);
                         break;
                 }
             }
             else if (data is ApplicationData.EmployeeStateRow)
             {
-                state = AgentStateUtil.GetEmployeeStateFromVoiceState(state);
+                state = StateUtil.GetEmployeeStateFromVoiceState(state);
             }
 
             // Returned as sbyte, so the mapped state must fit in a signed byte.

@@ -18,6 +18,7 @@ using jaltaRen.WinForms.CustomControls;
 using jaltaRen.WinForms.Monitors.MonitorProperties;
 using jaltaRen.WinForms.Monitors.Reusable;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
+using Serializer = jaltaRen.WinForms.Monitors.Reusable.Serializer;
 
 namespace jaltaRen.WinForms.Monitors
 {
@@ -593,7 +594,7 @@ namespace jaltaRen.WinForms.Monitors
         /// </summary>
         protected void AddFieldsToState(ArrayList aCardFields, eAGENT_STATES aVoiceState)
         {
-            var validFieldsStateTypes = new List<eAGENT_STATES>() { eAGENT_STATES.UNKNOWN, eAGENT_STATES.LOGGED_OUT, eAGENT_STATES.ACDTALK, eAGENT_STATES.ACDHOLD, eAGENT_STATES.NONACDTALK, eAGENT_STATES.NONACDHOLD, eAGENT_STATES.OUTBOUND, eAGENT_STATES.OUTBOUNDHOLD, eAGENT_STATES.DND, eAGENT_STATES.Busy, eAGENT_STATES.MKB, eAGENT_STATES.POSTCALLWORK, eAGENT_STATES.RINGING, eAGENT_STATES.SYSMKB };
+            var validFieldsStateTypes = new List<eAGENT_STATES>() { eAGENT_STATES.UNKNOWN, eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT, eAGENT_STATES.eAGENT_STATE_VOICE_TALK_ACD, eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_ACD, eAGENT_STATES.eAGENT_STATE_VOICE_TALK_NONACD, eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_NONACD, eAGENT_STATES.eAGENT_STATE_VOICE_TALK_OUT, eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_OUT, eAGENT_STATES.eAGENT_STATE_VOICE_DND, eAGENT_STATES.eAGENT_STATE_VOICE_IDLE, eAGENT_STATES.eAGENT_STATE_VOICE_MAKE_BUSY, eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER, eAGENT_STATES.eAGENT_STATE_VOICE_RINGING, eAGENT_STATES.eAGENT_STATE_VOICE_SYSTEM_MAKE_BUSY };
             if (validFieldsStateTypes.Contains(aVoiceState))
                 mStateDependantFields[(sbyte)aVoiceState] = aCardFields;
         }
@@ -648,20 +649,20 @@ namespace jaltaRen.WinForms.Monitors
             mStates = new List<StateItem>(
                 new StateItem[]{
                     new StateItem(Strings.StateItem_All,(sbyte)(-1), false, true),
-                    new StateItem(Strings.StateItem_ACDTalk, Convert.ToSByte(eAGENT_STATES.ACDTALK)),
-                    new StateItem(Strings.StateItem_ACDHold, Convert.ToSByte(eAGENT_STATES.ACDHOLD)),
-                    new StateItem(Strings.StateItem_Ringing, Convert.ToSByte(eAGENT_STATES.RINGING)),
-                    new StateItem(Strings.StateItem_Idle, Convert.ToSByte(eAGENT_STATES.Busy)),
-                    new StateItem(Strings.StateItem_NonACDTalk, Convert.ToSByte(eAGENT_STATES.NONACDTALK)),
-                    new StateItem(Strings.StateItem_NonACDHold, Convert.ToSByte(eAGENT_STATES.NONACDHOLD)),
-                    new StateItem(Strings.StateItem_Outbound, Convert.ToSByte(eAGENT_STATES.OUTBOUND)),
-                    new StateItem(Strings.StateItem_OutHold, Convert.ToSByte(eAGENT_STATES.OUTBOUNDHOLD)),
-                    new StateItem(Strings.StateItem_MKB, Convert.ToSByte(eAGENT_STATES.MKB)),
-                    new StateItem(Strings.StateItem_SysMKB, Convert.ToSByte(eAGENT_STATES.SYSMKB)),
-                    new StateItem(Strings.StateItem_WorkTimer, Convert.ToSByte(eAGENT_STATES.POSTCALLWORK)),
-                    new StateItem(Strings.StateItem_DND, Convert.ToSByte(eAGENT_STATES.DND)),
+                    new StateItem(Strings.StateItem_ACDTalk, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_VOICE_TALK_ACD)),
+                    new StateItem(Strings.StateItem_ACDHold, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_ACD)),
+                    new StateItem(Strings.StateItem_Ringing, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_VOICE_RINGING)),
+                    new StateItem(Strings.StateItem_Idle, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_VOICE_IDLE)),
+                    new StateItem(Strings.StateItem_NonACDTalk, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_VOICE_TALK_NONACD)),
+                    new StateItem(Strings.StateItem_NonACDHold, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_NONACD)),
+                    new StateItem(Strings.StateItem_Outbound, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_VOICE_TALK_OUT)),
+                    new StateItem(Strings.StateItem_OutHold, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_VOICE_HOLD_OUT)),
+                    new StateItem(Strings.StateItem_MKB, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_VOICE_MAKE_BUSY)),
+                    new StateItem(Strings.StateItem_SysMKB, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_VOICE_SYSTEM_MAKE_BUSY)),
+                    new StateItem(Strings.StateItem_WorkTimer, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER)),
+                    new StateItem(Strings.StateItem_DND, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_VOICE_DND)),
                     new StateItem(Strings.StateItem_Unknown, Convert.ToSByte(eAGENT_STATES.UNKNOWN)),
-                    new StateItem(Strings.StateItem_LoggedOut, Convert.ToSByte(eAGENT_STATES.LOGGED_OUT)),
+                    new StateItem(Strings.StateItem_LoggedOut, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT)),
                 }
                 );
             mStates.AddRange(AdditionalStates());

@@ -14,6 +14,8 @@ using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
 using jaltaRen.WinForms.CustomControls;
 using jaltaRen.WinForm_Applications.ClientShell.Properties;
 using Strings = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Strings;
+// the namespace jaltaRen.WinForms.Monitors.Resources hides the shell's Resources class from this file
+using ShellResources = jaltaRen.WinForm_Applications.ClientShell.Properties.Resources;
 
 namespace jaltaRen.WinForms.Monitors
 {
@@ -75,22 +77,22 @@ namespace jaltaRen.WinForms.Monitors
         {
             // when we can't administer the state, don't paint it (except in the case of unknown state,
             // in which case we need to know what state the agent was prior to the unknown state)
-            sbyte[] UnadministrableStates = { (sbyte)eAGENT_STATES.Extension_Idle, //Extension_Idle (The extension terminal is idle. It is neither engaged on a call nor ringing.)
-                                              (sbyte)eAGENT_STATES.Extension_NonACDTalk , //Extension_NonACDTalk; (The extension is engaged at least one non-ACD call, which may or may not be placed on hold.)
-                                              (sbyte)eAGENT_STATES.Extension_NonACDHold ,  //Extension_NonACDHold (The extension is engaged at least one non-ACD call, which may or may not be placed on hold.)
-                                              (sbyte)eAGENT_STATES.Extension_Outbound ,  //Extension_Outbound (The extension is engaged on an outbound call.)
-                                              (sbyte)eAGENT_STATES.Extension_OutHold ,  //Extension_OutHold (The extension is engaged on an outbound call.)
-                                              (sbyte)eAGENT_STATES.Extension_DND ,  //Extension_DND (The extension is in Do Not Disturb.)
-                                              (sbyte)eAGENT_STATES.Extension_Unknown ,  //Extension_Unknown (The extension state is unknown, i.e. information is otherwise unavailable for this extension.)
-                                              (sbyte)eAGENT_STATES.Extension_OffHook,  //Extension_OffHook (The extension is off-hook but is neither engaged on a call nor ringing.)
-                                              (sbyte)eAGENT_STATES.Extension_CampOn,  //Extension_CampOn (ACDManager considers the extension available and has presented a camp on call.)
-                                              (sbyte)eAGENT_STATES.Extension_forwardedTo,  //Extension_forwardedTo (The agent has forwarded his extension number to another number or service. ACDManager must allocate a Login level 2 key for the agent.)
-                                              (sbyte)eAGENT_STATES.Extension_ACD, //Extension_ACD (The extension terminal is engaged on an ACD call (inbound, outbound, or a new routing point).)
-                                              (sbyte)eAGENT_STATES.Extension_Ringing,  //Extension_Ringing (The extension terminal is ringing with an incoming call.)
-                                              (sbyte)eAGENT_STATES.Extension_HoldACD,  //Extension_HoldACD (he extension terminal currently has ACD calls on hold.)
-                                              (sbyte)eAGENT_STATES.Extension_LoggedInNotPresent,   //Extension_LoggedInNotPresent (The user is logged into ACD Manager but is not working a station.)
-                                              (sbyte)eAGENT_STATES.Extension_LoggedOut,
-                                              (sbyte)eAGENT_STATES.Acw
+            sbyte[] UnadministrableStates = { (sbyte)eAGENT_STATES.eAGENT_STATE_EXT_IDLE, //Extension_Idle (The extension terminal is idle. It is neither engaged on a call nor ringing.)
+                                              (sbyte)eAGENT_STATES.eAGENT_STATE_EXT_TALK_NONACD , //Extension_NonACDTalk; (The extension is engaged at least one non-ACD call, which may or may not be placed on hold.)
+                                              (sbyte)eAGENT_STATES.eAGENT_STATE_EXT_HOLD_NONACD ,  //Extension_NonACDHold (The extension is engaged at least one non-ACD call, which may or may not be placed on hold.)
+                                              (sbyte)eAGENT_STATES.eAGENT_STATE_EXT_TALK_OUT ,  //Extension_Outbound (The extension is engaged on an outbound call.)
+                                              (sbyte)eAGENT_STATES.eAGENT_STATE_EXT_HOLD_OUT ,  //Extension_OutHold (The extension is engaged on an outbound call.)
+                                              (sbyte)eAGENT_STATES.eAGENT_STATE_EXT_DND ,  //Extension_DND (The extension is in Do Not Disturb.)
+                                              (sbyte)eAGENT_STATES.eAGENT_STATE_EXT_UNKNOWN ,  //Extension_Unknown (The extension state is unknown, i.e. information is otherwise unavailable for this extension.)
+                                              (sbyte)eAGENT_STATES.eAGENT_STATE_EXT_OFF_HOOK,  //Extension_OffHook (The extension is off-hook but is neither engaged on a call nor ringing.)
+                                              (sbyte)eAGENT_STATES.eAGENT_STATE_EXT_CAMP_ON,  //Extension_CampOn (ACDManager considers the extension available and has presented a camp on call.)
+                                              (sbyte)eAGENT_STATES.eAGENT_STATE_EXT_FORWARDED_TO,  //Extension_forwardedTo (The agent has forwarded his extension number to another number or service. ACDManager must allocate a Login level 2 key for the agent.)
+                                              (sbyte)eAGENT_STATES.eAGENT_STATE_EXT_TALK_ACD, //Extension_ACD (The extension terminal is engaged on an ACD call (inbound, outbound, or a new routing point).)
+                                              (sbyte)eAGENT_STATES.eAGENT_STATE_EXT_RINGING,  //Extension_Ringing (The extension terminal is ringing with an incoming call.)
+                                              (sbyte)eAGENT_STATES.eAGENT_STATE_EXT_HOLD_ACD,  //Extension_HoldACD (he extension terminal currently has ACD calls on hold.)
+                                              (sbyte)eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_IN_NOT_PRESENT,   //Extension_LoggedInNotPresent (The user is logged into ACD Manager but is not working a station.)
+                                              (sbyte)eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_OUT,
+                                              (sbyte)eAGENT_STATES.eAGENT_STATE_EXT_WORK_TIMER
                                             };
 
             // Several keys share one list. Every state that shares a list must be in the array
@@ -340,20 +342,20 @@ namespace jaltaRen.WinForms.Monitors
                         mFont,
                         mTextColor)
                 };
-            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.Extension_OffHook), alBitMapArray);
-            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.Extension_CampOn), alBitMapArray);
-            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.Extension_forwardedTo), alBitMapArray);
-            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.Extension_DND), alBitMapArray);
-            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.Extension_NonACDHold), alBitMapArray);
-            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.Extension_OutHold), alBitMapArray);
-            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.Extension_Idle), alBitMapArray);
-            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.Extension_Ringing), alBitMapArray);
-            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.Extension_Outbound), alBitMapArray);
-            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.Extension_NonACDTalk), alBitMapArray);
-            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.Acw), alBitMapArray);
-            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.Extension_ACD), alBitMapArray);
-            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.Extension_HoldACD), alBitMapArray);
-            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.Extension_LoggedInNotPresent), alBitMapArray);
+            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_OFF_HOOK), alBitMapArray);
+            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_CAMP_ON), alBitMapArray);
+            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_FORWARDED_TO), alBitMapArray);
+            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_DND), alBitMapArray);
+            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_HOLD_NONACD), alBitMapArray);
+            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_HOLD_OUT), alBitMapArray);
+            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_IDLE), alBitMapArray);
+            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_RINGING), alBitMapArray);
+            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_TALK_OUT), alBitMapArray);
+            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_TALK_NONACD), alBitMapArray);
+            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_WORK_TIMER), alBitMapArray);
+            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_TALK_ACD), alBitMapArray);
+            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_HOLD_ACD), alBitMapArray);
+            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_IN_NOT_PRESENT), alBitMapArray);
 
             // Logged-out and unknown cards show cName instead of cFullName and have no time field.
             alBitMapArray = new ArrayList
@@ -376,7 +378,7 @@ namespace jaltaRen.WinForms.Monitors
                         mTextColor)
                 };
 
-            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.Extension_LoggedOut), alBitMapArray);
+            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_OUT), alBitMapArray);
 
             // Same content as the logged-out list but a separate object, so PaintImage changes on
             // one do not reach the other.
@@ -399,7 +401,7 @@ namespace jaltaRen.WinForms.Monitors
                         mFont,
                         mTextColor)
                 };
-            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.Extension_Unknown), alBitMapArray);
+            mStateDependantFields.Add(Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_UNKNOWN), alBitMapArray);
         }
         #endregion
 
@@ -413,21 +415,21 @@ namespace jaltaRen.WinForms.Monitors
         {
             return new List<StateItem>
                 {
-                    new StateItem(Strings.StateItem_ExtensionOffHook, Convert.ToSByte(eAGENT_STATES.Extension_OffHook)), //Extension_OffHook (The extension is off-hook but is neither engaged on a call nor ringing.)
-                    new StateItem(Strings.StateItem_ExtensionCampOn, Convert.ToSByte(eAGENT_STATES.Extension_CampOn)), //Extension_CampOn (ACDManager considers the extension available and has presented a camp on call.)
-                    new StateItem(Strings.StateItem_ExtensionForwardedTo, Convert.ToSByte(eAGENT_STATES.Extension_forwardedTo)), //Extension_forwardedTo (The agent has forwarded his extension number to another number or service. ACDManager must allocate a Login level 2 key for the agent.)
-                    new StateItem(Strings.StateItem_ExtensionRinging, Convert.ToSByte(eAGENT_STATES.Extension_Ringing)), //Extension_Ringing (The extension terminal is ringing with an incoming call.)
-                    new StateItem(Strings.StateItem_ExtensionIdle, Convert.ToSByte(eAGENT_STATES.Extension_Idle)), //Extension_Idle (The extension terminal is idle. It is neither engaged on a call nor ringing.)
-                    new StateItem(Strings.StateItem_ExtensionNonACDTalk, Convert.ToSByte(eAGENT_STATES.Extension_NonACDTalk)), //Extension_NonACDTalk; (The extension is engaged at least one non-ACD call, which may or may not be placed on hold.)
-                    new StateItem(Strings.StateItem_ExtensionNonACDHold, Convert.ToSByte(eAGENT_STATES.Extension_NonACDHold)), //Extension_NonACDHold (The extension is engaged at least one non-ACD call, which may or may not be placed on hold.)
-                    new StateItem(Strings.StateItem_ExtensionOutbound, Convert.ToSByte(eAGENT_STATES.Extension_Outbound)), //Extension_Outbound (The extension is engaged on an outbound call.)
-                    new StateItem(Strings.StateItem_ExtensionOutHold, Convert.ToSByte(eAGENT_STATES.Extension_OutHold)), //Extension_OutHold (The extension is engaged on an outbound call.)
-                    new StateItem(Strings.StateItem_ExtensionDND, Convert.ToSByte(eAGENT_STATES.Extension_DND)), //Extension_DND (The extension is in Do Not Disturb.)
-                    new StateItem(Strings.StateItem_ExtensionUnknown, Convert.ToSByte(eAGENT_STATES.Extension_Unknown)), //Extension_Unknown (The extension state is unknown, i.e. information is otherwise unavailable for this extension.)
-                    new StateItem(Strings.StateItem_ExtensionLoggedOut, Convert.ToSByte(eAGENT_STATES.Extension_LoggedOut)), //Extension_LoggedOut (ACDManager has detected a login event for the extension terminal that has not yet been followed by a logout event.)
-                    new StateItem(Resources.ExtensionAcd, Convert.ToSByte(eAGENT_STATES.Extension_ACD)), //Extension_ACD (The extension terminal is engaged on an ACD call (inbound, outbound, or a new routing point).)
-                    new StateItem(Resources.ExtensionHoldAcd, Convert.ToSByte(eAGENT_STATES.Extension_HoldACD)), //Extension_HoldACD (he extension terminal currently has ACD calls on hold.)
-                    new StateItem(Resources.ExtensionLoggedInNotPresent,Convert.ToSByte(eAGENT_STATES.Extension_LoggedInNotPresent))//Extension_LoggedInNotPresent (The user is logged into ACD Manager but is not working a station.)
+                    new StateItem(Strings.StateItem_ExtensionOffHook, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_OFF_HOOK)), //Extension_OffHook (The extension is off-hook but is neither engaged on a call nor ringing.)
+                    new StateItem(Strings.StateItem_ExtensionCampOn, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_CAMP_ON)), //Extension_CampOn (ACDManager considers the extension available and has presented a camp on call.)
+                    new StateItem(Strings.StateItem_ExtensionForwardedTo, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_FORWARDED_TO)), //Extension_forwardedTo (The agent has forwarded his extension number to another number or service. ACDManager must allocate a Login level 2 key for the agent.)
+                    new StateItem(Strings.StateItem_ExtensionRinging, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_RINGING)), //Extension_Ringing (The extension terminal is ringing with an incoming call.)
+                    new StateItem(Strings.StateItem_ExtensionIdle, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_IDLE)), //Extension_Idle (The extension terminal is idle. It is neither engaged on a call nor ringing.)
+                    new StateItem(Strings.StateItem_ExtensionNonACDTalk, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_TALK_NONACD)), //Extension_NonACDTalk; (The extension is engaged at least one non-ACD call, which may or may not be placed on hold.)
+                    new StateItem(Strings.StateItem_ExtensionNonACDHold, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_HOLD_NONACD)), //Extension_NonACDHold (The extension is engaged at least one non-ACD call, which may or may not be placed on hold.)
+                    new StateItem(Strings.StateItem_ExtensionOutbound, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_TALK_OUT)), //Extension_Outbound (The extension is engaged on an outbound call.)
+                    new StateItem(Strings.StateItem_ExtensionOutHold, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_HOLD_OUT)), //Extension_OutHold (The extension is engaged on an outbound call.)
+                    new StateItem(Strings.StateItem_ExtensionDND, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_DND)), //Extension_DND (The extension is in Do Not Disturb.)
+                    new StateItem(Strings.StateItem_ExtensionUnknown, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_UNKNOWN)), //Extension_Unknown (The extension state is unknown, i.e. information is otherwise unavailable for this extension.)
+                    new StateItem(Strings.StateItem_ExtensionLoggedOut, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_OUT)), //Extension_LoggedOut (ACDManager has detected a login event for the extension terminal that has not yet been followed by a logout event.)
+                    new StateItem(ShellResources.ExtensionAcd, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_TALK_ACD)), //Extension_ACD (The extension terminal is engaged on an ACD call (inbound, outbound, or a new routing point).)
+                    new StateItem(ShellResources.ExtensionHoldAcd, Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_HOLD_ACD)), //Extension_HoldACD (he extension terminal currently has ACD calls on hold.)
+                    new StateItem(ShellResources.ExtensionLoggedInNotPresent,Convert.ToSByte(eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_IN_NOT_PRESENT))//Extension_LoggedInNotPresent (The user is logged into ACD Manager but is not working a station.)
 
                 };
         }

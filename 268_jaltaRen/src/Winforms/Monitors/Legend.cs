@@ -74,7 +74,7 @@ namespace jaltaRen.Winforms.Monitors
       List<eAGENT_STATES> agentStates = new List<eAGENT_STATES>();
 
       // voice
-      if (mediaType == eMediaType.MT_VOICE)
+      if (mediaType == eMediaType.Voice)
       {
         agentStates.AddRange(new eAGENT_STATES[]
           {
@@ -120,10 +120,10 @@ namespace jaltaRen.Winforms.Monitors
         // A media type that is not listed here keeps only the base states.
         switch (mediaType)
         {
-          case eMediaType.MT_EMAIL:
-          case eMediaType.MT_CHAT:
-          case eMediaType.MT_OPEN:
-          case eMediaType.MT_SMS:
+          case eMediaType.Email:
+          case eMediaType.Chat:
+          case eMediaType.OpenMedia:
+          case eMediaType.Sms:
             agentStates.AddRange(new eAGENT_STATES[] 
             { 
               eAGENT_STATES.eAGENT_STATE_MONITORING,          //17
@@ -339,7 +339,7 @@ namespace jaltaRen.Winforms.Monitors
 
       // Hold ACD gets a different full caption for media types other than voice. The short caption
       // stays the same.
-      if (state == eAGENT_STATES.eAGENT_STATE_HOLD_ACD && mediaType != eMediaType.MT_VOICE)
+      if (state == eAGENT_STATES.eAGENT_STATE_HOLD_ACD && mediaType != eMediaType.Voice)
       {
         legendItem.FullCaption = jaltaRen.WinForm_Applications.ClientShell.Properties.Resources.eAGENT_STATE_EMAIL_HOLD_ACD;
       }
@@ -580,66 +580,66 @@ namespace jaltaRen.Winforms.Monitors
 
   public class VoiceLegend : Legend
   {
-    public VoiceLegend() : base(ResourceManager.GetString("VOICE_CAPTION"), eMediaType.MT_VOICE)
+    public VoiceLegend() : base(ResourceManager.GetString("VOICE_CAPTION"), eMediaType.Voice)
     {
       Size = new Size(900, 60);
     }
 
     protected override eAGENT_STATES[] getAgentStates() 
     {
-      return Legend.GetMultiMediaAgentStatesByMediaType(eMediaType.MT_VOICE);
+      return Legend.GetMultiMediaAgentStatesByMediaType(eMediaType.Voice);
     }
   }
 
   public class EmailLegend : Legend
   {
-    public EmailLegend() : base(ResourceManager.GetString("EMAIL_CAPTION"), eMediaType.MT_EMAIL)
+    public EmailLegend() : base(ResourceManager.GetString("EMAIL_CAPTION"), eMediaType.Email)
     {
       Size = new Size(600, 60);
     }
 
     protected override eAGENT_STATES[] getAgentStates()
     {
-      return Legend.GetMultiMediaAgentStatesByMediaType(eMediaType.MT_EMAIL);
+      return Legend.GetMultiMediaAgentStatesByMediaType(eMediaType.Email);
     }
   }
 
   public class ChatLegend : Legend
   {
-    public ChatLegend() : base(jaltaRen.WinForm_Applications.ClientShell.Properties.Resources.ChatTitle, eMediaType.MT_CHAT)
+    public ChatLegend() : base(jaltaRen.WinForm_Applications.ClientShell.Properties.Resources.ChatTitle, eMediaType.Chat)
     {
       Size = new Size(600, 60);
     }
 
     protected override eAGENT_STATES[] getAgentStates()
     {
-      return Legend.GetMultiMediaAgentStatesByMediaType(eMediaType.MT_CHAT);
+      return Legend.GetMultiMediaAgentStatesByMediaType(eMediaType.Chat);
     }
   }
 
   public class SmsLegend : Legend
   {
-    public SmsLegend() : base(jaltaRen.WinForm_Applications.ClientShell.Properties.Resources.Sms, eMediaType.MT_SMS)
+    public SmsLegend() : base(jaltaRen.WinForm_Applications.ClientShell.Properties.Resources.Sms, eMediaType.Sms)
     {
       Size = new Size(600, 60);
     }
 
     protected override eAGENT_STATES[] getAgentStates()
     {
-      return Legend.GetMultiMediaAgentStatesByMediaType(eMediaType.MT_SMS);
+      return Legend.GetMultiMediaAgentStatesByMediaType(eMediaType.Sms);
     }
   }
 
   public class OpenMediaLegend : Legend
   {
-    public OpenMediaLegend() : base(jaltaRen.WinForm_Applications.ClientShell.Properties.Resources.OpenMedia, eMediaType.MT_OPEN)
+    public OpenMediaLegend() : base(jaltaRen.WinForm_Applications.ClientShell.Properties.Resources.OpenMedia, eMediaType.OpenMedia)
     {
       Size = new Size(600, 60);
     }
 
     protected override eAGENT_STATES[] getAgentStates()
     {
-      return Legend.GetMultiMediaAgentStatesByMediaType(eMediaType.MT_OPEN);
+      return Legend.GetMultiMediaAgentStatesByMediaType(eMediaType.OpenMedia);
     }
   }
 }

@@ -64,7 +64,7 @@ namespace jaltaRen.WinForms.Monitors
                         // LOGGED_OUT entries sort newest first unless SortLoggedOutLongestFirst is
                         // set. Only the first key's state is checked, which is enough because
                         // equal state rank here means both are LOGGED_OUT or neither is.
-                        if ((firstSortKey.State == (sbyte)(eAGENT_STATES.LOGGED_OUT)) && (!SortLoggedOutLongestFirst))
+                        if ((firstSortKey.State == (sbyte)(eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT)) && (!SortLoggedOutLongestFirst))
                         {
                             lResult = secondSortKey.EventStartedAt.CompareTo(firstSortKey.EventStartedAt);
                         }
@@ -96,13 +96,13 @@ namespace jaltaRen.WinForms.Monitors
                 int lResult = 0;
                 eAGENT_STATES lFirstState = (eAGENT_STATES)firstStateValue;
                 eAGENT_STATES lSecondState = (eAGENT_STATES)secondStateValue;
-                if ((lFirstState == eAGENT_STATES.UNKNOWN) || (lFirstState == eAGENT_STATES.LOGGED_OUT))
+                if ((lFirstState == eAGENT_STATES.UNKNOWN) || (lFirstState == eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT))
                 {
-                    if ((lFirstState == eAGENT_STATES.UNKNOWN) && (lSecondState == eAGENT_STATES.LOGGED_OUT))
+                    if ((lFirstState == eAGENT_STATES.UNKNOWN) && (lSecondState == eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT))
                     {
                         lResult = 1;
                     }
-                    else if ((lFirstState == eAGENT_STATES.LOGGED_OUT) && (lSecondState == eAGENT_STATES.UNKNOWN))
+                    else if ((lFirstState == eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT) && (lSecondState == eAGENT_STATES.UNKNOWN))
                     {
                         lResult = -1;
                     }
@@ -597,10 +597,10 @@ namespace jaltaRen.WinForms.Monitors
                 case eAGENT_STATES.LOGGED_IN_WORK:
                 case eAGENT_STATES.OUTSIDE_HOME:
                     return Columns.Unavailable;
-                case eAGENT_STATES.LOGGED_IN_NOT_PRESENT:
+                case eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_IN_NOT_PRESENT:
                     return Columns.LoggedInNotPresent;
                 case eAGENT_STATES.UNKNOWN:
-                case eAGENT_STATES.LOGGED_OUT:
+                case eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT:
                     return Columns.LoggedOff;
             }
             // Unlisted states go to Unknown. That column is not in the default order, so such rows

@@ -194,16 +194,16 @@ namespace jaltaRen.WinForms.Monitors
                 case eAGENT_STATES.WRAP_UP:
                     value = index++;
                     break;
-                case eAGENT_STATES.RINGING:
+                case eAGENT_STATES.eAGENT_STATE_VOICE_RINGING:
                     value = index++;
                     break;
                 case eAGENT_STATES.DIALING:
                     value = index++;
                     break;
-                case eAGENT_STATES.LOGGED_IN_NOT_PRESENT:
+                case eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_IN_NOT_PRESENT:
                     value = index++;
                     break;
-                case eAGENT_STATES.LOGGED_OUT:
+                case eAGENT_STATES.eAGENT_STATE_VOICE_LOGGED_OUT:
                     value = index++;
                     break;
                 case eAGENT_STATES.FORCE_OUT:

@@ -60,7 +60,7 @@ namespace jaltaRen.WinForms.Monitors.Alarms.Helpers
     protected override ListConditionItem CreateEventStateCondition()
     {
       return new ListConditionItem(cEventState,
-                                   new ArrayList {eAGENT_STATES.eLOGGED_OFF},
+                                   new ArrayList {eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_OUT},
                                    mParent.GetPropertyValue);
     }
 

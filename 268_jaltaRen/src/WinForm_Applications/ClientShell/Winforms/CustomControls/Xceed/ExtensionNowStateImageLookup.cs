@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using jaltaRen.Application.Data.RealTime.Utils;
 using jaltaRen.BAL;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Realtime;
@@ -21,7 +22,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xcee
             {
                 var state = (eAGENT_STATES)(sbyte)cell.ParentRow.Cells["State"].Value;
 
-                if (state.IsVoiceState())
+                if (state.IsVoice())
                     return QueueMembersStateImageLookupHelper.GetStateImageForAgent(state, Convert.ToSByte(NodeTypes.asteriskVoice));
 
                 return QueueMembersStateImageLookupHelper.GetExtensionImageState(state);

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using jaltaRen.Application.Data.RealTime.Utils;
 using jaltaRen.BAL;
 using jaltaRen.Realtime;
 using jaltaRen.WinForm_Applications.ClientShell.Graphics;
@@ -34,8 +35,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xcee
             // states use the plain state image.
             if (mediaServerType == (sbyte)NodeTypes.asteriskVoice)
             {
-                if (((eAGENT_STATES)stateAsByte).IsVoiceState())
-                    stateImage = ImageStateProvider.GetStateImage(AgentStateUtil.GetExtensionFromVoiceState((eAGENT_STATES)stateAsByte));
+                if (((eAGENT_STATES)stateAsByte).IsVoice())
+                    stateImage = ImageStateProvider.GetStateImage(StateUtil.GetExtensionFromVoiceState((eAGENT_STATES)stateAsByte));
                 else
                     stateImage = ImageStateProvider.GetStateImage((eAGENT_STATES)stateAsByte);
             }
@@ -55,7 +56,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xcee
         /// </summary>
         private static bool IsOutOfService(this eAGENT_STATES state)
         {
-            return state.IsVoiceState();
+            return state.IsVoice();
         }
     }
 }
