@@ -9,7 +9,7 @@ namespace jaltaRen.MCC.Server.Common
 {
     public static class EmailHelper
     {
-        public static void CleanNonPrintableChars(MailMessage mailMessage)
+        public static void CleanNonPrintableChars(this MailMessage mailMessage)
         {
             // Only the subject and the address fields are cleaned. The body is left unchanged.
             mailMessage.Subject = CleanNonPrintableChars(mailMessage.Subject);
@@ -90,7 +90,7 @@ namespace jaltaRen.MCC.Server.Common
         /// NameColon header (plain addresses): Success
         /// </summary>
         /// <param name="mailMessage">MailMessage object to parse and clean</param>
-        public static void CleanToFields(MailMessage mailMessage)
+        public static void CleanToFields(this MailMessage mailMessage)
         {
             for (int i = 0; i < mailMessage.To.Count(); i++)
             {

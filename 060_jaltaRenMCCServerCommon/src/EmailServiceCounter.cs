@@ -28,5 +28,36 @@ namespace jaltaRen.MCC.Server.Common
 
       [PerformanceCounter("Messages downloaded last minute", "", PerformanceCounterType.NumberOfItems32)]
       MccMessagesDownloadedLastMinute,
+
+      // named by 141's mail connections
+      [PerformanceCounter("Emails processed last pulse", "", PerformanceCounterType.NumberOfItems32)]
+      EmailsProcessedLastPulse,
+
+      [PerformanceCounter("Emails processed today", "", PerformanceCounterType.NumberOfItems32)]
+      EmailsProcessedToday,
+
+      [PerformanceCounter("Emails processed last minute", "", PerformanceCounterType.NumberOfItems32)]
+      EmailsProcessedLastMinute,
+
+      [PerformanceCounter("Messages received last pulse", "", PerformanceCounterType.NumberOfItems32)]
+      MessagesReceived,
+
+      [PerformanceCounter("Messages received total", "", PerformanceCounterType.NumberOfItems32)]
+      MessagesReceivedTotal,
+
+      [PerformanceCounter("Messages received today", "", PerformanceCounterType.NumberOfItems32)]
+      MessagesReceivedToday,
+
+      [PerformanceCounter("Messages received last minute", "", PerformanceCounterType.NumberOfItems32)]
+      MessagesReceivedLastMinute,
+
+      [PerformanceCounter("Headers received total", "", PerformanceCounterType.NumberOfItems32)]
+      TotalHeadersReceived,
+
+      [PerformanceCounter("Headers received today", "", PerformanceCounterType.NumberOfItems32)]
+      TodayHeadersReceived,
+
+      [PerformanceCounter("Headers received last minute", "", PerformanceCounterType.NumberOfItems32)]
+      LastMinuteHeadersReceived,
    }
 }

@@ -26,6 +26,7 @@ namespace Rebex.Net
         public string Value { get; private set; }
         public static EwsFolderId Root { get { return new EwsFolderId("msgfolderroot"); } }
         public static EwsFolderId Inbox { get { return new EwsFolderId("inbox"); } }
+        public static implicit operator EwsFolderId(EwsFolderInfo info) { return info == null ? null : info.Id; }
         public override string ToString() { return Value; }
     }
 
@@ -34,6 +35,7 @@ namespace Rebex.Net
         public EwsItemId(string value) { Value = value; }
         public string Value { get; private set; }
         public static explicit operator EwsItemId(string value) { return new EwsItemId(value); }
+        public static explicit operator string(EwsItemId id) { return id == null ? null : id.Value; }
         public override string ToString() { return Value; }
     }
 
@@ -91,7 +93,7 @@ namespace Rebex.Net
 
         public void Connect(string serverName, int serverPort, SslMode mode)
         {
-            throw new EwsException("Exchange Web Services are not available on this host (" + serverName + ":" + serverPort + ").");
+            throw new EwsException("Exchange Web Services are not available on this host (" + serverName + ":" + serverPort + ").", EwsExceptionStatus.ConnectFailure);
         }
 
         public void Login(string userName, string password) { throw NotConnected(); }

@@ -91,6 +91,8 @@ namespace Rebex.Mime.Headers
 
         public override string ToString() { return "<" + Id + ">"; }
 
+        public static explicit operator MessageId(string id) { return id == null ? null : new MessageId(id); }
+
         public override bool Equals(object obj) { var o = obj as MessageId; return o != null && o.Id == Id; }
 
         public override int GetHashCode() { return Id.GetHashCode(); }

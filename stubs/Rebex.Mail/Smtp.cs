@@ -2,6 +2,7 @@
 // Send hands the message to System.Net.Mail.SmtpClient (STARTTLS when the mode asks for TLS; the
 // config's mailSettings, such as a pickup folder, apply as they do to SmtpClient).
 using System;
+using System.Linq;
 using System.Net;
 using Rebex.Mail;
 
@@ -28,13 +29,33 @@ namespace Rebex.Net
     {
         public SmtpException(string message) : base(message) { }
         public SmtpException(string message, Exception inner) : base(message, inner) { }
+
+        // The recipients that the server refused, as System.Net.Mail reported them.
+        public SmtpRejectedRecipient[] GetRejectedRecipients()
+        {
+            var many = InnerException as System.Net.Mail.SmtpFailedRecipientsException;
+            var failed = many != null && many.InnerExceptions != null && many.InnerExceptions.Length > 0
+                ? many.InnerExceptions : new[] { InnerException as System.Net.Mail.SmtpFailedRecipientException };
+            return failed.Where(f => f != null && !string.IsNullOrEmpty(f.FailedRecipient))
+                .Select(f => new SmtpRejectedRecipient(f.FailedRecipient.Trim().TrimStart('<').TrimEnd('>'))).ToArray();
+        }
+    }
+
+    public class SmtpRejectedRecipient
+    {
+        public SmtpRejectedRecipient(string address) { Address = address; }
+        public string Address { get; private set; }
     }
 
     public class EwsException : Exception
     {
-        public EwsException(string message) : base(message) { }
-        public EwsException(string message, Exception inner) : base(message, inner) { }
+        public EwsException(string message) : base(message) { Status = EwsExceptionStatus.UnclassifiableError; }
+        public EwsException(string message, Exception inner) : base(message, inner) { Status = EwsExceptionStatus.UnclassifiableError; }
+        public EwsException(string message, EwsExceptionStatus status) : base(message) { Status = status; }
+        public EwsExceptionStatus Status { get; private set; }
     }
+
+    public enum EwsExceptionStatus { Success, ProtocolError, OperationFailure, ConnectFailure, Timeout, UnclassifiableError }
 
     public enum ImapExceptionStatus { Success, ProtocolError, OperationFailure, ConnectFailure, Timeout, UnclassifiableError }
 

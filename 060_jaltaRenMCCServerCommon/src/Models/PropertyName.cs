@@ -137,5 +137,21 @@ namespace jaltaRen.MCC.Server.Common.Models
         BackupEmployeeId2 = 121,
         BackupEmployeeId3 = 122,
         IsJunk = 123,
+        // named by 141's e-mail service, Mailer, auditors and real-time updater
+        EndedBy = 124,
+        CurFromRQueue = 125,
+        EmailRequestId = 126,
+        SiteId = 127,
+        NumMessages = 128,
+        SourceFolder = 129,
+        CombinedTo = 130,
+        CombinedBcc = 131,
+        CombinedCc = 132,
+        EmailAccountId = 133,
+        EmailMaildataId = 134,
+        LastAgentName = 135,
+        LastEmployeeId = 136,
+        QueueId = 137,
+        CurrentQueue = 138,
     }
 }

@@ -40,5 +40,9 @@ namespace jaltaRen.MCC.Server.Common.Models
         Raw = 11,
         Ownership = 12,
         Term = 13,
+        // named by 141's auditors and Mailer
+        UseDefinedRelations = 14,
+        PsaDefault = 15,
+        Summary = 16,
     }
 }

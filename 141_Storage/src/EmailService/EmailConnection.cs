@@ -477,7 +477,7 @@ namespace Storage.EmailService
         {
             Logger.Log(this, Level.Info, "Sending Email {5} using... Server: {0}, Port: {1}, SSL: {2}, SMTPAuth: {3} for User: {4}, Protocol: {6}", mSmtpServer.OutgoingServerName, mSmtpServer.Port, mSmtpServer.EnableSSL, mSmtpServer.IsSMTPAutheticationRequired, mSmtpServer.Username, conversationId, mSmtpServer.OutgoingServerProtocol);
 
-            if (mSmtpServer.OutgoingServerProtocol == OutgoingMailServerProtocol.Smtp)
+            if (mSmtpServer.OutgoingServerProtocol == OutgoingMailServerProtocol.SMTP)
             {
                 using (var smtp = new Rebex.Net.Smtp())
                 {
@@ -520,7 +520,7 @@ namespace Storage.EmailService
                     smtp.Send(mailMessage);
                 }
             }
-            else if (mSmtpServer.OutgoingServerProtocol == OutgoingMailServerProtocol.Ews)
+            else if (mSmtpServer.OutgoingServerProtocol == OutgoingMailServerProtocol.EWS)
             {
                 using (var ews = new Rebex.Net.Ews())
                 {

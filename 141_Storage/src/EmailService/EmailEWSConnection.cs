@@ -491,8 +491,8 @@ namespace Storage.EmailService
 
                 var mailMessage = new MailMessage
                 {
-                    To = new MailAddressCollection(toAddress),
-                    From = new MailAddressCollection(fromAddress),
+                    To = new Rebex.Mime.Headers.MailAddressCollection(toAddress),
+                    From = new Rebex.Mime.Headers.MailAddressCollection(fromAddress),
                     Subject = subject,
                     BodyHtml = body + Environment.NewLine + Environment.NewLine + replyFromMailMessage.Subject + Environment.NewLine + Environment.NewLine + replyFromMailMessage.BodyHtml
                 };

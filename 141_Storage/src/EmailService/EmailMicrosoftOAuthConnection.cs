@@ -25,6 +25,7 @@ using System.Net;
 using System.Text;
 using System.Threading;
 using System.Timers;
+using OAuthAzureException = jaltaRen.Configuration.BusinessObjects.Commands.EmailCommand.OAuthAzureException;
 
 namespace Storage.EmailService
 {

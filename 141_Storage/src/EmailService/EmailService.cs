@@ -159,7 +159,7 @@ namespace Storage.EmailService
                         "Processed",
                         "Failed");
                     }
-                    else if(smtpServer.IncommingServerProtocol == IncommingMailServerProtocol.MicrosoftOAuth)
+                    else if(smtpServer.IncommingServerProtocol == IncommingMailServerProtocol.Microsoft_OAuth)
                     {
                         connection = new EmailMicrosoftOAuthConnection(
                         this.EmailServiceConfiguration,
@@ -176,7 +176,7 @@ namespace Storage.EmailService
                         "Processed",
                         "Failed");
                     }
-                    else if(smtpServer.IncommingServerProtocol == IncommingMailServerProtocol.GmailOAuth)
+                    else if(smtpServer.IncommingServerProtocol == IncommingMailServerProtocol.Gmail_OAuth)
                     {
                         connection = new GmailOAuth.EmailGmailOAuthConnection(
                         this.EmailServiceConfiguration,
@@ -508,8 +508,7 @@ namespace Storage.EmailService
             // previous completed check and never waits for the new one. A threshold crossed now
             // only takes effect on a later polling cycle.
             this.mSearch.CountAsync(
-                $"{PropertyName.ConversationType}:{MediaType.Email};{PropertyName.FolderId}:{FolderNames.Handled} OR {FolderNames.Active} OR {FolderNames.Suspended}",
-                    logResult: false)
+                $"{PropertyName.MediaType}:{MediaType.Email};{PropertyName.Folder}:{FolderNames.Handled} OR {FolderNames.Active} OR {FolderNames.Suspended}")
                 .ContinueWith(
                 task =>
                 {
@@ -682,7 +681,7 @@ namespace Storage.EmailService
         {
             if (smtpServer != null)
             {
-                return $"mail server: Name [{smtpServer.Name}] Incomming Protocol [{Enum.GetName(typeof(IncommingMailServerProtocol), smtpServer.IncommingServerProtocol)}] Outgoing Protocol [{Enum.GetName(typeof(OutgoingMailServerProtocol), smtpServer.OutgoingServerProtocol)}]{(smtpServer.IncommingServerProtocol != IncommingMailServerProtocol.MicrosoftOAuth ? $" Incomming Port [{smtpServer.IncommingPort}] " : "")}{(smtpServer.OutgoingServerProtocol == OutgoingMailServerProtocol.SMTP ? $" SMTP Port [{smtpServer.Port}] " : "")}{(smtpServer.IncommingServerProtocol == IncommingMailServerProtocol.MicrosoftOAuth ? $" Client ID [{smtpServer.OAuthClientId}]" : "")}";
+                return $"mail server: Name [{smtpServer.Name}] Incomming Protocol [{Enum.GetName(typeof(IncommingMailServerProtocol), smtpServer.IncommingServerProtocol)}] Outgoing Protocol [{Enum.GetName(typeof(OutgoingMailServerProtocol), smtpServer.OutgoingServerProtocol)}]{(smtpServer.IncommingServerProtocol != IncommingMailServerProtocol.Microsoft_OAuth ? $" Incomming Port [{smtpServer.IncommingPort}] " : "")}{(smtpServer.OutgoingServerProtocol == OutgoingMailServerProtocol.SMTP ? $" SMTP Port [{smtpServer.Port}] " : "")}{(smtpServer.IncommingServerProtocol == IncommingMailServerProtocol.Microsoft_OAuth ? $" Client ID [{smtpServer.OAuthClientId}]" : "")}";
             }
             else
             {
@@ -823,15 +822,15 @@ namespace Storage.EmailService
                 messageConversation.UpdateEmailProperties(email, receivedDate);
 
                 // Apply the ID of the email to the conversation ID.
-                messageConversation.UpdateProperty(PropertyName.TicketId, caseId);
+                messageConversation.UpdateProperty(PropertyName.Ticket, caseId);
                 messageConversation.UpdateProperty(PropertyName.ConversationId, conversationId);
-                messageConversation.UpdateProperty(PropertyName.SmtpServerId, newMailMessage.SmtpServerId.ToString());
+                messageConversation.UpdateProperty(PropertyName.SmtpId, newMailMessage.SmtpServerId.ToString());
                 messageConversation.UpdateProperty(PropertyName.NumMessages, "1");
 
                 // New conversations are stored in the Closed folder. The active-email count in
                 // ShouldPollConnections includes Closed, so stored mail counts toward
                 // MaxNumberOfActiveEmails.
-                messageConversation.UpdateProperty(PropertyName.FolderId, FolderNames.Handled.ToString());
+                messageConversation.UpdateProperty(PropertyName.Folder, FolderNames.Handled.ToString());
                 messageConversation.UpdateProperty(PropertyName.SourceFolder, siteId.ToString());
 
                 if (!string.IsNullOrEmpty(dataPath))
@@ -844,7 +843,7 @@ namespace Storage.EmailService
 
                 try
                 {
-                    messageConversation.Insert(email.MailMessage, strict: false);
+                    messageConversation.Insert(email.MailMessage, delayedCommit: false);
                 }
                 catch (CommitFailureException)
                 {
@@ -980,7 +979,7 @@ namespace Storage.EmailService
                 if (!caseId.IsNullOrEmpty())
                 {
                     return this.mSearch
-                        .SearchQuery($"{PropertyName.TicketId}:{caseId}", 0, 50)
+                        .SearchQuery($"{PropertyName.Ticket}:{caseId}", 0, 50)
                         .OrderByDescending(x => x.DateModified)
                         .FirstOrDefault(searchResultsItem => !searchResultsItem.Subject.Equals(bouncedItem.MailItem.Subject));
                 }
@@ -992,7 +991,7 @@ namespace Storage.EmailService
             // When both IDs were found, the newest record of the case that has an owner is used.
             // The ticket ID is not used in the query.
             return this.mSearch
-                .SearchQuery($"{PropertyName.TicketId}:{caseId}", 0, 50)
+                .SearchQuery($"{PropertyName.Ticket}:{caseId}", 0, 50)
                 .OrderByDescending(x => x.DateModified)
                 .FirstOrDefault(x => x.OwnerId != Guid.Empty);
         }
@@ -1002,7 +1001,7 @@ namespace Storage.EmailService
             var messageConversation = new MessageConversation(newItem.MailItem.ConversationId, this.mMessageIndexController, this.mConfigProvider);
 
             // Set FolderId property in MsgRecord to Junk
-            messageConversation.UpdateProperty(PropertyName.FolderId, FolderNames.Junk.ToString());
+            messageConversation.UpdateProperty(PropertyName.Folder, FolderNames.Junk.ToString());
             messageConversation.Update();
             Logger.Log(this, Level.Warning, $"Bounce email detected with conversation ID: {newItem.MailItem.ConversationId}. Conversation property tagged as Junk");
         }
@@ -1013,7 +1012,7 @@ namespace Storage.EmailService
             var messageConversation = new MessageConversation(newItem.MailItem.ConversationId, this.mMessageIndexController, this.mConfigProvider);
             if (searchResultsItem != null)
             {
-                messageConversation.UpdateProperty(PropertyName.TicketId, searchResultsItem.CaseId);
+                messageConversation.UpdateProperty(PropertyName.Ticket, searchResultsItem.CaseId);
 
                 if (searchResultsItem.OwnerId != Guid.Empty)
                 {
@@ -1022,15 +1021,15 @@ namespace Storage.EmailService
 
                 if (searchResultsItem.LastQueueId != Guid.Empty)
                 {
-                    messageConversation.UpdateProperty(PropertyName.LastAgentQueueId, searchResultsItem.LastQueueId.ToString());
-                    messageConversation.UpdateProperty(PropertyName.LastAgentQueueName, searchResultsItem.LastQueueName);
-                    messageConversation.UpdateProperty(PropertyName.LastAgentQueueReporting, searchResultsItem.LastQueueReporting);
+                    messageConversation.UpdateProperty(PropertyName.LastQueueId, searchResultsItem.LastQueueId.ToString());
+                    messageConversation.UpdateProperty(PropertyName.LastQueueName, searchResultsItem.LastQueueName);
+                    messageConversation.UpdateProperty(PropertyName.LastQueueReporting, searchResultsItem.LastQueueReporting);
                 }
             }
 
             // FailedRoute and NoAgentsSkilled are always set, whether or not an original email was
             // found.
-            messageConversation.UpdateProperty(PropertyName.FolderId, FolderNames.FailedRoute.ToString());
+            messageConversation.UpdateProperty(PropertyName.Folder, FolderNames.FailedRoute.ToString());
             messageConversation.UpdateProperty(PropertyName.FailedRouteReason, FailedRouteReason.NoAgentsSkilled.ToString());
             messageConversation.Update();
             Logger.Log(this, Level.Warning, $"Bounce email detected with conversation ID: {newItem.MailItem.ConversationId}. Conversation property tagged as Failed Route");

@@ -125,7 +125,7 @@ namespace Storage.Mailer
             {
                 // Reads at most 3500 outbox items per pass. Any items beyond that stay in the
                 // outbox and are picked up on later passes.
-                var allOutboxItems = mSearch.SearchQuery($"{PropertyName.FolderName}:{FolderNames.Outbox}", 0, 3500, SearchType.Summary).ToArray();
+                var allOutboxItems = mSearch.SearchQuery($"{PropertyName.Folder}:{FolderNames.Outbox}", 0, 3500, SearchType.Summary).ToArray();
                 if (!allOutboxItems.Any())
                 {
                     Logger.Log(this, Level.Debug, "Did not find any email items in the outbox.");
@@ -287,13 +287,13 @@ namespace Storage.Mailer
             {
                 // Only keys that already exist are overwritten. The recipient fields never add
                 // properties that the conversation did not have.
-                if (properties.ContainsKey(PropertyName.EmailTo))
+                if (properties.ContainsKey(PropertyName.To))
                 {
-                    properties[PropertyName.EmailTo] = string.Join(";", emailExtractor(To));
+                    properties[PropertyName.To] = string.Join(";", emailExtractor(To));
                 }
-                if (properties.ContainsKey(PropertyName.LabelTo))
+                if (properties.ContainsKey(PropertyName.ToNames))
                 {
-                    properties[PropertyName.LabelTo] = string.Join(";", labelExtractor(To));
+                    properties[PropertyName.ToNames] = string.Join(";", labelExtractor(To));
                 }
                 if (properties.ContainsKey(PropertyName.CombinedTo))
                 {
@@ -302,13 +302,13 @@ namespace Storage.Mailer
                     properties[PropertyName.CombinedTo] = string.Join("; ", toList);
                 }
 
-                if (properties.ContainsKey(PropertyName.EmailBcc))
+                if (properties.ContainsKey(PropertyName.BccAddresses))
                 {
-                    properties[PropertyName.EmailBcc] = string.Join(";", emailExtractor(Bcc));
+                    properties[PropertyName.BccAddresses] = string.Join(";", emailExtractor(Bcc));
                 }
-                if (properties.ContainsKey(PropertyName.LabelBcc))
+                if (properties.ContainsKey(PropertyName.BccNames))
                 {
-                    properties[PropertyName.LabelBcc] = string.Join(";", labelExtractor(Bcc));
+                    properties[PropertyName.BccNames] = string.Join(";", labelExtractor(Bcc));
                 }
                 if (properties.ContainsKey(PropertyName.CombinedBcc))
                 {
@@ -317,13 +317,13 @@ namespace Storage.Mailer
                     properties[PropertyName.CombinedBcc] = string.Join("; ", bccList);
                 }
 
-                if (properties.ContainsKey(PropertyName.EmailCc))
+                if (properties.ContainsKey(PropertyName.CcAddresses))
                 {
-                    properties[PropertyName.EmailCc] = string.Join(";", emailExtractor(Cc));
+                    properties[PropertyName.CcAddresses] = string.Join(";", emailExtractor(Cc));
                 }
-                if (properties.ContainsKey(PropertyName.LabelCc))
+                if (properties.ContainsKey(PropertyName.CcNames))
                 {
-                    properties[PropertyName.LabelCc] = string.Join(";", labelExtractor(Cc));
+                    properties[PropertyName.CcNames] = string.Join(";", labelExtractor(Cc));
                 }
                 if (properties.ContainsKey(PropertyName.CombinedCc))
                 {
@@ -368,7 +368,7 @@ namespace Storage.Mailer
                         FailedRouteReason = FailedRouteReason.FailedSend.ToString()
                     });
 
-                    this.UpdateCaseNotes(properties[PropertyName.CaseId], failedConversation.ConversationId, SystemNoteType.EmailBounced, new List<string> { failedConversation.ConversationId });
+                    this.UpdateCaseNotes(properties[PropertyName.Case], failedConversation.ConversationId, SystemNoteType.InteractionXCouldNotBeSent, new List<string> { failedConversation.ConversationId });
 
                     return;
                 }
@@ -400,15 +400,15 @@ namespace Storage.Mailer
                 // conversation, and so it lands in Failed with AddressFormat.
                 properties[PropertyName.ConversationId] = resendConversation.ConversationId;
                 properties[PropertyName.EmailMaildataId] = resendConversation.ConversationId;
-                properties[PropertyName.FolderName] = FolderNames.Failed.ToString();
+                properties[PropertyName.Folder] = FolderNames.Failed.ToString();
                 properties[PropertyName.FailedRouteReason] = FailedRouteReason.AddressFormat.ToString();
 
                 string subjectNewTicketPrefix = null, subjectReplyTicketPrefix = null;
-                if (mConfigProvider.GetEmailSubjectPrefixes(emailAccountId, ref subjectNewTicketPrefix, ref subjectReplyTicketPrefix))
+                if (mConfigProvider.GetEmailSubjectPrefixes(emailAccountId, out subjectNewTicketPrefix, out subjectReplyTicketPrefix))
                 {
                     // The subject's ticket code is rewritten to carry the new conversation id,
                     // while the case id is kept the same.
-                    properties[PropertyName.Subject] = TicketHelper.ReplaceCaseAndTicketCodes(properties[PropertyName.Subject], subjectNewTicketPrefix, properties[PropertyName.CaseId], subjectReplyTicketPrefix, resendConversation.ConversationId);
+                    properties[PropertyName.Subject] = TicketHelper.ReplaceCaseAndTicketCodes(properties[PropertyName.Subject], subjectNewTicketPrefix, properties[PropertyName.Case], subjectReplyTicketPrefix, resendConversation.ConversationId);
                 }
 
                 // The copy holds only the rejected recipients, so an agent can correct those
@@ -419,11 +419,11 @@ namespace Storage.Mailer
                 resendConversation.Insert(failedEmail.MailMessage);
 
                 // We also need to update the Apps and Conversation Notes with the filtered out addresses
-                if (!string.IsNullOrWhiteSpace(properties[PropertyName.CaseId]))
+                if (!string.IsNullOrWhiteSpace(properties[PropertyName.Case]))
                 {
                     // The note is only added when the case id is not blank. Its parameters are the
                     // original conversation id and the rejected addresses joined with "; ".
-                    this.UpdateCaseNotes(properties[PropertyName.CaseId], failedConversation.ConversationId, SystemNoteType.EmailRetry, new List<string> { failedConversation.ConversationId, string.Join("; ", rejectedRecipientsAddresses) });
+                    this.UpdateCaseNotes(properties[PropertyName.Case], failedConversation.ConversationId, SystemNoteType.InteractionXHasRejectedEmailAddressesABC, new List<string> { failedConversation.ConversationId, string.Join("; ", rejectedRecipientsAddresses) });
                 }
             }
             catch (Exception ex)

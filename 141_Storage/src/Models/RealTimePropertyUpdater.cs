@@ -426,7 +426,7 @@ namespace Storage.Models
                 // Update the ES property
                 messageConversation.UpdateProperty(PropertyName.LastAgentId, agent.ID.ToString());
                 messageConversation.UpdateProperty(PropertyName.LastAgentName, agent.Name);
-                messageConversation.UpdateProperty(PropertyName.LastAgentReference, agent.Reporting);
+                messageConversation.UpdateProperty(PropertyName.LastAgentReporting, agent.Reporting);
                 if (employee != null)
                 {
                     messageConversation.UpdateProperty(PropertyName.LastEmployeeId, employee.ID.ToString());
@@ -435,7 +435,7 @@ namespace Storage.Models
                 // Update the date/action type
                 if (actionType != ActionType.Routed)
                 {
-                    messageConversation.UpdateProperty(PropertyName.LastAgentActionType, actionType.ToString());
+                    messageConversation.UpdateProperty(PropertyName.LastAgentAction, actionType.ToString());
                     // DateTime.Now is local server time, not UTC.
                     messageConversation.UpdateProperty(PropertyName.LastAgentActionDate, DateTime.Now.ToElasticsearchDateFormat());
                 }
@@ -447,7 +447,7 @@ namespace Storage.Models
                 // instead.
                 if (string.IsNullOrEmpty(caseId))
                 {
-                    caseId = mMessageIndexController.Read(conversationId, PropertyName.CaseId);
+                    caseId = mMessageIndexController.Read(conversationId, PropertyName.Case);
                 }
 
                 // Load to append to Case queue information, if specified

@@ -1,8 +1,11 @@
 using System.Threading;
 using MassTransit;
 using Ninject;
+using Elderix.Routing.Common;
 using jaltaRen.Application.Data;
+using jaltaRen.Configuration.BusinessObjects.Notifications;
 using jaltaRen.Framework.Common.Logging;
+using jaltaRen.MCC.Server.Common;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Controllers;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Models;
 using jaltaRen.MCC.Server.Common.Elasticsearch.Search;
@@ -10,17 +13,23 @@ using jaltaRen.MCC.Server.Common.Models;
 using jaltaRen.Storage.Common.Helpers;
 using Storage.Auditors;
 using Storage.Auditors.CaseAuditor;
+using Storage.Auditors.EmailAuditor;
+using Storage.Auditors.OpenMediaAuditor;
+using Storage.EmailService;
+using Storage.Mailer;
 
 namespace Storage.Services
 {
 	/// <summary>
 	/// Builds the storage service's kernel (service bus, configuration and search) and starts the
-	/// auditors; Stop stops them again.
+	/// e-mail service, the Mailer and the auditors; Stop stops them again.
 	/// </summary>
 	public class ServiceStarter
 	{
 		private readonly CancellationTokenSource mTokenSource = new CancellationTokenSource();
 		private IAuditor[] mAuditors = new IAuditor[0];
+		private IEmailService mEmailService;
+		private IMailer mMailer;
 
 		public void Start()
 		{
@@ -29,7 +38,11 @@ namespace Storage.Services
 				Logger.Log( Level.Info, "Starting the storage services..." );
 				var kernel = CreateKernel();
 
-				mAuditors = new IAuditor[] { kernel.Get<ICaseAuditor>() };
+				mEmailService = kernel.Get<IEmailService>();
+				mEmailService.Start();
+				mMailer = kernel.Get<IMailer>();
+				mMailer.Start();
+				mAuditors = new IAuditor[] { kernel.Get<ICaseAuditor>(), kernel.Get<IEmailAuditor>(), kernel.Get<IOpenMediaAuditor>() };
 				foreach ( var auditor in mAuditors )
 					auditor.Start();
 
@@ -47,6 +60,8 @@ namespace Storage.Services
 			mTokenSource.Cancel();
 			foreach ( var auditor in mAuditors )
 				auditor.Stop();
+			mMailer?.Stop();
+			mEmailService?.Stop();
 		}
 
 		private IKernel CreateKernel()
@@ -64,6 +79,17 @@ namespace Storage.Services
 			kernel.Bind<ISearch>().To<ElasticsearchProxy>().InSingletonScope();
 
 			kernel.Bind<ICaseAuditor>().To<CaseAuditor>().InSingletonScope();
+
+			kernel.Bind<IObservableEntityCache>().ToMethod( c => ObservableEntityCache.Create() ).InSingletonScope();
+			kernel.Bind<IAlarmProvider>().To<AlarmProvider>().InSingletonScope();
+			kernel.Bind<IMessageIndexController>().To<MessageIndexController>().InSingletonScope();
+			kernel.Bind<IEmail>().To<RebexEmail>();
+			kernel.Bind<IStore>().To<Store>().InSingletonScope();
+			kernel.Bind<IEmailServiceConfiguration>().To<EmailServiceConfiguration>().InSingletonScope();
+			kernel.Bind<IEmailService>().To<EmailService.EmailService>().InSingletonScope();
+			kernel.Bind<IMailer>().To<Mailer.Mailer>().InSingletonScope();
+			kernel.Bind<IEmailAuditor>().To<Auditors.EmailAuditor.EmailAuditor>().InSingletonScope();
+			kernel.Bind<IOpenMediaAuditor>().To<Auditors.OpenMediaAuditor.OpenMediaAuditor>().InSingletonScope();
 			return kernel;
 		}
 	}

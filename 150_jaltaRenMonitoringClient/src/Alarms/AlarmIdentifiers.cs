@@ -82,6 +82,8 @@ namespace jaltaRen.Monitoring.Client.Alarms {
         public static readonly Guid EmailsInFailedFolder = new Guid("9ae82876-4aaa-4645-911b-57bceece2776");
         public static readonly Guid UnableToMoveEmailsToProcesssedFolder = new Guid("f2c1e97d-e8c6-4f1c-a349-9c0f4da4a18d");
         public static readonly Guid MediaServerSyncFailure = new Guid("8380D05A-0240-4BFB-8319-6463A3713F8D");
+        // the e-mail connections' log prefix (141), as EmailConnection writes it
+        public const string EMAIL = "EMAIL";
         public static readonly Guid OutboxEmailsWithExceededRetries = new Guid("67b360fa-05b9-415c-ae5f-3d516dd2086c");
 
         public static readonly Guid StoragePathNotAccessibleToStorageService = new Guid("696BD609-7AF4-4044-8BBF-C58D03E40E61");

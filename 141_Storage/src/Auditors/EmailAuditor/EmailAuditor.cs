@@ -488,7 +488,7 @@ namespace Storage.Auditors.EmailAuditor
                 {
                     var mageRecord = new MessageConversation(searchResultItem.Id, mMessageIndexController, mConfigProvider);
                     mageRecord.UpdateProperty(PropertyName.Folder, FolderNames.FailedRoute.ToString());
-                    mageRecord.UpdateProperty(PropertyName.FailedRouteReason, FailedRouteReason.ExceededRingAttempts.ToString());
+                    mageRecord.UpdateProperty(PropertyName.FailedRouteReason, FailedRouteReason.MaxReRingAttempts.ToString());
                     mageRecord.Update();
                 }
 

@@ -135,7 +135,7 @@ namespace Storage.Auditors.OpenMediaAuditor
                     if (openMediaItem.RingAttempts > mOpenMediaAuditorConfiguration.ReRingMaxAttempts)
                     {
                         MessageConversation mc = new MessageConversation(openMediaItem.Id, mMessageIndexController, mConfigProvider);
-                        mc.UpdateProperty(PropertyName.FolderInProc, FolderNames.FailedRoute.ToString());
+                        mc.UpdateProperty(PropertyName.Folder, FolderNames.FailedRoute.ToString());
                         mc.UpdateProperty(PropertyName.FailedRouteReason, FailedRouteReason.OpenMedia.ToString());
                         mc.Update();
                     }
@@ -177,7 +177,7 @@ namespace Storage.Auditors.OpenMediaAuditor
                 // Query for in-progress open-media items, capped at MaxOpenMediasToReRingPerPulse
                 // results starting at offset 0.
                 IEnumerable<SearchResultsItem> searchResults = mSearch.SearchQuery(string.Format("{0}:{1};{2}:{3}",
-                                                                            PropertyName.FolderInProc, FolderNames.InProc,
+                                                                            PropertyName.Folder, FolderNames.InProc,
                                                                             PropertyName.MediaType,
                                                                             MediaType.OpenMedia), 0,
                                                                             mOpenMediaAuditorConfiguration.MaxOpenMediasToReRingPerPulse, SearchType.PsaDefault);
@@ -241,7 +241,7 @@ namespace Storage.Auditors.OpenMediaAuditor
                 From = mc.GetProperty(properties, PropertyName.From),
                 To = mc.GetProperty(properties, PropertyName.To),
                 Subject = mc.GetProperty(properties, PropertyName.Subject),
-                CaseId = mc.GetProperty(properties, PropertyName.UserCaseId),
+                CaseId = mc.GetProperty(properties, PropertyName.Case),
                 IsContinuingCase = true
             };
             // Overrides the initial true: a case only continues when a case id is stored.

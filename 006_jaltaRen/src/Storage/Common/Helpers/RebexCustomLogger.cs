@@ -17,7 +17,7 @@ namespace jaltaRen.Storage.Common.Helpers
         /// </summary>
         /// <param name="loggingToken">Logging Token.</param>
         /// <param name="rebexLogLevel">Rebex Log Level.</param>
-        public RebexCustomLogger(string loggingToken, LogLevel rebexLogLevel)
+        public RebexCustomLogger(string loggingToken, LogLevel rebexLogLevel = LogLevel.Info)
         {
             // The level is set before the try block, so it applies even if setting up the redirect
             // fails.

@@ -113,5 +113,12 @@ namespace jaltaRen.Storage.Common.Models
         InboundMessageWithNoReply = 50,
         SAVED_DRAFT = 51,
         Unroutable = 52,
+        // named by 141's auditors, e-mail service and Mailer
+        FailedReConnect = 53,
+        ReConnected = 54,
+        Retrieved = 55,
+        OpenMedia = 56,
+        NoAgentsSkilled = 57,
+        AddressFormat = 58,
     }
 }

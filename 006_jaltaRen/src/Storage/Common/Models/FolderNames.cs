@@ -104,5 +104,13 @@ namespace jaltaRen.Storage.Common.Models
         MyHeld = 113,
         Discarded = 114,
         OutboxSent = 115,
+        // named by 141's e-mail service, open-media auditor and real-time updater
+        InProc = 116,
+        Suspended = 117,
+        Servicing = 118,
+        ACD = 119,
+        On_Hold = 120,
+        On_Hold_Drafts = 121,
+        Drafts_Folder = 122,
     }
 }
