@@ -113,7 +113,7 @@ namespace jaltaRen.MCC.Server.Common
         /// <param name="dateCreated">The created date of this conversation.</param>
         /// <param name="archivePath">The path where this conversation used to be archived.</param>
         /// <returns>The file path of this conversation.</returns>
-        public string GetFilePath(Guid siteKey, DateTime dateCreated, string archivePath)
+        public string GetFilePath(Guid siteKey, DateTime dateCreated, string archivePath = null)
         {
             //
             // If we already have the file path of this conversation, just return that so we avoid generating again

@@ -95,7 +95,7 @@ namespace Storage.Models
 
                                                                     if (IsMccAgent(agent))
                                                                     {
-                                                                        UpdateLastAgentInfo(a.MessageID, agent, ActionType.Declined);
+                                                                        UpdateLastAgentInfo(a.MessageID, agent, ActionType.Decline);
                                                                     }
                                                                 });
 
@@ -118,11 +118,11 @@ namespace Storage.Models
                                                                             // including AttendedTransfer. The last agent info,
                                                                             // however, is recorded only for these three media
                                                                             // types.
-                                                                            if (agent.MediaServerType == NodeTypes.MCC 
+                                                                            if (agent.MediaServerType == NodeTypes.Email 
                                                                                 || agent.MediaServerType == NodeTypes.ChatSession 
                                                                                 || agent.MediaServerType == NodeTypes.MCCASR )
                                                                             {
-                                                                                UpdateLastAgentInfo(a.MessageID, agent, ActionType.AgentAccepted);
+                                                                                UpdateLastAgentInfo(a.MessageID, agent, ActionType.Accept);
                                                                             }
                                                                         }
                                                                     });
@@ -141,7 +141,7 @@ namespace Storage.Models
 
                                                                     if (IsMccAgent(agent))
                                                                     {
-                                                                        UpdateLastAgentInfo(a.MessageID, agent, ActionType.On_Hold);
+                                                                        UpdateLastAgentInfo(a.MessageID, agent, ActionType.Hold);
                                                                         SetFolder(new SearchStorageSetFolder(a.MessageID, FolderNames.On_Hold));
                                                                     }
                                                                 });
@@ -160,7 +160,7 @@ namespace Storage.Models
 
                                                                            if (IsMccAgent(agent))
                                                                            {
-                                                                               UpdateLastAgentInfo(a.MessageID, agent, ActionType.AgentRemovedHold);
+                                                                               UpdateLastAgentInfo(a.MessageID, agent, ActionType.RemoveHold);
                                                                                // Passing true makes SetFolder also move any drafts,
                                                                                // even though the target folder is not On_Hold.
                                                                                SetFolder(new SearchStorageSetFolder(a.MessageID, FolderNames.Servicing), true);
@@ -200,7 +200,7 @@ namespace Storage.Models
                                                                               // Passing true makes UpdateLastAgentInfo also read
                                                                               // the stored QueueId and hand that queue to the case
                                                                               // update.
-                                                                              UpdateLastAgentInfo(a.MessageID, agent, ActionType.TransferredTo, true);
+                                                                              UpdateLastAgentInfo(a.MessageID, agent, ActionType.Transferred, true);
                                                                           }
                                                                       }
                                                                   }
@@ -212,7 +212,7 @@ namespace Storage.Models
                                                                     // and only when the agent started it. Completions
                                                                     // started by the system leave the last agent info as
                                                                     // it is.
-                                                                    if (a.NodeType == NodeTypes.MCC 
+                                                                    if (a.NodeType == NodeTypes.Email 
                                                                         || a.NodeType == NodeTypes.ChatSession 
                                                                         || a.NodeType == NodeTypes.MCCASR )
                                                                     {
@@ -396,7 +396,7 @@ namespace Storage.Models
             // AttendedTransfer counts as an MCC agent here, but the accept and complete handlers
             // leave it out when they record last agent info.
             return agent != null
-                   && (agent.MediaServerType == NodeTypes.MCC ||
+                   && (agent.MediaServerType == NodeTypes.Email ||
                        agent.MediaServerType == NodeTypes.AttendedTransfer ||
                        agent.MediaServerType == NodeTypes.ChatSession ||
                        agent.MediaServerType == NodeTypes.MCCASR);
@@ -652,7 +652,7 @@ namespace Storage.Models
                 // The note text is matched without regard to case, by upper-casing both sides.
                 // Only notes from System are counted.
                 if (!notesRecords.Any(n => n.From == Elderix.Routing.Common.Properties.Resources.System
-                && n.Text.ToUpper().Contains(Resources.EmployeeUpdatedSubject.ToUpper())))
+                && n.Text.ToUpper().Contains(Elderix.Routing.Common.Properties.Resources.EmployeeUpdatedSubject.ToUpper())))
                 {
                     return true;
                 }

@@ -17,12 +17,13 @@ using Storage.Auditors.EmailAuditor;
 using Storage.Auditors.OpenMediaAuditor;
 using Storage.EmailService;
 using Storage.Mailer;
+using Storage.Models;
 
 namespace Storage.Services
 {
 	/// <summary>
 	/// Builds the storage service's kernel (service bus, configuration and search) and starts the
-	/// e-mail service, the Mailer and the auditors; Stop stops them again.
+	/// e-mail service, the Mailer, the real-time property updater and the auditors; Stop stops them again.
 	/// </summary>
 	public class ServiceStarter
 	{
@@ -42,6 +43,7 @@ namespace Storage.Services
 				mEmailService.Start();
 				mMailer = kernel.Get<IMailer>();
 				mMailer.Start();
+				kernel.Get<IRealTimePropertyUpdater>().Start();
 				mAuditors = new IAuditor[] { kernel.Get<ICaseAuditor>(), kernel.Get<IEmailAuditor>(), kernel.Get<IOpenMediaAuditor>() };
 				foreach ( var auditor in mAuditors )
 					auditor.Start();
@@ -89,6 +91,7 @@ namespace Storage.Services
 			kernel.Bind<IEmailService>().To<EmailService.EmailService>().InSingletonScope();
 			kernel.Bind<IMailer>().To<Mailer.Mailer>().InSingletonScope();
 			kernel.Bind<IEmailAuditor>().To<Auditors.EmailAuditor.EmailAuditor>().InSingletonScope();
+			kernel.Bind<IRealTimePropertyUpdater>().To<RealTimePropertyUpdater>().InSingletonScope();
 			kernel.Bind<IOpenMediaAuditor>().To<Auditors.OpenMediaAuditor.OpenMediaAuditor>().InSingletonScope();
 			return kernel;
 		}

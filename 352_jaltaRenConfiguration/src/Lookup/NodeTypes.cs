@@ -472,5 +472,8 @@ namespace jaltaRen.Lookup
         AggregateContactCenter = 564,
         TES = 565,
         ChatQueue = 566,
+        // the agents' media server types that 141's real-time updater tells apart
+        MCCASR = 567,
+        AttendedTransfer = 568,
     }
 }

@@ -85,5 +85,7 @@ namespace jaltaRen.Storage.Common.Models
         Search = 55,
         Aian = 56,
         WriteAction = 57,
+        // an offer to an agent (141 RealTimePropertyUpdater)
+        Routed = 58,
     }
 }

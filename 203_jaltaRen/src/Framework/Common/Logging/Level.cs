@@ -82,6 +82,7 @@ namespace jaltaRen.Framework.Common.Logging
         MSG = Info,
         ForceAllLogging = Fatal,
         Notify = Info,
+        Summary = Info,
     }
 
     /// <summary>
