@@ -113,6 +113,26 @@ namespace jaltaRen.Tests.BrowserConnector
         }
 
         [Fact]
+        public void PastTheSessionCheckGetCallCenterSettingsConnectsTheAdapterAndIsAnswered()
+        {
+            using (var org = new FakeOrg(47316, "00Dsession"))
+            {
+                // The origin comes with the first request, as the page (or the README's
+                // /diagnostic) sends it; then a command with the session goes through the check.
+                Body(Get(Adapter + "/diagnostic?sfdcFrameOrigin=" + Uri.EscapeDataString(org.Origin)));
+
+                var settings = Get(Adapter + "/getCallCenterSettings?sid=00Dsession&reqGeneralInfo=1");
+                Assert.Equal(HttpStatusCode.OK, settings.StatusCode);
+                Assert.Equal(string.Empty, Body(settings));
+                Assert.Equal(1, org.Calls);
+
+                // Connected now: the page's XML comes from the adapter (if one is linked), no
+                // longer the request to fetch the settings first.
+                Assert.NotEqual("getCallCenterSettings", Body(Get(Adapter + "/?getXML=1&sid=00Dsession")));
+            }
+        }
+
+        [Fact]
         public void TheFirstSalesforceSessionStartsTheAdapterSessionAndOnlyThatOneAsksForSettings()
         {
             using (var org = new FakeOrg(47315, "00Dsession"))
