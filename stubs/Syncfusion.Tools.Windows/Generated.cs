@@ -332,7 +332,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public int TabIndex { get; set; }
         public string Text { get; set; }
     }
-    public partial class ProgressBarAdv : global::System.Windows.Forms.ProgressBar, global::System.ComponentModel.ISupportInitialize
+    public partial class ProgressBarAdv : global::System.Windows.Forms.ProgressBar, global::System.ComponentModel.ISupportInitialize, global::Syncfusion.Windows.Forms.ThemedControl
     {
         public ProgressBarAdv() { }
         public global::System.Drawing.Color BackGradientEndColor { get; set; }

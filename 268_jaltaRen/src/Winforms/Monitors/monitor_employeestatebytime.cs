@@ -399,7 +399,7 @@ namespace jaltaRen.WinForms.Monitors
                 {
                     // The old size comes from GetCardWidth, not CardWidth. These may differ when
                     // the grid is sized to the frame.
-                    int oldSize = m_cardLayout.GetCardWidth;
+                    int oldSize = (int)m_cardLayout.GetCardWidth;
                     int newSize = column.Width;
                     m_cardLayout.CardWidth = column.Width;
 
@@ -712,8 +712,8 @@ namespace jaltaRen.WinForms.Monitors
             if (row != null && row.RowState != DataRowState.Detached && row.RowState != DataRowState.Deleted)
             {
                 // Add or remove elapsed time alarms as events are added/removed
-                if (row.EventState == (short)DSConfigEvents.eLoggedOut ||
-                    row.EventState == (short)DSConfigEvents.eNotReady)
+                if (row.EventState == (short)jaltaRen.Realtime.eAGENT_STATES.eAGENT_STATE_EMP_LOGGED_OUT ||
+                    row.EventState == (short)jaltaRen.Realtime.eAGENT_STATES.eAGENT_STATE_EMP_MAKE_BUSY)
                 {
                     m_validAlarmDeviceList.Remove(row.Pkey);
                 }
@@ -910,7 +910,7 @@ namespace jaltaRen.WinForms.Monitors
                 case "CARDDESIGN":
                     
                     //Reloading the cards will reload the card design driven by the business rule.
-                    if (EmployeeStateMonitorState.SelectedCardDesignMode == (int)SelectedCardDesignModeEnum.eBusinessRuleDesignMode)
+                    if (EmployeeStateMonitorState.SelectedCardDesignMode == CardMonitorState.CardDesignMode.Global)
                     {
                         DSMonitorCardDesign ds = (DSMonitorCardDesign)DockingState.GetGlobalProperty("CARDDESIGN");
 

@@ -43,7 +43,7 @@ namespace jaltaRen.WinForms.Monitors.Alarms.Helpers
 		protected readonly ResourceManager mResourceManager;
 		private readonly IList<string> mStringFields;
 		protected readonly IList<string> mBoundedItemFields;
-		private static readonly ResourceManager mResources = Resources.ResourceManager;
+		private static readonly ResourceManager mResources = global::jaltaRen.Configuration.Properties.Resources.ResourceManager;
 		protected static readonly string cMakeBusyCode = CardFieldControl.EFieldType.MakeBusyCode.ToString();
 		private static readonly string cCallerName = CardFieldControl.EFieldType.CallerName.ToString();
 		private static readonly string cCallerNumber = CardFieldControl.EFieldType.CallerPhoneNumber.ToString();
@@ -127,7 +127,7 @@ namespace jaltaRen.WinForms.Monitors.Alarms.Helpers
 
 			monitorPerformanceVariables.Add(new PerformanceVariable(mResourceManager.GetString("Variable.System Make Busy"), "System Make Busy", typeof(TimeSpan), timeAlarm, true, monitorItemCollection));
 
-			ApplicationData applicationData = ClientShell.Configuration.App.Configuration.GetApplicationData();
+			ApplicationData applicationData = jaltaRen.WinForm_Applications.ClientShell.Configuration.App.Configuration.GetApplicationData();
 			const string overloadMKBCode = "-4";
 			// Make-busy rows whose Reporting value is the overload code are not offered as
 			// reason-code variables. Every other row becomes one variable named after its reason.
