@@ -293,7 +293,7 @@ namespace jaltaRen.WinForms.SoftPhone
                 if (IsLicensedForScreenPopCRM && m_data.tblEnterpriseConfig_Enterprise.Rows.Count > 0)
                 {
                     hasScreenPop = m_data.tblEnterpriseConfig_Enterprise[0].IsScreenPopOn && //screenpop enabled
-                                    m_data.tblEnterpriseConfig_Enterprise[0].ScreenPopType == (int)ScreenPopType.ProServConnector;
+                                    m_data.tblEnterpriseConfig_Enterprise[0].ScreenPopType == (int)eSCREEN_POP_TYPES.ProServConnector;
                 }
                 return hasScreenPop;
             }

@@ -457,7 +457,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
             try
             {
-                ClientAppDataHelper clientAppData = this.SoftPhoneState.GetQueueHelper();
+                QueueDataHelper clientAppData = this.SoftPhoneState.GetQueueHelper();
                 jaltaRen.Application.Data.Configuration.ApplicationData.tblConfig_QueueRow queueData = clientAppData.Data.tblConfig_Queue.FindByPkey(m_agentState.Path);
                 AgentDataHelper agentData = this.SoftPhoneState.GetAgentDataAdapter();
                 // FindByPkey returning null for the agent throws here. The catch below logs the

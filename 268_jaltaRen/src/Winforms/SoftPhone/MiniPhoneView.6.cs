@@ -63,8 +63,8 @@ namespace jaltaRen.WinForms.SoftPhone
                   SoftPhoneState.GetQueueHelper().Data.tblConfig_Queue.FindByPkey(m_agentState.Path);
 
                 if (
-                    m_agentState.EventState == (int)AgentStatusEvents.Ready ||
-                    m_agentState.EventState == (int)AgentStatusEvents.WrapUp
+                    m_agentState.EventState == (int)eAGENT_STATES.eAGENT_STATE_VOICE_IDLE ||
+                    m_agentState.EventState == (int)eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER
                    )
                 {
                     // set Software WrapUpTime property
@@ -377,7 +377,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
             // In WrapUp the cancel items are always enabled, overriding canCancel. This check runs
             // after the marshalled update above, so its write comes last.
-            if (this.m_agentState.EventState == (int)AgentStatusEvents.WrapUp)
+            if (this.m_agentState.EventState == (int)eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER)
             {
                 mnuCancelWorkTimer.Enabled = true;
                 traymnuCancelWorkTimer.Enabled = true;
