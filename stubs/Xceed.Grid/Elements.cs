@@ -705,9 +705,9 @@ namespace Xceed.Grid
     }
 
     public class GroupMargin : VisualGridElement { public int Width { get; set; } = 16; }
-    public class RowSelectorPane : VisualGridElement
+    public class RowSelectorPane : GroupMargin
     {
-        public int Width { get; set; } = 20;
+        public RowSelectorPane() { Width = 20; }
         public bool AllowRowResize { get; set; } = true;
         /// <summary>Image indexes the rows' selectors start from.</summary>
         public int CurrentImageIndex { get; set; } = -1;

@@ -123,7 +123,12 @@ namespace Xceed.Grid
                 Invalidate(); CurrentCellChanged?.Invoke(this, EventArgs.Empty);
             }
         }
-        public Column CurrentColumn => m_currentCell?.ParentColumn;
+        public Column CurrentColumn
+        {
+            get => m_currentCell?.ParentColumn;
+            // the current row's cell of that column becomes the current cell
+            set { if ((m_currentRow as CellRow)?.Cells[value] is Cell cell) CurrentCell = cell; }
+        }
         public Column FirstVisibleColumn { get => Columns.Displayed.FirstOrDefault(); set { } }
         public Row FirstVisibleRow
         {

@@ -5469,6 +5469,7 @@ namespace jaltaRen.Application.Data.Configuration {
             public System.Guid FKSite { get => (System.Guid)this[this.tabletblConfig_ContactGroup.FKSiteColumn]; set => this[this.tabletblConfig_ContactGroup.FKSiteColumn] = value; }
             public bool IsFKSiteNull() => this.IsNull(this.tabletblConfig_ContactGroup.FKSiteColumn);
             public void SetFKSiteNull() { this[this.tabletblConfig_ContactGroup.FKSiteColumn] = Convert.DBNull; }
+            public tblConfig_ContactGroupMembersRow[] GettblConfig_ContactGroupMembersRows() => this.Table.ChildRelations["tblConfig_ContactGroup_tblConfig_ContactGroupMembers_fk_constraint"] == null ? new tblConfig_ContactGroupMembersRow[0] : (tblConfig_ContactGroupMembersRow[])this.GetChildRows(this.Table.ChildRelations["tblConfig_ContactGroup_tblConfig_ContactGroupMembers_fk_constraint"]);
         }
         public class tblConfig_ContactGroupRowChangeEvent : EventArgs {
             public tblConfig_ContactGroupRowChangeEvent(tblConfig_ContactGroupRow row, DataRowAction action) { this.Row = row; this.Action = action; }

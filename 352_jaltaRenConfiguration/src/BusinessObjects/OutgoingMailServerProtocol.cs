@@ -19,5 +19,6 @@ namespace jaltaRen.Configuration.BusinessObjects
         RebexGoogle = 6,
         RebexMicrosoft = 7,
         SMTPSWithOAuth = 8,
+        None = 9,
     };
 }

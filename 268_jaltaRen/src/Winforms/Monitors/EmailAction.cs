@@ -132,7 +132,7 @@ namespace jaltaRen.WinForms.Monitors
 				m_alarmTriggered.Add(deviceID);
 
 				var		identity			= WinForm_Applications.ClientShell.Configuration.App.GetIdentity();
-				var		enterprise			= Enterprise.GetAll().FirstOrDefault(); // just need one Enterprise server.
+				var		enterprise			= EnterpriseCollection.GetAll().FirstOrDefault(); // just need one Enterprise server.
 				if (enterprise == null)
 				{
 					Logger.Log(Level.Error, string.Format("Cannot send email alarm. No Enterprise Server is found."));
@@ -153,7 +153,7 @@ namespace jaltaRen.WinForms.Monitors
 				// OAuth providers send only from the configured account. Plain SMTP uses the
 				// configured sender only when authentication is required, and otherwise the
 				// signed-in user's address.
-				if(smtpServer.OutgoingServerProtocol == Configuration.BusinessObjects.OutgoingMailServerProtocol.Gmail || smtpServer.OutgoingServerProtocol == Configuration.BusinessObjects.OutgoingMailServerProtocol.Microsoft365)
+				if(smtpServer.OutgoingServerProtocol == OutgoingMailServerProtocol.Gmail_OAuth || smtpServer.OutgoingServerProtocol == OutgoingMailServerProtocol.Microsoft_OAuth)
 				{
 					message.From.Add(new Rebex.Mime.Headers.MailAddress(smtpServer.FromEmailAddress,smtpServer.FromName));
 				}
@@ -225,11 +225,11 @@ namespace jaltaRen.WinForms.Monitors
 		/// </summary>
 		private static void LogSmtpParameters(SMTPServer smtpServer, MailMessage message)
 		{
-			if (smtpServer.OutgoingServerProtocol == Configuration.BusinessObjects.OutgoingMailServerProtocol.Gmail || smtpServer.OutgoingServerProtocol == Configuration.BusinessObjects.OutgoingMailServerProtocol.Microsoft365)
+			if (smtpServer.OutgoingServerProtocol == OutgoingMailServerProtocol.Gmail_OAuth || smtpServer.OutgoingServerProtocol == OutgoingMailServerProtocol.Microsoft_OAuth)
 			{
 				Logger.Log(Level.Verbose, "Sending the email with the following prameters - {0}:{1}, {2}:{3}, {4}:{5}, {6}:{7}, {8}:{9}", "OAuth Server", smtpServer.OAuthServer, "Username", smtpServer.OAuthUsername, "FromName", smtpServer.FromName, "FromEmailAddress", message.From, "ToAddress", message.To);
 			}
-            else if (smtpServer.OutgoingServerProtocol == Configuration.BusinessObjects.OutgoingMailServerProtocol.SMTP || smtpServer.OutgoingServerProtocol == Configuration.BusinessObjects.OutgoingMailServerProtocol.None)
+            else if (smtpServer.OutgoingServerProtocol == OutgoingMailServerProtocol.SMTP || smtpServer.OutgoingServerProtocol == OutgoingMailServerProtocol.None)
             {
                 Logger.Log(Level.Verbose, "Sending the email with the following prameters - {0}:{1}, {2}:{3}, {4}:{5}, {6}:{7}, {8}:{9}, {10}:{11}, {12}:{13}", "SMTPServerName", smtpServer.OutgoingServerName, "SMTPPort", smtpServer.Port, "EnableTLS", smtpServer.EnableSSL, "Username", smtpServer.Username, "FromName", smtpServer.FromName, "FromEmailAddress", message.From, "ToAddress", message.To);
             }

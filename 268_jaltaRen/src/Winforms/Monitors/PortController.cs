@@ -72,7 +72,7 @@ namespace jaltaRen.WinForms.Monitors
 			PropertyBase properties = new PropertyBase();
 			// The resource base name must match the embedded Strings resource in this assembly, or
 			// GetString throws MissingManifestResourceException.
-			ResourceManager r = new ResourceManager( "jaltaRen.WinForm_Applications.ClientShell.WinForms.Monitors.Strings", GetType().Assembly );
+			System.Resources.ResourceManager r = new System.Resources.ResourceManager( "jaltaRen.WinForm_Applications.ClientShell.WinForms.Monitors.Strings", GetType().Assembly );
 			Properties_GridSettings propMain = new Properties_GridSettings();
 			propMain.XceedGridMonitorState = State as XceedGridMonitorState;	
 			properties.AddModule( 
@@ -108,12 +108,12 @@ namespace jaltaRen.WinForms.Monitors
 	{
 		public void AddMonitor(Guid deviceID)
 		{
-			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddStatelessMonitor( eDATA_TYPE.jaltaRen_Realtime_PORT, deviceID );
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.AddStatelessMonitor( eDATA_TYPE.PORT_MONITOR, deviceID );
 		}
 
 		public void RemoveMonitor(Guid deviceID)
 		{
-			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveStatelessMonitor( eDATA_TYPE.jaltaRen_Realtime_PORT, deviceID );
+			WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveStatelessMonitor( eDATA_TYPE.PORT_MONITOR, deviceID );
 		}
 	}
 

@@ -22,6 +22,7 @@ using jaltaRen.Framework.Common.Data;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
 using Xceed.Grid;
 using Elderix.Routing.Workflow.Common.Telephony;
+using DataRow = System.Data.DataRow;
 using MonitorResources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Properties.Resources;
 
 namespace jaltaRen.WinForms.Monitors
@@ -413,7 +414,7 @@ namespace jaltaRen.WinForms.Monitors
                                ANI=string.Empty,       
                                DNIS=string.Empty,       
                                Redirect=string.Empty,       
-                               HuntGroup= Convert.ToInt32(ePrimeLineState.Invalid),       
+                               HuntGroup= Convert.ToInt32(ePrimeLineState.UNKNOWN),       
                                ExecutingCallflow=string.Empty,       
                                PhoneDisplay=string.Empty,     
                                HuntGroupDialable=string.Empty

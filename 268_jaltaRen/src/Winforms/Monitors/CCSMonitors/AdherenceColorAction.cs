@@ -198,7 +198,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
                      // Get the default color if the shift doesn't have a color associated to it
                      jaltaRen.CCS.Data.ConfigurationData.tblPreferenceRow colorPreference =
                            SchedulingData.Instance.ConfigurationData.tblPreference
-                                 .FindByPreferenceID((short)Preferences.ShiftBlockBackColor);
+                                 .FindByPreferenceID((short)jaltaRen.CCS.Common.Preference.Display_DefaultColor_Shift);
                      // The preference holds an ARGB integer as text. int.Parse throws if it is not
                      // numeric.
                      color = Color.FromArgb(int.Parse(colorPreference.Value));
@@ -215,7 +215,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
                   embeddedTimeEvent = SchedulingData.Instance.TimeEventData.tblEmbeddedTimeEvent
                         .FindByTimeEventID(timebar.TimeEvent.TimeEventID);
 
-                  if (embeddedTimeEvent.EventType == (int)EmbEventTypes.Break)
+                  if (embeddedTimeEvent.EventType == (int)jaltaRen.CCS.Common.EventType.Break)
                   {
                      jaltaRen.CCS.Data.ConfigurationData.tblBreakTypeRow breakType =
                            SchedulingData.Instance.ConfigurationData.tblBreakType
@@ -225,7 +225,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
                         // Get the default color if the break doesn't have a color associated to it
                         jaltaRen.CCS.Data.ConfigurationData.tblPreferenceRow colorPreference =
                               SchedulingData.Instance.ConfigurationData.tblPreference
-                                    .FindByPreferenceID((short)Preferences.BreakBlockBackColor);
+                                    .FindByPreferenceID((short)jaltaRen.CCS.Common.Preference.Display_DefaultColor_Break);
                         color = Color.FromArgb(int.Parse(colorPreference.Value));
                      }
                      else
@@ -233,7 +233,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
                         color = Color.FromArgb(breakType.Color);
                      }
                   }
-                  else if (embeddedTimeEvent.EventType == (int)EmbEventTypes.Job)
+                  else if (embeddedTimeEvent.EventType == (int)jaltaRen.CCS.Common.EventType.Job)
                   {
                      jaltaRen.CCS.Data.ConfigurationData.tblJobTypeRow jobType =
                            SchedulingData.Instance.ConfigurationData.tblJobType
@@ -243,7 +243,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
                         // Get the default color if the job doesn't have a color associated to it
                         jaltaRen.CCS.Data.ConfigurationData.tblPreferenceRow colorPreference =
                               SchedulingData.Instance.ConfigurationData.tblPreference
-                                    .FindByPreferenceID((short)Preferences.JobBlockBackColor);
+                                    .FindByPreferenceID((short)jaltaRen.CCS.Common.Preference.Display_DefaultColor_Job);
                         color = Color.FromArgb(int.Parse(colorPreference.Value));
                      }
                      else

@@ -25,6 +25,7 @@ using jaltaRen.Framework.Common.TimeServices;
 using jaltaRen.WinForm_Applications.ClientShell;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors;
+using Strings = jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Strings;
 
 namespace jaltaRen.WinForms.Monitors.CCSMonitors
 {
@@ -41,14 +42,14 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 		{
 			InitializeComponent();
 			 
-			this.timebarView1.ScheduleView = ScheduleView.Adherence;
+			this.timebarView1.ScheduleView = ScheduleView.SixHours;
 			this.timebarView1.EnableHorizontalScrolling = false;
 			this.timebarView1.EnableContextMenu = false;
 			this.timebarView1.ShowVerticalTimeMarker = true;
 			this.timebarView1.LockTimebars();
 			// Only schedule, break and job bars are shown, matching the three kinds of adherence
 			// alarms offered.
-			this.timebarView1.DisplayedTimebarTypes = DisplayedTimebarTypesFlag.Schedule | DisplayedTimebarTypesFlag.Breaks| DisplayedTimebarTypesFlag.Jobs;
+			this.timebarView1.DisplayedTimebarTypes = DisplayedTimebarTypesFlag.Shifts | DisplayedTimebarTypesFlag.Breaks| DisplayedTimebarTypesFlag.Jobs;
 			this.timebarView1.VisibleTimebarListChanged += this.timebarView1_VisibleTimebarListChanged;
 			this.m_getPropertyValueDelegate = getPropertyValuesForAlarms;
 			this.timebarView1.EmployeeRowMappingReset += this.timebarView1_EmployeeRowMappingReset;

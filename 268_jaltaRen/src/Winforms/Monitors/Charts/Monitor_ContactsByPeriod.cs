@@ -23,6 +23,7 @@ using DSSourceData = jaltaRen.WinForms.Monitors.Charts.DSSourceData;
 using jaltaRen.WinForm_Applications.ClientShell;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
 using Visifire.Charts;
+using Visifire.Commons;
 using HorizontalAlignment = System.Windows.HorizontalAlignment;
 using VerticalAlignment = System.Windows.VerticalAlignment;
 
