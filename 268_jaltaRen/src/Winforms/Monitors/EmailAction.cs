@@ -132,7 +132,7 @@ namespace jaltaRen.WinForms.Monitors
 				m_alarmTriggered.Add(deviceID);
 
 				var		identity			= WinForm_Applications.ClientShell.Configuration.App.GetIdentity();
-				var		enterprise			= EnterpriseCollection.GetAll().FirstOrDefault(); // just need one Enterprise server.
+				var		enterprise			= EnterpriseCollection.GetAll().FirstOrDefault<jaltaRen.Configuration.BusinessObjects.Enterprise>(); // just need one Enterprise server.
 				if (enterprise == null)
 				{
 					Logger.Log(Level.Error, string.Format("Cannot send email alarm. No Enterprise Server is found."));
