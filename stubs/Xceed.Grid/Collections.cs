@@ -93,6 +93,7 @@ namespace Xceed.Grid.Collections
         public void Add(Column column, SortDirection direction) { Add(column); if (column.SortDirection != direction) column.SortDirection = direction; }
         public void AddRange(Column[] columns) { foreach (var c in columns) Add(c); }
         public void Remove(Column column) => RemoveItem(column);
+        public void RemoveAt(int index) => RemoveItem(m_items[index]);
         public void Clear() => ClearItems();
         internal override void OnAdded(Column c) { if (c.SortDirection == SortDirection.None) c.SortDirection = SortDirection.Ascending; else Owner?.Data.Resort(); }
         internal override void OnRemoved(Column c) { Owner?.Data.Resort(); }

@@ -276,7 +276,7 @@ namespace Xceed.Grid
                         g = old.FirstOrDefault(x => Equals(x.Key, keys[i]) && x.Level == i) ?? (Group)templates[i].Clone();
                         g.Reset(keys[i], i, parent, m_owner);
                         level.Add(g);
-                        if (!old.Contains(g)) m_owner.Grid?.RaiseGroupAdded(g, row);
+                        if (!old.Contains(g)) { m_owner.Grid?.RaiseGroupAdded(g, row); (m_owner as DetailGrid)?.RaiseGroupAdded(g, row); }
                     }
                     parent = g; level = g.m_groups;
                 }

@@ -674,6 +674,8 @@ namespace Xceed.Grid
         public bool AllowColumnResize { get; set; } = true;
         public bool AllowSort { get; set; } = true;
         public bool AllowCellNavigation { get; set; } = true;
+        /// <summary>Whether the row is indented like the data rows under their group margins.</summary>
+        public bool Indented { get; set; }
         internal override Cell CreateCell(Column column) => new ColumnManagerCell(column);
     }
 

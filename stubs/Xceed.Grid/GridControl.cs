@@ -12,6 +12,9 @@ using Xceed.Grid.Collections;
 
 namespace Xceed.Grid
 {
+    /// <summary>The way GridControl.Scroll moves the view.</summary>
+    public enum ScrollDirection { Left }
+
     public class GridControl : Control, ISupportInitialize, IGridOwner
     {
         private readonly GridData m_data;
@@ -102,6 +105,11 @@ namespace Xceed.Grid
         public int TopMargin { get; set; }
         public int BottomMargin { get; set; }
         public bool DetailGridsExpandedByDefault { get; set; }
+        /// <summary>Whether a column change in one detail grid goes to the other detail grids of its template.
+        /// The stand-in's detail grids each keep their own columns, as with false.</summary>
+        public bool SynchronizeDetailGrids { get; set; } = true;
+        /// <summary>The grid's caption, printed above its columns.</summary>
+        public string Title { get; set; }
         public bool ShowDetailGridsInline { get; set; }
         public int RowCount => DataRows.Count;
         public int ColumnCount => Columns.Count;
@@ -150,6 +158,9 @@ namespace Xceed.Grid
         public void UpdateDetailGrids() { foreach (DataRow r in DataRows) foreach (DetailGrid d in r.DetailGrids) d.Rebind(); Invalidate(); }
         public void ApplyStyleSheet(StyleSheet styleSheet) { StyleSheet = styleSheet; Invalidate(); }
         public void ClearSelection() => SelectedRows.Clear();
+        /// <summary>Scrolls the view one way. The stand-in lays every column from the left edge (it has no
+        /// horizontal scrolling), so scrolling left leaves the view where it is and redraws it.</summary>
+        public void Scroll(ScrollDirection direction) { Invalidate(); }
         public void SetGroupByRowVisibility(bool visible) { foreach (Row r in FixedHeaderRows) if (r is GroupByRow) r.Visible = visible; }
 
         /// <summary>The element (cell, row, header cell) drawn at a point of the control.</summary>

@@ -105,7 +105,12 @@ namespace Xceed.Grid
         public void Collapse() => Collapsed = true;
         public void Expand() => Collapsed = false;
         public event EventHandler CollapsedChanged;
-        public void UpdateGrouping() => m_dataManager.Regroup();
+        /// <summary>Raised for each group made in this detail grid, as the grid's own GroupAdded.</summary>
+        public event GroupAddedEventHandler GroupAdded;
+        /// <summary>Raised when the detail grid's rows have been put into groups again.</summary>
+        public event EventHandler GroupingUpdated;
+        internal void RaiseGroupAdded(Group g, DataRow first) => GroupAdded?.Invoke(this, new GroupAddedEventArgs(g, first));
+        public void UpdateGrouping() { m_dataManager.Regroup(); GroupingUpdated?.Invoke(this, EventArgs.Empty); }
         public void UpdateDetailGrids() { foreach (DataRow r in DataRows) foreach (DetailGrid d in r.DetailGrids) d.Rebind(); }
         void IGridOwner.OnColumnAdded(Column c) { foreach (DataRow r in DataRows) r.SyncCells(Columns); m_grid?.RaiseColumnAdded(c); }
         void IGridOwner.OnColumnRemoved(Column c) { SortedColumns.m_items.Remove(c); }
@@ -139,7 +144,7 @@ namespace Xceed.Grid
             var d = (DetailGrid)MemberwiseClone();
             d.m_dataManager = new GridData(d);
             d.m_dataManager.Template = m_dataManager.Template;
-            d.CollapsedChanged = null;
+            d.CollapsedChanged = null; d.GroupAdded = null; d.GroupingUpdated = null;
             d.Columns = new ColumnList(d); foreach (Column c in Columns) d.Columns.Add((Column)c.Clone());
             d.DataRows = new DataRowList(d);
             d.HeaderRows = new RowList(d); foreach (Row r in HeaderRows) d.HeaderRows.Add((Row)r.Clone());

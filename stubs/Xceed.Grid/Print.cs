@@ -29,6 +29,7 @@ namespace Xceed.Grid
             var bounds = e.MarginBounds;
             int y = bounds.Top;
             int x = bounds.Left;
+            if (m_next == 0 && !string.IsNullOrEmpty(m_grid.Title)) { TextRenderer.DrawText(e.Graphics, m_grid.Title, font, new Rectangle(x, y, bounds.Width, lineHeight), Color.Black, TextFormatFlags.EndEllipsis); y += lineHeight; }
             foreach (var c in cols) { TextRenderer.DrawText(e.Graphics, c.Title, font, new Rectangle(x, y, c.Width, lineHeight), Color.Black, TextFormatFlags.EndEllipsis); x += c.Width; }
             y += lineHeight;
             var rows = m_grid.DataRows.Where(r => r.Visible).ToList();

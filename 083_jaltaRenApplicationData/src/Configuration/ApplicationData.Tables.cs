@@ -9106,6 +9106,12 @@ namespace jaltaRen.Application.Data.Configuration {
             public VisualQueueRow NewVisualQueueRow() => (VisualQueueRow)this.NewRow();
             public void AddVisualQueueRow(VisualQueueRow row) => this.Rows.Add(row);
             public void RemoveVisualQueueRow(VisualQueueRow row) => this.Rows.Remove(row);
+            /// <summary>The queued conversation of a queue offered at that time (the three identify a visual queue row); null when none.</summary>
+            public VisualQueueRow FindByQueueIdConversationIdTimeOffered(System.Guid QueueId, string ConversationId, System.DateTime TimeOffered) {
+                foreach (VisualQueueRow row in this.Rows)
+                    if (row.RowState != DataRowState.Deleted && Equals(row[this.QueueIdColumn], QueueId) && Equals(row[this.ConversationIdColumn], ConversationId) && Equals(row[this.TimeOfferedColumn], TimeOffered)) return row;
+                return null;
+            }
             public event VisualQueueRowChangeEventHandler VisualQueueRowChanging, VisualQueueRowChanged, VisualQueueRowDeleting, VisualQueueRowDeleted;
             protected override void OnRowChanging(DataRowChangeEventArgs e) { base.OnRowChanging(e); this.VisualQueueRowChanging?.Invoke(this, new VisualQueueRowChangeEvent((VisualQueueRow)e.Row, e.Action)); }
             protected override void OnRowChanged(DataRowChangeEventArgs e) { base.OnRowChanged(e); this.VisualQueueRowChanged?.Invoke(this, new VisualQueueRowChangeEvent((VisualQueueRow)e.Row, e.Action)); }

@@ -143,7 +143,7 @@ public class BrowseEntityCollectionDialog : Office2007Form
     {
     }
     //---------------------------------------------------------------
-    public BrowseEntityCollectionDialog(string headerText, string[] columns)
+    public BrowseEntityCollectionDialog(string headerText, params string[] columns)
          : this(headerText, columns, false, false, false, null, new BrowseEntityCollectionDialogInfo())
     {
     }

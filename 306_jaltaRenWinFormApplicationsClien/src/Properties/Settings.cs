@@ -115,5 +115,23 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Properties {
                 return ((string)(this["PatternColor"]));
             }
         }
+        
+        /// <summary>Rows of a visual queue grid whose alarms and timers one tick (a second) refreshes (a judgement: no file gives the number).</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("50")]
+        public int MaxAlarmsProcessedPerSecond {
+            get {
+                return ((int)(this["MaxAlarmsProcessedPerSecond"]));
+            }
+        }
+        
+        /// <summary>Seconds the visual queue waits for the agents' states before it offers the available agents; empty, not a number or not positive sends at once, without waiting.</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string FindAgentStatesTimeout {
+            get {
+                return ((string)(this["FindAgentStatesTimeout"]));
+            }
+        }
     }
 }

@@ -109,5 +109,8 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
         RoutingUntilFirstReject = 88,
         OnHook = 89,
         InUse = 90,
+        // the visual queue's agents busy on an inbound call or executing a task (Monitor_VisualQ leaves them out of the send-to list)
+        INBOUND = 91,
+        EXECUTE = 92,
     }
 }

@@ -384,8 +384,8 @@ namespace jaltaRen.WinForms.Monitors
                 }
 
                 LinkLabel asdf = new LinkLabel();
-                this.callbackGridControl.Columns["RecordedFileName"].CellViewerManager = new CellViewerManager(asdf, "Text");
-                ((DataCell)this.callbackGridControl.DataRowTemplate.Cells["RecordedFileName"]).Click += this.RecordedFile_Click;
+                this.callbackGridControl.Columns["RecordedFileName"].CellViewerManager = new Xceed.Grid.Editors.CellViewerManager(asdf, "Text");
+                ((DataCell)this.callbackGridControl.DataRowTemplate.Cells["RecordedFileName"]).Click += RecordedFile_Click;
                 ((DataCell)this.callbackGridControl.DataRowTemplate.Cells["RecordedFileName"]).MouseEnter += this.RecordedFile_MouseEnter;
                 ((DataCell)this.callbackGridControl.DataRowTemplate.Cells["RecordedFileName"]).MouseLeave += this.RecordedFile_MouseLeave;
                 this.callbackGridControl.EndInit();
@@ -947,7 +947,7 @@ namespace jaltaRen.WinForms.Monitors
                 {
                     // Virtual queue groups that contain any of the chosen queues are included too,
                     // so requests addressed to the group still match.
-                    IList<Guid> expressionPkey = QueueGroupCollection.GetAll().WhereIsVirtualQueue()
+                    IList<Guid> expressionPkey = QueueGroupCollection.GetAll().WhereIsVirtualQueue().Cast<QueueGroup>()
                         .Where(qg => qg.MemberIds.Any(i => this.DevicesPkey.Contains(i))).Select(qg => qg.ID).ToList();
                     expressionPkey.AddAll(this.DevicesPkey);
                     expression = DataSetUtil.ExpressionMatching(grid.FKQueueDestinationColumn, expressionPkey, true);
@@ -1045,7 +1045,7 @@ namespace jaltaRen.WinForms.Monitors
         private static void RecordedFile_Click(object sender, EventArgs e)
         {
             DataCell cell = (DataCell)sender;
-            if (cell.CellViewerManager.Control.GetType() == typeof(LinkLabel) && !string.IsNullOrEmpty(cell.Value.ToString()))
+            if (cell.CellViewerManager.TemplateControl.GetType() == typeof(LinkLabel) && !string.IsNullOrEmpty(cell.Value.ToString()))
             {
                 object languageType = cell.ParentRow.Cells["LanguageType"].Value;
 
@@ -1060,7 +1060,7 @@ namespace jaltaRen.WinForms.Monitors
                     Logger.Log(Level.Alert, "Could not convert languageType {0}, defaulting to English_US", languageType);
                     recording.Language = Languages.English_UnitedStates;
                 }
-                recording.PromptType = Elderix.Routing.Workflow.Common.Prompt.PromptTypes.CallRecord;
+                recording.PromptType = global::Elderix.Routing.Workflow.Common.Prompt.PromptTypes.CallRecording;
                 recording.Name = cell.Value.ToString();
                 List<IAudioFile> filesToPlay = new List<IAudioFile>();
                 filesToPlay.Add(recording);
@@ -1110,7 +1110,7 @@ namespace jaltaRen.WinForms.Monitors
             DataFilteringDialog dialog = new DataFilteringDialog(variables);
             // The existing filter is loaded into the dialog only when a footer row shows that one
             // is active.
-            dialog.PerformFiltering = ((ListBase)this.callbackGridControl.FixedFooterRows).Count > 0;
+            dialog.PerformFiltering = this.callbackGridControl.FixedFooterRows.Count > 0;
             if (dialog.PerformFiltering)
             {
                 dialog.PerformanceVariable = this.mFilterPerformanceVariable;
@@ -1364,7 +1364,7 @@ namespace jaltaRen.WinForms.Monitors
             Row lRow = null;
             for (int lIndex = 0; lIndex < this.callbackGridControl.SelectedRows.Count; lIndex++)
             {
-                lRow = ((RowList)this.callbackGridControl.SelectedRows)[lIndex];
+                lRow = this.callbackGridControl.SelectedRows[lIndex];
             }
             lDataObject.SetData(DataFormats.Serializable, lRow);
             return lDataObject;

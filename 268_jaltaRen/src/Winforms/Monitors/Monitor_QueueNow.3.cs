@@ -196,7 +196,7 @@ namespace jaltaRen.WinForms.Monitors
                     // The queue counts as logged in only when its status cell equals the Open
                     // string; any other value, including null, is passed as logged out.
                     ContextFunctionalityProvider.GetInstance().FireShowDeviceContextMenuEvent(this, _sender, DeviceTypes.Queue, (Guid)cellRow.Cells[queueNowTable.PkeyColumn.ColumnName].Value,
-                        null, (sbyte)(object.Equals(jaltaRen.Application.Data.Strings.Open, cellRow.Cells[queueNowTable.MitaiQueueStatusColumn.ColumnName].Value) ? (int)dEVICEEXT.LOGGED_IN : (int)dEVICEEXT.LOGGED_OUT));
+                        null, (sbyte)(object.Equals(jaltaRen.Application.Data.Strings.Open, cellRow.Cells[queueNowTable.MitaiQueueStatusColumn.ColumnName].Value) ? (int)jaltaRen.Realtime.eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_IN_NOT_PRESENT : (int)jaltaRen.Realtime.eAGENT_STATES.eAGENT_STATE_EXT_LOGGED_OUT));
                 }
                 else
                 {

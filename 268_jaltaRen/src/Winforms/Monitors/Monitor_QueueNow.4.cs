@@ -41,7 +41,7 @@ namespace jaltaRen.WinForms.Monitors
         /// </summary>
         private void ResetAlarms()
         {
-            base.ClearAllAlarms();
+            ClearAllAlarms();
 
             // Enumerates top-level windows of this process; ProcessCallback is expected to set
             // m_MainWindowHandle used next.
@@ -477,7 +477,7 @@ namespace jaltaRen.WinForms.Monitors
         {
             // Hidden columns and untitled columns are excluded from the filter choices.
             var excludedColumns = new List<string>(mHiddenColumns);
-            var columnsList = new List<FilterPerformanceVariable>();
+            var columnsList = new List<jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.FilterPerformanceVariable>();
 
             // Iterate through all the Grid Columns(Performance Variables)
             foreach (var column in gridQueueNow.Columns.Cast<Column>()
@@ -487,10 +487,10 @@ namespace jaltaRen.WinForms.Monitors
                 // Lookup columns are offered with their lookup type instead of the raw data type.
                 var lookupViewer = column.CellViewer as LookupViewer;
                 if (lookupViewer != null)
-                    columnsList.Add(new FilterPerformanceVariable(column.Title, column.FieldName,
+                    columnsList.Add(new jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.FilterPerformanceVariable(column.Title, column.FieldName,
                         lookupViewer.LookupType));
                 else
-                    columnsList.Add(new FilterPerformanceVariable(column.Title, column.FieldName, column.DataType));
+                    columnsList.Add(new jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable.FilterPerformanceVariable(column.Title, column.FieldName, column.DataType));
             }
 
             //** Dialog **//
@@ -634,7 +634,7 @@ namespace jaltaRen.WinForms.Monitors
                     ApplicationData.tblConfig_QueueRow queueRow = QueueNowMonitorState.DeviceData.tblConfig_Queue.FindByPkey(queueId);
                     int queueType = queueRow.QueueType;
                     // Ring groups list extension members; all other queue types list agent shifts.
-                    if (queueType != (int)eQueueType.RINGGROUP)
+                    if (queueType != (int)jaltaRen.Framework.ContactCenterManagement.Interfaces.QueueType.RingGroup)
                         AddQueueAgentShiftMonitorForQueue(queueRow);
                     else
                         AddRingGroupMemberMonitors(queueRow);
@@ -651,7 +651,7 @@ namespace jaltaRen.WinForms.Monitors
         {
             if (!CccObjectModel.IsLoadingProfile)
             {
-                if (queueType != (int) eQueueType.RINGGROUP)
+                if (queueType != (int) jaltaRen.Framework.ContactCenterManagement.Interfaces.QueueType.RingGroup)
                 {
                     // Columns that do not apply to the member type show "0" instead of blank;
                     // skipped during profile loading.

@@ -141,7 +141,7 @@ namespace jaltaRen.WinForms.Monitors
 				{
 					// Every state except Abandoned counts as a queued call and takes the queued
 					// alarm set.
-					bool isQueueCall = lVisualQueueRow.State != (byte)QueuedCallState.Abandoned;
+					bool isQueueCall = lVisualQueueRow.State != (byte)jaltaRen.CallControl.Events.CallState.Abandoned;
 					AlarmCollection lAlarmCollection = isQueueCall ? VisualQState.Alarms[mQueueCallsAlarms] as AlarmCollection :
 					                                                       VisualQState.Alarms[mAbandonedCallsAlarms] as AlarmCollection;
 					if (lAlarmCollection != null)
@@ -301,7 +301,7 @@ namespace jaltaRen.WinForms.Monitors
 			// conversation id.
 			var lView = new System.Data.DataView(
 			    visualQueueTable,
-			    "[" + visualQueueTable.StateColumn + "] " + (showAbandons ? "=" : "<>") + " '" + (int)QueuedCallState.Abandoned + "'" +
+			    "[" + visualQueueTable.StateColumn + "] " + (showAbandons ? "=" : "<>") + " '" + (int)jaltaRen.CallControl.Events.CallState.Abandoned + "'" +
 			    " AND " +
 			    (currentQueueIds.Any() ?
 			        DataSetUtil.ExpressionMatching(visualQueueTable.QueueIdColumn, currentQueueIds, true)
@@ -336,7 +336,7 @@ namespace jaltaRen.WinForms.Monitors
 					var row = (CellRow)abandonnedCallsGridControl.SelectedRows[0];
 		            var phoneNumber = (string)row.Cells[VisualQState.DeviceData.VisualQueue.DialableColumn.ColumnName].Value;
 		            ContextFunctionalityProvider.GetInstance().FireShowDeviceContextMenuEvent(this, contextMenuStrip,
-		                DeviceTypes.eWorkItem, Guid.Empty, phoneNumber);
+		                DeviceTypes.eWorkItem, Guid.Empty, phoneNumber, -1);
 					// Only the first Call item is renamed to Call Back and rewired; the break
 					// stops at one.
 					foreach (var item in contextMenuStrip.Items.Cast<ToolStripItem>().Where(item => item.Text == MyResources.PhoneActionCall))
@@ -568,7 +568,7 @@ namespace jaltaRen.WinForms.Monitors
 				if (lBrowseDialog.ShowDialog() == DialogResult.OK)
 				{
 					var lQueue = (QueueBase)lBrowseDialog.GetSelectedRecord();
-					TransferSelectedConversations(lQueue.ID);
+					TransferSelectedConversations(lQueue.ID, jaltaRen.Framework.ContactCenterManagement.Interfaces.TransferDestinationType.Queue);
 				}
             }
 		}
@@ -599,7 +599,7 @@ namespace jaltaRen.WinForms.Monitors
 	    private void TransferToAvailableAgentSync()
 	    {
 	        // Loads every agent and passes all their ids as transfer candidates.
-	        SendToAgent(((AgentCollection)new AgentCollection().Load()).Select(aGuid => aGuid.ID).Cast<object>().ToList());
+	        SendToAgent(((AgentCollection)new AgentCollection().Load()).Cast<Agent>().Select(aGuid => aGuid.ID).Cast<object>().ToList());
 	    }
 	}
 }

@@ -59,7 +59,7 @@ namespace jaltaRen.WinForms.Monitors
 
             // Every configured agent is loaded so that states are requested for all of them;
             // filtering by availability happens only after the wait in the background worker.
-            var lAllVocalcastIds = new AgentCollection().Load().Select(aGuid => aGuid.ID);
+            var lAllVocalcastIds = new AgentCollection().Load().Cast<Agent>().Select(aGuid => aGuid.ID);
             IObservableCollection<AgentState> lAllAgentStates = WinForm_Applications.ClientShell.Configuration.App.StateProvider.AgentStatesFor(lAllVocalcastIds.ToArray());
             // The state collection is handed to the worker as its argument and comes back as the
             // result, which the completed handler disposes.
@@ -170,7 +170,7 @@ namespace jaltaRen.WinForms.Monitors
 
         private void BackgroundWorkerRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            var lUnqueueableStates = new[] { CurrentState.OUTBOUND, CurrentState.EXECUTE, CurrentState.INBOUND };
+            var lUnqueueableStates = new[] { CurrentState.Outbound, CurrentState.EXECUTE, CurrentState.INBOUND };
 
             // The state collection is disposed here whether or not the send-to dialog is shown, so
             // it must not be kept beyond this block.
@@ -383,7 +383,7 @@ namespace jaltaRen.WinForms.Monitors
         {
             // Only an agent of the signed-in user with voice media qualifies; without one the
             // action is logged and nothing is sent.
-            var lMeAgent = AgentCollection.GetAll()
+            var lMeAgent = AgentCollection.GetAll().Cast<Agent>()
                 .FirstOrDefault(a => WinForm_Applications.ClientShell.Configuration.App.GetIdentity().AgentIDs.Contains(a.ID) && a.MediaServerType == NodeTypes.Voice);
             if (lMeAgent == null)
             {

@@ -165,11 +165,11 @@ namespace jaltaRen.WinForms.Monitors
         {
             foreach (Column gridColumn in grid.Columns)
             {
-                // Titles come from Item1 of the map. Item2 holds the tooltip text used in
+                // Titles come from X of the map. Y holds the tooltip text used in
                 // OnMouseEnter.
                 foreach (KeyValuePair<string, Tuple<string, string>> pair in columns.Where(pair => gridColumn.FieldName == pair.Key))
                 {
-                    gridColumn.Title = pair.Value.Item1;
+                    gridColumn.Title = pair.Value.X;
                 }
             }
         }
@@ -202,16 +202,16 @@ namespace jaltaRen.WinForms.Monitors
                                    };
                     // Every alarm gets its own argument table. The main form is both the
                     // bring-to-front target and the owner of notifications.
-                    alarm.Initialize(sourceControl: null, data: args, getPropertyValueDelegate: mGetPropertyValueDelegate);
+                    alarm.Initialize(null, args, mGetPropertyValueDelegate);
 
                     // While a profile is loading, evaluation is left to
                     // OnCccObjectModelLoadedProfile, which evaluates every alarm against every
                     // existing row once loading is done.
-                    if (!UIProcess.CccObjectModel.IsLoadingProfile)
+                    if (!jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess.CccObjectModel.IsLoadingProfile)
                     {
                         foreach (var lRow in grid.DataRows.Cast<DataRow>())
                         {
-                            alarm.EvaluateAndPerform(FindMatchingRow(lRow), lRow, conductBlinks: false);
+                            alarm.EvaluateAndPerform(FindMatchingRow(lRow), lRow, false);
                         }
                     }
                 }
@@ -233,7 +233,7 @@ namespace jaltaRen.WinForms.Monitors
                     DevicesPkey = MonitorController.MonitorState.GetDisplayedDevices(),
                 };
 
-                callbackMonitor.Enable(true);
+                callbackMonitor.Enabled = true;
 
                 splitContainer2.Panel2.Controls.Add(callbackMonitor);
                 // The callback monitor is moved to the front of the panel's z-order, so when
@@ -467,6 +467,17 @@ namespace jaltaRen.WinForms.Monitors
             }
         }
 
+        /// <summary>
+        /// Dropped calls can be requeued here only when this monitor shows a queue of each call's
+        /// media server type: the one RequeueCall then picks for it.
+        /// </summary>
+        private bool CanTransferToMonitor(IEnumerable<CallTransfer> callTransfers)
+        {
+            var displayedQueues = VisualQState.GetDisplayedDevices();
+            var queues = VisualQState.DeviceData.tblConfig_Queue.Where(queue => displayedQueues.Contains(queue.Pkey)).ToList();
+            return callTransfers.All(transfer => queues.Any(queue => queue.tblEnterpriseConfig_NodeRow.FKNodeType == (int)transfer.NodeType));
+        }
+
         private void OnDragLeave(object sender, EventArgs args)
         {
             mImageListDrag.HideDragImage(true);
@@ -531,7 +542,7 @@ namespace jaltaRen.WinForms.Monitors
                 // the tooltip is empty, which clears it.
                 foreach (KeyValuePair<string, Tuple<string, string>> pair in mColumnMap.Where(pair => lCell.FieldName == pair.Key))
                 {
-                    tooltip = pair.Value.Item2;
+                    tooltip = pair.Value.Y;
                 }
 
                 toolTip1.SetToolTip(queuedCallsGridControl, tooltip);
@@ -571,7 +582,7 @@ namespace jaltaRen.WinForms.Monitors
             UpdateCountLabel(args.ListChangedType);
 
             //Skip the Alarm execution while loading profile because it is ensured that all the active alarms will be executed when the profile loading is completed.
-            if (!UIProcess.CccObjectModel.IsLoadingProfile)
+            if (!jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess.CccObjectModel.IsLoadingProfile)
             {
                 if (VisualQState.Alarms.Contains(mQueueCallsAlarms) || VisualQState.Alarms.Contains(mAbandonedCallsAlarms))
                 {

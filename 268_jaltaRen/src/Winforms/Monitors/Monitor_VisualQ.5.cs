@@ -16,6 +16,7 @@ namespace jaltaRen.WinForms.Monitors
     using jaltaRen.Alarms.Client;
     using jaltaRen.Alarms.Common;
     using jaltaRen.ApplicationBlockExtensions.UIProcess;
+    using jaltaRen.Application.Data.Configuration;
     using static jaltaRen.Application.Data.Configuration.ApplicationData;
     using jaltaRen.Application.Data.RealTime.Statistics;
     using jaltaRen.Framework.Common.Data;
@@ -161,8 +162,8 @@ using MonitorResources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Moni
             {
                 // Every column is hidden first so that a column missing from the saved state stays
                 // hidden; only saved columns are made visible again below.
-                this.SetAllColumnsInvisibleFor(this.queuedCallsGridControl);
-                this.SetAllColumnsInvisibleFor(this.abandonnedCallsGridControl);
+                SetAllColumnsInvisibleFor(this.queuedCallsGridControl);
+                SetAllColumnsInvisibleFor(this.abandonnedCallsGridControl);
 
                 // Duplicate indexes must be removed before the sticky columns are collected,
                 // because SortedList.Add throws on a repeated VisibleIndex key.
@@ -460,7 +461,7 @@ using MonitorResources = jaltaRen.WinForm_Applications.ClientShell.Winforms.Moni
             statusLabel.Text = MonitorResources.Ready;
             // Lists the reporting value of each displayed queue except abandoned queues. Each id
             // must exist in tblConfig_Queue, because the lookup result is used directly.
-            dialableLabel.Text = MonitorResources.Reporting + " " + String.Join(",", this.VisualQState.GetDisplayedDevices().Where(queueId => this.VisualQState.DeviceData.tblConfig_Queue.FindByPkey(queueId).QueueType != (int)QueueTypes.Abandoned ).Select(queueId => this.VisualQState.DeviceData.tblConfig_Queue.FindByPkey(queueId).Reporting));
+            dialableLabel.Text = MonitorResources.Reporting + " " + String.Join(",", this.VisualQState.GetDisplayedDevices().Where(queueId => this.VisualQState.DeviceData.tblConfig_Queue.FindByPkey(queueId).QueueType != (int)QueueType.Abandoned ).Select(queueId => this.VisualQState.DeviceData.tblConfig_Queue.FindByPkey(queueId).Reporting));
         }
 
         private void UpdateCountLabel(ListChangedType listChangedType)

@@ -230,6 +230,21 @@ namespace jaltaRen.WinForms.Monitors
 
 		
 		/// <summary>
+		/// How long ago the time in the row's <paramref name="columnName"/> cell was, in whole
+		/// seconds and never negative; an empty cell gives zero.
+		/// </summary>
+		private static TimeSpan ExtractMediaServerTimeOffsetFromCell(Cell cell, string columnName)
+		{
+			object value = cell.ParentRow.Cells[columnName].Value;
+			if (!(value is DateTime) || (DateTime) value == DateTime.MinValue)
+			{
+				return TimeSpan.Zero;
+			}
+			int seconds = Convert.ToInt32((DateTime.Now - (DateTime) value).TotalSeconds);
+			return TimeSpan.FromSeconds(System.Math.Max(0, seconds));
+		}
+
+		/// <summary>
 		/// Returns how long the row's contact has waited, counting only the business hours of its
 		/// queue's schedule. The result is rounded to whole seconds and never negative.
 		/// </summary>

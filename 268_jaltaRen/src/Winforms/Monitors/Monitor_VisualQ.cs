@@ -255,7 +255,7 @@ namespace jaltaRen.WinForms.Monitors {
         private DataCell celldataRowTemplate2QueueMediaServerType;
         private ColumnManagerCell cellcolumnManagerRow2QueueMediaServerType;
         /// <summary>
-        /// Maps a column key to a pair of names: Item1 is the short resource name and Item2 the
+        /// Maps a column key to a pair of names: X is the short resource name and Y the
         /// full one. Some keys use the same resource for both, so short and full text match for
         /// those columns. Keys must be unique, because the initializer throws on a duplicate.
         /// </summary>

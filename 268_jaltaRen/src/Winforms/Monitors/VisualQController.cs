@@ -71,7 +71,7 @@ namespace jaltaRen.WinForms.Monitors {
 			object destination = callTransfer.Destination;
 			TransferDestinationType destinationType = callTransfer.DestinationType;
 			string userName = Authentication.Instance.CurrentIdentity.Name;
-			ProcessLoginRequest loginInfo = AuthenticationUtil.CreateProcessLoginRequest(clientCredentials.ClientId, clientCredentials.ClientSecret);
+			var loginInfo = AuthenticationUtil.CreateProcessLoginRequest(clientCredentials.ClientId, clientCredentials.ClientSecret);
 			commandManager.TransferConversation(new QueuedConversation {
 				ConversationId = callTransfer.ConversationId,
 				QueueId = fromQueue,

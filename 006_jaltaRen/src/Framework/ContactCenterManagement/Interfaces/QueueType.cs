@@ -55,5 +55,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         Reporting = 51,
         Functional = 52,
         IntelligentQueue = 53,
+        // the abandoned calls' queue, which the visual queue leaves out of its dialable list
+        Abandoned = 54,
     }
 }

@@ -23,5 +23,9 @@ namespace jaltaRen.Framework.ContactCenterManagement.Interfaces {
         QueueExternal = 11,
         Email = 12,
         Workflow = 13,
+        // the visual queue's transfers to an extension, to no known destination and by the user's strategy (Monitor_VisualQ)
+        Extension = 14,
+        Unknown = 15,
+        UserStrategy = 16,
     }
 }

@@ -41,6 +41,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Callback
                     Columns.Add(name, typeof(Guid));
             }
 
+            public DataColumn FKQueueDestinationColumn { get { return Columns["FKQueueDestination"]; } }
+
             public tblAction_VWM_CallbackRequestRow this[int index] { get { return (tblAction_VWM_CallbackRequestRow)Rows[index]; } }
 
             public tblAction_VWM_CallbackRequestRow FindByPkey(Guid pkey) { return (tblAction_VWM_CallbackRequestRow)Rows.Find(pkey); }
