@@ -11,6 +11,7 @@ using System.Drawing;
 using Microsoft.ApplicationBlocks.UIProcess;
 
 using jaltaRen.Configuration.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Configuration;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.Configuration.EnterpriseServices.Client.Configuration;

@@ -88,8 +88,19 @@ namespace Syncfusion.Windows.Forms
     {
         public ColorPickerButton() { }
         public global::System.Drawing.Size ColorUISize { get; set; }
-        public object SelectedColor { get; set; }
+        public global::System.Drawing.Color SelectedColor { get; set; }
         public event global::System.EventHandler ColorSelected;
+        // A click lets the user pick the colour (the system colour dialog) and reports it.
+        protected override void OnClick(global::System.EventArgs e)
+        {
+            base.OnClick(e);
+            using (var dialog = new global::System.Windows.Forms.ColorDialog { Color = SelectedColor })
+            {
+                if (dialog.ShowDialog(FindForm()) != global::System.Windows.Forms.DialogResult.OK) return;
+                SelectedColor = dialog.Color;
+            }
+            ColorSelected?.Invoke(this, global::System.EventArgs.Empty);
+        }
     }
     public partial class ColorUIControl : global::System.Windows.Forms.Control
     {

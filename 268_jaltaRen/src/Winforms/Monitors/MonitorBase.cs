@@ -808,6 +808,32 @@ namespace jaltaRen.WinForms.Monitors
             }
         }
 
+        /// <summary>
+        /// Undoes what this monitor's alarms did, leaving them enabled: the monitor-wide alarms
+        /// (under Guid.Empty) on each device object shown, the others on their own device.
+        /// </summary>
+        protected void ClearAllAlarms()
+        {
+            if (MonitorController.MonitorState.Alarms.Contains(Guid.Empty))
+            {
+                foreach (Alarm alarm in (AlarmCollection)MonitorController.MonitorState.Alarms[Guid.Empty])
+                {
+                    foreach (object deviceObject in GetDeviceObjects())
+                    {
+                        alarm.UnperformActions(deviceObject is DataRowView ? ((DataRowView)deviceObject).Row : deviceObject);
+                    }
+                }
+            }
+            else
+            {
+                foreach (Alarm alarm in MonitorController.MonitorState.Alarms.Values.Cast<AlarmCollection>()
+                    .SelectMany(alarmCollection => alarmCollection.Cast<Alarm>()))
+                {
+                    alarm.UnperformActions();
+                }
+            }
+        }
+
         private void disableNonAuditorAlarms()
         {
             stopAlarmActions(true, null);
