@@ -95,6 +95,7 @@ namespace jaltaRen.Client.CallControl {
         /// </summary>
         Reconnecting = 2,
         Connected = 3,
+        Disconnected = 4,
     }
 
     /// <summary>

@@ -40,5 +40,6 @@ namespace Syncfusion.Windows.Forms.Tools
     /// <summary>A panel of the ribbon that hosts controls; ParentForm is the form the ribbon is on.</summary>
     public class RibbonPanel : Panel
     {
+        public Form ParentForm => FindForm();
     }
 }

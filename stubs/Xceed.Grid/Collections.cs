@@ -126,6 +126,7 @@ namespace Xceed.Grid.Collections
         public void AddRange(Row[] rows) { foreach (var r in rows) AddItem(r); }
         public void Insert(int index, Row row) => InsertItem(index, row);
         public void Remove(Row row) => RemoveItem(row);
+        public void RemoveAt(int index) => RemoveItem(m_items[index]);
         public void Clear() => ClearItems();
         internal override void OnAdded(Row r)
         {
@@ -168,6 +169,8 @@ namespace Xceed.Grid.Collections
         public void Add(Row row) { if (!Contains(row)) { AddItem(row); m_grid.OnSelectionChanged(); } }
         public void AddRange(Row[] rows) { foreach (var r in rows) if (!Contains(r)) AddItem(r); m_grid.OnSelectionChanged(); }
         public void Remove(Row row) { if (RemoveItem(row)) m_grid.OnSelectionChanged(); }
+        /// <summary>Makes the row the only selected one.</summary>
+        public void ResetTo(Row row) { ClearItems(); if (row != null) AddItem(row); m_grid.OnSelectionChanged(); }
         public void Clear() { if (Count == 0) return; m_items.Clear(); m_grid.OnSelectionChanged(); }
     }
 

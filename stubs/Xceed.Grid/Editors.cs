@@ -14,7 +14,7 @@ namespace Xceed.Grid.Editors
         public Control TemplateControl { get; }
         public virtual Control Control => TemplateControl;
         public bool HandleActivationClick => true;
-        public bool InPlace => true;
+        public bool InPlace { get; protected set; } = true;
         public event CellEditorEventHandler ActivatingControl;
         public event CellEditorEventHandler DeactivatingControl;
         public virtual void ActivateControl(Cell cell) => ActivatingControl?.Invoke(this, new CellEditorEventArgs(Control, cell));
@@ -43,6 +43,27 @@ namespace Xceed.Grid.Editors
         public bool IsInputChar(char charCode) => true;
         public bool IsInputKey(Keys keyData) => true;
         internal void RaiseDeactivating(Cell cell) => DeactivatingControl?.Invoke(this, new CellEditorEventArgs(Control, cell));
+    }
+
+    /// <summary>Edits a cell with any control, through the control's property of the given name.</summary>
+    public class CustomEditor : CellEditorManager
+    {
+        private readonly System.Reflection.PropertyInfo m_property;
+        public CustomEditor(Control template, string propertyName, bool inPlace) : base(template)
+        {
+            PropertyName = propertyName;
+            InPlace = inPlace;
+            m_property = template.GetType().GetProperty(propertyName);
+        }
+        public string PropertyName { get; }
+        public override object GetControlValue() => m_property != null ? m_property.GetValue(Control) : base.GetControlValue();
+        public override void SetControlValue(object value, IFormatProvider provider)
+        {
+            if (m_property == null) { base.SetControlValue(value, provider); return; }
+            if (value == null || value is DBNull) value = m_property.PropertyType.IsValueType ? Activator.CreateInstance(m_property.PropertyType) : null;
+            else if (!m_property.PropertyType.IsInstanceOfType(value)) value = Convert.ChangeType(value, m_property.PropertyType, provider);
+            m_property.SetValue(Control, value);
+        }
     }
 
     public class TextEditor : CellEditorManager { public TextEditor() : base(new TextBox()) { } public new TextBox TemplateControl => (TextBox)base.TemplateControl; }

@@ -144,6 +144,8 @@ namespace Xceed.Grid
         public virtual HorizontalAlignment HorizontalAlignment { get; set; }
         public virtual VerticalAlignment VerticalAlignment { get; set; }
         public virtual object Clone() => MemberwiseClone();
+        /// <summary>Scrolls the grid so the element shows (a row: to the top).</summary>
+        public virtual void BringIntoView() { }
         internal void Redraw() { GridControl?.Invalidate(); }
         private bool m_visible = true;
         public virtual bool Visible { get => m_visible; set { if (m_visible == value) return; m_visible = value; Redraw(); VisibleChanged?.Invoke(this, EventArgs.Empty); } }
@@ -211,7 +213,6 @@ namespace Xceed.Grid
         public string AccessibleDescription { get; set; }
         public string AccessibleDefaultActionDescription { get; set; }
         public void Invalidate() { Redraw(); }
-        public virtual void BringIntoView() { }
         public Rectangle DisplayRectangle { get; internal set; }
         public Rectangle ClientRectangle => new Rectangle(Point.Empty, DisplayRectangle.Size);
 
@@ -430,25 +431,42 @@ namespace Xceed.Grid
         public bool IsBeingEdited { get; private set; }
         public bool IsCurrent => GridControl?.CurrentCell == this;
         public override bool ReadOnly { get => base.ReadOnly || (ParentColumn?.ReadOnly ?? false) || (GridControl?.ReadOnly ?? false); set => base.ReadOnly = value; }
-        public void EnterEdit() { if (ReadOnly) return; IsBeingEdited = true; GridControl?.RaiseEnteringEdit(this); }
-        public void LeaveEdit(bool commit)
+        /// <summary>The editor that edits the cell: its own, else its column's.</summary>
+        internal ICellEditor EditorInUse => CellEditor ?? ParentColumn?.CellEditor ?? (ICellEditor)(CellEditorManager ?? ParentColumn?.CellEditorManager);
+        /// <summary>Starts editing the cell unless an EnteringEdit handler (the cell's or the grid's) cancels; the row's edit begins with it.</summary>
+        public void EnterEdit()
         {
-            if (!IsBeingEdited) return;
-            var args = new LeavingEditEventArgs(this, m_value, commit);
-            LeavingEdit?.Invoke(this, args);
+            if (ReadOnly || IsBeingEdited) return;
+            var args = new EnteringEditEventArgs(this);
+            EnteringEdit?.Invoke(this, args);
+            GridControl?.RaiseEnteringEdit(args);
             if (args.Cancel) return;
+            ParentRow?.OnCellEnteringEdit(this);
+            IsBeingEdited = true;
+        }
+        public void LeaveEdit(bool commit) => SetPendingValue(new LeavingEditEventArgs(this, m_value, commit));
+        /// <summary>
+        /// Leaves the edit with the editor's value. A commit that a LeavingEdit handler refuses raises
+        /// ValidationError: the edit is then cancelled (the old value stays) unless the handler keeps
+        /// it open (CancelEdit false). False while the cell stays in edit.
+        /// </summary>
+        internal bool SetPendingValue(LeavingEditEventArgs args)
+        {
+            if (!IsBeingEdited) return true;
+            LeavingEdit?.Invoke(this, args);
+            bool commit = args.Commit;
+            if (args.Cancel && commit)
+            {
+                var e = new CellValidationErrorEventArgs(this, new GridValidationException("The cell's new value was refused."), args.NewValue);
+                RaiseValidationError(e);
+                GridControl?.RaiseValidationError(e);
+                if (!e.CancelEdit) return false;
+                commit = false;
+            }
             IsBeingEdited = false;
             if (commit) Value = args.NewValue;
             EditLeft?.Invoke(this, new EditLeftEventArgs(this, commit));
-        }
-        internal void SetPendingValue(LeavingEditEventArgs args)
-        {
-            if (!IsBeingEdited) return;
-            LeavingEdit?.Invoke(this, args);
-            if (args.Cancel) return;
-            IsBeingEdited = false;
-            if (args.Commit) Value = args.NewValue;
-            EditLeft?.Invoke(this, new EditLeftEventArgs(this, args.Commit));
+            return true;
         }
         public void CancelEdit() => LeaveEdit(false);
         public void EndEdit() => LeaveEdit(true);
@@ -484,12 +502,14 @@ namespace Xceed.Grid
         public event EventHandler ValueChanged;
         public event LeavingEditEventHandler LeavingEdit;
         public event EditLeftEventHandler EditLeft;
+        public event EnteringEditEventHandler EnteringEdit;
         public event CellValidationErrorEventHandler ValidationError;
         internal void RaiseValidationError(CellValidationErrorEventArgs e) => ValidationError?.Invoke(this, e);
         public override object Clone()
         {
             var c = (Cell)base.Clone();
-            c.ParentRow = null; c.ValueChanged = null; c.LeavingEdit = null; c.EditLeft = null; c.ValidationError = null; c.DragDrop = null; c.DragOver = null;
+            // A template cell's edit handlers go with the cells made from it.
+            c.ParentRow = null; c.ValueChanged = null; c.DragDrop = null; c.DragOver = null;
             c.IsBeingEdited = false;
             return c;
         }
@@ -550,6 +570,7 @@ namespace Xceed.Grid
         /// <summary>The height that shows the row's content in full.</summary>
         public virtual int GetFittedHeight(AutoHeightMode mode) => mode == AutoHeightMode.None ? Height : Bound(Font.Height + 6);
         public event EventHandler HeightChanged;
+        public override void BringIntoView() { var g = GridControl; if (g != null) g.FirstVisibleRow = this; }
         internal virtual ColumnList OwnerColumns => ParentGrid?.Columns ?? m_grid?.Columns;
         public virtual void Remove()
         {
@@ -590,8 +611,72 @@ namespace Xceed.Grid
             return h > 0 ? Bound(h) : base.GetFittedHeight(mode);
         }
         internal virtual void OnCellValueChanged(Cell cell) { }
-        /// <summary>Ends the edit of the row's cells; only a data row has values to write back.</summary>
-        public virtual void EndEdit() { }
+
+        // The cells' values when the row's edit began (null: not being edited).
+        private Dictionary<Cell, object> m_original;
+        /// <summary>Whether the row is being edited: from a cell's EnterEdit (or BeginEdit) until EndEdit or CancelEdit.</summary>
+        public virtual bool IsBeingEdited => m_original != null;
+        public virtual void BeginEdit()
+        {
+            if (m_original != null) return;
+            m_original = new Dictionary<Cell, object>();
+            foreach (Cell c in Cells) m_original[c] = c.Value;
+            EditBegun?.Invoke(this, EventArgs.Empty);
+        }
+        internal virtual void OnCellEnteringEdit(Cell cell) => BeginEdit();
+        /// <summary>
+        /// Ends the row's edit: its cells leave their edits, EndingEdit may refuse, then the row's
+        /// values are committed and EditEnded is raised. A refusal throws GridValidationException.
+        /// </summary>
+        public virtual void EndEdit()
+        {
+            if (!IsBeingEdited) return;
+            ValidateEdit();
+            m_original = null;
+            OnEditCommitted();
+            RaiseEditEnded();
+        }
+        /// <summary>What the row does with its committed values (an insertion row inserts them).</summary>
+        internal virtual void OnEditCommitted() { }
+        /// <summary>Leaves the cells' edits and puts back the values the row had when its edit began.</summary>
+        public virtual void CancelEdit()
+        {
+            foreach (Cell c in Cells) if (c.IsBeingEdited) c.LeaveEdit(false);
+            var original = m_original;
+            if (original == null) return;
+            m_original = null;
+            foreach (var kv in original) kv.Key.Value = kv.Value;
+            EditCanceled?.Invoke(this, EventArgs.Empty);
+        }
+        /// <summary>
+        /// Commits the cells that are still being edited and asks the EndingEdit handlers. A cell that
+        /// stays in edit, or a refusal, throws GridValidationException; a refusal first raises
+        /// ValidationError, whose CancelEdit (the default) cancels the row's edit.
+        /// </summary>
+        internal void ValidateEdit()
+        {
+            GridControl?.CommitCellEditOf(this);
+            foreach (Cell c in Cells)
+                if (c.IsBeingEdited && !c.SetPendingValue(new LeavingEditEventArgs(c, c.Value, true)))
+                    throw new GridValidationException("A cell of the row is still being edited with a refused value.");
+            var ending = new CancelEventArgs();
+            EndingEdit?.Invoke(this, ending);
+            if (!ending.Cancel) return;
+            var ex = new GridValidationException("The row's values were refused.");
+            var e = new RowValidationErrorEventArgs(this, ex);
+            ValidationError?.Invoke(this, e);
+            if (e.CancelEdit) CancelEdit(); else BeginEdit();
+            throw ex;
+        }
+        internal void RaiseEditEnded() => EditEnded?.Invoke(this, EventArgs.Empty);
+        public event EventHandler EditBegun;
+        public event CancelEventHandler EndingEdit;
+        public event EventHandler EditEnded;
+        public event EventHandler EditCanceled;
+        public event RowValidationErrorEventHandler ValidationError;
+        /// <summary>The row's error text (shown on its row selector).</summary>
+        public string ErrorDescription { get; set; }
+        public void ResetErrorDescription() { ErrorDescription = null; }
         internal virtual Cell CreateCell(Column column) => new DataCell(column);
         /// <summary>Gives the row a cell for each column that has none.</summary>
         internal void SyncCells(ColumnList columns)
@@ -603,6 +688,8 @@ namespace Xceed.Grid
         public override object Clone()
         {
             var r = (CellRow)base.Clone();
+            // A template's edit handlers (EndingEdit, ValidationError, EditEnded …) go with the rows made from it.
+            r.m_original = null;
             r.Cells = new CellList(r);
             foreach (Cell c in Cells) r.Cells.Add((Cell)c.Clone());
             return r;
@@ -622,16 +709,23 @@ namespace Xceed.Grid
         internal IGridOwner Owner => (IGridOwner)ParentGrid ?? GridControl;
         public DetailGridList DetailGrids => m_details ?? (m_details = new DetailGridList());
         public bool AllowDrop { get; set; }
-        public bool IsBeingEdited => m_editing;
+        public override bool IsBeingEdited => m_editing;
         public bool IsDirty { get; private set; }
-        public void BeginEdit() { m_editing = true; }
+        public override void BeginEdit() { m_editing = true; }
+        // A data row's cells commit one by one (the row's edit is begun in code).
+        internal override void OnCellEnteringEdit(Cell cell) { }
         public override void EndEdit()
         {
+            ValidateEdit();
             m_editing = false;
             if (IsDirty) { IsDirty = false; Owner?.Data.WriteBack(this); }
             Owner?.Data.OnRowEdited(this);
         }
-        public void CancelEdit() { m_editing = false; IsDirty = false; Owner?.Data.Reload(this); }
+        public override void CancelEdit()
+        {
+            foreach (Cell c in Cells) if (c.IsBeingEdited) c.LeaveEdit(false);
+            m_editing = false; IsDirty = false; Owner?.Data.Reload(this);
+        }
         public override void Remove() { Owner?.Data.RemoveRow(this); }
         public bool Expanded { get; set; }
         internal override Cell CreateCell(Column column) => new DataCell(column);
@@ -641,26 +735,38 @@ namespace Xceed.Grid
             CellValueChanged?.Invoke(this, EventArgs.Empty);
             if (Owner == null || Owner.Data.Filling) return;
             IsDirty = true;
-            if (!m_editing) EndEdit();
+            // A refused value leaves the row as ValidateEdit's handlers chose (cancelled, or in edit).
+            if (!m_editing) { try { EndEdit(); } catch (GridValidationException) { } }
         }
-        public event EventHandler EditBegun;
-        public event EventHandler EditEnded;
-        public event EventHandler EditCanceled;
-        public event RowValidationErrorEventHandler ValidationError;
         /// <summary>A cell of the row changed value; a template's handlers go with the rows made from it.</summary>
         public event EventHandler CellValueChanged;
-        internal void RaiseEditEnded() => EditEnded?.Invoke(this, EventArgs.Empty);
         public override object Clone()
         {
             var r = (DataRow)base.Clone();
             r.m_source = null; r.m_details = null; r.SourceIndex = -1; r.m_editing = false;
-            r.EditBegun = null; r.EditEnded = null; r.EditCanceled = null; r.ValidationError = null;
             return r;
         }
     }
 
     public class ValueRow : CellRow { internal override Cell CreateCell(Column column) => new ValueCell(column); }
-    public class InsertionRow : CellRow { internal override Cell CreateCell(Column column) => new InsertionCell(column); }
+    /// <summary>The row where new data rows are typed: ending its edit adds a data row with its values, then it is blank again.</summary>
+    public class InsertionRow : CellRow
+    {
+        internal override Cell CreateCell(Column column) => new InsertionCell(column);
+        internal override void OnEditCommitted()
+        {
+            var owner = (IGridOwner)ParentGrid ?? GridControl;
+            if (owner == null) return;
+            var row = owner.DataRows.AddNew();
+            foreach (Cell c in Cells)
+            {
+                var target = c.FieldName == null ? null : row.Cells[c.FieldName];
+                if (target != null) target.Value = c.Value;
+            }
+            row.EndEdit();
+            foreach (Cell c in Cells) c.Value = null;
+        }
+    }
     public class SummaryRow : CellRow
     {
         public string TitleFormat { get; set; }

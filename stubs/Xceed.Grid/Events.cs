@@ -27,7 +27,13 @@ namespace Xceed.Grid
     public delegate void QueryGroupKeysEventHandler(object sender, QueryGroupKeysEventArgs e);
     public class InitializingDetailGridEventArgs : EventArgs { public InitializingDetailGridEventArgs(DetailGrid grid) { DetailGrid = grid; } public DetailGrid DetailGrid { get; } public DetailGrid Grid => DetailGrid; }
     public delegate void InitializingDetailGridEventHandler(object sender, InitializingDetailGridEventArgs e);
-    public class EnteringEditEventArgs : CancelEventArgs { public EnteringEditEventArgs(Cell cell) { Cell = cell; } public Cell Cell { get; } }
+    public class EnteringEditEventArgs : CancelEventArgs
+    {
+        public EnteringEditEventArgs(Cell cell) { Cell = cell; }
+        public Cell Cell { get; }
+        /// <summary>The editor that will edit the cell (the cell's, else its column's).</summary>
+        public ICellEditor CellEditor => Cell.EditorInUse;
+    }
     public delegate void EnteringEditEventHandler(object sender, EnteringEditEventArgs e);
     public class LeavingEditEventArgs : CancelEventArgs
     {
@@ -35,6 +41,8 @@ namespace Xceed.Grid
         public Cell Cell { get; }
         public object NewValue { get; set; }
         public bool Commit { get; }
+        /// <summary>The editor the new value comes from (the cell's, else its column's).</summary>
+        public ICellEditor CellEditor => Cell.EditorInUse;
     }
     public delegate void LeavingEditEventHandler(object sender, LeavingEditEventArgs e);
     public class EditLeftEventArgs : EventArgs { public EditLeftEventArgs(Cell cell, bool commit) { Cell = cell; Commit = commit; } public Cell Cell { get; } public bool Commit { get; } }
@@ -48,6 +56,8 @@ namespace Xceed.Grid
         public string Message { get; set; }
         public bool Cancel { get; set; }
         public bool Handled { get; set; }
+        /// <summary>Whether the failed edit is cancelled (the old value back); false keeps the cell in edit.</summary>
+        public bool CancelEdit { get; set; } = true;
     }
     public delegate void CellValidationErrorEventHandler(object sender, CellValidationErrorEventArgs e);
     public class RowValidationErrorEventArgs : EventArgs
@@ -58,6 +68,8 @@ namespace Xceed.Grid
         public string Message { get; set; }
         public bool Cancel { get; set; }
         public bool Handled { get; set; }
+        /// <summary>Whether the row's failed edit is cancelled (its old values back); false keeps it in edit.</summary>
+        public bool CancelEdit { get; set; } = true;
     }
     public delegate void RowValidationErrorEventHandler(object sender, RowValidationErrorEventArgs e);
 

@@ -110,7 +110,16 @@ namespace Xceed.Grid
         public Row CurrentRow
         {
             get => m_currentRow;
-            set { if (m_currentRow == value) return; m_currentRow = value; Invalidate(); CurrentRowChanged?.Invoke(this, EventArgs.Empty); }
+            set
+            {
+                if (m_currentRow == value) return;
+                // Leaving a row ends its edit (an insertion row inserts); a refused edit keeps the row current.
+                if (m_currentRow is CellRow editing && editing.IsBeingEdited && editing.GridControl == this)
+                {
+                    try { editing.EndEdit(); } catch (GridValidationException) { return; }
+                }
+                m_currentRow = value; Invalidate(); CurrentRowChanged?.Invoke(this, EventArgs.Empty);
+            }
         }
         public Cell CurrentCell
         {
@@ -164,7 +173,10 @@ namespace Xceed.Grid
         internal void RaiseGroupAdded(Group g, DataRow first) => GroupAdded?.Invoke(this, new GroupAddedEventArgs(g, first));
         internal void RaiseQueryGroupKeys(QueryGroupKeysEventArgs e) => QueryGroupKeys?.Invoke(this, e);
         internal void RaiseInitializingDetailGrid(DetailGrid d) => InitializingDetailGrid?.Invoke(this, new InitializingDetailGridEventArgs(d));
-        internal void RaiseEnteringEdit(Cell c) => EnteringEdit?.Invoke(this, new EnteringEditEventArgs(c));
+        internal void RaiseEnteringEdit(EnteringEditEventArgs e) => EnteringEdit?.Invoke(this, e);
+        internal void RaiseValidationError(CellValidationErrorEventArgs e) => ValidationError?.Invoke(this, e);
+        /// <summary>Commits the editor open over a cell of the row, if any.</summary>
+        internal void CommitCellEditOf(CellRow row) { if (m_editCell != null && m_editCell.ParentRow == row) CommitEdit(); }
         internal void OnSelectionChanged() { Invalidate(); SelectedRowsChanged?.Invoke(this, EventArgs.Empty); }
         internal void OnDataRowsChanged()
         {
@@ -468,7 +480,7 @@ namespace Xceed.Grid
             {
                 var e = new CellValidationErrorEventArgs(cell, ex, text);
                 cell.RaiseValidationError(e);
-                cell.GridControl?.ValidationError?.Invoke(cell.GridControl, e);
+                cell.GridControl?.RaiseValidationError(e);
                 return cell.Value;
             }
         }

@@ -41,5 +41,6 @@ namespace jaltaRen.Realtime
         eDATATYPE_DATALINK_STATUS = 28,
         eDT_EMPLOYEEBASESTATE = 29,
         NONE = 30,
+        AGENT_PERFORMANCE = 31,
     }
 }

@@ -115,5 +115,23 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Properties {
                 return ((string)(this["PatternColor"]));
             }
         }
+        
+        /// <summary>"True" lets a second client start a softphone on this machine (MiniPhoneView's single-instance check).</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public string canRunMultipleSoftphone {
+            get {
+                return ((string)(this["canRunMultipleSoftphone"]));
+            }
+        }
+        
+        /// <summary>The call details a web screen pop needs before it opens, separated by commas, pipes or spaces; empty: none.</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string WebPopRequires {
+            get {
+                return ((string)(this["WebPopRequires"]));
+            }
+        }
     }
 }

@@ -119,5 +119,6 @@ namespace jaltaRen.Configuration.BusinessObjects
     ShortCode = 111,
     DialByLocation = 112,
     MediaServer = 113,
+    EnhancedExternalWithAgentId = 114,
   }
 }

@@ -145,6 +145,7 @@ namespace jaltaRen.CallControl.Events
 		MoveConsultToSession = 294,
 		Transferred = 295,
 		ToneInitiated = 296,
+		Tone3Initiated = 297,
 	}
 
 	public enum CallDeliveredCause
@@ -169,6 +170,8 @@ namespace jaltaRen.CallControl.Events
 		AgentTransferCall = 626,
 		SuperviseNotified = 627,
 		Night = 628,
+		CallPark = 629,
+		SeizureTimerExpired = 630,
 	}
 
 	public enum CallDivertedCause
@@ -254,6 +257,23 @@ namespace jaltaRen.CallControl.Events
         OperationBusy = 654,
         Treatment = 655,
 		NONMON_DN = 656,
+		AgentLoggedOut = 657,
+		Head = 658,
+		Phone_Home = 659,
+		CauseUnknown1 = 660,
+		CauseUnknown2 = 661,
+		System_failure = 662,
+		TR_failure = 663,
+		Protocol_error = 664,
+		Forward_No_Answer = 665,
+		Remote_User_Busy = 666,
+		Autoconnect = 667,
+		Operation_Failure = 668,
+		Too_Many_Consults = 669,
+		Release_Call_Error = 670,
+		Stop_Feature_Failure = 671,
+		PrivateLine = 672,
+		Unknown = 673,
 	}
 
 

@@ -7,6 +7,7 @@ namespace jaltaRen.WinForms.SoftPhone
 	{
 		None,
 		User,
-		Agent
+		Agent,
+		Extension
 	}
 }

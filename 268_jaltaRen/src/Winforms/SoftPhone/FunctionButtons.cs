@@ -354,7 +354,7 @@ namespace jaltaRen.WinForms.SoftPhone
                 
                 // Only ACDWork records a path. Any other state clears it, so the next Cancel after
                 // wrap-up ends is treated as an ordinary cancel.
-                if (e.Stats.EventState == jaltaRen.RTClient.AgentState.ACDWork)
+                if (e.Stats.EventState == (sbyte)jaltaRen.Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER)
                 {
                     m_agentPath = e.Stats.Path;
                 }

@@ -118,7 +118,7 @@ namespace jaltaRen.WinForms.SoftPhone
             // Events for other agents leave both the stored key and the timer flag unchanged.
             if (e.DevicePKey == agentPKey) {
                 m_agentPKey = agentPKey;
-                if (e.Stats.EventState == RTAgentStates.RANDTWorkTime || e.Stats.EventState == RTAgentStates.PaperWork) {
+                if (e.Stats.EventState == (sbyte)jaltaRen.Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER || e.Stats.EventState == (sbyte)jaltaRen.Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_MAKE_BUSY) {
                     m_bCanCancelPFWorkTimer = true;
                 } else {
                     m_bCanCancelPFWorkTimer = false;

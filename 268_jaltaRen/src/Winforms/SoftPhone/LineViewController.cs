@@ -324,7 +324,7 @@ namespace jaltaRen.WinForms.SoftPhone
                             strReturn = string.Format(MyResources.ReceivedCauseACDCall,strName);
                         }
                         break;
-                    case CallReceivedCause.AcdHelp:
+                    case CallReceivedCause.ACDHelpCall:
                         strReturn = MyResources.ReceivedCauseACDHelp;
                         break;
                     case CallReceivedCause.CallbackMatured:
@@ -339,18 +339,18 @@ namespace jaltaRen.WinForms.SoftPhone
                     case CallReceivedCause.NewCall:
                         strReturn = string.Format(MyResources.ReceivedCauseNewCall, state.CurrentParty.Name, state.CurrentParty.Number);
                         break;
-                    case CallReceivedCause.OnlyNetworkSignal:
+                    case CallReceivedCause.ONSCallOriginated:
                         strReturn = MyResources.ReceivedCauseONSCall;
                         break;
-                    case CallReceivedCause.RecallHeld:
+                    case CallReceivedCause.RecallHeldParty:
                         strReturn = MyResources.ReceivedCauseRecallHeld;
                         break;
                     case CallReceivedCause.TapCall:
                         strReturn = MyResources.ReceivedCauseTapCall;
                         break;
-                    case CallReceivedCause.TransferRecall:
+                    case CallReceivedCause.TransferRecallNoAnswer:
                     // Transferred and TransferRecall share the same description.
-                    case CallReceivedCause.Transferred: 
+                    case CallReceivedCause.TransferRecallOnBusy: 
                         strReturn = MyResources.ReceivedCauseTransferRecall;
                         break;
                     case CallReceivedCause.TransferredCall:

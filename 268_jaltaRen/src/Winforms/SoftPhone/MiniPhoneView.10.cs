@@ -262,7 +262,7 @@ namespace jaltaRen.WinForms.SoftPhone
             {
                 // Only hot-desking extensions are listed, and the extension already selected on
                 // this phone is left out.
-                if (row.FKExtensionType == (int)ExtensionType.Hotdesking && row.Pkey != this.SoftPhoneState.SelectedExtension)
+                if (row.FKExtensionType == (int)ExtensionType.HotDeskUser && row.Pkey != this.SoftPhoneState.SelectedExtension)
                 {
                     string text = String.Format("[{0}] - {1}", row.Reporting, row.Name);
 
@@ -762,7 +762,7 @@ namespace jaltaRen.WinForms.SoftPhone
                     else
                     {
                         this.SoftPhoneState.DeviceState.MonitoredDevice.SetExternalHotDskUsrLoginStatus(agtRow.Reporting, pin, true);
-                        this.SoftPhoneState.DeviceState.MonitoredDevice.HotDeskUserType = HotDeskUserType.HotDesking;
+                        this.SoftPhoneState.DeviceState.MonitoredDevice.HotDeskUserType = HotDeskUserType.ExternalHotDeskAgent;
                         Logger.Log(Level.Info, "Logged in External Hotdesking ACD agent: " + agtRow.Reporting);
                     }
 

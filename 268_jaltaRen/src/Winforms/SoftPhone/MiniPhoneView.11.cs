@@ -586,7 +586,7 @@ namespace jaltaRen.WinForms.SoftPhone
 								else
 								{
 									this.SoftPhoneState.DeviceState.MonitoredDevice.SetExternalHotDskUsrLoginStatus(string.Empty, null, false);
-									this.SoftPhoneState.DeviceState.MonitoredDevice.HotDeskUserType = jaltaRen.CallControl.Events.HotDeskUserType.None;
+									this.SoftPhoneState.DeviceState.MonitoredDevice.HotDeskUserType = jaltaRen.CallControl.Events.HotDeskUserType.NillType;
 								}
 								setBtnActionState(true);
 								if (this.SoftPhoneController != null && this.SoftPhoneState.ResilientAgent != Guid.Empty)

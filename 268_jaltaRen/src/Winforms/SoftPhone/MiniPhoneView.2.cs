@@ -313,7 +313,7 @@ namespace jaltaRen.WinForms.SoftPhone
             if (enterprisedataHelper.ScreenPopTypeSelected == (int)eSCREEN_POP_TYPES.WebPage)
             {
                 string cID = System.Globalization.CultureInfo.CurrentUICulture.Name;
-                int LanguageEnum = (int)Utility.getLanguageEnumForCultureString(cID);
+                int LanguageEnum = (int)jaltaRen.Lookup.Utility.getLanguageEnumForCultureString(cID);
                 m_strScreenPopCommand += String.Format("&OUTPUTLANGCODE={0}", LanguageEnum);
             }
 

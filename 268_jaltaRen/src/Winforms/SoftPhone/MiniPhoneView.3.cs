@@ -108,7 +108,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
                 // Only variables flagged for the screen pop are shown, ordered by display name so
                 // rows appear in a stable alphabetical order.
-                var sendToScreenPopVariableCollection = CallVariableCollection.GetAll().Where(n => n.SendToScreenPop).OrderBy(m => m.DisplayName).ToList();
+                var sendToScreenPopVariableCollection = CallVariableCollection.GetAll().Cast<CallVariable>().Where(n => n.SendToScreenPop).OrderBy(m => m.DisplayName).ToList();
 
                 foreach (CallVariable callVariable in sendToScreenPopVariableCollection)
                 {
@@ -461,7 +461,7 @@ namespace jaltaRen.WinForms.SoftPhone
         private void gotoConfiguration()
         {
             // This function is an alternative to startWithNewExtension()
-            SoftPhoneConfig frmPhoneConfig = new SoftPhoneConfig(SoftPhoneController, restrictToPhoneSettings: true);
+            SoftPhoneConfig frmPhoneConfig = new SoftPhoneConfig(SoftPhoneController, OnCancelDisconnectPhone: true);
             SolnoVanForm frm = (SolnoVanForm)jaltaRen.WinForm_Applications.ClientShell.Configuration.App.ApplicationContext.MainForm;
             frm.userClickedCancelOnSoftPhoneConfigFrm = false;
             frmPhoneConfig.TopMost = true;

@@ -322,7 +322,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
                 // The connection state is set before the profile reload so the UI built by
                 // reloadDataFromProfile reflects the current link.
-                updateConnectionState(SoftPhoneState.CallControlClient.IsConnected ? CallControlConnectionState.Connected : CallControlConnectionState.Unregistered);
+                updateConnectionState(SoftPhoneState.CallControlClient.IsConnected ? CallControlConnectionState.Connected : CallControlConnectionState.Offline);
                 // bClearFunctionButtons is passed on as bLoadFunctionButtons, so clearing on
                 // unload and reloading here stay paired.
                 reloadDataFromProfile(bClearFunctionButtons);
@@ -345,7 +345,7 @@ namespace jaltaRen.WinForms.SoftPhone
             {
                 // The classification code is marked entered only during after-call work, and only
                 // on the first monitored line.
-                if (acctCodes[0].IsClassificationCodeEnabled && this.m_agentState.EventState == (int)AgentState.AfterCallWork)
+                if (acctCodes[0].IsClassificationCodeEnabled && this.m_agentState.EventState == (int)jaltaRen.Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER)
                 {
                     jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess.CccObjectModel.IsClassificationCodeEntered = true;
                     this.SoftPhoneState.DeviceState.LineStates[this.SoftPhoneState.DeviceState.MonitoredDevice.Lines[0].Key].IsClassificationCodeEntered = true;

@@ -20,7 +20,7 @@ namespace jaltaRen.WinForms.SoftPhone
 		/// </summary>
 		private void UpdateActionBtn(string dn)
 		{
-			setLoginState(state: true, dn);
+			setLoginState(true, dn);
 			// Make-busy and reseize status are shown only while an ACD agent is on the device;
 			// with ACDAgent empty both indicators are forced off whatever the device flags say.
 			setMKBStatus(this.SoftPhoneState.DeviceState.ACDAgent != string.Empty && this.SoftPhoneState.DeviceState.IsMKB);
@@ -49,7 +49,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
 		private void MonitoredDevice_InService(object sender, CallEventArgs e)
 		{
-			setBtnActionState(state: true);
+			setBtnActionState(true);
 			// Only the case where the agent and the extension sit on different PBXs needs the
 			// extra login handling below; otherwise the button state set above is enough.
 			if (!this.SoftPhoneState.IsExtAgtOnDifferentPBX())
@@ -94,13 +94,13 @@ namespace jaltaRen.WinForms.SoftPhone
 			string strRecentNumberRecord = string.Empty;
 			switch (e.Cause)
 			{
-			case jaltaRen.CallControl.Events.CallDeliveredCause.Local:
+			case jaltaRen.CallControl.Events.CallDeliveredCause.Delivered:
 				// Record layout is number|name|0|time. Local calls store the ringing party, while
 				// redirected, forwarded, parked and reseized calls store the original destination.
 				strRecentNumberRecord = $"{e.RingingParty.DialedDigits}|{e.RingingParty.Name}|0|{DateTime.Now:g}";
 				break;
-			case jaltaRen.CallControl.Events.CallDeliveredCause.Redirected:
-			case jaltaRen.CallControl.Events.CallDeliveredCause.Fwd:
+			case jaltaRen.CallControl.Events.CallDeliveredCause.RedirectedTo:
+			case jaltaRen.CallControl.Events.CallDeliveredCause.CallForwardedAll:
 			case jaltaRen.CallControl.Events.CallDeliveredCause.CallPark:
 			case jaltaRen.CallControl.Events.CallDeliveredCause.SeizureTimerExpired:
 				strRecentNumberRecord = $"{e.OriginalDestination.DialedDigits}|{e.OriginalDestination.Name}|0|{DateTime.Now:g}";

@@ -388,7 +388,7 @@ namespace jaltaRen.WinForms.SoftPhone
         {
             // Events for other feature types are dropped before any cross-thread marshalling takes
             // place.
-            if (e.FeatureType != ActivateFeatureType.ACDAgentFeature)
+            if (e.FeatureType != AgentFeatureType.ACDAgentFeature)
             {
                 return;
             }
@@ -581,24 +581,24 @@ namespace jaltaRen.WinForms.SoftPhone
 
             if (onACall)
             {
-                PhoneIMStateSyncProvider.GetInstance().FirePhoneStateChanged(PhoneState.OnACall);
+                PhoneIMStateSyncProvider.GetInstance().FirePhoneStateChanged(jaltaRen.ApplicationBlockExtensions.UIProcess.PhoneState.OnACall);
                 return;
             }
 
             if ((SoftPhoneState != null) && (SoftPhoneState.DeviceState != null) && SoftPhoneState.DeviceState.IsDND)
             {
-                PhoneIMStateSyncProvider.GetInstance().FirePhoneStateChanged(PhoneState.DND);
+                PhoneIMStateSyncProvider.GetInstance().FirePhoneStateChanged(jaltaRen.ApplicationBlockExtensions.UIProcess.PhoneState.DND);
                 return;
             }
 
             if ((SoftPhoneState != null) && (SoftPhoneState.DeviceState != null) && SoftPhoneState.DeviceState.IsMKB &&
                 (SoftPhoneState.DeviceState.ACDAgent != string.Empty))
             {
-                PhoneIMStateSyncProvider.GetInstance().FirePhoneStateChanged(PhoneState.MakeBusy);
+                PhoneIMStateSyncProvider.GetInstance().FirePhoneStateChanged(jaltaRen.ApplicationBlockExtensions.UIProcess.PhoneState.MakeBusy);
                 return;
             }
 
-            PhoneIMStateSyncProvider.GetInstance().FirePhoneStateChanged(PhoneState.Idle);
+            PhoneIMStateSyncProvider.GetInstance().FirePhoneStateChanged(jaltaRen.ApplicationBlockExtensions.UIProcess.PhoneState.Idle);
         }
 
 
@@ -791,22 +791,22 @@ namespace jaltaRen.WinForms.SoftPhone
                         switch (cause)
                         {
                             case CallFailedCause.Busy:
-                            case CallFailedCause.Extension_Busy:
+                            case CallFailedCause.DestinationBusy:
                             case CallFailedCause.Forward_No_Answer:
                             case CallFailedCause.Remote_User_Busy:
                             case CallFailedCause.Autoconnect:
-                            case CallFailedCause.Invalid_Account:
+                            case CallFailedCause.InvalidAccountCode:
                             case CallFailedCause.Operation_Failure:
                             case CallFailedCause.Too_Many_Consults:
                                 callState = CallStateTone.eBusy;
                                 hit = true;
                                 break;
 
-                            case CallFailedCause.Bad_Number:
-                            case CallFailedCause.Dest_Out_of_Order:
+                            case CallFailedCause.INVALID_DESTINATION:
+                            case CallFailedCause.DestinationOutOfOrder:
                             case CallFailedCause.Release_Call_Error:
                             case CallFailedCause.Stop_Feature_Failure:
-                            case CallFailedCause.Unknown_Number:
+                            case CallFailedCause.NoSuchNumber:
                                 callState = CallStateTone.eReorder;
                                 hit = true;
                                 break;

@@ -395,19 +395,19 @@ namespace jaltaRen.WinForms.SoftPhone
                 case CallFailedCause.Busy:
                     strResult = MyResources.FailedCauseBusy;
                     break;
-                case CallFailedCause.BlockedNumber:
+                case CallFailedCause.Blocked:
                     strResult = MyResources.FailedCauseDND;
                     break;
-                case CallFailedCause.BadFacility:
-                case CallFailedCause.NotAvailable:
-                case CallFailedCause.DestinationUnreachable:
+                case CallFailedCause.FacilityRejected:
+                case CallFailedCause.DestinationUnavailable:
+                case CallFailedCause.DestinationNotObtainable:
                     strResult = MyResources.FailedCauseNA;
                     break;
-                case CallFailedCause.UnexpectedError:
+                case CallFailedCause.ErrorDetected:
                 case CallFailedCause.Unknown:
                     strResult = MyResources.FailedCauseUnknown;
                     break;
-                case CallFailedCause.NoAccountCode:
+                case CallFailedCause.InvalidAccountCode:
                     strResult = MyResources.FailedCauseAccountCode;
                     break;
                 case CallFailedCause.NetworkCongestion:
@@ -416,7 +416,7 @@ namespace jaltaRen.WinForms.SoftPhone
                 case CallFailedCause.NoAnswer:
                     strResult = MyResources.FailedCauseNoAnswer;
                     break;
-                case CallFailedCause.InvalidNumber:
+                case CallFailedCause.INVALID_DESTINATION:
                     strResult = MyResources.FailedCauseInvalidNumber;
                     break;
             }

@@ -271,7 +271,7 @@ namespace jaltaRen.WinForms.SoftPhone
                     // A button created while the agent is already in ACD or WrapUp has missed the
                     // state-change event, so an account-code button is given the current state
                     // here.
-                    if (m_agentState.EventState == AgentState.ACD || m_agentState.EventState == AgentState.WrapUp)
+                    if (m_agentState.EventState == (sbyte)eAGENT_STATES.eAGENT_STATE_VOICE_TALK_ACD || m_agentState.EventState == (sbyte)eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER)
                     {
                         if (buttonDefinition is AccountCodeFunctionButtonDefinition)
                         {

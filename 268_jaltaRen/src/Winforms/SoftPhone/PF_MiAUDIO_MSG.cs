@@ -110,5 +110,7 @@ namespace jaltaRen.WinForms.SoftPhone
 		MIAUDIO_CMD_FAIL = 172,
 		MIAUDIO_SERVICE_STARTED = 173,
 		MIAUDIO_SERVICE_STOPPED = 174,
+		DevicePreAnnouncementStarted = 175,
+		DevicePreAnnouncementFinished = 176,
 	}
 }

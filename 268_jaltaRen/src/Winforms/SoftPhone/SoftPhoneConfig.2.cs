@@ -248,7 +248,7 @@ namespace jaltaRen.WinForms.SoftPhone
                     // First throws when no voice-only media server has this node ID, so the node
                     // must be in that list; the cast yields null for other server types, which
                     // just keeps the current codes.
-                    ICP3300MediaServer mediaServer = jaltaRen.Configuration.BusinessObjects.LookUpManager.MediaServerVoiceOnly.First(x => x.ID.Equals(nodeID)) as ICP3300MediaServer;
+                    ICP3300MediaServer mediaServer = jaltaRen.Configuration.BusinessObjects.LookUpManager.MediaServerVoiceOnly.First<MediaServerBase>(x => x.ID.Equals(nodeID)) as ICP3300MediaServer;
 
                     if (mediaServer != null)
                     {
@@ -337,7 +337,7 @@ namespace jaltaRen.WinForms.SoftPhone
                     
                     // An external hot desk login on the old device is cleared before its monitor
                     // is removed, so the login does not stay on the extension being left.
-                    if (SoftPhoneController.SoftPhoneState.DeviceState.MonitoredDevice.HotDeskUserType == jaltaRen.CallControl.Events.HotDeskUserType.HotDeskFoundOnSystem)
+                    if (SoftPhoneController.SoftPhoneState.DeviceState.MonitoredDevice.HotDeskUserType == jaltaRen.CallControl.Events.HotDeskUserType.External)
                     {
                         SoftPhoneController.SoftPhoneState.DeviceState.MonitoredDevice.SetExternalHotDskUsrLoginStatus(string.Empty, null, false);
                         SoftPhoneController.SoftPhoneState.ExternalHotDeskingDeviceID = Guid.Empty;
@@ -525,7 +525,7 @@ namespace jaltaRen.WinForms.SoftPhone
             Guid mediaPKey = this.GetMediaPkeyByExtension(this.SelectedExtension);
             if (!mediaPKey.Equals(Guid.Empty))
             {
-                ICP3300MediaServer mediaServer = LookUpManager.MediaServerVoiceOnly.First(x => x.ID.Equals(mediaPKey)) as ICP3300MediaServer;
+                ICP3300MediaServer mediaServer = LookUpManager.MediaServerVoiceOnly.First<MediaServerBase>(x => x.ID.Equals(mediaPKey)) as ICP3300MediaServer;
                 if (mediaServer != null)
                 {
                     SystemOption so = mediaServer.GetSystemOption();

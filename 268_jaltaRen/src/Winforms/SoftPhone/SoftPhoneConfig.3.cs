@@ -59,7 +59,7 @@ namespace jaltaRen.WinForms.SoftPhone
                 return null;
             }
             extensions.Load();
-            return extensions.ToList();
+            return extensions.ToList<Extension>();
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace jaltaRen.WinForms.SoftPhone
                 return null;
             }
             agents.Load();
-            return agents.ToList();
+            return agents.ToList<Agent>();
         }
 
         private void btnSpeedCallDelete_Click(object sender, EventArgs e)

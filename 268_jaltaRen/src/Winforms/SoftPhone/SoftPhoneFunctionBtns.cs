@@ -352,8 +352,8 @@ namespace jaltaRen.WinForms.SoftPhone
 				m_agentPKey = devicePKey;
 				// Both the Aux and WorkTimer states allow the work timer to be cancelled by
 				// entering a classification code.
-				if((e.Stats.EventState == jaltaRen.Client.Common.ACDEventState.Aux)
-					||(e.Stats.EventState ==jaltaRen.Client.Common.ACDEventState.WorkTimer))
+				if((e.Stats.EventState == (sbyte)jaltaRen.Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_MAKE_BUSY)
+					||(e.Stats.EventState == (sbyte)jaltaRen.Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER))
 				{
 					m_bCanCancelWorkTimer = true;
 					Logger.Log(Level.Info, "AccountCodeFunctionButtonDefinition::RealTime_AgentStateChanged - Can cancel Worktimer.");
@@ -363,7 +363,7 @@ namespace jaltaRen.WinForms.SoftPhone
 					m_bCanCancelWorkTimer = false;
 				}
 
-				if(e.Stats.EventState == jaltaRen.Client.Common.ACDEventState.WorkTimer)
+				if(e.Stats.EventState == (sbyte)jaltaRen.Realtime.eAGENT_STATES.eAGENT_STATE_VOICE_WORK_TIMER)
 				{
 					// Flash code if blank
 					if(!e.Stats.ClassificationCodeEntered)
@@ -792,7 +792,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
 		private void DeviceState_FeatureActivationChanged(object sender, jaltaRen.Client.CallControl.ActivateFeatureEventArgs e)
 		{
-			if(jaltaRen.Client.CallControl.Feature.AutoAnswer == e.Feature)
+			if(jaltaRen.CallControl.Events.ActivateFeatureType.AutoAnswerFeature == e.Feature)
 			{
 				OnCaptionChanged();
 				OnButtonImageChanged();
@@ -858,7 +858,7 @@ namespace jaltaRen.WinForms.SoftPhone
 		public override bool IsAvailable
 		{
 			// Auto answer cannot be toggled for hot desk users.
-			get{ return (jaltaRen.CallControl.Events.HotDeskUserType.HotDeskUser != SoftPhoneState.DeviceState.MonitoredDevice.HotDeskUserType);}
+			get{ return (jaltaRen.CallControl.Events.HotDeskUserType.Internal != SoftPhoneState.DeviceState.MonitoredDevice.HotDeskUserType);}
 		}
 		public override IEnumerator<ContextMenuItemDefinition> ContextMenus
         {

@@ -16,6 +16,9 @@ namespace jaltaRen.WinForms.SoftPhone
 		Calling,
 		CampedOn,
 		InUse,
-		Unavailable
+		Unavailable,
+		AudibleAlerting,
+		Originated,
+		Confirmation
 	};
 }

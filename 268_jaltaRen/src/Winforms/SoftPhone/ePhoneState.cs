@@ -9,5 +9,6 @@ namespace jaltaRen.WinForms.SoftPhone
 		Connected=1,
 		FailingToSecondary=2,
 		HomingBack=3,
+		Initialized=4,
 	}
 }

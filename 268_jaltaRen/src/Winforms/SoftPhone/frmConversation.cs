@@ -383,19 +383,19 @@ namespace jaltaRen.WinForms.SoftPhone
             switch (lineState.FailedCause)
             {
                 case CallFailedCause.Busy:              strDescription = MyResources.FailedCauseBusy; break;
-                case CallFailedCause.DND:               strDescription = MyResources.FailedCauseDND; break;
+                case CallFailedCause.DestinationDoNotDisturb:               strDescription = MyResources.FailedCauseDND; break;
                 case CallFailedCause.AgentLoggedOut:
                 case CallFailedCause.Head:
                 case CallFailedCause.Phone_Home:        strDescription = MyResources.FailedCauseNA; break;
                 case CallFailedCause.CauseUnknown1:
                 case CallFailedCause.CauseUnknown2:
                 case CallFailedCause.System_failure:    strDescription = MyResources.FailedCauseUnknown; break;
-                case CallFailedCause.Account_code:      strDescription = MyResources.FailedCauseAccountCode; break;
-                case CallFailedCause.Supplier_congestion:
+                case CallFailedCause.InvalidAccountCode:      strDescription = MyResources.FailedCauseAccountCode; break;
+                case CallFailedCause.NetworkCongestion:
                 case CallFailedCause.TR_failure:
                 case CallFailedCause.Protocol_error:    strDescription = MyResources.FailedCauseNetwork; break;
-                case CallFailedCause.No_answer:         strDescription = MyResources.FailedCauseNoAnswer; break;
-                case CallFailedCause.Destination_not_available:    strDescription = MyResources.FailedCauseInvalidNumber; break;
+                case CallFailedCause.NoAnswer:         strDescription = MyResources.FailedCauseNoAnswer; break;
+                case CallFailedCause.DestinationUnavailable:    strDescription = MyResources.FailedCauseInvalidNumber; break;
             }
 
             return strDescription;

@@ -43,7 +43,7 @@ namespace jaltaRen.Framework.Common.Logging
         Detailed = Verbose, Detail = Verbose, DETAIL = Verbose, detail = Verbose, Diagnostic = Verbose, DIAGNOSTIC = Verbose, Fine = Verbose,
         Main = Info, Sub = Verbose, ERRORS = Error, D = Verbose, E = Error, I = Info, SqlInfoLevel = Info,
         TRACE = Trace, SYSTEM_TRACE = Trace, Comment = Trace, COMMENT = Trace, Finer = Trace, FINEST = Trace, MAX = Trace, Silly = Trace, All = Trace, Noisy = Trace, Noise = Trace,
-        Audit = Info, Unusual = Warning, Init = Info, Minor = Info, General = Info, _VERBOSE = Verbose,
+        Audit = Info, Unusual = Warning, Init = Info, Minor = Info, General = Info, _VERBOSE = Verbose, _DEBUG = Verbose,
         Debug2 = Trace, Debug3 = Trace, Debug4 = Trace, Debug5 = Trace, Spam = Trace, Vomit = Trace, Off = None,
         Current = Fatal,
         AppException = Error,

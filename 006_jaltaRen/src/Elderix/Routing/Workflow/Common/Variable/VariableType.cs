@@ -139,5 +139,6 @@ namespace Elderix.Routing.Workflow.Common.Variable
         TemplateRef = 127,
         SegmentRef = 128,
         Destination = 129,
+        Skill = 130,
     }
 }
