@@ -16,6 +16,11 @@ namespace DevExpress.Data
         public int ControllerRow { get; }
     }
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
+    /// <summary>A list whose items have detail lists (master-detail): the detail list of an item for a relation, both by index.</summary>
+    public interface IRelationList
+    {
+        System.Collections.IList GetDetailList(int index, int relationIndex);
+    }
 }
 
 namespace DevExpress.Data.Filtering

@@ -55,6 +55,8 @@ namespace DevExpress.Utils
         public bool UseTextOptions { get; set; }
         public void Assign(AppearanceObject other) { BackColor = other.BackColor; ForeColor = other.ForeColor; Font = other.Font; }
         public void Reset() { BackColor = ForeColor = BorderColor = Color.Empty; Font = null; }
+        /// <summary>A copy of the style as an appearance of its own.</summary>
+        public AppearanceObject ToAppearance() { var a = new AppearanceObject(); a.Assign(this); return a; }
         public void DrawString(Drawing.GraphicsCache cache, string text, Rectangle bounds)
             => TextRenderer.DrawText(cache.Graphics, text, Font ?? Control.DefaultFont, bounds, ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor, TextFormatFlags.VerticalCenter);
         public void FillRectangle(Drawing.GraphicsCache cache, Rectangle bounds)

@@ -320,5 +320,14 @@ namespace DevExpress.XtraEditors.Repository
     {
         public void AddRange(RepositoryItem[] items) { foreach (var i in items) Add(i); }
         public RepositoryItem this[string name] => this.FirstOrDefault(i => i.Name == name);
+        /// <summary>Adds a new repository item of the editor kind of that name: a registered editor's, else the built-in RepositoryItem&lt;name&gt;.</summary>
+        public RepositoryItem Add(string editorName)
+        {
+            var info = Registrator.EditorRegistrationInfo.Default.Editors[editorName];
+            var item = info != null ? info.CreateRepositoryItem()
+                : (RepositoryItem)Activator.CreateInstance(typeof(RepositoryItem).Assembly.GetType(typeof(RepositoryItem).Namespace + ".RepositoryItem" + editorName, true));
+            Add(item);
+            return item;
+        }
     }
 }

@@ -49,7 +49,14 @@ namespace DevExpress.XtraGrid
     public class StyleFormatConditionCollection : Collection<StyleFormatCondition>
     {
         public void AddRange(StyleFormatCondition[] items) { foreach (var i in items) Add(i); }
-        public StyleFormatConditionCollection Styles => this;
+        /// <summary>The styles that the view paints its elements with, by name.</summary>
+        public ViewStyleCollection Styles { get; } = new ViewStyleCollection();
+    }
+    /// <summary>A view's styles by name: its appearance of that name (SelectedRow, FocusedRow …), or null.</summary>
+    public class ViewStyleCollection
+    {
+        internal ViewAppearances Appearances { get; set; }
+        public AppearanceObject this[string name] => Appearances == null ? null : typeof(ViewAppearances).GetProperty(name)?.GetValue(Appearances) as AppearanceObject;
     }
 
     public class ViewRepositoryCollection : Collection<BaseView> { public void AddRange(BaseView[] views) { foreach (var v in views) Add(v); } }
@@ -60,6 +67,7 @@ namespace DevExpress.XtraGrid
     /// <summary>The grid control: hosts and paints its main view.</summary>
     public class GridControl : Control, ISupportInitialize
     {
+        public const int InvalidRowHandle = BaseView.InvalidRowHandle;
         private BaseView m_main;
         private object m_dataSource;
         private string m_dataMember = "";
@@ -167,6 +175,7 @@ namespace DevExpress.XtraGrid.Columns
         public GridColumn ColumnByFieldName(string fieldName) => this[fieldName];
         public GridColumn ColumnByName(string name) => this.FirstOrDefault(c => c.Name == name);
         public void AddRange(GridColumn[] columns) { foreach (var c in columns) Add(c); }
+        public GridColumn Add() { var c = new GridColumn(); Add(c); return c; }
         public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName, Caption = fieldName }; Add(c); return c; }
         public GridColumn AddVisible(string fieldName) { var c = AddField(fieldName); c.Visible = true; return c; }
         public GridColumn AddVisible(string fieldName, string caption) { var c = AddVisible(fieldName); c.Caption = caption; return c; }

@@ -223,7 +223,15 @@ namespace DevExpress.XtraGrid.Views.Base
         public ColumnViewOptionsBehavior OptionsBehavior { get; } = new ColumnViewOptionsBehavior();
         public ColumnViewOptionsCustomization OptionsCustomization { get; } = new ColumnViewOptionsCustomization();
         public ColumnViewOptionsSelection OptionsSelection { get; } = new ColumnViewOptionsSelection();
-        public StyleFormatConditionCollection FormatConditions { get; } = new StyleFormatConditionCollection();
+        private StyleFormatConditionCollection m_formatConditions;
+        public StyleFormatConditionCollection FormatConditions
+        {
+            get
+            {
+                if (m_formatConditions == null) { m_formatConditions = new StyleFormatConditionCollection(); m_formatConditions.Styles.Appearances = Appearance; }
+                return m_formatConditions;
+            }
+        }
         public string ActiveFilterString { get; set; } = "";
         public bool ActiveFilterEnabled { get; set; } = true;
         public object DataSource => m_list;
@@ -504,6 +512,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private int m_rowHeight = -1;
         public GridView() { }
         public GridView(GridControl grid) { grid.MainView = this; }
+        /// <summary>The name of the style the view paints an element with (the element's own name unless set).</summary>
+        public ViewStyleNames ViewStyles { get; } = new ViewStyleNames();
         public DevExpress.XtraGrid.Views.Base.GridOptionsMenu OptionsMenu { get; } = new DevExpress.XtraGrid.Views.Base.GridOptionsMenu();
         public int ColumnPanelRowHeight { get; set; } = -1;
         public int RowHeight { get => m_rowHeight; set => m_rowHeight = value; }
@@ -717,7 +727,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
-    public enum GridHitTest { None, Column, ColumnEdge, RowCell, Row, RowIndicator, EmptyRow, GroupPanel, Footer }
+    public enum GridHitTest { None, Column, ColumnEdge, RowCell, Row, RowIndicator, EmptyRow, GroupPanel, Footer, RowGroupButton, RowFooter }
     public class GridHitInfo
     {
         public GridHitTest HitTest { get; set; }
@@ -832,5 +842,14 @@ namespace DevExpress.XtraGrid.Columns
             info.Column.SortOrder = info.SortOrder;
             m_view.Rebuild();
         }
+    }
+}
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    /// <summary>The style name of each view element (SelectedRow, FocusedRow …), by element name.</summary>
+    public class ViewStyleNames
+    {
+        private readonly System.Collections.Generic.Dictionary<string, string> m_names = new System.Collections.Generic.Dictionary<string, string>();
+        public string this[string element] { get { string n; return m_names.TryGetValue(element, out n) ? n : element; } set { m_names[element] = value; } }
     }
 }

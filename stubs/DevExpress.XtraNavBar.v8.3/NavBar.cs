@@ -53,6 +53,8 @@ namespace DevExpress.XtraNavBar
         public bool Visible { get; set; } = true;
         public NavLinkCollection ItemLinks { get; }
         public NavBarGroupStyle GroupStyle { get; set; }
+        /// <summary>The index of the first link shown when the group is open (the links above it are scrolled out).</summary>
+        public int TopVisibleLinkIndex { get; set; }
     }
     public enum NavBarGroupStyle { Default, SmallIconsText, LargeIconsText, SmallIconsList, LargeIconsList, ControlContainer }
     public class NavGroupCollection : Collection<NavBarGroup> { public void AddRange(NavBarGroup[] g) { foreach (var x in g) Add(x); } }
@@ -78,7 +80,7 @@ namespace DevExpress.XtraNavBar
             {
                 yield return (g, new Rectangle(0, y, Width, h)); y += h;
                 if (!g.Expanded) continue;
-                foreach (var l in g.ItemLinks.Where(l => l.Visible)) { yield return (l, new Rectangle(0, y, Width, h)); y += h; }
+                foreach (var l in g.ItemLinks.Where(l => l.Visible).Skip(g.TopVisibleLinkIndex)) { yield return (l, new Rectangle(0, y, Width, h)); y += h; }
             }
         }
         public NavBarItemLink GetLinkAt(Point p) => Layout().Where(x => x.r.Contains(p)).Select(x => x.o).OfType<NavBarItemLink>().FirstOrDefault();

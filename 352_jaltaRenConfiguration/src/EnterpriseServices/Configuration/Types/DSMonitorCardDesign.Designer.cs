@@ -21,6 +21,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             public void AddtblMonitorCardDesignsRow(tblMonitorCardDesignsRow row) => Rows.Add(row);
             public void RemovetblMonitorCardDesignsRow(tblMonitorCardDesignsRow row) => Rows.Remove(row);
             public tblMonitorCardDesignsRow FindByPkey(System.Guid Pkey) => (tblMonitorCardDesignsRow)Rows.Find(Pkey);
+            public tblMonitorCardDesignsRow AddtblMonitorCardDesignsRow(System.Guid Pkey, short MonitorType, string DesignData, string DesignName, bool IsShared, System.Guid FKSite) {
+                var row = NewtblMonitorCardDesignsRow();
+                row.Pkey = Pkey; row.MonitorType = MonitorType; row.DesignData = DesignData; row.DesignName = DesignName; row.IsShared = IsShared; row.FKSite = FKSite;
+                Rows.Add(row);
+                return row;
+            }
         }
         public partial class tblMonitorCardDesignsRow : DataRow {
             private tblMonitorCardDesignsDataTable tabletblMonitorCardDesigns;

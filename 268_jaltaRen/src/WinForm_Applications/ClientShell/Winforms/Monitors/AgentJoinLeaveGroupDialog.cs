@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
 using System.Text;
+using ShellResources = jaltaRen.WinForm_Applications.ClientShell.Properties.Resources;
 
 
 namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
@@ -174,9 +175,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
             filteredList.ShowContextMenu = true;
             // The Reset item is added hidden. It still calls ResetToDefaultGroups if it is ever
             // made visible.
-            filteredList.ToolStrip.Items.Add( Properties.Resources.Reset, Properties.Resources.exchange_16x16, ResetToDefaultGroups ).Visible = false;
-            filteredList.ContextMenuStrip.Items.Add( Properties.Resources.ExpandAll, null, ExpandAll );
-            filteredList.ContextMenuStrip.Items.Add( Properties.Resources.CollapseAll, null, CollapseAll );
+            filteredList.ToolStrip.Items.Add( ShellResources.Reset, ShellResources.exchange_16x16, ResetToDefaultGroups ).Visible = false;
+            filteredList.ContextMenuStrip.Items.Add( ShellResources.ExpandAll, null, ExpandAll );
+            filteredList.ContextMenuStrip.Items.Add( ShellResources.CollapseAll, null, CollapseAll );
 
             mGroupingPagedList.PageSize = Configuration.App.Settings.PageSize;
 
@@ -219,9 +220,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
 
             filteredList.ShowCheckBoxesForEachRecord = true;
             filteredList.ShowContextMenu = true;
-            filteredList.ToolStrip.Items.Add( Properties.Resources.Reset, Properties.Resources.exchange_16x16, ResetToDefaultGroups ).Visible = false;
-            filteredList.ContextMenuStrip.Items.Add( Properties.Resources.ExpandAll, null, ExpandAll );
-            filteredList.ContextMenuStrip.Items.Add( Properties.Resources.CollapseAll, null, CollapseAll );
+            filteredList.ToolStrip.Items.Add( ShellResources.Reset, ShellResources.exchange_16x16, ResetToDefaultGroups ).Visible = false;
+            filteredList.ContextMenuStrip.Items.Add( ShellResources.ExpandAll, null, ExpandAll );
+            filteredList.ContextMenuStrip.Items.Add( ShellResources.CollapseAll, null, CollapseAll );
 
             mGroupingPagedList.PageSize = Configuration.App.Settings.PageSize;
 
@@ -259,9 +260,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
 
             filteredList.ShowCheckBoxesForEachRecord = true;
             filteredList.ShowContextMenu = true;
-            filteredList.ToolStrip.Items.Add( Properties.Resources.Reset, Properties.Resources.exchange_16x16, ResetToDefaultGroups ).Visible = false;
-            filteredList.ContextMenuStrip.Items.Add( Properties.Resources.ExpandAll, null, ExpandAll );
-            filteredList.ContextMenuStrip.Items.Add( Properties.Resources.CollapseAll, null, CollapseAll );
+            filteredList.ToolStrip.Items.Add( ShellResources.Reset, ShellResources.exchange_16x16, ResetToDefaultGroups ).Visible = false;
+            filteredList.ContextMenuStrip.Items.Add( ShellResources.ExpandAll, null, ExpandAll );
+            filteredList.ContextMenuStrip.Items.Add( ShellResources.CollapseAll, null, CollapseAll );
 
             mGroupingPagedList.PageSize = Configuration.App.Settings.PageSize;
 
@@ -527,7 +528,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
             var extensionIDs = new jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueMemberCollection().WhereIn( jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueMember.Properties.MemberRefId, extensions ).Load();
 
             var queues = new jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueCollection().WhereIn( jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase.Properties.ID, shownQueues ).Load();
-            var extensionCollection = new jaltaRen.Configuration.BusinessObjects.ExtensionCollection().WhereIn( jaltaRen.Configuration.BusinessObjects.Extension.Properties.ID, extensionIDs.Select( mem => mem.ID ) ).Load();
+            var extensionCollection = new jaltaRen.Configuration.BusinessObjects.ExtensionCollection().WhereIn( jaltaRen.Configuration.BusinessObjects.Extension.Properties.ID, extensionIDs.Select( ( jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueMember mem ) => mem.ID ) ).Load();
             SetSource( cExtension, extensionCollection );
             SetSource( cQueueMembers, extensionIDs );
             
@@ -700,21 +701,21 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
         /// </summary>
         private static readonly IEnumerable<MonitorStates.DeviceSelection.SelectionColumnInfo> mAgentColumns = new List<MonitorStates.DeviceSelection.SelectionColumnInfo>
             {
-                new MonitorStates.DeviceSelection.SelectionColumnInfo { Name = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent.Properties.Name.Name, Width =  200, DisplayName = Properties.Resources.AgentName },
+                new MonitorStates.DeviceSelection.SelectionColumnInfo { Name = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent.Properties.Name.Name, Width =  200, DisplayName = ShellResources.AgentName },
                 new MonitorStates.DeviceSelection.SelectionColumnInfo { Name = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent.Properties.Reporting.Name, Width = 75 },
                 new MonitorStates.DeviceSelection.SelectionColumnInfo { Name = jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent.Properties.MediaServerRefId.Name, Width = 75, CellType = cMediaServerLookup, AllowFiltering = false },
             };
 
         private static readonly IEnumerable<MonitorStates.DeviceSelection.SelectionColumnInfo> mAgentGroupColumns = new List<MonitorStates.DeviceSelection.SelectionColumnInfo>
             {
-                new MonitorStates.DeviceSelection.SelectionColumnInfo { Name = jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentGroup.Properties.Name.Name, Width =  200, DisplayName = Properties.Resources.AgentGroupName },
+                new MonitorStates.DeviceSelection.SelectionColumnInfo { Name = jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentGroup.Properties.Name.Name, Width =  200, DisplayName = ShellResources.AgentGroupName },
                 new MonitorStates.DeviceSelection.SelectionColumnInfo { Name = jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentGroup.Properties.Reporting.Name, Width =  75 },
                 new MonitorStates.DeviceSelection.SelectionColumnInfo { Name = jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentGroup.Properties.MediaServerRefId.Name, Width =  75, CellType = cMediaServerLookup, AllowFiltering = false },
             };
 
         private static readonly IEnumerable<MonitorStates.DeviceSelection.SelectionColumnInfo> mQueueColumns = new List<MonitorStates.DeviceSelection.SelectionColumnInfo>
             {
-                new MonitorStates.DeviceSelection.SelectionColumnInfo { Name = jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase.Properties.Name.Name, Width =  200, DisplayName = Properties.Resources.Name },
+                new MonitorStates.DeviceSelection.SelectionColumnInfo { Name = jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase.Properties.Name.Name, Width =  200, DisplayName = ShellResources.Name },
                 new MonitorStates.DeviceSelection.SelectionColumnInfo { Name = jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase.Properties.Reporting.Name, Width =  75 },
                 new MonitorStates.DeviceSelection.SelectionColumnInfo { Name = jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase.Properties.MediaServerRefId.Name, Width =  75, CellType = cMediaServerLookup, AllowFiltering = false },
             };

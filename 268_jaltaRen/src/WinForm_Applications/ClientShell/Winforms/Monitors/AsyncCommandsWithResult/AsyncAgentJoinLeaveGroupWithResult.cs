@@ -67,7 +67,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.AsyncComma
         {
             var agentrow = CCC.tblConfig_Agent.FindByPkey(agentId);
             // Join or leave is inferred from the delegate method's name containing "Join".
-            var action = command.Method.Name.Contains("Join") ? DeviceCtrlActionType.JoinAgent : DeviceCtrlActionType.LeaveAgent;
+            var action = command.Method.Name.Contains("Join") ? DeviceCtrlActionType.DeviceJoinGroup : DeviceCtrlActionType.DeviceLeaveGroup;
             var employee = ClientShell.Configuration.App.GetIdentity().EmployeeID;
             var employeeRow = CCC.tblConfig_Employee.FindByPkey(employee);
             Logger.Log(this, Level.Error,

@@ -11,6 +11,7 @@ using jaltaRen.Framework.ContactCenterManagement.DataTransferObjects;
 using jaltaRen.Framework.Common.HttpClient;
 using jaltaRen.Realtime;
 using jaltaRen.RTClient;
+using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
 using static jaltaRen.WinForm_Applications.ClientShell.Configuration.App;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.AsyncCommandsWithResult;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceControl;

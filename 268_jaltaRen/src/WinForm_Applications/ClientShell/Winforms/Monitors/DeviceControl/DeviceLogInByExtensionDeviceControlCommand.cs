@@ -111,15 +111,16 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
                 // chosen extension at once, without waiting for the server to update it.
                 if (isEHDAEnabled)
                 {
-                    var monitor = Monitor as AgentMonitor;
+                    var monitor = Monitor as ACardAgentMonitorBase;
                     if (monitor != null )
                     {
+                        var agentState = monitor.MonitorController.MonitorState.DeviceData.AgentState;
                         // Find looks up by primary key and returns null when the agent has no
                         // state row yet, which is why the row is checked before it is written.
-                        var row = (AgentStateRow)monitor.MonitorController.MonitorState.DeviceData.AgentState.Rows.Find(mDeviceId);
+                        var row = (ApplicationData.AgentStateRow)agentState.Rows.Find(mDeviceId);
                         if (row != null)
                         {
-                            row[AgentState.InternalExtensionColumn] = mExtension;
+                            row[agentState.InternalExtensionColumn] = mExtension;
                         }
                     }
                 }
