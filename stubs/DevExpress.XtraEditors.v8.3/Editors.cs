@@ -81,7 +81,11 @@ namespace DevExpress.XtraEditors
 
     public class TextEdit : BaseEdit
     {
-        public TextEdit() { Host(new TextBox { BorderStyle = BorderStyle.FixedSingle }); }
+        public TextEdit()
+        {
+            Host(new TextBox { BorderStyle = BorderStyle.FixedSingle });
+            Inner.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && Properties.ValidateOnEnterKey) DoValidate(); };
+        }
         public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTextEdit();
         public int SelectionStart { get => ((TextBox)Inner).SelectionStart; set => ((TextBox)Inner).SelectionStart = value; }

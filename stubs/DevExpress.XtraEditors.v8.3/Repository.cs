@@ -183,7 +183,10 @@ namespace DevExpress.XtraEditors.Repository
         public char PasswordChar { get; set; }
         public bool AllowNullInput { get; set; }
         public DefaultBoolean AllowNullInput2 { get; set; }
+        /// <summary>Enter validates the editor's value (TextEdit).</summary>
+        public bool ValidateOnEnterKey { get; set; }
         public override BaseEdit CreateEditor() => new TextEdit();
+        public override void Assign(RepositoryItem item) { base.Assign(item); if (item is RepositoryItemTextEdit t) ValidateOnEnterKey = t.ValidateOnEnterKey; }
     }
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit { public ScrollBars ScrollBars { get; set; } public bool WordWrap { get; set; } = true; public override BaseEdit CreateEditor() => new MemoEdit(); }
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit

@@ -115,11 +115,16 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowFocus { get; set; } = true;
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
-        public bool AllowGroup { get; set; } = true;
+        public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean AllowGroup { get; set; } = DefaultBoolean.Default;
         public bool FixedWidth { get; set; }
         public bool ShowInCustomizationForm { get; set; } = true;
         public bool AllowIncrementalSearch { get; set; } = true;
+    }
+    /// <summary>Whether a column offers filtering (the stand-in's views keep no per-column filter menu).</summary>
+    public class OptionsColumnFilter
+    {
+        public bool AllowFilter { get; set; } = true;
     }
     public enum FixedStyle { None, Left, Right }
 
@@ -151,6 +156,7 @@ namespace DevExpress.XtraGrid.Columns
         public object Tag { get; set; }
         public Type ColumnType { get; internal set; } = typeof(object);
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
+        public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public ColumnView View { get; internal set; }

@@ -241,6 +241,12 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 if (value != InvalidRowHandle && (value < 0 || value >= RowCount)) value = RowCount > 0 && value >= RowCount ? RowCount - 1 : InvalidRowHandle;
                 if (m_focused == value) return;
+                if (m_focused != InvalidRowHandle && BeforeLeaveRow != null)
+                {
+                    var leave = new RowAllowEventArgs(m_focused, true);
+                    BeforeLeaveRow(this, leave);
+                    if (!leave.Allow) return;
+                }
                 int prev = m_focused; m_focused = value;
                 if (!OptionsSelection.MultiSelect) { m_selected.Clear(); if (value != InvalidRowHandle) m_selected.Add(value); }
                 Invalidate();
@@ -256,6 +262,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event FocusedRowChangedEventHandler FocusedRowChanged;
+        /// <summary>Raised before the focus leaves a row; Allow = false keeps it there.</summary>
+        public event RowAllowEventHandler BeforeLeaveRow;
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;
         public event SelectionChangedEventHandler SelectionChanged;
         public event CellValueChangedEventHandler CellValueChanged;
@@ -625,7 +633,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             RaiseMouseDown(e);
             var hi = CalcHitInfo(e.Location);
-            if (hi.HitTest == ViewInfo.GridHitTest.Column && hi.Column != null && OptionsCustomization.AllowSort && hi.Column.OptionsColumn.AllowSort && e.Button == MouseButtons.Left)
+            if (hi.HitTest == ViewInfo.GridHitTest.Column && hi.Column != null && OptionsCustomization.AllowSort && hi.Column.OptionsColumn.AllowSort != DefaultBoolean.False && e.Button == MouseButtons.Left)
             {
                 var c = hi.Column;
                 var next = c.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;

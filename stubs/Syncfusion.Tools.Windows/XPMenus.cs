@@ -112,4 +112,22 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
             strip.Show(screenLocation);
         }
     }
+
+    public partial class PopupMenusManager
+    {
+        /// <summary>Shows the popup menu where the control is right-clicked (null: none).</summary>
+        public void SetXPContextMenu(Control control, PopupMenu menu)
+        {
+            control.MouseUp -= ShowContextMenu;
+            if (menu == null) menus.Remove(control); else { menus[control] = menu; control.MouseUp += ShowContextMenu; }
+        }
+
+        readonly System.Collections.Generic.Dictionary<Control, PopupMenu> menus = new System.Collections.Generic.Dictionary<Control, PopupMenu>();
+
+        void ShowContextMenu(object sender, MouseEventArgs e)
+        {
+            PopupMenu menu;
+            if (e.Button == MouseButtons.Right && menus.TryGetValue((Control)sender, out menu)) menu.Show((Control)sender, e.Location);
+        }
+    }
 }

@@ -286,7 +286,7 @@ namespace jaltaRen.WinForms.Chat
         /// </summary>
         private static ChatUser createChatUserFromContactInfo(IContactInfo contactInfo)
         {
-            ChatUser currUser = new ChatUser(contactInfo.SignInName, contactInfo.GetCommunicatorStatus())
+            ChatUser currUser = new ChatUser(contactInfo.SignInName, (ChatUserStatus)contactInfo.GetCommunicatorStatus())
             {
                 FirstName = contactInfo.DisplayName
             };
@@ -608,7 +608,7 @@ namespace jaltaRen.WinForms.Chat
         {
             // The owner's own presence is raised as a status change in the same way as for any
             // other user.
-            ChatUser user = new ChatUser(_lyncClient.MySignInName, _lyncClient.MyStatus)
+            ChatUser user = new ChatUser(_lyncClient.MySignInName, (ChatUserStatus)_lyncClient.MyStatus)
             {
                 FirstName = _lyncClient.MyDisplayName
             };

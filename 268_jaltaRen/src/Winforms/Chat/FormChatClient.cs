@@ -8,11 +8,12 @@ using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.Configuration.EnterpriseServices.Management.Types;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat;
-using jaltaRen.WinForms.Chat.Properties;
 using XPExplorerBar;
 
 namespace jaltaRen.WinForms.Chat
 {
+    using jaltaRen.WinForms.Chat.Properties;
+
    /// <summary>
    /// Contact-list window. Closing by the user only hides it; handlers are unhooked only when the
    /// form really closes (FormClosed), so events keep updating a hidden window.
@@ -309,7 +310,7 @@ namespace jaltaRen.WinForms.Chat
            chatClientStatusPanel.StatusDescription = getLocalizedStatusDescription(status);
            // The owner's status goes to whichever backend is active; the panel is updated first,
            // whether or not the backend accepts the change.
-           if (m_chatState.IsUsingLCSChat) m_chatState._lyncClient.MyStatus = status;
+           if (m_chatState.IsUsingLCSChat) m_chatState._lyncClient.MyStatus = (jaltaRen.Interop.OfficeCommunicator.CommunicatorStatus)status;
             else ChatClient.Instance.ChangeOwnerUserStatus(status);
        }
             #endregion
@@ -585,8 +586,8 @@ namespace jaltaRen.WinForms.Chat
            if (m_chatState.IsUsingLCSChat)
            {
                chatClientStatusPanel.StatusUserName = m_chatState._lyncClient.MyDisplayName;
-               chatClientStatusPanel.StatusIconIndex = m_chatState._lyncClient.MyStatus;
-               chatClientStatusPanel.StatusDescription = getLocalizedStatusDescription(m_chatState._lyncClient.MyStatus);
+               chatClientStatusPanel.StatusIconIndex = (ChatUserStatus)m_chatState._lyncClient.MyStatus;
+               chatClientStatusPanel.StatusDescription = getLocalizedStatusDescription((ChatUserStatus)m_chatState._lyncClient.MyStatus);
            }
            else
            {

@@ -5,11 +5,12 @@ using System.Linq;
 using System.Drawing;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat;
-using jaltaRen.WinForms.Chat.Properties;
 
 
 namespace jaltaRen.WinForms.Chat
 {
+    using jaltaRen.WinForms.Chat.Properties;
+
    public partial class FormChatContacts : Form
    {
       private List<ChatUser> m_selectedContacts;

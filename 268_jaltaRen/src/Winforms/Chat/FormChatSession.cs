@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.WinForm_Applications.ClientShell.Configuration;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat;
-using jaltaRen.WinForms.Chat.Properties;
 using XPExplorerBar;
 using Syncfusion.Windows.Forms.Tools;
 
@@ -19,6 +18,8 @@ using EndPoint = jaltaRen.Configuration.EnterpriseServices.Communications.Types.
 
 namespace jaltaRen.WinForms.Chat
 {
+    using jaltaRen.WinForms.Chat.Properties;
+
   public partial class FormChatSession : Form
   {
     #region Declarations

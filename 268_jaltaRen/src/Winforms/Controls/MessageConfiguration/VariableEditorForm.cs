@@ -757,7 +757,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                 default:
                     // The column name becomes the group label used as PerformanceVariableName on
                     // the new rows.
-                    groups.Add(new MessageDefinition.VariableValueMappings(null).GetColumnForVariable(GetVariableValueThroughOffset(SelectedVariableType)));
+                    groups.Add(new MDEF.VariableValueMappings(null).GetColumnForVariable(GetVariableValueThroughOffset(SelectedVariableType)));
                     alarmGrid.RemoveGroup("PerformanceVariableName");
                     alarmGrid.UpdateGrouping();
                     break;
@@ -907,7 +907,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                     Group parentGroup = (Group)this.alarmGrid.SelectedRows[0].ParentGroup;
                     // Counts the rows in the selected row's group so the last threshold of a state
                     // cannot be removed.
-                    int rowCount = parentGroup.GetSortedDataRowCount(false);
+                    int rowCount = parentGroup.GetSortedDataRows(false).Count;
                     deleteButtonEnabled = rowCount > 1;
                 }
             }

@@ -403,7 +403,7 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 					// This keeps its loop-complete event firing so it can pick up messages later.
 					marquee.Effects.RemoveAll();
 					marquee.Segments.RemoveAll();
-					marquee.Effects.Create(0, EffectType.effectScrollNone);
+					marquee.Effects.Create(0, EffectType.Pause);
 				}
 			}
 		}
@@ -502,50 +502,50 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 				{
 					// Erode runs for 0 time units, unlike fade, sparkle and strobe.
 					case eMessageEffects.eErode:
-						marquee.Effects.Create(0, EffectType.effectScrollErode);
+						marquee.Effects.Create(0, EffectType.Erode);
 						break;
 					case eMessageEffects.eFadeIn:
-						marquee.Effects.Create(effectTime, EffectType.effectScrollFadeIn);
+						marquee.Effects.Create(effectTime, EffectType.FadeIn);
 						break;
 					case eMessageEffects.eFadeOut:
-						marquee.Effects.Create(effectTime, EffectType.effectScrollFadeOut);
+						marquee.Effects.Create(effectTime, EffectType.FadeOut);
 						break;
 					case eMessageEffects.ePause:
-						marquee.Effects.Create(effectTime, EffectType.effectScrollNone);
+						marquee.Effects.Create(effectTime, EffectType.Pause);
 						break;
 					// For scroll-in effects, the text is held first and then scrolled away.
 					// Scroll-right and stack run the movement first and then hold, so the order is
 					// opposite.
 					case eMessageEffects.eScrollDown:
-						marquee.Effects.Create(effectTime, EffectType.effectScrollNone);
-						marquee.Effects.Create(0, EffectType.effectScrollDown);
+						marquee.Effects.Create(effectTime, EffectType.Pause);
+						marquee.Effects.Create(0, EffectType.ScrollDown);
 						break;
 					case eMessageEffects.eScrollLeft:
-						marquee.Effects.Create(effectTime, EffectType.effectScrollNone);
-						marquee.Effects.Create(0, EffectType.effectScrollLeft);
+						marquee.Effects.Create(effectTime, EffectType.Pause);
+						marquee.Effects.Create(0, EffectType.ScrollLeft);
 						break;
 					case eMessageEffects.eScrollRight:
-						marquee.Effects.Create(0, EffectType.effectScrollRight);
-						marquee.Effects.Create(effectTime, EffectType.effectScrollNone);
+						marquee.Effects.Create(0, EffectType.ScrollRight);
+						marquee.Effects.Create(effectTime, EffectType.Pause);
 						break;
 					case eMessageEffects.eScrollUp:
-						marquee.Effects.Create(effectTime, EffectType.effectScrollNone);
-						marquee.Effects.Create(0, EffectType.effectScrollUp);
+						marquee.Effects.Create(effectTime, EffectType.Pause);
+						marquee.Effects.Create(0, EffectType.ScrollUp);
 						break;
 					case eMessageEffects.eSparkle:
-						marquee.Effects.Create(effectTime, EffectType.effectScrollSparkle);
+						marquee.Effects.Create(effectTime, EffectType.Sparkle);
 						break;
 					case eMessageEffects.eStrobe:
-						marquee.Effects.Create(effectTime, EffectType.effectScrollStrobe);
+						marquee.Effects.Create(effectTime, EffectType.Strobe);
 						break;
 					case eMessageEffects.eStack:
-						marquee.Effects.Create(0, EffectType.effectScrollStack);
-						marquee.Effects.Create(effectTime, EffectType.effectScrollNone);
+						marquee.Effects.Create(0, EffectType.Stack);
+						marquee.Effects.Create(effectTime, EffectType.Pause);
 						break;
 				}
 			}
 			else
-				marquee.Effects.Create(effectTime, EffectType.effectScrollNone);
+				marquee.Effects.Create(effectTime, EffectType.Pause);
 
 			// The layout loop builds one marquee segment for each run of text that shares a font
 			// and colour. Runs are flushed when the font or colour changes, at each newline, and
@@ -1140,7 +1140,7 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 			this.bottomMarquee.Name = "bottomMarquee";
 			this.bottomMarquee.EffectsLoopComplete += new System.EventHandler(this.bottomMarquee_EffectsLoopComplete);
 			this.bottomMarquee.SizeChanged += new System.EventHandler(this.bottomMarquee_SizeChanged);
-			this.bottomMarquee.Effects.Create(0, EffectType.effectScrollNone);
+			this.bottomMarquee.Effects.Create(0, EffectType.Pause);
 			this.bottomMarquee.Segments.Create("[none]", "Text", System.Drawing.Color.Black, new System.Drawing.Font("Microsoft Sans Serif", 8F), 0, 0);
 			// 
 			// topSplitter
@@ -1171,7 +1171,7 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 			this.centerMarquee.Name = "centerMarquee";
 			this.centerMarquee.Rows = 39;
 			this.centerMarquee.EffectsLoopComplete += new System.EventHandler(this.centerMarquee_EffectsLoopComplete);
-			this.centerMarquee.Effects.Create(0, EffectType.effectScrollNone);
+			this.centerMarquee.Effects.Create(0, EffectType.Pause);
 			this.centerMarquee.Segments.Create("[none]", "Text", System.Drawing.Color.Black, new System.Drawing.Font("Microsoft Sans Serif", 8F), 0, 0);
 			// 
 			// rightSplitter
@@ -1199,7 +1199,7 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 			this.rightMarquee.Rows = 39;
 			this.rightMarquee.EffectsLoopComplete += new System.EventHandler(this.rightMarquee_EffectsLoopComplete);
 			this.rightMarquee.SizeChanged += new System.EventHandler(this.rightMarquee_SizeChanged);
-			this.rightMarquee.Effects.Create(0, EffectType.effectScrollNone);
+			this.rightMarquee.Effects.Create(0, EffectType.Pause);
 			this.rightMarquee.Segments.Create("[none]", "Text", System.Drawing.Color.Black, new System.Drawing.Font("Microsoft Sans Serif", 8F), 0, 0);
 			// 
 			// leftMarquee
@@ -1215,7 +1215,7 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 			this.leftMarquee.Rows = 39;
 			this.leftMarquee.EffectsLoopComplete += new System.EventHandler(this.leftMarquee_EffectsLoopComplete);
 			this.leftMarquee.SizeChanged += new System.EventHandler(this.leftMarquee_SizeChanged);
-			this.leftMarquee.Effects.Create(0, EffectType.effectScrollNone);
+			this.leftMarquee.Effects.Create(0, EffectType.Pause);
 			this.leftMarquee.Segments.Create("[none]", "Text", System.Drawing.Color.Black, new System.Drawing.Font("Microsoft Sans Serif", 8F), 0, 0);
 			// 
 			// topMarquee
@@ -1231,7 +1231,7 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 			this.topMarquee.Rows = 15;
 			this.topMarquee.EffectsLoopComplete += new System.EventHandler(this.topMarquee_EffectsLoopComplete);
 			this.topMarquee.SizeChanged += new System.EventHandler(this.topMarquee_SizeChanged);
-			this.topMarquee.Effects.Create(0, EffectType.effectScrollNone);
+			this.topMarquee.Effects.Create(0, EffectType.Pause);
 			this.topMarquee.Segments.Create("[none]", "Text", System.Drawing.Color.Black, new System.Drawing.Font("Microsoft Sans Serif", 8F), 0, 0);
 			// 
 			// parentBarItem1
