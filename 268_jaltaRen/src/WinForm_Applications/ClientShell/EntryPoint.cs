@@ -14,6 +14,8 @@ using jaltaRen.WinForm_Applications.ClientShell.Configuration;
 
 namespace jaltaRen.WinForm_Applications.ClientShell
 {
+    using Application = System.Windows.Forms.Application;
+
     /// <summary>
     /// Summary description for EntryPoint.
     /// </summary>
