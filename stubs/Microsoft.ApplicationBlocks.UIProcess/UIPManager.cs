@@ -109,14 +109,17 @@ namespace Microsoft.ApplicationBlocks.UIProcess
             {
                 return new State(taskId, graph.Name, graph.StartView, null, persistence);
             }
+            // A new state is made through its persistence provider's constructor, where the
+            // states set their defaults (AdherenceGridMonitorState's caches, MarqueeState's
+            // message definitions); the task's id and graph are set on it afterwards.
             Type type = UIPConfiguration.GetType(graph.StateType);
-            if (type.GetConstructor(new[] { typeof(Guid), typeof(string), typeof(string), typeof(string), typeof(IStatePersistence) }) != null)
-            {
-                return (State)Activator.CreateInstance(type, taskId, graph.Name, graph.StartView, null, persistence);
-            }
             if (type.GetConstructor(new[] { typeof(IStatePersistence) }) != null)
             {
                 return (State)Activator.CreateInstance(type, persistence);
+            }
+            if (type.GetConstructor(new[] { typeof(Guid), typeof(string), typeof(string), typeof(string), typeof(IStatePersistence) }) != null)
+            {
+                return (State)Activator.CreateInstance(type, taskId, graph.Name, graph.StartView, null, persistence);
             }
             return (State)Activator.CreateInstance(type);
         }
