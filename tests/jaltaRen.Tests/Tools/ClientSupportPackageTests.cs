@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
+using jaltaRen.Tests.Controls;
 using Syncfusion.Windows.Forms.Tools;
 using Xunit;
 
@@ -76,6 +77,15 @@ namespace jaltaRen.Tests.Tools
 
         [Fact]
         public void NextToTheCreatePageBuildsThePackageInTheChosenFolder()
+        {
+            // As in the program, the package's worker reports back on the form's thread, which DoEvents below pumps.
+            using (new FormThreadContext())
+            {
+                BuildThePackageThroughTheWizard();
+            }
+        }
+
+        private void BuildThePackageThroughTheWizard()
         {
             string folder = Path.Combine(Path.GetTempPath(), "csp-" + Guid.NewGuid().ToString("N"));
             var form = new global::ClientSupportPackage.Form1();
