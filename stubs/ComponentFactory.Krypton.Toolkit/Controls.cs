@@ -125,8 +125,10 @@ namespace ComponentFactory.Krypton.Toolkit
         public void EndInit() { }
     }
 
-    public partial class KryptonGroupPanel : Panel
+    public partial class KryptonGroupPanel : Panel, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
     /// <summary>A heading bar: paints its image, heading and description.</summary>

@@ -128,7 +128,7 @@ namespace DevExpress.XtraEditors.Controls
 namespace DevExpress.XtraEditors.Repository
 {
     /// <summary>An editor's settings; makes the editor and the text of a value.</summary>
-    public class RepositoryItem : Component
+    public class RepositoryItem : Component, ISupportInitialize
     {
         public string Name { get; set; }
         public string AccessibleName { get; set; }

@@ -14,8 +14,10 @@ namespace Syncfusion.Windows.Forms.Tools
     {
         public object Text { get; set; }
     }
-    public partial class CalendarValues
+    public partial class CalendarValues : global::System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public bool AllowMultipleSelection { get; set; }
         public int BottomHeight { get; set; }
         public global::System.Globalization.CultureInfo Culture { get; set; }
@@ -66,7 +68,7 @@ namespace Syncfusion.Windows.Forms.Tools
     public enum CurrencyClipModes { IncludeFormatting }
     public partial class DateTimePickerAdv : global::System.Windows.Forms.DateTimePicker, global::System.ComponentModel.ISupportInitialize
     {
-        public DateTimePickerAdv() { }
+        public DateTimePickerAdv() { SetStyle(global::System.Windows.Forms.ControlStyles.SupportsTransparentBackColor, true); }
         public bool AutoForwarding { get; set; }
         public global::System.Windows.Forms.Border3DStyle Border3DStyle { get; set; }
         public global::System.Drawing.Color BorderColor { get; set; }
@@ -642,7 +644,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public int TimerInterval { get; set; }
         public global::System.Drawing.Color TrackBarGradientStart { get; set; }
         public global::System.Drawing.Color TrackBarGradientEnd { get; set; }
-        public TrackBarEx(int p0, int p1) { }
+        public TrackBarEx(int p0, int p1) { Minimum = p0; Maximum = p1; }
     }
     public delegate void TreeNodeAdvCancelableEditEventHandler(object sender, global::Syncfusion.Windows.Forms.Tools.TreeNodeAdvCancelableEditEventArgs e);
     public partial class TreeNodeAdvEditEventArgs : global::System.EventArgs

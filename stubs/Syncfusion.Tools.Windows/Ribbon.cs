@@ -9,8 +9,11 @@ namespace Syncfusion.Windows.Forms.Tools
     {
     }
 
-    public partial class RibbonControlAdv : MenuStrip
+    public partial class RibbonControlAdv : MenuStrip, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public delegate void OnRightClick(object sender, ContextMenuEventArgs e);
         public event OnRightClick BeforeContextMenuOpen;
 

@@ -143,7 +143,7 @@ namespace Syncfusion.Windows.Forms.Tools
 
     public partial class TreeViewAdv : TreeView, System.ComponentModel.ISupportInitialize
     {
-        public TreeViewAdv() { Nodes = new TreeNodeAdvCollection(base.Nodes); HideSelection = false; Root = new TreeNodeAdv(); }
+        public TreeViewAdv() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); Nodes = new TreeNodeAdvCollection(base.Nodes); HideSelection = false; Root = new TreeNodeAdv(); }
         public new TreeNodeAdvCollection Nodes { get; }
         public new TreeNodeAdv SelectedNode { get { return base.SelectedNode as TreeNodeAdv; } set { base.SelectedNode = value; } }
 

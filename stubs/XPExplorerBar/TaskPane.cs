@@ -42,8 +42,11 @@ namespace XPExplorerBar
     public delegate void ExpandoEventHandler(object sender, ExpandoEventArgs e);
 
     /// <summary>A scrollable pane holding expandos one under the other.</summary>
-    public class TaskPane : ScrollableControl
+    public class TaskPane : ScrollableControl, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         private const int Gap = 12;
         private readonly ExpandoCollection m_expandos;
 
@@ -215,8 +218,11 @@ namespace XPExplorerBar
     }
 
     /// <summary>A collapsible group with a title bar and items below it.</summary>
-    public class Expando : Control
+    public class Expando : Control, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         private const int TitleHeight = 25;
         private const int ItemGap = 4;
         private readonly ItemCollection m_items;
