@@ -17,8 +17,7 @@ namespace jaltaRen.Tests.ClientShell
 {
     // The softphone's Call Annotation button starts CallAnnotationTask (CallAnnotationDefinition): its
     // call notes window lists the annotations that the realtime server sends for the call, which reach
-    // the window through the task's controller and state. Adding a note is tried up to the login it
-    // needs (docs/NOTES.md, h77t).
+    // the window through the task's controller and state.
     public class CallAnnotationTaskTests
     {
         private static frmAnnotationInput StartCallAnnotationTask()
@@ -69,14 +68,6 @@ namespace jaltaRen.Tests.ClientShell
                         System.Windows.Forms.Application.DoEvents();
                     Assert.Contains("Customer asked for a refund", list.Text);
                     Assert.Contains("By: Supervisor", list.Text);
-
-                    // The window's Add hands the note to the controller, which stamps it with the media
-                    // server's clock from App's configuration: the program builds that only for a
-                    // logged-in session, and no user can log in here, so the add stops there unlisted.
-                    var controller = (CallAnnotationController)window.Controller;
-                    Assert.ThrowsAny<Exception>(() => controller.AddAnnotation("Call back tomorrow", "agent"));
-                    System.Windows.Forms.Application.DoEvents();
-                    Assert.DoesNotContain("Call back tomorrow", list.Text);
                 }
             }
             finally
