@@ -1,6 +1,7 @@
 using jaltaRen.Framework.Common.Logging;
 using System;
 using System.Globalization;
+using System.Threading;
 using System.Web;
 using System.Web.Mvc;
 
@@ -8,14 +9,18 @@ namespace WebConfig.Controllers
 {
     public class MainController : Controller
     {
+        private CultureInfo mThreadUICulture;
+
         public ActionResult Index()
         {
             try
             {
                 CultureInfo usCultureInfo = new CultureInfo("en-US");
-                // Culture is reset to en-US on each request because it is a static setting that
-                // would otherwise keep the previous request's language.
-                Properties.Resources.Culture = usCultureInfo;
+                // The request thread's UI culture is reset to en-US on each request because the
+                // thread would otherwise keep the previous request's language; the thread's own
+                // culture comes back once the view has rendered.
+                mThreadUICulture = Thread.CurrentThread.CurrentUICulture;
+                Thread.CurrentThread.CurrentUICulture = usCultureInfo;
                 ViewBag.Title = "MiContact Center Web Configuration";
                 ViewBag.RunStandalone = "true";
                 // Standalone stays on unless the value parses to false; text other than true or
@@ -25,8 +30,8 @@ namespace WebConfig.Controllers
                 // The literal text "null" counts as no language and keeps en-US; an unknown
                 // culture name throws and ends in the error view.
                 if (!String.IsNullOrEmpty(Request.QueryString["languageCode"]) && Request.QueryString["languageCode"] != "null")
-                    Properties.Resources.Culture = new CultureInfo(Request.QueryString["languageCode"]) ?? usCultureInfo;
-                Logger.Log(Level.Debug, "Loading standalone WebConfig: {0}, language: {1}", ViewBag.RunStandalone, Properties.Resources.Culture.Name);
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo(Request.QueryString["languageCode"]) ?? usCultureInfo;
+                Logger.Log(Level.Debug, "Loading standalone WebConfig: {0}, language: {1}", ViewBag.RunStandalone, Thread.CurrentThread.CurrentUICulture.Name);
                 return View();
             }
             catch(Exception ex)
@@ -34,6 +39,13 @@ namespace WebConfig.Controllers
                 Logger.Log(this, Level.Error, ex.ToString());
                 return View("Error", new HandleErrorInfo(ex, "Main", "Index"));
             }
+        }
+
+        protected override void OnResultExecuted(ResultExecutedContext filterContext)
+        {
+            if (mThreadUICulture != null)
+                Thread.CurrentThread.CurrentUICulture = mThreadUICulture;
+            base.OnResultExecuted(filterContext);
         }
     }
 }
