@@ -41,10 +41,11 @@ namespace jaltaRen.BAL.Settings
 		{
 			get
 			{
-				RegistryKey key = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, Router.c_REGISTRY_SUBKEY_BASE + c_MCC_REGISTRY_SUBKEY);
-
-				bool status;
-				return bool.TryParse((key == null) ? @"false" : (string)key.GetValue(c_ConfigureOutlook, @"false"), out status) && status;
+				using (RegistryKey key = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, Router.c_REGISTRY_SUBKEY_BASE + c_MCC_REGISTRY_SUBKEY))
+				{
+					bool status;
+					return bool.TryParse((key == null) ? @"false" : (string)key.GetValue(c_ConfigureOutlook, @"false"), out status) && status;
+				}
 			}
 			set
 			{
@@ -87,7 +88,7 @@ namespace jaltaRen.BAL.Settings
 			get
 			{
 				RegistryKey key = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, Router.c_REGISTRY_SUBKEY_BASE + c_MCC_REGISTRY_SUBKEY);
-				return (string)key.GetValue(c_CaseNumberSubjectTag, @"pfCase");
+				return (key == null) ? @"pfCase" : (string)key.GetValue(c_CaseNumberSubjectTag, @"pfCase");
 			}
 			set
 			{
@@ -104,7 +105,7 @@ namespace jaltaRen.BAL.Settings
 			get
 			{
 				RegistryKey key = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, Router.c_REGISTRY_SUBKEY_BASE + c_MCC_REGISTRY_SUBKEY);
-				return (string)key.GetValue(c_TicketNumberSubjectTag, @"pfTicket");
+				return (key == null) ? @"pfTicket" : (string)key.GetValue(c_TicketNumberSubjectTag, @"pfTicket");
 			}
 			set
 			{
@@ -121,7 +122,7 @@ namespace jaltaRen.BAL.Settings
 			get
 			{
 				RegistryKey key = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, Router.c_REGISTRY_SUBKEY_BASE + c_MCC_REGISTRY_SUBKEY);
-				return (string)key.GetValue(c_PublicFolderRoot, string.Empty);
+				return (key == null) ? string.Empty : (string)key.GetValue(c_PublicFolderRoot, string.Empty);
 			}
 			set
 			{
