@@ -20,7 +20,7 @@ namespace jaltaRen.BAL.Settings
 		public string LoadConnectionString()
 		{
 			var storedConnectionString = Convert.ToString(RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Enterprise").GetValue(cMCCConnectionString, string.Empty));
-			return storedConnectionString;
+			return cryptoProvider == null || string.IsNullOrEmpty(storedConnectionString) ? storedConnectionString : cryptoProvider.Decrypt(storedConnectionString);
 		}
 
 		public void SaveConnectionString(string connectionString)
