@@ -52,8 +52,8 @@ namespace jaltaRen.BAL.Settings
 		{
 			get
 			{
-				RegistryKey key = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, Router.c_REGISTRY_SUBKEY_BASE + c_REMOTESERVER_REGISTRY_SUBKEY);
-				return (string)key.GetValue(@"InstallDir", string.Empty);
+				RegistryKey key = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, Router.c_REGISTRY_SUBKEY_BASE + c_REMOTESERVER_REGISTRY_SUBKEY);
+				return key == null ? string.Empty : (string)key.GetValue(@"InstallDir", string.Empty);
 			}
 			set
 			{
