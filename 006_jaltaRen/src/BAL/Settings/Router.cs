@@ -105,7 +105,7 @@ namespace jaltaRen.BAL.Settings
 			}
 			set
 			{
-				RegistryKey key = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, c_REGISTRY_SUBKEY_BASE + @"Common");
+				RegistryKey key = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, c_REGISTRY_SUBKEY_BASE + c_REGISTRY_ROUTER_SUBKEY);
 				key.SetValue(c_LOGSDIR, value);
 			}
 		}
@@ -139,7 +139,7 @@ namespace jaltaRen.BAL.Settings
 			}
 			set
 			{
-				RegistryKey key = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, c_REGISTRY_SUBKEY_BASE + @"Common");
+				RegistryKey key = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, c_REGISTRY_SUBKEY_BASE + c_REGISTRY_ROUTER_SUBKEY);
 				key.SetValue(c_INSTALLDIR, value);
 			}
 		}
