@@ -297,7 +297,7 @@ namespace jaltaRen.BAL.Settings
 			{
 				try
 				{
-					return RegistryKeyEx.CreateSubKey32Bit(mBasekeyHklm, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Client").GetValue(cMbgLocalConnectionAddress, string.Empty).ToString();
+					return RegistryKeyEx.OpenSubKey32Bit(mBasekeyHklm, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Client").GetValue(cMbgLocalConnectionAddress, string.Empty).ToString();
 				}
 				catch
 				{
@@ -323,7 +323,7 @@ namespace jaltaRen.BAL.Settings
 			{
 				try
 				{
-					return RegistryKeyEx.CreateSubKey32Bit(mBasekeyHklm, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Client").GetValue(cPhoneMacAddress, string.Empty).ToString();
+					return RegistryKeyEx.OpenSubKey32Bit(mBasekeyHklm, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Client").GetValue(cPhoneMacAddress, string.Empty).ToString();
 				}
 				catch
 				{
@@ -349,7 +349,7 @@ namespace jaltaRen.BAL.Settings
 			{
 				try
 				{
-					return RegistryKeyEx.CreateSubKey32Bit(mBasekeyHklm, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Client").GetValue(cMbgAddress, string.Empty).ToString();
+					return RegistryKeyEx.OpenSubKey32Bit(mBasekeyHklm, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Client").GetValue(cMbgAddress, string.Empty).ToString();
 				}
 				catch
 				{
@@ -376,7 +376,7 @@ namespace jaltaRen.BAL.Settings
 				try
 				{
 					bool result;
-					bool.TryParse(RegistryKeyEx.CreateSubKey32Bit(mBasekeyHklm, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Client").GetValue(cMbgIsLegacyConnection, bool.FalseString).ToString(), out result);
+					bool.TryParse(RegistryKeyEx.OpenSubKey32Bit(mBasekeyHklm, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Client").GetValue(cMbgIsLegacyConnection, bool.FalseString).ToString(), out result);
 					return result;
 				}
 				catch
@@ -453,7 +453,7 @@ namespace jaltaRen.BAL.Settings
 
 			set
 			{
-				RegistryKeyEx.CreateSubKey32Bit(mBasekey, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Client").SetValue("InstallDir", value);
+				RegistryKeyEx.CreateSubKey32Bit(mBasekey, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Common").SetValue("InstallDir", value);
 			}
 		}
 
@@ -689,7 +689,7 @@ namespace jaltaRen.BAL.Settings
 					}
 
 					if (andDeleteOriginalKeysAndValues)
-						RegistryKeyEx.DeleteSubKeyTree32Bit(Microsoft.Win32.Registry.LocalMachine, previousHotfixKey.Name);
+						RegistryKeyEx.DeleteSubKeyTree32Bit(Microsoft.Win32.Registry.LocalMachine, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\" + mHotfix + SettingsCommonWrapper.ProductVersion);
 				}
 
 				// now we move all the values over from hotfix to the previous hotfix version (this will make sure that those old hive like hotfixes are accounted for)
