@@ -71,8 +71,8 @@ namespace jaltaRen.CallControl.Events
         #endregion
         #region Public Methods
         /// <summary>
-        /// The reference ID gets its own copy; the strings are shared references. Name is not
-        /// copied here, so a cloned BaseDevice has a null Name.
+        /// The reference ID gets its own copy; the strings are shared references. Name is
+        /// copied as stored, so a cloned BaseDevice keeps the same Name.
         /// </summary>
         public virtual BaseDevice Clone()
         {
@@ -84,6 +84,7 @@ namespace jaltaRen.CallControl.Events
             }
             baseDevice.DeviceDomain = m_deviceDomain;
             baseDevice.Dn = m_dn;
+            baseDevice.m_name = m_name;
             baseDevice.DialedDigits = m_dialedDigits;
             baseDevice.AdvisoryMessage = m_advisoryMessage;
             return baseDevice;
