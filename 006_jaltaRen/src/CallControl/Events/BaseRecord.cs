@@ -88,8 +88,8 @@ namespace jaltaRen.CallControl.Events
             {
                 return this.ID == (obj as BaseRecord).ID;
             }
-            // Any non-record argument returns false, except null, which returns true.
-            return obj == null;
+            // Any non-record argument, including null, returns false.
+            return false;
         }
 
         /// <summary>
