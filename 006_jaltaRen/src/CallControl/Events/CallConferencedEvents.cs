@@ -50,9 +50,9 @@ namespace jaltaRen.CallControl.Events
         public IList<ConferenceMember> ConferenceMemberCollection
         {
             get { return m_conferenceMemberCollection; }
-            // The setter casts to List, so assigning any other IList implementation throws
-            // InvalidCastException. A null value passes through and is stored.
-            set { m_conferenceMemberCollection = (List<ConferenceMember>)value; }
+            // The setter stores a List as given and copies any other IList implementation
+            // into a new List. A null value passes through and is stored.
+            set { m_conferenceMemberCollection = value as List<ConferenceMember> ?? (value == null ? null : new List<ConferenceMember>(value)); }
         }
 
         /// <summary>
