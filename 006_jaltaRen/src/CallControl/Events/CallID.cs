@@ -25,7 +25,7 @@ namespace jaltaRen.CallControl.Events
 
         /// <summary>
         /// Any non-CallID argument, null included, is equal only when this ID is null. GetHashCode
-        /// is not overridden.
+        /// is derived from the ID text.
         /// </summary>
         public override bool Equals(Object obj)
         {
@@ -37,6 +37,11 @@ namespace jaltaRen.CallControl.Events
             {
                 return this.m_callID == null;
             }
+        }
+
+        public override int GetHashCode()
+        {
+            return this.m_callID == null ? 0 : this.m_callID.GetHashCode();
         }
 
         #region Constructors
