@@ -87,10 +87,10 @@ namespace jaltaRen.CallControl.Events
         /// <returns></returns>
         public override bool Equals(object obj)
         {
-            // Throws InvalidCastException for a non-CallbackRecord argument and
-            // NullReferenceException for null. Records are compared by CallID only, so the
-            // callback request id plays no part.
-            return (this.m_callID == ((CallbackRecord)obj).ID);
+            // Returns false for null or a non-CallbackRecord argument. Records are compared by
+            // CallID only, so the callback request id plays no part.
+            CallbackRecord other = obj as CallbackRecord;
+            return (other != null && this.m_callID == other.ID);
         }
 
         /// <summary>
