@@ -35,10 +35,10 @@ namespace jaltaRen.CallControl.Events
             // The type must have a parameterless constructor, or Activator throws.
             object objDest = Activator.CreateInstance(obj.GetType());
 
-            // Only fields declared on the immediate base type are read, so fields declared on the
-            // runtime type itself are left at their constructor values. Private fields of types
-            // further up are not returned either.
-            foreach (FieldInfo field in typeSrc.BaseType.GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public))
+            // Fields declared on the runtime type and on each of its ancestors are read,
+            // including private ones.
+            for (Type t = typeSrc; t != null; t = t.BaseType)
+            foreach (FieldInfo field in t.GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
             {
                 object myValue = field.GetValue(obj);
 
