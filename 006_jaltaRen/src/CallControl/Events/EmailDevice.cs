@@ -67,16 +67,28 @@ namespace jaltaRen.CallControl.Events
 
         public override BaseDevice Clone()
         {
-            // Only the five e-mail fields are copied. Dn, Name, domain, dialed digits, advisory
-            // message and reference ID all keep their defaults on the copy.
-            return new EmailDevice()
+            // The five e-mail fields and the base device data (Dn, Name, domain, dialed digits,
+            // advisory message) are copied; the reference ID gets its own copy after them.
+            EmailDevice emailDevice = new EmailDevice()
             {
                 m_toAddress = this.m_toAddress,
                 m_toName = this.m_toName,
                 m_fromAddress = this.m_fromAddress,
                 m_fromName = this.m_fromName,
-                m_subject = this.m_subject
+                m_subject = this.m_subject,
+                AdvisoryMessage = m_advisoryMessage,
+                DeviceDomain = m_deviceDomain,
+                DialedDigits = m_dialedDigits,
+                Dn = m_dn,
+                Name = m_name
             };
+
+            if (m_callReferenceID != null)
+            {
+                emailDevice.CallReferenceID = m_callReferenceID.Clone();
+            }
+
+            return emailDevice;
         }
         #endregion
     }
