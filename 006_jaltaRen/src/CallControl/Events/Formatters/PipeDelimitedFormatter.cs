@@ -335,7 +335,7 @@ namespace jaltaRen.CallControl.Events.Formatters
             // Reads three consecutive fields into the global call ID and advances startPosition by
             // three. When too few fields remain, the ID is left unset and the position does not
             // move.
-            if (input.Length >= (startPosition + 2))
+            if (input.Length >= (startPosition + 3))
             {
                 // C# evaluates arguments left to right, so the three post-increments read fields
                 // startPosition, +1 and +2 in that order.
@@ -1066,8 +1066,7 @@ namespace jaltaRen.CallControl.Events.Formatters
 
                 GroupEvent deserializedEvent = null;
 
-                // Causes not listed here leave deserializedEvent null, and that null is then
-                // passed to ExtractGlobalCallId.
+                // Causes not listed here throw, as other unrecognized event types do.
                 switch ((GroupEventCause)eventCause)
                 {
                     case GroupEventCause.CallAnswered:
@@ -1088,6 +1087,8 @@ namespace jaltaRen.CallControl.Events.Formatters
                     case GroupEventCause.CallWaitingPartyDisconnected:
                         deserializedEvent = DeserializeGroupCallWaitingPartyDisconnectedEvent(input, ref i);
                         break;
+                    default:
+                        throw new ApplicationException(String.Format("Unrecognized group event cause - {0}", eventCause));
                 }
 
                 // The global call ID follows the cause-specific devices, using the position
@@ -1684,7 +1685,7 @@ namespace jaltaRen.CallControl.Events.Formatters
                 BaseDevice param = null;
 
                 // First, make sure this isn't a placeholder in the event for missing data with range checking. 
-                if (currentPosition + 5 >= input.Length)
+                if (currentPosition + 6 >= input.Length)
                     return new InternalDevice();
 
                 int i = currentPosition;
