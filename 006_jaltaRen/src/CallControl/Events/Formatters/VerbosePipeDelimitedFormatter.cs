@@ -230,6 +230,7 @@ namespace jaltaRen.CallControl.Events.Formatters
             private static void DeserializePathRequestReroutedEvent(string[] input, int startingPosition)
             {
                 MitaiDeviceFormatter.Deserialize(input, ref startingPosition, "CALLER");
+                MitaiDeviceFormatter.Deserialize(input, ref startingPosition, "FORWARDING");
                 MitaiDeviceFormatter.Deserialize(input, ref startingPosition, "UNAVAIL ANS POINT");
                 MitaiDeviceFormatter.Deserialize(input, ref startingPosition, "PATH EXIT");
             }
@@ -369,9 +370,9 @@ namespace jaltaRen.CallControl.Events.Formatters
 
                 // The left index is taken before the right side runs, so each line reads its slot
                 // and then writes a readable form back into the same slot.
-                input[startPosition++] = String.Format("{0}", (AgentFeatureType)int.Parse(input[startPosition]));
-                input[startPosition++] = String.Format("{0}", (FeatureState)int.Parse(input[startPosition]));
-                input[startPosition++] = String.Format("{0}", input[startPosition]);
+                input[startPosition] = String.Format("{0}", (AgentFeatureType)int.Parse(input[startPosition++]));
+                input[startPosition] = String.Format("{0}", (FeatureState)int.Parse(input[startPosition++]));
+                input[startPosition] = String.Format("{0}", input[startPosition++]);
             }
 
             private static void DeserializeActivateFeatureEvent(string[] input, ref int startPosition)
@@ -380,29 +381,26 @@ namespace jaltaRen.CallControl.Events.Formatters
                 input[startPosition++] = String.Format("{0}", featureCode);
 
 
-                input[startPosition++] = String.Format("{0}", (FeatureState)int.Parse(input[startPosition]));
+                input[startPosition] = String.Format("{0}", (FeatureState)int.Parse(input[startPosition++]));
                 if (featureCode == ActivateFeatureType.MakeBusyStateFeature)
                 {
-                    input[startPosition++] = string.Format("MkbCode:[{0}]", input[startPosition]);
+                    input[startPosition] = string.Format("MkbCode:[{0}]", input[startPosition++]);
                 }
             }
 
             private static void DeserializeForwardFeatureEvent(string[] input, ref int startPosition)
             {
-                input[startPosition++] = string.Format("ForwardDest:[{0}]", input[startPosition]);
+                input[startPosition] = string.Format("ForwardDest:[{0}]", input[startPosition++]);
             }
 
             private static void DeserializeBridgeFeatureEvent(string[] input, ref int startPosition)
             {
-                // Each line here moves the index twice: once inside the read and once in the
-                // store, so the value goes into the slot after the one it was read from.
-                input[startPosition++] = String.Format("BridgeStatus:[{0}]", (BridgeStatus)int.Parse(input[startPosition++]));
-                input[startPosition++] = String.Format("FeatureState:[{0}]", (FeatureState)int.Parse(input[startPosition++]));
-                input[startPosition++] = String.Format("Actionee:[{0}]", input[startPosition++]);
-                input[startPosition++] = String.Format("BridgedParty:[{0}]", input[startPosition++]);
-                // This statement moves the index one more time, so the method moves past ten
-                // tokens in all.
-                input[startPosition++] = string.Format("EventType:[{0}]", EventType.BridgeFeatureEvent);
+                // Each line here moves the index once, inside the read, so the value goes back
+                // into the slot it was read from.
+                input[startPosition] = String.Format("BridgeStatus:[{0}]", (BridgeStatus)int.Parse(input[startPosition++]));
+                input[startPosition] = String.Format("FeatureState:[{0}]", (FeatureState)int.Parse(input[startPosition++]));
+                input[startPosition] = String.Format("Actionee:[{0}]", input[startPosition++]);
+                input[startPosition] = String.Format("BridgedParty:[{0}]", input[startPosition++]);
             }
         }
 
