@@ -251,9 +251,8 @@ namespace jaltaRen.CallControl.Events.Formatters
             DeserializeBaseDeviceAttributes(device, reader);
             device.TrunkNumber = DeserializeString(reader);
             device.TrunkName = DeserializeString(reader);
-            // The calling line category is read and dropped, so it does not come back on the
-            // returned device.
-            reader.ReadInt16();
+            // The calling line category is read back onto the returned device.
+            device.CallingLineCategory = (CallingLineCategory)reader.ReadInt16();
 
             return device;
         }
