@@ -22,8 +22,10 @@ namespace jaltaRen.CallControl.Events
         /// </summary>
         public QueueStateEvent(QueueStateEventArgs args) : base(args)
         {
-            EventTime = args.EventTime;
-            QueueID = args.QueueID;
+            if (args.EventTime != default(DateTimeOffset))
+                EventTime = args.EventTime;
+            if (args.QueueID != null)
+                QueueID = args.QueueID;
             State = args.State;
         }
     }
