@@ -299,10 +299,18 @@ namespace jaltaRen.DataAccess.Commands.Communications
 				// CloseConnection.
 				SqlConnection cn = new SqlConnection(ConnectionString);
 				cmd.Connection = cn;
-				cn.Open();
-				// The caller must close the returned reader to release the connection. Disposing
-				// the command below does not do so.
-				reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+				try
+				{
+					cn.Open();
+					// The caller must close the returned reader to release the connection. Disposing
+					// the command below does not do so.
+					reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+				}
+				catch
+				{
+					cn.Dispose();
+					throw;
+				}
 
 				if (prmReturnValue.Value != null && prmReturnValue.Value != DBNull.Value)
 					_returnValue = (int)prmReturnValue.Value;
