@@ -141,6 +141,11 @@ namespace jaltaRen.DataAccess.Commands.Communications
 					_returnValue = (int)parameterReturnValue.Value;
 				}
 			}
+			catch
+			{
+				conn.Dispose();
+				throw;
+			}
 			finally
 			{
 				command.Dispose();
@@ -259,10 +264,10 @@ namespace jaltaRen.DataAccess.Commands.Communications
 				SqlDataAdapter adapter = new SqlDataAdapter(command);
 				adapter.Fill(ds, tableName);
 
-				// The count is taken from the first table in ds, whatever tableName is.
-				if( ds.Tables.Count > 0 )
+				// The count is taken from the table named tableName in ds.
+				if( ds.Tables.Contains(tableName) )
 				{
-					_recordsAffected = ds.Tables[0].Rows.Count;
+					_recordsAffected = ds.Tables[tableName].Rows.Count;
 				}
 				else
 				{
