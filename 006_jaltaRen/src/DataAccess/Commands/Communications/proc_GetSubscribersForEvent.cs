@@ -133,15 +133,20 @@ namespace jaltaRen.DataAccess.Commands.Communications
 				
 
                 cn.Open();
-                // The connection is deliberately left open here. Only the reader, through
-                // CloseConnection, can close it, because the finally block disposes just the
-                // command.
+                // The connection is deliberately left open here. On success only the reader,
+                // through CloseConnection, closes it; the catch block closes it when a step fails.
                 rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 // The return value is read while the reader is still open. A missing value leaves
                 // ReturnValue unchanged.
                 if (returnValuePrm.Value != null && returnValuePrm.Value != System.DBNull.Value) 
                     _returnValue = (int)returnValuePrm.Value;
 
+            }
+            catch
+            {
+                if (rdr != null) rdr.Close();
+                cn.Dispose();
+                throw;
             }
             finally
             {
@@ -273,11 +278,10 @@ namespace jaltaRen.DataAccess.Commands.Communications
 				SqlDataAdapter dataAdapter = new SqlDataAdapter(cmd);
 				// Rows are loaded into the table named by tableName inside the caller's DataSet.
 				dataAdapter.Fill( ds, tableName );
-				if( ds.Tables.Count > 0 ) 
+				if( ds.Tables.Contains( tableName ) ) 
 				{
-					// This counts rows in Tables[0] of the caller's DataSet, which is the first
-					// table it holds and need not be tableName.
-					_recordsAffected = ds.Tables[0].Rows.Count;
+					// This counts rows in the table named by tableName in the caller's DataSet.
+					_recordsAffected = ds.Tables[tableName].Rows.Count;
 				}
 				else 
 				{
