@@ -40,7 +40,7 @@ namespace jaltaRen.DataAccess.Commands.Communications
 		protected SqlBoolean _markedForDeletion = SqlBoolean.Null;
 		protected SqlInt64 _tTL = SqlInt64.Null;
 		protected SqlByte _itemStatus = SqlByte.Null;
-		protected SqlDateTime _executionTime = SqlDateTime.MinValue;
+		protected SqlDateTime _executionTime = SqlDateTime.Null;
 		protected SqlString _user = SqlString.Null;
 
 		//The data members used to build the SQL statement
@@ -363,7 +363,7 @@ namespace jaltaRen.DataAccess.Commands.Communications
 			cmd.PIn_MarkedForDeletion = markedForDeletion;	//Could be null
 			cmd.PIn_TTL = tTL;	//Could be null
 			cmd.PIn_ItemStatus = itemStatus;	//Could be null
-			// Because the setter stores whatever is passed, executionTime replaces the MinValue
+			// Because the setter stores whatever is passed, executionTime replaces the null
 			// starting value, and a null is sent as NULL.
 			cmd.PIn_ExecutionTime = executionTime;	//Could be null
 			cmd.PIn_User = user;	//Could be null
