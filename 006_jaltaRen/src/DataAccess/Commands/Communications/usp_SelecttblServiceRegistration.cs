@@ -108,8 +108,8 @@ namespace jaltaRen.DataAccess.Commands.Communications
             // The caller owns the returned reader and must close it.
             System.Data.SqlClient.SqlDataReader __rValue = null;
             var sqlCommand = new System.Data.SqlClient.SqlCommand();
-            // This connection is not disposed here, because the returned reader still needs it. It
-            // closes when the reader is closed, through CommandBehavior.CloseConnection.
+            // Once a reader is returned, this connection is not disposed here, because the reader
+            // still needs it. It closes when the reader is closed, through CommandBehavior.CloseConnection.
             var sqlConnection = new System.Data.SqlClient.SqlConnection(ConnectionString);
 
             try
@@ -149,6 +149,10 @@ namespace jaltaRen.DataAccess.Commands.Communications
             }
             finally
             {
+                if (__rValue == null)
+                {
+                    sqlConnection.Dispose();
+                }
                 sqlCommand.Dispose();
             }
 
@@ -265,14 +269,14 @@ namespace jaltaRen.DataAccess.Commands.Communications
 
                 sqlConnection.Open();
                 System.Data.SqlClient.SqlDataAdapter adapter = new System.Data.SqlClient.SqlDataAdapter(sqlCommand);
+                int rowsBefore = ds.Tables.Contains(tableName) ? ds.Tables[tableName].Rows.Count : 0;
                 adapter.Fill(ds, tableName);
 
-                // This counts ds.Tables[0], which is the first table in the supplied data set. If
-                // ds already held tables before the call, it may not be the table named by
-                // tableName. Rows already present in that table are also counted.
-                if (ds.Tables.Count > 0)
+                // This counts the rows added to the table named by tableName. Rows already present
+                // in that table before the call are not counted.
+                if (ds.Tables.Contains(tableName))
                 {
-                    _recordsAffected = ds.Tables[0].Rows.Count;
+                    _recordsAffected = ds.Tables[tableName].Rows.Count - rowsBefore;
                 }
                 else
                 {
