@@ -306,6 +306,10 @@ namespace jaltaRen.DataAccess.Commands.Communications
 			}
 			finally
 			{
+				if (reader == null)
+				{
+					connection.Dispose();
+				}
 				command.Dispose();
 			}
 			return reader;
@@ -408,11 +412,10 @@ namespace jaltaRen.DataAccess.Commands.Communications
 				connection.Open();
 				SqlDataAdapter adapter = new SqlDataAdapter(command);
 				adapter.Fill(ds, tableName);
-				// Counts rows in the first table of ds. This is the table just filled only when ds
-				// held no tables beforehand.
-				if (ds.Tables.Count > 0) 
+				// Counts rows in the table named tableName, which is the table just filled.
+				if (ds.Tables.Contains(tableName)) 
 				{
-					_recordsAffected = ds.Tables[0].Rows.Count;
+					_recordsAffected = ds.Tables[tableName].Rows.Count;
 				}
 				else
 				{
