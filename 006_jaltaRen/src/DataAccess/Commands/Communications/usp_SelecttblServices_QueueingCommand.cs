@@ -126,12 +126,12 @@ namespace jaltaRen.DataAccess.Commands.Communications
                  
 				// CreatedTimeStamp
 				if (!reader.IsDBNull(4))
-                     _createdTimeStamp = reader.GetDateTime(4);
+                     _createdTimeStamp = reader.GetFieldType(4) == typeof(DateTimeOffset) ? reader.GetDateTimeOffset(4).UtcDateTime : reader.GetDateTime(4);
                                   
                  
 				// LastUpdatedTimeStamp
 				if (!reader.IsDBNull(5))
-                     _lastUpdatedTimeStamp = reader.GetDateTime(5);
+                     _lastUpdatedTimeStamp = reader.GetFieldType(5) == typeof(DateTimeOffset) ? reader.GetDateTimeOffset(5).UtcDateTime : reader.GetDateTime(5);
                                   
                  
 				// Priority
@@ -161,7 +161,7 @@ namespace jaltaRen.DataAccess.Commands.Communications
                  
 				// ExecutionTime
 				if (!reader.IsDBNull(11))
-                     _executionTime = reader.GetDateTime(11);
+                     _executionTime = reader.GetFieldType(11) == typeof(DateTimeOffset) ? reader.GetDateTimeOffset(11).UtcDateTime : reader.GetDateTime(11);
                                   
                  
 				// User
@@ -413,6 +413,8 @@ public SqlGuid PIn_Identifier
 			}
 			finally
 			{
+				if(reader == null)
+					conn.Dispose();
 				cmd.Dispose();
 			}
 			
@@ -500,10 +502,9 @@ public SqlGuid PIn_Identifier
 				// An adapter given an already open connection leaves it open, so the finally block
 				// must close it.
 				da.Fill(ds, tableName);
-				// This counts the rows of the first table in ds. That is tableName only when ds
-				// held no table before this fill.
-				if(ds.Tables.Count > 0)
-					this._recordsAffected = ds.Tables[0].Rows.Count;
+				// This counts the rows of the table filled under tableName.
+				if(ds.Tables.Contains(tableName))
+					this._recordsAffected = ds.Tables[tableName].Rows.Count;
 				else
 					_recordsAffected = 0;
 				
