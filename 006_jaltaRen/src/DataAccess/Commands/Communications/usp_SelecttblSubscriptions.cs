@@ -168,8 +168,8 @@ namespace jaltaRen.DataAccess.Commands.Communications
 			SqlDataReader dr = null;
 
 			SqlCommand cmd = new SqlCommand();
-			// The connection is deliberately not disposed in this method. The returned reader owns
-			// it through CommandBehavior.CloseConnection.
+			// On success the connection is deliberately not disposed in this method. The returned
+			// reader owns it through CommandBehavior.CloseConnection.
 			SqlConnection conn = new SqlConnection(ConnectionString);
 			try
 			{
@@ -214,6 +214,11 @@ namespace jaltaRen.DataAccess.Commands.Communications
                 if (spReturnValue.Value != null && spReturnValue.Value != System.DBNull.Value) {
 				    _returnValue = (int)spReturnValue.Value;
                 }
+			}
+			catch
+			{
+				conn.Dispose();
+				throw;
 			}
 			finally
 			{
@@ -347,11 +352,10 @@ namespace jaltaRen.DataAccess.Commands.Communications
 				// absent.
 				da.Fill(ds, tableName);
 
-                // Counts rows of the first table in the set, which is the named table only when no
-                // other table precedes it.
-                if (ds.Tables.Count > 0)
+                // Counts rows of the named table, whatever other tables precede it in the set.
+                if (ds.Tables.Contains(tableName))
                 {
-                    _recordsAffected = ds.Tables[0].Rows.Count;
+                    _recordsAffected = ds.Tables[tableName].Rows.Count;
                 }
                 else
                 {
