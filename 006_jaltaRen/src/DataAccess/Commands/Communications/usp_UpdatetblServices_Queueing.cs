@@ -582,9 +582,20 @@ namespace jaltaRen.DataAccess.Commands.Communications
 				spItemStatus.Direction = ParameterDirection.Input;
                 if (_itemStatusSet || !PIn_ItemStatus.IsNull)
                 {
-            		// Only the parameters added above are sent to the procedure. PIn_ExecutionTime
-            		// and PIn_User can be assigned, but this method never reads them.
+            		// Only the parameters added in this method are sent to the procedure.
             		spItemStatus.Value = PIn_ItemStatus;
+                }
+                SqlParameter spExecutionTime = cmd.Parameters.Add("@ExecutionTime", SqlDbType.DateTime);
+				spExecutionTime.Direction = ParameterDirection.Input;
+                if (_executionTimeSet || !PIn_ExecutionTime.IsNull)
+                {
+            		spExecutionTime.Value = PIn_ExecutionTime;
+                }
+                SqlParameter spUser = cmd.Parameters.Add("@User", SqlDbType.NVarChar);
+				spUser.Direction = ParameterDirection.Input;
+                if (_userSet || !PIn_User.IsNull)
+                {
+            		spUser.Value = PIn_User;
                 }
 
 				conn.Open();
