@@ -136,7 +136,7 @@ namespace jaltaRen.DataAccess.Commands.Configuration
                 conn.Open();
                 // CloseConnection ties the connection's lifetime to the returned reader: the
                 // caller must close or dispose the reader, or the connection stays open. The
-                // connection is never disposed here.
+                // connection is disposed here only when no reader is returned.
                 rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 // For a ReturnValue parameter the value is normally only populated after the
                 // reader is closed, so ReturnValue may keep its previous value here; callers
@@ -146,8 +146,12 @@ namespace jaltaRen.DataAccess.Commands.Configuration
 			}
 			finally
 			{
-                // Only the command is disposed; disposing the connection here would close the
-                // reader before the caller can read it.
+                // The connection is disposed only when no reader was returned; disposing it
+                // otherwise would close the reader before the caller can read it.
+                if (rdr == null)
+                {
+                    conn.Dispose();
+                }
                 cmd.Dispose();
 			}
 			return rdr;
@@ -273,11 +277,11 @@ namespace jaltaRen.DataAccess.Commands.Configuration
                 // Fill adds rows to an existing table of this name, or creates it, so repeated
                 // calls on the same DataSet accumulate rows.
                 da.Fill(ds, tableName);
-                // Tables[0] is the first table in the DataSet, not necessarily the one named
-                // tableName when the caller passes a DataSet that already holds tables.
-                if (ds.Tables.Count > 0)
+                // Counts the rows of the table named tableName, even when the caller passes a
+                // DataSet that already holds other tables.
+                if (ds.Tables.Contains(tableName))
                 {
-                    this._recordsAffected = ds.Tables[0].Rows.Count;
+                    this._recordsAffected = ds.Tables[tableName].Rows.Count;
                 }
                 else
                 {
