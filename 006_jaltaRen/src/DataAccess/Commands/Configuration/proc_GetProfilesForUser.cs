@@ -165,6 +165,11 @@ namespace jaltaRen.DataAccess.Commands.Configuration
                     (returnParameter.Value != DBNull.Value))
                     _returnValue = (int) returnParameter.Value;
 			}
+			catch
+			{
+				conn.Dispose();
+				throw;
+			}
 			finally
 			{
                 // Disposing the command leaves the open reader and its connection usable.
@@ -275,10 +280,9 @@ namespace jaltaRen.DataAccess.Commands.Configuration
 				conn.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter (cmd);
 				dataAdapter.Fill(ds, tableName);
-			    // This counts Tables[0] of the supplied data set. If the data set already held
-			    // tables, that may be a table other than tableName.
-			    if (ds.Tables.Count > 0)
-                    _recordsAffected = ds.Tables[0].Rows.Count;
+			    // This counts the table named tableName, whatever other tables the data set held.
+			    if (ds.Tables.Contains(tableName))
+                    _recordsAffected = ds.Tables[tableName].Rows.Count;
                 else
                     _recordsAffected = 0;
 
