@@ -132,8 +132,8 @@ namespace jaltaRen.DataAccess.Commands.Configuration
 
                 connectionAdo.Open();
                 // CommandBehavior.CloseConnection hands the open connection to the returned
-                // reader, so the caller must close or dispose the reader to release it; this
-                // method never closes the connection itself.
+                // reader, so the caller must close or dispose the reader to release it; once a
+                // reader is returned this method never closes the connection itself.
                 resultSet = cmAdo.ExecuteReader(CommandBehavior.CloseConnection);
 
                 // Value is null or DBNull when no return code was delivered. The cast to int is
@@ -143,6 +143,7 @@ namespace jaltaRen.DataAccess.Commands.Configuration
             }
             finally
             {
+                if (resultSet == null) connectionAdo.Dispose();
                 cmAdo.Dispose();
             }
             // return strongly typed record from the procedure
@@ -233,9 +234,8 @@ namespace jaltaRen.DataAccess.Commands.Configuration
                 connectionAdo.Open();
                 SqlDataAdapter daAdo = new SqlDataAdapter(cmAdo);
                 daAdo.Fill(ds, tableName);
-                // This counts ds.Tables[0], which is the table filled under tableName only when ds
-                // held no tables beforehand.
-                if (ds.Tables.Count > 0) { _recordsAffected = ds.Tables[0].Rows.Count; } else { _recordsAffected = 0; }
+                // This counts the rows of the table filled under tableName.
+                if (ds.Tables.Contains(tableName)) { _recordsAffected = ds.Tables[tableName].Rows.Count; } else { _recordsAffected = 0; }
                 if((parameterRETURN_VALUE.Value != null) && (parameterRETURN_VALUE.Value != System.DBNull.Value))
                     _returnValue = (int)parameterRETURN_VALUE.Value;
             }
