@@ -152,10 +152,18 @@ namespace jaltaRen.DataAccess.Commands.Configuration
                 // would invalidate the reader returned to the caller.
                 SqlConnection cn = new SqlConnection(ConnectionString);
                 cmd.Connection = cn;
-                cn.Open();
-                // Disposing the command at the end of the using block does not close this reader
-                // or its connection.
-                reader = cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
+                try
+                {
+                    cn.Open();
+                    // Disposing the command at the end of the using block does not close this reader
+                    // or its connection.
+                    reader = cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
+                }
+                catch
+                {
+                    cn.Dispose();
+                    throw;
+                }
                 // This method never updates RecordsAffected, so that value remains whatever an
                 // earlier call left, or -1 if there was none.
                 if (prmReturnValue.Value != null && prmReturnValue.Value != DBNull.Value)
@@ -259,12 +267,11 @@ namespace jaltaRen.DataAccess.Commands.Configuration
                     // Fill adds rows to the named table, creating it if it is missing. Extra
                     // result sets become tableName1, tableName2 and so on.
                     adapter.Fill(ds, tableName);
-                    if (ds.Tables.Count > 0)
+                    if (ds.Tables.Contains(tableName))
                     {
-                        // Tables[0] is the first table already in the DataSet, which is not
-                        // necessarily tableName. For example, if ds already held "A" before
-                        // filling "B", this counts the rows in "A".
-                        _recordsAffected = ds.Tables[0].Rows.Count;
+                        // This counts the rows in the named table, whatever other tables the
+                        // DataSet already held.
+                        _recordsAffected = ds.Tables[tableName].Rows.Count;
                     }
                     else
                     {
