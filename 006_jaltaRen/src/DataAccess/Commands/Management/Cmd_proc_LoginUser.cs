@@ -93,6 +93,11 @@ namespace jaltaRen.DataAccess.Commands.Management
 				if(prmReturnValue.Value != null && prmReturnValue.Value != System.DBNull.Value)
 					_returnValue = (int)prmReturnValue.Value;
 			}
+			catch
+			{
+				thisConnection.Dispose();
+				throw;
+			}
 			finally
 			{
 				cmd.Dispose();
@@ -176,10 +181,9 @@ namespace jaltaRen.DataAccess.Commands.Management
 				// Rows go into the named table, which is created if the data set lacks it.
 				da.Fill(ds, tableName);
 				
-				// Counts rows of ds.Tables[0], which is the filled table only when the data set
-				// held no tables before this call.
-				if(ds.Tables.Count > 0)
-					_recordsAffected = ds.Tables[0].Rows.Count;
+				// Counts rows of the named table that was just filled.
+				if(ds.Tables[tableName] != null)
+					_recordsAffected = ds.Tables[tableName].Rows.Count;
 				else
 					_recordsAffected = 0;
 
