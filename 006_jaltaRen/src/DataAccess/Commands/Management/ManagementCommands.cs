@@ -367,6 +367,12 @@ namespace jaltaRen.DataAccess.Commands.Management
                     _returnValue = (int)_returnParameter.Value;
                 }
             }
+            catch
+            {
+                // Release the opened connection when no reader is handed back to the caller.
+                _connection.Dispose();
+                throw;
+            }
             finally
             {
                 // Disposing the command does not close the reader or its connection, so the
@@ -488,11 +494,11 @@ namespace jaltaRen.DataAccess.Commands.Management
                 _adapter.Fill(ds, tableName);
 
                 // Setting a value to record affected.
-                if (ds.Tables.Count > 0)
+                if (ds.Tables.Contains(tableName))
                 {
-                    // Tables[0] is the first table in ds. It is the table just filled only when ds
-                    // held no tables before this call.
-                    _recordsAffected = ds.Tables[0].Rows.Count;
+                    // The table named by tableName is the one just filled, whatever other tables
+                    // ds already held before this call.
+                    _recordsAffected = ds.Tables[tableName].Rows.Count;
                 }
                 else
                 {
