@@ -322,6 +322,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting {
                 }
             }
             finally {
+                if ((reader == null)) {
+                    cn.Dispose();
+                }
                 cmd.Dispose();
             }
             return reader;
@@ -537,10 +540,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting {
                 cn.Open();
                 SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(cmd);
                 sqlDataAdapter.Fill(ds, tableName);
-                // Reads Tables[0], which is the first table in the caller's DataSet, not
-                // necessarily the table filled here. If ds already held tables, the count comes
-                // from whichever table is at index 0.
-                _recordsAffected = ds.Tables[0].Rows.Count;
+                // Reads the table filled here, found by tableName, so other tables already in
+                // the caller's DataSet do not affect the count.
+                _recordsAffected = ds.Tables[tableName].Rows.Count;
                 if (((prm.Value != null)
                             && (prm.Value != System.DBNull.Value))) {
                     _returnValue = ((int)(prm.Value));
