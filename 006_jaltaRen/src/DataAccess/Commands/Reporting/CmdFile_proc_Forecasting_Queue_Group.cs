@@ -338,8 +338,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 
 		/// <summary>
 		/// The caller owns the returned reader and must close it. CommandBehavior.CloseConnection
-		/// ties the connection's lifetime to the reader, which is why only the command is disposed
-		/// here.
+		/// ties the connection's lifetime to the reader, which is why the connection is disposed
+		/// here only when no reader is returned.
 		/// </summary>
 		public virtual SqlDataReader ExecuteReader()
         {
@@ -417,6 +417,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				// Disposing the command leaves the returned reader usable, since the reader keeps
 				// the connection open.
 				cmd.Dispose();
+				if (reader == null)
+				{
+					cn.Dispose();
+				}
 			}
 			return reader;
 		}
@@ -593,11 +597,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				
 				SqlDataAdapter da = new SqlDataAdapter(cmd);
 				da.Fill(ds, tableName);
-				// The count comes from Tables[0], the first table in ds. That is the same table as
-				// tableName only when ds held no other tables before this call.
-				if (ds.Tables.Count > 0)
+				// The count comes from the table named tableName, whatever else ds holds.
+				if (ds.Tables.Contains(tableName))
 				{
-					_recordsAffected = ds.Tables[0].Rows.Count;
+					_recordsAffected = ds.Tables[tableName].Rows.Count;
 				}
 				else
 				{
