@@ -85,6 +85,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting {
 			} finally {
 				// Disposing the command leaves the reader open; the connection closes only when
 				// the caller closes the returned reader, through CommandBehavior.CloseConnection.
+				if (rdr == null)
+					conn.Dispose();
 				cmd.Dispose();
 			}
 			return rdr;
@@ -158,10 +160,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting {
 				SqlDataAdapter adapter = new SqlDataAdapter(cmd);
 				adapter.Fill(ds, tableName);
 
-				// Counts rows in ds.Tables[0], which need not be tableName when the caller's
-				// DataSet already holds tables.
-				if (ds.Tables.Count > 0)
-					_recordsAffected = ds.Tables[0].Rows.Count;
+				// Counts rows in the table named tableName.
+				if (ds.Tables.Contains(tableName))
+					_recordsAffected = ds.Tables[tableName].Rows.Count;
 				else
 					_recordsAffected = 0;
 
