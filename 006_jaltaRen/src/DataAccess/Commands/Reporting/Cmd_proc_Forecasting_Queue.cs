@@ -290,8 +290,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
         /// </summary>
         public virtual SqlDataReader ExecuteReader()
         {
-            // The connection is not disposed here, because it must stay open for the reader that
-            // is returned.
+            // The connection is disposed here only if the call throws, because it must stay open
+            // for the reader that is returned.
             SqlDataReader reader = null;
             SqlCommand cmd = new SqlCommand();
             SqlConnection conn = new SqlConnection(this.ConnectionString);
@@ -365,6 +365,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 if(paramRETURN_VALUE.Value != null && paramRETURN_VALUE.Value != System.DBNull.Value)
                     _returnValue = (int)paramRETURN_VALUE.Value;
+            }
+            catch
+            {
+                conn.Dispose();
+                throw;
             }
             finally
             {
@@ -600,11 +605,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 // not already exist. Other tables already in ds are left in place.
                 dataAdapter.Fill(ds, tableName);
 
-                // The count comes from ds.Tables[0], which is the first table in the caller's
-                // DataSet. That is the table named here only when ds held no tables before the
-                // call.
-                if(ds.Tables.Count > 0)
-                    _recordsAffected = ds.Tables[0].Rows.Count;
+                // The count comes from the table named here, not from any other table already
+                // in the caller's DataSet.
+                if(ds.Tables.Contains(tableName))
+                    _recordsAffected = ds.Tables[tableName].Rows.Count;
                 else
                     _recordsAffected =  0;
 
