@@ -292,7 +292,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				myConnection.Open();
 				// CloseConnection ties the connection's lifetime to the returned reader. The
 				// caller owns the reader and must close or dispose it. Doing so releases the
-				// connection, which is why the finally block disposes only the command.
+				// connection, so the finally block disposes the connection only if no reader was
+				// returned.
 				_result = myCommand.ExecuteReader( System.Data.CommandBehavior.CloseConnection );
 				// While the reader is still open, the return value may not have been delivered
 				// yet. This check leaves ReturnValue at its previous value in that case rather
@@ -301,6 +302,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			}
 			finally
 			{
+				if ( _result == null ) { myConnection.Dispose(); }
 				myCommand.Dispose();
 			}
 			return _result;
@@ -411,13 +413,12 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				if ( _fKReportPeriodIntervalSet || !PIn_FKReportPeriodInterval.IsNull ) { myParameter.Value = PIn_FKReportPeriodInterval; }
 				myConnection.Open();
 				System.Data.SqlClient.SqlDataAdapter myAdapter = new System.Data.SqlClient.SqlDataAdapter( myCommand );
-				// The rows are filled into the table named tableName. The count below reads
-				// Tables[0], which is the named table only when it is the first table in ds. If ds
-				// already held other tables, the count comes from whichever table is first.
+				// The rows are filled into the table named tableName, and the count below reads
+				// that same table, whatever other tables ds already held.
 				myAdapter.Fill( ds, tableName );
-				if ( ds.Tables.Count > 0 ) 
+				if ( ds.Tables.Contains( tableName ) ) 
 				{ 
-					_recordsAffected = ds.Tables[0].Rows.Count;
+					_recordsAffected = ds.Tables[tableName].Rows.Count;
 				}
 				else 
 				{
