@@ -397,13 +397,18 @@ namespace jaltaRen.DataAccess.Commands.Reporting {
 				// Execute the command & return the results
 				cn.Open();
 				// CommandBehavior.CloseConnection ties the connection's life to the returned
-				// reader, so the caller must close or dispose the reader; this method never closes
-				// the connection itself, and nothing here closes it if the call throws.
+				// reader, so the caller must close or dispose the reader; this method closes the
+				// connection itself only if the call throws.
 				reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
 				// Retrieve the return value off the parameter collection.
 				if (returnParameter.Value != null && returnParameter.Value != System.DBNull.Value)
 					_returnValue = (Int32)returnParameter.Value;
+			}
+			catch
+			{
+				cn.Dispose();
+				throw;
 			}
 			finally
 			{
@@ -556,11 +561,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting {
 				// stay in it.
 				dataAdapter.Fill(ds, tableName);
 
-				// This counts the first table in ds, which is not necessarily the table named by
-				// tableName when ds already held tables before the fill; with a shared data set
-				// the count can reflect earlier data.
-				if (ds.Tables.Count > 0)
-					this._recordsAffected = ds.Tables[0].Rows.Count;
+				// This counts the table named by tableName; with a shared data set the count
+				// can include rows that table held before the fill.
+				if (ds.Tables.Contains(tableName))
+					this._recordsAffected = ds.Tables[tableName].Rows.Count;
 				else
 					this._recordsAffected = 0;
 
