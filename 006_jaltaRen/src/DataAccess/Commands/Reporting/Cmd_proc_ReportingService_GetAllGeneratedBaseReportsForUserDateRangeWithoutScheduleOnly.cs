@@ -747,9 +747,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			}
 			finally
 			{
-				// Only the command is disposed here, never the connection, because the returned
-				// reader still uses it. If Open or ExecuteReader throws, the connection is not
-				// disposed in this method.
+				// The connection is not disposed here when a reader is returned, because the
+				// returned reader still uses it. If Open or ExecuteReader throws, the connection
+				// is disposed in this method.
+				if (returnReader == null) { cn.Dispose(); }
 				cmd.Dispose();
 			}
 
