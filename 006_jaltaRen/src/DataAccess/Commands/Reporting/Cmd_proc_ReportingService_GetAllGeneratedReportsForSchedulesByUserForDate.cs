@@ -312,7 +312,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 		/// The connection stays open after this returns. CommandBehavior.CloseConnection ties it to
 		/// the reader, so the caller must close or dispose the reader to release the connection.
 		/// Disposing the command in the finally block does not close the reader. If Open or
-		/// ExecuteReader throws, no reader exists and the connection is not disposed here.
+		/// ExecuteReader throws, no reader exists and the connection is disposed here.
 		/// </summary>
 		public virtual System.Data.SqlClient.SqlDataReader ExecuteReader()
 		{
@@ -363,6 +363,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			}
 			finally
 			{
+				if (reader == null)
+				{
+					cn.Dispose();
+				}
 				cmd.Dispose();
 			}
 
@@ -487,8 +491,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				// Fill the DataSet
 				System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(cmd);
 				da.Fill(ds, tableName);
-				// Counts the rows of the first table in the DataSet.
-				this._recordsAffected = ds.Tables[0].Rows.Count;
+				// Counts the rows of the table just filled under tableName.
+				this._recordsAffected = ds.Tables[tableName].Rows.Count;
 
 				// Get the Return Values
 				if (paramReturnValue.Value != null && paramReturnValue.Value != System.DBNull.Value)
