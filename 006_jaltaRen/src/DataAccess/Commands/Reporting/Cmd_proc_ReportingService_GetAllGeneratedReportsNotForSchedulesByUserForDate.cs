@@ -129,6 +129,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
             }
             finally
             {
+                if (myReader == null)
+                    myConnection.Dispose();
                 myCommand.Dispose();
             }
             return myReader;
