@@ -174,7 +174,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				
 				connection.Open();
 				// Closing the returned reader also closes the connection. The caller owns the
-				// reader and must close it, because this method never disposes the connection.
+				// reader and must close it, because this method disposes the connection only if
+				// the call throws.
 				reader = command.ExecuteReader(CommandBehavior.CloseConnection);
 
 				// SqlClient fills return-value parameters only once the reader has been closed.
@@ -182,6 +183,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				{
 					_returnValue = (int)_param.Value;
 				}
+			}
+			catch
+			{
+				connection.Dispose();
+				throw;
 			}
 			finally
 			{
