@@ -277,7 +277,7 @@ public class Cmd_proc_ReportingService_GetAllReportSchedulesForUser
     }
 
     /// <summary>
-    /// The command is disposed here, but the connection is not.
+    /// The command is disposed here. The connection is disposed only when no reader is returned.
     /// </summary>
     public virtual SqlDataReader ExecuteReader()
     {
@@ -306,6 +306,8 @@ public class Cmd_proc_ReportingService_GetAllReportSchedulesForUser
                 _returnValue = (int) returnParameter.Value;
         }
         finally {
+            if (reader == null)
+                con.Dispose();
             cmd.Dispose();
         }
         return reader;
