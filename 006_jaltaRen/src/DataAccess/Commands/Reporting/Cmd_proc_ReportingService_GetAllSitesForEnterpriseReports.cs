@@ -150,6 +150,12 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				// closed, so this usually leaves ReturnValue unchanged here.
 				if (p.Value != null && p.Value != DBNull.Value) _returnValue = (int)p.Value;
 			}
+			catch
+			{
+				if (r != null) r.Close();
+				cn.Dispose();
+				throw;
+			}
 			finally 
 			{
 				// Only the command is disposed; the connection must stay open for the reader, so
