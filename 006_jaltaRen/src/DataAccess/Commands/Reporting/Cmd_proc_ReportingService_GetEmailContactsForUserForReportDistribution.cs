@@ -184,6 +184,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			{
 				// Disposing the command leaves the connection open, because the returned reader
 				// still needs it.
+				if (reader == null)
+				{
+					conn.Dispose();
+				}
 				cmd.Dispose();
 			}
 
@@ -288,11 +292,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 
 			SqlDataAdapter da = new SqlDataAdapter(cmd);
 			da.Fill(ds, tableName);
-			// Tables[0] is the first table in the caller's DataSet. If ds already held tables,
-			// this counts rows of one of those and not necessarily of tableName.
-			if (ds.Tables.Count > 0)
+			// This counts rows of the table named tableName, even if ds already held tables.
+			if (ds.Tables.Contains(tableName))
 			{
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 			}
 			else
 			{
