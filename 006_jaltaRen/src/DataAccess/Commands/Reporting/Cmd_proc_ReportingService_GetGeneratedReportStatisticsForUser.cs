@@ -147,9 +147,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
             using (SqlCommand cmd = new SqlCommand())
             {
                 SqlConnection conn = new SqlConnection(this.ConnectionString);
-                // The connection is never disposed here; CommandBehavior.CloseConnection ties it
-                // to the returned reader, so the caller must close or dispose the reader to
-                // release the connection.
+                // The connection is disposed here only if Open or ExecuteReader throws;
+                // CommandBehavior.CloseConnection ties it to the returned reader, so the caller
+                // must close or dispose the reader to release the connection.
                 cmd.Connection = conn;
                 cmd.CommandText = "[dbo].[proc_ReportingService_GetGeneratedReportStatisticsForUser]";
                 cmd.CommandType = CommandType.StoredProcedure;
@@ -167,8 +167,16 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 {
                     tmpPIn_FKUser.Value = this.PIn_FKUser;
                 }
-                conn.Open();
-                reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                try
+                {
+                    conn.Open();
+                    reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                }
+                catch
+                {
+                    conn.Dispose();
+                    throw;
+                }
                 // This is read right after the reader opens, before any rows are consumed, so it
                 // reflects whatever the parameter holds at that moment.
                 if ((returnParameter.Value != null) && (returnParameter.Value != DBNull.Value))
@@ -249,7 +257,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 // Rows go into the named table of the caller's DataSet, which may already contain
                 // other tables.
                 adapter.Fill(ds, tableName);
-                _recordsAffected = ds.Tables[0].Rows.Count;
+                _recordsAffected = ds.Tables[tableName].Rows.Count;
                 if ((returnParameter.Value != null) && (returnParameter.Value != DBNull.Value))
                 {
                     this._returnValue = (int)returnParameter.Value;
