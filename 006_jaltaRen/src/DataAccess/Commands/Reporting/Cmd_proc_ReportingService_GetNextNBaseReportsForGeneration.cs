@@ -515,6 +515,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 					_returnValue = (int) paramReturnValue.Value;
 				}
 			}
+			catch
+			{
+				conn.Dispose();
+				throw;
+			}
 			finally
 			{
 				// Disposing the command does not close the open reader, so results stay readable
@@ -598,10 +603,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				SqlDataAdapter da = new SqlDataAdapter(command);
 				conn.Open();
 				da.Fill(ds, tableName);
-				// This counts rows in the dataset's first table, which is not necessarily
-				// tableName when ds already held other tables, and it includes rows that were
-				// there before the fill.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// This counts rows in the table named tableName, even when ds already held other
+				// tables, and it includes rows that were there before the fill.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 				if ( paramReturnValue.Value != null && paramReturnValue.Value != DBNull.Value )
 				{
 					_returnValue = (int) paramReturnValue.Value;
