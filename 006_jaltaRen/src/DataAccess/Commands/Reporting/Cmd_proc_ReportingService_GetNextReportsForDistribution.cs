@@ -96,8 +96,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 
                 conn.Open () ;
                 // CloseConnection hands the connection to the reader, so it closes only when the
-                // caller closes the returned reader; that is also why this method never disposes
-                // conn.
+                // caller closes the returned reader; that is also why this method disposes conn
+                // only when no reader was returned.
                 theReader = cmd.ExecuteReader (CommandBehavior.CloseConnection) ;
 
                 // The return value of a procedure is only filled in after its results have been
@@ -110,6 +110,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
             }
             finally
             {
+                if (theReader == null)
+                {
+                    conn.Dispose () ;
+                }
                 cmd.Dispose () ;
             }
 
@@ -202,13 +206,12 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 
                 conn.Open () ;
                 SqlDataAdapter adapter = new SqlDataAdapter (cmd) ;
-                // Rows land in tableName, but the count below reads Tables[0], which is a
-                // different table when ds already held tables before this call.
+                // Rows land in tableName, and the count below reads that same table.
                 adapter.Fill (ds, tableName) ;
 
-                if (ds.Tables.Count > 0)
+                if (ds.Tables.Contains (tableName))
                 {
-                    _recordsAffected = ds.Tables[0].Rows.Count ; 
+                    _recordsAffected = ds.Tables[tableName].Rows.Count ; 
                 }
                 else
                 {
