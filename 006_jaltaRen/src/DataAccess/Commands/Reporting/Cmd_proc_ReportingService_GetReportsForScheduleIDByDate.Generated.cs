@@ -9,7 +9,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
         #region ExecutionMethods
         /// <summary>
         /// Returns an open reader that the caller owns. If Open or ExecuteReader throws, the
-        /// connection is not closed or disposed here.
+        /// connection is disposed here before the exception propagates.
         /// </summary>
         public virtual System.Data.SqlClient.SqlDataReader ExecuteReader()
 		{
@@ -40,12 +40,17 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				connection.Open();
 				// CloseConnection ties the connection's lifetime to the reader. The caller must
 				// close or dispose the returned reader, or the connection leaks; the connection is
-				// deliberately not disposed here.
+				// deliberately not disposed here once the reader is returned.
 				reader = command.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
 				// Return values only arrive after the reader is closed, so this is normally still
 				// null here and ReturnValue keeps its previous value.
 				if (parameterreturnValue.Value != null && parameterreturnValue.Value != System.DBNull.Value)
 					this._returnValue = (int)parameterreturnValue.Value;
+			}
+			catch
+			{
+				connection.Dispose();
+				throw;
 			}
 			finally
 			{
@@ -130,9 +135,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				connection.Open();
                 System.Data.SqlClient.SqlDataAdapter adapter = new System.Data.SqlClient.SqlDataAdapter(command);
 				adapter.Fill(ds, tableName);
-				// This reads Tables[0] of the whole DataSet, not tableName. When ds already holds
-				// other tables, the count can come from a different table.
-				this._recordsAffected = ds.Tables[0].Rows.Count;
+				// This counts the rows of the table named tableName, even when ds already holds
+				// other tables.
+				this._recordsAffected = ds.Tables[tableName].Rows.Count;
 				if (parameterreturnValue.Value != null && parameterreturnValue.Value != System.DBNull.Value)
 					this._returnValue = (int)parameterreturnValue.Value;
 			}
