@@ -169,8 +169,12 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			}
 			finally
 			{
-				// Only the command is disposed here; the connection must stay open for the reader
-				// handed back to the caller.
+				// The command is always disposed here; the connection stays open only when a reader
+				// is handed back to the caller.
+				if( reader == null )
+				{
+					conn.Dispose();
+				}
 				cmd.Dispose();
 			}
 			
