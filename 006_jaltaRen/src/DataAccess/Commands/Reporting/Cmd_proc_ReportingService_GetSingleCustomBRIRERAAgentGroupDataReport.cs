@@ -494,7 +494,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 
 		/// <summary>
 		/// Returns an open reader positioned before the first row; the caller owns it. If Open or
-		/// ExecuteReader throws, the connection created here is never disposed by this method.
+		/// ExecuteReader throws, the connection created here is disposed before the exception propagates.
 		/// </summary>
 		public virtual SqlDataReader ExecuteReader() {
 			SqlDataReader rdr = null;
@@ -530,6 +530,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				// ReturnValue may still hold its previous value after this call.
 				if(null != returnParam.Value && returnParam.Value != DBNull.Value) this._returnValue = (int)returnParam.Value;
 
+			} catch {
+				conn.Dispose();
+				throw;
 			} finally {
 				cmd.Dispose();
 			}
@@ -610,9 +613,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				// Rows are added to tableName, creating it when absent; existing rows in that
 				// table are kept.
 				da.Fill(ds, tableName);
-				// This counts Tables[0], not the table named tableName; if the caller's DataSet
-				// already holds tables, the count can come from another table.
-				this._recordsAffected = ds.Tables[0].Rows.Count;
+				// This counts the rows of the table named tableName, including any rows it
+				// already held.
+				this._recordsAffected = ds.Tables[tableName].Rows.Count;
 				if(null != returnParam.Value && returnParam.Value != DBNull.Value) this._returnValue = (int)returnParam.Value;
 
 			} finally {
