@@ -404,8 +404,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 		
 		/// <summary>
 		/// The caller owns the returned reader and must close it; CommandBehavior.CloseConnection
-		/// makes closing the reader also close the connection, which is why the connection is not
-		/// disposed here.
+		/// makes closing the reader also close the connection, which is why the connection is only
+		/// disposed here when no reader is returned.
 		/// </summary>
 		public virtual SqlDataReader ExecuteReader()
 		{
@@ -441,6 +441,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			}
 			finally
 			{	
+				if (result == null)
+					myConnection.Dispose();
 				myCommand.Dispose();
 			}
 			return result;			
@@ -531,9 +533,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 								
 				SqlDataAdapter myAdapter = new SqlDataAdapter(myCommand);
 				myAdapter.Fill(ds, tableName);
-				// Counts rows of the first table in the caller's data set, which is not
-				// necessarily tableName when ds already held other tables.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// Counts rows of the table named tableName in the caller's data set.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 				if (returnValueParameter.Value != null && returnValueParameter.Value != DBNull.Value)
 					_returnValue = (int)returnValueParameter.Value;
 			}
