@@ -509,6 +509,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			}
 			finally
 			{
+				if (reader == null)
+				{
+					conn.Dispose();
+				}
 				cmd.Dispose();
 			}		
 
@@ -618,11 +622,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				
 				adapter = new SqlDataAdapter(cmd);
 				
-				// Rows go into the table named by the caller. RecordsAffected below still counts
-				// Tables[0], which is a different table when ds already held one.
+				// Rows go into the table named by the caller, and RecordsAffected below counts
+				// that table.
 				adapter.Fill(ds, tableName);
-				// Counts the rows of the data set's first table.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// Counts the rows of the table named by the caller.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 
 				if ( _p1.Value != null && _p1.Value != DBNull.Value)
 				{
