@@ -410,7 +410,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 
         /// <summary>
         /// The caller owns the returned reader and must dispose it. If Open or ExecuteReader
-        /// throws, the connection is never opened and is left for garbage collection.
+        /// throws, the connection is disposed before the exception propagates.
         /// </summary>
         public virtual SqlDataReader ExecuteReader()
         {
@@ -439,8 +439,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 _cn.Open();
                 // CommandBehavior.CloseConnection hands the open connection to the returned
                 // reader, so the caller must close or dispose the reader to release it. The
-                // connection is deliberately not disposed in the finally block here, only the
-                // command.
+                // finally block here disposes the connection only when no reader was returned.
                 _rdr = _cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
                 // A stored procedure's return value is only filled in after every result set has
@@ -452,6 +451,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
             }
             finally
             {
+                if (_rdr == null)
+                    _cn.Dispose();
                 _cmd.Dispose();
             }
             return _rdr;
@@ -535,9 +536,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 _cn.Open();
                 SqlDataAdapter _adap = new SqlDataAdapter(_cmd);
                 _adap.Fill(ds, tableName);
-                // This reads Tables[0] of the caller's DataSet, not necessarily the table named
-                // tableName. If ds already held other tables, the count describes the first one.
-                _recordsAffected = ds.Tables[0].Rows.Count;
+                // This reads the table named tableName, even if the caller's DataSet already held
+                // other tables.
+                _recordsAffected = ds.Tables[tableName].Rows.Count;
 
                 if ((_prm__RETURN_VALUE.Value != null) && (_prm__RETURN_VALUE.Value != System.DBNull.Value))
                     _returnValue = (int)_prm__RETURN_VALUE.Value;
