@@ -126,6 +126,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				}
 
 			}
+			catch
+			{
+				cn.Dispose();
+				throw;
+			}
 			finally
 			{
 				// Only the command is disposed here. The connection must stay open for the reader
@@ -246,9 +251,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				cn.Open();
                 SqlDataAdapter da = new SqlDataAdapter(cmd);
                 da.Fill(ds, tableName);
-				// Reads Tables[0] of the caller's data set. That table may be one that existed
-				// before this call rather than the one named by tableName.
-				this._recordsAffected = ds.Tables[0].Rows.Count;
+				// Reads the table named by tableName in the caller's data set.
+				this._recordsAffected = ds.Tables[tableName].Rows.Count;
 				if (paramReturnValue.Value != null && paramReturnValue.Value != DBNull.Value)
 				{
 					this._returnValue = (int)paramReturnValue.Value;
