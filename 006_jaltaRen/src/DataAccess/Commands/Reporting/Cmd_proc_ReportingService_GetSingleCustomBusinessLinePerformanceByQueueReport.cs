@@ -106,6 +106,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			{
 				// Disposing the command does not close the reader or its connection. Both remain
 				// owned by the returned reader.
+				if (reader == null)
+				{
+					thisConnection.Dispose();
+				}
 				customCommand.Dispose();
 			}
 			return reader;
@@ -179,10 +183,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				}
 				thisConnection.Open();
 				SqlDataAdapter dataAdapter = new SqlDataAdapter(customCommand);
-				// The rows are filled into tableName. However, the count below reads Tables[0],
-				// which is a different table when ds already held tables before this call.
+				// The rows are filled into tableName, and the count below reads that same table.
 				dataAdapter.Fill(ds, tableName);
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 				if (paramRETURN_VALUE.Value != null && (! (paramRETURN_VALUE.Value == System.DBNull.Value)))
 					_returnValue = (int)paramRETURN_VALUE.Value;
 			}
