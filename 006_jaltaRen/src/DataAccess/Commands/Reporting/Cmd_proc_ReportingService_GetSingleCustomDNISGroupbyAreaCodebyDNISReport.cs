@@ -70,7 +70,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting{
 		/// <summary>
 		/// The caller owns the returned reader and must close it; CloseConnection makes closing the
 		/// reader close the connection as well. If opening or executing throws, the connection is
-		/// not disposed here.
+		/// disposed here.
 		/// </summary>
 		public virtual SqlDataReader ExecuteReader() {
 			SqlDataReader reader = null;
@@ -98,6 +98,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting{
 					_returnValue = (int)prmReturnValue.Value;
 				}
 			} finally {
+				if (reader == null) {
+					cn.Dispose();
+				}
 				cmd.Dispose();
 			}
 			return reader;
@@ -166,10 +169,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting{
 				}
 				cn.Open();
 				SqlDataAdapter adapter = new SqlDataAdapter(cmd);
-				adapter.Fill(ds, tableName);
-				// This reads Tables[0], which is the caller's first table, not necessarily the one
-				// just filled, if the DataSet already held other tables.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				int rowsFilled = adapter.Fill(ds, tableName);
+				// This uses the count reported by Fill, so only the rows just loaded are counted,
+				// even if the DataSet already held other tables.
+				_recordsAffected = rowsFilled;
 				if (prmReturnValue.Value != null && prmReturnValue.Value != DBNull.Value) {
 					_returnValue = (int)prmReturnValue.Value;
 				}
