@@ -132,9 +132,12 @@ namespace jaltaRen.DataAccess.Commands.Reporting {
 				}
 
 			} finally {
-				// Only the command is disposed here; the connection must not be closed in this
-				// finally block because the open reader still depends on it. If Open or
-				// ExecuteReader throws, the connection is not disposed by this method.
+				// Once a reader exists only the command is disposed here; the connection must not be
+				// closed in this finally block because the open reader still depends on it. If Open or
+				// ExecuteReader throws, the connection is disposed here.
+				if (rdr == null) {
+					cn.Dispose();
+				}
 				cmd.Dispose();
 			}
 
