@@ -559,8 +559,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 
 				connection.Open();
 				// CommandBehavior.CloseConnection ties the connection's lifetime to the reader.
-				// That is why the finally block disposes only the command and leaves the
-				// connection open for the caller.
+				// That is why, once a reader exists, the finally block disposes only the command
+				// and leaves the connection open for the caller.
 				reader = command.ExecuteReader(CommandBehavior.CloseConnection);
 				// The cast to int holds because the parameter is declared as SqlDbType.Int and the
 				// DBNULL case is excluded first.
@@ -571,6 +571,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			{
 				// Disposing the command does not close the reader or the connection. The returned
 				// reader remains usable.
+				if(reader == null)
+					connection.Dispose();
 				command.Dispose();
 			}
 			return reader;
@@ -644,8 +646,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				connection.Open();
 				SqlDataAdapter adapter = new SqlDataAdapter(command);
 				adapter.Fill(ds, tableName);
-				// Counts the rows of ds.Tables[0], whichever table is first in ds at that point.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// Counts the rows of the table named tableName.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 				if(returnValue.Value != null && returnValue.Value != DBNull.Value)
 					_returnValue = (int)returnValue.Value;
 			}
