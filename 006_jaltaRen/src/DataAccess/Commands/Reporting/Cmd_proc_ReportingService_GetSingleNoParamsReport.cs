@@ -361,7 +361,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 		/// <summary>
 		/// The connection is not closed here on success. CommandBehavior.CloseConnection hands it
 		/// to the returned reader, so the caller must close or dispose the reader to release it. If
-		/// Open or ExecuteReader throws, only the command is disposed.
+		/// Open or ExecuteReader throws, the connection and the command are both disposed.
 		/// </summary>
 		public virtual SqlDataReader ExecuteReader()
 		{
@@ -399,6 +399,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			}
 			finally
 			{
+				if (__result == null)
+				{
+					__conn.Dispose();
+				}
 				__cmd.Dispose();
 			}
 			
@@ -496,10 +500,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 
 				SqlDataAdapter __da = new SqlDataAdapter(__cmd);
 				__da.Fill(ds, tableName);
-				// Counts rows in the DataSet's first table, which is the table just filled only
-				// when ds started empty. A DataSet that already holds tables gives that first
-				// table's count instead.
-				_recordsAffected = ds.Tables[0].Rows.Count; 
+				// Counts rows in the table just filled, found by its name.
+				_recordsAffected = ds.Tables[tableName].Rows.Count; 
 
 				if (retParam.Value != null && retParam.Value != DBNull.Value) 
 					_returnValue = (int) retParam.Value;
