@@ -487,8 +487,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 
 				connection.Open();
 				// CommandBehavior.CloseConnection makes the returned reader own the connection, so
-				// the caller must close or dispose the reader; nothing else here closes that
-				// connection.
+				// the caller must close or dispose the reader; once it is returned, nothing else
+				// here closes that connection.
 				results = command.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
 
 
@@ -503,8 +503,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			}
 			finally
 			{
-				// Only the command is disposed here. The connection stays open for the reader,
-				// which still needs it.
+				// The connection stays open for the reader, which still needs it. If no reader
+				// was returned, nothing else owns it, so it is disposed here.
+				if (results == null) {
+					connection.Dispose();
+				}
 				command.Dispose();
 			}
 		}
@@ -610,9 +613,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				// in it are kept.
 				adapter.Fill(ds, tableName);
 
-				// This counts ds.Tables[0], which is the table just filled only when ds held no
-				// tables before the call.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// This counts the table named tableName, which is the table just filled.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 
 				if ((returnParameter.Value != null) && returnParameter.Value != System.DBNull.Value) {
 					_returnValue = (int)returnParameter.Value;	
