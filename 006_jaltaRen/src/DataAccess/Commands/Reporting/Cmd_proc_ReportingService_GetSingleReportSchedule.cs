@@ -443,8 +443,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				}
 				cn.Open();
 				// CommandBehavior.CloseConnection hands the connection to the reader, so the
-				// caller must close or dispose the returned reader to release it; nothing in this
-				// method closes the connection.
+				// caller must close or dispose the returned reader to release it; this method
+				// closes the connection only when no reader is returned.
 				reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 				
 				// Get return value
@@ -455,6 +455,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			}
 			finally
 			{
+				if (reader == null) {
+					cn.Dispose();
+				}
 				cmd.Dispose();
 			}
 			return reader;
@@ -548,10 +551,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				cn.Open();				
 				SqlDataAdapter da = new SqlDataAdapter(cmd);
 				da.Fill(ds, tableName);
-				// Counts rows in Tables[0], which is the table named tableName only when the data
-				// set held no tables before the fill; in a data set that already has tables this
-				// counts an earlier table.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// Counts rows in the table named tableName.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 				
 				// Get return value
 				if (returnParam.Value != null && returnParam.Value != DBNull.Value) {
