@@ -796,6 +796,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                     _returnValue = (int)parameterReturnValue.Value;
                 }
             }
+            catch
+            {
+                cn.Dispose();
+                throw;
+            }
             finally
             {
                 // Only the command is disposed here. Disposing or closing the connection would
@@ -912,9 +917,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 // Rows are added to the caller's DataSet under tableName. The DataSet is not
                 // cleared first.
                 dataAdapter.Fill(ds, tableName);
-                // This counts rows in the first table of ds, whatever tableName was passed to
-                // Fill.
-                _recordsAffected = ds.Tables[0].Rows.Count;
+                // This counts rows in the table of ds that was filled under tableName.
+                _recordsAffected = ds.Tables[tableName].Rows.Count;
 
                 if (parameterReturnValue.Value != null && parameterReturnValue.Value != DBNull.Value)
                 {
