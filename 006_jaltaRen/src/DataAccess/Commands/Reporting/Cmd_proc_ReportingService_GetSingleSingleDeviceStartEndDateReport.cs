@@ -647,7 +647,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 		/// <summary>
 		/// The caller owns the returned reader and must close it. CommandBehavior.CloseConnection
 		/// makes closing the reader close the connection, which is why the finally block disposes
-		/// only the command and leaves the connection open.
+		/// the connection only when no reader was created, and otherwise leaves it open.
 		/// </summary>
 		public virtual SqlDataReader ExecuteReader()
 		{
@@ -678,6 +678,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			}
 			finally
 			{
+				if (reader == null) conn.Dispose();
 				cmd.Dispose();
 			}
 
@@ -753,9 +754,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				conn.Open();
 				SqlDataAdapter da = new SqlDataAdapter(cmd);
 				da.Fill(ds, tableName);
-				// Counts ds.Tables[0], which is the table just filled only when ds held no tables
-				// before the call.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// Counts the rows of the table just filled.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 				// Get return value
 				if(prmRetVal.Value != null && prmRetVal.Value != System.DBNull.Value)
 					_returnValue = (int)prmRetVal.Value;
