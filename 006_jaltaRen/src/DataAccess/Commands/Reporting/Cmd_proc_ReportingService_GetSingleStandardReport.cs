@@ -575,10 +575,15 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                     _returnValue = (int)returnValue.Value;
 
             }
+            catch
+            {
+                cn.Close();
+                throw;
+            }
             finally
             {
                 // Only the command is disposed. The open connection stays alive until the returned
-                // reader is closed. If ExecuteReader throws, the connection is not closed here.
+                // reader is closed. If ExecuteReader throws, the catch block above closes it.
                 command.Dispose();
             }
             return retValue;
@@ -663,9 +668,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 SqlDataAdapter adapter = new SqlDataAdapter(command);
                 adapter.Fill(ds, tableName);
 
-                // Tables[0] is the first table in the supplied data set, not necessarily the one
-                // named tableName. If ds already held other tables, this counts the wrong one.
-                _recordsAffected = ds.Tables[0].Rows.Count;
+                // Counts the rows of the table named tableName, even if ds already held other
+                // tables.
+                _recordsAffected = ds.Tables[tableName].Rows.Count;
 
                 if (returnValue.Value != null && returnValue.Value != DBNull.Value)
                     _returnValue = (int)returnValue.Value;
