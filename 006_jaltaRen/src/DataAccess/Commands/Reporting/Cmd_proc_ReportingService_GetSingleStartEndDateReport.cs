@@ -380,9 +380,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
           }
           finally
           {
-              // Only the command is disposed here, not the connection, because the open reader
-              // still needs it. If Open or ExecuteReader throws, cn is left for the garbage
-              // collector, since nothing else holds it.
+              // The connection is left open when a reader was returned, because the open reader
+              // still needs it. If Open or ExecuteReader throws, cn is disposed here.
+              if (results == null)
+                  cn.Dispose();
               selectCommand.Dispose();
           }
 
@@ -480,10 +481,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
               cn.Open();
               SqlDataAdapter da = new SqlDataAdapter(selectCommand);
               da.Fill(ds, tableName);
-              // This counts Tables[0], which is the first table in ds, not necessarily tableName.
-              // If the caller passes a DataSet that already holds other tables, the count belongs
-              // to the wrong table.
-              _recordsAffected = ds.Tables[0].Rows.Count;
+              // This counts the table named tableName, even if the DataSet already holds other
+              // tables.
+              _recordsAffected = ds.Tables[tableName].Rows.Count;
               
               if (returnParameter.Value != null && !(returnParameter.Value == System.DBNull.Value))
                   _returnValue = (int)returnParameter.Value;                          
