@@ -355,7 +355,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting {
 
 		/// <summary>
 		/// The default of -1 stays until an execute method succeeds. The DataSet methods store the
-		/// row count of Tables[0], and Execute stores the reader's RecordsAffected.
+		/// row count of the filled table, and Execute stores the reader's RecordsAffected.
 		/// </summary>
 		protected int _recordsAffected = -1;
 		public int RecordsAffected {
@@ -409,8 +409,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting {
 				}
 				conn.Open();
 				// CloseConnection ties the connection to the reader, so the caller must close or
-				// dispose the returned reader to release the connection. The finally block
-				// disposes only the command, and the open reader stays usable.
+				// dispose the returned reader to release the connection. Once a reader exists, the
+				// finally block disposes only the command, and the open reader stays usable.
 				reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 // The return value is read at this point, while the returned reader is still open.
                 if (parameter.Value != null && parameter.Value != DBNull.Value)
@@ -418,6 +418,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting {
                     _returnValue = (int)parameter.Value;
 				}
 			} finally {
+				if (reader == null) {
+					conn.Dispose();
+				}
 				cmd.Dispose();
 			}
 			return reader;
@@ -493,9 +496,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting {
 				// Fill adds to or merges into the caller's DataSet under tableName. Tables and
 				// rows already in ds stay in place.
 				da.Fill(ds, tableName);
-				// This counts Tables[0], whichever table in ds that is, not necessarily the table
-				// named tableName.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// This counts the rows of the table named tableName.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 				if (parameter.Value != null && parameter.Value != DBNull.Value) {
 					_returnValue = (int)parameter.Value;
 				}
