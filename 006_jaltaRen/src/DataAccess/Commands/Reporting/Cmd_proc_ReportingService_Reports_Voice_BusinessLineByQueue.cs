@@ -539,7 +539,15 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				// CloseConnection hands ownership of the connection to the reader. When the caller
 				// closes or disposes the reader, the connection closes too. If the caller never
 				// does, the connection stays open until it is collected.
-				myReader = myCommand.ExecuteReader(CommandBehavior.CloseConnection);
+				try
+				{
+					myReader = myCommand.ExecuteReader(CommandBehavior.CloseConnection);
+				}
+				catch
+				{
+					myConnection.Close();
+					throw;
+				}
 
 				// The return value is read while the reader is still open.
 				if (returnValue.Value != null && returnValue.Value != DBNull.Value)
