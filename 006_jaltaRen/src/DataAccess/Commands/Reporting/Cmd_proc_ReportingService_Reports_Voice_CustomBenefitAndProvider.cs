@@ -170,7 +170,7 @@ _includeDataForSunSet = true;
 public virtual SqlDataReader ExecuteReader() {
 SqlDataReader returnReader = null;
 SqlCommand cmdSqlCommand = new SqlCommand();
-// This connection is not disposed here. CommandBehavior.CloseConnection hands it to the reader,
+// On success this connection is not disposed here. CommandBehavior.CloseConnection hands it to the reader,
 // and disposing it in this method would break the reader before the caller reads it.
 SqlConnection conSqlConnection = new SqlConnection(ConnectionString);
 try {
@@ -230,6 +230,9 @@ returnReader = cmdSqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
 // The return value is checked for both null and DBNull before the cast to int, because the cast
 // would throw on DBNull.
 if ((paramReturnValue.Value != null) && (paramReturnValue.Value != DBNull.Value)) { _returnValue = (int)paramReturnValue.Value;}
+} catch {
+conSqlConnection.Dispose();
+throw;
 } finally {cmdSqlCommand.Dispose();}
 return returnReader;
 }
@@ -367,10 +370,8 @@ conSqlConnection.Open();
 SqlDataAdapter dataAdapter = new SqlDataAdapter(cmdSqlCommand);
 // Fill adds the rows to tableName, creating the table if it is not already there. Rows already in
 // the table are kept.
-dataAdapter.Fill(ds, tableName);
-// This counts the first table in ds. When ds already held other tables, that table may not be
-// tableName.
-_recordsAffected = ds.Tables[0].Rows.Count;
+// This counts the rows that this Fill added or refreshed in tableName.
+_recordsAffected = dataAdapter.Fill(ds, tableName);
 if ((paramReturnValue.Value != null) && (paramReturnValue.Value != DBNull.Value)) { _returnValue = (int)paramReturnValue.Value;}
 } finally { 
 if ((conSqlConnection.State == ConnectionState.Open)) { conSqlConnection.Close();}
