@@ -90,8 +90,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 		}
 
 		/// <summary>
-		/// For the DataSet methods this is the row count of the first table. For Execute it is what
-		/// the reader reports after closing.
+		/// For ExecuteDataSet this is the row count of the first table, for FillDataSet that of the
+		/// table named tableName. For Execute it is what the reader reports after closing.
 		/// </summary>
 		public int RecordsAffected
 		{
@@ -364,6 +364,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 					_returnValue = (int)parameterRETURN_VALUE.Value;
 				}
 				return returnReader;
+			}
+			catch
+			{
+				sqlConnection.Dispose();
+				throw;
 			}
 			finally
 			{
@@ -639,9 +644,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				sqlConnection.Open();
 				SqlDataAdapter dataAdapter = new SqlDataAdapter(sqlCommand);
 				dataAdapter.Fill(ds, tableName);
-				// Counts rows in the DataSet's first table, which may be a table the caller added
-				// before this call rather than tableName.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// Counts rows in the table named tableName, even when the caller's DataSet already
+				// held other tables.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 
 				if(parameterRETURN_VALUE.Value != null && parameterRETURN_VALUE.Value != DBNull.Value)
 				{
