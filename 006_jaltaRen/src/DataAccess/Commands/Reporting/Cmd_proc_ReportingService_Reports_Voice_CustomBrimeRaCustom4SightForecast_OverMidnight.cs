@@ -102,8 +102,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
         }
 
         /// <summary>
-        /// Read-only. Its meaning depends on the method last called: first-table row count for the
-        /// DataSet methods, and the reader's RecordsAffected for Execute.
+        /// Read-only. Its meaning depends on the method last called: first-table row count for
+        /// ExecuteDataSet, the row count of the table named tableName for FillDataSet, and the
+        /// reader's RecordsAffected for Execute.
         /// </summary>
         public int RecordsAffected
         {
@@ -316,7 +317,15 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 conn.Open();
                 // CloseConnection ties the connection's lifetime to the reader. Dropping it here
                 // would leave the connection open with no owner after the method returns.
-                reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                try
+                {
+                    reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                }
+                catch
+                {
+                    conn.Dispose();
+                    throw;
+                }
                 // Both null and DBNull are checked before the cast, since either can appear when
                 // no return value has been read. Casting them to int would throw.
                 if ((!(_parameterReturnValue.Value == null)) && (!(_parameterReturnValue.Value == DBNull.Value)))
@@ -574,9 +583,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                     // the adapter adds rows to it instead of replacing it.
                     new SqlDataAdapter(cmd).Fill(ds, tableName);
 
-                    // Reads ds.Tables[0]. This is the table just filled only when ds held no
-                    // tables before the call. Otherwise it counts an earlier table's rows.
-                    _recordsAffected = ds.Tables[0].Rows.Count;
+                    // Reads the table named tableName, which holds the first result set.
+                    _recordsAffected = ds.Tables[tableName].Rows.Count;
 
                     if ((!(_parameterReturnValue.Value == null)) && (!(_parameterReturnValue.Value == DBNull.Value)))
                     {
