@@ -215,7 +215,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				conn.Open();
 				// CloseConnection hands the open connection to the returned reader. The caller
 				// owns that reader and must close it, or the connection stays open. That is also
-				// why this method disposes only the command and not the connection.
+				// why this method disposes the connection only when no reader is returned.
 				reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 				// The return value is copied into ReturnValue only when the parameter holds one.
 				// Otherwise ReturnValue keeps whatever a previous call on this instance left
@@ -228,6 +228,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			finally
 			{
 				cmd.Dispose();
+				if (reader == null)
+				{
+					conn.Dispose();
+				}
 			}
 			return reader;
 		}
