@@ -101,9 +101,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
         }
 
         /// <summary>
-        /// In ExecuteDataSet and FillDataSet this is the row count of the DataSet's first table. In
-        /// Execute it comes from the reader's RecordsAffected, which ADO.NET gives as -1 for a
-        /// plain SELECT.
+        /// In ExecuteDataSet this is the row count of the DataSet's first table, and in FillDataSet
+        /// that of the table named tableName. In Execute it comes from the reader's
+        /// RecordsAffected, which ADO.NET gives as -1 for a plain SELECT.
         /// </summary>
         public int RecordsAffected
         {
@@ -439,8 +439,12 @@ namespace jaltaRen.DataAccess.Commands.Reporting
             }
             finally
             {
-                // Only the command is disposed here. The connection must stay open for the
-                // returned reader.
+                // The command is disposed here. The connection must stay open for the
+                // returned reader, so it is disposed here only when no reader was produced.
+                if (returnValue == null)
+                {
+                    cnExecuteReader.Dispose();
+                }
                 cmdExecuteReader.Dispose();
             }
             return returnValue;
@@ -759,9 +763,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 // The first result set lands in the table named tableName. Rows are added to that
                 // table if it already exists in ds.
                 adapter.Fill(ds, tableName);
-                // This counts rows in ds.Tables[0], the DataSet's first table, which need not be
-                // the table named tableName when ds already held tables.
-                _recordsAffected = ds.Tables[0].Rows.Count;
+                // This counts rows in the table named tableName, even when ds already held tables.
+                _recordsAffected = ds.Tables[tableName].Rows.Count;
                 if (paramRETURN_VALUE.Value != null &&
                         paramRETURN_VALUE.Value != DBNull.Value)
                 {
