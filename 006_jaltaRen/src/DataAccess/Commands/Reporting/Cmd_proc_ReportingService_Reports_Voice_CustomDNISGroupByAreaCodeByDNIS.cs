@@ -270,10 +270,15 @@ namespace jaltaRen.DataAccess.Commands.Reporting {
 				}
 				
 				{
-					cn.Open();
-					// If Open or ExecuteReader throws, nothing closes this connection, because it
+					// If Open or ExecuteReader throws, the connection is disposed here, because it
 					// is not wrapped in a using block.
-					reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+					try {
+						cn.Open();
+						reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+					} catch {
+						cn.Dispose();
+						throw;
+					}
 					
 					// SqlClient fills a return-value parameter only after the reader is closed.
 					// Here the value is usually still null, so the check skips the assignment and
@@ -516,11 +521,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting {
 						dataAdapter.Fill(ds, tableName);		
 					}
 					
-					// This counts the rows of ds.Tables[0], which is the first table already in
-					// ds. It equals the rows just loaded only when ds had no tables before this
-					// call. If ds held a "Prior" table with 5 rows, the result is 5 no matter what
-					// was loaded.
-					_recordsAffected = ds.Tables[0].Rows.Count;
+					// This counts the rows of the table named tableName, which holds the first
+					// result set. Other tables already in ds are not counted.
+					_recordsAffected = ds.Tables[tableName].Rows.Count;
 					
 					if(p_returnValue.Value != null && p_returnValue.Value != DBNull.Value) {
 						_returnValue = (int) p_returnValue.Value;
