@@ -535,6 +535,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
             finally
             {
                 command.Dispose();
+                // Without a reader nothing else will close the connection.
+                if (results == null)
+                {
+                    cn.Dispose();
+                }
             }
             return results;
         }
@@ -785,9 +790,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 // Rows add to any table of that name already in ds; the caller clears it first if
                 // a fresh result is needed.
                 dataAdapter.Fill(ds, tableName);
-                // Reads Tables[0], which is the table just filled only when ds held no tables
-                // beforehand; with an earlier table present, this count is of that earlier table.
-                _recordsAffected = ds.Tables[0].Rows.Count;
+                // Reads the table named tableName, which is the table just filled, even when ds
+                // already held other tables.
+                _recordsAffected = ds.Tables[tableName].Rows.Count;
     
                 if (param.Value != null && param.Value != DBNull.Value)
                 {
