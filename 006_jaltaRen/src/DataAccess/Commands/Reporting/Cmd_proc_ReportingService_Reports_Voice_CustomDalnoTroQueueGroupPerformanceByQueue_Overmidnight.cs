@@ -290,8 +290,8 @@ public class Cmd_proc_ReportingService_Reports_Voice_CustomDalnoTroQueueGroupPer
 			// building parameters never leaves an open connection.
 			sqlConnection.Open();
 			// CommandBehavior.CloseConnection hands ownership of the open connection to the
-			// reader. The connection is deliberately not closed or disposed in the finally block,
-			// because that would make the returned reader unusable. The caller must close or
+			// reader. Once the reader exists, the connection is not closed or disposed in the finally
+			// block, because that would make the returned reader unusable. The caller must close or
 			// dispose the reader to release the connection.
 			reader = sqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
 
@@ -303,6 +303,8 @@ public class Cmd_proc_ReportingService_Reports_Voice_CustomDalnoTroQueueGroupPer
 			// Disposing the command does not close the reader or its connection, so the reader
 			// stays readable after this method returns.
 			sqlCommand.Dispose();
+			if (reader == null)
+				sqlConnection.Dispose();
 		}
 
 		return reader;
@@ -569,7 +571,7 @@ public class Cmd_proc_ReportingService_Reports_Voice_CustomDalnoTroQueueGroupPer
 			// Rows go into the table named tableName, which is created if absent or appended to if
 			// it already exists in ds.
 			sqlDataAdapter.Fill(ds, tableName);
-			_recordsAffected = ds.Tables[0].Rows.Count;
+			_recordsAffected = ds.Tables[tableName].Rows.Count;
 
 			if (retParam.Value != null && retParam.Value != System.DBNull.Value)
 				_returnValue = (int)retParam.Value;
