@@ -326,8 +326,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 		 /// </summary>
 		 public virtual SqlDataReader ExecuteReader()
 		 {
-		 	 // The connection is not wrapped in a using block or closed in the finally block. The
-		 	 // returned reader owns the connection through CommandBehavior.CloseConnection.
+		 	 // The connection is not wrapped in a using block, and the finally block closes it only
+		 	 // when no reader was opened. The returned reader owns the connection through
+		 	 // CommandBehavior.CloseConnection.
 		 	 SqlDataReader reader = null;
 		 	 SqlParameter p;
 		 	 SqlCommand cmd = new SqlCommand();
@@ -434,6 +435,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 		 	 	 // Disposing the command does not close the connection, so the open reader stays
 		 	 	 // usable after this method returns.
 		 	 	 cmd.Dispose();
+		 	 	 if (reader == null)
+		 	 	 {
+		 	 	 	 conn.Dispose();
+		 	 	 }
 		 	 }
 
              return reader;
@@ -666,9 +671,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                  // Rows go into the table named tableName inside the caller's DataSet. Tables that
                  // already exist in that DataSet are left as they are.
                  da.Fill(ds, tableName);
-                 // This reads the first table of the DataSet, which is tableName only when that
-                 // table is first in the caller's DataSet.
-                 _recordsAffected = ds.Tables[0].Rows.Count;
+                 // This reads the table named tableName, wherever it sits in the caller's DataSet.
+                 _recordsAffected = ds.Tables[tableName].Rows.Count;
 
 			p = cmd.Parameters["@RETURN_VALUE"];
 			if ((p.Value != DBNull.Value && p.Value != null))
