@@ -131,9 +131,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
         }
 
         /// <summary>
-        /// ExecuteDataSet and FillDataSet store a row count of the first table here. Execute stores
-        /// the reader's RecordsAffected, which counts rows changed rather than rows read, so the
-        /// meaning depends on which method ran last.
+        /// ExecuteDataSet stores a row count of the first table here, and FillDataSet one of the
+        /// table named tableName. Execute stores the reader's RecordsAffected, which counts rows
+        /// changed rather than rows read, so the meaning depends on which method ran last.
         /// </summary>
         public int RecordsAffected
         {
@@ -339,14 +339,14 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 
         /// <summary>
         /// Returns an open reader that owns the connection through CommandBehavior.CloseConnection.
-        /// The caller must close or dispose the reader, or the connection stays open. Only the
-        /// command is disposed here.
+        /// The caller must close or dispose the reader, or the connection stays open. When a reader
+        /// is returned, only the command is disposed here.
         /// </summary>
         public virtual SqlDataReader ExecuteReader()
         {
             SqlDataReader reader = null;
             SqlCommand sqlComm = new SqlCommand();
-            // Not disposed in this method. Its lifetime is tied to the returned reader.
+            // Disposed in this method only if no reader is returned. Otherwise its lifetime is tied to the returned reader.
             SqlConnection conn = new SqlConnection(this.ConnectionString);
             try
             {
@@ -456,8 +456,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 // Opened explicitly so the reader can keep the connection after this method
                 // returns.
                 conn.Open();
-                // If this throws, the finally block disposes only the command, and the connection
-                // is left to be collected.
+                // If this throws, no reader is returned and the finally block disposes the
+                // connection as well as the command.
                 reader = sqlComm.ExecuteReader(CommandBehavior.CloseConnection);
                 // This is read while the reader is still open, before its rows are consumed. A
                 // null or DBNull value leaves _returnValue unchanged.
@@ -468,6 +468,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
             }
             finally
             {
+                if (reader == null)
+                {
+                    conn.Dispose();
+                }
+
                 sqlComm.Dispose();
             }
 
@@ -731,9 +736,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 conn.Open();
                 SqlDataAdapter sqlDA = new SqlDataAdapter(sqlComm);
                 sqlDA.Fill(ds, tableName);
-                // This counts Tables[0] of ds. If ds already held tables, that is not necessarily
-                // the table just filled.
-                _recordsAffected = ds.Tables[0].Rows.Count;
+                // This counts the table named tableName, the table just filled, even if ds already
+                // held tables.
+                _recordsAffected = ds.Tables[tableName].Rows.Count;
                 if ((sqlParam_1.Value != null) && (sqlParam_1.Value != DBNull.Value))
                 {
                     _returnValue = ((int)(sqlParam_1.Value));
