@@ -46,8 +46,9 @@
         
           protected string _connectionString = string.Empty;
           /// <summary>
-          /// Holds -1 until a call completes. ExecuteDataSet and FillDataSet store the row count of
-          /// the first table. Execute stores the reader's RecordsAffected.
+          /// Holds -1 until a call completes. ExecuteDataSet stores the row count of the first
+          /// table, FillDataSet that of the table named tableName. Execute stores the reader's
+          /// RecordsAffected.
           /// </summary>
           protected int _recordsAffected = -1;
         
@@ -383,7 +384,11 @@
               finally
               {
                   // Disposing the command does not close the connection, which the returned reader
-                  // still needs.
+                  // still needs. When no reader was created, nothing else will close it.
+                  if (rdr == null)
+                  {
+                      cnn.Dispose();
+                  }
                   cmd.Dispose();
               }
           
@@ -627,9 +632,8 @@
                   // With a table name, Fill maps the first result set to tableName. Any further
                   // result sets go into tables whose names are derived from it.
                   da.Fill(ds, tableName);               
-                  // Reads the count from the DataSet's first table. If the DataSet already held
-                  // tables, that table may not be the one just filled.
-                  _recordsAffected = ds.Tables[0].Rows.Count;
+                  // Reads the count from the table that was just filled under tableName.
+                  _recordsAffected = ds.Tables[tableName].Rows.Count;
                   if (prm.Value != null && prm.Value != System.DBNull.Value)
                   {
                       _returnValue = (int)prm.Value;
