@@ -106,9 +106,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 		}
 
 		/// <summary>
-		/// Holds the number of rows in the first table for the data set methods, or the reader's
-		/// RecordsAffected for Execute. For a procedure that only selects, RecordsAffected is
-		/// normally -1.
+		/// Holds the number of rows in the first table for ExecuteDataSet, in the table named
+		/// tableName for FillDataSet, or the reader's RecordsAffected for Execute. For a procedure
+		/// that only selects, RecordsAffected is normally -1.
 		/// </summary>
 		public int RecordsAffected
 		{
@@ -213,8 +213,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			SqlDataReader reader = null;
 			using (SqlCommand command = new SqlCommand())
 			{
-				// The connection is not disposed here on purpose. Its lifetime is tied to the
-				// reader that is handed back.
+				// The connection is disposed here only if opening or executing fails. Otherwise its
+				// lifetime is tied to the reader that is handed back.
 				SqlConnection connection = new SqlConnection(ConnectionString);
 				command.Connection = connection;
 				command.CommandText = "[dbo].[proc_ReportingService_Reports_Voice_Custom_DNISByQueue]";
@@ -323,9 +323,17 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 
                 // The connection is opened explicitly because ExecuteReader needs an open
                 // connection. From this point the reader is responsible for closing it.
-                connection.Open();
-                // CloseConnection makes closing the returned reader release the connection.
-                reader = command.ExecuteReader(CommandBehavior.CloseConnection);
+                try
+                {
+                    connection.Open();
+                    // CloseConnection makes closing the returned reader release the connection.
+                    reader = command.ExecuteReader(CommandBehavior.CloseConnection);
+                }
+                catch
+                {
+                    connection.Dispose();
+                    throw;
+                }
                 if (paramReturnValue.Value != null && paramReturnValue.Value != System.DBNull.Value)
                 {
 					this._returnValue = (int)paramReturnValue.Value;
@@ -582,7 +590,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				// Fill adds rows to an existing table with this name or creates a new one. Extra
 				// result sets get the same name with a numeric suffix.
 				adapter.Fill(ds, tableName);
-				this._recordsAffected = ds.Tables[0].Rows.Count;
+				this._recordsAffected = ds.Tables[tableName].Rows.Count;
                 if (paramReturnValue.Value != null && paramReturnValue.Value != System.DBNull.Value)
                 {
 					this._returnValue = (int)paramReturnValue.Value;
