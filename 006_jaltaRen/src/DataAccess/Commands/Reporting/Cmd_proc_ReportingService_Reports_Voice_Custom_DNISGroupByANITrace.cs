@@ -57,9 +57,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
          get { return _returnValue; }
       }
       /// <summary>
-      /// This stays -1 until a call completes. After ExecuteDataSet or FillDataSet it holds the row
-      /// count of the first table. After Execute it holds the reader's RecordsAffected, which is
-      /// read only after the reader is closed. ExecuteReader never changes it.
+      /// This stays -1 until a call completes. After ExecuteDataSet it holds the row count of the
+      /// first table, and after FillDataSet the row count of the named table. After Execute it
+      /// holds the reader's RecordsAffected, which is read only after the reader is closed.
+      /// ExecuteReader never changes it.
       /// </summary>
       protected int _recordsAffected = -1;
       public int RecordsAffected
@@ -378,6 +379,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                _returnValue = (int)returnValueParam.Value;
             }
          }
+         catch
+         {
+            connection.Dispose();
+            throw;
+         }
          finally
          {
             cmd.Dispose();
@@ -632,10 +638,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
             // already present stay in place, so repeated calls can add rows again. Further result
             // sets get names derived from tableName.
             da.Fill( ds, tableName );
-            // The count is taken from the DataSet's first table, which is not always the table
-            // named tableName. The two differ when the DataSet passed in already held other
-            // tables.
-            this._recordsAffected = ds.Tables[0].Rows.Count;
+            // The count is taken from the table named tableName, even when the DataSet passed in
+            // already held other tables.
+            this._recordsAffected = ds.Tables[tableName].Rows.Count;
 
 
             if( (returnValueParam.Value != null) && (returnValueParam.Value != System.DBNull.Value) )
