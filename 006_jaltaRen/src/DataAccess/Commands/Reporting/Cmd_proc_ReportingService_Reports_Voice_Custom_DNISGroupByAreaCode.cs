@@ -96,9 +96,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 		}
 		
 		/// <summary>
-		/// Meaning depends on the method that ran last. After ExecuteDataSet and FillDataSet it is
-		/// the row count of the first table in the data set. After Execute it is whatever the
-		/// reader reports once closed.
+		/// Meaning depends on the method that ran last. After ExecuteDataSet it is the row count of
+		/// the first table in the data set, and after FillDataSet that of the table named tableName.
+		/// After Execute it is whatever the reader reports once closed.
 		/// </summary>
 		public int RecordsAffected
 		{
@@ -472,6 +472,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 					_returnValue = (int)returnValue.Value;
 				}
 			}
+			catch
+			{
+				conn.Dispose();
+				throw;
+			}
 			finally
 			{
 				cmd.Dispose();
@@ -772,9 +777,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				conn.Open();
 				SqlDataAdapter da = new SqlDataAdapter(cmd);
 				da.Fill(ds, tableName);
-				// This reads the first table in the whole data set. If the caller's data set
-				// already held tables, that may not be the one just filled.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// This reads the table named tableName, the one just filled, even if the caller's
+				// data set already held tables.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 				if (returnValue.Value != null && returnValue.Value != DBNull.Value)
 				{
 					_returnValue = (int)returnValue.Value;
