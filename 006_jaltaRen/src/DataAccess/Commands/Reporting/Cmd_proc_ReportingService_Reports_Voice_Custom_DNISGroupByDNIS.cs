@@ -110,9 +110,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			get { return _returnValue;}
 		}
 		/// <summary>
-		/// Starts at -1 and stays there until a run sets it. ExecuteDataSet and FillDataSet store
-		/// the row count of Tables[0]. Execute stores the reader's RecordsAffected after closing
-		/// it. ExecuteReader never changes it.
+		/// Starts at -1 and stays there until a run sets it. ExecuteDataSet stores the row count of
+		/// Tables[0], FillDataSet that of the table named tableName. Execute stores the reader's
+		/// RecordsAffected after closing it. ExecuteReader never changes it.
 		/// </summary>
 		public int RecordsAffected 
 		{
@@ -256,7 +256,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 		/// <summary>
 		/// Returns an open reader built with CommandBehavior.CloseConnection. The caller owns the
 		/// reader and must close or dispose it, because closing the reader is what closes the
-		/// connection. Only the command is disposed here.
+		/// connection. Only the command is disposed here, unless no reader was returned.
 		/// </summary>
 		public virtual System.Data.SqlClient.SqlDataReader ExecuteReader()
 		{
@@ -368,7 +368,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				// no connection has been opened.
 				cn.Open();
 				// CloseConnection ties the connection's lifetime to the returned reader. This
-				// method does not close the connection itself.
+				// method does not close the connection itself once a reader is returned.
 				dr = cmd.ExecuteReader( System.Data.CommandBehavior.CloseConnection);
 
 				// With the reader still open, the return parameter may not be filled yet. In that
@@ -380,6 +380,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			}
 			finally
 			{
+				if (dr == null)
+				{
+					cn.Dispose();
+				}
 				cmd.Dispose();			
 			}
 			return dr;
@@ -626,9 +630,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				cn.Open();
 				System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(cmd);
 				da.Fill(ds, tableName);
-				// Reads Tables[0] of the caller's DataSet, which is the table at index 0 whatever
-				// its name.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// Reads the table named tableName in the caller's DataSet, wherever it sits.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 				if (retVal.Value != null && retVal.Value != System.DBNull.Value)
 				{
 					_returnValue = (int)retVal.Value;
