@@ -336,8 +336,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 
                 cn.Open();
                 // CloseConnection ties the connection's lifetime to the returned reader. The
-                // caller must close or dispose the reader, because this method never closes the
-                // connection itself.
+                // caller must close or dispose the reader, because this method closes the
+                // connection itself only when no reader is returned.
                 reader = command.ExecuteReader(CommandBehavior.CloseConnection);
                 // Guards against both CLR null and DBNull, so the cast to int only runs when the
                 // server actually supplied a return code.
@@ -348,8 +348,12 @@ namespace jaltaRen.DataAccess.Commands.Reporting
             }
             finally
             {
-               // Only the command is disposed here. The connection stays open for the reader, and
-               // on success closing the reader is what releases it.
+               // The command is always disposed here. On success the connection stays open for the
+               // reader, and closing the reader is what releases it.
+               if(reader == null)
+               {
+                   cn.Dispose();
+               }
                command.Dispose();
             }    
             return reader;
@@ -511,9 +515,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 // Rows are loaded into the table named by tableName, which is created if the data
                 // set lacks it. Existing tables and rows in the caller's data set are kept.
                 da.Fill(ds, tableName);
-                // The count is taken from the data set's first table, which is the target table
-                // only when it is the first one in ds.
-                _recordsAffected = ds.Tables[0].Rows.Count;
+                // The count is taken from the target table named by tableName.
+                _recordsAffected = ds.Tables[tableName].Rows.Count;
                 if(retParam.Value != null && retParam.Value != DBNull.Value)
                 {
                     _returnValue = (int)retParam.Value;
