@@ -400,8 +400,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 
 				// CloseConnection ties the connection's lifetime to the reader. The caller owns
 				// the returned reader and must close or dispose it, and doing so also closes the
-				// connection. The connection is not disposed in this method's finally block for
-				// that reason, because the reader still needs it.
+				// connection. The connection is disposed in this method's finally block only when
+				// no reader was created, because otherwise the reader still needs it.
 				dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
 				//Get the Return Values
@@ -413,6 +413,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			{
 				// Disposing the command does not close the reader or its connection, so the reader
 				// stays usable after this method returns.
+				if (dr == null)
+					con.Dispose();
 				cmd.Dispose();
 			}
 
@@ -608,10 +610,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				// Fill creates or appends to the table named tableName. Further result sets go to
 				// tableName1, tableName2 and so on.
 				da.Fill(ds, tableName);
-				// This counts ds.Tables[0], which is the table just filled only if the caller's
-				// DataSet held no tables beforehand. For example, with one table already present,
-				// the count reflects that older table and not the new rows.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// This counts the table named tableName, which is the table just filled.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 
 				//Get the Return Values
 				if ((returnParam.Value != null) && (returnParam.Value != DBNull.Value))
