@@ -278,8 +278,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			// and no reader is returned.
 			SqlDataReader returnValue = null;
 			SqlCommand command = new SqlCommand();
-			// This method does not dispose the connection. The returned reader owns it, and
-			// closing the reader closes it.
+			// This method disposes the connection only when no reader is returned. Otherwise the
+			// returned reader owns it, and closing the reader closes it.
 			SqlConnection connection = new SqlConnection(ConnectionString);
 
 			try
@@ -399,9 +399,13 @@ namespace jaltaRen.DataAccess.Commands.Reporting
             }
 			finally
 			{
-				// Only the command is disposed here. Disposing the connection would invalidate the
-				// reader being returned.
+				// The connection is disposed here only when no reader is returned. Disposing it
+				// otherwise would invalidate the reader being returned.
 				command.Dispose();
+				if (returnValue == null)
+				{
+					connection.Dispose();
+				}
 		}
 			return returnValue;
 		}
@@ -682,9 +686,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				// The first result set goes into tableName, created if missing or appended to if
 				// it exists. Further result sets go to tableName1, tableName2 and so on.
 				oSqlDataAdapter.Fill(ds, tableName);
-				// Counts rows in ds.Tables[0], the first table in the DataSet. That is tableName
-				// only when the DataSet held no tables before this call.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// Counts rows in the tableName table.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 
                 if ((parameterReturnValue.Value != null) && (parameterReturnValue.Value != DBNull.Value))
                         _returnValue = (int)parameterReturnValue.Value;
