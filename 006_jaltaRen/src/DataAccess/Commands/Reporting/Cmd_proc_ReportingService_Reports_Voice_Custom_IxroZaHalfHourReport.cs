@@ -27,8 +27,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
         protected int _returnValue;
 
         /// <summary>
-        /// Stays -1 until an execute method stores a count. ExecuteDataSet and FillDataSet store
-        /// the row count of the first table. Execute stores the reader's RecordsAffected.
+        /// Stays -1 until an execute method stores a count. ExecuteDataSet stores the row count of
+        /// the first table and FillDataSet that of tableName. Execute stores the reader's
+        /// RecordsAffected.
         /// </summary>
         protected int _recordsAffected = -1;
 
@@ -429,6 +430,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                     this._returnValue = ((int)(_prmRETURN_VALUE.Value));
                 }
             }
+            catch
+            {
+                _conn.Dispose();
+                throw;
+            }
             finally
             {
                 _cmd.Dispose();
@@ -668,9 +674,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 // With this Fill overload, the first result set goes to tableName. Further result
                 // sets go to tableName1, tableName2 and so on.
                 _adapter.Fill(ds, tableName);
-                // The count is taken from ds.Tables[0], which is the first table in the DataSet.
-                // It is not looked up by tableName.
-                this._recordsAffected = ds.Tables[0].Rows.Count;
+                // The count is taken from the table named tableName, which holds the first result
+                // set.
+                this._recordsAffected = ds.Tables[tableName].Rows.Count;
                 if ((_prmRETURN_VALUE.Value != null) && (_prmRETURN_VALUE.Value != System.DBNull.Value))
                 {
                     this._returnValue = ((int)(_prmRETURN_VALUE.Value));
