@@ -583,11 +583,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 SqlDataAdapter adapter = new SqlDataAdapter(cmd);
                 // Fill appends to tableName when that table already exists, so calling this twice
                 // on the same DataSet accumulates rows.
-                adapter.Fill(ds, tableName);
-                // This counts the rows of Tables[0] in the caller's DataSet, which is not
-                // necessarily tableName. If the DataSet already held tables, the figure comes from
-                // the first of them, and previously filled rows are counted too.
-                _recordsAffected=ds.Tables[0].Rows.Count;
+                int filledRows = adapter.Fill(ds, tableName);
+                // This counts only the rows this call added, whatever tables or rows the DataSet
+                // already held.
+                _recordsAffected=filledRows;
                 if (paraRet.Value != null && paraRet.Value != DBNull.Value)
                 {
                     _returnValue = (int)paraRet.Value;
