@@ -177,8 +177,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 		/// Returns an open reader whose connection stays open until the caller closes the reader;
 		/// CommandBehavior.CloseConnection then closes the connection too. The connection is not
 		/// disposed here, so a reader that is never closed keeps its connection. If Open or
-		/// ExecuteReader throws, only the command is disposed and the connection object is left to
-		/// the garbage collector.
+		/// ExecuteReader throws, the command and the connection are both disposed.
 		/// </summary>
 		public virtual SqlDataReader ExecuteReader()
 		{
@@ -297,6 +296,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			}
 			finally
 			{
+				if (result == null)
+				{
+					cn.Dispose();
+				}
 				cmd.Dispose();
 			}
 
@@ -538,11 +541,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				cn.Open();
 				SqlDataAdapter da = new SqlDataAdapter(cmd);
 				da.Fill(ds, tableName);
-				// Reads Tables[0], which is the first table in the data set and not the one named
-				// tableName. When ds already holds tables, the count comes from whichever table
-				// was added first. For example, if ds holds "Summary" with 3 rows and Fill adds
-				// "Weekly" with 40 rows, RecordsAffected becomes 3.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// Reads the table named tableName, so tables already in ds do not affect the count.
+				// For example, if ds holds "Summary" with 3 rows and Fill adds "Weekly" with 40 rows,
+				// RecordsAffected becomes 40.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 				// Fill the return value
 				if (returnParam.Value != null && returnParam.Value != DBNull.Value)
 				{
