@@ -276,8 +276,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
     #region - EXECUTION -
     /// <summary>
     /// The caller owns the returned reader. Because of CommandBehavior.CloseConnection, closing or
-    /// disposing the reader also closes the connection. The connection is deliberately not disposed
-    /// in the finally block, so the reader stays usable.
+    /// disposing the reader also closes the connection. Once a reader exists, the connection is
+    /// not disposed in the finally block, so the reader stays usable.
     /// </summary>
     public virtual SqlDataReader ExecuteReader()
     {
@@ -353,6 +353,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
       }
       finally
       {
+        if (null == reader)
+          conn.Dispose();
         cmd.Dispose();
       }        
       return reader;
@@ -512,11 +514,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
         conn.Open();
 
         SqlDataAdapter da = new SqlDataAdapter(cmd);
-        da.Fill(ds, tableName);
-        // This reads ds.Tables[0], which is the first table in the DataSet and not necessarily
-        // tableName. The count matches the new rows only when the DataSet was empty before the
-        // call.
-        _recordsAffected = ds.Tables[0].Rows.Count;
+        // Fill returns the number of rows added or refreshed in tableName by this call.
+        _recordsAffected = da.Fill(ds, tableName);
 
         if ((returnParam.Value != null) &&
             (returnParam.Value != System.DBNull.Value))
