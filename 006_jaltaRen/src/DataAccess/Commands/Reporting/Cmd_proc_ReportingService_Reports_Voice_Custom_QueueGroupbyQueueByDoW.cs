@@ -385,8 +385,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 connection.Open();
                 // CommandBehavior.CloseConnection ties the connection's lifetime to the returned
                 // reader, so the caller must close or dispose the reader to release the
-                // connection; the connection is deliberately not closed in the finally block
-                // below.
+                // connection; the finally block below disposes the connection only when no
+                // reader was obtained.
                 results = command.ExecuteReader(CommandBehavior.CloseConnection);
                 // The return value is copied only when the provider has filled it; otherwise
                 // ReturnValue keeps whatever an earlier run left, starting at 0.
@@ -398,6 +398,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
             finally
             {
                 // 4. Release resources.
+                if(results == null)
+                {
+                    connection.Dispose();
+                }
                 command.Dispose();
             }
             return results;
@@ -632,9 +636,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 connection.Open();
                 SqlDataAdapter adapter = new SqlDataAdapter(command);
                 adapter.Fill(ds, tableName);
-                // The count is taken from the DataSet's first table, which is the filled one only
-                // when the set started empty.
-                _recordsAffected = (ds.Tables[0].Rows.Count);
+                // The count is taken from the table filled under the given name.
+                _recordsAffected = (ds.Tables[tableName].Rows.Count);
                 if((parameterReturnValue.Value != null) && (parameterReturnValue.Value != DBNull.Value))
                 {
                     _returnValue = ((int)(parameterReturnValue.Value));
