@@ -309,7 +309,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting {
     /// result set.</returns>
     public virtual SqlDataReader ExecuteReader() {
       // Stays null if anything before ExecuteReader throws. The exception then propagates, and
-      // myConnection is not explicitly closed or disposed on that path.
+      // myConnection is disposed on that path.
       SqlDataReader myResults = null;
       SqlCommand myCommand = new SqlCommand();
       SqlConnection myConnection = new SqlConnection(ConnectionString);
@@ -423,6 +423,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting {
           // which is local to this method, so ReturnValue is not refreshed later by this class.
           _returnValue = (int)myParm.Value;
         }
+      }
+      catch {
+        myConnection.Dispose();
+        throw;
       }
       finally {
         // Disposing the command does not close the reader or its connection. The returned reader
@@ -666,10 +670,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting {
         // Fill(ds, tableName) adds the table if it is missing. Otherwise it merges rows into the
         // existing table, and rows whose primary key matches are updated.
         mySda.Fill(ds, tableName);
-        // This counts the rows of the first table in ds, not the table named tableName. If the
-        // caller's DataSet already held other tables, the count belongs to whichever table is at
-        // index 0.
-        _recordsAffected = ds.Tables[0].Rows.Count;
+        // This counts the rows of the table named tableName, whatever other tables ds holds.
+        _recordsAffected = ds.Tables[tableName].Rows.Count;
         if (myParm.Value != null && myParm.Value != System.DBNull.Value) {
           _returnValue = (int)myParm.Value;
         }
