@@ -23,7 +23,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
         protected string _connectionString = String.Empty;
         /// <summary>
         /// -1 marks "not yet measured". Only the DataSet and typed-row methods overwrite it, each
-        /// in its own way: a row count of the first table, or the reader's RecordsAffected.
+        /// in its own way: a count of the rows filled, or the reader's RecordsAffected.
         /// </summary>
         protected int _recordsAffected = -1;
         /// <summary>
@@ -601,8 +601,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 }
                 cn.Open();
                 // CloseConnection ties the connection's lifetime to the reader, so closing the
-                // returned reader is what releases the connection. This method never disposes the
-                // connection itself. The caller owns the reader.
+                // returned reader is what releases the connection. This method disposes the
+                // connection itself only when no reader is returned. The caller owns the reader.
                 reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 // The return value is copied only when the parameter holds a non-null value.
                 // Otherwise ReturnValue keeps whatever an earlier call on this instance stored.
@@ -613,8 +613,13 @@ namespace jaltaRen.DataAccess.Commands.Reporting
             }
             finally
             {
-                // Only the command is disposed here. The connection must stay open for the
-                // returned reader, and closing that reader closes it.
+                // The command is always disposed here. When a reader was returned, the connection
+                // must stay open for it, and closing that reader closes it. Otherwise the
+                // connection is disposed here.
+                if (reader == null)
+                {
+                    cn.Dispose();
+                }
                 cmd.Dispose();
             }
             return reader;
@@ -935,12 +940,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 SqlDataAdapter adapter = new SqlDataAdapter(cmd);
                 // Rows are added to the caller's DataSet under the given table name. An existing
                 // table with that name is filled further rather than replaced.
-                adapter.Fill(ds, tableName);
+                int filled = adapter.Fill(ds, tableName);
 
-                // The count comes from the DataSet's first table, not from the table named by
-                // tableName. These are the same only when the named table is the first one in the
-                // caller's DataSet.
-                _recordsAffected = ds.Tables[0].Rows.Count;
+                // The count is the number of rows added or refreshed by the Fill call above,
+                // whatever other tables the caller's DataSet already holds.
+                _recordsAffected = filled;
                 if ((parameterRETURN_VALUE.Value != null) && (parameterRETURN_VALUE.Value != DBNull.Value))
                 {
                     _returnValue = ((int)(parameterRETURN_VALUE.Value));
