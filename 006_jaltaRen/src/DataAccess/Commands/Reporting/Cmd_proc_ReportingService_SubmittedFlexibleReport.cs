@@ -525,6 +525,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				if( paramRet.Value != null && paramRet.Value != DBNull.Value )
 					_returnValue = ( int )paramRet.Value;					
 			}
+			catch
+			{
+				conn.Dispose();
+				throw;
+			}
 			finally
 			{
 				// Disposing the command does not close the open reader or its connection, so the
@@ -619,9 +624,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				// Rows are added to the named table, which is created when missing; existing rows
 				// in the caller's DataSet are kept.
 				da.Fill(ds, tableName);
-				// Reads the row count from Tables[0], whichever table sits first in the caller's
-				// DataSet.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// Reads the row count from the named table that was just filled.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 				
 				if( paramRet.Value != null && paramRet.Value != DBNull.Value )
 					_returnValue = ( int )paramRet.Value;
