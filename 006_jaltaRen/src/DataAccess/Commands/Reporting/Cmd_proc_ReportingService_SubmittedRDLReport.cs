@@ -492,8 +492,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			}
 			finally
 			{
-				// Only the command is disposed here. The connection has to stay open for the
-				// reader to keep streaming rows, so it is left to the reader to close.
+				// Once a reader exists, the connection has to stay open for it to keep streaming
+				// rows, so it is left to the reader to close. Without a reader it is disposed here.
+				if (reader == null)
+					conn.Dispose();
 				cmd.Dispose();
 			}
 			return reader;
@@ -578,8 +580,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				// The adapter fills tableName and names any further result sets by appending a
 				// number to it.
 				adapter.Fill(ds, tableName);
-				// Counts the rows of the data set's first table, whatever tableName was filled.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// Counts the rows of the table named tableName.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 				if (prm0.Value != null && prm0.Value != System.DBNull.Value)
 					_returnValue = (int)prm0.Value;
 			}
