@@ -1038,8 +1038,12 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			finally
 			{
 				// Only the command is disposed here; the connection must stay open for the reader
-				// being returned. If Open or ExecuteReader throws, the connection is not disposed
-				// by this method.
+				// being returned. If Open or ExecuteReader throws, no reader exists and the
+				// connection is disposed by this method.
+				if (reader == null)
+				{
+					connection.Dispose();
+				}
 				command.Dispose();
 			}
 			return reader;
@@ -1148,10 +1152,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				SqlDataAdapter dataAdapter = new SqlDataAdapter(command);
 				
 				dataAdapter.Fill(ds, tableName);
-				// This counts rows in the DataSet's first table, which is the filled tableName
-				// table only when ds had no tables before. For example, if ds already held table
-				// "A" with 3 rows and this fill added 1 row to "B", the count is 3.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// This counts rows in the filled tableName table, whatever other tables ds
+				// already held.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 				if (!(parameterReturnValue.Value == null) && !(parameterReturnValue.Value == System.DBNull.Value))
 				{
 					_returnValue = ((int)(parameterReturnValue.Value));
