@@ -348,11 +348,17 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 }
 
             }
+            catch
+            {
+                if(dr != null) dr.Close();
+                cn.Dispose();
+                throw;
+            }
             finally
             {
 
-                // The connection is left open on purpose, because the returned reader still needs
-                // it.
+                // When a reader is returned, the connection is left open on purpose, because the
+                // returned reader still needs it.
                 cmd.Dispose();
             }
             return dr;
@@ -470,9 +476,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 cn.Open();
                 SqlDataAdapter da = new SqlDataAdapter(cmd);
                 da.Fill(ds, tableName);
-                // The count is taken from Tables[0], the first table in the DataSet, which is not
-                // necessarily the table named tableName when ds already held tables.
-                _recordsAffected = ds.Tables[0].Rows.Count;
+                // The count is taken from the table named tableName, even when ds already held
+                // other tables.
+                _recordsAffected = ds.Tables[tableName].Rows.Count;
                 
                 if(pRET_VALUE.Value != null && pRET_VALUE.Value != System.DBNull.Value)
                 {
