@@ -356,7 +356,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			}
 			else
 			{
-				sb.Append(string.Format(" '{0}',", this.Agent));
+				sb.Append(string.Format(" '{0}',", this.Agent.Value.Replace("'", "''")));
 			}
 			
 			if (this.FKExtension.IsNull)
@@ -374,7 +374,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			}
 			else
 			{
-				sb.Append(string.Format(" '{0}',", this.Extension));
+				sb.Append(string.Format(" '{0}',", this.Extension.Value.Replace("'", "''")));
 			}
 			
 			if (this.CallID.IsNull)
@@ -383,7 +383,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			}
 			else
 			{
-				sb.Append(string.Format(" '{0}',", this.CallID));
+				sb.Append(string.Format(" '{0}',", this.CallID.Value.Replace("'", "''")));
 			}
 			
 			if (this.CallNote.IsNull)
@@ -393,6 +393,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			}
 			else
 			{
+				// The callers double the note's quotes before setting it.
 				sb.Append(string.Format(" '{0}'", this.CallNote));
 			}
 			
