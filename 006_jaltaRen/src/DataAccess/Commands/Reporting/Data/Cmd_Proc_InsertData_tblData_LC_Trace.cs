@@ -954,6 +954,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 		}
 
 
+		private static string SqlQuote(SqlString value)
+		{
+			return value.Value.Replace("'", "''");
+		}
+
 		public override string ToString()
 		{
 			// Produces a script line with the values in positional order, with no parameter names.
@@ -1017,7 +1022,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			if (Agent.IsNull)
 				sb.Append(" null, ");
 			else
-				sb.Append(string.Format(" '{0}',", Agent));
+				sb.Append(string.Format(" '{0}',", SqlQuote(Agent)));
 
 		
 			if (FKExtension.IsNull)
@@ -1029,7 +1034,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			if (Extension.IsNull)
 				sb.Append(" null, ");
 			else
-				sb.Append(string.Format(" '{0}',", Extension));
+				sb.Append(string.Format(" '{0}',", SqlQuote(Extension)));
 
 		
 			if (FKTrunk.IsNull)
@@ -1041,7 +1046,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			if (Trunk.IsNull)
 				sb.Append(" null, ");
 			else
-				sb.Append(string.Format(" '{0}',", Trunk));
+				sb.Append(string.Format(" '{0}',", SqlQuote(Trunk)));
 
 		
 			if (FKQueue.IsNull)
@@ -1053,7 +1058,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			if (Queue.IsNull)
 				sb.Append(" null, ");
 			else
-				sb.Append(string.Format(" '{0}',", Queue));
+				sb.Append(string.Format(" '{0}',", SqlQuote(Queue)));
 
 		
 			if (FKAnsweringAgentGroup.IsNull)
@@ -1065,7 +1070,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			if (AnsweringAgentGroup.IsNull)
 				sb.Append(" null, ");
 			else
-				sb.Append(string.Format(" '{0}',", AnsweringAgentGroup));
+				sb.Append(string.Format(" '{0}',", SqlQuote(AnsweringAgentGroup)));
 
 		
 			if (FKDNIS.IsNull)
@@ -1077,7 +1082,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			if (DNIS.IsNull)
 				sb.Append(" null, ");
 			else
-				sb.Append(string.Format(" '{0}',", DNIS));
+				sb.Append(string.Format(" '{0}',", SqlQuote(DNIS)));
 
 		
 			if (FKAccountCode.IsNull)
@@ -1089,7 +1094,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			if (AccountCode.IsNull)
 				sb.Append(" null, ");
 			else
-				sb.Append(string.Format(" '{0}',", AccountCode));
+				sb.Append(string.Format(" '{0}',", SqlQuote(AccountCode)));
 
 		
 			if (FKANI.IsNull)
@@ -1101,13 +1106,13 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			if (ANI.IsNull)
 				sb.Append(" null, ");
 			else
-				sb.Append(string.Format(" '{0}',", ANI));
+				sb.Append(string.Format(" '{0}',", SqlQuote(ANI)));
 
 		
 			if (ThirdParty.IsNull)
 				sb.Append(" null, ");
 			else
-				sb.Append(string.Format(" '{0}',", ThirdParty));
+				sb.Append(string.Format(" '{0}',", SqlQuote(ThirdParty)));
 
 		
 			if (FKThirdParty.IsNull)
@@ -1137,7 +1142,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			if (PrimaryReporting.IsNull)
 				sb.Append(" null, ");
 			else
-				sb.Append(string.Format(" '{0}',", PrimaryReporting));
+				sb.Append(string.Format(" '{0}',", SqlQuote(PrimaryReporting)));
 
 		
 			// PegCount is written as 1 or 0 so the server can read it as a bit literal.
@@ -1150,31 +1155,31 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			if (DigitsDialed.IsNull)
 				sb.Append(" null, ");
 			else
-				sb.Append(string.Format(" '{0}',", DigitsDialed));
+				sb.Append(string.Format(" '{0}',", SqlQuote(DigitsDialed)));
 
 		
 			if (RoutingDigits.IsNull)
 				sb.Append(" null, ");
 			else
-				sb.Append(string.Format(" '{0}',", RoutingDigits));
+				sb.Append(string.Format(" '{0}',", SqlQuote(RoutingDigits)));
 
 		
 			if (CallID.IsNull)
 				sb.Append(" null, ");
 			else
-				sb.Append(string.Format(" '{0}',", CallID));
+				sb.Append(string.Format(" '{0}',", SqlQuote(CallID)));
 
 		
 			if (CallIDSeq.IsNull)
 				sb.Append(" null, ");
 			else
-				sb.Append(string.Format(" '{0}',", CallIDSeq));
+				sb.Append(string.Format(" '{0}',", SqlQuote(CallIDSeq)));
 
 		
 			if (AccocCallID.IsNull)
 				sb.Append(" null, ");
 			else
-				sb.Append(string.Format(" '{0}',", AccocCallID));
+				sb.Append(string.Format(" '{0}',", SqlQuote(AccocCallID)));
 
 		
 			if (FKTransferConf.IsNull)
@@ -1201,6 +1206,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 				sb.Append(string.Format(" {0},", FKCallDirection));
 
 		
+			// The caller doubles the quotes of CallerID and Location before setting them.
 			if (CallerID.IsNull)
 				sb.Append(" null, ");
 			else
@@ -1210,7 +1216,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			if (PhoneNumber.IsNull)
 				sb.Append(" null, ");
 			else
-				sb.Append(string.Format(" '{0}',", PhoneNumber));
+				sb.Append(string.Format(" '{0}',", SqlQuote(PhoneNumber)));
 
 		
 			// This is the last argument, so neither form ends with a comma. A trailing comma here
