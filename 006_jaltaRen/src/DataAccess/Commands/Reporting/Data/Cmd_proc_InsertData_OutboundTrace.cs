@@ -400,8 +400,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
         public override string ToString()
         {
             // Renders an exec statement with the arguments in procedure order under "set
-            // dateformat mdy". Unlike the call-recording command, values are written without a
-            // null check.
+            // dateformat mdy". Unlike the call-recording command, values other than the date are
+            // written without a null check.
             StringBuilder strCommand = new StringBuilder("set dateformat mdy;exec [dbo].[proc_InsertData_OutboundTrace]");
 
             strCommand.Append(String.Format(" '{0}' ,", PIn_FKAgent));
@@ -412,9 +412,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
             strCommand.Append(String.Format(" '{0}' ,", PIn_Trunk));
             strCommand.Append(String.Format(" '{0}' ,", PIn_FKAccountCode));
             strCommand.Append(String.Format(" '{0}' ,", PIn_AccountCode));
-            // Month-first layout matching "set dateformat mdy". The format uses the current thread
-            // culture because no culture argument is passed.
-            strCommand.Append(String.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+            // Month-first layout matching "set dateformat mdy". The invariant culture keeps '/' and
+            // ':' as the separators whatever the thread culture is; a null date is written as Null.
+            strCommand.Append(PIn_MidnightStartDate.IsNull ? " Null ," : String.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
             // Duration and FKCallType are numeric, so they are written without quotes. The final
             // argument has no trailing comma.
             strCommand.Append(String.Format(" {0} ,", PIn_Duration));
