@@ -198,7 +198,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
                 sb.Append(" null, ");
             else
                 sb.Append(string.Format(" '{0}',", QueueNodeID.Value));
-            if (CodeEnteredTimeStamp.IsNull)
+            if (CodeEnteredTimeStamp.IsNull || (CodeEnteredTimeStamp == SqlDateTime.MinValue))
                 sb.Append(" null, ");
             else
                 sb.Append(string.Format(" '{0}',", CodeEnteredTimeStamp.Value.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture)));
