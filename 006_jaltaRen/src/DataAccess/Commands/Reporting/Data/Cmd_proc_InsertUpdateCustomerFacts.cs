@@ -40,9 +40,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
             }
             set
             {
-                // The value is kept as plain text, so a SqlString null goes through its ToString
-                // and is not kept as a null.
-                this._CallerNumber = value.ToString();
+                // The value is kept as plain text, so a SqlString null is kept as a null string
+                // and reads back as the "Private number" text.
+                this._CallerNumber = value.IsNull ? null : value.Value;
             }
         }
 
