@@ -894,13 +894,13 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			// .Value throws SqlNullValueException when the date is Null. MidnightStartDate,
 			// StartLoginDateTime and EndLoginDateTime must all be non-null before this method is
 			// called.
-			buff.Append( string.Format( " '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")) ) ;
+			buff.Append( string.Format( " '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)) ) ;
 			// A Null SqlInt32 formats as the word Null, which the server reads as the NULL
 			// keyword. Numeric arguments therefore need no special null handling.
 			buff.Append( string.Format( " {0} ,", PIn_FKWeekDay ) ) ;
 			buff.Append( string.Format( " {0} ,", PIn_FKTimeInterval ) ) ;
-			buff.Append( string.Format( " '{0}' ,", PIn_StartLoginDateTime.Value.ToString("MM/dd/yyyy HH:mm:ss")) ) ;
-			buff.Append( string.Format( " '{0}' ,", PIn_EndLoginDateTime.Value.ToString("MM/dd/yyyy HH:mm:ss")) ) ;
+			buff.Append( string.Format( " '{0}' ,", PIn_StartLoginDateTime.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)) ) ;
+			buff.Append( string.Format( " '{0}' ,", PIn_EndLoginDateTime.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)) ) ;
 			buff.Append( string.Format( " {0} ,", PIn_EMailTotalShiftDurationSecs ) ) ;
 			buff.Append( string.Format( " {0} ,", PIn_EMailsThatNeededNoReplyCnt ) ) ;
 			buff.Append( string.Format( " {0} ,", PIn_EMailsThatRecalledFromHoldCnt ) ) ;
