@@ -1095,7 +1095,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			sb.Append(string.Format(" '{0}' ,",PIn_FKQueue));
 			// Formats through .Value, the underlying DateTime, using a 24-hour clock. The result
 			// looks like 'MM/dd/yyyy HH:mm:ss' with seconds and no fraction.
-			sb.Append(string.Format(" '{0}' ,",PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+			if(PIn_MidnightStartDate.IsNull)
+				sb.Append(" Null ,");
+			else
+				sb.Append(string.Format(" '{0}' ,",PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 			// SqlInt32 prints unquoted. A value of 3 renders as " 3 ,", and a Null value prints as
 			// the word Null, which T-SQL reads as the NULL keyword.
 			sb.Append(string.Format(" {0} ,",PIn_FKWeekDay));
