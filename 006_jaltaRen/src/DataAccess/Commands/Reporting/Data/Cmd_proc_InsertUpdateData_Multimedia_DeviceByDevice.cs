@@ -684,7 +684,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			sb.Append(string.Format(" {0} ,", this.PIn_FKNodeFamily));
 			// Reads .Value, so PIn_MidnightStartDate must be non-null before ToString is called.
 			// For example, 5 March 2024 00:00 prints as '03/05/2024 00:00:00'.
-			sb.Append(string.Format(" '{0}' ,", this.PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+			sb.Append(string.Format(" '{0}' ,", this.PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 			sb.Append(string.Format(" {0} ,", this.PIn_FKWeekDay));
 			sb.Append(string.Format(" {0} ,", this.PIn_FKTimeInterval));
 			sb.Append(string.Format(" {0} ,", this.PIn_Offered));
