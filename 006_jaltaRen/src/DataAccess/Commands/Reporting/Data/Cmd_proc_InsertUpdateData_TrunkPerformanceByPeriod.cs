@@ -1140,17 +1140,17 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
             // Reading .Value on a null SqlDateTime throws, so a midnight start date must be
             // present before this text can be produced. HH gives 24-hour time, so a quarter past
             // two in the afternoon is written as 14:15:00.
-            objSB.Append(String.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+            objSB.Append(String.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
             // A null SqlInt32 formats as the word Null, which T-SQL accepts as NULL because
             // keywords are case-insensitive. Set values are written as plain integer literals.
             objSB.Append(String.Format(" {0} ,", PIn_FKDayOfWeek));
             objSB.Append(String.Format(" {0} ,", PIn_FKTimeInterval));
             // The trunk key is quoted so the server converts the text form of the guid to
             // uniqueidentifier.
-            objSB.Append(String.Format(" '{0}' ,", PIn_FKTrunk));
+            objSB.Append(PIn_FKTrunk.IsNull ? " NULL ," : String.Format(" '{0}' ,", PIn_FKTrunk));
             // Single quotes are doubled so that a position such as O'Neil stays inside one string
             // literal.
-            objSB.Append(String.Format(" '{0}' ,", PIn_Position.ToString().Replace("'", "''")));
+            objSB.Append(PIn_Position.IsNull ? " NULL ," : String.Format(" '{0}' ,", PIn_Position.ToString().Replace("'", "''")));
             objSB.Append(String.Format(" {0} ,", PIn_ShortACD));
             objSB.Append(String.Format(" {0} ,", PIn_ACDCount));
             objSB.Append(String.Format(" {0} ,", PIn_ACDDuration));
