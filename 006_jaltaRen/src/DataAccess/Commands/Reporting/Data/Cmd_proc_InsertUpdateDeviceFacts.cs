@@ -654,7 +654,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
                 // go as Int, so the procedure receives this one with a different SQL type.
                 SqlParameter parameterTransferOutWasSupervised = cmd.Parameters.Add("@TransferOutWasSupervised", SqlDbType.Bit);
                 parameterTransferOutWasSupervised.Direction = ParameterDirection.Input;
-                parameterTransferOutWasSupervised.Value = this.TransferOutWasSupervised;
+                parameterTransferOutWasSupervised.Value = this.TransferOutWasSupervised.ToSqlBoolean();
 
                 SqlParameter parameterTransferOutResultIsTransferred = cmd.Parameters.Add("@TransferOutResultIsTransferred", SqlDbType.Int);
                 parameterTransferOutResultIsTransferred.Direction = ParameterDirection.Input;
