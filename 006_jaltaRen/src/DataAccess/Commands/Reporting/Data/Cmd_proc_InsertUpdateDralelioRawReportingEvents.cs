@@ -679,11 +679,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
                 param_SequenceNumber.Value = (SequenceNumber == SqlInt32.MinValue ? (SqlInt32)(-1) : SequenceNumber);
 			    SqlParameter param_EventTime = cmd.Parameters.Add("@EventTime", System.Data.SqlDbType.DateTime);
 			    param_EventTime.Direction = System.Data.ParameterDirection.Input;
-                // Dates are sent as invariant text such as "03/07/2024 14:05:09.12" ("FFF" drops
-                // trailing zero digits, so .120 becomes .12) and SqlDateTime.MinValue is the "not
+                // Dates are sent as DateTime values and SqlDateTime.MinValue is the "not
                 // set" marker that becomes DBNull. The same pattern repeats for every date
                 // parameter below.
-                param_EventTime.Value = (EventTime != SqlDateTime.MinValue ? EventTime.Value.ToString("MM/dd/yyyy HH:mm:ss.FFF", CultureInfo.InvariantCulture) : (object)DBNull.Value);
+                param_EventTime.Value = (EventTime != SqlDateTime.MinValue ? EventTime.Value : (object)DBNull.Value);
 			    SqlParameter param_ServerTime = cmd.Parameters.Add("@ServerTime", System.Data.SqlDbType.DateTime);
 			    param_ServerTime.Direction = System.Data.ParameterDirection.Input;
                 // ServerTime falls back to EventTime when it is null or still at the MinValue
@@ -696,7 +695,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
                 // This line needs ServerTime to hold a value by now; the fallback above supplies
                 // one from EventTime. EventTime itself must hold a value for that fallback to
                 // work.
-                param_ServerTime.Value = ServerTime.Value.ToString("MM/dd/yyyy HH:mm:ss.FFF", CultureInfo.InvariantCulture);
+                param_ServerTime.Value = ServerTime.Value;
 			    SqlParameter param_EventTimeHourUtcOffSet = cmd.Parameters.Add("@EventTimeHourUtcOffSet", System.Data.SqlDbType.Int);
 			    param_EventTimeHourUtcOffSet.Direction = System.Data.ParameterDirection.Input;
                 param_EventTimeHourUtcOffSet.Value = EventTimeHourUtcOffSet;
@@ -746,10 +745,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
                 param_GroupNumber.Value = (!String.IsNullOrEmpty(GroupNumber.ToString()) ? GroupNumber : (object)DBNull.Value);
 			    SqlParameter param_AnsweredAt = cmd.Parameters.Add("@AnsweredAt", System.Data.SqlDbType.DateTime);
 			    param_AnsweredAt.Direction = System.Data.ParameterDirection.Input;
-                param_AnsweredAt.Value = (AnsweredTime != SqlDateTime.MinValue ? AnsweredTime.Value.ToString("MM/dd/yyyy HH:mm:ss.FFF", CultureInfo.InvariantCulture) : (object)DBNull.Value);
+                param_AnsweredAt.Value = (AnsweredTime != SqlDateTime.MinValue ? AnsweredTime.Value : (object)DBNull.Value);
 			    SqlParameter param_QueuedAtTime = cmd.Parameters.Add("@QueuedAtTime", System.Data.SqlDbType.DateTime);
 			    param_QueuedAtTime.Direction = System.Data.ParameterDirection.Input;
-                param_QueuedAtTime.Value = (QueuedAtTime != SqlDateTime.MinValue ? QueuedAtTime.Value.ToString("MM/dd/yyyy HH:mm:ss.FFF", CultureInfo.InvariantCulture) : (object)DBNull.Value);
+                param_QueuedAtTime.Value = (QueuedAtTime != SqlDateTime.MinValue ? QueuedAtTime.Value : (object)DBNull.Value);
 			    SqlParameter param_CallerNumber = cmd.Parameters.Add("@CallerNumber", System.Data.SqlDbType.NVarChar);
 			    param_CallerNumber.Direction = System.Data.ParameterDirection.Input;
                 param_CallerNumber.Value = (!String.IsNullOrEmpty(CallerNumber.ToString()) ? CallerNumber : (object)DBNull.Value);
@@ -800,7 +799,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
                 param_Code.Value = (!String.IsNullOrEmpty(Code.ToString()) ? Code : (object)DBNull.Value);
 			    SqlParameter param_CodeSetTime = cmd.Parameters.Add("@CodeSetTime", System.Data.SqlDbType.DateTime);
 			    param_CodeSetTime.Direction = System.Data.ParameterDirection.Input;
-                param_CodeSetTime.Value = (CodeSetTime != SqlDateTime.MinValue ? CodeSetTime.Value.ToString("MM/dd/yyyy HH:mm:ss.FFF", CultureInfo.InvariantCulture) : (object)DBNull.Value);
+                param_CodeSetTime.Value = (CodeSetTime != SqlDateTime.MinValue ? CodeSetTime.Value : (object)DBNull.Value);
 			    SqlParameter param_IsCodeVerified = cmd.Parameters.Add("@IsCodeVerified", System.Data.SqlDbType.Bit);
 			    param_IsCodeVerified.Direction = System.Data.ParameterDirection.Input;
                 param_IsCodeVerified.Value = IsCodeVerified;
@@ -924,7 +923,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
                 param_ToDeviceType.Value = (!String.IsNullOrEmpty(ToDeviceType.ToString()) ? ToDeviceType : (object)DBNull.Value);
 			    SqlParameter param_OriginalOfferedTime = cmd.Parameters.Add("@OriginalOfferedTime", System.Data.SqlDbType.DateTime);
 			    param_OriginalOfferedTime.Direction = System.Data.ParameterDirection.Input;
-                param_OriginalOfferedTime.Value = (OriginalOfferedTime != SqlDateTime.MinValue ? OriginalOfferedTime.Value.ToString("MM/dd/yyyy HH:mm:ss.FFF", CultureInfo.InvariantCulture) : (object)DBNull.Value);
+                param_OriginalOfferedTime.Value = (OriginalOfferedTime != SqlDateTime.MinValue ? OriginalOfferedTime.Value : (object)DBNull.Value);
 			    SqlParameter param_LastID = cmd.Parameters.Add("@LastID", System.Data.SqlDbType.NVarChar);
 			    param_LastID.Direction = System.Data.ParameterDirection.Input;
                 param_LastID.Value = (!String.IsNullOrEmpty(LastID.ToString()) ? LastID : (object)DBNull.Value);
@@ -977,10 +976,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			    param_InteractionID.Direction = System.Data.ParameterDirection.Input;
                 // Guid.Empty means "no interaction" and is stored as NULL, not as an all-zero
                 // identifier.
-                param_InteractionID.Value = (!Guid.Empty.Equals(InteractionID) ? InteractionID : (object)DBNull.Value);
+                param_InteractionID.Value = (!InteractionID.IsNull && !Guid.Empty.Equals(InteractionID.Value) ? InteractionID : (object)DBNull.Value);
 			    SqlParameter param_RawEvent = cmd.Parameters.Add("@RawEvent", System.Data.SqlDbType.NVarChar);
 			    param_RawEvent.Direction = System.Data.ParameterDirection.Input;
-                param_RawEvent.Value = (!Guid.Empty.Equals(RawEvent) ? RawEvent : (object)DBNull.Value);
+                param_RawEvent.Value = (!String.IsNullOrEmpty(RawEvent.ToString()) ? RawEvent : (object)DBNull.Value);
                 // The connection opens only after every parameter is built, so an error while
                 // converting a value never leaves an open connection behind.
                 conn.Open();
@@ -1161,7 +1160,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
             sbCommandText.Append(GetCommandTextString(MakeSafe(ExtensionInUseUsingDeviceName)));
             // An empty or null interaction id becomes null; any other id is quoted in its standard
             // hyphenated text form.
-            if ((InteractionID.IsNull || InteractionID.Equals(Guid.Empty))) sbCommandText.Append(" null, ");
+            if ((InteractionID.IsNull || InteractionID.Value.Equals(Guid.Empty))) sbCommandText.Append(" null, ");
             else sbCommandText.Append(string.Format(" '{0}',", InteractionID.Value));
            // RawEvent is the last argument, so it is written without a trailing comma; any field
            // added after it must move that comma.
@@ -1321,16 +1320,16 @@ EventClass = _EventClass,
 EventType = _EventType, 
 EventState = _EventState, 
 EventCause = _EventCause, 
-CallID = (string.IsNullOrEmpty(_CallID.Value) ? null : _CallID), 
-GlobalCallID = (string.IsNullOrEmpty(_GlobalCallID.Value) ? null : _GlobalCallID), 
-PrimaryCallID = (string.IsNullOrEmpty(_PrimaryCallID.Value) ? null : _PrimaryCallID), 
-SecondaryCallID = (string.IsNullOrEmpty(_SecondaryCallID.Value) ? null : _SecondaryCallID), 
+CallID = (_CallID.IsNull || string.IsNullOrEmpty(_CallID.Value) ? null : _CallID), 
+GlobalCallID = (_GlobalCallID.IsNull || string.IsNullOrEmpty(_GlobalCallID.Value) ? null : _GlobalCallID), 
+PrimaryCallID = (_PrimaryCallID.IsNull || string.IsNullOrEmpty(_PrimaryCallID.Value) ? null : _PrimaryCallID), 
+SecondaryCallID = (_SecondaryCallID.IsNull || string.IsNullOrEmpty(_SecondaryCallID.Value) ? null : _SecondaryCallID), 
 FeatureType = _FeatureType, 
 FeatureState = _FeatureState, 
-GroupNumber = (string.IsNullOrEmpty(_GroupNumber.Value) ? null : _GroupNumber), 
+GroupNumber = (_GroupNumber.IsNull || string.IsNullOrEmpty(_GroupNumber.Value) ? null : _GroupNumber), 
 AnsweredTime = _AnsweredTime, 
 QueuedAtTime = _QueuedAtTime, 
-CallerNumber = (string.IsNullOrEmpty(_CallerNumber.Value) ? null : _CallerNumber), 
+CallerNumber = (_CallerNumber.IsNull || string.IsNullOrEmpty(_CallerNumber.Value) ? null : _CallerNumber), 
 CallerName = MakeSafe(_CallerName), 
 CalledNumber = _CalledNumber, 
 CalledName = MakeSafe(_CalledName), 
