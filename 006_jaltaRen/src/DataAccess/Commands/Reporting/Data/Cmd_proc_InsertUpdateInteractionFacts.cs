@@ -231,8 +231,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
             , SqlString aNI
             , SqlString callerID)
         {
-            // The static overload uses callerID.Value, so a null callerID throws
-            // SqlNullValueException before anything runs.
+            // The static overload passes a null callerID on as null; other values go
+            // through MakeSafe.
             Cmd_proc_InsertUpdateInteractionFacts command = new Cmd_proc_InsertUpdateInteractionFacts
             {
                 ConnectionString = connectionString,
@@ -241,7 +241,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
                 EndTime = endTime,
                 DNIS = dNIS,
                 ANI = aNI,
-                CallerID = MakeSafe(callerID.Value)
+                CallerID = callerID.IsNull ? callerID : MakeSafe(callerID)
             };
             command.Execute();
         }
