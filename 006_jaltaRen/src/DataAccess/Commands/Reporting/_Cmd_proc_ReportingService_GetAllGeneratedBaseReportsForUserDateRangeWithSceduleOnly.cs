@@ -652,9 +652,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			System.Data.SqlClient.SqlDataReader result = null;
 			using (System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand())
 			{
-				// The connection is not disposed in this method. CloseConnection on the reader
-				// hands its lifetime to the caller, who must close or dispose the returned reader
-				// to release it.
+				// The connection is disposed in this method only if ExecuteReader throws.
+				// CloseConnection on the reader hands its lifetime to the caller, who must close or
+				// dispose the returned reader to release it.
 				System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(ConnectionString);
 				cmd.Connection = con;
 				cmd.CommandText = "[dbo].[proc_ReportingService_GetAllGeneratedBaseReportsForUserDateRangeWithSceduleOnly]";
@@ -696,7 +696,15 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				// With SqlClient, return and output parameters are filled only after the reader
 				// has been read to the end and closed. At this point the value is normally still
 				// null, so ReturnValue keeps whatever an earlier call left in it.
-				result = cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
+				try
+				{
+					result = cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
+				}
+				catch
+				{
+					con.Dispose();
+					throw;
+				}
 				if ((parameterRETURN_VALUE.Value != null) && (parameterRETURN_VALUE.Value != System.DBNull.Value))
 				{
 					_returnValue = (int)parameterRETURN_VALUE.Value;
@@ -828,8 +836,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 					// Fill adds the rows to the table named tableName in ds, creating that table
 					// if it does not exist. Rows already in an existing table are kept.
 					adapter.Fill(ds, tableName);
-					// This counts the rows of the first table in ds, whatever its name.
-					_recordsAffected = ds.Tables[0].Rows.Count;
+					// This counts the rows of the table named tableName in ds.
+					_recordsAffected = ds.Tables[tableName].Rows.Count;
 					if ((parameterRETURN_VALUE.Value != null) && (parameterRETURN_VALUE.Value != System.DBNull.Value))
 					{
 						_returnValue = (int)parameterRETURN_VALUE.Value;
