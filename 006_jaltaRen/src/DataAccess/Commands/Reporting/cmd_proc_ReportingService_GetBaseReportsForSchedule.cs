@@ -493,6 +493,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 			}
 			finally
 			{
+				if (reader == null)
+					conn.Dispose();
 				cmd.Dispose();
 			}
 			return reader;
@@ -582,9 +584,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				conn.Open();
 				SqlDataAdapter da = new SqlDataAdapter(cmd);
 				da.Fill(ds, tableName);
-				// Tables[0] is the first table in the supplied DataSet, not necessarily tableName;
-				// if ds already holds other tables, this count belongs to another table.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// Counts the rows of the table named tableName, which Fill has just filled.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 
 
 				if (returnParam.Value != null && returnParam.Value != DBNull.Value)
