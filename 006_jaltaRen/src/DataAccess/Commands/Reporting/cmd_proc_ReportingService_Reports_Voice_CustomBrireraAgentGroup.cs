@@ -195,11 +195,19 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				// procedure default applies.
 				if (_endDateSet || (!this.PIn_EndDate.IsNull)) el_paramMyParameter3.Value = this.PIn_EndDate;
 
-				cn.Open();
-				// CloseConnection is what keeps the connection from leaking: the connection is
-				// never disposed here, so the caller must close or dispose the returned reader to
-				// release it.
-				reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);  // Note: Connection closes when the reader is closed.
+				try
+				{
+					cn.Open();
+					// CloseConnection is what keeps the connection from leaking: once the reader is
+					// returned the connection is not disposed here, so the caller must close or
+					// dispose the returned reader to release it.
+					reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);  // Note: Connection closes when the reader is closed.
+				}
+				catch
+				{
+					cn.Dispose();
+					throw;
+				}
            
 				// The return value is read before the caller consumes the reader; ADO.NET only
 				// fills output and return parameters once the reader is closed, so here it usually
@@ -296,10 +304,9 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 					SqlDataAdapter SqlDataAdapter1 = new SqlDataAdapter(cmd);
 					SqlDataAdapter1.Fill(ds, tableName);
 
-					// This counts rows in the first table of the data set, not in tableName; if
-					// the caller's data set already holds other tables, the count comes from
-					// whichever was added first.
-					_recordsAffected = ds.Tables[0].Rows.Count;
+					// This counts rows in the table named tableName, even if the caller's data set
+					// already holds other tables.
+					_recordsAffected = ds.Tables[tableName].Rows.Count;
 
 					if (retParam.Value != DBNull.Value && retParam.Value != null) _returnValue = (int)(retParam.Value);
 				}
