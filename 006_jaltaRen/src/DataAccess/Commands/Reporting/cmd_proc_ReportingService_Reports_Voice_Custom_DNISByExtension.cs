@@ -315,8 +315,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
         {
             System.Data.SqlClient.SqlDataReader tmpReader = null;
             System.Data.SqlClient.SqlCommand objCommand = new System.Data.SqlClient.SqlCommand();
-            // This connection is not disposed in this method. Its lifetime passes to the returned
-            // reader.
+            // This connection is disposed here only if no reader is returned. Otherwise its
+            // lifetime passes to the returned reader.
             System.Data.SqlClient.SqlConnection objConnection = new System.Data.SqlClient.SqlConnection(this.ConnectionString);
 
 
@@ -442,8 +442,12 @@ namespace jaltaRen.DataAccess.Commands.Reporting
             }
             finally
             {
-                // Only the command is disposed. Disposing the command does not close the reader or
-                // the connection the caller receives.
+                // The command is disposed, and the connection too if no reader was returned.
+                // Disposing the command does not close the reader or the connection the caller receives.
+                if (tmpReader == null)
+                {
+                    objConnection.Dispose();
+                }
                 objCommand.Dispose();
             }
             return tmpReader;
@@ -721,9 +725,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 // For several result sets, Fill names the extra tables tableName1, tableName2 and
                 // so on.
                 tmpAdapter.Fill(ds, tableName);
-                // Counts ds.Tables[0]. This is the table just filled only if ds held no tables
-                // before the call. Otherwise it counts whatever table came first.
-                _recordsAffected = ds.Tables[0].Rows.Count;
+                // Counts the table named tableName, including any rows it held before the call.
+                _recordsAffected = ds.Tables[tableName].Rows.Count;
 
                 if ((objReturnValueParam.Value != null && objReturnValueParam.Value != System.DBNull.Value))
                 {
