@@ -636,7 +636,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                 
                 cn.Open();
                     // The connection stays open after this method returns and closes when the
-                    // reader is closed. The finally block below leaves it alone for that reason.
+                    // reader is closed. The finally block below leaves it alone once a reader exists.
                     oDataReader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
                         if (ret_val.Value != null && ret_val.Value != DBNull.Value)
@@ -648,6 +648,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
             }
             finally
             {
+                if (oDataReader == null)
+                {
+                    cn.Dispose();
+                }
                 cmd.Dispose();
             }
              
@@ -951,9 +955,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
                     // The rows are loaded into the table named tableName in the caller's DataSet.
                     // If that table already exists, Fill adds to the rows it already holds.
                     da.Fill(ds, tableName);
-                    // The count is read from the first table in ds, whichever table that is, and
-                    // not from the table named tableName.
-                    this._recordsAffected = ds.Tables[0].Rows.Count;
+                    // The count is read from the table named tableName.
+                    this._recordsAffected = ds.Tables[tableName].Rows.Count;
 
                         if (ret_val.Value != null && ret_val.Value != DBNull.Value)
                         {
