@@ -404,7 +404,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 		    finally
 		    {
 		        // Only the command is disposed; the connection stays open for the reader. If Open
-		        // or ExecuteReader throws, the connection is left undisposed.
+		        // or ExecuteReader throws, the connection is disposed here.
+		        if (reader == null)
+		        {
+		            cn.Dispose();
+		        }
 		        cmd.Dispose();
 		    }
 		    return reader;
@@ -498,11 +502,10 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				cn.Open();
 				SqlDataAdapter da = new SqlDataAdapter(cmd);
 				da.Fill(ds, tableName);
-				// Counts rows in ds.Tables[0], which is whichever table was first in the given
-				// set, not necessarily tableName; a set that already held tables reports that
-				// table's rows.
-				if (ds.Tables.Count > 0)
-		    			_recordsAffected = ds.Tables[0].Rows.Count;
+				// Counts rows in the table named tableName, even when the given set already held
+				// other tables; with no such table it is 0.
+				if (ds.Tables.Contains(tableName))
+		    			_recordsAffected = ds.Tables[tableName].Rows.Count;
 				else
 		    			_recordsAffected = 0;
 				if (returnValue.Value != null && returnValue.Value != DBNull.Value)
