@@ -210,6 +210,11 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				}
 				
 			}
+			catch
+			{
+				cxn.Dispose();
+				throw;
+			}
 			finally
 			{
 				// Disposing the command here does not close the connection or the reader that was
@@ -306,8 +311,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting
 				
 				SqlDataAdapter da = new SqlDataAdapter(cmd);
 				da.Fill(ds, tableName);
-				// The count is taken from the first table in the set, whatever tableName names.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// The count is taken from the table that tableName names.
+				_recordsAffected = ds.Tables[tableName].Rows.Count;
 
 				if (returnParameter.Value != null && returnParameter.Value != DBNull.Value)
 				{
