@@ -371,7 +371,7 @@ namespace jaltaRen.DataAccess.Commands
 			///</summary>
 			public int RecordsAffected
 			{
-				// Starts at -1 before any run. Afterwards it is either the row count of the first
+				// Starts at -1 before any run. Afterwards it is either the row count of the filled
 				// DataSet table or the reader's RecordsAffected, depending on which method last
 				// ran.
 				get
@@ -409,7 +409,8 @@ namespace jaltaRen.DataAccess.Commands
 					cn.Open();
 					// CommandBehavior.CloseConnection hands the connection to the reader: closing
 					// the reader closes the connection, so the caller owns the returned reader and
-					// must close it; nothing else in this method releases the connection.
+					// must close it; once a reader exists nothing else in this method releases the
+					// connection.
 					reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
 
@@ -425,6 +426,10 @@ namespace jaltaRen.DataAccess.Commands
 				{
 					// Disposing the command here does not close the reader or its connection, so
 					// the returned reader stays readable.
+					if ( null == reader )
+					{
+						cn.Dispose();
+					}
 					cmd.Dispose();
 				}
 
@@ -540,13 +545,11 @@ namespace jaltaRen.DataAccess.Commands
 					SqlDataAdapter adapter = new SqlDataAdapter( cmd );
 					adapter.Fill( ds, tableName );
 
-					// ds is never null here because of the guard above, and Tables.Count > 0 holds
-					// even when tableName landed at a later index. The count therefore comes from
-					// the first table in the set, which may hold rows from an earlier fill rather
-					// than the one just added.
-					if ( ( null != ds ) && ( null != ds.Tables ) && ( ds.Tables.Count > 0 ) )
+					// ds is never null here because of the guard above. The count comes from the
+					// table named tableName, wherever it sits in the set.
+					if ( ( null != ds ) && ( null != ds.Tables ) && ( ds.Tables.Contains( tableName ) ) )
 					{
-						_recordsAffected = ds.Tables[0].Rows.Count;
+						_recordsAffected = ds.Tables[tableName].Rows.Count;
 					}
 					else
 					{
