@@ -169,10 +169,10 @@ namespace jaltaRen.DataAccess
 
                 InitialCatalog = parseInitialCatalog.Match(value).Groups["database"].Value;
 
-                // A string with no catalog counts as integrated security even when it carries User
-                // ID and Password. Otherwise the value must be true, yes or sspi. "Integrated
-                // Security=false" therefore gives false.
-                IntegratedSecurity = (InitialCatalog.Length == 0 || parseIntegratedSecurity.Match(value).Groups["auth"].Value.Length > 0);
+                // A string with no catalog and no User ID counts as integrated security. Otherwise
+                // the value must be true, yes or sspi. "Integrated Security=false" therefore gives
+                // false.
+                IntegratedSecurity = ((InitialCatalog.Length == 0 && parseUserID.Match(value).Groups["user"].Value.Length == 0) || parseIntegratedSecurity.Match(value).Groups["auth"].Value.Length > 0);
 
                 UserID = parseUserID.Match(value).Groups["user"].Value;
 
