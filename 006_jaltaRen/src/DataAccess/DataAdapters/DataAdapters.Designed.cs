@@ -77,10 +77,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 			adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedByClientId", System.Data.SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
 			adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedByClientId", System.Data.SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
 			
-			// Keep this text the same as the insert command. The row is matched only on FKDNIS and
+			// Apart from first removing the row stored under the original key when a key column
+			// has changed, keep this text the same as the insert command. The row is matched only on FKDNIS and
 			// FKDNISGroup, and every other column, CreatedOn and CreatedBy included, is
 			// overwritten with the values in the DataRow.
-			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKDNIS] , [FKDNISGroup] FROM [tblConfig_DNISGroupMembers] WHERE [FKDNIS] = @FKDNIS AND [FKDNISGroup] = @FKDNISGroup) UPDATE [tblConfig_DNISGroupMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKDNIS] = @FKDNIS AND [FKDNISGroup] = @FKDNISGroup ELSE INSERT INTO [tblConfig_DNISGroupMembers] ([FKDNIS], [FKDNISGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKDNIS, @FKDNISGroup, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
+			adapter.UpdateCommand.CommandText = "DELETE FROM [tblConfig_DNISGroupMembers] WHERE [FKDNIS] = @Original_FKDNIS AND [FKDNISGroup] = @Original_FKDNISGroup AND ([FKDNIS] <> @FKDNIS OR [FKDNISGroup] <> @FKDNISGroup); IF EXISTS(SELECT [FKDNIS] , [FKDNISGroup] FROM [tblConfig_DNISGroupMembers] WHERE [FKDNIS] = @FKDNIS AND [FKDNISGroup] = @FKDNISGroup) UPDATE [tblConfig_DNISGroupMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKDNIS] = @FKDNIS AND [FKDNISGroup] = @FKDNISGroup ELSE INSERT INTO [tblConfig_DNISGroupMembers] ([FKDNIS], [FKDNISGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKDNIS, @FKDNISGroup, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
 			adapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
 			adapter.UpdateCommand.Connection = connection;
 			adapter.UpdateCommand.Transaction = transaction;
@@ -92,6 +93,8 @@ namespace jaltaRen.DataAccess.DataAdapters {
 			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedBy", System.Data.SqlDbType.NVarChar, 255, "ModifiedBy"));
 			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedByClientId", System.Data.SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
 			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedByClientId", System.Data.SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
+			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKDNIS", System.Data.SqlDbType.UniqueIdentifier, 16, "FKDNIS")).SourceVersion = System.Data.DataRowVersion.Original;
+			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKDNISGroup", System.Data.SqlDbType.UniqueIdentifier, 16, "FKDNISGroup")).SourceVersion = System.Data.DataRowVersion.Original;
 			
 			// Rows are matched only on the two key columns, with no check on the other columns, so
 			// a delete succeeds whatever the other columns hold at that point.
@@ -112,7 +115,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 		/// </summary>
 		public static void Update_tblConfig_DNISGroupMembers(System.Data.DataTable table) {				
 			System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_DNISGroupMembersAdapter();
-			Update_tblConfig_DNISGroupMembers(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_DNISGroupMembers(table, adapter);
+			}
 		}		
         
 		public static void Update_tblConfig_DNISGroupMembers(System.Data.DataTable table, System.Data.SqlClient.SqlConnection connection, System.Data.SqlClient.SqlTransaction transaction) {				
