@@ -43,9 +43,10 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.InsertCommand.Transaction = transaction;
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@ShiftTypeID", System.Data.SqlDbType.UniqueIdentifier, 16, "ShiftTypeID"));
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@AdherenceParameterID", System.Data.SqlDbType.UniqueIdentifier, 16, "AdherenceParameterID"));
-			// This is the same upsert text as the insert command. A row sent as Modified runs the
-			// same guarded statement as an Added row.
-			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [ShiftTypeID] , [AdherenceParameterID] FROM [tblCCS_SA_ShiftTypeAdh" +
+			// Removes the link that the row originally held, then runs the same upsert text as the
+			// insert command for the row's current values.
+			adapter.UpdateCommand.CommandText = "DELETE FROM [tblCCS_SA_ShiftTypeAdherenceParameterRelation] WHERE [ShiftTypeID] = @Original_ShiftTypeID AND [AdherenceParameterID] = @Original_AdherenceParameterID; " +
+				"IF EXISTS(SELECT [ShiftTypeID] , [AdherenceParameterID] FROM [tblCCS_SA_ShiftTypeAdh" +
 				"erenceParameterRelation] WHERE [ShiftTypeID] = @ShiftTypeID AND [AdherenceParame" +
 				"terID] = @AdherenceParameterID) UPDATE [tblCCS_SA_ShiftTypeAdherenceParameterRelation] SET [ShiftTypeID] = @ShiftTypeID, [AdherenceParameterID] = @AdherenceParameterID WHERE [ShiftTypeID] = @ShiftTypeID AND [AdherenceParameterID] = @AdherenceParameterID ELSE INSERT INTO [tblCCS_SA_ShiftTypeAdherenceParameterRelation] ([ShiftTypeID], [AdherenceParameterID]) VALUES (@ShiftTypeID, @AdherenceParameterID);";
 			adapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
@@ -53,6 +54,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.UpdateCommand.Transaction = transaction;
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ShiftTypeID", System.Data.SqlDbType.UniqueIdentifier, 16, "ShiftTypeID"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@AdherenceParameterID", System.Data.SqlDbType.UniqueIdentifier, 16, "AdherenceParameterID"));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_ShiftTypeID", System.Data.SqlDbType.UniqueIdentifier, 16, ParameterDirection.Input, false, 0, 0, "ShiftTypeID", DataRowVersion.Original, null));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_AdherenceParameterID", System.Data.SqlDbType.UniqueIdentifier, 16, ParameterDirection.Input, false, 0, 0, "AdherenceParameterID", DataRowVersion.Original, null));
 			// Deletes only the single link that matches both identifiers. Other links for the same
 			// shift type are left in place.
 			adapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_SA_ShiftTypeAdherenceParameterRelation] WHERE [ShiftTypeID] = @" +
@@ -72,7 +75,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// Relies on a parameterless Get overload that builds its own connection, with no
 			// transaction.
 			SqlDataAdapter adapter = Get_tblCCS_SA_ShiftTypeAdherenceParameterRelationAdapter();
-			Update_tblCCS_SA_ShiftTypeAdherenceParameterRelation(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblCCS_SA_ShiftTypeAdherenceParameterRelation(table, adapter);
+			}
 		}
 
 		public static void Update_tblCCS_SA_ShiftTypeAdherenceParameterRelation(DataTable table, SqlConnection connection, SqlTransaction transaction)
