@@ -52,9 +52,9 @@ namespace jaltaRen.DataAccess.DataAdapters {
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@StartTimeOfDay", SqlDbType.BigInt, 8, "StartTimeOfDay"));
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@EndTimeOfDay", SqlDbType.BigInt, 8, "EndTimeOfDay"));
 
-			// Matches the insert text, so an update whose key row was deleted meanwhile re-creates
-			// it instead of reporting a concurrency failure.
-			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [EmployeeID] , [DayOfWeek] , [StartTimeOfDay] FROM [tblCCS_EmployeeAvailability] WHERE [EmployeeID] = @EmployeeID AND [DayOfWeek] = @DayOfWeek AND [StartTimeOfDay] = @StartTimeOfDay) UPDATE [tblCCS_EmployeeAvailability] SET [EndTimeOfDay] = @EndTimeOfDay WHERE [EmployeeID] = @EmployeeID AND [DayOfWeek] = @DayOfWeek AND [StartTimeOfDay] = @StartTimeOfDay ELSE INSERT INTO [tblCCS_EmployeeAvailability] ([EmployeeID], [DayOfWeek], [StartTimeOfDay], [EndTimeOfDay]) VALUES (@EmployeeID, @DayOfWeek, @StartTimeOfDay, @EndTimeOfDay);";
+			// Removes the row under its original key, then runs the insert text, so an update whose
+			// key row was deleted meanwhile re-creates it instead of reporting a concurrency failure.
+			adapter.UpdateCommand.CommandText = "DELETE FROM [tblCCS_EmployeeAvailability] WHERE [EmployeeID] = @Original_EmployeeID AND [DayOfWeek] = @Original_DayOfWeek AND [StartTimeOfDay] = @Original_StartTimeOfDay; IF EXISTS(SELECT [EmployeeID] , [DayOfWeek] , [StartTimeOfDay] FROM [tblCCS_EmployeeAvailability] WHERE [EmployeeID] = @EmployeeID AND [DayOfWeek] = @DayOfWeek AND [StartTimeOfDay] = @StartTimeOfDay) UPDATE [tblCCS_EmployeeAvailability] SET [EndTimeOfDay] = @EndTimeOfDay WHERE [EmployeeID] = @EmployeeID AND [DayOfWeek] = @DayOfWeek AND [StartTimeOfDay] = @StartTimeOfDay ELSE INSERT INTO [tblCCS_EmployeeAvailability] ([EmployeeID], [DayOfWeek], [StartTimeOfDay], [EndTimeOfDay]) VALUES (@EmployeeID, @DayOfWeek, @StartTimeOfDay, @EndTimeOfDay);";
 			adapter.UpdateCommand.CommandType = CommandType.Text;
 			adapter.UpdateCommand.Connection = connection;
 			adapter.UpdateCommand.Transaction = transaction;
@@ -63,6 +63,9 @@ namespace jaltaRen.DataAccess.DataAdapters {
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@DayOfWeek", SqlDbType.TinyInt, 1, "DayOfWeek"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@StartTimeOfDay", SqlDbType.BigInt, 8, "StartTimeOfDay"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@EndTimeOfDay", SqlDbType.BigInt, 8, "EndTimeOfDay"));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_EmployeeID", SqlDbType.UniqueIdentifier, 16, ParameterDirection.Input, false, 0, 0, "EmployeeID", DataRowVersion.Original, null));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_DayOfWeek", SqlDbType.TinyInt, 1, ParameterDirection.Input, false, 0, 0, "DayOfWeek", DataRowVersion.Original, null));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_StartTimeOfDay", SqlDbType.BigInt, 8, ParameterDirection.Input, false, 0, 0, "StartTimeOfDay", DataRowVersion.Original, null));
 
 			// Deletes by the full three-part key; a row is removed only when day and start both
 			// still match.
@@ -84,7 +87,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 		/// </summary>
 		public static void Update_tblCCS_EmployeeAvailability(DataTable table) {
 			SqlDataAdapter adapter = Get_tblCCS_EmployeeAvailabilityAdapter();
-			Update_tblCCS_EmployeeAvailability(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblCCS_EmployeeAvailability(table, adapter);
+			}
 		}
 
 		/// <summary>
