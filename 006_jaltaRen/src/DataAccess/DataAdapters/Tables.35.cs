@@ -30,8 +30,8 @@ namespace jaltaRen.DataAccess.DataAdapters {
             dataAdapter.InsertCommand.Connection = connection;
             dataAdapter.InsertCommand.Transaction = transaction;
             // Parameters bind to the Current version of the named column by default. Editing a key
-            // column in the DataTable therefore makes the upsert target the new key, and the row
-            // under the old key is left as it was.
+            // column in the DataTable is handled by the UpdateCommand, which matches the row on
+            // the Original key version and moves it to the new key.
             dataAdapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKEmployee", System.Data.SqlDbType.UniqueIdentifier, 16, "FKEmployee"));
             dataAdapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKEmployeeGroup", System.Data.SqlDbType.UniqueIdentifier, 16, "FKEmployeeGroup"));
             // SqlDbType.DateTime only covers 1753-01-01 to 9999-12-31. A DateTime below that
@@ -48,12 +48,14 @@ namespace jaltaRen.DataAccess.DataAdapters {
             // 
             // UpdateCommand
             // 
-            dataAdapter.UpdateCommand.CommandText = @"IF EXISTS(SELECT [FKEmployee] , [FKEmployeeGroup] FROM [tblConfig_EmployeeGroupMembers] WHERE [FKEmployee] = @FKEmployee AND [FKEmployeeGroup] = @FKEmployeeGroup) UPDATE [tblConfig_EmployeeGroupMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKEmployee] = @FKEmployee AND [FKEmployeeGroup] = @FKEmployeeGroup ELSE INSERT INTO [tblConfig_EmployeeGroupMembers] ([FKEmployee], [FKEmployeeGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKEmployee, @FKEmployeeGroup, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
+            dataAdapter.UpdateCommand.CommandText = @"IF EXISTS(SELECT [FKEmployee] , [FKEmployeeGroup] FROM [tblConfig_EmployeeGroupMembers] WHERE [FKEmployee] = @Original_FKEmployee AND [FKEmployeeGroup] = @Original_FKEmployeeGroup) UPDATE [tblConfig_EmployeeGroupMembers] SET [FKEmployee] = @FKEmployee, [FKEmployeeGroup] = @FKEmployeeGroup, [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKEmployee] = @Original_FKEmployee AND [FKEmployeeGroup] = @Original_FKEmployeeGroup ELSE INSERT INTO [tblConfig_EmployeeGroupMembers] ([FKEmployee], [FKEmployeeGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKEmployee, @FKEmployeeGroup, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
             dataAdapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
             dataAdapter.UpdateCommand.Connection = connection;
             dataAdapter.UpdateCommand.Transaction = transaction;
             dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKEmployee", System.Data.SqlDbType.UniqueIdentifier, 16, "FKEmployee"));
             dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKEmployeeGroup", System.Data.SqlDbType.UniqueIdentifier, 16, "FKEmployeeGroup"));
+            dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKEmployee", System.Data.SqlDbType.UniqueIdentifier, 16, System.Data.ParameterDirection.Input, false, 0, 0, "FKEmployee", System.Data.DataRowVersion.Original, null));
+            dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKEmployeeGroup", System.Data.SqlDbType.UniqueIdentifier, 16, System.Data.ParameterDirection.Input, false, 0, 0, "FKEmployeeGroup", System.Data.DataRowVersion.Original, null));
             dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedOn", System.Data.SqlDbType.DateTime, 8, "CreatedOn"));
             dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedBy", System.Data.SqlDbType.NVarChar, 255, "CreatedBy"));
             dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedOn", System.Data.SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -79,7 +81,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_EmployeeGroupMembers(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter dataAdapter = Get_tblConfig_EmployeeGroupMembersAdapter();
-            Update_tblConfig_EmployeeGroupMembers(table, dataAdapter);
+            using (dataAdapter.SelectCommand.Connection)
+            using (dataAdapter)
+            {
+                Update_tblConfig_EmployeeGroupMembers(table, dataAdapter);
+            }
         }
 
         /// <summary>
@@ -194,7 +200,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_Exchange_Response(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter dataAdapter = Get_tblConfig_Exchange_ResponseAdapter();
-            Update_tblConfig_Exchange_Response(table, dataAdapter);
+            using (dataAdapter.SelectCommand.Connection)
+            using (dataAdapter)
+            {
+                Update_tblConfig_Exchange_Response(table, dataAdapter);
+            }
         }
 
         /// <summary>
@@ -298,7 +308,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_ExchangeErrors(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter dataAdapter = Get_tblConfig_ExchangeErrorsAdapter();
-            Update_tblConfig_ExchangeErrors(table, dataAdapter);
+            using (dataAdapter.SelectCommand.Connection)
+            using (dataAdapter)
+            {
+                Update_tblConfig_ExchangeErrors(table, dataAdapter);
+            }
         }
 
         /// <summary>
