@@ -203,7 +203,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 		/// </summary>
 		public static void Update_tblConfig_VWM_PortGroups(DataTable table) {
 			SqlDataAdapter adapter = Get_tblConfig_VWM_PortGroupsAdapter();
-			Update_tblConfig_VWM_PortGroups(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_VWM_PortGroups(table, adapter);
+			}
 		}
 
 		/// <summary>
@@ -391,7 +395,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 		/// </summary>
 		public static void Update_tblConfig_AccountCodeGroup(DataTable table) {
 			SqlDataAdapter adapter = Get_tblConfig_AccountCodeGroupAdapter();
-			Update_tblConfig_AccountCodeGroup(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_AccountCodeGroup(table, adapter);
+			}
 		}
 
 		/// <summary>
@@ -485,8 +493,7 @@ namespace jaltaRen.DataAccess.DataAdapters {
 			adapter.InsertCommand.Connection  = connection;
             adapter.InsertCommand.Transaction = transaction;
 			// Both key parameters read the current row values. If a key column is edited in the
-			// table, the upsert matches the new pair, inserts it, and leaves the old pair in
-			// place.
+			// table, the update command removes the old pair before the upsert on the new pair.
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@FKAccountCode", SqlDbType.UniqueIdentifier, 16, "FKAccountCode"));
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@FKAccountCodeGroup", SqlDbType.UniqueIdentifier, 16, "FKAccountCodeGroup"));
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@CreatedOn", SqlDbType.DateTime, 8, "CreatedOn"));
@@ -498,7 +505,8 @@ namespace jaltaRen.DataAccess.DataAdapters {
 
 			// Configure tblConfig_AccountCodeGroupMembers.UpdateCommand
 			adapter.UpdateCommand.CommandText =
-				@"IF EXISTS(SELECT [FKAccountCode], [FKAccountCodeGroup] FROM [tblConfig_AccountCodeGroupMembers] WHERE [FKAccountCode] = @FKAccountCode AND [FKAccountCodeGroup] = @FKAccountCodeGroup) " +
+				@"DELETE FROM [tblConfig_AccountCodeGroupMembers] WHERE [FKAccountCode] = @Original_FKAccountCode AND [FKAccountCodeGroup] = @Original_FKAccountCodeGroup AND NOT ([FKAccountCode] = @FKAccountCode AND [FKAccountCodeGroup] = @FKAccountCodeGroup); " +
+				"IF EXISTS(SELECT [FKAccountCode], [FKAccountCodeGroup] FROM [tblConfig_AccountCodeGroupMembers] WHERE [FKAccountCode] = @FKAccountCode AND [FKAccountCodeGroup] = @FKAccountCodeGroup) " +
 					"UPDATE [tblConfig_AccountCodeGroupMembers] SET " +
 						"[CreatedOn] = @CreatedOn, " +
 						"[CreatedBy] = @CreatedBy, " +
@@ -533,6 +541,8 @@ namespace jaltaRen.DataAccess.DataAdapters {
             adapter.UpdateCommand.Transaction = transaction;
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKAccountCode", SqlDbType.UniqueIdentifier, 16, "FKAccountCode"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKAccountCodeGroup", SqlDbType.UniqueIdentifier, 16, "FKAccountCodeGroup"));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKAccountCode", SqlDbType.UniqueIdentifier, 16, "FKAccountCode")).SourceVersion = DataRowVersion.Original;
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKAccountCodeGroup", SqlDbType.UniqueIdentifier, 16, "FKAccountCodeGroup")).SourceVersion = DataRowVersion.Original;
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedOn", SqlDbType.DateTime, 8, "CreatedOn"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -556,7 +566,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 		/// </summary>
 		public static void Update_tblConfig_AccountCodeGroupMembers(DataTable table) {
 			SqlDataAdapter adapter = Get_tblConfig_AccountCodeGroupMembersAdapter();
-			Update_tblConfig_AccountCodeGroupMembers(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_AccountCodeGroupMembers(table, adapter);
+			}
 		}
 
 		/// <summary>
