@@ -90,7 +90,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_CA_ChargeBand(DataTable table) {
 			SqlDataAdapter adapter = Get_tblConfig_CA_ChargeBandAdapter();
-			Update_tblConfig_CA_ChargeBand(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_CA_ChargeBand(table, adapter);
+			}
 		}
 
         /// <summary>
@@ -182,7 +186,17 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_Region(DataTable table) {
 			SqlDataAdapter adapter = Get_tblConfig_RegionAdapter();
-			Update_tblConfig_Region(table, adapter);
+			try {
+				Update_tblConfig_Region(table, adapter);
+			}
+			finally {
+				adapter.SelectCommand.Connection.Dispose();
+				adapter.SelectCommand.Dispose();
+				adapter.InsertCommand.Dispose();
+				adapter.UpdateCommand.Dispose();
+				adapter.DeleteCommand.Dispose();
+				adapter.Dispose();
+			}
 		}
 		
         /// <summary>
