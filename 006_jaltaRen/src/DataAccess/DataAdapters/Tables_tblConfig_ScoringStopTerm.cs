@@ -83,7 +83,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_ScoringStopTerm(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_ScoringStopTermAdapter();
-			Update_tblConfig_ScoringStopTerm(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_ScoringStopTerm(table, adapter);
+			}
 		}
 		/// <summary>
 		/// Use this overload to make the save part of a larger unit of work on the caller's
