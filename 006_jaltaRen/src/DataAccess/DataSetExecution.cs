@@ -404,6 +404,9 @@ namespace jaltaRen.DataAccess
             }
             finally
             {
+                if (useTransaction)
+                    m_transaction = null;
+
                 // The connection is closed on success and on failure. A new one is opened on each
                 // Execute call.
                 if (m_cnn != null && m_cnn.State != ConnectionState.Closed)
@@ -688,6 +691,7 @@ namespace jaltaRen.DataAccess
             // columns that fit the data set table.
             SqlCommand cmd = new SqlCommand("proc_" + tableName + "_ForRTDeviceListForRole", m_cnn);
             cmd.CommandType = CommandType.StoredProcedure;
+            cmd.Transaction = m_transaction;
             cmd.Parameters.Add(new SqlParameter("@SecurityRoleID", m_securityRole));
 
             SqlDataAdapter dataAdapter = new SqlDataAdapter(cmd);
@@ -943,7 +947,9 @@ namespace jaltaRen.DataAccess
         {
             // get the xml string first so the file isn't created unless the 
             // object can serialize correctly.
-            String s = ToString();
+            StringBuilder sb = new StringBuilder();
+            new XmlSerializer(typeof(DataSetExecutionConfig)).Serialize(new StringWriter(sb), this);
+            String s = sb.ToString();
 
             // The writer is only opened after serialization. The file is overwritten rather than
             // appended to.
