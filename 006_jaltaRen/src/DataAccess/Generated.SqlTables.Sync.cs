@@ -77,20 +77,20 @@ namespace jaltaRen.DataAccess {
 			parameter.Direction = ParameterDirection.Output;
 			result.UpdateCommand.Parameters.Add(parameter);
 			// The delete uses the same anchor guard as the update. The tracking step after it is
-			// an upsert, so each key keeps at most one tracking row and a repeated delete only
-			// changes DeletedByClientId. The IF block runs whether or not the DELETE removed a
-			// row, so a delete that touched 0 rows is still tracked. DeletedOn is not written
-			// here, yet the incremental and conflict queries read it.
+			// an upsert, so each key keeps at most one tracking row and a repeated delete
+			// changes DeletedByClientId and DeletedOn. The IF block runs only when the DELETE removed a
+			// row, so a delete that touched 0 rows is not tracked. DeletedOn always comes from the column
+			// default here, and the incremental and conflict queries read it.
 			result.DeleteCommand.CommandText = "DELETE FROM [tblConfig_IQueueWebCallbackQueueGroup] WHERE ([Pkey] = @Pkey) AND" +
 				" (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sy" +
-				"nc_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1]" +
+				"nc_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1]" +
 				" FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_IQueueWebCallb" +
 				"ackQueueGroup\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_D" +
 				"eleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'" +
 				"tblConfig_IQueueWebCallbackQueueGroup\', @Pkey, @sync_client_id) END ELSE BEGIN U" +
-				"PDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE" +
+				"PDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE" +
 				" ([Tablename] = \'tblConfig_IQueueWebCallbackQueueGroup\') AND ([DeletedRecordId1]" +
-				" = @Pkey) END";
+				" = @Pkey) END END";
 			result.DeleteCommand.CommandType = CommandType.Text;
 			result.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
 			result.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -131,7 +131,7 @@ namespace jaltaRen.DataAccess {
 			// alias for DeletedRecordId1 so the result matches the table's key column.
 			result.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
 				"HERE (Tablename = \'tblConfig_IQueueWebCallbackQueueGroup\') AND ([DeletedByClientId" +
-				"] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_rec" +
+				"] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_rec" +
 				"eived_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			result.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 			result.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -218,7 +218,7 @@ namespace jaltaRen.DataAccess {
 			result.DeleteCommand.CommandText = "DELETE FROM [tblConfig_IQueueWebCallbackQueueGroupMembers] WHERE ([FKIQueueWebCa" +
 				"llbackQueue] = @FKIQueueWebCallbackQueue AND [FKIQueueWebCallbackQueueGroup] = @F" +
 				"KIQueueWebCallbackQueueGroup) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @syn" +
-				"c_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [" +
+				"c_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [" +
 				"Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking" +
 				"] WHERE ([Tablename] = \'tblConfig_IQueueWebCallbackQueueGroupMembers\') AND ([Delet" +
 				"edRecordId1] = @FKIQueueWebCallbackQueue) AND ([DeletedRecordId2] = @FKIQueueWebC" +
@@ -226,9 +226,9 @@ namespace jaltaRen.DataAccess {
 				"DeletedRecordId1], [DeletedRecordId2], [DeletedByClientId]) VALUES (\'tblConfig_IQ" +
 				"ueueWebCallbackQueueGroupMembers\', @FKIQueueWebCallbackQueue, @FKIQueueWebCallbac" +
 				"kQueueGroup, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SE" +
-				"T [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_IQueueWeb" +
+				"T [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_IQueueWeb" +
 				"CallbackQueueGroupMembers\') AND ([DeletedRecordId1] = @FKIQueueWebCallbackQueue)" +
-				" AND ([DeletedRecordId2] = @FKIQueueWebCallbackQueueGroup) END";
+				" AND ([DeletedRecordId2] = @FKIQueueWebCallbackQueueGroup) END END";
 			result.DeleteCommand.CommandType = CommandType.Text;
 			result.DeleteCommand.Parameters.Add(new SqlParameter("@FKIQueueWebCallbackQueue", SqlDbType.UniqueIdentifier, 16, "FKIQueueWebCallbackQueue"));
 			result.DeleteCommand.Parameters.Add(new SqlParameter("@FKIQueueWebCallbackQueueGroup", SqlDbType.UniqueIdentifier, 16, "FKIQueueWebCallbackQueueGroup"));
@@ -268,7 +268,7 @@ namespace jaltaRen.DataAccess {
 			result.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [FKIQueueWebCallbackQueue], [DeletedRecordId2] as " +
 				"[FKIQueueWebCallbackQueueGroup], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (" +
 				"Tablename = \'tblConfig_IQueueWebCallbackQueueGroupMembers\') AND ([DeletedByClientI" +
-				"d] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_re" +
+				"d] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_re" +
 				"ceived_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			result.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 			result.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
