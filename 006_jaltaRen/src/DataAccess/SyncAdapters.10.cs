@@ -109,10 +109,10 @@ namespace jaltaRen.DataAccess {
             sync_adapter.UpdateCommand.Parameters.Add(sqlParameter2);
             // The delete uses the same anchor guard as the update. @sync_row_count is captured
             // straight after the DELETE, before the tracking statements can overwrite @@rowcount.
-            // The tombstone is written or refreshed even when no row was deleted, so the record is
-            // still marked with the deleting client. Only one tracking row exists per key, because
+            // The tombstone is written or refreshed only when a row was deleted, and is marked with
+            // the deleting client and a current DeletedOn. Only one tracking row exists per key, because
             // an existing tombstone is updated in place instead of a second one being inserted.
-            sync_adapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Attributes_SMS_Queue] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Attributes_SMS_Queue') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Attributes_SMS_Queue', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_Attributes_SMS_Queue') AND ([DeletedRecordId1] = @Pkey) END";
+            sync_adapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Attributes_SMS_Queue] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Attributes_SMS_Queue') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Attributes_SMS_Queue', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_Attributes_SMS_Queue') AND ([DeletedRecordId1] = @Pkey) END END";
             sync_adapter.DeleteCommand.CommandType = CommandType.Text;
             sync_adapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             sync_adapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -142,10 +142,10 @@ namespace jaltaRen.DataAccess {
             sync_adapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             // The deletes query returns rows only when @sync_initialized = 1, so a client that has
             // never synchronized receives no tombstones. DeletedRecordId1 is aliased to Pkey so
-            // that the client can match the tombstone to its own rows. Unlike the other queries,
-            // there is no IS NULL branch here. A tombstone whose DeletedByClientId is NULL matches
-            // no client.
-            sync_adapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Attributes_SMS_Queue') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            // that the client can match the tombstone to its own rows. Like the other queries,
+            // there is an IS NULL branch here. A tombstone whose DeletedByClientId is NULL matches
+            // every client.
+            sync_adapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Attributes_SMS_Queue') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             sync_adapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             sync_adapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             sync_adapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", System.Data.SqlDbType.Bit));
