@@ -138,19 +138,22 @@ SET @sync_row_count = @@rowcount
 
 			// @sync_row_count is read right after the DELETE, because the statements that follow
 			// reset @@rowcount. The tombstone is upserted, so only one tracking row exists per
-			// table and key. Repeating a delete just changes the client recorded as the deleter.
+			// table and key. Repeating a delete changes the client recorded as the deleter and resets DeletedOn.
 			tblConfig_AlarmStatusAdapter.DeleteCommand.CommandText = 
 				@"DELETE FROM [tblConfig_AlarmStatus] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor))
 SET @sync_row_count = @@rowcount;
 
+IF @sync_row_count > 0
+BEGIN
 IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_AlarmStatus') AND ([DeletedRecordId1] = @Pkey))
     BEGIN
 		INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_AlarmStatus', @Pkey, @sync_client_id)
     END
 ELSE
     BEGIN
-		UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_AlarmStatus') AND ([DeletedRecordId1] = @Pkey)
-    END";
+		UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_AlarmStatus') AND ([DeletedRecordId1] = @Pkey)
+    END
+END";
 
 
 
@@ -204,8 +207,8 @@ ELSE
 			// Nothing is returned while @sync_initialized is 0, so a client's first sync gets no
 			// deletes, only the rows that exist. The key column is aliased to [Pkey] so the result
 			// lines up with the table's key. A tombstone whose DeletedByClientId is NULL fails the
-			// <> test and is never returned.
-			tblConfig_AlarmStatusAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_AlarmStatus') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			// <> test but is still returned by the IS NULL branch.
+			tblConfig_AlarmStatusAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_AlarmStatus') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 
 
 			////
@@ -324,14 +327,17 @@ SET @sync_row_count = @@rowcount
 				@"DELETE FROM [tblLookup_AlarmDeviceType] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor))
 SET @sync_row_count = @@rowcount;
 
+IF @sync_row_count > 0
+BEGIN
 IF NOT EXISTS(SELECT [Tablename], [DeletedRecordIdTypeInt1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblLookup_AlarmDeviceType') AND ([DeletedRecordIdTypeInt1] = @Pkey))
     BEGIN
 		INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordIdTypeInt1], [DeletedByClientId]) VALUES ('tblLookup_AlarmDeviceType', @Pkey, @sync_client_id)
     END
 ELSE
     BEGIN
-		UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblLookup_AlarmDeviceType') AND ([DeletedRecordIdTypeInt1] = @Pkey)
-    END";
+		UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblLookup_AlarmDeviceType') AND ([DeletedRecordIdTypeInt1] = @Pkey)
+    END
+END";
 
 
 
@@ -378,7 +384,7 @@ ELSE
 			// Tombstones are read from the int key column and aliased to [Pkey] so they match this
 			// table's key. The same window and the @sync_initialized rule apply as for the alarm
 			// status deletes.
-			tblLookup_AlarmDeviceTypeAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordIdTypeInt1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblLookup_AlarmDeviceType') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			tblLookup_AlarmDeviceTypeAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordIdTypeInt1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblLookup_AlarmDeviceType') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 
 
 			////
