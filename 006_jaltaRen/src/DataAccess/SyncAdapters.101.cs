@@ -70,9 +70,9 @@ namespace jaltaRen.DataAccess {
             tblLookup_AlarmFieldsByDeviceTypeAdapter.UpdateCommand.Parameters.Add(upd_alarmFieldsByDeviceType_rowCount);
             // Conflict guard: the delete runs only when forced or when the server row's ModifiedOn
             // is no later than the client's last received anchor; a newer server edit leaves
-            // @sync_row_count at 0 and the row survives. The tracking step runs either way, so a
-            // tombstone is written or re-owned even when no row was deleted.
-            tblLookup_AlarmFieldsByDeviceTypeAdapter.DeleteCommand.CommandText = "DELETE FROM [tblLookup_AlarmFieldsByDeviceType] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordIdTypeInt1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblLookup_AlarmFieldsByDeviceType') AND ([DeletedRecordIdTypeInt1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordIdTypeInt1], [DeletedByClientId]) VALUES ('tblLookup_AlarmFieldsByDeviceType', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblLookup_AlarmFieldsByDeviceType') AND ([DeletedRecordIdTypeInt1] = @Pkey) END";
+            // @sync_row_count at 0 and the row survives. The tracking step runs only when a row
+            // was deleted, so a guarded delete that removes nothing leaves no tombstone.
+            tblLookup_AlarmFieldsByDeviceTypeAdapter.DeleteCommand.CommandText = "DELETE FROM [tblLookup_AlarmFieldsByDeviceType] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordIdTypeInt1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblLookup_AlarmFieldsByDeviceType') AND ([DeletedRecordIdTypeInt1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordIdTypeInt1], [DeletedByClientId]) VALUES ('tblLookup_AlarmFieldsByDeviceType', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblLookup_AlarmFieldsByDeviceType') AND ([DeletedRecordIdTypeInt1] = @Pkey) END END";
             tblLookup_AlarmFieldsByDeviceTypeAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tblLookup_AlarmFieldsByDeviceTypeAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.Int, 4, "Pkey"));
             tblLookup_AlarmFieldsByDeviceTypeAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -101,9 +101,9 @@ namespace jaltaRen.DataAccess {
             tblLookup_AlarmFieldsByDeviceTypeAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             // Deletes are sent only when @sync_initialized is 1; on a first sync the client holds
             // none of these rows, so there is nothing to remove. Deletions made by the same client
-            // are left out. A null DeletedByClientId fails the <> test, so such tombstones are
-            // never returned here.
-            tblLookup_AlarmFieldsByDeviceTypeAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordIdTypeInt1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = \'tblLookup_AlarmFieldsByDeviceType\') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            // are left out. Tombstones with a null DeletedByClientId are still returned, as the
+            // IS NULL test admits them.
+            tblLookup_AlarmFieldsByDeviceTypeAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordIdTypeInt1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = \'tblLookup_AlarmFieldsByDeviceType\') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             tblLookup_AlarmFieldsByDeviceTypeAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             tblLookup_AlarmFieldsByDeviceTypeAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             tblLookup_AlarmFieldsByDeviceTypeAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_initialized", System.Data.SqlDbType.Bit));
