@@ -96,10 +96,12 @@ SET @sync_row_count = @@rowcount";
             syncAdapter0.UpdateCommand.Parameters.Add(parameter2);
             // @sync_row_count is captured right after the DELETE, before the tracking statements
             // run. If it came after them, @@rowcount would report the tracking insert or update
-            // instead. The tracking row is upserted even when the delete affected nothing, so
-            // DeletedByClientId always names the last client to apply a delete for this key.
+            // instead. The tracking row is upserted only when the delete removed a row, so
+            // DeletedByClientId names the last client whose delete applied for this key.
             syncAdapter0.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_GatewayMediaServer] WHERE (([Pkey] = @Pkey) AND ((@sync_force_write = 1) OR (([ModifiedOn] <= @sync_last_received_anchor))))
 SET @sync_row_count = @@rowcount;
+IF @sync_row_count > 0
+BEGIN
 IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_GatewayMediaServer') AND ([DeletedRecordId1] = @Pkey))
 BEGIN
 INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) 
@@ -108,8 +110,9 @@ END
 ELSE
 BEGIN
 UPDATE [tblConfig_DeleteTracking] 
-SET [DeletedByClientId] = @sync_client_id 
+SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT 
 WHERE ([Tablename] = 'tblConfig_GatewayMediaServer') AND ([DeletedRecordId1] = @Pkey)
+END
 END";
             syncAdapter0.DeleteCommand.CommandType = CommandType.Text;
             syncAdapter0.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
@@ -139,10 +142,10 @@ END";
             syncAdapter0.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
             syncAdapter0.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
             // @sync_initialized = 1 suppresses deletes on a first sync, when the client has
-            // nothing to delete. Unlike inserts and updates, a NULL DeletedByClientId never
+            // nothing to delete. As with inserts and updates, a NULL DeletedByClientId also
             // matches here. The key column is aliased to Pkey so it lines up with the table
             // schema.
-            syncAdapter0.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_GatewayMediaServer') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            syncAdapter0.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_GatewayMediaServer') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter0.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             syncAdapter0.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
             syncAdapter0.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
