@@ -182,19 +182,20 @@ SET @sync_row_count = @@rowcount";
             // 
             tblConfig_Attributes_Mitai_QueueAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_Attributes_Mitai_Queue] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)); 
 SET @sync_row_count = @@rowcount;
+IF @sync_row_count > 0
 IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Attributes_Mitai_Queue') AND ([DeletedRecordId1] = @Pkey))
     BEGIN
         INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Attributes_Mitai_Queue', @Pkey, @sync_client_id)
     END
 ELSE
     BEGIN
-        UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_Attributes_Mitai_Queue') AND ([DeletedRecordId1] = @Pkey)
+        UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_Attributes_Mitai_Queue') AND ([DeletedRecordId1] = @Pkey)
     END";
             // The order of steps matters. @sync_row_count is captured right after the DELETE,
             // before the IF EXISTS and the INSERT or UPDATE on the tracking table, because those
             // later statements would overwrite @@rowcount. The DELETE uses the same guard as the
             // UPDATE, so a row changed locally after the last anchor is kept, and the count comes
-            // back 0 as a conflict. The tracking step runs whatever the DELETE affected. It leaves
+            // back 0 as a conflict. The tracking step runs only when the DELETE removed a row. It leaves
             // exactly one tracking entry per table name and Pkey: a new one is inserted, or an
             // existing one gets its DeletedByClientId replaced by the current client.
             tblConfig_Attributes_Mitai_QueueAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
@@ -249,13 +250,13 @@ ELSE
             // 
             // command
             // 
-            tblConfig_Attributes_Mitai_QueueAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Attributes_Mitai_Queue') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            tblConfig_Attributes_Mitai_QueueAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Attributes_Mitai_Queue') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             // Deletes are reported only when @sync_initialized = 1. On a first sync the delete
             // list is therefore always empty. DeletedOn is read from the tracking table and uses
-            // the same half-open anchor window as inserts and updates, but the delete command
-            // above does not write DeletedOn itself. Tracking entries whose DeletedByClientId
-            // equals the asking client are skipped, and entries with a NULL DeletedByClientId also
-            // drop out, because this filter has no IS NULL branch. DeletedRecordId1 is aliased to
+            // the same half-open anchor window as inserts and updates, and the delete command
+            // above sets DeletedOn only to its column default. Tracking entries whose DeletedByClientId
+            // equals the asking client are skipped, and entries with a NULL DeletedByClientId are
+            // kept, because this filter has an IS NULL branch. DeletedRecordId1 is aliased to
             // Pkey so the runtime can match it against the key column of the table.
             tblConfig_Attributes_Mitai_QueueAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_Attributes_Mitai_QueueAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
