@@ -133,17 +133,17 @@ namespace jaltaRen.DataAccess {
             // 
             p_syncadapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Attributes_User_Employee] WHERE ([Pkey] = @Pkey) AND (@sync" +
     "_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@row" +
-    "count; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WH" +
+    "count; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WH" +
     "ERE ([Tablename] = \'tblConfig_Attributes_User_Employee\') AND ([DeletedRecordId1] = @Pkey)) BEGIN " +
     "INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId" +
     "]) VALUES (\'tblConfig_Attributes_User_Employee\', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE" +
-    " [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = " +
-    "\'tblConfig_Attributes_User_Employee\') AND ([DeletedRecordId1] = @Pkey) END";
+    " [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = " +
+    "\'tblConfig_Attributes_User_Employee\') AND ([DeletedRecordId1] = @Pkey) END END";
             // The row count is captured straight after the DELETE, before the tracking statements
             // run, because the IF and the INSERT or UPDATE that follow would overwrite @@rowcount.
-            // The tracking upsert runs whether or not the DELETE removed a row. When the anchor
-            // check fails and nothing is deleted, the tracking row is still written or updated
-            // with this client as the deleter. The IF NOT EXISTS branch keeps one tracking row per
+            // The tracking upsert runs only when the DELETE removed a row. When the anchor
+            // check fails and nothing is deleted, no tracking row is written or updated.
+            // The IF NOT EXISTS branch keeps one tracking row per
             // table name and key, so deleting the same key again updates DeletedByClientId instead
             // of adding a duplicate.
             p_syncadapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
@@ -203,7 +203,7 @@ namespace jaltaRen.DataAccess {
             // tblConfig_Attributes_User_EmployeeAdapter_SelectIncrementalDeletesCommand
             // 
             p_syncadapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WH" +
-    "ERE (Tablename = \'tblConfig_Attributes_User_Employee\') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND" +
+    "ERE (Tablename = \'tblConfig_Attributes_User_Employee\') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND" +
     " [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_an" +
     "chor)";
             // Deletes are sent only when @sync_initialized is 1. On a client's first sync no
