@@ -80,20 +80,20 @@ namespace jaltaRen.DataAccess {
             SqlParameter tblConfig_Attributes_User_PreferencesUpdate_sync_row_count = new SqlParameter("@sync_row_count", System.Data.SqlDbType.Int);
             tblConfig_Attributes_User_PreferencesUpdate_sync_row_count.Direction = System.Data.ParameterDirection.Output;
             tblConfig_Attributes_User_PreferencesAdapter.UpdateCommand.Parameters.Add(tblConfig_Attributes_User_PreferencesUpdate_sync_row_count);
-            // The tracking row is written after the DELETE. Its DeletedByClientId lets
+            // The tracking row is written only after a DELETE that removed a row. Its DeletedByClientId lets
             // SelectIncrementalDeletesCommand skip the deletion when sending changes back to the
             // same client. An existing tracking row for this key is updated rather than
             // duplicated, so at most one row exists per table name and Pkey.
             tblConfig_Attributes_User_PreferencesAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Attributes_User_Preferences] WHERE ([Pkey] = @Pkey) AND (@" +
                 "sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_r" +
-                "ow_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM" +
+                "ow_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM" +
                 " [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_Attributes_User_Prefe" +
                 "rences\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTr" +
                 "acking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig" +
                 "_Attributes_User_Preferences\', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tbl" +
-                "Config_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablenam" +
+                "Config_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablenam" +
                 "e] = \'tblConfig_Attributes_User_Preferences\') AND ([DeletedRecordId1] = @Pkey) EN" +
-                "D";
+                "D END";
             tblConfig_Attributes_User_PreferencesAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_Attributes_User_PreferencesAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             tblConfig_Attributes_User_PreferencesAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -134,7 +134,7 @@ namespace jaltaRen.DataAccess {
             // the framework can match it with the table's key.
             tblConfig_Attributes_User_PreferencesAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WH" +
                 "ERE (Tablename = \'tblConfig_Attributes_User_Preferences\') AND ([DeletedByClientId]" +
-                " <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_rece" +
+                " <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_rece" +
                 "ived_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             tblConfig_Attributes_User_PreferencesAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_Attributes_User_PreferencesAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
