@@ -122,11 +122,11 @@ namespace jaltaRen.DataAccess
       sqlParameter2.Direction = ParameterDirection.Output;
       syncAdapter1.UpdateCommand.Parameters.Add((object) sqlParameter2);
 
-      // The delete is conditional on the same anchor test as the update, but the tracking row is
-      // written or refreshed whether or not a row was actually removed. Keeping one tracking row
+      // The delete is conditional on the same anchor test as the update, and the tracking row is
+      // written or refreshed only when a row was actually removed. Keeping one tracking row
       // per key, and overwriting DeletedByClientId on repeats, stops duplicates and makes the
       // latest deleting client the one excluded from the incremental delete feed.
-      syncAdapter1.DeleteCommand.CommandText = "DELETE FROM [tblConfig_DNIS] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_DNIS') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_DNIS', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_DNIS') AND ([DeletedRecordId1] = @Pkey) END";
+      syncAdapter1.DeleteCommand.CommandText = "DELETE FROM [tblConfig_DNIS] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_DNIS') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_DNIS', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_DNIS') AND ([DeletedRecordId1] = @Pkey) END END";
 
       syncAdapter1.DeleteCommand.CommandType = CommandType.Text;
 
@@ -168,9 +168,9 @@ namespace jaltaRen.DataAccess
       syncAdapter1.SelectIncrementalInsertsCommand.Parameters.Add((object) sqlParameter6);
 
       // When @sync_initialized is 0 nothing is returned, so a client that has not yet finished a
-      // first sync receives no deletes. Unlike the inserts and updates selects, a NULL
-      // DeletedByClientId is not allowed through here.
-      syncAdapter1.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_DNIS') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+      // first sync receives no deletes. As with the inserts and updates selects, a NULL
+      // DeletedByClientId is allowed through here.
+      syncAdapter1.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_DNIS') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
       syncAdapter1.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
       SqlParameter sqlParameter7 = new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier);
       syncAdapter1.SelectIncrementalDeletesCommand.Parameters.Add((object) sqlParameter7);
