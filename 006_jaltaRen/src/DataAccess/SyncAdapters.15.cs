@@ -93,11 +93,11 @@ namespace jaltaRen.DataAccess
 			tblConfig_DNISGroupAdapterparam2.Direction = System.Data.ParameterDirection.Output;
 			tblConfig_DNISGroupAdapter.UpdateCommand.Parameters.Add(tblConfig_DNISGroupAdapterparam2);
 			// DeleteCommand
-			tblConfig_DNISGroupAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_DNISGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_DNISGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_DNISGroup', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_DNISGroup') AND ([DeletedRecordId1] = @Pkey) END";
+			tblConfig_DNISGroupAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_DNISGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_DNISGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_DNISGroup', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_DNISGroup') AND ([DeletedRecordId1] = @Pkey) END END";
 			// The delete above saves @@rowcount before the tracking statements run, so the count
 			// reflects only the DELETE. The tombstone is then inserted, or its DeletedByClientId
-			// refreshed, whatever that count was. This keeps one tracking row per Tablename and
-			// key. DeletedOn is not set here, so it comes from the tracking table itself.
+			// refreshed, only when that count is above zero. This keeps one tracking row per Tablename and
+			// key. DeletedOn is set to its default here, so it comes from the tracking table itself.
 			tblConfig_DNISGroupAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
 			// Only the key and the sync parameters are needed. The row's other columns are not
 			// used by the delete.
@@ -135,11 +135,11 @@ namespace jaltaRen.DataAccess
 			tblConfig_DNISGroupAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime, 0));
 			tblConfig_DNISGroupAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime, 0));
 			// SelectIncrementalDeletesCommand
-			tblConfig_DNISGroupAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_DNISGroup') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			tblConfig_DNISGroupAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_DNISGroup') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			// The deletes query sends no tombstones unless @sync_initialized is 1, so a client's
 			// first sync gets no deletes. DeletedRecordId1 is aliased to Pkey so the runtime can
-			// match the key column. This query has no IS NULL branch, so a tombstone with a NULL
-			// DeletedByClientId is never sent.
+			// match the key column. This query has an IS NULL branch, so a tombstone with a NULL
+			// DeletedByClientId is still sent.
 			tblConfig_DNISGroupAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
 			tblConfig_DNISGroupAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier, 0));
 			tblConfig_DNISGroupAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_initialized", System.Data.SqlDbType.Bit, 0));
@@ -218,10 +218,10 @@ namespace jaltaRen.DataAccess
 			tblConfig_DNISGroupMembersAdapterparam2.Direction = System.Data.ParameterDirection.Output;
 			tblConfig_DNISGroupMembersAdapter.UpdateCommand.Parameters.Add(tblConfig_DNISGroupMembersAdapterparam2);
 			// DeleteCommand
-			tblConfig_DNISGroupMembersAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_DNISGroupMembers] WHERE ([FKDNIS] = @FKDNIS AND [FKDNISGroup] = @FKDNISGroup) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_DNISGroupMembers') AND ([DeletedRecordId1] = @FKDNIS) AND ([DeletedRecordId2] = @FKDNISGroup)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedRecordId2], [DeletedByClientId]) VALUES ('tblConfig_DNISGroupMembers', @FKDNIS, @FKDNISGroup, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_DNISGroupMembers') AND ([DeletedRecordId1] = @FKDNIS) AND ([DeletedRecordId2] = @FKDNISGroup) END";
+			tblConfig_DNISGroupMembersAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_DNISGroupMembers] WHERE ([FKDNIS] = @FKDNIS AND [FKDNISGroup] = @FKDNISGroup) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_DNISGroupMembers') AND ([DeletedRecordId1] = @FKDNIS) AND ([DeletedRecordId2] = @FKDNISGroup)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedRecordId2], [DeletedByClientId]) VALUES ('tblConfig_DNISGroupMembers', @FKDNIS, @FKDNISGroup, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_DNISGroupMembers') AND ([DeletedRecordId1] = @FKDNIS) AND ([DeletedRecordId2] = @FKDNISGroup) END END";
 			// The tombstone key order must stay FKDNIS then FKDNISGroup. The conflict and
 			// incremental delete queries read the columns back in that order. As with groups, the
-			// tombstone is written or refreshed even when the delete matched no row.
+			// tombstone is written or refreshed only when the delete matched a row.
 			tblConfig_DNISGroupMembersAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
 			tblConfig_DNISGroupMembersAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKDNIS", System.Data.SqlDbType.UniqueIdentifier, 16, "FKDNIS"));
 			tblConfig_DNISGroupMembersAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKDNISGroup", System.Data.SqlDbType.UniqueIdentifier, 16, "FKDNISGroup"));
@@ -259,7 +259,7 @@ namespace jaltaRen.DataAccess
 			tblConfig_DNISGroupMembersAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime, 0));
 			tblConfig_DNISGroupMembersAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime, 0));
 			// SelectIncrementalDeletesCommand
-			tblConfig_DNISGroupMembersAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [FKDNIS], [DeletedRecordId2] as [FKDNISGroup], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_DNISGroupMembers') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			tblConfig_DNISGroupMembersAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [FKDNIS], [DeletedRecordId2] as [FKDNISGroup], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_DNISGroupMembers') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			// The aliases give the tombstone columns back the names FKDNIS and FKDNISGroup so the
 			// runtime can match them to the key. Deletes are sent only after initialization, and
 			// never to the client that made them.
