@@ -163,11 +163,11 @@ public partial class SyncAdapters
         parameter2.Direction = System.Data.ParameterDirection.Output;
         tableAdapter.UpdateCommand.Parameters.Add(parameter2);
         //Command: DeleteCommand
-        tableAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Employee] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_Employee\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_Employee\', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_Employee\') AND ([DeletedRecordId1] = @Pkey) END";
+        tableAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Employee] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF (@sync_row_count > 0) BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_Employee\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_Employee\', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_Employee\') AND ([DeletedRecordId1] = @Pkey) END END";
         // The delete above uses the same ModifiedOn guard and force-write rule as the update, and
-        // it sets @sync_row_count before the tracking step. The tracking step runs whatever that
-        // count is. If no tracking entry exists for this Pkey, one is inserted; if one exists,
-        // only DeletedByClientId is updated. This keeps at most one entry per table and Pkey, and
+        // it sets @sync_row_count before the tracking step. The tracking step runs only when that
+        // count is above 0. If no tracking entry exists for this Pkey, one is inserted; if one exists,
+        // DeletedByClientId and DeletedOn are updated. This keeps at most one entry per table and Pkey, and
         // it records the client that deleted the row so the incremental delete query can skip that
         // client.
         tableAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
@@ -210,7 +210,7 @@ public partial class SyncAdapters
         tableAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime));
         tableAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
         //Command: SelectIncrementalDeletesCommand
-        tableAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = \'tblConfig_Employee\') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+        tableAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = \'tblConfig_Employee\') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
         // Incremental deletes return tracking entries renamed to Pkey, so the client can match
         // them to its rows. They are returned only when @sync_initialized is 1, so a client that
         // has not yet been initialised gets no deletions. Entries made by the requesting client
