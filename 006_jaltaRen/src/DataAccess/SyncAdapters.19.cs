@@ -126,7 +126,7 @@ namespace jaltaRen.DataAccess
             // is deleted again, the existing tombstone is re-stamped with the current client
             // rather than duplicated. Deletes are then sent out through
             // SelectIncrementalDeletesCommand.
-            newSyncAdapterLocal.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Extension] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Extension') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Extension', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_Extension') AND ([DeletedRecordId1] = @Pkey) END";
+            newSyncAdapterLocal.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Extension] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF (@sync_row_count > 0) BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Extension') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Extension', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_Extension') AND ([DeletedRecordId1] = @Pkey) END END";
             newSyncAdapterLocal.DeleteCommand.CommandType = CommandType.Text;
             // Only the key and the sync values are needed, because the delete and the tombstone
             // are both located by Pkey.
@@ -159,10 +159,10 @@ namespace jaltaRen.DataAccess
             newSyncAdapterLocal.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
             // Tombstones are returned only when @sync_initialized = 1, so a client on its first
             // sync receives no deletes. Deletes made by the requesting client are filtered out.
-            // This filter has no IS NULL branch, so tombstones with a NULL DeletedByClientId never
+            // This filter has an IS NULL branch, so tombstones with a NULL DeletedByClientId still
             // match. The window is (last anchor, new anchor], the same half-open range used for
             // inserts and updates.
-            newSyncAdapterLocal.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Extension') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            newSyncAdapterLocal.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Extension') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             newSyncAdapterLocal.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             newSyncAdapterLocal.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
             newSyncAdapterLocal.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
