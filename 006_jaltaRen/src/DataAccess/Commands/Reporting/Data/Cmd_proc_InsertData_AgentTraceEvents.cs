@@ -378,8 +378,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			// Value throws SqlNullValueException when the date is Null, so ToString needs both
 			// dates set. Other Null fields are printed as the text Null, inside quotes for the
 			// string and guid parameters.
-			paramList.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
-			paramList.Append(string.Format(" '{0}' ,", PIn_MidnightEndDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+			paramList.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
+			paramList.Append(string.Format(" '{0}' ,", PIn_MidnightEndDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 			paramList.Append(string.Format(" '{0}' ,", PIn_FKAgent));
 			paramList.Append(string.Format(" '{0}' ,", PIn_LineId));
 			// FKAcdEvent is an integer, so it is printed without quotes. Every other value is
