@@ -638,7 +638,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			sb.Append(String.Format(" '{0}' ,", PIn_ANI));
 			// Reading .Value throws SqlNullValueException when the start date is Null. ToString
 			// therefore needs a non-null start date.
-			sb.Append(String.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+			sb.Append(String.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 			// Numeric values are written without quotes, while strings, guids and the date are
 			// quoted.
 			sb.Append(String.Format(" {0} ,", PIn_Duration));
