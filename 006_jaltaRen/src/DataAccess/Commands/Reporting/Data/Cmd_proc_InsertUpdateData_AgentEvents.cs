@@ -928,7 +928,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			// Calling .Value on a null SqlDateTime throws SqlNullValueException.
 			// MidnightStartDate, LoginTime and LogoutTime must therefore all be non-null before
 			// ToString is called.
-			outputString.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+			outputString.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 			// A null SqlGuid or SqlString formats as the word Null, so an unset value appears in
 			// the text as 'Null' inside quotes rather than as a SQL NULL.
 			outputString.Append(string.Format(" '{0}' ,", PIn_FKAgent));
@@ -937,8 +937,8 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			// unset value is omitted and the procedure default applies.
 			outputString.Append(string.Format(" {0} ,", PIn_FKTimeInterval));
 			outputString.Append(string.Format(" {0} ,", PIn_FKDayOfWeek));
-			outputString.Append(string.Format(" '{0}' ,", PIn_LoginTime.Value.ToString("MM/dd/yyyy HH:mm:ss")));
-			outputString.Append(string.Format(" '{0}' ,", PIn_LogoutTime.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+			outputString.Append(string.Format(" '{0}' ,", PIn_LoginTime.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
+			outputString.Append(string.Format(" '{0}' ,", PIn_LogoutTime.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 			outputString.Append(string.Format(" {0} ,", PIn_ShiftDuration));
 			outputString.Append(string.Format(" {0} ,", PIn_MakeBusyCount));
 			outputString.Append(string.Format(" {0} ,", PIn_MakeBusyDuration));
