@@ -971,7 +971,7 @@ public class Cmd_proc_InsertUpdateData_AgentPerformanceByPeriod
     	StringBuilder builder = new StringBuilder("set dateformat mdy;exec [dbo].[proc_InsertUpdateData_AgentPerformanceByPeriod]");
         // Requires PIn_MidnightStartDate to be non-null. Reading Value on a null SqlDateTime
         // throws SqlNullValueException.
-        builder.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+        builder.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
         // A null SqlInt32 is formatted through its ToString, so a null argument appears as that
         // text rather than as a SQL NULL keyword.
         builder.Append(string.Format(" {0} ,", PIn_FKDayOfWeek));
