@@ -555,7 +555,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data {
             // PIn_FKAgent
             sb.Append(string.Format(" '{0}' ,", PIn_FKAgent));
             // PIn_MidnightStartDate
-            sb.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+            sb.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
             // PIn_FKWeekDay
             sb.Append(string.Format(" {0} ,", PIn_FKWeekDay));
             // PIn_FKTimeInterval
