@@ -943,13 +943,13 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			// SqlDateTime.Value throws when the value is Null, so MidnightStartDate,
 			// StartLoginDateTime and EndLoginDateTime must hold values before this method is
 			// called.
-			sb.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+			sb.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 			// A Null SqlInt32 is written as its text form Null, which T-SQL reads as the NULL
 			// keyword, so unset counts still produce a runnable call.
 			sb.Append(string.Format(" {0} ,", PIn_FKWeekDay));
 			sb.Append(string.Format(" {0} ,", PIn_FKTimeInterval));
-			sb.Append(string.Format(" '{0}' ,", PIn_StartLoginDateTime.Value.ToString("MM/dd/yyyy HH:mm:ss")));
-			sb.Append(string.Format(" '{0}' ,", PIn_EndLoginDateTime.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+			sb.Append(string.Format(" '{0}' ,", PIn_StartLoginDateTime.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
+			sb.Append(string.Format(" '{0}' ,", PIn_EndLoginDateTime.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 			sb.Append(string.Format(" {0} ,", PIn_ChatTotalShiftDurationSecs));
 			sb.Append(string.Format(" {0} ,", PIn_ChatSessionsConnectedCnt));
 			sb.Append(string.Format(" {0} ,", PIn_ChatSessionsConnectedTotalDurationSecs));
