@@ -1025,7 +1025,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			// This reads .Value, so PIn_MidnightStartDate must be non-null before ToString is
 			// called; a null SqlDateTime throws on .Value. The month/day/year pattern must stay in
 			// step with "set dateformat mdy" above.
-			myBuilder.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+			myBuilder.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 			// A null SqlInt32 formats as the word Null, which appears unquoted and so reads as a
 			// SQL NULL in the rendered text.
 			myBuilder.Append(string.Format(" {0} ,", PIn_FKWeekDay));
