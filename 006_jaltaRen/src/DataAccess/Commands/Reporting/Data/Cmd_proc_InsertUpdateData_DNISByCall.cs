@@ -205,7 +205,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			ret.Append(string.Format(" '{0}' ,", PIn_Digits));
 			ret.Append(string.Format(" '{0}' ,", PIn_FKANI));
 			ret.Append(string.Format(" {0} ,", PIn_Duration));
-			ret.Append(string.Format(" '{0}' ,", PIn_StartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+			ret.Append(string.Format(" '{0}' ,", PIn_StartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 			ret.Append(string.Format(" {0} ,", PIn_FKDayOfWeek));
 			ret.Append(string.Format(" '{0}' ,", PIn_FKDNIS));
 			ret.Append(string.Format(" {0} ", PIn_FKTimeInterval));
