@@ -1140,7 +1140,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			// Reading Value on a null SqlDateTime throws SqlNullValueException. ToString therefore
 			// requires PIn_MidnightStartDate to hold a non-null value. The format uses a 24-hour
 			// clock, so midnight prints as 00:00:00.
-			execString.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+			execString.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 			execString.Append(string.Format(" {0} ,", PIn_FKDayofWeek));
 			execString.Append(string.Format(" {0} ,", PIn_FKTimeInterval));
 			// The uniqueidentifier is wrapped in quotes so that the server parses it as a GUID
