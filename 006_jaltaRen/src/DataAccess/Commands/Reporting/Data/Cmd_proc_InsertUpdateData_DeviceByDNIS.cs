@@ -537,7 +537,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data {
 			// property to hold a value. The pattern writes month first, which is why the string
 			// starts with "set dateformat mdy" so SQL Server reads it the same way.
 			StringBuilder sb = new StringBuilder("set dateformat mdy;exec [dbo].[proc_InsertUpdateData_DeviceByDNIS]");
-			sb.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+			sb.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 			// Arguments are written by position, not by name, so their order here has to follow
 			// the parameter order of the stored procedure and of the parameters added in Execute.
 			sb.Append(string.Format(" {0} ,", PIn_FKDayOfWeek));
