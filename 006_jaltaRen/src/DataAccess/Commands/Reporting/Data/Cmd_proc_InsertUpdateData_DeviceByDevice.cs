@@ -340,7 +340,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
             StringBuilder builder = new StringBuilder("set dateformat mdy;exec [dbo].[proc_InsertUpdateData_DeviceByDevice]");
             // Reading .Value on a null PIn_MidnightStartDate throws SqlNullValueException, so this
             // method needs the date set to a non-null value.
-            builder.Append(String.Format(" '{0}' ,",this.PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+            builder.Append(String.Format(" '{0}' ,",this.PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
             // A null SqlInt32 or SqlGuid formats as the text "Null", not the SQL keyword NULL. For
             // the GUID fields it also ends up inside quotes.
             builder.Append(String.Format(" {0} ,",this.PIn_FKDayOfWeek));
