@@ -418,7 +418,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			// Reading .Value on a null SqlDateTime throws SqlNullValueException, so ToString needs
 			// the start date to be set. The other values format as the text "Null" when they are
 			// null.
-			ret.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+			ret.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 			ret.Append(string.Format(" {0} ,", PIn_FKDayOfWeek));
 			ret.Append(string.Format(" {0} ,", PIn_FKTimeInterval));
 			ret.Append(string.Format(" '{0}' ,", PIn_FKDevice));
