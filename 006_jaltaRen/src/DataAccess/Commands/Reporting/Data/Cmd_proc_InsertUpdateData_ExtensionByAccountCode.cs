@@ -304,7 +304,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			// This requires PIn_MidnightStartDate to hold a value, because Value throws on a Null
 			// SqlDateTime. The month-first pattern matches the "set dateformat mdy" prefix, so the
 			// server reads the date the same way regardless of its language setting.
-			rCommand.Append(string.Format(" '{0}' ,", this.PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+			rCommand.Append(string.Format(" '{0}' ,", this.PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 			rCommand.Append(string.Format(" {0} ,", this.PIn_FKDayOfWeek));
 			rCommand.Append(string.Format(" {0} ,", this.PIn_FKTimeInterval));
 			// GUIDs are quoted so SQL Server reads them as uniqueidentifier literals; numeric
