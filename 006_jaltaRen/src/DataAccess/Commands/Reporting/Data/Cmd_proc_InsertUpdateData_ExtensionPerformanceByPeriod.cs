@@ -697,7 +697,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data {
 
 			// .Value is read directly, so this line expects PIn_MidnightStartDate to hold a value
 			// when the text is rendered.
-			sb.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+			sb.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 			sb.Append(string.Format(" {0} ,", PIn_FKDayOfWeek));
 			sb.Append(string.Format(" {0} ,", PIn_FKTimeInterval));
 			// The Guid and Position values are quoted because they go into the script as string
