@@ -476,7 +476,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
             StringBuilder cmdText = new StringBuilder("set dateformat mdy;" + "exec [dbo].[" + "proc_InsertUpdateData_QueueAbandonByANI" + "]");
             // SqlDateTime.Value throws SqlNullValueException when the date is Null, so this text
             // can only be built once a start date has been given.
-            cmdText.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+            cmdText.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
             cmdText.Append(string.Format(" {0} ,", PIn_FKDayOfWeek));
             cmdText.Append(string.Format(" {0} ,", PIn_FKTimeInterval));
             // String and GUID values are wrapped in single quotes as they stand, with no escaping.
