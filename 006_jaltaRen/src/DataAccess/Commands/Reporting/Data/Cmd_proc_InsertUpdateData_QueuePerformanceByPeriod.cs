@@ -1363,7 +1363,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 			// The date is read through .Value, so PIn_MidnightStartDate must be non-null before
 			// ToString is called. The HH specifier gives a 24-hour clock, so 3 PM is written as
 			// 15:00:00.
-			query.Append( string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+			query.Append( string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 			// A SqlInt32 is formatted through its own ToString. A null value is written as the
 			// text "Null", which the server reads as NULL.
 			query.Append( string.Format(" {0} ,", PIn_FKDayOfWeek));
