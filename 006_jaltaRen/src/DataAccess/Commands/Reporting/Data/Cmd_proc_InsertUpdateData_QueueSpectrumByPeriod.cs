@@ -553,7 +553,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
             StringBuilder sb = new StringBuilder("set dateformat mdy;exec [dbo].[proc_InsertUpdateData_QueueSpectrumByPeriod]");
             // Reading .Value on SqlDateTime.Null throws SqlNullValueException. This means the text
             // can only be built after a start date has been assigned.
-            sb.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+            sb.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
             sb.Append(string.Format(" {0} ,", PIn_FKSpectrumType));
             sb.Append(string.Format(" {0} ,", PIn_FKDayofWeek));
             sb.Append(string.Format(" {0} ,", PIn_FKTimeInterval));
