@@ -316,7 +316,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder("set dateformat mdy;exec [dbo].[proc_InsertUpdateData_TrunkGroupBusyMinutes]");
-            sb.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+            sb.Append(string.Format(" '{0}' ,", PIn_MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
             sb.Append(string.Format(" '{0}' ,", PIn_FKTrunkGroup));
             sb.Append(string.Format(" {0} ,", PIn_FKTimeInterval));
             sb.Append(string.Format(" {0} ,", PIn_FKDayOfWeek));
