@@ -354,7 +354,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 
             // Reading Value on a Null SqlDateTime throws SqlNullValueException, so this script can
             // only be built once MidnightStartDate holds a value.
-            builder.Append(string.Format(" '{0}' ,", MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+            builder.Append(string.Format(" '{0}' ,", MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
             builder.Append(string.Format(" {0} ,", FKDayOfWeek));
             builder.Append(string.Format(" {0} ,", FKTimeInterval));
             // Guid values are quoted so the server converts the text to uniqueidentifier.
