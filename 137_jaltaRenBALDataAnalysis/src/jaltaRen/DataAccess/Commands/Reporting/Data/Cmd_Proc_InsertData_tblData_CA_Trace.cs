@@ -1153,7 +1153,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						{
 								// Example: 3 July 2024 at 14:05:09 renders as '07/03/2024
 								// 14:05:09', which the mdy setting reads as July 3.
-								sb.Append(string.Format(@" '{0}',", this.MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+								sb.Append(string.Format(@" '{0}',", this.MidnightStartDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 						}
 						if (this.Duration.IsNull)
 						{
@@ -1284,7 +1284,7 @@ namespace jaltaRen.DataAccess.Commands.Reporting.Data
 						}
 						else
 						{
-								sb.Append(string.Format(@" '{0}',", this.CallStartTime.Value.ToString("MM/dd/yyyy HH:mm:ss")));
+								sb.Append(string.Format(@" '{0}',", this.CallStartTime.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
 						}
 						if (this.SubscriberCost.IsNull)
 						{
