@@ -235,6 +235,8 @@ namespace jaltaRen.CCS.Common.Accrual
 			}
 			finally
 			{
+				if (rdr == null && _ownsConnection)
+					connection.Dispose();
 				cmd.Dispose();
 			}
 			return rdr;
