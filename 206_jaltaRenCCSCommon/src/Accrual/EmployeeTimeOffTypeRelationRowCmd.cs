@@ -99,8 +99,9 @@ namespace jaltaRen.CCS.Common.Accrual
 			}
 			finally
 			{
-				// Only the command is disposed here. The connection must stay open for the
-				// returned reader.
+				// The connection must stay open for a returned reader; without one it is disposed
+				// here.
+				if (rdr == null) cn.Dispose();
 				cmd.Dispose();
 			}
 			return rdr;
