@@ -165,6 +165,7 @@ namespace jaltaRen.CCS.Common.Accrual
             }
             finally
             {
+                if (rdr == null && _ownsConnection) cn.Dispose();
                 cmd.Dispose();
             }
             return rdr;
