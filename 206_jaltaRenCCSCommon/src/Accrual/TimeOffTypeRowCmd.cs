@@ -115,7 +115,9 @@ namespace jaltaRen.CCS.Common.Accrual
 				cmd.Dispose();
 				// The connection is closed when the reader is closed.  Do not
 				// dispose it manually or the reader will not be able to run,
-				// and will throw an exception.
+				// and will throw an exception. Without a reader it is disposed here.
+				if (result == null)
+					cn.Dispose();
 			}
 
 			return result;
