@@ -286,6 +286,10 @@ namespace jaltaRen.WFM.Controller.QuaneFen.Historical
 			}
 			finally
 			{
+				if (reader == null)
+				{
+					conn.Dispose();
+				}
 				cmd.Dispose();
 			}
 			
@@ -473,9 +477,8 @@ namespace jaltaRen.WFM.Controller.QuaneFen.Historical
 				conn.Open();
 				SqlDataAdapter dataAdapter = new SqlDataAdapter(cmd);
 				dataAdapter.Fill(ds, tableName);
-				// Counts Tables[0], which is the requested table only when the data set held no
-				// table before this fill.
-				_recordsAffected = ds.Tables[0].Rows.Count;
+				// Counts the rows of the requested table, whatever tables the data set held before.
+				_recordsAffected = ds.Tables.Contains(tableName) ? ds.Tables[tableName].Rows.Count : 0;
 				if (parameterRETURN_VALUE.Value != null && parameterRETURN_VALUE.Value != DBNull.Value)
 				{
 					_returnValue = ((int)parameterRETURN_VALUE.Value);
