@@ -25,5 +25,17 @@ namespace jaltaRen.Tests.Framework.CallControl
             Assert.Equal("3001", evt.GroupMemberDevice.Dn);
             Assert.Equal("G1", evt.GlobalCallId.GlobalCallId);
         }
+
+        [Fact]
+        public void AClearedCallWithoutGlobalCallIdKeepsItsOtherDevice()
+        {
+            string line = "xyy134501|2026-12-13 13:45:01|7|1|0|1000|42|3001|0|6|77|0|2000|Bob";
+
+            var evt = Assert.IsType<CallClearedEvent>(PipeDelimitedFormatter.Deserialize(line));
+
+            Assert.Null(evt.GlobalCallId);
+            Assert.Equal("2000", evt.OtherDevice.Dn);
+            Assert.Equal("Bob", evt.OtherDevice.Name);
+        }
     }
 }
