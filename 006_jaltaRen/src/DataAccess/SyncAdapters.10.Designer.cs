@@ -74,13 +74,13 @@ namespace jaltaRen.DataAccess {
             _tableSyncAdapter.UpdateCommand.Parameters.Add(param);
             _tableSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_AlarmConfigItems] WHERE ([Pkey] = @Pkey) AND (@sync_force_" +
                 "write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count =" +
-                " @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig" +
+                " @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig" +
                 "_DeleteTracking] WHERE ([Tablename] = \'tblConfig_AlarmConfigItems\') AND ([Delete" +
                 "dRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] ," +
                 " [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_AlarmConfigItems\', @" +
                 "Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [Dele" +
-                "tedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_AlarmConfigItems" +
-                "\') AND ([DeletedRecordId1] = @Pkey) END";
+                "tedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_AlarmConfigItems" +
+                "\') AND ([DeletedRecordId1] = @Pkey) END END";
             _tableSyncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             _tableSyncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             _tableSyncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -109,7 +109,7 @@ namespace jaltaRen.DataAccess {
             _tableSyncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             _tableSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                 "HERE (Tablename = \'tblConfig_AlarmConfigItems\') AND ([DeletedByClientId] <> @sync_" +
-                "client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anch" +
+                "client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anch" +
                 "or AND [DeletedOn] <= @sync_new_received_anchor)";
             _tableSyncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             _tableSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -186,13 +186,13 @@ namespace jaltaRen.DataAccess {
             _tableSyncAdapter.UpdateCommand.Parameters.Add(param);
             _tableSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_AlarmSharing] WHERE ([Pkey] = @Pkey) AND (@sync_force_wri" +
                 "te = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@" +
-                "rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_De" +
+                "rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_De" +
                 "leteTracking] WHERE ([Tablename] = \'tblConfig_AlarmSharing\') AND ([DeletedRecordI" +
                 "d1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [Delete" +
                 "dRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_AlarmSharing\', @Pkey, @sync_c" +
                 "lient_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId" +
-                "] = @sync_client_id WHERE ([Tablename] = \'tblConfig_AlarmSharing\') AND ([DeletedR" +
-                "ecordId1] = @Pkey) END";
+                "] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_AlarmSharing\') AND ([DeletedR" +
+                "ecordId1] = @Pkey) END END";
             _tableSyncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             _tableSyncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             _tableSyncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -221,7 +221,7 @@ namespace jaltaRen.DataAccess {
             _tableSyncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             _tableSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                 "HERE (Tablename = \'tblConfig_AlarmSharing\') AND ([DeletedByClientId] <> @sync_clie" +
-                "nt_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor A" +
+                "nt_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor A" +
                 "ND [DeletedOn] <= @sync_new_received_anchor)";
             _tableSyncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             _tableSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
