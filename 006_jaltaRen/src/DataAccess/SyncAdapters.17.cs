@@ -155,11 +155,11 @@ namespace jaltaRen.DataAccess
             // ----------------------------------
             // DeleteCommand
             // ----------------------------------
-			syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_EmployeeExtensionMembers] WHERE ([FKEmployee] = @FKEmployee AND [FKExtension] = @FKExtension) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_EmployeeExtensionMembers') AND ([DeletedRecordId1] = @FKEmployee) AND ([DeletedRecordId2] = @FKExtension)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedRecordId2], [DeletedByClientId]) VALUES ('tblConfig_EmployeeExtensionMembers', @FKEmployee, @FKExtension, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_EmployeeExtensionMembers') AND ([DeletedRecordId1] = @FKEmployee) AND ([DeletedRecordId2] = @FKExtension) END";
+			syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_EmployeeExtensionMembers] WHERE ([FKEmployee] = @FKEmployee AND [FKExtension] = @FKExtension) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_EmployeeExtensionMembers') AND ([DeletedRecordId1] = @FKEmployee) AND ([DeletedRecordId2] = @FKExtension)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedRecordId2], [DeletedByClientId]) VALUES ('tblConfig_EmployeeExtensionMembers', @FKEmployee, @FKExtension, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_EmployeeExtensionMembers') AND ([DeletedRecordId1] = @FKEmployee) AND ([DeletedRecordId2] = @FKExtension) END END";
             // Deletes the row only when forced or when it has not changed since the last anchor,
             // and sets @sync_row_count right after the DELETE. It then records the key in
-            // tblConfig_DeleteTracking whether or not a row was actually removed. A key that is
-            // deleted again keeps one tracking row, and only its DeletedByClientId is overwritten.
+            // tblConfig_DeleteTracking only if a row was actually removed. A key that is
+            // deleted again keeps one tracking row, and its DeletedByClientId and DeletedOn are overwritten.
             // As a result, SelectIncrementalDeletesCommand will not echo the delete back to the
             // client that sent it.
             syncAdapter.DeleteCommand.CommandType = CommandType.Text;
@@ -240,7 +240,7 @@ namespace jaltaRen.DataAccess
             // -----------------------------------
             // SelectIncrementalDeletesCommand
             // -----------------------------------
-            syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [FKEmployee], [DeletedRecordId2] as [FKExtension], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_EmployeeExtensionMembers') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [FKEmployee], [DeletedRecordId2] as [FKExtension], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_EmployeeExtensionMembers') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             // Deletes come from the tracking table, not from the data table. The key columns are
             // aliased back to FKEmployee and FKExtension so the engine can match them to the
             // table's key. When @sync_initialized is 0, which is the first sync, no deletes are
@@ -442,7 +442,7 @@ namespace jaltaRen.DataAccess
             // ----------------------------------
             // DeleteCommand
             // ----------------------------------
-			syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_EmployeeGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_EmployeeGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_EmployeeGroup', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_EmployeeGroup') AND ([DeletedRecordId1] = @Pkey) END";
+			syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_EmployeeGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_EmployeeGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_EmployeeGroup', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_EmployeeGroup') AND ([DeletedRecordId1] = @Pkey) END END";
             // The delete and its tracking entry are sent together in one batch, so they run on the
             // same connection and in the same execution.
             syncAdapter.DeleteCommand.CommandType = CommandType.Text;
@@ -508,7 +508,7 @@ namespace jaltaRen.DataAccess
             // -----------------------------------
             // SelectIncrementalDeletesCommand
             // -----------------------------------
-            syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_EmployeeGroup') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_EmployeeGroup') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             // The alias to Pkey lets the engine match a tombstone with the table's key column.
             // Nothing is returned until @sync_initialized is 1.
             syncAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
