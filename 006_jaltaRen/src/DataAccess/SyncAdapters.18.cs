@@ -82,16 +82,16 @@ namespace jaltaRen.DataAccess
             // after the client's last download is not removed unless the write is forced.
             SyncAdapter0.DeleteCommand.CommandText = "DELETE FROM [tblConfig_EmployeeGroupMembers] WHERE ([FKEmployee] = @FKEmployee AND" +
                 " [FKEmployeeGroup] = @FKEmployeeGroup) AND (@sync_force_write = 1 OR ([ModifiedO" +
-                "n] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXIST" +
+                "n] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXIST" +
                 "S(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_Dele" +
                 "teTracking] WHERE ([Tablename] = \'tblConfig_EmployeeGroupMembers\') AND ([Deleted" +
                 "RecordId1] = @FKEmployee) AND ([DeletedRecordId2] = @FKEmployeeGroup)) BEGIN INS" +
                 "ERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedR" +
                 "ecordId2], [DeletedByClientId]) VALUES (\'tblConfig_EmployeeGroupMembers\', @FKEmp" +
                 "loyee, @FKEmployeeGroup, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_Delete" +
-                "Tracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblCon" +
+                "Tracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblCon" +
                 "fig_EmployeeGroupMembers\') AND ([DeletedRecordId1] = @FKEmployee) AND ([DeletedRe" +
-                "cordId2] = @FKEmployeeGroup) END";
+                "cordId2] = @FKEmployeeGroup) END END";
             SyncAdapter0.DeleteCommand.CommandType = System.Data.CommandType.Text;
             SyncAdapter0.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKEmployee", System.Data.SqlDbType.UniqueIdentifier, 16, "FKEmployee"));
             SyncAdapter0.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKEmployeeGroup", System.Data.SqlDbType.UniqueIdentifier, 16, "FKEmployeeGroup"));
@@ -135,7 +135,7 @@ namespace jaltaRen.DataAccess
             // tombstone to the client row it deletes.
             SyncAdapter0.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [FKEmployee], [DeletedRecordId2] as [FKEmployeeGroup" +
                 "], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = \'tblConfig_Employ" +
-                "eeGroupMembers\') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initial" +
+                "eeGroupMembers\') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initial" +
                 "ized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_n" +
                 "ew_received_anchor)";
             SyncAdapter0.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
@@ -224,7 +224,7 @@ namespace jaltaRen.DataAccess
             // The anchor-guarded delete is followed by an insert-or-update of the single tracking
             // row for this Pkey. Keep the Tablename literal identical to the one in the select
             // queries, or the tombstones will not be found.
-            SyncAdapter0.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_Exchange_Response] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Exchange_Response') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Exchange_Response', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_Exchange_Response') AND ([DeletedRecordId1] = @Pkey) END";
+            SyncAdapter0.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_Exchange_Response] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Exchange_Response') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Exchange_Response', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_Exchange_Response') AND ([DeletedRecordId1] = @Pkey) END END";
             SyncAdapter0.DeleteCommand.CommandType = System.Data.CommandType.Text;
             SyncAdapter0.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             SyncAdapter0.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -261,7 +261,7 @@ namespace jaltaRen.DataAccess
             // a client's first sync, when @sync_initialized is 0.
             SyncAdapter0.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                 "HERE (Tablename = \'tblConfig_Exchange_Response\') AND ([DeletedByClientId] <> @sync" +
-                "_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anc" +
+                "_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anc" +
                 "hor AND [DeletedOn] <= @sync_new_received_anchor)";
             SyncAdapter0.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             SyncAdapter0.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
