@@ -59,7 +59,7 @@ namespace jaltaRen.DataAccess {
             global::System.Data.SqlClient.SqlParameter update_RowCount_Parameter = new global::System.Data.SqlClient.SqlParameter("@sync_row_count", global::System.Data.SqlDbType.Int);
             update_RowCount_Parameter.Direction = global::System.Data.ParameterDirection.Output;
             syncAdapter.UpdateCommand.Parameters.Add(update_RowCount_Parameter);
-            syncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_Attributes_6150_Employee] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Attributes_6150_Employee') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Attributes_6150_Employee', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_Attributes_6150_Employee') AND ([DeletedRecordId1] = @Pkey) END";
+            syncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_Attributes_6150_Employee] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Attributes_6150_Employee') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Attributes_6150_Employee', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_Attributes_6150_Employee') AND ([DeletedRecordId1] = @Pkey) END END";
             syncAdapter.DeleteCommand.CommandType = global::System.Data.CommandType.Text;
             syncAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@Pkey", global::System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             syncAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
@@ -88,7 +88,7 @@ namespace jaltaRen.DataAccess {
             syncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", global::System.Data.SqlDbType.DateTime));
             syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHER" +
                 "E (Tablename = \'tblConfig_Attributes_6150_Employee\') AND ([DeletedByClientId] <>" +
-                " @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_receiv" +
+                " @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_receiv" +
                 "ed_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter.SelectIncrementalDeletesCommand.CommandType = global::System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
