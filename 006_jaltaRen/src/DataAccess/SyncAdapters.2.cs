@@ -81,9 +81,9 @@ namespace jaltaRen.DataAccess
 			parameter2.Direction = ParameterDirection.Output;
 			sa.UpdateCommand.Parameters.Add(parameter2);
 			// The delete uses the same anchor and force-write guard as the update. The tombstone
-			// upsert runs even when no row was deleted. There is one tracking row per table and
-			// Pkey, so a repeated delete only overwrites DeletedByClientId.
-			sa.DeleteCommand.CommandText = "DELETE FROM [tblConfig_AccountCode] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_AccountCode') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_AccountCode', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_AccountCode') AND ([DeletedRecordId1] = @Pkey) END";
+			// upsert runs only when a row was deleted. There is one tracking row per table and
+			// Pkey, so a repeated delete overwrites DeletedByClientId and DeletedOn.
+			sa.DeleteCommand.CommandText = "DELETE FROM [tblConfig_AccountCode] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_AccountCode') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_AccountCode', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_AccountCode') AND ([DeletedRecordId1] = @Pkey) END END";
 			sa.DeleteCommand.CommandType = CommandType.Text;
 			sa.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
 			sa.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -112,9 +112,9 @@ namespace jaltaRen.DataAccess
 			sa.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
 			sa.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
 			// Deletes are returned only when @sync_initialized is 1, so a client's first sync
-			// receives none. Rows with a NULL DeletedByClientId never match the <> test, and
-			// neither do deletes made by the requesting client.
-			sa.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_AccountCode') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			// receives none. Rows with a NULL DeletedByClientId are kept by the IS NULL test, but
+			// deletes made by the requesting client are not.
+			sa.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_AccountCode') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			sa.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 			sa.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			sa.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
