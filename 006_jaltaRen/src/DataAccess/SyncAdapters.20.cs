@@ -84,11 +84,11 @@ namespace jaltaRen.DataAccess {
             _tblConfig_ExtensionGroupAdapter.UpdateCommand.Parameters.Add(_param2);
             // The delete only takes effect if the row has not been modified since the last anchor,
             // unless @sync_force_write is 1. When it is blocked, @sync_row_count stays 0 and the
-            // sync runtime treats that as a conflict. The tombstone is written or refreshed even
-            // when no row was deleted, so the tracking table always records the last client that
-            // asked for the delete. The IF NOT EXISTS / UPDATE pair keeps at most one tombstone
+            // sync runtime treats that as a conflict. The tombstone is written or refreshed only
+            // when a row was deleted, so the tracking table always records the last client whose
+            // delete was applied. The IF NOT EXISTS / UPDATE pair keeps at most one tombstone
             // per table and key.
-            _tblConfig_ExtensionGroupAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_ExtensionGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_ExtensionGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_ExtensionGroup', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_ExtensionGroup') AND ([DeletedRecordId1] = @Pkey) END";
+            _tblConfig_ExtensionGroupAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_ExtensionGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_ExtensionGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_ExtensionGroup', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_ExtensionGroup') AND ([DeletedRecordId1] = @Pkey) END END";
             _tblConfig_ExtensionGroupAdapter.DeleteCommand.CommandType = CommandType.Text;
             _tblConfig_ExtensionGroupAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
             _tblConfig_ExtensionGroupAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -122,10 +122,10 @@ namespace jaltaRen.DataAccess {
             // Deletions come from the shared tracking table, filtered by table name, and not from
             // the data table, which no longer holds the rows. When @sync_initialized is not 1, the
             // whole predicate is false and no deletes are returned, so a first sync receives none.
-            // A NULL DeletedByClientId makes the "<>" test unknown, so such tombstones are never
-            // returned by this query. The Pkey alias lets the returned key map onto the adapter's
+            // A NULL DeletedByClientId makes the "<>" test unknown, so such tombstones are only
+            // returned by the IS NULL branch. The Pkey alias lets the returned key map onto the adapter's
             // key column.
-            _tblConfig_ExtensionGroupAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_ExtensionGroup') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            _tblConfig_ExtensionGroupAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_ExtensionGroup') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             _tblConfig_ExtensionGroupAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             _tblConfig_ExtensionGroupAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
             _tblConfig_ExtensionGroupAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
@@ -195,7 +195,7 @@ namespace jaltaRen.DataAccess {
             // The tombstone stores FKExtension in DeletedRecordId1 and FKExtensionGroup in
             // DeletedRecordId2. This order must match the aliases in the deletes query and the
             // conflict lookup, or deletions would be applied to the wrong pair.
-            _tblConfig_ExtensionGroupMembersAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_ExtensionGroupMembers] WHERE ([FKExtension] = @FKExtension AND [FKExtensionGroup] = @FKExtensionGroup) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_ExtensionGroupMembers') AND ([DeletedRecordId1] = @FKExtension) AND ([DeletedRecordId2] = @FKExtensionGroup)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedRecordId2], [DeletedByClientId]) VALUES ('tblConfig_ExtensionGroupMembers', @FKExtension, @FKExtensionGroup, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_ExtensionGroupMembers') AND ([DeletedRecordId1] = @FKExtension) AND ([DeletedRecordId2] = @FKExtensionGroup) END";
+            _tblConfig_ExtensionGroupMembersAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_ExtensionGroupMembers] WHERE ([FKExtension] = @FKExtension AND [FKExtensionGroup] = @FKExtensionGroup) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_ExtensionGroupMembers') AND ([DeletedRecordId1] = @FKExtension) AND ([DeletedRecordId2] = @FKExtensionGroup)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedRecordId2], [DeletedByClientId]) VALUES ('tblConfig_ExtensionGroupMembers', @FKExtension, @FKExtensionGroup, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_ExtensionGroupMembers') AND ([DeletedRecordId1] = @FKExtension) AND ([DeletedRecordId2] = @FKExtensionGroup) END END";
             _tblConfig_ExtensionGroupMembersAdapter.DeleteCommand.CommandType = CommandType.Text;
             _tblConfig_ExtensionGroupMembersAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@FKExtension", SqlDbType.UniqueIdentifier, 16, "FKExtension"));
             _tblConfig_ExtensionGroupMembersAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@FKExtensionGroup", SqlDbType.UniqueIdentifier, 16, "FKExtensionGroup"));
@@ -221,7 +221,7 @@ namespace jaltaRen.DataAccess {
             // Both tracking ids are aliased back to the member key names so that deletions map
             // onto the composite key. The initialization and window rules are the same as for
             // group deletes.
-            _tblConfig_ExtensionGroupMembersAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [FKExtension], [DeletedRecordId2] as [FKExtensionGroup], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_ExtensionGroupMembers') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            _tblConfig_ExtensionGroupMembersAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [FKExtension], [DeletedRecordId2] as [FKExtensionGroup], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_ExtensionGroupMembers') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             _tblConfig_ExtensionGroupMembersAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             _tblConfig_ExtensionGroupMembersAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
             _tblConfig_ExtensionGroupMembersAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
