@@ -84,11 +84,11 @@ namespace jaltaRen.DataAccess {
             p1.Direction = ParameterDirection.Output;
             syncAdapter.UpdateCommand.Parameters.Add(p1);
             // Uses the same ModifiedOn and @sync_force_write guard as the update. The tracking
-            // write that follows runs whatever the delete's row count was. The IF NOT EXISTS
+            // write that follows runs only when the delete's row count is above 0. The IF NOT EXISTS
             // branch keeps one tracking row per table and key: a repeated delete of the same Pkey
-            // only re-stamps DeletedByClientId. DeletedOn is not written here, so the incremental
+            // re-stamps DeletedByClientId and DeletedOn. DeletedOn takes its default here, so the incremental
             // delete select depends on the value the tracking table holds for it.
-            syncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_IQueueAction] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_IQueueAction') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_IQueueAction', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_IQueueAction') AND ([DeletedRecordId1] = @Pkey) END";
+            syncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_IQueueAction] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_IQueueAction') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_IQueueAction', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_IQueueAction') AND ([DeletedRecordId1] = @Pkey) END END";
             syncAdapter.DeleteCommand.CommandType = CommandType.Text;
             syncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
             syncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -130,7 +130,7 @@ namespace jaltaRen.DataAccess {
             // are excluded so they are not sent back to it.
             syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking" +
                 " WHERE (Tablename = \'tblConfig_IQueueAction\') AND ([DeletedByClientId] <> @sync_" +
-                "client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anc" +
+                "client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anc" +
                 "hor AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -219,7 +219,7 @@ namespace jaltaRen.DataAccess {
             // Tracking rows are keyed by table name plus DeletedRecordId1. The string
             // 'tblConfig_IQueueActionGroup' must match the filters in the two tracking selects
             // below, or these deletions will not be found.
-            syncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_IQueueActionGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_IQueueActionGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_IQueueActionGroup', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_IQueueActionGroup') AND ([DeletedRecordId1] = @Pkey) END";
+            syncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_IQueueActionGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_IQueueActionGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_IQueueActionGroup', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_IQueueActionGroup') AND ([DeletedRecordId1] = @Pkey) END END";
             syncAdapter.DeleteCommand.CommandType = CommandType.Text;
             syncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
             syncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -250,7 +250,7 @@ namespace jaltaRen.DataAccess {
             // deletions made by the requesting client.
             syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking" +
                 " WHERE (Tablename = \'tblConfig_IQueueActionGroup\') AND ([DeletedByClientId] <> @" +
-                "sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received" +
+                "sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received" +
                 "_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
