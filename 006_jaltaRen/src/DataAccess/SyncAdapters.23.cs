@@ -89,17 +89,17 @@ namespace jaltaRen.DataAccess
             // The delete succeeds only when the server row has not changed since this client's
             // last received anchor, or when @sync_force_write is 1; otherwise @sync_row_count is 0
             // and Sync Framework treats it as a conflict. The tombstone in
-            // tblConfig_DeleteTracking is written or updated even when no row was deleted, so a
+            // tblConfig_DeleteTracking is written or updated only when a row was deleted, so a
             // later incremental-deletes query will report the key as deleted by this client.
             _tblConfig_IQueueVoiceCallbackQueueAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_IQueueVoiceCallbackQueue] WHERE ([Pkey] = @Pkey) AND (@" +
                 "sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor))\r\nSET @sync" +
-                "_row_count = @@rowcount; \r\nIF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] F" +
+                "_row_count = @@rowcount; \r\nIF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] F" +
                 "ROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_IQueueVoiceCallbac" +
                 "kQueue\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTrac" +
                 "king] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_" +
                 "IQueueVoiceCallbackQueue\', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfi" +
-                "g_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = \'" +
-                "tblConfig_IQueueVoiceCallbackQueue\') AND ([DeletedRecordId1] = @Pkey) END";
+                "g_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'" +
+                "tblConfig_IQueueVoiceCallbackQueue\') AND ([DeletedRecordId1] = @Pkey) END END";
             _tblConfig_IQueueVoiceCallbackQueueAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_IQueueVoiceCallbackQueueAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             _tblConfig_IQueueVoiceCallbackQueueAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -139,10 +139,10 @@ namespace jaltaRen.DataAccess
             // Only deletes from other clients are returned, because a client must not receive its
             // own delete back. When @sync_initialized is 0 (first sync), nothing is returned,
             // since a new client has no rows to remove. A tombstone whose DeletedByClientId is
-            // NULL never matches the <> test and is never sent.
+            // NULL never matches the <> test but is still sent via the IS NULL branch.
             _tblConfig_IQueueVoiceCallbackQueueAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking" +
                 " WHERE (Tablename = \'tblConfig_IQueueVoiceCallbackQueue\') AND ([DeletedByClientId" +
-                "] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_rece" +
+                "] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_rece" +
                 "ived_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             _tblConfig_IQueueVoiceCallbackQueueAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_IQueueVoiceCallbackQueueAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -241,14 +241,14 @@ namespace jaltaRen.DataAccess
             // table's keys.
             _tblConfig_IQueueVoiceCallbackQueueGroupAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_IQueueVoiceCallbackQueueGroup] WHERE ([Pkey] = @Pkey) A" +
                 "ND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor))\r\nSET @" +
-                "sync_row_count = @@rowcount; \r\nIF NOT EXISTS(SELECT [Tablename], [DeletedRecordId" +
+                "sync_row_count = @@rowcount; \r\nIF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId" +
                 "1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_IQueueVoiceCall" +
                 "backQueueGroup\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_Del" +
                 "eteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblC" +
                 "onfig_IQueueVoiceCallbackQueueGroup\', @Pkey, @sync_client_id) END ELSE BEGIN UPDAT" +
-                "E [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tab" +
+                "E [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tab" +
                 "lename] = \'tblConfig_IQueueVoiceCallbackQueueGroup\') AND ([DeletedRecordId1] = @Pk" +
-                "ey) END";
+                "ey) END END";
             _tblConfig_IQueueVoiceCallbackQueueGroupAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_IQueueVoiceCallbackQueueGroupAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             _tblConfig_IQueueVoiceCallbackQueueGroupAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -284,7 +284,7 @@ namespace jaltaRen.DataAccess
             // anchor (inclusive).
             _tblConfig_IQueueVoiceCallbackQueueGroupAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking" +
                 " WHERE (Tablename = \'tblConfig_IQueueVoiceCallbackQueueGroup\') AND ([DeletedByClien" +
-                "tId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_r" +
+                "tId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_r" +
                 "eceived_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             _tblConfig_IQueueVoiceCallbackQueueGroupAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_IQueueVoiceCallbackQueueGroupAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
