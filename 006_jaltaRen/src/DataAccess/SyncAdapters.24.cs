@@ -95,17 +95,17 @@ namespace jaltaRen.DataAccess
             // DeleteCommand
             // 
             tblConfig_IQueueVoiceCallbackQueueGroupMembersSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_IQueueVoiceCallbackQueueGroupMembers] WHERE ([FKIQueueVoiceCallbackQueue] = @FKIQueueVoiceCallbackQueue AND [FKIQueueVoiceCallbackQueueGroup] = @FKIQueueVoiceCallbackQueueGroup) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount;" +
-    " IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM " +
+    " IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM " +
     "[tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_IQueueVoiceCallbackQu" +
     "eueGroupMembers\') AND ([DeletedRecordId1] = @FKIQueueVoiceCallbackQueue) AND ([Del" +
     "etedRecordId2] = @FKIQueueVoiceCallbackQueueGroup)) BEGIN INSERT INTO [tblConfig_" +
     "DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedRecordId2], [DeletedBy" +
     "ClientId]) VALUES (\'tblConfig_IQueueVoiceCallbackQueueGroupMembers\', @FKIQueueVoic" +
     "eCallbackQueue, @FKIQueueVoiceCallbackQueueGroup, @sync_client_id) END ELSE BEGIN" +
-    " UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHER" +
+    " UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHER" +
     "E ([Tablename] = \'tblConfig_IQueueVoiceCallbackQueueGroupMembers\') AND ([DeletedR" +
     "ecordId1] = @FKIQueueVoiceCallbackQueue) AND ([DeletedRecordId2] = @FKIQueueVoice" +
-    "CallbackQueueGroup) END";
+    "CallbackQueueGroup) END END";
             // @sync_row_count is set straight after the DELETE, before the tracking statements
             // run. Each later statement resets @@rowcount, so moving the SET would report the
             // tracking write's count instead of the delete's. The tombstone is then inserted, or
@@ -169,7 +169,7 @@ namespace jaltaRen.DataAccess
             tblConfig_IQueueVoiceCallbackQueueGroupMembersSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [FKIQueueVoiceCallbackQueue], [DeletedRecordId2] as " +
     "[FKIQueueVoiceCallbackQueueGroup], [DeletedOn] FROM tblConfig_DeleteTracking WHER" +
     "E (Tablename = \'tblConfig_IQueueVoiceCallbackQueueGroupMembers\') AND ([DeletedByC" +
-    "lientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_" +
+    "lientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_" +
     "last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             // The aliases rename DeletedRecordId1 and DeletedRecordId2 to the table's key columns,
             // so deleted keys match the shape of the other change sets. @sync_initialized = 1
@@ -291,13 +291,13 @@ namespace jaltaRen.DataAccess
             // 
             tblConfig_IQueueWebCallbackQueueSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_IQueueWebCallbackQueue] WHERE ([Pkey] = @Pkey) AND (@sync_" +
     "force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_co" +
-    "unt = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tbl" +
+    "unt = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tbl" +
     "Config_DeleteTracking] WHERE ([Tablename] = \'tblConfig_IQueueWebCallbackQueue\') A" +
     "ND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([T" +
     "ablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_IQueueWeb" +
     "CallbackQueue\', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTr" +
-    "acking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig" +
-    "_IQueueWebCallbackQueue\') AND ([DeletedRecordId1] = @Pkey) END";
+    "acking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig" +
+    "_IQueueWebCallbackQueue\') AND ([DeletedRecordId1] = @Pkey) END END";
             // The row count is captured before the tracking statements, because they overwrite
             // @@rowcount. The tombstone is keyed on the table name and Pkey, so deletes from
             // different tables never collide. It is inserted on the first delete of a key and
@@ -349,7 +349,7 @@ namespace jaltaRen.DataAccess
             // 
             tblConfig_IQueueWebCallbackQueueSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WH" +
     "ERE (Tablename = \'tblConfig_IQueueWebCallbackQueue\') AND ([DeletedByClientId] <> " +
-    "@sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_receive" +
+    "@sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_receive" +
     "d_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             // DeletedRecordId1 is aliased to Pkey so the deleted key lines up with the table's key
             // column. No deletes are returned until the client has been initialised.
