@@ -89,10 +89,10 @@ namespace jaltaRen.DataAccess
             syncAdapter_tblConfig_MakeBusyReasonCode.UpdateCommand.Parameters.Add(param36);
             // Deletes only when forced or when the server row was last modified at or before the
             // client's last anchor; otherwise the row count stays 0 and Sync Framework treats it
-            // as a conflict. The tombstone is written or refreshed even when no row was deleted,
+            // as a conflict. The tombstone is written or refreshed only when a row was deleted,
             // so a record with this key is kept in tblConfig_DeleteTracking with the deleting
             // client's id.
-            syncAdapter_tblConfig_MakeBusyReasonCode.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_MakeBusyReasonCode] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_MakeBusyReasonCode') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_MakeBusyReasonCode', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_MakeBusyReasonCode') AND ([DeletedRecordId1] = @Pkey) END";
+            syncAdapter_tblConfig_MakeBusyReasonCode.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_MakeBusyReasonCode] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_MakeBusyReasonCode') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_MakeBusyReasonCode', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_MakeBusyReasonCode') AND ([DeletedRecordId1] = @Pkey) END END";
             syncAdapter_tblConfig_MakeBusyReasonCode.DeleteCommand.CommandType = CommandType.Text;
             syncAdapter_tblConfig_MakeBusyReasonCode.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", global::System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             syncAdapter_tblConfig_MakeBusyReasonCode.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
@@ -123,9 +123,9 @@ namespace jaltaRen.DataAccess
             syncAdapter_tblConfig_MakeBusyReasonCode.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", global::System.Data.SqlDbType.DateTime));
             syncAdapter_tblConfig_MakeBusyReasonCode.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", global::System.Data.SqlDbType.DateTime));
             // Returns nothing on a first sync (@sync_initialized = 0), since a new client has no
-            // rows to remove. Unlike the insert and update queries there is no IS NULL branch, so
-            // a tombstone whose DeletedByClientId is null is never selected.
-            syncAdapter_tblConfig_MakeBusyReasonCode.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_MakeBusyReasonCode') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            // rows to remove. Like the insert and update queries there is an IS NULL branch, so
+            // a tombstone whose DeletedByClientId is null is still selected.
+            syncAdapter_tblConfig_MakeBusyReasonCode.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_MakeBusyReasonCode') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter_tblConfig_MakeBusyReasonCode.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             syncAdapter_tblConfig_MakeBusyReasonCode.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
             syncAdapter_tblConfig_MakeBusyReasonCode.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", global::System.Data.SqlDbType.Bit));
