@@ -87,20 +87,20 @@ namespace jaltaRen.DataAccess
             SqlParameter parameter2 = new SqlParameter("@sync_row_count", SqlDbType.Int);
             parameter2.Direction = ParameterDirection.Output;
             adapter.UpdateCommand.Parameters.Add(parameter2);
-            // The tracking block runs whether or not the DELETE removed a row. It keeps at most
-            // one tracking row per table and key: an existing entry only gets its
-            // DeletedByClientId overwritten, so deleting the same key again never adds a
+            // The tracking block runs only when the DELETE removed a row. It keeps at most
+            // one tracking row per table and key: an existing entry gets its
+            // DeletedByClientId and DeletedOn overwritten, so deleting the same key again never adds a
             // duplicate. @sync_row_count is captured before the block, so it reflects only the
             // DELETE.
             adapter.DeleteCommand.CommandText =
                 "DELETE FROM [tblConfig_RingGroupProperties] WHERE ([FKQueue] = @FKQueue) " +
                 "AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; " +
-                "IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_RingGroupProperties') " +
+                "IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_RingGroupProperties') " +
                 "AND ([DeletedRecordId1] = @FKQueue)) BEGIN " +
                 "INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) " +
                 "VALUES ('tblConfig_RingGroupProperties', @FKQueue, @sync_client_id) END ELSE BEGIN " +
-                "UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_RingGroupProperties') " +
-                "AND ([DeletedRecordId1] = @FKQueue) END";
+                "UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_RingGroupProperties') " +
+                "AND ([DeletedRecordId1] = @FKQueue) END END";
             adapter.DeleteCommand.CommandType = CommandType.Text;
             adapter.DeleteCommand.Parameters.Add(new SqlParameter("@FKQueue", SqlDbType.UniqueIdentifier, 16, "FKQueue"));
             adapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -138,11 +138,11 @@ namespace jaltaRen.DataAccess
             adapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
             adapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
             // DeletedRecordId1 is aliased to FKQueue so the runtime can match deletes to the
-            // table's key column. Entries whose DeletedByClientId is NULL fail the "<>" test and
-            // are not returned.
+            // table's key column. Entries whose DeletedByClientId is NULL fail the "<>" test but
+            // are returned through the IS NULL test.
             adapter.SelectIncrementalDeletesCommand.CommandText =
                 "SELECT [DeletedRecordId1] as [FKQueue], [DeletedOn] FROM tblConfig_DeleteTracking WHERE " +
-                "(Tablename = 'tblConfig_RingGroupProperties') AND ([DeletedByClientId] <> @sync_client_id) AND " +
+                "(Tablename = 'tblConfig_RingGroupProperties') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND " +
                 "(@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             adapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             adapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
