@@ -92,18 +92,18 @@ namespace jaltaRen.DataAccess {
             // Deletes only when the row has not changed since the last received anchor, or when
             // the runtime forces the write. A row count of 0 tells the sync runtime the delete did
             // not apply. The tombstone in tblConfig_DeleteTracking is written after the delete
-            // whatever its row count. It is keyed by table name and DeletedRecordId1, so deleting
+            // only if its row count is above 0. It is keyed by table name and DeletedRecordId1, so deleting
             // the same key again updates DeletedByClientId instead of adding a second tracking
             // row.
             result.DeleteCommand.CommandText = "DELETE FROM [tblConfig_QueueControlPlan] WHERE ([Pkey] = @Pkey) AND (@sync_force_" +
                 "write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = " +
-                "@@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_" +
+                "@@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_" +
                 "DeleteTracking] WHERE ([Tablename] = \'tblConfig_QueueControlPlan\') AND ([Deleted" +
                 "RecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , " +
                 "[DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_QueueControlPlan\', @P" +
                 "key, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [Deleted" +
-                "ByClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_QueueControlPlan\') A" +
-                "ND ([DeletedRecordId1] = @Pkey) END";
+                "ByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_QueueControlPlan\') A" +
+                "ND ([DeletedRecordId1] = @Pkey) END END";
             result.DeleteCommand.CommandType = CommandType.Text;
             result.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
             result.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -145,7 +145,7 @@ namespace jaltaRen.DataAccess {
             // back.
             result.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHE" +
                 "RE (Tablename = \'tblConfig_QueueControlPlan\') AND ([DeletedByClientId] <> @sync_cl" +
-                "ient_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor " +
+                "ient_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor " +
                 "AND [DeletedOn] <= @sync_new_received_anchor)";
             result.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             result.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
