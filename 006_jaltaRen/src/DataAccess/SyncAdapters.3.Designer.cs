@@ -54,14 +54,14 @@ namespace jaltaRen.DataAccess {
             tblConfig_Schedule_ExclusionDaysAdapter.UpdateCommand.Parameters.Add(parameter2);
             tblConfig_Schedule_ExclusionDaysAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Schedule_ExclusionDays] WHERE ([Uid] = @Uid) AND" +
                 " (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sy" +
-                "nc_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1]" +
+                "nc_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1]" +
                 " FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_Schedule_Exclu" +
                 "sionDays\') AND ([DeletedRecordId1] = @Uid)) BEGIN INSERT INTO [tblConfi" +
                 "g_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES" +
                 " (\'tblConfig_Schedule_ExclusionDays\', @Uid, @sync_client_id) END ELSE B" +
                 "EGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id" +
-                " WHERE ([Tablename] = \'tblConfig_Schedule_ExclusionDays\') AND ([DeletedRecordId1" +
-                "] = @Uid) END";
+                ", [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_Schedule_ExclusionDays\') AND ([DeletedRecordId1" +
+                "] = @Uid) END END";
             tblConfig_Schedule_ExclusionDaysAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_Schedule_ExclusionDaysAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Uid", System.Data.SqlDbType.UniqueIdentifier, 16, "Uid"));
             tblConfig_Schedule_ExclusionDaysAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -90,7 +90,7 @@ namespace jaltaRen.DataAccess {
             tblConfig_Schedule_ExclusionDaysAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             tblConfig_Schedule_ExclusionDaysAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Uid], [DeletedOn] FROM tblConfig_DeleteTracking WH" +
                 "ERE (Tablename = \'tblConfig_Schedule_ExclusionDays\') AND ([DeletedByClientId] <>" +
-                " @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_receiv" +
+                " @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_receiv" +
                 "ed_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             tblConfig_Schedule_ExclusionDaysAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_Schedule_ExclusionDaysAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -160,14 +160,14 @@ namespace jaltaRen.DataAccess {
             tblConfig_Schedule_ExclusionDaysListAdapter.UpdateCommand.Parameters.Add(parameter7);
             tblConfig_Schedule_ExclusionDaysListAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Schedule_ExclusionDaysList] WHERE ([PKey] = @PKe" +
                 "y) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) S" +
-                "ET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecord" +
+                "ET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecord" +
                 "Id1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_Schedule_Exc" +
                 "lusionDaysList\') AND ([DeletedRecordId1] = @PKey)) BEGIN INSERT INTO [tb" +
                 "lConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) " +
                 "VALUES (\'tblConfig_Schedule_ExclusionDaysList\', @PKey, @sync_client_id) " +
                 "END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_" +
-                "client_id WHERE ([Tablename] = \'tblConfig_Schedule_ExclusionDaysList\') AND ([Dele" +
-                "tedRecordId1] = @PKey) END";
+                "client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_Schedule_ExclusionDaysList\') AND ([Dele" +
+                "tedRecordId1] = @PKey) END END";
             tblConfig_Schedule_ExclusionDaysListAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_Schedule_ExclusionDaysListAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@PKey", System.Data.SqlDbType.UniqueIdentifier, 16, "PKey"));
             tblConfig_Schedule_ExclusionDaysListAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -196,7 +196,7 @@ namespace jaltaRen.DataAccess {
             tblConfig_Schedule_ExclusionDaysListAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             tblConfig_Schedule_ExclusionDaysListAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [PKey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                 "HERE (Tablename = \'tblConfig_Schedule_ExclusionDaysList\') AND ([DeletedByClientId" +
-                "] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_rec" +
+                "] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_rec" +
                 "eived_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             tblConfig_Schedule_ExclusionDaysListAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_Schedule_ExclusionDaysListAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
