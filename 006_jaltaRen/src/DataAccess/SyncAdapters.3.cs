@@ -106,10 +106,10 @@ namespace jaltaRen.DataAccess {
             _Value.UpdateCommand.Parameters.Add(pSyncRowCountUpdate);
             // The delete and its tombstone run in one batch. The row count is captured right after
             // the DELETE, because the later tracking statements would overwrite @@rowcount. The
-            // tombstone is written or refreshed even when the guard removed no row. If a tombstone
-            // already exists for this key, only DeletedByClientId is updated, so the table keeps
+            // tombstone is written or refreshed only when the DELETE removed a row. If a tombstone
+            // already exists for this key, DeletedByClientId and DeletedOn are updated, so the table keeps
             // at most one entry per key from this command.
-            _Value.DeleteCommand.CommandText = "DELETE FROM [tblConfig_AgentGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_AgentGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_AgentGroup', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_AgentGroup') AND ([DeletedRecordId1] = @Pkey) END";
+            _Value.DeleteCommand.CommandText = "DELETE FROM [tblConfig_AgentGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_AgentGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_AgentGroup', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_AgentGroup') AND ([DeletedRecordId1] = @Pkey) END END";
             _Value.DeleteCommand.CommandType = CommandType.Text;
             _Value.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
             _Value.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -142,7 +142,7 @@ namespace jaltaRen.DataAccess {
             // column. When @sync_initialized is not 1, nothing is returned, so a first sync gets
             // no deletes. The window uses the same exclusive lower bound and inclusive upper bound
             // as the insert and update queries.
-            _Value.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = \'tblConfig_AgentGroup\') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            _Value.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = \'tblConfig_AgentGroup\') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             _Value.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             _Value.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
             _Value.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
