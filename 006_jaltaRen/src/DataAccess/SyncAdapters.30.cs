@@ -92,12 +92,13 @@ namespace jaltaRen.DataAccess {
             syncAdapter.UpdateCommand.Parameters.Add(paramsync_row_count1);
             // The delete only runs when forced or when the row has not changed since the last
             // anchor, as in the update. The tombstone is keyed by table name, FKPlan and
-            // ConditionNumber. An existing tombstone is reused and only its DeletedByClientId is
-            // restamped, so each key has at most one tombstone. The tombstone step comes after
-            // @sync_row_count is set, so its own @@rowcount does not replace the delete's count.
+            // ConditionNumber. An existing tombstone is reused and its DeletedByClientId and
+            // DeletedOn are restamped, so each key has at most one tombstone. The tombstone step
+            // comes after @sync_row_count is set, so its own @@rowcount does not replace the
+            // delete's count.
             syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_QueueControlPlan_DecisionTree] WHERE ([FKPlan] = @FKPlan AN" +
                 "D [ConditionNumber] = @ConditionNumber) AND (@sync_force_write = 1 OR ([Modified" +
-                "On] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXIS" +
+                "On] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXIS" +
                 "TS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordIdTypeInt2] FROM [tblCo" +
                 "nfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_QueueControlPlan_DecisionTr" +
                 "ee\') AND ([DeletedRecordId1] = @FKPlan) AND ([DeletedRecordIdTypeInt2] = @Condit" +
@@ -105,8 +106,8 @@ namespace jaltaRen.DataAccess {
                 "ecordId1], [DeletedRecordIdTypeInt2], [DeletedByClientId]) VALUES (\'tblConfig_Que" +
                 "ueControlPlan_DecisionTree\', @FKPlan, @ConditionNumber, @sync_client_id) END ELS" +
                 "E BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_" +
-                "id WHERE ([Tablename] = \'tblConfig_QueueControlPlan_DecisionTree\') AND ([DeletedR" +
-                "ecordId1] = @FKPlan) AND ([DeletedRecordIdTypeInt2] = @ConditionNumber) END";
+                "id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_QueueControlPlan_DecisionTree\') AND ([DeletedR" +
+                "ecordId1] = @FKPlan) AND ([DeletedRecordIdTypeInt2] = @ConditionNumber) END END";
             syncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKPlan", System.Data.SqlDbType.UniqueIdentifier, 16, "FKPlan"));
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ConditionNumber", System.Data.SqlDbType.Int, 4, "ConditionNumber"));
@@ -146,11 +147,11 @@ namespace jaltaRen.DataAccess {
             syncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             // Keys are aliased back to FKPlan and ConditionNumber so the client can match its
             // rows. When @sync_initialized is 0, no deletes are returned, so a first sync receives
-            // none. DeletedByClientId has no NULL branch, so tombstones without a client id are
-            // never selected.
+            // none. DeletedByClientId has a NULL branch, so tombstones without a client id are
+            // still selected.
             syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [FKPlan], [DeletedRecordIdTypeInt2] as [ConditionNumbe" +
                 "r], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = \'tblConfig_Queue" +
-                "ControlPlan_DecisionTree\') AND ([DeletedByClientId] <> @sync_client_id) AND (@syn" +
+                "ControlPlan_DecisionTree\') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@syn" +
                 "c_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <" +
                 "= @sync_new_received_anchor)";
             syncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
