@@ -99,19 +99,19 @@ namespace jaltaRen.DataAccess
             param56.Direction = global::System.Data.ParameterDirection.Output;
             _tableAdapter.UpdateCommand.Parameters.Add(param56);
             // @sync_row_count must be captured right after the DELETE, because the tracking
-            // statements that follow reset @@rowcount. The tracking block runs whether or not a
-            // row was deleted, so a delete rejected by the anchor check still writes or updates a
+            // statements that follow reset @@rowcount. The tracking block runs only if a row was
+            // deleted, so a delete rejected by the anchor check neither writes nor updates a
             // tracking row. The IF NOT EXISTS branch keeps a single tracking row per key: deleting
-            // the same key again only changes DeletedByClientId.
+            // the same key again changes DeletedByClientId and DeletedOn.
             _tableAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_QueueGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write =" +
                 " 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowco" +
-                "unt; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteT" +
+                "unt; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteT" +
                 "racking] WHERE ([Tablename] = \'tblConfig_QueueGroup\') AND ([DeletedRecordId1] = @P" +
                 "key)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId" +
                 "1], [DeletedByClientId]) VALUES (\'tblConfig_QueueGroup\', @Pkey, @sync_client_id) E" +
                 "ND ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_cl" +
-                "ient_id WHERE ([Tablename] = \'tblConfig_QueueGroup\') AND ([DeletedRecordId1] = @Pke" +
-                "y) END";
+                "ient_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_QueueGroup\') AND ([DeletedRecordId1] = @Pke" +
+                "y) END END";
             _tableAdapter.DeleteCommand.CommandType = global::System.Data.CommandType.Text;
             _tableAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@Pkey", global::System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             _tableAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
@@ -149,11 +149,11 @@ namespace jaltaRen.DataAccess
             _tableAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", global::System.Data.SqlDbType.DateTime));
             // The column is aliased as Pkey so that the runtime can match each tombstone to the
             // key column of the table. The @sync_initialized = 1 guard returns no deletes on a
-            // client's first sync. Because of the <> test, a tracking row whose DeletedByClientId
-            // is NULL is never returned.
+            // client's first sync. Because of the IS NULL test, a tracking row whose
+            // DeletedByClientId is NULL is still returned.
             _tableAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WH" +
                 "ERE (Tablename = \'tblConfig_QueueGroup\') AND ([DeletedByClientId] <> @sync_clien" +
-                "t_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND" +
+                "t_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND" +
                 " [DeletedOn] <= @sync_new_received_anchor)";
             _tableAdapter.SelectIncrementalDeletesCommand.CommandType = global::System.Data.CommandType.Text;
             _tableAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
@@ -242,15 +242,15 @@ namespace jaltaRen.DataAccess
             // row is kept per membership pair.
             _tableAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_QueueGroupMembers] WHERE ([FKQueue] = @FKQueue AND [FKQueu" +
                 "eGroup] = @FKQueueGroup) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_las" +
-                "t_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablen" +
+                "t_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablen" +
                 "ame], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE" +
                 " ([Tablename] = \'tblConfig_QueueGroupMembers\') AND ([DeletedRecordId1] = @FKQueue" +
                 ") AND ([DeletedRecordId2] = @FKQueueGroup)) BEGIN INSERT INTO [tblConfig_DeleteTra" +
                 "cking] ([Tablename] , [DeletedRecordId1], [DeletedRecordId2], [DeletedByClientId])" +
                 " VALUES (\'tblConfig_QueueGroupMembers\', @FKQueue, @FKQueueGroup, @sync_client_id) " +
                 "END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_c" +
-                "lient_id WHERE ([Tablename] = \'tblConfig_QueueGroupMembers\') AND ([DeletedRecordId" +
-                "1] = @FKQueue) AND ([DeletedRecordId2] = @FKQueueGroup) END";
+                "lient_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_QueueGroupMembers\') AND ([DeletedRecordId" +
+                "1] = @FKQueue) AND ([DeletedRecordId2] = @FKQueueGroup) END END";
             _tableAdapter.DeleteCommand.CommandType = global::System.Data.CommandType.Text;
             _tableAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@FKQueue", global::System.Data.SqlDbType.UniqueIdentifier, 16, "FKQueue"));
             _tableAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@FKQueueGroup", global::System.Data.SqlDbType.UniqueIdentifier, 16, "FKQueueGroup"));
@@ -293,7 +293,7 @@ namespace jaltaRen.DataAccess
             // bounds (last, new].
             _tableAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [FKQueue], [DeletedRecordId2] as [FKQueueGroup], [De" +
                 "letedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = \'tblConfig_QueueGroupMem" +
-                "bers\') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AN" +
+                "bers\') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AN" +
                 "D [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_" +
                 "anchor)";
             _tableAdapter.SelectIncrementalDeletesCommand.CommandType = global::System.Data.CommandType.Text;
