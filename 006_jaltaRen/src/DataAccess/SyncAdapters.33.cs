@@ -149,19 +149,20 @@ namespace jaltaRen.DataAccess
 			workParam1.Direction = ParameterDirection.Output;
 			syncAdapter.UpdateCommand.Parameters.Add(workParam1);
 			// A delete is recorded in tblConfig_DeleteTracking under the table name and Pkey so
-			// other clients can pull it. If a tracking row for that key already exists, only
-			// DeletedByClientId is overwritten, so each key keeps at most one tracking row. The
-			// tracking write runs even when the anchor check deletes nothing; @sync_row_count is
-			// captured before it, so the conflict signal still reflects only the DELETE.
+			// other clients can pull it. If a tracking row for that key already exists, its
+			// DeletedByClientId and DeletedOn are overwritten, so each key keeps at most one
+			// tracking row. The tracking write runs only when the DELETE removed a row;
+			// @sync_row_count is captured before it, so the conflict signal still reflects only
+			// the DELETE.
 			syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Schedule] WHERE ([Pkey] = @Pkey) AND (@sync_forc" +
 				"e_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count " +
-				"= @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig" +
+				"= @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig" +
 				"_DeleteTracking] WHERE ([Tablename] = \'tblConfig_Schedule\') AND ([DeletedRecordI" +
 				"d1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [Deleted" +
 				"RecordId1], [DeletedByClientId]) VALUES (\'tblConfig_Schedule\', @Pkey, @sync_clien" +
 				"t_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @" +
-				"sync_client_id WHERE ([Tablename] = \'tblConfig_Schedule\') AND ([DeletedRecordId1]" +
-				" = @Pkey) END";
+				"sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_Schedule\') AND ([DeletedRecordId1]" +
+				" = @Pkey) END END";
 			syncAdapter.DeleteCommand.CommandType = CommandType.Text;
 			syncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
 			syncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -208,12 +209,12 @@ namespace jaltaRen.DataAccess
 			syncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
 			syncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
 			// Deletes are sent only once the client is initialized (@sync_initialized = 1). On a
-			// first sync there is nothing local to remove. Unlike the insert and update queries,
-			// this one has no IS NULL branch, so tracking rows with a NULL DeletedByClientId are
-			// never selected.
+			// first sync there is nothing local to remove. Like the insert and update queries,
+			// this one has an IS NULL branch, so tracking rows with a NULL DeletedByClientId are
+			// still selected.
 			syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTrackin" +
 				"g WHERE (Tablename = \'tblConfig_Schedule\') AND ([DeletedByClientId] <> @sync_clie" +
-				"nt_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AN" +
+				"nt_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AN" +
 				"D [DeletedOn] <= @sync_new_received_anchor)";
 			syncAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 			syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
