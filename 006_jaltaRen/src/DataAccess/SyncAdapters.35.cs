@@ -90,9 +90,9 @@ namespace jaltaRen.DataAccess {
             // DELETE, before the tracking statements overwrite @@rowcount. The tracking row is
             // then inserted or updated so there is one entry per table and key, carrying the
             // deleting client's id. Other clients pick up the delete from this entry, and the
-            // deleting client is filtered out. The tracking write runs even when the delete
-            // affected no rows.
-            tableAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Trunk] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Trunk') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Trunk', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_Trunk') AND ([DeletedRecordId1] = @Pkey) END";
+            // deleting client is filtered out. The tracking write runs only when the delete
+            // affected a row.
+            tableAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Trunk] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Trunk') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Trunk', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_Trunk') AND ([DeletedRecordId1] = @Pkey) END END";
             tableAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tableAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             tableAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -128,9 +128,9 @@ namespace jaltaRen.DataAccess {
 
             // Deletes are returned only once the client has been initialized. On a first sync,
             // @sync_initialized = 0 makes this query return nothing, since there is no earlier
-            // state on the client to delete from. Unlike the insert and update queries, a NULL
-            // DeletedByClientId fails the "<>" test, so those entries are not returned.
-            tableAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Trunk') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            // state on the client to delete from. Like the insert and update queries, a NULL
+            // DeletedByClientId passes the IS NULL test, so those entries are returned.
+            tableAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Trunk') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             tableAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             tableAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             tableAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_initialized", System.Data.SqlDbType.Bit));
