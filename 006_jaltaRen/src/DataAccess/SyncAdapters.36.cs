@@ -109,10 +109,10 @@ namespace jaltaRen.DataAccess
          #region tblConfig_TrunkGroupMembersAdapter.DeleteCommand
          // Guarded by the same anchor rule as the update. The delete is then recorded in
          // tblConfig_DeleteTracking under the composite key, so it can be handed on to other
-         // clients. IF NOT EXISTS keeps a single tracking row per key. A repeated delete only
-         // re-stamps DeletedByClientId, so the delete is not returned to the client that sent it.
-         // The tracking step runs whether or not the DELETE itself removed a row.
-         tblConfig_TrunkGroupMembersAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_TrunkGroupMembers] WHERE ([FKTrunk] = @FKTrunk AND [FKTrunkGroup] = @FKTrunkGroup) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_TrunkGroupMembers') AND ([DeletedRecordId1] = @FKTrunk) AND ([DeletedRecordId2] = @FKTrunkGroup)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedRecordId2], [DeletedByClientId]) VALUES ('tblConfig_TrunkGroupMembers', @FKTrunk, @FKTrunkGroup, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_TrunkGroupMembers') AND ([DeletedRecordId1] = @FKTrunk) AND ([DeletedRecordId2] = @FKTrunkGroup) END";
+         // clients. IF NOT EXISTS keeps a single tracking row per key. A repeated delete
+         // re-stamps DeletedByClientId and DeletedOn, so the delete is not returned to the client
+         // that sent it. The tracking step runs only if the DELETE itself removed a row.
+         tblConfig_TrunkGroupMembersAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_TrunkGroupMembers] WHERE ([FKTrunk] = @FKTrunk AND [FKTrunkGroup] = @FKTrunkGroup) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_TrunkGroupMembers') AND ([DeletedRecordId1] = @FKTrunk) AND ([DeletedRecordId2] = @FKTrunkGroup)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedRecordId2], [DeletedByClientId]) VALUES ('tblConfig_TrunkGroupMembers', @FKTrunk, @FKTrunkGroup, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_TrunkGroupMembers') AND ([DeletedRecordId1] = @FKTrunk) AND ([DeletedRecordId2] = @FKTrunkGroup) END END";
 
          tblConfig_TrunkGroupMembersAdapter.DeleteCommand.CommandType = CommandType.Text;
 
@@ -187,7 +187,7 @@ namespace jaltaRen.DataAccess
          // can match the deletes to rows. @sync_initialized = 1 makes the first download return no
          // deletes, because a fresh client has nothing to remove. Deletes sent by the requesting
          // client are excluded, using the same window as the inserts.
-         tblConfig_TrunkGroupMembersAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [FKTrunk], [DeletedRecordId2] as [FKTrunkGroup], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_TrunkGroupMembers') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+         tblConfig_TrunkGroupMembersAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [FKTrunk], [DeletedRecordId2] as [FKTrunkGroup], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_TrunkGroupMembers') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 
          tblConfig_TrunkGroupMembersAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 
@@ -323,9 +323,9 @@ namespace jaltaRen.DataAccess
 
          #region tblConfig_CA_SubscriberAdapter.DeleteCommand
          // Same gate and delete tracking as the membership adapter, with one key column. An
-         // existing tracking row keeps one entry per Pkey and only has its DeletedByClientId
-         // updated.
-         tblConfig_CA_SubscriberAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_CA_Subscriber] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_CA_Subscriber') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_CA_Subscriber', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_CA_Subscriber') AND ([DeletedRecordId1] = @Pkey) END";
+         // existing tracking row keeps one entry per Pkey and has its DeletedByClientId and
+         // DeletedOn updated.
+         tblConfig_CA_SubscriberAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_CA_Subscriber] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_CA_Subscriber') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_CA_Subscriber', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_CA_Subscriber') AND ([DeletedRecordId1] = @Pkey) END END";
 
          tblConfig_CA_SubscriberAdapter.DeleteCommand.CommandType = CommandType.Text;
 
@@ -385,7 +385,7 @@ namespace jaltaRen.DataAccess
 
          // Pkey is aliased back from DeletedRecordId1 so the deletes map to table rows. No deletes
          // are returned until @sync_initialized is 1.
-         tblConfig_CA_SubscriberAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_CA_Subscriber') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+         tblConfig_CA_SubscriberAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_CA_Subscriber') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 
          tblConfig_CA_SubscriberAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 
