@@ -80,14 +80,14 @@ namespace jaltaRen.DataAccess
             //DeleteCommand
             adapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_CA_SubscriberGroup] WHERE ([Pkey] = @Pkey) AND " +
         "(@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @" +
-        "sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecord" +
+        "sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecord" +
         "Id1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_CA_Subscr" +
         "iberGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_De" +
         "leteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) " +
         "VALUES ('tblConfig_CA_SubscriberGroup', @Pkey, @sync_client_id) END ELSE " +
         "BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @" +
-        "sync_client_id WHERE ([Tablename] = 'tblConfig_CA_SubscriberGroup') AND ([Dele" +
-        "tedRecordId1] = @Pkey) END";
+        "sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_CA_SubscriberGroup') AND ([Dele" +
+        "tedRecordId1] = @Pkey) END END";
             adapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             adapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             adapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -125,7 +125,7 @@ namespace jaltaRen.DataAccess
             //SelectIncrementalDeletesCommand
             adapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_Delet" +
         "eTracking WHERE (Tablename = \'tblConfig_CA_SubscriberGroup\') AND ([D" +
-        "eletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [Deleted" +
+        "eletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [Deleted" +
         "On] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             adapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             adapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -240,13 +240,13 @@ namespace jaltaRen.DataAccess
             //DeleteCommand
             adapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_CA_SubscriberPlan] WHERE ([Pkey] = @Pkey) AND (@sync_fo" +
         "rce_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@" +
-        "rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_De" +
+        "rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_De" +
         "leteTracking] WHERE ([Tablename] = 'tblConfig_CA_SubscriberPlan') AND ([Deleted" +
         "RecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename" +
         "] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_CA_SubscriberPlan', @Pk" +
         "ey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [" +
-        "DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_CA_SubscriberPlan')" +
-        " AND ([DeletedRecordId1] = @Pkey) END";
+        "DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_CA_SubscriberPlan')" +
+        " AND ([DeletedRecordId1] = @Pkey) END END";
             adapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             adapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             adapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -288,7 +288,7 @@ namespace jaltaRen.DataAccess
             //SelectIncrementalDeletesCommand
             adapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_Delet" +
         "eTracking WHERE (Tablename = \'tblConfig_CA_SubscriberPlan\') AND ([D" +
-        "eletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [Deleted" +
+        "eletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [Deleted" +
         "On] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             adapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             adapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
