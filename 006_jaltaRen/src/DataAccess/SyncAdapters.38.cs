@@ -71,13 +71,13 @@ namespace jaltaRen.DataAccess
             paramUpdateRowCount.Direction = System.Data.ParameterDirection.Output;
             result.UpdateCommand.Parameters.Add(paramUpdateRowCount);
             // The DELETE uses the same anchor guard as the UPDATE. The tombstone step after it
-            // runs whether or not a row was removed, because @sync_row_count is captured first and
-            // the later statements do not touch it.
+            // runs only if a row was removed, which works because @sync_row_count is captured
+            // first and the later statements do not touch it.
             result.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members] WHERE ([FKOption] = @FKOption AND [FKSubscriberPlan] = @FKSubscriberPlan) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) " +
                 @"SET @sync_row_count = @@rowcount; " +
-                @"IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members') AND ([DeletedRecordId1] = @FKOption) AND ([DeletedRecordId2] = @FKSubscriberPlan)) " +
+                @"IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members') AND ([DeletedRecordId1] = @FKOption) AND ([DeletedRecordId2] = @FKSubscriberPlan)) " +
                 @"BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedRecordId2], [DeletedByClientId]) VALUES ('tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members', @FKOption, @FKSubscriberPlan, @sync_client_id) END " +
-                @"ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members') AND ([DeletedRecordId1] = @FKOption) AND ([DeletedRecordId2] = @FKSubscriberPlan) END";
+                @"ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members') AND ([DeletedRecordId1] = @FKOption) AND ([DeletedRecordId2] = @FKSubscriberPlan) END END";
             result.DeleteCommand.CommandType = System.Data.CommandType.Text;
             result.DeleteCommand.Parameters.Add(new SqlParameter(@"@FKOption", System.Data.SqlDbType.UniqueIdentifier, 16, @"FKOption"));
             result.DeleteCommand.Parameters.Add(new SqlParameter(@"@FKSubscriberPlan", System.Data.SqlDbType.UniqueIdentifier, 16, @"FKSubscriberPlan"));
@@ -115,7 +115,7 @@ namespace jaltaRen.DataAccess
             // each deleted row to the local primary key.
             result.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [FKOption], [DeletedRecordId2] as [FKSubscriberPlan], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = \'tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members\') AND ([DeletedByClientId]" +
                 " <> " +
-                "@sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_receive" +
+                "@sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_receive" +
                 "d_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             result.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             result.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter(@"@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -195,9 +195,9 @@ namespace jaltaRen.DataAccess
             // and only the Tablename literal separates them, so it has to match TableName exactly.
             result.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_CA_SubscriberPlanDNISRates] WHERE ([FKSubscriberPlan] = @FKSubscriberPlan AND [FKDNIS] = @FKDNIS) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) " +
                 @"SET @sync_row_count = @@rowcount; " +
-                @"IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_CA_SubscriberPlanDNISRates') AND ([DeletedRecordId1] = @FKSubscriberPlan) AND ([DeletedRecordId2] = @FKDNIS)) " +
+                @"IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_CA_SubscriberPlanDNISRates') AND ([DeletedRecordId1] = @FKSubscriberPlan) AND ([DeletedRecordId2] = @FKDNIS)) " +
                 @"BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedRecordId2], [DeletedByClientId]) VALUES ('tblConfig_CA_SubscriberPlanDNISRates', @FKSubscriberPlan, @FKDNIS, @sync_client_id) END " +
-                @"ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_CA_SubscriberPlanDNISRates') AND ([DeletedRecordId1] = @FKSubscriberPlan) AND ([DeletedRecordId2] = @FKDNIS) END";
+                @"ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_CA_SubscriberPlanDNISRates') AND ([DeletedRecordId1] = @FKSubscriberPlan) AND ([DeletedRecordId2] = @FKDNIS) END END";
             result.DeleteCommand.CommandType = System.Data.CommandType.Text;
             result.DeleteCommand.Parameters.Add(new SqlParameter(@"@FKSubscriberPlan", System.Data.SqlDbType.UniqueIdentifier, 16, @"FKSubscriberPlan"));
             result.DeleteCommand.Parameters.Add(new SqlParameter(@"@FKDNIS", System.Data.SqlDbType.UniqueIdentifier, 16, @"FKDNIS"));
@@ -225,11 +225,11 @@ namespace jaltaRen.DataAccess
             result.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter(@"@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             result.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter(@"@sync_last_received_anchor", System.Data.SqlDbType.DateTime));
             result.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter(@"@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
-            // As in the other adapter, a tombstone with a NULL DeletedByClientId is not returned,
+            // As in the other adapter, a tombstone with a NULL DeletedByClientId is returned,
             // and no deletes are sent until the client is initialized.
             result.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [FKSubscriberPlan], [DeletedRecordId2] as [FKDNIS], [D" +
                 "eletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = \'tblConfig_CA_Subscribe" +
-                "rPlanDNISRates\') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initial" +
+                "rPlanDNISRates\') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initial" +
                 "ized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_ne" +
                 "w_received_anchor)";
             result.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
