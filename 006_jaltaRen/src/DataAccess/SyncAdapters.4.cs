@@ -94,13 +94,13 @@ using Microsoft.Synchronization;
             // 
             syncAdapter1.DeleteCommand.CommandText = "DELETE FROM [tblConfig_AgentGroupMembers] WHERE ([Pkey] = @Pkey) AND (@sync_force_" +
                 "write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count =" +
-                " @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfi" +
+                " @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfi" +
                 "g_DeleteTracking] WHERE ([Tablename] = \'tblConfig_AgentGroupMembers\') AND ([Delet" +
                 "edRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] " +
                 ", [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_AgentGroupMembers\', " +
                 "@Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [Del" +
-                "etedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_AgentGroupMembe" +
-                "rs\') AND ([DeletedRecordId1] = @Pkey) END";
+                "etedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_AgentGroupMembe" +
+                "rs\') AND ([DeletedRecordId1] = @Pkey) END END";
 
             syncAdapter1.DeleteCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter1.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
@@ -146,7 +146,7 @@ using Microsoft.Synchronization;
             // 
             syncAdapter1.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHER" +
                 "E (Tablename = \'tblConfig_AgentGroupMembers\') AND ([DeletedByClientId] <> @sync_c" +
-                "lient_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_ancho" +
+                "lient_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_ancho" +
                 "r AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter1.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter1.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -260,13 +260,13 @@ using Microsoft.Synchronization;
             // -- DELETE Command -- 
             // 
             syncAdapter1.DeleteCommand.CommandText = "DELETE FROM [tblConfig_ANI] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR (" +
-                "[ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF" +
+                "[ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF" +
                 " NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking" +
                 "] WHERE ([Tablename] = \'tblConfig_ANI\') AND ([DeletedRecordId1] = @Pkey)) BEGIN I" +
                 "NSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [Deleted" +
                 "ByClientId]) VALUES (\'tblConfig_ANI\', @Pkey, @sync_client_id) END ELSE BEGIN UPDAT" +
-                "E [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Ta" +
-                "blename] = \'tblConfig_ANI\') AND ([DeletedRecordId1] = @Pkey) END";
+                "E [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Ta" +
+                "blename] = \'tblConfig_ANI\') AND ([DeletedRecordId1] = @Pkey) END END";
 
             syncAdapter1.DeleteCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter1.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
@@ -311,7 +311,7 @@ using Microsoft.Synchronization;
             // -- SELECT Command for Incremental Deletes (tblConfig_ANI) -- 
             // 
             syncAdapter1.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHE" +
-                "RE (Tablename = \'tblConfig_ANI\') AND ([DeletedByClientId] <> @sync_client_id) AND" +
+                "RE (Tablename = \'tblConfig_ANI\') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND" +
                 " (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [Deleted" +
                 "On] <= @sync_new_received_anchor)";
             syncAdapter1.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
