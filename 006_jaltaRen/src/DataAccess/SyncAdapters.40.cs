@@ -206,11 +206,11 @@ namespace jaltaRen.DataAccess
             // 
             SyncAdapter_tblConfig_CA_DigitPatterns_ServiceSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_CA_DigitPatterns] WHERE ([Pkey] = @Pkey) AND (@sync_force" +
     "_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count " +
-    "= @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConf" +
+    "= @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConf" +
     "ig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_CA_DigitPatterns\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_CA_DigitPatterns\', @P" +
     "key, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [Delet" +
-    "edByClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_CA_DigitPattern" +
-    "s\') AND ([DeletedRecordId1] = @Pkey) END";
+    "edByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_CA_DigitPattern" +
+    "s\') AND ([DeletedRecordId1] = @Pkey) END END";
             SyncAdapter_tblConfig_CA_DigitPatterns_ServiceSyncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             // @Pkey is the only row value the delete needs. It identifies both the row to remove
             // and the tracking entry to write.
@@ -279,7 +279,7 @@ namespace jaltaRen.DataAccess
             // 
             // SelectIncrementalDeletesCommand
             // 
-            SyncAdapter_tblConfig_CA_DigitPatterns_ServiceSyncAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_CA_DigitPatterns') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            SyncAdapter_tblConfig_CA_DigitPatterns_ServiceSyncAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_CA_DigitPatterns') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             SyncAdapter_tblConfig_CA_DigitPatterns_ServiceSyncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             _DMLSQLParameter = new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier);
 
@@ -495,13 +495,13 @@ namespace jaltaRen.DataAccess
             // 
             SyncAdapter_tblConfig_DNDReasonCode_ServiceSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_DNDReasonCode] WHERE ([Pkey] = @Pkey) AND (@sync_force_wr" +
     "ite = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @" +
-    "@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_" +
+    "@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_" +
     "DeleteTracking] WHERE ([Tablename] = \'tblConfig_DNDReasonCode\') AND ([DeletedRec" +
     "ordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [D" +
     "eletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_DNDReasonCode\', @Pkey," +
     " @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedB" +
-    "yClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_DNDReasonCode\') AND" +
-    " ([DeletedRecordId1] = @Pkey) END";
+    "yClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_DNDReasonCode\') AND" +
+    " ([DeletedRecordId1] = @Pkey) END END";
             SyncAdapter_tblConfig_DNDReasonCode_ServiceSyncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             _DMLSQLParameter = new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey");
 
@@ -570,7 +570,7 @@ namespace jaltaRen.DataAccess
             // 
             // SelectIncrementalDeletesCommand
             // 
-            SyncAdapter_tblConfig_DNDReasonCode_ServiceSyncAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_DNDReasonCode') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            SyncAdapter_tblConfig_DNDReasonCode_ServiceSyncAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_DNDReasonCode') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             SyncAdapter_tblConfig_DNDReasonCode_ServiceSyncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             _DMLSQLParameter = new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier);
 
