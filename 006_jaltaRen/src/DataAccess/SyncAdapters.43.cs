@@ -75,11 +75,11 @@ namespace jaltaRen.DataAccess
 			SqlParameter parameter6 = new SqlParameter("@sync_row_count", SqlDbType.Int);
 			parameter6.Direction = ParameterDirection.Output;
 			adapter1.UpdateCommand.Parameters.Add(parameter6);
-			// The tracking row is written even when the DELETE matched nothing, so @sync_row_count
+			// The tracking row is written only when the DELETE matched a row, and @sync_row_count
 			// reflects only the base-table delete. Exactly one tracking entry is kept per table
-			// and key. A repeated delete only reassigns DeletedByClientId, so the same client does
-			// not receive its own delete back.
-			adapter1.DeleteCommand.CommandText = "DELETE FROM [tblConfig_CA_ChargeBand] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_CA_ChargeBand') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_CA_ChargeBand', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_CA_ChargeBand') AND ([DeletedRecordId1] = @Pkey) END";
+			// and key. A repeated delete reassigns DeletedByClientId and DeletedOn, so the same
+			// client does not receive its own delete back.
+			adapter1.DeleteCommand.CommandText = "DELETE FROM [tblConfig_CA_ChargeBand] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_CA_ChargeBand') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_CA_ChargeBand', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_CA_ChargeBand') AND ([DeletedRecordId1] = @Pkey) END END";
 			adapter1.DeleteCommand.CommandType = CommandType.Text;
 			adapter1.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 0x10, "Pkey"));
 			adapter1.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -108,9 +108,9 @@ namespace jaltaRen.DataAccess
 			adapter1.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
 			adapter1.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
 			// Deletes are sent only when @sync_initialized is 1, so a client's first sync receives
-			// no tombstones. A NULL DeletedByClientId fails the <> test, so such entries are never
-			// selected.
-			adapter1.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_CA_ChargeBand') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			// no tombstones. A NULL DeletedByClientId passes the IS NULL test, so such entries are
+			// still selected.
+			adapter1.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_CA_ChargeBand') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			adapter1.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 			adapter1.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			adapter1.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
