@@ -147,21 +147,21 @@ namespace jaltaRen.DataAccess
             tblCCS_RecurrenceAdapter.UpdateCommand.Parameters.Add(tblCCS_RecurrenceAdapter_parameter2);
             // The delete uses the same guard as the update: it applies only with @sync_force_write
             // = 1 or when ModifiedOn <= @sync_last_received_anchor, and otherwise sets
-            // @sync_row_count to 0. The tracking statement after it runs whatever the row count
-            // was. It keeps a single tracking row per (Tablename, DeletedRecordId1). It inserts
-            // that row the first time, and on later deletes of the same id it only rewrites
-            // DeletedByClientId, so duplicates never build up. The table name is written as a
-            // literal in both branches and must match the literal in the delete queries below, or
-            // the tracked deletes will not be found.
+            // @sync_row_count to 0. The tracking statement after it runs only if the row count
+            // was above 0. It keeps a single tracking row per (Tablename, DeletedRecordId1). It
+            // inserts that row the first time, and on later deletes of the same id it rewrites
+            // DeletedOn and DeletedByClientId, so duplicates never build up. The table name is
+            // written as a literal in both branches and must match the literal in the delete
+            // queries below, or the tracked deletes will not be found.
             tblCCS_RecurrenceAdapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_Recurrence] WHERE ([RecurrenceID] = @RecurrenceID) AND (@sync_" +
                 "force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_c" +
-                "ount = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblC" +
+                "ount = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblC" +
                 "onfig_DeleteTracking] WHERE ([Tablename] = \'tblCCS_Recurrence\') AND ([DeletedRecor" +
                 "dId1] = @RecurrenceID)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename" +
                 "] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblCCS_Recurrence\', @Recurren" +
                 "ceID, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [Dele" +
-                "tedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblCCS_Recurrence\') AND ([D" +
-                "eletedRecordId1] = @RecurrenceID) END";
+                "tedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblCCS_Recurrence\') AND ([D" +
+                "eletedRecordId1] = @RecurrenceID) END END";
             tblCCS_RecurrenceAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tblCCS_RecurrenceAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@RecurrenceID", System.Data.SqlDbType.UniqueIdentifier, 16, "RecurrenceID"));
             tblCCS_RecurrenceAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -215,10 +215,10 @@ namespace jaltaRen.DataAccess
             // window is half-open, (last, new], so a deletion stamped exactly at the last anchor
             // is not sent twice. DeletedByClientId <> @sync_client_id leaves out this client's own
             // deletions. That comparison is also not true when DeletedByClientId is NULL, so such
-            // rows are never returned here.
+            // rows are returned through a separate IS NULL test.
             tblCCS_RecurrenceAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [RecurrenceID], [DeletedOn] FROM tblConfig_DeleteTrac" +
                 "king WHERE (Tablename = \'tblCCS_Recurrence\') AND ([DeletedByClientId] <> @sync_cl" +
-                "ient_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_ancho" +
+                "ient_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_ancho" +
                 "r AND [DeletedOn] <= @sync_new_received_anchor)";
             tblCCS_RecurrenceAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             tblCCS_RecurrenceAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
