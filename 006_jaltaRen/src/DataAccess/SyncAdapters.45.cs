@@ -91,19 +91,19 @@ namespace jaltaRen.DataAccess {
             // Deletion happens only if nobody changed the row after this client last received it
             // (ModifiedOn <= last received anchor) or the write is forced. @sync_row_count records
             // the rows removed, so 0 means the row was missing or changed too recently. The
-            // tombstone below is written either way, even when no row was deleted.
+            // tombstone below is written only when a row was deleted.
             _tblConfig_CA_SubscriberGroup_MembersAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_CA_SubscriberGroup_Members] WHERE ([FKSubscriberGroup] = " +
                     "@FKSubscriberGroup AND [FKSubscriber] = @FKSubscriber) AND (@sync_force_write = " +
                     "1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount" +
-                    "; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [" +
+                    "; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [" +
                     "tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_CA_SubscriberGroup_Mem" +
                     "bers\') AND ([DeletedRecordId1] = @FKSubscriberGroup) AND ([DeletedRecordId2] = @" +
                     "FKSubscriber)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [Delet" +
                     "edRecordId1], [DeletedRecordId2], [DeletedByClientId]) VALUES (\'tblConfig_CA_Subs" +
                     "criberGroup_Members\', @FKSubscriberGroup, @FKSubscriber, @sync_client_id) END EL" +
                     "SE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client" +
-                    "_id WHERE ([Tablename] = \'tblConfig_CA_SubscriberGroup_Members\') AND ([DeletedRec" +
-                    "ordId1] = @FKSubscriberGroup) AND ([DeletedRecordId2] = @FKSubscriber) END";
+                    "_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_CA_SubscriberGroup_Members\') AND ([DeletedRec" +
+                    "ordId1] = @FKSubscriberGroup) AND ([DeletedRecordId2] = @FKSubscriber) END END";
             _tblConfig_CA_SubscriberGroup_MembersAdapter.DeleteCommand.CommandType = CommandType.Text;
             _tblConfig_CA_SubscriberGroup_MembersAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@FKSubscriberGroup", SqlDbType.UniqueIdentifier, 16, "FKSubscriberGroup"));
             _tblConfig_CA_SubscriberGroup_MembersAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@FKSubscriber", SqlDbType.UniqueIdentifier, 16, "FKSubscriber"));
@@ -147,11 +147,11 @@ namespace jaltaRen.DataAccess {
             _tblConfig_CA_SubscriberGroup_MembersAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
             // Tombstones are returned only when @sync_initialized is 1, so a first synchronization
             // receives no deletes. Key columns are aliased back to the table's own key names so
-            // the receiving side can match rows. Unlike the other change queries, a NULL
-            // DeletedByClientId is not admitted here.
+            // the receiving side can match rows. Like the other change queries, a NULL
+            // DeletedByClientId is admitted here.
             _tblConfig_CA_SubscriberGroup_MembersAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [FKSubscriberGroup], [DeletedRecordId2] as [FKSubsc" +
                     "riber], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = \'tblConfig_C" +
-                    "A_SubscriberGroup_Members\') AND ([DeletedByClientId] <> @sync_client_id) AND (@sy" +
+                    "A_SubscriberGroup_Members\') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sy" +
                     "nc_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <" +
                     "= @sync_new_received_anchor)";
             _tblConfig_CA_SubscriberGroup_MembersAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
@@ -240,17 +240,17 @@ namespace jaltaRen.DataAccess {
                 = ParameterDirection.Output;
             _tblEnterprise_ClusterNameAdapter.UpdateCommand.Parameters.Add(_tblEnterprise_ClusterNameAdapter_parameter2);
             // The tombstone for this table uses only DeletedRecordId1, because the key is the
-            // single column Pkey. It is written or re-stamped even when the guarded delete removed
-            // no row.
+            // single column Pkey. It is written or re-stamped only when the guarded delete removed
+            // a row.
             _tblEnterprise_ClusterNameAdapter.DeleteCommand.CommandText = "DELETE FROM [tblEnterprise_ClusterName] WHERE ([Pkey] = @Pkey) AND (@sync_force_" +
                     "write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = " +
-                    "@@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_" +
+                    "@@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_" +
                     "DeleteTracking] WHERE ([Tablename] = \'tblEnterprise_ClusterName\') AND ([DeletedRe" +
                     "cordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [De" +
                     "letedRecordId1], [DeletedByClientId]) VALUES (\'tblEnterprise_ClusterName\', @Pkey," +
                     " @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByC" +
-                    "lientId] = @sync_client_id WHERE ([Tablename] = \'tblEnterprise_ClusterName\') AND (" +
-                    "[DeletedRecordId1] = @Pkey) END";
+                    "lientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblEnterprise_ClusterName\') AND (" +
+                    "[DeletedRecordId1] = @Pkey) END END";
             _tblEnterprise_ClusterNameAdapter.DeleteCommand.CommandType = CommandType.Text;
             _tblEnterprise_ClusterNameAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
             _tblEnterprise_ClusterNameAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -285,7 +285,7 @@ namespace jaltaRen.DataAccess {
             // Pkey so that it lines up with the table's key.
             _tblEnterprise_ClusterNameAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking" +
                     " WHERE (Tablename = \'tblEnterprise_ClusterName\') AND ([DeletedByClientId] <> @syn" +
-                    "c_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anc" +
+                    "c_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anc" +
                     "hor AND [DeletedOn] <= @sync_new_received_anchor)";
             _tblEnterprise_ClusterNameAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             _tblEnterprise_ClusterNameAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
