@@ -99,11 +99,11 @@ namespace jaltaRen.DataAccess
             _tblEnterprise_ComputerSyncAdapter.UpdateCommand.Parameters.Add(tblEnterprise_ComputerUpdate_RowCountParam);
             // @sync_row_count is captured straight after the DELETE, so it reflects only the row
             // removal and not the tracking statements that follow. The framework uses a count of 0
-            // to detect a conflict. The tracking entry is written or refreshed whether or not the
+            // to detect a conflict. The tracking entry is written or refreshed only if the
             // DELETE matched a row. The IF NOT EXISTS keeps at most one tracking row per table and
-            // key. On a repeat delete only DeletedByClientId changes, and DeletedOn is not set by
-            // this statement.
-            _tblEnterprise_ComputerSyncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblEnterprise_Computer] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterprise_Computer') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterprise_Computer', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblEnterprise_Computer') AND ([DeletedRecordId1] = @Pkey) END";
+            // key. On a repeat delete DeletedByClientId changes, and DeletedOn is set to DEFAULT
+            // by this statement.
+            _tblEnterprise_ComputerSyncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblEnterprise_Computer] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterprise_Computer') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterprise_Computer', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblEnterprise_Computer') AND ([DeletedRecordId1] = @Pkey) END END";
             _tblEnterprise_ComputerSyncAdapter.DeleteCommand.CommandType = CommandType.Text;
             _tblEnterprise_ComputerSyncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
             _tblEnterprise_ComputerSyncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -137,7 +137,7 @@ namespace jaltaRen.DataAccess
             // the table key. @sync_initialized = 1 returns nothing on a client's first sync,
             // because that client has no earlier rows to remove. Deletions made by the requesting
             // client are excluded through DeletedByClientId.
-            _tblEnterprise_ComputerSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterprise_Computer') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            _tblEnterprise_ComputerSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterprise_Computer') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             _tblEnterprise_ComputerSyncAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             _tblEnterprise_ComputerSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
             // This is 0 until the client has completed a first synchronization.
