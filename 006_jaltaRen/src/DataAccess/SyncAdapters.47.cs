@@ -287,12 +287,12 @@ namespace jaltaRen.DataAccess
             // This runs three steps in order. First the row is deleted under the same anchor and
             // force-write rule as the update. Then @sync_row_count is captured straight away, so
             // it reflects only the DELETE and not the tracking statements that follow. Finally the
-            // tombstone in tblConfig_DeleteTracking is inserted or updated. The IF NOT EXISTS
-            // check keeps one tracking row per (Tablename, DeletedRecordId1): a repeated delete of
-            // the same key only reassigns DeletedByClientId and never adds a duplicate.
-            // DeletedByClientId is what lets SelectIncrementalDeletesCommand skip the deleting
-            // client.
-            tableAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblEnterpriseConfig_Enterprise] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_Enterprise') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Enterprise', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblEnterpriseConfig_Enterprise') AND ([DeletedRecordId1] = @Pkey) END";
+            // tombstone in tblConfig_DeleteTracking is upserted if a row was deleted. The IF NOT
+            // EXISTS check keeps one tracking row per (Tablename, DeletedRecordId1): a repeated
+            // delete of the same key reassigns DeletedByClientId and DeletedOn but never adds a
+            // duplicate. DeletedByClientId is what lets SelectIncrementalDeletesCommand skip the
+            // deleting client.
+            tableAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblEnterpriseConfig_Enterprise] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_Enterprise') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Enterprise', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblEnterpriseConfig_Enterprise') AND ([DeletedRecordId1] = @Pkey) END END";
             tableAdapter.DeleteCommand.CommandType = global::System.Data.CommandType.Text;
             // Only the key is bound from the row. No other column values are needed to delete or
             // to write the tombstone.
@@ -333,7 +333,7 @@ namespace jaltaRen.DataAccess
             // deletes, since that client holds none of the server's rows yet. The key is aliased
             // as [Pkey] so the framework can match each tombstone to the client table's primary
             // key.
-            tableAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Enterprise') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            tableAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Enterprise') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             tableAdapter.SelectIncrementalDeletesCommand.CommandType = global::System.Data.CommandType.Text;
             tableAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
             // This is 0 on a client's first sync and 1 afterwards. It gates the whole delete
