@@ -185,19 +185,19 @@ namespace jaltaRen.DataAccess
             // @sync_row_count is captured straight after the DELETE, before the tracking
             // statements run. Moving it later would make @@rowcount report the tracking write
             // instead of the delete. It uses the same ModifiedOn/force-write conflict rule as the
-            // update. The tombstone upsert in tblConfig_DeleteTracking runs whatever the delete
-            // count was. IF NOT EXISTS keeps at most one tombstone per table and key, and a repeat
-            // delete only restamps DeletedByClientId.
+            // update. The tombstone upsert in tblConfig_DeleteTracking runs only if the delete
+            // count > 0. IF NOT EXISTS keeps at most one tombstone per table and key, and a repeat
+            // delete restamps DeletedByClientId and DeletedOn.
             syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI] WHERE ([Pkey] = @Pk" +
                 "ey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) S" +
-                "ET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecord" +
+                "ET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecord" +
                 "Id1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblEnterpriseConfig_No" +
                 "de_Attributes_3300ICPMiTAI\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO " +
                 "[tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]" +
                 ") VALUES (\'tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI\', @Pkey, @sync_client_" +
                 "id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sy" +
-                "nc_client_id WHERE ([Tablename] = \'tblEnterpriseConfig_Node_Attributes_3300ICPMiTA" +
-                "I\') AND ([DeletedRecordId1] = @Pkey) END";
+                "nc_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblEnterpriseConfig_Node_Attributes_3300ICPMiTA" +
+                "I\') AND ([DeletedRecordId1] = @Pkey) END END";
             syncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             // Recorded as DeletedByClientId, so the incremental delete query does not send this
@@ -270,11 +270,11 @@ namespace jaltaRen.DataAccess
             // The Tablename filter matters because tblConfig_DeleteTracking is shared by several
             // tables. No deletes are returned until @sync_initialized = 1, so a first sync sends
             // no tombstones. DeletedRecordId1 is aliased to Pkey so the row matches the table's
-            // key column. This query has no IS NULL branch, so a tombstone with a NULL
-            // DeletedByClientId is never returned.
+            // key column. This query has an IS NULL branch, so a tombstone with a NULL
+            // DeletedByClientId is still returned.
             syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking " +
                 "WHERE (Tablename = \'tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI\') AND ([Delet" +
-                "edByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @s" +
+                "edByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @s" +
                 "ync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
