@@ -118,10 +118,10 @@ namespace jaltaRen.DataAccess
             // Deletes only when forced or when the local row has not changed since the last
             // anchor, so a newer local edit is kept as a conflict. @sync_row_count is taken
             // straight after the DELETE, before the tracking statements, so it counts deleted rows
-            // only. The tombstone is written even when no row was deleted, and an existing
-            // tombstone for the same key is reused with its client id replaced, so there is at
-            // most one tracking row per key.
-            tblConfig_Attributes_Chat_QueueSyncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_Attributes_Chat_Queue] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Attributes_Chat_Queue') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Attributes_Chat_Queue', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_Attributes_Chat_Queue') AND ([DeletedRecordId1] = @Pkey) END";
+            // only. The tombstone is written only when a row was deleted, and an existing
+            // tombstone for the same key is reused with its client id and DeletedOn replaced, so
+            // there is at most one tracking row per key.
+            tblConfig_Attributes_Chat_QueueSyncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_Attributes_Chat_Queue] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Attributes_Chat_Queue') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Attributes_Chat_Queue', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_Attributes_Chat_Queue') AND ([DeletedRecordId1] = @Pkey) END END";
             tblConfig_Attributes_Chat_QueueSyncAdapter.DeleteCommand.CommandType = CommandType.Text;
             tblConfig_Attributes_Chat_QueueSyncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
             tblConfig_Attributes_Chat_QueueSyncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -165,11 +165,11 @@ namespace jaltaRen.DataAccess
             tblConfig_Attributes_Chat_QueueSyncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime));
             tblConfig_Attributes_Chat_QueueSyncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             // When @sync_initialized is 0, this query returns nothing, so a client syncing for the
-            // first time gets no deletes. Tombstones with a NULL DeletedByClientId are never
-            // returned, because <> does not match NULL.
+            // first time gets no deletes. Tombstones with a NULL DeletedByClientId are still
+            // returned by an explicit IS NULL test, because <> does not match NULL.
             tblConfig_Attributes_Chat_QueueSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WH" +
                 "ERE (Tablename = \'tblConfig_Attributes_Chat_Queue\') AND ([DeletedByClientId] <> " +
-                "@sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_receive" +
+                "@sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_receive" +
                 "d_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             tblConfig_Attributes_Chat_QueueSyncAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             tblConfig_Attributes_Chat_QueueSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
