@@ -99,9 +99,9 @@ namespace jaltaRen.DataAccess
 			// The delete runs only when the server row has not changed since this client's last
 			// download (ModifiedOn <= @sync_last_received_anchor), unless @sync_force_write is 1.
 			// A row edited on the server after that anchor is left in place, @sync_row_count comes
-			// back 0, and that zero is what reports the conflict. The tombstone step runs either
-			// way, so a delete that removed no row still leaves or refreshes a tracking entry.
-			tblEnterpriseConfig_Node_Attributes_ExchangeAdapter.DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_Node_Attributes_Exchange] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_Node_Attributes_Exchange') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Node_Attributes_Exchange', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblEnterpriseConfig_Node_Attributes_Exchange') AND ([DeletedRecordId1] = @Pkey) END";
+			// back 0, and that zero is what reports the conflict. The tombstone step runs only
+			// if a row was deleted, so a delete that removed no row leaves tracking untouched.
+			tblEnterpriseConfig_Node_Attributes_ExchangeAdapter.DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_Node_Attributes_Exchange] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_Node_Attributes_Exchange') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Node_Attributes_Exchange', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblEnterpriseConfig_Node_Attributes_Exchange') AND ([DeletedRecordId1] = @Pkey) END END";
 			tblEnterpriseConfig_Node_Attributes_ExchangeAdapter.DeleteCommand.CommandType = CommandType.Text;
 			tblEnterpriseConfig_Node_Attributes_ExchangeAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
 			tblEnterpriseConfig_Node_Attributes_ExchangeAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -132,10 +132,10 @@ namespace jaltaRen.DataAccess
 			tblEnterpriseConfig_Node_Attributes_ExchangeAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
 			// No deletes are returned until @sync_initialized is 1, so a client's first download
 			// gets only current rows and no tombstones. DeletedRecordId1 is renamed to Pkey so the
-			// result matches the table's key column. Unlike the inserts and updates queries, this
-			// one has no IS NULL branch, so a tombstone with a NULL DeletedByClientId is never
+			// result matches the table's key column. Like the inserts and updates queries, this
+			// one has an IS NULL branch, so a tombstone with a NULL DeletedByClientId is still
 			// returned.
-			tblEnterpriseConfig_Node_Attributes_ExchangeAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Node_Attributes_Exchange') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			tblEnterpriseConfig_Node_Attributes_ExchangeAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Node_Attributes_Exchange') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			tblEnterpriseConfig_Node_Attributes_ExchangeAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 			tblEnterpriseConfig_Node_Attributes_ExchangeAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			tblEnterpriseConfig_Node_Attributes_ExchangeAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
