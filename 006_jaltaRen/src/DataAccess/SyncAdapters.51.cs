@@ -73,18 +73,18 @@ namespace jaltaRen.DataAccess {
             objSyncAdapter.UpdateCommand.Parameters.Add(param_sync_UpdateCommand_sync_row_count_1644);
             // The delete uses the same ModifiedOn guard as the update. After the delete, the
             // tracking table ends up with exactly one row per table and key. If a tracking row
-            // already exists, only DeletedByClientId is refreshed, so a repeated delete does not
-            // create a duplicate.
+            // already exists, DeletedByClientId and DeletedOn are refreshed, so a repeated delete
+            // does not create a duplicate.
             objSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_Node_MCCMediaServer_MailMediaServer] WHERE ([Pke" +
                 "y] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_a" +
-                "nchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [Dele" +
+                "nchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [Dele" +
                 "tedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblEnterprise" +
                 "Config_Node_MCCMediaServer_MailMediaServer\') AND ([DeletedRecordId1] = @Pkey)) B" +
                 "EGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [D" +
                 "eletedByClientId]) VALUES (\'tblEnterpriseConfig_Node_MCCMediaServer_MailMediaServer" +
                 "\', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [D" +
-                "eletedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblEnterpriseConfig_Node" +
-                "_MCCMediaServer_MailMediaServer\') AND ([DeletedRecordId1] = @Pkey) END";
+                "eletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblEnterpriseConfig_Node" +
+                "_MCCMediaServer_MailMediaServer\') AND ([DeletedRecordId1] = @Pkey) END END";
             objSyncAdapter.DeleteCommand.CommandType = global::System.Data.CommandType.Text;
             objSyncAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@Pkey", global::System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             objSyncAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
@@ -123,7 +123,7 @@ namespace jaltaRen.DataAccess {
             // of the data table.
             objSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WH" +
                 "ERE (Tablename = \'tblEnterpriseConfig_Node_MCCMediaServer_MailMediaServer\') AND ([" +
-                "DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn" +
+                "DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn" +
                 "] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             objSyncAdapter.SelectIncrementalDeletesCommand.CommandType = global::System.Data.CommandType.Text;
             objSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
@@ -211,17 +211,17 @@ namespace jaltaRen.DataAccess {
             objSyncAdapter.UpdateCommand.Parameters.Add(param_sync_UpdateCommand_sync_row_count_8967);
             // The row is deleted under the same guard as the update. The deletion is then recorded
             // in the tracking table, inserting a new tracking row or refreshing DeletedByClientId
-            // on the existing one, so each key appears there only once.
+            // and DeletedOn on the existing one, so each key appears there only once.
             objSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServer] WHERE ([Pke" +
                 "y] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_a" +
-                "nchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [Dele" +
+                "nchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [Dele" +
                 "tedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblEnterprise" +
                 "Config_Node_MCCMediaServer_SMSMediaServer\') AND ([DeletedRecordId1] = @Pkey)) BE" +
                 "GIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [D" +
                 "eletedByClientId]) VALUES (\'tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServer" +
                 "\', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [D" +
-                "eletedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblEnterpriseConfig_Node" +
-                "_MCCMediaServer_SMSMediaServer\') AND ([DeletedRecordId1] = @Pkey) END";
+                "eletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblEnterpriseConfig_Node" +
+                "_MCCMediaServer_SMSMediaServer\') AND ([DeletedRecordId1] = @Pkey) END END";
             objSyncAdapter.DeleteCommand.CommandType = global::System.Data.CommandType.Text;
             objSyncAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@Pkey", global::System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             objSyncAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
@@ -252,10 +252,10 @@ namespace jaltaRen.DataAccess {
             objSyncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", global::System.Data.SqlDbType.DateTime));
             objSyncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", global::System.Data.SqlDbType.DateTime));
             // Deletes are skipped until @sync_initialized is 1. Tracking rows whose
-            // DeletedByClientId is NULL are never selected.
+            // DeletedByClientId is NULL are still selected.
             objSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                 "HERE (Tablename = \'tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServer\') AND ([" +
-                "DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn" +
+                "DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn" +
                 "] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             objSyncAdapter.SelectIncrementalDeletesCommand.CommandType = global::System.Data.CommandType.Text;
             objSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
