@@ -78,12 +78,12 @@ namespace jaltaRen.DataAccess{
 			param5.Direction = System.Data.ParameterDirection.Output; 
 			syncAdapter.UpdateCommand.Parameters.Add(param5);  
       
-			// Deletes use the same anchor guard as updates. After the DELETE runs, the key is
+			// Deletes use the same anchor guard as updates. Once a row is deleted, the key is
 			// recorded in tblConfig_DeleteTracking so other clients can learn of the deletion. The
 			// IF NOT EXISTS / ELSE keeps at most one tracking row per table name and key. Deleting
-			// the same key again only replaces DeletedByClientId, so the latest deleting client is
-			// the one excluded from the download.
-			syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServer] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServer') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServer', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServer') AND ([DeletedRecordId1] = @Pkey) END";  
+			// the same key again replaces DeletedByClientId and DeletedOn, so the latest deleting
+			// client is the one excluded from the download.
+			syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServer] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServer') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServer', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServer') AND ([DeletedRecordId1] = @Pkey) END END";  
 			syncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;  
 			syncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));  
 			syncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));  
@@ -121,7 +121,7 @@ namespace jaltaRen.DataAccess{
 			// table's key column. @sync_initialized = 1 makes the first sync of a client return no
 			// deletes, since it has no earlier rows to remove. The client-id filter keeps a
 			// client's own deletes from coming back to it.
-			syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServer') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";  
+			syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServer') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";  
 			syncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;  
 			syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));  
 			syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", System.Data.SqlDbType.Bit));  
@@ -205,9 +205,9 @@ namespace jaltaRen.DataAccess{
 			syncAdapter.UpdateCommand.Parameters.Add(param5);  
       
 			// Same guarded delete plus upsert of the tracking row, keyed on this table's name and
-			// Pkey. The tracking table holds at most one row per key, and a repeat delete only
-			// refreshes DeletedByClientId.
-			syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServer] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServer') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServer', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServer') AND ([DeletedRecordId1] = @Pkey) END";  
+			// Pkey. The tracking table holds at most one row per key, and a repeat delete
+			// refreshes DeletedByClientId and DeletedOn.
+			syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServer] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServer') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServer', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServer') AND ([DeletedRecordId1] = @Pkey) END END";  
 			syncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;  
 			syncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));  
 			syncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));  
@@ -239,7 +239,7 @@ namespace jaltaRen.DataAccess{
 
 			// Only tombstones for this table, from other clients, and only once the client has
 			// initialized. Key is aliased to Pkey for matching.
-			syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServer') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";  
+			syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServer') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";  
 			syncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;  
 			syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));  
 			syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", System.Data.SqlDbType.Bit));  
