@@ -66,11 +66,11 @@ namespace jaltaRen.DataAccess
             SqlParameter sqlParamUpdRowCount = new SqlParameter("@sync_row_count", System.Data.SqlDbType.Int);
             sqlParamUpdRowCount.Direction = System.Data.ParameterDirection.Output;
             result.UpdateCommand.Parameters.Add(sqlParamUpdRowCount);
-            // The tombstone upsert runs even when the guarded delete removes no row. A later
-            // delete of the same key overwrites DeletedByClientId instead of adding a second
-            // tracking row. The incremental delete query filters on that column, so it must name
-            // the last deleter.
-            result.DeleteCommand.CommandText = "DELETE FROM [tblConfig_SmsProvider] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_SmsProvider') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_SmsProvider', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_SmsProvider') AND ([DeletedRecordId1] = @Pkey) END";
+            // The tombstone upsert runs only when the guarded delete removes a row. A later
+            // delete of the same key resets DeletedOn and overwrites DeletedByClientId instead
+            // of adding a second tracking row. The incremental delete query filters on that
+            // column, so it must name the last deleter.
+            result.DeleteCommand.CommandText = "DELETE FROM [tblConfig_SmsProvider] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_SmsProvider') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_SmsProvider', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_SmsProvider') AND ([DeletedRecordId1] = @Pkey) END END";
             result.DeleteCommand.CommandType = System.Data.CommandType.Text;
             result.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             result.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -102,7 +102,7 @@ namespace jaltaRen.DataAccess
             // When @sync_initialized is not 1, this returns nothing, so the client's first sync
             // receives no deletes. Tombstones deleted by the requesting client are skipped.
             // DeletedOn uses the same window as inserts and updates.
-            result.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_SmsProvider') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            result.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_SmsProvider') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             result.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             result.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             result.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", System.Data.SqlDbType.Bit));
