@@ -116,14 +116,14 @@ public static Microsoft.Synchronization.Data.Server.SyncAdapter Get_tblEnterpris
 			// Command  - DeleteCommand
 			((Microsoft.Synchronization.Data.Server.SyncAdapter)(syncAdapter0)).DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_Node_Attributes_SX200] WHERE ([Pkey] = @Pkey) " +
 				"AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @" +
-				"sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1" +
+				"sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1" +
 				"] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblEnterpriseConfig_Node" +
 				"_Attributes_SX200\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConf" +
 				"ig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUE" +
 				"S (\'tblEnterpriseConfig_Node_Attributes_SX200\', @Pkey, @sync_client_id) END ELSE" +
 				" BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_" +
-				"id WHERE ([Tablename] = \'tblEnterpriseConfig_Node_Attributes_SX200\') AND ([Delete" +
-				"dRecordId1] = @Pkey) END";
+				"id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblEnterpriseConfig_Node_Attributes_SX200\') AND ([Delete" +
+				"dRecordId1] = @Pkey) END END";
 			((Microsoft.Synchronization.Data.Server.SyncAdapter)(syncAdapter0)).DeleteCommand.CommandType = System.Data.CommandType.Text;
 			((Microsoft.Synchronization.Data.Server.SyncAdapter)(syncAdapter0)).DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
 			((Microsoft.Synchronization.Data.Server.SyncAdapter)(syncAdapter0)).DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -131,10 +131,10 @@ public static Microsoft.Synchronization.Data.Server.SyncAdapter Get_tblEnterpris
 			((Microsoft.Synchronization.Data.Server.SyncAdapter)(syncAdapter0)).DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime));
 			// @sync_row_count is assigned immediately after the DELETE, before the tracking
 			// statements run. That way it counts only rows removed from the data table, not the
-			// tracking insert or update that follows. The tracking block runs whether or not the
-			// delete matched a row. A refused delete (row count 0) therefore still leaves a
-			// tracking entry naming this client, and an existing entry for the same Pkey has its
-			// DeletedByClientId overwritten rather than duplicated.
+			// tracking insert or update that follows. The tracking block runs only if the
+			// delete matched a row. A refused delete (row count 0) therefore leaves the
+			// tracking table untouched, and an existing entry for the same Pkey has its
+			// DeletedByClientId and DeletedOn overwritten rather than duplicated.
 			System.Data.SqlClient.SqlParameter p2 = new System.Data.SqlClient.SqlParameter("@sync_row_count", System.Data.SqlDbType.Int);
 			// As with the other two write commands, this parameter needs Output direction for the
 			// delete's row count to drive conflict detection.
@@ -171,7 +171,7 @@ public static Microsoft.Synchronization.Data.Server.SyncAdapter Get_tblEnterpris
 			// Command  - SelectIncrementalDeletesCommand
 			((Microsoft.Synchronization.Data.Server.SyncAdapter)(syncAdapter0)).SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WH" +
 				"ERE (Tablename = \'tblEnterpriseConfig_Node_Attributes_SX200\') AND ([DeletedByClie" +
-				"ntId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last" +
+				"ntId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last" +
 				"_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			((Microsoft.Synchronization.Data.Server.SyncAdapter)(syncAdapter0)).SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
 			((Microsoft.Synchronization.Data.Server.SyncAdapter)(syncAdapter0)).SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
