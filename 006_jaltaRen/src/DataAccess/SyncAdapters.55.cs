@@ -133,22 +133,22 @@ namespace jaltaRen.DataAccess {
                 // 
                 sync_adapter_tblEnterpriseConfig_Node_Attributes_SX2000ACD_Adapter.DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_Node_Attributes_SX2000ACD] WHERE ([Pkey] = @Pkey" +
                     ") AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SE" +
-                    "T @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordI" +
+                    "T @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordI" +
                     "d1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblEnterpriseConfig_Node" +
                     "_Attributes_SX2000ACD\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tbl" +
                     "Config_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) V" +
                     "ALUES (\'tblEnterpriseConfig_Node_Attributes_SX2000ACD\', @Pkey, @sync_client_id) E" +
                     "ND ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_" +
-                    "client_id WHERE ([Tablename] = \'tblEnterpriseConfig_Node_Attributes_SX2000ACD\') AN" +
-                    "D ([DeletedRecordId1] = @Pkey) END";
+                    "client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblEnterpriseConfig_Node_Attributes_SX2000ACD\') AN" +
+                    "D ([DeletedRecordId1] = @Pkey) END END";
                 // The DELETE uses the same guard as the UPDATE: a row changed after the client's
                 // anchor is not removed, and the row count returns 0. The row count is captured
                 // immediately after the DELETE, before the tracking statements run, because any
                 // later statement would replace @@rowcount. The tombstone in
-                // tblConfig_DeleteTracking is then inserted, or its DeletedByClientId is
-                // refreshed, whether or not a row was actually deleted. As a result there is at
-                // most one tombstone per table name and Pkey, and it always names the last client
-                // that sent the delete.
+                // tblConfig_DeleteTracking is then inserted, or its DeletedByClientId and
+                // DeletedOn are refreshed, only if a row was actually deleted. As a result there
+                // is at most one tombstone per table name and Pkey, and it always names the last
+                // client whose delete took effect.
                 sync_adapter_tblEnterpriseConfig_Node_Attributes_SX2000ACD_Adapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
                 sync_adapter_tblEnterpriseConfig_Node_Attributes_SX2000ACD_Adapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
                 // The runtime supplies the deleting client's id. It is stored in DeletedByClientId
@@ -168,7 +168,7 @@ namespace jaltaRen.DataAccess {
                 // This command is used during conflict detection. It finds the tombstone for a
                 // Pkey, so the runtime can tell that a row the client updated was already deleted
                 // on the server. It returns no rows when no tombstone exists. DeletedOn is read
-                // from the tracking table and is never set by this adapter.
+                // from the tracking table and is only set to its column default by this adapter.
                 sync_adapter_tblEnterpriseConfig_Node_Attributes_SX2000ACD_Adapter.SelectConflictDeletedRowsCommand.CommandType = System.Data.CommandType.Text;
                 sync_adapter_tblEnterpriseConfig_Node_Attributes_SX2000ACD_Adapter.SelectConflictDeletedRowsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
                 
@@ -217,13 +217,13 @@ namespace jaltaRen.DataAccess {
                 // 
                 sync_adapter_tblEnterpriseConfig_Node_Attributes_SX2000ACD_Adapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                     "HERE (Tablename = \'tblEnterpriseConfig_Node_Attributes_SX2000ACD\') AND ([Deleted" +
-                    "ByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sy" +
+                    "ByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sy" +
                     "nc_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
                 // Tombstones are returned only when @sync_initialized = 1. On a client's first
                 // sync, nothing is sent here, since that client has no rows yet that would need
                 // deleting. The DeletedOn window is the same half-open (last, new] range used for
                 // inserts. The client's own deletes are excluded, and because of SQL null
-                // comparison, tombstones with a NULL DeletedByClientId are excluded as well. The
+                // comparison, tombstones with a NULL DeletedByClientId are kept explicitly. The
                 // tombstone Pkey is aliased back to Pkey so that it matches the key column of the
                 // table.
                 sync_adapter_tblEnterpriseConfig_Node_Attributes_SX2000ACD_Adapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
