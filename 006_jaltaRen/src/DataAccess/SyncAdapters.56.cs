@@ -173,20 +173,20 @@ namespace jaltaRen.DataAccess {
             _tblEnterpriseConfig_Node_Attributes_SX2000MiTAIAdapter.UpdateCommand.Parameters.Add(updateCommand_RowCountParam);
             // The DELETE uses the same anchor/force-write check as the update, and @sync_row_count
             // is taken right after it, before the tracking statements change @@rowcount. The
-            // tracking step then runs whether or not a row was removed. It keeps at most one
+            // tracking step then runs only if a row was removed. It keeps at most one
             // tracking row per table name and key: it inserts one the first time and otherwise
-            // only re-stamps DeletedByClientId. This keeps SelectIncrementalDeletesCommand from
-            // returning the delete to the client that made it.
+            // re-stamps DeletedByClientId and DeletedOn. This keeps SelectIncrementalDeletesCommand
+            // from returning the delete to the client that made it.
             _tblEnterpriseConfig_Node_Attributes_SX2000MiTAIAdapter.DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_Node_Attributes_SX2000MiTAI] WHERE ([Pkey] = @Pkey" +
                 ") AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET" +
-                " @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordI" +
+                " @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordI" +
                 "d1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblEnterpriseConfig_Nod" +
                 "e_Attributes_SX2000MiTAI\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [" +
                 "tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId])" +
                 " VALUES (\'tblEnterpriseConfig_Node_Attributes_SX2000MiTAI\', @Pkey, @sync_client_i" +
                 "d) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sy" +
-                "nc_client_id WHERE ([Tablename] = \'tblEnterpriseConfig_Node_Attributes_SX2000MiTAI" +
-                "\') AND ([DeletedRecordId1] = @Pkey) END";
+                "nc_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblEnterpriseConfig_Node_Attributes_SX2000MiTAI" +
+                "\') AND ([DeletedRecordId1] = @Pkey) END END";
             _tblEnterpriseConfig_Node_Attributes_SX2000MiTAIAdapter.DeleteCommand.CommandType = global::System.Data.CommandType.Text;
             _tblEnterpriseConfig_Node_Attributes_SX2000MiTAIAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@Pkey", global::System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             _tblEnterpriseConfig_Node_Attributes_SX2000MiTAIAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
@@ -237,12 +237,12 @@ namespace jaltaRen.DataAccess {
             _tblEnterpriseConfig_Node_Attributes_SX2000MiTAIAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", global::System.Data.SqlDbType.DateTime));
             // @sync_initialized = 1 is required, so the first sync for a client returns no
             // deletes. Deleted rows are simply absent from the initial insert set.
-            // DeletedByClientId is compared with <> only, so a tombstone whose DeletedByClientId
-            // is NULL is never returned. DeletedRecordId1 is aliased to Pkey so the schema matches
-            // the table's key column.
+            // DeletedByClientId is compared with <> or IS NULL, so a tombstone whose
+            // DeletedByClientId is NULL is also returned. DeletedRecordId1 is aliased to Pkey so
+            // the schema matches the table's key column.
             _tblEnterpriseConfig_Node_Attributes_SX2000MiTAIAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHE" +
                 "RE (Tablename = \'tblEnterpriseConfig_Node_Attributes_SX2000MiTAI\') AND ([DeletedBy" +
-                "ClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_" +
+                "ClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_" +
                 "last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             _tblEnterpriseConfig_Node_Attributes_SX2000MiTAIAdapter.SelectIncrementalDeletesCommand.CommandType = global::System.Data.CommandType.Text;
             _tblEnterpriseConfig_Node_Attributes_SX2000MiTAIAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
