@@ -124,14 +124,14 @@ namespace jaltaRen.DataAccess {
             // removed.
             tblEnterpriseConfig_Node_Attributes_SX2000UCDSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_Node_Attributes_SX2000UCD] WHERE ([Pkey] = @Pkey) " +
                     "AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @" +
-                    "sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1" +
+                    "sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1" +
                     "] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblEnterpriseConfig_Node_" +
                     "Attributes_SX2000UCD\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblCo" +
                     "nfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALU" +
                     "ES (\'tblEnterpriseConfig_Node_Attributes_SX2000UCD\', @Pkey, @sync_client_id) END " +
                     "ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_clie" +
-                    "nt_id WHERE ([Tablename] = \'tblEnterpriseConfig_Node_Attributes_SX2000UCD\') AND " +
-                    "([DeletedRecordId1] = @Pkey) END";
+                    "nt_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblEnterpriseConfig_Node_Attributes_SX2000UCD\') AND " +
+                    "([DeletedRecordId1] = @Pkey) END END";
             tblEnterpriseConfig_Node_Attributes_SX2000UCDSyncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             // Only the key is bound from the row. The delete needs no other column values.
             tblEnterpriseConfig_Node_Attributes_SX2000UCDSyncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
@@ -184,7 +184,7 @@ namespace jaltaRen.DataAccess {
             // framework can match each tombstone to the client row with that key.
             tblEnterpriseConfig_Node_Attributes_SX2000UCDSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHER" +
                     "E (Tablename = \'tblEnterpriseConfig_Node_Attributes_SX2000UCD\') AND ([DeletedBy" +
-                    "ClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_" +
+                    "ClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_" +
                     "last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             tblEnterpriseConfig_Node_Attributes_SX2000UCDSyncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             // @sync_initialized is a bit the framework sets once the client has completed a first
