@@ -116,14 +116,14 @@ namespace jaltaRen.DataAccess
             // 
             sa1.DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_Node_Attributes_Callator5000] WHERE ([Pkey] = @" +
                 "Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)" +
-                ") SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRec" +
+                ") SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRec" +
                 "ordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblEnterpriseConfi" +
                 "g_Node_Attributes_Callator5000\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT " +
                 "INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedBy" +
                 "ClientId]) VALUES (\'tblEnterpriseConfig_Node_Attributes_Callator5000\', @Pkey, @sync" +
                 "_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClient" +
-                "Id] = @sync_client_id WHERE ([Tablename] = \'tblEnterpriseConfig_Node_Attributes_I" +
-                "ntertel5000\') AND ([DeletedRecordId1] = @Pkey) END";
+                "Id] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblEnterpriseConfig_Node_Attributes_C" +
+                "allator5000\') AND ([DeletedRecordId1] = @Pkey) END END";
             sa1.DeleteCommand.CommandType = System.Data.CommandType.Text;
             sa1.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             sa1.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -171,7 +171,7 @@ namespace jaltaRen.DataAccess
             // 
             sa1.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHER" +
                 "E (Tablename = \'tblEnterpriseConfig_Node_Attributes_Callator5000\') AND ([Deleted" +
-                "ByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @syn" +
+                "ByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @syn" +
                 "c_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             sa1.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             sa1.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
