@@ -81,13 +81,13 @@ namespace jaltaRen.DataAccess {
             currentSyncAdapter.UpdateCommand.Parameters.Add(parameter2);
             currentSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_CA_BillingPeriodOption] WHERE ([Pkey] = @Pkey) AND (@sync" +
                 "_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_c" +
-                "ount = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tbl" +
+                "ount = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tbl" +
                 "Config_DeleteTracking] WHERE ([Tablename] = \'tblConfig_CA_BillingPeriodOption\') " +
                 "AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([" +
                 "Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_CA_Billi" +
                 "ngPeriodOption\', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_Delete" +
-                "Tracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblCon" +
-                "fig_CA_BillingPeriodOption\') AND ([DeletedRecordId1] = @Pkey) END";
+                "Tracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblCon" +
+                "fig_CA_BillingPeriodOption\') AND ([DeletedRecordId1] = @Pkey) END END";
             currentSyncAdapter.DeleteCommand.CommandType = CommandType.Text;
             currentSyncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             currentSyncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -118,7 +118,7 @@ namespace jaltaRen.DataAccess {
             currentSyncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             currentSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking " +
                 "WHERE (Tablename = \'tblConfig_CA_BillingPeriodOption\') AND ([DeletedByClientId] " +
-                "<> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_recei" +
+                "<> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_recei" +
                 "ved_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             currentSyncAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             currentSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -191,13 +191,13 @@ namespace jaltaRen.DataAccess {
             currentSyncAdapter.UpdateCommand.Parameters.Add(parameter5);
             currentSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_CA_CallType] WHERE ([Pkey] = @Pkey) AND (@sync_force_writ" +
                 "e = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@ro" +
-                "wcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_Dele" +
+                "wcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_Dele" +
                 "teTracking] WHERE ([Tablename] = \'tblConfig_CA_CallType\') AND ([DeletedRecordId1] " +
                 "= @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRec" +
                 "ordId1], [DeletedByClientId]) VALUES (\'tblConfig_CA_CallType\', @Pkey, @sync_clien" +
                 "t_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = " +
-                "@sync_client_id WHERE ([Tablename] = \'tblConfig_CA_CallType\') AND ([DeletedRecordId" +
-                "1] = @Pkey) END";
+                "@sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_CA_CallType\') AND ([DeletedRecordId" +
+                "1] = @Pkey) END END";
             currentSyncAdapter.DeleteCommand.CommandType = CommandType.Text;
             currentSyncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             currentSyncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -225,7 +225,7 @@ namespace jaltaRen.DataAccess {
             currentSyncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             currentSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking " +
                 "WHERE (Tablename = \'tblConfig_CA_CallType\') AND ([DeletedByClientId] <> @sync_cli" +
-                "ent_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor" +
+                "ent_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor" +
                 " AND [DeletedOn] <= @sync_new_received_anchor)";
             currentSyncAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             currentSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
