@@ -86,9 +86,9 @@ namespace jaltaRen.DataAccess
             // The delete uses the same anchor and force-write guard as the update, so a row
             // changed here after the client's last anchor gives a row count of 0 and becomes a
             // conflict. The tracking step keeps only one tombstone per table name and Pkey.
-            // Deleting the same key again only restamps DeletedByClientId and never adds a
+            // Deleting the same key again restamps DeletedByClientId and DeletedOn and never adds a
             // duplicate.
-            tblConfig_Attributes_Exchange_AgentGroupAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_Attributes_Exchange_AgentGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Attributes_Exchange_AgentGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Attributes_Exchange_AgentGroup', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_Attributes_Exchange_AgentGroup') AND ([DeletedRecordId1] = @Pkey) END";
+            tblConfig_Attributes_Exchange_AgentGroupAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_Attributes_Exchange_AgentGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Attributes_Exchange_AgentGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Attributes_Exchange_AgentGroup', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_Attributes_Exchange_AgentGroup') AND ([DeletedRecordId1] = @Pkey) END END";
             tblConfig_Attributes_Exchange_AgentGroupAdapter.DeleteCommand.CommandType = CommandType.Text;
             tblConfig_Attributes_Exchange_AgentGroupAdapter.DeleteCommand.Parameters.Add (new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
             tblConfig_Attributes_Exchange_AgentGroupAdapter.DeleteCommand.Parameters.Add (new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -139,10 +139,10 @@ namespace jaltaRen.DataAccess
             // **********
             tblConfig_Attributes_Exchange_AgentGroupAdapter.SelectIncrementalDeletesCommand = new SqlCommand();
             // Deletes are returned only when @sync_initialized is 1, so a client's first sync gets
-            // no tombstones. There is no IS NULL branch, so a tombstone whose DeletedByClientId is
-            // NULL fails the <> test and is never returned. The Pkey alias lets the deleted id
+            // no tombstones. There is an IS NULL branch, so a tombstone whose DeletedByClientId is
+            // NULL, which fails the <> test, is still returned. The Pkey alias lets the deleted id
             // line up with the table's key column.
-            tblConfig_Attributes_Exchange_AgentGroupAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Attributes_Exchange_AgentGroup') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            tblConfig_Attributes_Exchange_AgentGroupAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Attributes_Exchange_AgentGroup') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             tblConfig_Attributes_Exchange_AgentGroupAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             tblConfig_Attributes_Exchange_AgentGroupAdapter.SelectIncrementalDeletesCommand.Parameters.Add (new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
             tblConfig_Attributes_Exchange_AgentGroupAdapter.SelectIncrementalDeletesCommand.Parameters.Add (new SqlParameter("@sync_initialized", SqlDbType.Bit));
