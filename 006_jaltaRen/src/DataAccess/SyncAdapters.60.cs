@@ -106,10 +106,10 @@ namespace jaltaRen.DataAccess
             sync_adapter.UpdateCommand.Parameters.Add(parameter1);
             // The delete only removes the row when forced or when the local row has not changed
             // since the last received anchor; otherwise @sync_row_count is 0, which the framework
-            // treats as a conflict. The tombstone in tblConfig_DeleteTracking is written whether
-            // or not a row was removed, and an existing tombstone for the same key is reused with
-            // its DeletedByClientId overwritten, so at most one tracking row per key is kept.
-            sync_adapter.DeleteCommand.CommandText = @"DELETE FROM [tblEnterpriseConfig_Site] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_Site') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Site', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblEnterpriseConfig_Site') AND ([DeletedRecordId1] = @Pkey) END";
+            // treats as a conflict. The tombstone in tblConfig_DeleteTracking is written only if a
+            // row was removed, and an existing tombstone for the same key is reused with its
+            // DeletedByClientId and DeletedOn rewritten, keeping at most one tracking row per key.
+            sync_adapter.DeleteCommand.CommandText = @"DELETE FROM [tblEnterpriseConfig_Site] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_Site') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Site', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblEnterpriseConfig_Site') AND ([DeletedRecordId1] = @Pkey) END END";
             sync_adapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             sync_adapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             sync_adapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -141,9 +141,9 @@ namespace jaltaRen.DataAccess
             sync_adapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             // @sync_initialized = 1 makes the query return nothing on a first exchange, so
             // tombstones are not sent to a side that has just received the full table.
-            // DeletedByClientId has no NULL branch, so a tombstone with a NULL client id is never
+            // DeletedByClientId has a NULL branch, so a tombstone with a NULL client id is also
             // returned.
-            sync_adapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Site') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            sync_adapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Site') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             sync_adapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             sync_adapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             sync_adapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_initialized", System.Data.SqlDbType.Bit));
