@@ -115,16 +115,16 @@ namespace jaltaRen.DataAccess
             // or when the server row has not changed since this client's last received anchor. The
             // tracking step is an upsert keyed on table name plus FKSite, so each deleted site
             // keeps exactly one tracking row. That row records the deleting client, and it is
-            // written even when the DELETE matched nothing.
+            // written only when the DELETE removed a row.
             adapter_EC_Site_Priority.DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_Site_Priority] WHERE ([FKSite] = @FKSite) AND " +
-                "(@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] " +
+                "(@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] " +
                 "WHERE ([Tablename] = 'tblEnterpriseConfig_Site_Priority') AND ([DeletedRecordId1] "+ 
                 "= @FKSite)) BEGIN " +
                 "INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Site_Priority', @FKSite, @sync_client_id) " +
                 "END " +
                 "ELSE BEGIN " +
-                "UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] "+ 
-                "= 'tblEnterpriseConfig_Site_Priority') AND ([DeletedRecordId1] = @FKSite) END";
+                "UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] "+ 
+                "= 'tblEnterpriseConfig_Site_Priority') AND ([DeletedRecordId1] = @FKSite) END END";
 
                 adapter_EC_Site_Priority.DeleteCommand.CommandType = CommandType.Text;
 
@@ -190,7 +190,7 @@ namespace jaltaRen.DataAccess
             // with anchors of 10:00 and 10:05, a delete at 10:00 is skipped and one at 10:05 is
             // sent. Deletes made by the requesting client itself are left out.
             adapter_EC_Site_Priority.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [FKSite], [DeletedOn] " +
-                "FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Site_Priority') AND ([DeletedByClientId] <> @sync_client_id) " +
+                "FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Site_Priority') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) " +
                 "AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 
             adapter_EC_Site_Priority.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
@@ -318,17 +318,17 @@ namespace jaltaRen.DataAccess
 
             // Same pattern as the priority delete, but keyed on Pkey. The row count is captured
             // before the tracking statements change @@rowcount. The tombstone for this Pkey is
-            // then inserted, or its DeletedByClientId is refreshed, so there is at most one
-            // tracking row per key.
+            // then inserted, or its DeletedByClientId and DeletedOn are refreshed, so there is at
+            // most one tracking row per key.
             adapter_EC_Site_Speech.DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_Site_Speech] WHERE ([Pkey] = @Pkey) AND " +
-                "(@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] " +
+                "(@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] " +
                 "WHERE ([Tablename] = 'tblEnterpriseConfig_Site_Speech') AND ([DeletedRecordId1] "+ 
                 "= @Pkey)) BEGIN " +
                 "INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Site_Speech', @Pkey, @sync_client_id) " +
                 "END " +
                 "ELSE BEGIN " +
-                "UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] "+ 
-                "= 'tblEnterpriseConfig_Site_Speech') AND ([DeletedRecordId1] = @Pkey) END";
+                "UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] "+ 
+                "= 'tblEnterpriseConfig_Site_Speech') AND ([DeletedRecordId1] = @Pkey) END END";
 
             adapter_EC_Site_Speech.DeleteCommand.CommandType = CommandType.Text;
 
@@ -385,7 +385,7 @@ namespace jaltaRen.DataAccess
             // @sync_initialized is 1. The anchor window is half-open, and the requesting client's
             // own deletes are excluded.
             adapter_EC_Site_Speech.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] " +
-                "FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Site_Speech') AND ([DeletedByClientId] <> @sync_client_id) " +
+                "FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Site_Speech') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) " +
                 "AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 
             adapter_EC_Site_Speech.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
