@@ -116,13 +116,16 @@ WHERE
 ([ModifiedOn] <= @sync_last_received_anchor)) 
 SET @sync_row_count = @@rowcount;
 
+IF @sync_row_count > 0
+BEGIN
 IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_Site_TTSVoice') AND ([DeletedRecordId1] = @Pkey))
 BEGIN
 INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Site_TTSVoice', @Pkey, @sync_client_id)
 END
 ELSE
 BEGIN
-UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblEnterpriseConfig_Site_TTSVoice') AND ([DeletedRecordId1] = @Pkey)
+UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblEnterpriseConfig_Site_TTSVoice') AND ([DeletedRecordId1] = @Pkey)
+END
 END";
             tableSyncAdapter.DeleteCommand.CommandType = CommandType.Text;
             
@@ -163,7 +166,7 @@ END";
             tableSyncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(tblEnterpriseConfig_Site_TTSVoicesync_new_received_anchorParameter);
             // Base command for fetching deleted rows
             tableSyncAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Site_TTSVoice') 
-AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND 
+AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND 
 [DeletedOn] <= @sync_new_received_anchor)";
             tableSyncAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             SqlParameter tblEnterpriseConfig_Site_TTSVoicesync_client_idParameter4 = new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier);
@@ -285,13 +288,16 @@ WHERE
 ([ModifiedOn] <= @sync_last_received_anchor)) 
 SET @sync_row_count = @@rowcount;
 
+IF @sync_row_count > 0
+BEGIN
 IF NOT EXISTS(SELECT [Tablename], [DeletedRecordIdTypeInt1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblLookup_AuditCalls') AND ([DeletedRecordIdTypeInt1] = @PKey))
 BEGIN
 INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordIdTypeInt1], [DeletedByClientId]) VALUES ('tblLookup_AuditCalls', @PKey, @sync_client_id)
 END
 ELSE
 BEGIN
-UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblLookup_AuditCalls') AND ([DeletedRecordIdTypeInt1] = @PKey)
+UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblLookup_AuditCalls') AND ([DeletedRecordIdTypeInt1] = @PKey)
+END
 END";
             tableSyncAdapter.DeleteCommand.CommandType = CommandType.Text;
             
@@ -333,7 +339,7 @@ END";
             tableSyncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(tblLookup_AuditCallssync_new_received_anchorParameter);
             // Base command for fetching deleted rows
             tableSyncAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordIdTypeInt1] as [PKey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblLookup_AuditCalls') 
-AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND 
+AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND 
 [DeletedOn] <= @sync_new_received_anchor)";
             tableSyncAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             SqlParameter tblLookup_AuditCallssync_client_idParameter4 = new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier);
