@@ -91,10 +91,10 @@ namespace jaltaRen.DataAccess
             // The delete only runs when the server row has not changed since the client's last
             // received anchor, or when @sync_force_write is 1. A @sync_row_count of 0 tells Sync
             // Framework that a conflict occurred rather than a delete. The tombstone step keeps at
-            // most one tracking row per table and key. If a row for that key already exists, only
+            // most one tracking row per table and key. If a row for that key already exists,
             // DeletedByClientId is reassigned, so the client that deleted last is the one left out
-            // of the next delete download. DeletedOn is not written by this statement.
-            tblLookup_CountryAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblLookup_Country] WHERE ([PKey] = @PKey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordIdTypeInt1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblLookup_Country') AND ([DeletedRecordIdTypeInt1] = @PKey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordIdTypeInt1], [DeletedByClientId]) VALUES ('tblLookup_Country', @PKey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblLookup_Country') AND ([DeletedRecordIdTypeInt1] = @PKey) END";
+            // of the next delete download. DeletedOn is reset to its default by the update branch.
+            tblLookup_CountryAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblLookup_Country] WHERE ([PKey] = @PKey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordIdTypeInt1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblLookup_Country') AND ([DeletedRecordIdTypeInt1] = @PKey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordIdTypeInt1], [DeletedByClientId]) VALUES ('tblLookup_Country', @PKey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblLookup_Country') AND ([DeletedRecordIdTypeInt1] = @PKey) END END";
             tblLookup_CountryAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tblLookup_CountryAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@PKey", System.Data.SqlDbType.Int, 4, "PKey"));
             tblLookup_CountryAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -135,7 +135,7 @@ namespace jaltaRen.DataAccess
             // client has no earlier copy of the rows. The alias maps the tombstone key back to
             // PKey so Sync Framework can match deleted rows to the table's key column. The rows
             // come from the same DeletedOn window as the other incremental queries.
-            tblLookup_CountryAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordIdTypeInt1] as [PKey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblLookup_Country') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            tblLookup_CountryAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordIdTypeInt1] as [PKey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblLookup_Country') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             tblLookup_CountryAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             tblLookup_CountryAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             tblLookup_CountryAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_initialized", System.Data.SqlDbType.Bit));
@@ -216,7 +216,7 @@ namespace jaltaRen.DataAccess
             tblLookup_NodeTypeAdapter.UpdateCommand.Parameters.Add(paramUpdate_tblLookup_NodeTypeSyncrowcount);
             // This follows the same conflict rule and tombstone upsert as the country delete. The
             // table name is repeated as a literal in three places and must match TableName.
-            tblLookup_NodeTypeAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblLookup_NodeType] WHERE ([PKey] = @PKey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordIdTypeInt1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblLookup_NodeType') AND ([DeletedRecordIdTypeInt1] = @PKey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordIdTypeInt1], [DeletedByClientId]) VALUES ('tblLookup_NodeType', @PKey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblLookup_NodeType') AND ([DeletedRecordIdTypeInt1] = @PKey) END";
+            tblLookup_NodeTypeAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblLookup_NodeType] WHERE ([PKey] = @PKey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordIdTypeInt1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblLookup_NodeType') AND ([DeletedRecordIdTypeInt1] = @PKey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordIdTypeInt1], [DeletedByClientId]) VALUES ('tblLookup_NodeType', @PKey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblLookup_NodeType') AND ([DeletedRecordIdTypeInt1] = @PKey) END END";
             tblLookup_NodeTypeAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tblLookup_NodeTypeAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@PKey", System.Data.SqlDbType.Int, 4, "PKey"));
             tblLookup_NodeTypeAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -247,7 +247,7 @@ namespace jaltaRen.DataAccess
             // requesting client are also excluded.
             tblLookup_NodeTypeAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordIdTypeInt1] as [PKey], [DeletedOn] FROM tblConfig_DeleteTrac" +
                 "king WHERE (Tablename = \'tblLookup_NodeType\') AND ([DeletedByClientId] <> @sync_" +
-                "client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_ancho" +
+                "client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_ancho" +
                 "r AND [DeletedOn] <= @sync_new_received_anchor)";
             tblLookup_NodeTypeAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             tblLookup_NodeTypeAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
