@@ -173,11 +173,11 @@ namespace jaltaRen.DataAccess
 
             // Delete Command
             tablesyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblSmtpServers] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([Modi" +
-    "fiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblSmtpServers\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] " +
+    "fiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblSmtpServers\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] " +
     ", [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblSmtpServers\', @Pkey, @sync_c" +
     "lient_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId" +
-    "] = @sync_client_id WHERE ([Tablename] = \'tblSmtpServers\') AND ([DeletedRecordId1] =" +
-    " @Pkey) END";
+    "] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblSmtpServers\') AND ([DeletedRecordId1] =" +
+    " @Pkey) END END";
             tablesyncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tablesyncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             tablesyncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -229,7 +229,7 @@ namespace jaltaRen.DataAccess
 
             // Delete Row Select Change Command
             tablesyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHE" +
-    "RE (Tablename = \'tblSmtpServers\') AND ([DeletedByClientId] <> @sync_client_id) AND " +
+    "RE (Tablename = \'tblSmtpServers\') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND " +
     "(@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [Deleted" +
     "On] <= @sync_new_received_anchor)";
             tablesyncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
