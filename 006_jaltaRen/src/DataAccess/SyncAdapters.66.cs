@@ -99,17 +99,17 @@ namespace jaltaRen.DataAccess
             updateRowCount.Direction = System.Data.ParameterDirection.Output;
             _tblConfig_ContactAdapter.UpdateCommand.Parameters.Add(updateRowCount);
             // A delete is applied only when the row is unchanged since the last received anchor or
-            // the write is forced; the tombstone upsert below runs either way, so a delete whose
-            // row was skipped by the guard still records or re-stamps the tombstone with this
-            // client's id.
+            // the write is forced; the tombstone upsert below runs only if a row was removed, so a
+            // delete whose row was skipped by the guard neither records nor re-stamps the tombstone
+            // with this client's id.
             _tblConfig_ContactAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Contact] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = " +
                 "1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcou" +
-                "nt; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTra" +
+                "nt; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTra" +
                 "cking] WHERE ([Tablename] = \'tblConfig_Contact\') AND ([DeletedRecordId1] = @Pkey)" +
                 ") BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1],";
             _tblConfig_ContactAdapter.DeleteCommand.CommandText = _tblConfig_ContactAdapter.DeleteCommand.CommandText + " [DeletedByClientId]) VALUES (\'tblConfig_Contact\', @Pkey, @sync_client_id) END ELS" +
                 "E BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_" +
-                "id WHERE ([Tablename] = \'tblConfig_Contact\') AND ([DeletedRecordId1] = @Pkey) END";
+                "id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_Contact\') AND ([DeletedRecordId1] = @Pkey) END END";
             _tblConfig_ContactAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_ContactAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             _tblConfig_ContactAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -148,7 +148,7 @@ namespace jaltaRen.DataAccess
             // the table's key column name.
             _tblConfig_ContactAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WH" +
                 "ERE (Tablename = \'tblConfig_Contact\') AND ([DeletedByClientId] <> @sync_client_id" +
-                ") AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [De" +
+                " OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [De" +
                 "letedOn] <= @sync_new_received_anchor)";
             _tblConfig_ContactAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_ContactAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
