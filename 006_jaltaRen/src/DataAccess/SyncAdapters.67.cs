@@ -89,17 +89,17 @@ namespace jaltaRen.DataAccess
                 tblConfig_ContactGroupMembersAdapter.UpdateCommand.Parameters.Add(p1);
                 // Delete runs only when force-write is set or the row has not changed since the
                 // last anchor; otherwise the row count is 0 and the framework treats it as a
-                // conflict. The tracking row is written or refreshed either way, so a delete that
-                // loses the conflict check still leaves a tombstone for this key.
+                // conflict. The tracking row is written or refreshed only if a row was removed, so
+                // a delete that loses the conflict check leaves no tombstone for this key.
                 tblConfig_ContactGroupMembersAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_ContactGroupMembers] WHERE ([Pkey] = @Pkey) AND (@sync_f" +
                     "orce_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_co" +
-                    "unt = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblC" +
+                    "unt = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblC" +
                     "onfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_ContactGroupMembers\') AND" +
                     " ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tab" +
                     "lename] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_ContactGrou" +
                     "pMembers\', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTrackin" +
-                    "g] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_Cont" +
-                    "actGroupMembers\') AND ([DeletedRecordId1] = @Pkey) END";
+                    "g] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_Cont" +
+                    "actGroupMembers\') AND ([DeletedRecordId1] = @Pkey) END END";
                 tblConfig_ContactGroupMembersAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
                 tblConfig_ContactGroupMembersAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
                 tblConfig_ContactGroupMembersAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -138,10 +138,10 @@ namespace jaltaRen.DataAccess
                 // Deletes are returned only once the client is initialized, so a first sync never
                 // receives tombstones for rows it never had. Rows deleted by the requesting client
                 // are left out so its own deletes are not echoed back. A NULL DeletedByClientId
-                // fails the <> test, so such tombstones are never returned here.
+                // fails the <> test, so an explicit IS NULL test returns such tombstones here.
                 tblConfig_ContactGroupMembersAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                     "HERE (Tablename = \'tblConfig_ContactGroupMembers\') AND ([DeletedByClientId] <> @s" +
-                    "ync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_" +
+                    "ync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_" +
                     "anchor AND [DeletedOn] <= @sync_new_received_anchor)";
                 tblConfig_ContactGroupMembersAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
                 tblConfig_ContactGroupMembersAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -238,13 +238,13 @@ namespace jaltaRen.DataAccess
                 // conflict and incremental delete queries, or tombstones will not be found.
                 tblConfig_ContactGroupAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_ContactGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_wri" +
                     "te = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@" +
-                    "rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_De" +
+                    "rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_De" +
                     "leteTracking] WHERE ([Tablename] = \'tblConfig_ContactGroup\') AND ([DeletedRecord" +
                     "Id1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [Delet" +
                     "edRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_ContactGroup\', @Pkey, @syn" +
                     "c_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClien" +
-                    "tId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_ContactGroup\') AND ([Delet" +
-                    "edRecordId1] = @Pkey) END";
+                    "tId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_ContactGroup\') AND ([Delet" +
+                    "edRecordId1] = @Pkey) END END";
                 tblConfig_ContactGroupAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
                 tblConfig_ContactGroupAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
                 tblConfig_ContactGroupAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -275,7 +275,7 @@ namespace jaltaRen.DataAccess
                 // as the member version; a tombstone is sent only inside the anchor window.
                 tblConfig_ContactGroupAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                     "HERE (Tablename = \'tblConfig_ContactGroup\') AND ([DeletedByClientId] <> @sync_cli" +
-                    "ent_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor " +
+                    "ent_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor " +
                     "AND [DeletedOn] <= @sync_new_received_anchor)";
                 tblConfig_ContactGroupAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
                 tblConfig_ContactGroupAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
