@@ -172,18 +172,18 @@ namespace jaltaRen.DataAccess
             // The row delete uses the same force-or-unchanged guard as the update, and
             // @sync_row_count is captured straight after it, before the tracking statements can
             // change @@rowcount. The tracking step then upserts one entry per table and Pkey: it
-            // inserts the entry if none exists, otherwise it only rewrites DeletedByClientId.
-            // Because of this, deleting the same key twice never leaves duplicate tracking rows.
-            // The tracking step runs even when the guarded delete removed nothing. DeletedOn is
-            // never written here, so its value comes from the tracking table.
+            // inserts the entry if none exists, otherwise it rewrites DeletedByClientId and
+            // DeletedOn. Because of this, deleting the same key twice never leaves duplicate
+            // tracking rows. The tracking step runs only when the guarded delete removed a row.
+            // DeletedOn only gets its default here, so its value comes from the tracking table.
             tblConfig_COSAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_COS] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR" +
                 " ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount;" +
-                " IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTrac" +
+                " IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTrac" +
                 "king] WHERE ([Tablename] = \'tblConfig_COS\') AND ([DeletedRecordId1] = @Pkey)) BEGIN" +
                 " INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [Dele" +
                 "tedByClientId]) VALUES (\'tblConfig_COS\', @Pkey, @sync_client_id) END ELSE BEGIN U" +
-                "PDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE " +
-                "([Tablename] = \'tblConfig_COS\') AND ([DeletedRecordId1] = @Pkey) END";
+                "PDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE " +
+                "([Tablename] = \'tblConfig_COS\') AND ([DeletedRecordId1] = @Pkey) END END";
             tblConfig_COSAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_COSAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             // Recorded as DeletedByClientId so the incremental deletes query does not echo the
@@ -240,13 +240,13 @@ namespace jaltaRen.DataAccess
             tblConfig_COSAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             // Only tombstones from other clients inside the anchor window are returned. While
             // @sync_initialized is 0, as on a first sync, the query returns nothing, because the
-            // client starts from a full snapshot that has no deleted rows. This query has no IS
-            // NULL branch, so a tracking row with a NULL DeletedByClientId never matches.
+            // client starts from a full snapshot that has no deleted rows. This query has an IS
+            // NULL branch, so a tracking row with a NULL DeletedByClientId also matches.
             // DeletedRecordId1 is aliased to Pkey so the result lines up with the table's key
             // column.
             tblConfig_COSAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTrackin" +
                 "g WHERE (Tablename = \'tblConfig_COS\') AND ([DeletedByClientId] <> @sync_client_id" +
-                ") AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [De" +
+                " OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [De" +
                 "letedOn] <= @sync_new_received_anchor)";
             tblConfig_COSAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_COSAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
