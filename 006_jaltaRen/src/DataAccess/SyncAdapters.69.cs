@@ -76,12 +76,12 @@ namespace jaltaRen.DataAccess
             tableSyncAdapter.UpdateCommand.Parameters.Add(tableSyncAdapterParameter2);
             // DeleteCommand
             tableSyncAdapter.DeleteCommand = new System.Data.SqlClient.SqlCommand();
-            // The tombstone step runs whether or not the DELETE removed a row, because the IF does
-            // not test @sync_row_count. A record in tblConfig_DeleteTracking is therefore added,
-            // or re-stamped with this client, even when the anchor guard left the row in place.
+            // The tombstone step runs only if the DELETE removed a row, because the IF does
+            // test @sync_row_count. A record in tblConfig_DeleteTracking is therefore neither added
+            // nor re-stamped with this client when the anchor guard left the row in place.
             // The IF NOT EXISTS / UPDATE pair keeps one tracking row per table and key; deleting
-            // the same key twice re-stamps DeletedByClientId and adds no duplicate.
-            tableSyncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_COR] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_COR') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_COR', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_COR') AND ([DeletedRecordId1] = @Pkey) END";
+            // the same key twice re-stamps DeletedByClientId and DeletedOn and adds no duplicate.
+            tableSyncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_COR] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_COR') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_COR', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_COR') AND ([DeletedRecordId1] = @Pkey) END END";
             tableSyncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tableSyncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             tableSyncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -131,11 +131,11 @@ namespace jaltaRen.DataAccess
             // SelectIncrementalDeletesCommand
             tableSyncAdapter.SelectIncrementalDeletesCommand = new System.Data.SqlClient.SqlCommand();
             // @sync_initialized = 1 makes the query return nothing on a client's first sync, when
-            // there is no earlier data on the client to delete. There is no IS NULL branch here,
-            // so tracking rows with a NULL DeletedByClientId never match the <> test and are not
+            // there is no earlier data on the client to delete. There is an IS NULL branch here,
+            // so tracking rows with a NULL DeletedByClientId, which fail the <> test, are still
             // returned. The key is aliased to [Pkey] so it lines up with the table's key column.
             tableSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE" +
-                " (Tablename = \'tblConfig_COR\') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [" +
+                " (Tablename = \'tblConfig_COR\') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [" +
                 "DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             tableSyncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             tableSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -231,8 +231,8 @@ namespace jaltaRen.DataAccess
             // DeleteCommand
             tableSyncAdapter.DeleteCommand = new System.Data.SqlClient.SqlCommand();
             // As with the other delete, the row count is captured before the tracking statements,
-            // and the tombstone is written or re-stamped whatever the DELETE did.
-            tableSyncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_SystemOptions] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_SystemOptions') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_SystemOptions', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_SystemOptions') AND ([DeletedRecordId1] = @Pkey) END";
+            // and the tombstone is written or re-stamped only if the DELETE removed a row.
+            tableSyncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_SystemOptions] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_SystemOptions') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_SystemOptions', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_SystemOptions') AND ([DeletedRecordId1] = @Pkey) END END";
             tableSyncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tableSyncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             tableSyncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -271,7 +271,7 @@ namespace jaltaRen.DataAccess
             // SelectIncrementalDeletesCommand
             tableSyncAdapter.SelectIncrementalDeletesCommand = new System.Data.SqlClient.SqlCommand();
             tableSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE" +
-                " (Tablename = \'tblConfig_SystemOptions\') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized " +
+                " (Tablename = \'tblConfig_SystemOptions\') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized " +
                 "= 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             tableSyncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             tableSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
