@@ -133,13 +133,13 @@ namespace jaltaRen.DataAccess {
             // The delete only succeeds when the server row has not changed since the client's last
             // received anchor, unless @sync_force_write is 1. A row count of 0 is read by Sync
             // Framework as a conflict. Only one tracking row exists per table and key: an existing
-            // tombstone is re-pointed at the deleting client instead of a second one being
-            // inserted. That keeps the conflict and incremental-delete lookups down to a single
-            // match per key. The tracking step follows the delete and is written without checking
-            // @@rowcount.
-            _tblConfig_Attributes_Exchange_QueueSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Attributes_Exchange_Queue] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConf" +
+            // tombstone is re-pointed at the deleting client, with a new DeletedOn, instead of a
+            // second one being inserted. That keeps the conflict and incremental-delete lookups
+            // down to a single match per key. The tracking step follows the delete and is written
+            // only if @sync_row_count shows a row was removed.
+            _tblConfig_Attributes_Exchange_QueueSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Attributes_Exchange_Queue] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConf" +
                 "ig_Attributes_Exchange_Queue') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Attributes_Exchange_Queue', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId" +
-                "] = @sync_client_id WHERE ([Tablename] = 'tblConfig_Attributes_Exchange_Queue') AND ([DeletedRecordId1] = @Pkey) END";
+                "] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_Attributes_Exchange_Queue') AND ([DeletedRecordId1] = @Pkey) END END";
             _tblConfig_Attributes_Exchange_QueueSyncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_Attributes_Exchange_QueueSyncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             // Recorded as DeletedByClientId in the tracking table so this client's own deletes are
@@ -184,10 +184,10 @@ namespace jaltaRen.DataAccess {
             _tblConfig_Attributes_Exchange_QueueSyncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             // Deletes are returned only when @sync_initialized is 1, so a client's first sync
             // receives no deletes and relies on the full row set instead. Tombstones written by
-            // the requesting client are excluded. Unlike the insert and update queries there is no
-            // NULL branch, so a tracking row with a NULL DeletedByClientId never matches. Pkey is
+            // the requesting client are excluded. Like the insert and update queries there is a
+            // NULL branch, so a tracking row with a NULL DeletedByClientId also matches. Pkey is
             // aliased from DeletedRecordId1 so the result lines up with the table's key column.
-            _tblConfig_Attributes_Exchange_QueueSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = \'tblConfig_Attributes_Exchange_Queue\') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            _tblConfig_Attributes_Exchange_QueueSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = \'tblConfig_Attributes_Exchange_Queue\') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             _tblConfig_Attributes_Exchange_QueueSyncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_Attributes_Exchange_QueueSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             // Bit flag supplied by the framework; 0 on a client's first synchronization.
