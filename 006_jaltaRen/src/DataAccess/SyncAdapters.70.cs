@@ -190,19 +190,19 @@ namespace jaltaRen.DataAccess
             _tblConfig_SMDROptionsAdapter.UpdateCommand.Parameters.Add(_OutputParameter2);
             // The delete runs only when the caller forces the write or the server row has not
             // changed since the client's last received anchor. The tracking step after it runs
-            // whether or not a row was deleted. That step keeps one tracking row per key: it
-            // inserts a row if the key has none, and otherwise only restamps DeletedByClientId. A
-            // key deleted twice therefore leaves a single tracking row that names the most recent
-            // deleting client.
+            // only if a row was deleted. That step keeps one tracking row per key: it
+            // inserts a row if the key has none, and otherwise restamps DeletedByClientId and
+            // DeletedOn. A key deleted twice therefore leaves a single tracking row that names the
+            // most recent deleting client.
             _tblConfig_SMDROptionsAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_SMDROptions] WHERE ([Pkey] = @Pkey) AND (@sync_force_write" +
                 " = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowc" +
-                "ount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_Delete" +
+                "ount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_Delete" +
                 "Tracking] WHERE ([Tablename] = \'tblConfig_SMDROptions\') AND ([DeletedRecordId1] = @" +
                 "Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecord" +
                 "Id1], [DeletedByClientId]) VALUES (\'tblConfig_SMDROptions\', @Pkey, @sync_client_id) E" +
                 "ND ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_cl" +
-                "ient_id WHERE ([Tablename] = \'tblConfig_SMDROptions\') AND ([DeletedRecordId1] = @Pke" +
-                "y) END";
+                "ient_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_SMDROptions\') AND ([DeletedRecordId1] = @Pke" +
+                "y) END END";
             _tblConfig_SMDROptionsAdapter.DeleteCommand.CommandType = global::System.Data.CommandType.Text;
             _tblConfig_SMDROptionsAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@Pkey", global::System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             // This records which client performed the delete in the tracking row, so that client
@@ -272,7 +272,7 @@ namespace jaltaRen.DataAccess
             // requesting client are filtered out so they are not echoed back to it.
             _tblConfig_SMDROptionsAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                 "HERE (Tablename = \'tblConfig_SMDROptions\') AND ([DeletedByClientId] <> @sync_client" +
-                "_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [" +
+                "_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [" +
                 "DeletedOn] <= @sync_new_received_anchor)";
             _tblConfig_SMDROptionsAdapter.SelectIncrementalDeletesCommand.CommandType = global::System.Data.CommandType.Text;
             _tblConfig_SMDROptionsAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
