@@ -61,10 +61,10 @@ namespace jaltaRen.DataAccess
 			paramsync_row_count1.Direction = System.Data.ParameterDirection.Output;
 			result.UpdateCommand.Parameters.Add(paramsync_row_count1);
 			// The delete uses the same anchor guard as the update. The tombstone in
-			// tblConfig_DeleteTracking is then inserted, or its DeletedByClientId refreshed,
-			// whatever the delete affected. The tombstone is keyed by table name plus
-			// DeletedRecordId1, a uniqueidentifier column that matches this table's key type.
-			result.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_Country] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Country') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Country', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_Country') AND ([DeletedRecordId1] = @Pkey) END";
+			// tblConfig_DeleteTracking is then inserted, or its DeletedByClientId and DeletedOn
+			// refreshed, only if the delete removed a row. The tombstone is keyed by table name
+			// plus DeletedRecordId1, a uniqueidentifier column that matches this table's key type.
+			result.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_Country] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Country') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Country', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_Country') AND ([DeletedRecordId1] = @Pkey) END END";
 			result.DeleteCommand.CommandType = CommandType.Text;
 			result.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
 			result.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -97,7 +97,7 @@ namespace jaltaRen.DataAccess
 			// key. When @sync_initialized is 0, as on a first sync, no deletes are returned at
 			// all. Tombstones written by the requesting client are left out so its own deletes are
 			// not echoed back.
-			result.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Country') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			result.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Country') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			result.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 			result.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			result.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
@@ -171,8 +171,8 @@ namespace jaltaRen.DataAccess
 			result.UpdateCommand.Parameters.Add(paramsync_row_count1);
 			// The int key goes into DeletedRecordIdTypeInt1, so lookups must use that column and
 			// the table name 'tblConfig_CountryPrefix' together. The tombstone is written or
-			// refreshed after the guarded delete, whatever its row count.
-			result.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_CountryPrefix] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordIdTypeInt1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_CountryPrefix') AND ([DeletedRecordIdTypeInt1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordIdTypeInt1], [DeletedByClientId]) VALUES ('tblConfig_CountryPrefix', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_CountryPrefix') AND ([DeletedRecordIdTypeInt1] = @Pkey) END";
+			// refreshed after the guarded delete, only if its row count is above 0.
+			result.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_CountryPrefix] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordIdTypeInt1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_CountryPrefix') AND ([DeletedRecordIdTypeInt1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordIdTypeInt1], [DeletedByClientId]) VALUES ('tblConfig_CountryPrefix', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_CountryPrefix') AND ([DeletedRecordIdTypeInt1] = @Pkey) END END";
 			result.DeleteCommand.CommandType = CommandType.Text;
 			result.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.Int, 4, "Pkey"));
 			result.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -198,7 +198,7 @@ namespace jaltaRen.DataAccess
 			result.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
 			// Returns nothing until @sync_initialized is 1. The int key is aliased to [Pkey] to
 			// match the table key.
-			result.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordIdTypeInt1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_CountryPrefix') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			result.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordIdTypeInt1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_CountryPrefix') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			result.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 			result.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			result.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
