@@ -77,11 +77,11 @@ namespace jaltaRen.DataAccess
 			tblConfig_RegionAdapter.UpdateCommand.Parameters.Add(tblConfig_Regionupdrowcount_Param);
 
 			// Delete Command
-			tblConfig_RegionAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Region] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Region') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Region', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_Region') AND ([DeletedRecordId1] = @Pkey) END";
-			// A tombstone is written or updated even when the guarded DELETE removed nothing. IF
-			// NOT EXISTS keeps one tracking row per Pkey, and a repeat delete only changes
-			// DeletedByClientId. That column lets the deletes query skip the client that made the
-			// delete.
+			tblConfig_RegionAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Region] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Region') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Region', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_Region') AND ([DeletedRecordId1] = @Pkey) END END";
+			// A tombstone is written or updated only when the guarded DELETE removed a row. IF
+			// NOT EXISTS keeps one tracking row per Pkey, and a repeat delete resets DeletedOn and
+			// changes DeletedByClientId. That column lets the deletes query skip the client that
+			// made the delete.
 			tblConfig_RegionAdapter.DeleteCommand.CommandType = CommandType.Text;
 			tblConfig_RegionAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
 			tblConfig_RegionAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -115,9 +115,9 @@ namespace jaltaRen.DataAccess
 			tblConfig_RegionAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
 
 			// Incremental Select Delete Rows Command
-			tblConfig_RegionAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Region') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			tblConfig_RegionAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Region') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			// Nothing is returned while @sync_initialized is 0, so a client's first sync gets no
-			// deletes. Tombstones with a NULL DeletedByClientId never match the <> test.
+			// deletes. Tombstones with a NULL DeletedByClientId fail the <> test but match IS NULL.
 			tblConfig_RegionAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
 			tblConfig_RegionAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
 			tblConfig_RegionAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_initialized", System.Data.SqlDbType.Bit));
