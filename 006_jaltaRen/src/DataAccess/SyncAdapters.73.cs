@@ -100,9 +100,9 @@ namespace jaltaRen.DataAccess {
 
             // Deletes only when forced or when the row hasn't changed since the last anchor, so a
             // newer local edit survives and the zero row count lets the sync layer treat it as a
-            // conflict. The tombstone upsert then runs whether or not a row was removed, and keeps
+            // conflict. The tombstone upsert then runs only if a row was removed, and keeps
             // one tracking row per key with the latest deleting client.
-            tblConfig_VWM_CallflowAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_VWM_Callflow] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_VWM_Callflow') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_VWM_Callflow', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_VWM_Callflow') AND ([DeletedRecordId1] = @Pkey) END";
+            tblConfig_VWM_CallflowAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_VWM_Callflow] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_VWM_Callflow') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_VWM_Callflow', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_VWM_Callflow') AND ([DeletedRecordId1] = @Pkey) END END";
             tblConfig_VWM_CallflowAdapter.DeleteCommand.CommandType = CommandType.Text;
             tblConfig_VWM_CallflowAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
             tblConfig_VWM_CallflowAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -136,10 +136,10 @@ namespace jaltaRen.DataAccess {
             tblConfig_VWM_CallflowAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
 
             // Deletes are sent only when @sync_initialized is 1, so a first sync returns no
-            // tombstones. Unlike the inserts and updates queries, there is no NULL branch for
-            // DeletedByClientId, so a tracking row with a NULL client never matches. The key is
+            // tombstones. Like the inserts and updates queries, there is a NULL branch for
+            // DeletedByClientId, so a tracking row with a NULL client also matches. The key is
             // aliased to Pkey so the rows line up with the table's schema.
-            tblConfig_VWM_CallflowAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_VWM_Callflow') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            tblConfig_VWM_CallflowAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_VWM_Callflow') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             tblConfig_VWM_CallflowAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             tblConfig_VWM_CallflowAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
             tblConfig_VWM_CallflowAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
