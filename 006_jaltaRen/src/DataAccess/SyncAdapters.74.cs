@@ -90,13 +90,13 @@ namespace jaltaRen.DataAccess
             // Command: DeleteCommand 
             syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_VWM_PortGroups] WHERE ([Pkey] = @Pkey) AND (@sync_force_" +
                 "write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count " +
-                "= @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfi" +
+                "= @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfi" +
                 "g_DeleteTracking] WHERE ([Tablename] = \'tblConfig_VWM_PortGroups\') AND ([Delete" +
                 "dRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , " +
                 "[DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_VWM_PortGroups\', @Pk" +
                 "ey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [Delete" +
-                "dByClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_VWM_PortGroups\') " +
-                "AND ([DeletedRecordId1] = @Pkey) END";
+                "dByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_VWM_PortGroups\') " +
+                "AND ([DeletedRecordId1] = @Pkey) END END";
             syncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -133,7 +133,7 @@ namespace jaltaRen.DataAccess
             // Command: SelectIncrementalDeletesCommand 
             syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WH" +
                 "ERE (Tablename = \'tblConfig_VWM_PortGroups\') AND ([DeletedByClientId] <> @sync_cl" +
-                "ient_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anch" +
+                "ient_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anch" +
                 "or AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -227,13 +227,13 @@ namespace jaltaRen.DataAccess
             // Command: DeleteCommand 
             syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_VWM_Prompts] WHERE ([Pkey] = @Pkey) AND (@sync_force_wr" +
                 "ite = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count =" +
-                " @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig" +
+                " @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig" +
                 "_DeleteTracking] WHERE ([Tablename] = \'tblConfig_VWM_Prompts\') AND ([DeletedRecord" +
                 "Id1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [Deleted" +
                 "RecordId1], [DeletedByClientId]) VALUES (\'tblConfig_VWM_Prompts\', @Pkey, @sync_cli" +
                 "ent_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] =" +
-                " @sync_client_id WHERE ([Tablename] = \'tblConfig_VWM_Prompts\') AND ([DeletedReco" +
-                "rdId1] = @Pkey) END";
+                " @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_VWM_Prompts\') AND ([DeletedReco" +
+                "rdId1] = @Pkey) END END";
             syncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -270,7 +270,7 @@ namespace jaltaRen.DataAccess
             // Command: SelectIncrementalDeletesCommand 
             syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WH" +
                 "ERE (Tablename = \'tblConfig_VWM_Prompts\') AND ([DeletedByClientId] <> @sync_clien" +
-                "t_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor " +
+                "t_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor " +
                 "AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
