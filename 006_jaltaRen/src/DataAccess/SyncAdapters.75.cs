@@ -91,20 +91,23 @@ SET @sync_row_count = @@rowcount";
         tblConfig_VWM_SubroutineSyncroniza_20.Direction = System.Data.ParameterDirection.Output;
         tblConfig_VWM_SubroutineSyncAdapter.UpdateCommand.Parameters.Add(tblConfig_VWM_SubroutineSyncroniza_20);
         // @sync_row_count is captured straight after the DELETE and before the tracking
-        // statements, which would otherwise replace @@rowcount. The tombstone step runs whether or
-        // not the DELETE removed a row. An existing tombstone for the same Pkey only has
-        // DeletedByClientId refreshed, so there is at most one tombstone per Tablename and Pkey.
-        // DeletedOn is never set here and comes from the table's own definition.
+        // statements, which would otherwise replace @@rowcount. The tombstone step runs only if
+        // the DELETE removed a row. An existing tombstone for the same Pkey has DeletedByClientId
+        // and DeletedOn refreshed, so there is at most one tombstone per Tablename and Pkey.
+        // DeletedOn is set only to its default here and comes from the table's own definition.
         tblConfig_VWM_SubroutineSyncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_VWM_Subroutine] WHERE ([Pkey] = @Pkey) AND ( @sync_force_write = 1  OR ( [ModifiedOn]  <= @sync_last_received_anchor ) )
 SET @sync_row_count = @@rowcount;
 
+IF @sync_row_count > 0
+BEGIN
 IF NOT EXISTS (SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_VWM_Subroutine') AND ([DeletedRecordId1] = @Pkey))
 BEGIN
 INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_VWM_Subroutine', @Pkey, @sync_client_id)
 END
 ELSE
 BEGIN
-UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_VWM_Subroutine') AND ([DeletedRecordId1] = @Pkey) 
+UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_VWM_Subroutine') AND ([DeletedRecordId1] = @Pkey) 
+END
 END";
         tblConfig_VWM_SubroutineSyncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
         // The row's Pkey is the only row value bound here. It both selects the row to delete and
@@ -138,11 +141,11 @@ END";
         tblConfig_VWM_SubroutineSyncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime));
         tblConfig_VWM_SubroutineSyncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
         // @sync_initialized = 1 means a client's first sync receives no deletes, since it has no
-        // earlier copy to remove rows from. Unlike the insert and update queries, there is no IS
-        // NULL clause, so a tombstone with a NULL DeletedByClientId is never sent.
+        // earlier copy to remove rows from. Like the insert and update queries, there is an IS
+        // NULL clause, so a tombstone with a NULL DeletedByClientId is also sent.
         // DeletedRecordId1 is aliased to Pkey so the runtime can match the tombstone to the row
         // key.
-        tblConfig_VWM_SubroutineSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_VWM_Subroutine') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+        tblConfig_VWM_SubroutineSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_VWM_Subroutine') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
         tblConfig_VWM_SubroutineSyncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
         tblConfig_VWM_SubroutineSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
         tblConfig_VWM_SubroutineSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_initialized", System.Data.SqlDbType.Bit));
