@@ -81,12 +81,12 @@ tblConfig_VWM_PromptMembersSyncAdapter.UpdateCommand.Parameters.Add(new System.D
 System.Data.SqlClient.SqlParameter tblConfig_VWM_PromptMembers_UpdateCommand_RowCountParam = new System.Data.SqlClient.SqlParameter("@sync_row_count", System.Data.SqlDbType.Int);
 tblConfig_VWM_PromptMembers_UpdateCommand_RowCountParam.Direction = System.Data.ParameterDirection.Output;
 tblConfig_VWM_PromptMembersSyncAdapter.UpdateCommand.Parameters.Add(tblConfig_VWM_PromptMembers_UpdateCommand_RowCountParam);
-// The tombstone is written whether or not the DELETE removed a row, and IF NOT EXISTS keeps one
-// tracking row per key, so deleting the same Pkey twice only restamps DeletedByClientId.
+// The tombstone is written only if the DELETE removed a row, and IF NOT EXISTS keeps one
+// tracking row per key, so deleting the same Pkey twice restamps DeletedByClientId and DeletedOn.
 // @sync_row_count is taken straight after the DELETE, before the tracking statements run, so it
 // reports the data row alone; 0 means the row was missing or changed after the last anchor without
 // a forced write.
-tblConfig_VWM_PromptMembersSyncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_VWM_PromptMembers] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_VWM_PromptMembers') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_VWM_PromptMembers', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_VWM_PromptMembers') AND ([DeletedRecordId1] = @Pkey) END";
+tblConfig_VWM_PromptMembersSyncAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_VWM_PromptMembers] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_VWM_PromptMembers') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_VWM_PromptMembers', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_VWM_PromptMembers') AND ([DeletedRecordId1] = @Pkey) END END";
 tblConfig_VWM_PromptMembersSyncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
 tblConfig_VWM_PromptMembersSyncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
 tblConfig_VWM_PromptMembersSyncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -118,7 +118,7 @@ tblConfig_VWM_PromptMembersSyncAdapter.SelectIncrementalInsertsCommand.Parameter
 // Deletes are returned only when @sync_initialized is 1, so a first sync of an empty client gets
 // no tombstones. The same half-open window on DeletedOn and the DeletedByClientId filter keep a
 // client from receiving its own deletes or receiving one twice.
-tblConfig_VWM_PromptMembersSyncAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_VWM_PromptMembers') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+tblConfig_VWM_PromptMembersSyncAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_VWM_PromptMembers') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 tblConfig_VWM_PromptMembersSyncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
 tblConfig_VWM_PromptMembersSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
 tblConfig_VWM_PromptMembersSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_initialized", System.Data.SqlDbType.Bit));
