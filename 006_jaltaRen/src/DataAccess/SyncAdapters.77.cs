@@ -106,18 +106,18 @@ namespace jaltaRen.DataAccess {
             // Configure DeleteCommand
             tblCCS_ScheduleSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_Schedule] WHERE ([ScheduleID] = @ScheduleID) AND (@sync_" +
                 "force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_c" +
-                "ount = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tbl" +
+                "ount = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tbl" +
                 "Config_DeleteTracking] WHERE ([Tablename] = \'tblCCS_Schedule\') AND ([DeletedReco" +
                 "rdId1] = @ScheduleID)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename]" +
                 " , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblCCS_Schedule\', @Schedule" +
                 "ID, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [Delete" +
-                "dByClientId] = @sync_client_id WHERE ([Tablename] = \'tblCCS_Schedule\') AND ([Dele" +
-                "tedRecordId1] = @ScheduleID) END";
+                "dByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblCCS_Schedule\') AND ([Dele" +
+                "tedRecordId1] = @ScheduleID) END END";
             tblCCS_ScheduleSyncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tblCCS_ScheduleSyncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@ScheduleID", System.Data.SqlDbType.UniqueIdentifier, 16, "ScheduleID"));
             // The tracking statement after the DELETE keeps one entry per table name and
-            // ScheduleID. It inserts the entry the first time and afterwards only replaces
-            // DeletedByClientId.
+            // ScheduleID. It inserts the entry the first time and afterwards replaces
+            // DeletedByClientId and DeletedOn.
             tblCCS_ScheduleSyncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             tblCCS_ScheduleSyncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_force_write", System.Data.SqlDbType.Bit));
             // The delete uses the same anchor and force-write guard as the update. When the guard
@@ -164,11 +164,11 @@ namespace jaltaRen.DataAccess {
             // Configure SelectIncrementalDeletesCommand
             tblCCS_ScheduleSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [ScheduleID], [DeletedOn] FROM tblConfig_DeleteTr" +
                 "acking WHERE (Tablename = \'tblCCS_Schedule\') AND ([DeletedByClientId] <> @sync_c" +
-                "lient_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_ancho" +
+                "lient_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_ancho" +
                 "r AND [DeletedOn] <= @sync_new_received_anchor)";
             tblCCS_ScheduleSyncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             // Deletes made by the requesting client are excluded. Tracking entries with a NULL
-            // DeletedByClientId are also excluded, because this filter has no IS NULL branch.
+            // DeletedByClientId are still included, because this filter has an IS NULL branch.
             tblCCS_ScheduleSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             // With @sync_initialized = 0, no deletes are returned, so a client's first sync
             // downloads no delete tracking entries.
