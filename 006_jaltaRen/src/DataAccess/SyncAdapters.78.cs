@@ -110,7 +110,7 @@ namespace jaltaRen.DataAccess
 			tblCCS_EmployeeSchedulingProfileAdapter.UpdateCommand.Parameters.Add(updateParameter);
 
 			// Delete Command
-			tblCCS_EmployeeSchedulingProfileAdapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_EmployeeSchedulingProfile] WHERE ([EmployeeID] = @EmployeeID) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblCCS_EmployeeSchedulingProfile') AND ([DeletedRecordId1] = @EmployeeID)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblCCS_EmployeeSchedulingProfile', @EmployeeID, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblCCS_EmployeeSchedulingProfile') AND ([DeletedRecordId1] = @EmployeeID) END";
+			tblCCS_EmployeeSchedulingProfileAdapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_EmployeeSchedulingProfile] WHERE ([EmployeeID] = @EmployeeID) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblCCS_EmployeeSchedulingProfile') AND ([DeletedRecordId1] = @EmployeeID)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblCCS_EmployeeSchedulingProfile', @EmployeeID, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblCCS_EmployeeSchedulingProfile') AND ([DeletedRecordId1] = @EmployeeID) END END";
 			tblCCS_EmployeeSchedulingProfileAdapter.DeleteCommand.CommandType = CommandType.Text;
 			
 			tblCCS_EmployeeSchedulingProfileAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@EmployeeID", SqlDbType.UniqueIdentifier, 16, "EmployeeID"));
@@ -148,7 +148,7 @@ namespace jaltaRen.DataAccess
 			tblCCS_EmployeeSchedulingProfileAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
 			
 			// Select incremental deletes command
-			tblCCS_EmployeeSchedulingProfileAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [EmployeeID], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblCCS_EmployeeSchedulingProfile') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			tblCCS_EmployeeSchedulingProfileAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [EmployeeID], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblCCS_EmployeeSchedulingProfile') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			tblCCS_EmployeeSchedulingProfileAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 			
 			tblCCS_EmployeeSchedulingProfileAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
