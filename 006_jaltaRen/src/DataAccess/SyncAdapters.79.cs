@@ -89,11 +89,11 @@ namespace jaltaRen.DataAccess
 			tblCCS_EmployeePayrollAdapter.UpdateCommand.Parameters.Add(tblCCS_EmployeePayrollParam2);
 
 
-			// The tombstone is written whether or not the DELETE matched a row, and
+			// The tombstone is written only if the DELETE matched a row, and
 			// @sync_row_count is captured before it, so the count reports only rows removed from
-			// the payroll table. If a tombstone for this EmployeeID already exists, only
-			// DeletedByClientId is overwritten, which keeps one tracking row per key.
-			tblCCS_EmployeePayrollAdapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_EmployeePayroll] WHERE ([EmployeeID] = @EmployeeID) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblCCS_EmployeePayroll') AND ([DeletedRecordId1] = @EmployeeID)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblCCS_EmployeePayroll', @EmployeeID, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblCCS_EmployeePayroll') AND ([DeletedRecordId1] = @EmployeeID) END";
+			// the payroll table. If a tombstone for this EmployeeID already exists,
+			// DeletedByClientId and DeletedOn are overwritten, keeping one tracking row per key.
+			tblCCS_EmployeePayrollAdapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_EmployeePayroll] WHERE ([EmployeeID] = @EmployeeID) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblCCS_EmployeePayroll') AND ([DeletedRecordId1] = @EmployeeID)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblCCS_EmployeePayroll', @EmployeeID, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblCCS_EmployeePayroll') AND ([DeletedRecordId1] = @EmployeeID) END END";
 			tblCCS_EmployeePayrollAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
 			tblCCS_EmployeePayrollAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@EmployeeID", SqlDbType.UniqueIdentifier, 16, "EmployeeID"));
 			tblCCS_EmployeePayrollAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -134,7 +134,7 @@ namespace jaltaRen.DataAccess
 			// has no local rows to remove, so no deletes are sent. DeletedRecordId1 is aliased to
 			// EmployeeID so the framework can match tombstones to rows by the table's key name.
 			// Tombstones written by the requesting client are excluded.
-			tblCCS_EmployeePayrollAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [EmployeeID], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblCCS_EmployeePayroll') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			tblCCS_EmployeePayrollAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [EmployeeID], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblCCS_EmployeePayroll') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 					tblCCS_EmployeePayrollAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
 			tblCCS_EmployeePayrollAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			// When this is 0, the query returns no rows at all.
@@ -219,7 +219,7 @@ namespace jaltaRen.DataAccess
 			// DeletedRecordId1 and EmployeeID in DeletedRecordId2. Both must match for the
 			// existing-row check, the update branch and the conflict lookup to find the same
 			// tombstone. Swapping the two columns anywhere breaks that pairing.
-			tblCCS_ScheduleEmployeeRelationAdapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_ScheduleEmployeeRelation] WHERE ([ScheduleID] = @ScheduleID AND [EmployeeID] = @EmployeeID) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblCCS_ScheduleEmployeeRelation') AND ([DeletedRecordId1] = @ScheduleID) AND ([DeletedRecordId2] = @EmployeeID)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedRecordId2], [DeletedByClientId]) VALUES ('tblCCS_ScheduleEmployeeRelation', @ScheduleID, @EmployeeID, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblCCS_ScheduleEmployeeRelation') AND ([DeletedRecordId1] = @ScheduleID) AND ([DeletedRecordId2] = @EmployeeID) END";
+			tblCCS_ScheduleEmployeeRelationAdapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_ScheduleEmployeeRelation] WHERE ([ScheduleID] = @ScheduleID AND [EmployeeID] = @EmployeeID) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblCCS_ScheduleEmployeeRelation') AND ([DeletedRecordId1] = @ScheduleID) AND ([DeletedRecordId2] = @EmployeeID)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedRecordId2], [DeletedByClientId]) VALUES ('tblCCS_ScheduleEmployeeRelation', @ScheduleID, @EmployeeID, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblCCS_ScheduleEmployeeRelation') AND ([DeletedRecordId1] = @ScheduleID) AND ([DeletedRecordId2] = @EmployeeID) END END";
 			tblCCS_ScheduleEmployeeRelationAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
 			tblCCS_ScheduleEmployeeRelationAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ScheduleID", SqlDbType.UniqueIdentifier, 16, "ScheduleID"));
 			tblCCS_ScheduleEmployeeRelationAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@EmployeeID", SqlDbType.UniqueIdentifier, 16, "EmployeeID"));
@@ -250,7 +250,7 @@ namespace jaltaRen.DataAccess
 
 			// Both id columns are aliased back to ScheduleID and EmployeeID, in the same order the
 			// delete command stored them.
-			tblCCS_ScheduleEmployeeRelationAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [ScheduleID], [DeletedRecordId2] as [EmployeeID], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblCCS_ScheduleEmployeeRelation') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			tblCCS_ScheduleEmployeeRelationAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [ScheduleID], [DeletedRecordId2] as [EmployeeID], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblCCS_ScheduleEmployeeRelation') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 					tblCCS_ScheduleEmployeeRelationAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
 			tblCCS_ScheduleEmployeeRelationAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			tblCCS_ScheduleEmployeeRelationAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_initialized", SqlDbType.Bit));
