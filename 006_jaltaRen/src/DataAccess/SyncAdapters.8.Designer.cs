@@ -98,7 +98,7 @@ namespace jaltaRen.DataAccess {
             // 
             // _tablewriter.DeleteCommand
             // 
-            _tablewriter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_WorkLoadMediaType] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_WorkLoadMediaType') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_WorkLoadMediaType', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_WorkLoadMediaType') AND ([DeletedRecordId1] = @Pkey) END";
+            _tablewriter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_WorkLoadMediaType] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_WorkLoadMediaType') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_WorkLoadMediaType', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_WorkLoadMediaType') AND ([DeletedRecordId1] = @Pkey) END END";
             _tablewriter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             _tablewriter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             _tablewriter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -136,7 +136,7 @@ namespace jaltaRen.DataAccess {
             _tablewriter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             _tablewriter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                 "HERE (Tablename = \'tblConfig_WorkLoadMediaType\') AND ([DeletedByClientId] <> @sy" +
-                "nc_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_a" +
+                "nc_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_a" +
                 "nchor AND [DeletedOn] <= @sync_new_received_anchor)";
             _tablewriter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             _tablewriter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
