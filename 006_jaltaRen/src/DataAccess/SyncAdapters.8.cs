@@ -171,8 +171,8 @@ tblConfig_Attributes_OpenMedia_QueueSyncAdapter.UpdateCommand.CommandText = "UPD
             // otherwise reflect those later statements. The tracking step then keeps at most one
             // entry per table name and Pkey. It inserts a new entry, or re-stamps
             // DeletedByClientId on an existing one rather than adding a duplicate. The tracking
-            // step runs whether or not the DELETE matched a row.
-            tblConfig_Attributes_OpenMedia_QueueSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Attributes_OpenMedia_Queue] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Attributes_OpenMedia_Queue') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Attributes_OpenMedia_Queue', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_Attributes_OpenMedia_Queue') AND ([DeletedRecordId1] = @Pkey) END";
+            // step runs only when the DELETE matched a row.
+            tblConfig_Attributes_OpenMedia_QueueSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Attributes_OpenMedia_Queue] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Attributes_OpenMedia_Queue') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Attributes_OpenMedia_Queue', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_Attributes_OpenMedia_Queue') AND ([DeletedRecordId1] = @Pkey) END END";
 
             tblConfig_Attributes_OpenMedia_QueueSyncAdapter.DeleteCommand.CommandType = CommandType.Text;
 
@@ -217,9 +217,9 @@ tblConfig_Attributes_OpenMedia_QueueSyncAdapter.SelectConflictUpdatedRowsCommand
             tblConfig_Attributes_OpenMedia_QueueSyncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
             // Deletes are only returned once @sync_initialized is 1, so a client's first sync
             // receives no tombstones. They use the same (last, new] window on DeletedOn as the
-            // inserts use. There is no IS NULL alternative here, so a tombstone whose
-            // DeletedByClientId is NULL is never returned by this query.
-            tblConfig_Attributes_OpenMedia_QueueSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Attributes_OpenMedia_Queue') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            // inserts use. There is an IS NULL alternative here, so a tombstone whose
+            // DeletedByClientId is NULL is still returned by this query.
+            tblConfig_Attributes_OpenMedia_QueueSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Attributes_OpenMedia_Queue') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 
             tblConfig_Attributes_OpenMedia_QueueSyncAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 
