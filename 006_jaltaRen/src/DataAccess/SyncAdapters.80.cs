@@ -221,12 +221,12 @@ namespace jaltaRen.DataAccess
             // tracking write instead of the delete. A row count of 0 tells the provider the delete
             // was skipped as a conflict.
             adapter.DeleteCommand.CommandText = "DELETE FROM [tblSecurity_Role] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR " +
-                "([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT " +
+                "([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT " +
                 "[Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblSecurity_Role') " +
                 "AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , " +
                 "[DeletedRecordId1], [DeletedByClientId]) VALUES ('tblSecurity_Role', @Pkey, @sync_client_id) END ELSE " +
-                "BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE " +
-                "([Tablename] = 'tblSecurity_Role') AND ([DeletedRecordId1] = @Pkey) END";
+                "BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE " +
+                "([Tablename] = 'tblSecurity_Role') AND ([DeletedRecordId1] = @Pkey) END END";
             adapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             adapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             adapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -296,7 +296,7 @@ namespace jaltaRen.DataAccess
             // @sync_initialized = 1 makes the first sync of a client return no deletes. A fresh
             // client has no local copies to remove.
             adapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE " +
-                "(Tablename = 'tblSecurity_Role') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND " +
+                "(Tablename = 'tblSecurity_Role') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND " +
                 "[DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             adapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             adapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
