@@ -118,19 +118,19 @@ namespace jaltaRen.DataAccess {
             tblConfig_QueueAnnouncementAdapter.UpdateCommand.Parameters.Add(tblConfig_QueueAnnouncementAdapter_UpdateCommand_RowCount);
             // The delete uses the same ModifiedOn-versus-anchor guard as the update, so a row
             // changed on the server after the client's last download is not removed silently; a
-            // zero row count reports the conflict. The tombstone write that follows runs whether
-            // or not the delete hit a row, and it either inserts a tracking entry or re-points an
+            // zero row count reports the conflict. The tombstone write that follows runs only
+            // when the delete hit a row, and it either inserts a tracking entry or re-points an
             // existing one to the deleting client, so each key keeps at most one tracking row for
             // this table.
             tblConfig_QueueAnnouncementAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_QueueAnnouncement] WHERE ([Pkey] = @Pkey) AND (@sync_force_w" +
                 "rite = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @" +
-                "@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_D" +
+                "@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_D" +
                 "eleteTracking] WHERE ([Tablename] = \'tblConfig_QueueAnnouncement\') AND ([Deleted" +
                 "RecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [" +
                 "DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_QueueAnnouncement\', @Pk" +
                 "ey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [Deleted" +
-                "ByClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_QueueAnnouncement\')" +
-                " AND ([DeletedRecordId1] = @Pkey) END";
+                "ByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_QueueAnnouncement\')" +
+                " AND ([DeletedRecordId1] = @Pkey) END END";
             tblConfig_QueueAnnouncementAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_QueueAnnouncementAdapter.DeleteCommand.Parameters.Add(((System.Data.IDataParameter)(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"))));
             tblConfig_QueueAnnouncementAdapter.DeleteCommand.Parameters.Add(((System.Data.IDataParameter)(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier))));
@@ -175,11 +175,11 @@ namespace jaltaRen.DataAccess {
             // Deletes are read from the shared tombstone table, filtered to this table name. The
             // @sync_initialized = 1 condition returns nothing on a client's first sync, since a
             // fresh client has no rows to delete. The key is aliased to Pkey so the result matches
-            // the table's schema. Unlike the insert and update queries, a NULL DeletedByClientId
-            // fails the <> test and is not returned.
+            // the table's schema. Like the insert and update queries, a NULL DeletedByClientId
+            // passes the IS NULL test and is returned.
             tblConfig_QueueAnnouncementAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHE" +
                 "RE (Tablename = \'tblConfig_QueueAnnouncement\') AND ([DeletedByClientId] <> @sync_" +
-                "client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_ancho" +
+                "client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_ancho" +
                 "r AND [DeletedOn] <= @sync_new_received_anchor)";
             tblConfig_QueueAnnouncementAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_QueueAnnouncementAdapter.SelectIncrementalDeletesCommand.Parameters.Add(((System.Data.IDataParameter)(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier))));
