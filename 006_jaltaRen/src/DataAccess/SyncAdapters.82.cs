@@ -82,18 +82,18 @@ namespace jaltaRen.DataAccess {
             syncAdapter.UpdateCommand.Parameters.Add(tableParameterUpdate);
             // The delete runs only if the row is unchanged since the client's last received
             // anchor, or if the write is forced. The tombstone in tblConfig_DeleteTracking is
-            // written or refreshed whatever @@rowcount was. If a tombstone already exists for this
-            // key, only DeletedByClientId is changed, so one tracking row per table and key is
-            // kept.
+            // written or refreshed only when @@rowcount was not 0. If a tombstone already exists
+            // for this key, DeletedByClientId and DeletedOn are changed, so one tracking row per
+            // table and key is kept.
             syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_RecordedAnnouncement] WHERE ([Pkey] = @Pkey) AND (@sync_forc" +
                 "e_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count" +
-                " = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblCon" +
+                " = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblCon" +
                 "fig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_RecordedAnnouncement\') AND (" +
                 "[DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Table" +
                 "name] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_RecordedAnnou" +
                 "ncement\', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTrackin" +
-                "g] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_Reco" +
-                "rdedAnnouncement\') AND ([DeletedRecordId1] = @Pkey) END";
+                "g] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_Reco" +
+                "rdedAnnouncement\') AND ([DeletedRecordId1] = @Pkey) END END";
             syncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -103,8 +103,8 @@ namespace jaltaRen.DataAccess {
             tableParameterDelete.Direction = System.Data.ParameterDirection.Output;
             syncAdapter.DeleteCommand.Parameters.Add(tableParameterDelete);
             // When an update or delete finds no row, this lookup reports whether the key was
-            // deleted on the server. DeletedOn comes from the tracking table and is not set by the
-            // commands in this class.
+            // deleted on the server. DeletedOn comes from the tracking table and is set only
+            // through its default by the commands in this class.
             syncAdapter.SelectConflictDeletedRowsCommand.CommandText = "SELECT [DeletedRecordId1], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Table" +
                 "name = \'tblConfig_RecordedAnnouncement\') AND ([DeletedRecordId1] = @Pkey)";
             syncAdapter.SelectConflictDeletedRowsCommand.CommandType = System.Data.CommandType.Text;
@@ -134,7 +134,7 @@ namespace jaltaRen.DataAccess {
             // recorded by the requesting client are filtered out so they do not echo back to it.
             syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHER" +
                 "E (Tablename = \'tblConfig_RecordedAnnouncement\') AND ([DeletedByClientId] <> @sy" +
-                "nc_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_" +
+                "nc_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_" +
                 "anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -229,14 +229,14 @@ namespace jaltaRen.DataAccess {
             // kept apart only by this value.
             syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_QueueAnnouncement_RecordedAnnouncement] WHERE ([Pkey] = @Pkey" +
                 ") AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET" +
-                " @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId" +
+                " @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId" +
                 "1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_QueueAnnouncemen" +
                 "t_RecordedAnnouncement\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblC" +
                 "onfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VAL" +
                 "UES (\'tblConfig_QueueAnnouncement_RecordedAnnouncement\', @Pkey, @sync_client_id) E" +
                 "ND ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_cl" +
-                "ient_id WHERE ([Tablename] = \'tblConfig_QueueAnnouncement_RecordedAnnouncement\') A" +
-                "ND ([DeletedRecordId1] = @Pkey) END";
+                "ient_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_QueueAnnouncement_RecordedAnnouncement\') A" +
+                "ND ([DeletedRecordId1] = @Pkey) END END";
             syncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -274,7 +274,7 @@ namespace jaltaRen.DataAccess {
             // row.
             syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WH" +
                 "ERE (Tablename = \'tblConfig_QueueAnnouncement_RecordedAnnouncement\') AND ([Deleted" +
-                "ByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @syn" +
+                "ByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @syn" +
                 "c_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
