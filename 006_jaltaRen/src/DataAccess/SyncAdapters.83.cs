@@ -85,16 +85,16 @@ namespace jaltaRen.DataAccess
             tblConfig_QueueCondition_DecisionTreeAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_QueueCondition_DecisionTree] WHERE ([FKQueueCondition" +
     "] = @FKQueueCondition AND [ConditionNumber] = @ConditionNumber) AND (@sync_forc" +
     "e_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_coun" +
-    "t = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [Deleted" +
+    "t = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [Deleted" +
     "RecordIdTypeInt2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblConf" +
     "ig_QueueCondition_DecisionTree\') AND ([DeletedRecordId1] = @FKQueueCondition) AN" +
     "D ([DeletedRecordIdTypeInt2] = @ConditionNumber)) BEGIN INSERT INTO [tblConfig_" +
     "DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedRecordIdTypeInt2], " +
     "[DeletedByClientId]) VALUES (\'tblConfig_QueueCondition_DecisionTree\', @FKQueueC" +
     "ondition, @ConditionNumber, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_" +
-    "DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] =" +
+    "DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] =" +
     " \'tblConfig_QueueCondition_DecisionTree\') AND ([DeletedRecordId1] = @FKQueueCon" +
-    "dition) AND ([DeletedRecordIdTypeInt2] = @ConditionNumber) END";
+    "dition) AND ([DeletedRecordIdTypeInt2] = @ConditionNumber) END END";
             tblConfig_QueueCondition_DecisionTreeAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_QueueCondition_DecisionTreeAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKQueueCondition", System.Data.SqlDbType.UniqueIdentifier, 16, "FKQueueCondition"));
             tblConfig_QueueCondition_DecisionTreeAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ConditionNumber", System.Data.SqlDbType.Int, 4, "ConditionNumber"));
@@ -136,12 +136,12 @@ namespace jaltaRen.DataAccess
             tblConfig_QueueCondition_DecisionTreeAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             // Deletions are sent only when @sync_initialized is 1, so a first sync never downloads
             // tombstones for rows it never had. Deletions made by the requesting client are
-            // excluded. The comparison is a plain <>, so a tracking row whose DeletedByClientId is
-            // NULL never matches and is never sent.
+            // excluded. The comparison has an IS NULL branch, so a tracking row whose
+            // DeletedByClientId is NULL still matches and is sent.
             tblConfig_QueueCondition_DecisionTreeAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [FKQueueCondition], [DeletedRecordIdTypeInt2] as " +
     "[ConditionNumber], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename =" +
     " \'tblConfig_QueueCondition_DecisionTree\') AND ([DeletedByClientId] <> @sync_cli" +
-    "ent_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor" +
+    "ent_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor" +
     " AND [DeletedOn] <= @sync_new_received_anchor)";
             tblConfig_QueueCondition_DecisionTreeAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_QueueCondition_DecisionTreeAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -232,17 +232,17 @@ namespace jaltaRen.DataAccess
             tblConfig_VWM_RulesAdapter_UpdateCommand_Parameter1.Direction = System.Data.ParameterDirection.Output;
             tblConfig_VWM_RulesAdapter.UpdateCommand.Parameters.Add(tblConfig_VWM_RulesAdapter_UpdateCommand_Parameter1);
             // Tombstones for this table are keyed by Pkey alone, and the row count is taken before
-            // the tracking statements run. A repeat delete of the same Pkey only updates
-            // DeletedByClientId.
+            // the tracking statements run. A repeat delete of the same Pkey updates
+            // DeletedByClientId and DeletedOn.
             tblConfig_VWM_RulesAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_VWM_Rules] WHERE ([Pkey] = @Pkey) AND (@sync_force_wri" +
     "te = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @" +
-    "@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig" +
+    "@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig" +
     "_DeleteTracking] WHERE ([Tablename] = \'tblConfig_VWM_Rules\') AND ([DeletedRecord" +
     "Id1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [Del" +
     "etedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_VWM_Rules\', @Pkey, @sync" +
     "_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClie" +
-    "ntId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_VWM_Rules\') AND ([Deleted" +
-    "RecordId1] = @Pkey) END";
+    "ntId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_VWM_Rules\') AND ([Deleted" +
+    "RecordId1] = @Pkey) END END";
             tblConfig_VWM_RulesAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_VWM_RulesAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             tblConfig_VWM_RulesAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -271,7 +271,7 @@ namespace jaltaRen.DataAccess
             // as in the decision-tree deletes.
             tblConfig_VWM_RulesAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking" +
     " WHERE (Tablename = \'tblConfig_VWM_Rules\') AND ([DeletedByClientId] <> @sync_cli" +
-    "ent_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_ancho" +
+    "ent_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_ancho" +
     "r AND [DeletedOn] <= @sync_new_received_anchor)";
             tblConfig_VWM_RulesAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_VWM_RulesAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
