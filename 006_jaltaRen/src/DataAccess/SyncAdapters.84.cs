@@ -91,16 +91,16 @@ namespace jaltaRen.DataAccess
             _tblConfig_VWM_Rules_RoutingRulesAdapter.UpdateCommand.Parameters.Add(@__tblConfig_VWM_Rules_RoutingRulesAdapter_param2);
             // The delete removes the row only when it has not changed since the client's last
             // received anchor, unless the sync forces the write; the tombstone below is written or
-            // refreshed either way, even when @sync_row_count comes back zero.
+            // refreshed only then, never when @sync_row_count comes back zero.
             _tblConfig_VWM_Rules_RoutingRulesAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_VWM_Rules_RoutingRules] WHERE ([PKey] = @PKey) AND (@sync" +
                 "_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_" +
-                "count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tb" +
+                "count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tb" +
                 "lConfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_VWM_Rules_RoutingRules\')" +
                 " AND ([DeletedRecordId1] = @PKey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] " +
                 "([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_VWM_Ru" +
                 "les_RoutingRules\', @PKey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_Dele" +
-                "teTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblCo" +
-                "nfig_VWM_Rules_RoutingRules\') AND ([DeletedRecordId1] = @PKey) END";
+                "teTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblCo" +
+                "nfig_VWM_Rules_RoutingRules\') AND ([DeletedRecordId1] = @PKey) END END";
             _tblConfig_VWM_Rules_RoutingRulesAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_VWM_Rules_RoutingRulesAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@PKey", System.Data.SqlDbType.UniqueIdentifier, 16, "PKey"));
             _tblConfig_VWM_Rules_RoutingRulesAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -138,7 +138,7 @@ namespace jaltaRen.DataAccess
             // this client are skipped so its own deletes do not echo back.
             _tblConfig_VWM_Rules_RoutingRulesAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [PKey], [DeletedOn] FROM tblConfig_DeleteTracking WH" +
                 "ERE (Tablename = \'tblConfig_VWM_Rules_RoutingRules\') AND ([DeletedByClientId] <> " +
-                "@sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_receive" +
+                "@sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_receive" +
                 "d_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             _tblConfig_VWM_Rules_RoutingRulesAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_VWM_Rules_RoutingRulesAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -225,17 +225,17 @@ namespace jaltaRen.DataAccess
             System.Data.SqlClient.SqlParameter @__tblConfig_VWM_Rules_VariablesAdapter_param2 = new System.Data.SqlClient.SqlParameter("@sync_row_count", System.Data.SqlDbType.Int);
             @__tblConfig_VWM_Rules_VariablesAdapter_param2.Direction = System.Data.ParameterDirection.Output;
             _tblConfig_VWM_Rules_VariablesAdapter.UpdateCommand.Parameters.Add(@__tblConfig_VWM_Rules_VariablesAdapter_param2);
-            // The tombstone is written or refreshed even when the guarded delete removes nothing,
+            // The tombstone is written or refreshed only when the guarded delete removes a row,
             // and an existing tombstone for the key is reused, not duplicated.
             _tblConfig_VWM_Rules_VariablesAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_VWM_Rules_Variables] WHERE ([PKey] = @PKey) AND (@sync_fo" +
                 "rce_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_coun" +
-                "t = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblCon" +
+                "t = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblCon" +
                 "fig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_VWM_Rules_Variables\') AND ([D" +
                 "eletedRecordId1] = @PKey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablena" +
                 "me] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_VWM_Rules_Varia" +
                 "bles\', @PKey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] S" +
-                "ET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_VWM_Rule" +
-                "s_Variables\') AND ([DeletedRecordId1] = @PKey) END";
+                "ET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_VWM_Rule" +
+                "s_Variables\') AND ([DeletedRecordId1] = @PKey) END END";
             _tblConfig_VWM_Rules_VariablesAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_VWM_Rules_VariablesAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@PKey", System.Data.SqlDbType.UniqueIdentifier, 16, "PKey"));
             _tblConfig_VWM_Rules_VariablesAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -268,7 +268,7 @@ namespace jaltaRen.DataAccess
             // returned, and none at all before the client has been initialised.
             _tblConfig_VWM_Rules_VariablesAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [PKey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                 "HERE (Tablename = \'tblConfig_VWM_Rules_Variables\') AND ([DeletedByClientId] <> @s" +
-                "ync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_" +
+                "ync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_" +
                 "anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             _tblConfig_VWM_Rules_VariablesAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_VWM_Rules_VariablesAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
