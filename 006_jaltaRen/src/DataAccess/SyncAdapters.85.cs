@@ -141,18 +141,18 @@ namespace jaltaRen.DataAccess
 			// is not newer than @sync_last_received_anchor. @sync_row_count is captured right
 			// after the DELETE, before the tracking statements run. A later statement would
 			// overwrite @@rowcount, so the count would stop reflecting the delete. The tracking
-			// row is written whether or not a row was deleted. If a tracking entry for this Pkey
+			// row is written only when a row was deleted. If a tracking entry for this Pkey
 			// already exists, it is updated in place. This keeps at most one entry per table and
 			// key, and records the client that deleted it last.
 			tblConfig_VWM_VariablesAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_VWM_Variables] WHERE ([Pkey] = @Pkey) AND (@sync_force_wr" +
 				"ite = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@" +
-				"rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_Del" +
+				"rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_Del" +
 				"eteTracking] WHERE ([Tablename] = \'tblConfig_VWM_Variables\') AND ([DeletedRecordI" +
 				"d1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [Deleted" +
 				"RecordId1], [DeletedByClientId]) VALUES (\'tblConfig_VWM_Variables\', @Pkey, @sync_" +
 				"client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId" +
-				"] = @sync_client_id WHERE ([Tablename] = \'tblConfig_VWM_Variables\') AND ([DeletedR" +
-				"ecordId1] = @Pkey) END";
+				"] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_VWM_Variables\') AND ([DeletedR" +
+				"ecordId1] = @Pkey) END END";
 			tblConfig_VWM_VariablesAdapter.DeleteCommand.CommandType = CommandType.Text;
 			tblConfig_VWM_VariablesAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
 			tblConfig_VWM_VariablesAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -202,11 +202,11 @@ namespace jaltaRen.DataAccess
 			// new]. For example, with last = 10:00 and new = 10:05, a delete at 10:05 is sent now.
 			// A delete at 10:00 was already sent in the previous window. Deletes whose
 			// DeletedByClientId equals the requesting client are skipped, so a client does not get
-			// its own deletes back. Rows with a NULL DeletedByClientId never match <> and are
-			// never returned.
+			// its own deletes back. Rows with a NULL DeletedByClientId match the IS NULL test
+			// and are returned.
 			tblConfig_VWM_VariablesAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
 				"HERE (Tablename = \'tblConfig_VWM_Variables\') AND ([DeletedByClientId] <> @sync_cli" +
-				"ent_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor A" +
+				"ent_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor A" +
 				"ND [DeletedOn] <= @sync_new_received_anchor)";
 			tblConfig_VWM_VariablesAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 			tblConfig_VWM_VariablesAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
