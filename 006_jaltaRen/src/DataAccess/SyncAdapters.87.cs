@@ -88,17 +88,18 @@ namespace jaltaRen.DataAccess
             // DeleteCommand
             syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_PlayListQueueMembers] WHERE ([Pkey] = @Pkey) AND (@sync_fo" +
                 "rce_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_cou" +
-                "nt = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblCo" +
+                "nt = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblCo" +
                 "nfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_PlayListQueueMembers\') AND" +
                 " ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tab" +
                 "lename] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_PlayListQue" +
                 "ueMembers\', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTrack" +
-                "ing] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_Pl" +
-                "ayListQueueMembers\') AND ([DeletedRecordId1] = @Pkey) END";
+                "ing] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_Pl" +
+                "ayListQueueMembers\') AND ([DeletedRecordId1] = @Pkey) END END";
             // This delete uses the same anchor guard as the update, so deleting a row changed here
-            // since the last sync counts 0 rows and is reported as a conflict. A tombstone is then
-            // written as an upsert, which keeps one tracking row per table and key. Deleting the
-            // same key again only replaces DeletedByClientId and never adds a duplicate.
+            // since the last sync counts 0 rows and is reported as a conflict. Otherwise a
+            // tombstone is written as an upsert, which keeps one tracking row per table and key.
+            // Deleting the same key again replaces DeletedByClientId and DeletedOn and never adds
+            // a duplicate.
             syncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -140,7 +141,7 @@ namespace jaltaRen.DataAccess
             // SelectIncrementalDeletesCommand
             syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                 "HERE (Tablename = \'tblConfig_PlayListQueueMembers\') AND ([DeletedByClientId] <> " +
-                "@sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_receive" +
+                "@sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_receive" +
                 "d_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             // Deletes are only sent when @sync_initialized is 1, so a first sync sends no
             // tombstones. DeletedRecordId1 is aliased as Pkey so the receiving delete command can
@@ -245,16 +246,16 @@ namespace jaltaRen.DataAccess
             // DeleteCommand
             syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_PlayListSongMembers] WHERE ([Pkey] = @Pkey) AND (@sync_fo" +
                 "rce_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_cou" +
-                "nt = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblCo" +
+                "nt = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblCo" +
                 "nfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_PlayListSongMembers\') AND (" +
                 "[DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Table" +
                 "name] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_PlayListSongM" +
                 "embers\', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking]" +
-                " SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_PlayLi" +
-                "stSongMembers\') AND ([DeletedRecordId1] = @Pkey) END";
-            // The delete is guarded the same way as the update. After it, the tombstone is
-            // upserted, so there is at most one tracking row per key for this table, recording the
-            // last client that deleted it.
+                " SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_PlayLi" +
+                "stSongMembers\') AND ([DeletedRecordId1] = @Pkey) END END";
+            // The delete is guarded the same way as the update. If it removes a row, the tombstone
+            // is upserted, so there is at most one tracking row per key for this table, recording
+            // the last client that deleted it.
             syncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -294,7 +295,7 @@ namespace jaltaRen.DataAccess
             // SelectIncrementalDeletesCommand
             syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                 "HERE (Tablename = \'tblConfig_PlayListSongMembers\') AND ([DeletedByClientId] <> " +
-                "@sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_receive" +
+                "@sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_receive" +
                 "d_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             // No tombstones are sent on the first sync, because @sync_initialized must be 1.
             // DeletedRecordId1 is renamed to Pkey so the receiving delete command can bind to it.
