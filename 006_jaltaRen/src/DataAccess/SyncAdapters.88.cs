@@ -131,18 +131,18 @@ namespace jaltaRen.DataAccess
 
 			#region tblConfig_Song_DeleteCommand
 			// The delete only removes the row when forced or when it has not been modified since
-			// the last anchor; the tracking row is written whether or not a row was removed, so a
+			// the last anchor; the tracking row is written only when a row was removed, and a
 			// repeated delete updates the existing tracking entry rather than inserting a
 			// duplicate.
 			syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Song] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR "
 				+ "([ModifiedOn] <= @sync_last_received_anchor)) "
-				+ "SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] "
+				+ "SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] "
 				+ "FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Song') AND ([DeletedRecordId1] = @Pkey)) "
 				+ "BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], "
 				+ "[DeletedByClientId]) VALUES ('tblConfig_Song', @Pkey, @sync_client_id) "
 				+ "END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET "
-				+ "[DeletedByClientId] = @sync_client_id " 
-                + "WHERE ([Tablename] = 'tblConfig_Song') AND ([DeletedRecordId1] = @Pkey) END";
+				+ "[DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT " 
+                + "WHERE ([Tablename] = 'tblConfig_Song') AND ([DeletedRecordId1] = @Pkey) END END";
 			syncAdapter.DeleteCommand.CommandType = CommandType.Text;
 			parameter = new SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16
 				, "Pkey");
@@ -201,7 +201,7 @@ namespace jaltaRen.DataAccess
 
             #region tblConfig_Song_SelectIncrementalDeletesCommand
 			syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] "
-				+ "FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Song') AND ([DeletedByClientId] <> @sync_client_id) "
+				+ "FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Song') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) "
 				+ "AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			syncAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 			parameter = new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier);
