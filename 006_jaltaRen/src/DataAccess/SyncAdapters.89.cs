@@ -96,10 +96,10 @@ namespace jaltaRen.DataAccess
             sa.UpdateCommand.Parameters.Add(aRParameter1);
             // The delete uses the same anchor guard as the update, so a row changed on the server
             // after the last anchor leaves a row count of 0 and is reported as a conflict. The
-            // tracking entry is written whether or not the delete removed a row. The IF NOT EXISTS
-            // branch keeps at most one tracking row per key and only refreshes DeletedByClientId
-            // on a repeat delete.
-            sa.DeleteCommand.CommandText = "DELETE FROM [tblConfig_HuntGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_HuntGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_HuntGroup', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_HuntGroup') AND ([DeletedRecordId1] = @Pkey) END";
+            // tracking entry is written only when the delete removed a row. The IF NOT EXISTS
+            // branch keeps at most one tracking row per key and refreshes DeletedByClientId and
+            // DeletedOn on a repeat delete.
+            sa.DeleteCommand.CommandText = "DELETE FROM [tblConfig_HuntGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_HuntGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_HuntGroup', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_HuntGroup') AND ([DeletedRecordId1] = @Pkey) END END";
             sa.DeleteCommand.CommandType = CommandType.Text;
             sa.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
             sa.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier, 0));
@@ -130,7 +130,7 @@ namespace jaltaRen.DataAccess
             // When @sync_initialized is not 1, nothing is returned, so a client's first sync
             // receives no deletes. Deletes recorded by the requesting client are excluded. The
             // window is the same (last, new] range used for inserts and updates.
-            sa.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_HuntGroup') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            sa.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_HuntGroup') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             sa.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             sa.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier, 0));
             sa.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit, 0));
