@@ -73,10 +73,10 @@ namespace jaltaRen.DataAccess
 			param__P__20.Direction = ParameterDirection.Output;
 			__Sync__Adapter.UpdateCommand.Parameters.Add(param__P__20);
 			// The delete uses the same anchor guard as the update. The tombstone step after it
-			// runs whether or not a row was removed: it inserts a tracking row once per key and,
-			// if one already exists, only re-stamps DeletedByClientId. This keeps the pair
+			// runs only when a row was removed: it inserts a tracking row once per key and,
+			// if one already exists, re-stamps DeletedByClientId and DeletedOn. This keeps the pair
 			// (Tablename, DeletedRecordId1) unique.
-			__Sync__Adapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_Attributes_SMS_AgentGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Attributes_SMS_AgentGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Attributes_SMS_AgentGroup', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_Attributes_SMS_AgentGroup') AND ([DeletedRecordId1] = @Pkey) END";
+			__Sync__Adapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_Attributes_SMS_AgentGroup] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_Attributes_SMS_AgentGroup') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_Attributes_SMS_AgentGroup', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_Attributes_SMS_AgentGroup') AND ([DeletedRecordId1] = @Pkey) END END";
 			__Sync__Adapter.DeleteCommand.CommandType = CommandType.Text;
 			__Sync__Adapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
 			__Sync__Adapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -106,8 +106,8 @@ namespace jaltaRen.DataAccess
 			__Sync__Adapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
 			// When @sync_initialized is not 1, this query returns no tombstones, so a first sync
 			// sends no deletes. The <> comparison is never true for a NULL DeletedByClientId, so
-			// such tombstones are never sent.
-			__Sync__Adapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Attributes_SMS_AgentGroup') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			// an explicit IS NULL test still sends such tombstones.
+			__Sync__Adapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_Attributes_SMS_AgentGroup') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			__Sync__Adapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 			__Sync__Adapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			__Sync__Adapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
