@@ -71,10 +71,10 @@ namespace jaltaRen.DataAccess
 
             // The delete runs only when force write is set or the stored ModifiedOn is not newer
             // than the last anchor. A zero row count is left for the sync runtime to treat as a
-            // conflict. The tracking row is written even when nothing was deleted, and an existing
+            // conflict. The tracking row is written only when a row was deleted, and an existing
             // tracking row for the same Pkey is reused, so each key has at most one tracking row
             // per table.
-            tblConfig_HuntGroupMembersAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_HuntGroupMembers] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_HuntGroupMembers') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_HuntGroupMembers', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_HuntGroupMembers') AND ([DeletedRecordId1] = @Pkey) END";
+            tblConfig_HuntGroupMembersAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_HuntGroupMembers] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_HuntGroupMembers') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_HuntGroupMembers', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_HuntGroupMembers') AND ([DeletedRecordId1] = @Pkey) END END";
             tblConfig_HuntGroupMembersAdapter.DeleteCommand.CommandType = CommandType.Text;
             tblConfig_HuntGroupMembersAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
             tblConfig_HuntGroupMembersAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -108,8 +108,8 @@ namespace jaltaRen.DataAccess
 
             // Deletes are returned only when @sync_initialized is 1, so a client's first sync gets
             // no delete list. A row whose DeletedByClientId is NULL never matches "<>", so it is
-            // never sent.
-            tblConfig_HuntGroupMembersAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_HuntGroupMembers') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            // sent through an explicit IS NULL test.
+            tblConfig_HuntGroupMembersAdapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_HuntGroupMembers') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             tblConfig_HuntGroupMembersAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             tblConfig_HuntGroupMembersAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
             tblConfig_HuntGroupMembersAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
