@@ -108,7 +108,7 @@ namespace jaltaRen.DataAccess
 			// 
 			// tblCCS_HolidayAdapter_Delete
 			// 
-			tblCCS_HolidayAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblCCS_Holiday] WHERE ([HolidayID] = @HolidayID) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblCCS_Holiday') AND ([DeletedRecordId1] = @HolidayID)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblCCS_Holiday', @HolidayID, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblCCS_Holiday') AND ([DeletedRecordId1] = @HolidayID) END";
+			tblCCS_HolidayAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblCCS_Holiday] WHERE ([HolidayID] = @HolidayID) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblCCS_Holiday') AND ([DeletedRecordId1] = @HolidayID)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblCCS_Holiday', @HolidayID, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblCCS_Holiday') AND ([DeletedRecordId1] = @HolidayID) END END";
 			tblCCS_HolidayAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
 			tblCCS_HolidayAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@HolidayID", System.Data.SqlDbType.UniqueIdentifier, 16, "HolidayID"));
 			tblCCS_HolidayAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -140,7 +140,7 @@ namespace jaltaRen.DataAccess
 			// 
 			// tblCCS_HolidayAdapter_SelectIncrementalDeletes
 			// 
-			tblCCS_HolidayAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [HolidayID], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblCCS_Holiday') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			tblCCS_HolidayAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [HolidayID], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblCCS_Holiday') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			tblCCS_HolidayAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
 			tblCCS_HolidayAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
 			tblCCS_HolidayAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", System.Data.SqlDbType.Bit));
