@@ -96,19 +96,19 @@ namespace jaltaRen.DataAccess {
             // The delete only happens when the server row has not changed since the client's last
             // received anchor, unless the write is forced. @sync_row_count is captured straight
             // after the DELETE, so it reflects only that statement. The tracking row is then
-            // inserted or updated even when nothing was deleted. This keeps one tracking row per
+            // inserted or updated only when a row was deleted. This keeps one tracking row per
             // table and key, and stamps the deleting client so the incremental delete query does
             // not send the delete back to that client.
             _tblConfig_VWM_CallbackGlobalPropertiesAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_VWM_CallbackGlobalProperties] WHERE ([Pkey] = @Pkey) AND (@s" +
                 "ync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_ro" +
-                "w_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [" +
+                "w_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [" +
                 "tblConfig_DeleteTracking] WHERE ([Tablename] = \'tblConfig_VWM_CallbackGlobalPrope" +
                 "rties\') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTrac" +
                 "king] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_" +
                 "VWM_CallbackGlobalProperties\', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblC" +
-                "onfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename" +
+                "onfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename" +
                 "] = \'tblConfig_VWM_CallbackGlobalProperties\') AND ([DeletedRecordId1] = @Pkey) EN" +
-                "D";
+                "D END";
             _tblConfig_VWM_CallbackGlobalPropertiesAdapter.DeleteCommand.CommandType = global::System.Data.CommandType.Text;
             _tblConfig_VWM_CallbackGlobalPropertiesAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@Pkey", global::System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             _tblConfig_VWM_CallbackGlobalPropertiesAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
@@ -150,11 +150,11 @@ namespace jaltaRen.DataAccess {
             // Deletes are read from the shared tracking table, filtered by table name. When
             // @sync_initialized is 0, no rows are returned, so a client's first sync gets no
             // deletes. A client's own deletes are excluded by DeletedByClientId. A row whose
-            // DeletedByClientId is NULL fails the <> test under SQL comparison rules and is also
-            // excluded.
+            // DeletedByClientId is NULL fails the <> test under SQL comparison rules but passes
+            // the IS NULL test and is included.
             _tblConfig_VWM_CallbackGlobalPropertiesAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHER" +
                 "E (Tablename = \'tblConfig_VWM_CallbackGlobalProperties\') AND ([DeletedByClientId" +
-                "] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_rece" +
+                "] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_rece" +
                 "ived_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             _tblConfig_VWM_CallbackGlobalPropertiesAdapter.SelectIncrementalDeletesCommand.CommandType = global::System.Data.CommandType.Text;
             _tblConfig_VWM_CallbackGlobalPropertiesAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
