@@ -135,17 +135,17 @@ namespace jaltaRen.DataAccess
             tblConfig_VWM_DBConnectionAdapter.UpdateCommand.Parameters.Add(tblConfig_VWM_DBConnectionUpdateCommand_sync_row_count);
             // Deletes follow the same anchor rule as updates, so a row changed here after the last
             // received anchor survives and @sync_row_count stays 0. The tombstone is written or
-            // refreshed whether or not a row was actually removed, so a delete for an already
-            // missing key still records which client deleted it.
+            // refreshed only when a row was actually removed, so a delete for an already
+            // missing key records nothing.
             tblConfig_VWM_DBConnectionAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_VWM_DBConnection] WHERE ([Pkey] = @Pkey) AND (@sync_force_" +
                 "write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = " +
-                "@@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_D" +
+                "@@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_D" +
                 "eleteTracking] WHERE ([Tablename] = \'tblConfig_VWM_DBConnection\') AND ([Deleted" +
                 "RecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , " +
                 "[DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_VWM_DBConnection\', @P" +
                 "key, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [Delete" +
-                "dByClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_VWM_DBConnection\'" +
-                ") AND ([DeletedRecordId1] = @Pkey) END";
+                "dByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_VWM_DBConnection\'" +
+                ") AND ([DeletedRecordId1] = @Pkey) END END";
             tblConfig_VWM_DBConnectionAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_VWM_DBConnectionAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             tblConfig_VWM_DBConnectionAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -192,7 +192,7 @@ namespace jaltaRen.DataAccess
             // a boundary timestamp is counted once.
             tblConfig_VWM_DBConnectionAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                 "HERE (Tablename = \'tblConfig_VWM_DBConnection\') AND ([DeletedByClientId] <> @sync_" +
-                "client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_ancho" +
+                "client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_ancho" +
                 "r AND [DeletedOn] <= @sync_new_received_anchor)";
             tblConfig_VWM_DBConnectionAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_VWM_DBConnectionAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
