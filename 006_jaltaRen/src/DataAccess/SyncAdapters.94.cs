@@ -111,18 +111,18 @@ public static Microsoft.Synchronization.Data.Server.SyncAdapter Get_tblConfig_VW
             _tblConfig_VWM_ConditionBranchesAdapter.UpdateCommand.Parameters.Add(tblConfig_VWM_ConditionBranches_UpdateCommand_rowcount);
             // The delete and the tracking write run as one batch. @sync_row_count is captured
             // straight after the DELETE, before the tracking statements change @@rowcount, so it
-            // reports only whether the table row was removed. The tombstone is written even when
-            // that count is 0. An existing tombstone for the same Pkey is updated rather than
+            // reports only whether the table row was removed. The tombstone is written only when
+            // that count is not 0. An existing tombstone for the same Pkey is updated rather than
             // duplicated, so each table and key pair has at most one tracking row.
             _tblConfig_VWM_ConditionBranchesAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_VWM_ConditionBranches] WHERE ([Pkey] = @Pkey) AND (@sync_force_wri" +
                     "te = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowco" +
-                    "unt; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTrac" +
+                    "unt; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTrac" +
                     "king] WHERE ([Tablename] = \'tblConfig_VWM_ConditionBranches\') AND ([DeletedRecordId1] = @Pkey)" +
                     ") BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [" +
                     "DeletedByClientId]) VALUES (\'tblConfig_VWM_ConditionBranches\', @Pkey, @sync_client_id) END EL" +
                     "SE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_i" +
-                    "d WHERE ([Tablename] = \'tblConfig_VWM_ConditionBranches\') AND ([DeletedRecordId1] = @Pkey) END" +
-                    ""; // Removes a record from the tblConfig_VWM_ConditionBranches and then records the deletion in the tracking table.
+                    "d, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_VWM_ConditionBranches\') AND ([DeletedRecordId1] = @Pkey) END" +
+                    " END"; // Removes a record from the tblConfig_VWM_ConditionBranches and then records the deletion in the tracking table.
             _tblConfig_VWM_ConditionBranchesAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_VWM_ConditionBranchesAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             _tblConfig_VWM_ConditionBranchesAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -163,7 +163,7 @@ public static Microsoft.Synchronization.Data.Server.SyncAdapter Get_tblConfig_VW
             // filter is false and no deletes are returned. A client with no earlier anchor has
             // nothing local to remove, so only initialized clients see tombstones.
             _tblConfig_VWM_ConditionBranchesAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = \'tb" +
-                    "lConfig_VWM_ConditionBranches\') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_init" +
+                    "lConfig_VWM_ConditionBranches\') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_init" +
                     "ialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             _tblConfig_VWM_ConditionBranchesAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_VWM_ConditionBranchesAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -255,13 +255,13 @@ public static Microsoft.Synchronization.Data.Server.SyncAdapter Get_tblConfig_VW
             // client, so each Pkey keeps a single tracking row.
             _tblConfig_VWM_CallflowSubroutineMembersAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_VWM_CallflowSubroutineMembers] WHERE ([Pkey] = @Pkey) AND (@sync_forc" +
                     "e_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = " +
-                    "@@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_De" +
+                    "@@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_De" +
                     "leteTracking] WHERE ([Tablename] = \'tblConfig_VWM_CallflowSubroutineMembers\') AND ([DeletedRecordId1] " +
                     "= @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecord" +
                     "Id1], [DeletedByClientId]) VALUES (\'tblConfig_VWM_CallflowSubroutineMembers\', @Pkey, @sync_clie" +
                     "nt_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @" +
-                    "sync_client_id WHERE ([Tablename] = \'tblConfig_VWM_CallflowSubroutineMembers\') AND ([DeletedRecordI" +
-                    "d1] = @Pkey) END";
+                    "sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_VWM_CallflowSubroutineMembers\') AND ([DeletedRecordI" +
+                    "d1] = @Pkey) END END";
             _tblConfig_VWM_CallflowSubroutineMembersAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_VWM_CallflowSubroutineMembersAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             _tblConfig_VWM_CallflowSubroutineMembersAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -294,7 +294,7 @@ public static Microsoft.Synchronization.Data.Server.SyncAdapter Get_tblConfig_VW
             // Deletes are returned only to initialized clients and never to the client that made
             // them. They are limited to the same half-open anchor window.
             _tblConfig_VWM_CallflowSubroutineMembersAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = \'tb" +
-                    "lConfig_VWM_CallflowSubroutineMembers\') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_" +
+                    "lConfig_VWM_CallflowSubroutineMembers\') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_" +
                     "initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_" +
                     "anchor)";
             _tblConfig_VWM_CallflowSubroutineMembersAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
