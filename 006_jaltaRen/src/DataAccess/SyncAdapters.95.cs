@@ -64,10 +64,10 @@ namespace jaltaRen.DataAccess
         	
         	syncAdapter.DeleteCommand = new SqlCommand();
         	// The row is deleted only if it has not been changed since the client's last anchor,
-        	// unless a conflict resolution forces the write. The tombstone is then written whether
-        	// or not a row was deleted, inserted if absent and otherwise re-stamped with this
+        	// unless a conflict resolution forces the write. The tombstone is then written only
+        	// if a row was deleted, inserted if absent and otherwise re-stamped with this
         	// client's id, so later delete enumeration skips the client that made the deletion.
-        	syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_WorkLoad] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR  ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_WorkLoad') AND ([DeletedRecordId1] = @Pkey)) BEGIN  INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_WorkLoad', @Pkey, @sync_client_id) END ELSE BEGIN  UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_WorkLoad') AND  ([DeletedRecordId1] = @Pkey) END";
+        	syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_WorkLoad] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR  ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_WorkLoad') AND ([DeletedRecordId1] = @Pkey)) BEGIN  INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_WorkLoad', @Pkey, @sync_client_id) END ELSE BEGIN  UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_WorkLoad') AND  ([DeletedRecordId1] = @Pkey) END END";
         	syncAdapter.DeleteCommand.CommandType = CommandType.Text;
         	syncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
         	syncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -106,8 +106,8 @@ namespace jaltaRen.DataAccess
         	// Deletes reach a client only when @sync_initialized is 1, so a first sync gets none,
         	// since the rows it downloads are already current. Tombstones written by the same
         	// client are skipped. A tombstone with a NULL DeletedByClientId never matches "<>", so
-        	// it is never sent.
-        	syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_WorkLoad') AND  ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+        	// it is sent through an explicit IS NULL test.
+        	syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_WorkLoad') AND  ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
         	syncAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
         	syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
         	syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
