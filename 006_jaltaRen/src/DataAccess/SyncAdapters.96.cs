@@ -87,13 +87,13 @@ namespace jaltaRen.DataAccess
             // syncAdapter.DeleteCommand
             syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblEnterpriseConfig_SIPEndpoint] WHERE ([Pkey] = @Pkey) AND (@sync_force" +
                 "_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count =" +
-                " @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig" +
+                " @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig" +
                 "_DeleteTracking] WHERE ([Tablename] = \'tblEnterpriseConfig_SIPEndpoint\') AND ([D" +
                 "eletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablenam" +
                 "e] , [DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblEnterpriseConfig_SIPEnd" +
                 "point\', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] " +
-                "SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblEnterpriseConf" +
-                "ig_SIPEndpoint\') AND ([DeletedRecordId1] = @Pkey) END";
+                "SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblEnterpriseConf" +
+                "ig_SIPEndpoint\') AND ([DeletedRecordId1] = @Pkey) END END";
             syncAdapter.DeleteCommand.CommandType = CommandType.Text;
             syncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
             syncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -126,7 +126,7 @@ namespace jaltaRen.DataAccess
             // syncAdapter.SelectIncrementalDeletesCommand
             syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WH" +
                 "ERE (Tablename = \'tblEnterpriseConfig_SIPEndpoint\') AND ([DeletedByClientId] <> @" +
-                "sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received" +
+                "sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received" +
                 "_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -216,13 +216,13 @@ namespace jaltaRen.DataAccess
             // syncAdapter.DeleteCommand
             syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_AgentPreannounce] WHERE ([Pkey] = @Pkey) AND (@sync_force_w" +
                 "rite = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @" +
-                "@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_D" +
+                "@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_D" +
                 "eleteTracking] WHERE ([Tablename] = \'tblConfig_AgentPreannounce\') AND ([DeletedRe" +
                 "cordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [D" +
                 "eletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_AgentPreannounce\', @Pke" +
                 "y, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedB" +
-                "yClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_AgentPreannounce\') A" +
-                "ND ([DeletedRecordId1] = @Pkey) END";
+                "yClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_AgentPreannounce\') A" +
+                "ND ([DeletedRecordId1] = @Pkey) END END";
             syncAdapter.DeleteCommand.CommandType = CommandType.Text;
             syncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
             syncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -255,7 +255,7 @@ namespace jaltaRen.DataAccess
             // syncAdapter.SelectIncrementalDeletesCommand
             syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WH" +
                 "ERE (Tablename = \'tblConfig_AgentPreannounce\') AND ([DeletedByClientId] <> @sync_" +
-                "client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anch" +
+                "client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anch" +
                 "or AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
