@@ -81,10 +81,10 @@ namespace jaltaRen.DataAccess {
             tblEnterprise_GatewayUpdateCommand_sync_row_count.Direction = global::System.Data.ParameterDirection.Output;
             tblEnterprise_GatewayAdapter.UpdateCommand.Parameters.Add(tblEnterprise_GatewayUpdateCommand_sync_row_count);
             // The tracking table holds at most one row per table name and key: if a row for this
-            // key already exists, only its DeletedByClientId is overwritten, so a delete,
-            // re-insert and second delete of the same key reuse that row instead of adding a
-            // duplicate.
-            tblEnterprise_GatewayAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblEnterprise_Gateway] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterprise_Gateway') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterprise_Gateway', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblEnterprise_Gateway') AND ([DeletedRecordId1] = @Pkey) END";
+            // key already exists, its DeletedByClientId and DeletedOn are overwritten, so a
+            // delete, re-insert and second delete of the same key reuse that row instead of
+            // adding a duplicate.
+            tblEnterprise_GatewayAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblEnterprise_Gateway] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterprise_Gateway') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterprise_Gateway', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblEnterprise_Gateway') AND ([DeletedRecordId1] = @Pkey) END END";
             tblEnterprise_GatewayAdapter.DeleteCommand.CommandType = global::System.Data.CommandType.Text;
             tblEnterprise_GatewayAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@Pkey", global::System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             tblEnterprise_GatewayAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
@@ -122,7 +122,7 @@ namespace jaltaRen.DataAccess {
             // query always returns nothing, because that client has no rows to remove.
             tblEnterprise_GatewayAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                 "HERE (Tablename = \'tblEnterprise_Gateway\') AND ([DeletedByClientId] <> @sync_cli" +
-                "ent_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor " +
+                "ent_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor " +
                 "AND [DeletedOn] <= @sync_new_received_anchor)";
             tblEnterprise_GatewayAdapter.SelectIncrementalDeletesCommand.CommandType = global::System.Data.CommandType.Text;
             tblEnterprise_GatewayAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
@@ -204,7 +204,7 @@ namespace jaltaRen.DataAccess {
             // There is one tracking row per table name and key, whose DeletedByClientId is
             // overwritten on each later delete. The 'tblConfig_WarningReason' literal must match
             // TableName.
-            tblConfig_WarningReasonAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_WarningReason] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_WarningReason') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_WarningReason', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_WarningReason') AND ([DeletedRecordId1] = @Pkey) END";
+            tblConfig_WarningReasonAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_WarningReason] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_WarningReason') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_WarningReason', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_WarningReason') AND ([DeletedRecordId1] = @Pkey) END END";
             tblConfig_WarningReasonAdapter.DeleteCommand.CommandType = global::System.Data.CommandType.Text;
             tblConfig_WarningReasonAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@Pkey", global::System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             tblConfig_WarningReasonAdapter.DeleteCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
@@ -236,7 +236,7 @@ namespace jaltaRen.DataAccess {
             // that made them.
             tblConfig_WarningReasonAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                 "HERE (Tablename = \'tblConfig_WarningReason\') AND ([DeletedByClientId] <> @sync_c" +
-                "lient_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_ancho" +
+                "lient_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_ancho" +
                 "r AND [DeletedOn] <= @sync_new_received_anchor)";
             tblConfig_WarningReasonAdapter.SelectIncrementalDeletesCommand.CommandType = global::System.Data.CommandType.Text;
             tblConfig_WarningReasonAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
