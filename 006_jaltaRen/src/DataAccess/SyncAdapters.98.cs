@@ -68,18 +68,18 @@ namespace jaltaRen.DataAccess {
             syncRowCount1.Direction = System.Data.ParameterDirection.Output;
             syncAdapter.UpdateCommand.Parameters.Add(syncRowCount1);
             // The row is removed only if the server copy has not changed since the client's last
-            // received anchor, or if the write is forced. The tombstone step runs whether or not a
+            // received anchor, or if the write is forced. The tombstone step runs only if a
             // row was removed. It updates an existing tombstone instead of adding one, so each key
             // in this table keeps at most one tracking row.
             syncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_ScoringStopTerm] WHERE ([Pkey] = @Pkey) AND (@sync_force_" +
                 "write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count =" +
-                " @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig" +
+                " @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig" +
                 "_DeleteTracking] WHERE ([Tablename] = \'tblConfig_ScoringStopTerm\') AND ([Deleted" +
                 "RecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [" +
                 "DeletedRecordId1], [DeletedByClientId]) VALUES (\'tblConfig_ScoringStopTerm\', @Pkey" +
                 ", @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedB" +
-                "yClientId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_ScoringStopTerm\') AND" +
-                " ([DeletedRecordId1] = @Pkey) END";
+                "yClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_ScoringStopTerm\') AND" +
+                " ([DeletedRecordId1] = @Pkey) END END";
             syncAdapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             syncAdapter.DeleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -114,11 +114,11 @@ namespace jaltaRen.DataAccess {
             syncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime));
             syncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             // Nothing comes back unless @sync_initialized = 1, so a client's first sync gets no
-            // deletes. Deletes made by the requesting client are filtered out. This filter has no
-            // IS NULL branch, so tombstones with a NULL DeletedByClientId are never returned.
+            // deletes. Deletes made by the requesting client are filtered out. This filter has an
+            // IS NULL branch, so tombstones with a NULL DeletedByClientId are still returned.
             syncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking W" +
                 "HERE (Tablename = \'tblConfig_ScoringStopTerm\') AND ([DeletedByClientId] <> @sync_c" +
-                "lient_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor" +
+                "lient_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor" +
                 " AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter.SelectIncrementalDeletesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
