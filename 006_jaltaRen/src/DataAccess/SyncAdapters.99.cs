@@ -83,10 +83,10 @@ namespace jaltaRen.DataAccess
 			sa.UpdateCommand.Parameters.Add(paramSync_row_count1);
 			// The row is deleted only when the caller forces the write or the stored ModifiedOn is
 			// not later than the client's last received anchor. The tombstone is written or
-			// refreshed in either case. A repeated delete of the same Pkey updates the existing
-			// tracking row rather than adding a second one, so each Pkey has at most one tracking
-			// row for this table.
-			sa.DeleteCommand.CommandText = "DELETE FROM [tblConfig_AlarmConfig] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_AlarmConfig') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_AlarmConfig', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_AlarmConfig') AND ([DeletedRecordId1] = @Pkey) END";
+			// refreshed only when a row is deleted. A repeated delete of the same Pkey updates
+			// the existing tracking row rather than adding a second one, so each Pkey has at most
+			// one tracking row for this table.
+			sa.DeleteCommand.CommandText = "DELETE FROM [tblConfig_AlarmConfig] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_AlarmConfig') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_AlarmConfig', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_AlarmConfig') AND ([DeletedRecordId1] = @Pkey) END END";
 			sa.DeleteCommand.CommandType = CommandType.Text;
 			sa.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
 			sa.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -117,7 +117,7 @@ namespace jaltaRen.DataAccess
 			// When @sync_initialized is not 1, this returns no rows, so a client's first sync
 			// receives no deletes. The tombstone's Pkey is aliased to [Pkey] so it matches the
 			// table's key column.
-			sa.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_AlarmConfig') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			sa.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_AlarmConfig') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			sa.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 			sa.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			sa.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
