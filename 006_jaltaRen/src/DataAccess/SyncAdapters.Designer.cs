@@ -131,13 +131,13 @@ namespace jaltaRen.DataAccess
 			tblConfig_AgentSyncAdapter.UpdateCommand.Parameters.Add(parameter10);
 			tblConfig_AgentSyncAdapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_Agent] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1" +
 						" OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowco" +
-						"unt; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_Delete" +
+						"unt; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_Delete" +
 						"Tracking] WHERE ([Tablename] = \'tblConfig_Agent\') AND ([DeletedRecordId1] = @Pkey" +
 						")) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedReco" +
 						"rdId1], [DeletedByClientId]) VALUES (\'tblConfig_Agent\', @Pkey, @sync_cl" +
 						"ient_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClie" +
-						"ntId] = @sync_client_id WHERE ([Tablename] = \'tblConfig_Agent\') AND ([DeletedReco" +
-						"rdId1] = @Pkey) END";
+						"ntId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblConfig_Agent\') AND ([DeletedReco" +
+						"rdId1] = @Pkey) END END";
 			tblConfig_AgentSyncAdapter.DeleteCommand.CommandType = CommandType.Text;
 			tblConfig_AgentSyncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
 			tblConfig_AgentSyncAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -176,7 +176,7 @@ namespace jaltaRen.DataAccess
 			tblConfig_AgentSyncAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
 			tblConfig_AgentSyncAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking" +
 						" WHERE (Tablename = \'tblConfig_Agent\') AND ([DeletedByClientId] <> @sync_client_id" +
-						") AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [De" +
+						" OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [De" +
 						"letedOn] <= @sync_new_received_anchor)";
 			tblConfig_AgentSyncAdapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 			tblConfig_AgentSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
