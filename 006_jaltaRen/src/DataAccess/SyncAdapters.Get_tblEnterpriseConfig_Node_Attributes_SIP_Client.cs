@@ -119,19 +119,19 @@ namespace jaltaRen.DataAccess
             tblEnterpriseConfig_Node_Attributes_SIPAdapter.DeleteCommand.CommandText = 
     @"DELETE FROM [tblEnterpriseConfig_Node_Attributes_SIP] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)); " + 
     "SET @sync_row_count = @@rowcount; " + 
-    "IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_Node_Attributes_SIP') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Node_Attributes_SIP', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblEnterpriseConfig_Node_Attributes_SIP') AND ([DeletedRecordId1] = @Pkey) END";
+    "IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_Node_Attributes_SIP') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Node_Attributes_SIP', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblEnterpriseConfig_Node_Attributes_SIP') AND ([DeletedRecordId1] = @Pkey) END END";
             // The delete uses the same anchor or force-write guard as the update, so
             // @sync_row_count is 0 when the row was changed on the server after the client's last
-            // sync. The tombstone in tblConfig_DeleteTracking is written or refreshed whether or
-            // not a row was removed. Its IF NOT EXISTS branch keeps at most one tombstone per key
+            // sync. The tombstone in tblConfig_DeleteTracking is written or refreshed only when
+            // a row was removed. Its IF NOT EXISTS branch keeps at most one tombstone per key
             // from this command and records the latest deleting client.
             tblEnterpriseConfig_Node_Attributes_SIPAdapter.DeleteCommand.CommandType = CommandType.Text;
             tblEnterpriseConfig_Node_Attributes_SIPAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
             tblEnterpriseConfig_Node_Attributes_SIPAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
             tblEnterpriseConfig_Node_Attributes_SIPAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_force_write", SqlDbType.Bit));
             tblEnterpriseConfig_Node_Attributes_SIPAdapter.DeleteCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
-            // A value of 0 here after execution is what raises a delete conflict, even though the
-            // tombstone is still written.
+            // A value of 0 here after execution is what raises a delete conflict, and then the
+            // tombstone is not written.
             SqlParameter tblEnterpriseConfig_Node_Attributes_SIP_delete_syncparam = new SqlParameter("@sync_row_count", SqlDbType.Int);
             tblEnterpriseConfig_Node_Attributes_SIP_delete_syncparam.Direction = ParameterDirection.Output;
             tblEnterpriseConfig_Node_Attributes_SIPAdapter.DeleteCommand.Parameters.Add(tblEnterpriseConfig_Node_Attributes_SIP_delete_syncparam);
@@ -163,7 +163,7 @@ namespace jaltaRen.DataAccess
             tblEnterpriseConfig_Node_Attributes_SIPAdapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
     
             // Select Incremental Deletes Command
-            tblEnterpriseConfig_Node_Attributes_SIPAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Node_Attributes_SIP') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            tblEnterpriseConfig_Node_Attributes_SIPAdapter.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Node_Attributes_SIP') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             // Deletes are returned only when @sync_initialized is 1, so a client's first sync
             // never receives deletions, only the rows that still exist. The window (last anchor,
             // new anchor] matches the windows used for inserts and updates. Tombstones written by
