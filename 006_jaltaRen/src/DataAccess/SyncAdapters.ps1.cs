@@ -82,7 +82,7 @@ p2.Direction = ParameterDirection.Output;
 _adapter.UpdateCommand.Parameters.Add(p2);
 
 // Delete Command
-_adapter.DeleteCommand.CommandText = @"DELETE FROM [ApplicationConfigurationSettings] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'ApplicationConfigurationSettings') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('ApplicationConfigurationSettings', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'ApplicationConfigurationSettings') AND ([DeletedRecordId1] = @Pkey) END";
+_adapter.DeleteCommand.CommandText = @"DELETE FROM [ApplicationConfigurationSettings] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'ApplicationConfigurationSettings') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('ApplicationConfigurationSettings', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'ApplicationConfigurationSettings') AND ([DeletedRecordId1] = @Pkey) END END";
 // The row is deleted only when the write is forced or its ModifiedOn is at or before the last
 // received anchor. The tracking step then either inserts a tombstone for this Pkey or overwrites
 // its DeletedByClientId, so each deleted key has at most one tracking row, naming the last client
@@ -120,7 +120,7 @@ _adapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_
 _adapter.SelectIncrementalInsertsCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
 
 // SelectIncrementalDeletes Command
-_adapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'ApplicationConfigurationSettings') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+_adapter.SelectIncrementalDeletesCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'ApplicationConfigurationSettings') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 // Deletes are returned only when @sync_initialized is 1, so a first sync reports no deletes.
 _adapter.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
 _adapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
