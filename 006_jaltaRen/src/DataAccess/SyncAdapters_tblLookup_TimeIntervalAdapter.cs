@@ -76,18 +76,18 @@ namespace jaltaRen.DataAccess
             param33.Direction = ParameterDirection.Output;
             syncAdapter_tblLookup_TimeInterval.UpdateCommand.Parameters.Add(param33);
             // The delete only removes the row when forced or when the row has not changed since
-            // the last anchor; either way a tombstone is written to tblConfig_DeleteTracking,
+            // the last anchor; only then is a tombstone written to tblConfig_DeleteTracking,
             // inserted the first time and otherwise restamped with this client, so the table never
             // holds two entries for one key.
             syncAdapter_tblLookup_TimeInterval.DeleteCommand.CommandText = "DELETE FROM [tblLookup_TimeInterval] WHERE ([PKey] = @PKey) AND (@sync_force_wri" +
                 "te = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@" +
-                "rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordIdTypeInt1] FROM [tblCo" +
+                "rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordIdTypeInt1] FROM [tblCo" +
                 "nfig_DeleteTracking] WHERE ([Tablename] = \'tblLookup_TimeInterval\') AND ([DeletedRe" +
                 "cordIdTypeInt1] = @PKey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablenam" +
                 "e] , [DeletedRecordIdTypeInt1], [DeletedByClientId]) VALUES (\'tblLookup_TimeInterv" +
                 "al\', @PKey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET " +
-                "[DeletedByClientId] = @sync_client_id WHERE ([Tablename] = \'tblLookup_TimeInterval" +
-                "\') AND ([DeletedRecordIdTypeInt1] = @PKey) END";
+                "[DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = \'tblLookup_TimeInterval" +
+                "\') AND ([DeletedRecordIdTypeInt1] = @PKey) END END";
             syncAdapter_tblLookup_TimeInterval.DeleteCommand.CommandType = CommandType.Text;
             syncAdapter_tblLookup_TimeInterval.DeleteCommand.Parameters.Add(new SqlParameter("@PKey", SqlDbType.Int, 4, "PKey"));
             syncAdapter_tblLookup_TimeInterval.DeleteCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -126,7 +126,7 @@ namespace jaltaRen.DataAccess
             // made them, because DeletedByClientId must differ from @sync_client_id.
             syncAdapter_tblLookup_TimeInterval.SelectIncrementalDeletesCommand.CommandText = "SELECT [DeletedRecordIdTypeInt1] as [PKey], [DeletedOn] FROM tblConfig_DeleteTrac" +
                 "king WHERE (Tablename = \'tblLookup_TimeInterval\') AND ([DeletedByClientId] <> @sync" +
-                "_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anc" +
+                "_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anc" +
                 "hor AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter_tblLookup_TimeInterval.SelectIncrementalDeletesCommand.CommandType = CommandType.Text;
             syncAdapter_tblLookup_TimeInterval.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
