@@ -162,7 +162,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// Uses the default adapter, which carries its own new connection and no transaction.
 			// Rows written before a failing row stay written.
 			System.Data.SqlClient.SqlDataAdapter adapter = Get_tblFlexibleReportsAdapter();
-            Update_tblFlexibleReports(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblFlexibleReports(table, adapter);
+            }
         }
 
         /// <summary>
@@ -303,7 +307,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
 			// Without a transaction, a failure partway leaves earlier rows in the database.
 			System.Data.SqlClient.SqlDataAdapter adapter = Get_tblLicense_ViolationAdapter();
-            Update_tblLicense_Violation(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblLicense_Violation(table, adapter);
+            }
         }
 
         /// <summary>
@@ -560,7 +568,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
 			// There is no transaction, so each row commits as it is sent.
 			System.Data.SqlClient.SqlDataAdapter adapter = Get_tblLookup_ConditionTypeAdapter();
-            Update_tblLookup_ConditionType(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblLookup_ConditionType(table, adapter);
+            }
         }
 
         /// <summary>
