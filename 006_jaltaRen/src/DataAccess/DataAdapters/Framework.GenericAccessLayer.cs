@@ -81,7 +81,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_SmsProvider(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_SmsProviderAdapter();
-            Update_tblConfig_SmsProvider(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_SmsProvider(table, adapter);
+            }
         }
         /// <summary>
         /// Lets the caller group this save with other writes in one transaction. Committing or
@@ -205,7 +209,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		/// </summary>
 		public static void Update_tblEnterpriseConfig_Node_Attributes_SX200(DataTable table) {
 			SqlDataAdapter adapter = Get_tblEnterpriseConfig_Node_Attributes_SX200Adapter();
-			Update_tblEnterpriseConfig_Node_Attributes_SX200(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblEnterpriseConfig_Node_Attributes_SX200(table, adapter);
+			}
 		}
 
 		/// <summary>
