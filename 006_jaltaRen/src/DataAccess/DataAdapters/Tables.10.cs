@@ -11,9 +11,12 @@ namespace jaltaRen.DataAccess.DataAdapters
 		{
 			System.Data.SqlClient.SqlDataAdapter adapter = Get_tblCCS_SA_AdherenceParameterAdapter();
 			// The adapter built here has a new, closed connection. DataAdapter.Update opens a
-			// closed connection for the call and closes it afterwards, so no connection handling
-			// is needed here.
-			Update_tblCCS_SA_AdherenceParameter(table, adapter);
+			// closed connection for the call and closes it afterwards; it is disposed here.
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblCCS_SA_AdherenceParameter(table, adapter);
+			}
 
 		}
 
@@ -100,13 +103,13 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.InsertCommand.Transaction = transaction;
 			// The Insert and Update commands use the same upsert text. An Added row whose pair
 			// already exists does not raise a duplicate-key error, and a Modified row whose pair
-			// is gone is inserted again. Either way the statement affects one row, so Update never
+			// is gone is inserted again. Either way the statement affects at least one row, so Update never
 			// reports a concurrency error for these rows.
 			adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@AdherenceParameterID", System.Data.SqlDbType.UniqueIdentifier, 16, "AdherenceParameterID"));
 			adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@StateGroupID", System.Data.SqlDbType.UniqueIdentifier, 16, "StateGroupID"));
 
 			//update instructions
-			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [AdherenceParameterID] , [StateGroupID] FROM [tblCCS_SA_AdherenceParameterStateGroupRelation] WHERE [AdherenceParameterID] = @AdherenceParameterID AND [StateGroupID] = @StateGroupID)"
+			adapter.UpdateCommand.CommandText = "DELETE FROM [tblCCS_SA_AdherenceParameterStateGroupRelation] WHERE [AdherenceParameterID] = @Original_AdherenceParameterID AND [StateGroupID] = @Original_StateGroupID AND NOT ([AdherenceParameterID] = @AdherenceParameterID AND [StateGroupID] = @StateGroupID); IF EXISTS(SELECT [AdherenceParameterID] , [StateGroupID] FROM [tblCCS_SA_AdherenceParameterStateGroupRelation] WHERE [AdherenceParameterID] = @AdherenceParameterID AND [StateGroupID] = @StateGroupID)"
 				+ " UPDATE [tblCCS_SA_AdherenceParameterStateGroupRelation]"
 				+ " SET [AdherenceParameterID] = @AdherenceParameterID, [StateGroupID] = @StateGroupID"
 				+ " WHERE [AdherenceParameterID] = @AdherenceParameterID AND [StateGroupID] = @StateGroupID"
@@ -117,10 +120,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.UpdateCommand.Transaction = transaction;
 			// Parameters read the row's current values. If an edit changes either ID of a pair,
 			// the WHERE clause matches the new pair and not the old one. The new pair is then
-			// inserted and the old pair stays in the table. To replace a link, delete the old row
-			// and add a new row instead of editing one.
+			// inserted, and the old pair is first deleted through the original-value parameters.
 			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@AdherenceParameterID", System.Data.SqlDbType.UniqueIdentifier, 16, "AdherenceParameterID"));
 			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@StateGroupID", System.Data.SqlDbType.UniqueIdentifier, 16, "StateGroupID"));
+			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_AdherenceParameterID", System.Data.SqlDbType.UniqueIdentifier, 16, "AdherenceParameterID")).SourceVersion = System.Data.DataRowVersion.Original;
+			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_StateGroupID", System.Data.SqlDbType.UniqueIdentifier, 16, "StateGroupID")).SourceVersion = System.Data.DataRowVersion.Original;
 
 			//delete instructions
 			adapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_SA_AdherenceParameterStateGroupRelation] WHERE [AdherenceParameterID] = @AdherenceParameterID AND [StateGroupID] = @StateGroupID";
@@ -139,7 +143,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblCCS_SA_AdherenceParameterStateGroupRelation(System.Data.DataTable table)
 		{
 			System.Data.SqlClient.SqlDataAdapter adapter = Get_tblCCS_SA_AdherenceParameterStateGroupRelationAdapter();
-			Update_tblCCS_SA_AdherenceParameterStateGroupRelation(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblCCS_SA_AdherenceParameterStateGroupRelation(table, adapter);
+			}
 
 		}
 
@@ -263,7 +271,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblCCS_SA_AdherenceState(System.Data.DataTable table)
 		{
 			System.Data.SqlClient.SqlDataAdapter adapter = Get_tblCCS_SA_AdherenceStateAdapter();
-			Update_tblCCS_SA_AdherenceState(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblCCS_SA_AdherenceState(table, adapter);
+			}
 
 		}
 
@@ -317,8 +329,7 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static System.Data.SqlClient.SqlDataAdapter Get_tblCCS_SA_BreakTypeAdherenceParameterRelationAdapter(System.Data.SqlClient.SqlConnection connection, System.Data.SqlClient.SqlTransaction transaction)
 		{
 			// This table has the same pair-key rules as the state-group relation: the upsert makes
-			// Added and Modified alike, and editing an ID adds a new pair rather than moving the
-			// old one.
+			// Added and Modified alike, and editing an ID replaces the old pair with the new one.
 			System.Data.SqlClient.SqlDataAdapter adapter = new System.Data.SqlClient.SqlDataAdapter();
 			adapter.SelectCommand = new System.Data.SqlClient.SqlCommand();
 			adapter.InsertCommand = new System.Data.SqlClient.SqlCommand();
@@ -345,7 +356,7 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@AdherenceParameterID", System.Data.SqlDbType.UniqueIdentifier, 16, "AdherenceParameterID"));
 
 			//update instructions
-			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [AdherenceParameterID] , [BreakTypeID] FROM [tblCCS_SA_BreakTypeAdherenceParameterRelation] WHERE [AdherenceParameterID] = @AdherenceParameterID AND [BreakTypeID] = @BreakTypeID)"
+			adapter.UpdateCommand.CommandText = "DELETE FROM [tblCCS_SA_BreakTypeAdherenceParameterRelation] WHERE [AdherenceParameterID] = @Original_AdherenceParameterID AND [BreakTypeID] = @Original_BreakTypeID AND NOT ([AdherenceParameterID] = @AdherenceParameterID AND [BreakTypeID] = @BreakTypeID); IF EXISTS(SELECT [AdherenceParameterID] , [BreakTypeID] FROM [tblCCS_SA_BreakTypeAdherenceParameterRelation] WHERE [AdherenceParameterID] = @AdherenceParameterID AND [BreakTypeID] = @BreakTypeID)"
 				+ " UPDATE [tblCCS_SA_BreakTypeAdherenceParameterRelation]"
 				+ " SET [BreakTypeID] = @BreakTypeID, [AdherenceParameterID] = @AdherenceParameterID"
 				+ " WHERE [AdherenceParameterID] = @AdherenceParameterID AND [BreakTypeID] = @BreakTypeID"
@@ -356,6 +367,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.UpdateCommand.Transaction = transaction;
 			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@BreakTypeID", System.Data.SqlDbType.UniqueIdentifier, 16, "BreakTypeID"));
 			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@AdherenceParameterID", System.Data.SqlDbType.UniqueIdentifier, 16, "AdherenceParameterID"));
+			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_AdherenceParameterID", System.Data.SqlDbType.UniqueIdentifier, 16, "AdherenceParameterID")).SourceVersion = System.Data.DataRowVersion.Original;
+			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_BreakTypeID", System.Data.SqlDbType.UniqueIdentifier, 16, "BreakTypeID")).SourceVersion = System.Data.DataRowVersion.Original;
 
 			//delete instructions
 			adapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_SA_BreakTypeAdherenceParameterRelation] WHERE [AdherenceParameterID] = @AdherenceParameterID AND [BreakTypeID] = @BreakTypeID";
@@ -377,7 +390,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		{
 			System.Data.SqlClient.SqlDataAdapter adapter = Get_tblCCS_SA_BreakTypeAdherenceParameterRelationAdapter();
 			// Rows must carry BreakTypeID and AdherenceParameterID columns.
-			Update_tblCCS_SA_BreakTypeAdherenceParameterRelation(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblCCS_SA_BreakTypeAdherenceParameterRelation(table, adapter);
+			}
 
 		}
 
@@ -458,7 +475,7 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@AdherenceParameterID", System.Data.SqlDbType.UniqueIdentifier, 16, "AdherenceParameterID"));
 
 			//update instructions
-			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [JobTypeID] , [AdherenceParameterID] FROM [tblCCS_SA_JobTypeAdherenceParameterRelation] WHERE [JobTypeID] = @JobTypeID AND [AdherenceParameterID] = @AdherenceParameterID)"
+			adapter.UpdateCommand.CommandText = "DELETE FROM [tblCCS_SA_JobTypeAdherenceParameterRelation] WHERE [JobTypeID] = @Original_JobTypeID AND [AdherenceParameterID] = @Original_AdherenceParameterID AND NOT ([JobTypeID] = @JobTypeID AND [AdherenceParameterID] = @AdherenceParameterID); IF EXISTS(SELECT [JobTypeID] , [AdherenceParameterID] FROM [tblCCS_SA_JobTypeAdherenceParameterRelation] WHERE [JobTypeID] = @JobTypeID AND [AdherenceParameterID] = @AdherenceParameterID)"
 				+ " UPDATE [tblCCS_SA_JobTypeAdherenceParameterRelation]"
 				+ " SET [JobTypeID] = @JobTypeID, [AdherenceParameterID] = @AdherenceParameterID"
 				+ " WHERE [JobTypeID] = @JobTypeID AND [AdherenceParameterID] = @AdherenceParameterID"
@@ -469,6 +486,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.UpdateCommand.Transaction = transaction;
 			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@JobTypeID", System.Data.SqlDbType.UniqueIdentifier, 16, "JobTypeID"));
 			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@AdherenceParameterID", System.Data.SqlDbType.UniqueIdentifier, 16, "AdherenceParameterID"));
+			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_JobTypeID", System.Data.SqlDbType.UniqueIdentifier, 16, "JobTypeID")).SourceVersion = System.Data.DataRowVersion.Original;
+			adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_AdherenceParameterID", System.Data.SqlDbType.UniqueIdentifier, 16, "AdherenceParameterID")).SourceVersion = System.Data.DataRowVersion.Original;
 
 			//delete instructions
 			adapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_SA_JobTypeAdherenceParameterRelation] WHERE [JobTypeID] = @JobTypeID AND [AdherenceParameterID] = @AdherenceParameterID";
@@ -487,7 +506,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblCCS_SA_JobTypeAdherenceParameterRelation(System.Data.DataTable table)
 		{
 			System.Data.SqlClient.SqlDataAdapter adapter = Get_tblCCS_SA_JobTypeAdherenceParameterRelationAdapter();
-			Update_tblCCS_SA_JobTypeAdherenceParameterRelation(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblCCS_SA_JobTypeAdherenceParameterRelation(table, adapter);
+			}
 
 		}
 
