@@ -94,7 +94,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_PlayList(DataTable table)
         {
             SqlDataAdapter adapter1 = Get_tblConfig_PlayListAdapter();
-            Update_tblConfig_PlayList(table, adapter1);
+            using (adapter1.SelectCommand.Connection)
+            using (adapter1)
+            {
+                Update_tblConfig_PlayList(table, adapter1);
+            }
         }
 
         /// <summary>
@@ -206,7 +210,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_PlayListComputerMembers(DataTable table)
         {
             SqlDataAdapter adapter1 = Get_tblConfig_PlayListComputerMembersAdapter();
-            Update_tblConfig_PlayListComputerMembers(table, adapter1);
+            using (adapter1.SelectCommand.Connection)
+            using (adapter1)
+            {
+                Update_tblConfig_PlayListComputerMembers(table, adapter1);
+            }
         }
 
         /// <summary>
@@ -307,7 +315,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_PlayListQueueMembers(DataTable table)
         {
             SqlDataAdapter adapter1 = Get_tblConfig_PlayListQueueMembersAdapter();
-            Update_tblConfig_PlayListQueueMembers(table, adapter1);
+            using (adapter1.SelectCommand.Connection)
+            using (adapter1)
+            {
+                Update_tblConfig_PlayListQueueMembers(table, adapter1);
+            }
         }
 
         /// <summary>
