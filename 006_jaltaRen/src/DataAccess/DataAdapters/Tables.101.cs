@@ -130,7 +130,11 @@ namespace jaltaRen.DataAccess.DataAdapters
       // Uses the parameterless overload, which is not among the overloads shown here. Each call
       // builds a fresh adapter, so nothing is shared between saves.
       SqlDataAdapter tableAdapter = Get_tblConfig_PlayListSongMembersAdapter();
-      Update_tblConfig_PlayListSongMembers(table, tableAdapter);
+      using (tableAdapter.SelectCommand.Connection)
+      using (tableAdapter)
+      {
+          Update_tblConfig_PlayListSongMembers(table, tableAdapter);
+      }
     }
     #endregion
 		#region Update_tblConfig_PlayListSongMembers
@@ -287,7 +291,11 @@ namespace jaltaRen.DataAccess.DataAdapters
       // The default adapter opens its own connection for each Update call, so successive saves
       // through this overload are not in one transaction.
       SqlDataAdapter tableAdapter = Get_tblConfig_SongAdapter();
-      Update_tblConfig_Song(table, tableAdapter);
+      using (tableAdapter.SelectCommand.Connection)
+      using (tableAdapter)
+      {
+          Update_tblConfig_Song(table, tableAdapter);
+      }
     }
     #endregion
 		#region Update_tblConfig_Song
