@@ -115,7 +115,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         public static void Update_tblConfig_HuntGroup(System.Data.DataTable table)
         {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_HuntGroupAdapter();
-            Update_tblConfig_HuntGroup(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_HuntGroup(table, adapter);
+            }
         }
         
         /// <summary>
@@ -229,7 +233,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         public static void Update_tblConfig_HuntGroupMembers(System.Data.DataTable table)
         {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_HuntGroupMembersAdapter();
-            Update_tblConfig_HuntGroupMembers(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_HuntGroupMembers(table, adapter);
+            }
         }
         
         /// <summary>
