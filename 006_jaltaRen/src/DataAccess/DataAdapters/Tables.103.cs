@@ -110,7 +110,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
             System.Data.SqlClient.SqlDataAdapter datAdapter = Get_tblConfig_WorkLoadMediaTypeAdapter();
 
-            Update_tblConfig_WorkLoadMediaType(table, datAdapter);
+            using (datAdapter.SelectCommand.Connection)
+            using (datAdapter)
+            {
+                Update_tblConfig_WorkLoadMediaType(table, datAdapter);
+            }
         }
 
         /// <summary>
