@@ -116,7 +116,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// transaction. Each statement therefore commits independently, and a failure partway
 			// through leaves earlier rows saved.
 			SqlDataAdapter adapter = Get_tblEnterpriseConfig_EndpointAdapter();
-			Update_tblEnterpriseConfig_Endpoint(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblEnterpriseConfig_Endpoint(table, adapter);
+			}
 		}
 
 		/// <summary>
@@ -256,7 +260,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		{
 			// Each row is committed separately, with no shared transaction.
 			SqlDataAdapter adapter = Get_tblEnterpriseConfig_SIPEndpointAdapter();
-			Update_tblEnterpriseConfig_SIPEndpoint(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblEnterpriseConfig_SIPEndpoint(table, adapter);
+			}
 		}
 
 		/// <summary>
@@ -392,7 +400,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		{
 			// Uses its own connection with no transaction, so rows commit one at a time.
 			SqlDataAdapter adapter = Get_tblConfig_AgentPreannounceAdapter();
-			Update_tblConfig_AgentPreannounce(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_AgentPreannounce(table, adapter);
+			}
 		}
 
 		/// <summary>
