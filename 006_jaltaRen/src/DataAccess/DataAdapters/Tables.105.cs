@@ -121,7 +121,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblEnterpriseConfig_Node_Attributes_SIP(DataTable table)
 		{
 			SqlDataAdapter SqlDataAdapterVariable = Get_tblEnterpriseConfig_Node_Attributes_SIPAdapter();
-			Update_tblEnterpriseConfig_Node_Attributes_SIP(table, SqlDataAdapterVariable);
+			using (SqlDataAdapterVariable.SelectCommand.Connection)
+			using (SqlDataAdapterVariable)
+			{
+				Update_tblEnterpriseConfig_Node_Attributes_SIP(table, SqlDataAdapterVariable);
+			}
 		}
 
 		/// <summary>
@@ -227,7 +231,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblEnterprise_Gateway(DataTable table)
 		{
 			SqlDataAdapter SqlDataAdapterVariable = Get_tblEnterprise_GatewayAdapter();
-			Update_tblEnterprise_Gateway(table, SqlDataAdapterVariable);
+			using (SqlDataAdapterVariable.SelectCommand.Connection)
+			using (SqlDataAdapterVariable)
+			{
+				Update_tblEnterprise_Gateway(table, SqlDataAdapterVariable);
+			}
 		}
 
 		/// <summary>
