@@ -96,7 +96,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_AlarmConfigItems(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_AlarmConfigItemsAdapter();
-			Update_tblConfig_AlarmConfigItems(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_AlarmConfigItems(table, adapter);
+			}
 		}
 
 		/// <summary>
@@ -204,7 +208,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_AlarmSharing(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_AlarmSharingAdapter();
-			Update_tblConfig_AlarmSharing(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_AlarmSharing(table, adapter);
+			}
 		}
 
 		public static void Update_tblConfig_AlarmSharing(DataTable table, SqlConnection connection, SqlTransaction transaction)
@@ -305,7 +313,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_AlarmStatus(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_AlarmStatusAdapter();
-			Update_tblConfig_AlarmStatus(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_AlarmStatus(table, adapter);
+			}
 		}
 
 		public static void Update_tblConfig_AlarmStatus(DataTable table, SqlConnection connection, SqlTransaction transaction)
