@@ -129,7 +129,11 @@ public partial class Tables {
     /// </summary>
     public static void Update_tblConfig_GatewayMediaServer(DataTable table) {
         SqlDataAdapter adapter = Get_tblConfig_GatewayMediaServerAdapter();
-        Update_tblConfig_GatewayMediaServer(table, adapter);
+        using (adapter.SelectCommand.Connection)
+        using (adapter)
+        {
+            Update_tblConfig_GatewayMediaServer(table, adapter);
+        }
     }
     /// <summary>
     /// Every command is enlisted in the given transaction. The connection must be the one that owns
