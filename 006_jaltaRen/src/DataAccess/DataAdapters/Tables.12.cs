@@ -45,13 +45,15 @@ namespace jaltaRen.DataAccess.DataAdapters {
             // This text is the same as the insert command, so a Modified row whose pair was
             // deleted in the meantime is inserted again. Both WHERE clauses use the row's current
             // values. If a loaded row's ScheduleID or ShiftTypeID is edited, the new pair gets
-            // written and the old pair stays in the table.
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [ScheduleID] , [ShiftTypeID] FROM [tblCCS_ScheduleShiftTypeRelation] WHERE [ScheduleID] = @ScheduleID AND [ShiftTypeID] = @ShiftTypeID) UPDATE [tblCCS_ScheduleShiftTypeRelation] SET [ScheduleID] = @ScheduleID, [ShiftTypeID] = @ShiftTypeID WHERE [ScheduleID] = @ScheduleID AND [ShiftTypeID] = @ShiftTypeID ELSE INSERT INTO [tblCCS_ScheduleShiftTypeRelation] ([ScheduleID], [ShiftTypeID]) VALUES (@ScheduleID, @ShiftTypeID);";
+            // written and the old pair is removed by a leading DELETE on the original values.
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblCCS_ScheduleShiftTypeRelation] WHERE [ScheduleID] = @Original_ScheduleID AND [ShiftTypeID] = @Original_ShiftTypeID AND NOT ([ScheduleID] = @ScheduleID AND [ShiftTypeID] = @ShiftTypeID); IF EXISTS(SELECT [ScheduleID] , [ShiftTypeID] FROM [tblCCS_ScheduleShiftTypeRelation] WHERE [ScheduleID] = @ScheduleID AND [ShiftTypeID] = @ShiftTypeID) UPDATE [tblCCS_ScheduleShiftTypeRelation] SET [ScheduleID] = @ScheduleID, [ShiftTypeID] = @ShiftTypeID WHERE [ScheduleID] = @ScheduleID AND [ShiftTypeID] = @ShiftTypeID ELSE INSERT INTO [tblCCS_ScheduleShiftTypeRelation] ([ScheduleID], [ShiftTypeID]) VALUES (@ScheduleID, @ShiftTypeID);";
             adapter.UpdateCommand.CommandType = CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ScheduleID", SqlDbType.UniqueIdentifier, 16, "ScheduleID"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ShiftTypeID", SqlDbType.UniqueIdentifier, 16, "ShiftTypeID"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_ScheduleID", SqlDbType.UniqueIdentifier, 16, "ScheduleID")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_ShiftTypeID", SqlDbType.UniqueIdentifier, 16, "ShiftTypeID")).SourceVersion = DataRowVersion.Original;
 
             // If no row matches, zero rows are affected and DataAdapter.Update raises
             // DBConcurrencyException for that DataRow. That stops the rest of the batch unless
@@ -66,13 +68,17 @@ namespace jaltaRen.DataAccess.DataAdapters {
         }
 
         /// <summary>
-        /// Uses an adapter that the caller never sees, so nothing closes its connection except
-        /// Update's own open/close cycle.
+        /// Uses an adapter that the caller never sees, so it disposes the adapter and its
+        /// connection after Update.
         /// </summary>
         public static void Update_tblCCS_ScheduleShiftTypeRelation(DataTable table) {
             SqlDataAdapter adapter = Get_tblCCS_ScheduleShiftTypeRelationAdapter();
 
-            Update_tblCCS_ScheduleShiftTypeRelation(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_ScheduleShiftTypeRelation(table, adapter);
+            }
         }
 
         public static void Update_tblCCS_ScheduleShiftTypeRelation(DataTable table, SqlConnection connection, SqlTransaction transaction) {
@@ -181,7 +187,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         public static void Update_tblCCS_ShiftBulletinBoard(DataTable table) {
             SqlDataAdapter adapter = Get_tblCCS_ShiftBulletinBoardAdapter();
 
-            Update_tblCCS_ShiftBulletinBoard(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_ShiftBulletinBoard(table, adapter);
+            }
         }
 
         /// <summary>
@@ -283,7 +293,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         public static void Update_tblCCS_ShiftTimeEvent(DataTable table) {
             SqlDataAdapter adapter = Get_tblCCS_ShiftTimeEventAdapter();
 
-            Update_tblCCS_ShiftTimeEvent(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_ShiftTimeEvent(table, adapter);
+            }
         }
 
         /// <summary>
