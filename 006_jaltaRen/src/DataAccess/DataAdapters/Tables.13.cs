@@ -116,7 +116,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
             SqlDataAdapter adapter = Get_tblCCS_ShiftTypeAdapter();
             
             // Fire the update method.
-            Update_tblCCS_ShiftType(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_ShiftType(table, adapter);
+            }
         }
 
         /// <summary>
@@ -201,10 +205,10 @@ namespace jaltaRen.DataAccess.DataAdapters {
 
             // Set the UPDATE command.
             adapter.UpdateCommand = new SqlCommand();
-            // Same statement as the INSERT command. A Modified row that changed one of its key
-            // columns is matched on the new values, because no original-version parameters are
-            // used, so the old pair stays in the database and the new pair is added.
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [ShiftTypeID] , [BreakTypeID] FROM [tblCCS_ShiftTypeBreakTypeRelation] WHERE [ShiftTypeID] = @ShiftTypeID AND [BreakTypeID] = @BreakTypeID) " +
+            // Same statement as the INSERT command, preceded by a DELETE of the original pair. A
+            // Modified row that changed one of its key columns is matched on the new values, and
+            // that DELETE, using original-version parameters, removes the old pair.
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblCCS_ShiftTypeBreakTypeRelation] WHERE [ShiftTypeID] = @Original_ShiftTypeID AND [BreakTypeID] = @Original_BreakTypeID AND NOT ([ShiftTypeID] = @ShiftTypeID AND [BreakTypeID] = @BreakTypeID); IF EXISTS(SELECT [ShiftTypeID] , [BreakTypeID] FROM [tblCCS_ShiftTypeBreakTypeRelation] WHERE [ShiftTypeID] = @ShiftTypeID AND [BreakTypeID] = @BreakTypeID) " +
                 "UPDATE [tblCCS_ShiftTypeBreakTypeRelation] SET [ShiftTypeID] = @ShiftTypeID, [BreakTypeID] = @BreakTypeID " +
                 "WHERE [ShiftTypeID] = @ShiftTypeID AND [BreakTypeID] = @BreakTypeID " +
                 "ELSE " +
@@ -214,6 +218,8 @@ namespace jaltaRen.DataAccess.DataAdapters {
             adapter.UpdateCommand.Transaction = transaction;
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ShiftTypeID", SqlDbType.UniqueIdentifier, 16, "ShiftTypeID"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@BreakTypeID", SqlDbType.UniqueIdentifier, 16, "BreakTypeID"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_ShiftTypeID", SqlDbType.UniqueIdentifier, 16, "ShiftTypeID")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_BreakTypeID", SqlDbType.UniqueIdentifier, 16, "BreakTypeID")).SourceVersion = DataRowVersion.Original;
 
             // Set the DELETE command.
             adapter.DeleteCommand = new SqlCommand();
@@ -240,7 +246,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
             SqlDataAdapter adapter = Get_tblCCS_ShiftTypeBreakTypeRelationAdapter();
             
             // Fire the update method.
-            Update_tblCCS_ShiftTypeBreakTypeRelation(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_ShiftTypeBreakTypeRelation(table, adapter);
+            }
         }
 
         /// <summary>
@@ -319,9 +329,9 @@ namespace jaltaRen.DataAccess.DataAdapters {
 
             // Set the UPDATE command.
             adapter.UpdateCommand = new SqlCommand();
-            // Matching is on the current values only, so changing a key column in a Modified row
-            // adds the new pairing and leaves the old one in place.
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [ShiftTypeID] , [JobTypeID] FROM [tblCCS_ShiftTypeJobTypeRelation] WHERE [ShiftTypeID] = @ShiftTypeID AND [JobTypeID] = @JobTypeID) " +
+            // The upsert matches on the current values and a leading DELETE on the original ones,
+            // so changing a key column in a Modified row replaces the old pairing with the new one.
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblCCS_ShiftTypeJobTypeRelation] WHERE [ShiftTypeID] = @Original_ShiftTypeID AND [JobTypeID] = @Original_JobTypeID AND NOT ([ShiftTypeID] = @ShiftTypeID AND [JobTypeID] = @JobTypeID); IF EXISTS(SELECT [ShiftTypeID] , [JobTypeID] FROM [tblCCS_ShiftTypeJobTypeRelation] WHERE [ShiftTypeID] = @ShiftTypeID AND [JobTypeID] = @JobTypeID) " +
                 "UPDATE [tblCCS_ShiftTypeJobTypeRelation] SET [ShiftTypeID] = @ShiftTypeID, [JobTypeID] = @JobTypeID " +
                 "WHERE [ShiftTypeID] = @ShiftTypeID AND [JobTypeID] = @JobTypeID " +
                 "ELSE " +
@@ -331,6 +341,8 @@ namespace jaltaRen.DataAccess.DataAdapters {
             adapter.UpdateCommand.Transaction = transaction;
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ShiftTypeID", SqlDbType.UniqueIdentifier, 16, "ShiftTypeID"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@JobTypeID", SqlDbType.UniqueIdentifier, 16, "JobTypeID"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_ShiftTypeID", SqlDbType.UniqueIdentifier, 16, "ShiftTypeID")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_JobTypeID", SqlDbType.UniqueIdentifier, 16, "JobTypeID")).SourceVersion = DataRowVersion.Original;
 
             // Set the DELETE command.
             adapter.DeleteCommand = new SqlCommand();
@@ -353,7 +365,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
             SqlDataAdapter adapter = Get_tblCCS_ShiftTypeJobTypeRelationAdapter();
             
             // Fire the update method.
-            Update_tblCCS_ShiftTypeJobTypeRelation(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_ShiftTypeJobTypeRelation(table, adapter);
+            }
         }
 
         /// <summary>
@@ -464,7 +480,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
             SqlDataAdapter adapter = Get_tblCCS_SkillTypeAdapter();
             
             // Fire the update method.
-            Update_tblCCS_SkillType(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_SkillType(table, adapter);
+            }
         }
 
         /// <summary>
@@ -553,7 +573,7 @@ namespace jaltaRen.DataAccess.DataAdapters {
             adapter.UpdateCommand = new SqlCommand();
             // Same upsert as the INSERT command, so a Modified row whose key is missing in the
             // database is added again.
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [EmployeeID] , [TimeOffTypeID] , [OverrideDate] FROM [tblCCS_TimeOffOverride] WHERE [EmployeeID] = @EmployeeID AND [TimeOffTypeID] = @TimeOffTypeID AND [OverrideDate] = @OverrideDate) " +
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblCCS_TimeOffOverride] WHERE [EmployeeID] = @Original_EmployeeID AND [TimeOffTypeID] = @Original_TimeOffTypeID AND [OverrideDate] = @Original_OverrideDate AND NOT ([EmployeeID] = @EmployeeID AND [TimeOffTypeID] = @TimeOffTypeID AND [OverrideDate] = @OverrideDate); IF EXISTS(SELECT [EmployeeID] , [TimeOffTypeID] , [OverrideDate] FROM [tblCCS_TimeOffOverride] WHERE [EmployeeID] = @EmployeeID AND [TimeOffTypeID] = @TimeOffTypeID AND [OverrideDate] = @OverrideDate) " +
                 "UPDATE [tblCCS_TimeOffOverride] SET [OverrideValue] = @OverrideValue " +
                 "WHERE [EmployeeID] = @EmployeeID AND [TimeOffTypeID] = @TimeOffTypeID AND [OverrideDate] = @OverrideDate " +
                 "ELSE " +
@@ -565,6 +585,9 @@ namespace jaltaRen.DataAccess.DataAdapters {
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@TimeOffTypeID", SqlDbType.UniqueIdentifier, 16, "TimeOffTypeID"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@OverrideDate", SqlDbType.DateTime, 8, "OverrideDate"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@OverrideValue", SqlDbType.Float, 8, "OverrideValue"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_EmployeeID", SqlDbType.UniqueIdentifier, 16, "EmployeeID")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_TimeOffTypeID", SqlDbType.UniqueIdentifier, 16, "TimeOffTypeID")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_OverrideDate", SqlDbType.DateTime, 8, "OverrideDate")).SourceVersion = DataRowVersion.Original;
 
             // Set the DELETE command.
             adapter.DeleteCommand = new SqlCommand();
@@ -593,7 +616,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
             SqlDataAdapter adapter = Get_tblCCS_TimeOffOverrideAdapter();
             
             // Fire the update method.
-            Update_tblCCS_TimeOffOverride(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_TimeOffOverride(table, adapter);
+            }
         }
 
         /// <summary>
