@@ -118,7 +118,11 @@ return sqlDataAdapter;
   public static void Update_tblCCS_TimeOffType(System.Data.DataTable table)
   {
 	SqlDataAdapter adapter = Get_tblCCS_TimeOffTypeAdapter();
-	Update_tblCCS_TimeOffType(table, adapter);
+	using (adapter.SelectCommand.Connection)
+	using (adapter)
+	{
+		Update_tblCCS_TimeOffType(table, adapter);
+	}
   }
 
   /// <summary>
@@ -227,7 +231,11 @@ return sqlDataAdapter;
   public static void Update_tblCCS_UnavailableTimeEvent(System.Data.DataTable table)
   {
 	SqlDataAdapter adapter = Get_tblCCS_UnavailableTimeEventAdapter();
-	Update_tblCCS_UnavailableTimeEvent(table, adapter);
+	using (adapter.SelectCommand.Connection)
+	using (adapter)
+	{
+		Update_tblCCS_UnavailableTimeEvent(table, adapter);
+	}
   }
 
   /// <summary>
