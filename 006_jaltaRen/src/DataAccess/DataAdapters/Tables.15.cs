@@ -167,7 +167,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_Agent(System.Data.DataTable table)
         {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_AgentAdapter();
-            Update_tblConfig_Agent(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Agent(table, adapter);
+            }
         }
 
         /// <summary>
