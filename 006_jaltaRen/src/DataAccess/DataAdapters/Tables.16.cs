@@ -126,7 +126,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_AgentGroup(System.Data.DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_AgentGroupAdapter();
-			Update_tblConfig_AgentGroup(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_AgentGroup(table, adapter);
+			}
 		}
     
 		/// <summary>
@@ -256,7 +260,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_AgentGroupMembers(System.Data.DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_AgentGroupMembersAdapter();
-			Update_tblConfig_AgentGroupMembers(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_AgentGroupMembers(table, adapter);
+			}
 		}
     
 		/// <summary>
