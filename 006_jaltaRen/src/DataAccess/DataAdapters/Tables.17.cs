@@ -88,7 +88,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
             // Get the table's data adapter
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_AgentGroupMembers_SkillLevelAdapter();
             // Update the data source
-            Update_tblConfig_AgentGroupMembers_SkillLevel(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_AgentGroupMembers_SkillLevel(table, adapter);
+            }
         }
         
         /// <summary>
@@ -290,7 +294,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
             // Get the table's data adapter
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_AlarmAdapter();
             // Update the data source
-            Update_tblConfig_Alarm(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Alarm(table, adapter);
+            }
         }
         
         /// <summary>
