@@ -93,7 +93,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_ANI(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_ANIAdapter();
-			Update_tblConfig_ANI(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_ANI(table, adapter);
+			}
 		}
 		/// <summary>
 		/// Saves inside the caller's transaction, so all row changes commit or roll back together
@@ -194,7 +198,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_AreaCityCode(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_AreaCityCodeAdapter();
-			Update_tblConfig_AreaCityCode(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_AreaCityCode(table, adapter);
+			}
 		}
 		public static void Update_tblConfig_AreaCityCode(DataTable table, SqlConnection connection, SqlTransaction transaction)
 		{
@@ -276,7 +284,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_Attributes_6150_Employee(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_Attributes_6150_EmployeeAdapter();
-			Update_tblConfig_Attributes_6150_Employee(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_Attributes_6150_Employee(table, adapter);
+			}
 		}
 		/// <summary>
 		/// Runs inside the caller's transaction; the caller commits or rolls back.
