@@ -153,7 +153,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             SqlDataAdapter adapter = Get_tblConfig_Attributes_Chat_QueueAdapter();
 
             // Update the table.
-            Update_tblConfig_Attributes_Chat_Queue(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Attributes_Chat_Queue(table, adapter);
+            }
         }
         
         /// <summary>
@@ -289,7 +293,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             SqlDataAdapter adapter = Get_tblConfig_Attributes_Exchange_AgentGroupAdapter();
 
             // Update the table.
-            Update_tblConfig_Attributes_Exchange_AgentGroup(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Attributes_Exchange_AgentGroup(table, adapter);
+            }
         }
         
         /// <summary>
