@@ -78,7 +78,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblCCS_SA_StateGroup(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblCCS_SA_StateGroupAdapter();
-			Update_tblCCS_SA_StateGroup(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblCCS_SA_StateGroup(table, adapter);
+			}
 		}
 
 		/// <summary>
