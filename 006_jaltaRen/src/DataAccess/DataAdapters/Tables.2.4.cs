@@ -83,7 +83,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblSubscriptions(DataTable table) {
             SqlDataAdapter adapter = Get_tblSubscriptionsAdapter();
-            Update_tblSubscriptions(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblSubscriptions(table, adapter);
+            }
         }		
         
         /// <summary>
