@@ -101,7 +101,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
             System.Data.SqlClient.SqlDataAdapter datAdapter = Get_tblEnterpriseConfig_NodeMembersAdapter();
 
-            Update_tblEnterpriseConfig_NodeMembers(table, datAdapter);
+            using (datAdapter.SelectCommand.Connection)
+            using (datAdapter)
+            {
+                Update_tblEnterpriseConfig_NodeMembers(table, datAdapter);
+            }
         }
 
         /// <summary>
