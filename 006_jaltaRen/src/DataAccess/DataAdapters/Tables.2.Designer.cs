@@ -80,7 +80,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
             var Adapter = Get_tblConfig_AccountCodeAdapter();
 
-            Update_tblConfig_AccountCode(table, Adapter);
+            using (Adapter.SelectCommand.Connection)
+            using (Adapter)
+            {
+                Update_tblConfig_AccountCode(table, Adapter);
+            }
         }
 
         /// <summary>
