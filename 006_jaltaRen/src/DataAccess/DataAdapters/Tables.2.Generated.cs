@@ -486,7 +486,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // carries no transaction, so its writes cannot take part in a transaction the caller
             // already has open.
             System.Data.SqlClient.SqlDataAdapter dataAdapter = Get_tblProfileAdapter();
-            Update_tblProfile(table, dataAdapter);
+            using (dataAdapter.SelectCommand.Connection)
+            using (dataAdapter)
+            {
+                Update_tblProfile(table, dataAdapter);
+            }
         }
     }
 }
