@@ -85,7 +85,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
             // This builds a fresh adapter on a new connection with no transaction, so each changed
             // row is committed on its own. If one row fails, the rows already sent stay written.
             SqlDataAdapter adapter = Get_tbl6150_FavoritesFolderAdapter();
-            Update_tbl6150_FavoritesFolder(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tbl6150_FavoritesFolder(table, adapter);
+            }
         }
 
         /// <summary>
@@ -169,7 +173,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 
         public static void Update_tbl6150_FavoritesLink(System.Data.DataTable table) {
             SqlDataAdapter adapter = Get_tbl6150_FavoritesLinkAdapter();
-            Update_tbl6150_FavoritesLink(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tbl6150_FavoritesLink(table, adapter);
+            }
         }
 
         public static void Update_tbl6150_FavoritesLink(System.Data.DataTable table, SqlConnection connection, SqlTransaction transaction) {
@@ -249,7 +257,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
             // Without a transaction, each break event is saved in its own statement. A mid-batch
             // failure leaves the earlier rows saved and the failed row with its RowError set.
             SqlDataAdapter adapter = Get_tblCCS_BreakTimeEventAdapter();
-            Update_tblCCS_BreakTimeEvent(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_BreakTimeEvent(table, adapter);
+            }
         }
 
         public static void Update_tblCCS_BreakTimeEvent(System.Data.DataTable table, SqlConnection connection, SqlTransaction transaction) {
@@ -337,7 +349,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 
         public static void Update_tblCCS_BreakType(System.Data.DataTable table) {
             SqlDataAdapter adapter = Get_tblCCS_BreakTypeAdapter();
-            Update_tblCCS_BreakType(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_BreakType(table, adapter);
+            }
         }
 
         public static void Update_tblCCS_BreakType(System.Data.DataTable table, SqlConnection connection, SqlTransaction transaction) {
