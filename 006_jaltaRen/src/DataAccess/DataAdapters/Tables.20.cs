@@ -221,7 +221,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		{
 		
 			SqlDataAdapter adapter = Tables.Get_tblConfig_Attributes_Exchange_QueueAdapter();
-			Tables.Update_tblConfig_Attributes_Exchange_Queue(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Tables.Update_tblConfig_Attributes_Exchange_Queue(table, adapter);
+			}
 
 		}
 
