@@ -118,7 +118,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_Attributes_OpenMedia_Queue(System.Data.DataTable table)
 		{
 			System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_Attributes_OpenMedia_QueueAdapter();
-			Update_tblConfig_Attributes_OpenMedia_Queue(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_Attributes_OpenMedia_Queue(table, adapter);
+			}
 		}
 		
 		/// <summary>
@@ -265,7 +269,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_Attributes_SMS_AgentGroup(System.Data.DataTable table)
 		{
 			System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_Attributes_SMS_AgentGroupAdapter();
-			Update_tblConfig_Attributes_SMS_AgentGroup(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_Attributes_SMS_AgentGroup(table, adapter);
+			}
 		}
 		
 		/// <summary>
