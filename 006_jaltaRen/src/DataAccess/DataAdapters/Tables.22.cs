@@ -150,7 +150,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_Attributes_SMS_Queue(System.Data.DataTable table)
 		{
 			var adapter = Get_tblConfig_Attributes_SMS_QueueAdapter();
-			Update_tblConfig_Attributes_SMS_Queue(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_Attributes_SMS_Queue(table, adapter);
+			}
 		}
 
 		/// <summary>
