@@ -13,7 +13,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
             SqlDataAdapter adapter = Get_tblConfig_Attributes_Mitai_QueueAdapter();
 
-            Update_tblConfig_Attributes_Mitai_Queue(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Attributes_Mitai_Queue(table, adapter);
+            }
         }
 
         /// <summary>
@@ -159,7 +163,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		{
             SqlDataAdapter adapter = Get_tblConfig_Attributes_User_EmployeeAdapter();
 
-            Update_tblConfig_Attributes_User_Employee(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Attributes_User_Employee(table, adapter);
+            }
 		}
 
 		/// <summary>
@@ -274,7 +282,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		{
             SqlDataAdapter adapter = Get_tblConfig_Attributes_User_PreferencesAdapter();
 
-            Update_tblConfig_Attributes_User_Preferences(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Attributes_User_Preferences(table, adapter);
+            }
 		}
 
 		/// <summary>
