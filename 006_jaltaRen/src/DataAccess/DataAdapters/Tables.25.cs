@@ -96,7 +96,11 @@ namespace jaltaRen.DataAccess.DataAdapters
                 		public static void Update_tblConfig_CA_BillingPeriodOption(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_CA_BillingPeriodOptionAdapter();
-			Update_tblConfig_CA_BillingPeriodOption(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_CA_BillingPeriodOption(table, adapter);
+			}
 		}
                 		/// <summary>
                 		/// Use this overload to include the save in a transaction that the caller
@@ -184,7 +188,11 @@ namespace jaltaRen.DataAccess.DataAdapters
                 		public static void Update_tblConfig_CA_CallType(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_CA_CallTypeAdapter();
-			Update_tblConfig_CA_CallType(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_CA_CallType(table, adapter);
+			}
 		}
                 		public static void Update_tblConfig_CA_CallType(DataTable table, SqlConnection connection, SqlTransaction transaction)
 		{
@@ -273,7 +281,11 @@ namespace jaltaRen.DataAccess.DataAdapters
                 		public static void Update_tblConfig_CA_CarrierPlan(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_CA_CarrierPlanAdapter();
-			Update_tblConfig_CA_CarrierPlan(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_CA_CarrierPlan(table, adapter);
+			}
 		}
                 		/// <summary>
                 		/// Passing the caller's connection and transaction lets the carrier plan
