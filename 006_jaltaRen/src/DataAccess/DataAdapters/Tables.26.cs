@@ -53,15 +53,17 @@ namespace jaltaRen.DataAccess.DataAdapters {
             // whose key pair has since been deleted from the database is inserted again instead of
             // affecting zero rows. Because of this, the adapter never raises a concurrency error
             // for a vanished row.
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKCarrier] , [FKDNIS] FROM [tblConfig_CA_CarrierPlanDNISRates] WHERE [FKCarrier] = @FKCarrier AND [FKDNIS] = @FKDNIS) UPDATE [tblConfig_CA_CarrierPlanDNISRates] SET [FKRate] = @FKRate, [FKCallType] = @FKCallType, [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKCarrier] = @FKCarrier AND [FKDNIS] = @FKDNIS ELSE INSERT INTO [tblConfig_CA_CarrierPlanDNISRates] ([FKCarrier], [FKDNIS], [FKRate], [FKCallType], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKCarrier, @FKDNIS, @FKRate, @FKCallType, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblConfig_CA_CarrierPlanDNISRates] WHERE [FKCarrier] = @Original_FKCarrier AND [FKDNIS] = @Original_FKDNIS AND NOT ([FKCarrier] = @FKCarrier AND [FKDNIS] = @FKDNIS); IF EXISTS(SELECT [FKCarrier] , [FKDNIS] FROM [tblConfig_CA_CarrierPlanDNISRates] WHERE [FKCarrier] = @FKCarrier AND [FKDNIS] = @FKDNIS) UPDATE [tblConfig_CA_CarrierPlanDNISRates] SET [FKRate] = @FKRate, [FKCallType] = @FKCallType, [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKCarrier] = @FKCarrier AND [FKDNIS] = @FKDNIS ELSE INSERT INTO [tblConfig_CA_CarrierPlanDNISRates] ([FKCarrier], [FKDNIS], [FKRate], [FKCallType], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKCarrier, @FKDNIS, @FKRate, @FKCallType, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
             adapter.UpdateCommand.CommandType = CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
-            // Only the current values of each column are bound, and the WHERE clause matches on
+            // The upsert binds the current values of each column, and its WHERE clause matches on
             // the key pair alone. A row whose FKCarrier or FKDNIS was edited in the DataTable
-            // writes to the new key pair, and the row under the old pair stays in place.
+            // writes to the new key pair, and the leading DELETE removes the row under the old pair.
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKCarrier", SqlDbType.UniqueIdentifier, 16, "FKCarrier"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKDNIS", SqlDbType.UniqueIdentifier, 16, "FKDNIS"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKCarrier", SqlDbType.UniqueIdentifier, 16, "FKCarrier")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKDNIS", SqlDbType.UniqueIdentifier, 16, "FKDNIS")).SourceVersion = DataRowVersion.Original;
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKRate", SqlDbType.UniqueIdentifier, 16, "FKRate"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKCallType", SqlDbType.UniqueIdentifier, 16, "FKCallType"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedOn", SqlDbType.DateTime, 8, "CreatedOn"));
@@ -87,7 +89,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_CA_CarrierPlanDNISRates(DataTable table) {
             SqlDataAdapter adapter = Get_tblConfig_CA_CarrierPlanDNISRatesAdapter();
-            Update_tblConfig_CA_CarrierPlanDNISRates(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_CA_CarrierPlanDNISRates(table, adapter);
+            }
         }
         
         /// <summary>
@@ -202,7 +208,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_CA_DigitPatterns(DataTable table) {
             SqlDataAdapter adapter = Get_tblConfig_CA_DigitPatternsAdapter();
-            Update_tblConfig_CA_DigitPatterns(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_CA_DigitPatterns(table, adapter);
+            }
         }
         
         /// <summary>
@@ -264,14 +274,18 @@ namespace jaltaRen.DataAccess.DataAdapters {
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@CreatedByClientId", SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedByClientId", SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
             // Saving a Modified membership row can only change its audit columns, or insert the
-            // row again under the three keys it currently holds.
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKPattern] , [FKRate] , [FKSubscriber] FROM [tblConfig_CA_DigitPatterns_SubscriberRate_Members] WHERE [FKPattern] = @FKPattern AND [FKRate] = @FKRate AND [FKSubscriber] = @FKSubscriber) UPDATE [tblConfig_CA_DigitPatterns_SubscriberRate_Members] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKPattern] = @FKPattern AND [FKRate] = @FKRate AND [FKSubscriber] = @FKSubscriber ELSE INSERT INTO [tblConfig_CA_DigitPatterns_SubscriberRate_Members] ([FKPattern], [FKRate], [FKSubscriber], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKPattern, @FKRate, @FKSubscriber, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
+            // row again under the three keys it currently holds, first removing it under its
+            // original keys.
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblConfig_CA_DigitPatterns_SubscriberRate_Members] WHERE [FKPattern] = @Original_FKPattern AND [FKRate] = @Original_FKRate AND [FKSubscriber] = @Original_FKSubscriber AND NOT ([FKPattern] = @FKPattern AND [FKRate] = @FKRate AND [FKSubscriber] = @FKSubscriber); IF EXISTS(SELECT [FKPattern] , [FKRate] , [FKSubscriber] FROM [tblConfig_CA_DigitPatterns_SubscriberRate_Members] WHERE [FKPattern] = @FKPattern AND [FKRate] = @FKRate AND [FKSubscriber] = @FKSubscriber) UPDATE [tblConfig_CA_DigitPatterns_SubscriberRate_Members] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKPattern] = @FKPattern AND [FKRate] = @FKRate AND [FKSubscriber] = @FKSubscriber ELSE INSERT INTO [tblConfig_CA_DigitPatterns_SubscriberRate_Members] ([FKPattern], [FKRate], [FKSubscriber], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKPattern, @FKRate, @FKSubscriber, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
             adapter.UpdateCommand.CommandType = CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKPattern", SqlDbType.UniqueIdentifier, 16, "FKPattern"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKRate", SqlDbType.UniqueIdentifier, 16, "FKRate"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKSubscriber", SqlDbType.UniqueIdentifier, 16, "FKSubscriber"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKPattern", SqlDbType.UniqueIdentifier, 16, "FKPattern")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKRate", SqlDbType.UniqueIdentifier, 16, "FKRate")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKSubscriber", SqlDbType.UniqueIdentifier, 16, "FKSubscriber")).SourceVersion = DataRowVersion.Original;
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedOn", SqlDbType.DateTime, 8, "CreatedOn"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -294,7 +308,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_CA_DigitPatterns_SubscriberRate_Members(DataTable table) {
             SqlDataAdapter adapter = Get_tblConfig_CA_DigitPatterns_SubscriberRate_MembersAdapter();
-            Update_tblConfig_CA_DigitPatterns_SubscriberRate_Members(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_CA_DigitPatterns_SubscriberRate_Members(table, adapter);
+            }
         }
         
         /// <summary>
