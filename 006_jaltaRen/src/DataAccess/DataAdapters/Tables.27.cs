@@ -76,7 +76,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_CA_Subscriber(DataTable table) {
             SqlDataAdapter adapter = Get_tblConfig_CA_SubscriberAdapter();
-            Update_tblConfig_CA_Subscriber(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_CA_Subscriber(table, adapter);
+            }
         }
         /// <summary>
         /// Writes the changes inside the caller's transaction. A failure part way through leaves
@@ -142,15 +146,17 @@ namespace jaltaRen.DataAccess.DataAdapters {
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedBy", System.Data.SqlDbType.NVarChar, 255, "ModifiedBy"));
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedByClientId", System.Data.SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedByClientId", System.Data.SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
-            // Same text as the insert command. Changing a key column on a Modified row is not a
-            // move: the statement looks up the new pair and inserts it if absent, and the old pair
-            // stays stored.
-            adapter.UpdateCommand.CommandText = @"IF EXISTS(SELECT [FKSubscriber] , [FKAccountCode] FROM [tblConfig_CA_SubscriberAccountCodeMembers] WHERE [FKSubscriber] = @FKSubscriber AND [FKAccountCode] = @FKAccountCode) UPDATE [tblConfig_CA_SubscriberAccountCodeMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKSubscriber] = @FKSubscriber AND [FKAccountCode] = @FKAccountCode ELSE INSERT INTO [tblConfig_CA_SubscriberAccountCodeMembers] ([FKSubscriber], [FKAccountCode], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKSubscriber, @FKAccountCode, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
+            // Same text as the insert command, after a DELETE of the original pair. Changing a key
+            // column on a Modified row is a move: the statement looks up the new pair and inserts
+            // it if absent, and the old pair is deleted.
+            adapter.UpdateCommand.CommandText = @"DELETE FROM [tblConfig_CA_SubscriberAccountCodeMembers] WHERE [FKSubscriber] = @Original_FKSubscriber AND [FKAccountCode] = @Original_FKAccountCode AND NOT ([FKSubscriber] = @FKSubscriber AND [FKAccountCode] = @FKAccountCode); IF EXISTS(SELECT [FKSubscriber] , [FKAccountCode] FROM [tblConfig_CA_SubscriberAccountCodeMembers] WHERE [FKSubscriber] = @FKSubscriber AND [FKAccountCode] = @FKAccountCode) UPDATE [tblConfig_CA_SubscriberAccountCodeMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKSubscriber] = @FKSubscriber AND [FKAccountCode] = @FKAccountCode ELSE INSERT INTO [tblConfig_CA_SubscriberAccountCodeMembers] ([FKSubscriber], [FKAccountCode], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKSubscriber, @FKAccountCode, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
             adapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKSubscriber", System.Data.SqlDbType.UniqueIdentifier, 16, "FKSubscriber"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKAccountCode", System.Data.SqlDbType.UniqueIdentifier, 16, "FKAccountCode"));
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKSubscriber", System.Data.SqlDbType.UniqueIdentifier, 16, "FKSubscriber")).SourceVersion = System.Data.DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKAccountCode", System.Data.SqlDbType.UniqueIdentifier, 16, "FKAccountCode")).SourceVersion = System.Data.DataRowVersion.Original;
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedOn", System.Data.SqlDbType.DateTime, 8, "CreatedOn"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedBy", System.Data.SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedOn", System.Data.SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -174,7 +180,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_CA_SubscriberAccountCodeMembers(DataTable table) {
             SqlDataAdapter adapter = Get_tblConfig_CA_SubscriberAccountCodeMembersAdapter();
-            Update_tblConfig_CA_SubscriberAccountCodeMembers(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_CA_SubscriberAccountCodeMembers(table, adapter);
+            }
         }
         /// <summary>
         /// Use this with the same connection and transaction as the subscriber save, so the
@@ -224,14 +234,16 @@ namespace jaltaRen.DataAccess.DataAdapters {
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedBy", System.Data.SqlDbType.NVarChar, 255, "ModifiedBy"));
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedByClientId", System.Data.SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedByClientId", System.Data.SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
-            // Kept identical to the insert text. A changed key on a Modified row inserts the new
-            // pair and leaves the old pair in place.
-            adapter.UpdateCommand.CommandText = @"IF EXISTS(SELECT [FKSubscriber] , [FKExtension] FROM [tblConfig_CA_SubscriberExtensionMembers] WHERE [FKSubscriber] = @FKSubscriber AND [FKExtension] = @FKExtension) UPDATE [tblConfig_CA_SubscriberExtensionMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKSubscriber] = @FKSubscriber AND [FKExtension] = @FKExtension ELSE INSERT INTO [tblConfig_CA_SubscriberExtensionMembers] ([FKSubscriber], [FKExtension], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKSubscriber, @FKExtension, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
+            // Kept identical to the insert text after a leading DELETE. A changed key on a Modified
+            // row inserts the new pair and deletes the old pair.
+            adapter.UpdateCommand.CommandText = @"DELETE FROM [tblConfig_CA_SubscriberExtensionMembers] WHERE [FKSubscriber] = @Original_FKSubscriber AND [FKExtension] = @Original_FKExtension AND NOT ([FKSubscriber] = @FKSubscriber AND [FKExtension] = @FKExtension); IF EXISTS(SELECT [FKSubscriber] , [FKExtension] FROM [tblConfig_CA_SubscriberExtensionMembers] WHERE [FKSubscriber] = @FKSubscriber AND [FKExtension] = @FKExtension) UPDATE [tblConfig_CA_SubscriberExtensionMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKSubscriber] = @FKSubscriber AND [FKExtension] = @FKExtension ELSE INSERT INTO [tblConfig_CA_SubscriberExtensionMembers] ([FKSubscriber], [FKExtension], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKSubscriber, @FKExtension, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
             adapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKSubscriber", System.Data.SqlDbType.UniqueIdentifier, 16, "FKSubscriber"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKExtension", System.Data.SqlDbType.UniqueIdentifier, 16, "FKExtension"));
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKSubscriber", System.Data.SqlDbType.UniqueIdentifier, 16, "FKSubscriber")).SourceVersion = System.Data.DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKExtension", System.Data.SqlDbType.UniqueIdentifier, 16, "FKExtension")).SourceVersion = System.Data.DataRowVersion.Original;
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedOn", System.Data.SqlDbType.DateTime, 8, "CreatedOn"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedBy", System.Data.SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedOn", System.Data.SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -252,7 +264,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         }
         public static void Update_tblConfig_CA_SubscriberExtensionMembers(DataTable table) {
             SqlDataAdapter adapter = Get_tblConfig_CA_SubscriberExtensionMembersAdapter();
-            Update_tblConfig_CA_SubscriberExtensionMembers(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_CA_SubscriberExtensionMembers(table, adapter);
+            }
         }
         /// <summary>
         /// Share the connection and transaction with the other subscriber saves so the extension
