@@ -80,7 +80,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_CA_SubscriberGroup(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_CA_SubscriberGroupAdapter();
-            Update_tblConfig_CA_SubscriberGroup(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_CA_SubscriberGroup(table, adapter);
+            }
         }
         
         /// <summary>
@@ -109,7 +113,7 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static SqlDataAdapter Get_tblConfig_CA_SubscriberGroup_MembersAdapter()
         {
             // The new connection is not opened here; the adapter opens and closes it for each Fill
-            // or Update call, and nothing disposes it afterward.
+            // or Update call, and nothing here disposes it afterward.
             return Get_tblConfig_CA_SubscriberGroup_MembersAdapter(new SqlConnection(ConnectionUtilty.GetConnectionString()), null);
         }
         
@@ -150,15 +154,17 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@CreatedByClientId", SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedByClientId", SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
             
-            // Identical to the insert text; changing a key column on a Modified row inserts or
-            // updates a row under the new pair and leaves the old pair in place, because the pair
-            // is matched using current values.
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKSubscriberGroup] , [FKSubscriber] FROM [tblConfig_CA_SubscriberGroup_Members] WHERE [FKSubscriberGroup] = @FKSubscriberGroup AND [FKSubscriber] = @FKSubscriber) UPDATE [tblConfig_CA_SubscriberGroup_Members] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKSubscriberGroup] = @FKSubscriberGroup AND [FKSubscriber] = @FKSubscriber ELSE INSERT INTO [tblConfig_CA_SubscriberGroup_Members] ([FKSubscriberGroup], [FKSubscriber], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKSubscriberGroup, @FKSubscriber, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
+            // Identical to the insert text after a leading DELETE; changing a key column on a
+            // Modified row inserts or updates a row under the new pair, and the DELETE removes the
+            // old pair, matched using original values.
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblConfig_CA_SubscriberGroup_Members] WHERE [FKSubscriberGroup] = @Original_FKSubscriberGroup AND [FKSubscriber] = @Original_FKSubscriber AND NOT ([FKSubscriberGroup] = @FKSubscriberGroup AND [FKSubscriber] = @FKSubscriber); IF EXISTS(SELECT [FKSubscriberGroup] , [FKSubscriber] FROM [tblConfig_CA_SubscriberGroup_Members] WHERE [FKSubscriberGroup] = @FKSubscriberGroup AND [FKSubscriber] = @FKSubscriber) UPDATE [tblConfig_CA_SubscriberGroup_Members] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKSubscriberGroup] = @FKSubscriberGroup AND [FKSubscriber] = @FKSubscriber ELSE INSERT INTO [tblConfig_CA_SubscriberGroup_Members] ([FKSubscriberGroup], [FKSubscriber], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKSubscriberGroup, @FKSubscriber, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
             adapter.UpdateCommand.CommandType = CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKSubscriberGroup", SqlDbType.UniqueIdentifier, 16, "FKSubscriberGroup"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKSubscriber", SqlDbType.UniqueIdentifier, 16, "FKSubscriber"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKSubscriberGroup", SqlDbType.UniqueIdentifier, 16, "FKSubscriberGroup")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKSubscriber", SqlDbType.UniqueIdentifier, 16, "FKSubscriber")).SourceVersion = DataRowVersion.Original;
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedOn", SqlDbType.DateTime, 8, "CreatedOn"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -184,7 +190,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_CA_SubscriberGroup_Members(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_CA_SubscriberGroup_MembersAdapter();
-            Update_tblConfig_CA_SubscriberGroup_Members(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_CA_SubscriberGroup_Members(table, adapter);
+            }
         }
         
         public static void Update_tblConfig_CA_SubscriberGroup_Members(DataTable table, SqlConnection connection, SqlTransaction transaction)
@@ -297,7 +307,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_CA_SubscriberPlan(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_CA_SubscriberPlanAdapter();
-            Update_tblConfig_CA_SubscriberPlan(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_CA_SubscriberPlan(table, adapter);
+            }
         }
         
         /// <summary>
