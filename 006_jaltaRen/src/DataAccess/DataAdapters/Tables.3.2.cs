@@ -132,7 +132,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblCCS_Schedule(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblCCS_ScheduleAdapter();
-			Update_tblCCS_Schedule(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblCCS_Schedule(table, adapter);
+			}
 		}
 
 		public static void Update_tblCCS_Schedule(DataTable table, SqlConnection connection, SqlTransaction transaction)
