@@ -71,7 +71,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         
         public static void Update_tblWallBoarder_Message(DataTable table) {
             SqlDataAdapter adapter = Get_tblWallBoarder_MessageAdapter();
-            Update_tblWallBoarder_Message(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblWallBoarder_Message(table, adapter);
+            }
         }		
         
         /// <summary>
