@@ -80,7 +80,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// <param name="table">The DataTable to use when updating the database.</param>
         public static void Update_tblConfig_CA_PhoneNumberGroup(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_CA_PhoneNumberGroupAdapter();
-            Update_tblConfig_CA_PhoneNumberGroup(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_CA_PhoneNumberGroup(table, adapter);
+            }
         }
 
         /// <summary>
@@ -165,7 +169,8 @@ namespace jaltaRen.DataAccess.DataAdapters {
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedBy", System.Data.SqlDbType.NVarChar, 255, "ModifiedBy"));
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedByClientId", System.Data.SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedByClientId", System.Data.SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKPhoneNumberGroup] , [FKPhoneNumber] FROM [tblConfig_CA_PhoneNumberGroup" +
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblConfig_CA_PhoneNumberGroupMembers] WHERE [FKPhoneNumberGroup] = @Original_FKPhoneNumberGroup AND [FKPhoneNumber] = @Original_FKPhoneNumber AND NOT ([FKPhoneNumberGroup] = @FKPhoneNumberGroup AND [FKPhoneNumber] = @FKPhoneNumber); " +
+                    "IF EXISTS(SELECT [FKPhoneNumberGroup] , [FKPhoneNumber] FROM [tblConfig_CA_PhoneNumberGroup" +
                     "Members] WHERE [FKPhoneNumberGroup] = @FKPhoneNumberGroup AND [FKPhoneNumber] = " +
                     "@FKPhoneNumber) UPDATE [tblConfig_CA_PhoneNumberGroupMembers] SET [CreatedOn] = @" +
                     "CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = " +
@@ -181,6 +186,8 @@ namespace jaltaRen.DataAccess.DataAdapters {
             adapter.UpdateCommand.Transaction = transaction;
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKPhoneNumberGroup", System.Data.SqlDbType.UniqueIdentifier, 16, "FKPhoneNumberGroup"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKPhoneNumber", System.Data.SqlDbType.UniqueIdentifier, 16, "FKPhoneNumber"));
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKPhoneNumberGroup", System.Data.SqlDbType.UniqueIdentifier, 16, "FKPhoneNumberGroup")).SourceVersion = System.Data.DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKPhoneNumber", System.Data.SqlDbType.UniqueIdentifier, 16, "FKPhoneNumber")).SourceVersion = System.Data.DataRowVersion.Original;
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedOn", System.Data.SqlDbType.DateTime, 8, "CreatedOn"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedBy", System.Data.SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedOn", System.Data.SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -203,7 +210,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// <param name="table">The DataTable to use when updating the database.</param>
         public static void Update_tblConfig_CA_PhoneNumberGroupMembers(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_CA_PhoneNumberGroupMembersAdapter();
-            Update_tblConfig_CA_PhoneNumberGroupMembers(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_CA_PhoneNumberGroupMembers(table, adapter);
+            }
         }
 
         /// <summary>
@@ -342,7 +353,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// <param name="table">The DataTable to use when updating the database.</param>
         public static void Update_tblConfig_CA_Rate(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_CA_RateAdapter();
-            Update_tblConfig_CA_Rate(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_CA_Rate(table, adapter);
+            }
         }
 
         /// <summary>
