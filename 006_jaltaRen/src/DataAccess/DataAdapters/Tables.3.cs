@@ -126,7 +126,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 		/// </summary>
 		public static void Update_tblCCS_EmployeeAvailabilityRequest(DataTable table) {
 			SqlDataAdapter adapter = Get_tblCCS_EmployeeAvailabilityRequestAdapter();
-			Update_tblCCS_EmployeeAvailabilityRequest(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblCCS_EmployeeAvailabilityRequest(table, adapter);
+			}
 		}
 
 		/// <summary>
