@@ -88,7 +88,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_COR(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_CORAdapter();
-            Update_tblConfig_COR(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_COR(table, adapter);
+            }
         }
 
         /// <summary>
