@@ -139,7 +139,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_COS(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_COSAdapter();
-			Update_tblConfig_COS(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_COS(table, adapter);
+			}
 		}
 		/// <summary>
 		/// Use this overload to save COS rows as part of a wider transaction. All inserts, updates
