@@ -99,7 +99,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_Country(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_CountryAdapter();
-			Update_tblConfig_Country(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_Country(table, adapter);
+			}
 		}
         
 		/// <summary>
@@ -214,7 +218,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_CountryPrefix(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_CountryPrefixAdapter();
-			Update_tblConfig_CountryPrefix(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_CountryPrefix(table, adapter);
+			}
 		}
         
 		/// <summary>
@@ -264,7 +272,7 @@ namespace jaltaRen.DataAccess.DataAdapters
 			dataAdapter.SelectCommand.Connection = connection;
 			dataAdapter.SelectCommand.Transaction = transaction;
 			// Only DeviceID_Guid is set when the pair already exists. Changing DeviceType or
-			// DeviceID_Int in a row therefore adds a new mapping and leaves the old pair in place.
+			// DeviceID_Int in a row therefore adds a new mapping; the update command deletes the old pair.
 			dataAdapter.InsertCommand.CommandText = "IF EXISTS(SELECT [DeviceType] , [DeviceID_Int] FROM [tblConfig_DeviceMapper] WHERE [DeviceType] = @DeviceType AND [DeviceID_Int] = @DeviceID_Int) UPDATE [tblConfig_DeviceMapper] SET [DeviceID_Guid] = @DeviceID_Guid WHERE [DeviceType] = @DeviceType AND [DeviceID_Int] = @DeviceID_Int ELSE INSERT INTO [tblConfig_DeviceMapper] ([DeviceType], [DeviceID_Int], [DeviceID_Guid]) VALUES (@DeviceType, @DeviceID_Int, @DeviceID_Guid);";
 			dataAdapter.InsertCommand.CommandType = System.Data.CommandType.Text;
 			dataAdapter.InsertCommand.Connection = connection;
@@ -274,13 +282,15 @@ namespace jaltaRen.DataAccess.DataAdapters
 			dataAdapter.InsertCommand.Parameters.Add(new SqlParameter("@DeviceID_Guid", SqlDbType.UniqueIdentifier, 16, "DeviceID_Guid"));
 
 			// Same upsert as the insert command. Keep the two in step.
-			dataAdapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [DeviceType] , [DeviceID_Int] FROM [tblConfig_DeviceMapper] WHERE [DeviceType] = @DeviceType AND [DeviceID_Int] = @DeviceID_Int) UPDATE [tblConfig_DeviceMapper] SET [DeviceID_Guid] = @DeviceID_Guid WHERE [DeviceType] = @DeviceType AND [DeviceID_Int] = @DeviceID_Int ELSE INSERT INTO [tblConfig_DeviceMapper] ([DeviceType], [DeviceID_Int], [DeviceID_Guid]) VALUES (@DeviceType, @DeviceID_Int, @DeviceID_Guid);";
+			dataAdapter.UpdateCommand.CommandText = "DELETE FROM [tblConfig_DeviceMapper] WHERE [DeviceType] = @Original_DeviceType AND [DeviceID_Int] = @Original_DeviceID_Int AND NOT ([DeviceType] = @DeviceType AND [DeviceID_Int] = @DeviceID_Int); IF EXISTS(SELECT [DeviceType] , [DeviceID_Int] FROM [tblConfig_DeviceMapper] WHERE [DeviceType] = @DeviceType AND [DeviceID_Int] = @DeviceID_Int) UPDATE [tblConfig_DeviceMapper] SET [DeviceID_Guid] = @DeviceID_Guid WHERE [DeviceType] = @DeviceType AND [DeviceID_Int] = @DeviceID_Int ELSE INSERT INTO [tblConfig_DeviceMapper] ([DeviceType], [DeviceID_Int], [DeviceID_Guid]) VALUES (@DeviceType, @DeviceID_Int, @DeviceID_Guid);";
 			dataAdapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
 			dataAdapter.UpdateCommand.Connection = connection;
 			dataAdapter.UpdateCommand.Transaction = transaction;
 			dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@DeviceType", SqlDbType.Int, 4, "DeviceType"));
 			dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@DeviceID_Int", SqlDbType.Int, 4, "DeviceID_Int"));
 			dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@DeviceID_Guid", SqlDbType.UniqueIdentifier, 16, "DeviceID_Guid"));
+			dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_DeviceType", SqlDbType.Int, 4, "DeviceType")).SourceVersion = DataRowVersion.Original;
+			dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_DeviceID_Int", SqlDbType.Int, 4, "DeviceID_Int")).SourceVersion = DataRowVersion.Original;
 
 			// Deletes by both key columns. A pair that no longer exists affects no row and raises
 			// DBConcurrencyException.
@@ -303,7 +313,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_DeviceMapper(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_DeviceMapperAdapter();
-			Update_tblConfig_DeviceMapper(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_DeviceMapper(table, adapter);
+			}
 		}
         
 		public static void Update_tblConfig_DeviceMapper(DataTable table, SqlConnection connection, SqlTransaction transaction)
@@ -372,9 +386,9 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// WasProgrammed is saved as a bit, so the column must hold a boolean or DBNull.
 			dataAdapter.InsertCommand.Parameters.Add(new SqlParameter("@WasProgrammed", SqlDbType.Bit, 1, "WasProgrammed"));
 
-			// This must stay identical to the insert text, so that Added and Modified rows are
-			// handled alike.
-			dataAdapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [DateTime] , [FKNode] , [Reporting] FROM [tblConfig_DevicesNotProgrammed] WHERE [DateTime] = @DateTime AND [FKNode] = @FKNode AND [Reporting] = @Reporting) UPDATE [tblConfig_DevicesNotProgrammed] SET [Dialable] = @Dialable, [Name] = @Name, [Record] = @Record, [FKStreamType] = @FKStreamType, [FKDeviceType] = @FKDeviceType, [WasProgrammed] = @WasProgrammed WHERE [DateTime] = @DateTime AND [FKNode] = @FKNode AND [Reporting] = @Reporting ELSE INSERT INTO [tblConfig_DevicesNotProgrammed] ([DateTime], [FKNode], [Reporting], [Dialable], [Name], [Record], [FKStreamType], [FKDeviceType], [WasProgrammed]) VALUES (@DateTime, @FKNode, @Reporting, @Dialable, @Name, @Record, @FKStreamType, @FKDeviceType, @WasProgrammed);";
+			// Apart from the leading DELETE of the original key, this must stay identical to the
+			// insert text, so that Added and Modified rows are handled alike.
+			dataAdapter.UpdateCommand.CommandText = "DELETE FROM [tblConfig_DevicesNotProgrammed] WHERE [DateTime] = @Original_DateTime AND [FKNode] = @Original_FKNode AND [Reporting] = @Original_Reporting AND NOT ([DateTime] = @DateTime AND [FKNode] = @FKNode AND [Reporting] = @Reporting); IF EXISTS(SELECT [DateTime] , [FKNode] , [Reporting] FROM [tblConfig_DevicesNotProgrammed] WHERE [DateTime] = @DateTime AND [FKNode] = @FKNode AND [Reporting] = @Reporting) UPDATE [tblConfig_DevicesNotProgrammed] SET [Dialable] = @Dialable, [Name] = @Name, [Record] = @Record, [FKStreamType] = @FKStreamType, [FKDeviceType] = @FKDeviceType, [WasProgrammed] = @WasProgrammed WHERE [DateTime] = @DateTime AND [FKNode] = @FKNode AND [Reporting] = @Reporting ELSE INSERT INTO [tblConfig_DevicesNotProgrammed] ([DateTime], [FKNode], [Reporting], [Dialable], [Name], [Record], [FKStreamType], [FKDeviceType], [WasProgrammed]) VALUES (@DateTime, @FKNode, @Reporting, @Dialable, @Name, @Record, @FKStreamType, @FKDeviceType, @WasProgrammed);";
 			dataAdapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
 			dataAdapter.UpdateCommand.Connection = connection;
 			dataAdapter.UpdateCommand.Transaction = transaction;
@@ -387,6 +401,9 @@ namespace jaltaRen.DataAccess.DataAdapters
 			dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKStreamType", SqlDbType.Int, 4, "FKStreamType"));
 			dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKDeviceType", SqlDbType.Int, 4, "FKDeviceType"));
 			dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@WasProgrammed", SqlDbType.Bit, 1, "WasProgrammed"));
+			dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_DateTime", SqlDbType.DateTime, 8, "DateTime")).SourceVersion = DataRowVersion.Original;
+			dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKNode", SqlDbType.UniqueIdentifier, 16, "FKNode")).SourceVersion = DataRowVersion.Original;
+			dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_Reporting", SqlDbType.NVarChar, 20, "Reporting")).SourceVersion = DataRowVersion.Original;
 
 			// The delete matches all three key columns, including the exact DateTime. A row that
 			// is no longer found raises DBConcurrencyException.
