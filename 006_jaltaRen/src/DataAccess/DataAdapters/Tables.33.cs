@@ -9,7 +9,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_DevicesNotProgrammed(global::System.Data.DataTable table) {
             global::System.Data.SqlClient.SqlDataAdapter adapter = Tables.Get_tblConfig_DevicesNotProgrammedAdapter();
-            Tables.Update_tblConfig_DevicesNotProgrammed(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Tables.Update_tblConfig_DevicesNotProgrammed(table, adapter);
+            }
         }
 
         /// <summary>
@@ -136,7 +140,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_Division(global::System.Data.DataTable table) {
             global::System.Data.SqlClient.SqlDataAdapter adapter = Tables.Get_tblConfig_DivisionAdapter();
-            Tables.Update_tblConfig_Division(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Tables.Update_tblConfig_Division(table, adapter);
+            }
         }
 
         /// <summary>
@@ -258,7 +266,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_DNIS(global::System.Data.DataTable table) {
             global::System.Data.SqlClient.SqlDataAdapter adapter = Tables.Get_tblConfig_DNISAdapter();
-            Tables.Update_tblConfig_DNIS(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Tables.Update_tblConfig_DNIS(table, adapter);
+            }
         }
 
         /// <summary>
@@ -359,7 +371,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_DNISGroup(global::System.Data.DataTable table) {
             global::System.Data.SqlClient.SqlDataAdapter adapter = Tables.Get_tblConfig_DNISGroupAdapter();
-            Tables.Update_tblConfig_DNISGroup(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Tables.Update_tblConfig_DNISGroup(table, adapter);
+            }
         }
     }
 }
