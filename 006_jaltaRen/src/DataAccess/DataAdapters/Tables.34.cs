@@ -206,7 +206,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_Employee(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_EmployeeAdapter();
-            Update_tblConfig_Employee(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Employee(table, adapter);
+            }
         }
 
         /// <summary>
