@@ -183,7 +183,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_Extension(DataTable table) {
             SqlDataAdapter adapter = Get_tblConfig_ExtensionAdapter();
-            Update_tblConfig_Extension(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Extension(table, adapter);
+            }
         }
 
         /// <summary>
@@ -307,7 +311,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_ExtensionGroup(DataTable table) {
             SqlDataAdapter adapter = Get_tblConfig_ExtensionGroupAdapter();
-            Update_tblConfig_ExtensionGroup(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_ExtensionGroup(table, adapter);
+            }
         }
 
     }
