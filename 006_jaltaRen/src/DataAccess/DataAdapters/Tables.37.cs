@@ -90,9 +90,10 @@ namespace jaltaRen.DataAccess.DataAdapters {
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedByClientId", System.Data.SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedByClientId", System.Data.SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
             // Because this is an upsert too, a Modified row whose key pair no longer exists in the
-            // table is inserted again. The command always reports one affected row, so the adapter
+            // table is inserted again. The command always reports at least one affected row, so the adapter
             // never sees a concurrency conflict on save.
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKExtension] , [FKExtensionGroup] FROM [tblConfig_ExtensionGrou" +
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblConfig_ExtensionGroupMembers] WHERE [FKExtension] = @Original_FKExtension AND [FKExtensionGroup] = @Original_FKExtensionGroup AND NOT ([FKExtension] = @FKExtension AND [FKExtensionGroup] = @FKExtensionGroup); " +
+                "IF EXISTS(SELECT [FKExtension] , [FKExtensionGroup] FROM [tblConfig_ExtensionGrou" +
                 "pMembers] WHERE [FKExtension] = @FKExtension AND [FKExtensionGroup] = @FKExtensi" +
                 "onGroup) UPDATE [tblConfig_ExtensionGroupMembers] SET [CreatedOn] = @CreatedOn, " +
                 "[CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy" +
@@ -107,6 +108,8 @@ namespace jaltaRen.DataAccess.DataAdapters {
             adapter.UpdateCommand.Transaction = transaction;
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKExtension", System.Data.SqlDbType.UniqueIdentifier, 16, "FKExtension"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKExtensionGroup", System.Data.SqlDbType.UniqueIdentifier, 16, "FKExtensionGroup"));
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKExtension", System.Data.SqlDbType.UniqueIdentifier, 16, "FKExtension")).SourceVersion = System.Data.DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKExtensionGroup", System.Data.SqlDbType.UniqueIdentifier, 16, "FKExtensionGroup")).SourceVersion = System.Data.DataRowVersion.Original;
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedOn", System.Data.SqlDbType.DateTime, 8, "CreatedOn"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedBy", System.Data.SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedOn", System.Data.SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -131,7 +134,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_ExtensionGroupMembers(DataTable table) {
             SqlDataAdapter adapter = Get_tblConfig_ExtensionGroupMembersAdapter();
-            Update_tblConfig_ExtensionGroupMembers(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_ExtensionGroupMembers(table, adapter);
+            }
         }
         /// <summary>
         /// Pass the connection and transaction together to make a multi-table save commit or roll
@@ -246,7 +253,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_IQueueAction(DataTable table) {
             SqlDataAdapter adapter = Get_tblConfig_IQueueActionAdapter();
-            Update_tblConfig_IQueueAction(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_IQueueAction(table, adapter);
+            }
         }
         /// <summary>
         /// The connection and transaction must belong together, and the connection must be open
@@ -351,7 +362,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_IQueueActionGroup(DataTable table) {
             SqlDataAdapter adapter = Get_tblConfig_IQueueActionGroupAdapter();
-            Update_tblConfig_IQueueActionGroup(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_IQueueActionGroup(table, adapter);
+            }
         }
         /// <summary>
         /// Use this overload to save groups together with their actions in one transaction.
