@@ -34,8 +34,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// Insert and update share one upsert keyed on the pair FKIQueueVoiceMenu and
 			// FKIQueueVoiceMenuGroup, so an Added row that duplicates an existing pair overwrites
 			// that row rather than failing. The key columns are never in the SET list, so changing
-			// either key value on a Modified row inserts a new row and leaves the old pair in
-			// place.
+			// either key value on a Modified row inserts a new row; the update command first
+			// deletes the old pair.
 			adapter.InsertCommand.CommandText = "IF EXISTS(SELECT [FKIQueueVoiceMenu] , [FKIQueueVoiceMenuGroup] FROM [tblConfig_IQueueActionGroupMembers] WHERE [FKIQueueVoiceMenu] = @FKIQueueVoiceMenu AND [FKIQueueVoiceMenuGroup] = @FKIQueueVoiceMenuGroup) " +
 				"UPDATE [tblConfig_IQueueActionGroupMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKIQueueVoiceMenu] = @FKIQueueVoiceMenu AND [FKIQueueVoiceMenuGroup] = @FKIQueueVoiceMenuGroup " +
 				"ELSE " +
@@ -55,7 +55,7 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@CreatedByClientId", SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedByClientId", SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
 
-			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKIQueueVoiceMenu] , [FKIQueueVoiceMenuGroup] FROM [tblConfig_IQueueActionGroupMembers] WHERE [FKIQueueVoiceMenu] = @FKIQueueVoiceMenu AND [FKIQueueVoiceMenuGroup] = @FKIQueueVoiceMenuGroup) " +
+			adapter.UpdateCommand.CommandText = "DELETE FROM [tblConfig_IQueueActionGroupMembers] WHERE [FKIQueueVoiceMenu] = @Original_FKIQueueVoiceMenu AND [FKIQueueVoiceMenuGroup] = @Original_FKIQueueVoiceMenuGroup AND NOT ([FKIQueueVoiceMenu] = @FKIQueueVoiceMenu AND [FKIQueueVoiceMenuGroup] = @FKIQueueVoiceMenuGroup); IF EXISTS(SELECT [FKIQueueVoiceMenu] , [FKIQueueVoiceMenuGroup] FROM [tblConfig_IQueueActionGroupMembers] WHERE [FKIQueueVoiceMenu] = @FKIQueueVoiceMenu AND [FKIQueueVoiceMenuGroup] = @FKIQueueVoiceMenuGroup) " +
 				"UPDATE [tblConfig_IQueueActionGroupMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKIQueueVoiceMenu] = @FKIQueueVoiceMenu AND [FKIQueueVoiceMenuGroup] = @FKIQueueVoiceMenuGroup " +
 				"ELSE " +
 				"INSERT INTO [tblConfig_IQueueActionGroupMembers] ([FKIQueueVoiceMenu], [FKIQueueVoiceMenuGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKIQueueVoiceMenu, @FKIQueueVoiceMenuGroup, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
@@ -64,6 +64,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.UpdateCommand.Transaction = transaction;
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKIQueueVoiceMenu", SqlDbType.UniqueIdentifier, 16, "FKIQueueVoiceMenu"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKIQueueVoiceMenuGroup", SqlDbType.UniqueIdentifier, 16, "FKIQueueVoiceMenuGroup"));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKIQueueVoiceMenu", SqlDbType.UniqueIdentifier, 16, "FKIQueueVoiceMenu")).SourceVersion = DataRowVersion.Original;
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKIQueueVoiceMenuGroup", SqlDbType.UniqueIdentifier, 16, "FKIQueueVoiceMenuGroup")).SourceVersion = DataRowVersion.Original;
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedOn", SqlDbType.DateTime, 8, "CreatedOn"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -92,7 +94,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_IQueueActionGroupMembers(DataTable table)
 		{
 			var adapter = Get_tblConfig_IQueueActionGroupMembersAdapter();
-			Update_tblConfig_IQueueActionGroupMembers(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_IQueueActionGroupMembers(table, adapter);
+			}
 		}
 
 		/// <summary>
@@ -213,7 +219,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_IQueueExitReason(DataTable table)
 		{
 			var adapter = Get_tblConfig_IQueueExitReasonAdapter();
-			Update_tblConfig_IQueueExitReason(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_IQueueExitReason(table, adapter);
+			}
 		}
 
 		/// <summary>
@@ -324,7 +334,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_IQueueVoiceCallbackQueue(DataTable table)
 		{
 			var adapter = Get_tblConfig_IQueueVoiceCallbackQueueAdapter();
-			Update_tblConfig_IQueueVoiceCallbackQueue(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_IQueueVoiceCallbackQueue(table, adapter);
+			}
 		}
 
 		/// <summary>
