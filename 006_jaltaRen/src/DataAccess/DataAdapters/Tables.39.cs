@@ -124,7 +124,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             SqlDataAdapter adapter = Get_tblConfig_IQueueVoiceCallbackQueueGroupAdapter();
 
             // Update the datasource using the shortcut method
-            Update_tblConfig_IQueueVoiceCallbackQueueGroup(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_IQueueVoiceCallbackQueueGroup(table, adapter);
+            }
         }
 
         /// <summary>
@@ -200,8 +204,8 @@ namespace jaltaRen.DataAccess.DataAdapters
             adp.InsertCommand = new SqlCommand();
             // This is an upsert on the composite key. When the pair exists, only the audit columns
             // are rewritten. Both key values come from the row's current version, so changing
-            // either key on a Modified row inserts a new pair and leaves the old pair in the
-            // table.
+            // either key on a Modified row inserts a new pair; the update command first deletes
+            // the old pair.
             adp.InsertCommand.CommandText = "IF EXISTS(SELECT [FKIQueueVoiceCallbackQueue] , [FKIQueueVoiceCallbackQueueGroup] FROM [tblConfig_IQueueVoiceCallbackQueueGroupMembers] WHERE [FKIQueueVoiceCallbackQueue] = @FKIQueueVoiceCallbackQueue AND [FKIQueueVoiceCallbackQueueGroup] = @FKIQueueVoiceCallbackQueueGroup) UPDATE [tblConfig_IQueueVoiceCallbackQueueGroupMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKIQueueVoiceCallbackQueue] = @FKIQueueVoiceCallbackQueue AND [FKIQueueVoiceCallbackQueueGroup] = @FKIQueueVoiceCallbackQueueGroup ELSE INSERT INTO [tblConfig_IQueueVoiceCallbackQueueGroupMembers] ([FKIQueueVoiceCallbackQueue], [FKIQueueVoiceCallbackQueueGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKIQueueVoiceCallbackQueue, @FKIQueueVoiceCallbackQueueGroup, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
             adp.InsertCommand.CommandType = CommandType.Text;
             adp.InsertCommand.Connection = connection;
@@ -220,14 +224,16 @@ namespace jaltaRen.DataAccess.DataAdapters
             // Create the UPDATE command protion of the data adapter
 
             adp.UpdateCommand = new SqlCommand();
-            // This text is the same as the member INSERT. Keep the two copies the same so Added
-            // and Modified rows are saved the same way.
-            adp.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKIQueueVoiceCallbackQueue] , [FKIQueueVoiceCallbackQueueGroup] FROM [tblConfig_IQueueVoiceCallbackQueueGroupMembers] WHERE [FKIQueueVoiceCallbackQueue] = @FKIQueueVoiceCallbackQueue AND [FKIQueueVoiceCallbackQueueGroup] = @FKIQueueVoiceCallbackQueueGroup) UPDATE [tblConfig_IQueueVoiceCallbackQueueGroupMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKIQueueVoiceCallbackQueue] = @FKIQueueVoiceCallbackQueue AND [FKIQueueVoiceCallbackQueueGroup] = @FKIQueueVoiceCallbackQueueGroup ELSE INSERT INTO [tblConfig_IQueueVoiceCallbackQueueGroupMembers] ([FKIQueueVoiceCallbackQueue], [FKIQueueVoiceCallbackQueueGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKIQueueVoiceCallbackQueue, @FKIQueueVoiceCallbackQueueGroup, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
+            // After deleting the original pair, this text is the same as the member INSERT. Keep
+            // the two copies the same so Added and Modified rows are saved the same way.
+            adp.UpdateCommand.CommandText = "DELETE FROM [tblConfig_IQueueVoiceCallbackQueueGroupMembers] WHERE [FKIQueueVoiceCallbackQueue] = @Original_FKIQueueVoiceCallbackQueue AND [FKIQueueVoiceCallbackQueueGroup] = @Original_FKIQueueVoiceCallbackQueueGroup AND NOT ([FKIQueueVoiceCallbackQueue] = @FKIQueueVoiceCallbackQueue AND [FKIQueueVoiceCallbackQueueGroup] = @FKIQueueVoiceCallbackQueueGroup); IF EXISTS(SELECT [FKIQueueVoiceCallbackQueue] , [FKIQueueVoiceCallbackQueueGroup] FROM [tblConfig_IQueueVoiceCallbackQueueGroupMembers] WHERE [FKIQueueVoiceCallbackQueue] = @FKIQueueVoiceCallbackQueue AND [FKIQueueVoiceCallbackQueueGroup] = @FKIQueueVoiceCallbackQueueGroup) UPDATE [tblConfig_IQueueVoiceCallbackQueueGroupMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKIQueueVoiceCallbackQueue] = @FKIQueueVoiceCallbackQueue AND [FKIQueueVoiceCallbackQueueGroup] = @FKIQueueVoiceCallbackQueueGroup ELSE INSERT INTO [tblConfig_IQueueVoiceCallbackQueueGroupMembers] ([FKIQueueVoiceCallbackQueue], [FKIQueueVoiceCallbackQueueGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKIQueueVoiceCallbackQueue, @FKIQueueVoiceCallbackQueueGroup, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
             adp.UpdateCommand.CommandType = CommandType.Text;
             adp.UpdateCommand.Connection = connection;
             adp.UpdateCommand.Transaction = transaction;
             adp.UpdateCommand.Parameters.Add(new SqlParameter("@FKIQueueVoiceCallbackQueue", SqlDbType.UniqueIdentifier, 16, "FKIQueueVoiceCallbackQueue"));
             adp.UpdateCommand.Parameters.Add(new SqlParameter("@FKIQueueVoiceCallbackQueueGroup", SqlDbType.UniqueIdentifier, 16, "FKIQueueVoiceCallbackQueueGroup"));
+            adp.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKIQueueVoiceCallbackQueue", SqlDbType.UniqueIdentifier, 16, "FKIQueueVoiceCallbackQueue")).SourceVersion = DataRowVersion.Original;
+            adp.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKIQueueVoiceCallbackQueueGroup", SqlDbType.UniqueIdentifier, 16, "FKIQueueVoiceCallbackQueueGroup")).SourceVersion = DataRowVersion.Original;
             adp.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedOn", SqlDbType.DateTime, 8, "CreatedOn"));
             adp.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
             adp.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -261,7 +267,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             SqlDataAdapter adapter = Get_tblConfig_IQueueVoiceCallbackQueueGroupMembersAdapter();
 
             // Update the datasource using the shortcut method
-            Update_tblConfig_IQueueVoiceCallbackQueueGroupMembers(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_IQueueVoiceCallbackQueueGroupMembers(table, adapter);
+            }
         }
 
         /// <summary>
@@ -399,7 +409,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             SqlDataAdapter adapter = Get_tblConfig_IQueueWebCallbackQueueAdapter();
 
             // Update the datasource using the shortcut method
-            Update_tblConfig_IQueueWebCallbackQueue(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_IQueueWebCallbackQueue(table, adapter);
+            }
         }
 
         /// <summary>
