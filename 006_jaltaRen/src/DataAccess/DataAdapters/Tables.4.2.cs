@@ -69,7 +69,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedByClientId", System.Data.SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
 			// This uses the same upsert as the insert command. A Modified row for a link that has
 			// been removed is inserted again.
-			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [ScheduleID] , [EmployeeID] FROM [tblCCS_ScheduleEmployeeRelation] W" +
+			adapter.UpdateCommand.CommandText = "DELETE FROM [tblCCS_ScheduleEmployeeRelation] WHERE [ScheduleID] = @Original_ScheduleID AND [EmployeeID] = @Original_EmployeeID AND NOT ([ScheduleID] = @ScheduleID AND [EmployeeID] = @EmployeeID); " +
+				"IF EXISTS(SELECT [ScheduleID] , [EmployeeID] FROM [tblCCS_ScheduleEmployeeRelation] W" +
 				"HERE [ScheduleID] = @ScheduleID AND [EmployeeID] = @EmployeeID) UPDATE [tblCCS_Sc" +
 				"heduleEmployeeRelation] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [" +
 				"ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @Cre" +
@@ -84,6 +85,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.UpdateCommand.Transaction = transaction;
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ScheduleID", System.Data.SqlDbType.UniqueIdentifier, 16, "ScheduleID"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@EmployeeID", System.Data.SqlDbType.UniqueIdentifier, 16, "EmployeeID"));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_ScheduleID", System.Data.SqlDbType.UniqueIdentifier, 16, "ScheduleID")).SourceVersion = System.Data.DataRowVersion.Original;
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_EmployeeID", System.Data.SqlDbType.UniqueIdentifier, 16, "EmployeeID")).SourceVersion = System.Data.DataRowVersion.Original;
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedOn", System.Data.SqlDbType.DateTime, 8, "CreatedOn"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", System.Data.SqlDbType.NVarChar, 255, "CreatedBy"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", System.Data.SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -107,7 +110,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblCCS_ScheduleEmployeeRelation(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblCCS_ScheduleEmployeeRelationAdapter();
-			Update_tblCCS_ScheduleEmployeeRelation(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblCCS_ScheduleEmployeeRelation(table, adapter);
+			}
 		}
 
 		/// <summary>
