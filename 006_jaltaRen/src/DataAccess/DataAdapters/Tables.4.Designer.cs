@@ -10,7 +10,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// <returns>No value is returned from this function</returns>
         public static void Update_tblConfig_Queue(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_QueueAdapter();
-            Update_tblConfig_Queue(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Queue(table, adapter);
+            }
         }
 		/// <summary>
         ///Update the [tblConfig_Queue] table
@@ -120,7 +124,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// <returns>No value is returned from this function</returns>
         public static void Update_tblConfig_RingGroupProperties(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_RingGroupPropertiesAdapter();
-            Update_tblConfig_RingGroupProperties(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_RingGroupProperties(table, adapter);
+            }
         }
 		/// <summary>
         ///Update the [tblConfig_RingGroupProperties] table
@@ -230,7 +238,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// <returns>No value is returned from this function</returns>
         public static void Update_tblConfig_QueueAgentGroupMembers(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_QueueAgentGroupMembersAdapter();
-            Update_tblConfig_QueueAgentGroupMembers(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_QueueAgentGroupMembers(table, adapter);
+            }
         }
 		/// <summary>
         ///Update the [tblConfig_QueueAgentGroupMembers] table
