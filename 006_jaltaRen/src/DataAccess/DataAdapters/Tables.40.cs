@@ -84,7 +84,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_IQueueWebCallbackQueueGroup(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_IQueueWebCallbackQueueGroupAdapter();
-			Update_tblConfig_IQueueWebCallbackQueueGroup(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_IQueueWebCallbackQueueGroup(table, adapter);
+			}
 		}
 
 		// Updates the database to match the given data table using the given connection.
@@ -157,14 +161,16 @@ namespace jaltaRen.DataAccess.DataAdapters
 			result.InsertCommand.Parameters.Add(new SqlParameter("@CreatedByClientId", SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
 			result.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedByClientId", SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
 			// Only the audit columns can change here. Editing either foreign key on a loaded row
-			// inserts a new membership and leaves the old pair in place, because the WHERE clause
-			// uses the current key values.
-			result.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKIQueueWebCallbackQueue] , [FKIQueueWebCallbackQueueGroup]" + " FROM [tblConfig_IQueueWebCallbackQueueGroupMembers] WHERE [FKIQueueWebCallbackQ" + "ueue] = @FKIQueueWebCallbackQueue AND [FKIQueueWebCallbackQueueGroup] = @FKIQueueW" + "ebCallbackQueueGroup) UPDATE [tblConfig_IQueueWebCallbackQueueGroupMembers] SET " + "[CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn," + " [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [Modifie" + "dByClientId] = @ModifiedByClientId WHERE [FKIQueueWebCallbackQueue] = @FKIQueue" + "WebCallbackQueue AND [FKIQueueWebCallbackQueueGroup] = @FKIQueueWebCallbackQueue" + "Group ELSE INSERT INTO [tblConfig_IQueueWebCallbackQueueGroupMembers] ([FKIQueue" + "WebCallbackQueue], [FKIQueueWebCallbackQueueGroup], [CreatedOn], [CreatedBy], [" + "ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FK" + "IQueueWebCallbackQueue, @FKIQueueWebCallbackQueueGroup, @CreatedOn, @CreatedBy," + " @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
+			// inserts a new membership; the leading DELETE removes the old pair by its original
+			// key values.
+			result.UpdateCommand.CommandText = "DELETE FROM [tblConfig_IQueueWebCallbackQueueGroupMembers] WHERE [FKIQueueWebCallbackQueue] = @Original_FKIQueueWebCallbackQueue AND [FKIQueueWebCallbackQueueGroup] = @Original_FKIQueueWebCallbackQueueGroup AND NOT ([FKIQueueWebCallbackQueue] = @FKIQueueWebCallbackQueue AND [FKIQueueWebCallbackQueueGroup] = @FKIQueueWebCallbackQueueGroup); IF EXISTS(SELECT [FKIQueueWebCallbackQueue] , [FKIQueueWebCallbackQueueGroup]" + " FROM [tblConfig_IQueueWebCallbackQueueGroupMembers] WHERE [FKIQueueWebCallbackQ" + "ueue] = @FKIQueueWebCallbackQueue AND [FKIQueueWebCallbackQueueGroup] = @FKIQueueW" + "ebCallbackQueueGroup) UPDATE [tblConfig_IQueueWebCallbackQueueGroupMembers] SET " + "[CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn," + " [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [Modifie" + "dByClientId] = @ModifiedByClientId WHERE [FKIQueueWebCallbackQueue] = @FKIQueue" + "WebCallbackQueue AND [FKIQueueWebCallbackQueueGroup] = @FKIQueueWebCallbackQueue" + "Group ELSE INSERT INTO [tblConfig_IQueueWebCallbackQueueGroupMembers] ([FKIQueue" + "WebCallbackQueue], [FKIQueueWebCallbackQueueGroup], [CreatedOn], [CreatedBy], [" + "ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FK" + "IQueueWebCallbackQueue, @FKIQueueWebCallbackQueueGroup, @CreatedOn, @CreatedBy," + " @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
 			result.UpdateCommand.CommandType = CommandType.Text;
 			result.UpdateCommand.Connection = connection;
 			result.UpdateCommand.Transaction = transaction;
 			result.UpdateCommand.Parameters.Add(new SqlParameter("@FKIQueueWebCallbackQueue", SqlDbType.UniqueIdentifier, 16, "FKIQueueWebCallbackQueue"));
 			result.UpdateCommand.Parameters.Add(new SqlParameter("@FKIQueueWebCallbackQueueGroup", SqlDbType.UniqueIdentifier, 16, "FKIQueueWebCallbackQueueGroup"));
+			result.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKIQueueWebCallbackQueue", SqlDbType.UniqueIdentifier, 16, "FKIQueueWebCallbackQueue")).SourceVersion = DataRowVersion.Original;
+			result.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKIQueueWebCallbackQueueGroup", SqlDbType.UniqueIdentifier, 16, "FKIQueueWebCallbackQueueGroup")).SourceVersion = DataRowVersion.Original;
 			result.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedOn", SqlDbType.DateTime, 8, "CreatedOn"));
 			result.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
 			result.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -186,7 +192,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_IQueueWebCallbackQueueGroupMembers(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_IQueueWebCallbackQueueGroupMembersAdapter();
-			Update_tblConfig_IQueueWebCallbackQueueGroupMembers(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_IQueueWebCallbackQueueGroupMembers(table, adapter);
+			}
 		}
 
 		// Updates the database to match the given data table using the given connection.
@@ -293,7 +303,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_MakeBusyReasonCode(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_MakeBusyReasonCodeAdapter();
-			Update_tblConfig_MakeBusyReasonCode(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_MakeBusyReasonCode(table, adapter);
+			}
 		}
 
 		// Updates the database to match the given data table using the given connection.
