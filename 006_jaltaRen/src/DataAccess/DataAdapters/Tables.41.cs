@@ -49,7 +49,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 				_dataAdapter.InsertCommand.Parameters.Add(new SqlParameter("@value", System.Data.SqlDbType.NVarChar,512,"value"));
   				// Same upsert text as the insert command, so a Modified row whose key was deleted
   				// in the meantime is inserted again rather than updating zero rows.
-  				_dataAdapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [userID] , [appID] , [version] , [keyName] FROM [tblConfig_PreferenceData] "
+  				_dataAdapter.UpdateCommand.CommandText = "DELETE FROM [tblConfig_PreferenceData] WHERE [userID] = @Original_userID AND [appID] = @Original_appID AND [version] = @Original_version AND [keyName] = @Original_keyName AND NOT ([userID] = @userID AND [appID] = @appID AND [version] = @version AND [keyName] = @keyName); "
+					+ "IF EXISTS(SELECT [userID] , [appID] , [version] , [keyName] FROM [tblConfig_PreferenceData] "
 					+ "WHERE [userID] = @userID AND [appID] = @appID AND [version] = @version AND [keyName] = @keyName) "
 					+ "UPDATE [tblConfig_PreferenceData] SET [value] = @value "
 					+ "WHERE [userID] = @userID AND [appID] = @appID AND [version] = @version AND [keyName] = @keyName "
@@ -62,6 +63,10 @@ namespace jaltaRen.DataAccess.DataAdapters
 				_dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@appID", System.Data.SqlDbType.NVarChar,50,"appID"));
 				_dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@version", System.Data.SqlDbType.NVarChar,50,"version"));
 				_dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@keyName", System.Data.SqlDbType.NVarChar,50,"keyName"));
+				_dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_userID", System.Data.SqlDbType.NVarChar,50,"userID")).SourceVersion = System.Data.DataRowVersion.Original;
+				_dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_appID", System.Data.SqlDbType.NVarChar,50,"appID")).SourceVersion = System.Data.DataRowVersion.Original;
+				_dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_version", System.Data.SqlDbType.NVarChar,50,"version")).SourceVersion = System.Data.DataRowVersion.Original;
+				_dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_keyName", System.Data.SqlDbType.NVarChar,50,"keyName")).SourceVersion = System.Data.DataRowVersion.Original;
 				_dataAdapter.UpdateCommand.Parameters.Add(new SqlParameter("@value", System.Data.SqlDbType.NVarChar,512,"value"));
   				// Deletes by the four key columns only, so a row is removed even if its stored
   				// value changed since it was read.
@@ -80,7 +85,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_PreferenceData( DataTable table )
         {
 			SqlDataAdapter _dataAdapter= Get_tblConfig_PreferenceDataAdapter();
-			Update_tblConfig_PreferenceData(table,_dataAdapter);
+			using (_dataAdapter.SelectCommand.Connection)
+			using (_dataAdapter)
+			{
+				Update_tblConfig_PreferenceData(table,_dataAdapter);
+			}
         }
         public static void Update_tblConfig_PreferenceData( DataTable table , SqlConnection connection ,SqlTransaction transaction)
         {
