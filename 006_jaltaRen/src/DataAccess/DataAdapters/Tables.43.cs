@@ -15,7 +15,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_QueueAgentGroupMembers_OverflowTime(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_QueueAgentGroupMembers_OverflowTimeAdapter();
-            Update_tblConfig_QueueAgentGroupMembers_OverflowTime(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_QueueAgentGroupMembers_OverflowTime(table, adapter);
+            }
         }
         
         /// <summary>
@@ -131,7 +135,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_QueueControlPlan(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_QueueControlPlanAdapter();
-            Update_tblConfig_QueueControlPlan(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_QueueControlPlan(table, adapter);
+            }
         }
         
         /// <summary>
@@ -204,7 +212,7 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@CreatedByClientId", SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedByClientId", SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
-			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKPlan] , [ConditionNumber] FROM [tblConfig_QueueControlPlan_DecisionTree] WHERE [FKPlan] = @FKPlan AND [ConditionNumber] = @ConditionNumber) UPDATE [tblConfig_QueueControlPlan_DecisionTree] SET [FKVariableToEvaluate] = @FKVariableToEvaluate, [FKOperator] = @FKOperator, [ValueToEvaluate] = @ValueToEvaluate, [DecisionTreeLogical] = @DecisionTreeLogical, [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKPlan] = @FKPlan AND [ConditionNumber] = @ConditionNumber ELSE INSERT INTO [tblConfig_QueueControlPlan_DecisionTree] ([FKPlan], [FKVariableToEvaluate], [FKOperator], [ValueToEvaluate], [DecisionTreeLogical], [ConditionNumber], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKPlan, @FKVariableToEvaluate, @FKOperator, @ValueToEvaluate, @DecisionTreeLogical, @ConditionNumber, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
+			adapter.UpdateCommand.CommandText = "DELETE FROM [tblConfig_QueueControlPlan_DecisionTree] WHERE [FKPlan] = @Original_FKPlan AND [ConditionNumber] = @Original_ConditionNumber AND NOT ([FKPlan] = @FKPlan AND [ConditionNumber] = @ConditionNumber); IF EXISTS(SELECT [FKPlan] , [ConditionNumber] FROM [tblConfig_QueueControlPlan_DecisionTree] WHERE [FKPlan] = @FKPlan AND [ConditionNumber] = @ConditionNumber) UPDATE [tblConfig_QueueControlPlan_DecisionTree] SET [FKVariableToEvaluate] = @FKVariableToEvaluate, [FKOperator] = @FKOperator, [ValueToEvaluate] = @ValueToEvaluate, [DecisionTreeLogical] = @DecisionTreeLogical, [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKPlan] = @FKPlan AND [ConditionNumber] = @ConditionNumber ELSE INSERT INTO [tblConfig_QueueControlPlan_DecisionTree] ([FKPlan], [FKVariableToEvaluate], [FKOperator], [ValueToEvaluate], [DecisionTreeLogical], [ConditionNumber], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKPlan, @FKVariableToEvaluate, @FKOperator, @ValueToEvaluate, @DecisionTreeLogical, @ConditionNumber, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
 			adapter.UpdateCommand.CommandType = CommandType.Text;
 			adapter.UpdateCommand.Connection = connection;
 			adapter.UpdateCommand.Transaction = transaction;
@@ -214,6 +222,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ValueToEvaluate", SqlDbType.Int, 4, "ValueToEvaluate"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@DecisionTreeLogical", SqlDbType.Int, 4, "DecisionTreeLogical"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ConditionNumber", SqlDbType.Int, 4, "ConditionNumber"));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKPlan", SqlDbType.UniqueIdentifier, 16, "FKPlan")).SourceVersion = DataRowVersion.Original;
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_ConditionNumber", SqlDbType.Int, 4, "ConditionNumber")).SourceVersion = DataRowVersion.Original;
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedOn", SqlDbType.DateTime, 8, "CreatedOn"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -240,7 +250,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_QueueControlPlan_DecisionTree(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_QueueControlPlan_DecisionTreeAdapter();
-            Update_tblConfig_QueueControlPlan_DecisionTree(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_QueueControlPlan_DecisionTree(table, adapter);
+            }
         }
         
         /// <summary>
