@@ -102,7 +102,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_QueueGroup(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_QueueGroupAdapter();
-            Update_tblConfig_QueueGroup(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_QueueGroup(table, adapter);
+            }
         }
         /// <summary>
         /// Inserts, updates or deletes the provided data table.
@@ -190,12 +194,14 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@CreatedByClientId", SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedByClientId", SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
 
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKQueue] , [FKQueueGroup] FROM [tblConfig_QueueGroupMembers] WHERE [FKQueue] = @FKQueue AND [FKQueueGroup] = @FKQueueGroup) UPDATE [tblConfig_QueueGroupMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKQueue] = @FKQueue AND [FKQueueGroup] = @FKQueueGroup ELSE INSERT INTO [tblConfig_QueueGroupMembers] ([FKQueue], [FKQueueGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKQueue, @FKQueueGroup, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblConfig_QueueGroupMembers] WHERE [FKQueue] = @Original_FKQueue AND [FKQueueGroup] = @Original_FKQueueGroup AND NOT ([FKQueue] = @FKQueue AND [FKQueueGroup] = @FKQueueGroup); IF EXISTS(SELECT [FKQueue] , [FKQueueGroup] FROM [tblConfig_QueueGroupMembers] WHERE [FKQueue] = @FKQueue AND [FKQueueGroup] = @FKQueueGroup) UPDATE [tblConfig_QueueGroupMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKQueue] = @FKQueue AND [FKQueueGroup] = @FKQueueGroup ELSE INSERT INTO [tblConfig_QueueGroupMembers] ([FKQueue], [FKQueueGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKQueue, @FKQueueGroup, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
             adapter.UpdateCommand.CommandType = CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKQueue", SqlDbType.UniqueIdentifier, 16, "FKQueue"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKQueueGroup", SqlDbType.UniqueIdentifier, 16, "FKQueueGroup"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKQueue", SqlDbType.UniqueIdentifier, 16, "FKQueue")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKQueueGroup", SqlDbType.UniqueIdentifier, 16, "FKQueueGroup")).SourceVersion = DataRowVersion.Original;
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedOn", SqlDbType.DateTime, 8, "CreatedOn"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -220,7 +226,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_QueueGroupMembers(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_QueueGroupMembersAdapter();
-            Update_tblConfig_QueueGroupMembers(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_QueueGroupMembers(table, adapter);
+            }
         }
         /// <summary>
         /// Inserts, updates or deletes the provided data table.
