@@ -81,7 +81,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// The update command carries the same upsert text as the insert command. A modified
 			// row whose key pair is no longer in the table is inserted again rather than affecting
 			// zero rows, so no concurrency violation is raised for it.
-			da.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKQueue] , [FKSpectrumType] FROM [tblConfig_QueueSpectrums] " +
+			da.UpdateCommand.CommandText = "DELETE FROM [tblConfig_QueueSpectrums] WHERE [FKQueue] = @Original_FKQueue AND [FKSpectrumType] = @Original_FKSpectrumType AND NOT ([FKQueue] = @FKQueue AND [FKSpectrumType] = @FKSpectrumType); " +
+				"IF EXISTS(SELECT [FKQueue] , [FKSpectrumType] FROM [tblConfig_QueueSpectrums] " +
 				"WHERE [FKQueue] = @FKQueue AND [FKSpectrumType] = @FKSpectrumType) " +
 				"UPDATE [tblConfig_QueueSpectrums] SET [ThreshHold1] = @ThreshHold1, [ThreshHold2] = @ThreshHold2, " +
 				"[ThreshHold3] = @ThreshHold3, [ThreshHold4] = @ThreshHold4, [ThreshHold5] = @ThreshHold5, " +
@@ -99,11 +100,13 @@ namespace jaltaRen.DataAccess.DataAdapters
 			da.UpdateCommand.CommandType = CommandType.Text;
 			da.UpdateCommand.Connection = connection;
 			da.UpdateCommand.Transaction = transaction;
-			// The key parameters read the row's current values, not its original ones. If FKQueue
-			// or FKSpectrumType is edited on a row, the new pair is upserted and the row under the
-			// old pair is left in place.
+			// The key parameters read the row's current values and the @Original_ ones its original
+			// values. If FKQueue or FKSpectrumType is edited on a row, the row under the old pair is
+			// deleted and the new pair is upserted.
 			da.UpdateCommand.Parameters.Add(new SqlParameter("@FKSpectrumType", SqlDbType.Int, 4, "FKSpectrumType"));
 			da.UpdateCommand.Parameters.Add(new SqlParameter("@FKQueue", SqlDbType.UniqueIdentifier, 16, "FKQueue"));
+			da.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKSpectrumType", SqlDbType.Int, 4, "FKSpectrumType")).SourceVersion = DataRowVersion.Original;
+			da.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKQueue", SqlDbType.UniqueIdentifier, 16, "FKQueue")).SourceVersion = DataRowVersion.Original;
 			da.UpdateCommand.Parameters.Add(new SqlParameter("@ThreshHold1", SqlDbType.Int, 4, "ThreshHold1"));
 			da.UpdateCommand.Parameters.Add(new SqlParameter("@ThreshHold2", SqlDbType.Int, 4, "ThreshHold2"));
 			da.UpdateCommand.Parameters.Add(new SqlParameter("@ThreshHold3", SqlDbType.Int, 4, "ThreshHold3"));
@@ -142,7 +145,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_QueueSpectrums(System.Data.DataTable table)
 		{
 			SqlDataAdapter da = Tables.Get_tblConfig_QueueSpectrumsAdapter();
-			Tables.Update_tblConfig_QueueSpectrums(table, da);
+			using (da.SelectCommand.Connection)
+			using (da)
+			{
+				Tables.Update_tblConfig_QueueSpectrums(table, da);
+			}
 		}
 
 		/// <summary>
