@@ -88,7 +88,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_Schedule_ExclusionDaysList(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_Schedule_ExclusionDaysListAdapter();
-            Update_tblConfig_Schedule_ExclusionDaysList(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Schedule_ExclusionDaysList(table, adapter);
+            }
         }
         
         /// <summary>
@@ -204,7 +208,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_SystemOptions(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_SystemOptionsAdapter();
-            Update_tblConfig_SystemOptions(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_SystemOptions(table, adapter);
+            }
         }
         
         /// <summary>
@@ -313,7 +321,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_Team(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_TeamAdapter();
-            Update_tblConfig_Team(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Team(table, adapter);
+            }
         }
         
         /// <summary>
