@@ -108,7 +108,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 		  /// </summary>
 		  public static void Update_tblConfig_TeamAgentGroupMembers(System.Data.DataTable table) {
 			   SqlDataAdapter adapter = Get_tblConfig_TeamAgentGroupMembersAdapter();
-			   Update_tblConfig_TeamAgentGroupMembers(table,adapter);
+			   using (adapter.SelectCommand.Connection)
+			   using (adapter)
+			   {
+			       Update_tblConfig_TeamAgentGroupMembers(table,adapter);
+			   }
 		  }
 
 		  /// <summary>
@@ -229,7 +233,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 		  /// </summary>
 		  public static void Update_tblConfig_Traffic_Attendant(System.Data.DataTable table) {
 			   SqlDataAdapter adapter = Get_tblConfig_Traffic_AttendantAdapter();
-			   Update_tblConfig_Traffic_Attendant(table,adapter);
+			   using (adapter.SelectCommand.Connection)
+			   using (adapter)
+			   {
+			       Update_tblConfig_Traffic_Attendant(table,adapter);
+			   }
 		  }
 
 		  /// <summary>
@@ -337,7 +345,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 		  /// </summary>
 		  public static void Update_tblConfig_Traffic_AttendantConsole(System.Data.DataTable table) {
 			   SqlDataAdapter adapter = Get_tblConfig_Traffic_AttendantConsoleAdapter();
-			   Update_tblConfig_Traffic_AttendantConsole(table,adapter);
+			   using (adapter.SelectCommand.Connection)
+			   using (adapter)
+			   {
+			       Update_tblConfig_Traffic_AttendantConsole(table,adapter);
+			   }
 		  }
 
 		  /// <summary>
