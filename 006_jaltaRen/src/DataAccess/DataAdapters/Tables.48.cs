@@ -111,7 +111,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
             // The adapter built here is not disposed by this method.
             SqlDataAdapter adapter = Get_tblConfig_Traffic_AttendantGroupAdapter();
-            Update_tblConfig_Traffic_AttendantGroup(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Traffic_AttendantGroup(table, adapter);
+            }
         }
 
         /// <summary>
@@ -247,7 +251,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // Uses a new connection and no transaction, so each row commits on its own as it is
             // sent.
             SqlDataAdapter adapter = Get_tblConfig_Traffic_DTMFGroupAdapter();
-            Update_tblConfig_Traffic_DTMFGroup(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Traffic_DTMFGroup(table, adapter);
+            }
         }
 
         /// <summary>
@@ -375,7 +383,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
             // Each row commits independently, because this path supplies no transaction.
             SqlDataAdapter adapter = Get_tblConfig_Traffic_RouteAdapter();
-            Update_tblConfig_Traffic_Route(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Traffic_Route(table, adapter);
+            }
         }
 
         /// <summary>
