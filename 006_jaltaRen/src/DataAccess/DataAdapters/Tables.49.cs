@@ -109,7 +109,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         // The default adapter has no transaction, so each row's command commits by itself. If a
         // later row fails, the rows before it stay saved.
         SqlDataAdapter adapter = Get_tblConfig_TrunkGroupAdapter();
-        Update_tblConfig_TrunkGroup(table, adapter);
+        using (adapter.SelectCommand.Connection)
+        using (adapter)
+        {
+            Update_tblConfig_TrunkGroup(table, adapter);
+        }
         }
 
         /// <summary>
@@ -149,8 +153,8 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static SqlDataAdapter Get_tblConfig_TrunkGroupMembersAdapter()
         {
             // Each call builds a new, unopened connection from the configured connection string,
-            // with no transaction. Nothing shown disposes the connection, so the adapter and its
-            // commands hold it until they are collected.
+            // with no transaction. The table-only Update overload disposes the connection; other
+            // callers must dispose it.
             return Tables.Get_tblConfig_TrunkGroupMembersAdapter(new System.Data.SqlClient.SqlConnection(ConnectionUtilty.GetConnectionString()), null);
         }
         
@@ -183,8 +187,8 @@ namespace jaltaRen.DataAccess.DataAdapters
         buffer.SelectCommand.Connection = connection;
         buffer.SelectCommand.Transaction = transaction;
         // The SET list leaves out FKTrunk and FKTrunkGroup because they form the key. Changing
-        // either one in a loaded row upserts the new pair and leaves the old membership row in
-        // place.
+        // either one in a loaded row upserts the new pair; the update command first deletes the
+        // old membership row.
         buffer.InsertCommand.CommandText = "IF EXISTS(SELECT [FKTrunk] , [FKTrunkGroup] FROM [tblConfig_TrunkGroupMembers] WHERE [FKTrunk] = @FKTrunk AND [FKTrunkGroup] = @FKTrunkGroup) UPDATE [tblConfig_TrunkGroupMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKTrunk] = @FKTrunk AND [FKTrunkGroup] = @FKTrunkGroup ELSE INSERT INTO [tblConfig_TrunkGroupMembers] ([FKTrunk], [FKTrunkGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKTrunk, @FKTrunkGroup, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
         buffer.InsertCommand.CommandType = CommandType.Text;
         buffer.InsertCommand.Connection = connection;
@@ -199,12 +203,14 @@ namespace jaltaRen.DataAccess.DataAdapters
         buffer.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
         buffer.InsertCommand.Parameters.Add(new SqlParameter("@CreatedByClientId", SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
         buffer.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedByClientId", SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
-        buffer.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKTrunk] , [FKTrunkGroup] FROM [tblConfig_TrunkGroupMembers] WHERE [FKTrunk] = @FKTrunk AND [FKTrunkGroup] = @FKTrunkGroup) UPDATE [tblConfig_TrunkGroupMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKTrunk] = @FKTrunk AND [FKTrunkGroup] = @FKTrunkGroup ELSE INSERT INTO [tblConfig_TrunkGroupMembers] ([FKTrunk], [FKTrunkGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKTrunk, @FKTrunkGroup, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
+        buffer.UpdateCommand.CommandText = "DELETE FROM [tblConfig_TrunkGroupMembers] WHERE [FKTrunk] = @Original_FKTrunk AND [FKTrunkGroup] = @Original_FKTrunkGroup AND NOT ([FKTrunk] = @FKTrunk AND [FKTrunkGroup] = @FKTrunkGroup); IF EXISTS(SELECT [FKTrunk] , [FKTrunkGroup] FROM [tblConfig_TrunkGroupMembers] WHERE [FKTrunk] = @FKTrunk AND [FKTrunkGroup] = @FKTrunkGroup) UPDATE [tblConfig_TrunkGroupMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKTrunk] = @FKTrunk AND [FKTrunkGroup] = @FKTrunkGroup ELSE INSERT INTO [tblConfig_TrunkGroupMembers] ([FKTrunk], [FKTrunkGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKTrunk, @FKTrunkGroup, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
         buffer.UpdateCommand.CommandType = CommandType.Text;
         buffer.UpdateCommand.Connection = connection;
         buffer.UpdateCommand.Transaction = transaction;
         buffer.UpdateCommand.Parameters.Add(new SqlParameter("@FKTrunk", SqlDbType.UniqueIdentifier, 16, "FKTrunk"));
         buffer.UpdateCommand.Parameters.Add(new SqlParameter("@FKTrunkGroup", SqlDbType.UniqueIdentifier, 16, "FKTrunkGroup"));
+        buffer.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKTrunk", SqlDbType.UniqueIdentifier, 16, "FKTrunk")).SourceVersion = DataRowVersion.Original;
+        buffer.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKTrunkGroup", SqlDbType.UniqueIdentifier, 16, "FKTrunkGroup")).SourceVersion = DataRowVersion.Original;
         buffer.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedOn", SqlDbType.DateTime, 8, "CreatedOn"));
         buffer.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
         buffer.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -233,7 +239,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
         // Uses a new connection with no transaction, so membership rows commit one at a time.
         SqlDataAdapter adapter = Get_tblConfig_TrunkGroupMembersAdapter();
-        Update_tblConfig_TrunkGroupMembers(table, adapter);
+        using (adapter.SelectCommand.Connection)
+        using (adapter)
+        {
+            Update_tblConfig_TrunkGroupMembers(table, adapter);
+        }
         }
 
         /// <summary>
@@ -361,7 +371,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         // Builds a new connection with no transaction for this one save, so each rule commits on
         // its own.
         SqlDataAdapter adapter = Get_tblConfig_VWM_RulesAdapter();
-        Update_tblConfig_VWM_Rules(table, adapter);
+        using (adapter.SelectCommand.Connection)
+        using (adapter)
+        {
+            Update_tblConfig_VWM_Rules(table, adapter);
+        }
         }
 
         /// <summary>
