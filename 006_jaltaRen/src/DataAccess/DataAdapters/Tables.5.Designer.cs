@@ -160,7 +160,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         }
         public static void Update_tblConfig_Schedule(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_ScheduleAdapter();
-            Update_tblConfig_Schedule(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Schedule(table, adapter);
+            }
         }
 
         public static void Update_tblConfig_Schedule(System.Data.DataTable table, System.Data.SqlClient.SqlConnection connection, System.Data.SqlClient.SqlTransaction transaction) {
@@ -258,7 +262,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         }
         public static void Update_tblConfig_Schedule_ExclusionDays(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_Schedule_ExclusionDaysAdapter();
-            Update_tblConfig_Schedule_ExclusionDays(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Schedule_ExclusionDays(table, adapter);
+            }
         }
 
         public static void Update_tblConfig_Schedule_ExclusionDays(System.Data.DataTable table, System.Data.SqlClient.SqlConnection connection, System.Data.SqlClient.SqlTransaction transaction) {
