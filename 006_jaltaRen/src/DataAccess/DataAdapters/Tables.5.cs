@@ -35,20 +35,22 @@ namespace jaltaRen.DataAccess.DataAdapters {
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@StartOffset", SqlDbType.BigInt, 8, "StartOffset"));
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@EndOffset", SqlDbType.BigInt, 8, "EndOffset"));
 
-			// Same text as the insert, so a Modified row whose key is no longer in the table is
+			// Same upsert text as the insert, so a Modified row whose key is no longer in the table is
 			// inserted again rather than affecting zero rows and raising a concurrency error.
-			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [ScheduleID] , [StartOffset] FROM [tblCCS_BusinessHours] WHERE [ScheduleID] = @ScheduleID AND [StartOffset] = @StartOffset) UPDATE [tblCCS_BusinessHours] SET [EndOffset] = @EndOffset WHERE [ScheduleID] = @ScheduleID AND [StartOffset] = @StartOffset ELSE INSERT INTO [tblCCS_BusinessHours] ([ScheduleID], [StartOffset], [EndOffset]) VALUES (@ScheduleID, @StartOffset, @EndOffset);";
+			adapter.UpdateCommand.CommandText = "DELETE FROM [tblCCS_BusinessHours] WHERE [ScheduleID] = @Original_ScheduleID AND [StartOffset] = @Original_StartOffset AND NOT ([ScheduleID] = @ScheduleID AND [StartOffset] = @StartOffset); IF EXISTS(SELECT [ScheduleID] , [StartOffset] FROM [tblCCS_BusinessHours] WHERE [ScheduleID] = @ScheduleID AND [StartOffset] = @StartOffset) UPDATE [tblCCS_BusinessHours] SET [EndOffset] = @EndOffset WHERE [ScheduleID] = @ScheduleID AND [StartOffset] = @StartOffset ELSE INSERT INTO [tblCCS_BusinessHours] ([ScheduleID], [StartOffset], [EndOffset]) VALUES (@ScheduleID, @StartOffset, @EndOffset);";
 			adapter.UpdateCommand.CommandType = CommandType.Text;
 			adapter.UpdateCommand.Connection = connection;
 			adapter.UpdateCommand.Transaction = transaction;
 
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ScheduleID", SqlDbType.UniqueIdentifier, 16, "ScheduleID"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@StartOffset", SqlDbType.BigInt, 8, "StartOffset"));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_ScheduleID", SqlDbType.UniqueIdentifier, 16, "ScheduleID")).SourceVersion = DataRowVersion.Original;
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_StartOffset", SqlDbType.BigInt, 8, "StartOffset")).SourceVersion = DataRowVersion.Original;
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@EndOffset", SqlDbType.BigInt, 8, "EndOffset"));
 
 			// Only the key columns are matched, so a delete succeeds whatever EndOffset now holds;
-			// changing StartOffset in a row makes the upsert write a new key and leaves the old
-			// one in place.
+			// changing StartOffset in a row makes the update delete the old key and write the new
+			// one.
 			adapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_BusinessHours] WHERE [ScheduleID] = @ScheduleID AND [StartOffset] = @StartOffset";
 			adapter.DeleteCommand.CommandType = CommandType.Text;
 			adapter.DeleteCommand.Connection = connection;
@@ -65,7 +67,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 		/// </summary>
 		public static void Update_tblCCS_BusinessHours(DataTable table) {
 			SqlDataAdapter adapter = Get_tblCCS_BusinessHoursAdapter();
-			Update_tblCCS_BusinessHours(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblCCS_BusinessHours(table, adapter);
+			}
 		}
 
 		public static void Update_tblCCS_BusinessHours(DataTable table, SqlConnection connection, SqlTransaction transaction) {
