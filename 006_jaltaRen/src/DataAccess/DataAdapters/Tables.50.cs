@@ -114,9 +114,13 @@ namespace jaltaRen.DataAccess.DataAdapters
             public static void Update_tblConfig_VWM_Rules_RoutingRules(DataTable table)
             {
                 // This uses a parameterless overload that builds its own connection. That
-                // connection is never disposed here, so it is left for garbage collection.
+                // connection is disposed here, with the adapter, once the save ends.
                 SqlDataAdapter _localAdapter = Get_tblConfig_VWM_Rules_RoutingRulesAdapter();
-                Update_tblConfig_VWM_Rules_RoutingRules(table, _localAdapter);
+                using (_localAdapter.SelectCommand.Connection)
+                using (_localAdapter)
+                {
+                    Update_tblConfig_VWM_Rules_RoutingRules(table, _localAdapter);
+                }
             }
 
             /// <summary>
@@ -231,7 +235,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             public static void Update_tblConfig_VWM_Rules_Variables(DataTable table)
             {
                 SqlDataAdapter _localAdapter = Get_tblConfig_VWM_Rules_VariablesAdapter();
-                Update_tblConfig_VWM_Rules_Variables(table, _localAdapter);
+                using (_localAdapter.SelectCommand.Connection)
+                using (_localAdapter)
+                {
+                    Update_tblConfig_VWM_Rules_Variables(table, _localAdapter);
+                }
             }
 
             /// <summary>
