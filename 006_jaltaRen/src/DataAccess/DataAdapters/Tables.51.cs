@@ -113,7 +113,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             
             // Get the Adapter with all the commands
             adapter = Get_tblConfig_VWM_ConditionBranchesAdapter();
-            Update_tblConfig_VWM_ConditionBranches(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_VWM_ConditionBranches(table, adapter);
+            }
         }
         
         /// <summary>
@@ -245,7 +249,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             
             // Get the Adapter with all the commands
             adapter = Get_tblConfig_ContactAdapter();
-            Update_tblConfig_Contact(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Contact(table, adapter);
+            }
         }
         
         /// <summary>
