@@ -89,7 +89,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_ContactGroup(DataTable table)
 		{
 			SqlDataAdapter Adapter = Get_tblConfig_ContactGroupAdapter();
-			Update_tblConfig_ContactGroup(table, Adapter);
+			using (Adapter.SelectCommand.Connection)
+			using (Adapter)
+			{
+				Update_tblConfig_ContactGroup(table, Adapter);
+			}
 		}
 
 		/// <summary>
@@ -202,7 +206,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_ContactGroupMembers(DataTable table)
 		{
 			SqlDataAdapter Adapter = Get_tblConfig_ContactGroupMembersAdapter();
-			Update_tblConfig_ContactGroupMembers(table, Adapter);
+			using (Adapter.SelectCommand.Connection)
+			using (Adapter)
+			{
+				Update_tblConfig_ContactGroupMembers(table, Adapter);
+			}
 		}
 
 		/// <summary>
@@ -294,7 +302,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblEnterprise_ClusterName(DataTable table)
 		{
 			SqlDataAdapter Adapter = Get_tblEnterprise_ClusterNameAdapter();
-			Update_tblEnterprise_ClusterName(table, Adapter);
+			using (Adapter.SelectCommand.Connection)
+			using (Adapter)
+			{
+				Update_tblEnterprise_ClusterName(table, Adapter);
+			}
 		}
 
 		public static void Update_tblEnterprise_ClusterName(DataTable table, SqlConnection connection, SqlTransaction transaction)
