@@ -117,7 +117,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblEnterprise_Computer(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblEnterprise_ComputerAdapter();
-            Update_tblEnterprise_Computer((table), adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblEnterprise_Computer((table), adapter);
+            }
         }
 
         /// <summary>
