@@ -10,7 +10,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // This overload uses an adapter on the default connection, outside any caller's
             // transaction.
             SqlDataAdapter adapter = Get_tblEnterpriseConfig_EnterpriseAdapter();
-            Update_tblEnterpriseConfig_Enterprise(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblEnterpriseConfig_Enterprise(table, adapter);
+            }
         }
         #endregion Update(System.Data.DataTable table)
 
