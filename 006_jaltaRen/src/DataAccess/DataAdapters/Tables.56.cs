@@ -14,7 +14,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblEnterpriseConfig_Node(DataTable table)
         {
             var adapter = Get_tblEnterpriseConfig_NodeAdapter();
-            Update_tblEnterpriseConfig_Node(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblEnterpriseConfig_Node(table, adapter);
+            }
         }
 
         /// <summary>
@@ -199,7 +203,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI(DataTable table)
         {
             var adapter = Get_tblEnterpriseConfig_Node_Attributes_3300ICPMiTAIAdapter();
-            Update_tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI(table, adapter);
+            }
         }
 
         /// <summary>
