@@ -115,7 +115,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		/// </summary>
 		public static void Update_tblEnterpriseConfig_Node_Attributes_Exchange(DataTable table) {
 			SqlDataAdapter adapter = Get_tblEnterpriseConfig_Node_Attributes_ExchangeAdapter();
-			Update_tblEnterpriseConfig_Node_Attributes_Exchange(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblEnterpriseConfig_Node_Attributes_Exchange(table, adapter);
+			}
 		}
 		
 		/// <summary>
@@ -216,7 +220,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		/// </summary>
 		public static void Update_tblEnterpriseConfig_Node_MCCMediaServer_MailMediaServer(DataTable table) {
 			SqlDataAdapter adapter = Get_tblEnterpriseConfig_Node_MCCMediaServer_MailMediaServerAdapter();
-			Update_tblEnterpriseConfig_Node_MCCMediaServer_MailMediaServer(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblEnterpriseConfig_Node_MCCMediaServer_MailMediaServer(table, adapter);
+			}
 		}
 		
 		/// <summary>
