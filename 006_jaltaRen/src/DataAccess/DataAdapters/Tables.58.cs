@@ -138,7 +138,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServer( DataTable table )
 		{
 			SqlDataAdapter sqlDataAdapter_tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServerAdapter = Get_tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServerAdapter();
-			Update_tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServer( table, sqlDataAdapter_tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServerAdapter );
+			using ( sqlDataAdapter_tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServerAdapter.SelectCommand.Connection )
+			using ( sqlDataAdapter_tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServerAdapter )
+			{
+				Update_tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServer( table, sqlDataAdapter_tblEnterpriseConfig_Node_MCCMediaServer_SMSMediaServerAdapter );
+			}
 		}
 
 		/// <summary>
@@ -279,7 +283,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServer( DataTable table )
 		{
 			SqlDataAdapter sqlDataAdapter_tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServerAdapter = Get_tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServerAdapter();
-			Update_tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServer( table, sqlDataAdapter_tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServerAdapter );
+			using ( sqlDataAdapter_tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServerAdapter.SelectCommand.Connection )
+			using ( sqlDataAdapter_tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServerAdapter )
+			{
+				Update_tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServer( table, sqlDataAdapter_tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServerAdapter );
+			}
 		}
 
 		/// <summary>
@@ -428,7 +436,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServer( DataTable table )
 		{
 			SqlDataAdapter sqlDataAdapter_tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServerAdapter = Get_tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServerAdapter();
-			Update_tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServer( table, sqlDataAdapter_tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServerAdapter );
+			using ( sqlDataAdapter_tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServerAdapter.SelectCommand.Connection )
+			using ( sqlDataAdapter_tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServerAdapter )
+			{
+				Update_tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServer( table, sqlDataAdapter_tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServerAdapter );
+			}
 		}
 
 		/// <summary>
