@@ -148,7 +148,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblEnterpriseConfig_Node_Attributes_SX2000ACDAdapter();
 
             // Call our overloaded version of Update
-            Update_tblEnterpriseConfig_Node_Attributes_SX2000ACD(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblEnterpriseConfig_Node_Attributes_SX2000ACD(table, adapter);
+            }
         }
 
         /// <summary>
