@@ -34,20 +34,21 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.InsertCommand.CommandType = System.Data.CommandType.Text;
             adapter.InsertCommand.Connection = connection;
             adapter.InsertCommand.Transaction = transaction;
-            // Parameters read the current row version. If a key column is edited in place, the new
-            // pair is written and the old pair stays in the table. To move a link, delete the old
-            // row and add a new one.
+            // Parameters read the current row version. If a key column is edited in place, the
+            // update command deletes the old pair by its original values and writes the new pair.
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@EmployeeID", System.Data.SqlDbType.UniqueIdentifier, 16, "EmployeeID"));
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@OvertimeTypeID", System.Data.SqlDbType.UniqueIdentifier, 16, "OvertimeTypeID"));
             //
             //Setup Update Command
             //
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [EmployeeID] , [OvertimeTypeID] FROM [tblCCS_EmployeeOvertimeTypeRelation] WHERE [EmployeeID] = @EmployeeID AND [OvertimeTypeID] = @OvertimeTypeID) UPDATE [tblCCS_EmployeeOvertimeTypeRelation] SET [EmployeeID] = @EmployeeID, [OvertimeTypeID] = @OvertimeTypeID WHERE [EmployeeID] = @EmployeeID AND [OvertimeTypeID] = @OvertimeTypeID ELSE INSERT INTO [tblCCS_EmployeeOvertimeTypeRelation] ([EmployeeID], [OvertimeTypeID]) VALUES (@EmployeeID, @OvertimeTypeID);";
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblCCS_EmployeeOvertimeTypeRelation] WHERE [EmployeeID] = @Original_EmployeeID AND [OvertimeTypeID] = @Original_OvertimeTypeID AND NOT ([EmployeeID] = @EmployeeID AND [OvertimeTypeID] = @OvertimeTypeID); IF EXISTS(SELECT [EmployeeID] , [OvertimeTypeID] FROM [tblCCS_EmployeeOvertimeTypeRelation] WHERE [EmployeeID] = @EmployeeID AND [OvertimeTypeID] = @OvertimeTypeID) UPDATE [tblCCS_EmployeeOvertimeTypeRelation] SET [EmployeeID] = @EmployeeID, [OvertimeTypeID] = @OvertimeTypeID WHERE [EmployeeID] = @EmployeeID AND [OvertimeTypeID] = @OvertimeTypeID ELSE INSERT INTO [tblCCS_EmployeeOvertimeTypeRelation] ([EmployeeID], [OvertimeTypeID]) VALUES (@EmployeeID, @OvertimeTypeID);";
             adapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@EmployeeID", System.Data.SqlDbType.UniqueIdentifier, 16, "EmployeeID"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@OvertimeTypeID", System.Data.SqlDbType.UniqueIdentifier, 16, "OvertimeTypeID"));
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_EmployeeID", System.Data.SqlDbType.UniqueIdentifier, 16, "EmployeeID")).SourceVersion = System.Data.DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_OvertimeTypeID", System.Data.SqlDbType.UniqueIdentifier, 16, "OvertimeTypeID")).SourceVersion = System.Data.DataRowVersion.Original;
             //
             //Setup Delete Command
             //
@@ -67,7 +68,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblCCS_EmployeeOvertimeTypeRelation(System.Data.DataTable table)
         {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblCCS_EmployeeOvertimeTypeRelationAdapter();
-            Update_tblCCS_EmployeeOvertimeTypeRelation(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_EmployeeOvertimeTypeRelation(table, adapter);
+            }
         }
 
         /// <summary>
@@ -182,7 +187,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblCCS_EmployeePayroll(System.Data.DataTable table)
         {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblCCS_EmployeePayrollAdapter();
-            Update_tblCCS_EmployeePayroll(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_EmployeePayroll(table, adapter);
+            }
         }
 
         /// <summary>
