@@ -68,7 +68,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 			SqlDataAdapter dataAdapter = Get_tblEnterpriseConfig_Node_Attributes_SX2000MiTAIAdapter();
 			// If a row fails, earlier rows in this call are already stored and are not rolled
 			// back.
-			Update_tblEnterpriseConfig_Node_Attributes_SX2000MiTAI(table, dataAdapter);
+			using (dataAdapter.SelectCommand.Connection)
+			using (dataAdapter)
+			{
+				Update_tblEnterpriseConfig_Node_Attributes_SX2000MiTAI(table, dataAdapter);
+			}
 		}
 
 		/// <summary>
