@@ -102,7 +102,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
             // Uses the overload with no arguments, which builds its own connection; the adapter is
             // not disposed here, so that connection is left for the runtime to clean up.
             System.Data.SqlClient.SqlDataAdapter adapter = Tables.Get_tblEnterpriseConfig_Node_Attributes_SX2000UCDAdapter();
-            Tables.Update_tblEnterpriseConfig_Node_Attributes_SX2000UCD(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Tables.Update_tblEnterpriseConfig_Node_Attributes_SX2000UCD(table, adapter);
+            }
         }
         
         /// <summary>
