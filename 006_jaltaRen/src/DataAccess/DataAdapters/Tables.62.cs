@@ -116,7 +116,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblEnterpriseConfig_Node_Attributes_SX200RT(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblEnterpriseConfig_Node_Attributes_SX200RTAdapter();
-            Update_tblEnterpriseConfig_Node_Attributes_SX200RT(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblEnterpriseConfig_Node_Attributes_SX200RT(table, adapter);
+            }
         }
 
         /// <summary>
