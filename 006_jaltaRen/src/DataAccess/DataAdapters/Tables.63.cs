@@ -103,7 +103,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 			public static void Update_tblEnterpriseConfig_Node_Attributes_Callator5000(DataTable table)
 			{
 				SqlDataAdapter adapter = Get_tblEnterpriseConfig_Node_Attributes_Callator5000Adapter();
-				Update_tblEnterpriseConfig_Node_Attributes_Callator5000(table, adapter);
+				using (adapter.SelectCommand.Connection)
+				using (adapter)
+				{
+					Update_tblEnterpriseConfig_Node_Attributes_Callator5000(table, adapter);
+				}
 			}
 			
 			/// <summary>
