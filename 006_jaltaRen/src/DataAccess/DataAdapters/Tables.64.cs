@@ -122,7 +122,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // Builds a fresh adapter on every call, so nothing is shared between saves. No
             // transaction is used here, so each row commits on its own.
             SqlDataAdapter adapter = Tables.Get_tblEnterpriseConfig_SiteAdapter();
-            Update_tblEnterpriseConfig_Site(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblEnterpriseConfig_Site(table, adapter);
+            }
         }
         /// <summary>
         /// Updates tblEnterpriseConfig_Site using a custom data adapter with the given data set and the specified connection and transaction.
@@ -253,7 +257,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // A new adapter and connection on each call, with no transaction, so a failing row
             // leaves the earlier rows saved.
             SqlDataAdapter adapter = Tables.Get_tblEnterpriseConfig_Site_PriorityAdapter();
-            Update_tblEnterpriseConfig_Site_Priority(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblEnterpriseConfig_Site_Priority(table, adapter);
+            }
         }
         /// <summary>
         /// Updates tblEnterpriseConfig_Site_Priority using a custom data adapter with the given data set and the specified connection and transaction.
