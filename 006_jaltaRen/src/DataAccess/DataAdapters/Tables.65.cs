@@ -104,7 +104,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             /// </summary>
 
             SqlDataAdapter Adapter = Get_tblEnterpriseConfig_Site_SpeechAdapter();
-            Update_tblEnterpriseConfig_Site_Speech(table, Adapter);
+            using (Adapter.SelectCommand.Connection)
+            using (Adapter)
+            {
+                Update_tblEnterpriseConfig_Site_Speech(table, Adapter);
+            }
         }
 
         /// <summary>
@@ -240,7 +244,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             /// </summary>
 
             SqlDataAdapter Adapter = Get_tblEnterpriseConfig_Site_TTSVoiceAdapter();
-            Update_tblEnterpriseConfig_Site_TTSVoice(table, Adapter);
+            using (Adapter.SelectCommand.Connection)
+            using (Adapter)
+            {
+                Update_tblEnterpriseConfig_Site_TTSVoice(table, Adapter);
+            }
         }
 
         /// <summary>
@@ -362,7 +370,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             /// </summary>
 
             SqlDataAdapter Adapter = Get_tblExchange_CaseAdapter();
-            Update_tblExchange_Case(table, Adapter);
+            using (Adapter.SelectCommand.Connection)
+            using (Adapter)
+            {
+                Update_tblExchange_Case(table, Adapter);
+            }
         }
 
         /// <summary>
@@ -479,7 +491,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             /// </summary>
 
             SqlDataAdapter Adapter = Get_tblExchange_CustomerAdapter();
-            Update_tblExchange_Customer(table, Adapter);
+            using (Adapter.SelectCommand.Connection)
+            using (Adapter)
+            {
+                Update_tblExchange_Customer(table, Adapter);
+            }
         }
 
         /// <summary>
