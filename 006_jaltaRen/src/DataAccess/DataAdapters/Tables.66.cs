@@ -92,7 +92,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblExchange_Message(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblExchange_MessageAdapter();
-			Update_tblExchange_Message(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblExchange_Message(table, adapter);
+			}
 		}
 		
 		public static void Update_tblExchange_Message(DataTable table, SqlConnection connection, SqlTransaction transaction)
@@ -171,7 +175,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblExchange_MessageAttributes(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblExchange_MessageAttributesAdapter();
-			Update_tblExchange_MessageAttributes(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblExchange_MessageAttributes(table, adapter);
+			}
 		}
 		
 		public static void Update_tblExchange_MessageAttributes(DataTable table, SqlConnection connection, SqlTransaction transaction)
@@ -241,7 +249,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblExchange_MessageTracker(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblExchange_MessageTrackerAdapter();
-			Update_tblExchange_MessageTracker(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblExchange_MessageTracker(table, adapter);
+			}
 		}
 		
 		public static void Update_tblExchange_MessageTracker(DataTable table, SqlConnection connection, SqlTransaction transaction)
@@ -305,7 +317,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblExchange_RouterErrors(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblExchange_RouterErrorsAdapter();
-			Update_tblExchange_RouterErrors(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblExchange_RouterErrors(table, adapter);
+			}
 		}
 		
 		public static void Update_tblExchange_RouterErrors(DataTable table, SqlConnection connection, SqlTransaction transaction)
