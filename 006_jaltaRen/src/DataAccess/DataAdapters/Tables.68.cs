@@ -57,8 +57,8 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static SqlDataAdapter Get_tblProfile_CardDesignsAdapter()
         {
             // The connection is created here and is not opened. Fill and Update open a closed
-            // connection themselves and close it again afterwards. Nothing in this class disposes
-            // of the connection.
+            // connection themselves and close it again afterwards. Only the table-only Update
+            // overload disposes of the connection.
             return Get_tblProfile_CardDesignsAdapter(new SqlConnection(ConnectionUtilty.GetConnectionString()), null);
         }
 
@@ -137,7 +137,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // This works on its own new connection. It cannot take part in a transaction the
             // caller holds on another connection.
             SqlDataAdapter adapter = Get_tblProfile_CardDesignsAdapter();
-            Update_tblProfile_CardDesigns(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblProfile_CardDesigns(table, adapter);
+            }
         }
 
         /// <summary>
@@ -214,6 +218,9 @@ namespace jaltaRen.DataAccess.DataAdapters
                 command.Parameters.Add(new SqlParameter("@FKprofile", SqlDbType.UniqueIdentifier, 16, "FKprofile"));
                 command.Parameters.Add(new SqlParameter("@FKuser", SqlDbType.UniqueIdentifier, 16, "FKuser"));
             }
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblProfileByUser] WHERE [FKprofile] = @Original_FKprofile AND [FKuser] = @Original_FKuser AND NOT ([FKprofile] = @FKprofile AND [FKuser] = @FKuser); " + upsert;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKprofile", SqlDbType.UniqueIdentifier, 16, "FKprofile")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKuser", SqlDbType.UniqueIdentifier, 16, "FKuser")).SourceVersion = DataRowVersion.Original;
 
             SqlCommand delete = adapter.DeleteCommand;
             // A link is identified by the profile and user together. Deleting one row never
@@ -234,7 +241,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblProfileByUser(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblProfileByUserAdapter();
-            Update_tblProfileByUser(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblProfileByUser(table, adapter);
+            }
         }
 
         /// <summary>
@@ -285,8 +296,8 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static SqlDataAdapter Get_tblProfileDataAdapter(SqlConnection connection, SqlTransaction transaction)
         {
             // A profile setting is identified by FKProfile and ProfileKey together, and only
-            // ProfileValue is written on update. To rename a key, delete the old row and add a new
-            // one.
+            // ProfileValue is written on update. If a key is edited, the update command first
+            // deletes the row under the original key.
             const string upsert = "IF EXISTS(SELECT [FKProfile] , [ProfileKey] FROM [tblProfileData] WHERE [FKProfile] = @FKProfile AND [ProfileKey] = @ProfileKey) UPDATE [tblProfileData] SET [ProfileValue] = @ProfileValue WHERE [FKProfile] = @FKProfile AND [ProfileKey] = @ProfileKey ELSE INSERT INTO [tblProfileData] ([FKProfile], [ProfileKey], [ProfileValue]) VALUES (@FKProfile, @ProfileKey, @ProfileValue);";
 
             SqlDataAdapter adapter = new SqlDataAdapter();
@@ -313,6 +324,9 @@ namespace jaltaRen.DataAccess.DataAdapters
                 command.Parameters.Add(new SqlParameter("@ProfileKey", SqlDbType.NVarChar, 255, "ProfileKey"));
                 command.Parameters.Add(new SqlParameter("@ProfileValue", SqlDbType.NText, 1073741823, "ProfileValue"));
             }
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblProfileData] WHERE [FKProfile] = @Original_FKProfile AND [ProfileKey] = @Original_ProfileKey AND NOT ([FKProfile] = @FKProfile AND [ProfileKey] = @ProfileKey); " + upsert;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKProfile", SqlDbType.UniqueIdentifier, 16, "FKProfile")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_ProfileKey", SqlDbType.NVarChar, 255, "ProfileKey")).SourceVersion = DataRowVersion.Original;
 
             SqlCommand delete = adapter.DeleteCommand;
             delete.CommandText = "DELETE FROM [tblProfileData] WHERE [FKProfile] = @FKProfile AND [ProfileKey] = @ProfileKey";
@@ -333,7 +347,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblProfileData(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblProfileDataAdapter();
-            Update_tblProfileData(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblProfileData(table, adapter);
+            }
         }
 
         /// <summary>
@@ -440,7 +458,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblRDL_Reports(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblRDL_ReportsAdapter();
-            Update_tblRDL_Reports(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblRDL_Reports(table, adapter);
+            }
         }
 
         /// <summary>
