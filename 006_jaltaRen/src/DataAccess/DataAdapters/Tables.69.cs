@@ -121,7 +121,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblReport_Base(global::System.Data.DataTable table)
         {
             global::System.Data.SqlClient.SqlDataAdapter adapter = Get_tblReport_BaseAdapter();
-            Update_tblReport_Base(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblReport_Base(table, adapter);
+            }
         }
         
         /// <summary>
@@ -231,7 +235,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblReport_PreCanned(global::System.Data.DataTable table)
         {
             global::System.Data.SqlClient.SqlDataAdapter adapter = Get_tblReport_PreCannedAdapter();
-            Update_tblReport_PreCanned(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblReport_PreCanned(table, adapter);
+            }
         }
 
         /// <summary>
