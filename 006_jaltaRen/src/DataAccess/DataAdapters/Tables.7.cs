@@ -146,7 +146,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // closed connection for the batch and closes it again afterwards. Each row is then
             // committed by itself, since no transaction is attached.
             System.Data.SqlClient.SqlDataAdapter _adapter = Get_tblCCS_EmployeeSchedulingProfileAdapter();
-            Update_tblCCS_EmployeeSchedulingProfile(table, _adapter);
+            using (_adapter.SelectCommand.Connection)
+            using (_adapter)
+            {
+                Update_tblCCS_EmployeeSchedulingProfile(table, _adapter);
+            }
         }
 
         /// <summary>
@@ -241,9 +245,10 @@ namespace jaltaRen.DataAccess.DataAdapters
             // runs, not when the value is set on the row.
             _adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@DayOfWeek", SqlDbType.TinyInt, 1, "DayOfWeek"));
             // Parameters take the row's current values. If a Modified row changes its ShiftTypeID
-            // or DayOfWeek, the new triple is upserted and the row holding the old triple stays in
-            // the table. To move an assignment, delete the old row and add a new one.
-            _adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [EmployeeID] , [ShiftTypeID] , [DayOfWeek] FROM [tblCCS_EmployeeSh" +
+            // or DayOfWeek, the row holding the old triple is deleted and the new triple is
+            // upserted.
+            _adapter.UpdateCommand.CommandText = "DELETE FROM [tblCCS_EmployeeShiftTypeRelation] WHERE [EmployeeID] = @Original_EmployeeID AND [ShiftTypeID] = @Original_ShiftTypeID AND [DayOfWeek] = @Original_DayOfWeek AND NOT ([EmployeeID] = @EmployeeID AND [ShiftTypeID] = @ShiftTypeID AND [DayOfWeek] = @DayOfWeek); " +
+                "IF EXISTS(SELECT [EmployeeID] , [ShiftTypeID] , [DayOfWeek] FROM [tblCCS_EmployeeSh" +
                 "iftTypeRelation] WHERE [EmployeeID] = @EmployeeID AND [ShiftTypeID] = @ShiftType" +
                 "ID AND [DayOfWeek] = @DayOfWeek) UPDATE [tblCCS_EmployeeShiftTypeRelation] SET [E" +
                 "mployeeID] = @EmployeeID, [ShiftTypeID] = @ShiftTypeID, [DayOfWeek] = @DayOfWeek" +
@@ -256,6 +261,9 @@ namespace jaltaRen.DataAccess.DataAdapters
             _adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@EmployeeID", SqlDbType.UniqueIdentifier, 16, "EmployeeID"));
             _adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ShiftTypeID", SqlDbType.UniqueIdentifier, 16, "ShiftTypeID"));
             _adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@DayOfWeek", SqlDbType.TinyInt, 1, "DayOfWeek"));
+            _adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_EmployeeID", SqlDbType.UniqueIdentifier, 16, "EmployeeID")).SourceVersion = DataRowVersion.Original;
+            _adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_ShiftTypeID", SqlDbType.UniqueIdentifier, 16, "ShiftTypeID")).SourceVersion = DataRowVersion.Original;
+            _adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_DayOfWeek", SqlDbType.TinyInt, 1, "DayOfWeek")).SourceVersion = DataRowVersion.Original;
             // All three key columns must match. Deleting a triple that is no longer stored affects
             // zero rows, and Update then throws DBConcurrencyException.
             _adapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_EmployeeShiftTypeRelation] WHERE [EmployeeID] = @EmployeeID AN" +
@@ -280,7 +288,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // This uses a fresh connection with no transaction, so rows saved before a failing row
             // stay in the database.
             System.Data.SqlClient.SqlDataAdapter _adapter = Get_tblCCS_EmployeeShiftTypeRelationAdapter();
-            Update_tblCCS_EmployeeShiftTypeRelation(table, _adapter);
+            using (_adapter.SelectCommand.Connection)
+            using (_adapter)
+            {
+                Update_tblCCS_EmployeeShiftTypeRelation(table, _adapter);
+            }
         }
 
         /// <summary>
@@ -364,14 +376,16 @@ namespace jaltaRen.DataAccess.DataAdapters
             // SmallInt with size 2, so levels must fit between -32768 and 32767.
             _adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@EmployeeSkillLevel", SqlDbType.SmallInt, 2, "EmployeeSkillLevel"));
             // This is the same upsert as the insert. A Modified row whose pair was deleted
-            // elsewhere is inserted again, and a changed SkillTypeID upserts the new pair while
-            // the old pair stays.
-            _adapter.UpdateCommand.CommandText = @"IF EXISTS(SELECT [EmployeeID] , [SkillTypeID] FROM [tblCCS_EmployeeSkillTypeRelation] WHERE [EmployeeID] = @EmployeeID AND [SkillTypeID] = @SkillTypeID) UPDATE [tblCCS_EmployeeSkillTypeRelation] SET [EmployeeSkillLevel] = @EmployeeSkillLevel WHERE [EmployeeID] = @EmployeeID AND [SkillTypeID] = @SkillTypeID ELSE INSERT INTO [tblCCS_EmployeeSkillTypeRelation] ([EmployeeID], [SkillTypeID], [EmployeeSkillLevel]) VALUES (@EmployeeID, @SkillTypeID, @EmployeeSkillLevel);";
+            // elsewhere is inserted again, and a changed SkillTypeID upserts the new pair after
+            // the old pair is deleted.
+            _adapter.UpdateCommand.CommandText = @"DELETE FROM [tblCCS_EmployeeSkillTypeRelation] WHERE [EmployeeID] = @Original_EmployeeID AND [SkillTypeID] = @Original_SkillTypeID AND NOT ([EmployeeID] = @EmployeeID AND [SkillTypeID] = @SkillTypeID); IF EXISTS(SELECT [EmployeeID] , [SkillTypeID] FROM [tblCCS_EmployeeSkillTypeRelation] WHERE [EmployeeID] = @EmployeeID AND [SkillTypeID] = @SkillTypeID) UPDATE [tblCCS_EmployeeSkillTypeRelation] SET [EmployeeSkillLevel] = @EmployeeSkillLevel WHERE [EmployeeID] = @EmployeeID AND [SkillTypeID] = @SkillTypeID ELSE INSERT INTO [tblCCS_EmployeeSkillTypeRelation] ([EmployeeID], [SkillTypeID], [EmployeeSkillLevel]) VALUES (@EmployeeID, @SkillTypeID, @EmployeeSkillLevel);";
             _adapter.UpdateCommand.CommandType = CommandType.Text;
             _adapter.UpdateCommand.Connection = connection;
             _adapter.UpdateCommand.Transaction = transaction;
             _adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@EmployeeID", SqlDbType.UniqueIdentifier, 16, "EmployeeID"));
             _adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@SkillTypeID", SqlDbType.UniqueIdentifier, 16, "SkillTypeID"));
+            _adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_EmployeeID", SqlDbType.UniqueIdentifier, 16, "EmployeeID")).SourceVersion = DataRowVersion.Original;
+            _adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_SkillTypeID", SqlDbType.UniqueIdentifier, 16, "SkillTypeID")).SourceVersion = DataRowVersion.Original;
             _adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@EmployeeSkillLevel", SqlDbType.SmallInt, 2, "EmployeeSkillLevel"));
             // Only the key pair is matched, so a level changed in the database since the read does
             // not stop the delete.
@@ -395,7 +409,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
             // This path opens a short-lived connection through Update and attaches no transaction.
             System.Data.SqlClient.SqlDataAdapter _adapter = Get_tblCCS_EmployeeSkillTypeRelationAdapter();
-            Update_tblCCS_EmployeeSkillTypeRelation(table, _adapter);
+            using (_adapter.SelectCommand.Connection)
+            using (_adapter)
+            {
+                Update_tblCCS_EmployeeSkillTypeRelation(table, _adapter);
+            }
         }
 
         /// <summary>
