@@ -126,7 +126,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // The adapter comes from the parameterless overload, which opens its own connection
             // with no transaction. This write therefore cannot join a caller's transaction.
             global::System.Data.SqlClient.SqlDataAdapter _tabledataAdapter = Get_tblReport_SchedulesAdapter();
-            Update_tblReport_Schedules(table, _tabledataAdapter);
+            using (_tabledataAdapter.SelectCommand.Connection)
+            using (_tabledataAdapter)
+            {
+                Update_tblReport_Schedules(table, _tabledataAdapter);
+            }
         }
 
         /// <summary>
@@ -247,7 +251,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // The parameterless adapter uses its own connection, so this runs independently of any
             // caller's transaction.
             global::System.Data.SqlClient.SqlDataAdapter _tabledataAdapter = Get_tblReport_Schedules_AutoMailDevicesAdapter();
-            Update_tblReport_Schedules_AutoMailDevices(table, _tabledataAdapter);
+            using (_tabledataAdapter.SelectCommand.Connection)
+            using (_tabledataAdapter)
+            {
+                Update_tblReport_Schedules_AutoMailDevices(table, _tabledataAdapter);
+            }
         }
 
         /// <summary>
@@ -362,7 +370,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
             // Parameterless path: uses its own connection with no transaction.
             global::System.Data.SqlClient.SqlDataAdapter _tabledataAdapter = Get_tblSecurity_CardDesignListAdapter();
-            Update_tblSecurity_CardDesignList(table, _tabledataAdapter);
+            using (_tabledataAdapter.SelectCommand.Connection)
+            using (_tabledataAdapter)
+            {
+                Update_tblSecurity_CardDesignList(table, _tabledataAdapter);
+            }
         }
 
         /// <summary>
@@ -432,7 +444,7 @@ namespace jaltaRen.DataAccess.DataAdapters
             _tabledataAdapter.SelectCommand.Transaction = transaction;
             // Members rows are keyed by the pair FKCardDesign and FKCardDesignList, not by Pkey.
             // The upsert matches on that pair and overwrites Pkey, so changing Pkey in a row never
-            // makes a new row, while changing either FK column makes a different row.
+            // makes a new row, while changing either FK column moves the row to the new pair.
             _tabledataAdapter.InsertCommand.CommandText = "IF EXISTS(SELECT [FKCardDesign] , [FKCardDesignList] FROM [tblSecurity_CardDesignLi" +
         "st_Members] WHERE [FKCardDesign] = @FKCardDesign AND [FKCardDesignList] = @FKCard" +
         "DesignList) UPDATE [tblSecurity_CardDesignList_Members] SET [Pkey] = @Pkey, [Crea" +
@@ -458,7 +470,8 @@ namespace jaltaRen.DataAccess.DataAdapters
             _tabledataAdapter.InsertCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@ModifiedBy", global::System.Data.SqlDbType.NVarChar, 255, "ModifiedBy"));
             // Same composite-key upsert as the insert. A Modified row whose key pair is absent is
             // inserted rather than reported as a concurrency failure.
-            _tabledataAdapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKCardDesign] , [FKCardDesignList] FROM [tblSecurity_CardDesignLi" +
+            _tabledataAdapter.UpdateCommand.CommandText = "DELETE FROM [tblSecurity_CardDesignList_Members] WHERE [FKCardDesign] = @Original_FKCardDesign AND [FKCardDesignList] = @Original_FKCardDesignList AND NOT ([FKCardDesign] = @FKCardDesign AND [FKCardDesignList] = @FKCardDesignList); " +
+        "IF EXISTS(SELECT [FKCardDesign] , [FKCardDesignList] FROM [tblSecurity_CardDesignLi" +
         "st_Members] WHERE [FKCardDesign] = @FKCardDesign AND [FKCardDesignList] = @FKCard" +
         "DesignList) UPDATE [tblSecurity_CardDesignList_Members] SET [Pkey] = @Pkey, [Crea" +
         "tedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [Modif" +
@@ -472,6 +485,8 @@ namespace jaltaRen.DataAccess.DataAdapters
             _tabledataAdapter.UpdateCommand.Transaction = transaction;
             _tabledataAdapter.UpdateCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@FKCardDesign", global::System.Data.SqlDbType.UniqueIdentifier, 16, "FKCardDesign"));
             _tabledataAdapter.UpdateCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@FKCardDesignList", global::System.Data.SqlDbType.UniqueIdentifier, 16, "FKCardDesignList"));
+            _tabledataAdapter.UpdateCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@Original_FKCardDesign", global::System.Data.SqlDbType.UniqueIdentifier, 16, "FKCardDesign")).SourceVersion = global::System.Data.DataRowVersion.Original;
+            _tabledataAdapter.UpdateCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@Original_FKCardDesignList", global::System.Data.SqlDbType.UniqueIdentifier, 16, "FKCardDesignList")).SourceVersion = global::System.Data.DataRowVersion.Original;
             _tabledataAdapter.UpdateCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@Pkey", global::System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             _tabledataAdapter.UpdateCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@CreatedOn", global::System.Data.SqlDbType.DateTime, 8, "CreatedOn"));
             _tabledataAdapter.UpdateCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@ModifiedOn", global::System.Data.SqlDbType.DateTime, 8, "ModifiedOn"));
