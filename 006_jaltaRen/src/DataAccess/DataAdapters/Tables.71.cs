@@ -9,7 +9,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 			// Creates the adapter on its own connection with no transaction, so the rows are not
 			// saved within any caller's transaction.
 			SqlDataAdapter adapter = Get_tblSecurity_CardDesignList_MembersAdapter();
-			Update_tblSecurity_CardDesignList_Members(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblSecurity_CardDesignList_Members(table, adapter);
+			}
 		}
 		public static void Update_tblSecurity_CardDesignList_Members(System.Data.DataTable table, System.Data.SqlClient.SqlConnection connection, System.Data.SqlClient.SqlTransaction transaction)
 		{
@@ -100,7 +104,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 		{
 			// Creates a fresh adapter on a new connection for this single save.
 			SqlDataAdapter adapter = Get_tblSecurity_DeviceListAdapter();
-			Update_tblSecurity_DeviceList(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblSecurity_DeviceList(table, adapter);
+			}
 		}
 		public static void Update_tblSecurity_DeviceList(System.Data.DataTable table, System.Data.SqlClient.SqlConnection connection, System.Data.SqlClient.SqlTransaction transaction)
 		{
@@ -161,12 +169,14 @@ namespace jaltaRen.DataAccess.DataAdapters {
 			// ' 
 			// ' UpdateCommand
 			// ' 
-         adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKAccountCodeGroup] , [FKDeviceList] FROM [tblSecurity_DeviceList_AccountCodeGroup_Members] WHERE [FKAccountCodeGroup] = @FKAccountCodeGroup AND [FKDeviceList] = @FKDeviceList) UPDATE [tblSecurity_DeviceList_AccountCodeGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKAccountCodeGroup] = @FKAccountCodeGroup AND [FKDeviceList] = @FKDeviceList ELSE INSERT INTO [tblSecurity_DeviceList_AccountCodeGroup_Members] ([FKAccountCodeGroup], [FKDeviceList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKAccountCodeGroup, @FKDeviceList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
+         adapter.UpdateCommand.CommandText = "DELETE FROM [tblSecurity_DeviceList_AccountCodeGroup_Members] WHERE [FKAccountCodeGroup] = @Original_FKAccountCodeGroup AND [FKDeviceList] = @Original_FKDeviceList AND NOT ([FKAccountCodeGroup] = @FKAccountCodeGroup AND [FKDeviceList] = @FKDeviceList); IF EXISTS(SELECT [FKAccountCodeGroup] , [FKDeviceList] FROM [tblSecurity_DeviceList_AccountCodeGroup_Members] WHERE [FKAccountCodeGroup] = @FKAccountCodeGroup AND [FKDeviceList] = @FKDeviceList) UPDATE [tblSecurity_DeviceList_AccountCodeGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKAccountCodeGroup] = @FKAccountCodeGroup AND [FKDeviceList] = @FKDeviceList ELSE INSERT INTO [tblSecurity_DeviceList_AccountCodeGroup_Members] ([FKAccountCodeGroup], [FKDeviceList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKAccountCodeGroup, @FKDeviceList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
 			adapter.UpdateCommand.CommandType = CommandType.Text;
 			adapter.UpdateCommand.Connection = connection;
 			adapter.UpdateCommand.Transaction = transaction;
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKAccountCodeGroup", SqlDbType.UniqueIdentifier, 16, "FKAccountCodeGroup"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKDeviceList", SqlDbType.UniqueIdentifier, 16, "FKDeviceList"));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKAccountCodeGroup", SqlDbType.UniqueIdentifier, 16, "FKAccountCodeGroup")).SourceVersion = DataRowVersion.Original;
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKDeviceList", SqlDbType.UniqueIdentifier, 16, "FKDeviceList")).SourceVersion = DataRowVersion.Original;
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedOn", SqlDbType.DateTime, 8, "CreatedOn"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -189,7 +199,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         public static void Update_tblSecurity_DeviceList_AccountCodeGroup_Members(System.Data.DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblSecurity_DeviceList_AccountCodeGroup_MembersAdapter();
-			Update_tblSecurity_DeviceList_AccountCodeGroup_Members(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblSecurity_DeviceList_AccountCodeGroup_Members(table, adapter);
+			}
 		}
 		/// <summary>
 		/// Saves the account code group links within the caller's connection and transaction, so
@@ -249,12 +263,14 @@ namespace jaltaRen.DataAccess.DataAdapters {
 			// ' 
 			// ' UpdateCommand
 			// ' 
-         adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKAgentGroup] , [FKDeviceList] FROM [tblSecurity_DeviceList_AgentGroup_Members] WHERE [FKAgentGroup] = @FKAgentGroup AND [FKDeviceList] = @FKDeviceList) UPDATE [tblSecurity_DeviceList_AgentGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKAgentGroup] = @FKAgentGroup AND [FKDeviceList] = @FKDeviceList ELSE INSERT INTO [tblSecurity_DeviceList_AgentGroup_Members] ([FKAgentGroup], [FKDeviceList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKAgentGroup, @FKDeviceList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
+         adapter.UpdateCommand.CommandText = "DELETE FROM [tblSecurity_DeviceList_AgentGroup_Members] WHERE [FKAgentGroup] = @Original_FKAgentGroup AND [FKDeviceList] = @Original_FKDeviceList AND NOT ([FKAgentGroup] = @FKAgentGroup AND [FKDeviceList] = @FKDeviceList); IF EXISTS(SELECT [FKAgentGroup] , [FKDeviceList] FROM [tblSecurity_DeviceList_AgentGroup_Members] WHERE [FKAgentGroup] = @FKAgentGroup AND [FKDeviceList] = @FKDeviceList) UPDATE [tblSecurity_DeviceList_AgentGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKAgentGroup] = @FKAgentGroup AND [FKDeviceList] = @FKDeviceList ELSE INSERT INTO [tblSecurity_DeviceList_AgentGroup_Members] ([FKAgentGroup], [FKDeviceList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKAgentGroup, @FKDeviceList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
 			adapter.UpdateCommand.CommandType = CommandType.Text;
 			adapter.UpdateCommand.Connection = connection;
 			adapter.UpdateCommand.Transaction = transaction;
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKAgentGroup", SqlDbType.UniqueIdentifier, 16, "FKAgentGroup"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKDeviceList", SqlDbType.UniqueIdentifier, 16, "FKDeviceList"));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKAgentGroup", SqlDbType.UniqueIdentifier, 16, "FKAgentGroup")).SourceVersion = DataRowVersion.Original;
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKDeviceList", SqlDbType.UniqueIdentifier, 16, "FKDeviceList")).SourceVersion = DataRowVersion.Original;
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedOn", SqlDbType.DateTime, 8, "CreatedOn"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
@@ -277,7 +293,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         public static void Update_tblSecurity_DeviceList_AgentGroup_Members(System.Data.DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblSecurity_DeviceList_AgentGroup_MembersAdapter();
-			Update_tblSecurity_DeviceList_AgentGroup_Members(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblSecurity_DeviceList_AgentGroup_Members(table, adapter);
+			}
 		}
 		/// <summary>
 		/// Saves the agent group links within the caller's connection and transaction.
