@@ -51,11 +51,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
            
-            // This is the same text as the insert command, so a Modified row whose pair has
-            // vanished from the table is inserted again. The statement then reports one affected
-            // row, so DataAdapter.Update raises no concurrency error for it. Keep both texts
-            // identical when columns change.
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKDeviceList] , [FKDivision] FROM [tblSecurity_DeviceList_Division_Members] WHERE [FKDeviceList] = @FKDeviceList AND [FKDivision] = @FKDivision) UPDATE [tblSecurity_DeviceList_Division_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKDeviceList] = @FKDeviceList AND [FKDivision] = @FKDivision ELSE INSERT INTO [tblSecurity_DeviceList_Division_Members] ([FKDeviceList], [FKDivision], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKDeviceList, @FKDivision, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);"; 
+            // This is the insert command's text after a delete of the original pair, so a Modified
+            // row whose pair has vanished from the table is inserted again. The statement then
+            // reports one affected row, so DataAdapter.Update raises no concurrency error for it.
+            // Keep both upserts identical when columns change.
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblSecurity_DeviceList_Division_Members] WHERE [FKDeviceList] = @Original_FKDeviceList AND [FKDivision] = @Original_FKDivision AND NOT ([FKDeviceList] = @FKDeviceList AND [FKDivision] = @FKDivision); IF EXISTS(SELECT [FKDeviceList] , [FKDivision] FROM [tblSecurity_DeviceList_Division_Members] WHERE [FKDeviceList] = @FKDeviceList AND [FKDivision] = @FKDivision) UPDATE [tblSecurity_DeviceList_Division_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKDeviceList] = @FKDeviceList AND [FKDivision] = @FKDivision ELSE INSERT INTO [tblSecurity_DeviceList_Division_Members] ([FKDeviceList], [FKDivision], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKDeviceList, @FKDivision, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);"; 
             adapter.UpdateCommand.CommandType = CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
@@ -66,6 +66,8 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKDeviceList", SqlDbType.UniqueIdentifier, 16, "FKDeviceList")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKDivision", SqlDbType.UniqueIdentifier, 16, "FKDivision")).SourceVersion = DataRowVersion.Original;
 
             // Rows are deleted by the key pair alone, and Pkey plays no part. A Deleted row whose
             // pair is already gone affects zero rows, which DataAdapter.Update reports as a
@@ -86,7 +88,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblSecurity_DeviceList_Division_Members(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblSecurity_DeviceList_Division_MembersAdapter();
-            Update_tblSecurity_DeviceList_Division_Members(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblSecurity_DeviceList_Division_Members(table, adapter);
+            }
         }
 
         /// <summary>
@@ -159,7 +165,7 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
            
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKDNISGroup] , [FKDeviceList] FROM [tblSecurity_DeviceList_DNISGroup_Members] WHERE [FKDNISGroup] = @FKDNISGroup AND [FKDeviceList] = @FKDeviceList) UPDATE [tblSecurity_DeviceList_DNISGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKDNISGroup] = @FKDNISGroup AND [FKDeviceList] = @FKDeviceList ELSE INSERT INTO [tblSecurity_DeviceList_DNISGroup_Members] ([FKDNISGroup], [FKDeviceList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKDNISGroup, @FKDeviceList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);"; 
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblSecurity_DeviceList_DNISGroup_Members] WHERE [FKDNISGroup] = @Original_FKDNISGroup AND [FKDeviceList] = @Original_FKDeviceList AND NOT ([FKDNISGroup] = @FKDNISGroup AND [FKDeviceList] = @FKDeviceList); IF EXISTS(SELECT [FKDNISGroup] , [FKDeviceList] FROM [tblSecurity_DeviceList_DNISGroup_Members] WHERE [FKDNISGroup] = @FKDNISGroup AND [FKDeviceList] = @FKDeviceList) UPDATE [tblSecurity_DeviceList_DNISGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKDNISGroup] = @FKDNISGroup AND [FKDeviceList] = @FKDeviceList ELSE INSERT INTO [tblSecurity_DeviceList_DNISGroup_Members] ([FKDNISGroup], [FKDeviceList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKDNISGroup, @FKDeviceList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);"; 
             adapter.UpdateCommand.CommandType = CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
@@ -170,6 +176,8 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKDNISGroup", SqlDbType.UniqueIdentifier, 16, "FKDNISGroup")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKDeviceList", SqlDbType.UniqueIdentifier, 16, "FKDeviceList")).SourceVersion = DataRowVersion.Original;
 
             // A pair that no longer exists makes Update throw a DBConcurrencyException.
             adapter.DeleteCommand.CommandText = "DELETE FROM [tblSecurity_DeviceList_DNISGroup_Members] WHERE [FKDNISGroup] = @FKDNISGroup AND [FKDeviceList] = @FKDeviceList"; 
@@ -184,7 +192,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblSecurity_DeviceList_DNISGroup_Members(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblSecurity_DeviceList_DNISGroup_MembersAdapter();
-            Update_tblSecurity_DeviceList_DNISGroup_Members(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblSecurity_DeviceList_DNISGroup_Members(table, adapter);
+            }
         }
 
         /// <summary>
@@ -234,7 +246,7 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.SelectCommand.Transaction = transaction;
         
             // The insert and update texts are one upsert on the FKEmployeeGroup and FKDeviceList
-            // pair. Both texts must stay identical.
+            // pair. Both upserts must stay identical.
             adapter.InsertCommand.CommandText = "IF EXISTS(SELECT [FKEmployeeGroup] , [FKDeviceList] FROM [tblSecurity_DeviceList_EmployeeGroup_Members] WHERE [FKEmployeeGroup] = @FKEmployeeGroup AND [FKDeviceList] = @FKDeviceList) UPDATE [tblSecurity_DeviceList_EmployeeGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKEmployeeGroup] = @FKEmployeeGroup AND [FKDeviceList] = @FKDeviceList ELSE INSERT INTO [tblSecurity_DeviceList_EmployeeGroup_Members] ([FKEmployeeGroup], [FKDeviceList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKEmployeeGroup, @FKDeviceList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);"; 
             adapter.InsertCommand.CommandType = CommandType.Text;
             adapter.InsertCommand.Connection = connection;
@@ -247,7 +259,7 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
            
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKEmployeeGroup] , [FKDeviceList] FROM [tblSecurity_DeviceList_EmployeeGroup_Members] WHERE [FKEmployeeGroup] = @FKEmployeeGroup AND [FKDeviceList] = @FKDeviceList) UPDATE [tblSecurity_DeviceList_EmployeeGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKEmployeeGroup] = @FKEmployeeGroup AND [FKDeviceList] = @FKDeviceList ELSE INSERT INTO [tblSecurity_DeviceList_EmployeeGroup_Members] ([FKEmployeeGroup], [FKDeviceList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKEmployeeGroup, @FKDeviceList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);"; 
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblSecurity_DeviceList_EmployeeGroup_Members] WHERE [FKEmployeeGroup] = @Original_FKEmployeeGroup AND [FKDeviceList] = @Original_FKDeviceList AND NOT ([FKEmployeeGroup] = @FKEmployeeGroup AND [FKDeviceList] = @FKDeviceList); IF EXISTS(SELECT [FKEmployeeGroup] , [FKDeviceList] FROM [tblSecurity_DeviceList_EmployeeGroup_Members] WHERE [FKEmployeeGroup] = @FKEmployeeGroup AND [FKDeviceList] = @FKDeviceList) UPDATE [tblSecurity_DeviceList_EmployeeGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKEmployeeGroup] = @FKEmployeeGroup AND [FKDeviceList] = @FKDeviceList ELSE INSERT INTO [tblSecurity_DeviceList_EmployeeGroup_Members] ([FKEmployeeGroup], [FKDeviceList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKEmployeeGroup, @FKDeviceList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);"; 
             adapter.UpdateCommand.CommandType = CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
@@ -258,6 +270,8 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKEmployeeGroup", SqlDbType.UniqueIdentifier, 16, "FKEmployeeGroup")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKDeviceList", SqlDbType.UniqueIdentifier, 16, "FKDeviceList")).SourceVersion = DataRowVersion.Original;
 
             // Rows are deleted by the key pair only. A missing pair raises a
             // DBConcurrencyException from Update.
@@ -273,7 +287,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblSecurity_DeviceList_EmployeeGroup_Members(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblSecurity_DeviceList_EmployeeGroup_MembersAdapter();
-            Update_tblSecurity_DeviceList_EmployeeGroup_Members(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblSecurity_DeviceList_EmployeeGroup_Members(table, adapter);
+            }
         }
 
         /// <summary>
