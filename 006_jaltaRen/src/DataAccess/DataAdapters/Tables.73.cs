@@ -48,7 +48,7 @@ namespace jaltaRen.DataAccess.DataAdapters {
             // 
             // UpdateCommand
             // 
-            dataAdapter.UpdateCommand.CommandText = @"IF EXISTS(SELECT [FKExtensionGroup] , [FKDeviceList] FROM [tblSecurity_DeviceList_ExtensionGroup_Members] WHERE [FKExtensionGroup] = @FKExtensionGroup AND [FKDeviceList] = @FKDeviceList) UPDATE [tblSecurity_DeviceList_ExtensionGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKExtensionGroup] = @FKExtensionGroup AND [FKDeviceList] = @FKDeviceList ELSE INSERT INTO [tblSecurity_DeviceList_ExtensionGroup_Members] ([FKExtensionGroup], [FKDeviceList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKExtensionGroup, @FKDeviceList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
+            dataAdapter.UpdateCommand.CommandText = @"DELETE FROM [tblSecurity_DeviceList_ExtensionGroup_Members] WHERE [FKExtensionGroup] = @Original_FKExtensionGroup AND [FKDeviceList] = @Original_FKDeviceList AND NOT ([FKExtensionGroup] = @FKExtensionGroup AND [FKDeviceList] = @FKDeviceList); IF EXISTS(SELECT [FKExtensionGroup] , [FKDeviceList] FROM [tblSecurity_DeviceList_ExtensionGroup_Members] WHERE [FKExtensionGroup] = @FKExtensionGroup AND [FKDeviceList] = @FKDeviceList) UPDATE [tblSecurity_DeviceList_ExtensionGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKExtensionGroup] = @FKExtensionGroup AND [FKDeviceList] = @FKDeviceList ELSE INSERT INTO [tblSecurity_DeviceList_ExtensionGroup_Members] ([FKExtensionGroup], [FKDeviceList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKExtensionGroup, @FKDeviceList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
             dataAdapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
             dataAdapter.UpdateCommand.Connection = connection;
             dataAdapter.UpdateCommand.Transaction = transaction;
@@ -59,6 +59,8 @@ namespace jaltaRen.DataAccess.DataAdapters {
             dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedOn", System.Data.SqlDbType.DateTime, 8, "ModifiedOn"));
             dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedBy", System.Data.SqlDbType.NVarChar, 255, "CreatedBy"));
             dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedBy", System.Data.SqlDbType.NVarChar, 255, "ModifiedBy"));
+            dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKExtensionGroup", System.Data.SqlDbType.UniqueIdentifier, 16, "FKExtensionGroup")).SourceVersion = System.Data.DataRowVersion.Original;
+            dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKDeviceList", System.Data.SqlDbType.UniqueIdentifier, 16, "FKDeviceList")).SourceVersion = System.Data.DataRowVersion.Original;
             // 
             // DeleteCommand
             // 
@@ -82,7 +84,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
             // string, with no transaction. Each row is then committed on its own, so a failure
             // part way through leaves the earlier rows saved.
             System.Data.SqlClient.SqlDataAdapter dataAdapter = Get_tblSecurity_DeviceList_ExtensionGroup_MembersAdapter();
-            Update_tblSecurity_DeviceList_ExtensionGroup_Members(table, dataAdapter);
+            using (dataAdapter.SelectCommand.Connection)
+            using (dataAdapter)
+            {
+                Update_tblSecurity_DeviceList_ExtensionGroup_Members(table, dataAdapter);
+            }
         }
         
         /// <summary>
@@ -158,7 +164,7 @@ namespace jaltaRen.DataAccess.DataAdapters {
             // 
             // UpdateCommand
             // 
-            dataAdapter.UpdateCommand.CommandText = @"IF EXISTS(SELECT [FKDeviceList] , [FKIQueueActionGroup] FROM [tblSecurity_DeviceList_iQueueActionGroup_Members] WHERE [FKDeviceList] = @FKDeviceList AND [FKIQueueActionGroup] = @FKIQueueActionGroup) UPDATE [tblSecurity_DeviceList_iQueueActionGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKDeviceList] = @FKDeviceList AND [FKIQueueActionGroup] = @FKIQueueActionGroup ELSE INSERT INTO [tblSecurity_DeviceList_iQueueActionGroup_Members] ([FKDeviceList], [FKIQueueActionGroup], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKDeviceList, @FKIQueueActionGroup, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
+            dataAdapter.UpdateCommand.CommandText = @"DELETE FROM [tblSecurity_DeviceList_iQueueActionGroup_Members] WHERE [FKDeviceList] = @Original_FKDeviceList AND [FKIQueueActionGroup] = @Original_FKIQueueActionGroup AND NOT ([FKDeviceList] = @FKDeviceList AND [FKIQueueActionGroup] = @FKIQueueActionGroup); IF EXISTS(SELECT [FKDeviceList] , [FKIQueueActionGroup] FROM [tblSecurity_DeviceList_iQueueActionGroup_Members] WHERE [FKDeviceList] = @FKDeviceList AND [FKIQueueActionGroup] = @FKIQueueActionGroup) UPDATE [tblSecurity_DeviceList_iQueueActionGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKDeviceList] = @FKDeviceList AND [FKIQueueActionGroup] = @FKIQueueActionGroup ELSE INSERT INTO [tblSecurity_DeviceList_iQueueActionGroup_Members] ([FKDeviceList], [FKIQueueActionGroup], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKDeviceList, @FKIQueueActionGroup, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
             dataAdapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
             dataAdapter.UpdateCommand.Connection = connection;
             dataAdapter.UpdateCommand.Transaction = transaction;
@@ -169,6 +175,8 @@ namespace jaltaRen.DataAccess.DataAdapters {
             dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedOn", System.Data.SqlDbType.DateTime, 8, "ModifiedOn"));
             dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedBy", System.Data.SqlDbType.NVarChar, 255, "CreatedBy"));
             dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedBy", System.Data.SqlDbType.NVarChar, 255, "ModifiedBy"));
+            dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKDeviceList", System.Data.SqlDbType.UniqueIdentifier, 16, "FKDeviceList")).SourceVersion = System.Data.DataRowVersion.Original;
+            dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKIQueueActionGroup", System.Data.SqlDbType.UniqueIdentifier, 16, "FKIQueueActionGroup")).SourceVersion = System.Data.DataRowVersion.Original;
             // 
             // DeleteCommand
             // 
@@ -187,7 +195,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         public static void Update_tblSecurity_DeviceList_iQueueActionGroup_Members(System.Data.DataTable table) {
             // Uses a new connection with no transaction, so each saved row commits on its own.
             System.Data.SqlClient.SqlDataAdapter dataAdapter = Get_tblSecurity_DeviceList_iQueueActionGroup_MembersAdapter();
-            Update_tblSecurity_DeviceList_iQueueActionGroup_Members(table, dataAdapter);
+            using (dataAdapter.SelectCommand.Connection)
+            using (dataAdapter)
+            {
+                Update_tblSecurity_DeviceList_iQueueActionGroup_Members(table, dataAdapter);
+            }
         }
         
         /// <summary>
@@ -257,7 +269,7 @@ namespace jaltaRen.DataAccess.DataAdapters {
             // 
             // UpdateCommand
             // 
-            dataAdapter.UpdateCommand.CommandText = @"IF EXISTS(SELECT [FKDeviceList] , [FKiQueueVoiceCallBackQueueGroup] FROM [tblSecurity_DeviceList_iQueueVoiceCallBackQueueGroup_Members] WHERE [FKDeviceList] = @FKDeviceList AND [FKiQueueVoiceCallBackQueueGroup] = @FKiQueueVoiceCallBackQueueGroup) UPDATE [tblSecurity_DeviceList_iQueueVoiceCallBackQueueGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKDeviceList] = @FKDeviceList AND [FKiQueueVoiceCallBackQueueGroup] = @FKiQueueVoiceCallBackQueueGroup ELSE INSERT INTO [tblSecurity_DeviceList_iQueueVoiceCallBackQueueGroup_Members] ([FKDeviceList], [FKiQueueVoiceCallBackQueueGroup], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKDeviceList, @FKiQueueVoiceCallBackQueueGroup, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
+            dataAdapter.UpdateCommand.CommandText = @"DELETE FROM [tblSecurity_DeviceList_iQueueVoiceCallBackQueueGroup_Members] WHERE [FKDeviceList] = @Original_FKDeviceList AND [FKiQueueVoiceCallBackQueueGroup] = @Original_FKiQueueVoiceCallBackQueueGroup AND NOT ([FKDeviceList] = @FKDeviceList AND [FKiQueueVoiceCallBackQueueGroup] = @FKiQueueVoiceCallBackQueueGroup); IF EXISTS(SELECT [FKDeviceList] , [FKiQueueVoiceCallBackQueueGroup] FROM [tblSecurity_DeviceList_iQueueVoiceCallBackQueueGroup_Members] WHERE [FKDeviceList] = @FKDeviceList AND [FKiQueueVoiceCallBackQueueGroup] = @FKiQueueVoiceCallBackQueueGroup) UPDATE [tblSecurity_DeviceList_iQueueVoiceCallBackQueueGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKDeviceList] = @FKDeviceList AND [FKiQueueVoiceCallBackQueueGroup] = @FKiQueueVoiceCallBackQueueGroup ELSE INSERT INTO [tblSecurity_DeviceList_iQueueVoiceCallBackQueueGroup_Members] ([FKDeviceList], [FKiQueueVoiceCallBackQueueGroup], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKDeviceList, @FKiQueueVoiceCallBackQueueGroup, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
             dataAdapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
             dataAdapter.UpdateCommand.Connection = connection;
             dataAdapter.UpdateCommand.Transaction = transaction;
@@ -268,6 +280,8 @@ namespace jaltaRen.DataAccess.DataAdapters {
             dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedOn", System.Data.SqlDbType.DateTime, 8, "ModifiedOn"));
             dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedBy", System.Data.SqlDbType.NVarChar, 255, "CreatedBy"));
             dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedBy", System.Data.SqlDbType.NVarChar, 255, "ModifiedBy"));
+            dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKDeviceList", System.Data.SqlDbType.UniqueIdentifier, 16, "FKDeviceList")).SourceVersion = System.Data.DataRowVersion.Original;
+            dataAdapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKiQueueVoiceCallBackQueueGroup", System.Data.SqlDbType.UniqueIdentifier, 16, "FKiQueueVoiceCallBackQueueGroup")).SourceVersion = System.Data.DataRowVersion.Original;
             // 
             // DeleteCommand
             // 
@@ -286,7 +300,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         public static void Update_tblSecurity_DeviceList_iQueueVoiceCallBackQueueGroup_Members(System.Data.DataTable table) {
             // Uses a new connection with no transaction, so each saved row commits on its own.
             System.Data.SqlClient.SqlDataAdapter dataAdapter = Get_tblSecurity_DeviceList_iQueueVoiceCallBackQueueGroup_MembersAdapter();
-            Update_tblSecurity_DeviceList_iQueueVoiceCallBackQueueGroup_Members(table, dataAdapter);
+            using (dataAdapter.SelectCommand.Connection)
+            using (dataAdapter)
+            {
+                Update_tblSecurity_DeviceList_iQueueVoiceCallBackQueueGroup_Members(table, dataAdapter);
+            }
         }
         
         /// <summary>
