@@ -43,7 +43,7 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// The same upsert text serves as the update command. A Modified row whose pair is no
 			// longer in the table is inserted again. Either branch touches one row, so the
 			// adapter's zero-rows-affected concurrency check never fires for inserts or updates.
-			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKDeviceList] , [FKIQueueWebCallbackQueueGroup] FROM [tblSecurity_DeviceList_iQueueWebCallbackQueueGroup_Members] WHERE [FKDeviceList] = @FKDeviceList AND [FKIQueueWebCallbackQueueGroup] = @FKIQueueWebCallbackQueueGroup) UPDATE [tblSecurity_DeviceList_iQueueWebCallbackQueueGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKDeviceList] = @FKDeviceList AND [FKIQueueWebCallbackQueueGroup] = @FKIQueueWebCallbackQueueGroup ELSE INSERT INTO [tblSecurity_DeviceList_iQueueWebCallbackQueueGroup_Members] ([FKDeviceList], [FKIQueueWebCallbackQueueGroup], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKDeviceList, @FKIQueueWebCallbackQueueGroup, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
+			adapter.UpdateCommand.CommandText = "DELETE FROM [tblSecurity_DeviceList_iQueueWebCallbackQueueGroup_Members] WHERE [FKDeviceList] = @Original_FKDeviceList AND [FKIQueueWebCallbackQueueGroup] = @Original_FKIQueueWebCallbackQueueGroup AND NOT ([FKDeviceList] = @FKDeviceList AND [FKIQueueWebCallbackQueueGroup] = @FKIQueueWebCallbackQueueGroup); IF EXISTS(SELECT [FKDeviceList] , [FKIQueueWebCallbackQueueGroup] FROM [tblSecurity_DeviceList_iQueueWebCallbackQueueGroup_Members] WHERE [FKDeviceList] = @FKDeviceList AND [FKIQueueWebCallbackQueueGroup] = @FKIQueueWebCallbackQueueGroup) UPDATE [tblSecurity_DeviceList_iQueueWebCallbackQueueGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKDeviceList] = @FKDeviceList AND [FKIQueueWebCallbackQueueGroup] = @FKIQueueWebCallbackQueueGroup ELSE INSERT INTO [tblSecurity_DeviceList_iQueueWebCallbackQueueGroup_Members] ([FKDeviceList], [FKIQueueWebCallbackQueueGroup], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKDeviceList, @FKIQueueWebCallbackQueueGroup, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
 			adapter.UpdateCommand.CommandType = CommandType.Text;
 			adapter.UpdateCommand.Connection = connection;
 			adapter.UpdateCommand.Transaction = transaction;
@@ -54,6 +54,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 			parameter = adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
 			parameter = adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
 			parameter = adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
+			parameter = adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKDeviceList", SqlDbType.UniqueIdentifier, 16, ParameterDirection.Input, false, 0, 0, "FKDeviceList", DataRowVersion.Original, null));
+			parameter = adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKIQueueWebCallbackQueueGroup", SqlDbType.UniqueIdentifier, 16, ParameterDirection.Input, false, 0, 0, "FKIQueueWebCallbackQueueGroup", DataRowVersion.Original, null));
 			// A delete matches on the foreign key pair only. If no row matches, the command
 			// affects zero rows and DataAdapter.Update raises DBConcurrencyException for that
 			// DataRow.
@@ -71,7 +73,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// Each row's command therefore commits on its own, and a failure part way leaves the
 			// earlier rows saved.
 			SqlDataAdapter adapter = Get_tblSecurity_DeviceList_iQueueWebCallbackQueueGroup_MembersAdapter();
-			Update_tblSecurity_DeviceList_iQueueWebCallbackQueueGroup_Members(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblSecurity_DeviceList_iQueueWebCallbackQueueGroup_Members(table, adapter);
+			}
 		}
 		public static void Update_tblSecurity_DeviceList_iQueueWebCallbackQueueGroup_Members(DataTable table, SqlConnection connection, SqlTransaction transaction)
 		{
@@ -131,9 +137,9 @@ namespace jaltaRen.DataAccess.DataAdapters
 			parameter = adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
 			parameter = adapter.InsertCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
 			parameter = adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
-			// The update text is identical to the insert text, so the row state decides only which
-			// command object is used, not what the SQL does.
-			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKQueueGroup] , [FKDeviceList] FROM [tblSecurity_DeviceList_QueueGroup_Members] WHERE [FKQueueGroup] = @FKQueueGroup AND [FKDeviceList] = @FKDeviceList) UPDATE [tblSecurity_DeviceList_QueueGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKQueueGroup] = @FKQueueGroup AND [FKDeviceList] = @FKDeviceList ELSE INSERT INTO [tblSecurity_DeviceList_QueueGroup_Members] ([FKQueueGroup], [FKDeviceList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKQueueGroup, @FKDeviceList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
+			// The update text is the insert text preceded by a delete of the original pair, so
+			// unless a key changed, the row state decides only which command object is used.
+			adapter.UpdateCommand.CommandText = "DELETE FROM [tblSecurity_DeviceList_QueueGroup_Members] WHERE [FKQueueGroup] = @Original_FKQueueGroup AND [FKDeviceList] = @Original_FKDeviceList AND NOT ([FKQueueGroup] = @FKQueueGroup AND [FKDeviceList] = @FKDeviceList); IF EXISTS(SELECT [FKQueueGroup] , [FKDeviceList] FROM [tblSecurity_DeviceList_QueueGroup_Members] WHERE [FKQueueGroup] = @FKQueueGroup AND [FKDeviceList] = @FKDeviceList) UPDATE [tblSecurity_DeviceList_QueueGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKQueueGroup] = @FKQueueGroup AND [FKDeviceList] = @FKDeviceList ELSE INSERT INTO [tblSecurity_DeviceList_QueueGroup_Members] ([FKQueueGroup], [FKDeviceList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKQueueGroup, @FKDeviceList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
 			adapter.UpdateCommand.CommandType = CommandType.Text;
 			adapter.UpdateCommand.Connection = connection;
 			adapter.UpdateCommand.Transaction = transaction;
@@ -144,6 +150,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 			parameter = adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
 			parameter = adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
 			parameter = adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
+			parameter = adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKQueueGroup", SqlDbType.UniqueIdentifier, 16, ParameterDirection.Input, false, 0, 0, "FKQueueGroup", DataRowVersion.Original, null));
+			parameter = adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKDeviceList", SqlDbType.UniqueIdentifier, 16, ParameterDirection.Input, false, 0, 0, "FKDeviceList", DataRowVersion.Original, null));
 			// A delete for a pair that is already gone affects zero rows, and the adapter reports
 			// it as a concurrency failure.
 			adapter.DeleteCommand.CommandText = "DELETE FROM [tblSecurity_DeviceList_QueueGroup_Members] WHERE [FKQueueGroup] = @FKQueueGroup AND [FKDeviceList] = @FKDeviceList";
@@ -159,7 +167,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// This runs on a connection of its own with no transaction, so the rows are not saved
 			// atomically.
 			SqlDataAdapter adapter = Get_tblSecurity_DeviceList_QueueGroup_MembersAdapter();
-			Update_tblSecurity_DeviceList_QueueGroup_Members(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblSecurity_DeviceList_QueueGroup_Members(table, adapter);
+			}
 		}
 		public static void Update_tblSecurity_DeviceList_QueueGroup_Members(DataTable table, SqlConnection connection, SqlTransaction transaction)
 		{
@@ -209,7 +221,7 @@ namespace jaltaRen.DataAccess.DataAdapters
 			parameter = adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
 			// Sharing the insert text means an Added row and a Modified row with the same pair
 			// produce the same database result.
-			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKTeam] , [FKDeviceList] FROM [tblSecurity_DeviceList_Team_Members] WHERE [FKTeam] = @FKTeam AND [FKDeviceList] = @FKDeviceList) UPDATE [tblSecurity_DeviceList_Team_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKTeam] = @FKTeam AND [FKDeviceList] = @FKDeviceList ELSE INSERT INTO [tblSecurity_DeviceList_Team_Members] ([FKTeam], [FKDeviceList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKTeam, @FKDeviceList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
+			adapter.UpdateCommand.CommandText = "DELETE FROM [tblSecurity_DeviceList_Team_Members] WHERE [FKTeam] = @Original_FKTeam AND [FKDeviceList] = @Original_FKDeviceList AND NOT ([FKTeam] = @FKTeam AND [FKDeviceList] = @FKDeviceList); IF EXISTS(SELECT [FKTeam] , [FKDeviceList] FROM [tblSecurity_DeviceList_Team_Members] WHERE [FKTeam] = @FKTeam AND [FKDeviceList] = @FKDeviceList) UPDATE [tblSecurity_DeviceList_Team_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKTeam] = @FKTeam AND [FKDeviceList] = @FKDeviceList ELSE INSERT INTO [tblSecurity_DeviceList_Team_Members] ([FKTeam], [FKDeviceList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKTeam, @FKDeviceList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
 			adapter.UpdateCommand.CommandType = CommandType.Text;
 			adapter.UpdateCommand.Connection = connection;
 			adapter.UpdateCommand.Transaction = transaction;
@@ -220,6 +232,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 			parameter = adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
 			parameter = adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
 			parameter = adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
+			parameter = adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKTeam", SqlDbType.UniqueIdentifier, 16, ParameterDirection.Input, false, 0, 0, "FKTeam", DataRowVersion.Original, null));
+			parameter = adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKDeviceList", SqlDbType.UniqueIdentifier, 16, ParameterDirection.Input, false, 0, 0, "FKDeviceList", DataRowVersion.Original, null));
 			// Deleting a pair that no longer exists makes Update throw DBConcurrencyException.
 			adapter.DeleteCommand.CommandText = "DELETE FROM [tblSecurity_DeviceList_Team_Members] WHERE [FKTeam] = @FKTeam AND [FKDeviceList] = @FKDeviceList";
 			adapter.DeleteCommand.CommandType = CommandType.Text;
@@ -233,7 +247,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		{
 			// The changes are saved on a separate, self-managed connection without a transaction.
 			SqlDataAdapter adapter = Get_tblSecurity_DeviceList_Team_MembersAdapter();
-			Update_tblSecurity_DeviceList_Team_Members(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblSecurity_DeviceList_Team_Members(table, adapter);
+			}
 		}
 		public static void Update_tblSecurity_DeviceList_Team_Members(DataTable table, SqlConnection connection, SqlTransaction transaction)
 		{
