@@ -73,9 +73,9 @@ namespace jaltaRen.DataAccess.DataAdapters
 
 			// The key columns appear only in the WHERE and VALUES clauses, never in SET. If a
 			// modified row's FKTrunkGroup or FKDeviceList is changed, the current values are
-			// matched, so a row is written under the new pair and any row under the old pair stays
-			// as it was.
-			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKTrunkGroup] , [FKDeviceList] FROM [tblSecurity_DeviceList_TrunkGroup_Members] WHERE [FKTrunkGroup] = @FKTrunkGroup AND [FKDeviceList] = @FKDeviceList) " + 
+			// matched, so a row is written under the new pair, and the row under the old pair is
+			// deleted first.
+			adapter.UpdateCommand.CommandText = "DELETE FROM [tblSecurity_DeviceList_TrunkGroup_Members] WHERE [FKTrunkGroup] = @Original_FKTrunkGroup AND [FKDeviceList] = @Original_FKDeviceList AND NOT ([FKTrunkGroup] = @FKTrunkGroup AND [FKDeviceList] = @FKDeviceList); IF EXISTS(SELECT [FKTrunkGroup] , [FKDeviceList] FROM [tblSecurity_DeviceList_TrunkGroup_Members] WHERE [FKTrunkGroup] = @FKTrunkGroup AND [FKDeviceList] = @FKDeviceList) " + 
 				"UPDATE [tblSecurity_DeviceList_TrunkGroup_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKTrunkGroup] = @FKTrunkGroup AND [FKDeviceList] = @FKDeviceList " + 
 				"ELSE INSERT INTO [tblSecurity_DeviceList_TrunkGroup_Members] ([FKTrunkGroup], [FKDeviceList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKTrunkGroup, @FKDeviceList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
             adapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
@@ -93,6 +93,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKTrunkGroup", SqlDbType.UniqueIdentifier, 16, "FKTrunkGroup")).SourceVersion = DataRowVersion.Original;
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKDeviceList", SqlDbType.UniqueIdentifier, 16, "FKDeviceList")).SourceVersion = DataRowVersion.Original;
 
 			// When no row matches this delete, it affects zero rows. By default,
 			// SqlDataAdapter.Update then throws DBConcurrencyException and stops at that row.
@@ -119,11 +121,15 @@ namespace jaltaRen.DataAccess.DataAdapters
         /// <param name="table">DataTable containing the data.</param>
         public static void Update_tblSecurity_DeviceList_TrunkGroup_Members(DataTable table)
         {
-            // The adapter built here owns its own connection. Nothing in this method closes or
-            // disposes that connection.
+            // The adapter built here owns its own connection. This method disposes that
+            // connection and the adapter once the update ends.
             SqlDataAdapter adapter = Get_tblSecurity_DeviceList_TrunkGroup_MembersAdapter();
                         
-            Update_tblSecurity_DeviceList_TrunkGroup_Members(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblSecurity_DeviceList_TrunkGroup_Members(table, adapter);
+            }
         }
 
         /// <summary>
@@ -233,9 +239,8 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
 
             // The key pair is never in SET. Changing FKProfile or FKProfileSecurityList on a
-            // modified row writes under the new pair and leaves any row under the old pair
-            // untouched.
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKProfile] , [FKProfileSecurityList] FROM [tblSecurity_ProfileList_Members] WHERE [FKProfile] = @FKProfile AND [FKProfileSecurityList] = @FKProfileSecurityList) " +
+            // modified row deletes the row under the old pair and writes under the new pair.
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblSecurity_ProfileList_Members] WHERE [FKProfile] = @Original_FKProfile AND [FKProfileSecurityList] = @Original_FKProfileSecurityList AND NOT ([FKProfile] = @FKProfile AND [FKProfileSecurityList] = @FKProfileSecurityList); IF EXISTS(SELECT [FKProfile] , [FKProfileSecurityList] FROM [tblSecurity_ProfileList_Members] WHERE [FKProfile] = @FKProfile AND [FKProfileSecurityList] = @FKProfileSecurityList) " +
                 "UPDATE [tblSecurity_ProfileList_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKProfile] = @FKProfile AND [FKProfileSecurityList] = @FKProfileSecurityList " +
                 "ELSE INSERT INTO [tblSecurity_ProfileList_Members] ([FKProfile], [FKProfileSecurityList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKProfile, @FKProfileSecurityList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
             adapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
@@ -253,6 +258,8 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKProfile", SqlDbType.UniqueIdentifier, 16, "FKProfile")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKProfileSecurityList", SqlDbType.UniqueIdentifier, 16, "FKProfileSecurityList")).SourceVersion = DataRowVersion.Original;
 
             // When no row matches this delete, it affects zero rows, and by default Update throws
             // DBConcurrencyException at that row.
@@ -278,10 +285,14 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblSecurity_ProfileList_Members(DataTable table)
         {
             // The adapter from the parameterless overload holds a new connection that this method
-            // does not dispose.
+            // disposes, with the adapter, once the update ends.
             SqlDataAdapter adapter = Get_tblSecurity_ProfileList_MembersAdapter();
 
-            Update_tblSecurity_ProfileList_Members(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblSecurity_ProfileList_Members(table, adapter);
+            }
         }
 
         /// <summary>
@@ -428,7 +439,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
             SqlDataAdapter adapter = Get_tblSecurity_RealTimeGlobalProfileListAdapter();
 
-            Update_tblSecurity_RealTimeGlobalProfileList(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblSecurity_RealTimeGlobalProfileList(table, adapter);
+            }
         }
 
         /// <summary>
@@ -574,7 +589,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
             SqlDataAdapter adapter = Get_tblSecurity_RealTimeMonitorListAdapter();
 
-            Update_tblSecurity_RealTimeMonitorList(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblSecurity_RealTimeMonitorList(table, adapter);
+            }
         }
 
         /// <summary>
