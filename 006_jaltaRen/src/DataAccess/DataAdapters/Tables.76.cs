@@ -72,15 +72,15 @@ namespace jaltaRen.DataAccess.DataAdapters
             #endregion
             #region SqlCommand for UPDATE
 
-            // This text is the same as the insert text, so a Modified row whose key pair is no
-            // longer in the table is inserted again rather than affecting zero rows. Any change to
-            // one statement should be made to both.
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKMonitorType] , [FKMonitorList] FROM [tblSecurity_RealTimeMonitorList_Members] WHERE [FKMonitorType] = @FKMonitorType AND [FKMonitorList] = @FKMonitorList) UPDATE [tblSecurity_RealTimeMonitorList_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKMonitorType] = @FKMonitorType AND [FKMonitorList] = @FKMonitorList ELSE INSERT INTO [tblSecurity_RealTimeMonitorList_Members] ([FKMonitorType], [FKMonitorList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKMonitorType, @FKMonitorList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
+            // This text is the insert text after a delete of the original pair, so a Modified row
+            // whose key pair is no longer in the table is inserted again rather than affecting zero
+            // rows. Any change to one upsert should be made to both.
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblSecurity_RealTimeMonitorList_Members] WHERE [FKMonitorType] = @Original_FKMonitorType AND [FKMonitorList] = @Original_FKMonitorList AND NOT ([FKMonitorType] = @FKMonitorType AND [FKMonitorList] = @FKMonitorList); IF EXISTS(SELECT [FKMonitorType] , [FKMonitorList] FROM [tblSecurity_RealTimeMonitorList_Members] WHERE [FKMonitorType] = @FKMonitorType AND [FKMonitorList] = @FKMonitorList) UPDATE [tblSecurity_RealTimeMonitorList_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKMonitorType] = @FKMonitorType AND [FKMonitorList] = @FKMonitorList ELSE INSERT INTO [tblSecurity_RealTimeMonitorList_Members] ([FKMonitorType], [FKMonitorList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKMonitorType, @FKMonitorList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
             adapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
             // The parameter order and names must match the insert list, because both commands run
-            // the same SQL text.
+            // the same upsert.
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKMonitorType", SqlDbType.Int, 4, "FKMonitorType"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKMonitorList", SqlDbType.UniqueIdentifier, 16, "FKMonitorList"));
             // Pkey is written as an ordinary column here, not used as a key. Matching is done only
@@ -90,6 +90,8 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKMonitorType", SqlDbType.Int, 4, "FKMonitorType")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKMonitorList", SqlDbType.UniqueIdentifier, 16, "FKMonitorList")).SourceVersion = DataRowVersion.Original;
 
             #endregion
             #region SqlCommand for DELETE
@@ -124,7 +126,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // The adapter built from the default connection string owns a new connection that is
             // never opened here. The adapter's Update opens a closed connection for the call and
             // closes it afterwards.
-            Tables.Update_tblSecurity_RealTimeMonitorList_Members(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Tables.Update_tblSecurity_RealTimeMonitorList_Members(table, adapter);
+            }
         }
 
         /// <summary>
@@ -257,7 +263,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // Update the database
 
             SqlDataAdapter adapter = Tables.Get_tblSecurity_ReportListAdapter();
-            Tables.Update_tblSecurity_ReportList(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Tables.Update_tblSecurity_ReportList(table, adapter);
+            }
         }
 
         static public void Update_tblSecurity_ReportList(System.Data.DataTable table, SqlConnection connection, SqlTransaction transaction)
@@ -336,9 +346,9 @@ namespace jaltaRen.DataAccess.DataAdapters
             #endregion
             #region SqlCommand for UPDATE
 
-            // The update text must stay identical to the insert text, because either command may
-            // run for a row depending on its RowState.
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKReport] , [FKReportList] FROM [tblSecurity_ReportList_Members] WHERE [FKReport] = @FKReport AND [FKReportList] = @FKReportList) UPDATE [tblSecurity_ReportList_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKReport] = @FKReport AND [FKReportList] = @FKReportList ELSE INSERT INTO [tblSecurity_ReportList_Members] ([FKReport], [FKReportList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKReport, @FKReportList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
+            // The update text's upsert must stay identical to the insert text, because either
+            // command may run for a row depending on its RowState.
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblSecurity_ReportList_Members] WHERE [FKReport] = @Original_FKReport AND [FKReportList] = @Original_FKReportList AND NOT ([FKReport] = @FKReport AND [FKReportList] = @FKReportList); IF EXISTS(SELECT [FKReport] , [FKReportList] FROM [tblSecurity_ReportList_Members] WHERE [FKReport] = @FKReport AND [FKReportList] = @FKReportList) UPDATE [tblSecurity_ReportList_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKReport] = @FKReport AND [FKReportList] = @FKReportList ELSE INSERT INTO [tblSecurity_ReportList_Members] ([FKReport], [FKReportList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKReport, @FKReportList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
             adapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
@@ -351,6 +361,8 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKReport", SqlDbType.Int, 4, "FKReport")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKReportList", SqlDbType.UniqueIdentifier, 16, "FKReportList")).SourceVersion = DataRowVersion.Original;
 
             #endregion
             #region SqlCommand for DELETE
@@ -382,7 +394,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // Update the database
 
             SqlDataAdapter adapter = Tables.Get_tblSecurity_ReportList_MembersAdapter();
-            Tables.Update_tblSecurity_ReportList_Members(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Tables.Update_tblSecurity_ReportList_Members(table, adapter);
+            }
         }
 
         /// <summary>
