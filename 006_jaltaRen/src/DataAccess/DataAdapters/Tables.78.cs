@@ -13,7 +13,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblSecurity_Role(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblSecurity_RoleAdapter();
-            Update_tblSecurity_Role(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblSecurity_Role(table, adapter);
+            }
         }
         /// <summary>
         /// The caller's transaction lets role changes be saved together with list and member
@@ -115,7 +119,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
             // Uses a new connection with no transaction, so rows are committed one at a time.
             SqlDataAdapter adapter = Get_tblSecurity_SiteListAdapter();
-            Update_tblSecurity_SiteList(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblSecurity_SiteList(table, adapter);
+            }
         }
 
         /// <summary>
@@ -178,8 +186,8 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
             // Same upsert text as the insert, keyed on the FKSite and FKSiteList pair. A row whose
             // FKSite or FKSiteList has been edited in the table is written under the new pair. The
-            // row stored under the old pair stays in place, because only current values are bound.
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKSite] , [FKSiteList] FROM [tblSecurity_SiteList_Members] WHERE [FKSite] = @FKSite AND [FKSiteList] = @FKSiteList) UPDATE [tblSecurity_SiteList_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKSite] = @FKSite AND [FKSiteList] = @FKSiteList ELSE INSERT INTO [tblSecurity_SiteList_Members] ([FKSite], [FKSiteList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKSite, @FKSiteList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
+            // row stored under the old pair is deleted first, matched on the original values.
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblSecurity_SiteList_Members] WHERE [FKSite] = @Original_FKSite AND [FKSiteList] = @Original_FKSiteList AND NOT ([FKSite] = @FKSite AND [FKSiteList] = @FKSiteList); IF EXISTS(SELECT [FKSite] , [FKSiteList] FROM [tblSecurity_SiteList_Members] WHERE [FKSite] = @FKSite AND [FKSiteList] = @FKSiteList) UPDATE [tblSecurity_SiteList_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKSite] = @FKSite AND [FKSiteList] = @FKSiteList ELSE INSERT INTO [tblSecurity_SiteList_Members] ([FKSite], [FKSiteList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKSite, @FKSiteList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
             adapter.UpdateCommand.CommandType = CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
@@ -190,6 +198,8 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKSite", SqlDbType.UniqueIdentifier, 16, "FKSite")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKSiteList", SqlDbType.UniqueIdentifier, 16, "FKSiteList")).SourceVersion = DataRowVersion.Original;
             // Deletes by the same pair as the upsert. A row to be deleted must still carry its
             // original FKSite and FKSiteList values, or a different membership is removed or none
             // is.
@@ -205,7 +215,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblSecurity_SiteList_Members(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblSecurity_SiteList_MembersAdapter();
-            Update_tblSecurity_SiteList_Members(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblSecurity_SiteList_Members(table, adapter);
+            }
         }
 
         /// <summary>
@@ -286,7 +300,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblSecurity_UserList(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblSecurity_UserListAdapter();
-            Update_tblSecurity_UserList(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblSecurity_UserList(table, adapter);
+            }
         }
 
         /// <summary>
@@ -338,7 +356,7 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKUser] , [FKUserList] FROM [tblSecurity_UserList_Members] WHERE [FKUser] = @FKUser AND [FKUserList] = @FKUserList) UPDATE [tblSecurity_UserList_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKUser] = @FKUser AND [FKUserList] = @FKUserList ELSE INSERT INTO [tblSecurity_UserList_Members] ([FKUser], [FKUserList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKUser, @FKUserList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblSecurity_UserList_Members] WHERE [FKUser] = @Original_FKUser AND [FKUserList] = @Original_FKUserList AND NOT ([FKUser] = @FKUser AND [FKUserList] = @FKUserList); IF EXISTS(SELECT [FKUser] , [FKUserList] FROM [tblSecurity_UserList_Members] WHERE [FKUser] = @FKUser AND [FKUserList] = @FKUserList) UPDATE [tblSecurity_UserList_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKUser] = @FKUser AND [FKUserList] = @FKUserList ELSE INSERT INTO [tblSecurity_UserList_Members] ([FKUser], [FKUserList], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKUser, @FKUserList, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
             adapter.UpdateCommand.CommandType = CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
@@ -349,6 +367,8 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedOn", SqlDbType.DateTime, 8, "ModifiedOn"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedBy", SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKUser", SqlDbType.UniqueIdentifier, 16, "FKUser")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKUserList", SqlDbType.UniqueIdentifier, 16, "FKUserList")).SourceVersion = DataRowVersion.Original;
             // Deletes by the FKUser and FKUserList pair. Zero rows affected raises
             // DBConcurrencyException from Update.
             adapter.DeleteCommand.CommandText = "DELETE FROM [tblSecurity_UserList_Members] WHERE [FKUser] = @FKUser AND [FKUserList] = @FKUserList";
@@ -363,7 +383,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblSecurity_UserList_Members(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblSecurity_UserList_MembersAdapter();
-            Update_tblSecurity_UserList_Members(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblSecurity_UserList_Members(table, adapter);
+            }
         }
 
         /// <summary>
