@@ -79,7 +79,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblServiceRegistration(System.Data.DataTable table)
         {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblServiceRegistrationAdapter();
-            Update_tblServiceRegistration(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblServiceRegistration(table, adapter);
+            }
             return;
         }
         /// <summary>
@@ -209,7 +213,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblServices_Queueing(System.Data.DataTable table)
         {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblServices_QueueingAdapter();
-            Update_tblServices_Queueing(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblServices_Queueing(table, adapter);
+            }
             return;
         }
         /// <summary>
