@@ -72,7 +72,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
             // Create and initialize the data adapter.
             SqlDataAdapter adapter = Get_tblCCS_JobTimeEventAdapter();
-            Update_tblCCS_JobTimeEvent(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_JobTimeEvent(table, adapter);
+            }
         }
 
         /// <summary>
@@ -172,7 +176,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
             // Create and initialize the data adapter.
             SqlDataAdapter adapter = Get_tblCCS_JobTypeAdapter();
-            Update_tblCCS_JobType(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_JobType(table, adapter);
+            }
         }
 
         public static void Update_tblCCS_JobType(DataTable table, SqlConnection connection, SqlTransaction transaction)
@@ -228,13 +236,15 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@SkillLevel", SqlDbType.Int, 4, "SkillLevel"));
 
             // Set up the update command.
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [JobTypeID] , [SkillTypeID] FROM [tblCCS_JobTypeSkillTypeRelation] WHERE [JobTypeID] = @JobTypeID AND [SkillTypeID] = @SkillTypeID) UPDATE [tblCCS_JobTypeSkillTypeRelation] SET [SkillLevel] = @SkillLevel WHERE [JobTypeID] = @JobTypeID AND [SkillTypeID] = @SkillTypeID ELSE INSERT INTO [tblCCS_JobTypeSkillTypeRelation] ([JobTypeID], [SkillTypeID], [SkillLevel]) VALUES (@JobTypeID, @SkillTypeID, @SkillLevel);";
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblCCS_JobTypeSkillTypeRelation] WHERE [JobTypeID] = @Original_JobTypeID AND [SkillTypeID] = @Original_SkillTypeID AND NOT ([JobTypeID] = @JobTypeID AND [SkillTypeID] = @SkillTypeID); IF EXISTS(SELECT [JobTypeID] , [SkillTypeID] FROM [tblCCS_JobTypeSkillTypeRelation] WHERE [JobTypeID] = @JobTypeID AND [SkillTypeID] = @SkillTypeID) UPDATE [tblCCS_JobTypeSkillTypeRelation] SET [SkillLevel] = @SkillLevel WHERE [JobTypeID] = @JobTypeID AND [SkillTypeID] = @SkillTypeID ELSE INSERT INTO [tblCCS_JobTypeSkillTypeRelation] ([JobTypeID], [SkillTypeID], [SkillLevel]) VALUES (@JobTypeID, @SkillTypeID, @SkillLevel);";
             adapter.UpdateCommand.CommandType = CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@JobTypeID", SqlDbType.UniqueIdentifier, 16, "JobTypeID"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@SkillTypeID", SqlDbType.UniqueIdentifier, 16, "SkillTypeID"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@SkillLevel", SqlDbType.Int, 4, "SkillLevel"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_JobTypeID", SqlDbType.UniqueIdentifier, 16, "JobTypeID")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_SkillTypeID", SqlDbType.UniqueIdentifier, 16, "SkillTypeID")).SourceVersion = DataRowVersion.Original;
 
             // Set up the delete command.
             adapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_JobTypeSkillTypeRelation] WHERE [JobTypeID] = @JobTypeID AND [SkillTypeID] = @SkillTypeID";
@@ -255,7 +265,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         {
             // Create and initialize the data adapter.
             SqlDataAdapter adapter = Get_tblCCS_JobTypeSkillTypeRelationAdapter();
-            Update_tblCCS_JobTypeSkillTypeRelation(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_JobTypeSkillTypeRelation(table, adapter);
+            }
         }
 
         /// <summary>
