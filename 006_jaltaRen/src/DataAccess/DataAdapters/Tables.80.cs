@@ -165,7 +165,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// the overload that takes a connection and a transaction when these rows must commit
 			// or roll back together with other work.
 			SqlDataAdapter dataAdapter = Get_tblSmtpServersAdapter();
-			Update_tblSmtpServers(table, dataAdapter);
+			using (dataAdapter.SelectCommand.Connection)
+			using (dataAdapter)
+			{
+				Update_tblSmtpServers(table, dataAdapter);
+			}
 		}
 
 		/// <summary>
