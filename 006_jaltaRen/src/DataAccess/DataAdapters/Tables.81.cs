@@ -66,7 +66,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         
         public static void Update_tblStatus_ExchangeDiagnostics(DataTable table) {
             SqlDataAdapter adapter = Get_tblStatus_ExchangeDiagnosticsAdapter();
-            Update_tblStatus_ExchangeDiagnostics(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblStatus_ExchangeDiagnostics(table, adapter);
+            }
         }		
         
         /// <summary>
