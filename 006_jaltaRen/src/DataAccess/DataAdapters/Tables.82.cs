@@ -168,7 +168,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblWallBoarder_Plan(global::System.Data.DataTable table) {
             global::System.Data.SqlClient.SqlDataAdapter adapter = Get_tblWallBoarder_PlanAdapter();
-            Update_tblWallBoarder_Plan(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblWallBoarder_Plan(table, adapter);
+            }
         }
 
         /// <summary>
