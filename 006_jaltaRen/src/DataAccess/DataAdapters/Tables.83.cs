@@ -95,7 +95,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // This saves with a connection that only the adapter uses, outside any caller's
             // transaction.
             SqlDataAdapter adapter = Get_tblWallBoarder_ServiceAdapter();
-            Update_tblWallBoarder_Service(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblWallBoarder_Service(table, adapter);
+            }
         }
         /// <summary>
         /// Updates the database table based on the changes made to the datatable
@@ -223,7 +227,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // This saves with a connection that only the adapter uses, outside any caller's
             // transaction.
             SqlDataAdapter adapter = Get_tblWallBoarder_SignAdapter();
-            Update_tblWallBoarder_Sign(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblWallBoarder_Sign(table, adapter);
+            }
         }
         /// <summary>
         /// Updates the database table based on the changes made to the datatable
@@ -350,7 +358,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // This saves with a connection that only the adapter uses, outside any caller's
             // transaction.
             SqlDataAdapter adapter = Get_tblWallBoarder_SignGroupAdapter();
-            Update_tblWallBoarder_SignGroup(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblWallBoarder_SignGroup(table, adapter);
+            }
         }
         /// <summary>
         /// Updates the database table based on the changes made to the datatable
