@@ -96,7 +96,11 @@ INSERT INTO [tblWallBoarder_Variable] ([Pkey], [VariableID], [Name], [LongName],
         /// </summary>
         public static void Update_tblWallBoarder_Variable(global::System.Data.DataTable table) {
             global::System.Data.SqlClient.SqlDataAdapter adapter = Get_tblWallBoarder_VariableAdapter();
-            Update_tblWallBoarder_Variable(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblWallBoarder_Variable(table, adapter);
+            }
         }
 
         /// <summary>
