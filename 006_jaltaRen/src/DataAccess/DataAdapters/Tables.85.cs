@@ -137,7 +137,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// Uses the overload with no connection, so each call writes through its own connection
 			// and outside any caller transaction.
 			SqlDataAdapter adapter = Get_tblWallBoarder_WallSign_FirmWareAdapter();
-			Update_tblWallBoarder_WallSign_FirmWare(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblWallBoarder_WallSign_FirmWare(table, adapter);
+			}
 		}
 
 		/// <summary>
@@ -262,7 +266,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// Saves through a fresh connection and with no transaction, so each row commits
 			// separately.
 			SqlDataAdapter adapter = Get_tblWallBoarder_WallSignResponseAdapter();
-			Update_tblWallBoarder_WallSignResponse(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblWallBoarder_WallSignResponse(table, adapter);
+			}
 		}
 
 		/// <summary>
