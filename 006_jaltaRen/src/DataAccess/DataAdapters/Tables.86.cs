@@ -159,7 +159,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // This builds an adapter with no connection or transaction passed in, so the save does
             // not join any transaction of the caller.
             SqlDataAdapter adpTblConfig_SMDROptions = Get_tblConfig_SMDROptionsAdapter();
-            Update_tblConfig_SMDROptions(table, adpTblConfig_SMDROptions);
+            using (adpTblConfig_SMDROptions.SelectCommand.Connection)
+            using (adpTblConfig_SMDROptions)
+            {
+                Update_tblConfig_SMDROptions(table, adpTblConfig_SMDROptions);
+            }
         }
 
         /// -----------------------------------------------------------------------------
