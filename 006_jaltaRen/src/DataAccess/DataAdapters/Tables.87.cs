@@ -90,7 +90,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_ExtensionDivision(System.Data.DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_ExtensionDivisionAdapter();
-            Update_tblConfig_ExtensionDivision(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_ExtensionDivision(table, adapter);
+            }
         }
         /// <summary>
         /// Saves the table inside the caller's transaction. The caller owns the connection and the
@@ -146,14 +150,16 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKExtensionDivision", System.Data.SqlDbType.UniqueIdentifier, 16, "FKExtensionDivision"));
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKExtensionGroup", System.Data.SqlDbType.UniqueIdentifier, 16, "FKExtensionGroup"));
             // A Modified row that changes either key column is looked up by its new values,
-            // because the parameters take the current row version. The old pair is not removed,
-            // and the new pair is inserted alongside it unless it already exists.
-            adapter.UpdateCommand.CommandText = @"IF EXISTS(SELECT [FKExtensionDivision] , [FKExtensionGroup] FROM [tblConfig_ExtensionGroupDivisionMembers] WHERE [FKExtensionDivision] = @FKExtensionDivision AND [FKExtensionGroup] = @FKExtensionGroup) UPDATE [tblConfig_ExtensionGroupDivisionMembers] SET [FKExtensionDivision] = @FKExtensionDivision, [FKExtensionGroup] = @FKExtensionGroup WHERE [FKExtensionDivision] = @FKExtensionDivision AND [FKExtensionGroup] = @FKExtensionGroup ELSE INSERT INTO [tblConfig_ExtensionGroupDivisionMembers] ([FKExtensionDivision], [FKExtensionGroup]) VALUES (@FKExtensionDivision, @FKExtensionGroup);";
+            // because the parameters take the current row version. The old pair is deleted first,
+            // and the new pair is inserted unless it already exists.
+            adapter.UpdateCommand.CommandText = @"DELETE FROM [tblConfig_ExtensionGroupDivisionMembers] WHERE [FKExtensionDivision] = @Original_FKExtensionDivision AND [FKExtensionGroup] = @Original_FKExtensionGroup AND NOT ([FKExtensionDivision] = @FKExtensionDivision AND [FKExtensionGroup] = @FKExtensionGroup); IF EXISTS(SELECT [FKExtensionDivision] , [FKExtensionGroup] FROM [tblConfig_ExtensionGroupDivisionMembers] WHERE [FKExtensionDivision] = @FKExtensionDivision AND [FKExtensionGroup] = @FKExtensionGroup) UPDATE [tblConfig_ExtensionGroupDivisionMembers] SET [FKExtensionDivision] = @FKExtensionDivision, [FKExtensionGroup] = @FKExtensionGroup WHERE [FKExtensionDivision] = @FKExtensionDivision AND [FKExtensionGroup] = @FKExtensionGroup ELSE INSERT INTO [tblConfig_ExtensionGroupDivisionMembers] ([FKExtensionDivision], [FKExtensionGroup]) VALUES (@FKExtensionDivision, @FKExtensionGroup);";
             adapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKExtensionDivision", System.Data.SqlDbType.UniqueIdentifier, 16, "FKExtensionDivision"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FKExtensionGroup", System.Data.SqlDbType.UniqueIdentifier, 16, "FKExtensionGroup"));
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKExtensionDivision", System.Data.SqlDbType.UniqueIdentifier, 16, "FKExtensionDivision")).SourceVersion = System.Data.DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKExtensionGroup", System.Data.SqlDbType.UniqueIdentifier, 16, "FKExtensionGroup")).SourceVersion = System.Data.DataRowVersion.Original;
             // Both key columns must match for a membership to be deleted. For Deleted rows the
             // values come from the original row version.
             adapter.DeleteCommand.CommandText = "DELETE FROM [tblConfig_ExtensionGroupDivisionMembers] WHERE [FKExtensionDivision] = @FKExtensionDivision AND [FKExtensionGroup] = @FKExtensionGroup";
@@ -167,7 +173,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_ExtensionGroupDivisionMembers(System.Data.DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_ExtensionGroupDivisionMembersAdapter();
-            Update_tblConfig_ExtensionGroupDivisionMembers(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_ExtensionGroupDivisionMembers(table, adapter);
+            }
         }
         public static void Update_tblConfig_ExtensionGroupDivisionMembers(System.Data.DataTable table, SqlConnection connection, SqlTransaction transaction)
         {
@@ -219,10 +229,9 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedOn", System.Data.SqlDbType.DateTime, 8, "ModifiedOn"));
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedBy", System.Data.SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedBy", System.Data.SqlDbType.NVarChar, 255, "ModifiedBy"));
-            // Kept identical to the insert text so Added and Modified rows behave the same.
-            // Changing a key column on a Modified row inserts a new pair and leaves the old one in
-            // place.
-            adapter.UpdateCommand.CommandText = @"IF EXISTS(SELECT [FKDeviceList] , [FKExtensionDivision] FROM [tblSecurity_DeviceList_ExtensionDivision_Members] WHERE [FKDeviceList] = @FKDeviceList AND [FKExtensionDivision] = @FKExtensionDivision) UPDATE [tblSecurity_DeviceList_ExtensionDivision_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKDeviceList] = @FKDeviceList AND [FKExtensionDivision] = @FKExtensionDivision ELSE INSERT INTO [tblSecurity_DeviceList_ExtensionDivision_Members] ([FKDeviceList], [FKExtensionDivision], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKDeviceList, @FKExtensionDivision, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
+            // Runs the insert text so Added and Modified rows behave the same. Changing a key
+            // column on a Modified row first deletes the old pair, then inserts the new one.
+            adapter.UpdateCommand.CommandText = @"DELETE FROM [tblSecurity_DeviceList_ExtensionDivision_Members] WHERE [FKDeviceList] = @Original_FKDeviceList AND [FKExtensionDivision] = @Original_FKExtensionDivision AND NOT ([FKDeviceList] = @FKDeviceList AND [FKExtensionDivision] = @FKExtensionDivision); IF EXISTS(SELECT [FKDeviceList] , [FKExtensionDivision] FROM [tblSecurity_DeviceList_ExtensionDivision_Members] WHERE [FKDeviceList] = @FKDeviceList AND [FKExtensionDivision] = @FKExtensionDivision) UPDATE [tblSecurity_DeviceList_ExtensionDivision_Members] SET [Pkey] = @Pkey, [CreatedOn] = @CreatedOn, [ModifiedOn] = @ModifiedOn, [CreatedBy] = @CreatedBy, [ModifiedBy] = @ModifiedBy WHERE [FKDeviceList] = @FKDeviceList AND [FKExtensionDivision] = @FKExtensionDivision ELSE INSERT INTO [tblSecurity_DeviceList_ExtensionDivision_Members] ([FKDeviceList], [FKExtensionDivision], [Pkey], [CreatedOn], [ModifiedOn], [CreatedBy], [ModifiedBy]) VALUES (@FKDeviceList, @FKExtensionDivision, @Pkey, @CreatedOn, @ModifiedOn, @CreatedBy, @ModifiedBy);";
             adapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
@@ -233,6 +242,8 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedOn", System.Data.SqlDbType.DateTime, 8, "ModifiedOn"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CreatedBy", System.Data.SqlDbType.NVarChar, 255, "CreatedBy"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ModifiedBy", System.Data.SqlDbType.NVarChar, 255, "ModifiedBy"));
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKDeviceList", System.Data.SqlDbType.UniqueIdentifier, 16, "FKDeviceList")).SourceVersion = System.Data.DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_FKExtensionDivision", System.Data.SqlDbType.UniqueIdentifier, 16, "FKExtensionDivision")).SourceVersion = System.Data.DataRowVersion.Original;
             // Delete ignores Pkey and removes whichever row holds the given FK pair.
             adapter.DeleteCommand.CommandText = "DELETE FROM [tblSecurity_DeviceList_ExtensionDivision_Members] WHERE [FKDeviceList] = @FKDeviceList AND [FKExtensionDivision] = @FKExtensionDivision";
             adapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
@@ -245,7 +256,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblSecurity_DeviceList_ExtensionDivision_Members(System.Data.DataTable table)
         {
             SqlDataAdapter adapter = Get_tblSecurity_DeviceList_ExtensionDivision_MembersAdapter();
-            Update_tblSecurity_DeviceList_ExtensionDivision_Members(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblSecurity_DeviceList_ExtensionDivision_Members(table, adapter);
+            }
         }
         public static void Update_tblSecurity_DeviceList_ExtensionDivision_Members(System.Data.DataTable table, SqlConnection connection, SqlTransaction transaction)
         {
@@ -331,7 +346,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_DNDReasonCode(System.Data.DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_DNDReasonCodeAdapter();
-            Update_tblConfig_DNDReasonCode(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_DNDReasonCode(table, adapter);
+            }
         }
         public static void Update_tblConfig_DNDReasonCode(System.Data.DataTable table, SqlConnection connection, SqlTransaction transaction)
         {
