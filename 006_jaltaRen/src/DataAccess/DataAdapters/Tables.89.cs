@@ -210,7 +210,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_VWM_Prompts(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_VWM_PromptsAdapter();
-			Update_tblConfig_VWM_Prompts(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_VWM_Prompts(table, adapter);
+			}
 		}			
 		
 		/// <summary>
@@ -455,7 +459,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// Uses a fresh connection with no transaction, so each row is committed on its own as
 			// it is sent.
 			SqlDataAdapter adapter = Get_tblConfig_VWM_PromptMembersAdapter();
-			Update_tblConfig_VWM_PromptMembers(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_VWM_PromptMembers(table, adapter);
+			}
 		}			
 		
 		public static void Update_tblConfig_VWM_PromptMembers(DataTable table, SqlConnection connection, SqlTransaction transaction)
