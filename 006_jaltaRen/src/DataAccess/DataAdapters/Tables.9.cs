@@ -154,7 +154,11 @@ ELSE
         public static void Update_tblCCS_Recurrence(System.Data.DataTable table)
         {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblCCS_RecurrenceAdapter();
-            Update_tblCCS_Recurrence(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_Recurrence(table, adapter);
+            }
         }
         
         /// <summary>
