@@ -111,7 +111,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
             // Uses the overload without arguments, which builds the adapter on a new connection
             // made from the default connection string and with no transaction.
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_VWM_CallflowAdapter();
-            Update_tblConfig_VWM_Callflow(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_VWM_Callflow(table, adapter);
+            }
         }
 
         /// <summary>
@@ -235,7 +239,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         public static void Update_tblConfig_VWM_Subroutine(System.Data.DataTable table) {
             // Uses a new default connection and no transaction, so each row commits separately.
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_VWM_SubroutineAdapter();
-            Update_tblConfig_VWM_Subroutine(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_VWM_Subroutine(table, adapter);
+            }
         }
 
         /// <summary>
