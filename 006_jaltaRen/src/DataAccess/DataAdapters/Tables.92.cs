@@ -111,7 +111,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
             // This adapter gets no transaction, so each row is written on its own. If a later row
             // fails, earlier rows stay saved.
             SqlDataAdapter a = Get_tblConfig_DeleteTrackingAdapter();
-            Update_tblConfig_DeleteTracking(table, a);
+            using (a.SelectCommand.Connection)
+            using (a)
+            {
+                Update_tblConfig_DeleteTracking(table, a);
+            }
         }
 
         /// <summary>
@@ -234,7 +238,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
             // This adapter uses its own connection and no transaction, so a failure partway
             // through leaves the earlier rows saved.
             SqlDataAdapter a = Get_tblConfig_VWM_CallflowSubroutineMembersAdapter();
-            Update_tblConfig_VWM_CallflowSubroutineMembers(table, a);
+            using (a.SelectCommand.Connection)
+            using (a)
+            {
+                Update_tblConfig_VWM_CallflowSubroutineMembers(table, a);
+            }
         }
 
         /// <summary>
@@ -339,7 +347,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         {
             // Each row is saved with its own autocommit, so there is no rollback across rows.
             SqlDataAdapter a = Get_tblConfig_VWM_PromptUsedInCallflowsAdapter();
-            Update_tblConfig_VWM_PromptUsedInCallflows(table, a);
+            using (a.SelectCommand.Connection)
+            using (a)
+            {
+                Update_tblConfig_VWM_PromptUsedInCallflows(table, a);
+            }
         }
 
         /// <summary>
