@@ -150,7 +150,11 @@ public static void Update_tblConfig_VWM_Variables(DataTable table)
 {
     SqlDataAdapter adapter = Get_tblConfig_VWM_VariablesAdapter();
 
-    Update_tblConfig_VWM_Variables(table, adapter);
+    using (adapter.SelectCommand.Connection)
+    using (adapter)
+    {
+        Update_tblConfig_VWM_Variables(table, adapter);
+    }
 }
 
 /// <summary>
