@@ -121,7 +121,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_VWM_DBConnection(System.Data.DataTable table)
         {
             SqlDataAdapter sqlDataAdapter = Get_tblConfig_VWM_DBConnectionAdapter();
-            Update_tblConfig_VWM_DBConnection(table, sqlDataAdapter);
+            using (sqlDataAdapter.SelectCommand.Connection)
+            using (sqlDataAdapter)
+            {
+                Update_tblConfig_VWM_DBConnection(table, sqlDataAdapter);
+            }
         }
 
         /// <summary>
