@@ -118,7 +118,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_QueueAnnouncement(System.Data.DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_QueueAnnouncementAdapter();
-			Update_tblConfig_QueueAnnouncement(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_QueueAnnouncement(table, adapter);
+			}
 		}
 
 		/// <summary>
@@ -234,7 +238,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_RecordedAnnouncement(System.Data.DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_RecordedAnnouncementAdapter();
-			Update_tblConfig_RecordedAnnouncement(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_RecordedAnnouncement(table, adapter);
+			}
 		}
 
 		public static void Update_tblConfig_RecordedAnnouncement(System.Data.DataTable table, SqlConnection connection, SqlTransaction transaction)
