@@ -82,7 +82,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_QueueAnnouncement_RecordedAnnouncement(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblConfig_QueueAnnouncement_RecordedAnnouncementAdapter();
-            Update_tblConfig_QueueAnnouncement_RecordedAnnouncement(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_QueueAnnouncement_RecordedAnnouncement(table, adapter);
+            }
         }
         
         /// <summary>
