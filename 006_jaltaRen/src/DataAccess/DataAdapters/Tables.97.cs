@@ -177,7 +177,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblAction_VWM_CallbackRequest(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblAction_VWM_CallbackRequestAdapter();
-            Update_tblAction_VWM_CallbackRequest(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblAction_VWM_CallbackRequest(table, adapter);
+            }
         }
 
         /// <summary>
