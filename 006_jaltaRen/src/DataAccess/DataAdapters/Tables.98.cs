@@ -90,7 +90,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_VWM_CallbackCaller_CollectedDigits(System.Data.DataTable table)
         {
             System.Data.SqlClient.SqlDataAdapter dataAdapter = Get_tblConfig_VWM_CallbackCaller_CollectedDigitsAdapter();
-            Update_tblConfig_VWM_CallbackCaller_CollectedDigits(table, dataAdapter);
+            using (dataAdapter.SelectCommand.Connection)
+            using (dataAdapter)
+            {
+                Update_tblConfig_VWM_CallbackCaller_CollectedDigits(table, dataAdapter);
+            }
         }
 
         /// <summary>
@@ -205,7 +209,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_VWM_CallbackGlobalProperties(System.Data.DataTable table)
         {
             System.Data.SqlClient.SqlDataAdapter dataAdapter = Get_tblConfig_VWM_CallbackGlobalPropertiesAdapter();
-            Update_tblConfig_VWM_CallbackGlobalProperties(table, dataAdapter);
+            using (dataAdapter.SelectCommand.Connection)
+            using (dataAdapter)
+            {
+                Update_tblConfig_VWM_CallbackGlobalProperties(table, dataAdapter);
+            }
         }
 
         /// <summary>
@@ -297,7 +305,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblConfig_VWM_CallbackPrioritizationRules(System.Data.DataTable table)
         {
             System.Data.SqlClient.SqlDataAdapter dataAdapter = Get_tblConfig_VWM_CallbackPrioritizationRulesAdapter();
-            Update_tblConfig_VWM_CallbackPrioritizationRules(table, dataAdapter);
+            using (dataAdapter.SelectCommand.Connection)
+            using (dataAdapter)
+            {
+                Update_tblConfig_VWM_CallbackPrioritizationRules(table, dataAdapter);
+            }
         }
 
         /// <summary>
