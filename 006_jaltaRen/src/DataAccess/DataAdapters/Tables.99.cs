@@ -95,7 +95,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // The adapter comes from the overload with no arguments, so the save runs without a
             // transaction. Rows written before a failing row stay written.
             SqlDataAdapter adapter = Get_tblConfig_VWM_CallbackQueueControlPlanAdapter();
-            Update_tblConfig_VWM_CallbackQueueControlPlan(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_VWM_CallbackQueueControlPlan(table, adapter);
+            }
         }
         
         /// <summary>
@@ -217,7 +221,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // This overload runs without a transaction. A failure partway leaves the earlier rows
             // saved.
             SqlDataAdapter adapter = Get_tblConfig_VWM_SubroutineHierarchyAdapter();
-            Update_tblConfig_VWM_SubroutineHierarchy(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_VWM_SubroutineHierarchy(table, adapter);
+            }
         }
 
         /// <summary>
@@ -307,9 +315,9 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@CreatedByClientId", SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
             adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedByClientId", SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
             
-            // The text is identical to the insert command, so a Modified row whose pair no longer
-            // exists is inserted again.
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKQueueCondition] , [ConditionNumber] FROM [tblConfig_QueueCondition_DecisionTree] WHERE [FKQueueCondition] = @FKQueueCondition AND " +
+            // The text is the insert command after a delete of the original pair, so a Modified
+            // row whose pair no longer exists is inserted again.
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblConfig_QueueCondition_DecisionTree] WHERE [FKQueueCondition] = @Original_FKQueueCondition AND [ConditionNumber] = @Original_ConditionNumber AND NOT ([FKQueueCondition] = @FKQueueCondition AND [ConditionNumber] = @ConditionNumber); IF EXISTS(SELECT [FKQueueCondition] , [ConditionNumber] FROM [tblConfig_QueueCondition_DecisionTree] WHERE [FKQueueCondition] = @FKQueueCondition AND " +
                 "[ConditionNumber] = @ConditionNumber) UPDATE [tblConfig_QueueCondition_DecisionTree] SET [FKVariableToEvaluate] = @FKVariableToEvaluate, [FKOperator] = @FKOperator, [ValueToEvaluate] = " +
                 "@ValueToEvaluate, [DecisionTreeLogical] = @DecisionTreeLogical, [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, " +
                 "[CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKQueueCondition] = @FKQueueCondition AND [ConditionNumber] = @ConditionNumber ELSE INSERT INTO " +
@@ -331,6 +339,8 @@ namespace jaltaRen.DataAccess.DataAdapters
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedByClientId", SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
             adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedByClientId", SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKQueueCondition", SqlDbType.UniqueIdentifier, 16, "FKQueueCondition")).SourceVersion = DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_ConditionNumber", SqlDbType.Int, 4, "ConditionNumber")).SourceVersion = DataRowVersion.Original;
             
             // Both key columns are needed. Matching on FKQueueCondition alone would remove every
             // condition of that queue condition.
@@ -355,7 +365,11 @@ namespace jaltaRen.DataAccess.DataAdapters
             // This overload saves without a transaction. A failing row stops the save after the
             // earlier conditions have been written.
             SqlDataAdapter adapter = Get_tblConfig_QueueCondition_DecisionTreeAdapter();
-            Update_tblConfig_QueueCondition_DecisionTree(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_QueueCondition_DecisionTree(table, adapter);
+            }
         }
 
         /// <summary>
