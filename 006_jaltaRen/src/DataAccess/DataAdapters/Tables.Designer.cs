@@ -19,7 +19,7 @@ namespace jaltaRen.DataAccess.DataAdapters {
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FixedAnnualAccrualAmountOverride", System.Data.SqlDbType.BigInt, 8, "FixedAnnualAccrualAmountOverride"));
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@PercentAccrualAmountOverride", System.Data.SqlDbType.Float, 8, "PercentAccrualAmountOverride"));
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CarryOverAmountOverride", System.Data.SqlDbType.BigInt, 8, "CarryOverAmountOverride"));
-            adapter.UpdateCommand.CommandText = @"IF EXISTS(SELECT [EmployeeID] , [TimeOffTypeID] FROM [tblCCS_EmployeeTimeOffTypeRelation] WHERE [EmployeeID] = @EmployeeID AND [TimeOffTypeID] = @TimeOffTypeID) UPDATE [tblCCS_EmployeeTimeOffTypeRelation] SET [FixedAnnualAccrualAmountOverride] = @FixedAnnualAccrualAmountOverride, [PercentAccrualAmountOverride] = @PercentAccrualAmountOverride, [CarryOverAmountOverride] = @CarryOverAmountOverride WHERE [EmployeeID] = @EmployeeID AND [TimeOffTypeID] = @TimeOffTypeID ELSE INSERT INTO [tblCCS_EmployeeTimeOffTypeRelation] ([EmployeeID], [TimeOffTypeID], [FixedAnnualAccrualAmountOverride], [PercentAccrualAmountOverride], [CarryOverAmountOverride]) VALUES (@EmployeeID, @TimeOffTypeID, @FixedAnnualAccrualAmountOverride, @PercentAccrualAmountOverride, @CarryOverAmountOverride);";
+            adapter.UpdateCommand.CommandText = @"DELETE FROM [tblCCS_EmployeeTimeOffTypeRelation] WHERE [EmployeeID] = @Original_EmployeeID AND [TimeOffTypeID] = @Original_TimeOffTypeID AND NOT ([EmployeeID] = @EmployeeID AND [TimeOffTypeID] = @TimeOffTypeID); IF EXISTS(SELECT [EmployeeID] , [TimeOffTypeID] FROM [tblCCS_EmployeeTimeOffTypeRelation] WHERE [EmployeeID] = @EmployeeID AND [TimeOffTypeID] = @TimeOffTypeID) UPDATE [tblCCS_EmployeeTimeOffTypeRelation] SET [FixedAnnualAccrualAmountOverride] = @FixedAnnualAccrualAmountOverride, [PercentAccrualAmountOverride] = @PercentAccrualAmountOverride, [CarryOverAmountOverride] = @CarryOverAmountOverride WHERE [EmployeeID] = @EmployeeID AND [TimeOffTypeID] = @TimeOffTypeID ELSE INSERT INTO [tblCCS_EmployeeTimeOffTypeRelation] ([EmployeeID], [TimeOffTypeID], [FixedAnnualAccrualAmountOverride], [PercentAccrualAmountOverride], [CarryOverAmountOverride]) VALUES (@EmployeeID, @TimeOffTypeID, @FixedAnnualAccrualAmountOverride, @PercentAccrualAmountOverride, @CarryOverAmountOverride);";
             adapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
@@ -28,6 +28,8 @@ namespace jaltaRen.DataAccess.DataAdapters {
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@FixedAnnualAccrualAmountOverride", System.Data.SqlDbType.BigInt, 8, "FixedAnnualAccrualAmountOverride"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@PercentAccrualAmountOverride", System.Data.SqlDbType.Float, 8, "PercentAccrualAmountOverride"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CarryOverAmountOverride", System.Data.SqlDbType.BigInt, 8, "CarryOverAmountOverride"));
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_EmployeeID", System.Data.SqlDbType.UniqueIdentifier, 16, "EmployeeID")).SourceVersion = System.Data.DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_TimeOffTypeID", System.Data.SqlDbType.UniqueIdentifier, 16, "TimeOffTypeID")).SourceVersion = System.Data.DataRowVersion.Original;
             adapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_EmployeeTimeOffTypeRelation] WHERE [EmployeeID] = @EmployeeID AN" +
     "D [TimeOffTypeID] = @TimeOffTypeID";
             adapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
@@ -40,7 +42,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 
         public static void Update_tblCCS_EmployeeTimeOffTypeRelation(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblCCS_EmployeeTimeOffTypeRelationAdapter();
-            Update_tblCCS_EmployeeTimeOffTypeRelation(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_EmployeeTimeOffTypeRelation(table, adapter);
+            }
         }
 
         public static void Update_tblCCS_EmployeeTimeOffTypeRelation(System.Data.DataTable table, System.Data.SqlClient.SqlConnection connection, System.Data.SqlClient.SqlTransaction transaction) {
@@ -79,7 +85,7 @@ namespace jaltaRen.DataAccess.DataAdapters {
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@StartDateTime", System.Data.SqlDbType.DateTime, 8, "StartDateTime"));
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@EndDateTime", System.Data.SqlDbType.DateTime, 8, "EndDateTime"));
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ForecastCount", System.Data.SqlDbType.Int, 4, "ForecastCount"));
-            adapter.UpdateCommand.CommandText = @"IF EXISTS(SELECT [ScheduleID] , [StartDateTime] , [EndDateTime] FROM [tblCCS_ForecastData] WHERE [ScheduleID] = @ScheduleID AND [StartDateTime] = @StartDateTime AND [EndDateTime] = @EndDateTime) UPDATE [tblCCS_ForecastData] SET [ForecastCount] = @ForecastCount WHERE [ScheduleID] = @ScheduleID AND [StartDateTime] = @StartDateTime AND [EndDateTime] = @EndDateTime ELSE INSERT INTO [tblCCS_ForecastData] ([ScheduleID], [StartDateTime], [EndDateTime], [ForecastCount]) VALUES (@ScheduleID, @StartDateTime, @EndDateTime, @ForecastCount);";
+            adapter.UpdateCommand.CommandText = @"DELETE FROM [tblCCS_ForecastData] WHERE [ScheduleID] = @Original_ScheduleID AND [StartDateTime] = @Original_StartDateTime AND [EndDateTime] = @Original_EndDateTime AND NOT ([ScheduleID] = @ScheduleID AND [StartDateTime] = @StartDateTime AND [EndDateTime] = @EndDateTime); IF EXISTS(SELECT [ScheduleID] , [StartDateTime] , [EndDateTime] FROM [tblCCS_ForecastData] WHERE [ScheduleID] = @ScheduleID AND [StartDateTime] = @StartDateTime AND [EndDateTime] = @EndDateTime) UPDATE [tblCCS_ForecastData] SET [ForecastCount] = @ForecastCount WHERE [ScheduleID] = @ScheduleID AND [StartDateTime] = @StartDateTime AND [EndDateTime] = @EndDateTime ELSE INSERT INTO [tblCCS_ForecastData] ([ScheduleID], [StartDateTime], [EndDateTime], [ForecastCount]) VALUES (@ScheduleID, @StartDateTime, @EndDateTime, @ForecastCount);";
             adapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
@@ -87,6 +93,9 @@ namespace jaltaRen.DataAccess.DataAdapters {
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@StartDateTime", System.Data.SqlDbType.DateTime, 8, "StartDateTime"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@EndDateTime", System.Data.SqlDbType.DateTime, 8, "EndDateTime"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ForecastCount", System.Data.SqlDbType.Int, 4, "ForecastCount"));
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_ScheduleID", System.Data.SqlDbType.UniqueIdentifier, 16, "ScheduleID")).SourceVersion = System.Data.DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_StartDateTime", System.Data.SqlDbType.DateTime, 8, "StartDateTime")).SourceVersion = System.Data.DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_EndDateTime", System.Data.SqlDbType.DateTime, 8, "EndDateTime")).SourceVersion = System.Data.DataRowVersion.Original;
             adapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_ForecastData] WHERE [ScheduleID] = @ScheduleID AND [StartDate" +
     "Time] = @StartDateTime AND [EndDateTime] = @EndDateTime";
             adapter.DeleteCommand.CommandType = System.Data.CommandType.Text;
@@ -100,7 +109,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 
         public static void Update_tblCCS_ForecastData(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblCCS_ForecastDataAdapter();
-            Update_tblCCS_ForecastData(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_ForecastData(table, adapter);
+            }
         }
 
         public static void Update_tblCCS_ForecastData(System.Data.DataTable table, System.Data.SqlClient.SqlConnection connection, System.Data.SqlClient.SqlTransaction transaction) {
@@ -193,7 +206,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
 
         public static void Update_tblCCS_Holiday(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblCCS_HolidayAdapter();
-            Update_tblCCS_Holiday(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_Holiday(table, adapter);
+            }
         }
 
         public static void Update_tblCCS_Holiday(System.Data.DataTable table, System.Data.SqlClient.SqlConnection connection, System.Data.SqlClient.SqlTransaction transaction) {
