@@ -70,7 +70,7 @@ namespace jaltaRen.DataAccess.DataAdapters {
                         // adapter never sees zero affected rows here and raises no concurrency
                         // error. The WHERE clause matches only the key pair, so the last save wins
                         // over any concurrent edit.
-                        _adapter.UpdateCommand.CommandText = @"IF EXISTS(SELECT [FKEmployee] , [FKExtension] FROM [tblConfig_EmployeeExtensionMembers] WHERE [FKEmployee] = @FKEmployee AND [FKExtension] = @FKExtension) UPDATE [tblConfig_EmployeeExtensionMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKEmployee] = @FKEmployee AND [FKExtension] = @FKExtension ELSE INSERT INTO [tblConfig_EmployeeExtensionMembers] ([FKEmployee], [FKExtension], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKEmployee, @FKExtension, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
+                        _adapter.UpdateCommand.CommandText = @"DELETE FROM [tblConfig_EmployeeExtensionMembers] WHERE [FKEmployee] = @Original_FKEmployee AND [FKExtension] = @Original_FKExtension AND NOT ([FKEmployee] = @FKEmployee AND [FKExtension] = @FKExtension); IF EXISTS(SELECT [FKEmployee] , [FKExtension] FROM [tblConfig_EmployeeExtensionMembers] WHERE [FKEmployee] = @FKEmployee AND [FKExtension] = @FKExtension) UPDATE [tblConfig_EmployeeExtensionMembers] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKEmployee] = @FKEmployee AND [FKExtension] = @FKExtension ELSE INSERT INTO [tblConfig_EmployeeExtensionMembers] ([FKEmployee], [FKExtension], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKEmployee, @FKExtension, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";
                         _adapter.UpdateCommand.CommandType = CommandType.Text;
                         _adapter.UpdateCommand.Connection = connection;
                         _adapter.UpdateCommand.Transaction = transaction;
@@ -82,6 +82,8 @@ namespace jaltaRen.DataAccess.DataAdapters {
                         _adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
                         _adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedByClientId", SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
                         _adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedByClientId", SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
+                        _adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKEmployee", SqlDbType.UniqueIdentifier, 16, "FKEmployee")).SourceVersion = DataRowVersion.Original;
+                        _adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKExtension", SqlDbType.UniqueIdentifier, 16, "FKExtension")).SourceVersion = DataRowVersion.Original;
                         // The delete matches only the key pair. If another session already removed
                         // the row, the statement affects 0 rows and SqlDataAdapter.Update raises a
                         // DBConcurrencyException for that row.
@@ -102,7 +104,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
                         // This overload takes no connection or transaction, so each statement
                         // commits on its own. A failure midway leaves the earlier rows saved.
                         SqlDataAdapter _adapter = Get_tblConfig_EmployeeExtensionMembersAdapter();
-                        Update_tblConfig_EmployeeExtensionMembers(table, _adapter);
+                        using (_adapter.SelectCommand.Connection)
+                        using (_adapter)
+                        {
+                            Update_tblConfig_EmployeeExtensionMembers(table, _adapter);
+                        }
                 }
 
                 //<summary>
@@ -235,7 +241,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
                         // Each statement commits on its own through the adapter's own connection,
                         // so a partial failure is not rolled back.
                         SqlDataAdapter _adapter = Get_tblConfig_EmployeeGroupAdapter();
-                        Update_tblConfig_EmployeeGroup(table, _adapter);
+                        using (_adapter.SelectCommand.Connection)
+                        using (_adapter)
+                        {
+                            Update_tblConfig_EmployeeGroup(table, _adapter);
+                        }
                 }
 
                 //<summary>
@@ -308,17 +318,17 @@ namespace jaltaRen.DataAccess.DataAdapters {
                         _adapter.InsertCommand.Transaction = transaction;
                         _adapter.InsertCommand.Parameters.Add(new SqlParameter("@FKDivision", SqlDbType.UniqueIdentifier, 16, "FKDivision"));
                         _adapter.InsertCommand.Parameters.Add(new SqlParameter("@FKEmployeeGroup", SqlDbType.UniqueIdentifier, 16, "FKEmployeeGroup"));
-                        // This is the same no-op upsert as the insert. A Modified row here cannot
-                        // move a membership to another pair, because the WHERE clause looks up the
-                        // new values. The old pair stays in place, and the new pair is inserted if
-                        // it is missing. To change a membership, delete the old row and add a new
-                        // one.
-                        _adapter.UpdateCommand.CommandText = @"IF EXISTS(SELECT [FKDivision] , [FKEmployeeGroup] FROM [tblConfig_EmployeeGroupDivisionMembers] WHERE [FKDivision] = @FKDivision AND [FKEmployeeGroup] = @FKEmployeeGroup) UPDATE [tblConfig_EmployeeGroupDivisionMembers] SET [FKDivision] = @FKDivision, [FKEmployeeGroup] = @FKEmployeeGroup WHERE [FKDivision] = @FKDivision AND [FKEmployeeGroup] = @FKEmployeeGroup ELSE INSERT INTO [tblConfig_EmployeeGroupDivisionMembers] ([FKDivision], [FKEmployeeGroup]) VALUES (@FKDivision, @FKEmployeeGroup);";
+                        // This is the same no-op upsert as the insert, after deleting the original
+                        // pair, so a Modified row moves a membership to its new pair, which is
+                        // inserted if it is missing.
+                        _adapter.UpdateCommand.CommandText = @"DELETE FROM [tblConfig_EmployeeGroupDivisionMembers] WHERE [FKDivision] = @Original_FKDivision AND [FKEmployeeGroup] = @Original_FKEmployeeGroup AND NOT ([FKDivision] = @FKDivision AND [FKEmployeeGroup] = @FKEmployeeGroup); IF EXISTS(SELECT [FKDivision] , [FKEmployeeGroup] FROM [tblConfig_EmployeeGroupDivisionMembers] WHERE [FKDivision] = @FKDivision AND [FKEmployeeGroup] = @FKEmployeeGroup) UPDATE [tblConfig_EmployeeGroupDivisionMembers] SET [FKDivision] = @FKDivision, [FKEmployeeGroup] = @FKEmployeeGroup WHERE [FKDivision] = @FKDivision AND [FKEmployeeGroup] = @FKEmployeeGroup ELSE INSERT INTO [tblConfig_EmployeeGroupDivisionMembers] ([FKDivision], [FKEmployeeGroup]) VALUES (@FKDivision, @FKEmployeeGroup);";
                         _adapter.UpdateCommand.CommandType = CommandType.Text;
                         _adapter.UpdateCommand.Connection = connection;
                         _adapter.UpdateCommand.Transaction = transaction;
                         _adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKDivision", SqlDbType.UniqueIdentifier, 16, "FKDivision"));
                         _adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKEmployeeGroup", SqlDbType.UniqueIdentifier, 16, "FKEmployeeGroup"));
+                        _adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKDivision", SqlDbType.UniqueIdentifier, 16, "FKDivision")).SourceVersion = DataRowVersion.Original;
+                        _adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKEmployeeGroup", SqlDbType.UniqueIdentifier, 16, "FKEmployeeGroup")).SourceVersion = DataRowVersion.Original;
                         _adapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_EmployeeGroupDivisionMembers] WHERE [FKDivision] = @FKDivision AND [FKEmployeeGroup] = @FKEmployeeGroup";
                         _adapter.DeleteCommand.CommandType = CommandType.Text;
                         _adapter.DeleteCommand.Connection = connection;
@@ -336,7 +346,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
                         // Without a transaction, the membership rows written before a failing row
                         // stay committed.
                         SqlDataAdapter _adapter = Get_tblConfig_EmployeeGroupDivisionMembersAdapter();
-                        Update_tblConfig_EmployeeGroupDivisionMembers(table, _adapter);
+                        using (_adapter.SelectCommand.Connection)
+                        using (_adapter)
+                        {
+                            Update_tblConfig_EmployeeGroupDivisionMembers(table, _adapter);
+                        }
                 }
 
                 //<summary>
