@@ -95,7 +95,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_ApplicationConfigurationSettings(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_ApplicationConfigurationSettingsAdapter();
-			Update_ApplicationConfigurationSettings(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_ApplicationConfigurationSettings(table, adapter);
+			}
 		}
 
 		public static void Update_ApplicationConfigurationSettings(DataTable table, SqlConnection connection, SqlTransaction transaction)
@@ -196,7 +200,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_WorkLoad(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_WorkLoadAdapter();
-			Update_tblConfig_WorkLoad(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_WorkLoad(table, adapter);
+			}
 		}
 
 		/// <summary>
