@@ -111,7 +111,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_AlarmConfig(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_AlarmConfigAdapter();
-			Update_tblConfig_AlarmConfig(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_AlarmConfig(table, adapter);
+			}
 		}
 		/// <summary>
 		/// The connection and transaction must belong together. This overload lets the caller roll
