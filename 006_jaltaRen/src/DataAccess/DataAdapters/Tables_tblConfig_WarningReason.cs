@@ -69,7 +69,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_WarningReason(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_WarningReasonAdapter();
-			Update_tblConfig_WarningReason(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_WarningReason(table, adapter);
+			}
 		}
 		/// <summary>
 		/// Pass the transaction that belongs to this connection so every row change commits or
