@@ -106,7 +106,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblCCS_OvertimeType(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblCCS_OvertimeTypeAdapter();
-            Update_tblCCS_OvertimeType(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_OvertimeType(table, adapter);
+            }
         }
 
 
@@ -185,15 +189,17 @@ namespace jaltaRen.DataAccess.DataAdapters
             // The size 1073741823 is 2^30 - 1, the maximum character length of an ntext value, so
             // Value is never truncated on the client side.
             adapter.InsertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Value", System.Data.SqlDbType.NText, 1073741823, "Value"));
-            // This must stay identical to the insert text above, so that new and edited preference
-            // rows both use the upsert.
-            adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [EmployeeID] , [PreferenceID] FROM [tblCCS_Preference] WHERE [EmployeeID] = @EmployeeID AND [PreferenceID] = @PreferenceID) UPDATE [tblCCS_Preference] SET [Value] = @Value WHERE [EmployeeID] = @EmployeeID AND [PreferenceID] = @PreferenceID ELSE INSERT INTO [tblCCS_Preference] ([EmployeeID], [PreferenceID], [Value]) VALUES (@EmployeeID, @PreferenceID, @Value);";
+            // Apart from its leading delete of the original key, this must stay identical to the
+            // insert text above, so that new and edited preference rows both use the upsert.
+            adapter.UpdateCommand.CommandText = "DELETE FROM [tblCCS_Preference] WHERE [EmployeeID] = @Original_EmployeeID AND [PreferenceID] = @Original_PreferenceID AND NOT ([EmployeeID] = @EmployeeID AND [PreferenceID] = @PreferenceID); IF EXISTS(SELECT [EmployeeID] , [PreferenceID] FROM [tblCCS_Preference] WHERE [EmployeeID] = @EmployeeID AND [PreferenceID] = @PreferenceID) UPDATE [tblCCS_Preference] SET [Value] = @Value WHERE [EmployeeID] = @EmployeeID AND [PreferenceID] = @PreferenceID ELSE INSERT INTO [tblCCS_Preference] ([EmployeeID], [PreferenceID], [Value]) VALUES (@EmployeeID, @PreferenceID, @Value);";
             adapter.UpdateCommand.CommandType = System.Data.CommandType.Text;
             adapter.UpdateCommand.Connection = connection;
             adapter.UpdateCommand.Transaction = transaction;
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@EmployeeID", System.Data.SqlDbType.UniqueIdentifier, 16, "EmployeeID"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@PreferenceID", System.Data.SqlDbType.SmallInt, 2, "PreferenceID"));
             adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Value", System.Data.SqlDbType.NText, 1073741823, "Value"));
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_EmployeeID", System.Data.SqlDbType.UniqueIdentifier, 16, "EmployeeID")).SourceVersion = System.Data.DataRowVersion.Original;
+            adapter.UpdateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_PreferenceID", System.Data.SqlDbType.SmallInt, 2, "PreferenceID")).SourceVersion = System.Data.DataRowVersion.Original;
             // Both key parts are needed here. This command has no Value parameter because the
             // delete does not compare it.
             adapter.DeleteCommand.CommandText = "DELETE FROM [tblCCS_Preference] WHERE [EmployeeID] = @EmployeeID AND [PreferenceID] = @PreferenceID";
@@ -212,7 +218,11 @@ namespace jaltaRen.DataAccess.DataAdapters
         public static void Update_tblCCS_Preference(DataTable table)
         {
             SqlDataAdapter adapter = Get_tblCCS_PreferenceAdapter();
-            Update_tblCCS_Preference(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblCCS_Preference(table, adapter);
+            }
         }
 
 
