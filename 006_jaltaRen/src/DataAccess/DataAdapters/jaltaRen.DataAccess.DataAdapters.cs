@@ -79,7 +79,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_Traffic_RouteList(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_Traffic_RouteListAdapter();
-            Update_tblConfig_Traffic_RouteList(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Traffic_RouteList(table, adapter);
+            }
         }
         
         /// <summary>
@@ -177,7 +181,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_Traffic_RoutePlan(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_Traffic_RoutePlanAdapter();
-            Update_tblConfig_Traffic_RoutePlan(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Traffic_RoutePlan(table, adapter);
+            }
         }
         
         /// <summary>
@@ -288,7 +296,11 @@ namespace jaltaRen.DataAccess.DataAdapters {
         /// </summary>
         public static void Update_tblConfig_Trunk(System.Data.DataTable table) {
             System.Data.SqlClient.SqlDataAdapter adapter = Get_tblConfig_TrunkAdapter();
-            Update_tblConfig_Trunk(table, adapter);
+            using (adapter.SelectCommand.Connection)
+            using (adapter)
+            {
+                Update_tblConfig_Trunk(table, adapter);
+            }
         }
         
         /// <summary>
