@@ -69,7 +69,7 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// longer exists in the table is inserted again instead of being reported as a
 			// concurrency conflict. Because the statement always touches exactly one row, insert
 			// and update never trip the adapter's zero-rows check.
-			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKOption] , [FKSubscriberPlan] FROM [tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members] WHERE [FKOption] = @FKOption AND [FKSubscriberPlan] = @FKSubscriberPlan) UPDATE [tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKOption] = @FKOption AND [FKSubscriberPlan] = @FKSubscriberPlan ELSE INSERT INTO [tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members] ([FKOption], [FKSubscriberPlan], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKOption, @FKSubscriberPlan, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";			
+			adapter.UpdateCommand.CommandText = "DELETE FROM [tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members] WHERE [FKOption] = @Original_FKOption AND [FKSubscriberPlan] = @Original_FKSubscriberPlan AND NOT ([FKOption] = @FKOption AND [FKSubscriberPlan] = @FKSubscriberPlan); IF EXISTS(SELECT [FKOption] , [FKSubscriberPlan] FROM [tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members] WHERE [FKOption] = @FKOption AND [FKSubscriberPlan] = @FKSubscriberPlan) UPDATE [tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members] SET [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKOption] = @FKOption AND [FKSubscriberPlan] = @FKSubscriberPlan ELSE INSERT INTO [tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members] ([FKOption], [FKSubscriberPlan], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKOption, @FKSubscriberPlan, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @CreatedByClientId, @ModifiedByClientId);";			
 			adapter.UpdateCommand.CommandType = CommandType.Text;
 			adapter.UpdateCommand.Connection = connection;
 			adapter.UpdateCommand.Transaction = transaction;
@@ -81,6 +81,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedBy", SqlDbType.NVarChar, 255, "ModifiedBy"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedByClientId", SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedByClientId", SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKOption", SqlDbType.UniqueIdentifier, 16, "FKOption")).SourceVersion = DataRowVersion.Original;
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKSubscriberPlan", SqlDbType.UniqueIdentifier, 16, "FKSubscriberPlan")).SourceVersion = DataRowVersion.Original;
 
 			// The delete matches on the key columns only, with no check of other column values. If
 			// the key is already gone, zero rows are affected, and the adapter then raises
@@ -124,7 +126,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 			// The adapter is built on a fresh connection with no transaction. The adapter opens
 			// that connection for the update and closes it again afterwards.
 			SqlDataAdapter adapter = Get_tblConfig_CA_SubscriberPlan_BillingPeriodOption_MembersAdapter();
-			Update_tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_CA_SubscriberPlan_BillingPeriodOption_Members(table, adapter);
+			}
 		}
 
 		/// <summary>
@@ -272,9 +278,9 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@CreatedByClientId", SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
 			adapter.InsertCommand.Parameters.Add(new SqlParameter("@ModifiedByClientId", SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
 
-			// The update text matches the insert text, so both row states end up with the same
+			// The update text ends with the insert text, so both row states end up with the same
 			// outcome for a given key.
-			adapter.UpdateCommand.CommandText = "IF EXISTS(SELECT [FKSubscriberPlan] , [FKDNIS] FROM [tblConfig_CA_SubscriberPlanDNISRates] WHERE [FKSubscriberPlan] = @FKSubscriberPlan AND [FKDNIS] = @FKDNIS) UPDATE [tblConfig_CA_SubscriberPlanDNISRates] SET [FKRate] = @FKRate, [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [FKCallType] = @FKCallType, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKSubscriberPlan] = @FKSubscriberPlan AND [FKDNIS] = @FKDNIS ELSE INSERT INTO [tblConfig_CA_SubscriberPlanDNISRates] ([FKSubscriberPlan], [FKDNIS], [FKRate], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [FKCallType], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKSubscriberPlan, @FKDNIS, @FKRate, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @FKCallType, @CreatedByClientId, @ModifiedByClientId);";			
+			adapter.UpdateCommand.CommandText = "DELETE FROM [tblConfig_CA_SubscriberPlanDNISRates] WHERE [FKSubscriberPlan] = @Original_FKSubscriberPlan AND [FKDNIS] = @Original_FKDNIS AND NOT ([FKSubscriberPlan] = @FKSubscriberPlan AND [FKDNIS] = @FKDNIS); IF EXISTS(SELECT [FKSubscriberPlan] , [FKDNIS] FROM [tblConfig_CA_SubscriberPlanDNISRates] WHERE [FKSubscriberPlan] = @FKSubscriberPlan AND [FKDNIS] = @FKDNIS) UPDATE [tblConfig_CA_SubscriberPlanDNISRates] SET [FKRate] = @FKRate, [CreatedOn] = @CreatedOn, [CreatedBy] = @CreatedBy, [ModifiedOn] = @ModifiedOn, [ModifiedBy] = @ModifiedBy, [FKCallType] = @FKCallType, [CreatedByClientId] = @CreatedByClientId, [ModifiedByClientId] = @ModifiedByClientId WHERE [FKSubscriberPlan] = @FKSubscriberPlan AND [FKDNIS] = @FKDNIS ELSE INSERT INTO [tblConfig_CA_SubscriberPlanDNISRates] ([FKSubscriberPlan], [FKDNIS], [FKRate], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [FKCallType], [CreatedByClientId], [ModifiedByClientId]) VALUES (@FKSubscriberPlan, @FKDNIS, @FKRate, @CreatedOn, @CreatedBy, @ModifiedOn, @ModifiedBy, @FKCallType, @CreatedByClientId, @ModifiedByClientId);";			
 			adapter.UpdateCommand.CommandType = CommandType.Text;
 			adapter.UpdateCommand.Connection = connection;
 			adapter.UpdateCommand.Transaction = transaction;
@@ -288,6 +294,8 @@ namespace jaltaRen.DataAccess.DataAdapters
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@FKCallType", SqlDbType.UniqueIdentifier, 16, "FKCallType"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@CreatedByClientId", SqlDbType.UniqueIdentifier, 16, "CreatedByClientId"));
 			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@ModifiedByClientId", SqlDbType.UniqueIdentifier, 16, "ModifiedByClientId"));
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKSubscriberPlan", SqlDbType.UniqueIdentifier, 16, "FKSubscriberPlan")).SourceVersion = DataRowVersion.Original;
+			adapter.UpdateCommand.Parameters.Add(new SqlParameter("@Original_FKDNIS", SqlDbType.UniqueIdentifier, 16, "FKDNIS")).SourceVersion = DataRowVersion.Original;
 
 			// The delete matches on both key columns and no other column values. A key that is
 			// already gone affects zero rows, and the adapter then raises DBConcurrencyException.
@@ -325,7 +333,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_CA_SubscriberPlanDNISRates(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_CA_SubscriberPlanDNISRatesAdapter();
-			Update_tblConfig_CA_SubscriberPlanDNISRates(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_CA_SubscriberPlanDNISRates(table, adapter);
+			}
 		}
 		
 		/// <summary>
@@ -529,7 +541,11 @@ namespace jaltaRen.DataAccess.DataAdapters
 		public static void Update_tblConfig_CityExchange(DataTable table)
 		{
 			SqlDataAdapter adapter = Get_tblConfig_CityExchangeAdapter();
-			Update_tblConfig_CityExchange(table, adapter);
+			using (adapter.SelectCommand.Connection)
+			using (adapter)
+			{
+				Update_tblConfig_CityExchange(table, adapter);
+			}
 		}
 		
 		/// <summary>
