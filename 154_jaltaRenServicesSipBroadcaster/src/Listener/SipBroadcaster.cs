@@ -134,6 +134,7 @@ namespace jaltaRen.Services.SipBroadcaster.Listener
             catch (Exception ex)
             {
                 Logger.Log(Level.Error,"Could not register {0}, no further actions will be taken. Error: {1}",mRegistrar.Manifest.OCSAppName, ex);
+                throw;
             }
         }
 
