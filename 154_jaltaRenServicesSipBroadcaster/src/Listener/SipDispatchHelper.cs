@@ -118,13 +118,12 @@ namespace jaltaRen.Services.SipBroadcaster.Listener
             string[] fromListData = FromTo.Split(new Char[] { ';' });
             foreach (string data in fromListData)
             {
-                // The first segment that contains "tag" anywhere is taken.
-                if (data.IndexOf("tag") > -1)
+                // The first segment that contains "tag=" anywhere is taken.
+                int tagIndex = data.IndexOf("tag=");
+                if (tagIndex > -1)
                 {
-                    // The first five characters are skipped, which assumes a segment of the form
-                    // "tag=value". For ";tag=abc" that gives "abc". A segment shorter than five
-                    // characters throws.
-                    tagValue = data.Substring(5, data.Length - 5);
+                    // Everything after the "tag=" prefix is taken. For ";tag=abc" that gives "abc".
+                    tagValue = data.Substring(tagIndex + 4);
                     break;
                 }
             }
