@@ -108,7 +108,10 @@ namespace jaltaRen.Services.SipBroadcaster.Listener
                     };
 
                     this.mSipMessages.Enqueue(sipMessage);
-                    this.mMessageProcessingThreadHandle.Set();
+                    if (!this.mIsDisposed)
+                    {
+                        this.mMessageProcessingThreadHandle.Set();
+                    }
                 }
 
             }
@@ -137,7 +140,10 @@ namespace jaltaRen.Services.SipBroadcaster.Listener
                     };
 
                     this.mSipMessages.Enqueue(sipMessage);
-                    this.mMessageProcessingThreadHandle.Set();
+                    if (!this.mIsDisposed)
+                    {
+                        this.mMessageProcessingThreadHandle.Set();
+                    }
                 }
             }
             );
@@ -159,7 +165,10 @@ namespace jaltaRen.Services.SipBroadcaster.Listener
                     // messages get the time they were queued.
                     sipMessage.Timestamp = Stopwatch.GetTimestamp();
                     this.mSipMessages.Enqueue(sipMessage);
-                    this.mMessageProcessingThreadHandle.Set();
+                    if (!this.mIsDisposed)
+                    {
+                        this.mMessageProcessingThreadHandle.Set();
+                    }
                 }
             }
             );
@@ -192,11 +201,18 @@ namespace jaltaRen.Services.SipBroadcaster.Listener
                             SipMessage sipmessage = sipMessageQ.Dequeue();
 
                             // The message is serialized before it is published. If either step
-                            // throws, the rest of the batch is dropped by the Clear in finally and
-                            // is only logged.
-                            this.mSerializer.Serialize(sipmessage);
+                            // throws, the error is logged and the rest of the batch is still
+                            // processed.
+                            try
+                            {
+                                this.mSerializer.Serialize(sipmessage);
 
-                            mReporting.PublishSIPMessage(sipmessage);
+                                mReporting.PublishSIPMessage(sipmessage);
+                            }
+                            catch (Exception exception)
+                            {
+                                Logger.Log(Level.Critical, "Error processing SipMessage: {0}", exception.ToString());
+                            }
 
                         }
                     }
@@ -250,10 +266,16 @@ namespace jaltaRen.Services.SipBroadcaster.Listener
             {
                 this.mMessageProcessingThreadHandle.Set();
                 // The wait is at most one second. If the thread is still busy after that, the
-                // handle is closed under it.
-                this.mMessageProcessingThread.Join(1000);
-                this.mMessageProcessingThreadHandle.Close();
-                this.mSipMessages.Clear();
+                // handle is left open for it.
+                bool stopped = this.mMessageProcessingThread.Join(1000);
+                lock (this.mLocker)
+                {
+                    if (stopped)
+                    {
+                        this.mMessageProcessingThreadHandle.Close();
+                    }
+                    this.mSipMessages.Clear();
+                }
 
                 Logger.Log(Level.Information, "Resources disposed successfully.");
             }
