@@ -58,11 +58,11 @@ namespace jaltaRen.Services.SipBroadcaster
                         while (!done)
                         {
                             Logger.Log(Level.Minimal, "To exit type exit");
-                            var pushAction = Console.ReadLine() ?? String.Empty;
+                            var pushAction = Console.ReadLine() ?? "exit";
 
 
                             // Only the first letter matters: e exits, c clears, r runs. An empty
-                            // line or end of input is logged as an invalid command.
+                            // line is logged as an invalid command; end of input exits.
                             if (pushAction.ToLower().StartsWith("e"))
                             {
                                 mListenerService.Stop();
@@ -92,7 +92,7 @@ namespace jaltaRen.Services.SipBroadcaster
                 else
                 {
                     //Not debugging. Run as a normal service.
-                    ServiceBase.Run(new ServiceBase[] { new ListenerService() });
+                    ServiceBase.Run(new ServiceBase[] { mListenerService = new ListenerService() });
                 }
             }
             catch (Exception ex)
