@@ -165,14 +165,16 @@ namespace jaltaRen.Services.SipBroadcaster
                     // FileShare.ReadWrite lets the file be read while another process still has it
                     // open for writing.
                     fs = new FileStream(uncompressInfo.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                    // The whole raw file is read into one buffer with a single Read call, so the
-                    // file must fit in memory and in an int-sized array.
+                    // The whole raw file is read into one buffer, so the file must fit in memory
+                    // and in an int-sized array.
                     byte[] bytes = new byte[fs.Length];
-                    fs.Read(bytes, 0, bytes.Length);
+                    int total = 0, read;
+                    while (total < bytes.Length && (read = fs.Read(bytes, total, bytes.Length - total)) > 0)
+                        total += read;
 
                     ZipEntry zipEntry = new ZipEntry(uncompressInfo.Name);
                     zipStream.PutNextEntry(zipEntry);
-                    zipStream.Write(bytes, 0, bytes.Length);
+                    zipStream.Write(bytes, 0, total);
                 }
 
                 catch (Exception)
@@ -267,7 +269,7 @@ namespace jaltaRen.Services.SipBroadcaster
             {
                 // Pull out the name and locate the mediaID
                 string dirNameFromRawFile = fileName.Substring(fileName.IndexOf(c_NODEDIRPREFIX)).ToLower();
-                m_mediaID = dirNameFromRawFile.Substring(c_NODEDIRPREFIX.Length, 2);
+                m_mediaID = dirNameFromRawFile.Substring(c_NODEDIRPREFIX.Length, dirNameFromRawFile.IndexOf("\\") - c_NODEDIRPREFIX.Length);
                 string trimmedMediaID = m_mediaID.TrimStart(new char[] { '0' });
                 if (!String.IsNullOrEmpty(trimmedMediaID))
                     m_mediaID = trimmedMediaID;
