@@ -188,18 +188,18 @@ namespace jaltaRen.Services.SipBroadcaster
         #region Private Methods
         /// <summary>
         /// Entered from Start and from the reconnect timer thread. mIsReconnecting makes a second
-        /// entry return early while an attempt is in progress, and the finally block always clears
-        /// it.
+        /// entry return early, before the try, while an attempt is in progress; the attempt's own
+        /// finally block clears it.
         /// </summary>
         private void InitService()
         {
+            if (this.mIsReconnecting)
+            {
+                return;
+            }
+
             try
             {
-                if (this.mIsReconnecting)
-                {
-                    return;
-                }
-
                 Logger.Log(Level.Minimal, "InitService - Initialize Sip Broadcaster service.");
 
                 // Disarms the reconnect timer so it does not fire again during this attempt; the
@@ -244,6 +244,12 @@ namespace jaltaRen.Services.SipBroadcaster
                 // and Bind would add a second registration.
                 this.mKernel.Rebind<Listener.IRegistrar>().To<jaltaRen.Services.SipBroadcaster.Lync.LyncRegistrar>().InSingletonScope();
 
+                if (this.mFrontEndListener != null)
+                {
+                    this.mFrontEndListener.OnServerAgentConnectionChanged -= this.FrontEndListener_OnServerListenerConnectionChanged;
+                    this.mFrontEndListener.Stop();
+                }
+
                 this.mFrontEndListener = this.mKernel.Get<Listener.SipBroadcaster>();
                 this.mFrontEndListener.OnServerAgentConnectionChanged += this.FrontEndListener_OnServerListenerConnectionChanged;
                 this.mFrontEndListener.Start();
@@ -282,7 +288,8 @@ namespace jaltaRen.Services.SipBroadcaster
             sb.AppendLine(String.Format("Maintenance last run on : {0}.", this.mLastMaintenanceWindow));
 
             //Run maintenance on calls on a daily basis
-            if (now.Day != this.mLastMaintenanceWindow.Day)
+            var settings = this.mSipListenerSettings;
+            if (settings != null && now.Day != this.mLastMaintenanceWindow.Day)
             {
                 // Set before the file work, so if archiving throws, maintenance is not retried
                 // until the day changes again.
@@ -290,15 +297,15 @@ namespace jaltaRen.Services.SipBroadcaster
 
                 // For example, with 7 days at 10:00 on the 15th, files older than 10:00 on the 8th
                 // are zipped.
-                DateTime zipThreshold = DateTime.Now.Subtract(new System.TimeSpan(this.mSipListenerSettings.ZipFilesOlderThanXDays, 0, 0, 0));
-                Logger.Log(Level.Minimal, "Archiving Sip DataDirectory files older than: {0} days [{1}].", this.mSipListenerSettings.ZipFilesOlderThanXDays, zipThreshold);
+                DateTime zipThreshold = DateTime.Now.Subtract(new System.TimeSpan(settings.ZipFilesOlderThanXDays, 0, 0, 0));
+                Logger.Log(Level.Minimal, "Archiving Sip DataDirectory files older than: {0} days [{1}].", settings.ZipFilesOlderThanXDays, zipThreshold);
 
                 FileUtil.CompressRawDataFilesForDirectory(this.mSipDataDirectory, zipThreshold);
 
                 // Deletion is meant for the zip files made above; normally this threshold is the
                 // longer of the two.
-                DateTime deleteThreshold = DateTime.Now.Subtract(new System.TimeSpan(this.mSipListenerSettings.DeleteFilesOlderThanXDays, 0, 0, 0));
-                Logger.Log(Level.Minimal, "Deleting zip files in Sip DataDirectory older than: {0} days [{1}].", this.mSipListenerSettings.DeleteFilesOlderThanXDays, deleteThreshold);
+                DateTime deleteThreshold = DateTime.Now.Subtract(new System.TimeSpan(settings.DeleteFilesOlderThanXDays, 0, 0, 0));
+                Logger.Log(Level.Minimal, "Deleting zip files in Sip DataDirectory older than: {0} days [{1}].", settings.DeleteFilesOlderThanXDays, deleteThreshold);
 
                 FileUtil.DeleteZippedSipDataFiles(this.mSipDataDirectory, deleteThreshold);
             }
@@ -440,13 +447,15 @@ namespace jaltaRen.Services.SipBroadcaster
             try
             {
                 // Check if Lync 2013 is running.
-                System.ServiceProcess.ServiceController sc = new System.ServiceProcess.ServiceController("RtcSrv");
-                // Reading Status throws when no service has that name; the catch treats that as
-                // not running.
-                is_up = sc.Status == ServiceControllerStatus.Running;
-                if (is_up)
+                using (System.ServiceProcess.ServiceController sc = new System.ServiceProcess.ServiceController("RtcSrv"))
                 {
-                    return true;
+                    // Reading Status throws when no service has that name; the catch treats that as
+                    // not running.
+                    is_up = sc.Status == ServiceControllerStatus.Running;
+                    if (is_up)
+                    {
+                        return true;
+                    }
                 }
             }
             catch (Exception ex)
@@ -458,11 +467,13 @@ namespace jaltaRen.Services.SipBroadcaster
             {
 
                 // Check if we are using Skype for Business.
-                System.ServiceProcess.ServiceController sc = new System.ServiceProcess.ServiceController("RTCSrv");
-                is_up = sc.Status == ServiceControllerStatus.Running;
-                if (is_up)
+                using (System.ServiceProcess.ServiceController sc = new System.ServiceProcess.ServiceController("RTCSrv"))
                 {
-                    return true;
+                    is_up = sc.Status == ServiceControllerStatus.Running;
+                    if (is_up)
+                    {
+                        return true;
+                    }
                 }
             }
             catch (Exception ex)
