@@ -67,6 +67,8 @@ namespace jaltaRen.Services.SipBroadcaster.Sip
 
         private readonly object mLocker = new object();
 
+        private int mPendingSerializations;
+
         #endregion
 
         #region Constructors
@@ -164,12 +166,17 @@ namespace jaltaRen.Services.SipBroadcaster.Sip
             // The message is queued from a thread-pool task so the caller never waits on the lock.
             // Messages queued from separate tasks can therefore reach the queue in a different
             // order than the calls were made.
+            Interlocked.Increment(ref mPendingSerializations);
             Task.Factory.StartNew(() =>
                 {
                     lock (mLocker)
                     {
-                        _sipMessages.Enqueue(sipMessage);
-                        mDispatchThreadHandle.Set();
+                        if (!mIsDisposed)
+                        {
+                            _sipMessages.Enqueue(sipMessage);
+                            mDispatchThreadHandle.Set();
+                        }
+                        Interlocked.Decrement(ref mPendingSerializations);
                     }
                 });
         }
@@ -258,7 +265,7 @@ namespace jaltaRen.Services.SipBroadcaster.Sip
             bool isFlushed = false;
             while (!isFlushed)
             {
-                while (_sipMessages.Count > 0)
+                while (HasPendingMessages())
                 {
                     Thread.Sleep(1);
                 }
@@ -270,7 +277,15 @@ namespace jaltaRen.Services.SipBroadcaster.Sip
                 }
                 // Both conditions are checked again because a message can arrive between the two
                 // waits above.
-                isFlushed = _sipMessages.Count == 0 && mSerializeThread.ThreadState == ThreadState.WaitSleepJoin;
+                isFlushed = !HasPendingMessages() && mSerializeThread.ThreadState == ThreadState.WaitSleepJoin;
+            }
+        }
+
+        private bool HasPendingMessages()
+        {
+            lock (mLocker)
+            {
+                return mPendingSerializations > 0 || _sipMessages.Count > 0;
             }
         }
 
@@ -708,7 +723,7 @@ namespace jaltaRen.Services.SipBroadcaster.Sip
                 // still being appended to.
                 while ((message = reader.ReadLine()) != null)
                 {
-                    string[] fields = message.Split('|');
+                    string[] fields = message.Split(FieldDelimeter);
                     string recordType = fields[SipRecordFormat.RecordHeader];
                     if (string.Equals(recordType, RequestHeader, StringComparison.Ordinal))
                     {
@@ -722,6 +737,10 @@ namespace jaltaRen.Services.SipBroadcaster.Sip
                     else if (string.Equals(recordType, ResponseHeader, StringComparison.Ordinal))
                     {
                         SipResponse sipResponse = DeserializeResponse(fields);
+                        if (sipResponse == null)
+                        {
+                            continue;
+                        }
                         string callId = sipResponse.GetFirstHeader(Header.StandardHeaderType.CallId).Value;
                         string cSeq = sipResponse.GetFirstHeader(Header.StandardHeaderType.CSeq).Value;
                         // A response is linked to the first earlier request in the same file with
@@ -774,6 +793,8 @@ namespace jaltaRen.Services.SipBroadcaster.Sip
                     Method = fields[SipRequestRecordFormat.Method],
                     RequestUri = fields[SipRequestRecordFormat.RequestUri]
                 };
+            sipRequest.AddHeader(new Header(Header.StandardHeaderType.CSeq, fields[SipRequestRecordFormat.CseqHeader]));
+            sipRequest.AddHeader(new Header(Header.StandardHeaderType.CallId, fields[SipRequestRecordFormat.CallIdHeader]));
             sipRequest.AddHeader(new Header(Header.StandardHeaderType.From, fields[SipRequestRecordFormat.FromHeader]));
             sipRequest.AddHeader(new Header(Header.StandardHeaderType.To, fields[SipRequestRecordFormat.ToHeader]));
             sipRequest.AddHeader(new Header(Header.StandardHeaderType.AssertedIdentity, fields[SipRequestRecordFormat.AssertedIdentityHeader]));
@@ -804,6 +825,8 @@ namespace jaltaRen.Services.SipBroadcaster.Sip
                     StatusCode = Int32.Parse(fields[SipResponseRecordFormat.StatusCode]),
                     ReasonPhrase = fields[SipResponseRecordFormat.ReasonPhrase]
                 };
+            sipResponse.AddHeader(new Header(Header.StandardHeaderType.CSeq, fields[SipResponseRecordFormat.CseqHeader]));
+            sipResponse.AddHeader(new Header(Header.StandardHeaderType.CallId, fields[SipResponseRecordFormat.CallIdHeader]));
 
             return sipResponse;
         }
@@ -1082,15 +1105,20 @@ namespace jaltaRen.Services.SipBroadcaster.Sip
             }
 
             // The flag is set before the event is signalled, so the woken loop sees it and exits.
-            // Join waits at most one second; the writer is closed after that whether or not the
-            // thread has finished.
-            mIsDisposed = true;
-            mDispatchThreadHandle.Set();
-            // Waits up to one second for the loop to exit.
-            mSerializeThread.Join(1000);
-            mDispatchThreadHandle.Close();
-            // Messages still queued at this point are discarded without being written.
-            _sipMessages.Clear();
+            // Join waits for the thread to finish before the writer is closed.
+            lock (mLocker)
+            {
+                mIsDisposed = true;
+                mDispatchThreadHandle.Set();
+            }
+            // Waits for the loop to exit.
+            mSerializeThread.Join();
+            lock (mLocker)
+            {
+                mDispatchThreadHandle.Close();
+                // Messages still queued at this point are discarded without being written.
+                _sipMessages.Clear();
+            }
             Logger.Log(Framework.Common.Logging.Level.Debug, "Disposing resources...");
             try
             {
@@ -1229,37 +1257,37 @@ namespace jaltaRen.Services.SipBroadcaster.Sip
         {
             public const int Method = 3;
 
-            public const int RequestUri = 4;
+            public const int RequestUri = 5;
 
-            public const int CseqHeader = 5;
+            public const int CseqHeader = 6;
 
-            public const int CallIdHeader = 6;
+            public const int CallIdHeader = 7;
 
-            public const int FromHeader = 7;
+            public const int FromHeader = 8;
 
-            public const int ToHeader = 8;
+            public const int ToHeader = 9;
 
-            public const int AssertedIdentityHeader = 9;
+            public const int AssertedIdentityHeader = 10;
 
-            public const int ContactHeader = 10;
+            public const int ContactHeader = 11;
 
-            public const int ViaHeader = 11;
+            public const int ViaHeader = 12;
 
-            public const int ApplicationViaHeader = 12;
+            public const int ApplicationViaHeader = 13;
 
-            public const int HistoryInfoHeader = 13;
+            public const int HistoryInfoHeader = 14;
 
-            public const int MaxForwardsHeader = 14;
+            public const int MaxForwardsHeader = 15;
 
-            public const int ReferToHeader = 15;
+            public const int ReferToHeader = 16;
 
-            public const int ReferredByHeader = 16;
+            public const int ReferredByHeader = 17;
 
-            public const int AcdHeader = 17;
+            public const int AcdHeader = 18;
 
-            public const int TransferTypeHeader = 18;
+            public const int TransferTypeHeader = 19;
 
-            public const int Content = 19;
+            public const int Content = 20;
         }
 
         /// <summary>
