@@ -2,6 +2,7 @@ namespace jaltaRen.Services.SipBroadcaster
 {
     using System;
     using System.Threading;
+    using Framework.Common.Logging;
 
     /// <summary>
     /// An Audit of Resources on the system
@@ -69,7 +70,7 @@ namespace jaltaRen.Services.SipBroadcaster
         private void OnTimerElapsed(object aState)
         {
             // Invoke the Completion Function Asynchronously
-            this.mActivityDel.BeginInvoke(this.TimerCallback, null);
+            this.mActivityDel.BeginInvoke(this.TimerCallback, this.mActivityDel);
         }
 
         /// <summary>
@@ -78,6 +79,16 @@ namespace jaltaRen.Services.SipBroadcaster
         /// <param name="ar">IAsyncResult of the asynchronous invocation</param>
         private void TimerCallback(IAsyncResult ar)
         {
+            // EndInvoke rethrows what the activity threw; it is logged here, because an exception
+            // left to escape this pool-thread callback would end the process.
+            try
+            {
+                ((HandleActivity)ar.AsyncState).EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(Level.Error, "SystemAudit - The audit activity failed. Error: {0}", ex);
+            }
         }
 
         /// <summary>
