@@ -52,8 +52,8 @@ namespace DeploymentVerificationLibrary
         /// <returns>The created Manifest</returns>
         public Manifest CreateManifest(string pathsToScanControlFilePath, bool controlFilesAreUsingRelativeLocations, string fileTypeExclusionListControlFilePath = null, string fileExclusionListControlFilePath = null, string folderExclusionListControlFilePath = null, string fileNameExclusionListControlFilePath = null, string pathToRoot = null)
         {
-            // Each line of a control file is one entry. Blank lines are kept as entries.
-            var pathsToScan = File.ReadAllLines(pathsToScanControlFilePath);
+            // Each line of a control file is one entry. Blank lines are kept as entries, except blank paths to scan when locations are not relative.
+            var pathsToScan = File.ReadAllLines(pathsToScanControlFilePath).Where(path => controlFilesAreUsingRelativeLocations || !string.IsNullOrWhiteSpace(path)).ToArray();
             var arrayOfFileTypeExclusions = fileTypeExclusionListControlFilePath == null ? new string[0] : File.ReadAllLines(fileTypeExclusionListControlFilePath);
             var arrayOfFileExclusions = fileExclusionListControlFilePath == null ? new string[0] : File.ReadAllLines(fileExclusionListControlFilePath);
             var arrayOfFolderExclusions = folderExclusionListControlFilePath == null ? new string[0] : File.ReadAllLines(folderExclusionListControlFilePath);
