@@ -78,6 +78,7 @@ namespace DeploymentVerificationLibrary.ManifestInformation
                 // Direct children are set here, because GetAllFolders excludes this folder.
                 fileNode.location = name;
             });
+            ChildrenFolderNodes.ForEach(childFolder => childFolder.location = name);
             // set all child folders to relative
             GetAllFolders().ForEach(folder =>
             {
