@@ -14,9 +14,9 @@ namespace DeploymentVerificationLibrary
         /// <param name="pathToResultFile">The result file</param>
         public void Serialize(Manifest manifest, string pathToResultFile)
         {
-            // GetDirectoryName is null or empty for a bare file name, and Directory.Exists then
-            // returns false, so CreateDirectory throws.
-            if (!Directory.Exists(System.IO.Path.GetDirectoryName(pathToResultFile)))
+            // GetDirectoryName is null or empty for a bare file name; the file then goes
+            // to the current directory and no directory is created.
+            if (!string.IsNullOrEmpty(System.IO.Path.GetDirectoryName(pathToResultFile)) && !Directory.Exists(System.IO.Path.GetDirectoryName(pathToResultFile)))
             {
                 Directory.CreateDirectory(System.IO.Path.GetDirectoryName(pathToResultFile));
             }
