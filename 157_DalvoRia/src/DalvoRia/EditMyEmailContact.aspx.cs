@@ -108,6 +108,11 @@ namespace DalvoRia
         private void GetExistingContact(Guid aContactId)
         {
             Contact contact = Entity<Contact>.GetByID(aContactId);
+            if (!contact.FKUser.Equals(Guid.Empty) && !LoginHelper.GetSessionUserKey().Equals(contact.FKUser))
+            {
+                this.Response.Redirect("MyEmailContacts.aspx?pageTitleKey=274&sectionTitleKey=13");
+                return;
+            }
             txtFirstName.Value = contact.FirstName;
             txtLastName.Value = contact.LastName;
             txtEmailAddress.Value = contact.EmailAddress;
@@ -123,6 +128,10 @@ namespace DalvoRia
 
         private void btnSave_Click(object sender, EventArgs e)
         {
+            if (!this.IsValid)
+            {
+                return;
+            }
             SaveContact();
             this.Response.Redirect("MyEmailContacts.aspx?pageTitleKey=274&sectionTitleKey=13");
         }
@@ -149,6 +158,10 @@ namespace DalvoRia
             {
                 Guid contactId = new Guid(this.ViewState[VIEWSTATE_PKEY].ToString());
                 Contact existingContact = Entity<Contact>.GetByID(contactId);
+                if (!existingContact.FKUser.Equals(Guid.Empty) && !LoginHelper.GetSessionUserKey().Equals(existingContact.FKUser))
+                {
+                    return;
+                }
                 existingContact.FirstName = txtFirstName.Value;
                 existingContact.LastName = txtLastName.Value;
                 existingContact.EmailAddress = txtEmailAddress.Value;
@@ -158,6 +171,10 @@ namespace DalvoRia
 
         private void btnSaveAndAdd_Click(object sender, EventArgs e)
         {
+            if (!this.IsValid)
+            {
+                return;
+            }
             SaveContact();
             btnClear_Click(null, null);
             this.ViewState[VIEWSTATE_MODE] = StateManagement.AddNew;
