@@ -148,9 +148,9 @@ namespace jaltaRen.Configuration.Business
 
 		public override void Update()
 		{
-			// This always saves the agent as active, whatever the Active value is. Node and
+			// This saves the agent with its current Active value. Node and
 			// failover keys are not passed.
-			_AgentData.Update(_intID, _sFirstName, _sLastName, _strReporting, _intEmployeeID, _iFKMasterAgent, _hlstNodes, _intSite, true);
+			_AgentData.Update(_intID, _sFirstName, _sLastName, _strReporting, _intEmployeeID, _iFKMasterAgent, _hlstNodes, _intSite, _active);
 			_dtLastModified = DateTime.Now;
 		}
 
@@ -214,7 +214,11 @@ namespace jaltaRen.Configuration.Business
 		public static void SetAgentsToEmployeeName(Guid EmpPkey, string connStr, Guid secRole)
 		{
             Data.Agent AgentData = new Data.Agent(connStr, secRole);
-            AgentData.SetAgentsToEmployeeName(EmpPkey);
+            try {
+                AgentData.SetAgentsToEmployeeName(EmpPkey);
+            } finally {
+                AgentData.Dispose();
+            }
 
 		}
 
