@@ -195,15 +195,15 @@ namespace jaltaRen.Configuration.Business
 		
 		public override void AddNew()
 		{
-			// The group is always created as active, regardless of _active.
-			_intID = _AgentGroupData.AddNew(_strName, _strReporting, _intDialable, _intNode, this.FailOver, true);
+			// The group is stored with its current active state.
+			_intID = _AgentGroupData.AddNew(_strName, _strReporting, _intDialable, _intNode, this.FailOver, _active);
 			_dtLastModified = DateTime.Now;
 		}
 
 		public void AddNew(string vstrName, string vstrReporting, string vstrDialable, Guid vintNode, Guid vFailOver, bool vActive)
 		{
-			// The vActive argument only sets the in-memory flag. Storage always gets true.
-			_intID = _AgentGroupData.AddNew(vstrName, vstrReporting, vstrDialable, vintNode,vFailOver, true);
+			// The vActive argument sets both the stored and the in-memory flag.
+			_intID = _AgentGroupData.AddNew(vstrName, vstrReporting, vstrDialable, vintNode,vFailOver, vActive);
 			_strName = vstrName;
 			_strReporting = vstrReporting;
 			_intNode = vintNode;
@@ -215,8 +215,8 @@ namespace jaltaRen.Configuration.Business
 
 		public override void Update()
 		{
-			// Always saves the group as active.
-			_AgentGroupData.Update(_intID, _strName, _strReporting, _intDialable, _intNode, this.FailOver, true);
+			// Saves the group's current active state.
+			_AgentGroupData.Update(_intID, _strName, _strReporting, _intDialable, _intNode, this.FailOver, _active);
 			_dtLastModified = DateTime.Now;
 		}	
 
