@@ -89,10 +89,10 @@ namespace jaltaRen.Configuration.Business
 				Reporting = Conversions.ToString(vData.Rows[0]["Reporting"]);
 				Name = Conversions.ToString(vData.Rows[0]["Name"]);
 				_dtLastModified = Conversions.ToDate(vData.Rows[0]["LastModified"]);
-				_guidPkey = vData.Rows[0]["PKey"] != null ? (System.Guid)vData.Rows[0]["PKey"] : default(System.Guid);
-				_NodeId = vData.Rows[0]["NodePkey"] != null ? (System.Guid)vData.Rows[0]["NodePkey"] : default(System.Guid);
+				_guidPkey = vData.Rows[0]["PKey"] != System.DBNull.Value ? (System.Guid)vData.Rows[0]["PKey"] : default(System.Guid);
+				_NodeId = vData.Rows[0]["NodePkey"] != System.DBNull.Value ? (System.Guid)vData.Rows[0]["NodePkey"] : default(System.Guid);
 				// SiteId comes only from the loaded row, since it has no setter.
-				_SiteId = vData.Rows[0]["SitePkey"] != null ? (System.Guid)vData.Rows[0]["SitePkey"] : default(System.Guid);
+				_SiteId = vData.Rows[0]["SitePkey"] != System.DBNull.Value ? (System.Guid)vData.Rows[0]["SitePkey"] : default(System.Guid);
 			}
 		}
 	}
