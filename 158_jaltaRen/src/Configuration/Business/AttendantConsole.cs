@@ -85,11 +85,11 @@ namespace jaltaRen.Configuration.Business
 			{
 				Reporting = Conversions.ToString(vData.Rows[0]["Reporting"]);
 				Name = Conversions.ToString(vData.Rows[0]["Name"]);
-				_guidPkey = vData.Rows[0]["PKey"] != null ? (System.Guid)vData.Rows[0]["PKey"] : default(System.Guid);
+				_guidPkey = vData.Rows[0]["PKey"] is System.Guid ? (System.Guid)vData.Rows[0]["PKey"] : default(System.Guid);
 				_dtLastModified = Conversions.ToDate(vData.Rows[0]["LastModified"]);
-				_NodeId = vData.Rows[0]["NodePkey"] != null ? (System.Guid)vData.Rows[0]["NodePkey"] : default(System.Guid);
+				_NodeId = vData.Rows[0]["NodePkey"] is System.Guid ? (System.Guid)vData.Rows[0]["NodePkey"] : default(System.Guid);
 				// SiteId is read-only and is populated only here.
-				_SiteId = vData.Rows[0]["SitePkey"] != null ? (System.Guid)vData.Rows[0]["SitePkey"] : default(System.Guid);
+				_SiteId = vData.Rows[0]["SitePkey"] is System.Guid ? (System.Guid)vData.Rows[0]["SitePkey"] : default(System.Guid);
 			}
 		}
 
