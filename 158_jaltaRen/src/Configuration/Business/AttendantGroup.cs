@@ -86,11 +86,11 @@ namespace jaltaRen.Configuration.Business
 			{
 				Reporting = Conversions.ToString(vData.Rows[0]["Reporting"]);
 				Name = Conversions.ToString(vData.Rows[0]["Name"]);
-				_guidPkey = vData.Rows[0]["PKey"] != null ? (System.Guid)vData.Rows[0]["PKey"] : default(System.Guid);
+				_guidPkey = !vData.Rows[0].IsNull("PKey") ? (System.Guid)vData.Rows[0]["PKey"] : default(System.Guid);
 				_dtLastModified = Conversions.ToDate(vData.Rows[0]["LastModified"]);
-				_NodeId = vData.Rows[0]["NodePkey"] != null ? (System.Guid)vData.Rows[0]["NodePkey"] : default(System.Guid);
+				_NodeId = !vData.Rows[0].IsNull("NodePkey") ? (System.Guid)vData.Rows[0]["NodePkey"] : default(System.Guid);
 				// SiteId has no setter, so it changes only through this load.
-				_SiteId = vData.Rows[0]["SitePkey"] != null ? (System.Guid)vData.Rows[0]["SitePkey"] : default(System.Guid);
+				_SiteId = !vData.Rows[0].IsNull("SitePkey") ? (System.Guid)vData.Rows[0]["SitePkey"] : default(System.Guid);
 			}
 		}
 	}
