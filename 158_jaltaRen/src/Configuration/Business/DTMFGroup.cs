@@ -82,6 +82,8 @@ namespace jaltaRen.Configuration.Business
 			// layer writes the argument back, it is converted to a Guid and replaces the stored
 			// key.
 			NewLateBinding.LateCall(base._DataLayer, null, "Delete", arguments, null, null, copyBack, true);
+			// Delete returns nothing and throws on failure, so getting here means it succeeded.
+			result = true;
 			if (copyBack[0])
 			{
 				this._guidPkey = (Guid)Conversions.ChangeType(arguments[0], typeof(Guid));
@@ -102,8 +104,8 @@ namespace jaltaRen.Configuration.Business
 				base.Name = Conversions.ToString(vData.Rows[0]["Name"]);
 				this._guidPkey = ((vData.Rows[0]["PKey"] == null) ? new Guid() : ((Guid)vData.Rows[0]["PKey"]));
 				base._dtLastModified = Conversions.ToDate(vData.Rows[0]["LastModified"]);
-				this._NodeId = ((vData.Rows[0]["NodePkey"] == null) ? new Guid() : ((Guid)vData.Rows[0]["NodePkey"]));
-				this._SiteId = ((vData.Rows[0]["SitePkey"] == null) ? new Guid() : ((Guid)vData.Rows[0]["SitePkey"]));
+				this._NodeId = ((vData.Rows[0]["NodePkey"] == DBNull.Value) ? new Guid() : ((Guid)vData.Rows[0]["NodePkey"]));
+				this._SiteId = ((vData.Rows[0]["SitePkey"] == DBNull.Value) ? new Guid() : ((Guid)vData.Rows[0]["SitePkey"]));
 			}
 		}
 	}
