@@ -447,8 +447,8 @@ namespace jaltaRen.Configuration.Business {
                 // the constructors use for "none".
                 _Supervisor = (System.Guid)(System.Convert.IsDBNull(vData.Rows[0]["FKSupervisor"]) ? System.Guid.Empty : vData.Rows[0]["FKSupervisor"]);
                 _BusinessPhone = Cnvrt.ToString(System.Convert.IsDBNull(vData.Rows[0]["BUSPHONE"]) ? string.Empty : vData.Rows[0]["BUSPHONE"]);
-                // The null test is on FAXNUMBER, but the value comes from OpenMediaNumber.
-                _FaxNumber = Cnvrt.ToString(System.Convert.IsDBNull(vData.Rows[0]["FAXNUMBER"]) ? string.Empty : vData.Rows[0]["OpenMediaNumber"]);
+                // The null test and the value both use FAXNUMBER.
+                _FaxNumber = Cnvrt.ToString(System.Convert.IsDBNull(vData.Rows[0]["FAXNUMBER"]) ? string.Empty : vData.Rows[0]["FAXNUMBER"]);
                 _PhoneNumber = Cnvrt.ToString(System.Convert.IsDBNull(vData.Rows[0]["HOMEPHONE"]) ? string.Empty : vData.Rows[0]["HOMEPHONE"]);
                 _StreetAddress = Cnvrt.ToString(System.Convert.IsDBNull(vData.Rows[0]["STREETADDRESS"]) ? string.Empty : vData.Rows[0]["STREETADDRESS"]);
                 _City = Cnvrt.ToString(System.Convert.IsDBNull(vData.Rows[0]["CITY"]) ? string.Empty : vData.Rows[0]["CITY"]);
@@ -493,10 +493,14 @@ namespace jaltaRen.Configuration.Business {
                 // The row is deleted before the scheduling message is queued. If the delete
                 // throws, no remove message is sent.
                 Data.Employee objEmployee = new Data.Employee(connstr);
-
-                objEmployee.Delete(intID);
-
-                objEmployee.Dispose();
+                try
+                {
+                    objEmployee.Delete(intID);
+                }
+                finally
+                {
+                    objEmployee.Dispose();
+                }
                 //notify 6120
                 PersonelChanges objChanges = new PersonelChanges();
                 objChanges.PersonChange(intID, Notify6120.Action.remove);
@@ -574,10 +578,14 @@ namespace jaltaRen.Configuration.Business {
             // One data call deletes the whole list. After that, one message holds a remove entry
             // for every ID and is sent once.
             Data.Employee objEmployee = new Data.Employee(connstr);
-
-            objEmployee.Delete(intIDs);
-
-            objEmployee.Dispose();
+            try
+            {
+                objEmployee.Delete(intIDs);
+            }
+            finally
+            {
+                objEmployee.Dispose();
+            }
             //notify 6120
             PersonelChanges objChanges = new PersonelChanges();
             // Every element must be a boxed Guid. Any other type makes the cast throw after the
@@ -611,7 +619,14 @@ namespace jaltaRen.Configuration.Business {
         public static void CreateAdminAccount(string ConnStr, int language)
         {
             Data.Employee objEmp = new Data.Employee(ConnStr);
-            objEmp.CreateDefaultAdminAccount(language);
+            try
+            {
+                objEmp.CreateDefaultAdminAccount(language);
+            }
+            finally
+            {
+                objEmp.Dispose();
+            }
         }
 
         ///<summary>
@@ -620,7 +635,14 @@ namespace jaltaRen.Configuration.Business {
         public static void SetAssociatedDeviceNamesToEmployeeNameForAllEmployees(string ConnStr)
         {
             Data.Employee objEmp = new Data.Employee(ConnStr);
-            objEmp.SetAssociatedDeviceNamesToEmployeeNameForAllEmployees();
+            try
+            {
+                objEmp.SetAssociatedDeviceNamesToEmployeeNameForAllEmployees();
+            }
+            finally
+            {
+                objEmp.Dispose();
+            }
         }
 
         ///<summary>
