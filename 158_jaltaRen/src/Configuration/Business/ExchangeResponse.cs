@@ -123,15 +123,22 @@ namespace jaltaRen.Configuration.Business
             // One instance inserts two records. AddNew replaces the ID each time, so afterwards
             // the object refers to the second response.
             ExchangeResponse objResp = new ExchangeResponse(ConnStr);
-            var LSM = new PFResourceManager();
-            // The first pair comes from the keys "5" and "6". The second pair comes from named
-            // keys.
-            objResp.Description = LSM.GetString("5");
-            objResp.Body = LSM.GetString("6");
-            objResp.AddNew();
-            objResp.Description = LSM.GetString("defaultResponseClosed_Desc");
-            objResp.Body = LSM.GetString("defaultResponseClosed_Body");
-            objResp.AddNew();
+            try
+            {
+                var LSM = new PFResourceManager();
+                // The first pair comes from the keys "5" and "6". The second pair comes from named
+                // keys.
+                objResp.Description = LSM.GetString("5");
+                objResp.Body = LSM.GetString("6");
+                objResp.AddNew();
+                objResp.Description = LSM.GetString("defaultResponseClosed_Desc");
+                objResp.Body = LSM.GetString("defaultResponseClosed_Body");
+                objResp.AddNew();
+            }
+            finally
+            {
+                objResp.Dispose();
+            }
         }
 
         #endregion
