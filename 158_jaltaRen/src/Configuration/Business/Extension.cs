@@ -208,7 +208,7 @@ namespace jaltaRen.Configuration.Business
                 throw new PFDataException(NO_COSTING_LICENSE_AVAIL);
             }
 
-            _ExtensionData.Update(_strName, _strReporting, _intNode, _intID, _isCosted, _ApplyToAllExtensions, FailOver, IsResiliant, _ExtensionType, true);
+            _ExtensionData.Update(_strName, _strReporting, _intNode, _intID, _isCosted, _ApplyToAllExtensions, FailOver, IsResiliant, _ExtensionType, _active);
             _dtLastModified = System.DateTime.Now;
 
         }
@@ -261,12 +261,19 @@ namespace jaltaRen.Configuration.Business
 
 
         /// <summary>
-        /// Uses its own data-layer object, which is not disposed here.
+        /// Uses its own data-layer object, which is disposed here.
         /// </summary>
         public static void SetExtensionsToEmployeeName(Guid EmpPkey, string connStr, Guid secRole)
         {
             ConfigurationData.Extension extData = new ConfigurationData.Extension(connStr, secRole);
-            extData.SetExtensionsToEmployeeName(EmpPkey);
+            try
+            {
+                extData.SetExtensionsToEmployeeName(EmpPkey);
+            }
+            finally
+            {
+                extData.Dispose();
+            }
         }
 
     }
