@@ -142,14 +142,15 @@ namespace jaltaRen.Configuration.Business
             _DataLayer = _ExtensionGroupData;
         }
         /// <summary>
-        /// The base constructor calls getIndividual before the IQueue data layer is assigned, so
-        /// the load runs through the base data layer.
+        /// getIndividual is called after the IQueue data layer is assigned, so the load runs
+        /// through the IQueue data layer.
         /// </summary>
-        public IQueueExtensionGroup(Guid vintExtensionGroupID, string vstrConnString) : base(vintExtensionGroupID, vstrConnString)
+        public IQueueExtensionGroup(Guid vintExtensionGroupID, string vstrConnString) : base(vstrConnString)
         {
             _ConnString = vstrConnString;
             _ExtensionGroupData = new ConfigurationData.IQueueExtensionGroup(_ConnString);
             _DataLayer = _ExtensionGroupData;
+            getIndividual(vintExtensionGroupID);
         }
 
         /// <summary>
@@ -194,10 +195,11 @@ namespace jaltaRen.Configuration.Business
 
         #region "Implements IDisposable"
         /// <summary>
-        /// Only the IQueue data layer is disposed here. The one the base class created is not.
+        /// Both the IQueue data layer and the one the base class created are disposed here.
         /// </summary>
         public override void Dispose()
         {
+            base.Dispose();
             _DataLayer = null;
             _ExtensionGroupData.Dispose();
         }
