@@ -66,22 +66,28 @@ namespace jaltaRen.Configuration.Business
         }
 
         /// <summary>
-        /// Here the removal message is queued before the row is deleted, so if the delete fails the
-        /// telephone system has still been told to remove the code.
+        /// Here the row is deleted before the removal message is queued, so if the delete fails the
+        /// telephone system is not told to remove the code.
         /// </summary>
         public static void Delete(Guid intID, string connstr)
         {
             MBR objMb = new MBR(connstr);
+            try
+            {
+                objMb.Delete(intID);
+            }
+            finally
+            {
+                objMb.Dispose();
+            }
             MakeBusyChanges Notifier = new MakeBusyChanges();
             Notifier.AddReasonCodeChange(intID.ToString(), Notify6120.Action.remove);
             Notifier.SendToMSMQ();
-            objMb.Delete(intID);
-            objMb.Dispose();
         }
 
 
         /// <summary>
-        /// All removals go in a single message, which is sent before the rows are deleted. An empty
+        /// All removals go in a single message, which is sent after the rows are deleted. An empty
         /// list sends a message with no changes.
         /// </summary>
         public static void DeleteList(ArrayList intIDs, string connstr)
@@ -96,10 +102,16 @@ namespace jaltaRen.Configuration.Business
                     Notifier.AddReasonCodeChange(intIDs[i].ToString(), Notify6120.Action.remove);
                 }
             }
+            try
+            {
+                objMb.Delete(intIDs);
+            }
+            finally
+            {
+                objMb.Dispose();
+            }
             Notifier.SendToMSMQ();
             Notifier = null;
-            objMb.Delete(intIDs);
-            objMb.Dispose();
         }
 
 
@@ -131,12 +143,19 @@ namespace jaltaRen.Configuration.Business
         #endregion
         #region "Public Static Methods"
         /// <summary>
-        /// The data-layer object created here is not disposed.
+        /// The data-layer object created here is disposed once the default code is created.
         /// </summary>
         public static void CreateDefaultMakeBusyCode(string ConnStr)
         {
             MBR objMB = new MBR(ConnStr);
-            objMB.CreateDefaultMakeBusy();
+            try
+            {
+                objMB.CreateDefaultMakeBusy();
+            }
+            finally
+            {
+                objMB.Dispose();
+            }
         }
         #endregion
     }
