@@ -68,6 +68,7 @@ namespace jaltaRen.Configuration.Business
 			_ConnString = vstrConnString;
 			_QueueData = new jaltaRen.Configuration.Data.Queue(_ConnString, iSecurityRoleID);
 			_DataLayer = _QueueData;
+            _iSecurityRoleID = iSecurityRoleID;
             _intNodeKey = System.Guid.Empty;
             _intBusinessHourProfileForRealTimeAndReporting = System.Guid.Empty;
 
