@@ -235,6 +235,7 @@ namespace jaltaRen.Configuration.Business
                 _intInterflowQueueID = new Guid();
                 _intResponse = new Guid();
                 _iMaxRouteToAgent = 0;
+                _sPublicFolderName = null;
                 _strModemCOMPort = null;
                 _strModemPhoneNumber = null;
                 _blnIsSMSQueue = false;
