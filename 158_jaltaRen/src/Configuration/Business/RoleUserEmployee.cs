@@ -116,8 +116,7 @@ namespace jaltaRen.Configuration.Business
 			}
 			else
 			{
-				// An empty table clears the fields so a reused object holds no earlier user;
-				// _MailServer is left as it was.
+				// An empty table clears the fields so a reused object holds no earlier user.
 				_dtCreated = DateTime.MinValue;
 				_dtLastLogin = DateTime.MinValue;
 				_strLoginUserName = null;
@@ -126,6 +125,7 @@ namespace jaltaRen.Configuration.Business
 				_intEmployeeID = System.Guid.Empty;
 				_intRealTimeSite = System.Guid.Empty;
 				_intSecurityRole = System.Guid.Empty;
+				_MailServer = string.Empty;
 				_PreferredPrinter = null;
 				_PrintLocal = false;
 				_UseEmpEmailForReportDistribution = false;
@@ -203,7 +203,14 @@ namespace jaltaRen.Configuration.Business
         public static bool ValidateUserNameUnique(Guid EmployeePkey, string UserName, string ConnStr)
         {
             EmployeeUserRole UserData = new EmployeeUserRole(ConnStr);
-            return UserData.ValidateUserIsNameUnique(UserName, EmployeePkey);
+            try
+            {
+                return UserData.ValidateUserIsNameUnique(UserName, EmployeePkey);
+            }
+            finally
+            {
+                UserData.Dispose();
+            }
         }
 
     }
