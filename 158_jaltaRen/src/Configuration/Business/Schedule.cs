@@ -459,12 +459,23 @@ namespace jaltaRen.Configuration.Business
         /// </summary>
         public static void CreateDefaultSchedule(string ConnStr)
         {
-            // The data object made here for counting is never disposed.
-            int intScheduleCount = new jaltaRen.Configuration.Data.Schedule(ConnStr).getAll().Rows.Count;
+            // The data object made here for counting is disposed once the count is read.
+            int intScheduleCount;
+            var objCountData = new jaltaRen.Configuration.Data.Schedule(ConnStr);
+            try
+            {
+                intScheduleCount = objCountData.getAll().Rows.Count;
+            }
+            finally
+            {
+                objCountData.Dispose();
+            }
 
             if (intScheduleCount == 0)
             {
                 Schedule sched = new Schedule(ConnStr);
+                try
+                {
                 var ResMgr = new jaltaRen.ResourceManagerNS.PFResourceManager();
 
                 sched.MondayStartTime = 0;
@@ -519,6 +530,11 @@ namespace jaltaRen.Configuration.Business
                 //Description will be populated from resource files for multi-lingual!
                 sched.Description = ResMgr.GetString("72"); //9 to 5 M-F
                 sched.AddNew();
+                }
+                finally
+                {
+                    sched.Dispose();
+                }
             }
         }
 
