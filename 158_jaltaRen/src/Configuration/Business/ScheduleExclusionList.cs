@@ -104,7 +104,7 @@ namespace jaltaRen.Configuration.Business
             {
                 _pkey = (System.Guid)Microsoft.VisualBasic.CompilerServices.Conversions.ChangeType(args[0], typeof(System.Guid)); // refresh key
             }
-            return false;
+            return true;
         }
 
 
