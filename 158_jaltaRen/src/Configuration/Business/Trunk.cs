@@ -91,8 +91,8 @@ namespace jaltaRen.Configuration.Business
         }
         public override void Update()
         {
-            // Always sends true as the last argument, whatever Active holds.
-            _TrunkData.Update(_strName, _strReporting, _intNode, _intID, true);
+            // Sends the current Active state as the last argument.
+            _TrunkData.Update(_strName, _strReporting, _intNode, _intID, Active);
             _dtLastModified = System.DateTime.Now;
         }
 
