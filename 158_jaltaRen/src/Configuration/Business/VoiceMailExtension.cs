@@ -24,11 +24,11 @@ namespace jaltaRen.Configuration.Business
 
 
         /// <summary>
-        /// The group key goes to the base constructor, which receives no security role; the role is
-        /// passed only to the voicemail data layer.
+        /// The security role goes to the base constructor and to the voicemail data layer; the group
+        /// key is not passed on.
         /// </summary>
         public VoiceMailExtension(System.Guid vintExtensionGroupID, string vstrConnString,System.Guid iSecurityRoleID)
-			: base(vstrConnString, vintExtensionGroupID)
+			: base(vstrConnString, iSecurityRoleID)
 		{
 			_ConnString = vstrConnString;
 			
@@ -86,6 +86,7 @@ namespace jaltaRen.Configuration.Business
 
         public override void Dispose()
         {
+            base.Dispose();
             _DataLayer = null;
             _ExtensionData.Dispose();
         }
