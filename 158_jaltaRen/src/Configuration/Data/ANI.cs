@@ -142,7 +142,7 @@ namespace jaltaRen.Configuration.Data
 			}
 			if (vbNameExists & vbAniExists)
 			{
-				vstrFilter = " Name Like '" + tempName + "' AND Reporting Like '" + tempAni + "'";
+				vstrFilter = " Name Like '" + tempName + "' AND ANI Like '" + tempAni + "'";
 			}
 			else if (vbNameExists & !vbAniExists)
 			{
