@@ -62,7 +62,7 @@ namespace jaltaRen.Configuration.Data
 			// The procedure's return value goes into this parameter and is checked below for a
 			// duplicate.
 			OutputValue.Direction = System.Data.ParameterDirection.ReturnValue;
-			OutputValue.SqlDbType = System.Data.SqlDbType.UniqueIdentifier;
+			OutputValue.SqlDbType = System.Data.SqlDbType.Int;
 			SqlParameter p;
 			// An empty employee key is sent as NULL, so the account code is linked to no employee.
 			if(EmployeePkey.Equals(Guid.Empty))
@@ -154,7 +154,16 @@ namespace jaltaRen.Configuration.Data
 			// on both success and failure.
 			_objCNN.Open();
 
-			SqlTransaction objTrans = _objCNN.BeginTransaction(System.Data.IsolationLevel.ReadCommitted);
+			SqlTransaction objTrans;
+			try
+			{
+				objTrans = _objCNN.BeginTransaction(System.Data.IsolationLevel.ReadCommitted);
+			}
+			catch
+			{
+				this._objCNN.Close();
+				throw;
+			}
 			cmd.Transaction = objTrans;
 
 			for(int i=0; i <= vintDeviceID.Count - 1; i ++)
@@ -162,12 +171,12 @@ namespace jaltaRen.Configuration.Data
 				// One command is used again for each item, so the previous item's parameters are
 				// removed first.
 				cmd.Parameters.Clear();
-				String Device = Conversions.ToString(vintDeviceID[i]);
-				cmd.Parameters.Add("@FKEmployee", System.Data.SqlDbType.UniqueIdentifier).Value = vintGroupID;
-				cmd.Parameters.Add("@Member", System.Data.SqlDbType.UniqueIdentifier).Value = new Guid(Device);
-				cmd.Parameters.Add("@MemberType", System.Data.SqlDbType.Int).Value = jaltaRen.Lookup.DeviceTypes.AccountCode;
 				try
 				{
+					String Device = Conversions.ToString(vintDeviceID[i]);
+					cmd.Parameters.Add("@FKEmployee", System.Data.SqlDbType.UniqueIdentifier).Value = vintGroupID;
+					cmd.Parameters.Add("@Member", System.Data.SqlDbType.UniqueIdentifier).Value = new Guid(Device);
+					cmd.Parameters.Add("@MemberType", System.Data.SqlDbType.Int).Value = jaltaRen.Lookup.DeviceTypes.AccountCode;
 					cmd.ExecuteNonQuery();
 				}
 				catch (Exception ex)
@@ -179,7 +188,15 @@ namespace jaltaRen.Configuration.Data
 					throw ex;
 				}
 			}
-			objTrans.Commit();
+			try
+			{
+				objTrans.Commit();
+			}
+			catch
+			{
+				this._objCNN.Close();
+				throw;
+			}
 			this._objCNN.Close();
 			objTrans = null;
 			cmd = null;
@@ -198,18 +215,27 @@ namespace jaltaRen.Configuration.Data
 			cmd.CommandType = System.Data.CommandType.StoredProcedure;
 			_objCNN.Open();
 
-			SqlTransaction objTrans = _objCNN.BeginTransaction(System.Data.IsolationLevel.ReadCommitted);
+			SqlTransaction objTrans;
+			try
+			{
+				objTrans = _objCNN.BeginTransaction(System.Data.IsolationLevel.ReadCommitted);
+			}
+			catch
+			{
+				this._objCNN.Close();
+				throw;
+			}
 			cmd.Transaction = objTrans;
 
 			for(int i=0; i <= vintDeviceID.Count - 1; i ++)
 			{
 				cmd.Parameters.Clear();
-				String Device = Conversions.ToString(vintDeviceID[i]);
-				cmd.Parameters.Add("@FKEmployee", System.Data.SqlDbType.UniqueIdentifier).Value = vintGroupID;
-				cmd.Parameters.Add("@Member", System.Data.SqlDbType.UniqueIdentifier).Value = new Guid(Device);
-				cmd.Parameters.Add("@MemberType", System.Data.SqlDbType.Int).Value = jaltaRen.Lookup.DeviceTypes.AccountCode;
 				try
 				{
+					String Device = Conversions.ToString(vintDeviceID[i]);
+					cmd.Parameters.Add("@FKEmployee", System.Data.SqlDbType.UniqueIdentifier).Value = vintGroupID;
+					cmd.Parameters.Add("@Member", System.Data.SqlDbType.UniqueIdentifier).Value = new Guid(Device);
+					cmd.Parameters.Add("@MemberType", System.Data.SqlDbType.Int).Value = jaltaRen.Lookup.DeviceTypes.AccountCode;
 					cmd.ExecuteNonQuery();
 				}
 				catch (Exception ex)
@@ -219,7 +245,15 @@ namespace jaltaRen.Configuration.Data
 					throw ex;
 				}
 			}
-			objTrans.Commit();
+			try
+			{
+				objTrans.Commit();
+			}
+			catch
+			{
+				this._objCNN.Close();
+				throw;
+			}
 			this._objCNN.Close();
 			objTrans = null;
 			cmd = null;
