@@ -130,7 +130,8 @@ namespace jaltaRen.Configuration.Data
             {
                 ProjectData.SetProjectError(ex);
                 // Rollback undoes every node row from this call, not only the failing one.
-                sqlTransaction.Rollback();
+                if (sqlTransaction != null)
+                    sqlTransaction.Rollback();
                 throw ex;
             }
             finally
@@ -163,7 +164,6 @@ namespace jaltaRen.Configuration.Data
             sqlParameter.Direction = ParameterDirection.ReturnValue;
             sqlParameter.SqlDbType = SqlDbType.Int;
             sqlCommand.CommandTimeout = 120;
-            this._objCNN.Open();
             SqlCommand sqlCommand1 = sqlCommand;
             sqlCommand1.Connection = this._objCNN;
             sqlCommand1.CommandType = CommandType.StoredProcedure;
@@ -197,6 +197,7 @@ namespace jaltaRen.Configuration.Data
             sqlCommand1.Parameters.Add("@isActive", SqlDbType.Bit).Value = (object)vActive;
             try
             {
+                this._objCNN.Open();
                 sqlCommand1.ExecuteNonQuery();
                 // A positive return code becomes PFDataException. The code is narrowed through
                 // Int16, so a code outside the Int16 range throws OverflowException instead.
@@ -229,12 +230,23 @@ namespace jaltaRen.Configuration.Data
             this._objCNN.Open();
             // All links share one read-committed transaction, so one failure rolls back the whole
             // list and closes the connection before the exception is rethrown.
-            SqlTransaction sqlTransaction = this._objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+            SqlTransaction sqlTransaction;
+            try
+            {
+                sqlTransaction = this._objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+            }
+            catch
+            {
+                this._objCNN.Close();
+                throw;
+            }
             sqlCommand1.Transaction = sqlTransaction;
             sqlCommand2.Transaction = sqlTransaction;
             int upperBound = vintAgentID.Count - 1;
             for (int index = 0; index <= upperBound; ++index)
             {
+                try
+                {
                 sqlCommand1.Parameters.Clear();
                 string Expression1;
                 if (vintAgentID[index] is Guid)
@@ -256,8 +268,6 @@ namespace jaltaRen.Configuration.Data
                 sqlCommand1.Parameters.Add("@SiteID", SqlDbType.UniqueIdentifier).Value = (object)vintSiteID;
                 sqlCommand1.Parameters.Add("@MasterAgent", SqlDbType.UniqueIdentifier).Value = (object)new Guid(Expression2);
                 sqlCommand1.Parameters.Add("@NodeID", SqlDbType.UniqueIdentifier).Value = (object)new Guid(Expression3);
-                try
-                {
                     sqlCommand1.ExecuteNonQuery();
                 }
                 catch (Exception ex)
@@ -270,7 +280,15 @@ namespace jaltaRen.Configuration.Data
             }
             // The transaction commits only after every row has succeeded. An empty agent list
             // commits an empty transaction.
-            sqlTransaction.Commit();
+            try
+            {
+                sqlTransaction.Commit();
+            }
+            catch
+            {
+                this._objCNN.Close();
+                throw;
+            }
             this._objCNN.Close();
             sqlTransaction = (SqlTransaction)null;
             sqlCommand1 = (SqlCommand)null;
@@ -291,6 +309,8 @@ namespace jaltaRen.Configuration.Data
             int upperBound = vintAgentID.Count - 1;
             for (int index = 0; index <= upperBound; ++index)
             {
+                try
+                {
                 sqlCommand.Parameters.Clear();
                 string Expression1;
                 if (vintAgentID[index] is Guid)
@@ -311,8 +331,6 @@ namespace jaltaRen.Configuration.Data
                 sqlCommand.Parameters.Add(Agent.SPROC_PARAM_EMPLOYEE, SqlDbType.UniqueIdentifier).Value = (object)vintEmployeeID;
                 sqlCommand.Parameters.Add("@MasterAgent", SqlDbType.UniqueIdentifier).Value = (object)new Guid(Expression2);
                 sqlCommand.Parameters.Add("@NodeID", SqlDbType.UniqueIdentifier).Value = (object)new Guid(Expression3);
-                try
-                {
                     sqlCommand.ExecuteNonQuery();
                 }
                 catch (Exception ex)
