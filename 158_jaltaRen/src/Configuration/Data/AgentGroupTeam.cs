@@ -70,11 +70,10 @@ namespace jaltaRen.Configuration.Data
 			System.Guid tempAddNew2 = System.Guid.Empty;
 			System.Data.SqlClient.SqlParameter oParam = new System.Data.SqlClient.SqlParameter();
 
-			// The return-value parameter is declared UniqueIdentifier, but it is compared with the
-			// number 0 below, so it only works if the procedure actually returns an integer
-			// status.
+			// The return-value parameter is declared Int, since the procedure returns an integer
+			// status that is compared with the number 0 below.
 			oParam.Direction = System.Data.ParameterDirection.ReturnValue;
-			oParam.SqlDbType = System.Data.SqlDbType.UniqueIdentifier;
+			oParam.SqlDbType = System.Data.SqlDbType.Int;
 
 			tempAddNew2 = DataUtilities.ExecuteSprocAddNew("legacy_proc_Config_AddTeam", _objCNN, oParam, new System.Data.SqlClient.SqlParameter("@Name", vstrName), new System.Data.SqlClient.SqlParameter("@Reporting", vstrReporting));
 			
@@ -95,7 +94,7 @@ namespace jaltaRen.Configuration.Data
 			System.Data.SqlClient.SqlParameter oParam = new System.Data.SqlClient.SqlParameter();
 			
 			oParam.Direction = System.Data.ParameterDirection.ReturnValue;
-			oParam.SqlDbType = System.Data.SqlDbType.UniqueIdentifier;
+			oParam.SqlDbType = System.Data.SqlDbType.Int;
 			// The return-value parameter goes last in the list. SqlClient matches parameters by
 			// name and direction, not by position, so the order does not matter.
 			DataUtilities.ExecuteSprocNoReturn("legacy_proc_Config_UpdateTeam", ref this._objCNN, new System.Data.SqlClient.SqlParameter("@ID", vintID), new System.Data.SqlClient.SqlParameter("@Name", vstrName), new System.Data.SqlClient.SqlParameter("@Reporting", vstrReporting), oParam);
