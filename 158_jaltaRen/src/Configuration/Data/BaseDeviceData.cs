@@ -159,7 +159,7 @@ namespace jaltaRen.Configuration.Data
         /// </summary>
         public void Dispose()
         {
-            if (_objCNN.State == ConnectionState.Open)
+            if (_objCNN != null && _objCNN.State == ConnectionState.Open)
             {
                 _objCNN.Close();
             }
