@@ -181,7 +181,16 @@ public class EmployeeGroup : BaseDeviceGroupData, IIsMemberData
         _objCNN.Open();
 
         // create transaction
-        SqlTransaction txnObj = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+        SqlTransaction txnObj;
+        try
+        {
+            txnObj = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+        }
+        catch
+        {
+            _objCNN.Close();
+            throw;
+        }
 
         // assign transaction
         cmdObj.Transaction = txnObj;
@@ -220,7 +229,15 @@ public class EmployeeGroup : BaseDeviceGroupData, IIsMemberData
         }
 
         // commit
-        txnObj.Commit();
+        try
+        {
+            txnObj.Commit();
+        }
+        catch
+        {
+            _objCNN.Close();
+            throw;
+        }
 
         // Closing is skipped when the connection is already closed.
         if (_objCNN.State != ConnectionState.Closed)
@@ -250,7 +267,16 @@ public class EmployeeGroup : BaseDeviceGroupData, IIsMemberData
         _objCNN.Open();
 
         // create transaction
-        SqlTransaction txnObj = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+        SqlTransaction txnObj;
+        try
+        {
+            txnObj = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+        }
+        catch
+        {
+            _objCNN.Close();
+            throw;
+        }
 
         // assign transaction
         cmdObj.Transaction = txnObj;
@@ -287,7 +313,15 @@ public class EmployeeGroup : BaseDeviceGroupData, IIsMemberData
         }
 
         // commit
-        txnObj.Commit();
+        try
+        {
+            txnObj.Commit();
+        }
+        catch
+        {
+            _objCNN.Close();
+            throw;
+        }
 
         // close connection
         _objCNN.Close();
