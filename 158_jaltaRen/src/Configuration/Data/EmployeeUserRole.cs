@@ -33,7 +33,7 @@ public class EmployeeUserRole : BaseDeviceData
             new SqlParameter("@RealTimeSite", vintRealTimeSite.Equals(Guid.Empty) ? (object)DBNull.Value : vintRealTimeSite),
             new SqlParameter(SPROC_PARAM_SECURITY_ROLE, vintSecurityRole),
             new SqlParameter(SPROC_PARAM_EMPLOYEE, vintEmployee),
-            new SqlParameter("@MailServer", MailServer.Length.Equals(Guid.Empty) ? (object)DBNull.Value : MailServer),
+            new SqlParameter("@MailServer", string.IsNullOrEmpty(MailServer) ? (object)DBNull.Value : MailServer),
             new SqlParameter("@PreferredPrinter",PreferredPrinter),
             new SqlParameter("@PrintLocal",PrintLocal),
             new SqlParameter("@UseEmpEmailForReportDistribution",UseEmpEmailForReportDistribution)
@@ -96,7 +96,7 @@ public class EmployeeUserRole : BaseDeviceData
     public Guid AddNew(string vstrLoginUserName, string vstrPassword, Guid vintRealTimeSite, Guid vintSecurityRole, Guid vintEmployee, string MailServer, string PreferredPrinter, bool PrintLocal, bool UseEmpEmailForReportDistribution)
     {
         // set parameters
-        SqlParameter[] colParms = new SqlParameter[] { new SqlParameter(SPROC_PARAM_PASSWORD, vstrPassword), new SqlParameter(SPROC_PARAM_LOGIN_USER_NAME, vstrLoginUserName), new SqlParameter("@RealTimeSite", vintRealTimeSite.Equals(Guid.Empty) ? (object)DBNull.Value : vintRealTimeSite), new SqlParameter(SPROC_PARAM_SECURITY_ROLE, vintSecurityRole), new SqlParameter(SPROC_PARAM_EMPLOYEE, vintEmployee), new SqlParameter("@MailServer", MailServer.Equals(Guid.Empty) ? (object)DBNull.Value : MailServer), new SqlParameter("@PreferredPrinter", PreferredPrinter is null ? (object)DBNull.Value : PreferredPrinter), new SqlParameter("@PrintLocal", PrintLocal), new SqlParameter("@UseEmpEmailForReportDistribution", UseEmpEmailForReportDistribution) };
+        SqlParameter[] colParms = new SqlParameter[] { new SqlParameter(SPROC_PARAM_PASSWORD, vstrPassword), new SqlParameter(SPROC_PARAM_LOGIN_USER_NAME, vstrLoginUserName), new SqlParameter("@RealTimeSite", vintRealTimeSite.Equals(Guid.Empty) ? (object)DBNull.Value : vintRealTimeSite), new SqlParameter(SPROC_PARAM_SECURITY_ROLE, vintSecurityRole), new SqlParameter(SPROC_PARAM_EMPLOYEE, vintEmployee), new SqlParameter("@MailServer", string.IsNullOrEmpty(MailServer) ? (object)DBNull.Value : MailServer), new SqlParameter("@PreferredPrinter", PreferredPrinter is null ? (object)DBNull.Value : PreferredPrinter), new SqlParameter("@PrintLocal", PrintLocal), new SqlParameter("@UseEmpEmailForReportDistribution", UseEmpEmailForReportDistribution) };
 
         // execute
         return DataUtilities.ExecuteSprocAddNew("legacy_proc_Config_AddEmployeeUserRole", _objCNN, colParms);
