@@ -143,7 +143,7 @@ namespace jaltaRen.Configuration.Data
                 new SqlParameter("@IsCosted", System.Math.Abs(Convert.ToInt32(isCosted))),
                 new SqlParameter("@applyIsCostedToAllExtensions", System.Math.Abs(Convert.ToInt32(applyIsCostedToAllExtensions))),
                 new SqlParameter("@FKFailOver", FailOver == Guid.Empty ? (object)System.DBNull.Value : FailOver),
-                new SqlParameter("@ExtensionType", Convert.ToInt32(vType)), new SqlParameter("@isActive", true), prmReturn
+                new SqlParameter("@ExtensionType", Convert.ToInt32(vType)), new SqlParameter("@isActive", vActive), prmReturn
             };
 
             // The return code is read after execution, so a duplicate surfaces as an exception
@@ -201,7 +201,16 @@ namespace jaltaRen.Configuration.Data
             _objCNN.Open();
 
             // create transaction
-            SqlTransaction txnObj = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+            SqlTransaction txnObj;
+            try
+            {
+                txnObj = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+            }
+            catch
+            {
+                _objCNN.Close();
+                throw;
+            }
 
             // assign transaction
             cmdObj.Transaction = txnObj;
@@ -212,6 +221,8 @@ namespace jaltaRen.Configuration.Data
                 // clear current parameters
                 cmdObj.Parameters.Clear();
 
+                try
+                {
                 // Items may be strings or Guids; each is converted through its text form, so a
                 // value that is not a Guid throws a FormatException and rolls everything back.
                 string vExtension = Conversions.ToString(vintDeviceID[i]);
@@ -222,8 +233,6 @@ namespace jaltaRen.Configuration.Data
                 cmdObj.Parameters.Add("@MemberType", SqlDbType.Int).Value = DeviceTypes.VoiceExtension;
 
                 // add new
-                try
-                {
                     cmdObj.ExecuteNonQuery();
                 }
                 // errored - roll back all
@@ -242,7 +251,15 @@ namespace jaltaRen.Configuration.Data
             }
 
             // commit
-            txnObj.Commit();
+            try
+            {
+                txnObj.Commit();
+            }
+            catch
+            {
+                _objCNN.Close();
+                throw;
+            }
 
             // close connection
             _objCNN.Close();
@@ -268,7 +285,16 @@ namespace jaltaRen.Configuration.Data
             _objCNN.Open();
 
             // create transaction
-            SqlTransaction txnObj = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+            SqlTransaction txnObj;
+            try
+            {
+                txnObj = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+            }
+            catch
+            {
+                _objCNN.Close();
+                throw;
+            }
 
             // assign transaction
             cmdObj.Transaction = txnObj;
@@ -279,6 +305,8 @@ namespace jaltaRen.Configuration.Data
                 // clear current parameters
                 cmdObj.Parameters.Clear();
 
+                try
+                {
                 string vExtension = Conversions.ToString(vintDeviceID[i]);
 
                 // build parameters
@@ -287,8 +315,6 @@ namespace jaltaRen.Configuration.Data
                 cmdObj.Parameters.Add("@MemberType", SqlDbType.Int).Value = DeviceTypes.VoiceExtension;
 
                 // remove
-                try
-                {
                     cmdObj.ExecuteNonQuery();
                 }
                 // errored - roll back all
@@ -307,7 +333,15 @@ namespace jaltaRen.Configuration.Data
             }
 
             // commit
-            txnObj.Commit();
+            try
+            {
+                txnObj.Commit();
+            }
+            catch
+            {
+                _objCNN.Close();
+                throw;
+            }
 
             // close connection
             _objCNN.Close();
