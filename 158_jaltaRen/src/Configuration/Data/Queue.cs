@@ -127,7 +127,7 @@ namespace jaltaRen.Configuration.Data
                 var vReportingCountParam = new SqlParameter();
 
                 vReportingCountParam.Direction = ParameterDirection.ReturnValue;
-                vReportingCountParam.SqlDbType = SqlDbType.UniqueIdentifier;
+                vReportingCountParam.SqlDbType = SqlDbType.Int;
                 
                 var vintQueueId = DataUtilities.ExecuteSprocAddNew(
                                                                     getStoredProc(BaseDeviceData.enuStoredProcName.AddNew), _objCNN, new  SqlParameter[] {
