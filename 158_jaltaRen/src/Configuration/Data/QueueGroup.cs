@@ -85,7 +85,7 @@ namespace jaltaRen.Configuration.Data
             // The procedure's return value is read back to detect a duplicate reporting number.
             SqlParameter objRetVal = new SqlParameter();
             objRetVal.Direction = ParameterDirection.ReturnValue;
-            objRetVal.SqlDbType = SqlDbType.UniqueIdentifier;
+            objRetVal.SqlDbType = SqlDbType.Int;
 
             var vResult = DataUtilities.ExecuteSprocAddNew(getStoredProc(enuStoredProcName.AddNew), _objCNN,
                                                     objRetVal,
