@@ -837,7 +837,7 @@ namespace jaltaRen
             SqlParameter param = new SqlParameter();
             param.ParameterName = "@SiteID";
             param.Direction = ParameterDirection.Output;
-            param.SqlDbType = SqlDbType.Int;
+            param.SqlDbType = SqlDbType.UniqueIdentifier;
             string vSprocName = "proc_getWallboardSiteIDbyComputerName";
             SqlConnection mySQLConn = new SqlConnection(DbConnStr);
             ExecuteSprocNoReturn(vSprocName, ref mySQLConn, new SqlParameter("@CompName", ComputerName), param);
@@ -916,16 +916,13 @@ namespace jaltaRen
             DataTable dt;
             SqlConnection mySQLConn = new SqlConnection(ConnStr);
             dt = ExecuteSproc(vSprocName, ref mySQLConn, new SqlParameter("@ClusterName", sClusterName));
-            // ExecuteSproc always returns a table, so this branch is always taken. If the
-            // procedure returns no rows, Rows[0] throws an IndexOutOfRangeException instead of
-            // returning Guid.Empty.
-            if (dt is object)
+            // ExecuteSproc always returns a table. If the procedure returns no rows, Guid.Empty
+            // is returned.
+            if (dt is object && dt.Rows.Count > 0)
             {
-                // When the procedure returns a row whose pkey is DBNull, a new random Guid is
-                // returned. That Guid does not come from the database, so it will not match any
-                // stored cluster name. IIf evaluates both branches, so Guid.NewGuid() runs even
-                // when the key is present.
-                pKey = (Guid)Interaction.IIf(dt.Rows[0]["pkey"] == DBNull.Value, Guid.NewGuid(), RuntimeHelpers.GetObjectValue(dt.Rows[0]["pkey"]));
+                // When the procedure returns a row whose pkey is DBNull, Guid.Empty is returned.
+                // IIf evaluates both branches.
+                pKey = (Guid)Interaction.IIf(dt.Rows[0]["pkey"] == DBNull.Value, Guid.Empty, RuntimeHelpers.GetObjectValue(dt.Rows[0]["pkey"]));
             }
             else
             {
