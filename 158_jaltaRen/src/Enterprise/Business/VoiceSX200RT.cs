@@ -142,17 +142,17 @@ namespace jaltaRen.Enterprise.Business
     public override Guid AddNew()
     {
       base.AddNew();
-      // The traffic setting is passed as an empty string on insert, so it is saved only by a later
-      // Update. The base insert runs first to provide _iPkey.
-      _iExtendedPkey = _oSX200RT.AddNew(_bIsSMDRTraceEnabled, _bIsMDREnabled, _bIs24HourEnabled, _bDoCreditNonAnsOutboundCalls, _sSMDRComportSettings.ToDelimitedString(true), _sACDComportSettings.ToDelimitedString(true), _bFileAllACDStreamRedundantEvents, _bIgnoreACDRTSeqErrorsAsRecordErrors, _iPkey, RunInSimMode, SimStartTime, SimEndTime, RunForThisManyPBXDays, RunSimAtThisMultiplier, _CalcRingState, string.Empty, ClusterID, _bIs24HourClockFormat);
+      // The traffic setting is passed on insert when set, otherwise an empty string. The base
+      // insert runs first to provide _iPkey.
+      _iExtendedPkey = _oSX200RT.AddNew(_bIsSMDRTraceEnabled, _bIsMDREnabled, _bIs24HourEnabled, _bDoCreditNonAnsOutboundCalls, _sSMDRComportSettings.ToDelimitedString(true), _sACDComportSettings.ToDelimitedString(true), _bFileAllACDStreamRedundantEvents, _bIgnoreACDRTSeqErrorsAsRecordErrors, _iPkey, RunInSimMode, SimStartTime, SimEndTime, RunForThisManyPBXDays, RunSimAtThisMultiplier, _CalcRingState, _sTrafficComportSetting == null ? string.Empty : _sTrafficComportSetting.ToDelimitedString(false), ClusterID, _bIs24HourClockFormat);
       return _iPkey;
     }
 
     public override void Update()
     {
       base.Update();
-      // Unlike AddNew, this passes the traffic setting, so it must be non-null here along with
-      // SMDR and ACD.
+      // Unlike AddNew, this passes the traffic setting without a null check, so it must be
+      // non-null here along with SMDR and ACD.
       _oSX200RT.Update(_bIsSMDRTraceEnabled, _bIsMDREnabled, _bIs24HourEnabled, _bDoCreditNonAnsOutboundCalls, _sSMDRComportSettings.ToDelimitedString(true), _sACDComportSettings.ToDelimitedString(true), _bFileAllACDStreamRedundantEvents, _bIgnoreACDRTSeqErrorsAsRecordErrors, _iPkey, RunInSimMode, SimStartTime, SimEndTime, RunForThisManyPBXDays, RunSimAtThisMultiplier, _CalcRingState, _sTrafficComportSetting.ToDelimitedString(false), ClusterID, _bIs24HourClockFormat);
     }
     public override void ChangeTo(NodeTypes MediaServerType, int MediaControllerType)
