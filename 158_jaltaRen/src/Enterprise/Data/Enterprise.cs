@@ -132,10 +132,10 @@ namespace jaltaRen.Enterprise.Data
             }
             Adap.Dispose();
             Adap = null;
-            // This disposes the shared instance connection, so any later call on this same object
-            // that reuses _CNN works on a disposed connection; create a new Enterprise per GetAll
-            // call.
+            // This disposes the shared instance connection and replaces it with a new one built from
+            // the same connection string, so later calls on this same object can still use _CNN.
             _CNN.Dispose();
+            _CNN = new SqlConnection(_ConnectionString);
             Cmd.Dispose();
             Cmd = null;
 
