@@ -27,11 +27,11 @@ namespace jaltaRen.Enterprise.Data
 			dataAdapter.SelectCommand = sqlCmd;
 			{
 				// Fill opens _CNN itself when it is closed and closes it again afterwards. The
-				// connection is then disposed, so this instance cannot run another command on _CNN
-				// after getAll returns.
+				// connection is then closed but kept, so this instance can run further commands on
+				// _CNN after getAll returns.
 				dataAdapter.Fill(dt);
 				dataAdapter.Dispose();
-				_CNN.Dispose();
+				_CNN.Close();
 				sqlCmd.Dispose();
 				sqlCmd = null;
 			}
@@ -39,8 +39,8 @@ namespace jaltaRen.Enterprise.Data
 		}
 
 		/// <summary>
-		/// Same pattern as getAll, using the getDetail procedure. It also disposes _CNN, so this
-		/// instance is single-use for database work afterwards.
+		/// Same pattern as getAll, using the getDetail procedure. It also closes _CNN and keeps it,
+		/// so this instance can run further commands afterwards.
 		/// </summary>
 		public DataTable getAllNodesDetail()
 		{
@@ -54,7 +54,7 @@ namespace jaltaRen.Enterprise.Data
 			{
 				dataAdapter.Fill(dt);
 				dataAdapter.Dispose();
-				_CNN.Dispose();
+				_CNN.Close();
 				sqlCmd.Dispose();
 				sqlCmd = null;
 			}
