@@ -312,7 +312,14 @@ namespace jaltaRen.Reporting.Data
                     // The message is written to the Application event log before the exception is
                     // passed up, so failed status updates leave a trace on the server.
                     EventLog applicationLog = new EventLog("Application");
-                    applicationLog.WriteEntry(e.Message);
+                    applicationLog.Source = "Application";
+                    try
+                    {
+                        applicationLog.WriteEntry(e.Message);
+                    }
+                    catch (Exception)
+                    {
+                    }
 
                     throw e;
                 }
