@@ -57,9 +57,9 @@ namespace jaltaRen.Security.Data{
 				// ref arguments keep whatever values they held before the call.
 				if(Conversions.ToBoolean(blnLOginUser))
 				{
-				    iUserKey = (Guid)(cmdLoginUser.Parameters["@iUserKey"].Value??default(System.Guid));
-				    iEmployeeKey = (Guid)(cmdLoginUser.Parameters["@iEmployeeKey"].Value??default(System.Guid));
-				    iSecurityRoleKey = (Guid)(cmdLoginUser.Parameters["@iSecurityRoleKey"].Value??default(System.Guid));;
+				    iUserKey = (cmdLoginUser.Parameters["@iUserKey"].Value as Guid?)??default(System.Guid);
+				    iEmployeeKey = (cmdLoginUser.Parameters["@iEmployeeKey"].Value as Guid?)??default(System.Guid);
+				    iSecurityRoleKey = (cmdLoginUser.Parameters["@iSecurityRoleKey"].Value as Guid?)??default(System.Guid);;
 				}
 				return Conversions.ToBoolean(blnLOginUser);
 			}
