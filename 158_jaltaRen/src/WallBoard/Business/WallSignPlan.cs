@@ -480,6 +480,7 @@ namespace jaltaRen.WallBoard.Business
                 // FKMessageOutsideBusinessHours column.
                 _FKOutBusHoursPlan = (Guid)Microsoft.VisualBasic.Interaction.IIf(rc[0]["FKMessageOutsideBusinessHours"] == System.DBNull.Value, System.Guid.Empty, rc[0]["FKMessageOutsideBusinessHours"]);
                 _FKBusinessHours = (Guid)Microsoft.VisualBasic.Interaction.IIf(rc[0]["FKBusinessHours"] == System.DBNull.Value, System.Guid.Empty, rc[0]["FKBusinessHours"]);
+                _FKSite = (Guid)Microsoft.VisualBasic.Interaction.IIf(rc[0]["FKSite"] == System.DBNull.Value, System.Guid.Empty, rc[0]["FKSite"]);
                 _FKElseMessage = (Guid)Microsoft.VisualBasic.Interaction.IIf(rc[0]["FKElseMessage"] == System.DBNull.Value, System.Guid.Empty, rc[0]["FKElseMessage"]);
                 ElseMessageBeep = Convert.ToBoolean(rc[0]["ElseMessageBeep"]);
                 // FKSignGroup has no DBNull guard, unlike the other foreign keys. Every plan row
@@ -522,7 +523,16 @@ namespace jaltaRen.WallBoard.Business
 
             if (existing.Rows.Count == 0)
             {
-                var scheduleTable = new jaltaRen.Configuration.Data.Schedule(ConnStr).getAll();
+                System.Data.DataTable scheduleTable;
+                var objScheduleData = new jaltaRen.Configuration.Data.Schedule(ConnStr);
+                try
+                {
+                    scheduleTable = objScheduleData.getAll();
+                }
+                finally
+                {
+                    objScheduleData.Dispose();
+                }
                 // Sorting by key makes the chosen default schedule repeatable: the same schedule
                 // is picked on every call, as long as the schedule set does not change.
                 scheduleTable.DefaultView.Sort = "Pkey ASC";
