@@ -63,9 +63,8 @@ namespace jaltaRen.WallBoard.Business
         public WallSignUserVariable(string vConnectionString, Guid vID)
         {
             _ConnectionString = vConnectionString;
-            // The data layer constructor takes an int, so vConnectionString must parse as an
-            // Int32. Otherwise Convert throws FormatException.
-            _WallSignUserVariableData = new jaltaRen.WallBoard.Data.WallSignUserVariable(System.Convert.ToInt32(vConnectionString));
+            // The data layer constructor takes the connection string as given.
+            _WallSignUserVariableData = new jaltaRen.WallBoard.Data.WallSignUserVariable(vConnectionString);
 
             _BaseDataObject = _WallSignUserVariableData;
             GetIndividual(vID);
@@ -74,7 +73,7 @@ namespace jaltaRen.WallBoard.Business
         public WallSignUserVariable(string vConnectionString)
         {
             _ConnectionString = vConnectionString;
-            _WallSignUserVariableData = new jaltaRen.WallBoard.Data.WallSignUserVariable(System.Convert.ToInt32(vConnectionString));
+            _WallSignUserVariableData = new jaltaRen.WallBoard.Data.WallSignUserVariable(vConnectionString);
             _BaseDataObject = _WallSignUserVariableData;
         }
         #endregion

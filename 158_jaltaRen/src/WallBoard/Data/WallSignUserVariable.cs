@@ -11,11 +11,7 @@ namespace jaltaRen.WallBoard.Data
     public class WallSignUserVariable : BaseData
     {
        
-        /// <summary>
-        /// The connection string argument is an int and is converted to its decimal text, so the
-        /// base receives something like "42" as the connection string.
-        /// </summary>
-        public WallSignUserVariable(int vConnectionString) : base(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(vConnectionString))
+        public WallSignUserVariable(string vConnectionString) : base(vConnectionString)
         {
             
         }
