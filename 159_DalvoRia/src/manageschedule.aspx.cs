@@ -1126,12 +1126,13 @@ namespace DalvoRia
                 this.DeleteScheduledReports(selectedReports);
             }
 
+            // After deletions, the current page may no longer exist. The helper is given the total
+            // count of reports left in the schedule, before the grid is rebound.
+            int remainingReports = new ScheduledReportsControllerVB().GetReportsBySchedule(ScheduledReportsHelper.getSessionActiveScheduleID()).Count();
+            GridHelper.CheckGridPageIndex(grdReports, remainingReports);
+
             // now that those reports have been deleted, we should reload the dataset.
             this.Grid_SetDataSource(this.ViewState["SortKey"].ToString());
-
-            // After deletions, the current page may no longer exist. The helper is given the row
-            // count of the refreshed grid.
-            GridHelper.CheckGridPageIndex(grdReports, grdReports.Items.Count);
             Grid_DataBind();
         }
         #endregion
