@@ -100,6 +100,7 @@ public partial class VWMReports : System.Web.UI.UserControl
             }
         set
             {
+                this.ViewState["ValidateIntervals"] = value;
                 this.compareValidateIntervals.Enabled = value;
             }
     }
@@ -346,18 +347,18 @@ public partial class VWMReports : System.Web.UI.UserControl
         DalvoRia.Utility.SetNoCacheForPage();
 
         // On the first load, the order matters. OnDemand must be read from the query string before
-        // the visibility is bound. BindReportPeriodInterval runs before BindReports, so
-        // mSelectedRdlDoc is still null at that point and every interval is offered.
+        // the visibility is bound. BindReportPeriodInterval runs after BindReports, so the
+        // offered intervals follow the selected RDL document.
         if (!Page.IsPostBack)
         {
             this.SetProperties();
             this.BindOnDemand();
             this.BindStartAndEndIntervals();
             this.BindOutputLanguages();
-            this.BindReportPeriodInterval();
             this.BindWeekDays();
             this.SetUpFormLanguage();
             this.BindReports();
+            this.BindReportPeriodInterval();
 
             // This restores the start and end hours from cookies. It runs after
             // BindStartAndEndIntervals so the dropdowns already have items to select.
@@ -424,6 +425,7 @@ public partial class VWMReports : System.Web.UI.UserControl
             cboEndInterval.Enabled = mSelectedRdlDoc.SupportsStartEndTimes;
             this.listChkDays.Enabled = mSelectedRdlDoc.SupportsDaysOfWeek;
             rdoReportPeriodInteval.Enabled = mSelectedRdlDoc.SupportsReportPeriod;
+            this.BindReportPeriodInterval();
         }
     }
 
@@ -456,9 +458,9 @@ public partial class VWMReports : System.Web.UI.UserControl
 
     private void ToggleValidators()
     {
-        // The interval comparison is turned back on at every PreRender, so a false set through
-        // ValidateIntervals only lasts until the page renders.
-        this.compareValidateIntervals.Enabled = true;
+        // The interval comparison is enabled at every PreRender unless ValidateIntervals was set
+        // to false.
+        this.compareValidateIntervals.Enabled = this.ViewState["ValidateIntervals"] == null || (bool)this.ViewState["ValidateIntervals"];
     }
 
     private void SetProperties()
@@ -547,9 +549,9 @@ public partial class VWMReports : System.Web.UI.UserControl
         this.rdoReportPeriodInteval.DataValueField = ColumnForValue;
         this.rdoReportPeriodInteval.RepeatColumns = 3;
         this.rdoReportPeriodInteval.DataBind();
-        // This selects the first period interval, which assumes GetReportIntervals returns at
-        // least one row. An empty table would make Items[0] throw.
-        this.rdoReportPeriodInteval.Items[0].Selected = true;
+        // This selects the first period interval when GetReportIntervals returns at least one row.
+        if (this.rdoReportPeriodInteval.Items.Count > 0)
+            this.rdoReportPeriodInteval.Items[0].Selected = true;
     }
 
     private void BindWeekDays()
