@@ -132,6 +132,7 @@ namespace jaltaRen.ConfigHarvest
 					bool registryUpdated		= false;						
 					bool registryBackupComplete	= false;
 					bool registryErrorOccurred	= false;
+					bool databaseErrorOccurred	= false;
 					// Every element below the root's descendants is read; a missing attribute
 					// throws NullReferenceException, which the outer catch turns into a false
 					// result.
@@ -209,6 +210,7 @@ namespace jaltaRen.ConfigHarvest
 												SingletonBase<Logger>.Instance.Log(Level.ERROR, sex, 
 												"Application: '{0}', SectionGroup: '{1}', Name: '{2}', Value: '{3}', Description: '{4}'", 
 												configSetting.Application, configSetting.Section, configSetting.Name, configSetting.Value, configSetting.Description);
+												databaseErrorOccurred = true;
 												
 												// Removes the failed insert from the change set so
 												// the next SubmitChanges does not try it again.
@@ -217,6 +219,7 @@ namespace jaltaRen.ConfigHarvest
 											catch (Exception ex)
 											{
 												SingletonBase<Logger>.Instance.Log(Level.ERROR, ex);
+												databaseErrorOccurred = true;
 											}	
 										}														
 										
@@ -265,7 +268,7 @@ namespace jaltaRen.ConfigHarvest
 								
 								// Propagation runs only when a database setting was seen, even if
 								// every row already existed.
-								databaseUpdated = PropagateChanges();
+								databaseUpdated = PropagateChanges() && !databaseErrorOccurred;
 							}
 							
 							if (registryModified && registryUpdated)
@@ -303,7 +306,7 @@ namespace jaltaRen.ConfigHarvest
 
 		private bool BackupRegistryHive()
 		{				
-			int backupRegTaskExitCode = 0;
+			int backupRegTaskExitCode = (int) RegistryBackupExitCode.UnknownError;
 			
 			try
 			{	
@@ -363,8 +366,8 @@ namespace jaltaRen.ConfigHarvest
 				SingletonBase<Logger>.Instance.Log(Level.ERROR, ex);
 			}
 			
-			// A missing exe or an exception leaves the exit code at 0, but the early return and
-			// catch cover both; the catch path still returns true.
+			// A missing exe returns early; an exception leaves the exit code at UnknownError, so
+			// the catch path returns false.
 			return backupRegTaskExitCode == (int) RegistryBackupExitCode.Success;
 		}
 
