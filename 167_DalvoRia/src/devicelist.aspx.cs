@@ -198,8 +198,8 @@ namespace DalvoRia
                 sDefaultSortExpression = S_DEVICE_NAME_COLUMN;
                 ViewState["SortKey"] = sDefaultSortExpression;
                 ViewState.Add("SortOrder", " ASC");
-                titlePage.InnerHtml = m_SecurityDeviceList.Name;
-                spnListName.InnerHtml = m_SecurityDeviceList.Name;
+                titlePage.InnerHtml = Server.HtmlEncode(m_SecurityDeviceList.Name);
+                spnListName.InnerHtml = Server.HtmlEncode(m_SecurityDeviceList.Name);
                 SetUpFormLanguage();
                 BindDeviceTypes();
                 Grid_SetDataSource(GetDataTable(), S_DEVICE_NAME_COLUMN);
@@ -268,7 +268,7 @@ namespace DalvoRia
 
         private void cboDeviceTypes_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            Grid_SetDataSource(GetDataTable(), S_DEVICE_NAME_COLUMN);
+            Grid_SetDataSource(GetDataTable(), (string) ViewState["SortKey"]);
         }
 
         private void grdDevices_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
