@@ -50,8 +50,9 @@ namespace jaltaRen.Tests.CallRecording
             }
         }
 
-        // Each request is answered with the reply ID (the RSI nibble) and a zero result word; a
-        // subscription is followed by the start of a recording on extension 2001.
+        // Each request is answered with the reply ID (the RSI nibble) and a result word: nonzero
+        // (a masked result) for the login, zero for the rest; a subscription is followed by the
+        // start of a recording on extension 2001.
         private void Serve(TcpClient aClient)
         {
             try
@@ -65,7 +66,7 @@ namespace jaltaRen.Tests.CallRecording
                     byte[] lData = lReader.ReadBytes(lReader.ReadUInt16());
                     if (lId == RBSI.CSI_TAG_PFYRE_CALL) lock (mTags) mTags.Add(lData);
                     Write(lWriter, (lId & ~RBSI.SI_DIR_MASK) | RBSI.RSI, lId == RBSI.CSI_SUBSCRIBE_EVENTS
-                        ? new RBSI.SID_SUBSCRIBE_EVENTS().StructToByteArray() : new byte[4]);
+                        ? new RBSI.SID_SUBSCRIBE_EVENTS().StructToByteArray() : BitConverter.GetBytes(lId == RBSI.CSI_LOGIN ? 1 : 0));
                     if (lId == RBSI.CSI_SUBSCRIBE_EVENTS)
                     {
                         var lEvent = new RBSI.SID_CALLEVENT2

@@ -1362,9 +1362,9 @@ namespace BrariTo.RAI
 
             int response = BitConverter.ToInt32(loginResponseMessage.Data, 0);
             // The recorder's login result is read as a 32-bit integer from the start of the
-            // payload. This code treats zero as a successful login and any other value as a
-            // failure.
-            bool loginSuccess = response == 0;       //record indicates a logged in attenpt by returning a value of 0 on failure
+            // payload. This code treats zero as a failed login and any other value as a
+            // success.
+            bool loginSuccess = response != 0;       //record indicates a logged in attenpt by returning a value of 0 on failure
                                                            //and masked result on success
 
             logger.InfoFormat("OnLoginResponse - Logged In: {0}", loginSuccess);
@@ -3504,9 +3504,11 @@ namespace BrariTo.RAI
                     System.IO.FileInfo fileToCheck = new System.IO.FileInfo(strFilename);
                     // CreateNew fails if another process created the file since the Exists check.
                     // That failure, like any other write failure, is ignored.
-                    System.IO.FileStream thisFile = fileToCheck.Open(System.IO.FileMode.CreateNew, System.IO.FileAccess.Write);
-                    thisFile.Write(data, 0, data.Length);
-                    thisFile.Close();
+                    using (System.IO.FileStream thisFile = fileToCheck.Open(System.IO.FileMode.CreateNew, System.IO.FileAccess.Write))
+                    {
+                        thisFile.Write(data, 0, data.Length);
+                        thisFile.Close();
+                    }
                 }
                 catch
                 {
