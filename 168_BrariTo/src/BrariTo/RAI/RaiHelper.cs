@@ -747,7 +747,7 @@ namespace BrariTo.RAI
             message.Length = (ushort)RecorderInteropHelper.SizeOf<RBSI.SID_LOGENTRY>();
 
             RBSI.SID_LOGENTRY logEntry;
-            logEntry.account = null;
+            logEntry.account = account;
             logEntry.type = type;
             logEntry.eventID = eventID;
             logEntry.dateAndTime = RecorderInteropHelper.DateTimeToExtDandT(DateTime.Now);
@@ -934,7 +934,7 @@ namespace BrariTo.RAI
             // Third, we can encode the length
             if (extendedLogin == true)
             {
-                if (plainTextLength <= 66)
+                if (plainTextLength < 66)
                 {
                     cipherText[minLength] = Key[plainTextLength];
                     cipherText[minLength + 1] = Key[0]; // '0' in this case
