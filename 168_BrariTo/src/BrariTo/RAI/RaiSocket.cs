@@ -77,6 +77,7 @@ namespace BrariTo.RAI
 
             // A closed TcpClient cannot reconnect, so a new one is needed before calling Open
             // again.
+            this.socket.Close();
             this.socket = new TcpClient();
 
             this.writer = null;
@@ -250,6 +251,7 @@ namespace BrariTo.RAI
             }
 
             this.Close();
+            this.socket.Close();
             // This is set after Close, because Close throws once disposed is true.
             this.disposed = true;
         }
