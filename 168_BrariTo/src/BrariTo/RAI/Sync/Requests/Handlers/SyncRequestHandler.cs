@@ -93,6 +93,9 @@ namespace BrariTo.RAI.Sync.Requests.Handlers
             // Without these removals the connection keeps this handler reachable and would keep
             // signalling it.
             this.raiConnection.ConnectionFailure -= this.ConnectionFailure;
+
+            // Release the wait handle once no handler can signal it
+            this.complete.Close();
         }
 
         /// <summary>
