@@ -34,9 +34,8 @@ namespace BrariTo.RAI.Sync
             Boolean silentLogin = false,
             Int32 logicalRecorderId = 0)
         {
-            // Auto-reset, so each Set releases one waiting Connect and then closes again; a stray
-            // Set from Disconnect or an error before Connect lets the next WaitOne return at once
-            // with connected still false.
+            // Auto-reset, so each Set releases one waiting Connect and then closes again; Connect
+            // clears any stray Set from Disconnect or an error before it starts to wait.
             connectionComplete = new AutoResetEvent(false);
             requestLock = new object();
             connected = false;
@@ -83,13 +82,13 @@ namespace BrariTo.RAI.Sync
             // succeeded or failed.
             lock (requestLock)
             {
+                connectionComplete.Reset();
                 raiConnection.EnableConnection();
-                // Waits with no timeout. It returns only when LoginSuccess, LoginFailure, Error or
-                // Disconnect sets the event, so a recorder that never answers blocks this call for
-                // good.
-                connectionComplete.WaitOne();
-                // connected is read after the wait, so a false here means login failed or an error
-                // came in before login finished.
+                // Waits up to requestTimeout for LoginSuccess, LoginFailure, ConnectionFailure,
+                // Error or Disconnect to set the event.
+                connectionComplete.WaitOne(requestTimeout);
+                // connected is read after the wait, so a false here means login failed, an error
+                // came in before login finished, or no answer came within requestTimeout.
                 r = connected;
             }
 
@@ -561,9 +560,12 @@ namespace BrariTo.RAI.Sync
         /// </summary>
         private void ConnectionFailure(object sender, RaiConnectionFailureEventArgs e)
         {
-            // No event is set here; if Connect is still waiting, it is released only by the
-            // Disconnect call below, which needs requestLock while Connect holds it.
+            // The event is set first so a waiting Connect returns and lets go of requestLock,
+            // which the Disconnect call below needs.
             connectionFailed = true;
+
+            // signal to the waiting thread
+            connectionComplete.Set();
 
             // start the disable/dispose process
             Disconnect();
