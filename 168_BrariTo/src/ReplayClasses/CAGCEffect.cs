@@ -77,9 +77,9 @@ namespace ReplayClasses
                     // exceed the threshold.
                     if (iSample*m_fGainLeft > MAX_THRESHOLD)
                     {
-                        // This is integer division, so the new gain is truncated to a whole
-                        // number. For example, 32767 / 20000 gives 1, not 1.64.
-                        m_fGainLeft = MAX_THRESHOLD/iSample;
+                        // This is floating-point division, so the new gain keeps its fraction.
+                        // For example, 32767 / 20000 gives 1.64, not 1.
+                        m_fGainLeft = (double)MAX_THRESHOLD/iSample;
                     }
                         // We have clipped so set gain to max amplitude / largest value and reset holdoff
                     else if (iSample*m_fGainLeft > MIN_THRESHOLD)
@@ -114,7 +114,7 @@ namespace ReplayClasses
 
                     if (iSample1*m_fGainRight > MAX_THRESHOLD)
                     {
-                        m_fGainRight = MAX_THRESHOLD/iSample1;
+                        m_fGainRight = (double)MAX_THRESHOLD/iSample1;
                     }
                         // We have clipped so set gain to max amplitude / largest value and reset holdoff
                     else if (iSample1*m_fGainRight > MIN_THRESHOLD)
