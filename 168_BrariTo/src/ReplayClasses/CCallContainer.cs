@@ -770,7 +770,7 @@ namespace ReplayClasses
                 {
                     fileStream = new FileStream(m_szExportFileName + ".wav", FileMode.OpenOrCreate, FileAccess.Write, FileShare.None);
                 }
-                catch (UnauthorizedAccessException)
+                catch (Exception)
                 {
                     m_uiCallExportStatus = EXPORT_ERROR;
 
@@ -779,8 +779,14 @@ namespace ReplayClasses
                         fileStream.Close();
                     }
 
-                    File.Delete(m_szExportFileName + ".txt");
-                    File.Delete(m_szExportFileName + ".wav.xml");
+                    try
+                    {
+                        File.Delete(m_szExportFileName + ".txt");
+                        File.Delete(m_szExportFileName + ".wav.xml");
+                    }
+                    catch (Exception)
+                    {
+                    }
                 }
                 finally
                 {
@@ -1532,6 +1538,10 @@ namespace ReplayClasses
                                 m_strComputedHashCodes = new string[uiNoOfAuthenticationFields];
                             }
                         }
+                        else
+                        {
+                            uiCurrentExtraField = (int)Math.Min((long)uiCurrentExtraField + uiDataLength, m_ReplayExtraBuffer.Length);
+                        }
                     }
 
                     m_bReplayExtraRead = true;
@@ -1801,7 +1811,7 @@ namespace ReplayClasses
                     else if (m_uiReplayMode == 1)
                         StoreLiveAcquireAudio(i16DecodedAudioBuffer);
                 }
-                else
+                else if ((m_uiReplayMode == 0) || (m_uiReplayMode == 2))
                 {
                     StoreCallAudio(new short[0]);
                 }
@@ -1874,9 +1884,11 @@ namespace ReplayClasses
 					if (lBytesHolding + iByteAdjust + iVariableBytesToFix > m_byPCMBuffer.Length)
 					{
                         log.Warn("Second party audio is before first. Reshuffling buffer by " + lBytesHolding + " bytes");
-						byte[] byTempCopyForBigger = new byte[m_byPCMBuffer.Length];
+						byte[] byTempCopyForBigger = new byte[lBytesHolding + iByteAdjust + iVariableBytesToFix];
 						Array.Copy(m_byPCMBuffer,byTempCopyForBigger,m_byPCMBuffer.Length);
 						m_byPCMBuffer = byTempCopyForBigger;
+						m_PCMAudioStream = new MemoryStream(m_byPCMBuffer);
+						m_PCMAudioStream.Seek(m_lReadSample * 2 * 2, SeekOrigin.Begin);
 					}
 
 					// Move the received packets forward as we got earlier timestamped audio later
@@ -1901,15 +1913,18 @@ namespace ReplayClasses
 					// 20 samples per WGB entry - 8000 samples in a second
 					long lShift = ((iTimeAdjust * m_uiSampleRate) / 20);
 
-					// Move everything. Enough already.
-					Array.Copy(m_sWaveGraphBufferLocal, 0,m_sWaveGraphBufferLocal, lShift, m_sWaveGraphBufferLocal.Length - lShift);
-					// Clean the start
-					Array.Clear(m_sWaveGraphBufferLocal,0,(int)lShift);
+					if (!m_bMCR)
+					{
+						// Move everything. Enough already.
+						Array.Copy(m_sWaveGraphBufferLocal, 0,m_sWaveGraphBufferLocal, lShift, m_sWaveGraphBufferLocal.Length - lShift);
+						// Clean the start
+						Array.Clear(m_sWaveGraphBufferLocal,0,(int)lShift);
 
-					// Same for remote
-					Array.Copy(m_sWaveGraphBufferRemote, 0,m_sWaveGraphBufferRemote, lShift, m_sWaveGraphBufferRemote.Length - lShift);
-					// Clean the start
-					Array.Clear(m_sWaveGraphBufferRemote,0,(int)lShift);
+						// Same for remote
+						Array.Copy(m_sWaveGraphBufferRemote, 0,m_sWaveGraphBufferRemote, lShift, m_sWaveGraphBufferRemote.Length - lShift);
+						// Clean the start
+						Array.Clear(m_sWaveGraphBufferRemote,0,(int)lShift);
+					}
 				}
                
             }
@@ -2946,7 +2961,7 @@ namespace ReplayClasses
         {
             string szPropertyLine = "";
 
-            szPropertyLine = "<Property" + " " + "Name=" + '"' + sName + '"' + " " + "Value=" + '"' + sValue + '"' + " " + "/>";
+            szPropertyLine = "<Property" + " " + "Name=" + '"' + sName + '"' + " " + "Value=" + '"' + System.Security.SecurityElement.Escape(sValue) + '"' + " " + "/>";
 
             return szPropertyLine;
         }
