@@ -180,9 +180,8 @@ namespace ReplayClasses
 					iDaysInMonth = 31;
 					break;
 				case 2:
-					// Every year divisible by 4 counts as a leap year, so February 1900 or 2100
-					// would accept day 29.
-					if( Convert.ToInt32(m_sYear) % 4 == 0 )
+					// Leap years follow the Gregorian rules, so February 1900 or 2100 has 28 days.
+					if( DateTime.IsLeapYear(Convert.ToInt32(m_sYear)) )
 						iDaysInMonth = 29; // leap year
 					else
 						iDaysInMonth = 28;
@@ -393,9 +392,9 @@ namespace ReplayClasses
 
 			DateTime oLeftDateTime = leftDate.GetDateTimeObject( false );
 
-			// The offset is cast to int milliseconds, so amounts beyond about 24.8 days overflow.
+			// The offset is converted to ticks, keeping the full 64-bit millisecond range.
 			// A negative amount moves the date forward.
-			TimeSpan oSubtractTimeSpan = new TimeSpan(0, 0, 0, 0, (int)Math.Abs(iSubtractMilliSecs));
+			TimeSpan oSubtractTimeSpan = TimeSpan.FromTicks(Math.Abs(iSubtractMilliSecs) * TimeSpan.TicksPerMillisecond);
 
 			if( iSubtractMilliSecs < 0 )
 			{
@@ -428,9 +427,9 @@ namespace ReplayClasses
 
 			DateTime oLeftDateTime = leftDate.GetDateTimeObject( false );
 
-			// A negative amount moves the date backward; the same int millisecond limit applies as
+			// A negative amount moves the date backward; the offset is converted the same way as
 			// in subtraction.
-			TimeSpan oSubtractTimeSpan = new TimeSpan(0, 0, 0, 0, (int)Math.Abs(iAddMilliSecs));
+			TimeSpan oSubtractTimeSpan = TimeSpan.FromTicks(Math.Abs(iAddMilliSecs) * TimeSpan.TicksPerMillisecond);
 
 			if( iAddMilliSecs < 0 )
 			{
