@@ -20,10 +20,13 @@ namespace SummarizeForm
 			{
 				// Any type other than REG_SZ is treated as an integer, so the stored value and
 				// DefaultValue must parse as int or this throws.
-				if (RegistryType.ToUpper() == "REG_SZ")
-					return RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, RootKey).GetValue(Name, DefaultValue).ToString();
-				else
-					return int.Parse(RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, RootKey).GetValue(Name, DefaultValue).ToString());
+				using (RegistryKey key = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, RootKey))
+				{
+					if (RegistryType.ToUpper() == "REG_SZ")
+						return key.GetValue(Name, DefaultValue).ToString();
+					else
+						return int.Parse(key.GetValue(Name, DefaultValue).ToString());
+				}
 			}
 			set
 			{
@@ -33,10 +36,13 @@ namespace SummarizeForm
 				// returns the registry value if one exists, else DefaultValue.
 				if (value.ToString().ToUpper() != DefaultValue.ToUpper() && value.ToString().ToUpper() != DefaultValue.ToUpper())
 				{
-					if (RegistryType.ToUpper() == "REG_SZ")
-						RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, RootKey).SetValue(Name, value.ToString());
-					else
-						RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, RootKey).SetValue(Name, int.Parse(value.ToString()));
+					using (RegistryKey key = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, RootKey))
+					{
+						if (RegistryType.ToUpper() == "REG_SZ")
+							key.SetValue(Name, value.ToString());
+						else
+							key.SetValue(Name, int.Parse(value.ToString()));
+					}
 				}
 			}
 		}
@@ -48,7 +54,8 @@ namespace SummarizeForm
 		{
 			get
 			{
-				return RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, RootKey).GetValue(Name) != null;
+				using (RegistryKey key = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, RootKey))
+					return key.GetValue(Name) != null;
 			}
 			set
 			{
@@ -56,10 +63,12 @@ namespace SummarizeForm
 				// back to DefaultValue.
 				if (!value)
 				{
-					RegistryKey key = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, RootKey);
-					if (key.GetValue(Name) != null)
+					using (RegistryKey key = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, RootKey))
 					{
-						key.DeleteValue(Name);
+						if (key.GetValue(Name) != null)
+						{
+							key.DeleteValue(Name);
+						}
 					}
 				}
 			}
