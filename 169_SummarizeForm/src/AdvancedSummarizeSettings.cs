@@ -20,9 +20,10 @@ namespace SummarizeForm
 		public static AdvancedSummarizeSettings Open(string aFileName)
 		{
 			AdvancedSummarizeSettings advancedSettings = null;
-			// A missing file is created empty, and deserializing an empty file throws rather than
-			// returning null.
-			using (FileStream aFile = new FileStream(aFileName, FileMode.OpenOrCreate))
+			// A missing file yields an empty settings list; no file is created on disk.
+			if (!File.Exists(aFileName))
+				return new AdvancedSummarizeSettings();
+			using (FileStream aFile = new FileStream(aFileName, FileMode.Open))
 			{
 				var ser = new XmlSerializer(typeof(AdvancedSummarizeSettings));
 				advancedSettings = ser.Deserialize(aFile) as AdvancedSummarizeSettings;
