@@ -152,10 +152,10 @@ namespace SummarizeForm
                     continue;
 
                 var lFixedArg = lArg.StartsWith(@"/") ? lArg.Substring(1) : lArg;
-                var lParts = lFixedArg.Split(':');
+                var lParts = lFixedArg.Split(new[] { ':' }, 2);
 
-                // Only the text between the first and second colon is kept, so a value like a time
-                // "10:30" is cut to "10".
+                // Everything after the first colon is kept as the value, so a value like a time
+                // "10:30" stays whole.
                 mParameters.Add(lParts[0], lParts[1]);
             }
         }
