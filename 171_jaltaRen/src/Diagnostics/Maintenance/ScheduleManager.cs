@@ -167,9 +167,12 @@ namespace jaltaRen.Diagnostics.Maintenance
             if (inSchedule)
             {
                 Logger.Log(Level.Medium,"Maintenance Schedule Set. We are in the schedule");
-                // Inside the window, start fires right away with null ElapsedEventArgs instead of
-                // arming the start timer. Handlers must accept a null e.
-                OnScheduleStarted(this, null);
+                // Inside the window, start fires right away (once per window) with null ElapsedEventArgs
+                // instead of arming the start timer. Handlers must accept a null e.
+                if (!m_inSchedule)
+                {
+                    OnScheduleStarted(this, null);
+                }
                 return;
             }
             else
