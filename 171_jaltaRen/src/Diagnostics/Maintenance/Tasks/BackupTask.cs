@@ -58,19 +58,20 @@ namespace jaltaRen.Diagnostics.Maintenance.Tasks
             foreach (string file in Directory.GetFiles(BAL.Settings.Common.BackupDir, "*.zip"))
             {
                 string fileNameDatePart = "";
-                if (file.StartsWith("BACKUP"))
+                string fileName = Path.GetFileName(file);
+                // A name shorter than the offset plus eight characters has no date part and is
+                // skipped, as Substring would throw.
+                if (fileName.StartsWith("BACKUP") && fileName.Length >= 15)
                 {
-                    // Substring throws if the name is shorter than the offset plus eight
-                    // characters.
-                    fileNameDatePart = file.Substring(7, 8);
+                    fileNameDatePart = fileName.Substring(7, 8);
                 }
-                else if (file.StartsWith("MCC_BACKUP"))
+                else if (fileName.StartsWith("MCC_BACKUP") && fileName.Length >= 19)
                 {
-                    fileNameDatePart = file.Substring(11, 8);
+                    fileNameDatePart = fileName.Substring(11, 8);
                 }
 
                 DateTime backupDate;
-                DateTime.TryParseExact(fileNameDatePart, "YYYMMdd", null, System.Globalization.DateTimeStyles.None, out backupDate);
+                DateTime.TryParseExact(fileNameDatePart, "yyyyMMdd", null, System.Globalization.DateTimeStyles.None, out backupDate);
             }
         }
 
