@@ -137,7 +137,8 @@ namespace jaltaRen.Diagnostics.Maintenance.Tasks
 
 
 				// The stopwatch is a field so the async completion handler can stop it; it is
-				// never reset, so elapsed time accumulates across runs of the same instance.
+				// reset at the start of each run of the same instance.
+				mSw.Reset();
 				mSw.Start();
             string commandText;
             
