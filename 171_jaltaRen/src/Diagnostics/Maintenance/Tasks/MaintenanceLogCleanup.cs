@@ -57,9 +57,9 @@ namespace jaltaRen.Diagnostics.Maintenance.Tasks
                 //Check if a DaysToKeepMaintenanceLogs task parameter exists and override the default
                 var parameter = GetParameters().Find(taskParameter => taskParameter.Key.Equals("DaysToKeepMaintenanceLogs", StringComparison.InvariantCultureIgnoreCase));
                 if (parameter != null && !string.IsNullOrEmpty(parameter.Value)) {
-                    // A value that fails to parse sets the result to 0, not the 30-day default,
-                    // which makes every .complete file old enough to delete.
-                    int.TryParse(parameter.Value, out retVal);
+                    // A value that fails to parse keeps the default retention.
+                    if (!int.TryParse(parameter.Value, out retVal))
+                        retVal = mDaysToKeepLogFiles;
                 }
                 return retVal;
             }
