@@ -152,12 +152,12 @@ namespace jaltaRen.Diagnostics.Maintenance.Tasks
         {
             get
             {
-                // Parsed with the current culture, so a value such as "0.7" may fail on a
-                // comma-decimal locale and fall back to 0.8.
+                // Parsed with the invariant culture, so a value such as "0,7" fails and falls
+                // back to 0.8.
                 string tmp = getParameterValue(C_TriggerValueName);
 
                 double val;
-                if (!double.TryParse(tmp, out val))
+                if (!double.TryParse(tmp, NumberStyles.Float, CultureInfo.InvariantCulture, out val))
                 {
                     // Matches the 0.80 literal written in the script, so an absent parameter
                     // leaves the script as it is.
@@ -175,7 +175,7 @@ namespace jaltaRen.Diagnostics.Maintenance.Tasks
                 string tmp = getParameterValue(C_ReduceToValueName);
 
                 double val;
-                if (!double.TryParse(tmp, out val))
+                if (!double.TryParse(tmp, NumberStyles.Float, CultureInfo.InvariantCulture, out val))
                 {
                     // Matches the 0.60 literal written in the script, so an absent parameter
                     // leaves the script as it is.
@@ -228,11 +228,9 @@ namespace jaltaRen.Diagnostics.Maintenance.Tasks
                         }
                     }
 
-                    // The reader is never disposed, so the script file stays open until it is
-                    // collected.
-                    StreamReader sr = File.OpenText(mSqlFileName);
-
+                    // The reader is disposed with the connection when the script has been read.
                     DataTable dt = new DataTable();
+                    using (StreamReader sr = File.OpenText(mSqlFileName))
                     using (SqlConnection conn = new SqlConnection(this.ConnectionStringForMainDB))
                     {
                         conn.Open();
