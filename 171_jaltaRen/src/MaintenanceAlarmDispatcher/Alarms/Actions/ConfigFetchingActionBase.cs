@@ -44,10 +44,15 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms.Actions
 		/// <inheritdoc cref="IAlarmAction.UpdateNotificationTriggers" />
 		public void UpdateNotificationTriggers()
 		{
-			// A null or empty map leaves the previous trigger list untouched instead of clearing
-			// it.
+			// A null or empty map clears the previous trigger list.
 			if ( NotificationMap.IsNullOrEmpty() )
+			{
+				lock ( TriggeringAlarmIds )
+				{
+					TriggeringAlarmIds.Clear();
+				}
 				return;
+			}
 
 			lock ( TriggeringAlarmIds )
 			{
