@@ -96,9 +96,9 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms.Actions
     public override void Process(IEnumerable<AlarmStatus> changedStatuses,
                                  IEnumerable<AlarmStatus> activeAlarms)
     {
-      // Writers lock NotificationMap while ProcessStatuses reads and clears mChangedStatuses under
-      // mLocker, so the two paths do not share a lock.
-      lock (NotificationMap)
+      // Writers lock mLocker, the same lock ProcessStatuses holds while it reads and clears
+      // mChangedStatuses.
+      lock (mLocker)
       {
         mActiveStatuses = activeAlarms;
 
@@ -595,12 +595,21 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms.Actions
             {
               SendMail(CreateMailMessage(changedStatuses, activeStatuses));
               // Only updated after a successful send, so a failure is retried on the next pass
-              // with the statuses already cleared.
+              // with the unsent statuses restored.
               mLastSendTime = DateTime.Now;
             }
             catch (Exception e)
             {
               Logger.Log(this, Level.Alert, "Error sending alarm email:  {0}", e);
+              lock (mLocker)
+              {
+                // A newer status for the same alarm that arrived meanwhile is kept.
+                foreach (var status in changedStatuses)
+                {
+                  if (!mChangedStatuses.ContainsKey(status.Id))
+                    mChangedStatuses[status.Id] = status;
+                }
+              }
             }
           }
           // Else we didn't actually have any updates that need to be send
