@@ -58,7 +58,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Alarms
 
         public void ClearAlarmsByAlarmID(Guid alarmId)
         {
-            lock (mStatusMap)
+            lock (mNotificationMap)
             {
                 var status = mStatusMap.GetValues(alarmId);
                 ProcessStatuses(status.Select(aStatus => new AlarmStatus(aStatus.Id, aStatus.Name, AlarmSeverity.Normal, 0, aStatus.Classifier)).ToList(), LookUpManager.Enterprise.Language);
