@@ -74,11 +74,11 @@ namespace jaltaRen.MaintenanceAlarmDispatcher
         private List<string> mConfigFiles = new List<string>();
         /// <summary>
         /// The default list always comes first, followed by any other .config file beside the
-        /// executable that parses as a task list. Each call appends, so calling this again adds
-        /// duplicates.
+        /// executable that parses as a task list. Each call rebuilds the list from scratch.
         /// </summary>
         private void LoadTaskFiles()
         {
+            mConfigFiles.Clear();
             mConfigFiles.Add(cListSchema);
             var lEntryAssembly = Assembly.GetEntryAssembly();
 
@@ -266,7 +266,15 @@ namespace jaltaRen.MaintenanceAlarmDispatcher
         {
             Logger.Log(this, Level.Info, "Maintenance is starting; setting isRunning to true.");
             mIsRunning = true;
-            ServiceMessage.FireMaintenanceEvent(aArgs);
+            try
+            {
+                ServiceMessage.FireMaintenanceEvent(aArgs);
+            }
+            catch
+            {
+                mIsRunning = false;
+                throw;
+            }
         }
 
         private void OnMaintenanceComplete(MaintenanceEventArgs aArgs)
@@ -278,8 +286,8 @@ namespace jaltaRen.MaintenanceAlarmDispatcher
 
         private void Configure()
         {
-            // Stop resets mIsConfigured, so a later Start reconfigures. LoadTaskFiles then appends
-            // the file list again.
+            // Stop resets mIsConfigured, so a later Start reconfigures. LoadTaskFiles then rebuilds
+            // the file list.
             if (!mIsConfigured)
             {
                 //we should only create the schedule manager once.. Or if it was reset via stop()
