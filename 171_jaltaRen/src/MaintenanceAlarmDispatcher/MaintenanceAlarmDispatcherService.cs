@@ -154,7 +154,10 @@ namespace jaltaRen.MaintenanceAlarmDispatcher
 
         private void RequestRestart()
         {
-            mServiceMonitoringClient.RestartService(ServiceName);
+            if (mServiceMonitoringClient != null)
+            {
+                mServiceMonitoringClient.RestartService(ServiceName);
+            }
         }
 
         private void OpenEndpoint()
@@ -191,8 +194,12 @@ namespace jaltaRen.MaintenanceAlarmDispatcher
             }
             catch (Exception aEx)
             {
-                Logger.Log(this, Level.Error, "Error creating WCF service hosts - {0}.  Killing via service monitoring agent", aEx);
-                RequestRestart();
+                Logger.Log(this, Level.Error, "Error creating WCF service hosts - {0}.", aEx);
+                // A host opened in this attempt is closed again, so the retry can listen on its
+                // address.
+                if (mServiceHost != null) WcfUtils.Teardown(mServiceHost);
+                if (mWebServiceHost != null) WcfUtils.Teardown(mWebServiceHost);
+                throw;
             }
         }
 
