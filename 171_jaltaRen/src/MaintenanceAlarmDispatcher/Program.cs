@@ -75,9 +75,9 @@ namespace jaltaRen.MaintenanceAlarmDispatcher
                 while( !exit )
                 {
                     Logger.Log( Level.Info, "To exit type exit" );
-                    var input = Console.ReadLine() ?? string.Empty;
+                    var input = Console.ReadLine() ?? "exit";
                     // Commands are matched by first letter: e exits, c clears, r runs maintenance
-                    // now. An empty line is reported as invalid.
+                    // now. An empty line is reported as invalid; end of input exits.
                     if( input.ToLower().StartsWith("e"))
                     {
                         // ServiceBase.Stop runs OnStop, which tears the service down.
@@ -104,9 +104,10 @@ namespace jaltaRen.MaintenanceAlarmDispatcher
             else
             {
                 ConfigureLogging();                
+                mDispatcherService = new MaintenanceAlarmDispatcherService();
                 var servicesToRun = new ServiceBase[]
                 {
-                    new MaintenanceAlarmDispatcherService()
+                    mDispatcherService
                 };
                 ServiceBase.Run(servicesToRun);
             }
