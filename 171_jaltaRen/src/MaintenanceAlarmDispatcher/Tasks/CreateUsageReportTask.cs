@@ -218,7 +218,8 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Tasks
         public void AddLoginEventData(UsageDataSet usageDataSet)
         {
             OnTaskProgressStatus("Compiling Agent Event Data for Usage Report");
-            using (var sqlConnection = CreateConnection())
+            var sqlConnection = CreateConnection();
+            try
             {
                 sqlConnection.Open();
                 using (var command = sqlConnection.CreateCommand())
@@ -288,6 +289,10 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Tasks
                     }
                 }
             }
+            finally
+            {
+                ReleaseConnection(sqlConnection);
+            }
         }
 
         public void AddConcurrentCallData(UsageDataSet usageDataSet)
@@ -307,7 +312,8 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Tasks
         /// </summary>
         private int GetMaxConcurrentCalls(Guid mediaServerId)
         {
-            using (var sqlConnection = CreateConnection())
+            var sqlConnection = CreateConnection();
+            try
             {
                 sqlConnection.Open();
                 using (var command = sqlConnection.CreateCommand())
@@ -373,6 +379,17 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Tasks
                     return maxConnections;
                 }
             }
+            finally
+            {
+                ReleaseConnection(sqlConnection);
+            }
+        }
+
+        private void ReleaseConnection(IDbConnection connection)
+        {
+            // The injected connection belongs to the caller, so it is only closed here.
+            if (connection == mDbConnection) connection.Close();
+            else connection.Dispose();
         }
 
         protected void OnTaskProgressStatus(string status)
