@@ -47,7 +47,8 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Tasks
                     }
                     else
                     {
-                        MessageEnumerator me = q.GetMessageEnumerator2();
+                        using (MessageEnumerator me = q.GetMessageEnumerator2())
+                        {
                         me.MoveNext();
                         Message m = me.Current;
                         int numberOfDeletedMessages = 0;
@@ -67,8 +68,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Tasks
                             me.MoveNext();
 
                             // Reading Current past the end throws InvalidOperationException, which
-                            // ends the loop; other exceptions leave m unchanged and the same
-                            // message is examined again.
+                            // ends the loop; other exceptions are logged and also end the loop.
                             try
                             {
                                 m = me.Current;
@@ -78,14 +78,16 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Tasks
                                 //This happens when we come to the end of the enumerator. Normal.
                                 m = null;
                             }
-                            catch (Exception)
+                            catch (Exception e)
                             {
-                                //swallow
+                                Logger.Log(this, Level.Error, "Reading messages from {0} failed.{1}{2}", path, Environment.NewLine, e);
+                                m = null;
                             }
                         }
                         if (numberOfDeletedMessages > 0)
                         {
                             Logger.Log(Level.Info, "{0} of {1} messages have been purged from {2}.", numberOfDeletedMessages, totalMessagesInQueue, path);
+                        }
                         }
                     }
                 }
