@@ -76,7 +76,7 @@ namespace jaltaRen.MaintenanceAlarmDispatcher.Util
                     {
                         shouldExecute = ((dayOfWeekValue == (int)jaltaRen.Diagnostics.Maintenance.MaintenanceAndAlarmEnums.DayOfWeek.Everyday) ||//any day of week
                             //else, the config day of week should match either one of the regular availables days except for Any or the customized Am and Pm
-                            (dayOfWeekValue == (int)(Enum.Parse(typeof(System.DayOfWeek), dayOfWeekValue.ToString()))));
+                            (dayOfWeekValue == (int)System.DateTime.Now.DayOfWeek));
 
                         OnTaskProgressStatus(sender, (shouldExecute ? 
                             "Current day of week matches. Task will run" : 
