@@ -827,7 +827,10 @@ namespace DalvoRia
 			this.VariableWidth.InnerHtml = Resources.ZENVAFENWebstrings._1320;
 			// Fills the width list from the shared VariableWidths items. The later width selection
 			// by text depends on these items being present.
-			this.VariableWidthDropDown.Items.AddRange(VariableWidths);
+			if (this.VariableWidthDropDown.Items.Count == 0)
+			{
+				this.VariableWidthDropDown.Items.AddRange(VariableWidths);
+			}
 			this.DeleteButton.Text = Resources.ZENVAFENWebstrings._116;
 			this.DeleteButton.Attributes.Add("onclick", ClientCodeHelper.JAVAScriptConfirm(ResourceHelper.ReplaceInString(Resources.ZENVAFENWebstrings._490, new string[] { Resources.ZENVAFENWebstrings._738 })));
             this.AddButton.Text = Resources.ZENVAFENWebstrings._449;
@@ -962,7 +965,7 @@ namespace DalvoRia
 		/// </summary>
 		private void displayOptionsRadioList_Init(object sender, System.EventArgs e)
 		{
-			if (! IsPostBack) 
+			if (! IsPostBack && this.displayOptionsRadioList.Items.Count == 0) 
             {
 				RadioButtonList rbList = this.displayOptionsRadioList;
 				rbList.Items.Add(new ListItem(Resources.ZENVAFENWebstrings._1317, Conversions.ToString(1)));
@@ -1021,6 +1024,7 @@ namespace DalvoRia
 			}
 			this.colorActivatedCheckBox.Checked = wbVar.IsActive;
 
+			this.displayOptionsRadioList_Init(this.displayOptionsRadioList, System.EventArgs.Empty);
 			ListItem newItem1 = displayOptionsRadioList.Items.FindByValue(Conversions.ToString(wbVar.Justification));
 			if (newItem1 != null)
 			{
@@ -1110,8 +1114,12 @@ namespace DalvoRia
 			variable.Color1Threshold = Conversions.ToInteger(this.ifColor1LessThanTextBox.Text);
 			variable.Color2Threshold = Conversions.ToInteger(this.ifColor2LessThanTextBox.Text);
 			variable.Name = nameTextBox.Text;
-			// The site comes from the query string or view state, not from the site list. Changing
-			// the list alone does not move the variable to another site.
+			// In Add mode the site comes from the site list. In Edit mode it comes from the query
+			// string or view state, so an existing variable keeps its site.
+			if (this.ScreenMode == WallSignVariable.StateManagement.Add && this.siteDropDown.SelectedItem != null)
+			{
+				this.SiteID = new System.Guid(this.siteDropDown.SelectedItem.Value);
+			}
 			variable.SiteID = this.SiteID;
 			variable = null;
 		}
