@@ -372,8 +372,8 @@ namespace jaltaRen.Forecasting
             bool bFriday, bool bSaturday, bool bSunday, bool isFixed, bool isPercent,
             bool isAbsolute, float amount, bool onOriginal )
         {
-            // Row 0 is the row that loadForecastingAverageTalkValues creates when the table is
-            // empty. It is a per-weekday summary row, not tied to any interval.
+            // Row 0 holds the per-weekday talk times that loadForecastingAverageTalkValues
+            // loads. They are not tied to any interval.
             DSForecasting.HistoricalCallDataRow row = ForecastingData.HistoricalCallData.Rows[0] as DSForecasting.HistoricalCallDataRow;
 
             if (bMonday)
@@ -756,15 +756,15 @@ namespace jaltaRen.Forecasting
         }
 
         /// <summary>
-        /// This builds the single per-weekday talk-time row, but only when HistoricalCallData has
-        /// no rows. After loadForecastingDataset merges interval rows, the table is not empty. In
-        /// that case this step adds nothing, and row 0 is the first interval row.
+        /// This fills the per-weekday talk-time values on row 0 of HistoricalCallData. When the
+        /// table has no rows, a new row is built and added. After loadForecastingDataset merges
+        /// interval rows, the values are written onto the first interval row.
         /// </summary>
         private void loadForecastingAverageTalkValues()
         {
-            if (this.ForecastingData.HistoricalCallData.Rows.Count <= 0)
+            bool isNewRow = this.ForecastingData.HistoricalCallData.Rows.Count <= 0;
             {
-                DSForecasting.HistoricalCallDataRow row = this.ForecastingData.HistoricalCallData.NewHistoricalCallDataRow();
+                DSForecasting.HistoricalCallDataRow row = isNewRow ? this.ForecastingData.HistoricalCallData.NewHistoricalCallDataRow() : this.ForecastingData.HistoricalCallData.Rows[0] as DSForecasting.HistoricalCallDataRow;
 
                 int localMonTotalTalkTime;
                 int localTueTotalTalkTime;
@@ -820,7 +820,10 @@ namespace jaltaRen.Forecasting
                 row.Saturday_Adjusted_AverageTalkTime = row.Saturday_Historical_AverageTalkTime;
                 row.Sunday_Adjusted_AverageTalkTime = row.Sunday_Historical_AverageTalkTime;
 
-                this.ForecastingData.HistoricalCallData.AddHistoricalCallDataRow(row);
+                if (isNewRow)
+                {
+                    this.ForecastingData.HistoricalCallData.AddHistoricalCallDataRow(row);
+                }
             }
             this.ForecastingData.AcceptChanges();
 
