@@ -95,11 +95,14 @@ namespace DalvoRia
         /// </summary>
         private void SetUpPageForResiliant()
         {
-            // Both resilient choices are always removed on load, so on every load only None and
-            // costed can stay in the list.
-            RemoveItem(AdvOptions.Resiliant_6110);
+            // Both resilient choices are removed on load unless the media node is resilient, so
+            // only then can they stay in the list.
+            if (!NodeResiliant)
+            {
+                RemoveItem(AdvOptions.Resiliant_6110);
 
-            RemoveItem(AdvOptions.ExtCostedResiliant);
+                RemoveItem(AdvOptions.ExtCostedResiliant);
+            }
 
             //if we have no CA licenses, hide the remaining licenses label
             if (basePage.LicenseManager.IsLicensedForCallAccounting)
