@@ -264,7 +264,7 @@ namespace DalvoRia
             }
             jaltaRen.WallBoard.Data.WallSignGroup wallGroups = new jaltaRen.WallBoard.Data.WallSignGroup(SiteConfig.getConnectionString());
             System.Data.DataTable data = wallGroups.GetAll(new System.Guid(this.ViewState["SITEID"].ToString()));
-            this.DeleteButton.Enabled = (data.Rows.Count > 1);
+            this.DeleteButton.Enabled = (data.Rows.Count > 1) && (((StateManagement)(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(this.ViewState["Mode"]))) == StateManagement.Edit);
             if (this.ShouldSetCulture())
             {
                 this.SetUpFormLanguage();
@@ -527,6 +527,7 @@ namespace DalvoRia
                 wg.Delete(new System.Guid(this.ViewState["id"].ToString()));
                 wg = null;
                 this.ViewState["id"] = System.Guid.Empty.ToString();
+                this.ViewState["Mode"] = StateManagement.Add;
                 Utility.FireWallBoardEvent(jaltaRen.Configuration.EnterpriseServices.Configuration.Types.WallboardCommandTypes.WB_UPDATE_ALL, new System.Guid(this.ViewState["id"].ToString()), string.Empty);
                 this.pfWallSignTree.SetTreeNodeSelection(WallSignTree.NodeLevel.WallSignGroup, new System.Guid(this.ViewState["id"].ToString()), new System.Guid(this.ViewState["SITEID"].ToString()), System.Guid.Empty);
             }
@@ -564,7 +565,7 @@ namespace DalvoRia
 
         private void AddButtonClick()
         {
-            this.Response.Redirect("/ZENVAFENWeb/webforms/realtime/wallsignforms/WallSignGroup.aspx?ID=0&" + "SiteID=" + this.SiteID.ToString());
+            this.Response.Redirect("/ZENVAFENWeb/webforms/realtime/wallsignforms/WallSignGroup.aspx?ID=0&" + "SiteID=" + this.ViewState["SITEID"].ToString());
         }
 
         [global::System.Diagnostics.DebuggerStepThrough()]
