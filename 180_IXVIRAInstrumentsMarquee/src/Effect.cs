@@ -217,6 +217,7 @@ namespace IXVIRA.Instruments.Marquee
                     // Everything below the eroding row is blanked. The 0.5 offset lines the
                     // rectangle up with cell centres after the half-cell translate in OnPaint.
                     g.FillRectangle(b, 0,  m._rows - (_step) + 0.5f,m._columns, m._rows);
+                    b.Dispose();
                     // A row taken from _substep rows lower is copied into the current row, so the
                     // row looks as if it falls upward into place.
                     RectangleF rs = new RectangleF(0, m._rows - (_step) + _substep + 0.5f , m._columns, 1);
@@ -238,6 +239,7 @@ namespace IXVIRA.Instruments.Marquee
                     // Rows from _step downward are blanked. The next row slides in from the bottom
                     // until it reaches row _step.
                     g.FillRectangle(b, 0, _step + 0.5f, m._columns, m._rows);
+                    b.Dispose();
                     RectangleF rs = new RectangleF(0, m._rows - _substep + 0.5f, m._columns, 1);
                     RectangleF rd = new RectangleF(0, _step + 0.5f , m._columns, 1);
                     g.DrawImage(m._content, rs, rd, GraphicsUnit.Pixel);
@@ -263,6 +265,7 @@ namespace IXVIRA.Instruments.Marquee
 	                {
 	                    g.FillRectangle(P,0.5f + rand.Next(m._columns), 0.5f + rand.Next(m._rows), 1, 1);
 	                }
+                    P.Dispose();
 					break;
 	            }
 	            
@@ -282,6 +285,7 @@ namespace IXVIRA.Instruments.Marquee
 	                Brush b = new SolidBrush(c);
                     g.DrawImageUnscaled(m._content, 0, 0);
                     g.FillRectangle(b, 0, 0, m._columns, m._rows);
+                    b.Dispose();
 					break;
 	            }
 	            
@@ -292,6 +296,7 @@ namespace IXVIRA.Instruments.Marquee
 	                Brush b = new SolidBrush(c);
                     g.DrawImageUnscaled(m._content, 0, 0);
                     g.FillRectangle(b, 0, 0, m._columns, m._rows);
+                    b.Dispose();
 					break;
 	            }
 	            
@@ -299,7 +304,7 @@ namespace IXVIRA.Instruments.Marquee
 	            {
 					// The content is drawn only on odd steps, so it flashes on and off every
 					// frame.
-					if (Math.IEEERemainder(_step, 2) > 0)
+					if (_step % 2 != 0)
 					{
                         g.DrawImageUnscaled(m._content, 0, 0);
 	                }
