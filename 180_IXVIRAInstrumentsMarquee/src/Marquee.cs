@@ -77,6 +77,13 @@ namespace IXVIRA.Instruments.Marquee
 
         protected override void Dispose( bool disposing)
         {
+            if (disposing)
+            {
+                if (_gContent != null) {_gContent.Dispose(); _gContent = null;}
+                if (_content != null) {_content.Dispose(); _content = null;}
+                if (_overlay != null) {_overlay.Dispose(); _overlay = null;}
+                if (_foreBrush != null) {_foreBrush.Dispose(); _foreBrush = null;}
+            }
             base.Dispose(disposing);
         }
 
