@@ -19,7 +19,7 @@ namespace IXVIRA.Instruments.Marquee
 		/// </summary>
 		protected override void PostFilterProperties(IDictionary Properties)
 		{
-		    base.PostFilterAttributes (Properties);
+		    base.PostFilterProperties (Properties);
         
 		    String[] strProps = {"BackgroundImage", "ForeColor", "Font", "RightToLeft", "Enabled", "AllowDrop", "TabIndex", "TabStop", "Text"};
 		    foreach ( String strProp in strProps )
