@@ -86,6 +86,11 @@ namespace IXVIRA.Instruments.Marquee
                 _fontSave.Dispose();
                 _fontSave = null;
             }
+            if (_brush != null)
+            {
+                _brush.Dispose();
+                _brush = null;
+            }
             _connected = false;
         }
 
@@ -146,8 +151,8 @@ namespace IXVIRA.Instruments.Marquee
             }
 
             // Rounds to the nearest pixel and adds 2 pixels of width; e.g. w 41.6 gives 44.
-            _width = (int)(w + 0.5f) + 2;
-            _height = (int)(h + 0.5f);
+            _width = Math.Max(1, (int)(w + 0.5f) + 2);
+            _height = Math.Max(1, (int)(h + 0.5f));
 
             if (_bm != null)
             {
@@ -430,16 +435,17 @@ namespace IXVIRA.Instruments.Marquee
                     {
                         string scan = ((Segment)context.Instance)._picture.Index;
                         // Starts past "[none]" and counts forward until the matching name; a name
-                        // not found leaves the selection one past the last image.
-                        iconListBox.SelectedIndex = 1;
+                        // not found selects "[none]".
+                        int sel = 1;
                         foreach (ImageObject im in ic)
                         {
                             if (im.Name == scan)
                             {
                                 break;
                             }
-                            iconListBox.SelectedIndex++;
+                            sel++;
                         }
+                        iconListBox.SelectedIndex = sel < iconListBox.Items.Count ? sel : 0;
                     }
 
                     edSvc.DropDownControl(iconListBox);
