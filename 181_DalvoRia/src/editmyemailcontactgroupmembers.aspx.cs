@@ -363,8 +363,8 @@ namespace DalvoRia
 
             //For Contacts
 
-            string sortKey=  "SortKey";
-            string sortKey2 = "SortKey";
+            string sortKey=  S_SELECT_SORT_KEY;
+            string sortKey2 = S_AVAIL_SORT_KEY;
 
             if (ViewState[sortKey] != null)
             {
@@ -667,7 +667,7 @@ namespace DalvoRia
             else if (currentSortOrder == " DESC")
                 this.ViewState[VIEWSTATE_SEL_SORTORDER] = " ASC";
 
-            this.ViewState["SortKey"] = e.SortExpression;
+            this.ViewState[S_SELECT_SORT_KEY] = e.SortExpression;
 
             if (Guid.TryParse(this.ViewState[VIEWSTATE_PKEY].ToString(), out objGroupId))
             {
@@ -685,7 +685,7 @@ namespace DalvoRia
             else if (currentSortOrder == " DESC")
                 this.ViewState[VIEWSTATE_SEL_SORTORDER] = " ASC";
 
-            this.ViewState["SortKey"] = e.SortExpression;
+            this.ViewState[S_SELECT_SORT_KEY] = e.SortExpression;
 
             if (Guid.TryParse(this.ViewState[VIEWSTATE_PKEY].ToString(), out objGroupId))
             {
@@ -704,7 +704,7 @@ namespace DalvoRia
             else if (currentSortOrder == " DESC")
                 this.ViewState[VIEWSTATE_AVAIL_SORTORDER] = " ASC";
 
-            this.ViewState["SortKey"] = e.SortExpression;
+            this.ViewState[S_AVAIL_SORT_KEY] = e.SortExpression;
 
             if (Guid.TryParse(this.ViewState[VIEWSTATE_PKEY].ToString(), out objGroupId))
             {
@@ -723,7 +723,7 @@ namespace DalvoRia
             else if (currentSortOrder == " DESC")
                 this.ViewState[VIEWSTATE_AVAIL_SORTORDER] = " ASC";
 
-            this.ViewState["SortKey"] = e.SortExpression;
+            this.ViewState[S_AVAIL_SORT_KEY] = e.SortExpression;
 
             if (Guid.TryParse(this.ViewState[VIEWSTATE_PKEY].ToString(), out objGroupId))
             {
@@ -806,7 +806,7 @@ namespace DalvoRia
                 if (this.ViewState[S_AVAIL_SORT_KEY] != null)
                 {
                     PropertyInfo<string> sortOrder = GetGridSortOrder(this.ViewState[S_AVAIL_SORT_KEY].ToString());
-                    colContacts = (ContactCollection)new ContactsControllerVB().GetContactGroupNonMembers(sessionUserKey, objContactGroupID, sortOrder, ListSortDirection.Ascending);
+                    colContacts = (ContactCollection)new ContactsControllerVB().GetContactGroupNonMembers(sessionUserKey, objContactGroupID, sortOrder, GetGridSortDirection((string)this.ViewState[VIEWSTATE_AVAIL_SORTORDER]));
                 }
                 else
                 {
@@ -838,7 +838,7 @@ namespace DalvoRia
                 if (this.ViewState[S_AVAIL_SORT_KEY] != null)
                 {
                     PropertyInfo<string> sortOrder = GetGridSortOrder(this.ViewState[S_AVAIL_SORT_KEY].ToString());
-                    colEmployees = (EmployeeCollection)new ContactsControllerVB().GetContactGroupEmployeeNonMembers(objContactGroupID, sortOrder, ListSortDirection.Ascending);
+                    colEmployees = (EmployeeCollection)new ContactsControllerVB().GetContactGroupEmployeeNonMembers(objContactGroupID, sortOrder, GetGridSortDirection((string)this.ViewState[VIEWSTATE_AVAIL_SORTORDER]));
                 }
                 else
                 {
@@ -868,8 +868,8 @@ namespace DalvoRia
                 ContactsControllerVB contactsCtl = new ContactsControllerVB();
                 if (this.ViewState[S_SELECT_SORT_KEY] != null)
                 {
-                    PropertyInfo<string> sortOrder = GetGridSortOrder(Convert.ToString(this.ViewState[S_AVAIL_SORT_KEY]));
-                    colContacts = (ContactCollection)new ContactsControllerVB().GetContactGroupMembers(objContactGroupID, sortOrder, ListSortDirection.Ascending);
+                    PropertyInfo<string> sortOrder = GetGridSortOrder(Convert.ToString(this.ViewState[S_SELECT_SORT_KEY]));
+                    colContacts = (ContactCollection)new ContactsControllerVB().GetContactGroupMembers(objContactGroupID, sortOrder, GetGridSortDirection((string)this.ViewState[VIEWSTATE_SEL_SORTORDER]));
                 }
                 else
                 {
@@ -896,8 +896,8 @@ namespace DalvoRia
                 ContactsControllerVB contactsCtl = new ContactsControllerVB();
                 if (this.ViewState[S_SELECT_SORT_KEY] != null)
                 {
-                    PropertyInfo<string> sortOrder = GetGridSortOrder(Convert.ToString(this.ViewState[S_AVAIL_SORT_KEY]));
-                    colEmployees = (EmployeeCollection)new ContactsControllerVB().GetContactGroupEmployeeMembers(objContactGroupID, sortOrder, ListSortDirection.Ascending);
+                    PropertyInfo<string> sortOrder = GetGridSortOrder(Convert.ToString(this.ViewState[S_SELECT_SORT_KEY]));
+                    colEmployees = (EmployeeCollection)new ContactsControllerVB().GetContactGroupEmployeeMembers(objContactGroupID, sortOrder, GetGridSortDirection((string)this.ViewState[VIEWSTATE_SEL_SORTORDER]));
                 }
                 else
                 {
