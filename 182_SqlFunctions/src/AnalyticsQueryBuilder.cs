@@ -99,9 +99,9 @@ namespace SqlFunctions
 				{
 					defaultFilterText = StringUtil.H(defaultFilterText, 0, defaultFilterText.Length - 1);
 				}
-				// Always joined with ";", so an empty side still leaves a separator, e.g.
-				// "ga:country==US;" when there is no default filter.
-				return string.Concat(filterText, ";", defaultFilterText);
+				// Joined with ";" only when both sides have text, so an empty side leaves no
+				// separator.
+				return (filterText.Length > 0 && defaultFilterText.Length > 0) ? string.Concat(filterText, ";", defaultFilterText) : string.Concat(filterText, defaultFilterText);
 			}
 			else
 			{
@@ -181,8 +181,8 @@ namespace SqlFunctions
 									ColumnInfo2 columnInfo = columnEnumerator.Current;
 									// The flag is inverted here: a column counts as a metric
 									// unless marked as a dimension, and a missing marker defaults
-									// to dimension (true), so unmarked columns are not metrics.
-									metricColumns.Ji(columnInfo.lZ("columnname").ToLower(), !CoreHelpers.ParseBoolOrDefault(columnInfo.lZ("other:dimension"), true));
+									// to not a dimension (false), so unmarked columns are metrics.
+									metricColumns.Ji(columnInfo.lZ("columnname").ToLower(), !CoreHelpers.ParseBoolOrDefault(columnInfo.lZ("other:dimension"), false));
 								}
 							}
 							finally
@@ -223,7 +223,10 @@ namespace SqlFunctions
 							}
 							// Metrics named in the WHERE clause are appended after those from the
 							// SELECT list; AppendValues skips names already in selectedMetrics.
-							AppendValues(state.Source.Z().adb, metrics, state.parameters, "metrics");
+							if (state.Source.Z() != null)
+							{
+								AppendValues(state.Source.Z().adb, metrics, state.parameters, "metrics");
+							}
 							return metrics.ToString();
 						}
 						else
@@ -238,7 +241,10 @@ namespace SqlFunctions
 								{
 									AppendValues(this.ParseCondition(dateDefault).Z().adb, defaultDate, null, dateField);
 								}
-								AppendValues(state.Source.Z().adb, date, null, dateField);
+								if (state.Source != null && state.Source.Z() != null)
+								{
+									AppendValues(state.Source.Z().adb, date, state.parameters, dateField);
+								}
 								string dateText = date.ToString();
 								string defaultDateText = defaultDate.ToString();
 								if (dateText.Length > 0 && dateText.EndsWith(","))
@@ -266,11 +272,11 @@ namespace SqlFunctions
 										{
 											sort.JY(",");
 										}
-										// Each item must be "column direction"; an item with no
-										// direction has no parts[1] and throws. Any direction
+										// Each item is "column [direction]"; an item with no
+										// direction sorts ascending. Any direction
 										// other than ASC sorts descending, e.g. "sessions DESC"
 										// becomes "-ga:sessions".
-										sort.JY(parts[1].Trim().ToUpper().Equals("ASC") ? ("ga:" + parts[0]) : ("-ga:" + parts[0]));
+										sort.JY((parts.Length < 2 || parts[1].Trim().ToUpper().Equals("ASC")) ? ("ga:" + parts[0]) : ("-ga:" + parts[0]));
 									}
 									return sort.ToString();
 								}
