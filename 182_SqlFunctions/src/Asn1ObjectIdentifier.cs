@@ -55,8 +55,8 @@ namespace SqlFunctions
             SystemUtil.CopyElements(arcs, 0, result, 0, count);
             // The first subidentifier encodes the first two arcs as 40 * first + second.
             int first = result[1];
-            result[0] = first / 40;
-            result[1] = first % 40;
+            result[0] = (uint)first < 80 ? first / 40 : 2;
+            result[1] = first - result[0] * 40;
             return result;
         }
         private static string FormatArcs(int[] arcs)
