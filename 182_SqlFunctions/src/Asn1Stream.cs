@@ -274,8 +274,8 @@ namespace SqlFunctions
             SystemUtil.CopyElements(arcs, 0, result, 0, count);
             int first = result[1];
             // Example: 42 gives 1.2.
-            result[0] = first / 40; // Calculate first two OIDs.
-            result[1] = first % 40; // Calculate first two OIDs.
+            result[0] = (uint)first < 80 ? first / 40 : 2; // Calculate first two OIDs.
+            result[1] = first - result[0] * 40; // Calculate first two OIDs.
             return result;
         }
         internal void ReadNull()
@@ -333,6 +333,7 @@ namespace SqlFunctions
             else
             {
                 // Simple one byte length.
+                IsIndefinite = false;
                 this.Length = lengthByte;
             }
         }
