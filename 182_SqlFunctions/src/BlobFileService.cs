@@ -92,10 +92,11 @@ namespace SqlFunctions
 		{
 			BlobUri file = GetBlobUri(uri);
 			BlobRequest client = new BlobRequest(file);
-			// LastModified is turned to local time before conversion, so the millisecond value
-			// depends on the local time zone offset.
+			// LastModified is turned to local time before conversion, as ToUnixMillis takes local
+			// ticks and turns them to universal time itself.
 			HttpWebResponse response = client.Head();
 			DateTime dtime = response.LastModified;
+			response.Close();
 			dtime = dtime.ToLocalTime();
 			long modified = UnixTimeConverter.ToUnixMillis(dtime.Ticks);
 			return modified;
@@ -161,6 +162,7 @@ namespace SqlFunctions
 				Uri parsed = new Uri(uri);
 				m_host = parsed.Host;
 				m_port = parsed.Port;
+				m_scheme = parsed.Scheme;
 				// path based access
 				ProcessAbsoluteUri(parsed.AbsolutePath);
 				// query string
@@ -228,6 +230,7 @@ namespace SqlFunctions
 				retVal.m_port = m_port;
 				retVal.m_sharedKey = m_sharedKey;
 				retVal.m_host = m_host;
+				retVal.m_scheme = m_scheme;
 				// get the parent item
 				int index = m_path.LastIndexOf('/');
 				if (index > 0)
@@ -239,6 +242,7 @@ namespace SqlFunctions
 			public Uri ToUri()
 			{
 				UriBuilder uri = new UriBuilder();
+				uri.Scheme = m_scheme;
 				uri.Host = m_host;
 				uri.Port = m_port;
 				uri.Path = m_path;
@@ -312,6 +316,7 @@ namespace SqlFunctions
 
 			private string m_host;
 			private int m_port;
+			private string m_scheme = Uri.UriSchemeHttp;
 			private string m_accountName;
 			private string m_sharedKey;
 			private string m_comp;
@@ -396,9 +401,13 @@ namespace SqlFunctions
 				try
 				{
 					m_response = (HttpWebResponse)m_request.GetResponse();
+					if (m_request.Method == "PUT" || m_request.Method == "DELETE")
+						m_response.Close();
 				}
 				catch (WebException e)
 				{
+					if (e.Response == null)
+						throw;
 					throw ParseResponseError(e.Response);
 				}
 			}
@@ -486,25 +495,37 @@ namespace SqlFunctions
 					// external content.
 					using (XmlReader xml = XmlReader.Create(stream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }))
 					{
-						while (xml.Read())
+						try
 						{
-							if (xml.NodeType == XmlNodeType.Element)
+							while (xml.Read())
 							{
-								switch (xml.LocalName)
+								if (xml.NodeType == XmlNodeType.Element)
 								{
-									case "code":
-									case "Code":
-										code = xml.ReadElementContentAsString();
-										// If reading Code leaves the reader off an element, it
-										// moves on to the Message sibling. The code and message
-										// are both null if the body holds no Code element.
-										if (xml.NodeType != XmlNodeType.Element)
-											xml.ReadToNextSibling("Message");
-										message = xml.ReadElementContentAsString();
-										break;
-									default:
-										break;
+									switch (xml.LocalName)
+									{
+										case "code":
+										case "Code":
+											code = xml.ReadElementContentAsString();
+											// If reading Code leaves the reader off an element, it
+											// moves on to the Message sibling. The code and message
+											// are both null if the body holds no Code element.
+											if (xml.NodeType != XmlNodeType.Element)
+												xml.ReadToNextSibling("Message");
+											message = xml.ReadElementContentAsString();
+											break;
+										default:
+											break;
+									}
 								}
+							}
+						}
+						catch (XmlException)
+						{
+							HttpWebResponse httpError = errorResponse as HttpWebResponse;
+							if (httpError != null)
+							{
+								code = ((int)httpError.StatusCode).ToString();
+								message = httpError.StatusDescription;
 							}
 						}
 					}
