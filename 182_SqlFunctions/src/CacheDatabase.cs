@@ -83,7 +83,7 @@ namespace SqlFunctions
         {
             // IF EXISTS makes dropping a missing table do nothing instead of failing. The session
             // must already be open.
-            String sql = "DROP TABLE IF EXISTS " + sName + " ;";
+            String sql = "DROP TABLE IF EXISTS [" + sName + "] ;";
             T.Prepare(sql);
             T.Execute();
         }
