@@ -287,8 +287,8 @@ namespace SqlFunctions
         {
             if (M.GetSelect() != null && M.GetSelect().Joins.Size() > 0 && !ConnectorSetup.ConnectionSettings.IsEnabled("IsJoinSupport"))
             {
-                // Created but not thrown here, so execution continues after this call.
-                ErrorFactory2.CreateException(402);
+                // Thrown here, so the disallowed join query does not execute.
+                throw ErrorFactory2.CreateException(402);
             }
 
             if (M.GetInsert() != null || M.GetUpdate() != null || M.GetDelete() != null || M.GetUpsert() != null)
@@ -797,7 +797,17 @@ namespace SqlFunctions
                         context.Source.DropTable(handler.TableName);
                     }
 
-                    context.Source.BeginCache(handler.TableName, loader, alterSchema, incremental, Database);
+                    try
+                    {
+                        context.Source.BeginCache(handler.TableName, loader, alterSchema, incremental, Database);
+                    }
+                    catch (Exception)
+                    {
+                        // EndCache releases the connection that a failed BeginCache still holds.
+                        Database.EndChangeSet(handler.TableName, false);
+                        context.Source.EndCache(false);
+                        throw;
+                    }
 
                     try
                     {
@@ -1126,9 +1136,8 @@ namespace SqlFunctions
             {
                 if (s)
                 {
-                    // The change set is always ended as succeeded, even when failed is true, while
-                    // EndCache receives the real outcome.
-                    Database.EndChangeSet(cmd, true);
+                    // The change set and EndCache both receive the real outcome.
+                    Database.EndChangeSet(cmd, !failed);
                 }
 
                 M.EndCache(!failed);
@@ -1331,6 +1340,11 @@ namespace SqlFunctions
             else
             {
                 r = Database.ScratchDatabase;
+            }
+
+            if (r == null)
+            {
+                throw CacheErrors.Create("ExecutionException", "Cannot execute command: Cache has not been configured.");
             }
 
             try
