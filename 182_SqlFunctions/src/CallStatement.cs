@@ -38,7 +38,12 @@ namespace SqlFunctions
 
 		private void ParseParameters(SqlTokenizer tokenizer)
 		{
-			while (true)
+			bool noArguments = tokenizer.PeekToken().Equals(")");
+			if (noArguments)
+			{
+				tokenizer.NextToken();
+			}
+			while (!noArguments)
 			{
 				SqlToken token = tokenizer.NextToken();
 				if (token.IsEmpty())
