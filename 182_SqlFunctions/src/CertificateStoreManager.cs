@@ -277,7 +277,7 @@ namespace SqlFunctions
 					certificate= candidate;
 			
 			if (certificate != null)
-				return ((ICspAsymmetricAlgorithm)certificate.PublicKey.Key).CspKeyContainerInfo.KeyContainerName;
+				return ((ICspAsymmetricAlgorithm)(certificate.HasPrivateKey ? certificate.PrivateKey : certificate.PublicKey.Key)).CspKeyContainerInfo.KeyContainerName;
 			
 			return "";
 		}
@@ -729,7 +729,7 @@ namespace SqlFunctions
 			byte[] signature= rsa.SignData(certificate.M.GetEncoded(), new ManagedSha1());
 			// A non-empty signature gets a leading zero byte, the unused-bits count of a DER BIT
 			// STRING.
-			if (signature == null || signature.Length <= 0 || signature[0] == 0)
+			if (signature == null || signature.Length <= 0)
 				certificate.dtt.Content= signature;
 			else
 			{
