@@ -291,7 +291,12 @@ namespace SqlFunctions {
         }
 
         public bool MatchesName(string names) {
-            bool result = names.IndexOf(this.ToString().ToUpper()) >= 0;
+            bool result = false;
+            foreach (string entry in names.Split(';')) {
+                if (entry.Trim().Equals(this.ToString().ToUpper())) {
+                    result = true;
+                }
+            }
             return result;
         }
 
@@ -332,6 +337,19 @@ namespace SqlFunctions {
                 {
                     CipherSuite suite = CipherSuite.FindByName(suiteNames[index]);
                     if (suite != null && suite.IsVersionSupported(version))
+                    {
+                        suites.Add(suite);
+                    }
+                    index++;
+                }
+            }
+            else {
+                suites = new ObjectList2();
+                int index = 0;
+                while (index < CipherSuite.registeredSuites.CountItems())
+                {
+                    CipherSuite suite = (CipherSuite)CipherSuite.registeredSuites.ElementAt(index);
+                    if (suite.IsVersionSupported(version))
                     {
                         suites.Add(suite);
                     }
