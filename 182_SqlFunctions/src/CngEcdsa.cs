@@ -87,6 +87,10 @@ namespace SqlFunctions
 				this._d = new byte[parameters.PrivateKey.Length];
         Array.Copy(parameters.PrivateKey, 0, this._d, 0, _d.Length);
 			}
+			else
+			{
+				this._d = null;
+			}
       this._curveIndex = parameters.CurveIndex;
     }
 
