@@ -28,19 +28,23 @@ namespace SqlFunctions
 		}
 
 		/// <summary>
-		/// Fills the shared map on first use. The emptiness check runs before the lock is taken, so
-		/// two threads can both fill it, and a reader can see the map before it is full.
+		/// Fills the shared map on first use. The emptiness check runs under the lock, so the map
+		/// is filled once and no caller gets it before it is full.
 		/// </summary>
 		private static EntryMap<string, string> GetTypeMap()
 		{
 			EntryMap<string, string> result;
-			bool filled = ColumnDefinition.TypeMap.JH() > 0;
+			bool filled = false;
 			if (!filled)
 			{
 				EntryMap<string, string> lockObject;
 				Monitor.Enter(lockObject = ColumnDefinition.TypeMap);
 				try
 				{
+					if (ColumnDefinition.TypeMap.JH() > 0)
+					{
+						return ColumnDefinition.TypeMap;
+					}
 					ColumnDefinition.TypeMap.Ji("BIT", "bool");
 					ColumnDefinition.TypeMap.Ji("TINYINT", "int");
 					ColumnDefinition.TypeMap.Ji("SMALLINT", "int");
