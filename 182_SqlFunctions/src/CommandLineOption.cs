@@ -29,7 +29,7 @@ namespace SqlFunctions {
 				// gives "abc".
 				if (this.value.StartsWith ("\"")) {
 					int j = this.value.Length;
-					if (this.value[j - 1] == '"') j--;
+					if (j > 1 && this.value[j - 1] == '"') j--;
 					this.value = StringUtil.H (this.value, 1, j);
 				}
 			}
@@ -41,7 +41,7 @@ namespace SqlFunctions {
 				if (j < 0) j = this.parName.Length;
 				// An index of "Query[]" leaves the array index at -1; non-numeric text between the
 				// brackets throws a format exception here.
-				if (j != i) this.arrayIndex = int.Parse (StringUtil.H (this.parName, i + 1, j));
+				if (j > i + 1) this.arrayIndex = int.Parse (StringUtil.H (this.parName, i + 1, j));
 				// Text after the closing bracket is kept, e.g. "A[2]B" becomes name "AB" with
 				// index 2.
 				this.parName = StringUtil.H (this.parName, 0, i) + (j == this.parName.Length ? "" : StringUtil.JY (this.parName, j + 1));
