@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace SqlFunctions
 {
@@ -184,7 +185,7 @@ namespace SqlFunctions
 			object result;
 			if (token.Kind == ValueKind.Number)
 			{
-				result = double.Parse(token.Text);
+				result = double.Parse(token.Text, CultureInfo.InvariantCulture);
 			}
 			else
 			{
