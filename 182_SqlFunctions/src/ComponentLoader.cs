@@ -96,8 +96,8 @@ namespace SqlFunctions
 		#region Helpers
 
 		/// <summary>
-		/// Lookup order: the converted name, then the "MelmeTro." name, then the converted name once
-		/// more. Formatter kinds then try "MelmeTro.Formatters." with the name as given and in lower
+		/// Lookup order: the converted name, then the "MelmeTro." name, then the raw id.
+		/// Formatter kinds then try "MelmeTro.Formatters." with the name as given and in lower
 		/// case, and item and feed formatters also try their own namespaces. The first instance
 		/// whose kind matches is returned.
 		/// </summary>
@@ -121,7 +121,7 @@ namespace SqlFunctions
 				retVal = MakeInstance(handler, forType);
 				if (retVal == null)
 				{
-					handler = itypes.LoadType(tid, forType);
+					handler = itypes.LoadType(id, forType);
 					retVal = MakeInstance(handler, forType);
 
 					// try a formatter from the formatters namespace
