@@ -239,11 +239,23 @@ namespace SqlFunctions
 				}
 			}
 
-			// The last part is never trimmed, and a trailing separator adds no empty part even
-			// when includeEmpty is set, so "a," gives only "a".
-			if ( start < text.Length )
+			// The last part is trimmed like the others, and a trailing separator adds an empty
+			// part when includeEmpty is set, so "a," gives "a" and "".
+			int lastStart = start;
+			int lastEnd = text.Length;
+
+			if ( trim )
 			{
-				parts.Add(StringUtil.SubstringFrom(text, start));
+				while ( lastStart < lastEnd && Char.IsWhiteSpace(chars[lastStart]) )
+					++lastStart;
+
+				while ( lastStart < lastEnd && Char.IsWhiteSpace(chars[lastEnd - 1]) )
+					--lastEnd;
+			}
+
+			if ( lastStart != lastEnd || includeEmpty )
+			{
+				parts.Add(StringUtil.SubstringRange(text, lastStart, lastEnd));
 			}
 
 			// The cast to string[] requires that ToArray builds an array of the requested element
