@@ -38,9 +38,8 @@ internal sealed class ContextProvider : VirtualItem {
 			throw new ScriptException("rsb:context", "You can only change the settings using the context object.");
 		}
 
-		// The remainder is cut at the prefix length from the start of the string, so this only
-		// gives the setting name when the name begins with "settings:".
-		string p = StringUtil.SubstrToEnd(fullname, "settings:".Length);
+		// The remainder after the "settings:" prefix gives the setting name.
+		string p = StringUtil.SubstrToEnd(fullname, n + "settings:".Length);
 		p = p.ToLower();
 
 		if(p.Equals("outputformat")) {
