@@ -26,7 +26,7 @@ namespace SqlFunctions {
 				if (ofs < 0) ofs = 0;
 				else if (ofs > source.Length) ofs = source.Length;
 				if (len < 0) len = 0;
-				if (ofs + len > source.Length) len = source.Length - ofs;
+				if (len > source.Length - ofs) len = source.Length - ofs;
 				ret = CopyRange (source, ofs, len);
 			}
 			return ret;
