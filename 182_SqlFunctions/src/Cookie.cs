@@ -133,8 +133,8 @@ namespace SqlFunctions
 
         public override int GetHashCode()
         {
-            // Hash codes come from the base, so equal cookies are not guaranteed the same hash.
-            int result = base.GetHashCode();
+            // Hash codes come from the name, so equal cookies always share the same hash.
+            int result = name == null ? 0 : name.GetHashCode();
             return result;
         }
 
