@@ -184,6 +184,16 @@ namespace SqlFunctions
 					throw tokenizer.CreateError(CacheErrors.i("Expecting column size but statement ended prematurely.", new object[0]));
 				}
 				column.Size = token.Text;
+				if (tokenizer.PeekToken().Equals(","))
+				{
+					tokenizer.NextToken();
+					token = tokenizer.NextToken();
+					if (token.IsEmpty())
+					{
+						throw tokenizer.CreateError(CacheErrors.i("Expecting column size but statement ended prematurely.", new object[0]));
+					}
+					column.Size = column.Size + "," + token.Text;
+				}
 				tokenizer.ExpectToken(")");
 			}
 			// Modifiers may come in any order and may repeat; a later DEFAULT overwrites an
@@ -214,9 +224,9 @@ namespace SqlFunctions
 					SqlToken value = tokenizer.NextToken();
 					if (value.IsQuoted)
 					{
-						// Quoted defaults are wrapped in single quotes as they are. An embedded
-						// quote is not doubled.
-						column.DefaultValue = "'" + value.Text + "'";
+						// Quoted defaults are wrapped in single quotes. An embedded
+						// quote is doubled.
+						column.DefaultValue = "'" + value.Text.Replace("'", "''") + "'";
 					}
 					else
 					{
