@@ -154,6 +154,8 @@ namespace SqlFunctions
 			this.CloseReader();
 			if(transaction!=null){
 				transaction.Commit();
+				transaction.Dispose();
+				transaction = null;
 			}
 		}
 
@@ -162,6 +164,8 @@ namespace SqlFunctions
 			this.CloseReader();
 			if(transaction!=null){
 				transaction.Rollback();
+				transaction.Dispose();
+				transaction = null;
 			}
 		}
 
