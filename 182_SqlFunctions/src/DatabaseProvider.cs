@@ -170,7 +170,9 @@ error = "";
 // DbProviderFactories.
 if (name.IndexOf(',') > -1)
 {
-return this.LoadAssemblyConnection(name);
+DbConnection loaded = this.LoadAssemblyConnection(name);
+error = assemblyLoadError;
+return loaded;
 }
 connection = null;
 // This SQLite client is created directly, because it is matched by name before any factory lookup.
@@ -203,6 +205,7 @@ assemblyName = parts[1].Trim();
 }
 }
 DbConnection connection = null;
+assemblyLoadError = "";
 // A name without a non-empty assembly part after the comma returns null without attempting to load
 // anything.
 if (connection == null && !String.IsNullOrEmpty(assemblyName))
@@ -252,8 +255,9 @@ providerName = name;
 }
 }
 }
-catch (Exception)
+catch (Exception ex)
 {
+assemblyLoadError = ex.Message;
 }
 }
 DbConnection result;
@@ -467,6 +471,7 @@ return sql;
 #endregion
 private NameQuoter dialect;
 private string providerName;
+private string assemblyLoadError = "";
 private bool strictMode = false;
 private string[] fallbackProviderNames = new string[0];
 #endregion // BaseSqlDialect
@@ -1716,9 +1721,9 @@ return null;
 }
 else if (type == DbType.Boolean)
 {
-// Booleans arrive as numbers, so only a value equal to the integer 1 becomes true. Anything else,
-// including 1L or "1", becomes false.
-return value.Equals(1);
+// A real bool keeps its value. Otherwise booleans arrive as numbers, so only a value equal to the
+// integer 1 becomes true. Anything else, including 1L or "1", becomes false.
+return (value is bool) ? (bool)value : value.Equals(1);
 }
 else
 {
