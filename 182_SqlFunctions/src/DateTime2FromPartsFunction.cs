@@ -54,6 +54,7 @@ namespace SqlFunctions
             int nFraction;
             try { nFraction = Int32.Parse(args[6]); }
             catch (Exception ex) { throw CacheErrors.l(CoreHelpers.GetTypeName(this), "Fraction is not valid.", new object[0]); }
+            if (nFraction < 0) { throw CacheErrors.l(CoreHelpers.GetTypeName(this), "Fraction is not valid.", new object[0]); }
 
             int nPrecision;
             try { nPrecision = Int32.Parse(args[7]); }
@@ -72,15 +73,15 @@ namespace SqlFunctions
             // Format the Fraction.
             string szFraction = nFraction + "";
 
-            // The fraction's digits are right-padded with zeros up to the precision. For example,
-            // fraction 5 with precision 3 gives "500", so the result ends in ".500".
+            // The fraction's digits are left-padded with zeros up to the precision. For example,
+            // fraction 5 with precision 3 gives "005", so the result ends in ".005".
             if (nPrecision > szFraction.Length)
             {
                 int nPrecisionLeft = nPrecision - szFraction.Length;
 
                 while (nPrecisionLeft-- > 0)
                 {
-                    szFraction += "0";
+                    szFraction = "0" + szFraction;
                 }
             }
             else
