@@ -908,6 +908,7 @@ namespace SqlFunctions
 				parameters = commandBuilder.GetParameterValues();
 				this.transactionalExecuteViaCommand(command, commandBuilder.GetSelectSql(), System.Data.CommandBehavior.Default, parameters, 5);
 				exists = database.ReadNext();
+				database.CloseReader();
 			}
 			return exists;
 		}
