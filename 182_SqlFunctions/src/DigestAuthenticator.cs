@@ -197,14 +197,17 @@ namespace SqlFunctions
 			builder.Append(", nonce=\"" + this.nonce + "\"");
 			// The count goes up before ComputeResponse runs, so the header nc and the hashed nc
 			// always match, and the first header sends 1.
-			byte[] array = ByteArrayUtils.sl(8, ByteArrayUtils.sJ(this.nonceCount = this.nonceCount + 1, 4));
-			builder.Append(", nc=" + ByteArrayUtils.oH(array));
-			string cnonce = this.clientNonce;
-			if (cnonce.StartsWith("*"))
+			if (this.qop.Length > 0)
 			{
-				cnonce = ByteArrayUtils.sw(cnonce, 1);
+				byte[] array = ByteArrayUtils.sl(8, ByteArrayUtils.sJ(this.nonceCount = this.nonceCount + 1, 4));
+				builder.Append(", nc=" + ByteArrayUtils.oH(array));
+				string cnonce = this.clientNonce;
+				if (cnonce.StartsWith("*"))
+				{
+					cnonce = ByteArrayUtils.sw(cnonce, 1);
+				}
+				builder.Append(", cnonce=\"" + cnonce + "\"");
 			}
-			builder.Append(", cnonce=\"" + cnonce + "\"");
 			builder.Append(", response=\"" + this.ComputeResponse() + "\"");
 			if (this.opaque.Length > 0)
 			{
@@ -251,9 +254,13 @@ namespace SqlFunctions
 			}
 			if (end == -1)
 			{
-				// With no closing comma the value runs to the end of the header except its last
-				// character, which drops a trailing quote.
-				end = header.Length - 1;
+				// With no closing comma the value runs to the end of the header, less a trailing
+				// quote if there is one.
+				end = header.Length;
+				if (end > start && header[end - 1] == '"')
+				{
+					end--;
+				}
 			}
 			return ByteArrayUtils.lE(header, start, end);
 		}
