@@ -745,6 +745,8 @@ namespace SqlFunctions
 					// "item.attr" in attr selects the source item; only the part after the dot is
 					// lowercased.
 					this.sourceItem = context.FindItem(StringUtil.H(attrName, 0, dot));
+					if ((this.sourceItem == null))
+						throw new ScriptSyntaxException("rsb:enum", "The item " + StringUtil.H(attrName, 0, dot) + " does not exist.", node);
 					attrName = StringUtil.JY(attrName, dot + 1).ToLower();
 				}
 			}
@@ -994,9 +996,9 @@ namespace SqlFunctions
 			for (int i = 0; i < names.Length; i++)
 			{
 				string name = names[i];
-				// The pattern is compared by case-insensitive equality, so "*" matches only a
-				// parameter named "*".
-				if (EngineHelpers.EqualsIgnoreCase(name, pattern))
+				// A trailing '*' matches any name starting with the preceding prefix; otherwise the
+				// pattern is compared by case-insensitive equality.
+				if (pattern.EndsWith("*") ? name.StartsWith(pattern.Substring(0, pattern.Length - 1), StringComparison.OrdinalIgnoreCase) : EngineHelpers.EqualsIgnoreCase(name, pattern))
 					matches.Add(name);
 			}
 
