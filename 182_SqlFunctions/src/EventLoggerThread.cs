@@ -15,6 +15,7 @@ namespace SqlFunctions
         private ObjectList queue = null;
         private String logPath = null;
         public bool stopRequested = false;
+        public bool exiting = false;
 
         public EventQueueWorker(ContextFactory factory, ObjectList queue, String logPath)
         {
@@ -61,6 +62,10 @@ namespace SqlFunctions
                             // Waiting up to 100 ms releases the lock; each empty round counts as
                             // idle, so the worker ends after about 2 seconds with no work.
                             RuntimeHelper.WaitOn(queue, 100);
+                            if (queue.ItemCount() > 0)
+                                idleCount = 0;
+                            else if (idleCount >= 20)
+                                exiting = true;
                         }
                         RuntimeHelper.PulseAll(queue);
                     }
@@ -242,7 +247,8 @@ namespace SqlFunctions
                 {
                     // Invalid input completes the callback with null right away, but a missing
                     // file never completes it.
-                    eventExecutionResult.OnCompleted(null);
+                    if (eventExecutionResult != null)
+                        eventExecutionResult.OnCompleted(null);
                     return;
                 }
                 FeedCommand sp = new FeedCommand(null);
@@ -260,11 +266,12 @@ namespace SqlFunctions
                     lock (queue)
                     {
                         queue.Add(element);
-                        // The worker thread is started lazily, or restarted after it has ended,
+                        // The worker thread is started lazily, or restarted once it has ended or is ending,
                         // under the same lock as the Add, so a newly added request is always
                         // picked up.
-                        if (workerThread == null || !workerThread.IsAlive)
+                        if (workerThread == null || !workerThread.IsAlive || worker.exiting)
                         {
+                            worker.exiting = false;
                             workerThread = new Thread(new ThreadStart(worker.ProcessQueue));
                             workerThread.Start();
                         }
