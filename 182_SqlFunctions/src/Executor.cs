@@ -13,8 +13,8 @@ namespace SqlFunctions
         public static DirectiveBase Create(ElementNode node)
         {
             DirectiveBase directive = null;
-            // The keyword is taken from the node's namespace part, while the "rsb:" check below
-            // uses the local name; both must agree for a keyword to be recognised.
+            // The keyword is the name after the prefix, which GetNamespace gives (e.g. "set" for
+            // "rsb:set"); the "rsb:" check below uses the qualified name from GetLocalName.
             string name = node.GetNamespace();
             if(node.UserData == null)
             {
@@ -453,8 +453,8 @@ namespace SqlFunctions
         }
 
         /// <summary>
-        /// inputItem is replaced on every call; the source and suffix parameters are parsed into it
-        /// only on the call that resolves the operation.
+        /// inputItem is replaced on every call, and the source and suffix parameters are parsed
+        /// into it each time.
         /// </summary>
         public void Invoke(RequestContext context, bool shareOutput)
         {
@@ -462,8 +462,9 @@ namespace SqlFunctions
             if (operation == null)
             {
                 operation = context.ResolveProcessor(this.operationName);
-                EngineHelpers.ParseQueryParameters(this.source + this.suffix, inputItem, null);
             }
+
+            EngineHelpers.ParseQueryParameters(this.source + this.suffix, inputItem, null);
 
             this.Process(operation, context);
         }
@@ -715,6 +716,7 @@ namespace SqlFunctions
                 if (outputPushed)
                 {
                     callerContext.PopOutput();
+                    outputPushed = false;
                 }
 
                 callerContext.response.scriptStack.Pop();
@@ -744,6 +746,11 @@ namespace SqlFunctions
             if (output != topOutput)
             {
                 output.AddChild(topOutput);
+            }
+
+            if (outputPushed)
+            {
+                callerContext.PopOutput();
             }
 
             callerContext.PushOutput(output);
