@@ -44,6 +44,10 @@ namespace SqlFunctions
                     // The expression is cached only after it parses successfully. A text that
                     // fails to parse is parsed again on every call and fails again.
                     oExpr = ExpressionNode.Parse(szExpression);
+                    if (oExpr == null)
+                    {
+                        throw new ArgumentException("The expression is empty.");
+                    }
                     this.expressions.Ji(szExpression, oExpr);
                 }
                 catch (Exception ex)
