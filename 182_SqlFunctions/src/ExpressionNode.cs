@@ -117,6 +117,7 @@ namespace SqlFunctions
 								// test and is dropped.
 								while( (tmpint=Pop(exprs)) > 10 )
 								{
+									exprResultType = tmpint;
 									Reduce(stack, tmpint, _exprType);
 								}
 							}
@@ -221,9 +222,9 @@ namespace SqlFunctions
 			}
 			else if( _op.Equals("-") )
 			{
-				// '-' is a subtraction after a number, or after ')' when no operand token followed
-				// it; otherwise it is unary minus.
-				if( _lastTokenType == Tokenizer2.TT_NUMBER || _lastOp < 10 )
+				// '-' is a subtraction after a number, after ')', or after an operand that follows
+				// '('; otherwise it is unary minus.
+				if( _lastTokenType == Tokenizer2.TT_NUMBER || _lastOp == TC_RP || (_lastOp == TC_LP && _lastTokenType != Tokenizer2.TT_OPERATOR) )
 				{
 					opNum = TT_SUBTRACT;
 				}
