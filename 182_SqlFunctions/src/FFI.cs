@@ -67,7 +67,8 @@ internal class CaptchaFormatter:SingleValueFormatterBase,IFunction {
 		         fontSize--;
 		         Font font = new Font("Verdana", fontSize, FontStyle.Bold);
 		         size = gfx.MeasureString(x, font);
-		       } while (size.Width > rect.Width);
+		         font.Dispose();
+		       } while (size.Width > rect.Width && fontSize > 1);
 
 		       // set it to make the font 5 bigger than necessary (no more need to centre vertically)
 		       Font newFont = new Font("Verdana", fontSize+5, FontStyle.Bold);
@@ -98,11 +99,15 @@ internal class CaptchaFormatter:SingleValueFormatterBase,IFunction {
 		       Matrix matrix = new Matrix();
 		       matrix.Translate(0F, 0F);
 		       path.Warp(points, rect, matrix, WarpMode.Perspective, 0F);
+		       matrix.Dispose();
+		       format.Dispose();
 
 		       // This confetti brush fills the text and is then reused for the noise dots, so both
 		       // share one pattern.
+		       hatchBrush.Dispose();
 		       hatchBrush = new HatchBrush(HatchStyle.LargeConfetti,Color.LightSlateGray, Color.DarkGray);  
 		       gfx.FillPath(hatchBrush, path);
+		       path.Dispose();
 
 		       // The noise uses one dot per 30 square pixels. With 140 by 50 that is 7000 / 30, or
 		       // 233 dots.
@@ -124,10 +129,12 @@ internal class CaptchaFormatter:SingleValueFormatterBase,IFunction {
 		// An empty file name is rejected only after the image has been drawn. A non-empty name
 		// always produces a JPEG file.
 		if (filename.Equals("")) {
+			bitmap.Dispose();
 			throw new ScriptException("Captcha", "To use Captcha outside of web context, please provide a filename");
 		} else {
 
 		    bitmap.Save(filename, ImageFormat.Jpeg);
+		    bitmap.Dispose();
 		}
 
 		string o = "";
@@ -216,9 +223,9 @@ internal class CenterFormatter:SingleValueFormatterBase,IFunction {
 		throw new ScriptException(CoreHelpers.GetTypeName(this),"You must set one parameter.");
 
 		char blank = ' ';
-		// When a padding character is given it must be non-empty, because only its first character
-		// is read.
-		if (args.Length>1)
+		// When a padding character is given only its first character is read; an empty one keeps
+		// the space.
+		if (args.Length>1 && !CoreHelpers.IsNullOrEmpty(args[1]))
 			blank = args[1][0];
 
 		string o;
