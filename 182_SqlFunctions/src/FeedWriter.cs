@@ -117,6 +117,7 @@ namespace SqlFunctions
 								string href = (string)values.ItemAt(valueIndex);
 								atomItem.AppendAttribute("atom:link@href", href);
 								atomItem.AppendAttribute("atom:link@rel", "alternate");
+								atomItem.AppendAttribute("atom:link@length", null);
 							}
 							values = this.source.CollectValues("rss:enclosure@url", false);
 							if (values != null)
@@ -126,11 +127,10 @@ namespace SqlFunctions
 									string href = (string)values.ItemAt(valueIndex);
 									atomItem.AppendAttribute("atom:link@href", href);
 									atomItem.AppendAttribute("atom:link@rel", "enclosure");
-									// Enclosure lengths are stored under "atom:link@length#" plus
-									// the index, e.g. "atom:link@length#0" for the first
-									// enclosure.
-									string length = this.source.GetAttributeValueAt("rss:enclosure@length", valueIndex);
-									atomItem.SetAttribute("atom:link@length#" + valueIndex, length);
+									// Enclosure lengths are appended in step with the hrefs, so
+									// each length keeps the index of its link.
+									string length = this.source.GetAttributeValueAt("rss:enclosure@length", valueIndex + 1);
+									atomItem.AppendAttribute("atom:link@length", length);
 								}
 							}
 						}
@@ -685,7 +685,7 @@ namespace SqlFunctions
 
 			if (!handled)
 			{
-				if (name.StartsWith("category"))
+				if (name.Equals("category"))
 				{
 					string[] attributeNames = new string[] { "domain" };
 					string[] attributeValues = new string[1];
