@@ -210,8 +210,9 @@ internal sealed class Formatter {
 			return ret;
 		} catch (Exception e) {
 			// now if the values are bound, tell the deveoper what they are
-			if(f_expression == null) {
-				f_expression = "[] - ValueOf";
+			string expression = f_expression;
+			if(expression == null) {
+				expression = "[] - ValueOf";
 			}
 
 			string vo_format = "";
@@ -226,7 +227,7 @@ internal sealed class Formatter {
 				}
 			}
 
-			throw new ScriptSyntaxException("rsb:format", "Formatter " + f_expression + " failed in the evaluation of " + f_fullname.Trim() + ". The error was:\n" + CodedException.MessageOf(e) + "\nValue: " + val + "\nParameters: " + vo_format, f_node);
+			throw new ScriptSyntaxException("rsb:format", "Formatter " + expression + " failed in the evaluation of " + f_fullname.Trim() + ". The error was:\n" + CodedException.MessageOf(e) + "\nValue: " + val + "\nParameters: " + vo_format, f_node);
 		}
 	}
 
