@@ -42,9 +42,16 @@ namespace SqlFunctions
             // rather than an error in the template.
             try
             {
-                // This is a plain string prefix test on the two resolved full paths, so a path
-                // also counts as a child of itself.
-                isChild = child.GetFullPath().StartsWith(parent.GetFullPath());
+                // This is a string prefix test on the two resolved full paths that must end at a
+                // separator, so a path also counts as a child of itself.
+                string childPath = child.GetFullPath();
+                string parentPath = parent.GetFullPath();
+                isChild = childPath.StartsWith(parentPath)
+                    && (childPath.Length == parentPath.Length
+                        || childPath[parentPath.Length] == Path.DirectorySeparatorChar
+                        || childPath[parentPath.Length] == Path.AltDirectorySeparatorChar
+                        || parentPath.EndsWith(Path.DirectorySeparatorChar.ToString())
+                        || parentPath.EndsWith(Path.AltDirectorySeparatorChar.ToString()));
             }
             catch (Exception)
             {
@@ -344,7 +351,7 @@ namespace SqlFunctions
             char padChar = ' ';
             // Only the first character of the second parameter is used as the pad character, so
             // 'XY' pads with X.
-            if (parameters.Length > 1)
+            if (parameters.Length > 1 && !CoreHelpers.IsNullOrEmpty(parameters[1]))
             {
                 padChar = parameters[1][0];
             }
