@@ -792,6 +792,7 @@ namespace SqlFunctions
             }
             catch (Exception)
             {
+                throw;
             }
             return null;
         }
