@@ -44,11 +44,14 @@ namespace SqlFunctions
 		}
 
 		/// <summary>
-		/// The clone is empty: the table name and condition are not copied.
+		/// The clone carries the table name and condition of this statement.
 		/// </summary>
 		protected internal override ResolveContext Clone()
 		{
-			ResolveContext result = new GetDeletedStatement();
+			GetDeletedStatement result = new GetDeletedStatement();
+			result.acz = this.acz;
+			result.ada = this.ada;
+			result.adb = this.adb;
 			return result;
 		}
 
