@@ -677,12 +677,19 @@ namespace SqlFunctions
             // A missing SystemCertificates key yields an empty listing rather than an error.
             if (certificates == null)
                 return;
-            string[] names = certificates.GetSubKeyNames();
-
-            for (int i = 0; i < names.Length; i++)
+            try
             {
-                string name = ByteArrayUtils.ob(names[i]);
-                this.WriteStoreName(name);
+                string[] names = certificates.GetSubKeyNames();
+
+                for (int i = 0; i < names.Length; i++)
+                {
+                    string name = ByteArrayUtils.ob(names[i]);
+                    this.WriteStoreName(name);
+                }
+            }
+            finally
+            {
+                certificates.Close();
             }
         }
 
@@ -997,7 +1004,8 @@ namespace SqlFunctions
 
         public override int GetHashCode()
         {
-            int _r__ = base.GetHashCode();
+            int _r__ = (this.credentials != null) ?
+                (this.credentials.dwLower.GetHashCode() ^ this.credentials.dwUpper.GetHashCode()) : base.GetHashCode();
 
             return _r__;
         }
