@@ -121,7 +121,10 @@ namespace SqlFunctions
                 // it.
                 if (name.Length == 0)
                 {
-                    ((HeaderValue)headers.GetLast()).AppendValue(value);
+                    if (headers.CountItems() > 0)
+                    {
+                        ((HeaderValue)headers.GetLast()).AppendValue(value);
+                    }
                 }
                 else
                 {
