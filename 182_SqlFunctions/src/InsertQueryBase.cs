@@ -37,7 +37,9 @@ internal class InsertQueryBase : ResolveContext {
                 selectQuery.Columns.ItemAt(index).Text = Columns.ItemAt(index).Name;
             }
         } else {
-            this.ParseValues(tokenizer);
+            if (!IsDistinct) {
+                this.ParseValues(tokenizer);
+            }
             this.ReadNames(tokenizer);
         }
     }
@@ -158,7 +160,7 @@ internal class InsertQueryBase : ResolveContext {
             Columns.ItemAt(index).Value = token;
             index++;
             token = tokenizer.NextToken();
-            if (token == null) {
+            if (token.IsEmpty()) {
                 throw tokenizer.CreateError(CacheErrors.Format("Expected ')' but statement ended prematurely."));
             }
 
