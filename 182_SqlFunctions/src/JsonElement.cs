@@ -49,7 +49,7 @@ namespace SqlFunctions {
 		public void SetName(string value) {
 			// During construction children is still null, so the constructor checks the name
 			// itself.
-			bool invalid = children != null && CoreHelpers.IsNullOrEmpty(value);
+			bool invalid = children != null && children.ItemCount() > 0 && CoreHelpers.IsNullOrEmpty(value);
 			if (invalid) { throw new ScriptException("JsonElement Error", "You must specify an element name."); }
 			invalid = CoreHelpers.IsNullOrEmpty(value);
 			if (invalid) {
@@ -153,12 +153,12 @@ namespace SqlFunctions {
 				if (flag) {
 					flag = !(text == null);
 					if (flag) { output.Append(text); }
-					flag = GetType() == JsonElement.KindArray;
+					flag = GetType() == JsonElement.KindArray && !GetName().Equals("Row");
 					if (flag) {
 						output.Append("]");
 					}
 					else {
-						flag = GetType() == JsonElement.KindObject;
+						flag = GetType() == JsonElement.KindObject || GetName().Equals("Row");
 						if (flag) {
 							output.Append("}");
 						}
