@@ -76,8 +76,8 @@ namespace SqlFunctions
         /// <summary>
         /// Walks the path one step at a time, reusing existing elements with the same name and
         /// repeat index and creating the rest. The type argument is applied to the leaf. A
-        /// ScriptException is rethrown as a ToolkitException, and current is then not reset, so the
-        /// next call starts below the failed node.
+        /// ScriptException is rethrown as a ToolkitException after current is reset, so the
+        /// next call starts from the roots.
         /// </summary>
         public void AddNode(String xpath, String value, int type)
         {
@@ -324,6 +324,7 @@ namespace SqlFunctions
             }
             catch (ScriptException ex)
             {
+                current = null;
                 throw new ToolkitException("Error adding XPath: " + ex.GetFullMessage());
             }
         }
