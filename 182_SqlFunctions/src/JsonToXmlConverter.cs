@@ -97,12 +97,12 @@ namespace SqlFunctions {
 				ItemList<string> normalized = new ItemList<string>();
 				EntryEnumerator<string> paths = arrayPaths.GetItemEnumerator();
 				while (paths.MoveNext()) {
-					string path = paths.Current;
+					string path = this.NormalizeJsonPath(paths.Current);
 					if (path.EndsWith("/*")) {
 						WildcardPaths.Add(path);
 					}
 					else {
-						normalized.Add(this.NormalizeJsonPath(path));
+						normalized.Add(path);
 					}
 				}
 
