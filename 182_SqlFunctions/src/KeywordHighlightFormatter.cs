@@ -34,7 +34,7 @@ namespace SqlFunctions
             if (CoreHelpers.IsNullOrEmpty(args[0])) val = original;
             else
             {
-                String parameterString = "<span style='background-color:FFFF00'>" + args[0]
+                String parameterString = "<span style='background-color:FFFF00'>" + args[0].Replace("$", "$$")
                                + "</span>";
                 String pattern = "\\b" + CoreHelpers.EscapeRegexPattern(args[0]) + "\\b";
 
