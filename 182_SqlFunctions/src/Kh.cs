@@ -647,7 +647,7 @@ namespace SqlFunctions
                 if(disposing && requestStream != null)
                 {
                     requestStream.Dispose();
-                    this.request.GetResponse();
+                    this.request.GetResponse().Close();
                     requestStream = null;
                 }
             }
@@ -752,6 +752,7 @@ namespace SqlFunctions
 
         public GlobalProfileStore(string path)
         {
+            this.profilePath = path;
             
         }
 
