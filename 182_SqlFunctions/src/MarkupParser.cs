@@ -234,7 +234,7 @@ namespace SqlFunctions
 		public void SetIgnoreAttributePrefixes( bool value )	{ this.prefixFlags = value   ? ( this.prefixFlags | 1 ) : ( this.prefixFlags & ~1 ); }
 		public bool GetCharset( )							{ return ( this.prefixFlags & 1 ) != 0; }
 		public void SetIgnoreElementPrefixes( bool value )	{ this.prefixFlags = value   ? ( this.prefixFlags & ~2 ) : ( this.prefixFlags | 2 ); }
-		public bool ThrowPendingException( )				{ return ( this.prefixFlags & 2 ) != 0; }
+		public bool ThrowPendingException( )				{ return ( this.prefixFlags & 2 ) == 0; }
 
 		/// <summary>
 		/// Parser's main initializer
@@ -270,6 +270,7 @@ namespace SqlFunctions
 			this.elementName = "";
 			this.attributeName = "";
 			this.charPosition = 0;
+			this.lineNumber = 1;
 			this.tagStartPosition = 0;
 			this.openElements.Clear( );
 			this.namespaceScopes.Clear( );
@@ -733,8 +734,9 @@ namespace SqlFunctions
 				this.rootNode = new ElementNode( this.rootNode, name, 
 					this.attributeEntries, this.nodeList, this.tagStartPosition, this.charPosition, this, this.lineNumber );
 			}
-			// Separate the attributes of each tag
+			// Separate the attributes and namespace declarations of each tag
 			this.attributeEntries = new ObjectList( );
+			this.nodeList = new ObjectList( );
 			this.elementName = "";
 		}
 
@@ -1467,7 +1469,7 @@ namespace SqlFunctions
 							this.state = 8;
 						}
 						else
-							this.state = ( ch == '=' ) ? 6 : 5;
+							this.state = ( ch == '=' ) ? 6 : 3;
 					}
 					else
 					{
