@@ -63,10 +63,16 @@ namespace SqlFunctions
 
         public static double RandomNumber()
         {
-            // Seeds from the clock on every call, so two calls in the same millisecond return the
-            // same number.
-            return SeededRandom(SystemHelper.CurrentUnixMillis());
+            // Draws from one shared generator, so calls in the same millisecond still differ.
+            lock (sharedRandomLock)
+            {
+                return sharedRandom.NextDouble();
+            }
         }
+
+        private static readonly object sharedRandomLock = new object();
+
+        private static readonly Random sharedRandom = new Random((int)SystemHelper.CurrentUnixMillis());
 
         public static double SeededRandom(long nSeed)
         {
