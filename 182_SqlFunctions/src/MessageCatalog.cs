@@ -6,9 +6,9 @@ namespace SqlFunctions {
         /// Changes the current locale.
         /// </summary>
         public static void SetLanguage(string language) {
-            // The lock is taken on the current string object, and assignment replaces that object,
-            // so later callers may lock on a different object.
-            lock (currentLanguage) {
+            // The lock is taken on a dedicated object that is never replaced,
+            // so all callers lock on the same object.
+            lock (languageLock) {
                 currentLanguage = language;
             }
         }
@@ -31,10 +31,14 @@ namespace SqlFunctions {
         /// <returns>The localized and formatted message.</returns>
         public static string GetMessage(ConnectorBase resources, string id, object[] args) {
             string message = id;
+            string language;
+            lock (languageLock) {
+                language = currentLanguage;
+            }
             // Lookup only happens for a non-default language and when resources are given;
             // otherwise the id itself is the message.
-            if (resources != null && !currentLanguage.Equals(DefaultLanguage)) {
-                message = resources.o(currentLanguage, message);
+            if (resources != null && !language.Equals(DefaultLanguage)) {
+                message = resources.o(language, message);
             }
 
             // Args are required to be non-null; with none, the text is returned unformatted so
@@ -87,5 +91,6 @@ namespace SqlFunctions {
         /// </summary>
         public static string AlternateLanguage = "jp";
         private static string currentLanguage = DefaultLanguage;
+        private static readonly object languageLock = new object();
     }
 }
