@@ -281,7 +281,7 @@ namespace SqlFunctions
 				{
 					dataTable = GetProcedureParameters(restrictions);
 				}
-				else if (NameComparer.Compare(collectionName, "Index") == 0)
+				else if (NameComparer.Compare(collectionName, "Indexes") == 0 || NameComparer.Compare(collectionName, "Index") == 0)
 				{
 					dataTable = GetIndexes(restrictions);
 				}
