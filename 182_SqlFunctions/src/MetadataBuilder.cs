@@ -303,10 +303,10 @@ namespace SqlFunctions
 					for (int j = 0; j < names.Length; j++)
 					{
 						string name = names[j];
-						ColumnAccess access = (name.Equals("*") ? ColumnAccess.All : (name.Contains("-") ? ColumnAccess.Deny : ColumnAccess.Allow));
+						ColumnAccess access = (name.Equals("*") ? ColumnAccess.All : (name.StartsWith("-") ? ColumnAccess.Deny : ColumnAccess.Allow));
 						ColumnRule rule = new ColumnRule()
 						{
-							Name = (name.IndexOf('-') > -1 ? name.Replace("-", "") : name),
+							Name = (name.StartsWith("-") ? name.Substring(1) : name),
 							Access = access,
 							Table = parts[0]
 						};
