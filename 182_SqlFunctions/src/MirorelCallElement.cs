@@ -472,13 +472,13 @@ namespace SqlFunctions
 			{
 				try
 				{
+					context.PushItem(item);
+					context.PushMeta(item);
 					string separator = ",";
 					if (!(separatorExpression == null))
 					{
 						separator = separatorExpression.Evaluate(context);
 					}
-					context.PushItem(item);
-					context.PushMeta(item);
 
 					if (hasEmittedItems == false)
 					{
@@ -595,6 +595,7 @@ namespace SqlFunctions
 			{
 				// an exception while calling the catch tag
 				deferredError = e;
+				handled = true;
 			}
 
 			// it is possible that we might not even have any catch tags declared
@@ -608,6 +609,7 @@ namespace SqlFunctions
 			context.SetResultCode(nestingLevel);
 
 			hasEmittedItems = false;
+			usesSavedFeed = false;
 
 			// reset the state of repeat to uninitialized
 			hasRun = false;
@@ -623,6 +625,8 @@ namespace SqlFunctions
 			inputPushed = false;
 			outputPushed = false;
 			writerPushed = false;
+			savedAuthToken = context.response.AuthToken;
+			connectionSettings.Realm = null;
 
 			string operationName = this.operationExpression.Evaluate(context);
 
