@@ -63,8 +63,8 @@ namespace SqlFunctions
 
         public override string ToString()
         {
-            // Formats as "[a, b]"; a null item throws NullReferenceException here.
-            var builder = new StringBuilder(); builder.Append('['); var i = 0; while (i < Count) { if (i > 0) builder.Append(", "); builder.Append(this[i].ToString()); ++i; } builder.Append(']');
+            // Formats as "[a, b]"; a null item formats as empty text.
+            var builder = new StringBuilder(); builder.Append('['); var i = 0; while (i < Count) { if (i > 0) builder.Append(", "); builder.Append(this[i]); ++i; } builder.Append(']');
             var text = builder.ToString();
             return text;
         }
