@@ -173,8 +173,7 @@ namespace SqlFunctions
 		}
 		/// <summary>
 		/// Clears the header when either credential is empty, then rebuilds it "Basic " plus
-		/// encoded "user:password" only while state is 0, so in state 0 the header is rebuilt even
-		/// from empty credentials.
+		/// encoded "user:password" only while state is 0 and at least one credential is given.
 		/// </summary>
 		private void UpdateAuthorizationHeader()
 		{
@@ -185,7 +184,8 @@ namespace SqlFunctions
 			switch (state)
 			{
 			case 0:
-				this.AuthorizationHeader = "Basic " + ByteArrayUtils.rZ(1, this.userName + ":" + this.password);
+				if (this.userName.Length > 0 || this.password.Length > 0)
+					this.AuthorizationHeader = "Basic " + ByteArrayUtils.rZ(1, this.userName + ":" + this.password);
 				break;
 			}
 		}
