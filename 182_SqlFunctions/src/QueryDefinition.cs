@@ -10,6 +10,7 @@ internal class QueryDefinition {
     /// Set only for the duration of ParseWithSkip and read by ParseStatement. The finally block
     /// resets it to false.
     /// </summary>
+    [ThreadStatic]
     private static bool skipResolve = false;
     private string commandText;
     private ResolveContext statement;
