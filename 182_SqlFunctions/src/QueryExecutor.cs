@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 
 namespace SqlFunctions
@@ -945,7 +946,7 @@ namespace SqlFunctions
 			{
 				try
 				{
-					dbl = double.Parse(conv);
+					dbl = double.Parse(conv, CultureInfo.InvariantCulture);
 					conv = CoreHelpers.ToCultureText((object)dbl, this.connection.GetCulture());
 				}
 				catch (System.Exception)
@@ -958,7 +959,7 @@ namespace SqlFunctions
 				{
 					try
 					{
-						dec = decimal.Parse(conv);
+						dec = decimal.Parse(conv, CultureInfo.InvariantCulture);
 						conv = CoreHelpers.ToCultureText((object)dec, this.connection.GetCulture());
 					}
 					catch (System.Exception)
