@@ -90,7 +90,13 @@ namespace SqlFunctions
                 buffer.Append((byte)current);
             }
             // The line terminator is never part of the result.
-            return StringUtil2.FromBytes(buffer.ToArray());
+            byte[] bytes = buffer.ToArray();
+            if (current == -1 && bytes.Length == 0)
+            {
+                // Null marks end of file when no bytes remained to be read.
+                return null;
+            }
+            return StringUtil2.FromBytes(bytes);
         }
 
         public void Seek(long position)
