@@ -47,8 +47,8 @@ namespace SqlFunctions
         /// <summary>
         /// Without boolean conversion, the incoming row is made writable and kept as is. With it,
         /// the first row builds the list of boolean columns from the output item's xs:type and name
-        /// attributes. The two lists must be the same length for their positions to pair up. Later
-        /// non-update rows add columns from the operation attributes.
+        /// attributes. The two lists must be the same length for their positions to pair up. The
+        /// second row, unless an update, adds columns from the operation attributes once.
         /// </summary>
         public void ProcessRow(ColumnInfo2 inBean)
         {
@@ -94,7 +94,7 @@ namespace SqlFunctions
                             }
                         }
                     }
-                    else if (!isUpdate)
+                    else if (!isUpdate && count == 1)
                     {
                         operations = ((ScriptCaller)request).GetContext().atq.aiu;
                         enumerator = operations.JX();
@@ -565,9 +565,11 @@ namespace SqlFunctions
         }
         public string[] GetEntryNames() {
             ItemList<string> names = new ItemList<string>();
-            ArrayListEnumerator enumerator = this.entries.JX();
-            while (enumerator.IsAtEnd()) {
-                names.Add((string)enumerator.NextItem());
+            lock (syncRoot) {
+                ArrayListEnumerator enumerator = this.entries.JX();
+                while (enumerator.IsAtEnd()) {
+                    names.Add((string)enumerator.NextItem());
+                }
             }
             string[] result = names.Jw(typeof(string));
             return result;
@@ -833,7 +835,7 @@ namespace SqlFunctions
             {
                 string name = names[index];
                 CacheEntry entry = manager.GetEntry(name);
-                if (entry.IsExpired())
+                if (entry != null && entry.IsExpired())
                 {
                     manager.Invalidate(name);
                 }
