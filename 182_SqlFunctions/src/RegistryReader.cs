@@ -35,6 +35,10 @@ namespace SqlFunctions
 				{
 					result = string.Empty;
 				}
+				finally
+				{
+					registryKey.Close();
+				}
 			}
 			return result;
 		}
