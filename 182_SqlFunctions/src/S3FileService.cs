@@ -77,6 +77,7 @@ namespace SqlFunctions {
       // LastModified is converted to local time before the conversion, so ToUnixMillis receives
       // local ticks.
       lastModified = UnixTimeConverter.ToUnixMillis(response.LastModified.ToLocalTime().Ticks);
+      response.Close();
       return lastModified;
     }
 
@@ -327,6 +328,7 @@ namespace SqlFunctions {
         
         try {
           response = (System.Net.HttpWebResponse)request.GetResponse();
+          if (request.Method == "PUT" || request.Method == "DELETE") response.Close();
         }
         catch (System.Net.WebException ex) {
           // With no response (name lookup failure, timeout) the original exception is rethrown.
@@ -411,19 +413,30 @@ namespace SqlFunctions {
 
         using (System.IO.Stream stream = errorResponse.GetResponseStream())
         using (System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(stream) { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }) {
-          while (reader.Read()) {
-            if (reader.NodeType == XmlNodeType.Element) {
-              switch (reader.LocalName) {
-                case "code":
-                case "Code":
-                  code = reader.ReadElementContentAsString();
-                  // ReadElementContentAsString leaves the reader on the next node. If that is not
-                  // an element, such as whitespace, skip ahead to Message.
-                  if (reader.NodeType != XmlNodeType.Element)
-                    reader.ReadToNextSibling("Message");
-                  message = reader.ReadElementContentAsString();
-                  break;
+          try {
+            while (reader.Read()) {
+              if (reader.NodeType == XmlNodeType.Element) {
+                switch (reader.LocalName) {
+                  case "code":
+                  case "Code":
+                    code = reader.ReadElementContentAsString();
+                    // ReadElementContentAsString leaves the reader on the next node. If that is not
+                    // an element, such as whitespace, skip ahead to Message.
+                    if (reader.NodeType != XmlNodeType.Element)
+                      reader.ReadToNextSibling("Message");
+                    message = reader.ReadElementContentAsString();
+                    break;
+                }
               }
+            }
+          }
+          catch (XmlException) {
+            // An error with an empty body, such as a HEAD for a missing object, has no XML root;
+            // the HTTP status stands in for the code and message.
+            System.Net.HttpWebResponse httpError = errorResponse as System.Net.HttpWebResponse;
+            if (httpError != null) {
+              code = ((int)httpError.StatusCode).ToString();
+              message = httpError.StatusDescription;
             }
           }
         }
