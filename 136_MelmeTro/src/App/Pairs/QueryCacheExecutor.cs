@@ -175,7 +175,7 @@ namespace App.Pairs
 		{
 			if (command.V() != null && command.V().acv.jj() > 0 && !GlobalSettings.Config.k("IsJoinSupport"))
 			{
-				ErrorFactory.q(402);
+				throw ErrorFactory.q(402);
 			}
 			// Updates aimed at a table whose info:methods is just "get" are refused as views. Any
 			// failure while looking this up is ignored and treated as no restriction.
