@@ -50,11 +50,11 @@ namespace App.DataAccess
 		protected internal override void CheckJoinSupport()
 		{
 			base.CheckJoinSupport();
-			// The result of ry.uk is not thrown here, so a join without IsJoinSupport does not
-			// stop execution.
+			// The result of ry.uk is thrown here, so a join without IsJoinSupport does not
+			// execute.
 			if (this.P.GetSelect() != null && this.P.GetSelect().GetJoins().Size() > 0 && false == ConfigAccess.A.GetConfigAsBoolean(EvdeFen.Sql.DbOptions.IsJoinSupport))
 			{
-				ry.uk(402);
+				throw ry.uk(402);
 			}
 		}
 
