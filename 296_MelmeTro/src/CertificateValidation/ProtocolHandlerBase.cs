@@ -1886,8 +1886,14 @@ namespace CertificateValidation
 
 		public bool MatchesName(string names)
 		{
-			bool result = names.IndexOf(ToString().ToUpper()) >=
-				    0;
+			bool result = false;
+			foreach (string entry in names.Split(';'))
+			{
+				if (entry.Trim().Equals(ToString().ToUpper()))
+				{
+					result = true;
+				}
+			}
 			return result;
 		}
 
@@ -1942,6 +1948,20 @@ namespace CertificateValidation
 					{
 
 
+						suites.Add(suite);
+					}
+					index++;
+				}
+			}
+			else
+			{
+				suites = new ObjectList();
+				index = 0;
+				while (index < registeredSuites.t())
+				{
+					suite = (CipherSuite)registeredSuites.vd(index);
+					if (suite.SupportsVersion(version))
+					{
 						suites.Add(suite);
 					}
 					index++;
