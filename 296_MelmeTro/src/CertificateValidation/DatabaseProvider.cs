@@ -142,7 +142,7 @@ namespace CertificateValidation
 			// are treated as built-in or factory names.
 			if (strConnectionString.IndexOf(',') > -1)
 			{
-                conn = LoadAssemblyConnection(strConnectionString);
+                conn = LoadAssemblyConnection(strConnectionString, out strErrorMsg);
 			}
 			else
 			{
@@ -167,9 +167,9 @@ namespace CertificateValidation
 			return conn;
 		}
 
-		private DbConnection LoadAssemblyConnection(string strConnectionString)
+		private DbConnection LoadAssemblyConnection(string strConnectionString, out string strErrorMsg)
 		{
-			string strErrorMsg = "";
+			strErrorMsg = "";
 			string sClass = "";
 			string dllName = "";
 			string[] sTokens = {};
@@ -239,7 +239,7 @@ namespace CertificateValidation
 				}
 				catch (Exception err)
 				{
-					// Error messages stay local; on failure the caller only sees null.
+					// The error message goes back to the caller with the null result.
 					strErrorMsg = err.Message;
 				}
 			}
