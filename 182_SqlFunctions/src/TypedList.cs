@@ -69,7 +69,7 @@ namespace SqlFunctions
 				{
 					stringBuilder.Append(", ");
 				}
-				stringBuilder.Append(this[i].ToString());
+				stringBuilder.Append(this[i]);
 			}
 			stringBuilder.Append(']');
 			string result = stringBuilder.ToString();
