@@ -59,8 +59,10 @@ namespace CertificateValidation
 		{
 			ByteBuffer buffer = new ByteBuffer();
 			int b = -1;
+			bool any = false;
 			while((b = this.stream.ReadByte()) != -1)
 			{
+				any = true;
 				// CR, LF and CRLF each end a line; a bare CR followed by another byte steps back
 				// one byte so that byte starts the next line. The terminator is never part of the
 				// returned text.
@@ -83,7 +85,8 @@ namespace CertificateValidation
 				buffer.rk((byte)b);
 			}
 			string line = StringUtil.rs(buffer.rs());
-			return line;
+			// Null marks end of file when no byte remained to be read.
+			return any ? line : null;
 		}
 		public void Seek(long position)
 		{
