@@ -631,8 +631,8 @@ namespace duo150U
 		private void UpdateAuthorization()
 		{
 			bool flag = this.user.Length == 0 || this.password.Length == 0;
-			// Clearing here is not final: with scheme 0 the switch below rebuilds the header even
-			// when user or password is empty, e.g. user "a", password "" gives "Basic " over "a:".
+			// Clearing here is not final: with scheme 0 the switch below rebuilds the header when
+			// either user or password is given, e.g. user "a", password "" gives "Basic " over "a:".
 			if (flag)
 			{
 				this.Authorization = "";
@@ -642,7 +642,10 @@ namespace duo150U
 			case 0:
 				// Only scheme 0 builds a header from user and password; schemes 1 to 4 leave the
 				// current value untouched.
-				this.Authorization = "Basic " + IdI.V(1, this.user + ":" + this.password);
+				if (this.user.Length > 0 || this.password.Length > 0)
+				{
+					this.Authorization = "Basic " + IdI.V(1, this.user + ":" + this.password);
+				}
 				break;
 			case 1:
 				break;
@@ -697,6 +700,10 @@ namespace duo150U
 				catch (Exception)
 				{
 					text = string.Empty;
+				}
+				finally
+				{
+					registryKey.Close();
 				}
 				result = text;
 			}
