@@ -734,7 +734,7 @@ namespace SqlFunctions
                 throw new ScriptException(CoreHelpers.GetTypeName(this), "You must set at least one parameter.");
             }
             char paddingChar = ' ';
-            if (parameters.Length > 1)
+            if (parameters.Length > 1 && !CoreHelpers.IsNullOrEmpty(parameters[1]))
             {
                 paddingChar = parameters[1][0];
             }
