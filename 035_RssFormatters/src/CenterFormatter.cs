@@ -32,7 +32,7 @@ namespace RssFormatters
 			}
 
 			char padding = ' ';
-			if(parameters.Length > 1)
+			if(parameters.Length > 1 && !string.IsNullOrEmpty(parameters[1]))
 			{
 				// Only the first character of the second parameter is used.
 				padding = parameters[1][0];
