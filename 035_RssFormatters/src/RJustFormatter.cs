@@ -27,10 +27,10 @@ namespace RssFormatters
             }
 
             char fillchar = ' ';
-            if (parameters.Length > 1)
+            if (parameters.Length > 1 && !string.IsNullOrEmpty(parameters[1]))
             {
                 // Only the first character of the fill parameter is used, and an empty fill
-                // parameter throws.
+                // parameter keeps the space.
                 fillchar = parameters[1][0];
             }
 
