@@ -771,7 +771,7 @@ namespace RssFormatters {
                 retVal = value;
             }
             else {
-                String sReplacement = "<span style='background-color:FFFF00'>" + WebUtility.HtmlEncode(parameters[0]) + "</span>";
+                String sReplacement = "<span style='background-color:FFFF00'>" + WebUtility.HtmlEncode(parameters[0]).Replace("$", "$$") + "</span>";
                 String sPattern = @"\b" + FormatterHelpers.EscapePattern(parameters[0]) + @"\b";
                 retVal = Regex.Replace(value, sPattern, sReplacement, RegexOptions.IgnoreCase);
             }
