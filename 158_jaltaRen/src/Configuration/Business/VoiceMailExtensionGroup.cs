@@ -25,12 +25,13 @@ namespace jaltaRen.Configuration.Business
 			}
 			
 			
-			public VoiceMailExtensionGroup (Guid vintExtensionGroupID, string vstrConnString) : base(vintExtensionGroupID, vstrConnString)
+			public VoiceMailExtensionGroup (Guid vintExtensionGroupID, string vstrConnString) : base(vstrConnString)
 			{
 				_ConnString = vstrConnString;
 				
 					_ExtensionGroupData = new jaltaRen.Configuration.Data.VoiceMailExtensionGroup(_ConnString) ;
 					_DataLayer = _ExtensionGroupData;
+					getIndividual(vintExtensionGroupID);
 			}
 
 		#endregion
@@ -117,8 +118,9 @@ namespace jaltaRen.Configuration.Business
 			
 			public override void Dispose()
 			{
-				// The base class reference is cleared first, then the data object is disposed
-				// through this class's own field.
+				// The data object the base class made is disposed first; then the base class reference
+				// is cleared and this class's own data object is disposed.
+				base.Dispose();
 				_DataLayer = null;
 					_ExtensionGroupData.Dispose();
 			}
