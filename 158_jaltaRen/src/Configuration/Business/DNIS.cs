@@ -115,8 +115,8 @@ namespace jaltaRen.Configuration.Business
 				base._strReporting = Conversions.ToString(vData.Rows[0]["Reporting"]);
 				// The node and site keys are read only when a row exists. On an empty result they
 				// keep whatever values they held before.
-				this._intNodeID = ((vData.Rows[0]["FKNode"] == null) ? new Guid() : ((Guid)vData.Rows[0]["FKNode"]));
-				this._intSiteID = ((vData.Rows[0]["FKSite"] == null) ? new Guid() : ((Guid)vData.Rows[0]["FKSite"]));
+				this._intNodeID = ((vData.Rows[0]["FKNode"] == DBNull.Value) ? new Guid() : ((Guid)vData.Rows[0]["FKNode"]));
+				this._intSiteID = ((vData.Rows[0]["FKSite"] == DBNull.Value) ? new Guid() : ((Guid)vData.Rows[0]["FKSite"]));
 			}
 			else
 			{
