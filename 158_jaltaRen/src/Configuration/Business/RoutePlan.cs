@@ -69,7 +69,7 @@ namespace jaltaRen.Configuration.Business
 			{
 				_guidPkey = (Guid)Conversions.ChangeType(args[0], typeof(Guid));
 			}
-			return false;
+			return true;
 		}
 		/// <summary>
 		/// Does nothing; the data object is not disposed here.
