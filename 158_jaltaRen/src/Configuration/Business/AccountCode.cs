@@ -142,19 +142,33 @@ namespace jaltaRen.Configuration.Business
         #region Static Class Methods
 
         /// <summary>
-        /// Each static call creates its own data object and never disposes it.
+        /// Each static call creates its own data object and disposes it when done.
         /// </summary>
         public static void SetAccountCodesToEmployeeName(Guid empPkey, string connStr)
         {
             Data.AccountCode AcctCodeData = new Data.AccountCode(connStr);
-            AcctCodeData.SetAccountCodesToEmployeeName(empPkey);
+            try
+            {
+                AcctCodeData.SetAccountCodesToEmployeeName(empPkey);
+            }
+            finally
+            {
+                AcctCodeData.Dispose();
+            }
 
         }
 
         public static void CreateDefaultAccountCode(string ConnStr, string name)
         {
             Data.AccountCode AcctCodeData = new Data.AccountCode(ConnStr);
-            AcctCodeData.CreateDefaultAccountCode(name);
+            try
+            {
+                AcctCodeData.CreateDefaultAccountCode(name);
+            }
+            finally
+            {
+                AcctCodeData.Dispose();
+            }
 
         }
 
