@@ -89,7 +89,7 @@ namespace jaltaRen.Configuration.Data
 			// reporting number already exists.
 			var returnValue = new SqlParameter();
 			returnValue.Direction = ParameterDirection.ReturnValue;
-			returnValue.SqlDbType = System.Data.SqlDbType.UniqueIdentifier;
+			returnValue.SqlDbType = System.Data.SqlDbType.Int;
 			// An empty failover Guid is sent as a database NULL, so "no failover" is never stored
 			// as an all-zero key.
 			AddNew = DataUtilities.ExecuteSprocAddNew("legacy_proc_Config_AddAgentGroup", _objCNN, returnValue, new SqlParameter(SPROC_PARAM_GROUP_NAME, vstrGroupName), new SqlParameter("@Reporting", vstrReporting), new SqlParameter("@FKNode", vintNode), new SqlParameter("@Dialable", vstrDialable), new SqlParameter("@FKFailOver", RuntimeHelpers.GetObjectValue(Interaction.IIf(vFailOver == Guid.Empty, DBNull.Value, vFailOver))), new SqlParameter("@isActive", vActive));
@@ -110,7 +110,7 @@ namespace jaltaRen.Configuration.Data
 			
 			var returnValue = new SqlParameter();
 			returnValue.Direction = ParameterDirection.ReturnValue;
-			returnValue.SqlDbType = System.Data.SqlDbType.UniqueIdentifier;
+			returnValue.SqlDbType = System.Data.SqlDbType.Int;
 			// Same duplicate rule as AddNew. The return value is the last parameter here, while
 			// AddNew passes it first.
 			DataUtilities.ExecuteSprocNoReturn("legacy_proc_Config_UpdateAgentGroup", ref _objCNN, new SqlParameter("@ID", vintID), new SqlParameter(SPROC_PARAM_GROUP_NAME, vstrGroupName), new SqlParameter("@Reporting", vstrReporting), new SqlParameter("@FKNode", vintNode), new SqlParameter("@Dialable", vstrDialable), new SqlParameter("@FKFailOver", RuntimeHelpers.GetObjectValue(Interaction.IIf(vFailOver == Guid.Empty, DBNull.Value, vFailOver))), new SqlParameter("@isActive", vActive), returnValue);
@@ -142,7 +142,16 @@ namespace jaltaRen.Configuration.Data
 			vstrCommandText.Connection = _objCNN;
 			vstrCommandText.CommandType = CommandType.StoredProcedure;
 			_objCNN.Open();
-			 var saveTrans = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+			SqlTransaction saveTrans;
+			try
+			{
+				saveTrans = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+			}
+			catch
+			{
+				_objCNN.Close();
+				throw;
+			}
 			vstrCommandText.Transaction = saveTrans;
 			int i = 0;
 			while (i <= vintDeviceID.Count - 1)
@@ -150,13 +159,13 @@ namespace jaltaRen.Configuration.Data
 				// The same command object is reused for every item, so its parameters are cleared
 				// each pass. Otherwise duplicate parameter names would build up.
 				vstrCommandText.Parameters.Clear();
-				// Items are converted through their text form into a Guid, so the list may hold
-				// either Guid values or GUID strings.
-				string text = Conversions.ToString(vintDeviceID[i]);
-				vstrCommandText.Parameters.Add(SPROC_PARAM_DEVICEID, SqlDbType.UniqueIdentifier).Value = new Guid(text);
-				vstrCommandText.Parameters.Add(SPROC_PARAM_GROUPID, SqlDbType.UniqueIdentifier).Value = vintGroupID;
 				try
 				{
+					// Items are converted through their text form into a Guid, so the list may hold
+					// either Guid values or GUID strings.
+					string text = Conversions.ToString(vintDeviceID[i]);
+					vstrCommandText.Parameters.Add(SPROC_PARAM_DEVICEID, SqlDbType.UniqueIdentifier).Value = new Guid(text);
+					vstrCommandText.Parameters.Add(SPROC_PARAM_GROUPID, SqlDbType.UniqueIdentifier).Value = vintGroupID;
 					vstrCommandText.ExecuteNonQuery();
 				}
 				catch (Exception ex)
@@ -169,7 +178,15 @@ namespace jaltaRen.Configuration.Data
 				}
 				i++;
 			}
-			saveTrans.Commit();
+			try
+			{
+				saveTrans.Commit();
+			}
+			catch
+			{
+				_objCNN.Close();
+				throw;
+			}
 			if (_objCNN.State != ConnectionState.Closed)
 			{
 				_objCNN.Close();
@@ -199,17 +216,26 @@ namespace jaltaRen.Configuration.Data
 			vstrCommandText.Connection = _objCNN;
 			vstrCommandText.CommandType = CommandType.StoredProcedure;
 			_objCNN.Open();
-			 var saveTrans = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+			SqlTransaction saveTrans;
+			try
+			{
+				saveTrans = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+			}
+			catch
+			{
+				_objCNN.Close();
+				throw;
+			}
 			vstrCommandText.Transaction = saveTrans;
 			int i = 0;
 			while (i <= vintDeviceID.Count - 1)
 			{
 				vstrCommandText.Parameters.Clear();
-				string text = Conversions.ToString(vintDeviceID[i]);
-				vstrCommandText.Parameters.Add(SPROC_PARAM_DEVICEID, SqlDbType.UniqueIdentifier).Value = new Guid(text);
-				vstrCommandText.Parameters.Add(SPROC_PARAM_GROUPID, SqlDbType.UniqueIdentifier).Value = vintGroupID;
 				try
 				{
+					string text = Conversions.ToString(vintDeviceID[i]);
+					vstrCommandText.Parameters.Add(SPROC_PARAM_DEVICEID, SqlDbType.UniqueIdentifier).Value = new Guid(text);
+					vstrCommandText.Parameters.Add(SPROC_PARAM_GROUPID, SqlDbType.UniqueIdentifier).Value = vintGroupID;
 					vstrCommandText.ExecuteNonQuery();
 				}
 				catch (Exception ex)
@@ -222,7 +248,15 @@ namespace jaltaRen.Configuration.Data
 				}
 				i++;
 			}
-			saveTrans.Commit();
+			try
+			{
+				saveTrans.Commit();
+			}
+			catch
+			{
+				_objCNN.Close();
+				throw;
+			}
 			_objCNN.Close();
 			vstrCommandText = null;
 			saveTrans = null;
@@ -291,7 +325,16 @@ namespace jaltaRen.Configuration.Data
 			vstrCommandText.Connection = _objCNN;
 			vstrCommandText.CommandType = CommandType.StoredProcedure;
 			_objCNN.Open();
-			 var saveTrans = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+			SqlTransaction saveTrans;
+			try
+			{
+				saveTrans = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+			}
+			catch
+			{
+				_objCNN.Close();
+				throw;
+			}
 			vstrCommandText.Transaction = saveTrans;
 			int i = 0;
 			while (i <= vintAgentGroupID.Count - 1)
@@ -316,7 +359,15 @@ namespace jaltaRen.Configuration.Data
 				}
 				i++;
 			}
-			saveTrans.Commit();
+			try
+			{
+				saveTrans.Commit();
+			}
+			catch
+			{
+				_objCNN.Close();
+				throw;
+			}
 			if (_objCNN.State != ConnectionState.Closed)
 			{
 				_objCNN.Close();
@@ -342,17 +393,26 @@ namespace jaltaRen.Configuration.Data
 			vstrCommandText.Connection = _objCNN;
 			vstrCommandText.CommandType = CommandType.StoredProcedure;
 			_objCNN.Open();
-			 var saveTrans = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+			SqlTransaction saveTrans;
+			try
+			{
+				saveTrans = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+			}
+			catch
+			{
+				_objCNN.Close();
+				throw;
+			}
 			vstrCommandText.Transaction = saveTrans;
 			int i = 0;
 			while (i <= vintAgentGroupID.Count - 1)
 			{
 				vstrCommandText.Parameters.Clear();
-				string text = Conversions.ToString(vintAgentGroupID[i]);
-				vstrCommandText.Parameters.Add(SPROC_PARAM_AGENTGROUPID, SqlDbType.UniqueIdentifier).Value = new Guid(text);
-				vstrCommandText.Parameters.Add(SPROC_PARAM_QUEUEID, SqlDbType.UniqueIdentifier).Value = vintQueueID;
 				try
 				{
+					string text = Conversions.ToString(vintAgentGroupID[i]);
+					vstrCommandText.Parameters.Add(SPROC_PARAM_AGENTGROUPID, SqlDbType.UniqueIdentifier).Value = new Guid(text);
+					vstrCommandText.Parameters.Add(SPROC_PARAM_QUEUEID, SqlDbType.UniqueIdentifier).Value = vintQueueID;
 					vstrCommandText.ExecuteNonQuery();
 				}
 				catch (Exception ex)
@@ -365,7 +425,15 @@ namespace jaltaRen.Configuration.Data
 				}
 				i++;
 			}
-			saveTrans.Commit();
+			try
+			{
+				saveTrans.Commit();
+			}
+			catch
+			{
+				_objCNN.Close();
+				throw;
+			}
 			if (_objCNN.State != ConnectionState.Closed)
 			{
 				_objCNN.Close();
