@@ -63,18 +63,27 @@ namespace jaltaRen.Configuration.Data
             // the final close do.
             _objCNN.Open();
             int i;
-            SqlTransaction objTrx = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+            SqlTransaction objTrx;
+            try
+            {
+                objTrx = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+            }
+            catch
+            {
+                _objCNN.Close();
+                throw;
+            }
             objCmd.Transaction = objTrx;
 
             for (i = 0; i <= vintDeviceID.Count - 1; i++)
             {
                 objCmd.Parameters.Clear();
-                // Each item is converted through ToString, so items must be Guids or Guid strings;
-                // anything else throws FormatException before the try.
-                objCmd.Parameters.Add(SPROC_PARAM_DEVICEID, SqlDbType.UniqueIdentifier).Value = new Guid(vintDeviceID[i].ToString());
-                objCmd.Parameters.Add(SPROC_PARAM_GROUPID, SqlDbType.UniqueIdentifier).Value = vintGroupID;
                 try
                 {
+                    // Each item is converted through ToString, so items must be Guids or Guid
+                    // strings; anything else throws FormatException and rolls everything back.
+                    objCmd.Parameters.Add(SPROC_PARAM_DEVICEID, SqlDbType.UniqueIdentifier).Value = new Guid(vintDeviceID[i].ToString());
+                    objCmd.Parameters.Add(SPROC_PARAM_GROUPID, SqlDbType.UniqueIdentifier).Value = vintGroupID;
                     objCmd.ExecuteNonQuery();
                 }
                 catch (Exception err)
@@ -86,7 +95,15 @@ namespace jaltaRen.Configuration.Data
                 }
             }
             // An empty list still opens, begins and commits an empty transaction.
-            objTrx.Commit();
+            try
+            {
+                objTrx.Commit();
+            }
+            catch
+            {
+                _objCNN.Close();
+                throw;
+            }
             _objCNN.Close();
             objTrx = null;
             objCmd = null;
@@ -105,16 +122,25 @@ namespace jaltaRen.Configuration.Data
             objCmd.CommandType = CommandType.StoredProcedure;
             _objCNN.Open();
             int i;
-            SqlTransaction objTrx = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+            SqlTransaction objTrx;
+            try
+            {
+                objTrx = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+            }
+            catch
+            {
+                _objCNN.Close();
+                throw;
+            }
             objCmd.Transaction = objTrx;
 
             for (i = 0; i <= vintDeviceID.Count - 1; i++)
             {
                 objCmd.Parameters.Clear();
-                objCmd.Parameters.Add(SPROC_PARAM_DEVICEID, SqlDbType.UniqueIdentifier).Value = new Guid(vintDeviceID[i].ToString());
-                objCmd.Parameters.Add(SPROC_PARAM_GROUPID, SqlDbType.UniqueIdentifier).Value = vintGroupID;
                 try
                 {
+                    objCmd.Parameters.Add(SPROC_PARAM_DEVICEID, SqlDbType.UniqueIdentifier).Value = new Guid(vintDeviceID[i].ToString());
+                    objCmd.Parameters.Add(SPROC_PARAM_GROUPID, SqlDbType.UniqueIdentifier).Value = vintGroupID;
                     objCmd.ExecuteNonQuery();
                 }
                 catch (Exception err)
@@ -124,7 +150,15 @@ namespace jaltaRen.Configuration.Data
                     throw err;
                 }
             }
-            objTrx.Commit();
+            try
+            {
+                objTrx.Commit();
+            }
+            catch
+            {
+                _objCNN.Close();
+                throw;
+            }
             _objCNN.Close();
             objTrx = null;
             objCmd = null;
