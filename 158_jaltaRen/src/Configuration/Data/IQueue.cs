@@ -37,7 +37,9 @@ namespace jaltaRen.Configuration.Data
 		public void Dispose()
 		{
 			// Closes only when not already closed, then disposes; after this _conn is null and any
-			// further getter call will fail.
+			// further getter call will fail. A second call does nothing.
+			if (_conn == null)
+				return;
 			if (_conn.State != ConnectionState.Closed)
 				_conn.Close();
 			_conn.Dispose();
