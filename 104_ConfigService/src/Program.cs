@@ -97,7 +97,7 @@ namespace ConfigService
             {
                 ConfigureLogging();
 
-                ServiceBase.Run( new ServiceBase[] { new ConfigurationService() } );
+                ServiceBase.Run( new ServiceBase[] { mProc = new ConfigurationService() } );
             }
         }
 
