@@ -1443,6 +1443,7 @@ namespace DalvoRia
 			// they are restored from the reporting-day cookie.
 			listChkDays.Enabled = (mSelectedRdlDoc.SupportsDaysOfWeek | mSelectedRdlDoc.SupportsWeekDays);
 			rdoReportPeriodInteval.Enabled = mSelectedRdlDoc.SupportsReportPeriod;
+			BindReportPeriodInterval();
 			if (listChkDays.Enabled)
 			{
 				Utility.SetValuesFromDayOfWeekStringToCheckBoxList(Cookies.GetCookieReportingDayString(), listChkDays);
