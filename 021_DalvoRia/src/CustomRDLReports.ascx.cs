@@ -189,13 +189,13 @@ namespace DalvoRia
                 // Order matters here. ToggleReportParams sets the interval indexes, so the
                 // intervals must be bound first.
                 this.BindAllIntervals();
-                // mSelectedRdlDoc is still null at this point, so the supported-interval filter is
-                // passed as null.
-                this.BindReportPeriodInterval();
                 this.BindWeekDays();
                 // LoadSorting loads the report itself if needed, which also sets mDeviceType, read
                 // further down.
                 this.LoadSorting();
+                // Bound after the report is loaded, so only the intervals its RDL supports are
+                // offered.
+                this.BindReportPeriodInterval();
                 this.BindExtendedOptions();
                 this.SetUpFormLanguage();
                 ToggleReportParams();
