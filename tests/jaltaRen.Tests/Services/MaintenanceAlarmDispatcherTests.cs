@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Net;
 using System.ServiceModel;
 using System.Threading;
+using jaltaRen.Configuration.TaskManagement;
 using jaltaRen.Framework.Common.WCF;
 using jaltaRen.MaintenanceAlarmDispatcher.Alarms;
+using jaltaRen.MaintenanceAlarmDispatcher.Util;
 using jaltaRen.Monitoring.Client;
 using jaltaRen.Monitoring.Client.Alarms;
 using jaltaRen.Monitoring.Client.Alarms.Alerts;
@@ -79,6 +81,19 @@ namespace jaltaRen.Tests.Services
             {
                 host.Teardown();
             }
+        }
+
+        /// <summary>
+        /// A maintenance task given a DayOfWeek parameter (the purge and cleanup tasks ask
+        /// TaskHelper before they run) runs on that weekday only and is skipped on the others.
+        /// </summary>
+        [Fact]
+        public void WeeklyTaskIsSkippedOnOtherWeekdays()
+        {
+            var otherDay = DateTime.Now.AddDays(3).DayOfWeek;
+            var parameters = new List<TaskParameter> { new TaskParameter("DayOfWeek", otherDay.ToString()) };
+
+            Assert.False(TaskHelper.ShouldExecuteTask(this, parameters, null));
         }
     }
 }
