@@ -14,9 +14,9 @@ namespace DeploymentVerificationLibrary.Reporting
         /// <param name="pathToResultFile">The result file</param>
         public static void Serialize(ErrorReport errorReport, string pathToResultFile)
         {
-            // Same directory handling as the manifest serializer, including the throw for a bare
-            // file name.
-            if (!Directory.Exists(System.IO.Path.GetDirectoryName(pathToResultFile)))
+            // Same directory handling as the manifest serializer: a bare file name goes to the
+            // current directory and no directory is created.
+            if (!string.IsNullOrEmpty(System.IO.Path.GetDirectoryName(pathToResultFile)) && !Directory.Exists(System.IO.Path.GetDirectoryName(pathToResultFile)))
             {
                 Directory.CreateDirectory(System.IO.Path.GetDirectoryName(pathToResultFile));
             }
