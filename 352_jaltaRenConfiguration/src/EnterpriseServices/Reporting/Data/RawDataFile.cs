@@ -456,14 +456,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
                         FileShare.ReadWrite);
                     ZipEntry rawDataEntry = new ZipEntry(rawDataFileInfo.Name);
                     rawDataZipStream.PutNextEntry(rawDataEntry);
-                    // Files up to 10,000,000 bytes are copied in one read with a buffer of the
-                    // exact length; larger files go through the fixed-size buffer below so memory
+                    // Files up to 10,000,000 bytes are copied through a buffer of the exact
+                    // length; larger files go through the fixed-size buffer below so memory
                     // stays bounded.
                     if (rawDataFileStream.Length <= c_MAX_BUFFER_SIZE)
                     {
                         byte[] buffer = new byte[rawDataFileStream.Length];
-                        rawDataFileStream.Read(buffer, 0, buffer.Length);
-                        rawDataZipStream.Write(buffer, 0, buffer.Length);
+                        int total = 0, read;
+                        while (total < buffer.Length && (read = rawDataFileStream.Read(buffer, total, buffer.Length - total)) > 0)
+                            total += read;
+                        rawDataZipStream.Write(buffer, 0, total);
                     }
                     else
                     {
@@ -1202,7 +1204,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
         }
 
         /// <summary>
-        /// Expects a path that contains "Node_" followed by two digits; for
+        /// Expects a path that contains "Node_" followed by the node number; for
         /// "...\Node_07\a20240615.txt" it gives media "7", ACD and day 2024-06-15. A path without
         /// "Node_" throws, because IndexOf returns -1.
         /// </summary>
@@ -1211,7 +1213,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
             try
             {
                 string subPath = fileName.Substring(fileName.IndexOf(c_NODEDIRPREFIX)).ToLower();
-                m_mediaID = subPath.Substring(c_NODEDIRPREFIX.Length, 2);
+                m_mediaID = subPath.Substring(c_NODEDIRPREFIX.Length, subPath.IndexOf(@"\") - c_NODEDIRPREFIX.Length);
                 // Leading zeros are removed, but "00" is kept as it is, so node zero never becomes
                 // an empty id.
                 string tempMedId = m_mediaID.TrimStart(new char[] {'0'});
