@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -7,6 +8,7 @@ using jaltaRen.Framework.ContactCenterManagement.Realtime.Common.Messages.SipLis
 using jaltaRen.RTStream;
 using jaltaRen.Services.SipBroadcaster;
 using jaltaRen.Services.SipBroadcaster.Listener;
+using jaltaRen.Services.SipBroadcaster.Reporting;
 using jaltaRen.Services.SipBroadcaster.Sip;
 using Microsoft.Rtc.Sip;
 using Xunit;
@@ -50,6 +52,81 @@ namespace jaltaRen.Tests.SipBroadcaster
             {
                 processor.Dispose();
                 reporting.Stop();
+            }
+        }
+
+        [Fact]
+        public void A_message_that_cannot_be_recorded_does_not_drop_the_messages_queued_behind_it()
+        {
+            var reporting = new RecordingReporting();
+            var serializer = new HoldingSerializer();
+            var processor = new SipMessageProcessor(reporting, serializer);
+            try
+            {
+                // The worker is held on the first message, so the next two are queued behind it
+                // and taken as one batch, in the order queued.
+                processor.Enqueue(Invite("call-held", "m=audio 5004 RTP/AVP 0"));
+                Assert.True(serializer.Holding.WaitOne(30000));
+                processor.Enqueue(Invite("call-unrecordable", "m=audio 5004 RTP/AVP 0"));
+                Thread.Sleep(500);
+                processor.Enqueue(Invite("call-after", "m=audio 5004 RTP/AVP 0"));
+                Thread.Sleep(500);
+                serializer.Release.Set();
+
+                Assert.True(reporting.AfterPublished.WaitOne(10000));
+            }
+            finally
+            {
+                serializer.Release.Set();
+                processor.Dispose();
+            }
+        }
+
+        private static string CallId(SipMessage message)
+        {
+            return message.GetFirstHeader(Header.StandardHeaderType.CallId).Value;
+        }
+
+        private sealed class HoldingSerializer : ISipMessageSerializer
+        {
+            public readonly ManualResetEvent Holding = new ManualResetEvent(false);
+            public readonly ManualResetEvent Release = new ManualResetEvent(false);
+
+            public bool FullSerialization { get; set; }
+
+            public void Serialize(SipMessage sipMessage)
+            {
+                if (CallId(sipMessage) == "call-held")
+                {
+                    Holding.Set();
+                    Release.WaitOne(30000);
+                }
+                if (CallId(sipMessage) == "call-unrecordable")
+                {
+                    throw new IOException("The recording disk is full.");
+                }
+            }
+
+            public IEnumerable<SipMessage> Deserialize(string filePath)
+            {
+                throw new NotSupportedException();
+            }
+        }
+
+        private sealed class RecordingReporting : IReporting
+        {
+            public readonly ManualResetEvent AfterPublished = new ManualResetEvent(false);
+
+            public void PublishSIPMessage(SipMessage message)
+            {
+                if (CallId(message) == "call-after")
+                {
+                    AfterPublished.Set();
+                }
+            }
+
+            public void Stop()
+            {
             }
         }
 
