@@ -6,8 +6,10 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using BrariTo.Interop;
 using BrariTo.RAI;
+using BrariTo.RAI.Sync;
 using jaltaRen.CallRecording.BrariTo;
 using jaltaRen.CallRecording.Requests;
 using Xunit;
@@ -26,6 +28,7 @@ namespace jaltaRen.Tests.CallRecording
         private readonly TcpListener mListener = new TcpListener(IPAddress.Loopback, 1401);
         private readonly List<byte[]> mTags = new List<byte[]>();
         private readonly List<TcpClient> mClients = new List<TcpClient>();
+        private volatile bool mSilent;
 
         public BrariToRecorderTests()
         {
@@ -65,6 +68,7 @@ namespace jaltaRen.Tests.CallRecording
                     uint lId = lReader.ReadUInt32();
                     byte[] lData = lReader.ReadBytes(lReader.ReadUInt16());
                     if (lId == RBSI.CSI_TAG_PFYRE_CALL) lock (mTags) mTags.Add(lData);
+                    if (mSilent) continue;
                     Write(lWriter, (lId & ~RBSI.SI_DIR_MASK) | RBSI.RSI, lId == RBSI.CSI_SUBSCRIBE_EVENTS
                         ? new RBSI.SID_SUBSCRIBE_EVENTS().StructToByteArray() : BitConverter.GetBytes(lId == RBSI.CSI_LOGIN ? 1 : 0));
                     if (lId == RBSI.CSI_SUBSCRIBE_EVENTS)
@@ -112,6 +116,19 @@ namespace jaltaRen.Tests.CallRecording
                 string lText = Encoding.ASCII.GetString(lTag);
                 Assert.Contains(lCallId.ToString(), lText);
                 Assert.Contains(lResponse.SegmentId.ToString(), lText);
+            }
+        }
+
+        [Fact]
+        public void SyncConnect_WhenTheRecorderNeverAnswersTheLogin_ReturnsFalseAfterTheTimeout()
+        {
+            mSilent = true;
+            using (var lConnection = new SyncRaiConnection("127.0.0.1", "user", "pass", TimeSpan.FromSeconds(1), RaiLoginType.Basic))
+            {
+                Task<bool> lConnect = Task.Run(() => lConnection.Connect());
+
+                Assert.True(lConnect.Wait(TimeSpan.FromSeconds(20)), "Connect still waiting for a login answer");
+                Assert.False(lConnect.Result);
             }
         }
     }
