@@ -1036,12 +1036,12 @@ namespace DalvoRia
             wbPlan = w;
         }
         /// <summary>
-        /// Goes to the variable page for a new variable. It uses the SiteID field, not the
-        /// ViewState copy.
+        /// Goes to the variable page for a new variable. It uses the ViewState copy of the site,
+        /// because the SiteID field is empty on a postback.
         /// </summary>
         private void AddButtonClick()
         {
-            this.Response.Redirect("/ZENVAFENWeb/webforms/realtime/wallsignforms/WallSignVariable.aspx?ID=0&SiteID=" + this.SiteID.ToString());
+            this.Response.Redirect("/ZENVAFENWeb/webforms/realtime/wallsignforms/WallSignVariable.aspx?ID=0&SiteID=" + ViewState[VIEWSTATE_SITEID]);
         }
 
         private void AddButton_Click(System.Object sender, System.EventArgs e)
