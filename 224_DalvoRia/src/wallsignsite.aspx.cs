@@ -791,9 +791,9 @@ namespace DalvoRia
         #endregion
         private void AddButtonClick()
         {
-            // ID=0 opens the variable page for a new entry. The site key comes from the SiteID
-            // field, not from ViewState.
-            this.Response.Redirect("/ZENVAFENWeb/webforms/realtime/wallsignforms/WallSignVariable.aspx?ID=0&SiteID=" + SiteID.ToString());
+            // ID=0 opens the variable page for a new entry. The site key comes from ViewState,
+            // because the SiteID field is empty on a postback.
+            this.Response.Redirect("/ZENVAFENWeb/webforms/realtime/wallsignforms/WallSignVariable.aspx?ID=0&SiteID=" + ViewState[VIEWSTATE_ID]);
         }
 
         [DebuggerStepThrough]
