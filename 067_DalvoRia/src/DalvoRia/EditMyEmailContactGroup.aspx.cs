@@ -192,6 +192,11 @@ namespace DalvoRia
         private void getData(Guid aDeviceID)
         {
             jaltaRen.Configuration.BusinessObjects.Contacts.ContactGroup obj = jaltaRen.Configuration.BusinessObjects.Contacts.ContactGroup.GetByID(aDeviceID);
+            if (!obj.FKUser.Equals(Guid.Empty) && !LoginHelper.GetSessionUserKey().Equals(obj.FKUser))
+            {
+                Response.Redirect("MyEmailContactGroups.aspx?pageTitleKey=275&sectionTitleKey=13");
+                return;
+            }
 
             txtName.Text = obj.Name;
             txtDescription.Text = obj.Description;
@@ -230,6 +235,10 @@ namespace DalvoRia
 
 
                     jaltaRen.Configuration.BusinessObjects.Contacts.ContactGroup obj = jaltaRen.Configuration.BusinessObjects.Contacts.ContactGroup.GetByID(System.Guid.Parse(ViewState[VIEWSTATE_PKEY].ToString()));
+                    if (!obj.FKUser.Equals(Guid.Empty) && !LoginHelper.GetSessionUserKey().Equals(obj.FKUser))
+                    {
+                        return;
+                    }
                     if (chkShared.Checked)
                     {
                         obj.FKUser = Guid.Empty;
@@ -258,7 +267,10 @@ namespace DalvoRia
 
         private void btnSave_Click(object sender, System.EventArgs e)
         {
-            
+            if (!this.IsValid)
+            {
+                return;
+            }
             SaveContactGroup();
 
             Response.Redirect("MyEmailContactGroups.aspx?pageTitleKey=275&sectionTitleKey=13");
@@ -273,6 +285,10 @@ namespace DalvoRia
 
         private void btnSaveAndAdd_Click(object sender, System.EventArgs e)
         {
+            if (!this.IsValid)
+            {
+                return;
+            }
             SaveContactGroup();
             this.btnClear_Click(null, null);
             ViewState[VIEWSTATE_MODE] = StateManagement.AddNew;
