@@ -155,7 +155,16 @@ namespace jaltaRen.Contact.Data
             _objCNN.Open();
             // All adds share one ReadCommitted transaction, so either every contact joins the
             // group or none does.
-            SqlTransaction objTransaction = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+            SqlTransaction objTransaction;
+            try
+            {
+                objTransaction = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+            }
+            catch
+            {
+                _objCNN.Close();
+                throw;
+            }
             cmdAdd.Transaction = objTransaction;
             int intCounter;
             // An empty list commits an empty transaction and changes nothing; a null list throws
@@ -181,7 +190,15 @@ namespace jaltaRen.Contact.Data
                     throw objException;
                 }
             }
-            objTransaction.Commit();
+            try
+            {
+                objTransaction.Commit();
+            }
+            catch
+            {
+                _objCNN.Close();
+                throw;
+            }
             _objCNN.Close();
             objTransaction = null;
             cmdAdd = null;
@@ -205,7 +222,16 @@ namespace jaltaRen.Contact.Data
             _objCNN.Open();
             // Removal uses the same all-or-nothing transaction as the bulk add, so a partial
             // removal is never committed.
-            SqlTransaction objTransaction = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+            SqlTransaction objTransaction;
+            try
+            {
+                objTransaction = _objCNN.BeginTransaction(IsolationLevel.ReadCommitted);
+            }
+            catch
+            {
+                _objCNN.Close();
+                throw;
+            }
             cmdAdd.Transaction = objTransaction;
             int intCounter;
             for (intCounter = 0; intCounter <= vintDeviceID.Count - 1; intCounter++)
@@ -225,7 +251,15 @@ namespace jaltaRen.Contact.Data
                     throw objException;
                 }
             }
-            objTransaction.Commit();
+            try
+            {
+                objTransaction.Commit();
+            }
+            catch
+            {
+                _objCNN.Close();
+                throw;
+            }
             _objCNN.Close();
             objTransaction = null;
             cmdAdd = null;
