@@ -74,7 +74,16 @@ namespace jaltaRen.WallBoard.Data
 			_Cnn.Open();
 
 			int iSignID;
-			System.Data.SqlClient.SqlTransaction oTrans = _Cnn.BeginTransaction(IsolationLevel.ReadCommitted);
+			System.Data.SqlClient.SqlTransaction oTrans;
+			try
+			{
+				oTrans = _Cnn.BeginTransaction(IsolationLevel.ReadCommitted);
+			}
+			catch
+			{
+				_Cnn.Close();
+				throw;
+			}
 			oCmd.Transaction = oTrans;
 			for (iSignID = 0; iSignID <= iSignIDs.Count - 1; iSignID++)
 			{
@@ -99,7 +108,15 @@ namespace jaltaRen.WallBoard.Data
 			}
 			// The commit happens only after every ID has succeeded. An empty list opens, commits
 			// and closes with no rows changed.
-			oTrans.Commit();
+			try
+			{
+				oTrans.Commit();
+			}
+			catch
+			{
+				_Cnn.Close();
+				throw;
+			}
 
 			if (_Cnn.State != ConnectionState.Closed)
 				_Cnn.Close();
@@ -124,7 +141,16 @@ namespace jaltaRen.WallBoard.Data
 			_Cnn.Open();
 
 			int iGroupID;
-			System.Data.SqlClient.SqlTransaction oTrans = _Cnn.BeginTransaction(IsolationLevel.ReadCommitted);
+			System.Data.SqlClient.SqlTransaction oTrans;
+			try
+			{
+				oTrans = _Cnn.BeginTransaction(IsolationLevel.ReadCommitted);
+			}
+			catch
+			{
+				_Cnn.Close();
+				throw;
+			}
 			oCmd.Transaction = oTrans;
 			for (iGroupID = 0; iGroupID <= iSignID.Count - 1; iGroupID++)
 			{
@@ -145,7 +171,15 @@ namespace jaltaRen.WallBoard.Data
 					throw ex;
 				}
 			}
-			oTrans.Commit();
+			try
+			{
+				oTrans.Commit();
+			}
+			catch
+			{
+				_Cnn.Close();
+				throw;
+			}
 
 			if (_Cnn.State != ConnectionState.Closed)
 				_Cnn.Close();
