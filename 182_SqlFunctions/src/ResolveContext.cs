@@ -107,6 +107,11 @@ namespace SqlFunctions
                 }
             }
 
+            if (this.HavingClause != null)
+            {
+                RetVal.HavingClause = HavingClause.Clone( );
+            }
+
             RetVal.IsDistinct = IsDistinct;
             RetVal.IsPaged = IsPaged;
             RetVal.RowLimit = RowLimit;
@@ -1064,6 +1069,10 @@ namespace SqlFunctions
                     flag2 = true;
                     tokenizer.NextToken();
                     nextToken= tokenizer.NextToken( );
+                }
+                else
+                {
+                    nextToken = tokenizer.NextToken( );
                 }
             }
             // flag is true after a comma or an operator, meaning an argument must come next.
