@@ -121,7 +121,7 @@ namespace SqlFunctions
 
 		public override void Reset()
 		{
-			// Leaves rows null, so HasRows and FieldCount would throw after a Reset.
+			// Leaves rows null, so HasRows would throw after a Reset.
 			rows = null;
 			schemaTable = null;
 			rowIndex = -1;
@@ -138,7 +138,7 @@ namespace SqlFunctions
 
 		public override int FieldCount()
 		{
-			return rows.Count;
+			return columns.Length;
 		}
 
 		#endregion
