@@ -34,6 +34,7 @@ namespace SqlFunctions {
 			} catch (System.IO.IOException e) {
 				throw new CodedException (304, "Error closing file \"" + fname + "\".");
 			}
+			bool first = this.counter == 0;
 			// A '?' at index 0 does not count as a numbering run, matching the writer.
 			if (fname.IndexOf ("?") > 0) {
 				this.nameHasQuestionMarks = true;
@@ -47,7 +48,7 @@ namespace SqlFunctions {
 			}
 			bool exists = new FileHandle (fname).Exists ();
 			// Only the first part must exist; later parts may be absent.
-			if (this.counter == 0 && !exists)
+			if (first && !exists)
 				throw new CodedException (4, "File \"" + fname + "\" does not exist.");
 			try {
 				this.fs = new FileSource (fname); 
@@ -55,7 +56,7 @@ namespace SqlFunctions {
 				// Past the first part an open failure marks the end: the stream is cleared,
 				// further rollover is disabled and the counter is stepped back to the last part
 				// read.
-				if (this.counter > 0) {
+				if (!first) {
 					this.fs = null;
 					this.nameHasQuestionMarks = false;
 					this.counter--;
