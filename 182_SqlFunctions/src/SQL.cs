@@ -169,7 +169,7 @@ namespace SqlFunctions
                 if (flag)
                 {
                     this.ReadChar();
-                    char c2 = this.PeekChar();
+                    char c2 = this.AtEnd() ? '\0' : this.PeekChar();
                     flag = (c2 == '\'');
                     if (flag)
                     {
@@ -506,7 +506,7 @@ namespace SqlFunctions
         }
         /// <summary>
         /// Reads up to whitespace, ',', ')' or '='. Text that does not parse as a double under the
-        /// current culture still becomes a String token, e.g. "-abc". A lone '-' with nothing
+        /// invariant culture still becomes a String token, e.g. "-abc". A lone '-' with nothing
         /// readable yields Empty.
         /// </summary>
         private SqlToken ReadNumberToken()
@@ -536,7 +536,7 @@ namespace SqlFunctions
             {
                 try
                 {
-                    double n = CoreHelpers.ParseDoubleWithCulture(builder.ToString(), 0.0, System.Globalization.CultureInfo.CurrentCulture);
+                    double n = CoreHelpers.ParseDoubleWithCulture(builder.ToString(), 0.0, System.Globalization.CultureInfo.InvariantCulture);
                     token = new SqlToken(builder.ToString(), ValueKind.Number);
                 }
                 catch (Exception)
