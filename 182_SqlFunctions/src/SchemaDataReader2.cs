@@ -496,7 +496,7 @@ namespace SqlFunctions {
                 // When the connector is configured and the table is not a "sys_" table, the output
                 // name also serves as base name, replacing any alias mapping; useColumnNames
                 // forces the same.
-                if(ConnectorSetup.IsConfigured && (tableInfo != null) && (tableInfo.ada.StartsWith("sys_") == false)) {
+                if(ConnectorSetup.IsConfigured && (tableInfo != null) && (tableInfo.ada.ToLower().StartsWith("sys_") == false)) {
                     info.BaseColumnName = info.ColumnName;
                 }
                 if(useColumnNames) {
@@ -682,11 +682,11 @@ namespace SqlFunctions {
         }
 
         /// <summary>
-        /// The count returned is the number of rows in the current chunk, not the number of schema
-        /// columns.
+        /// The count returned is the number of schema columns, not the number of rows in the
+        /// current chunk.
         /// </summary>
         public override int FieldCount() {
-            int result = (rows.Count);
+            int result = (columns.Length);
             return result;
         }
         #endregion
