@@ -708,10 +708,9 @@ namespace SqlFunctions
             }
 
 			// Remove the namespace if any
-            if (ns != null)
+            if (ns != null && target != null)
             {
-                // The namespace is removed before the null check on target, so a missing item
-                // meets ns here while target is null.
+                // The namespace is removed only when the target item exists.
                 NamespaceDeclaration nsp = new NamespaceDeclaration(ns.Evaluate(ctx));
                 if (nsp != null)
                     target.RemoveHashAttribute(nsp.Prefix, nsp.NamespaceUri);
