@@ -86,6 +86,10 @@ internal class SelectQuery : ResolveContext
 	{
 		TextBuilder sql = new TextBuilder();
 		sql.JY("SELECT ");
+		if (this.IsDistinct)
+		{
+			sql.JY("DISTINCT ");
+		}
 		if (this.adi)
 		{
 			sql.JY("_LAST_ ");
@@ -306,8 +310,12 @@ internal class SelectQuery : ResolveContext
 		if (token.Equals(SqlToken.OpenBrace))
 		{
 			tokenizer.NextToken();
-			escaped = tokenizer.NextToken().Text;
+			SqlToken escapedToken = tokenizer.NextToken();
+			escaped = escapedToken.Text;
 			token = tokenizer.NextToken();
+			base.M.Ji(escaped, "");
+			acx.Ji(escaped, escapedToken);
+			tables.JY(escapedToken);
 		}
 		if (token.Equals("("))
 		{
@@ -359,6 +367,10 @@ internal class SelectQuery : ResolveContext
 				tokenizer.NextToken();
 				tokenizer.ParameterCount--;
 				break;
+			}
+			if (this.IsClauseEnd(token))
+			{
+				throw tokenizer.CreateError(CacheErrors.i("Syntax error near [{0}]", token));
 			}
 		}
 	}
@@ -479,6 +491,7 @@ internal class SelectQuery : ResolveContext
 				tokenizer.NextToken();
 			}
 			else if ((StringUtil.Jc(text, "GROUP") && !token.IsQuoted)
+					|| (StringUtil.Jc(text, "HAVING") && !token.IsQuoted)
 					|| (StringUtil.Jc(text, "LIMIT") && !token.IsQuoted)
 					|| (token.Kind == ValueKind.SEMICOLON))
 			{
