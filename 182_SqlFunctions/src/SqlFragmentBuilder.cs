@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 
 namespace SqlFunctions
 {
@@ -61,14 +62,13 @@ namespace SqlFunctions
 			{
 				ItemList<ColumnInfo2> columns = state.matchedRows;
 
-				// When a stored query exists, Source is replaced by that query's parsed SQL.
-				// Because this is the first branch of the else-if chain, no fragment branch runs
-				// on this call, and the call returns an empty string.
+				// When a stored query exists, Source is replaced by that query's parsed SQL
+				// before the fragment branches below run.
 				if(state.Source.GetStoredQuery() != null)
 				{
 					state.Source = QueryDefinition.Parse(state.Source.GetStoredQuery().Sql);
 				}
-				else if(StringUtil.EqualsIgnoreCase(name,"Query"))
+				if(StringUtil.EqualsIgnoreCase(name,"Query"))
 				{
 					return state.Source.GetSql();
 				}
@@ -363,10 +363,11 @@ namespace SqlFunctions
 						String joinTables = "false";
 						if(state.Source.GetSelect()!=null && state.Source.GetSelect().Joins!=null && state.Source.GetSelect().Joins.GetCount() > 0)
 						{
+							joinTables = "";
 							foreach(JoinItem join in state.Source.GetSelect().Joins)
 							{
 								if (joinTables.Length > 0) joinTables += ",";
-								joinTables = join.Table;
+								joinTables += join.Table;
 							}
 						}
 						return joinTables;
@@ -428,9 +429,17 @@ namespace SqlFunctions
 			foreach(SqlArgument c in function.GetSqlArguments()) {
 				if(c is SqlFunction2)
 				{
-					builder.Append(""+((SqlFunction2)c).Name + "(");
-					this.AppendFunction((SqlFunction2)c, builder);
-					builder.Append(")");
+					if(!first)
+					{
+						builder.Append(",");
+					}
+					else
+					{
+						first = false;
+					}
+					TextBuilder inner = new TextBuilder();
+					this.AppendFunction((SqlFunction2)c, inner);
+					builder.Append(inner.ToString());
 				}
 				else
 				{
@@ -517,9 +526,8 @@ namespace SqlFunctions
 						else {
 							type = ValueKind.Number;
 						}
-						// The parameter value is cast to string. If that cast throws, ResolveValue
-						// catches it and returns an empty criteria string.
-						value = new SqlToken((string)param1.Value, type);
+						// The parameter value is converted to its invariant string form.
+						value = new SqlToken(Convert.ToString(param1.Value, CultureInfo.InvariantCulture), type);
 					}
 				}
 
