@@ -81,9 +81,9 @@ namespace SqlFunctions
 						SqlToken token = (SqlToken)item;
 						if (token.Kind == ValueKind.String)
 						{
-							// String literals are wrapped in single quotes with no escaping of
-							// embedded quotes.
-							this.builder.JY("'" + token.Text + "'");
+							// String literals are wrapped in single quotes, with embedded
+							// quotes doubled.
+							this.builder.JY("'" + token.Text.Replace("'", "''") + "'");
 						}
 						else if (token.Kind == ValueKind.Keyword)
 						{
