@@ -390,9 +390,9 @@ namespace SqlFunctions {
         }
         
         public override void GenerateIV() {
-            // The IV length follows the feedback size of 64 bits, giving 8 bytes, which matches
+            // The IV length follows the block size of 64 bits, giving 8 bytes, which matches
             // the block.
-            this.WriteIV(CryptoHelper.GetRandomBytes(FeedbackSizeValue / 8));
+            this.WriteIV(CryptoHelper.GetRandomBytes(BlockSizeValue / 8));
         }
         
         public override void WriteKey(byte[] key) {
