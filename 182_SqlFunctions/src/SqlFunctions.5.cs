@@ -32,7 +32,7 @@ namespace SqlFunctions
 
 		public override void GenerateIV()
 		{
-			this.WriteIV(CryptoHelper.GetRandomBytes(FeedbackSizeValue / 8));
+			this.WriteIV(CryptoHelper.GetRandomBytes(BlockSizeValue / 8));
 		}
 
 		public override System.Security.Cryptography.ICryptoTransform CreateDecryptor(byte[] rgbKey, byte[] rgbIV)
@@ -230,7 +230,7 @@ namespace SqlFunctions
 
 		public override void GenerateIV()
 		{
-			this.WriteIV(CryptoHelper.GetRandomBytes(FeedbackSizeValue / 8));
+			this.WriteIV(CryptoHelper.GetRandomBytes(BlockSizeValue / 8));
 		}
 
 		public override System.Security.Cryptography.ICryptoTransform CreateDecryptor(byte[] rgbKey, byte[] rgbIV)
