@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace SqlFunctions {
 	internal sealed class NamespaceDeclaration {
@@ -70,8 +71,8 @@ namespace SqlFunctions {
 					if (c == '=')
 					{
 						// Index i+1 exists only when '=' is not the last character; a trailing '='
-						// reads past the end.
-						if (ns[i+1] == '\"')
+						// skips the quote check.
+						if ((i + 1 < nsLength) && (ns[i+1] == '\"'))
 						{
 							++i;
 							--nsLength;
@@ -456,7 +457,7 @@ namespace SqlFunctions {
 			DataItem row = context.GetTopMeta();
 			string name = node.GetNamespace();
 			string ns = node.GetPrefix();
-			row.AddHashAttribute("atom", "http://www.w3.org/2005/Atom/");
+			row.AddHashAttribute("atom", "http://www.w3.org/2005/Atom");
 
 			if (name.Equals(this.itemTag)) {
 				// Same limit, error and stop rule as ParseFeed. Items past the limit are parsed
@@ -625,13 +626,18 @@ namespace SqlFunctions {
 		}
 
 		/// <summary>
-		/// An entry matches only when it is an existing directory and its name compares equal,
-		/// ignoring case, to the pattern.
+		/// An entry matches only when it is an existing directory and its name matches the
+		/// pattern, ignoring case, where '*' and '?' are wildcards.
 		/// </summary>
 		public bool Matches(FileHandle dir, string name) {
 			FileHandle entry = new FileHandle(dir.PathOrOriginal(), name);
-			bool result = entry.DirectoryExists() && EngineHelpers.EqualsIgnoreCase(name, this.pattern);
+			bool result = entry.DirectoryExists() && MatchesPattern(name, this.pattern);
 			return result;
+		}
+
+		private static bool MatchesPattern(string name, string pattern) {
+			string expr = "^" + Regex.Escape(pattern).Replace("\\*", ".*").Replace("\\?", ".") + "$";
+			return Regex.IsMatch(name, expr, RegexOptions.IgnoreCase);
 		}
 	}
 
@@ -646,13 +652,18 @@ namespace SqlFunctions {
 		}
 
 		/// <summary>
-		/// An entry matches only when it is an existing file and its name compares equal, ignoring
-		/// case, to the pattern.
+		/// An entry matches only when it is an existing file and its name matches the pattern,
+		/// ignoring case, where '*' and '?' are wildcards.
 		/// </summary>
 		public bool Matches(FileHandle dir, string name) {
 			FileHandle entry = new FileHandle(dir.PathOrOriginal(), name);
-			bool result = entry.FileExists() && EngineHelpers.EqualsIgnoreCase(name, this.pattern);
+			bool result = entry.FileExists() && MatchesPattern(name, this.pattern);
 			return result;
+		}
+
+		private static bool MatchesPattern(string name, string pattern) {
+			string expr = "^" + Regex.Escape(pattern).Replace("\\*", ".*").Replace("\\?", ".") + "$";
+			return Regex.IsMatch(name, expr, RegexOptions.IgnoreCase);
 		}
 	}
 
@@ -855,6 +866,8 @@ namespace SqlFunctions {
 		}
 
 		public void Copy(string sourceFileName, string destFileName, string accessType) {
+			sourceFileName = this.ResolvePath(sourceFileName);
+			destFileName = this.ResolvePath(destFileName);
 			bool flag = true;
 			bool bo = false;
 
@@ -1027,7 +1040,7 @@ namespace SqlFunctions {
 			// Only an existing file is replaced by the full path of its directory. Directories and
 			// missing paths are returned as given.
 			if (fspath.FileExists()) {
-				curr = Path.GetDirectoryName(curr);
+				curr = Path.GetDirectoryName(this.ResolvePath(curr));
 				curr = Path.GetFullPath(curr);
 			}
 
