@@ -91,12 +91,12 @@ namespace SqlFunctions
 				int j;
 				value = value.Trim();
 				i = output.IndexOf('<');
-				j = output.IndexOf('>');
+				j = i >= 0 ? output.IndexOf('>', i) : -1;
 				while (i >= 0 && j > 0 && j > i)
 				{
 					output = StringUtil.Substring(output, 0, i) + StringUtil.Substring(output, j + 1);
 					i = output.IndexOf('<');
-					j = output.IndexOf('>');
+					j = i >= 0 ? output.IndexOf('>', i) : -1;
 				}
 			}
 
