@@ -451,11 +451,11 @@ namespace SqlFunctions
             this.Exponent1.WriteTo(content);
             this.Exponent2.WriteTo(content);
             this.Coefficient.WriteTo(content);
-            // The optional list is written with tag 160 here, while CheckOtherPrimeInfos only
-            // marks it present on a 0x30 byte when reading.
+            // The optional list is written with tag 0x30 here, the byte CheckOtherPrimeInfos
+            // marks it present on when reading.
             if (((Asn1Encodable)this.OtherPrimeInfos).IsEncodingSet())
             {
-                this.OtherPrimeInfos.SetTag(160);
+                this.OtherPrimeInfos.SetTag(0x30);
                 this.OtherPrimeInfos.WriteTo(content);
             }
             content.SetWriteTag(base.Tag);
