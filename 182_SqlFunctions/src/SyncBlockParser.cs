@@ -59,6 +59,10 @@ namespace SqlFunctions
             }
             else
             {
+                if (this.state == 3 && StringUtil.EqualsIgnoreCase(localName, currentBlock.activeCommand.tableName))
+                {
+                    this.state = (currentValues == currentBlock.activeCommand.newValues) ? 2 : 1;
+                }
                 // Closing an after block clears the active command, so a later table element needs
                 // a new before or after block first.
                 if (StringUtil.EqualsIgnoreCase(localName, "after"))
@@ -158,6 +162,7 @@ namespace SqlFunctions
                             if (this.state == 3)
                             {
                                 currentElement = localName;
+                                currentText = "";
                             }
                             else
                             {
