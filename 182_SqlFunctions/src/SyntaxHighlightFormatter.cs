@@ -53,18 +53,23 @@ namespace SqlFunctions
 
             if (element == "!--" && endtag == "-->")
             {
-                re += "<span style='color:" + nvc["comment"] + "'>&lt;--" + args + "--&gt; </span>";
+                re += "<span style='color:" + nvc["comment"] + "'>&lt;!--" + encode(args) + "--&gt; </span>";
             } else {
                 re += "<span style='color:" + nvc["tag"] + "'>" + starttag.Replace("<", "&lt;").Replace(">", "&gt;") + "</span>";
-                re += "<span style='color:" + nvc["element"] + "'>" + element + "</span>";
+                re += "<span style='color:" + nvc["element"] + "'>" + encode(element) + "</span>";
                 if (args != "")
                 {
-                    re += "<span style='color:" + nvc["args"] + "'>" + r2.Replace(args,
+                    re += "<span style='color:" + nvc["args"] + "'>" + r2.Replace(encode(args),
                                   new MatchEvaluator(evaluatorArgValue)) + "</span>";
                 }
                 re += "<span style='color:" + nvc["tag"] + "'>" + endtag.Replace("<", "&lt;").Replace(">", "&gt;") + "</span>";
             }
             return re;
+        }
+
+        private static String encode(String s)
+        {
+            return s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
         }
 
         private String evaluatorArgValue(Match m)
