@@ -20,9 +20,9 @@ namespace SqlFunctions
                 throw CacheErrors.l(CoreHelpers.GetTypeName(this), "No parameters are accepted.", new object[0]);
             }
 
-            // DateTime.ToString() with no format uses the current culture, so the layout of the
-            // output depends on the host settings.
-            string szOutDate = System.DateTime.UtcNow.ToString();
+            // DateTime.ToString() is given the invariant culture, so the layout of the
+            // output does not depend on the host settings.
+            string szOutDate = System.DateTime.UtcNow.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             return szOutDate;
         }
