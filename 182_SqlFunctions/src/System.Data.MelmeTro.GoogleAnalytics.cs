@@ -422,6 +422,7 @@ namespace SqlFunctions
 			byte[] buffer;
 			int read;
 			bool flag;
+			bool wrote = false;
 			try
 			{
 				buffer = new byte[2048];
@@ -429,14 +430,19 @@ namespace SqlFunctions
 				read = 0;
 				while ((read = stream.ReadBuffer(buffer)) != -1)
 				{
+					wrote = true;
 					context.GetParentOutput().WriteRange(buffer, 0, read);
 				}
 				// contentReady is set only after the whole file is copied. If the copy fails
-				// midway, output may be partial and the flag stays false.
+				// after output was written, the request is aborted with an error.
 				contentReady = true;
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				if (wrote)
+				{
+					throw new ScriptException("rsb:cache", "Could not read the cache file " + cacheFile + ". The error was " + CodedException.MessageOf(ex));
+				}
 			}
 			finally
 			{
