@@ -52,10 +52,11 @@ namespace System.Data.RSSBus.GoogleAnalytics {
     public override string UnquoteIdentifier(string quoted) {
       if (String.IsNullOrEmpty(quoted))
         return quoted;
-      // Only brackets are recognised, whatever quote prefix is configured; the last character is
-      // dropped without checking it.
-      if (quoted[0] == '[') {
-        quoted = quoted.Substring(1, quoted.Length - 2);
+      // The configured quote prefix and suffix are recognised and stripped.
+      string prefix = QuotePrefix;
+      string suffix = QuoteSuffix;
+      if (quoted.Length >= prefix.Length + suffix.Length && quoted.StartsWith(prefix, StringComparison.Ordinal) && quoted.EndsWith(suffix, StringComparison.Ordinal)) {
+        quoted = quoted.Substring(prefix.Length, quoted.Length - prefix.Length - suffix.Length);
         // Reverses QuoteIdentifier: bracket escapes are undone before doubled backslashes, e.g.
         // [a\]b] gives a]b.
         quoted = quoted.Replace("\\[", "[").Replace("\\]", "]").Replace("\\\\", "\\");
