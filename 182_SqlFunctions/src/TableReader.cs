@@ -229,9 +229,24 @@ namespace SqlFunctions
             columnName = column.GetValueAt("ColumnName", 0);
             row = rows.ItemAt(this.currentIndex);
             value = null;
-            // The value is looked up by the column's own name, so a group column such as "tag#" or
-            // "tag#2" finds whatever values the row holds under that exact name.
+            // The value is looked up by the column's own name; a group column such as "tag#" reads
+            // all values of "tag", and "tag#2" reads the second value of "tag".
             valueCount = row.GetValueCount(columnName);
+            if (valueCount == 0 && columnName.LastIndexOf('#') > 0)
+            {
+                int hash = columnName.LastIndexOf('#');
+                string baseName = columnName.Substring(0, hash);
+                int position;
+                if (hash == columnName.Length - 1)
+                {
+                    columnName = baseName;
+                    valueCount = row.GetValueCount(columnName);
+                }
+                else if (int.TryParse(columnName.Substring(hash + 1), out position) && position >= 1 && position <= row.GetValueCount(baseName))
+                {
+                    return row.GetValueAt(baseName, position - 1);
+                }
+            }
             if (valueCount == 0)
             {
                 value = null;
@@ -261,7 +276,7 @@ namespace SqlFunctions
 
         public override void Reset()
         {
-            // After a reset, rows is null, so HasRows and FieldCount would then dereference null.
+            // After a reset, rows is null, so HasRows would then dereference null.
             rows = (ItemList<ColumnInfo2>)null;
             this.currentIndex = -1;
         }
@@ -274,8 +289,8 @@ namespace SqlFunctions
 
         public override int FieldCount()
         {
-            // This returns the number of rows and not the number of columns.
-            int e = rows.Size();
+            // This returns the number of columns.
+            int e = columns.Size();
             return e;
         }
     }
