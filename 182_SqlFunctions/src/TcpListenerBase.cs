@@ -272,6 +272,7 @@ namespace SqlFunctions
                 }
                 catch (Exception ex)
                 {
+                    serverSocket.Close();
                     serverSocket = null;
                     message = "Could not configure server socket: " + Asn1Exception.@or(ex);
                     throw new Asn1Exception(ex is SocketException ? ((SocketException)ex).ErrorCode : 0, message);
@@ -308,6 +309,7 @@ namespace SqlFunctions
                         message = "Could not bind server socket: " + Asn1Exception.@or(ex);
                         if (portRange == null || portRange.Length == 0 || (currentPort = GetNextPort(portRange, currentPort)) == -1)
                         {
+                            serverSocket.Close();
                             serverSocket = null;
                             throw new Asn1Exception(errorCode, message);
                         }
