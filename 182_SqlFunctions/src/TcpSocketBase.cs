@@ -148,7 +148,7 @@ namespace SqlFunctions
 
         /// <summary>
         /// Host names are resolved on a pool thread while this thread keeps pumping through
-        /// Owner.ds(). The method returns only once RemoteIPAddress is set. An empty value clears
+        /// Owner.ds(). The method returns once RemoteIPAddress is set or the lookup fails. An empty value clears
         /// the address, so BeginRead later rejects the host.
         /// </summary>
         public void SetRemoteHost(string Value)
@@ -175,11 +175,11 @@ namespace SqlFunctions
                 RemoteLookupObject = new object();
                 try
                 {
+                    Owner.dbu = null;
                     Owner.sK();
                     ThreadPool.QueueUserWorkItem(ResolveConnectAddressWorker, RemoteLookupObject);
-                    // Unlike the local-host wait, this loop does not stop when Owner.dbu is set.
-                    // It ends only once an address arrives or Owner.ds() throws.
-                    while (RemoteIPAddress == null)
+                    // Like the local-host wait, this loop also stops when Owner.dbu is set.
+                    while (RemoteIPAddress == null && Owner.dbu == null)
                     {
                         Owner.ds();
                     }
@@ -233,7 +233,7 @@ namespace SqlFunctions
         }
 
         /// <summary>
-        /// Resolution works like SetRemoteHost, except the wait also ends when the worker stores a
+        /// Resolution works like SetRemoteHost: the wait also ends when the worker stores a
         /// lookup error in Owner.dbu. In that case LocalIPAddress stays null and BeginRead falls
         /// back to the wildcard address.
         /// </summary>
@@ -559,7 +559,7 @@ namespace SqlFunctions
                 if (ActiveSocket != null && ActiveSocket.Connected)
                     try
                     {
-                        ActiveSocket.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.Debug, Value);
+                        ActiveSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Debug, Value);
                     }
                     catch
                     {
@@ -821,8 +821,8 @@ namespace SqlFunctions
                 throw new Asn1Exception(102, "The RemoteHost address is invalid.");
             // With no local host set, the socket binds to the wildcard address of the chosen
             // family.
-            if (LocalIPAddress == null)
-                LocalIPAddress = IPv6 ? IPAddress.IPv6Any : IPAddress.Any;
+            if (LocalIPAddress == null || (LocalIPAddress.AddressFamily != RemoteIPAddress.AddressFamily && (LocalIPAddress.Equals(IPAddress.Any) || LocalIPAddress.Equals(IPAddress.IPv6Any))))
+                LocalIPAddress = RemoteIPAddress.AddressFamily == AddressFamily.InterNetworkV6 ? IPAddress.IPv6Any : IPAddress.Any;
             // A socket handed in ahead of time, possibly already connected, is used instead of
             // creating a new one.
             if (PendingSocket != null)
@@ -924,13 +924,13 @@ namespace SqlFunctions
 
             try
             {
-                ActiveSocket.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.Debug, Debug ? 1 : 0);
+                ActiveSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Debug, Debug ? 1 : 0);
             }
             catch
             {
                 try
                 {
-                    Debug = ((int)ActiveSocket.GetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.Debug) == 1);
+                    Debug = ((int)ActiveSocket.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Debug) == 1);
                 }
                 catch
                 {
