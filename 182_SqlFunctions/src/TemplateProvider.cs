@@ -71,10 +71,10 @@ internal sealed class TemplateProvider : VirtualItem {
 				string root = EngineHelpers.ToForwardSlashes(mProcessor.response.ApplicationPath);
 
 				// A script path under the application root is shown relative to it, for example
-				// root "/app" and path "/app/t.tmpl" give "~//t.tmpl"; when the root is not
+				// root "/app" and path "/app/t.tmpl" give "~/t.tmpl"; when the root is not
 				// shorter the full path is returned.
-				if(path.IndexOf(root) != -1 && root.Length < path.Length) {
-					ret = "~/" + StringUtil.SubstrToEnd(path, root.Length);
+				if(path.StartsWith(root) && root.Length < path.Length) {
+					ret = "~/" + StringUtil.SubstrToEnd(path, root.Length).TrimStart('/');
 				}
 			} 
 		} else if(StringUtil.StringsMatch(fullpath, "templateCacheFile")) {
