@@ -415,7 +415,7 @@ namespace SqlFunctions {
 
         private void WaitForTransport()
         {
-            if (this.handler != null)
+            if (this.transport != null)
             {
                 this.transport.sZ();
             }
@@ -1138,7 +1138,7 @@ namespace SqlFunctions {
             this.handshakeContext.ClientRandom = sessionId;
             this.handshakeContext.MasterSecret = challenge;
             this.handshakeContext.ReadCipher.UseTransport(suite);
-            this.handshakeContext.WriteCipher.UseTransport(suite);
+            this.handshakeContext.WriteCipher.UseTransport(suite.Clone());
             this.handshakeContext.ReadCipher.SetVersion(0);
             this.handshakeContext.WriteCipher.SetVersion(0);
             this.handshakeContext.SelectPrfAlgorithm();
@@ -1267,7 +1267,7 @@ namespace SqlFunctions {
                     byte[] certificate = packet.ReadBytes(certificateLength);
                     certificates.Add(certificate);
                     read += certificateLength;
-                    bool flag3 = !this.IsRenegotiating();
+                    bool flag3 = this.IsRenegotiating();
                     if (flag3)
                     {
                         break;
@@ -2598,7 +2598,7 @@ namespace SqlFunctions {
                 SystemHelper2.SetItem(this.oidMap, "PostalCode", "2.5.4.17");
                 SystemHelper2.SetItem(this.oidMap, "SERIALNUMBER", "2.5.4.5");
                 SystemHelper2.SetItem(this.oidMap, "UNSTRUCTUREDNAME", "1.2.840.113549.1.9.2");
-                SystemHelper2.SetItem(this.oidMap, "UNSTRUCTUREDADDRESS", "1.2.840.113549.1.9.2");
+                SystemHelper2.SetItem(this.oidMap, "UNSTRUCTUREDADDRESS", "1.2.840.113549.1.9.8");
             }
         }
     }
