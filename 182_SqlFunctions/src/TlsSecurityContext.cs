@@ -318,9 +318,10 @@ namespace SqlFunctions
                 md5.TransformBlock(secret, 0, secret.Length, secret, 0);
                 md5.TransformFinalBlock(innerHash, 0, innerHash.Length);
                 var outerHash = CryptoHelper.rd(md5);
-                SystemUtil.CopyElements(outerHash, 0, output, offset, outerHash.Length);
-                remaining -= outerHash.Length;
-                offset += outerHash.Length;
+                var count = Math.Min(outerHash.Length, remaining);
+                SystemUtil.CopyElements(outerHash, 0, output, offset, count);
+                remaining -= count;
+                offset += count;
                 padLength++;
                 padChar++;
             }
