@@ -160,7 +160,7 @@ namespace SqlFunctions {
                 }
                 else {
                     if (escaped) {
-                        if (TlsUtilities.IsSpecialChar(c)) {
+                        if (c == ' ' || TlsUtilities.IsSpecialChar(c)) {
                             text += c;
                             escaped = false;
                         }
