@@ -62,8 +62,8 @@ namespace SqlFunctions
                     if (step.Equals("")) continue;
 
                     String name = StripIndex(step);
-                    // The value is escaped here, and XmlNode2.SetText escapes text again when it
-                    // stores it.
+                    // The value is escaped here for attributes only; XmlNode2.SetText (also used by
+                    // its constructor) escapes text itself, so element text is given the raw value.
                     String escaped = EscapeValue(value);
                     int index = GetIndex(step);
                     String attribute = GetAttributeName(step);
@@ -77,7 +77,7 @@ namespace SqlFunctions
                             {
                                 // Roots with the same name are counted until the index-th one is
                                 // reached; index 0 selects the first match.
-                                if (index > 0 || matchCount != index - 1)
+                                if (matchCount != index - 1)
                                 {
                                     matchCount++;
                                     continue;
@@ -95,7 +95,7 @@ namespace SqlFunctions
                             {
                                 throw new ScriptException("Invalid Xpath", "XPath index is invalid.  You have skipped a repeated element.");
                             }
-                            current = new XmlNode2(name, escaped, attribute, null);
+                            current = new XmlNode2(name, CoreHelpers.IsNullOrEmpty(attribute) ? value : escaped, attribute, null);
                             roots.Add(current);
                         }
                         else
@@ -104,9 +104,13 @@ namespace SqlFunctions
                             {
                                 current.AddAttribute(attribute, escaped);
                             }
+                            else if (i == steps.Length - 1)
+                            {
+                                current.SetText(value);
+                            }
                         }
-                        // The root step never sets text on an existing root, so a path with only a
-                        // root step leaves its text unchanged.
+                        // The root step sets text on an existing root only when it is the leaf
+                        // step.
                         continue;
                     }
                     bool found = false;
@@ -123,7 +127,7 @@ namespace SqlFunctions
                     }
                     if (found == false)
                     {
-                        XmlNode2 node = new XmlNode2(name, escaped, null, null);
+                        XmlNode2 node = new XmlNode2(name, value, null, null);
                         // On a new child the attribute, if named, also receives the value;
                         // AddAttribute ignores an empty name.
                         node.AddAttribute(attribute, escaped);
@@ -143,7 +147,7 @@ namespace SqlFunctions
                             }
                             else
                             {
-                                current.SetText(escaped);
+                                current.SetText(value);
                             }
                         }
                         else
@@ -154,7 +158,7 @@ namespace SqlFunctions
 
                     else if (matches == index - 1)
                     {
-                        XmlNode2 node = new XmlNode2(name, escaped, attribute, null);
+                        XmlNode2 node = new XmlNode2(name, CoreHelpers.IsNullOrEmpty(attribute) ? value : escaped, attribute, null);
                         current.AddChild(node);
                         current = node;
                     }
@@ -168,6 +172,7 @@ namespace SqlFunctions
             }
             catch (ScriptException ex)
             {
+                this.current = null;
                 throw new ToolkitException("Error adding XPath: " + ex.GetFullMessage());
             }
         }
