@@ -215,7 +215,7 @@ namespace SqlFunctions
             markup.Append("    }\r\n");
             markup.Append("</style>\r\n");
             markup.Append("<div class='yui-skin-sam'>\r\n");
-            markup.Append("<textarea id='" + id + "' name='" + id + "' rows='20' cols='75'>\r\n");
+            markup.Append("<textarea id='" + System.Net.WebUtility.HtmlEncode(id) + "' name='" + System.Net.WebUtility.HtmlEncode(id) + "' rows='20' cols='75'>\r\n");
             markup.Append(System.Net.WebUtility.HtmlEncode(content) + "\r\n");
             markup.Append("</textarea>\r\n");
             markup.Append("</div>\r\n");
