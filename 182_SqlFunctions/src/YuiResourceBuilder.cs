@@ -23,7 +23,7 @@ namespace SqlFunctions
 					tags = tags + "<script type='text/javascript' src='http://yui.yahooapis.com/" + version + jsLib + "'></script>\r\n";
 				else if (kind.Equals("css"))
 					tags = tags + "<link rel='stylesheet' type='text/css' href='http://yui.yahooapis.com/" + version + jsLib + "'/>\r\n";
-				else if (kind.Equals("clearbody"))
+				else if (kind.Equals("clearbody") && index == 0)
 					tags = tags + "<script>YAHOO.util.Event.onDOMReady(function(){" +
 								"  document.body.className = 'yui-skin-sam';" +
 								"});</script>" +
@@ -34,7 +34,7 @@ namespace SqlFunctions
 									"  }" +
 									"  .yui-dt table { width:100%;}" +
 								"</style>";
-				else if (kind.Equals("jquery"))
+				else if (kind.Equals("jquery") && index == 0)
 					tags = tags + "<script type='text/javascript' src='http://ajax.googleapis.com/ajax/libs/jquery/1.4/jquery.min.js'></script>";
 			}
 
