@@ -17,7 +17,7 @@ namespace SqlFunctions
                  + "()]' desc='Returns the file extension from the path represented by the attribute value.'>"
 
                  + "<ns prefix='Path'           name=http://www.melmetro.com/formatters/path />"
-                 + "<output desc=\"\"The extension of the file; i.e., '.htm'.\"\"/>"
+                 + "<output desc=\"The extension of the file; i.e., '.htm'.\"/>"
                  + "</rsb:info>";
 
             return attxsd;
