@@ -33,7 +33,11 @@ namespace SqlFunctions
             }
 
             startIndex = args.Length > 1 ? CoreHelpers.ParseIntOrDefault(args[1], 0) : (0);
-            startIndex = Math.Min(startIndex, original.Length - 1);
+            if (startIndex > original.Length)
+            {
+                return CoreHelpers.IntToString(-1);
+            }
+            startIndex = Math.Min(startIndex, original.Length);
             startIndex = Math.Max(startIndex, 0);
             val = CoreHelpers.IntToString(original.IndexOf(args[0], startIndex));
 
