@@ -94,6 +94,7 @@ namespace SqlFunctions
 		protected int OutputBlockLength = 0;
 		protected byte[] WorkBuffer = null;
 		protected byte[] ChainBlock = null;
+		protected byte[] InitialIV = null;
 		protected CipherMode ChainMode = CipherMode.ECB;
 		protected PaddingMode Padding = PaddingMode.None;
 
@@ -109,6 +110,7 @@ namespace SqlFunctions
 			Padding = padding;
 
 			ChainBlock = iv != null ? (byte[]) iv.Clone() : null;
+			InitialIV = iv != null ? (byte[]) iv.Clone() : null;
 			WorkBuffer = new byte [InputBlockLength];
 			CarryBuffer = new byte[2 * InputBlockLength];
 			CarryCount = 0;
@@ -348,7 +350,10 @@ namespace SqlFunctions
 				return T0;
 			}
 			if (ChainMode == CipherMode.CTS) {
-				return ProcessCts(inputBuffer, inputOffset, inputCount);
+				byte[] R = ProcessCts(inputBuffer, inputOffset, inputCount);
+				ChainBlock = InitialIV != null ? (byte[]) InitialIV.Clone() : null;
+				CarryCount = 0;
+				return R;
 			}
 			
 			int N = inputCount % InputBlockLength;	// InputBlockSize
@@ -395,6 +400,8 @@ namespace SqlFunctions
 			
 			byte[] T = new byte[inputCount];
 			DispatchBlocks(inputBuffer, inputOffset, inputCount, T, 0);
+			ChainBlock = InitialIV != null ? (byte[]) InitialIV.Clone() : null;
+			CarryCount = 0;
 			return T;
 		}
 	}
@@ -547,7 +554,10 @@ namespace SqlFunctions
 				return T0;
 			}
 			if (ChainMode == CipherMode.CTS) {
-				return ProcessCts(inputBuffer, inputOffset, inputCount);
+				byte[] R = ProcessCts(inputBuffer, inputOffset, inputCount);
+				ChainBlock = InitialIV != null ? (byte[]) InitialIV.Clone() : null;
+				CarryCount = 0;
+				return R;
 			}
 			
 			if ((ChainMode != CipherMode.CFB) && (ChainMode != CipherMode.OFB)) {
@@ -557,6 +567,8 @@ namespace SqlFunctions
 			}
 			byte[] T = new byte[inputCount];
 			DispatchBlocks(inputBuffer, inputOffset, inputCount, T, 0);
+			ChainBlock = InitialIV != null ? (byte[]) InitialIV.Clone() : null;
+			CarryCount = 0;
 			
 			if ((ChainMode != CipherMode.CFB) && (ChainMode != CipherMode.OFB)) {
 				int N = 0;
