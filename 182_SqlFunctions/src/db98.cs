@@ -72,7 +72,7 @@ namespace SqlFunctions {
         }
         public data::DataRow GetRow(int index) {
             data::DataRow row;
-            bool inRange = index >= 0 && index <= base.Rows.Count;
+            bool inRange = index >= 0 && index < base.Rows.Count;
             if (!inRange) {
                 throw new System.IndexOutOfRangeException();
             }
