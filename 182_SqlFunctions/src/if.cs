@@ -750,7 +750,7 @@ namespace SqlFunctions
       context.NotifyObserver();
       context.SetResultCode(this.Element.NodeIndex);
 
-      ScriptBlock block = LoadScript(context, FileAttribute.lK(context));
+      ScriptBlock block = LoadScript(context, FileAttribute != null ? FileAttribute.lK(context) : "");
 
       if (block != null)
       {
