@@ -740,7 +740,7 @@ namespace SqlFunctions
             {
                 throw new ScriptException(CoreHelpers.GetTypeName(this), "You must set one parameter.");
             }
-            return "<span style=" + parameters[0] + ">" + val + "</span>";
+            return "<span style=\"" + parameters[0] + "\">" + val + "</span>";
         }
     }
 
