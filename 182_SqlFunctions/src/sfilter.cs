@@ -478,7 +478,7 @@ namespace SqlFunctions
 
                         if (iPartial == 2)
                         {
-							byte[] m = new byte[iSize];
+							byte[] m = new byte[aq];
 							Array.Copy(baData, iOffset, m, 0, aq);
 							transport.du(m);
                         }
@@ -602,6 +602,7 @@ namespace SqlFunctions
 				handshaking = false;
 				DoneHandshake(new Asn1Exception(276, estr));
 				DiscAndFree();
+				return false;
 			}
 
 			// Sort out the leftovers
