@@ -224,7 +224,7 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
         ///   Insert-Update : The former is replaced with the later, which is kept as an insert.
         ///   Insert-Delete : Both are ignored.
         ///   Update-Update/Update-Delete : The former is replaced with the later.
-        ///   Delete-Insert : Both are ignored, except for business hours rows where the later is added as well.
+        ///   Delete-Insert : Both are ignored, except for business hours rows where the later replaces the former, kept as an update.
         ///   Delete-Update : The later is ignored; for relation rows the former is removed too.
         /// </summary>
         /// <param name="dataRowOp">The DataRowOperation to include in this DataUpdate.</param>
@@ -294,14 +294,17 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
                 else if (storedRowOp.DataOperationType == DataOperationType.Delete &&
                         dataRowOp.DataOperationType == DataOperationType.Add)
                 {
-                    // The insert undoes the delete, except for business hours which are added as well.
+                    // The insert undoes the delete, except for business hours where the insert is kept.
+                    this.RemoveDataRowOperation(storedRowOp.DataRowKeys);
                     if (storedRowOp.DataTableName != "tblScheduleBusinessHours")
                     {
                         // For business-hours rows this branch falls through, and the insert is
-                        // then added to the lookup under the key the delete already holds.
-                        this.RemoveDataRowOperation(storedRowOp.DataRowKeys);
+                        // then added to the lookup in place of the removed delete.
                         return success;
                     }
+                    // The row still exists in the database under this key, so the insert is sent
+                    // as an update of that row.
+                    dataRowOp.DataOperationType = DataOperationType.Modify;
                 }
                 else if (storedRowOp.DataOperationType == DataOperationType.Delete &&
                         dataRowOp.DataOperationType == DataOperationType.Modify)
@@ -453,18 +456,26 @@ namespace jaltaRen.CCS.ClientRemoting.RemotingBusinessObjects
                 {
                     m_conflictDataRowOpsLookup.Remove(datakey);
                 }
-                if (rowOp is PrimaryTimeEventOperation)
+                if (rowOp is PrimaryTimeEventOperation && rowOp.DataOperationType != DataOperationType.Delete)
                 {
                     PrimaryTimeEventOperation timeEventOp = rowOp as PrimaryTimeEventOperation;
                     // Empty employee and date buckets are left in place; the query methods handle
-                    // empty lists. Business-hours entries in m_schedulesWithBusinessHoursChanges
-                    // are not removed here.
+                    // empty lists. Business-hours entries are removed from their schedule's list
+                    // below.
                     this.m_primaryTimeEventLookup[timeEventOp.EmployeeID][timeEventOp.StartDateTime.Date].Remove(timeEventOp);
                 }
-                else if (rowOp is EmbeddedTimeEventOperation)
+                else if (rowOp is EmbeddedTimeEventOperation && rowOp.DataOperationType != DataOperationType.Delete)
                 {
                     EmbeddedTimeEventOperation timeEventOp = rowOp as EmbeddedTimeEventOperation;
                     this.m_embeddedTimeEventLookup[timeEventOp.ParentShiftID].Remove(timeEventOp);
+                }
+                else if (rowOp.DataTableName == "tblScheduleBusinessHours")
+                {
+                    Guid scheduleID = (Guid)rowOp.DataRowKeys[0];
+                    if (m_schedulesWithBusinessHoursChanges.ContainsKey(scheduleID) && m_schedulesWithBusinessHoursChanges[scheduleID] != null)
+                    {
+                        m_schedulesWithBusinessHoursChanges[scheduleID].Remove(rowOp);
+                    }
                 }
             }
         }
