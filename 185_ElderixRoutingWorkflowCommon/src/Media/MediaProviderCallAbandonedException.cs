@@ -31,7 +31,24 @@ namespace Elderix.Routing.Workflow.Common.Media
         protected MediaProviderCallAbandonedException(
             System.Runtime.Serialization.SerializationInfo info,
             System.Runtime.Serialization.StreamingContext context)
-            : base(info, context) { }
+            : base(info, context)
+        {
+            foreach (System.Runtime.Serialization.SerializationEntry entry in info)
+            {
+                if (entry.Name == "ReleasingDevice")
+                {
+                    this.ReleasingDevice = entry.Value as string;
+                }
+            }
+        }
+
+        public override void GetObjectData(
+            System.Runtime.Serialization.SerializationInfo info,
+            System.Runtime.Serialization.StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("ReleasingDevice", this.ReleasingDevice);
+        }
 
         /// <summary>
         /// The deviceType argument is not stored. Only releasingDevice is kept, and the message is
