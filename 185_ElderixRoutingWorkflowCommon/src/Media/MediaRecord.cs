@@ -470,7 +470,7 @@ namespace Elderix.Routing.Workflow.Common.Media
             return GetInsideLock(() =>
             {
                 // Get Call Variable ID by name
-                var variableId = SystemVariableConstants.CallVariableMapping[variableName];
+                var variableId = GetSystemVariableId(variableName);
 
                 // Get Variable Definition
                 LittleCallVariable variable;
@@ -566,8 +566,8 @@ namespace Elderix.Routing.Workflow.Common.Media
 
         public void ForceSendScreenPopData()
         {
-            // This reads Variables without taking the lock.
-            Variables.Values.Where(v => v.SendToScreenPop).ForEach(OnCallVariableChange);
+            // This reads Variables while holding the lock.
+            ActInsideLock(() => Variables.Values.Where(v => v.SendToScreenPop).ForEach(OnCallVariableChange));
         }
 
         /// <summary>
