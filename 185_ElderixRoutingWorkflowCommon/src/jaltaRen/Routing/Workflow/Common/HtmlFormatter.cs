@@ -153,7 +153,7 @@ namespace jaltaRen.Routing.Workflow.Common
 
                 if (Uri.IsWellFormedUriString(updatedValue, urikind))
                 {
-                    return string.Format(CultureInfo.InvariantCulture, Encoder.HtmlEncode(HyperlinkTemplate), Encoder.HtmlAttributeEncode(updatedValue), m.Value);
+                    return string.Format(CultureInfo.InvariantCulture, HyperlinkTemplate, Encoder.HtmlAttributeEncode(updatedValue), m.Value);
                 }
 
                 return m.Value;
