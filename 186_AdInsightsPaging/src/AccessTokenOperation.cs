@@ -138,6 +138,12 @@ namespace AdInsightsPaging
                     // seconds.
                     bbx.vn("ExpiresIn", ((int)(60 * 60 * 24 * 60)).ToString());
                 }
+                else
+                {
+                    bbx.vn("ExpiresIn", ((int)(60 * 60)).ToString());
+
+                    bbx.vn("OAuthAccessToken", sd.qX());
+                }
             }
             else
             {
