@@ -30,10 +30,17 @@ namespace AdInsightsPaging
 
             if (StringUtil.UY(URL))
             {
-                // Target is required here; unlike relation search there is no fallback to the
-                // current user.
-                URL = string.Format("https://graph.facebook.com/v{0}/", request.lc("Version")) + request.lc("Target") + "/";
-                URL = this.BuildInsightsUrl(request, URL);
+                // A ReportRunId reads that report's results; otherwise Target is required here;
+                // unlike relation search there is no fallback to the current user.
+                if (StringUtil.UY(request.lc("ReportRunId")) == false)
+                {
+                    URL = string.Format("https://graph.facebook.com/v{0}/", request.lc("Version")) + request.lc("ReportRunId") + "/insights?";
+                }
+                else
+                {
+                    URL = string.Format("https://graph.facebook.com/v{0}/", request.lc("Version")) + request.lc("Target") + "/";
+                    URL = this.BuildInsightsUrl(request, URL);
+                }
             }
             if (request.lD("SubRepeatPath") > 0 && request.lc("RelationType").Equals("accounts") == false)
             {
@@ -46,9 +53,9 @@ namespace AdInsightsPaging
 
             if (URL.IndexOf("access_token=") < 0 && StringUtil.UY(request.lc("AccessToken")) == false)
             {
-                // Same "&" append as relation search; built URLs always contain "insights?" so a
-                // query is already present.
-                URL += "&access_token=" + StringUtil.Up(request.lc("AccessToken"));
+                // Same append as relation search: "?" when the URL (e.g. a caller's URL) has no
+                // query string yet, and "&" otherwise.
+                URL += (URL.IndexOf('?') < 0 ? "?" : "&") + "access_token=" + StringUtil.Up(request.lc("AccessToken"));
             }
 
             s(request, URL);
