@@ -41,7 +41,7 @@ namespace AdInsightsPaging
             ValidateInputs(Request, Connection);
 
             /* Heavy preprocessing for special cases that cannot be simply done with 1-1 mappings */
-            RequestParams.mJ("Target", Target);
+            RequestParams.mJ("Target", StringUtil.UY(Target) && !StringUtil.UY(pOp.lc("defaulttarget")) ? pOp.lc("defaulttarget") : Target);
 
             // Ad report schedules take their target from the accountid input rather than Target.
             // This overwrites the lowercase "target" parameter set just above.
