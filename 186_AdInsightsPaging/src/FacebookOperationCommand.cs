@@ -1149,7 +1149,7 @@ namespace AdInsightsPaging
       base.RequestParams.mJ("Type", "pages");
       if (columns.ContainsKey("id[=]") && StringUtil.UY(base.SearchTerms))
       {
-        base.RequestParams.mJ("ID", "166793820034304");
+        base.RequestParams.mJ("ID", columns.H("id[=]"));
       }
     }
 
