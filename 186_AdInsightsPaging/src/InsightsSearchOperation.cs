@@ -89,12 +89,16 @@ namespace AdInsightsPaging
                     id = request.lc("Target") + scope + request.lc("InsightName");
                 }
 
-                // Period, since and until are the only query parameters added here; Limit is
-                // described but not sent.
+                // Period, since, until and limit are the only query parameters added here.
                 ColumnExtras parameters = new ColumnExtras();
                 if (StringUtil.UY(request.lc("Period")) == false)
                 {
                     parameters.r("period", request.lc("Period"));
+                }
+
+                if (StringUtil.UY(request.lc("Limit")) == false)
+                {
+                    parameters.r("limit", request.lc("Limit"));
                 }
 
                 if (StringUtil.UY(request.lc("Fromdatetime")) == false)
