@@ -158,7 +158,7 @@ namespace AdInsightsPaging
             /* Validate */
             if (!StringUtil.UY(pH.lc("IsApp")) && StringUtil.r(pH.lc("IsApp"), false))
             {
-                if (StringUtil.UY("client_id") || StringUtil.UY("client_secret"))
+                if (StringUtil.UY(pC.GetConnectionProperty("OAuthClientId")) || StringUtil.UY(pC.GetConnectionProperty("OAuthClientSecret")))
                 {
                     throw ExceptionFactory.M("RetrieveInsightsException", "You must be using your own Facebook App to create and retrieve App Insights. Specify the OAuthClientId and OAuthClientSecret connection properties.");
                 }
