@@ -65,9 +65,8 @@ namespace AdInsightsPaging
 
             if (URL.IndexOf("access_token=") < 0 && StringUtil.UY(request.lc("AccessToken")) == false)
             {
-                // This always adds "&" rather than "?"; it relies on URLs that already carry a
-                // query string, which holds for URLs built by BuildRelationUrl.
-                URL += "&access_token=" + StringUtil.Up(request.lc("AccessToken"));
+                // This adds "?" when the URL has no query string yet, and "&" otherwise.
+                URL += (URL.IndexOf('?') < 0 ? "?" : "&") + "access_token=" + StringUtil.Up(request.lc("AccessToken"));
             }
 
             s(request, URL);
