@@ -778,7 +778,7 @@ namespace AdInsightsPaging
                 }
                 finally
                 {
-                    if (!StringUtil.UY(dummyTableName)) CacheKeyHelper.a(dummyTableName);
+                    if (!StringUtil.UY(dummyTableName)) { CacheKeyHelper.a(dummyTableName); this.cacheTableName = null; }
                 }
             }
             else if (stmt.GetCacheStatement() is CData.Sql.SqlGetDeletedStatement)
@@ -791,7 +791,7 @@ namespace AdInsightsPaging
                 }
                 finally
                 {
-                    if (!StringUtil.UY(dummyTableName)) CacheKeyHelper.a(dummyTableName);
+                    if (!StringUtil.UY(dummyTableName)) { CacheKeyHelper.a(dummyTableName); this.cacheTableName = null; }
                 }
             }
             else
@@ -840,8 +840,8 @@ namespace AdInsightsPaging
             string result;
             if (StringUtil.UY(this.cacheTableName))
             {
-                // The generated name is stored in the field, so after this call the statement
-                // keeps using it even though the key has been released.
+                // The generated name is stored in the field until the caller releases its key
+                // and clears it.
                 this.cacheTableName = CacheKeyHelper.o(this, DateRangeParser.F());
                 CacheKeyHelper.M(this.cacheTableName, true);
                 result = this.cacheTableName;
@@ -868,7 +868,7 @@ namespace AdInsightsPaging
             CacheConnection connection = native.X;
             try
             {
-                connection.L();
+                if (connection != null) connection.L();
                 native.W();
                 if (connection != null)
                 {
@@ -891,7 +891,7 @@ namespace AdInsightsPaging
                     }
                     catch (System.Exception) { }
                 }
-                connection.a();
+                if (connection != null) connection.a();
                 throw ExceptionWrapper.o(e);
             }
             // Reached only when the cache connection is null.
@@ -1010,8 +1010,15 @@ namespace AdInsightsPaging
                 }
                 else
                 {
-                    int rca = connection.W(query, this.Parameters);
-                    connection.a();
+                    int rca;
+                    try
+                    {
+                        rca = connection.W(query, this.Parameters);
+                    }
+                    finally
+                    {
+                        connection.a();
+                    }
                     return new RowsAffectedResult(rca);
                 }
             }
