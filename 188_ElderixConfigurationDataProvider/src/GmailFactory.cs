@@ -1,5 +1,6 @@
 using System.Data;
 using System.Data.CData.Gmail;
+using System.Data.Common;
 
 namespace Elderix.Configuration.DataProviders
 {
@@ -26,12 +27,16 @@ namespace Elderix.Configuration.DataProviders
         }
 
         /// <summary>
-        /// Only the username and password are used. Values are inserted without escaping, so a ';'
-        /// in the password splits the string.
+        /// Only the username and password are used. Values are quoted as needed, so a ';'
+        /// in the password does not split the string.
         /// </summary>
         public string CreateConnectionString(string username, string password, string securityToken, string url)
         {
-            return string.Format("User={0};Password={1};Offline=false;", username, password);
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
+            builder["User"] = username;
+            builder["Password"] = password;
+            builder["Offline"] = "false";
+            return builder.ConnectionString;
         }
 
         /// <summary>
