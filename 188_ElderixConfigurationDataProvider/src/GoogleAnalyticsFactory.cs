@@ -1,4 +1,5 @@
 using System.Data;
+using System.Data.Common;
 using System.Data.CData.GoogleAnalytics;
 
 namespace Elderix.Configuration.DataProviders
@@ -29,12 +30,16 @@ namespace Elderix.Configuration.DataProviders
         }
 
         /// <summary>
-        /// Only the user name and password are used. A ';' in either value splits the connection
-        /// string, because nothing is escaped.
+        /// Only the user name and password are used. Both values are quoted as needed, so a ';'
+        /// in either value stays part of that value.
         /// </summary>
         public string CreateConnectionString(string username, string password, string securityToken, string url)
         {
-            return string.Format("User={0};Password={1};Offline=false;", username,password);
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
+            builder["User"] = username;
+            builder["Password"] = password;
+            builder["Offline"] = "false";
+            return builder.ConnectionString;
         }
 
         /// <summary>
