@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using jaltaRen.Common;
 using System.Data.CData.NetSuite;
 
@@ -88,8 +89,15 @@ namespace Elderix.Configuration.DataProviders
                 // In the non-OAuth branch, the version and auth scheme are fixed values; only
                 // username, password and account id vary.
                 return string.Format("User={0};Password={1};AccountId={2};Version={3};AuthScheme={4}",
-                     username, password, result[0], "2020_1", "Basic");
+                     QuoteValue(username), QuoteValue(password), result[0], "2020_1", "Basic");
             }
+        }
+
+        private static string QuoteValue(string value)
+        {
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
+            builder["v"] = value ?? "";
+            return builder.ConnectionString.Substring(2);
         }
 
         /// <summary>
