@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using Elderix.Configuration.DataProviders;
 using System.Data.CData.Salesforce;
 
@@ -59,9 +60,16 @@ namespace Elderix.Configuration.DataProviders
         public string CreateConnectionString(string username, string password, string securityToken, string url)
         {
             Boolean isSandbox = url.ToLower().Contains("test.salesforce.com") ;
-            // Every connection logs to a fixed public path. Values are inserted unquoted, so a ';'
-            // inside any of them would end its key early.
-            return String.Format("User={0};Password={1};Security Token={2};Offline=false;Logfile='C:\\Users\\Public\\SFLog.txt';UseSandbox={3}",username, password, securityToken, isSandbox?"True":"False"); 
+            // Every connection logs to a fixed public path. Values are quoted by the builder where
+            // needed, so each stays within its own key.
+            return String.Format("User={0};Password={1};Security Token={2};Offline=false;Logfile='C:\\Users\\Public\\SFLog.txt';UseSandbox={3}",QuoteValue(username), QuoteValue(password), QuoteValue(securityToken), isSandbox?"True":"False"); 
+        }
+
+        private static string QuoteValue(string value)
+        {
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
+            builder["v"] = value ?? "";
+            return builder.ConnectionString.Substring(2);
         }
         /// <summary>
         /// Returns the columns for a given table.
