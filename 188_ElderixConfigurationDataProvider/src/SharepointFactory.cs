@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using Elderix.Configuration.DataProviders;
 using System.Data.CData.SharePoint;
 
@@ -58,8 +59,14 @@ namespace Elderix.Configuration.DataProviders
         public string CreateConnectionString(string username, string password, string securityToken, string url)
         {
             // The security token is passed through unchanged as the Auth Scheme value. Values are
-            // inserted unquoted, so a ';' inside any of them would end its key early.
-            return String.Format("URL={0};user={1};password={2};Auth Scheme={3};Offline=false;",url, username, password, securityToken);
+            // quoted by the builder where needed, so a ';' inside any of them stays part of its value.
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
+            builder["URL"] = url ?? String.Empty;
+            builder["user"] = username ?? String.Empty;
+            builder["password"] = password ?? String.Empty;
+            builder["Auth Scheme"] = securityToken ?? String.Empty;
+            builder["Offline"] = "false";
+            return builder.ConnectionString;
 
         }
         /// <summary>
