@@ -187,7 +187,7 @@ namespace DalvoRia
             string filename = string.Empty;
             try
             {
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
                 UriBuilder backupUri = new UriBuilder(string.Format("http{0}://{1}/miccconfig/api/v1/enterprise/backup", protocol, enterpriseIp));
                 client.DefaultRequestHeaders.Add("Authorization", "Bearer " + token);
                 Logger.Log(Level.Info, "Sending backup request to DraleLioConfig");
@@ -228,7 +228,7 @@ namespace DalvoRia
             try
             {
                 lblBackupStatus.Visible = true;
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
                 UriBuilder statusUri = new UriBuilder(string.Format("http{0}://{1}/miccconfig/api/v1/enterprise/backupstatus", protocol, enterpriseIp));
                 client.DefaultRequestHeaders.Add("Authorization", "Bearer " + token);
                 HttpResponseMessage response = client.GetAsync(statusUri.Uri).Result;
@@ -273,7 +273,7 @@ namespace DalvoRia
         {
             try
             {
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
                 UriBuilder fileUri = new UriBuilder(string.Format("http{0}://{1}/miccconfig/api/v1/enterprise/backupfile?filename={2}", protocol, enterpriseIp, Uri.EscapeDataString(filename)));
                 client.DefaultRequestHeaders.Add("Authorization", "Bearer " + token);
                 HttpResponseMessage response = client.GetAsync(fileUri.Uri).Result;
@@ -351,28 +351,30 @@ namespace DalvoRia
             {
                 try
                 {
-                    HttpClient client = new HttpClient();
-                    UriBuilder restoreConfigUri = new UriBuilder(string.Format("http{0}://{1}/miccconfig/api/v1/enterprise/restoregcp?filename={2}", protocol, enterpriseIp, ddlExistinggBackups.SelectedValue));
-                    client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Cookies.GetCookie("ZENVAFENWebEmployeePortalToken"));
-                    Logger.Log(Level.Debug, "Sending GCPRestore request to DralelioConfig for: {0}", ddlExistinggBackups.SelectedValue);
-
-                    Task<HttpResponseMessage> result = client.PostAsync(restoreConfigUri.Uri, null);
-
-                    if (result.Result.IsSuccessStatusCode)
+                    using (HttpClient client = new HttpClient())
                     {
-                        btnCheckRestoreStatus.Visible = true;
-                        lblRestoreSuccessful.Visible = true;
-                        lblRestoreSuccessful.InnerText = Resources.ZENVAFENWebstrings.ManagementRestoreRequestSent;
-                    }
-                    else
-                    {
-                        lblErrorMessage.InnerText = Resources.ZENVAFENWebstrings.ManagementRestoreFailed;
-                        Logger.Log(Level.Error, "Error in restore: ", result.Result.StatusCode.ToString() + result.Result.RequestMessage.ToString());
+                        UriBuilder restoreConfigUri = new UriBuilder(string.Format("http{0}://{1}/miccconfig/api/v1/enterprise/restoregcp?filename={2}", protocol, enterpriseIp, ddlExistinggBackups.SelectedValue));
+                        client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Cookies.GetCookie("ZENVAFENWebEmployeePortalToken"));
+                        Logger.Log(Level.Debug, "Sending GCPRestore request to DralelioConfig for: {0}", ddlExistinggBackups.SelectedValue);
+
+                        Task<HttpResponseMessage> result = client.PostAsync(restoreConfigUri.Uri, null);
+
+                        if (result.Result.IsSuccessStatusCode)
+                        {
+                            btnCheckRestoreStatus.Visible = true;
+                            lblRestoreSuccessful.Visible = true;
+                            lblRestoreSuccessful.InnerText = Resources.ZENVAFENWebstrings.ManagementRestoreRequestSent;
+                        }
+                        else
+                        {
+                            lblErrorMessage.InnerText = Resources.ZENVAFENWebstrings.ManagementRestoreFailed;
+                            Logger.Log(Level.Error, "Error in restore: ", result.Result.StatusCode.ToString() + result.Result.RequestMessage.ToString());
+                        }
                     }
                 }
                 catch (Exception ex)
                 {
-                    Logger.Log(Level.Error, "Error in RestoreGCP:  ", ex.InnerException.Message);
+                    Logger.Log(Level.Error, "Error in RestoreGCP:  ", ex.InnerException?.Message ?? ex.Message);
 
                     lblErrorMessage.InnerText = Resources.ZENVAFENWebstrings.ManagementRestoreError;
                 }
@@ -395,9 +397,12 @@ namespace DalvoRia
             {
                 UriBuilder requestUri = new UriBuilder(string.Format("http{0}://{1}/miccconfig/api/v1/enterprise/restoreStatus", protocol, enterpriseIp));
 
-                HttpClient wc = new HttpClient();
-                wc.DefaultRequestHeaders.Add("Authorization", "Bearer " + Cookies.GetCookie("ZENVAFENWebEmployeePortalToken"));
-                HttpResponseMessage result = wc.GetAsync(requestUri.Uri).Result;
+                HttpResponseMessage result;
+                using (HttpClient wc = new HttpClient())
+                {
+                    wc.DefaultRequestHeaders.Add("Authorization", "Bearer " + Cookies.GetCookie("ZENVAFENWebEmployeePortalToken"));
+                    result = wc.GetAsync(requestUri.Uri).Result;
+                }
                 if (result.IsSuccessStatusCode)
                 {
                     var resultResponse = result.Content.ReadAsStringAsync().Result;
@@ -905,29 +910,36 @@ namespace DalvoRia
             string enterpriseIp = LoginHelper.DetermineEnterpriseIp();
             string protocol = getProtocol();
 
-            var request = (HttpWebRequest)WebRequest.Create(string.Format(getSnapshotsURL, protocol, enterpriseIp));
-            request.Method = "GET";
-            request.Headers.Add("Authorization", "Bearer " + bearerToken);
-            request.ContentLength = 0;
-
-            using (var response = (HttpWebResponse)request.GetResponse())
+            try
             {
-                if (response.StatusCode.Equals(HttpStatusCode.OK))
+                var request = (HttpWebRequest)WebRequest.Create(string.Format(getSnapshotsURL, protocol, enterpriseIp));
+                request.Method = "GET";
+                request.Headers.Add("Authorization", "Bearer " + bearerToken);
+                request.ContentLength = 0;
+
+                using (var response = (HttpWebResponse)request.GetResponse())
                 {
-                    Stream dataStream = response.GetResponseStream();
-                    StreamReader reader = new StreamReader(dataStream);
-                    string responseFromServer = reader.ReadToEnd();
-                    bool getSnapshotsResult = Convert.ToBoolean(responseFromServer);
-                    reader.Close();
-                    dataStream.Close();
-                    if (getSnapshotsResult)
+                    if (response.StatusCode.Equals(HttpStatusCode.OK))
                     {
-                        Logger.Log(Level.Debug, "Snapshots exist in GCP bucket.");
-                        return true;
+                        Stream dataStream = response.GetResponseStream();
+                        StreamReader reader = new StreamReader(dataStream);
+                        string responseFromServer = reader.ReadToEnd();
+                        bool getSnapshotsResult = Convert.ToBoolean(responseFromServer);
+                        reader.Close();
+                        dataStream.Close();
+                        if (getSnapshotsResult)
+                        {
+                            Logger.Log(Level.Debug, "Snapshots exist in GCP bucket.");
+                            return true;
+                        }
+                        Logger.Log(Level.Debug, "Snapshots does not exist in GCP bucket.");
+                        return false;
                     }
-                    Logger.Log(Level.Debug, "Snapshots does not exist in GCP bucket.");
-                    return false;
                 }
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(Level.Error, "Unable to determine whether snapshots exist: {0}", ex.Message);
             }
             return false;
         }
@@ -981,6 +993,7 @@ namespace DalvoRia
                 }
             }
 
+            returnValue = true;
             return returnValue;
         }
         #endregion
