@@ -20,10 +20,10 @@ namespace CustomerExperience
         /// <summary>
         /// Created with initial ownership requested, so the first process holds the mutex from type
         /// initialization on; a later process that finds it already held gets false from WaitOne in
-        /// IsDuplicateInstanceRunning. The name comes from the GUID of the entry assembly's runtime
+        /// IsDuplicateInstanceRunning. The name comes from the GUID of this application's App
         /// type object, not from the assembly itself.
         /// </summary>
-        private static readonly Mutex mSingleApplicationMutex = new Mutex(true, Assembly.GetEntryAssembly().GetType().GUID.ToString());
+        private static readonly Mutex mSingleApplicationMutex = new Mutex(true, typeof(App).GUID.ToString());
         private NotifyIcon mSystemTrayIcon = null;
         private const string mCustomerExperienceTitle = @"Customer Experience Program";
         private const string mCustomerExperienceInquiryText = @"Would you click to participate in our customer experience program? Click for more information.";
