@@ -87,31 +87,32 @@ namespace Elderix.Routing.Common.ApiProxies
 
             if (!string.IsNullOrWhiteSpace(contactModel.Name))
             {
-                sb.Append($"name:{contactModel.Name} OR ");
+                sb.Append($"name:\"{Uri.EscapeDataString(contactModel.Name.Replace("\\", "\\\\").Replace("\"", "\\\""))}\" OR ");
             }
             if (!string.IsNullOrWhiteSpace(contactModel.Email))
             {
-                // Only the email is URL-encoded. Name and phone values go into the search text as
-                // they are.
+                // The email, name and phone values are URL-encoded. Name and phone use
+                // Uri.EscapeDataString, because the server keeps a '+' in the query as a
+                // literal '+' rather than reading it as a space.
                 sb.Append($"email:\"{WebUtility.UrlEncode(contactModel.Email)}\" OR ");
             }
             if (!string.IsNullOrWhiteSpace(contactModel.Phone))
             {
-                sb.Append("phone:" + contactModel.Phone);
+                sb.Append("phone:" + Uri.EscapeDataString(contactModel.Phone));
                 if (string.IsNullOrWhiteSpace(contactModel.MobilePhone))
                 {
                     // When only one phone number is known, it is searched in both phone fields.
                     // This catches contacts who stored it as the other kind.
-                    sb.Append(" OR mobilephone:" + contactModel.Phone);
+                    sb.Append(" OR mobilephone:" + Uri.EscapeDataString(contactModel.Phone));
                 }
                 sb.Append(" OR ");
             }
             if (!string.IsNullOrWhiteSpace(contactModel.MobilePhone))
             {
-                sb.Append("mobilephone:" + contactModel.MobilePhone);
+                sb.Append("mobilephone:" + Uri.EscapeDataString(contactModel.MobilePhone));
                 if (string.IsNullOrWhiteSpace(contactModel.Phone))
                 {
-                    sb.Append(" OR phone:" + contactModel.MobilePhone);
+                    sb.Append(" OR phone:" + Uri.EscapeDataString(contactModel.MobilePhone));
                 }
                 sb.Append(" OR ");
             }
@@ -183,7 +184,7 @@ namespace Elderix.Routing.Common.ApiProxies
                     sb.Append($"&");
                 }
                 sb.Append($"Name=");
-                sb.Append($"{contact.Name}");
+                sb.Append($"{Uri.EscapeDataString(contact.Name)}");
                 initialAppend = true;
             }
             if (!string.IsNullOrWhiteSpace(contact.Email))
@@ -193,7 +194,7 @@ namespace Elderix.Routing.Common.ApiProxies
                     sb.Append($"&");
                 }
                 sb.Append($"Email=");
-                sb.Append($"{contact.Email}");
+                sb.Append($"{Uri.EscapeDataString(contact.Email)}");
                 initialAppend = true;
                 numApiParameters++;
             }
@@ -247,7 +248,7 @@ namespace Elderix.Routing.Common.ApiProxies
             if (!string.IsNullOrWhiteSpace(contact.Name))
             {
                 sb.Append($"Name=");
-                sb.Append($"{contact.Name}");
+                sb.Append($"{Uri.EscapeDataString(contact.Name)}");
                 initialAppend = true;
             }
             if (!string.IsNullOrWhiteSpace(contact.Email))
@@ -257,7 +258,7 @@ namespace Elderix.Routing.Common.ApiProxies
                     sb.Append($"&");
                 }
                 sb.Append($"Email=");
-                sb.Append($"{contact.Email}");
+                sb.Append($"{Uri.EscapeDataString(contact.Email)}");
                 initialAppend = true;
                 numApiParameters++;
             }
@@ -616,9 +617,13 @@ namespace Elderix.Routing.Common.ApiProxies
                     return false;
                 }
 
-                // Any status other than 404 counts as present, including server errors, because
-                // only 503 is handled separately above.
-                return (response.StatusCode != HttpStatusCode.NotFound);
+                // 404 counts as absent. Any other non-success status throws, as in the find request.
+                if (response.StatusCode == HttpStatusCode.NotFound)
+                {
+                    return false;
+                }
+                response.EnsureSuccessStatusCode();
+                return true;
             }
             catch (Exception ex)
             {
@@ -697,8 +702,9 @@ namespace Elderix.Routing.Common.ApiProxies
 
                 // HttpUtility.ParseQueryString decodes '+' as a space. Escaping it first keeps a
                 // leading '+' in a phone number. Example: "?Phone=+15551234567" yields
-                // {"Phone":"+15551234567"} rather than " 15551234567". No other character is
-                // escaped here, so '&', '=' or '%' inside a value still split or decode the pair.
+                // {"Phone":"+15551234567"} rather than " 15551234567". Name and Email are escaped
+                // when the query is built; the other values are not, so '&', '=' or '%' inside
+                // them still split or decode the pair.
                 string encodedQueryString = EncodeSpecialQueryStringCharacters(queryString);
 
                 var parsedQueryString = HttpUtility.ParseQueryString(encodedQueryString);
@@ -1015,9 +1021,11 @@ namespace Elderix.Routing.Common.ApiProxies
                         returnContact.Id = element.Value;
                         break;
                     case "sitekey":
-                        // Guid.Parse throws on a malformed sitekey. Each converter that calls this
-                        // catches the exception, logs it and returns what it had built so far.
-                        returnContact.SiteKey = Guid.Parse(element.Value);
+                        // A missing or malformed sitekey leaves the property at its default.
+                        if (Guid.TryParse(element.Value, out Guid siteKey))
+                        {
+                            returnContact.SiteKey = siteKey;
+                        }
                         break;
                     case "name":
                         returnContact.Name = element.Value;
