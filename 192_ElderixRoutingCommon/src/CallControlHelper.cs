@@ -247,10 +247,13 @@ namespace Elderix.Routing.Common
 								e.ToString());
 						}
 						// If the phone number lookup threw, destination is still empty, so the
-						// result is the outbound prefix alone.
+						// builder is left empty and the default destination below is tried.
 						stringBuilder.Clear();
-						stringBuilder.Insert(0, mediaServer.OutboundDialingPrefix);
-						stringBuilder.Append(destination);
+						if (!string.IsNullOrEmpty(destination))
+						{
+							stringBuilder.Insert(0, mediaServer.OutboundDialingPrefix);
+							stringBuilder.Append(destination);
+						}
 					}
 				}
 				else
@@ -606,7 +609,7 @@ namespace Elderix.Routing.Common
 				}
 				else
 				{
-					ret = mediaDevice.Dialable;
+					ret = AddARSDigits(mediaDevice.MediaServerRefId) + mediaDevice.Dialable;
 					agentDevice = true;
 				}
 				
@@ -862,7 +865,9 @@ namespace Elderix.Routing.Common
 
 							if (!deviceLookupFinished)
 							{
-								variable = mMediaRecord.GetVariable(mediaServerId, false);
+								var nextVariable = mMediaRecord.GetVariable(mediaServerId, false);
+								if (nextVariable != null)
+									variable = nextVariable;
 							}
 						}
 
