@@ -137,7 +137,17 @@ namespace Elderix.Routing.Common.Chat
                 Logger.Log(Level.Debug, "[{0}] Nudging Sms Room...", roomName);
 
                 var smsBot = chatConnector.GetFirstLoggedInSmsBot();
-                smsBot.NudgeRoom(roomName);
+                smsBot.NudgeRoom(roomName).ContinueWith(t =>
+                {
+                    if (t.IsFaulted)
+                    {
+                        Logger.Log(t.Exception);
+                    }
+                    else if (!t.IsCanceled && !t.Result)
+                    {
+                        Logger.Log(Level.Info, "[{0}] Failed to nudge the room.", roomName);
+                    }
+                });
             }
             catch (Exception ex)
             {
