@@ -169,13 +169,14 @@ namespace Elderix.Routing.Common
           {
             try
             {
-              // The existing file is overwritten. An IOException is only logged, so the download
-              // still counts as finished.
+              // The existing file is overwritten. An IOException is logged and rethrown, so the
+              // download counts as failed.
               result.Content.ReadAsFileAsync(filename, true).Wait();
             }
             catch (IOException ex)
             {
               Logger.Log(this, Level.Error, ex.Message);
+              throw;
             }
           }
           sw.Stop();
@@ -221,7 +222,11 @@ namespace Elderix.Routing.Common
         {
           // This replaces the entry only if it still holds the value read just now. If another
           // thread changed it in between, this update is dropped.
-          SyncFileStatuses.TryUpdate(key, dcArgs, SyncFileStatuses[key]);
+          FileSyncStatusEventArgs current;
+          if (SyncFileStatuses.TryGetValue(key, out current))
+          {
+            SyncFileStatuses.TryUpdate(key, dcArgs, current);
+          }
         }
       }
     }
