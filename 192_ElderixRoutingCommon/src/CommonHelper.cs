@@ -61,13 +61,21 @@ namespace Elderix.Routing.Common
             //reserve the cache chached by observer.
             var cache = mediaRecord.GetEntityCache();
 
+            var searchFrom = 0;
+            var lastEnd = 0;
+            string lastText = null;
             while (resultText.Contains("<<") && resultText.Contains(">>"))
             {
-                // Takes the first "<<" through the first ">>". If ">>" comes before "<<", the
-                // computed length is wrong and Substring throws.
-                var runtimeVariable = resultText.Substring(resultText.IndexOf("<<"), resultText.IndexOf(">>") - resultText.IndexOf("<<") + 2);
-                // A token with no matching variable is never replaced. While it remains, the loop
-                // keeps finding the same token.
+                // A pass that changed nothing leaves its token in place, so the search moves past it.
+                if (resultText == lastText) searchFrom = lastEnd;
+                lastText = resultText;
+                // Takes the next "<<" through the first ">>" after it.
+                var start = resultText.IndexOf("<<", searchFrom);
+                var end = start < 0 ? -1 : resultText.IndexOf(">>", start);
+                if (end < 0) break;
+                lastEnd = end + 2;
+                var runtimeVariable = resultText.Substring(start, end - start + 2);
+                // A token with no matching variable is never replaced and stays in the text.
                 LittleCallVariable lcVariable = mediaRecord.GetVariable(runtimeVariable);
                 if (lcVariable != null)
                 {
