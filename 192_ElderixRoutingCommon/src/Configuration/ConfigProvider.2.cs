@@ -43,7 +43,7 @@ namespace Elderix.Routing.Common.Configuration
 				if (result == null)
 				{
 					var eligableSipServers = sipServers
-										.Where(s => s.ID.Equals(originatingSipServer.SiteRefId))
+										.Where(s => s.SiteRefId.Equals(siteId))
 										.Select(s => s.ID)
 										.ToList();
 
