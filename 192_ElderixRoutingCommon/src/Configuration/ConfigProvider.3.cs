@@ -196,13 +196,18 @@ namespace Elderix.Routing.Common.Configuration
             {
                 // Email queues are filtered and ordered by creation time, oldest first. The method
                 // returns null when the media server has no email queues at all.
-                queues = ret.OfType<EmailQueue>().OrderBy(queue => queue.Created).Where(queue => queue.AllEmailAddresses.Contains(destination)).ToList<QueueBase>()
-                        ?? ret.Where(queue => queue.Reporting == destination).ToList()
-                        ?? ret.Where(queue => queue.Dialable == destination).ToList()
+                queues = NullIfEmpty(ret.OfType<EmailQueue>().OrderBy(queue => queue.Created).Where(queue => queue.AllEmailAddresses.Contains(destination)).ToList<QueueBase>())
+                        ?? NullIfEmpty(ret.Where(queue => queue.Reporting == destination).ToList())
+                        ?? NullIfEmpty(ret.Where(queue => queue.Dialable == destination).ToList())
                         ?? ret.Where(queue => queue.Name == destination).ToList();
             }
 
             return queues;
+        }
+
+        private static List<QueueBase> NullIfEmpty(List<QueueBase> list)
+        {
+            return list.Count == 0 ? null : list;
         }
 
         public QueueBase GetQueueByDialable(string mediaServerIp, string dialable)
@@ -280,8 +285,8 @@ namespace Elderix.Routing.Common.Configuration
 
         public bool DoesRecordingPromptExist(Guid recordingPrompt)
         {
-            return EntityCache.GetDevice<Prompt>(recordingPrompt) == null &&
-                   EntityCache.GetDevice<CallVariable>(recordingPrompt) == null;
+            return EntityCache.GetDevice<Prompt>(recordingPrompt) != null ||
+                   EntityCache.GetDevice<CallVariable>(recordingPrompt) != null;
         }
     }
 }
