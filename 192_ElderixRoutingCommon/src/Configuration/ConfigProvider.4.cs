@@ -74,9 +74,9 @@ namespace Elderix.Routing.Common.Configuration
 				}
 				else
 				{
-					// The same stopwatch restarts without a reset, so this elapsed time includes
-					// the agent lookup above.
-					watch.Start();
+					// The same stopwatch is reset and restarted, so this elapsed time covers
+					// only the extension lookup.
+					watch.Restart();
 					var ext = GetExtension(dialable, mediaServerId);
 					watch.Stop();
 					Logger.Log(Level.Debug, logToken, "GetEmployeeAssociatedToDN:: Time to retrieve extension dialable {0}", watch.ElapsedMilliseconds);
