@@ -84,8 +84,8 @@ namespace Elderix.Routing.Common.Configuration
                 }
             });
 
-            // A validation rule change is handled by raising a start on every voice queue that
-            // uses the flow, whether or not it is real-time.
+            // A validation rule change is handled by raising a start on every real-time voice queue
+            // that uses the flow.
             SubscribeToIvrEvent(Workflows.AsChildPropertyObservable().Where(args => args.PropertyName == Callflow.Properties.EnableValidationRule.Name), (args) =>
             {
                 Callflow workflow = args.ChildElement;
@@ -96,7 +96,7 @@ namespace Elderix.Routing.Common.Configuration
                 // handler above, which notifies every queue for the flow.
                 foreach (QueueBase queue in EntityCache.GetQueuesFor(workflow))
                 {
-                    if (queue is VoiceQueue)
+                    if (queue is VoiceQueue && queue.IsRealTime)
                     {
                         notifiedQueues += String.Format("({0})", queue.Dialable);
 
