@@ -31,6 +31,7 @@ namespace Elderix.Routing.Common.Diagnostics
 			{
 				mRenvoVikProxy = new RenvoVikProxy();
 				mIsRemoteServer = RemoteServer.Installed;
+				mKeepCheckingAvailability = true;
 
 				Task.Factory.StartNew(CheckRenvoVikAvailability, TaskCreationOptions.LongRunning);
 				Logger.Log(Level.Info, "Started RenvoVikDiagnostics");
@@ -68,10 +69,11 @@ namespace Elderix.Routing.Common.Diagnostics
 					else
 					{
 						// Fire-and-forget: the loop does not wait, so the flag is set whenever the
-						// status call completes, possibly after the next wait has begun.
+						// status call completes while checking is still active, possibly after the
+						// next wait has begun.
 						// IsRenvoVikReady catches its own exceptions, so t.Result yields the bool
 						// rather than faulting.
-						IsRenvoVikReady().ContinueWith(t => IsRenvoVikAvailable = t.Result);
+						IsRenvoVikReady().ContinueWith(t => { if (mKeepCheckingAvailability) IsRenvoVikAvailable = t.Result; });
 					}
 				}
 			}
@@ -110,9 +112,10 @@ namespace Elderix.Routing.Common.Diagnostics
 		private static bool CanPingServer()
 		{
 			string serverIpAddress = jaltaRen.BAL.Settings.Common.EnterpriseIPAddress;
+			Ping ping = null;
 			try
 			{
-				Ping ping = new Ping();
+				ping = new Ping();
 				byte[] buffer = System.Text.Encoding.ASCII.GetBytes("aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa");
 
 				Logger.Log(Level.Debug, "Pinging enterprise server at {0}", serverIpAddress);
@@ -133,17 +136,22 @@ namespace Elderix.Routing.Common.Diagnostics
 				Logger.Log(Level.Error, "Cannot ping server at {0}. {1}", serverIpAddress, ex.Message);
 				return false;
 			}
+			finally
+			{
+				ping?.Dispose();
+			}
 		}
 
 		private async Task<bool> IsRenvoVikReady()
 		{
 			bool isReady = false;
+			HttpResponseMessage response = null;
 
 			try
 			{
 				Logger.Log(IsRenvoVikAvailable ? Level.Trace : Level.Info, "Checking if RenvoVik is ready");
 
-				HttpResponseMessage response = await mRenvoVikProxy.GetAsync("status");
+				response = await mRenvoVikProxy.GetAsync("status");
 
 				// 503 is handled before EnsureSuccessStatusCode so it is reported as not ready
 				// with a warning rather than an exception.
@@ -188,6 +196,7 @@ namespace Elderix.Routing.Common.Diagnostics
 			}
 			finally
 			{
+				response?.Dispose();
 				if (isReady) Logger.Log(IsRenvoVikAvailable ? Level.Trace : Level.Info, "RenvoVik is ready");
 				else Logger.Log(Level.Warning, "RenvoVik is not ready");
 			}
