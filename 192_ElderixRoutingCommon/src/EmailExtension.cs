@@ -41,16 +41,16 @@ namespace Elderix.Routing.Common
                                     Logger.Log(Level.Exception, ex.Message);
                                 }
                             }
-                            tcs.SetResult(false);
 
                             if (!string.IsNullOrEmpty(smtpServer.FromEmailAddress) & retryOnFault)
                             {
                                 this.ConversationLog(Level.Warning, ConversationId, "The from address of the email activity was invalid [{0}]. Defaulting to the default email of the smtp selected for this email activity [{1}]", message.From[0].Address, smtpServer.FromEmailAddress);
                                 message.From = new MailAddress(smtpServer.FromEmailAddress, message.From[0].DisplayName);
-                                Send(message, smtpServer, false);
+                                Send(message, smtpServer, false).ContinueWith(r => tcs.SetResult(r.Result));
                                 return;
                             }
                            
+                            tcs.SetResult(false);
                             break;
                     }
                 });
