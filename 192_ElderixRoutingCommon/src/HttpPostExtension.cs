@@ -8,6 +8,7 @@ using System.Reactive.Linq;
 using jaltaRen.Framework.Common.Collections;
 using System.Reactive;
 using System.Activities;
+using System.Threading;
 using Elderix.Routing.Common.WorkflowExtensions;
 
 namespace Elderix.Routing.Common
@@ -15,6 +16,7 @@ namespace Elderix.Routing.Common
     public class HttpPostExtension : IWorkflowInstanceExtension, IHttpPostExtension, IDisposable
     {
         private bool mAddedCallback = false;
+        private int mResumed = 0;
         private IDisposable mDisposable;
         private IDisposable mTimeout;
         private WorkflowInstanceProxy mWorkflowInstanceProxy;
@@ -40,6 +42,10 @@ namespace Elderix.Routing.Common
                     .Where(routerEvent => routerEvent.State == completeReason)
                     .Subscribe(routerEvent =>
                     {
+                        if (Interlocked.Exchange(ref this.mResumed, 1) != 0)
+                        {
+                            return;
+                        }
                         this.mWorkflowInstanceProxy.BeginResumeBookmark(new Bookmark(bookmarkName), routerEvent, er =>
                         {
                             this.mWorkflowInstanceProxy.EndResumeBookmark(er);
@@ -51,6 +57,10 @@ namespace Elderix.Routing.Common
 
                 this.mTimeout = Observable.Timer(TimeSpan.FromSeconds(Properties.Settings.Default.HttpPostActivityTimeout)).Subscribe(time =>
                 {
+                    if (Interlocked.Exchange(ref this.mResumed, 1) != 0)
+                    {
+                        return;
+                    }
                     this.mWorkflowInstanceProxy.BeginResumeBookmark(new Bookmark(bookmarkName), null, er =>
                     {
                         this.mWorkflowInstanceProxy.EndResumeBookmark(er);
