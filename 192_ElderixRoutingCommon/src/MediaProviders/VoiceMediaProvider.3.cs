@@ -74,30 +74,29 @@ namespace Elderix.Routing.Common.MediaProviders
        public void ClearInviteInitiatorState(IAcdConversation confConv, bool inviteToQueueDeclined = false, bool skipIsConferenceFlag = false)
        {
            string conversationId = confConv.MediaRecord.GetVariableData<string>(InviteIntitator);
-           if (!string.IsNullOrEmpty(InviteIntitator))
+           // Callers clear both legs, but the initiator is stored on one leg only, so the
+           // conference fields below are reset whether or not this leg holds one.
+           if (!inviteToQueueDeclined && !string.IsNullOrEmpty(conversationId))
            {
-               if (!inviteToQueueDeclined)
-               {
-                   confConv.MediaRecord.UpdateAndForceSendRuntimeVariable<string>(InviteIntitator, InviteIntitator, string.Empty, false, true);
-               }
-               if (confConv.VoiceConversationSession.IsInConference)
-               {
-                   ((FreeswitchAudioVideoCallSession)confConv.VoiceConversationSession).PerformingInviteCallId = Guid.Empty.ToString();
-                   ((FreeswitchAudioVideoCallSession)confConv.VoiceConversationSession).ConferencingCallId = Guid.Empty.ToString();
+               confConv.MediaRecord.UpdateAndForceSendRuntimeVariable<string>(InviteIntitator, InviteIntitator, string.Empty, false, true);
+           }
+           if (confConv.VoiceConversationSession.IsInConference)
+           {
+               ((FreeswitchAudioVideoCallSession)confConv.VoiceConversationSession).PerformingInviteCallId = Guid.Empty.ToString();
+               ((FreeswitchAudioVideoCallSession)confConv.VoiceConversationSession).ConferencingCallId = Guid.Empty.ToString();
 
-                   try
-                   {
-                       // IsConference is reset only when two or fewer participants remain, unless
-                       // the caller asks to skip it. The participant query blocks on .Result, and
-                       // any failure is logged rather than thrown.
-                       if(!skipIsConferenceFlag && ((FreeswitchAudioVideoCallSession)confConv.VoiceConversationSession).GetConferenceParticipantInfos().Result.Count <= 2)
-                           confConv.MediaRecord.UpdateAndForceSendRuntimeVariable<bool>("IsConference", "IsConference",
-                               false, false, true);
-                   }
-                   catch (Exception ex)
-                   {
-                       Logger.Log(ex);
-                   }
+               try
+               {
+                   // IsConference is reset only when two or fewer participants remain, unless
+                   // the caller asks to skip it. The participant query blocks on .Result, and
+                   // any failure is logged rather than thrown.
+                   if(!skipIsConferenceFlag && ((FreeswitchAudioVideoCallSession)confConv.VoiceConversationSession).GetConferenceParticipantInfos().Result.Count <= 2)
+                       confConv.MediaRecord.UpdateAndForceSendRuntimeVariable<bool>("IsConference", "IsConference",
+                           false, false, true);
+               }
+               catch (Exception ex)
+               {
+                   Logger.Log(ex);
                }
            }
 
@@ -177,7 +176,7 @@ namespace Elderix.Routing.Common.MediaProviders
             // Other transfer parties are cleared only when the conversation ending is the customer
             // leg recorded on this conversation. The tags on the remaining parties would otherwise
             // still point at a leg that no longer exists.
-            if (!string.IsNullOrEmpty(transferringParties) && terminatingConversation != null && conversation.VoiceConversationSession.Tags.ContainsKey(FSUtils.SupervisedTransferCustomerLeg) && conversation.VoiceConversationSession.Tags[FSUtils.SupervisedTransferCustomerLeg] == terminatingConversation.ConversationId)
+            if (!string.IsNullOrEmpty(transferringParties) && terminatingConversation != null && conversation != null && conversation.VoiceConversationSession != null && conversation.VoiceConversationSession.Tags.ContainsKey(FSUtils.SupervisedTransferCustomerLeg) && conversation.VoiceConversationSession.Tags[FSUtils.SupervisedTransferCustomerLeg] == terminatingConversation.ConversationId)
             {
                 RemoveTag(conversation.MediaRecord, FSUtils.SupervisedTransferCustomerLeg);
                 Logger.Log(this, Level.Debug, "Clearing the transferringCustomerLeg tag because the customer leg had been terminated [{0}]", terminatingConversation.ConversationId);
@@ -299,7 +298,9 @@ namespace Elderix.Routing.Common.MediaProviders
                     if (mConfigProvider.GetAgentBySipAddress(agentPerformingTransfer.VoiceConversationSession.FromUri, agentPerformingTransfer.MediaRecord.GetVariableData<Guid>("<<SiteId>>")) == null)
                         agentPerformingTransfer = mConversationMgr.GetConversation(agentPerformingTransfer.VoiceConversationSession.Tags[FSUtils.LinkedCallIdUsedForExternalTransferToEndpoint]);
 
-                    var linkedCall = mConversationMgr.GetConversation(agentPerformingTransfer.VoiceConversationSession.Tags[FSUtils.LinkedCallIdUsedForExternalTransferToEndpoint]);
+                    var linkedCall = agentPerformingTransfer != null && agentPerformingTransfer.VoiceConversationSession != null && agentPerformingTransfer.VoiceConversationSession.Tags.ContainsKey(FSUtils.LinkedCallIdUsedForExternalTransferToEndpoint)
+                        ? mConversationMgr.GetConversation(agentPerformingTransfer.VoiceConversationSession.Tags[FSUtils.LinkedCallIdUsedForExternalTransferToEndpoint])
+                        : null;
                     if (linkedCall != null)
                         agentPerformingTransfer.VoiceConversationSession.ActionPerformerOfSupervisedTransfer =
                             linkedCall.VoiceConversationSession.ActionPerformerOfSupervisedTransfer;
