@@ -186,9 +186,9 @@ namespace Elderix.Routing.Common.MediaProviders
             }
             catch (Exception ex)
             {
-                // The failure is logged and not rethrown; the caller receives whatever record had
-                // been built so far, or null.
+                // The failure is logged and not rethrown; the caller receives null.
                 Logger.Log(this, ex);
+                mr = null;
             }
 
             return mr;
@@ -642,7 +642,7 @@ namespace Elderix.Routing.Common.MediaProviders
 
             // No IP or site is passed here, so the site check always passes and only the endpoint
             // match counts.
-            return IsValidEndpoint(mediaServer, destination);
+            return mediaServer != null && IsValidEndpoint(mediaServer, destination);
         }
 
         /// <summary>
