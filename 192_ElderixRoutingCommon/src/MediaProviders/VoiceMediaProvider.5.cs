@@ -383,8 +383,9 @@ namespace Elderix.Routing.Common.MediaProviders
 
                     // Only Error and CompletedByAgent also clear conferences or in-progress
                     // transfers; other reasons leave them alone.
-                    if (message.Reason == WorkItemCompletedReason.Error
-                        || message.Reason == WorkItemCompletedReason.CompletedByAgent)
+                    if (conversation.VoiceConversationSession != null
+                        && (message.Reason == WorkItemCompletedReason.Error
+                        || message.Reason == WorkItemCompletedReason.CompletedByAgent))
                     {
                         await HangUpCallAndClearItemIfNeccessary(conversation, message.AgentID, message.MediaSpecificInfo);
                     }
