@@ -101,6 +101,11 @@ namespace Elderix.Routing.Common.MediaProviders
           // the B-leg session details whose GlobalCallId leads to the A-leg.
           if (acdConversation == null || acdConversation.VoiceConversationSession == null)
           {
+            if (acdConversation != null)
+            {
+              acdConversation.ConversationLock.Release();
+              acdConversation = null;
+            }
             acdConversation = mConversationMgr.GetAgentConversation(message.MessageID, true);
 
             if (acdConversation == null || acdConversation.VoiceConversationSession == null)
@@ -110,7 +115,7 @@ namespace Elderix.Routing.Common.MediaProviders
               if (sessionCreated != null)
               {
                 Log(Level.Trace, acdConversation, "{0} Consume(AgentHoldWorkItem) - Found B-Leg [{1}] - AgentGuid: [{2}], will try to find A-Leg with [{3}]", this, message.MessageID, message.AgentID, sessionCreated.CallLinkageData.GlobalCallId);
-                acdConversation = GetCallSession(sessionCreated.CallLinkageData.GlobalCallId);
+                acdConversation = GetCallSession(sessionCreated.CallLinkageData.GlobalCallId, true);
               }
               else
               {
@@ -130,16 +135,15 @@ namespace Elderix.Routing.Common.MediaProviders
           {
             mConversationRouter.SetActionPerformByConversationOwner(message.AgentID, acdConversation, false, true);
             Log(Level.Trace, acdConversation, "{0} Consume(AgentHoldWorkItem) - Attempting HOLD for CallID: [{1}] - AgentGuid: [{2}]", this, message.MessageID, message.AgentID);
-            // Music and hold run off the consumer thread, so the message handler returns without
-            // waiting on the media server. Errors thrown by Hold surface only inside this task and
-            // are not caught by the surrounding try.
+            // Music and hold run on a background task that the message handler waits for, so
+            // errors thrown by Hold reach the surrounding try.
             Task.Run(() =>
             {
               // The playlist variable is exported before Hold so the hold music is already set on
               // the channel when the leg is parked.
               SetMusicOnHold(acdConversation.VoiceConversationSession, acdConversation.MediaRecord);
               Hold(acdConversation, acdConversation.VoiceConversationSession.OtherPartyCallId, acdConversation.VoiceConversationSession.ActionPerformerDN).Wait();
-            });
+            }).Wait();
           }
         }
       }
@@ -150,8 +154,8 @@ namespace Elderix.Routing.Common.MediaProviders
       finally
       {
         // The lookups above pass true, which takes the conversation lock; it is released here
-        // whether the hold succeeds, throws or never runs. The hold work queued with Task.Run may
-        // still be running when the lock is released.
+        // whether the hold succeeds, throws or never runs. The hold work queued with Task.Run has
+        // finished before the lock is released.
         if (acdConversation != null)
         {
           acdConversation.ConversationLock.Release();
@@ -458,7 +462,7 @@ namespace Elderix.Routing.Common.MediaProviders
           {
             // The missing-member error may come wrapped once or twice (inside an
             // AggregateException). It is read as the party having already left, so the work item
-            // is completed instead. Other errors from the conference steps are ignored.
+            // is completed instead. Other errors from the conference steps are logged.
             if ((ex.InnerException is AggregateException ? ex.InnerException.InnerException : ex.InnerException) is NoMembersFoundInConferenceException)
             {
               //Possible double disconnect, publishing this to complete.
@@ -467,6 +471,10 @@ namespace Elderix.Routing.Common.MediaProviders
               {
                 PublishWorkItemCompleted(conversation.ConversationId, agent.ID, WorkItemCompletedReason.ConversationStateChanged);
               }
+            }
+            else
+            {
+              Logger.Log(this, ex);
             }
           }
 
