@@ -71,7 +71,10 @@ namespace Elderix.Routing.Common.MediaProviders
                 {
                     // When continuous execution is off, the running count is reset, so a later
                     // re-enable starts again from zero.
-                    dialer.TotalWfRunning = 0;
+                    lock (mSyncOutboundWfStart)
+                    {
+                        dialer.TotalWfRunning = 0;
+                    }
                     Logger.Log(Level.Warning, "OutboundDialer - Not starting outbound dialer - MediaServer: [{0}] - ContinuouslyExecute: [{1}] - WorkflowId: [{2}]", mediaServer.Name, dialer.Workflow.ContinuouslyExecute, dialer.Workflow.ID);
                 }
             }
