@@ -103,21 +103,18 @@ namespace Elderix.Routing.Common.MediaProviders
 
 						if (call.VoiceConversationSession.Tags.ContainsKey(WorkflowProvider.OutboundDialerTag))
 						{
-                            // Uses agentConv for the logged CallId and AnsweredTime, not call.
-                            // When the conversation was found directly, agentConv can be null here
-                            // and this log line would throw.
+                            // Logs the CallId and AnsweredTime of call.
                             this.ConversationLog(Level.Info, call.ConversationId,
                                 "Not Ignoring Item DECLINED as callID [{0}] has been established at [{1}] but this is an outbound dialer",
-                                 agentConv.VoiceConversationSession.CallId, agentConv.VoiceConversationSession.AnsweredTime);
+                                 call.VoiceConversationSession.CallId, call.VoiceConversationSession.AnsweredTime);
                         }
                         else
                         {
-                            // Same as the outbound branch, this reads agentConv rather than call.
-                            // A null agentConv throws here, and the outer catch logs the exception
-                            // and rethrows it.
+                            // Same as the outbound branch, this logs the CallId and AnsweredTime
+                            // of call.
                             this.ConversationLog(Level.Info, call.ConversationId,
                                                  "Ignoring Item DECLINED as callID [{0}] has been established at [{1}]",
-                                                 agentConv.VoiceConversationSession.CallId, agentConv.VoiceConversationSession.AnsweredTime);
+                                                 call.VoiceConversationSession.CallId, call.VoiceConversationSession.AnsweredTime);
                             return;
                         };
                     };
