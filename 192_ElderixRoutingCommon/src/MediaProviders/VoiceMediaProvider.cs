@@ -431,14 +431,14 @@ namespace Elderix.Routing.Common.MediaProviders
         }
 
         /// <summary>
-        /// Files a callback when a caller hangs up inside a callback subroutine. This uses its own
-        /// static lock but the same &lt;&lt;CallbackWasSubmitted&gt;&gt; flag as the abandon path.
+        /// Files a callback when a caller hangs up inside a callback subroutine. This uses the same
+        /// static lock and the same &lt;&lt;CallbackWasSubmitted&gt;&gt; flag as the abandon path.
         /// </summary>
         private void SubmitCallbackRequestOnCallbackInboundSubroutineHangup(IAcdConversation item)
         {
             try
             {
-                lock (mInboundCallbackLock)
+                lock (mAbandonCallbackLock)
                 {
                     var callbackAlreadySubmitted = item.MediaRecord.GetVariableData<bool>("<<CallbackWasSubmitted>>");
                     Log(Level.Debug, item, "SubmitCallbackRequestOnCallbackInboundSubroutineHangup - Runtime variable <<CallbackWasSubmitted>> is {0} - CallId {1}", callbackAlreadySubmitted, item.ConversationId);
