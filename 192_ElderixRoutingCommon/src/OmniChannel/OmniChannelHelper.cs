@@ -2038,8 +2038,9 @@ namespace Elderix.Routing.Common.OmniChannel
         }
 
         /// <summary>
-        /// A directory hit is accepted when its digits contain the searched number. A searched
-        /// phone may match the hit's phone or mobile. A searched email needs no further check.
+        /// A directory hit is accepted when its digits contain the searched number's digits (a
+        /// leading '+' is ignored). A searched phone or mobile may match the hit's phone or
+        /// mobile. A searched email needs no further check.
         /// </summary>
         private bool IsDirectoryContactValid(DirectoryContact directoryContactModel, DirectoryContact directoryContact)
         {
@@ -2047,24 +2048,24 @@ namespace Elderix.Routing.Common.OmniChannel
 
             if (!string.IsNullOrWhiteSpace(directoryContactModel.Phone))
             {
-                if (!CollectionUtil.IsNullOrEmpty(directoryContact.Phone) && rgx.Replace(directoryContact.Phone, string.Empty).Contains(directoryContactModel.Phone))
+                if (!CollectionUtil.IsNullOrEmpty(directoryContact.Phone) && rgx.Replace(directoryContact.Phone, string.Empty).Contains(rgx.Replace(directoryContactModel.Phone, string.Empty)))
                 {
                     return true;
                 }
 
-                if (!CollectionUtil.IsNullOrEmpty(directoryContact.MobilePhone) && rgx.Replace(directoryContact.MobilePhone, string.Empty).Contains(directoryContactModel.Phone))
+                if (!CollectionUtil.IsNullOrEmpty(directoryContact.MobilePhone) && rgx.Replace(directoryContact.MobilePhone, string.Empty).Contains(rgx.Replace(directoryContactModel.Phone, string.Empty)))
                 {
                     return true;
                 }
             }
-            else if (!string.IsNullOrWhiteSpace(directoryContactModel.MobilePhone) && directoryContact.MobilePhone.Equals(directoryContactModel.MobilePhone))
+            else if (!string.IsNullOrWhiteSpace(directoryContactModel.MobilePhone))
             {
-                if (!CollectionUtil.IsNullOrEmpty(directoryContact.Phone) && rgx.Replace(directoryContact.Phone, string.Empty).Contains(directoryContactModel.MobilePhone))
+                if (!CollectionUtil.IsNullOrEmpty(directoryContact.Phone) && rgx.Replace(directoryContact.Phone, string.Empty).Contains(rgx.Replace(directoryContactModel.MobilePhone, string.Empty)))
                 {
                     return true;
                 }
 
-                if (!CollectionUtil.IsNullOrEmpty(directoryContact.MobilePhone) && rgx.Replace(directoryContact.MobilePhone, string.Empty).Contains(directoryContactModel.MobilePhone))
+                if (!CollectionUtil.IsNullOrEmpty(directoryContact.MobilePhone) && rgx.Replace(directoryContact.MobilePhone, string.Empty).Contains(rgx.Replace(directoryContactModel.MobilePhone, string.Empty)))
                 {
                     return true;
                 }
