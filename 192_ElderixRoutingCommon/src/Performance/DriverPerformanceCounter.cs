@@ -21,8 +21,8 @@ namespace Elderix.Routing.Common.Performance
         private void Initialize()
         {
             // GetEntryAssembly returns null when the process has no managed entry point, and then
-            // this line throws.
-            var instance = Assembly.GetEntryAssembly().GetName().Name;
+            // the executing assembly name is used instead.
+            var instance = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Name;
             mMultiInstanceCounter = PerformanceHelper.CreateCounterHelper<GeneralCounters>(instance);
             // The counters are reset right after the helper is created, so each new instance
             // starts from zero.
