@@ -27,10 +27,11 @@ namespace Elderix.Routing.Common.Prompts
 
         /// <summary>
         /// Beep recordings are cached per language and shared by every player in the process; the
-        /// dictionary is static and has no locking, so concurrent first use of a language can race
-        /// on the check-then-add in AppendBeep.
+        /// dictionary is static and is locked on itself in AppendBeep.
         /// </summary>
         private readonly static Dictionary<Languages, PromptRecording> m_beeps = new Dictionary<Languages, PromptRecording>();
+
+        private readonly HashSet<Guid> mExpandingPrompts = new HashSet<Guid>();
 
         private readonly IMediaRecord mMediaRecord;
         private readonly Languages mLanguage;
@@ -241,10 +242,22 @@ namespace Elderix.Routing.Common.Prompts
                             {
                                 var nestedMemberCount = 0;
                                 StringBuilder nestedNameBuilder = new StringBuilder();
-                                // Nested prompts recurse through GetMembersToPlay, so a prompt
-                                // variable that points back to an enclosing prompt would recurse
-                                // without limit.
-                                membersToPlay.AddRange(GetMembersToPlay(false, mPromptHelper.Load(promptId), ref nestedNameBuilder, ref nestedMemberCount));
+                                // Nested prompts recurse through GetMembersToPlay; a prompt
+                                // variable that points back to a prompt already being expanded
+                                // is skipped.
+                                if (!mExpandingPrompts.Add(promptId))
+                                {
+                                    Logger.Log(Level.Warning, mToken, "Prompt [{0}] is already being expanded; skipping nested reference.", promptId);
+                                    break;
+                                }
+                                try
+                                {
+                                    membersToPlay.AddRange(GetMembersToPlay(false, mPromptHelper.Load(promptId), ref nestedNameBuilder, ref nestedMemberCount));
+                                }
+                                finally
+                                {
+                                    mExpandingPrompts.Remove(promptId);
+                                }
                                 break;
                             }
                         }
@@ -460,14 +473,17 @@ namespace Elderix.Routing.Common.Prompts
         protected void AppendBeep(ref List<IPromptMemberRecording> membersToPlay)
         {
             Logger.Log(Level.Trace, mToken, "Play - Appending Beep...");
-            if (!m_beeps.ContainsKey(mLanguage))
+            lock (m_beeps)
             {
-                // The first request for a language creates its beep; later calls for that language
-                // reuse the same instance, so every list built with a beep holds a reference to
-                // one shared object.
-                m_beeps[mLanguage] = PromptRecording.NewInMemory("beep.wav", mLanguage);
+                if (!m_beeps.ContainsKey(mLanguage))
+                {
+                    // The first request for a language creates its beep; later calls for that language
+                    // reuse the same instance, so every list built with a beep holds a reference to
+                    // one shared object.
+                    m_beeps[mLanguage] = PromptRecording.NewInMemory("beep.wav", mLanguage);
+                }
+                membersToPlay.Add(m_beeps[mLanguage]);
             }
-            membersToPlay.Add(m_beeps[mLanguage]);
         }
 
         #endregion
