@@ -95,7 +95,7 @@ namespace Elderix.Routing.Common.Prompts
             else
             {
                 Logger.Log(Level.Warn, token, "Unable to perform swap because {0} prompt is missing! Details of the prompt we were looking for: Name: {1}  Id: {2}",
-                    sourcePrompt == null ? "Target" : "Source", sourcePromptId, targetPromptId);
+                    sourcePrompt == null ? "Source" : "Target", sourcePromptId, targetPromptId);
             }
         }
     }
