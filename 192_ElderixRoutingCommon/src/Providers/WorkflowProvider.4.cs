@@ -438,34 +438,33 @@ namespace Elderix.Routing.Common.Providers
                         !Guid.TryParse(variable.Name, out guidTest) &&
                         !mRedundantVariableNames.Contains(variable.Name))
                     {
-                        // Dictionary.Add throws on a duplicate key. The catch below then returns
-                        // the entries added so far, so one collision drops every later variable.
-                        customVariables.Add(GetVariableNameWithoutVariableIdentifier(variable.Name), variable.MaskedData.ToString());
+                        // A later variable with the same stripped name replaces the earlier entry.
+                        customVariables[GetVariableNameWithoutVariableIdentifier(variable.Name)] = variable.MaskedData.ToString();
                     }
                 }
 
-                // The fixed media fields are added after the custom ones, so a custom variable
-                // with the same stripped name makes these Add calls throw.
+                // The fixed media fields are added after the custom ones, so they replace a
+                // custom variable with the same stripped name.
                 if (WorkflowTypeHelper.IsOpenMediaType(workflowType))
                 {
-                    customVariables.Add(GetVariableNameWithoutVariableIdentifier("<<TargetUri>>"), mediaRecord.GetVariableData<string>("<<TargetUri>>"));
-                    customVariables.Add(GetVariableNameWithoutVariableIdentifier("<<TargetUriEmbedded>>"), mediaRecord.GetVariableData<string>("<<TargetUriEmbedded>>"));
-                    customVariables.Add(GetVariableNameWithoutVariableIdentifier("<<PreviewUrl>>"), mediaRecord.GetVariableData<string>("<<PreviewUrl>>"));
-                    customVariables.Add(GetVariableNameWithoutVariableIdentifier("<<HistoryUrl>>"), mediaRecord.GetVariableData<string>("<<HistoryUrl>>"));
-                    customVariables.Add(GetVariableNameWithoutVariableIdentifier("<<OpenMediaPropertyBag>>"), mediaRecord.GetVariableData<string>("<<OpenMediaPropertyBag>>"));
-                    customVariables.Add(GetVariableNameWithoutVariableIdentifier("<<Email>>"), mediaRecord.GetVariableData<string>("<<Email>>"));
-                    customVariables.Add(GetVariableNameWithoutVariableIdentifier("<<MobilePhoneNumber>>"), mediaRecord.GetVariableData<string>("<<MobilePhoneNumber>>"));
-                    customVariables.Add(GetVariableNameWithoutVariableIdentifier("<<PhoneNumber>>"), mediaRecord.GetVariableData<string>("<<PhoneNumber>>"));
+                    customVariables[GetVariableNameWithoutVariableIdentifier("<<TargetUri>>")] = mediaRecord.GetVariableData<string>("<<TargetUri>>");
+                    customVariables[GetVariableNameWithoutVariableIdentifier("<<TargetUriEmbedded>>")] = mediaRecord.GetVariableData<string>("<<TargetUriEmbedded>>");
+                    customVariables[GetVariableNameWithoutVariableIdentifier("<<PreviewUrl>>")] = mediaRecord.GetVariableData<string>("<<PreviewUrl>>");
+                    customVariables[GetVariableNameWithoutVariableIdentifier("<<HistoryUrl>>")] = mediaRecord.GetVariableData<string>("<<HistoryUrl>>");
+                    customVariables[GetVariableNameWithoutVariableIdentifier("<<OpenMediaPropertyBag>>")] = mediaRecord.GetVariableData<string>("<<OpenMediaPropertyBag>>");
+                    customVariables[GetVariableNameWithoutVariableIdentifier("<<Email>>")] = mediaRecord.GetVariableData<string>("<<Email>>");
+                    customVariables[GetVariableNameWithoutVariableIdentifier("<<MobilePhoneNumber>>")] = mediaRecord.GetVariableData<string>("<<MobilePhoneNumber>>");
+                    customVariables[GetVariableNameWithoutVariableIdentifier("<<PhoneNumber>>")] = mediaRecord.GetVariableData<string>("<<PhoneNumber>>");
                 }
 
                 if (WorkflowTypeHelper.IsChatType(workflowType))
                 {
-                    customVariables.Add(GetVariableNameWithoutVariableIdentifier("<<ChatPropertyBag>>"), mediaRecord.GetVariableData<string>("<<ChatPropertyBag>>"));
-                    customVariables.Add(GetVariableNameWithoutVariableIdentifier("<<HTTPReferrer>>"), mediaRecord.GetVariableData<string>("<<HTTPReferrer>>"));
-                    customVariables.Add(GetVariableNameWithoutVariableIdentifier("<<ShowDayOfWeek>>"), mediaRecord.GetVariableData<string>("<<ShowDayOfWeek>>"));
+                    customVariables[GetVariableNameWithoutVariableIdentifier("<<ChatPropertyBag>>")] = mediaRecord.GetVariableData<string>("<<ChatPropertyBag>>");
+                    customVariables[GetVariableNameWithoutVariableIdentifier("<<HTTPReferrer>>")] = mediaRecord.GetVariableData<string>("<<HTTPReferrer>>");
+                    customVariables[GetVariableNameWithoutVariableIdentifier("<<ShowDayOfWeek>>")] = mediaRecord.GetVariableData<string>("<<ShowDayOfWeek>>");
                     // Falls back to the site language when the record has none.
                     var language = mediaRecord.GetVariableData<string>("<<Language>>") ?? StringEnum.GetStringValue(siteLanguage);
-                    customVariables.Add(GetVariableNameWithoutVariableIdentifier("<<Language>>"), language);
+                    customVariables[GetVariableNameWithoutVariableIdentifier("<<Language>>")] = language;
                 }
             }
             catch (Exception exception)
