@@ -248,10 +248,10 @@ namespace Elderix.Routing.Common.Providers
                     workflowStateChangedCallback(WorkflowState.Completed, e);
                 }
 
-                // The reporting step, the WorkflowEnded publish, the media record clearing, the
-                // tracking post and the completion of tcs all run only inside this block. If the
-                // reporting provider is null, or the callback target is one of the activities
-                // listed above, tcs is never completed here.
+                // The reporting step, the WorkflowEnded publish, the media record clearing and the
+                // tracking post run only inside this block. If the reporting provider is null, or
+                // the callback target is one of the activities listed above, they are skipped, and
+                // tcs is completed after the block instead.
                 if (isWfEndedLogRequired && mReportingProvider != null)
                 {
                     mReportingProvider.WorkflowEnded(mediaRecord);
@@ -282,6 +282,8 @@ namespace Elderix.Routing.Common.Providers
                     // to finish tcs on this path.
                     tcs.SetResult(e.TerminationException);
                 }
+
+                tcs.TrySetResult(e.TerminationException);
             });
             #endregion
         }
