@@ -127,8 +127,8 @@ namespace Elderix.Routing.Common.Providers
                     mWorkflowOpenMediaInboundCounters.Increment(
                         WorkflowOpenMediaInboundPerformanceCounters.OpenMediaInboundRunCount);
 
-                    SlidingWindowCounterHelper<WorkflowOpenMediaPerformanceCounters>.Increment(
-                        WorkflowOpenMediaPerformanceCounters.OpenMediaRunRate, "");
+                    SlidingWindowCounterHelper<WorkflowOpenMediaInboundPerformanceCounters>.Increment(
+                        WorkflowOpenMediaInboundPerformanceCounters.OpenMediaInboundRunRate, "");
                 }
                 else if (workflowType == WorkflowType.SMSInbound)
                 {
