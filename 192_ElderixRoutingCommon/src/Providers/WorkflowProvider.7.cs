@@ -182,15 +182,13 @@ namespace Elderix.Routing.Common.Providers
                 // Reload and run the activity, that way its cached so that the next execution has a cached version
                 try
                 {
-                    // ContainsKey followed by the indexer is not atomic. If an eviction on another
-                    // thread runs between them, the indexer throws KeyNotFoundException, the catch
-                    // below logs it, and null is returned.
-                    if (mActivityCache.ContainsKey(xaml))
+                    // TryGetValue checks and reads in one atomic step. If another thread evicts the
+                    // entry first, the activity is loaded again below.
+                    if (mActivityCache.TryGetValue(xaml, out retVal))
                     {
                         // Use the cached version of the activity
                         this.ConversationLog(Level.Info, mediaRecord, "{0} - Executing existing cached Workflow: [{1}]", ToString(),
                             Path.GetFileName(xaml));
-                        retVal = mActivityCache[xaml];
                     }
                     else
                     {
