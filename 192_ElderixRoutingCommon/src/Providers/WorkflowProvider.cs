@@ -304,12 +304,13 @@ namespace Elderix.Routing.Common.Providers
             catch (Exception e)
             {
                 this.ConversationLog(mediaRecord, e, true);
+                return Task.FromResult(e);
             }
 
-            // Both failure paths end here with a finished task whose result is null. A missing
-            // activity, or any exception thrown while loading or starting, is only written to the
-            // conversation log. The caller sees the same result as for a normal start, so it
-            // cannot tell a workflow that ran from one that never started.
+            // A missing activity ends here with a finished task whose result is null. An exception
+            // thrown while loading or starting is written to the conversation log and returned as
+            // the task result. For a missing activity the caller sees the same result as for a
+            // normal start, so it cannot tell a workflow that ran from one that never started.
             return Task.FromResult((Exception)null);
         }
 
@@ -344,10 +345,12 @@ namespace Elderix.Routing.Common.Providers
             catch (Exception e)
             {
                 this.ConversationLog(mediaRecord, e, true);
+                return Task.FromResult(e);
             }
 
-            // Like the overload above, a null activity or a caught exception ends as a completed
-            // task with a null result. A workflow disabled for validation also returns null here,
+            // Like the overload above, a null activity ends as a completed task with a null
+            // result, and a caught exception is returned as the task result. A workflow disabled
+            // for validation also returns null here,
             // not an exception.
             return Task.FromResult((Exception)null);
         }
