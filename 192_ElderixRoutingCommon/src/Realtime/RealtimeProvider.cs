@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
+using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Threading;
@@ -60,6 +61,8 @@ namespace Elderix.Routing.Common.Realtime
         private IDisposable mAcdConversationRemoveMonitorSubscription;
         private IDisposable mConversationChanges;
         private readonly object mAddMonitorLock = new object();
+        private readonly CompositeDisposable mStartSubscriptions = new CompositeDisposable();
+        private readonly object mQueuedConversationsLock = new object();
 
         public RealtimeProvider(IProviderManager providerManager, IObservableEntityCache entityCache, IEnumerable<NodeTypes> mediaServerTypes)
         {
@@ -172,7 +175,7 @@ namespace Elderix.Routing.Common.Realtime
 
             var queueListChanges = mEntityCache.GetObservable<QueueBase>();
 
-            queueListChanges.AsCollectionObservable()
+            mStartSubscriptions.Add(queueListChanges.AsCollectionObservable()
                 .Where(q => q.Action == NotifyCollectionChangedAction.Add)
                 .SelectMany(q => q.NewItems)
                 .Where(q => mMediaServerTypes.Contains(q.MediaServerType))
@@ -186,9 +189,9 @@ namespace Elderix.Routing.Common.Realtime
                                                                                                                                         AddVisualQueueMonitor(q);
                                                                                                                                         return true;
                                                                                                                                     });
-                           }, ex => Logger.Log(ex));
+                           }, ex => Logger.Log(ex)));
 
-            queueListChanges.AsCollectionObservable()
+            mStartSubscriptions.Add(queueListChanges.AsCollectionObservable()
                 .Where(q => q.Action == NotifyCollectionChangedAction.Remove)
                 .SelectMany(q => q.OldItems)
                 .Where(q => mMediaServerTypes.Contains(q.MediaServerType))
@@ -208,16 +211,16 @@ namespace Elderix.Routing.Common.Realtime
                                {
                                    Logger.Log(ex);
                                }
-                           }, ex => Logger.Log(ex));
+                           }, ex => Logger.Log(ex)));
 
             // A change to IsRealTime or to the in-queue workflow can change which queues qualify,
             // so the list is rebuilt.
-            queueListChanges.AsChildPropertyObservable()
+            mStartSubscriptions.Add(queueListChanges.AsChildPropertyObservable()
                 .Where(args => args.PropertyName == VoiceQueue.Properties.IsRealTime.Name || args.PropertyName == VoiceQueue.Properties.FKInQueueRoutingWorkflow.Name)
                 .Subscribe(args =>
                 {
                     UpdateQueueListForConversations();
-                });
+                }));
 
             // for every queue group in the system, add a monitor
             var queueGroups = mEntityCache.GetDevices<QueueGroup>(null);
@@ -225,7 +228,7 @@ namespace Elderix.Routing.Common.Realtime
 
             var queueGroupListChanges = mEntityCache.GetObservable<QueueGroup>();
 
-            queueGroupListChanges.AsCollectionObservable()
+            mStartSubscriptions.Add(queueGroupListChanges.AsCollectionObservable()
                 .Where(q => q.Action == NotifyCollectionChangedAction.Add)
                 .SelectMany(q => q.NewItems)
                 .Subscribe(q =>
@@ -235,9 +238,9 @@ namespace Elderix.Routing.Common.Realtime
                         AddQueueGroupNowMonitor(q);
                         return true;
                     });
-                }, ex => Logger.Log(ex));
+                }, ex => Logger.Log(ex)));
 
-            queueGroupListChanges.AsCollectionObservable()
+            mStartSubscriptions.Add(queueGroupListChanges.AsCollectionObservable()
                 .Where(q => q.Action == NotifyCollectionChangedAction.Remove)
                 .SelectMany(q => q.OldItems)
                 .Subscribe(q =>
@@ -251,7 +254,7 @@ namespace Elderix.Routing.Common.Realtime
                     {
                         Logger.Log(ex);
                     }
-                }, ex => Logger.Log(ex));
+                }, ex => Logger.Log(ex)));
 
             if(global::Elderix.Routing.Common.Properties.Settings.Default.AddAgentEmployeeMonitor)
             {
@@ -294,6 +297,9 @@ namespace Elderix.Routing.Common.Realtime
 							   }, ex => Logger.Log(ex));
 			
 
+                mStartSubscriptions.Add(mAcdConversationAddMonitorSubscription);
+                mStartSubscriptions.Add(mAcdConversationRemoveMonitorSubscription);
+
                 // add Agent State monitors
                 Logger.Log(this, Level.Info, "Getting Agent States");
                 // The dictionary is used as a set of media server types. Routing media services
@@ -327,7 +333,7 @@ namespace Elderix.Routing.Common.Realtime
 
                 // ensure that if an agent is added/removed to/from the list of Agents we manage the agent state monitors
 
-                agentListChanges.AsCollectionObservable()
+                mStartSubscriptions.Add(agentListChanges.AsCollectionObservable()
                     .Where(a => a.Action == NotifyCollectionChangedAction.Add)
                     .SelectMany(q => q.NewItems)
                     .Where(a => mediaTypes.ContainsKey(a.MediaServerType))
@@ -338,9 +344,9 @@ namespace Elderix.Routing.Common.Realtime
                              AddAgentStateMonitor(a);
                              return true;
                          });
-                     }, ex => Logger.Log(ex));
+                     }, ex => Logger.Log(ex)));
 
-                agentListChanges.AsCollectionObservable()
+                mStartSubscriptions.Add(agentListChanges.AsCollectionObservable()
                     .Where(a => a.Action == NotifyCollectionChangedAction.Remove)
                     .SelectMany(q => q.OldItems)
                     .Where(a => mediaTypes.ContainsKey(a.MediaServerType))
@@ -357,11 +363,12 @@ namespace Elderix.Routing.Common.Realtime
                                        Logger.Log(ex);
                                    }
 
-                               }, ex => Logger.Log(ex));
+                               }, ex => Logger.Log(ex)));
             }
             // Registers for connection notifications, so OnNext retries every monitor that failed
-            // while the server was unreachable.
-            ProviderManager.Subscribe(this);
+            // while the server was unreachable. Stop disposes the registration with the others.
+            var connectedSubscription = ProviderManager.Subscribe(this);
+            if (connectedSubscription != null) mStartSubscriptions.Add(connectedSubscription);
 
             // Started is set only after all monitors and subscriptions exist. Screen-pop events
             // that arrive earlier are ignored by the constructor's handler.
@@ -374,9 +381,10 @@ namespace Elderix.Routing.Common.Realtime
 
         public void Stop()
         {
-            // Stop only clears the flag; subscriptions and monitors stay. Calling Start again
-            // afterwards runs the full setup again.
+            // Stop clears the flag and disposes the change subscriptions made by Start; monitors
+            // stay. Calling Start again afterwards runs the full setup again.
             Started = false;
+            mStartSubscriptions.Clear();
         }
 
         public bool DoesConversationExist(string conversationId)
@@ -841,8 +849,11 @@ namespace Elderix.Routing.Common.Realtime
                         if (mClientDetailsToBeSent.ContainsKey(key))
                         {
                             var items = mClientDetailsToBeSent[key];
-                            list = items.ToList();
-                            items.Clear();
+                            lock (items)
+                            {
+                                list = items.ToList();
+                                items.Clear();
+                            }
                         }
                         if (list != null)
                         {
@@ -877,14 +888,10 @@ namespace Elderix.Routing.Common.Realtime
                         // with an empty PortDN, are discarded.
                         if (arg.NodeID > 0 && !string.IsNullOrEmpty(arg.PortDN))
                         {
-                            if (mClientDetailsToBeSent.ContainsKey(key))
+                            var items = mClientDetailsToBeSent.GetOrAdd(key, k => new List<ScreenPopEventArgs>());
+                            lock (items)
                             {
-                                mClientDetailsToBeSent[key].Add(arg);
-                            }
-                            else
-                            {
-                                mClientDetailsToBeSent.TryAdd(key,
-                                                              new List<ScreenPopEventArgs>() { arg });
+                                items.Add(arg);
                             }
                         }
                     }
@@ -964,7 +971,7 @@ namespace Elderix.Routing.Common.Realtime
         }
 
         /// <summary>
-        /// Returns true only when the visual-queue monitor was added. On false, the queue is held
+        /// Returns true when the monitors this setting calls for were added. On false, the queue is held
         /// for the reconnect retry.
         /// </summary>
         private bool AddVisualQueueMonitor(QueueBase queue)
@@ -975,9 +982,10 @@ namespace Elderix.Routing.Common.Realtime
                 var monitorManager = ProviderManager.GetMonitorManager();
                 if (monitorManager != null)
                 {
-                    // With AddIVQMonitor off or the connection down, success stays false. The
-                    // queue is then held for retry even though AddQueueNowMonitor below still
-                    // runs, so AddQueueNowMonitor runs again for this queue on reconnect.
+                    // With the connection down, success stays false. The queue is then held for
+                    // retry even though AddQueueNowMonitor below still runs, so
+                    // AddQueueNowMonitor runs again for this queue on reconnect. With
+                    // AddIVQMonitor off, the queue-now monitor alone counts as success.
                     if (Settings.Default.AddIVQMonitor && ProviderManager.IsConnected)
                     {
                         Logger.Log(this, Level.Debug, "Adding Queue conversation monitor for queue: Media: {0}, Reporting: {1}, Name: {2}",
@@ -987,6 +995,10 @@ namespace Elderix.Routing.Common.Realtime
                         UpdateQueueListForConversations();
                     }
                     monitorManager.AddQueueNowMonitor(queue.ID);
+                    if (!Settings.Default.AddIVQMonitor && ProviderManager.IsConnected)
+                    {
+                        success = true;
+                    }
                 }
             }
             catch (Exception ex)
@@ -1159,9 +1171,17 @@ namespace Elderix.Routing.Common.Realtime
 
         /// <summary>
         /// Rebuilds the set of queues watched for queued conversations from the current entity
-        /// cache.
+        /// cache. Calls are serialised, so each replaced collection is disposed exactly once.
         /// </summary>
         private void UpdateQueueListForConversations()
+        {
+            lock (mQueuedConversationsLock)
+            {
+                UpdateQueueListForConversationsLocked();
+            }
+        }
+
+        private void UpdateQueueListForConversationsLocked()
         {
             try
             {
@@ -1178,13 +1198,24 @@ namespace Elderix.Routing.Common.Realtime
                 IEnumerable<Guid> queueIds = mEntityCache.GetDevices<QueueBase>()
                     .Where(queue => queue.FKInQueueRoutingWorkflow != Guid.Empty)
                     .Where(queue => mMediaServerTypes.Contains(queue.MediaServerType))
-                    .Select(n => n.ID);
+                    .Select(n => n.ID)
+                    .ToList();
 
                 if (queueIds.Any())
                 {
+                    var previousConversations = mQueuedConversations as IDisposable;
                     mQueuedConversations = mRealTimeStateProvider.QueuedConversationsFor(queueIds);
-                    // The change subscription is created only once. Later refreshes replace the
-                    // collection without resubscribing.
+                    // Each refresh disposes the previous collection and its change subscription,
+                    // then subscribes to the new collection.
+                    if (mConversationChanges != null)
+                    {
+                        mConversationChanges.Dispose();
+                        mConversationChanges = null;
+                    }
+                    if (previousConversations != null && !ReferenceEquals(previousConversations, mQueuedConversations))
+                    {
+                        previousConversations.Dispose();
+                    }
                     if (mConversationChanges == null)
                     {
                         Logger.Log(this, Level.Debug, "getting Queued Conversations count is {0}", mQueuedConversations.Count());
@@ -1212,12 +1243,16 @@ namespace Elderix.Routing.Common.Realtime
                     Logger.Log(Level.Debug, "[{0}] - No Queues to Monitor for Conversation Changes.", this);
                     // When no queues qualify, the collection is cleared and the change stream is
                     // unsubscribed. A later refresh that finds queues subscribes again.
-                    mQueuedConversations = null;
                     if (mConversationChanges != null)
                     {
                         mConversationChanges.Dispose();
                         mConversationChanges = null;
                     }
+                    if (mQueuedConversations != null)
+                    {
+                        mQueuedConversations.Dispose();
+                    }
+                    mQueuedConversations = null;
                 }
             }
             catch (Exception ex)
