@@ -30,7 +30,7 @@ namespace Elderix.Routing.Common.Recording
             {
                 var language = mediaRecord.GetVariableData<int>("<<Language>>");
                 var lastRecordedFilename = mediaRecord.GetVariableData<string>("<<LastRecordingFilename>>");
-                if (lastRecordedFilename == null)
+                if (String.IsNullOrEmpty(lastRecordedFilename))
                     return;
                 // The recording is stopped before any file work, so the audio is written to disk
                 // before the move and the existence checks below.
