@@ -262,16 +262,18 @@ namespace Elderix.Routing.Common.Reporting.Data
 		{
 			try
 			{
-				var cts = new CancellationTokenSource(TimeSpan.FromSeconds(mWaitTime));
-				var ctsToken = cts.Token;
-
-				if (mProviderManager.IsConnected && ShouldProcess)
+				using (var cts = new CancellationTokenSource(TimeSpan.FromSeconds(mWaitTime)))
 				{
-					var t = Task.Run(() => a(), ctsToken);
-					// If the wait elapses, this returns false without throwing. The task keeps
-					// running and the method returns anyway; with mWaitTime = 5 the caller is
-					// released after about 5000 ms.
-					t.Wait(mWaitTime * 1000);
+					var ctsToken = cts.Token;
+
+					if (mProviderManager.IsConnected && ShouldProcess)
+					{
+						var t = Task.Run(() => a(), ctsToken);
+						// If the wait elapses, this returns false without throwing. The task keeps
+						// running and the method returns anyway; with mWaitTime = 5 the caller is
+						// released after about 5000 ms.
+						t.Wait(mWaitTime * 1000);
+					}
 				}
 			}
 			catch (Exception e)
@@ -301,15 +303,16 @@ namespace Elderix.Routing.Common.Reporting.Data
 			{
 				// The token is cancelled after mWaitTime seconds. That token both bounds the wait
 				// and cancels the task if it has not yet started.
-				var cts = new CancellationTokenSource(TimeSpan.FromSeconds(mWaitTime));
-
-				if (mProviderManager.IsConnected && ShouldProcess)
+				using (var cts = new CancellationTokenSource(TimeSpan.FromSeconds(mWaitTime)))
 				{
-					var t = Task.Run(() => a(), cts.Token);
-					// Throws OperationCanceledException once the token fires, so res keeps its
-					// default.
-					t.Wait(cts.Token);
-					res = t.Result;
+					if (mProviderManager.IsConnected && ShouldProcess)
+					{
+						var t = Task.Run(() => a(), cts.Token);
+						// Throws OperationCanceledException once the token fires, so res keeps its
+						// default.
+						t.Wait(cts.Token);
+						res = t.Result;
+					}
 				}
 			}
 			catch (Exception e)
