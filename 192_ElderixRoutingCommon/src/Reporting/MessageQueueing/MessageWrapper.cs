@@ -14,8 +14,17 @@ namespace Elderix.Routing.Common.Reporting.MessageQueueing
         public System.Messaging.Message CreateMessage( object request )
         {
             // The label is the request's ToString, which for reporting records lists every
-            // property.
-            return new System.Messaging.Message( request ) { Label = request.ToString(), Recoverable = Recoverable, Formatter = new System.Messaging.BinaryMessageFormatter() };
+            // property; when that is too long for a label, the request's type name is used.
+            var message = new System.Messaging.Message( request ) { Recoverable = Recoverable, Formatter = new System.Messaging.BinaryMessageFormatter() };
+            try
+            {
+                message.Label = request.ToString();
+            }
+            catch ( ArgumentException )
+            {
+                message.Label = request.GetType().FullName;
+            }
+            return message;
         }
 
         public MessageWrapper( bool recoverable )
