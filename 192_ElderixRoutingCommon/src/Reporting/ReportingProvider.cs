@@ -104,7 +104,7 @@ namespace Elderix.Routing.Common.Reporting
                 MessageQueueMedia = new MessageQueueWrapper(MessageQueueNames.RoutingMedia.GetStringValue(), null, new BinaryMessageFormatter());
                 // Listening starts only after authentication, since saving received entities goes
                 // through the configuration service.
-                Authentication.Instance.LoggedIn += (s, e) => { HookMsmqEvents(); };
+                Authentication.Instance.LoggedIn += OnLoggedIn;
             }
             catch (Exception ex)
             {
@@ -117,15 +117,24 @@ namespace Elderix.Routing.Common.Reporting
         }
 
         /// <summary>
-        /// This can run more than once, from LoggedIn and from InsertUpdateEntity. Each call adds
-        /// the handler again and calls ListenForMessages again.
+        /// This can be called more than once, from LoggedIn and from InsertUpdateEntity. Each call
+        /// restarts polling through ListenForMessages, while the handler stays attached only once.
         /// </summary>
         private void HookMsmqEvents()
         {
-            mRegisteredToMSMQ = true;
-            Logger.Log(Level.INFO, "ReportingProvider - Messages from MSMQ will be processed");
-            MessageQueueMedia.ReceiveMessage += MessageQueueMediaReceiveMessage;
-            MessageQueueMedia.ListenForMessages();
+            lock (mLockObject)
+            {
+                mRegisteredToMSMQ = true;
+                Logger.Log(Level.INFO, "ReportingProvider - Messages from MSMQ will be processed");
+                MessageQueueMedia.ReceiveMessage -= MessageQueueMediaReceiveMessage;
+                MessageQueueMedia.ReceiveMessage += MessageQueueMediaReceiveMessage;
+                MessageQueueMedia.ListenForMessages();
+            }
+        }
+
+        private void OnLoggedIn(object sender, EventArgs e)
+        {
+            HookMsmqEvents();
         }
         #endregion
 
@@ -836,10 +845,15 @@ namespace Elderix.Routing.Common.Reporting
         public void Dispose()
         {
             mRegisteredToMSMQ = false;
+            Authentication.Instance.LoggedIn -= OnLoggedIn;
+            mMessageQueueResetEvent.Set();
             if (Logger.ShouldLog(Level.DEBUG))
                 Logger.Log(Level.WARN, "ReportingProvider - Messages from MSMQ will NO longer be processed.");
-            MessageQueueMedia.ReceiveMessage -= MessageQueueMediaReceiveMessage;
-            MessageQueueMedia.Dispose();
+            if (MessageQueueMedia != null)
+            {
+                MessageQueueMedia.ReceiveMessage -= MessageQueueMediaReceiveMessage;
+                MessageQueueMedia.Dispose();
+            }
         }
 
         public void CallbackCallStarted(IMediaRecord mediaRecord)
@@ -1467,8 +1481,11 @@ namespace Elderix.Routing.Common.Reporting
                                 this, ex.ToString());
                             // This waits up to 3000 ms and then tries to save the same entity
                             // again. The configuration service being unreachable is the one
-                            // failure that is retried, and it is retried with no upper limit.
-                            mMessageQueueResetEvent.WaitOne(3000);
+                            // failure that is retried, and it is retried until Dispose is called.
+                            if (mMessageQueueResetEvent.WaitOne(3000))
+                            {
+                                return;
+                            }
                         }
                         catch (Exception ex)
                         {
