@@ -91,8 +91,13 @@ namespace Elderix.Routing.Common.Sms
                         {
                             return;
                         }
-                        // If the wait timed out, reading Result here blocks until the request
-                        // finishes. A null Result throws, and that exception is caught below.
+                        // A timed-out request is logged without waiting for it to finish. A null
+                        // Result throws, and that exception is caught below.
+                        if (!requestTask.IsCompleted)
+                        {
+                            Logger.Log(Level.Warning, "Timed out trying to abort the failed chat interaction in CloudLink");
+                            return;
+                        }
                         Logger.Log(Level.Warning, "HTTP status code {0} was returned when trying to abort the failed chat interaction in CloudLink", requestTask.Result.StatusCode);
                     }
                     catch (Exception ex)
@@ -181,12 +186,12 @@ namespace Elderix.Routing.Common.Sms
         {
             try
             {
-                // Body and BodyText both receive the same HTML-converted text. The room name is
-                // also stored as Ticket.
+                // Body receives the HTML-converted text and BodyText the original text. The room
+                // name is also stored as Ticket.
                 MsgRecord msgRecord = new MsgRecord(roomName)
                 {
                     Body = smsMessage.Body.Replace("\n", "<br>"),
-                    BodyText = smsMessage.Body.Replace("\n", "<br>"),
+                    BodyText = smsMessage.Body,
                     Folder = FolderNames.FailedRoute.ToString(),
                     Media = MediaType.SMS.ToString(),
                     To = smsMessage.To,
