@@ -300,13 +300,13 @@ namespace Elderix.Routing.Common.Speech
             // DayOfWeek runs from Sunday = 0 to Saturday = 6, so this gives "DayOfWeek_0.wav"
             // through "DayOfWeek_6.wav". Months use Month_1 to Month_12.
             int intValue = Convert.ToInt32(datetime.DayOfWeek);
-            var promptDay = PromptRecording.New(GenerateFilename(dayOfWeek + intValue.ToString()), language, PromptTypes.System);
+            var promptDay = PromptRecording.New(GenerateFilename(dayOfWeek + intValue.ToString()), language, PromptTypes.System, isMasked);
             intValue = datetime.Month;
-            var promptMonth = PromptRecording.New(GenerateFilename(monthOfYear + intValue.ToString()), language, PromptTypes.System);
+            var promptMonth = PromptRecording.New(GenerateFilename(monthOfYear + intValue.ToString()), language, PromptTypes.System, isMasked);
             intValue = datetime.Day;
-            var promptDay2 = PromptRecording.New(GenerateFilename(intValue.ToString()), language, PromptTypes.System);
+            var promptDay2 = PromptRecording.New(GenerateFilename(intValue.ToString()), language, PromptTypes.System, isMasked);
 
-            Logger.Log(Level.Info, token, string.Format("{0} - FormatDateTime [{1}] Language [{2}]", "pfTTSBase", datetime, language));
+            Logger.Log(Level.Info, token, string.Format("{0} - FormatDateTime [{1}] Language [{2}]", "pfTTSBase", isMasked ? "****" : datetime.ToString(), language));
 
             if (dateFormat != DateFormatType.None)
             {
