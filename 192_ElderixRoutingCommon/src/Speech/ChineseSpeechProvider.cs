@@ -245,10 +245,10 @@ namespace Elderix.Routing.Common.Speech
                 promptRecordingCollection.AddRange(ConvertTime(timespan.Minutes, language, c_MINUTE, IsFollowed, isMasked));
                 IsFollowed = true;
             }
-            else if (timespan.Minutes == 0 & roundToNearestMinute)
+            else if (timespan.Minutes == 0 & roundToNearestMinute && timespan.Hours == 0)
             {
                 // When rounding is on and the minutes are zero, one minute is spoken. This happens
-                // even if hours were spoken before it.
+                // only if no hours were spoken before it.
                 promptRecordingCollection.AddRange(ConvertTime(1, language, c_MINUTE, IsFollowed, isMasked));
             }
 
