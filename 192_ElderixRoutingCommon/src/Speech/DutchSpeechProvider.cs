@@ -289,6 +289,11 @@ namespace Elderix.Routing.Common.Speech
 
             List<IPromptMemberRecording> timeRecordings = new List<IPromptMemberRecording>();
 
+            if (roundToNearestMinute && timespan.Seconds >= 30)
+            {
+                timespan = timespan.Add(TimeSpan.FromMinutes(1));
+            }
+
             // hours
             if (timespan.Hours > 1)
             {
@@ -308,7 +313,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 timeRecordings.AddRange(ConvertTime(timespan.Minutes, language, c_MINUTE, isMasked));
             }
-            else if (timespan.Minutes == 0 && roundToNearestMinute)
+            else if (timespan.Minutes == 0 && timespan.Hours == 0 && roundToNearestMinute)
             {
                 timeRecordings.AddRange(ConvertTime(1, language, c_MINUTE, isMasked));
             }
