@@ -167,7 +167,7 @@ namespace Elderix.Routing.Common.Speech
                 prompt.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMasked));
             }
 
-            prompt.AddRange(ConvertNumber(integersPart, language, false));
+            prompt.AddRange(ConvertNumber(integersPart, language, isMasked));
 
             // The point word and the decimal snippets are added only when ConvertDecimals returned
             // something. Otherwise the value is read as a whole number.
@@ -222,7 +222,7 @@ namespace Elderix.Routing.Common.Speech
                 prompt.AddRange(ConvertTime(timespan.Minutes, language, c_MINUTE, preceededByOtherTimeValue, isMasked));
                 preceededByOtherTimeValue = true;
             }
-            else if (timespan.Minutes == 0 && roundToNearestMinute)
+            else if (timespan.Minutes == 0 && timespan.Hours == 0 && roundToNearestMinute)
             {
                 prompt.AddRange(ConvertTime(1, language, c_MINUTE, preceededByOtherTimeValue, isMasked));
             }
@@ -336,7 +336,7 @@ namespace Elderix.Routing.Common.Speech
 
             try
             {
-                tempPrompt = ConvertNumber(timeValue, language, preceededByOtherTimeValue);
+                tempPrompt = ConvertNumber(timeValue, language, isMasked);
                 tempPrompt.Add(PromptRecording.New(GenerateFilename(timeunit), language, PromptTypes.System, isMasked));
             }
             catch (Exception ex)
