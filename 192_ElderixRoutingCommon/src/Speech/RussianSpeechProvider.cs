@@ -77,9 +77,13 @@ namespace Elderix.Routing.Common.Speech
 
                     // The noun form follows the last digit of the group. A tail ending in 1 takes
                     // the singular, 2 to 4 take the "_1" form, and anything else takes the "_2"
-                    // form. For example, 3 000 000 reads with millions_1 and 5 000 000 with
-                    // millions_2.
-                    if (millionsTenth.EndsWith("1"))
+                    // form, except that tails 11 to 14 take the "_2" form. For example,
+                    // 3 000 000 reads with millions_1, and 5 000 000 and 12 000 000 with millions_2.
+                    if (millionsTenth.Length == 2 && millionsTenth[0] == '1')
+                    {
+                        output.AddRange(FormatNumber(language, millions, millionsTenth, c_MILLIONS_2));
+                    }
+                    else if (millionsTenth.EndsWith("1"))
                     {
                         output.AddRange(FormatNumber(language, millions, millionsTenth, c_MILLION));
                     }
@@ -87,14 +91,18 @@ namespace Elderix.Routing.Common.Speech
                     {
                         output.AddRange(FormatNumber(language, millions, millionsTenth, c_MILLIONS_1));
                     }
-                    else if (millionsTenth != "00" && millions != "0")
+                    else if (millionsTenth != "00" || millions != "0")
                     {
                         output.AddRange(FormatNumber(language, millions, millionsTenth, c_MILLIONS_2));
                     }
 
                     // Same form rule as millions. For example, 2 000 uses thousands_1, 1 000 uses
                     // the thousand prompt, and 7 000 uses thousands_2.
-                    if (thousandsTenth.EndsWith("1"))
+                    if (thousandsTenth.Length == 2 && thousandsTenth[0] == '1')
+                    {
+                        output.AddRange(FormatNumber(language, thousands, thousandsTenth, c_THOUSANDS_2));
+                    }
+                    else if (thousandsTenth.EndsWith("1"))
                     {
                         output.AddRange(FormatNumber(language, thousands, thousandsTenth, c_THOUSAND));
                     }
@@ -102,7 +110,7 @@ namespace Elderix.Routing.Common.Speech
                     {
                         output.AddRange(FormatNumber(language, thousands, thousandsTenth, c_THOUSANDS_1));
                     }
-                    else if (thousandsTenth != "00" && thousands != "0")
+                    else if (thousandsTenth != "00" || thousands != "0")
                     {
                         output.AddRange(FormatNumber(language, thousands, thousandsTenth, c_THOUSANDS_2));
                     }
@@ -146,7 +154,7 @@ namespace Elderix.Routing.Common.Speech
                 {
                     output.Add(PromptRecording.New(GenerateFilename(c_HUNDRED), language, PromptTypes.System));
                 }
-                if (hundreds.EndsWith("2") || hundreds.EndsWith("3") || hundreds.EndsWith("4"))
+                else if (hundreds.EndsWith("2") || hundreds.EndsWith("3") || hundreds.EndsWith("4"))
                 {
                     output.Add(PromptRecording.New(GenerateFilename(c_HUNDREDS_1), language, PromptTypes.System));
                 }
@@ -199,10 +207,10 @@ namespace Elderix.Routing.Common.Speech
             var input_integers = GetIntegers(number);
             var input_decimals = ConvertDecimals(number, 2, language);
 
-            // Adds the negative prompt here only when the integer part is zero or there are
-            // decimals to read. The zero case covers values like -0.5, whose integer part of 0
+            // Adds the negative prompt here for every negative value, since the integer part has
+            // lost its sign. This covers values like -0.5, whose integer part of 0
             // carries no sign of its own.
-            if ((input_integers == 0 || (input_decimals != null && input_decimals.Count > 0)) && negative)
+            if (negative)
             {
                 output.Add(PromptRecording.New(GenerateFilename(c_NEGATIVE), language, PromptTypes.System, isMasked));
             }
@@ -270,10 +278,15 @@ namespace Elderix.Routing.Common.Speech
                 }
                 else
                 {
-                    // Other currencies follow the last-digit rule. An amount ending in 1 takes the
-                    // singular, 2 to 4 take "_1", and anything else takes "_2". For example, 21
+                    // Other currencies follow the last-digit rule. Apart from 11 to 14, which take
+                    // "_2", an amount ending in 1 takes the singular, 2 to 4 take "_1", and
+                    // anything else takes "_2". For example, 21
                     // takes the singular, 23 takes "_1" and 25 takes "_2".
-                    if (input_integers.ToString().EndsWith("1"))
+                    if (input_integers % 100 >= 11 && input_integers % 100 <= 14)
+                    {
+                        currencyUnitsVoiceRecording = PromptRecording.New(GenerateFilename(currencyUnitName + "_2"), language, PromptTypes.System, isMasked);
+                    }
+                    else if (input_integers.ToString().EndsWith("1"))
                     {
                         currencyUnitsVoiceRecording = PromptRecording.New(GenerateFilename(currencyUnitName + c_SINGULAR), language, PromptTypes.System, isMasked);
                     }
@@ -293,7 +306,11 @@ namespace Elderix.Routing.Common.Speech
                 // neither picked nor read.
                 if (currencyFractionalName != string.Empty)
                 {
-                    if (input_decimals.ToString().EndsWith("1"))
+                    if (input_decimals % 100 >= 11 && input_decimals % 100 <= 14)
+                    {
+                        currencyCentsVoiceRecording = PromptRecording.New(GenerateFilename(currencyFractionalName + "_2"), language, PromptTypes.System, isMasked);
+                    }
+                    else if (input_decimals.ToString().EndsWith("1"))
                     {
                         currencyCentsVoiceRecording = PromptRecording.New(GenerateFilename(currencyFractionalName + c_SINGULAR), language, PromptTypes.System, isMasked);
                     }
@@ -351,11 +368,11 @@ namespace Elderix.Routing.Common.Speech
 
             var output = new System.Collections.Generic.List<IPromptMemberRecording>();
 
-            // Hours above 1 pick their form by last digit. Exactly 1 uses the singular hour
-            // prompt, and 0 hours are not read.
+            // Hours above 1 pick their form by last digit, 12 to 14 taking the "_2" form.
+            // Exactly 1 uses the singular hour prompt, and 0 hours are not read.
             if (timespan.Hours > 1)
             {
-                if (timespan.Hours.ToString().EndsWith("2") || timespan.Hours.ToString().EndsWith("3") || timespan.Hours.ToString().EndsWith("4"))
+                if ((timespan.Hours < 12 || timespan.Hours > 14) && (timespan.Hours.ToString().EndsWith("2") || timespan.Hours.ToString().EndsWith("3") || timespan.Hours.ToString().EndsWith("4")))
                 {
                     output.AddRange(ConvertTime(timespan.Hours, language, c_HOURS_1, isMasked));
                 }
@@ -371,7 +388,7 @@ namespace Elderix.Routing.Common.Speech
 
             if (timespan.Minutes > 1)
             {
-                if (timespan.Minutes.ToString().EndsWith("2") || timespan.Minutes.ToString().EndsWith("3") || timespan.Minutes.ToString().EndsWith("4"))
+                if ((timespan.Minutes < 12 || timespan.Minutes > 14) && (timespan.Minutes.ToString().EndsWith("2") || timespan.Minutes.ToString().EndsWith("3") || timespan.Minutes.ToString().EndsWith("4")))
                 {
                     output.AddRange(ConvertTime(timespan.Minutes, language, c_MINUTES_1, isMasked));
                 }
@@ -384,7 +401,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 output.AddRange(ConvertTime(timespan.Minutes, language, c_MINUTE, isMasked));
             }
-            else if (timespan.Minutes == 0 & roundToNearestMinute)
+            else if (timespan.Minutes == 0 & roundToNearestMinute && timespan.Hours == 0)
             {
                 output.AddRange(ConvertTime(1, language, c_MINUTE, isMasked));
             }
@@ -395,7 +412,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 if (timespan.Seconds > 1)
                 {
-                    if (timespan.Seconds.ToString().EndsWith("2") || timespan.Seconds.ToString().EndsWith("3") || timespan.Seconds.ToString().EndsWith("4"))
+                    if ((timespan.Seconds < 12 || timespan.Seconds > 14) && (timespan.Seconds.ToString().EndsWith("2") || timespan.Seconds.ToString().EndsWith("3") || timespan.Seconds.ToString().EndsWith("4")))
                     {
                         output.AddRange(ConvertTime(timespan.Seconds, language, c_SECONDS_1, isMasked));
                     }
