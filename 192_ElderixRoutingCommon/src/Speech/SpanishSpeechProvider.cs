@@ -305,9 +305,12 @@ namespace Elderix.Routing.Common.Speech
                 }
                 else
                 {
-                    // Other hundreds always use the masculine "00m" file, so 300 plays "300m" for
-                    // every gender.
-                    recordings.Add(PromptRecording.New(GenerateFilename(hundreds + "00m"), language, PromptTypes.System));
+                    // Other hundreds use the gendered hundreds suffix, so 300 plays "300m" or
+                    // "300f". The feminine file is used only where one exists, and never before
+                    // a million, which is masculine.
+                    if (sGenderHundreds == "f" && (unitTag == c_MILLION || !Words.GetInstance.HasFeminine(hundreds + "00", language)))
+                        sGenderHundreds = "m";
+                    recordings.Add(PromptRecording.New(GenerateFilename(hundreds + "00" + sGenderHundreds), language, PromptTypes.System));
                 }
             }
             // A group of "0" or "00" adds no number words, so zero groups are skipped silently.
@@ -459,7 +462,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 recordings.AddRange(ConvertTime(timespan.Minutes, language, c_MINUTE, isMasked));
             }
-            else if (timespan.Minutes == 0 & roundToNearestMinute)
+            else if (timespan.Minutes == 0 & roundToNearestMinute && timespan.Hours == 0)
             {
                 recordings.AddRange(ConvertTime(1, language, c_MINUTE, isMasked));
             }
