@@ -88,6 +88,12 @@ namespace Elderix.Routing.Common.Speech
             // fits in a TimeSpan, so this line cannot overflow; a range check here would have to
             // be added explicitly.
             TimeSpan time = new TimeSpan(0, 0, seconds);
+            // The language providers drop the seconds when rounding, so the span is rounded to
+            // whole minutes here: 2:59 is read as three minutes, 2:29 as two.
+            if (roundToNearestMinute)
+            {
+                time = TimeSpan.FromMinutes(Math.Round(time.TotalMinutes, MidpointRounding.AwayFromZero));
+            }
 
             // Any exception from a language provider is logged and swallowed. The caller then gets
             // whatever the list holds, normally an empty list, and never sees the exception.
@@ -163,7 +169,7 @@ namespace Elderix.Routing.Common.Speech
                 // Only the French, Spanish, Italian and Portuguese providers take the gender. For
                 // every other language the gender is logged here but has no effect on the prompts.
                 Logger.Log(this, Level.Informational, string.Format("{0} - FormatNumber [{1}] Language [{2}] Gender [{3}]", this,
-                    number, language, gender));
+                    isMasked ? (object)"****" : number, language, gender));
 
                 switch (language)
                 {
@@ -238,10 +244,10 @@ namespace Elderix.Routing.Common.Speech
 
             try
             {
-                // Unlike the int overload, this message also records isMasked. That lets a masked
-                // value be told apart in the log even though the value itself is still written.
+                // Unlike the int overload, this message also records isMasked. A masked value is
+                // written as "****".
                 Logger.Log(this, Level.Informational, string.Format("{0} - FormatNumber [{1}] Language [{2}] Gender [{3}] IsMasked [{4}]", this,
-                    number, language, gender, isMasked));
+                    isMasked ? (object)"****" : number, language, gender, isMasked));
 
                 switch (language)
                 {
@@ -311,7 +317,7 @@ namespace Elderix.Routing.Common.Speech
             try
             {
                 Logger.Log(this, Level.Informational, string.Format("{0} - FormatNumber [{1}] Language [{2}] IsMasked [{3}]", this,
-                    datetime, language, isMasked));
+                    isMasked ? (object)"****" : datetime, language, isMasked));
 
                 // Only Spanish Mexico and Italian use a language-specific date provider. Spanish,
                 // all other listed languages and the default all use the shared base conversion
@@ -442,7 +448,7 @@ namespace Elderix.Routing.Common.Speech
             try
             {
                 Logger.Log(Level.Informational, string.Format("{0} - FormatCurrency [{1}] Language [{2}] Currency [{3}&{4}]", this,
-                    number, language, dollars, cents));
+                    variable.MaskType != VariableMaskType.NoMask ? (object)"****" : number, language, dollars, cents));
 
                 // Masking is derived from the variable's mask type rather than passed in. Any mask
                 // type other than None counts as masked.
