@@ -253,7 +253,15 @@ namespace Elderix.Routing.Common.SyncFiles
                 if (!jaltaRen.BAL.Settings.Common.IsServer)
                 {
                     Logger.Log(this, Level.Info, "Clearing remote client workflow folders...");
-                    Directory.Delete(SettingsServerWrapper.WorkflowCompiledDir, true);
+                    try
+                    {
+                        if (Directory.Exists(SettingsServerWrapper.WorkflowCompiledDir))
+                            Directory.Delete(SettingsServerWrapper.WorkflowCompiledDir, true);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.Log(ex);
+                    }
                     Directory.CreateDirectory(SettingsServerWrapper.WorkflowCompiledDir);
                     Logger.Log(this, Level.Info, "Done clearing remote client workflow folders");
                 }
@@ -279,6 +287,8 @@ namespace Elderix.Routing.Common.SyncFiles
             Logger.Log(this, Level.Info, "RestoreComplete event received");
             this.ClearFolders().ContinueWith(a =>
             {
+                if (a.IsFaulted)
+                    Logger.Log(a.Exception);
                 SyncFolders();
             });
         }
