@@ -42,6 +42,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions
 
         public void SubscribeToAcdRouterConversationEvents(string conversationId)
         {
+            this.mRoutingEventsSubscription?.Dispose();
             mRoutingEventsSubscription = this.mConversationRouter.ConversationStateChanged.Where(call => call.ConversationId == conversationId).Subscribe(conversation =>
             {
                 lock (mCollectionLock)
@@ -53,6 +54,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions
 
         public void SubscribeToAcdRouterConversationEvents(Guid workflowInstanceId)
         {
+            this.mRoutingEventsSubscription?.Dispose();
             mRoutingEventsSubscription = this.mConversationRouter.ConversationStateChanged.Where(call => call.WorkflowId == workflowInstanceId).Subscribe(conversation =>
             {
                 lock (mCollectionLock)
@@ -74,7 +76,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions
 
         public IObservable<ConversationManagerEvent> ConversationStateChanged => this.mConversationRouter.ConversationStateChanged;
 
-        public IObservable<ConversationManagerState> ConversationManagerStateChanged { get; private set; }
+        public IObservable<ConversationManagerState> ConversationManagerStateChanged => this.mConversationRouter.ConversationManagerStateChanged;
 
         public bool ProcessingConversations => this.mConversationRouter.ProcessingConversations;
 
