@@ -189,6 +189,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions.Tracking
         public virtual Task Start()
         {
             var taskCompletionSource = new TaskCompletionSource<bool>(true);
+            taskCompletionSource.SetResult(true);
             return taskCompletionSource.Task;
         }
 
