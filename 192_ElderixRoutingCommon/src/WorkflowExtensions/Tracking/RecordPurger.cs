@@ -211,7 +211,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions.Tracking
             // The date is written in an unseparated yyyyMMdd form, which SQL Server reads the same
             // way under any language or DATEFORMAT setting. The comparison drops fractional
             // seconds.
-            var sql = string.Format("DELETE FROM [dbo].[EventTrackingRecords] WHERE EventTime < '{0}'", purgeAllOlder.ToString(SqlDateTimeFormat));
+            var sql = string.Format("DELETE FROM [dbo].[EventTrackingRecords] WHERE EventTime < '{0}'", purgeAllOlder.ToString(SqlDateTimeFormat, System.Globalization.CultureInfo.InvariantCulture));
             
             Logger.Log(Level.Info, "Executing PurgeTrackingRecordsOlderThan SQL: {0}", sql);
 
