@@ -189,15 +189,17 @@ namespace Elderix.Routing.Common.WorkflowExtensions.Tracking
                 Entry(routerStateRecord).State = routerStateRecord.Id == 0
                                                            ? EntityState.Added
                                                            : EntityState.Modified;
-                // Every failure, not only a missing row, is logged at Info level and swallowed.
+                // A failure is logged and swallowed, and the record is detached from the context.
                 SaveChanges();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 string conversationId = routerStateRecord == null ? "Null" : routerStateRecord.ConversationId;
-                Logger.Log(Level.Info,
-                           "Tried to update row with conversationId [{0}] but the row wasn't there (or there were multiplerows with the same conversationId. It can be a normal case that this record doesn't exist however.",
-                           conversationId);
+                if (routerStateRecord != null)
+                    Entry(routerStateRecord).State = EntityState.Detached;
+                Logger.Log(this, Level.Error,
+                           "Failed to insert or update router state record with conversationId [{0}]: {1}",
+                           conversationId, ex);
             }
         }
 
@@ -246,11 +248,11 @@ namespace Elderix.Routing.Common.WorkflowExtensions.Tracking
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                Logger.Log(Level.Info,
-                           "Tried to delete row with conversationId [{0}] but the row wasn't there (or there were multiplerows with the same conversationId. It can be a normal case that this record doesn't exist however.",
-                           conversationId);
+                Logger.Log(this, Level.Error,
+                           "Failed to delete router state record(s) with conversationId [{0}]: {1}",
+                           conversationId, ex);
             }
         }
 
