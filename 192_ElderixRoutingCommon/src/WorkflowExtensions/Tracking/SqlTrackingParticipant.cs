@@ -55,7 +55,7 @@ namespace Elderix.Routing.Common.WorkflowExtensions.Tracking
 
             TrackingExtensions.SetupFullTrackingProfile(this);
             // Start finishes synchronously, so it returns an already completed task.
-            return new TaskCompletionSource<bool>(true).Task;
+            return Task.FromResult(true);
         }
 
         /// <summary>
@@ -82,7 +82,10 @@ namespace Elderix.Routing.Common.WorkflowExtensions.Tracking
                         var tableName = context.GetTableName<EventTrackingRecord>();
                         // The new connection is closed, so BulkLoad opens it and then disposes of
                         // it when the copy ends.
-                        new SqlConnection(ZenvafenRoutingDbTracker.ConnectionString).BulkLoad(trackingRecords, tableName);
+                        using (var connection = new SqlConnection(ZenvafenRoutingDbTracker.ConnectionString))
+                        {
+                            connection.BulkLoad(trackingRecords, tableName);
+                        }
                     }
                 }
                 catch (Exception ex)
