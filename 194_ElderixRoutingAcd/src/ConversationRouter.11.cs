@@ -423,8 +423,8 @@ namespace Elderix.Routing.Acd
                         foreach (var tpConversation in tpCurrentSuspectConversationToInqueueAndInList.Values)
                         {
                             // The in-queue loop runs first and shares the counter with the dequeue
-                            // loop. Once the in-queue loop reaches the cap, the dequeue loop still
-                            // removes one entry before it breaks.
+                            // loop. Once the in-queue loop reaches the cap, the dequeue loop
+                            // removes nothing.
                             this.ConversationLog(Level.Warn, tpConversation.ConversationId, "Conversation is missing from Enterprise Server.");
 
                             //ES does not have a queued call that we do so send up the Queued state again to the server
@@ -455,6 +455,10 @@ namespace Elderix.Routing.Acd
                         //Synch conversations that we have but server does not
                         foreach (var tpConversation in tpCurrentSuspectCallsToDequeueAndInList)
                         {
+                            if (tpNumberOfConversationsSynced >= AcdRouterSettings.Default.EnterpriseMaxConversationSync)
+                            {
+                                break;
+                            }
                             this.ConversationLog(Level.Warn, tpConversation.Value.ConversationId, "Conversation will be removed from the IVQ lists. It no longer exists in the router");
 
                             /* Enterprise no longer recognizes this queued conversation id. */
