@@ -69,8 +69,8 @@ namespace Elderix.Routing.Acd
         /// </summary>
         private void ProcessQueuedItem(AcdConversation call, Dictionary<AcdConversation, AcdConversation> callsToBeDequeued)
         {
-            // Tracks whether the no-agents path has already released the conversation lock, so
-            // that the finally block releases it at most once per call.
+            // Tracks whether the conversation lock is not held (never acquired, or already released
+            // by the no-agents path), so that it is released at most once and only if acquired.
             bool lockReleased = false;
             try
             {
@@ -80,6 +80,7 @@ namespace Elderix.Routing.Acd
                 // after the warning below.
                 if (!call.ConversationLock.Wait(TimeSpan.FromSeconds(10)))
                 {
+                    lockReleased = true;
                     ConversationLogExtensions.ConversationLog(this, Level.Warning, call.ConversationId, "*********** Conversation Lock Timed Out! Will continue to process conversation. ***********");
                 }
 
@@ -155,7 +156,8 @@ namespace Elderix.Routing.Acd
                         // first to let them take the conversation lock without waiting on this
                         // pass. Setting lockReleased keeps the finally block from releasing a
                         // second time.
-                        call.ConversationLock.Release();
+                        if (!lockReleased)
+                            call.ConversationLock.Release();
                         lockReleased = true;
 
                         //No route agent action ... this was the case when the call was not
