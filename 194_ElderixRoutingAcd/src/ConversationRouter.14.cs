@@ -517,7 +517,7 @@ namespace Elderix.Routing.Acd
                 }
 
                 //only expire so many
-                if (conversationToExpireCount++ > AcdRouterSettings.Default.MaxConversationsToExpire)
+                if (++conversationToExpireCount >= AcdRouterSettings.Default.MaxConversationsToExpire)
                 {
                     Logger.Log(this, Level.Info, "Skipping the rest of the audits because we've reached our max of [{0}]", AcdRouterSettings.Default.MaxConversationsToExpire);
                     break;
