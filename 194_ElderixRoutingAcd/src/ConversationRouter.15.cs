@@ -106,10 +106,11 @@ namespace Elderix.Routing.Acd
                 ELRARIOQueueDevice queue = mDeviceMgr.GetQueueByPKey(newQueueId);
                 if (queue != null)
                 {
-                    // With maintainPriority the conversation takes the target queue's priority,
-                    // otherwise it gets -1. The destination string is replaced by the queue's dial
+                    // With maintainPriority the conversation keeps the priority of the queue it
+                    // was in, otherwise it gets -1. The destination string is replaced by the queue's dial
                     // string so voice transfers address the queue.
-                    conversation.Priority = maintainPriority ? queue.Priority : -1;
+                    ELRARIOQueueDevice fromQueue = mDeviceMgr.GetQueueByPKey(originalQueue);
+                    conversation.Priority = maintainPriority && fromQueue != null ? fromQueue.Priority : -1;
                     destination = queue.Diablable;
                 }
                 else
