@@ -144,10 +144,17 @@ namespace Elderix.Routing.Acd
                         // the database.
                         mRouterStartedAt = DateTime.Now;
 
-                        GetActiveConversationsFromDb(mRouterStartedAt);
+                        try
+                        {
+                            GetActiveConversationsFromDb(mRouterStartedAt);
 
-                        //Reject all ringing conversations
-                        await DeclineAllRingingConversations();
+                            //Reject all ringing conversations
+                            await DeclineAllRingingConversations();
+                        }
+                        catch (Exception e)
+                        {
+                            jaltaRen.Framework.Common.Logging.Logger.Log(this, e);
+                        }
 
                         //Requeue active conversations in seperate thread so we don't block
                         if (mRetrievedActiveConversations)
@@ -543,7 +550,7 @@ namespace Elderix.Routing.Acd
                         // the retry flag is off.
                         OfferToAgent(conversation.ConversationId, message.AgentId, false, true).Wait();
                     }
-                });
+                }).LogExceptions();
                 #endregion
             }
             else
