@@ -158,8 +158,8 @@ namespace Elderix.Routing.Acd
                     Logger.Log(Level.Error, "ConversationRouter::OfferToAgent::MediaProviderCallAbandonedException: Unable to offer call to agent: {0}; Message: {1}", agent, ex);
 
                     // The return value is discarded.
-                    mEntityCache.GetDevice<Agent>(agentId);
-                    var employeeLineUri = mConfigProvider.GetLineUriByAgent(agentId);
+                    mEntityCache.GetDevice<Agent>(agent.PKey);
+                    var employeeLineUri = mConfigProvider.GetLineUriByAgent(agent.PKey);
                     var isActiveLeg = item.VoiceConversationSession.CallLegExists(item.VoiceConversationSession.OtherPartyCallId);
 
                     // A release from the agent's own line while the other leg still exists counts
