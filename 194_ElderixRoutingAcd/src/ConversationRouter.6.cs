@@ -249,7 +249,7 @@ namespace Elderix.Routing.Acd
                 if (isQueueDn)
                 {
                     originateResponseReason = OriginateResponseReason.SupervisorDNInvalid;
-                    Logger.Log(Level.Warn, "{0} - Performing Silent Monitor on CallLegID [{1}] failed - SupervisorDialable [{2}] is a queue", message.ConversationId, this, message.SupervisorDialable);
+                    Logger.Log(this, Level.Warn, "{0} - Performing Silent Monitor on CallLegID [{1}] failed - SupervisorDialable [{2}] is a queue", message.ConversationId, ac.ConversationId, message.SupervisorDialable);
                     return;
                 }
 
