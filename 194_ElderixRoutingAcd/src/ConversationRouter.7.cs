@@ -557,8 +557,9 @@ namespace Elderix.Routing.Acd
             {
                 //For PFWRR-4301: Route call task may fail to request resync if device manager was not initialized yet. Delay this task to avoid related error logging.
                 mTasksWaitingForDeviceMgrInit.Enqueue(new Task(() => { RunInqueueWorkflow(conversationId, inQueueEventCause, mediaRecord, mDeviceMgr.GetQueueByPKey(queueId)).LogExceptions(); }));
-                // Only the first caller starts the waiting loop. Later callers only enqueue their
-                // work. The flag is never reset in this code.
+                // Only the first caller starts the waiting loop. Later callers enqueue their work
+                // and drain the queue themselves if the wait is already over. The flag is never
+                // reset in this code.
                 if (!mPendingDeviceMgrInit)
                 {
                     mPendingDeviceMgrInit = true;
@@ -591,6 +592,14 @@ namespace Elderix.Routing.Acd
                             task.RunSynchronously();
                         }
                     });
+                }
+                else if (mRouterReady || mFailedToWaitForDeviceMgrInit)
+                {
+                    Task task;
+                    while (mTasksWaitingForDeviceMgrInit.TryDequeue(out task))
+                    {
+                        task.RunSynchronously();
+                    }
                 }
             }
         }
