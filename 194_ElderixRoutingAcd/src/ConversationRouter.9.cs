@@ -227,8 +227,8 @@ namespace Elderix.Routing.Acd
                                     catch (Exception e)
                                     {
                                         // A failure is logged and the loop moves on to the next
-                                        // record. The exception detail is not written to the log.
-                                        Logger.Log(this, Level.Warn, "Unable to re-queue conversation: {0}, skipping it and going on to the next...", c.Item1.ConversationId);
+                                        // record. The exception detail is written to the log.
+                                        Logger.Log(this, Level.Warn, "Unable to re-queue conversation: {0}, skipping it and going on to the next... Exception: {1}", c.Item1.ConversationId, e.ToString());
                                     }
                                 }
                                 
@@ -307,6 +307,14 @@ namespace Elderix.Routing.Acd
             if (retryCount >= 10)
                 this.ConversationLog(Level.Warn, item.ConversationId, "Conversation is not the highest priority conversation associated to Employee: [{0}]. The router has timed out waiting for higher priority conversations to be offered to agents. The router will offer this conversation to agent: [{1}] out of priority sequence.", agent.GetAssocEmployee() != null ? agent.GetAssocEmployee().ToString() : "???", agent);
 
+            var assocEmployee = agent.GetAssocEmployee();
+            if (assocEmployee == null)
+            {
+                this.ConversationLog(Level.Error, item.ConversationId, "There is no employee associated with agent: [{0}]. Cannot offer conversation to agent! Item ID: {1}", agent, item);
+                mItemStateChangedSubject.OnNext(new ConversationManagerEvent(item.WorkflowId, item.CurrentActivityId, item.ConversationId, Guid.Empty, AcdRouterConversationState.ItemError, TimeManager.CurrentTime, item.Picked));
+                return false;
+            }
+
             // The agent and the item are both marked as ringing before the offer is published, and
             // the item is taken out of its queue's call list, so a later queue scan does not offer
             // it again.
@@ -342,9 +350,8 @@ namespace Elderix.Routing.Acd
             {
                 mCounterHelper.Increment(GeneralRoutingCounters.SuccessfulRouteCount);
             }
-            // GetAssocEmployee() is dereferenced here without a null check, unlike the log message
-            // above, which tolerates a null employee.
-            var agentWorkflowId = RunAgentWorkflow(msg.MessageID, mConversationMgr.GetMediaRecord(msg.MessageID), agent.GetAssocEmployee().PKey, item.VoiceActions, item.QueueId);
+            // The associated employee was checked for null before the offer was published.
+            var agentWorkflowId = RunAgentWorkflow(msg.MessageID, mConversationMgr.GetMediaRecord(msg.MessageID), assocEmployee.PKey, item.VoiceActions, item.QueueId);
             item.AgentWorkflowId = agentWorkflowId;
             return true;
 
@@ -369,7 +376,7 @@ namespace Elderix.Routing.Acd
                         if (conversation.Priority < item.Priority ||
                             ((offeredConversationQueueDevice != null && reservedOfferedConversationQueueDevice != null && reservedOfferedConversationQueueDevice.Priority < offeredConversationQueueDevice.Priority) ||
                             ((conversation.Priority != -1 && item.Priority != -1 && conversation.Priority == item.Priority ||
-                             (offeredConversationQueueDevice != null && reservedOfferedConversationQueueDevice != null && reservedOfferedConversationQueueDevice.Priority == offeredConversationQueueDevice.Priority && conversation.TimeQueued < item.TimeQueued)))))
+                             (offeredConversationQueueDevice != null && reservedOfferedConversationQueueDevice != null && reservedOfferedConversationQueueDevice.Priority == offeredConversationQueueDevice.Priority)) && conversation.TimeQueued < item.TimeQueued)))
                         {
                             isNextReservedOfferedConversation = false;
                             break;
