@@ -299,8 +299,8 @@ namespace Elderix.Routing.Acd
 		/// <summary>
 		/// Places a media record's conversation into the queue named by its &lt;&lt;QueueId&gt;&gt;
 		/// variable. It either updates an existing router conversation or creates a new one, and it
-		/// sends a deliver-to-queue event when the cause calls for one. It returns false only when
-		/// validation fails.
+		/// sends a deliver-to-queue event when the cause calls for one. It returns false when
+		/// validation fails or when queuing throws.
 		/// </summary>
 		public bool QueueConversation(Guid workflowId, IMediaRecord mediaRecord)
 		{
@@ -499,7 +499,7 @@ namespace Elderix.Routing.Acd
 			catch (Exception ex)
 			{
 				this.ConversationLog(GetConversationIdSafe(mediaRecord), ex);
-				return true;
+				return false;
 			}
 			finally
 			{
