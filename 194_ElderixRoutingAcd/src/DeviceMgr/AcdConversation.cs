@@ -439,7 +439,8 @@ namespace Elderix.Routing.Acd.DeviceMgr
         /// </summary>
         public void RegisterDisposable(IDisposable item) {
             if ( item != null )
-                mDisposables.Add (item);
+                lock (mSync)
+                    mDisposables.Add (item);
         }
     }
 }
