@@ -195,10 +195,9 @@ namespace Elderix.Routing.Acd.DeviceMgr
                     }
                     else
                     {
-                        // A new conversation ignores workflowId, queueId and eState. It starts as
-                        // Waiting, with empty GUIDs and a state-change time of now. Only an
-                        // existing conversation takes the values that were passed in.
-                        conversation = new AcdConversation(Guid.Empty, caseId, conversationId, Guid.Empty, AcdConversationState.Waiting, dtTimeCreated, DateTimeOffset.Now, mediaRecord);
+                        // A new conversation takes the values that were passed in, like an
+                        // existing one.
+                        conversation = new AcdConversation(workflowId, caseId, conversationId, queueId, eState, dtTimeCreated, dtTimeOfLastStateChange, mediaRecord);
                         AddConversation(conversation);
                     }
                 }
@@ -473,8 +472,8 @@ namespace Elderix.Routing.Acd.DeviceMgr
             if (acdConv == null)
             {
                 acdConv = GetConversation(agentLegCallId);
-                // VoiceConversationSession is dereferenced without a null check here.
-                if (acdConv != null && acdConv.VoiceConversationSession.IsInConference)
+                // A conversation without a voice session yields an empty string.
+                if (acdConv != null && acdConv.VoiceConversationSession != null && acdConv.VoiceConversationSession.IsInConference)
                 {
                     agentCallID = acdConv.VoiceConversationSession.CallId;
                 }
@@ -506,9 +505,8 @@ namespace Elderix.Routing.Acd.DeviceMgr
                 foreach (var conversation in conversations)
                 {
                     // This looks for another conversation whose ToUri equals the given caller URI.
-                    // Sessions that are not Freeswitch sessions cast to null and throw, which is
-                    // caught below, so the method returns null.
-                    if (conversation.VoiceConversationSession != null && conversation.ConversationId != callId && fromURI == (conversation.VoiceConversationSession as FreeswitchAudioVideoCallSession).ToUri)
+                    // Sessions that are not Freeswitch sessions are skipped.
+                    if (conversation.VoiceConversationSession is FreeswitchAudioVideoCallSession fsSession && conversation.ConversationId != callId && fromURI == fsSession.ToUri)
                     {
                         Logger.Log(this, Level.Info, "Customer leg found [{0}]", conversation.VoiceConversationSession.CallId);
                         return conversation;
