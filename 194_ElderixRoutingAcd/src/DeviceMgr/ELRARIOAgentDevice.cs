@@ -307,8 +307,9 @@ namespace Elderix.Routing.Acd.DeviceMgr
             // unchanged. RemoveCall restores the lists from Available.
             UpdateAgentStateLists(false);
 
-            // If a timer already exists for this id, TryAdd fails and the new schedule keeps
-            // running with no handle to dispose, so it will still fire.
+            // Any timer already registered for this id is stopped first, so the new schedule
+            // replaces it and its handle is kept for disposal.
+            StopRequeueTimer(conversation.ConversationId);
             this.mRequeueTimer.TryAdd(conversation.ConversationId, mScheduler.Schedule(conversation.RequeueTime, () =>
                                 {
                                     Logger.Log(Level.Info, "The conversation [{0}] has been ringing for more than [{1}] against agent: [{2}]. Requeueing it ..", conversation, conversation.RequeueTime, this);
