@@ -412,9 +412,8 @@ namespace Elderix.Routing.Acd.DeviceMgr
         {
             lock (mSync)
             {
-                // Select is deferred, so mAgents is enumerated after the lock has been released. A
-                // concurrent change may throw while the caller iterates.
-                return mAgents.Values.Select(m => m.Agent);
+                // The agents are copied while the lock is held, so the caller iterates a snapshot.
+                return mAgents.Values.Select(m => m.Agent).ToList();
             }
         }
 
