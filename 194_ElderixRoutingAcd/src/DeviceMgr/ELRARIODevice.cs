@@ -390,6 +390,14 @@ namespace Elderix.Routing.Acd.DeviceMgr
 			{
 				String key = device.GetKey ();
 
+				ELRARIODeviceNode old = (ELRARIODeviceNode)m_deviceMap [key];
+				if (old != null)
+				{
+					if (old == node)
+						node = old.Previous;
+					Remove (key);
+				}
+
 				// new node points to previous node and to the next node
 				// (which is the node of the element we are pointing to)
 				ELRARIODeviceNode nd = new ELRARIODeviceNode (device);
@@ -402,8 +410,8 @@ namespace Elderix.Routing.Acd.DeviceMgr
 				// modify link of next node to point to the new node
 				nd.Next.Previous = nd;
 
-				// Adding a key that already exists overwrites the map entry but leaves the old
-				// node in the list. The count then goes above the number of keys in the map.
+				// A key that already exists had its old node unlinked above, so the list and the
+				// map stay in step and the count matches the number of keys in the map.
 				m_deviceMap [key] = nd;
 				
 				m_count++;
@@ -418,6 +426,14 @@ namespace Elderix.Routing.Acd.DeviceMgr
 			if (device != null)
 			{
 				String key = device.GetKey ();
+
+				ELRARIODeviceNode old = (ELRARIODeviceNode)m_deviceMap [key];
+				if (old != null)
+				{
+					if (old == node)
+						node = old.Next;
+					Remove (key);
+				}
 
 				// new node points to previous node and to the next node
 				// (which is the node of the element we are pointing to)
