@@ -134,6 +134,10 @@ namespace Elderix.Routing.Acd.DeviceMgr
             {
                 Site = site
             };
+            ELRARIONode oldMedia;
+            ELRARIONode mappedMedia;
+            if (mMediaServersByNodeId.TryGetValue(id, out oldMedia) && mMediaServers.TryGetValue(oldMedia.PKey, out mappedMedia) && mappedMedia == oldMedia)
+                mMediaServers.Remove(oldMedia.PKey);
             mMediaServersByNodeId[id] = media;
             mMediaServers[PKey] = media;
         }
@@ -432,7 +436,7 @@ namespace Elderix.Routing.Acd.DeviceMgr
             try
             {
                 // Same mark-and-sweep for media. Nodes absent from the cache stay invalid and are
-                // removed in the finally block, even when loading throws.
+                // removed by the sweep after a successful load; a failed load leaves them for the retry.
                 SetAllMediaAsNonValid();
                 var mediaServers = mEntityCache.GetDevices<MediaServerBase>(null).FilterByInQueueMedia();
                 foreach (var mediaServerBase in mediaServers)
@@ -445,10 +449,7 @@ namespace Elderix.Routing.Acd.DeviceMgr
                 Logger.Log(this, e);
                 throw;
             }
-            finally
-            {
-                RemoveNonValidMedia();
-            }
+            RemoveNonValidMedia();
         }
 
         private void LoadMediaServer(MediaServerBase mediaServerBase)
@@ -475,7 +476,7 @@ namespace Elderix.Routing.Acd.DeviceMgr
                 }
                 node.Site = site;
                 // This clears the mark set by SetAllMediaAsNonValid. Nodes never reached here stay
-                // invalid and are removed in the finally block.
+                // invalid and are removed by the sweep after the load.
                 node.IsValid = true;
             }
             else
@@ -490,8 +491,8 @@ namespace Elderix.Routing.Acd.DeviceMgr
             {
                 Logger.Log(this, Level.Debug, "Starting LoadDevices...");
                 // Mark-and-sweep: every device starts invalid, and loaders set IsValid back to
-                // true for each one they still find in the cache. The finally block removes the
-                // rest.
+                // true for each one they still find in the cache. The sweep after a successful
+                // load removes the rest.
                 SetAllDevicesAsNonValid();
                 /////  load employees first...
                 LoadEmployees();
@@ -509,10 +510,7 @@ namespace Elderix.Routing.Acd.DeviceMgr
                     ex.Message, ex.StackTrace);
                 throw;
             }
-            finally
-            {
-                RemoveNonValidDevices();
-            }
+            RemoveNonValidDevices();
             Logger.Log(this, Level.Debug, "Finished LoadDevices.");
         }
 
