@@ -112,7 +112,7 @@ namespace Elderix.Routing.Acd.DeviceMgr
         #region Call Management
         /// <summary>
         /// The first conversation added becomes the longest waiting; later ones replace it only if
-        /// queued before its creation time.
+        /// queued before its queue time.
         /// </summary>
         public virtual void AddCall(AcdConversation call)
         {
@@ -126,7 +126,7 @@ namespace Elderix.Routing.Acd.DeviceMgr
                 }
                 else
                 {
-                    if (call.TimeQueued < m_longestWaitingCall.TimeCreated)
+                    if (call.TimeQueued < m_longestWaitingCall.TimeQueued)
                     {
                         m_longestWaitingCall = call;
                     }
