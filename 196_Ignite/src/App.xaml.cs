@@ -333,9 +333,9 @@ namespace Ignite
                     // state, so unlock clears make-busy only on agents this handler made busy, and
                     // leaves alone agents the user set busy before locking.
                     IRealtimeServer realtimeServer = ExtensionController.Instance.ServerFactory.Encapsulate<IRealtimeServer>(null);
-                    MakeBusyReason makebusyCode = EmployeeAssistant.MakeBusyCodes.Query(q => q.FirstOrDefault(x => x.Reporting == "0"));
+                    MakeBusyReason makebusyCode = EmployeeAssistant != null ? EmployeeAssistant.MakeBusyCodes.Query(q => q.FirstOrDefault(x => x.Reporting == "0")) : null;
                     //mark agents as busy
-                    if (EmployeeAssistant != null && realtimeServer != null && EmployeeAssistant.EmployeeState == SystemAgentState.Available)
+                    if (EmployeeAssistant != null && realtimeServer != null && makebusyCode != null && EmployeeAssistant.EmployeeState == SystemAgentState.Available)
                     {
                         mBeforeLockEmployeeState = EmployeeAssistant.EmployeeState;
                         // Every agent of the employee gets the same make-busy reason code, the
@@ -567,14 +567,24 @@ namespace Ignite
         }
 
         /// <summary>
-        /// Only the first non-null assistant is adopted and wired up, along with its voice-state
-        /// subscriptions. Observers are told about every call, including calls with null.
+        /// A non-null assistant other than the current one (the first load, or a new sign-in) is
+        /// adopted and wired up, along with its voice-state subscriptions. Observers are told about
+        /// every call, including calls with null.
         /// </summary>
         public void FireEmployeeLoaded(IEmployeeAssistant employeeAssistant)
         {
             if (EmployeeAssistant != null)
             {
                 EmployeeAssistant.PropertyChanged -= OnEmployeePropertyChanged;
+                if (employeeAssistant != null && employeeAssistant != EmployeeAssistant)
+                {
+                    // Sign-out disposed the old assistant; the block below adopts the new one.
+                    EmployeeAssistant = null;
+                }
+                else
+                {
+                    EmployeeAssistant.PropertyChanged += OnEmployeePropertyChanged;
+                }
             }
 
             if (employeeAssistant != null && EmployeeAssistant == null)
@@ -705,7 +715,7 @@ namespace Ignite
                 List<string> individualSections = workingData.Split('&').ToList();
 
                 // First see if the section exists
-                string section = individualSections.FirstOrDefault(substring => substring.StartsWith(key));
+                string section = individualSections.FirstOrDefault(substring => substring.StartsWith(key + "<"));
 
                 //add a new section
                 string newSection = MakeSection(key, data);
@@ -742,7 +752,7 @@ namespace Ignite
             {
                 List<string> individualSections = ApplicationProfileData.Split('&').ToList();
                 // A key with no matching section yields an empty string.
-                data = ExtractSectionData(individualSections.FirstOrDefault(substring => substring.StartsWith(key)));
+                data = ExtractSectionData(individualSections.FirstOrDefault(substring => substring.StartsWith(key + "<")));
             }
             catch (Exception e)
             {
