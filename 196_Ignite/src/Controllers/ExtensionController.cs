@@ -405,6 +405,31 @@ namespace Ignite.Controllers
                     mLoggedInAgentCheckObservable.Dispose();
                 }
 
+                if (_AgentStateChangeObservable != null)
+                {
+                    _AgentStateChangeObservable.Dispose();
+                    _AgentStateChangeObservable = null;
+                }
+
+                if (mOverlayCheckObservable != null)
+                {
+                    mOverlayCheckObservable.Dispose();
+                    mOverlayCheckObservable = null;
+                }
+
+                if (mVoiceAgentLoginCheckObservable != null)
+                {
+                    mVoiceAgentLoginCheckObservable.Dispose();
+                    mVoiceAgentLoginCheckObservable = null;
+
+                    // The poll no longer clears the signed-out employee's warning, and the next
+                    // sign-in restarts it only when its agents are offline, so clear it here.
+                    if (VoiceAgentsAvailable != null)
+                    {
+                        VoiceAgentsAvailable();
+                    }
+                }
+
                 this.ServerDataFactory.Encapsulate<IEmployeeAssistant>().LogoutAgents();
 
                 if (IgniteApp != null)
@@ -501,7 +526,7 @@ namespace Ignite.Controllers
         {
             // Drops the subscription tied to the previous employee before it is replaced, so stale
             // agents can no longer trigger a sign-out.
-            if (EmployeeAssistant != null)
+            if (EmployeeAssistant != null || _AgentStateChangeObservable != null)
             {
                 if (_AgentStateChangeObservable != null)
                 {
