@@ -37,6 +37,7 @@ namespace Ignite.Controls
             var itemToInsertExists = this.PART_ItemsContainer.Items.Contains(itemToInsert);
             var containerScreenBounds = this.PART_ItemsContainer.ScreenBounds();
             var screenBounds = from e in items
+                               where e != null
                                select new Tuple<object, FrameworkElement, Rect>(e.DataContext, e, e.ScreenBounds());
             var lastLeft = containerScreenBounds.Left;
             var _translatedBounds = new List<Tuple<object, FrameworkElement, Rect>>();
@@ -73,7 +74,7 @@ namespace Ignite.Controls
 
             // Decide whether to insert before this item or after it
 
-            if (p.X < target.Item3.Width / 2)
+            if (p.X >= target.Item3.Width / 2)
             {
                 var idx = this.PART_ItemsContainer.Items.IndexOf(target.Item1);
 
