@@ -483,7 +483,7 @@ namespace Ignite
                 // layout never overwrites the stored size. The format "Left,Top,Width,Height" is
                 // the one SetWindowPosition reads back with Rect.Parse.
                 this.ViewModel.WindowPosition =
-                    $"{this.Left},{this.Top},{this.ActualWidth},{this.ActualHeight}";
+                    FormattableString.Invariant($"{this.Left},{this.Top},{this.ActualWidth},{this.ActualHeight}");
             }
 
             if (Application.Current != null &&
