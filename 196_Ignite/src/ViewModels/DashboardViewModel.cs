@@ -322,7 +322,11 @@ namespace Ignite.ViewModels
       set
       {
         // Each selection adds a DismissPowerPanel handler. ClosePowerPanel removes it; a view
-        // selected twice without closing gets it twice.
+        // selected twice without closing still has it once.
+        if (mSelectedPowerPanelView != null)
+        {
+          mSelectedPowerPanelView.DismissPowerPanel -= OnDismissPowerPanel;
+        }
         SetPropertyValue(value, ref mSelectedPowerPanelView, "SelectedPowerPanelView", "SelectedPowerPanelViewModel");
 
         if (SelectedPowerPanelView != null)
@@ -987,7 +991,7 @@ namespace Ignite.ViewModels
         ShowForcedSignoutWarning = true;
 
         // Start a timer that will wait 15 seconds before aolicing the Exit setting default....
-        Observable.Timer(TimeSpan.Zero, TimeSpan.FromSeconds(1)).Subscribe(t =>
+        Observable.Timer(TimeSpan.Zero, TimeSpan.FromSeconds(1)).Take(16).Subscribe(t =>
         {
           // The tick t is a long counting 0, 1, 2 and so on. For example, the sixth tick (t = 5)
           // leaves remainder = 10 seconds.
@@ -1005,8 +1009,8 @@ namespace Ignite.ViewModels
 
           }
 
-          // This runs on every tick, including the ones at and after zero, so
-          // TimeTillForcedSignout can be set to zero or a negative span after the sign-out action
+          // This runs on every tick, including the last one at zero, so
+          // TimeTillForcedSignout can be set to zero after the sign-out action
           // has been queued.
           App.ExecuteOnUIThread = () =>
           {
@@ -1143,7 +1147,7 @@ namespace Ignite.ViewModels
     {
       App.ExecuteOnUIThread = () =>
       {
-        if (SelectedPowerPanelView != null)
+        if (SelectedPowerPanelView != null && (panelID == PowerPanelType.None || SelectedPowerPanelView.ViewModel.ViewKey == panelID))
         {
           SelectedPowerPanelView.OnDismissed();
           SelectedPowerPanelView.DismissPowerPanel -= OnDismissPowerPanel;
@@ -1194,7 +1198,7 @@ namespace Ignite.ViewModels
         }
         else
         {
-          if (SelectedPowerPanelViewModel.ViewKey == panelID)
+          if (SelectedPowerPanelViewModel != null && SelectedPowerPanelViewModel.ViewKey == panelID)
           {
             SelectedPowerPanelView = null;
           }
@@ -1975,12 +1979,17 @@ namespace Ignite.ViewModels
       if (EmployeeAssistant != null && EmployeeAssistant.AcdConversations != null && ShowSignOutWithActiveAgents)
       {
         // When the last conversation ends while the warning is showing, the stored sign-out runs.
-        // The overlay and field are not cleared here, so each further change with an empty list
-        // starts it again.
+        // The overlay is hidden and the field cleared here, so a further change with an empty
+        // list cannot start it again.
         if (EmployeeAssistant.AcdConversations.Query(x => x.Any()) == false)
         {
           Logger.Log(this, Level.Debug, "...No active conversations, sign out clean.");
-          Task.Factory.StartNew(mSignOutWithActiveAgentsAction);
+          var signOutAction = Interlocked.Exchange(ref mSignOutWithActiveAgentsAction, null);
+          if (signOutAction != null)
+          {
+            App.ExecuteOnUIThread = () => { ShowSignOutWithActiveAgents = false; };
+            Task.Factory.StartNew(signOutAction);
+          }
         }
       }
     }
@@ -1996,10 +2005,14 @@ namespace Ignite.ViewModels
         }
 
         EmployeeAssistant.PropertyChanged -= OnEmployeePropertyChanged;
+        if (EmployeeAssistant.AcdConversations != null)
+        {
+          EmployeeAssistant.AcdConversations.CollectionChanged -= AcdConversationsOnCollectionChanged;
+        }
       }
 
-      // The AcdConversations handler is not removed here; OnApplicationLoadedEmployee removes it
-      // on the next load.
+      // The AcdConversations handler is removed here, as OnApplicationLoadedEmployee cannot reach
+      // this assistant on the next load.
       EmployeeAssistant = null;
     }
 
