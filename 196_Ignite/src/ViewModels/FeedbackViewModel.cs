@@ -117,13 +117,14 @@ namespace Ignite.ViewModels
 
         void UpdateWindowCommandStates()
         {
+            if (new[] { ActionName.Minimize, ActionName.Restore, ActionName.Maximize }.Any(k => !WindowCommands.Any(c => c.Key == k))) return;
 
             switch (WindowState)
             {
                 case UIWindowState.Normal:
-                    // First throws when no command has the key; only Close is added to
-                    // WindowCommands in the constructor, so any state change that reaches these
-                    // lines needs Minimize, Restore and Maximize present.
+                    // Only Close is added to WindowCommands in the constructor; the check above
+                    // returns unless Minimize, Restore and Maximize are all present, so First
+                    // finds each of them here.
                     WindowCommands.First(c => c.Key == ActionName.Minimize).Visible = true;
                     WindowCommands.First(c => c.Key == ActionName.Restore).Visible = false;
                     WindowCommands.First(c => c.Key == ActionName.Maximize).Visible = true;
