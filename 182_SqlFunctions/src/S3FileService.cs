@@ -44,13 +44,15 @@ namespace SqlFunctions {
 
       S3FileService.S3RequestSender sender = new S3FileService.S3RequestSender(sourceTarget);
 
-      // The output stream is disposed first, and its disposal sends the PUT, so the copy is
-      // committed only after the last chunk is written.
+      // The whole source is read before the output stream is opened, and its disposal sends the
+      // PUT, so the copy is committed only after the last chunk is read.
       using (System.IO.Stream input = sender.GetReadStream())
-      using (System.IO.Stream output = new S3WriteStream(destinationTarget)) {
+      using (System.IO.MemoryStream data = new System.IO.MemoryStream()) {
         byte[] buffer = new byte[4096];
         for (int read; (read = input.Read(buffer, 0, buffer.Length)) > 0; )
-          output.Write(buffer, 0, read);
+          data.Write(buffer, 0, read);
+        using (System.IO.Stream output = new S3WriteStream(destinationTarget))
+          data.WriteTo(output);
       }
     }
     public void DeleteFile(string location) {
@@ -181,8 +183,9 @@ namespace SqlFunctions {
         return query;
       }
       /// <summary>
-      /// The root keeps the host, port, scheme, bucket and keys, but takes path "/" and drops
-      /// component and content type. A PUT on it therefore addresses the bucket itself.
+      /// The root keeps the host, port, scheme, bucket and keys, but takes path "/" ("/bucket/" for
+      /// path-style URLs) and drops component and content type. A PUT on it therefore addresses
+      /// the bucket itself.
       /// </summary>
       public S3FileService.S3Target GetRootLocation() {
         S3FileService.S3Target root = new S3Target();
@@ -192,7 +195,7 @@ namespace SqlFunctions {
         root.secretKey = secretKey;
         root.accessKey = AccessKey();
         root.host = host;
-        root.path = "/";
+        root.path = isVirtualHosted ? "/" : "/" + bucket + "/";
 
         S3FileService.S3Target result = root;
         return result;
@@ -383,7 +386,9 @@ namespace SqlFunctions {
       /// "/photos/a.txt", or "/photos/a.txt?comp=acl" when component is "acl".
       /// </summary>
       private string BuildCanonicalResource() {
-        string resource = "/" + target.Bucket();
+        // Path-style paths already begin with the bucket.
+        bool virtualHosted = request.RequestUri.Host.EndsWith(".s3.amazonaws.com", System.StringComparison.CurrentCultureIgnoreCase);
+        string resource = virtualHosted ? "/" + target.Bucket() : "";
         string objectPath = target.Path();
         if (!string.IsNullOrEmpty(objectPath)) {
           if (!objectPath.StartsWith("/")) resource += '/';
