@@ -694,7 +694,7 @@ namespace SqlFunctions
                 throw CacheErrors.Create(CoreHelpers.GetTypeName(this), "You must set one parameter.", new object[0]);
             }
 
-            if (args[0] == null)
+            if (args[0] == null || args[0].Length == 0)
                 return "0000";
 
             args[0] = args[0].ToUpper();
