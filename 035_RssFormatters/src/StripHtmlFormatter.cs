@@ -20,14 +20,14 @@ namespace RssFormatters {
                 str = str.Trim();
 
                 int index = str.IndexOf('<');
-                int end = str.IndexOf('>');
+                int end = index >= 0 ? str.IndexOf('>', index) : -1;
 
                 while (index >= 0 && end > 0 && end > index) {
                     result = StringHelper.Y(result, 0, index) + 
                                 StringHelper.vt(result, end + 1);
 
                     index = result.IndexOf('<');
-                    end = result.IndexOf('>');
+                    end = index >= 0 ? result.IndexOf('>', index) : -1;
                 }
             }
             return result;
