@@ -30,9 +30,9 @@ namespace SqlFunctions
         public override void GenerateKey() { WriteKey(CryptoHelper.ra(KeySizeValue / 8)); }
 
         /// <summary>
-        /// The IV length follows the feedback size, giving 64 bits, which is 8 bytes.
+        /// The IV length follows the block size, giving 64 bits, which is 8 bytes.
         /// </summary>
-        public override void GenerateIV() { WriteIV(CryptoHelper.ra(FeedbackSizeValue / 8)); }
+        public override void GenerateIV() { WriteIV(CryptoHelper.ra(BlockSizeValue / 8)); }
 
         public override void WriteKey(byte[] key) { base.WriteKey(key); }
     }
