@@ -45,7 +45,7 @@ namespace SqlFunctions
 
         public override void GenerateIV()
         {
-            this.WriteIV(CryptoHelper.ra(this.FeedbackSizeValue / 8));
+            this.WriteIV(CryptoHelper.ra(this.BlockSizeValue / 8));
         }
 
         /// <summary>
