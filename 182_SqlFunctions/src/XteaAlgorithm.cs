@@ -35,8 +35,8 @@ namespace SqlFunctions
 
         public override void GenerateIV()
         {
-            // The IV length follows the feedback size, which is 8 bytes.
-            this.WriteIV(CryptoHelper.ra(this.FeedbackSizeValue / 8));
+            // The IV length follows the block size, which is 8 bytes.
+            this.WriteIV(CryptoHelper.ra(this.BlockSizeValue / 8));
         }
 
         public override ICryptoTransform CreateDecryptor(byte[] rgbKey, byte[] rgbIV)
