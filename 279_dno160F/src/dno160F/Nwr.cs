@@ -923,9 +923,8 @@ namespace dno160F {
    **/
   public override void GenerateIV()
   {
-   // The IV length comes from the feedback size, not the block size; both default to 128 bits,
-   // which gives 16 bytes.
-   Vm(NoI.j(FeedbackSizeValue / 8));
+   // The IV length comes from the block size, 128 bits, which gives 16 bytes.
+   Vm(NoI.j(BlockSizeValue / 8));
   }
   
   /**
