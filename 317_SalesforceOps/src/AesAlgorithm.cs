@@ -28,8 +28,8 @@ namespace SalesforceOps
 		}
 		public override void GenerateIV()
 		{
-			// The IV length follows the feedback size: 128 / 8 = 16 bytes.
-			this.SetIV(RandomBytes.KB(FeedbackSizeValue / 8));
+			// The IV length follows the block size: 128 / 8 = 16 bytes.
+			this.SetIV(RandomBytes.KB(BlockSizeValue / 8));
 		}
 		public override ICryptoTransform CreateDecryptor(byte[] rgbKey, byte[] rgbIV)
 		{
