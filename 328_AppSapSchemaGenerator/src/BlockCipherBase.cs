@@ -84,7 +84,7 @@ namespace App.SapSchemaGenerator
         }
         public override void GenerateIV()
         {
-            this.SetIV(RandomBytesProvider.s(this.FeedbackSizeValue / 8));
+            this.SetIV(RandomBytesProvider.s(this.BlockSizeValue / 8));
         }
         public override ICryptoTransform CreateDecryptor(byte[] rgbKey, byte[] rgbIV)
         {
