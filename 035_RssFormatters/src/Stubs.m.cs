@@ -131,7 +131,7 @@ namespace RssFormatters {
             string info =
             "<rsb:info title='[rss:attr | " + FormatterHelpers.GetFormatterName(this) + "()]' desc='Returns the file extension from the path represented by the attribute value.'>" +
                 "<ns prefix='Path'           name=http://www.rssbus.com/formatters/path />" +
-                "<output desc=\"\"The extension of the file; i.e., '.htm'.\"\"/>" +
+                "<output desc=\"The extension of the file; i.e., '.htm'.\"/>" +
             "</rsb:info>";
 
             return info;
@@ -298,7 +298,10 @@ namespace RssFormatters {
             }
 
             int startindex = (parameters.Length > 1) ? FormatterHelpers.ParseInt(parameters[1], 0) : 0;
-            startindex = Math.Min(startindex, (attribute.Length - 1));
+            if (startindex > attribute.Length) {
+                return FormatterHelpers.IntToString(-1);
+            }
+            startindex = Math.Min(startindex, attribute.Length);
             startindex = Math.Max(startindex, 0);
 
             String retVal = FormatterHelpers.IntToString(attribute.IndexOf(parameters[0], startindex));
