@@ -13,7 +13,7 @@ namespace RssFormatters
                 "<ns prefix=String         name=http://www.rssbus.com/formatters/string />" +
                 "<input name='oldvalue' desc='The string to be replaced.' required='true' />" +
                 "<input name='newvalue' desc='The string to replace all occurences of the first parameter.' required='true' />" +
-                "<input name='ishex' desc=\"\"Set to 'true' if the first parameter is a hex representation of a character to replace.\"\" default='false' />" +
+                "<input name='ishex' desc=\"Set to 'true' if the first parameter is a hex representation of a character to replace.\" default='false' />" +
                 "<output desc='The attribute value with all occurences of the first parameter replaced with the value of the second parameter.'/>" +
 				"</rsb:info>";
 
