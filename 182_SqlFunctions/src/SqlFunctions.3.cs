@@ -648,7 +648,7 @@ namespace SqlFunctions
     {
         public string GetDescription()
         {
-            string info = "<rsb:info title='[rss:attr | replace(oldvalue, newvalue[, ishex])]' desc='Replaces all occurrences of the first parameter in the string represented by the attribute value with the value of the second parameter.'><ns prefix=String         name=http://www.melmetro.com/formatters/string /><input name='oldvalue' desc='The string to be replaced.' required='true' /><input name='newvalue' desc='The string to replace all occurences of the first parameter.' required='true' /><input name='ishex' desc=\"\"Set to 'true' if the first parameter is a hex representation of a character to replace.\"\" default='false' /><output desc='The attribute value with all occurences of the first parameter replaced with the value of the second parameter.'/></rsb:info>";
+            string info = "<rsb:info title='[rss:attr | replace(oldvalue, newvalue[, ishex])]' desc='Replaces all occurrences of the first parameter in the string represented by the attribute value with the value of the second parameter.'><ns prefix=String         name=http://www.melmetro.com/formatters/string /><input name='oldvalue' desc='The string to be replaced.' required='true' /><input name='newvalue' desc='The string to replace all occurences of the first parameter.' required='true' /><input name='ishex' desc=\"Set to 'true' if the first parameter is a hex representation of a character to replace.\" default='false' /><output desc='The attribute value with all occurences of the first parameter replaced with the value of the second parameter.'/></rsb:info>";
             return info;
         }
         /// <summary>
@@ -910,10 +910,11 @@ namespace SqlFunctions
         /// </summary>
         public override string Evaluate(string value, string[] parameters)
         {
+            this.dbType = 0;
             if (parameters != null && parameters.Length > 0)
             {
                 // Only "sqlite", compared case-insensitively, switches dbType to 1. Any other
-                // first parameter leaves the field as it already is.
+                // first parameter, or none, keeps the default of 0.
                 if (parameters[0].ToLower().Equals("sqlite"))
                 {
                     this.dbType = 1;
