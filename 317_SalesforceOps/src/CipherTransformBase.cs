@@ -12,6 +12,7 @@ namespace SalesforceOps
 		protected int outputBlockSize = 0;
 		protected byte[] workBlock = null;
 		protected byte[] chainBlock = null;
+		protected byte[] initialIV = null;
 		protected CipherMode cipherMode = CipherMode.ECB;
 		protected PaddingMode paddingMode = PaddingMode.None;
 		protected bool useBuffering = false;
@@ -24,6 +25,7 @@ namespace SalesforceOps
 			this.cipherMode = mode;
 			this.paddingMode = padding;
 			this.chainBlock = (iv != null) ? (byte[]) iv.Clone() : null;
+			this.initialIV = (iv != null) ? (byte[]) iv.Clone() : null;
 			this.workBlock = new byte[this.blockSize];
 			// Holds up to two blocks, because CTS must keep the last two blocks back until the
 			// final call.
