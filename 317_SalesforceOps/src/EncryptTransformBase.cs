@@ -125,7 +125,12 @@ namespace SalesforceOps
 				return direct;
 			}
 			if(cipherMode == CipherMode.CTS)
-				return this.ProcessCts(input, inputOffset, count);
+			{
+				direct = this.ProcessCts(input, inputOffset, count);
+				this.chainBlock = (this.initialIV != null) ? (byte[]) this.initialIV.Clone() : null;
+				this.pendingLength = 0;
+				return direct;
+			}
 			int remainder = count % blockSize;
 			if(!((cipherMode == CipherMode.CFB) || (cipherMode == CipherMode.OFB)))
 			{
@@ -183,6 +188,8 @@ namespace SalesforceOps
 			}
 			byte[] result = new byte[count];
 			this.ProcessBlocks(input, inputOffset, count, result, 0);
+			this.chainBlock = (this.initialIV != null) ? (byte[]) this.initialIV.Clone() : null;
+			this.pendingLength = 0;
 			return result;
 		}
 	}
