@@ -128,12 +128,19 @@ namespace SalesforceOps
 				return direct;
 			}
 			if(cipherMode == CipherMode.CTS)
-				return this.ProcessCts(input, inputOffset, count);
+			{
+				direct = this.ProcessCts(input, inputOffset, count);
+				this.chainBlock = (this.initialIV != null) ? (byte[]) this.initialIV.Clone() : null;
+				this.pendingLength = 0;
+				return direct;
+			}
 			if(!((cipherMode == CipherMode.CFB) || (cipherMode == CipherMode.OFB)))
 				if ((count % blockSize) != 0)
 					throw new Exception("Length must be a multiple of InputBlockSize.");
 			byte[] result = new byte[count];
 			this.ProcessBlocks(input, inputOffset, count, result, 0);
+			this.chainBlock = (this.initialIV != null) ? (byte[]) this.initialIV.Clone() : null;
+			this.pendingLength = 0;
 			// detect padding
 			if(!((cipherMode == CipherMode.CFB) || (cipherMode == CipherMode.OFB)))
 			{
