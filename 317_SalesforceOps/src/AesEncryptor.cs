@@ -11,8 +11,8 @@ namespace SalesforceOps
 			// The helper fills only the encryption key schedule. The second schedule it produces
 			// is thrown away.
 			this.rounds = AesCore.V(key, this.keySchedule, new uint[64]);
-			// Marked reusable, but chainBlock keeps advancing, so reuse continues the stream from
-			// the previous IV.
+			// Marked reusable; the final block resets chainBlock to the IV, so reuse starts a fresh
+			// stream.
 			this.reusable = true;
 			this.multiBlock = true;
 		}
