@@ -45,8 +45,8 @@ namespace System.Data.CData.Email {
         val140 = quoted;
       }
       else {
-        if (quoted[0] == '[') {
-          quoted = quoted.Substring(1, quoted.Length - 2);
+        if (quoted.Length >= QuotePrefix.Length + QuoteSuffix.Length && quoted.StartsWith(QuotePrefix, StringComparison.Ordinal) && quoted.EndsWith(QuoteSuffix, StringComparison.Ordinal)) {
+          quoted = quoted.Substring(QuotePrefix.Length, quoted.Length - QuotePrefix.Length - QuoteSuffix.Length);
           quoted = quoted.Replace("\\[", "[").Replace("\\]", "]").Replace("\\\\", "\\");
         }
         val140 = quoted;
