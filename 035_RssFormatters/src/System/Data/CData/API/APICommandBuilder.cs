@@ -38,8 +38,8 @@ namespace System.Data.CData.API
 			  if (string.IsNullOrEmpty(quoted)) {
 					return quoted;
 			  }
-			  if (quoted[0] == '[') {
-					quoted = quoted.Substring(1, quoted.Length - 2);
+			  if (quoted.Length >= QuotePrefix.Length + QuoteSuffix.Length && quoted.StartsWith(QuotePrefix, StringComparison.Ordinal) && quoted.EndsWith(QuoteSuffix, StringComparison.Ordinal)) {
+					quoted = quoted.Substring(QuotePrefix.Length, quoted.Length - QuotePrefix.Length - QuoteSuffix.Length);
 					// Bracket escapes are undone before backslash escapes, reversing the order
 					// used in QuoteIdentifier.
 					quoted = quoted.Replace("\\[", "[").Replace("\\]", "]").Replace("\\\\", "\\");
