@@ -217,11 +217,11 @@ namespace System.Data.CData.ExcelServices {
 				/// <returns>The unquoted identifier.</returns>
 				/// <remarks>If the identifier contains an escaped quote sequence, the escape chars are removed, and the escape replaced by the quote.</remarks>
 				public override string UnquoteIdentifier(string quoted) {
-					// Only text starting with '[' is unescaped, and the outer two characters are
-					// removed. Unescaping runs in the reverse order of quoting, so [a\]b] gives
+					// Only text wrapped in the configured quote prefix and suffix is unescaped, and
+					// they are removed. Unescaping runs in the reverse order of quoting, so [a\]b] gives
 					// a]b again.
-					return string.IsNullOrEmpty(quoted) ? quoted : (quoted[0] == '[')
-						? quoted.Substring(1, quoted.Length - 2).Replace("\\[", "[").Replace("\\]", "]").Replace("\\\\", "\\")
+					return string.IsNullOrEmpty(quoted) ? quoted : (quoted.Length >= QuotePrefix.Length + QuoteSuffix.Length && quoted.StartsWith(QuotePrefix, StringComparison.Ordinal) && quoted.EndsWith(QuoteSuffix, StringComparison.Ordinal))
+						? quoted.Substring(QuotePrefix.Length, quoted.Length - QuotePrefix.Length - QuoteSuffix.Length).Replace("\\[", "[").Replace("\\]", "]").Replace("\\\\", "\\")
 						: quoted;
 				}
 				#endregion
