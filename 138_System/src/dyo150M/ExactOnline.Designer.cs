@@ -383,8 +383,8 @@ namespace dyo150M {internal static class ExceptionFactory {
     return result;
    }
    public override string UnquoteIdentifier(string quoted) { string result; 
-    if (string.IsNullOrEmpty(quoted)) { result=quoted; } else { if (quoted[0] == '[') { 
-      quoted = quoted.Substring(1, quoted.Length - 2); 
+    if (string.IsNullOrEmpty(quoted)) { result=quoted; } else { if (quoted.Length >= QuotePrefix.Length + QuoteSuffix.Length && quoted.StartsWith(QuotePrefix, StringComparison.Ordinal) && quoted.EndsWith(QuoteSuffix, StringComparison.Ordinal)) { 
+      quoted = quoted.Substring(QuotePrefix.Length, quoted.Length - QuotePrefix.Length - QuoteSuffix.Length); 
       quoted = quoted.Replace("\\[", "[").Replace("\\]", "]").Replace("\\\\", "\\"); 
      } result=quoted; 
     }
