@@ -408,10 +408,10 @@ namespace System.Data.CData.SimpleDB {
 
 		public override string UnquoteIdentifier(string quoted) {
 			if (string.IsNullOrEmpty(quoted)) return quoted;
-			// Only text starting with '[' is unquoted, and its last character is dropped without
-			// being checked. Escapes are reversed with backslash last, so \\[ is read back as \[.
-			if (quoted[0] == '[') {
-				quoted = quoted.Substring(1, quoted.Length - 2);
+			// Only text wrapped in the configured quote prefix and suffix is unquoted, and both
+			// are dropped. Escapes are reversed with backslash last, so \\[ is read back as \[.
+			if (quoted.Length >= QuotePrefix.Length + QuoteSuffix.Length && quoted.StartsWith(QuotePrefix, StringComparison.Ordinal) && quoted.EndsWith(QuoteSuffix, StringComparison.Ordinal)) {
+				quoted = quoted.Substring(QuotePrefix.Length, quoted.Length - QuotePrefix.Length - QuoteSuffix.Length);
 				quoted = quoted.Replace("\\[", "[").Replace("\\]", "]").Replace("\\\\", "\\");
 			}
 			return quoted;
