@@ -472,14 +472,14 @@ namespace System.Data.CData.PowerShell {
       return QuotePrefix + unquoted + QuoteSuffix;
     }
     /// <summary>
-    /// Only a value starting with '[' is unwrapped. It strips one character from each end and
+    /// Only a value wrapped in the configured quote prefix and suffix is unwrapped. It strips them and
     /// undoes the escapes in reverse order, so backslash comes last. Any other value is returned
     /// unchanged.
     /// </summary>
     public override string UnquoteIdentifier(string quoted) {
       if (!string.IsNullOrEmpty(quoted)) {
-        if (quoted[0] == '[') {
-          quoted = quoted.Substring(1, quoted.Length - 2);
+        if (quoted.Length >= QuotePrefix.Length + QuoteSuffix.Length && quoted.StartsWith(QuotePrefix, StringComparison.Ordinal) && quoted.EndsWith(QuoteSuffix, StringComparison.Ordinal)) {
+          quoted = quoted.Substring(QuotePrefix.Length, quoted.Length - QuotePrefix.Length - QuoteSuffix.Length);
           quoted = quoted.Replace("\\[", "[").Replace("\\]", "]").Replace("\\\\", "\\");
         }
       }
