@@ -681,12 +681,11 @@ namespace System.Data.RSSBus.SharePoint {
 			if (String.IsNullOrEmpty(quoted))
 				return quoted;
 
-			// Only a value starting with '[' is unwrapped, whatever QuotePrefix is set to. The
-			// last character is dropped on the assumption that it is the closing bracket. The
+			// Only a value wrapped in the configured QuotePrefix and QuoteSuffix is unwrapped. The
 			// replacements run in the reverse order of QuoteIdentifier, so [a\]b] gives back a]b.
-			if (quoted[0] == '[')
+			if (quoted.Length >= QuotePrefix.Length + QuoteSuffix.Length && quoted.StartsWith(QuotePrefix, StringComparison.Ordinal) && quoted.EndsWith(QuoteSuffix, StringComparison.Ordinal))
 			{
-				quoted = quoted.Substring(1, quoted.Length - 2);
+				quoted = quoted.Substring(QuotePrefix.Length, quoted.Length - QuotePrefix.Length - QuoteSuffix.Length);
 				quoted = quoted.Replace("\\[", "[").Replace("\\]", "]").Replace("\\\\", "\\");
 			}
 
