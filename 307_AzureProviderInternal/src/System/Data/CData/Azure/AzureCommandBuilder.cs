@@ -38,11 +38,11 @@ namespace System.Data.CData.Azure {
       if (string.IsNullOrEmpty(quoted)) {
         unquotedString = quoted;
       } else {
-        // Only a leading '[' marks a quoted name. The first and last characters are dropped and
-        // the escapes are reversed, with \\ last so that \\[ comes back as \[. Empty or null input
+        // Only a name wrapped in the configured quote prefix and suffix is unquoted. They are
+        // dropped and the escapes are reversed, with \\ last so that \\[ comes back as \[. Empty or null input
         // is returned as given.
-        if (quoted[0] == '[') {
-          quoted = quoted.Substring(1, quoted.Length - 2);
+        if (quoted.Length >= QuotePrefix.Length + QuoteSuffix.Length && quoted.StartsWith(QuotePrefix, StringComparison.Ordinal) && quoted.EndsWith(QuoteSuffix, StringComparison.Ordinal)) {
+          quoted = quoted.Substring(QuotePrefix.Length, quoted.Length - QuotePrefix.Length - QuoteSuffix.Length);
           quoted = quoted.Replace("\\[", "[").Replace("\\]", "]").Replace("\\\\", "\\");
         }
         unquotedString = quoted;
