@@ -405,14 +405,22 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch
         private string ReplaceRuntimeVariableValues(IMediaRecord mediaRecord, string text)
         {
             string result = text;
+            int searchFrom = 0;
+            int start;
+            int end;
 
-            while ((result.Contains("<<")) && (result.Contains(">>")))
+            // A token with no value is left in place and the search moves past it.
+            while ((start = result.IndexOf("<<", searchFrom)) >= 0 && (end = result.IndexOf(">>", start)) >= 0)
             {
-                string variableName = result.Substring(result.IndexOf("<<"), ((result.IndexOf(">>") - result.IndexOf("<<")) + 2));
+                string variableName = result.Substring(start, end - start + 2);
                 LittleCallVariable variable = mediaRecord.GetVariable(variableName);
                 if ((variable != null) && (variable.Data != null))
                 {
                     result = result.Replace(variableName, variable.Data.ToString());
+                }
+                else
+                {
+                    searchFrom = end + 2;
                 }
             }
 
