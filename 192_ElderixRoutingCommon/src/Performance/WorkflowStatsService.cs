@@ -49,7 +49,7 @@ namespace Elderix.Routing.Common.Performance
         /// </summary>
         protected virtual void Initialize()
         {
-            InstanceName = Assembly.GetEntryAssembly().GetName().Name;
+            InstanceName = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Name;
             // The reset comes before the helper is created, so the first values read start from
             // zero.
             PerformanceHelper.ResetCounters<WorkflowCounters>(InstanceName);
