@@ -457,9 +457,11 @@ namespace jaltaRen.Routing.Microsoft.MediaProviders
 
         public void RegisterDisposable(IDisposable item)
         {
-            // Not locked, unlike ClearDisposableResources. Registering while teardown runs can
+            // Locked like ClearDisposableResources, so registering while teardown runs does not
             // race with the list being cleared.
-            if (item != null) mDisposables.Add(item);
+            if (item != null)
+                lock (mSync)
+                    mDisposables.Add(item);
         }
 
         #endregion
