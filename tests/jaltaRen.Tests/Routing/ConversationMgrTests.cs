@@ -1,3 +1,4 @@
+using System;
 using Elderix.PlatformGateway.Freeswitch;
 using Elderix.Routing.Acd.DeviceMgr;
 using Elderix.Routing.Common.WorkflowExtensions;
@@ -56,6 +57,21 @@ namespace jaltaRen.Tests.Routing
             dialling.SpecialDestinationDn = "7000";
             Assert.Same(original, mConversations.GetOrignalConversationCallingSpecialDN("sip:2001@pbx"));
             Assert.Null(mConversations.GetOrignalConversationCallingSpecialDN("sip:2002@pbx"));
+        }
+
+        [Fact]
+        public void A_new_conversation_keeps_the_workflow_queue_and_state_it_is_created_with()
+        {
+            var workflowId = Guid.NewGuid();
+            var queueId = Guid.NewGuid();
+            var changed = new DateTimeOffset(2020, 1, 2, 3, 4, 5, TimeSpan.Zero);
+
+            var conversation = mConversations.CreateConversation(workflowId, "case-1", "conv-1", queueId, AcdConversationState.Queued, changed.AddMinutes(-1), changed, null);
+
+            Assert.Equal(workflowId, conversation.WorkflowId);
+            Assert.Equal(queueId, conversation.QueueId);
+            Assert.Equal(AcdConversationState.Queued, conversation.State);
+            Assert.Equal(changed, conversation.TimeOfLastStateChange);
         }
     }
 }
