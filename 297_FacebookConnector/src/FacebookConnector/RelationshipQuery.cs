@@ -38,7 +38,7 @@ namespace FacebookConnector
             flag = (text.IndexOf("access_token=") >= 0 || ConnectorHelpers.HM(p.Jd("accesstoken")));
             if (!flag)
             {
-                text = text + "&access_token=" + ConnectorHelpers.HV(p.Jd("accesstoken"));
+                text = text + (text.IndexOf("?") == -1 ? "?" : "&") + "access_token=" + ConnectorHelpers.HV(p.Jd("accesstoken"));
             }
             base.Execute(p, text);
         }
