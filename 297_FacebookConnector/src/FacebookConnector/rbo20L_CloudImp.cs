@@ -895,7 +895,7 @@ namespace FacebookConnector
             // The token is added only when one is supplied and the URL does not already carry it.
             if (url.IndexOf("access_token=") < 0 && !ConnectorHelpers.HM(context.Jd("accesstoken")))
             {
-                url = url + "&access_token=" + ConnectorHelpers.HV(context.Jd("accesstoken"));
+                url = url + (url.IndexOf("?") == -1 ? "?" : "&") + "access_token=" + ConnectorHelpers.HV(context.Jd("accesstoken"));
             }
             base.Execute(context, url);
         }
