@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using Elderix.Configuration.DataProviders;
 using System.Data.CData.SAP;
 
@@ -62,9 +63,16 @@ namespace Elderix.Configuration.DataProviders
            // The token must hold three parts, in this order: client, system number and connection
            // type. They map to result[0], result[1] and result[2].
            IList<string> result = ConnectionStringHelper.SplitData(securityToken, 3); // get the components of the security tocket
-           // Verbose logging to a fixed public path is always on. The values are inserted
-           // unquoted, so a ';' inside any of them would end its key early.
-           return String.Format("RFCUrl={0};User={1};Password={2};Client={3};System Number={4};ConnectionType={5};Offline=false;Logfile='C:\\Users\\Public\\SAPLog.txt';Verbosity=3;",url, username, password, result[0], result[1], result[2]);
+           // Verbose logging to a fixed public path is always on. The url, username and password
+           // are quoted where needed, so a ';' inside them stays part of the value.
+           return String.Format("RFCUrl={0};User={1};Password={2};Client={3};System Number={4};ConnectionType={5};Offline=false;Logfile='C:\\Users\\Public\\SAPLog.txt';Verbosity=3;",QuoteValue(url), QuoteValue(username), QuoteValue(password), result[0], result[1], result[2]);
+        }
+
+        private static string QuoteValue(string value)
+        {
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
+            builder["v"] = value ?? "";
+            return builder.ConnectionString.Substring(2);
         }
         /// <summary>
         /// Returns the columns for a given table.
