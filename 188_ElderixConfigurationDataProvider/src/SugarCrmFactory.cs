@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using Elderix.Configuration.DataProviders;
 using System.Data.CData.SugarCRM;
 
@@ -62,7 +63,14 @@ namespace Elderix.Configuration.DataProviders
             IList<string> result = ConnectionStringHelper.SplitData(securityToken, 1); // get the components of the security tocket
             // Only username, password and url reach the string. Logging to a fixed public path at
             // verbosity 3 is always on.
-            return String.Format("User={0};Password={1};URL={2};Logfile='C:\\Users\\Public\\SurgarCRMLog.txt';Verbosity=3;",username, password, url); 
+            return String.Format("User={0};Password={1};URL={2};Logfile='C:\\Users\\Public\\SurgarCRMLog.txt';Verbosity=3;",QuoteValue(username), QuoteValue(password), QuoteValue(url)); 
+        }
+
+        private static string QuoteValue(string value)
+        {
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
+            builder["v"] = value ?? "";
+            return builder.ConnectionString.Substring(2);
         }
         /// <summary>
         /// Returns the columns for a given table.
