@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using System.Data.CData.DynamicsCRM;
 using System.IO;
 using jaltaRen.BAL.Settings;
@@ -81,9 +82,16 @@ namespace Elderix.Configuration.DataProviders
                 }
             }
             // This is the non-online branch. It writes a provider log under Common.LogsDir at
-            // verbosity 3. Values are inserted without escaping, so a ';' inside a password splits
-            // the string.
-            return string.Format("User={0};Password={1};URL={2};CRM Version={3};Offline=false;Logfile=" + Path.Combine(Common.LogsDir, "mscrmlog.log") + ";Verbosity=3;", Username, Password, url, crmVersion);
+            // verbosity 3. The user name, password and url are quoted where needed, so a ';'
+            // inside a password does not split the string.
+            return string.Format("User={0};Password={1};URL={2};CRM Version={3};Offline=false;Logfile=" + Path.Combine(Common.LogsDir, "mscrmlog.log") + ";Verbosity=3;", QuoteValue(Username), QuoteValue(Password), QuoteValue(url), crmVersion);
+        }
+
+        private static string QuoteValue(string value)
+        {
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
+            builder["v"] = value ?? "";
+            return builder.ConnectionString.Substring(2);
         }
 
         public DataTable GetColumnsForTable(IDbConnection connection, string tableName)
