@@ -841,7 +841,7 @@ namespace DalvoRia
             Utility.FireWallBoardEvent(wallboardCommandType, new Guid(ViewState[VIEWSTATE_ID].ToString()));
         }
         /// <summary>
-        /// Copies the form into the plan object. Condition 1 beep and value are always copied. For
+        /// Copies the form into the plan object. Condition 1 beep is always copied, its value only when checked. For
         /// conditions 2 to 4 they are copied only when that condition is checked, so an unchecked
         /// condition keeps its previously loaded values.
         /// </summary>
@@ -853,9 +853,12 @@ namespace DalvoRia
             //sets all of the Variables
             w.Decision1Active = chkIfCondition1.Checked;
             w.Decision1BeepAtEnd = chkBeepCondition1.Checked;
-            // Always parsed, even when condition 1 is unchecked. Conversions.ToInteger throws on
-            // text that is not a number.
-            w.Decision1EvaluateTo = Conversions.ToInteger(txtEvaluatesToValueCondition1.Text);
+            // Parsed only when condition 1 is checked, so a blank value is accepted when the
+            // condition is off. Conversions.ToInteger throws on text that is not a number.
+            if ((chkIfCondition1.Checked))
+            {
+                w.Decision1EvaluateTo = Conversions.ToInteger(txtEvaluatesToValueCondition1.Text);
+            }
 
             if ((chkIfCondition1.Checked))
             {
