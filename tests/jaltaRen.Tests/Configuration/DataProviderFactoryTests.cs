@@ -94,6 +94,19 @@ namespace jaltaRen.Tests.Configuration
         }
 
         [Fact]
+        public void A_salesforce_password_with_a_semicolon_stays_in_its_own_key()
+        {
+            var database = Database(DatabaseType.Salesforce);
+            database.Username = "ann@example.com";
+            database.Password = "se;cret";
+            database.SecurityToken = "token";
+            database.Url = "https://login.salesforce.com/";
+            var parsed = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = database.ConnectionString };
+            Assert.Equal("se;cret", parsed["Password"]);
+            Assert.Equal("token", parsed["Security Token"]);
+        }
+
+        [Fact]
         public void Sap_takes_client_system_number_and_connection_type_from_the_security_token()
         {
             var database = Database(DatabaseType.SAP);
