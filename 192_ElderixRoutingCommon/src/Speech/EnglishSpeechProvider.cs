@@ -55,9 +55,9 @@ namespace Elderix.Routing.Common.Speech
                             // and units groups. FormatNumber is then called from the largest group
                             // down to the smallest.
                             BaseSpeechProvider.SplitAndFormatNumber(numberString, ref nHundversion, ref nTenversion, ref mHundversion, ref mTenversion, ref sHundversion, ref sTenversion);
-                            retVal.AddRange(FormatNumber(language, nHundversion, nTenversion, c_MILLION));
-                            retVal.AddRange(FormatNumber(language, mHundversion, mTenversion, c_THOUSAND));
-                            retVal.AddRange(FormatNumber(language, sHundversion, sTenversion));
+                            retVal.AddRange(FormatNumber(language, nHundversion, nTenversion, c_MILLION, isMasked));
+                            retVal.AddRange(FormatNumber(language, mHundversion, mTenversion, c_THOUSAND, isMasked));
+                            retVal.AddRange(FormatNumber(language, sHundversion, sTenversion, isMasked));
                         }
                         else
                         {
@@ -81,26 +81,26 @@ namespace Elderix.Routing.Common.Speech
             }
         }
 
-        private static List<IPromptMemberRecording> FormatNumber(Languages language, string hundreds, string tens)
+        private static List<IPromptMemberRecording> FormatNumber(Languages language, string hundreds, string tens, bool isMasked)
         {
-            return EnglishSpeechProvider.FormatNumber(language, hundreds, tens, string.Empty);
+            return EnglishSpeechProvider.FormatNumber(language, hundreds, tens, string.Empty, isMasked);
         }
 
-        private static List<IPromptMemberRecording> FormatNumber(Languages language, string hundreds, string tens, string unitTag)
+        private static List<IPromptMemberRecording> FormatNumber(Languages language, string hundreds, string tens, string unitTag, bool isMasked)
         {
             List<IPromptMemberRecording> retVal = new List<IPromptMemberRecording>();
-            // These prompts are built without the isMasked argument, unlike the sign prompt and
-            // the unit prompts elsewhere in this file.
+            // These prompts carry the isMasked argument, like the sign prompt and the unit
+            // prompts elsewhere in this file.
             if (hundreds != "0")
             {
-                retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(string.Format("{0}", hundreds)), language, PromptTypes.System));
-                retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(BaseSpeechProvider.c_HUNDRED), language, PromptTypes.System));
+                retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(string.Format("{0}", hundreds)), language, PromptTypes.System, isMasked));
+                retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(BaseSpeechProvider.c_HUNDRED), language, PromptTypes.System, isMasked));
             }
             // The tens part is compared with "00", so SplitAndFormatNumber must pad it to two
             // characters. The hundreds part is compared with "0", a single character.
             if (tens != "00")
             {
-                retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(string.Format("{0}", tens)), language, PromptTypes.System));
+                retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(string.Format("{0}", tens)), language, PromptTypes.System, isMasked));
             }
             if (!string.IsNullOrEmpty(unitTag))
             {
@@ -108,7 +108,7 @@ namespace Elderix.Routing.Common.Speech
                 // reads "one million five" with no "thousand".
                 if (hundreds != "0" || tens != "00")
                 {
-                    retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(unitTag), language, PromptTypes.System));
+                    retVal.Add(PromptRecording.New(BaseSpeechProvider.GenerateFilename(unitTag), language, PromptTypes.System, isMasked));
                 }
             }
             return retVal;
@@ -251,7 +251,7 @@ namespace Elderix.Routing.Common.Speech
                     {
                         retVal.AddRange(ConvertTime(timespan.Minutes, language, c_MINUTE, isMasked));
                     }
-                    else if (timespan.Minutes == 0 & roundToNearestMinute)
+                    else if (timespan.Minutes == 0 & roundToNearestMinute && timespan.Hours == 0)
                     {
                         retVal.AddRange(ConvertTime(1, language, c_MINUTE, isMasked));
                     }
