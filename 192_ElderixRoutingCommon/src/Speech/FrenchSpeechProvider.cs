@@ -256,7 +256,7 @@ namespace Elderix.Routing.Common.Speech
                         {
                             returnValue.AddRange(ConvertTime(timespan.Minutes, language, BaseSpeechProvider.c_MINUTES, isMasked));
                         }
-                        else if (timespan.Minutes == 0 & roundToNearestMinute)
+                        else if (timespan.Minutes == 0 & roundToNearestMinute && timespan.Hours == 0)
                         {
                             returnValue.AddRange(ConvertTime(1, language, BaseSpeechProvider.c_MINUTES, isMasked));
                         }
