@@ -263,7 +263,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 recordings.AddRange(ConvertTime(minutes, language, c_MINUTE, isMasked));
             }
-            else if ((minutes == 0) && (roundToNearestMinute == true))
+            else if ((minutes == 0) && (hours == 0) && (roundToNearestMinute == true))
             {
                 recordings.AddRange(ConvertTime(1, language, c_MINUTE, isMasked));
             }
