@@ -343,7 +343,7 @@ namespace Elderix.Routing.Common.Speech
             {
                 retVal.AddRange(ConvertTime(timespan.Minutes, language, c_MINUTE, isMasked));
             }
-            else if (timespan.Minutes == 0 && roundToNearestMinute == true)
+            else if (timespan.Minutes == 0 && timespan.Hours == 0 && roundToNearestMinute == true)
             {
                 retVal.AddRange(ConvertTime(1, language, c_MINUTE, isMasked));
             }
