@@ -202,7 +202,7 @@ namespace Elderix.Routing.Elderix.MediaProvider
             }
 
             // Start always reports success. Failures in any step are only logged.
-            return new TaskCompletionSource<bool>(true).Task;
+            return Task.FromResult(true);
         }
 
         public void Stop()
