@@ -93,7 +93,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             {
                 Logger.Log(this, ex);
             }
-            return new TaskCompletionSource<bool>(true).Task;
+            return Task.FromResult(true);
         }
 
         public override void Stop()
