@@ -1,0 +1,30 @@
+using System.Linq;
+using Elderix.Routing.Common.Speech;
+using jaltaRen.Common;
+using jaltaRen.Lookup;
+using Xunit;
+
+namespace jaltaRen.Tests.Routing
+{
+    /// <summary>
+    /// Numbers and durations are read back as a list of recorded prompt files.
+    /// </summary>
+    public class SpeechReadoutTests
+    {
+        [Fact]
+        public void ARoundedWholeHourIsReadWithoutAnExtraMinute()
+        {
+            var prompts = new TextToSpeechProvider().ConvertTime(7200, Languages.English_UnitedStates, true, false);
+
+            Assert.Equal(new[] { "2.wav", "hours.wav" }, prompts.Select(p => p.Filename).ToArray());
+        }
+
+        [Fact]
+        public void FiveMillionIsReadInRussianWithItsMillionsWord()
+        {
+            var prompts = new TextToSpeechProvider().ConvertNumber(5000000, Languages.Russian_Russia, ePFGender.None, false);
+
+            Assert.Equal(new[] { "5.wav", "millions_2.wav" }, prompts.Select(p => p.Filename).ToArray());
+        }
+    }
+}
