@@ -105,7 +105,7 @@ namespace Elderix.Routing.Common.Chat
                 var record = new MsgRecord(roomName)
                                  {
                                      Body = smsMessage.Body.Replace("\n", "<br>"),
-                                     BodyText = smsMessage.Body.Replace("\n", "<br>"),
+                                     BodyText = smsMessage.Body,
                                      Folder = FolderNames.FailedRoute.ToString(),
                                      Media = MediaType.SMS.ToString(),
                                      To = smsMessage.To,
