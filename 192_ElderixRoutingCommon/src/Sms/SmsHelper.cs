@@ -223,7 +223,17 @@ namespace Elderix.Routing.Common.Sms
             {
                 Logger.Log(Level.Verbose, "[{0}] Nudging Sms Room...", roomName);
                 var chatBot = ccmwaConnector.GetFirstLoggedInSmsBot();
-                chatBot.NudgeRoom(roomName);
+                chatBot.NudgeRoom(roomName).ContinueWith(t =>
+                {
+                    if (t.IsFaulted)
+                    {
+                        Logger.Log(t.Exception);
+                    }
+                    else if (!t.IsCanceled && !t.Result)
+                    {
+                        Logger.Log(Level.Info, "[{0}] Failed to nudge the room.", roomName);
+                    }
+                });
             }
             catch (Exception ex)
             {
