@@ -71,7 +71,7 @@ namespace SqlFunctions
 			this.WriteKey(pass);
 		}
 		public override void GenerateIV() {
-			byte[] pass = CryptoHelper.ra(this.FeedbackSizeValue / 8);
+			byte[] pass = CryptoHelper.ra(this.BlockSizeValue / 8);
 			this.WriteIV(pass);
 		}
 		public override ICryptoTransform CreateDecryptor(byte[] rgbKey, byte[] rgbIV) {
