@@ -147,9 +147,9 @@ namespace Ignite.Views
          }
          else
          {
-            // Any other media type turns the audible prompt back on, since the helper is shared by
+            // Any other media type restores the saved audible setting, since the helper is shared by
             // all toasts.
-            FlashWindowHelper.SetAllowAudiblePrompt(true);
+            FlashWindowHelper.SetAllowAudiblePrompt(Ignite.Properties.Settings.Default.AllowAudiblePrompt);
          }
          this.SizeChanged += NotificationWindow_SizeChanged;
          this.Loaded += OnLoaded;
@@ -210,7 +210,7 @@ namespace Ignite.Views
 
          lock (mInstances)
          {
-            if (mInstances.ContainsKey(this.Key))
+            if (mInstances.ContainsKey(this.Key) && mInstances[this.Key] == this)
             {
                mInstances.Remove(this.Key);
             }
