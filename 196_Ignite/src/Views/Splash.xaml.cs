@@ -347,8 +347,8 @@ namespace Ignite.Views
         /// <returns></returns>
         private Task LoginSuccessTasks()
         {
-            // The returned task is never completed here, so awaiting it does not return. The
-            // caller's await never resumes after a successful sign-in.
+            // The returned task is completed here once the success work is done. The caller's
+            // await resumes after a successful sign-in.
             var loginSuccessShowStatus = new TaskCompletionSource<object>();
             mLoginHelper.Settings.Save();
 
@@ -440,6 +440,7 @@ namespace Ignite.Views
                 SignedIn?.Invoke();
                 LoadStarted?.Invoke();
             }
+            loginSuccessShowStatus.SetResult(null);
             return loginSuccessShowStatus.Task;
         }
 
@@ -479,7 +480,7 @@ namespace Ignite.Views
                     {
                         mLoginHelper.Settings.RememberCredentials = false;
                         mLoginHelper.Settings.Save();
-                    });
+                    }).Wait();
                     IgniteApplication.forgetUser = false;
                 }
             }
@@ -500,12 +501,10 @@ namespace Ignite.Views
             }
             else
             {
-                // A failed login raises PreSignOut and SignedOut here as well as inside SignOut.
-                // Observers therefore receive each of these events twice.
+                // A failed login raises PreSignOut and SignedOut through SignOut.
+                // Observers therefore receive each of these events once.
                 IsSignedIn = false;
-                OnPreSignOut();
                 await SignOut();
-                OnSignedOut();
 
                 if (SignInError != null)
                     SignInError(e.LoginHelper.Error.Message);
