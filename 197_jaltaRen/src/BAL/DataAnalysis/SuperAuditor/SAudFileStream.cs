@@ -395,6 +395,11 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
             }
             catch (Exception)
             {
+                lock (m_executionStateLock)
+                {
+                    if (m_executionState == EXECUTION_STATE.PLAYING || m_executionState == EXECUTION_STATE.CATCHING_UP)
+                        m_executionState = EXECUTION_STATE.READY;
+                }
             }
             finally
             {
@@ -454,7 +459,6 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
             try
             {
                 //get the execution mutex
-                if (m_executionState != EXECUTION_STATE.INVALID)
                 {
                     lock (m_executionStateLock)
                     {
@@ -464,6 +468,13 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
 
                         lock (m_recordQueueLock)
                         {
+                            if (m_ReplayStream != null)
+                            {
+                                m_ReplayStream.OnRecordReceived -=
+                                    new RecordReceived(m_ReplayStream_OnRecordReceived);
+                                if (m_ReplayStream.AreStreamsOpen)
+                                    m_ReplayStream.Close();
+                            }
 
                             m_ReplayStream = SuperAuditorMgr.GetInstance().CreateReplayStream();
                             m_ReplayStream.OnRecordReceived +=
@@ -522,9 +533,9 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
             }
             set
             {
-                if (value < 0)
+                if (value <= 0)
                 {
-                    // Zero passes this check, and with zero the replay clock never advances.
+                    // Zero is rejected too, since with zero the replay clock never advances.
                     throw new ArgumentException("Multiplier must be positive value", nameof(Multiplier));
                 }
 
