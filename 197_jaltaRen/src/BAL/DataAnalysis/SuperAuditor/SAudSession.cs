@@ -556,6 +556,8 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
                                     m_PlayThread.Join();
                                 }
 
+                                LoadDay(m_Stream.Day);
+
                                 // if not paused and not playing play to the right time
                                 if (m_PlayThread == null || !m_PlayThread.IsAlive)
                                 {
@@ -1025,7 +1027,9 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
 		{
 			Logger.Log( Level.Debug, "SAudSession - dispose of managed resources" );
 
-			// Waits up to 2 minutes for playback to end before stopping the stream.
+			// Stops the stream, then waits up to 2 minutes for playback to end.
+			StopPlayingFile();
+
 			if( m_PlayThread != null )
 			{
 				if( m_PlayThread.IsAlive )
@@ -1038,8 +1042,6 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
 				}
 				m_PlayThread = null;
 			}
-
-			StopPlayingFile();
 
 			// Unhooked before the stream is dropped so late stream events do not reach a disposed
 			// session.
