@@ -72,7 +72,7 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
 				mLastLoadDirty = false;
 
 				// ensure we are logged in
-				while (!Authentication.Instance.IsLoggedIn)
+				while (IsServiceRunning && !Authentication.Instance.IsLoggedIn)
 				{
 					try
 					{
@@ -86,9 +86,12 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
 					if (!Authentication.Instance.IsLoggedIn)
 					{
 						Logger.Log(Level.WARN, "SuperAuditorMgr:Load - Failed to connect to the EnterpriseServices.  Will try again in 10 seconds.");
-						Thread.Sleep(TimeSpan.FromSeconds(10));
+						Monitor.Wait(mSyncLocker, TimeSpan.FromSeconds(10));
 					}
 				}
+
+				if (IsServiceRunning == false)
+					return;
 
 				jaltaRen.Configuration.EnterpriseServices.SyncServices.SyncResult<DSYourSite> res = null;
 				try
@@ -142,9 +145,10 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
 						if (row.IsHistorical)
 							continue;
 
-						// Keeps only voice, screen, WD, sentiment and Screen_NA nodes; every other
-						// node type is skipped.
+						// Keeps only voice, screen, WD, sentiment, Screen_NA and Eventing nodes; every
+						// other node type is skipped.
 						if (!MediaTypeHelper.IsVoiceMedia((NodeTypes)row.FKNodeType) &&
+						    (NodeTypes)row.FKNodeType != NodeTypes.Eventing &&
 						    row.FKNodeType != (int)jaltaRen.Lookup.NodeTypes.Screen &&
 						    row.FKNodeType != (int)jaltaRen.Lookup.NodeTypes.WD &&
 						    row.NodeType != jaltaRen.Lookup.NodeTypes.Sentiment &&
@@ -232,9 +236,8 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
 		{
 			CreateSessionDelegate createSessionDelegate = (CreateSessionDelegate)((System.Runtime.Remoting.Messaging.AsyncResult)asyncResult).AsyncDelegate;
 			SAudSession session = createSessionDelegate.EndInvoke(asyncResult);
-			// The session was already added by CreateSession inside the async call, so a session
-			// ended here appears twice in the open list; RemoveStaleSession drops only one entry
-			// per call.
+			// The session was already added by CreateSession inside the async call;
+			// AddToOpenSessions does not list it a second time.
 			AddToOpenSessions(session);
 
 			return session;
@@ -344,6 +347,7 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
 		private SuperAuditorMgr()
 		{
 			m_IsLoaded = false;
+			m_Medias = new Hashtable();
 			mOpenSessions = new List<SAudSession>();
 
 			// Note, urls are not registered for Remoting here. This is done by the MasterStream
@@ -372,7 +376,8 @@ namespace jaltaRen.BAL.DataAnalysis.SuperAuditor
 		{
 			lock (mSyncLocker)
 			{
-				mOpenSessions.Add(value);
+				if (!mOpenSessions.Contains(value))
+					mOpenSessions.Add(value);
 			}
 		}
 
