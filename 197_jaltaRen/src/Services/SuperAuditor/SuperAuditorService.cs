@@ -143,24 +143,20 @@ namespace jaltaRen.Services.SuperAuditor
         /// </summary>
         public void LoadInternal()
         {
-            try
-            {
-                LoadAppConfig();
-                SuperAuditorMgr.GetInstance().Load();                
-            }
-            finally
+            lock (mSyncLocker)
             {
                 m_bNeedToLoadAfterAsyncYourSiteLoad = false; //should always require a load of all
             }
+            LoadAppConfig();
+            SuperAuditorMgr.GetInstance().Load();                
         }
 
         /// <summary>
-        /// A thread that is still alive is only joined for up to 30 seconds and is then restarted
-        /// as it is; a finished thread cannot restart, so a new one is created.
+        /// A thread that is still alive is joined for up to 30 seconds and, if it does not end, is
+        /// left running; a finished thread cannot restart, so a new one is created.
         /// </summary>
         public void Start()
         {
-            m_bStopped = false;
             if (m_workerThread != null)
             {
                 if (m_workerThread.IsAlive)
@@ -168,7 +164,10 @@ namespace jaltaRen.Services.SuperAuditor
                     if (!m_workerThread.Join(mThreadTimeout)) //30 seconds max wait
                     {
                         Logger.Log(Level.Warn, "{0} - Start() Thread '{1}:{2}' did not terminate within '{3}' milliseconds.", typeof(SuperAuditorService).Name, m_workerThread.Name, m_workerThread.ManagedThreadId, mThreadTimeout);
+                        m_bStopped = false;
+                        return;
                     }
+                    CreateAuditorProcessingThread();
                 }
                 else
                 {
@@ -179,6 +178,7 @@ namespace jaltaRen.Services.SuperAuditor
             {
                 CreateAuditorProcessingThread();
             }
+            m_bStopped = false;
             m_workerThread.Start();
         }
 
@@ -361,6 +361,10 @@ namespace jaltaRen.Services.SuperAuditor
                     RequestTimedWatchDogPulse();
                     dtStartOfPulse = DateTime.Now;
 
+                    if (m_saServer == null)
+                    {
+                        InitRTServer();
+                    }
                     m_timerManager.Pulse();
                     Pulse();
 
