@@ -28,8 +28,9 @@ namespace jaltaRen.SuperAuditorRTServer
         protected StatisticMgr m_statsMgr = null;
 
         Thread m_worker = null;
-        bool m_Running = false;
+        volatile bool m_Running = false;
         AutoResetEvent m_event;
+        private readonly object m_sessionLock = new object();
         Queue<ClientMsg> m_msgs;
 
         /// <summary>
@@ -55,22 +56,13 @@ namespace jaltaRen.SuperAuditorRTServer
 
         /// <summary>
         /// Clearing the flag and signalling the event lets the worker leave its wait at once
-        /// instead of after up to ten seconds. The event handler is detached before disposal so a
-        /// late zoom-complete cannot reach this proxy.
+        /// instead of after up to ten seconds. The worker then releases the session once its
+        /// current message is done, so no handler meets a released session.
         /// </summary>
         public void ReleaseSession()
         {
             m_Running = false;
             m_event.Set();
-
-            if (!IsAuditorNullOrDisposed())
-            {
-                m_session.Stop();
-                m_session.AuditZoomCompleteEvent -= AuditorSessionOnAuditZoomCompleteEvent;
-                m_session.Dispose();
-
-                m_session = null;
-            }
         }
 
         /// <summary>
@@ -102,6 +94,9 @@ namespace jaltaRen.SuperAuditorRTServer
                     {
                         msg = m_msgs.Dequeue();
                     }
+
+                    if (!m_Running)
+                        break;
 
                     switch (msg.MsgType)
                     {
@@ -154,6 +149,22 @@ namespace jaltaRen.SuperAuditorRTServer
                     }
                 }
                 m_event.WaitOne(TimeSpan.FromSeconds(10));
+            }
+
+            // Taken out under the lock, so the monitor pass sees the session whole or not at all.
+            // The event handler is detached before disposal so a late zoom-complete cannot reach
+            // this proxy.
+            SAudSession session;
+            lock (m_sessionLock)
+            {
+                session = m_session;
+                m_session = null;
+            }
+            if (session != null && !session.IsDisposed)
+            {
+                session.Stop();
+                session.AuditZoomCompleteEvent -= AuditorSessionOnAuditZoomCompleteEvent;
+                session.Dispose();
             }
         }
 
@@ -216,7 +227,7 @@ namespace jaltaRen.SuperAuditorRTServer
                     String mKey = MakeMonitorKey(msg.MonitorType, msg.DevicePkey);
                     SrvrMonitor srvrmonitor = m_monitors.ContainsKey(mKey) ? m_monitors[mKey] : new SrvrMonitor(mgtMediaServer as Device, mgtMediaServer.TimeData, SrvrMsgType.PBXTime);
                     if (msg.IsPersistent)
-                        m_monitors.Add(mKey, srvrmonitor);
+                        m_monitors[mKey] = srvrmonitor;
                     else
                         base.SendMsg(m_messagePool.GetMonitorMessage(srvrmonitor));
                     ret = RTServerReturnCode.Success;                    
@@ -384,26 +395,29 @@ namespace jaltaRen.SuperAuditorRTServer
         /// </summary>
         protected override void ProcessMonitors(bool bForceSend)
         {
-            if (!IsAuditorNullOrDisposed())
+            lock (m_sessionLock)
             {
-                if (m_session.IsZooming)
+                if (!IsAuditorNullOrDisposed())
                 {
-                    m_session.CanResetTemporaryStats = false;
+                    if (m_session.IsZooming)
+                    {
+                        m_session.CanResetTemporaryStats = false;
 
-                    SrvrMsg zoomMsg = new SrvrReplayStatusMsg(m_session.Day, ReplayStatusTypes.Zoom, m_session.ZoomProgress);
-                    base.SendMsg(zoomMsg);
+                        SrvrMsg zoomMsg = new SrvrReplayStatusMsg(m_session.Day, ReplayStatusTypes.Zoom, m_session.ZoomProgress);
+                        base.SendMsg(zoomMsg);
 
-                    return;                    
+                        return;                    
+                    }
+                    else
+                    {
+                        m_session.CanResetTemporaryStats = true;
+                    }
                 }
-                else
-                {
-                    m_session.CanResetTemporaryStats = true;
-                }
+
+                base.ProcessMonitors(bForceSend);
+                // Pooled messages are flushed only on the normal path; the zoom branch sends directly.
+                m_messagePool.Flush();
             }
-
-            base.ProcessMonitors(bForceSend);
-            // Pooled messages are flushed only on the normal path; the zoom branch sends directly.
-            m_messagePool.Flush();
         }
 
         /// <summary>
