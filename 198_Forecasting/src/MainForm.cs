@@ -37,7 +37,7 @@ namespace Forecasting
             var height = this.Height >= workingArea.Height
                              ? workingArea.Height
                              : (workingArea.Height + this.Height) / 2;
-            this.Location = new Point((workingArea.Width - width) / 2, (workingArea.Height - height) / 2);
+            this.Location = new Point(workingArea.X + (workingArea.Width - width) / 2, workingArea.Y + (workingArea.Height - height) / 2);
             this.Size = new Size(width, height);
         }
     }

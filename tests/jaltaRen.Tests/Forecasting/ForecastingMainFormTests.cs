@@ -20,8 +20,8 @@ namespace jaltaRen.Tests.Forecasting
 
                 Assert.Equal(DockStyle.Fill, view.Dock);
                 Assert.True(form.Width <= workingArea.Width && form.Height <= workingArea.Height);
-                Assert.Equal((workingArea.Width - form.Width) / 2, form.Location.X);
-                Assert.Equal((workingArea.Height - form.Height) / 2, form.Location.Y);
+                Assert.Equal(workingArea.X + (workingArea.Width - form.Width) / 2, form.Location.X);
+                Assert.Equal(workingArea.Y + (workingArea.Height - form.Height) / 2, form.Location.Y);
             }
         }
     }
