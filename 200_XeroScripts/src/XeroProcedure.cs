@@ -393,11 +393,11 @@ namespace Xero.Scripts
 							string xPath = GetRelativePath(y, url);
 							if (ScalarColumns.Contains(col.ToLower()) && xPath.StartsWith(checkPath))
 							{
-								expressed.Add(col + "#" + liid);
+								expressed.Add(col.ToLower() + "#" + liid);
 							}
 							else
 							{
-								expressed.Add(col);
+								expressed.Add(col.ToLower());
 							}
 							expected.Add(store.xB(col));
 						}
@@ -528,7 +528,7 @@ namespace Xero.Scripts
 							{
 								conn.xv("xmlRequestPathValue#", con.ToLower());
 							}
-							else if (NY.xY(datatype, "datetime"))
+							else if (NY.xY(datatype, "datetime") && !con.Equals(""))
 							{
 								string date = MY.a(con, false, true).a("yyyy-MM-dd'T'HH:mm:ss");
 								conn.xv("xmlRequestPathValue#", date);
