@@ -177,7 +177,7 @@ namespace jaltaRen.CustomControls
         {
             get
             {
-                return gridGroupingControl.AccessibilityObject;
+                return base.Parent;
             }
         }
 
