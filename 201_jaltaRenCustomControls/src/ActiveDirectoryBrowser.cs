@@ -110,20 +110,27 @@ namespace jaltaRen.CustomControls
                 {
                     // The forest is tried first; when it cannot be reached the current domain
                     // becomes the root instead.
-                    var lForest = ActiveDirectory.Forest.GetCurrentForest();
-                    lRootNode = this.CreateTreeNodeFrom(lForest);
-                    foreach (ActiveDirectory.Domain lDomain in lForest.Domains)
+                    using (var lForest = ActiveDirectory.Forest.GetCurrentForest())
                     {
-                        // If the domain type is hidden, CreateTreeNodeFrom returns null and that
-                        // null is passed to Add.
-                        lRootNode.Nodes.Add(this.CreateTreeNodeFrom(lDomain.GetDirectoryEntry()));
+                        lRootNode = this.CreateTreeNodeFrom(lForest);
+                        foreach (ActiveDirectory.Domain lDomain in lForest.Domains)
+                        {
+                            using (lDomain)
+                            {
+                                // If the domain type is hidden, CreateTreeNodeFrom returns null and that
+                                // null is passed to Add.
+                                lRootNode.Nodes.Add(this.CreateTreeNodeFrom(lDomain.GetDirectoryEntry()));
+                            }
+                        }
                     }
                 }
                 catch (ActiveDirectory.ActiveDirectoryOperationException)
                 {
                     Logger.Log(this, Level.Verbose, "Using the domain as the root AD object because the forest is inaccessible.");
-                    ActiveDirectory.Domain lDomain = ActiveDirectory.Domain.GetCurrentDomain();
-                    lRootNode = this.CreateTreeNodeFrom(lDomain.GetDirectoryEntry());
+                    using (ActiveDirectory.Domain lDomain = ActiveDirectory.Domain.GetCurrentDomain())
+                    {
+                        lRootNode = this.CreateTreeNodeFrom(lDomain.GetDirectoryEntry());
+                    }
                 }
 
                 this.mActiveDirectoryTreeView.Nodes.Clear();
@@ -255,15 +262,26 @@ namespace jaltaRen.CustomControls
                 {
                     lResults.ChildNodes.Add(lNewNode);
                 }
+                else
+                {
+                    lInnerEntry.Dispose();
+                }
             }
         }
 
         private void OnActiveDirectoryLoaderRunWorkerCompleted(object aSender, RunWorkerCompletedEventArgs aArgs)
         {
-            // Result is read without checking aArgs.Error, so an exception in DoWork will surface
-            // here when the result is read.
-            var lTreeNodeLoader = (TreeNodeLoader) aArgs.Result;
-            lTreeNodeLoader.AddChildrenToParent();
+            // Result is only read when DoWork completed without an error; otherwise the error is
+            // logged and the node stays unloaded.
+            if (aArgs.Error != null)
+            {
+                Logger.Log(this, Level.Error, "Unable to load Active Directory child entries: {0}", aArgs.Error.ToString());
+            }
+            else
+            {
+                var lTreeNodeLoader = (TreeNodeLoader) aArgs.Result;
+                lTreeNodeLoader.AddChildrenToParent();
+            }
             this.mActiveDirectoryTreeView.Enabled = true;
             this.mActiveDirectoryTreeView.Focus();
             this.mProgressBar.Style = ProgressBarStyle.Blocks;
