@@ -23,6 +23,7 @@ namespace jaltaRen.CustomControls
             // Defaults to picking users; the value is compared with DirectoryEntry.SchemaClassName
             // exactly as written.
             this.TargetSchemaClass = ActiveDirectoryBrowser.ImageType.user.ToString();
+            this.mOkayButton.Enabled = false;
             this.mActiveDirectoryBrowser.SelectedEntryChanged += this.OnSelectedEntryChanged;
         }
 
