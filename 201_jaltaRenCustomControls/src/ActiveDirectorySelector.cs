@@ -185,6 +185,7 @@ namespace jaltaRen.CustomControls
             // If I have any children, they are counted, not me
             bool heHasChildren = false;
             foreach (DirectoryEntry entry in aParentEntry.Children)
+            using (entry)
             {
                 if (mEntryCountWorker.CancellationPending)
                 {
@@ -232,7 +233,7 @@ namespace jaltaRen.CustomControls
         {
             // RunWorker returning true means a newer list is already being counted, so this result
             // is discarded.
-            if (!RunWorker() && !mCountProgressBar.IsDisposed)
+            if (!RunWorker() && !mCountProgressBar.IsDisposed && !mEntryCountWorker.CancellationPending)
             {
                 mCountProgressBar.Style = ProgressBarStyle.Blocks;
                 // Any exception while counting, such as a bad path, shows 0 rather than a stale
