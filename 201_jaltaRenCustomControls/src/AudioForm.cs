@@ -39,10 +39,11 @@ namespace jaltaRen.CustomControls
         public bool IsMediaPlayerInstalled { get; private set; }
 
         /// <summary>
-        /// Binary prompts are written here under a new GUID name every time a playlist is built, so
-        /// each rebuild adds files to this folder.
+        /// Binary prompts are written here under a new GUID name every time a playlist is built, and
+        /// those files are removed when the form closes.
         /// </summary>
         public static string PATH_MUSICFILES = Environment.GetFolderPath(Environment.SpecialFolder.MyMusic);
+        private List<string> m_writtenFiles = new List<string>();
         private Control axWindowsMediaPlayer;
 
         /// <summary>
@@ -234,6 +235,16 @@ namespace jaltaRen.CustomControls
                 // Stop Attaching The Media Player Object
                 ((AxWMPLib.AxWindowsMediaPlayer)(this.axWindowsMediaPlayer)).Ctlcontrols.stop();
             }
+            foreach (string written in m_writtenFiles)
+            {
+                try
+                {
+                    File.Delete(written);
+                }
+                catch
+                { }
+            }
+            m_writtenFiles.Clear();
         }
 
         /// <summary>
@@ -329,6 +340,7 @@ namespace jaltaRen.CustomControls
                 { }
                 // write the binary data to file
                 File.WriteAllBytes(fileName, buf);
+                m_writtenFiles.Add(fileName);
             }
             return fileName;
         }
@@ -362,7 +374,7 @@ namespace jaltaRen.CustomControls
                 for (int i = 0; i < fl.Count; i++)
                 {
                     //  check the file is physical or binary
-                    IWMPMedia mFile = ((AxWMPLib.AxWindowsMediaPlayer)(this.axWindowsMediaPlayer)).newMedia(fl[i].Key.Location);
+                    IWMPMedia mFile = ((AxWMPLib.AxWindowsMediaPlayer)(this.axWindowsMediaPlayer)).newMedia(GetAudioFileName(fl[i].Key));
                     //Insert the Audio file to Media.
                     mPlayList.insertItem(i, mFile);
                 }
