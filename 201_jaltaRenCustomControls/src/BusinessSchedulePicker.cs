@@ -66,6 +66,7 @@ namespace jaltaRen.CustomControls
         {          
             BusinessSchedule p = LookUpManager.Schedules.Find(BusinessScheduleName);
             gridBusinessSchedule.SetPreCheckedRecords(new object[] { p });
+            m_preSelectedSchedules.Clear();
             m_preSelectedSchedules.Add(p);
         }
         public string GetBusinessScheduleName(BusinessSchedule h)
@@ -78,7 +79,7 @@ namespace jaltaRen.CustomControls
             Point pt = Control.MousePosition;
             // MouseLeave also fires when the pointer moves onto a child control, so the pop-up
             // hides only when the pointer is truly outside the panel bounds.
-            Rectangle rect = new Rectangle(this.pnlBusinessSchedule.PointToScreen(this.pnlBusinessSchedule.Location), this.pnlBusinessSchedule.Size);
+            Rectangle rect = new Rectangle(this.pnlBusinessSchedule.PointToScreen(Point.Empty), this.pnlBusinessSchedule.Size);
 
             if (!rect.Contains(pt))
             {
