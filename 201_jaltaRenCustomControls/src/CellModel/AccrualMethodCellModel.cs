@@ -23,11 +23,16 @@ namespace jaltaRen.CustomControls.CellModel
         { }
 
         /// <summary>
-        /// The raw cell value is cast straight to byte. Codes other than 0, 1 and 2 draw nothing.
+        /// Cell values that are not bytes, and codes other than 0, 1 and 2, draw nothing.
         /// </summary>
         protected override void OnDraw(System.Drawing.Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
         {
-            var val = (byte)(Grid.Model[rowIndex, colIndex].CellValue);
+            object raw = Grid.Model[rowIndex, colIndex].CellValue;
+            if (!(raw is byte))
+            {
+                return;
+            }
+            var val = (byte)raw;
             StringFormat format = StringFormat.GenericDefault;
             if (val == 0)
             {
