@@ -359,6 +359,11 @@ namespace jaltaRen.CustomControls.CellModel
             e.Style.CellValue = GetLocalizedString(e.Style.CellValue);
             e.Style.CellTipText = string.IsNullOrEmpty(e.Style.Error) ? e.Style.CellValue.ToString() : e.Style.Error;
         }
+        protected override void OnInitialize(int rowIndex, int colIndex)
+        {
+            m_keyPressed = false;
+            base.OnInitialize(rowIndex, colIndex);
+        }
         protected override void OnCloseDropDown(PopupCloseType reason)
         {
             base.OnCloseDropDown(reason);
@@ -394,7 +399,8 @@ namespace jaltaRen.CustomControls.CellModel
                 m_keyPressed = true;
                 return;
             }
-            else if (char.IsDigit(e.KeyChar))
+            // Control keys such as Backspace pass too, but not Ctrl+V (22), so no letters are pasted.
+            else if (char.IsDigit(e.KeyChar) || (char.IsControl(e.KeyChar) && e.KeyChar != (char)22))
             {
                 base.OnKeyPress(e);
                 m_keyPressed = true;
