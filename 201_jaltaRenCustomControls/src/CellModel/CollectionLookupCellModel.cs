@@ -104,12 +104,14 @@ namespace jaltaRen.CustomControls.CellModel
                             if (displayValue != null)
                             {
                                 // Draw the value on to the grid
-                                StringFormat format = StringFormat.GenericDefault;
-                                // The display text is drawn with the grid's font, not the cell
-                                // style's font, left-aligned and vertically centred.
-                                format.Alignment = StringAlignment.Near;
-                                format.LineAlignment = StringAlignment.Center;
-                                g.DrawString(displayValue.ToString(), Grid.Font, Brushes.Black, clientRectangle, format);
+                                using (StringFormat format = new StringFormat(StringFormat.GenericDefault))
+                                {
+                                    // The display text is drawn with the grid's font, not the cell
+                                    // style's font, left-aligned and vertically centred.
+                                    format.Alignment = StringAlignment.Near;
+                                    format.LineAlignment = StringAlignment.Center;
+                                    g.DrawString(displayValue.ToString(), Grid.Font, Brushes.Black, clientRectangle, format);
+                                }
                             }
                         }
                     }
