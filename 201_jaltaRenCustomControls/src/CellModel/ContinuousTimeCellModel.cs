@@ -80,7 +80,7 @@ namespace jaltaRen.CustomControls.CellModel
         {
             TimeSpan lTimeSpan;
 
-            return (TimeSpan.TryParse(aText, out lTimeSpan)) && ValidateTimeSpan(lTimeSpan);
+            return (TryParseContinuous(aText, out lTimeSpan)) && ValidateTimeSpan(lTimeSpan);
         }
 
         protected virtual bool ValidateTimeSpan(TimeSpan aTimeSpan)
@@ -105,7 +105,7 @@ namespace jaltaRen.CustomControls.CellModel
                 TimeSpan timeSpan;
                 // If parsing fails, TryParse sets timeSpan to zero, so the text is rewritten as
                 // 0:00:00.
-                if (TimeSpan.TryParse(TextBoxText, out timeSpan))
+                if (TryParseContinuous(TextBoxText, out timeSpan))
                 {
                     // Button 0 adds StepSize and any other button subtracts it. With the default
                     // 1s step, 0:00:10 becomes 0:00:11 or 0:00:09.
@@ -136,6 +136,12 @@ namespace jaltaRen.CustomControls.CellModel
                 // buttons are stacked on the right.
                 if ((aStyle.TextAlign == GridTextAlign.Right) != (Grid.IsRightToLeft()))
                 {
+                    rect = new Rectangle(aInnerBounds.Left, aInnerBounds.Top, width, aInnerBounds.Height);
+                    rect.Inflate(0, -1);
+                    rect.Height = rect.Height / 2;
+                    aButtonsBounds[0] = rect;
+                    rect.Offset(0, rect.Height);
+                    aButtonsBounds[1] = rect;
                     Syncfusion.Windows.Forms.Grid.GridUtil.OffsetLeft(ref aInnerBounds, width);
                 }
                 else
@@ -185,12 +191,30 @@ namespace jaltaRen.CustomControls.CellModel
         #region Methods (1) 
 
         /// <summary>
-        /// Typed characters other than digits, '.' and '-' are swallowed.
+        /// Typed characters other than digits, '.', ':', '-' and Backspace are swallowed.
         /// </summary>
         private static bool InvalidCharacter(char aCharacter)
         {
             return !Char.IsDigit(aCharacter) && aCharacter != '.'
-                 && aCharacter != '-';
+                 && aCharacter != '-' && aCharacter != ':' && aCharacter != '\b';
+        }
+
+        /// <summary>
+        /// Reads the 24:mm:ss text this cell writes at its maximum before TimeSpan.TryParse,
+        /// which may take "24:00:00" as 24 days or refuse it; other text goes to TimeSpan.TryParse.
+        /// </summary>
+        protected static bool TryParseContinuous(string aText, out TimeSpan aTimeSpan)
+        {
+            var parts = (aText ?? string.Empty).Split(':');
+            int hours, minutes, seconds;
+            if (parts.Length == 3 && int.TryParse(parts[0], out hours)
+                && int.TryParse(parts[1], out minutes) && int.TryParse(parts[2], out seconds)
+                && hours == 24 && minutes >= 0 && minutes < 60 && seconds >= 0 && seconds < 60)
+            {
+                aTimeSpan = new TimeSpan(hours, minutes, seconds);
+                return true;
+            }
+            return TimeSpan.TryParse(aText, out aTimeSpan);
         }
 
         #endregion
