@@ -120,10 +120,9 @@ namespace jaltaRen.CustomControls.CellModel
 					}
 					else if (this.StyleInfo.CellValueType.UnderlyingSystemType.Name.Equals("Decimal"))
 					{
-						// AllowDecimalPoint rejects signs and group separators, so text like
-						// "1,000.00" lands in the empty catch and leaves the value at 0 before
-						// stepping.
-						newDecimalValue = decimal.Parse(value, NumberStyles.AllowDecimalPoint, CultureInfo.CurrentUICulture);
+						// NumberStyles.Number accepts signs and group separators, so text like
+						// "1,000.00" written by N2 parses back before stepping.
+						newDecimalValue = decimal.Parse(value, NumberStyles.Number, CultureInfo.CurrentUICulture);
 					}
 					else if (this.StyleInfo.CellValueType.UnderlyingSystemType.Name.ToLower().Equals("string"))
 					{
@@ -147,9 +146,8 @@ namespace jaltaRen.CustomControls.CellModel
 						}
 						else if (this.StyleInfo.CellValueType.UnderlyingSystemType.Name.ToLower().Equals("string"))
 						{
-							// Throws on non-integer text such as "12.5"; the empty catch then
-							// leaves newStringValue empty and the int.Parse in the clamp below
-							// throws outside the try.
+							// Throws on non-integer text such as "12.5"; the catch then
+							// resets newStringValue to "0" so the clamp below can parse it.
 							newStringValue = (int.Parse(newStringValue) + 1).ToString();
 						}
 					}
@@ -172,7 +170,7 @@ namespace jaltaRen.CustomControls.CellModel
 				}
 				catch
 				{
-
+					newStringValue = "0";
 				}
 
 				// Clamping runs after the try, so a failed parse still ends up as a clamped 0 or
@@ -245,8 +243,7 @@ namespace jaltaRen.CustomControls.CellModel
 				Rectangle rect;
 
 				// Right-aligned text, or left-aligned under right-to-left, puts the bar on the
-				// left, but that branch never assigns buttonsBounds, so the buttons keep whatever
-				// bounds they had.
+				// left.
 				if (style.TextAlign == GridTextAlign.Right != Grid.IsRightToLeft())
 				{
 					rect = new Rectangle(
@@ -254,6 +251,12 @@ namespace jaltaRen.CustomControls.CellModel
 						innerBounds.Top,
 						cx,
 						innerBounds.Height);
+
+					rect.Inflate(0, -1);
+					rect.Height = rect.Height / 2;
+					buttonsBounds[0] = rect;
+					rect.Offset(0, rect.Height);
+					buttonsBounds[1] = rect;
 
 					GridUtil.OffsetLeft(ref innerBounds, cx);
 				}
@@ -319,12 +322,14 @@ namespace jaltaRen.CustomControls.CellModel
 		/// <returns>True if the text is an integer or decimal within Minimum and Maximum, else False.</returns>
 		public override bool ValidateString(string text)
 		{
-			// TryParse leaves number at 0 when parsing fails, so unreadable text passes whenever 0
-			// lies within the range.
+			// Text that does not parse as a number is rejected.
 			text = text.Replace(CultureInfo.CurrentUICulture.NumberFormat.PercentSymbol, string.Empty);
 			// Checks to see if the value is within the range
 			decimal number;
-			decimal.TryParse(text, System.Globalization.NumberStyles.Any, CultureInfo.CurrentUICulture, out number);
+			if (!decimal.TryParse(text, System.Globalization.NumberStyles.Any, CultureInfo.CurrentUICulture, out number))
+			{
+				return false;
+			}
 			if (number > decimal.Parse(maximum.ToString()) || number < decimal.Parse(minimum.ToString()))
 			{
 				return false;
