@@ -38,6 +38,7 @@ namespace jaltaRen.CustomControls.CellModel
 					f.LineAlignment = StringAlignment.Center;
 
 					s = g.MeasureString(dt.ToShortDateString(), Grid.ActiveGridView.Font, new Point(0, 0), f).ToSize();
+					f.Dispose();
 				}
 			}
 			return s;
