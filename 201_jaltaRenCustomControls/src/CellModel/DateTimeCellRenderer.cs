@@ -29,11 +29,13 @@ namespace jaltaRen.CustomControls.CellModel
 				// MinValue draws nothing, matching the empty size reported by the model.
 				if (dt != System.DateTime.MinValue)
 				{
-					StringFormat f = (StringFormat)StringFormat.GenericDefault.Clone();
-					f.Alignment = StringAlignment.Far;
-					f.LineAlignment = StringAlignment.Center;
+					using (StringFormat f = (StringFormat)StringFormat.GenericDefault.Clone())
+					{
+						f.Alignment = StringAlignment.Far;
+						f.LineAlignment = StringAlignment.Center;
 
-					g.DrawString(dt.ToShortDateString(), Grid.Font, Brushes.Black, clientRectangle, f);
+						g.DrawString(dt.ToShortDateString(), Grid.Font, Brushes.Black, clientRectangle, f);
+					}
 				}
 			}
 		}
