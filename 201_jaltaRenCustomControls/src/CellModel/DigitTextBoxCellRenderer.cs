@@ -16,6 +16,13 @@ namespace jaltaRen.CustomControls.CellModel
 		/// </summary>
 		protected override void OnKeyPress(System.Windows.Forms.KeyPressEventArgs e)
 		{
+			// a paste (Ctrl+V) only passes when the clipboard text is all digits
+			if (e.KeyChar == (char)22 && !IsDigitText(Clipboard.GetText()))
+			{
+				e.Handled = true;
+				return;
+			}
+
 			// only allow control characters and numbers
 			if (Char.IsDigit(e.KeyChar) || Char.IsControl(e.KeyChar))
 			{
@@ -24,6 +31,16 @@ namespace jaltaRen.CustomControls.CellModel
 			}
 
 			e.Handled = true;
+		}
+
+		private static bool IsDigitText(string text)
+		{
+			foreach (char c in text)
+			{
+				if (!Char.IsDigit(c))
+					return false;
+			}
+			return true;
 		}
 	}
 }
