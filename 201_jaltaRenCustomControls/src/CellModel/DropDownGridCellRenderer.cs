@@ -46,8 +46,9 @@ namespace jaltaRen.CustomControls.CellModel
 		{
 			grid = ((DropDownGridCellModel)Model).EmbeddedGrid;
 			grid.Dock = DockStyle.Fill;
-			// A handler is added on every initialize, so the popup event gains one subscription
-			// each time.
+			// The handler is removed before it is added, so the popup event keeps a single
+			// subscription.
+			this.PopupControlContainer.Popup -= new EventHandler(this.PopupControlContainer_Popup);
 			this.PopupControlContainer.Popup += new EventHandler(this.PopupControlContainer_Popup);
 			SetSelectedRecord(rowIndex, colIndex);
 			base.OnInitialize(rowIndex, colIndex);
@@ -80,6 +81,7 @@ namespace jaltaRen.CustomControls.CellModel
 			for (int row = 0; row <= grid.Model.RowCount; row++)
 			{
 				if (((DropDownGridCellModel)this.Model).ParentGrid[rowIndex, colIndex].CellValue != null &&
+					grid.Model[row, colIndex1].CellValue != null &&
 					((DropDownGridCellModel)this.Model).ParentGrid[rowIndex, colIndex].CellValue.ToString() ==
 					grid.Model[row, colIndex1].CellValue.ToString())
 				{
@@ -102,12 +104,13 @@ namespace jaltaRen.CustomControls.CellModel
 		}
 
 		/// <summary>
-		/// Returns the shared embedded grid instead of making a new one. A cell-click handler is
-		/// added each time this runs.
+		/// Returns the shared embedded grid instead of making a new one. The cell-click handler is
+		/// removed before it is added, so it is attached once.
 		/// </summary>
 		protected override System.Windows.Forms.Control CreateInnerControl(out GridControlBase grid)
 		{
 			grid = this.grid;
+			grid.CellClick -= new GridCellClickEventHandler(grid_CellClick);
 			grid.CellClick += new GridCellClickEventHandler(grid_CellClick);
 			grid.Dock = DockStyle.Fill;
 			grid.CausesValidation = false;
