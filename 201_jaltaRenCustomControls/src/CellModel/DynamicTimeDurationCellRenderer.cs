@@ -27,12 +27,17 @@ namespace jaltaRen.CustomControls.CellModel
                 {
                     TimeSpan lTime;
                     String lValue = value as String;
-                    // Text with a colon is parsed as a TimeSpan, so "0:01:30" gives 90 seconds.
-                    // Text without a colon is read as whole seconds.
+                    // Text with a colon is parsed as a TimeSpan, so "0:01:30" gives 90 seconds and the
+                    // maximum "24:00:00" gives 86400.
+                    // Text without a colon is read as a number of seconds; text that is not a number gives 0.
                     if (lValue.Contains(":"))
-                        TimeSpan.TryParse(lValue, out lTime);
+                        TryParseContinuous(lValue, out lTime);
                     else
-                        lTime = TimeSpan.FromSeconds(Convert.ToInt32(lValue));
+                    {
+                        double lSeconds;
+                        double.TryParse(lValue, out lSeconds);
+                        lTime = TimeSpan.FromSeconds(lSeconds);
+                    }
 
                     // Any duration that fails the base validation is stored as "0" seconds.
                     if (!ValidateString(lTime.ToString()))
