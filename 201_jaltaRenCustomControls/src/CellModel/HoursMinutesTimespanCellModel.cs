@@ -32,7 +32,7 @@ namespace jaltaRen.CustomControls.CellModel
                 var timespan = (System.TimeSpan)lModel.CellValue;
                 if(timespan!=System.TimeSpan.MinValue)
                 {                
-                    var sf = StringFormat.GenericDefault;
+                    var sf = new StringFormat(StringFormat.GenericDefault);
                     sf.Alignment = StringAlignment.Far;
                     sf.LineAlignment =StringAlignment.Center;
                     var font = Grid.ActiveGridView.Font;
@@ -42,6 +42,7 @@ namespace jaltaRen.CustomControls.CellModel
                     size = g.MeasureString(
                         string.Format("{00:#0}:{1:00}", timespan.TotalHours, timespan.Minutes)
                         , font, new Point(0, 0), sf).ToSize();
+                    sf.Dispose();
                 }
             }
             return size;
