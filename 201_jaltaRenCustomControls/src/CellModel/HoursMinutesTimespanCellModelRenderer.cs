@@ -22,7 +22,8 @@ namespace jaltaRen.CustomControls.CellModel
                 // TimeSpan.MinValue counts as "no value". Nothing is drawn and the tip is cleared.
                 if (timespan != System.TimeSpan.MinValue)
                 {
-                    var sf = StringFormat.GenericDefault;
+                    using (var sf = new StringFormat(StringFormat.GenericDefault))
+                    {
                     sf.Alignment = StringAlignment.Far;
                     sf.LineAlignment = StringAlignment.Center;
                     // "#0" rounds TotalHours. For example, 1h45m is 1.75, and taking away 0.99
@@ -32,6 +33,7 @@ namespace jaltaRen.CustomControls.CellModel
                         hour = timespan.TotalHours - 0.99;
                     g.DrawString(string.Format("{00:#0}:{1:00}", hour, timespan.Minutes), style.GdipFont
                         , Brushes.Black, clientRectangle, sf);
+                    }
                 }
                 else
                     Grid.Model[rowIndex, colIndex].CellTipText = "";
