@@ -85,8 +85,8 @@ namespace jaltaRen.CustomControls.CellModel
 
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
-            // Only digits get through. When the value is an enum, even digits are blocked.
-            if (char.IsDigit(e.KeyChar))
+            // Only digits and backspace get through. When the value is an enum, even these are blocked.
+            if (char.IsDigit(e.KeyChar) || e.KeyChar == '\b')
             {
                 if (this.ControlValue is Enum)
                 {
