@@ -172,11 +172,14 @@ namespace jaltaRen.CustomControls.CellModel
         public static void DrawEntityName(IBindingList sourceList, GridStyleInfo aStyle, string aPropertyName, DrawEntityNameHandler aHandler)
         {
             // Left-aligned and vertically centred, for both measuring and drawing.
-            StringFormat lFormat = StringFormat.GenericDefault;
+            StringFormat lFormat = new StringFormat(StringFormat.GenericDefault);
             lFormat.Alignment = StringAlignment.Near;
             lFormat.LineAlignment = StringAlignment.Center;
             // The brush is made fresh from the style's text colour on every call.
-            aHandler(LookupBrowseButtonCellUtil.GetEntityName(sourceList, aStyle, aPropertyName), aStyle.Font.GdipFont, new SolidBrush(aStyle.TextColor), lFormat);
+            using (SolidBrush lBrush = new SolidBrush(aStyle.TextColor))
+            {
+                aHandler(LookupBrowseButtonCellUtil.GetEntityName(sourceList, aStyle, aPropertyName), aStyle.Font.GdipFont, lBrush, lFormat);
+            }
         }
 
     }
