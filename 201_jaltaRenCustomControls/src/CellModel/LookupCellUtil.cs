@@ -27,11 +27,14 @@ namespace jaltaRen.CustomControls.CellModel
                     var lLookupValue = LookupManagerEx.GetLookupValueList(aEntityCollection).FindByID(lID);
                     if (lLookupValue != null)
                     {
-                        var sf = StringFormat.GenericDefault;
-                        sf.Alignment = StringAlignment.Near;
-                        sf.LineAlignment = StringAlignment.Center;
-                        // The caller does the drawing, using the cell's font and text colour.
-                        aHandler(lLookupValue.Name, aStyle.Font.GdipFont, new SolidBrush(aStyle.TextColor), sf);
+                        using (var sf = new StringFormat(StringFormat.GenericDefault))
+                        using (var lBrush = new SolidBrush(aStyle.TextColor))
+                        {
+                            sf.Alignment = StringAlignment.Near;
+                            sf.LineAlignment = StringAlignment.Center;
+                            // The caller does the drawing, using the cell's font and text colour.
+                            aHandler(lLookupValue.Name, aStyle.Font.GdipFont, lBrush, sf);
+                        }
                     }
                 }
             }
