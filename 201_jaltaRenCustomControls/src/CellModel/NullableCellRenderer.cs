@@ -19,7 +19,8 @@ namespace jaltaRen.CustomControls.CellModel
         protected override void OnDraw(System.Drawing.Graphics g, Rectangle clientRectangle, int rowIndex, int colIndex, GridStyleInfo style)
 		{
             // only draw if not null
-            if (!((T)Grid.Model[rowIndex, colIndex].CellValue).Equals( m_nullValue))
+            object cellValue = Grid.Model[rowIndex, colIndex].CellValue;
+            if (cellValue == null ? m_nullValue != null : !((T)cellValue).Equals( m_nullValue))
             {
                 // The cast to T throws if the cell holds a value of some other type.
                 base.OnDraw(g, clientRectangle, rowIndex, colIndex, style);
