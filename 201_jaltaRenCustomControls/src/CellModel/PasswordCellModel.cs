@@ -38,12 +38,16 @@ namespace jaltaRen.CustomControls.CellModel
 
             protected override void OnDraw(DrawingGraphics aGraphics, DrawingRectangle aClientRectangle, int aRowIndex, int aColIndex, GridStyleInfo aStyle)
             {
-                DrawingStringFormat stringFormat = DrawingStringFormat.GenericDefault;
+                DrawingStringFormat stringFormat = new DrawingStringFormat(DrawingStringFormat.GenericDefault);
                 stringFormat.Alignment = DrawingStringAlignment.Near;
                 stringFormat.LineAlignment = DrawingStringAlignment.Center;
                 // Measures the length of the formatted or active text, so the mask follows what
                 // the user is typing during an edit.
-                aGraphics.DrawString(MaskText(Model.GetFormattedOrActiveTextAt(aRowIndex, aColIndex, aStyle)), aStyle.Font.GdipFont, new DrawingSolidBrush(aStyle.TextColor), aClientRectangle, stringFormat);
+                using (DrawingSolidBrush textBrush = new DrawingSolidBrush(aStyle.TextColor))
+                {
+                    aGraphics.DrawString(MaskText(Model.GetFormattedOrActiveTextAt(aRowIndex, aColIndex, aStyle)), aStyle.Font.GdipFont, textBrush, aClientRectangle, stringFormat);
+                }
+                stringFormat.Dispose();
                 // The tip is cleared so hovering never shows the text in plain form.
                 aStyle.CellTipText = string.Empty;
             }
