@@ -285,17 +285,16 @@ namespace jaltaRen.CustomControls.CellModel
                     hours = $"{System.Math.Floor(mCurrentValue.TotalHours):0000}";
                 }
 
-                // This counts the characters of the raw TotalHours text, which includes any
-                // fraction. For 27.5 hours that is "27.5", 4 characters. The count decides when
-                // typed hour digits move on to minutes.
-                mCountOfDigitsForHours = mCurrentValue.TotalHours.ToString().Trim().Length;
+                // This counts the characters of the shown hour text. For 27.5 hours that is
+                // "27", 2 characters. The count decides when typed hour digits move on to minutes.
+                mCountOfDigitsForHours = hours.Length;
 
                 var minutes = $"{mCurrentValue.Minutes:00}";
                 var seconds = $"{mCurrentValue.Seconds:00}";
 
                 // The same format drives measuring and drawing, so each slot's rectangle matches
                 // the text drawn in it.
-                StringFormat format = StringFormat.GenericDefault;
+                StringFormat format = new StringFormat(StringFormat.GenericDefault);
                 format.Trimming = StringTrimming.None;
                 format.Alignment = StringAlignment.Center;
                 format.LineAlignment = StringAlignment.Center;
@@ -397,6 +396,7 @@ namespace jaltaRen.CustomControls.CellModel
                         e.Graphics.DrawString(seconds, Font, Brushes.Black, mSecondRectangle, format);
                     }
                 }
+                format.Dispose();
             }
 
             // The border is drawn in every state, including when IsNull is true.
@@ -602,6 +602,7 @@ namespace jaltaRen.CustomControls.CellModel
                         // A typed hour drops any days, so a value of 1 day 3 hours with digit 5
                         // becomes 5 hours.
                         Value = new TimeSpan(0, ((int)(digit << 0)), Value.Minutes, Value.Seconds);
+                        mDigitsForHoursHasBeenTyped = 1;
                         break;
                     case SelectedSlot.Minutes:
                         Value = new TimeSpan(Value.Days, Value.Hours, ((int)(digit << 0)), Value.Seconds);
