@@ -66,9 +66,9 @@ namespace jaltaRen.CustomControls.CellModels
         protected override void OnClick(int rowIndex, int colIndex, MouseEventArgs e)
         {
             
-            // A click anywhere in the cell opens the panel at the mouse position, not only a click
+            // A click anywhere in the cell opens the panel below the cell, not only a click
             // on the button.
-            DropDownContainer.ShowPopup(e.Location);
+            CurrentCell.ShowDropDown();
         }
         
         /// <summary>
