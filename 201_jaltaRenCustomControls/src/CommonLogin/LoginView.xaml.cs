@@ -63,6 +63,8 @@ namespace jaltaRen.CustomControls.CommonLogin
 
             AppSecurityConstant = appSecurityConstant;
 
+            AppLogo = appLogo;
+
             this.SetDataContext();
         }
 
