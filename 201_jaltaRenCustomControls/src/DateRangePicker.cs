@@ -37,7 +37,7 @@ namespace jaltaRen.CustomControls
                 // resets to today.
                 dtPicker.Culture = CultureInfo.DefaultThreadCurrentUICulture;
 
-                var date = DateTime.Now;
+                var date = DateTime.Today;
                 dtPicker.SelectedDates = new DateTime[] {date};
                 Focus();
             }
@@ -48,7 +48,7 @@ namespace jaltaRen.CustomControls
             var mousePos = Control.MousePosition;
             // The mouse is tested against the panel's screen rectangle so that a click still
             // inside the panel does not close the picker.
-            var panelSize = new System.Drawing.Rectangle(pnlDate.PointToScreen(pnlDate.Location), pnlDate.Size);
+            var panelSize = new System.Drawing.Rectangle(pnlDate.PointToScreen(System.Drawing.Point.Empty), pnlDate.Size);
 
             if (!panelSize.Contains(mousePos) && AllowMultiSelect)
             {
