@@ -142,7 +142,7 @@ namespace jaltaRen.CustomControls
             // MouseLeave also fires when the pointer moves onto a child check box. Hiding only
             // when the pointer is outside this screen rectangle keeps the picker open while it is
             // in use.
-            Rectangle r = new Rectangle(pnlDOW.PointToScreen(pnlDOW.Location), pnlDOW.Size);                
+            Rectangle r = new Rectangle(pnlDOW.PointToScreen(Point.Empty), pnlDOW.Size);                
 
             if (!r.Contains(p))
             {
@@ -243,6 +243,7 @@ namespace jaltaRen.CustomControls
             this.pnlDOW.Controls.Add(this.chkSat, 1, 1);
             this.pnlDOW.Controls.Add(this.btnDOWAdd, 1, 4);
             this.pnlDOW.Name = "pnlDOW";
+            this.pnlDOW.MouseLeave += new System.EventHandler(this.pnlDOW_MouseLeave);
             // 
             // DayWeekPicker
             // 
