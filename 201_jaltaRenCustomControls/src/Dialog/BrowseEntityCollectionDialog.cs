@@ -116,6 +116,7 @@ public class BrowseEntityCollectionDialog : Office2007Form
         mGroupingFilteredPagedList.ErrorDuringLoad += new GroupingFilteredPagedList.ErrorHandler(mGroupingFilteredPagedList_ErrorDuringLoad);
         //-------------------------
         PropertyPage = propertypage;
+        Info = info;
         mLoadingStatusPanel = new LoadingStatusPanel();
         mLoadingStatusPanel.ProgressBar.Visible = false;
         this.Controls.Add(mLoadingStatusPanel);
@@ -133,8 +134,8 @@ public class BrowseEntityCollectionDialog : Office2007Form
         Debug.Assert(info.BusinessObjectType != null);
         //---------------------------------------------
         this.SortByColumnName = info.SortByColumnName;
-        // Info is set only in this constructor. The other constructors leave it at its default
-        // value, where BusinessObjectType is null.
+        // Info is also set by the chained constructor. The other constructors pass an empty info,
+        // where BusinessObjectType is null.
         this.Info = info;
     }
     //---------------------------------------------------------------
@@ -242,7 +243,13 @@ public class BrowseEntityCollectionDialog : Office2007Form
     {
         // Reads the grid's current record, not the clicked cell. Storing it in EntityAdded makes
         // GetSelectedRecord return it ahead of any selection.
-        EntityAdded = ((Element)mGroupingFilteredPagedList.GroupingFilteredList.Grid.Table.CurrentRecord.GetRecord()).GetData() as IEntity;
+        var tableControl = mGroupingFilteredPagedList.GroupingFilteredList.Grid.TableControl;
+        var currentRecord = mGroupingFilteredPagedList.GroupingFilteredList.Grid.Table.CurrentRecord;
+        if (currentRecord == null || tableControl.Model[e.RowIndex, e.ColIndex].TableCellIdentity.DisplayElement?.Kind != DisplayElementKind.Record)
+        {
+            return;
+        }
+        EntityAdded = ((Element)currentRecord.GetRecord()).GetData() as IEntity;
         buttonOk.Enabled = true;
         DialogResult = System.Windows.Forms.DialogResult.OK;
         Close();
@@ -301,6 +308,10 @@ public class BrowseEntityCollectionDialog : Office2007Form
         if (disposing && components != null)
         {
             components.Dispose();
+        }
+        if (disposing)
+        {
+            mLoadingStatusPanel?.Dispose();
         }
         base.Dispose(disposing);
     }
