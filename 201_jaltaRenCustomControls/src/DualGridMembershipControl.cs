@@ -553,6 +553,10 @@ namespace jaltaRen.CustomControls
 						{
 							return;
 						}
+						if (this.m_maxAllowedMembers > 0 && this.GridMembers.Grid.Table.Records.Count >= this.m_maxAllowedMembers)
+						{
+							return;
+						}
 						GridItemsChangedEventArgs ae = new GridItemsChangedEventArgs();
 						ae.Items.Add(record.GetData());
 						ae.SourceList = this.GridNonMembers.Grid;
@@ -740,7 +744,7 @@ namespace jaltaRen.CustomControls
 				// maximum of 10, the overflow is 3, so the last 3 selected records are dropped and
 				// 2 remain. A zero or negative overflow skips the loop.
 				int totalToRemoveFromNonMembers = this.GridMembers.Grid.Table.Records.Count + this.GridNonMembers.Grid.Table.SelectedRecords.Count - (int)this.m_maxAllowedMembers;
-				for (int i = 0; i < totalToRemoveFromNonMembers; i++)
+				for (int i = 0; i < totalToRemoveFromNonMembers && this.GridNonMembers.Grid.Table.SelectedRecords.Count > 0; i++)
 				{
 					this.GridNonMembers.Grid.Table.SelectedRecords.Remove(this.GridNonMembers.Grid.Table.SelectedRecords[this.GridNonMembers.Grid.Table.SelectedRecords.Count - 1]);
 				}
@@ -1231,15 +1235,18 @@ namespace jaltaRen.CustomControls
 				this.superToolTip.Dispose();
 			}
 
-			// Handlers are unhooked and data sources released even when disposing is false.
-			this.unhookEvents();
+			// Handlers are unhooked and data sources released only when disposing is true.
+			if (disposing)
+			{
+				this.unhookEvents();
+			}
 
-			if (this.groupingFilteredListMembers != null && this.groupingFilteredListMembers.Grid != null)
+			if (disposing && this.groupingFilteredListMembers != null && this.groupingFilteredListMembers.Grid != null)
 			{
 				// Setting DataSource to null releases the grid's binding.
 				this.groupingFilteredListMembers.Grid.DataSource = null;
 			}
-			if (this.groupingFilteredListNonMembers != null && this.groupingFilteredListNonMembers.Grid != null)
+			if (disposing && this.groupingFilteredListNonMembers != null && this.groupingFilteredListNonMembers.Grid != null)
 			{
 				this.groupingFilteredListNonMembers.Grid.DataSource = null;
 			}
