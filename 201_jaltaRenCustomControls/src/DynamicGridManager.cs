@@ -152,6 +152,7 @@ namespace jaltaRen.CustomControls
             // clone never equals its source, so slaves are reset on every deactivation of the
             // master column.
             if ((e.ColIndex == m_MasterCellModel.ColumnIndex) &&
+                (e.RowIndex - 2 >= 0) && (e.RowIndex - 2 < m_DataSource.Count) &&
                 !m_masterColumnEqualDelegate(m_DataSource[e.RowIndex-2], m_previousValue))
             {
                 foreach (IDynamicCellType slave in m_Slaves)
