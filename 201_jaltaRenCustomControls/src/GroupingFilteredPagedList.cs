@@ -268,7 +268,7 @@ namespace jaltaRen.CustomControls
 
         public void UncheckEntity(Guid aEntityId)
         {
-            UncheckItems(new List<Guid> { aEntityId });
+            UncheckEntities(new List<Guid> { aEntityId });
         }
 
         public void UncheckAll()
@@ -575,6 +575,7 @@ namespace jaltaRen.CustomControls
             ResetSelection();
             BuildWhereClause(aArgs, mPagingControl.CurrentFilterString);
             SearchAndFilterWhereInfos = DataSource.GetWhereInfos();
+            mCurrentPage = 1;
 
             Reload();
         }
@@ -615,6 +616,7 @@ namespace jaltaRen.CustomControls
             else
             {
                 SearchAndFilterWhereInfos = null;
+                isSearchOn = false;
             }
             Reload();
         }
