@@ -109,7 +109,7 @@ namespace jaltaRen.CustomControls
             // MouseLeave also fires when the pointer moves onto a child control such as the grid,
             // so the picker hides only if the pointer has really left the panel's screen area.
             Point p = Control.MousePosition;
-            Rectangle r = new Rectangle(pnlHoliday.PointToScreen(pnlHoliday.Location), pnlHoliday.Size);
+            Rectangle r = new Rectangle(pnlHoliday.PointToScreen(Point.Empty), pnlHoliday.Size);
 
             if (!r.Contains(p))
             {
