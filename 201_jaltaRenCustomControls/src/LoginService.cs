@@ -89,6 +89,7 @@ namespace jaltaRen.CustomControls
                            return authServerTokens;
                    }
 
+                   LoginService.CloudLinkAuthenticationCode = String.Empty;
                    await GetCloudLinkCode();
                    if (LoginCancelled)
                    {
@@ -120,7 +121,7 @@ namespace jaltaRen.CustomControls
                                authServerTokens = this.SetAuthTokenProperties(parameters, this.mWebClientResponse);
                                var claims = GetClaimsFromToken(authServerTokens.AuthenticationToken, parameters.EnterpriseIp, parameters.UseSSL);
 
-                               if (claims.ContainsKey("http://schemas.elderix.com/ws/2014/10/identity/claims/username"))
+                               if (claims != null && claims.ContainsKey("http://schemas.elderix.com/ws/2014/10/identity/claims/username"))
                                {
                                    authServerTokens.Username = ClaimTypesElderix.GetClaim(claims, "http://schemas.elderix.com/ws/2014/10/identity/claims/username");
                                }
@@ -167,7 +168,7 @@ namespace jaltaRen.CustomControls
                            var claims = GetClaimsFromToken(authServerTokens.AuthenticationToken, parameters.EnterpriseIp, parameters.UseSSL);
 
                            if (this.mWebClientResponse.Result.Equals(ACCOUNT_LOCKOUT) ||
-                           claims.ContainsKey("http://schemas.elderix.com/ws/2014/10/identity/claims/mustchangepassword"))
+                           (claims != null && claims.ContainsKey("http://schemas.elderix.com/ws/2014/10/identity/claims/mustchangepassword")))
                            {
                                authServerTokens.MustChangePassword = true;
                            }
@@ -253,6 +254,7 @@ namespace jaltaRen.CustomControls
                catch (Exception)
                {
                    Logger.Log(this, Level.Verbose, "TcpListener did not accept a TcpClient connection.");
+                   this.StopTcpListener();
                }
            });
 
@@ -361,7 +363,7 @@ namespace jaltaRen.CustomControls
            }
            catch (WebException ex)
            {
-               var responseCode = ((HttpWebResponse)(ex.Response)).StatusCode;
+               var responseCode = ex.Response is HttpWebResponse ? ((HttpWebResponse)(ex.Response)).StatusCode.ToString() : ex.Status.ToString();
                Logger.Log(Level.Verbose, "Unable to get claims from auth token. Auth server responded with: {0}", responseCode.ToString());
            }
 
@@ -384,7 +386,7 @@ namespace jaltaRen.CustomControls
            }
            else if (parameters.ShouldUseImpersonation)
            {
-               signinUriBody = string.Format("grant_type=client_credentials&client_id={0}&client_secret={1}", parameters.ClientIdParameter, parameters.ClientSecretParameter);
+               signinUriBody = string.Format("grant_type=client_credentials&client_id={0}&client_secret={1}", Uri.EscapeDataString(parameters.ClientIdParameter), Uri.EscapeDataString(parameters.ClientSecretParameter));
            }
            else if (!string.IsNullOrWhiteSpace(parameters.UsernameParameter) &&
                !string.IsNullOrWhiteSpace(parameters.PasswordParameter))
