@@ -229,7 +229,7 @@ namespace jaltaRen.CustomControls
 					this.kryptonBorderEdge.Visible = false;
 					if(ShowFilterByBar)
 					{
-						this.MinimumSize = new System.Drawing.Size(560, this.panelPageInfo.Height);
+						this.MinimumSize = new System.Drawing.Size(560, this.flowLayoutPanelFilterBy.Height);
 					}
 					// As with the filter bar, each set to false subtracts the panel height again.
 					this.Height = this.Height - this.panelPageInfo.Height;
