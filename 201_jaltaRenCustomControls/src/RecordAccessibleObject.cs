@@ -136,22 +136,19 @@ namespace jaltaRen.CustomControls
                 // GetRow maps the record position to a grid row number; that row number, not the
                 // record index, is what the selected ranges and visible-row checks use.
                 int row = (gridGroupingControl.TableControl).GetRow(Index);
-                // Reading State resets the grid scroll position to the top as a side effect.
-                gridGroupingControl.TableControl.TopRowIndex = 0;
 
                 if ((gridGroupingControl.TableModel).SelectedRanges.Contains(GridRangeInfo.Row(row)))
                 {
                     itemState |= AccessibleStates.Selected;
                 }
-                // The focused check compares the current cell row against the record index rather
-                // than the mapped row number.
-                if (gridGroupingControl.TableControl.CurrentCell.RowIndex == index)
+                // The focused check compares the current cell row against the mapped row number.
+                if (gridGroupingControl.TableControl.CurrentCell.RowIndex == row)
                 {
                     itemState |= AccessibleStates.Focused;
                 }
-                // A row is reported as offscreen when no rows are visible past the top row or when
-                // it lies below the last visible row.
-                if (gridGroupingControl.TableControl.ViewLayout.VisibleRows <= gridGroupingControl.TableControl.TopRowIndex || row > gridGroupingControl.TableControl.ViewLayout.LastVisibleRow)
+                // A row is reported as offscreen when it lies above the top row or below the last
+                // visible row.
+                if (row < gridGroupingControl.TableControl.TopRowIndex || row > gridGroupingControl.TableControl.ViewLayout.LastVisibleRow)
                 {
                     itemState |= AccessibleStates.Invisible | AccessibleStates.Offscreen;
                 }
@@ -197,9 +194,9 @@ namespace jaltaRen.CustomControls
             get
             {
                 int row = (gridGroupingControl.TableControl).GetRow(Index);
-                // The top row index is added to the mapped row before the rectangle is computed,
-                // so the rectangle follows the scrolled view.
-                System.Drawing.Rectangle rect = gridGroupingControl.TableControl.RangeInfoToRectangle(GridRangeInfo.Row(row + gridGroupingControl.TableControl.TopRowIndex), GridRangeOptions.MergeCoveredCells);
+                // The mapped row is passed directly; the grid accounts for the scrolled view when
+                // computing the rectangle.
+                System.Drawing.Rectangle rect = gridGroupingControl.TableControl.RangeInfoToRectangle(GridRangeInfo.Row(row), GridRangeOptions.MergeCoveredCells);
                 // Clipped to the client area so a partly visible row does not report bounds
                 // outside the control.
                 rect.Intersect(((Control)gridGroupingControl).ClientRectangle);
