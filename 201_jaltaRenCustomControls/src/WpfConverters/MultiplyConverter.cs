@@ -29,16 +29,16 @@ namespace jaltaRen.CustomControls.WpfConverters {
 
 
     /// <summary>
-    /// Multiplies a value and a parameter given as an input.
+    /// Divides a value by a parameter given as an input.
     /// </summary>
     /// <param name="aValue">The value to multiple.</param>
     /// <param name="aTargetType">Unused.</param>
     /// <param name="aParameter">The multiplication parameter.</param>
     /// <param name="aCulture">Unused.</param>
-    /// <returns>The 'value' parameter multiplied by the 'parameter' parameter as a double.</returns>
+    /// <returns>The 'value' parameter divided by the 'parameter' parameter as a double.</returns>
     public object ConvertBack(object aValue, Type aTargetType, object aParameter, CultureInfo aCulture) {
-      // Applies the same multiplication as Convert.
-      return System.Convert.ToDouble(aValue) * ConvertParameter(aParameter);
+      // Reverses the multiplication applied by Convert.
+      return System.Convert.ToDouble(aValue) / ConvertParameter(aParameter);
     }
 
     #endregion IValueConverter Members
