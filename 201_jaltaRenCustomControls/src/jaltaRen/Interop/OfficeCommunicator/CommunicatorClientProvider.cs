@@ -79,6 +79,7 @@ namespace jaltaRen.Interop.OfficeCommunicator
             key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keypath, false);
             if (key != null)
             {
+                key.Close();
                 return true;
             }
             return false;
