@@ -61,6 +61,11 @@ namespace jaltaRen.Interop.OfficeCommunicator
         private bool mIsConnected;
 
         /// <summary>
+        /// Contact load that timed out and may still be running on a pool thread.
+        /// </summary>
+        private IAsyncResult mPendingContactsLoad;
+
+        /// <summary>
         /// Timer which starts attempts to reconnect to the Lync Client
         /// retry interval for connecting to the Lync Client
         /// </summary>
@@ -113,8 +118,8 @@ namespace jaltaRen.Interop.OfficeCommunicator
 
             switch (e.NewState)
             {
-                // Reaching SignedIn runs InitLync again, which rebuilds the list and adds the
-                // handlers once more.
+                // Reaching SignedIn runs InitLync again, which rebuilds the list and wires the
+                // handlers again, leaving one of each.
                 case ClientState.SignedIn: 
                     InitLync(); 
                     break;
@@ -256,11 +261,15 @@ namespace jaltaRen.Interop.OfficeCommunicator
         /// <param name="result"></param>
         private void StartConversationCallback(IAsyncResult result)
         {
-            // EndStartConversation runs only when a state object was passed. Both SendIMRequest
-            // overloads pass null, so their calls never end here.
-            if (result.AsyncState != null)
+            // Ends every conversation request started by the SendIMRequest overloads and logs any
+            // error it reports.
+            try
             {
                 mLyncAutomation.EndStartConversation(result);
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(Level.Error, "LyncClientCcc::StartConversationCallback", ex.ToString());
             }
         }
 
@@ -278,10 +287,12 @@ namespace jaltaRen.Interop.OfficeCommunicator
             {
                 if (StateChanged != null)
                 {
-                    // Raised with BeginInvoke, so handlers run on a thread-pool thread and this
-                    // method returns before they finish. BeginInvoke on a multicast delegate with
-                    // more than one subscriber throws, and the catch below logs that.
-                    StateChanged.BeginInvoke(this, EventArgs.Empty, EndOnStateChanged,null);
+                    // Raised with BeginInvoke for each subscriber, so handlers run on thread-pool
+                    // threads and this method returns before they finish.
+                    foreach (EventHandler handler in StateChanged.GetInvocationList())
+                    {
+                        handler.BeginInvoke(this, EventArgs.Empty, EndOnStateChanged, handler);
+                    }
                 }
             }
             catch (Exception ex)
@@ -299,9 +310,8 @@ namespace jaltaRen.Interop.OfficeCommunicator
         {
             try
             {
-                // EndInvoke is called on the field as it is now. If handlers were added or removed
-                // after BeginInvoke, this is a different delegate from the one that was started.
-                StateChanged.EndInvoke(result);
+                // EndInvoke is called on the handler that was started, passed as the state object.
+                ((EventHandler)result.AsyncState).EndInvoke(result);
             }
             catch (Exception e)
             {
@@ -434,6 +444,14 @@ namespace jaltaRen.Interop.OfficeCommunicator
             }
  
 
+            // A contact load that timed out earlier may still be running; retry later rather than
+            // replace the list it is using.
+            if (mPendingContactsLoad != null && !mPendingContactsLoad.IsCompleted)
+            {
+                StartLyncTimer();
+                return;
+            }
+
             // Replaces the list on every attempt. Existing listeners keep indexes into the old
             // list, and no removal events are raised for it.
             mContactInfoList = new CommunicatorContacInfoList();
@@ -497,10 +515,13 @@ namespace jaltaRen.Interop.OfficeCommunicator
         /// </summary>
         private void WireUpLync()
         {
-            // Handlers are added every time InitLync reaches a client with a Self contact, and
-            // nothing here removes them.
+            // Handlers are removed before they are added, so rerunning InitLync on the same client
+            // leaves one of each.
+            mLyncClient.StateChanged -= LyncClient_StateChanged;
             mLyncClient.StateChanged += LyncClient_StateChanged;
+            mLyncClient.Self.Contact.ContactInformationChanged -= Contact_ContactInformationChanged;
             mLyncClient.Self.Contact.ContactInformationChanged += Contact_ContactInformationChanged;
+            mLyncClient.ClientDisconnected -= LyncClient_ClientDisconnected;
             mLyncClient.ClientDisconnected += LyncClient_ClientDisconnected;
 
             // Subscribes at group level so membership changes arrive through Group_ContactAdded
@@ -508,7 +529,9 @@ namespace jaltaRen.Interop.OfficeCommunicator
             // loop.
             foreach (Group group in mLyncClient.ContactManager.Groups)
             {
+                group.ContactAdded -= Group_ContactAdded;
                 group.ContactAdded += Group_ContactAdded;
+                group.ContactRemoved -= Group_ContactRemoved;
                 group.ContactRemoved += Group_ContactRemoved;
             }
 
@@ -525,6 +548,7 @@ namespace jaltaRen.Interop.OfficeCommunicator
                 if (ar.AsyncWaitHandle.WaitOne(MAX_WAIT_TIME, false) == false)
                 {
                     Logger.Log(Level.Warn, "Lync::LyncClientCcc", "GetMyContactsAsync timed out, this is caused if Lync is closed.");
+                    mPendingContactsLoad = ar;
                     // This exception carries the timeout up to InitLync's catch-all handler, which
                     // schedules a reconnect attempt.
                     throw new ApplicationException("Lync::LyncClientCcc Timed out");
@@ -593,8 +617,9 @@ namespace jaltaRen.Interop.OfficeCommunicator
                         foreach (Contact oContact in group)
                         {
                             string formattedUri = FormatContactUri(oContact);
-                            // Subscribes before the duplicate check, so a contact that appears in
-                            // several groups gets one handler for each group it is in.
+                            // Subscribes before the duplicate check, removing the handler first, so a
+                            // contact in several groups or loaded again by InitLync keeps one handler.
+                            oContact.ContactInformationChanged -= ContactInformationChanged;
                             oContact.ContactInformationChanged += ContactInformationChanged;
 
                             // Skip if the contact is already exist
@@ -611,7 +636,6 @@ namespace jaltaRen.Interop.OfficeCommunicator
 
                             // The key has just been appended, so this equals Count-1.
                             int indexOfContact = mContactInfoList._contactListIndex.IndexOf(formattedUri);
-                            OnContactChanged(new ContactInfoEventArgs { Index = indexOfContact, Key = formattedUri });
 
 
                             if (indexOfContact >= 0 && indexOfContact <= mContactInfoList.Count - 1)
@@ -891,9 +915,10 @@ namespace jaltaRen.Interop.OfficeCommunicator
             {
                 mMyStatus = value;
 
-                // Only the stored self entry can publish. If _mySignIn is not a key in the list,
-                // the value is kept locally and nothing is published.
-                if (mContactInfoList._contactList.ContainsKey(_mySignIn))
+                // Only the stored self entry can publish. If the list or _mySignIn is not set yet,
+                // or _mySignIn is not a key in the list, the value is kept locally and nothing is
+                // published.
+                if (mContactInfoList != null && _mySignIn != null && mContactInfoList._contactList.ContainsKey(_mySignIn))
                 {
                     mContactInfoList._contactList[_mySignIn].SetCommunicatorStatus(value);
                 }
@@ -1027,14 +1052,14 @@ namespace jaltaRen.Interop.OfficeCommunicator
             }
             catch (LyncClientException ex)
             {
-                // mConversation here may be null or may belong to an earlier call if
-                // AddConversation threw.
-                Logger.Log(Level.Debug, string.Format("Could not start VoiceCall with {0} Participants, Error: {1}.", mConversation.Participants.Count, ex));
+                // The count is taken from the requested endpoints, since mConversation may be null
+                // or may belong to an earlier call if AddConversation threw.
+                Logger.Log(Level.Debug, string.Format("Could not start VoiceCall with {0} Participants, Error: {1}.", strSipEndpoints.Length, ex));
             }
 
             catch (Exception ex)
             {
-                Logger.Log(Level.Debug, string.Format("Could not start VoiceCall with {0} Participants, Error: {1}.", mConversation.Participants.Count, ex));
+                Logger.Log(Level.Debug, string.Format("Could not start VoiceCall with {0} Participants, Error: {1}.", strSipEndpoints.Length, ex));
             }
         }
 
@@ -1092,12 +1117,12 @@ namespace jaltaRen.Interop.OfficeCommunicator
             }
             catch (LyncClientException ex)
             {
-                Logger.Log(Level.Debug, string.Format("Could not start VideoCall with {0} Participants, Error: {1}.", mConversation.Participants.Count, ex));
+                Logger.Log(Level.Debug, string.Format("Could not start VideoCall with {0} Participants, Error: {1}.", strSipEndpoints.Length, ex));
             }
 
             catch (Exception ex)
             {
-                Logger.Log(Level.Debug, string.Format("Could not start VideoCall with {0} Participants, Error: {1}.", mConversation.Participants.Count, ex));
+                Logger.Log(Level.Debug, string.Format("Could not start VideoCall with {0} Participants, Error: {1}.", strSipEndpoints.Length, ex));
             }
         }
 
