@@ -153,6 +153,10 @@ namespace jaltaRen.Interop.OfficeCommunicator
             string lyncpath = GetLyncPath();
             // GetLyncPath can return null when no client is installed or the file is missing, and
             // Process.Start rejects null.
+            if (lyncpath == null)
+            {
+                return;
+            }
             Process.Start(lyncpath );
         }
 
