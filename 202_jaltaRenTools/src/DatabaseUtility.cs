@@ -114,12 +114,12 @@ namespace jaltaRen.Tools
 						for (int i = num; i <= num2; i++)
 						{
 							string text = Conversions.ToString(arrayList[i]);
-							mySQL = "sp_help [" + text + "]";
+							mySQL = "sp_help [" + text.Replace("]", "]]") + "]";
 							sqlCommand.CommandText = mySQL;
 							sqlDataAdapter.Fill(dataSet, text);
 						}
 					}
-					result = true;
+					result = flag;
 				}
 			}
 			catch (Exception ex)
@@ -200,12 +200,12 @@ namespace jaltaRen.Tools
 						for (int i = num; i <= num2; i++)
 						{
 							string text = Conversions.ToString(arrayList[i]);
-							mySQL = "sp_help [" + text + "]";
+							mySQL = "sp_help [" + text.Replace("]", "]]") + "]";
 							sqlCommand.CommandText = mySQL;
 							sqlDataAdapter.Fill(dataSet, text);
 						}
 					}
-					result = true;
+					result = flag;
 				}
 			}
 			catch (Exception ex)
