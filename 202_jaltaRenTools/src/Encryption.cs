@@ -41,13 +41,13 @@ namespace jaltaRen.Tools
 		}
 		public static string ConvertStringToBase64(string sString)
 		{
-			byte[] bytes = System.Text.Encoding.ASCII.GetBytes(sString);
+			byte[] bytes = System.Text.Encoding.UTF8.GetBytes(sString);
 			return Convert.ToBase64String(bytes);
 		}
 		public static string ConvertBase64ToString(string sString)
 		{
 			byte[] bytes = Convert.FromBase64String(sString);
-			return System.Text.Encoding.ASCII.GetString(bytes);
+			return System.Text.Encoding.UTF8.GetString(bytes);
 		}
 	}
 }
