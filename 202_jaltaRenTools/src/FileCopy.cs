@@ -125,7 +125,10 @@ namespace jaltaRen.Tools
 				}
 			}
 			FileStream fileStream2 = new FileStream(mstrSource, FileMode.Open, FileAccess.Read, FileShare.None);
-			FileStream fileStream3 = new FileStream(mstrDestination, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+			FileStream fileStream3 = null;
+			try
+			{
+			fileStream3 = new FileStream(mstrDestination, FileMode.CreateNew, FileAccess.Write, FileShare.None);
 			BinaryReader binaryReader = new BinaryReader(fileStream2);
 			BinaryWriter binaryWriter = new BinaryWriter(fileStream3);
 			FileCopyEventArgs fileCopyEventArgs = new FileCopyEventArgs();
@@ -168,6 +171,15 @@ namespace jaltaRen.Tools
 			}
 			fileStream2.Close();
 			fileStream3.Close();
+			}
+			finally
+			{
+				fileStream2.Close();
+				if (fileStream3 != null)
+				{
+					fileStream3.Close();
+				}
+			}
 			return true;
 		}
 
