@@ -86,6 +86,10 @@ namespace jaltaRen.Tools
 				Trace.WriteLine(DateAndTime.Now + "\t" + this.ToString() + "-Virtual Directory Created. Name: " + nameDirectory + " Path: " + realPath);
 			} catch (System.Runtime.InteropServices.COMException ex) {
 				Trace.WriteLine(DateAndTime.Now + "\t" + this.ToString() + "-Error trying to create a virtual directory. Name: " + nameDirectory + " Path: " + realPath + " Error: " + ex.Message);
+				throw;
+			} finally {
+				if (newVirDir != null) newVirDir.Dispose();
+				if (folderRoot != null) folderRoot.Dispose();
 			}
 		}
 		public bool DoesVirtualDirectoryExist(string sVirDirName) {
@@ -113,6 +117,7 @@ namespace jaltaRen.Tools
 			} catch (Exception ex) {
 				Trace.WriteLine(DateAndTime.Now + "\t" + this.ToString() + "-An Error occured checking if Virtual Directory exists - " + sVirDirName + " Error: " + ex.Message);
 				VirDirExists = false;
+				throw;
 			}
 
 			return VirDirExists;
@@ -142,7 +147,10 @@ namespace jaltaRen.Tools
 
 				Trace.WriteLine(DateAndTime.Now + "\t" + this.ToString() + "-Setting Property");
 				// If no child matched, virDir keeps the last child seen, or null when Root has no
-				// children; VirDirExists is never checked.
+				// children; VirDirExists is checked before the write.
+				if (!VirDirExists) {
+					throw new ArgumentException("Virtual directory not found: " + sVirDirName, "sVirDirName");
+				}
 				virDir.Properties[sPropertyName].Value = oPropertyValue;
 
 				Trace.WriteLine(DateAndTime.Now + "\t" + this.ToString() + "-Property Set - VirDir - " + sVirDirName + " Property - " + sPropertyName + " Value - " + oPropertyValue.ToString());
@@ -187,6 +195,9 @@ namespace jaltaRen.Tools
 				}
 
 				Trace.WriteLine(DateAndTime.Now + "\t" + this.ToString() + "-Getting property value");
+				if (!VirDirExists) {
+					throw new ArgumentException("Virtual directory not found: " + sVirDirName, "sVirDirName");
+				}
 				oProperty = virDir.Properties[sPropertyName].Value;
 
 				// A null property value makes ToString throw here, and the catch then returns
