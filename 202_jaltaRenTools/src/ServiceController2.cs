@@ -59,7 +59,7 @@ namespace jaltaRen.Tools
                 {
 
                     // Writable open needs rights to HKLM; any failure, including a missing key, is
-                    // swallowed and nothing is written.
+                    // passed on to the caller and nothing is written.
                     RegistryKey ck = Registry.LocalMachine.OpenSubKey("SYSTEM\\\\CurrentControlSet\\\\Services\\\\" + m_Service.ServiceName, true);
 
                     // Unknown (5) is written as a raw 5 if assigned.
@@ -68,7 +68,7 @@ namespace jaltaRen.Tools
                 }
                 catch (Exception)
                 {
-
+                    throw;
                 }
             }
         }
