@@ -82,6 +82,7 @@ namespace jaltaRen.Tools
                 s = System.Convert.ToString(x.GetValue(k, ""));
                 folders.Add(k, s);
             }
+            x.Close();
         }
         /// <summary>
         /// The indexer returns null rather than throwing for an unknown name, so callers can
