@@ -33,13 +33,15 @@ namespace jaltaRen.Tools
         public void CreateAccount(string sUsername, string sPassword, string sDescription)
         {
             DirectoryEntry myDirectoryEntry;
-            DirectoryEntry myNewUser;
+            DirectoryEntry myNewUser = null;
             string sGroup;
 
             Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Create Account Called");
 
             Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Creating Active Directory entry");
             myDirectoryEntry = new DirectoryEntry(_sDirectoryEntry);
+            try
+            {
             Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Adding new user");
             myNewUser = myDirectoryEntry.Children.Add(sUsername, "user");
             Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Setting Password");
@@ -76,7 +78,7 @@ namespace jaltaRen.Tools
                     // does not stop the remaining groups.
                     try
                     {
-                        DirectoryEntry myGroup = myDirectoryEntry.Children.Find(formattedRoleName, "group");
+                        using (DirectoryEntry myGroup = myDirectoryEntry.Children.Find(formattedRoleName, "group"))
 
                         if (myGroup != null)
                         {
@@ -90,6 +92,12 @@ namespace jaltaRen.Tools
                     }
                 }
             }
+            }
+            finally
+            {
+                if (myNewUser != null) myNewUser.Dispose();
+                myDirectoryEntry.Dispose();
+            }
         }
 
 
@@ -99,19 +107,27 @@ namespace jaltaRen.Tools
         public object SetUserProperty(string sUsername, string sProperty, object oPropertyValue)
         {
             DirectoryEntry myDirectoryEntry;
-            DirectoryEntry myEntry;
+            DirectoryEntry myEntry = null;
             object oResult = null;
             
             Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Set user property called");
 
             myDirectoryEntry = new DirectoryEntry(_sDirectoryEntry);
-            Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Finding User");
-            myEntry = myDirectoryEntry.Children.Find(sUsername, "user");
-            Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Setting property");
-            // Put replaces the property's value; nothing is saved until CommitChanges.
-            myEntry.Invoke("Put", new object[] { sProperty, oPropertyValue });
-            Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Committing Changes");
-            myEntry.CommitChanges();
+            try
+            {
+                Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Finding User");
+                myEntry = myDirectoryEntry.Children.Find(sUsername, "user");
+                Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Setting property");
+                // Put replaces the property's value; nothing is saved until CommitChanges.
+                myEntry.Invoke("Put", new object[] { sProperty, oPropertyValue });
+                Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Committing Changes");
+                myEntry.CommitChanges();
+            }
+            finally
+            {
+                if (myEntry != null) myEntry.Dispose();
+                myDirectoryEntry.Dispose();
+            }
 
             return oResult;
         }
@@ -119,19 +135,27 @@ namespace jaltaRen.Tools
         public object SetUserPassword(string sUsername, string sPassword)
         {
             DirectoryEntry myDirectoryEntry;
-            DirectoryEntry myEntry;
+            DirectoryEntry myEntry = null;
             object oResult = null;
 
             Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Set user password called");
 
             
             myDirectoryEntry = new DirectoryEntry(_sDirectoryEntry);
-            Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Finding User");
-            myEntry = myDirectoryEntry.Children.Find(sUsername, "user");
-            Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Setting password");
-            myEntry.Invoke("SetPassword", new object[] { sPassword });
-            Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Committing Changes");
-            myEntry.CommitChanges();
+            try
+            {
+                Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Finding User");
+                myEntry = myDirectoryEntry.Children.Find(sUsername, "user");
+                Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Setting password");
+                myEntry.Invoke("SetPassword", new object[] { sPassword });
+                Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Committing Changes");
+                myEntry.CommitChanges();
+            }
+            finally
+            {
+                if (myEntry != null) myEntry.Dispose();
+                myDirectoryEntry.Dispose();
+            }
             
             return oResult;
         }
@@ -142,15 +166,23 @@ namespace jaltaRen.Tools
         public object GetUserProperty(string sUsername, string sProperty)
         {
             DirectoryEntry myDirectoryEntry;
-            DirectoryEntry myEntry;
+            DirectoryEntry myEntry = null;
 
             Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Get User Property Called");
 
             myDirectoryEntry = new DirectoryEntry(_sDirectoryEntry);
-            Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- finding user");
-            myEntry = myDirectoryEntry.Children.Find(sUsername, "user");
-            Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Getting property");
-            return myEntry.Properties[sProperty].Value;
+            try
+            {
+                Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- finding user");
+                myEntry = myDirectoryEntry.Children.Find(sUsername, "user");
+                Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Getting property");
+                return myEntry.Properties[sProperty].Value;
+            }
+            finally
+            {
+                if (myEntry != null) myEntry.Dispose();
+                myDirectoryEntry.Dispose();
+            }
         }
 
         public bool DoesUserExist(string sUsername)
@@ -166,6 +198,7 @@ namespace jaltaRen.Tools
             {
                 Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- Finding user");
                 myEntry = myDirectoryEntry.Children.Find(sUsername, "user");
+                myEntry.Dispose();
                 Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- User exists");
                 return true;
             }
@@ -173,6 +206,10 @@ namespace jaltaRen.Tools
             {
                 Trace.WriteLine(Conversions.ToString(DateAndTime.Now) + "\t" + ToString() + "- User does not exist");
                 return false;
+            }
+            finally
+            {
+                myDirectoryEntry.Dispose();
             }
         }
     }
