@@ -81,6 +81,10 @@ namespace jaltaRen.Tools.Utilities
 					//'If not, create the queue.
 					mq = MessageQueue.Create(queueName);
 				}
+				else
+				{
+					mq = new MessageQueue(queueName);
+				}
 			}
 			catch (Exception err)
 			{
@@ -91,7 +95,7 @@ namespace jaltaRen.Tools.Utilities
 
 			string everyone = GetEveryoneGroup();
 
-			if (!string.Equals(everyone, string.Empty))
+			if (mq != null && !string.Equals(everyone, string.Empty))
 			{
 				try
 				{
@@ -118,19 +122,25 @@ namespace jaltaRen.Tools.Utilities
 			MessageQueue Queue = new MessageQueue(queueName);
 			Message QueueMessage = new Message(); //'Creates a new message
 			object returnVal = null;
-			//'Sets the body of the queue message
-			QueueMessage.Body = message;
-			//'Sets the format to be XML
-			QueueMessage.Formatter = new XmlMessageFormatter(new string[] {"System.String"});
-			//'Set the message to be guaranteed
-			QueueMessage.Recoverable = GuaranteedDelivery;
-			//'Submits the message to the queue
-			Queue.Send(QueueMessage);
-			//'Clean up the object references
-			Queue.Dispose();
-			Queue = null;
-			QueueMessage.Dispose();
-			QueueMessage = null;
+			try
+			{
+				//'Sets the body of the queue message
+				QueueMessage.Body = message;
+				//'Sets the format to be XML
+				QueueMessage.Formatter = new XmlMessageFormatter(new string[] {"System.String"});
+				//'Set the message to be guaranteed
+				QueueMessage.Recoverable = GuaranteedDelivery;
+				//'Submits the message to the queue
+				Queue.Send(QueueMessage);
+			}
+			finally
+			{
+				//'Clean up the object references
+				Queue.Dispose();
+				Queue = null;
+				QueueMessage.Dispose();
+				QueueMessage = null;
+			}
 			return returnVal;
 		}
 
