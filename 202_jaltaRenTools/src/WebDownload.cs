@@ -16,7 +16,7 @@ namespace jaltaRen.Tools
         private byte[] mwebDataBuffer;
         /// <summary>
         /// ContentLength / 1024 truncates, e.g. 10,000 bytes gives 9, and an unknown length of -1
-        /// gives 0. Progress events pass this in kilobytes next to a byte count.
+        /// gives 0. Progress events pass this next to the kilobytes downloaded so far.
         /// </summary>
         private int intFileSizeKB = 0;
         private int intTotalBytes = 0;
@@ -113,6 +113,7 @@ namespace jaltaRen.Tools
             oWebResponse = (HttpWebResponse)oWebRequest.GetResponse();
 
             intFileSizeKB = (int)(oWebResponse.ContentLength / 1024);
+            oWebResponse.Close();
             intTotalBytes = 0;
 
             myStream = mobjClient.OpenRead(sURLFilePath);
@@ -177,7 +178,7 @@ namespace jaltaRen.Tools
                 // earlier reads.
                 mobjFile.Write(mwebDataBuffer, 0, iBytesRead);
 
-                iPercentage = intTotalBytes;
+                iPercentage = intTotalBytes / 1024;
                 if (DownloadProgressEvent != null)
                     DownloadProgressEvent(iPercentage, intFileSizeKB);
                 // Continue reading:
@@ -188,6 +189,8 @@ namespace jaltaRen.Tools
 
                 // Any failure in reading or writing, including network errors, is reported only as
                 // Disconnected.
+                myStream.Close();
+                mobjFile.Close();
                 if (DisconnectedEvent != null )
                     DisconnectedEvent(); 
 
