@@ -132,7 +132,7 @@ namespace jaltaRen.Tools
 				XmlNodeList childNodes = xmlNode.ChildNodes;
 				foreach (XmlNode xmlNode2 in childNodes)
 				{
-					if (Operators.CompareString(xmlNode2.Attributes.GetNamedItem("key").Value, "ConnString", false) == 0)
+					if (xmlNode2.Attributes != null && xmlNode2.Attributes.GetNamedItem("key") != null && Operators.CompareString(xmlNode2.Attributes.GetNamedItem("key").Value, "ConnString", false) == 0)
 					{
 						XmlAttribute xmlAttribute = xmlDocument.CreateAttribute("value");
 						XmlNode namedItem = xmlNode2.Attributes.GetNamedItem("value");
@@ -175,6 +175,11 @@ namespace jaltaRen.Tools
 		private void OpenHive(string sRegKeyBase)
 		{
 			m_BaseRegistryKey = S_REGBASE_PFSOFTWARE + sRegKeyBase;
+			if (m_ProgRoot != null)
+			{
+				m_ProgRoot.Close();
+				m_ProgRoot = null;
+			}
 			try
 			{
 				m_ProgRoot = m_LMRootKey.OpenSubKey(this.m_BaseRegistryKey, true);
@@ -184,13 +189,14 @@ namespace jaltaRen.Tools
 				ProjectData.SetProjectError(projectError);
 
 				ProjectData.ClearProjectError();
+				throw;
 			}
 		}
 
 		private object GetValue(string sSubKey, string sKey, object oDefault)
 		{
 			OpenHive(sSubKey);
-			object result = m_ProgRoot.GetValue(sKey, oDefault);
+			object result = m_ProgRoot == null ? oDefault : m_ProgRoot.GetValue(sKey, oDefault);
 			return result;
 		}
 
