@@ -323,7 +323,7 @@ namespace jaltaRen.Collections
 
 			if (m_UseObjectPooling)
 			{
-				// A key seen before gets its earlier node back; that node's Item is not replaced
+				// A key seen before gets its earlier node back; that node's Item is replaced
 				// with the item passed in.
 				m_ItemPool.TryGetValue(key, out newNode);
 
@@ -333,6 +333,8 @@ namespace jaltaRen.Collections
 
 					m_ItemPool[key] = newNode;
 				}
+
+				newNode.Item = item;
 			}
 			else
 			{
