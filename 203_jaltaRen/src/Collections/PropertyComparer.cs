@@ -75,7 +75,11 @@ namespace jaltaRen.Collections
 		{
 			int result;
 
-			if (xValue is IComparable)
+			if (xValue == null || yValue == null)
+			{
+				result = xValue == yValue ? 0 : (xValue == null ? -1 : 1);
+			}
+			else if (xValue is IComparable)
 			{
 				// yValue is passed as object, so its type must suit xValue's CompareTo; many
 				// built-in types throw ArgumentException for a different type.
