@@ -148,7 +148,9 @@ namespace jaltaRen.Collections
         /// <param name="item">Item being inserted</param>
         protected override void SetItem(int index, T item)
         {
-            // The base set runs first so the new item passes the membership check in Select.
+            // The old item is deselected while still a member, and the base set runs before Select
+            // so the new item passes the membership check in Select.
+            this.Deselect(index);
             base.SetItem(index, item);
             this.Select(item);
         }
