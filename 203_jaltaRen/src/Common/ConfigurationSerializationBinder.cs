@@ -15,7 +15,7 @@ namespace jaltaRen.Common
 		/// </summary>
 		public ConfigurationSerializationBinder()
 		{
-			string[] binderTypes = (string[])ConfigurationManager.GetSection("SerializationBinders") ;
+			string[] binderTypes = (string[])ConfigurationManager.GetSection("SerializationBinders") ?? new string[0] ;
 			m_binders = new SerializationBinder[binderTypes.Length] ;
 
 			for(int i = 0 ; i < binderTypes.Length ; i++)
