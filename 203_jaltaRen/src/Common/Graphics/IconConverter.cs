@@ -6,13 +6,15 @@ namespace jaltaRen.Common.Graphics
 {
     public class IconConverter
     {
-        [StructLayout(LayoutKind.Explicit)]
+        [StructLayout(LayoutKind.Sequential)]
         internal class ICONINFO
         {
-            [FieldOffset(12)]
+            public int fIcon = 0;
+            public int xHotspot = 0;
+            public int yHotspot = 0;
+
             public IntPtr hbmMask = new IntPtr(0);
 
-            [FieldOffset(16)]
             public IntPtr hbmColor = new IntPtr(0);
         }
 
@@ -84,7 +86,16 @@ namespace jaltaRen.Common.Graphics
                 }
             }
 
-            return IconConverter.ToBitmap(x);
+            try
+            {
+                return IconConverter.ToBitmap(x);
+            }
+            finally
+            {
+                if (x != null)
+                    x.Dispose();
+                icon.Dispose();
+            }
         }
     }
 }
