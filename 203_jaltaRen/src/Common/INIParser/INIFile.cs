@@ -325,10 +325,10 @@ namespace jaltaRen.Common.INIParser
         {
             // Each static helper reloads the whole file, applies one change and rewrites the file,
             // so a series of calls rereads and rewrites it every time.
-            var ini = new INIFile(FileName);
+            var ini = string.IsNullOrEmpty(FileName) || System.IO.File.Exists(FileName) ? new INIFile(FileName) : new INIFile { File = new FileInfo(FileName) };
 
             ini.SetValue(SectionName, KeyName, Value);
-            // The parameterless save targets the File field set by the load in the constructor.
+            // The parameterless save targets the File field set when the instance was created.
             ini.SaveFile();
         }
 
@@ -434,7 +434,7 @@ namespace jaltaRen.Common.INIParser
                         // on reload.
                         Sections.Insert(0, section);
                         section.Name = null; // Rename
-                    } else
+                    } else if (Sections[0] != section)
                     {
                         // Move Keys into first global section
                         Sections[0].Keys.AddRange(section.Keys);
