@@ -186,13 +186,12 @@ namespace jaltaRen.Common
             else if (typeof(E).IsEnum)
             {
                 this.mLocalizationTable = new Dictionary<E, string>();
-                // Every name must have a distinct value. GetValues lists an aliased value twice,
-                // and Add throws on the repeat.
+                // GetValues lists an aliased value twice; the repeat sets the same entry again.
                 Array vals = Enum.GetValues(typeof(E));
                 foreach (E key in vals)
                 {
                     // The key looks like "SignalState_Good" for SignalState.Good.
-                    this.mLocalizationTable.Add(key, this.GetResourceKey(key));
+                    this.mLocalizationTable[key] = this.GetResourceKey(key);
                 }
             }
             else
@@ -227,9 +226,9 @@ namespace jaltaRen.Common
         /// </returns>
         public static bool HasFlag(E value, E flag)
         {
-            // Unboxing to int works only when E's underlying type is int; other bases throw
-            // InvalidCastException here. A zero flag always gives false.
-            if ((int)(object)flag == 0) // ie its 0, 00000000
+            // The raw value is read as hex, so any underlying type works. A zero flag always
+            // gives false.
+            if (long.Parse(Enum.Format(value.GetType(), flag, "X"), System.Globalization.NumberStyles.HexNumber) == 0) // ie its 0, 00000000
             {
                 return false;
             }
@@ -312,9 +311,9 @@ namespace jaltaRen.Common
         /// </remarks>
         public override E ConvertBack(string value, object parameter, CultureInfo culture)
         {
-            // With createIfNotExists false, the set is returned only if it is already loaded. With
-            // tryParents false, no parent culture is tried. A null set ends in default(E).
-            ResourceSet rs = this.Resources.GetResourceSet(culture, createIfNotExists: false, tryParents: false);
+            // The set is loaded if needed, and parent cultures are tried when the culture has no
+            // set of its own. A null set ends in default(E).
+            ResourceSet rs = this.Resources.GetResourceSet(culture, createIfNotExists: true, tryParents: true);
 
             if (rs != null)
             {
@@ -385,7 +384,7 @@ namespace jaltaRen.Common
             {
                 // Calls the typed overload directly, so the given culture is passed through rather
                 // than replaced as in the object overload used by bindings.
-                localizedTable.Add(val, this.Convert(val, null, culture));
+                localizedTable[val] = this.Convert(val, null, culture);
             }
 
             return localizedTable;
