@@ -246,8 +246,8 @@ namespace jaltaRen.Common.WaveLib
         {
             return String.Format("[WAVE-BUFFER] - [{0}-{1}] DeviceHandle:[{2}] HeaderAddr:[{3}] DataAddr:[{4}]",
                 m_deviceID, m_bufferID, m_waveDevice.ToInt32( ), 
-                m_gcHeaderHandle.AddrOfPinnedObject().ToInt32(), 
-                m_gcHeaderDataHandle.AddrOfPinnedObject().ToInt32());
+                m_gcHeaderHandle.IsAllocated ? m_gcHeaderHandle.AddrOfPinnedObject().ToInt32() : 0, 
+                m_gcHeaderDataHandle.IsAllocated ? m_gcHeaderDataHandle.AddrOfPinnedObject().ToInt32() : 0);
         }
 
         #region Class Helper Methods
