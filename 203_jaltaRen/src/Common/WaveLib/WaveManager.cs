@@ -90,7 +90,7 @@ namespace jaltaRen.Common.WaveLib
 
 		/// <summary>
 		/// This is a facility that gets and returns the static instance
-		/// of this class to the invoker, creating it on first use. 
+		/// of this class to the invoker, creating it on first use or after it has been disposed. 
 		/// </summary>
         /// <remarks>
         /// This is a lazy singleton instance provider; creation is guarded by a lock. 
@@ -102,7 +102,7 @@ namespace jaltaRen.Common.WaveLib
             {
                 // Creation happens under the lock so that concurrent first callers cannot each
                 // build an instance with its own worker thread.
-                if (m_instance == null) m_instance = new WaveManager();
+                if (m_instance == null || m_instance.m_disposed) m_instance = new WaveManager();
             }
             return m_instance;
         }
