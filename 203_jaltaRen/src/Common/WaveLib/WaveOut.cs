@@ -664,11 +664,14 @@ namespace jaltaRen.Common.WaveLib
                         // the finished event.
                         if (BuffersRequired > 0 && State == WAVE_STATE.PLAYING)
                         {
-                            BuffersRequired -= 1;
+                            lock (m_syncLock)
+                            {
+                                BuffersRequired -= 1;
 
-                            StreamPosition += currentBuffer.ReadBuffer(m_binReader, (m_dataLength - StreamPosition));
-                            currentBuffer.PrepareHeader(m_waveOutDevice);
-                            currentBuffer.SendBuffer();
+                                StreamPosition += currentBuffer.ReadBuffer(m_binReader, (m_dataLength - StreamPosition));
+                                currentBuffer.PrepareHeader(m_waveOutDevice);
+                                currentBuffer.SendBuffer();
+                            }
 
                             LoggerUtil.LogComment("WaveOut::HandleDeviceData", string.Format("[WAVE-OUT] - [{0}] Handle:[{1}] - Sending buffer - BuffersLeft:[{2}] BuffersInDevice:[{3}] StreamPos:[{4}]", m_deviceID, m_waveOutDevice.ToInt32(), BuffersRequired, BuffersInDevice, StreamPosition));
                                                         
@@ -708,7 +711,14 @@ namespace jaltaRen.Common.WaveLib
                     LoggerUtil.LogError("WaveOut::HandleDeviceData", string.Format("[WAVE-OUT] - [{0}] Handle:[{1}] - ERROR PROCESSING QUEUE MESSAGE: {2}", m_deviceID, m_waveOutDevice.ToInt32(), ex.ToString()));
                     // A failure while handling a queued header raises a CRITICAL_ERROR event and
                     // stops playback. The loop then carries on draining the remaining messages.
-                    FireEvent(m_playbackErrorEvent, new object[] { this, new WaveErrorEventArgs(WaveErrorEventArgs.WAVE_ERROR.CRITICAL_ERROR, ex.ToString()) });
+                    try
+                    {
+                        FireEvent(m_playbackErrorEvent, new object[] { this, new WaveErrorEventArgs(WaveErrorEventArgs.WAVE_ERROR.CRITICAL_ERROR, ex.ToString()) });
+                    }
+                    catch (Exception exClientEvt)
+                    {
+                        LoggerUtil.LogError("WaveOut::HandleDeviceData", string.Format("[WAVE-OUT] - [{0}] Handle:[{1}] - EVENT LISTENER EXCEPTION: {2}", m_deviceID, m_waveOutDevice.ToInt32(), exClientEvt.ToString()));
+                    }
                     Stop();
                 }
             }
@@ -999,15 +1009,18 @@ namespace jaltaRen.Common.WaveLib
 
         private void CloseFile()
         {
-            if (m_binReader != null)
+            lock (m_syncLock)
             {
-                LoggerUtil.LogComment("WaveOut::CloseFile", string.Format("[WAVE-OUT] - [{0}] Handle:[{1}] - Closing stream", m_deviceID, m_waveOutDevice.ToInt32(), m_fileName));
+                if (m_binReader != null)
+                {
+                    LoggerUtil.LogComment("WaveOut::CloseFile", string.Format("[WAVE-OUT] - [{0}] Handle:[{1}] - Closing stream", m_deviceID, m_waveOutDevice.ToInt32(), m_fileName));
 
-                // The underlying stream is closed as well. In stream mode this includes the
-                // caller's stream, so that stream cannot be played a second time.
-                m_binReader.BaseStream.Close();
-                m_binReader.Close();
-                m_binReader = null;
+                    // The underlying stream is closed as well. In stream mode this includes the
+                    // caller's stream, so that stream cannot be played a second time.
+                    m_binReader.BaseStream.Close();
+                    m_binReader.Close();
+                    m_binReader = null;
+                }
             }
         }
 
