@@ -113,7 +113,10 @@ namespace jaltaRen.Configuration.TaskManagement
 				{
 					this.Complete();
 				}
-				calculateEstimatedTimeRemaining();
+				else
+				{
+					calculateEstimatedTimeRemaining();
+				}
 			}
 		}
 
@@ -288,7 +291,7 @@ namespace jaltaRen.Configuration.TaskManagement
                         // correction.
                         if ((this.m_compensationFactor > 0 || m_compensationFactor < 0))
                         {
-                            seconds = seconds * m_compensationFactor;
+                            seconds = seconds / (1 - m_compensationFactor);
                         }
 
                             // keep the running average as close as possible
