@@ -192,7 +192,8 @@ namespace jaltaRen.Cryptography
 			byte[] buff = Encoding.UTF8.GetBytes(m_SaltValue + m_OriginalString);
 			byte[] result = m_hash.ComputeHash(buff);
 
-			return Convert.ToBase64String(result);
+			m_HashString = Convert.ToBase64String(result);
+			return m_HashString;
 		}
 
 		public string CreateHash(string OriginalString)
@@ -242,7 +243,7 @@ namespace jaltaRen.Cryptography
 
 		public string CreateSalt()
 	    {
-	    	byte[] salt = new byte[8];
+	    	byte[] salt = new byte[m_SaltLength];
 	        RNGCryptoServiceProvider rand = new RNGCryptoServiceProvider();
 			rand.GetBytes(salt);
 			return Convert.ToBase64String(salt);
