@@ -474,7 +474,7 @@ namespace  jaltaRen.DigitTree
         public static string ToXML(DigitNode<T> serializableNode)
         {
 			// Only public read-write members are written: Data, Nodes and Token. Depth has no
-			// setter, so deserialized nodes get 0 from the parameterless constructor.
+			// setter, so FromXML recomputes it from each node's position in the tree.
 			XmlSerializer xmlSerializer = new XmlSerializer(typeof(DigitNode<T>));
             MemoryStream memoryStream = new MemoryStream();
             XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, null);
@@ -493,7 +493,22 @@ namespace  jaltaRen.DigitTree
 			XmlReaderSettings readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
 			// When the serializer assigns Data, the Data setter marks that node valid again.
 			DigitNode<T> valueResult = (DigitNode<T>) xmlSerializer.Deserialize(XmlReader.Create(memoryStream, readerSettings));
-			return valueResult;
+			return WithDepth(valueResult, 0);
+		}
+		/// <summary>Copies a deserialized subtree, giving each node its depth in the tree.</summary>
+		private static DigitNode<T> WithDepth(DigitNode<T> node, int depth)
+		{
+			DigitNode<T> copy = new DigitNode<T>(node.m_Token, depth);
+			copy.m_Data = node.m_Data;
+			copy.m_IsValid = node.m_IsValid;
+			for (int i = 0; i < node.m_Nodes.Length && i < copy.m_Nodes.Length; i++)
+			{
+				if (node.m_Nodes[i] != null)
+				{
+					copy.m_Nodes[i] = WithDepth(node.m_Nodes[i], depth + 1);
+				}
+			}
+			return copy;
 		}
 		/// <summary>Convert char to an index in the node array.</summary>
 		/// <remarks>Throws <see cref="ArgumentOutOfRangeException"/> if char
