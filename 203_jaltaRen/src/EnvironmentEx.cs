@@ -291,13 +291,16 @@ namespace jaltaRen
         {
             // The cache is filled only while it is empty, so both hives are read once and their
             // values appended together. Nothing in this class ever clears it.
-            if(mFolders.IsNullOrEmpty())
+            lock( mFolders )
             {
-                // Current user is read before local machine. NameValueCollection.Add keeps every
-                // value added under the same name, so a name present in both hives is returned as
-                // both paths joined by a comma, current-user path first.
-                AddShellFolders( Registry.CurrentUser );
-                AddShellFolders( Registry.LocalMachine );
+                if(mFolders.IsNullOrEmpty())
+                {
+                    // Current user is read before local machine. NameValueCollection.Add keeps every
+                    // value added under the same name, so a name present in both hives is returned as
+                    // both paths joined by a comma, current-user path first.
+                    AddShellFolders( Registry.CurrentUser );
+                    AddShellFolders( Registry.LocalMachine );
+                }
             }
         }
 
