@@ -68,12 +68,15 @@ namespace jaltaRen.Framework.Common.ActiveDirectory
 		public static List<ActiveDirectoryUser> GetUsersInForest()
 		{
 			var users = new List<ActiveDirectoryUser>();
-			Forest currentForest = Forest.GetCurrentForest();
-			foreach (var domain in currentForest.Domains)
+			using (Forest currentForest = Forest.GetCurrentForest())
 			{
-				using (var domainDirectoryEntry = ((Domain)domain).GetDirectoryEntry())
+				foreach (Domain domain in currentForest.Domains)
 				{
-					users.AddRange(FindUsersUnder(domainDirectoryEntry));
+					using (domain)
+					using (var domainDirectoryEntry = domain.GetDirectoryEntry())
+					{
+						users.AddRange(FindUsersUnder(domainDirectoryEntry));
+					}
 				}
 			}
 			return users;
@@ -163,12 +166,30 @@ namespace jaltaRen.Framework.Common.ActiveDirectory
 				filter.Remove(filter.Length - 1, 1).Append("(|");
 				foreach (var member in directoryEntry.Properties[mMembers])
 				{
-					filter.AppendFormat("({0}={1})", mDistinguishedName, member);
+					filter.AppendFormat("({0}={1})", mDistinguishedName, EscapeFilterValue(Convert.ToString(member)));
 				}
 				filter.Append("))");
 				return new DirectorySearcher(CollectionUtil.IsNullOrEmpty(directoryEntry.Properties[mMembers]) ? null : filter.ToString(), mPropertiesToLoad);
 			}
 			return new DirectorySearcher(directoryEntry, classFilter, mPropertiesToLoad, SearchScope.Subtree);
+		}
+
+		private static string EscapeFilterValue(string value)
+		{
+			var escaped = new StringBuilder();
+			foreach (var c in value)
+			{
+				switch (c)
+				{
+					case '\\': escaped.Append(@"\5c"); break;
+					case '*': escaped.Append(@"\2a"); break;
+					case '(': escaped.Append(@"\28"); break;
+					case ')': escaped.Append(@"\29"); break;
+					case '\0': escaped.Append(@"\00"); break;
+					default: escaped.Append(c); break;
+				}
+			}
+			return escaped.ToString();
 		}
 
 		private static string ReadProperty(this SearchResult searchResult, string propertyName)
