@@ -100,7 +100,8 @@ namespace jaltaRen.Framework.Common.Collections
 
 				case NotifyCollectionChangedAction.Reset:
 					var resetIndex = GetIndexOffsetFor(aSender);
-					mAggregateCollection.RemoveRange(resetIndex, aSender.Count);
+					var oldBlockSize = mAggregateCollection.Count - mBindingLists.Where(aList => !aList.Equals(aSender)).Sum(aList => aList.Count);
+					mAggregateCollection.RemoveRange(resetIndex, oldBlockSize);
 					mAggregateCollection.InsertRange(resetIndex, aSender.Cast<T>());
 					return new NotifyCollectionChangedEventArgs(aChangeType);
 
