@@ -12,7 +12,15 @@ namespace jaltaRen.Framework.Common.Collections
 		{
 			// Dictionary.Add throws on a key already present on that side.
 			mForwardLooup.Add(aForwardKey, aReverseKey);
-			mReverseLooup.Add(aReverseKey, aForwardKey);
+			try
+			{
+				mReverseLooup.Add(aReverseKey, aForwardKey);
+			}
+			catch
+			{
+				mForwardLooup.Remove(aForwardKey);
+				throw;
+			}
 		}
 
 		public IEnumerable<KeyValuePair<T1, T2>> AsForwardEnumerable()
