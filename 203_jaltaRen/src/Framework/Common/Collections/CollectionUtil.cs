@@ -112,9 +112,9 @@ namespace jaltaRen.Framework.Common.Collections
 
         public static bool AreEqualUnordered( this ICollection aCollection1, ICollection aCollection2 )
         {
-            // Equal counts plus "every item of the first is in the second" means duplicates can
-            // differ: {a,a,b} and {a,b,b} compare as equal.
-            return AreEqualInternal<ICollection>( aCollection1, aCollection2, (lCollection1, lCollection2) => lCollection1.Cast<object>().All(lCollection2.Contains) );
+            // Each item of the first must occur the same number of times in both, so duplicates
+            // count: {a,a,b} and {a,b,b} compare as unequal.
+            return AreEqualInternal<ICollection>( aCollection1, aCollection2, (lCollection1, lCollection2) => lCollection1.Cast<object>().All( aItem => lCollection1.Cast<object>().Count( aOther => Equals( aOther, aItem ) ) == lCollection2.Cast<object>().Count( aOther => Equals( aOther, aItem ) ) ) );
         }
 
         public static bool Contains( this ICollection aCollection, object aObject )
@@ -199,9 +199,17 @@ namespace jaltaRen.Framework.Common.Collections
         {
             if ( aCollection.Any() )
             {
-                // Remove deletes the first equal item, not necessarily the last position. For
-                // [a,b,a], the a at index 0 goes.
-                aCollection.Remove( aCollection.Skip( aCollection.Count - 1 ).First() );
+                // A list loses its last position. For other collections Remove deletes the first
+                // equal item, not necessarily the last position.
+                var lList = aCollection as IList<T>;
+                if ( lList != null )
+                {
+                    lList.RemoveAt( lList.Count - 1 );
+                }
+                else
+                {
+                    aCollection.Remove( aCollection.Skip( aCollection.Count - 1 ).First() );
+                }
             }
         }
 
