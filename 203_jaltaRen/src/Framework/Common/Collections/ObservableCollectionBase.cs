@@ -130,7 +130,7 @@ namespace jaltaRen.Framework.Common.Collections
             // moves and property copies remain.
             AlignItems(collection);
 
-            collection.OfType<IDisposable>().ForEach(disposable => disposable.Dispose());
+            collection.OfType<IDisposable>().Where(disposable => !this.Any(contained => ReferenceEquals(contained, disposable))).ForEach(disposable => disposable.Dispose());
         }
 
         /// <summary>
