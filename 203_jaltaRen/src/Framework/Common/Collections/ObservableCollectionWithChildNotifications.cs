@@ -69,6 +69,11 @@ namespace jaltaRen.Framework.Common.Collections
             {
                 BeforeDispose( this );
             }
+
+            foreach ( var item in this )
+            {
+                item.PropertyChanged -= RaiseChildPropertyChanged;
+            }
         }
 
         protected virtual void OnChildPropertyChanged( ChildPropertyChangedEventArgs<T> args )
@@ -89,23 +94,31 @@ namespace jaltaRen.Framework.Common.Collections
 
         protected override void OnCollectionChanged( NotifyCollectionChangedEventArgs args )
         {
-            // Child subscriptions are updated before anyone is told of the change. Only Add and
-            // Remove alter subscriptions.
+            // Child subscriptions are updated before anyone is told of the change. Add, Remove and
+            // Replace alter subscriptions; Clear detaches in ClearItems.
             SetupChildPropertyEvents( args );
             RaiseCollectionChanged( args );
         }
 
+        protected override void ClearItems()
+        {
+            var items = this.ToList();
+            base.ClearItems();
+            items.ForEach( item => item.PropertyChanged -= RaiseChildPropertyChanged );
+        }
+
         protected void SetupChildPropertyEvents( NotifyCollectionChangedEventArgs args )
         {
-            if ( args.Action == NotifyCollectionChangedAction.Add )
+            if ( args.Action == NotifyCollectionChangedAction.Remove || args.Action == NotifyCollectionChangedAction.Replace )
+            {
+                args.OldItems.Cast<T>().ForEach( item => item.PropertyChanged -= RaiseChildPropertyChanged );
+            }
+
+            if ( args.Action == NotifyCollectionChangedAction.Add || args.Action == NotifyCollectionChangedAction.Replace )
             {
                 // An item added twice is subscribed twice. Each of its property changes is then
                 // reported twice.
                 args.NewItems.Cast<T>().ForEach( item => item.PropertyChanged += RaiseChildPropertyChanged );
-            }
-            else if ( args.Action == NotifyCollectionChangedAction.Remove )
-            {
-                args.OldItems.Cast<T>().ForEach( item => item.PropertyChanged -= RaiseChildPropertyChanged );
             }
         }
 
