@@ -268,7 +268,10 @@ namespace jaltaRen.Framework.Common.Collections
 		}
 		public void Clear()
 		{
-			heap.Clear();
+			lock (locker)
+			{
+				heap.Clear();
+			}
 		}
 
 		Heap<PriorityQueueItem> heap = new Heap<PriorityQueueItem>();
