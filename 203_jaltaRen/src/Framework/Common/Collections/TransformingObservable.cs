@@ -76,8 +76,7 @@ namespace jaltaRen.Framework.Common.Collections
                 case NotifyCollectionChangedAction.Add:
                     for (int index = 0; index < args.NewItems.Count; index++)
                     {
-                        OperateOnItem(args.NewItems[index],
-                                      (transform) => OnAddOccurred(transform, args.NewStartingIndex + index));
+                        OnAddOccurred(mTransform((TInput) args.NewItems[index]), args.NewStartingIndex + index);
                     }
                     break;
                 case NotifyCollectionChangedAction.Remove:
@@ -92,8 +91,7 @@ namespace jaltaRen.Framework.Common.Collections
                     // comes from OldItems.
                     for (int index = 0; index < args.OldItems.Count; index++)
                     {
-                        OperateOnItem(args.NewItems[index],
-                                      (transform) => OnReplaceOccurred(transform, args.OldStartingIndex + index));
+                        OnReplaceOccurred(mTransform((TInput) args.NewItems[index]), args.OldStartingIndex + index);
                     }
                     break;
                 case NotifyCollectionChangedAction.Move:
