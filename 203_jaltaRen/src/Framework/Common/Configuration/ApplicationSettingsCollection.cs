@@ -97,7 +97,7 @@ namespace jaltaRen.Framework.Common.Configuration
             // action, after Serialize succeeds.
             if (!wroteFile)
             {
-                Logger.Log(Level.Info, "ApplicationsSettingsCollection unable to aquire mutex to write this file {0}. This is normal when multiple applications are writting this and can be ignored.");
+                Logger.Log(Level.Info, "ApplicationsSettingsCollection unable to aquire mutex to write this file {0}. This is normal when multiple applications are writting this and can be ignored.", aFileName);
             }
                                                                 
         }
