@@ -128,14 +128,14 @@ namespace jaltaRen.Framework.Common.Configuration
             string lGroupName = context["GroupName"].ToString();
 
             // Saved values are mirrored into the watcher so that later GetPropertyValues calls see
-            // them. Value.ToString() throws if PropertyValue is null.
+            // them. A null PropertyValue is stored as an empty string.
             GlobalApplicationSettingsWatcher.Instance.SetApplicationSettings(lValues.Select(value =>
                 new ApplicationSetting()
                 {
                     Application = this.ApplicationName,
                     SectionGroup = lGroupName,
                     Name = value.Name,
-                    Value = value.PropertyValue.ToString(),
+                    Value = value.PropertyValue == null ? string.Empty : value.PropertyValue.ToString(),
                     Description = string.Empty,
                 }));
         }
