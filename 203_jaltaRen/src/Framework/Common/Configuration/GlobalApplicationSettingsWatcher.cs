@@ -153,9 +153,12 @@ namespace jaltaRen.Framework.Common.Configuration
 
         public ReadOnlyCollection<ApplicationSetting> GetApplicationSettings()
         {
-            // Wraps the live collection without copying it, so later reloads show through.
-            // Enumerating it while a reload runs is not covered by mFileLockSync.
-            return new ReadOnlyCollection<ApplicationSetting>(mApplicationSettings);
+            // Wraps a copy taken under mFileLockSync, so a reload running at the same time cannot
+            // change it while the caller enumerates it.
+            lock (mFileLockSync)
+            {
+                return new ReadOnlyCollection<ApplicationSetting>(mApplicationSettings.ToList());
+            }
         }
 
         /// <summary>
@@ -333,9 +336,9 @@ namespace jaltaRen.Framework.Common.Configuration
                 int lFailCount = 0;
                 while (lDone == false && lFailCount < 3)
                 {
-                    // Every retry after the first load also sleeps 5 seconds, giving a writer time
-                    // to finish and release the file.
-                    if (lDone == false && mLastFileChangedTime > DateTime.MinValue)
+                    // Every retry, and every load after the first, sleeps 5 seconds, giving a
+                    // writer time to finish and release the file.
+                    if (lDone == false && (lFailCount > 0 || mLastFileChangedTime > DateTime.MinValue))
                     {
                         // Delay for the duration of the file operation threshold to eliminate multiple events updating the config
                         // Do not delay for the first file change import - nice to start as soon as possible!
@@ -387,10 +390,11 @@ namespace jaltaRen.Framework.Common.Configuration
                             else
                             {
                                 // Finds the entry already held for the same section and name. A
-                                // held entry with an empty Application matches any incoming entry,
-                                // and "ALL" matches only "ALL".
+                                // held entry with an empty Application matches any incoming entry
+                                // that targets this application, ALL, or no application, and
+                                // "ALL" matches only "ALL".
                                 var lApp = mApplicationSettings.Where(s =>
-                                    (string.IsNullOrEmpty(s.Application) || (lItem.Application.Equals(s.Application, StringComparison.InvariantCultureIgnoreCase) || (lItem.Application.ToUpper() == "ALL" && s.Application.ToUpper() == "ALL")))
+                                    ((string.IsNullOrEmpty(s.Application) && (string.IsNullOrEmpty(lItem.Application) || lItem.Application.Equals(lApplication, StringComparison.InvariantCultureIgnoreCase) || lItem.Application.Equals("ALL", StringComparison.InvariantCultureIgnoreCase))) || (lItem.Application.Equals(s.Application, StringComparison.InvariantCultureIgnoreCase) || (lItem.Application.ToUpper() == "ALL" && s.Application.ToUpper() == "ALL")))
                                         && (lItem.SectionGroup.Equals(s.SectionGroup, StringComparison.InvariantCultureIgnoreCase) && lItem.Name.Equals(s.Name, StringComparison.InvariantCultureIgnoreCase))).
                                     FirstOrDefault();
                                 if (lApp != null)
