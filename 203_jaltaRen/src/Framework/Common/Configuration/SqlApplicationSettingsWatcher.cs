@@ -120,6 +120,9 @@ namespace jaltaRen.Framework.Common.Configuration
                                 // running the command is what arms the notification.
                                 if (aLoadData)
                                 {
+                                    // Changes are made on a copy that replaces the list when done,
+                                    // so readers enumerating the current list never see it change.
+                                    List<ApplicationSetting> settings = new List<ApplicationSetting>(ApplicationSettings);
                                     while (reader.Read())
                                     {
                                         string appName = reader["Application"].ToString();
@@ -136,7 +139,7 @@ namespace jaltaRen.Framework.Common.Configuration
                                             // position, and rows deleted from the table are never
                                             // removed from the list.
                                             ApplicationSetting oldSetting =
-                                                ApplicationSettings.Where(p => p.Name == name).FirstOrDefault();
+                                                settings.Where(p => p.Name == name).FirstOrDefault();
 
                                             ApplicationSetting newSetting = new ApplicationSetting()
                                                 {
@@ -145,16 +148,17 @@ namespace jaltaRen.Framework.Common.Configuration
 
                                             if (oldSetting == null)
                                             {
-                                                ApplicationSettings.Add(new ApplicationSetting()
+                                                settings.Add(new ApplicationSetting()
                                                     {Name = name, Value = value, SectionGroup = sectionGroup});
                                             }
                                             else
                                             {
-                                                int index = ApplicationSettings.IndexOf(oldSetting);
-                                                ApplicationSettings[index] = newSetting;
+                                                int index = settings.IndexOf(oldSetting);
+                                                settings[index] = newSetting;
                                             }
                                         }
                                     }
+                                    ApplicationSettings = settings;
                                 }
                             }
 
