@@ -52,7 +52,7 @@ namespace jaltaRen.Framework.Common.Configuration
             }
 
 
-            Logger.Log(Level.Verbose, "The following options are configured in this applications configuration file for section: {0}", new[] { "test" });
+            Logger.Log(Level.Verbose, "The following options are configured in this applications configuration file for section: {0}", new[] { groupName });
             foreach (SettingsPropertyValue spv in propCollection)
             {
                 Logger.Log(Level.Verbose, "Name: {0} Value: {1}", spv.Name,spv.PropertyValue);
