@@ -10,6 +10,7 @@ namespace jaltaRen.Framework.Common.Culture
 	public class CultureSwap : IDisposable
 	{
 		private readonly CultureInfo mPreviousCulture;
+		private readonly CultureInfo mPreviousUICulture;
 
 		public CultureSwap(
 			string cultureCode
@@ -23,12 +24,14 @@ namespace jaltaRen.Framework.Common.Culture
 			)
 		{
 			mPreviousCulture = Thread.CurrentThread.CurrentCulture;
+			mPreviousUICulture = Thread.CurrentThread.CurrentUICulture;
 			SetThreadCulture( targetCulture );
 		}
 		
 		public void Dispose()
 		{
-			SetThreadCulture( mPreviousCulture );
+			Thread.CurrentThread.CurrentCulture = mPreviousCulture;
+			Thread.CurrentThread.CurrentUICulture = mPreviousUICulture;
 		}
 
 		private static void SetThreadCulture(
