@@ -817,8 +817,8 @@ namespace jaltaRen.Framework.Common.Data
         #region DataRow Misc. Utility Methods
 
         /// <summary>
-        /// Deleted and Detached rows have no usable Current values, so their Original version is
-        /// used; the other states read Current.
+        /// Deleted rows have no usable Current values, so their Original version is used; Detached
+        /// rows read Default and the other states read Current.
         /// </summary>
         public static DataRowVersion ToRowVersion(this DataRowState state)
         {
@@ -827,7 +827,7 @@ namespace jaltaRen.Framework.Common.Data
                 case DataRowState.Deleted:
                     return DataRowVersion.Original;
                 case DataRowState.Detached:
-                    return DataRowVersion.Original;
+                    return DataRowVersion.Default;
                 case DataRowState.Unchanged:
                     return DataRowVersion.Current;
                 case DataRowState.Added:
@@ -1048,6 +1048,10 @@ namespace jaltaRen.Framework.Common.Data
 
             foreach (PropertyInfo pi in lPropertyInfos)
             {
+                if (pi.GetIndexParameters().Length > 0)
+                {
+                    continue;
+                }
                 values[mOrdinalMap[pi.Name]] = pi.GetValue(aInstance, null);
             }
 
