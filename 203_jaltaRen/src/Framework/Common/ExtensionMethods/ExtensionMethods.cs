@@ -86,7 +86,11 @@ namespace jaltaRen.Framework.Common.ExtensionMethods
 
                     using (var gzip = new GZipStream(ms, CompressionMode.Decompress))
                     {
-                        gzip.Read(buffer, 0, buffer.Length);
+                        int read, total = 0;
+                        while (total < buffer.Length && (read = gzip.Read(buffer, total, buffer.Length - total)) > 0)
+                        {
+                            total += read;
+                        }
                     }
 
                     return Encoding.UTF8.GetString(buffer);
@@ -503,7 +507,7 @@ namespace jaltaRen.Framework.Common.ExtensionMethods
                                       var first = address.Trim().IndexOf(' ');
                                       if (first >= 0)
                                       {
-                                          cleanAddress = address.Remove(first);
+                                          cleanAddress = address.Trim().Remove(first);
                                       }
                                       cleanEmailList.Add(cleanAddress.Trim());
                                   }
