@@ -21,7 +21,7 @@ namespace jaltaRen.Framework.Common.FileDownloader
             // in that order.
             httpServer = formatServer(httpServer);
 
-            string downloadPath = string.Format(httpServer, file, folder, content);
+            string downloadPath = string.Format(httpServer, WebUtility.UrlEncode(file), WebUtility.UrlEncode(folder), WebUtility.UrlEncode(content));
 
             var uri = new Uri(downloadPath);
             var request = (HttpWebRequest)WebRequest.Create(uri);
@@ -34,6 +34,7 @@ namespace jaltaRen.Framework.Common.FileDownloader
             // the page content.
             if (response.ResponseUri.LocalPath.ToLower() == "/ccmweb/errors/unhandlederror.htm")
             {
+                response.Close();
                 return string.Empty;
             }
 
@@ -79,7 +80,7 @@ namespace jaltaRen.Framework.Common.FileDownloader
         {
             var buffer = new byte[4096];
             httpServer = formatServer(httpServer);
-            string downloadPath = string.Format(httpServer, file, folder, content);
+            string downloadPath = string.Format(httpServer, WebUtility.UrlEncode(file), WebUtility.UrlEncode(folder), WebUtility.UrlEncode(content));
 
             var uri = new Uri(downloadPath);
             WebRequest request = WebRequest.Create(uri);
