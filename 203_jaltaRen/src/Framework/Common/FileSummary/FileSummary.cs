@@ -91,9 +91,17 @@ namespace jaltaRen.Framework.Common.FileSummary
 
 
             IPropertyStorage iProp = null;
-            returnValue = setStorage.Create(ref sumId, IntPtr.Zero, 0, 0x1002, ref iProp);
+            returnValue = setStorage.Open(ref sumId,
+                (ole32.STGM.STGM_READWRITE | ole32.STGM.STGM_SHARE_EXCLUSIVE),
+                out iProp
+                );
             if (returnValue != 0)
             {
+                returnValue = setStorage.Create(ref sumId, IntPtr.Zero, 0, 0x1002, ref iProp);
+            }
+            if (returnValue != 0)
+            {
+                Marshal.ReleaseComObject(setStorage);
                 throw new Exception("SetProperty:Create could not open:" + m_fileInfo.FullName); 
             }
 
@@ -108,11 +116,14 @@ namespace jaltaRen.Framework.Common.FileSummary
             propertyVariant.FromObject(value);
 
             iProp.WriteMultiple(1, ref _PropSpec, ref propertyVariant, 0);
+            Marshal.FreeHGlobal(propertyVariant.pointerValue);
 
             // The written value is not persisted until Commit succeeds.
             returnValue = iProp.Commit(0);
             if (returnValue != 0)
             {
+                Marshal.ReleaseComObject(iProp);
+                Marshal.ReleaseComObject(setStorage);
                 throw new Exception("SetProperty:Commit " + m_fileInfo.FullName);
             }
 
@@ -157,10 +168,15 @@ namespace jaltaRen.Framework.Common.FileSummary
             IPropertyStorage iProp = null;
 
             //use the open and not create since create truncates the property
-            setStorage.Open(ref sumId,
+            returnValue = setStorage.Open(ref sumId,
                 (ole32.STGM.STGM_READ | ole32.STGM.STGM_SHARE_EXCLUSIVE),
                 out iProp
                 );
+            if (returnValue != 0)
+            {
+                Marshal.ReleaseComObject(setStorage);
+                return null;
+            }
 
             // pointerValue starts at zero, so if nothing is read into it the method returns null.
             PropVariant ValueStrings = new PropVariant();
@@ -176,7 +192,14 @@ namespace jaltaRen.Framework.Common.FileSummary
             iProp = null;
             setStorage = null;
 
-            return Marshal.PtrToStringUni(ValueStrings.pointerValue);
+            string result = ValueStrings.variantType == 30
+                ? Marshal.PtrToStringAnsi(ValueStrings.pointerValue)
+                : Marshal.PtrToStringUni(ValueStrings.pointerValue);
+            if (ValueStrings.variantType == 30 || ValueStrings.variantType == 31)
+            {
+                Marshal.FreeCoTaskMem(ValueStrings.pointerValue);
+            }
+            return result;
         }
     }
 
