@@ -68,28 +68,27 @@ namespace jaltaRen.Framework.Common.HttpClient
 
         public async Task<HttpResponse> Post(Uri address, IDictionary<string, string> formValues = null)
         {
-            // The path and fragment are unescaped, so the search below only matches when the
-            // original string holds them unescaped; if IndexOf returns -1, Remove throws before
-            // any request is sent.
-            string methodUrl = Uri.UnescapeDataString(address.AbsolutePath + address.Fragment);
-            string baseUrl = address.OriginalString;
-            HttpResponse response = await PostRequest(baseUrl.Remove(baseUrl.IndexOf(methodUrl)), methodUrl, formValues);
+            // The base is the scheme and authority; the path, query and fragment are resolved
+            // against it.
+            string methodUrl = address.PathAndQuery + address.Fragment;
+            string baseUrl = address.GetLeftPart(UriPartial.Authority);
+            HttpResponse response = await PostRequest(baseUrl, methodUrl, formValues);
             return response;
         }
 
         public async Task<HttpResponse> Post(Uri address, object requestBody)
         {
-            string methodUrl = Uri.UnescapeDataString(address.AbsolutePath + address.Fragment);
-            string baseUrl = address.OriginalString;
-            HttpResponse response = await PostRequest(baseUrl.Remove(baseUrl.IndexOf(methodUrl)), methodUrl, requestBody);
+            string methodUrl = address.PathAndQuery + address.Fragment;
+            string baseUrl = address.GetLeftPart(UriPartial.Authority);
+            HttpResponse response = await PostRequest(baseUrl, methodUrl, requestBody);
             return response;
         }
 
         public async Task<HttpResponse> Put(Uri address, object requestBody)
         {
-            string methodUrl = Uri.UnescapeDataString(address.AbsolutePath + address.Fragment);
-            string baseUrl = address.OriginalString;
-            HttpResponse response = await PutRequest(baseUrl.Remove(baseUrl.IndexOf(methodUrl)), methodUrl, requestBody);
+            string methodUrl = address.PathAndQuery + address.Fragment;
+            string baseUrl = address.GetLeftPart(UriPartial.Authority);
+            HttpResponse response = await PutRequest(baseUrl, methodUrl, requestBody);
             return response;
         }
 
@@ -99,8 +98,8 @@ namespace jaltaRen.Framework.Common.HttpClient
 
 
         /// <summary>
-        /// Never throws: failures set HasError and ErrorDescription, and failures inside the
-        /// continuation are only logged, leaving the status code at its default.
+        /// Never throws: failures set HasError and ErrorDescription, including failures inside the
+        /// continuation, which leave the status code at its default.
         /// </summary>
         private async Task<HttpResponse> MakeHttpRequest(string baseUrl, string methodUrl, HttpContent requestBody, Func<System.Net.Http.HttpClient, Uri, HttpContent, Task<HttpResponseMessage>> httpAction)
         {
@@ -148,6 +147,10 @@ namespace jaltaRen.Framework.Common.HttpClient
                             catch (Exception ex)
                             {
                                 Logger.Log(this, ex);
+                                httpResponse.HasError = true;
+                                httpResponse.ErrorDescription = (null != ex.InnerException && ex.InnerException.Message != string.Empty) ?
+                                                                    ex.InnerException.Message :
+                                                                    ex.Message;
                             }
                         }).ConfigureAwait(false);
                 }
