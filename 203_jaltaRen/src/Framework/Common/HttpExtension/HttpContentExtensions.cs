@@ -10,7 +10,7 @@ namespace jaltaRen.Framework.Common.HttpExtension
     {
         /// <summary>
         /// Creates missing folders and writes the content to fullPath; the returned task completes
-        /// after the stream is closed, even when the copy failed.
+        /// after the stream is closed, and faults when the copy failed.
         /// </summary>
         public static Task ReadAsFileAsync(this HttpContent content, string fullPath, bool overwrite)
         {
@@ -29,6 +29,7 @@ namespace jaltaRen.Framework.Common.HttpExtension
                 return content.CopyToAsync(fileStream).ContinueWith(copyTask => 
                 { 
                     fileStream.Close();
+                    copyTask.GetAwaiter().GetResult();
                     Logger.Log(Level.Info, "Copied file {0} successfully", fullPath);
                 });
             }
