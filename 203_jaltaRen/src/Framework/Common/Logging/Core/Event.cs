@@ -68,6 +68,20 @@ namespace jaltaRen.Framework.Common.Logging.Core
 		/// <summary>File version of the entry .exe a hosting process.</summary>
 		private static string mEntryFileVersion;
 
+		/// <summary>Per-event values that take the place of the process values when supplied; like those, not serialized.</summary>
+		[NonSerialized]
+		private string m_appName;
+		[NonSerialized]
+		private string m_processID;
+		[NonSerialized]
+		private string m_userID;
+		[NonSerialized]
+		private string m_machineID;
+		[NonSerialized]
+		private string m_operatingSystem;
+		[NonSerialized]
+		private string m_runtimeDLLVersion;
+
 		
 		/// <summary>The time the event started.</summary>
 		private DateTime m_timeStamp;
@@ -242,7 +256,7 @@ namespace jaltaRen.Framework.Common.Logging.Core
 		/// </summary>
 		public string ApplicationName
 		{
-			get { return s_appName; }
+			get { return m_appName ?? s_appName; }
 		}
 
 		/// <summary>
@@ -250,7 +264,7 @@ namespace jaltaRen.Framework.Common.Logging.Core
 		/// </summary>
 		public string ProcessID
 		{
-			get { return s_processID; }
+			get { return m_processID ?? s_processID; }
 		}
 
 		/// <summary>
@@ -258,7 +272,7 @@ namespace jaltaRen.Framework.Common.Logging.Core
 		/// </summary>
 		public string UserID
 		{
-			get { return s_userID; }
+			get { return m_userID ?? s_userID; }
 		}
 
 		/// <summary>
@@ -266,7 +280,7 @@ namespace jaltaRen.Framework.Common.Logging.Core
 		/// </summary>
 		public string MachineID
 		{
-			get { return s_machineID; }
+			get { return m_machineID ?? s_machineID; }
 		}
 
 		/// <summary>
@@ -274,7 +288,7 @@ namespace jaltaRen.Framework.Common.Logging.Core
 		/// </summary>
 		public string OperatingSystem
 		{
-			get { return s_operatingSystem; }
+			get { return m_operatingSystem ?? s_operatingSystem; }
 		}
 
 		/// <summary>
@@ -282,7 +296,7 @@ namespace jaltaRen.Framework.Common.Logging.Core
 		/// </summary>
 		public string RuntimeDLLVersion
 		{
-			get { return mAssemblyProductVersion; }
+			get { return m_runtimeDLLVersion ?? mAssemblyProductVersion; }
 		}
 
 		/// <summary>
@@ -430,17 +444,17 @@ namespace jaltaRen.Framework.Common.Logging.Core
 							string runtimeDLLVersion, string header, string message, string stackTrace)
 		{
 			if (!String.IsNullOrEmpty(appName))
-				s_appName = appName;
+				m_appName = appName;
 			if (!String.IsNullOrEmpty(processID))
-				s_processID = processID;
+				m_processID = processID;
 			if (!String.IsNullOrEmpty(userID))
-				s_userID = userID;
+				m_userID = userID;
 			if (!String.IsNullOrEmpty(machineID))
-				s_machineID = machineID;
+				m_machineID = machineID;
 			if (!String.IsNullOrEmpty(operatingSystem))
-				s_operatingSystem = operatingSystem;
+				m_operatingSystem = operatingSystem;
 			if (!String.IsNullOrEmpty(runtimeDLLVersion))
-				mAssemblyProductVersion = runtimeDLLVersion;
+				m_runtimeDLLVersion = runtimeDLLVersion;
 
 			Init(timeStamp, header, message, stackTrace);
 		}
