@@ -21,12 +21,22 @@ namespace jaltaRen.Framework.Common.Logging.Core
 		/// </summary>
 		public override void WriteLine( string s )
 		{
+			if ( m_TextBox.InvokeRequired )
+			{
+				m_TextBox.BeginInvoke( (MethodInvoker)delegate { WriteLine( s ); } );
+				return;
+			}
 			m_TextBox.AppendText( s.ToString() );
 			m_TextBox.AppendText( "\r\n" );
 		}
 
 		public override void Write( string s )
 		{
+			if ( m_TextBox.InvokeRequired )
+			{
+				m_TextBox.BeginInvoke( (MethodInvoker)delegate { Write( s ); } );
+				return;
+			}
 			m_TextBox.AppendText( s.ToString() );
 		}
 	}
