@@ -181,9 +181,15 @@ namespace jaltaRen.Framework.Common.Logging.Core
 				if( saveFileDialog1.ShowDialog( this ) == DialogResult.OK )
 				{
 					sw = new StreamWriter( saveFileDialog1.FileName, false );
-					sw.AutoFlush = true;
-					sw.Write( txtTraceInfo.Text );
-					sw.Close();
+					try
+					{
+						sw.AutoFlush = true;
+						sw.Write( txtTraceInfo.Text );
+					}
+					finally
+					{
+						sw.Close();
+					}
 					sw = null;
 				}
 			}
@@ -197,16 +203,17 @@ namespace jaltaRen.Framework.Common.Logging.Core
 		{
 			try
 			{
-				ASCIIEncoding enc = new ASCIIEncoding();
+				UTF8Encoding enc = new UTF8Encoding();
 				MemoryStream ms = new MemoryStream(enc.GetBytes(txtTraceInfo.Text));
 
 				// Kept in a field because pd_PrintPage runs once per page and must continue
 				// reading where the previous page stopped.
 				streamToPrint = new StreamReader (ms);
+				PrintDocument pd = null;
 				try
 				{
 					printFont = new Font ("Arial", 10);
-					PrintDocument pd = new PrintDocument();
+					pd = new PrintDocument();
  
 					pd.PrintPage += new PrintPageEventHandler (this.pd_PrintPage);
 					pd.Print ();
@@ -216,6 +223,10 @@ namespace jaltaRen.Framework.Common.Logging.Core
 					// Print runs its page loop before returning, so the reader is closed only
 					// after every page is drawn.
 					streamToPrint.Close();
+					if (pd != null)
+						pd.Dispose();
+					if (printFont != null)
+						printFont.Dispose();
 				}
 			}
 			catch( Exception ex )
@@ -246,12 +257,12 @@ namespace jaltaRen.Framework.Common.Logging.Core
 				yPos = topMargin + (count * 
 					printFont.GetHeight(ev.Graphics));
 				ev.Graphics.DrawString (line, printFont, 
-					Brushes.Black, leftMargin, yPos, new StringFormat());
+					Brushes.Black, leftMargin, yPos);
 				count++;
 			}
 
 			// If more lines exist, print another page.
-			if (line != null)
+			if (line != null && streamToPrint.Peek() >= 0)
 				ev.HasMorePages = true;
 			else
 				ev.HasMorePages = false;
