@@ -15,7 +15,7 @@ namespace jaltaRen.Framework.Common.Logging
         {
             get
             {
-                return "logMedia";
+                return "logMediaTarget";
             }
         }
 
