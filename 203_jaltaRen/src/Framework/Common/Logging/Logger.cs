@@ -271,8 +271,8 @@ namespace jaltaRen.Framework.Common.Logging
             {
                 using (RegistryKey rkConfigBlock = RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, @"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\Common\"))
                 {
-                    string logsDir = rkConfigBlock.GetValue("LogsDir") as string;
-                    string installDir = rkConfigBlock.GetValue("InstallDir") as string;
+                    string logsDir = rkConfigBlock?.GetValue("LogsDir") as string;
+                    string installDir = rkConfigBlock?.GetValue("InstallDir") as string;
                     if (logsDir != null)
                         SetupStandardLogging(logsDir);
                     else if (installDir != null)
@@ -394,8 +394,8 @@ namespace jaltaRen.Framework.Common.Logging
             {
                 using (RegistryKey rkConfigBlock = RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, @"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\Common\"))
                 {
-                    string logsDir = rkConfigBlock.GetValue("LogsDir") as string;
-                    string installDir = rkConfigBlock.GetValue("InstallDir") as string;
+                    string logsDir = rkConfigBlock?.GetValue("LogsDir") as string;
+                    string installDir = rkConfigBlock?.GetValue("InstallDir") as string;
                     if (logsDir != null)
                         SetupWebStandardLogging(logsDir, aFileName);
                     else if (installDir != null)
@@ -643,7 +643,7 @@ namespace jaltaRen.Framework.Common.Logging
 
             /// <summary>
             /// Each active LogVerbosityFilter maps comma-separated headers to a maximum level. A
-            /// header listed twice makes Add throw, and the rest of that section is then skipped.
+            /// header listed again takes the level read last.
             /// </summary>
             private void SetupFilters()
             {
@@ -680,7 +680,10 @@ namespace jaltaRen.Framework.Common.Logging
                             string[] filterTokens = logFilter.FilterToken.Split(',');
                             foreach (string filterToken in filterTokens)
                             {
-                                mLogVerbosityFilters.Add(filterToken, (Level)logFilter.LogLevel);
+                                lock (mLogVerbosityFilters)
+                                {
+                                    mLogVerbosityFilters[filterToken] = (Level)logFilter.LogLevel;
+                                }
                             }
                         }
                         catch (Exception exception)
@@ -719,6 +722,7 @@ namespace jaltaRen.Framework.Common.Logging
                             {
                                 string[] callerPrefixes = logRedirectSection.CallerPrefix.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                                 List<string> callers = callerPrefixes.Select(prefix => prefix.Trim()).ToList();
+                                var removedCallers = new HashSet<string>();
                                 foreach (LogMediaTarget target in logRedirectSection.MediaTargetCollection)
                                 {
                                     ILoggerMedium aMedium = null;
@@ -738,7 +742,7 @@ namespace jaltaRen.Framework.Common.Logging
                                         // falls back to the private folder.
                                         if (target.BaseLogLocation.Equals("server", StringComparison.InvariantCultureIgnoreCase))
                                         {
-                                            RegistryKey commonKey = RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, @"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\Common", false);
+                                            using (RegistryKey commonKey = RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, @"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\Common", false))
                                             if (commonKey != null)
                                             {
                                                 baseLogLocation = commonKey.GetValue("LogsDir", "").ToString();
@@ -785,7 +789,8 @@ namespace jaltaRen.Framework.Common.Logging
                                                 {
                                                     // A redirect replaces, rather than adds to, any
                                                     // mediums already registered for that exact prefix.
-                                                    RemoveLoggingMedium(key);
+                                                    if (removedCallers.Add(key))
+                                                        RemoveLoggingMedium(key);
                                                 }
                                                 catch (Exception e)
                                                 {
@@ -847,9 +852,14 @@ namespace jaltaRen.Framework.Common.Logging
                         }
 
                         Level levelForFilter;
+                        bool lPassesFilter;
+                        lock (mLogVerbosityFilters)
+                        {
+                            lPassesFilter = mLogVerbosityFilters.Count <= 0 ||
+                                !mLogVerbosityFilters.TryGetValue(aEvent.Header, out levelForFilter) || aEvent.Level <= levelForFilter;
+                        }
                         // If we have any verbosity filters and if the log has a filter level and the event safisfies the verbosity, then log. Otherwise skip it
-                        if (mLogVerbosityFilters.Count <= 0 ||
-                            !mLogVerbosityFilters.TryGetValue(aEvent.Header, out levelForFilter) || aEvent.Level <= levelForFilter)
+                        if (lPassesFilter)
                         {
                             IEnumerable<ILoggerMedium> lMediumsForEvent = GetMediumsFor(aEvent);
 
