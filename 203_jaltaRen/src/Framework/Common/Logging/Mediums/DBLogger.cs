@@ -9,7 +9,7 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
     /// An implementing class for ILogRepository that stores event information
     /// in a sql server 2000/2005 database with pre-defined sprocs and schema.
     /// </summary>
-    public class DBLogger : ILoggerMedium
+    public class DBLogger : ILoggerMedium, IDisposable
     {
         private string m_connectionString;
         private SqlConnection m_connection;
@@ -71,6 +71,20 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
             get
             {
                 return m_connectionString;
+            }
+        }
+
+        /// <summary>
+        /// Closes and releases the connection held by this logger.
+        /// </summary>
+        public void Dispose()
+        {
+            lock (this)
+            {
+                if (m_connection != null)
+                {
+                    m_connection.Dispose();
+                }
             }
         }
         #region ILogRepository Members
