@@ -471,13 +471,12 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
 
         private void CleanupOldFatalLogFiles(string dirName)
         {
-            // The file pattern hardcodes ".fatal.log", so a logger with a different extension
-            // never finds its own fatal copies.
+            // The file pattern uses the log file's own extension, as the fatal copies do.
             string logNoExt = Regex.Replace(Logger.NameWithoutExtension(LogFileInfo), @"\.failover\.\d*", String.Empty);
 
             string[] fatalFiles = Directory.GetFiles(
                 dirName,
-                logNoExt + ".*" + ".fatal.log",
+                logNoExt + ".*" + ".fatal" + LogFileInfo.Extension,
                 SearchOption.TopDirectoryOnly);
 
             //We don't need to do anything if the number of log files we're retaining is larger than the number of files now.
@@ -516,9 +515,11 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
             //If the logging to the file cannot happen, write this to the event log
             try
             {
-                var log = new EventLog("Application", Environment.MachineName, "ZENVAFENErrorReporting");
-                var text = string.Format("An error occured writing to {0}.  The original messsage was {1}.  There has been {2} log failures.  The exception was:  {3}", LogFileInfo.Name, originalMessage, mFailureCount, error);
-                log.WriteEntry(text, EventLogEntryType.Error);
+                using (var log = new EventLog("Application", Environment.MachineName, "ZENVAFENErrorReporting"))
+                {
+                    var text = string.Format("An error occured writing to {0}.  The original messsage was {1}.  There has been {2} log failures.  The exception was:  {3}", LogFileInfo.Name, originalMessage, mFailureCount, error);
+                    log.WriteEntry(text, EventLogEntryType.Error);
+                }
             }
 
             catch (Exception e)
@@ -550,6 +551,7 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
                 // The handle under the writer is closed directly rather than through Close. A
                 // broken writer could throw while flushing buffered data during Close.
                 SafelyCloseHandle(mFileWriter);
+                mFileWriter = null;
                 LogFileInfo = new FileInfo(failoverLogfile);
                 mFileWriter = new StreamWriter(LogFileInfo.Open(FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
                 LogStartup(true);
@@ -558,8 +560,8 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
             // Last chance exception handling.
             catch (Exception ex3)
             {
-                // This deletes the file behind the writer that failed. After the first attempt,
-                // that is the failover file that could not be started.
+                // This deletes the failover file if it opened but could not be started. The writer
+                // is null when the open failed, so the main log is never deleted here.
                 SafelyDeleteFile(mFileWriter);
                 if (retries < mMaximumLogRetries)
                 {
