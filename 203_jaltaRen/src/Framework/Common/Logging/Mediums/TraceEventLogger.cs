@@ -584,10 +584,18 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
 		{
 			while (true)
 			{
-				if (m_localQueue.Count <= 0 && m_remoteQueue.Count <= 0)
+				bool queuesEmpty;
+				lock (m_errorLogging.LoggerMediums.SyncRoot)
+				{
+					queuesEmpty = m_localQueue.Count <= 0 && m_remoteQueue.Count <= 0;
+					if (queuesEmpty)
+					{
+						m_messageFlag.Reset();
+					}
+				}
+				if (queuesEmpty)
 				{
 					// Wait until there are events to process on the queue
-					m_messageFlag.Reset();
 					m_messageFlag.WaitOne();
 				}
 
@@ -595,11 +603,12 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
 				{
 					while (m_localQueue.Count > 0)
 					{
-						Event eventToLog = (Event)m_localQueue.Dequeue();
+						Event eventToLog;
 
 						ArrayList loggerMediums = new ArrayList();
 						lock (m_errorLogging.LoggerMediums.SyncRoot)
 						{
+							eventToLog = (Event)m_localQueue.Dequeue();
 							loggerMediums = (ArrayList) this.m_errorLogging.LoggerMediums.Clone ();
 						}
 
@@ -622,11 +631,12 @@ namespace jaltaRen.Framework.Common.Logging.Mediums
 					{
 						while (m_remoteQueue.Count > 0)
 						{
-							Event eventToLog = (Event)m_remoteQueue.Dequeue();
+							Event eventToLog;
 
 							ArrayList loggerMediums = new ArrayList();
 							lock (m_errorLogging.LoggerMediums.SyncRoot)
 							{
+								eventToLog = (Event)m_remoteQueue.Dequeue();
 								loggerMediums = (ArrayList) this.m_errorLogging.LoggerMediums.Clone ();
 							}
 
