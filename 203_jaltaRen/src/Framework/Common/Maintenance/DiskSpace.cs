@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Runtime.InteropServices;
 
 namespace jaltaRen.Framework.Common.Maintenance
@@ -8,7 +9,7 @@ namespace jaltaRen.Framework.Common.Maintenance
     /// </summary>
     public static class DiskSpace
     {
-        [DllImport("kernel32", CharSet = CharSet.Auto)]
+        [DllImport("kernel32", CharSet = CharSet.Auto, SetLastError = true)]
         private static extern int GetDiskFreeSpaceEx(
                                          string lpDirectoryName,
                                          out ulong lpFreeBytesAvailable,
@@ -22,11 +23,14 @@ namespace jaltaRen.Framework.Common.Maintenance
             ulong totalNumberOfBytes;
             ulong totalNumberOfFreeBytes;
 
-            GetDiskFreeSpaceEx(
+            if (GetDiskFreeSpaceEx(
                 drive,
                 out freeBytesAvailable,
                 out totalNumberOfBytes,
-                out totalNumberOfFreeBytes);
+                out totalNumberOfFreeBytes) == 0)
+            {
+                throw new Win32Exception(Marshal.GetLastWin32Error());
+            }
 
             // freeBytesAvailable is the space available to the calling user, which can be less
             // than the total free bytes under quotas. Integer division truncates: 150 GB free of
@@ -76,11 +80,14 @@ namespace jaltaRen.Framework.Common.Maintenance
 			ulong totalNumberOfBytes;
 			ulong totalNumberOfFreeBytes;
 
-			GetDiskFreeSpaceEx(
+			if (GetDiskFreeSpaceEx(
 				drive,
 				out freeBytesAvailable,
 				out totalNumberOfBytes,
-				out totalNumberOfFreeBytes);
+				out totalNumberOfFreeBytes) == 0)
+			{
+				throw new Win32Exception(Marshal.GetLastWin32Error());
+			}
 
 			// The comparison is strict: 20 percent free against a percentage of 20 returns false.
 			return Convert.ToInt32((freeBytesAvailable * 100) / totalNumberOfBytes) > percentage;
