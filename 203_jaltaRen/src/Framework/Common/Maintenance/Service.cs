@@ -7,9 +7,10 @@ namespace jaltaRen.Framework.Common.Maintenance
     {
         public static bool IsServiceRunning(string serviceName)
         {
-            ServiceController controller = new ServiceController(serviceName);
-
-            return controller.Status == ServiceControllerStatus.Running;
+            using (ServiceController controller = new ServiceController(serviceName))
+            {
+                return controller.Status == ServiceControllerStatus.Running;
+            }
         }
 
         public static bool DoesServiceExist(string serviceName)
