@@ -100,7 +100,7 @@ namespace jaltaRen.Framework.Common.Math.Expression
 						// Builds a regex from the right side: "?" matches any one character and
 						// "x" matches any run of characters. For example "12x" becomes "^12.*$"
 						// and matches "12345", and "1?3" becomes "^1.3$".
-						strRHS = ((string)(rhs as StringOperand).Value).Replace("?", ".");
+						strRHS = Regex.Escape((string)(rhs as StringOperand).Value).Replace("\\?", ".").Replace("\\*", "*");
 							strRHS = string.Format("{0}{1}{2}","^",strRHS,"$");
 							// Escaping "*" must come before "x" is replaced, or the ".*" made from
 							// each "x" would be escaped too.
@@ -166,7 +166,7 @@ namespace jaltaRen.Framework.Common.Math.Expression
 
 					// Same wildcard pattern as in EqualTo. There is no NULL special case here, so
 					// two NULL values count as not unequal.
-					strRHS = ((string)(rhs as StringOperand).Value).Replace("?", ".");
+					strRHS = Regex.Escape((string)(rhs as StringOperand).Value).Replace("\\?", ".").Replace("\\*", "*");
 						strRHS = string.Format("{0}{1}{2}","^",strRHS,"$");
 						strRHS = strRHS.Replace("*", "\\*");
 						strRHS = strRHS.Replace("x", ".*");
