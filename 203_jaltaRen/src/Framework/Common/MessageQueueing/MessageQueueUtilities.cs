@@ -185,7 +185,7 @@ namespace jaltaRen.Framework.Common.MessageQueueing
 
             try
             {
-                queue.Formatter = formatter is XmlMessageFormatter ? (IMessageFormatter)new XmlMessageFormatter(knownTypes ?? new Type[] { typeof(String) }) : new BinaryMessageFormatter();
+                queue.Formatter = formatter is XmlMessageFormatter ? (IMessageFormatter)new XmlMessageFormatter(knownTypes ?? new Type[] { typeof(String) }) : formatter;
             }
             catch (MessageQueueException mex)
             {
