@@ -23,9 +23,10 @@ namespace jaltaRen.Framework.Common.Net
             {
                 if (!IPAddress.IsLoopback(localAddress))
                 {
-                    // One static socket is shared by every call, which lets StopTest close a test
-                    // in progress from another thread. Overlapping tests share it as well.
-                    mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                    // The latest socket is kept in a static field, which lets StopTest close a test
+                    // in progress from another thread. Each call works on its own socket.
+                    Socket aSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                    mSocket = aSocket;
 
                     try
                     {                        
@@ -34,26 +35,26 @@ namespace jaltaRen.Framework.Common.Net
                         // Binding to port 0 lets the system pick the port while forcing traffic
                         // out through the chosen card's address. An IPv6 local address fails here
                         // and counts as a failure.
-                        mSocket.Bind(new IPEndPoint(localAddress, 0));
-                        IAsyncResult result = mSocket.BeginConnect(serverAddress, port, null, null);
+                        aSocket.Bind(new IPEndPoint(localAddress, 0));
+                        IAsyncResult result = aSocket.BeginConnect(serverAddress, port, null, null);
 
 
                         if (result.AsyncWaitHandle.WaitOne(timeout, true))
                         {
                             // EndConnect throws when the connection was refused or closed by
                             // StopTest, and the catch below turns that into false.
-                            mSocket.EndConnect(result);
-                            CleanUp();
+                            aSocket.EndConnect(result);
+                            CleanUp(aSocket);
                             aResult = true;
                         }
                         else
                         {
-                            CleanUp(); 
+                            CleanUp(aSocket); 
                         }
                     }                    
                     catch (Exception)
                     {
-                        CleanUp();    
+                        CleanUp(aSocket);    
                     }
 
                 }
@@ -110,14 +111,14 @@ namespace jaltaRen.Framework.Common.Net
             } catch {}
         }
 
-        private static void CleanUp()
+        private static void CleanUp(Socket aSocket)
         {
             try {
-                if (mSocket.Connected)
+                if (aSocket.Connected)
                 {
-                    mSocket.Shutdown(SocketShutdown.Both);
+                    aSocket.Shutdown(SocketShutdown.Both);
                 }
-                mSocket.Close();
+                aSocket.Close();
             } catch {}
        }
 
