@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 
 using jaltaRen.Framework.Common.Collections;
 
@@ -107,7 +108,12 @@ namespace jaltaRen.Framework.Common.PluginFramework
             StringBuilder lAssemblyLocation = new StringBuilder(Path.Combine(aBaseDirectory, aPlugin.Location));
             // Replacement runs in map order over the growing text, so a value containing another
             // "{name}" may or may not be expanded depending on that order.
-            VariableMap.ForEach(aPair => lAssemblyLocation.Replace("{" + aPair.Key + "}", aPair.Value));
+            VariableMap.ForEach(aPair =>
+            {
+                string lExpanded = Regex.Replace(lAssemblyLocation.ToString(), Regex.Escape("{" + aPair.Key + "}"),
+                    aMatch => aPair.Value, RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
+                lAssemblyLocation.Clear().Append(lExpanded);
+            });
             return lAssemblyLocation.ToString();
         }
 
