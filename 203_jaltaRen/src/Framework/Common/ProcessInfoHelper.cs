@@ -21,11 +21,13 @@ namespace jaltaRen.Framework.Common
                 StringBuilder logBuilder = new StringBuilder();
 
                 logBuilder.AppendLine(@"Server Process info as of right now.");
-                Process currentProcess = Process.GetCurrentProcess();
-                LogUptime(currentProcess, ref logBuilder);
-                LogVirtualMemorySize(currentProcess, ref logBuilder);
-                LogMemoryInformation(currentProcess, ref logBuilder);
-                LogCPUInformation(currentProcess, ref logBuilder);
+                using (Process currentProcess = Process.GetCurrentProcess())
+                {
+                    LogUptime(currentProcess, ref logBuilder);
+                    LogVirtualMemorySize(currentProcess, ref logBuilder);
+                    LogMemoryInformation(currentProcess, ref logBuilder);
+                    LogCPUInformation(currentProcess, ref logBuilder);
+                }
 
                 //log thread pool info
                 LogThreadPoolInformation(ref logBuilder);
@@ -159,7 +161,10 @@ namespace jaltaRen.Framework.Common
                 try
                 {
                     // First try to get the name from the current process
-                    process = Process.GetCurrentProcess().ProcessName;
+                    using (Process currentProcess = Process.GetCurrentProcess())
+                    {
+                        process = currentProcess.ProcessName;
+                    }
                 }
                 catch (Exception ex)
                 {
