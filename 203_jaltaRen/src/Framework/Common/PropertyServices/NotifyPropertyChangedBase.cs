@@ -16,6 +16,11 @@ namespace jaltaRen.Framework.Common.PropertyServices
     private bool mSuspendPropertyChanges;
 
     /// <summary>
+    /// Number of suspension holders that are currently open.
+    /// </summary>
+    private int mSuspendCount;
+
+    /// <summary>
     /// holds any property changes while the NotifyPropertyChangedBase object is suspended.
     /// </summary>
     private readonly List<PropertyChangedEventArgs> mChangesWhileSuspended = new List<PropertyChangedEventArgs>();
@@ -107,9 +112,9 @@ namespace jaltaRen.Framework.Common.PropertyServices
       }
       set
       {
-        // This is a single flag, not a count. Disposing a nested holder resumes and flushes while
-        // an outer holder is still open.
-        mSuspendPropertyChanges = value;
+        // Open holders are counted. Only disposing the last open holder resumes and flushes.
+        mSuspendCount += value ? 1 : -1;
+        mSuspendPropertyChanges = mSuspendCount > 0;
         if (!mSuspendPropertyChanges)
         {
           // The queue is raised before it is cleared. Without subscribers, queued changes are
@@ -149,6 +154,11 @@ namespace jaltaRen.Framework.Common.PropertyServices
       private readonly NotifyPropertyChangedBase mSuspendedPropertyHolder;
 
       /// <summary>
+      /// Whether this holder has already been disposed.
+      /// </summary>
+      private bool mDisposed;
+
+      /// <summary>
       /// Initializes a new instance of the SuspensionHolder class.
       /// </summary>
       /// <param name="aSuspendedPropertyHolder">The object to holds suspension state through use of the SuspensionHolder.</param>
@@ -164,7 +174,13 @@ namespace jaltaRen.Framework.Common.PropertyServices
       /// </summary>
       public void Dispose()
       {
-        // A second Dispose flushes again, but the queue is already empty by then.
+        // A second Dispose does nothing.
+        if (mDisposed)
+        {
+          return;
+        }
+
+        mDisposed = true;
         mSuspendedPropertyHolder.SuspendPropertyChanges = false;
       }
     }
