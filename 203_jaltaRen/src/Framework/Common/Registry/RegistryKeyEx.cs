@@ -45,7 +45,7 @@ namespace jaltaRen.Framework.Common.Registry
             string subkeyForOSBitness = subKey;
             // Only paths starting with SOFTWARE and not already naming Wow6432Node are rewritten,
             // so the redirect is never applied twice; the match is case-insensitive.
-            if (subKey.StartsWith("SOFTWARE", StringComparison.InvariantCultureIgnoreCase) && Is64BitMode() && !subKey.Contains("Wow6432Node"))
+            if (subKey.StartsWith("SOFTWARE", StringComparison.InvariantCultureIgnoreCase) && Is64BitMode() && subKey.IndexOf("Wow6432Node", StringComparison.OrdinalIgnoreCase) < 0)
             {
                 // Everything after the first backslash is kept, for example "SOFTWARE\Acme\X"
                 // becomes "SOFTWARE\Wow6432Node\Acme\X". A bare "SOFTWARE" has no backslash, so
@@ -66,7 +66,7 @@ namespace jaltaRen.Framework.Common.Registry
         public static RegistryKey OpenSubKey32Bit(this RegistryKey key, string name, bool writable)
         {
             string subkeyForOSBitness = name;
-            if (name.StartsWith("SOFTWARE", StringComparison.InvariantCultureIgnoreCase) && Is64BitMode() && !name.Contains("Wow6432Node"))
+            if (name.StartsWith("SOFTWARE", StringComparison.InvariantCultureIgnoreCase) && Is64BitMode() && name.IndexOf("Wow6432Node", StringComparison.OrdinalIgnoreCase) < 0)
             {
                 // Same rewrite as in CreateSubKey32Bit, so opening and creating resolve to the
                 // same path.
@@ -83,7 +83,7 @@ namespace jaltaRen.Framework.Common.Registry
         public static void DeleteSubKeyTree32Bit(this RegistryKey key, string name)
         {
             string subkeyForOSBitness = name;
-            if (name.StartsWith("SOFTWARE", StringComparison.InvariantCultureIgnoreCase) && Is64BitMode() && !name.Contains("Wow6432Node"))
+            if (name.StartsWith("SOFTWARE", StringComparison.InvariantCultureIgnoreCase) && Is64BitMode() && name.IndexOf("Wow6432Node", StringComparison.OrdinalIgnoreCase) < 0)
             {
                 // Same rewrite as in CreateSubKey32Bit, so deleting resolves to the same path.
                 subkeyForOSBitness = @"SOFTWARE\Wow6432Node\" + name.Substring(name.IndexOf(@"\") + 1);
