@@ -64,7 +64,7 @@ namespace jaltaRen.Framework.Common
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return m_connectionPort.GetHashCode();
         }
 
         public override bool Equals(Object obj)
