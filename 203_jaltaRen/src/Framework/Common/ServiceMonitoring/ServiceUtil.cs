@@ -49,7 +49,20 @@ namespace jaltaRen.Framework.Common.ServiceMonitoring
                     lProcessInfo);
                 // Kill is asynchronous; the wait below gives each process up to PostKillSleep to
                 // exit before moving on, and a timeout is only logged, never retried.
-                lProcess.Kill();
+                try
+                {
+                    lProcess.Kill();
+                }
+                catch (InvalidOperationException e)
+                {
+                    Log(Level.Warning, "Kill to {0} failed: {1}", lProcessInfo, e.Message);
+                    continue;
+                }
+                catch (System.ComponentModel.Win32Exception e)
+                {
+                    Log(Level.Warning, "Kill to {0} failed: {1}", lProcessInfo, e.Message);
+                    continue;
+                }
 
                 //wait for process to exit
                 if (!lProcess.WaitForExit((int)Settings.Default.PostKillSleep.TotalMilliseconds))
