@@ -101,8 +101,8 @@ namespace jaltaRen.Framework.Common.TimeServices
         ///<returns>A list of TimeRanges that are the gaps in the original list</returns>
         public static List<TimeRange> FindGaps( List<TimeRange> aTimeRanges )
         {
-            // The bounds come from the first and last items in the list's current order, so pass a
-            // list already sorted by start.
+            // The bounds come from the first and last items once the list is sorted by start.
+            aTimeRanges.Sort();
             return aTimeRanges.Count > 0 ? FindGaps( aTimeRanges, aTimeRanges.FirstItem().StartTime, aTimeRanges.LastItem().EndTime ) : new List<TimeRange>();
         }
 
