@@ -85,7 +85,7 @@ namespace jaltaRen.Framework.Common.Utils
             get
             {
                 // The stopwatch exists only when timing started at construction.
-                return mStopwatch.Elapsed;
+                return mStopwatch != null ? mStopwatch.Elapsed : TimeSpan.Zero;
             }
         }
 
