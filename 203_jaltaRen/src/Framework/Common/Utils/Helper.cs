@@ -31,9 +31,9 @@ namespace jaltaRen.Framework.Common.Utils
             // Null or empty input returns false without building the regex.
             if (!string.IsNullOrEmpty(guid))
             {
-                // Accepts 8-4-4-4-12 hex groups with optional braces; each brace is optional on
-                // its own, so "{...}" without the closing brace also matches.
-                Regex validGuid = new Regex(@"^(\{{0,1}([0-9a-fA-F]){8}-([0-9a-fA-F]){4}-([0-9a-fA-F]){4}-([0-9a-fA-F]){4}-([0-9a-fA-F]){12}\}{0,1})$");
+                // Accepts 8-4-4-4-12 hex groups, either bare or enclosed in a matching pair of
+                // braces.
+                Regex validGuid = new Regex(@"^(?<b>\{)?([0-9a-fA-F]){8}-([0-9a-fA-F]){4}-([0-9a-fA-F]){4}-([0-9a-fA-F]){4}-([0-9a-fA-F]){12}(?(b)\})$");
                 return validGuid.IsMatch(guid);
             }
             return false;
@@ -70,10 +70,12 @@ namespace jaltaRen.Framework.Common.Utils
             
             try
             {
-                // OpenOrCreate means a missing file is created rather than reported, so a
-                // nonexistent path returns false and leaves an empty file behind.
-                FileStream fs = File.Open(strFullFileName, FileMode.OpenOrCreate, FileAccess.Read, FileShare.None);
+                // A missing file is not created; a nonexistent path returns false.
+                FileStream fs = File.Open(strFullFileName, FileMode.Open, FileAccess.Read, FileShare.None);
                 fs.Close();
+            }
+            catch (FileNotFoundException)
+            {
             }
             catch (IOException)
             {
@@ -86,14 +88,14 @@ namespace jaltaRen.Framework.Common.Utils
         }
 
         /// <summary>
-        /// Clears attributes on files in subdirectories before deleting so read-only files do not
-        /// block the delete; files directly in directoryPath are not touched by this loop.
+        /// Clears attributes on files in directoryPath and its subdirectories before a recursive
+        /// delete so read-only files do not block the delete.
         /// </summary>
         public static void DeleteDirectory(string directoryPath, bool recursive)
         {
             //Iterate over files (including subdirectories) and set attributes to normal 
-            foreach (string directory in Directory.GetDirectories(directoryPath))
-                foreach (string file in Directory.GetFiles(directory, "*", SearchOption.AllDirectories))
+            if (recursive)
+                foreach (string file in Directory.GetFiles(directoryPath, "*", SearchOption.AllDirectories))
                 {
                     FileInfo fileInfo = new FileInfo(file);
                     File.SetAttributes(fileInfo.FullName, System.IO.FileAttributes.Normal);
@@ -192,13 +194,15 @@ namespace jaltaRen.Framework.Common.Utils
 
             foreach (Type type in types)
             {
-                // Case-insensitive substring match on Name or FullName; the first type in GetTypes
-                // order wins, so "Helper" also matches "StringHelper". A null typeName throws.
-                if (type.Name.ToLower().Contains(typeName.ToLower()) ||
-                    type.FullName.ToLower().Contains(typeName.ToLower()))
+                // A case-insensitive exact match on Name or FullName wins; otherwise the first
+                // substring match in GetTypes order is used. A null typeName throws.
+                if (string.Equals(type.Name, typeName, StringComparison.OrdinalIgnoreCase) ||
+                    string.Equals(type.FullName, typeName, StringComparison.OrdinalIgnoreCase))
+                    return type;
+                if (myType == null && (type.Name.ToLower().Contains(typeName.ToLower()) ||
+                    type.FullName.ToLower().Contains(typeName.ToLower())))
                 {
                     myType = type;
-                    break;
                 }
             }
 
@@ -285,11 +289,15 @@ namespace jaltaRen.Framework.Common.Utils
                 //major or minor versions are not equal
                 if (dtVersionFirst.Major > dtVersionSecond.Major)
                     return true;
+                if (dtVersionFirst.Major < dtVersionSecond.Major)
+                    return false;
 
-                // A lower major, or a lower minor with the same major, falls through to the date
-                // compare instead of returning false, so e.g. 1.0 with a later date beats 2.0.
+                // A lower minor with the same major returns false; only equal major and minor
+                // reach the date compare.
                 if (dtVersionFirst.Major == dtVersionSecond.Major && dtVersionFirst.Minor > dtVersionSecond.Minor)
                     return true;
+                if (dtVersionFirst.Minor < dtVersionSecond.Minor)
+                    return false;
 
                 //at this point we have ##.##.MMDDY.iteration (11.0.82911.0)
                 //with regular expression we should be able to split
@@ -319,8 +327,7 @@ namespace jaltaRen.Framework.Common.Utils
                 int secondDay = Convert.ToInt32(secondSplit[2].Length == 4 ? secondSplit[2].Substring(1, 2) : secondSplit[2].Substring(2, 2));
 
 
-                // Year is compared first, then month, then day; the Iteration part is never
-                // compared, so versions differing only in iteration return false.
+                // Year is compared first, then month, then day, then the Iteration part.
                 if (firstYear > secondYear)
                     return true;
 
@@ -328,6 +335,9 @@ namespace jaltaRen.Framework.Common.Utils
                     return true;
 
                 if (firstYear == secondYear && firstMonth == secondMonth && firstDay > secondDay)
+                    return true;
+
+                if (firstYear == secondYear && firstMonth == secondMonth && firstDay == secondDay && dtVersionFirst.Revision > dtVersionSecond.Revision)
                     return true;
             }
             catch (Exception ex)
