@@ -18,13 +18,11 @@ namespace jaltaRen.Framework.Common.Utils
             var manifestStream = Assembly.GetAssembly(loadFromAssemblyWithThisType).GetManifestResourceStream(manifestUri);
             using (var stream = new StreamReader(manifestStream))
             {
-                // The do/while adds one entry even for an empty resource. That entry is null,
-                // because ReadLine returns null at end of stream.
-                do
+                // The loop checks for end of stream first, so an empty resource gives an empty list.
+                while (stream.Peek() != -1)
                 {
                     listContents.Add(stream.ReadLine());
                 }
-                while (stream.Peek() != -1);
             }
             return (listContents);
         }
