@@ -55,7 +55,7 @@ namespace jaltaRen.Framework.Common.WCF
 			catch (EndpointNotFoundException)
 			{
 				//we are not able to connect to the end point failover
-				if (m_failOverCount >= AvailableAddresses.Count())
+				if (AvailableAddresses != null && m_failOverCount >= AvailableAddresses.Count())
 				{
 					throw new MaximumFailOverAttemptException();
 				}
@@ -89,7 +89,7 @@ namespace jaltaRen.Framework.Common.WCF
 			catch (EndpointNotFoundException)
 			{
 				//we are not able to connect to the end point failover
-				if (m_failOverCount >= AvailableAddresses.Count())
+				if (AvailableAddresses != null && m_failOverCount >= AvailableAddresses.Count())
 				{
 					throw new MaximumFailOverAttemptException();
 				}
@@ -160,11 +160,22 @@ namespace jaltaRen.Framework.Common.WCF
 			CancelEventArgs cancel = new CancelEventArgs(false);
 			OnBeforeFailOver(cancel);
 			
-			if(!cancel.Cancel && CreateFailOverProxy())
+			try
 			{
-				Invoke(operationName, parameters);
-				failOverSuccessful = true;
-				OnAfterFailOver(EventArgs.Empty);
+				if(!cancel.Cancel && CreateFailOverProxy())
+				{
+					Invoke(operationName, parameters);
+					failOverSuccessful = true;
+					OnAfterFailOver(EventArgs.Empty);
+				}
+			}
+			finally
+			{
+				if (!failOverSuccessful)
+				{
+					InFailOver = false;
+					m_failOverCount = 0;
+				}
 			}
 
 			return failOverSuccessful;
@@ -178,11 +189,22 @@ namespace jaltaRen.Framework.Common.WCF
 			CancelEventArgs cancel = new CancelEventArgs(false);
 			OnBeforeFailOver(cancel);
 
-			if(!cancel.Cancel && CreateFailOverProxy())
+			try
 			{
-				aResult = this.Invoke<TResult>(operationName, parameters);
-				failOverSuccessful = true;
-				OnAfterFailOver(EventArgs.Empty);
+				if(!cancel.Cancel && CreateFailOverProxy())
+				{
+					aResult = this.Invoke<TResult>(operationName, parameters);
+					failOverSuccessful = true;
+					OnAfterFailOver(EventArgs.Empty);
+				}
+			}
+			finally
+			{
+				if (!failOverSuccessful)
+				{
+					InFailOver = false;
+					m_failOverCount = 0;
+				}
 			}
 
 			return failOverSuccessful;
@@ -201,7 +223,10 @@ namespace jaltaRen.Framework.Common.WCF
 			//get the next address in the queue that is not this address
 			if(AvailableAddresses != null && AvailableAddresses.Length > 0)
 			{
+				int currentIndex = Array.FindIndex(AvailableAddresses, end => end.Uri.ToString() == currentAddress);
 				EndpointAddress endPoint = AvailableAddresses
+					.Skip(currentIndex + 1)
+					.Concat(AvailableAddresses.Take(currentIndex + 1))
 					.Where(end => 
 					{
 							return end.Uri.ToString() != currentAddress;
