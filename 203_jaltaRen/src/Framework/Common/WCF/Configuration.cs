@@ -13,6 +13,7 @@ namespace jaltaRen.Framework.Common.WCF
 	{
 		#region Members
 		private const int mMaxSize =  500000000;
+		[ThreadStatic]
 		private static bool mWcfBindingReliableSessionsEnabled = Settings.Default.WCFBindingReliableSessionsEnabled;
 		#endregion
 		
@@ -77,6 +78,12 @@ namespace jaltaRen.Framework.Common.WCF
 			else if (address.StartsWith("net.pipe"))
 			{
 				return GetBinding<NetNamedPipeBinding>();
+			}
+			else if (address.StartsWith("https"))
+			{
+				var binding = GetBinding<BasicHttpBinding>();
+				binding.Security.Mode = BasicHttpSecurityMode.Transport;
+				return binding;
 			}
 			else if (address.StartsWith("http"))
 			{
