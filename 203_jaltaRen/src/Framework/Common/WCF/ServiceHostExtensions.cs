@@ -71,7 +71,10 @@ namespace jaltaRen.Framework.Common.WCF
 						binding = Configuration.GetBinding<WSHttpBinding>();
 						break;
 				}
-				host.AddServiceEndpoint(typeof (IMetadataExchange), binding, "mex");
+				if (binding != null)
+				{
+					host.AddServiceEndpoint(typeof (IMetadataExchange), binding, "mex");
+				}
 			}
 		}
 		
