@@ -16,6 +16,10 @@ namespace jaltaRen.Framework.Common.WCF.ServiceModelEx
 		{
 			//Assign our underlying binding to our custom binding
 			Binding = CreateCustomMSMQ(baseClient, reliableMessage);
+			foreach (BindingElement element in Binding.Elements)
+			{
+				Elements.Add(element.Clone());
+			}
 		}
 		
 		/// <summary>
