@@ -77,6 +77,16 @@ namespace jaltaRen.Framework.Common.WaveLib
             // Any recording already running is stopped first, which raises RecordingCompleted for
             // that earlier file before the new one starts.
             StopRecording();
+            if (m_recorder != null)
+            {
+                m_wm.DisposeWave(m_recorder);
+                m_recorder = null;
+            }
+            if (m_player != null)
+            {
+                m_player.Dispose();
+                m_player = null;
+            }
             try
             {
                 m_player = m_wm.GetNext(deviceID);
@@ -93,7 +103,7 @@ namespace jaltaRen.Framework.Common.WaveLib
                 int status = -1;
                 // Status 2 is reported only when the exception text is exactly "2"; every other
                 // failure reports -1.
-                if (ex.ToString() == "2")
+                if (ex.Message == "2")
                 {
                     status = 2;
                 }
