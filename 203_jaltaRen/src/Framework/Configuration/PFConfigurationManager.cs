@@ -68,7 +68,10 @@ namespace jaltaRen.Framework.Configuration
                     {
                         CreateFileWatcher();
                     }
-                    m_fileWatcher.EnableRaisingEvents = value;
+                    if (m_fileWatcher != null)
+                    {
+                        m_fileWatcher.EnableRaisingEvents = value;
+                    }
                 }
             }
         }
