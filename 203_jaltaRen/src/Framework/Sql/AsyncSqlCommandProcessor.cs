@@ -252,6 +252,7 @@ namespace jaltaRen.Framework.Sql
                 {
                     Logger.Log(Level.Warning, m_queueName + ": Audit shows messages in queue and last peek time > 30 seconds. Attempt reinitialize of queue");
                     Stop();
+                    if (m_msgQueue != null) m_msgQueue.Close();
                     m_queueConfigured = false;
                     Start();
                     return;
@@ -304,7 +305,15 @@ namespace jaltaRen.Framework.Sql
                 if (listLength > 0 && sb.Length > 0)
                 {
                     Logger.Log(Level.Info, "{0}: Async Timer elapsed. Processing message count = {1}", m_queueName, listLength);
-                    this.ProcessSqlCommand(sb.ToString(), true);  // THis has it's own exception handling when async run := true
+                    try
+                    {
+                        this.ProcessSqlCommand(sb.ToString(), true);  // THis has it's own exception handling when async run := true
+                    }
+                    catch (System.Exception ex)
+                    {
+                        Logger.Log(Level.Error, "{0}: Exception starting sql execution, requeueing bundle {1}", m_queueName, ex.ToString());
+                        this.Send(sb.ToString());
+                    }
                 }
                 else
                 {
@@ -355,6 +364,7 @@ namespace jaltaRen.Framework.Sql
                     Logger.Log(Level.Info, "AsyncSqlCommandProcessor: Reseting MSMQ queue: {0}", this.QueueName);
                     Stop();
                     Start();                    
+                    mq = null;
                 }
                 else if (mex.ErrorCode != -2147467259) // Msg: Timeout for the requested operation has expired.
                 {
@@ -434,6 +444,7 @@ namespace jaltaRen.Framework.Sql
                     Logger.Log(Level.Info, "AsyncSqlCommandProcessor: Reseting MSMQ queue: {0}", this.QueueName);
                     Stop();
                     Start();
+                    mq = null;
                     
                 }
                 else if (mex.ErrorCode != -2147467259) // Msg: Timeout for the requested operation has expired.
@@ -534,12 +545,22 @@ namespace jaltaRen.Framework.Sql
                 var cs = new SqlConnectionStringBuilder(m_connectionString) { AsynchronousProcessing = true }.ToString();
 
                 var cnn = new System.Data.SqlClient.SqlConnection(cs);
-                cnn.Open();
-                var cmd = new System.Data.SqlClient.SqlCommand(sqlCommand, cnn);
-                cmd.CommandTimeout = m_commandTimeout;
-                cmd.CommandType = System.Data.CommandType.Text;
-                AsyncCallback cb = new AsyncCallback(this.HandleSqlCommandResult);
-                cmd.BeginExecuteNonQuery(cb, cmd);  // .net 2.0 syntax with AsynchronousProcessing as documented and recommended
+                System.Data.SqlClient.SqlCommand cmd = null;
+                try
+                {
+                    cnn.Open();
+                    cmd = new System.Data.SqlClient.SqlCommand(sqlCommand, cnn);
+                    cmd.CommandTimeout = m_commandTimeout;
+                    cmd.CommandType = System.Data.CommandType.Text;
+                    AsyncCallback cb = new AsyncCallback(this.HandleSqlCommandResult);
+                    cmd.BeginExecuteNonQuery(cb, cmd);  // .net 2.0 syntax with AsynchronousProcessing as documented and recommended
+                }
+                catch
+                {
+                    if (cmd != null) cmd.Dispose();
+                    cnn.Dispose();
+                    throw;
+                }
             }
             else
             {
