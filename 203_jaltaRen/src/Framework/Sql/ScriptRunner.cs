@@ -59,7 +59,7 @@ namespace jaltaRen.Framework.Sql
             OnScriptStarted(new ScriptFileEventArgs { Name = aFileName });
 
             using (SqlConnection conn = new SqlConnection(aConnection))
-                using (FileStream script = new FileStream(aFileName, FileMode.Open))
+                using (FileStream script = new FileStream(aFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     try
                     {
@@ -121,8 +121,10 @@ namespace jaltaRen.Framework.Sql
             // A null stream runs nothing and raises no batch events.
             if (aScriptStream != null)
             {
-                StreamReader sr = new StreamReader(aScriptStream);
-                ExecuteScriptStatements(sr, aConnection);
+                using (StreamReader sr = new StreamReader(aScriptStream))
+                {
+                    ExecuteScriptStatements(sr, aConnection);
+                }
             }
         }
 
@@ -177,10 +179,12 @@ namespace jaltaRen.Framework.Sql
             {
                 try
                 {
-                    SqlCommand cmd = new SqlCommand(aScriptBlock, aConnection);
-                    // Zero means no time limit, so long upgrade steps are not cut off.
-                    cmd.CommandTimeout = 0;
-                    cmd.ExecuteNonQuery();
+                    using (SqlCommand cmd = new SqlCommand(aScriptBlock, aConnection))
+                    {
+                        // Zero means no time limit, so long upgrade steps are not cut off.
+                        cmd.CommandTimeout = 0;
+                        cmd.ExecuteNonQuery();
+                    }
                 }
                 catch (Exception ex)
                 {
