@@ -13,6 +13,8 @@ namespace jaltaRen.IO
         private readonly StreamWriter m_writer;
         private readonly ConcurrentQueue<T> m_buffer = new ConcurrentQueue<T>();
         private readonly Timer m_timer;
+        private readonly object m_sync = new object();
+        private bool m_disposed;
 
         public ThreadSafeFileBuffer(string filePath, int flushFrequencyInSeconds = 5)
         {
@@ -35,19 +37,31 @@ namespace jaltaRen.IO
         {
             // The order matters: stop the timer, drain the queue, then close the writer.
             this.m_timer.Dispose();
-            this.FlushBuffer();
-            this.m_writer.Dispose();
+            lock (this.m_sync)
+            {
+                this.FlushBuffer();
+                this.m_disposed = true;
+                this.m_writer.Dispose();
+            }
         }
 
         private void FlushBuffer(object unused = null)
         {
-            T line;
-            while (this.m_buffer.TryDequeue(out line))
+            lock (this.m_sync)
             {
-                this.m_writer.WriteLine(line);
-            }
+                if (this.m_disposed)
+                {
+                    return;
+                }
 
-            this.m_writer.Flush();
+                T line;
+                while (this.m_buffer.TryDequeue(out line))
+                {
+                    this.m_writer.WriteLine(line);
+                }
+
+                this.m_writer.Flush();
+            }
         }
     }
 }
