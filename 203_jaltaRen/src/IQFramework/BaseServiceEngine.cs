@@ -202,6 +202,14 @@ namespace jaltaRen.IQFramework
                 // finished throws.
                 if (m_serviceThread.ThreadState == ThreadState.Unstarted || !m_threadRunning)
                 {
+                    if ((m_serviceThread.ThreadState & ThreadState.Unstarted) == 0)
+                    {
+                        Thread restartThread = new Thread(RunServiceThread);
+                        restartThread.Priority = ThreadPriority.BelowNormal;
+                        restartThread.IsBackground = true;
+                        restartThread.Name = m_serviceThread.Name;
+                        m_serviceThread = restartThread;
+                    }
                     m_threadRunning = true;
                     m_serviceThread.Start();
                 }
