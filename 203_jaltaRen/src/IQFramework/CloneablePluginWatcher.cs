@@ -39,6 +39,7 @@ namespace jaltaRen.IQFramework
 					// identifier map holds one add-in per identifier.
 					tempList = TrimPluginListByVersion(tempList);
 					this.UpdateLocalPluginList(tempList);
+					tempList = this.CopyPlugins();
 				}
 			}
 			catch(Exception e)
