@@ -33,21 +33,22 @@ namespace jaltaRen.IQFramework
                 {
                     if (fileList != null)
                     {
-                        // The first file that fails to load ends the loop. Assemblies loaded
-                        // before it are returned, and later files are not tried.
-                        try
+                        // A file that fails to load is logged and skipped, and later files are
+                        // still tried.
+                        // Loading from bytes leaves the file unlocked, so it can be replaced
+                        // while the program runs. Each call loads a new copy, so loading the
+                        // same file twice gives distinct types.
+                        foreach (var fileInfo in fileList)
                         {
-                            // Loading from bytes leaves the file unlocked, so it can be replaced
-                            // while the program runs. Each call loads a new copy, so loading the
-                            // same file twice gives distinct types.
-                            foreach (var fileInfo in fileList)
+                            try
                             {
                                 // this load method allows the assembly to be replaced when they are saved
                                 assemblies.Add(Assembly.Load(File.ReadAllBytes(fileInfo.FullName)));
                             }
-                        }
-                        catch
-                        {
+                            catch (Exception ex)
+                            {
+                                Logger.Log(ex);
+                            }
                         }
                     }
                     else
