@@ -148,7 +148,7 @@ namespace jaltaRen.IQFramework
                     m_fileWatcher.Created -= new FileSystemEventHandler(FileWatcher_Created);
                     m_fileWatcher.Changed -= new FileSystemEventHandler(FileWatcher_Changed);
                     m_fileWatcher.IncludeSubdirectories = false;
-                    m_fileWatcher.EnableRaisingEvents = true;
+                    m_fileWatcher.EnableRaisingEvents = false;
                 }
                 if (m_updateTimer != null)
                 {
@@ -224,17 +224,25 @@ namespace jaltaRen.IQFramework
         ////*******************************************/
         protected virtual void Dispose(bool disposing)
         {
-            // Only the watcher is disposed; the timer is left to Stop.
+            // Disposes the watcher and the timer.
             if (!m_disposed)
             {
                 if (disposing && m_fileWatcher != null)
                     m_fileWatcher.Dispose();
+                if (disposing && m_updateTimer != null)
+                    m_updateTimer.Dispose();
             }
             m_disposed = true;
         }
 
         protected virtual void FileWatcher_Created(Object sender, FileSystemEventArgs e)
         {
+
+            lock (m_syncUpdateLock)
+            {
+                if (!m_affectedFiles.Contains(e.FullPath))
+                    m_affectedFiles.Add(e.FullPath);
+            }
 
             DirectoryUpdated();
 
