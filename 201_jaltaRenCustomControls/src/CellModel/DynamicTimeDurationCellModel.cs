@@ -46,7 +46,7 @@ namespace jaltaRen.CustomControls.CellModel
 		{
 			System.TimeSpan ts;
 			// Strings with a colon parse as TimeSpan text, and a failed parse gives zero. Other
-			// strings are whole seconds, e.g. "3725" gives 1:02:05, and a non-number throws.
+			// strings are seconds, e.g. "3725" gives 1:02:05, and a non-number throws.
 			if (aValue is string)
 			{
 				if (((string)aValue).Contains(":"))
@@ -55,7 +55,7 @@ namespace jaltaRen.CustomControls.CellModel
 				}
 				else
 				{
-					ts = TimeSpan.FromSeconds(System.Convert.ToInt32(aValue));
+					ts = TimeSpan.FromSeconds(System.Convert.ToDouble(aValue));
 				}
 			}
 			else if (aValue is System.TimeSpan)
