@@ -131,6 +131,11 @@ namespace jaltaRen.CustomControls.CellModel
                 if ((style.TextAlign == GridTextAlign.Right) != Grid.IsRightToLeft())
                 {
                     rectangle = new Rectangle(innerBounds.Left, innerBounds.Top, x, innerBounds.Height);
+                    rectangle.Inflate(0, -1);
+                    rectangle.Height = rectangle.Height / 2;
+                    buttonsBounds[0] = rectangle;
+                    rectangle.Offset(0, rectangle.Height);
+                    buttonsBounds[1] = rectangle;
                     GridUtil.OffsetLeft(ref innerBounds, x);
                 }
                 else
