@@ -74,14 +74,17 @@ namespace YourSiteExplorer.Controls
 
         public static void DrawEntityName(Dictionary<IEntityCollection, Dialogs.BrowseDualEntityCollectionDialogMember> sourceList, GridStyleInfo aStyle, String aPropertyName, DrawEntityNameHandler aHandler)
         {
-            // GenericDefault returns a new StringFormat each call, so changing its alignment does
-            // not affect other users.
-            StringFormat lFormat = StringFormat.GenericDefault;
+            // The copy of GenericDefault keeps the alignment changed here off the shared default,
+            // so other users are not affected.
+            StringFormat lFormat = new StringFormat(StringFormat.GenericDefault);
             lFormat.Alignment = StringAlignment.Near;
             lFormat.LineAlignment = StringAlignment.Center;
 
-            // The brush is created for each call and handed to the handler.
-            aHandler(DualLookupBrowseButtonCellUtil.GetEntityName(sourceList, aStyle, aPropertyName), aStyle.Font.GdipFont, new SolidBrush(aStyle.TextColor), lFormat);
+            // The brush is created for each call, handed to the handler and then disposed.
+            using (SolidBrush lBrush = new SolidBrush(aStyle.TextColor))
+            {
+                aHandler(DualLookupBrowseButtonCellUtil.GetEntityName(sourceList, aStyle, aPropertyName), aStyle.Font.GdipFont, lBrush, lFormat);
+            }
         }
     }
 }
