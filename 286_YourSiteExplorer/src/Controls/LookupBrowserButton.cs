@@ -52,15 +52,18 @@ namespace YourSiteExplorer.Controls
 
         public static void DrawEntityName(IBindingList sourceList, GridStyleInfo aStyle, string aPropertyName, DrawEntityNameHandler aHandler)
         {
-            // GenericDefault returns a new StringFormat on each access, so changing its alignment
-            // here does not alter the shared default.
-            StringFormat lStringFormat = StringFormat.GenericDefault;
+            // The copy of GenericDefault keeps the alignment changed here off the shared
+            // default.
+            StringFormat lStringFormat = new StringFormat(StringFormat.GenericDefault);
             lStringFormat.Alignment = StringAlignment.Near;
             lStringFormat.LineAlignment = StringAlignment.Center;
 
             // A new brush is made on every draw and handed to the handler along with the font and
-            // format.
-            aHandler(GetEntityName(sourceList, aStyle, aPropertyName), aStyle.Font.GdipFont, new System.Drawing.SolidBrush(aStyle.TextColor),lStringFormat);
+            // format, then disposed.
+            using (System.Drawing.SolidBrush lBrush = new System.Drawing.SolidBrush(aStyle.TextColor))
+            {
+                aHandler(GetEntityName(sourceList, aStyle, aPropertyName), aStyle.Font.GdipFont, lBrush, lStringFormat);
+            }
         }
 
 
