@@ -54,5 +54,37 @@ namespace jaltaRen.Tests.Controls
             renderer.ControlValue = "1.00:00:01";
             Assert.Equal("0", renderer.ControlValue);
         }
+
+        [Fact]
+        public void DurationCellStoresAClearedValueAsZero()
+        {
+            var grid = NewGrid();
+            var renderer = new DynamicTimeDurationCellRenderer(grid, new DynamicTimeDurationCellModel(grid.Model, 1, typeof(int)));
+
+            renderer.ControlValue = "";
+            Assert.Equal("0", renderer.ControlValue);
+        }
+
+        [Fact]
+        public void StepUpAt24HoursKeepsTheMaximum()
+        {
+            var renderer = new SteppedTimeCellRenderer(NewGrid());
+
+            Assert.Equal("24:00:00", renderer.StepUp("24:00:00"));
+            Assert.True(renderer.ValidateString("24:00:00"));
+        }
+
+        // Presses the up button on the given editor text, as a user does.
+        class SteppedTimeCellRenderer : ContinousTimeCellRenderer
+        {
+            public SteppedTimeCellRenderer(GridControl grid) : base(grid, new ContinuousTimeCellModel(grid.Model)) { }
+
+            public string StepUp(string text)
+            {
+                TextBoxText = text;
+                OnButtonClicked(1, 1, 0);
+                return TextBoxText;
+            }
+        }
     }
 }
