@@ -27,7 +27,7 @@ namespace jaltaRen.CustomControls
         private int index;
         /// <summary>
         /// Row is the record position passed in from the owning RecordAccessibleObject and is
-        /// offset by the top row index when computing bounds.
+        /// mapped to its grid row when computing bounds.
         /// </summary>
         private int row;
 
@@ -141,7 +141,7 @@ namespace jaltaRen.CustomControls
                 // value is a zero-based column position, and one is added to reach the grid column
                 // index.
                 if (gridGroupingControl.hashtable.ContainsKey(gridGroupingControl.TableDescriptor.Columns[index].MappingName))
-                    return ((Control)gridGroupingControl).RectangleToScreen(gridGroupingControl.TableControl.RangeInfoToRectangle(GridRangeInfo.Cell(row + gridGroupingControl.TableControl.TopRowIndex, (int)gridGroupingControl.hashtable[gridGroupingControl.TableDescriptor.Columns[index].MappingName] + 1), GridRangeOptions.MergeCoveredCells));
+                    return ((Control)gridGroupingControl).RectangleToScreen(gridGroupingControl.TableControl.RangeInfoToRectangle(GridRangeInfo.Cell(gridGroupingControl.TableControl.GetRow(row), (int)gridGroupingControl.hashtable[gridGroupingControl.TableDescriptor.Columns[index].MappingName] + 1), GridRangeOptions.MergeCoveredCells));
                 // Columns absent from the hashtable report an empty rectangle at the origin.
                 return new System.Drawing.Rectangle(0, 0, 0, 0);
             }
