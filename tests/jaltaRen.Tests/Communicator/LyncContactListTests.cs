@@ -150,5 +150,22 @@ namespace jaltaRen.Tests.Communicator
                 lCommunicator.Dispose();
             }
         }
+
+        [Fact]
+        public void MyStatusSetBeforeTheClientIsReachedIsKept()
+        {
+            // Lync runs but its client cannot be reached yet, so no sign-in name is known.
+            LyncClient.Running = null;
+            var lCommunicator = new LyncClientCcc();
+            try
+            {
+                lCommunicator.MyStatus = CommunicatorStatus.Busy;
+                Assert.Equal(CommunicatorStatus.Busy, lCommunicator.MyStatus);
+            }
+            finally
+            {
+                lCommunicator.Dispose();
+            }
+        }
     }
 }
