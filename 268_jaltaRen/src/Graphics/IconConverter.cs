@@ -86,7 +86,16 @@ namespace jaltaRen.Graphics
 						break;
 				}
 			}
-			return ToBitmap(newIcon);
+			try
+			{
+				return ToBitmap(newIcon);
+			}
+			finally
+			{
+				if (newIcon != null)
+					newIcon.Dispose();
+				origIcon.Dispose();
+			}
 		}
 	}
 }
