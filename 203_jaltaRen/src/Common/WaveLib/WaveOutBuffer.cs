@@ -271,9 +271,9 @@ namespace jaltaRen.Common.WaveLib
                                                     "HeaderAddr:[{3}] DataAddr:[{4}] FLAGS:[{5}]",
                                                     this.m_deviceID,
                                                     this.m_bufferID,
-                                                    this.m_waveDevice.ToInt32(),
-                                                    this.m_gcHeaderHandle.AddrOfPinnedObject().ToInt32(),
-                                                    this.m_gcHeaderDataHandle.AddrOfPinnedObject().ToInt32(),
+                                                    this.m_waveDevice.ToInt64(),
+                                                    this.m_gcHeaderHandle.AddrOfPinnedObject().ToInt64(),
+                                                    this.m_gcHeaderDataHandle.AddrOfPinnedObject().ToInt64(),
                                                     WaveInterop.GetHeaderFlags(m_waveHeader.dwFlags)));
         }
     } // End WaveOutBuffer()
