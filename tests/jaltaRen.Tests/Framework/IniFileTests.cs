@@ -29,5 +29,32 @@ namespace jaltaRen.Tests.Framework
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void StaticSetValueCreatesAMissingFile()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ini");
+            try
+            {
+                INIFile.SetValue("pkg1", "listen", "127.0.0.1:5000", path);
+
+                Assert.Equal("127.0.0.1:5000", new INIFile(path).GetValue("pkg1", "listen"));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void RenamingTheGlobalSectionToGlobalKeepsItsKeys()
+        {
+            var ini = new INIFile { Contents = "mode=tunnel\r\n[pkg1]\r\nlisten=127.0.0.1:5000\r\n" };
+
+            ini.RenameSection(null, null);
+
+            Assert.Equal("tunnel", ini.GetValue(null, "mode"));
+            Assert.Equal("127.0.0.1:5000", ini.GetValue("pkg1", "listen"));
+        }
     }
 }
