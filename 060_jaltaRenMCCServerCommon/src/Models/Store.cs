@@ -154,13 +154,13 @@ namespace jaltaRen.MCC.Server.Common.Models
             {
                 var cleanEmail = address;
 
-                // The index is found in the trimmed string but applied to the untrimmed one.
-                // Remove works on that index, and the final Trim cleans up what is left.
+                // The index is found in the trimmed string and applied to it, so a leading
+                // space does not shift it; the final Trim cleans up what is left.
                 var index = address.Trim().IndexOf(' ');
 
                 if (index >= 0)
                 {
-                    cleanEmail = address.Remove(index);
+                    cleanEmail = address.Trim().Remove(index);
                 }
 
                 cleanEmailList.Add(cleanEmail.Trim());
