@@ -442,7 +442,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade
                 // The estimate is completed and the final status is raised even when the migration
                 // fails.
                 m_taskEstimate.TaskItemsProcessed = m_totalRowsMigrated;
-                m_taskEstimate.Complete();
+                if (!m_taskEstimate.Completed)
+                {
+                    m_taskEstimate.Complete();
+                }
                 var message = "Data migration complete. Total elapsed time = " + m_taskEstimate.Elapsed + " Total Rows = " + m_totalRowsMigrated;
                 Logger.Log(Level.Info, message, Array.Empty<object>());
 
