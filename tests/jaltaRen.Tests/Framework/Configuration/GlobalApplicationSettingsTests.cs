@@ -24,6 +24,13 @@ namespace jaltaRen.Tests.Framework.Configuration
             public string Untouched { get { return (string)this["Untouched"]; } }
         }
 
+        [SettingsProvider(typeof(GlobalApplicationSettingsProvider))]
+        private sealed class TimeoutSettings : ApplicationSettingsBase
+        {
+            [ApplicationScopedSetting, DefaultSettingValue("1")]
+            public int Timeout { get { return (int)this["Timeout"]; } }
+        }
+
         [Fact]
         public void SharedFileOverridesTheSettingsOfItsSection()
         {
@@ -43,6 +50,29 @@ namespace jaltaRen.Tests.Framework.Configuration
                 Assert.Equal(9, settings.RetryCount);
                 Assert.True(settings.Enabled);
                 Assert.Equal("keep", settings.Untouched);
+            }
+            finally
+            {
+                GlobalApplicationSettingsWatcher.Instance.StopMonitoring();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void EntryForAnotherApplicationLeavesTheSharedEntry()
+        {
+            string group = typeof(TimeoutSettings).FullName;
+            string file = Path.Combine(Path.GetTempPath(), "GlobalApplicationSettingsTests.Other.config");
+            File.WriteAllText(file,
+                "<?xml version=\"1.0\"?><ApplicationSettings>" +
+                Entry("", group, "Timeout", "7") +
+                Entry("SomeOtherApplication", group, "Timeout", "3") +
+                "</ApplicationSettings>");
+            try
+            {
+                GlobalApplicationSettingsWatcher.Instance.GlobalApplicationSettingsFile = file;
+
+                Assert.Equal(7, new TimeoutSettings().Timeout);
             }
             finally
             {

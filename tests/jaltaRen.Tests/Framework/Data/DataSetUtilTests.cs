@@ -8,7 +8,7 @@ namespace jaltaRen.Tests.Framework.Data
 {
     /// <summary>
     /// MergeWithRollback merges inside a transaction: the target takes the merge when it
-    /// succeeds and keeps its rows when the merge fails.
+    /// succeeds and keeps its rows when the merge fails. ToDataTable gives one row per item.
     /// </summary>
     public class DataSetUtilTests
     {
@@ -44,6 +44,15 @@ namespace jaltaRen.Tests.Framework.Data
 
             Assert.Equal(typeof(int), target.Tables["Agent"].Columns["Id"].DataType);
             Assert.Single(target.Tables["Agent"].Rows.Cast<DataRow>());
+        }
+
+        [Fact]
+        public void ToDataTable_SkipsIndexersOfTheItems()
+        {
+            // string has the indexer Chars beside Length
+            DataTable table = DataSetUtil.ToDataTable(new[] { "ab", "c" });
+
+            Assert.Equal(new[] { 2, 1 }, table.Rows.Cast<DataRow>().Select(aRow => (int)aRow["Length"]));
         }
     }
 }
