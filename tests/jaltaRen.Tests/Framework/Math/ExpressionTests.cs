@@ -1,3 +1,4 @@
+using jaltaRen.Framework.Common.Math.Expression;
 using jaltaRen.Math.Expression;
 using Xunit;
 
@@ -22,6 +23,15 @@ namespace jaltaRen.Tests.Framework.Math
         public void UnmatchedBracketIsRejected()
         {
             Assert.Throws<System.ArgumentException>(() => new Expression("(TRUE and FALSE").Evaluate());
+        }
+
+        [Fact]
+        public void StringComparisonTakesADotInTheRightSideLiterally()
+        {
+            var rhs = new StringOperand("'mel.rob'", "mel.rob");
+            Assert.False((bool)((BoolOperand)new StringOperand("ani", "melirob").EqualTo(rhs)).Value);
+            Assert.True((bool)((BoolOperand)new StringOperand("ani", "mel.rob").EqualTo(rhs)).Value);
+            Assert.True((bool)((BoolOperand)new StringOperand("ani", "melirob").NotEqualTo(rhs)).Value);
         }
     }
 }
