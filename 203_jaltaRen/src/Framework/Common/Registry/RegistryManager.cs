@@ -56,14 +56,14 @@ namespace jaltaRen.Framework.Common.Registry
         public string GetKeyValue32Bit(RegistryHive hive, string path, string key)
         {
             // If current process is 64-bit, we need to redirect path to include "Wow6432Node"
-            if (path.StartsWith("SOFTWARE", StringComparison.InvariantCultureIgnoreCase) && Environment.Is64BitProcess && !path.Contains("Wow6432Node"))
+            if (path.StartsWith("SOFTWARE", StringComparison.InvariantCultureIgnoreCase) && Environment.Is64BitProcess && path.IndexOf("Wow6432Node", StringComparison.OrdinalIgnoreCase) < 0)
                 path = string.Format("{0}{1}", @"SOFTWARE\Wow6432Node\", path.Substring(path.IndexOf(@"\") + 1));
 
             // The rewrite above only replaces the first path segment. For example,
             // "Software\Vendor\App" becomes "SOFTWARE\Wow6432Node\Vendor\App". Paths that already
             // contain "Wow6432Node", paths outside SOFTWARE, and any path in a 32-bit process pass
-            // through unchanged. The check for "Wow6432Node" is case-sensitive, while the check
-            // for "SOFTWARE" is not. The read then goes through GetKeyValue, so in override mode
+            // through unchanged. The checks for "Wow6432Node" and for "SOFTWARE" both ignore
+            // case. The read then goes through GetKeyValue, so in override mode
             // the lookup uses the rewritten path as its dictionary key.
             return GetKeyValue(hive, path, key);
         }
@@ -362,7 +362,7 @@ namespace jaltaRen.Framework.Common.Registry
         public void SetKeyValue32Bit(RegistryHive hive, string path, string key, object data, RegistryValueKind kind)
         {
             // If current process is 64-bit, we need to redirect path to include "Wow6432Node"
-            if (path.StartsWith("SOFTWARE", StringComparison.InvariantCultureIgnoreCase) && Environment.Is64BitProcess && !path.Contains("Wow6432Node"))
+            if (path.StartsWith("SOFTWARE", StringComparison.InvariantCultureIgnoreCase) && Environment.Is64BitProcess && path.IndexOf("Wow6432Node", StringComparison.OrdinalIgnoreCase) < 0)
                 path = string.Format("{0}{1}", @"SOFTWARE\Wow6432Node\", path.Substring(path.IndexOf(@"\") + 1));
 
             // The path was rewritten as in GetKeyValue32Bit, so in override mode the value is
@@ -620,7 +620,7 @@ namespace jaltaRen.Framework.Common.Registry
         public void DeleteRegKey32Bit(RegistryHive hive, string path, bool throwOnMissing)
         {
             // If current process is 64-bit, we need to redirect path to include "Wow6432Node"
-            if (path.StartsWith("SOFTWARE", StringComparison.InvariantCultureIgnoreCase) && Environment.Is64BitProcess && !path.Contains("Wow6432Node"))
+            if (path.StartsWith("SOFTWARE", StringComparison.InvariantCultureIgnoreCase) && Environment.Is64BitProcess && path.IndexOf("Wow6432Node", StringComparison.OrdinalIgnoreCase) < 0)
                 path = string.Format("{0}{1}", @"SOFTWARE\Wow6432Node\", path.Substring(path.IndexOf(@"\") + 1));
 
             // This deletes the rewritten path, for example "SOFTWARE\Wow6432Node\Vendor\App", from
