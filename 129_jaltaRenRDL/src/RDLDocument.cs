@@ -2522,9 +2522,9 @@ namespace jaltaRen.RDL
         }
 
         /// <summary>
-        /// The pattern accepts only the 8-4-4-4-12 hex form, optionally in braces, and is anchored
-        /// at both ends.
+        /// The pattern accepts only the 8-4-4-4-12 hex form, optionally in a matching pair of
+        /// braces, and is anchored at both ends.
         /// </summary>
-        private static Regex isGuid = new Regex(@"^(\{){0,1}[0-9a-fA-F]{8}\-[0-9a-fA-F]{4}\-[0-9a-fA-F]{4}\-[0-9a-fA-F]{4}\-[0-9a-fA-F]{12}(\}){0,1}$", RegexOptions.Compiled);
+        private static Regex isGuid = new Regex(@"^(\{){0,1}[0-9a-fA-F]{8}\-[0-9a-fA-F]{4}\-[0-9a-fA-F]{4}\-[0-9a-fA-F]{4}\-[0-9a-fA-F]{12}(?(1)\})$", RegexOptions.Compiled);
     }
 }
