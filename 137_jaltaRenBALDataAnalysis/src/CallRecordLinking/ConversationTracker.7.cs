@@ -63,11 +63,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
         public static readonly string FastTake = "*88";
         /// <summary>
-        /// Accepts the 8-4-4-4-12 hex form with optional braces; since each brace is optional on
-        /// its own, one brace without the other also matches.
+        /// Accepts the 8-4-4-4-12 hex form, bare or in a matching pair of braces; one brace
+        /// without the other does not match.
         /// </summary>
         private static readonly Regex isGuid =
-    new Regex(@"^(\{){0,1}[0-9a-fA-F]{8}\-[0-9a-fA-F]{4}\-[0-9a-fA-F]{4}\-[0-9a-fA-F]{4}\-[0-9a-fA-F]{12}(\}){0,1}$",
+    new Regex(@"^(\{){0,1}[0-9a-fA-F]{8}\-[0-9a-fA-F]{4}\-[0-9a-fA-F]{4}\-[0-9a-fA-F]{4}\-[0-9a-fA-F]{12}(?(1)\})$",
         RegexOptions.Compiled);
 
         public static bool IsUnitTestRunning = false;
