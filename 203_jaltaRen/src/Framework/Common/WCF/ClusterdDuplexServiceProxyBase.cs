@@ -132,9 +132,8 @@ namespace jaltaRen.Framework.Common.WCF
             }
             catch (EndpointNotFoundException)
             {
-                // The failover count is reset only after a successful failover, so repeated misses
-                // without success grow it until it reaches the number of known addresses and the
-                // call gives up.
+                // The failover count is reset once a failover ends, so repeated misses within one
+                // call grow it until it reaches the number of known addresses and the call gives up.
                 if (this.AvailableAddresses != null && this.m_failOverCount >= this.AvailableAddresses.Count())
                 {
                     throw new MaximumFailOverAttemptException();
@@ -198,8 +197,8 @@ namespace jaltaRen.Framework.Common.WCF
         /// <param name="e">The e.</param>
         protected virtual void OnBeforeFailOver(CancelEventArgs e)
         {
-            // Runs before the cancel check, so each attempt counts even when a derived class
-            // cancels it.
+            // Runs before the cancel check; an attempt that a derived class cancels, or that fails,
+            // resets the count again when AttemptFailOver ends.
             this.InFailOver = true;
             this.m_failOverCount++;
         }
@@ -211,7 +210,7 @@ namespace jaltaRen.Framework.Common.WCF
         protected virtual void OnAfterFailOver(EventArgs e)
         {
             this.InFailOver = false;
-            // The count resets only after a failover has both connected and completed the call.
+            // A failover that has both connected and completed the call resets the count here.
             this.m_failOverCount = 0;
         }
 
@@ -294,13 +293,24 @@ namespace jaltaRen.Framework.Common.WCF
             bool ret = false;
             CancelEventArgs cancelEvent = new CancelEventArgs(false);
             this.OnBeforeFailOver(cancelEvent);
-            if (!cancelEvent.Cancel)
+            try
             {
-                if (this.CreateFailOverProxy())
+                if (!cancelEvent.Cancel)
                 {
-                    this.Invoke(operationName, parameters);
-                    ret = true;
-                    this.OnAfterFailOver(EventArgs.Empty);
+                    if (this.CreateFailOverProxy())
+                    {
+                        this.Invoke(operationName, parameters);
+                        ret = true;
+                        this.OnAfterFailOver(EventArgs.Empty);
+                    }
+                }
+            }
+            finally
+            {
+                if (!ret)
+                {
+                    this.InFailOver = false;
+                    this.m_failOverCount = 0;
                 }
             }
             return ret;
@@ -312,15 +322,26 @@ namespace jaltaRen.Framework.Common.WCF
             aResult = default(TResult);
             CancelEventArgs cancelEvent = new CancelEventArgs(false);
             this.OnBeforeFailOver(cancelEvent);
-            if (!cancelEvent.Cancel)
+            try
             {
-                if (this.CreateFailOverProxy())
+                if (!cancelEvent.Cancel)
                 {
-                    // This re-enters Invoke, so an unreachable failover address leads to another
-                    // failover attempt, bounded by the failover count against AvailableAddresses.
-                    aResult = this.Invoke<TResult>(operationName, parameters);
-                    ret = true;
-                    this.OnAfterFailOver(EventArgs.Empty);
+                    if (this.CreateFailOverProxy())
+                    {
+                        // This re-enters Invoke, so an unreachable failover address leads to another
+                        // failover attempt, bounded by the failover count against AvailableAddresses.
+                        aResult = this.Invoke<TResult>(operationName, parameters);
+                        ret = true;
+                        this.OnAfterFailOver(EventArgs.Empty);
+                    }
+                }
+            }
+            finally
+            {
+                if (!ret)
+                {
+                    this.InFailOver = false;
+                    this.m_failOverCount = 0;
                 }
             }
             return ret;
@@ -339,10 +360,11 @@ namespace jaltaRen.Framework.Common.WCF
                 // Remove the current address from the select box, we are assuming that we want to get the first alterative address
                 // Checking the address isn't important, as if this fails, it will try another attempt.
                 string currentAddress = this.Endpoint.Address.Uri.ToString();
-                // Picks the first address whose URI differs from the current one, so with two
-                // addresses the proxy alternates between them. A null result, with only the
-                // current address known, means no failover.
-                EndpointAddress failOverAddress = addresses.Where(end => end.Uri.ToString() != currentAddress).FirstOrDefault();
+                // Picks the next address after the current one whose URI differs from it, wrapping
+                // round, so every address is tried in turn. A null result, with only the current
+                // address known, means no failover.
+                int currentIndex = Array.FindIndex(addresses, end => end.Uri.ToString() == currentAddress);
+                EndpointAddress failOverAddress = addresses.Skip(currentIndex + 1).Concat(addresses.Take(currentIndex + 1)).Where(end => end.Uri.ToString() != currentAddress).FirstOrDefault();
                 if (failOverAddress != null)
                 {
                     Logger.Log(Level.Warning, "Address unavailable {0} attempting failover to the following {1}", currentAddress, failOverAddress.Uri);
