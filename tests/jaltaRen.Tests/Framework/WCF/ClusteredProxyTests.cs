@@ -83,6 +83,37 @@ namespace jaltaRen.Tests.Framework.WCF
         }
 
         [Fact]
+        public void CallFailsOverPastTwoDeadAddressesToTheThird()
+        {
+            string live = FreeAddress();
+            var host = new ServiceHost(new EchoService());
+            host.AddServiceEndpoint(typeof(IEchoService), WcfConfiguration.GetBinding(live), live);
+            host.Open();
+            try
+            {
+                using (var proxy = new EchoProxy(new[] { FreeAddress(), FreeAddress(), live }))
+                {
+                    Assert.Equal("echo:hi", proxy.Echo("hi"));
+                }
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        [Fact]
+        public void ProxyLeavesFailOverOnceEveryAddressHasFailed()
+        {
+            using (var proxy = new EchoProxy(new[] { FreeAddress(), FreeAddress() }))
+            {
+                Assert.Throws<MaximumFailOverAttemptException>(() => proxy.Echo("hi"));
+                // one left in failover would never pulse again when its channel faults
+                Assert.False(proxy.InFailOver);
+            }
+        }
+
+        [Fact]
         public void UnknownAddressSchemeHasNoBinding()
         {
             Assert.Throws<Exception>(() => WcfConfiguration.GetBinding("ftp://127.0.0.1/Echo"));
