@@ -77,8 +77,7 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
 
 			// Clears read-only and other attributes before opening the file for reading.
 			File.SetAttributes(scriptFileName, FileAttributes.Normal);
-			// The stream is not disposed here; the connection is disposed once the statements have
-			// run.
+			// The stream and the connection are disposed once the statements have run.
 			var scriptStream = new FileStream(scriptFileName, FileMode.Open, FileAccess.Read);
 			ExecuteScriptStream(scriptStream, connection);
 		}
@@ -754,8 +753,10 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
 		{
 			if (scriptStream != null)
 			{
-				var scriptReader = new StreamReader(scriptStream);
-				ExecuteScriptStatements(scriptReader, connection);
+				using (var scriptReader = new StreamReader(scriptStream))
+				{
+					ExecuteScriptStatements(scriptReader, connection);
+				}
 			}
 		}
 		private void ExecuteScriptStatements(TextReader scriptReader, SqlConnection connection)
@@ -793,12 +794,13 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
 			{
 				try
 				{
-					var command = new SqlCommand(scriptBlock, conn);
-
-					// Zero means no timeout, so long DDL batches are never cut off.
-					command.CommandTimeout = 0;
-					command.CommandTimeout = 0;
-					command.ExecuteNonQuery();
+					using (var command = new SqlCommand(scriptBlock, conn))
+					{
+						// Zero means no timeout, so long DDL batches are never cut off.
+						command.CommandTimeout = 0;
+						command.CommandTimeout = 0;
+						command.ExecuteNonQuery();
+					}
 				}
 				catch (SqlException ex)
 				{
