@@ -269,7 +269,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                             e.Graphics.FillRectangle(mouseDown, bound);
                         }
                     }
-                    var headerAlignment = StringFormat.GenericDefault;
+                    var headerAlignment = new StringFormat(StringFormat.GenericDefault);
                     headerAlignment.Alignment = StringAlignment.Near;
                     headerAlignment.LineAlignment = StringAlignment.Center;
                     e.Graphics.DrawString(Strings.EmployeeList_FullName, Font, Brushes.Black, bound, headerAlignment);
