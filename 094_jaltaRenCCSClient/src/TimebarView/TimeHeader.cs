@@ -263,7 +263,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 Pen minorMarkPen = new Pen(this.ForeColor, 3.0F);
                 SolidBrush textBrush = new SolidBrush(this.ForeColor);
                 Pen columnPen = new Pen(this.ForeColor, 1.0F);
-                StringFormat drawFormat = StringFormat.GenericDefault;
+                StringFormat drawFormat = new StringFormat(StringFormat.GenericDefault);
 
                 try
                 {
