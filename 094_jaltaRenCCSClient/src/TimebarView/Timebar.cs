@@ -1079,7 +1079,7 @@ namespace jaltaRen.CCS.Client.TimebarView
             // string is cut off with an ellipsis instead of wrapping.
             textRect.Inflate(-6, -3);
 
-            StringFormat testFormat = StringFormat.GenericDefault;
+            StringFormat testFormat = new StringFormat(StringFormat.GenericDefault);
             testFormat.LineAlignment = StringAlignment.Center;
             testFormat.Alignment = StringAlignment.Near;
             testFormat.Trimming = StringTrimming.EllipsisCharacter;
