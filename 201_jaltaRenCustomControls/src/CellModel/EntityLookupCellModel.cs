@@ -53,7 +53,7 @@ namespace jaltaRen.CustomControls
             C entity = m_collection[(Guid)cellValue];
             if (entity != null && entity.Name != null)
             {
-                StringFormat format = StringFormat.GenericDefault;
+                StringFormat format = new StringFormat(StringFormat.GenericDefault);
                 format.Alignment = StringAlignment.Near;
                 format.LineAlignment = StringAlignment.Center;
                 g.DrawString(entity.Name, Grid.Font, Brushes.Black, clientRectangle, format);
