@@ -22,7 +22,7 @@ namespace jaltaRen.CustomControls.CellModel
                 // MinValue means no value. Nothing is drawn and the tip is cleared.
                 if (timespan != System.TimeSpan.MinValue)
                 {
-                    var sf = StringFormat.GenericDefault;
+                    var sf = new StringFormat(StringFormat.GenericDefault);
                     sf.Alignment = StringAlignment.Far;
                     sf.LineAlignment = StringAlignment.Center;
                     // "#0" rounds TotalHours. For example, 25h30m is 25.5, and taking away 0.99
