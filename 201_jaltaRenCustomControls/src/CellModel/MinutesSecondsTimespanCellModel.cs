@@ -33,7 +33,7 @@ namespace jaltaRen.CustomControls.CellModel
                 var timespan = (System.TimeSpan)lModel.CellValue;
                 if(timespan!=System.TimeSpan.MinValue)
                 {                
-                    var sf = StringFormat.GenericDefault;
+                    var sf = new StringFormat(StringFormat.GenericDefault);
                     sf.Alignment = StringAlignment.Far;
                     sf.LineAlignment =StringAlignment.Center;
                     var font = Grid.ActiveGridView.Font;
