@@ -20,7 +20,7 @@ namespace jaltaRen.CustomControls.CellModel
                 // MinValue means no value. Nothing is drawn and the tip is cleared.
                 if (timespan != System.TimeSpan.MinValue)
                 {
-                    var sf = StringFormat.GenericDefault;
+                    var sf = new StringFormat(StringFormat.GenericDefault);
                     sf.Alignment = StringAlignment.Near;
                     sf.LineAlignment = StringAlignment.Near;
                     g.DrawString(string.Format("{0:00}:{1:00}", timespan.Minutes, timespan.Seconds), style.GdipFont
