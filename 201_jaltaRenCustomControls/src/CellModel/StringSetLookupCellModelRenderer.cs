@@ -24,7 +24,7 @@ namespace jaltaRen.CustomControls.CellModel
             int index;
             if (cellValue == null || stringSet == null || !int.TryParse(Convert.ToString(cellValue), out index) || index < 0 || index >= stringSet.Count)
                 return;
-            StringFormat format = StringFormat.GenericDefault;
+            StringFormat format = new StringFormat(StringFormat.GenericDefault);
             format.Alignment = StringAlignment.Near;
             format.LineAlignment = StringAlignment.Center;
             g.DrawString(stringSet[index], Grid.Font, Brushes.Black, clientRectangle, format);
