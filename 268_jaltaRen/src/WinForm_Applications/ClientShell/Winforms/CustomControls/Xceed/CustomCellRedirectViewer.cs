@@ -54,7 +54,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xcee
 
                     using (Brush fontBrush = new SolidBrush(cell.ForeColor))
                     {
-                        var sf = StringFormat.GenericDefault;
+                        var sf = new StringFormat(StringFormat.GenericDefault);
                         sf.LineAlignment = StringAlignment.Near;
                         sf.Alignment = StringAlignment.Near;
                         switch (cell.HorizontalAlignment)
