@@ -56,9 +56,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xcee
         {
             var cellValue = cell.Value;
             var lookupValue = this.GetLookupValue(cellValue);
-            // GenericDefault hands back a StringFormat whose Alignment is then set here, so that
-            // shared format is changed on every paint.
-            var sf = StringFormat.GenericDefault;
+            // The copy of GenericDefault keeps the Alignment set here on every paint off the shared
+            // format.
+            var sf = new StringFormat(StringFormat.GenericDefault);
             sf.Alignment = StringAlignment.Near;
             switch (cell.HorizontalAlignment)
             {
