@@ -347,37 +347,37 @@ namespace jaltaRen.WinForms.CustomControls
 
             else if (FieldType == EFieldType.ConstantTextField && Constant != String.Empty)
             {
-                // StringFormat.GenericDefault hands out a new instance on each call, so changing
-                // its Alignment does not affect other callers.
-                StringFormat aLeftFormat = StringFormat.GenericDefault;
+                // The copy of StringFormat.GenericDefault keeps the Alignment change off the shared
+                // default, so other callers are not affected.
+                StringFormat aLeftFormat = new StringFormat(StringFormat.GenericDefault);
                 aLeftFormat.Alignment = StringAlignment;
                 using (SolidBrush aBrush = new SolidBrush(this.ForeColor))
                     e.Graphics.DrawString(this.Constant, this.Font, aBrush, aClientRectangle, aLeftFormat);
             }
             else if (FieldType == EFieldType.LoggedOutDate)
             {
-                StringFormat aLeftFormat = StringFormat.GenericDefault;
+                StringFormat aLeftFormat = new StringFormat(StringFormat.GenericDefault);
                 aLeftFormat.Alignment = StringAlignment;
                 using (SolidBrush aBrush = new SolidBrush(this.ForeColor))
                     e.Graphics.DrawString(DateTime.Now.ToString("MMM d, yy"), this.Font, aBrush, aClientRectangle, aLeftFormat);
             }
             else if (FieldType == EFieldType.LoggedOutTime)
             {
-                StringFormat aLeftFormat = StringFormat.GenericDefault;
+                StringFormat aLeftFormat = new StringFormat(StringFormat.GenericDefault);
                 aLeftFormat.Alignment = StringAlignment;
                 using (SolidBrush aBrush = new SolidBrush(this.ForeColor))
                     e.Graphics.DrawString(DateTime.Now.ToString(this.TimeFormat), this.Font, aBrush, aClientRectangle, aLeftFormat);
             }
             else if (FieldType == EFieldType.TimeInState)
             {
-                StringFormat aLeftFormat = StringFormat.GenericDefault;
+                StringFormat aLeftFormat = new StringFormat(StringFormat.GenericDefault);
                 aLeftFormat.Alignment = StringAlignment;
                 using (SolidBrush aBrush = new SolidBrush(this.ForeColor))
                     e.Graphics.DrawString(DateTime.Now.TimeOfDay.ToString(), this.Font, aBrush, aClientRectangle, aLeftFormat);
             }
             else
             {
-                StringFormat aLeftFormat = StringFormat.GenericDefault;
+                StringFormat aLeftFormat = new StringFormat(StringFormat.GenericDefault);
                 aLeftFormat.Alignment = StringAlignment;
                 using (SolidBrush aBrush = new SolidBrush(this.ForeColor))
                     e.Graphics.DrawString(TypeDescriptor.GetConverter(typeof(EFieldType)).ConvertToString(FieldType), this.Font, aBrush, aClientRectangle, aLeftFormat);
