@@ -109,9 +109,9 @@ namespace jaltaRen.WinForms.CustomControls
                 // is passed through to DrawString.
                 if (this.StringConstant != null)
                 {
-                    // StringFormat.GenericDefault returns a new instance on each call, so setting
-                    // Alignment here does not leak into other callers.
-                    StringFormat sFormat = StringFormat.GenericDefault;
+                    // The copy of StringFormat.GenericDefault keeps the Alignment set here off the
+                    // shared default, so it does not leak into other callers.
+                    StringFormat sFormat = new StringFormat(StringFormat.GenericDefault);
                     sFormat.Alignment = this.StringAlignment;
                     args.Graphics.DrawString(this.StringConstant, textFont, textBrush, this.Position, sFormat);
                 }
