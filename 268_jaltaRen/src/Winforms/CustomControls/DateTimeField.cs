@@ -161,9 +161,9 @@ namespace jaltaRen.WinForms.CustomControls
             {
                 font = Font;
             }
-            // GenericDefault returns a shared instance, so setting Alignment here also changes it
-            // for every other caller of that instance.
-            StringFormat formatter = StringFormat.GenericDefault;
+            // GenericDefault returns a shared instance, so it is copied before Alignment is set
+            // here, leaving it unchanged for every other caller of that instance.
+            StringFormat formatter = new StringFormat(StringFormat.GenericDefault);
             formatter.Alignment = StringAlignment;
 
             using (SolidBrush forebrush = new SolidBrush(foreColor))
