@@ -102,9 +102,9 @@ namespace jaltaRen.WinForms.CustomControls
                 str = time.Equals(DateTime.MinValue) ? defaultString : time.ToString(m_strTimeFormat);
             }
 
-            // GenericDefault is a shared instance, so the alignment set here carries over to other
-            // users of it.
-            StringFormat formatter = StringFormat.GenericDefault;
+            // GenericDefault is a shared instance, so it is copied and the alignment set here does
+            // not carry over to other users of it.
+            StringFormat formatter = new StringFormat(StringFormat.GenericDefault);
             formatter.Alignment = StringAlignment.Near;
             using (Brush brush = new SolidBrush(cell.GetDisplayVisualStyle(VisualGridElementState.Idle).ForeColor))
             {
