@@ -46,7 +46,7 @@ namespace jaltaRen.WinForms.CustomControls
 				s =lookupValue.ToString();
 				success = true;
 			}
-			StringFormat sFormat= StringFormat.GenericDefault;
+			StringFormat sFormat= new StringFormat(StringFormat.GenericDefault);
 			sFormat.Alignment=StringAlignment.Near;
 			switch(cell.HorizontalAlignment)
 			{
