@@ -37,7 +37,7 @@ namespace jaltaRen.WinForms.CustomControls
                 // name a column in that row.
                 var value = GetLocalizedString(cell.ParentRow.Cells[ValueMember].Value);
 
-                var sFormat = StringFormat.GenericDefault;
+                var sFormat = new StringFormat(StringFormat.GenericDefault);
                 sFormat.Alignment = StringAlignment.Far;
 
 
