@@ -155,7 +155,7 @@ namespace jaltaRen.WinForms.CustomControls
                 // unpainted.
                 string s = GetLocalizedString(cell.ParentRow.Cells[ValueMember].Value);
 
-                StringFormat sf = StringFormat.GenericDefault;
+                StringFormat sf = new StringFormat(StringFormat.GenericDefault);
 
                 // Far is the fallback for alignments other than Center, Left and Right.
                 sf.Alignment = StringAlignment.Far;
