@@ -61,7 +61,7 @@ namespace jaltaRen.WinForms.CustomControls
                 success = true;
             }
 
-            StringFormat sf = StringFormat.GenericDefault;
+            StringFormat sf = new StringFormat(StringFormat.GenericDefault);
 
             sf.Alignment = StringAlignment.Near;
             switch (cell.HorizontalAlignment)
