@@ -83,9 +83,9 @@ namespace jaltaRen.WinForms.CustomControls
 
                 using (var fgBrush = new SolidBrush( fgColor ))
                 {
-                    // StringFormat.GenericDefault returns a new instance on each access, so
-                    // changing its alignment here does not alter the shared default.
-                    var sFormat = StringFormat.GenericDefault;
+                    // The copy of StringFormat.GenericDefault keeps the alignment changed here off
+                    // the shared default.
+                    var sFormat = new StringFormat(StringFormat.GenericDefault);
 
                     sFormat.Alignment = StringAlignment;
 
