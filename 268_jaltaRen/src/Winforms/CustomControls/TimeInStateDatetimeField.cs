@@ -66,7 +66,7 @@ namespace jaltaRen.WinForms.CustomControls
                 Color foreColor = info.ForeColor;
                 Font font = info.TextFont;
 
-                StringFormat sFormat = StringFormat.GenericDefault;
+                StringFormat sFormat = new StringFormat(StringFormat.GenericDefault);
 
                 if ((ForeColor != Color.Empty) &&
                      info.IsForeColorAmbient)
