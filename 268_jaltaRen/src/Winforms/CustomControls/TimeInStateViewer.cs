@@ -75,7 +75,7 @@ namespace jaltaRen.WinForms.CustomControls
                     s = DefaultValue;
                 }
             }
-            StringFormat sFormat = StringFormat.GenericDefault;
+            StringFormat sFormat = new StringFormat(StringFormat.GenericDefault);
             sFormat.Alignment = StringAlignment.Near;
             switch (cell.HorizontalAlignment)
             {
