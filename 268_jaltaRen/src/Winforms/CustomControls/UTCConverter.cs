@@ -57,7 +57,7 @@ namespace jaltaRen.WinForms.CustomControls
                 strDate = date.Equals(DateTime.MinValue) ? "" : LocalDateTime.ConvertToTimeFromUTC(date).ToString();
             }
 
-			StringFormat sFormat = StringFormat.GenericDefault;
+			StringFormat sFormat = new StringFormat(StringFormat.GenericDefault);
 			sFormat.Alignment = StringAlignment.Near;
 			using (Brush tempBrush = new SolidBrush(cell.GetDisplayVisualStyle(VisualGridElementState.None).ForeColor))
 			{
