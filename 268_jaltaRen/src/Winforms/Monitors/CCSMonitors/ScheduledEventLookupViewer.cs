@@ -34,9 +34,9 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
             var timeEventID = DBNull.Value.Equals(cell.Value) ? Guid.Empty : (Guid)cell.Value;
             string value = LookupValue(timeEventID);
 
-            // GenericDefault is a shared instance, so changing its alignment here changes it for
-            // every other user of it too.
-            StringFormat format = StringFormat.GenericDefault;
+            // GenericDefault is a shared instance, so it is copied before its alignment is changed
+            // here, leaving it unchanged for every other user of it.
+            StringFormat format = new StringFormat(StringFormat.GenericDefault);
             format.Alignment = StringAlignment.Near;
             switch (cell.HorizontalAlignment)
             {
