@@ -201,9 +201,9 @@ namespace jaltaRen.Winforms.Monitors
         rect.Width = 50;
         rect.Height = 58;
         Rectangle captionRectangle = rect;
-        // StringFormat.GenericDefault returns a new object on each call, so changing its alignment
-        // here does not affect other code.
-        StringFormat captionFormat = StringFormat.GenericDefault;
+        // The copy of StringFormat.GenericDefault keeps the alignment changed here off the shared
+        // default, so other code is not affected.
+        StringFormat captionFormat = new StringFormat(StringFormat.GenericDefault);
         captionFormat.Alignment = StringAlignment.Near;
         captionFormat.LineAlignment = StringAlignment.Center;
 
@@ -213,7 +213,7 @@ namespace jaltaRen.Winforms.Monitors
         }
                 
         captionFormat.LineAlignment = StringAlignment.Near;
-        StringFormat nameFormat = StringFormat.GenericDefault;
+        StringFormat nameFormat = new StringFormat(StringFormat.GenericDefault);
         nameFormat.Alignment = StringAlignment.Center;
                 
         foreach (LegendItem legendItem in m_legendItems)
@@ -249,7 +249,7 @@ namespace jaltaRen.Winforms.Monitors
         Rectangle rect = new Rectangle(ClientRectangle.Location, ClientRectangle.Size);
         rect.Height = TEXT_HEIGHT;
         Rectangle captionRectangle = rect;
-        StringFormat captionFormat = StringFormat.GenericDefault;
+        StringFormat captionFormat = new StringFormat(StringFormat.GenericDefault);
         captionFormat.Alignment = StringAlignment.Center;
         captionFormat.LineAlignment = StringAlignment.Near;
         using (Font captionFont = new Font(System.Drawing.FontFamily.GenericSansSerif, 8, FontStyle.Bold))
@@ -265,7 +265,7 @@ namespace jaltaRen.Winforms.Monitors
           iconRectangle.Offset(14, 0);
           e.Graphics.DrawImage(legendItem.Picture, iconRectangle);
           
-          StringFormat nameFormat = StringFormat.GenericDefault;
+          StringFormat nameFormat = new StringFormat(StringFormat.GenericDefault);
           nameFormat.Alignment = StringAlignment.Center;
           int nameLength = 10;
           // Chinese captions are cut at 5 characters instead of 10, presumably because each
