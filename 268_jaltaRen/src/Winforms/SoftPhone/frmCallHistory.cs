@@ -570,9 +570,9 @@ namespace jaltaRen.WinForms.SoftPhone {
 			}
 
 			public bool PaintCellValue(GridPaintEventArgs e, Xceed.Grid.Cell cell) { 
-				// GenericDefault returns a fresh copy each time, so changing its alignment does
-				// not affect other callers.
-				StringFormat drawFormat = StringFormat.GenericDefault;
+				// The copy of GenericDefault keeps the alignment changed here off the shared
+				// default, so other callers are not affected.
+				StringFormat drawFormat = new StringFormat(StringFormat.GenericDefault);
 				drawFormat.Alignment = StringAlignment.Near;
 				switch(cell.HorizontalAlignment) {
 					case Xceed.Grid.HorizontalAlignment.Center: drawFormat.Alignment = StringAlignment.Center; break;
