@@ -51,7 +51,7 @@ namespace jaltaRen.IQFramework.Ownership
             if (m_status <= eAccessStatus.Released)
             {
                 // The certificate's rights must not exceed the object's; otherwise the status
-                // becomes Blocked without setting a reason.
+                // becomes Blocked and the reason is recorded.
                 if (m_rights <= ownable.Rights)
                 {
                     m_owned = ownable;
@@ -60,13 +60,13 @@ namespace jaltaRen.IQFramework.Ownership
                 else
                 {
                     m_status = eAccessStatus.Blocked;
+                    m_blockedReason = string.Format("Ownable object rights {0} lower than certificate rights {1}.", ownable.Rights, Rights);
                 }
             }
             else
             {
                 // Reached when the certificate is already past Released; the status and owned
-                // object stay as they were and only the reason text changes.
-                m_blockedReason = string.Format("Ownable object rights {0} lower than certificate rights {1}.", ownable.Rights, Rights);
+                // object stay as they were.
             }
         }
 
@@ -104,10 +104,12 @@ namespace jaltaRen.IQFramework.Ownership
             {
                 ICertificate tempCertificate = (Certificate)obj;
 
-                // Throws if either certificate has no Owner; two certificates match when owner ID
-                // and the same owned instance match, whatever their status.
-                if (tempCertificate.Owner.OwnerID == this.Owner.OwnerID &&
-                    tempCertificate.Owned == this.Owned)
+                // A certificate without an Owner matches only itself; two certificates match when
+                // owner ID and the same owned instance match, whatever their status.
+                if (ReferenceEquals(tempCertificate, this) ||
+                    (tempCertificate.Owner != null && this.Owner != null &&
+                    tempCertificate.Owner.OwnerID == this.Owner.OwnerID &&
+                    tempCertificate.Owned == this.Owned))
                 {
                     isEqual = true;
                 }
@@ -118,9 +120,10 @@ namespace jaltaRen.IQFramework.Ownership
 
         public override int GetHashCode()
         {
-            // Uses the reference hash, so certificates that are Equal can hash differently and do
-            // not match up as dictionary keys.
-            return base.GetHashCode();
+            // Combines the owner ID and the owned instance reference, matching Equals.
+            object ownerId = m_owner == null ? null : (object)m_owner.OwnerID;
+            int hash = ownerId == null ? 0 : ownerId.GetHashCode();
+            return hash * 31 + System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(m_owned);
         }
 
     }
