@@ -28,7 +28,13 @@ namespace jaltaRen.IQFramework
         {
             // Returns a snapshot copy, so enumerating it is unaffected by later changes to the
             // hash.
-            get { return new Dictionary<K, T>(m_internalHash); }
+            get
+            {
+                lock (m_syncLockObjectList)
+                {
+                    return new Dictionary<K, T>(m_internalHash);
+                }
+            }
         }
 
         /// <summary>
@@ -38,10 +44,16 @@ namespace jaltaRen.IQFramework
         /// <returns><code>object</code> in specified location.</returns>
         public T this[K key]
         {
-            // Indexer does not take the lock, and the getter throws for a missing key unlike
+            // Indexer getter does not take the lock, and it throws for a missing key unlike
             // GetObject.
             get { return m_internalHash[key]; }
-            set { m_internalHash[key] = value; }
+            set
+            {
+                lock (m_syncLockObjectList)
+                {
+                    m_internalHash[key] = value;
+                }
+            }
         }
 
         /// <summary>
@@ -199,8 +211,11 @@ namespace jaltaRen.IQFramework
         /// <returns>True if the object was removed.</returns>
         public virtual bool Remove(K key)
         {
-            // Removal methods and Remove() run without the lock.
-            return m_internalHash.Remove(key);
+            // Removal methods and Remove() take the same lock as Add.
+            lock (m_syncLockObjectList)
+            {
+                return m_internalHash.Remove(key);
+            }
         }
 
         /// <summary>
@@ -213,15 +228,18 @@ namespace jaltaRen.IQFramework
             bool retFlag = false;
             K delKey = null;
             
-            foreach (KeyValuePair<K, T> res in m_internalHash)
+            lock (m_syncLockObjectList)
             {
-                // Reference comparison, since T is only constrained to class; the last matching
-                // entry found is the one removed.
-                if (res.Value == obj)
-                    delKey= res.Key;
+                foreach (KeyValuePair<K, T> res in m_internalHash)
+                {
+                    // Reference comparison, since T is only constrained to class; the last matching
+                    // entry found is the one removed.
+                    if (res.Value == obj)
+                        delKey= res.Key;
+                }
+                if (delKey != null)
+                    retFlag = Remove(delKey);
             }
-            if (delKey != null)
-                retFlag = Remove(delKey);
 
             return retFlag;
         }
@@ -264,7 +282,10 @@ namespace jaltaRen.IQFramework
         /// </summary>
         public void Remove()
         {
-            m_internalHash.Clear();
+            lock (m_syncLockObjectList)
+            {
+                m_internalHash.Clear();
+            }
         }
 
         /// <summary>
