@@ -27,8 +27,8 @@ namespace jaltaRen.IQFramework
         public List<T> List
         {
             // Returns a copy, so callers may enumerate or change it without affecting the list;
-            // the copy is taken without the lock.
-            get { return new List<T>(m_internalList); }
+            // the copy is taken under the lock.
+            get { lock (m_syncLockObjectList) { return new List<T>(m_internalList); } }
         }
 
         /// <summary>
@@ -38,10 +38,10 @@ namespace jaltaRen.IQFramework
         /// <returns><code>T</code> object in specified location.</returns>
         public T this[int index]
         {
-            // Indexer bypasses the lock and does not enforce the no-duplicate and no-null rules of
+            // Indexer takes the lock but does not enforce the no-duplicate and no-null rules of
             // Add.
-            set { m_internalList[index] = value; }
-            get { return m_internalList[index]; }
+            set { lock (m_syncLockObjectList) { m_internalList[index] = value; } }
+            get { lock (m_syncLockObjectList) { return m_internalList[index]; } }
         }
 
         /// <summary>
