@@ -52,7 +52,7 @@ namespace jaltaRen.IQFramework
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return m_startTime.GetHashCode() ^ m_endTime.GetHashCode();
         }
 
         public override string ToString()
@@ -66,9 +66,9 @@ namespace jaltaRen.IQFramework
 
             //get timespan for this range
             if (m_startTime > m_endTime)
-                retval = m_endTime.Subtract(m_startTime);
+                retval = m_endTime.Subtract(m_startTime).Add(TimeSpan.FromDays(1));
             else
-                retval = m_startTime.Subtract(m_endTime);
+                retval = m_endTime.Subtract(m_startTime);
 
             return retval;
         }
