@@ -178,9 +178,12 @@ namespace jaltaRen.Net.Sockets
         /// </summary>
         public void Reset()
         {
-            m_iCount = 0;
-            m_iWriteIndex = 0;
-            m_iReadIndex = 0;
+            lock (this)
+            {
+                m_iCount = 0;
+                m_iWriteIndex = 0;
+                m_iReadIndex = 0;
+            }
         }
 
         /// <summary>
