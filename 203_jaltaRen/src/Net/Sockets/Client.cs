@@ -349,18 +349,19 @@ namespace jaltaRen.Net.Sockets
 					}
 					else
 					{
-						m_socket.BeginConnect( new IPEndPoint( address, m_port ), m_connectCallback, null );
-						// Set after BeginConnect returns; ConnectCallback clears it, so a callback
-						// that finishes first can leave it true until the next Disconnect-free
-						// attempt.
+						// Set before BeginConnect so that ConnectCallback, which clears it, always
+						// runs after it has been set.
 						m_bPendingConnect = true;
+						m_socket.BeginConnect( new IPEndPoint( address, m_port ), m_connectCallback, null );
 					}
 				}
 			}
-			catch (ObjectDisposedException) // no need to do anything, we're just shutting down
-			{ }
+			catch (ObjectDisposedException) // nothing else to do, we're just shutting down
+			{ m_bPendingConnect = false; }
 			catch( Exception ex )
 			{
+				m_bPendingConnect = false;
+				Disconnect();
 				OnError( ex );
 			}
             finally
@@ -386,12 +387,18 @@ namespace jaltaRen.Net.Sockets
                     lock (m_socket)
                     {
                         // Shutdown throws on an unconnected socket, so it is only called when
-                        // connected. Close always runs.
-                        if (m_socket.Connected)
+                        // connected. Close always runs, also when Shutdown throws after a reset.
+                        try
                         {
-                            m_socket.Shutdown( SocketShutdown.Both );
+                            if (m_socket.Connected)
+                            {
+                                m_socket.Shutdown( SocketShutdown.Both );
+                            }
                         }
-                        m_socket.Close();
+                        finally
+                        {
+                            m_socket.Close();
+                        }
                     }
                 }
             }
@@ -523,8 +530,13 @@ namespace jaltaRen.Net.Sockets
                 // Cleared first so a new Connect is allowed even if the code below throws.
                 m_bPendingConnect = false;
 
-                // IsConnected reads Socket.Connected; EndConnect is never called on ar, so connect
-                // errors surface only as a false result here.
+                // EndConnect completes the attempt; a failed connect throws here and is reported
+                // through the Error event with its socket error code, e.g. ConnectionRefused.
+                lock (m_socket)
+                {
+                    m_socket.EndConnect(ar);
+                }
+
                 if( IsConnected )
                 {
                     FireConnectedEvent();
@@ -537,6 +549,10 @@ namespace jaltaRen.Net.Sockets
             }
             catch (ObjectDisposedException) // no need to do anything, we're just shutting down
             { }
+            catch (SocketException ex)
+            {
+                FireErrorEvent(ex.ErrorCode, ex.ToString());
+            }
             catch (Exception ex)
             {
                 OnError(ex);
@@ -660,6 +676,7 @@ namespace jaltaRen.Net.Sockets
                 m_lastForcedConnectCheck = DateTime.Now;
 
                 bool blocking = m_socket.Blocking;
+                lock (m_socket)
                 try
                 {
                     var tmp = new byte[1];
@@ -668,11 +685,13 @@ namespace jaltaRen.Net.Sockets
                     // A zero-byte non-blocking send updates Socket.Connected without sending data;
                     // errors are ignored because only that side effect matters.
                     m_socket.Send(tmp, 0, SocketFlags.None);
-                    // Skipped if Send throws, leaving the socket non-blocking.
+                    // Also restored in the SocketException handler below.
                     m_socket.Blocking = blocking;
                 }
                 catch (SocketException)
-                { }
+                {
+                    m_socket.Blocking = blocking;
+                }
                 catch (ObjectDisposedException)
                 { }
             }
