@@ -109,16 +109,22 @@ namespace jaltaRen.Net.Sockets
         {
             try
             {
-                if (!this.IsConnected) return;
-
+                // Runs even when the socket no longer reports connected, as after a peer reset,
+                // so that its handle is still closed.
                 bool lockTaken = false;
                 Socket tmpSocket = null;
                 try
                 {
                     Monitor.Enter(tmpSocket = m_socket, ref lockTaken);
 
-                    m_socket.Shutdown(SocketShutdown.Both);
-                    m_socket.Close();
+                    try
+                    {
+                        m_socket.Shutdown(SocketShutdown.Both);
+                    }
+                    finally
+                    {
+                        m_socket.Close();
+                    }
                 }
                 finally
                 {
