@@ -24,7 +24,9 @@ namespace jaltaRen.Net.Sockets
             int readSize = 0;
             try
             {
-                readSize = memoryStream.Read(buffer, 0, size);
+                // Only the bytes written since the last read are taken; the stream may still hold
+                // older bytes beyond them after the positions were reset.
+                readSize = memoryStream.Read(buffer, 0, (int)System.Math.Min(size, DataSize));
                 readPosition = memoryStream.Position;
             }
             catch (Exception)
@@ -36,7 +38,7 @@ namespace jaltaRen.Net.Sockets
             }
             if (readSize != buffer.Length)
             {
-                return new byte[0];
+                Array.Resize(ref buffer, readSize);
             }
 
             return buffer;
