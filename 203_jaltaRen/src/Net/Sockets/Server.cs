@@ -341,6 +341,8 @@ namespace jaltaRen.Net.Sockets
                     }
 
 					//Create the scoket the we'll be using.			
+					if (m_socket != null)
+						Stop();
 					m_socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     // The socket is IPv4 only (InterNetwork), so binding an IPv6 address fails and
                     // is reported through ServerError.
@@ -372,10 +374,12 @@ namespace jaltaRen.Net.Sockets
 				{
 					// Start never throws to the caller; failures surface only as ServerError, with
 					// the socket error code forwarded as the ErrorCode.
+					CloseInactiveSocket();
 					FireErrorEvent(sockEx.ErrorCode, sockEx.ToString());
 				}
 				catch(Exception x)
 				{
+					CloseInactiveSocket();
 					FireErrorEvent(-1, x.ToString());
 				}
 			}
@@ -487,6 +491,10 @@ namespace jaltaRen.Net.Sockets
 
 				//inform listeners that a client connected
 				FireClientConnectedEvent(clientHandler);
+			}
+			else
+			{
+				clientHandler.Close();
 			}
 		}
 
@@ -626,12 +634,14 @@ namespace jaltaRen.Net.Sockets
             {
                 // Accepting is re-armed even after an exception, so one failed accept does not end
                 // listening; it stops only once Stop has cleared the socket or the active flag.
-                if (m_socket != null && m_bActive)
+                Socket listener = m_socket;
+                if (listener != null && m_bActive)
                 {			
-                    lock(m_socket)
+                    lock(listener)
                     {
                         // restablish the callback for the next connect attempt
-                        m_socket.BeginAccept(this.m_connectCallback, null);
+                        if (m_socket == listener && m_bActive)
+                            listener.BeginAccept(this.m_connectCallback, null);
                     }
                 }
             }
@@ -648,6 +658,18 @@ namespace jaltaRen.Net.Sockets
             // waiting for unsent data.
             this.m_socket.NoDelay = true;
             this.m_socket.LingerState = new LingerOption(false, 0);
+        }
+
+        /// <summary>
+        /// Closes the socket created by Start when it never started listening.
+        /// </summary>
+        private void CloseInactiveSocket()
+        {
+            if (!m_bActive && m_socket != null)
+            {
+                m_socket.Close();
+                m_socket = null;
+            }
         }
         #endregion
 
