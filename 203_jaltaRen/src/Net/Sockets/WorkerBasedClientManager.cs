@@ -84,7 +84,7 @@ namespace jaltaRen.Net.Sockets
             WaitHandle[] waitList = regList.ToArray();
             while (true)
             {
-                int index = WaitHandle.WaitAny(waitList);
+                int index = WaitAnyHandle(waitList);
                 WaitHandle waitHandle = waitList[index];
                 if (waitHandle == m_registrationListUpdatedEvent)
                 {
@@ -125,6 +125,33 @@ namespace jaltaRen.Net.Sockets
                             workItemTracker.Remove(waitHandle);
                         }
                         waitList = regList.ToArray();
+                    }
+                }
+            }
+        }
+
+        private static int WaitAnyHandle(WaitHandle[] handles)
+        {
+            const int maxHandles = 64;
+            if (handles.Length <= maxHandles)
+            {
+                return WaitHandle.WaitAny(handles);
+            }
+            List<WaitHandle[]> chunks = new List<WaitHandle[]>();
+            for (int offset = 0; offset < handles.Length; offset += maxHandles)
+            {
+                WaitHandle[] chunk = new WaitHandle[System.Math.Min(maxHandles, handles.Length - offset)];
+                Array.Copy(handles, offset, chunk, 0, chunk.Length);
+                chunks.Add(chunk);
+            }
+            while (true)
+            {
+                for (int i = 0; i < chunks.Count; i++)
+                {
+                    int index = WaitHandle.WaitAny(chunks[i], 1);
+                    if (index != WaitHandle.WaitTimeout)
+                    {
+                        return i * maxHandles + index;
                     }
                 }
             }
