@@ -39,7 +39,7 @@ namespace jaltaRen.Security.Cryptography
 		{
 			if (string.IsNullOrEmpty(saltValue))
 			{
-				saltValue = CreateSalt();
+				saltValue = string.Empty;
 			}
 			HashAlgorithm encryptor = hashType == HashType.HmacSHA1 ? new HMACSHA1(System.Text.Encoding.UTF8.GetBytes(saltValue)) : GetEncryptor(hashType);
 			return System.Convert.ToBase64String(encryptor.ComputeHash(System.Text.Encoding.UTF8.GetBytes(saltValue + originalString)));
