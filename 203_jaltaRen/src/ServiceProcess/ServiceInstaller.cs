@@ -78,10 +78,8 @@ namespace jaltaRen.ServiceProcess
             {
                 IntPtr sc_handle = OpenSCManager(null, null, SC_MANAGER_CREATE_SERVICE);
 
-                // OpenSCManager returns a zero handle on failure. ToInt32 throws OverflowException
-                // on a 64-bit process if the handle does not fit in 32 bits, and the catch below
-                // turns that into false.
-                if (sc_handle.ToInt32() != 0)
+                // OpenSCManager returns a zero handle on failure.
+                if (sc_handle != IntPtr.Zero)
                 {
                     IntPtr sv_handle = CreateService(sc_handle, serviceName, serviceDisplayName,
                         SERVICE_ALL_ACCESS, SERVICE_WIN32_OWN_PROCESS, SERVICE_AUTO_START, SERVICE_ERROR_NORMAL,
@@ -89,7 +87,7 @@ namespace jaltaRen.ServiceProcess
 
                     // When creation fails, the SCM handle is closed before the throw, because the
                     // catch does not close it.
-                    if (sv_handle.ToInt32() == 0)
+                    if (sv_handle == IntPtr.Zero)
                     {
                         CloseServiceHandle(sc_handle);
                         throw new Exception(serviceDisplayName +
@@ -98,17 +96,19 @@ namespace jaltaRen.ServiceProcess
                     else
                     {
                         // StartService returns zero on failure. If this throws, the service stays
-                        // installed, and neither handle is closed on that path.
+                        // installed, and both handles are closed before the throw.
                         int i = StartService(sv_handle, 0, null);
 
                         if (i == 0)
                         {
+                            CloseServiceHandle(sv_handle);
+                            CloseServiceHandle(sc_handle);
                             throw new Exception(
                                 "Could not start service.  Please check user credentials and try again.");
                         }
                     }
-                    // The service handle from CreateService is never closed here; only the SCM
-                    // handle is.
+                    // Both the service handle from CreateService and the SCM handle are closed here.
+                    CloseServiceHandle(sv_handle);
                     CloseServiceHandle(sc_handle);
 
                     return true;
@@ -135,7 +135,7 @@ namespace jaltaRen.ServiceProcess
             int GENERIC_WRITE = 0x40000000;
             IntPtr sc_hndl = OpenSCManager(null, null, GENERIC_WRITE);
 
-            if (sc_hndl.ToInt32() != 0)
+            if (sc_hndl != IntPtr.Zero)
             {
 
                 int DELETE = 0x10000;
@@ -144,7 +144,7 @@ namespace jaltaRen.ServiceProcess
                 // DeleteService needs.
                 IntPtr svc_hndl = OpenService(sc_hndl, serviceName, DELETE);
 
-                if (svc_hndl.ToInt32() != 0)
+                if (svc_hndl != IntPtr.Zero)
                 {
                     int i = DeleteService(svc_hndl);
                     CloseServiceHandle(svc_hndl);
@@ -161,7 +161,10 @@ namespace jaltaRen.ServiceProcess
                     }
                 }
                 else
+                {
+                    CloseServiceHandle(sc_hndl);
                     return false;
+                }
             }
             return false;
         }
@@ -206,7 +209,7 @@ namespace jaltaRen.ServiceProcess
                     CreateNoWindow = true,
                     RedirectStandardOutput = true,
                     FileName = "sc.exe",
-                    Arguments = string.Format("failure {0} {1}",
+                    Arguments = string.Format("failure \"{0}\" {1}",
                                               serviceName, recoveryOptions),
                 };
                 // The working directory is set to the system folder, and the FileName is not a
@@ -215,19 +218,21 @@ namespace jaltaRen.ServiceProcess
 
                 Logger.Log(Level.Info, "Launching {0}{1} {2}", startInfo.WorkingDirectory, startInfo.FileName, startInfo.Arguments);
 
-                var process = Process.Start(startInfo);
-                // Standard output is read only after the process exits. A child that fills the
-                // pipe buffer would block and never exit, so this only works for short sc.exe
-                // output.
-                process.WaitForExit();
-
-                // This logs the exit code, not the captured text.
-                Logger.Log(Level.Info, "Output was: {0}", process.ExitCode);
-
-                var output = process.StandardOutput.ReadToEnd();
-                if (process.ExitCode != 0)
+                using (var process = Process.Start(startInfo))
                 {
-                    throw new Exception(output);
+                    // Standard output is read only after the process exits. A child that fills the
+                    // pipe buffer would block and never exit, so this only works for short sc.exe
+                    // output.
+                    process.WaitForExit();
+
+                    // This logs the exit code, not the captured text.
+                    Logger.Log(Level.Info, "Output was: {0}", process.ExitCode);
+
+                    var output = process.StandardOutput.ReadToEnd();
+                    if (process.ExitCode != 0)
+                    {
+                        throw new Exception(output);
+                    }
                 }
             }
             else
@@ -265,15 +270,17 @@ namespace jaltaRen.ServiceProcess
                 };
                 startInfo.WorkingDirectory = Environment.GetFolderPath(Environment.SpecialFolder.System);
 
-                var process = Process.Start(startInfo);
-                process.WaitForExit();
-
-                Logger.Log(Level.Info, "Output was: {0}", process.ExitCode);
-
-                var output = process.StandardOutput.ReadToEnd();
-                if (process.ExitCode != 0)
+                using (var process = Process.Start(startInfo))
                 {
-                    throw new Exception(output);
+                    process.WaitForExit();
+
+                    Logger.Log(Level.Info, "Output was: {0}", process.ExitCode);
+
+                    var output = process.StandardOutput.ReadToEnd();
+                    if (process.ExitCode != 0)
+                    {
+                        throw new Exception(output);
+                    }
                 }
             }
 
@@ -292,15 +299,17 @@ namespace jaltaRen.ServiceProcess
                 };
                 startInfo.WorkingDirectory = Environment.GetFolderPath(Environment.SpecialFolder.System);
 
-                var process = Process.Start(startInfo);
-                process.WaitForExit();
-
-                Logger.Log(Level.Info, "Output was: {0}", process.ExitCode);
-
-                var output = process.StandardOutput.ReadToEnd();
-                if (process.ExitCode != 0)
+                using (var process = Process.Start(startInfo))
                 {
-                    throw new Exception(output);
+                    process.WaitForExit();
+
+                    Logger.Log(Level.Info, "Output was: {0}", process.ExitCode);
+
+                    var output = process.StandardOutput.ReadToEnd();
+                    if (process.ExitCode != 0)
+                    {
+                        throw new Exception(output);
+                    }
                 }
             }
 
@@ -322,15 +331,17 @@ namespace jaltaRen.ServiceProcess
                 };
                 startInfo.WorkingDirectory = Environment.GetFolderPath(Environment.SpecialFolder.System);
 
-                var process = Process.Start(startInfo);
-                process.WaitForExit();
-
-                Logger.Log(Level.Info, "Output was: {0}", process.ExitCode);
-
-                var output = process.StandardOutput.ReadToEnd();
-                if (process.ExitCode != 0)
+                using (var process = Process.Start(startInfo))
                 {
-                    throw new Exception(output);
+                    process.WaitForExit();
+
+                    Logger.Log(Level.Info, "Output was: {0}", process.ExitCode);
+
+                    var output = process.StandardOutput.ReadToEnd();
+                    if (process.ExitCode != 0)
+                    {
+                        throw new Exception(output);
+                    }
                 }
             }
             if (!string.IsNullOrEmpty(serviceDisplayName))
@@ -349,22 +360,24 @@ namespace jaltaRen.ServiceProcess
                 };
                 startInfo.WorkingDirectory = Environment.GetFolderPath(Environment.SpecialFolder.System);
 
-                var process = Process.Start(startInfo);
-                process.WaitForExit();
-
-                Logger.Log(Level.Info, "Output was: {0}", process.ExitCode);
-
-                var output = process.StandardOutput.ReadToEnd();
-                if (process.ExitCode != 0)
+                using (var process = Process.Start(startInfo))
                 {
-                    throw new Exception(output);
+                    process.WaitForExit();
+
+                    Logger.Log(Level.Info, "Output was: {0}", process.ExitCode);
+
+                    var output = process.StandardOutput.ReadToEnd();
+                    if (process.ExitCode != 0)
+                    {
+                        throw new Exception(output);
+                    }
                 }
             }
         }
 
         /// <summary>
-        /// Success is judged by the text SUCCESS in the output rather than by the exit code. That
-        /// check depends on sc.exe's English output.
+        /// Success is judged by the sc.exe exit code, so the check does not depend on the
+        /// language of its output.
         /// </summary>
         public void UninstallScService(string serviceName)
         {
@@ -378,13 +391,15 @@ namespace jaltaRen.ServiceProcess
                 startInfo.Arguments = string.Format("delete \"{0}\"", serviceName);
                 startInfo.WorkingDirectory = Environment.GetFolderPath(Environment.SpecialFolder.System);
 
-                var process = Process.Start(startInfo);
-                process.WaitForExit();
-
-                var output = process.StandardOutput.ReadToEnd();
-                if (!Regex.IsMatch(output, ".*SUCCESS.*"))
+                using (var process = Process.Start(startInfo))
                 {
-                    throw new Exception(output);
+                    process.WaitForExit();
+
+                    var output = process.StandardOutput.ReadToEnd();
+                    if (process.ExitCode != 0)
+                    {
+                        throw new Exception(output);
+                    }
                 }
             }
         }
@@ -396,10 +411,12 @@ namespace jaltaRen.ServiceProcess
         /// </summary>
         public void SetServiceStartupType(string serviceName, ServiceStartupType startupType)
         {
-            RegistryKey subKey = RegistryKeyEx.OpenSubKey32Bit(
+            using (RegistryKey subKey = RegistryKeyEx.OpenSubKey32Bit(
                 Registry.LocalMachine, string.Format(@"SYSTEM\CurrentControlSet\Services\{0}", serviceName),
-                true);
-            subKey.SetValue("Start", (int)startupType);
+                true))
+            {
+                subKey.SetValue("Start", (int)startupType);
+            }
         }
 
         public void DisableService(string serviceName)
