@@ -182,7 +182,11 @@ namespace jaltaRen.ThreadPool
                     // start the thread snooper thread
                     if (m_Caretaker != null)
                     {
-                        m_Caretaker.Start();
+                        if (!m_Caretaker.IsAlive)
+                        {
+                            m_Caretaker = new CaretakerThread(this, m_CaretakerPriority);
+                            m_Caretaker.Start();
+                        }
                     }
 
                     Logger.Log(this, Level.Verbose, String.Format("Caretaker Thread Started"));
@@ -323,10 +327,13 @@ namespace jaltaRen.ThreadPool
         ///	</summary>
         public void FlushQueue()
         {
-            // Called from StopThreadPool under the lock; called alone it is not locked, and it
+            // Called from StopThreadPool under the lock; it takes the pool lock itself, and it
             // discards both queued items and unconsumed signals.
-            m_WorkSignal.Flush(m_htIdleThreads.Count);
-            m_qInput.Clear();
+            lock (this)
+            {
+                m_WorkSignal.Flush(m_htIdleThreads.Count);
+                m_qInput.Clear();
+            }
         }
 
         /// <summary>
@@ -492,11 +499,11 @@ namespace jaltaRen.ThreadPool
                         t.Abort();
 
                         m_htFreshThreads.Remove(Key);
+
+                        Logger.Log(this, Level.Verbose, String.Format("Worker Thread Assasinated - Name:[{0}]", t.Name));
                     }
 
-                    Logger.Log(this, Level.Verbose, String.Format("Worker Thread Assasinated - Name:[{0}]", t.Name));
-
-                    return true;
+                    return t != null;
                 }
             }
             catch (Exception Ex)
@@ -693,8 +700,8 @@ namespace jaltaRen.ThreadPool
                                 m_ParentPool.m_htFreshThreads.Add(Thread.CurrentThread.Name, m_ParentPool.m_htIdleThreads[Thread.CurrentThread.Name]);
                                 m_ParentPool.m_htIdleThreads.Remove(Thread.CurrentThread.Name);
 
-                                m_JobName = WorkItem.Name;
                                 ResetStats(WorkItem.TimeToLive);
+                                m_JobName = WorkItem.Name;
                             }
                             else
                             {
