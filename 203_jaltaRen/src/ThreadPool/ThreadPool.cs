@@ -205,13 +205,12 @@ namespace jaltaRen.ThreadPool
 				{
 					if (_executionRate > 0) 
 					{
-						// Pulse and sleep both run while _lock is held, so the released waiter
-						// resumes only after the sleep ends. For example, rate 4 gives 1000/4 =
-						// 250 ms and rate 0.5 gives 2000 ms.
+						// Pulse runs while _lock is held; the sleep runs after it is released. For
+						// example, rate 4 gives 1000/4 = 250 ms and rate 0.5 gives 2000 ms.
 						Monitor.Pulse(_lock);
-						Thread.Sleep(TimeSpan.FromMilliseconds(1000/_executionRate));
 					}
 				}
+				Thread.Sleep(TimeSpan.FromMilliseconds(1000/_executionRate));
 			}
 		}
 
@@ -226,7 +225,8 @@ namespace jaltaRen.ThreadPool
 	{
 
 		/// <summary>
-		/// Guards _locks only. The per-key monitors are waited on and pulsed outside it.
+		/// Guards _locks only. The per-key monitors are waited on and pulsed outside it, but for
+		/// the last pulse that Unregister gives a removed monitor.
 		/// </summary>
 		protected System.Threading.ReaderWriterLock	_collectionLock;
 		/// <summary>
@@ -303,8 +303,8 @@ namespace jaltaRen.ThreadPool
 					// Lock could be acquired by another thread
 					if (!_locks.ContainsKey(key))
 					{
-						// This function acquires writer lock
-						Register(key);
+						// Add under the writer lock already held
+						_locks.Add(key, new object());
 					}
 				}
 				monitor = _locks[key];
@@ -369,8 +369,8 @@ namespace jaltaRen.ThreadPool
 			{
 				throw new NullReferenceException("Throttle client cannot be null");
 			}
-			// Removing a key stops pulses for its monitor from the next round on. A thread still
-			// waiting on that monitor is not woken here.
+			// Removing a key stops pulses for its monitor from the next round on. Threads still
+			// waiting on that monitor are woken here.
 			try
 			{
 				// acquire a reader lock
@@ -384,7 +384,12 @@ namespace jaltaRen.ThreadPool
 					if (_locks.ContainsKey(key))
 					{  
 						// remove the lock
+						object removed = _locks[key];
 						_locks.Remove(key);
+						lock (removed)
+						{
+							Monitor.PulseAll(removed);
+						}
 					}
 				}
 			} 
