@@ -10,7 +10,7 @@ namespace jaltaRen.Threading
     public class AsyncResult : IAsyncResult
     {
         private object m_asyncState;
-        private AutoResetEvent m_completionSignal;
+        private ManualResetEvent m_completionSignal;
         private bool m_isCompletedSynchronously;
         private bool m_isCompleted;
         private Exception m_exception;
@@ -29,9 +29,9 @@ namespace jaltaRen.Threading
         {
             m_exception = null;
             m_asyncState = asyncState;
-            // The AutoResetEvent lets only one waiter through per SignalWaitHandle call and resets
-            // itself afterwards. Waiting after a consumed signal blocks until the next signal.
-            m_completionSignal = new AutoResetEvent(false);
+            // The ManualResetEvent stays signalled once SignalWaitHandle is called, so every waiter,
+            // including later ones, is released.
+            m_completionSignal = new ManualResetEvent(false);
             m_isCompletedSynchronously = false;
             m_isCompleted = false;
         }
