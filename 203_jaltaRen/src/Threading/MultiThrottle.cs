@@ -104,9 +104,8 @@ namespace jaltaRen.Threading
                     //for the UpgradeToWriterLock to acquire.
                     if (!_locks.ContainsKey(key))
                     {
-                        // Register takes the same lock again on the same thread. ReaderWriterLock
-                        // allows this because the writer lock is reentrant.
-                        Register(key);
+                        // The writer lock is already held here, so the entry is added directly.
+                        _locks.Add(key, new Object());
                     }
                 }
 
@@ -121,8 +120,7 @@ namespace jaltaRen.Threading
             lock (clientLock)
             {
                 // A Pulse that happens while no thread is waiting is lost. A caller that arrives
-                // just after a tick waits a full interval. Unregistering a key leaves its waiters
-                // blocked for good.
+                // just after a tick waits a full interval. Unregistering a key releases its waiters.
                 Monitor.Wait(clientLock);
             }
         }
@@ -179,7 +177,12 @@ namespace jaltaRen.Threading
                     //for the UpgradeToWriterLock to acquire.
                     if (_locks.ContainsKey(key))
                     {
+                        Object removed = _locks[key];
                         _locks.Remove(key);
+                        lock (removed)
+                        {
+                            Monitor.PulseAll(removed);
+                        }
                     }
                 }
             }
