@@ -164,7 +164,13 @@ namespace jaltaRen.Threading
 					// First, see if we have an auditing thread, and if we do, start it if it isn't running.
 					if ( m_auditThread != null )
 					{
-						m_auditThread.Start();
+						// A thread still alive from before a stop keeps running now that the flag is
+						// set again; a finished one cannot be restarted, so a new one is made.
+						if ( !m_auditThread.IsAlive )
+						{
+							InitializeAuditingThread();
+							m_auditThread.Start();
+						}
 					}
 
 					Logger.Log(this, Level.Verbose, String.Format("Caretaker Thread Started"));
@@ -297,8 +303,11 @@ namespace jaltaRen.Threading
 		{
 			// Idle workers released here re-check the queue under the pool lock. Finding it empty,
 			// they loop back, or exit once the pool has stopped.
-			m_workSignal.Flush(m_idleThreadMap.Count);
-			m_workItemQueue.Clear();
+			lock ( this )
+			{
+				m_workSignal.Flush(m_idleThreadMap.Count);
+				m_workItemQueue.Clear();
+			}
 		}
 
 		/// <summary>
@@ -765,13 +774,14 @@ namespace jaltaRen.Threading
 							{
 								wc.Invoke(job.State);
 							}
-							// The signal is set only if the completion callback did not throw. As
+							// The signal is set whether or not the completion callback throws. As
 							// an AutoResetEvent, each Set releases one waiter.
 							job.CompletionSignal.Set();
 						}
 						catch ( Exception e )
 						{
 							Logger.Log(this, Level.Error, String.Format("Completion callback threw an exception - Name:[{0}] Thread:[{1}]\r\n{2}", job.Name, m_InnerThread.Name, e.ToString()));
+							job.CompletionSignal.Set();
 						}
 					}
 					catch ( ThreadAbortException )
