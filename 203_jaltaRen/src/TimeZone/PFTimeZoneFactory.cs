@@ -67,8 +67,10 @@ namespace jaltaRen.TimeZone
 			m_NameRegKeyTimeZones	= string.Empty;
 			foreach (string regKey in REG_KEYS_TIME_ZONES)
 			{
-				if (null != RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine,  regKey))
+				RegistryKey testKey = RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine,  regKey);
+				if (null != testKey)
 				{
+					testKey.Close();
 					m_NameRegKeyTimeZones =	regKey;
 					break;
 				}
@@ -225,7 +227,12 @@ namespace jaltaRen.TimeZone
 							}
 						} 
 						catch{}
+						finally
+						{
+							if (regKeyTimeZone != null) regKeyTimeZone.Close();
+						}
 					}
+					regKey.Close();
 				}
 				m_IsLoaded = true;
 			}
