@@ -48,6 +48,9 @@ namespace jaltaRen.Windows.Forms.Controls
 
     private bool m_linkEnabled = true;
 
+    private Image m_severityImage;
+    private bool m_messageClickRaised;
+
     private InformationBarMessageSeverity m_messageSeverity;
 
     private ToolTip mOverflowToolTip;
@@ -98,6 +101,8 @@ namespace jaltaRen.Windows.Forms.Controls
       // The icon gets enter and leave but no hover forwarding.
       this.iconImage.MouseEnter += new EventHandler(this.control_MouseEnter);
       this.iconImage.MouseLeave += new EventHandler(this.control_MouseLeave);
+      this.label_Message.MouseDown += new MouseEventHandler(this.label_Message_MouseDown);
+      this.label_Message.PreviewKeyDown += new PreviewKeyDownEventHandler(this.label_Message_PreviewKeyDown);
     }
     #endregion
 
@@ -570,6 +575,7 @@ namespace jaltaRen.Windows.Forms.Controls
         this.BeforeShowMessage(this, EventArgs.Empty);
       }
       this.m_messageSeverity = messageSeverity;
+      Image previousImage = this.m_severityImage;
       switch (this.m_messageSeverity)
       {
         case InformationBarMessageSeverity.Information:
@@ -592,9 +598,15 @@ namespace jaltaRen.Windows.Forms.Controls
           this.BackColor = this.m_informationBackColor;
           break;
       }
+      this.m_severityImage = this.iconImage.Image;
+      if (previousImage != null)
+      {
+        previousImage.Dispose();
+      }
       this.label_Message.Text = message;
       // The whole message is a single link; an empty message gives a zero-length link area.
       this.label_Message.LinkArea = new LinkArea(0, this.label_Message.Text.Length);
+      this.LinkEnabled = this.m_linkEnabled;
       //if the prefered size of the text label is greater than the label size, then the text is overflowing
       bool overflowed = (label_Message.PreferredSize.Height > label_Message.ClientRectangle.Height)
                         ||
@@ -735,6 +747,12 @@ namespace jaltaRen.Windows.Forms.Controls
 
     private void label_Message_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
+      if (this.m_messageClickRaised)
+      {
+        // The Click handler already raised the event for this mouse click.
+        this.m_messageClickRaised = false;
+        return;
+      }
       if (this.MessageLinkClickedEvent != null)
       {
         this.MessageLinkClickedEvent(this, new InformationBarMessageLinkClickedEventArgs(e));
@@ -745,7 +763,26 @@ namespace jaltaRen.Windows.Forms.Controls
     {
       // A click anywhere on the label goes through the link-click path as a left-button click,
       // with the first link or null when the label has none.
+      if (!this.m_linkEnabled)
+      {
+        return;
+      }
       label_Message_LinkClicked(sender, new LinkLabelLinkClickedEventArgs(label_Message.Links.Count > 0 ? label_Message.Links[0] : null, MouseButtons.Left));
+      this.m_messageClickRaised = true;
+    }
+
+    private void label_Message_MouseDown(object sender, MouseEventArgs e)
+    {
+      // Cleared when a click starts, not when it ends: the label raises MouseUp before it raises
+      // LinkClicked, and Click before both.
+      this.m_messageClickRaised = false;
+    }
+
+    private void label_Message_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+    {
+      // A key press comes before the LinkClicked it may raise, so a click outside the link text
+      // does not swallow a later keyboard click.
+      this.m_messageClickRaised = false;
     }
 
     private void InformationDisplayControl_Load(object sender, EventArgs e)
