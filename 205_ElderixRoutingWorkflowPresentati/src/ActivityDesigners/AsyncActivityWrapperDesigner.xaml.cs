@@ -19,11 +19,12 @@ namespace Elderix.Routing.Workflow.Presentation.ActivityDesigners
     public partial class AsyncActivityWrapperDesigner : ActivityDesigner
     {
         /// <summary>
-        /// InitializeComponent is never called here, so nothing declared in the paired XAML is
-        /// loaded; the designer shows only the base ActivityDesigner defaults.
+        /// InitializeComponent is called here, so the layout declared in the paired XAML is
+        /// loaded by the designer.
         /// </summary>
         public AsyncActivityWrapperDesigner()
         {
+            InitializeComponent();
         }
     }
 }
