@@ -330,7 +330,7 @@ namespace Elderix.Routing.Workflow.Presentation.BaseActivityDesigner.Components
                     }
                     else
                     {
-                        // isItemPastedOrDropped is set only right after assigning an item, so
+                        // isItemPastedOrDropped is set only right before assigning an item, so
                         // reaching this means the item was cleared in between.
                         throw new InvalidOperationException("Item cannot be null");
                     }
@@ -356,9 +356,11 @@ namespace Elderix.Routing.Workflow.Presentation.BaseActivityDesigner.Components
             }
             else
             {
-                if (Context != null && Context.Items.GetValue<Selection>().SelectedObjects.Contains(e.OldValue))
+                var oldItem = e.OldValue as ModelItem;
+                var oldContext = oldItem != null ? oldItem.GetEditingContext() : null;
+                if (oldContext != null && oldContext.Items.GetValue<Selection>().SelectedObjects.Contains(e.OldValue))
                 {
-                    Context.Items.SetValue(new Selection());
+                    oldContext.Items.SetValue(new Selection());
                 }
             }
 
@@ -388,10 +390,10 @@ namespace Elderix.Routing.Workflow.Presentation.BaseActivityDesigner.Components
         {
             if (newItem is ModelItem && CanUpdateItem(newItem as ModelItem))
             {
-                this.Item = newItem as ModelItem;
-                // Set after assigning Item, so the OnItemChanged raised by that assignment has
-                // already run; the focus request applies to the next item change.
+                // Set before assigning Item, so the OnItemChanged raised by that assignment
+                // focuses the new item.
                 this.isItemPastedOrDropped = true;
+                this.Item = newItem as ModelItem;
                 return true;
             }
             else return false;
