@@ -182,7 +182,7 @@ namespace Elderix.Routing.Workflow.Presentation.BaseActivityDesigner.Components
 				IEnumerable<ModelItem> _DroppedItems = DragDropHelper.GetDraggedModelItems(e);
 				// Items whose model parent is an ActivityAction may not be moved out through a
 				// spacer.
-				if (_DroppedItems.Any(mi => mi.Parent.ItemType == typeof(ActivityAction)))
+				if (_DroppedItems.Any(mi => mi.Parent.ItemType == typeof(ActivityAction) || (mi.Parent.ItemType.IsGenericType && mi.Parent.ItemType.Assembly == typeof(ActivityAction).Assembly && mi.Parent.ItemType.Name.StartsWith("ActivityAction`"))))
 				{
 					State = BranchDragState.DragOverForbidden;
 					e.Effects = DragDropEffects.None;
@@ -232,9 +232,9 @@ namespace Elderix.Routing.Workflow.Presentation.BaseActivityDesigner.Components
 		protected override void OnDrop(DragEventArgs e)
 		{
 			base.OnDrop(e);
-			// The State set during drag enter decides whether the drop goes through. It is reset
-			// afterwards in either case, so the icon goes back to normal.
-			if (State == BranchDragState.DragOverForbidden)
+			// The State set during drag enter and the read-only state decide whether the drop goes
+			// through. The State is reset afterwards in either case, so the icon goes back to normal.
+			if (State == BranchDragState.DragOverForbidden || (ParentPresenter != null && ParentPresenter.Context.Items.GetValue<ReadOnlyState>().IsReadOnly))
 			{
 				e.Handled = true;
 			}
