@@ -378,9 +378,9 @@ namespace Elderix.Routing.Workflow.Presentation.BaseActivityDesigner {
         {
             get
             {
-                if (this.ModelItem != null && this.ModelItem.Properties["ID"] != null)
+                if (this.ModelItem != null && this.ModelItem.Properties.Find("ID") != null)
                 {
-                    return (Guid)this.ModelItem.Properties["ID"].ComputedValue;
+                    return (Guid)this.ModelItem.Properties.Find("ID").ComputedValue;
                 }
 
                 return Guid.Empty;
@@ -590,6 +590,12 @@ namespace Elderix.Routing.Workflow.Presentation.BaseActivityDesigner {
                 else
                 {
                     (source as MiActivityDesigner).Annotations.Visibility = System.Windows.Visibility.Collapsed;
+                }
+
+                var designer = source as MiActivityDesigner;
+                if (designer.Context != null)
+                {
+                    designer.ApplyTheme(designer.Context.Items.GetValue<WorkflowTheme>(), designer.ThemeContext);
                 }
             }
         }
