@@ -310,15 +310,16 @@ namespace Elderix.Routing.Workflow.Presentation.Controls
         }
         /// <summary>
         /// Scrolls the popup so the selected node sits at the top of the visible area, measured
-        /// against the ScrollViewer's origin.
+        /// from the top of the ScrollViewer's content.
         /// </summary>
         private void BookmarkTree_Selected(object sender, RoutedEventArgs e)
         {
             var selectedItem = e.OriginalSource as FrameworkElement;
 
             var p = selectedItem.TranslatePoint(new Point(0, 0), this.ScrollView);
+            var top = this.ScrollView.VerticalOffset + p.Y;
             selectedItem.BringIntoView();
-            this.ScrollView.ScrollToVerticalOffset(p.Y);
+            this.ScrollView.ScrollToVerticalOffset(top);
         }
     }
 }
