@@ -151,10 +151,10 @@ namespace Elderix.Routing.Workflow.Presentation.Controls
         /// </summary>
         public virtual ImageSource ItemIcon { get { return converter.Convert(this.DataSource, typeof(ImageSource), null, null) as ImageSource; } }
         /// <summary>
-        /// Throws a NullReferenceException when DataSource is null or is not an Activity, because
-        /// the cast uses "as" and is dereferenced directly.
+        /// Resolves the name through the converter in the editing context; null when DataSource
+        /// is null.
         /// </summary>
-        public virtual string ItemName { get { return (DataSource as Activity).DisplayName; } }
+        public virtual string ItemName { get { return converter.Convert(this.DataSource, typeof(string), null, null) as string; } }
 
         public EntityReferenceWrapper(EditingContext context)
         {
