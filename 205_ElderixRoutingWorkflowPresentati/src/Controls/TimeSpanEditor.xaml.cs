@@ -40,7 +40,7 @@ namespace Elderix.Routing.Workflow.Presentation.Controls
             TimeSpan result = TimeSpan.Zero;
             if(TimeSpan.TryParse(TextEntry.Text, out result) == true)
             {
-                this.Value = result;
+                this.Value = result.Add(TimeSpan.FromDays(this.Value.Days));
             }
         }
 
@@ -71,6 +71,8 @@ namespace Elderix.Routing.Workflow.Presentation.Controls
             int end = selectionStart + selectionLength - 1;
             int position;
             MaskedTextResultHint hint;
+
+            mProvider.Set(this.TextEntry.Text);
 
             // A zero-length selection gives end = start - 1, so typing inserts at the caret; with
             // a selection, the selected range is replaced.
@@ -168,18 +170,18 @@ namespace Elderix.Routing.Workflow.Presentation.Controls
         }
 
         /// <summary>
-        /// Reassigning Value forces a redraw so the shown text is re-clamped to the new bound.
+        /// Rerunning the Value handler forces a redraw so the shown text is re-clamped to the new bound.
         /// </summary>
         private static void OnMinChanged(DependencyObject sender, DependencyPropertyChangedEventArgs args)
         {
             var editor = sender as TimeSpanEditor;
-            editor.Value = editor.Value;
+            OnValueChanged(editor, new DependencyPropertyChangedEventArgs(ValueProperty, editor.Value, editor.Value));
         }
 
         private static void OnMaxChanged(DependencyObject sender, DependencyPropertyChangedEventArgs args)
         {
             var editor = sender as TimeSpanEditor;
-            editor.Value = editor.Value;
+            OnValueChanged(editor, new DependencyPropertyChangedEventArgs(ValueProperty, editor.Value, editor.Value));
         }
 
         #endregion
