@@ -274,9 +274,9 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextItems
         /// <returns>The Property Configuration definition for the givel property for the reflected type, and the given key</returns>
         public ActivityConfiguration GetActivityConfigurationDefinition(EditingContext context, Type activityType, string key)
         {
-            // Requires the type to be keyed in both dictionaries, though only the activity
-            // definition is read.
-            if (ActivityDefinitions.ContainsKey(activityType) && InterfaceDefinitions.ContainsKey(activityType))
+            // Requires the type to be keyed in the activity definitions, the only definition
+            // read.
+            if (ActivityDefinitions.ContainsKey(activityType))
             {
                 // Throws KeyNotFoundException when the key has no activity configuration.
                 return ActivityDefinitions[activityType].ActivityConfigSettings[key];
