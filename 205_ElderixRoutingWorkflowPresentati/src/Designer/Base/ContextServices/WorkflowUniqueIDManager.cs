@@ -43,11 +43,14 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices
                         try
                         {   //Duplicates the root activities in the clipboard
                             System.Activities.Presentation.ClipboardData actualData = (System.Activities.Presentation.ClipboardData)System.Xaml.XamlServices.Load(reader);
+                            Dictionary<Guid, Guid> mappings = new Dictionary<Guid, Guid>();
                             foreach (System.Activities.Activity activity in actualData.Data)
                             {   // transforms the tree in the clipboard such that all Unique IDs are different from the copied activity
+                                GetTree(activity).PerformRecursive(Context, RegenerateUniqueIdentifiers, mappings);
+                            }
+                            foreach (System.Activities.Activity activity in actualData.Data)
+                            {
                                 ActivityTreeNode tree = GetTree(activity);
-                                Dictionary<Guid, Guid> mappings = new Dictionary<Guid, Guid>();
-                                tree.PerformRecursive(Context, RegenerateUniqueIdentifiers, mappings);
                                 tree.PerformRecursive(Context, RegenerateUniqueIdentifierReferences, mappings);
 
 
@@ -64,7 +67,10 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices
                         }
                         finally
                         {   //Clears and sets the clipboard data fromthe new version
-                            System.Windows.Clipboard.SetDataObject(newData, true);
+                            if (newData != null)
+                            {
+                                System.Windows.Clipboard.SetDataObject(newData, true);
+                            }
                         }
                     }
                 }
