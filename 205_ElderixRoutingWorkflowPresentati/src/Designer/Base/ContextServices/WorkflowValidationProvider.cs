@@ -71,7 +71,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.ContextServices
                 });
             ssc_Errors = new SubscribeContextCallback<WorkflowValidationErrors>(OnErrorsSet);
             ssc_WorkflowShell = new SubscribeServiceCallback<WorkflowShellProvider>(Subscribe_WorkflowShell);
-            scc_Theme = new SubscribeContextCallback<WorkflowTheme>(delegate(WorkflowTheme theme) { ApplyTheme(theme, ThemeContext); });
+            scc_Theme = new SubscribeContextCallback<WorkflowTheme>(delegate(WorkflowTheme theme) { ApplyTheme(theme, ThemeContext); NotifyPropertyChanged("Icon"); });
 
             // Subscribing to the shell service adds this provider to the shell bar as soon as a
             // WorkflowShellProvider is published.
