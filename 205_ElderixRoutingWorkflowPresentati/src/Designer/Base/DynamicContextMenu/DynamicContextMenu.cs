@@ -31,7 +31,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu
     {
       get
       {
-        if (Target != null && Target.Properties[PropertyName] != null)
+        if (Target != null && Target.Properties.Find(PropertyName) != null)
         {
           return Target.Properties[PropertyName].ComputedValue;
         }
@@ -40,7 +40,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base.DynamicContextMenu
       }
       set
       {
-        if (Target != null && Target.Properties[PropertyName] != null)
+        if (Target != null && Target.Properties.Find(PropertyName) != null)
         {
           // Each write is its own editing scope, so it can be undone as one step.
           using (ModelEditingScope OperationScope = Target.BeginEdit(PropertyName))
