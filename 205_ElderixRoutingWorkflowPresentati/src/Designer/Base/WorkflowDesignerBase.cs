@@ -420,8 +420,8 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base
                     }
                     dataSource.Register(Context);
                     Context.Items.SetValue(dataSource);
-                    Context.Services.GetService<ValidationService>().ValidateWorkflow();
                     base.Load(builtActivity);
+                    Context.Services.GetService<ValidationService>().ValidateWorkflow();
                 }
                 catch (Exception exception)
                 {
@@ -531,6 +531,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base
                     Logger.Log(Level.Error, ex.InnerException);
                     Logger.Log(Level.Error, "{0}", ex.InnerException.StackTrace);
                 }
+                throw;
             }
             return xamlBuilder.ToString();
         }
@@ -569,6 +570,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base
             ((IDisposable)Context.Services.GetService<IEntityReferenceService<CallVariable>>()).Dispose(); 
             ((IDisposable)Context.Services.GetService<IEntityReferenceService<QueueBase>>()).Dispose();
             ((IDisposable)Context.Services.GetService<IEntityReferenceService<QueueGroup>>()).Dispose();
+            ((IDisposable)Context.Services.GetService<IEntityReferenceService<Subroutine>>()).Dispose();
 
         }
 
