@@ -434,7 +434,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base
                     // Scrolls the surface to the primary selected step. Nothing scrolls when no ID
                     // matched.
                     if (selection.PrimarySelection != null)
-                        (selection.PrimarySelection.View as FrameworkElement).BringIntoView();
+                        (selection.PrimarySelection.View as FrameworkElement)?.BringIntoView();
                 }
             }
         }
@@ -551,7 +551,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Base
             PropertyName = args.ModelChangeInfo.PropertyName;
             SubjectType = args.ModelChangeInfo.Subject.ItemType;
             // Guid.Empty when the changed item is not uniquely identifiable.
-            SubjectID = args.ModelChangeInfo.Subject is IUniquelyIdentifiable ? (Guid)args.ModelChangeInfo.Subject.Properties["ID"].ComputedValue : Guid.Empty;
+            SubjectID = typeof(IUniquelyIdentifiable).IsAssignableFrom(args.ModelChangeInfo.Subject.ItemType) ? (Guid)args.ModelChangeInfo.Subject.Properties["ID"].ComputedValue : Guid.Empty;
             ValueType = args.ModelChangeInfo.Value != null ? args.ModelChangeInfo.Value.ItemType : null;
 
             // Key, value and old value are snapshots taken when the event was raised. Each is null
