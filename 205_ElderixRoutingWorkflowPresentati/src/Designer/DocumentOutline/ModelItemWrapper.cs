@@ -187,7 +187,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.DocumentOutline
                 // The ActivityAction test runs first and counts only actions with a Handler set.
                 // An action with no handler stays hidden even though ActivityAction is a supported
                 // type.
-                if (property.PropertyType.IsAssignableFrom(typeof(ActivityAction)))
+                if (typeof(ActivityAction).IsAssignableFrom(property.PropertyType))
                 {
                     return property.Value != null && property.Value.Properties["Handler"].Value != null;
                 }
