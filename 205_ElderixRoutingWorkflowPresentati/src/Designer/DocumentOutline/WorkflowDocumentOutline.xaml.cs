@@ -230,14 +230,21 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.DocumentOutline
             // Elapsed runs on a thread-pool thread, so the timer is stopped before the queue is
             // trimmed and the dependency property is set later on the dispatcher.
             SearchTimer.Stop();
-            /// Removes all but the most recent entry from the throttle queue
-            while (SearchThrottle.Count != 1)
-                SearchThrottle.Dequeue();
-            // SearchText is a dependency property and has to be set on the UI thread; the dequeue
-            // inside the lambda takes the single entry left by the loop above.
+            string text;
+            lock (SearchThrottle)
+            {
+                if (SearchThrottle.Count == 0)
+                    return;
+                /// Removes all but the most recent entry from the throttle queue
+                while (SearchThrottle.Count != 1)
+                    SearchThrottle.Dequeue();
+                text = SearchThrottle.Dequeue();
+            }
+            // SearchText is a dependency property and has to be set on the UI thread; the lambda
+            // uses the single entry taken from the queue above.
             Dispatcher.BeginInvoke(new SetSearchTextDelegate(() =>
             {
-                SearchText = SearchThrottle.Dequeue();
+                SearchText = text;
             }), DispatcherPriority.Normal);
         }
         /// <summary>
@@ -268,13 +275,15 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.DocumentOutline
             // paused for 300 ms, and only the newest text is used.
             if (!SearchTimer.Enabled)
             {
-                SearchThrottle.Enqueue(SearchBar.Text);
+                lock (SearchThrottle)
+                    SearchThrottle.Enqueue(SearchBar.Text);
                 SearchTimer.Start();
             }
             else
             {
                 SearchTimer.Stop();
-                SearchThrottle.Enqueue(SearchBar.Text);
+                lock (SearchThrottle)
+                    SearchThrottle.Enqueue(SearchBar.Text);
                 SearchTimer.Start();
             }
         }
@@ -420,9 +429,9 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.DocumentOutline
             foreach (ModelObjectWrapper wrapper in unsortedselection)
             {
                 IEnumerable<ModelItem> intermediary = sel.SelectedObjects.Union(new List<ModelItem> { wrapper.DataSource as ModelItem });
-                // OrderBy puts false before true, so the clicked item sorts last; Union keeps
+                // OrderBy puts false before true, so the clicked item sorts first; Union keeps
                 // items unique when a ModelItem appears more than once.
-                sel = new Selection(intermediary.OrderBy(mi => mi == mow.DataSource));
+                sel = new Selection(intermediary.OrderBy(mi => mi != mow.DataSource));
             }
             /// Force a User Selection
             Selection = sel;
