@@ -307,10 +307,13 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid
             }
 
             PropertyGrid.BindingView.DefaultView.SortDescriptions.Clear();
-            PropertyGrid.BindingView.DefaultView.GroupDescriptions.Clear();
+            if (PropertyGrid.BindingView.DefaultView.GroupDescriptions.Count == 0)
+            {
+                PropertyGrid.BindingView.DefaultView.GroupDescriptions.Clear();
 
-            // CategoryGrouping is one static instance shared by every ActivityPropertyGrid.
-            PropertyGrid.BindingView.DefaultView.GroupDescriptions.Add(CategoryGrouping);
+                // CategoryGrouping is one static instance shared by every ActivityPropertyGrid.
+                PropertyGrid.BindingView.DefaultView.GroupDescriptions.Add(CategoryGrouping);
+            }
 
             (PropertyGrid.BindingView.DefaultView as ListCollectionView).CustomSort = new RowComparer();
 
@@ -441,7 +444,10 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid
         /// <param name="args">The <see cref="DependencyPropertyChangedEventArgs" /> instance containing the event data.</param>
         private static void OnThemeContextPropertyChanged(DependencyObject sender, DependencyPropertyChangedEventArgs args)
         {
-            ((ActivityPropertyGrid)sender).ApplyTheme(((ActivityPropertyGrid)sender).Context.Items.GetValue<WorkflowTheme>(), ((ActivityPropertyGrid)sender).ThemeContext);
+            if (((ActivityPropertyGrid)sender).Context != null)
+            {
+                ((ActivityPropertyGrid)sender).ApplyTheme(((ActivityPropertyGrid)sender).Context.Items.GetValue<WorkflowTheme>(), ((ActivityPropertyGrid)sender).ThemeContext);
+            }
         }
 
         /// <summary>
