@@ -49,7 +49,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid {
         }
         public override bool IsReadOnly {
             get {
-                return mSource == null ? false : mSource.CanWrite;
+                return mSource == null ? false : !mSource.CanWrite;
             }
         }
         public override Type PropertyType {
