@@ -56,13 +56,13 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid {
             get {
                 // A name the item does not have reads as null rather than throwing, and so does
                 // any name while no item is attached.
-                if (ModelItem != null && ModelItem.Properties[propertyName] != null) {
+                if (ModelItem != null && ModelItem.Properties.Find(propertyName) != null) {
                     return ModelItem.Properties[propertyName].ComputedValue;
                 }
                 return null;
             }
             set {
-                if (ModelItem != null && ModelItem.Properties[propertyName] != null) {
+                if (ModelItem != null && ModelItem.Properties.Find(propertyName) != null) {
                     // The edit scope turns one grid change into one undoable step named after the
                     // property.
                     using (ModelEditingScope scope = ModelItem.BeginEdit(propertyName)) {
@@ -191,7 +191,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid {
         }
 
         public object GetPropertyOwner(PropertyDescriptor pd) {
-            return mPropertyDescriptors.Contains(pd);
+            return this;
         }
         #endregion
 
