@@ -36,18 +36,15 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid.ValueConve
 
             if (targetType == typeof(bool))
             {
-                // For a bool target this runs Convert, not ConvertBack, so a raw bool comes back
-                // as false. Only an InArgument<bool> gives its literal value.
-                object obj = base.Convert(value, targetType, parameter, culture);
-                if (obj == null)
-                    return false;
+                // A bool target takes the edited bool as it is; anything else comes back as false.
+                if (value is bool)
+                    return value;
 
-                return obj;
+                return false;
             }
 
-            // This is also Convert, so any target other than InArgument<bool> gets a value
-            // unwrapped rather than wrapped.
-            return base.Convert(value, targetType, parameter, culture);
+            // Any other target type gets the edited value converted back by the base.
+            return base.ConvertBack(value, targetType, parameter, culture);
         }
 
         #endregion
