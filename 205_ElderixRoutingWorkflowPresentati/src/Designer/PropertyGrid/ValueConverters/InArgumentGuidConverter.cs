@@ -6,7 +6,7 @@ using System.Globalization;
 namespace Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid.ValueConverters
 {
     /// <summary>
-    /// Shows a literal Guid argument as text, with the base ConvertBack.
+    /// Shows a literal Guid argument as text and reads the text back as a Guid.
     /// </summary>
     public class InArgumentGuidConverter : InArgumentConverter<Guid>
     {
@@ -24,6 +24,15 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid.ValueConve
             }
 
             return null;
+        }
+
+        public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            Guid guid;
+            if (value is string && Guid.TryParse((string)value, out guid))
+                return base.ConvertBack(guid, targetType, parameter, culture);
+
+            return base.ConvertBack(value, targetType, parameter, culture);
         }
 
         #endregion
