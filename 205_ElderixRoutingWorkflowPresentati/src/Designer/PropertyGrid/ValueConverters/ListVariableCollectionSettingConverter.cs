@@ -37,7 +37,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid.ValueConve
                     }
 
                     // Trims the final separator, for example "A, B, " becomes "A, B".
-                    if (strVar.Length > 2)
+                    if (strVar.Length >= 2)
                     {
                         StringUtil.RemoveLast(strVar, 2);
                     }
