@@ -12,22 +12,21 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.PropertyGrid.ValueConve
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // If parsing fails or the value is null, the result stays MinValue, and formatting
-            // that value may throw.
-            TimeSpan ret = TimeSpan.MinValue;
+            // If parsing fails or the value is null, the result stays zero.
+            TimeSpan ret = TimeSpan.Zero;
 
             if( value != null )
                 TimeSpan.TryParse(value.ToString(), culture, out ret);
             
-            // The hours part shows only 0 to 23, so 1.02:03:04 shows as 02:03:04.
-            return ret.ToString(@"hh\:mm\:ss");
+            // Days are shown only when present, as in 1.02:03:04.
+            return ret.Days != 0 ? ret.ToString(@"d\.hh\:mm\:ss") : ret.ToString(@"hh\:mm\:ss");
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // Uses the current culture rather than the binding culture, and throws on text not in
             // this form.
-            return TimeSpan.ParseExact(value.ToString(), @"hh\:mm\:ss", CultureInfo.CurrentCulture);
+            return TimeSpan.ParseExact(value.ToString(), new[] { @"hh\:mm\:ss", @"d\.hh\:mm\:ss" }, CultureInfo.CurrentCulture);
         }
     }
 }
