@@ -53,7 +53,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.ShellBar
 
             this.MiniMap.Command = System.Activities.Presentation.View.DesignerView.ToggleMiniMapCommand;
             // The mini-map command receives the button's own IsChecked value as its parameter.
-            this.MiniMap.SetBinding(ButtonBase.CommandParameterProperty, new Binding { Path = new PropertyPath(ToggleButton.IsCheckedProperty), Mode = BindingMode.OneWay });
+            this.MiniMap.SetBinding(ButtonBase.CommandParameterProperty, new Binding { RelativeSource = RelativeSource.Self, Path = new PropertyPath(ToggleButton.IsCheckedProperty), Mode = BindingMode.OneWay });
 
             this.ZoomPercent.SetBinding(TextBlock.TextProperty, new Binding { Source = this, Path = new PropertyPath(ZoomPercentageProperty), StringFormat = "{0}%", Mode = BindingMode.OneWay });
 
