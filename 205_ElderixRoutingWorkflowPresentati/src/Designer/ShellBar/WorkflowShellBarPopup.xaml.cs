@@ -36,6 +36,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.ShellBar
             PopupHost.SetBinding(ContentControl.ContentProperty, new Binding("ActiveItem") { Source = target, Mode = BindingMode.OneWay });
             PopupHost.SetBinding(ContentControl.ContentTemplateProperty, new Binding("ActiveItemTemplate") { Source = target, Mode = BindingMode.OneWay });
             target.PropertyChanged += target_PropertyChanged;
+            target_PropertyChanged(target, new PropertyChangedEventArgs("ActiveItem"));
         }
 
         void target_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -58,7 +59,8 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.ShellBar
                 // Bindings and the handler on the old provider are removed first, so a replaced
                 // context no longer drives this popup.
                 BindingOperations.ClearAllBindings(src.PopupHost);
-                (e.OldValue as EditingContext).Services.GetService<WorkflowShellProvider>().PropertyChanged -= src.target_PropertyChanged;
+                WorkflowShellProvider oldShell = (e.OldValue as EditingContext).Services.GetService<WorkflowShellProvider>();
+                if (oldShell != null) oldShell.PropertyChanged -= src.target_PropertyChanged;
                 (e.OldValue as EditingContext).Services.Unsubscribe<WorkflowShellProvider>((sender as WorkflowShellBarPopup).ssc_WorkflowShell);
             }
             // Subscribe runs the callback once the provider is available in the new context.
