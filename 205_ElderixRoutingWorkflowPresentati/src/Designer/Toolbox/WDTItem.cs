@@ -139,12 +139,12 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Toolbox
 
             int lineLength = 0;
             // Greedy wrap by spaces with limit 14: "Play Welcome Prompt Now" gives "Play Welcome"
-            // (counts 4, 11), then "Prompt" starts a new line and the count resets to zero, so
-            // "Now" joins it.
+            // (counts 4, 11), then "Prompt" starts a new line and the count restarts at its length,
+            // so "Now" joins it.
             foreach (string token in name.Split(' '))
             {
                 lineLength += token.Length;
-                if (lineLength <= WordWrapBreaklinePoint)
+                if (lineLength <= WordWrapBreaklinePoint || result.Length == 0)
                 {
                     result.Append(token);
                 }
@@ -152,7 +152,7 @@ namespace Elderix.Routing.Workflow.Presentation.Designer.Toolbox
                 {
                     result.Append(Environment.NewLine);
                     result.Append(token);
-                    lineLength = 0;
+                    lineLength = token.Length;
                 }
                 result.Append(" ");
 
