@@ -228,8 +228,8 @@ namespace Elderix.Routing.Workflow.Presentation.Dialogs
             FrameworkElement item = e.OriginalSource as FrameworkElement;
 
             // The offset is taken before BringIntoView so the scroll targets the item's position
-            // relative to the scroll viewer.
-            Point wellPosition = item.TranslatePoint(new Point(0, 0), ScrollView);
+            // within the scrolled content.
+            Point wellPosition = item.TranslatePoint(new Point(0, ScrollView.VerticalOffset), ScrollView);
 
             item.BringIntoView();
             ScrollView.ScrollToVerticalOffset(wellPosition.Y);
