@@ -9,10 +9,11 @@ namespace Elderix.Routing.Workflow.Presentation.Dialogs
 	public partial class SurveyQuestionDialog : Window
 	{
 		/// <summary>
-		/// The constructor does not call InitializeComponent, so the XAML content is never loaded.
+		/// The constructor calls InitializeComponent, so the XAML content is loaded.
 		/// </summary>
 		public SurveyQuestionDialog()
 		{
+			InitializeComponent();
 		}
 	}
 }
