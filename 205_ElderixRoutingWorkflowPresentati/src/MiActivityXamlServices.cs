@@ -16,7 +16,7 @@ namespace Elderix.Routing.Workflow.Presentation
 {
     /// <summary>
     /// Converts between workflow objects and their markup text; serialize errors are logged and
-    /// swallowed, load errors reach the caller.
+    /// rethrown, load errors reach the caller.
     /// </summary>
     public static class MiActivityXamlServices
     {
@@ -36,8 +36,7 @@ namespace Elderix.Routing.Workflow.Presentation
                 using (var xmlWriter = XmlWriter.Create(sb, new XmlWriterSettings { Indent = true, OmitXmlDeclaration = true }))
                 using (var xamlWriter = new WorkflowXamlWriter(xmlWriter, new XamlSchemaContext()))
                 {
-                    // Any exception here is caught below, so a failed save returns whatever text
-                    // was written before the failure, possibly an empty string.
+                    // Any exception here is caught below, logged and rethrown to the caller.
                     XamlServices.Save(xamlWriter, obj);
                 }
             }
@@ -54,9 +53,9 @@ namespace Elderix.Routing.Workflow.Presentation
                     Logger.Log(Level.Error, e.InnerException);
                     Logger.Log(Level.Error, "{0}", e.InnerException.StackTrace);
                 }
+                throw;
             }
-            // Never null, but may be partial or empty after an error; callers cannot tell that
-            // from success.
+            // Never null; a failed save throws instead of returning text.
             return sb.ToString();
         }
 
@@ -92,8 +91,7 @@ namespace Elderix.Routing.Workflow.Presentation
                 ActivityBuilder builder = ms.Root.GetCurrentValue() as ActivityBuilder;
                 return FromBuilder(builder);
             }
-            // Null means no ModelService is registered in the context, which differs from the
-            // empty string a failed save returns.
+            // Null means no ModelService is registered in the context; a failed save throws.
             return null;
         }
 
@@ -122,8 +120,7 @@ namespace Elderix.Routing.Workflow.Presentation
                 using (var xamlXmlwriter = new WorkflowXamlWriter(xmlWriter, new XamlSchemaContext()))
                 using (var writer = ActivityXamlServices.CreateBuilderWriter(xamlXmlwriter))
                 {
-                    // Same error handling as ToXaml, so a failure yields partial or empty text
-                    // rather than an exception.
+                    // Same error handling as ToXaml, so a failure is logged and rethrown.
                     XamlServices.Save(writer, builder);
                 }
             }
@@ -140,6 +137,7 @@ namespace Elderix.Routing.Workflow.Presentation
                     Logger.Log(Level.Error, e.InnerException);
                     Logger.Log(Level.Error, "{0}", e.InnerException.StackTrace);
                 }
+                throw;
             }
             return sb.ToString();
         }
