@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
@@ -54,7 +55,8 @@ namespace Elderix.Routing.Workflow.Presentation.Utils
                                 }
                             }
                             //Add a new category name as an attribute
-                            attributes[propertyDescriptor.Attributes.Count - 1] = new CategoryAttribute(categoryToTransLate.Value);
+                            Array.Resize(ref attributes, atrrLength + 1);
+                            attributes[atrrLength] = new CategoryAttribute(categoryToTransLate.Value);
 
                             //create a new prop. descriptor with a new translated value as an attribute
                             var prop = new GlobalizedPropertyDescriptor(TypeDescriptor.CreateProperty(propertyDescriptor.ComponentType, propertyDescriptor.Name, propertyDescriptor.PropertyType, attributes));
@@ -81,14 +83,25 @@ namespace Elderix.Routing.Workflow.Presentation.Utils
         {
             // The result shows the bitmap converted at its full size, scaled to the given height
             // and width.
-            return new System.Windows.Controls.Image()
+            IntPtr hBitmap = aResourceImage.GetHbitmap();
+            try
             {
-                Source = Imaging.CreateBitmapSourceFromHBitmap(
-                   aResourceImage.GetHbitmap(),
-                   IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions()),
-                Height = aHeight,
-                Width = aWidth
-            };
+                return new System.Windows.Controls.Image()
+                {
+                    Source = Imaging.CreateBitmapSourceFromHBitmap(
+                       hBitmap,
+                       IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions()),
+                    Height = aHeight,
+                    Width = aWidth
+                };
+            }
+            finally
+            {
+                DeleteObject(hBitmap);
+            }
         }
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
     }
 }
