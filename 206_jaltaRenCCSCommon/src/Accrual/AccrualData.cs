@@ -9,11 +9,12 @@ namespace jaltaRen.CCS.Common.Accrual
 {
 	/// <summary>
 	/// Loads leave settings and computes earned hours for one employee and leave type. Every query
-	/// after the first reads the static connection string stored at 47, so concurrent callers with
-	/// different databases overwrite each other's value.
+	/// after the first reads the per-thread connection string stored at 47, so concurrent callers on
+	/// different threads each keep their own value.
 	/// </summary>
 	public static class AccrualData
 	{
+		[ThreadStatic]
 		private static string m_connectionString;
 		/// <summary>
 		/// Same as the overload below with no event excluded from the hours-taken total.
@@ -218,8 +219,9 @@ namespace jaltaRen.CCS.Common.Accrual
 			}
 
 			// Moves the anniversary into the start year. With start 2020-03-10 and hire 2015-06-01
-			// this gives 2020-06-01. A February 29 anniversary throws here in a non-leap year.
-			nextCarryOverDate = new DateTime(accrualStartDate.Year, nextCarryOverDate.Month, nextCarryOverDate.Day);
+			// this gives 2020-06-01. A February 29 anniversary becomes February 28 in a non-leap year.
+			nextCarryOverDate = new DateTime(accrualStartDate.Year, nextCarryOverDate.Month,
+				System.Math.Min(nextCarryOverDate.Day, DateTime.DaysInMonth(accrualStartDate.Year, nextCarryOverDate.Month)));
 			if (nextCarryOverDate < accrualStartDate)
 			{ // Set it to the next carry-over date
 				// Keeps the first period from being empty. With a 2020-09-01 start, the 2020-06-01
@@ -261,7 +263,7 @@ namespace jaltaRen.CCS.Common.Accrual
 								AccrualMethod.BiWeekly : (AccrualMethod)timeOffType.FixedAnnualAmountAccrualMethod.Value;
 
 							accruedHoursInPeriod += CalculateHoursAccruedByTime(accrualMethod,
-								annualAccruedHours, dateToIterateFrom, endDateIterationDate, isOverriden);
+								annualAccruedHours, dateToIterateFrom, endDateIterationDate, isOverriden && dateToIterateFrom == accrualStartDate);
 						}
 						else if (!timeOffType.IsFixedAnnualAmountAccrued.Value && dateToIterateFrom == nextCarryOverDate)
 						{ // This will pickup the balance when accrual doesn't apply
@@ -281,7 +283,7 @@ namespace jaltaRen.CCS.Common.Accrual
 				}
 
 				dateToIterateFrom = endDateIterationDate.AddDays(1);
-				DateTime projectedEndDateIterationDate = endDateIterationDate.AddYears(1);
+				DateTime projectedEndDateIterationDate = dateToIterateFrom.AddYears(1).AddDays(-1);
 				endDateIterationDate = (projectedEndDateIterationDate < dateToCalculate) ? projectedEndDateIterationDate : dateToCalculate;
 
 				// Moves the anniversary forward so that the next period's start is compared
@@ -296,7 +298,7 @@ namespace jaltaRen.CCS.Common.Accrual
 
 		/// <summary>
 		/// The Weekly and BiWeekly methods round the number of whole periods. For a 364-day span,
-		/// 364/14 = 26, giving the full annual amount. Yearly pays all or nothing at 365 days.
+		/// 364/14 = 26, giving the full annual amount. Yearly pays all or nothing at one full year.
 		/// </summary>
 		private static double CalculateHoursAccruedByTime(AccrualMethod accrualMethod,
 			double annualAccruedHours, DateTime startDate, DateTime endDate, bool isAnOverride)
@@ -313,11 +315,15 @@ namespace jaltaRen.CCS.Common.Accrual
 					hoursAccrued = (System.Math.Round(totalDuration.TotalDays / 14) / 26) * annualAccruedHours;
 					break;
 				case(AccrualMethod.Monthly):
-					// Counts month starts from the first of the start month through endDate. From
-					// 2020-01-15 to 2020-03-10 that is Jan 1, Feb 1 and Mar 1, so 3 × annual/12.
+					// Counts month starts from startDate through endDate. From
+					// 2020-01-15 to 2020-03-10 that is Feb 1 and Mar 1, so 2 × annual/12.
 					DateTime monthDate = new DateTime(startDate.Year, startDate.Month, 1);
 					if (isAnOverride)
 					{ // The override shouldn't start accruing until one full month!
+						monthDate = monthDate.AddMonths(1);
+					}
+					else if (monthDate < startDate)
+					{
 						monthDate = monthDate.AddMonths(1);
 					}
 
@@ -349,9 +355,9 @@ namespace jaltaRen.CCS.Common.Accrual
 		}
 
 		/// <summary>
-		/// Reads the static connection string, so it is valid only after
-		/// GetTimeoffTypeOverrideRelationAndEmployeeProfile has run. With no row, GetDateTime
-		/// throws.
+		/// Reads the per-thread connection string, so it is valid only after
+		/// GetTimeoffTypeOverrideRelationAndEmployeeProfile has run on the same thread. With no
+		/// row, GetDateTime throws.
 		/// </summary>
 		public static DateTime GetEmployeeActiveDate(Guid employeeID)
 		{
@@ -419,7 +425,7 @@ namespace jaltaRen.CCS.Common.Accrual
 
 		private static bool isLessThanOneYear(DateTime startDate, DateTime endDate)
 		{
-			return ((endDate - startDate).TotalDays < 365) ? true : false;
+			return (endDate.AddDays(1) < startDate.AddYears(1)) ? true : false;
 		}
 
 		/// <summary>
