@@ -59,7 +59,14 @@ namespace jaltaRen.CCS.Common.Accrual
 			foreach (TimeoffEvent timeoffEvent in futureEvents)
 			{
 				// This goes back to the database for each event instead of using the cached rows.
-				float accrualAtTimeoff = Convert.ToSingle(AccrualData.GetAccrualForEmployeeAtSpecificDate(employeeID, timeoffTypeID, timeoffEvent.ScheduledDateTime.Date, m_connectionString));
+				// The balance is kept in double, as GetHoursAccrued gives it, not cut to float.
+				DateTime dateOfTimeoff = timeoffEvent.ScheduledDateTime.Date;
+				TimeOffTypeRow typeAtTimeoff;
+				TimeOffOverrideRow overrideAtTimeoff;
+				EmployeeTimeOffTypeRelationRow relAtTimeoff;
+				EmployeeSchedulingProfileRow profileAtTimeoff;
+				AccrualData.GetTimeoffTypeOverrideRelationAndEmployeeProfile(m_connectionString, dateOfTimeoff, timeoffTypeID, out typeAtTimeoff, employeeID, out overrideAtTimeoff, out relAtTimeoff, out profileAtTimeoff);
+				double accrualAtTimeoff = AccrualData.GetHoursAccrued(dateOfTimeoff, typeAtTimeoff, employeeID, overrideAtTimeoff, relAtTimeoff, profileAtTimeoff, Guid.Empty);
 
 				if ((durationOfNewTimeoff + timeoffEvent.HoursDuration) > accrualAtTimeoff)
 				{
