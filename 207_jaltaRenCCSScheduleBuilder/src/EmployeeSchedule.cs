@@ -127,7 +127,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode ();
+            return m_scheduledState.Data ^ (m_timeEventTypeIndexes.Data * 31);
         }
 
         /// <summary>
