@@ -118,7 +118,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
 							startOver = true;
 						}
 					}
-				} while (hasNext() && null != current);
+				} while (null != current && (startOver || hasNext()));
 			}
 			// If removals ran the cursor off the end, current is null and insert alone would put
 			// the node at the head, so insertAtEnd appends instead.
