@@ -84,8 +84,8 @@ namespace jaltaRen.CCS.ScheduleBuilder
         }
 
         /// <summary>
-        /// Starts a build and returns once the worker thread is running. The calling thread blocks
-        /// until the previous build signals completion or is cancelled.
+        /// Starts a build and returns once the worker thread is running. The calling thread waits,
+        /// still processing window messages, until the previous build signals completion or is cancelled.
         /// </summary>
         public static void BuildSchedule(
             ScheduleBuilderRequirements scheduleBuilderRequirements,
@@ -96,7 +96,8 @@ namespace jaltaRen.CCS.ScheduleBuilder
             // The event starts signalled, so the first build passes at once. After that it is set
             // again only at the end of buildScheduleThread or in CancelBuildSchedule, which keeps
             // two builds from sharing the static fields.
-            m_scheduleBuilderCompletedFlag.WaitOne();
+            while (!m_scheduleBuilderCompletedFlag.WaitOne(50))
+                System.Windows.Forms.Application.DoEvents();
 
             // The grid size is read once per build. Every interval count below assumes it stays
             // fixed until the build ends.
@@ -230,7 +231,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
         /// </summary>
         public static void CancelBuildSchedule()
         {
-            if (m_canInterruptBuild)
+            if (m_canInterruptBuild && m_builderThread != null)
             {
                 m_builderThread.Abort();
                 // Waits at most five seconds for the aborted thread. Static state is cleared and
@@ -547,7 +548,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
                                     // means the first slot is empty.
                                     Boolean isAssignmentFirstJob = true;
 
-                                    for (int currentInterval = eventStart; currentInterval < eventStart + eventLength; currentInterval++)
+                                    for (int currentInterval = (eventStart < 0 ? 0 : eventStart); currentInterval < eventStart + eventLength && currentInterval < numberOfIntervals; currentInterval++)
                                     {
                                         EmployeeSchedule element = m_employeeScheduleMatrix[currentEmployee, currentInterval];
 
@@ -758,7 +759,7 @@ namespace jaltaRen.CCS.ScheduleBuilder
         {
             for (Int32 currentEmployee = 0; currentEmployee <= m_employeeScheduleMatrix.GetUpperBound(0); currentEmployee++)
             {
-                for (Int32 currentInterval = 0; currentInterval < m_employeeScheduleMatrix.GetUpperBound(1); currentInterval++)
+                for (Int32 currentInterval = 0; currentInterval <= m_employeeScheduleMatrix.GetUpperBound(1); currentInterval++)
                 {
                     EmployeeSchedule element = m_employeeScheduleMatrix[currentEmployee, currentInterval];
 
@@ -772,9 +773,9 @@ namespace jaltaRen.CCS.ScheduleBuilder
                         for (Int32 i = eventStart; i < eventEnd; i++)
                             m_employeeScheduleMatrix[currentEmployee, i].FlagAsModified();
 
-                        // Jumps past the event just flagged. The loop's increment then moves one
-                        // further, so each event is flagged once per scan.
-                        currentInterval = eventEnd;
+                        // Jumps to the last interval of the event just flagged. The loop's increment
+                        // then moves to the interval right after it, so each event is flagged once per scan.
+                        currentInterval = System.Math.Max(currentInterval, eventEnd - 1);
                     }
                 }
             }
