@@ -1540,14 +1540,13 @@ namespace jaltaRen.CCS.ScheduleBuilder
                                                 }
                                                 if (!breakIsPaid[breakTypeIndex])
                                                 {
-                                                    // Worked hours are charged to the day of the period
-                                                    // offset, not to the day of the shift, and nothing
-                                                    // is charged when the offset is negative.
-                                                    int dayOffsetFromStart = periodOffsetFromStart / intervalsPerDay;
+                                                    // Worked hours are charged to the day on which the
+                                                    // shift starts.
+                                                    int dayOffsetFromStart = primaryEvent.StartInterval / intervalsPerDay;
 
                                                     if (dayOffsetFromStart >= 0)
                                                     {
-                                                        int weekOffsetFromStart = (schedulingStartDateDayOfSchedulingWeek + (periodOffsetFromStart / intervalsPerDay)) / 7;
+                                                        int weekOffsetFromStart = (schedulingStartDateDayOfSchedulingWeek + dayOffsetFromStart) / 7;
                                                         int yearOffsetFromStart = getYearIndexFromDayOffset(dayOffsetFromStart);
 
                                                         employeeDailyWorkedHours[employeeIndex, dayOffsetFromStart] -= breakDuration[breakTypeIndex];
@@ -2170,12 +2169,15 @@ namespace jaltaRen.CCS.ScheduleBuilder
                 return LegalOptimizationResult.skipToNextPivot;
             }
 
-            if (startInterval < shiftEarliestStartTime[tentativePrimaryTimeEventTypeIndex])
+            int startTimeOfDay = startInterval % intervalsPerDay;
+            int endTimeOfDay = endInterval % intervalsPerDay;
+
+            if (startTimeOfDay < shiftEarliestStartTime[tentativePrimaryTimeEventTypeIndex])
             {
                 return LegalOptimizationResult.skipToNextPivot;
             }
 
-            if (startInterval > shiftLatestStartTime[tentativePrimaryTimeEventTypeIndex])
+            if (startTimeOfDay > shiftLatestStartTime[tentativePrimaryTimeEventTypeIndex])
             {
                 return LegalOptimizationResult.skipToNextPivot;
             }
@@ -2216,17 +2218,17 @@ namespace jaltaRen.CCS.ScheduleBuilder
             int day = (schedulingStartDateDayOfWeek + (startInterval / intervalsPerDay)) % 7;
 
             if (!overrideAvailability &&
-                !isWithinEmployeeAvailability(employeeIndex, day, startInterval, endInterval))
+                !isWithinEmployeeAvailability(employeeIndex, day, startTimeOfDay, endTimeOfDay))
             {
                 return LegalOptimizationResult.skipToNextPivot;
             }
 
-            if (startInterval < businessHours[day, 0])
+            if (startTimeOfDay < businessHours[day, 0])
             {
                 return LegalOptimizationResult.skipToNextPivot;
             }
 
-            if (businessHours[day, 1] != -1 && endInterval > businessHours[day, 1])
+            if (businessHours[day, 1] != -1 && endTimeOfDay > businessHours[day, 1])
             {
                 return LegalOptimizationResult.skipToNextPivot;
             }
@@ -4094,10 +4096,10 @@ namespace jaltaRen.CCS.ScheduleBuilder
                             }
 
                             // Only a window ending exactly at intervalsPerDay may run into the
-                            // next day. Otherwise the first window that starts in time decides.
+                            // next day. Otherwise the next window is tried.
                             if (availabilityIntervalEnd != intervalsPerDay)
                             {
-                                break;
+                                continue;
                             }
 
                             // day after
