@@ -154,6 +154,7 @@ namespace DalvoRia
 			if (!IsPostBack)
 			{
                 SetProperties();
+				Session.Remove(CHECKED_ITEMS);
 				SetUpFormLanguage();
 				BindStartAndEndIntervals();
 				ReportHelper.SetCookieValuesForStartAndEndIntervals(cboStartInterval, cboEndInterval);
@@ -229,6 +230,7 @@ namespace DalvoRia
 		protected void cboDeviceType_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			chkSelectAll.Checked = false;
+			Session.Remove(CHECKED_ITEMS);
             // The per-member option is hidden here and shown again only for employees.
             chkOneForEachMediaServer.Visible = false;
 			BindDeviceGrid();
@@ -812,12 +814,17 @@ namespace DalvoRia
 			Dictionary<Guid, string> dic = new Dictionary<Guid, string>();
 			dic = GetSelectedItems();
 			
-			// Session is only overwritten when this page has ticked rows. If everything on a page
-			// is unticked, the previously stored selection is left in place.
+			// The ticks of this page are merged into the stored selection. Rows of this page are
+			// first removed, so unticked rows drop out while other pages' selections are kept.
+			Dictionary<Guid, string> dicState = (Dictionary<Guid, string>)Session[CHECKED_ITEMS] ?? new Dictionary<Guid, string>();
+			foreach (GridViewRow gvR in gridDevice.Rows)
+				dicState.Remove(new Guid(gridDevice.DataKeys[gvR.RowIndex].Value.ToString()));
 			if (!(dic == null) && dic.Count > 0)
 			{
-				Session[CHECKED_ITEMS] = dic;
+				foreach (KeyValuePair<Guid, string> item in dic)
+					dicState[item.Key] = item.Value;
 			}
+			Session[CHECKED_ITEMS] = dicState;
 		}
 
 		private void btnSubmit_ServerClick(object sender, System.EventArgs e)
@@ -828,7 +835,8 @@ namespace DalvoRia
 
             SubmitReportControllerVB reportController = new SubmitReportControllerVB();
 
-			Dictionary<Guid, string> dicSelItems = GetSelectedItems();
+			SetCheckedItemsToState();
+			Dictionary<Guid, string> dicSelItems = (Dictionary<Guid, string>)Session[CHECKED_ITEMS];
 			
 			if (this.Page.IsValid && dicSelItems.Count > 0)
 			{
@@ -894,7 +902,7 @@ namespace DalvoRia
                 sb.Append(Resources.ZENVAFENWebstrings._241);
                 sb.Append(Resources.ZENVAFENWebstrings._311);
                 sb.Append(alertDialogTail);
-                Page.ClientScript.RegisterClientScriptBlock(typeof(Page), "CDRAlertMessage", sb.ToString());
+                Page.ClientScript.RegisterClientScriptBlock(typeof(Page), "CDRAlertMessage", sb.ToString(), true);
 
                 // The alert is registered both as a client script block and as an ScriptManager
                 // startup script under the same key, so it is shown for a full postback as well as
