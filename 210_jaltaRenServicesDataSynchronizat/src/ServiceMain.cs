@@ -59,6 +59,7 @@ namespace jaltaRen.Services.DataSynchronizationService
         /// </summary>
         protected override void OnStop()
         {
+            if (this.mService == null) return;
             this.mService.CancelAllJobs();
             // Stop waits at most 30 seconds for running jobs to finish after cancelling them, and
             // then stops the service whether or not they have finished.
