@@ -250,6 +250,12 @@ namespace jaltaRen.Services.DataSynchronizationService
         /// </summary>
         private void mLoginWorker_RunWorkerCompleted(object aSender, RunWorkerCompletedEventArgs aArgs)
         {
+            if (aArgs.Error != null)
+            {
+                Logger.Log(Level.Error, "Mainform - mLoginWorker_RunWorkerCompleted - Startup failed: " + aArgs.Error.Message);
+                return;
+            }
+
             var configuration = SyncUtil.GetConfig();
 
             // This is a deferred query, so it is enumerated again both here and inside each
