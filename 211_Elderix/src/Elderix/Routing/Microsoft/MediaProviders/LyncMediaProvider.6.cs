@@ -52,7 +52,10 @@ namespace Elderix.Routing.Microsoft.MediaProviders
                 }
                 else
                 {
-                    musicEngine = new MusicEngine.MusicEngine(MediaPlatformType.LiveCom, mAlarmProvider);
+                    var me = new MusicEngine.MusicEngine(MediaPlatformType.LiveCom, mAlarmProvider);
+                    me.Name = fms.Name;
+                    me.MediaServerRefId = fms.ID;
+                    musicEngine = me;
                     mMusicEngines.TryAdd(fms.Name, musicEngine);
                 }
             }
