@@ -34,9 +34,9 @@ namespace jaltaRen.Ccmwa.Client
 		#region Methods
 		public DestInfoResponse GetAreadAndCountryCodeOfDestination(string destinationNumber, string port)
 		{
-			// The destination number and port are inserted without URL encoding, so a leading '+'
-			// or '&' in them changes the query.
-			var resp = this.mHttpClient.GetAsync(String.Format("api/v1/PhoneNumber/54321/GetAreadAndCountryCodeOfDestination?destinationNumber={0}&port={1}", destinationNumber, port)).Result;
+			// The port is inserted without URL encoding, so a '+'
+			// or '&' in it changes the query.
+			var resp = this.mHttpClient.GetAsync(String.Format("api/v1/PhoneNumber/54321/GetAreadAndCountryCodeOfDestination?destinationNumber={0}&port={1}", System.Net.WebUtility.UrlEncode(destinationNumber), port)).Result;
 			
 			try
 			{
@@ -62,7 +62,7 @@ namespace jaltaRen.Ccmwa.Client
 		{
 			// Note the argument order: callerPhoneNumber fills the second slot and ani the third,
 			// matching the query names rather than the parameter order.
-			var resp = this.mHttpClient.GetAsync(String.Format("api/v1/PhoneNumber/54321/GetPhoneNumberInformation?port={0}&callerphoneNumber={1}&ani={2}&countryName={3}", port, callerPhoneNumber, ani, countryName)).Result;
+			var resp = this.mHttpClient.GetAsync(String.Format("api/v1/PhoneNumber/54321/GetPhoneNumberInformation?port={0}&callerphoneNumber={1}&ani={2}&countryName={3}", port, System.Net.WebUtility.UrlEncode(callerPhoneNumber), System.Net.WebUtility.UrlEncode(ani), countryName)).Result;
 			try
 			{
 				resp = resp.EnsureSuccessStatusCode();
