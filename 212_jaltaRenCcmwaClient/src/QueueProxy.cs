@@ -103,8 +103,8 @@ namespace jaltaRen.Ccmwa.Client
             _Connection.Start()
                        .ContinueWith(task =>
                            {
-                               // A cancelled start is not faulted, so it is reported as connected.
-                               if (task.IsFaulted)
+                               // A faulted or cancelled start is reported as not connected.
+                               if (task.IsFaulted || task.IsCanceled)
                                {
                                    IsConnected = false;
                                } else
@@ -148,18 +148,24 @@ namespace jaltaRen.Ccmwa.Client
                     // Invoke the proxy.  No threading is needed here, because the request
                     // is handed off to an I/O thread, and the request / response takes
                     // place off the UI thread, as we are returning the Task object to the callee.)
+                    try
+                    {
                     var client = new System.Net.Http.HttpClient();
-                    // No status check: an error response body is still handed to the deserializer.
-                    // An exception here leaves the returned task never completing, since nothing
-                    // calls SetException.
+                    // An error status or an exception here faults the returned task.
                     var response = client.GetAsync(Address).Result;
+                    response.EnsureSuccessStatusCode();
 
                     // Convert the response to the callee's DTO.  Note, this is a synchronous deserialization, on
                     // the I/O thread.  This is OK because the response is short based on minimal data.
                     tcs.SetResult(JsonConvert.DeserializeObject<IEnumerable<QueueDto>>(response.Content.ReadAsStringAsync().Result));
+                    }
+                    catch (Exception ex)
+                    {
+                        tcs.SetException(ex);
+                    }
                 });
 
-            // The completion source is set only from the background task, so waiting callers hang
+            // The completion source is set only from the background task, which faults it
             // if that task throws.
             return tcs.Task;
         }
@@ -185,6 +191,8 @@ namespace jaltaRen.Ccmwa.Client
                     // Invoke the proxy.  No threading is needed here, because the request
                     // is handed off to an I/O thread, and the request / response takes
                     // place off the UI thread, as we are returning the Task object to the callee.)
+                    try
+                    {
                     var client = new System.Net.Http.HttpClient();
                     // Appends the ID or name as one path segment, e.g. base/api/v1/queues/Sales.
                     var uri = _BaseUri.AppendPaths("/api/v1/queues", idOrName);
@@ -193,6 +201,11 @@ namespace jaltaRen.Ccmwa.Client
                     // Convert the response to the callee's DTO.  Note, this is a synchronous deserialization, on
                     // the I/O thread.  This is OK because the response is short based on minimal data.
                     tcs.SetResult(JsonConvert.DeserializeObject<QueueDto>(response.Content.ReadAsStringAsync().Result));
+                    }
+                    catch (Exception ex)
+                    {
+                        tcs.SetException(ex);
+                    }
                 });
 
             return tcs.Task;
@@ -219,6 +232,8 @@ namespace jaltaRen.Ccmwa.Client
                     // Invoke the proxy.  No threading is needed here, because the request
                     // is handed off to an I/O thread, and the request / response takes
                     // place off the UI thread, as we are returning the Task object to the callee.)
+                    try
+                    {
                     var client = new System.Net.Http.HttpClient();
                     var uri = _BaseUri.AppendPaths("/api/v1/queues", idOrName)
                                       .AppendPaths("now");
@@ -239,6 +254,11 @@ namespace jaltaRen.Ccmwa.Client
                     // Convert the response to the callee's DTO.  Note, this is a synchronous deserialization, on
                     // the I/O thread.  This is OK because the response is short based on minimal data.
                     tcs.SetResult(JsonConvert.DeserializeObject<QueueStatisticsDto>(response.Content.ReadAsStringAsync().Result));
+                    }
+                    catch (Exception ex)
+                    {
+                        tcs.SetException(ex);
+                    }
                 });
 
             return tcs.Task;
