@@ -72,13 +72,14 @@ namespace Elderix.RoutingMediaService {
       try {
         const string serviceName = "jaltaRen Routing Media Service";
         Console.WriteLine(@"Stopping service: {0}", serviceName);
-        var srv = new System.ServiceProcess.ServiceController(serviceName);
+        using (var srv = new System.ServiceProcess.ServiceController(serviceName)) {
         // Only a running service is stopped; a missing service throws here and is reported on the
         // console, and startup continues either way.
         if (srv != null && srv.Status == System.ServiceProcess.ServiceControllerStatus.Running) {
           srv.Stop();
           // Waits at most 20 seconds; a timeout throws and is caught below.
           srv.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 20));
+        }
         }
       } catch (Exception exception) {
         Console.WriteLine(@"Can't stop service: {0}", exception);
