@@ -59,7 +59,7 @@ namespace Sms.Providers.Twilio
                 catch (Exception e)
                 {
                     Logger.Log(this, e);
-                    break;
+                    continue;
                 }
             }
 
