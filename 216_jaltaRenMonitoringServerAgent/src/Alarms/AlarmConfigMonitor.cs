@@ -24,6 +24,7 @@ namespace jaltaRen.Monitoring.ServerAgent.Alarms
         private readonly IAlertDispatcherCallback mAlertDispatcherCallback;
         private readonly IPeriodicActionExecutor mConfigFetcher;
         private List<AlarmConfiguration> mConfiguredAlarms;
+        private readonly object mAlarmsLock = new object();
         private List<string> mDisabledClassifiers;
 
         public AlarmConfigMonitor( IAlertDispatcher aAlertDispatcher, IAlertDispatcherCallback aAlertDispatcherCallback )
@@ -48,7 +49,11 @@ namespace jaltaRen.Monitoring.ServerAgent.Alarms
 
         private string ExternalDataStore_RawAlarmNameLookup( Guid e )
         {
-            AlarmConfiguration lConfig = this.Alarms.Where( a => a.Id == e ).FirstOrDefault();
+            AlarmConfiguration lConfig;
+            lock( mAlarmsLock )
+            {
+                lConfig = this.Alarms.Where( a => a.Id == e ).FirstOrDefault();
+            }
             if( lConfig != null )
             {
                 return lConfig.Name;
@@ -125,7 +130,7 @@ namespace jaltaRen.Monitoring.ServerAgent.Alarms
                 // changed.
                 RaiseConfigChanged( this.Alarms, null );
 
-                SetDisabledClassifiersConfig( lConfigData.DisabledClassifiers );
+                SetDisabledClassifiersConfig( lConfigData.DisabledClassifiers ?? mDisabledClassifiers );
                 RaiseDisabledClassifiersChanged();
 
                 // Subscribed only after the first full load, so incremental changes are never
@@ -213,10 +218,13 @@ namespace jaltaRen.Monitoring.ServerAgent.Alarms
         {
             // Changed alarms are removed and then appended, which replaces entries with matching
             // Ids and adds new ones; an alarm both changed and deleted ends up present.
-            mConfiguredAlarms.RemoveAll( aConfig => aDeletedAlarms.Contains( aConfig.Id ) || aChangedAlarms.Any( aChangedAlarm => aConfig.Id == aChangedAlarm.Id ) );
-            mConfiguredAlarms.AddRange( aChangedAlarms );
-            // Rewrites the whole merged list to the cache, not just the changes.
-            SetAlarmConfig( mConfiguredAlarms );
+            lock( mAlarmsLock )
+            {
+                mConfiguredAlarms.RemoveAll( aConfig => aDeletedAlarms.Contains( aConfig.Id ) || aChangedAlarms.Any( aChangedAlarm => aConfig.Id == aChangedAlarm.Id ) );
+                mConfiguredAlarms.AddRange( aChangedAlarms );
+                // Rewrites the whole merged list to the cache, not just the changes.
+                SetAlarmConfig( mConfiguredAlarms );
+            }
             RaiseConfigChanged( aChangedAlarms, aDeletedAlarms );
         }
     }
