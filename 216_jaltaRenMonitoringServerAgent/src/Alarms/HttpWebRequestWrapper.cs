@@ -21,7 +21,10 @@ namespace jaltaRen.Monitoring.ServerAgent.Alarms
 
         public HttpStatusCode GetStatusCode()
         {
-            return ((HttpWebResponse)HttpWebRequest.GetResponse()).StatusCode;
+            using (var response = (HttpWebResponse)HttpWebRequest.GetResponse())
+            {
+                return response.StatusCode;
+            }
         }
     }
 }
