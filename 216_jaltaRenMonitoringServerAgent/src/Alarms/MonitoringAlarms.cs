@@ -98,9 +98,9 @@ namespace jaltaRen.Monitoring.ServerAgent.Alarms
         {
             lock (cClassifierMap)
             {
-                // Keyed by classifier. If two alarm ids share an expired classifier in one pass,
-                // Add throws on the second one.
-                Dictionary<string, Guid> expired = new Dictionary<string, Guid>();
+                // Pairs of classifier and alarm id. Two alarm ids may share an expired classifier
+                // in one pass, so each pair is kept separately.
+                List<KeyValuePair<string, Guid>> expired = new List<KeyValuePair<string, Guid>>();
 
                 // Candidates are collected first and changed afterwards, so the map is not
                 // modified while its ids and classifiers are being enumerated.
@@ -111,7 +111,7 @@ namespace jaltaRen.Monitoring.ServerAgent.Alarms
                                                                                                       // even when it is stale. That keeps the expiry
                                                                                                       // message from repeating on every pass.
                                                                                                       if (cClassifierMap.GetValue(id, c).Item3 < System.DateTime.Now.Subtract(Properties.Settings.Default.AlarmTimeout) && cClassifierMap.GetValue(id, c).Item1 != 0)
-                                                                                                          expired.Add(c, id);
+                                                                                                          expired.Add(new KeyValuePair<string, Guid>(c, id));
                                                                                                   }));
 
                 expired.ForEach(e =>
