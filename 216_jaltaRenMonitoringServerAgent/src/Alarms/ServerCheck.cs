@@ -17,7 +17,7 @@ namespace jaltaRen.Monitoring.ServerAgent.Alarms
                 string installKeyValue = string.Empty;
                 try
                 {
-                    RegistryKey compRegKey = jaltaRen.Framework.Common.Registry.RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Enterprise");
+                    using (RegistryKey compRegKey = jaltaRen.Framework.Common.Registry.RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Enterprise"))
                     if (compRegKey != null)
                     {
                         installKeyValue = (string)compRegKey.GetValue("Installed", null);
