@@ -83,8 +83,8 @@ namespace jaltaRen.Monitoring.ServerAgent.Counters
 
         private float GetSqlDriveUsage()
         {
-            string dataSource = new SqlConnectionStringBuilder(BAL.Settings.Server.ConnectionString).DataSource.Split(new[]{"\\"}, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault();
-            if(dataSource == Environment.MachineName || dataSource == ".")
+            string dataSource = new SqlConnectionStringBuilder(BAL.Settings.Server.ConnectionString).DataSource.Split(new[]{"\\", ","}, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault();
+            if(string.Equals(dataSource, Environment.MachineName, StringComparison.OrdinalIgnoreCase) || dataSource == "." || string.Equals(dataSource, "localhost", StringComparison.OrdinalIgnoreCase))
             {
                 try
                 {
