@@ -80,6 +80,10 @@ namespace jaltaRen.Monitoring.ServerAgent.Counters
                     // earlier time.
                     UpdateDerivivedCounters( UpdateTimestamp(), lProcesses );
                     AddNewProcesses( lProcesses );
+                    foreach( Process lProcess in lProcesses.Values )
+                    {
+                        lProcess.Dispose();
+                    }
                 }
             }
         }
@@ -224,6 +228,10 @@ namespace jaltaRen.Monitoring.ServerAgent.Counters
                                     ex.ToString() );
                     mRestrictedProcesses.AddUnique( lProcess.ProcessName );
                 }
+                finally
+                {
+                    lProcess.Dispose();
+                }
             }
             // ToDictionary throws on a duplicate Id, and the process list is taken a second time
             // here, so it can differ from the one just probed.
@@ -233,7 +241,13 @@ namespace jaltaRen.Monitoring.ServerAgent.Counters
         {
             // Names in the first list must match exactly; names in the second list are matched as
             // prefixes, so any process whose name starts with one of them is excluded.
-            return Process.GetProcesses().Where( aProcess => !mRestrictedProcesses.Contains( aProcess.ProcessName ) && !mRestrictedPartialNameProcesses.Any( p => aProcess.ProcessName.StartsWith( p ) ) ).ToList();
+            Process[] lAllProcesses = Process.GetProcesses();
+            List<Process> lKept = lAllProcesses.Where( aProcess => !mRestrictedProcesses.Contains( aProcess.ProcessName ) && !mRestrictedPartialNameProcesses.Any( p => aProcess.ProcessName.StartsWith( p ) ) ).ToList();
+            foreach( Process lExcluded in lAllProcesses.Except( lKept ) )
+            {
+                lExcluded.Dispose();
+            }
+            return lKept;
         }
     }
 }
