@@ -104,7 +104,10 @@ namespace jaltaRen.Monitoring.ServerAgent
 
 		private void OnWindowClosed ( object sender, EventArgs e )
 		{
+			mServiceCheckTimer.Stop ();
+			mServiceCheckTimer.Dispose ();
 			mServiceMonitorClient?.Dispose ();
+			mAlarmClient?.Dispose ();
 		}
 
 		private void OnServiceConnectClick ( object aSender, RoutedEventArgs aArgs )
@@ -223,11 +226,14 @@ namespace jaltaRen.Monitoring.ServerAgent
 		{
 			foreach ( var lMonitoredRow in mMonitoredServices )
 			{
-				using ( var lController = new ServiceController ( lMonitoredRow.ServiceName ) )
+				TryLogAction ( () =>
 				{
-					ServiceUtil.KillProcess ( lController );
-					UpdateServiceStatus ( lMonitoredRow, lController );
-				}
+					using ( var lController = new ServiceController ( lMonitoredRow.ServiceName ) )
+					{
+						ServiceUtil.KillProcess ( lController );
+						UpdateServiceStatus ( lMonitoredRow, lController );
+					}
+				} );
 			}
 		}
 
@@ -331,7 +337,7 @@ namespace jaltaRen.Monitoring.ServerAgent
 
 		private void OnSetValueClick ( object aSender, RoutedEventArgs aArgs )
 		{
-			mAlarmClient.PostAlarmData ( new[]
+			TryLogAction ( () => mAlarmClient.PostAlarmData ( new[]
 			{
 				new PostAlarmDataRequest (
 					Guid.Parse ( mAlarmIdTextBox.Text ),
@@ -339,7 +345,7 @@ namespace jaltaRen.Monitoring.ServerAgent
 					double.Parse ( mValueTextBox.Text ),
 					mAdditionalDetails.Text
 				)
-			} );
+			} ) );
 		}
 
 		private void OnAlarmDisconnectClick ( object aSender, RoutedEventArgs aE )
