@@ -160,6 +160,7 @@ namespace jaltaRen.Monitoring.ServerAgent
             catch (Exception e)
             {
                 Log(Level.Error, "Install failed:  {0}", e);
+                throw;
             }
         }
         
@@ -182,6 +183,7 @@ namespace jaltaRen.Monitoring.ServerAgent
             catch (Exception e)
             {
                 Log(Level.Error, "Uninstall failed:  {0}", e);
+                throw;
             }
         }
 
