@@ -30,7 +30,8 @@ namespace jaltaRen.CCS.Data.BusinessObjects
             foreach (ConfigurationData.tblScheduleBusinessHoursRow dayRow in (SchedulingData.Instance.ConfigurationData.tblScheduleBusinessHours.Select("ScheduleID = '" + scheduleId + "'") as ConfigurationData.tblScheduleBusinessHoursRow[]))
             {
                 BusinessHour newBusinessHour = new BusinessHour(dayRow);
-                m_businessHours.Add(newBusinessHour, newBusinessHour);
+                if (!m_businessHours.ContainsKey(newBusinessHour))
+                    m_businessHours.Add(newBusinessHour, newBusinessHour);
             }
         }
 
