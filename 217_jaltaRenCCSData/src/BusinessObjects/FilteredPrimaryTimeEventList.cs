@@ -691,6 +691,7 @@ namespace jaltaRen.CCS.Data.BusinessObjects
         #region Dispose()
         public void Dispose()
         {
+            SchedulingData.Instance.PrimaryTimeEventList.ListChanged -= new ListChangedEventHandler(m_sourcePrimaryTimeEventList_ListChanged);
             if (Disposed != null)
             {
                 Disposed(this, EventArgs.Empty);
