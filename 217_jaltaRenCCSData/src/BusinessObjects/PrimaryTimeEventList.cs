@@ -488,10 +488,20 @@ namespace jaltaRen.CCS.Data.BusinessObjects
         #region IDisposable Members
 
         /// <summary>
-        /// Only raises Disposed. The DataTable handlers stay attached.
+        /// Detaches the DataTable handlers and raises Disposed.
         /// </summary>
         public void Dispose()
         {
+            m_listDataSource.RowChanging -= new DataRowChangeEventHandler(m_listDataSource_RowChanging);
+            m_listDataSource.RowChanged -= new DataRowChangeEventHandler(m_listDataSource_RowChanged);
+
+            if(m_embeddedListDataSource != null)
+            {
+                m_embeddedListDataSource.RowChanging -= new DataRowChangeEventHandler(m_embeddedListDataSource_RowChanging);
+                m_embeddedListDataSource.RowChanged -= new DataRowChangeEventHandler(m_embeddedListDataSource_RowChanged);
+                m_embeddedListDataSource.RowDeleted -= new DataRowChangeEventHandler(m_embeddedListDataSource_RowChanged);
+            }
+
             if(Disposed != null)
             {
                 Disposed(this, EventArgs.Empty);
