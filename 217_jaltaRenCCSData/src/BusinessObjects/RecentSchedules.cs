@@ -197,6 +197,8 @@ namespace jaltaRen.CCS.Data.BusinessObjects
                 int index = m_positionIndex[item.ScheduleID];
                 m_recentSchedules.RemoveAt(index);
             }
+            if (m_recentSchedules.Count >= c_maxItems)
+                m_recentSchedules.RemoveAt(m_recentSchedules.Count - 1);
             m_recentSchedules.Add(item);
             rebuildIndexes();
             OnListChanged(new ListChangedEventArgs(ListChangedType.ItemAdded, m_recentSchedules.Count - 1));
