@@ -147,9 +147,11 @@ namespace jaltaRen.CCS.Data.BusinessObjects
                     }
                     break;
                 default:
+                    if (scheduleRow.RowState == DataRowState.Deleted || scheduleRow.RowState == DataRowState.Detached)
+                        break;
                     foreach (var o in this)
                     {
-                        if (o.ScheduleID == scheduleRow.ScheduleID)
+                        if (o.IsValid && o.ScheduleID == scheduleRow.ScheduleID)
                         {
                             newSchedule = o;
                             break;
