@@ -122,9 +122,10 @@ namespace jaltaRen.CCS.Data.BusinessObjects
         {
             get
             {
-                // No null check is made, so an unknown time off type throws here, while
+                // An unknown time off type yields an empty name, while
                 // PaidDuration treats it as unpaid.
-                return SchedulingData.Instance.ConfigurationData.tblTimeOffType.FindByTimeOffTypeID(this.EventTypeID).DisplayName;
+                ConfigurationData.tblTimeOffTypeRow timeOffType = SchedulingData.Instance.ConfigurationData.tblTimeOffType.FindByTimeOffTypeID(this.EventTypeID);
+                return timeOffType != null ? timeOffType.DisplayName : string.Empty;
             }
         }
 
