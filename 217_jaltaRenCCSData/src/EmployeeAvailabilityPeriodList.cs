@@ -192,10 +192,11 @@ namespace jaltaRen.CCS.Data
         public void Remove(EmployeeAvailabilityPeriod value)
         {
             int index = IndexOf(value);
-            // The event is raised before removal, so handlers can still reach the item at that
-            // index; an absent item yields index -1.
-            OnListChanged(new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
-            m_employeeAvailabilityRequestPeriod.Remove(value);
+            // The event is raised after removal, as in RemoveAt; an absent item raises no event.
+            if (index >= 0)
+            {
+                RemoveAt(index);
+            }
         }
 
         void IList.Remove(object value)
@@ -205,7 +206,7 @@ namespace jaltaRen.CCS.Data
 
         public void RemoveAt(int index)
         {
-            // Unlike Remove, the item is already gone when handlers run.
+            // The item is already gone when handlers run.
             m_employeeAvailabilityRequestPeriod.RemoveAt(index);
             OnListChanged(new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
         }
