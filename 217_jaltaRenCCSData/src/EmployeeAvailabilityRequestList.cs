@@ -43,7 +43,7 @@ namespace jaltaRen.CCS.Data
 		}
 		public bool AllowNew
 		{
-			get { return true; }
+			get { return false; }
 		}
 		public bool AllowRemove
 		{
@@ -141,13 +141,13 @@ namespace jaltaRen.CCS.Data
 
 		#region IList/IList<EmployeeAvailabilityRequest>
 		/// <summary>
-		/// Throws ArgumentException from the index when the EmployeeID is already present, after
-		/// the item has already been appended to the positional list.
+		/// Throws ArgumentException from the index when the EmployeeID is already present, before
+		/// the item is appended to the positional list.
 		/// </summary>
 		public int Add(T value)
 		{
-			this.m_employeeAvailabilityRequest.Add(value);
 			this.m_indexedEmployeeAvailabilityRequestList.Add(((EmployeeAvailabilityRequest)(object)value).EmployeeID, value);
+			this.m_employeeAvailabilityRequest.Add(value);
 
 			int employeeAvailabilityRequestIndex = m_employeeAvailabilityRequest.Count - 1;
       // The returned index is the last position because the item was appended.
@@ -189,13 +189,21 @@ namespace jaltaRen.CCS.Data
 		int IList.IndexOf(object value)
 		{	return IndexOf((T)value);	}
 		/// <summary>
-		/// Like Add, a duplicate EmployeeID throws from the index after the positional insert has
-		/// been made.
+		/// Like Add, a duplicate EmployeeID throws from the index and the positional insert is
+		/// undone.
 		/// </summary>
 		public void Insert(int index, T value)
 		{
 			this.m_employeeAvailabilityRequest.Insert(index, value);
-			this.m_indexedEmployeeAvailabilityRequestList.Add(((EmployeeAvailabilityRequest)(object)value).EmployeeID, value);
+			try
+			{
+				this.m_indexedEmployeeAvailabilityRequestList.Add(((EmployeeAvailabilityRequest)(object)value).EmployeeID, value);
+			}
+			catch
+			{
+				this.m_employeeAvailabilityRequest.RemoveAt(index);
+				throw;
+			}
 			this.OnListChanged(new ListChangedEventArgs(ListChangedType.ItemAdded, index));
 			((EmployeeAvailabilityRequest)(object)value).ItemChanged += new System.EventHandler(this.itemChanged);
 		}
@@ -210,15 +218,17 @@ namespace jaltaRen.CCS.Data
 			get { return false; }
 		}
 		/// <summary>
-		/// ItemDeleted is raised before the item is removed, carrying the index it held; for an
-		/// item not in the list the index is -1.
+		/// ItemDeleted is raised after the item is removed, carrying the index it held; an item
+		/// not in the list is ignored, so the index entry of another request is kept.
 		/// </summary>
 		public void Remove(T value)
 		{
 			int index = IndexOf(value);
-      this.OnListChanged(new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
-			this.m_employeeAvailabilityRequest.Remove(value);
+			if (index < 0)
+				return;
+			this.m_employeeAvailabilityRequest.RemoveAt(index);
 			this.m_indexedEmployeeAvailabilityRequestList.Remove(((EmployeeAvailabilityRequest)(object)value).EmployeeID);
+			this.OnListChanged(new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
 
 			((EmployeeAvailabilityRequest)(object)value).ItemChanged -= new System.EventHandler(this.itemChanged);
 		}
@@ -230,10 +240,10 @@ namespace jaltaRen.CCS.Data
 		/// </summary>
 		public void RemoveAt(int index)
 		{
-			this.OnListChanged(new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
 			EmployeeAvailabilityRequest employeeAvailabilityRequest = (EmployeeAvailabilityRequest)(object)this.m_employeeAvailabilityRequest[index];
 			this.m_employeeAvailabilityRequest.RemoveAt(index);
 			this.m_indexedEmployeeAvailabilityRequestList.Remove(employeeAvailabilityRequest.EmployeeID);
+			this.OnListChanged(new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
 
 			employeeAvailabilityRequest.ItemChanged -= new System.EventHandler(this.itemChanged);
 		}
@@ -241,10 +251,26 @@ namespace jaltaRen.CCS.Data
 		{
 			get 
 			{ return this.m_employeeAvailabilityRequest[index]; }
-			// The index dictionary is not updated here, so it keeps the replaced item under its
-			// EmployeeID and has no entry for the new one.
+			// The index dictionary is updated here, replacing the old item's EmployeeID entry with
+			// one for the new item.
 			set
 			{
+				T oldValue = this.m_employeeAvailabilityRequest[index];
+				if (oldValue != null)
+				{ this.m_indexedEmployeeAvailabilityRequestList.Remove(((EmployeeAvailabilityRequest)(object)oldValue).EmployeeID); }
+				if (value != null)
+				{
+					try
+					{
+						this.m_indexedEmployeeAvailabilityRequestList.Add(((EmployeeAvailabilityRequest)(object)value).EmployeeID, value);
+					}
+					catch
+					{
+						if (oldValue != null)
+						{ this.m_indexedEmployeeAvailabilityRequestList[((EmployeeAvailabilityRequest)(object)oldValue).EmployeeID] = oldValue; }
+						throw;
+					}
+				}
 				if ((EmployeeAvailabilityRequest)(object)this.m_employeeAvailabilityRequest[index] != null)
 				{((EmployeeAvailabilityRequest)(object)this.m_employeeAvailabilityRequest[index]).ItemChanged -= new System.EventHandler(this.itemChanged);	}
 				this.m_employeeAvailabilityRequest[index] = value;
@@ -270,7 +296,7 @@ namespace jaltaRen.CCS.Data
 			}
 		}
 		void ICollection.CopyTo(System.Array array, int index)
-		{	CopyTo((T[])(object)array, index); }
+		{	((ICollection)this.m_employeeAvailabilityRequest).CopyTo(array, index); }
 		public int Count
 		{
 			get { return this.m_employeeAvailabilityRequest.Count; }
