@@ -194,6 +194,7 @@ namespace jaltaRen.CCS.Data
                     //if either of these two properties have changed,
                     //we need to also recalculate based on these
                     {
+                        origStartDateTime = origStartDateTime.Date;
                         while (((int)origStartDateTime.DayOfWeek) != scheduleRow.FirstDayOfScheduleWeek)
                             origStartDateTime = origStartDateTime.AddDays(-1);
 
