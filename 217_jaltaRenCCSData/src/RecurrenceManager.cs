@@ -1445,7 +1445,10 @@ namespace jaltaRen.CCS.Data
             }
 
             // if this shift is pending add or changes from different client then cannot proceed with recurrence changes => WFM-2400
-            if (pendingChangeConflictDetected(selectedEmbeddedTimeEvents[0].tblShiftTimeEventRow.tblPrimaryTimeEventRow))
+            if (selectedEmbeddedTimeEvents.Length != 0 &&
+                !selectedEmbeddedTimeEvents[0].tblShiftTimeEventRow.tblPrimaryTimeEventRow.IsRecurrenceIDNull() &&
+                selectedEmbeddedTimeEvents[0].tblShiftTimeEventRow.tblPrimaryTimeEventRow.RecurrenceID != Guid.Empty &&
+                pendingChangeConflictDetected(selectedEmbeddedTimeEvents[0].tblShiftTimeEventRow.tblPrimaryTimeEventRow))
             {
                 return false;
             }
@@ -1574,7 +1577,10 @@ namespace jaltaRen.CCS.Data
             }
 
             // if this shift is pending add or changes from different client then cannot proceed with recurrence changes => WFM-2400
-            if (pendingChangeConflictDetected(selectedEmbeddedTimeEvents[0].tblShiftTimeEventRow.tblPrimaryTimeEventRow))
+            if (selectedEmbeddedTimeEvents.Length != 0 &&
+                !selectedEmbeddedTimeEvents[0].tblShiftTimeEventRow.tblPrimaryTimeEventRow.IsRecurrenceIDNull() &&
+                selectedEmbeddedTimeEvents[0].tblShiftTimeEventRow.tblPrimaryTimeEventRow.RecurrenceID != Guid.Empty &&
+                pendingChangeConflictDetected(selectedEmbeddedTimeEvents[0].tblShiftTimeEventRow.tblPrimaryTimeEventRow))
             {
                 return false;
             }
