@@ -213,7 +213,7 @@ namespace jaltaRen.CCS.Data
                     cmd.Parameters[19].Value = recurrenceRow.IsYearlyEveryNthYearNull() ? (object)DBNull.Value : (object)recurrenceRow.YearlyEveryNthYear;
                     cmd.Parameters[20].Value = recurrenceRow.IsYearlyDayMonthNull() ? (object)DBNull.Value : (object)recurrenceRow.YearlyDayMonth;
                     cmd.Parameters[21].Value = recurrenceRow.IsYearlyDayNull() ? (object)DBNull.Value : (object)recurrenceRow.YearlyDay;
-                    cmd.Parameters[22].Value = recurrenceRow.IsYearlyDayOfWeekNull() ? (object)DBNull.Value : (object)recurrenceRow.YearlyDayOfWeekMonth;
+                    cmd.Parameters[22].Value = recurrenceRow.IsYearlyDayOfWeekMonthNull() ? (object)DBNull.Value : (object)recurrenceRow.YearlyDayOfWeekMonth;
                     cmd.Parameters[23].Value = recurrenceRow.IsYearlyNthOccurrenceNull() ? (object)DBNull.Value : (object)recurrenceRow.YearlyNthOccurrence;
                     cmd.Parameters[24].Value = recurrenceRow.IsYearlyDayOfWeekNull() ? (object)DBNull.Value : (object)recurrenceRow.YearlyDayOfWeek;
                     cmd.Parameters[25].Value = recurrenceRow.IsYearlyDayOccurrenceNull() ? (object)DBNull.Value : (object)recurrenceRow.YearlyDayOccurrence;
