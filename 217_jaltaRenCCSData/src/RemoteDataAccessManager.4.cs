@@ -59,7 +59,7 @@ namespace jaltaRen.CCS.Data
 			}
 
 
-			SchedulingData.Instance.ConfigurationData.tblEmployeeTimeOffTypeRelation.AcceptChanges();
+			SchedulingData.Instance.ConfigurationData.tblEmployeeShiftTypeRelation.AcceptChanges();
 		}
 
 
