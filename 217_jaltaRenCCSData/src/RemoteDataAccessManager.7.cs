@@ -186,7 +186,7 @@ namespace jaltaRen.CCS.Data
                 tempTable.Rows.Add(m_loggedInEmployeeID, Preference.Preferences_CopyPasteScheduleTextfieldColumns, 63);
 
             if (SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Preferences_BeginColumn) == null)
-                tempTable.Rows.Add(m_loggedInEmployeeID, Preference.Preferences_BeginColumn, string.Empty);
+                tempTable.Rows.Add(m_loggedInEmployeeID, Preference.Preferences_BeginColumn, true);
 
             if (SchedulingData.Instance.ConfigurationData.tblPreference.FindByPreferenceID((short)Preference.Preferences_EndColumn) == null)
                 tempTable.Rows.Add(m_loggedInEmployeeID, Preference.Preferences_EndColumn, true);
