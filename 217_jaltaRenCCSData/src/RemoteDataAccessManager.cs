@@ -17,6 +17,7 @@ namespace jaltaRen.CCS.Data
         #endregion
         #region DataMembers
         private static string m_connectionString;
+        private static readonly object m_testConnectionLock = new object();
         #endregion DataMembers
 
         #region API - SqlCommand Creation
@@ -130,7 +131,7 @@ namespace jaltaRen.CCS.Data
             get { return m_testConnectionIntermittently; }
             set
             {
-                lock ((object)m_testConnectionIntermittently)
+                lock (m_testConnectionLock)
                 {
                     m_testConnectionIntermittently = value;
                     // At most one poller is ever created. Later sets to true or false only resume
@@ -501,7 +502,7 @@ namespace jaltaRen.CCS.Data
                    row.IsYearlyEveryNthYearNull()?DBNull.Value:(object)row.YearlyEveryNthYear,
                    row.IsYearlyDayMonthNull()?DBNull.Value:(object)row.YearlyDayMonth,
                    row.IsYearlyDayNull()?DBNull.Value:(object)row.YearlyDay,
-                   row.IsYearlyDayOfWeekNull()?DBNull.Value:(object)row.YearlyDayOfWeekMonth,
+                   row.IsYearlyDayOfWeekMonthNull()?DBNull.Value:(object)row.YearlyDayOfWeekMonth,
                    row.IsYearlyNthOccurrenceNull()?DBNull.Value:(object)row.YearlyNthOccurrence,
                    row.IsYearlyDayOfWeekNull()?DBNull.Value:(object)row.YearlyDayOfWeek,
                    row.IsYearlyDayOccurrenceNull()?DBNull.Value:(object)row.YearlyDayOccurrence,
@@ -683,11 +684,11 @@ namespace jaltaRen.CCS.Data
                     // BidStatus is sent as TinyInt, so values outside 0 to 255 cannot be passed to
                     // the procedure.
                     cmd.Parameters[10].Value = shiftRow.BidStatus;
-                    // The row is accepted before the procedure runs, so if ExecuteNonQuery fails
-                    // the in-memory row already counts as saved and is no longer Modified.
+                    // The row is accepted only after the procedure runs, so if ExecuteNonQuery
+                    // fails the in-memory row stays Modified.
+                    cmd.ExecuteNonQuery();
                     if (shiftRow.RowState != DataRowState.Unchanged)
                         shiftRow.AcceptChanges();
-                    cmd.ExecuteNonQuery();
                 }
             }
         }
