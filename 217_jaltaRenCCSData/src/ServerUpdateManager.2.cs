@@ -133,9 +133,12 @@ namespace jaltaRen.CCS.Data
             
 			// Updates broadcast by other clients but not yet applied here are compared with this
 			// update to flag conflicting operations.
-			foreach(DataUpdate item in m_serverUpdateQueue)
+			lock (m_serverUpdateQueue)
 			{
-				m_currentUpdate.MarkConflicts(item);
+				foreach(DataUpdate item in m_serverUpdateQueue)
+				{
+					m_currentUpdate.MarkConflicts(item);
+				}
 			}
 
 			if (m_currentUpdate.UpdateType == DataUpdateType.EmployeePortal && hasEmployeePortalConflict(m_currentUpdate as DataRowUpdate))
@@ -540,6 +543,10 @@ namespace jaltaRen.CCS.Data
 		            {
 		                Logger.Log(Level.Error, new Token("HandledEx"), "Exception is from ServerUpdateManager.sendToDatabase() line 1135\n" + ex.Message, ex);
                         return false;
+		            }
+		            finally
+		            {
+		                m_bulkTransactions = null;
 		            }
 
 				    // Marks local rows as saved, so HasChanges reports only leftovers below.
