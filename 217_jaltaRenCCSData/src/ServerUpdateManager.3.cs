@@ -505,6 +505,7 @@ namespace jaltaRen.CCS.Data
                         {
                             DataRowKey childKey = new DataRowKey(new object[] { primaryOP.TimeEventID, SchedulingData.Instance.TimeEventData.tblShiftTimeEvent.TableName });
                             m_deletedDataRowLookup[childKey].RejectChanges();
+                            m_deletedDataRowLookup.Remove(childKey);
                         }
                     }
                 }
@@ -786,6 +787,7 @@ namespace jaltaRen.CCS.Data
 
                 // Commit new data to the database
                 RemoteDataAccessManager.DeleteDatabaseRow(recRow);
+                recRow.AcceptChanges();
             }
         }
 
