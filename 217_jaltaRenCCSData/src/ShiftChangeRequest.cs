@@ -54,7 +54,7 @@ namespace jaltaRen.CCS.Data
 
 		public bool AllowNew
 		{
-			get { return true; }
+			get { return false; }
 		}
 
 		public bool AllowRemove
@@ -115,8 +115,8 @@ namespace jaltaRen.CCS.Data
 		}
 
 		/// <summary>
-		/// AllowNew reports true, yet AddNew is unsupported, so a grid that tries to add a row
-		/// through binding gets NotSupportedException.
+		/// AddNew is unsupported, so AllowNew reports false and a bound grid does not offer a
+		/// new row.
 		/// </summary>
 		object IBindingList.AddNew()
 		{
@@ -255,13 +255,15 @@ namespace jaltaRen.CCS.Data
 		public void Remove(T value)
 		{
 			int index = this.IndexOf(value);
-			// ItemDeleted is raised before removal, with the index of the item still in place; if
-			// the value is absent the index is -1.
-			this.OnListChanged(new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
-			m_shiftChangeRequestList.Remove(value);
+			// ItemDeleted is raised after removal, with the index the item had; an absent value
+			// is ignored.
+			if(index < 0)
+				return;
+			m_shiftChangeRequestList.RemoveAt(index);
             m_indexedshiftChangeRequestList.Remove(value.TimeEventID);
 
             value.ItemChanged -= new EventHandler(itemChanged);
+			this.OnListChanged(new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
 		}
 
 		void IList.Remove(Object value)
@@ -271,12 +273,12 @@ namespace jaltaRen.CCS.Data
 
 		public void RemoveAt(int index)
 		{
-			this.OnListChanged(new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
             T value = m_shiftChangeRequestList[index];
             m_shiftChangeRequestList.RemoveAt(index);
             m_indexedshiftChangeRequestList.Remove(((T)value).TimeEventID);
 
             value.ItemChanged -= new EventHandler(itemChanged);
+			this.OnListChanged(new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
 		}
 
 		public T this[int index]
@@ -287,15 +289,21 @@ namespace jaltaRen.CCS.Data
 			}
 			set
             {
-                // The indexer setter rewires item events but does not update the dictionary, so
-                // FindByTimeEventID and Contains keep the old item.
+                // The indexer setter rewires item events and moves the dictionary entry to the
+                // new item.
                 if(m_shiftChangeRequestList[index] != null)
+                {
                     m_shiftChangeRequestList[index].ItemChanged -= new EventHandler(itemChanged);
+                    m_indexedshiftChangeRequestList.Remove(m_shiftChangeRequestList[index].TimeEventID);
+                }
 
                 m_shiftChangeRequestList[index] = value;
 
                 if(m_shiftChangeRequestList[index] != null)
+                {
                     m_shiftChangeRequestList[index].ItemChanged += new EventHandler(itemChanged);
+                    m_indexedshiftChangeRequestList[value.TimeEventID] = value;
+                }
 
 				OnListChanged(new ListChangedEventArgs(ListChangedType.ItemChanged, index));
             }
@@ -328,7 +336,7 @@ namespace jaltaRen.CCS.Data
 
 		void ICollection.CopyTo(Array array, int index)
 		{
-			this.CopyTo((T[])array, index);
+			((ICollection)m_shiftChangeRequestList).CopyTo(array, index);
 		}
 
 		public int Count
@@ -624,12 +632,11 @@ namespace jaltaRen.CCS.Data
         {
             get
             {
-                // Unlike the other bid fields, bEmployeeID is read without a null check, so it
-                // throws when the column is null.
+                // Like the other bid fields, a null bEmployeeID is returned as Guid.Empty.
                 if (m_shiftBulletinBoardRow.RowState == DataRowState.Deleted)
-                    return (Guid)m_shiftBulletinBoardRow["bEmployeeID", DataRowVersion.Original];
+                    return m_shiftBulletinBoardRow.IsNull(m_shiftBulletinBoardRow.Table.Columns["bEmployeeID"], DataRowVersion.Original) ? Guid.Empty : (Guid)m_shiftBulletinBoardRow["bEmployeeID", DataRowVersion.Original];
                 else
-                    return m_shiftBulletinBoardRow.bEmployeeID;
+                    return m_shiftBulletinBoardRow.IsbEmployeeIDNull() ? Guid.Empty : m_shiftBulletinBoardRow.bEmployeeID;
             }
         }
 
@@ -670,11 +677,12 @@ namespace jaltaRen.CCS.Data
 
         private void shiftBulletinBoardRowChanged(Object sender, DataRowChangeEventArgs e)
         {
-            // Once the row is detached this request unsubscribes from the table; the event being
-            // handled is still processed below.
+            // Once the row is detached this request unsubscribes from the table and ignores the
+            // event being handled.
             if(m_shiftBulletinBoardRow.RowState == DataRowState.Detached)
             {
                 m_shiftBulletinBoardRow.Table.RowChanged -= new DataRowChangeEventHandler(shiftBulletinBoardRowChanged);
+                return;
             }
             
             if(e.Action == DataRowAction.Change)
@@ -682,7 +690,7 @@ namespace jaltaRen.CCS.Data
                 //when this is bound directly to the underlying data source we always have the master side as the object calling this event so update the list
                 TimeEventData.tblShiftBulletinBoardRow eventLogRow = e.Row as TimeEventData.tblShiftBulletinBoardRow;
                 // Rows from the same table but for another request are ignored here.
-                if(m_shiftBulletinBoardRow.TimeEventID == eventLogRow.TimeEventID)
+                if(this.TimeEventID == eventLogRow.TimeEventID)
                     this.OnItemChanged(e);
             }
         }
