@@ -53,6 +53,7 @@ namespace Elderix.AuthorizationServer.Repository
             new MatchedPair<string>("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/sid", "employeeRow.AssociatedIdentity as AssociatedIdentity"),
             new MatchedPair<string>("http://schemas.elderix.com/ws/2014/10/identity/claims/cloudlinkId", "employeeRow.CloudlinkId")
         };
+        private static readonly object mClaimColumnsLock = new object();
         private const string mPasswordIdentifier = "Password";
         private const string unifyPhoneEndpointPath = "/auth/realms/NGTC/protocol/openid-connect/certs";
         private const string unifyPhoneKeyContainer = "KeyContainerUP";
@@ -374,8 +375,6 @@ namespace Elderix.AuthorizationServer.Repository
         private static string BuildUserQuery(string whereClause)
         {
             var sb = new StringBuilder("SELECT ");
-            mClaimColumns.ForEach(pair => sb.AppendFormat("{0},", pair.Second));
-            sb.RemoveLast();
             sb.Append(@" FROM tblConfig_Employee as employeeRow
                 LEFT JOIN tblConfig_Attributes_User_Employee as userRow on userRow.FKEmployee = employeeRow.Pkey
                 LEFT JOIN tblConfig_Attributes_User_Preferences as prefsRow on prefsRow.FKUser = userRow.Pkey
@@ -391,10 +390,13 @@ namespace Elderix.AuthorizationServer.Repository
                     {
                         if (type.Equals((int)ServerType.CloudLinkAvaya) || type.Equals((int)ServerType.CloudLinkCisco))
                         {
-                            if (!mClaimColumns.Any(mp => mp.First == "http://schemas.elderix.com/ws/2014/10/identity/claims/serverdomain" && mp.Second == "msRow.ServerDomain"))
+                            lock (mClaimColumnsLock)
                             {
-                                mClaimColumns.Add(new MatchedPair<string>("http://schemas.elderix.com/ws/2014/10/identity/claims/serverdomain", "msRow.ServerDomain"));
-                                mClaimColumns.Add(new MatchedPair<string>("http://schemas.elderix.com/ws/2014/10/identity/claims/jwtissuer", "msRow.JwtIssuer"));
+                                if (!mClaimColumns.Any(mp => mp.First == "http://schemas.elderix.com/ws/2014/10/identity/claims/serverdomain" && mp.Second == "msRow.ServerDomain"))
+                                {
+                                    mClaimColumns.Add(new MatchedPair<string>("http://schemas.elderix.com/ws/2014/10/identity/claims/serverdomain", "msRow.ServerDomain"));
+                                    mClaimColumns.Add(new MatchedPair<string>("http://schemas.elderix.com/ws/2014/10/identity/claims/jwtissuer", "msRow.JwtIssuer"));
+                                }
                             }
                             sb.Append(@"
                                 LEFT JOIN tblConfig_Agent as agentRow on agentRow.FKEmployee = userRow.FKEmployee
@@ -409,6 +411,14 @@ namespace Elderix.AuthorizationServer.Repository
             {
                 sb.AppendFormat("WHERE {0}", whereClause);
             }
+
+            var columns = new StringBuilder();
+            lock (mClaimColumnsLock)
+            {
+                mClaimColumns.ForEach(pair => columns.AppendFormat("{0},", pair.Second));
+            }
+            columns.RemoveLast();
+            sb.Insert("SELECT ".Length, columns.ToString());
 
             return sb.ToString();
         }
@@ -559,16 +569,16 @@ namespace Elderix.AuthorizationServer.Repository
             {
                 return ConnectionUtilty.ExecuteReader(sipQuery, reader =>
                 {
-                    object[] values = null;
+                    List<object> values = null;
                     while (reader.Read())
                     {
                         if (values == null)
                         {
-                            values = new object[reader.FieldCount];
+                            values = new List<object>();
                         }
-                        reader.GetValues(values);
+                        values.Add(reader[0]);
                     }
-                    return values;
+                    return values == null ? null : values.ToArray();
                 });
             }
             catch (Exception)
@@ -607,10 +617,17 @@ namespace Elderix.AuthorizationServer.Repository
             var claims = new List<Claim>();
             ExtractClaims(userValueList, claims);
 
+            // An employee without a user attributes row has no login name, so it is no user.
+            var userName = claims.Where(claim => claim.Type == "http://schemas.elderix.com/ws/2014/10/identity/claims/username").Select(claim => claim.Value).FirstOrDefault();
+            if (userName == null)
+            {
+                return null;
+            }
+
             // Turn this array of values into a POCO with all of its claims
             dynamic user = new ExpandoObject();
             user.Id = claims.First(claim => claim.Type == "http://schemas.elderix.com/ws/2014/10/identity/claims/userid").Value;
-            user.UserName = claims.First(claim => claim.Type == "http://schemas.elderix.com/ws/2014/10/identity/claims/username").Value;
+            user.UserName = userName;
             user.Password = userValueList[mClaimColumns.FindIndex(pair => pair.First == mPasswordIdentifier)].ToString();
             user.Salt = user.Id;
             user.Claims = claims;
