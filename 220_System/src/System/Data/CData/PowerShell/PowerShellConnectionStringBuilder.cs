@@ -948,6 +948,7 @@ namespace System.Data.CData.PowerShell
 		/// </summary>
 		public override void Clear()
 		{
+			base.Clear();
 			// These values restore each property to its DefaultValue attribute. Remove() resets
 			// single fields to the same values, so all three places must change together when a
 			// default changes.
@@ -1759,11 +1760,11 @@ namespace System.Data.CData.PowerShell
 				return true;
 			}
 
-			else if (ProviderUndocumentedPropertyList.Contains(key))
+			else if (ProviderUndocumentedPropertyList.Contains(key.ToLower()))
 			{
 				// A repeated keyword overwrites the earlier value, so the last occurrence in the
 				// connection string wins.
-				this.UndocumentedProperties[key] = Convert.ToString(value);
+				this.UndocumentedProperties[key.ToLower()] = Convert.ToString(value);
 				return true;
 			}
 
