@@ -136,6 +136,17 @@ namespace Elderix.Routing.Multimedia.Ccmwa
 
         public void Stop()
         {
+            lock (mRunningLock)
+            {
+                mRunning = false;
+                foreach (var subscription in mSubscriptions)
+                {
+                    subscription.Dispose();
+                }
+
+                mSubscriptions.Clear();
+            }
+
             Logger.Log(this, Level.Debug, "Logging out bots...");
 
             // If the proxy is not connected, this returns before clearing the bot list or
@@ -454,9 +465,9 @@ namespace Elderix.Routing.Multimedia.Ccmwa
                 Logger.Log(this, Level.Info, "Attempting to connect to ccmwa [{0}]", mChatProxy.ChatProxyConfig.BaseAddress);
 
                 var success = false;
-                // This repeats until a connection passes the sanity test. Each round allows up to
-                // ConnectionAttempts tries.
-                while (!success)
+                // This repeats until a connection passes the sanity test or Stop is called. Each
+                // round allows up to ConnectionAttempts tries.
+                while (!success && mRunning)
                 {
                     if (LoopUntilConnected(ConnectionAttempts))
                     {
@@ -599,7 +610,7 @@ namespace Elderix.Routing.Multimedia.Ccmwa
             var smsMessageSubject = mChatProxy.OnSmsMessageReceived
                 .ObserveOn(System.Reactive.Concurrency.NewThreadScheduler.Default)
                 .Subscribe(smsMessage => mSmsMessageSubject.OnNext(smsMessage));
-            mSubscriptions.Add(smsMessageSubject);
+            AddSubscription(smsMessageSubject);
 
             var serverCollectionSubject = mConfigProvider.ChatMediaServers.AsCollectionObservable();
 
@@ -610,14 +621,14 @@ namespace Elderix.Routing.Multimedia.Ccmwa
                             && a.NewItems.Any(chatMediaServer => (chatMediaServer.CloudlinkEnabled == false)))
                 .SelectMany(a => a.NewItems.Cast<ChatMediaServer>())
                 .Subscribe(AddBot);
-            mSubscriptions.Add(addSubscription);
+            AddSubscription(addSubscription);
 
             var removeSubscription = serverCollectionSubject
                 .Where(a => a.Action == NotifyCollectionChangedAction.Remove
                             && a.OldItems.Any(chatMediaServer => (chatMediaServer.CloudlinkEnabled == false)))
                 .SelectMany(a => a.OldItems.Cast<ChatMediaServer>())
                 .Subscribe(RemoveBot);
-            mSubscriptions.Add(removeSubscription);
+            AddSubscription(removeSubscription);
 
             // Bots for existing entities are created after each subscription is set up. An entity
             // added in between gets a bot from both paths, and AddOrUpdate keeps the last one.
@@ -628,13 +639,13 @@ namespace Elderix.Routing.Multimedia.Ccmwa
                 .Where(a => a.Action == NotifyCollectionChangedAction.Add)
                 .SelectMany(a => a.NewItems.Cast<SmsMediaServer>())
                 .Subscribe(AddBot);
-            mSubscriptions.Add(smsMediaServerAddSubscription);
+            AddSubscription(smsMediaServerAddSubscription);
 
             var smsMediaServerRemoveSubscription = smsMediaServerCollectionSubject
                 .Where(a => a.Action == NotifyCollectionChangedAction.Remove)
                 .SelectMany(a => a.OldItems.Cast<SmsMediaServer>())
                 .Subscribe(RemoveBot);
-            mSubscriptions.Add(smsMediaServerRemoveSubscription);
+            AddSubscription(smsMediaServerRemoveSubscription);
 
             GetSmsMediaServers().ForEach(AddBot);
 
@@ -644,14 +655,14 @@ namespace Elderix.Routing.Multimedia.Ccmwa
                             && a.NewItems.Cast<ChatQueue>().Any(chatQueue => chatQueue.IsCloudlinkEnabled() == false))
                 .SelectMany(a => a.NewItems.Cast<ChatQueue>())
                 .Subscribe(AddBot);
-            mSubscriptions.Add(chatQueueAddSubscription);
+            AddSubscription(chatQueueAddSubscription);
 
             // Removals are not filtered by Cloudlink. Removing an ID that has no bot does nothing.
             var chatQueueRemoveSubscription = queueCollectionSubject
                 .Where(a => a.Action == NotifyCollectionChangedAction.Remove)
                 .SelectMany(a => a.OldItems.Cast<ChatQueue>())
                 .Subscribe(RemoveBot);
-            mSubscriptions.Add(chatQueueRemoveSubscription);
+            AddSubscription(chatQueueRemoveSubscription);
 
             GetChatQueues().ForEach(AddBot);
 
@@ -660,15 +671,34 @@ namespace Elderix.Routing.Multimedia.Ccmwa
                 .Where(a => a.Action == NotifyCollectionChangedAction.Add)
                 .SelectMany(a => a.NewItems.Cast<SMSQueue>())
                 .Subscribe(AddBot);
-            mSubscriptions.Add(smsQueueAddSubscription);
+            AddSubscription(smsQueueAddSubscription);
 
             var smsQueueRemoveSubscription = smsQueueCollectionSubject
                 .Where(a => a.Action == NotifyCollectionChangedAction.Remove)
                 .SelectMany(a => a.OldItems.Cast<SMSQueue>())
                 .Subscribe(RemoveBot);
-            mSubscriptions.Add(smsQueueRemoveSubscription);
+            AddSubscription(smsQueueRemoveSubscription);
 
             GetSmsQueues().ForEach(AddBot);
+        }
+
+        /// <summary>
+        /// Keeps the subscription for Stop to dispose, or disposes it at once when Stop has already
+        /// run while the listeners were being set up.
+        /// </summary>
+        private void AddSubscription(IDisposable subscription)
+        {
+            lock (mRunningLock)
+            {
+                if (mRunning)
+                {
+                    mSubscriptions.Add(subscription);
+                }
+                else
+                {
+                    subscription.Dispose();
+                }
+            }
         }
     }
 }
