@@ -49,6 +49,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
     {
         private readonly object mStartLock = new object();
         private bool mStarted;
+        private IDisposable mMediaServersSubscription;
 
         protected IDisposable mRingingObservable;
         protected IDisposable mCompleteObservable;
@@ -110,14 +111,10 @@ namespace Elderix.Routing.Multimedia.MediaProviders
         {
             // The handler is attached before the IsLoggedIn check, so a login that happens between
             // the two still triggers monitoring. A login event after an existing login can also
-            // call MonitorProviderManagerLoggedIn again, which adds more subscriptions.
+            // call MonitorProviderManagerLoggedIn again, which replaces the existing subscriptions.
             // InternalStart's guard keeps the connector from starting twice.
-            Authentication.Instance.LoggedIn += (sender, arg) =>
-            {
-                Logger.Log(this, Level.Info, "ChatSmsMediaProviderBase is now connected. Now monitoring for {0}MediaProviders...",
-                    mMediaType);
-                MonitorProviderManagerLoggedIn();
-            };
+            Authentication.Instance.LoggedIn -= OnLoggedIn;
+            Authentication.Instance.LoggedIn += OnLoggedIn;
             if (Authentication.Instance.IsLoggedIn)
             {
                 Logger.Log(this, Level.Info, "ChatSmsMediaProviderBase was connected to start. Now monitoring for {0}MediaProviders...",
@@ -127,6 +124,13 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             return Task.FromResult((object) null);
         }
 
+        private void OnLoggedIn(object sender, object arg)
+        {
+            Logger.Log(this, Level.Info, "ChatSmsMediaProviderBase is now connected. Now monitoring for {0}MediaProviders...",
+                mMediaType);
+            MonitorProviderManagerLoggedIn();
+        }
+
 
         public override void Stop()
         {
@@ -134,10 +138,17 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             // Ringing is unsubscribed before the connector stops, so no new routing starts during
             // shutdown. The completion subscription is disposed last, so completions can still be
             // handled while the connector stops.
+            Authentication.Instance.LoggedIn -= OnLoggedIn;
+            mMediaServersSubscription?.Dispose();
             mRingingObservable?.Dispose();
             mCcmwaConnector.Stop();
             mAlarmMonitor?.Stop();
             mCompleteObservable?.Dispose();
+            // Cleared last, so the next Start subscribes and starts the connector again.
+            lock (mStartLock)
+            {
+                mStarted = false;
+            }
         }
 
         public override bool CanShutdown
@@ -418,9 +429,10 @@ namespace Elderix.Routing.Multimedia.MediaProviders
         {
             // Chat starts only for servers without Cloudlink enabled. The alarm monitor starts
             // only when licensed and configured for Cloudlink.
+            mMediaServersSubscription?.Dispose();
             if (mMediaType == MediaType.Chat)
             {
-                mConfigProvider.ChatMediaServers.AsCollectionObservable()
+                mMediaServersSubscription = mConfigProvider.ChatMediaServers.AsCollectionObservable()
                     .Where(args => args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add &&
                         args.NewItems.Any(
                             chatMediaServer =>
@@ -444,7 +456,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             }
             else if (mMediaType == MediaType.SMS)
             {
-                mConfigProvider.SmsMediaServers.AsCollectionObservable()
+                mMediaServersSubscription = mConfigProvider.SmsMediaServers.AsCollectionObservable()
                     .Where(args => args.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add)
                     .Subscribe(c => Task.Factory.StartNew(StartSms));
                 if (mConfigProvider.SmsMediaServers.Query(c => c.Any()))
@@ -469,9 +481,9 @@ namespace Elderix.Routing.Multimedia.MediaProviders
         {
             try
             {
-                // The lock and flag make the connector subscription and Start happen only once for
-                // each instance. The flag is set before the calls that can throw, so a failed
-                // start is not retried.
+                // The lock and flag make the connector subscription and Start happen only once
+                // until Stop clears the flag. The flag is set before the calls that can throw, so
+                // a failed start is not retried.
                 lock (mStartLock)
                 {
                     if (mStarted) return;
