@@ -276,6 +276,10 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                         this.RunInqueueWorkflow(mediaRecord, queueId.Value);
                     }
                 }
+                catch (MediaProviderInvalidDestinationException)
+                {
+                    throw;
+                }
                 catch (Exception e)
                 {
                     Logger.Log(this, e);
@@ -307,8 +311,8 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                 var botId = GetBotIdFromMediaRecord(mediaRecord);
                 var room = mediaRecord.GetVariableData<string>(ChatVariableConstants.Room);
 
-                // Variables are substituted before the empty checks, but the check below tests the
-                // raw data, not the substituted and trimmed message.
+                // Variables are substituted before the empty checks, and the check below tests the
+                // substituted and trimmed message.
                 message = mediaRecord.UpdateMessageWithVariableSubstitution(message).Trim();
 
                 if (string.IsNullOrEmpty(room))
@@ -319,7 +323,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
 
                 // Sending nothing is a warning, not a failure, and it skips the conversation
                 // check.
-                if (string.IsNullOrEmpty(data))
+                if (string.IsNullOrEmpty(message))
                 {
                     Logger.Log(this, Level.Warn, "No data given on send activity.");
                     return;
