@@ -207,18 +207,20 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                                 clonedMediaRecord.GetVariableData<string>(SystemVariableConstants.TicketId),
                                 clonedMediaRecord.GetVariableData<string>(SystemVariableConstants.Subject));
 
-                            // Unlike the single-queue check, this one tests queueId.Value, which
-                            // on this branch is always Guid.Empty, not the clone's target queue
-                            // kvp.Value. A throw here happens after the first queue's workflow has
-                            // already been started, so earlier clones have run but later ones will
-                            // not.
-                            if (!Settings.Default.EmailWorkflowHandler_AllowSameDestinationAsOriginator && CheckDestinationSameAsOriginator(mediaRecord, queueId.Value))
+                            // Like the single-queue check, this one tests the clone's target queue
+                            // kvp.Value. The failure is kept rather than thrown straight away, so
+                            // the remaining clones still get their workflow.
+                            if (!Settings.Default.EmailWorkflowHandler_AllowSameDestinationAsOriginator && CheckDestinationSameAsOriginator(mediaRecord, kvp.Value))
                             {
                                 this.ConversationLog(Level.Info, mediaRecord, "Destination is the same as the Queue that is sending email - marking conversation as No Reply!");
                                 var ssf = new SearchStorageSetFolder(conversationId, FolderNames.FolderName_IngressClosed);
                                 mServiceBus.Publish(ssf);
-                                throw new MediaProviderFailureException(
-                                    string.Format("Cannot transfer to the same Queue as email sender. No Inqueue workflow will be run! Destination: {0}", destinationList));
+                                if (exceptionThrown == null)
+                                {
+                                    exceptionThrown = new MediaProviderFailureException(
+                                        string.Format("Cannot transfer to the same Queue as email sender. No Inqueue workflow will be run! Destination: {0}", destinationList));
+                                }
+                                continue;
                             }
 
 	                        // upsert the contact/conversation/case for the split clone
