@@ -78,6 +78,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
         async Task OutboundLoopAsync(CancellationToken token)
         {
             var workflow = mWorkflow;
+            var failed = false;
 
             // A cancelled delay throws TaskCanceledException, which the handler below swallows.
             // The loop then sees the cancelled token and exits.
@@ -85,6 +86,12 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             {
                 try
                 {
+                    if (failed)
+                    {
+                        failed = false;
+                        await Task.Delay(mOutboundDelay, token);
+                    }
+
                     // While the realtime provider is down, the wait is always the fixed 3000 ms,
                     // even though the log message reports the configured outbound delay.
                     if (!mRealtimeProvider.Started)
@@ -109,8 +116,8 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                     // Stop. The loop only ends after it returns.
                     await mWorkflowProvider.RunWorkflow(mediaRecord, executingEntity, mRoutingActions);
 
-                    // Skipped when the workflow throws, so after a failure the next run starts at
-                    // once rather than after the configured delay.
+                    // Skipped when the workflow throws; the next pass then waits the configured
+                    // delay before running it again.
                     await Task.Delay(mOutboundDelay, token);
                 }
                 catch (TaskCanceledException)
@@ -120,6 +127,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                 catch (Exception exception)
                 {
                     Logger.Log(this, Level.Fault, "Error running Outbound workflow [{0}]: {1}", workflow.Name, exception);
+                    failed = true;
                 }
             }
         }
