@@ -181,7 +181,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                 mediaRecord.UpdateVariableData("<<MediaId>>", mediaServer.ID);
                 mediaRecord.UpdateVariableData("<<NodeId>>", mediaServer.NodeID);
                 mediaRecord.UpdateVariableData("<<PlatformType>>", PlatformType.SMS);
-                this.ConversationLog(Level.Notice, completedRequest.Room.Name, "Running response workflow.", mediaRecord.ToDetailedStringInfo(false, false));
+                this.ConversationLog(Level.Notice, completedRequest.Room.Name, "Running response workflow. {0}", mediaRecord.ToDetailedStringInfo(false, false));
                 // Set after the log call, so the logged record details do not yet include the
                 // workflow name.
                 mediaRecord.UpdateVariableData("<<WorkflowName>>", routingScriptFile.Name);
