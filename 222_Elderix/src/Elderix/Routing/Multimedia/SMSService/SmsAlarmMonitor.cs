@@ -17,6 +17,7 @@ namespace Elderix.Routing.Multimedia.SMSService
     public class SmsAlarmMonitor : AlarmMonitor, ISmsAlarmMonitor
     {
         private HttpClient mClient;
+        private bool mLastPollFailed;
 
         public SmsAlarmMonitor(IAlarmProvider alarmProvider)
             : base(alarmProvider)
@@ -46,19 +47,21 @@ namespace Elderix.Routing.Multimedia.SMSService
         }
 
         /// <summary>
-        /// Failures are logged here and not rethrown, so the polling loop normally sees no
-        /// exception and uses the normal pulse delay.
+        /// Failures are logged here and not rethrown; they are recorded so the polling loop
+        /// uses the longer exception delay.
         /// </summary>
         public override void ProcessAlarms()
         {
             try
             {
+                mLastPollFailed = false;
                 // Blocks the polling thread until the whole alarm list has been read.
                 string alarmsJson = mClient.GetStringAsync("/api/alarms").Result;
                 ProcessAlarms(alarmsJson);
             }
             catch (Exception ex)
             {
+                mLastPollFailed = true;
                 Logger.Log(this, ex);
             }
         }
@@ -84,6 +87,7 @@ namespace Elderix.Routing.Multimedia.SMSService
                 try
                 {
                     ProcessAlarms();
+                    exceptionThrown = mLastPollFailed;
                 }
                 catch (Exception ex)
                 {
