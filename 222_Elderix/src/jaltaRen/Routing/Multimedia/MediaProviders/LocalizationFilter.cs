@@ -29,11 +29,15 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders {
             Thread.CurrentThread.CurrentUICulture.ClearCachedData();
             // CreateSpecificCulture maps a neutral tag such as "de" to a specific culture. An
             // unknown tag throws CultureNotFoundException.
-            Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(language);
-            Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(language);
+            try {
+               Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(language);
+               Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(language);
 
-            // This logs the whole header collection, not only the chosen language.
-            Logger.Log(Level.INFO, "CurrentCulture is set to {0}.", acceptLanguage);
+               // This logs the whole header collection, not only the chosen language.
+               Logger.Log(Level.INFO, "CurrentCulture is set to {0}.", acceptLanguage);
+            } catch (CultureNotFoundException) {
+               // The thread keeps its existing culture when the tag is not a known culture.
+            }
          }
       }
    }
