@@ -61,6 +61,10 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders
                 throw new MissingFieldException("The ringingRequestModel.WorkflowToRun property must be set in order to construct the MediaRecord.");
             }
             var mediaRecord = CreateEmptyMediaRecord();
+            if (mediaRecord == null)
+            {
+                throw new InvalidOperationException("The empty MediaRecord could not be created; see the logged error for the cause.");
+            }
 
             // Both received-time variables are set from their own DateTime.Now calls, so they can
             // differ by a few ticks.
@@ -285,6 +289,7 @@ namespace jaltaRen.Routing.Multimedia.MediaProviders
             catch (Exception ex)
             {
                 Logger.Log(this, Level.Error, "Cannot create MediaRecord: {0}", ex.Message);
+                Logger.Log(ex);
             }
 
             return mediaRecord;
