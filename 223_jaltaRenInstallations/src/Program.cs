@@ -65,9 +65,9 @@ namespace jaltaRen.Installations
                         Logger.Log(Level.Info, "To exit type exit");
                         string cmd = Console.ReadLine();
                         // Only the first letter is checked, so any input starting with "e" exits
-                        // and any starting with "c" clears; a closed input gives null and throws
-                        // here.
-                        if (cmd.ToLower().StartsWith("e"))
+                        // and any starting with "c" clears; a closed input gives null and stops
+                        // the service like exit.
+                        if (cmd == null || cmd.ToLower().StartsWith("e"))
                         {
                             // Stop on ServiceBase runs OnStop, which stops the engine.
                             svc.Stop();
@@ -128,7 +128,7 @@ namespace jaltaRen.Installations
         {
             try
             {
-                var serviceControllerUpdater = new ServiceController("UpdaterService");
+                using (var serviceControllerUpdater = new ServiceController("UpdaterService"))
                 if (serviceControllerUpdater != null && serviceControllerUpdater.Status == ServiceControllerStatus.Running)
                 {
                     Logger.Log(Level.Info, "Stoping UpdaterService");
@@ -164,7 +164,7 @@ namespace jaltaRen.Installations
             }
             catch (Exception ex)
             {
-                Logger.Log(Level.Info, "Install failed {0}", ex);
+                Logger.Log(Level.Error, "Install failed {0}", ex);
             }
         }
 
