@@ -540,16 +540,18 @@ namespace jaltaRen.Installations
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
             }
 
+            var tempPath = path + ".tmp";
+            long backupTime = 0;
+
             //URI request is the server webserver version
             using (var response = testRequest.GetResponse())
             {
                 using (var stream = response.GetResponseStream())
                 {
-                    using (var localStream = new FileStream(path, FileMode.Create))
+                    using (var localStream = new FileStream(tempPath, FileMode.Create))
                     {
                         const int bufferSize = 4096;
                         byte[] buffer = new byte[bufferSize];
-                        long backupTime = 0;
                         var byteCount = 0;
                         while ((byteCount = stream.Read(buffer, 0, buffer.Length)) != 0)
                         {
@@ -558,7 +560,14 @@ namespace jaltaRen.Installations
                         }
                     }
                 }
+
+                if (response.ContentLength >= 0 && backupTime != response.ContentLength)
+                {
+                    throw new IOException("Updater tasks assembly download was incomplete.");
+                }
             }
+
+            File.Move(tempPath, path);
 
             StoreUpdaterTasksAssemblyFile(path);
 
@@ -985,6 +994,8 @@ namespace jaltaRen.Installations
             {
                 Logger.Log(Level.Msg, "Remote restart process event matches... Restarting");
                 Stop();
+                // This stop is the restart's own; an OS stop during the wait still keeps Start from running.
+                mStopWasCalled = false;
                 Thread.Sleep(10000);
                 Start();
                 Logger.Log(Level.Msg, "Restarted");
@@ -1731,6 +1742,7 @@ namespace jaltaRen.Installations
                     {
                         Logger.Log(Level.Warn, "WaitHandle already exists. Trying to open. Name: {0}", waitHandleName);
                         waitHandle = EventWaitHandle.OpenExisting(waitHandleName, EventWaitHandleRights.Modify | EventWaitHandleRights.Synchronize);
+                        mUpdateFinishedWaitHandles.Add(applicationId, waitHandle);
                     }
                 }
             }
