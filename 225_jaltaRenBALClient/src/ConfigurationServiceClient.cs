@@ -47,9 +47,10 @@ namespace jaltaRen.BAL.Client
         /// <summary>
         /// ConfigurationServiceClient Constructor
         /// </summary>
-        public ConfigurationServiceClient(Uri enterpriseServicesURL) :
-            this(new System.Guid[] { Guid.Empty })
+        public ConfigurationServiceClient(Uri enterpriseServicesURL)
         {
+            m_securityRoles = new System.Guid[] { Guid.Empty };
+
             m_enterpriseConfigService = jaltaRen.Configuration.EnterpriseServices.Client.ServiceFactory.Configuration.CreateEnterpriseConfigService();
 
             setConfigDataChangedEvent();
@@ -57,6 +58,8 @@ namespace jaltaRen.BAL.Client
 
         public ConfigurationServiceClient(Guid[] securityRoles)
         {
+            m_securityRoles = securityRoles;
+
             m_enterpriseConfigService = jaltaRen.Configuration.EnterpriseServices.Client.ServiceFactory.Configuration.CreateEnterpriseConfigService();
 
             setConfigDataChangedEvent();
@@ -336,7 +339,6 @@ namespace jaltaRen.BAL.Client
                 {
                     DSQueue.tblConfig_AgentGroupMembersRow[] groupMembersRows =
                         sourceAgentRow.GettblConfig_AgentGroupMembersRows();
-                    result.Merge(groupMembersRows);
 
                     foreach (DSQueue.tblConfig_AgentGroupMembersRow groupMemberRow in groupMembersRows)
                     {
@@ -345,29 +347,38 @@ namespace jaltaRen.BAL.Client
 
                         if (null != groupRow)
                         {
+                            result.Merge(new DataRow[] { groupMemberRow });
                             result.Merge(new DataRow[] { groupRow });
 
                             DSQueue.tblConfig_QueueAgentGroupMembersRow[] queueMemberRows =
                                 groupRow.GettblConfig_QueueAgentGroupMembersRows();
-                            result.Merge(queueMemberRows);
 
                             foreach (DSQueue.tblConfig_QueueAgentGroupMembersRow queueMemberRow in queueMemberRows)
                             {
                                 DSQueue.tblConfig_QueueRow queueRow =
                                     source.tblConfig_Queue.FindByPkey(queueMemberRow.FKQueue);
 
+                                // A member row without its queue is left out, as it would break
+                                // the foreign key when constraints are turned back on below.
+                                if (null == queueRow)
+                                    continue;
+
+                                result.Merge(new DataRow[] { queueMemberRow });
                                 result.Merge(new DataRow[] { queueRow });
 
                                 DSQueue.tblConfig_QueueGroupMembersRow[] queueGroupMemberRows =
                                     queueRow.GettblConfig_QueueGroupMembersRows();
-                                result.Merge(queueGroupMemberRows);
 
                                 foreach (DSQueue.tblConfig_QueueGroupMembersRow queueGroupMemberRow in queueGroupMemberRows)
                                 {
                                     DSQueue.tblConfig_QueueGroupRow queueGroupRow =
                                         source.tblConfig_QueueGroup.FindByPkey(queueGroupMemberRow.FKQueueGroup);
 
-                                    result.Merge(new DataRow[] { queueGroupRow });
+                                    if (null != queueGroupRow)
+                                    {
+                                        result.Merge(new DataRow[] { queueGroupMemberRow });
+                                        result.Merge(new DataRow[] { queueGroupRow });
+                                    }
                                 }
                             }
                         }
