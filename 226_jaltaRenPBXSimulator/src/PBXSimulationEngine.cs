@@ -180,6 +180,11 @@ namespace jaltaRen.PBXSimulator
                 // Log exception.
                 Logger.Log(Level.Error, "{0} {1}", strClassMethod, e);
             }
+            finally
+            {
+                // Release the service controller.
+                service.Dispose();
+            }
 
             
         }
