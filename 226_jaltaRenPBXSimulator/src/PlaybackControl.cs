@@ -653,6 +653,15 @@ namespace jaltaRen.PBXSimulator
             {
                 // Logged on every exit path, including aborts and errors.
                 Logger.Log(Level.Information, strClassMethod + " Simulation execution proc [EXITING]");
+
+                // Clear the executing flag so the next Play starts a new thread, unless a newer thread took over.
+                lock (m_rtSimulator)
+                {
+                    if (m_simulationThread == Thread.CurrentThread)
+                    {
+                        m_isRTExecuting = false;
+                    }
+                }
             }
         }
 
