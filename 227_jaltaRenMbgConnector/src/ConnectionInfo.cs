@@ -57,10 +57,10 @@ namespace jaltaRen.MbgConnector
 
       public string MbgAddress
       {
-         // The change notification is raised under the name "IpAddress", not "MbgAddress", so a
-         // binding to MbgAddress is not refreshed by this notification.
+         // The change notification is raised under the name "MbgAddress", so a
+         // binding to MbgAddress is refreshed by this notification.
          get { return mMbgAddress; }
-         set { SetPropertyValue(ref mMbgAddress, value, "IpAddress"); }
+         set { SetPropertyValue(ref mMbgAddress, value, "MbgAddress"); }
       }
 
       public string MacAddress
