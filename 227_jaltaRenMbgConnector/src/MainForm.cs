@@ -452,8 +452,8 @@ namespace jaltaRen.MbgConnector
 			// The window size is in DIPs while the screen bounds are in pixels, so the size is
 			// scaled to pixels and the result scaled back. At 150% scaling with a 1920-pixel-wide
 			// screen: (1920 - 400*1.5 - 150)/1.5 = 780.
-			Left = (lScreenArea.Right - Width * lScaleY - 100 * lScaleY) / lScaleY;
-			Top = (lScreenArea.Bottom - Height * lScaleX - 100 * lScaleX) / lScaleX;
+			Left = (lScreenArea.Right - Width * lScaleX - 100 * lScaleX) / lScaleX;
+			Top = (lScreenArea.Bottom - Height * lScaleY - 100 * lScaleY) / lScaleY;
 
 			mConnectionInfos = ReadConnectionInfos();
 			mConnectionsListBox.ItemsSource = mConnectionInfos;
