@@ -259,6 +259,7 @@ namespace jaltaRen.Services.MiAudioServer
         {
             KeyValuePair<string, string> kvpPhone = new KeyValuePair<string,string> (strDN, strIPPBX);
 
+            lock (m_softphoneInstances)
             try
             {
                 if (m_softphoneInstances.ContainsKey(kvpPhone))
@@ -311,6 +312,7 @@ namespace jaltaRen.Services.MiAudioServer
         {
             List<KeyValuePair<string, string>> allPhoneInstances = new List<KeyValuePair<string, string>>();
 
+            lock (m_softphoneInstances)
             foreach (KeyValuePair<string, string> kvp in m_softphoneInstances.Keys)
             {
                 allPhoneInstances.Add(kvp);
@@ -464,7 +466,16 @@ namespace jaltaRen.Services.MiAudioServer
 
         PhoneState IPhoneConnector.GetPhoneState()
         {
-            PhoneStatusState pss = GetSoftPhoneInstance().GetState();
+            PhoneStatusState pss;
+            try
+            {
+                pss = GetSoftPhoneInstance().GetState();
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(Level.Error, "PhoneConnection::GetPhoneState {0} {1}", ex.Message, ex.StackTrace);
+                throw new FaultException(ex.Message);
+            }
 
             PhoneState ps = new PhoneState(pss.bHookSwitch, 
                                             pss.phoneState, 
@@ -487,6 +498,7 @@ namespace jaltaRen.Services.MiAudioServer
         {
             KeyValuePair<string, string> kvpPhone = new KeyValuePair<string, string>(this.DN, this.IPPBX);
 
+            lock (m_softphoneInstances)
             if (m_softphoneInstances != null && m_softphoneInstances.ContainsKey(kvpPhone))
             {
                 return m_softphoneInstances[kvpPhone];
@@ -503,6 +515,7 @@ namespace jaltaRen.Services.MiAudioServer
             if (m_softphoneInstances != null)
             {
                 KeyValuePair<string, string> kvpPhone = new KeyValuePair<string, string>(dn, ipPBX);
+                lock (m_softphoneInstances)
                 if (m_softphoneInstances.ContainsKey(kvpPhone))
                 {
                     m_softphoneInstances[kvpPhone].AudioDeviceChanged -= new EventHandler<AudioDeviceChangedEventArgs>(m_instance_AudioDeviceChanged);
