@@ -299,15 +299,14 @@ namespace jaltaRen.Services.MiAudioServer
                 // init service host
                 if (m_MiAudioTransportMode == PF_MIAUDIO_TRANSPORT_MODE.WCF)
                 {
+                    // init softphone instances dictionary
+                    m_instances = new Dictionary<KeyValuePair<string, string>, SoftphoneInstance>();
+
                     // Create a ServiceHost for the PhoneConnection type and provide the base address.
                     m_host = ServiceHostHelper.CreateService<IPhoneConnector, PhoneConnection>(new Uri[] { mtcpSoftphoneStandardBaseAddress }, WCFBinding.NetTcpBinding);
 
                     // Open the ServiceHost to start listening for incoming messages. This will start the service.
                     Open(m_host);
-
-
-                    // init softphone instances dictionary
-                    m_instances = new Dictionary<KeyValuePair<string, string>, SoftphoneInstance>();
 
                     Logger.Log(Level.FULLDETAILS, "SoftphoneService::Start - WCF service host started and listening");
                 }
@@ -551,12 +550,14 @@ namespace jaltaRen.Services.MiAudioServer
                     Process.GetCurrentProcess().Kill();
                 }
 
-                ServiceController sc = new ServiceController(m_servicName);
-                // Detects a stop request that reached the service manager before Stop was called,
-                // and runs Stop from this loop.
-                if (sc.Status == ServiceControllerStatus.StopPending && !m_stopCalled)
+                using (ServiceController sc = new ServiceController(m_servicName))
                 {
-                    Stop();
+                    // Detects a stop request that reached the service manager before Stop was called,
+                    // and runs Stop from this loop.
+                    if (sc.Status == ServiceControllerStatus.StopPending && !m_stopCalled)
+                    {
+                        Stop();
+                    }
                 }
             }
 
@@ -943,6 +944,7 @@ namespace jaltaRen.Services.MiAudioServer
                 if (m_MiAudioTransportMode == PF_MIAUDIO_TRANSPORT_MODE.WCF)
                 {
                     // stop all the phone instances
+                    if (m_instances != null)
                     lock (m_instances)
                     {
                         foreach (SoftphoneInstance instance in m_instances.Values)
@@ -964,7 +966,18 @@ namespace jaltaRen.Services.MiAudioServer
                     Logger.Log(Level.FULLDETAILS, "{0} - All softphone instances stopped.", functionName);
 
                     // stop the host
-                    m_host.Close();
+                    if (m_host != null)
+                    {
+                        try
+                        {
+                            m_host.Close();
+                        }
+                        catch (Exception err)
+                        {
+                            Logger.Log(Level.CRITICAL_ERROR, "{0} - {1}", functionName, err);
+                            m_host.Abort();
+                        }
+                    }
                 }
                 // if shared memory then stop the service
                 else if (m_MiAudioTransportMode == PF_MIAUDIO_TRANSPORT_MODE.SHAREDMEMORY)
@@ -985,6 +998,12 @@ namespace jaltaRen.Services.MiAudioServer
 
                 // PFMiAUDIO destroy
                 Logger.Log(Level.FULLDETAILS, "{0} - MiAudioEmulationService is now calling destroy...", functionName);
+
+                // stop the voice stats timer
+                if (m_voiceStatsTimer != null)
+                {
+                    m_voiceStatsTimer.Dispose();
+                }
 
                 // Destroy is the final library call. The phone instances and shared memories are
                 // closed before it.
