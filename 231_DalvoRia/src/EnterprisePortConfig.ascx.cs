@@ -1112,7 +1112,7 @@ namespace DalvoRia
 				case 2:
 					{
 						this.pnlComPortSettings.Visible = false;
-						this.pnlTCPPortSettings.Visible = true;
+						this.pnlTCPPortSettings.Visible = false;
 						this.pnlFTPSettings.Visible = true;
                         break;
 					}
