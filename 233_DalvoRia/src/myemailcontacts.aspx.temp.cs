@@ -301,7 +301,7 @@ namespace DalvoRia
 					dataSource = (jaltaRen.Configuration.BusinessObjects.ContactCollection)ctlController.GetSharedContacts(sorter, this.GetSortDirection(Conversions.ToString(this.ViewState["SortOrder"])));
 				}
 			}
-			if (!(dataSource == null) & dataSource.Count > 0)
+			if (!(dataSource == null) && dataSource.Count > 0)
 			{
 				this.dgEmail.DataSource = null;
 				this.dgEmail.DataSource = dataSource;
@@ -316,7 +316,7 @@ namespace DalvoRia
 			else
 			{
 				this.dgEmail.DataSource = null;
-				this.dgEmail.CurrentPageIndex = 1;
+				this.dgEmail.CurrentPageIndex = 0;
 				this.lblCount.InnerHtml = Resources.ZENVAFENWebstrings._1024 + "0";
 			}
 			this.dgEmail.DataBind();
