@@ -18,5 +18,10 @@ namespace jaltaRen.Server.Messaging
 
         /// <summary>  CorrelationId </summary>
         public Guid CorrelationId { get; private set; }
+
+        public AcdLogout()
+        {
+            CorrelationId = Guid.NewGuid();
+        }
     }
 }
