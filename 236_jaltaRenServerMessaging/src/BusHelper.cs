@@ -22,14 +22,15 @@ namespace jaltaRen.Server.Messaging
             // A fresh R stands in as the result, so a timeout or failure still returns an object
             // the caller can inspect.
             var ret = new R();
+            var resetEvent = new ManualResetEvent( false );
+            UnsubscribeAction unsubscribe = null;
 
             try
             {
-                var resetEvent = new ManualResetEvent( false );
 
                 // The handler is subscribed before the send so that a fast reply cannot arrive
                 // before anyone is listening for it.
-                serviceBus.SubscribeHandler<R>( a =>
+                unsubscribe = serviceBus.SubscribeHandler<R>( a =>
                         {
                             ret = a;
                             resetEvent.Set();
@@ -55,6 +56,14 @@ namespace jaltaRen.Server.Messaging
                 ret.Exception = e;
                 ret.TimedOut = true;
                 ret.Success = false;
+            }
+            finally
+            {
+                if (unsubscribe != null)
+                {
+                    unsubscribe();
+                }
+                resetEvent.Close();
             }
 
             return ret;
