@@ -10,10 +10,9 @@ namespace jaltaRen.Server.Messaging
     public class EmployeAcdLoginResponse : CorrelatedBy<Guid>
     {
         /// <summary>
-        /// This property is private, so the response code passed to the constructor is kept on the
-        /// object but is not part of its public contract.
+        /// The response code passed to the constructor, telling whether the login succeeded.
         /// </summary>
-        private EmployeeAcdLoginResponseCodes Response { get; set; }
+        public EmployeeAcdLoginResponseCodes Response { get; set; }
         /// <summary>  EmployeeId </summary>
         public Guid EmployeeId { get; set; }
         /// <summary>  SuccessfullMedias </summary>
