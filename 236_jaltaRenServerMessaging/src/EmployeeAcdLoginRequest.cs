@@ -20,6 +20,11 @@ namespace jaltaRen.Server.Messaging
         /// <summary>  CorrelationId </summary>
         public Guid CorrelationId { get; private set; }
 
+        public EmployeeAcdLoginRequest()
+        {
+            CorrelationId = Guid.NewGuid();
+        }
+
         /// <summary>  Indicates employee is authenticated with Cloudlink Chat server... Not supported in Gateway Phase 1</summary>
 
         public bool? IsCloudlinkAuthenticated { get; set; }
