@@ -43,7 +43,7 @@ namespace jaltaRen.Server.Messaging.Helpers
 
                 // Subscribing before publishing means a reply that comes back quickly is not
                 // missed.
-                mBus.SubscribeHandler<Pong>(p =>
+                var unsubscribePong = mBus.SubscribeHandler<Pong>(p =>
                 {
                     if (p.FromServiceName.Equals(toServiceName, StringComparison.InvariantCultureIgnoreCase))
                     {
@@ -51,9 +51,21 @@ namespace jaltaRen.Server.Messaging.Helpers
                     }
                 });
 
-                mBus.Publish(ping);
+                try
+                {
+                    mBus.Publish(ping);
 
-                return waitHandle.WaitOne(TimeSpan.FromMilliseconds(waitTimeMs));
+                    return waitHandle.WaitOne(TimeSpan.FromMilliseconds(waitTimeMs));
+                }
+                finally
+                {
+                    // A holder whose bus is not set yet returns no unsubscribe action.
+                    if (unsubscribePong != null)
+                    {
+                        unsubscribePong();
+                    }
+                    waitHandle.Dispose();
+                }
             });
         }
     }
