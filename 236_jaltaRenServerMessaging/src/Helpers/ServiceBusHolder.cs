@@ -24,6 +24,8 @@ namespace jaltaRen.Server.Messaging.Helpers
         /// enqueue while the bus is still unset.
         /// </summary>
         private readonly ConcurrentQueue<object> mStoredMessages = new ConcurrentQueue<object>();
+
+        private readonly object mBusLock = new object();
  
         /// <summary>
         /// The service bus instance once we are able to connect to it successfully.
@@ -40,7 +42,10 @@ namespace jaltaRen.Server.Messaging.Helpers
         {
             // Bus is set before the drain, so publishes that arrive during the drain go straight
             // to the bus instead of into the queue.
-            Bus = bus;
+            lock (mBusLock)
+            {
+                Bus = bus;
+            }
             DequeueStoredPublishes();
         }
 
@@ -55,12 +60,37 @@ namespace jaltaRen.Server.Messaging.Helpers
                 if (mStoredMessages.TryDequeue(out serviceBusMessage))
                 {
                     // Queued messages are published in the order they were queued.
-                    Bus.Publish(serviceBusMessage);
+                    var storedPublish = serviceBusMessage as Action<IServiceBus>;
+                    if (storedPublish != null)
+                    {
+                        storedPublish(Bus);
+                    }
+                    else
+                    {
+                        Bus.Publish(serviceBusMessage);
+                    }
                 }
                 else
                 {
                     Logger.Log(this, Level.ERROR, "Error dequeueing stored publish");
                 }
+            }
+        }
+
+        /// <summary>
+        /// Queues the publish while the bus is unset, checking under the lock SetBus takes so that
+        /// nothing is queued after the drain. Returns false, queuing nothing, once the bus is set.
+        /// </summary>
+        private bool StoreIfNoBus(object publish)
+        {
+            lock (mBusLock)
+            {
+                if (Bus != null)
+                {
+                    return false;
+                }
+                mStoredMessages.Enqueue(publish);
+                return true;
             }
         }
 
@@ -81,7 +111,7 @@ namespace jaltaRen.Server.Messaging.Helpers
 
         /// <summary>
         /// Each Publish overload below forwards to the bus once it is set. Until then, only the
-        /// message or values object is queued.
+        /// publish is queued.
         /// </summary>
         public void Publish<T>(T message) where T : class
         {
@@ -91,91 +121,71 @@ namespace jaltaRen.Server.Messaging.Helpers
             }
             else
             {
-                mStoredMessages.Enqueue(message);
+                lock (mBusLock)
+                {
+                    if (Bus == null)
+                    {
+                        mStoredMessages.Enqueue(message);
+                        return;
+                    }
+                }
+                Bus.Publish(message);
             }
         }
 
         public void Publish<T>(T message, Action<IPublishContext<T>> contextCallback) where T : class
         {
-            if (Bus != null)
+            if (Bus != null || !StoreIfNoBus(message))
             {
                 Bus.Publish(message, contextCallback);
-            }
-            else
-            {
-                mStoredMessages.Enqueue(message);
             }
         }
 
         public void Publish(object message)
         {
-            if (Bus != null)
+            if (Bus != null || !StoreIfNoBus(message))
             {
                 Bus.Publish(message);
-            }
-            else
-            {
-                mStoredMessages.Enqueue(message);
             }
         }
 
         public void Publish(object message, Type messageType)
         {
-            if (Bus != null)
+            if (Bus != null || !StoreIfNoBus(message))
             {
                 Bus.Publish(message, messageType);
-            }
-            else
-            {
-                mStoredMessages.Enqueue(message);
             }
         }
 
         public void Publish(object message, Action<IPublishContext> contextCallback)
         {
-            if (Bus != null)
+            if (Bus != null || !StoreIfNoBus(message))
             {
                 Bus.Publish(message, contextCallback);
-            }
-            else
-            {
-                mStoredMessages.Enqueue(message);
             }
         }
 
         public void Publish(object message, Type messageType, Action<IPublishContext> contextCallback)
         {
-            if (Bus != null)
+            if (Bus != null || !StoreIfNoBus(message))
             {
                 Bus.Publish(message, messageType, contextCallback);
-            }
-            else
-            {
-                mStoredMessages.Enqueue(message);
             }
         }
 
         public void Publish<T>(object values) where T : class
         {
-            if (Bus != null)
+            if (Bus != null || !StoreIfNoBus((Action<IServiceBus>)(b => b.Publish<T>(values))))
             {
-                Bus.Publish(values);
-            }
-            else
-            {
-                mStoredMessages.Enqueue(values);
+                Bus.Publish<T>(values);
             }
         }
 
         public void Publish<T>(object values, Action<IPublishContext<T>> contextCallback) where T : class
         {
-            if (Bus != null)
+            if (Bus != null || !StoreIfNoBus((Action<IServiceBus>)(b => b.Publish<T>(values))))
             {
                 Bus.Publish<T>(values, contextCallback);
-            }
-            else
-            {
-                mStoredMessages.Enqueue(values);
             }
         }
 
