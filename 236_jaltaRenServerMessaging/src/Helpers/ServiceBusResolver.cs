@@ -87,15 +87,24 @@ namespace jaltaRen.Server.Messaging.Helpers
         /// </summary>
         private static ServiceControllerStatus GetServiceStatus()
         {
-            // there may be more than one mass transit services for multiple servers
-            var massTransitService = ServiceController.GetServices().Where(service => service.ServiceName.Contains("MassTransitRuntimeServices"));
-            // Any service whose name contains the text matches, and the first one found is used.
-            var massTransitServiceList = massTransitService as IList<ServiceController> ?? massTransitService.ToList();
+            var allServices = ServiceController.GetServices();
+            try
+            {
+                // there may be more than one mass transit services for multiple servers
+                var massTransitService = allServices.Where(service => service.ServiceName.Contains("MassTransitRuntimeServices"));
+                // Any service whose name contains the text matches, and the first one found is used.
+                var massTransitServiceList = massTransitService as IList<ServiceController> ?? massTransitService.ToList();
 
-            if (massTransitServiceList.Any())
-                return massTransitServiceList.First().Status;
+                if (massTransitServiceList.Any())
+                    return massTransitServiceList.First().Status;
 
-            throw new InvalidOperationException("Mass transit service can not be found by Service Controller");
+                throw new InvalidOperationException("Mass transit service can not be found by Service Controller");
+            }
+            finally
+            {
+                foreach (var service in allServices)
+                    service.Dispose();
+            }
         }
 
         /// <summary>
