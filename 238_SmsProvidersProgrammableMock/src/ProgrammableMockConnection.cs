@@ -137,6 +137,8 @@ namespace Sms.Providers.ProgrammableMock
 			{
 				new Tuple<string, string>("PhoneNumber", "PhoneNumber"),
 				new Tuple<string, string>("ProcessIncoming", "ProcessIncoming"),
+				new Tuple<string, string>("SendDelay", "SendDelay"),
+				new Tuple<string, string>("MessageList", "MessageList"),
 				new Tuple<string, string>("ConnectDelay", "ConnectDelay"),
 				new Tuple<string, string>("DisconnectDelay", "DisconnectDelay"),
 				new Tuple<string, string>("DownloadMessageListDelay", "DownloadMessageListDelay"),
@@ -150,9 +152,9 @@ namespace Sms.Providers.ProgrammableMock
 
 		private void LoadOutboundMessages(string messageListXmlString)
 		{
-			// The message list is read as the children of the document's first node; each child
+			// The message list is read as the children of the document's first element; each child
 			// becomes one queued message.
-			foreach (XmlNode messageRaw in XmlHelper.XmlDocumentFromString(messageListXmlString).ChildNodes[0])
+			foreach (XmlNode messageRaw in XmlHelper.XmlDocumentFromString(messageListXmlString).ChildNodes.OfType<XmlElement>().First())
 			{
 				var propertyList = XmlHelper.CreatePropertyList(messageRaw);
 
