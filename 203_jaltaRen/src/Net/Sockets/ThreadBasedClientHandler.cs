@@ -48,11 +48,9 @@ namespace jaltaRen.Net.Sockets
         {
             try
             {
-                if (IsConnected)
-                {
-                    base.Close();
-                    m_server.UnregisterClientHandler(m_runSendThreadEvent);
-                }
+                // Also after a peer reset, when the socket no longer reports connected.
+                base.Close();
+                m_server.UnregisterClientHandler(m_runSendThreadEvent);
             }
             catch { }
         }
