@@ -65,6 +65,9 @@ namespace jaltaRen.Framework.Common.ServiceProcess
 
         [DllImport("advapi32.dll", EntryPoint = "OpenService")]
         private static extern IntPtr OpenService(IntPtr hSCManager, string lpServiceName, int dwDesiredAccess);
+
+        [DllImport("advapi32.dll", EntryPoint = "CloseServiceHandle")]
+        private static extern bool CloseServiceHandle(IntPtr hSCObject);
         [DllImport("advapi32.dll", EntryPoint = "ChangeServiceConfig2")]
         private static extern bool ChangeServiceFailureActions(
             IntPtr hService,
@@ -209,14 +212,13 @@ namespace jaltaRen.Framework.Common.ServiceProcess
             try
             {
                 scm = OpenSCManager( null, null, SC_MANAGER_ALL_ACCESS );
-                // A zero handle means failure. The ToInt32 check throws on 64-bit when the handle
-                // value does not fit in 32 bits, and that ends in the warning below.
-                if (scm.ToInt32() <= 0)
+                // A zero handle means failure.
+                if (scm == IntPtr.Zero)
                 {
                     return;
                 }
                 hService = OpenService( scm, service.ServiceName, SERVICE_ALL_ACCESS );
-                if (hService.ToInt32() <= 0)
+                if (hService == IntPtr.Zero)
                 {
                     return;
                 }
@@ -256,7 +258,7 @@ namespace jaltaRen.Framework.Common.ServiceProcess
                 sfActions.dwResetPeriod = 0;
                 sfActions.lpCommand = null;
                 sfActions.lpRebootMsg = null;
-                sfActions.lpsaActions = new IntPtr( actionsPtr.ToInt32() );
+                sfActions.lpsaActions = actionsPtr;
 
                 success = ChangeServiceFailureActions(
                     hService,
@@ -284,9 +286,17 @@ namespace jaltaRen.Framework.Common.ServiceProcess
             finally
             {
                 // Freeing IntPtr.Zero on early return is harmless. The service and manager handles
-                // are never closed here.
+                // are closed here.
                 Marshal.FreeHGlobal( actionsPtr );
                 actionsPtr = IntPtr.Zero;
+                if (hService != IntPtr.Zero)
+                {
+                    CloseServiceHandle( hService );
+                }
+                if (scm != IntPtr.Zero)
+                {
+                    CloseServiceHandle( scm );
+                }
 
             }
         }
