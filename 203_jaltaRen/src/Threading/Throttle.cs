@@ -107,9 +107,6 @@ namespace jaltaRen.Threading
 						// At most one waiter is released per pass. A pulse with nobody waiting is
 						// lost.
 						Monitor.Pulse(this._lock);
-						// Sleeping while holding the lock means waiters can only enter and start
-						// waiting between passes.
-						Thread.Sleep(this._sleepDuration);
 					}
 				}
 				finally
@@ -119,6 +116,9 @@ namespace jaltaRen.Threading
 						Monitor.Exit(this._lock);
 					}
 				}
+				// The sleep runs after the lock is released, so waiters can enter and start
+				// waiting during it.
+				Thread.Sleep(this._sleepDuration);
 			}
 		}
 
