@@ -19,6 +19,12 @@ namespace jaltaRen.Tests.Framework.Security
             Assert.NotEqual(hash, HashProvider.CreateHash("secret", HashType.SHA1, "id-1"));
         }
 
+        [Fact]
+        public void The_hash_repeats_when_no_salt_is_given()
+        {
+            Assert.Equal(HashProvider.CreateHash("secret", HashType.SHA256, null), HashProvider.CreateHash("secret", HashType.SHA256, null));
+        }
+
         [Theory]
         [InlineData("short", false)]
         [InlineData("longenough", true)]
