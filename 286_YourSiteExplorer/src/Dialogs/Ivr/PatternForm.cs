@@ -111,7 +111,7 @@ namespace YourSiteExplorer.Dialogs.Ivr {
             ToggleReportingOptions(level);
             // Reads the owner's current reporting flag. An owner without an IsReportable property
             // is treated as not reportable. This needs a non-null owner.
-            IsReportable = owner.Properties["IsReportable"] != null ? (bool) owner.Properties["IsReportable"].ComputedValue : false;
+            IsReportable = owner.Properties.Find("IsReportable") != null ? (bool) owner.Properties["IsReportable"].ComputedValue : false;
         }   
 
         /// <summary>
