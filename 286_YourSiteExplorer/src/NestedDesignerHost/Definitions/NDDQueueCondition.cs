@@ -591,12 +591,14 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
             {
                 var fileName = string.Empty;
                 var filePath = saveFileDialog.FileName;
+                // The whole root ConditionQueue is written as XAML, with its conditions and
+                // groupings. It is serialized before the file is opened, so a failed save leaves
+                // the file as it was.
+                var xaml = Elderix.Routing.Workflow.Presentation.MiActivityXamlServices.ToXaml(host.RootDesigner.DataSource);
 
                 using(var outputFile = new StreamWriter(filePath, false))
                 {
-                    // The whole root ConditionQueue is written as XAML, with its conditions and
-                    // groupings.
-                    outputFile.Write(Elderix.Routing.Workflow.Presentation.MiActivityXamlServices.ToXaml(host.RootDesigner.DataSource));
+                    outputFile.Write(xaml);
                     outputFile.Close();
                 }
             }
