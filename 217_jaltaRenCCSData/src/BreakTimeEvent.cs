@@ -57,9 +57,10 @@ namespace jaltaRen.CCS.Data
         {
             get
             {
-                // Throws if the break type ID is not in the configuration table, unlike
-                // PaidDuration, which treats a missing type as unpaid.
-                return SchedulingData.Instance.ConfigurationData.tblBreakType.FindByBreakTypeID(EventTypeID).DisplayName;
+                // A break type ID not in the configuration table yields an empty name, while
+                // PaidDuration treats a missing type as unpaid.
+                ConfigurationData.tblBreakTypeRow breakTypeRow = SchedulingData.Instance.ConfigurationData.tblBreakType.FindByBreakTypeID(EventTypeID);
+                return breakTypeRow != null ? breakTypeRow.DisplayName : string.Empty;
             }
         }
 
