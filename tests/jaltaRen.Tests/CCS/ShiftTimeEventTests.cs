@@ -6,7 +6,7 @@ using Xunit;
 
 namespace jaltaRen.Tests.CCS
 {
-    /// <summary>A shift and its break over the CCS time event data (217 ShiftTimeEvent, BreakTimeEvent).</summary>
+    /// <summary>A shift and its break, and a time off, over the CCS time event data (217 ShiftTimeEvent, BreakTimeEvent, TimeOffTimeEvent).</summary>
     public class ShiftTimeEventTests
     {
         [Fact]
@@ -40,6 +40,24 @@ namespace jaltaRen.Tests.CCS
             Assert.Same(shiftRow, breakRow.tblShiftTimeEventRow);
 
             Assert.Throws<ArgumentNullException>(() => new ShiftTimeEvent(primary, null));
+        }
+
+        [Fact]
+        public void A_time_off_or_a_break_whose_type_is_not_configured_shows_an_empty_type_name()
+        {
+            var data = new TimeEventData();
+            Guid employee = Guid.NewGuid();
+            var timeOffPrimary = data.tblPrimaryTimeEvent.AddtblPrimaryTimeEventRow(Guid.NewGuid(), employee,
+                new DateTime(2024, 3, 5, 8, 0, 0), new DateTime(2024, 3, 5, 16, 0, 0), (byte)EventType.Timeoff, null, false, null, false);
+            var timeOff = new TimeOffTimeEvent(timeOffPrimary, data.tblTimeOffTimeEvent.AddtblTimeOffTimeEventRow(timeOffPrimary, Guid.NewGuid()));
+            Assert.Equal(string.Empty, timeOff.EventTypeName);
+
+            var shiftPrimary = data.tblPrimaryTimeEvent.AddtblPrimaryTimeEventRow(Guid.NewGuid(), employee,
+                new DateTime(2024, 3, 6, 8, 0, 0), new DateTime(2024, 3, 6, 16, 0, 0), (byte)EventType.Shift, null, false, null, false);
+            var shiftRow = data.tblShiftTimeEvent.AddtblShiftTimeEventRow(shiftPrimary, data.tblLoadedSchedule.AddtblLoadedScheduleRow(Guid.NewGuid()), Guid.NewGuid(), 0);
+            var breakRow = data.tblEmbeddedTimeEvent.AddtblEmbeddedTimeEventRow(Guid.NewGuid(), shiftRow,
+                TimeSpan.FromHours(2), TimeSpan.FromMinutes(15), (byte)EventType.Break, Guid.NewGuid(), null);
+            Assert.Equal(string.Empty, new BreakTimeEvent(breakRow, new ShiftTimeEvent(shiftPrimary, shiftRow)).EventTypeName);
         }
     }
 }
