@@ -48,13 +48,15 @@ namespace Elderix.RoutingOutboundService
             {
                 string serviceName = "jaltaRen Routing Outbound Service";
                 Console.WriteLine("Stopping service: {0}", serviceName);
-                var controller = new ServiceController(serviceName);
+                using (var controller = new ServiceController(serviceName))
+                {
                 if (controller != null && controller.Status == ServiceControllerStatus.Running)
                 {
                     controller.Stop();
                     // Waits up to 20 seconds; if the service has not stopped by then, startup
                     // continues anyway.
                     controller.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 20));
+                }
                 }
             }
             catch (Exception ex)
