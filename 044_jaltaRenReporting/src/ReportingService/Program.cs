@@ -228,9 +228,7 @@ namespace jaltaRen.Reporting.ReportingService
 			}
 			catch (Exception ex)
 			{
-				// Install failures are logged at Info level, unlike uninstall failures, which are
-				// logged as errors.
-				Logger.Log(Level.Info, "Install failed {0}", ex);
+				Logger.Log(Level.Error, "Install failed {0}", ex);
 			}
 		}
 		public static void Uninstall()
