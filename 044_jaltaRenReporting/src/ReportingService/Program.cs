@@ -60,8 +60,8 @@ namespace jaltaRen.Reporting.ReportingService
 					{
 						Logger.Log(Level.Info, "To exit type exit");
 						int nValue;
-						// ReadLine returns null at end of input, and ToLower on null then throws.
-						string r = Console.ReadLine();
+						// End of input exits like "exit".
+						string r = Console.ReadLine() ?? "exit";
 						if(r.ToLower().StartsWith("e"))
 						{
 							service.Stop();
