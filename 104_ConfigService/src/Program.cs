@@ -65,8 +65,8 @@ namespace ConfigService
                         // Checks the configuration each time the prompt loop comes round.
                         Settings.Default.WatchConfiguration();
 
-                        // ReadLine returns null at the end of input, and then ToLower throws.
-                        var input = Console.ReadLine();
+                        // End of input exits like "exit".
+                        var input = Console.ReadLine() ?? "exit";
                         // Matched by prefix: any input starting with "e" exits and any starting
                         // with "c" clears the screen. "info" and "verbose" must match in full.
                         if (input.ToLower().StartsWith("e"))
