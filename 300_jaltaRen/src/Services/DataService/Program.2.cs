@@ -45,8 +45,8 @@ namespace jaltaRen.Services.DataService
 				while (!stop)
 				{
 					Logger.Log(Level.Info, "To exit type exit");
-					// ReadLine returns null at end of input, which would throw on ToLower.
-					var txt = Console.ReadLine();
+					// End of input exits like "exit".
+					var txt = Console.ReadLine() ?? "exit";
 					// Matching is by prefix, so order matters: "e" is tested before the others,
 					// and "c" is tested last so that "clear" does not shadow later commands.
 					if (txt.ToLower().StartsWith("e"))
