@@ -83,7 +83,7 @@ namespace SQLWriterService
                     Logger.Log( Level.Command, "To post messages to queue. type queuename:sql statement" );
                     Logger.Log( Level.Command, "To count messages on a queue. type count:queuename" );
 
-                    var line = Console.ReadLine();
+                    var line = Console.ReadLine() ?? "exit";
 
                     // Only the first letter counts, so any line starting with "e", "c" or "a" is a
                     // command, and a queue name starting with one of those letters can never be
