@@ -1015,11 +1015,11 @@ namespace System.Data.CData.ExcelServices {
       } else if (0 == _comparer.Compare(key, "verbosity")) {
         Verbosity = Convert.ToString(value);
         return true;
-      } else if (ProviderUndocumentedPropertyList.Contains(key)) {
+      } else if (ProviderUndocumentedPropertyList.Contains(key.ToLower())) {
         // Values stored here are kept only in UndocumentedProperties. They are not written to the
         // base dictionary, so they do not appear in ConnectionString. A later write to the same
         // key replaces the earlier value.
-        UndocumentedProperties[key] = Convert.ToString(value);
+        UndocumentedProperties[key.ToLower()] = Convert.ToString(value);
         return true;
       }
       return false;
