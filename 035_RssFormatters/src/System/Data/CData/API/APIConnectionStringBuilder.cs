@@ -809,11 +809,13 @@ public class APIConnectionStringBuilder : DbConnectionStringBuilder
 	}
 
   /// <summary>
-  /// This sets only the backing fields, to the same defaults used by the DefaultValue attributes
-  /// and by Remove. All three places must change together whenever a default changes.
+  /// This empties the base entries and sets the backing fields to the same defaults used by the
+  /// DefaultValue attributes and by Remove. All three places must change together whenever a
+  /// default changes.
   /// </summary>
   public override void Clear()
   {
+    base.Clear();
     //set defaults
 		_AuthScheme = "NONE";
 		_AutoCache = false;
@@ -1486,11 +1488,11 @@ public class APIConnectionStringBuilder : DbConnectionStringBuilder
 	{
 	  this.Verbosity = Convert.ToString(value);
 	}
-	else if (ProviderUndocumentedPropertyList.Contains(key))
+	else if (ProviderUndocumentedPropertyList.Contains(key.ToLower()))
 	{
 	  // A repeated key overwrites the earlier value rather than adding a second entry. These
 	  // values are kept apart from the base store, so they never appear in ConnectionString.
-	  UndocumentedProperties[key] = Convert.ToString(value);
+	  UndocumentedProperties[key.ToLower()] = Convert.ToString(value);
 	}
 	else
 	{
