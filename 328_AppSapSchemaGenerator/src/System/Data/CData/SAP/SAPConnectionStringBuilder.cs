@@ -993,6 +993,7 @@ namespace System.Data.CData.SAP {
     /// will show values as changed or at default wrongly. Remove uses the same values.
     /// </summary>
     public override void Clear() {
+      base.Clear();
       _AutoCache = false;
       _CacheConnection = "";
       _CacheLocation = "";
@@ -1632,9 +1633,9 @@ namespace System.Data.CData.SAP {
         value = Views;
         return true;
       }
-      // List.Contains is case-sensitive and the list is lowercase. An undocumented key is found
-      // only when its whitespace-stripped form is all lowercase, e.g. "connectonopen" but not
-      // "ConnectOnOpen".
+      // The list is lowercase, so the key is lowered before the lookup: "ConnectOnOpen" finds
+      // "connectonopen".
+      key = key.ToLower();
       if (ProviderUndocumentedPropertyList.Contains(key)) {
         if (UndocumentedProperties.ContainsKey(key)) {
           value = UndocumentedProperties[key];
@@ -1992,8 +1993,8 @@ namespace System.Data.CData.SAP {
         return true;
       }
 
-      // Only listed keys are accepted. Keys are stored as given, so they must already be lowercase
-      // to pass the Contains check.
+      // Only listed keys are accepted. Keys are lowered first, as the list is, and stored so.
+      key = key.ToLower();
       if (ProviderUndocumentedPropertyList.Contains(key)) {
         if (UndocumentedProperties.ContainsKey(key)) {
           // A repeated key overwrites the earlier value. The last value given wins.
