@@ -505,6 +505,7 @@ namespace System.Data.RSSBus.DynamicsCRM
 		/// </summary>
 		public override void Clear()
 		{
+			base.Clear();
 			// These defaults must match each property's DefaultValue attribute and the reset
 			// values in Remove. The settings grid uses DefaultValue to decide whether a value is
 			// shown as changed.
@@ -1404,9 +1405,9 @@ namespace System.Data.RSSBus.DynamicsCRM
 				this.Verbosity = Convert.ToString(value);
 				return true;
 			}
-			else if (UndocumentedProps.Contains(key))
+			else if (UndocumentedProps.Contains(key.ToLower()))
 			{
-				GetExtraProperties()[key] = Convert.ToString(value);
+				GetExtraProperties()[key.ToLower()] = Convert.ToString(value);
 				return true;
 			}
 			else
