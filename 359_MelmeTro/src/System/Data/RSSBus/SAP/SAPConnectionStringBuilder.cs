@@ -679,6 +679,7 @@ namespace System.Data.RSSBus.SAP {
 
     /// <summary>Clears the contents of the <see cref="SAPConnectionStringBuilder"/> instance.</summary>
     public override void Clear() {
+      base.Clear();
       _AutoCache = false;
       _CacheConnection = "";
       // "" rather than null, so that getters, TryGetValue and ConnectionString never see null for
@@ -1576,10 +1577,10 @@ namespace System.Data.RSSBus.SAP {
       } else if (_comparer.Compare(key, "verbosity") == 0) {
         Verbosity = Convert.ToString(value);
         return true;
-      } else if (GetIgnoredAttributes().Contains(key)) {
+      } else if (GetIgnoredAttributes().Contains(key.ToLower())) {
         // Stored only in the side dictionary and never passed to SetValue, so these values do not
         // appear in ConnectionString or Keys. Clear drops them.
-        GetExtraParameters()[key] = Convert.ToString(value);
+        GetExtraParameters()[key.ToLower()] = Convert.ToString(value);
         // Counts as supported, so parsing a ConnectionString that contains such a key does not
         // throw.
         return true;
