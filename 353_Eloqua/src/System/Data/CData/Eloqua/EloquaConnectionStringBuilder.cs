@@ -1105,12 +1105,13 @@ namespace System.Data.CData.Eloqua {
 
 		}
 		/// <summary>
-		/// This resets the typed fields to the same values their DefaultValue attributes declare.
-		/// Remove repeats these same values, so a new default has to be changed in three places:
-		/// the attribute, this method and Remove.
+		/// This empties the base entries and resets the typed fields to the same values their
+		/// DefaultValue attributes declare. Remove repeats these same values, so a new default has
+		/// to be changed in three places: the attribute, this method and Remove.
 		/// </summary>
 		public override void Clear()
 		{
+			base.Clear();
 			_AutoCache = false;
 			_BulkPollingInterval = "200";
 			_BulkQueryTimeout = "25";
@@ -2123,13 +2124,13 @@ namespace System.Data.CData.Eloqua {
 				return true;
 			}
 			
-			// List.Contains compares ordinally. The key reaching this line has had its whitespace
-			// removed but keeps its original case.
-			if (ProviderUndocumentedPropertyList.Contains(key))
+			// The key reaching this line has had its whitespace removed; it is lowered to match
+			// the lower-cased list.
+			if (ProviderUndocumentedPropertyList.Contains(key.ToLower()))
 			{
 				// The value is stored only in the dictionary. A later assignment to the same key
 				// replaces the earlier value.
-				UndocumentedProperties[key] = Convert.ToString(value);
+				UndocumentedProperties[key.ToLower()] = Convert.ToString(value);
 				return true;
 			}
 			
