@@ -437,12 +437,13 @@ namespace System.Data.RSSBus.Gmail
         #endregion
 
         /// <summary>
-        /// Only the typed fields and the extra-option dictionary are reset here. The defaults must
-        /// stay identical to the DefaultValue attributes and to the values assigned in Remove.
-        /// Otherwise the grid would show a freshly cleared builder as modified.
+        /// The base entries, the typed fields and the extra-option dictionary are reset here. The
+        /// defaults must stay identical to the DefaultValue attributes and to the values assigned
+        /// in Remove. Otherwise the grid would show a freshly cleared builder as modified.
         /// </summary>
         public override void Clear()
         {
+            base.Clear();
             autoCache = false;
             cacheConnection = "";
             cacheLocation = "";
@@ -1250,11 +1251,11 @@ namespace System.Data.RSSBus.Gmail
             
             // Extra names are checked only after every built-in option, so a built-in option
             // always wins if the names collide.
-            if (GetExtraPropertyNames().Contains(keyword))
+            if (GetExtraPropertyNames().Contains(keyword.ToLower()))
             {
                 // The value is stored only in the extra dictionary, not in the base connection
                 // string. A later set of the same keyword overwrites the earlier value.
-                GetExtraProperties()[keyword] = Convert.ToString(value);
+                GetExtraProperties()[keyword.ToLower()] = Convert.ToString(value);
                 return true;
             }
             
