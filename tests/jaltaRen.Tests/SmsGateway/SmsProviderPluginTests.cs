@@ -10,6 +10,7 @@ using Sms.Common.Interfaces;
 using Sms.Common.Models;
 using Sms.DataLayer.Repositories;
 using Sms.Gateway;
+using Sms.Providers.ProgrammableMock;
 using Sms.Providers.Twilio;
 using Twilio.Rest.Api.V2010.Account;
 using Xunit;
@@ -67,6 +68,25 @@ namespace jaltaRen.Tests.SmsGateway
                 var message = stored.Single(x => x.Id == "pm1");
                 Assert.Equal(("+15559999", "+15550201", "programmed"), (message.From, message.To, message.Body));
             }
+        }
+
+        [Fact]
+        public void A_programmed_message_list_that_begins_with_an_xml_declaration_is_delivered()
+        {
+            var connection = new ProgrammableMockConnection { LastStoredMessageContainer = new LastStoredMessageContainer() };
+            connection.LoadConfig(new ConnectionEntity
+            {
+                ProviderTypeName = "ProgrammableMock",
+                PhoneNumber = "+15550202",
+                PropertyList = new Dictionary<string, string> { ["MessageList"] = "<?xml version=\"1.0\"?><Messages><Message><Id>pm2</Id><Body>declared</Body></Message></Messages>" }
+            });
+            var published = new List<MessageEntity>();
+            connection.OnNewItem.Subscribe(published.Add);
+            connection.Connect();
+            Thread.Sleep(50);
+            connection.Pulse();
+
+            Assert.Equal("pm2", published.Single().Id);
         }
 
         [Fact]
