@@ -259,7 +259,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
 				mediaRecord.UpdateVariableData("<<NodeId>>", chatMediaServer.NodeID, false);
 				mediaRecord.UpdateVariableData("<<PlatformType>>", PlatformType.Chat, false);
 
-				this.ConversationLog(Level.Trace, completedRequest.Room.Name, "Running response workflow.", mediaRecord.ToDetailedStringInfo(false, false));
+				this.ConversationLog(Level.Trace, completedRequest.Room.Name, "Running response workflow. {0}", mediaRecord.ToDetailedStringInfo(false, false));
 				mediaRecord.UpdateVariableData("<<WorkflowName>>", workflowEntity.Name, false);
                 // The workflow is started without waiting; LogExceptions only records its
                 // failures.
