@@ -23,10 +23,17 @@ namespace Sms.Gateway.Filters
                 Thread.CurrentThread.CurrentCulture.ClearCachedData();
                 Thread.CurrentThread.CurrentUICulture.ClearCachedData();
                 // The whole header string is passed as one culture name, so a header listing
-                // several languages or quality weights may not parse and will throw here.
-                Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(acceptLanguage.ToString());
-                Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(acceptLanguage.ToString());
-                Logger.Log(Level.Info, "CurrentCulture is set to {0}.", acceptLanguage);
+                // several languages or quality weights may not parse; the thread then keeps its
+                // culture.
+                try
+                {
+                    Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(acceptLanguage.ToString());
+                    Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(acceptLanguage.ToString());
+                    Logger.Log(Level.Info, "CurrentCulture is set to {0}.", acceptLanguage);
+                }
+                catch (CultureNotFoundException)
+                {
+                }
             }
         }
     }
