@@ -35,6 +35,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
         private readonly IRoutingActions mWorkflowHandler;
         private readonly Dictionary<EmailMediaServer, OutboundRunner> mOutboundRunners = new Dictionary<EmailMediaServer, OutboundRunner>();
         private CompositeDisposable mMediaServerSubscriptions;
+        private readonly Dictionary<EmailMediaServer, IDisposable> mPendingWorkflowSubscriptions = new Dictionary<EmailMediaServer, IDisposable>();
         private readonly IObservableEntityCache mEntityCache;
         protected readonly IRoutingControllerFactory mRoutingControllerFactory;
         private readonly IMediaRecordConstructorFactory mMediaRecordConstructorFactory;
@@ -79,10 +80,8 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             try
             {
                 Logger.Log(this, Level.Debug, "Starting EmailMediaProvider...");
-                Authentication.Instance.LoggedIn += (sender, arg) =>
-                {
-                    RunOutboundLoop(); // We delay this until configuration is loaded.
-                };
+                Authentication.Instance.LoggedIn -= OnLoggedIn;
+                Authentication.Instance.LoggedIn += OnLoggedIn;
 
                 if (Authentication.Instance.IsLoggedIn)
                 {
@@ -98,9 +97,16 @@ namespace Elderix.Routing.Multimedia.MediaProviders
 
         public override void Stop()
         {
+            Authentication.Instance.LoggedIn -= OnLoggedIn;
             mMediaServerSubscriptions?.Dispose();
+            mMediaServerSubscriptions = null;
             lock (mOutboundRunners)
             {
+                foreach (var pending in mPendingWorkflowSubscriptions.Values)
+                {
+                    pending.Dispose();
+                }
+                mPendingWorkflowSubscriptions.Clear();
                 foreach (var runner in mOutboundRunners.Values)
                 {
                     runner.Stop();
@@ -112,6 +118,11 @@ namespace Elderix.Routing.Multimedia.MediaProviders
         
 
         #region Private Methods
+
+        private void OnLoggedIn(object sender, EventArgs arg)
+        {
+            RunOutboundLoop(); // We delay this until configuration is loaded.
+        }
 
         protected override async Task ConversationCompleted(WorkItemCompleted workItemCompleted)
         {
@@ -212,6 +223,7 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             }
             catch (Exception ex)
             {
+                mMediaServerSubscriptions?.Dispose();
                 mMediaServerSubscriptions = null;
                 Logger.Log(this, Level.Error, "Failed to initialize Outbound workflows: {0}", ex);
             }
@@ -234,6 +246,10 @@ namespace Elderix.Routing.Multimedia.MediaProviders
                 {
                     Logger.Log(this, Level.Info, "Associated Outbound workflow added: starting new OutboundRunner. EmailMediaServerName:[{0}] EmailMediaServerID:[{1}] WorkflowID:[{2}]",
                         mediaServer.Name, mediaServer.ID, mediaServer.OutboundRoutingWorkflowRefID);
+                    lock (mOutboundRunners)
+                    {
+                        mPendingWorkflowSubscriptions.Remove(mediaServer);
+                    }
                     AddOutboundRunner(mediaServer, w);
                 });
 
@@ -243,6 +259,16 @@ namespace Elderix.Routing.Multimedia.MediaProviders
             {
                 Logger.Log(this, Level.Info, "Unable to find the Outbound workflow associated with Email Media Server: waiting for the workflow to be added. EmailMediaServerName:[{0}] EmailMediaServerID:[{1}] WorkflowID:[{2}]",
                     mediaServer.Name, mediaServer.ID, mediaServer.OutboundRoutingWorkflowRefID);
+                // Kept so that removing the server, or Stop, cancels the wait.
+                lock (mOutboundRunners)
+                {
+                    IDisposable previous;
+                    if (mPendingWorkflowSubscriptions.TryGetValue(mediaServer, out previous))
+                    {
+                        previous.Dispose();
+                    }
+                    mPendingWorkflowSubscriptions[mediaServer] = workflowSubscription;
+                }
                 return;
             }
             workflowSubscription.Dispose();
@@ -272,6 +298,12 @@ namespace Elderix.Routing.Multimedia.MediaProviders
         {
             lock (mOutboundRunners)
             {
+                IDisposable pending;
+                if (mPendingWorkflowSubscriptions.TryGetValue(mediaServer, out pending))
+                {
+                    pending.Dispose();
+                    mPendingWorkflowSubscriptions.Remove(mediaServer);
+                }
                 OutboundRunner runner;
                 if (mOutboundRunners.TryGetValue(mediaServer, out runner))
                 {
