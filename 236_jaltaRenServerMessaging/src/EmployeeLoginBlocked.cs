@@ -39,5 +39,10 @@ namespace jaltaRen.Server.Messaging
 
         /// <summary>  CorrelationId </summary>
         public Guid CorrelationId { get; private set; }
+
+        public EmployeeLoginBlocked()
+        {
+            CorrelationId = Guid.NewGuid();
+        }
     }
 }
