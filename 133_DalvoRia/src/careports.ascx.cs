@@ -1786,7 +1786,7 @@ namespace DalvoRia
 
 			// Both registrations are used: the first covers a full postback, the second a partial
 			// postback from the UpdatePanel.
-			Page.ClientScript.RegisterClientScriptBlock(typeof(Page), "CAAlertMessage", sbErrorMsg.ToString());
+			Page.ClientScript.RegisterClientScriptBlock(typeof(Page), "CAAlertMessage", sbErrorMsg.ToString(), true);
 			ScriptManager.RegisterStartupScript(Page, typeof(Page), "CAAlertMessage", sbErrorMsg.ToString(), true);
 		}
 
