@@ -408,7 +408,7 @@ namespace DalvoRia
                 sb.AppendLine(endString);
                 // The same script is registered both ways, once for full postbacks and once for
                 // partial postbacks inside the UpdatePanel.
-                this.Page.ClientScript.RegisterClientScriptBlock(typeof(System.Web.UI.Page), "LCAlertMessage", sb.ToString());
+                this.Page.ClientScript.RegisterClientScriptBlock(typeof(System.Web.UI.Page), "LCAlertMessage", sb.ToString(), true);
                 ScriptManager.RegisterStartupScript(this.Page, typeof(System.Web.UI.Page), "LCAlertMessage", sb.ToString(), true);
             }
         }
