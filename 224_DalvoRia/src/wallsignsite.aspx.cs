@@ -428,12 +428,16 @@ namespace DalvoRia
                 SetUpFormLanguage();
             }
 
-            // Response.Redirect ends the request, so nothing after it runs once a save has
-            // happened. That includes the validator clear below.
+            // Response.Redirect ends the request, so nothing after it runs once a valid save has
+            // happened. That includes the validator clear below. A rejected save stays on the page
+            // so its error script is shown.
             if (ShouldSave())
             {
                 Save();
-                this.Response.Redirect("/ZENVAFENWeb/webforms/realtime/wallsignforms/WallSignInstructions.aspx");
+                if (ucServerValidator.IsValid)
+                {
+                    this.Response.Redirect("/ZENVAFENWeb/webforms/realtime/wallsignforms/WallSignInstructions.aspx");
+                }
             }
 
             ucServerValidator.ClearMessage();
@@ -521,10 +525,14 @@ namespace DalvoRia
             svc = null;
 
 
-            // This "none" entry is added after the saved selection is made, at index 0. A service
-            // without a saved message therefore keeps whatever item was already selected. Its
-            // all-zero value matches Guid.Empty, which Save treats as no message.
-            PriorityMessagesDropDown.Items.Insert(0, new ListItem(Resources.ZENVAFENWebstrings._1613, "00000000-0000-0000-0000-000000000000"));
+            // This "none" entry is added after the saved selection is made, at index 0, once only,
+            // as GetData runs again on Refresh and Query Signs. A service without a saved message
+            // therefore keeps whatever item was already selected. Its all-zero value matches
+            // Guid.Empty, which Save treats as no message.
+            if (PriorityMessagesDropDown.Items.FindByValue("00000000-0000-0000-0000-000000000000") == null)
+            {
+                PriorityMessagesDropDown.Items.Insert(0, new ListItem(Resources.ZENVAFENWebstrings._1613, "00000000-0000-0000-0000-000000000000"));
+            }
         }
 
         /// <summary>
