@@ -207,8 +207,8 @@ namespace DynamoDbConnector {
 				this.ConnectionSettings.QT("lowrefurbprice", this.Response.GetValue(itemPrefix + "OfferSummary/LowestRefurbishedPrice/FormattedPrice", null));
 				this.ConnectionSettings.QT("totalnew", this.Response.GetValue(itemPrefix + "OfferSummary/TotalNew", null));
 				this.ConnectionSettings.QT("totalused", this.Response.GetValue(itemPrefix + "OfferSummary/TotalUsed", null));
-				this.ConnectionSettings.QT("totalcollectible", this.Response.GetValue(itemPrefix + "OfferSummary/TotalCollectible", null));
-				this.ConnectionSettings.QT("totalrefurbished", this.Response.GetValue(itemPrefix + "OfferSummary/TotalRefurbished", null));
+				this.ConnectionSettings.QT("totalcoll", this.Response.GetValue(itemPrefix + "OfferSummary/TotalCollectible", null));
+				this.ConnectionSettings.QT("totalrefurb", this.Response.GetValue(itemPrefix + "OfferSummary/TotalRefurbished", null));
 				this.ConnectionSettings.QT("totaloffers", this.Response.GetValue(itemPrefix + "Offers/TotalOffers", null));
 				// totalresults and totalpages read the same nodes as numitems and numpages, so
 				// each pair always holds equal values.
@@ -224,8 +224,8 @@ namespace DynamoDbConnector {
 				this.Response.StoreValueFromResponse("offermerchurl", itemPrefix + "Offers/Offer/Merchant/GlancePage", null);
 				this.Response.StoreValueFromResponse("offercondition", itemPrefix + "Offers/Offer/OfferAttributes/Condition", null);
 				this.Response.StoreValueFromResponse("offersss", itemPrefix + "Offers/Offer/IsEligibleForSuperSaverShipping", null);
-				this.Response.StoreValueFromResponse("similarprodsasin", itemPrefix + "SimilarProducts/SimilarProduct/ASIN", null);
-				this.Response.StoreValueFromResponse("similarprodstitle", itemPrefix + "SimilarProducts/SimilarProduct/Title", null);
+				this.Response.StoreValueFromResponse("similarasin", itemPrefix + "SimilarProducts/SimilarProduct/ASIN", null);
+				this.Response.StoreValueFromResponse("similartitle", itemPrefix + "SimilarProducts/SimilarProduct/Title", null);
 				// Reviews are only read when the 'review' input is set; ReviewInput defaults it to
 				// FALSE, so by default no edreview or custreview keys are written.
 				if (NumberParser.g(this.ConnectionSettings.Qc("review"))) {
@@ -295,7 +295,7 @@ namespace DynamoDbConnector {
 				this.ConnectionSettings.QT("studio", this.Response.GetValue(itemPrefix + "ItemAttributes/Studio", null));
 			}
 			else if (StringHelper.EqualsIgnoreCase(this.CurrentCategory, CategoryBaby)) {
-				this.ConnectionSettings.QT("batteriesincl", this.Response.GetValue(itemPrefix + "ItemAttributes_BatteriesIncluded", null));
+				this.ConnectionSettings.QT("batteriesincl", this.Response.GetValue(itemPrefix + "ItemAttributes/BatteriesIncluded", null));
 				this.ConnectionSettings.QT("manufacturer", this.Response.GetValue(itemPrefix + "ItemAttributes/Manufacturer", null));
 				this.ConnectionSettings.QT("maxage", this.Response.GetValue(itemPrefix + "ItemAttributes/ManufacturerMaximumAge", null));
 				this.ConnectionSettings.QT("maxageunits", this.Response.GetValue(itemPrefix + "ItemAttributes/ManufacturerMaximumAge", "Units"));
@@ -307,7 +307,7 @@ namespace DynamoDbConnector {
 				this.ConnectionSettings.QT("studio", this.Response.GetValue(itemPrefix + "ItemAttributes/Studio", null));
 			}
 			else if (StringHelper.EqualsIgnoreCase(this.CurrentCategory, CategoryBeauty)) {
-				this.ConnectionSettings.QT("color", this.Response.GetValue(itemPrefix + "ItemAttributes_Color", null));
+				this.ConnectionSettings.QT("color", this.Response.GetValue(itemPrefix + "ItemAttributes/Color", null));
 				this.ConnectionSettings.QT("label", this.Response.GetValue(itemPrefix + "ItemAttributes/Label", null));
 				this.ConnectionSettings.QT("manufacturer", this.Response.GetValue(itemPrefix + "ItemAttributes/Manufacturer", null));
 				this.ConnectionSettings.QT("model", this.Response.GetValue(itemPrefix + "ItemAttributes/Model", null));
@@ -365,7 +365,7 @@ namespace DynamoDbConnector {
 				this.ConnectionSettings.QT("theatrereleasedate", this.Response.GetValue(itemPrefix + "ItemAttributes/TheatricalReleaseDate", null));
 				this.ConnectionSettings.QT("runtime", this.Response.GetValue(itemPrefix + "ItemAttributes/RunningTime", null));
 				this.ConnectionSettings.QT("runtimeunits", this.Response.GetValue(itemPrefix + "ItemAttributes/RunningTime", "Units"));
-				this.Response.StoreValueFromResponse("langname", itemPrefix + "ItemAttributes/Languages/Language_Name", null);
+				this.Response.StoreValueFromResponse("langname", itemPrefix + "ItemAttributes/Languages/Language/Name", null);
 				this.Response.StoreValueFromResponse("langtype", itemPrefix + "ItemAttributes/Languages/Language/Type", null);
 				this.ConnectionSettings.QT("studio", this.Response.GetValue(itemPrefix + "ItemAttributes/Studio", null));
 			}
@@ -469,7 +469,7 @@ namespace DynamoDbConnector {
 				this.Response.StoreValueFromResponse("format", itemPrefix + "ItemAttributes/Format", null);
 				this.ConnectionSettings.QT("issuesperyear", this.Response.GetValue(itemPrefix + "ItemAttributes/IssuesPerYear", null));
 				this.ConnectionSettings.QT("label", this.Response.GetValue(itemPrefix + "ItemAttributes/Label", null));
-				this.Response.StoreValueFromResponse("langname", itemPrefix + "ItemAttributes/Languages/Language_Name", null);
+				this.Response.StoreValueFromResponse("langname", itemPrefix + "ItemAttributes/Languages/Language/Name", null);
 				this.Response.StoreValueFromResponse("langtype", itemPrefix + "ItemAttributes/Languages/Language/Type", null);
 				this.ConnectionSettings.QT("type", this.Response.GetValue(itemPrefix + "ItemAttributes/MagazineType", null));
 				this.ConnectionSettings.QT("manufacturer", this.Response.GetValue(itemPrefix + "ItemAttributes/Manufacturer", null));
@@ -510,7 +510,7 @@ namespace DynamoDbConnector {
 				this.ConnectionSettings.QT("studio", this.Response.GetValue(itemPrefix + "ItemAttributes/Studio", null));
 			}
 			else if (StringHelper.EqualsIgnoreCase(this.CurrentCategory, CategoryMusicalInstruments)) {
-				this.ConnectionSettings.QT("batteriesincl", this.Response.GetValue(itemPrefix + "ItemAttributes_BatteriesIncluded", null));
+				this.ConnectionSettings.QT("batteriesincl", this.Response.GetValue(itemPrefix + "ItemAttributes/BatteriesIncluded", null));
 				this.ConnectionSettings.QT("label", this.Response.GetValue(itemPrefix + "ItemAttributes/Label", null));
 				this.ConnectionSettings.QT("manufacturer", this.Response.GetValue(itemPrefix + "ItemAttributes/Manufacturer", null));
 				this.ConnectionSettings.QT("model", this.Response.GetValue(itemPrefix + "ItemAttributes/Model", null));
@@ -541,7 +541,7 @@ namespace DynamoDbConnector {
 				this.ConnectionSettings.QT("studio", this.Response.GetValue(itemPrefix + "ItemAttributes/Studio", null));
 			}
 			else if (StringHelper.EqualsIgnoreCase(this.CurrentCategory, CategoryOutdoorLiving)) {
-				this.ConnectionSettings.QT("batteriesincl", this.Response.GetValue(itemPrefix + "ItemAttributes_BatteriesIncluded", null));
+				this.ConnectionSettings.QT("batteriesincl", this.Response.GetValue(itemPrefix + "ItemAttributes/BatteriesIncluded", null));
 				this.ConnectionSettings.QT("color", this.Response.GetValue(itemPrefix + "ItemAttributes/Color", null));
 				this.ConnectionSettings.QT("isautographed", this.Response.GetValue(itemPrefix + "ItemAttributes/IsAutographed", null));
 				this.ConnectionSettings.QT("ismemorabilia", this.Response.GetValue(itemPrefix + "ItemAttributes/IsMemorabilia", null));
@@ -554,7 +554,7 @@ namespace DynamoDbConnector {
 				this.ConnectionSettings.QT("studio", this.Response.GetValue(itemPrefix + "ItemAttributes/Studio", null));
 			}
 			else if (StringHelper.EqualsIgnoreCase(this.CurrentCategory, CategoryPcHardware)) {
-				this.ConnectionSettings.QT("batteriesincl", this.Response.GetValue(itemPrefix + "ItemAttributes_BatteriesIncluded", null));
+				this.ConnectionSettings.QT("batteriesincl", this.Response.GetValue(itemPrefix + "ItemAttributes/BatteriesIncluded", null));
 				this.ConnectionSettings.QT("color", this.Response.GetValue(itemPrefix + "ItemAttributes/Color", null));
 				this.ConnectionSettings.QT("ismemorabilia", this.Response.GetValue(itemPrefix + "ItemAttributes/IsMemorabilia", null));
 				this.ConnectionSettings.QT("label", this.Response.GetValue(itemPrefix + "ItemAttributes/Label", null));
@@ -614,7 +614,7 @@ namespace DynamoDbConnector {
 				this.ConnectionSettings.QT("studio", this.Response.GetValue(itemPrefix + "ItemAttributes/Studio", null));
 			}
 			else if (StringHelper.EqualsIgnoreCase(this.CurrentCategory, CategorySportingGoods)) {
-				this.ConnectionSettings.QT("batteriesincl", this.Response.GetValue(itemPrefix + "ItemAttributes_BatteriesIncluded", null));
+				this.ConnectionSettings.QT("batteriesincl", this.Response.GetValue(itemPrefix + "ItemAttributes/BatteriesIncluded", null));
 				this.ConnectionSettings.QT("clothingsize", this.Response.GetValue(itemPrefix + "ItemAttributes/ClothingSize", null));
 				this.ConnectionSettings.QT("color", this.Response.GetValue(itemPrefix + "ItemAttributes/Color", null));
 				this.ConnectionSettings.QT("dept", this.Response.GetValue(itemPrefix + "ItemAttributes/Department", null));
@@ -625,7 +625,7 @@ namespace DynamoDbConnector {
 				this.ConnectionSettings.QT("studio", this.Response.GetValue(itemPrefix + "ItemAttributes/Studio", null));
 			}
 			else if (StringHelper.EqualsIgnoreCase(this.CurrentCategory, CategoryTools)) {
-				this.ConnectionSettings.QT("batteriesincl", this.Response.GetValue(itemPrefix + "ItemAttributes_BatteriesIncluded", null));
+				this.ConnectionSettings.QT("batteriesincl", this.Response.GetValue(itemPrefix + "ItemAttributes/BatteriesIncluded", null));
 				this.ConnectionSettings.QT("isautographed", this.Response.GetValue(itemPrefix + "ItemAttributes/IsAutographed", null));
 				this.ConnectionSettings.QT("ismemorabilia", this.Response.GetValue(itemPrefix + "ItemAttributes/IsMemorabilia", null));
 				this.ConnectionSettings.QT("label", this.Response.GetValue(itemPrefix + "ItemAttributes/Label", null));
@@ -639,7 +639,7 @@ namespace DynamoDbConnector {
 			else if (StringHelper.EqualsIgnoreCase(this.CurrentCategory, CategoryToys)) {
 				this.ConnectionSettings.QT("amzmaxage", this.Response.GetValue(itemPrefix + "ItemAttributes/AmazonMaximumAge", null));
 				this.ConnectionSettings.QT("amzmaxageunits", this.Response.GetValue(itemPrefix + "ItemAttributes/AmazonMaximumAge", "Units"));
-				this.ConnectionSettings.QT("batteriesincl", this.Response.GetValue(itemPrefix + "ItemAttributes_BatteriesIncluded", null));
+				this.ConnectionSettings.QT("batteriesincl", this.Response.GetValue(itemPrefix + "ItemAttributes/BatteriesIncluded", null));
 				this.ConnectionSettings.QT("isautographed", this.Response.GetValue(itemPrefix + "ItemAttributes/IsAutographed", null));
 				this.ConnectionSettings.QT("ismemorabilia", this.Response.GetValue(itemPrefix + "ItemAttributes/IsMemorabilia", null));
 				this.ConnectionSettings.QT("label", this.Response.GetValue(itemPrefix + "ItemAttributes/Label", null));
@@ -687,7 +687,7 @@ namespace DynamoDbConnector {
 				this.ConnectionSettings.QT("theatrereleasedate", this.Response.GetValue(itemPrefix + "ItemAttributes/TheatricalReleaseDate", null));
 				this.ConnectionSettings.QT("runtime", this.Response.GetValue(itemPrefix + "ItemAttributes/RunningTime", null));
 				this.ConnectionSettings.QT("runtimeunits", this.Response.GetValue(itemPrefix + "ItemAttributes/RunningTime", "Units"));
-				this.Response.StoreValueFromResponse("langname", itemPrefix + "ItemAttributes/Languages/Language_Name", null);
+				this.Response.StoreValueFromResponse("langname", itemPrefix + "ItemAttributes/Languages/Language/Name", null);
 				this.Response.StoreValueFromResponse("langtype", itemPrefix + "ItemAttributes/Languages/Language/Type", null);
 				this.ConnectionSettings.QT("studio", this.Response.GetValue(itemPrefix + "ItemAttributes/Studio", null));
 			}
@@ -738,7 +738,7 @@ namespace DynamoDbConnector {
 				this.ConnectionSettings.QT("studio", this.Response.GetValue(itemPrefix + "ItemAttributes/Studio", null));
 			}
 			else if (StringHelper.EqualsIgnoreCase(this.CurrentCategory, CategoryWirelessAccessories)) {
-				this.ConnectionSettings.QT("batteriesincl", this.Response.GetValue(itemPrefix + "ItemAttributes_BatteriesIncluded", null));
+				this.ConnectionSettings.QT("batteriesincl", this.Response.GetValue(itemPrefix + "ItemAttributes/BatteriesIncluded", null));
 				this.ConnectionSettings.QT("color", this.Response.GetValue(itemPrefix + "ItemAttributes/Color", null));
 				this.ConnectionSettings.QT("disclaimer", this.Response.GetValue(itemPrefix + "ItemAttributes/LegalDisclaimer", null));
 				this.ConnectionSettings.QT("isautographed", this.Response.GetValue(itemPrefix + "ItemAttributes/IsAutographed", null));
