@@ -49,6 +49,8 @@ namespace DynamoDbConnector
 				{
 					string p = parse[i];
 					string[] s = StringUtil.P(p, "=");
+					if (s.Length < 2)
+						continue;
 					string key = s[0];
 					// Only the part after the first "=" is used as the value.
 					string value = s[1];
