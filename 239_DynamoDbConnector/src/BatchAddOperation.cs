@@ -162,8 +162,11 @@ namespace DynamoDbConnector
 				  }
 				  dataBagObjStr.Lh("            " + ApiHelper.yL(strRealRowName) + ": {\r\n");
 
-				  // Scalar values are written as quoted strings; set values are inserted as raw
-				  // JSON text, so they must already be valid JSON arrays.
+				  // Scalar values are written as quoted strings; bracketed string sets have each
+				  // element quoted, and other set values are inserted as raw JSON text.
+				  if (strDataType.Equals("SS") && strValue.StartsWith("[") && strValue.EndsWith("]")) {
+					  strValue = ToStringSetJson(strValue);
+				  }
 				  if (strDataType.Equals("N") || strDataType.Equals("S")) {
 					  dataBagObjStr.Lh("              " + ApiHelper.yL(strDataType) + ": " + ApiHelper.yL(strValue) + "\r\n");
 				  }
@@ -254,6 +257,7 @@ namespace DynamoDbConnector
           resultSet.Lm("retrydelay", con.LQ("retrydelay"));
         }
 
+        try {
         for (int i = 0 ; i < rowStrings.b() ; i++) { 
           string aRowString = (string)rowStrings.l(i);
           resultSet.Lm("putitem_json#", aRowString);
@@ -270,11 +274,46 @@ namespace DynamoDbConnector
           ProcessBatchResults(mode, myResut, extableName, tableData, res, raw, strKey, iPosStatus, iPosTable, iPosOperation, iPosSuccess); 
         }
         
-        // The temporary table is dropped only after every batch has been sent.
-        myResut.R(tempTableName); 
+        } finally {
+          // The temporary table is dropped once the batches have been sent, or when sending fails.
+          myResut.R(tempTableName); 
+        }
       }
   
       return ret;
+    }
+
+    /// <summary>
+    /// Turns a bracketed list into a JSON array of quoted strings; quoted elements are kept as written.
+    /// </summary>
+    internal static string ToStringSetJson(string strList)
+    {
+      string inner = strList.Substring(1, strList.Length - 2);
+      System.Collections.Generic.List<string> parts = new System.Collections.Generic.List<string>();
+      System.Text.StringBuilder cur = new System.Text.StringBuilder();
+      bool inQuotes = false;
+      for (int k = 0; k < inner.Length; k++)
+      {
+        char c = inner[k];
+        if (inQuotes && c == '\\' && k + 1 < inner.Length) { cur.Append(c).Append(inner[++k]); continue; }
+        if (c == '"') inQuotes = !inQuotes;
+        if (c == ',' && !inQuotes) { parts.Add(cur.ToString()); cur.Length = 0; continue; }
+        cur.Append(c);
+      }
+      parts.Add(cur.ToString());
+      System.Text.StringBuilder sb = new System.Text.StringBuilder("[");
+      foreach (string part in parts)
+      {
+        string p = part.Trim();
+        if (p.Length == 0) continue;
+        if (sb.Length > 1) sb.Append(",");
+        if (p.Length >= 2 && p[0] == '"' && p[p.Length - 1] == '"')
+          sb.Append(p);
+        else
+          sb.Append(ApiHelper.yL(p));
+      }
+      sb.Append("]");
+      return sb.ToString();
     }
 
 //////////////////// PRIVATE VARIABLES
