@@ -38,12 +38,12 @@ namespace DynamoDbConnector {
           {
             string strDataType = dto.LQ("SystemDataType").ToLower();
 
-            // A key with no stored attribute name takes its type from the system data type: int or
-            // double gives N, boolean gives B, and anything else gives S.
+            // A key with no stored attribute name takes its type from the system data type: a
+            // numeric type gives N, boolean gives B, and anything else gives S.
             if (strDataType.Equals("int") 
              || strDataType.Equals("integer") 
              || strDataType.Equals("double")
-             || strDataType.Equals("double"))
+             || strDataType.Equals("long") || strDataType.Equals("float") || strDataType.Equals("decimal") || strDataType.Equals("short") || strDataType.Equals("bigint"))
             {
                strTableName = "N"; 
             } else if(strDataType.Equals("boolean"))
@@ -177,9 +177,9 @@ namespace DynamoDbConnector {
           string strTableName = dto.LQ(DescribeTableCommand.AttributeTypeTag);
           string strColumnAlias = dto.LQ("ColumnName");
 
-          // Unlike the add path, every column is mapped here even when its attribute name is
-          // empty.
-          tableSchema.q(strColumnAlias.ToLower(), strDBName + "_" + strTableName);
+          // Only columns with a stored attribute name are mapped here; others keep their own name.
+          if (!ApiHelper.yP(strDBName))
+            tableSchema.q(strColumnAlias.ToLower(), strDBName + "_" + strTableName);
 	  
           bool bKey = ApiHelper.O(dto.LQ("iskey"),false);
           if (bKey)
@@ -258,6 +258,9 @@ namespace DynamoDbConnector {
               }
 
               dataBagObjStr.Lh("            " + ApiHelper.yL(strRealRowName) + ": {\r\n");//Column name   
+              if (strDataType.Equals("SS") && strValue.StartsWith("[") && strValue.EndsWith("]")) {
+                strValue = BatchAddOperation.ToStringSetJson(strValue);
+              }
               if (strDataType.Equals("N") || strDataType.Equals("S")) {
                 dataBagObjStr.Lh("              " + ApiHelper.yL(strDataType) + ": " + ApiHelper.yL(strValue) + "\r\n");
               } else {
@@ -343,6 +346,7 @@ namespace DynamoDbConnector {
         // Overwrites the table name set by Initialize with the one from the query's "Table" value.
         resultSet.Lm("tablename", tableName); //replace the table name
 
+        try {
         for (int i = 0 ; i < rowStrings.b() ; i++) {
           string aRowString = (string)rowStrings.l(i);
           resultSet.Lm("deleteitem_json#" , aRowString);
@@ -360,8 +364,10 @@ namespace DynamoDbConnector {
           ProcessBatchResults(mode, myResut, tableName, tableData, res, raw, strCol, iPosStatus, iPosTable, iPosOperation, iPosSuccess);
         }
 
-        // The temporary table is dropped only after every group has been sent.
-        myResut.R(tempTableName);
+        } finally {
+          // The temporary table is dropped once the groups have been sent, or when sending fails.
+          myResut.R(tempTableName);
+        }
       } //of if (mode == DynamoClient.OperationKind.BatchDelete) 
   
       return ret;
