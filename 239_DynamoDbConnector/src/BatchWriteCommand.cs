@@ -254,6 +254,7 @@ namespace DynamoDbConnector
 				catch (CallbackException ex)
 				{
 					lastException = ex;
+					throw new ServiceException(ApiHelper.tn(ex));
 				}
 			}
 			else {
