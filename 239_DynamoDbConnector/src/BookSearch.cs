@@ -20,8 +20,8 @@ namespace DynamoDbConnector {
 			parts[4] = AmazonItemSearch.PageInput;
 			parts[5] = AmazonItemSearch.ReviewInput;
 			parts[6] = AmazonItemSearch.LocaleInput;
-			// The condition is published as 'cond', but the request mapping in ApplyBookRequest
-			// uses "condition".
+			// The condition is published as 'cond', and the request mapping in ApplyBookRequest
+			// uses the same name.
 			parts[7] = "<input name='cond' desc='Condition of the book. Valid choices are All|New|Used.' default='All'/>" +
 				"<input name='sort' desc='Sort by one of price, -price, sales, rating, relevance, title, -title, or date.' default='price'/>" +
 				"<input name='timeout'           desc='Timeout, in seconds, for the operation to complete. Zero (0) means no timeout.' default='60' />" +
@@ -142,7 +142,7 @@ namespace DynamoDbConnector {
 			this.SettingNames.Add("keywords", "Keywords");
 			this.SettingNames.Add("associatesid", "AssociateTag");
 			this.SettingNames.Add("page", "ItemPage");
-			this.SettingNames.Add("condition", "Condition");
+			this.SettingNames.Add("cond", "Condition");
 			// Each Item element of the response becomes one result row.
 			this.CurrentTable = "/ItemSearchResponse/Items/Item";
 			base.CurrentCategory = AmazonItemSearch.CategoryBooks;
