@@ -79,7 +79,7 @@ namespace DynamoDbConnector
 			
 			// Keys ending in # produce one value per cart item row, while keys without # produce a
 			// single value for the whole cart.
-			SettingsMap.q("CartItems_CartItem_ASIN", "asin#");
+			SettingsMap.q("CartItems_CartItem_ASIN", "itemasin#");
 			SettingsMap.q("CartItems_CartItem_CartItemId", "itemid#");
 			SettingsMap.q("CartItems_CartItem_Quantity", "itemquantity#");
 			SettingsMap.q("CartItems_CartItem_Title", "itemtitle#");
