@@ -95,26 +95,25 @@ namespace DynamoDbConnector
 			if (xmlutil.CountNodes("/CartCreateResponse/Cart/Request/Errors") > 0)
 			{
 				String err = "";
-				for (int i = 1; i <= xmlutil.CountNodes("/CartCreateResponse/Cart/Request/Errors"); i++)
+				for (int i = 1; i <= xmlutil.CountNodes("/CartCreateResponse/Cart/Request/Errors/Error"); i++)
 				{
 					err += xmlutil.GetValue("/CartCreateResponse/Cart/Request/Errors/Error[" + i + "]/Message", null);
 				}
 				throw new ServiceException(err);
 			}
 
-			// The loop counts Cart nodes rather than CartItem nodes, so for a single cart it runs
-			// once.
-			cartItemsPath = "/CartCreateResponse/Cart";
+			// The loop runs once for each CartItem node.
+			cartItemsPath = "/CartCreateResponse/Cart/CartItems/CartItem";
 
-			// Each pass reads the same absolute paths, so every pass stores the same values.
+			// Each pass reads the values of the item at the current index.
 			for (int i = 1; i <= xmlutil.CountNodes(cartItemsPath); i++)
 			{
-				xmlutil.StoreValueFromResponse("asin", cartItemsPath + "/CartItems/CartItem/ASIN", null);
-				xmlutil.StoreValueFromResponse("itemid", cartItemsPath + "/CartItems/CartItem/CartItemId", null);
-				xmlutil.StoreValueFromResponse("itemquantity", cartItemsPath + "/CartItems/CartItem/Quantity", null);
-				xmlutil.StoreValueFromResponse("itemtitle", cartItemsPath + "/CartItems/CartItem/Title", null);
-				xmlutil.StoreValueFromResponse("itemprice", cartItemsPath + "/CartItems/CartItem/Price/FormattedPrice", null);
-				xmlutil.StoreValueFromResponse("itemtotal", cartItemsPath + "/CartItems/CartItem/ItemTotal/FormattedPrice", null);
+				xmlutil.StoreValueFromResponse("itemasin", cartItemsPath + "[" + i + "]/ASIN", null);
+				xmlutil.StoreValueFromResponse("itemid", cartItemsPath + "[" + i + "]/CartItemId", null);
+				xmlutil.StoreValueFromResponse("itemquantity", cartItemsPath + "[" + i + "]/Quantity", null);
+				xmlutil.StoreValueFromResponse("itemtitle", cartItemsPath + "[" + i + "]/Title", null);
+				xmlutil.StoreValueFromResponse("itemprice", cartItemsPath + "[" + i + "]/Price/FormattedPrice", null);
+				xmlutil.StoreValueFromResponse("itemtotal", cartItemsPath + "[" + i + "]/ItemTotal/FormattedPrice", null);
 				xmlutil.StoreValueFromResponse("carttotal", "/CartCreateResponse/Cart/Subtotal/FormattedPrice", null);
 				xmlutil.StoreValueFromResponse("cartid", "/CartCreateResponse/Cart/CartId", null);
 				xmlutil.StoreValueFromResponse("carthmac", "/CartCreateResponse/Cart/HMAC", null);
