@@ -61,7 +61,7 @@ namespace DynamoDbConnector
 
             // Keys ending in # give one value per cart item. Keys without # give one value for the
             // whole cart.
-            SettingsMap.q("CartItems_CartItem_ASIN", "asin#");
+            SettingsMap.q("CartItems_CartItem_ASIN", "itemasin#");
             SettingsMap.q("CartItems_CartItem_CartItemId", "itemid#");
             SettingsMap.q("CartItems_CartItem_Quantity", "itemquantity#");
             SettingsMap.q("CartItems_CartItem_Title", "itemtitle#");
@@ -76,7 +76,7 @@ namespace DynamoDbConnector
 			SettingsMap.q("SubTotal_FormattedPrice", "carttotal");
 			// Mapping errors to error makes SetConfigValue throw as soon as an error message is
 			// read.
-			SettingsMap.q("Errors_Error_Message", "error");
+			SettingsMap.q("Request_Errors_Error_Message", "error");
 
 			Connect();
 			connectionBuilder.k(4);
