@@ -121,7 +121,7 @@ namespace DynamoDbConnector
 			string current = path;
 
 			// the root is returned as is
-			if(path.Equals("/")) {
+			if("/".Equals(path)) {
 				SetXPath(path);
 				result.Add(this.GetCurrentNode());
                 return result;
@@ -357,7 +357,7 @@ namespace DynamoDbConnector
 			if(column.IndexOf('@') == -1) {
 				// Element columns are made to start with '/', so the presence of '/' then decides
 				// between the attribute and element branches.
-				column = column.StartsWith("/") ? "" : ( "/" + column);
+				column = column.StartsWith("/") ? column : ( "/" + column);
 			}
 
 			SetXPath(basePath);
@@ -458,8 +458,8 @@ namespace DynamoDbConnector
                 }
 
 				if(basePath.EndsWith("/")) {
-                    // Removes the last two characters of a base path ending in '/'.
-                    basePath = StringUtil.Substring(basePath, 0, basePath.Length - 2);
+                    // Removes the trailing '/' of a base path ending in '/'.
+                    basePath = StringUtil.Substring(basePath, 0, basePath.Length - 1);
                 }
                 if(relative.StartsWith("/")) {
                     relative = StringUtil.Substring(relative, 1);
@@ -602,7 +602,7 @@ namespace DynamoDbConnector
 				string[] previous = attributeNames;
 				// The filter attribute is placed first so each row carries it for the comparison
 				// below.
-				attributeNames = new string[previous.Length + 1];
+				attributeNames = new string[(previous == null ? 0 : previous.Length) + 1];
 				attributeNames[0] = "@" + name;
 				for(int i = 1; i < attributeNames.Length; i++) {
 					attributeNames[i] = previous[i - 1];
@@ -760,7 +760,7 @@ namespace DynamoDbConnector
 
 					// the filter attribute is read first
 					string[] previous = attributeNames;
-					attributeNames = new string[previous.Length + 1];
+					attributeNames = new string[(previous == null ? 0 : previous.Length) + 1];
 					attributeNames[0] = "@" + name;
 					for(int i = 1; i < attributeNames.Length; i++) {
 						attributeNames[i] = previous[i - 1];
@@ -782,9 +782,9 @@ namespace DynamoDbConnector
 
 							if(matches) {
 								if(ApiHelper.IsNullOrEmpty(column)) {
-									// The stored text is taken from rowPath[i + 1], the row's
-									// 1-based position among all rows, not only among the matches.
-									SetXPath(rowPath + "[" + (i + 1) + "]");
+									// The stored text is taken from the row's own source
+									// path, kept under "rss:title".
+									SetXPath((string)row.Get("rss:title"));
 									// Each match overwrites key + "#", so the last match wins.
 									Source.SetValue(key + "#", this.GetTextValue());
 								} else {
