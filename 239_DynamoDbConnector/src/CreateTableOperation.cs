@@ -145,7 +145,7 @@ namespace DynamoDbConnector
         else {
           json.Lh( ",{" );
         }
-        json.Lh( "      \"IndexName\": " + ApiHelper.yL( e.QY( "globalsecondaryindexes_indexname", count ) ) + "\r\n" );
+        json.Lh( "      \"IndexName\": " + ApiHelper.yL( e.QY( "globalsecondaryindexes_indexname", count ) ) + ",\r\n" );
         // Key schema and projection are inserted verbatim. Each input must already be a complete
         // JSON member such as "KeySchema": [...], because nothing here adds the key or quotes.
         json.Lh( e.QY( "globalsecondaryindexes_keyschema", count ) + ",\r\n" );
@@ -203,7 +203,7 @@ namespace DynamoDbConnector
         else {
           json.Lh( ",{" );
         }
-        json.Lh( "      \"IndexName\": " + ApiHelper.yL( e.QY( "localsecondaryindexes_indexname", count ) ) + "\r\n" );
+        json.Lh( "      \"IndexName\": " + ApiHelper.yL( e.QY( "localsecondaryindexes_indexname", count ) ) + ",\r\n" );
         // Inserted verbatim like the global-index fields, so each must be a full JSON member.
         json.Lh( e.QY( "localsecondaryindexes_keyschema", count ) + ",\r\n" );
         json.Lh( e.QY( "localsecondaryindexes_projection", count ) + "\r\n" );
@@ -269,6 +269,7 @@ namespace DynamoDbConnector
         }
         catch( CallbackException exc ) {
           this.lastException = exc;
+          throw new ServiceException( ApiHelper.tn(this.lastException) );
         }
       }
       else
