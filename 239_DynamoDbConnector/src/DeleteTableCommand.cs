@@ -136,7 +136,7 @@ namespace DynamoDbConnector
             jp.W(strBody);
 
             // The last row may still hold values that no closing segment has flushed, so it is
-            // emitted here. A callback failure at this point is only recorded and is not rethrown.
+            // emitted here. A callback failure at this point is rethrown to the caller.
             if (pendingException == null && hasData)
             {
                 try
@@ -146,6 +146,7 @@ namespace DynamoDbConnector
                 catch (CallbackException e)
                 {
                     pendingException=e;
+                    throw new ServiceException(ApiHelper.tn(pendingException));
                 }
             }
             else if (pendingException!=null)
