@@ -123,9 +123,8 @@ namespace DynamoDbConnector
                 context.QT("ColumnSize", "2000");
                 context.QT("NumericScale", "0");
 
-                // Only a lowercase "n" maps to double; any other type text, including "N", maps to
-                // string.
-                if (attributetype.Equals("n"))
+                // An "n" or "N" maps to double; any other type text maps to string.
+                if (attributetype.Equals("n", StringComparison.OrdinalIgnoreCase))
                     context.QT("SystemDataType", "double");
                 else
                     context.QT("SystemDataType", "string");
@@ -159,7 +158,7 @@ namespace DynamoDbConnector
                 context.QT("NumericScale", "0");
                 context.QT("IsDBGenerated", "false");
 
-                if (attributetype.Equals("n"))
+                if (attributetype.Equals("n", StringComparison.OrdinalIgnoreCase))
                     context.QT("SystemDataType", "double");
                 else
                     context.QT("SystemDataType", "string");
