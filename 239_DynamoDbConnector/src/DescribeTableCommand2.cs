@@ -130,7 +130,7 @@ namespace DynamoDbConnector
             jp.W(strBody);
 
             // Emits the final row if values are still pending after parsing. A callback error in
-            // this flush is only recorded and is not rethrown.
+            // this flush is recorded and rethrown below.
             if (pendingException == null && hasData)
             {
                 try
@@ -142,7 +142,7 @@ namespace DynamoDbConnector
                     pendingException=e;
                 }
             }
-            else if (pendingException!=null)
+            if (pendingException!=null)
             {
                 // Errors recorded during parsing are raised only after the whole body has been
                 // parsed.
