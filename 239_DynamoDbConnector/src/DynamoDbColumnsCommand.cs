@@ -23,6 +23,7 @@ namespace DynamoDbConnector {
                 limit = ApiHelper.ParseInt(context.GetInput("limit"), limit);
             }
             int scanned = 0;
+            int pushed = 0;
             // The first pass always runs because the key starts empty; a later pass needs a saved
             // key, at least one scanned item and a limit above the running count, so with no limit
             // (-1) only one page is read.
@@ -38,7 +39,7 @@ namespace DynamoDbConnector {
                     body.Append((("  \"ExclusiveStartKey\": " + str + ",\r\n")));
                 }
                 if (limit > -1) {
-                    body.Append((("  \"Limit\": " + limit + ",\r\n")));
+                    body.Append((("  \"Limit\": " + (limit - scanned) + ",\r\n")));
                 }
                 body.Append((("  \"Select\": \"ALL_ATTRIBUTES\",\r\n")));
                 body.Append((("  \"TableName\": " + ApiHelper.QuoteJson(context.GetInput("tablename")) + "\r\n")));
@@ -73,7 +74,7 @@ namespace DynamoDbConnector {
                 parser.SetHandler(this);
                 parser.SetValidate(false);
                 parser.Parse(s);
-                for (int j = 0; j < columns.Count(); j++) {
+                for (int j = pushed; j < columns.Count(); j++) {
                     string column = (string) columns.Get(j);
                     // Columns are stored as name_type, so the type is the text after the last
                     // underscore: "price_N" gives "N".
@@ -85,6 +86,7 @@ namespace DynamoDbConnector {
                     context.SetOutput("type", type);
                     context.PushRow();
                 }
+                pushed = columns.Count();
                 scanned += scannedCount;
                 // Stops when the service gives no further key or reports zero scanned items, which
                 // keeps an empty page from looping forever.
