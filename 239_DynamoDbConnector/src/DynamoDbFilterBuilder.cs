@@ -346,11 +346,11 @@ namespace DynamoDbConnector {
 						// or "S".
 						if (ConnectorUtils.IsNullOrEmpty(r.LQ(DescribeTableCommand.AttributeTypeTag))) {
 							String systemDataType = r.LQ("SystemDataType").ToLower();
-							if (systemDataType.Equals("int") || systemDataType.Equals("integer") || systemDataType.Equals("double") || systemDataType.Equals("double")) {
+							if (systemDataType.Equals("int") || systemDataType.Equals("integer") || systemDataType.Equals("double") || systemDataType.Equals("decimal") || systemDataType.Equals("long")) {
 								type_ = "N";
 							}
 							else if (systemDataType.Equals("boolean")) {
-								type_ = "B";
+								type_ = "S";
 							}
 							else {
 								type_ = "S";
