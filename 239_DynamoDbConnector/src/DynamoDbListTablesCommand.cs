@@ -66,6 +66,7 @@ namespace DynamoDbConnector {
                 }
                 catch (CallbackException ex) {
                     this.pendingException = ex;
+                    throw new ServiceException(ApiHelper.GetExceptionMessage(ex));
                 }
             }
             else {
