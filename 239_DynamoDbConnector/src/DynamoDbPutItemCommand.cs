@@ -113,6 +113,7 @@ namespace DynamoDbConnector {
                 }
                 catch (CallbackException ex) {
                     pendingException = ex;
+                    throw new ServiceException(ApiHelper.GetExceptionMessage(pendingException));
                 }
             }
             else {
