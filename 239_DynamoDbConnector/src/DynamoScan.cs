@@ -45,7 +45,7 @@ namespace DynamoDbConnector
 			}
 			if (!ApiHelper.yP(context.Qc("consistentread")))
 			{
-				body.Lh("  \"ConsistentRead\": " + ApiHelper.yL(context.Qc("consistentread")) + ",\r\n");
+				body.Lh("  \"ConsistentRead\": " + (ApiHelper.O(context.Qc("consistentread"), false) ? "true" : "false") + ",\r\n");
 			}
 			// A full exclusivestartkey JSON takes precedence; the indexed name/value/type inputs
 			// are used only when it is empty.
@@ -178,6 +178,7 @@ namespace DynamoDbConnector
 				catch (CallbackException ex)
 				{
 					lastError = ex;
+					throw new ServiceException(ApiHelper.tn(lastError));
 				}
 			}
 			else 
