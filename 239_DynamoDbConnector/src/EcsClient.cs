@@ -358,8 +358,8 @@ namespace DynamoDbConnector
                 if (content.g() != 0)
                 {
                     errorReader.E(content.k());
-                    // A reply body without an Error element ends the catch block, so the
-                    // ServiceException is swallowed here.
+                    // A reply body without an Error element rethrows the original
+                    // ServiceException.
                     if (this.errorReader.HasError())
                     {
                         TextBuilder message = new TextBuilder();
@@ -371,6 +371,10 @@ namespace DynamoDbConnector
                             throw new ServiceException(701, message.k());
                         }
                         NotifyFailure(701, message.k());
+                    }
+                    else
+                    {
+                        throw ex;
                     }
                 }
                 else
