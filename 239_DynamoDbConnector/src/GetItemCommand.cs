@@ -228,7 +228,7 @@ namespace DynamoDbConnector
             jp.W(strBody);
 
             // Flushes the last row if values are still pending after parsing. Failures in this
-            // flush are only recorded.
+            // flush are recorded and then rethrown below.
             if (pendingException == null && hasData)
             {
                 try
@@ -240,7 +240,7 @@ namespace DynamoDbConnector
                     pendingException=e;
                 }
             }
-            else if (pendingException!=null)
+            if (pendingException!=null)
             {
                 throw new ServiceException(ApiHelper.tn(pendingException));
             }
