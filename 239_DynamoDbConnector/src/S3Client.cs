@@ -201,7 +201,7 @@ namespace DynamoDbConnector
 
 		public int SetUsePathStyle(bool value)
 		{
-			useVirtualHost = value;
+			useVirtualHost = !value;
 			int result = 0;
 			return result;
 		}
@@ -931,7 +931,7 @@ namespace DynamoDbConnector
 			{
 				requestHeaders.u("If-match:\"");
 				requestHeaders.M(ifMatch.k());
-				requestHeaders.M("\r\n");
+				requestHeaders.M("\"\r\n");
 			}
 
 			var resource = new TextBuilder();
@@ -1151,12 +1151,12 @@ namespace DynamoDbConnector
 			try
 			{
 				decoder.R();
+				decoded.q(decoder.q());
 			}
 			catch (ServiceException)
 			{
 				decoded.q(IParameterValidator.bmk);
 			}
-			decoded.q(decoder.q());
 
 			return result;
 		}
@@ -1281,7 +1281,9 @@ namespace DynamoDbConnector
 					ownerName.u(xmlQuery.W(parser, "/ListBucketResult/[%i]/Owner/DisplayName", itemIndex));
 
 					eventObjectSize.u(size.k());
-					this.FireObjectList(objectKey.k(), lastModified.k(), (long)size.C(), objectEtag.k(), ownerId.k(), ownerName.k(), "", "");
+					long objectSize;
+					long.TryParse(size.k(), out objectSize);
+					this.FireObjectList(objectKey.k(), lastModified.k(), objectSize, objectEtag.k(), ownerId.k(), ownerName.k(), "", "");
 					eventObjectSize.x();
 					x();
 
