@@ -15,6 +15,7 @@ namespace DynamoDbConnector
         /// </summary>
         internal string bucketName, folderPrefix, maxObjects, fileMask;
         internal ConnectorContext Context;
+        private int pushedCount;
 		///<summary>
 		///  Get script definition
 		///</summary>
@@ -102,9 +103,11 @@ namespace DynamoDbConnector
             }
         
             maxObjects = scriptContainer.Qc("maxobject");
-            // The limit is passed on only when given. The input description gives -1 as its
-            // default.
-            if (!ApiHelper.IsNullOrEmpty(maxObjects))
+            pushedCount = 0;
+            // The limit is passed on only when given and no folder or file mask filters the
+            // listing; otherwise it is applied to matching objects in OnObjectListed. The input
+            // description gives -1 as its default.
+            if (!ApiHelper.IsNullOrEmpty(maxObjects) && ApiHelper.IsNullOrEmpty(folderPrefix) && ApiHelper.IsNullOrEmpty(scriptContainer.Qc("filemask")))
             {
                 s3.Wk("MaxObjects=" + maxObjects);
             }
@@ -185,22 +188,22 @@ namespace DynamoDbConnector
 				{
 					if(ApiHelper.IsNullOrEmpty(fileMask))
 					{
-						Context.Qh(id, "Object "+id+" in bucket "+bucketName);
+						PushObject(id);
 					}
 					else if(PatternMatcher.j(id,fileMask)&&!id.EndsWith("/"))
 					{
-					    Context.Qh(id, "Object "+id+" in bucket "+bucketName);
+					    PushObject(id);
 					}
 				}
 				else if(id.StartsWith(folderPrefix))
 				{
 				    if(ApiHelper.IsNullOrEmpty(fileMask))
 					{
-						Context.Qh(id, "Object "+id+" in bucket "+bucketName);
+						PushObject(id);
 					}
 					else if(PatternMatcher.j(id,fileMask)&&!id.EndsWith("/"))
 					{
-						Context.Qh(id, "Object "+id+" in bucket "+bucketName);
+						PushObject(id);
 					}
 				}
             }
@@ -210,6 +213,17 @@ namespace DynamoDbConnector
                 // continues. Only the latest such error is retained.
                 LastError = e;
             }
+        }
+
+        private void PushObject(string id)
+        {
+            int limit;
+            if (!ApiHelper.IsNullOrEmpty(maxObjects) && int.TryParse(maxObjects, out limit) && limit > 0 && pushedCount >= limit)
+            {
+                return;
+            }
+            Context.Qh(id, "Object "+id+" in bucket "+bucketName);
+            pushedCount++;
         }
 		///<param name="name">name.</param>
 		///<param name="created">created.</param>
