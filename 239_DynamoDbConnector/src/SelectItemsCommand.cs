@@ -184,7 +184,7 @@ namespace DynamoDbConnector
                 {
                     // No next token once the total limit is reached: limit 10, offset 4, row index
                     // 5 gives 10 rows, so none is written.
-                    if (!(this.limit >= 1 && this.limit <= this.offset + i + 1))
+                    if (!(this.limit >= 1 && this.limit <= i + 1))
                         context.QT("rows@next", "" + (this.offset + i + 1) + "|" + item.LQ("LastEvaluatedKey"));
                 }
 
