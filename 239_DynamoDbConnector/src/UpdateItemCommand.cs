@@ -61,7 +61,7 @@ namespace DynamoDbConnector
                 else if (keys)
                 {
                     string dataType = info.LQ("SystemDataType").ToLower();
-                    if (dataType.Equals("int") || dataType.Equals("integer") || dataType.Equals("double") || dataType.Equals("double"))
+                    if (dataType.Equals("int") || dataType.Equals("integer") || dataType.Equals("double") || dataType.Equals("long") || dataType.Equals("float") || dataType.Equals("decimal") || dataType.Equals("short") || dataType.Equals("bigint"))
                         inType = "N";
                     else if (dataType.Equals("boolean"))
                         inType = "B";
