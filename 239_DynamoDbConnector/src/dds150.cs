@@ -298,6 +298,7 @@ namespace DynamoDbConnector
 			maxCount.I(maxDomains);
 			W.I("MaxNumberOfDomains", maxCount.k());
 			q();
+			nextToken.x();
 			XmlNavigator.fU("/ListDomainsResponse/ListDomainsResult");
 			TextBuilder path = new TextBuilder();
 			ResizeItemNames(0);
@@ -312,8 +313,8 @@ namespace DynamoDbConnector
 				XmlNavigator.fU(path.k());
 
 			    // A NextToken child in the reply overwrites the stored token, so the next
-			    // ListDomains call continues from it. The token is never cleared here, so the
-			    // caller has to clear it to start again from the beginning.
+			    // ListDomains call continues from it. The token is cleared once the reply
+			    // arrives, so it stays empty after the last page.
 			    flag = u("NextToken", XmlNavigator.mS()) == 0;
 
 			    if (flag)
@@ -328,9 +329,9 @@ namespace DynamoDbConnector
 				    if (flag)
 					{
 						int count = GetItemCount();
-						// The name array is rebuilt at count + 1 for each domain. This drops the
-						// names stored so far, so only the last one survives, at index count.
-						ResizeItemNames(count + 1);
+						// The name array grows to count + 1 for each domain, keeping the names
+						// stored so far, and the new one goes at index count.
+						Array.Resize(ref this.itemNames, count + 1);
 						SetItemName(count, XmlNavigator.mP());
 						RaiseDomain(XmlNavigator.mP());
 					}
@@ -612,6 +613,7 @@ namespace DynamoDbConnector
 
 		    q();
 			TextBuilder path = new TextBuilder();
+			nextToken.x();
 			XmlNavigator.fU("/SelectResponse/SelectResult");
 			int i = XmlNavigator.mf();
 			int i2 = 1;
@@ -1256,10 +1258,10 @@ namespace DynamoDbConnector
 				// queue name all come first.
 				name.O(url.j('/', 8) + 1);
 				RaiseQueue(name.k(), url.k());
-				// The stored QueueInfo gets the short name as its url and the full url as its
-				// name, the reverse of the order passed to RaiseQueue above.
-				queue.SetUrl(name.k());
-				queue.SetName(url.k());
+				// The stored QueueInfo gets the full url as its url and the short name as its
+				// name, matching what is passed to RaiseQueue above.
+				queue.SetUrl(url.k());
+				queue.SetName(name.k());
 				queues.Add(queue);
 				i2++;
 			}
@@ -1439,14 +1441,12 @@ namespace DynamoDbConnector
 					}
 				}
 				RaiseMessage(id.k(), receiptHandle.k(), body.k(), md5.k());
-				// The message is filled from the parsed fields in a crossed order: the id slot
-				// gets the body, the receipt-handle slot gets the id, the body slot gets the MD5
-				// and the MD5 slot gets the receipt handle. The listener call just above gets them
-				// in their plain order, so the stored message and the event differ.
-				message.SetId(body.k());
-				message.SetReceiptHandle(id.k());
-				message.SetBody(md5.k());
-				message.SetMd5(receiptHandle.k());
+				// The message is filled from the parsed fields in the same order the listener
+				// call just above gets them, so the stored message and the event agree.
+				message.SetId(id.k());
+				message.SetReceiptHandle(receiptHandle.k());
+				message.SetBody(body.k());
+				message.SetMd5(md5.k());
 				messages.Add(message);
 				i2++;
 			}
