@@ -48,11 +48,12 @@ namespace jaltaRen.Ivr.Workflow.Activities
         [RefreshProperties(RefreshProperties.Repaint)]
         public string Expression
         {
-            // Throws if Condition is not a ConditionQueue, since the cast result is not
-            // null-checked.
+            // Returns an empty string if Condition is not a ConditionQueue.
             get
             {
                 var condition = Condition as ConditionQueue;
+                if (condition == null)
+                    return string.Empty;
                 return condition.Expression.ToString();
             }
         }
