@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 using System.Workflow.ComponentModel;
@@ -71,7 +72,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 if (form.ShowDialog() == DialogResult.OK)
                 {
                     ActivityBranchPatterns newActivity = new ActivityBranchPatterns(Resource.Ani, Resource.Ani, String.Empty);
-                    newActivity.FriendlyName = newActivity.GetFriendlyName(form.Tag as string[]);
+                    newActivity.FriendlyName = newActivity.GetFriendlyName((form.Tag as PatternContainer).Items.ToArray());
                     newActivity.Description = Resource.BranchConditionDescription;
                     newActivity.Condition = new ConditionDigitPattern((form.Tag as PatternContainer).Items);
                     newActivity.IsReportable = (form.Tag as PatternContainer).IsReportable;
@@ -100,8 +101,10 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
         protected void OnImportPatterns(object sender, EventArgs e)
         {
-            PatternForm pf = new PatternForm(Resource.Ani, Resource.Ani, this, true, true, false, true);
-            pf.ImportFromFile();
+            using (PatternForm pf = new PatternForm(Resource.Ani, Resource.Ani, this, true, true, false, true))
+            {
+                pf.ImportFromFile();
+            }
         }
 
         protected void OnExportPatterns(object sender, EventArgs e)
@@ -127,9 +130,9 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
                 // don't open the save dialog if the there are no items to save
                 ActivityDecisionAni activtyANI = this.Activity as ActivityDecisionAni;
-                // Counts every child, including the no-match branch, so the empty-export warning
-                // only shows when that branch has also been removed.
-                if (activtyANI.Activities.Count > 0)
+                // Only pattern branches count, so a step with just the no-match branch shows the
+                // empty-export warning.
+                if (activtyANI.Activities.OfType<ActivityBranchPatterns>().Any())
                 {
                     DialogResult result = sfd.ShowDialog();
                     // if the user clicked a file then we can save
@@ -152,7 +155,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 else
                 {
                     // show error message, no items to export
-                    MessageBox.Show(Resource.NoItemsToExport_Title, Resource.NoItemsToExport_Description, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(Resource.NoItemsToExport_Description, Resource.NoItemsToExport_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
         }
