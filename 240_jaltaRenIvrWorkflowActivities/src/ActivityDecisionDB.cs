@@ -183,7 +183,10 @@ namespace jaltaRen.Ivr.Workflow.Activities
             if (m_data == null || m_newQuery)
             { 
                 if (!string.IsNullOrEmpty(QueryDefinition.SqlStatement))
+                {
                     m_data = QuerySettings.ExecuteQuery(QueryDefinition.SqlStatement, QueryDefinition.DatabaseProvider, Port.CallRecord, QueryDefinition.ParameterVariables, token);                
+                    m_querryIndex = 0;
+                }
             }
 
             if (m_data != null && m_data.Tables.Count > 0 && m_data.Tables[0].Rows.Count > 0)
@@ -227,8 +230,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
                                         Port.CallRecord.UpdateVariableData(item.VariableRefId, row[col]);
                                     }
 
-                                    if (item.VariableName != null)
-                                        Logger.Log(Level.Informational, Port.LoggingToken, "[{0}] - Updating Variable {1} with Value {2}", this, Port.CallRecord.GetVariable(item.VariableRefId).Name, row[col]);
+                                    if (item.VariableName != null && variable != null)
+                                        Logger.Log(Level.Informational, Port.LoggingToken, "[{0}] - Updating Variable {1} with Value {2}", this, variable.Name, row[col]);
                                 }
                                 else
                                     Logger.Log(Level.Error, TelephonyActivityHelper.GetLoggingToken(executionContext), string.Format("{0} - DB Query Setting variable {1} value was null or column {2} didnt exist.", this, item.VariableRefId, item.ColumnName));
@@ -433,8 +436,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
             if (timeFormatType == TimeFormatType.AorNAorM)
             {
                 // For the AM/PM format a two-digit marker is appended, "26" or "76". It is chosen
-                // from whether the culture-dependent default string of the date contains "AM".
-                strReadBackTime += date.ToString().Contains("AM") ? "26" : "76";
+                // from whether the hour of the date is before noon.
+                strReadBackTime += date.Hour < 12 ? "26" : "76";
             }
 
             return strReadBackTime;
