@@ -71,12 +71,11 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 if (form.ShowDialog() == DialogResult.OK)
                 {
                     ActivityBranchPatterns newActivity = new ActivityBranchPatterns(Resource.Dnis, Resource.Dnis, String.Empty);
-                    // Tag is read both as a string array and as a PatternContainer; only one of
-                    // these casts can be non-null for a given Tag object, so one of the two values
-                    // reaches its consumer as null.
-                    newActivity.FriendlyName = newActivity.GetFriendlyName(form.Tag as string[]);
-                    newActivity.Description = Resource.BranchConditionDescription;
+                    // Tag is read as a PatternContainer; the friendly name is built from the
+                    // patterns of the resulting condition.
                     newActivity.Condition = new ConditionDigitPattern((form.Tag as PatternContainer).Items);
+                    newActivity.FriendlyName = newActivity.GetFriendlyName((newActivity.Condition as ConditionDigitPattern).Patterns);
+                    newActivity.Description = Resource.BranchConditionDescription;
                     newActivity.IsReportable = (form.Tag as PatternContainer).IsReportable;
                     newActivity.MaskBranchResult = (form.Tag as PatternContainer).MaskBranchResult;
                     activity = newActivity;
@@ -101,12 +100,14 @@ namespace jaltaRen.Ivr.Workflow.Activities
         #region Import and Export Patterns
 
         /// <summary>
-        /// The import dialog is created without a using block and is not disposed here.
+        /// The import dialog is disposed once the file import has run.
         /// </summary>
         protected void OnImportPatterns(object sender, EventArgs e)
         {
-            PatternForm pf = new PatternForm(Resource.Dnis, Resource.Dnis, this, true, true, false, true);
-            pf.ImportFromFile();
+            using (PatternForm pf = new PatternForm(Resource.Dnis, Resource.Dnis, this, true, true, false, true))
+            {
+                pf.ImportFromFile();
+            }
         }
 
         protected void OnExportPatterns(object sender, EventArgs e)
@@ -132,9 +133,9 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
                 // don't open the save dialog if the there are no items to save
                 ActivityDecisionDnis activityDnis = this.Activity as ActivityDecisionDnis;
-                // Checks the child count, which includes the no-match branch added by the toolbox,
-                // so a step with no pattern branches still opens the dialog.
-                if (activityDnis.Activities.Count > 0)
+                // Checks for at least one pattern branch; the no-match branch added by the toolbox
+                // is not counted.
+                if (HasPatternBranches(activityDnis))
                 {
                     DialogResult result = sfd.ShowDialog();
                     // if the user clicked a file then we can save
@@ -158,7 +159,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 else
                 {
                     // show error message, no items to export
-                    MessageBox.Show(Resource.NoItemsToExport_Title, Resource.NoItemsToExport_Description, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(Resource.NoItemsToExport_Description, Resource.NoItemsToExport_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
         }
@@ -167,6 +168,18 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
         #region Helpers
 
+        private static bool HasPatternBranches(ActivityDecisionDnis activityDnis)
+        {
+            foreach (Activity act in activityDnis.Activities)
+            {
+                if (act is ActivityBranchPatterns)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         /// <summary>
         /// Returns ToolTipText for Quick Info
         /// </summary>
@@ -174,8 +187,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
         {
             string strToolTip = base.GenerateToolTip();
 
-            // Appends only a line break when a description exists; the description text itself is
-            // not added.
+            // The base tooltip is already the description, so only a line break is appended when
+            // a description exists.
             if (this.Activity is ActivityDecisionDnis && (this.Activity as ActivityDecisionDnis).Description != null)
             {
 
