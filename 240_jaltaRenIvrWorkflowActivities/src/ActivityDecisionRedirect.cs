@@ -200,10 +200,11 @@ namespace jaltaRen.Ivr.Workflow.Activities
       {
          // The constructor flags match the ones used when creating a branch, so import opens the
          // same form configuration. No dialog is shown here; only the file import runs.
-         PatternForm form = new PatternForm(Properties.Resource.Redirect,
-            Properties.Resource.Redirect, this, true, true, false, true);
-
-         form.ImportFromFile();
+         using (PatternForm form = new PatternForm(Properties.Resource.Redirect,
+            Properties.Resource.Redirect, this, true, true, false, true))
+         {
+            form.ImportFromFile();
+         }
       }
 
       protected void OnExportPatterns(object sender, System.EventArgs e)
@@ -223,9 +224,9 @@ namespace jaltaRen.Ivr.Workflow.Activities
             fileDlg.Title = Properties.Resource.Text_ExportRedirectConditions;
             ActivityDecisionRedirect parent = Activity as ActivityDecisionRedirect;
 
-            // The count includes the no-match branch seeded at creation. Because of that, an
-            // element with only that branch still opens the save dialog.
-            if (parent.Activities.Count > 0)
+            // Only pattern branches count, so an element with just the no-match branch seeded at
+            // creation shows the warning instead of the save dialog.
+            if (parent.Activities.OfType<ActivityBranchPatterns>().Any())
             {
                DialogResult ret = fileDlg.ShowDialog();
                if (ret == DialogResult.OK)
