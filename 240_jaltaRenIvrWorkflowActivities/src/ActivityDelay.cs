@@ -70,6 +70,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
         {
             ActivityExecutionStatus status = base.Execute(executionContext);
 
+            m_waitTimer = new ManualResetEvent(false);
+
             try
             {
                 Logger.Log(Level.DEBUG, TelephonyActivityHelper.GetLoggingToken(executionContext), "{0} - Delaying Workflow execution for [{1}] seconds...", new object[] { this, Delay });
@@ -98,6 +100,10 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 // still returns the status from base.Execute.
                 VwmLogWrapper.Log(e, TelephonyActivityHelper.GetCallRecord(executionContext));
             }
+            finally
+            {
+                m_waitTimer.Set();
+            }
 
             return status;
         }
@@ -110,17 +116,18 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
             bool polling = true;
             ActivityExecutionContext executionContext = context as ActivityExecutionContext;
+            ManualResetEvent waitTimer = m_waitTimer;
 
             // Each pass waits up to 1000 ms for the phone-idle state, so the loop checks about
             // once a second.
-            while (polling)
+            while (polling && !waitTimer.WaitOne(0))
             {
                 try
                 {
                     TelephonyResponsePhoneState phoneState = TelephonyActivityHelper.WaitForLineState(executionContext, 1000, 1, new[] { ePrimeLineState.IDLE }) as TelephonyResponsePhoneState;
 
-                    // Outbound callflows never end the delay early on idle. In that case only an
-                    // ObjectDisposedException stops this loop.
+                    // Outbound callflows never end the delay early on idle. In that case the loop
+                    // stops when the delay ends or on an ObjectDisposedException.
                     if (!(ActivityHelper.RootActivity(executionContext.Activity) is TelephonyOutbound) && TelephonyHelper.IsIdle(phoneState.PhoneState))
                     {
                         Logger.Log(Level.DEBUG, TelephonyActivityHelper.GetLoggingToken(executionContext), "{0} phone state is IDLE quitting delay activity ", new object[] { this });
