@@ -205,6 +205,15 @@ namespace jaltaRen.Ivr.Workflow.Activities
                             // SendAsync returns before delivery. This catch sees only errors
                             // raised while starting the send, and "Complete" means handed off, not
                             // delivered.
+                            smtpClient.SendCompleted += delegate
+                            {
+                                mailMessage.Dispose();
+                                IDisposable disposableClient = smtpClient as IDisposable;
+                                if (disposableClient != null)
+                                {
+                                    disposableClient.Dispose();
+                                }
+                            };
                             smtpClient.SendAsync(mailMessage, null);
                             Logger.Log(Level.Info, ActivityHelper.GetLoggingToken(executionContext), string.Format("{0} - Complete.", this));
                         }
