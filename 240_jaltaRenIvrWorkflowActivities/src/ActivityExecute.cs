@@ -195,8 +195,10 @@ namespace jaltaRen.Ivr.Workflow.Activities {
         /// other than NotSet and leaves it alone.
         /// </summary>
         public override ActivityExecutionResult HandleTimeout(ActivityExecutionContext context) {
-            this.ReturnCode = eActivityReturns.Timeout;
-            this.m_isTimedout = true;
+            lock (this) {
+                this.ReturnCode = eActivityReturns.Timeout;
+                this.m_isTimedout = true;
+            }
             return base.HandleTimeout(context);
         }
 
@@ -243,7 +245,7 @@ namespace jaltaRen.Ivr.Workflow.Activities {
                     stateMachine.ProcessCompleted = true;
                     // A timeout sets ReturnCode to Timeout before the worker finishes, so the
                     // worker's result never overwrites it; a null Result counts as Failure.
-                    if (this.ReturnCode == eActivityReturns.NotSet) {
+                    lock (this) if (this.ReturnCode == eActivityReturns.NotSet) {
                         if (this.Result != null) {
                             if (this.Result.HasErrors)
                                 this.ReturnCode = eActivityReturns.Failure;
