@@ -105,6 +105,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
             catch (Exception exception)
             {
                 VwmLogWrapper.Log(exception, TelephonyActivityHelper.GetCallRecord(executionContext));
+                throw;
             }
 
             return returnVal;
