@@ -139,9 +139,11 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
         protected void OnShowPlayRecordingInstructionPromptForm(object sender, EventArgs e)
         {
-            // The indexer is given the configured prompt ID as it stands, and the lookup result is
-            // dereferenced with no null check.
+            // The indexer is given the configured prompt ID as it stands, and when the lookup
+            // finds no prompt there is nothing to play.
             Prompt recordingInstruction = LookUpManager.PromptAll[(this.Activity as ActivityRecord).RecordingInstructionPromptRefId];
+            if (recordingInstruction == null)
+                return;
             List<IAudioFile> audioFiles = new List<IAudioFile>();
             
             foreach (PromptMember item in LookUpManager.PromptMembers.GetPromptMembers(recordingInstruction.ID))
