@@ -43,11 +43,14 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
             if (stateMachine != null)
             {
-                // The cast yields null for a machine that is not an attempts machine. This
-                // constructor calls Reset on it without a check.
+                // The cast yields null for a machine that is not an attempts machine, so Reset is
+                // only called when the cast succeeds.
                 m_attempts = stateMachine as ActivityStateMachineAttempts;
                 // Creating the state starts a fresh attempt count.
-                m_attempts.Reset(context);
+                if (m_attempts != null)
+                {
+                    m_attempts.Reset(context);
+                }
             }
         }
 
