@@ -100,7 +100,10 @@ namespace jaltaRen.Ivr.Workflow.Activities
                     return asResult;
                 }
 
-                UpdateOutboundDialerPerfCounters(CallbackCounters.NCallPlaceDestFoundAndStateFoundIdle, executionContext);
+                if (linestate == ePrimeLineState.IDLE)
+                {
+                    UpdateOutboundDialerPerfCounters(CallbackCounters.NCallPlaceDestFoundAndStateFoundIdle, executionContext);
+                }
 
                 // Only IDLE builds a request; DIALING and TALKING abort, and any other state falls
                 // through with no request and no timeout registration.
@@ -223,11 +226,6 @@ namespace jaltaRen.Ivr.Workflow.Activities
                     }
                     else if (TelephonyHelper.IsError(lineState.LineState))
                     {
-                        // Called while nextState is still the null from the base call, so the
-                        // guard inside skips unregistering; the timeout stays registered on every
-                        // error path.
-                        UnRegisterFromTimeOut(nextState, executionContext);
-
                         switch (lineState.LineState)
                         {
                             case eLineState.ERR_INVALID_DESTINATION:
@@ -282,6 +280,10 @@ namespace jaltaRen.Ivr.Workflow.Activities
                                 UpdateOutboundDialerPerfCounters(CallbackCounters.NCallFailedOtherReason, executionContext);
                                 break;
                         }
+
+                        // Called once the next state has been chosen, so the timeout is
+                        // unregistered whenever an error branch leaves this state.
+                        UnRegisterFromTimeOut(nextState, executionContext);
                     }
                 }
             }
