@@ -83,13 +83,13 @@ namespace jaltaRen.Ivr.Workflow.Activities
                     if (prompts.Any())
                     {
                        promptName = Path.GetFileNameWithoutExtension(prompts[0].Name);
-                       // Looks up an existing cached prompt row by file name without extension.
+                       // Looks up an existing cached prompt row by the name the prompt is saved under.
                        // Single quotes are doubled so a name such as O'Neil stays one string
                        // literal in the DataTable filter expression.
                        List<tblConfig_VWM_PromptsRow> promptDataRows = ConfigProviderSingleton.Instance.GetVWMData().tblConfig_VWM_Prompts.Select(
                        string.Format("{0} = '{1}'",
                        Prompt.Properties.Name.FieldName,
-                       (promptName ?? string.Empty).Replace("'", "''"))).OfType<tblConfig_VWM_PromptsRow>().ToList();
+                       (prompts[0].Name ?? string.Empty).Replace("'", "''"))).OfType<tblConfig_VWM_PromptsRow>().ToList();
                        if (promptDataRows != null && promptDataRows.Any())
                        {
                            // Only the first matching row is used. If the prompt loads, its members
