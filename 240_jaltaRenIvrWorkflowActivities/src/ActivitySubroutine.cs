@@ -276,7 +276,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                     ((jaltaRen.Ivr.Workflow.Telephony.WFPortBase)(Port)).PushInstance(m_subroutineInstanceId);
 
                 ActivityBranchBase currentBranch = ActivityHelper.GetParent<ActivityBranchBase>(this);
-                runWfService.RunWorkflow(m_subroutineInstanceId, this.WorkflowInstanceId, MessageQueueName, SubroutineName);
+                runWfService.RunWorkflow(m_subroutineInstanceId, this.WorkflowInstanceId, MessageQueueName, Subroutine.Name);
                 // Routes the device to the child instance while it runs; ProcessTaskEvent routes
                 // it back to this workflow afterwards.
                 TelephonyServiceManagerSingleton.Instance.RegisterWorkflow(this.DeviceID, m_subroutineInstanceId);
@@ -349,7 +349,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
             if ((wfProvider == null) || (runWfService == null))
             {
                 Logger.Log(Level.Warn, Port.LoggingToken, string.Format("{0} - Could not find Runtime Services [InstanceProvider IsNull: {1}, RunWfService IsNull {2}]", this, wfProvider == null, runWfService == null));
-                retVal = true;
+                retVal = false;
             }
             return retVal;
         }
