@@ -207,7 +207,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
                 if (prompt != null)
                 {
-                    (this.Activity as ActivityTransfer).PropertyDescriptorCollection["TransferPromptRefID"].SetValue(this.Activity, prompt);
+                    (this.Activity as ActivityTransfer).PropertyDescriptorCollection["TransferPromptRefID"].SetValue(this.Activity, prompt.ID);
                     (this.Activity as ActivityTransfer).TransferPromptName = prompt.Name;
                     (this.Activity as ActivityTransfer).SetDestinationType(null);
                 }
