@@ -155,8 +155,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 {
                     Logger.Log(Level.Trace, this.Port.LoggingToken, "{0} - Outbound Dialing Prefix digits is [{1}].", this, portMediaServer.OutboundDialingPrefix);
                     // If the country and area lookup fails, fqDestinationNumber stays empty and
-                    // the result is only the outbound prefix, which the blank check below will not
-                    // replace.
+                    // the builder is left empty, so the blank check below applies the default
+                    // destination.
                     try
                     {
 
@@ -181,8 +181,11 @@ namespace jaltaRen.Ivr.Workflow.Activities
                     // resolved text would remain between prefix and number. Example: prefix "9"
                     // and qualified "15551234" give "915551234".
                     destinationIDBuilder.Clear();
-                    destinationIDBuilder.Insert(0, portMediaServer.OutboundDialingPrefix);
-                    destinationIDBuilder.Append(fqDestinationNumber);
+                    if (!string.IsNullOrEmpty(fqDestinationNumber))
+                    {
+                        destinationIDBuilder.Insert(0, portMediaServer.OutboundDialingPrefix);
+                        destinationIDBuilder.Append(fqDestinationNumber);
+                    }
                 }
                 else
                 {
