@@ -143,10 +143,10 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks
 
                     if (callbackRequest.ClientAvailableFrom != null)
                     {
-                        // The result of this second send replaces the first, so the success log
-                        // reflects only the client hours detail when one is sent.
+                        // The result of this second send is combined with the first, so the success log
+                        // reflects both the callback information and the client hours detail.
                         // ClientAvailableTo is assumed set whenever ClientAvailableFrom is.
-                        result = screenPop.SendClientCallDetail(callIntitiatedAt, extension.MediaServerRefId, DeviceID.DN, callID.ToString(), GlobalCallID, CallInfoStreamType.CallbackClientHour.ToString(), string.Format(@"{0} - {1}", callbackRequest.ClientAvailableFrom.Value.ToString(), callbackRequest.ClientAvailableTo.Value.ToString()));
+                        result &= screenPop.SendClientCallDetail(callIntitiatedAt, extension.MediaServerRefId, DeviceID.DN, callID.ToString(), GlobalCallID, CallInfoStreamType.CallbackClientHour.ToString(), string.Format(@"{0} - {1}", callbackRequest.ClientAvailableFrom.Value.ToString(), callbackRequest.ClientAvailableTo.Value.ToString()));
                     }
                 }
                 else
