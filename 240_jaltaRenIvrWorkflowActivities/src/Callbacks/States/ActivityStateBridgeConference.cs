@@ -132,9 +132,10 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
             }
             catch (Exception e)
             {
-                // Exceptions are logged but ExecutionSuccess is not cleared, so a failure here can
-                // still report success.
+                // Exceptions are logged and ExecutionSuccess is cleared, so a failure here is
+                // reported as a failure.
                 VwmLogWrapper.Log(e, TelephonyActivityHelper.GetCallRecord(executionContext));
+                result.ExecutionSuccess = false;
             }
 
             return result;
