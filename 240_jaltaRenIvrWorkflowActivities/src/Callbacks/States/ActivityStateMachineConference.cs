@@ -185,8 +185,12 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
 
                 // Cancellation plays the failure prompt on TRUE or FALSE, and hangs up straight
                 // away on TIMEOUT.
-                activityStateCancelConference.SetChild(activityStateRetryToAgent, eActivityReturns.TRUE, eActivityReturns.FALSE);
+                ActivityStatePlay activityStateCancelFailure =
+                    new ActivityStatePlay(context, this, activity.CallbackPlan.ClientFailurePromptId);
+                activityStateCancelConference.SetChild(activityStateCancelFailure, eActivityReturns.TRUE, eActivityReturns.FALSE);
                 activityStateCancelConference.SetChild(activityStateHangup, eActivityReturns.TIMEOUT);
+                activityStateCancelFailure.SetChild(ActivityStateEnd.Instance, eActivityReturns.TRUE);
+                activityStateCancelFailure.SetChild(activityStateHangup, eActivityReturns.FALSE, eActivityReturns.TIMEOUT);
 
                 activityStateRetryToAgent.SetChild(ActivityStateEnd.Instance, eActivityReturns.TRUE);
             }
