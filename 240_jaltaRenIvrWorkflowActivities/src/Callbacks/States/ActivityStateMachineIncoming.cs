@@ -306,8 +306,8 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                 DateTime.TryParse(preferredTime, out preferredCallDateTime);
                 Logger.Log(Level.Info, TelephonyActivityHelper.GetLoggingToken(context), string.Format("{0} - Getting the time region of the Callers phone number {1} ANI {2} .", this, activity.CallbackRequest.CallerPhoneNumber, callRecord.Ani), new object[0]);
 
-                // If the lookup throws, this default command is kept and its TimeZoneRegion is
-                // still written to the request.
+                // If the lookup throws, the default time zone is used, as the server's own lookup
+                // does when it fails.
                 PhoneNumberDataCommand command = new PhoneNumberDataCommand();
                 try
                 {
@@ -321,6 +321,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
                         Level.Error,
                         token,
                         string.Format("{0} - Error calling PhoneNumberDataCommand Exception occurred {1}", this, ex.ToString()), TelephonyActivityHelper.GetCallRecord(context));
+                    command.TimeZoneRegion = jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatching.LocationTree.DEFAULT_TIME_ZONE;
                 }
                 activity.CallbackRequest.TimeZoneId = (int)command.TimeZoneRegion;
                 Logger.Log(Level.Info, TelephonyActivityHelper.GetLoggingToken(context), string.Format("{0} - preferred time entered is {1}, TimeZone Region is {2} .", this, preferredTime, command.TimeZoneRegion), new object[0]);
