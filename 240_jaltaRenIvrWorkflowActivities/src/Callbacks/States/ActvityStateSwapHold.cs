@@ -87,6 +87,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
             catch (Exception ex)
             {
                 VwmLogWrapper.Log(ex, TelephonyActivityHelper.GetCallRecord(executionContext));
+                result.ExecutionSuccess = false;
             }
 
             return result;
