@@ -190,14 +190,17 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
 
             foreach (var vcs in this.m_resultCollectionSettings)
             {
-                // Each invalid row shows its own message box. The method returns false when at
+                // One message box is shown when any row is invalid. The method returns false when at
                 // least one row is invalid and true when every row is valid, including when the
                 // list is empty.
-                if (!vcs.IsValid)
+                if (!vcs.IsValid && sb.Length == 0)
                 {
-                    sb.Insert(0, Properties.Resource.ErrorMessageStatement);
-                    MessageBox.Show(sb.ToString(), Properties.Resource.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    sb.Append(Properties.Resource.ErrorMessageStatement);
                 }
+            }
+            if (sb.Length > 0)
+            {
+                MessageBox.Show(sb.ToString(), Properties.Resource.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return sb.Length == 0;
         }
