@@ -722,7 +722,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
             {
                 // On cancel the form returns to output mapping when mappings exist; otherwise it
                 // returns to input editing.
-                State = m_process.OutputMappings != null ? SetupState.SettingOutputMappings : SetupState.SettingInputParameters;
+                State = (m_process.OutputMappings != null && m_process.OutputMappings.Count > 0) ? SetupState.SettingOutputMappings : SetupState.SettingInputParameters;
                 ApplyStateFormSettings(State);
             }
             else
