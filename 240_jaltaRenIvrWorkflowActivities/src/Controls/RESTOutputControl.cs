@@ -139,7 +139,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
             txtSelectedNode.Text = xmlOutput.SelectedNode.FullPath; 
             Process.XmlSelectedNode = xmlOutput.SelectedNode.Text;
             // The root node has no parent, so choosing the root makes Parent null here.
-            Process.XmlSelectedNodeParentName = xmlOutput.SelectedNode.Parent.Text;
+            Process.XmlSelectedNodeParentName = xmlOutput.SelectedNode.Parent == null ? string.Empty : xmlOutput.SelectedNode.Parent.Text;
             kbtnOK.Enabled = true;
         }
 
