@@ -157,7 +157,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
             returnVal.ListVariables.Clear();
             returnVal.TableName = (String) cmbTableNames.SelectedValue;
             returnVal.SqlStatement = Regex.Replace(txtSqlStatement.Text, "<<(.+?)= ", String.Empty);
-            returnVal.SqlStatement = Regex.Replace(txtSqlStatement.Text, "@(.+?)= ", String.Empty);
+            returnVal.SqlStatement = Regex.Replace(returnVal.SqlStatement, "@(.+?)= ", String.Empty);
 
             try
             {
@@ -603,7 +603,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
                     cmbColumnNames.SelectedValue != null)
                 {
                     var drSelectedRow = ColumnNames.AsEnumerable()
-                                        .Where(c => cmbColumnNames.SelectedValue.Equals(c["Column_Name"]))
+                                        .Where(c => cmbColumnNames.SelectedValue.Equals(c["Column_Name"]) && Object.Equals(cmbTableNames.SelectedValue, c["Table_Name"]))
                                         .OrderBy(c => c.Field<String>("Column_Name")).FirstOrDefault();
 
                     if (drSelectedRow != null &&
