@@ -106,7 +106,7 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
             if (cmbWhereVariable.SelectedItem is CallVariable)
                 variableName = "@" + (cmbWhereVariable.SelectedItem as CallVariable).DisplayName;
             else
-                variableName = cmbWhereVariable.SelectedText;
+                variableName = cmbWhereVariable.Text;
             var columnValue = (cmbWhereFrom.SelectedItem as DataRowView)[c_ColumnName];
             string columnName = string.Empty;
             if (columnValue != null)
@@ -317,9 +317,9 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
         {
             // The match is case-sensitive and checks Delete before Insert; any other statement is
             // treated as an update.
-            if (sqlStatement.Contains("Delete"))
+            if (sqlStatement.TrimStart().StartsWith("Delete", StringComparison.Ordinal))
                 return jaltaRen.Ivr.Workflow.Activities.Properties.Resource.Delete;
-            else if (sqlStatement.Contains("Insert"))
+            else if (sqlStatement.TrimStart().StartsWith("Insert", StringComparison.Ordinal))
                 return jaltaRen.Ivr.Workflow.Activities.Properties.Resource.Insert;
             else
                 return jaltaRen.Ivr.Workflow.Activities.Properties.Resource.Update;
@@ -427,14 +427,13 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
         /// <summary>
         /// Returns false only when the schema data contains the provider's type column and the
         /// column's type, upper-cased, equals the provider's number type name. The lookup matches
-        /// by column name across all loaded tables, so the first table with a column of that name
-        /// decides.
+        /// by column name within the selected table.
         /// </summary>
         private bool IsQuotesNeeded(string columnName)
         {
             if (ColumnNames.Columns.Contains(QuerySettings.DatabaseProvider.SchemaDataType))
             {
-                DataRow result = ColumnNames.AsEnumerable().Where(c => columnName.Equals(c["Column_Name"])).OrderBy(c => c.Field<string>("Column_Name")).FirstOrDefault();
+                DataRow result = ColumnNames.AsEnumerable().Where(c => columnName.Equals(c["Column_Name"]) && object.Equals(cmbTableNames.SelectedValue, c["Table_Name"])).OrderBy(c => c.Field<string>("Column_Name")).FirstOrDefault();
                 if (result != null && result[QuerySettings.DatabaseProvider.SchemaDataType].ToString().ToUpper() == QuerySettings.DatabaseProvider.SchemaDataTypeNumber)
                 {
                     return false;
@@ -553,9 +552,10 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
                 {
                     var variableID = ((DataRowView) record.GetData())[c_VariableID];
                     // Only GUID values are shown as "@DisplayName"; typed text is shown unchanged.
-                    if (variableID is Guid)
+                    Guid variableGuid;
+                    if (Guid.TryParse(variableID.ToString(), out variableGuid))
                     {
-                        var variable = CallVariable.GetByID((Guid)variableID);
+                        var variable = CallVariable.GetByID(variableGuid);
                         if (variable != null)
                         {
                             e.Style.Text = "@" + variable.DisplayName;
