@@ -39,14 +39,14 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 CrmService crmService = new CrmService();
                 crmService.Url = url;
                 crmService.CrmAuthenticationTokenValue = token2;
-                // The data call uses the supplied user, while the metadata call uses the process's
-                // own default credentials, so the two calls may run as different accounts.
+                // The data call and the metadata call both use the supplied user, so the two calls
+                // run as the same account.
                 crmService.Credentials = new System.Net.NetworkCredential(username, password, domainName);
 
                 MetadataService metaDataService = new MetadataService();
                 metaDataService.Url = GetMetadataServiceUrl(url);
                 metaDataService.CrmAuthenticationTokenValue = token2;
-                metaDataService.Credentials = System.Net.CredentialCache.DefaultCredentials;
+                metaDataService.Credentials = crmService.Credentials;
                 metaDataService.PreAuthenticate = true;
                 //setup Query
                 QueryByAttribute queryByAttribute = new QueryByAttribute();
