@@ -40,9 +40,9 @@ namespace jaltaRen.Ivr.Workflow.Activities
 
                 // Appends the organization service path unless the URI already ends with it,
                 // compared case-insensitively, so a bare organization URL works too.
-                if (orgURI != null && !orgURI.AbsolutePath.ToLower().EndsWith("/xrmservices/2011/organization.svc"))
+                if (orgURI != null && !orgURI.AbsolutePath.ToLower().TrimEnd('/').EndsWith("/xrmservices/2011/organization.svc"))
                 {
-                    orgURI = new Uri(orgURI.AbsoluteUri + "/XRMServices/2011/Organization.svc");
+                    orgURI = new Uri(orgURI.GetLeftPart(UriPartial.Path).TrimEnd('/') + "/XRMServices/2011/Organization.svc" + orgURI.Query);
                 }
 
                 Logger.Log(Level.Information,loggingToken, string.Format("Crm2011Search->Retrieve parameter  DomainName:{0} orgURI:{1} username:{2} entityName:{3} ServerType:{4}",domainName,orgURI.ToString(),username,entityName,serverVersion));
@@ -87,8 +87,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
                         string value = string.Empty;
                         foreach (var attr in entities[0].Attributes)
                         {
-                            // Lookups are reported by their display name and option sets by their
-                            // integer value; every other type uses ToString.
+                            // Lookups are reported by their display name, option sets by their
+                            // integer value and money by its amount; every other type uses ToString.
                             value = attr.Value.ToString();
                             if (attr.Value is EntityReference)
                             {
@@ -97,6 +97,10 @@ namespace jaltaRen.Ivr.Workflow.Activities
                             else if (attr.Value is OptionSetValue)
                             {
                                 value = (attr.Value as OptionSetValue).Value.ToString();
+                            }
+                            else if (attr.Value is Money)
+                            {
+                                value = (attr.Value as Money).Value.ToString();
                             }
 
                             Logger.Log(Level.Information, loggingToken, string.Format("Crm2011Search->Retrieve Property Name:{0} Value:{1}", attr.Key, value));
