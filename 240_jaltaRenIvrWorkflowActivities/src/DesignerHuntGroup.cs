@@ -162,9 +162,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
                     ActivityBranchPatterns patternBranch = new ActivityBranchPatterns(Resource.HuntGroup, Resource.HuntGroup, string.Empty);
 
                     // Add the auto name and friendly name
-                    patternBranch.FriendlyName = patternBranch.GetFriendlyName(patternForm.Tag as string[]);
-                    // Tag is cast to string[] for the name and to PatternContainer below; a cast
-                    // that fails gives null and throws.
+                    patternBranch.FriendlyName = patternBranch.GetFriendlyName(new ConditionDigitPattern((patternForm.Tag as PatternContainer).Items).Patterns);
+                    // Tag is read as a PatternContainer for both the name and the condition.
                     patternBranch.Description = Resource.BranchConditionDescription;
 
                     // Save the off the data
@@ -217,10 +216,12 @@ namespace jaltaRen.Ivr.Workflow.Activities
         /// <param name="e"></param>
         protected void OnImportPatterns(Object sender, EventArgs e)
         {
-            // This form is never disposed; ImportFromFile is given the designer to add branches to
-            // it.
-            PatternForm pf = new PatternForm(Resource.HuntGroup, Resource.HuntGroup, this, true, true, false, true);
-            pf.ImportFromFile();
+            // This form is disposed after the import; ImportFromFile is given the designer to add
+            // branches to it.
+            using (PatternForm pf = new PatternForm(Resource.HuntGroup, Resource.HuntGroup, this, true, true, false, true))
+            {
+                pf.ImportFromFile();
+            }
         }
 
         /// <summary>
