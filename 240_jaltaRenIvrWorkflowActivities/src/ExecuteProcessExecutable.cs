@@ -90,16 +90,17 @@ namespace jaltaRen.Ivr.Workflow.Activities
             List<ExecutionOutput> results = new List<ExecutionOutput>();
             List<Exception> errors = new List<Exception>();
 
+            Process proc = null;
             try
             {
-                Process proc = new Process();
+                proc = new Process();
                 // Target is used as the file name as stored; a null Target throws here and lands
                 // in the catch as an error, since IsValid is not checked first.
                 ProcessStartInfo info = new ProcessStartInfo((string)this.Target, GetRunTimeCommandString(inputParameters));
                 // Shell execute must be off for the redirects below to be allowed.
                 info.UseShellExecute = false;
-                info.RedirectStandardOutput = true;
-                info.RedirectStandardError = true;
+                info.RedirectStandardOutput = waitForCompletion;
+                info.RedirectStandardError = waitForCompletion;
                 string outStreamContents = string.Empty;
 
                 proc.StartInfo = info;
@@ -115,12 +116,15 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 {
                     // Stdout is read to the end before waiting; waiting first could block forever
                     // if the child fills the pipe buffer.
+                    StringBuilder errorBuilder = new StringBuilder();
+                    proc.ErrorDataReceived += (sender, e) => { if (e.Data != null) errorBuilder.AppendLine(e.Data); };
+                    proc.BeginErrorReadLine();
                     outStreamContents = proc.StandardOutput.ReadToEnd();
                     proc.WaitForExit();
 
-                    // Stderr is read only after exit, so a child writing a lot to stderr can stall
-                    // while stdout is still being read.
-                    string errorText = proc.StandardError.ReadToEnd();
+                    // Stderr is read in the background while stdout is read, so neither pipe can
+                    // stall the child.
+                    string errorText = errorBuilder.ToString();
                     // Any stderr text counts as an error and sends the result to the error
                     // handlers, even when the exit code is zero.
                     if (errorText != string.Empty)
@@ -141,6 +145,13 @@ namespace jaltaRen.Ivr.Workflow.Activities
             catch (Exception ex)
             {                
                 errors.Add(ex);
+            }
+            finally
+            {
+                if (proc != null)
+                {
+                    proc.Dispose();
+                }
             }
 
             // The return path depends only on whether errors were collected, not on the exit code
@@ -234,8 +245,8 @@ namespace jaltaRen.Ivr.Workflow.Activities
         private string QuoteArgument(string value)
         {
             // Values without whitespace, quotes, shell metacharacters or the chosen separator pass
-            // through unquoted, so an empty value adds nothing and that argument disappears.
-            if (string.IsNullOrEmpty(value) || value.IndexOfAny(new[] { ' ', '\t', '\n', '\v', '"', '&', '|', '<', '>', '^', '(', ')', this.Separator }) < 0)
+            // through unquoted; an empty value is quoted so that argument keeps its place.
+            if (value == null || (value.Length > 0 && value.IndexOfAny(new[] { ' ', '\t', '\n', '\v', '"', '&', '|', '<', '>', '^', '(', ')', this.Separator }) < 0))
             {
                 return value;
             }
