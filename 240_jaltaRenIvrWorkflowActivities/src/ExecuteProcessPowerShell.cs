@@ -26,7 +26,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
         /// <summary>
         /// Matches the first line holding "param(", with or without leading whitespace.
         /// </summary>
-        protected static Regex rgx_Lookup_PowerShell_ParamStatement = new Regex(@"\s*param\(");
+        protected static Regex rgx_Lookup_PowerShell_ParamStatement = new Regex(@"\s*param\s*\(", RegexOptions.IgnoreCase);
         protected static Regex rgx_Lookup_PowerShell_ParamType      = new Regex(@"\[\w+\]");
         /// <summary>
         /// Each $name on the param line becomes an offered parameter; a param block over several
@@ -131,12 +131,12 @@ namespace jaltaRen.Ivr.Workflow.Activities
                         results.Add(new ExecutionOutput(OutID_ExitCode,
                             pipeline.PipelineStateInfo.State == PipelineState.Completed ? "0" : "1"));
 
+                        int outIndex = 0;
                         foreach (PSObject item in execResults)
                         {
                             // Each output object gets ID PSObject plus its index, e.g. PSObject0,
-                            // PSObject1; IndexOf returns the first equal item, so equal objects
-                            // can share an ID.
-                            results.Add(new ExecutionOutput(OutID_PowerShellObject + execResults.IndexOf(item), item.BaseObject.ToString()));
+                            // PSObject1; the index counts positions, so equal objects get distinct IDs.
+                            results.Add(new ExecutionOutput(OutID_PowerShellObject + outIndex++, item.BaseObject.ToString()));
                         }
 
                         // Non-terminating script errors are only logged; they do not add to errors
@@ -204,7 +204,7 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 List<string> lines = File.ReadAllLines(this.Target as string).ToList();
                 // DefaultIfEmpty keeps FirstOrDefault returning null for an empty file, just as
                 // when no line matches.
-                string paramLine = lines.DefaultIfEmpty(null).FirstOrDefault(line => rgx_Lookup_PowerShell_ParamStatement.IsMatch(line));
+                string paramLine = lines.DefaultIfEmpty(null).FirstOrDefault(line => line != null && rgx_Lookup_PowerShell_ParamStatement.IsMatch(line));
 
             
 
