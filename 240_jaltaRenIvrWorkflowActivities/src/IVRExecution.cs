@@ -84,13 +84,13 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 if (global::jaltaRen.Configuration.BusinessObjects.LookUpManager.CallVariableAll.Contains(Guid.Parse(map.Mapping)))
                 {
                     var variable = global::jaltaRen.Configuration.BusinessObjects.LookUpManager.CallVariableAll.First<global::jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariable>(cv => cv.ID == Guid.Parse(map.Mapping));
-                    retVal.Add(new KeyValuePair<string, string>(variable.DisplayName, m_Process.GetOutput(map, this).Value.ToString()));
+                    retVal.Add(new KeyValuePair<string, string>(variable.DisplayName, m_Process.GetOutput(map, this).Value.Value ?? string.Empty));
                 }
                 else
                 {
                     // An unknown variable is reported under the label "<<NULL>>", with its value
                     // kept.
-                    retVal.Add(new KeyValuePair<string, string>("<<NULL>>", m_Process.GetOutput(map, this).Value.ToString()));
+                    retVal.Add(new KeyValuePair<string, string>("<<NULL>>", m_Process.GetOutput(map, this).Value.Value ?? string.Empty));
                 }
             }
             return retVal;
