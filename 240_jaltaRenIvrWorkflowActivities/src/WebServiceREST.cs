@@ -20,15 +20,20 @@ namespace jaltaRen.Ivr.Workflow.Activities
         {
             try
             {
-                HttpClient xmlCient = new HttpClient(process.WebServiceURI);
+                using (HttpClient xmlCient = new HttpClient(process.WebServiceURI))
+                {
                 xmlCient.TransportSettings.Credentials = new NetworkCredential(process.Username, process.Password);
                 HttpResponseMessage wbRec = null;
                 wbRec = xmlCient.Get(ExecuteProcessWebService.FormatInputParametersToQueryString(process, inputParameters));
+                using (wbRec)
+                {
                 // Throws on a non-success status, so an error reply never reaches XML parsing.
                 wbRec.EnsureStatusIsSuccessful();
                 // Buffers the body before it is read as XML.
                 wbRec.Content.LoadIntoBuffer();
                 return wbRec.Content.ReadAsXElement();
+                }
+                }
             }
             catch (Exception e)
             {
