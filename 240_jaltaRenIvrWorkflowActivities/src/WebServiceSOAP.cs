@@ -176,12 +176,15 @@ namespace jaltaRen.Ivr.Workflow.Activities
                 throw new Exception("Web Service Not Found");
 
             // Read WSDL File describing a Service.
-            XmlTextReader xmlreader = new XmlTextReader(webServiceUri.ToString() + "?wsdl");
+            ServiceDescriptionImporter sdi;
+            using (XmlTextReader xmlreader = new XmlTextReader(webServiceUri.ToString() + "?wsdl"))
+            {
             // DTDs are refused while reading the WSDL.
             xmlreader.DtdProcessing = DtdProcessing.Prohibit;
 
             // Build Service Description
-            ServiceDescriptionImporter sdi = BuildServiceDescriptionImporter(xmlreader);
+            sdi = BuildServiceDescriptionImporter(xmlreader);
+            }
 
             // Compile Assembly from Importer
             return CompileAssembly(sdi);
