@@ -75,7 +75,7 @@ namespace SharePointOperations
 
 				// Each sort field becomes a FieldRef; its display name is swapped for the internal
 				// column name from the first matching filter, else kept as given.
-				if(displayData.h.agn != null && displayData.h.agn.afd != null)
+				if(displayData.h != null && displayData.h.agn != null && displayData.h.agn.afd != null)
 				{
 					ItemList<SortField> sortFields = displayData.h.agn.afd;
 					if(sortFields.bp() > 0)
@@ -98,7 +98,7 @@ namespace SharePointOperations
 									PropertyBag filter = filterEnumerator.Current;
 									if (filter.tZ(FieldKeys.acy) != null && ComparisonHelper.bW(filter.tZ(FieldKeys.acy), columnName))
 									{
-										columnName = filter.tZ("internalcolumnname");
+										columnName = CommonHelper.bC(filter.tZ("internalcolumnname"), columnName);
 										break;
 									}
 								}
