@@ -27,10 +27,14 @@ namespace SharePointOperations
 			{
 				baseValue = stringValue;
 				counter = (int) columnNameCount.bs (baseValue);
-				counter = counter + 1;
+				do
+				{
+					counter = counter + 1;
+				} while (columnNameCount.ContainsKey (baseValue + counter));
 				stringValue = stringValue + counter;
 				columnNameCount.bF (baseValue);
 				columnNameCount.bL (baseValue, counter);
+				columnNameCount.bL (stringValue, 1);
 			}
 			else
 			{
