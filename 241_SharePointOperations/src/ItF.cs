@@ -553,12 +553,24 @@ namespace SharePointOperations {
             return result;
         }
         /// <summary>
-        /// MemberwiseClone copies the value fields but only the references of the text fields, so a
-        /// clone and its source share the same text objects.
+        /// MemberwiseClone copies the value fields, and each text field is then copied into its own
+        /// text object, so a clone and its source do not share text objects.
         /// </summary>
         public object Clone() {
-            object result = MemberwiseClone();
+            DirectoryEntryState result = ((DirectoryEntryState)(MemberwiseClone()));
+            result.id = CopyText(id);
+            result.name = CopyText(name);
+            result.loginName = CopyText(loginName);
+            result.notes = CopyText(notes);
+            result.reservedText = CopyText(reservedText);
+            result.url = CopyText(url);
+            result.reservedText2 = CopyText(reservedText2);
             return result;
+        }
+        private static tes CopyText(tes source) {
+            tes copy = new tes();
+            copy.Fb(source.Lr());
+            return copy;
         }
     }
 }
