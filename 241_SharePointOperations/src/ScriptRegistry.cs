@@ -60,7 +60,7 @@ namespace SharePointOperations {
 				"    <rsb:script method=\"GET\">          <rsb:set attr=\"operationname\" value=\"spsListGroups\"/>      <rsb:call op=\"sharepointadoExecuteOperation\" ignoreprefix=\"sps\" output=out>        <rsb:push item=out />      </rsb:call>  </rsb:script>" +// GET
 				"    <rsb:script method=\"POST\">    <rsb:set attr=\"operationname\" value=\"spsAddGroups\"/>    <rsb:call op=\"sharepointadoExecuteOperation\" ignoreprefix=\"sps\" output=out>      <rsb:push item=out />    </rsb:call>  </rsb:script>" + // POST
 				"    <rsb:script method=\"MERGE\">    <rsb:set attr=\"operationname\" value=\"spsUpdateGroup\"/>    <rsb:call op=\"sharepointadoExecuteOperation\" ignoreprefix=\"sps\" output=out>      <rsb:push item=out />    </rsb:call>  </rsb:script>" + // MERGE
-				"    <rsb:script method=\"DELETE\">    <rsb:set attr=\"operationname\" value=\"spsDeleteUsers\"/>    <rsb:call op=\"sharepointadoExecuteOperation\" ignoreprefix=\"sps\" output=out>      <rsb:push item=out />    </rsb:call>  </rsb:script></rsb:script>");// DELETE
+				"    <rsb:script method=\"DELETE\">    <rsb:set attr=\"operationname\" value=\"spsDeleteGroup\"/>    <rsb:call op=\"sharepointadoExecuteOperation\" ignoreprefix=\"sps\" output=out>      <rsb:push item=out />    </rsb:call>  </rsb:script></rsb:script>");// DELETE
 			#endregion
 			#region LISTS.RSD
 			// Title and BaseTemplate are read outside the GET block. They are forwarded as mask
@@ -79,7 +79,7 @@ namespace SharePointOperations {
 				"        <input name=\"User\"                   desc=\"The login name of the user to return roles for. Specify this value on a SELECT statement to return only roles assigned to the specified user.\"/>  </rsb:info>" + // Inputs
 				"    <rsb:script method=\"GET\">    <rsb:set attr=\"operationname\" value=\"spsListRoles\"/>    <rsb:call op=\"sharepointadoExecuteOperation\" ignoreprefix=\"sps\" output=out>      <rsb:push item=out />    </rsb:call>  </rsb:script>" + // GET
 				"    <rsb:script method=\"POST\">    <rsb:set attr=\"operationname\" value=\"spsAddRoles\"/>    <rsb:call op=\"sharepointadoExecuteOperation\" ignoreprefix=\"sps\" output=out>      <rsb:push item=out />    </rsb:call>  </rsb:script>" + // POST
-				"    <rsb:script method=\"MERGE\">    <rsb:check attr=\"_update.name#1\">      <rsb:set attr=\"[_input.newname]\" value=\"[_update.name#1]\"/>    </rsb:check>" + // MERGE
+				"    <rsb:script method=\"MERGE\">    <rsb:check attr=\"_update.name#1\">      <rsb:set attr=\"_input.newname\" value=\"[_update.name#1]\"/>    </rsb:check>" + // MERGE
 				"    <rsb:set attr=\"operationname\" value=\"spsUpdateRole\"/>    <rsb:call op=\"sharepointadoExecuteOperation\" ignoreprefix=\"sps\" output=out>" +
 				"      <rsb:push item=out />    </rsb:call>  </rsb:script>    <rsb:script method=\"DELETE\">" + // DELETE
 				"    <rsb:set attr=\"operationname\" value=\"spsDeleteRole\"/>" +
@@ -228,7 +228,7 @@ namespace SharePointOperations {
 				"    <rsb:check attr=_input.Name>    <rsb:set item=globalin attr=Name value=[_input.Name]/>  </rsb:check>" +
 				"\t\t<rsb:set attr=\"globalin.operationname\" value=\"spsAddFolder\"/>" + // In
 				"\t\t\t\t  <rsb:call op=\"sharepointadoExecuteOperation\" output=\"out\" input=globalin>    <rsb:map from=\"out\" to=\"toout\" map=\"* = sps:*\" />" + // Out/Map
-			"            <rsb:push item=toout />        <rsb:push />      </rsb:call></rsb:script>"); // Push/End
+			"            <rsb:push item=toout />      </rsb:call></rsb:script>"); // Push/End
 			#endregion
 			#region CREATESCHEMA.RSB
 			// The call gets no operation name and no mapping. Its output is pushed as it comes.
