@@ -38,7 +38,7 @@ namespace System.Data.RSSBus.SharePoint {
 
 	/// <summary>
 	/// Design-time editor that opens a modal open-file dialog and returns the FileName it holds
-	/// when it closes.
+	/// when it closes with OK, or the previous value otherwise.
 	/// </summary>
 	public class FileSelector : System.Drawing.Design.UITypeEditor
 	{
@@ -49,15 +49,18 @@ namespace System.Data.RSSBus.SharePoint {
 
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value) 
 		{
-            FileDialog ofd = new OpenFileDialog();
-			ofd.ShowDialog();
-			return ofd.FileName;
+            using (FileDialog ofd = new OpenFileDialog())
+			{
+				if (ofd.ShowDialog() != DialogResult.OK)
+					return value;
+				return ofd.FileName;
+			}
 		}
 	}
 
 	/// <summary>
 	/// Design-time editor that opens a modal folder browser and returns the SelectedPath it holds
-	/// when it closes.
+	/// when it closes with OK, or the previous value otherwise.
 	/// </summary>
 	public class FolderSelector : System.Drawing.Design.UITypeEditor
 	{
@@ -68,9 +71,12 @@ namespace System.Data.RSSBus.SharePoint {
 
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value) 
 		{
-            FolderBrowserDialog fbd = new FolderBrowserDialog();
-			fbd.ShowDialog();
-			return fbd.SelectedPath;
+            using (FolderBrowserDialog fbd = new FolderBrowserDialog())
+			{
+				if (fbd.ShowDialog() != DialogResult.OK)
+					return value;
+				return fbd.SelectedPath;
+			}
 		}
 	}
 
