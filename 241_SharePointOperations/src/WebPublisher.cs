@@ -260,7 +260,14 @@ namespace SharePointOperations
 
             requestBody.Fb(request.Lr());
 
-            SendRequest(requestBody, response);
+            try
+            {
+                SendRequest(requestBody, response);
+            }
+            finally
+            {
+                uploadPending = false;
+            }
 			CheckResponse(response.Lr());
 		}
 
