@@ -452,6 +452,7 @@ namespace SharePointOperations {
       }
 
       currentList = qpxs.GetParam("list");
+      views.Clear();
 
       try {
         // The list is set before either branch runs, so both the single-view lookup and ListViews
