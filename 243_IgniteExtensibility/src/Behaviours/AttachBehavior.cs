@@ -32,6 +32,7 @@ namespace Ignite.Extensibility.Behaviours
             if (e.OldValue == e.NewValue) return;
 
             var sourceBehavior = GetSourceBehavior<AttachBehavior>(d as FrameworkElement);
+            if (sourceBehavior == null || sourceBehavior.AssociatedObject == null) return;
 
             if (e.NewValue != null)
                 sourceBehavior.RegisterRx();
@@ -73,8 +74,9 @@ namespace Ignite.Extensibility.Behaviours
             var moveBehavior = AssociatedObject.GetBehavior<MoveWindowBehaviour>();
             if (moveBehavior == null) return;
 
+            UnregisterRx();
             //close the window when it is dropped on the host container
-            AssociatedObject.ObservePreviewMouseLeftButtonUpEvents()
+            _moveWithinHostEvents = AssociatedObject.ObservePreviewMouseLeftButtonUpEvents()
                 .Where(e =>
                 {
                     // Drops are ignored while no host container is set or it is hidden, so a
