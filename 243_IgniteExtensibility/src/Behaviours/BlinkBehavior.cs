@@ -60,6 +60,10 @@ namespace Ignite.Extensibility.Behaviours
             {
                 _BlinkTimer.Stop();
                 _BlinkTimer = null;
+                if (AssociatedObject != null)
+                {
+                    AssociatedObject.Visibility = Visibility.Visible;
+                }
             }
 
             if (enable)
@@ -96,6 +100,11 @@ namespace Ignite.Extensibility.Behaviours
             {
                 _BlinkTimer.Stop();
                 _BlinkTimer = null;
+                var border = mDependencyObject as Border;
+                if (border != null)
+                {
+                    border.Visibility = Visibility.Visible;
+                }
             }
 
             if (!enable)
