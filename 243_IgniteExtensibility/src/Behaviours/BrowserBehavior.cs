@@ -26,9 +26,9 @@ namespace Ignite.Extensibility.Behaviours
         {
             WebBrowser webBrowser = dependencyObject as WebBrowser;
             string valueString = e.NewValue as string;
-            // The first change away from the "Default" sentinel is skipped, and null or empty
-            // strings never navigate, so the fallback below is never reached.
-            if (webBrowser != null && !string.IsNullOrEmpty(valueString) && e.OldValue != null && !e.OldValue.ToString().Equals("Default"))
+            // Any non-empty change navigates, including the first one away from the "Default" sentinel;
+            // null or empty strings never navigate, so the fallback below is never reached.
+            if (webBrowser != null && !string.IsNullOrEmpty(valueString))
             {
                 webBrowser.NavigateToString(e.NewValue as string ?? "&nbsp;");
             }
