@@ -49,7 +49,7 @@ namespace Ignite.Extensibility.Behaviours
         static void OnWidthChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var behavior = d as CanvasAutoScrollBehavior;
-            if (behavior != null)
+            if (behavior != null && behavior.AssociatedObject != null)
                 behavior.PrepareAnimations();
         }
 
@@ -86,7 +86,10 @@ namespace Ignite.Extensibility.Behaviours
             if (mAnimationStoryboard == null)
                 mAnimationStoryboard = new Storyboard();
             else
+            {
+                mAnimationStoryboard.Stop(AssociatedObject);
                 mAnimationStoryboard.Children.Clear();
+            }
 
             // Starts centred: Width 300 and ParentWidth 200 give widthDiff 100, so Canvas.Left is
             // -50.
