@@ -34,7 +34,7 @@ namespace Ignite.Extensibility.Behaviours
         {
             //I'm doing it this way because I want the click to fire on mouse up; clickBehavior is worked into other behaviors,
             //so I need something I can start at mouse down and stop at mouse up.
-            Observable.FromEventPattern<MouseButtonEventHandler, MouseButtonEventArgs>(h => AssociatedObject.PreviewMouseLeftButtonDown += h, h => AssociatedObject.PreviewMouseLeftButtonDown -= h)
+            _mouseDownSubscription = Observable.FromEventPattern<MouseButtonEventHandler, MouseButtonEventArgs>(h => AssociatedObject.PreviewMouseLeftButtonDown += h, h => AssociatedObject.PreviewMouseLeftButtonDown -= h)
                 .Subscribe(p =>
                 {
                     if (AssociatedObject.ContainsMousePoint())
@@ -43,7 +43,7 @@ namespace Ignite.Extensibility.Behaviours
 
             // Only a release that follows a press inside the element counts; the flag is cleared
             // on every such release, whether or not a click fires.
-            Observable.Where(Observable.FromEventPattern<MouseButtonEventHandler, MouseButtonEventArgs>(h => AssociatedObject.PreviewMouseLeftButtonUp += h, h => AssociatedObject.PreviewMouseLeftButtonUp -= h), e => _mointoringClick)
+            _mouseUpSubscription = Observable.Where(Observable.FromEventPattern<MouseButtonEventHandler, MouseButtonEventArgs>(h => AssociatedObject.PreviewMouseLeftButtonUp += h, h => AssociatedObject.PreviewMouseLeftButtonUp -= h), e => _mointoringClick)
                 .Subscribe(p =>
                 {
                     _mointoringClick = false;
@@ -54,9 +54,16 @@ namespace Ignite.Extensibility.Behaviours
 
         void UnregisterReactiveEvents()
         {
-
+            if (_mouseDownSubscription != null)
+                _mouseDownSubscription.Dispose();
+            if (_mouseUpSubscription != null)
+                _mouseUpSubscription.Dispose();
+            _mouseDownSubscription = null;
+            _mouseUpSubscription = null;
         }
 
         bool _mointoringClick;
+        IDisposable _mouseDownSubscription;
+        IDisposable _mouseUpSubscription;
     }
 }
