@@ -119,7 +119,7 @@ namespace Ignite.Extensibility.Behaviours
 
 			// Stops the animation when the element unloads. A later reload does not start it again
 			// unless the trigger changes.
-			AssociatedObject.Unloaded += (o, a) => StopAnimation();
+			AssociatedObject.Unloaded += OnAssociatedObjectUnloaded;
 
 			// Covers a trigger that was already true before attach, because the change callback
 			// does not run for values set earlier.
@@ -132,9 +132,15 @@ namespace Ignite.Extensibility.Behaviours
 
 		protected override void OnDetaching()
 		{
+			AssociatedObject.Unloaded -= OnAssociatedObjectUnloaded;
 			StopAnimation();
 
 			base.OnDetaching();
+		}
+
+		private void OnAssociatedObjectUnloaded(object sender, RoutedEventArgs e)
+		{
+			StopAnimation();
 		}
 
 		private void StartAnimation()
