@@ -74,6 +74,7 @@ namespace Ignite.Extensibility.Behaviours
             if (behavior == null)
                 return;
 
+            behavior.UnhookPopup(e.OldValue as FrameworkElement);
             behavior.UpdatePopupBinding();
         }
         
@@ -84,6 +85,26 @@ namespace Ignite.Extensibility.Behaviours
 
             // Covers a Popup that was assigned before the behaviour was attached.
             this.UpdatePopupBinding();
+        }
+
+        protected override void OnDetaching()
+        {
+            this.UnhookPopup(this.Popup);
+            base.OnDetaching();
+        }
+
+        private void UnhookPopup(FrameworkElement popup)
+        {
+            if (popup == null)
+                return;
+
+            var popupBehavior = popup.GetBehavior<PopupBehavior>();
+            if (popupBehavior != null)
+                popupBehavior.PopupVisibilityChanged -= this.OnPopupVisibilityChanged;
+
+            var popupSelection = popup.GetBehavior<PopupSelectionBehavior>();
+            if (popupSelection != null)
+                popupSelection.PopupSelectionChanged -= this.OnPopupSelectionChanged;
         }
         
         private void UpdatePopupVisibility()
@@ -106,11 +127,12 @@ namespace Ignite.Extensibility.Behaviours
 
             // Both lookups are optional. A popup with neither behaviour attached gets no
             // subscriptions.
+            this.UnhookPopup(this.Popup);
             var popupBehavior = this.Popup.GetBehavior<PopupBehavior>();
             if (popupBehavior != null)
             {
-                // Each call adds a handler and none is ever removed, so calling this more than
-                // once for the same popup gives duplicate handlers.
+                // Any earlier handler for this popup is removed above, so repeated calls
+                // leave a single handler.
                 popupBehavior.PopupVisibilityChanged += this.OnPopupVisibilityChanged;
             }
 
