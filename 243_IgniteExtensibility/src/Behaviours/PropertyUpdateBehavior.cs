@@ -70,7 +70,7 @@ namespace Ignite.Extensibility.Behaviours
             {
                 // The type must match exactly, so a derived type, a boxed int meant for a double
                 // property, or a null value is never assigned.
-                if (propertyInfo.CanWrite && propertyInfo.PropertyType == newValue.GetType())
+                if (propertyInfo.CanWrite && newValue != null && propertyInfo.PropertyType == newValue.GetType())
                 {
                     propertyInfo.SetValue(AssociatedObject, newValue);
                 }
