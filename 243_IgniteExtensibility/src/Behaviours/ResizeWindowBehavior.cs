@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reactive;
+using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Windows;
 using System.Windows.Input;
@@ -160,6 +161,8 @@ namespace Ignite.Extensibility.Behaviours
         private Boolean _isResizing = false;
         public Boolean IsResizing => _isResizing;
 
+        private readonly CompositeDisposable _subscriptions = new CompositeDisposable();
+
         /// <summary>
         /// Fills every HorizontalRegions and VerticalRegions pair, so the lookup in
         /// UpdateMouseCursor never throws. A null entry clears the cursor override.
@@ -212,17 +215,17 @@ namespace Ignite.Extensibility.Behaviours
         private void RegisterReactiveEvents()
         {
             //These events start the resize when true.
-            AssociatedObject.ObserveMouseLeftButtonDownEvents()
+            _subscriptions.Add(AssociatedObject.ObserveMouseLeftButtonDownEvents()
                 .Where(e => _XAnchor != HorizontalRegions.None || _YAnchor != VerticalRegions.None)
-                .Subscribe(p => StartResizing());
+                .Subscribe(p => StartResizing()));
 
             //This event stops the resize when the mouse goes up while we're resizing.
-            AssociatedObject.ObservePreviewMouseLeftButtonUpEvents()
+            _subscriptions.Add(AssociatedObject.ObservePreviewMouseLeftButtonUpEvents()
                 .Where(e => _isResizing)
-                .Subscribe(p => StopResizing());
+                .Subscribe(p => StopResizing()));
 
             //This resets the mouse and stuff when the user mouses away.
-            Observable.FromEventPattern<MouseEventHandler, MouseEventArgs>(
+            _subscriptions.Add(Observable.FromEventPattern<MouseEventHandler, MouseEventArgs>(
                     h => AssociatedObject.MouseLeave += h,
                     h => AssociatedObject.MouseLeave -= h
                 )
@@ -233,11 +236,11 @@ namespace Ignite.Extensibility.Behaviours
                     _YAnchor = VerticalRegions.None;
 
                     UpdateMouseCursor();
-                });
+                }));
 
             var preview = AssociatedObject.ObserveMouseMoveEvents();
 
-            preview
+            _subscriptions.Add(preview
                 .Where(e => GetEnableResize(AssociatedObject) && e.EventArgs.LeftButton != MouseButtonState.Pressed)
                 .Subscribe(p =>
                 {
@@ -253,9 +256,9 @@ namespace Ignite.Extensibility.Behaviours
                     }
 
                     UpdateMouseCursor();
-                });
+                }));
 
-            preview
+            _subscriptions.Add(preview
                 .Where(h => _isResizing)
                 .Select(s => AssociatedObject.MouseScreenPoint())
                 .Subscribe(
@@ -316,11 +319,12 @@ namespace Ignite.Extensibility.Behaviours
                         // incremental rather than measured from _originalPoint.
                         _lastPoint = current;
                     }
-                );
+                ));
         }
 
         private void UnregisterReactiveEvents()
         {
+            _subscriptions.Clear();
             
         }
 
@@ -473,7 +477,7 @@ namespace Ignite.Extensibility.Behaviours
                     return;
                 }
 
-                AssociatedObject.Left = value;
+                AssociatedObject.Left = Left + (originalWidth - Width);
             }
         }
 
@@ -500,13 +504,13 @@ namespace Ignite.Extensibility.Behaviours
                     return;
                 }
 
-                AssociatedObject.Top = value;
+                AssociatedObject.Top = Top + (originalHeight - Height);
             }
         }
 
         public Double Width
         {
-            get => AssociatedObject == null ? 0 : AssociatedObject.Width;
+            get => AssociatedObject == null ? 0 : (Double.IsNaN(AssociatedObject.Width) ? AssociatedObject.ActualWidth : AssociatedObject.Width);
             set
             {
                 // The requested width is clamped to MinWidth first. Nothing is assigned when the
@@ -530,7 +534,7 @@ namespace Ignite.Extensibility.Behaviours
 
         public Double Height
         {
-            get => AssociatedObject == null ? 0 : AssociatedObject.Height;
+            get => AssociatedObject == null ? 0 : (Double.IsNaN(AssociatedObject.Height) ? AssociatedObject.ActualHeight : AssociatedObject.Height);
             set
             {
                 if ((!MinHeight.Equals(Double.NaN) && Height == Math.Max(MinHeight, value)) || AssociatedObject == null)
