@@ -16,6 +16,7 @@ namespace Ignite.Extensibility.Behaviours
     {
         private Storyboard _opacityIntroAnimationStoryboard;
         private Storyboard _opacityExitAnimationStoryboard;
+        private Boolean _exitInProgress;
 
         #region RevealBehavior attached property
         public static readonly DependencyProperty RevealProperty = DependencyProperty.RegisterAttached(
@@ -169,6 +170,12 @@ namespace Ignite.Extensibility.Behaviours
                     )
                     .Subscribe(p =>
                     {
+                        if (!_exitInProgress)
+                        {
+                            return;
+                        }
+
+                        _exitInProgress = false;
                         AssociatedObject.Visibility = HideContent ? Visibility.Hidden : Visibility.Collapsed;
                     });
             }
@@ -201,7 +208,7 @@ namespace Ignite.Extensibility.Behaviours
         {
             // Transitions key off the current Visibility, so a repeated value with no real state
             // change does nothing.
-            Boolean hideToShow = ((UseInverseLogic) ? !newValue : newValue) && AssociatedObject.Visibility != Visibility.Visible;
+            Boolean hideToShow = ((UseInverseLogic) ? !newValue : newValue) && (AssociatedObject.Visibility != Visibility.Visible || _exitInProgress);
             Boolean showToHide = ((UseInverseLogic) ? newValue : !newValue) && AssociatedObject.Visibility == Visibility.Visible;
 
             if (!hideToShow && !showToHide)
@@ -212,6 +219,12 @@ namespace Ignite.Extensibility.Behaviours
             if (hideToShow)
             {
                 //Current form is hidden and needs to become visible.
+                if (_exitInProgress)
+                {
+                    _exitInProgress = false;
+                    _opacityExitAnimationStoryboard.Stop(AssociatedObject);
+                }
+
                 AssociatedObject.Visibility = Visibility.Visible;
 
                 // Begin is called with controllable set to true, so SkipToFill can jump to the end
@@ -229,6 +242,7 @@ namespace Ignite.Extensibility.Behaviours
                 //Current form is visible and needs to disappear.
                 if (_opacityExitAnimationStoryboard != null)
                 {
+                    _exitInProgress = true;
                     _opacityExitAnimationStoryboard.Begin(AssociatedObject, true);
 
                     if (!UniversalResources.AllowAnimations())
