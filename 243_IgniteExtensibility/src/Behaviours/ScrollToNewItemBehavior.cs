@@ -46,10 +46,12 @@ namespace Ignite.Extensibility.Behaviours
 		public static void OnAutoScrollToEndChanged(DependencyObject s,DependencyPropertyChangedEventArgs e)
 		{
 			// Assumes the property is set on an ItemsControl whose source collection raises change
-			// notifications; other targets throw here.
+			// notifications; other targets are ignored.
 			var items=s as ItemsControl;
+			if(items==null) return;
 			var view=items.Items;
 			var collectionChanged=view.SourceCollection as INotifyCollectionChanged;
+			if(collectionChanged==null) return;
 			// Any collection change, including removals, moves the current item and scroll
 			// position to the last item.
 			NotifyCollectionChangedEventHandler itemsChanged=(s1,e1)=>
