@@ -60,9 +60,12 @@ namespace Ignite.Extensibility.Behaviours
 			// DataContext is captured once; later DataContext changes do not update this item's
 			// selection identity.
 			_cachedDataSource=AssociatedObject.DataContext;
-			// May be null if no ancestor carries a SelectionBehavior; AddLookup then throws
-			// because a Dictionary key cannot be null.
+			// May be null if no ancestor carries a SelectionBehavior; the element is then not
+			// registered in the lookup.
 			_selectionHost=AssociatedObject.FindParentImplementingBehavior<SelectionBehavior>() as FrameworkElement;
+			AssociatedObject.Loaded+=OnLoad;
+			AssociatedObject.Unloaded+=OnUnload;
+			if(_selectionHost==null)return;
 			AddLookup(_selectionHost,AssociatedObject);
 			// Pushes the host's current selection to this element as soon as it joins.
 			SelectionChanged(_selectionHost,_cachedDataSource,IsDataSelected());
@@ -74,6 +77,8 @@ namespace Ignite.Extensibility.Behaviours
 		/// <remarks>Override this to unhook functionality from the AssociatedObject.</remarks>
 		protected override void OnDetaching()
 		{
+			AssociatedObject.Loaded-=OnLoad;
+			AssociatedObject.Unloaded-=OnUnload;
 			RemoveLookup(_selectionHost,AssociatedObject);
 			_cachedDataSource=null;
 			base.OnDetaching();
@@ -81,9 +86,18 @@ namespace Ignite.Extensibility.Behaviours
 		#endregion
 		#region Private Methods
 
+		private void OnLoad(object sender,RoutedEventArgs e)
+		{
+			if(_selectionHost==null)return;
+			RemoveLookup(_selectionHost,AssociatedObject);
+			AddLookup(_selectionHost,AssociatedObject);
+			// Catches up on selection changes made while the element was unloaded.
+			SelectionChanged(_selectionHost,_cachedDataSource,IsDataSelected());
+		}
+
 		private void OnUnload(object sender,RoutedEventArgs e)
 		{
-			Detach();
+			RemoveLookup(_selectionHost,AssociatedObject);
 		}
 
 		public static void SelectionChanged(object host,object item,bool isSelected)
@@ -144,7 +158,7 @@ namespace Ignite.Extensibility.Behaviours
 		{
 			// Removes the host entry when its last item leaves so the dictionary does not hold
 			// empty lists.
-			if(!_selectableLookup.ContainsKey(host)) return;
+			if(host==null||!_selectableLookup.ContainsKey(host)) return;
 			_selectableLookup[host].Remove(item);
 			if(_selectableLookup[host].Count==0)
 			{
