@@ -204,6 +204,8 @@ namespace Ignite.Extensibility.Behaviours
 			// that empty state to the items.
 			UpdateSelectionMode();
 			UpdateSelection();
+			var selectedItemsList=GetSelectedItems(AssociatedObject);
+			UpdateSelectedItems(selectedItemsList,selectedItemsList);
 		}
 		#endregion
 		#region Private Methods
@@ -374,8 +376,7 @@ namespace Ignite.Extensibility.Behaviours
 		public static bool IsItemSelected(DependencyObject host,object item)
 		{
 			var selectedItem=GetSelectedItem(host);
-			if(selectedItem==null) return false;
-			if(selectedItem.Equals(item)) { return true;}
+			if(selectedItem !=null && selectedItem.Equals(item)) { return true;}
 			var collection=GetSelectedItems(host);
 			if(collection==null) return false;
 			return collection.Contains(item);
