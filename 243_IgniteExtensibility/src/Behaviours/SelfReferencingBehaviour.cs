@@ -99,6 +99,19 @@ namespace Ignite.Extensibility.Behaviours
 			// first can already find themselves in their own setup.
 			SetSourceBehavior(AssociatedObject,this);
 		}
+
+		/// <summary>
+		/// Called when the behavior is being detached from its AssociatedObject.
+		/// </summary>
+		protected override void OnDetaching()
+		{
+			var behaviors=GetSourceBehaviors(AssociatedObject);
+			if(behaviors !=null)
+			{
+				behaviors.Remove(this);
+			}
+			base.OnDetaching();
+		}
 		#endregion
 	}
 }
