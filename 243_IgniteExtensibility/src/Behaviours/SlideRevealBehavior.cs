@@ -161,6 +161,11 @@ namespace Ignite.Extensibility.Behaviours
 
         protected override void OnDetaching()
         {
+            if (mDeferPrepareingAnimations != null)
+            {
+                mDeferPrepareingAnimations.Dispose();
+                mDeferPrepareingAnimations = null;
+            }
             base.OnDetaching();
         }
 
@@ -175,9 +180,9 @@ namespace Ignite.Extensibility.Behaviours
                 return;
             // A reveal requested before the animations exist is remembered and played once
             // PrepareAnimations runs.
-            if (mIntroAnimationStoryboard == null && reveal)
+            if (mIntroAnimationStoryboard == null)
             {
-                mDeferIntroAnimation = true;
+                mDeferIntroAnimation = reveal;
                 return;
             }
 
