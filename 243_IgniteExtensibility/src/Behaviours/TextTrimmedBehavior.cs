@@ -87,6 +87,13 @@ namespace Ignite.Extensibility.Behaviours
             // Only the associated element's size changes trigger a recheck; a separate limiting
             // element that resizes alone is not watched.
             AssociatedObject.SizeChanged += OnSizeChanged;
+
+            if (ReadLocalValue(TextBindingProperty) != DependencyProperty.UnsetValue)
+            {
+                OnTextChanged(TextBinding);
+            }
+
+            Update();
         }
 
         protected override void OnDetaching()
@@ -180,7 +187,7 @@ namespace Ignite.Extensibility.Behaviours
                 return;
             }
 
-            SetIsTextTrimmed(AssociatedObject, CalculateIsTextTrimmed(AssociatedObject, LimitingElement));
+            SetIsTextTrimmed(AssociatedObject, CalculateIsTextTrimmed(AssociatedObject, LimitingElement ?? AssociatedObject));
         }
     }
 }
