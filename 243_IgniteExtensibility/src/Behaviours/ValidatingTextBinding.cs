@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -7,7 +8,7 @@ namespace Ignite.Extensibility.Behaviours
 {
     /// <summary>
     /// Binds the dependency property named by PropertyName to BindingPath on BindingSource, and
-    /// rejects null or empty text.
+    /// rejects null or empty text unless AllowsEmptyField is set.
     /// </summary>
     public class ValidatingTextBinding : SelfReferencingBehaviour<FrameworkElement>
     {
@@ -63,12 +64,15 @@ namespace Ignite.Extensibility.Behaviours
 
             // GetField finds public fields only, so a missing field name gives null and a
             // NullReferenceException.
-            DependencyProperty dependencyProperty = (DependencyProperty)AssociatedObject.GetType().GetField(propertyName).GetValue(AssociatedObject);
+            DependencyProperty dependencyProperty = (DependencyProperty)AssociatedObject.GetType().GetField(propertyName, BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(AssociatedObject);
 
             Binding newBinding = new Binding(BindingPath);
             newBinding.Source = newTarget;
 
-            newBinding.ValidationRules.Add(new NoEmptyTextRule());
+            if (!AllowsEmptyField)
+            {
+                newBinding.ValidationRules.Add(new NoEmptyTextRule());
+            }
 
             AssociatedObject.SetBinding(dependencyProperty, newBinding);
         }
