@@ -58,8 +58,8 @@ namespace Ignite.Extensibility.Behaviours
 			// This path requires the render transform to be a TransformGroup whose first child is
 			// a ScaleTransform, like DefaultTransform.
 			widthAnimation.SetValue(TargetPropertyProperty, new PropertyPath("RenderTransform.Children[0].ScaleX"));
-			// X repeats 10 times, 20 seconds in all, while Y repeats forever.
-			widthAnimation.RepeatBehavior = new RepeatBehavior(10);
+			// X repeats forever, like Y.
+			widthAnimation.RepeatBehavior = RepeatBehavior.Forever;
 			widthAnimation.KeyFrames = new DoubleKeyFrameCollection
 			{
 				new LinearDoubleKeyFrame(ZoomFactor, KeyTime.FromTimeSpan(TimeSpan.FromSeconds(0.25))),
