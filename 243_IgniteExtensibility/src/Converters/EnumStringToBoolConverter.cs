@@ -14,9 +14,9 @@ namespace Ignite.Extensibility.Converters
         public Enum FalseValue { get; set; }
 
         /// <summary>
-        /// TrueValue must be set before use, or reading this name throws.
+        /// Null when TrueValue is not set.
         /// </summary>
-        private string TrueValueString { get { return TrueValue.ToString(); } }
+        private string TrueValueString { get { return TrueValue == null ? null : TrueValue.ToString(); } }
 
         private string FalseValueString { get { return FalseValue.ToString(); } }
 
