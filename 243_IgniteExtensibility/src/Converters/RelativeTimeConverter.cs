@@ -39,7 +39,7 @@ namespace Ignite.Extensibility.Converters
                     return "-";
             }
             else
-                return TimeSpan.Zero;
+                return "-";
 
             // Exactly 60 seconds reads as 60 seconds and exactly 60 minutes as 60 minutes; the
             // hour and day limits are exclusive.
@@ -71,7 +71,7 @@ namespace Ignite.Extensibility.Converters
                 int numWeeks = (int)(delta.TotalDays / 7.0);
                 return String.Format(Resources.WeeksAgo, numWeeks);
             }
-            // Anything past 14 days also returns TimeSpan.Zero.
+            // Anything past 14 days returns TimeSpan.Zero.
             return TimeSpan.Zero;
         }
 
