@@ -34,9 +34,9 @@ namespace Ignite.Extensibility.Converters
 
                 //Otherwise if datetime is same week, return abbreviated day of week and the time
                 int thisWeek = mCal.GetWeekOfYear(now, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
-                // The two week numbers are compared without their years.
+                // The two week numbers are compared together with the distance in days between the dates.
                 int otherWeek = mCal.GetWeekOfYear(dt, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
-                if (thisWeek == otherWeek)
+                if (thisWeek == otherWeek && Math.Abs((now - dt).TotalDays) < 7)
                     return dt.ToString("ddd") + ", " + dt.ToString("t");
 
                 //Otherwise, if datetime is the same year, return: "MMM d" (Dec 25, Aug 12 etc.)
