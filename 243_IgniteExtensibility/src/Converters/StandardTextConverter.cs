@@ -28,10 +28,10 @@ namespace Ignite.Extensibility.Converters
                     return String.Format("{0:0.00}", (Double)value);
                 case "TimeSpan":
                     TimeSpan ts = (TimeSpan)value;
-                    // Custom TimeSpan formats drop the sign, so a minus is added when the hours
-                    // part is negative. "hh" shows only the hours part, so whole days are not
+                    // Custom TimeSpan formats drop the sign, so a minus is added when the
+                    // duration is negative. "hh" shows only the hours part, so whole days are not
                     // shown.
-                    if (ts.Hours < 0)
+                    if (ts < TimeSpan.Zero)
                         return ts.ToString(@"\-hh\:mm\:ss");
                     return ts.ToString(@"hh\:mm\:ss");
                 case "DateTime":
