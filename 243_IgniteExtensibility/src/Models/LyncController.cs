@@ -376,7 +376,7 @@ namespace Ignite.Extensibility.Models
                 Logger.Log(this, Level.Verbose, "Lync Client is no longer available.  Will retry connection in 30 seconds.");
 
                 // This path is also reached when the client was never reached; the timer is then
-                // created but not started (see below).
+                // started at the quick rate (see below).
                 this.mAlreadyEstablishedLyncConnection = false;
             }
             finally
@@ -391,14 +391,13 @@ namespace Ignite.Extensibility.Models
                     });
                 }
 
-                // Connected to lost: poll every 10 s to reconnect quickly.
-                if (alreadyEstablishedLyncConnection && !this.mAlreadyEstablishedLyncConnection)
+                // Not connected: poll every 10 s to reconnect quickly.
+                if (!this.mAlreadyEstablishedLyncConnection)
                 {
                     this.mLyncConnectivityTimer.Change(this.mQuickPollTimer, this.mQuickPollTimer);
                 }
 
-                // Not connected to connected: slow to 30 min. If the first attempt fails, neither
-                // branch matches and the timer is never started.
+                // Not connected to connected: slow to 30 min.
                 if (!alreadyEstablishedLyncConnection && this.mAlreadyEstablishedLyncConnection)
                 {
                     this.mLyncConnectivityTimer.Change(this.mLongPollTimer, this.mLongPollTimer);
@@ -454,14 +453,19 @@ namespace Ignite.Extensibility.Models
                     try
                     {
                         AVModality modality = conversation.Modalities[ModalityTypes.AudioVideo] as AVModality;
-                        // Only audio/video conversations that are already connected are watched
-                        // for participant changes; others are ignored.
+                        // Audio/video conversations are watched for participant changes once
+                        // connected; others are ignored.
                         if (modality != null && modality.State == ModalityState.Connected)
                         {
                             // Subscriptions are removed only when OnParticipantRemoved ends the
                             // conversation, so a conversation that ends any other way keeps them.
                             conversation.ParticipantAdded += this.OnParticipantAdded;
                             conversation.ParticipantRemoved += this.OnParticipantRemoved;
+                        }
+                        else if (modality != null)
+                        {
+                            modality.ModalityStateChanged -= this.OnAVModalityStateChanged;
+                            modality.ModalityStateChanged += this.OnAVModalityStateChanged;
                         }
                     }
                     catch (Exception ex)
@@ -473,6 +477,23 @@ namespace Ignite.Extensibility.Models
             catch (Exception)
             {
                 Logger.Log(Level.Severe, "An error occured trying to handle an added conversation event");
+            }
+        }
+
+        private void OnAVModalityStateChanged(object sender, ModalityStateChangedEventArgs e)
+        {
+            try
+            {
+                AVModality modality = sender as AVModality;
+                if (modality == null || e.NewState != ModalityState.Connected) return;
+
+                modality.ModalityStateChanged -= this.OnAVModalityStateChanged;
+                modality.Conversation.ParticipantAdded += this.OnParticipantAdded;
+                modality.Conversation.ParticipantRemoved += this.OnParticipantRemoved;
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(Level.Severe, "ModalityStateChanged event threw an error, " + ex.Message);
             }
         }
 
