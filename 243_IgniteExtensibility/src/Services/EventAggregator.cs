@@ -61,8 +61,8 @@ namespace Ignite.Extensibility.Services
             // subscribe or unsubscribe without deadlocking or changing the loop's array.
             lock (subscribers)
             {
-                // Get references which are still alive and implement the appropriate handler.
-                references = subscribers.Where(s => s.Target as IHandle<TMessage> != null).ToArray();
+                // Get references which implement the appropriate handler, plus dead ones so they can be pruned.
+                references = subscribers.Where(s => !s.IsAlive || s.Target as IHandle<TMessage> != null).ToArray();
             }
 
             // Create a list for dead references.
