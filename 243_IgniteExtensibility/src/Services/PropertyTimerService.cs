@@ -11,7 +11,7 @@ namespace Ignite.Extensibility.Services
     /// Raises property-change notifications on a fixed interval for each registered observer,
     /// holding observers weakly so registration does not keep them alive.
     /// </summary>
-    public class PropertyTimerService
+    public class PropertyTimerService : IDisposable
     {
         private readonly List<KeyValuePair<WeakReference, List<string>>> mNotifyProperties =
             new List<KeyValuePair<WeakReference, List<string>>>();
@@ -38,7 +38,10 @@ namespace Ignite.Extensibility.Services
 
                 // make a copy of the list
                 lock (mNotifyProperties)
-                    list = new List<KeyValuePair<WeakReference, List<string>>>(mNotifyProperties);
+                {
+                    mNotifyProperties.RemoveAll(pair => !pair.Key.IsAlive);
+                    list = mNotifyProperties.Select(pair => new KeyValuePair<WeakReference, List<string>>(pair.Key, new List<string>(pair.Value))).ToList();
+                }
 
                 // the property list
                 foreach (KeyValuePair<WeakReference, List<string>> item in list)
@@ -55,6 +58,11 @@ namespace Ignite.Extensibility.Services
                     }
                 }
             }, null, interval, interval);
+        }
+
+        public void Dispose()
+        {
+            mServiceTimer?.Dispose();
         }
 
         public void AddObservingProperties(IObservingPropertyTimerService observer)
