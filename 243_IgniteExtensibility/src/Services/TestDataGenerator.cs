@@ -276,7 +276,7 @@ namespace Ignite.Extensibility.Services
             string message = lorum.Substring(offset, length);
 
             // Leading dots and spaces are stripped first, so the slice starts at a word. A slice
-            // made only of these characters becomes empty, and message[0] then throws.
+            // made only of these characters becomes empty and is not capitalised.
             while (message.StartsWith(".") || message.StartsWith(" "))
             {
                 message = message.Substring(1);
@@ -284,8 +284,11 @@ namespace Ignite.Extensibility.Services
 
             // This capitalises the first character: the upper-cased copy is inserted, then the
             // original at index 1 is removed.
-            message = message.Insert(0, message[0].ToString().ToUpper());
-            message = message.Remove(1, 1);
+            if (message.Length > 0)
+            {
+                message = message.Insert(0, message[0].ToString().ToUpper());
+                message = message.Remove(1, 1);
+            }
 
             if (!message.EndsWith("."))
                 message += ".";
