@@ -14,6 +14,7 @@ namespace Ignite.Extensibility.UI.Controls {
         private readonly DispatcherTimer mAnimationTimer;
         private double mDivs = 72d;
         private double mRadius = 50d;
+        private bool mCirclesCreated;
 
         public CircleProgressBar() {
             InitializeComponent();
@@ -31,11 +32,11 @@ namespace Ignite.Extensibility.UI.Controls {
         }
 
         /// <summary>
-        /// Resets the global cursor to Arrow, not to whatever it was before Start.
+        /// Clears the global cursor override so controls show their own cursors again.
         /// </summary>
         private void Stop() {
             mAnimationTimer.Stop();
-            Mouse.OverrideCursor = Cursors.Arrow;
+            Mouse.OverrideCursor = null;
             mAnimationTimer.Tick -= OnAnimationTick;
         }
 
@@ -45,6 +46,10 @@ namespace Ignite.Extensibility.UI.Controls {
         }
 
         private void OnLoaded(object sender, RoutedEventArgs e) {
+            if (mCirclesCreated) {
+                return;
+            }
+            mCirclesCreated = true;
             CreateCircles(PART_Canvas);
         }
 
