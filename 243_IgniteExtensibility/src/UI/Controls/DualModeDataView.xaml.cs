@@ -124,8 +124,9 @@ namespace Ignite.Extensibility.UI.Controls
             DualModeDataView dataView = obj as DualModeDataView;
             if (dataView == null)
                 return;
-            // Only the visibility flags are refreshed here; ViewTemplate is re-read only on
-            // SizeChanged, so a new threshold alone does not re-raise it.
+            // ViewTemplate depends on the threshold as well as the width, so it is re-raised
+            // here together with the visibility flags.
+            dataView.OnPropertyChanged("ViewTemplate");
             dataView.OnPropertyChanged("IsView1Visible");
             dataView.OnPropertyChanged("IsView2Visible");
             dataView.OnPropertyChanged("TransitionSize");
