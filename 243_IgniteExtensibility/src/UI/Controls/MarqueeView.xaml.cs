@@ -41,6 +41,8 @@ namespace Ignite.Extensibility.UI.Controls
             AddTextBlock("Service Level: 100%");
 
             SizeChanged += OnSizeChanged;
+            Unloaded += (s, e) => timer.Stop();
+            Loaded += (s, e) => { if (_started) timer.Start(); };
             
         }
 
@@ -87,6 +89,7 @@ namespace Ignite.Extensibility.UI.Controls
 
                 while (block != null)
                 {
+                    LinkedListNode<TextBlock> next = block.Next;
 
                     double left = GetLeft(block.Value) - move_amount;
 
@@ -112,7 +115,7 @@ namespace Ignite.Extensibility.UI.Controls
                     SetLeft(block.Value, left);
                     // Stops at the original last node rather than at null, because recycled nodes
                     // are appended after it during the same pass.
-                    block = block == back ? null : block.Next;
+                    block = block == back ? null : next;
                 }
                 return null;
             }), null);
