@@ -21,6 +21,8 @@ namespace Ignite.Extensibility.UI.Controls
 
         public static Dictionary<int, Tuple<double,double> > _PersistedPanelSizes = null;
 
+        private Dictionary<int, Tuple<double, double>> _parsedPanelSizes = null;
+
         #region Dependency properties
 
         /// <summary>
@@ -564,6 +566,8 @@ namespace Ignite.Extensibility.UI.Controls
             });
 
             // The last region is 'the rest of the available space'
+            if (_regions.Count == 0)
+                return;
             var lastRegion = _regions.Last();
 
             // Check two minimums before setting the size
@@ -584,7 +588,7 @@ namespace Ignite.Extensibility.UI.Controls
                     throw new Exception("Set minimum application width to work with the minimum sizes of the multi-panel control");
 
                 // If we can shrink the second to last region, do so
-                if (lastRegionMinimum - lastRegion.CurrentSize >= GetMinPanelSize(InternalChildren[_regions.Count - 2]))
+                if (_regions[_regions.Count - 2].CurrentSize - (lastRegionMinimum - lastRegion.CurrentSize) >= GetMinPanelSize(InternalChildren[_regions.Count - 2]))
                     _regions[_regions.Count - 2].CurrentSize -= (lastRegionMinimum - lastRegion.CurrentSize);
                 else
                 {
@@ -614,7 +618,7 @@ namespace Ignite.Extensibility.UI.Controls
 
             // A child past the region list has no region to change. IndexOf returns -1 for a child
             // that is not in the panel, and that is not caught by this check.
-            if (index >= _regions.Count) // Something else besides a real region
+            if (index >= _regions.Count || index >= _dividers.Count) // Something else besides a real region
                 return;
 
             // Expanding goes back to the size saved at collapse; if none was saved this is 0, and
@@ -650,10 +654,13 @@ namespace Ignite.Extensibility.UI.Controls
 
         private void PreparePersistedPanelSizes(bool hardReset = false)
         {
-            // The parsed sizes are static and are shared by every MultiPanel, so the first panel
-            // to parse fills them for all later soft resets.
-            if (_PersistedPanelSizes != null && !hardReset) // No need to prepare if the property exists and we aren't resetting
+            // The parsed sizes are kept per panel and copied into the static field, so a soft
+            // reset uses this panel's own sizes.
+            if (_parsedPanelSizes != null && !hardReset) // No need to prepare if the property exists and we aren't resetting
+            {
+                _PersistedPanelSizes = _parsedPanelSizes;
                 return;
+            }
 
             bool hasParseIssues = false;
 
@@ -703,6 +710,8 @@ namespace Ignite.Extensibility.UI.Controls
                     { 1, new Tuple<double, double>(250, 250) }
                 };
             }
+
+            _parsedPanelSizes = _PersistedPanelSizes;
         }
 
         /// <summary>
@@ -728,10 +737,11 @@ namespace Ignite.Extensibility.UI.Controls
             _regions.Clear();
             int i = 0;
             // One region is made per child; each region but the last takes its size from the saved
-            // data by index, and the last gets whatever space remains.
+            // data by index (or an equal share when it has no entry), and the last gets whatever
+            // space remains.
             while (_regions.Count != InternalChildren.Count)
             {
-                if (i < InternalChildren.Count - 1)
+                if (i < InternalChildren.Count - 1 && _PersistedPanelSizes.ContainsKey(i))
                 {
                     _regions.Add(new PanelRegion()
                     {
@@ -741,6 +751,11 @@ namespace Ignite.Extensibility.UI.Controls
 
                     SetPreCollapsedSize(InternalChildren[i], _PersistedPanelSizes[i].Item2);
                 }
+                else if (i < InternalChildren.Count - 1)
+                    _regions.Add(new PanelRegion()
+                    {
+                        InitializedPercentage = 1.0 / InternalChildren.Count
+                    });
                 else
                     _regions.Add(new PanelRegion()
                     {
