@@ -37,7 +37,7 @@ namespace Ignite.Extensibility.UI.Controls
         public string PrepareTextBlockXaml()
         {
             string xaml = "<TextBlock xmlns=\"http://schemas.microsoft.com/winfx/2006/xaml/presentation\" TextWrapping=\"Wrap\"" +
-                " FontSize=\"" + this.FontSize.ToString() + "\"" +
+                " FontSize=\"" + this.FontSize.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\"" +
                 " FontWeight=\"" + this.FontWeight.ToString() + "\"" +
                 " >";  //Vital to prevent long text images from pushing content far off the screen.
             return xaml;
