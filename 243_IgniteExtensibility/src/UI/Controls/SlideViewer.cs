@@ -173,7 +173,8 @@ namespace Ignite.Extensibility.UI.Controls
                 {
                     if (_leftToRightStoryboard.GetCurrentState() == ClockState.Stopped)
                     {
-                        PART_ContentViewer.BeginStoryboard(_leftToRightStoryboard);
+                        if (CanNavigateViews) MoveToNextView();
+                        else PART_ContentViewer.BeginStoryboard(_leftToRightStoryboard);
                     }
                     _alreadySwiped = true;
                 }
@@ -182,7 +183,8 @@ namespace Ignite.Extensibility.UI.Controls
                 {
                     if (_rightToLeftStoryboard.GetCurrentState() == ClockState.Stopped)
                     {
-                        PART_ContentViewer.BeginStoryboard(_rightToLeftStoryboard);
+                        if (CanNavigateViews) MoveToPreviousView();
+                        else PART_ContentViewer.BeginStoryboard(_rightToLeftStoryboard);
                     }
                     _alreadySwiped = true;
                 }
