@@ -197,7 +197,9 @@ namespace Ignite.Extensibility.UI.Controls
                         return;
 
                     FontFamily = activeFamily.ToString();
-                    FontSize = ((double)textRange.GetPropertyValue(TextElement.FontSizeProperty)).ToString();
+                    var fontSize = textRange.GetPropertyValue(TextElement.FontSizeProperty);
+                    if (fontSize is double)
+                        FontSize = ((double)fontSize).ToString();
                     Foreground = (Brush)textRange.GetPropertyValue(TextElement.ForegroundProperty);
                     Background = (Brush)textRange.GetPropertyValue(TextElement.BackgroundProperty);
 
@@ -205,10 +207,10 @@ namespace Ignite.Extensibility.UI.Controls
                              FontWeights.Bold;
                     IsItalic = (FontStyle)textRange.GetPropertyValue(TextElement.FontStyleProperty) ==
                                FontStyles.Italic;
-                    // This compares references, so an underline from a different collection
-                    // instance reads as not underlined.
-                    IsUnderline = (TextDecorationCollection)textRange.GetPropertyValue(Inline.TextDecorationsProperty) ==
-                                  TextDecorations.Underline;
+                    // Any underline decoration counts, whichever collection instance holds it.
+                    var decorations = (TextDecorationCollection)textRange.GetPropertyValue(Inline.TextDecorationsProperty);
+                    IsUnderline = decorations != null &&
+                                  decorations.Any(d => d.Location == TextDecorationLocation.Underline);
                 }
                 catch (Exception e)
                 {
