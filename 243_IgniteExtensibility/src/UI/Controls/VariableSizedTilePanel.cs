@@ -24,8 +24,8 @@ namespace Ignite.Extensibility.UI.Controls
         private Dictionary<object, Tuple<int, int, int, int>> _cacheContentArrangement = new Dictionary<object, Tuple<int, int, int, int>>();
 
 		/// <summary>
-		/// Removing a child drops its cached cell. Columns and Rows are only ever raised with
-		/// Math.Max, so the grid never shrinks after a removal.
+		/// Removing a child drops its cached cell. Columns and Rows are then recomputed from the
+		/// remaining cells, so the grid shrinks to fit them after a removal.
 		/// </summary>
 		protected override void OnVisualChildrenChanged(DependencyObject visualAdded, DependencyObject visualRemoved)
 		{
@@ -101,6 +101,8 @@ namespace Ignite.Extensibility.UI.Controls
 
 		private void CalculateCachedExtents()
 		{
+			this.Columns = 0;
+			this.Rows = 0;
 			foreach (Tuple<int, int, int, int> extent in this._cacheContentArrangement.Values)
 			{
 				this.Columns = Math.Max(this.Columns, extent.Item1 + extent.Item3);
