@@ -66,12 +66,12 @@ namespace Ignite.Extensibility.UI.Controls
         /// <summary>
         /// Identifies the <see cref="TileHOffset"/> dependency property.
         /// </summary>
-        public static readonly DependencyProperty TileHOffsetProperty = DependencyProperty.Register("TileHOffset", typeof(double), typeof(VirtualizingTilePanel), new UIPropertyMetadata(0d));
+        public static readonly DependencyProperty TileHOffsetProperty = DependencyProperty.Register("TileHOffset", typeof(double), typeof(VirtualizingTilePanel), new FrameworkPropertyMetadata(0d, FrameworkPropertyMetadataOptions.AffectsArrange | FrameworkPropertyMetadataOptions.AffectsMeasure));
 
         /// <summary>
         /// Identifies the <see cref="TileVOffset"/> dependency property.
         /// </summary>
-        public static readonly DependencyProperty TileVOffsetProperty = DependencyProperty.Register("TileVOffset", typeof(double), typeof(VirtualizingTilePanel), new UIPropertyMetadata(0d));
+        public static readonly DependencyProperty TileVOffsetProperty = DependencyProperty.Register("TileVOffset", typeof(double), typeof(VirtualizingTilePanel), new FrameworkPropertyMetadata(0d, FrameworkPropertyMetadataOptions.AffectsArrange | FrameworkPropertyMetadataOptions.AffectsMeasure));
         #endregion
 
         #region Fields
