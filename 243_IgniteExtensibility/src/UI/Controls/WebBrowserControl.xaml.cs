@@ -790,9 +790,9 @@ namespace Ignite.Extensibility.UI.Controls
 			var secondElementSplit = location.Split(new char[] { ',' });
 			var args = new LastAccessedLocationEventArgs(secondElementSplit[secondElementSplit.Length - 1], false, false);
 			args.Location = DecodeFaqFilePath(args.Location);
-			// The save goes to the reply-template location event even though the arguments mark
-			// neither reply template nor chat.
-			OnSaveLastReplyTemplateLocation(args);
+			// The save goes to the attachment location event; the arguments mark neither reply
+			// template nor chat.
+			OnSaveLastAttachmentLocation(args);
 		}
 
 		/// <summary>
