@@ -377,13 +377,23 @@ namespace Ignite.Extensibility.UI.Controls
                     mTimer = null;
                 }
 
-                mTimer = Observable.Timer(new TimeSpan(0, 0, 0, 1)).Subscribe(t =>
+                IDisposable timer = null;
+                timer = Observable.Timer(new TimeSpan(0, 0, 0, 1)).Subscribe(t =>
                 {
-                    mAltF4 = false;
+                    Dispatcher.Invoke(() =>
+                    {
+                        if (mTimer != timer)
+                        {
+                            return;
+                        }
 
-                    mTimer.Dispose();
-                    mTimer = null;
+                        mAltF4 = false;
+
+                        mTimer.Dispose();
+                        mTimer = null;
+                    });
                 });
+                mTimer = timer;
             }
         }
 
@@ -473,6 +483,7 @@ namespace Ignite.Extensibility.UI.Controls
                 Browser.CertificateError -= PART_Browser_OnCertificateError;
                 Browser.BeforeDownload -= PART_Browser_OnBeforeDownload;
                 Browser.DownloadCompleted -= PART_Browser_DownloadCompleted;
+                Runtime.Exception -= RuntimeOnException;
                 Owner.IsVisibleChanged -= OnIsVisibleChanged;
                 IsVisibleChanged -= OnOverlayIsVisibleChanged;
             }
