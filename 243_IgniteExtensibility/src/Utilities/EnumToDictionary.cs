@@ -17,6 +17,9 @@ namespace Ignite.Extensibility.Utilities
                 return entry.Value.ToString();
             // The first match wins; with no entry for the current culture or its parents, the
             // Unknown label is returned.
+            var fallback = Resources.ResourceManager.GetObject(state.ToString(), CultureInfo.CurrentUICulture);
+            if (fallback != null)
+                return fallback.ToString();
             return Resources.Unknown;
         }
 
@@ -25,6 +28,9 @@ namespace Ignite.Extensibility.Utilities
             var entries = Resources.ResourceManager.GetResourceSet(CultureInfo.CurrentUICulture, true, true).Cast<DictionaryEntry>();
             foreach (var entry in entries.Where(entry => (entry.Key as string) == type.ToString()))
                 return entry.Value.ToString();
+            var fallback = Resources.ResourceManager.GetObject(type.ToString(), CultureInfo.CurrentUICulture);
+            if (fallback != null)
+                return fallback.ToString();
             return Resources.None;
         }
     }
