@@ -195,16 +195,16 @@ namespace Ignite.Extensibility.Utilities
         }
 
         /// <summary>
-        /// Boundary of the screen in WPF coordinates.
+        /// Boundary of the element in screen coordinates (device pixels).
         /// </summary>
         /// <param name="element">The element to calculate the boundary from.</param>
         public static Rect ScreenBounds(this FrameworkElement element)
         {
-            // PointToScreen gives device pixels, while the size stays in device-independent units,
-            // so the two differ on displays that are not 96 DPI.
+            // PointToScreen gives device pixels, so the far corner is taken the same way and the
+            // rectangle is in screen pixels, like the points passed to PointFromScreen.
             var location = element.PointToScreen(new Point(0, 0));
-            var dimensions = new Size(element.ActualWidth, element.ActualHeight);
-            return new Rect(location, dimensions);
+            var farCorner = element.PointToScreen(new Point(element.ActualWidth, element.ActualHeight));
+            return new Rect(location, farCorner);
         }
         #endregion
         #region Behavior Helpers
@@ -527,7 +527,7 @@ namespace Ignite.Extensibility.Utilities
         {
             // An object that was never started, or was already stopped, yields 0 and logs nothing.
             // Each start is matched by at most one stop, because the entry is removed below.
-            if (!_profileMetrics.ContainsKey(obj))
+            if (obj == null || !_profileMetrics.ContainsKey(obj))
                 return 0;
 
             _profileMetrics[obj].Stop();
