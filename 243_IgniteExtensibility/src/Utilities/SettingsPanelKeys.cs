@@ -110,19 +110,19 @@ namespace Ignite.Extensibility.Utilities
             extensionHost.LoadProfileData(ProfileUnifiedQueueSelection, out string value);
             // Example: "a, b ,c" gives ["a", "b", "c"]. An empty string gives one empty entry, not
             // an empty list.
-            return value.Split(',').Select(q => q.Trim()).ToList();
+            return value == null ? new List<string>() : value.Split(',').Select(q => q.Trim()).ToList();
         }
 
         public static List<string> ReportingQueuesSelected(IExtensionHost extensionHost)
         {
             extensionHost.LoadProfileData(ProfileReportingQueueSelection, out string value);
-            return value.Split(',').Select(q => q.Trim()).ToList();
+            return value == null ? new List<string>() : value.Split(',').Select(q => q.Trim()).ToList();
         }
 
         public static List<string> IndividualQueuesSelected(IExtensionHost extensionHost)
         {
             extensionHost.LoadProfileData(ProfileIndividualQueueSelection, out string value);
-            return value.Split(',').Select(q => q.Trim()).ToList();
+            return value == null ? new List<string>() : value.Split(',').Select(q => q.Trim()).ToList();
         }
 
         /// <summary>
