@@ -51,7 +51,7 @@ namespace jaltaRen.Validation.HealthCheckValidator.Engine
             // while reading the data.
             Global.YoursiteDS.ReadXml(backupFilePath, XmlReadMode.IgnoreSchema);
 
-            var s = new DSYourSite();
+            var s = Global.YoursiteDS;
 
             return s;
         }
