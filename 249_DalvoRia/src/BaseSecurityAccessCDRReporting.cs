@@ -10,10 +10,7 @@ namespace DalvoRia
         }
         private void Page_Init(object sender, EventArgs e)
         {
-            if (!IsPostBack)
-            {
-                CheckAccessToPageForRole(LoginHelper.GetSessionSecurityRolePropertiesFromSession().MayAccessCDRReports);
-            }
+            CheckAccessToPageForRole(LoginHelper.GetSessionSecurityRolePropertiesFromSession().MayAccessCDRReports);
         }
     }
 
