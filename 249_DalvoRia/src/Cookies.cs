@@ -124,9 +124,13 @@ namespace DalvoRia
     public static void InvalidateLoginCookies()
     {
       InvalidateCookie(S_COOKIE_NAME_TOKEN);
-      // The language cookie is written without a Path, so this invalidation, which uses the
-      // application path, may not match it.
-      InvalidateCookie(S_COOKIE_NAME_LANGUAGE_PREFERENCE);
+      // The language cookie is written without a Path, so it lives at the root path and is
+      // expired there.
+      HttpCookie langCookie = new HttpCookie(S_COOKIE_NAME_LANGUAGE_PREFERENCE);
+      langCookie.Expires = DateTime.UtcNow.AddDays(-375.0);
+      langCookie.Path = "/";
+      langCookie.Value = "";
+      HttpContext.Current.Response.Cookies.Add(langCookie);
     }
 
     public static string GetCookieReportingDayString()
