@@ -109,8 +109,8 @@ namespace DalvoRia
                 if (dgc.Text.Trim().Length >= TrimAtChar)
                 {
                     string bufferString = dgc.Text;
-                    bufferString = Utility.ElipseString(bufferString, TrimAtChar);
                     dgc.ToolTip = bufferString;
+                    bufferString = Utility.ElipseString(bufferString, TrimAtChar);
                     dgc.Text = bufferString;
                 }
             }
@@ -177,11 +177,11 @@ namespace DalvoRia
                     {
                         if (MyCheckBox.Checked)
                         {
-                            _vList[new Guid(MyCheckBox.Value)] = true;
+                            _vList[MyCheckBox.Value] = true;
                         }
                         else
                         {
-                            _vList[new Guid(MyCheckBox.Value)] = false;
+                            _vList[MyCheckBox.Value] = false;
                         }
                     }
                     else if (MyCheckBox.Checked)
