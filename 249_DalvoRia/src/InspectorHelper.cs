@@ -14,7 +14,15 @@ namespace DalvoRia
 
         public static string GetPartialPageAddress(string sURI)
         {
-            return sURI.Substring(0, sURI.IndexOf("ZENVAFENWeb"));
+            int iPos = sURI.IndexOf("ZENVAFENWeb", StringComparison.OrdinalIgnoreCase);
+            if (iPos < 0)
+            {
+                // Without the folder name the address is cut after the site root, under which
+                // the site's other addresses look for ZENVAFENWeb.
+                int iHost = sURI.IndexOf("://", StringComparison.Ordinal);
+                iPos = sURI.IndexOf('/', iHost < 0 ? 0 : iHost + 3) + 1;
+            }
+            return sURI.Substring(0, iPos);
         }
 
 
