@@ -92,6 +92,7 @@ namespace DalvoRia
             if (sRightIcon.Length > 0)
             {
                 menuItem.RightIcon = sRightIcon;
+                menuItem.RightIconWidth = iRightIconWidth;
             }
             if (sClientSideOnClick.Length > 0)
             {
