@@ -83,7 +83,7 @@ namespace DalvoRia
                     break;
                 }
                 //get Control
-                _dropdownlist = (System.Web.UI.WebControls.DropDownList)vControls[ii].FindControl(ControlToValidate);
+                _dropdownlist = vControls[ii].FindControl(ControlToValidate) as System.Web.UI.WebControls.DropDownList;
                 if (_dropdownlist != null)
                 {
                     //found!
@@ -97,8 +97,8 @@ namespace DalvoRia
             if (EnableClientScript) //for next js support
             {
                 ClientScript();
-                base.OnPreRender(e);
             }
+            base.OnPreRender(e);
         }
         protected void ClientScript()
         {
