@@ -55,7 +55,7 @@ namespace DalvoRia
                     {
 
                         //This is the first error msg, no need to append to existing messages
-                        value = "-" + value;
+                        value = "-" + ClientCodeHelper.ReplaceCharsWithJScriptEscape(value);
                         _ErrorMessage = value;
                         base.ErrorMessage = BuildErrorMessage(value);
                     }
@@ -65,7 +65,7 @@ namespace DalvoRia
         //appends the error messages upon each request for validation
         public void AppendErrorMessage(string vMessageToAppend)
         {
-            _ErrorMessage = _ErrorMessage + @"\n-" + vMessageToAppend;
+            _ErrorMessage = _ErrorMessage + @"\n-" + (vMessageToAppend is null ? null : ClientCodeHelper.ReplaceCharsWithJScriptEscape(vMessageToAppend));
             base.ErrorMessage = BuildErrorMessage(_ErrorMessage);
         }
         public string HeaderText
