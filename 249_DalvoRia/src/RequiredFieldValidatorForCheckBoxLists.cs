@@ -1,8 +1,8 @@
 namespace DalvoRia
 {
     /// <summary>
-    /// Validator that requires at least one checked checkbox in a table. The check runs only in the
-    /// browser.
+    /// Validator that requires at least one checked checkbox in a table. The check runs in the
+    /// browser and again on the server.
     /// </summary>
     public class RequiredFieldValidatorForCheckBoxLists : System.Web.UI.WebControls.BaseValidator
     {
@@ -59,8 +59,8 @@ namespace DalvoRia
 
 
         /// <summary>
-        /// base.OnPreRender runs only when client script is enabled, so with it disabled the
-        /// validator skips its base pre-render work as well.
+        /// The client script is registered only when client script is enabled; base.OnPreRender
+        /// always runs.
         /// </summary>
         protected override void OnPreRender(System.EventArgs e)
         {
@@ -68,8 +68,8 @@ namespace DalvoRia
             if (this.EnableClientScript)
             {
                 ClientScript();
-                base.OnPreRender(e);
             }
+            base.OnPreRender(e);
 
         }
 
@@ -83,10 +83,9 @@ namespace DalvoRia
             myString.Append("<script language='javascript'>");
 
             myString.Append("function " + this.ClientID + "_verify(){");
-            // Builds the table id from the part of this ClientID before the first '_' plus
-            // ControlToValidate. With no '_' in ClientID, IndexOf returns -1 and Substring throws.
+            // Uses the rendered client id of ControlToValidate as the table id.
             // Row 0 is skipped.
-            myString.Append("oTable = document.getElementById('" + this.ClientID.Substring(0, this.ClientID.IndexOf('_')) + "_" + ControlToValidate + "'); for(i=1; i < oTable.rows.length;i++)");
+            myString.Append("oTable = document.getElementById('" + this.GetControlRenderID(ControlToValidate) + "'); for(i=1; i < oTable.rows.length;i++)");
             myString.Append("{");
             myString.Append("oType = oTable.rows[i].cells[0].childNodes[0].type;");
             // A row with no typed first child ends the check as valid.
@@ -118,15 +117,38 @@ namespace DalvoRia
         }
 
         /// <summary>
-        /// Server-side validation always reports valid, so any enforcement happens only on the
-        /// client.
+        /// Server-side validation reports valid only when the validated control holds a checked
+        /// checkbox.
         /// </summary>
         protected override bool EvaluateIsValid()
         {
 
-            bool blnValid = true;
+            System.Web.UI.Control ctl = this.NamingContainer.FindControl(ControlToValidate);
+            bool blnValid = ctl != null && HasCheckedBox(ctl);
 
             return blnValid;
+        }
+
+        private static bool HasCheckedBox(System.Web.UI.Control parent)
+        {
+            System.Web.UI.WebControls.CheckBoxList list = parent as System.Web.UI.WebControls.CheckBoxList;
+            if (list != null)
+            {
+                foreach (System.Web.UI.WebControls.ListItem item in list.Items)
+                {
+                    if (item.Selected) return true;
+                }
+                return false;
+            }
+            foreach (System.Web.UI.Control child in parent.Controls)
+            {
+                System.Web.UI.WebControls.CheckBox chk = child as System.Web.UI.WebControls.CheckBox;
+                if (chk != null && !(chk is System.Web.UI.WebControls.RadioButton) && chk.Checked) return true;
+                System.Web.UI.HtmlControls.HtmlInputCheckBox hchk = child as System.Web.UI.HtmlControls.HtmlInputCheckBox;
+                if (hchk != null && hchk.Checked) return true;
+                if (HasCheckedBox(child)) return true;
+            }
+            return false;
         }
 
     }
