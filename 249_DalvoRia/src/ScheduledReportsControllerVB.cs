@@ -40,7 +40,7 @@ namespace DalvoRia
             ReportCollection reports = new ReportCollection().WhereIsAssignedToSchedule(aScheduleId).OrderBy(jaltaRen.Configuration.BusinessObjects.Reporting.Report.Properties.Name, System.ComponentModel.ListSortDirection.Ascending).Load();
             // translate report titles
             TranslationControllerVB _trans = new TranslationControllerVB();
-            IEnumerable<jaltaRen.Configuration.BusinessObjects.Reporting.Report> translatedReports = _trans.TranslateReportTitles(reports, System.Threading.Thread.CurrentThread.CurrentCulture);
+            IEnumerable<jaltaRen.Configuration.BusinessObjects.Reporting.Report> translatedReports = _trans.TranslateReportTitles(reports, myCulture);
             return translatedReports;
         }
 
@@ -105,7 +105,7 @@ namespace DalvoRia
 
         public static void SetActiveScheduleNameToSpan(HtmlGenericControl MySpan)
         {
-            MySpan.InnerHtml = GetSessionActiveScheduleName();
+            MySpan.InnerHtml = HttpUtility.HtmlEncode(GetSessionActiveScheduleName());
         }
 
         private static void SetTextForObjectType(object oObject, string sText)
