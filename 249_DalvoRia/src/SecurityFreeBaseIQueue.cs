@@ -29,7 +29,7 @@ namespace DalvoRia
                 {
                     TrySetPageSizeFromQueryString();
                 }
-                else if (CanResetPageSize())
+                if (CanResetPageSize())
                 {
                     ResetPageSize();
                 }
