@@ -129,7 +129,7 @@ namespace DalvoRia
         {
             if (MyBool == false)
             {
-                HttpContext.Current.Response.Redirect("/ZENVAFENWeb/webforms/accessdenied.aspx", false);
+                HttpContext.Current.Response.Redirect("/ZENVAFENWeb/webforms/accessdenied.aspx", true);
             }
         }
 
