@@ -29,9 +29,9 @@ public class Sorter : System.Collections.IComparer
                 returnValue = DateTime.Compare(sortFile1.LastWriteTime, sortFile2.LastWriteTime);
                 break;
             case CompareByOptions.Length:
-                // The size difference is cast under checked, so files whose sizes differ by more
-                // than int.MaxValue throw OverflowException instead of wrapping around.
-                returnValue = checked((int)(sortFile1.Length - sortFile2.Length));
+                // The sizes are compared directly, so files whose sizes differ by more
+                // than int.MaxValue neither throw nor wrap around.
+                returnValue = sortFile1.Length.CompareTo(sortFile2.Length);
                 break;
             // Any unrecognised option falls back to sorting by name.
             default:
