@@ -332,7 +332,7 @@ namespace DalvoRia
 				oFiller.Text = "&nbsp;";
 				
 				// A filler row to improve readability
-				oThirdRow.Cells.Add(oFiller);
+				oThirdRow.Cells.Add(new TableCell { Text = "&nbsp;" });
 				
 				// Each row has two cells so the detail text is indented under the title, past the
 				// icon column.
