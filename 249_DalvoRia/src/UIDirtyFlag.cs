@@ -9,7 +9,7 @@ namespace DalvoRia
 
         /// <summary>
         /// Text shown in the leave-page prompt. It is held in view state so it survives postbacks,
-        /// and it is inserted between single quotes in the script without escaping.
+        /// and it is inserted between single quotes in the script with quotes and backslashes escaped.
         /// </summary>
         public string DisplayMessage
         {
@@ -48,6 +48,7 @@ namespace DalvoRia
         /// </summary>
         protected override void OnPreRender(System.EventArgs e)
         {
+            base.OnPreRender(e);
             Page.ClientScript.RegisterClientScriptBlock(typeof(System.Web.UI.Page),
                         "DirtyFlag",
                         ComposeScript());
@@ -110,7 +111,7 @@ namespace DalvoRia
             sb.Append("        {                                                                                                                       \r\n");
             // Setting returnValue to the message is what makes the browser show the leave-page
             // prompt. If the flag is false nothing is set and the page unloads silently.
-            sb.Append("             window.event.returnValue ='" + this.DisplayMessage + "' \r\n");
+            sb.Append("             window.event.returnValue ='" + (this.DisplayMessage ?? "").Replace("\\", "\\\\").Replace("'", "\\'") + "' \r\n");
             sb.Append("        }                                                                                                                      \r\n");
             sb.Append(" }                                                                                                                             \r\n");
             sb.Append("\r\n");
