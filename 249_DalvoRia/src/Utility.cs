@@ -241,9 +241,9 @@ namespace DalvoRia
         public static Languages getSessionLangCodeAsEnum()
         {
             Languages languages;
-            // Throws NullReferenceException when no language is stored in the session, unlike
-            // getSessionLangCode, which falls back to the site default.
-            string str = HttpContext.Current.Session[S_COOKIE_NAME_LANGUAGE_PREFERENCE].ToString().ToLower();
+            // Falls back to the site default when no language is stored in the session, as
+            // getSessionLangCode does.
+            string str = getSessionLangCode().ToLower();
             if ((str == "en-us"))
             {
                 languages = Languages.English_UnitedStates;
@@ -593,8 +593,8 @@ namespace DalvoRia
             builder2.Append("Stack Trace: ");
             builder2.Append(sStackTrace);
             builder2 = null;
-            // The entry is always written as Error, whatever entry type the caller passes in.
-            EventLog.WriteEntry("ZENVAFENWeb", builder.ToString(), EventLogEntryType.Error);
+            // The entry is written with the entry type the caller passes in.
+            EventLog.WriteEntry("ZENVAFENWeb", builder.ToString(), eventLogEntryTyp);
         }
 
         public static void WriteErrorToNTEventLog(Exception ex)
