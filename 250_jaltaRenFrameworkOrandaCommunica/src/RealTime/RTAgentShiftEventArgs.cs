@@ -161,12 +161,12 @@ namespace jaltaRen.Framework.Oranda.Communications.RealTime
 
 
         /// <summary>
-        /// Reads fields by a running index that starts at 2. Each read moves the index on by one,
+        /// Reads fields by a running index that starts at 1. Each read moves the index on by one,
         /// so the order of the statements below is the wire format.
         /// </summary>
         public void Deserialize(string SerializedInput)
         {
-            string[] SplitInput = SerializedInput.Split('|'); int i = 2;
+            string[] SplitInput = SerializedInput.Split('|'); int i = 1;
             this.AgentId = new Guid(SplitInput[i++]);
             // Parsed with the current culture, so it relies on the same culture as the side that
             // wrote it.
