@@ -117,14 +117,14 @@ namespace jaltaRen.Framework.Oranda.Communications.RealTime
 
 
         /// <summary>
-        /// Reads by a running index that starts at 2, in the same order as Serialize.
+        /// Reads by a running index that starts at 1, in the same order as Serialize.
         /// LongestWaiting comes back from ticks.
         /// </summary>
         public void Deserialize(string SerializedInput)
         {
             string[] SplitInput = SerializedInput.Split('|');
 
-            int i = 2;
+            int i = 1;
             this.QueueId = new Guid(SplitInput[i++].ToString());
             this.ReportingId = SplitInput[i++].ToString();
             this.Name = SplitInput[i++].ToString();
