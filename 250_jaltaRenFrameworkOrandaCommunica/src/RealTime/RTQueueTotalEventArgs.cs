@@ -215,14 +215,14 @@ namespace jaltaRen.Framework.Oranda.Communications.RealTime
 
 
         /// <summary>
-        /// Reads by a running index that starts at 2. Each line consumes exactly one field, in the
+        /// Reads by a running index that starts at 1. Each line consumes exactly one field, in the
         /// order Serialize wrote them.
         /// </summary>
         public void Deserialize(string SerializedInput)
         {
             string[] SplitInput = SerializedInput.Split('|');
 
-            int i = 2;
+            int i = 1;
             this.QueueId = new Guid(SplitInput[i++].ToString());
             this.Offered = Convert.ToInt32(SplitInput[i++].ToString());
             this.Handled = Convert.ToInt32(SplitInput[i++].ToString());
