@@ -41,7 +41,7 @@ namespace jaltaRen.Framework.Oranda.Communications.RealTime
             string[] SplitInput = SerializedInput.Split('|');
             // Parsing ignores case. A name that matches no SubscriptionState member throws
             // ArgumentException.
-            State = (SubscriptionState)Enum.Parse(typeof(SubscriptionState), SplitInput[2], true);
+            State = (SubscriptionState)Enum.Parse(typeof(SubscriptionState), SplitInput[1], true);
         }
     }
 }
