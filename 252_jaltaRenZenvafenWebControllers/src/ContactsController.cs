@@ -112,6 +112,7 @@ namespace jaltaRen.ZenvafenWebControllers {
 			// Filters only on group membership, so members of any owner are returned.
 			return new ContactCollection()
 				.WhereIsAssignedToContactGroup(aGroupId)
+				.OrderBy(aSortBy, aDirection)
 				.Load();
 		}
 
@@ -130,6 +131,7 @@ namespace jaltaRen.ZenvafenWebControllers {
 			return new ContactCollection()
 				.WhereIsNotAssignedToContactGroup(aGroupId)
 				.Where(Contact.Properties.FKUser, aUserId)
+				.OrderBy(aSortBy, aDirection)
 				.Load();
 		}
 
