@@ -12,6 +12,11 @@ namespace Log4Brarenia
         /// </summary>
         static int _invokeID;
 
+        /// <summary>
+        /// invokeID assigned to this command instance.
+        /// </summary>
+        private readonly int m_invokeID;
+
         #endregion
 
         #region Public Methods
@@ -23,9 +28,9 @@ namespace Log4Brarenia
         /// </summary>
         public Command()
         {
-            // The counter is static and shared, so invokeID reports the most recent count, not a
-            // per-instance value. The increment is not atomic across threads.
-            _invokeID++;
+            // The counter is static and shared; each instance keeps its own value from it.
+            // The increment is atomic across threads.
+            m_invokeID = System.Threading.Interlocked.Increment(ref _invokeID);
         }
 
         #endregion
@@ -52,7 +57,7 @@ namespace Log4Brarenia
         {
             get
             {
-                return (_invokeID);
+                return (m_invokeID);
             }
         }
 
