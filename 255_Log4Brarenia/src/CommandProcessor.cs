@@ -24,6 +24,7 @@ namespace Log4Brarenia
         Command _executingCommand;
 
         static CommandProcessor _commandProcessor;
+        static readonly object _commandProcessorLock = new object();
 
         #endregion
 
@@ -53,10 +54,13 @@ namespace Log4Brarenia
         /// </summary>
         public static CommandProcessor getCommandProcessor()
         {
-            if (null == _commandProcessor)
+            lock (_commandProcessorLock)
             {
-                _commandProcessor = new CommandProcessor("COMMAND QUEUE");
-                _commandProcessor.start();
+                if (null == _commandProcessor)
+                {
+                    _commandProcessor = new CommandProcessor("COMMAND QUEUE");
+                    _commandProcessor.start();
+                }
             }
 
             return (_commandProcessor);
