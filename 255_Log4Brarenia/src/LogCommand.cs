@@ -93,6 +93,7 @@ namespace Log4Brarenia
                 if (false == Logger.isUnableToWriteLogFile)
                 {
                     Logger.isUnableToWriteLogFile = true;
+                    Logger.writeEventLog(strLog, this.level);
                 }
                 return;
             }
