@@ -24,6 +24,11 @@ namespace Log4Brarenia
         static CommandProcessor _logCommandProcessor = null;
 
         /// <summary>
+        /// Guards creation of the log processor.
+        /// </summary>
+        static readonly object _logProcessorLock = new object();
+
+        /// <summary>
         /// Gets or sets the logLevel.
         /// </summary>
         /// <value>Log level type.</value>
@@ -114,12 +119,15 @@ namespace Log4Brarenia
         public static void log(string logMessage, LevelEnum logLevel)
         {
             // Start the log thread if it is not running.
-            if (null == _logCommandProcessor)
+            lock (_logProcessorLock)
             {
-                // The queue thread is created and started on the first log call rather than at
-                // type load, so nothing runs until something is logged.
-                _logCommandProcessor = new CommandProcessor("Log Queue");
-                _logCommandProcessor.start();
+                if (null == _logCommandProcessor)
+                {
+                    // The queue thread is created and started on the first log call rather than at
+                    // type load, so nothing runs until something is logged.
+                    _logCommandProcessor = new CommandProcessor("Log Queue");
+                    _logCommandProcessor.start();
+                }
             }
 
             // Check if the log filename needs updating.
@@ -135,7 +143,7 @@ namespace Log4Brarenia
                 _logFilePath = getFileName(DateTime.Now);
 
                 //Get info about the calling assembly and log it
-                _callingAssembly = Assembly.GetCallingAssembly();
+                _callingAssembly = getClientAssembly();
 
                 // These audit lines are queued ahead of the message that caused the file change.
                 // Each new day's file therefore starts with details of the assembly that made the
@@ -157,6 +165,23 @@ namespace Log4Brarenia
             // The level filter is applied only later, in LogCommand.execute, so every message is
             // queued whatever logLevel is set to.
             _logCommandProcessor.enqueueCommand(cmdLog);
+        }
+
+        /// <summary>
+        /// Returns the assembly of the first caller on the call stack outside this class.
+        /// </summary>
+        private static Assembly getClientAssembly()
+        {
+            StackTrace trace = new StackTrace();
+            for (int i = 0; i < trace.FrameCount; i++)
+            {
+                MethodBase method = trace.GetFrame(i).GetMethod();
+                if (null != method && null != method.DeclaringType && method.DeclaringType != typeof(Logger))
+                {
+                    return method.DeclaringType.Assembly;
+                }
+            }
+            return typeof(Logger).Assembly;
         }
 
         /// <summary>
@@ -300,7 +325,19 @@ namespace Log4Brarenia
         private static void removeExpiredLogFile()
         {
             // Scan for expired log files.
-            foreach (string filename in Directory.GetFiles(_logDirectoryPath))
+            string[] files;
+            try
+            {
+                files = Directory.GetFiles(_logDirectoryPath);
+            }
+            catch (Exception exception)
+            {
+                log("Unable to scan log directory: '" + _logDirectoryPath + "' "
+                    + Environment.NewLine + exception.ToString(), LevelEnum.Error);
+                return;
+            }
+
+            foreach (string filename in files)
             {
                 // Get safe filename.
                 string filenameOnly = filename.Substring(_logDirectoryPath.Length);
