@@ -30,8 +30,10 @@ namespace dotNetNeeded
                     // would fail on service control rights, so they skip it entirely.
                     if (wp.IsInRole("BUILTIN\\Administrators"))
                     {
-                        var sc = new ServiceController {MachineName = ".", ServiceName = "UpdaterService"};
-                        sc.Start();
+                        using (var sc = new ServiceController {MachineName = ".", ServiceName = "UpdaterService"})
+                        {
+                            sc.Start();
+                        }
                     }
                 }
             }
