@@ -95,12 +95,13 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         {
             get
             {
-                if (IsProcessingCommand == false)
+                DateTime start = CurrentCommandStart;
+                if (IsProcessingCommand == false || start == DateTime.MinValue)
                     return TimeSpan.Zero;
 
                 // Measured with GetCurrentTime so it uses the same clock that stamped
                 // CurrentCommandStart.
-                return  GetCurrentTime() - CurrentCommandStart;
+                return  GetCurrentTime() - start;
             }
         }
 
