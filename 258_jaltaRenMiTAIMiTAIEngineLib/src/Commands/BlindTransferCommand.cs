@@ -70,9 +70,13 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib.Commands
             {
                 //Transfer not allowed: cancel the consultation call and hold the call
                 PerformCancelConsultationCall();
-                // The hold result replaces the transfer error. A refused transfer can therefore
-                // return SX_OK, and the cancel result is ignored.
-                ktResult = PerformHold();
+                // The transfer error is returned; the cancel and hold results are ignored.
+                PerformHold();
+            }
+            else
+            {
+                //Transfer failed: cancel the consultation call
+                PerformCancelConsultationCall();
             }
 
             return ktResult;
