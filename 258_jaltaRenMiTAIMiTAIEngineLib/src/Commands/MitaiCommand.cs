@@ -126,7 +126,8 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib.Commands
 
 		private void HandleExecutionException(Exception exception, MITAI_RETURN_CODE returnCode)
 		{
-			commandReturn = new MiTAIEngine.MiTAIReturn(ClientCommandTag, (int)returnCode);
+			if (commandReturn == null)
+				commandReturn = new MiTAIEngine.MiTAIReturn(ClientCommandTag, (int)returnCode);
 			WriteDefaultExceptionLog(MethodInfo.GetCurrentMethod(), exception);
 			lastException = exception;
 		}
@@ -170,7 +171,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib.Commands
 		}
 
 		/// <summary>
-		/// Running is set even when the command had already started, so the check and the set both
+		/// Running is set only when the command has not started yet, so the check and the set both
 		/// happen under the lock.
 		/// </summary>
 		bool TryStartRunning()
@@ -181,7 +182,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib.Commands
 			{
 				if (this.Started)
 				{
-					ret = false;
+					return false;
 				}
 				this.Running = true;
 			}
