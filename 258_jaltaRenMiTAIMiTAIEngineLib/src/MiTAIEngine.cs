@@ -2174,6 +2174,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
             // inside the ConnectionOpened handler, so the exception goes to whatever raised that
             // event, and no restore thread is started.
             VerifyPbxConnected();
+            m_bMonitorsReset = false;
             RestoreDeviceMonitors();
         }
 
