@@ -21,14 +21,14 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
 		/// </summary>
 		public void Add(MitaiCommand command, int timeoutInSeconds)
 		{
-			//Cancel any duplicate commands.
-			if(commandQueue.Contains(command))
-			{
-				return;
-			}
-
 			lock(collectionLocker)
 			{
+				//Cancel any duplicate commands.
+				if(commandQueue.Contains(command))
+				{
+					return;
+				}
+
 				// The expiry is fixed from the clock at the moment of queuing. For example,
 				// queuing at 10:00:00 with 30 seconds expires at 10:00:30.
 				if(timeoutInSeconds > 0)
@@ -91,10 +91,10 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
 
 				bool isOutpulseCommand = command is OutpulseDigitsCommand;
 
-				// The pause happens only when the previous outpulse was stamped with exactly the
-				// current DateTime.Now value. It runs inside the lock, so other queue calls wait
+				// The pause happens when the previous outpulse was stamped less than the configured
+				// pause before the current DateTime.Now value. It runs inside the lock, so other queue calls wait
 				// for it.
-				if(isOutpulseCommand && DateTime.Compare(mLastOutpulseTime, DateTime.Now) == 0)
+				if(isOutpulseCommand && (DateTime.Now - mLastOutpulseTime).TotalMilliseconds < Settings.Default.MillisecondPauseBetweenOutpulseDigits)
 				{
 					Thread.Sleep(Settings.Default.MillisecondPauseBetweenOutpulseDigits);
 				}
