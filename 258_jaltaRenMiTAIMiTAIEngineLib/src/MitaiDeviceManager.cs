@@ -359,6 +359,12 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
                 // Dropping the handle as well stops events from still reaching a device that is no
                 // longer tracked.
                 RemoveMonitorHandle(device.MonitorHandle);
+                MitaiDevice questionableOwner;
+                if (questionableMonitorHandleMap.TryGetValue(device.QuestionableMonitorHandle, out questionableOwner)
+                    && questionableOwner == device)
+                {
+                    questionableMonitorHandleMap.Remove(device.QuestionableMonitorHandle);
+                }
             }
         }
 
@@ -405,6 +411,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
                 // devicesToRestore is left alone here, so pending restores survive a Clear.
                 devices.Clear();
                 monitorHandleMap.Clear();
+                validMonitorCount = 0;
                 questionableMonitorHandleMap.Clear();
             }
         }
@@ -518,6 +525,16 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         {
             string originalEventString = mitaiEvent.m_strEvent;
             MitaiDevice device = GetDeviceForMonitorHandle(mitaiEvent.m_hmon);
+            MitaiLineAppearanceDevice sameDnLine = device as MitaiLineAppearanceDevice;
+            if (sameDnLine != null && sameDnLine.PrimeDN == sameDnLine.DN)
+            {
+                // The prime shares the handle, so it is notified first and the line appearance after.
+                MitaiDevice prime = GetCallControlDevice(sameDnLine.DN);
+                if (prime != null)
+                {
+                    device = prime;
+                }
+            }
 
             // The event string is always rewritten, even when no device is found. In that case
             // "{0}" becomes "0".
