@@ -24,6 +24,8 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         private Thread errorTrackingThread;
 
         volatile Boolean m_errorTrackingEnabled = false;
+        volatile Boolean errorCheckerStopRequested = false;
+        private object TIMEOUT_TRACKING_LOCK = new object();
         TimeSpan errorSlidingWindow = TimeSpan.FromMinutes(5);
         float errorRate = 0.25f;
         int minCommandForError = 20;
@@ -133,15 +135,18 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         /// </summary>
         private void CheckForTimeout(MITAI_RETURN_CODE returnCode)
         {
-            if (returnCode == MITAI_RETURN_CODE.SXERR_CONGESTION ||
-                returnCode == MITAI_RETURN_CODE.SXERR_HCI_SERVER_TIMEOUT_ERROR ||
-                returnCode == MITAI_RETURN_CODE.SXERR_MITAI_SERVER_TIMEOUT_ERROR)
+            lock (this.TIMEOUT_TRACKING_LOCK)
             {
-                UpdateErrorCount();
-            }
-            else
-            {
-                ResetTimeoutCounter();
+                if (returnCode == MITAI_RETURN_CODE.SXERR_CONGESTION ||
+                    returnCode == MITAI_RETURN_CODE.SXERR_HCI_SERVER_TIMEOUT_ERROR ||
+                    returnCode == MITAI_RETURN_CODE.SXERR_MITAI_SERVER_TIMEOUT_ERROR)
+                {
+                    UpdateErrorCount();
+                }
+                else
+                {
+                    ResetTimeoutCounter();
+                }
             }
 
             PerformTimeoutEvaluation();
@@ -151,9 +156,17 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         {
             // The counter is reset before the event is raised, so one run fires the event once and
             // a new run must build up again.
-            if (TimeoutThresholdsExceeded == true)
+            bool thresholdsExceeded = false;
+            lock (this.TIMEOUT_TRACKING_LOCK)
             {
-                ResetTimeoutCounter();
+                if (TimeoutThresholdsExceeded == true)
+                {
+                    ResetTimeoutCounter();
+                    thresholdsExceeded = true;
+                }
+            }
+            if (thresholdsExceeded)
+            {
                 InvokeTimeoutHandler(new EventArgs());
             }
         }
@@ -227,8 +240,9 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
 
         private void StartErrorCheckerThread()
         {
-            if (this.errorTrackingThread == null)
+            if (this.errorTrackingThread == null || !this.errorTrackingThread.IsAlive)
             {
+                this.errorCheckerStopRequested = false;
                 errorTrackingThread = new Thread(new ThreadStart(this.EvaluateErrorRate));
                 errorTrackingThread.IsBackground = true;
                 errorTrackingThread.Name = string.Format("MiTAI Error Tracking Thread");
@@ -244,6 +258,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         private void TerminateFatalErrorCheckerThread()
         {
             //Let thread die nicely.
+            this.errorCheckerStopRequested = true;
             this.errorAutoResetEvent.Set();
 
             // Waits at most two seconds for the loop to see the signal.
@@ -252,9 +267,9 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
             {
                 Logger.Log(Level.Warning, new Token(typeof (MitaiErrorRateMonitor)), "MiTAI Error Tracking Thread did not respond to exit event, aborting");
                 this.errorTrackingThread.Abort();
-
-                errorTrackingThread = null;
             }
+
+            errorTrackingThread = null;
         } //TerminateFatalErrorCheckerThread
 
         /// <summary>
@@ -297,9 +312,9 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         {
             try
             {
-                // The loop ends only when tracking is disabled; the wait below returns early if
+                // The loop ends only when a stop is requested; the wait below returns early if
                 // the event is set.
-                while (this.m_errorTrackingEnabled)
+                while (!this.errorCheckerStopRequested)
                 {
                     PerformErrorRateWait();
                     PerformErrorRateEvaluation();
