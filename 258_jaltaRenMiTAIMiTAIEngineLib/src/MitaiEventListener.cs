@@ -145,6 +145,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
 				return;
 			}
 
+			this.m_arrAutoResetEventCollection[(int)EVENT_INDEX.EXIT_EVENT].Reset();
 			this.keepListening = true;
 			InitListenerThread();
 		}
