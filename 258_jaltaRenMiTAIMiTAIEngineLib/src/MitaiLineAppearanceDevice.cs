@@ -38,13 +38,12 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
                 return MITAI_RETURN_CODE.PF_SXERR_INVALID_INTERNAL_DEVICE;
             }
             MITAI_RETURN_CODE retVal;
+            if (!TryGetMonitorLock())
+            {
+                return MITAI_RETURN_CODE.PF_MITAI_COULD_NOT_LOCK;
+            }
             try
             {
-                if (!TryGetMonitorLock())
-                {
-                    return MITAI_RETURN_CODE.PF_MITAI_COULD_NOT_LOCK;
-                }
-
                 uint tempMonitorHandle = 0;
                 // Line monitors are opened on the parent's DN and name this line, so the handle
                 // can equal the parent's own handle.
@@ -75,7 +74,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         {
             // When the line shares the parent's handle, the parent's handle is cleared too, so it
             // does not keep a handle that has just been closed.
-            if (MonitorHandle == ParentDevice.MonitorHandle)
+            if (ParentDevice != null && MonitorHandle == ParentDevice.MonitorHandle)
             {
                 ParentDevice.MonitorHandle = 0;
             }
