@@ -283,21 +283,24 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
                 return MITAI_RETURN_CODE.SXERR_NOT_INITIALIZED;
             }
 
-            if (PbxHandle == 0)
+            lock (connectionLock)
             {
-                MITAI_RETURN_CODE result = MitaiConnection.PF_MiTAICreate(ref pbxHandle);
-                // A handle of 0 after a successful create is also treated as failure, and the
-                // create result is returned.
-                if (result != MITAI_RETURN_CODE.SX_OK || pbxHandle <= 0)
+                if (PbxHandle == 0)
                 {
-                    return result;
-                }
+                    MITAI_RETURN_CODE result = MitaiConnection.PF_MiTAICreate(ref pbxHandle);
+                    // A handle of 0 after a successful create is also treated as failure, and the
+                    // create result is returned.
+                    if (result != MITAI_RETURN_CODE.SX_OK || pbxHandle <= 0)
+                    {
+                        return result;
+                    }
 
-                Logger.Log(Level.Verbose, loggingToken, "Obtained PBX handle {0} for {1}", pbxHandle, this);
-            }
-            else
-            {
-                Logger.Log(Level.Verbose, loggingToken, "Found existing PBX handle {0} for {1}", pbxHandle, this);
+                    Logger.Log(Level.Verbose, loggingToken, "Obtained PBX handle {0} for {1}", pbxHandle, this);
+                }
+                else
+                {
+                    Logger.Log(Level.Verbose, loggingToken, "Found existing PBX handle {0} for {1}", pbxHandle, this);
+                }
             }
 
             lock (connectionLock)
@@ -465,6 +468,8 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         {
             MiTAIEngine.SetMitaiLocalIPAddress();
 
+            callbacksSet = false;
+            callbackActivated = false;
             EstablishBasicConnection();
             SetCallbacks();
             ActivateCallbacks();
