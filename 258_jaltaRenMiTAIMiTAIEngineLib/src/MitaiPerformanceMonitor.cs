@@ -272,6 +272,10 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         {
             try
             {
+                if (mitaiCounters == null)
+                {
+                    return;
+                }
                 mitaiCounters.GetInstance(MitaiCounters.MonitorCount).RemoveInstance();
                 mitaiCounters.GetInstance(MitaiCounters.PendingCommandCount).RemoveInstance();
                 mitaiCounters.GetInstance(MitaiCounters.ThreadCount).RemoveInstance();
