@@ -70,7 +70,7 @@ namespace DynamoDbConnector
 			base.CurrentTable = "/CartModifyResponse/Cart";
 			
 			// Keys ending in # are per-item values. The rest are single values for the whole cart.
-			SettingsMap.q("CartItems_CartItem_ASIN", "asin#");
+			SettingsMap.q("CartItems_CartItem_ASIN", "itemasin#");
 			SettingsMap.q("CartItems_CartItem_CartItemId", "itemid#");
 			SettingsMap.q("CartItems_CartItem_Quantity", "itemquantity#");
 			SettingsMap.q("CartItems_CartItem_Title", "itemtitle#");
@@ -83,7 +83,7 @@ namespace DynamoDbConnector
 			SettingsMap.q("HMAC", "carthmac");
 			SettingsMap.q("PurchaseURL", "purchaseurl");
 			SettingsMap.q("SubTotal_FormattedPrice", "carttotal");
-			SettingsMap.q("Errors_Error_Message", "error");
+			SettingsMap.q("Request_Errors_Error_Message", "error");
 
 			Connect();
 			connectionBuilder.k(5);
