@@ -41,7 +41,7 @@ namespace DynamoDbConnector
 			SettingsMap.q("CartId", "cartid");
 			SettingsMap.q("HMAC", "carthmac");
 			SettingsMap.q("SubTotal_FormattedPrice", "carttotal");
-			SettingsMap.q("Errors_Error_Message", "error");
+			SettingsMap.q("Request_Errors_Error_Message", "error");
 			
 			Connect();
 			// The value passed to k differs for each cart operation. Here it is 2.
