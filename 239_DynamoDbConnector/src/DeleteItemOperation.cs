@@ -162,6 +162,7 @@ namespace DynamoDbConnector
         }
         catch( CallbackException exc ) {
           this.lastException = exc;
+          throw new ServiceException( ApiHelper.tn(this.lastException) );
         }
       }
       else
