@@ -41,9 +41,13 @@ namespace jaltaRen.Ivr.Workflow.Activities
         {
             get
             {
-                // Throws when the condition is not a ConditionVariableCompare, because the cast
-                // gives null.
-                return (((base.Condition) as ConditionVariableCompare).Expression).ToString();
+                // Empty when the condition is not a ConditionVariableCompare (still unset).
+                ConditionVariableCompare condition = base.Condition as ConditionVariableCompare;
+                if (condition == null)
+                {
+                    return string.Empty;
+                }
+                return condition.Expression.ToString();
             }
         }
 
