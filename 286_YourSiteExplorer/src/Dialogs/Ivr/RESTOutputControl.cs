@@ -118,13 +118,13 @@ namespace YourSiteExplorer.Dialogs.Ivr
         
         /// <summary>
         /// The selected node's text and its parent's text are written straight into the process. A
-        /// root node has no parent, so selecting it reaches a null Parent.
+        /// root node has no parent, so its parent name is empty.
         /// </summary>
         private void xmlOutput_AfterSelect(object sender, EventArgs e)
         {
             txtSelectedNode.Text = xmlOutput.SelectedNode.FullPath;
             Process.XmlSelectedNode = xmlOutput.SelectedNode.Text;
-            Process.XmlSelectedNodeParentName = xmlOutput.SelectedNode.Parent.Text;
+            Process.XmlSelectedNodeParentName = xmlOutput.SelectedNode.Parent == null ? string.Empty : xmlOutput.SelectedNode.Parent.Text;
             kbtnOK.Enabled = true;      
         }
 
