@@ -80,7 +80,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
                         new KeyValuePair<string, string>
                         (
                             LookUpManager.CallVariableAll.First<jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariable>(cv => cv.ID == Guid.Parse(map.Mapping)).DisplayName,
-                            mProcess.GetOutput(map, this).Value.ToString()
+                            mProcess.GetOutput(map, this).Value.Value ?? string.Empty
                         )
                     );
                 }
@@ -92,7 +92,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
                         new KeyValuePair<string, string>
                         (
                             "<<NULL>>",
-                            mProcess.GetOutput(map, this).Value.ToString()
+                            mProcess.GetOutput(map, this).Value.Value ?? string.Empty
                         )
                     );
                 }
