@@ -232,7 +232,11 @@ namespace Elderix.Routing.Workflow.Activities.Execution.ExecuteProcessChildren
 
                     // The description is read from the service address with "?wsdl" appended. DTD
                     // processing is prohibited, so a description containing a DTD fails to load.
-                    var descriptionImporter = BuildServiceDescriptionImporter(new XmlTextReader(mWebServiceUri + "?wsdl") { DtdProcessing = DtdProcessing.Prohibit });
+                    ServiceDescriptionImporter descriptionImporter;
+                    using (var wsdlReader = new XmlTextReader(mWebServiceUri + "?wsdl") { DtdProcessing = DtdProcessing.Prohibit })
+                    {
+                        descriptionImporter = BuildServiceDescriptionImporter(wsdlReader);
+                    }
                     newAssembly = CompileAssembly(descriptionImporter);
                     // If another thread cached this URI first, TryAdd keeps that entry and this
                     // call still returns its own compiled assembly.
