@@ -35,9 +35,9 @@ namespace Elderix.Routing.Workflow.Activities.Execution
 				if (loggingToken == null)
 					loggingToken = new Lg.Token(typeof(Crm2011Search).ToString());
 
-				if (orgURI != null && !orgURI.AbsolutePath.ToLower().EndsWith("/xrmservices/2011/organization.svc"))
+				if (orgURI != null && !orgURI.AbsolutePath.ToLower().TrimEnd('/').EndsWith("/xrmservices/2011/organization.svc"))
 				{
-					orgURI = new Uri(orgURI.AbsoluteUri + "/XRMServices/2011/Organization.svc");
+					orgURI = new Uri(orgURI.GetLeftPart(UriPartial.Path).TrimEnd('/') + "/XRMServices/2011/Organization.svc" + orgURI.Query);
 				}
 				Lg.Logger.Log(Lg.Level.Trace, loggingToken, String.Format("Crm2011Search->Update parameter  DomainName:{0} orgURI:{1} username:{2} entityName:{3} ServerType:{4}", domainName,
 					 orgURI.ToString(), username, entityName, serverVersion));
@@ -133,9 +133,9 @@ namespace Elderix.Routing.Workflow.Activities.Execution
 				if (loggingToken == null)
 					loggingToken = new Lg.Token(typeof(Crm2011Search).ToString());
 
-				if (orgURI != null && !orgURI.AbsolutePath.ToLower().EndsWith("/xrmservices/2011/organization.svc"))
+				if (orgURI != null && !orgURI.AbsolutePath.ToLower().TrimEnd('/').EndsWith("/xrmservices/2011/organization.svc"))
 				{
-					orgURI = new Uri(orgURI.AbsoluteUri + "/XRMServices/2011/Organization.svc");
+					orgURI = new Uri(orgURI.GetLeftPart(UriPartial.Path).TrimEnd('/') + "/XRMServices/2011/Organization.svc" + orgURI.Query);
 				}
 				Lg.Logger.Log(Lg.Level.Trace, loggingToken, String.Format("Crm2011Search->Delete parameter  DomainName:{0} orgURI:{1} username:{2} entityName:{3} ServerType:{4}", domainName,
 					 orgURI.ToString(), username, entityName, serverVersion));
@@ -230,9 +230,9 @@ namespace Elderix.Routing.Workflow.Activities.Execution
 				if (loggingToken == null)
 					loggingToken = new Lg.Token(typeof(Crm2011Search).ToString());
 
-				if (orgURI != null && !orgURI.AbsolutePath.ToLower().EndsWith("/xrmservices/2011/organization.svc"))
+				if (orgURI != null && !orgURI.AbsolutePath.ToLower().TrimEnd('/').EndsWith("/xrmservices/2011/organization.svc"))
 				{
-					orgURI = new Uri(orgURI.AbsoluteUri + "/XRMServices/2011/Organization.svc");
+					orgURI = new Uri(orgURI.GetLeftPart(UriPartial.Path).TrimEnd('/') + "/XRMServices/2011/Organization.svc" + orgURI.Query);
 				}
 				Lg.Logger.Log(Lg.Level.Trace, loggingToken, String.Format("Crm2011Search->Retrieve parameter  DomainName:{0} orgURI:{1} username:{2} entityName:{3} ServerType:{4}", domainName,
 					 orgURI.ToString(), username, entityName, serverVersion));
@@ -278,7 +278,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
 						string searchValue = string.Empty;
 						// Only the first matching record is returned, one output per attribute
 						// present on it. Lookups give their display name, option sets give their
-						// integer value, and everything else gives ToString().
+						// integer value, money gives its amount, and everything else gives ToString().
 						foreach (var attribute in search.Entities[0].Attributes)
 						{
 							searchValue = attribute.Value.ToString();
@@ -286,6 +286,8 @@ namespace Elderix.Routing.Workflow.Activities.Execution
 								searchValue = ((EntityReference)attribute.Value).Name;
 							else if (attribute.Value is OptionSetValue)
 								searchValue = ((OptionSetValue)attribute.Value).Value.ToString();
+							else if (attribute.Value is Money)
+								searchValue = ((Money)attribute.Value).Value.ToString();
 
 							collected.Add(new KeyValuePair<string, string>(attribute.Key, searchValue));
 						}
