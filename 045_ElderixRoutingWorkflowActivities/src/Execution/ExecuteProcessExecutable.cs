@@ -164,29 +164,35 @@ namespace Elderix.Routing.Workflow.Activities.Execution
     {
       List<ExecutionOutput> executionOutputList = new List<ExecutionOutput>();
       List<Exception> exceptionList = new List<Exception>();
+      Process process = null;
       try
       {
-        Process process = new Process();
+        process = new Process();
         // Shell execution is turned off because the output and error streams can only be
         // redirected without it.
         ProcessStartInfo processStartInfo1 = new ProcessStartInfo((string) this.Target, this.GetRunTimeCommandString(inputParameters));
         processStartInfo1.UseShellExecute = false;
-        processStartInfo1.RedirectStandardOutput = true;
-        processStartInfo1.RedirectStandardError = true;
+        processStartInfo1.RedirectStandardOutput = waitForCompletion;
+        processStartInfo1.RedirectStandardError = waitForCompletion;
         ProcessStartInfo processStartInfo2 = processStartInfo1;
         process.StartInfo = processStartInfo2;
         process.Start();
         if (waitForCompletion)
         {
-          // Standard output is read to the end before standard error, and both reads happen before
-          // WaitForExit. The timeout therefore applies only after both pipes close. A child that
-          // fills the error pipe while standard output is still open can block here.
+          // Standard error is read in the background while standard output is read to the end
+          // before WaitForExit, so neither pipe can stall the child. The timeout therefore
+          // applies only after standard output closes.
+          StringBuilder errorBuilder = new StringBuilder();
+          process.ErrorDataReceived += (sender, e) => { if (e.Data != null) errorBuilder.AppendLine(e.Data); };
+          process.BeginErrorReadLine();
           string end = process.StandardOutput.ReadToEnd();
-          string str = process.StandardError.ReadToEnd();
           // The timeout is in milliseconds; for example, 30000.0 waits 30 seconds. The process is
           // not killed when the timeout is exceeded.
           if (!process.WaitForExit(Convert.ToInt32(timeout)))
             throw new TimeoutException("Executable/Script has timed out");
+          // Waits for the background read of standard error to finish.
+          process.WaitForExit();
+          string str = errorBuilder.ToString();
           // Any text on standard error is reported as an error even if the exit code is zero, but
           // the outputs are still produced.
           if (str != string.Empty)
@@ -206,6 +212,11 @@ namespace Elderix.Routing.Workflow.Activities.Execution
       {
         exceptionList.Add(ex);
         Logger.Log(token, ex);
+      }
+      finally
+      {
+        if (process != null)
+          process.Dispose();
       }
       return new ExecutionResult(this, executionOutputList, exceptionList);
     }
