@@ -28,7 +28,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
     /// Detects the line that opens the script's param( block; the name pattern then picks the
     /// $names from that same line.
     /// </summary>
-    protected static Regex rgx_Lookup_PowerShell_ParamStatement = new Regex("\\s*param\\(");
+    protected static Regex rgx_Lookup_PowerShell_ParamStatement = new Regex("\\s*param\\s*\\(", RegexOptions.IgnoreCase);
     protected static Regex rgx_Lookup_PowerShell_ParamType = new Regex("\\[\\w+\\]");
     protected static Regex rgx_Lookup_PowerShell_ParamName = new Regex("\\$\\w+");
 
