@@ -98,8 +98,9 @@ namespace jaltaRen.Ivr.Workflow.Activities.Callbacks.States
             }
             catch (Exception e)
             {
-                // The exception is only logged, and the result keeps its prior success value.
+                // The exception is logged and the result is marked as failed.
                 VwmLogWrapper.Log(e, TelephonyActivityHelper.GetCallRecord(executionContext));
+                result.ExecutionSuccess = false;
             }
 
             return result;
