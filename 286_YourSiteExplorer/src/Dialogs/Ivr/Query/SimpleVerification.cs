@@ -141,7 +141,7 @@ namespace YourSiteExplorer.Dialogs.Ivr.Query
             newSettings.ListVariables.Clear();
             newSettings.TableName = (string)cmbTableNames.SelectedValue;
             newSettings.SqlStatement = Regex.Replace(txtSqlStatement.Text, "<<(.+?)= ", string.Empty);
-            newSettings.SqlStatement = Regex.Replace(txtSqlStatement.Text, "@(.+?)= ", string.Empty);
+            newSettings.SqlStatement = Regex.Replace(newSettings.SqlStatement, "@(.+?)= ", string.Empty);
             try
             {
                 // A missing or non-CustomLookup selection throws, and the catch below falls back
@@ -576,7 +576,7 @@ namespace YourSiteExplorer.Dialogs.Ivr.Query
                 {
                     if (cmbColumnNames.SelectedValue != null)
                     {
-                        var tt = ColumnNames.AsEnumerable().Where(c => cmbColumnNames.SelectedValue.Equals(c[QuerySettings.DatabaseProvider.ColumnNameField])).OrderBy(c => c.Field<string>(QuerySettings.DatabaseProvider.ColumnNameField)).FirstOrDefault();
+                        var tt = ColumnNames.AsEnumerable().Where(c => cmbColumnNames.SelectedValue.Equals(c[QuerySettings.DatabaseProvider.ColumnNameField]) && object.Equals(cmbTableNames.SelectedValue, c[QuerySettings.DatabaseProvider.ColumnsTableNameField])).OrderBy(c => c.Field<string>(QuerySettings.DatabaseProvider.ColumnNameField)).FirstOrDefault();
                         if (tt != null)
                         {
                             if (tt[QuerySettings.DatabaseProvider.SchemaDataType].ToString().ToUpper() == QuerySettings.DatabaseProvider.SchemaDataTypeNumber)
