@@ -132,7 +132,7 @@ namespace YourSiteExplorer.Dialogs.Ivr.Query
                 }
                 else
                 {
-                    whereValue = cmbWhereVariable.SelectedText;
+                    whereValue = cmbWhereVariable.Text;
                 }
 
                 object tableValue = (cmbWhereFrom.SelectedItem as DataRowView)[c_ColumnName];
@@ -349,12 +349,12 @@ namespace YourSiteExplorer.Dialogs.Ivr.Query
 
         private string GetWriteType(string sqlStatement)
         {
-            // The write type is read from the statement text: a leading "Delete" wins, then
-            // "Insert" anywhere, and anything else counts as Update. The match is case-sensitive,
+            // The write type is read from the statement text: a leading "Delete" wins, then a
+            // leading "Insert", and anything else counts as Update. The match is case-sensitive,
             // so it depends on the casing UpdateRawQuery uses.
             if (sqlStatement.Trim().StartsWith("Delete"))
                 return Resources.Delete;
-            if (sqlStatement.Trim().Contains("Insert"))
+            if (sqlStatement.Trim().StartsWith("Insert"))
                 return Resources.Insert;
             return Resources.Update;
         }
@@ -485,9 +485,11 @@ namespace YourSiteExplorer.Dialogs.Ivr.Query
         {
             if (ColumnNames.Columns.Contains(QuerySettings.DatabaseProvider.SchemaDataType))
             {
+                string tableNameFormat = ColumnNames.Columns.Contains(QuerySettings.DatabaseProvider.TableNameField)
+                    ? QuerySettings.DatabaseProvider.TableNameField : QuerySettings.DatabaseProvider.ColumnsTableNameField;
                 var query =
                 ColumnNames.AsEnumerable().Where(
-                    c => columnName.Equals(c[QuerySettings.DatabaseProvider.ColumnNameField])).OrderBy(c => c.Field<string>(QuerySettings.DatabaseProvider.ColumnNameField));
+                    c => columnName.Equals(c[QuerySettings.DatabaseProvider.ColumnNameField]) && object.Equals(cmbTableNames.SelectedValue, c[tableNameFormat])).OrderBy(c => c.Field<string>(QuerySettings.DatabaseProvider.ColumnNameField));
 
                 if (query.FirstOrDefault() != null &&
                query.FirstOrDefault()[QuerySettings.DatabaseProvider.
@@ -622,7 +624,7 @@ namespace YourSiteExplorer.Dialogs.Ivr.Query
 
                     // Cells that hold a variable GUID show it as "@Name". Typed text is displayed
                     // as it is.
-                    if (refId is Guid refGuid)
+                    if (Guid.TryParse(refId.ToString(), out Guid refGuid))
                     {
                         var variable = CallVariable.GetByID(refGuid);
                         if (variable != null)
