@@ -1,4 +1,5 @@
 using System;
+using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Windows;
 using System.Windows.Input;
@@ -52,6 +53,14 @@ namespace Ignite.Extensibility.Behaviours
             RegisterReactiveEvents();
         }
 
+        readonly CompositeDisposable _subscriptions = new CompositeDisposable();
+
+        protected override void OnDetaching()
+        {
+            _subscriptions.Clear();
+            base.OnDetaching();
+        }
+
 
         /// <summary>
         /// Sentinel meaning no press began on this element.
@@ -62,22 +71,22 @@ namespace Ignite.Extensibility.Behaviours
         void RegisterReactiveEvents()
         {
             //get the mouse location on mouse down
-            AssociatedObject.ObservePreviewMouseLeftButtonDownEvents()
+            _subscriptions.Add(AssociatedObject.ObservePreviewMouseLeftButtonDownEvents()
                 .Where(e => AssociatedObject.ContainsMousePoint())
                 .Subscribe(p =>
                 {
                     _startMouseLocation = AssociatedObject.MouseScreenPoint();
-                });
+                }));
 
             //clear the screen point
-            AssociatedObject.ObservePreviewMouseLeftButtonUpEvents()
+            _subscriptions.Add(AssociatedObject.ObservePreviewMouseLeftButtonUpEvents()
                 .Subscribe(p =>
                 {
                     _startMouseLocation = DefaultPoint;
-                });
+                }));
 
             //detach if need be
-            AssociatedObject.ObservePreviewMouseMoveEvents()
+            _subscriptions.Add(AssociatedObject.ObservePreviewMouseMoveEvents()
                 .Where(e =>
                 {
                     //make sure this isn't a drag and drop
@@ -103,7 +112,7 @@ namespace Ignite.Extensibility.Behaviours
                 .Subscribe(p =>
                 {
                     DetachItem();
-                });
+                }));
         }
 
         void DetachItem()
