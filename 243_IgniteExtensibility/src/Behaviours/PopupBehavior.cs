@@ -122,6 +122,7 @@ namespace Ignite.Extensibility.Behaviours
 
         private System.Windows.Media.Animation.Storyboard _opacityIntroAnimationStoryboard;
         private System.Windows.Media.Animation.Storyboard _opacityExitAnimationStoryboard;
+        private bool _exitInProgress;
 
         private IDisposable _observingPreviewMouseLeftButtonDownEvents;
 
@@ -173,7 +174,14 @@ namespace Ignite.Extensibility.Behaviours
                 Observable.FromEventPattern<EventHandler, EventArgs>(
                         h => this._opacityExitAnimationStoryboard.Completed += h,
                         h => this._opacityExitAnimationStoryboard.Completed -= h)
-                    .Subscribe(p => base.AssociatedObject.Visibility = System.Windows.Visibility.Collapsed);
+                    .Subscribe(p =>
+                    {
+                        if (!this._exitInProgress)
+                            return;
+
+                        this._exitInProgress = false;
+                        base.AssociatedObject.Visibility = System.Windows.Visibility.Collapsed;
+                    });
 
             }
 
@@ -248,7 +256,7 @@ namespace Ignite.Extensibility.Behaviours
 
             // Current Visibility guards each direction: a show while already Visible does not
             // restart the fade in, and a hide while already Collapsed does nothing.
-            bool doIntroAnimation = ((Inverted ? !newValue : newValue) && base.AssociatedObject.Visibility != Visibility.Visible);
+            bool doIntroAnimation = ((Inverted ? !newValue : newValue) && (base.AssociatedObject.Visibility != Visibility.Visible || this._exitInProgress));
             bool doExitAnimation = ((Inverted ? newValue : !newValue) && base.AssociatedObject.Visibility == Visibility.Visible);
 
             if (!doIntroAnimation && !doExitAnimation)
@@ -256,6 +264,12 @@ namespace Ignite.Extensibility.Behaviours
 
             if (doIntroAnimation)
             {
+                if (this._exitInProgress)
+                {
+                    this._exitInProgress = false;
+                    this._opacityExitAnimationStoryboard.Stop(base.AssociatedObject);
+                }
+
                 base.AssociatedObject.Visibility = Visibility.Visible;
 
                 // The second argument makes the storyboard controllable, which SkipToFill needs
@@ -274,6 +288,7 @@ namespace Ignite.Extensibility.Behaviours
             {
                 if (this._opacityExitAnimationStoryboard != null)
                 {
+                    this._exitInProgress = true;
                     this._opacityExitAnimationStoryboard.Begin(base.AssociatedObject, true);
 
                     // SkipToFill still raises Completed, so the Collapsed handler set up in
