@@ -74,7 +74,7 @@ namespace Ignite.Controls
 
             // Decide whether to insert before this item or after it
 
-            if (p.X >= target.Item3.Width / 2)
+            if (p.X >= target.Item2.ActualWidth / 2)
             {
                 var idx = this.PART_ItemsContainer.Items.IndexOf(target.Item1);
 
