@@ -1,7 +1,7 @@
 namespace DalvoRia
 {
     /// <summary>
-    /// Base page that admits only roles with AccessWebSite, checked on the first request only.
+    /// Base page that admits only roles with AccessWebSite.
     /// </summary>
     public class BaseSecurityAccessWebSite : BaseWebForm
     {
@@ -13,10 +13,7 @@ namespace DalvoRia
 
         private void Page_Init(object sender, System.EventArgs e)
         {
-            if (!IsPostBack)
-            {
-                CheckAccessToPageForRole(LoginHelper.GetSessionSecurityRolePropertiesFromSession().AccessWebSite);
-            }
+            CheckAccessToPageForRole(LoginHelper.GetSessionSecurityRolePropertiesFromSession().AccessWebSite);
         }
 
     }
