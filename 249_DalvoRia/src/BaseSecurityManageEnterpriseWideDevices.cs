@@ -12,11 +12,7 @@ namespace DalvoRia
 
         private void Page_Init(object sender, System.EventArgs e)
         {
-            // The check runs on the first request only. Postbacks rely on that first check.
-            if (!IsPostBack)
-            {
-                CheckAccessToPageForRole(LoginHelper.GetSessionSecurityRolePropertiesFromSession().ManageEnterpriseWideDevices);
-            }
+            CheckAccessToPageForRole(LoginHelper.GetSessionSecurityRolePropertiesFromSession().ManageEnterpriseWideDevices);
         }
 
     }
