@@ -1,7 +1,7 @@
 namespace DalvoRia
 {
     /// <summary>
-    /// Base page that admits only roles with ManageWallBoards, checked on the first request only.
+    /// Base page that admits only roles with ManageWallBoards.
     /// </summary>
     public class BaseSecurityManageWallBoards : BaseWebForm
     {
@@ -12,10 +12,7 @@ namespace DalvoRia
 
         private void Page_Init(object sender, System.EventArgs e)
         {
-            if (!IsPostBack)
-            {
-                CheckAccessToPageForRole(LoginHelper.GetSessionSecurityRolePropertiesFromSession().ManageWallBoards);
-            }
+            CheckAccessToPageForRole(LoginHelper.GetSessionSecurityRolePropertiesFromSession().ManageWallBoards);
         }
 
     }
