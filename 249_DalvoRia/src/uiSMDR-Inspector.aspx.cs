@@ -11,10 +11,7 @@ namespace DalvoRia
 
         private void Page_Init(object sender, EventArgs e)
         {
-            if (!IsPostBack)
-            {
-                CheckAccessToPageForRole(LoginHelper.GetSessionSecurityRolePropertiesFromSession().AccessSMDRInspector);
-            }
+            CheckAccessToPageForRole(LoginHelper.GetSessionSecurityRolePropertiesFromSession().AccessSMDRInspector);
         }
     }
 }
