@@ -67,8 +67,8 @@ namespace DalvoRia
             {
                 //for next js support
                 ClientScript();
-                base.OnPreRender(e);
             }
+            base.OnPreRender(e);
         }
         protected void ClientScript()
         {
