@@ -192,8 +192,12 @@ namespace DalvoRia
             // invalidate the login cookie
             InvalidateCookie("ZENVAFENWebEmployeePortalToken");
 
-            // invalidate the lang cookie
-            InvalidateCookie("LangCode");
+            // invalidate the lang cookie, which is set without a Path and so lives at the root path
+            HttpCookie langCookie = new HttpCookie("LangCode");
+            langCookie.Value = "";
+            langCookie.Path = "/";
+            langCookie.Expires = DateTime.UtcNow.AddDays(-(365 + 10));
+            HttpContext.Current.Response.Cookies.Add(langCookie);
         }
 
         #region Reporting Specific Cookies
