@@ -170,11 +170,11 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
 
 			MITAI_RETURN_CODE result;
 
+			if (!TryGetMonitorLock())
+				return MITAI_RETURN_CODE.PF_MITAI_COULD_NOT_LOCK;
+
 			try
 			{
-				if (!TryGetMonitorLock())
-					return MITAI_RETURN_CODE.PF_MITAI_COULD_NOT_LOCK;
-
                 // The feature monitor is stopped first, while MonitorHandle still holds the handle
                 // it was started with.
                 if (Pbx.SetFeatureMonitors && this.DeviceFeatureMonitorSet)
@@ -220,8 +220,10 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
 			}
 			catch (AbandonedMutexException)
 			{
-				// The abandoned-mutex case is logged and reported as a failed lock.
+				// The abandoned-mutex case is logged and reported as a failed lock. The wait still
+				// acquired the mutex, so it is released here; callers release only after a true.
 				Logger.Log(Level.error, new Token(typeof(MitaiDevice)), "Monitor exception");
+				monitorLock.ReleaseMutex();
 			}
 
 			return result;
