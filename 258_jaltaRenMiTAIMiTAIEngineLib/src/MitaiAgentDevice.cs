@@ -13,11 +13,11 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         {
             Interfaces.MiTAI.MITAI_RETURN_CODE result;
 
+            if (!TryGetMonitorLock())
+                return Interfaces.MiTAI.MITAI_RETURN_CODE.PF_MITAI_COULD_NOT_LOCK;
+
             try
             {
-                if (!TryGetMonitorLock())
-                    return Interfaces.MiTAI.MITAI_RETURN_CODE.PF_MITAI_COULD_NOT_LOCK;
-
                 uint mh = 0;
                 result = Adaptor.PF_SXStartAgentMonitor(Pbx.PbxHandle, DN, ref mh);
 
