@@ -13,13 +13,12 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         public override MITAI_RETURN_CODE StartMonitor()
         {
             MITAI_RETURN_CODE retVal;
+            if (!TryGetMonitorLock())
+            {
+                return MITAI_RETURN_CODE.PF_MITAI_COULD_NOT_LOCK;
+            }
             try
             {
-                if (!TryGetMonitorLock())
-                {
-                    return MITAI_RETURN_CODE.PF_MITAI_COULD_NOT_LOCK;
-                }
-
                 // A device monitor is needed first. A feature monitor is then added only if that
                 // succeeds.
                 retVal = SetExtensionDeviceAndFeatureMonitors();
