@@ -11,13 +11,12 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         public override MITAI_RETURN_CODE StartMonitor()
         {
             MITAI_RETURN_CODE retVal;
+            if (!TryGetMonitorLock())
+            {
+                return MITAI_RETURN_CODE.PF_MITAI_COULD_NOT_LOCK;
+            }
             try
             {
-                if (!TryGetMonitorLock())
-                {
-                    return MITAI_RETURN_CODE.PF_MITAI_COULD_NOT_LOCK;
-                }
-
                 uint tempMonitorHandle = 0;
                 retVal = Adaptor.PF_SXStartStationMonitor(Pbx.PbxHandle, DN, ref tempMonitorHandle);
                 if (retVal == MITAI_RETURN_CODE.SX_OK || retVal == MITAI_RETURN_CODE.SXERR_DEVICE_ALREADY_MONITORED)
