@@ -11,13 +11,12 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         public override MITAI_RETURN_CODE StartMonitor()
         {
             MITAI_RETURN_CODE retVal;
+            if (!TryGetMonitorLock())
+            {
+                return MITAI_RETURN_CODE.PF_MITAI_COULD_NOT_LOCK;
+            }
             try
             {
-                if (!TryGetMonitorLock())
-                {
-                    return MITAI_RETURN_CODE.PF_MITAI_COULD_NOT_LOCK;
-                }
-
                 uint tempMonitorHandle = 0;
                 // The trunk call needs a numeric DN. A non-numeric one throws, and the finally
                 // still releases the lock.
