@@ -289,13 +289,16 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
                 {
                     if (thread != null && thread.CurrentCommandDuration > ThreadTimeoutDuration)
                     {
-                       if (thread.CurrentCommand != null)
+                       // Read once each: the worker may clear them in between when the command ends.
+                       var command = thread.CurrentCommand;
+                       DateTime commandStart = thread.CurrentCommandStart;
+                       if (command != null && commandStart != DateTime.MinValue)
                        {
        						MitaiThreadLockEventArgs threadLockArgs = new MitaiThreadLockEventArgs(
-                                thread.CurrentCommandStart
+                                commandStart
                                 , this.GetCurrentTime()
                                 , thread.Id
-                                , thread.CurrentCommand.ClientCommandTag
+                                , command.ClientCommandTag
                                 );
                            threadstoKill.Add(thread);
                            thread.HardStop();
