@@ -113,11 +113,12 @@ namespace System.Data.RSSBus.GoogleAnalytics
 		/// Edits the specified value of a component's property.
 		/// </summary>
 		public override object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value) {
-			System.Windows.Forms.FileDialog diag = new System.Windows.Forms.OpenFileDialog();
-			// The dialog result is ignored, so cancelling returns the dialog's file name, which
-			// may be empty, instead of the previous value.
-			diag.ShowDialog();
-			return diag.FileName;
+			using (System.Windows.Forms.FileDialog diag = new System.Windows.Forms.OpenFileDialog()) {
+				// Cancelling keeps the previous value.
+				if (diag.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+					return value;
+				return diag.FileName;
+			}
 		}
 	}
 
@@ -136,10 +137,12 @@ namespace System.Data.RSSBus.GoogleAnalytics
 		/// Edits the specified value of a component's property.
 		/// </summary>
 		public override object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value) {
-			System.Windows.Forms.FolderBrowserDialog diag = new System.Windows.Forms.FolderBrowserDialog();
-			// Cancelling returns SelectedPath, which may be empty, instead of the previous value.
-			diag.ShowDialog();
-			return diag.SelectedPath;
+			using (System.Windows.Forms.FolderBrowserDialog diag = new System.Windows.Forms.FolderBrowserDialog()) {
+				// Cancelling keeps the previous value.
+				if (diag.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+					return value;
+				return diag.SelectedPath;
+			}
 		}
 	}
 
