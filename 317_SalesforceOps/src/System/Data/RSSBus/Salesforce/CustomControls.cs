@@ -84,14 +84,16 @@ namespace System.Data.RSSBus.Salesforce
     }
 
     /// <summary>
-    /// The dialog result is not checked, so the returned value is whatever FileName holds after the
-    /// dialog closes.
+    /// Returns the chosen FileName when the dialog closes with OK, or the previous value otherwise.
     /// </summary>
     public override object EditValue(ITypeDescriptorContext context,IServiceProvider provider, object value)
     {
-      FileDialog dialog = new OpenFileDialog();
-      dialog.ShowDialog();
-      return dialog.FileName;
+      using (FileDialog dialog = new OpenFileDialog())
+      {
+        if (dialog.ShowDialog() != DialogResult.OK)
+          return value;
+        return dialog.FileName;
+      }
     }
   }
 
@@ -106,14 +108,17 @@ namespace System.Data.RSSBus.Salesforce
     }
 
     /// <summary>
-    /// The dialog result is not checked, so the returned value is whatever SelectedPath holds after
-    /// the dialog closes.
+    /// Returns the chosen SelectedPath when the dialog closes with OK, or the previous value
+    /// otherwise.
     /// </summary>
     public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
     {
-      var dialog = new FolderBrowserDialog();
-      dialog.ShowDialog();
-      return dialog.SelectedPath;
+      using (var dialog = new FolderBrowserDialog())
+      {
+        if (dialog.ShowDialog() != DialogResult.OK)
+          return value;
+        return dialog.SelectedPath;
+      }
     }
   }
   
