@@ -30,11 +30,13 @@ namespace System.Data.RSSBus.Facebook
 			
 			
 			
-			System.Windows.Forms.FolderBrowserDialog folderDialog = new System.Windows.Forms.FolderBrowserDialog();
-			// The dialog result is ignored, so cancelling returns SelectedPath, which is empty
-			// unless set, replacing the previous value.
-			folderDialog.ShowDialog();
-			return  folderDialog.SelectedPath; 
+			using (System.Windows.Forms.FolderBrowserDialog folderDialog = new System.Windows.Forms.FolderBrowserDialog())
+			{
+				// Cancelling keeps the previous value.
+				if (folderDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+					return value;
+				return folderDialog.SelectedPath;
+			}
 
 		}
 
