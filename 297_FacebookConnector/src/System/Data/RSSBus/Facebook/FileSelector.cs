@@ -30,11 +30,13 @@ namespace System.Data.RSSBus.Facebook
 			
 			
 			
-			System.Windows.Forms.OpenFileDialog fileDialog = new System.Windows.Forms.OpenFileDialog();
-			// The dialog result is ignored, so cancelling returns the dialog's FileName, an empty
-			// string if nothing was chosen, and the old value is lost.
-			fileDialog.ShowDialog();
-			return  fileDialog.FileName; 
+			using (System.Windows.Forms.OpenFileDialog fileDialog = new System.Windows.Forms.OpenFileDialog())
+			{
+				// Cancelling keeps the previous value.
+				if (fileDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+					return value;
+				return fileDialog.FileName;
+			}
 
 		}
 
