@@ -694,6 +694,7 @@ namespace jaltaRen.WFM.Controller.QuaneFen.Historical
 		/// </summary>
 		protected override void CollectData(DateTime periodStart, bool isTimeToCollectDemandData, bool isTimeToCollectNonDemandData)
 		{
+			System.IO.StreamWriter xmlFile = null;
 			try 
 			{
 				int flatInterval = CalculateInterval(periodStart);
@@ -703,7 +704,6 @@ namespace jaltaRen.WFM.Controller.QuaneFen.Historical
 				int quanefenInterval = flatInterval + 1; //Q-Max intervals are one-based (i.e., from 1 - 48) whereas PFQ intervals are zero-based (i.e., from 0 - 47)
 
 				string fileName;
-				System.IO.StreamWriter xmlFile;
 				fileName = m_ReportFolder;
 				// A separator is appended only when the folder lacks one, so a folder given with
 				// or without a trailing separator yields the same path.
@@ -782,8 +782,12 @@ namespace jaltaRen.WFM.Controller.QuaneFen.Historical
 			catch(Exception ex) 
 			{
 				// Any failure, including one query failing, is logged and swallowed; the writer is
-				// then left unclosed and the file may hold only part of the records.
+				// then closed and the file may hold only part of the records.
 				jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, string.Format("Q-Max connector failed to create historical data file. Error message: {0}.", ex.ToString()));
+				if (xmlFile != null)
+				{
+					xmlFile.Close();
+				}
 			}
 		}
 
