@@ -102,9 +102,12 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
             set
             {
                 this.commandManager = value;
-                foreach (jaltaRen.MiTAI.MiTAIEngineLib.CommandProcessingThread cpt in this.runningThreads)
+                lock (this.threadPoolLock)
                 {
-                    cpt.CommandManager = value;
+                    foreach (jaltaRen.MiTAI.MiTAIEngineLib.CommandProcessingThread cpt in this.runningThreads)
+                    {
+                        cpt.CommandManager = value;
+                    }
                 }
             }
         }
@@ -160,7 +163,7 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         {
             try
             {
-                lock (this)
+                lock (this.threadPoolLock)
                 {
                     int runningCount = this.CalcRunningThreads();
                     // A second Start only refills missing workers up to the minimum.
@@ -200,12 +203,12 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
         {
             // Spawning stops once Stop has run, so audits and Nudge cannot bring back workers
             // after shutdown.
-            if (!this.IsRunning)
-                return;
-
             // only allow one thread to spawn at a time
             lock (this.threadPoolLock)
             {
+                if (!this.IsRunning)
+                    return;
+
                 if (this.ActiveThreadCount >= this.MaximumThreads)
                 {
                     jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Debug, new jaltaRen.Framework.Common.Logging.Token(typeof(MitaiThreadPool)), "Already reached max thread count");
@@ -383,6 +386,8 @@ namespace jaltaRen.MiTAI.MiTAIEngineLib
             this.SetAllThreadsIdle(true);
             // Keeping the timer in a field stops it from being collected before it fires; a new
             // choke replaces it.
+            if (this.chokeTimer != null)
+                this.chokeTimer.Dispose();
             this.chokeTimer = new System.Threading.Timer(RemoveThrottle, null, TimeSpan.FromSeconds(this.ConnectionChokeDelay), TimeSpan.FromMilliseconds(-1));
         }
 
