@@ -109,7 +109,7 @@ namespace dao160V {
 
 			// The parts are joined with ";", which is AND in the filter syntax; an empty filter
 			// yields queryFilter alone with no leading separator.
-			result = this.filter + (this.filter.Equals("") ? "" : ";") + this.queryFilter;
+			result = this.filter + (this.filter.Equals("") || this.queryFilter.Equals("") ? "" : ";") + this.queryFilter;
 			return result;
 		}
 
@@ -374,10 +374,10 @@ namespace dao160V {
 						} else if (buffer.m() > 0) {
 							if (!leftHandled && rightHandled) {
 								// Right side consumed: the trailing separator is trimmed. Left
-								// side consumed: the leading character is trimmed.
+								// side consumed: no separator was written, so the buffer is kept whole.
 								output.DI(DAD.j(buffer, 0, buffer.m() - 1));
 							} else if (leftHandled && !rightHandled) {
-								output.DI(DAD.j(buffer, 1, buffer.m()));
+								output.DI(buffer);
 							} else {
 								// both returned
 								output.DI(buffer);
@@ -386,7 +386,7 @@ namespace dao160V {
 					}
 				}
 			} else if (expression is SqlConditionNot) {
-				this.ParseExpression(((SqlConditionNot)expression).GetCondition(), output, isCustomFilter, true);
+				handled = this.ParseExpression(((SqlConditionNot)expression).GetCondition(), output, isCustomFilter, true);
 			} else if (expression is SqlCriteria) {
 				// Cannot do not on a non-compound statement.
 				var criteria = (SqlCriteria)expression;
@@ -471,7 +471,7 @@ namespace dao160V {
 
 						// Keeps "not" comparisons as consolidated into one since we don't know when
 						// or how the query will evaluate them in the query against OAM.
-						if (!(isCustomFilter && this.criteriaColumns.Contains(item.d.ToLower()))) {
+						if (op != null && !(isCustomFilter && this.criteriaColumns.Contains(item.d.ToLower()))) {
 							output.DI("ga:" + item.d + op + value);
 							this.referencedNames.W(item.d.ToLower());
 						} else {
