@@ -83,15 +83,18 @@ namespace dao160V
             connectionKey = connection.GetConnectionProperty("_userconnection");
             if (bv.At(connectionKey))
                 throw new by("rsb:pageresult:acquire page", "Unknown connection.  Shouldn't happen!");
-            if (!connectionSemaphores.ContainsKey(connectionKey))
+            lock (connectionSemaphores)
             {
-                // Each connection key gets a semaphore with five permits, so at most five readers
-                // hold that connection until d() releases one.
-                semaphore = new Semaphore(0x5, 0x5);
-                connectionSemaphores.j(connectionKey, semaphore);
+                if (!connectionSemaphores.ContainsKey(connectionKey))
+                {
+                    // Each connection key gets a semaphore with five permits, so at most five readers
+                    // hold that connection until d() releases one.
+                    semaphore = new Semaphore(0x5, 0x5);
+                    connectionSemaphores.j(connectionKey, semaphore);
+                }
+                else
+                    semaphore = connectionSemaphores.C(connectionKey);
             }
-            else
-                semaphore = connectionSemaphores.C(connectionKey);
             // The iterator key cycles through 0 to 9; after ten calls it starts again at 0, and
             // the counter is a shared static that every instance advances.
             iteratorKey = (iteratorCounter % 0xa);
@@ -226,9 +229,9 @@ namespace dao160V
 
         private void LoadPage(vt page)
         {
-            // A page that already holds rows is returned as is, so its slot and the connection
-            // permit are not released a second time.
-            if (page.R != null && page.R.X() > 0)
+            // A page whose reader has already been read, or that never had one, is returned as
+            // is, so its slot and the connection permit are not released a second time.
+            if (page.d == null)
                 return;
             lock (page)
             {
@@ -289,6 +292,7 @@ namespace dao160V
                 }
                 finally
                 {
+                    page.d = null;
                     this.pageSlots.Release(1);
                     LogPageStats(page.b, (page.R != null ? page.R.X() : 0));
                     d(provider.GetConnection());
@@ -417,7 +421,9 @@ namespace dao160V
         private void LogPageStats(String nextToken, int rowCount)
         {
             long elapsed = 0L;
-            // The cast assumes the connection is a tj, unlike LogMessage, which checks first.
+            // As in LogMessage, nothing is logged unless the connection is a tj.
+            if (!(provider.GetConnection() is tj))
+                return;
             yj.o((tj)provider.GetConnection(), nextToken, (long)rowCount, this.lastRequestTime);
             // The query-level entry is written only when another page follows; elapsed is always
             // passed as 0.
