@@ -2,6 +2,7 @@ using log4net;
 using jaltaRen.CallRecording.BrariTo.Exceptions;
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 
@@ -113,8 +114,7 @@ namespace jaltaRen.CallRecording.BrariTo
                 {
                     TagCallIfFound(mapping.Key, mapping.Value.JaltaRenID, mapping.Value.JaltaRenSegmentID);
                     
-                    Annotation annotation;
-                    AnnotationsAwaitingCalls.TryRemove(mapping.Key, out annotation);
+                    ((ICollection<KeyValuePair<string, Annotation>>)AnnotationsAwaitingCalls).Remove(mapping);
                 }
                 catch (CallNotFoundException)
                 {
@@ -152,8 +152,8 @@ namespace jaltaRen.CallRecording.BrariTo
                 logger.InfoFormat("Removing tag request for extension: {0}, no call has been seen for this extension in over {1} minutes so abandoning request",
                     annotation.Extension, maxAnnotationAge.TotalMinutes);
                 
-                Annotation toRemove;
-                AnnotationsAwaitingCalls.TryRemove(extension, out toRemove);
+                ((ICollection<KeyValuePair<string, Annotation>>)AnnotationsAwaitingCalls).Remove(
+                    new KeyValuePair<string, Annotation>(extension, annotation));
             }
         }
 
