@@ -94,14 +94,13 @@ namespace jaltaRen.CallRecording.BrariTo
         {
             lock (callsByCallID)
             {
-                // New dictionaries replace the old ones; the lock is taken on the old instance, so
-                // a thread already waiting on it then works on the discarded map.
-                callsByCallID = new Dictionary<uint, Call>();
+                // The maps are cleared in place so that every thread keeps locking the same instance.
+                callsByCallID.Clear();
             }
 
             lock (callIDsByExtension)
             {
-                callIDsByExtension = new Dictionary<string, uint>();
+                callIDsByExtension.Clear();
             }
         }
 
