@@ -137,11 +137,11 @@ namespace jaltaRen.CallRecording.BrariTo
         /// <summary>
         /// Takes the first run of digits in the recording item text as the extension. For example,
         /// text "Ext 2041 line" matches extension "2041". Must be called while holding the CallList
-        /// lock. SingleOrDefault throws if two calls match the same extension.
+        /// lock. If two calls match the same extension, the most recently added one is returned.
         /// </summary>
         private Call FindCallForExtension(string extension)
         {
-            var call = CallList.SingleOrDefault(c => 
+            var call = CallList.LastOrDefault(c => 
                 {
                     bool callFound = false;
                     var match = recItemFormat.Match(c.recItemText);
