@@ -59,8 +59,10 @@ namespace jaltaRen.CallRecording.BrariTo
         {
             // Configures log4net from a config file embedded in this assembly, so logging does not
             // depend on the host's own configuration.
-            var log4netFile = Assembly.GetExecutingAssembly().GetManifestResourceStream("jaltaRen.CallRecording.BrariTo.Log4Net.config");
-            XmlConfigurator.Configure(log4netFile);
+            using (var log4netFile = Assembly.GetExecutingAssembly().GetManifestResourceStream("jaltaRen.CallRecording.BrariTo.Log4Net.config"))
+            {
+                XmlConfigurator.Configure(log4netFile);
+            }
             callManager = new CallManager();
             recorderConnection = new RecorderConnection(callManager);
             annotator = new Annotator(recorderConnection, callManager);
