@@ -180,7 +180,8 @@ namespace jaltaRen.CallRecording.BrariTo
 
             try
             {
-                SyncRaiConnection.Disconnect();
+                if (SyncRaiConnection != null)
+                    SyncRaiConnection.Disconnect();
             }
             catch (System.TimeoutException)
             {
@@ -192,7 +193,7 @@ namespace jaltaRen.CallRecording.BrariTo
             SyncRaiConnected = false;
             // Dropping the sync connection forces CreateSyncRaiConnectionAndConnect to build a new
             // one on the next tag or search.
-            SyncRaiConnection = null;
+            ReleaseSyncConnection();
 
             logger.Info("Disconnected from recorder");
         }
@@ -231,7 +232,7 @@ namespace jaltaRen.CallRecording.BrariTo
                 // Any search failure is treated as a lost sync connection so the next call
                 // reconnects from scratch.
                 SyncRaiConnected = false;
-                SyncRaiConnection = null;
+                ReleaseSyncConnection();
             }
 
             return callRecordCollection;
@@ -261,8 +262,8 @@ namespace jaltaRen.CallRecording.BrariTo
             if (!asyncRaiConnected)
             {
                 logger.Info("Subscribing for events and enabling RAI connection");
-                // Handlers are added each time the async connection is not marked connected, so
-                // repeated reconnects attach them again and events may be handled more than once.
+                // Handlers are attached each time the async connection is not marked connected;
+                // any earlier copies are removed first so events are handled once.
                 SubscribeToEventHandlers();
                 try
                 {
@@ -319,6 +320,11 @@ namespace jaltaRen.CallRecording.BrariTo
         /// </summary>
         private void SubscribeToEventHandlers()
         {
+            RaiConnection.LoginSuccess -= raiConnection_LoginSuccess;
+            RaiConnection.LoginFailure -= raiConnection_LoginFailure;
+            RaiConnection.ConnectionFailure -= raiConnection_ConnectionFailure;
+            RaiConnection.Error -= raiConnection_Error;
+            RaiConnection.GetRecorderIdResponse -= raiConnection_GetRecorderIdResponse;
             RaiConnection.LoginSuccess += new EventHandler<RaiLoginSuccessEventArgs>(raiConnection_LoginSuccess);
             RaiConnection.LoginFailure += new EventHandler<RaiLoginFailureEventArgs>(raiConnection_LoginFailure);
             RaiConnection.ConnectionFailure += new EventHandler<RaiConnectionFailureEventArgs>(raiConnection_ConnectionFailure);
@@ -362,9 +368,32 @@ namespace jaltaRen.CallRecording.BrariTo
                 logger.ErrorFormat("Annotation failed: {0}", ex.GetType().Name);
                 SyncRaiConnected = false;
                 // Nulling the connection makes the next CheckSyncConnection create a fresh one.
-                SyncRaiConnection = null;
+                ReleaseSyncConnection();
                 StoreFailedAnnotation(callID, pNorrinixID, segmentID);
             }
+        }
+
+        /// <summary>
+        /// Dispose and drop the sync RAI connection.
+        /// </summary>
+        private void ReleaseSyncConnection()
+        {
+            if (SyncRaiConnection != null)
+            {
+                try
+                {
+                    SyncRaiConnection.Dispose();
+                }
+                catch (System.TimeoutException)
+                {
+                    logger.Warn("TimeoutException thrown while disposing sync RAI");
+                }
+                catch (System.InvalidOperationException)
+                {
+                    logger.Warn("InvalidOperationException thrown while disposing sync RAI");
+                }
+            }
+            SyncRaiConnection = null;
         }
 
         /// <summary>
@@ -384,11 +413,13 @@ namespace jaltaRen.CallRecording.BrariTo
         private void RetryFailedAnnotations()
         {
             Annotation annotation;
-            // Count is read outside the lock; the pop happens under the lock.
+            // Count is read outside the lock and checked again under the lock before the pop.
             while (failedAnnotations.Count > 0 && SyncRaiConnected)
             {
                 lock (failedAnnotations)
                 {
+                    if (failedAnnotations.Count == 0)
+                        break;
                     annotation = failedAnnotations.Pop();
                 }
                 logger.InfoFormat("Trying to re-send previously failed annotation for CallID: {0}", annotation.CallID);
@@ -438,8 +469,10 @@ namespace jaltaRen.CallRecording.BrariTo
             // Tracked calls are cleared on every login, since start/stop events missed while
             // disconnected would leave stale entries.
             callManager.Reset();
-            // Recording event handlers are added on each login success, so repeated logins on the
-            // same connection attach them again.
+            // Recording event handlers are attached on each login success; earlier copies are
+            // removed first so repeated logins do not attach them again.
+            RaiConnection.SubscribedEvents.CallStartRecording -= raiConnection_CallStartRecording;
+            RaiConnection.SubscribedEvents.CallStopRecording -= raiConnection_CallStopRecording;
             RaiConnection.SubscribedEvents.CallStartRecording += new EventHandler<RaiCallStartRecordingEventArgs>(raiConnection_CallStartRecording);
             RaiConnection.SubscribedEvents.CallStopRecording += new EventHandler<RaiCallStopRecordingEventArgs>(raiConnection_CallStopRecording);
             asyncRaiConnected = true;
@@ -501,6 +534,13 @@ namespace jaltaRen.CallRecording.BrariTo
             {
                 if (RaiConnection != null)
                     RaiConnection.Dispose();
+            }
+            catch (System.InvalidOperationException)
+            {
+                logger.Warn("InvalidOperationException thrown while disposing RAI");
+            }
+            try
+            {
                 if (SyncRaiConnection != null)
                     SyncRaiConnection.Dispose();
             }
