@@ -134,10 +134,10 @@ namespace Mi.GridComponent
 			{
 				return new DelegateCommand(() =>
 				{
-					// Writes the field rather than the property, so no SavePending notification is
-					// raised. The closing prompt still reads the flag.
+					// Sets the property, so a SavePending notification is raised. The closing
+					// prompt reads the same flag.
 					if (mSavePending == false)
-						mSavePending = true;
+						SavePending = true;
 
 				});
 			}
@@ -162,8 +162,9 @@ namespace Mi.GridComponent
 
 		private void ReadAgents()
 		{
-			// Agents load once. While the list holds any item, a second read does nothing.
-			if (mAgents.Any())
+			// Agents load once. While the list holds any item, or a read still runs, a second
+			// read does nothing.
+			if (mAgents.Any() || LoadingAgents)
 			{
 				return;
 			}
@@ -211,7 +212,7 @@ namespace Mi.GridComponent
 					if (task.Result != null)
 					{
 						Agents.AddAll<AgentModel>(task.Result);
-						CurrentAgent = task.Result.ElementAt(0); // select first agent
+						CurrentAgent = Agents.FirstOrDefault(); // select first agent
 					}
 				}
 
