@@ -159,11 +159,11 @@ namespace Mi.GridComponent
             {
                 return new DelegateCommand(() =>
                 {
-                    // Sets the field directly, so no SavePending change notification is raised
+                    // Sets the property, so a SavePending change notification is raised
                     // here.
                     if (!mSavePending)
                     {
-                        mSavePending = true;
+                        this.SavePending = true;
                     }
                 });
             }
@@ -175,8 +175,9 @@ namespace Mi.GridComponent
 
         private void ReadMediaTypes()
         {
-            // Loads only once; a non-empty list makes later read requests do nothing.
-            if (MediaTypes.Any())
+            // Loads only once; a non-empty list, or a read still running, makes later read
+            // requests do nothing.
+            if (MediaTypes.Any() || this.LoadingMediaTypes)
             {
                 return;
             }
@@ -222,9 +223,9 @@ namespace Mi.GridComponent
                         }
 
                         CollectionUtil.AddAll(this.MediaTypes, t.Result);
-                        // ElementAt(0) throws when the case has no media types; this happens
-                        // inside the continuation, outside the fault check.
-                        this.CurrentMediaType = t.Result.ElementAt(0);
+                        // The first listed item is selected; a case with no media types selects
+                        // none.
+                        this.CurrentMediaType = this.MediaTypes.FirstOrDefault();
                     },
                     TaskScheduler.FromCurrentSynchronizationContext());
         }
@@ -288,9 +289,9 @@ namespace Mi.GridComponent
                         MediaTypes.Clear();
                         CollectionUtil.AddAll(this.MediaTypes, t.Result);
 
-                        // SingleOrDefault throws if the saved list holds the same name twice, and
-                        // yields null if the name is gone.
-                        this.CurrentMediaType = this.MediaTypes.SingleOrDefault(n => n.MediaType == curMediaType);
+                        // FirstOrDefault takes the first item if the saved list holds the same name
+                        // twice, and yields null if the name is gone.
+                        this.CurrentMediaType = this.MediaTypes.FirstOrDefault(n => n.MediaType == curMediaType);
 
                         this.SavePending = false;
                         this.LoadingMediaTypes = false;
