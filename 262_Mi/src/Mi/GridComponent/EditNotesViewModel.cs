@@ -103,7 +103,7 @@ namespace Mi.GridComponent
 		{
 			get
 			{
-				return !mIsPreviousNoteButtonEnabled;
+				return mIsPreviousNoteButtonEnabled;
 			}
 			set
 			{
@@ -116,7 +116,7 @@ namespace Mi.GridComponent
 		{
 			get
 			{
-				return !mIsNextNoteButtonEnabled;
+				return mIsNextNoteButtonEnabled;
 			}
 			set
 			{
@@ -156,7 +156,7 @@ namespace Mi.GridComponent
 		{
 			get
 			{
-				return new DelegateCommand(() => { if (!mSavePending) { mSavePending = true; } });
+				return new DelegateCommand(() => { if (!mSavePending) { SavePending = true; } });
 			}
 		}
 
@@ -202,12 +202,12 @@ namespace Mi.GridComponent
 		#region Private Methods
 
 		/// <summary>
-		/// Loads only once. If Notes already holds anything, the call returns without touching the
-		/// index.
+		/// Loads only once. If Notes already holds anything, or a read still runs, the call returns
+		/// without touching the index.
 		/// </summary>
 		private void ReadNotes()
 		{
-			if (Notes.Any())
+			if (Notes.Any() || LoadingNotes)
 			{
 				return;
 			}
@@ -242,7 +242,7 @@ namespace Mi.GridComponent
 					// Adding the notes fires CollectionChanged, which hooks PropertyChanged on
 					// each note. Later edits therefore mark them as modified.
 					Notes.AddAll(t.Result);
-					CurrentNote = t.Result.FirstOrDefault();
+					CurrentNote = Notes.FirstOrDefault();
 				}
 			}, TaskScheduler.FromCurrentSynchronizationContext());
 		}
@@ -324,8 +324,9 @@ namespace Mi.GridComponent
 					CurrentNote = Notes.SingleOrDefault(n => n.Id == noteId);
 
 					// The saved notes are new instances that are hooked again on Add.
-					// mModifiedNotes is not cleared, so their Ids keep getting a new time on later
-					// saves.
+					// mModifiedNotes is cleared, so only notes edited after this save get a new
+					// time on later saves.
+					mModifiedNotes.Clear();
 					SavePending = false;
 					LoadingNotes = false;
 
