@@ -15,7 +15,7 @@ namespace Mi.GridComponent
         IDralelioElasticClient mClient;
         private string mIndexName = "";
         private string[] mAliases;
-        private string[] mDefaultAliases;
+        private string[] mDefaultAliases = new string[0];
         /// <summary>
         /// Characters refused in a new alias by ValidCharacters(); the same list is joined with
         /// commas into the warning shown to the user.
@@ -39,7 +39,7 @@ namespace Mi.GridComponent
             PopulateAliasesList();
 
             // On an empty name the method returns before the default list is filled, so
-            // mDefaultAliases keeps its earlier value, or null if none was ever set.
+            // mDefaultAliases keeps its earlier value, or an empty array if none was ever set.
             if (!String.IsNullOrEmpty(mIndexName))
             {
                 btnAddDefault.Enabled = true;
