@@ -179,8 +179,8 @@ namespace Mi.GridComponent
     public event CommonHandlerWithEventArgs OnDocumentCleanupDialogClosing;
 
     /// <summary>
-    /// Closing only hides the form and cancels the close, so the same instance and its client can
-    /// be shown again.
+    /// A user close only hides the form and cancels the close, so the same instance and its client
+    /// can be shown again.
     /// </summary>
     private void DocumentCleanupDialogFormClosing(object sender, FormClosingEventArgs e)
     {
@@ -189,8 +189,11 @@ namespace Mi.GridComponent
         this.OnDocumentCleanupDialogClosing(sender, e);
       }
 
-      this.Hide();
-      e.Cancel = true;
+      if(e.CloseReason == CloseReason.UserClosing)
+      {
+        this.Hide();
+        e.Cancel = true;
+      }
     }
 
 
