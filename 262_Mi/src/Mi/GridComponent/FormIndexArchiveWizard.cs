@@ -139,6 +139,8 @@ namespace Mi.GridComponent
                     item.Checked = false;
                     item.Selected = false;
                 }
+
+                this.listIndexes.Invalidate(true);
             }));
         }
 
@@ -251,9 +253,9 @@ namespace Mi.GridComponent
                         ((ListViewItem)item).Checked = true;
                     }
 
-                    // This redraws the form so the owner-drawn header shows the new checkbox
-                    // state.
-                    this.Invalidate();
+                    // This redraws the list and its header so the owner-drawn header shows the
+                    // new checkbox state.
+                    this.listIndexes.Invalidate(true);
                 }
                 else
                     UncheckAllCheckboxes();
@@ -579,7 +581,7 @@ namespace Mi.GridComponent
             this.UncheckAllCheckboxes();
 
             this.txtFilter.Text = "";
-            this.txtFilter.PlaceHolderText = "Enter filter criteria";
+            this.txtFilter.PlaceHolderText = "Enter filter criteria...";
 
             this.LoadIndices();
         }
