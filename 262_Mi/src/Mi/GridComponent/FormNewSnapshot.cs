@@ -252,7 +252,7 @@ namespace Mi.GridComponent
                     }
 
                     // force redraw the checkbox in the column header to show it in its checked state
-                    this.Invalidate();
+                    listIndexes.Invalidate(true);
                 }
                 else
                 {
@@ -263,7 +263,7 @@ namespace Mi.GridComponent
                     state = CheckBoxState.UncheckedNormal;
 
                     // force repaint of checkbox on the column header
-                    this.Invalidate();
+                    listIndexes.Invalidate(true);
 
                     // clear the check as previous click have selected all items in the list
                     foreach (ListViewItem item in listIndexes.Items)
