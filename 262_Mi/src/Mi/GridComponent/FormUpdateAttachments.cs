@@ -132,7 +132,7 @@ namespace Mi.GridComponent
                 return;
             }
 
-            var attachment = mAttachments.SingleOrDefault(a => a.FileName == (CbAttachments.SelectedItem as string));
+            var attachment = mAttachments.FirstOrDefault(a => a.FileName == (CbAttachments.SelectedItem as string));
             if(attachment == null)
             {
                 MessageBox.Show($"Cannot find attachment '{(CbAttachments.SelectedItem as string)}' in .msg file '{mMsgId}'", "Extract Message Attachment", MessageBoxButtons.OK);
@@ -282,7 +282,16 @@ namespace Mi.GridComponent
                     // Delete .msg file
                     if (File.Exists(mMsgPath))
                     {
-                        File.Delete(mMsgPath);
+                        try
+                        {
+                            File.Delete(mMsgPath);
+                        }
+                        catch (Exception deleteExp)
+                        {
+                            Logger.Log(this, Level.ERROR, "Error deleting Msg file [{0}]. {1}", mMsgPath, deleteExp.Message);
+                            MessageBox.Show($"Exception '{deleteExp.Message}' occured while deleting .msg file for message '{mMsgId}'.", "Delete Email", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
                         Logger.Log(this, Level.INFO, "Deleted Msg [{0}]", mMsgPath);
                     }
                     else
