@@ -112,7 +112,8 @@ namespace Mi.GridComponent
                     return;
                 }
 
-                this.mSavePending = false;
+                if (this.tbBody.Text == this.mMsg.Body)
+                    this.mSavePending = false;
                 MessageBox.Show(string.Format("Body of message '{0}' updated in index",
                     this.mMsg.Id), "Update Message Body", MessageBoxButtons.OK);
                 this.IsSaved = true;
