@@ -41,7 +41,7 @@ namespace Mi.GridComponent
 				variablesDictionary.ForEach(pair => VariablesDataGridView.Rows.Add(new object[]{pair.Key, pair.Value}));
 		}
 
-		private void BtnSave_Click(object sender, EventArgs e)
+		private async void BtnSave_Click(object sender, EventArgs e)
 		{
 			// Without a creation date the monthly index name can't be built, so Save silently does
 			// nothing.
@@ -51,10 +51,17 @@ namespace Mi.GridComponent
 			foreach (DataGridViewRow item in (IEnumerable) VariablesDataGridView.Rows)
 			{
 				var variableName = item.Cells["VariableName"].Value as string;
-				// Rows with a blank name, including the new-row placeholder, are skipped; Add
-				// throws if two rows yield equal keys.
+				// Rows with a blank name, including the new-row placeholder, are skipped; if two
+				// rows yield equal keys, nothing is saved.
 				if (!string.IsNullOrEmpty(variableName))
+				{
+					if (variablesDictionary.ContainsKey(variableName))
+					{
+						MessageBox.Show(this, "Variable names must be unique: " + variableName, "Variables");
+						return;
+					}
 					variablesDictionary.Add(variableName, item.Cells["VariableValue"].Value);
+				}
 			}
 			// Exactly one controller must be set; if both or neither are set, nothing is saved.
 			if (mVoiceIndexController != null && mMessageIndexController == null)
@@ -70,7 +77,14 @@ namespace Mi.GridComponent
 				if (variablesDictionary.Any())
 				{
 					source.Variables = variablesDictionary;
-					mVoiceIndexController.UpdateAsync(source);
+					try
+					{
+						await mVoiceIndexController.UpdateAsync(source);
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show(this, "Saving variables failed: " + ex.Message, "Variables");
+					}
 				}
 			}
 			else if (mVoiceIndexController == null && mMessageIndexController != null)
@@ -81,7 +95,14 @@ namespace Mi.GridComponent
 				if (variablesDictionary.Any())
 				{
 					source.Variables = variablesDictionary;
-					mMessageIndexController.UpdateAsync(source);
+					try
+					{
+						await mMessageIndexController.UpdateAsync(source);
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show(this, "Saving variables failed: " + ex.Message, "Variables");
+					}
 				}
 			}
 		}
