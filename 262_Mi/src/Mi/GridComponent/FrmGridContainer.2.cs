@@ -494,7 +494,9 @@ namespace Mi.GridComponent
 
                 // Moving the current cell ends the edit and commits the dirty value. From the last
                 // column it moves to the first column of the next row.
-                if (colindex == grid.Columns.Count - 1)
+                if (colindex == grid.Columns.Count - 1 && grid.CurrentCell.RowIndex == grid.Rows.Count - 1)
+                    grid.EndEdit();
+                else if (colindex == grid.Columns.Count - 1)
                     grid.CurrentCell = grid[0, grid.CurrentCell.RowIndex + 1];
                 else
                     grid.CurrentCell = grid[colindex+1, grid.CurrentCell.RowIndex];
@@ -721,7 +723,7 @@ namespace Mi.GridComponent
                                    FormIsSaving = false;
                                    UpdateProgressBar(false);
                                    mFilesSaved = 0;
-                                   GetSearchDescriptionLabel().Text = "";
+                                   this.Invoke(new MethodInvoker(() => GetSearchDescriptionLabel().Text = ""));
 
                                    // The change set is cleared only after its Save...Data call
                                    // returns. A second Save in the meantime would still see the
