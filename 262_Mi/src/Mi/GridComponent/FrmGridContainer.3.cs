@@ -204,11 +204,11 @@ namespace Mi.GridComponent
             {
                 ContactIndexController.DeleteRecords(selectedRows.Select(r => r.GetId()), out failedRecordIds);
             }
-            catch { /*See log for more details*/ }
+            catch { failedRecordIds = selectedRows.Select(r => r.GetId()).ToList(); /*See log for more details*/ }
 
-            // If failedRecordIds is null or empty, every selected row counts as deleted. A null
-            // list also results when DeleteRecords throws before assigning it, because the catch
-            // swallows the exception. Example: 5 rows selected, 2 ids reported failed, so 3 rows
+            // If failedRecordIds is null or empty, every selected row counts as deleted. When
+            // DeleteRecords throws, the catch marks every selected id as failed. Example: 5 rows
+            // selected, 2 ids reported failed, so 3 rows
             // are added and failedCount is 2.
             deletedRows.AddRange((failedRecordIds == null || !failedRecordIds.Any()) ? selectedRows : selectedRows.Where(r => !failedRecordIds.Contains(r.GetId())));
             // failedCount comes from the controller's id list, not from the rows. If that list
@@ -224,7 +224,7 @@ namespace Mi.GridComponent
             {
                 ReplyTemplateIndexController.DeleteRecords(selectedRows.Select(r => r.GetId()), out failedRecordIds);
             }
-            catch { /*See log for more details*/ }
+            catch { failedRecordIds = selectedRows.Select(r => r.GetId()).ToList(); /*See log for more details*/ }
 
             deletedRows.AddRange((failedRecordIds == null || !failedRecordIds.Any()) ? selectedRows : selectedRows.Where(r => !failedRecordIds.Contains(r.GetId())));
             failedCount = ((failedRecordIds == null || !failedRecordIds.Any()) ? 0 : failedRecordIds.Count);
@@ -265,7 +265,7 @@ namespace Mi.GridComponent
             {
                 PopularityIndexController.DeleteRecords(selectedRows.Select(r => r.GetId()), out failedRecordIds);
             }
-            catch { /*See log for more details*/ }
+            catch { failedRecordIds = selectedRows.Select(r => r.GetId()).ToList(); /*See log for more details*/ }
 
             deletedRows.AddRange((failedRecordIds == null || !failedRecordIds.Any()) ? selectedRows : selectedRows.Where(r => !failedRecordIds.Contains(r.GetId())));
             failedCount = ((failedRecordIds == null || !failedRecordIds.Any()) ? 0 : failedRecordIds.Count);
@@ -485,10 +485,13 @@ namespace Mi.GridComponent
         {
             if (OnPropertiesSelectionDialogCancel != null)
                 OnPropertiesSelectionDialogCancel(this, e);
-            PropertiesDialog.Hide();
-            // Closing only hides the dialog, and the cancel event fires before the hide. The same
-            // Form instance is then shown again next time.
-            e.Cancel = true;
+            // A user close only hides the dialog, and the cancel event fires before the hide. The
+            // same Form instance is then shown again next time.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                PropertiesDialog.Hide();
+                e.Cancel = true;
+            }
         }
 
         private void SelectPropertiesClick(object sender, EventArgs e)
@@ -535,10 +538,13 @@ namespace Mi.GridComponent
         private void OptionsDialogFormClosing(object sender, FormClosingEventArgs e)
         {
             if (OnOptionsSelectionDialogCancel != null) OnOptionsSelectionDialogCancel(sender, e);
-            OptionsDialog.Hide();
-            // As with the properties dialog, a close request only hides the options dialog so its
+            // As with the properties dialog, a user close only hides the options dialog so its
             // state survives between uses.
-            e.Cancel = true;
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                OptionsDialog.Hide();
+                e.Cancel = true;
+            }
         }
 
         private void OptionsBtnClick(object sender, EventArgs e)
