@@ -52,6 +52,16 @@ namespace Mi.GridComponent
                                 if (GetPropertyName<PropertyName>(grid.Columns[columnIndex].Name) !=
                                     PropertyName.DequeueTimeStamp) action();
                             }
+                            else if (IsVoiceGrid())
+                            {
+                                if (GetPropertyName<VoicePropertyName>(grid.Columns[columnIndex].Name) !=
+                                    VoicePropertyName.End) action();
+                            }
+                            else if (IsCaseGrid())
+                            {
+                                if (GetPropertyName<CasePropertyName>(grid.Columns[columnIndex].Name) !=
+                                    CasePropertyName.CaseNumber) action();
+                            }
                             else
                                 action();
                         }
