@@ -93,6 +93,10 @@ namespace Mi.GridComponent
       this.GridView.DataSource = mGrid;
       this.GridLoadingBar.Visible = this.Percent.Visible = false;
       this.GridView.Visible = true;
+      if (e.Error != null)
+      {
+        MessageBox.Show(this, e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+      }
     }
 
     private void OnResize(object sender, EventArgs e)
