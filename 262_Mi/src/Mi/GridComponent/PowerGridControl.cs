@@ -42,8 +42,9 @@ namespace Mi.GridComponent
       // The pager's numeric control defaults to a maximum of 100 pages until a caller sets this.
       this.UpperBound = 100;
 
-      // Layout stays suspended after construction; the control does not resume it itself.
+      // Layout is suspended briefly and resumed before construction ends.
       this.SuspendLayout();
+      this.ResumeLayout(false);
     }
     #endregion
 
