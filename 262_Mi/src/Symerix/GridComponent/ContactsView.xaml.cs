@@ -106,7 +106,7 @@ namespace Symerix.GridComponent
         {
             // Reading is skipped when contacts are already shown. It is also skipped with no
             // creation date, because the monthly index name cannot be built without one.
-            if (Contacts.Any() || !DateCreated.HasValue) return;
+            if (Contacts.Any() || ReadingContacts || !DateCreated.HasValue) return;
             ReadingContacts = true;
             Task.Run(() =>
             {
