@@ -120,14 +120,16 @@ namespace Mi.GridComponent
           }
           catch (Exception ex)
           {
-            // A failed save is only logged. The loop goes on, and the cell still counts as saved
-            // below.
+            // A failed save is logged and shown. The loop goes on, and the cell is not counted as
+            // saved below.
             Logger.Log(this, Level.Error, "The following error occured while saving values: {0}", ex);
+            MessageBox.Show(string.Format("Cannot save property {0}: {1}", cell.PropertyName, ex.Message), "Update property", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            continue;
           }
         }
 
         // Null, empty and DBNull values count as saved here too, so the counter reflects every
-        // cell except those that failed validation.
+        // cell except those that failed validation or failed to save.
         ++mFilesSaved;
 
         UpdateSaveBar("Saving: ");
@@ -228,8 +230,10 @@ namespace Mi.GridComponent
           }
           catch (Exception ex)
           {
-            // As with messages, the error is logged and the cell is still counted.
+            // As with messages, the error is logged and shown, and the cell is not counted.
             Logger.Log(this, Level.Error, "The following error occured while saving values: {0}", ex);
+            MessageBox.Show(string.Format("Cannot save property {0}: {1}", cell.PropertyName, ex.Message), "Update property", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            continue;
           }
         }
 
