@@ -119,13 +119,15 @@ namespace Symerix.GridComponent
         }
 
         /// <summary>
-        /// Removals only set a flag, because the delete has already been applied to mContact;
-        /// additions are queued in mAddedItems for Save.
+        /// Removals set a flag and drop any queued addition, because the delete has already been
+        /// applied to mContact; additions are queued in mAddedItems for Save.
         /// </summary>
         void CustomProps_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             if (e.Action == NotifyCollectionChangedAction.Remove)
             {
+                foreach (var item in e.OldItems.Cast<CustomProperty>())
+                    mAddedItems.Remove(item);
                 mContactDeleted = true;
                 BtnSave.IsEnabled = true;
                 LblChanges.Visibility = Visibility.Hidden;
@@ -142,6 +144,7 @@ namespace Symerix.GridComponent
         {
             // A delete is saved by writing the whole contact again, since the partial update below
             // only adds or overwrites fields and cannot drop one.
+            System.Threading.Tasks.Task saveTask = System.Threading.Tasks.Task.FromResult(0);
             if (mContactDeleted)
             {
                 //update contact
@@ -149,13 +152,19 @@ namespace Symerix.GridComponent
                 BtnSave.IsEnabled = false;
                 LblChanges.Visibility = Visibility.Hidden;
 
-                // This continuation runs on the UI thread whether Insert succeeded or failed, so a
-                // failure still shows "Changes saved".
-                System.Threading.Tasks.Task.Factory.StartNew(() => mController.Insert(mContact, true))
+                // This continuation runs on the UI thread whether Insert succeeded or failed; a
+                // failure keeps the flag and enables Save again.
+                saveTask = System.Threading.Tasks.Task.Factory.StartNew(() => mController.Insert(mContact, true))
                     .ContinueWith(t =>
                     {
-                        mContactDeleted = false;
                         PgBar.Visibility = Visibility.Hidden;
+                        if (t.Exception != null)
+                        {
+                            MessageBox.Show($"Error saving contact {mContact.Id} in elasticsearch", "Save Changes", MessageBoxButton.OK, MessageBoxImage.Error);
+                            BtnSave.IsEnabled = true;
+                            return;
+                        }
+                        mContactDeleted = false;
                         LblChanges.Visibility = Visibility.Visible;
                     } , System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
             }
@@ -184,7 +193,7 @@ namespace Symerix.GridComponent
                         case DoubleStr:
                             // The type is named Double, but the value is stored as decimal, so
                             // "1.5" is saved as 1.5m.
-                            objValue = decimal.Parse(cust.Value);
+                            objValue = decimal.Parse(cust.Value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands);
                             break;
                         default:
                             objValue = cust.Value;
@@ -200,14 +209,16 @@ namespace Symerix.GridComponent
             LblChanges.Visibility = Visibility.Hidden;
             BtnSave.IsEnabled = false;
 
-            System.Threading.Tasks.Task.Factory.StartNew(() => mController.Update(contact))
+            saveTask.ContinueWith(_ => mController.Update(contact))
                 .ContinueWith(t =>
                 {
-                    // On failure mAddedItems is kept and the progress bar stays visible, but Save
-                    // remains disabled until another add or delete enables it.
+                    // On failure mAddedItems is kept, the progress bar is hidden and Save is
+                    // enabled again so the additions can be retried.
                     if (t.Exception != null)
                     {
                         MessageBox.Show($"Error updating contact {mContact.Id} in elasticsearch", "Save Changes", MessageBoxButton.OK, MessageBoxImage.Error);
+                        PgBar.Visibility = Visibility.Hidden;
+                        BtnSave.IsEnabled = true;
                         return;
                     }
                     
