@@ -188,6 +188,8 @@ namespace Symerix.GridComponent
                     {
                         this.dateRangeFrom.Enabled = true;
                         this.dateRangeTo.Enabled = true;
+                        this.lblGreater.Enabled = true;
+                        this.lblLess.Enabled = true;
                         break;
                     }
                     case SelectRadio.OlderThan:
