@@ -103,14 +103,17 @@ namespace Mi.GridComponent
                                 //Get orginal case
                                 var oldCaseId = caseCellChangeValue.OriginalValue.ToString();
                                 var oldCaseRecord = ReadCaseRecord(oldCaseId);
+                                if (oldCaseRecord is null)
+                                {
+                                    throw new InvalidOperationException($"Case {oldCaseId} could not be read, so its Id was not changed.");
+                                }
 
                                 //Delete orginal case
                                 CaseIndexController.Delete(oldCaseId, null, true);
 
                                 // The old record's fields are copied onto the new Id. If the read
-                                // returned null, the delete above has already run and the
-                                // assignment below throws, so the exception is logged and nothing
-                                // is inserted.
+                                // returned null, an exception is thrown before the delete, so it
+                                // is logged and the stored case is left as it was.
                                 updatedRecord = oldCaseRecord;
                                 updatedRecord.Id = caseCellChangeValue.Value.ToString();
                                 updatedRecord.DateModified = DateTime.UtcNow;
@@ -181,9 +184,11 @@ namespace Mi.GridComponent
                     }
                     catch (Exception ex)
                     {
-                        // A failure on one change is logged and the loop carries on with the rest.
-                        // The change still counts toward the save progress.
+                        // A failure on one change is logged and shown, and the loop carries on with
+                        // the rest. The change does not count toward the save progress.
                         Logger.Log(this, Level.Exception, "The following error occured while saving values: {0}", ex);
+                        MessageBox.Show(string.Format("Cannot save property {0}: {1}", caseCellChangeValue.PropertyName, ex.Message), "Update property", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        continue;
                     }
                 }
                 // This counter drives the progress bar and the percentage shown, so it must rise
@@ -273,6 +278,8 @@ namespace Mi.GridComponent
                     catch (Exception ex)
                     {
                         Logger.Log(this, Level.Exception, "The following error occured while saving values: {0}", ex);
+                        MessageBox.Show(string.Format("Cannot save property {0}: {1}", replyTemplateCellChangeValue.Property, ex.Message), "Update property", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        continue;
                     }
                 }
 
