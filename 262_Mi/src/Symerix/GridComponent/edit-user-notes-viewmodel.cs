@@ -97,7 +97,7 @@ namespace Mi.GridComponent
 		private bool mIsPreviousUserNoteButtonEnabled = false;
 		public bool IsPreviousUserNoteButtonEnabled
 		{
-			get { return !mIsPreviousUserNoteButtonEnabled; }
+			get { return mIsPreviousUserNoteButtonEnabled; }
 			set
 			{
 				mIsPreviousUserNoteButtonEnabled = value;
@@ -108,7 +108,7 @@ namespace Mi.GridComponent
 		private bool mIsNextUserNoteButtonEnabled = false;
 		public bool IsNextUserNoteButtonEnabled
 		{
-			get { return !mIsNextUserNoteButtonEnabled; }
+			get { return mIsNextUserNoteButtonEnabled; }
 			set
 			{
 				mIsNextUserNoteButtonEnabled = value;
@@ -138,7 +138,7 @@ namespace Mi.GridComponent
 				return new DelegateCommand(() =>
 				{
 					if (!mSavePending)
-						mSavePending = true;
+						SavePending = true;
 				});
 			}
 		}
@@ -169,9 +169,9 @@ namespace Mi.GridComponent
 
 		private void ReadUserNotes()
 		{
-			// Once notes are loaded, later reads do nothing, so the list is read once per
-			// instance.
-			if (UserNotes.Any()) return;
+			// Once notes are loaded, or while a read still runs, later reads do nothing, so the
+			// list is read once per instance.
+			if (UserNotes.Any() || LoadingUserNotes) return;
 
 			LoadingUserNotes = true;
 			Task.Run(() =>
@@ -195,7 +195,7 @@ namespace Mi.GridComponent
 				}
 
 				UserNotes.AddAll(t.Result);
-				CurrentUserNote = t.Result.ElementAt(0);
+				CurrentUserNote = UserNotes.FirstOrDefault();
 			}, TaskScheduler.FromCurrentSynchronizationContext());
 		}
 
@@ -237,6 +237,8 @@ namespace Mi.GridComponent
 					LoadingUserNotes = false;
 					return;
 				}
+
+				mModifiedUserNotes.Clear();
 
 				// The list is replaced with exactly what was written, so it mirrors the stored
 				// record.
