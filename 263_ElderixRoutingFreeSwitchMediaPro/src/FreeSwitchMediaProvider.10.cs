@@ -122,7 +122,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 // agent, so the far end has to come from the channel's caller id number instead.
                 if (callingDevice == employee.LineURI) //if this is true then not an agent leg
                 {
-                    callingDevice = originateToAddress;
+                    callingDevice = originateToAddress != "-ERR" ? originateToAddress : string.Empty;
                 }
                  
                 // When the calling number is itself a queue dialable on this site, the caller is
