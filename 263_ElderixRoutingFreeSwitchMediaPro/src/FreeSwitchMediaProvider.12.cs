@@ -142,7 +142,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 {
                     // Lookup failures are swallowed here, and mediaServer may still be null. The
                     // queue lookup below is the only fallback.
-                    Log(Level.Warning, call, "{0} - Could not find MediaServer for IncomingSipAddress: [{1}], using the first SIP Media Server", this, call.ToUri);
+                    Log(Level.Warning, call, "{0} - Could not find MediaServer for IncomingSipAddress: [{1}] - {2}", this, call.ToUri, ex);
                 }
 
                 if (mediaServer == null)
@@ -240,9 +240,13 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             conv.VoiceConversationSession = call;
                         }
                     }
+                    else if (conv.VoiceConversationSession == null)
+                    {
+                        conv.VoiceConversationSession = call;
+                    }
                     else
                     {
-                        // When the existing session is outbound, or there is no session, the
+                        // When the existing session is outbound, the
                         // existing session object is kept. Only the new call's custom headers move
                         // onto it, and `call` now refers to the stored session.
                         var customheaders = call.CustomHeaders;
@@ -348,17 +352,21 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 {
                     // For a non-agent caller, a conversation already stored under this CallId is
                     // treated as a transfer. The agent performing it is read from the
-                    // AgentPeformingTransfer tag, and new Guid throws if that tag is empty or
-                    // missing.
+                    // AgentPeformingTransfer tag, and the transfer handling is skipped if that tag
+                    // is empty or missing.
                     var queued = mConversationMgr.GetAllConversationsSafe().FirstOrDefault(a => a.Key == call.CallId);
 
 
                     if (queued.Value != null)
                     {
                         var agentId = GetTagValue(queued.Value.MediaRecord, AgentPeformingTransfer);
+                        Guid agentGuid;
 
-                        fromAgent = mEntityCache.GetDevice<Agent>(new Guid(agentId));
-                        queuedDir = GetQueuedConv(queued.Value, call, fromAgent);
+                        if (Guid.TryParse(agentId, out agentGuid))
+                        {
+                            fromAgent = mEntityCache.GetDevice<Agent>(agentGuid);
+                            queuedDir = GetQueuedConv(queued.Value, call, fromAgent);
+                        }
                     }
                 }
 
@@ -456,7 +464,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             // record replaces this call's record and its queued-call id is set to
                             // that InitialCallId. If the session is missing, this call's own
                             // record is used.
-                            if (call.CustomHeaders.ContainsKey(FSUtils.VariableInitialCallId))
+                            if (call.CustomHeaders != null && call.CustomHeaders.ContainsKey(FSUtils.VariableInitialCallId))
                             {
                                 var callId = call.CustomHeaders[FSUtils.VariableInitialCallId];
                                 Logger.Log(Level.Inform, "InboundCallReceived - found InitialCallId which will be the callID in queue as well as when being offered to an agent [{0}]", callId);
