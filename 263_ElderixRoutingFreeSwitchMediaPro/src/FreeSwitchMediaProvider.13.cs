@@ -169,9 +169,9 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 c.PropertyBag.ContainsKey("VARIABLE_X-ELDERIX-OVERRIDECALLEDDEVICE") &&
                 !string.IsNullOrEmpty(c.PropertyBag["VARIABLE_X-ELDERIX-OVERRIDECALLEDDEVICE"]))
             {
-                // When the override variable is present and non-empty, ToUri is replaced with a
-                // fixed value; the variable's own content is never used.
-                call.ToUri = "3000";
+                // When the override variable is present and non-empty, ToUri is replaced with the
+                // variable's content.
+                call.ToUri = c.PropertyBag["VARIABLE_X-ELDERIX-OVERRIDECALLEDDEVICE"];
             }
 
             if (c.PropertyBag != null && c.PropertyBag.ContainsKey("VARIABLE_ORIGINATE_CAUSES"))
