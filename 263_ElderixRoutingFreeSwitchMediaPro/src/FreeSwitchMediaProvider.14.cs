@@ -370,12 +370,20 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
         protected override async Task UpdateConferenceMembers(IAcdConversation conversation)
         {
+            var acquiredConferenceAction = false;
             try
             {
                 // Not execute bridge if conversation already executing another conference related operation
-                if (!((FreeswitchAudioVideoCallSession) conversation.VoiceConversationSession).ExecutingConferenceAction)
+                lock (conversation.VoiceConversationSession)
                 {
-                    ((FreeswitchAudioVideoCallSession) conversation.VoiceConversationSession).ExecutingConferenceAction = true;
+                    if (!((FreeswitchAudioVideoCallSession) conversation.VoiceConversationSession).ExecutingConferenceAction)
+                    {
+                        ((FreeswitchAudioVideoCallSession) conversation.VoiceConversationSession).ExecutingConferenceAction = true;
+                        acquiredConferenceAction = true;
+                    }
+                }
+                if (acquiredConferenceAction)
+                {
 
                     var conferenceId = ((FreeswitchAudioVideoCallSession) conversation.VoiceConversationSession).ConferenceId;
                     
@@ -516,7 +524,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                         ((FreeswitchAudioVideoCallSession) conv.VoiceConversationSession).UpdateCalleeSipToHeader(callerNumberFirstLeg, callerId);
                                         ((FreeswitchAudioVideoCallSession)otherConv.VoiceConversationSession).UpdateCalleeSipToHeader(callerNumberSecondLeg, otherCallerId);
 
-                                        otherConv.VoiceConversationSession.Bridge(conv.VoiceConversationSession.CallId);
+                                        await otherConv.VoiceConversationSession.Bridge(conv.VoiceConversationSession.CallId);
 
                                         Logger.Log(Level.Debug, "UpdateConferenceMembers - Bridged otherConv: [{0}] to conv: [{1}] - Callee(otherConv): [{2}] - Callee(conv): [{3}]",
                                             otherConv.VoiceConversationSession.CallId, conv.VoiceConversationSession.CallId, callerNumberSecondLeg, callerNumberFirstLeg);
@@ -571,7 +579,10 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
             }
             finally
             {
-                ((FreeswitchAudioVideoCallSession) conversation.VoiceConversationSession).ExecutingConferenceAction = false;
+                if (acquiredConferenceAction)
+                {
+                    ((FreeswitchAudioVideoCallSession) conversation.VoiceConversationSession).ExecutingConferenceAction = false;
+                }
             }
         }
 
