@@ -316,8 +316,9 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         {
                             Logger.Log(Level.Warning, "SpecialDeviceDNs - ChannelId: [{0}] releasing SpecialDestinationDnChannelID: [{1}]", conversation.ConversationId, conversation.VoiceConversationSession.SpecialDestinationDnChannelID);
                             // hang up the specail Dn call
+                            var specialDestinationDnChannelId = conversation.VoiceConversationSession.SpecialDestinationDnChannelID;
                             ClearSpecialDestinationDN(conversation);
-                            conversation.VoiceConversationSession.WaitForHangUp(conversation.VoiceConversationSession.SpecialDestinationDnChannelID);
+                            conversation.VoiceConversationSession.WaitForHangUp(specialDestinationDnChannelId);
                         }
                     }
                 }
