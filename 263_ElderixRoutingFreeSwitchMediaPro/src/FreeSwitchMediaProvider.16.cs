@@ -332,6 +332,16 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     {
                         var pKey = mediaRecord.GetVariableData<Guid>("<<CallbackReferenceId>>");
                         StartHPiQ(pKey);
+                        // A record left at the head goes to the back of the queue so later records
+                        // are not held up, and the pass ends to wait before trying again.
+                        if (mHPiQRecordsToProcess.TryPeek(out IMediaRecord head) && ReferenceEquals(head, mediaRecord))
+                        {
+                            if (mHPiQRecordsToProcess.TryDequeue(out IMediaRecord retryRecord))
+                            {
+                                mHPiQRecordsToProcess.Enqueue(retryRecord);
+                            }
+                            break;
+                        }
                     }
                     Thread.Sleep(50);
                 }
