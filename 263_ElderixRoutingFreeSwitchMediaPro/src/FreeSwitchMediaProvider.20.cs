@@ -57,8 +57,23 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
             Log(Level.INFO, callSession, $"Silent Monitor - Request - Supervisor:{supervisorDn}, Current Level:{currentLevel}, Call:{callSession.VoiceConversationSession.CallId}, Monitored by:{monitorCounter}, Coached by:{coachCounter}");
 
-            // Monitor and SilentCoach get their own outbound leg and conversation before the level
-            // checks below. A rejected request has therefore already created that leg.
+            // The ordering comes from the enum values. Asking again for the same level fails as
+            // well as asking for a lower one.
+            if (silentMonitorLevel <= currentLevel)
+            {
+                Log(Level.WARN, callSession, $"Silent Monitor - Level must be higher than the current level - Requested level:{silentMonitorLevel.ToString()}, Current level:{currentLevel.ToString()}, Call:{callSession.VoiceConversationSession.CallId}, Supervisor:{supervisorDn}");
+                throw new MediaProviderSilentMonitorException("Silent monitor level must be higher than the current level");
+            }
+
+            // Coach feature - only 1 supervisor is allowed to coach
+            if (silentMonitorLevel == SilentMonitorLevel.Coach && coachCounter > 0)
+            {
+                Log(Level.WARN, callSession, $"Silent Monitor - Only 1 supervisor can coach an ACD call - Requested level:{silentMonitorLevel.ToString()}, Coached by:{coachCounter}, Call:{callSession.VoiceConversationSession.CallId}, Supervisor:{supervisorDn}");
+                throw new MediaProviderCoachException("Only one supervisor can coach an ACD call");
+            }
+
+            // Monitor and SilentCoach get their own outbound leg and conversation after the level
+            // checks above.
             if (silentMonitorLevel == SilentMonitorLevel.SilentCoach || silentMonitorLevel == SilentMonitorLevel.Monitor )
             {
                 Guid mediaId = mediaRecord.GetVariableData<Guid>("<<MediaId>>");
@@ -93,21 +108,6 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 }
             }
 
-            // The ordering comes from the enum values. Asking again for the same level fails as
-            // well as asking for a lower one.
-            if (silentMonitorLevel <= currentLevel)
-            {
-                Log(Level.WARN, callSession, $"Silent Monitor - Level must be higher than the current level - Requested level:{silentMonitorLevel.ToString()}, Current level:{currentLevel.ToString()}, Call:{callSession.VoiceConversationSession.CallId}, Supervisor:{supervisorDn}");
-                throw new MediaProviderSilentMonitorException("Silent monitor level must be higher than the current level");
-            }
-
-            // Coach feature - only 1 supervisor is allowed to coach
-            if (silentMonitorLevel == SilentMonitorLevel.Coach && coachCounter > 0)
-            {
-                Log(Level.WARN, callSession, $"Silent Monitor - Only 1 supervisor can coach an ACD call - Requested level:{silentMonitorLevel.ToString()}, Coached by:{coachCounter}, Call:{callSession.VoiceConversationSession.CallId}, Supervisor:{supervisorDn}");
-                throw new MediaProviderCoachException("Only one supervisor can coach an ACD call");
-            }
-
             // The same two levels that got their own outbound leg above are also the ones flagged
             // when the destination address is built.
             bool isSilentMonitororRequestHelp = (silentMonitorLevel == SilentMonitorLevel.SilentCoach || silentMonitorLevel == SilentMonitorLevel.Monitor);
@@ -139,7 +139,11 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
             {
                 // The level is stored before SilentMonitor is awaited, so checks running during
                 // that call see the new level.
+                string previousLevel;
+                bool hadPreviousLevel = callSession.VoiceConversationSession.CustomHeaders.TryGetValue(silentMonitorKey, out previousLevel);
                 callSession.VoiceConversationSession.CustomHeaders[silentMonitorKey] = silentMonitorLevel.ToString();
+                try
+                {
                 if (silentMonitorLevel == SilentMonitorLevel.SilentCoach)
                 {
                     // The supervisor call id is tagged on the record only while the request-help
@@ -166,6 +170,24 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     await callSession.VoiceConversationSession.SilentMonitor(destinationAddress, silentMonitorLevel, callerName, callerDn, timeout,
                         callId);
                 }
+                }
+                catch
+                {
+                    if (hadPreviousLevel)
+                    {
+                        callSession.VoiceConversationSession.CustomHeaders[silentMonitorKey] = previousLevel;
+                    }
+                    else
+                    {
+                        callSession.VoiceConversationSession.CustomHeaders.Remove(silentMonitorKey);
+                    }
+                    if (silentMonitorLevel == SilentMonitorLevel.SilentCoach)
+                    {
+                        RemoveTag(callSession.MediaRecord, FSUtils.RequestHelp_SupervisorCallId);
+                        callSession.MediaRecord.UpdateAndForceSendRuntimeVariable(RequestHelpState, RequestHelpState, "", false, true);
+                    }
+                    throw;
+                }
             }
             else
             {
@@ -188,11 +210,11 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
             IAcdConversation heldParty;
             string calleeDisplayName, calleeSipAddress, calleeUserName, callerDisplayName;
 
-            // This branch is taken only when OtherPartyCallId is null or empty. A non-empty id
-            // with no live session still goes on to the hold path.
+            // This branch is taken when OtherPartyCallId is null or empty, or when it has no live
+            // session.
             if ((callSession.VoiceConversationSession.OtherPartyCallId == null
                  || GetCallSession(callSession.VoiceConversationSession.OtherPartyCallId) == null)
-                && string.IsNullOrEmpty(callSession.VoiceConversationSession.OtherPartyCallId))
+                || string.IsNullOrEmpty(callSession.VoiceConversationSession.OtherPartyCallId))
             {
                 // Remote party hung up
                 Log(Level.INFO, callSession, "Calling agent back from other leg.  Talking party has hung up.");
