@@ -298,9 +298,9 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 }
                 else
                 {
-                    // With no action performer recorded on the session, the first configured agent
+                    // With no action performer recorded on the session, the conversation's agent
                     // is used as the retrieving agent.
-                    otherCallDetails = mConfigProvider.Agents.Query(r => r.FirstOrDefault());
+                    otherCallDetails = mEntityCache.GetDevice<Agent>(callSession.AgentId);
 
                 }
 
