@@ -73,8 +73,8 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         newCallId = destination;
                 }
 
-                // May be null when no session exists for the anchor. The dial-plan branch casts
-                // its session further down without checking, while the conference path creates one
+                // May be null when no session exists for the anchor. The dial-plan branch only uses
+                // its session further down when present, while the conference path creates one
                 // at that point.
                 var acdConvInPlay = this.GetCallSession(anchorCallId);
 
@@ -178,6 +178,8 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
                     // Reuses the anchor's conference when it has one; otherwise a new Guid is
                     // generated and a conference is created on the anchor session.
+                    if (acdConvInPlay != null)
+                    {
                     var cfSession = (FreeswitchAudioVideoCallSession) acdConvInPlay.VoiceConversationSession;
 
                     Guid conferenceId = string.IsNullOrEmpty(cfSession.ConferenceId) ? Guid.NewGuid() : new Guid(cfSession.ConferenceId);
@@ -188,6 +190,11 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     }
 
                     ((FreeswitchAudioVideoCallSession)conversation2.VoiceConversationSession).ConferenceId = conferenceId.ToString();
+                    }
+                    else
+                    {
+                        this.Log(Level.Error, conversation2, "SIPInvite - Could not find conversation for anchor {0}", anchorCallId);
+                    }
 
                     // Dial-plan invites end here; the conference join steps below are only for
                     // direct targets.
