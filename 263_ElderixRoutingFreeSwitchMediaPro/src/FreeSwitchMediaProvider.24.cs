@@ -183,9 +183,20 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 // wake-up are already set before the status check below returns early.
                 makeCallTask.ContinueWith(origination.OnMakeCallComplete ?? (origination.OnMakeCallComplete = origination.HandleMakeCallCompletion)).Wait();
                 // Any outcome other than RanToCompletion (faulted or cancelled) ends here; the
-                // continuation above has already filled in the response for faults.
+                // continuation above has already filled in the response for faults, and a
+                // cancelled call is reported as Failed here.
                 if (makeCallTask.Status != TaskStatus.RanToCompletion)
+                {
+                    if (makeCallTask.IsCanceled)
+                    {
+                        origination.response = new OriginateConversationResponse(origination.message.CorrelationId, origination.message.MessageID, OriginateResponseReason.Failed)
+                        {
+                            TimedOut = false
+                        };
+                        origination.waitForCompletion.Set();
+                    }
                     return;
+                }
 
                 // The called-device override can only be exported once the other party leg exists.
                 if (freeswitchCall.OtherPartyCallId != null)
@@ -201,10 +212,10 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     Guid initialCallId = Guid.NewGuid();
                     freeswitchCall.Connection.ExportChannelVariable(string.Format("{0}={1}", FreeSwitchEventKeys.ElderixCustomVariableInitialCallId, initialCallId.ToString()), CallSetup.call.CallId);
                     IAudioVideoCallSession outboundSession = provider.CreateOutboundAudioVideoCallSession(initialCallId.ToString(), CallSetup.call.CallId, origination.hostIPToUse, calledName, calledNumber, origination.message.To, origination.message.From, CallSetup.call.CallId, origination.mediaServer, false, false);
-                    IMediaRecord outboundMediaRecord = provider.GetOrCreateMediaRecord(origination.mediaServer, CallSetup.call, true);
+                    IMediaRecord outboundMediaRecord = provider.GetOrCreateMediaRecord(origination.mediaServer, outboundSession, true);
                     if (outboundMediaRecord == null)
                     {
-                        Logger.Log(Level.Error, "OriginateConversation Failed - From: [{0}] To: [{1}] - CallID: [{3}] - CorrelationID: [{4}] - destinationMediaRecord is NULL", origination.message.From, origination.message.To, origination.callId, origination.isLastRetry, origination.message.CorrelationId);
+                        Logger.Log(Level.Error, "OriginateConversation Failed - From: [{0}] To: [{1}] - CallID: [{2}] - CorrelationID: [{4}] - destinationMediaRecord is NULL", origination.message.From, origination.message.To, origination.callId, origination.isLastRetry, origination.message.CorrelationId);
                         origination.waitForCompletion.Set();
                         return;
                     }
