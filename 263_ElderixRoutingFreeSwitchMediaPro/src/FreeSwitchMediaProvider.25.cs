@@ -205,6 +205,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                                     // If we had a failed Consult Transfer and we were able to revert we will have replaced the calling participant with the queue call Id
                                                     // This means the A leg for future supervised transfers and completions. However we don't have this in the outer leg so we resort back.
                                                     Logger.Log(this, Level.Info, "Using callId [{0}] instead of [{1}] as the callingParaty", callingParty.CallId, consultConversation.VoiceConversationSession.CallId);
+                                                    callingParty.CancelMoh = false;
                                                     callingParty = consultConversation.VoiceConversationSession as FreeswitchAudioVideoCallSession;
                                                     callingParty.SetHangupAndParkAfterBridge(hangupAfterbridge);
                                                 }
@@ -218,7 +219,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                                 CalledDeviceUri = agentCallerNumber;
                                 CalledPartyId = agentCallerName;
                                 CallingDeviceUri = newCallerNumber;
-                                CallingPartyId = newCallerNumber;
+                                CallingPartyId = newCallerName;
 
                                 // we need the Caller Name and Number on the customer and assigned on the callingParty
                                 // so it's blind transfer/committed
