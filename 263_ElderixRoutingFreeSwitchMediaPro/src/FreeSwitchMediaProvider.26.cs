@@ -59,13 +59,13 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 var calledLeg = mConversationMgr.GetConversation(paritesToBridge[1]);
 
                 // This clears the initial-call-id header on both legs and on the linked customer
-                // leg before the null check below. A missing calling or called leg would therefore
-                // throw here and be caught by the outer handler.
+                // leg before the null check below. A missing calling or called leg is skipped
+                // here and handled by that check.
                 if (session.VoiceConversationSession.Tags.ContainsKey("SpecialDeviceDnConvLinkedToCustomerCallId"))
                 {
                     //clean variable
-                    callingLeg.VoiceConversationSession.CustomHeaders.Remove(FSUtils.VariableInitialCallId);
-                    calledLeg.VoiceConversationSession.CustomHeaders.Remove(FSUtils.VariableInitialCallId);
+                    callingLeg?.VoiceConversationSession.CustomHeaders.Remove(FSUtils.VariableInitialCallId);
+                    calledLeg?.VoiceConversationSession.CustomHeaders.Remove(FSUtils.VariableInitialCallId);
                     var customerLeg = mConversationMgr.GetConversation(session.VoiceConversationSession.Tags["SpecialDeviceDnConvLinkedToCustomerCallId"]);
                     customerLeg?.VoiceConversationSession.CustomHeaders.Remove(FSUtils.VariableInitialCallId);
                     Logger.Log(Level.DEBUG, "CompleteTransfer Clearing variable [VariableInitialCallId] - Completing Transfer to RoutePoint - Call [{0}]", session.VoiceConversationSession.CallId);
@@ -100,8 +100,8 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 // ConnectingFromDN feeds SourceNumber, the alerting DN. ConnectingToDN feeds
                 // SourceName, the DN it will be connected to. These values are later resolved to
                 // device ids for the events.
-                var SourceNumber = GetTagValue(partyOnHoldConv.MediaRecord, FSUtils.ConnectingFromDN);
-                var SourceName = GetTagValue(partyOnHoldConv.MediaRecord, FSUtils.ConnectingToDN);
+                var SourceNumber = partyOnHoldConv != null ? GetTagValue(partyOnHoldConv.MediaRecord, FSUtils.ConnectingFromDN) : string.Empty;
+                var SourceName = partyOnHoldConv != null ? GetTagValue(partyOnHoldConv.MediaRecord, FSUtils.ConnectingToDN) : string.Empty;
                 if (callingLeg != null)
                 {
                     if (calledLeg != null)
@@ -377,14 +377,14 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         // Caller details come from the held inbound customer unless the transfer
                         // started from a phone. Otherwise the callee number becomes fromNumber,
                         // and name stays empty.
-                        if (partyOnHoldConv.VoiceConversationSession is FreeswitchInboundAudioVideoCallSession
+                        if (partyOnHoldConv?.VoiceConversationSession is FreeswitchInboundAudioVideoCallSession
                             && string.IsNullOrEmpty(localCompleteTransferFromPhone))
                         {
                             fromNumber = ((FreeswitchAudioVideoCallSession)partyOnHoldConv.VoiceConversationSession).GetCallerNumber();
                             name = ((FreeswitchAudioVideoCallSession)partyOnHoldConv.VoiceConversationSession).GetCallerName();
                             toName = ((FreeswitchAudioVideoCallSession)partyOnHoldConv.VoiceConversationSession).GetCalleeName();
                         }
-                        else
+                        else if (partyOnHoldConv != null)
                         {
                             fromNumber = ((FreeswitchAudioVideoCallSession)partyOnHoldConv.VoiceConversationSession).GetCalleeNumber();
                             toName = ((FreeswitchAudioVideoCallSession)partyOnHoldConv.VoiceConversationSession).GetCallerName();
