@@ -125,7 +125,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     agentConversation.VoiceConversationSession.Hangup(true, true, HangupCause.NormalClearing, false);
 
                     //Set the custom tags after the xfer has concluded
-                    string transferCallId = actionPerformedByConversationOwner ? conversation.VoiceConversationSession.CallId : otherPartyConversation.VoiceConversationSession.CallId;
+                    string transferCallId = actionPerformedByConversationOwner ? conversation.VoiceConversationSession.CallId : originalConversation.VoiceConversationSession.CallId;
                     //Customer exited the conversation scenario use case (Instead of the agent).
                     if (string.IsNullOrEmpty(conversation.VoiceConversationSession.OtherPartyCallId))
                     {
