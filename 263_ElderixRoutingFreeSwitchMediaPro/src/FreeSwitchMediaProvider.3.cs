@@ -73,6 +73,8 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
 
                         Logger.Log(Level.Warning, "TransferCall - From IVR - Converting Destination " + destination + " to " + convertedDestination + " - " + logCallId);
                         destination = convertedDestination;
+                        DeviceTypes convertedDeviceType;
+                        destinationAddress = GetFreeSwitchDestinationAddress(mediaRecord, destination, out convertedDeviceType, true, true);
 
                     }
 
@@ -253,7 +255,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             }
                             var voiceConversation = CreateOutboundAudioVideoCallSession(otherPartyCallId, callSession.VoiceConversationSession.CallId,
                                 callSession.VoiceConversationSession.FromHostIP, fromName, callSession.MediaRecord.GetVariableData<string>(SystemVariableConstants.Ani) ?? fromUri, callSession.VoiceConversationSession.ToOriginatingUri, toUri,
-                                string.IsNullOrEmpty(agentLegCallIdToUseForOutBound) ? callSession.VoiceConversationSession.CallId : callSession.VoiceConversationSession.AgentLegCallId,
+                                string.IsNullOrEmpty(agentLegCallIdToUseForOutBound) ? callSession.VoiceConversationSession.CallId : agentLegCallIdToUseForOutBound,
                                 mEntityCache.GetDevice<MediaServerBase>(siteId2) as SIPMediaServer);
 
                             // The agent workflow id header is moved, not copied, to the new leg,
@@ -370,10 +372,13 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             if (!string.IsNullOrEmpty(customerCallLeg))
                             {
                                 var customerCallConversation = mConversationMgr.GetConversation(customerCallLeg);                                 
-                                callerName = GetTagValue(customerCallConversation.MediaRecord, sBlindTransferCallerName);
-                                callerNumber = GetTagValue(customerCallConversation.MediaRecord, sBlindTransferCallerNumber);
-                                AddTag(customerConversation.MediaRecord, sBlindTransferCallerName, callerName);
-                                AddTag(customerConversation.MediaRecord, sBlindTransferCallerNumber, callerNumber);
+                                if (customerCallConversation != null)
+                                {
+                                    callerName = GetTagValue(customerCallConversation.MediaRecord, sBlindTransferCallerName);
+                                    callerNumber = GetTagValue(customerCallConversation.MediaRecord, sBlindTransferCallerNumber);
+                                    AddTag(customerConversation.MediaRecord, sBlindTransferCallerName, callerName);
+                                    AddTag(customerConversation.MediaRecord, sBlindTransferCallerNumber, callerNumber);
+                                }
 
                             }
                         }
@@ -389,6 +394,12 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                             // session's call, so both channels expect the re-route by bridge.
                             fsVoiceConversation.Connection.SetVariable(var, agentLegCallId);
                             fsVoiceConversation.Connection.SetVariable(var, callSession.VoiceConversationSession.CallId);
+
+                            if (mediaRecordOutbound == null)
+                            {
+                                var existingDestination = mConversationMgr.GetConversation(otherPartyCallId);
+                                mediaRecordOutbound = existingDestination != null ? existingDestination.MediaRecord : null;
+                            }
 
                             // Tag the other party to prevent them from initiating supervised transfer from phone for this call.
                             AddTag(customerConversation.MediaRecord, FSUtils.SupervisedTransferCustomerLeg, agentLegCallId);
