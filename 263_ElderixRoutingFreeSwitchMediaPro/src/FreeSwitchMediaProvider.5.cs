@@ -61,7 +61,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                         agentLeg = this.mConversationMgr.GetConversation(message.MessageID, false);
                         // The message id belongs to a conversation but is not one of its legs, so
                         // the other party's conversation is looked up and its call id is used.
-                        if (agentLeg != null
+                        if (agentLeg != null && agentLeg.VoiceConversationSession != null
                          && !agentLeg.VoiceConversationSession.CallLegExists(message.MessageID))
                         {
                             var othercallId = agentLeg.VoiceConversationSession.OtherPartyCallId;
@@ -161,6 +161,11 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 catch (Exception ex)
                 {
                     Logger.Log(ex);
+                    var failure = ex is AggregateException && ex.InnerException != null ? ex.InnerException : ex;
+                    context.Respond(new OriginateConversationResponse(
+                        context.Message.CorrelationId,
+                        context.Message.MessageID,
+                        global::Elderix.Routing.Common.CommonHelper.GetFailureReasonFromException(failure)) { TimedOut = failure is TimeoutException, Exception = failure });
                 }
             }
             else //not configured for retries
@@ -269,7 +274,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     }
                     else
                     {
-                        if (callSession != null)
+                        if (callSession != null && !IsReleased)
                         {
                             Logger.Log(Level.Inform, "AddDeviceToConference: Releasing Lock on Conversation [{0}] Invite - CorrelationId [{1}]", callSession.ConversationId, context.Message.CorrelationId);
                             // Here the lock is released before dialling, presumably so that events
