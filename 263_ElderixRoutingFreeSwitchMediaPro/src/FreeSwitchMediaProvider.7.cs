@@ -252,7 +252,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                 mediaRecord.UpdateVariableData("<<MediaIPAddress>>", mediaServer.IPAddress, false);
                 mediaRecord.UpdateVariableData("<<SiteId>>", mediaServer.SiteRefId, false);
                 mediaRecord.UpdateVariableData("<<AgentId>>", agent.ID, false);
-                mediaRecord.UpdateVariableData("<<EmployeeId>>", message.MessageID, false);
+                mediaRecord.UpdateVariableData("<<EmployeeId>>", employee.ID, false);
                 mediaRecord.UpdateVariableData("<<AgentDN>>", mConfigProvider.GetLineUriByAgent(agent.ID), false);
                 mediaRecord.UpdateVariableData("<<CallerName>>", callerName, false);
                 mediaRecord.UpdateVariableData("<<ANI>>", lineUri, false);
@@ -345,7 +345,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     // marked pending answer until the new leg connects.
                     mediaRecord.UpdateAndForceSendRuntimeVariable(TransferringStateTag, TransferringStateTag,
                         TransferringState.Transferring);
-                    otherConversation.MediaRecord.UpdateAndForceSendRuntimeVariable(TransferringStateTag, TransferringStateTag,
+                    otherConversation?.MediaRecord.UpdateAndForceSendRuntimeVariable(TransferringStateTag, TransferringStateTag,
                        TransferringState.TransferringPendingAnswer);
 
                     // allow other side to setup before Music
@@ -353,7 +353,10 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider
                     // The two 100 ms pauses set the order of steps. The other side is set up
                     // first, then music on hold starts and the customer is held, and only then is
                     // the destination rewritten.
-                    SetMusicOnHold(otherConversation.VoiceConversationSession, otherConversation.MediaRecord);
+                    if (otherConversation != null)
+                    {
+                        SetMusicOnHold(otherConversation.VoiceConversationSession, otherConversation.MediaRecord);
+                    }
                     Hold(originateConv, originateConv.VoiceConversationSession.OtherPartyCallId, message.From).LogExceptions();
                     // allow other side to get into MOH before updating lineUri
                     Thread.Sleep(100);
