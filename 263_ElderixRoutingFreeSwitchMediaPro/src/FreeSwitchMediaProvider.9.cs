@@ -227,7 +227,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider {
                                                 var otherPartyOnAgentLeg = mConversationMgr.GetConversation(consultationFromAgentConversation.VoiceConversationSession.OtherPartyCallId);
 
                                                 if (otherPartyOnAgentLeg != null) {
-                                                    (otherPartyOnAgentLeg.VoiceConversationSession as FreeswitchAudioVideoCallSession).UpdateCallerFromHeader(calleeName, calleeURI);
+                                                    (otherPartyOnAgentLeg.VoiceConversationSession as FreeswitchAudioVideoCallSession).UpdateCallerFromHeader(calleeURI, calleeName);
                                                     GetCalleeAndCallerInformation(otherPartyOnAgentLeg.VoiceConversationSession, ref calleeURI, ref calleeName, ref callerId, ref calleeAgentId, "Complete Native Transfer Other Party Setting Callee");
                                                 }
                                             }
@@ -246,7 +246,6 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider {
                                             var agentLegToComplete = this.mConversationMgr.GetConversation(completeTransferFromPhone);
                                             if (agentLegToComplete != null) {
                                                 agentLegToComplete.VoiceConversationSession.OtherPartyCallId = otherPartyConversation.VoiceConversationSession.CallId;
-                                            }
                                             PublishWorkItemCompleted(agentLegToComplete, calleeAgentId, WorkItemCompletedReason.AbandonedCustMode3b);
 
                                             // Fix for DE121935 
@@ -270,6 +269,7 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider {
 
                                             AddTag(otherPartyConversation.MediaRecord, FSUtils.ConnectingFromDN, calleeName, true);
                                             AddTag(otherPartyConversation.MediaRecord, FSUtils.ConnectingToDN, (agentLegToComplete.VoiceConversationSession as FreeswitchAudioVideoCallSession).GetCalleeNumber(), true);
+                                            }
                                         }
 
                                         // The transfer is completed and its transferring state
@@ -296,10 +296,12 @@ namespace Elderix.Routing.FreeSwitch.MediaProvider {
                                                 GetCalleeAndCallerInformation(otherPartyConversation.VoiceConversationSession, ref calleeURI, ref calleeName, ref callerId, ref calleeAgentId, "Complete Silent Monitored Native Transfer After setting Callee on Agent Leg");
 
                                                 var customerLeg = mConversationMgr.GetConversation(otherPartyConversation.VoiceConversationSession.OtherPartyCallId);
+                                                if (customerLeg != null) {
                                                 calleeURI = calleeName = callerId = calleeAgentId = "";
                                                 GetCalleeAndCallerInformation(customerLeg.VoiceConversationSession, ref calleeURI, ref calleeName, ref callerId, ref calleeAgentId, "Complete Silent Monitored Native Transfer Before setting Callee on Customer Leg");
                                                 (customerLeg.VoiceConversationSession as FreeswitchAudioVideoCallSession).UpdateCalleeSipToHeader(agent.LineURI, agent.Name);
                                                 GetCalleeAndCallerInformation(customerLeg.VoiceConversationSession, ref calleeURI, ref calleeName, ref callerId, ref calleeAgentId, "Complete Silent Monitored Native Transfer After setting Callee on Customer Leg");
+                                                }
 
                                                 (otherPartyConversation.VoiceConversationSession as FreeswitchAudioVideoCallSession).Bridge(otherPartyConversation.VoiceConversationSession.OtherPartyCallId, false, true);
 
