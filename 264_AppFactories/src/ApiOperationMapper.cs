@@ -133,13 +133,13 @@ namespace App.Factories {
 
 		/// <summary>
 		/// Maps an upper-snake-case name to an operation. Matching ignores case because the input
-		/// is upper-cased first, with the current culture's rules. Unknown names fall through to
-		/// None rather than throwing, but a null name throws on ToUpper.
+		/// is upper-cased first, with invariant culture rules. Unknown names fall through to
+		/// None rather than throwing, but a null name throws on ToUpperInvariant.
 		/// </summary>
 		public static ApiOperationMapper.ApiOperation ParseOperation(string name) {
 			// None is both the starting value and the answer for unrecognised names.
 			ApiOperationMapper.ApiOperation result = ApiOperationMapper.ApiOperation.None;
-			name = name.ToUpper();
+			name = name.ToUpperInvariant();
 			switch (name) {
 			// Each string here must match what GetOperationName returns, character for character,
 			// so a name written out and parsed back gives the same operation. Some names drop an
