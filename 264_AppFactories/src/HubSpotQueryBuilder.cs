@@ -60,14 +60,15 @@ namespace App.Factories{
         // The endpoint is reset on each filter request, so state from an earlier query does not
         // decide the endpoint for this one.
         urlType = ApiOperation.GETTerminal;
-        // These values are read before the null check on the following line.
-        ItemList<QueryColumn> selections = ((SelectStatement)info.W.J()).T;
-        String table = ((SelectStatement)info.W.J()).r;
+        offset = "";
+        // These values are read only when a statement is present.
+        ItemList<QueryColumn> selections = info.W.J() != null ? ((SelectStatement)info.W.J()).T : null;
+        String table = info.W.J() != null ? ((SelectStatement)info.W.J()).r : null;
         if(info.W.J() != null) {
           if(((SelectStatement)info.W.J()).H != null && ((SelectStatement)info.W.J()).H.G() > 0) {
             throw new ConnectorException("Joins are not currently supported.");
           }
-          if(info.W.J().aei != null && ((SelectStatement)info.W.J()).H.G() > 0) {
+          if(info.W.J().aei != null && info.W.J().aei.G() > 0) {
             throw new ConnectorException("Group By is not currently supported.");
           }
           // The service accepts either a filter or a sort, not both, so this combination is
@@ -472,7 +473,7 @@ namespace App.Factories{
             }else {
               sb.bR("utk" + "=" + QueryHelpers.pc(value) + "&");
             }
-          }else if((fieldname.ToLower().Equals("searchterms") && operatorString.Equals("LIKE")) || operatorString.Equals("=")) {
+          }else if(fieldname.ToLower().Equals("searchterms") && (operatorString.Equals("LIKE") || operatorString.Equals("="))) {
             if(urlType == ApiOperation.GETTerminal) {
               urlType = ApiOperation.GetContactsSearch;
               sb.bR(ApiOperationMapper.GetEndpointUrl(urlType) + "?");
