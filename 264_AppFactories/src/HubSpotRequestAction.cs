@@ -27,11 +27,11 @@ namespace App.Factories
       // an access_token parameter.
       wA = !QueryHelpers.s(uA.xE("requiresauthentication"), true);
       for (int tA = 0; tA < uA.xP("paramnames"); tA++) {
-        // The first parameter gets "?" only if the URL has none yet. Later parameters get "&"
-        // unless the URL already ends with one, which covers URLs built as "...?" or "...&".
+        // The first parameter gets "?" only if the URL has none yet. Otherwise a parameter gets "&"
+        // unless the URL already ends with "?" or "&", which covers URLs built as "...?" or "...&".
         bc = !(sA.IndexOf("?") != -1) && tA == 0;
         if (!bc) {
-          bc = !(tA > 0) || sA.EndsWith("&");
+          bc = sA.EndsWith("?") || sA.EndsWith("&");
           if (!bc) {
             sA += "&";
           }
