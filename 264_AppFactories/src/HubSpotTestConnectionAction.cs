@@ -17,6 +17,7 @@ namespace App.Factories
       ColumnMetadata sA = rA.xH("_connection");
 
       string vA = "";
+      string xA = "";
       string wA = "contacts";
       // The default service is contacts. The presence check uses "testConnectionService", but the
       // value is read from "TestConnectionService".
@@ -30,26 +31,26 @@ namespace App.Factories
       bc = !wA.Equals("contacts");
       if (!bc) {
         vA = ApiOperationMapper.GetEndpointUrl(ApiOperationMapper.ApiOperation.CONTACTLIST) + "?";
-        this.X.bW("repeateelement", ApiOperationMapper.GetJsonPath(ApiOperationMapper.ApiOperation.CONTACTLIST));
+        xA = ApiOperationMapper.GetJsonPath(ApiOperationMapper.ApiOperation.CONTACTLIST);
         this.X.bW("paramnames#", "count");
         this.X.bW("paramvalues#", "1");
       } else {
         bc = !wA.Equals("events");
         if (!bc) {
           vA = ApiOperationMapper.GetEndpointUrl(ApiOperationMapper.ApiOperation.WORKFLOWEVENTS) + "?";
-          this.X.bW("repeateelement", ApiOperationMapper.GetJsonPath(ApiOperationMapper.ApiOperation.WORKFLOWEVENTS));
+          xA = ApiOperationMapper.GetJsonPath(ApiOperationMapper.ApiOperation.WORKFLOWEVENTS);
           this.X.bW("paramnames#", "limit");
           this.X.bW("paramvalues#", "1");
         } else {
           bc = !wA.Equals("prospects");
           if (!bc) {
             vA = ApiOperationMapper.GetEndpointUrl(ApiOperationMapper.ApiOperation.PROSPECTS) + "?";
-            this.X.bW("repeateelement", ApiOperationMapper.GetJsonPath(ApiOperationMapper.ApiOperation.PROSPECTS));
+            xA = ApiOperationMapper.GetJsonPath(ApiOperationMapper.ApiOperation.PROSPECTS);
           } else {
             bc = !wA.Equals("settings");
             if (!bc) {
               vA = ApiOperationMapper.GetEndpointUrl(ApiOperationMapper.ApiOperation.SETTINGS) + "?";
-              this.X.bW("repeateelement", ApiOperationMapper.GetJsonPath(ApiOperationMapper.ApiOperation.SETTINGS));
+              xA = ApiOperationMapper.GetJsonPath(ApiOperationMapper.ApiOperation.SETTINGS);
             }
           }
         }
@@ -72,7 +73,7 @@ namespace App.Factories
 
       this.X.bW("requesttype", "GET");
       this.X.bW("url", vA);
-      this.X.bW("repeatelement", "GET");
+      this.X.bW("repeatelement", xA);
 
       uA.xm(new HubSpotRequestAction(), this.X);
     }
