@@ -56,15 +56,21 @@ namespace jaltaRen.Reporting.Common
                 state = detectedRegion.CheckInstalled();
             }
 
-            // Filled with every required redistributable's name before the registry check.
-            missingComponents = ReportControl.MicrosoftReportViewer.RequiredRedistributables.Select(p => p.GDNDisplayName).ToArray();
+            // Null when detection reports installed; otherwise filled with every required redistributable's name before the registry check.
+            missingComponents = state == ProductDetection.State.Installed ? null : ReportControl.MicrosoftReportViewer.RequiredRedistributables.Select(p => p.GDNDisplayName).ToArray();
 
             // The registry is checked only when detection gave no answer. The key's presence
             // counts as installed and sets missingComponents to null.
-            if (state == ProductDetection.State.Unknown && Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\ReportViewer\\v14.0") != null)
+            if (state == ProductDetection.State.Unknown)
             {
-                state = ProductDetection.State.Installed;
-                missingComponents = null;
+                using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\ReportViewer\\v14.0"))
+                {
+                    if (key != null)
+                    {
+                        state = ProductDetection.State.Installed;
+                        missingComponents = null;
+                    }
+                }
             }
 
             return (state == ProductDetection.State.Installed);
