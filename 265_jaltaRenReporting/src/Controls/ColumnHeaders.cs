@@ -277,6 +277,7 @@ namespace jaltaRen.Reporting.Controls
             }
 
             // The field is replaced so that the MouseDown handler shows the menu built last.
+            ContextMenuStrip cmsDevicesOld = cmsDevices;
             cmsDevices = cmsDevicesLocal;
 
             this.groupingFilteredList.Grid.DataSource = Model.AvailableColumns;
@@ -285,6 +286,10 @@ namespace jaltaRen.Reporting.Controls
             this.groupingFilteredList.SetPreGroupedBy(this.displayDeviceTypeColumnDescriptor);
 
             this.groupingFilteredList.ContextMenuStrip = cmsDevices;
+            if (cmsDevicesOld != null && cmsDevicesOld != cmsDevices)
+            {
+                cmsDevicesOld.Dispose();
+            }
         }
 
         /// <summary>
