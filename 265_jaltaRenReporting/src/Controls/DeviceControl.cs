@@ -159,7 +159,7 @@ namespace jaltaRen.Reporting.Controls
         private void gridGrouping_QueryCellStyleInfo(object sender, GridTableCellStyleInfoEventArgs e)
         {
             // Only the top-level caption carries the selection count.
-            if (e.TableCellIdentity.TableCellType == GridTableCellType.NestedTableControl
+            if (e.TableCellIdentity.TableCellType == GridTableCellType.GroupCaptionCell
                 && e.TableCellIdentity.DisplayElement.ParentGroup.IsTopLevelGroup)
             {
                 e.Style.CellValue = this.DisplaySelectedCount((string)e.Style.CellValue);
