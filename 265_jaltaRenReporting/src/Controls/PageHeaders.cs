@@ -12,6 +12,7 @@ namespace jaltaRen.Reporting.Controls
 {
     public partial class PageHeaders : UserControl
     {
+        private readonly Font pageHeaderFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.SansSerif), 10, FontStyle.Bold);
         /// <summary>
         /// The handlers attach to the shared DesignerModel instance, so each PageHeaders follows
         /// the same model's header events.
@@ -23,6 +24,15 @@ namespace jaltaRen.Reporting.Controls
             this.Model.AddPageHeader += this.Model_AddPageHeader;
             this.Model.RemovingPageHeader += this.Model_RemovePageHeader;
             this.Model.ClearReportReceived += this.Model_ClearReportReceived;
+            this.Disposed += this.PageHeaders_Disposed;
+        }
+
+        private void PageHeaders_Disposed(object sender, EventArgs e)
+        {
+            this.Model.AddPageHeader -= this.Model_AddPageHeader;
+            this.Model.RemovingPageHeader -= this.Model_RemovePageHeader;
+            this.Model.ClearReportReceived -= this.Model_ClearReportReceived;
+            this.pageHeaderFont.Dispose();
         }
 
         private void Model_ClearReportReceived(object sender, EventArgs e)
@@ -41,7 +51,7 @@ namespace jaltaRen.Reporting.Controls
             GroupViewItem pageHeader = new GroupViewItem(Properties.Resources.ResourceManager.GetString(e.Name + "SharedUI"), -1, e.Name);
             this.gvPageHeader.GroupViewItems.Add(pageHeader);
 
-            pageHeader.GroupView.Font = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.SansSerif), 10, FontStyle.Bold);
+            pageHeader.GroupView.Font = this.pageHeaderFont;
         }
 
         /// <summary>
