@@ -201,7 +201,7 @@ namespace jaltaRen.Reporting
             Model.GridPropertyReceived -= new EventHandler<GridPropertyEventArgs>(Model_GridPropertyReceived);
             Model.FontChangeReceived -= new EventHandler<FontEventArgs>(Model_FontChangeReceived);
             Model.AddSelectedColumnReceived -= new EventHandler<ColumnEventArgs>(OnAddColumnReceived);
-            Model.RemoveSelectedColumnReceived -= new EventHandler<ColumnEventArgs>(OnDeleteSelectedColumns);
+            Model.DeleteSelectedColumnsReceived -= new EventHandler<ColumnEventArgs>(OnDeleteSelectedColumns);
             Model.FreezeColumnReceived -= new EventHandler<EventArgs>(Model_FreezeColumnReceived);
             Model.UnFreezeColumnReceived -= new EventHandler<EventArgs>(Model_UnFreezeColumnReceived);
             Model.SaveGridPropertiesReceived -= new EventHandler<EventArgs>(Model_SaveGridPropertiesReceived);
@@ -394,7 +394,7 @@ namespace jaltaRen.Reporting
             gridSelectionsRangeInfo.GetSelectedRanges(out GridRangeInfoList gridrangeInfoList, true);
             EntityList entityList = new EntityList(); //A list of deleted entities needed when deleting definitions in the Document/Model            
 
-            foreach (GridRangeInfo item in gridrangeInfoList)
+            foreach (GridRangeInfo item in gridrangeInfoList.Cast<GridRangeInfo>().OrderByDescending(r => r.Left))
             {                
                 // The entity is read from the caption row before its column is removed, so the
                 // model can drop the matching definitions.
@@ -403,7 +403,7 @@ namespace jaltaRen.Reporting
                 // delete a range of columns specifed from left to right in the range.
                 int colIndexStart = item.Left;
                 int colIndexEnd = item.Left; //current approach is one column at a time
-                // Removing at item.Left one range at a time shifts later columns left by one.
+                // Ranges are removed from right to left, so a removal does not shift columns still to be read.
                 gridControl1.Cols.RemoveRange(colIndexStart, colIndexEnd);
             }
 
@@ -654,8 +654,8 @@ namespace jaltaRen.Reporting
                     break;
 
             }
-            // The loop stops before RowCount, so the last sample row keeps its previous font.
-            for (int i = rowIndex; i < gridControl1.RowCount; i++)
+            // The loop runs through RowCount, so the last sample row is restyled too.
+            for (int i = rowIndex; i <= gridControl1.RowCount; i++)
             {
                 gridControl1[i, columnIndex].Font.FontStyle = Model.GetFontStyles(e);
                 gridControl1[i, columnIndex].Font.Facename = e.FontFamily.Name;
@@ -754,9 +754,9 @@ namespace jaltaRen.Reporting
                 value = "[" + entity.ReportItemValue + "]";
             }
             ReportItem dataCell = null;
-            // The bound check uses the grid index against the RDL count. The last grid column
-            // whose index equals the count is therefore treated as having no saved cell.
-            if (columnIndex < Model.RDLDocument.GetDataCells().Count)
+            // The bound check converts the grid index to the RDL index before comparing it with
+            // the RDL count.
+            if (ConvertGridColumnToRDL(columnIndex) < Model.RDLDocument.GetDataCells().Count)
             {
                 dataCell = Model.RDLDocument.GetDataCell(ConvertGridColumnToRDL(columnIndex));
             }
@@ -774,7 +774,7 @@ namespace jaltaRen.Reporting
             GridStyleInfo colHeaderStyle = new GridStyleInfo();
             colHeaderStyle.Text = entity.DisplayName;
             ReportItem headerDataCell = null;
-            if (columnIndex < Model.RDLDocument.GetHeaderCells().Count)
+            if (ConvertGridColumnToRDL(columnIndex) < Model.RDLDocument.GetHeaderCells().Count)
             {
                 headerDataCell = Model.RDLDocument.GetHeaderCell(ConvertGridColumnToRDL(columnIndex));
             }
@@ -830,9 +830,8 @@ namespace jaltaRen.Reporting
             CultureInfo oldCulture = Thread.CurrentThread.CurrentCulture;
             try
             {
-                // An open keeps the user's culture, while every other load action forces en-US for
-                // the numeric conversions that follow.
-                if (e.FileAction != eFileAction.Open)
+                // Every load action, including an open, forces en-US for the numeric conversions
+                // that follow.
                 {
                     Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");           
                 }
@@ -1516,9 +1515,11 @@ namespace jaltaRen.Reporting
 
         private void Model_SaveGridPropertiesReceived(object sender, EventArgs e)
         {
-            //HACK: setting the culture so conversion to doubles work.
+            //HACK: setting the culture so conversion to doubles work. It is reset below after.
+            CultureInfo oldCulture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-
+            try
+            {
             //needed to bring in the values of last cell into the rendering.
             if (gridControl1 != null)
             {
@@ -1533,6 +1534,11 @@ namespace jaltaRen.Reporting
             string cmdText = Model.GetCommandText();
             Model.RDLDocument.SetDataSet(cmdText);
             Model.RDLDocument.SetDataSetTotal(cmdText);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = oldCulture;
+            }
         }
 
         /// <summary>
