@@ -171,6 +171,7 @@ namespace jaltaRen.Reporting
                 // Summary column i + 1 matches main-grid column i. Description keeps the
                 // zero-based index as text.
                 summaryGrid[1, i + 1].Description = i.ToString();
+                summaryGrid.ChangeCells(GridRangeInfo.Cell(1, i + 1), styles[i]);
                 summaryGrid[1, i + 1].CellValue = summaryTypes[i];
                 summaryGrid[1, i + 1].Tag = getTagObject(summaryTypes[i].ToString(), Model.RDLDocument.GetTotalDataCells()[i]);
                 summaryGrid[1, i + 1].ReadOnly = false;
@@ -201,7 +202,7 @@ namespace jaltaRen.Reporting
             exp.Fields = Model.GetMaster();
             // Works on whichever summary column holds the current cell, the one the context menu
             // was opened over.
-            exp.ExpressionValue = summaryGrid[1, summaryGrid.CurrentCell.ColIndex].CellValue.ToString();
+            exp.ExpressionValue = Convert.ToString(summaryGrid[1, summaryGrid.CurrentCell.ColIndex].CellValue);
             if (exp.ShowDialog() == DialogResult.OK)
             {
                 summaryGrid[1, summaryGrid.CurrentCell.ColIndex].CellValue = exp.ExpressionValue;
@@ -378,11 +379,11 @@ namespace jaltaRen.Reporting
         #region Helper Methods
         public void Align(GridHorizontalAlignment aligment, int colIndex)
         {
-            // A colIndex of 0 means every column index from 0 up to ColCount − 1, not a single
+            // A colIndex of 0 means every summary column from 1 up to ColCount, not a single
             // column.
             if (colIndex == 0)
             {
-                for (int i = 0; i < summaryGrid.ColCount; i++)
+                for (int i = 1; i <= summaryGrid.ColCount; i++)
                     summaryGrid[1, i].HorizontalAlignment = aligment;
             }
             else
@@ -410,10 +411,10 @@ namespace jaltaRen.Reporting
         #region Font Helpers
         internal void SetFont(GridFontInfo fontInfo, int colIndex)
         {
-            // A colIndex of 0 applies the font to every column index below ColCount, as in Align.
+            // A colIndex of 0 applies the font to every summary column from 1 up to ColCount, as in Align.
             if (colIndex == 0)
             {
-                for (int i = 0; i < summaryGrid.ColCount; i++)
+                for (int i = 1; i <= summaryGrid.ColCount; i++)
                     formatCells(fontInfo, i);
             }
             else
