@@ -269,8 +269,8 @@ namespace jaltaRen.Reporting
             }
         }
         /// <summary>
-        /// A false result from SaveReportandClose cancels the close. Application.Exit is still
-        /// called on both paths.
+        /// A false result from SaveReportandClose cancels the close. Application.Exit is called
+        /// only when the close goes ahead.
         /// </summary>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -291,12 +291,13 @@ namespace jaltaRen.Reporting
                 }
                 SaveFlexSettings();
                 unHookEvents();
+                System.Windows.Forms.Application.Exit();
             }
             else
             {
+                StartSaveTimer();
                 e.Cancel = true;
             }
-            System.Windows.Forms.Application.Exit();
         }
 
         /// <summary>
@@ -414,8 +415,8 @@ namespace jaltaRen.Reporting
             Model.AutoFitChanged(sender, new GridPropertyEventArgs(true));
         }
         /// <summary>
-        /// Empty text is skipped. The key filter allows only digits, but a value above 32767 makes
-        /// Convert.ToInt16 throw.
+        /// Empty text is skipped. The key filter allows only digits, and text that is not a valid
+        /// Int16 value, such as a value above 32767 or pasted text, is ignored.
         /// </summary>
         private void tsTxtColumnWidth_TextChanged(object sender, EventArgs e)
         {
@@ -423,7 +424,11 @@ namespace jaltaRen.Reporting
             {
                 return;
             }
-            sp.SetcolumnWidth(Convert.ToInt16(tsTxtColumnWidth.Text));
+            short columnWidth;
+            if (short.TryParse(tsTxtColumnWidth.Text, out columnWidth))
+            {
+                sp.SetcolumnWidth(columnWidth);
+            }
         }
 
         private void tsTxtRowHeight_TextChanged(object sender, EventArgs e)
@@ -432,7 +437,11 @@ namespace jaltaRen.Reporting
             {
                 return;
             }
-            sp.SetRowHeight(Convert.ToInt16(tsTxtRowHeight.Text));
+            short rowHeight;
+            if (short.TryParse(tsTxtRowHeight.Text, out rowHeight))
+            {
+                sp.SetRowHeight(rowHeight);
+            }
         }
         private void tsPrimaryColorPicker_SelectedColorChanged(object sender, EventArgs e)
         {
@@ -491,13 +500,14 @@ namespace jaltaRen.Reporting
         }
         /// <summary>
         /// Stops the save timer and asks about unsaved changes before clearing. On Cancel the timer
-        /// is not restarted here.
+        /// is restarted, as the report stays open.
         /// </summary>
         private void newHelper(object sender, EventArgs e)
         {
             StopSaveTimer();
             if (!SaveReportandClose())
             {
+                StartSaveTimer();
                 return;
             }           
 
@@ -516,6 +526,7 @@ namespace jaltaRen.Reporting
             StopSaveTimer();
             if (!SaveReportandClose())
             {
+                StartSaveTimer();
                 return;
             }            
 
@@ -557,6 +568,8 @@ namespace jaltaRen.Reporting
                 Model.ClientLog(sender, new LoggingEventArgs(LoggingEventArgs.eType.Exception, @"MainForm:tsOpenMenuItem_Click   Error Opening File", ex.InnerException != null ? ex.InnerException.ToString() : ex.ToString()));
                 showWaiting(false);
                 Model.StopProgressBar(sender, new EventArgs());
+                StartSaveTimer();
+                ShowError(ex.Message);
             }
         }
 
