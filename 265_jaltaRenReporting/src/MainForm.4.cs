@@ -23,7 +23,8 @@ namespace jaltaRen.Reporting
             }
             catch(Exception ex3)
             {
-                new StatusEventArgs(jaltaRen.Reporting.Properties.Resources.Status_LoadedFileFailed);
+                var failedStatus = new StatusEventArgs(jaltaRen.Reporting.Properties.Resources.Status_LoadedFileFailed);
+                BeginInvoke(new MethodInvoker(() => Model.UpdateStatus(sender, failedStatus)));
 
                 Model.ClientLog(sender, new LoggingEventArgs(LoggingEventArgs.eType.Exception, "MainForm:bwProgressBar_DoWork", ex3.ToString()));
             }
@@ -46,7 +47,7 @@ namespace jaltaRen.Reporting
             }
             catch(Exception ex2)
             {
-                new StatusEventArgs(Resources.Status_LoadedFileFailed);
+                Model.UpdateStatus(sender, new StatusEventArgs(Resources.Status_LoadedFileFailed));
                 Model.ClientLog(sender, new LoggingEventArgs(LoggingEventArgs.eType.Exception, "MainForm:Model_ReconfigureComplete", ex2.ToString()));
                 showWaiting(false);
             }
