@@ -514,10 +514,12 @@ namespace jaltaRen.Reporting
             Model.UpdateStatus(sender, statusArgs);
             // The data source rebuild starts only when the wizard closes with OK. A cancelled
             // wizard leaves the report as it was.
-            frmMain wizard = new frmMain();
-            if (wizard.ShowDialog() == DialogResult.OK)
+            using (frmMain wizard = new frmMain())
             {
-                backgroundWorkerWizard.RunWorkerAsync();
+                if (wizard.ShowDialog() == DialogResult.OK)
+                {
+                    backgroundWorkerWizard.RunWorkerAsync();
+                }
             }
         }
 
