@@ -63,6 +63,10 @@ namespace jaltaRen.Reporting
             InitializeComponent();
             rvCustomMsg = new ReportViewerCustomMessage();
 
+            // Model is assigned before the viewer setup, so the catch block below can read
+            // Model.LogFile.
+            Model = DesignerModel.Instance();
+
             // Work-around for MS Viewer 2008 vs 2005 exception. See TFS work item 188914 for more details
             try
             {
@@ -103,9 +107,6 @@ namespace jaltaRen.Reporting
                 MessageBox.Show(sbMsg.ToString(), Resources.RV2008WrongVersionTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
-            // Model is assigned only here, after the viewer setup. The catch block above reads
-            // Model.LogFile while Model is still unset.
-            Model = DesignerModel.Instance();
             Model.LoadedPreviewReceived += Model_LoadedPreviewReceived;
             Model.ExportReceived += Model_ExportReceived;
 
@@ -117,7 +118,8 @@ namespace jaltaRen.Reporting
             mExportReportWorker.DoWork += ExportReportWorkerOnDoWork;
             mExportReportWorker.RunWorkerCompleted += mExportReportWorker_RunWorkerCompleted;
 
-            reportViewer1.ReportExport += reportViewer1_ReportExport;
+            if (reportViewer1 != null)
+                reportViewer1.ReportExport += reportViewer1_ReportExport;
 
             m_startDateDirty = false;
             m_gotfocus = false;
@@ -150,6 +152,11 @@ namespace jaltaRen.Reporting
         {
             Application.UseWaitCursor = false;
             Model.StopProgressBar(sender, new EventArgs());
+            if (e.Error != null)
+            {
+                MessageBox.Show(string.Format(Resources.RenderingReportError_Text, BuildErrorMessage(e.Error)),
+                                Resources.RenderingReportError_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
         }
 
         private BackgroundWorker mExportReportWorker;
@@ -158,9 +165,7 @@ namespace jaltaRen.Reporting
             try
             {
                 // This runs on the worker thread. The wait cursor and the progress bar are started
-                // here and stopped in RunWorkerCompleted.
-                Application.UseWaitCursor = true;
-                Model.StartProgressBar(sender, new EventArgs());
+                // before the worker runs and stopped in RunWorkerCompleted.
 
                 // Exports render from Model.RDLDocument, not from memRDLDoc, so the parameter
                 // values applied for the on-screen preview are not carried into the export.
@@ -179,6 +184,7 @@ namespace jaltaRen.Reporting
             catch (Exception ex)
             {
                 Logger.Log(Level.Error, "Unable to export report. Exception caught: {0}", ex);
+                throw;
             }
         }
 
@@ -229,6 +235,8 @@ namespace jaltaRen.Reporting
                     var args = new ListDictionary();
                     args.Add("location", Path.GetDirectoryName(sfd.FileName));
                     args.Add("filename", Path.GetFileName(sfd.FileName));
+                    Application.UseWaitCursor = true;
+                    Model.StartProgressBar(mExportReportWorker, new EventArgs());
                     mExportReportWorker.RunWorkerAsync(args);
                 }
             }
@@ -240,10 +248,16 @@ namespace jaltaRen.Reporting
         /// </summary>
         void bwLoading_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            btnViewReport.Enabled = true;
+            btnViewReport.Enabled = e.Error == null;
             ucDeviceControl.GridControlLoadingDone();
 
             Model.StopProgressBar(sender, new EventArgs());
+            if (e.Error != null)
+            {
+                Model.ClientLog(this, new LoggingEventArgs(LoggingEventArgs.eType.Error, "PreviewReport:bwLoading", "Exception Occured:" + e.Error));
+                MessageBox.Show(string.Format(Resources.RenderingReportError_Text, BuildErrorMessage(e.Error)),
+                                Resources.RenderingReportError_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
         }
 
         /// <summary>
@@ -555,12 +569,13 @@ namespace jaltaRen.Reporting
         {
             var parameters = new List<ReportParameter>();
             ReportParameterTypes pType;
-            // value is declared outside the loop, so a branch that assigns nothing reuses the
-            // previous parameter's value.
+            // value is reset for each parameter, so a branch that assigns nothing sends an empty
+            // string.
             var value = string.Empty;
             var dateFormat = new CultureInfo(Lookup.Utility.getLanguageCodeForID(Model.CurrentLanguage), false).DateTimeFormat;
             foreach (ReportParameterInfo parameterDescriptor in reportDescriptor)
             {
+                value = string.Empty;
                 var name = parameterDescriptor.Name;
 
                 if (parameterDescriptor.Name.ToLower().Equals("fkdevice_display"))
@@ -743,12 +758,15 @@ namespace jaltaRen.Reporting
         /// <param name="e"></param>
         private void Model_LoadedPreviewReceived(object sender, PreviewEventArgs e)
         {
-            Model.StartProgressBar(sender, new EventArgs());
-            btnViewReport.Enabled = false;
-            ucDeviceControl.GridControlStartLoading();
+            // A load is started only when no previous load is still running.
+            if (!bwLoading.IsBusy)
+            {
+                Model.StartProgressBar(sender, new EventArgs());
+                btnViewReport.Enabled = false;
+                ucDeviceControl.GridControlStartLoading();
 
-            // RunWorkerAsync throws if a previous load is still running.
-            bwLoading.RunWorkerAsync();
+                bwLoading.RunWorkerAsync();
+            }
 
             // The parameter panel is built once, on the first preview. Later previews reuse the
             // existing controls and their values.
