@@ -264,7 +264,7 @@ namespace jaltaRen.Reporting
                 ReportProperty = GetReportPropertiesFromDataGrid();
                 // Pending deletes and setting changes are flushed before the save. A failed
                 // settings save leaves the dialog open.
-                if (!UpdateTable()) return;
+                if (!UpdateTable()) { Model.StopProgressBar(this, e); return; }
 
                 if (m_type == enums.eFileAction.SaveAs)
                 {
@@ -275,6 +275,7 @@ namespace jaltaRen.Reporting
                     Guid reportID = Guid.Empty;
                     foreach (tblFlexibleReportsRow dr in dt)
                     {
+                        if (dr.RowState == DataRowState.Deleted) continue;
                         // Titles are matched case-insensitively, so "Sales.rdl" finds an existing
                         // "SALES".
                         if (dr.ReportTitle.ToLower() == RemoveExtension(txtFileName.Text).ToLower())
@@ -326,6 +327,7 @@ namespace jaltaRen.Reporting
             catch (Exception ex)
             {
                 Model.ClientLog(sender, new LoggingEventArgs(LoggingEventArgs.eType.Exception,"Report Dialog:btnOK_Click", ex.ToString()));
+                success = false;
             }
             
             Model.StopProgressBar(this, e);
