@@ -169,6 +169,10 @@ namespace jaltaRen.Reporting
             {
                 return null;
             }
+            finally
+            {
+                rkSubKey.Close();
+            }
         }
 
         /// <summary>
@@ -183,9 +187,11 @@ namespace jaltaRen.Reporting
             {
                 // Opens the key or creates it. Any failure, such as no write access to the machine
                 // hive, returns false instead of throwing.
-                RegistryKey rkSubKey = jaltaRen.Framework.Common.Registry.RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, subKey);
-                rkSubKey.SetValue(KeyName.ToUpper(), Value);
-                return true;
+                using (RegistryKey rkSubKey = jaltaRen.Framework.Common.Registry.RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, subKey))
+                {
+                    rkSubKey.SetValue(KeyName.ToUpper(), Value);
+                    return true;
+                }
             }
             catch
             {
@@ -203,7 +209,8 @@ namespace jaltaRen.Reporting
             // and removed only after the loop, and extensions are compared case-sensitively.
             try
             {
-                DirectoryEntry rootDir = new DirectoryEntry(metabasePath);
+                using (DirectoryEntry rootDir = new DirectoryEntry(metabasePath))
+                {
 
                 PropertyValueCollection pvc = rootDir.Properties["MimeMap"];
 
@@ -227,6 +234,7 @@ namespace jaltaRen.Reporting
                 // Nothing is saved until this commit. Every error is swallowed, so callers cannot
                 // tell whether the MIME type was set.
                 rootDir.CommitChanges();
+                }
 
             }
             catch (Exception)
@@ -372,7 +380,8 @@ namespace jaltaRen.Reporting
                 if (!System.Environment.Is64BitOperatingSystem)      // 32 Bit
                 {
                     // user still hasn't installed report viewer 2008
-                    if (Registry.LocalMachine.OpenSubKey(c_RV_RegHive) == null)
+                    using (RegistryKey rvHive = Registry.LocalMachine.OpenSubKey(c_RV_RegHive))
+                    if (rvHive == null)
                     {
                         missing2008InReg = true;
                     }
@@ -383,6 +392,10 @@ namespace jaltaRen.Reporting
                     regKeyRenderViewer = Registry.LocalMachine.OpenSubKey(c_RV_64Bit_OS);
                 }
 
+                if (regKeyRenderViewer != null)
+                {
+                    regKeyRenderViewer.Close();
+                }
                 if (regKeyRenderViewer == null)
                 {
                     errorMessage.Append(Resources.RV2008Required);
