@@ -503,10 +503,10 @@ namespace jaltaRen.Reporting
 				SupportsPeriodIntevals = false;
 				SupportsTimeIntevals = false;
 
-				// The by-device path skips the period/device choice. The device page's Next is set
-				// to point back here; pageSelectDeviceTypes_NextClick does not reset it.
+				// The by-device path skips the period/device choice. The device page's Next goes on
+				// to the data selection page.
 				pageReportTypeSelection.NextPage = pageSelectDeviceTypes;
-				pageSelectDeviceTypes.NextPage = pageReportTypeSelection;
+				pageSelectDeviceTypes.NextPage = pageSelectNewReportData;
 
 				pageSelectNewReportData.PreviousPage = pageSelectDeviceTypes;
 
@@ -635,13 +635,13 @@ namespace jaltaRen.Reporting
 		/// </summary>
 		private void pageSelectDeviceTypes_NextClick(object sender, EventArgs e)
 		{
-			// Devices checked in the tree are then added after the reset. This can repeat a type
-			// that was kept by the reset.
+			// Devices checked in the tree are then added after the reset, skipping any type that
+			// was kept by the reset.
 			ResetDevicesAndSelected();
 
 			foreach (TreeNode n in treeDevices.Nodes)
 			{
-				if (n.Checked)
+				if (n.Checked && !m_Model.SelectedDevices.Contains((int)n.Tag))
 				{
 					// Node tags hold the device type key as an int, set from the Pkey column in
 					// bindDeviceTree.
@@ -662,6 +662,7 @@ namespace jaltaRen.Reporting
             if (types == null || types.Rows.Count == 0)
             {
                 MessageBox.Show(Resources.MissingTemplateFile + ' ' + m_Model.SharedFlexFolder, @"Available device types is empty", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
 			foreach (DataRow t in types.Rows)
@@ -670,7 +671,7 @@ namespace jaltaRen.Reporting
 				n.Tag = t[DEVICE_PKEY];
 				if (images.Images.ContainsKey(t[DEVICE_NAME].ToString()) )
 				{
-					images.Images.IndexOfKey(t[DEVICE_NAME].ToString());
+					n.ImageIndex = images.Images.IndexOfKey(t[DEVICE_NAME].ToString());
 				}
 
 				n.Checked = PreSelectDevices(t[DEVICE_PKEY]);
@@ -892,9 +893,9 @@ namespace jaltaRen.Reporting
 		/// </summary>
 		private void LoadPrecannedAvailableFields()
 		{
-			// Returns early if a list already exists, so an earlier list, even an empty one, is
+			// Returns early if a non-empty list already exists, so an earlier populated list is
 			// never rebuilt here.
-			if (AvailableFields != null)
+			if (AvailableFields != null && AvailableFields.Count > 0)
 			{
 				return;
 			}
