@@ -239,8 +239,14 @@ namespace MCCEmailMigration.Models
 
                 var dateReceived = GetDateReceived(email, filePath);
                 // Each call logs in and syncs the site data again, and TagFileForSearch repeats it
-                // for the same message. On any failure the empty Guid is used as the folder name.
+                // for the same message. On any failure the message is not migrated.
                 var siteKey = GetSiteKey().ToString();
+                if (siteKey == Guid.Empty.ToString())
+                {
+                    Logger.Log(this, Level.Error, "Failed to get site key for email to migrate ({0})", filePath);
+                    newMailFilePath = string.Empty;
+                    return false;
+                }
                 // Month is not zero-padded, so July becomes folder "7", which int.Parse still
                 // reads back. GetDateReceived in this class always returns a value, so
                 // GetValueOrDefault never falls to DateTime.MinValue here.
@@ -252,6 +258,8 @@ namespace MCCEmailMigration.Models
                 // that parser must change together.
                 newMailFilePath = Path.Combine(storagePathToSave, $@"{TicketHelper.GetUniqueCode(6)}{HelperCommon.GetExtension()}");
                 email.Save(newMailFilePath);
+                // Keeps the date fallback of the saved copy equal to that of the source file.
+                File.SetCreationTimeUtc(newMailFilePath, dateReceived.GetValueOrDefault());
 
                 // Reads the subject after any rewrite above.
                 var folderName = GetFolderTag(email, filePath, isReplyItem);
@@ -353,6 +361,11 @@ namespace MCCEmailMigration.Models
             Logger.Log(this, Level.Debug, "Tagging {0} ...", email.Id);
             var dateReceived = GetDateReceived(email, filePath);
             var siteKey = GetSiteKey();
+            if (siteKey == Guid.Empty)
+            {
+                Logger.Log(this, Level.Error, "Failed to get site key for {0}", filePath);
+                return false;
+            }
             var itemId = Path.GetFileNameWithoutExtension(filePath);
             // Plain text falls back to text extracted from the HTML body.
             var bodyText = string.IsNullOrEmpty(email.BodyText) ? MailItem.GetPlainTextFromHtml(email.HtmlSource) : email.BodyText;
@@ -400,9 +413,10 @@ namespace MCCEmailMigration.Models
                     RemoveAlias(messageIndexName);
                 return true;
             }
-            catch
+            catch (Exception exception)
             {
                 // Any insert failure makes the caller move the source to Failed.
+                Logger.Log(this, Level.Error, "Failed to index {0}: {1}", filePath, exception);
                 return false;
             }
         }
