@@ -195,8 +195,8 @@ namespace jaltaRen.Alarms.Client
 
             object lastUpper = thresholdAlarmItem.UpperBound;
 
-            // A float at its maximum becomes decimal.MaxValue because updateBounds unboxes float
-            // and decimal bounds as decimal; unboxing a boxed float as decimal would throw.
+            // A float at its maximum becomes decimal.MaxValue because updateBounds converts float
+            // and decimal bounds to decimal, and float.MaxValue lies outside decimal's range.
             if (lastUpper is float && (float)lastUpper == float.MaxValue) lastUpper = decimal.MaxValue;
 
             bool isGroupWise = false;
@@ -326,30 +326,42 @@ namespace jaltaRen.Alarms.Client
             }
             else if (ai.LowerBound is float || ai.LowerBound is decimal)
             {
-                // Unboxing as decimal only succeeds when the boxed value really is decimal; a
-                // boxed float lower bound throws here.
-                decimal lastUpperDec = (decimal)lastUpper;
-                decimal currLowerDec = (decimal)ai.LowerBound;
+                // Float and decimal bounds are converted to decimal; new bounds are written back
+                // in the item's own bound type.
+                decimal lastUpperDec = toDecimal(lastUpper);
+                decimal currLowerDec = toDecimal(ai.LowerBound);
                 if (lastUpperDec < currLowerDec - .01M)
                 {
                     // Example: lastUpper 4.99 and lower 6.00 gives a new lower of 5.00.
-                    ai.LowerBound = lastUpperDec + .01M;
+                    ai.LowerBound = fromDecimal(lastUpperDec + .01M, ai.LowerBound);
                     stop = true;
                 }
                 else
                 {
-                    ai.LowerBound = lastUpperDec + .01M;
-                    currLowerDec = (decimal)ai.LowerBound;
-                    decimal currUpperDec = (decimal)ai.UpperBound;
+                    ai.LowerBound = fromDecimal(lastUpperDec + .01M, ai.LowerBound);
+                    currLowerDec = toDecimal(ai.LowerBound);
+                    decimal currUpperDec = toDecimal(ai.UpperBound);
                     if (currLowerDec > currUpperDec)
                     {
-                        ai.UpperBound = currLowerDec;
+                        ai.UpperBound = fromDecimal(currLowerDec, ai.UpperBound);
                         lastUpper = currLowerDec;
                         stop = false;
                     }
                     else stop = true;
                 }
             }
+        }
+
+        private static decimal toDecimal(object value)
+        {
+            if (value is float && (float)value == float.MaxValue) return decimal.MaxValue;
+            return Convert.ToDecimal(value);
+        }
+
+        private static object fromDecimal(decimal value, object like)
+        {
+            if (like is float) return (float)value;
+            return value;
         }
     }
 
