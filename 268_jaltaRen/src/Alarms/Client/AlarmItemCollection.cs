@@ -178,9 +178,14 @@ namespace jaltaRen.Alarms.Client
         public AlarmItem this[int index]
         {
             get { return InnerList[index] as AlarmItem; }
-            // Replaces the item without moving the ItemChanged subscription, so the old item stays
-            // subscribed and the new one raises no change events.
-            set { InnerList[index] = value; refilterList(); }
+            // Replaces the item and moves the ItemChanged subscription from the old item to the new one.
+            set
+            {
+                ((AlarmItem)InnerList[index]).ItemChanged -= m_ItemChanged;
+                value.ItemChanged += m_ItemChanged;
+                InnerList[index] = value;
+                refilterList();
+            }
         }
 
         public void Insert(int index, AlarmItem value)
@@ -195,9 +200,9 @@ namespace jaltaRen.Alarms.Client
         public void Remove(AlarmItem value)
         {
             value.ItemChanged -= m_ItemChanged;
-            // Removes only from the visible list; an item that is currently filtered out stays in
-            // m_filteredOutItems.
+            // Removes from both the visible list and m_filteredOutItems.
             InnerList.Remove(value);
+            m_filteredOutItems.Remove(value);
             refilterList();
         }
 
