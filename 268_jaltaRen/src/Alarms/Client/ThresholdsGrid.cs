@@ -213,8 +213,12 @@ namespace jaltaRen.Alarms.Client
                 innerGrid.InitializingDetailGrid +=new InitializingDetailGridEventHandler(innerGrid_InitializingDetailGrid);
                 
                 // This subscribes to a static event, so every enum editor selection anywhere
-                // raises this grid's check. Nothing shown here unsubscribes it.
+                // raises this grid's check. It is unsubscribed when this control is disposed.
                 jaltaRen.WinForms.Monitors.EnumAlarmItem.SelectionChanged += new System.EventHandler<EnumAlarmItemEventArgs>(newItem_SelectionChanged);
+                this.Disposed += delegate
+                {
+                    jaltaRen.WinForms.Monitors.EnumAlarmItem.SelectionChanged -= new System.EventHandler<EnumAlarmItemEventArgs>(newItem_SelectionChanged);
+                };
 
             }
 
@@ -602,6 +606,7 @@ namespace jaltaRen.Alarms.Client
                             newItem.Scope = thresholdalarmitem.Scope;
 
                             // add newly created threshold to collection and grid
+                            newItem.UpperBound = thresholdalarmitem.UpperBound;
                             thresholdalarmitem.UpperBound = splitValue;
 
                             if (splitValue.GetType().Equals(typeof(TimeSpan)))
@@ -804,7 +809,7 @@ namespace jaltaRen.Alarms.Client
                         cm.Position = cm.Position - 1;
                         row.Remove();
                     }
-                    else
+                    else if (rowList.Count > 1)
                     {
                         // For a middle row, the user chooses whether the previous row absorbs its
                         // range by taking its upper bound, or the next row does by taking its
