@@ -295,7 +295,7 @@ namespace jaltaRen.ApplicationBlockExtensions.UIProcess
             foreach (var eventData in monitorRetVal)
             {
                 var ev = eventData.Value;
-                if (ev.ContextMenuPart != null)
+                if (ev.ContextMenuPart != null && !menus.ContainsKey(ev.ContextMenuIndex))
                     menus.Add(ev.ContextMenuIndex, ev.ContextMenuPart);
             }
 
@@ -404,7 +404,7 @@ namespace jaltaRen.ApplicationBlockExtensions.UIProcess
                 {
                     var ev = eventData.Value;
 
-                    if (ev.ContextMenuPart != null)
+                    if (ev.ContextMenuPart != null && !menus.ContainsKey(ev.ContextMenuIndex))
                         menus.Add(ev.ContextMenuIndex, ev.ContextMenuPart);
                 }
             }
@@ -484,9 +484,10 @@ namespace jaltaRen.ApplicationBlockExtensions.UIProcess
             foreach (var eventData in retList)
             {
                 var ev = eventData.Value;
-                // Unlike the device paths, a null ContextMenuPart is added here as well. A
-                // duplicate index throws.
-                menus.Add(ev.ContextMenuIndex, ev.ContextMenuPart);
+                // As in the device paths, a null ContextMenuPart is skipped. A duplicate index
+                // throws.
+                if (ev.ContextMenuPart != null)
+                    menus.Add(ev.ContextMenuIndex, ev.ContextMenuPart);
             }
 
             foreach (var menu in menus.Values)
