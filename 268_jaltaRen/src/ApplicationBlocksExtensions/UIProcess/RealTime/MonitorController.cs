@@ -191,10 +191,9 @@ namespace jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime
         {
             // Called before anything of consequence happens and within the context of this
             // function we also need to check security 
-            var lChanges = DeviceListChanged(MonitorState.FilterSelectedDevices(aSelectedDevices));
+            var lFilteredDevices = MonitorState.FilterSelectedDevices(aSelectedDevices);
 
-            // The changes are already computed and monitors already adjusted above, before access
-            // is checked.
+            // The changes are computed and monitors adjusted only after access is checked.
             var lDevicesWithoutAccess = new List<Guid>();
             var lDeviceWithAccess = new List<Guid>();
             var lNoAccessDeviceString = new StringBuilder();
@@ -231,6 +230,7 @@ namespace jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime
                 {
                     // Proceed with monitoring devices with access and simulate failure to 
                     // load devices without permission.
+                    DeviceListChanged(lDeviceWithAccess);
                     MonitorState.SetSelectedDevices(lDeviceWithAccess.ToArray(), new List<Guid>(), lDevicesWithoutAccess);
                     MonitorState.CurrentView = lCurrentView; // Reset the view...
                 }
@@ -247,6 +247,7 @@ namespace jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime
             {
                 // With full access, the original selection is stored along with the added and
                 // removed lists from the diff.
+                var lChanges = DeviceListChanged(lFilteredDevices);
                 MonitorState.SetSelectedDevices(aSelectedDevices, lChanges.First, lChanges.Second);
             }
         }
