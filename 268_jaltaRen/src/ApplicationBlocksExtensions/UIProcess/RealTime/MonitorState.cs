@@ -411,6 +411,7 @@ namespace jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime
         public void ResetDisplayedDevices()
         {
             mDisplayedDevices = null;
+            mIndexedDisplayedDevices = null;
         }
 
         /// <summary>
