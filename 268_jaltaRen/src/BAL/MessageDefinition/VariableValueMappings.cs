@@ -68,8 +68,8 @@ namespace jaltaRen.BAL.MessageDefinition
                     #region Agents
                     case eVARIABLE_NAME.agtDataName:
                         {
-                            // GetAgentName dereferences the state row without a null check, so
-                            // this config-row null check is the only guard on this path.
+                            // GetAgentName gives string.Empty when the agent has no state row,
+                            // and this check covers a missing config row.
                             ApplicationData.tblConfig_AgentRow configRow = mCccData.tblConfig_Agent.FindByPkey(deviceID);
                             value = configRow == null ? string.Empty : GetAgentName(configRow, sortFullName);
                             break;
@@ -977,12 +977,13 @@ namespace jaltaRen.BAL.MessageDefinition
         }
 
         /// <summary>
-        /// Requires configRow to have a state row; GetStateRow's result is dereferenced without a
-        /// check.
+        /// Gives string.Empty when the employee has no state row.
         /// </summary>
         private static string GetEmployeeName(ApplicationData.tblConfig_EmployeeRow configRow, object fullNameProperty)
         {
             var stateRow = configRow.GetStateRow();
+            if (stateRow == null)
+                return string.Empty;
 
             // The property is compared as text, so an integer 0 and the string "0" both select
             // FullName. Any other value, such as "1", selects FullNameReverse.
@@ -996,12 +997,14 @@ namespace jaltaRen.BAL.MessageDefinition
             }
         }
         /// <summary>
-        /// Returns object only so it fits the value slot in the switch. The result is always one of
-        /// the two name strings.
+        /// Returns object only so it fits the value slot in the switch. The result is one of the
+        /// two name strings, or string.Empty when the agent has no state row.
         /// </summary>
         private static object GetAgentName(ApplicationData.tblConfig_AgentRow configRow, object fullNameProperty)
         {
             var stateRow = configRow.GetStateRow();
+            if (stateRow == null)
+                return string.Empty;
             if (fullNameProperty != null && !fullNameProperty.ToString().Equals("0"))
             {
                 return stateRow.FullNameReverse;
@@ -1066,11 +1069,11 @@ namespace jaltaRen.BAL.MessageDefinition
                 case eVARIABLE_NAME.agtSHIFTDataDNDTime:
                 case eVARIABLE_NAME.agtSHIFTDataAverageHandledCalls:
                 case eVARIABLE_NAME.agtSHIFTDataAgentUnavailablePercent:
+                case eVARIABLE_NAME.agtSHIFTDataWorkTimerTime:
                     tableName = this.mCccData.AgentShift.TableName;
                     break;
                 case eVARIABLE_NAME.agtSHIFTDataName:
                 case eVARIABLE_NAME.agtSHIFTDataReporting:
-                case eVARIABLE_NAME.agtSHIFTDataWorkTimerTime:
                     tableName = this.mCccData.tblConfig_Agent.TableName;
                     break;
                 #endregion
@@ -1302,11 +1305,11 @@ namespace jaltaRen.BAL.MessageDefinition
                 case eVARIABLE_NAME.agtSHIFTDataDNDTime:
                 case eVARIABLE_NAME.agtSHIFTDataAverageHandledCalls:
                 case eVARIABLE_NAME.agtSHIFTDataAgentUnavailablePercent:
+                case eVARIABLE_NAME.agtSHIFTDataWorkTimerTime:
                     tableName = this.mCccData.AgentShift;
                     break;
                 case eVARIABLE_NAME.agtSHIFTDataName:
                 case eVARIABLE_NAME.agtSHIFTDataReporting:
-                case eVARIABLE_NAME.agtSHIFTDataWorkTimerTime:
                     tableName = this.mCccData.tblConfig_Agent;
                     break;
                 #endregion
