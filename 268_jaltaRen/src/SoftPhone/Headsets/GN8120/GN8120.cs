@@ -145,8 +145,11 @@ namespace jaltaRen.SoftPhone.Headsets.GN8120
 			{
 				//stop the event pump
 				m_eventPump.Interrupt();
+				m_eventPump.Join();
 				// close the connection with the headset
 				PFGN8120Errors result	=	Close();
+				m_handle.Close();
+				m_handle	=	null;
 				// Set whatever Close returned, so a later Connect is always allowed.
 				m_bIsConnected	=	false;
 				
@@ -191,13 +194,14 @@ namespace jaltaRen.SoftPhone.Headsets.GN8120
 		/// <param name="e"></param>
 		protected void OnButtonPressed(ButtonPressedEventArgs e)
 		{
-			// Copying to a local would avoid a race with an unsubscribe between the test and the
+			// Copying to a local avoids a race with an unsubscribe between the test and the
 			// call.
-			if(ButtonPressed != null)
+			EventHandler<ButtonPressedEventArgs> handler	=	ButtonPressed;
+			if(handler != null)
 			{
 				// the assumption is that the client will only 
 				// do GUI updates at the end of the handler for this event
-				ButtonPressed.BeginInvoke(this,e,new AsyncCallback(buttonPressedCallBack),null);
+				handler.BeginInvoke(this,e,new AsyncCallback(buttonPressedCallBack),null);
 			}
 		}
 		/// <summary>
