@@ -33,13 +33,13 @@ namespace jaltaRen.SoftPhone.Headsets.GN8120
       // attached twice.
       Dispose();
 
+      // m_state must be set before the LED helpers run, because they read the line states and the
+      // mute flag through it.
+      m_state = state;
       m_connector = new GN8120();
       m_connector.Connect();
       m_connector.ButtonPressed += new EventHandler<ButtonPressedEventArgs>(m_connector_ButtonPressed);
 
-      // m_state must be set before the LED helpers run, because they read the line states and the
-      // mute flag through it.
-      m_state = state;
       setGreenAndRedButtonLED();
       setWhiteButtonLED(m_state.SoftphoneConnector.IsMuted);
       m_state.DeviceState.LineStateChanged += new EventHandler<DeviceState.LineEventArgs>(DeviceState_LineStateChanged);
@@ -215,17 +215,12 @@ namespace jaltaRen.SoftPhone.Headsets.GN8120
         int redOn = 0;
         int redOff = 0;
 
-        // Any idle line breaks the loop with every value reset to zero, so both LEDs go dark no
-        // matter which lines came before it.
+        // An idle line is skipped and adds nothing to the LED values.
         foreach (LineState linestate in m_state.DeviceState.LineStates.Values)
         {
           if (linestate.State == StateOfLine.Idle)
           {
-            greenOn = 0;
-            greenOff = 0;
-            redOn = 0;
-            redOff = 0;
-            break;
+            continue;
           }
 
           switch (linestate.State)
