@@ -59,7 +59,11 @@ namespace SolnoVan.Configuration
 		public XmlNode SelectNode(string xpathexpr)
 		{
 		XmlNode node = LoadDocumentElement();
-		// Throws NullReferenceException when the load failed and null came back.
+		// Throws InvalidOperationException when the load failed and null came back.
+		if (node == null)
+		{
+			throw new InvalidOperationException("ClientUI.xml could not be loaded; see the log for the cause.");
+		}
 		XmlNode selectedNode = node.SelectSingleNode(xpathexpr);
 			return selectedNode;
 		}
