@@ -84,10 +84,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Configuration
             foreach (var row in dsCcc.tblConfig_Attributes_User_Employee.AsEnumerableAccessible())
             {
                 var attributeRow = (ApplicationData.tblConfig_Attributes_User_EmployeeRow)row;
-                var attributeRowPKey = attributeRow.Pkey;
-                // Skips an attribute row whose key is already present. Entries are added under the
-                // parent employee key, so two attribute rows for one employee would make Add
-                // throw.
+                var attributeRowPKey = attributeRow.tblConfig_EmployeeRow.Pkey;
+                // Skips an attribute row whose employee is already present. Entries are added under
+                // the parent employee key, so a second attribute row for one employee is ignored.
                 if (!mUserList.ContainsKey(attributeRowPKey))
                 {
                     var loginUserName = attributeRow.LoginUserName;
