@@ -522,7 +522,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
         {
             // x is the low 16 bits of LParam and y the high 16 bits, e.g. 0x00C80064 gives (100,
             // 200).
-            Point point = new Point((int) LParam & 0xFFFF, (int) LParam >> 16);
+            Point point = new Point(unchecked((short) ((int) LParam & 0xFFFF)), (int) LParam >> 16);
             return convertToHitLocation(point);
         }
 
