@@ -57,7 +57,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Graphics
                     // member has to be placed in one of the two groups before this method accepts
                     // it.
                     throw new ArgumentOutOfRangeException(
-                        $"nodeType  {nodeType} is not supported yet please implement");
+                        nameof(nodeType), $"nodeType  {nodeType} is not supported yet please implement");
             }
         }
 
