@@ -140,6 +140,11 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 
         private void MontiorController_Changed(object sender, System.EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new MethodInvoker(BindData));
+                return;
+            }
             BindData();
         }
         #region IClientForm Members
