@@ -23,12 +23,14 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 
         private ManagedLogWatcher()
         {
-            // The watcher covers the user's Documents folder with no filter. The log path is
+            // The watcher covers the user's Documents folder and its subfolders, filtered to the
+            // log file name. The log path is
             // <Documents>\ZENVAFENLogs\<process name>.log.
             StringBuilder buff = new StringBuilder();
             buff.Append(Environment.GetFolderPath(Environment.SpecialFolder.Personal));
-            m_watcher = new FileSystemWatcher(buff.ToString())
-            { EnableRaisingEvents = true };
+            m_watcher = new FileSystemWatcher(buff.ToString(),
+                System.Diagnostics.Process.GetCurrentProcess().ProcessName + ".log")
+            { IncludeSubdirectories = true, EnableRaisingEvents = true };
             buff.AppendFormat(@"\ZENVAFENLogs\{0}.log", System.Diagnostics.Process.GetCurrentProcess().ProcessName);
             m_logfilename = buff.ToString();
         }
