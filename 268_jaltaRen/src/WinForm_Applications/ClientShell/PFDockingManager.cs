@@ -348,11 +348,14 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 				for (int i=(controller as DockControllerBase).ChildControllers.Count-1; i>=0; i--)
 				{
 					List<WindowsFormView> lNewTasks = SaveDockedState(activeTasks, (controller as DockControllerBase).ChildControllers[i] as DockControllerBase, lPreviousTaskID, lPreviousRelativeDockStyle, saveToDatabase);
+					if (lNewTasks.Count == 0)
+						continue;
 
 					//Update the state by knowing what type of DockController this column is in the tabgroup
 					DockingState lNewState = GetDockingStateForView(lNewTasks[0]);
 					lNewState.AbsoluteDockStyle = (int)(controller as DockControllerBase).DICurrent.dStyle;
-					if (i == (controller as DockControllerBase).ChildControllers.Count-1)
+					// The first tab saved anchors the group, also when the last tab was skipped.
+					if (lSavedTasks.Count == 0)
 					{
 						//Need to set dock Id of TabGroup transer to last item stored
 						if (lNewState.DockParentTask == Guid.Empty)
