@@ -62,16 +62,19 @@ namespace jaltaRen.WinForm_Applications.ClientShell.RealTime
 		}
 
 		/// <summary>
-		/// The callback is set after the other constructor has already started connecting, so an
-		/// early successful start can miss it.
+		/// The callback is set before connecting starts, so an early successful start invokes it.
 		/// </summary>
-		protected HubProxyBase(string hubName, Action connectionCallback = null) : this(hubName, Authentication.Instance.ServerAddress)
+		protected HubProxyBase(string hubName, Action connectionCallback = null) : this(hubName, Authentication.Instance.ServerAddress, connectionCallback)
 		{
-			this.mConnectionCallback = connectionCallback;
 		}
 
-		protected HubProxyBase(string hubName, string serverAddress)
+		protected HubProxyBase(string hubName, string serverAddress) : this(hubName, serverAddress, null)
 		{
+		}
+
+		private HubProxyBase(string hubName, string serverAddress, Action connectionCallback)
+		{
+			this.mConnectionCallback = connectionCallback;
 			string lConnectionUrl = string.Format("{0}/renvovik/signalr/hubs", serverAddress);
 			this.mConnection = new HubConnection(lConnectionUrl);
 			this.mConnection.Headers.Add(new KeyValuePair<string, string>("Authorization", "Bearer " + Authentication.Instance.CurrentIdentity.AccessToken));
@@ -130,7 +133,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.RealTime
 			});
 			return this.mConnection.Start().ContinueWith(delegate(Task task)
 			{
-				this.mIsConnected = !task.IsFaulted;
+				this.mIsConnected = task.Status == TaskStatus.RanToCompletion;
 				if (this.mIsConnected)
 				{
 					Logger.Log(this, Level.Info, "Connected to SignalR hub [{0}]", new object[]
