@@ -182,9 +182,11 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                     // Save our current state
                     this.State.Save();
 
-                    // The close result is ignored here, so the task restarts even if the user
-                    // cancels the save prompt.
-                    this.CloseApp();
+                    // The task is not restarted when the user cancels the save prompt.
+                    if (this.CloseApp() == DialogResult.Cancel)
+                    {
+                        return;
+                    }
                     
                     this.ShellState.HasNotifiedFailedLoad = false;                    
                     WindowsFormView windowsFormView = lView as WindowsFormView;
@@ -233,9 +235,11 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 
                 if (!string.IsNullOrEmpty(dialog.FileName))
                 {
-                    // The close result is ignored, so the new profile is loaded even when the user
-                    // cancels the save prompt.
-                    this.CloseMainFormBeforeProfileChanged();
+                    // The new profile is not loaded when the user cancels the save prompt.
+                    if (this.CloseMainFormBeforeProfileChanged() == DialogResult.Cancel)
+                    {
+                        return;
+                    }
                     this.LoadProfileFromFile(dialog.FileName);
                     this.ShowMainFormAfterProfileChanged();
                 }
@@ -607,10 +611,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                                     (DockingState aDockingState) => aDockingState.IsDirty );
             }
 
-            // CanSaveCurrentProfile is tested here and again on the next line, so the OK/Cancel
-            // "can't save" branch below is reached only when this outer test passed and the inner
-            // one then returned false.
-            if (lProfileDirty && this.CanSaveCurrentProfile())
+            // CanSaveCurrentProfile picks between the save prompt and the OK/Cancel "can't save"
+            // warning below.
+            if (lProfileDirty)
             {
                 if (this.CanSaveCurrentProfile())
                 {
@@ -625,6 +628,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                     }
                     else if (lReturn == DialogResult.Cancel)
                     {//cancel
+                        m_processInnerDialogClosing = true;
                         return lReturn;
                     }
                 }
@@ -634,6 +638,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                         aAllowCancel ? MessageBoxButtons.OKCancel : MessageBoxButtons.OK, MessageBoxIcon.Information);
                     if (lReturn == DialogResult.Cancel)
                     {
+                        m_processInnerDialogClosing = true;
                         return lReturn;
                     }
                 }
@@ -710,8 +715,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell
             // suspended, and only when the user did not cancel.
             this.SuspendTask();
 
-            // The flag is restored only on the full close path. A Cancel return above leaves it
-            // false until a later close completes.
+            // The flag is restored here on the full close path, and before each Cancel return
+            // above.
             m_processInnerDialogClosing = true;
             return DialogResult.Yes;
         }
