@@ -413,6 +413,10 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                             // sub-items have already been moved into the ribbon button above.
                             cm.Items.Remove(cm.Items[0]);
                         }
+                        else
+                        {
+                            cm.Items.Remove(cm.Items[0]);
+                        }
                     }
                 }
             }
@@ -507,10 +511,13 @@ namespace jaltaRen.WinForm_Applications.ClientShell
             // Cell-level handlers stay with the old cell, so they are re-attached to the new
             // current cell. Removing first keeps a cell that becomes current again from getting a
             // second handler.
-            employeeGrid.CurrentCell.DragDrop -= employeeGrid_DragDrop;
-            employeeGrid.CurrentCell.DragDrop += employeeGrid_DragDrop;
-            employeeGrid.CurrentCell.ValueChanged -= employeeGrid_CurrentCellValueChanged;
-            employeeGrid.CurrentCell.ValueChanged += employeeGrid_CurrentCellValueChanged;
+            if (employeeGrid.CurrentCell != null)
+            {
+                employeeGrid.CurrentCell.DragDrop -= employeeGrid_DragDrop;
+                employeeGrid.CurrentCell.DragDrop += employeeGrid_DragDrop;
+                employeeGrid.CurrentCell.ValueChanged -= employeeGrid_CurrentCellValueChanged;
+                employeeGrid.CurrentCell.ValueChanged += employeeGrid_CurrentCellValueChanged;
+            }
             SetupEmployee(employeeGrid, monitor);
         }
     }
