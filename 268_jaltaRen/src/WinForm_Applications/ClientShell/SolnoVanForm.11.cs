@@ -19,10 +19,11 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 		{
 			try
 			{
-				// An empty selection returns and leaves the current ribbon as it is. The queue
-				// group version removes the context ribbon in the same case.
+				// An empty selection removes the context ribbon and returns, as the queue group
+				// version does.
 				if (grid.CurrentRow == null)
 				{
+					RemoveContextRibbon();
 					return;
 				}
 				// A missing "IsInAuditorMode" entry counts as not auditing. In auditor mode both
@@ -146,8 +147,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 			{
 				GridControl grid = (monitor.Controls[0] as GridControl);
 				// Unsubscribing first makes repeated initialisation of the same monitor leave
-				// exactly one subscription. Activated shares the handler, but its sender is the
-				// monitor rather than a grid, so that path fails the GridControl test below.
+				// exactly one subscription. Activated shares the handler; its sender is the
+				// monitor, whose grid is then used, as in the queue version.
 				grid.CurrentRowChanged -= queueGroupNowGrid_CurrentRowChanged;
 				grid.CurrentRowChanged += queueGroupNowGrid_CurrentRowChanged;
 				monitor.Activated -= queueGroupNowGrid_CurrentRowChanged;
@@ -158,13 +159,13 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 
 		private void queueGroupNowGrid_CurrentRowChanged(object sender, EventArgs e)
 		{
-			GridControl grid = sender as GridControl;
+			GridControl grid = (sender as GridControl) ?? ((sender is Monitor_QueueGroupNow) ? ((Control)sender).Controls[0] as GridControl : null);
 			if (grid != null && grid.Parent is Monitor_QueueGroupNow)
 			{
 				Monitor_QueueGroupNow monitor = (Monitor_QueueGroupNow)grid.Parent;
 				// Row changes in a monitor that is not the active control leave the ribbon alone,
 				// so a background grid cannot replace the active monitor's buttons.
-				if (GetActiveControl() is Monitor_QueueGroupNow)
+				if (GetActiveControl() == monitor)
 				{
 					SetupMonitorQueueGroupNow(grid, monitor);
 				}
