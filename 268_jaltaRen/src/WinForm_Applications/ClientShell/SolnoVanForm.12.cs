@@ -337,12 +337,15 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                 HideBackstage();
                 try
                 {
-                    // Any exception from SaveState is swallowed, and the finally block still
-                    // restores the cursor.
+                    // Any exception from SaveState is logged and reported to the user, and the
+                    // finally block still restores the cursor.
                     ShellController.SaveState();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    Logger.Log(this, ex);
+                    MessageBox.Show(Strings.SaveAbortedErrorMessage, Strings.ProfileSaveTitle,
+                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
