@@ -64,7 +64,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
             ribbonControlAdv1.MenuButtonText = Properties.Resources.ribbonControlAdv1MenuButtonText;
             ribbonControlAdv1.SystemText.QuickAccessCustomizeCaptionText = Properties.Resources.ClientShellFormQuickAccessMenuCaption;
             ribbonControlAdv1.SystemText.QuickAccessPlaceBelowText = Properties.Resources.ClientShellFormQuickAccessPlaceBelowText;
-            ribbonControlAdv1.SystemText.QuickAccessPlaceAboveText = Properties.Resources.ClientShellFormQuickAccessPlaceBelowText;
+            ribbonControlAdv1.SystemText.QuickAccessPlaceAboveText = Properties.Resources.ClientShellFormQuickAccessPlaceAboveText;
             ribbonControlAdv1.SystemText.QuickAccessMinimizeRibbon = Properties.Resources.ClientShellFormQuickAccessMinimizeRibbon;
             ribbonControlAdv1.MinimizeToolTip = Properties.Resources.ClientShellFormQuickAccessMinimizeRibbon;
             ribbonControlAdv1.MaximizeToolTip = Properties.Resources.ClientShellFormQuickAccessMaximizeRibbon;

@@ -603,6 +603,15 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Show Quick Access Toolbar above the Ribbon.
+        /// </summary>
+        internal static string ClientShellFormQuickAccessPlaceAboveText {
+            get {
+                return ResourceManager.GetString("ClientShellFormQuickAccessPlaceAboveText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Show Quick Access Toolbar below the Ribbon.
         /// </summary>
         internal static string ClientShellFormQuickAccessPlaceBelowText {
