@@ -419,7 +419,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 			{
 				if (!this.ShellController.IsValidTask(lTaskInfo))
 				{
-					mFailedTasks.Add(lTaskInfo);
+					mFailedTasks.Add(lTaskInfo.TaskId);
 					Logger.Log(Level.Info, "Task is invalid. Skipping - " + lTaskInfo.NavGraph);
 					continue;
 				}
