@@ -518,6 +518,14 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                 this.auditorModeToolStripButton.Checked = false;
                 this.auditorModeToolStripButton.ToolTipText = Strings.ClickToEnable;
                 this.auditorModeToolStripButton.Image = Properties.Resources.AditorStop;
+
+                // The tabs hidden when auditor mode started are rebuilt for the active monitor,
+                // with its device rights, as on its activation.
+                Form lActiveForm = GetActiveControl() as Form;
+                if (lActiveForm != null && !lActiveForm.IsDisposed)
+                {
+                    UpdateRibbon(lActiveForm);
+                }
             }
         }
 
