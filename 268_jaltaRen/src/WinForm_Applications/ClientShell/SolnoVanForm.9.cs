@@ -170,13 +170,12 @@ namespace jaltaRen.WinForm_Applications.ClientShell
             private void agentGrid_CurrentRowChanged( object sender, EventArgs e )
             {
                 var lGrid = (GridControl)sender;
-                // lMonitor is null when the grid's parent is not a Monitor_AgentShift; SetupAgent
-                // then throws on monitor access and the catch logs it and removes the context
-                // ribbon.
+                // lMonitor is null when the grid's parent is not a Monitor_AgentShift; such a grid
+                // never drives the ribbon.
                 var lMonitor = lGrid.Parent as Monitor_AgentShift;
                 // Only the active monitor may drive the ribbon, so a row change in a monitor that
                 // is not in front leaves the current ribbon untouched.
-                if( GetActiveControl() is Monitor_AgentShift )
+                if( lMonitor != null && GetActiveControl() == lMonitor )
                 {
                     SetupAgent( lGrid, lMonitor );
                 }
@@ -242,10 +241,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                                 agentAgentToolStripEx.Text = string.Format( Strings.AgentControl, agentRow[ "Reporting" ] );
                                 BuildAgentCommands( monitor, monitor.GetAgentPathQueueAssociation(), agentRow, ext, monitor.MonitorController.MonitorState.DeviceData );
                                 BuildConversationCommands( agentRow, true );
-                                // The softphone command receives cell.Extension as it stands,
-                                // while the other builders receive ext, which may hold the
-                                // looked-up fallback.
-                                BuildSoftPhoneCommands( monitor, DeviceTypes.Agent, cell.Pkey, cell.Extension, cell.EventState );
+                                // The softphone command, like the other builders, receives ext,
+                                // which may hold the looked-up fallback.
+                                BuildSoftPhoneCommands( monitor, DeviceTypes.Agent, cell.Pkey, ext, cell.EventState );
                                 if( monitor is ACardMonitorBase )
                                 {
                                     BuildCallRecordingCommands( (ACardMonitorBase)monitor, DeviceTypes.Agent, pkey, ext, cell.EventState );
@@ -385,6 +383,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell
                 // The drop-down is cleared first because both node-type branches and the
                 // by-extension item below append to it.
                 mAgentVoiceAgentLogInDropDownToolStripButton.DropDownItems.Clear();
+                mAgentVoiceAgentLogInDropDownToolStripButton.Enabled = true;
                 if ( lNodeType == (int)NodeTypes.AgentPbx )
                 {
                     mAgentVoiceAgentLogInDropDownToolStripButton.Enabled = true;
