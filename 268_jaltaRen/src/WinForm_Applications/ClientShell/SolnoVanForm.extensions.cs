@@ -41,10 +41,13 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
                 // Every handler is removed before it is added so that calling this again for the
                 // same monitor leaves exactly one subscription. Without the removal, each rebuild
                 // would add another copy and the ribbon would be rebuilt several times per event.
-                grid.CurrentCell.DragDrop -= new DragEventHandler(this.extensionGrid_DragDrop);
-                grid.CurrentCell.DragDrop += new DragEventHandler(this.extensionGrid_DragDrop);
-                grid.CurrentCell.ValueChanged -= new EventHandler(this.extensionGrid_CurrentCellValueChanged);
-                grid.CurrentCell.ValueChanged += new EventHandler(this.extensionGrid_CurrentCellValueChanged);
+                if (grid.CurrentCell != null)
+                {
+                    grid.CurrentCell.DragDrop -= new DragEventHandler(this.extensionGrid_DragDrop);
+                    grid.CurrentCell.DragDrop += new DragEventHandler(this.extensionGrid_DragDrop);
+                    grid.CurrentCell.ValueChanged -= new EventHandler(this.extensionGrid_CurrentCellValueChanged);
+                    grid.CurrentCell.ValueChanged += new EventHandler(this.extensionGrid_CurrentCellValueChanged);
+                }
                 grid.MouseClick -= new MouseEventHandler(this.ExtensionMonitorClick);
                 grid.MouseClick += new MouseEventHandler(this.ExtensionMonitorClick);
                 // Activation is routed to the same handler as a cell change so that switching back
@@ -147,7 +150,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
 
         private void extensionGrid_CurrentCellChanged(object sender, System.EventArgs e)
         {
-            Xceed.Grid.GridControl grid = sender as Xceed.Grid.GridControl;
+            Xceed.Grid.GridControl grid = (sender as Xceed.Grid.GridControl) ?? ((sender is MonitorBase) ? ((MonitorBase)sender).Controls[0] as Xceed.Grid.GridControl : null);
 
             if (grid != null)
             {
@@ -155,7 +158,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
 
                 // CurrentCell may be a different object after a cell change, so its drag-drop and
                 // value handlers are attached again here. Remove-then-add keeps them single.
-                if (grid is CustomXceedGrid)
+                if (grid is CustomXceedGrid && grid.CurrentCell != null)
                 {
                     grid.CurrentCell.DragDrop -= new DragEventHandler(this.extensionGrid_DragDrop);
                     grid.CurrentCell.DragDrop += new DragEventHandler(this.extensionGrid_DragDrop);
@@ -533,7 +536,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
 
         private void queueNowGrid_CurrentRowChanged(object sender, System.EventArgs e)
         {
-            Xceed.Grid.GridControl grid = sender as Xceed.Grid.GridControl;
+            Xceed.Grid.GridControl grid = (sender as Xceed.Grid.GridControl) ?? ((sender is jaltaRen.WinForms.Monitors.Monitor_QueueNow) ? ((Control)sender).Controls[0] as Xceed.Grid.GridControl : null);
 
             if (grid != null && grid.Parent is jaltaRen.WinForms.Monitors.Monitor_QueueNow)
             {
@@ -541,7 +544,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell {
 
                 // Row changes in a queue monitor that is not active are ignored, so a background
                 // update cannot replace the ribbon of the monitor in front.
-                if (GetActiveControl() is jaltaRen.WinForms.Monitors.Monitor_QueueNow)
+                if (GetActiveControl() == monitor)
                 {
                     this.SetupMonitorQueueNow(grid, monitor);
                 }
