@@ -140,9 +140,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 		{
 			foreach (var chatUser in mUserList)
 			{
-				// Only the stored name is lower-cased. aUserName must already be lower case for a
-				// match, and the last matching entry wins.
-				if ( chatUser.Value.mUsername.ToLower().Equals( aUserName ) )
+				// Both names are lower-cased before comparing, and the last matching entry wins.
+				if ( chatUser.Value.mUsername.ToLower().Equals( aUserName.ToLower() ) )
 				{
 					aChatUser.FirstName = chatUser.Value.mFirstname;
 					aChatUser.LastName = chatUser.Value.mLastname;
@@ -628,10 +627,10 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 				{
 					ChatContact tblUser = chatUser.Value;
 					// When two records share a user name, the first one keeps the employee ID.
-					// Keys are stored as given, not lower-cased.
-					if ((tblUser != null) && (!(m_hEmployeeIDLookup.ContainsKey(tblUser.mUsername))))
+					// Keys are stored lower-cased.
+					if ((tblUser != null) && (!(m_hEmployeeIDLookup.ContainsKey(tblUser.mUsername.ToLower()))))
 					{
-						m_hEmployeeIDLookup.Add(tblUser.mUsername, tblUser.mPKey);
+						m_hEmployeeIDLookup.Add(tblUser.mUsername.ToLower(), tblUser.mPKey);
 					}
 				}
 			}
@@ -676,6 +675,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 
 		public void Close()
 		{
+			checkIdleTimer.Stop();
 			try
 			{
 				UnHookEvents();
@@ -687,10 +687,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 		{
 			try
 			{
+				lock (syncObject)
 				lock (m_dataAccessorSync)
 				{
-					m_allContacts.Clear();
-
 					var request = new GetRegisteredServicesRequest
 					              	{
 					              		Filter = new ServiceFilter
@@ -705,6 +704,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 					if (response.HasErrors)
 						throw new Exception(response.Error.ToString());
 
+					// Cleared only once the call has succeeded, so a failed call keeps the list.
+					m_allContacts.Clear();
 					foreach (EndPoint endPoint in response.Services)
 					{
 						// The owner is excluded by both identifier and name, so the user's other
@@ -723,8 +724,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 				// blocking the data lock.
 				OnContactListChanged(new ChatContactListChangedEventArgs(AllContacts));
 			}
-			catch (Exception)
+			catch (Exception exception)
 			{
+				Logger.Log( Level.ERROR, "ChatClient::LoadContactList {0} {1}", exception.Message, exception.StackTrace );
 			}
 		}
 
@@ -1021,6 +1023,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 		void IDisposable.Dispose()
 		{
 			Close();
+			checkIdleTimer.Dispose();
 		}
 		
 		#endregion
@@ -1147,7 +1150,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 			{
 				// Only an owner who is Available is moved to Idle. Busy or any other chosen status
 				// is left alone. The status is saved first so that the next input restores it.
-				if (!m_isIdle && m_ownerStatusBeforeGoingIdle == ChatUserStatus.Available)
+				if (!m_isIdle && Owner.Status == ChatUserStatus.Available)
 				{
 					m_ownerStatusBeforeGoingIdle = Owner.Status;
 					this.ChangeOwnerUserStatus(ChatUserStatus.Idle);
