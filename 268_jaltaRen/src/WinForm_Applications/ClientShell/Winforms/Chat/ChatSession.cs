@@ -312,7 +312,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Chat
 			List<ChatUser> list = new List<ChatUser>();
 			foreach (ChatUser mParticipant in listOfChatUsers)
 			{
-				bool flag = false;
+				bool flag = mParticipant.Identifier.ToString().ToLower() == WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EndPoint.Identifier.ToString().ToLower();
 				foreach (ChatUser existingParticipant in this.m_participants)
 				{
 					flag = (existingParticipant.Identifier.ToString().ToLower() == mParticipant.Identifier.ToString().ToLower() || mParticipant.Identifier.ToString().ToLower() == WinForm_Applications.ClientShell.Configuration.App.GetIdentity().EndPoint.Identifier.ToString().ToLower());
