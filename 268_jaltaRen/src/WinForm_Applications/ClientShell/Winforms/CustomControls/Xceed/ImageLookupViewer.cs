@@ -216,12 +216,16 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xcee
 
         /// <summary>
         /// Both results are Images, which Comparer.Default can only order when they are null; two
-        /// non-null images make it throw.
+        /// non-null images are ordered by hash code so equal images group together.
         /// </summary>
         public int Compare(object x, object y)
         {
             var lx = this.GetLookupValue(x);
             var ly = this.GetLookupValue(y);
+            if (lx != null && ly != null)
+            {
+                return lx.GetHashCode().CompareTo(ly.GetHashCode());
+            }
             return Comparer.Default.Compare(lx, ly);
         }
 
