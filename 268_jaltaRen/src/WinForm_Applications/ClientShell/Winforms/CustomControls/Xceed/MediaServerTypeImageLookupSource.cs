@@ -35,9 +35,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xcee
             }
             catch
             {
-                // The log message reads the Pkey and MediaServerType cells again, so if either is
-                // missing this line throws too.
-                Logger.Log(Level.Error, $"Could not find state image for cell Pkey: {cell.ParentRow.Cells["Pkey"].Value}, state:{cell.Value}, Media type: {cell.ParentRow.Cells["MediaServerType"].Value} ");
+                // The log message reads the Pkey and MediaServerType cells again, and either
+                // may be missing.
+                Logger.Log(Level.Error, $"Could not find state image for cell Pkey: {cell.ParentRow.Cells["Pkey"]?.Value}, state:{cell.Value}, Media type: {cell.ParentRow.Cells["MediaServerType"]?.Value} ");
                 return ImageStateProvider.GetStateImage(eAGENT_STATES.NONE);
             }
 
