@@ -408,14 +408,16 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
 
         /// <summary>
         /// Enter (13) and Escape (27) are routed to the buttons. KeyPreview lets the form see these
-        /// keys first, and the list's own handler covers the keys it receives. Both paths may fire
-        /// for a single key press.
+        /// keys first, and the list's own handler covers the keys it receives. The key is marked
+        /// handled, so only one path fires for a single key press.
         /// </summary>
         private void OnKeyPressHandler( object sender, KeyPressEventArgs e ) {
             if( e.KeyChar == 13 ) {
+                e.Handled = true;
                 mOkayButton.PerformClick();
             }
             else if( e.KeyChar == 27 ) {
+                e.Handled = true;
                 mCancelButton.PerformClick();
             }
         }
@@ -489,6 +491,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
             var shownGroups = agentMembers.Select( aRow => aRow.FKAgentGroup );
             var agentGroups = new jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentGroupCollection().WhereIn( jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentGroup.Properties.ID, shownGroups ).Load();
 
+            ( (BackgroundWorker)aSender ).ReportProgress( 0, (MethodInvoker)delegate
+            {
             SetSource( cAgentGroups, agentGroups );
             SetSource( cQueueMembers, CreateQueueMemberCollectionFrom( shownGroups ) );
 
@@ -499,6 +503,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
             // Checking has to happen after mInitialJoinedDevices is filled, because the same list
             // is passed in as the set to check.
             mGroupingPagedList.CheckEntities( mInitialJoinedDevices );
+            } );
             // Groups whose member row has Presence equal to 1 are the ones the Reset tool strip
             // item re-checks. Rows with any other value are left unchecked on reset.
             mPresentByDefaultDevices.AddRange( agentMembers.Where( aMemberRow => aMemberRow.Presence == 1 ).Select( aMemberRow => aMemberRow.FKAgentGroup ) );
@@ -529,11 +534,14 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
 
             var queues = new jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueCollection().WhereIn( jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase.Properties.ID, shownQueues ).Load();
             var extensionCollection = new jaltaRen.Configuration.BusinessObjects.ExtensionCollection().WhereIn( jaltaRen.Configuration.BusinessObjects.Extension.Properties.ID, extensionIDs.Select( ( jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueMember mem ) => mem.ID ) ).Load();
+            ( (BackgroundWorker)aSender ).ReportProgress( 0, (MethodInvoker)delegate
+            {
             SetSource( cExtension, extensionCollection );
             SetSource( cQueueMembers, extensionIDs );
             
             mInitialJoinedDevices.AddRange( workerData.InitiallyJoinedIds );
             mGroupingPagedList.CheckEntities( mInitialJoinedDevices );
+            } );
 
             aArgs.Result = queues;
         }
@@ -565,7 +573,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
                     ( lPrincipal.CheckPresenceControlOfAgent( aRow.FKAgent ) ) );
 
             var agents = new jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentCollection().WhereIn( jaltaRen.Configuration.BusinessObjects.MediaEntities.Agent.Properties.ID, agentGroupMembers.Select( aRow => aRow.FKAgent ) ).Load();
-            SetSource( cAgents, agents );
+            ( (BackgroundWorker)aSender ).ReportProgress( 0, (MethodInvoker)( () => SetSource( cAgents, agents ) ) );
 
             var memberCollection = new jaltaRen.Configuration.BusinessObjects.MediaEntities.AgentGroupMemberCollection();
             // Member rows without a parent agent group row are skipped, because name, reporting
@@ -577,11 +585,14 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
                 member.Reporting = aRow.tblConfig_AgentGroupRow.Reporting;
                 return member;
             } ) );
+            ( (BackgroundWorker)aSender ).ReportProgress( 0, (MethodInvoker)delegate
+            {
             SetSource( cAgentGroupMembers, memberCollection );
             SetSource( cQueueMembers, CreateQueueMemberCollectionFrom( agentGroupIds ) );
 
             mInitialJoinedDevices.AddRange( workerData.InitiallyJoinedIds );
             mGroupingPagedList.CheckEntities( mInitialJoinedDevices );
+            } );
 
             aArgs.Result = agents;
         }
@@ -589,11 +600,21 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
         /// <summary>
         /// This runs back on the UI thread once a worker finishes. It casts the worker's Result to
         /// an entity collection to become the grid data source. If DoWork threw an exception,
-        /// reading Result rethrows it.
+        /// the error is shown and Result is not read.
         /// </summary>
         private void OnDeviceLoadComplete( object aSender, RunWorkerCompletedEventArgs aArgs )
         {
+            if( aArgs.Error != null )
+            {
+                MessageBox.Show( this, aArgs.Error.Message, Text );
+                return;
+            }
             mGroupingPagedList.DataSource = (jaltaRen.Configuration.BusinessObjects.IEntityCollection)aArgs.Result;
+        }
+
+        private void OnLoadWorkerProgressChanged( object aSender, ProgressChangedEventArgs aArgs )
+        {
+            ( (MethodInvoker)aArgs.UserState )();
         }
 
         protected override void Dispose( bool disposing )
@@ -643,16 +664,22 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
             // 
             // mAgentLoadWorker
             // 
+            mAgentLoadWorker.WorkerReportsProgress = true;
+            mAgentLoadWorker.ProgressChanged += OnLoadWorkerProgressChanged;
             mAgentLoadWorker.DoWork += OnAgentLoadWorkerDoWork;
             mAgentLoadWorker.RunWorkerCompleted += OnDeviceLoadComplete;
             // 
             // mQueueLoadWorker
             // 
+            mQueueLoadWorker.WorkerReportsProgress = true;
+            mQueueLoadWorker.ProgressChanged += OnLoadWorkerProgressChanged;
             mQueueLoadWorker.DoWork += OnQueueLoadWorkerDoWork;
             mQueueLoadWorker.RunWorkerCompleted += OnDeviceLoadComplete;
             // 
             // mLoadExtensionRingGroupMembersBackgroundWork
             // 
+            mLoadExtensionRingGroupMembersBackgroundWork.WorkerReportsProgress = true;
+            mLoadExtensionRingGroupMembersBackgroundWork.ProgressChanged += OnLoadWorkerProgressChanged;
             mLoadExtensionRingGroupMembersBackgroundWork.DoWork += OnLoadExtensionRingGroupMembersBackgroundWorkDoWork;
             mLoadExtensionRingGroupMembersBackgroundWork.RunWorkerCompleted += OnDeviceLoadComplete;
             // 
