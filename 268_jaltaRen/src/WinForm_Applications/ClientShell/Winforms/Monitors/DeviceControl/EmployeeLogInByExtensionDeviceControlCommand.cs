@@ -49,6 +49,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
             // A cancelled or closed dialog ends the command without a login attempt.
             if (form.ShowDialog() != DialogResult.OK)
             {
+                form.Dispose();
                 return;
             }
 
@@ -60,6 +61,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
             // This runs only after OK; on cancel the handler has already been removed at load
             // time.
             form.Load -= Form_Load;     
+            form.Dispose();
         }
 
         /// <summary>
