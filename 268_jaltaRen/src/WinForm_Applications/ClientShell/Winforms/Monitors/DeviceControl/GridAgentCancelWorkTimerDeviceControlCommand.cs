@@ -65,9 +65,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.DeviceCont
         /// </summary>
         public override void Execute()
         {
-            // Returns when the user declines. When confirmAction is false the command still
-            // returns, after the confirmation has already been shown.
-            if (!DeviceUtil.ConfirmMonitorWideAction() || !mConfirmAction)
+            // Returns when the user declines. When confirmAction is false no confirmation is
+            // shown.
+            if (mConfirmAction && !DeviceUtil.ConfirmMonitorWideAction())
                 return;
 
             // Makes sure the missing-code warning is shown only once, however many agents are
