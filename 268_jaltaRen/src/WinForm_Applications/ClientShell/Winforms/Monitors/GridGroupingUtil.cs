@@ -71,16 +71,17 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
             {
                 gridsGrouping.Add(GetGroupByColumnNames(grid.GroupTemplates));
 
-                // Only the first data row's first detail grid is read, so it stands for every
-                // detail template; without data rows no detail grouping is saved.
-                if (grid.DataRows.Count > 0 && grid.DataRows[0].DetailGrids.Count > 0)
+                // One entry is saved per detail template, read from the first data row's matching
+                // detail grid when it exists, otherwise from the template itself.
+                for (var i = 0; i < grid.DetailGridTemplates.Count; i++)
                 {
-                    var groupTemplates = grid.DataRows[0].DetailGrids[0].GroupTemplates;
+                    var groupTemplates = grid.DataRows.Count > 0 && grid.DataRows[0].DetailGrids.Count > i
+                        ? grid.DataRows[0].DetailGrids[i].GroupTemplates
+                        : grid.DetailGridTemplates[i].GroupTemplates;
 
-                    if (groupTemplates != null)
-                    {
-                        gridsGrouping.Add(GetGroupByColumnNames(groupTemplates));
-                    }
+                    gridsGrouping.Add(groupTemplates != null
+                        ? GetGroupByColumnNames(groupTemplates)
+                        : new List<string>());
                 }
             }
 
