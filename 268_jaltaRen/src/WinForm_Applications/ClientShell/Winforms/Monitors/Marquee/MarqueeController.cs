@@ -133,9 +133,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Marquee
 
             // All removals run before any additions. The queue group state and total kinds share
             // one MonitorManager monitor (AddQueueGroupNowMonitor / RemoveQueueGroupNowMonitor).
-            // If a group is dropped from one kind but still used by the other, the remove pass
-            // stops the shared monitor and the add pass that follows starts it again. Reversing
-            // the order would leave it stopped.
+            // The monitor counts its subscriptions, so a group dropped from one kind but still
+            // used by the other stays monitored until both have removed it.
             removeOldDevices(this.MarqueeState.m_agtStateMonitors, agtStateMonitors, this.RemoveAgentStateMonitor);
             removeOldDevices(this.MarqueeState.m_agtShiftMonitors, agtShiftMonitors, this.RemoveAgentShiftMonitor);
             removeOldDevices(this.MarqueeState.m_employeeMonitors, employeeMonitors, this.RemoveEmployeeMonitor);
@@ -181,10 +180,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Marquee
             else
             {
                 // An empty newList means no message uses this kind any more, so everything goes.
-                // Each removeMethod call is expected to take the head entry out of existingList,
-                // and that is what ends this loop.
-                while(existingList.Count>0)
-                    removeMethod((Guid)existingList[0]);
+                // A snapshot is walked, so a key that removeMethod leaves in place cannot stall the loop.
+                foreach (Guid key in (Guid[])existingList.ToArray(typeof(Guid)))
+                    removeMethod(key);
             }
             
         }
@@ -598,13 +596,13 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Marquee
         }
 
         /// <summary>
-        /// Removal is gated on the EmployeeState row, not on the configuration row that gated the
-        /// add.
+        /// Removal proceeds when either the EmployeeState row or the configuration row that gated
+        /// the add is found.
         /// </summary>
         private void RemoveEmployeeMonitor(Guid pKey)
         {
             EmployeeStateRow empStateRow = MarqueeState.CccData.EmployeeState.FindByPkey(pKey);
-            if (empStateRow != null)
+            if (empStateRow != null || MarqueeState.CccData.tblConfig_Employee.FindByPkey(pKey) != null)
             {
                 jaltaRen.WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveEmployeeMonitor(pKey);
                 int pos;
@@ -615,13 +613,13 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Marquee
         }
 
         /// <summary>
-        /// Removal is gated on the ExtensionState row, not on the configuration row that gated the
-        /// add.
+        /// Removal proceeds when either the ExtensionState row or the configuration row that gated
+        /// the add is found.
         /// </summary>
         private void RemoveExtensionMonitor(Guid pKey)
         {
             ExtensionStateRow extStateRow = MarqueeState.CccData.ExtensionState.FindByPkey(pKey);
-            if (extStateRow != null)
+            if (extStateRow != null || MarqueeState.CccData.tblConfig_Extension.FindByPkey(pKey) != null)
             {
                 jaltaRen.WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveExtensionMonitor(pKey);
                 int pos;
@@ -634,12 +632,12 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Marquee
         /// <summary>
         /// The QueueNow row found here is the same object that was filed in m_nodeDeviceList, so
         /// List.Remove can match it by reference. The node is found again through the configuration
-        /// row. Nothing happens unless a QueueNow row exists for the key.
+        /// row. Nothing happens unless a QueueNow row or the configuration row exists for the key.
         /// </summary>
         private void RemoveQueueStateMonitor(Guid pKey)
         {
             QueueNowRow queueRow = MarqueeState.CccData.QueueNow.FindByPkey(pKey);
-            if (queueRow != null)
+            if (queueRow != null || MarqueeState.CccData.tblConfig_Queue.FindByPkey(pKey) != null)
             {
                 jaltaRen.WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveQueueNowMonitor(pKey);
                 int pos;
@@ -658,13 +656,13 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Marquee
             }
         }
         /// <summary>
-        /// Gated on the live QueueGroupNow row. This stops the monitor shared with the group totals
-        /// list.
+        /// Gated on the live QueueGroupNow row or the configuration row that gated the add. This
+        /// releases one subscription of the monitor shared with the group totals list.
         /// </summary>
         private void RemoveQueueGroupStateMonitor(Guid pKey)
         {
             QueueGroupNowRow qGroupRow = MarqueeState.CccData.QueueGroupNow.FindByPkey(pKey);
-            if (qGroupRow != null)
+            if (qGroupRow != null || MarqueeState.CccData.tblConfig_QueueGroup.FindByPkey(pKey) != null)
             {
                 jaltaRen.WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveQueueGroupNowMonitor(pKey);
                 int pos;
@@ -677,7 +675,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Marquee
         private void RemoveQueueGroupTotalMonitor(Guid pKey)
         {
             QueueGroupNowRow qGroupRow = MarqueeState.CccData.QueueGroupNow.FindByPkey(pKey);
-            if (qGroupRow != null)
+            if (qGroupRow != null || MarqueeState.CccData.tblConfig_QueueGroup.FindByPkey(pKey) != null)
             {
                 jaltaRen.WinForm_Applications.ClientShell.Configuration.App.MonitorManager.RemoveQueueGroupNowMonitor(pKey);
                 int pos;
