@@ -238,8 +238,23 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorPro
 			{
 				var newCL = dlg.ConstantLine;
                 // The name comes from the count. For example, with three lines it is "Line 4".
-                // After a delete, a new name can repeat an existing one.
-                newCL.Name = "Line " + (this.m_constantLines.Count + 1).ToString();
+                // If that name is taken, the number goes up until the name is free.
+                var lineNumber = this.m_constantLines.Count + 1;
+                var nameTaken = true;
+                while (nameTaken)
+                {
+                    nameTaken = false;
+                    foreach (var line in m_constantLines)
+                    {
+                        if (line.Name == "Line " + lineNumber.ToString())
+                        {
+                            nameTaken = true;
+                            lineNumber++;
+                            break;
+                        }
+                    }
+                }
+                newCL.Name = "Line " + lineNumber.ToString();
 				m_constantLines.Add(dlg.ConstantLine);
 
 				this.updateGrid();
