@@ -47,8 +47,26 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorPro
 
         public void Cancel()
         {
+            bool wasLoaded = mIsLoaded;
+            mIsLoaded = false;
+            Type savedType = ChartMonitorState.StatSelectionType ?? typeof(int);
+            if (savedType == typeof(TimeSpan))
+            {
+                rdoTime.Checked = true;
+            }
+            else if (savedType == typeof(double))
+            {
+                rdoPercent.Checked = true;
+            }
+            else
+            {
+                rdoInt.Checked = true;
+            }
+            mSelectedDataType = savedType;
             ChartMonitorState.SeriesData.RejectChanges();
+            ResetVisibility();
             IsDirty = false;
+            mIsLoaded = wasLoaded;
         }
 
         public void Save()
@@ -75,6 +93,11 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorPro
         /// </summary>
         protected override void Dispose(bool aDisposing)
         {
+            if (aDisposing && mIsLoaded)
+            {
+                ChartMonitorState.SeriesData.tblSourceElements.RowChanged -=
+                    tblSourceElements_RowChanged;
+            }
             if (aDisposing && components != null)
             {
                 components.Dispose();
