@@ -78,10 +78,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorPro
                 }
 
                 // numHrs allows 1 to 24 and numInterval 1 to 96. A stored value outside those
-                // ranges throws here, is logged, and leaves isLoaded false, so later edits never
-                // mark the page dirty.
-                numHrs.Value = ByPeriodMonitorState.HoursToChart;
-                numInterval.Value = ByPeriodMonitorState.IntervalsToChart;
+                // ranges is shown as the nearest allowed value.
+                numHrs.Value = System.Math.Min( numHrs.Maximum, System.Math.Max( numHrs.Minimum, ByPeriodMonitorState.HoursToChart ) );
+                numInterval.Value = System.Math.Min( numInterval.Maximum, System.Math.Max( numInterval.Minimum, ByPeriodMonitorState.IntervalsToChart ) );
                 timeEditStartTime.Time = ByPeriodMonitorState.FixedStartTime;
 
                 // WireUp Events
