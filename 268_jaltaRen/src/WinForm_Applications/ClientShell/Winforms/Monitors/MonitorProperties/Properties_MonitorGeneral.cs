@@ -10,6 +10,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorPro
 {
 	public partial class Properties_MonitorGeneral : UserControl, IMonitorPersistedControl 
 	{
+		private bool loading;
+
 		public Properties_MonitorGeneral()
 		{
 			InitializeComponent();
@@ -18,6 +20,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorPro
 
 		private void txtTitle_TextChanged(object sender, EventArgs e)
 		{
+			if (loading)
+				return;
 			if (this.ControlIsDirty != null)
 			{
 				this.ControlIsDirty(this, null);
@@ -27,6 +31,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorPro
 
 		private void numericUpDownColumnHeight_ValueChanged(object sender, EventArgs e)
 		{
+			if (loading)
+				return;
 			if( this.ControlIsDirty != null)
 			{
 				this.ControlIsDirty(this, null);
@@ -76,6 +82,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorPro
             if ( MonitorState == null )
                 throw new ArgumentException( "MonitorState must be set before loading this control" );
 
+            loading = true;
+
             // set Title
             txtTitle.Text = MonitorState.Title;
 
@@ -89,6 +97,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorPro
                 // here.
                 numericUpDownColumnHeight.Value = ( ( AdherenceTimebarsMonitorState )MonitorState ).CellHeight;
             }
+
+            loading = false;
         }
 	}
 }
