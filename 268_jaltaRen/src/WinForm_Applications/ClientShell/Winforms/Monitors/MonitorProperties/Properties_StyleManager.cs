@@ -249,9 +249,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorPro
                 {
                     // Turning the switch off removes every style after the first, so only index 0
                     // survives. For example, a count of 3 drops to 1. Turning it on appends one
-                    // more empty style.
+                    // empty style, or two when the sheet has none, so that index 1 exists.
                     if (value)
-                        StyleSheet.DataRows.Add(new VisualGridElementStyle());
+                        GetRowGridStyle(1, true);
                     else while (StyleSheet.DataRows.Count > 1)
                             StyleSheet.DataRows.RemoveAt(1);
                 }
