@@ -534,7 +534,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorSta
                 }
                 else if (state == System.ComponentModel.ListSortDirection.Descending)
                 {
-                    styleInfo.Tag = System.ComponentModel.ListSortDirection.Ascending;
+                    styleInfo.Tag = null;
                 }
             }
         }
