@@ -287,7 +287,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors
             }
 
             // Enter child detail grid hookups.
-            if (gridcontrol.DetailGridTemplates.Count == 1)
+            if (gridcontrol.DetailGridTemplates.Count > 0)
             {
                 AddTipsToDetailGrid(gridcontrol.DetailGridTemplates[0]);
             }
