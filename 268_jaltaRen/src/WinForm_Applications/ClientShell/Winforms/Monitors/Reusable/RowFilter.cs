@@ -98,11 +98,15 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.Reusable
                                : cell.Value
                 ;
 
-            // Dates are reduced to their time of day, so a TimeSpan threshold compares against
-            // clock time only.
-            if (compareValue is DateTime)
+            // Against a TimeSpan threshold, dates are reduced to their time of day, so the
+            // comparison uses clock time only; otherwise the variable's date portion is compared.
+            if (compareValue is DateTime && CompareValue is TimeSpan)
             {
                 compareValue = ((DateTime) compareValue).TimeOfDay;
+            }
+            else if (compareValue is DateTime && PerformanceVariable.DateTimePortion == FilterPerformanceVariable.eDateTimePortion.Date)
+            {
+                compareValue = ((DateTime) compareValue).Date;
             }
             else if (compareValue is int || compareValue is float)
             {
