@@ -135,11 +135,12 @@ namespace jaltaRen.WinForms.Chat
            
             clientctrl = jaltaRen.WinForm_Applications.ClientShell.Configuration.App.UCclientcontrol;
 
-            // The built-in chat may already have added these handlers, and this adds them again.
-            // On a switch at run time, a status change or double-click then reaches the same
-            // handler twice.
+            // The built-in chat may already have added these handlers, so they are removed first
+            // and each handler is added only once.
+            this.chatClientUserControl.UserStatusChanged -= new EventHandler<ChatUserStatusChangedEventArgs>(CccUserStatusChangedHandler);
             this.chatClientUserControl.UserStatusChanged += new EventHandler<ChatUserStatusChangedEventArgs>(CccUserStatusChangedHandler);
             this.chatClientUserControl.ExtendedStateVisible = true;
+            this.chatClientUserControl.MouseDoubleClick -= new MouseEventHandler(OnDoubleClickDeviceEvent);
             this.chatClientUserControl.MouseDoubleClick += new MouseEventHandler(OnDoubleClickDeviceEvent);
             ContextFunctionalityProvider.GetInstance().RegisterForDeviceDoubleClickEvent(new
                 DoubleClickEventHandler(OnDoubleClickDeviceEvent));
@@ -260,11 +261,16 @@ namespace jaltaRen.WinForms.Chat
                     chatClientUserControl.StatusIconIndex = ChatUserStatus.Offline;
                     chatClientUserControl.Enabled = false;
                     break;
-                // "Invalid" drops the reference to the Lync client without disposing it or
-                // unsubscribing. Double-click then does nothing in Lync mode, and UnRegisterEvents
+                // "Invalid" unsubscribes from the shared Lync client, then drops the
+                // reference. Double-click then does nothing in Lync mode, and UnRegisterEvents
                 // and Dispose skip this client.
                 case "Invalid":
                     chatClientUserControl.StatusIconIndex = ChatUserStatus.Offline;
+                    if (clientctrl != null)
+                    {
+                        clientctrl.ClientConnected -= LyncClientConnectedEventHandler;
+                        clientctrl.PresenceChangedEventHandler -= LyncPresenceChangedHandler;
+                    }
                     clientctrl = null;
                     
                     break;
@@ -461,7 +467,8 @@ namespace jaltaRen.WinForms.Chat
             this.chatClientUserControl.MouseDoubleClick -= new MouseEventHandler(OnDoubleClickDeviceEvent);
             this.chatClientUserControl.SendMessageRequested -= new EventHandler<ChatSendMessageRequestedEventArgs>(CccSendMessageRequested);
 
-            // The context-menu registration made in InitializeElderixChat is not removed here.
+            // The context-menu registration made in InitializeElderixChat is removed here as well.
+            ContextFunctionalityProvider.GetInstance().UnregisterForShowDeviceContextMenuEvent(new ShowDeviceContextMenuEventHandler(sendMessageFromContextMenu));
             ContextFunctionalityProvider.GetInstance().UnregisterForDeviceDoubleClickEvent(new
                 DoubleClickEventHandler(OnDoubleClickDeviceEvent));
 
@@ -505,16 +512,21 @@ namespace jaltaRen.WinForms.Chat
         #region Overrides
 
         /// <summary>
-        /// This releases only the Lync client and does not call base.Dispose, so the base class and
-        /// child controls are not disposed here.
+        /// This releases the polling timer and the Lync client, then calls base.Dispose so the base
+        /// class and child controls are disposed.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if(CheckForLyncProsessTimer != null)
+            {
+                CheckForLyncProsessTimer.Stop();
+                CheckForLyncProsessTimer.Dispose();
+            }
             if(clientctrl != null)
             {
                 clientctrl.Dispose();
             }
-
+            base.Dispose(disposing);
         }
         
         protected override void OnPaintBackground(PaintEventArgs e)
@@ -533,6 +545,10 @@ namespace jaltaRen.WinForms.Chat
 
         public void CloseView()
         {
+            if (CheckForLyncProsessTimer != null)
+            {
+                CheckForLyncProsessTimer.Stop();
+            }
             UnRegisterEvents();
         }
         #endregion
