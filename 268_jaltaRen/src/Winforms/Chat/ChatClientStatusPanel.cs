@@ -44,7 +44,7 @@ namespace jaltaRen.WinForms.Chat
         {
             get
             {
-                return this.contextMenuItemMyStatusBusy.Visible;
+                return this.contextMenuItemMyStatusBusy.Available;
             }
             set
             {
@@ -58,10 +58,9 @@ namespace jaltaRen.WinForms.Chat
 
         private void ShowMyStatusContextMenu( object sender, MouseEventArgs e )
         {
-            // The menu opens at this control's Left and Bottom, converted through this control's
-            // own coordinates, so the point is offset by the panel's position within its parent
-            // rather than sitting directly under the panel.
-            this.contextMenuStripMyStatus.Show( this, new Point( this.Left, this.Bottom ) );
+            // The menu opens at this control's bottom-left corner, given in this control's
+            // own coordinates, so it sits directly under the panel.
+            this.contextMenuStripMyStatus.Show( this, new Point( 0, this.Height ) );
         }
 
         private void contextMenuItemMyStatusOnline_Click( object sender, EventArgs e )
