@@ -155,6 +155,7 @@ namespace jaltaRen.WinForms.Chat
             this.contextMenuItemMyStatusOnline.Name = "contextMenuItemMyStatusOnline";
             this.contextMenuItemMyStatusOnline.Size = new System.Drawing.Size(144, 22);
             this.contextMenuItemMyStatusOnline.Text = "Available";
+            this.lblMyStatusDescription.Text = this.contextMenuItemMyStatusOnline.Text;
             this.contextMenuItemMyStatusOnline.Click += new System.EventHandler(this.contextMenuItemMyStatusOnline_Click);
             // 
             // contextMenuItemMyStatusBusy
