@@ -45,6 +45,11 @@ namespace jaltaRen.WinForms.Chat
             // The timer is created stopped; only ShowStatusContextMenu starts it and only the tick
             // or a double click stops it.
             mClickTimer.Tick += clickTimer_Tick;
+            Disposed += (s, args) =>
+                {
+                    mClickTimer.Stop();
+                    mClickTimer.Dispose();
+                };
             HookEvents();
             InitializeResources();
         }
@@ -128,13 +133,14 @@ namespace jaltaRen.WinForms.Chat
 
         #region Private Methods 
         /// <summary>
-        /// Explicit interface version; calling Dispose on the control through the class goes to the
-        /// designer override, which does not stop this timer.
+        /// Explicit interface version; it stops this timer and then runs the normal control
+        /// disposal, which also stops the timer through the Disposed event.
         /// </summary>
         void IDisposable.Dispose()
         {
             mClickTimer.Stop();
             mClickTimer.Dispose();
+            Dispose();
         }
 
         private void HookEvents()
