@@ -82,6 +82,8 @@ namespace jaltaRen.WinForms.Chat
             
                 newForm.Show();
 
+                newForm.TopMost = false;
+
                 ChatState.ChatClientForm.TopMost = false;
 
                 if (mainForm.TopMost)
@@ -131,6 +133,7 @@ namespace jaltaRen.WinForms.Chat
                     default:
                         break;
                 }
+                chatContactsForm.Dispose();
         }
 
         #endregion
