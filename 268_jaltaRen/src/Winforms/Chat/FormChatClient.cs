@@ -296,7 +296,7 @@ namespace jaltaRen.WinForms.Chat
            // Broadcasts to every tagged contact that is not Offline. Other statuses, such as Away
            // or Invisible, are still included.
            var userCollection = expandoAllContacts.Items.Cast<Label>().Select(aContactLabel => aContactLabel.Tag as ChatUser).Where(aChatUser => aChatUser != null && aChatUser.Status != ChatUserStatus.Offline).ToList();
-            ChatClient.Instance.CreateSession(userCollection);
+            m_chatState.CreateSession(userCollection);
        }
 
        private void menuItemConnectClose_Click(object sender, EventArgs e)
@@ -432,7 +432,7 @@ namespace jaltaRen.WinForms.Chat
            var tempList = new List<Label>();
            // tempList holds the labels seen so far. It is complete only when no match is found,
            // which is the only case where it is used to rebuild the list.
-           foreach (Label row in expandoAllContacts.Items)
+           foreach (Label row in expandoAllContacts.Items.Cast<Label>().ToList())
            {
                tempList.Add(row);
                var label = (ChatUser)row.Tag; 
@@ -496,7 +496,7 @@ namespace jaltaRen.WinForms.Chat
                var userCollection = new List<ChatUser> { (ChatUser)aLabel.Tag };
                 m_chatState.CreateSession(userCollection);
            }
-           catch (Exception) { }
+           catch (Exception ex) { MessageBox.Show(this, ex.Message); }
            finally
            {
                UseWaitCursor = false;
@@ -606,8 +606,8 @@ namespace jaltaRen.WinForms.Chat
        }
 
        /// <summary>
-       /// Both branches are queued with BeginInvoke, so the list loads after Load has returned and
-       /// the window can show first.
+       /// Neither branch loads the list inside Load (one is queued with BeginInvoke, the other runs
+       /// on a pool thread), so the window can show first.
        /// </summary>
        private void InitializeContactList()
        {
@@ -619,7 +619,9 @@ namespace jaltaRen.WinForms.Chat
             }
             else
             {
-                this.BeginInvoke(new MethodInvoker(ChatClient.Instance.LoadContactList));
+                // Loaded on a pool thread: LoadContactList takes the lock under which ChatClient
+                // raises events that this form's handlers Invoke onto the UI thread.
+                m_chatState.LoadAllContactsAsync();
             }
 
        }
