@@ -146,6 +146,7 @@ namespace jaltaRen.WinForms.Chat
          this.btnCancel.Name = "btnCancel";
          this.btnCancel.UseVisualStyleBackColor = true;
          this.btnCancel.MouseClick += new System.Windows.Forms.MouseEventHandler(this.btnCancel_MouseClick);
+         this.btnCancel.Click += new System.EventHandler(this.btnCancel_ClickNonMouse);
          // 
          // btnOk
          // 
@@ -153,6 +154,7 @@ namespace jaltaRen.WinForms.Chat
          this.btnOk.Name = "btnOk";
          this.btnOk.UseVisualStyleBackColor = true;
          this.btnOk.MouseClick += new System.Windows.Forms.MouseEventHandler(this.btnOk_MouseClick);
+         this.btnOk.Click += new System.EventHandler(this.btnOk_ClickNonMouse);
          // 
          // imageListStatus
          // 
@@ -203,5 +205,21 @@ namespace jaltaRen.WinForms.Chat
       private System.Windows.Forms.ImageList imageListStatus;
       private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
       private System.Windows.Forms.PictureBox pictureBoxAddParticipant;
+
+      private void btnCancel_ClickNonMouse(object sender, System.EventArgs e)
+      {
+         if (!(e is System.Windows.Forms.MouseEventArgs))
+         {
+            this.btnCancel_MouseClick(sender, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 0, 0, 0));
+         }
+      }
+
+      private void btnOk_ClickNonMouse(object sender, System.EventArgs e)
+      {
+         if (!(e is System.Windows.Forms.MouseEventArgs))
+         {
+            this.btnOk_MouseClick(sender, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 0, 0, 0));
+         }
+      }
    }
 }
