@@ -92,8 +92,8 @@ namespace jaltaRen.WinForms.Chat
       /// <summary>
       /// Adds a label for each contact not already in the session and sets the header to
       /// "(online/total)". It runs first on a thread-pool thread and re-enters itself on the UI
-      /// thread through Invoke. Items are appended and never cleared, so each contact-list change
-      /// adds to the labels already shown.
+      /// thread through Invoke. Existing items and the selection are cleared first, so each
+      /// contact-list change replaces the labels already shown.
       /// </summary>
       private void PopulateContactList(List<ChatUser> chatUsers)
       {
@@ -104,6 +104,9 @@ namespace jaltaRen.WinForms.Chat
          }
          else
          {
+            expandoAllContacts.Items.Clear();
+            m_selectedContacts.Clear();
+            btnOk.Enabled = false;
             int onlineCount = 0;
             foreach (var aChatUser in chatUsers)
             {
@@ -288,10 +291,10 @@ namespace jaltaRen.WinForms.Chat
 
       private void ContactListChanged(object sender, ChatContactListChangedEventArgs e)
       {
-         // Keeps the latest list as the source for any later population.
-         m_allContacts = e.ChatUsers;
+         // A login raises this with only the new user, so the list is rebuilt from all contacts.
+         m_allContacts = m_chatState.AllContacts;
          PopulateContactListDelegate method = new PopulateContactListDelegate(PopulateContactList);
-         method.BeginInvoke(e.ChatUsers, (ar) => { ar.AsyncWaitHandle.Close(); }, null);
+         method.BeginInvoke(m_allContacts, (ar) => { ar.AsyncWaitHandle.Close(); }, null);
       }
       private void FormChatContacts_FormClosing(object sender, FormClosingEventArgs e)
       {
