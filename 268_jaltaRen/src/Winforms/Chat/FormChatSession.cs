@@ -152,11 +152,13 @@ namespace jaltaRen.WinForms.Chat
         // Replays the originating message through the normal receive path so it shows in the
         // conversation. The window is Normal while this runs and is minimized afterwards, so the
         // receive handler flashes the title bar.
-        m_chatSession_ChatMessageReceived(this, new ChatMessageReceivedEventArgs(aChatSession.OriginatingChatMessage));
+        if (aChatSession.OriginatingChatMessage != null)
+          m_chatSession_ChatMessageReceived(this, new ChatMessageReceivedEventArgs(aChatSession.OriginatingChatMessage));
         // Starting minimized is what makes FormChatSession_Shown start the flash timer. The first
         // Resize or Enter that leaves the window out of the minimized state stops it again.
         WindowState = FormWindowState.Minimized;
-        this.ShowToaster();
+        if (aChatSession.OriginatingChatMessage != null)
+          this.ShowToaster();
       }
     }
     
@@ -702,6 +704,8 @@ namespace jaltaRen.WinForms.Chat
     private void FormChatSession_FormClosing(object sender, FormClosingEventArgs e)
     {
       UnHookEvents();
+      m_flashTimer.Stop();
+      m_flashTimer.Dispose();
       // Events are detached before closing so the session cannot call back into a form being
       // destroyed.
       m_chatSession.Close();
