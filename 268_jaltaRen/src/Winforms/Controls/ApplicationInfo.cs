@@ -416,7 +416,7 @@ namespace jaltaRen.WinForms.Controls
 
 		private void References_Load(object sender, System.EventArgs e)
 		{
-			// Any failure here is swallowed, so labels set before the failure keep their text and
+			// Any failure here is logged, so labels set before the failure keep their text and
 			// the rest stay as loaded from resources.
 			try
 			{
@@ -445,21 +445,29 @@ namespace jaltaRen.WinForms.Controls
 					else
 					{
 						item.Text = assname.Name;
-						// Loading the referenced assembly can throw if it is missing; the empty
-						// catch below then ends the loop, so later references are not listed.
-						System.Reflection.Assembly OtherAssembly = System.Reflection.Assembly.Load(assname);
-						Type att = typeof(System.Reflection.AssemblyFileVersionAttribute);
-						object[] atts = OtherAssembly.GetCustomAttributes(att,false);
-						// Assumes the assembly carries an AssemblyFileVersionAttribute; if it does
-						// not, indexing atts[0] throws and stops the listing.
-						System.Reflection.AssemblyFileVersionAttribute fileVer = (System.Reflection.AssemblyFileVersionAttribute)atts[0];
-						item.SubItems.Add(fileVer.Version);
+						// Loading the referenced assembly can throw if it is missing; the error is
+						// logged and the reference is listed without a version.
+						try
+						{
+							System.Reflection.Assembly OtherAssembly = System.Reflection.Assembly.Load(assname);
+							Type att = typeof(System.Reflection.AssemblyFileVersionAttribute);
+							object[] atts = OtherAssembly.GetCustomAttributes(att,false);
+							// Assumes the assembly carries an AssemblyFileVersionAttribute; if it does
+							// not, indexing atts[0] throws and the error is logged.
+							System.Reflection.AssemblyFileVersionAttribute fileVer = (System.Reflection.AssemblyFileVersionAttribute)atts[0];
+							item.SubItems.Add(fileVer.Version);
+						}
+						catch(Exception exp)
+						{
+							jaltaRen.Framework.Common.Logging.Logger.Log(exp);
+						}
 					}
 					this.listView_References.Items.Add(item);
 				}
 			}
-			catch
+			catch(Exception exp)
 			{
+				jaltaRen.Framework.Common.Logging.Logger.Log(exp);
 			}
 		}
 
