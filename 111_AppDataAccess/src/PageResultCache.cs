@@ -95,14 +95,16 @@ namespace App.DataAccess {
         	if (StringUtil.Sc(connectionKey))
         	   throw new ReplicationException("mirorel:pageresult:acquire page", "Unknown connection.  Shouldn't happen!");
 
-       		// The check and the insert are not under a lock, so two callers racing on a new key
-       		// can each create a semaphore.
-       		if (! connectionSemaphores.ContainsKey(connectionKey)) {
-    			semaphore = new System.Threading.Semaphore(5, 5);
-    			connectionSemaphores.S(connectionKey, semaphore);
-    		} else {
-    			semaphore = connectionSemaphores.S(connectionKey);
-    		}
+       		// The check and the insert run under one lock, so two callers racing on a new key
+       		// share one semaphore.
+       		lock (connectionSemaphores) {
+       			if (! connectionSemaphores.ContainsKey(connectionKey)) {
+    				semaphore = new System.Threading.Semaphore(5, 5);
+    				connectionSemaphores.S(connectionKey, semaphore);
+    			} else {
+    				semaphore = connectionSemaphores.S(connectionKey);
+    			}
+       		}
 
       		// Writes a key cycling 0 to 9 into the request parameters. The shared static counter
       		// is incremented without synchronisation.
@@ -242,9 +244,9 @@ namespace App.DataAccess {
         }
 
         private void LoadPage(PageResultCache.PageSlot slot) {
-            // A slot is loaded only while it holds no rows. A page that comes back empty therefore
-            // runs this block, and its releases, again on the next read.
-            if (slot.rows == null || slot.rows.V() <= 0) {
+            // A slot is loaded only while it holds an unread pending query, so a page that comes
+            // back empty, or a slot already taken, does not run this block and its releases again.
+            if (slot.pendingQuery != null) {
             	lock(slot) {
                 try {
                     string tableName = null;
@@ -305,6 +307,7 @@ namespace App.DataAccess {
                 } catch (Exception ex) {
                     throw new ReplicationException("MIRORELPageResult", ExceptionFormatter.S(ex));
                 } finally {
+                    slot.pendingQuery = null;
                     this.pageSemaphore.Release(1);
                     this.LogPageFetched(slot.nextToken, slot.rows != null ? slot.rows.V() : 0);
                     PageResultCache.ReleaseSemaphore(this.node.GetConnection());
@@ -432,7 +435,9 @@ namespace App.DataAccess {
         private void LogPageFetched(String token, int rowCount) {
             long elapsed = 0;
 
-            // This casts to ReplicationHost without a check, unlike ReportStatus.
+            // As in ReportStatus, nothing is logged unless the connection is a ReplicationHost.
+            if (!(this.node.GetConnection() is ReplicationHost))
+                return;
             OptionsParser.n((ReplicationHost)this.node.GetConnection(), token, rowCount, this.lastFetchTicks);
             if (!StringUtil.Sc(token)) {
                 OptionsParser.n((ReplicationHost)this.node.GetConnection(), query.GetQuery(), 0, rowCount, elapsed);
