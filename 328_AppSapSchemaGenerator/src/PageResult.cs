@@ -75,16 +75,19 @@ namespace App.SapSchemaGenerator
             string l = d.GetConnectionProperty("_userconnection");
             int n = 0;
             if (StringUtil.jc(l)) throw new PageException("mirorel:pageresult:acquire page", "Unknown connection.  Shouldn't happen!");
-            if (!connectionSemaphores.ContainsKey(l))
+            lock (connectionSemaphores)
             {
-                // At most 5 pages may be outstanding at once for each user connection.
-                k = new Semaphore(5, 5);
-                connectionSemaphores.E(l, k);
+                if (!connectionSemaphores.ContainsKey(l))
+                {
+                    // At most 5 pages may be outstanding at once for each user connection.
+                    k = new Semaphore(5, 5);
+                    connectionSemaphores.E(l, k);
 
-            }
-            else
-            {
-                k = connectionSemaphores.t(l);
+                }
+                else
+                {
+                    k = connectionSemaphores.t(l);
+                }
             }
 
             // The iterator key cycles through 0 to 9. For example, a counter of 23 gives key "3".
@@ -218,9 +221,9 @@ namespace App.SapSchemaGenerator
         /// <param name="d"></param>
         private void LoadPage(PageSlot d)
         {
-            // A slot that already holds rows is served from the cache. A slot with an empty list
-            // is read again from its cursor.
-            if(d.rows != null && d.rows.c() > 0) { return;
+            // A slot whose cursor has already been read, or that never had one, is served as it
+            // is, so its permits are not released a second time.
+            if(d.cursor == null) { return;
             }
 
             // Locking the slot itself shares a monitor with TakeCurrentRows, so a page is never
@@ -287,6 +290,7 @@ namespace App.SapSchemaGenerator
                     // These releases pair with the cache wait in ExecuteQuery or FetchNextPage and
                     // with AcquireConnectionSlot. Being in finally, they run even when reading
                     // fails, so neither the page cache nor the per-connection limit stays held.
+                    d.cursor = null;
                     cacheSemaphore.Release(1);
                     RecordPageStatistics(d.nextKey, d.rows != null ? d.rows.c() : 0);
                     ReleaseConnectionSlot(executor.GetConnection());
@@ -429,6 +433,8 @@ namespace App.SapSchemaGenerator
         private void RecordPageStatistics(string d, int f)
         {
             long k = 0;
+            // As in WriteLog, nothing is recorded unless the connection is an RfcConnection.
+            if (!(executor.GetConnection() is RfcConnection)) return;
             RfcMetadataLoader.i((RfcConnection)executor.GetConnection(), d, f, startTime);
             // Extra statistics are recorded only for pages that have a continuation key.
             if (!StringUtil.jc(d)) RfcMetadataLoader.M((RfcConnection)executor.GetConnection(), query.GetQuery(), 0, f, k);
