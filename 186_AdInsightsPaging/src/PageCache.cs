@@ -124,15 +124,18 @@ namespace AdInsightsPaging
                 throw new CacheException("rsb:pageresult:acquire page", "Unknown connection.  Shouldn't happen!");
             }
 
-            // The check and the insert are two separate steps with no lock between them.
-            if ( ! semaphores.ContainsKey(creator) )
+            // The check and the insert run under one lock, so racing callers share one semaphore.
+            lock (semaphores)
             {
-                semaphore = new Semaphore(5,5);
-                semaphores.a(creator, semaphore);
-            }
-            else
-            {
-                semaphore = semaphores.H(creator);
+                if ( ! semaphores.ContainsKey(creator) )
+                {
+                    semaphore = new Semaphore(5,5);
+                    semaphores.a(creator, semaphore);
+                }
+                else
+                {
+                    semaphore = semaphores.H(creator);
+                }
             }
 
             // Tags the context with a value that cycles from 0 to 9; for example the eleventh call
@@ -280,12 +283,12 @@ namespace AdInsightsPaging
         }
 
         /// <summary>
-        /// Reads the rows from the page's reader once. A page whose rows are already filled is
-        /// returned as it is, with no reading and no permits released.
+        /// Reads the rows from the page's reader once. A page whose reader has already been read,
+        /// or that never had one, is returned as it is, with no reading and no permits released.
         /// </summary>
         private void LoadPage(Page page)
         {
-            if ( page.rows != null && page.rows.F() > 0 )
+            if ( page.reader == null )
             {
                 return;
             }
@@ -362,6 +365,7 @@ namespace AdInsightsPaging
             }
             finally
             {
+                page.reader = null;
                 this.pageSemaphore.Release(1);
                 this.RecordPageStats(page.nextKey, page.rows != null ? page.rows.F() : 0);
                 ReleaseSemaphore(executor.GetConnection());
@@ -515,6 +519,11 @@ namespace AdInsightsPaging
         private void RecordPageStats(String queryId, int page)
         {
             long elapsed = 0L;
+            // As in ReportStatus, nothing is recorded unless the connection is an ApiConnection.
+            if (!(executor.GetConnection() is ApiConnection))
+            {
+                return;
+            }
             CacheHelper.a((ApiConnection)executor.GetConnection(), queryId, page, lastFetchTicks);
             if (!StringUtil.UY(queryId))
             {
