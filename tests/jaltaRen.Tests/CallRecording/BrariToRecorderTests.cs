@@ -119,6 +119,22 @@ namespace jaltaRen.Tests.CallRecording
             }
         }
 
+        // A second Disconnect, after the first has dropped the sync connection, completes.
+        [Fact]
+        public void Disconnect_CalledTwice_Completes()
+        {
+            using (var lRecorder = new JaltaRenRecorder())
+            {
+                DataTable lTable = lRecorder.DefaultConnectionData();
+                lTable.Rows[0]["Value"] = "127.0.0.1";
+                lRecorder.Connect(new ConnectRequest(lTable));
+                for (int i = 0; i < 100 && !lRecorder.IsConnected; i++) Thread.Sleep(100);
+
+                lRecorder.Disconnect();
+                lRecorder.Disconnect();
+            }
+        }
+
         [Fact]
         public void SyncConnect_WhenTheRecorderNeverAnswersTheLogin_ReturnsFalseAfterTheTimeout()
         {
