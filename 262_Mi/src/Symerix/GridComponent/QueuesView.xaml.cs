@@ -181,9 +181,8 @@ namespace Symerix.GridComponent
             {
                 return new DelegateCommand(() =>
                 {
-                    // Sets the backing field directly, so no SavePending change notification is
-                    // raised.
-                    if (!mSavePending) mSavePending = true;
+                    // Sets the property, so a SavePending change notification is raised.
+                    if (!mSavePending) SavePending = true;
                 });
             }
         }
@@ -207,9 +206,9 @@ namespace Symerix.GridComponent
 
         private void ReadQueues()
         {
-            // Reading is skipped once queues are shown, so it never overwrites or duplicates edits
-            // still in the grid.
-            if (Queues.Any()) return;
+            // Reading is skipped once queues are shown, or while a read still runs, so it never
+            // overwrites or duplicates edits still in the grid.
+            if (Queues.Any() || LoadingQueues) return;
             LoadingQueues = true;
             // The index lookup runs off the UI thread. The continuation returns to the UI context
             // captured here because it touches bound collections and shows message boxes.
@@ -248,9 +247,8 @@ namespace Symerix.GridComponent
                     Reporting = n.Reporting
                 });
                 Queues.AddAll(queues);
-                // The mapping is lazy, so ElementAt re-runs the Select. The selected item is a new
-                // instance that equals the first added one by Id, not the same object.
-                CurrentQueue = queues.ElementAt(0);
+                // The first added instance is selected, so the selection is the object in Queues.
+                CurrentQueue = Queues.FirstOrDefault();
             }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
