@@ -50,9 +50,9 @@ namespace Mi.GridComponent
 
         void ReadDirectory()
         {
-            // Loads at most once: skipped when contacts are already shown, and when there is no
-            // creation date to build the index name from.
-            if (Directory.Any() || !DateCreated.HasValue)
+            // Loads at most once: skipped when contacts are already shown or still being read,
+            // and when there is no creation date to build the index name from.
+            if (Directory.Any() || ReadingDirectory || !DateCreated.HasValue)
                 return;
 
             ReadingDirectory = true;
