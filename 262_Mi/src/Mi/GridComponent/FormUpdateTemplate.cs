@@ -116,7 +116,8 @@ namespace Mi.GridComponent
                         return;
                     }
 
-                    this.mSavePending = false;
+                    if (this.tbTemplate.Text == this.mReplyTemplateRecord.Template)
+                        this.mSavePending = false;
                     MessageBox.Show(string.Format("Template id '{0}' updated", this.mReplyTemplateRecord.Id), "Update Template", MessageBoxButtons.OK);
                     this.IsSaved = true;
                 };
