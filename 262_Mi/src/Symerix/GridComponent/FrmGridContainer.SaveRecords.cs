@@ -11,7 +11,8 @@ namespace Mi.GridComponent
     /// The contact and popularity grids' saves (written for this build from their caller,
     /// StartDataSavingThread): each pending edit is written as SaveReplyTemplateData writes a
     /// template's, an empty value removes the property, any other sets it on a record that
-    /// carries only the id; each edit counts once on the save bar.
+    /// carries only the id; each edit counts once on the save bar unless its save fails, which is
+    /// shown.
     /// </summary>
     public partial class FrmGridContainer : Form
     {
@@ -42,6 +43,8 @@ namespace Mi.GridComponent
                 catch (Exception ex)
                 {
                     Logger.Log(this, Level.Exception, "The following error occured while saving values: {0}", ex);
+                    MessageBox.Show(string.Format("Cannot save property {0}: {1}", contactCellChangeValue.Property, ex.Message), "Update property", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    continue;
                 }
 
                 mFilesSaved++;
@@ -76,6 +79,8 @@ namespace Mi.GridComponent
                 catch (Exception ex)
                 {
                     Logger.Log(this, Level.Exception, "The following error occured while saving values: {0}", ex);
+                    MessageBox.Show(string.Format("Cannot save property {0}: {1}", popularityCellChangeValue.Property, ex.Message), "Update property", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    continue;
                 }
 
                 mFilesSaved++;
