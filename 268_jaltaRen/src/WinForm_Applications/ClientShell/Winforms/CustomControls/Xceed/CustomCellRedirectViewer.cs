@@ -53,8 +53,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xcee
                     var displayString = customCellValue as string;
 
                     using (Brush fontBrush = new SolidBrush(cell.ForeColor))
+                    using (var sf = new StringFormat(StringFormat.GenericDefault))
                     {
-                        var sf = new StringFormat(StringFormat.GenericDefault);
                         sf.LineAlignment = StringAlignment.Near;
                         sf.Alignment = StringAlignment.Near;
                         switch (cell.HorizontalAlignment)
@@ -75,11 +75,10 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xcee
                                 break;
                         }
 
-                        // Draws into the cell's own client rectangle, not the paint event's
-                        // rectangle used for images.
+                        // Draws into the paint event's rectangle, the same one used for images.
                         e.Graphics.DrawString(
                             displayString,
-                            cell.Font, fontBrush, cell.ClientRectangle, sf);
+                            cell.Font, fontBrush, e.ClientRectangle, sf);
                     }
                 }
 
