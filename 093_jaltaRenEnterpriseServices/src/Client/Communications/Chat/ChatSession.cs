@@ -256,11 +256,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
             bool skip = false;
             foreach (ChatUser participant in listOfChatUsers)
             {
-                skip = false;
+                skip = participant.Identifier.ToString().ToLower() == Authentication.Instance.CurrentIdentity.EndPoint.Identifier.ToString().ToLower();
                 foreach (ChatUser existingParticipant in m_participants)
                 {
-                    // The self-check sits inside the inner loop, so it only runs when the list is
-                    // non-empty. With an empty list the signed-in user is added.
+                    // The self-check also runs before this loop, so the signed-in user is skipped
+                    // even when the list is empty.
                     skip = (existingParticipant.Identifier.ToString().ToLower() == participant.Identifier.ToString().ToLower() || participant.Identifier.ToString().ToLower() == Authentication.Instance.CurrentIdentity.EndPoint.Identifier.ToString().ToLower());
                     if (skip)
                     {
