@@ -880,6 +880,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
 
       public void Close()
       {
+          checkIdleTimer.Stop();
           try
           {
               UnHookEvents();
@@ -899,10 +900,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
           try
           {
               // The contact list is cleared and rebuilt while the lock is held, so readers that
-              // take the same lock see no half-built list.
+              // take the same lock see no half-built list. syncObject is the lock that remote
+              // updates of the same list take.
+              lock (syncObject)
               lock (m_dataAccessorSync)
               {
-                  m_allContacts.Clear();
                   //
                   // just lookup registered services and setup a list of handles...
                   //
@@ -926,6 +928,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
                       throw new Exception(aRegisteredServicesResponse.Error.ToString());
                   }
 
+                  // Cleared only once the call has succeeded, so a failed call keeps the list.
+                  m_allContacts.Clear();
                   for (int index = 0; index < aRegisteredServicesResponse.Services.Length; index++)
                   {
                       // Skips the owner's own endpoint, any other login under the owner's name,
@@ -942,11 +946,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
                   }
               }
               // Any failure also skips the ContactListChanged event, possibly leaving the list
-              // cleared or partly filled.
+              // partly filled.
               OnContactListChanged(new ChatContactListChangedEventArgs(AllContacts));
           }
-          catch (Exception)
+          catch (Exception ex)
           {
+              jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, "{0} - {1} - {2}", "ChatClient::LoadContactList", ex.Message, ex.StackTrace);
           }
 
       }
@@ -1027,6 +1032,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
                       m_owner = new ChatUser(jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.CurrentIdentity.EndPoint, ChatUserStatus.Online);
                       m_responsibleForAuthentication = true;
                       HookEvents();
+                      checkIdleTimer.Start();
                   }
               }
           }
@@ -1636,6 +1642,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
         void IDisposable.Dispose()
         {
             this.Close();
+            checkIdleTimer.Dispose();
         }
 
       #endregion
@@ -1741,7 +1748,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications.Chat
           if (idleTime > 300000) // = idle over 5 mins.
           {
               // Idle...
-              if(!m_isIdle && m_ownerStatusBeforeGoingIdle == ChatUserStatus.Online)
+              if(!m_isIdle && m_owner.Status == ChatUserStatus.Online)
               {
                   // The owner's status is captured before it is switched to Away, so the same
                   // status can be restored when input resumes.
