@@ -948,10 +948,8 @@ namespace jaltaRen.BAL.MessageDefinition {
 					value = m_dsAgent.tblAgentShift.TableName;
 					break;
 				case eVARIABLE_NAME.agtSHIFTDataWorkTimerTime:
-					// The table named here is the agent config table, while GetValueForVariable
-					// reads WorkTimerDuration from the shift table. Any change to either must keep
-					// the watcher and the reader in step.
-					value = m_dsAgent.tblConfig_Agent.TableName;
+					// The shift table, from which GetValueForVariable reads WorkTimerDuration.
+					value = m_dsAgent.tblAgentShift.TableName;
 					break;
 				#endregion Agent Shift Variables
 				#region Employee Variables
@@ -1372,7 +1370,7 @@ namespace jaltaRen.BAL.MessageDefinition {
 					dataTable = m_dsAgent.tblAgentShift;
 					break;
 				case eVARIABLE_NAME.agtSHIFTDataWorkTimerTime:
-					dataTable = m_dsAgent.tblConfig_Agent;
+					dataTable = m_dsAgent.tblAgentShift;
 					break;
 				#endregion Agent Shift Variables
 				#region Employee Variables
