@@ -459,8 +459,8 @@ namespace jaltaRen.ApplicationBlockExtensions.UIProcess
                 contextMenuStrip.Items.Clear();
 
                 // Parts are keyed by their ContextMenuIndex, and SortedList puts lower indexes
-                // first. Two parts with the same index make Add throw, so each handler's index
-                // must be unique across device and monitor handlers.
+                // first. Two device parts with the same index make Add throw; a monitor part whose
+                // index is already taken is skipped.
                 SortedList<int, ContextMenuStrip> sortedMenus = new SortedList<int, ContextMenuStrip>();
                 if (contextParts != null)
                 {
@@ -478,7 +478,7 @@ namespace jaltaRen.ApplicationBlockExtensions.UIProcess
                 foreach (ShowContextMenuEventReturnData? result in contextMonitorParts)
                 {
                     ShowContextMenuEventReturnData contextData = result.Value;
-                    if (contextData.ContextMenuPart != null)
+                    if (contextData.ContextMenuPart != null && !sortedMenus.ContainsKey(contextData.ContextMenuIndex))
                     {
                         sortedMenus.Add(contextData.ContextMenuIndex, contextData.ContextMenuPart);
                     }
@@ -564,12 +564,15 @@ namespace jaltaRen.ApplicationBlockExtensions.UIProcess
             contextMenuStrip.Items.Clear();
 
             // The index in each part sets the order of its group. Duplicate indexes throw from
-            // SortedList.Add and are not caught here.
+            // SortedList.Add and are not caught here; a null part is skipped.
             SortedList<int, ContextMenuStrip> sortedMenus = new SortedList<int, ContextMenuStrip>();
             foreach (ShowContextMenuEventReturnData? result in contextParts)
             {
                 ShowContextMenuEventReturnData contextData = result.Value;
-                sortedMenus.Add(contextData.ContextMenuIndex, contextData.ContextMenuPart);
+                if (contextData.ContextMenuPart != null)
+                {
+                    sortedMenus.Add(contextData.ContextMenuIndex, contextData.ContextMenuPart);
+                }
             }
             
             // Groups are appended in ascending index order, with a "-" separator between groups.
