@@ -11,7 +11,7 @@ namespace jaltaRen.WinForms.Controls
 	/// Extender provider that shrinks a docked control to a thin strip while the mouse is outside
 	/// it and restores its registered size while the mouse is over it.
 	/// </summary>
-	[ProvideProperty("AutoHideControlEx",typeof(Component))]
+	[ProvideProperty("AutoHide",typeof(Control))]
 	/// <summary>
 	/// AutoHideControlEx.
 	/// </summary>
@@ -84,9 +84,8 @@ namespace jaltaRen.WinForms.Controls
 		[DefaultValue("")]
 		public bool GetAutoHide(Control control)
 		{
-			// Unboxes the stored flag, so this only works for controls registered with true; for
-			// any other control the lookup yields null and the cast throws.
-			bool ret = (bool) m_controls[control];
+			// Reads the stored flag; a control that was never registered reports false.
+			bool ret = m_controls.Contains(control) && (bool) m_controls[control];
 			return ret;
 		}
 
@@ -94,24 +93,31 @@ namespace jaltaRen.WinForms.Controls
 		{
 			if(!value)
 			{
+				if(m_controlsizes.Contains(control))
+				{
+					activeControl = control;
+					hideControl(control, false);
+				}
 				m_controls.Remove(control);
 				m_controlsizes.Remove(control);
 				m_controlhiding.Remove(control);
 
 				control.MouseLeave -= new EventHandler(control_MouseLeave);
 				control.MouseEnter -= new EventHandler(control_MouseEnter);
-				hideControl(control, false);
 			}
 			else
 			{
-				m_controls[control] = value;
-				// The size captured here is the one restored on expand, so a control should be
-				// registered at its full size, not while already collapsed.
-				m_controlsizes[control] = control.Size;
-				m_controlhiding[control] = false;
+				if(!m_controls.Contains(control))
+				{
+					// The size captured here is the one restored on expand, so a control should be
+					// registered at its full size, not while already collapsed.
+					m_controlsizes[control] = control.Size;
 
-				control.MouseLeave += new EventHandler(control_MouseLeave);
-				control.MouseEnter += new EventHandler(control_MouseEnter);
+					control.MouseLeave += new EventHandler(control_MouseLeave);
+					control.MouseEnter += new EventHandler(control_MouseEnter);
+				}
+				m_controls[control] = value;
+				m_controlhiding[control] = false;
 				// Collapses at once on registration, so the control starts as a strip until the
 				// mouse enters it.
 				hideControl(control, true);
