@@ -10,7 +10,7 @@ namespace jaltaRen.WinForms.Controls
 	/// Extender provider that lets the user move registered controls within their parent by
 	/// dragging with the left mouse button.
 	/// </summary>
-	[ProvideProperty("DraggableControlEx",typeof(Component))]
+	[ProvideProperty("AllowUserDrag",typeof(Control))]
 	/// <summary>
 	/// DraggableControlEx.
 	/// </summary>
@@ -68,9 +68,9 @@ namespace jaltaRen.WinForms.Controls
 		[DefaultValue("false")]
 		public bool GetAllowUserDrag(Control control)
 		{
-			// Only controls registered with true have an entry; querying any other control unboxes
-			// null and throws.
-			bool ret = (bool) m_controls[control];
+			// Only controls registered with true have an entry; any other control reports false.
+			object entry = m_controls[control];
+			bool ret = entry != null && (bool) entry;
 			return ret;
 		}
 
@@ -86,7 +86,7 @@ namespace jaltaRen.WinForms.Controls
 				control.MouseMove -= new MouseEventHandler(OnMouseMove);
 				control.MouseUp -= new MouseEventHandler(OnMouseUp);
 			}
-			else
+			else if(!m_controls.Contains(control))
 			{
 				m_controls[control] = value;
 				control.Enter += new EventHandler(OnControlEnter);
