@@ -43,9 +43,9 @@ namespace jaltaRen.WinForms.Controls.ExtenderProviders
         protected override void Dispose(bool disposing)
         {
             // UnregisterAppBar returns early when no form is attached or it is already disposed.
-            UnregisterAppBar(m_dockForm);
             if (disposing)
             {
+                UnregisterAppBar(m_dockForm);
                 if (components != null)
                 {
                     components.Dispose();
@@ -162,13 +162,18 @@ namespace jaltaRen.WinForms.Controls.ExtenderProviders
             // Clearing forgets the form only when it is the one attached.
             if (value == false)
             {
-                if (m_dockForm == form)
+                if (m_dockForm != null && m_dockForm == form)
                 {
+                    DetachDockForm();
                     m_dockForm = null;
                 }
             }
             else
             {
+                if (m_dockForm != null)
+                {
+                    DetachDockForm();
+                }
                 m_dockForm = form;
                 // Saved before any docking changes the border, so undocking can restore it.
                 m_tempborderstyle = this.m_dockForm.FormBorderStyle;
@@ -177,6 +182,13 @@ namespace jaltaRen.WinForms.Controls.ExtenderProviders
                 RegisterAppBar(form);
 
             }
+        }
+
+        private void DetachDockForm()
+        {
+            UnregisterAppBar(m_dockForm);
+            m_dockForm.Closing -= new CancelEventHandler(frm_Closing);
+            m_dockForm.Resize -= new EventHandler(frm_Resize);
         }
 
         private void frm_Closing(object sender, CancelEventArgs e)
@@ -200,6 +212,8 @@ namespace jaltaRen.WinForms.Controls.ExtenderProviders
             if (!m_bDocking)
             {
                 m_bDocking = true;
+                try
+                {
 
                 // Registers lazily, e.g. after an earlier unregister.
                 if (!isAppBarRegistered)
@@ -244,7 +258,11 @@ namespace jaltaRen.WinForms.Controls.ExtenderProviders
                     Screen screen = Screen.FromControl(form as Control);
                     NativeMethods.DockAppBar(form.Handle, appBarEdge, appbarsize, screen);
                 }
-                m_bDocking = false;
+                }
+                finally
+                {
+                    m_bDocking = false;
+                }
             }
         }
 
