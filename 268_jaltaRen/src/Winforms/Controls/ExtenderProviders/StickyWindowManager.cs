@@ -12,7 +12,7 @@ namespace jaltaRen.WinForms.Controls.ExtenderProviders
     /// <para><b>Note</b>: Because of ane extender control, <see cref="Control"/>s extended with stciking functionality cannot be used concurrently
     /// by other extender controls.</para>
     /// </summary>
-    [ProvideProperty("Properties", typeof(StickyWindowProperties))]
+    [ProvideProperty("Properties", typeof(Form))]
     public class StickyWindowManager : Component, IExtenderProvider
     {
         /// <summary>
