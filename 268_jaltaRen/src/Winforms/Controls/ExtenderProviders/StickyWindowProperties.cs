@@ -129,6 +129,16 @@ namespace jaltaRen.WinForms.Controls.ExtenderProviders
 			return true;
 		}
 
+		public override bool GetPropertiesSupported(ITypeDescriptorContext context)
+		{
+			return true;
+		}
+
+		public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
+		{
+			return TypeDescriptor.GetProperties(typeof(StickyWindowProperties), attributes);
+		}
+
 		public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
 		{
 			if (destinationType == typeof(InstanceDescriptor))
