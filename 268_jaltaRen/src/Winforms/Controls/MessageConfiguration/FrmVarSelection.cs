@@ -273,9 +273,9 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
             bool hasListCondition = false;
             Condition condition = alarm.Conditions[0];
             AlarmItem alarmItem;
-            // A list condition is looked for only when the condition has more than one item; a
-            // single list item still yields a plain MarqueeAlarmItem.
-            if (condition.ConditionItems.Length > 1) {
+            // A list condition is looked for whenever the condition has at least one item; a
+            // single list item also yields a StateMarqueeAlarmItem.
+            if (condition.ConditionItems.Length > 0) {
                 foreach (IConditionItem conditionItem in condition.ConditionItems) {
                     if (conditionItem is ListConditionItem) {
                         hasListCondition = true;
