@@ -161,6 +161,8 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
 				condition.RemoveConditionItem(ci);
 				ci.PropertyToEvaluate = value;
 				condition.AddConditionItem(ci);
+
+				OnItemChanged();
 			}
 		}
 
@@ -387,6 +389,8 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
 
 			ResourceManager rm = new ResourceManager("jaltaRen.WinForm_Applications.ClientShell.WinForms.Controls.MessageConfiguration.AlarmStrings",
 				this.GetType().Assembly);
+			if(stateList.Count == 0)
+				return fooS;
 			// Unboxing needs the element stored as sbyte; an int element throws
 			// InvalidCastException.
 			switch((sbyte)stateList[0])
