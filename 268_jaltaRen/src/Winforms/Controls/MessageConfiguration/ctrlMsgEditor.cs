@@ -554,6 +554,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                         txtMessage.SelectedText = string.Format("<Var type='{0}'{1}/>", frmTmp.SelectedVariable, strFormat);
                     }
                 }
+                frmTmp.Dispose();
             }
             else
             {
