@@ -243,7 +243,7 @@ namespace jaltaRen.WinForms.Controls
             this.OnStatusChanged += new StatusChanged(this.SystemTrayNotificationHandler);
             mainForm = form;
             notifyIcon.Visible = visible;
-
+			notifyIcon.Icon = mainForm.Icon;
 			notifyIcon.Text = toolTip;
 			notifyIcon.ContextMenuStrip = contextMenu;
 			iconTimer = new Timer();
@@ -257,6 +257,8 @@ namespace jaltaRen.WinForms.Controls
 			OnStatusChanged(this, new SystemTrayNotificationEventArgs(SystemTrayNotificationEventType.Disposing));
 
 			iconTimer.Tick -= new EventHandler(TimerProc);
+			iconTimer.Stop();
+			iconTimer.Dispose();
 
 			notifyIcon.Dispose();
 
@@ -387,6 +389,8 @@ namespace jaltaRen.WinForms.Controls
 				{
 					iconCounter = 0;
 					animationCounter += 1;
+					if (totalAnimations != -1 && animationCounter >= totalAnimations)
+						keepAnimationAlive = false;
 				}
 			}
 			
