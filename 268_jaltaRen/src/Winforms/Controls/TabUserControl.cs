@@ -115,7 +115,7 @@ namespace jaltaRen.WinForms.Controls
 			graphicPen.LineJoin = System.Drawing.Drawing2D.LineJoin.Bevel;
 			graphicPen.Alignment = System.Drawing.Drawing2D.PenAlignment.Center;			
 			//define the rectangle with name on it and paint it
-			Point tabMainPoints = new Point(e.ClipRectangle.Location.X + graphicPenSize, e.ClipRectangle.Location.Y + graphicPenSize);
+			Point tabMainPoints = new Point(graphicPenSize, graphicPenSize);
 			Size tabMainSize = new Size(this.Width/3, mainTabHeight);
 			Rectangle tabMainRect = new Rectangle(tabMainPoints, tabMainSize);
 			SolidBrush tabMainBrush = new SolidBrush(m_tabColor);
@@ -125,7 +125,7 @@ namespace jaltaRen.WinForms.Controls
 			SolidBrush tabStringBrush = new SolidBrush(this.ForeColor);
 			e.Graphics.DrawString(m_tabtext,this.Font,tabStringBrush,tabStringPoints);
 			//define the rectangle for the user control and paint it
-			Point mainControlPoints = new Point(e.ClipRectangle.Location.X + graphicPenSize, e.ClipRectangle.Location.Y + mainTabHeight + graphicPenSize);
+			Point mainControlPoints = new Point(graphicPenSize, mainTabHeight + graphicPenSize);
 			Size mainControlSize = new Size(this.Width-(graphicPenSize*2), this.Height-mainTabHeight-(graphicPenSize*2));
 			Rectangle mainControlRect = new Rectangle(mainControlPoints, mainControlSize);
 			SolidBrush mainControlBrush = new SolidBrush(m_mainColor);
@@ -133,6 +133,10 @@ namespace jaltaRen.WinForms.Controls
 			//define the lines and paint them
 			e.Graphics.DrawRectangle(graphicPen, tabMainRect);
 			e.Graphics.DrawRectangle(graphicPen, mainControlRect);
+			graphicPen.Dispose();
+			tabMainBrush.Dispose();
+			tabStringBrush.Dispose();
+			mainControlBrush.Dispose();
 			
 		}
 
