@@ -187,8 +187,8 @@ namespace jaltaRen.WinForms.CustomControls
                             var lClonedField = (CardField)lFields[i].Clone();
                             var lPosition = lClonedField.Position;
                             // The saved originals are shifted by the same embedded offset as the
-                            // controls, so Cancel restores them in the coordinates the designer
-                            // used.
+                            // controls; Cancel adds each inner card's offset back when it restores
+                            // them.
                             lPosition.Offset(-lEmbeddedOrigin.X, -lEmbeddedOrigin.Y);
                             lClonedField.Position = lPosition;
                             lOriginalFields[i] = lClonedField;
@@ -520,9 +520,12 @@ namespace jaltaRen.WinForms.CustomControls
 
                 // The dropped control is added to the current state's list; only controls in those
                 // lists are saved by applyChanges.
-                var lCurrentState = (StateItem) StateSelector.SelectedItem;
-                var lList = m_stateFields[lCurrentState.StateValue] as ArrayList;
-                lList.Add(lCtrl);
+                if (StateSelector.SelectedItem != null)
+                {
+                    var lCurrentState = (StateItem) StateSelector.SelectedItem;
+                    var lList = m_stateFields[lCurrentState.StateValue] as ArrayList;
+                    lList.Add(lCtrl);
+                }
             }
         }
 
@@ -548,20 +551,22 @@ namespace jaltaRen.WinForms.CustomControls
                     if (lCurrentSheetItem.IsDefaultState == true)
                     {
                         var font = e.Font;
-                        var boldFont = new Font(font, FontStyle.Bold);
-
-                        e.Graphics.DrawString(lCurrentSheetItem.StateLabel +
-                                              lXceedResourceManager.GetString("DefaultStateFields"),
-                            boldFont, lBrush, e.Bounds);
+                        using (var boldFont = new Font(font, FontStyle.Bold))
+                        {
+                            e.Graphics.DrawString(lCurrentSheetItem.StateLabel +
+                                                  lXceedResourceManager.GetString("DefaultStateFields"),
+                                boldFont, lBrush, e.Bounds);
+                        }
                     }
                     else if (lCurrentSheetItem.FieldsInAllStates == true)
                     {
                         var font = e.Font;
-                        var boldFont = new Font(font, FontStyle.Bold);
-
-                        e.Graphics.DrawString(lCurrentSheetItem.StateLabel +
-                                              lXceedResourceManager.GetString("AllStatesFields"),
-                            boldFont, lBrush, e.Bounds);
+                        using (var boldFont = new Font(font, FontStyle.Bold))
+                        {
+                            e.Graphics.DrawString(lCurrentSheetItem.StateLabel +
+                                                  lXceedResourceManager.GetString("AllStatesFields"),
+                                boldFont, lBrush, e.Bounds);
+                        }
                     }
                     else
                     {
@@ -767,15 +772,20 @@ namespace jaltaRen.WinForms.CustomControls
                     var lEmbeddedLayoutProvider = m_cardLayoutProvider as IStateTriggeredEmbeddedLayoutProvider;
 
                     var lInnerCards = lEmbeddedLayoutProvider.GetInnerCards();
+                    var lInnerIndex = 0;
 
                     foreach (var layoutProvider in lInnerCards)
                     {
+                        var lInnerOffset = lEmbeddedLayoutProvider.GetOffset(lInnerIndex++);
                         var lInnerCardFields = new CardField[lCardFields.Length];
                         for (int i = 0; i < lCardFields.Length; i++)
                         {
                             // Each inner card gets its own clones, so no two providers hold the
                             // same CardField instance.
                             lInnerCardFields[i] = lCardFields[i].Clone() as CardField;
+                            var lInnerPosition = lInnerCardFields[i].Position;
+                            lInnerPosition.Offset(lInnerOffset.X, lInnerOffset.Y);
+                            lInnerCardFields[i].Position = lInnerPosition;
                         }
 
                         layoutProvider.SetFields(item, lInnerCardFields);
@@ -800,6 +810,14 @@ namespace jaltaRen.WinForms.CustomControls
                     m_cardLayoutProvider.CardWidth = (int)(MainCard.Width * lZoomDenominatorFactor);
                     m_cardLayoutProvider.CardHeight = (int)(MainCard.Height * lZoomDenominatorFactor);
                 }
+            }
+
+            if (m_cardLayoutProvider != null &&
+                !(m_cardLayoutProvider is IStateTriggeredEmbeddedLayoutProvider) &&
+                !(m_cardLayoutProvider is IStateTriggeredLayoutProvider))
+            {
+                m_cardLayoutProvider.CardWidth = (int)(MainCard.Width * lZoomDenominatorFactor);
+                m_cardLayoutProvider.CardHeight = (int)(MainCard.Height * lZoomDenominatorFactor);
             }
 
         }
@@ -828,6 +846,10 @@ namespace jaltaRen.WinForms.CustomControls
         /// </summary>
         private void MainCard_FieldDeleted(CardFieldControl field)
         {
+            if (StateSelector.SelectedItem == null)
+            {
+                return;
+            }
             var lCurrentState = (StateItem)StateSelector.SelectedItem;
             var lCurrentStateCardFields = m_stateFields[lCurrentState.StateValue] as ArrayList;
             lCurrentStateCardFields.Remove(field);
@@ -854,13 +876,18 @@ namespace jaltaRen.WinForms.CustomControls
                     var lEmbeddedLayoutProvider = m_cardLayoutProvider as IStateTriggeredEmbeddedLayoutProvider;
 
                     var lInnerCards = lEmbeddedLayoutProvider.GetInnerCards();
+                    var lInnerIndex = 0;
 
                     foreach (var layoutProvider in lInnerCards)
                     {
+                        var lInnerOffset = lEmbeddedLayoutProvider.GetOffset(lInnerIndex++);
                         var lInnerCardFields = new CardField[lCardFields.Length];
                         for (int i = 0; i < lCardFields.Length; i++)
                         {
                             lInnerCardFields[i] = lCardFields[i].Clone() as CardField;
+                            var lInnerPosition = lInnerCardFields[i].Position;
+                            lInnerPosition.Offset(lInnerOffset.X, lInnerOffset.Y);
+                            lInnerCardFields[i].Position = lInnerPosition;
                         }
                         layoutProvider.SetFields(item, lInnerCardFields);
 
@@ -886,6 +913,14 @@ namespace jaltaRen.WinForms.CustomControls
                     m_cardLayoutProvider.CardHeight = m_originalHeight;
                 }
             }
+
+            if (m_cardLayoutProvider != null &&
+                !(m_cardLayoutProvider is IStateTriggeredEmbeddedLayoutProvider) &&
+                !(m_cardLayoutProvider is IStateTriggeredLayoutProvider))
+            {
+                m_cardLayoutProvider.CardWidth = m_originalWidth;
+                m_cardLayoutProvider.CardHeight = m_originalHeight;
+            }
         }
 
         private void btnCopyState_Click(object sender, EventArgs e)
@@ -904,6 +939,10 @@ namespace jaltaRen.WinForms.CustomControls
             // to find them.
             sbyte destStateValue = Convert.ToSByte(selectedItem.Tag);
             ArrayList destFieldControls = (ArrayList)m_stateFields[destStateValue];
+            if (ReferenceEquals(destFieldControls, sourceFieldControls))
+            {
+                return;
+            }
 
             // The destination state's controls are replaced, not merged, by new controls that copy
             // the source's properties. The Font object is shared, not copied.
