@@ -353,6 +353,7 @@ namespace jaltaRen.WinForms.CustomControls
                 aLeftFormat.Alignment = StringAlignment;
                 using (SolidBrush aBrush = new SolidBrush(this.ForeColor))
                     e.Graphics.DrawString(this.Constant, this.Font, aBrush, aClientRectangle, aLeftFormat);
+                aLeftFormat.Dispose();
             }
             else if (FieldType == EFieldType.LoggedOutDate)
             {
@@ -360,6 +361,7 @@ namespace jaltaRen.WinForms.CustomControls
                 aLeftFormat.Alignment = StringAlignment;
                 using (SolidBrush aBrush = new SolidBrush(this.ForeColor))
                     e.Graphics.DrawString(DateTime.Now.ToString("MMM d, yy"), this.Font, aBrush, aClientRectangle, aLeftFormat);
+                aLeftFormat.Dispose();
             }
             else if (FieldType == EFieldType.LoggedOutTime)
             {
@@ -367,6 +369,7 @@ namespace jaltaRen.WinForms.CustomControls
                 aLeftFormat.Alignment = StringAlignment;
                 using (SolidBrush aBrush = new SolidBrush(this.ForeColor))
                     e.Graphics.DrawString(DateTime.Now.ToString(this.TimeFormat), this.Font, aBrush, aClientRectangle, aLeftFormat);
+                aLeftFormat.Dispose();
             }
             else if (FieldType == EFieldType.TimeInState)
             {
@@ -374,6 +377,7 @@ namespace jaltaRen.WinForms.CustomControls
                 aLeftFormat.Alignment = StringAlignment;
                 using (SolidBrush aBrush = new SolidBrush(this.ForeColor))
                     e.Graphics.DrawString(DateTime.Now.TimeOfDay.ToString(), this.Font, aBrush, aClientRectangle, aLeftFormat);
+                aLeftFormat.Dispose();
             }
             else
             {
@@ -381,6 +385,7 @@ namespace jaltaRen.WinForms.CustomControls
                 aLeftFormat.Alignment = StringAlignment;
                 using (SolidBrush aBrush = new SolidBrush(this.ForeColor))
                     e.Graphics.DrawString(TypeDescriptor.GetConverter(typeof(EFieldType)).ConvertToString(FieldType), this.Font, aBrush, aClientRectangle, aLeftFormat);
+                aLeftFormat.Dispose();
             }
         }
         protected override void Dispose( bool disposing )
@@ -504,7 +509,8 @@ namespace jaltaRen.WinForms.CustomControls
         private Boolean IsTextProperty()
         {
             return (FieldType == EFieldType.Extension || FieldType == EFieldType.FullName || FieldType == EFieldType.MakeBusyCode || FieldType == EFieldType.MakeBusyText || FieldType == EFieldType.NickName || FieldType == EFieldType.PathName || FieldType == EFieldType.PathReporting || FieldType == EFieldType.Reporting || FieldType == EFieldType.CallerName
-                || FieldType == EFieldType.CallerPhoneNumber || FieldType == EFieldType.DNIS || FieldType == EFieldType.CollectedDigits || FieldType == EFieldType.Name || FieldType == EFieldType.CallCost || FieldType == EFieldType.DNDCode || FieldType == EFieldType.DNDNotes || FieldType == EFieldType.DNDText || FieldType == EFieldType.IMStateText);
+                || FieldType == EFieldType.CallerPhoneNumber || FieldType == EFieldType.DNIS || FieldType == EFieldType.CollectedDigits || FieldType == EFieldType.Name || FieldType == EFieldType.CallCost || FieldType == EFieldType.DNDCode || FieldType == EFieldType.DNDNotes || FieldType == EFieldType.DNDText || FieldType == EFieldType.IMStateText
+                || FieldType == EFieldType.SilentMonitorStateText);
         }
 
         private void InitializeComponent()
@@ -585,7 +591,7 @@ namespace jaltaRen.WinForms.CustomControls
             {
                 // An empty display name falls back to the property name. That covers hidden
                 // properties and resource keys that are missing.
-                get { return mDisplayName.Length > 0 ? mDisplayName : base.DisplayName; }
+                get { return !String.IsNullOrEmpty(mDisplayName) ? mDisplayName : base.DisplayName; }
             }
 
             public override bool IsReadOnly
@@ -684,6 +690,7 @@ namespace jaltaRen.WinForms.CustomControls
                 mIsLocked = value;
                 if (mIsLocked)
                     IsSelected = false;
+                Invalidate();
             }
         }
 
