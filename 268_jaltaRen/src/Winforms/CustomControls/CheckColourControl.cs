@@ -25,7 +25,7 @@ namespace jaltaRen.WinForms.CustomControls
         private bool m_useCellBackColor = true;
         private bool m_useCellForeColor = true;
         /// <summary>
-        /// This is true only while UseSelectedColor_CheckedChanged clears the colour. It stops
+        /// This is true only while the colour is cleared or reset along with the box. It stops
         /// SelectedColor_EditValueChanged from ticking the box straight back on.
         /// </summary>
         private bool m_bCheckChange = false;
@@ -161,7 +161,9 @@ namespace jaltaRen.WinForms.CustomControls
             if (((value == null) || (value.Equals(System.DBNull.Value) == true)) || (value is int) == false)
             {
                 this.UseSelectedColor.Checked = false;
+                this.m_bCheckChange = true;
                 this.SelectedColor.EditValue = 0;
+                this.m_bCheckChange = false;
             }
             else
             {
