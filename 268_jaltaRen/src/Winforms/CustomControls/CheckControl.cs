@@ -335,7 +335,7 @@ namespace jaltaRen.WinForms.CustomControls
 
             // Ending the row edit after every toggle commits the change at once instead of waiting
             // for the user to leave the cell.
-            if (null != this.m_containerCell)
+            if (null != this.m_containerCell && !m_IsPainting)
                 this.m_containerCell.ParentRow.EndEdit();
         }
     }
