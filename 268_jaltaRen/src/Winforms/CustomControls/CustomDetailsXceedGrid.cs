@@ -37,6 +37,7 @@ namespace jaltaRen.WinForms.CustomControls
 		protected object m_DataSource;
 		protected ListChangedEventHandler m_ListChangedHandler;
 		protected System.Collections.Hashtable m_detailParentMappings;
+		private DataView m_ListenedView;
 		#endregion
 
 		#region Public properties
@@ -176,15 +177,12 @@ namespace jaltaRen.WinForms.CustomControls
 		private void SetDataSetDetailListeners()
 		{
 			// Detaches from the previous data source's child view before m_DataSource is replaced;
-			// the conditions must match the attach block below so each += has a matching -=.
-			if (this.m_DataSource != null && this.DataSource is DataSet && !this.DataMember.Equals(String.Empty)
-				&& !String.Empty.Equals(this.m_detailRelation) && this.m_detailRelation != null)
+			// the view attached below is remembered so each += has a matching -=.
+			if (this.m_ListenedView != null)
 			{
-				DataSet ds			= this.m_DataSource as DataSet;
-				DataTable table		= ds.Tables[this.DataMember];
-				DataTable child		= table.ChildRelations[this.m_detailRelation].ChildTable;
-				DataView cView		= child.DefaultView;
+				DataView cView		= this.m_ListenedView;
 				cView.ListChanged	-= this.m_ListChangedHandler;
+				this.m_ListenedView	= null;
 			}
 			this.m_DataSource = this.DataSource;
 			if (this.m_DataSource != null && this.DataSource is DataSet && !this.DataMember.Equals(String.Empty)
@@ -195,6 +193,7 @@ namespace jaltaRen.WinForms.CustomControls
 				DataTable child		= table.ChildRelations[this.m_detailRelation].ChildTable;
 				DataView cView		= child.DefaultView;
 				cView.ListChanged	+= this.m_ListChangedHandler;
+				this.m_ListenedView	= cView;
 			}
 		}
 
@@ -217,7 +216,7 @@ namespace jaltaRen.WinForms.CustomControls
 						object parent			= (dg.ParentDataRow as CellRow).Cells[dg.ParentGrid.Columns[this.m_PrimaryKey].Index].Value;
 						// m_detailRelation holds a numeric relation index for IRelationList
 						// sources, unlike the relation name used for DataSet sources.
-						IList list				= ds.GetDetailList(dataSet.IndexOf(parent), Convert.ToInt32(this.m_detailRelation));
+						IList list				= ds.GetDetailList(this.indexOfParent(dataSet, parent), Convert.ToInt32(this.m_detailRelation));
 						if (list is IBindingList)
 						{
 							IBindingList l		= list as IBindingList;
@@ -235,7 +234,7 @@ namespace jaltaRen.WinForms.CustomControls
 					if (dataSet != null && ds != null)
 					{
 						object parent			= (dg.ParentDataRow as CellRow).Cells[dg.ParentGrid.Columns[this.m_PrimaryKey].Index].Value;
-						IList list				= ds.GetDetailList(dataSet.IndexOf(parent), Convert.ToInt32(this.m_detailRelation));
+						IList list				= ds.GetDetailList(this.indexOfParent(dataSet, parent), Convert.ToInt32(this.m_detailRelation));
 						if (list is IBindingList)
 						{
 							IBindingList l		= list as IBindingList;
@@ -334,7 +333,7 @@ namespace jaltaRen.WinForms.CustomControls
 					IRelationList ds			= this.DataSource as IRelationList;
 					IList dataSet				= this.DataSource as IList;
 					object parent				= (detailGrid.ParentDataRow as CellRow).Cells[detailGrid.ParentGrid.Columns[this.m_PrimaryKey].Index].Value;
-					IList list					= ds.GetDetailList(dataSet.IndexOf(parent), Convert.ToInt32(this.m_detailRelation));
+					IList list					= ds.GetDetailList(this.indexOfParent(dataSet, parent), Convert.ToInt32(this.m_detailRelation));
 					rows = new object[list.Count];
 					for (int i = 0; i < list.Count; i ++)
 						rows[i] = list[i];
@@ -439,6 +438,8 @@ namespace jaltaRen.WinForms.CustomControls
 
 		protected virtual void ModifyDetailGridLayout()
 		{
+			if (this.m_CardDetail == null)
+				return;
 			// Columns are only ever added; lowering DetailGridColumnCount leaves the extra columns
 			// in place. For example, going from 2 to 5 adds "Col 2" to "Col 4".
 			int difference = this.m_columnCount - this.m_CardDetail.Columns.Count;
@@ -461,6 +462,8 @@ namespace jaltaRen.WinForms.CustomControls
 		/// </summary>
 		protected virtual void UpdateCellViewers()
 		{
+			if (this.m_CardDetail == null)
+				return;
 			int columns		= this.m_CardDetail.Columns.Count;
 			for (int i = 0; i < columns; i ++)
 			{
@@ -471,6 +474,18 @@ namespace jaltaRen.WinForms.CustomControls
 		#endregion
 
 		#region Private methods
+		private int indexOfParent(IList list, object key)
+		{
+			for (int i = 0; i < list.Count; i ++)
+			{
+				object item = list[i];
+				PropertyDescriptor pd = item == null ? null : TypeDescriptor.GetProperties(item)[this.m_PrimaryKey];
+				if (pd != null && key != null && key.Equals(pd.GetValue(item)))
+					return i;
+			}
+			return -1;
+		}
+
 		/// <summary>
 		/// Returns an empty array for a null row; otherwise the key values come in the same order
 		/// as columns, each read from the grid column with the same name.
