@@ -229,6 +229,17 @@ namespace jaltaRen.WinForms.CustomControls
             // Setting the provider to null detaches its handlers before the base control is
             // disposed.
             PositionProvider = null;
+            if (m_GridLayoutProvider != null)
+            {
+                m_GridLayoutProvider.ColumnCountChanged -= m_CountChangedHandler;
+                m_GridLayoutProvider.RowCountChanged -= m_CountChangedHandler;
+            }
+            if (m_CardLayoutProvider != null)
+            {
+                m_CardLayoutProvider.CardHeightChanged -= m_CardSizeChangedHandler;
+                m_CardLayoutProvider.CardWidthChanged -= m_CardSizeChangedHandler;
+                m_CardLayoutProvider.FieldsChanged -= m_FieldsChanged;
+            }
             if (m_DataSource != null)
             {
                 if (m_DataSource is DataSet)
@@ -286,6 +297,8 @@ namespace jaltaRen.WinForms.CustomControls
 
             else if (e.ListChangedType == ListChangedType.ItemChanged)
             {
+                if (m_PositionProvider == null)
+                    return;
                 object key = null;
                 if (m_DataSource is DataSet)
                 {
@@ -300,6 +313,11 @@ namespace jaltaRen.WinForms.CustomControls
                     DataTable dataTable = m_DataSource as DataTable;
                     key = dataTable.DefaultView[e.NewIndex][m_PositionProvider.KeyField];
                 }
+                else if (m_DataSource is DataView)
+                {
+                    DataView dataView = m_DataSource as DataView;
+                    key = dataView[e.NewIndex][m_PositionProvider.KeyField];
+                }
                 else if (m_DataSource is IBindingList)
                 {
                     IBindingList dataList = m_DataSource as IBindingList;
@@ -313,6 +331,8 @@ namespace jaltaRen.WinForms.CustomControls
                 if (m_PositionProvider.ContainsKey(key))
                 {
                     Coordinates coord = m_PositionProvider[key];
+                    if (coord.X < 0 || coord.Y < 0 || Columns.Count <= coord.X || DataRows.Count <= coord.Y)
+                        return;
 
                     // get the row
                     DataRow dataRow = DataRows[coord.Y];
@@ -327,9 +347,11 @@ namespace jaltaRen.WinForms.CustomControls
                         {
                             object value = underlyingDataRow[m_PositionProvider.KeyField];
                             // If the cell now holds a different row than the changed key, it is
-                            // pointed at the changed row. The cast assumes a DataTable source.
+                            // pointed at the changed row, read from the view that raised the change.
                             if (!value.Equals(key))
-                                cell.Value = ((DataTable) m_DataSource).DefaultView[e.NewIndex].Row;
+                                cell.Value = (m_DataSource is DataView ? (DataView) m_DataSource
+                                    : (m_DataSource is DataSet ? ((DataSet) m_DataSource).Tables[DataMember]
+                                    : (DataTable) m_DataSource).DefaultView)[e.NewIndex].Row;
                         }
                     OnCellContentChanged(key, cell, new Coordinates(coord.X, coord.Y));
                     cell.Invalidate();
@@ -622,7 +644,7 @@ namespace jaltaRen.WinForms.CustomControls
             int oldCol = oldCoordinates.X;
             int newRow = newCoordinates.Y;
             int newCol = newCoordinates.X;
-            if (DataRows.Count > oldRow && Columns.Count > oldCol && DataRows.Count > newRow && Columns.Count > newCol)
+            if ((DataRows.Count > oldRow && Columns.Count > oldCol) || (DataRows.Count > newRow && Columns.Count > newCol))
             {
                 object obj = null;
                 if (m_DataSource is DataSet)
@@ -656,7 +678,7 @@ namespace jaltaRen.WinForms.CustomControls
                 bool b = false;
                 // A negative old coordinate means the item had no slot before, so there is no cell
                 // to clear.
-                if (oldRow > -1 && oldCol > -1)
+                if (oldRow > -1 && oldCol > -1 && DataRows.Count > oldRow && Columns.Count > oldCol)
                 {
                     Cell cell = DataRows[oldRow].Cells[oldCol];
 
@@ -668,9 +690,9 @@ namespace jaltaRen.WinForms.CustomControls
                         string colName = m_PositionProvider.KeyField;
                         object val = getDataRowValue(row, colName);
 
-                        // getDataRowValue returns null for Detached rows, so a detached row here
-                        // would throw on Equals.
-                        if (val.Equals(key))
+                        // getDataRowValue returns null for Detached rows; such a row has left its
+                        // table, so its stale card is cleared too.
+                        if (val == null || val.Equals(key))
                         {
                             cell.Value = null;
                             SetDefaultStyle(cell);
@@ -689,7 +711,7 @@ namespace jaltaRen.WinForms.CustomControls
 
                 // A negative new coordinate means the item has left the grid; the old cell is
                 // cleared and nothing is placed.
-                if (newRow > -1 && newCol > -1)
+                if (newRow > -1 && newCol > -1 && DataRows.Count > newRow && Columns.Count > newCol)
                 {
                     Cell cell = DataRows[newRow].Cells[newCol];
                     cell.Value = obj;
