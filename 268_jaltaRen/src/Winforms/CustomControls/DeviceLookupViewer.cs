@@ -61,6 +61,7 @@ namespace jaltaRen.WinForms.CustomControls
 					break;
 			}
 
+			using (sFormat)
 			using (Brush fgBrush = new SolidBrush(cell.GetDisplayVisualStyle(VisualGridElementState.Normal).ForeColor))
 			{
 				e.Graphics.DrawString(s, cell.Font, fgBrush,e.ClientRectangle, sFormat);
@@ -86,13 +87,9 @@ namespace jaltaRen.WinForms.CustomControls
 				if (isValidDataSource(value))
 				{
 					m_dataSource = value;
-					if (m_dataSource is DataSet)
-					{
-						// Lookups only search a DataSet; other accepted sources are stored, but
-						// m_ds keeps its previous value, so lookups still search the previous
-						// DataSet or return null.
-						m_ds = m_dataSource as DataSet;
-					}
+					// Lookups only search a DataSet; other accepted sources are stored, and
+					// m_ds is cleared, so lookups return null.
+					m_ds = m_dataSource as DataSet;
 					// Recomputed whenever the source or value member changes, because Find depends
 					// on both.
 					mayUseFind();
@@ -159,8 +156,13 @@ namespace jaltaRen.WinForms.CustomControls
 				{
                     foreach (DataTable tbl in m_ds.Tables)
                     {
-                        // Rows.Find searches the primary key, which mayUseFind has checked is the
-                        // single column named by ValueMember.
+                        // Rows.Find searches the primary key, so only tables whose single key
+                        // column is named by ValueMember are searched.
+                        DataColumn[] key = tbl.PrimaryKey;
+                        if (key == null || key.Length != 1 || !key[0].ColumnName.Equals(m_valueMember))
+                        {
+                            continue;
+                        }
                         DataRow row = tbl.Rows.Find(cellValue);
                         if (row != null)
                         {
@@ -251,7 +253,7 @@ namespace jaltaRen.WinForms.CustomControls
                     {
                         DataColumn[] primaryKey = tbl.PrimaryKey;
                         // Find is enabled when any table's single-column key is the value member,
-                        // but it is then tried on every table.
+                        // and it is then tried only on such tables.
                         if (primaryKey != null && primaryKey.Length == 1)
                         {
                             if (primaryKey[0].ColumnName.Equals(m_valueMember))
