@@ -26,6 +26,7 @@ namespace jaltaRen.WinForms.CustomControls
         {
             mTrueImage = aTrueImage;
             mFalseImage = aFalseImage;
+            mLookup = (c, a) => c.Value is bool && (bool)c.Value;
         }
 
         public DualImageViewer(Image aTrueImage, Image aFalseImage, ApplicationData appData, Func<Cell, ApplicationData, bool> lookup)
@@ -49,8 +50,7 @@ namespace jaltaRen.WinForms.CustomControls
                 // Paint the image
                 var imageBounds = new Rectangle(cellLocation, new Size(cImageSize, cImageSize));
 
-                // The two-argument constructors leave mLookup null, so the call throws, the catch
-                // returns false, and no image is drawn.
+                // The two-argument constructors use the cell's boolean value as the lookup.
                 e.Graphics.DrawImage(mLookup(cell, mAppData)
                                          ? mTrueImage
                                          : mFalseImage,
