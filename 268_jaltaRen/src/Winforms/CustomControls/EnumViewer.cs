@@ -37,10 +37,6 @@ namespace jaltaRen.WinForms.CustomControls
                 // name a column in that row.
                 var value = GetLocalizedString(cell.ParentRow.Cells[ValueMember].Value);
 
-                var sFormat = new StringFormat(StringFormat.GenericDefault);
-                sFormat.Alignment = StringAlignment.Far;
-
-
                 if (SetValueInsteadOfPaintCellValue)
                 {
                     // In this mode the label is written into the cell for the grid to paint, and
@@ -50,6 +46,8 @@ namespace jaltaRen.WinForms.CustomControls
                 }
                 else
                 {
+                    var sFormat = new StringFormat(StringFormat.GenericDefault);
+                    sFormat.Alignment = StringAlignment.Far;
                     switch (cell.HorizontalAlignment)
                     {
                         case HorizontalAlignment.Center:
@@ -63,9 +61,11 @@ namespace jaltaRen.WinForms.CustomControls
                             break;
                     }
 
+                    using (sFormat)
                     using (Brush f = new SolidBrush(cell.GetDisplayVisualStyle(VisualGridElementState.Normal).ForeColor))
                     {
                         e.Graphics.DrawString(value, cell.Font, f, e.ClientRectangle, sFormat);
+                        result = true;
                     }
                 }
             }
@@ -73,7 +73,7 @@ namespace jaltaRen.WinForms.CustomControls
             {
             }
 
-            // Always false, even after a successful paint; exceptions are swallowed.
+            // True only after the label is drawn; exceptions are swallowed.
             return result;
         }
 
@@ -118,8 +118,11 @@ namespace jaltaRen.WinForms.CustomControls
         public object GetLookupValue(object obj)
         {
             var result = string.Empty;
-            // Unlike GetLocalizedString, this has no DBNull check, so a DBNull value makes the
-            // conversion throw.
+            // Like GetLocalizedString, a DBNull value yields the empty string.
+            if (obj == DBNull.Value)
+            {
+                return result;
+            }
             var val = m_dataSource.Find(delegate(KeyValuePair<Enum, string> kvp) { return Convert.ToInt16(kvp.Key) == Convert.ToInt16(obj); });
             if (val.Key != null)
             {
