@@ -114,12 +114,15 @@ namespace jaltaRen.WinForms.CustomControls
         }
 
         /// <summary>
-        /// Same lookup as GetLocalizedString, but with no DBNull check, so a DBNull argument goes
-        /// straight to Convert.ToInt16.
+        /// Same lookup as GetLocalizedString; a DBNull argument yields the empty string.
         /// </summary>
         public object GetLookupValue(object obj)
         {
             string s = string.Empty;
+            if (obj == System.DBNull.Value)
+            {
+                return s;
+            }
             s = m_dataSource.Find(c =>
             {
                 int returnValue1 = Convert.ToInt16(c.Key);
@@ -172,18 +175,20 @@ namespace jaltaRen.WinForms.CustomControls
                         break;
                 }
 
+                using (sf)
                 using (Brush b = new SolidBrush(
                 ((GridElementStyle)cell.GetDisplayVisualStyle(VisualGridElementState.Normal)).ForeColor))
                 {
                     e.Graphics.DrawString(s, cell.Font, b,
                     e.ClientRectangle, sf);
+                    bReturn = true;
                 }
             }
             catch (Exception)
             {
                  
             }
-            // The result is always false, whether or not text was drawn.
+            // True only after the text is drawn; exceptions are swallowed.
             return bReturn;
         }
 
