@@ -61,10 +61,10 @@ namespace jaltaRen.WinForms.CustomControls
                 // how filtered-out cards disappear.
                 if (m_layoutProvider != null && cell.Value != null && IsFilterFit(cell.Value, m_parent.Parser))
                 {
-                    // The cell's IsForeColorAmbient is passed for the background slot as well.
+                    // Each of the cell's ambient flags is passed in its own slot.
                     FormatStyleInfo thisData =
                         new FormatStyleInfo(cell.ForeColor, cell.BackColor, cell.Font, cell.IsForeColorAmbient,
-                                            cell.IsForeColorAmbient, cell.IsFontAmbient);
+                                            cell.IsBackColorAmbient, cell.IsFontAmbient);
                     CardField[] fieldsToPaint;
 
                     if (m_layoutProvider is IStateTriggeredEmbeddedLayoutProvider)
@@ -78,7 +78,10 @@ namespace jaltaRen.WinForms.CustomControls
                             DataRow itemRow = cell.Value as DataRow;
                             // Embedded providers receive both the state and the whole row so they
                             // can choose fields from other values too.
-                            state = itemRow[stateBasedCard.StateProperty];
+                            if ((itemRow.RowState != DataRowState.Deleted) && (itemRow.RowState != DataRowState.Detached))
+                            {
+                                state = itemRow[stateBasedCard.StateProperty];
+                            }
                         }
                         else if (cell.Value != null)
                         {
@@ -352,13 +355,13 @@ namespace jaltaRen.WinForms.CustomControls
 
             if (op == ExpressionOperators.IsNull)
             {
-                result = o1 == null;
+                result = o1 == null || o1 is DBNull;
             }
             else if (op == ExpressionOperators.IsNotNull)
             {
-                result = o1 != null;
+                result = o1 != null && !(o1 is DBNull);
             }
-            else
+            else if (!(o1 is DBNull))
             {
                 switch (op)
                 {
@@ -412,9 +415,9 @@ namespace jaltaRen.WinForms.CustomControls
         }
         private static bool StringLikeConstant(string o1, string sConstant)
         {
-            // Only * is a wildcard and the pattern is unanchored, so "Sal*" also matches
-            // "Resales"; other regex characters in the constant keep their regex meaning.
-            var re = new Regex(sConstant.Replace("*", ".*"));
+            // Only * is a wildcard and the pattern must match the whole value; other regex
+            // characters in the constant are matched literally.
+            var re = new Regex("^" + Regex.Escape(sConstant).Replace("\\*", ".*") + "$");
 
             return re.IsMatch(o1);
         }
