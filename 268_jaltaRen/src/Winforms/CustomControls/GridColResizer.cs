@@ -34,8 +34,9 @@ namespace jaltaRen.WinForms.CustomControls
                 }
             }
 
-            // If the total is 0, the ratio is infinite and the conversion below does not produce a
-            // FormatException.
+            // If the total is 0, there is nothing to scale and the widths are left as they are.
+            if (totalWidth == 0)
+                return;
             float ratio = (float)pxToSpreadOver / totalWidth;
 
             foreach (Column col in grid.Columns)
