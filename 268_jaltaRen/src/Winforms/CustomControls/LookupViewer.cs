@@ -83,6 +83,7 @@ namespace jaltaRen.WinForms.CustomControls
                 e.Graphics.DrawString(localizedText, cell.Font, b,
                     e.ClientRectangle, sf);
             }
+            sf.Dispose();
 
             return success;
 
@@ -101,6 +102,7 @@ namespace jaltaRen.WinForms.CustomControls
                 if (isValidDataSource(value))
                 {
                     m_dataSource = value;
+                    m_dt = null;
 
                     if (m_dataSource is DataTable)
                     {
