@@ -648,7 +648,7 @@ namespace jaltaRen.WinForms.CustomControls
 
 			public override bool CanResetValue(object component)
 			{
-				return true;
+				return !m_dataType.IsValueType || Nullable.GetUnderlyingType(m_dataType) != null;
 			}
 
 			/// <summary>
@@ -710,8 +710,8 @@ namespace jaltaRen.WinForms.CustomControls
 
 					if (pi != null)
 					{
-						// Resetting writes null, which fails for value-type properties such as
-						// Width and Height.
+						// Resetting writes null, so CanResetValue offers it only for properties
+						// that can hold null, not for Width and Height.
 						pi.SetValue(dataRow, null, null);
 					}
 				}
