@@ -80,6 +80,7 @@ namespace jaltaRen.WinForms.CustomControls
             {
                 DateTime lMinTime = (DateTime)aCell.ParentRow.Cells[mMinimumField].Value;
                 TimeEditor.MaxDate = System.DateTime.MaxValue;
+                TimeEditor.MinDate = lMinTime;
             }
             else if (aCell.Value is int || aCell.Value is short || aCell.Value is long)
             {
@@ -88,6 +89,8 @@ namespace jaltaRen.WinForms.CustomControls
                 int lMin = (int)aCell.ParentRow.Cells[mMinimumField].Value;
                 NumericEditor.Minimum = lMin;
                 NumericEditor.Maximum = int.MaxValue;
+                NumericEditor.DecimalPlaces = 0;
+                NumericEditor.Increment = 1M;
             }
             else if (aCell.Value is decimal || aCell.Value is float)
             {
@@ -106,7 +109,7 @@ namespace jaltaRen.WinForms.CustomControls
             {
                 double lMin = Convert.ToDouble(aCell.ParentRow.Cells[mMinimumField].Value);
                 NumericEditor.Minimum = Convert.ToDecimal(lMin);
-                NumericEditor.Maximum = Convert.ToDecimal(double.MaxValue);
+                NumericEditor.Maximum = decimal.MaxValue;
                 NumericEditor.DecimalPlaces = 2;
                 NumericEditor.Increment = .01M;
             }
@@ -166,7 +169,9 @@ namespace jaltaRen.WinForms.CustomControls
                 if (aTimeSpan > cMaxTimeSpan)
                 {
                     OrGreaterLabel.BringToFront();
-                    TimeEditor.Value = new DateTime(aTimeSpan.Ticks);
+                    // The picker's range stops at 23:59:59, so it is widened to hold the value.
+                    TimeEditor.MaxDate = DateTimePicker.MaximumDateTime;
+                    TimeEditor.Value = new DateTime(aTimeSpan.Ticks).AddYears(2000);
                 }
                 else
                 {
@@ -192,9 +197,19 @@ namespace jaltaRen.WinForms.CustomControls
                     TimeEditor.Value = new DateTime(aDateTime.Ticks);
                 }
 			}
-			else if(aValue is int || aValue is decimal)
+			else if(aValue is int || aValue is decimal || aValue is float || aValue is double || aValue is short || aValue is long)
             {            
-                decimal aNumber = Convert.ToDecimal(aValue);
+                decimal aNumber;
+                try
+                {
+                    aNumber = Convert.ToDecimal(aValue);
+                }
+                catch (OverflowException)
+                {
+                    // As in PaintCellValue, a float or double too large for decimal, such as
+                    // float.MaxValue, counts as "or greater".
+                    aNumber = cGreaterThanLimit;
+                }
                 mValue = aValue;
                 // Set before the limit check, so the numeric editor holds the value even when the
                 // label covers it.
@@ -213,13 +228,18 @@ namespace jaltaRen.WinForms.CustomControls
 
         private void SetDateTimeFormat(object lValue)
         {
-            // A DateTime switches the picker to a short date with a drop-down. A TimeSpan keeps
+            // A DateTime switches the picker to a short date with a drop-down. A TimeSpan restores
             // the designer's HH:mm:ss up-down format.
             if(lValue.GetType() == typeof(DateTime))
 			{
                 TimeEditor.ShowUpDown = false;
                 TimeEditor.Format = DateTimePickerFormat.Short;
 			}
+            else
+            {
+                TimeEditor.ShowUpDown = true;
+                TimeEditor.Format = DateTimePickerFormat.Custom;
+            }
         }
 
         public bool IsActivationChar(char charCode)
@@ -306,7 +326,7 @@ namespace jaltaRen.WinForms.CustomControls
                     PaintValue(aCell, lValue, aArgs);
                 }
 			}
-			else if(aCell.Value is int || aCell.Value is float || aCell.Value is double || aCell.Value is decimal)
+			else if(aCell.Value is int || aCell.Value is float || aCell.Value is double || aCell.Value is decimal || aCell.Value is short || aCell.Value is long)
 			{
                 decimal lValue;
                 //Bug 1120671
@@ -374,6 +394,7 @@ namespace jaltaRen.WinForms.CustomControls
 
                 // Drawn vertically centred on this control's height, not the cell's height.
                 aArgs.Graphics.DrawString(m_rm.GetString("OrGreaterLabel.Text"), aCell.Font, brush, new Point(0, (this.Height) / 2), lSf);
+                lSf.Dispose();
             }
         }
 
