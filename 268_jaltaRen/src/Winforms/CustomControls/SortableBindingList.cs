@@ -74,7 +74,7 @@ namespace jaltaRen.WinForms.CustomControls
 				{
 					// Parse the composite sort item
 					SortItem[]	sis = ParseSortString(curItem.Substring(1, curItem.IndexOf("]") - 1));
-					int			index = curItem.IndexOf(" ");
+					int			index = curItem.IndexOf(" ", curItem.IndexOf("]"));
 					SortDirection	dir = SortDirection.Ascending;
 					string[]		props;
 
@@ -83,7 +83,7 @@ namespace jaltaRen.WinForms.CustomControls
 						string		subStr = curItem.Substring(index + 1, curItem.Length - (index + 1));
 
 						// Only a trailing "DESC" (any case) reverses the order. Anything else
-						// after the first space counts as ascending.
+						// after the first space past the bracket counts as ascending.
 						if (subStr.ToUpper().Equals("DESC"))
 						{
 							dir = SortDirection.Decending;
@@ -130,9 +130,9 @@ namespace jaltaRen.WinForms.CustomControls
 
 				if (idx > -1)
 				{
-					// Drops the consumed item and its comma. The rest is trimmed on the next pass
-					// by the Trim in curItem.
-					ss = ss.Remove(0, idx + 1);
+					// Drops the consumed item and its comma. The rest is trimmed here so that
+					// a leading bracket is seen on the next pass.
+					ss = ss.Remove(0, idx + 1).Trim();
 				}
 				else
 				{
@@ -218,9 +218,9 @@ namespace jaltaRen.WinForms.CustomControls
 					}
 				}
 
-				// If either value is null, retVal stays as it was, which is 0 here because earlier
+				// If either value is null or DBNull, retVal stays as it was, which is 0 here because earlier
 				// items broke out on non-zero. Nulls therefore compare equal on this item.
-				if (xValue != null && yValue != null)
+				if (xValue != null && yValue != null && !(xValue is DBNull) && !(yValue is DBNull))
 				{
 					if (xValue is IComparable)
 					{
