@@ -391,21 +391,24 @@ namespace jaltaRen.WinForms.CustomControls
 		{
 			// The text rectangle is the clip rectangle moved down by one pixel. A value shaped
 			// like a GUID is looked up by primary key in ConditionTable and its "Name" column is
-			// drawn. That needs ConditionTable to be set and to have a primary key. Any other
-			// value is drawn as it is.
-			System.Drawing.StringFormat tmpFormat = new System.Drawing.StringFormat();
+			// drawn. That needs a set ConditionTable to have a primary key. Any other value, or a
+			// value with no table or no matching row, is drawn as it is.
+			using (System.Drawing.StringFormat tmpFormat = new System.Drawing.StringFormat())
+			using (SolidBrush tmpBrush = new SolidBrush(this.ForeColor))
+			{
 			Rectangle tmpRect = e.ClipRectangle;
 			tmpRect.Y += 1;
             if (isValidGuid(m_conditionString))
             {
                 Guid myGuid = new Guid(m_conditionString);
-                System.Data.DataRow ConditionDataRow = m_table.Rows.Find(myGuid);
-                e.Graphics.DrawString(ConditionDataRow["Name"].ToString(), this.Font, new SolidBrush(this.ForeColor), tmpRect, tmpFormat);
+                System.Data.DataRow ConditionDataRow = (m_table != null) ? m_table.Rows.Find(myGuid) : null;
+                e.Graphics.DrawString((ConditionDataRow != null) ? ConditionDataRow["Name"].ToString() : m_conditionString, this.Font, tmpBrush, tmpRect, tmpFormat);
             }
             else
             {
-                e.Graphics.DrawString(m_conditionString, this.Font, new SolidBrush(this.ForeColor), tmpRect, tmpFormat);
+                e.Graphics.DrawString(m_conditionString, this.Font, tmpBrush, tmpRect, tmpFormat);
             }
+			}
         }
 
         /// <summary>
