@@ -37,11 +37,13 @@ namespace jaltaRen.WinForms.CustomControls
 			if(cell.Value.Equals(DBNull.Value) == true)
 			{
 				// Color.Empty has zero alpha, so a DBNull cell shows only the black outline.
-				e.Graphics.FillRectangle(new SolidBrush(Color.Empty), rect);
+				using (SolidBrush brush = new SolidBrush(Color.Empty))
+					e.Graphics.FillRectangle(brush, rect);
 			}
 			else
 			{
-				e.Graphics.FillRectangle(new SolidBrush((Color)cell.Value), rect);
+				using (SolidBrush brush = new SolidBrush((Color)cell.Value))
+					e.Graphics.FillRectangle(brush, rect);
             }
             e.Graphics.DrawRectangle(System.Drawing.Pens.Black, rect);
 			return true;
