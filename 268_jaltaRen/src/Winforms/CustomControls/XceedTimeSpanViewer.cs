@@ -59,7 +59,7 @@ namespace jaltaRen.WinForms.CustomControls
                 if (m_displayAsDouble == true)
                 {
                     TimeSpan myTS = (TimeSpan)cell.Value;
-                    s = this.FormatTimeSpan(myTS);
+                    s = System.Math.Round(myTS.TotalMinutes, 2).ToString();
                 }
                 else
                 {
