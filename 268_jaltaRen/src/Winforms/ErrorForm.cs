@@ -60,6 +60,10 @@ namespace jaltaRen.WinForms
 
         public void ShowErrorForm(string aMessage, string aDetails, string aTitle)
         {
+            if (aTitle != null)
+            {
+                this.Text = aTitle;
+            }
             ShowErrorForm(aMessage, aDetails, (Form)null);
         }
 
