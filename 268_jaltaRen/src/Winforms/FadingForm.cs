@@ -57,6 +57,7 @@ namespace jaltaRen.WinForms
 		public void ShowFadingForm()
 		{			
 			Opacity = 0;		
+			m_OpacityIncrement = 0.05;
 			timer1.Interval = TIMER_INTERVAL;
 			timer1.Start();
 			// Blocks until the form closes. Ticks are handled by the modal message loop.
@@ -83,12 +84,16 @@ namespace jaltaRen.WinForms
 				if( Opacity > 0 )
 					Opacity += m_OpacityIncrement;
 				else
+				{
+					timer1.Stop();
 					Close();				
+				}
 			}
 		}
 
 		private void FadingForm_DoubleClick(object sender, System.EventArgs e)
 		{
+			timer1.Stop();
 			Close();
 		}
 	}
