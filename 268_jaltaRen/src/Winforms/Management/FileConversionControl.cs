@@ -26,7 +26,7 @@ namespace jaltaRen.WinForms.Management
         public FileConversionControl()
         {
             // An empty string is used when the install key or value is absent.
-            m_InstallDirectory = Registry.GetValue(m_RegistryKeyBase, "InstallDir", string.Empty).ToString();
+            m_InstallDirectory = Convert.ToString(Registry.GetValue(m_RegistryKeyBase, "InstallDir", string.Empty));
             m_FileSearchList.Add("*.pbx");
             m_FileSearchList.Add("AC*.zip");
             m_FileSearchList.Add("AD*.zip");
@@ -100,6 +100,12 @@ namespace jaltaRen.WinForms.Management
         }
         private void btnConvert_Click(object sender, EventArgs e)
         {
+            // This check runs before the conversion; a null SelectedValue is treated as no
+            // selection.
+            if (Convert.ToString(ListMedia.SelectedValue).Length == 0)
+                {
+                    MessageBox.Show("Choosing a Media Server will greatly enhance your Conversion results.");
+                }
             if (txtFolderLocation.Text.Length != 0)
             {
                 if (!Directory.Exists(txtFolderLocation.Text))
@@ -120,7 +126,7 @@ namespace jaltaRen.WinForms.Management
                     string node = m_Node;
                     // Single-character media IDs are padded with a zero, so ID 3 gives "Node_03"
                     // while ID 12 gives "Node_12".
-                    if (ListMedia.SelectedValue.ToString().Length < 2)
+                    if (Convert.ToString(ListMedia.SelectedValue).Length < 2)
                     {
                         node += "0";
                     }
@@ -161,12 +167,6 @@ namespace jaltaRen.WinForms.Management
             {
                 MessageBox.Show("You must select a location from where to convert the files from.");
             }
-            // This check runs after the conversion has already completed, and SelectedValue is
-            // null when the list has no selection.
-            if (ListMedia.SelectedValue.ToString().Length == 0)
-                {
-                    MessageBox.Show("Choosing a Media Server will greatly enhance your Conversion results.");
-                }
         }
         private void GetCleanWorkingDirectory()
         {
@@ -320,7 +320,7 @@ namespace jaltaRen.WinForms.Management
                         FileInfo regularfile = new FileInfo(fullPathUnzipped);
                         FileInfo tempfile = new FileInfo(fullPathTempUnzipped);
 
-                        if (regularfile.Length < tempfile.Length)
+                        if (tempfile.Exists && regularfile.Length < tempfile.Length)
                         {
                             LogStatus("Temporary File is greater then Original File.  Deleting Original.");
                             // The original is removed before the second extraction, so if that
