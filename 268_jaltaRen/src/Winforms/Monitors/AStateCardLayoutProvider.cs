@@ -523,11 +523,14 @@ namespace jaltaRen.WinForms.Monitors
 
                 this.IsSizeGridToFrame = true;
                 CardWidth = aIdealSize.Width / aColumns;
-                this.IsSizeGridToFrame = false;
             }
             catch (DivideByZeroException lException)
             {
                 Logger.Log(Level.Warn, lException.ToString());
+            }
+            finally
+            {
+                this.IsSizeGridToFrame = false;
             }
         }
         /// <summary>
