@@ -177,10 +177,10 @@ namespace jaltaRen.WinForms.Monitors
         {
             m_emailAction.Subject = SubjectTextBox.Text;
             m_emailAction.Body = BodyTextBox.Text;
-            // The casts rely on Save being enabled only when the ticked combo box has a selection;
+            // A ticked combo box with no selection is saved as empty;
             // unticked kinds are saved as empty.
-            m_emailAction.ContactGroup = ContactGroupCheckBox.Checked ? (Guid) ContactGroupComboBox.SelectedValue : Guid.Empty;
-            m_emailAction.Contact = ContactCheckBox.Checked ? (Guid) ContactComboBox.SelectedValue : Guid.Empty;
+            m_emailAction.ContactGroup = ContactGroupCheckBox.Checked && ContactGroupComboBox.SelectedValue != null ? (Guid) ContactGroupComboBox.SelectedValue : Guid.Empty;
+            m_emailAction.Contact = ContactCheckBox.Checked && ContactComboBox.SelectedValue != null ? (Guid) ContactComboBox.SelectedValue : Guid.Empty;
             m_emailAction.EmailAddress = EmailAddressCheckBox.Checked ? EmailAddressTextBox.Text : String.Empty;
             DialogResult = DialogResult.OK;
             Close();
