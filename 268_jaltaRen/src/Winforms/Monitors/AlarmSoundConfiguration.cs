@@ -227,6 +227,7 @@ namespace jaltaRen.WinForms.Monitors
 			{
 				FileName.Text = openFileDialog.FileName;
 			}
+			openFileDialog.Dispose();
 		}
 
 		private ResourceManager GetResourceManager()
