@@ -32,8 +32,7 @@ namespace jaltaRen.WinForms.Monitors.Alarms.Helpers
     }
 
     /// <summary>
-    /// Unlike the agent helper, rows are not filtered: a displayed ID with no employee state row
-    /// yields null and the DeviceIDItem constructor dereferences it. No node name is passed.
+    /// Displayed IDs with no employee state row are skipped. No node name is passed.
     /// </summary>
     protected override DeviceIDItem[] DeviceItems()
     {
@@ -42,6 +41,7 @@ namespace jaltaRen.WinForms.Monitors.Alarms.Helpers
       return mParent.EmployeeStateMonitorState
         .GetDisplayedDevices()
         .Select(deviceId => deviceData.EmployeeState.FindByPkey(deviceId))
+        .Where(emp => emp != null)
         .Select(emp => new DeviceIDItem(emp.Pkey, emp.Reporting, emp.FirstName))
         .ToArray();
     }
