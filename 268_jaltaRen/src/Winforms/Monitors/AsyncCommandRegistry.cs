@@ -28,13 +28,19 @@ namespace jaltaRen.WinForms.Monitors
         public void Register(short sequenceNumber, DeviceCtrlMsg command)
         //--------------------------------------------------------------------
         {
-            registeredCommands.Add(sequenceNumber, command);
+            lock (registeredCommands)
+            {
+                registeredCommands.Add(sequenceNumber, command);
+            }
         }
         //--------------------------------------------------------------------
         public void Unregister(short sequenceNumber)
         //--------------------------------------------------------------------
         {
-            registeredCommands.Remove(sequenceNumber);
+            lock (registeredCommands)
+            {
+                registeredCommands.Remove(sequenceNumber);
+            }
         }
         //--------------------------------------------------------------------
         public void Enqueue(short sequenceNumber, object returnCode)
@@ -64,9 +70,15 @@ namespace jaltaRen.WinForms.Monitors
         //--------------------------------------------------------------------
         {
             Tuple<short, object> lTuple = queue.Dequeue();
-            if (ResponseReceived != null && registeredCommands.ContainsKey(lTuple.X))
+            DeviceCtrlMsg command;
+            bool found;
+            lock (registeredCommands)
             {
-                ResponseReceived(registeredCommands[lTuple.X], lTuple.Y);
+                found = registeredCommands.TryGetValue(lTuple.X, out command);
+            }
+            if (ResponseReceived != null && found)
+            {
+                ResponseReceived(command, lTuple.Y);
             }
         }
     }
