@@ -76,6 +76,8 @@ namespace jaltaRen.WinForms.Monitors.AuditorControl
             m_iBigJump = si.GetInt32(PROPERTY_BIGJUMP);
             // The client is obtained again after deserialization because it is not serialized.
             m_rtClient = RealTimeFactory.GetRealtimeClient();
+            m_dtDay = DateTime.Now.Date;
+            m_rtClient.AuditorDate = m_dtDay;
 
         }
 
