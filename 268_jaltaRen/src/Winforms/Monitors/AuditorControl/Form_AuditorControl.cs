@@ -72,6 +72,13 @@ namespace jaltaRen.WinForms.Monitors.AuditorControl
 			// Subscribing last means no state event can reach the handlers before the initial sync
 			// above has run.
 			AuditorController.AuditorState.StateChanged += AuditorState_StateChanged;
+
+			// A connection made before the subscription raised no event here, so the state is read again.
+			if (AuditorController.AuditorState.IsRTClientConnected)
+			{
+				hideLoadingStatus();
+				replayStateChanged();
+			}
 		}
 		#endregion
 
@@ -472,9 +479,12 @@ namespace jaltaRen.WinForms.Monitors.AuditorControl
 			}
 			catch (Exception ex)
 			{
-				// Errors while changing the day are logged rather than shown, and the splash has
+				// Errors while changing the day are logged and shown, and the splash has
 				// already been hidden by then.
 				Logger.Log(Level.Error, "dateChooser_DateSelected::Error:  {0}", ex.ToString());
+				hideLoadingStatus();
+				MessageBox.Show(ex.Message, Strings.AuditorTitle,
+					MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 		# endregion
