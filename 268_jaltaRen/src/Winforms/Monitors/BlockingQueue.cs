@@ -9,7 +9,7 @@ namespace jaltaRen.WinForms.Monitors
     {
         //--------------------------------------------------------------------
         private readonly Queue<T> queue = new Queue<T>();
-        private static readonly Object MyLock = new Object();
+        private readonly Object MyLock = new Object();
         //--------------------------------------------------------------------
         public void Enqueue(T qValue)
         //----------------------------
