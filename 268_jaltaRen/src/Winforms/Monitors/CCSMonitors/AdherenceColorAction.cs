@@ -302,7 +302,8 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
       /// <returns>A cloned instance of this action.</returns>
       public override Object Clone()
       {
-         return new AdherenceColorAction(m_backColor, m_timebarView, m_adherenceRow);
+         return new AdherenceColorAction(m_backColor, m_timebarView, m_adherenceRow)
+                { EventTypeID = m_eventTypeID };
       }
    }
 }
