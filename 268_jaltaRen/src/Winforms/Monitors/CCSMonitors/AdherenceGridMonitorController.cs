@@ -105,6 +105,8 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
             SchedulingData.Instance.ConfigurationData.tblJobTypeAdherenceParameterRelation.RowDeleted -= state.AdherenceParametersChanged;
             SchedulingData.Instance.ConfigurationData.tblShiftTypeAdherenceParameterRelation.RowChanged -= state.AdherenceParametersChanged;
             SchedulingData.Instance.ConfigurationData.tblShiftTypeAdherenceParameterRelation.RowDeleted -= state.AdherenceParametersChanged;
+            // GetTimeEventData subscribes the state to the static reset event; it is released here.
+            CCSDataWrapper.AdherenceDataReset -= state.CCSDataWrapper_AdherenceDataReset;
         }
 
         public void ShowProperties(ColumnList columns, IWin32Window owner)
@@ -132,6 +134,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
             dialog.AddModule(resources.GetString("PropertyGroup.Layout"), grid_size);
 
             dialog.ShowDialog(owner);
+            dialog.Dispose();
         }
 
         /// <summary>
