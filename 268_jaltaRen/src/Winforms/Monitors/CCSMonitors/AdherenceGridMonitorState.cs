@@ -29,17 +29,17 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 	[Serializable]
 	public class AdherenceGridMonitorState : GridMonitorState
 	{
-		private readonly Dictionary<Guid, ApplicationData.ShiftAdherenceRow> m_activeShiftForEmployees;
-		private readonly Dictionary<Guid, DataRow> m_activeOutOfAdherenceRecordForEmployees;
+		private readonly Dictionary<Guid, ApplicationData.ShiftAdherenceRow> m_activeShiftForEmployees = new Dictionary<Guid, ApplicationData.ShiftAdherenceRow>();
+		private readonly Dictionary<Guid, DataRow> m_activeOutOfAdherenceRecordForEmployees = new Dictionary<Guid, DataRow>();
 		
 		private const string cSchedulesTable = "tblCCS_Schedules";
 		
-		private readonly Dictionary<short, DateTime> m_lastRefresh;
+		private readonly Dictionary<short, DateTime> m_lastRefresh = new Dictionary<short, DateTime>();
 		
-		private readonly Dictionary<Guid, Int32> m_nodeByEmployee;
-		private readonly Dictionary<Int32, List<Guid>> m_employeesByNode;
+		private readonly Dictionary<Guid, Int32> m_nodeByEmployee = new Dictionary<Guid, int>();
+		private readonly Dictionary<Int32, List<Guid>> m_employeesByNode = new Dictionary<int, List<Guid>>();
 		
-		private readonly TimeSpan m_refreshInterval;
+		private readonly TimeSpan m_refreshInterval = TimeSpan.FromSeconds(5);
 		
 		bool schedulingDataLoaded = false;
 		
@@ -155,6 +155,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 				schedulingDataLoaded = true;
 			}
 
+			CCSDataWrapper.AdherenceDataReset -= CCSDataWrapper_AdherenceDataReset;
 			CCSDataWrapper.AdherenceDataReset += CCSDataWrapper_AdherenceDataReset;
 
 			//make sure the schedules are kept up to date
@@ -162,7 +163,10 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 			{
 				foreach (var lSchedule in SchedulingData.Instance.ConfigurationData.tblSchedule)
 				{
-					DeviceData.Tables[cSchedulesTable].Rows.Add(lSchedule.ScheduleID, lSchedule.DisplayName);
+					if (!DeviceData.Tables[cSchedulesTable].Rows.Contains(lSchedule.ScheduleID))
+					{
+						DeviceData.Tables[cSchedulesTable].Rows.Add(lSchedule.ScheduleID, lSchedule.DisplayName);
+					}
 				}
 			}
 			return SchedulingData.Instance.TimeEventData;
@@ -314,9 +318,10 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 				return DateTime.MinValue;
 			}
 			// Node IDs are stored as int in the employee map but the refresh times are keyed by
-			// short. This assumes the employee's node has ticked at least once.
+			// short. DateTime.MinValue is returned until the employee's node has ticked.
 			var lNodeID = (short)m_nodeByEmployee[employeeID];
-			return m_lastRefresh[lNodeID];
+			DateTime lTime;
+			return m_lastRefresh.TryGetValue(lNodeID, out lTime) ? lTime : DateTime.MinValue;
 		}
 
 		/// <summary>
@@ -324,7 +329,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 		/// caches are emptied and a full refresh is requested for the next clock tick that gets
 		/// past the throttle.
 		/// </summary>
-		void CCSDataWrapper_AdherenceDataReset(object sender, EventArgs e)
+		internal void CCSDataWrapper_AdherenceDataReset(object sender, EventArgs e)
 		{
 			m_activeShiftForEmployees.Clear();
 			m_activeOutOfAdherenceRecordForEmployees.Clear();
