@@ -85,7 +85,14 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
                     this.GetType().Assembly);
             properties.AddModule(rm.GetString("PropertyGroup.General"), Module1);
 
-            properties.ShowDialog(owner);
+            try
+            {
+                properties.ShowDialog(owner);
+            }
+            finally
+            {
+                properties.Dispose();
+            }
         }
 
         /// <summary>
