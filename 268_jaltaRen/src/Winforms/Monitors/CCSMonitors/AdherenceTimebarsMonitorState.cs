@@ -260,7 +260,8 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
                 foreach (ConfigurationData.tblScheduleRow scheduleRow
                     in SchedulingData.Instance.ConfigurationData.tblSchedule)
                 {
-                    DeviceData.Tables[cScheduleTable].Rows.Add(new object[] { scheduleRow.ScheduleID, scheduleRow.DisplayName });
+                    if (!DeviceData.Tables[cScheduleTable].Rows.Contains(scheduleRow.ScheduleID))
+                        DeviceData.Tables[cScheduleTable].Rows.Add(new object[] { scheduleRow.ScheduleID, scheduleRow.DisplayName });
                 }
             }
 
@@ -480,6 +481,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
                 string cachedConnString = (string)key.GetValue("CCSConnectionString");
                 if (!String.IsNullOrEmpty(cachedConnString))
                     connectionString = cachedConnString;
+                key.Close();
             }
             if (connectionString == string.Empty)
             {
