@@ -112,14 +112,17 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 		{
 			if (disposing)
 			{
-				// Events are unhooked only when the designer container exists, which is always the
-				// case once InitializeComponent has run in the constructor.
-				if (components != null) 
-			    {
+				// Events are unhooked whenever the monitor state exists; the designer container is
+				// disposed only when it exists.
+				if (MonitorController != null && MonitorController.MonitorState != null)
+				{
 			        var adherenceState = (AdherenceTimebarsMonitorState)MonitorController.MonitorState;
 				    adherenceState.TimeChanged -= adherenceState_TimeChanged;
                     adherenceState.DeviceData.EmployeeAdherence.RowChanged -= this.EmployeeAdherence_RowChanged;
 					CccObjectModel.LoadingProfileStarted -= this.CCCObjectModel_LoadedProfile;
+				}
+				if (components != null) 
+			    {
 			        components.Dispose();
 			    }
 			}
@@ -268,6 +271,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 					var alarm = (Alarm)adherenceAlarmTemplate.Clone();
 					var condition = (ListConditionItem)alarm.Conditions[0].ConditionItems[1];
 					condition.ValueList.Clear();
+					condition.ValueList.Add(shiftType.ShiftTypeID);
 					performanceVariables.Add(new PerformanceVariable
 					                        (string.Format("{0} {2}: {1}", Strings.Shift, shiftType.DisplayName, Strings.OutOfAdherence), shiftType.ShiftTypeID.ToString(), typeof(bool), alarm, false, alarmItems));
 				}
@@ -394,13 +398,13 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 					
 					// Remove device-specific alarm items when there are entire-monitor alarm items
 					
-					AlarmItemScope scopeFilterValue = AlarmItemScope.EntireMonitor;
-					// If even one configured item is per-device, per-device scope wins and every
-					// monitor-wide item is discarded. Monitor-wide items survive only when nothing
-					// else is configured.
-					if (Enumerable.Any(configuredAlarmItems.Cast<AlarmItem>(), alarmItem => alarmItem.Scope != AlarmItemScope.EntireMonitor))
+					AlarmItemScope scopeFilterValue = AlarmItemScope.IndividualDevice;
+					// If even one configured item is monitor-wide, monitor-wide scope wins and every
+					// per-device item is discarded. Per-device items survive only when no
+					// monitor-wide item is configured.
+					if (Enumerable.Any(configuredAlarmItems.Cast<AlarmItem>(), alarmItem => alarmItem.Scope == AlarmItemScope.EntireMonitor))
 					{
-						scopeFilterValue = AlarmItemScope.IndividualDevice;
+						scopeFilterValue = AlarmItemScope.EntireMonitor;
 					}
 					
 					List<AlarmItem> itemsToRemove = new List<AlarmItem>();
