@@ -224,7 +224,7 @@ namespace jaltaRen.WinForms.Monitors
             }
         }
 
-        private const string mTotalCallbackCountPropertyName = "RejectedCallbackCount";
+        private const string mTotalCallbackCountPropertyName = "TotalCallbackRequestCount";
         private const string mRejectedCallbackCountPropertyName = "RejectedCallbackCount";
         private int mTotalCallbackCount;
         public int TotalCallbackRequestCount
@@ -233,7 +233,7 @@ namespace jaltaRen.WinForms.Monitors
             set
             {
                 mTotalCallbackCount = (value >= 0) ? value : 0;
-                OnPropertyChanged(mRejectedCallbackCountPropertyName);
+                OnPropertyChanged(mTotalCallbackCountPropertyName);
             }
         }
 
