@@ -717,13 +717,17 @@ namespace jaltaRen.WinForms.Monitors
 
 		private void ceBackground_EditValueChanged(object sender, System.EventArgs e)
 		{
+			if (lstGridElements.SelectedItem == null)
+			{
+				return;
+			}
 			
 			if (lstGridElements.SelectedItem.ToString().Equals(strStandardGrid))
 			{
 				VisualGridElementStyle grdStyle = null;
 
-				// Only the first data row style is kept: the list is cleared and refilled with
-				// this one style.
+				// Only the first data row style is changed; any further data row styles are
+				// left as they are.
 				if (m_gridStyleSheet.DataRows.Count <= 0)
 				{
 					grdStyle = new VisualGridElementStyle();
@@ -736,8 +740,10 @@ namespace jaltaRen.WinForms.Monitors
 				grdStyle.BackColor = ceBackground.Color;
 
 				// Apply the changes.
-				m_gridStyleSheet.DataRows.Clear();
-				m_gridStyleSheet.DataRows.Add(grdStyle);
+				if (m_gridStyleSheet.DataRows.Count <= 0)
+				{
+					m_gridStyleSheet.DataRows.Add(grdStyle);
+				}
 				m_monitorGrid.ApplyStyleSheet(m_gridStyleSheet);
 			}
 			else if (lstGridElements.SelectedItem.ToString().Equals(strColumnHeaders))
