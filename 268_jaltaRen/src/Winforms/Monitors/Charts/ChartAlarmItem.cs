@@ -105,7 +105,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
                             colorAction.FieldName = value;
                     }
                 }
-
+                OnItemChanged();
             }
         }
     
@@ -643,7 +643,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
             {              
                 ChartAlarmItem alarmItem = obj as ChartAlarmItem;
 
-                retval = base.Equals(obj, useDeviceID);
+                retval = alarmItem != null && base.Equals(obj, useDeviceID);
 
                
                 // Both colour getters give DBNull or a boxed int, so Equals compares values rather
@@ -690,7 +690,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
             if (obj is ChartAlarmItem)
             {
                 ChartAlarmItem alarmItem = obj as ChartAlarmItem;
-                if (this.LowerBound is IComparable && this.LowerBound.GetType().Equals(alarmItem.LowerBound.GetType()))
+                if (this.LowerBound is IComparable && alarmItem.LowerBound != null && this.LowerBound.GetType().Equals(alarmItem.LowerBound.GetType()))
                 {
                    IComparable val = this.LowerBound as IComparable;
                    retval = val.CompareTo(alarmItem.LowerBound);                           
