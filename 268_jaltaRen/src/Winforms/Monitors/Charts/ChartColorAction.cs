@@ -20,6 +20,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
         private Color m_foreColour, m_backColor;
 
         private const String FORECOLOR = "ForeColor";
+        private const String BACKCOLOR = "BackColor";
 
         public ChartColorAction() : base()
         {
@@ -27,12 +28,20 @@ namespace jaltaRen.WinForms.Monitors.Charts
         }
 
         /// <summary>
-        /// Only ForeColor is read back under its key, matching GetObjectData, so BackColor comes
-        /// back as Color.Empty.
+        /// ForeColor and BackColor are read back under their keys, matching GetObjectData; data
+        /// without a BackColor entry leaves BackColor as Color.Empty.
         /// </summary>
         protected ChartColorAction(SerializationInfo si, StreamingContext context)
         {
             m_foreColour = (Color)si.GetValue(FORECOLOR, typeof(Color));
+            try
+            {
+                m_backColor = (Color)si.GetValue(BACKCOLOR, typeof(Color));
+            }
+            catch (SerializationException)
+            {
+                m_backColor = Color.Empty;
+            }
         }
 
          public override void Initialize(Hashtable actionTargets)
@@ -84,6 +93,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
         public override void  GetObjectData(SerializationInfo info, StreamingContext context)
         {
             info.AddValue(FORECOLOR, m_foreColour);
+            info.AddValue(BACKCOLOR, m_backColor);
         }
         /// <summary>
         /// Copies both colours and the Disabled flag. Color is a struct, so the clone shares no
