@@ -157,6 +157,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
                     // updates for this monitor.
                     MonitorController.RemoveMonitor(key);
                 }
+                ((DataTable)MonitorState.DeviceData.QueueNow).ColumnChanged -= QueueNowColumnChanged;
                 m_bMonitorDestroyed = true;
             }
         }
@@ -192,7 +193,10 @@ namespace jaltaRen.WinForms.Monitors.Charts
                     ClearAlarms();
                     break;
                 case "set":
-                    ShowAlarms();
+                    if (MonitorState.DeviceData.QueueNow.Any())
+                    {
+                        ShowAlarms();
+                    }
                     break;
             }
         }
@@ -867,16 +871,16 @@ namespace jaltaRen.WinForms.Monitors.Charts
         {
             ResourceManager rm = Columnnames.ResourceManager;
 
+            foreach (DataColumn column in MonitorState.DeviceData.QueueNow.Columns)
+            {
+                column.ExtendedProperties.Remove(c_SERIESKEY);
+            }
+
             for (int i = 0; i < chartStatisticList.Count; i++)
             {
                 string statisticKey = userControl.chart.Series[i].Name;
                 userControl.chart.Series[i].LegendText = rm.GetString(MonitorState.DeviceData.QueueNow.Columns[statisticKey].ColumnName + "_Full");
                 MonitorState.DeviceData.QueueNow.Columns[statisticKey].ExtendedProperties[c_SERIESKEY] = i;
-            }
-
-            foreach (DataColumn column in MonitorState.DeviceData.QueueNow.Columns)
-            {
-                column.ExtendedProperties[c_SERIESKEY] = 1;
             }
         }
 
@@ -1368,9 +1372,9 @@ namespace jaltaRen.WinForms.Monitors.Charts
                     m_isDirty = false;
                 }
             }
-            catch (Exception)
+            catch (Exception x)
             {
-
+                Logger.Log(Level.Error, "Exception caught while refreshing chart series: {0}", x);
             }
             finally
             {
