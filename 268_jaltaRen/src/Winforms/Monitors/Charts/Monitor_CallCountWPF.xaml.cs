@@ -71,6 +71,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
             yAxisLabels.Enabled = false;
             yAxis.Prefix = "";
             yAxis.Suffix = "";
+            yAxis.AxisMinimum = 0;
             double interval;
             if (max < 2)
             {
