@@ -163,6 +163,8 @@ namespace jaltaRen.WinForms.Monitors.Charts
                 {
                     MonitorController.RemoveMonitor(deviceID);
                 }
+                MonitorState.DeviceData.QueueByPeriod.ColumnChanged -= QueueByPeriod_ColumnChanged;
+                MonitorState.CurrentDataView.ListChanged -= CurrentDataView_ListChanged;
 
                 m_bMonitorDestroyed = true;
 
@@ -313,7 +315,10 @@ namespace jaltaRen.WinForms.Monitors.Charts
                     }
             	case "set":
             		{
-                        showAlarms();
+                        if (MonitorState.DeviceData.QueueByPeriod.Any())
+                        {
+                            showAlarms();
+                        }
             			return;
             		}
             }
@@ -710,6 +715,11 @@ namespace jaltaRen.WinForms.Monitors.Charts
         private void createSeriesLabels()
         {
             ResourceManager rm = new ResourceManager("jaltaRen.WinForm_Applications.ClientShell.WinForms.Monitors.Resources.Columnnames", GetType().Assembly);
+            // Keys from an earlier build are dropped first, so only the charted columns carry one.
+            foreach (DataColumn c in MonitorState.DeviceData.QueueByPeriod.Columns)
+            {
+                c.ExtendedProperties.Remove(c_SERIESKEY);
+            }
             for (int j = 0; j < chartStatisticList.Count; j++)
             {
                 string name = userControl.chart.Series[j].Name;
@@ -719,13 +729,6 @@ namespace jaltaRen.WinForms.Monitors.Charts
                 // Records the series index on the column so later code can find which series shows
                 // a column.
                 MonitorState.DeviceData.QueueByPeriod.Columns[name].ExtendedProperties[c_SERIESKEY] = j;
-            }
-            // This loop then sets the series key to 1 on every column, overwriting the indexes
-            // just stored, so every column in the table counts as charted when showAlarms tests
-            // the key for null.
-            foreach (DataColumn c in MonitorState.DeviceData.QueueByPeriod.Columns)
-            {
-                c.ExtendedProperties[c_SERIESKEY] = 1;
             }
         }
 
@@ -1142,7 +1145,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
                     // The alarm is bound to the row for the current interval, the minutes since
                     // midnight divided by 15, e.g. 10:40 gives 640/15 = 42.
                     alarm.Initialize(MonitorState.DeviceData.QueueByPeriod.FindByPkeyInterval((Guid)key,
-                                                                                                                Convert.ToInt32(DateTime.Now.TimeOfDay.TotalMinutes / 15)), ht, m_getPropertyValueDelegate);
+                                                                                                                (int)(DateTime.Now.TimeOfDay.TotalMinutes / 15)), ht, m_getPropertyValueDelegate);
 
                     // Each evaluated property starts with an empty cleared window: start MaxValue
                     // and end MinValue, so no time is treated as cleared.
@@ -1400,8 +1403,10 @@ namespace jaltaRen.WinForms.Monitors.Charts
                     m_isDirty = false;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Log(jaltaRen.Framework.Common.Logging.Level.Alert,
+                           "Exception caught while refreshing chart series: {0}", ex);
             }
             finally
             {
@@ -1450,7 +1455,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
             System.Collections.ArrayList listPV = new System.Collections.ArrayList();
 
             // A variable is offered only when its column has a series key, which
-            // createSeriesLabels sets on every column.
+            // createSeriesLabels sets on the charted columns.
             if (data.QueueByPeriod.Columns["Offerred"].ExtendedProperties[c_SERIESKEY] != null)
                 listPV.Add(new jaltaRen.Alarms.Client.PerformanceVariable(m_rm.GetString("Variable.Offerred"), "Offerred", typeof(int), defaultAlarm, true));
             if (data.QueueByPeriod.Columns["Handled"].ExtendedProperties[c_SERIESKEY] != null)
