@@ -185,7 +185,10 @@ namespace jaltaRen.WinForms.Monitors.Charts
                     break;
 
                 case "set":
-                    ShowAlarms();
+                    if (MonitorState.DeviceData.QueueGroupByPeriod.Any())
+                    {
+                        ShowAlarms();
+                    }
                     break;
             }
         }
@@ -305,6 +308,9 @@ namespace jaltaRen.WinForms.Monitors.Charts
         {
             if (disposing)
             {
+                MonitorState.DeviceData.QueueGroupByPeriod.ColumnChanged -=
+                    QueueGroupByPeriodColumnChanged;
+                MonitorState.CurrentDataView.ListChanged -= CurrentDataViewListChanged;
                 DestroyClientForm();
 
                 if (components != null)
@@ -632,6 +638,13 @@ namespace jaltaRen.WinForms.Monitors.Charts
         private void CreateSeriesLabels()
         {
             var columnNames = new ResourceManager("jaltaRen.WinForm_Applications.ClientShell.WinForms.Monitors.Resources.Columnnames", GetType().Assembly);
+            // Series keys from an earlier build are dropped first, so after the loop below only
+            // charted columns carry one, and the ExtendedProperties tests in ShowAlarms match them.
+            foreach (DataColumn c in MonitorState.DeviceData.QueueGroupByPeriod.Columns)
+            {
+                c.ExtendedProperties[c_SERIESKEY] = null;
+            }
+
             for (var i = 0; i < chartStatisticList.Count; i++)
             {
                 var seriesName = userControl.chart.Series[i].Name;
@@ -642,14 +655,6 @@ namespace jaltaRen.WinForms.Monitors.Charts
                                             + "_Full");
                 // Records on the source column which series index displays it.
                 MonitorState.DeviceData.QueueGroupByPeriod.Columns[seriesName].ExtendedProperties[c_SERIESKEY] = i;
-            }
-
-            // After this loop every column carries a non-null series key of 1. The per-series
-            // index written above is overwritten, and every ExtendedProperties test in ShowAlarms
-            // then finds a value.
-            foreach (DataColumn c in MonitorState.DeviceData.QueueGroupByPeriod.Columns)
-            {
-                c.ExtendedProperties[c_SERIESKEY] = 1;
             }
         }
 
@@ -1082,7 +1087,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
                             };
                     alarm.Initialize(
                         MonitorState.DeviceData.QueueGroupByPeriod.FindByPkeyInterval((Guid)key,
-                                                                    Convert.ToInt32(((DateTime.Now).TimeOfDay).TotalMinutes / 15)), extraData,
+                                                                    Convert.ToInt32(System.Math.Floor(((DateTime.Now).TimeOfDay).TotalMinutes / 15))), extraData,
                         m_getPropertyValueDelegate);
 
                     // Every alarmed property starts with an empty clear window: start MaxValue and
@@ -1107,7 +1112,10 @@ namespace jaltaRen.WinForms.Monitors.Charts
 
         private void SetAlarmsClick(object sender, EventArgs e)
         {
-            ShowAlarms();
+            if (MonitorState.DeviceData.QueueGroupByPeriod.Any())
+            {
+                ShowAlarms();
+            }
         }
 
         private void PointsLabelClick(object sender, EventArgs e)
@@ -1332,8 +1340,9 @@ namespace jaltaRen.WinForms.Monitors.Charts
                     m_isDirty = false;
                 }
             }
-            catch (Exception)
+            catch (Exception x)
             {
+                Logger.Log(Level.Error, "Exception caught while refreshing chart series: {0}", x);
             }
             finally
             {
