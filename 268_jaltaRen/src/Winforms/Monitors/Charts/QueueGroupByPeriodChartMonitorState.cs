@@ -96,12 +96,12 @@ namespace jaltaRen.WinForms.Monitors.Charts
 
         /// <summary>
         /// Moves to the ACD time only if the update comes from a member node and is later than the
-        /// current time. Otherwise it uses the local clock.
+        /// current time. Otherwise it keeps the current time.
         /// </summary>
         protected override DateTime GetMediaServerTimeFrom(MediaTimeChangedEventArgs aArgs)
         {
             return
-                mMediaServerIds.Contains((int)aArgs.NodeID) && aArgs.ACDTime > MediaServerTime ? aArgs.ACDTime : DateTime.Now;
+                mMediaServerIds.Contains((int)aArgs.NodeID) && aArgs.ACDTime > MediaServerTime ? aArgs.ACDTime : MediaServerTime;
         }
 
         protected override void LoadMediaServers()
