@@ -445,6 +445,7 @@ namespace jaltaRen.WinForms.Monitors
                         cca.FieldName = value;
                     }
                 }
+                OnItemChanged();
             }
         }
 
@@ -476,7 +477,7 @@ namespace jaltaRen.WinForms.Monitors
 				sa = cell.Value as SoundAction;
 			}
 
-			AlarmSoundConfiguration asc = new AlarmSoundConfiguration(sa);
+			using (AlarmSoundConfiguration asc = new AlarmSoundConfiguration(sa))
 			if (asc.ShowDialog() == DialogResult.OK)
 			{
 				cell.Value = asc.SoundAction;
@@ -502,7 +503,7 @@ namespace jaltaRen.WinForms.Monitors
 					sa = cell.Value as SoundAction;
 				}
 
-				AlarmSoundConfiguration asc = new AlarmSoundConfiguration(sa);
+				using (AlarmSoundConfiguration asc = new AlarmSoundConfiguration(sa))
 				if (DialogResult.OK == asc.ShowDialog())
 				{
 					cell.Value = asc.SoundAction;
@@ -571,8 +572,8 @@ namespace jaltaRen.WinForms.Monitors
             // to ac below throws.
             AlarmConfiguration ac = parentForm as AlarmConfiguration;
 
-            AlarmNotificationConfiguration anc =
-                new AlarmNotificationConfiguration((Form)parentControl, action, ac.VariableType, (Guid)cell.ParentRow.Cells["DeviceID"].Value, ac.ValueMappings);
+            using (AlarmNotificationConfiguration anc =
+                new AlarmNotificationConfiguration((Form)parentControl, action, ac.VariableType, (Guid)cell.ParentRow.Cells["DeviceID"].Value, ac.ValueMappings))
 
             if (anc.ShowDialog() == DialogResult.OK)
             {
@@ -638,8 +639,8 @@ namespace jaltaRen.WinForms.Monitors
 
                 AlarmConfiguration ac = parentForm as AlarmConfiguration;
 
-                AlarmNotificationConfiguration anc =
-                    new AlarmNotificationConfiguration((Form)parentControl, action, ac.VariableType, (Guid)cell.ParentRow.Cells["DeviceID"].Value, ac.ValueMappings);
+                using (AlarmNotificationConfiguration anc =
+                    new AlarmNotificationConfiguration((Form)parentControl, action, ac.VariableType, (Guid)cell.ParentRow.Cells["DeviceID"].Value, ac.ValueMappings))
 
                 if (DialogResult.OK == anc.ShowDialog())
                 {
