@@ -112,15 +112,12 @@ namespace jaltaRen.WinForms.Monitors
 		public DateTime DateTimeValue
 		{
 			get{
-                // Returns only the date part of the picker, with time at midnight.
-                return new DateTime(this.TimeSpanEditor.Value.Year, this.TimeSpanEditor.Value.Month,
-                    this.TimeSpanEditor.Value.Day);
+                // Returns the picker's date and time of day.
+                return this.TimeSpanEditor.Value;
 			}
 			set{
-                // Despite taking a DateTime, this setter keeps the picker's date and copies only
-                // the time of day from the value.
-                this.TimeSpanEditor.Value = new DateTime(this.TimeSpanEditor.Value.Year, this.TimeSpanEditor.Value.Month,
-                    this.TimeSpanEditor.Value.Day, value.Hour, value.Minute, value.Second);
+                // Sets both the date and the time of day of the picker from the value.
+                this.TimeSpanEditor.Value = value;
 			}
 		}
 
