@@ -38,37 +38,38 @@ namespace jaltaRen.WinForms.Monitors
             }
 
             //Converts XceedGrid objects into a printable document
-            var doc = new GridPrintDocument(control);
-
+            using (var doc = new GridPrintDocument(control))
             //Setup Page
-            var setupDlg = new PageSetupDialog();
-
-            // The page setup dialog edits the document's own default page settings, and the
-            // printer choice is left to the print dialog that follows.
-            setupDlg.Document = doc;
-            setupDlg.PageSettings = doc.DefaultPageSettings;
-            setupDlg.AllowPrinter = false;
-
-            if (setupDlg.ShowDialog() == DialogResult.OK)
+            using (var setupDlg = new PageSetupDialog())
             {
-                // Copy the chosen page settings back before printing so margins and orientation
-                // reach the print dialog and the printed output.
-                doc.DefaultPageSettings = setupDlg.PageSettings;
+                // The page setup dialog edits the document's own default page settings, and the
+                // printer choice is left to the print dialog that follows.
+                setupDlg.Document = doc;
+                setupDlg.PageSettings = doc.DefaultPageSettings;
+                setupDlg.AllowPrinter = false;
 
-                //Print to a device, a file or to a screen
-                var printDlg = new PrintDialog();
-
-                // The print dialog works on the same document, so page and printer choices end up
-                // on one object.
-                printDlg.Document = setupDlg.Document;
-                printDlg.PrinterSettings = doc.PrinterSettings;
-                printDlg.AllowSomePages = true;
-
-                // Cancelling either dialog ends the method without printing.
-                if (printDlg.ShowDialog() == DialogResult.OK)
+                if (setupDlg.ShowDialog() == DialogResult.OK)
                 {
-                    doc.PrinterSettings = printDlg.PrinterSettings;
-                    doc.Print();
+                    // Copy the chosen page settings back before printing so margins and orientation
+                    // reach the print dialog and the printed output.
+                    doc.DefaultPageSettings = setupDlg.PageSettings;
+
+                    //Print to a device, a file or to a screen
+                    using (var printDlg = new PrintDialog())
+                    {
+                        // The print dialog works on the same document, so page and printer choices end up
+                        // on one object.
+                        printDlg.Document = setupDlg.Document;
+                        printDlg.PrinterSettings = doc.PrinterSettings;
+                        printDlg.AllowSomePages = true;
+
+                        // Cancelling either dialog ends the method without printing.
+                        if (printDlg.ShowDialog() == DialogResult.OK)
+                        {
+                            doc.PrinterSettings = printDlg.PrinterSettings;
+                            doc.Print();
+                        }
+                    }
                 }
             }
         }
