@@ -89,6 +89,7 @@ namespace jaltaRen.WinForms.Monitors
                                        MonitorState = State as CardMonitorState
                                    });
             basePropList.ShowDialog(owner);
+            basePropList.Dispose();
         }
         #endregion
     }
