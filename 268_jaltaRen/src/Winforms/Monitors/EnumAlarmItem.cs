@@ -730,6 +730,7 @@ namespace jaltaRen.WinForms.Monitors
                 cell.ParentGrid.Columns["SoundAction"].CellEditor.SetControlValue(cell.Value, null);
                 m_bIsSettingEditorValue = false;
             }
+            eventSoundConfig.Dispose();
         }
 
         /// <summary>
@@ -773,6 +774,7 @@ namespace jaltaRen.WinForms.Monitors
                     // attached.
                     bApply = false;
                 }
+                eventSoundConfig.Dispose();
             }
 
             return bApply;
@@ -1070,9 +1072,14 @@ namespace jaltaRen.WinForms.Monitors
 
         public override object Clone()
         {
-            // The copy is a MonitorAlarmItem built from a cloned alarm, not an EnumAlarmItem, and
-            // the enum field mapping is not carried over.
-            return new MonitorAlarmItem(DeviceID, this.m_alarm.Clone() as Alarm);
+            // The copy is an EnumAlarmItem built from a cloned alarm, and the enum field mapping
+            // is carried over.
+            EnumAlarmItem clone = new EnumAlarmItem(DeviceID, this.m_alarm.Clone() as Alarm);
+            foreach (KeyValuePair<string, string> pair in m_enumFieldMapping)
+            {
+                clone.m_enumFieldMapping.Add(pair.Key, pair.Value);
+            }
+            return clone;
         }
 
         public override int CompareTo(object obj)
