@@ -216,9 +216,10 @@ namespace jaltaRen.WinForms.Monitors
         private void textBox_TextChanged(object sender, System.EventArgs e)
         {
             TextBox textBox = sender as TextBox;
+            int value;
             // Empty or zero text becomes "1", so the box never stays below 1. Backspacing a single
             // digit shows 1 at once. Setting Text raises this handler again, and "1" then passes.
-            if (textBox.Text == string.Empty || int.Parse(textBox.Text) == 0)
+            if (textBox.Text == string.Empty || (int.TryParse(textBox.Text, out value) && value == 0))
             {
                 textBox.Text = "1";
             }
