@@ -148,7 +148,7 @@ namespace jaltaRen.Winforms.Monitors
       // to have happened.
       try
       {
-        m_legendItems.Clear();
+        clearLegendItems();
         eAGENT_STATES[] stateArray = getAgentStates();
 
         // This starting x is temporary. arrangeIcons, called below, moves every item to
@@ -173,6 +173,7 @@ namespace jaltaRen.Winforms.Monitors
 
     protected override void OnVisibleChanged(EventArgs e)
     {
+      base.OnVisibleChanged(e);
       if (Visible)
       {
         // The legend is rebuilt each time the control becomes visible. m_visibleOnce lets
@@ -570,11 +571,29 @@ namespace jaltaRen.Winforms.Monitors
       {
         // createLegend clears the items and arranges them itself. The calls after it repeat that
         // work.
-        m_legendItems.Clear();
+        clearLegendItems();
         createLegend();
         arrangeIcons();
         Invalidate(true);
       }
+    }
+
+    private void clearLegendItems()
+    {
+      foreach (LegendItem legendItem in m_legendItems)
+      {
+        legendItem.Picture.Dispose();
+      }
+      m_legendItems.Clear();
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+      {
+        ImageStateProvider.OnDisplayNewClassicChanged -= new EventHandler(Legend_OnDisplayNewClassicChanged);
+      }
+      base.Dispose(disposing);
     }
   }
 
