@@ -784,6 +784,9 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 
 			foreach (Guid varId in hVariableAlarmList.Keys)
 			{
+				if (!hVariables.ContainsVariable(varId))
+					continue;
+
 				VariableDefinitionInstance varInstance = hVariables[varId];
 				AlarmCollection alarms = (AlarmCollection) hVariableAlarmList[varId];
 
@@ -887,6 +890,7 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 				adjustAllMarquees();
 				updateAllMarquees();
 			}
+			opts.Dispose();
 		}
 
 		private void Realtime_ReplayModeChanged(object sender, EventArgs e)
@@ -908,6 +912,22 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 			// Stop listening to dialog global property change
 			DockingState.GlobalSharedPropertyChanged
 				-= DockingState_GlobalSharedPropertyChanged;
+
+			// Stop listening to the shared data tables
+			MarqueeController.MarqueeState.CccData.AgentState.RowChanged -=
+				new System.Data.DataRowChangeEventHandler(dataset_RowChanged);
+			MarqueeController.MarqueeState.CccData.AgentShift.RowChanged -=
+				new System.Data.DataRowChangeEventHandler(dataset_RowChanged);
+			MarqueeController.MarqueeState.CccData.EmployeeState.RowChanged -=
+				new System.Data.DataRowChangeEventHandler(dataset_RowChanged);
+			MarqueeController.MarqueeState.CccData.ExtensionState.RowChanged -=
+				new System.Data.DataRowChangeEventHandler(dataset_RowChanged);
+			MarqueeController.MarqueeState.CccData.QueueByPeriod.RowChanged -=
+				new System.Data.DataRowChangeEventHandler(dataset_RowChanged);
+			MarqueeController.MarqueeState.CccData.QueueGroupNow.RowChanged -=
+				new System.Data.DataRowChangeEventHandler(dataset_RowChanged);
+			MarqueeController.MarqueeState.CccData.QueueNow.RowChanged -=
+				new System.Data.DataRowChangeEventHandler(dataset_RowChanged);
 		}
 
 		private void Realtime_Connected(object sender, EventArgs e)
