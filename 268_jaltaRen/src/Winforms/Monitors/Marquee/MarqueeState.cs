@@ -193,18 +193,21 @@ public MarqueeState(IStatePersistence statePersistenceProvider) : base(statePers
         public MarqueeState()
         {
             m_alarms = new Hashtable();
+            MessageDefinitions = new Hashtable();
             initialize();
         }
 
         public MarqueeState(Guid taskId) : base(taskId)
         {
             m_alarms = new Hashtable();
+            MessageDefinitions = new Hashtable();
             initialize();
         }
 
         public MarqueeState(Guid taskId, string navGraph) : base(taskId, navGraph)
         {
             m_alarms = new Hashtable();
+            MessageDefinitions = new Hashtable();
             initialize();
         }
 
@@ -212,6 +215,7 @@ public MarqueeState(IStatePersistence statePersistenceProvider) : base(statePers
             : base(taskId, navGraph, currentView)
         {
             m_alarms = new Hashtable();
+            MessageDefinitions = new Hashtable();
             initialize();
         }
 
@@ -220,6 +224,7 @@ public MarqueeState(IStatePersistence statePersistenceProvider) : base(statePers
             : base(taskId, navigationGraph, currentView, navigateValue, statePersistence)
         {
             m_alarms = new Hashtable();
+            MessageDefinitions = new Hashtable();
             initialize();
         }
 
