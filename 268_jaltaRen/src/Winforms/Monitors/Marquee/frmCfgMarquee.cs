@@ -341,6 +341,7 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 				marqueeMessages1.MsgTable.AddMsgTableRow(msgName.MessageName, marqueeMessages1.LookupPosition.FindByPosID(3));
 			}
 			msgName.Load -= new System.EventHandler(this.msgName_Load);
+			msgName.Dispose();
 		}
 
 		/// <summary>
@@ -548,6 +549,7 @@ namespace jaltaRen.WinForms.Monitors.Marquee
 		{
 			Form_MarqueeOptions options = new Form_MarqueeOptions(MarqueeController.MarqueeState);
 			options.ShowDialog(this);
+			options.Dispose();
 		}
 		#endregion
 	}
