@@ -330,6 +330,7 @@ namespace jaltaRen.WinForms.Monitors
                         }
                     }
                 }
+                OnItemChanged();
             }
         }
         
@@ -460,6 +461,7 @@ namespace jaltaRen.WinForms.Monitors
             {
                 MonitorAlarmItem alarm = obj as MonitorAlarmItem;
                 if (LowerBound is IComparable
+                    && alarm.LowerBound != null
                     && LowerBound.GetType() == alarm.LowerBound.GetType())
                 {
                     IComparable lowerBound = LowerBound as IComparable;
@@ -485,17 +487,18 @@ namespace jaltaRen.WinForms.Monitors
                 action = cell.Value as SoundAction;
             }
 
-            jaltaRen.WinForms.Monitors.AlarmSoundConfiguration anc = 
-                new AlarmSoundConfiguration(action);
-
-            if (anc.ShowDialog() == DialogResult.OK)
+            using (jaltaRen.WinForms.Monitors.AlarmSoundConfiguration anc = 
+                new AlarmSoundConfiguration(action))
             {
-                cell.Value = anc.SoundAction;
-                // The flag stops the CheckedChanged this may raise from opening the dialog a
-                // second time.
-                m_bIsSettingEditorValue = true;
-                cell.ParentGrid.Columns["SoundAction"].CellEditor.SetControlValue(cell.Value, null);
-                m_bIsSettingEditorValue = false;
+                if (anc.ShowDialog() == DialogResult.OK)
+                {
+                    cell.Value = anc.SoundAction;
+                    // The flag stops the CheckedChanged this may raise from opening the dialog a
+                    // second time.
+                    m_bIsSettingEditorValue = true;
+                    cell.ParentGrid.Columns["SoundAction"].CellEditor.SetControlValue(cell.Value, null);
+                    m_bIsSettingEditorValue = false;
+                }
             }
         }
 
@@ -537,6 +540,7 @@ namespace jaltaRen.WinForms.Monitors
                 {
                     cancelled = false;
                 }
+                anc.Dispose();
             }
             else if (!newValue)
             {
@@ -708,7 +712,7 @@ namespace jaltaRen.WinForms.Monitors
 
         /// <summary>
         /// Bring-to-front has no settings, so ticking creates the action at once, aimed at the
-        /// top-level window and the current monitor. Nothing here clears the cell on untick.
+        /// top-level window and the current monitor. Unticking clears the cell.
         /// CurrentMonitor should be set before rows are edited.
         /// </summary>
         private static bool bringToFrontCheckControlEdit_CheckedChanged(Cell cell, bool newValue)
@@ -751,6 +755,10 @@ namespace jaltaRen.WinForms.Monitors
                 cell.ParentGrid.Columns["BringToFrontAction"].CellEditor.SetControlValue(cell.Value, null);
                 m_bIsSettingEditorValue = false;
             }
+            else if (!newValue)
+            {
+                cell.Value = null;
+            }
 
             return (cancelled);
         }
@@ -767,15 +775,16 @@ namespace jaltaRen.WinForms.Monitors
                 action = cell.Value as EmailAction;
             }
 
-            AlarmEmailConfiguration aec = new AlarmEmailConfiguration(action,
-                (Guid)cell.ParentRow.Cells["DeviceID"].Value);
-            
-            if (aec.ShowDialog() == DialogResult.OK)
+            using (AlarmEmailConfiguration aec = new AlarmEmailConfiguration(action,
+                (Guid)cell.ParentRow.Cells["DeviceID"].Value))
             {
-                cell.Value = aec.EmailAction;
-                m_bIsSettingEditorValue = true;
-                cell.ParentGrid.Columns["EmailAction"].CellEditor.SetControlValue(cell.Value, null);
-                m_bIsSettingEditorValue = false;
+                if (aec.ShowDialog() == DialogResult.OK)
+                {
+                    cell.Value = aec.EmailAction;
+                    m_bIsSettingEditorValue = true;
+                    cell.ParentGrid.Columns["EmailAction"].CellEditor.SetControlValue(cell.Value, null);
+                    m_bIsSettingEditorValue = false;
+                }
             }
         }
 
@@ -813,6 +822,7 @@ namespace jaltaRen.WinForms.Monitors
                 {
                     cancelled = false;
                 }
+                aec.Dispose();
             }
             else if (!newValue)
             {
@@ -832,8 +842,8 @@ namespace jaltaRen.WinForms.Monitors
         /// </summary>
         public override bool Equals(object obj, bool useDeviceID)
         {
-            bool areEqual = obj is ThresholdAlarmItem;
-            if (obj is ThresholdAlarmItem)
+            bool areEqual = obj is MonitorAlarmItem;
+            if (obj is MonitorAlarmItem)
             {
                 MonitorAlarmItem alarmItem = (MonitorAlarmItem)obj;
 
@@ -886,6 +896,8 @@ namespace jaltaRen.WinForms.Monitors
         private static string getStringFromStateList(ArrayList stateList)
         {
             string returnstring = string.Empty;
+            if (stateList.Count == 0)
+                return returnstring;
             switch ((VEFState)stateList[0])
             {
                 case VEFState.ACD:
