@@ -285,6 +285,7 @@ namespace jaltaRen.WinForms.Monitors
             // Closing stops every alarm action with no auditor exemption, colour actions included.
             if(MonitorController != null)
                 stopAlarmActions(false, null);
+            base.OnFormClosing(e);
         }
 
         protected override void Dispose(bool aIsDisposing)
@@ -761,9 +762,10 @@ namespace jaltaRen.WinForms.Monitors
         private void DisableGrids()
         {
             m_bisConnected = false;
-            // The overlay starts transparent here, and the timer is started. The paint handler
+            // The overlay is set to alpha 160 here, and the timer is started. The paint handler
             // uses m_iAlphaLevel for the grey fill.
-            m_iAlphaLevel = 0;
+            m_iAlphaLevel = 160;
+            InvalidateAffectedControls();
             tmrRealTimeState.Start();
             // Disabling the form blocks user interaction with the monitor until the feed returns.
             Enabled = false;
@@ -1022,6 +1024,7 @@ namespace jaltaRen.WinForms.Monitors
             rTClient.Connected -= Realtime_Connected;
             rTClient.Disconnected -= Realtime_Disconnected;
             rTClient.ReplayModeChanged -= new EventHandler(MonitorBase_ReplayModeChanged);
+            rTClient.AgentStateChanged -= new EventHandler<AgentStateChangedEventArgs>(RealTime_AgentStateChanged);
 
             ContextFunctionalityProvider.GetInstance().UnregisterForShowMonitorContextMenuEvent(enableProperties);
             ContextFunctionalityProvider.GetInstance().UnregisterForShowMonitorContextMenuEvent(enableAlarms);
