@@ -179,9 +179,8 @@ namespace jaltaRen.WinForms.Monitors
             ContextMenuStrip contextMenu = sender as ContextMenuStrip;
             if (contextMenu != null)
             {
-                // The grid is assumed to share this form's client origin; the cursor is converted
-                // to form coordinates to find the cell under it.
-                System.Drawing.Point p = this.PointToClient(Cursor.Position);
+                // The cursor is converted to grid coordinates to find the cell under it.
+                System.Drawing.Point p = this.gridControlAgentShift.PointToClient(Cursor.Position);
                 object CurrentElement = this.gridControlAgentShift.GetVisualGridElementAtPoint(p);
                 if (CurrentElement is DataCell)
                 {
@@ -221,7 +220,9 @@ namespace jaltaRen.WinForms.Monitors
 		{
 			ContextFunctionalityProvider.GetInstance().UnregisterForShowMonitorContextMenuEvent( agentShiftMenuItem );
 			// The StateChanged and GlobalSharedPropertyChanged handlers attached in Initialize are
-			// not removed here.
+			// removed here.
+			AgentShiftMonitorState.StateChanged -= Monitor_AgentStateByPosition_StateChanged;
+			DockingState.GlobalSharedPropertyChanged -= DockingState_GlobalSharedPropertyChanged;
 			AgentShiftMonitorState.DeviceData.AgentShift.RowChanged -= AgentShift_RowChanged;
             CccObjectModel.LoadingProfileStarted -= CCCObjectModel_LoadedProfile;
 			if( disposing && ( components != null ) )
@@ -903,7 +904,9 @@ namespace jaltaRen.WinForms.Monitors
 		}
 		private void Monitor_AgentStateByPosition_KeyDown( object sender, KeyEventArgs e )
 		{
-			if( e.Control && ( e.KeyCode == Keys.A ) )
+			if( e.Control && ( e.KeyCode == Keys.A ) &&
+				AgentShiftMonitorState.DeviceData.AgentShift.Rows.Count > 0 &&
+				gridControlAgentShift.DataRows.Count > 0 )
 			{
 				AlarmItem_Click( this, EventArgs.Empty );
 			}
@@ -1265,6 +1268,7 @@ namespace jaltaRen.WinForms.Monitors
 
 				gridControlAgentShift.EndInit();
 			}
+			dialog.Dispose();
 		}
 
 		/// <summary>
