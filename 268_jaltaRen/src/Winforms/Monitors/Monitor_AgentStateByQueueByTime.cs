@@ -148,9 +148,15 @@ namespace jaltaRen.WinForms.Monitors
             }
             else
             {
-                // Only the first selected device is used and it is looked up as a queue; First
-                // throws on an empty selection, and FindByPkey returning null would throw on Name.
-                Text = string.Format(Strings.AgentStateByQueueByTime, MonitorState.DeviceData.tblConfig_Queue.FindByPkey(MonitorState.GetSelectedDevices().First()).Name);
+                // Only the first selected device is used and it is looked up as a queue; with no
+                // selected queue the base title is used.
+                Queue selectedQueue = GetSelectedQueue();
+                if (selectedQueue == null)
+                {
+                    base.LoadTitle();
+                    return;
+                }
+                Text = string.Format(Strings.AgentStateByQueueByTime, selectedQueue.Name);
                 // The generated title is stored back into the state, so later loads take the base
                 // path instead of rebuilding it.
                 AgentStateMonitorState.Title = Text;
