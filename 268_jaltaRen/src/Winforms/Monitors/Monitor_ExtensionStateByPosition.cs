@@ -315,7 +315,7 @@ namespace jaltaRen.WinForms.Monitors
 			{
 				// The cursor is converted to client coordinates because the menu opens away from a
 				// grid mouse event.
-				Point clientPoint = this.PointToClient(Cursor.Position);
+				Point clientPoint = this.customXceedGrid1.PointToClient(Cursor.Position);
 				Object firstCell = this.customXceedGrid1.GetVisualGridElementAtPoint(clientPoint);
 				ContextFunctionalityProvider contextProvider = ContextFunctionalityProvider.GetInstance();
 				if (firstCell is DataCell)
@@ -685,6 +685,7 @@ namespace jaltaRen.WinForms.Monitors
 				}
 
 			}
+			dim.Dispose();
 		}
 
 		#endregion
@@ -973,7 +974,7 @@ namespace jaltaRen.WinForms.Monitors
 								if (currentCell.Value != null)
 								{
 
-									AgentStateRow rowValue = currentCell.Value as AgentStateRow;
+									ExtensionStateRow rowValue = currentCell.Value as ExtensionStateRow;
 									if (rowValue != null && rowValue.RowState != DataRowState.Detached && rowValue.RowState != DataRowState.Deleted)
 									{
 										//if the rtmonitor id is specific to all devices, go through the existing rows and highlight based on criteria
