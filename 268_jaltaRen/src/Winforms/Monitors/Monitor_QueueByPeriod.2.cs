@@ -499,12 +499,17 @@ namespace jaltaRen.WinForms.Monitors
 			{
 				case "DisplayedDevices":
 				    var deviceStateArgs = (jaltaRen.ApplicationBlocksExtensions.UIProcess.RealTime.MonitorStateChangedEventArgs)(object)e;
-				    // Removed devices have their alarms removed by bare Guid. Alarm keys, however,
-				    // are the Guid text with an interval appended.
+				    // Removed devices have every alarm key that starts with their Guid text removed,
+				    // because alarm keys are the Guid text with an interval appended.
 				    foreach (Guid pkey in deviceStateArgs.DisplayedDevicesRemoved)
 					{
 						UpdateMonitorTitle(pkey, true);
-						this.QueuePeriodMonitorState.Alarms.Remove(pkey);
+						var removedAlarmKeys = new ArrayList();
+						foreach (object alarmKey in this.QueuePeriodMonitorState.Alarms.Keys)
+							if (alarmKey.ToString().StartsWith(pkey.ToString(), StringComparison.OrdinalIgnoreCase))
+								removedAlarmKeys.Add(alarmKey);
+						foreach (object alarmKey in removedAlarmKeys)
+							this.QueuePeriodMonitorState.Alarms.Remove(alarmKey);
 					}
 				    // FirstOrDefault gives Guid.Empty when nothing is displayed.
 				    // UpdateMonitorTitle then leaves the title unchanged.
