@@ -236,12 +236,14 @@ namespace jaltaRen.WinForms.Monitors
                 {
                     // A null CompareValue marks filtering as off in the saved state. The comparer
                     // and variable are left as they were.
+                    m_compareValue = null;
                     QueuePeriodMonitorState.CompareValue = null;
                     QueuePeriodMonitorState.MakeStateDirty();
                 }
 
                 this.gridControl1.EndInit();
             }
+            dlg.Dispose();
         }
 
         void RefilterRows()
