@@ -1170,7 +1170,7 @@ namespace jaltaRen.WinForms.Monitors {
 			this.celldataRowTemplate1HandleByOneCount.HorizontalAlignment = ((Xceed.Grid.HorizontalAlignment)(resources.GetObject("celldataRowTemplate1HandleByOneCount.HorizontalAlignment")));
 			this.celldataRowTemplate1HandleByOneCount.NullText = resources.GetString("celldataRowTemplate1HandleByOneCount.NullText");
 			this.celldataRowTemplate1HandleByOneCount.VerticalAlignment = ((Xceed.Grid.VerticalAlignment)(resources.GetObject("celldataRowTemplate1HandleByOneCount.VerticalAlignment")));
-			this.celldataRowTemplate1HandleByOneCount.Initialize("HandleByOneCount");
+			this.celldataRowTemplate1HandleByOneCount.Initialize("HandleBy1Count");
 			// 
 			// celldataRowTemplate1HandleByTwoCount
 			// 
@@ -1185,7 +1185,7 @@ namespace jaltaRen.WinForms.Monitors {
 			this.celldataRowTemplate1HandleByTwoCount.HorizontalAlignment = ((Xceed.Grid.HorizontalAlignment)(resources.GetObject("celldataRowTemplate1HandleByTwoCount.HorizontalAlignment")));
 			this.celldataRowTemplate1HandleByTwoCount.NullText = resources.GetString("celldataRowTemplate1HandleByTwoCount.NullText");
 			this.celldataRowTemplate1HandleByTwoCount.VerticalAlignment = ((Xceed.Grid.VerticalAlignment)(resources.GetObject("celldataRowTemplate1HandleByTwoCount.VerticalAlignment")));
-			this.celldataRowTemplate1HandleByTwoCount.Initialize("HandleByTwoCount");
+			this.celldataRowTemplate1HandleByTwoCount.Initialize("HandleBy2Count");
 			// 
 			// celldataRowTemplate1HandleByThreeCount
 			// 
@@ -1200,7 +1200,7 @@ namespace jaltaRen.WinForms.Monitors {
 			this.celldataRowTemplate1HandleByThreeCount.HorizontalAlignment = ((Xceed.Grid.HorizontalAlignment)(resources.GetObject("celldataRowTemplate1HandleByThreeCount.HorizontalAlignment")));
 			this.celldataRowTemplate1HandleByThreeCount.NullText = resources.GetString("celldataRowTemplate1HandleByThreeCount.NullText");
 			this.celldataRowTemplate1HandleByThreeCount.VerticalAlignment = ((Xceed.Grid.VerticalAlignment)(resources.GetObject("celldataRowTemplate1HandleByThreeCount.VerticalAlignment")));
-			this.celldataRowTemplate1HandleByThreeCount.Initialize("HandleByThreeCount");
+			this.celldataRowTemplate1HandleByThreeCount.Initialize("HandleBy3Count");
 			// 
 			// celldataRowTemplate1HandleByFourCount
 			// 
@@ -1215,7 +1215,7 @@ namespace jaltaRen.WinForms.Monitors {
 			this.celldataRowTemplate1HandleByFourCount.HorizontalAlignment = ((Xceed.Grid.HorizontalAlignment)(resources.GetObject("celldataRowTemplate1HandleByFourCount.HorizontalAlignment")));
 			this.celldataRowTemplate1HandleByFourCount.NullText = resources.GetString("celldataRowTemplate1HandleByFourCount.NullText");
 			this.celldataRowTemplate1HandleByFourCount.VerticalAlignment = ((Xceed.Grid.VerticalAlignment)(resources.GetObject("celldataRowTemplate1HandleByFourCount.VerticalAlignment")));
-			this.celldataRowTemplate1HandleByFourCount.Initialize("HandleByFourCount");
+			this.celldataRowTemplate1HandleByFourCount.Initialize("HandleBy4Count");
 			// 
 			// groupByRow1
 			// 
@@ -1659,7 +1659,7 @@ namespace jaltaRen.WinForms.Monitors {
 			this.cellcolumnManagerRow1HandleByOneCount.HorizontalAlignment = ((Xceed.Grid.HorizontalAlignment)(resources.GetObject("cellcolumnManagerRow1HandleByOneCount.HorizontalAlignment")));
 			this.cellcolumnManagerRow1HandleByOneCount.NullText = resources.GetString("cellcolumnManagerRow1HandleByOneCount.NullText");
 			this.cellcolumnManagerRow1HandleByOneCount.VerticalAlignment = ((Xceed.Grid.VerticalAlignment)(resources.GetObject("cellcolumnManagerRow1HandleByOneCount.VerticalAlignment")));
-			this.cellcolumnManagerRow1HandleByOneCount.Initialize("HandleByOneCount");
+			this.cellcolumnManagerRow1HandleByOneCount.Initialize("HandleBy1Count");
 			// 
 			// cellcolumnManagerRow1HandleByTwoCount
 			// 
@@ -1674,7 +1674,7 @@ namespace jaltaRen.WinForms.Monitors {
 			this.cellcolumnManagerRow1HandleByTwoCount.HorizontalAlignment = ((Xceed.Grid.HorizontalAlignment)(resources.GetObject("cellcolumnManagerRow1HandleByTwoCount.HorizontalAlignment")));
 			this.cellcolumnManagerRow1HandleByTwoCount.NullText = resources.GetString("cellcolumnManagerRow1HandleByTwoCount.NullText");
 			this.cellcolumnManagerRow1HandleByTwoCount.VerticalAlignment = ((Xceed.Grid.VerticalAlignment)(resources.GetObject("cellcolumnManagerRow1HandleByTwoCount.VerticalAlignment")));
-			this.cellcolumnManagerRow1HandleByTwoCount.Initialize("HandleByTwoCount");
+			this.cellcolumnManagerRow1HandleByTwoCount.Initialize("HandleBy2Count");
 			// 
 			// cellcolumnManagerRow1HandleByThreeCount
 			// 
@@ -1689,7 +1689,7 @@ namespace jaltaRen.WinForms.Monitors {
 			this.cellcolumnManagerRow1HandleByThreeCount.HorizontalAlignment = ((Xceed.Grid.HorizontalAlignment)(resources.GetObject("cellcolumnManagerRow1HandleByThreeCount.HorizontalAlignment")));
 			this.cellcolumnManagerRow1HandleByThreeCount.NullText = resources.GetString("cellcolumnManagerRow1HandleByThreeCount.NullText");
 			this.cellcolumnManagerRow1HandleByThreeCount.VerticalAlignment = ((Xceed.Grid.VerticalAlignment)(resources.GetObject("cellcolumnManagerRow1HandleByThreeCount.VerticalAlignment")));
-			this.cellcolumnManagerRow1HandleByThreeCount.Initialize("HandleByThreeCount");
+			this.cellcolumnManagerRow1HandleByThreeCount.Initialize("HandleBy3Count");
 			// 
 			// cellcolumnManagerRow1HandleByFourCount
 			// 
@@ -1704,7 +1704,7 @@ namespace jaltaRen.WinForms.Monitors {
 			this.cellcolumnManagerRow1HandleByFourCount.HorizontalAlignment = ((Xceed.Grid.HorizontalAlignment)(resources.GetObject("cellcolumnManagerRow1HandleByFourCount.HorizontalAlignment")));
 			this.cellcolumnManagerRow1HandleByFourCount.NullText = resources.GetString("cellcolumnManagerRow1HandleByFourCount.NullText");
 			this.cellcolumnManagerRow1HandleByFourCount.VerticalAlignment = ((Xceed.Grid.VerticalAlignment)(resources.GetObject("cellcolumnManagerRow1HandleByFourCount.VerticalAlignment")));
-			this.cellcolumnManagerRow1HandleByFourCount.Initialize("HandleByFourCount");
+			this.cellcolumnManagerRow1HandleByFourCount.Initialize("HandleBy4Count");
 			// 
 			// Monitor_QueueByPeriod
 			// 
