@@ -179,7 +179,12 @@ namespace jaltaRen.WinForms.Monitors
             CccObjectModel.LoadingProfileStarted += new EventHandler(CCCObjectModel_LoadedProfile);
             // Any change to the configuration data rebuilds the alarms, because the alarm settings
             // may have changed.
-            jaltaRen.WinForm_Applications.ClientShell.Configuration.App.Configuration.ConfigurationDataChanged += (aSender, aArgs) => { ResetAlarms(); };
+            jaltaRen.WinForm_Applications.ClientShell.Configuration.App.Configuration.ConfigurationDataChanged += OnConfigurationDataChanged;
+        }
+
+        private void OnConfigurationDataChanged(object aSender, jaltaRen.Configuration.EnterpriseServices.Client.Communications.ReceivedEventArgs aArgs)
+        {
+            ResetAlarms();
         }
 
 		#endregion
@@ -198,7 +203,10 @@ namespace jaltaRen.WinForms.Monitors
             
                 ContextFunctionalityProvider.GetInstance().UnregisterForShowMonitorContextMenuEvent(queueNowMenuItem);
                 this.QueuePeriodMonitorState.DeviceData.QueueByPeriod.RowChanged -= new DataRowChangeEventHandler(AgentShift_RowChanged);
+                this.QueuePeriodMonitorState.StateChanged -= new StateChangedEventHandler(Monitor_AgentStateByPosition_StateChanged);
+                jaltaRen.ApplicationBlockExtensions.UIProcess.DockingState.GlobalSharedPropertyChanged -= new Action<SharedPropertyChangedEventArgs>(DockingState_GlobalSharedPropertyChanged);
                 CccObjectModel.LoadingProfileStarted -= new EventHandler(CCCObjectModel_LoadedProfile);
+                jaltaRen.WinForm_Applications.ClientShell.Configuration.App.Configuration.ConfigurationDataChanged -= OnConfigurationDataChanged;
 
 				if(components != null)
 				{
