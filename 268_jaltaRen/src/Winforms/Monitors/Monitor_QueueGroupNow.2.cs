@@ -572,13 +572,15 @@ namespace jaltaRen.WinForms.Monitors
                 }
                 else
                 {
-                    // Turning the filter off only clears the saved CompareValue. A null value
-                    // means "no filter" on reload.
+                    // Turning the filter off clears the current and the saved CompareValue. A null
+                    // value means "no filter" on reload.
+                    m_compareValue = null;
                     QueueGroupNowMonitorState.CompareValue = null;
                     QueueGroupNowMonitorState.MakeStateDirty();
                 }
                 gridQueueGroupNow.EndInit();
             }
+            dlg.Dispose();
         }
 
         /// <summary>
@@ -685,8 +687,8 @@ namespace jaltaRen.WinForms.Monitors
         }
 
         /// <summary>
-        /// An all-rows alarm set is undone on every grid row. Otherwise every per-group alarm is
-        /// undone.
+        /// An all-rows alarm set is undone on every grid row. Every per-group alarm is undone
+        /// too.
         /// </summary>
         public void ClearAllAlarms()
         {
@@ -701,9 +703,9 @@ namespace jaltaRen.WinForms.Monitors
                     }
                 }
             }
-            else
+            foreach (DictionaryEntry lEntry in QueueGroupNowMonitorState.Alarms)
             {
-                foreach (DictionaryEntry lEntry in QueueGroupNowMonitorState.Alarms)
+                if (!lEntry.Key.Equals(Guid.Empty))
                 {
                     var lAlarms = (jaltaRen.Alarms.Common.AlarmCollection)lEntry.Value;
                     foreach (jaltaRen.Alarms.Common.Alarm lAlarm in lAlarms)
