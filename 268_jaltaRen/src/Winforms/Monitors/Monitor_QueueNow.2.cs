@@ -456,8 +456,8 @@ namespace jaltaRen.WinForms.Monitors
         /// </summary>
         public void ClearAllAlarms()
         {
-            // When monitor-wide alarms exist, only those are undone, row by row, and per-device
-            // alarms are not touched. When they don't, every stored alarm undoes its own actions.
+            // When monitor-wide alarms exist, those are undone row by row, and each per-device
+            // alarm undoes its own actions. When they don't, every stored alarm undoes its own actions.
             if (QueueNowMonitorState.Alarms.Contains(Guid.Empty))
             {
                 try
@@ -478,6 +478,14 @@ namespace jaltaRen.WinForms.Monitors
                     Logger.Log(this, Level.Error, "Error clearing alarms in QueueNow Monitor: {0}", ex);
                 }
 
+                foreach (DictionaryEntry item in QueueNowMonitorState.Alarms)
+                {
+                    if (item.Key.Equals(Guid.Empty))
+                        continue;
+                    AlarmCollection alarms = (AlarmCollection)item.Value;
+                    foreach (Alarm alarm in alarms)
+                    { alarm.UnperformActions(); }
+                }
             }
             else
             {
