@@ -1119,7 +1119,7 @@ namespace jaltaRen.WinForms.Monitors
 			// 
             resources.ApplyResources(this.celldataRowTemplate1MediaServer, "celldataRowTemplate1MediaServer");
 			this.celldataRowTemplate1MediaServer.AccessibleDescription = Columnnames.HandlePercent;
-			this.celldataRowTemplate1MediaServer.Initialize("MediaServer");
+			this.celldataRowTemplate1MediaServer.Initialize("FKNode");
 			// 
 			// celldataRowTemplate1CallsWaiting
 			// 
@@ -2826,7 +2826,7 @@ namespace jaltaRen.WinForms.Monitors
 			// cellcolumnManagerRow1MediaServer
 			// 
             resources.ApplyResources(this.cellcolumnManagerRow1MediaServer, "cellcolumnManagerRow1MediaServer");
-			this.cellcolumnManagerRow1MediaServer.Initialize("MediaServer");
+			this.cellcolumnManagerRow1MediaServer.Initialize("FKNode");
 			// 
 			// cellcolumnManagerRow1CallsWaiting
 			// 
@@ -3117,6 +3117,21 @@ namespace jaltaRen.WinForms.Monitors
             // 
             resources.ApplyResources(this.cellcolumnManagerRow1HandleBy1Count, "cellcolumnManagerRow1HandleBy1Count");
             this.cellcolumnManagerRow1HandleBy1Count.Initialize("HandleBy1Count");
+            // 
+            // cellcolumnManagerRow1HandleBy2Count
+            // 
+            resources.ApplyResources(this.cellcolumnManagerRow1HandleBy2Count, "cellcolumnManagerRow1HandleBy2Count");
+            this.cellcolumnManagerRow1HandleBy2Count.Initialize("HandleBy2Count");
+            // 
+            // cellcolumnManagerRow1HandleBy3Count
+            // 
+            resources.ApplyResources(this.cellcolumnManagerRow1HandleBy3Count, "cellcolumnManagerRow1HandleBy3Count");
+            this.cellcolumnManagerRow1HandleBy3Count.Initialize("HandleBy3Count");
+            // 
+            // cellcolumnManagerRow1HandleBy4Count
+            // 
+            resources.ApplyResources(this.cellcolumnManagerRow1HandleBy4Count, "cellcolumnManagerRow1HandleBy4Count");
+            this.cellcolumnManagerRow1HandleBy4Count.Initialize("HandleBy4Count");
             // 
             // AgentGroupProgress
             // 
