@@ -118,9 +118,9 @@ namespace jaltaRen.WinForms.Monitors
 			// Rows that fit on screen, counted from the first visible row in sorted order, so
 			// alarms are only evaluated for rows the user can see.
 			var end = GetNumberOfRowsInGrid(xceedControl) + start;
-			// Clamps end to the last index, so when the grid holds fewer rows than fit on screen
-			// the final row is never reached, because the range loop stops before end.
-			end = end < onScreenDataRows.Count ? end : onScreenDataRows.Count - 1;
+			// Clamps end to the row count, so when the grid holds fewer rows than fit on screen
+			// the final row is still reached, because the range loop stops before end.
+			end = end < onScreenDataRows.Count ? end : onScreenDataRows.Count;
 			EvaluateAndPerformGridRange(start, end, onScreenDataRows);
 		}
 
