@@ -282,9 +282,9 @@ namespace jaltaRen.WinForms.Monitors
 
         private void OnCallBackAbandonedCallClick(object sender, EventArgs args)
         {
-            // The count is taken from the queued grid's selection, even though this command acts
+            // The count is taken from the abandoned grid's selection, since this command acts
             // on abandoned calls.
-            if(queuedCallsGridControl.SelectedRows.Count >1)
+            if(abandonnedCallsGridControl.SelectedRows.Count >1)
             {
                 MessageBox.Show(MonitorResources.TooManyCallsToCallBack, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -406,12 +406,12 @@ namespace jaltaRen.WinForms.Monitors
             {
                 if (System.Math.Abs(mMouseLocation.X - args.X) > 3 || System.Math.Abs(mMouseLocation.Y - args.Y) > 3)
                 {
+                    mImageListDrag.StartDrag(0);
                     queuedCallsGridControl.DoDragDrop(new DataObject(CreateDataObject()), DragDropEffects.Move);
 
                     // The press point is cleared once the drag returns, so a later move without a
                     // new mouse-down cannot start a second drag.
                     mMouseLocation = Point.Empty;
-                    mImageListDrag.StartDrag(0);
                 }
             }
         }
