@@ -1383,7 +1383,7 @@ namespace jaltaRen.WinForms.Monitors {
             // 
             // cellcolumnManagerRow2DN
             // 
-            this.cellcolumnManagerRow2DN.Initialize("DN");
+            this.cellcolumnManagerRow2DN.Initialize("Dialable");
             // 
             // cellcolumnManagerRow2Name
             // 
