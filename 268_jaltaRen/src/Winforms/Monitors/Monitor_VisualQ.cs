@@ -482,6 +482,16 @@ namespace jaltaRen.WinForms.Monitors {
                 // The controller is closed only after all event hooks are removed. Callbacks
                 // raised during closing therefore cannot reach this monitor's handlers.
                 this.VisualQController.CloseMonitor();
+
+                if (this.components != null)
+                {
+                    // The shared drag instance may still show this icon list for other monitors.
+                    if (this.mImageListDrag.Imagelist == this.iconImageList)
+                    {
+                        this.components.Remove(this.iconImageList);
+                    }
+                    this.components.Dispose();
+                }
             }
             // Base disposal runs last, in both the disposing and finalizer paths.
             base.Dispose(disposing);
