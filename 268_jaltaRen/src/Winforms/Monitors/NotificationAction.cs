@@ -322,10 +322,9 @@ namespace jaltaRen.WinForms.Monitors
             {
                 object cellValue = ((Cell)aActionTarget).Value;
 
-                if (cellValue is object)
+                if (cellValue is System.Data.DataRow)
                 {
-                    // The cell value is cast to a DataRow, so a cell that holds anything else
-                    // throws InvalidCastException.
+                    // Only a cell that holds a DataRow gives a lookup.
                     lookup = GetLookupFrom((System.Data.DataRow)cellValue);
                 }
             }
@@ -358,12 +357,11 @@ namespace jaltaRen.WinForms.Monitors
         /// <returns>A non-null Pair of value types.</returns>
         private static Pair<Guid, object> GetLookupFrom(System.Data.DataRow aDataRow)
         {
-            // The first key column must hold a Guid. The remaining key is folded into one XOR of
-            // hash codes, so two different rows can share a lookup. For example, keys swapped
-            // between two columns give the same value.
+            // The first key column must hold a Guid. The key values are chained in column order
+            // into nested pairs, so rows with different keys give different lookups.
             return (new Pair<Guid, object>(
                 (Guid)aDataRow[GetFirstPkeyColumn(aDataRow.Table)],
-                DataSetUtil.GetPrimaryKey(aDataRow).Aggregate(0, (aCurrentHash, aValue) => aCurrentHash ^ aValue.GetHashCode())));
+                DataSetUtil.GetPrimaryKey(aDataRow).Aggregate((object)string.Empty, (aCurrentKey, aValue) => (object)new Pair<object, object>(aCurrentKey, aValue))));
         }
         private static Pair<Guid, object> GetLookupFrom(Xceed.Grid.DataRow aRow)
         {
