@@ -134,14 +134,18 @@ namespace jaltaRen.WinForms.Monitors
             //Show next popup, if one exists
             if (m_popupEventQueue.Count > 0)
             {
-                // A popup whose owner has no handle yet is dropped without being shown; no other
-                // popup is tried until the next close.
+                // A popup whose owner has no handle yet is dropped without being shown; the next
+                // queued popup is tried instead.
                 var popupEvent = (PopupEventInfo)m_popupEventQueue.Dequeue();
                 if (popupEvent.Owner.IsHandleCreated)
                 {
                     // Invoke marshals the show onto the owner's UI thread, since the close event
                     // may arrive on another thread.
                     popupEvent.Owner.Invoke(new performPopupHandler(PerformPopup), popupEvent);
+                }
+                else
+                {
+                    splashPanel1_SplashClosed(sender, args);
                 }
             }
             //Otherwise let the form close
