@@ -438,11 +438,12 @@ namespace jaltaRen.WinForms.Monitors
                     if (!foundRows.Any())
                     {
                         // Each column is filled by name and must exist in the table built on the
-                        // first call. FKNode is not copied, so added rows leave that column empty.
+                        // first call.
                         DataRow newRow = m_portMonitorData.NewRow();
                         newRow["Pkey"] = portData.Pkey;
                         newRow["Name"] = portData.Name;
                         newRow["Dialable"] = portData.Dialable;
+                        newRow["FKNode"] = portData.FKNode;
                         newRow["PhoneState"] = portData.PhoneState;
                         newRow["MediaServer"] = portData.MediaServer;
                         newRow["ANI"] = portData.ANI;
