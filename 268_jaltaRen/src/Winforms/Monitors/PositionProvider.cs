@@ -50,10 +50,9 @@ namespace jaltaRen.WinForms.Monitors
             }
             set
             {
+                // The previous position is read before storing; unmapped keys report (-1, -1).
+                var x = m_Mappings.ContainsKey(key) ? (Coordinates) m_Mappings[key] : new Coordinates(-1, -1);
                 m_Mappings[key] = value;
-                // This reads back the value just stored, so both position arguments of
-                // PositionChanged are the new value.
-                var x = (Coordinates) m_Mappings[key];
                 if (PositionChanged != null)
                     PositionChanged(key, x, value);
             }
