@@ -315,8 +315,8 @@ namespace jaltaRen.WinForms.Monitors
                   }
                   else if (key == "State" && XceedGridMonitorState is ExtensionNowMonitorState)
                   {
-                     fullName = Columnnames.ExtensionState;
-                     abbrName = Columnnames.ExtensionState_Full;
+                     fullName = Columnnames.ExtensionState_Full;
+                     abbrName = Columnnames.ExtensionState;
                   }
                   else if (key == "Name" && XceedGridMonitorState is PortState)
                   {
@@ -600,6 +600,10 @@ namespace jaltaRen.WinForms.Monitors
             }
          }
 
+         if (newSelectedRowIndex == 0)
+         {
+            return;
+         }
          // The grid scrolls one row toward the moved row, clamped at the first row.
          var newFirstRowIndex = m_grid.FirstVisibleRow.Index - 1;
          if (newFirstRowIndex < 0)
@@ -661,9 +665,8 @@ namespace jaltaRen.WinForms.Monitors
 
       private void itemHide_Click(object sender, EventArgs e)
       {
-         // The Hide item only checks that some column is visible, unlike the Visible cell click,
-         // which stops at one.
-         if (GetVisibleColumnCount() > 0)
+         // Like the Visible cell click, the Hide item stops at one visible column.
+         if (GetVisibleColumnCount() > 1)
          {
             IsDirty = true;
             ((DataRow) m_grid.SelectedRows[0]).Cells["Visible"].Value = false;
