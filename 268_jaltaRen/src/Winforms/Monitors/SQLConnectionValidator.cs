@@ -54,8 +54,8 @@ namespace jaltaRen.WinForms.Monitors
         private void buttonCancel_Click(object sender, EventArgs e)
         {
             this.Visible = false;
-            // Cancelling does not stop the worker; this flag only suppresses the failure message
-            // once the worker finishes.
+            // Cancelling does not stop the worker; this flag suppresses the failure message and
+            // the device selection once the worker finishes.
             m_cancelled = true;
             MonitorController mc = (MonitorController)this.Controller;
             mc.CompleteTask();
@@ -101,9 +101,12 @@ namespace jaltaRen.WinForms.Monitors
 
             if (m_sqlConnectionSuccess)
             {
-                // Device selection is shown on success even if the user has already cancelled and
-                // the task was completed.
-                mc.ShowDeviceSelection();
+                // Device selection is shown on success only if the user has not already cancelled
+                // and completed the task.
+                if (!m_cancelled)
+                {
+                    mc.ShowDeviceSelection();
+                }
             }
             else
             {
@@ -133,6 +136,7 @@ namespace jaltaRen.WinForms.Monitors
                 {
                     connectionString = backupConnectionString;
                 }
+                key.Close();
             }
 
             if (connectionString == string.Empty)
