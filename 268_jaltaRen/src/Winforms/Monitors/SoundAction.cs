@@ -253,6 +253,10 @@ namespace jaltaRen.WinForms.Monitors
                 var sourceRow = actionTarget as DataRow;
                 overrideKeyValue = sourceRow[sourceRow.Table.PrimaryKey[0]];
             }
+            else if (actionTarget != null)
+            {
+                overrideKeyValue = actionTarget;
+            }
 
 
             if (overrideKeyValue != null)
