@@ -98,7 +98,10 @@ namespace jaltaRen.WinForms.Monitors
         public void InitLayoutProvier(List<ColumnPair> aColumnMap)
         {
             // The list is stored by reference, so later changes to it alter the headers.
+            int lOldCount = mColumnPairs == null ? 0 : mColumnPairs.Count;
             mColumnPairs = aColumnMap;
+            if ((aColumnMap == null ? 0 : aColumnMap.Count) != lOldCount)
+                FireColumnCountChanged();
         }
 
         [SecurityPermission(SecurityAction.Demand, SerializationFormatter = true)]
