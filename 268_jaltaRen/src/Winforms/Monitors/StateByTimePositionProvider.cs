@@ -618,13 +618,23 @@ namespace jaltaRen.WinForms.Monitors
                 var deviceId = GetDeviceIdFrom(e.Row);
                 if (mMonitorState.GetDisplayedDevices().Contains(deviceId))
                 {
-                    if (e.Action == DataRowAction.Add)
+                    if (e.Action == DataRowAction.Add
+                        || (e.Action == DataRowAction.Change && !m_sortKeyPerDevice.ContainsKey(deviceId)))
                     {
+                        if (e.Row.IsNull(m_stateField))
+                        {
+                            return;
+                        }
+
                         var itemSortKey = new ByTimeSortKey((sbyte)e.Row[m_stateField],
                                                             (DateTime)e.Row[m_eventStartedAtField],
                                                             deviceId);
 
                         var columnIndexByTime = GetColumnIndexFor((eAGENT_STATES)e.Row[m_stateField], this.GetDeviceIdFrom(e.Row));
+                        if (columnIndexByTime < 0)
+                        {
+                            return;
+                        }
                         var lStateList = mStateLists[columnIndexByTime];
 
                         lStateList.Add(itemSortKey, e.Row);
@@ -686,7 +696,7 @@ namespace jaltaRen.WinForms.Monitors
                             m_coordinatesPerDevice.Remove(deviceId);
 
                             bool lFireEvent = PositionChanged != null && !SuspendPositionChanged;
-                            var deviceKeyColumn = lSourceList.Values.Count > 0 ? lSourceList.Values[0].Table.Columns[KeyField].Ordinal : 0;
+                            var deviceKeyColumn = e.Row.Table.Columns[KeyField].Ordinal;
                             if (lFireEvent)
                             {
                                 PositionChanged(deviceId, originalCoordinates, new Coordinates(-1, -1));
@@ -702,6 +712,11 @@ namespace jaltaRen.WinForms.Monitors
                                 {
                                     PositionChanged(otherPkey, lOldCoordinates, updatedCoordinate);
                                 }
+                            }
+
+                            if (newStateColumnIndex < 0)
+                            {
+                                return;
                             }
 
                             // Now add (possibly back) to the updated list because either by time or state has changed.
