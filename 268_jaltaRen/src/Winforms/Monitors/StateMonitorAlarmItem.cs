@@ -66,9 +66,12 @@ namespace jaltaRen.WinForms.Monitors
                     if (conditionItem.PropertyToEvaluate.Equals("EventState"))
                     {
                         ListConditionItem listConditionItem = (ListConditionItem)conditionItem;
-                        // An empty ValueList throws here, because the conversion reads index 0
+                        // An empty ValueList is skipped, because the conversion reads index 0
                         // without checking.
-                        strPerfVarName = getStringFromStateList(listConditionItem.ValueList);
+                        if (listConditionItem.ValueList.Count > 0)
+                        {
+                            strPerfVarName = getStringFromStateList(listConditionItem.ValueList);
+                        }
                     }
                 }
 
@@ -89,7 +92,7 @@ namespace jaltaRen.WinForms.Monitors
                         ListConditionItem listConditionItem = (ListConditionItem)conditionItem;
                         listConditionItem.ValueList.Clear();
                         // A label that matches no known state leaves the list empty. The getter
-                        // then fails on its next read.
+                        // then shows no label for it.
                         listConditionItem.ValueList.AddRange(getStateListFromString(value));
                         condition.AddConditionItem(listConditionItem);
                     }
@@ -160,8 +163,8 @@ namespace jaltaRen.WinForms.Monitors
         }
 
         /// <summary>
-        /// Only the alarm is cloned; the device ID is shared with the copy. Subclasses do not
-        /// override this, so cloning one yields a plain StateMonitorAlarmItem.
+        /// Only the alarm is cloned; the device ID is shared with the copy. Subclasses override
+        /// this so that the copy keeps their own type.
         /// </summary>
         public override object Clone()
         {
@@ -352,6 +355,11 @@ namespace jaltaRen.WinForms.Monitors
         public ExtensionStateMonitorAlarmItem(Guid deviceID, Alarm alarm)
             : base(deviceID, alarm)
         {
+        }
+
+        public override object Clone()
+        {
+            return (new ExtensionStateMonitorAlarmItem(DeviceID, m_alarm.Clone() as Alarm));
         }
 
         /// <summary>
@@ -578,9 +586,17 @@ namespace jaltaRen.WinForms.Monitors
             set;
         }
 
+        public override object Clone()
+        {
+            ReasonCodeMonitorAlarmItem copy = new ReasonCodeMonitorAlarmItem(DeviceID, m_alarm.Clone() as Alarm);
+            copy.Code = Code;
+            copy.Name = Name;
+            return (copy);
+        }
+
         /// <summary>
         /// Orders items by lower bound, but only when both bounds are of the same type. A null
-        /// lower bound on the other item throws inside GetType.
+        /// lower bound on the other item leaves the bounds uncompared.
         /// </summary>
         public override int CompareTo(object obj)
         {
@@ -590,7 +606,7 @@ namespace jaltaRen.WinForms.Monitors
             {
                 MonitorAlarmItem otherItem = obj as MonitorAlarmItem;
 
-                if (LowerBound is IComparable &&
+                if (LowerBound is IComparable && otherItem.LowerBound != null &&
                     LowerBound.GetType() == otherItem.LowerBound.GetType())
                 {
                     IComparable lhs = LowerBound as IComparable;
