@@ -763,7 +763,7 @@ namespace jaltaRen.WinForms.Monitors
 			bool bResult = newValue;
 
 			// Checking creates a fresh action at once, with no dialog, bound to the current static
-			// monitor. Unchecking leaves the cell value as it is.
+			// monitor. Unchecking clears the cell value.
 			if (newValue && m_bIsSettingEditorValue == false && cell != null)
 			{
 				BringToFrontAction oExistingValue = null;
@@ -805,6 +805,10 @@ namespace jaltaRen.WinForms.Monitors
 				m_bIsSettingEditorValue = true;
 				cell.ParentGrid.Columns["BringToFrontAction"].CellEditor.SetControlValue(cell.Value, null);
 				m_bIsSettingEditorValue = false;
+			}
+			else if (newValue == false)
+			{
+				cell.Value = null;
 			}
 
 			return bResult;
@@ -872,7 +876,7 @@ namespace jaltaRen.WinForms.Monitors
 
 		public override object Clone()
 		{
-			return new MonitorAlarmItem(this.DeviceID, m_alarm.Clone() as Alarm);
+			return new VisualQAlarmItem(this.DeviceID, m_alarm.Clone() as Alarm);
 		}
 		#endregion
 	}
