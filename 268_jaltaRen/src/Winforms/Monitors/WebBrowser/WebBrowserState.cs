@@ -22,10 +22,16 @@ namespace jaltaRen.WinForms.Monitors.WebBrowser
         {
             this.StartUrl = (Uri)aSi.GetValue(cStartUrl, typeof(Uri));
             this.RefreshRate = (TimeSpan)aSi.GetValue(cRefreshRate, typeof(TimeSpan));
+            foreach (SerializationEntry entry in aSi)
+            {
+                if (entry.Name == cShowAddressBar)
+                    this.ShowAddressBar = (bool)entry.Value;
+            }
         }
 
         private const string cStartUrl = "StartUrl";
         private const string cRefreshRate = "RefreshRate";
+        private const string cShowAddressBar = "ShowAddressBar";
 
         private Uri mStartUrl;
         private TimeSpan mRefreshRate = TimeSpan.FromMinutes(5.0);
@@ -48,6 +54,7 @@ namespace jaltaRen.WinForms.Monitors.WebBrowser
             base.GetObjectData(aInfo, aContext);
             aInfo.AddValue(cStartUrl, this.StartUrl);
             aInfo.AddValue(cRefreshRate, this.RefreshRate);
+            aInfo.AddValue(cShowAddressBar, this.ShowAddressBar);
         }
     }
 }
