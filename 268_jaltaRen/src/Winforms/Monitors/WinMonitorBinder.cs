@@ -87,7 +87,7 @@ namespace jaltaRen.WinForms.Monitors
             string lFixedTypeName = aTypeName;
             if (aAssemblyName.Contains("mscorlib") && mRedirectedAssemblyNames.FindIndex(aEntry => aTypeName.Contains(aEntry)) != -1)
             {
-                lFixedTypeName = System.Text.RegularExpressions.Regex.Replace(lFixedTypeName, @",\s(jaltaRen\.WinForms|SolnoVan).*PublicKeyToken=null", ", " + "ContactCenterClient", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                lFixedTypeName = System.Text.RegularExpressions.Regex.Replace(lFixedTypeName, @",\s(jaltaRen\.WinForms|SolnoVan).*?PublicKeyToken=null", ", " + "ContactCenterClient", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             }
 
             if (lFixedTypeName.Contains("RelationPath"))
