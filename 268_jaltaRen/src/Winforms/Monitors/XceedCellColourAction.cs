@@ -66,8 +66,8 @@ namespace jaltaRen.WinForms.Monitors
         }
 
         /// <summary>
-        /// Setting a row also captures its grid, but a null row leaves the previously captured grid
-        /// in place.
+        /// Setting a row also captures its grid, but a null or detached row leaves the previously
+        /// captured grid in place.
         /// </summary>
         public DataRow Row
         {
@@ -78,7 +78,7 @@ namespace jaltaRen.WinForms.Monitors
             set
             {
                 mRow = value;
-                if (mRow != null)
+                if (mRow != null && mRow.GridControl != null)
                 {
                     mGridControl = mRow.GridControl;
                 }
@@ -144,7 +144,7 @@ namespace jaltaRen.WinForms.Monitors
         /// </summary>
         public override void Perform()
         {
-            if (Row.GridControl == null)
+            if (Row.GridControl == null && mGridControl != null)
             {
                 //if the datarow is not attached to the grid, it will be removed during deserialisation (can not find "parent grid")
                 //therefore, we find the right datarow to be updated, and cell shall be updated in this datarow.
