@@ -46,9 +46,8 @@ namespace jaltaRen.WinForms.Monitors
             // A stream without scroll bar settings falls back to the enum default.
             m_gridScrollbars = info.GetObject<GridScrollBars>(GRID_SCROLLBARS, default(GridScrollBars));
             m_columnStateInfo = info.GetObject<Hashtable>(COLUMN_STATE);
-            // No default is passed here, unlike the scroll bars, so a stream without this key does
-            // not keep the 55 set on the field.
-            m_columnManagerHeight = info.GetObject<int>(COLUMN_MANAGER_HEIGHT);
+            // A stream without this key keeps the 55 set on the field.
+            m_columnManagerHeight = info.GetObject<int>(COLUMN_MANAGER_HEIGHT, m_columnManagerHeight);
         }
 
         protected XceedGridMonitorState()
