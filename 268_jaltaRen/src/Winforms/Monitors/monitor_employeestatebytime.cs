@@ -157,6 +157,7 @@ namespace jaltaRen.WinForms.Monitors
                 ContextFunctionalityProvider.GetInstance().UnregisterForShowMonitorContextMenuEvent(employeeByTimeMenuItem);
                 EmployeeStateMonitorState.DeviceData.tblEnterpriseConfig_Node.ColumnChanged -= tblEnterpriseConfig_Node_ColumnChanged;
                 CccObjectModel.LoadingProfileStarted -= CCCObjectModel_LoadedProfile;
+                EmployeeStateMonitorState.StateChanged -= new Microsoft.ApplicationBlocks.UIProcess.State.StateChangedEventHandler(Monitor_AgentStateByPosition_StateChanged);
 
                 if (components != null)
 				{
@@ -165,6 +166,11 @@ namespace jaltaRen.WinForms.Monitors
                 if (m_gridEnumerable != null)
                 {
                     this.m_gridEnumerable.Dispose();
+                }
+                if (m_extender != null)
+                {
+                    m_extender.Dispose();
+                    m_extender = null;
                 }
 
             }
