@@ -27,6 +27,10 @@ using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIPro
     {
 		public void SetAlarms()
 		{
+			if (QueueGroupNowMonitorState.DeviceData.QueueGroupNow.Rows.Count == 0 || gridQueueGroupNow.DataRows.Count == 0)
+			{
+				return;
+			}
 			DeviceIDItem[] deviceIDItems = DeviceIDITems();
 			Alarm alarm = new Alarm();
 			// This template alarm is built from the first data row and first grid row, so at least
