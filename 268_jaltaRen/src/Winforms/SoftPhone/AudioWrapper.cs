@@ -127,7 +127,7 @@ namespace jaltaRen.WinForms.SoftPhone
                 }
                 catch (Exception excp)
                 {
-                    Logger.Log(Level.ERROR, "AudioWrapper::PlayAudioFile {0} {1}", excp.Message, excp.StackTrace);
+                    Logger.Log(Level.Error, "AudioWrapper::PlayAudioFile {0} {1}", excp.Message, excp.StackTrace);
                     // Failures are logged and shown to the user rather than thrown to the caller.
                     MessageBox.Show(MyResources.ErrorMessageCantPlayPreannounce, String.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
