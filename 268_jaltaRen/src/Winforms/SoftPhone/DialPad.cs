@@ -25,6 +25,9 @@ namespace jaltaRen.WinForms.SoftPhone
 
 		private bool m_bCatchKeyEvents;
 
+		// the form whose key events are currently attached, if any
+		private Form m_keyEventForm;
+
 		private System.ComponentModel.Container components = null;
 		private System.Windows.Forms.PictureBox btnDial1;
 		private System.Windows.Forms.PictureBox btnDial2;
@@ -138,6 +141,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
 		protected override void OnParentChanged(EventArgs e)
 		{
+			base.OnParentChanged(e);
 			if (!this.DesignMode && this.ParentForm != null)
 			{
 				// add key catching if necessary
@@ -158,14 +162,19 @@ namespace jaltaRen.WinForms.SoftPhone
 			// Removing first keeps each handler attached at most once, since the setter, OnLoad
 			// and OnParentChanged can all add them.
 			removeKeyEvents();
-			this.ParentForm.KeyPress += new KeyPressEventHandler(ParentForm_KeyPress);
-			this.ParentForm.KeyUp += new KeyEventHandler(ParentForm_KeyUp);
+			m_keyEventForm = this.ParentForm;
+			m_keyEventForm.KeyPress += new KeyPressEventHandler(ParentForm_KeyPress);
+			m_keyEventForm.KeyUp += new KeyEventHandler(ParentForm_KeyUp);
 		}
 
 		private void removeKeyEvents()
 		{
-			this.ParentForm.KeyPress -= new KeyPressEventHandler(ParentForm_KeyPress);
-			this.ParentForm.KeyUp -= new KeyEventHandler(ParentForm_KeyUp);
+			if (m_keyEventForm != null)
+			{
+				m_keyEventForm.KeyPress -= new KeyPressEventHandler(ParentForm_KeyPress);
+				m_keyEventForm.KeyUp -= new KeyEventHandler(ParentForm_KeyUp);
+				m_keyEventForm = null;
+			}
 		}
 		
 		private void ParentForm_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
@@ -497,6 +506,7 @@ namespace jaltaRen.WinForms.SoftPhone
 		{
 			if( disposing )
 			{
+				removeKeyEvents();
 				if (components != null)
 				{
 					components.Dispose();
