@@ -159,7 +159,11 @@ using System.IO;
             List<string> fileNamesList = new List<string>( fileNamesEnumerable );
             frmPromptRecorder recorder = new frmPromptRecorder( fileNamesList, this.InputDeviceID, this.OutputDeviceID );
             
-            recorder.LoadExistingFile( cbWaveFile.Text, NewWaveFiles[cbWaveFile.Text] );
+            MemoryStream existingWave;
+            if ( NewWaveFiles.TryGetValue( cbWaveFile.Text, out existingWave ) )
+            {
+                recorder.LoadExistingFile( cbWaveFile.Text, existingWave );
+            }
             
             if ( recorder.ShowDialog() == DialogResult.OK )
             {
