@@ -174,14 +174,15 @@ namespace jaltaRen.WinForms.SoftPhone.Dialogs
 
         private void CellEditorManager1_ActivatingControl(object sender, Xceed.Grid.Editors.CellEditorEventArgs e)
         {
-			// A handler is added on every activation; if the grid reuses the same editor control,
-			// one click can run colSelected1_Click more than once. The Contains checks make
-			// repeats harmless.
+			// The handler is detached before it is added, so a reused editor control runs
+			// colSelected1_Click once per click.
+			e.Control.Click -= colSelected1_Click;
 			e.Control.Click += colSelected1_Click;
 		}
 
         private void CellEditorManager2_ActivatingControl(object sender, Xceed.Grid.Editors.CellEditorEventArgs e)
 		{
+			e.Control.Click -= colSelected2_Click;
 			e.Control.Click += colSelected2_Click;
 		}
 
