@@ -122,12 +122,12 @@ namespace jaltaRen.WinForms.SoftPhone
 								}
 							}
 						}
-						else
+						else if (miRows != null && miRows.Length > 0)
 						{
 							// using alternate uniquely defined MitaiIP from registry
 							m_connectionInfoLookup.Add(row.Pkey, new KeyValuePair<string, int>(strMitaiIP, miRows[0].MiTAIPort));
-							// This branch reads miRows[0] without the length check used above, so
-							// a registry value on a node with no MiTAI rows throws here.
+							// A registry value on a node with no MiTAI rows gives no port, so that
+							// node gets no entry.
 							Logger.Log(Level.Info, "Using registry supplied MitaiIP {0} for Node {1}", strMitaiIP, row.Name);
 						}
 						break;
