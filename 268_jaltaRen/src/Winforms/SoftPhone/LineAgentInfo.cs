@@ -621,7 +621,7 @@ namespace jaltaRen.WinForms.SoftPhone
             if ((strNumber == null) || (strNumber == String.Empty))
             {
                 m_strName = MyResources.UnknownCallerLabel;
-                m_strNumber = MyResources.UnknownCallerLabel;
+                m_strNumber = String.IsNullOrEmpty(strDialedDigits) ? MyResources.UnknownCallerLabel : strDialedDigits;
                 return;
             }
 
