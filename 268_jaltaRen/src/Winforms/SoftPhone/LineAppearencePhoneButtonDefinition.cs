@@ -69,12 +69,10 @@ namespace jaltaRen.WinForms.SoftPhone
             string line = strData.Substring(strData.IndexOf('|') + 1);
             m_bCanCancelPFWorkTimer = false;
             m_agentPKey = Guid.Empty;
-            // Subscribed before the line check, so if the constructor throws below, this handler
-            // stays attached with no Dispose to remove it.
-            RealTimeFactory.GetRealtimeClient().AgentStateChanged += RealTime_AgentStateChanged;
-
             if (state.DeviceState.LineStates.ContainsKey( line ) )
             {
+                // Subscribed only once the line is known to be valid, so Dispose can remove it.
+                RealTimeFactory.GetRealtimeClient().AgentStateChanged += RealTime_AgentStateChanged;
                 m_lineState = state.DeviceState.LineStates[line];
                 m_lineView  = m_lineState.Controller;
                 // Only one source drives image refreshes: softphone events or line state changes,
@@ -328,10 +326,10 @@ namespace jaltaRen.WinForms.SoftPhone
                 case MNU_SPEEDCALL          : return m_lineView.CanNewCall;
             }
 
-            // Keys not matched above are account-code submenu keys and must parse as a Guid, or
-            // the Guid constructor throws. An empty key is shown.
+            // Keys not matched above are account-code or speed-call submenu keys; account-code keys
+            // must parse as a Guid, or the Guid constructor throws. Empty and speed-call keys are shown.
             bool isVisible = true;
-            if (MenuKey != String.Empty)
+            if (MenuKey != String.Empty && !MenuKey.StartsWith("SpeedCall[", StringComparison.Ordinal))
             {
                 Guid pkey = new Guid(MenuKey);
                 var enterpriseData = this.SoftPhoneState.GetEnterpriseData();
