@@ -589,6 +589,7 @@ namespace jaltaRen.WinForms.SoftPhone
             // 
             this.traymnuCancelReseizeTimer.Name = "traymnuCancelReseizeTimer";
             resources.ApplyResources(this.traymnuCancelReseizeTimer, "traymnuCancelReseizeTimer");
+            this.traymnuCancelReseizeTimer.Click += new System.EventHandler(this.mnuCancelReseizeTimer_Click);
             // 
             // stateImageList
             // 
