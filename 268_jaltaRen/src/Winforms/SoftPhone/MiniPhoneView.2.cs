@@ -162,6 +162,7 @@ namespace jaltaRen.WinForms.SoftPhone
             }
 
             softphoneConfigForm.Load -= configWin_Load;
+            softphoneConfigForm.Dispose();
         }
 
         protected ShowContextMenuEventReturnData? chatContactListSoftPhoneMenuItem(object sender, EventArgs e)
@@ -207,7 +208,7 @@ namespace jaltaRen.WinForms.SoftPhone
             ShowCallItemContextReturnData retVal = null;
             if (InvokeRequired)
             {
-                Invoke(new MethodInvoker(() => { enableSoftphoneCallItemMenu(sender); }));
+                Invoke(new MethodInvoker(() => { retVal = enableSoftphoneCallItemMenu(sender); }));
             }
             else
             {
@@ -226,7 +227,7 @@ namespace jaltaRen.WinForms.SoftPhone
             var menu = new ContextMenuStrip();
             if (InvokeRequired)
             {
-                Invoke(new MethodInvoker(() => { enableSoftphoneMenu(sender); }));
+                return (ShowContextMenuEventReturnData?)Invoke(new Func<ShowContextMenuEventReturnData?>(() => enableSoftphoneMenu(sender)));
             }
             else
             {
@@ -245,7 +246,7 @@ namespace jaltaRen.WinForms.SoftPhone
             ShowContextMenuEventReturnData? retVal = null;
             if (InvokeRequired)
             {
-                Invoke(new MethodInvoker(() => { SystemTraySoftPhoneMenuItem(sender, e); }));
+                Invoke(new MethodInvoker(() => { retVal = SystemTraySoftPhoneMenuItem(sender, e); }));
             }
             else
             {
