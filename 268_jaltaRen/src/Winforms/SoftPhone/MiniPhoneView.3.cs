@@ -412,6 +412,7 @@ namespace jaltaRen.WinForms.SoftPhone
 			if (result == DialogResult.OK)
 			{
 				SoftPhoneController.SoftPhoneState.NiCAddressUsed = dlg.NiCAddressUsed;
+				dlg.Dispose();
 				
 				// Resilience info is set only when SCR is not in use for this node.
 				if (!SoftPhoneState.isUsingSCR(SoftPhoneState.SoftPhoneNode))
@@ -426,6 +427,7 @@ namespace jaltaRen.WinForms.SoftPhone
 				return true;
 			}
 
+			dlg.Dispose();
 			return false;
 		}
 		
@@ -494,6 +496,7 @@ namespace jaltaRen.WinForms.SoftPhone
             }
 
             frmPhoneConfig.Load -= configWin_Load;
+            frmPhoneConfig.Dispose();
         }
 
         // To Address BZ-343715/BZ-344533
