@@ -200,7 +200,10 @@ namespace jaltaRen.WinForms.SoftPhone
             {
                 // Once the softphone link returns after an outage, the monitored device is marked
                 // dirty so its state gets rebuilt. The flag keeps this to one rebuild per outage.
-                SoftPhoneState.DeviceState.MonitoredDevice.MakeMonitoredDeviceDirty();
+                if (SoftPhoneState.DeviceState != null)
+                {
+                    SoftPhoneState.DeviceState.MonitoredDevice.MakeMonitoredDeviceDirty();
+                }
                 m_softphoneWasDown = false;
             }
 
