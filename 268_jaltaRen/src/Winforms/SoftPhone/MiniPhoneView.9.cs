@@ -373,7 +373,7 @@ namespace jaltaRen.WinForms.SoftPhone
 			Logger.Log( Level.Debug, "MiniPhoneView::Device_IncomingCall - Evaluating need to add client detail monitor" );
 			if( !m_bCanLoadScreenPopConnector )
 			{
-				if( m_bCanPerformScreenPop || m_bCanShowExtendedCallInfo )
+				if( ( m_bCanPerformScreenPop || m_bCanShowExtendedCallInfo ) && e.CallEventData != null )
 				{
 					// A detail monitor is added only once per line, but a transferred call always
 					// gets a new one because its call reference differs.
@@ -414,8 +414,9 @@ namespace jaltaRen.WinForms.SoftPhone
                     // new-call notification.
                     RealTimeFactory.GetRealtimeClient().InvokeNewCallReceived();
                 }
-                RealTimeFactory.GetRealtimeClient().AddClientCallAnnotationMonitor( SoftPhoneState.SoftPhoneNode,
-					(e.CallEventData as CallReceivedEvent).CallingDevice.CallReferenceID.ToString(), e.GlobalCallId );
+                if( e.CallEventData != null )
+                    RealTimeFactory.GetRealtimeClient().AddClientCallAnnotationMonitor( SoftPhoneState.SoftPhoneNode,
+						(e.CallEventData as CallReceivedEvent).CallingDevice.CallReferenceID.ToString(), e.GlobalCallId );
 			}
 
 			// Update the recent numbers (Also dispaly their information in the left side pane)
