@@ -280,6 +280,7 @@ private readonly object  syncPhoneFunctionToolBarUpdate = new object();
             catch (Exception ex)
             {
                 Logger.Log(Level.Error, "{0} {1}", ex.Message, ex.StackTrace);
+                return;
             }
             // This runs only after the instance check, so a rejected second instance never reaches
             // the base initialization.
