@@ -190,11 +190,11 @@ namespace jaltaRen.WinForms.SoftPhone
 
         /// <summary>
         /// AlwaysVisible overrides a request to hide, so the button cannot be hidden while it is
-        /// set. This relies on m_definition being present whenever visibility changes.
+        /// set. Without a definition, the requested visibility is applied as given.
         /// </summary>
         protected override void SetVisibleCore(bool value)
         {
-            base.SetVisibleCore(value || this.m_definition.AlwaysVisible);
+            base.SetVisibleCore(value || (this.m_definition != null && this.m_definition.AlwaysVisible));
         }
 
         private void PhoneButton_MouseEnter(object sender, System.EventArgs e)
