@@ -68,7 +68,7 @@ namespace jaltaRen.WinForms.SoftPhone
             // as one document; unescaped ampersands or angle brackets in value raise XmlException.
             using (StringReader sreValue = new StringReader(string.Format("<content>{0}</content>", value)))
             {
-                XPathDocument docPath = new XPathDocument(sreValue);
+                XPathDocument docPath = new XPathDocument(XmlReader.Create(sreValue), XmlSpace.Preserve);
                 XPathNavigator pathNagivator = docPath.CreateNavigator();
 
                 pathNagivator.MoveToFirstChild();
@@ -96,6 +96,8 @@ namespace jaltaRen.WinForms.SoftPhone
                                 }
                                 break;
                             case XPathNodeType.Text:
+                            case XPathNodeType.Whitespace:
+                            case XPathNodeType.SignificantWhitespace:
                                 bldStrippedText.Append(pathNagivator.Value);
                                 intIndex += pathNagivator.Value.Length;
                                 break;
