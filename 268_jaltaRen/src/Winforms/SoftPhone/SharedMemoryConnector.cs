@@ -292,9 +292,10 @@ namespace jaltaRen.WinForms.SoftPhone
                         // BeginInvoke runs the handlers on a thread pool thread, so this method
                         // returns without waiting for them. EndInvoke in the callback completes
                         // the call and surfaces handler exceptions on that pool thread.
-                        AudioDeviceChanged.BeginInvoke(this, new AudioDeviceChangedEventArgs(m_iSpeakerID, m_iMicrophoneID), result =>
+                        foreach (EventHandler<AudioDeviceChangedEventArgs> handler in AudioDeviceChanged.GetInvocationList())
+                            handler.BeginInvoke(this, new AudioDeviceChangedEventArgs(m_iSpeakerID, m_iMicrophoneID), result =>
                         {
-                            AudioDeviceChanged.EndInvoke(result);
+                            handler.EndInvoke(result);
 
 
                         }, null);
@@ -334,9 +335,10 @@ namespace jaltaRen.WinForms.SoftPhone
                 {
                     // Null names signal "no devices" to subscribers, even when the native
                     // disconnect failed.
-                    AudioDeviceChanged.BeginInvoke(this, new AudioDeviceChangedEventArgs(null, null), result =>
+                    foreach (EventHandler<AudioDeviceChangedEventArgs> handler in AudioDeviceChanged.GetInvocationList())
+                        handler.BeginInvoke(this, new AudioDeviceChangedEventArgs(null, null), result =>
                     {
-                        AudioDeviceChanged.EndInvoke(result);
+                        handler.EndInvoke(result);
 
                     }, null);
                 }
@@ -570,9 +572,10 @@ namespace jaltaRen.WinForms.SoftPhone
 
                 if (MicConnectionStateChanged != null) 
                 {
-                    MicConnectionStateChanged.BeginInvoke(this, new SwitchChangedEventArgs(true), result =>
+                    foreach (EventHandler<SwitchChangedEventArgs> handler in MicConnectionStateChanged.GetInvocationList())
+                        handler.BeginInvoke(this, new SwitchChangedEventArgs(true), result =>
                     {
-                        MicConnectionStateChanged.EndInvoke(result);
+                        handler.EndInvoke(result);
 
                     }, null);
                 }
@@ -601,9 +604,10 @@ namespace jaltaRen.WinForms.SoftPhone
 
                 if (MicConnectionStateChanged != null)
                 {
-                    MicConnectionStateChanged.BeginInvoke(this, new SwitchChangedEventArgs(false), result =>
+                    foreach (EventHandler<SwitchChangedEventArgs> handler in MicConnectionStateChanged.GetInvocationList())
+                        handler.BeginInvoke(this, new SwitchChangedEventArgs(false), result =>
                     {
-                        MicConnectionStateChanged.EndInvoke(result);
+                        handler.EndInvoke(result);
 
                     }, null);
                 }
@@ -876,6 +880,7 @@ namespace jaltaRen.WinForms.SoftPhone
                     // The 500 ms timeout makes the loop recheck the interrupt flag even when no
                     // signal arrives. A signal only wakes it early.
                     m_event.WaitOne(500);
+                    if (m_eventThread != Thread.CurrentThread) break;
 
                     PF_MiAUDIO_RC returnCode = PF_MiAUDIO_RC.SUCCESS;
 
@@ -911,8 +916,8 @@ namespace jaltaRen.WinForms.SoftPhone
             catch (Exception exc)
             {
                 // If the loop throws, the thread ends and events are no longer read until the
-                // phone is reopened.
-                m_eventThread = null;
+                // phone is reopened. A newer reader started by a reopen is left in place.
+                if (m_eventThread == Thread.CurrentThread) m_eventThread = null;
                 Logger.Log(Level.Exception,  "{0} {1}", exc.Message, exc.StackTrace);
             }
 
@@ -933,13 +938,14 @@ namespace jaltaRen.WinForms.SoftPhone
                         // pulse sent before this wait cannot be missed.
                         if (m_events.Count == 0)
                         {
-                            Monitor.Wait(m_events); 
+                            Monitor.Wait(m_events, 500);
                         }
                     }
 
                     // The pause lets events arriving close together be handled as one batch. Each
                     // batch is delayed by at least half a second.
                     Thread.Sleep(500);
+                    if (m_eventHandlerThread != Thread.CurrentThread) break;
 
                     lock (m_events)
                     {
@@ -967,7 +973,7 @@ namespace jaltaRen.WinForms.SoftPhone
             }
             catch (Exception exc)
             {
-                m_eventHandlerThread = null;
+                if (m_eventHandlerThread == Thread.CurrentThread) m_eventHandlerThread = null;
 
                 Logger.Log(Level.Exception, "{0} {1}", exc.Message, exc.StackTrace); 
             }
@@ -1146,6 +1152,10 @@ namespace jaltaRen.WinForms.SoftPhone
                     // A service start before the first successful open is ignored, because there
                     // is no registration to restore yet.
                     if (m_breRegisterPhoneOnStart == false) break;
+                    // The re-registration waits for a reply that only this handler thread can
+                    // signal, so it runs on a pool thread.
+                    System.Threading.ThreadPool.QueueUserWorkItem(state =>
+                    {
                     try
                     {
                         // The steps run in order: re-register, notify subscribers, then reconnect
@@ -1166,6 +1176,7 @@ namespace jaltaRen.WinForms.SoftPhone
                     {
                         Logger.Log(Level.Exception, "{0} {1}", exc.Message, exc.StackTrace);
                     }
+                    });
                         
                     break;
                 case PF_MiAUDIO_MSG.MIAUDIO_SERVICE_STOPPED:
