@@ -37,9 +37,9 @@ namespace jaltaRen.WinForms.SoftPhone
                 selectAudioDevices();
                 bUsingSoftPhone = true;
             }
-            // Device lists are filled again when the desk phone also uses the computer's audio, so
+            // Device lists are filled when the desk phone uses the computer's audio, so
             // both cases end with the saved devices selected.
-            if (cbUseAudioDevice.Checked)
+            if (!bUsingSoftPhone && cbUseAudioDevice.Checked)
             {
                 // Select the input and output audio device 
                 populateAudioDeviceSelection();
@@ -458,6 +458,7 @@ namespace jaltaRen.WinForms.SoftPhone
             // The extension is checked before anything is saved, since changing it may restart the
             // phone and the user can refuse.
             bool extensionOK = verifyExtension();
+            gridExtensions.ResumeLayout();
             if (extensionOK)
             {
                 if (!hasSoundsSelected())
