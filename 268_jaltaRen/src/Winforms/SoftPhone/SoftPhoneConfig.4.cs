@@ -82,16 +82,17 @@ namespace jaltaRen.WinForms.SoftPhone {
         }
 
         /// <summary>
-        /// Gives the file editor the selected devices and the current library before it opens. This
-        /// assumes both audio combo boxes have a selection; with nothing selected the cast gives
-        /// null and DeviceID throws.
+        /// Gives the file editor the selected devices and the current library before it opens. A
+        /// device ID is only passed on when its audio combo box has a selection.
         /// </summary>
         private void celldataRowTemplate5column12_EnteringEdit(object sender, Xceed.Grid.EnteringEditEventArgs e) {
             WaveFileNameEditor editor = (WaveFileNameEditor)e.CellEditor;
             WaveDeviceInfo inputDevice = (WaveDeviceInfo)this.cbAudioInput.SelectedItem;
             WaveDeviceInfo outputDevice = (WaveDeviceInfo)this.cbAudioOutput.SelectedItem;
-            editor.InputDeviceID = inputDevice.DeviceID;
-            editor.OutputDeviceID = outputDevice.DeviceID;
+            if (inputDevice != null)
+                editor.InputDeviceID = inputDevice.DeviceID;
+            if (outputDevice != null)
+                editor.OutputDeviceID = outputDevice.DeviceID;
             editor.PopulateAvailableFiles(this.m_preAnnounceCollection.WaveFilesContent);
         }
 
@@ -122,7 +123,7 @@ namespace jaltaRen.WinForms.SoftPhone {
                     if (MessageBox.Show(jaltaRen.WinForms.SoftPhone.Dialogs.RulesResources.MessageConfirmDelete, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                         // The current row is removed before the selected rows. If the current row
                         // is also selected, the loop below meets it again, and IndexOf then
-                        // returns -1 for a row that is already gone.
+                        // returns -1 for a row that is already gone, so removeRuleRow skips it.
                         if (this.rulesGrid.CurrentRow != null) {
                             this.removeRuleRow(this.rulesGrid.CurrentRow);
                         }
@@ -140,6 +141,9 @@ namespace jaltaRen.WinForms.SoftPhone {
             // Rule rows sit in the grid's HeaderRows in the same order as PreAnnounceRules, so a
             // row's position in the grid is also its index in the rule list.
             int ruleIndex = this.rulesGrid.HeaderRows.IndexOf(row);
+            if (ruleIndex < 0) {
+                return;
+            }
             string fileName = this.m_preAnnounceCollection.PreAnnounceRules[ruleIndex].WaveFile;
             // WaveFilesContent holds a use count for each file name as the Key. A file only leaves
             // the library when its last rule goes: with a count of 3 it becomes 2, and with a
@@ -687,6 +691,10 @@ namespace jaltaRen.WinForms.SoftPhone {
         private void btnEditRule_Click(object sender, System.EventArgs e) {
             if (this.endRuleEditing()) {
                 if (this.rulesGrid.CurrentRow != null) {
+                    if (this.cbAudioInput.SelectedItem == null || this.cbAudioOutput.SelectedItem == null) {
+                        MessageBox.Show(MyResources.MessageAudioDevicesNotSelected, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return;
+                    }
                     int ruleIndex = this.rulesGrid.HeaderRows.IndexOf(this.rulesGrid.CurrentRow);
                     WaveDeviceInfo inputDevice = (WaveDeviceInfo)this.cbAudioInput.SelectedItem;
                     WaveDeviceInfo outputDevice = (WaveDeviceInfo)this.cbAudioOutput.SelectedItem;
