@@ -514,7 +514,7 @@ namespace jaltaRen.WinForms.SoftPhone
 			// other toolbar buttons are left untouched.
 			foreach(SoftPhoneConfigData.tblMainToolbarButtonsRow row in phoneConfigData.tblMainToolbarButtons)
 			{
-				if (row.Key.StartsWith("SpeedCallEntry"))
+				if (row.RowState != DataRowState.Deleted && row.Key.StartsWith("SpeedCallEntry"))
 				{
 					// Speed call toolbar keys are built in mainTabStrip_Selected as
 					// "SpeedCallEntry\n{Name}\n{PKey}", so the third part is the primary key. For
@@ -574,6 +574,10 @@ namespace jaltaRen.WinForms.SoftPhone
 				toolbarEditor1.AddAvailableButton("LabelCallAnnotation", "jaltaRen.WinForms.SoftPhone.CallAnnotationDefinition", string.Empty, 22);
 				foreach (SoftPhoneConfigData.tblSpeedCallRow speedRow in phoneConfigData.tblSpeedCall)
 				{
+					if (speedRow.RowState == DataRowState.Deleted)
+					{
+						continue;
+					}
 					// The speed call's PKey is also passed as the button's parameter, so a button
 					// can find its number without parsing the key.
 					toolbarEditor1.AddAvailableButton(string.Format("SpeedCallEntry\n{0}\n{1}", speedRow.Name, speedRow.PKey), "jaltaRen.WinForms.SoftPhone.SpeedCallEntryButtonDefinition", speedRow.PKey.ToString(), 17);
