@@ -122,7 +122,13 @@ namespace jaltaRen.WinForms.SoftPhone
 						sc.Start();
 						// Waits at most 5 seconds (elapsedTime). The status check below decides
 						// whether to log a failure.
-						sc.WaitForStatus(ServiceControllerStatus.Running, elapsedTime);
+						try
+						{
+							sc.WaitForStatus(ServiceControllerStatus.Running, elapsedTime);
+						}
+						catch (System.ServiceProcess.TimeoutException)
+						{
+						}
 						if (sc.Status == ServiceControllerStatus.Running)
                         {
 							Thread.Sleep(delay);
@@ -159,7 +165,13 @@ namespace jaltaRen.WinForms.SoftPhone
                     {
 						Logger.Log(Level.Info, "Stopping the {0} service....", serviceName);
 						sc.Stop();
-						sc.WaitForStatus(ServiceControllerStatus.Stopped, elapsedTime);
+						try
+						{
+							sc.WaitForStatus(ServiceControllerStatus.Stopped, elapsedTime);
+						}
+						catch (System.ServiceProcess.TimeoutException)
+						{
+						}
 						if (sc.Status != ServiceControllerStatus.Stopped)
                         {
 							Logger.Log(Level.Error, "Could not stop the MiAudioEmulation service, attempting to kill the process.");
@@ -345,6 +357,8 @@ namespace jaltaRen.WinForms.SoftPhone
 
 				if (m_waveOutDevice != null)
 				{
+					m_waveOutDevice.Stop();
+					m_waveOutDevice.Dispose();
 					m_waveOutDevice = null;
 
 					// Cleared together with the tone device so that a later CurrentStateTone
@@ -354,6 +368,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
 				if (m_dtmfOutDevice != null)
 				{
+					m_dtmfOutDevice.Dispose();
 					m_dtmfOutDevice = null;
 				}
 			}
@@ -455,6 +470,19 @@ namespace jaltaRen.WinForms.SoftPhone
 					m_phoneConnection.ConnectAudioDevices(inputDevice, outputDevice);
 				}
 
+				if (m_waveOutDevice != null && outputDeviceID != outputDevice.DeviceID)
+				{
+					m_waveOutDevice.Stop();
+					m_waveOutDevice.Dispose();
+					m_waveOutDevice = null;
+				}
+
+				if (m_dtmfOutDevice != null && outputDeviceID != outputDevice.DeviceID)
+				{
+					m_dtmfOutDevice.Dispose();
+					m_dtmfOutDevice = null;
+				}
+
 				// Stored so that tone and DTMF devices created later open on the same output. It
 				// stays -1 until this method runs.
 				outputDeviceID = outputDevice.DeviceID;
@@ -483,6 +511,8 @@ namespace jaltaRen.WinForms.SoftPhone
 
 				if (m_waveOutDevice != null)
 				{
+					m_waveOutDevice.Stop();
+					m_waveOutDevice.Dispose();
 					m_waveOutDevice = null;
 
 					m_stateTone = CallStateTone.eNone;
@@ -490,6 +520,7 @@ namespace jaltaRen.WinForms.SoftPhone
 
 				if (m_dtmfOutDevice != null)
 				{
+					m_dtmfOutDevice.Dispose();
 					m_dtmfOutDevice = null;
 				}
 			}
@@ -1069,10 +1100,9 @@ namespace jaltaRen.WinForms.SoftPhone
 			{
 				m_lineStates[loop] = lampState[(ePhoneButtons)loop];
 
-				if (lampState[(ePhoneButtons)loop] == state)
+				if (lineIndex < 0 && lampState[(ePhoneButtons)loop] == state)
 				{
 					lineIndex = loop;
-					break;
 				}
 			}
 
