@@ -210,13 +210,15 @@ namespace jaltaRen.WinForms.SoftPhone
 
                 if (File.Exists(strProcess))
                 {
-                    Process proc = new Process();
-                    proc.StartInfo = new ProcessStartInfo(strProcess, includeParams? strParameters:string.Empty);
-					proc.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
-                    proc.Start();
-					// Handle here is the process handle, not a window handle.
-					BringWindowToTop(proc.Handle);
-					SetForegroundWindow(proc.Handle);
+                    using (Process proc = new Process())
+                    {
+                        proc.StartInfo = new ProcessStartInfo(strProcess, includeParams? strParameters:string.Empty);
+						proc.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
+                        proc.Start();
+						// MainWindowHandle is the window handle of the started program.
+						BringWindowToTop(proc.MainWindowHandle);
+						SetForegroundWindow(proc.MainWindowHandle);
+                    }
                }
                 else
                 {
