@@ -235,6 +235,8 @@ namespace jaltaRen.WinForms.SoftPhone {
 					// too.
 					e.Group.Visible = false;
 				}
+			} else if(e.Group.Key == null) {
+				e.Group.Visible = false;
 			}
 		}
 		private void frmCallHistory_FormClosing(object sender, FormClosingEventArgs e) {
@@ -583,6 +585,7 @@ namespace jaltaRen.WinForms.SoftPhone {
 				using(Brush brush = new SolidBrush(cell.GetDisplayVisualStyle(Xceed.Grid.VisualGridElementState.Normal).ForeColor)) {
 					e.Graphics.DrawString(m_getValueToDisplay(cell.Value), cell.Font, brush, e.ClientRectangle, drawFormat);
 				}
+				drawFormat.Dispose();
 				return true; 
 			}
 		}
