@@ -186,10 +186,10 @@ namespace jaltaRen.WinForms.SoftPhone
                 }
             }
 
-            // The default of 15 seconds holds only when the setting is missing. If the setting is
-            // present but cannot be parsed, TryParse writes 0 and each server gets no wait at all.
-            int secondsToWaitForMiAudioToConnectSRC = 15;
-            int.TryParse(jaltaRen.WinForm_Applications.ClientShell.Properties.Settings.Default.WaitForMiaudioTimeoutSRC, out secondsToWaitForMiAudioToConnectSRC);
+            // The default of 15 seconds holds when the setting is missing or cannot be parsed.
+            int secondsToWaitForMiAudioToConnectSRC;
+            if (!int.TryParse(jaltaRen.WinForm_Applications.ClientShell.Properties.Settings.Default.WaitForMiaudioTimeoutSRC, out secondsToWaitForMiAudioToConnectSRC))
+                secondsToWaitForMiAudioToConnectSRC = 15;
 
             // Attempt to connect to the Media Servers(SRC) first for supporting CUG functionality
             // if we find the the list of media servers to which we could connect in the database 
@@ -210,10 +210,11 @@ namespace jaltaRen.WinForms.SoftPhone
                     PopMsgBoxOnFailToConnectToSCR(srcAddrList, m_strICPIP);
             }
 
-            // Same rule as above: 90 seconds is lost and becomes 0 when the setting does not
+            // Same rule as above: 90 seconds is kept when the setting does not
             // parse.
-            int secondsToWaitForMiAudioToConnect = 90;
-            int.TryParse(jaltaRen.WinForm_Applications.ClientShell.Properties.Settings.Default.WaitForMiaudioTimeoutPBX, out secondsToWaitForMiAudioToConnect);
+            int secondsToWaitForMiAudioToConnect;
+            if (!int.TryParse(jaltaRen.WinForm_Applications.ClientShell.Properties.Settings.Default.WaitForMiaudioTimeoutPBX, out secondsToWaitForMiAudioToConnect))
+                secondsToWaitForMiAudioToConnect = 90;
           
             // Attempt to connect to the PBX
             if (!m_bIsConnected)
@@ -320,7 +321,7 @@ namespace jaltaRen.WinForms.SoftPhone
             m_connector = null;
             // A worker that returned early because of cancellation leaves Result null, and that
             // maps to Cancel.
-            DialogResult = e.Result != null ? (DialogResult)e.Result : DialogResult.Cancel;
+            DialogResult = e.Error == null && e.Result != null ? (DialogResult)e.Result : DialogResult.Cancel;
         }
 
         // Attempt to connect to the ICP using the specified nicIpAddr.
