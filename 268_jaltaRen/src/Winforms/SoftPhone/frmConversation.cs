@@ -31,9 +31,8 @@ namespace jaltaRen.WinForms.SoftPhone
             public bool PaintCellValue(Xceed.Grid.GridPaintEventArgs e, Xceed.Grid.Cell cell)
             {
                  int itemState = Convert.ToInt32(cell.Value);
-                // The image is drawn at (0,0) of the Graphics as given. Nothing here moves it to
-                // the cell bounds.
-                e.Graphics.DrawImage((itemState == 0 ? MyResources.confMemberTalking : MyResources.confMemberHold), new Point(0, 0));
+                // The image is drawn at the top-left of the cell's client rectangle.
+                e.Graphics.DrawImage((itemState == 0 ? MyResources.confMemberTalking : MyResources.confMemberHold), e.ClientRectangle.Location);
                 return true;
             }
         }
