@@ -173,6 +173,7 @@ namespace jaltaRen.WinForms.SoftPhone
             if (m_currentRule.WaveFile != string.Empty)
             {
                 cbWaveFile.Text = m_currentRule.WaveFile;
+                m_currentSelectedWaveFile = cbWaveFile.Text;
             }
             m_bIsLoading = false;
             txtRuleName.Text = m_currentRule.Name;
@@ -296,9 +297,8 @@ namespace jaltaRen.WinForms.SoftPhone
 
                 // If the name is not the current selection, setting Text raises
                 // SelectedIndexChanged, which adds one to the count. When it is already selected,
-                // no event fires, so the count is added here instead. For example, count 1 on the
-                // selected file gives 2; this extra use matches the count still held by the old
-                // value of m_currentSelectedWaveFile.
+                // no event fires, and the count is kept as it is, because this rule is already
+                // counted once for that file.
                 if (cbWaveFile.Text != fileName)
                 {
                     m_currentWaves[fileName] = new KeyValuePair<int, MemoryStream>(iForeignKey, ms);
@@ -306,7 +306,7 @@ namespace jaltaRen.WinForms.SoftPhone
                 }
                 else
                 {
-                    m_currentWaves[fileName] = new KeyValuePair<int, MemoryStream>(iForeignKey + 1,ms);
+                    m_currentWaves[fileName] = new KeyValuePair<int, MemoryStream>(iForeignKey, ms);
                 }
             }
 
@@ -336,6 +336,7 @@ namespace jaltaRen.WinForms.SoftPhone
             {
                 insertWaveIntoCollection(recorderDialog.WaveFileName, recorderDialog.TempRecordingFile);
             }
+            recorderDialog.Dispose();
         }
 
         private void btnOK_Click(object sender, System.EventArgs e)
