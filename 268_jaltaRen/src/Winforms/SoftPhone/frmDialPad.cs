@@ -27,8 +27,12 @@ namespace jaltaRen.WinForms.SoftPhone
         {
             InitializeComponent();
 
-            // The tooltip is static and is replaced on each open. The old one is not disposed
-            // here.
+            // The tooltip is static and is replaced on each open. The old one is disposed
+            // first.
+            if (s_toolTip != null)
+            {
+                s_toolTip.Dispose();
+            }
             s_toolTip = new ToolTip();
             s_toolTip.ShowAlways = true;
         }
