@@ -163,11 +163,11 @@ namespace jaltaRen.WinForms.SoftPhone
             GridComboBox co1 = new GridComboBox { DataSource = dsCCC.tblEnterpriseConfig_Node, DisplayMember = dsCCC.tblEnterpriseConfig_Node.NameColumn.ColumnName, ValueMember = dsCCC.tblEnterpriseConfig_Node.PkeyColumn.ColumnName };
              colFKNode.CellViewer = co1; 
 
-					// This replaces the set created in InitializeComponent, which the grid and the
-					// helper were already given, so they still hold the earlier instance.
+					// This refills the set created in InitializeComponent in place, since the grid
+					// and the helper were already given that instance.
 					if(m_controller.SoftPhoneState.ConfigData != null)
 				{
-					phoneConfigData = new SoftPhoneConfigData ();
+					phoneConfigData.Clear();
 					phoneConfigData.Merge(m_controller.SoftPhoneState.ConfigData);
 					// AcceptChanges marks the merged rows unchanged, so they are not counted as
 					// pending edits.
@@ -221,6 +221,7 @@ namespace jaltaRen.WinForms.SoftPhone
 				m_controller.SoftPhoneState.SoftphoneUseQoS = dlg.UseQoS;
 				m_controller.SoftPhoneState.NiCAddressUsed = dlg.NicIPAddress;
 			}
+			dlg.Dispose();
 		}
 
 		private void gridExtension_QueryGroupKeys( object sender, QueryGroupKeysEventArgs e )
