@@ -58,8 +58,8 @@ namespace jaltaRen.WinForms.Wizards.Controllers
 
 
         /// <summary>
-        /// Sends the cancel asynchronously and marks the state canceled at once, without waiting
-        /// for the server reply.
+        /// Sends the cancel asynchronously and marks the state canceled once the server reply
+        /// arrives without error.
         /// </summary>
         public void CancelSummarize()
         {
@@ -72,12 +72,21 @@ namespace jaltaRen.WinForms.Wizards.Controllers
                 Ticket = State.TicketID
             };
 
-            // BeginInvoke with no callback means the response and any exception from the cancel
-            // call are never observed here.
+            // The callback runs on a pool thread and ends the cancel call; any failure, including
+            // one from the state's handlers once the form has closed, is logged there.
             ServiceCall<CancelSummarizeRequest, CancelSummarizeResponse> CancelSummarize = srv.CancelSummarize;
-            CancelSummarize.BeginInvoke(req, null, null);
-
-            State.CancelSummarize( "Canceled by user." );
+            CancelSummarize.BeginInvoke(req, ar =>
+            {
+                try
+                {
+                    CancelSummarize.EndInvoke(ar).CheckErrorsAndThrow();
+                    State.CancelSummarize( "Canceled by user." );
+                }
+                catch (Exception ex)
+                {
+                    Logger.Log(Level.ERROR, "SummarizeController:CancelSummarize - {0}", ex);
+                }
+            }, null);
         }
     }
 }
