@@ -243,9 +243,9 @@ namespace jaltaRen.WinForms.Wizards
         {
             bool updateEnable = true;
             setDefaultUI(updateEnable);
-            // Choosing local storage disables Next, while the server option and the initial page
-            // load leave it enabled.
-            showPageSelectionButtonsWaiting(true);
+            // Choosing local storage leaves Next enabled, as do the server option and the initial
+            // page load.
+            showPageSelectionButtonsWaiting(false);
         }
 
         private void radioButton_CreateSupportPackageOntheServer_Click(object sender, EventArgs e)
@@ -267,7 +267,8 @@ namespace jaltaRen.WinForms.Wizards
 
         private void button_Add_Click(object sender, EventArgs e)
         {
-            DatePickerForm DtPrFrm = new DatePickerForm();
+            using (DatePickerForm DtPrFrm = new DatePickerForm())
+            {
             DtPrFrm.ShowDialog();
             if (DtPrFrm.SelectedDates != null)
             {
@@ -293,6 +294,7 @@ namespace jaltaRen.WinForms.Wizards
                     if (isDublicate)
                         listView_Dates.Items.Add(lstviewDate);
                 }
+            }
             }
         }
 
