@@ -167,6 +167,7 @@ namespace jaltaRen.WinForms.Wizards
 		private void button_OK_Click(object sender, System.EventArgs e)
 		{
 			getDateRanges();
+			this.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.Close();
 		}
 		#endregion
