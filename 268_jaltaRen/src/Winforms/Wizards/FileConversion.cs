@@ -208,7 +208,7 @@ namespace jaltaRen.WinForms.Wizards
                 MessageBox.Show(Wizards.Properties.Resources.FolderdoesntexistPleaseselectvalidfolder, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 retVal = false;
             }
-            else if (Directory.GetFiles(this.textBox_path.Text).Length < 1 && Directory.GetDirectories(textBox_path.Text).Length < 1)
+            else if (CanAccessDir(this.textBox_path.Text) && Directory.GetFiles(this.textBox_path.Text).Length < 1 && Directory.GetDirectories(textBox_path.Text).Length < 1)
             {
                 MessageBox.Show(Wizards.Properties.Resources.EmptyDirectory, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 retVal = false;
