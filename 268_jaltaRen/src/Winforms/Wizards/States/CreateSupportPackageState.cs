@@ -20,7 +20,7 @@ namespace jaltaRen.WinForms.Wizards.States
     {
         private MaintenanceSupportService m_managementService;
         /// <summary>
-        /// Only read and reset here. The request always sends false, whatever this value is.
+        /// Only read and reset here. The request sends this value.
         /// </summary>
         private bool m_KeepPackageAtServer;
         private string m_SupportPackageName;
@@ -197,7 +197,7 @@ namespace jaltaRen.WinForms.Wizards.States
             CreateSupportPackageRequest createSupportRequest = new CreateSupportPackageRequest()
                                   {
                                       SupportPackageName = SupportPackageName,
-                                      KeepPackageAtServer = false,
+                                      KeepPackageAtServer = KeepPackageAtServer,
                                       Date = SelectedDate,
                                   };
             // AdditionalFilesPath must be non-null or this throws before any work is queued. Each
