@@ -179,13 +179,12 @@ namespace jaltaRen.WinForms.Wizards.States
             DataService svc = ServiceFactory.Reporting.CreateDataService();
             
             GetAvailableSummarizeMediasRequest request = new GetAvailableSummarizeMediasRequest();
-            // Kept in a field because EndInvoke must be called on the same delegate that began the
-            // call. A second GetMediaServers before completion would replace it.
+            // EndInvoke must be called on the same delegate that began the call, so the delegate
+            // is also passed as the async state and read back in the callback.
             getMediasDel = svc.GetAvailableSummarizeMedias;
             AsyncCallback svc_GetMediasCompleted = svc_GetAvailableSummarizeMediasCompleted;
-            // Delegate BeginInvoke runs the call asynchronously on .NET Framework. The service
-            // proxy is passed as the async state but is not read in the callback.
-            getMediasDel.BeginInvoke(request, svc_GetMediasCompleted, svc);
+            // Delegate BeginInvoke runs the call asynchronously on .NET Framework.
+            getMediasDel.BeginInvoke(request, svc_GetMediasCompleted, getMediasDel);
         }
 
         private ServiceCall<GetAvailableSummarizeMediasRequest, GetAvailableSummarizeMediasResponse> getMediasDel = null;
@@ -204,7 +203,7 @@ namespace jaltaRen.WinForms.Wizards.States
                 TaskCompleteEventArgs e = new TaskCompleteEventArgs();
                 try
                 {
-                    GetAvailableSummarizeMediasResponse serviceResponse = getMediasDel.EndInvoke(result);
+                    GetAvailableSummarizeMediasResponse serviceResponse = ((ServiceCall<GetAvailableSummarizeMediasRequest, GetAvailableSummarizeMediasResponse>)result.AsyncState).EndInvoke(result);
                     serviceResponse.CheckErrorsAndThrow();
                     // A new table replaces the old one only after the response checks out. On
                     // error the previous table remains.
@@ -304,8 +303,8 @@ namespace jaltaRen.WinForms.Wizards.States
             try
             {
                 
-                // HasErrors is never set here. A failure shows up only as non-empty Errors.
-                TaskCompleteEventArgs args = new TaskCompleteEventArgs() { Errors =  e.Error == null ? string.Empty : e.Error.ToString() };
+                // A failure sets HasErrors and carries its text in Errors.
+                TaskCompleteEventArgs args = new TaskCompleteEventArgs() { HasErrors = e.Error != null, Errors =  e.Error == null ? string.Empty : e.Error.ToString() };
                 // raise the complete event.
                 OnCompleteProcessFileConversion(this, args);
             }
