@@ -32,10 +32,10 @@ namespace jaltaRen.WinForms.Wizards.States
         private const String c_SUMMARIZESTATUSCHECKFAILURECOUNTTOLERENCE = "SummarizeStatusCheckFailureCountTolerence";
 
         /// <summary>
-        /// Shared by every SummarizeState instance, so failures counted by one polling job add to
-        /// another's; it resets to zero after any successful status check.
+        /// Counts failed status checks for this instance's polling job only; it resets to zero
+        /// after any successful status check.
         /// </summary>
-        private static int statusCheckFailureCount;
+        private int statusCheckFailureCount;
         private MediaServer[] m_mediaServers;
         private System.Timers.Timer m_polltimer;
         private DataService m_svc;
@@ -225,14 +225,13 @@ namespace jaltaRen.WinForms.Wizards.States
         /// </summary>
         public void GetMedias()
         {
-            // The service instance is passed as the async state, but completion goes through the
-            // getMediasDel field. A second GetMedias call before the first returns replaces that
-            // delegate.
+            // EndInvoke must be called on the delegate that began the call, so that delegate is
+            // passed as the async state and read back in the callback.
             DataService svc = ServiceFactory.Reporting.CreateDataService();
             GetAvailableSummarizeMediasRequest m_getMedias = new GetAvailableSummarizeMediasRequest();
 
             getMediasDel = svc.GetAvailableSummarizeMedias;
-            getMediasDel.BeginInvoke(m_getMedias, OnGetEnterpriseDataComplete, svc);
+            getMediasDel.BeginInvoke(m_getMedias, OnGetEnterpriseDataComplete, getMediasDel);
 
         }
 
@@ -259,7 +258,7 @@ namespace jaltaRen.WinForms.Wizards.States
 
                 try
                 {
-                    GetAvailableSummarizeMediasResponse response = getMediasDel.EndInvoke(result);
+                    GetAvailableSummarizeMediasResponse response = ((ServiceCall<GetAvailableSummarizeMediasRequest, GetAvailableSummarizeMediasResponse>)result.AsyncState).EndInvoke(result);
                     // Throws on service errors, so the HasErrors test below only matters if
                     // CheckErrorsAndThrow leaves some errors unthrown.
                     response.CheckErrorsAndThrow();
