@@ -87,6 +87,10 @@ namespace jaltaRen.CCSServer
 							break;
 						}
 					}
+					if (ipAddress == null && addressList.Length > 0)
+					{
+						ipAddress = addressList[0];
+					}
 				}
 				channelProps["bindTo"] = ipAddress.ToString();
 
