@@ -520,7 +520,7 @@ namespace jaltaRen.RTClient.Interop
 					int toQueueNodeID;
 					string toQueueReporting;
 					FindQueueByPkey ( msg.DestinationDevicePkey , out toQueueNodeID , out toQueueReporting );
-					FireTransferAckHandler ( OnTransferToQueueReturn , nodeID , reporting , "" , msg.MsgID , e.Msg.RC );
+					FireTransferAckHandler ( OnTransferToQueueReturn , nodeID , reporting , toQueueReporting , msg.MsgID , e.Msg.RC );
 
 					break;
 
