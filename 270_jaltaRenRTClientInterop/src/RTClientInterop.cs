@@ -345,15 +345,15 @@ namespace jaltaRen.RTClient.Interop
             string deviceKey = MakeDeviceKey(nodeID, DeviceType.MediaServer, "000");
             Device device = null;
 
-            // The device map and DataSet are read without taking m_dbLock, unlike the reason code
-            // and iterator methods.
+            // The device map and DataSet are read under m_dbLock, like the reason code and
+            // iterator methods.
+            lock (m_dbLock)
             if (m_deviceMap.TryGetValue(deviceKey, out device))
             {
                 pkey = device.Pkey;
 
                 // Assumes any node present in the device map also exists in the current DataSet;
-                // the map is rebuilt only by LoadDBConfig, while OnResilientConfigDataChanged
-                // replaces the DataSet without rebuilding it.
+                // the map is rebuilt whenever the DataSet is replaced.
                 DSYourSite.tblEnterpriseConfig_NodeRow nodeEntry = m_dsYourSite.tblEnterpriseConfig_Node.FindByPkey(pkey);
                 nodeType = nodeEntry.FKNodeType;
 
@@ -394,6 +394,7 @@ namespace jaltaRen.RTClient.Interop
             string deviceKey = MakeDeviceKey(nodeID, DeviceType.Queue, reporting);
             Device device = null;
 
+            lock (m_dbLock)
             if (m_deviceMap.TryGetValue(deviceKey, out device))
             {
                 pkey = device.Pkey;
@@ -424,6 +425,7 @@ namespace jaltaRen.RTClient.Interop
             string deviceKey = MakeDeviceKey(nodeID, DeviceType.Agent, reporting);
             Device device = null;
 
+            lock (m_dbLock)
             if (m_deviceMap.TryGetValue(deviceKey, out device))
             {
                 pkey = device.Pkey;
@@ -687,8 +689,11 @@ namespace jaltaRen.RTClient.Interop
 
             lock (m_dbLock)
             {
-                // FindByPkey returns null for an unknown employee, so this call then throws
-                // NullReferenceException instead of returning an empty iterator.
+                // FindByPkey returns null for an unknown employee, which yields an empty iterator.
+                if (m_dsYourSite.tblConfig_Employee.FindByPkey(employeePkey) == null)
+                {
+                    return new AgentIterator(new List<DSYourSite.tblConfig_AgentRow>().GetEnumerator());
+                }
                 DSYourSite.tblConfig_AgentRow[] rows = (DSYourSite.tblConfig_AgentRow[])m_dsYourSite.tblConfig_Employee.
                     FindByPkey(employeePkey).GetChildRows("tblConfig_Employee_tblConfig_Agent_fk_constraint");
 
@@ -859,7 +864,7 @@ namespace jaltaRen.RTClient.Interop
 
         /// <summary>
         /// Must run under m_dbLock. Existing Device objects are kept when their key is still
-        /// present, so a row whose pkey changed under the same key keeps the old pkey.
+        /// present, and their pkey is refreshed from the current row.
         /// </summary>
         private void BuildDeviceMap()
         {
@@ -871,7 +876,7 @@ namespace jaltaRen.RTClient.Interop
 
             // Add and merge queues
             Device device;
-            // When the same key appears twice, Add is used only the first time, so the first row's
+            // When the same key appears twice, the pkey is refreshed each time, so the last row's
             // pkey wins.
             string deviceKey = "";
             string reporting = "";
@@ -885,6 +890,7 @@ namespace jaltaRen.RTClient.Interop
                 if (m_deviceMap.TryGetValue(deviceKey, out device))
                 {
                     device.IsDirty = false;
+                    device.Pkey = queueRow.Pkey;
                 }
                 else
                 {
@@ -902,6 +908,7 @@ namespace jaltaRen.RTClient.Interop
                 if (m_deviceMap.TryGetValue(deviceKey, out device))
                 {
                     device.IsDirty = false;
+                    device.Pkey = agentRow.Pkey;
                 }
                 else
                 {
@@ -919,6 +926,7 @@ namespace jaltaRen.RTClient.Interop
                 if (m_deviceMap.TryGetValue(deviceKey, out device))
                 {
                     device.IsDirty = false;
+                    device.Pkey = nodeRow.Pkey;
                 }
                 else
                 {
@@ -1040,9 +1048,18 @@ namespace jaltaRen.RTClient.Interop
         {
             const string CLASS_METHOD = "DBConfig - OnDbLoadComplete";
 
-            // EndInvoke rethrows any exception from LoadDBConfig; in that case m_isLoading stays
-            // true and later BeginLoadDBConfig calls are ignored.
-            m_asyncLoadDelegate.EndInvoke(result);
+            // EndInvoke rethrows any exception from LoadDBConfig; in that case the error is logged
+            // and m_isLoading is cleared so a later BeginLoadDBConfig call can start a new load.
+            try
+            {
+                m_asyncLoadDelegate.EndInvoke(result);
+            }
+            catch (Exception ex)
+            {
+                LoggerUtil.LogError(CLASS_METHOD, string.Format("Async DB load failed - {0}", ex.ToString()));
+                m_isLoading = false;
+                return;
+            }
             // Cleared outside m_dbLock, so a new load may start while this callback is still
             // firing OnDBLoaded.
             m_isLoading = false;
@@ -1070,9 +1087,9 @@ namespace jaltaRen.RTClient.Interop
             LoggerUtil.LogComment(CLASS_METHOD, "DB Configuration changed - firing notification");
             lock (m_dbLock)
             {
-                // Replaces the DataSet without rebuilding m_deviceMap, so reporting lookups stay
-                // on the previously built keys until the next full load.
+                // Replaces the DataSet and rebuilds m_deviceMap so reporting lookups match it.
                 m_dsYourSite = aArgs.YourSite;
+                BuildDeviceMap();
             }
             // No change event is raised while a load is running; listeners instead get OnDBLoaded
             // when it finishes.
