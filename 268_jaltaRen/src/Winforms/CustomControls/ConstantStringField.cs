@@ -114,6 +114,7 @@ namespace jaltaRen.WinForms.CustomControls
                     StringFormat sFormat = new StringFormat(StringFormat.GenericDefault);
                     sFormat.Alignment = this.StringAlignment;
                     args.Graphics.DrawString(this.StringConstant, textFont, textBrush, this.Position, sFormat);
+                    sFormat.Dispose();
                 }
             }
             return true;
