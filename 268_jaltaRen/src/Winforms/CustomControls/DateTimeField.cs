@@ -168,6 +168,7 @@ namespace jaltaRen.WinForms.CustomControls
 
             using (SolidBrush forebrush = new SolidBrush(foreColor))
                 args.Graphics.DrawString(this.FormatValue(fieldValue), font, forebrush, Position, formatter);
+            formatter.Dispose();
             return true;
         }
 
