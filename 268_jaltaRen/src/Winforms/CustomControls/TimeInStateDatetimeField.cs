@@ -86,6 +86,7 @@ namespace jaltaRen.WinForms.CustomControls
                 {
                     args.Graphics.DrawString(fieldValueString, font, fgBrush, Position, sFormat);
                 }
+                sFormat.Dispose();
             }
 
             return true;
