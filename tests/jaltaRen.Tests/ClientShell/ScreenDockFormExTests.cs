@@ -30,5 +30,23 @@ namespace jaltaRen.Tests.ClientShell
                 Assert.False(dock.IsAppBarRegistered());
             }
         }
+
+        [Fact]
+        public void ClearingTheFlagWhileDockedLetsTheFormBeResizedInItsOwnFrame()
+        {
+            using (var dock = new ScreenDockFormEx { IdealSize = new Size(120, 90) })
+            using (var form = new Form { FormBorderStyle = FormBorderStyle.FixedDialog })
+            {
+                dock.SetScreenDockForm(form, true);
+                dock.AppBarDock = AppBarDockStyle.ScreenLeft;
+
+                dock.SetScreenDockForm(form, false);
+                form.Size = new Size(300, 200);
+
+                Assert.Equal(new Size(300, 200), form.Size);
+                Assert.Equal(FormBorderStyle.FixedDialog, form.FormBorderStyle);
+                Assert.False(dock.IsAppBarRegistered());
+            }
+        }
     }
 }

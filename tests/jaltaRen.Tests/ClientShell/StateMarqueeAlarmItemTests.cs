@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Reflection;
 using jaltaRen.Alarms.Common;
 using jaltaRen.WinForms.Controls.MessageConfiguration;
 using Xunit;
@@ -30,6 +31,30 @@ namespace jaltaRen.Tests.ClientShell
 
             item.PerformanceVariableName = "aux work";
             Assert.Empty(states);
+        }
+
+        [Fact]
+        public void AStateNameMatchingNoStateReadsBackEmpty()
+        {
+            var alarm = new Alarm(
+                new[] { new Condition(null, new IConditionItem[] { new BoundedConditionItem("TimeInState", TimeSpan.Zero, TimeSpan.MaxValue, null), new ListConditionItem("EventState", new ArrayList(), null) }) },
+                new IAction[] { new MarqueeColourAction(null, Guid.NewGuid(), Color.Empty, Color.Red) });
+            var item = new StateMarqueeAlarmItem(alarm);
+
+            item.PerformanceVariableName = "aux work";
+            Assert.Equal(string.Empty, item.PerformanceVariableName);
+        }
+
+        [Fact]
+        public void AnAlarmOnAStateAloneIsEditedAsAStateAlarm()
+        {
+            var alarm = new Alarm(
+                new[] { new Condition(null, new IConditionItem[] { new ListConditionItem("EventState", new ArrayList { (sbyte)MasterState.AVAIL }, null) }) },
+                new IAction[] { new MarqueeColourAction(null, Guid.NewGuid(), Color.Empty, Color.Red) });
+            var buildAlarmItem = typeof(frmVarSelection).GetMethod("buildAlarmItem", BindingFlags.NonPublic | BindingFlags.Static);
+
+            var item = Assert.IsType<StateMarqueeAlarmItem>(buildAlarmItem.Invoke(null, new object[] { alarm }));
+            Assert.Equal("Available", item.PerformanceVariableName);
         }
     }
 }

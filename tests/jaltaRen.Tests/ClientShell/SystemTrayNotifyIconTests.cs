@@ -51,5 +51,25 @@ namespace jaltaRen.Tests.ClientShell
                 tray.Dispose();
             }
         }
+
+        [Fact]
+        public void AnAnimationAskedForOnceStopsByItselfAfterOneCycle()
+        {
+            var resting = Frame(Color.White);
+            var frames = new[] { Frame(Color.Red), Frame(Color.Green) };
+            using (var form = new Form())
+            using (var strip = new ContextMenuStrip())
+            {
+                var tray = new SystemTrayNotifyIcon(form, false, "Client shell", resting, strip);
+                tray.LoadIcons(frames);
+
+                tray.Animate(1);
+                PumpUntil(() => tray.iconImage == frames[1]);
+                PumpUntil(() => tray.iconImage == resting);
+                Assert.Same(resting, tray.iconImage);
+                Assert.False(tray.KeepAnimationAlive);
+                tray.Dispose();
+            }
+        }
     }
 }
