@@ -98,6 +98,7 @@ namespace jaltaRen.WinForms.Monitors
 
 			// Modal; returns only when the dialog closes.
 			properties.ShowDialog( owner );
+			properties.Dispose();
 		}
 	}
 
