@@ -76,6 +76,7 @@ namespace jaltaRen.WinForms.Monitors
                                        MonitorState = State as CardMonitorState
                                    });
             basePropList.ShowDialog();
+            basePropList.Dispose();
         }
         #endregion
     }
