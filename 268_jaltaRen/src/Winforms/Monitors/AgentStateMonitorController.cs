@@ -68,6 +68,7 @@ namespace jaltaRen.WinForms.Monitors
                                        MonitorState = State as CardMonitorState
                                    });
             basePropList.ShowDialog(owner);
+            basePropList.Dispose();
         }
 
         /// <summary>
