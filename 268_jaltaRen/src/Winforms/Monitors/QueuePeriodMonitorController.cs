@@ -67,6 +67,7 @@ namespace jaltaRen.WinForms.Monitors
 
             // Shown through CccObjectModel rather than with an owner window.
             CccObjectModel.ShowDialog(basePropList);
+            basePropList.Dispose();
         }
         #endregion
     }
