@@ -69,6 +69,7 @@ namespace jaltaRen.WinForms.Monitors
             // Owned by the caller's window, unlike the sibling controllers that go through
             // CccObjectModel.
             basePropList.ShowDialog(owner);
+            basePropList.Dispose();
         }
         #endregion
     }
