@@ -32,6 +32,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorCon
                 propertyDialog.AddModule(Strings.PropertyGroup_ChartProperties, module);
             }
             propertyDialog.ShowDialog();
+            propertyDialog.Dispose();
 
         }
 
