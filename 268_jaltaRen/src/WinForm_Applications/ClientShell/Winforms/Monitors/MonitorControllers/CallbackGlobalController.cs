@@ -97,6 +97,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorCon
             var properties4 = new Properties_GridSize(columns) {XceedGridMonitorState = State as XceedGridMonitorState};
             changes.AddModule(strings.GetString("PropertyGroup.Layout"), properties4);
             changes.ShowDialog(owner);
+            changes.Dispose();
         }
     }
 }
