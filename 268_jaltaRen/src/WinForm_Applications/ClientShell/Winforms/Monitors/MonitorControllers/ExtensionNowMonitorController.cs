@@ -28,6 +28,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorCon
             changes.AddModule(Strings.PropertyGroup_Layout, new MonitorProperties.Properties_StyleManager { XceedGridMonitorState = state });
             changes.AddModule(Strings.PropertyGroup_Layout, new Properties_GridSize(columns) { XceedGridMonitorState = state });
             CccObjectModel.ShowDialog(changes);
+            changes.Dispose();
         }
     }
 }
