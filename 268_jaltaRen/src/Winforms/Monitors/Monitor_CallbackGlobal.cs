@@ -698,6 +698,7 @@ namespace jaltaRen.WinForms.Monitors
                 ContextFunctionalityProvider.GetInstance().UnregisterForShowMonitorContextMenuEvent(new ShowMonitorContextMenuEventHandler(callbackStatMenuItem));
                 ContextFunctionalityProvider.GetInstance().UnregisterForShowMonitorContextMenuEvent(new ShowMonitorContextMenuEventHandler(callbackDataCommandsMenuItem));
                 CallbackHubProxy.OnCallbackRequestChanged -= Hub_OnCallbackRequestChanged;
+                this.CallbackGlobalState.StateChanged -= this.CallbackStatState_StateChanged;
                 this.CallbackGlobalState.RefreshStarted -= this.CallbackStatState_RefreshStarted;
                 this.CallbackGlobalState.RefreshComplete -= this.CallbackStatState_RefreshComplete;
                 this.CallbackGlobalState.ServerTimeElapsed -= this.CallbackStatState_ServerTimeElapsed;
@@ -1191,6 +1192,7 @@ namespace jaltaRen.WinForms.Monitors
                 }
                 this.callbackGridControl.EndInit();
             }
+            dialog.Dispose();
         }
 
 
