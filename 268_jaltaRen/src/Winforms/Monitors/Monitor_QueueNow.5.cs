@@ -160,9 +160,9 @@ namespace jaltaRen.WinForms.Monitors
         {
             if (mMovingNonFixedColumn)
             {
-                // The cursor is mapped into this control's coordinates, and the grid looks up the
-                // element at that point. The point is not computed relative to the grid.
-                var position = PointToClient(Cursor.Position);
+                // The cursor is mapped into the grid's coordinates, and the grid looks up the
+                // element at that point.
+                var position = gridQueueNow.PointToClient(Cursor.Position);
                 var visualElement = gridQueueNow.GetVisualGridElementAtPoint(position);
                 bool returnVal = true;
                 if (visualElement is ColumnManagerCell cell)
