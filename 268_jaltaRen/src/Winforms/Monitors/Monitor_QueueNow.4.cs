@@ -576,6 +576,7 @@ namespace jaltaRen.WinForms.Monitors
 
                 gridQueueNow.EndInit();
             }
+            dlg.Dispose();
         }
 
 
