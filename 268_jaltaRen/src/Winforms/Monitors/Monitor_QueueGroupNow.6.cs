@@ -120,10 +120,31 @@ namespace jaltaRen.WinForms.Monitors
             new MonitorTip(gridQueueGroupNow);
 
             CccObjectModel.LoadingProfilEnded += CCCObjectModel_LoadedProfile;
-            jaltaRen.WinForm_Applications.ClientShell.Configuration.App.Configuration.ConfigurationDataChanged += (aSender, aArgs) => ResetAlarms();
+            jaltaRen.WinForm_Applications.ClientShell.Configuration.App.Configuration.ConfigurationDataChanged += OnConfigurationDataChanged;
 
             ClearAllAlarms();
             ResetAlarms();
+        }
+
+        private void OnConfigurationDataChanged(object aSender, jaltaRen.Configuration.EnterpriseServices.Client.Communications.ReceivedEventArgs aArgs)
+        {
+            ResetAlarms();
+        }
+
+        /// <summary>
+        /// Removes the handlers Initialize added, so a closed monitor is no longer called or kept.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && Controller != null)
+            {
+                QueueGroupNowMonitorState.DeviceData.QueueGroupNow.RowChanged -= QueueGroupNow_RowChanged;
+                QueueGroupNowMonitorState.StateChanged -= new StateChangedEventHandler(Monitor_AgentStateByPosition_StateChanged);
+                DockingState.GlobalSharedPropertyChanged -= DockingState_GlobalSharedPropertyChanged;
+                CccObjectModel.LoadingProfilEnded -= CCCObjectModel_LoadedProfile;
+                jaltaRen.WinForm_Applications.ClientShell.Configuration.App.Configuration.ConfigurationDataChanged -= OnConfigurationDataChanged;
+            }
+            base.Dispose(disposing);
         }
 
         protected override IEnumerable GetDeviceObjects()
