@@ -514,14 +514,14 @@ namespace jaltaRen.WinForms.Monitors
 					}
 				}
 			}
-			else
+			// The agents' own alarms are undone whether or not Guid.Empty alarms exist.
+			foreach (DictionaryEntry entry in AgentStateMonitorState.Alarms)
 			{
-				foreach (DictionaryEntry entry in AgentStateMonitorState.Alarms)
+				if (entry.Key.Equals(Guid.Empty))
+					continue;
+				foreach (Alarm alarm in (AlarmCollection)entry.Value)
 				{
-					foreach (Alarm alarm in (AlarmCollection)entry.Value)
-					{
-						alarm.UnperformActions();
-					}
+					alarm.UnperformActions();
 				}
 			}
 		}
