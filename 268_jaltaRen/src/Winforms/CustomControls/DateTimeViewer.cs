@@ -104,10 +104,10 @@ namespace jaltaRen.WinForms.CustomControls
 
             // GenericDefault is a shared instance, so it is copied and the alignment set here does
             // not carry over to other users of it.
-            StringFormat formatter = new StringFormat(StringFormat.GenericDefault);
-            formatter.Alignment = StringAlignment.Near;
+            using (StringFormat formatter = new StringFormat(StringFormat.GenericDefault))
             using (Brush brush = new SolidBrush(cell.GetDisplayVisualStyle(VisualGridElementState.Idle).ForeColor))
             {
+                formatter.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(str, cell.Font, brush, e.ClientRectangle, formatter);
             }
             return true;
