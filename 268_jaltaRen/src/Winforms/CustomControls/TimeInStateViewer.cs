@@ -90,6 +90,7 @@ namespace jaltaRen.WinForms.CustomControls
                     break;
             }
 
+            using (sFormat)
             using (Brush fgBrush = new SolidBrush(cell.GetDisplayVisualStyle(VisualGridElementState.Normal).ForeColor))
             {
                 e.Graphics.DrawString(s, cell.Font, fgBrush, e.ClientRectangle, sFormat);
