@@ -59,6 +59,7 @@ namespace jaltaRen.WinForms.CustomControls
 
 			StringFormat sFormat = new StringFormat(StringFormat.GenericDefault);
 			sFormat.Alignment = StringAlignment.Near;
+			using (sFormat)
 			using (Brush tempBrush = new SolidBrush(cell.GetDisplayVisualStyle(VisualGridElementState.None).ForeColor))
 			{
 				e.Graphics.DrawString(strDate, cell.Font, tempBrush, e.ClientRectangle, sFormat);
