@@ -44,8 +44,8 @@ namespace jaltaRen.WinForms.CustomControls
                 s = ((int)myRow.Cells[mSourceColumnName].Value).ToString();
 				
 				using(Brush tempBrush = new SolidBrush(cell.ForeColor))
+				using(StringFormat sFormat = new StringFormat())
 				{
-					StringFormat sFormat = new StringFormat();
 					sFormat.LineAlignment = StringAlignment.Center;
 					sFormat.Alignment = StringAlignment.Center;
 					e.Graphics.DrawString(s, cell.Font, tempBrush, cell.ClientRectangle, sFormat);
