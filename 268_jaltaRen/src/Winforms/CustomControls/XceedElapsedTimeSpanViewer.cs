@@ -35,9 +35,10 @@ namespace jaltaRen.WinForms.CustomControls
 					s = FormatTimeSpan((TimeSpan)aCell.Value);
 				}
 				using(Brush tempBrush = new SolidBrush(aCell.ForeColor))
+				using(StringFormat sFormat = new StringFormat() {LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center})
 				{
 					aArgs.Graphics.DrawString(s, aCell.Font, tempBrush,
-						aCell.ClientRectangle , new StringFormat() {LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center});
+						aCell.ClientRectangle , sFormat);
 				}
 			}
 			catch(Exception)
