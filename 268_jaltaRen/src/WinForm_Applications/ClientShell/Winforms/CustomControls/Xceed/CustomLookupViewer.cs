@@ -75,6 +75,7 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xcee
 
             // The brush is created per paint and disposed right after drawing; the colour comes
             // from the effective display style, not the raw cell ForeColor.
+            using (sf)
             using (Brush fontBrush = new SolidBrush(((VisualGridElement) cell).GetDisplayVisualStyle().ForeColor))
             {
                 e.Graphics.DrawString(
@@ -95,13 +96,8 @@ namespace jaltaRen.WinForm_Applications.ClientShell.Winforms.CustomControls.Xcee
                 {
                     this.mDataSource = value;
 
-                    // mDataSet is only replaced when the new source is a DataSet, so assigning
-                    // null or a list keeps the old DataSet.
-                    if (this.mDataSource is DataSet)
-                    {
-                        this.mDataSet = this.mDataSource as DataSet;
-                    }
-  
+                    // mDataSet follows the new source, so assigning null or a list clears it.
+                    this.mDataSet = this.mDataSource as DataSet;
                     this.mayUseFind();
                 }
                 else
