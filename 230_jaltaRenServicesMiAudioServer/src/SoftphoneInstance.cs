@@ -291,11 +291,12 @@ namespace jaltaRen.Services.MiAudioServer
                 // thread and do not delay the caller. It is raised only on success.
                 if (AudioDeviceChanged != null)
                 {
-                    AudioDeviceChanged.BeginInvoke(this,
+                    foreach (EventHandler<AudioDeviceChangedEventArgs> handler in AudioDeviceChanged.GetInvocationList())
+                        handler.BeginInvoke(this,
                         new AudioDeviceChangedEventArgs(iSpeakerID, iMicID),
                         result =>
                         {
-                            AudioDeviceChanged.EndInvoke(result);
+                            handler.EndInvoke(result);
                         }, null);
 
                 }
@@ -330,11 +331,12 @@ namespace jaltaRen.Services.MiAudioServer
 
                 if (AudioDeviceChanged != null)
                 {
-                    AudioDeviceChanged.BeginInvoke(this,
+                    foreach (EventHandler<AudioDeviceChangedEventArgs> handler in AudioDeviceChanged.GetInvocationList())
+                        handler.BeginInvoke(this,
                         new AudioDeviceChangedEventArgs(null, null),
                         result =>
                         {
-                            AudioDeviceChanged.EndInvoke(result);
+                            handler.EndInvoke(result);
                         }, null);
 
                 }
@@ -455,11 +457,12 @@ namespace jaltaRen.Services.MiAudioServer
                 // false means the microphone is disconnected.
                 if (MicConnectionStateChanged != null)
                 {
-                    MicConnectionStateChanged.BeginInvoke(this,
+                    foreach (EventHandler<SwitchChangedEventArgs> handler in MicConnectionStateChanged.GetInvocationList())
+                        handler.BeginInvoke(this,
                         new SwitchChangedEventArgs(false),
                         result =>
                         {
-                            MicConnectionStateChanged.EndInvoke(result);
+                            handler.EndInvoke(result);
                         }, null);
                 }
             }
@@ -486,11 +489,12 @@ namespace jaltaRen.Services.MiAudioServer
                 // The argument true means the microphone is connected again.
                 if (MicConnectionStateChanged != null)
                 {
-                    MicConnectionStateChanged.BeginInvoke(this,
+                    foreach (EventHandler<SwitchChangedEventArgs> handler in MicConnectionStateChanged.GetInvocationList())
+                        handler.BeginInvoke(this,
                         new SwitchChangedEventArgs(true),
                         result =>
                         {
-                            MicConnectionStateChanged.EndInvoke(result);
+                            handler.EndInvoke(result);
                         }, null);
                 }
             }
