@@ -28,5 +28,26 @@ namespace jaltaRen.Tests.Forms
                 Assert.Equal(Color.Red, row.Cells["State"].BackColor);
             }
         }
+
+        [Fact]
+        public void Perform_with_a_detached_row_tints_the_live_row_of_its_key()
+        {
+            using (var grid = new GridControl())
+            {
+                grid.Columns.Add(new Column("Pkey", typeof(string)));
+                grid.Columns.Add(new Column("State", typeof(string)));
+                DataRow row = grid.DataRows.AddNew();
+                row.Cells["Pkey"].Value = "k";
+                row.Cells["State"].Value = "Busy";
+                row.EndEdit();
+
+                // A row that belongs to no grid, as after deserialization, replaces the live one.
+                var action = new XceedCellColourAction("k", "State", row, Color.White, Color.Red);
+                action.Row = new DataRow();
+                action.Perform();
+
+                Assert.Equal(Color.Red, row.Cells["State"].BackColor);
+            }
+        }
     }
 }
