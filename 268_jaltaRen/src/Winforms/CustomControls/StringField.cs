@@ -85,11 +85,12 @@ namespace jaltaRen.WinForms.CustomControls
                 {
                     // The copy of StringFormat.GenericDefault keeps the alignment changed here off
                     // the shared default.
-                    var sFormat = new StringFormat(StringFormat.GenericDefault);
+                    using (var sFormat = new StringFormat(StringFormat.GenericDefault))
+                    {
+                        sFormat.Alignment = StringAlignment;
 
-                    sFormat.Alignment = StringAlignment;
-
-                    args.Graphics.DrawString( fieldValueString, font, fgBrush, Position, sFormat );
+                        args.Graphics.DrawString( fieldValueString, font, fgBrush, Position, sFormat );
+                    }
                 }
             }
 
