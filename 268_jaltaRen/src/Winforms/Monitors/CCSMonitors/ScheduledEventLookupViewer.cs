@@ -54,6 +54,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
             // text in the same color.
             using (Brush brush = new SolidBrush(cell.GetDisplayVisualStyle(Xceed.Grid.VisualGridElementState.Normal).ForeColor))
                 e.Graphics.DrawString(value, cell.Font, brush, e.ClientRectangle, format);
+            format.Dispose();
             return true;
         }
 
@@ -62,13 +63,12 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
         #region IComparer Members
 
         /// <summary>
-        /// Unlike painting, the casts here do not handle DBNull, so a null cell value would throw
-        /// while sorting.
+        /// As in painting, a database null is treated as the empty Guid while sorting.
         /// </summary>
         public int Compare(object x, object y)
         {
-            string valueX = LookupValue((Guid)x);
-            string valueY = LookupValue((Guid)y);
+            string valueX = LookupValue(DBNull.Value.Equals(x) ? Guid.Empty : (Guid)x);
+            string valueY = LookupValue(DBNull.Value.Equals(y) ? Guid.Empty : (Guid)y);
             return Comparer.Default.Compare(valueX, valueY);
         }
 
