@@ -13,6 +13,7 @@ using jaltaRen.Alarms.Client;
 using jaltaRen.Alarms.Common;
 using static jaltaRen.Application.Data.Configuration.ApplicationData;
 using jaltaRen.BAL.MessageDefinition;
+using jaltaRen.Framework.Common.Logging;
 using jaltaRen.WinForm_Applications.ClientShell;
 using jaltaRen.WinForm_Applications.ClientShell.ApplicationBlockExtensions.UIProcess;
 using jaltaRen.WinForm_Applications.ClientShell.Winforms.Monitors.MonitorControllers;
@@ -148,6 +149,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
                 {
                     this.MonitorController.RemoveMonitor(deviceID);
                 }
+                this.MonitorState.DeviceData.QueueGroupNow.ColumnChanged -= this.QueueGroupNow_ColumnChanged;
                 m_bMonitorDestroyed = true;
             }
         }
@@ -190,10 +192,13 @@ namespace jaltaRen.WinForms.Monitors.Charts
                 case "clear":
                     clearAlarms();
                     break;
-                // showAlarms reads QueueGroupNow[0], so this path needs at least one row;
-                // set_alarms_Click checks for that before calling.
+                // showAlarms reads QueueGroupNow[0], so it needs at least one row, as in
+                // set_alarms_Click.
                 case "set":
-                    showAlarms();
+                    if (MonitorState.DeviceData.QueueGroupNow.Count > 0)
+                    {
+                        showAlarms();
+                    }
                     break;
             }
         }
@@ -865,21 +870,21 @@ namespace jaltaRen.WinForms.Monitors.Charts
 
         /// <summary>
         /// Sets each series' legend text from the "&lt;column&gt;_Full" resource and tags the
-        /// column with its series index. The second loop then sets the tag on every column in the
-        /// table to 1, so each column reads as non-null in showAlarms.
+        /// column with its series index. Tags from an earlier build are dropped first, so only
+        /// the charted columns read as non-null in showAlarms.
         /// </summary>
         private void createSeriesLabels()
         {
             ResourceManager resourceMan = Columnnames.ResourceManager;
+            foreach (DataColumn dataColumn in this.MonitorState.DeviceData.QueueGroupNow.Columns)
+            {
+                dataColumn.ExtendedProperties.Remove(c_SERIESKEY);
+            }
             for (int i = 0; i < this.chartStatisticList.Count; i++)
             {
                 string variableName = userControl.chart.Series[i].Name;
                 userControl.chart.Series[i].LegendText = resourceMan.GetString(this.MonitorState.DeviceData.QueueGroupNow.Columns[variableName].ColumnName + "_Full");
                 this.MonitorState.DeviceData.QueueGroupNow.Columns[variableName].ExtendedProperties[c_SERIESKEY] = i;
-            }
-            foreach (DataColumn dataColumn in this.MonitorState.DeviceData.QueueGroupNow.Columns)
-            {
-                dataColumn.ExtendedProperties[c_SERIESKEY] = 1;
             }
         }
 
@@ -1347,8 +1352,9 @@ namespace jaltaRen.WinForms.Monitors.Charts
                     m_isDirty = false;
                 }
             }
-            catch (Exception )
+            catch (Exception x)
             {
+                Logger.Log(Level.Error, "Exception caught while refreshing chart series: {0}", x);
             }
             finally
             {
