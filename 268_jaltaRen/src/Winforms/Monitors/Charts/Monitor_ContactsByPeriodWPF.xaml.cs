@@ -107,6 +107,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
 			yAxisLabels.Enabled = false;
 			yAxis.Prefix = "";
 			yAxis.Suffix = "";
+			yAxis.AxisMinimum = 0;
 
 			double interval;
 
