@@ -121,6 +121,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 					}
 
 				}
+				this.OnItemChanged();
 			}
 		}
 
@@ -323,7 +324,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 			if(cell.Value != null)
 				val = cell.Value as SoundAction;
 
-			AlarmSoundConfiguration asConfiguration = new AlarmSoundConfiguration(val);
+			using(AlarmSoundConfiguration asConfiguration = new AlarmSoundConfiguration(val))
 			if(asConfiguration.ShowDialog() == DialogResult.OK)
 			{
 				cell.Value = asConfiguration.SoundAction;
@@ -346,7 +347,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 				if(cell.Value != null)
 					val = cell.Value as SoundAction;
 
-				AlarmSoundConfiguration asConfiguration = new AlarmSoundConfiguration(val);
+				using(AlarmSoundConfiguration asConfiguration = new AlarmSoundConfiguration(val))
 				if(DialogResult.OK == asConfiguration.ShowDialog())
 				{
 					cell.Value = asConfiguration.SoundAction;
@@ -398,7 +399,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 			// AlarmConfiguration, so this editor only works when the first Form above the grid is
 			// an AlarmConfiguration.
 			AlarmConfiguration alarmConfig = parentForm as AlarmConfiguration;
-			AlarmNotificationConfiguration notificationConfiguration = new AlarmNotificationConfiguration((Form)c, val, alarmConfig.VariableType, (Guid)cell.ParentRow.Cells["DeviceID"].Value, alarmConfig.ValueMappings);
+			using(AlarmNotificationConfiguration notificationConfiguration = new AlarmNotificationConfiguration((Form)c, val, alarmConfig.VariableType, (Guid)cell.ParentRow.Cells["DeviceID"].Value, alarmConfig.ValueMappings))
 			if(notificationConfiguration.ShowDialog() == DialogResult.OK)
 			{
 				cell.Value = notificationConfiguration.NotificationAction;
@@ -437,7 +438,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
 				while(f != null);
 
 				AlarmConfiguration alarmConfig = parentForm as AlarmConfiguration;
-				AlarmNotificationConfiguration notificationConfiguration = new AlarmNotificationConfiguration((Form)c, val, alarmConfig.VariableType, (Guid)cell.ParentRow.Cells["DeviceID"].Value, alarmConfig.ValueMappings);
+				using(AlarmNotificationConfiguration notificationConfiguration = new AlarmNotificationConfiguration((Form)c, val, alarmConfig.VariableType, (Guid)cell.ParentRow.Cells["DeviceID"].Value, alarmConfig.ValueMappings))
 				if(DialogResult.OK == notificationConfiguration.ShowDialog())
 				{
 					cell.Value = notificationConfiguration.NotificationAction;
