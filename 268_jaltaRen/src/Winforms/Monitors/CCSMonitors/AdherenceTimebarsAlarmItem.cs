@@ -63,6 +63,7 @@ namespace jaltaRen.WinForms.Monitors.CCSMonitors
                         alarmCondition.AddConditionItem(condItem);
                     }
                 }
+                OnItemChanged();
             }
         }
     }
