@@ -51,5 +51,20 @@ namespace jaltaRen.Tests.ClientShell
                 Assert.Equal("False", Find<ComboBox>(dialog, "BooleanEditor").Text);
             }
         }
+
+        [Fact]
+        public void ASavedDateFilterReadsBackAsItWasSet()
+        {
+            var created = new FilterPerformanceVariable("Created", "Created", typeof(DateTime));
+            using (var dialog = new DataFilteringDialog(new[] { created }))
+            {
+                dialog.PerformanceVariable = created;
+                var saved = new DateTime(2020, 3, 4, 10, 20, 30);
+
+                dialog.DateTimeValue = saved;
+
+                Assert.Equal(saved, dialog.DateTimeValue);
+            }
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Reflection;
 using jaltaRen.CCS.Common;
 using jaltaRen.CCS.Data;
@@ -44,6 +45,15 @@ namespace jaltaRen.Tests.ClientShell
                 breakRow.Delete(); jobRow.Delete();
                 data.TimeEventData.AcceptChanges(); data.ConfigurationData.AcceptChanges();
             }
+        }
+
+        [Fact]
+        public void SortingTreatsADatabaseNullAsUnscheduled()
+        {
+            var type = typeof(SchedulingData).Assembly.GetType("jaltaRen.WinForms.Monitors.CCSMonitors.ScheduledEventLookupViewer", true);
+            var viewer = (IComparer)Activator.CreateInstance(type, true);
+
+            Assert.Equal(0, viewer.Compare(DBNull.Value, Guid.NewGuid()));
         }
     }
 }
