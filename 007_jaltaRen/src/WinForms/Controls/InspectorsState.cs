@@ -181,7 +181,7 @@ namespace jaltaRen.WinForms.Controls
 		private ServiceCall<GetAvailableSummarizeMediasRequest, GetAvailableSummarizeMediasResponse>	getMediasDel		= null;
 		private ServiceCall<StartACDInspectorSearchRequest, StartACDInspectorSearchResponse>		startACDSearch	= null;
 
-		private static int						statusCheckFailureCount		= 0;
+		private int							statusCheckFailureCount		= 0;
 
 		private System.ComponentModel.ISynchronizeInvoke	m_SynchronizingObject	= null;
 		private jaltaRen.Configuration.EnterpriseServices.Client.Reporting.DataService m_DataService				= null;
@@ -369,8 +369,8 @@ namespace jaltaRen.WinForms.Controls
 						throw new Exception(cResp.Error.Message);
 					}
 					// Any good response resets the failure count, so only consecutive failures
-					// lead to giving up. The counter is static, so every instance shares it.
-					InspectorsState.statusCheckFailureCount	= 0;
+					// lead to giving up.
+					this.statusCheckFailureCount	= 0;
 
 					if(cResp.ItemStatus == WorkItemStatus.Complete)
 					{
@@ -415,11 +415,11 @@ namespace jaltaRen.WinForms.Controls
 				}catch(Exception polltimerExc)
 				{
 					Logger.Log(Level.Exception, "InspectorState:Polltimer_Elapsed {0}", polltimerExc);
-					InspectorsState.statusCheckFailureCount	+= 1;
+					this.statusCheckFailureCount	+= 1;
 					// With the defaults of 5 failures and 5000 ms, the search is reported failed
 					// after five consecutive bad checks, roughly 25 seconds. Below the tolerance,
 					// the timer is simply restarted.
-					if(InspectorsState.statusCheckFailureCount >= this.SearchStatusCheckFailureCountTolerence)
+					if(this.statusCheckFailureCount >= this.SearchStatusCheckFailureCountTolerence)
 					{
 						abortPoll	= true;
 						TaskCompleteEventArgs	tce		= new TaskCompleteEventArgs();
@@ -461,8 +461,8 @@ namespace jaltaRen.WinForms.Controls
 						throw new Exception(cResp.Error.Message);
 					}
 					// Any good response resets the failure count, so only consecutive failures
-					// lead to giving up. The counter is static, so every instance shares it.
-					InspectorsState.statusCheckFailureCount	= 0;
+					// lead to giving up.
+					this.statusCheckFailureCount	= 0;
 
 					if(cResp.ItemStatus == WorkItemStatus.Complete)
 					{
@@ -522,11 +522,11 @@ namespace jaltaRen.WinForms.Controls
 				}catch(Exception polltimerExc)
 				{
 					Logger.Log(this, Level.Exception, "InspectorState:Polltimer_Elapsed - {0}", polltimerExc);
-					InspectorsState.statusCheckFailureCount	+= 1;
+					this.statusCheckFailureCount	+= 1;
 					// With the defaults of 5 failures and 5000 ms, the search is reported failed
 					// after five consecutive bad checks, roughly 25 seconds. Below the tolerance,
 					// the timer is simply restarted.
-					if(InspectorsState.statusCheckFailureCount >= this.SearchStatusCheckFailureCountTolerence)
+					if(this.statusCheckFailureCount >= this.SearchStatusCheckFailureCountTolerence)
 					{
 						abortPoll	= true;
 						TaskCompleteEventArgs			tce		= new TaskCompleteEventArgs();
