@@ -140,6 +140,10 @@ namespace jaltaRen.CCS.ClientRemoting
                             break;
                         }
                     }
+                    if ( bindTo == null && hostIPs.Length > 0 )
+                    {
+                        bindTo = hostIPs[0];
+                    }
                 }
 
                 channelProperties["bindTo"] = bindTo.ToString();
