@@ -111,16 +111,16 @@ namespace jaltaRen.RTClient.Interop
         }
 
         /// <summary>
-        /// Does nothing when there is no client or it is no longer connected, so calling it twice
-        /// is harmless.
+        /// Does nothing when there is no client, so calling it twice is harmless.
         /// </summary>
         void IRTClientInteropAdapter.Disconnect()
         {
             lock (m_lock)
             {
-                if (null != m_rtClient && m_rtClient.IsConnected)
+                if (null != m_rtClient)
                 {
-                    m_rtClient.Disconnect();
+                    if (m_rtClient.IsConnected)
+                        m_rtClient.Disconnect();
                     m_rtClient = null;
                 }
             }
@@ -179,7 +179,14 @@ namespace jaltaRen.RTClient.Interop
             // exception, on the pool thread inside the callback rather than to the COM caller.
             loginCallback.BeginInvoke(delegate(IAsyncResult result)
             {
-                loginCallback.EndInvoke(result);
+                try
+                {
+                    loginCallback.EndInvoke(result);
+                }
+                catch (Exception ex)
+                {
+                    LoggerUtil.LogError(method, ex.ToString());
+                }
             }, null);
         }
 
@@ -526,7 +533,12 @@ namespace jaltaRen.RTClient.Interop
                         // owning media type.
                         InterfaceMediaType mediaType = LookupDeviceParentMediaType((((MCCCtrlMsg)e.Msg.OriginatingMessage).AgentPkey));
                         MccActions mccActions;
-                        if (m_mccActionsMap.TryGetValue(mediaType, out mccActions))
+                        bool found;
+                        lock (m_lock)
+                        {
+                            found = m_mccActionsMap.TryGetValue(mediaType, out mccActions);
+                        }
+                        if (found)
                         {
                             mccActions.HandleAck(e);
                         }
@@ -546,7 +558,11 @@ namespace jaltaRen.RTClient.Interop
                     case ClientMsgType.DeviceCtrl:
                         mediaType = LookupDeviceParentMediaType((((DeviceCtrlMsg)e.Msg.OriginatingMessage).DevicePkey));
                         DeviceControl deviceControl;
-                        if (m_deviceControlMap.TryGetValue(mediaType, out deviceControl))
+                        lock (m_lock)
+                        {
+                            found = m_deviceControlMap.TryGetValue(mediaType, out deviceControl);
+                        }
+                        if (found)
                         {
                             deviceControl.HandleAck(e);
                         }
@@ -560,22 +576,34 @@ namespace jaltaRen.RTClient.Interop
         }
 
         /// <summary>
-        /// Unlike the other handlers this one has no try/catch, so a failed lookup goes back to the
-        /// RT client's event-raising code.
+        /// Like the other handlers, a failed lookup is logged rather than returned to the RT
+        /// client's event-raising code.
         /// </summary>
         private void DataLink_MediaTimeChanged(object sender, MediaTimeChangedEventArgs e)
         {
             string strMethodName = "InteropAdapter - DataLink_MediaTimeChanged";
 
-            InterfaceMediaType mediaType = LookupMediaTypeByNodeID(e.NodeID);
-            DeviceControl deviceControl;
-            if (m_deviceControlMap.TryGetValue(mediaType, out deviceControl))
+            try
             {
-                deviceControl.HandleMediaTimeChangedEvent(e);
+                InterfaceMediaType mediaType = LookupMediaTypeByNodeID(e.NodeID);
+                DeviceControl deviceControl;
+                bool found;
+                lock (m_lock)
+                {
+                    found = m_deviceControlMap.TryGetValue(mediaType, out deviceControl);
+                }
+                if (found)
+                {
+                    deviceControl.HandleMediaTimeChangedEvent(e);
+                }
+                else
+                {
+                    LoggerUtil.LogComment(strMethodName, "Received DataLink_MediaTimeChanged message for media type not found in map - Type:[{0}]", mediaType);
+                }
             }
-            else
+            catch (Exception ex)
             {
-                LoggerUtil.LogComment(strMethodName, "Received DataLink_MediaTimeChanged message for media type not found in map - Type:[{0}]", mediaType);
+                LoggerUtil.LogError(strMethodName, ex.ToString());
             }
         }
 
@@ -589,7 +617,12 @@ namespace jaltaRen.RTClient.Interop
 
                 InterfaceMediaType mediaType = LookupDeviceParentMediaType(e.DevicePKey);
                 DeviceControl deviceControl;
-                if (m_deviceControlMap.TryGetValue(mediaType, out deviceControl))
+                bool found;
+                lock (m_lock)
+                {
+                    found = m_deviceControlMap.TryGetValue(mediaType, out deviceControl);
+                }
+                if (found)
                 {
                     deviceControl.HandleQueueNowEvent(e);
                 }
@@ -615,7 +648,12 @@ namespace jaltaRen.RTClient.Interop
 
                 InterfaceMediaType mediaType = LookupDeviceParentMediaType(e.DevicePKey);
                 DeviceControl deviceControl;
-                if (m_deviceControlMap.TryGetValue(mediaType, out deviceControl))
+                bool found;
+                lock (m_lock)
+                {
+                    found = m_deviceControlMap.TryGetValue(mediaType, out deviceControl);
+                }
+                if (found)
                 {
                     deviceControl.HandleAgentStateChangedEvent(e);
                 }
@@ -639,7 +677,12 @@ namespace jaltaRen.RTClient.Interop
             {
                 InterfaceMediaType mediaType = LookupDeviceParentMediaType(e.Pkey);
                 MccActions mccActions;
-                if (m_mccActionsMap.TryGetValue(mediaType, out mccActions))
+                bool found;
+                lock (m_lock)
+                {
+                    found = m_mccActionsMap.TryGetValue(mediaType, out mccActions);
+                }
+                if (found)
                 {
                     mccActions.HandleMccRoutingEvent(e);
                 }
