@@ -149,9 +149,8 @@ namespace jaltaRen.RTClient.Interop.WallboardAdapter
         {
             const string logComponent = "Factory - LoadWallboardDataset";
 
-            // The multimedia service and its command subscription are created only on the call
-            // that logs in. If the shared Authentication session was already logged in, no
-            // wallboard network commands get wired up here.
+            // The multimedia service and its command subscription are created once per Factory,
+            // whether or not this call is the one that logs in.
             if ( !Authentication.Instance.IsLoggedIn)
             {
                 LoginStatus loginStatus = Authentication.Instance.LoginProcess(
@@ -162,7 +161,10 @@ namespace jaltaRen.RTClient.Interop.WallboardAdapter
                     throw new ApplicationException(
                         String.Format("ESClient login failure - Status:[{0}]", loginStatus ) );
                 }
+            }
 
+            if (this.m_multimediaService == null)
+            {
                 this.m_multimediaService = ServiceFactory.Configuration.CreateMultiMediaService();
                 this.m_multimediaService.WallboardNetworkCommand += new EventHandler<WallboardNetworkCommandEventArgs>(m_multimediaService_WallboardNetworkCommand);
             }
