@@ -122,9 +122,9 @@ namespace jaltaRen.RTClient.Interop.WallboardAdapter
                 LoggerUtil.LogInfo(op, "Wallboard Interop disconnecting");
                 lock (m_lock)
                 {
-                    // If the client exists but is no longer connected, it is kept and not cleared.
-                    // A later Connect will then fail with "already created".
-                    if (m_rtClient != null && m_rtClient.IsConnected)
+                    // The client is cleared even if it is no longer connected, so a later Connect
+                    // can create a new one. Disconnect also stops its connection recovery.
+                    if (m_rtClient != null)
                     {
                         m_rtClient.Disconnect();
                         m_rtClient = null;
