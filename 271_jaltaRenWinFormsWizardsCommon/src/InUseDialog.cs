@@ -38,13 +38,13 @@ namespace jaltaRen.WinForms.Wizards.Common {
 
         // Checks to see if any of the processes are running. Displays process in list and closes the form once none are still open.
         private void CheckForInUseProcesses() {
-            // The bypass writes "true" to dmode and closes. The polling below still runs in the
-            // same call.
+            // The bypass writes "true" to dmode and closes. The polling below is then skipped.
             if(skip) {
                 DialogResult = DialogResult.OK;
-                Microsoft.Win32.Registry.LocalMachine.CreateSubKey32Bit("SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Enterprise").SetValue("dmode", "true", RegistryValueKind.String);
+                using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey32Bit("SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Enterprise")) key.SetValue("dmode", "true", RegistryValueKind.String);
                 
                 Close();
+                return;
                 
             }
             // clear processes if any are running
@@ -66,11 +66,12 @@ namespace jaltaRen.WinForms.Wizards.Common {
 				var regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey32Bit("SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Enterprise");
 				
 				var DMODE = regKey != null ? (string)regKey.GetValue("dmode") : null;
+				if (regKey != null) regKey.Dispose();
 
 				// Any stored dmode is reset to "false" once no watched process remains.
 				if (!string.IsNullOrEmpty(DMODE))
 				{
-					Microsoft.Win32.Registry.LocalMachine.CreateSubKey32Bit("SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Enterprise").SetValue("dmode", "false", RegistryValueKind.String);
+					using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey32Bit("SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Enterprise")) key.SetValue("dmode", "false", RegistryValueKind.String);
 				}
 
 				Close();
