@@ -113,7 +113,7 @@ namespace jaltaRen.WinForms.Wizards.Common
                     // C:\Prod\Media all have the parent C:\Prod. The MCC folder may be
                     // C:\Prod\Mcc, or one level deeper as C:\Prod\Media\Mcc, whose Parent.Parent
                     // is C:\Prod.
-                    return log.Parent.FullName == backup.Parent.FullName && log.Parent.FullName == report.Parent.FullName && log.Parent.FullName == media.Parent.FullName && (log.Parent.FullName == mediaMcc.Parent.Parent.FullName || log.Parent.FullName == mediaMcc.Parent.FullName) && log.Parent.FullName == data.Parent.FullName;
+                    return log.Parent.FullName == backup.Parent.FullName && log.Parent.FullName == report.Parent.FullName && log.Parent.FullName == media.Parent.FullName && (log.Parent.FullName == mediaMcc.Parent.FullName || (mediaMcc.Parent.Parent != null && log.Parent.FullName == mediaMcc.Parent.Parent.FullName)) && log.Parent.FullName == data.Parent.FullName;
                 }
                 catch { }
                 // This is reached only when a path could not be evaluated. All six boxes empty
@@ -636,7 +636,7 @@ namespace jaltaRen.WinForms.Wizards.Common
                 var tempDir = new DirectoryInfo(txtMCCMediaDir.Text);
                 if (!tempDir.Exists)
                 {
-                    if (Path.IsPathRooted(tempDir.FullName)) return;
+                    if (Path.IsPathRooted(txtMCCMediaDir.Text)) return;
                     MessageBox.Show(tempDir.FullName + @" is not a valid folder.  Please select another location to store mcc files", @"Invalid MCC Data location", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     btnOK.Enabled = false;
                 }
@@ -702,7 +702,18 @@ namespace jaltaRen.WinForms.Wizards.Common
             if (!Directory.Exists(MccMediaDir))
             {
                 Logger.Log(Level.INFO, "MccMediaDir is {0}", MccMediaDir);
-                Directory.CreateDirectory(MccMediaDir);
+                try
+                {
+                    Directory.CreateDirectory(MccMediaDir);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Log(Level.ERROR, "Exception caught while attempting to create the MCC Data Storage folder: {0}", ex);
+                    MessageBox.Show(MccMediaDir + @" is not a valid folder.  Please select another location to store mcc files", @"Invalid MCC Data location", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                    e.Cancel = true;
+                    mClosingArgs.IsCancelled = true;
+                    return;
+                }
             }
             var hasNestedDirs = false;
             // Each folder is compared against the other four. Remove drops only the first entry
@@ -714,10 +725,10 @@ namespace jaltaRen.WinForms.Wizards.Common
                 {
                     var others = customFolders.Select(item => (string)item.Clone()).ToList();
                     others.Remove(folder);
-                    // The test is a case-insensitive substring match in both directions. Example:
+                    // The test is a case-insensitive whole-folder prefix match in both directions. Example:
                     // C:\Prod and C:\Prod\Logs are flagged whichever of the two comes first. The
                     // result is ORed so that one match flags the whole set.
-                    hasNestedDirs = others.Any(other => folder.ToLower().Contains(other.ToLower()) || other.ToLower().Contains(folder.ToLower())) || hasNestedDirs;
+                    hasNestedDirs = others.Any(other => IsSameOrInside(folder, other) || IsSameOrInside(other, folder)) || hasNestedDirs;
                 }
                 catch (Exception ex)
                 {
@@ -741,6 +752,16 @@ namespace jaltaRen.WinForms.Wizards.Common
             {
                 FormClosed(this, mClosingArgs);
             }
+        }
+
+        /// <summary>
+        /// Returns true when path is the same folder as, or lies inside, folder (case-insensitive).
+        /// </summary>
+        private static bool IsSameOrInside(string path, string folder)
+        {
+            var p = path.Replace('/', '\\').TrimEnd('\\').ToLower() + "\\";
+            var f = folder.Replace('/', '\\').TrimEnd('\\').ToLower() + "\\";
+            return p.StartsWith(f);
         }
 
         #endregion
