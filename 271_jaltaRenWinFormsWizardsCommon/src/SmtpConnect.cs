@@ -87,6 +87,11 @@ namespace jaltaRen.WinForms.Wizards.Common
 			ValidationCheck();
 		}
 
+		private void txtSmtpPort_TextChanged(object sender, EventArgs e)
+		{
+			ValidationCheck();
+		}
+
 		/// <summary>
 		/// Handles TextChanged of txtAdminAddress despite its name.
 		/// </summary>
@@ -105,12 +110,24 @@ namespace jaltaRen.WinForms.Wizards.Common
 			{
 				if ((int)e.KeyCode < 96 || (int)e.KeyCode > 105)
 				{
-					if (e.KeyCode != Keys.Back && e.KeyCode != Keys.Alt && e.KeyCode != Keys.Control && e.KeyCode != Keys.Shift && e.KeyCode != Keys.Home && e.KeyCode != Keys.End && e.KeyCode != Keys.Delete && e.KeyCode != Keys.Right && e.KeyCode != Keys.Left && e.KeyCode != Keys.Up && e.KeyCode != Keys.Down && e.KeyCode != Keys.Tab)
+					if (e.KeyCode != Keys.Back && e.KeyCode != Keys.Menu && e.KeyCode != Keys.ControlKey && e.KeyCode != Keys.ShiftKey && e.KeyCode != Keys.Home && e.KeyCode != Keys.End && e.KeyCode != Keys.Delete && e.KeyCode != Keys.Right && e.KeyCode != Keys.Left && e.KeyCode != Keys.Up && e.KeyCode != Keys.Down && e.KeyCode != Keys.Tab)
 					{
 						e.Handled = true;
 						e.SuppressKeyPress = true;
 					}
 				}
+			}
+		}
+
+		/// <summary>
+		/// Shifted digit keys give symbols on most layouts (and digits on some), so the typed
+		/// character itself must be a digit.
+		/// </summary>
+		private void txtSmtpPort_KeyPress(object sender, KeyPressEventArgs e)
+		{
+			if (!char.IsControl(e.KeyChar) && (e.KeyChar < '0' || e.KeyChar > '9'))
+			{
+				e.Handled = true;
 			}
 		}
 
@@ -287,40 +304,48 @@ namespace jaltaRen.WinForms.Wizards.Common
 			string password = this.txtPassword.Text;
             string domain = this.textBoxDomain.Text;
 			SmtpClient smtpClient = new SmtpClient();
-			smtpClient.Host = mailServer;
-			// Throws FormatException on a non-numeric or empty port; this is outside the try
-			// block.
-			smtpClient.Port = int.Parse(port);
-			smtpClient.EnableSsl = enableSsl;
-            // Without authentication, the logged-on Windows user's credentials are sent.
-            smtpClient.Credentials = authenticate ? new System.Net.NetworkCredential(userName, password, domain) : (System.Net.ICredentialsByHost)System.Net.CredentialCache.DefaultNetworkCredentials;
 			MailMessage mailMessage = new MailMessage();
-			mailMessage.Body = "Your SMTP server settings are setup correctly.";
-			mailMessage.Subject = "Contact Center Management Configuration Wizard Test Message";
-			// Both MailAddress calls can throw FormatException on malformed addresses, and that is
-			// not caught here.
-			MailAddress from = new MailAddress(fromAddress, fromName);
-			mailMessage.From = from;
-			string[] addresses = adminAddresses.Split(new char[]
-			{
-				','
-			});
-			for (int i = 0; i < addresses.Length; i++)
-			{
-				// Spaces after commas are not trimmed before the address is parsed.
-				mailMessage.To.Add(new MailAddress(addresses[i]));
-			}
 			try
 			{
+				smtpClient.Host = mailServer;
+				// Throws FormatException on a non-numeric or empty port; this is caught below.
+				smtpClient.Port = int.Parse(port);
+				smtpClient.EnableSsl = enableSsl;
+				// Without authentication, the logged-on Windows user's credentials are sent.
+				smtpClient.Credentials = authenticate ? new System.Net.NetworkCredential(userName, password, domain) : (System.Net.ICredentialsByHost)System.Net.CredentialCache.DefaultNetworkCredentials;
+				mailMessage.Body = "Your SMTP server settings are setup correctly.";
+				mailMessage.Subject = "Contact Center Management Configuration Wizard Test Message";
+				// Both MailAddress calls can throw FormatException on malformed addresses, and that is
+				// caught below.
+				MailAddress from = new MailAddress(fromAddress, fromName);
+				mailMessage.From = from;
+				string[] addresses = adminAddresses.Split(new char[]
+				{
+					','
+				});
+				for (int i = 0; i < addresses.Length; i++)
+				{
+					// Spaces after commas are not trimmed before the address is parsed.
+					mailMessage.To.Add(new MailAddress(addresses[i]));
+				}
 				smtpClient.Send(mailMessage);
 				MessageBox.Show("SMTP configuration was successful", "SMTP configuration", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 			catch (SmtpException ex)
 			{
-				// Only SmtpException is caught; the full exception is logged and a short message
-				// shown.
+				// The full exception is logged and a short message shown.
 				Logger.Log(jaltaRen.Framework.Common.Logging.Level.Information, ex.ToString(), new object[0]);
 				MessageBox.Show(ex.Message + Environment.NewLine + "Please check your SMTP configuration", "SMTP configuration error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+			catch (FormatException ex)
+			{
+				Logger.Log(jaltaRen.Framework.Common.Logging.Level.Information, ex.ToString(), new object[0]);
+				MessageBox.Show(ex.Message + Environment.NewLine + "Please check your SMTP configuration", "SMTP configuration error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+			finally
+			{
+				mailMessage.Dispose();
+				smtpClient.Dispose();
 			}
 		}
 
@@ -441,6 +466,8 @@ namespace jaltaRen.WinForms.Wizards.Common
 			this.txtSmtpPort.Size = new System.Drawing.Size(75, 21);
 			this.txtSmtpPort.TabIndex = 4;
 			this.txtSmtpPort.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtSmtpPort_KeyDown);
+			this.txtSmtpPort.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtSmtpPort_KeyPress);
+			this.txtSmtpPort.TextChanged += new System.EventHandler(this.txtSmtpPort_TextChanged);
 			this.chkSSL.AutoSize = true;
 			this.chkSSL.Font = new System.Drawing.Font("Tahoma", 8.25f);
 			this.chkSSL.Location = new System.Drawing.Point(306, 28);
