@@ -137,7 +137,12 @@ namespace jaltaRen.CallControl.Softphone
 			{
 				// Only Online maps to Connected; every other state is reported as Disconnected.
 				NodeConnectionState nodeConnectionState = callControlConnectionState == CallControlConnectionState.Online ? NodeConnectionState.Online : NodeConnectionState.Offline;
-				softphoneClient.SendMessage(SoftphoneServerMessageSerializer.Serialize(new ServerNodeConnectionStateMessage(nodeConnectionState,m_nodeID)));
+				try{softphoneClient.SendMessage(SoftphoneServerMessageSerializer.Serialize(new ServerNodeConnectionStateMessage(nodeConnectionState,m_nodeID)));}
+				catch(Exception ex)
+				{
+					string msg = string.Format("Failed sending softphone message to RTClient - Client:[{0}]\r\n{1}",softphoneClient.RTClient.ConnectionDesc,ex);
+					Logger.Log(Level.ERROR,"SendConnectionState " + msg);
+				}
 			}
 		}
 		/// <summary>
