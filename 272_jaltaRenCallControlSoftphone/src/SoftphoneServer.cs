@@ -535,7 +535,7 @@ namespace jaltaRen.CallControl.Softphone
             {
                 // Clent is not yet added. 
 		        string errorMessage = "Removal was called from an RTClient that does not have a corresponding SoftphoneClientProxy";
-                Logger.Log(Level.Error, "SofphoneServer - HandleRemoveMonitorMessage", errorMessage);
+                Logger.Log(Level.Error, "SofphoneServer - HandleRemoveMonitorMessage " + errorMessage);
                 return;
             }
 
@@ -966,11 +966,11 @@ namespace jaltaRen.CallControl.Softphone
             MitaiCallControlNode[] callControlNodes = null;
             try
             {
-                // Takes a snapshot of the nodes for the log. If a node is added between Count and
-                // CopyTo, the copy throws. The status then reports the nodes as unobtainable
-                // instead of failing.
-                callControlNodes = new MitaiCallControlNode[mCallControlNodeMap.Count];
-                mCallControlNodeMap.Values.CopyTo(callControlNodes, 0);
+                // Takes a snapshot of the nodes for the log. If the snapshot cannot be taken, the
+                // status reports the nodes as unobtainable instead of failing.
+                ICollection<MitaiCallControlNode> nodeSnapshot = mCallControlNodeMap.Values;
+                callControlNodes = new MitaiCallControlNode[nodeSnapshot.Count];
+                nodeSnapshot.CopyTo(callControlNodes, 0);
             }
             catch (Exception e)
             {
