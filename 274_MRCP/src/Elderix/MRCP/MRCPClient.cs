@@ -63,7 +63,7 @@ namespace Elderix.MRCP
                         Log(Level.INFO, "Unable to Add MRCP Client Instance No. [{0}] to Client Collection]", new object[] { Instance });
 
                     Log(Level.INFO, "MRCP Client Instance No. [{0}] created. Total Instances [{1}]", new object[] { Instance, ClientInstances.Count });
-                    Stats = new MRCPStats(loggingToken.RedirectToken);
+                    Stats = new MRCPStats(loggingToken?.RedirectToken);
                 }
                 catch (Exception exception)
                 {
@@ -435,6 +435,7 @@ namespace Elderix.MRCP
         private MRCPSession SessionSynth { get; set; } = null;
         private Methods.Termination TerminationSpeechSynth { get; set; } = null;
         private Methods.SynthesizerChannel ChannelSpeechSynth { get; set; } = null;
+        private readonly ConcurrentDictionary<MRCPSession, bool> TerminatingSessions = new ConcurrentDictionary<MRCPSession, bool>();
 
         public Task<MRCPSession> GetSessionForSynthesiser(String mrcpProfile, string callId)
         {
@@ -473,6 +474,7 @@ namespace Elderix.MRCP
                     if (SessionRecog != null && SessionRecog.IsTerminated)
                     {
                         Log(Level.WARN, "Detected session(Recognizer) has been terminated! Creating a new one...", new object[] { });
+                        DisposeResourcesForRecognition(SessionRecog);
                         SessionRecog.Dispose();
                     }
 
@@ -485,15 +487,16 @@ namespace Elderix.MRCP
                 else
                 {
                     Log(Level.INFO, "Session Recognizer already exists creating a new only and disposing the old one", new object[] { });
+                    DisposeResourcesForRecognition(SessionRecog);
                     SessionRecog.Dispose();
                     // Creation stats are counted only in the branch above. A replacement made here
                     // is not counted as CreateSession.
                     SessionRecog = CreateSession(mrcpProfile, callId);
                 }
 
-                // SessionRecog is dereferenced here, so this throws inside the task when
-                // CreateSession returned null.
-                Log(Level.INFO, "Session Recognizer mrcp profile [{0}] callid [{1}] state [{2}] HashCode [{3}]", new Object[] {mrcpProfile,callId,SessionRecog.State,SessionRecog.GetHashCode()});
+                // SessionRecog may be null here when CreateSession failed, and the task then
+                // returns null.
+                Log(Level.INFO, "Session Recognizer mrcp profile [{0}] callid [{1}] state [{2}] HashCode [{3}]", new Object[] {mrcpProfile,callId,SessionRecog?.State,SessionRecog?.GetHashCode()});
 
                 return SessionRecog;
             });
@@ -766,14 +769,18 @@ namespace Elderix.MRCP
         /// <returns>Synthesized audio buffer</returns>
         public async Task<byte[]> Speak(MRCPSession session, String message, String voicename, String language)
         {
-            await Task.Factory.StartNew(() =>
+            var isSent = await Task.Factory.StartNew(() =>
             {
-                if (!this.ChannelSpeechSynth.CreateSpeakMessage(message, voicename, language, GetLoggingTag(session)).Send())
+                if (this.ChannelSpeechSynth == null || !this.ChannelSpeechSynth.CreateSpeakMessage(message, voicename, language, GetLoggingTag(session)).Send())
                 {
                     Log(Level.ERROR, "{0} - Unable to send MRCP message [SPEAK]", new object[] { this });
-                    return;
+                    return false;
                 }
+                return true;
             });
+
+            if (!isSent)
+                return null;
 
             // This waits with no timeout until playback completes or errors.
             WaitHandle.WaitAny(new WaitHandle[] { ChannelSpeechSynth.PlaybackCompleted, ChannelSpeechSynth.PlaybackError });
@@ -833,6 +840,7 @@ namespace Elderix.MRCP
                         {
                             Log(Level.ERROR, "{0} - Unable to send MRCP message [SPEAK]", new object[] { this });
                             Stats.UpdateRequest(MrcpStatsRequestTypes.Synthesiser, MrcpStatsRequests.Failed);
+                            termination.RemoveOutputStream();
                             return playbackResult;
                         }
 
@@ -878,8 +886,8 @@ namespace Elderix.MRCP
                             Stats.UpdateRequest(MrcpStatsRequestTypes.Synthesiser, result == 1 ? MrcpStatsRequests.StopRequested : MrcpStatsRequests.Failed);
                         }
 
-                        // The output stream is detached only on paths that reach this line. The
-                        // early return after a failed SPEAK send skips it.
+                        // The output stream is detached here once SPEAK has been handled. The
+                        // early return after a failed SPEAK send detaches it itself.
                         termination.RemoveOutputStream();
                     }
                     else
@@ -966,8 +974,10 @@ namespace Elderix.MRCP
             MRCPClient mRCPClient;
             // Removal can fail when the constructor never registered the instance, for example
             // when MRCP was not initialized.
-            if (!ClientInstances.TryRemove(this.Instance, out mRCPClient))
+            if (!ClientInstances.TryGetValue(this.Instance, out mRCPClient) || mRCPClient != this || !ClientInstances.TryRemove(this.Instance, out mRCPClient))
                 this.Log(Level.WARN, "{0} - Failed to remove Client Instance No. [{1}] from Client Collection", new object[] { this, this.Instance });
+
+            GC.SuppressFinalize(this);
         }
 
         public Task ShutDown()
@@ -1036,7 +1046,7 @@ namespace Elderix.MRCP
 
             // A session already marked Disposing is not terminated twice. The caller gets an
             // already completed task.
-            if (mSession != null && mSession.Disposing)
+            if (mSession != null && (mSession.Disposing || !TerminatingSessions.TryAdd(mSession, true)))
             {
                 Log(Level.WARN, "Rejected request to terminate MRCP Session [{0}]. Pending Terminate request in progress.", new object[] { sessionId });
                 return Task.FromResult((object)null);
@@ -1053,7 +1063,7 @@ namespace Elderix.MRCP
 
                     // This blocks synchronously on the stop. It waits at most about 5 s for the
                     // stop to be confirmed.
-                    if (!this.StopRecognize().Result)
+                    if (!this.StopRecognize(mSession, ChannelSpeechRec, 5000).Result)
                     {
                         this.Log(Level.WARN, "Failed to STOP RECOGNIZE. MRCP Session [{0}] ", new object[] { sessionId });
                     }
@@ -1069,7 +1079,7 @@ namespace Elderix.MRCP
                 {
                     Log(Level.WARN, "SPEAK request currently in Progress - Request SPEAK STOP. MRCP Session [{0}] ", new object[] { sessionId });
 
-                    if (!this.StopSpeak(SessionSynth, ChannelSpeechSynth, 5000).Result)
+                    if (!this.StopSpeak(mSession, ChannelSpeechSynth, 5000).Result)
                     {
                         this.Log(Level.WARN, "Failed to STOP SPEAK. MRCP Session [{0}] ", new object[] { sessionId });
                     }
@@ -1083,6 +1093,7 @@ namespace Elderix.MRCP
                 // TerminateSession for the same session return early, and CreateResources refuses
                 // the session from then on.
                 mSession.Disposing = true;
+                TerminatingSessions.TryRemove(mSession, out _);
 
                 #region Dispose Resources and Session
 
@@ -1217,6 +1228,7 @@ namespace Elderix.MRCP
                     else
                         Log(Level.WARN, "Synthesiser Channel - timeout waiting for channel ready {0} ms", new object[] { timeout });
 
+                    channel.Dispose();
                     return null;
                 }
             }
@@ -1274,6 +1286,7 @@ namespace Elderix.MRCP
                     else
                         Log(Level.WARN, "Recognizer Channel - timeout waiting for channel ready {0} ms", new object[] { timeout });
 
+                    channel.Dispose();
                     channel = null;
                 }
             }
