@@ -35,6 +35,7 @@ namespace Elderix.MRCP.Methods
         public void SetAudioStream(Stream bufferedAudioStream)
         {
             mAudioStream = bufferedAudioStream;
+            isLocalStream = false;
         }
 
         public void SetPlayer(Action<byte[]> playback)
