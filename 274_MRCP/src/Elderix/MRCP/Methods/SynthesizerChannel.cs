@@ -289,8 +289,8 @@ namespace Elderix.MRCP.Methods
                 {
 
                     Log(Level.INFO, "Synthesiser EVENT received - Event [{0}] Status [{1}] Request State [{2}]", message.GetEventID(), message.GetStatusCode(), message.GetRequestState());
-                    // Only SPEAK-COMPLETE counts as success. Every other event, including speech
-                    // markers, goes to the error branch.
+                    // Only SPEAK-COMPLETE ends playback. Every other event, including speech
+                    // markers, is logged and leaves playback running.
                     if (message.GetEventID() == UniMRCPSynthesizerEvent.SYNTHESIZER_SPEAK_COMPLETE)
                     {
                         mTermination.mStream.SetStreaming(false);
@@ -301,9 +301,8 @@ namespace Elderix.MRCP.Methods
                     }
                     else
                     {
-                        PlaybackError.Set();
-                        SetChannelState(SpeechChannelStates.SPEECH_CHANNEL_ERROR);
-                        return Fail(string.Format("Unexpected event. Method {0}", message.GetMethodID())); 
+                        Log(Level.INFO, "{0} - Synthesizer event {1} during SPEAK", this, message.GetEventID());
+                        return true;
                     }
                 }
                 else
