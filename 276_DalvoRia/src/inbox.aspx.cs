@@ -865,7 +865,7 @@ namespace DalvoRia
 		/// </summary>
 		private void ControlGridVisibility()
 		{
-			// This only hides the controls for an empty result. Nothing here shows them again.
+			// This hides the controls for an empty result and shows them again otherwise.
 			if (mReportsCount == 0)
 			{
 				grdReports.Visible = false;
@@ -875,6 +875,15 @@ namespace DalvoRia
 				chkRefresh.Enabled = false;
 				lblNoReports.Visible = true;
 				gridTotalsFooter.Visible = false;
+			}
+			else
+			{
+				grdReports.Visible = true;
+				chkToggleMarked.Enabled = true;
+				btnDeleteMarked.Enabled = true;
+				chkRefresh.Enabled = true;
+				lblNoReports.Visible = false;
+				gridTotalsFooter.Visible = true;
 			}
 		}
 		#endregion
