@@ -53,10 +53,10 @@ public class CTIAppExchange
 		m_bCanCreateCallLogs = false;
 		m_mapInboundLayout = new Dictionary<string, List<string>>();
 		m_mapInternalLayout = new Dictionary<string, List<string>>();
-		m_mapNameFields = new Dictionary<string, List<string>>();
-		m_mapObjectsToFields = new Dictionary<string, List<string>>();
+		m_mapNameFields = m_mapNameFields ?? new Dictionary<string, List<string>>();
+		m_mapObjectsToFields = m_mapObjectsToFields ?? new Dictionary<string, List<string>>();
 		m_mapOutboundLayout = new Dictionary<string, List<string>>();
-		m_mapNonquotedFields = new Dictionary<string, List<string>>();
+		m_mapNonquotedFields = m_mapNonquotedFields ?? new Dictionary<string, List<string>>();
 		m_listInboundInfoFields = new List<string>();
 		m_listInternalInfoFields = new List<string>();
 		m_listOutboundInfoFields = new List<string>();
@@ -128,11 +128,17 @@ public class CTIAppExchange
 	public virtual void UpdateCachedInformation()
 	{
 		// Layout maps must be emptied before DescribeSoftphoneLayout adds fields again, otherwise
-		// fields would be duplicated. Info-field lists are never cleared here, so they grow on
-		// each reload.
+		// fields would be duplicated. Info-field lists and the describe caches are cleared as
+		// well.
 		ResetObjectMap(m_mapInternalLayout);
 		ResetObjectMap(m_mapInboundLayout);
 		ResetObjectMap(m_mapOutboundLayout);
+		ResetObjectMap(m_mapNameFields);
+		ResetObjectMap(m_mapNonquotedFields);
+		ResetObjectMap(m_mapObjectsToFields);
+		m_listInternalInfoFields.Clear();
+		m_listInboundInfoFields.Clear();
+		m_listOutboundInfoFields.Clear();
 
 		LoadUserParamsFromCustomSetup();
 		string Query = $"Select UserPermissionsCallCenterAutoLogin From User Where Id='{EscapeSoqlValue(m_UserId)}'";
@@ -162,11 +168,12 @@ public class CTIAppExchange
 		{
 			ISObject4 task = m_Session.CreateObject("Task");
 			// Call logs are Tasks, so logging is allowed only when a Task can be created. If
-			// CreateObject throws, the flag keeps its previous value.
+			// CreateObject throws, the flag is cleared.
 			m_bCanCreateCallLogs = task.Createable;
 		}
 		catch (Exception e)
 		{
+			m_bCanCreateCallLogs = false;
 			Logger.Log(jaltaRen.Framework.Common.Logging.Level.INFO, new Token("CTIConnector"),
 				$"CTIAppExchange::UpdateCachedInformation: The user cannot create Task objects, so he is unable to create call logs.  Exception: {e.Message}");
 		}
@@ -657,7 +664,9 @@ public class CTIAppExchange
 	/// </summary>
 	public static List<string> GetNameFields(string ObjectType)
 	{
-		return m_mapNameFields[ObjectType.ToUpper()];
+		List<string> nameFields = null;
+		m_mapNameFields.TryGetValue(ObjectType.ToUpper(), out nameFields);
+		return nameFields ?? new List<string>();
 	}
 	/// <summary>
 	/// Gets a RelatedObjectSet for the type of the specified object (creating it if it does
@@ -874,10 +883,9 @@ public class CTIAppExchange
                                         string strName = itemField.Name;
                                         string strLabel = itemField.Label;
 										var vValue = itemField.Value;
-										// This cast assumes the COM variant holds a string; a
-										// field of any other type throws and ends the whole result
-										// loop.
-										string strValue = (string) vValue;
+										// The COM variant may hold any field type, so it is
+										// converted to its text form.
+										string strValue = Convert.ToString((object) vValue);
 										field = new CTIField(strName, strLabel, strValue);
 										// Variant type 11 is VT_BOOL, which makes the field show
 										// as a checkbox.
@@ -1106,7 +1114,7 @@ public class CTIAppExchange
 			foreach (string fieldName in fields)
 			{
 				//filter out the relatedData items
-				if (!CTIUtils.StringIsEqual(fieldName, Key.NAME) && !CTIUtils.StringIsEqual(fieldName, Key.ID) && !strRetVal.Contains(fieldName + ","))
+				if (!CTIUtils.StringIsEqual(fieldName, Key.NAME) && !CTIUtils.StringIsEqual(fieldName, Key.ID) && !("," + strRetVal).Contains("," + fieldName + ","))
 				{
 					strRetVal += fieldName;
 					strRetVal += ",";
@@ -1118,7 +1126,7 @@ public class CTIAppExchange
 			//just query everything with the "Name" field
 			if (null == nameFields || nameFields.Count == 0)
 			{
-				if (!strRetVal.Contains("Name,"))
+				if (!("," + strRetVal).Contains(",Name,"))
 				{
 					strRetVal += "Name,";
 				}
@@ -1127,7 +1135,7 @@ public class CTIAppExchange
 			//the field list
 			else if (nameFields.Contains("Name"))
 			{
-				if (!strRetVal.Contains("Name,"))
+				if (!("," + strRetVal).Contains(",Name,"))
 				{
 					strRetVal += "Name,";
 				}
@@ -1138,7 +1146,7 @@ public class CTIAppExchange
 			{
 				foreach (string nameField in nameFields)
 				{
-					if (!fields.Contains(nameField) && !strRetVal.Contains(nameField + ","))
+					if (!fields.Contains(nameField) && !("," + strRetVal).Contains("," + nameField + ","))
 					{
 						strRetVal += nameField;
 						strRetVal += ",";
