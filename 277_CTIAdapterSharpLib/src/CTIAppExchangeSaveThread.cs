@@ -128,7 +128,7 @@ namespace CTIAdapterSharpLib
           
           //Salesforce doesn't allow us to assign a call log to both a Lead and another object. One has to take precedence. In case both
           //Relate To and Name were set to a Lead, we want the Lead to take precedence
-          if (!CTICallLog.IsALead(Info.m_LogWhatId)) //don't pass in a value, also; invalid argument exception as though we were passing in an id of the wrong "type"
+          if (!CTICallLog.IsALead(Info.m_LogWhoId) && !CTICallLog.IsALead(Info.m_LogWhatId)) //don't pass in a value, also; invalid argument exception as though we were passing in an id of the wrong "type"
           {
             CTIAppExchange.SetFieldValue(task, "WhatId", Info.m_LogWhatId);
           }
@@ -373,7 +373,7 @@ namespace CTIAdapterSharpLib
         {
           String label = locale.GetLabel("SoftPhone", "CallLogTaskSubject"); //if no entry exists in the language files, we'll never get "CallLogTaskSubject" back because GetLabel() returns the first argument if it can't find one
           // An empty label is treated as not found, so the default subject is used.
-          if (!CTIUtils.StringIsEqual(label, string.Empty))
+          if (!CTIUtils.StringIsEqual(label, string.Empty) && !CTIUtils.StringIsEqual(label, "SoftPhone"))
           {
             read_subject = true;
             AppExchange.TaskSubject = label;
