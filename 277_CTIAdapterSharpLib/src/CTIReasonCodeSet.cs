@@ -40,13 +40,13 @@ namespace CTIAdapterSharpLib
             }
             set
             {
-                // The classification is cleared whenever the new value is not a key of the current
-                // map, including null or empty values.
+                // The classification is cleared when the new value is null, empty or the "none" code;
+                // another value that is not a key of the current map keeps the last valid pick.
                 if (this.IsCodeValidClassification(value))
                 {
                     this.LastSelectedClassificationCode = value;
                 }
-                else
+                else if (string.IsNullOrEmpty(value) || CTIUtils.StringIsEqual(value, Key.REASON_CODE_NONE))
                 {
                     this.LastSelectedClassificationCode = string.Empty;
                 }
@@ -106,7 +106,7 @@ namespace CTIAdapterSharpLib
                 }
                 XmlElement newChild = XMLDoc.CreateElement("CTIReasonCodeSet");
                 this.AddAttributesToElement(XMLDoc, newChild);
-                foreach (KeyValuePair<string, string> pair in this.m_mapReasonCodes)
+                foreach (KeyValuePair<string, string> pair in (this.m_mapReasonCodes ?? new Dictionary<string, string>()))
                 {
                     XmlElement element = XMLDoc.CreateElement("CTIReasonCode");
                     XmlAttribute attribute = XMLDoc.CreateAttribute(Key.ID);
