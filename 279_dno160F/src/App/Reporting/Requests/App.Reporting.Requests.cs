@@ -189,6 +189,8 @@ namespace   App.Reporting.Requests
 			if ((this.lastKeyIndexId != ((KeyIndex)(row.UQ())).n()))
 			{
 				KeyIndex keyIndex = ((KeyIndex)(row.UQ()));
+				this.percentColumns = new ColumnList<int>();
+				this.numericColumns = new ColumnList<int>();
 				int rowI = -1;
 				int i2 = 0;
 				for (; (i2 < ((CollectionAdapter<ColumnInfo>)this.columns).A())
