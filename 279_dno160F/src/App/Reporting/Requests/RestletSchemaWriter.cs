@@ -179,7 +179,7 @@ namespace App.Reporting.Requests
 
       TextBuilder script = new TextBuilder();
       script.Ue("<api:script xmlns:api=\"http://apiscript.com/ns?v1\">\r\n\r\n");
-      script.Ue("  <api:info title=\"").Ue(name).Ue("\" other:version=\"").Ue("20").Ue("\" description=\"").Ue(description).Ue("\">\r\n\r\n");
+      script.Ue("  <api:info title=\"").Ue(System.Security.SecurityElement.Escape(name)).Ue("\" other:version=\"").Ue("20").Ue("\" description=\"").Ue(System.Security.SecurityElement.Escape(description)).Ue("\">\r\n\r\n");
 
       // The attribute lines collected by WriteColumn go inside the info element, after its opening
       // tag.
@@ -243,8 +243,12 @@ namespace App.Reporting.Requests
           TextUtil.sH(ex2)
         });
       }
-      catch (System.IO.IOException)
+      catch (System.IO.IOException ex3)
       {
+        throw ErrorFactory.P("CreateSavedSearchSchema", "An error occurred when writing to the file: {0}", new object[]
+        {
+          ex3.Message
+        });
       }
     }
 
@@ -285,7 +289,7 @@ namespace App.Reporting.Requests
           // of a text/value pair.
           if (type.Equals("select") && TextUtil.yp(argJBase.UM("name"), "subsidiarynohierarchy"))
           {
-            WriteGroupAttributes(this.attributes, summary, dataField, this.labels, this.useLabels, argJBase, stringTypeInfo, type);
+            WriteGroupAttributes(this.attributes, summary, dataField, this.labels, this.useLabels, argJBase, stringTypeInfo, "string");
             this.columnCount++;
           }
           else if (type.Equals("select"))
