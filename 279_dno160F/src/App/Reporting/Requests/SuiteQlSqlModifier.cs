@@ -170,11 +170,11 @@ namespace App.Reporting.Requests {
 
                 SqlColumn newColumn = column;
                 // Date columns in the select list are wrapped as TO_CHAR(col, format). The alias
-                // is the resolved column name, so the result keeps its column label.
+                // is the visible column name, so the result keeps its column label.
                 if (this._clause == CLAUSE_TYPE.COLUMNS && IsDateType(info)) {
                     SqlCollection<SqlExpression> arguments = new SqlCollection<SqlExpression>();
                     string tableName = this._statement.GetResolvedTable(info.GetTableName()).GetName();
-                    arguments.Add(new SqlGeneralColumn(new SqlTable(null, null, tableName, this._statement.GetResolvedTable(info.GetTableName()).GetAlias()), column.GetColumnName()));
+                    arguments.Add(new SqlGeneralColumn(new SqlTable(null, null, tableName, this._statement.GetResolvedTable(info.GetTableName()).GetAlias()), columnName));
                     string format = (string)sqlDateFormats.y(info.GetDataType());
                     // A non-empty connection setting overrides the default SQL format for its own
                     // type only.
@@ -185,7 +185,7 @@ namespace App.Reporting.Requests {
                     }
                     arguments.Add(new SqlValueExpression(SqlValueType.STRING, format));
 
-                    newColumn = new SqlFormulaColumn("TO_CHAR", columnName, arguments);
+                    newColumn = new SqlFormulaColumn("TO_CHAR", column.GetColumnName(), arguments);
                 } else if (!TextUtil.yp(columnName, column.GetColumnName())) {
                     // At the top level of the select list, the visible name is kept as the alias.
                     // Inside formulas, no alias is added.
@@ -310,7 +310,7 @@ namespace App.Reporting.Requests {
                         // The value is re-rendered with the .NET format, for example "2020-01-31",
                         // and the SQL function parses it with the matching SQL format.
                         arguments.Add(new SqlValueExpression(SqlValueType.DATETIME, literal.Mr((string)dateValueFormats.y(info.GetDataType()))));
-                        arguments.Add(new SqlValueExpression(SqlValueType.STRING, format));
+                        arguments.Add(new SqlValueExpression(SqlValueType.STRING, (string)sqlDateFormats.y(info.GetDataType())));
                         string function = (string)dateFunctions.y(info.GetDataType());
                         // Only datetime columns can take a different conversion function from the
                         // settings.
