@@ -283,9 +283,12 @@ namespace App.Reporting.Requests
 						this.q(new drr(), objectList, base.A, this);
 						// Only the first result and the first remaining entry are paired. This
 						// assumes the filter left exactly one entry.
-						IResultRow outerValue = ResultRowCollection.n(0);
-						RecordSearchEntry goodCusRec = this.entries.n(0);
-						goodCusRec.ScriptId = outerValue.UM("scriptid");
+						if (ResultRowCollection.E() > 0)
+						{
+							IResultRow outerValue = ResultRowCollection.n(0);
+							RecordSearchEntry goodCusRec = this.entries.n(0);
+							goodCusRec.ScriptId = outerValue.UM("scriptid");
+						}
 					}
 				}
 			}
