@@ -63,12 +63,12 @@ namespace MelmeTro
       // inside platformMsgs-prefixed elements.
       string sendBodyfmt = "    <platformMsgs:getCustomizationId>\r\n      <platformMsgs:customizationType getCustomizationType=\"{0}\" />\r\n      <platformMsgs:includeInactives>{1}</platformMsgs:includeInactives>\r\n    </platformMsgs:getCustomizationId>\r\n";
 
-      // The type is upper-cased, so crmCustomField is sent as CRMCUSTOMFIELD. includeinactives is
-      // formatted from a bool, so it becomes True or False, and it is False when the input is
+      // The type is sent as given, so crmCustomField is sent as crmCustomField. includeinactives is
+      // formatted from a bool, so it becomes true or false, and it is false when the input is
       // absent or unparsable.
       this.Logger.AddSoapAction(string.Format(sendBodyfmt
-                                            , command.GetInputParam("customizationtype").toUpper()
-                                            , command.GetInputParam("includeinactives").toBoolean(false)
+                                            , command.GetInputParam("customizationtype")
+                                            , command.GetInputParam("includeinactives").toBoolean(false) ? "true" : "false"
                                             ));
       // The passport auth type is set after the body and before the response is read, as in the
       // other operations.
