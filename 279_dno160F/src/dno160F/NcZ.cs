@@ -85,6 +85,7 @@ namespace dno160F
 				string[] parts = hy.xH(context.xn("rows@next"), '|');
 				string searchId = parts[0];
 				string pageIndex = parts[1];
+				dateColumns = GetDateColumns(columnInformation);
 				FetchPage(searchId, pageIndex);
 			}
 			else
