@@ -136,6 +136,7 @@ namespaceUri=string.Format("urn:accounting_{0}.lists.webservices.netsuite.com",s
 search="<search xmlns=\"urn:messages_{0}.platform.webservices.netsuite.com\">\r\n  <searchRecord xmlns:platformSearch=\"{1}\" xsi:type=\"platformSearch:{2}\">\r\n{3}{4}  </searchRecord>\r\n</search>"; 
 search=string.Format(search,serviceVersion,namespaceUri,searchName,criteria,columns); 
 bda.cF("query",search); 
+base.C.Clear(); 
 Q(new Nvk(),input,bda,this); 
 // Follows the search id across pages until a page returns no search id.
 for(PageState result=ReadPage();result.SearchId.Equals("")==false;result=ReadPage()){ 
