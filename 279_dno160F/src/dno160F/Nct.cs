@@ -168,10 +168,12 @@ String period=row.mF("netsuite:period_internalid");
 double amount=hy.o(row.mF("netsuite:amount"),0); 
 RateInfo info=rateCache.E(keyPrefix+"_"+period+"_"+subsidiary); 
 row.cF("netsuite:originalamount",""+amount); 
+if(info!=null){ 
 row.cF("netsuite:convertedamount",""+(amount*info.Rate)); 
 row.cF("netsuite:originalcurrency",info.FromCurrency); 
 row.cF("netsuite:convertedcurrency",info.ToCurrency); 
 row.cF("netsuite:converttosubsidiary",info.ToSubsidiary); 
+} 
 result.Add(row); 
 } 
 return result;
