@@ -246,11 +246,13 @@ namespace dno160F {
                 // the search id and page index of the page's last record. The loop ends when a
                 // page yields no rows.
                 while (!done && C.k() > 0) {
-                    done = ReadJoinRows(joins, tableName, alias);
+                    done = !ReadJoinRows(joins, tableName, alias);
                     if (!done && C.k() > 0) {
                         NhS last = C.g(C.k() - 1);
                         if (!hy.ua(last.mF("searchid")) && !hy.ua(last.mF("pageindex"))) {
                             RequestPage(last.mF("searchid"), last.mF("pageindex"));
+                        } else {
+                            done = true;
                         }
                     }
                 }
@@ -259,7 +261,7 @@ namespace dno160F {
             } else {
                 // Line-item pages are followed while rows keep being found. The loop stops when
                 // the first record carries no paging details.
-                while (!ReadListRows(listName, tableName, alias) && C.k() > 0) {
+                while (ReadListRows(listName, tableName, alias) && C.k() > 0) {
                     NhS first = C.g(0);
                     string pageIndex = first.mF("pageindex");
                     string searchId = first.mF("searchid");
@@ -376,7 +378,7 @@ namespace dno160F {
                         lastInternalId = record.mF("netsuite:searchrow_internalid");
                     }
                     if (lastInternalId == null) {
-                        lastInternalId = record.mF("netsuite:searchrow_internalid_internalid");
+                        lastInternalId = record.mF("netsuite:searchrow_internalid_internalid") ?? "";
                     }
                     lineId = 1;
                 }
