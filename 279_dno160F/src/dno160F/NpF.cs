@@ -75,7 +75,7 @@ namespace dno160F {
 			string name = item.VG();
 			for (; index < list.X();) {
 				bool differs = !(ignoreCase ? NgU.M(name, list.cV(index).VG()) : name.Equals(list.cV(index).VG()));
-				if (!differs) {
+				if (differs) {
 					break;
 				}
 				suffix++;
