@@ -126,11 +126,10 @@ namespace dno160F
 					this.bda.cF("listnames", "customFieldList_customField_filterList,customFieldList_customField_roleAccessList,customFieldList_customField_deptAccessList,customFieldList_customField_subAccessList,customFieldList_customField_translationsList");
 					this.records.Clear();
 					Q(new NvI(), request, this.bda, this);
-					// The exception built here is not thrown, so processing continues with the
-					// first record.
+					// More than one matching record is an error.
 					if (this.records.k() > 1)
 					{
-						Nvo.v("ListColumns", "Only one table was requested, yet information for multiple tables was returned when searching for {0}", new object[]
+						throw Nvo.v("ListColumns", "Only one table was requested, yet information for multiple tables was returned when searching for {0}", new object[]
 						{
 							request.xn("tablename")
 						});
@@ -218,7 +217,7 @@ namespace dno160F
 				((NNw)(object)request).Hi(new Npt(), this.bda, this);
 				if (this.records.k() > 1)
 				{
-					Nvo.v("ListColumns", "Only one table was requested, yet information for multiple tables was returned when searching for {0}", new object[]
+					throw Nvo.v("ListColumns", "Only one table was requested, yet information for multiple tables was returned when searching for {0}", new object[]
 					{
 						request.xn("tablename")
 					});
@@ -604,9 +603,9 @@ namespace dno160F
 						{
 							if (this.columnSizes.ContainsKey(column.B.ToLower()))
 							{
-								// The presence check uses the lowercased name but the read uses
-								// the name as written; the stored keys are lowercase.
-								column.s = this.columnSizes.E(column.B);
+								// Both the presence check and the read use the lowercased name;
+								// the stored keys are lowercase.
+								column.s = this.columnSizes.E(column.B.ToLower());
 							}
 							else
 							{
@@ -645,7 +644,7 @@ namespace dno160F
 						column.g = (hy.ua(record.mF("maxoccurs")) ? "" : record.mF("maxoccurs"));
 						// A column is nullable when its minimum occurrence is zero and it is not a
 						// key.
-						column.v = (hy.k(record.cB("elementminoccurs", index), 0) == 0 && !column.i);
+						column.v = (hy.k(record.cB(kind + "minoccurs", index), 0) == 0 && !column.i);
 						column.bds = false;
 						// A per-table override takes precedence over the common mapping, and only
 						// one of them is applied. The override replaces all four search fields,
@@ -994,11 +993,10 @@ namespace dno160F
 									{
 										column.L = "SearchColumnSelectCustomField";
 									}
-									// When an aggregate size is set, the string size is still the
-									// one applied.
+									// When an aggregate size is set, it is the one applied.
 									if (!hy.ua(this.aggregateColumnSize))
 									{
-										column.s = this.stringColumnSize;
+										column.s = this.aggregateColumnSize;
 									}
 									else
 									{
