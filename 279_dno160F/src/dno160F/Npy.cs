@@ -147,7 +147,9 @@ namespace dno160F {
 					// the pool rather than kept for reuse.
 					skip = !session.R.Equals(currentSession);
 					if (!skip) {
-						sessions.Remove((object) session);
+						lock (syncRoot) {
+							sessions.Remove((object) session);
+						}
 					}
 				}
 			}
@@ -249,6 +251,7 @@ namespace dno160F {
 				}
 				string existing = first.mF("cookies");
 				bool found = false;
+				lock (syncRoot) {
 				for (int i = 0; i < sessions.k(); i++) {
 					Npm session = sessions.g(i);
 					skip = !existing.Equals(session.R);
@@ -261,6 +264,7 @@ namespace dno160F {
 						}
 						break;
 					}
+				}
 				}
 				skip = found;
 				if (!skip) {
