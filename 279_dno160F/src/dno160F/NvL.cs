@@ -49,6 +49,7 @@ namespace dno160F {
         http.cF("authscheme", "NONE");
         rj = new NX(http);
       } catch(Exception) {
+        throw;
       }
       return rj;
     }
