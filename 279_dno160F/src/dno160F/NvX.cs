@@ -35,8 +35,8 @@ internal class NvX : Npp, t {
 
     string outerXml = "    <platformMsgs:getCustomizationId>\r\n      <platformMsgs:customizationType getCustomizationType=\"{0}\" />\r\n      <platformMsgs:includeInactives>{1}</platformMsgs:includeInactives>\r\n    </platformMsgs:getCustomizationId>\r\n";
     // includeinactives is read as a boolean with false as the fallback, and it is written into the
-    // XML as the .NET text of that boolean, for example "False".
-    q.D(string.Format(outerXml, hy.Op(a.xn("customizationtype")), hy.r(a.xn("includeinactives"), false)));
+    // XML as a lowercase schema boolean, for example "false".
+    q.D(string.Format(outerXml, hy.Op(a.xn("customizationtype")), hy.r(a.xn("includeinactives"), false) ? "true" : "false"));
 
     q.k(A());
 
