@@ -86,7 +86,7 @@ namespace dno160F
 			}
 			NDL<string> nDL = q.A();
 			string text3 = "";
-			// Each cookie is cut back to the text before its last semicolon, and its attributes
+			// Each cookie is cut back to the text before its first semicolon, and its attributes
 			// are dropped. For example, "JSESSIONID=ab; Path=/" becomes "JSESSIONID=ab; ". The
 			// result keeps a trailing "; ", and with no cookies it is an empty string.
 			for (int i = 0; i < nDL.k(); i++)
@@ -99,7 +99,7 @@ namespace dno160F
 				}
 				else
 				{
-					text3 = text3 + NgU.k(text4, 0, text4.LastIndexOf(';')) + "; ";
+					text3 = text3 + NgU.k(text4, 0, text4.IndexOf(';')) + "; ";
 				}
 			}
 			nnv.eL("cookies", text3);
