@@ -11,7 +11,7 @@ namespace dno160F {
     public static byte[] A(byte[] data, byte[] key) {
       {
         try {
-          System.Security.Cryptography.HMACSHA256 hmac = new System.Security.Cryptography.HMACSHA256(key);
+          using (System.Security.Cryptography.HMACSHA256 hmac = new System.Security.Cryptography.HMACSHA256(key))
           return hmac.ComputeHash(data);
         }
         catch (System.Exception) {
