@@ -90,7 +90,7 @@ namespace ProfileCopier
 
 			// Select All also touches the held-back items, but the ItemCheck handler keeps them
 			// Indeterminate.
-			btnSelectAll.PerformClick();
+			btnSelectAll_Click(btnSelectAll, EventArgs.Empty);
 			txtSourceEmployeeReporting.Select();
 		}
 
@@ -147,9 +147,9 @@ namespace ProfileCopier
 	            List<string> destEmployeeReportingNumbers = new List<string>();
                 if(rbSingleDestEmployee.Checked)
                 {
-                    // The list is split on commas only, so spaces around the numbers stay in each
-                    // entry.
-                    destEmployeeReportingNumbers = txtDestinationEmployeeReportingNumbers.Text.Split(',').ToList();
+                    // The list is split on commas, and spaces around the numbers are trimmed from
+                    // each entry.
+                    destEmployeeReportingNumbers = txtDestinationEmployeeReportingNumbers.Text.Split(',').Select(x => x.Trim()).ToList();
 	            }
 	            else if(rbRangeDestEmpRepNumbers.Checked)
 	            {
@@ -253,7 +253,13 @@ namespace ProfileCopier
                         ProfileStateService sSvc = ServiceFactory.Configuration.CreateProfileStateService();
                         DSProfile s = GetProfilesForApplicationAndUser(sourceEmployeeId, "IgniteWeb");
                         // The first IgniteWeb profile of the source is the one that gets copied.
-                        DSProfile sourceEmployeeProfile = GetProfileDataForApplicationAndUser(sourceEmployeeId, s.tblProfile.FirstOrDefault().Uid);
+                        DSProfile.tblProfileRow sourceProfileRow = s.tblProfile.FirstOrDefault();
+                        if (sourceProfileRow == null)
+                        {
+                            Logger.Log(this, Level.Error, "Source Employee with reporting number {0} has no IgniteWeb profile to copy. Skipping {1}.", sourceEmployeeReportingNumber, employeeToCopyProfileTo.Reporting);
+                            return;
+                        }
+                        DSProfile sourceEmployeeProfile = GetProfileDataForApplicationAndUser(sourceEmployeeId, sourceProfileRow.Uid);
                         if (chkClearProfileBeforeCopy.Checked)
                         {
                             Logger.Log(this, Level.Info, "DELETING destination employee {0} profile before copying..", employeeToCopyProfileTo.Reporting);
@@ -532,7 +538,7 @@ namespace ProfileCopier
 	    {
             if (rbSingleDestEmployee.Checked)
             {
-                List<string> destEmployeeReportingNumbers = txtDestinationEmployeeReportingNumbers.Text.Split(',').ToList();
+                List<string> destEmployeeReportingNumbers = txtDestinationEmployeeReportingNumbers.Text.Split(',').Select(x => x.Trim()).ToList();
                 errorProvider.SetError(txtDestinationEmployeeReportingNumbers, "");
                 foreach (string destEmpRepNum in destEmployeeReportingNumbers)
                 {
