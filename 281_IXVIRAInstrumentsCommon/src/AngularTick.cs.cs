@@ -619,7 +619,8 @@ namespace IXVIRA.Instruments.Common
 							if(_labelRotated)
 								g.RotateTransform(pos);
 							g.TranslateTransform(-size.Width/2, -size.Height/2);
-							g.DrawString(label, _font, new SolidBrush(_labelColor), 0, 0, StringFormat.GenericDefault);
+							using(SolidBrush labelBrush = new SolidBrush(_labelColor))
+								g.DrawString(label, _font, labelBrush, 0, 0, StringFormat.GenericDefault);
 							// The saved transform is restored for each label so that later ticks
 							// and labels start from the dial frame.
 							g.Transform = trans;
@@ -649,9 +650,9 @@ namespace IXVIRA.Instruments.Common
 				else
 				{
 					labelCounter = 0;
-					// Adds half a step to the limit so that a last tick lost to float accumulation
+					// Compares at float precision so that a last tick lost to float accumulation
 					// still draws. For example, 0.1 added ten times can land slightly above 1.0.
-					for(value=_startValue; value <=StopValue + _delta*0.5; value+=Delta)
+					for(value=_startValue; (float)value <= (float)StopValue; value+=Delta)
 					{
 						pos = _scale.GetPosition(value);
 						Reset();
@@ -719,11 +720,13 @@ namespace IXVIRA.Instruments.Common
 								}
 							}
 							g.TranslateTransform(xoffset, yoffset);
-							g.DrawString(label, _font, new SolidBrush(_labelColor), 0, 0, StringFormat.GenericDefault);
+							using(SolidBrush labelBrush = new SolidBrush(_labelColor))
+								g.DrawString(label, _font, labelBrush, 0, 0, StringFormat.GenericDefault);
 							g.Transform = trans;
 						}	
 					}
 				}
+				trans.Dispose();
 			}
 		}
 		void IFlashTrackInfo.Configure(string context, FlashTrackBar bar)
