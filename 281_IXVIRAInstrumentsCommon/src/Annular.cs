@@ -148,7 +148,10 @@ namespace IXVIRA.Instruments.Common
 				if(_isStartValueNegative==2)
 				{
 					if(value && _startValue>0)
+					{
 						_startValue = -_startValue;
+						UpdateShape();
+					}
 				} 
 				else
 				{
@@ -191,7 +194,10 @@ namespace IXVIRA.Instruments.Common
 				if(_isStopValueNegative==2)
 				{
 					if(value && _stopValue>0)
+					{
 						_stopValue = -_stopValue;
+						UpdateShape();
+					}
 				} 
 				else
 				{
