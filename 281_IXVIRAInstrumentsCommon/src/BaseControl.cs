@@ -215,8 +215,19 @@ namespace IXVIRA.Instruments.Common
 				this.Invalidate();
 			}
 		}
+		protected override void Dispose(bool disposing)
+		{
+			if(disposing && _timer != null)
+			{
+				_timer.Stop();
+				_timer.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
 		protected override void OnResize(System.EventArgs pe)
 		{
+			base.OnResize(pe);
 			_redrawStaticBuffer = true;
 			this.Invalidate();
 		}
@@ -261,13 +272,22 @@ namespace IXVIRA.Instruments.Common
 				_redrawStaticBuffer = false;
 
 				// Create a buffer for the static underlay
+				if(_backBuffer != null)
+				{
+					_backBuffer.Dispose();
+				}
 				_backBuffer = new Bitmap( Bounds.Width, Bounds.Height, pe.Graphics );
 				grfx = Graphics.FromImage( _backBuffer );
 				this.OnPaintStatic(grfx);
 				
+				if(_staticTransform != null)
+				{
+					_staticTransform.Dispose();
+				}
 				// Captured after OnPaintStatic so any scaling it applied carries over to
 				// OnPaintDynamic.
 				_staticTransform = grfx.Transform;
+				grfx.Dispose();
 			}
 
 			// Copy static underlay to newly created graphics
@@ -368,11 +388,13 @@ namespace IXVIRA.Instruments.Common
 			PaintEventArgs e = new PaintEventArgs(Graphics.FromImage(imBitmap), 
 				new Rectangle(0, 0, width,height));
 			this.InvokePaint(this, e);
+			e.Graphics.Dispose();
 
 			this.Width		= _width; 
 			this.Height		= _height;   
 
 			imBitmap.Save(name + "." + format.ToString().ToLower(), format);
+			imBitmap.Dispose();
 		}
 
 		public void SaveImage(string name, ImageFormat format)
@@ -382,8 +404,10 @@ namespace IXVIRA.Instruments.Common
 			PaintEventArgs e = new PaintEventArgs(Graphics.FromImage(imBitmap), 
 				new Rectangle(0, 0, this.Width, this.Height));
 			this.InvokePaint(this, e);
+			e.Graphics.Dispose();
 
 			imBitmap.Save(name + "." + format.ToString().ToLower(), format);
+			imBitmap.Dispose();
 		}
 		#endregion
 
