@@ -303,7 +303,7 @@ namespace IXVIRA.Instruments.Common
 		[Editor(typeof(FlashTrackBarValueEditor),
 					 typeof(System.Drawing.Design.UITypeEditor)),
 		DescriptionAttribute("Scale factor multiline spacing"),
-		DefaultValue(1f)]
+		DefaultValue(0f)]
 		public float MultilineSpacing
 		{
 			get
@@ -459,7 +459,7 @@ namespace IXVIRA.Instruments.Common
 				{
 					GraphicsState gstate = g.Save();
 
-					g.TranslateTransform(li.xPos, yOffset - (i*size.Height) - ((i -1)*size.Height*_spacing));
+					g.TranslateTransform(li.xPos, yOffset - (i*size.Height) - (i*size.Height*_spacing));
 					if(_text3D)
 					{
 						// The shadow is offset by 5% of a character width and drawn in black
@@ -467,7 +467,7 @@ namespace IXVIRA.Instruments.Common
 						float s = size.Width*.05f;
 						g.TranslateTransform(s, s);
 
-						g.DrawString(li.text, this._font, new SolidBrush(Color.Black), 0, 0);
+						g.DrawString(li.text, this._font, Brushes.Black, 0, 0);
 						g.TranslateTransform(-s, -s);
 					}
 					g.DrawString(li.text, this._font, GetBrush(), 0, 0);
@@ -550,6 +550,7 @@ namespace IXVIRA.Instruments.Common
 			
 			edSvc.DropDownControl(control);
 			val = control.TextValue;
+			control.Dispose();
 
 			return val;
 		}
