@@ -158,6 +158,7 @@ namespace IXVIRA.Instruments.Common
 						value="[none]";
 					else
 						value=lbx.Items[lbx.SelectedIndex];
+					lbx.Dispose();
 				}
 			}
 			return value;
