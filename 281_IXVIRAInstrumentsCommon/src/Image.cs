@@ -344,7 +344,7 @@ namespace IXVIRA.Instruments.Common
 		{
 			IBaseObject o = ((IBaseCollection)this).CreateObject();
 
-			if(_dialog != null)
+			if(_dialog != null && o != null)
 				_dialog.AddObject(o,_treeNode);
 
 			((IBaseControl)this).StaticUpdate();
@@ -716,9 +716,12 @@ namespace IXVIRA.Instruments.Common
 			
 			if(fd.ShowDialog() == DialogResult.OK)
 			{
-				return AddImage(fd.FileName);
+				string filename = fd.FileName;
+				fd.Dispose();
+				return AddImage(filename);
 			}
 
+			fd.Dispose();
 			return null;
 		}
 
@@ -739,6 +742,8 @@ namespace IXVIRA.Instruments.Common
 		{
 			// ArrayList.Remove matches the element itself; a value not in the list leaves it
 			// unchanged.
+			if(Index is int || Index is string)
+				Index = ((IBaseCollection)this).Find(Index);
 			_list.Remove(Index);
 		}
 
