@@ -111,11 +111,14 @@ namespace IXVIRA.Instruments.Common
 		#endregion
 
 		/// <summary>
-		/// Forwards to PointF.Equals. The argument is compared against the wrapped PointF, not
-		/// against another PointFF.
+		/// Forwards to PointF.Equals. A PointFF argument is compared by its wrapped PointF; any
+		/// other argument is compared against the wrapped PointF directly.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
+			PointFF other=obj as PointFF;
+			if (other!=null)
+				return p.Equals(other.p);
 			return p.Equals(obj);
 		}
 
@@ -192,7 +195,7 @@ namespace IXVIRA.Instruments.Common
 		{
 			if (value is string) 
 			{
-				string[] s = ((string)value).Split(new char[]{','});
+				string[] s = ((string)value).Split(new string[]{CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator==","?", ":","}, StringSplitOptions.None);
 				return new PointFF(float.Parse(s[0]), float.Parse(s[1]));
 			}
 			return base.ConvertFrom(context, culture, value);
