@@ -201,12 +201,12 @@ namespace IXVIRA.Instruments.Common
 		}
 
 		/// <summary>
-		/// Forwards to RectangleF.Equals, so the argument is compared against the wrapped
-		/// RectangleF.
+		/// Forwards to RectangleF.Equals, so the argument (or the RectangleF wrapped by a
+		/// RectangleFF argument) is compared against the wrapped RectangleF.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			return r.Equals(obj);
+			return r.Equals(obj is RectangleFF ? ((RectangleFF)obj).r : obj);
 		}
 
 		public override int GetHashCode() 
