@@ -42,7 +42,7 @@ namespace IXVIRA.Instruments.Common
             {
                 // "G3" keeps three significant digits, so 12.345 shows as 12.3 and a string round
                 // trip loses precision.
-                return (((((((RectangleFF)value).X.ToString("G3") + ", ") + ((RectangleFF)value).Y.ToString("G3")) + ", ") + ((RectangleFF)value).Width.ToString("G3")) + ", " + ((RectangleFF)value).Height.ToString("G3"));
+                return (((((((RectangleFF)value).X.ToString("G3", CultureInfo.InvariantCulture) + ", ") + ((RectangleFF)value).Y.ToString("G3", CultureInfo.InvariantCulture)) + ", ") + ((RectangleFF)value).Width.ToString("G3", CultureInfo.InvariantCulture)) + ", " + ((RectangleFF)value).Height.ToString("G3", CultureInfo.InvariantCulture));
             }
             return base.ConvertTo(context, culture, value, destinationType);
         }
@@ -65,7 +65,7 @@ namespace IXVIRA.Instruments.Common
                 // Expects exactly four comma-separated numbers; fewer parts throw an index
                 // exception and non-numeric parts throw from float.Parse.
                 string[] strArray = ((string)value).Split(new char[] { ',' });
-                return new RectangleFF(float.Parse(strArray[0]), float.Parse(strArray[1]), float.Parse(strArray[2]), float.Parse(strArray[3]));
+                return new RectangleFF(float.Parse(strArray[0], CultureInfo.InvariantCulture), float.Parse(strArray[1], CultureInfo.InvariantCulture), float.Parse(strArray[2], CultureInfo.InvariantCulture), float.Parse(strArray[3], CultureInfo.InvariantCulture));
             }
             return base.ConvertFrom(context, culture, value);
         }
