@@ -29,6 +29,7 @@ namespace IXVIRA.Instruments.Common
 			RenderArea(g);
 			RenderOutline(g);
 			g.Transform = current;
+			current.Dispose();
 		}
 
 		/// <summary>
@@ -117,6 +118,8 @@ namespace IXVIRA.Instruments.Common
 		void IDisposable.Dispose()
 		{
 			//dispose
+			ReleaseAssets();
+			if(_transform != null) _transform.Dispose();
 			if(_picture != null)
 			{
 				// The handler is detached so the wrapper no longer holds a reference to this
@@ -683,6 +686,7 @@ namespace IXVIRA.Instruments.Common
 			// The flag is cleared before the brushes and pens are created, so a change raised
 			// while building triggers another build on the next paint.
 			_rebuild = false;
+			ReleaseAssets();
 			switch(_fillType)
 			{
 				case FillType.Gradient:
@@ -766,6 +770,20 @@ namespace IXVIRA.Instruments.Common
 			}
 		}
 
+		private void ReleaseAssets()
+		{
+			if(_brush != null) _brush.Dispose();
+			if(_texture != null) _texture.Dispose();
+			if(_solidPen != null) _solidPen.Dispose();
+			if(_raisedPen != null) _raisedPen.Dispose();
+			if(_insetPen != null) _insetPen.Dispose();
+			_brush = null;
+			_texture = null;
+			_solidPen = null;
+			_raisedPen = null;
+			_insetPen = null;
+		}
+
 		protected void OnImageChanged(object sender, EventArgs e)
 		{
 			_rebuild = true;
@@ -794,6 +812,8 @@ namespace IXVIRA.Instruments.Common
 				g.DrawImage(_picture.GetImage(), _localExtents.X, _localExtents.Y+_localExtents.Height, _localExtents.Width, -_localExtents.Height);
 				//restore clip
 				g.Clip = temp;
+				rgn.Dispose();
+				temp.Dispose();
 				return;
 			}
 
@@ -809,11 +829,12 @@ namespace IXVIRA.Instruments.Common
 			if(_borderType == BorderType.None) return;
 
 			//lets scale our pen so it always appears the same, even if the shape is scaled
-			double r = -System.Math.Atan2(g.Transform.Elements[1], g.Transform.Elements[0]);
 			Matrix m = g.Transform;
+			double r = -System.Math.Atan2(m.Elements[1], m.Elements[0]);
 			m.Rotate((float)(-r) * 180 / 3.14159f);
 			PointF[] p = new PointF[]{new PointF(1,1)};
 			m.TransformVectors(p);
+			m.Dispose();
 			// Worked example: a transform that scales by 4 in X and 2 in Y maps (1,1) to (4,2),
 			// giving pen scales of 0.25 and 0.5.
 			float x = 1 / p[0].X;
