@@ -141,7 +141,8 @@ namespace IXVIRA.Instruments.Common
             rect.X = x;
             rect.Y = y;
 
-            _boxObjectColor = new SolidBrush(Color.Black);
+            if (_boxObjectColor == null)
+                _boxObjectColor = new SolidBrush(Color.Black);
 
             string myText = this.Text;
             string distantText = null;
@@ -173,7 +174,8 @@ namespace IXVIRA.Instruments.Common
             e.Graphics.Flush();
 
             if ((distantText != null) && (distantText.Length > 0))
-                e.Graphics.DrawString(distantText, Font, (Brush)new SolidBrush(this.ForeColor), myStringRect);
+                using (Brush textBrush = new SolidBrush(this.ForeColor))
+                    e.Graphics.DrawString(distantText, Font, textBrush, myStringRect);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
