@@ -25,7 +25,7 @@ namespace IXVIRA.Instruments.Common
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value) 
         {
-            if ((context != null) && (context.Instance != null) && (provider != null))
+            if ((context != null) && (context.Instance is ITrack2DBarInfo) && (provider != null))
             {
                 edSvc = (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
 
@@ -43,10 +43,14 @@ namespace IXVIRA.Instruments.Common
                     trackBar.Value = (PointFF)value;
 
                     edSvc.DropDownControl(trackBar);
+
+                    trackBar.ValueChanged -= new EventHandler(this.ValueChanged);
+                    value = trackBar.Value;
+                    trackBar.Dispose();
                 }
             }
-            // Returns the original value; the new value is already on the component via reflection
-            // in ValueChanged.
+            // Returns the edited value; it is also written to the component through the
+            // PropertyDescriptor in ValueChanged.
             return value;
         }
         
@@ -63,11 +67,8 @@ namespace IXVIRA.Instruments.Common
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
         private void ValueChanged(object sender, EventArgs e)
         {
-            // Writes by reflection on the property name, bypassing the PropertyDescriptor, so no
-            // change notification is sent through it.
-            PropertyInfo pi = cont.Instance.GetType().GetProperty(cont.PropertyDescriptor.Name);
-
-            pi.SetValue(cont.Instance, trackBar.Value, null);
+            // Writes through the PropertyDescriptor so change notification is sent through it.
+            cont.PropertyDescriptor.SetValue(cont.Instance, trackBar.Value);
 
             // Only the null-sender call from mouse up closes the drop-down.
             if (edSvc != null && sender == null)
