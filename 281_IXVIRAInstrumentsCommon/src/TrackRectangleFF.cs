@@ -169,8 +169,9 @@ namespace IXVIRA.Instruments.Common
             physicalRect.X = x;
             physicalRect.Y = y;
 
-            // A new pen is made on every paint.
-            _boxObjectColor = new Pen(Color.Black);
+            // The pen is made on the first paint and reused.
+            if (_boxObjectColor == null)
+                _boxObjectColor = new Pen(Color.Black);
 
             string myText = this.Text;
             string distantText = null;
@@ -203,7 +204,8 @@ namespace IXVIRA.Instruments.Common
             e.Graphics.Flush();
 
             if ((distantText != null) && (distantText.Length > 0))
-                e.Graphics.DrawString(distantText, Font, (Brush)new SolidBrush(this.ForeColor), myStringRect);
+                using (Brush textBrush = new SolidBrush(this.ForeColor))
+                    e.Graphics.DrawString(distantText, Font, textBrush, myStringRect);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
@@ -269,7 +271,8 @@ namespace IXVIRA.Instruments.Common
                 float tempY = (float)((float)yFactor * (float)(_yMax - _yMin)) + (float)_yMin;
 
                 // Unchanged positions are skipped to avoid needless repaints.
-                if ((tempX != _temp.X) || (tempY != _temp.Y))
+                if (_dragging ? ((tempX != _temp.X + _temp.Width) || (tempY != _temp.Y + _temp.Height))
+                              : ((tempX != _temp.X) || (tempY != _temp.Y)))
                 {
                     // While dragging, the size is the signed distance from the anchor corner;
                     // otherwise the anchor itself moves.
