@@ -27,7 +27,7 @@ namespace IXVIRA.Instruments.Common
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value) 
         {
-            if ((context != null) && (context.Instance != null) && (provider != null))
+            if ((context != null) && (context.Instance is ITrackRectangleFFInfo) && (provider != null))
             {
                 edSvc = (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
                 if (edSvc != null)
@@ -44,9 +44,14 @@ namespace IXVIRA.Instruments.Common
                     trackBar.Value = (RectangleFF)value;
 
                     edSvc.DropDownControl(trackBar);
+
+                    trackBar.ValueChanged -= new EventHandler(this.ValueChanged);
+                    value = trackBar.Value;
+                    trackBar.Dispose();
                 }
             }
-            // Returns the unchanged value because the property was already set in ValueChanged.
+            // Returns the edited value; it is also written to the component through the
+            // PropertyDescriptor in ValueChanged.
             return value;
         }
         
@@ -63,11 +68,8 @@ namespace IXVIRA.Instruments.Common
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
         private void ValueChanged(object sender, EventArgs e)
         {
-            // Resolves the property by name on the instance's runtime type; a missing property
-            // makes pi null and SetValue throws.
-            PropertyInfo pi = cont.Instance.GetType().GetProperty(cont.PropertyDescriptor.Name);
-
-            pi.SetValue(cont.Instance, trackBar.Value, null);
+            // Writes through the PropertyDescriptor so change notification is sent through it.
+            cont.PropertyDescriptor.SetValue(cont.Instance, trackBar.Value);
 
             // Only the null-sender call from mouse up closes the drop-down.
             if (edSvc != null && sender == null)
