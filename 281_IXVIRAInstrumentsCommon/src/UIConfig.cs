@@ -39,15 +39,16 @@ namespace IXVIRA.Instruments.Common
                 {
                     try 
                     {
-                        UIConfigDialog uiCfgDlg = new UIConfigDialog(this);
+                        using (UIConfigDialog uiCfgDlg = new UIConfigDialog(this))
+                        {
+                            IBaseControl baseCtl = (IBaseControl)context.Instance;
+                            uiCfgDlg.Control = baseCtl;
+                            // The control fills the dialog before it is shown; a non-IBaseControl
+                            // instance throws and is swallowed, so nothing opens.
+                            baseCtl.ConfigureDialog(uiCfgDlg);
 
-                        IBaseControl baseCtl = (IBaseControl)context.Instance;
-                        uiCfgDlg.Control = baseCtl;
-                        // The control fills the dialog before it is shown; a non-IBaseControl
-                        // instance throws and is swallowed, so nothing opens.
-                        baseCtl.ConfigureDialog(uiCfgDlg);
-
-                        uiCfgDlg.ShowDialog();
+                            uiCfgDlg.ShowDialog();
+                        }
                     }
                     catch {}
                 }
