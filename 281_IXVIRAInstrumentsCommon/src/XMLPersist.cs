@@ -442,10 +442,10 @@ namespace IXVIRA.Instruments.Common {
                     // GetElementsByTagName searches all descendants, so a deeper element with the
                     // same name can be matched first.
                     xelement = (XmlElement)xelement.GetElementsByTagName(Name)[0];
-                    string  fn = "";
+                    string  fn = "Arial";
                     
                     GetValue("Name", ref fn, "Arial");
-                    float   fs = 0;
+                    float   fs = 0.1f;
                     GetValue("Size", ref fs, 0.1f);
                     
                     System.Drawing.FontStyle    fstyle = 0;
@@ -497,11 +497,11 @@ namespace IXVIRA.Instruments.Common {
                 try {
                     xelement = (XmlElement)xelement.GetElementsByTagName(Name)[0];
 
-                    float   ifx = 0;
+                    float   ifx = Default.X;
                     GetValue("X", ref ifx, Default.X);
                     Value.X = ifx;
                     
-                    float   ify = 0;
+                    float   ify = Default.Y;
                     GetValue("Y", ref ify, Default.Y);
                     Value.Y = ify;
                 }
@@ -525,19 +525,19 @@ namespace IXVIRA.Instruments.Common {
                 try {
                     xelement = (XmlElement)xelement.GetElementsByTagName(Name)[0];
 
-                    float   ifx = 0;
+                    float   ifx = Default.X;
                     GetValue("X", ref ifx, Default.X);
                     Value.X = ifx;
                     
-                    float   ify = 0;
+                    float   ify = Default.Y;
                     GetValue("Y", ref ify, Default.Y);
                     Value.Y = ify;
                     
-                    float   ifw = 0;
+                    float   ifw = Default.Width;
                     GetValue("Width", ref ifw, Default.Width);
                     Value.Width = ifw;
 
-                    float   ifh = 0;
+                    float   ifh = Default.Height;
                     GetValue("Height", ref ifh, Default.Height);
                     Value.Height = ifh;
                 }
