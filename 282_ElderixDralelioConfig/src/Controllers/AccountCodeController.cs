@@ -45,12 +45,14 @@ namespace Elderix.DralelioConfig.Controllers
             try
             {
                 // Read once per controller instance from the first enterprise record. If loading
-                // fails, the error is only logged and the flag stays false, so no request handled
-                // by this instance filters codes by the caller's site.
+                // fails, the error is logged and rethrown, so the controller is not created.
                 mIsMultiTenant = new EnterpriseCollection().Load().First().UseSiteBasedSecurity;
             }
             catch (Exception ex)
-            { Logger.Log(this, ex); }
+            {
+                Logger.Log(this, ex);
+                throw;
+            }
         }
 
 
@@ -526,7 +528,7 @@ namespace Elderix.DralelioConfig.Controllers
             //If a GUID was passed in, search by the ID as well as by the Name.
             AccountCodeCollection searchResult = new AccountCodeCollection();
             // When id parses as a Guid, an ID criterion is added to the same collection as the
-            // Name Like criterion below. Both are applied on the single Load call.
+            // Name Like criterion below. Either one matches (Or) on the single Load call.
             if (Guid.TryParse(id, out Guid guid))
                 searchResult.Where(AccountCode.Properties.ID, guid);
 
@@ -537,7 +539,7 @@ namespace Elderix.DralelioConfig.Controllers
             // DeviceNotFoundException.
             if (id.IsCleanInput())
             {
-                accountCode = searchResult.Where(AccountCode.Properties.Name, id, CriteriaOperator.Like).Load().FirstOrDefault();
+                accountCode = searchResult.Where(AccountCode.Properties.Name, id, CriteriaOperator.Like, CombinationOperator.Or).Load().FirstOrDefault();
             }
             // Existence is checked before access rights. A missing code gives 404 and a code the
             // caller may not use gives 401.
