@@ -243,8 +243,8 @@ namespace Elderix.DralelioConfig.Controllers
 					throw new ArgumentException("Body did not include an array.");
 				}
 
-				// Needs Create rights, not Edit, even though this updates an agent.
-				if (!base.CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Create = true }))
+				// Needs Edit rights, since this updates an agent.
+				if (!base.CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Edit = true }))
 				{
 					return new ForbiddenResult(base.Request, Properties.Resources.InsufficientPermissions);
 				}
@@ -253,8 +253,12 @@ namespace Elderix.DralelioConfig.Controllers
 
 				var caller = this.GetCallingEmployee();
 				var match = GetAgentForRequest(id, caller);
-				// Only the first element of the body array is applied; an empty array makes First
-				// throw, which gives 500.
+				if (!value.Any())
+				{
+					return this.BadRequest("Body did not include an agent.");
+				}
+
+				// Only the first element of the body array is applied.
 				var data = await AddOrUpdateAgent(value.First(), match);
 				var url = UrlRouteManager.GetUrl(base.Request, "GetAgentById", new { id = data.ID.ToString() });
 
@@ -429,7 +433,7 @@ namespace Elderix.DralelioConfig.Controllers
 					return this.BadRequest("The body was incorrectly set");
 				}
 				//Reporting must be 3 digits.
-				if (!reportingMatchPattern.Match(model.Reporting).Success)
+				if (model.Reporting == null || !reportingMatchPattern.Match(model.Reporting).Success)
 				{
 					return this.BadRequest("The reporting number can contain digits only and must be 3 digits in length (001-999).");
 				}
@@ -560,6 +564,11 @@ namespace Elderix.DralelioConfig.Controllers
 					return new ForbiddenResult(base.Request, Properties.Resources.InsufficientPermissions);
 				}
 
+				if (value == null)
+				{
+					return this.BadRequest("The body was incorrectly set");
+				}
+
 				//Reporting must be 3 digits.
 				if (!reportingMatchPattern.Match(value.Reporting).Success)
         {
@@ -572,7 +581,7 @@ namespace Elderix.DralelioConfig.Controllers
 					return this.BadRequest("The group Id number must be 1 to 7 digits in length and can contain * and #");
 				}
 
-        bool isAgentGroupExist = checkExistingAgentGroup(value, id);
+        bool isAgentGroupExist = checkExistingAgentGroup(value, match.ID.ToString());
         if (isAgentGroupExist)
         {
           return new System.Web.Http.Results.NegotiatedContentResult<object>(HttpStatusCode.Conflict, new { Message = "Agent group already exists with same reporting number and media." }, this);
@@ -923,7 +932,7 @@ namespace Elderix.DralelioConfig.Controllers
 
         private void ExpandLinks(ODataQueryOptions options, AgentModel model)
         {
-            if (options == null || options.SelectExpand == null)
+            if (options == null || options.SelectExpand == null || options.SelectExpand.RawExpand == null)
             {
                 return;
             }
@@ -980,7 +989,7 @@ namespace Elderix.DralelioConfig.Controllers
 		/// <param name="item">The agent group.</param> 
 		private void ExpandLinks(ODataQueryOptions options, AgentGroupModel model, AgentGroup item)
 		{
-			if (options == null || options.SelectExpand == null)
+			if (options == null || options.SelectExpand == null || options.SelectExpand.RawExpand == null)
 			{
 				return;
 			}
@@ -1284,9 +1293,9 @@ namespace Elderix.DralelioConfig.Controllers
 					if (model.IsVoiceEnabled == true)
 					{
 						// A new group (empty MediaServerRefId) on a system with exactly one
-						// voice-only media server takes that server, even when a
+						// voice-only media server takes that server, unless a
 						// VoiceMediaServerRefId was given.
-						if (@group.MediaServerRefId.Equals(Guid.Empty) && LookUpManager.MediaServerVoiceOnly.Count == 1)
+						if (@group.MediaServerRefId.Equals(Guid.Empty) && string.IsNullOrEmpty(model.VoiceMediaServerRefId) && LookUpManager.MediaServerVoiceOnly.Count == 1)
 						{
 							@group.MediaServerRefId = LookUpManager.MediaServerVoiceOnly.FirstOrDefault().ID;
 						}
