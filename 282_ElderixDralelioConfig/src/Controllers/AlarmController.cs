@@ -627,7 +627,7 @@ namespace Elderix.DralelioConfig.Controllers
                         bool isRead = false;
                         // Share Alarms with its creator when they are missing.
                         if (alarmSharingCollection.Count == 0)
-                            AddAlarmSharing(alarm.ID, item.FKEmployeeID);
+                            Task.Run(() => AddAlarmSharing(alarm.ID, item.FKEmployeeID)).GetAwaiter().GetResult();
                         else
                             // Get isRead
                             isRead = alarmSharingCollection[0].IsRead;
