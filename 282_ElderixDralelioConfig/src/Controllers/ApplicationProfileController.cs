@@ -198,6 +198,24 @@ namespace Elderix.DralelioConfig.Controllers
                     return Unauthorized();
                 }
 
+                // The profile addressed by the URL is the one added or updated, whatever the body says.
+                value.Application = appName;
+                var existing = mProfileService.GetApplicationProfileByUser(userId, appName, profileNameOrId);
+                if (existing != null)
+                {
+                    value.Id = existing.Id;
+                    value.Name = existing.Name;
+                }
+                else if (Guid.TryParse(profileNameOrId, out var profileId))
+                {
+                    value.Id = profileId;
+                }
+                else
+                {
+                    value.Id = Guid.NewGuid();
+                    value.Name = profileNameOrId;
+                }
+
                 await mProfileService.AddOrUpdateApplicationProfile(userId, value);
             }
             catch (ValidationException ve)
