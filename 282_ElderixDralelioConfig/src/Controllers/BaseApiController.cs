@@ -101,6 +101,7 @@ namespace Elderix.DralelioConfig.Controllers
             var originalUri = Request.RequestUri;
             Microsoft.AspNet.OData.Query.ODataQueryOptions optionsWithExpand, optionsWithoutExpand;
             HttpRequestMessage odataRequestWithExpand = Request;
+            HttpRequestMessage odataRequestWithoutExpand = Request;
             var settings = GetODataQuerySettings();
             ResourceCollection resourceCollection;
             Uri nextLink;
@@ -122,7 +123,8 @@ namespace Elderix.DralelioConfig.Controllers
                 {
                     requestWithExpodnExpand = requestWithExpand.Replace("$expand", "$expand2");
                 }
-                optionsWithoutExpand = GetODataQueryOptions<T>(new HttpRequestMessage(Request.Method, requestWithExpodnExpand));
+                odataRequestWithoutExpand = new HttpRequestMessage(Request.Method, requestWithExpodnExpand);
+                optionsWithoutExpand = GetODataQueryOptions<T>(odataRequestWithoutExpand);
                 var validationSettings = GetODataValidationSettings();
                 optionsWithoutExpand.Validate(validationSettings);
             }
@@ -133,10 +135,10 @@ namespace Elderix.DralelioConfig.Controllers
             }
 
             resourceCollection = SetODataResults(search, optionsWithExpand, optionsWithoutExpand, settings, odataRequestWithExpand);
-            nextLink = odataRequestWithExpand.ODataProperties().NextLink;
+            nextLink = odataRequestWithoutExpand.ODataProperties().NextLink;
             if (nextLink != null)
             {
-                resourceCollection.AddLink("next", FormatNextLinkUri(nextLink).ToString());
+                resourceCollection.AddLink("next", FormatNextLinkUri(new Uri(nextLink.AbsoluteUri.Replace("$expand2=", "$expand="))).ToString());
             }
             else if (resourceCollection.Count > 0 && originalUri.AbsoluteUri.Contains("$skip", StringComparison.InvariantCultureIgnoreCase) && originalUri.AbsoluteUri.Contains("$top", StringComparison.InvariantCultureIgnoreCase))
             {
@@ -236,9 +238,9 @@ namespace Elderix.DralelioConfig.Controllers
             ResourceCollection m = new ResourceCollection();
             m.AddEmbeddedResource("items", result);
             m.AddLink("self", odataRequestWithExpand.RequestUri.AbsolutePath);
-            // The count covers only the items of type T after paging, so it is the page size
+            // The count covers only the items after paging, so it is the page size
             // rather than the total number of matches.
-            var myResults = result.OfType<T>();
+            var myResults = result.Cast<object>();
             m.Count = myResults.Count();
             return m;
         }
