@@ -123,8 +123,8 @@ namespace Elderix.DralelioConfig.Controllers
             catch (UnauthorizedAccessException ex)
             {
                 Logger.Log(this, ex);
-                // Only an UnauthorizedAccessException reaches this branch. A failed per-entry
-                // check in the lookup throws InvalidOperationException instead and ends as 500.
+                // Only an UnauthorizedAccessException reaches this branch, including a failed
+                // per-entry check in the lookup.
                 return base.Unauthorized();
             }
             catch (DeviceNotFoundException ex)
@@ -605,10 +605,10 @@ namespace Elderix.DralelioConfig.Controllers
             if (device == null)
                 throw new DeviceNotFoundException(id);
 
-            // A failed access check throws InvalidOperationException, not
-            // UnauthorizedAccessException, so callers map it to 500 through their general catch.
+            // A failed access check throws UnauthorizedAccessException, which callers map to an
+            // unauthorized reply.
             if (!CheckDeviceAccess(device, accessRights))
-                throw new InvalidOperationException(ErrorReason.Security.ToString());
+                throw new UnauthorizedAccessException(ErrorReason.Security.ToString());
 
             return device;
         }
@@ -624,10 +624,10 @@ namespace Elderix.DralelioConfig.Controllers
             if (device == null)
                 throw new DeviceNotFoundException(id);
 
-            // As for a single DNIS, a failed check throws InvalidOperationException, which callers
-            // report as 500.
+            // As for a single DNIS, a failed check throws UnauthorizedAccessException, which callers
+            // report as unauthorized.
             if (!CheckDeviceAccess(device, accessRights))
-                throw new InvalidOperationException(ErrorReason.Security.ToString());
+                throw new UnauthorizedAccessException(ErrorReason.Security.ToString());
 
             return device;
         }
