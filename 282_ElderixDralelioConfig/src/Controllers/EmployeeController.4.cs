@@ -102,6 +102,10 @@ namespace Elderix.DralelioConfig.Controllers
                        if (alarmStatus.Count > 0)
                        {
                            var parentAlarm = Alarm.GetByID(item.FKAlarmID);
+                           if (parentAlarm == null)
+                           {
+                               return;
+                           }
                            var qEmployee = Employee.GetByID(parentAlarm.FKEmployeeID);
                            var asm = alarmStatus[0].ToModel(parentAlarm != null ? parentAlarm.Name : string.Empty, qEmployee != null ? qEmployee.Name : string.Empty, parentAlarm.Threshold, item.IsRead);
                            AddLinks(this.Request, asm);
@@ -190,7 +194,7 @@ namespace Elderix.DralelioConfig.Controllers
                 }
 
                 var alarmCol = new AlarmStatusCollection();
-                alarmCol = alarmCol.Where(AlarmStatus.Properties.FKAlarmID, item.FKAlarmID).Load();
+                alarmCol = alarmCol.Where(AlarmStatus.Properties.FKAlarmID, item.FKAlarmID).OrderBy(AlarmStatus.Properties.LastModified, System.ComponentModel.ListSortDirection.Descending).Load();
                 if (alarmCol.Count > 0)
                 {
                     var model = alarmCol[0].ToModel(alarm?.Name, employee != null ? employee.Name : string.Empty, alarm.Threshold, item.IsRead);
@@ -320,7 +324,11 @@ namespace Elderix.DralelioConfig.Controllers
             }
 
             Employee employee = null;
-            employee = Employee.GetByID(new Guid(id));
+            Guid employeeId;
+            if (Guid.TryParse(id, out employeeId))
+            {
+                employee = Employee.GetByID(employeeId);
+            }
 
             if (employee == null)
             {
