@@ -44,8 +44,8 @@ namespace Elderix.DralelioConfig.Controllers
             UpdateValue(newOrModifiedItem.MiddleName, (value) => employee.MiddleName = value);
             UpdateValue(newOrModifiedItem.Suffix, (value) => employee.Suffix = value);
             UpdateValue(newOrModifiedItem.NickName, (value) => employee.NickName = value);
-            UpdateValue(newOrModifiedItem.BirthDate, (value) => employee.BirthDate = (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue);
-            UpdateValue(newOrModifiedItem.HireDate, (value) => employee.HiredDate = (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue);
+            UpdateValue(newOrModifiedItem.BirthDate, (value) => employee.BirthDate = value.GetValueOrDefault().DateTime);
+            UpdateValue(newOrModifiedItem.HireDate, (value) => employee.HiredDate = value.GetValueOrDefault().DateTime);
             UpdateValue(newOrModifiedItem.BusinessPhone, (value) => employee.BusinessPhone = value);
             UpdateValue(newOrModifiedItem.Pager, (value) => employee.Pager = value);
             UpdateValue(newOrModifiedItem.StreetAddress, (value) => employee.StreetAddress = value);
@@ -57,7 +57,7 @@ namespace Elderix.DralelioConfig.Controllers
             UpdateValue(newOrModifiedItem.ECName, (value) => employee.ECName = value);
             UpdateValue(newOrModifiedItem.ECPhone, (value) => employee.ECPhone = value);
             UpdateValue(newOrModifiedItem.ECRelationship, (value) => employee.ECRelationship = value);
-            UpdateValue(newOrModifiedItem.ActiveDate, (value) => employee.ActiveDate = (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue);
+            UpdateValue(newOrModifiedItem.ActiveDate, (value) => employee.ActiveDate = value.GetValueOrDefault().DateTime);
             UpdateValue(newOrModifiedItem.ECName, (value) => employee.ECName = value);
             UpdateValue(newOrModifiedItem.IsSupervisor, (value) => employee.IsSupervisor = value.GetValueOrDefault());
             UpdateValue(newOrModifiedItem.SupervisorID, (value) => employee.SupervisorID = value.GetValueOrDefault());
@@ -78,7 +78,7 @@ namespace Elderix.DralelioConfig.Controllers
             UpdateValue(newOrModifiedItem.IsYearlySalary, (value) => employee.IsYearlySalary = value.GetValueOrDefault());
             UpdateValue(newOrModifiedItem.TypicalWeeklyHours, (value) => employee.TypicalWeeklyHours = value.GetValueOrDefault());
             UpdateValue(newOrModifiedItem.IsFixedCarryOverDate, (value) => employee.IsFixedCarryOverDate = value.GetValueOrDefault());
-            UpdateValue(newOrModifiedItem.FixedCarryOverDate, (value) => employee.FixedCarryOverDate = (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue);
+            UpdateValue(newOrModifiedItem.FixedCarryOverDate, (value) => employee.FixedCarryOverDate = value.GetValueOrDefault().DateTime);
             UpdateValue(newOrModifiedItem.CloudlinkId, (value) => employee.CloudlinkId = value);
             UpdateValue(newOrModifiedItem.LastModifiedBy, (value) => employee.LastModifiedBy = value);
             UpdateValue(newOrModifiedItem.IsActive, (value) => employee.IsActive = value.GetValueOrDefault());
@@ -240,6 +240,7 @@ namespace Elderix.DralelioConfig.Controllers
             catch (Exception ex)
             {
                 Logger.Log(ex);
+                throw;
             }
 
             return user;
