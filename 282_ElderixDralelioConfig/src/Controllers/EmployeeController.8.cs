@@ -224,6 +224,11 @@ namespace Elderix.DralelioConfig.Controllers
             var workLoads = new WorkLoadCollection().Load().OfType<WorkLoad>().ToList();
             var workLoad = workLoads.FirstOrDefault(wl => wl.IsDefault == true);
 
+            if (workLoad == null)
+            {
+                throw new Exception(string.Format("Employees of 'Type: {0}' must be associated with a Workload. No default Workload could be resolved", type));
+            }
+
             switch (type)
             {
                 case cEmail:
@@ -241,9 +246,8 @@ namespace Elderix.DralelioConfig.Controllers
                     break;
             }
 
-            // The first server of the requested type is used, with no check on whether it is
-            // historical.
-            var mediaServer = new MediaServerCollection().Where(MediaServerBase.Properties.MediaServerType, nodeType).Load().FirstOrDefault();
+            // The first non-historical server of the requested type is used.
+            var mediaServer = new MediaServerCollection().Where(MediaServerBase.Properties.MediaServerType, nodeType).Load().Where(ms => ms.IsHistorical == false).FirstOrDefault();
             if (mediaServer == null)
             {
                 throw new Exception(string.Format("A media server with the requested 'Type: {0}' does not exist", type));
@@ -254,7 +258,7 @@ namespace Elderix.DralelioConfig.Controllers
             agent.Reporting = user.Reporting;
             agents.Add(agent);
 
-            // The default workload is not checked for null here, unlike in the voice path.
+            // The default workload was checked for null above, as in the voice path.
             user.WorkLoadID = new Guid(workLoad.ID.ToString());
         }
 
