@@ -265,8 +265,8 @@ namespace Elderix.DralelioConfig.Controllers
                 }
 
                 // When the body carries an empty ID the route ID is used instead. If the route ID
-                // does not parse either, TryParse leaves newGuid as Guid.Empty and the lookup
-                // works from that.
+                // does not parse either, TryParse leaves newGuid as Guid.Empty and the route ID
+                // itself (such as the "me" keyword) is passed to the lookup.
                 if (newOrModifiedItem.Id == Guid.Empty)
                 {
                     Logger.Log(this, Level.DEBUG, "newOrModifiedItem.Id is Empty [{0}], using id [{1}]", newOrModifiedItem.Id, id);
@@ -275,7 +275,7 @@ namespace Elderix.DralelioConfig.Controllers
 
                 // The same ID is used for the lookup, so a PUT whose ID matches no employee ends
                 // as a 404 from GetEmployeeForRequest rather than creating one.
-                var employee = GetEmployeeForRequest(newGuid.ToString());
+                var employee = GetEmployeeForRequest(newGuid == Guid.Empty ? id : newGuid.ToString());
 
                 if (!CheckAccess(RuleParameters.CM_OPERATION, new RuleParameters { Edit = true }))
                 {
@@ -350,9 +350,9 @@ namespace Elderix.DralelioConfig.Controllers
                     return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
 
-                // The previous photo is removed before the new one is decoded, so a failed upload
-                // or validation leaves the employee without its old file on disk.
-                mFileUpload.RemoveOldFile(employee.ID.ToString("N"), Path.GetFileName(employee.PhotoUrl));
+                // The previous photo is removed only after the new one has been saved, so a failed
+                // upload or validation keeps the employee's old file on disk.
+                var oldFileName = Path.GetFileName(employee.PhotoUrl);
 
                 // The literal string "clear" in Base64String clears the photo instead of uploading
                 // one; PhotoUrl becomes an empty string.
@@ -373,6 +373,10 @@ namespace Elderix.DralelioConfig.Controllers
                     throw new ValidationException(employee.BrokenRulesCollection);
                 }
                 await ConfigurationService.SaveEntity(employee);
+                if (oldFileName != Path.GetFileName(employee.PhotoUrl))
+                {
+                    mFileUpload.RemoveOldFile(employee.ID.ToString("N"), oldFileName);
+                }
 
                 return Ok(new { imageUrl = employee.PhotoUrl });
             }
