@@ -858,14 +858,17 @@ namespace Elderix.DralelioConfig.Controllers
 
                 cmd.AppendFormat(@" /path=""{0}""", installDir);
 
-                cmd.AppendFormat(@" /username=""{0}"" /password=""{1}""", request.DralelioServiceUserName, request.DralelioServicePassword);
+                // Trailing backslashes are doubled so that they do not escape the closing quote.
+                Func<string, string> arg = s => s == null ? null : s + new string('\\', s.Length - s.TrimEnd('\\').Length);
+
+                cmd.AppendFormat(@" /username=""{0}"" /password=""{1}""", arg(request.DralelioServiceUserName), arg(request.DralelioServicePassword));
 
                 if (request.HasDralelioAuthModel())
                 {
                     cmd.AppendFormat(@" /authentication=""{0}""", request.ToDralelioAuthModel().ToLowerCaseString());
                     if (request.ToDralelioAuthModel() == DralelioAuthModel.Windows)
                     {
-                        cmd.AppendFormat(@" /adminusername=""{0}"" /adminpassword=""{1}""", request.DralelioAdminUserName, request.DralelioAdminPassword);
+                        cmd.AppendFormat(@" /adminusername=""{0}"" /adminpassword=""{1}""", arg(request.DralelioAdminUserName), arg(request.DralelioAdminPassword));
                     }
                 }
 
@@ -874,7 +877,7 @@ namespace Elderix.DralelioConfig.Controllers
                     cmd.AppendFormat(@" /sqlauthentication=""{0}""", request.ToSqlAuthModel().ToLowerCaseString());
                     if (request.ToSqlAuthModel() == SqlAuthModel.Sql)
                     {
-                        cmd.AppendFormat(@" /sqlusername=""{0}"" /sqlpassword=""{1}""", request.SqlServerUserName, request.SqlServerPassword);
+                        cmd.AppendFormat(@" /sqlusername=""{0}"" /sqlpassword=""{1}""", arg(request.SqlServerUserName), arg(request.SqlServerPassword));
                     }
                 }
                 string path = Path.Combine(installDir, @"PFInstaller\DraleLio.Installer.Core.exe");
@@ -955,7 +958,7 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 item.ActiveDirectorySyncPaths = value.ActiveDirectorySyncPaths.ToList();
             }
-            if (value.ScreenPopType != 1 && value.ScreenPopType != 2)
+            if (value.ScreenPopType.HasValue && value.ScreenPopType != 1 && value.ScreenPopType != 2)
             {
                 throw new Models.ValidationException("ScreenPopType must be either 1 or 2!");
             }
@@ -1011,7 +1014,7 @@ namespace Elderix.DralelioConfig.Controllers
 
         private void ExpandLinks(ODataQueryOptions options, EnterpriseModel model)
         {
-            if (options == null || options.SelectExpand == null)
+            if (options == null || options.SelectExpand == null || options.SelectExpand.RawExpand == null)
             {
                 return;
             }
@@ -1052,7 +1055,7 @@ namespace Elderix.DralelioConfig.Controllers
                 model.AddEmbeddedResource("mailservers", childencountermodel.AsQueryable());
             }
 
-            if (options.SelectExpand.RawExpand.Contains("administrationmailserver"))
+            if (options.SelectExpand.RawExpand.Contains("administrationmailserver") && model.AdministrationMailServerRefId.HasValue)
             {
                 var mailServer = new SMTPServerCollection().Where(SMTPServer.Properties.ID, model.AdministrationMailServerRefId.Value)
                                 .Load()
