@@ -78,7 +78,7 @@ namespace Elderix.DralelioConfig.Controllers
                     return collection.OfType<Extension>().ToList().Where(item =>
                     {
                         return CheckDeviceAccess(item) &&
-                        (search == null || $"{item.Name} {item.Reporting}".ToLowerInvariant().Contains(search.SearchClause.ToLowerInvariant()));
+                        (search == null || $"{item.Name} {item.Reporting}".ToLowerInvariant().Contains(search.SearchClause.ToLowerInvariant().Replace("+", " ")));
                     }).Select(item =>
                     {
                         var model = item.ToModel();
@@ -418,6 +418,11 @@ namespace Elderix.DralelioConfig.Controllers
                 result.LoadMembers();
                 return Ok(result);
             }
+            catch (BadRequestException e)
+            {
+                Logger.Log(this, e);
+                return BadRequest(e.Message);
+            }
             catch (ValidationException e)
             {
                 Logger.Log(this, e);
@@ -479,6 +484,11 @@ namespace Elderix.DralelioConfig.Controllers
                 var result = model.Save();
 
                 return Ok(result);
+            }
+            catch (BadRequestException e)
+            {
+                Logger.Log(this, e);
+                return BadRequest(e.Message);
             }
             catch (ValidationException e)
             {
@@ -651,6 +661,11 @@ namespace Elderix.DralelioConfig.Controllers
 
                 return Ok(result);
             }
+            catch (BadRequestException e)
+            {
+                Logger.Log(this, e);
+                return BadRequest(e.Message);
+            }
             catch (ValidationException e)
             {
                 Logger.Log(this, e);
@@ -712,6 +727,11 @@ namespace Elderix.DralelioConfig.Controllers
                 var result = model.Save();
 
                 return Ok(result);
+            }
+            catch (BadRequestException e)
+            {
+                Logger.Log(this, e);
+                return BadRequest(e.Message);
             }
             catch (ValidationException e)
             {
@@ -799,7 +819,7 @@ namespace Elderix.DralelioConfig.Controllers
             Guid guid;
             Extension extension = null;
             if (Guid.TryParse(id, out guid))
-                collection = collection.Where(Extension.Properties.ID, guid);
+                extension = collection.Where(Extension.Properties.ID, guid).Load().OfType<Extension>().FirstOrDefault();
 
             var clean = id.IsCleanInput();
             if (!clean)
@@ -807,7 +827,7 @@ namespace Elderix.DralelioConfig.Controllers
                 Logger.Log(this, Level.Critical, "Potentially malicious input detected: {0}", id);
                 extension = null;
             }
-            if (clean)
+            else if (extension == null)
                 extension = collection
                     .Where(Extension.Properties.Name, id, CriteriaOperator.Contains)
                     .Where(Extension.Properties.Reporting, id, CriteriaOperator.Contains)
@@ -833,7 +853,7 @@ namespace Elderix.DralelioConfig.Controllers
 
         private void ExpandLinks(ODataQueryOptions options, ExtensionModel model)
         {
-            if (options == null || options.SelectExpand == null)
+            if (options == null || options.SelectExpand == null || options.SelectExpand.RawExpand == null)
                 return;
 
             options.ValidateExpandOptions();
@@ -873,7 +893,8 @@ namespace Elderix.DralelioConfig.Controllers
             extension.AcdEnabled = SetIfNotNull(model.AcdEnabled, extension.AcdEnabled);
             extension.Dialable = SetIfNotNull(model.Dialable, extension.Dialable);
             extension.PortState = SetIfNotNull(model.PortState, extension.PortState);
-            extension.CosRefId = new COSCollection().Load().OfType<COS>().FirstOrDefault().ID;
+            if (extension.CosRefId == Guid.Empty)
+                extension.CosRefId = new COSCollection().Load().OfType<COS>().FirstOrDefault()?.ID ?? extension.CosRefId;
             
             return extension;
         }
