@@ -5,6 +5,7 @@ using jaltaRen.Framework.Common;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.Framework.IO;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
@@ -26,6 +27,9 @@ namespace Elderix.DralelioConfig.Controllers
     public class FileSyncController : BaseConfigApiController
     {
         public FileSyncController(IConfiguration configuration, ISecurity security) : base(configuration, security) { }
+
+        // Time each delta listing started, keyed by timestamp file, so the posted stamp covers changes made after the listing.
+        private static readonly ConcurrentDictionary<string, DateTime> PendingSyncStamps = new ConcurrentDictionary<string, DateTime>(StringComparer.OrdinalIgnoreCase);
 
         [HttpGet]
         [Route("workflow/{fileName}/{*folderPath}")]
@@ -54,6 +58,8 @@ namespace Elderix.DralelioConfig.Controllers
             var fiLastSync = Path.Combine(SettingsCommonWrapper.InstallDir, $"{remoteServer}_{new FileInfo(SettingsCommonWrapper.WorkflowCompiledDir).Name}_LastSyncDateTimeStamp.txt");
             AssertInsideFolder(SettingsCommonWrapper.InstallDir, fiLastSync);
             var lastmodifiedDateTimeSync = GetSyncDateTimeStamp(fiLastSync);
+
+            PendingSyncStamps[fiLastSync] = DateTime.UtcNow.AddSeconds(-1);
 
             // Grab all available xaml, including root folder
             var fileContents = GetDeltaFileContents(SettingsCommonWrapper.WorkflowCompiledDir, new []{ "*.xaml" }, lastmodifiedDateTimeSync, new List<FileContent>(), 1, SettingsCommonWrapper.WorkflowCompiledDir);
@@ -98,6 +104,8 @@ namespace Elderix.DralelioConfig.Controllers
             var fiLastSync = Path.Combine(SettingsCommonWrapper.InstallDir, $"{remoteServer}_{new FileInfo(SettingsCommonWrapper.MediaDir).Name}_LastSyncDateTimeStamp.txt");
             AssertInsideFolder(SettingsCommonWrapper.InstallDir, fiLastSync);
             var lastmodifiedDateTimeSync = GetSyncDateTimeStamp(fiLastSync);
+
+            PendingSyncStamps[fiLastSync] = DateTime.UtcNow.AddSeconds(-1);
 
             // Prompts have no per-folder limit and no Guid filtering, so every matching audio or
             // ssml file newer than the last sync is returned.
@@ -159,7 +167,8 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 // The stamp is written in UTC with invariant culture so that GetSyncDateTimeStamp
                 // can parse it back on any server locale.
-                var dateTimeNow = DateTime.UtcNow.ToString(CultureInfo.InvariantCulture);
+                DateTime listedAt;
+                var dateTimeNow = (PendingSyncStamps.TryRemove(fiLastSync, out listedAt) ? listedAt : DateTime.UtcNow).ToString(CultureInfo.InvariantCulture);
                 Logger.Log(this, Level.Debug, "PostUpdateSyncDateTimeStamp - {0} - Updating file [{1}] with UTC timestamp of [{2}]", Ip(), fiLastSync, dateTimeNow);
                 File.WriteAllText(fiLastSync, dateTimeNow);
             }
