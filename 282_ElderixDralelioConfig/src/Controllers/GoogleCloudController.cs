@@ -168,8 +168,10 @@ namespace Elderix.DralelioConfig.Controllers
                 {
                     return Unauthorized();
                 }
-                RegistryKey mAccessPoint = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\jaltaRen Software Inc\\ZENVAFEN\\Common");
-                var value = mAccessPoint.GetValue("GCPInstance", 0);
+                using (RegistryKey mAccessPoint = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\jaltaRen Software Inc\\ZENVAFEN\\Common"))
+                {
+                    var value = mAccessPoint?.GetValue("GCPInstance", 0);
+                }
                 if (!Common.GCPInstance)
                 {
                     return BadRequest();
