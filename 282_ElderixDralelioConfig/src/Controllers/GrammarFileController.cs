@@ -55,7 +55,7 @@ namespace Elderix.DralelioConfig.Controllers
             string safeSiteId = SanitizeFilename(siteid);
             string safeFilename = SanitizeFilename(filename);
 
-            if (string.IsNullOrWhiteSpace(safeSiteId) || string.IsNullOrWhiteSpace(safeFilename))
+            if (string.IsNullOrWhiteSpace(safeSiteId) || safeSiteId.Trim('.', ' ').Length == 0 || string.IsNullOrWhiteSpace(safeFilename))
                 return new HttpResponseMessage { Content = new StringContent("Bad Request") };
 
             filePath = Path.Combine(SpeechHelper.GetFullPath(), safeSiteId, safeFilename);
