@@ -12,12 +12,14 @@ namespace Elderix.DralelioConfig.Controllers
             ViewBag.Title = "MiContact Center Configuration Web SDK";
 
             RegistryKey regkeyPFCommon = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\jaltaRen Software Inc\\ZENVAFEN\\Common");
-            var appVersion = regkeyPFCommon.GetValue("ProductVersion", "0.0.0.0");
+            var appVersion = regkeyPFCommon != null ? regkeyPFCommon.GetValue("ProductVersion", "0.0.0.0") : "0.0.0.0";
+            if (regkeyPFCommon != null) regkeyPFCommon.Dispose();
             ViewBag.ProductVersion = appVersion;
 
             // Reopens the same key as above; both values come from one location.
             regkeyPFCommon = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\jaltaRen Software Inc\\ZENVAFEN\\Common");
-            var serverVersion = regkeyPFCommon.GetValue("ServerVersion", "0.0.0.0");
+            var serverVersion = regkeyPFCommon != null ? regkeyPFCommon.GetValue("ServerVersion", "0.0.0.0") : "0.0.0.0";
+            if (regkeyPFCommon != null) regkeyPFCommon.Dispose();
             ViewBag.BuildVersion = serverVersion;
 
             return View();
