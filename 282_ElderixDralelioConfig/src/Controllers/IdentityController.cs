@@ -14,13 +14,12 @@ namespace Elderix.DralelioConfig.Controllers
     public class IdentityController : ApiController
     {
         /// <summary>
-        /// Returns the caller's claims keyed by claim type; a second claim with the same type makes
-        /// Add throw.
+        /// Returns the caller's claims keyed by claim type; for a repeated type the last value is kept.
         /// </summary>
         public Dictionary<String, String> Get()
         {
             var ret = new Dictionary<String, String>();
-            ((ClaimsIdentity)User.Identity).Claims.ForEach(c => ret.Add(c.Type, c.Value));
+            ((ClaimsIdentity)User.Identity).Claims.ForEach(c => ret[c.Type] = c.Value);
             return ret;
         }
     }
