@@ -293,14 +293,20 @@ namespace Elderix.DralelioConfig.Controllers
                     return BadRequest("Invalid input received");
                 }
 
-                // The entity is looked up by the id in the body, and the id in the route is only
-                // checked with IsCleanInput. An unknown body id returns 404 rather than creating a
-                // new server.
+                // The entity is looked up by the id in the body, and the id in the route must name
+                // the same server, by GUID or by name. An unknown body id returns 404 rather than
+                // creating a new server.
                 var item = SMTPServer.GetByID(value.Id);
 
                 if (item == null)
                 {
                     return NotFound();
+                }
+
+                Guid routeId;
+                if (!(Guid.TryParse(id, out routeId) && routeId == value.Id) && !string.Equals(id, item.Name, StringComparison.OrdinalIgnoreCase))
+                {
+                    return BadRequest("The id in the route does not match the id in the body");
                 }
 
                 var model = (await AddOrUpdate(value, item)).ToModel();
