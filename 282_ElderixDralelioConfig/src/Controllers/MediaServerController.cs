@@ -312,6 +312,10 @@ namespace Elderix.DralelioConfig.Controllers
 
         private MediaServerBase GetMediaServerForRequest ( string id , RuleParameters accessRights = null )
         {
+            if ( accessRights != null && ! CheckAccess ( "uuid://OPERATION/devicechangemanagment" , accessRights ) )
+            {
+                throw new UnauthorizedAccessException ( Properties.Resources.InsufficientPermissions );
+            }
             var mscollection = new MediaServerCollection ();
             MediaServerBase server = null;
 
@@ -463,8 +467,12 @@ namespace Elderix.DralelioConfig.Controllers
             COSCollection coss = new COSCollection();
 
             serverBase.AgentGreetingWorkflow = wfVoice;
-            ( ( ICP3300MediaServer )serverBase ) .SetCorCollection(cors);
-            ( ( ICP3300MediaServer )serverBase ) .SetCosCollection(coss);
+            var existingCors = ( ( ICP3300MediaServer )serverBase ) .GetCorOptionsCollection();
+            if ( existingCors is null || existingCors.Count == 0 )
+                ( ( ICP3300MediaServer )serverBase ) .SetCorCollection(cors);
+            var existingCoss = ( ( ICP3300MediaServer )serverBase ) .GetCosOptionsCollection();
+            if ( existingCoss is null || existingCoss.Count == 0 )
+                ( ( ICP3300MediaServer )serverBase ) .SetCosCollection(coss);
         }
 
         private void SetChatMediaServerProperties ( MediaServerModel model , MediaServerBase serverBase )
@@ -478,7 +486,7 @@ namespace Elderix.DralelioConfig.Controllers
         }
         private void SetSMSMediaServerProperties ( MediaServerModel model , MediaServerBase serverBase )
         {
-            ( ( OpenMediaMediaServer )serverBase ) .ComputerRefID = model.ComputerRefId.Value;
+            ( ( SmsMediaServer )serverBase ) .ComputerRefID = model.ComputerRefId.Value;
         }
         private static void SetSipMediaServerProperties ( MediaServerModel value , MediaServerBase item )
         {
@@ -511,6 +519,7 @@ namespace Elderix.DralelioConfig.Controllers
                     Guid serverId;
                     if (Guid.TryParse(value.MailServers.First(), out serverId))
                     {
+                        MailServers.ActiveMailServers.Clear();
                         foreach ( var mailserver in value.MailServers.ToList() )
                         {
                             Guid mailServerId;
