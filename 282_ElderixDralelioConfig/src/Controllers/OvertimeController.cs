@@ -307,10 +307,9 @@ namespace Elderix.DralelioConfig.Controllers
 
             if (Guid.TryParse(id, out guid))
             {
-                resources.Where(jaltaRen.Configuration.BusinessObjects.CCS.Overtime.Properties.ID, guid);
+                item = resources.Where(jaltaRen.Configuration.BusinessObjects.CCS.Overtime.Properties.ID, guid).Load().FirstOrDefault();
             }
-
-            if (id.IsCleanInput())
+            else if (id.IsCleanInput())
             {
                 item = resources.Where(jaltaRen.Configuration.BusinessObjects.CCS.Overtime.Properties.Name, id, CriteriaOperator.Like).Load().FirstOrDefault();
             }
