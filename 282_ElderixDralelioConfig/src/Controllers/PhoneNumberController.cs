@@ -277,9 +277,9 @@ namespace Elderix.DralelioConfig.Controllers
         }
 
         /// <summary>
-        /// Picks the area whose code is found furthest into the number, because IndexOf gives a
-        /// position rather than a match length, and -1 (absent) never wins. For example, with
-        /// "5195551234", code "519" is at index 0 and "555" at index 3, so "555" is chosen. If no
+        /// Picks the area whose code is the longest prefix of the number, and -1 (absent) never
+        /// wins. For example, with "5195551234", code "519" starts the number and "555" does not,
+        /// so "519" is chosen. If no
         /// code is found, the first area of the country is used; if the country has no areas, the
         /// result is Guid.Empty.
         /// </summary>
@@ -292,7 +292,7 @@ namespace Elderix.DralelioConfig.Controllers
             foreach (var area in allAreas)
             {
                 AreaCityCode areaCode = (AreaCityCode)area;
-                int curLen = phoneNumber.IndexOf(areaCode.Code);
+                int curLen = phoneNumber.StartsWith(areaCode.Code, StringComparison.Ordinal) ? areaCode.Code.Length : -1;
                 if (curLen > len)
                 {
                     len = curLen;
