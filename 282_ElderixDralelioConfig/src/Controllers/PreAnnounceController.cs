@@ -185,6 +185,11 @@ namespace Elderix.DralelioConfig.Controllers
                     // so a failure part-way leaves some rows renamed and others not.
                     var greetingsForEmployee = greetings.Where(g => g.Name == greetingName);
 
+                    if (greetings.Any(g => g.QueueId == Guid.Empty && g.Name == newGreetingName))
+                    {
+                        return BadRequest();
+                    }
+
                     foreach (var greeting in greetingsForEmployee)
                     {
                         greeting.Name = newGreetingName;
@@ -329,10 +334,25 @@ namespace Elderix.DralelioConfig.Controllers
 
                 greetingName = greetingName.Trim() + WAV_EXTENSION;
 
-                // Guid.Parse throws on a malformed id, which the catch turns into a 500 rather
-                // than a 400. The greeting name is not checked against existing greetings here,
-                // and no check stops a second row for the same queue.
-                var queueGuid = Guid.Parse(queueId);
+                // A malformed id, a greeting name the employee does not own, or a queue that
+                // already has a greeting gives a 400.
+                Guid queueGuid;
+                if (!Guid.TryParse(queueId, out queueGuid))
+                {
+                    return BadRequest();
+                }
+
+                if (GetAgentGreetingModel(caller.ID, greetingName) == null)
+                {
+                    return BadRequest();
+                }
+
+                var assignedCollection = new PreAnnounceCollection();
+                if (assignedCollection.Where(PreAnnounce.Properties.EmployeeId, caller.ID).
+                    Where(PreAnnounce.Properties.QueueId, queueGuid).Load().OfType<PreAnnounce>().Any())
+                {
+                    return BadRequest();
+                }
 
                 var greeting = Entity<PreAnnounce>.New();
                 greeting.EmployeeId = caller.ID;
@@ -434,7 +454,11 @@ namespace Elderix.DralelioConfig.Controllers
                 // name before deletion, so the delete works from the same value the lookup used.
                 greetingName = (greetingName.Trim() + WAV_EXTENSION).Replace("'", "''");
 
-                var queueGuid = Guid.Parse(queueId);
+                Guid queueGuid;
+                if (!Guid.TryParse(queueId, out queueGuid))
+                {
+                    return BadRequest();
+                }
 
                 var greetingCollection = new PreAnnounceCollection();
                 var greeting = greetingCollection.Where(PreAnnounce.Properties.EmployeeId, caller.ID).
@@ -498,7 +522,11 @@ namespace Elderix.DralelioConfig.Controllers
                 if (greetingName == newGreetingName) return Ok();
 
 
-                var queueGuid = Guid.Parse(queueId);
+                Guid queueGuid;
+                if (!Guid.TryParse(queueId, out queueGuid))
+                {
+                    return BadRequest();
+                }
 
                 //Verify that the greeting name exists
                 if (GetAgentGreetingModel(caller.ID, newGreetingName) == null)
