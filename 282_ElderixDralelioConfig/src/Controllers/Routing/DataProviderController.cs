@@ -259,12 +259,12 @@ namespace Elderix.DralelioConfig.Controllers.Routing
             DatabaseExtension clDataBaseExtension;
             try
             {
-                entity = GetForRequest(id);
+                entity = GetForRequest(id, new RuleParameters { Edit = true });
                 clDataBaseExtension = new DatabaseExtension();
 
                 Func<DataSet> dbExecute = () => clDataBaseExtension.ExecuteQuery(value.Query, entity);
 
-                var result = RunWithTimeout(dbExecute, new TimeSpan(0, 0, value.Timeout));
+                var result = RunWithTimeout(dbExecute, value.Timeout > 0 ? new TimeSpan(0, 0, value.Timeout) : System.Threading.Timeout.InfiniteTimeSpan);
 
                 var jasonString = "";
                 if (value.Type == ActionType.Query)
@@ -325,6 +325,10 @@ namespace Elderix.DralelioConfig.Controllers.Routing
 
         private string GetFailureReason(DataSet result)
         {
+            if (result == null || result.Tables.Count == 0 || result.Tables[0].Rows.Count == 0 || result.Tables[0].Columns.Count == 0)
+            {
+                return "No result was returned";
+            }
             return result.Tables[0].Rows[0][0].ToString();
 
         }
@@ -343,10 +347,12 @@ namespace Elderix.DralelioConfig.Controllers.Routing
 
         private T RunWithTimeout<T>(Func<T> func, TimeSpan timeout)
         {
-            CancellationTokenSource cts = new CancellationTokenSource(timeout);
-            Task<T> t = Task.Run(func.Invoke, cts.Token);
-            t.Wait(cts.Token);
-            return t.Result;
+            using (CancellationTokenSource cts = new CancellationTokenSource(timeout))
+            {
+                Task<T> t = Task.Run(func.Invoke, cts.Token);
+                t.Wait(cts.Token);
+                return t.Result;
+            }
         }
 
 
@@ -401,12 +407,12 @@ namespace Elderix.DralelioConfig.Controllers.Routing
         private DatabaseProvider GetForRequest(string id, RuleParameters accessRights = null)
         {
             var query = new DatabaseCollection();
+            DatabaseProvider entity = null;
             if (Guid.TryParse(id, out var _guidIdentifier))
             {
-                query.Where(DatabaseProvider.Properties.ID, _guidIdentifier);
+                entity = query.Where(DatabaseProvider.Properties.ID, _guidIdentifier).Load().FirstOrDefault();
             }
-            DatabaseProvider entity = null;
-            if (id.IsCleanInput())
+            else if (id.IsCleanInput())
             {
                 entity = query.Where(DatabaseProvider.Properties.Name, id, CriteriaOperator.Like).Load().FirstOrDefault();
             }
@@ -417,7 +423,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
 
             if (!CheckDeviceAccess(entity, accessRights))
             {
-                throw new InvalidOperationException(ErrorReason.Security.ToString());
+                throw new UnauthorizedAccessException(ErrorReason.Security.ToString());
             }
             return entity;
         }
