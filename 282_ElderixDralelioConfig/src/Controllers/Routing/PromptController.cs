@@ -342,9 +342,9 @@ namespace Elderix.DralelioConfig.Controllers.Routing
             // the next line.
             if (Guid.TryParse(id, out var guid)) collection.Where(Prompt.Properties.ID, guid, CriteriaOperator.Equals, CombinationOperator.Or);
             // Both criteria are joined with Or, so a GUID-shaped id can match either the ID or a
-            // name. FirstOrDefault returns the first match when a Like comparison hits several
-            // names.
-            if (id.IsCleanInput()) model = collection.Where(Prompt.Properties.Name, id, CriteriaOperator.Like, CombinationOperator.Or).Load().FirstOrDefault();
+            // name. FirstOrDefault returns the first match when the criteria hit several
+            // prompts.
+            if (id.IsCleanInput()) model = collection.Where(Prompt.Properties.Name, id, CriteriaOperator.Equals, CombinationOperator.Or).Load().FirstOrDefault();
 
             // Every miss surfaces as DeviceNotFoundException, which the Get, Put and Delete
             // actions turn into 404.
