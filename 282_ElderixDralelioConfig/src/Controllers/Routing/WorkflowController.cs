@@ -502,7 +502,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
                 // With a GUID id this adds Name LIKE id combined by OR onto the ID criterion, so
                 // either match is accepted; without one only the name criterion applies. The first
                 // loaded row wins when several match.
-                item = collection.Where(Callflow.Properties.Name, id, CriteriaOperator.Like, CombinationOperator.Or).Load().FirstOrDefault();
+                item = collection.Where(Callflow.Properties.Name, id, CriteriaOperator.Like, CombinationOperator.Or).Load().OfType<Callflow>().FirstOrDefault(c => Guid.TryParse(id, out _) || string.Equals(c.Name, id, StringComparison.OrdinalIgnoreCase));
             }
             else
             {
@@ -512,7 +512,7 @@ namespace Elderix.DralelioConfig.Controllers.Routing
                 //This is the id
                 collection.Where(Subroutine.Properties.ID, guid);
                 }
-                item = collection.Where(Subroutine.Properties.Name, id, CriteriaOperator.Like, CombinationOperator.Or).Load().FirstOrDefault();
+                item = collection.Where(Subroutine.Properties.Name, id, CriteriaOperator.Like, CombinationOperator.Or).Load().OfType<Subroutine>().FirstOrDefault(s => Guid.TryParse(id, out _) || string.Equals(s.Name, id, StringComparison.OrdinalIgnoreCase));
             }
             // Every not-found case surfaces as DeviceNotFoundException, which each action maps to
             // 404 before any access check runs.
