@@ -141,7 +141,7 @@ namespace Elderix.DralelioConfig.Controllers
 
             // Matches "authdata" anywhere in the raw expand text, so any expand string containing
             // it loads the authorization data.
-            if (options.SelectExpand.RawExpand.Contains("authdata"))
+            if (options.SelectExpand.RawExpand != null && options.SelectExpand.RawExpand.Contains("authdata"))
             {
                 DSAuthorization data = role.GetAuthorizationData();
                 model.AddEmbeddedResource("authdata", data);
