@@ -445,7 +445,7 @@ namespace Elderix.DralelioConfig.Controllers
         private void ExpandLinks(ODataQueryOptions options, SiteModel model)
         {
             //return if no $expand details are recieved
-            if (options == null || options.SelectExpand == null)
+            if (options == null || options.SelectExpand == null || options.SelectExpand.RawExpand == null)
                 return;
 
             //only allow certain selections
@@ -504,13 +504,13 @@ namespace Elderix.DralelioConfig.Controllers
             Sites item = null;
 
             var q = id;
-            // A parsable GUID adds an ID criterion to the collection first; the name criterion
-            // below is added to the same collection before it loads.
+            // A parsable GUID is looked up by ID; any other value falls through to the name
+            // lookup below.
             if (Guid.TryParse(q, out Guid guidId))
             {
-                collection.Where(Sites.Properties.ID, guidId);
+                item = collection.Where(Sites.Properties.ID, guidId).Load().FirstOrDefault();
             }
-            if (q.IsCleanInput())
+            else if (q.IsCleanInput())
             {
                 // The name lookup runs only when the raw id passes the input check, and only the
                 // first match is kept.
