@@ -319,8 +319,8 @@ namespace Elderix.DralelioConfig.Controllers
                 throw new UnauthorizedAccessException(Properties.Resources.InsufficientPermissions);
 
             SkillCollection coll = new SkillCollection();
-            // A Guid id adds an ID filter, and that filter is combined with the Name LIKE filter
-            // added further down. An id that is not a Guid is matched by name only.
+            // A Guid id adds an ID filter and is matched by that filter only. An id that is not a
+            // Guid is matched by name only.
             if(Guid.TryParse(id, out Guid parsedId))
             {
                 coll.Where(jaltaRen.Configuration.BusinessObjects.CCS.Skill.Properties.ID, parsedId);
@@ -342,7 +342,10 @@ namespace Elderix.DralelioConfig.Controllers
             else
             {
                 // The LIKE match can hit several skills, and the first one loaded is returned.
-                item = coll.Where(jaltaRen.Configuration.BusinessObjects.CCS.Skill.Properties.Name, id, CriteriaOperator.Like).Load().FirstOrDefault();
+                if (Guid.TryParse(id, out _))
+                    item = coll.Load().FirstOrDefault();
+                else
+                    item = coll.Where(jaltaRen.Configuration.BusinessObjects.CCS.Skill.Properties.Name, id, CriteriaOperator.Like).Load().FirstOrDefault();
             }
 
             if (item == null)
