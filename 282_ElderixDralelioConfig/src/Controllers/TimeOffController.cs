@@ -428,16 +428,16 @@ namespace Elderix.DralelioConfig.Controllers
             Guid timeOffId;
             TimeOff timeOff = null;
 
-            // When the id parses as a Guid, an ID filter is added to the collection before the
-            // name filter below.
+            // When the id parses as a Guid, the record is looked up by ID only; otherwise the
+            // name filter below is used.
             if (Guid.TryParse(id, out timeOffId))
             {
-                timeOffCollection.Where(TimeOff.Properties.ID, timeOffId);
+                timeOff = timeOffCollection.Where(TimeOff.Properties.ID, timeOffId).Load().FirstOrDefault();
             }
 
             // Name is matched with Like, so a non-Guid id finds a record by name, and
             // FirstOrDefault takes the first when several names match.
-            if (id.IsCleanInput())
+            else if (id.IsCleanInput())
             {
                 timeOff = timeOffCollection.Where(TimeOff.Properties.Name, id, CriteriaOperator.Like).Load().FirstOrDefault();
             }
