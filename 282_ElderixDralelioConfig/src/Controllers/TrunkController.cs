@@ -199,6 +199,10 @@ namespace Elderix.DralelioConfig.Controllers
                     //return a bad request error if the id is not a valid guid
                     return BadRequest($"The specified 'id'='{id}' could not be parsed, use POST to create a new TrunkGroup");
                 }
+                if (foundTrunk == null)
+                {
+                    return NotFound();
+                }
 
                 foundTrunk = AddOrUpdateTrunk(value, foundTrunk);
                 foundTrunk.ValidateAndThrow();
@@ -230,7 +234,7 @@ namespace Elderix.DralelioConfig.Controllers
             try
             {
                 //Check that the user has the required role of "devicechangemanagement"            
-                if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Create = true }))
+                if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Delete = true }))
                 {
                     return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
@@ -320,6 +324,10 @@ namespace Elderix.DralelioConfig.Controllers
                     //return a bad request error if the id is not a valid guid
                     return BadRequest($"The specified 'id'='{id}' could not be parsed, use POST to create a new TrunkGroup");
                 }
+                if (device == null)
+                {
+                    return NotFound();
+                }
                 return Ok(device);
             }
             catch (InvalidOperationException ioe)
@@ -384,6 +392,11 @@ namespace Elderix.DralelioConfig.Controllers
                 var model = trunkGroup.Save();
                 return Ok<TrunkGroup>(model);
             }
+            catch (BadRequestException bre)
+            {
+                Logger.Log(this, bre);
+                return BadRequest(bre.Message);
+            }
             catch (ValidationException valEx)
             {
                 Logger.Log(this, valEx);
@@ -433,11 +446,20 @@ namespace Elderix.DralelioConfig.Controllers
                     //return a bad request error if the id is not a valid guid
                     return BadRequest($"The specified 'id'='{id}' could not be parsed, use POST to create a new TrunkGroup");
                 }
+                if (foundTrunk == null)
+                {
+                    return NotFound();
+                }
 
                 foundTrunk = AddOrUpdateTrunkGroup(value, foundTrunk);
                 foundTrunk.ValidateAndThrow();
                 var model = foundTrunk.Save();
                 return Ok<TrunkGroup>(model);
+            }
+            catch (BadRequestException bre)
+            {
+                Logger.Log(this, bre);
+                return BadRequest(bre.Message);
             }
             catch (ValidationException valEx)
             {
@@ -464,7 +486,7 @@ namespace Elderix.DralelioConfig.Controllers
             try
             {
                 //Check that the user has the required role of "devicechangemanagement"            
-                if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Create = true }))
+                if (!CheckAccess("uuid://OPERATION/devicechangemanagment", new RuleParameters { Delete = true }))
                 {
                     return new ForbiddenResult(Request, Properties.Resources.InsufficientPermissions);
                 }
