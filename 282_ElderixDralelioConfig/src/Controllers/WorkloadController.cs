@@ -274,11 +274,11 @@ namespace Elderix.DralelioConfig.Controllers
       model.AddLink("self", selfLink);
 
       var mediaserversLink = UrlRouteManager.GetUrl(request, "GetMediaServer", null);
-      mediaserversLink += string.Format("?$filter=siteRefId eq {0}", model.Id);
+      mediaserversLink += string.Format("?$filter=siteRefId eq {0}", model.SiteRefId);
       model.AddLink("mediaservers", mediaserversLink);
 
       var employeesLink = UrlRouteManager.GetUrl(request, "GetEmployee", null);
-      employeesLink += string.Format("?$filter=siteRefId eq {0}", model.Id);
+      employeesLink += string.Format("?$filter=siteRefId eq {0}", model.SiteRefId);
       model.AddLink("employees", employeesLink);
     }
 
@@ -354,7 +354,7 @@ namespace Elderix.DralelioConfig.Controllers
 
       options.ValidateExpandOptions(null, 2);
 
-      if (options.SelectExpand.RawExpand.Contains("employees"))
+      if (options.SelectExpand.RawExpand != null && options.SelectExpand.RawExpand.Contains("employees"))
       {
         var employeeLink = model.Links.employees.href;
 
@@ -372,10 +372,10 @@ namespace Elderix.DralelioConfig.Controllers
         }
       }
 
-      if (options.SelectExpand.RawExpand.Contains("mediaservers"))
+      if (options.SelectExpand.RawExpand != null && options.SelectExpand.RawExpand.Contains("mediaservers"))
       {
         var mediaservers = new jaltaRen.Configuration.BusinessObjects.MediaServerCollection().Load().OfType<MediaServerBase>().ToList()
-          .Where(item => item.SiteRefId == model.Id)
+          .Where(item => item.SiteRefId == model.SiteRefId)
           .Select(item =>
           {
             var m = item.ToModel();
@@ -408,8 +408,12 @@ namespace Elderix.DralelioConfig.Controllers
       {
         entities.Where(WorkLoad.Properties.ID, guid);
       }
+      else
+      {
+        entities.Where(WorkLoad.Properties.Name, id, CriteriaOperator.Like);
+      }
 
-      var item = entities.Where(WorkLoad.Properties.Name, id, CriteriaOperator.Like).Load().FirstOrDefault();
+      var item = entities.Load().FirstOrDefault();
 
       if (item == null)
       {
