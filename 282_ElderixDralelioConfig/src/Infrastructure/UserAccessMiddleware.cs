@@ -98,7 +98,7 @@ namespace Elderix.DralelioConfig.Infrastructure
 														  String.Equals(k, "X-Elderix-Tunnel-User-Identity", StringComparison.OrdinalIgnoreCase)) == true)
 			{
 				var response = await ExchangeCloudlinkToken(context);
-				if (response.IsSuccessStatusCode || response.Content == null)
+				if (response.IsSuccessStatusCode && response.Content != null)
 				{
 					// Search the response for "access_token"
 					var stringcontent = await ((StreamContent)(response.Content)).ReadAsStringAsync();
@@ -257,6 +257,12 @@ namespace Elderix.DralelioConfig.Infrastructure
 
 				case "trace":
 					return HttpMethod.Trace;
+
+				case "patch":
+					return new HttpMethod("PATCH");
+
+				case "options":
+					return HttpMethod.Options;
 
 				case "get":
 				default:
