@@ -53,10 +53,10 @@ namespace Elderix.DralelioConfig.Models
                         backupStatusModel.LastBackupDate = DateTime.UtcNow.ToString(CultureInfo.InvariantCulture);
                         break;
                     // A failure reported through the status string rather than the response gets a
-                    // generic message and the current UTC time.
+                    // generic message and no backup date.
                     case "Failed":
                         backupStatusModel.FileName = string.Empty;
-                        backupStatusModel.LastBackupDate = DateTime.UtcNow.ToString(CultureInfo.InvariantCulture);
+                        backupStatusModel.LastBackupDate = string.Empty;
                         backupStatusModel.ErrorMessage = "Unknown error occurred during backup";
                         break;
                     case "Not Started":
