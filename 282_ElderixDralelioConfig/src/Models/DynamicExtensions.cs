@@ -21,7 +21,7 @@ namespace Elderix.DralelioConfig.Models
                 {
                     var value = dictionary[key];
 
-                    MemberBinding memberBinding = Expression.Bind(item, Expression.Constant(value));
+                    MemberBinding memberBinding = Expression.Bind(item, Expression.Constant(value, item.PropertyType));
 
                     memberBindingList.Add(memberBinding);
                 }
@@ -39,7 +39,7 @@ namespace Elderix.DralelioConfig.Models
             IDictionary<string, object> expando = new ExpandoObject();
             foreach (PropertyInfo propertyInfo in typeof(T).GetProperties())
             {
-                var ccc = Expression.Lambda<Func<string>>(Expression.Property(Expression.Constant(obj), propertyInfo)).Compile();
+                var ccc = Expression.Lambda<Func<object>>(Expression.Convert(Expression.Property(Expression.Constant(obj), propertyInfo), typeof(object))).Compile();
                 var valueOfNameProperty = ccc();
                 expando.Add(propertyInfo.Name.ToLower(), valueOfNameProperty);
             }
