@@ -29,6 +29,7 @@ namespace Elderix.DralelioConfig.Models
 					Logger.Log(jaltaRen.Framework.Common.Logging.Level.Debug, logToken, "Saving changes to EF database...");
 
 					rows = context.SaveChanges();
+					rerun = false;
 
 					Logger.Log(jaltaRen.Framework.Common.Logging.Level.Debug, logToken, "Saved changes. {0} rows affected.", rows);
 
