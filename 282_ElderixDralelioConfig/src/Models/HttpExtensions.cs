@@ -59,6 +59,10 @@ namespace Elderix.DralelioConfig.Models
                     //we return the full path to the file to the caller to allow them to move, rename, etc.
                     fileList.Add(new FileInfo(stagedFilePath));
                 }
+                else
+                {
+                    File.Delete(stagedFilePath);
+                }
 
             }
 
