@@ -110,7 +110,7 @@ namespace Elderix.DralelioConfig.Models
                 Ani = item.ANI,
                 Dnis = item.DNIS,
                 ComputerRefId = item.FKComputer,
-                LanguageType = item.LanguageType.Value,
+                LanguageType = item.LanguageType.GetValueOrDefault(),
                 DestinationNumber = item.DestinationNumber,
                 TimeZoneId = item.TimeZoneId,
                 CreatedOn = item.CreatedOn.ToDateTimeOffset(),
@@ -204,8 +204,8 @@ namespace Elderix.DralelioConfig.Models
 
             bool isMatch = false;
             // The e-mail comparison runs only when the identifier contains "@", trims both sides
-            // and ignores case. A null EmailAddress throws here when the identifier contains "@".
-            if (identifier.Contains("@") && item.EmailAddress.Trim().Equals(identifier.Trim(), System.StringComparison.InvariantCultureIgnoreCase))
+            // and ignores case. A null EmailAddress is skipped and matching falls through.
+            if (identifier.Contains("@") && item.EmailAddress != null && item.EmailAddress.Trim().Equals(identifier.Trim(), System.StringComparison.InvariantCultureIgnoreCase))
             {
                 isMatch = true;
             }
