@@ -405,7 +405,7 @@ namespace Elderix.DralelioConfig.Models
         /// </summary>
         public static bool HasSqlCredentials(this AuthModelUpdateRequest req) { return !string.IsNullOrEmpty(req.SqlServerUserName) && !string.IsNullOrEmpty(req.SqlServerPassword); }
 
-        public static bool HasAdminCredentials(this AuthModelUpdateRequest req) { return !string.IsNullOrEmpty(req.DralelioAdminPassword) && !string.IsNullOrEmpty(req.DralelioAdminPassword); }
+        public static bool HasAdminCredentials(this AuthModelUpdateRequest req) { return !string.IsNullOrEmpty(req.DralelioAdminUserName) && !string.IsNullOrEmpty(req.DralelioAdminPassword); }
 
         /// <summary>
         /// The struct and IConvertible constraints admit enums, so this is used to turn enum names
