@@ -164,9 +164,9 @@ namespace Elderix.DralelioConfig.Models
                 rawName += ">>";
             }
 
-            // Each variable name is lowercased with the invariant culture before the exact
-            // comparison. The first match wins when several variables share a name.
-            var variable = variables.FirstOrDefault(v => v.Name.ToLowerInvariant() == rawName);
+            // Each variable name and the requested name are lowercased with the invariant culture
+            // before the exact comparison. The first match wins when several variables share a name.
+            var variable = variables.FirstOrDefault(v => v.Name.ToLowerInvariant() == rawName.ToLowerInvariant());
             if (variable != null)
             {
                 return variable.ScreenPopDisplayName;
