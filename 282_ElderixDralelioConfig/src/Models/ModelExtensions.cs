@@ -254,26 +254,26 @@ namespace Elderix.DralelioConfig.Models
                         Recording1EmbeddedMusicSource = voiceQueue.Recording1EmbeddedMusicSource,
                         Recording1AlternativeDialable = voiceQueue.Recording1AlternativeDialable,
 
-                        Recording2Dialable = voiceQueue.Recording1Dialable,
-                        Recording2StartDelay = voiceQueue.Recording1StartDelay,
-                        Recording2InterflowDialingList = voiceQueue.Recording1InterflowDialingList,
-                        Recording2ReleaseDigitReceiverAfterRecording = voiceQueue.Recording1ReleaseDigitReceiverAfterRecording,
-                        Recording2EmbeddedMusicSource = voiceQueue.Recording1EmbeddedMusicSource,
-                        Recording2AlternativeDialable = voiceQueue.Recording1AlternativeDialable,
+                        Recording2Dialable = voiceQueue.Recording2DialableNumber,
+                        Recording2StartDelay = voiceQueue.Recording2StartDelay,
+                        Recording2InterflowDialingList = voiceQueue.Recording2InterflowDialingList,
+                        Recording2ReleaseDigitReceiverAfterRecording = voiceQueue.Recording2ReleaseDigitReceiverAfterRecording,
+                        Recording2EmbeddedMusicSource = voiceQueue.Recording2EmbeddedMusicSource,
+                        Recording2AlternativeDialable = voiceQueue.Recording2AlternativeDialable,
 
-                        Recording3Dialable = voiceQueue.Recording1Dialable,
-                        Recording3StartDelay = voiceQueue.Recording1StartDelay,
-                        Recording3InterflowDialingList = voiceQueue.Recording1InterflowDialingList,
-                        Recording3ReleaseDigitReceiverAfterRecording = voiceQueue.Recording1ReleaseDigitReceiverAfterRecording,
-                        Recording3EmbeddedMusicSource = voiceQueue.Recording1EmbeddedMusicSource,
-                        Recording3AlternativeDialable = voiceQueue.Recording1AlternativeDialable,
+                        Recording3Dialable = voiceQueue.Recording3DialableNumber,
+                        Recording3StartDelay = voiceQueue.Recording3StartDelay,
+                        Recording3InterflowDialingList = voiceQueue.Recording3InterflowDialingList,
+                        Recording3ReleaseDigitReceiverAfterRecording = voiceQueue.Recording3ReleaseDigitReceiverAfterRecording,
+                        Recording3EmbeddedMusicSource = voiceQueue.Recording3EmbeddedMusicSource,
+                        Recording3AlternativeDialable = voiceQueue.Recording3AlternativeDialable,
 
-                        Recording4Dialable = voiceQueue.Recording1Dialable,
-                        Recording4StartDelay = voiceQueue.Recording1StartDelay,
-                        Recording4InterflowDialingList = voiceQueue.Recording1InterflowDialingList,
-                        Recording4ReleaseDigitReceiverAfterRecording = voiceQueue.Recording1ReleaseDigitReceiverAfterRecording,
-                        Recording4EmbeddedMusicSource = voiceQueue.Recording1EmbeddedMusicSource,
-                        Recording4AlternativeDialable = voiceQueue.Recording1AlternativeDialable
+                        Recording4Dialable = voiceQueue.Recording4DialableNumber,
+                        Recording4StartDelay = voiceQueue.Recording4StartDelay,
+                        Recording4InterflowDialingList = voiceQueue.Recording4InterflowDialingList,
+                        Recording4ReleaseDigitReceiverAfterRecording = voiceQueue.Recording4ReleaseDigitReceiverAfterRecording,
+                        Recording4EmbeddedMusicSource = voiceQueue.Recording4EmbeddedMusicSource,
+                        Recording4AlternativeDialable = voiceQueue.Recording4AlternativeDialable
                     };
                     break;
             }
