@@ -155,7 +155,7 @@ namespace Elderix.DralelioConfig.Services
                         }
                         //we want to update existing properties as properties could be in cache
                         var profileDataRow = dsProfile.tblProfileData.FindByFKProfileProfileKey(profileId, myset.Key);
-                        if (profileDataRow == null)
+                        if (profileDataRow == null && !"{delete}".Equals(myset.Value, StringComparison.InvariantCultureIgnoreCase))
                         {
                             profileDataRow = dsProfile.tblProfileData.NewtblProfileDataRow();
                             profileDataRow.FKProfile = profileId;
@@ -165,7 +165,10 @@ namespace Elderix.DralelioConfig.Services
                         }
                         else if (myset.Value.ToLower().Equals("{delete}", StringComparison.InvariantCultureIgnoreCase))
                         {
-                            profileDataRow.Delete();
+                            if (profileDataRow != null)
+                            {
+                                profileDataRow.Delete();
+                            }
                         }
                         else
                         {
