@@ -54,9 +54,9 @@ namespace Elderix.DralelioConfig.Services
         private IObservableCollection<MediaServerBase> mMediaServers;
         private string mStoragePath;
         /// <summary>
-        /// These fields are static, but every constructor resets them and subscribes its own
-        /// service's events. Creating another instance therefore wipes the backup and restore state
-        /// reported by all instances.
+        /// These fields are static. Only the first constructor sets their initial values, and every
+        /// constructor subscribes its own service's events, so all instances share the backup and
+        /// restore state.
         /// </summary>
         private static string mBackupStatus;
         private static BackupResponse mBackupResponse;
@@ -72,13 +72,16 @@ namespace Elderix.DralelioConfig.Services
             mEnterpriseConfigService.BackupComplete += EnterpriseConfig_BackupComplete;
             mEnterpriseConfigService.RestoreStarted += EnterpriseConfig_RestoreStarted;
             mEnterpriseConfigService.RestoreComplete += EnterpriseConfig_RestoreComplete;
-            mBackupResponse = new BackupResponse();
-            mBackupStatus = "Not Started";
-            mRestoreResponse = new RestoreResponse();
-            mRestoreStatus = "Not Started";
-            // Until a restore completes successfully, this holds the text of DateTime.MinValue in
-            // the current culture.
-            mLastRestoreDate = DateTime.MinValue.ToString();
+            if (mBackupStatus == null)
+            {
+                mBackupResponse = new BackupResponse();
+                mBackupStatus = "Not Started";
+                mRestoreResponse = new RestoreResponse();
+                mRestoreStatus = "Not Started";
+                // Until a restore completes successfully, this holds the text of DateTime.MinValue in
+                // the current culture.
+                mLastRestoreDate = DateTime.MinValue.ToString();
+            }
         }
 
         /// <summary>
@@ -97,8 +100,7 @@ namespace Elderix.DralelioConfig.Services
                 if (change.ChangeType == EntityDataChangeType.Edit || change.ChangeType == EntityDataChangeType.Delete)
                 {
                     // The role is fetched by id before its entry is removed. For a deleted role
-                    // that fetch may return nothing, and the overload taking the role reads its
-                    // Name and ID.
+                    // that fetch may return nothing, and the entry is then removed by id alone.
                     RemoveAuthData(change.ID);
                 }
             }
@@ -492,6 +494,11 @@ namespace Elderix.DralelioConfig.Services
         private void RemoveAuthData(Guid securityRoleRefId)
         {
             SecurityRole securityRole = SecurityRole.GetByID(securityRoleRefId);
+            if (securityRole == null)
+            {
+                mSecurityRoleData.TryRemove(securityRoleRefId, out _);
+                return;
+            }
             RemoveAuthData(securityRole);
         }
 
@@ -574,8 +581,9 @@ namespace Elderix.DralelioConfig.Services
 
         public void Dispose()
         {
-            // Disposes the role subscriptions and the media server collection. The event handlers
-            // attached in the constructor stay attached.
+            // Disposes the role subscriptions and the media server collection and detaches the
+            // enterprise change handler. The enterprise config service handlers stay attached.
+            Enterprise.EntityDataChanged -= Enterprise_EntityDataChanged;
             mDisposables.ForEach(disposable => disposable.Dispose());
             if (mMediaServers != null)
             {
