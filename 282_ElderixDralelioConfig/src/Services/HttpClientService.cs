@@ -31,9 +31,9 @@ namespace Elderix.DralelioConfig.Services
         /// </summary>
         public void Dispose()
         {
-            // Calling Dispose again cancels and disposes again. This is harmless, since the
+            // Calling Dispose again does nothing. This is harmless, since the
             // instance client is never replaced.
-            if (mHttpClient != null)
+            if (mHttpClient != null && !mIsDisposed)
             {
                 mHttpClient.CancelPendingRequests();
                 mHttpClient.Dispose();
@@ -115,7 +115,12 @@ namespace Elderix.DralelioConfig.Services
             using (var client = new HttpClient())
             {
                 client.BaseAddress = baseAddress;
-                return await client.SendAsync(request, completionOption, cancellationToken);
+                var response = await client.SendAsync(request, completionOption, cancellationToken);
+                if (response.Content != null)
+                {
+                    await response.Content.LoadIntoBufferAsync();
+                }
+                return response;
             }
         }
     }
