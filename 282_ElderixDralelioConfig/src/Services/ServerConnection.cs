@@ -36,6 +36,7 @@ namespace Elderix.DralelioConfig.Services
         private readonly IHttpClientService mHttp;
 
         private bool mConnecting;
+        private CancellationToken mConnectToken;
         private bool mIsReady;
         private Timer mPulseTimer;
 
@@ -88,11 +89,21 @@ namespace Elderix.DralelioConfig.Services
             // The whole startup sequence is skipped while mConnecting is true.
             if (!this.mConnecting == true)
             {
+                this.mConnecting = true;
+                this.mConnectToken = token;
                 var sw = new System.Diagnostics.Stopwatch();
                 sw.Start();
 
                 // Connect to data access
-                await this.ConnectToDataAccessAsync(address);
+                try
+                {
+                    await this.ConnectToDataAccessAsync(address);
+                }
+                catch
+                {
+                    this.mConnecting = false;
+                    throw;
+                }
 
                 // Configure the client context
                 ClientContext.Configure(address, null);
@@ -150,8 +161,8 @@ namespace Elderix.DralelioConfig.Services
 
                     Logger.Log(this, Level.Warning, "ServerConnection - [DataAccess] Connection failed with result {0}. Trying again in {1} seconds...", result, (int)waitTime.TotalSeconds);
 
-                    // Blocks the current thread for the whole pause.
-                    Thread.Sleep((int)waitTime.TotalMilliseconds);
+                    // Waits for the whole pause without blocking the thread; the connect token stops the wait.
+                    await Task.Delay(waitTime, this.mConnectToken);
                 }
             }
 
@@ -288,9 +299,11 @@ namespace Elderix.DralelioConfig.Services
                     this.mLastUpdate = DateTimeOffset.Now;
 
                     // Perform heartbeat
-                    var result = this.mHttp.SendAsync(new HttpRequestMessage(HttpMethod.Get, "DralelioConfig"), new Uri(jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.ServerAddress)).Result;
-
-                    Logger.Log(this, Level.Verbose, "ServerConnection - Keep alive status code {0}", result.StatusCode);
+                    using (var request = new HttpRequestMessage(HttpMethod.Get, "DralelioConfig"))
+                    using (var result = this.mHttp.SendAsync(request, new Uri(jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.ServerAddress)).Result)
+                    {
+                        Logger.Log(this, Level.Verbose, "ServerConnection - Keep alive status code {0}", result.StatusCode);
+                    }
                 }
             }
             catch (Exception ex)
