@@ -128,7 +128,7 @@ namespace Elderix.DralelioConfig.Services
             }
 
             // update the connection-group map
-            if (oldConnectionId != string.Empty && mConnectionGroupMap.ContainsKey(oldConnectionId))
+            if (!string.IsNullOrEmpty(oldConnectionId) && mConnectionGroupMap.ContainsKey(oldConnectionId))
             {
                 ConcurrentDictionary<string, string> oldGroupValues;
                 mConnectionGroupMap.TryRemove(oldConnectionId, out oldGroupValues);
@@ -185,7 +185,7 @@ namespace Elderix.DralelioConfig.Services
             }
 
             // update the connection-group map
-            if (oldConnectionId != string.Empty && mConnectionGroupMap.ContainsKey(oldConnectionId))
+            if (!string.IsNullOrEmpty(oldConnectionId) && mConnectionGroupMap.ContainsKey(oldConnectionId))
             {
                 ConcurrentDictionary<string, string> oldGroupValues;
                 mConnectionGroupMap.TryRemove(oldConnectionId, out oldGroupValues);
