@@ -120,7 +120,7 @@ namespace BrariTo.CTI
         /// call arrays fixed at CTI_TURRET_MAX_CALLS entries.
         /// </summary>
         public static readonly int CTICMD_CALL_TURRET_SZ = Marshal.SizeOf(typeof(CTICMD_CALL_TURRET));
-        public static readonly int CTICMD_MOTOROLA_RESOURCES_SZ = Marshal.SizeOf(typeof(CTICMD_CALL_TURRET)) - Marshal.SizeOf(typeof(CTICMD_MOTOROLA_RESOURCES));
+        public static readonly int CTICMD_MOTOROLA_RESOURCES_SZ = Marshal.SizeOf(typeof(CTICMD_MOTOROLA_RESOURCES));
         public static readonly int CTICMD_CALL_SZ = Marshal.SizeOf(typeof(CTICMD_CALL));
         public static readonly int CTICMD_CALL_DEVICE_SZ = Marshal.SizeOf(typeof(CTICMD_CALL_DEVICE));
         public static readonly int CTICMD_CALL_EXTN_SZ = Marshal.SizeOf(typeof(CTICMD_CALL_EXTN));
@@ -1129,6 +1129,7 @@ namespace BrariTo.CTI
 		/// RBPRMTSRVR server and its multi-server connections mode of operation. It contains activity
 		/// information allowing it to present an subset of the list of active calls to the calling serverw.
 		/// </summary>
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
 		public struct RMTSRV_REG_ACTIVE_EXTN
 		{
 			/// <summary>
