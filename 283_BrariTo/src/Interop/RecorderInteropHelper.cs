@@ -44,7 +44,7 @@ namespace BrariTo.Interop
 			IntPtr ptr = Marshal.AllocHGlobal(size);
 
 			// Store the struct into the array
-			Marshal.StructureToPtr(obj, ptr, true);
+			Marshal.StructureToPtr(obj, ptr, false);
 
 			// Create the byte array
 			Marshal.Copy(ptr, byteArray, 0, size);
@@ -69,9 +69,15 @@ namespace BrariTo.Interop
 			if (size != 0)
 			{
 				IntPtr ptr = Marshal.AllocHGlobal(size);
-				Marshal.Copy(bytearray, 0, ptr, size);
-				p = (T)Marshal.PtrToStructure(ptr, typeof(T));
-				Marshal.FreeHGlobal(ptr);
+				try
+				{
+					Marshal.Copy(bytearray, 0, ptr, size);
+					p = (T)Marshal.PtrToStructure(ptr, typeof(T));
+				}
+				finally
+				{
+					Marshal.FreeHGlobal(ptr);
+				}
 			}
 
 			return p;
@@ -109,6 +115,10 @@ namespace BrariTo.Interop
 			if (type.StructLayoutAttribute.Value == System.Runtime.InteropServices.LayoutKind.Explicit)
 			{
 				size = type.StructLayoutAttribute.Size;
+				if (size == 0)
+				{
+					size = Marshal.SizeOf(type);
+				}
 			}
 			else
 			{
