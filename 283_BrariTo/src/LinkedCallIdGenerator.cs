@@ -83,7 +83,7 @@ namespace BrariTo
         {
             // Runs after each add, so the list never exceeds Capacity; the oldest entry goes
             // first.
-            if (this.Count == Capacity)
+            if (this.Count > Capacity)
             {
                 uniqueIds.RemoveAt(0);
             }
