@@ -895,7 +895,7 @@ namespace BrariTo
         public const int LOG_ALERT_NAS_ADD_ABORTED                   = (162);
         public const int LOG_ALERT_NAS_ADD_FINISHED                  = (163);
 
-        public const int LOG_ALERT_NAS_NEARLY_FULL                   = (162);
+        public const int LOG_ALERT_NAS_NEARLY_FULL                   = (164);
 
         public const int LOG_ALERT_NAS_RULE_UNASSIGNED_PRIM          = (165);
         public const int LOG_ALERT_NAS_RULE_UNASSIGNED_BACK          = (166);
