@@ -514,13 +514,19 @@ namespace BrariTo
             // the managed layout.
             int rawsize = Marshal.SizeOf(anything);
             IntPtr buffer = Marshal.AllocHGlobal(rawsize);
-            // fDeleteOld is false because the freshly allocated block holds no previous structure
-            // to release.
-            Marshal.StructureToPtr(anything, buffer, false);
-            byte[] rawdatas = new byte[rawsize];
-            Marshal.Copy(buffer, rawdatas, 0, rawsize);
-            Marshal.FreeHGlobal(buffer);
-            return rawdatas;
+            try
+            {
+                // fDeleteOld is false because the freshly allocated block holds no previous structure
+                // to release.
+                Marshal.StructureToPtr(anything, buffer, false);
+                byte[] rawdatas = new byte[rawsize];
+                Marshal.Copy(buffer, rawdatas, 0, rawsize);
+                return rawdatas;
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(buffer);
+            }
         }
 
         /// <summary>
