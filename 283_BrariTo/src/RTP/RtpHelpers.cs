@@ -47,7 +47,7 @@ namespace BrariTo.RTP
             {
                 // The length field counts 32-bit words minus one. For example, a value of 6 means
                 // (6+1)*4 = 28 bytes.
-                int packetLength = (IPAddress.NetworkToHostOrder(BitConverter.ToInt16(datagram, offset + 2)) + 1) * 4;
+                int packetLength = ((ushort)IPAddress.NetworkToHostOrder(BitConverter.ToInt16(datagram, offset + 2)) + 1) * 4;
                 offset += packetLength;
                 if (offset < datagram.Length)
                     version = (datagram[offset] & 192) >> 6;
