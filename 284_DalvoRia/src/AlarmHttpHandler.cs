@@ -23,8 +23,11 @@ public class AlarmHttpHandler : IHttpHandler
         {
             // The feed is fetched from a local alarm service on every request, so each request
             // waits on that service and any failure falls through to the error document below.
-            XDocument aFeedDocument = XDocument.Load(XmlReader.Create("http://localhost:8000/IWebAlarmService/GetActiveAlarms"));
-            aResponse.Write(aFeedDocument.ToString());
+            using (XmlReader aReader = XmlReader.Create("http://localhost:8000/IWebAlarmService/GetActiveAlarms"))
+            {
+                XDocument aFeedDocument = XDocument.Load(aReader);
+                aResponse.Write(aFeedDocument.ToString());
+            }
         }
         catch (Exception aException)
         {
