@@ -194,8 +194,9 @@ public static class ApplicationUtilities
                 cmd.Parameters.Add(new SqlParameter("@EmployeeID", employeeIDString));
 
                 // ExecuteScalar returns null when no row matches; a DBNull value in IsScheduled
-                // would fail this cast.
-                bool? isScheduled = (bool?)cmd.ExecuteScalar();
+                // is treated the same way.
+                object result = cmd.ExecuteScalar();
+                bool? isScheduled = (result == DBNull.Value) ? null : (bool?)result;
                 if (isScheduled == null)
                     return false; //no records found
                 else
