@@ -82,6 +82,12 @@ public class CookiesCS
     {
         //delete the session id cookie
         InvalidateCookie("ASP.NET_SessionId");
+        // The session id cookie is set on the root path, so expire it there as well.
+        HttpCookie vSessionCookie = new HttpCookie("ASP.NET_SessionId");
+        vSessionCookie.Value = "";
+        vSessionCookie.Path = "/";
+        vSessionCookie.Expires = DateTime.UtcNow.AddDays(-375);
+        HttpContext.Current.Response.Cookies.Add(vSessionCookie);
     }
 
     /// <summary>
@@ -92,10 +98,10 @@ public class CookiesCS
     {
         bool vRetVal = false;
 
-        // The cookieName argument is not read; the token cookie is always checked.
-        if(HttpContext.Current.Request.Cookies["ZENVAFENWebEmployeePortalToken"] !=null)
+        // Check the cookie named by the cookieName argument.
+        if(HttpContext.Current.Request.Cookies[cookieName] !=null)
         {
-            HttpCookie vCookie = HttpContext.Current.Request.Cookies["ZENVAFENWebEmployeePortalToken"];
+            HttpCookie vCookie = HttpContext.Current.Request.Cookies[cookieName];
             if(vCookie.Value !="")
                 vRetVal = true;
         }
