@@ -17,7 +17,7 @@ namespace DalvoRia
 		}
 
 		/// <summary>
-		/// Used only when the lookup in the constructor fails.
+		/// Used when the lookup fails.
 		/// </summary>
 		int mMaxConcurrentDownloads = 50;
 		readonly string sampleUrl = "http://localhost/ZENVAFENWeb/applications/UpdaterService/UpdaterService.zip";
@@ -37,11 +37,15 @@ namespace DalvoRia
 
 		public void ProcessRequest (HttpContext context)
 		{
-			ClientContext.Configure (Common.EnterpriseIPAddress, null as UserIdentity);
-
 			// Re-read on every request so a changed limit takes effect without restarting; the
 			// handler is reused, so the field is shared across requests.
-			var maxAllowedConcurrency = new ComputerCollection ().Where (Computer.Properties.Name, System.Net.Dns.GetHostName()).Load ().First ().MaxAllowedConcurrentUpdateDownloaders;
+			var maxAllowedConcurrency = this.mMaxConcurrentDownloads;
+			try {
+				ClientContext.Configure (Common.EnterpriseIPAddress, null as UserIdentity);
+				maxAllowedConcurrency = new ComputerCollection ().Where (Computer.Properties.Name, System.Net.Dns.GetHostName()).Load ().First ().MaxAllowedConcurrentUpdateDownloaders;
+			} catch (System.Exception ex) {
+				Logger.Log (this, Level.Error, "Exception caught while attempting to fetch the number of concurrent downloads.  The current value will be used instead: {0}", ex);
+			}
 			if (maxAllowedConcurrency != this.mMaxConcurrentDownloads) {
 				Logger.Log (this, Level.Verbose, "Setting max concurrent connections to {0}", maxAllowedConcurrency);
 
@@ -87,6 +91,7 @@ namespace DalvoRia
 				}
 
 				if (isAllowedToDownload) {
+					var transferStarted = false;
 					try {
 						long offsetStart = 0;
 						if (! string.IsNullOrEmpty (rangeRequested)) {
@@ -113,11 +118,16 @@ namespace DalvoRia
 						var remainingBytesInFile = downloadFile.Length - offsetStart;
 
 						response.AppendHeader ("Content-Length", remainingBytesInFile.ToString ());
+						if (! string.IsNullOrEmpty (rangeRequested)) {
+							response.StatusCode = 206;
+							response.AppendHeader ("Content-Range", string.Format ("bytes {0}-{1}/{2}", offsetStart, downloadFile.Length - 1, downloadFile.Length));
+						}
 
+						transferStarted = true;
 						response.TransmitFile (filesystemLocation, offsetStart, downloadFile.Length - offsetStart);          
 						response.Flush ();
 
-					} catch (System.Exception) {
+					} catch (System.Exception) when (transferStarted) {
 						Logger.Log (this, Level.Info, "{0} has closed the connection to the server.", clientIpAddress);
 					}
 				} else {
