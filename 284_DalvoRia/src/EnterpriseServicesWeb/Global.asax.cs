@@ -32,6 +32,7 @@ namespace EnterpriseServicesWeb
         public Global()
         {
             InitializeComponent();
+            this.Error += new EventHandler(this.Global_Error);
         }
         #region Web Override Methods
 
@@ -54,7 +55,6 @@ namespace EnterpriseServicesWeb
                     Process.GetCurrentProcess().Id);
             EnterpriseConfigServicePerformanceCounters.Instance.Create(instancePrefix);
             MessagingServicePerformanceCounters.Instance.Create(instancePrefix);
-            this.Error += new EventHandler(this.Global_Error);
             // Subscribed last, after login, because the config service is created through the
             // logged-in client.
             handleChangeEvents();
@@ -132,7 +132,7 @@ namespace EnterpriseServicesWeb
             }
             catch (Exception ex)
             {
-                Logger.Log(Level.Info, "Error trying to handle config data changed events", ex);
+                Logger.Log(Level.Severe, "Error trying to handle config data changed events - {0}", ex);
             }
         }
 
