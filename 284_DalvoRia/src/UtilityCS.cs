@@ -46,8 +46,8 @@ public class UtilityCS
         vSB.Append("Stack Trace: ");
         vSB.Append(sStackTrace);
 
-        // The entry type is always Error; the eventLogEntryTyp argument is not used.
-        EventLog.WriteEntry(ConstantsCS.S_EVENT_LOG_SOURCE, vSB.ToString(), System.Diagnostics.EventLogEntryType.Error);
+        // The entry type is taken from the eventLogEntryTyp argument.
+        EventLog.WriteEntry(ConstantsCS.S_EVENT_LOG_SOURCE, vSB.ToString(), eventLogEntryTyp);
     }
 
     public static int GetUserLanguageCode()
