@@ -399,7 +399,8 @@ namespace YourSiteExplorer.AccountCodeCategories
 
 		private void OnCategoryTreeViewMouseDown(object aSender, MouseEventArgs aArgs)
 		{
-			this.SelectedNode = this.GetNodeAt(aArgs.Location);
+			TreeNodeAdv lNode = this.GetNodeAt(aArgs.Location);
+			this.SelectedNode = lNode == this.mCategoryTreeView.Root ? null : lNode;
 		}
 
         #region Loader
