@@ -87,7 +87,7 @@ namespace YourSiteExplorer.Controls
             {
                 if (targetIndex >= list.Count)
                 {
-                    if(list.Contains(item)){list.Remove(item);}
+                    if(list.Contains(item)){list.Remove(item); list.Add(item);}
                 }
                 else
                 {
