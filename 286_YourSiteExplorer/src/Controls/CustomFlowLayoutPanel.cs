@@ -56,13 +56,13 @@ namespace YourSiteExplorer.Controls
                     if (EqualizeLeftAndRightMargins)
                     {
                         // With a maximum of 120 and a control at 86, the difference is 34, so each
-                        // side gets a margin of 17. An odd difference loses one pixel to integer
+                        // side gets a margin of 3 + 17 = 20. An odd difference loses one pixel to integer
                         // division.
                         int difference = m_maxControlWidth - (control.Margin.Left + control.Width + control.Margin.Right);
                         int margin = 3; // default of 3
                         if (difference > 0)
                         {
-                            margin = difference / 2;
+                            margin += difference / 2;
                         }
 
                         control.Margin = new Padding(margin, control.Margin.Top, margin, control.Margin.Bottom);
