@@ -131,7 +131,12 @@ namespace YourSiteExplorer.Controls
                 // the button it hides.
                 var clearImage = new Bitmap(kryptonDropButton.Width, kryptonDropButton.Height);
                 kryptonDropButton.DrawToBitmap(clearImage, kryptonDropButton.ClientRectangle);
+                var previousImage = mDisabledPanel.BackgroundImage;
                 mDisabledPanel.BackgroundImage = (Image)clearImage;
+                if (previousImage != null)
+                {
+                    previousImage.Dispose();
+                }
                 // Filling the control with the panel only while disabled puts a painted copy over
                 // the button; docked None, it shrinks back to its 1x1 design size.
                 mDisabledPanel.Dock = kryptonDropButton.Enabled ? DockStyle.None : DockStyle.Fill;
@@ -204,9 +209,16 @@ namespace YourSiteExplorer.Controls
 
         private void KryptonDropButtonDropDown(object sender, ComponentFactory.Krypton.Toolkit.ContextPositionMenuArgs args)
         {
-            // Clearing removes the heading added in InitializeComponent too, so the heading never
-            // shows after the first opening.
+            // Clearing removes the heading added in InitializeComponent too, so it is added back
+            // whenever it has text.
             kryptonContextMenu.Items.Clear();
+            if (!string.IsNullOrEmpty(kryptonContextMenuHeading.Text))
+            {
+                kryptonContextMenu.Items.AddRange(new KryptonContextMenuItemBase[]
+                {
+                    kryptonContextMenuHeading
+                });
+            }
             CreateContextMenu();
         }
 
@@ -512,6 +524,10 @@ namespace YourSiteExplorer.Controls
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && mDisabledPanel != null && mDisabledPanel.BackgroundImage != null)
+            {
+                mDisabledPanel.BackgroundImage.Dispose();
             }
             base.Dispose(disposing);
         }
