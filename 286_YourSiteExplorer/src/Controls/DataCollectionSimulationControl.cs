@@ -84,6 +84,7 @@ namespace YourSiteExplorer.Controls
             }
             finally
             {
+                isLoadingFirstTime = false;
                 this.VoiceMediaServerDataSource.SMDRConnection.RaisePropertyChangedEvents = true;
                 this.VoiceMediaServerDataSource.ACDConnection.RaisePropertyChangedEvents = true;
                 this.VoiceMediaServerDataSource.TrafficConnection.RaisePropertyChangedEvents = true;
@@ -148,29 +149,33 @@ namespace YourSiteExplorer.Controls
 
         private void buttonSMDRBrowse_Click(object sender, EventArgs e)
         {
-            OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
-            dialog.Multiselect = false;
-            dialog.Title = Resources.SelectSMDRFileName;
-            // A path is written only when the user confirms; on cancel the text box and the stored
-            // path stay as they were.
-            DialogResult result = dialog.ShowDialog(YourSiteExplorer.ObjectModel.App.ApplicationContext.MainForm);
-            if (result == DialogResult.OK)
+            using (OpenFileDialog dialog = new OpenFileDialog())
             {
-                this.textBoxSMDRFile.Text = dialog.FileName;
+                dialog.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
+                dialog.Multiselect = false;
+                dialog.Title = Resources.SelectSMDRFileName;
+                // A path is written only when the user confirms; on cancel the text box and the stored
+                // path stay as they were.
+                DialogResult result = dialog.ShowDialog(YourSiteExplorer.ObjectModel.App.ApplicationContext.MainForm);
+                if (result == DialogResult.OK)
+                {
+                    this.textBoxSMDRFile.Text = dialog.FileName;
+                }
             }
         }
 
         private void buttonACDBrowse_Click(object sender, EventArgs e)
         {
-            OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Title = Resources.SelectACDFileName;
-            dialog.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
-            dialog.Multiselect = false;
-            DialogResult result = dialog.ShowDialog(YourSiteExplorer.ObjectModel.App.ApplicationContext.MainForm);
-            if (result == DialogResult.OK)
+            using (OpenFileDialog dialog = new OpenFileDialog())
             {
-                this.textBoxACDFile.Text = dialog.FileName;
+                dialog.Title = Resources.SelectACDFileName;
+                dialog.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
+                dialog.Multiselect = false;
+                DialogResult result = dialog.ShowDialog(YourSiteExplorer.ObjectModel.App.ApplicationContext.MainForm);
+                if (result == DialogResult.OK)
+                {
+                    this.textBoxACDFile.Text = dialog.FileName;
+                }
             }
         }
 
@@ -181,7 +186,7 @@ namespace YourSiteExplorer.Controls
             this.VoiceMediaServerDataSource.SMDRConnection.SimFilePath = this.textBoxSMDRFile.Text;
             this.VoiceMediaServerDataSource.SMDRConnection.Validate();
             // While isLoadingFirstTime is set, path changes are still stored and validated but
-            // leave the dirty state alone. Nothing shown clears the flag once it is set.
+            // leave the dirty state alone. LoadState clears the flag once both paths are shown.
             if (!this.isLoadingFirstTime)
             {
                 this.VoiceMediaServerDataSource.MarkDirty();
