@@ -299,6 +299,8 @@ namespace YourSiteExplorer.Controls
             if (SupportsDataAlarmTimeOutMinutes() == true)
             {
                 this.comboBoxDataAlarmTimeoutMinutes.SelectedIndexChanged -= new System.EventHandler(this.comboBoxDataAlarmTimeoutMinutes_SelectedIndexChanged);
+                this.comboBoxDataAlarmTimeoutMinutes.TextChanged -= new System.EventHandler(this.comboBoxDataAlarmTimeoutMinutes_TextChanged);
+                this.comboBoxDataAlarmTimeoutMinutes.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(this.comboBoxDataAlarmTimeoutMinutes_KeyPress);
                 this.ucBusinessHoursSchedule.LaunchSelectionDialog -= ucBusinessHoursSchedule_LaunchSelectionDialog;
             }
 
@@ -555,7 +557,7 @@ namespace YourSiteExplorer.Controls
                 else
                 {
                     comboBoxDataAlarmTimeoutMinutes.SelectedIndexChanged -= new EventHandler(comboBoxDataAlarmTimeoutMinutes_SelectedIndexChanged);
-                    comboBoxDataAlarmTimeoutMinutes.SelectedItem = VoiceMediaServerDataSource.DataAlarmTimeOutMinutes;
+                    comboBoxDataAlarmTimeoutMinutes.SelectedValue = VoiceMediaServerDataSource.DataAlarmTimeOutMinutes;
                     comboBoxDataAlarmTimeoutMinutes.SelectedIndexChanged += new EventHandler(comboBoxDataAlarmTimeoutMinutes_SelectedIndexChanged);
                 }
             }
@@ -584,7 +586,7 @@ namespace YourSiteExplorer.Controls
                 else
                 {
                     comboBoxDataAlarmTimeoutMinutes.TextChanged -= new EventHandler(comboBoxDataAlarmTimeoutMinutes_TextChanged);
-                    comboBoxDataAlarmTimeoutMinutes.SelectedItem = VoiceMediaServerDataSource.DataAlarmTimeOutMinutes;
+                    comboBoxDataAlarmTimeoutMinutes.SelectedValue = VoiceMediaServerDataSource.DataAlarmTimeOutMinutes;
                     comboBoxDataAlarmTimeoutMinutes.TextChanged += new EventHandler(comboBoxDataAlarmTimeoutMinutes_TextChanged);
                 }
             }
