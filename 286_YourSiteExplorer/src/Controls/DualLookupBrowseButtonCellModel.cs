@@ -177,11 +177,15 @@ namespace YourSiteExplorer.Controls
                     IEntity retVal = e.BrowseDialog.GetSelectedRecord();
                     if (retVal == null)
                     {
-                        // Clearing the selection resets only Guid-typed properties; a string-typed
-                        // property keeps its old value.
+                        // Clearing the selection resets Guid-typed properties to Guid.Empty and
+                        // string-typed properties to an empty string.
                         if (prop.PropertyType == typeof(Guid))
                         {
                             prop.SetValue(selectedRecord, Guid.Empty, null);
+                        }
+                        else if (prop.PropertyType == typeof(String))
+                        {
+                            prop.SetValue(selectedRecord, String.Empty, null);
                         }
                     }
                     else
