@@ -81,10 +81,9 @@ namespace YourSiteExplorer.Controls
                         if (srcTable.Rows.Count > 0)
                         {
                             // Grid row indices include the header row, so each one is mapped to a
-                            // list position before indexing the table. When the source is a
-                            // DataView, ToTable builds a new table in view order, and Items then
-                            // holds rows of that copy.
-                            DataRow curRow2 = srcTable.Rows[this.gridAllAvailable.Binder.RowIndexToListManagerPosition(curRow)];
+                            // list position before reading the bound list. Items then holds the
+                            // bound rows themselves, in view order.
+                            DataRow curRow2 = this.getBoundRow(this.gridAllAvailable, curRow);
                             args.Items.Add(curRow2);
                         }
                     }
@@ -164,7 +163,7 @@ namespace YourSiteExplorer.Controls
                 {
                     for (int curRow = range.Top; curRow <= range.Bottom; curRow++)
                     {
-                        DataRow curRow2 = srcTable.Rows[this.gridSelected.Binder.RowIndexToListManagerPosition(curRow)];
+                        DataRow curRow2 = this.getBoundRow(this.gridSelected, curRow);
                         args.Items.Add(curRow2);
                     }
                 }
@@ -260,6 +259,12 @@ namespace YourSiteExplorer.Controls
         private void gridSelectedModel_SelectionChanging(object sender, Syncfusion.Windows.Forms.Grid.GridSelectionChangingEventArgs e)
         {
             this.selectionChangingDragDrop(this.gridSelected, e);
+        }
+
+        private DataRow getBoundRow(Syncfusion.Windows.Forms.Grid.GridDataBoundGrid grid, int rowIndex)
+        {
+            CurrencyManager cm = (CurrencyManager) grid.BindingContext[grid.DataSource, grid.DataMember];
+            return ((DataRowView) cm.List[grid.Binder.RowIndexToListManagerPosition(rowIndex)]).Row;
         }
 
         private void highlightFirstRow(Syncfusion.Windows.Forms.Grid.GridDataBoundGrid aGrid)
@@ -472,7 +477,7 @@ namespace YourSiteExplorer.Controls
                         {
                             for (int curRow = curRange.Top; curRow <= curRange.Bottom; curRow++)
                             {
-                                DataRow curDataRow = tableToCopy.Rows[grid.Binder.RowIndexToListManagerPosition(curRow)];
+                                DataRow curDataRow = this.getBoundRow(grid, curRow);
                                 rows.Add(curDataRow);
                             }
                         }
@@ -570,7 +575,7 @@ namespace YourSiteExplorer.Controls
                             // start at 0, so row 4 sets position 3.
                             if ((grid.Selections.Ranges.Count == 1) && ((grid.Selections.Ranges[0].Bottom - grid.Selections.Ranges[0].Top) == 0))
                             {
-                                CurrencyManager cm = (CurrencyManager) grid.BindingContext[grid.DataSource];
+                                CurrencyManager cm = (CurrencyManager) grid.BindingContext[grid.DataSource, grid.DataMember];
                                 cm.Position = grid.Selections.Ranges[0].Bottom - 1;
                             }
                             grid.Refresh();
