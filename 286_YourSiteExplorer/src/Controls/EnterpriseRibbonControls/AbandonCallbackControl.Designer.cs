@@ -40,7 +40,9 @@ namespace YourSiteExplorer.Controls.EnterpriseRibbonControls
             this.cbaAllowShortAbandon = new Syncfusion.Windows.Forms.Tools.CheckBoxAdv();
             this.lblDefaultQueue = new System.Windows.Forms.Label();
             this.lblDefaultWorkflow = new System.Windows.Forms.Label();
+            this.components = new System.ComponentModel.Container();
             this.superToolTipAbandonCallbacks = new Syncfusion.Windows.Forms.Tools.SuperToolTip((System.Windows.Forms.Control)null);
+            this.components.Add(this.superToolTipAbandonCallbacks);
             this.tlpMain.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.cbaAllowShortAbandon)).BeginInit();
             this.SuspendLayout();
