@@ -185,7 +185,10 @@ namespace YourSiteExplorer.Controls.EnterpriseRibbonControls
                 glblLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
                 // The split goes to half the container's height, because in this orientation the
                 // label and editor are stacked.
-                EditorLabelWidth = this.scaMain.Height / 2;
+                if (value == Orientation.Horizontal)
+                {
+                    EditorLabelWidth = this.scaMain.Height / 2;
+                }
             }
         }
         
