@@ -126,11 +126,18 @@ namespace YourSiteExplorer.Controls.EnterpriseRibbonControls
 
 
 
-	                selDlg.ShowDialog();
+	                try
+	                {
+	                    selDlg.ShowDialog();
 
-	                // Returned whether or not the user confirmed, so a cancelled dialog can clear
-	                // the value.
-	                return selDlg.GetSelectedRecord();
+	                    // Returned whether or not the user confirmed, so a cancelled dialog can clear
+	                    // the value.
+	                    return selDlg.GetSelectedRecord();
+	                }
+	                finally
+	                {
+	                    selDlg.Dispose();
+	                }
 	            }
 	            return null;
 	        }
