@@ -104,6 +104,7 @@ namespace YourSiteExplorer.Controls.EnterpriseRibbonControls
 
         private void btnFindPrevious_Click(object sender, EventArgs e)
         {
+            if (this.SearchResults == null) { return; }
             int index = this.SearchResults.Item2.IndexOf(this.m_selected);
             if (index > 0) { 
                 this.SetActivitySelected(this.SearchResults.Item2[index - 1]);
@@ -113,6 +114,7 @@ namespace YourSiteExplorer.Controls.EnterpriseRibbonControls
 
         private void btnFindNext_Click(object sender, EventArgs e)
         {
+            if (this.SearchResults == null) { return; }
             int index = this.SearchResults.Item2.IndexOf(this.m_selected);
             // IndexOf is -1 when the selection is not in the results, so Next then selects the
             // first hit. For example, with 3 hits and index 2, nothing moves.
@@ -193,8 +195,10 @@ namespace YourSiteExplorer.Controls.EnterpriseRibbonControls
         {
             // Paints a vertical gradient over the whole client area of the control behind the
             // layout panel.
-            Brush brush = new LinearGradientBrush(this.ClientRectangle, ColorTranslator.FromHtml("#EFF6FD"), ColorTranslator.FromHtml("#D9E5F3"), LinearGradientMode.Vertical);
-            e.Graphics.FillRectangle(brush, this.ClientRectangle);
+            using (Brush brush = new LinearGradientBrush(this.ClientRectangle, ColorTranslator.FromHtml("#EFF6FD"), ColorTranslator.FromHtml("#D9E5F3"), LinearGradientMode.Vertical))
+            {
+                e.Graphics.FillRectangle(brush, this.ClientRectangle);
+            }
         }
 
         private IContainer components;
