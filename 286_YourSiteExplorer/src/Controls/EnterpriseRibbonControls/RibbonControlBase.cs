@@ -38,11 +38,11 @@ namespace YourSiteExplorer.Controls.EnterpriseRibbonControls
 			
 		}
 
-		public void HookAppResponse()
+		public virtual void HookAppResponse()
 		{
 		}
 
-		public void UnhookAppResponse()
+		public virtual void UnhookAppResponse()
 		{
 		}
 		#endregion
