@@ -22,9 +22,7 @@ namespace YourSiteExplorer.Controls
 		private readonly static object mEditButtonPadLock = new object();
 
         /// <summary>
-        /// These flags hold the requested visibility. The Show* getters return the button's Visible
-        /// instead, which reads false while the control is disabled or not yet shown even if the
-        /// flag is true.
+        /// These flags hold the requested visibility, and the Show* getters return them.
         /// </summary>
         private bool mShowClearButton = true;
         private bool mShowLaunchButton = true;
@@ -251,9 +249,8 @@ namespace YourSiteExplorer.Controls
 					btnAdvClear.Visible = mShowClearButton = value;
 				}
 			}
-			// This returns the live Visible state and not mShowClearButton, so it can differ from
-			// the last value set.
-			get{ return btnAdvClear.Visible; }
+			// This returns mShowClearButton, the last value set.
+			get{ return mShowClearButton; }
 		}
 
 		/// <summary>
@@ -272,7 +269,7 @@ namespace YourSiteExplorer.Controls
 					btnAdvLaunchEntityCollectionSelection.Visible = mShowLaunchButton = value;
 				}
 			}
-			get{ return btnAdvLaunchEntityCollectionSelection.Visible; }
+			get{ return mShowLaunchButton; }
 		}
 
 		/// <summary>
@@ -291,7 +288,7 @@ namespace YourSiteExplorer.Controls
 					btnAdvAdd.Visible = mShowAddButton = value;
 				}
 			}
-			get{ return btnAdvAdd.Visible; }
+			get{ return mShowAddButton; }
 		}
 
 		/// <summary>
@@ -310,7 +307,7 @@ namespace YourSiteExplorer.Controls
 					btnAdvEdit.Visible = mShowEditButton = value;
 				}
 			}
-			get{ return btnAdvEdit.Visible; }
+			get{ return mShowEditButton; }
 		}
 
 		/// <summary>
@@ -352,6 +349,8 @@ namespace YourSiteExplorer.Controls
 		/// Initializes control
 		/// </summary>
 		public EntityCollectionControl() {
+			ShowClearButtonOnDisabled = true;
+			ShowLaunchButtonOnDisabled = true;
 			InitializeComponent();
 
 			// This default lets Value and RefreshText run before a caller supplies a lookup, and
@@ -375,8 +374,8 @@ namespace YourSiteExplorer.Controls
 
 		void EntityCollectionControl_MouseMove(object sender, MouseEventArgs e)
 		{
-			// When UseCustomToolTip is true, CustomizeToolTip is invoked with no null check.
-			string toolTipText = UseCustomToolTip ? CustomizeToolTip() : mValueMulti;
+			// When UseCustomToolTip is true, CustomizeToolTip is invoked if it is assigned.
+			string toolTipText = UseCustomToolTip && CustomizeToolTip != null ? CustomizeToolTip() : mValueMulti;
 			// With no key the tip is the custom or multi text. With a key it is the multi text
 			// followed by the looked-up name, e.g. "" + "Main Site" gives "Main Site".
 			string displayValue = mValue == Guid.Empty ? toolTipText : mValueMulti + DisplayMemberFunc(mValue);
@@ -489,13 +488,13 @@ namespace YourSiteExplorer.Controls
 			// apart from the custom event above.
 			if (txtDialable.Text != string.Empty)
 			{
-				// The text is emptied before BeforeClearButtonClicked runs, so it stays empty even
-				// if a handler cancels.
-				this.txtDialable.Text = string.Empty;
+				// The text is emptied only after BeforeClearButtonClicked runs and no handler
+				// cancels.
 				CancelEventArgs lArgs = new CancelEventArgs();
 				jaltaRen.Common.EventsHelper.Fire(this.BeforeClearButtonClicked, sender, lArgs);
 				if (!lArgs.Cancel)
 				{
+					this.txtDialable.Text = string.Empty;
 					// Both setters raise ValueChanged on their own when the value changes, so one
 					// clear can raise it more than once.
 					this.Value = Guid.Empty;
@@ -606,8 +605,11 @@ namespace YourSiteExplorer.Controls
 			// with its cancel and events.
 			if (this.Value != System.Guid.Empty)
 			{
-				this.txtDialable.Text = string.Empty;
 				PerformClearAction();
+				if (this.Value == System.Guid.Empty)
+				{
+					this.txtDialable.Text = string.Empty;
+				}
 			}			
 		}
 	}
