@@ -20,7 +20,7 @@ namespace YourSiteExplorer.Controls
     {
         #region Fields
 
-        private int mDescriptionWidth;
+        private int mDescriptionWidth = 10;
         private Color labelColor;
         private bool mShowClearButton = true;
         private bool mShowLaunchButton = true;
@@ -294,6 +294,7 @@ namespace YourSiteExplorer.Controls
         /// <filterpriority>1</filterpriority>
         protected override void OnBackColorChanged(EventArgs e)
         {
+            base.OnBackColorChanged(e);
         }
         #endregion
 
@@ -312,13 +313,13 @@ namespace YourSiteExplorer.Controls
         {
             if (this.lblEntity.Text != string.Empty)
             {
-                // The text is blanked before handlers are asked, so if they cancel, the label
-                // stays empty while Value still holds the old id.
-                this.lblEntity.Text = string.Empty;
                 CancelEventArgs cArgs = new CancelEventArgs();
                 EventsHelper.Fire<CancelEventArgs>(this.BeforeClearButtonClicked, sender, cArgs);
                 if (!cArgs.Cancel)
                 {
+                    // The text is blanked only when handlers do not cancel, so a cancel leaves the
+                    // label and Value as they were.
+                    this.lblEntity.Text = string.Empty;
                     // The text is already empty here, so only a non-empty id changes Value and
                     // raises ValueChanged, and that happens before ClearButtonClicked.
                     this.Value = Guid.Empty;
