@@ -294,9 +294,11 @@ namespace YourSiteExplorer.Controls
             gridList = ((EntityCollectionLookupCellModel<T,C>)base.Model).EmbeddedGridList;
             grid.Dock = DockStyle.Fill;
 
-            // Handlers are added on each initialize with no matching removal, so they can pile up
-            // across activations.
+            // Handlers are removed before being added again so each initialize leaves exactly one
+            // subscription.
+            gridList.KeyDown -= new KeyEventHandler(gridList_KeyDown);
             gridList.KeyDown += new KeyEventHandler(gridList_KeyDown);
+            PopupControlContainer.Popup -= new EventHandler(PopupControlContainer_Popup);
             PopupControlContainer.Popup += new EventHandler(PopupControlContainer_Popup);
 
             // The selection is synced before the base initialize so the popup opens on the current
