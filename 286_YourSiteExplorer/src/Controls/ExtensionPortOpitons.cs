@@ -22,6 +22,10 @@ namespace YourSiteExplorer.Controls
     {
         private readonly BackgroundWorker mBackgroundWorker = new BackgroundWorker();
 
+        private Computer mPendingComputer;
+
+        private Boolean mLookupPending;
+
         /// <summary>
         /// Initializes a new instance of the <see cref="ExtensionPortOpitons"/> class.
         /// </summary>
@@ -499,10 +503,18 @@ namespace YourSiteExplorer.Controls
                 {
                     var computer = (Computer)dialog.GetSelectedRecord();
                     ucRemoteComputer.Value = computer == null ? Guid.Empty : computer.ID;
-                    // A worker still busy from an earlier pick makes RunWorkerAsync throw
-                    // InvalidOperationException. A null computer is still passed on, and the
+                    // A worker still busy from an earlier pick gets this computer queued and
+                    // looked up once it completes. A null computer is still passed on, and the
                     // worker then leaves Result null, which empties the combo.
-                    mBackgroundWorker.RunWorkerAsync(computer);
+                    if (mBackgroundWorker.IsBusy)
+                    {
+                        mPendingComputer = computer;
+                        mLookupPending = true;
+                    }
+                    else
+                    {
+                        mBackgroundWorker.RunWorkerAsync(computer);
+                    }
                     // A one-item Loading list holds the combo, disabled, until the background
                     // lookup finishes; GetIpAddressWorkCompleted re-enables it.
                     cmbMiTAIBindings.DataSource = new List<String> { Resources.Loading };
@@ -534,9 +546,16 @@ namespace YourSiteExplorer.Controls
         /// <param name="e">An instance of <see cref="RunWorkerCompletedEventArgs"/></param>
         private void GetIpAddressWorkCompleted(Object sender, RunWorkerCompletedEventArgs e)
         {
-            // If the worker threw or produced no list, the cast gives null and the combo is
+            if (mLookupPending)
+            {
+                mLookupPending = false;
+                mBackgroundWorker.RunWorkerAsync(mPendingComputer);
+                return;
+            }
+
+            // If the worker threw or produced no list, the data source is null and the combo is
             // cleared, yet it is still re-enabled.
-            cmbMiTAIBindings.DataSource = e.Result as List<String>;
+            cmbMiTAIBindings.DataSource = e.Error == null ? e.Result as List<String> : null;
             cmbMiTAIBindings.Enabled = true;
         }
 
