@@ -216,7 +216,7 @@ namespace YourSiteExplorer.Controls
         public IEntity GetSelectedRecord()
         {
             // After a record is added through the property page, it takes priority over any ticked
-            // row. m_entityAdded is never reset, so later calls return the added record.
+            // row. m_entityAdded is reset when the fields are cleared or another row is ticked.
             if (m_entityAdded)
                 return SelectedEntity;
 
@@ -356,9 +356,10 @@ namespace YourSiteExplorer.Controls
 
         private void Grid_QueryCellStyleInfo(object sender, GridTableCellStyleInfoEventArgs e)
         {
-            // The Guid is replaced with a server name only in group caption and caption summary
-            // cells. Ordinary record cells are left as they are.
-            if (e.TableCellIdentity.TableCellType == GridTableCellType.ExpandableGroupCaptionCell || e.TableCellIdentity.TableCellType == GridTableCellType.CaptionSummaryCell)
+            // The Guid is replaced with a server name in record cells, group caption and caption
+            // summary cells.
+            if (e.TableCellIdentity.TableCellType == GridTableCellType.ExpandableGroupCaptionCell || e.TableCellIdentity.TableCellType == GridTableCellType.CaptionSummaryCell
+                || e.TableCellIdentity.TableCellType == GridTableCellType.RecordFieldCell || e.TableCellIdentity.TableCellType == GridTableCellType.AlternateRecordFieldCell)
             {
                 if (e.TableCellIdentity.Column != null && e.TableCellIdentity.Column.FieldDescriptor.MappingName.Equals(cMediaServerColumn))
                 {
@@ -425,6 +426,9 @@ namespace YourSiteExplorer.Controls
 
         void gridFiltered_CheckedEntitiesChanged(object aSender, IList<Guid> aAddedEntities, IList<Guid> aRemovedEntities)
         {
+            if (aAddedEntities != null && aAddedEntities.Count > 0)
+                m_entityAdded = false;
+
             ToggleOkButton();
 
             //Find current tab
@@ -481,6 +485,7 @@ namespace YourSiteExplorer.Controls
         }
         internal void ClearFields()
         {
+            m_entityAdded = false;
             if (m_entityGridMapping != null)
             {
                 foreach (IEntityCollection entity_ in m_entityGridMapping.Keys)
@@ -662,8 +667,7 @@ namespace YourSiteExplorer.Controls
                 ((TabGridCellModel)Model).EvaluateClear(((GridTableControl)((GridTableControl)Grid.Model.ActiveGridView.CurrentCell.Grid)).Table.CurrentRecord.GetData());
 
             // Closing as Done still runs DropDownContainerCloseDropDown, which writes
-            // GetSelectedRecord into the cell. That value is EmptyEntity's name unless a record
-            // was added earlier.
+            // GetSelectedRecord into the cell. That value is EmptyEntity's name.
             Grid.CurrentCell.CloseDropDown(PopupCloseType.Done);
         }
 
