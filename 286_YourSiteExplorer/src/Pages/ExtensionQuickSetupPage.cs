@@ -136,7 +136,7 @@ namespace YourSiteExplorer.Pages
         {
             // Result stays null when the argument was not an Extension, which leaves the bindings
             // list empty.
-            ucExtensionPortOptions.MiTAIBindings.DataSource = e.Result as List<string>;
+            ucExtensionPortOptions.MiTAIBindings.DataSource = e.Error == null ? e.Result as List<string> : null;
         }
 
         private static void GetIpAddressWork(object sender, DoWorkEventArgs e)
