@@ -285,7 +285,7 @@ namespace YourSiteExplorer.Pages
 			{
 				stringList.Add(text);
 			}
-			if (e.Result != null)
+			if (e.Error == null && e.Result != null)
 			{
 				foreach (string item in (List<string>)e.Result)
 				{
