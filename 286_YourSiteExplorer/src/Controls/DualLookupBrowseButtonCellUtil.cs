@@ -81,6 +81,7 @@ namespace YourSiteExplorer.Controls
             lFormat.LineAlignment = StringAlignment.Center;
 
             // The brush is created for each call, handed to the handler and then disposed.
+            using (lFormat)
             using (SolidBrush lBrush = new SolidBrush(aStyle.TextColor))
             {
                 aHandler(DualLookupBrowseButtonCellUtil.GetEntityName(sourceList, aStyle, aPropertyName), aStyle.Font.GdipFont, lBrush, lFormat);
