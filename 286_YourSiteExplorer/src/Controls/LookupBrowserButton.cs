@@ -60,6 +60,7 @@ namespace YourSiteExplorer.Controls
 
             // A new brush is made on every draw and handed to the handler along with the font and
             // format, then disposed.
+            using (lStringFormat)
             using (System.Drawing.SolidBrush lBrush = new System.Drawing.SolidBrush(aStyle.TextColor))
             {
                 aHandler(GetEntityName(sourceList, aStyle, aPropertyName), aStyle.Font.GdipFont, lBrush, lStringFormat);
