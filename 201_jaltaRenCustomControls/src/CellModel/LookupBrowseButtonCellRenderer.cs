@@ -176,6 +176,7 @@ namespace jaltaRen.CustomControls.CellModel
             lFormat.Alignment = StringAlignment.Near;
             lFormat.LineAlignment = StringAlignment.Center;
             // The brush is made fresh from the style's text colour on every call.
+            using (lFormat)
             using (SolidBrush lBrush = new SolidBrush(aStyle.TextColor))
             {
                 aHandler(LookupBrowseButtonCellUtil.GetEntityName(sourceList, aStyle, aPropertyName), aStyle.Font.GdipFont, lBrush, lFormat);
