@@ -57,6 +57,39 @@ namespace jaltaRen.Tests.RTClient
             }
         }
 
+        /// <summary>
+        /// After the server drops the connection, Disconnect clears the client so the adapter can
+        /// connect again.
+        /// </summary>
+        [Fact]
+        public void An_adapter_whose_connection_dropped_connects_again_after_Disconnect()
+        {
+            var server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            try
+            {
+                IRTClientInteropAdapter adapter = new RTClientInteropAdapter();
+                int port = ((IPEndPoint)server.LocalEndpoint).Port;
+                adapter.Connect("http://127.0.0.1", port);
+                using (server.AcceptTcpClient())
+                {
+                    Pump(() => adapter.IsConnected);
+                }
+                Pump(() => !adapter.IsConnected);
+                adapter.Disconnect();
+                adapter.Connect("http://127.0.0.1", port);
+                using (server.AcceptTcpClient())
+                {
+                    Pump(() => adapter.IsConnected);
+                }
+                adapter.Disconnect();
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
         private static void Pump(Func<bool> done)
         {
             var clock = Stopwatch.StartNew();
