@@ -145,7 +145,7 @@ namespace Elderix.RenvoVik.Services
 
             // Drops the tracked groups of the previous connection so GetGroups reports only the
             // new connection's subscriptions.
-            if (removedUserId != string.Empty && mConnectionGroupMap.ContainsKey(removedUserId))
+            if (!string.IsNullOrEmpty(removedUserId) && mConnectionGroupMap.ContainsKey(removedUserId))
             {
                 Logger.Log(Level.Debug, mLoggingToken, "Client connectionId has changed - removing groups for old connection {0}", removedUserId);
                 ConcurrentDictionary<string, Type> connectionOutList;
@@ -191,7 +191,7 @@ namespace Elderix.RenvoVik.Services
                 mUserConnectionMap.GetOrAdd(userId, connectionId);
             }
 
-            if (removedUserId != string.Empty && mConnectionGroupMap.ContainsKey(removedUserId))
+            if (!string.IsNullOrEmpty(removedUserId) && mConnectionGroupMap.ContainsKey(removedUserId))
             {
                 Logger.Log(Level.Debug, mLoggingToken, "Client connectionId has changed - removing groups for old connection {0}", removedUserId);
                 ConcurrentDictionary<string, Type> connectionOutList;
