@@ -88,7 +88,8 @@ namespace jaltaRen.Monitoring.Client.Alarms
             {
                 // Any failure, including an Exception element in the feed or an empty feed, ends
                 // up as Unknown.
-                return AlarmUtil.GetHighestStatusFrom(XDocument.Load(XmlReader.Create(ConnectionUtil.CreateWebAlarmFeedUri(aAddress).AbsoluteUri)));
+                using (XmlReader aReader = XmlReader.Create(ConnectionUtil.CreateWebAlarmFeedUri(aAddress).AbsoluteUri))
+                    return AlarmUtil.GetHighestStatusFrom(XDocument.Load(aReader));
             }
             catch (Exception ex)
             {
