@@ -150,11 +150,11 @@ namespace DalvoRia
         public static bool CookieHasValue(string cookieName)
         {
             bool result = false;
-            // Looks only at the login token cookie. Returns false when it is absent or its value
+            // Looks at the cookie named by cookieName. Returns false when it is absent or its value
             // is an empty string.
-            if (HttpContext.Current.Request.Cookies["ZENVAFENWebEmployeePortalToken"] != null)
+            if (HttpContext.Current.Request.Cookies[cookieName] != null)
             {
-                HttpCookie objCookie = HttpContext.Current.Request.Cookies["ZENVAFENWebEmployeePortalToken"];
+                HttpCookie objCookie = HttpContext.Current.Request.Cookies[cookieName];
                 if (objCookie.Value != "")
                 {
                     result = true;
