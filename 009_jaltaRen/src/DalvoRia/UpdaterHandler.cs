@@ -361,6 +361,7 @@ namespace DalvoRia
                 //With the rate of concurrency good, start transfering the file to the updater (or other file requesting http client)
                 if (allowed)
                 {
+                    bool transferStarted = false;
                     try
                     {
                         //determine the http file transfer starting point, to enable updaters to partially download, be cut off, and continue downloaded where they left off
@@ -384,12 +385,18 @@ namespace DalvoRia
                             startlocation = fileLength;
                         //instruct downloader how many remaining bytes it needs to "get" to finish the transfer.
                         Response.AppendHeader("Content-Length", (fileLength - startlocation).ToString());
+                        if (!string.IsNullOrEmpty(range))
+                        {
+                            Response.StatusCode = 206;
+                            Response.AppendHeader("Content-Range", string.Format("bytes {0}-{1}/{2}", startlocation, fileLength - 1, fileLength));
+                        }
 
                         //fire off the download
+                        transferStarted = true;
                         Response.TransmitFile(sourcePath, startlocation, fileLength - startlocation);
                         Response.Flush();
                     }
-                    catch (Exception)
+                    catch (Exception) when (transferStarted)
                     {
                         Logger.Log(this, Level.Fatal, "{0} has closed the connection to the server.", new object[] { clientIP });
                     }
