@@ -99,6 +99,20 @@ namespace jaltaRen.Tests.YourSiteExplorer
         }
 
         [Fact]
+        public void AClickBelowTheLastNodeSelectsNothingSoDeleteIsOff()
+        {
+            using (var designer = new AccountCodeCategoryDesigner())
+            {
+                var tree = Load(designer, Code("1001", "/Sales"));
+                Call(designer, "OnCategoryTreeViewMouseDown", tree, new MouseEventArgs(MouseButtons.Left, 1, 5, 1000, 0));
+                Call(designer, "UpdateContext");
+
+                Assert.Null(tree.SelectedNode);
+                Assert.False(((ToolStripButton)Field(designer, "mDeleteStripButton")).Enabled);
+            }
+        }
+
+        [Fact]
         public void ACategoryNameWithThePathSeparatorIsRefused()
         {
             var validate = typeof(AccountCodeCategoryDesigner).GetMethod("CategoryTreeViewNodeEditorValidateString", Static);
