@@ -26,9 +26,9 @@ namespace Elderix.RenvoVik.Infrastructure
         {
           Logger.Log(Level.DEBUG, methodToken, "Saving changes to EF database...");
           changes = context.SaveChanges();
+          loop = false;
           Logger.Log(Level.DEBUG, methodToken, "Saved changes. {0} rows affected.", changes);
 
-          // Only a zero-row save clears the retry flag here.
           if (changes == 0)
           {
             Logger.Log(Level.WARN, methodToken, "Zero rows affected while saving changes to EF database");
