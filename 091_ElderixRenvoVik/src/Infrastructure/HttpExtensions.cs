@@ -55,12 +55,16 @@ namespace Elderix.RenvoVik.Infrastructure
         // remove trailing quotation mark
         string storageFileName = Path.GetFileName(fileData.LocalFileName.Trim('"'));
         string storageFilePath = Path.Combine(storagePath, $"{storageFileName}");
-        // Empty files and parts named "untitled" or with a blank name are left out but stay on
-        // disk.
+        // Empty files and parts named "untitled" or with a blank name are left out and deleted
+        // from disk.
         if ((new FileInfo(storageFilePath).Length != 0) && (clientFilename.ToLower() != "untitled") &&
             (clientFilename != ""))
         {
           fileList.Add(new FileInfo(storageFilePath));
+        }
+        else
+        {
+          File.Delete(storageFilePath);
         }
       }
 
