@@ -42,7 +42,7 @@ namespace Elderix.RenvoVik.Models
 						Ani = item.ANI,
 						Dnis = item.DNIS,
 						ComputerRefId = item.FKComputer,
-						LanguageType = item.LanguageType.Value,
+						LanguageType = item.LanguageType.GetValueOrDefault(),
 						DestinationNumber = item.DestinationNumber,
 						TimeZoneId = item.TimeZoneId,
 						CreatedOn = item.CreatedOn.ToDateTimeOffset(),
@@ -121,9 +121,9 @@ namespace Elderix.RenvoVik.Models
 		{
 				var fuzzyMatch = false;
 				// Only identifiers containing "@" are tried as an email address; the comparison
-				// ignores case and surrounding whitespace on both sides. EmailAddress must be
-				// non-null here or Trim throws.
-				if (identifier.Contains("@"))
+				// ignores case and surrounding whitespace on both sides. A null EmailAddress is
+				// skipped and matching falls through.
+				if (identifier.Contains("@") && item.EmailAddress != null)
 						fuzzyMatch = item.EmailAddress.Trim().Equals(identifier.Trim(), StringComparison.InvariantCultureIgnoreCase);
 				// A failed email comparison still falls through to ID, name, reporting and
 				// username, so an identifier with "@" can still match a username like "a@b".
