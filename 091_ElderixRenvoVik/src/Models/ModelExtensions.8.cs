@@ -412,9 +412,9 @@ namespace Elderix.RenvoVik.Models
                 rawName = rawName + ">>";
             }
 
-            // Variable names are lowercased before comparison, and the first match wins when names
-            // repeat.
-            var match = variables.FirstOrDefault(v => v.Name.ToLowerInvariant() == rawName);
+            // Variable names and the raw name are lowercased before comparison, and the first
+            // match wins when names repeat.
+            var match = variables.FirstOrDefault(v => v.Name.ToLowerInvariant() == rawName.ToLowerInvariant());
 
             return (match != null ? match.ScreenPopDisplayName : string.Empty);
         }
@@ -444,7 +444,7 @@ namespace Elderix.RenvoVik.Models
 
             // Lookup follows the same rules as GetVariableDisplayName. A missing variable counts
             // as not viewable.
-            var match = variables.FirstOrDefault(v => v.Name.ToLowerInvariant() == rawName);
+            var match = variables.FirstOrDefault(v => v.Name.ToLowerInvariant() == rawName.ToLowerInvariant());
 
             return (match != null && match.SendToScreenPop);
         }
