@@ -1233,7 +1233,7 @@ namespace Elderix.RenvoVik.Controllers
                 }
 
                 // Look up the friendly display name for the variable name
-                var match = variables.FirstOrDefault(v => v.Name.ToLowerInvariant() == rawName);
+                var match = variables.FirstOrDefault(v => v.Name.ToLowerInvariant() == rawName.ToLowerInvariant());
                 if (match != null)
                 {
                     return match.ScreenPopDisplayName;
