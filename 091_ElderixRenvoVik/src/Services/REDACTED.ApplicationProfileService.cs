@@ -150,10 +150,10 @@ namespace Elderix.RenvoVik.Services
                                           .StartsWith("webignite") == false && !kv.Key.ToLower().Contains("emailclient") && !kv.Key.Equals("TreatADUsersAndGroupsLikeADContactsForOutboundInteractions", StringComparison.OrdinalIgnoreCase))
                                       {
                                           var existing = dsProfile.tblProfileData.FindByFKProfileProfileKey(profileId, kv.Key);
-                                          // A new key is added as it is, even if its value is
+                                          // A new key is added as it is, unless its value is
                                           // "{delete}". The marker only removes rows that already
                                           // exist.
-                                          if (existing == null)
+                                          if (existing == null && !"{delete}".Equals(kv.Value, StringComparison.InvariantCultureIgnoreCase))
                                           {
                                               existing = dsProfile.tblProfileData.NewtblProfileDataRow();
                                               existing.FKProfile = profileId;
@@ -168,7 +168,7 @@ namespace Elderix.RenvoVik.Services
                                               if (kv.Value.ToLower()
                                                   .Equals("{delete}", StringComparison.InvariantCultureIgnoreCase))
                                               {
-                                                  existing.Delete();
+                                                  existing?.Delete();
                                               }
                                               else
                                               {
