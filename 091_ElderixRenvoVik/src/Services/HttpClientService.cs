@@ -24,9 +24,8 @@ namespace Elderix.RenvoVik.Services
 
         public void Dispose()
         {
-            // Only a non-null client sets the disposed flag, so a second Dispose cancels and
-            // disposes again rather than returning early.
-            if (mHttpClient != null)
+            // Only a non-null client sets the disposed flag, and a second Dispose returns early.
+            if (mHttpClient != null && !mIsDisposed)
             {
                 mHttpClient.CancelPendingRequests();
                 mHttpClient.Dispose();
@@ -63,12 +62,16 @@ namespace Elderix.RenvoVik.Services
         public async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, HttpCompletionOption completionOption, System.Threading.CancellationToken cancellationToken, Uri baseAddress)
         {
             // Disposing this client at the end of the using block can also tear down its handler,
-            // so callers should load the content before the returned task ends;
-            // ResponseHeadersRead with this overload risks an unreadable body.
+            // so the content is loaded before the returned task ends.
             using (HttpClient httpClient = new HttpClient())
             {
                 httpClient.BaseAddress = baseAddress;
-                return await httpClient.SendAsync(request, completionOption, cancellationToken);
+                var response = await httpClient.SendAsync(request, completionOption, cancellationToken);
+                if (response.Content != null)
+                {
+                    await response.Content.LoadIntoBufferAsync();
+                }
+                return response;
             }
         }
     }
