@@ -43,6 +43,7 @@ namespace Elderix.RenvoVik.Services
         private readonly IHubContext mHub;
         private readonly IHttpClientService mHttp;
         private bool mConnecting;
+        private CancellationToken mConnectToken;
         private bool mIsReady;
         private Timer mPulseTimer;
         private IDisposable mRtConnectionConnected;
@@ -81,14 +82,24 @@ namespace Elderix.RenvoVik.Services
         #region Public Methods
         public async Task ConnectAsync(SynchronizationContext context, CancellationToken cancellationToken, string address = "127.0.0.1")
         {
-            // mConnecting is never set to true, so this guard does not stop a second concurrent
-            // call.
+            // mConnecting stays true while a call is connecting, so a second concurrent call does
+            // nothing.
             if (!mConnecting)
             {
+                mConnecting = true;
+                mConnectToken = cancellationToken;
                 var sw = new Stopwatch();
                 sw.Start();
 
-                await ConnectToDataAccessAsync(address);
+                try
+                {
+                    await ConnectToDataAccessAsync(address);
+                }
+                catch
+                {
+                    mConnecting = false;
+                    throw;
+                }
                 ConnectToRealTime(context, cancellationToken);
                 // Waits until the search client connects, but the data load steps after it run
                 // only after data access and real-time are both connected, since both loops above
@@ -160,9 +171,8 @@ namespace Elderix.RenvoVik.Services
                     waitTime = waitTime.Add(mRealTimeDelay);
                     waitTime = waitTime <= TimeSpan.FromMinutes(1) ? waitTime : TimeSpan.FromMinutes(1);
                     Logger.Log(this, Level.Warn, $"{nameof(ServerConnection)} - [DataAccess] Connection failed with result {status}. Trying again in {waitTime.Seconds} seconds...");
-                    // Thread.Sleep blocks the thread running this async method, so the caller
-                    // cannot continue between retries.
-                    Thread.Sleep(waitTime);
+                    // Waits without blocking the thread; the connect token stops the wait.
+                    await Task.Delay(waitTime, mConnectToken);
                 }
             }
 
@@ -417,10 +427,11 @@ namespace Elderix.RenvoVik.Services
                     // Blocks on an HTTP GET of "renvovik" relative to the data-access server
                     // address. Its failures are caught below, so keep-alive never throws to the
                     // timer or the subscribers.
-                    var result = mHttp
-                        .SendAsync(new HttpRequestMessage(HttpMethod.Get, "renvovik"),
-                            new Uri(Authentication.Instance.ServerAddress)).Result;
-                    Logger.Log(this, Level.Trace, $"{nameof(ServerConnection)} - Keep alive status code {result.StatusCode}");
+                    using (var request = new HttpRequestMessage(HttpMethod.Get, "renvovik"))
+                    using (var result = mHttp.SendAsync(request, new Uri(Authentication.Instance.ServerAddress)).Result)
+                    {
+                        Logger.Log(this, Level.Trace, $"{nameof(ServerConnection)} - Keep alive status code {result.StatusCode}");
+                    }
                 }
             }
             catch (Exception e)
