@@ -196,6 +196,11 @@ namespace Elderix.DralelioConfig.Controllers
                 var response = huntGroup.Save();
                 return Ok(response);
             }
+            catch (BadRequestException ex)
+            {
+                Logger.Log(this, ex);
+                return BadRequest(ex.Message);
+            }
             catch (ValidationException ex)
             {
                 Logger.Log(this, ex);
@@ -261,6 +266,11 @@ namespace Elderix.DralelioConfig.Controllers
                 huntGroup.ValidateAndThrow();
                 var resp = huntGroup.Save();
                 return this.Ok(resp.ToModel());
+            }
+            catch (BadRequestException ex)
+            {
+                Logger.Log(this, ex);
+                return BadRequest(ex.Message);
             }
             catch (ValidationException ex)
             {
@@ -371,8 +381,12 @@ namespace Elderix.DralelioConfig.Controllers
             {
                 collection.Where(HuntGroup.Properties.ID, guid, CriteriaOperator.Equals);
             }
+            else
+            {
+                collection.Where(jaltaRen.Configuration.BusinessObjects.MediaEntities.HuntGroup.Properties.Name, id, CriteriaOperator.Like);
+            }
 
-            var huntGroup = collection.Where(jaltaRen.Configuration.BusinessObjects.MediaEntities.HuntGroup.Properties.Name, id, CriteriaOperator.Like).Load().OfType<jaltaRen.Configuration.BusinessObjects.MediaEntities.HuntGroup>().FirstOrDefault();
+            var huntGroup = collection.Load().OfType<jaltaRen.Configuration.BusinessObjects.MediaEntities.HuntGroup>().FirstOrDefault();
 
             if (huntGroup == null)
             {
