@@ -1856,7 +1856,7 @@ namespace Elderix.RenvoVik.Controllers
         /// <param name="item">The item.</param>
         private void ExpandLinks(ODataQueryOptions options, QueueModel model, QueueBase item)
         {
-            if (options == null || options.SelectExpand == null)
+            if (options == null || options.SelectExpand == null || options.SelectExpand.RawExpand == null)
             {
                 return;
             }
