@@ -197,7 +197,7 @@ namespace Elderix.RenvoVik.Controllers
         /// <param name="model">The extension model.</param>
         private void ExpandLinks(ODataQueryOptions options, ExtensionModel model)
         {
-            if (options == null || options.SelectExpand == null)
+            if (options == null || options.SelectExpand == null || options.SelectExpand.RawExpand == null)
             {
                 return;
             }
