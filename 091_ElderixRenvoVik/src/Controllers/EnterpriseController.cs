@@ -283,7 +283,7 @@ namespace Elderix.RenvoVik.Controllers
 
         private void ExpandLinks(ODataQueryOptions options, EnterpriseModel model)
         {
-            if (options != null && options.SelectExpand != null)
+            if (options != null && options.SelectExpand != null && options.SelectExpand.RawExpand != null)
             {
                 options.ValidateExpandOptions(maxExpansions: 2);
 
