@@ -383,7 +383,7 @@ namespace Elderix.RenvoVik.Controllers
         private void ExpandLinks(ODataQueryOptions options, SiteModel model)
         {
             // If $expand isn't defined no massaging of the links is needed
-            if (options == null || options.SelectExpand == null) return;
+            if (options == null || options.SelectExpand == null || options.SelectExpand.RawExpand == null) return;
 
             // This runs only when $select or $expand was given. Invalid expand options throw here.
             options
