@@ -112,7 +112,7 @@ namespace Elderix.RenvoVik.Controllers
         private void ExpandLinks(ODataQueryOptions options, EmployeeModel model)
         {
             if (options != null
-                && options.SelectExpand != null)
+                && options.SelectExpand != null && options.SelectExpand.RawExpand != null)
             {
                 if (options.SelectExpand.RawExpand.Contains("site"))
                 {
