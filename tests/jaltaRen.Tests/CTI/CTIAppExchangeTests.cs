@@ -19,5 +19,16 @@ namespace jaltaRen.Tests.CTI
 
             Assert.Equal("FIND {\\+15551234 or 15551234} IN PHONE FIELDS RETURNING CONTACT(Phone,Name,Id)", query);
         }
+
+        [Fact]
+        public void FieldListKeepsAFieldWhoseNameEndsAnEarlierField()
+        {
+            CTIAppExchange exchange = new CTIAppExchange(null);
+            var map = exchange.GetMapForLayout(CTIConstants.INBOUND_LAYOUT);
+            exchange.AddFieldToMap(map, "Contact", "HomePhone");
+            exchange.AddFieldToMap(map, "Contact", "Phone");
+
+            Assert.Equal("HomePhone,Phone,Name,Id", CTIAppExchange.GetFieldListForObject(map, "Contact"));
+        }
     }
 }
