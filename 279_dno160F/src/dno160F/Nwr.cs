@@ -21,10 +21,10 @@ namespace dno160F {
    /// </summary>
    public static string G = "";
    /// <summary>
-   /// This field is static but is reassigned by every new handler, so it always points to the type
-   /// map of the context that was set up last.
+   /// This field is set by every new handler, so it points to the type map of that handler's own
+   /// context.
    /// </summary>
-   private static Lt<string, NwB> types = new Lt<string, NwB>();
+   private Lt<string, NwB> types = new Lt<string, NwB>();
    private static Lt<string, NDL<string>> loadedSchemasByContext = new Lt<string, NDL<string>>();
    private static string loadedSchemasLock = "";
    private Lt<string, string> prefixes = new Lt<string, string>();
@@ -332,9 +332,9 @@ namespace dno160F {
                basePrefix = NgU.k(typeName, 0, typeName.IndexOf(':'));
                typeName = NgU.E(typeName, typeName.IndexOf(':') + 1);
               } else {
-               // With no prefix on the base type, the schema file name is stored as the prefix,
+               // With no prefix on the base type, the prefix of the current schema is stored,
                // which is then used as the key for the namespace lookup.
-               basePrefix = GetSchemaFileName(location);
+               basePrefix = GetPrefixForSchema(location);
               }
               complexType.w = basePrefix;
               complexType.bgb = typeName;
@@ -479,6 +479,8 @@ namespace dno160F {
    public void e(string uri, string localName, string qName, bool isEmpty)
    {
     if(!(error != null)) {
+     // Prefixes declared on the closed element are released once the element ends.
+     ReleaseScopedPrefixes();
 	 // Cutting at the last slash removes the tag that just closed from the path.
 	 path.l(path.ToString().LastIndexOf('/'));
      if(section >= 0) {
@@ -489,8 +491,6 @@ namespace dno160F {
        this.currentTypeName = "";
       }
      }
-     // Prefixes declared on the closed element are released once the element ends.
-     ReleaseScopedPrefixes();
     }
    }
    public void HZ(string text)
@@ -532,9 +532,11 @@ namespace dno160F {
    private void DeclarePrefix(string prefix, string namespaceUri)
    {
     // The first binding of a prefix is kept; a later declaration of the same prefix does not
-    // replace it.
+    // replace it, nor release it when its element ends.
     if(!prefixes.ContainsKey((object)prefix)) {
      prefixes.E(prefix, namespaceUri);
+    } else {
+     return;
     }
     NDL<string> declared = null;
     if(scopedPrefixes.Contains((object)path.ToString())) {
@@ -548,9 +550,8 @@ namespace dno160F {
    }
    private void RemovePrefix(string prefix)
    {
-    // This only removes a prefix that is not in the map, so in practice prefixes are kept until
-    // the handler is done.
-    if(!prefixes.ContainsKey((object)prefix)) {
+    // This only removes a prefix that is in the map.
+    if(prefixes.ContainsKey((object)prefix)) {
      prefixes.Q(prefix);
     }
    }
@@ -601,7 +602,7 @@ namespace dno160F {
          client.r();
         }
        }
-       if(context.Vm()) {
+       if(context.Vm() && !hy.ua(cacheDirectory)) {
         Nwc.h(this.settings, content, cacheDirectory + NDo.v() + fileName);
        }
       } else {
