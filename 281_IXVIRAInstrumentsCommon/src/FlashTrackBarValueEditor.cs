@@ -20,7 +20,7 @@ namespace IXVIRA.Instruments.Common
 
 		public override object EditValue(ITypeDescriptorContext context, System.IServiceProvider provider, object value)
 		{
-			if(context != null && context.Instance != null && provider != null)
+			if(context != null && context.Instance is IFlashTrackInfo && provider != null)
 			{
 				edSvc = (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
 				if(edSvc != null)
@@ -97,6 +97,8 @@ namespace IXVIRA.Instruments.Common
 						default:
 							break;
 					}
+					trackBar.ValueChanged -= new EventHandler(this.ValueChanged);
+					trackBar.Dispose();
 				}
 			}
 
