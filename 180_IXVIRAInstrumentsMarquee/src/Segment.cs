@@ -459,6 +459,7 @@ namespace IXVIRA.Instruments.Marquee
                     {
                         value = iconListBox.Items[iconListBox.SelectedIndex];
                     }
+                    iconListBox.Dispose();
                 }
             }
             return value;
