@@ -11,12 +11,12 @@ namespace Elderix.RenvoVik.Controllers
         public ActionResult Index()
         {
             ViewBag.Title = "MiContact Center Web SDK";
-            ViewBag.ProductVersion = Microsoft.Win32.Registry.LocalMachine
-                                             .OpenSubKey(@"SOFTWARE\Wow6432Node\jaltaRen Software Inc\ZENVAFEN\Common")
-                                             .GetValue("ProductVersion", "0.0.0.0");
-            ViewBag.BuildVersion = Microsoft.Win32.Registry.LocalMachine
-                                            .OpenSubKey(@"SOFTWARE\Wow6432Node\jaltaRen Software Inc\ZENVAFEN\Common")
-                                            .GetValue("ServerVersion", "0.0.0.0");
+            using (var regkeyPFCommon = Microsoft.Win32.Registry.LocalMachine
+                                             .OpenSubKey(@"SOFTWARE\Wow6432Node\jaltaRen Software Inc\ZENVAFEN\Common"))
+            {
+                ViewBag.ProductVersion = regkeyPFCommon != null ? regkeyPFCommon.GetValue("ProductVersion", "0.0.0.0") : "0.0.0.0";
+                ViewBag.BuildVersion = regkeyPFCommon != null ? regkeyPFCommon.GetValue("ServerVersion", "0.0.0.0") : "0.0.0.0";
+            }
             return View();
         }
 
