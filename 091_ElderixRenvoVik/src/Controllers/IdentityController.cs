@@ -18,11 +18,11 @@ namespace Elderix.RenvoVik.Controllers
         /// </summary>
         public Dictionary<string,string> Get()
         {
-            // User.Identity must be a ClaimsIdentity for the cast to succeed, and Add throws if
-            // two claims share a type.
+            // User.Identity must be a ClaimsIdentity for the cast to succeed; for a repeated
+            // claim type the last value is kept.
             var ret = new Dictionary<string, string>();
 
-            ((ClaimsIdentity)User.Identity).Claims.ForEach(c => ret.Add(c.Type, c.Value));
+            ((ClaimsIdentity)User.Identity).Claims.ForEach(c => ret[c.Type] = c.Value);
 
             return ret;
         }
