@@ -355,16 +355,15 @@ namespace Elderix.RenvoVik.Controllers
         {
             AreaCityCodeCollection areaCityCodes = new AreaCityCodeCollection().Where(AreaCityCode.Properties.CountryRefId, countryId).Load();
 
-            // Starting at -1 lets any match win over no match. The code found furthest right in
-            // the number wins, not the first one found. For "16135551234", "613" at index 1 beats
-            // "1" at index 0.
+            // Starting at -1 lets any match win over no match. The longest code that starts the
+            // number wins. For "6135551234", "613" beats "555", which does not start it.
             int bestMatch = -1;
             Guid bestId = Guid.Empty;
 
             foreach (AreaCityCode areaCityCode in areaCityCodes)
             {
-                // An empty Code would match at index 0, so it only wins when nothing else matches.
-                int index = phoneNumber.IndexOf(areaCityCode.Code);
+                // An empty Code starts every number, so it only wins when nothing else matches.
+                int index = phoneNumber.StartsWith(areaCityCode.Code, StringComparison.Ordinal) ? areaCityCode.Code.Length : -1;
 
                 if (index > bestMatch)
                 {
