@@ -269,7 +269,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
                 throw new DeviceNotFoundException(id);
 
             if (!this.CheckDeviceAccess(device, accessRights))
-                throw new InvalidOperationException(ErrorReason.Security.ToString());
+                throw new UnauthorizedAccessException(ErrorReason.Security.ToString());
 
             return device;
         }
