@@ -353,7 +353,7 @@ namespace Elderix.RenvoVik.Controllers
 
             if (!CheckDeviceAccess(existing, accessRights))
             {
-                throw new InvalidOperationException(ErrorReason.Security.ToString());
+                throw new UnauthorizedAccessException(ErrorReason.Security.ToString());
             }
 
             return existing;
