@@ -246,9 +246,8 @@ namespace Elderix.RenvoVik.Controllers.Routing
         [ResponseType(typeof(DataProviderModel))]
         public IHttpActionResult GetDataProviderById(string id)
         {
-            // UnauthorizedAccessException maps to 401 and DeviceNotFoundException maps to 404.
-            // GetForRequest signals a failed access check with InvalidOperationException, which is
-            // not one of these, so that case falls through to 500.
+            // UnauthorizedAccessException, which GetForRequest throws on a failed access check,
+            // maps to 401 and DeviceNotFoundException maps to 404.
             try
             {
                 // With no access rights given, GetForRequest performs the default device access
@@ -457,7 +456,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
             // This check runs only after the device is found, so a caller without rights can still
             // tell a missing id (404) from one it may not use.
             if (!this.CheckDeviceAccess(device, accessRights))
-                throw new InvalidOperationException(ErrorReason.Security.ToString());
+                throw new UnauthorizedAccessException(ErrorReason.Security.ToString());
             return device;
         }
     }
