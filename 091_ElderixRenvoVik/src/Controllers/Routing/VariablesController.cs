@@ -263,8 +263,8 @@ namespace Elderix.RenvoVik.Controllers.Routing
         [ResponseType(typeof(VariableModel))]
         public IHttpActionResult GetVariableById(string id)
         {
-            // A failed access check throws InvalidOperationException, which is answered with 500
-            // here, not with 401.
+            // A failed access check throws UnauthorizedAccessException, which is answered with
+            // 401.
             try
             {
                 var variableModel = this.GetVariableForRequest(id).ToModel();
@@ -443,7 +443,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
             // Access is checked only after a match is found, so an unknown id gives 404 before any
             // rights check.
             if (!this.CheckDeviceAccess(device, accessRights))
-                throw new InvalidOperationException(ErrorReason.Security.ToString());
+                throw new UnauthorizedAccessException(ErrorReason.Security.ToString());
             return device;
         }
 
