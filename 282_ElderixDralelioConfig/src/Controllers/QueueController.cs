@@ -484,7 +484,7 @@ namespace Elderix.DralelioConfig.Controllers
             }
 
             var match = queues
-                .Where(QueueBase.Properties.Name, id, CriteriaOperator.Equals)
+                .Where(QueueBase.Properties.Name, id, CriteriaOperator.Equals, jaltaRen.Common.CombinationOperator.Or)
                 .Where(QueueBase.Properties.Reporting, id, CriteriaOperator.Equals)
                 .Load().FirstOrDefault();
 
@@ -919,7 +919,7 @@ namespace Elderix.DralelioConfig.Controllers
             }
 
             var match = queues
-                .Where(QueueBase.Properties.Name, id, CriteriaOperator.Equals)
+                .Where(QueueBase.Properties.Name, id, CriteriaOperator.Equals, jaltaRen.Common.CombinationOperator.Or)
                 .Where(QueueBase.Properties.Reporting, id, CriteriaOperator.Equals)
                 .Load().FirstOrDefault();
 
@@ -946,7 +946,7 @@ namespace Elderix.DralelioConfig.Controllers
             }
 
             var match = queueGroups
-                .Where(QueueGroup.Properties.Name, id, CriteriaOperator.Equals)
+                .Where(QueueGroup.Properties.Name, id, CriteriaOperator.Equals, jaltaRen.Common.CombinationOperator.Or)
                 .Where(QueueGroup.Properties.Reporting, id, CriteriaOperator.Equals)
                 .Load().FirstOrDefault();
 
