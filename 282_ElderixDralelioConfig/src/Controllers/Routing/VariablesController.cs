@@ -320,10 +320,10 @@ namespace Elderix.DralelioConfig.Controllers.Routing
             // ends as DeviceNotFoundException (404).
             if (id.IsCleanInput())
             {
-                // Name matching uses Like, OR-combined with the ID criterion added above when the
+                // Name matching is exact, OR-combined with the ID criterion added above when the
                 // id parses as a Guid, so a value can match either by ID or by Name; the first
                 // loaded match wins.
-                item = devices.Where(CallVariable.Properties.Name, id, CriteriaOperator.Like, CombinationOperator.Or).Load().FirstOrDefault();
+                item = devices.Where(CallVariable.Properties.Name, id, CriteriaOperator.Equals, CombinationOperator.Or).Load().FirstOrDefault();
             }
             // Both an unmatched and an unclean id reach this throw, so callers map it to 404.
             if (item == null)
