@@ -707,7 +707,7 @@ namespace Elderix.RenvoVik.Controllers
 
         private void ExpandLinks(Microsoft.AspNet.OData.Query.ODataQueryOptions options, AgentModel model)
         {
-            if (options == null || options.SelectExpand == null)
+            if (options == null || options.SelectExpand == null || options.SelectExpand.RawExpand == null)
             {
                 return;
             }
@@ -764,7 +764,7 @@ namespace Elderix.RenvoVik.Controllers
 
         private void ExpandLinks(Microsoft.AspNet.OData.Query.ODataQueryOptions options, AgentStateModel model)
         {
-            if (options == null || options.SelectExpand == null)
+            if (options == null || options.SelectExpand == null || options.SelectExpand.RawExpand == null)
             {
                 return;
             }
@@ -787,7 +787,7 @@ namespace Elderix.RenvoVik.Controllers
 
         private void ExpandLinks(Microsoft.AspNet.OData.Query.ODataQueryOptions options, AgentGroupModel model, AgentGroup item)
         {
-            if (options == null || options.SelectExpand == null)
+            if (options == null || options.SelectExpand == null || options.SelectExpand.RawExpand == null)
             {
                 return;
             }
