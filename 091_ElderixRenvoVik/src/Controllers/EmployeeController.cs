@@ -386,10 +386,9 @@ namespace Elderix.RenvoVik.Controllers
             try
             {
                 var match = this.GetEmployeeForRequest(id, new RuleParameters { Edit = true });
-                // The old photo file is removed before the new one is decoded and saved. If
-                // decoding, validation or the save fails after this point, the stored PhotoUrl may
-                // point at a deleted file.
-                mFileUpload.RemoveOldFile(match.ID.ToString("N"), Path.GetFileName(match.PhotoUrl));
+                // The old photo file is removed only after the new one has been saved, so a failed
+                // decoding, validation or save keeps the file the stored PhotoUrl points at.
+                var oldFileName = Path.GetFileName(match.PhotoUrl);
 
                 // The literal string "clear" is a sentinel for removing the photo. It leaves
                 // PhotoUrl empty instead of decoding the string as Base64.
@@ -400,7 +399,7 @@ namespace Elderix.RenvoVik.Controllers
                 else
                 {
                     // Files are keyed by the employee ID in "N" format, which is 32 hex digits
-                    // with no hyphens, matching the key passed to RemoveOldFile above.
+                    // with no hyphens, matching the key passed to RemoveOldFile below.
                     match.PhotoUrl = mFileUpload.DecodedAndSaveFile(match.ID.ToString("N"), value.Base64String, value.Config);
                 }
 
@@ -413,6 +412,10 @@ namespace Elderix.RenvoVik.Controllers
                 }
 
                 await this.ConfigurationService.SaveEmployee(match);
+                if (oldFileName != Path.GetFileName(match.PhotoUrl))
+                {
+                    mFileUpload.RemoveOldFile(match.ID.ToString("N"), oldFileName);
+                }
                 // The response carries the stored file name, or an empty string after a clear.
                 return this.Ok(new { newfilename = match.PhotoUrl });
             }
