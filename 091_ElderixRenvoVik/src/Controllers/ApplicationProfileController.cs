@@ -166,8 +166,23 @@ namespace Elderix.RenvoVik.Controllers
                     Logger.Log(this, Level.Error, $"PutApplicationProfileByApplicationAndProfileId - There is no 'UserAttributeId' field in the calling identity");
                     return this.Unauthorized();
                 }
-                // The route's appName and profileNameOrId are not used; the body alone decides
-                // which profile is added or updated.
+                // The profile addressed by the route is the one added or updated, whatever the body says.
+                value.Application = appName;
+                var existing = this.mProfileService.GetApplicationProfileByUser(userId, appName, profileNameOrId);
+                if (existing != null)
+                {
+                    value.Id = existing.Id;
+                    value.Name = existing.Name;
+                }
+                else if (Guid.TryParse(profileNameOrId, out Guid profileId))
+                {
+                    value.Id = profileId;
+                }
+                else
+                {
+                    value.Id = Guid.NewGuid();
+                    value.Name = profileNameOrId;
+                }
                 await this.mProfileService.AddOrUpdateApplicationProfile(userId, value);
             }
             catch (ValidationException ex)
