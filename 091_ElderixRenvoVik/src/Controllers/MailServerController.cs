@@ -39,6 +39,7 @@ namespace Elderix.RenvoVik.Controllers
             catch (Exception ex)
             {
                 Logger.Log(this, ex);
+                throw;
             }
         }
 
