@@ -70,6 +70,7 @@ namespace Elderix.RenvoVik.Controllers
             catch (Exception ex)
             {
                 Logger.Log(this, ex);
+                throw;
             }
         }
 
