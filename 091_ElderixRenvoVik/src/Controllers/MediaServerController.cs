@@ -46,6 +46,7 @@ namespace Elderix.RenvoVik.Controllers
             catch (Exception ex)
             {
                 Logger.Log(this, ex);
+                throw;
             }
         }
 
