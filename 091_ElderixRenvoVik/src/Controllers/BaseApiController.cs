@@ -355,11 +355,10 @@ namespace Elderix.RenvoVik.Controllers
             returnResults.AddEmbeddedResource("items", results);
             returnResults.AddLink("self", odataRequestWithExpand.RequestUri.AbsolutePath, false);
 
-            var filteredResults = results.OfType<T>();
+            var filteredResults = results.Cast<object>();
             // The count is taken after $skip and $top are applied, so it is the size of this page
-            // and not the total number of matches. Any $select projection that is not a T is
-            // excluded from the count.
-            returnResults.Count = filteredResults.Count<T>();
+            // and not the total number of matches. $select projections are counted too.
+            returnResults.Count = filteredResults.Count();
 
             return returnResults;
         }
