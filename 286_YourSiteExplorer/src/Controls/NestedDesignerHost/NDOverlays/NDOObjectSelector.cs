@@ -120,9 +120,21 @@ namespace YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays
         /// </summary>
         public override Font Font
         {
-            // A new Font is built on every read while the host designer is dirty, and it is never
-            // disposed here.
-            get { return (this.Target != null && this.Target.HostNestedDesigner.isDirty) ? new Font(base.Font, FontStyle.Bold) : base.Font; }
+            // The bold Font is built once per base font while the host designer is dirty, and is
+            // reused on later reads.
+            get
+            {
+                if (this.Target != null && this.Target.HostNestedDesigner.isDirty)
+                {
+                    if (m_BoldFont == null || m_BoldFontSource != base.Font)
+                    {
+                        m_BoldFontSource = base.Font;
+                        m_BoldFont = new Font(base.Font, FontStyle.Bold);
+                    }
+                    return m_BoldFont;
+                }
+                return base.Font;
+            }
             set { base.Font = value; }
         }
 
@@ -213,9 +225,17 @@ namespace YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays
             }
             m_Render_Clone.TextBox.Text = GetDisplayText(target.BindingValue);
             bool textboxBold = target.HostNestedDesigner.isDirty;
-            // A new font is assigned on each paint, regular or bold depending on whether the
-            // target's designer is dirty.
-            m_Render_Clone.Font = new Font(m_Render_Clone.Font, textboxBold ? FontStyle.Bold : FontStyle.Regular);
+            // The font is replaced only when its style must change, regular or bold depending on
+            // whether the target's designer is dirty.
+            FontStyle renderStyle = textboxBold ? FontStyle.Bold : FontStyle.Regular;
+            if (m_Render_Clone.Font.Style != renderStyle)
+            {
+                Font previousRenderFont = m_RenderFont;
+                m_RenderFont = new Font(m_Render_Clone.Font, renderStyle);
+                m_Render_Clone.Font = m_RenderFont;
+                if (previousRenderFont != null)
+                    previousRenderFont.Dispose();
+            }
             int mHeight = this.RenderSize.Height;
             // mHeight is passed by reference, but its result is not used after this call.
             base.DetermineHeightsBasedOnFont(tArgs.Graphics, ref mHeight);
@@ -246,13 +266,21 @@ namespace YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays
                 // lists inside them are still shared.
                 Dictionary<string, Tuple<IEntityCollection, List<WhereInfo>, List<IPropertyInfo>, Func<Control, O>, Action<Control, O>>> entitySelectorInfo = d_EntitySelectorInfo.ToDictionary(tuple => tuple.Key, tuple => new Tuple<IEntityCollection, List<WhereInfo>, List<IPropertyInfo>, Func<Control, O>, Action<Control, O>>(tuple.Value.Item1, tuple.Value.Item2, tuple.Value.Item3, tuple.Value.Item4, tuple.Value.Item5));
                 CUCObjectSelector<O> valueSelector = new CUCObjectSelector<O>(valueSelectorInfo, entitySelectorInfo, f_InfoValueMatch);
-                // These handlers are attached to each new selector and are not detached from the
-                // one it replaces.
+                // These handlers are attached to each new selector and are detached from the
+                // one it replaces, which is then disposed.
                 valueSelector.Added += CUCObjectSelector_Added;
                 valueSelector.LeaveUserControl += CUCObjectSelector_LeaveUserControl;
                 // The selector starts from the target's current value, converted by unBox.
                 valueSelector.Value = this.f_UnBox(this.Target_Typed.BindingValue);
+                CUCObjectSelector<O> previousSelector = this.PopupControl as CUCObjectSelector<O>;
+                if (previousSelector != null)
+                {
+                    previousSelector.Added -= CUCObjectSelector_Added;
+                    previousSelector.LeaveUserControl -= CUCObjectSelector_LeaveUserControl;
+                }
                 this.PopupControl = valueSelector;
+                if (previousSelector != null && previousSelector != valueSelector)
+                    previousSelector.Dispose();
                 // The drop-down width follows the selector's preferred width, which differs by
                 // selector.
                 this.DropDownWidth = valueSelector.DropDownSizePreferred.Width;
@@ -275,9 +303,8 @@ namespace YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays
                 // The cast assumes PopupControl was set by OnBeforePopup. That always holds while
                 // Target is non-null at the time the popup opens.
                 O selectedItem = ((CUCObjectSelector<O>)this.PopupControl).Value;
-                // box is always called here, so passing null for it fails on the first completed
-                // selection.
-                this.Target_Typed.BindingValue = f_Box.Invoke(selectedItem);
+                // box is called when given; otherwise the value is cast from O to X.
+                this.Target_Typed.BindingValue = f_Box != null ? f_Box.Invoke(selectedItem) : (X)(object)selectedItem;
                 this.TextBox.Text = GetDisplayText(this.Target_Typed.BindingValue);
                 isBinding = false;
             }
@@ -319,6 +346,15 @@ namespace YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays
                 return;
             this.disposed = true;
             base.Dispose(disposing);
+            if (disposing)
+            {
+                if (m_Render_Clone != null)
+                    m_Render_Clone.Dispose();
+                if (m_RenderFont != null)
+                    m_RenderFont.Dispose();
+                if (m_BoldFont != null)
+                    m_BoldFont.Dispose();
+            }
         }
         #endregion
 
@@ -347,6 +383,12 @@ namespace YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays
         /// A object used as a stub to represent the visual last checked GUI state of this object on the desing surface
         /// </summary>
         protected ComboDropDown m_Render_Clone;
+
+        private Font m_RenderFont;
+
+        private Font m_BoldFont;
+
+        private Font m_BoldFontSource;
 
         /// <summary>
         /// This map contains the set of entityselectors that will appear given the current state of expression being edited
