@@ -89,7 +89,8 @@ namespace YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays
             {
                 bool asBool;
                 double asDouble, asPercent;
-                DateTime asDate, asTime, asDateTime;
+                DateTime asDate, asDateTime;
+                TimeSpan asTime;
                 int asInt;
                 eQueueStatType asQueueStat;
 
@@ -106,7 +107,7 @@ namespace YourSiteExplorer.Controls.NestedDesignerHost.NDOverlays
                         // "2020-01-01 10:00" is not a Date.
                         return (DateTime.TryParse(Value, out asDate) && (asDate.Hour == 0 && asDate.Minute == 0 && asDate.Second == 0));
                     case ValueType.Time:
-                        return DateTime.TryParse(Value, out asTime) && (asTime.Year == 0 && asTime.Month == 0 && asTime.Day == 0);
+                        return TimeSpan.TryParse(Value, out asTime);
                     case ValueType.DateTime:
                         return DateTime.TryParse(Value, out asDateTime);
                     case ValueType.Integer:
