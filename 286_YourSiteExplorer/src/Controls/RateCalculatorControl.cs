@@ -24,6 +24,7 @@ namespace YourSiteExplorer.Controls
         {
             InitializeComponent();
             App.SelectionChanged += RefreshEntity;
+            Disposed += (a, b) => App.SelectionChanged -= RefreshEntity;
             mStartPicker.ValueChanged += (a, b) => RefreshView();
             mDurationTextBox.TextChanged += OnDurationTextBoxTextChanged;
         }
