@@ -99,7 +99,7 @@ namespace YourSiteExplorer.Controls
             this.buttonCancel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonCancel.Name = "buttonCancel";
-            this.buttonCancel.Values.ExtraText = global::YourSiteExplorer.Properties.Resources.AnswerByPosition;
+            this.buttonCancel.Values.ExtraText = resources.GetString("buttonCancel.Values.ExtraText");
             this.buttonCancel.Values.Image = null;
             this.buttonCancel.Values.ImageStates.ImageCheckedNormal = null;
             this.buttonCancel.Values.ImageStates.ImageCheckedPressed = null;
