@@ -25,10 +25,14 @@ namespace YourSiteExplorer.Controls
 
         private const int mTreeViewNodesHeight = 19;
         private const int mTreeViewNodesIndent = 24;
+
+        // Width of the tree view as laid out by the designer.
+        private int mTreeViewDesignWidth;
         
         public SyncProgressPanel()
         {
             this.InitializeComponent();
+            this.mTreeViewDesignWidth = this.tvMediaServersSubPhaseProgress.Width;
             
             // SynchronizingObject marshals Elapsed onto the control's UI thread, so the handler
             // may touch the picture box directly.
@@ -191,6 +195,7 @@ namespace YourSiteExplorer.Controls
         {
             // These values repeat the designer settings so the bar looks the same as when the
             // panel was first created.
+            this.OverallPhaseProgressBar.WaitingGradientEnabled = false;
             this.OverallPhaseProgressBar.TextVisible = true;
             this.OverallPhaseProgressBar.BackGradientEndColor = Color.White;
             this.OverallPhaseProgressBar.BackGradientStartColor = Color.LightGray;
@@ -238,6 +243,7 @@ namespace YourSiteExplorer.Controls
             this.TreeView.Height = Math.Min(this.TreeView.Nodes.Count * this.TreeView.GetHeightOfRows(0, 0) * 3, 10 * this.TreeView.GetHeightOfRows(0, 0));
 
             // find the node (media server) with the longest text and set the width to this.
+            this.TreeView.Width = this.mTreeViewDesignWidth;
             this.TreeView.Nodes.OfType<TreeNodeAdv>().ToList().ForEach(
                 mediaServerNode =>
                     {
@@ -245,8 +251,8 @@ namespace YourSiteExplorer.Controls
                         // the bars must already have their final width.
                         int width = Math.Max(TextRenderer.MeasureText(mediaServerNode.Text, mediaServerNode.Font).Width, GetMediaServerTreeNodeProgressBarWidth(mediaServerNode));
 
-                        // The tree only ever grows here; a shorter list of servers keeps the width
-                        // from an earlier initialization.
+                        // The tree starts from its designed width on each layout and only grows
+                        // from there.
                         if (width > this.TreeView.Width)
                         {
                             this.TreeView.Width = width;
