@@ -71,7 +71,7 @@ namespace YourSiteExplorer.Controls {
 
     [Browsable(true)]
     [RefreshProperties(RefreshProperties.All)]
-    [DefaultValue(typeof(CurrencyEditToolStripLabelPosition),nameof(LabelPosition.Below))]
+    [DefaultValue(typeof(LabelPosition),nameof(LabelPosition.Above))]
     public LabelPosition LabelPosition {
       get => mLabelPosition;
       set {
