@@ -73,9 +73,11 @@ namespace YourSiteExplorer.Controls
         {
             ProcessStartInfo info = new ProcessStartInfo(String.Format("{0}/ZENVAFENWeb/webforms/tools/SyncReports.aspx", Authentication.Instance.ServerAddress));
 
-            Process process = new Process();
-            process.StartInfo = info;
-            process.Start();
+            using (Process process = new Process())
+            {
+                process.StartInfo = info;
+                process.Start();
+            }
         }
     }
 }
