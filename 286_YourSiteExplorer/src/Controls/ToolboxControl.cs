@@ -115,8 +115,9 @@ namespace YourSiteExplorer.Controls
 
         public void RemoveSubGroup ( ToolboxSubGroup item )
         {
-            // The selection event handler stays attached to the removed sub-group.
+            // The selection event handler is detached from the removed sub-group.
             m_groupBar.GroupBarItems.Remove(item);
+            this.unhookToolboxSubGroupEvents(item);
         }
 
         public void RemoveSubGroup ( string itemName )
