@@ -21,6 +21,7 @@ namespace YourSiteExplorer.Controls
         private Image m_image;
         private ToolboxItem m_toolboxItem;
         private Type m_toolboxItemType;
+        private static readonly Font m_boldNameFont = new Font("Microsoft Sans Serif", 9F, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
 
         #endregion
 
@@ -198,7 +199,7 @@ namespace YourSiteExplorer.Controls
                     StateCommon.Content.LongText.TextV = PaletteRelativeAlign.Center;
                     // The name is shown in bold above the description, which appears as extra
                     // text.
-                    StateCommon.Content.ShortText.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+                    StateCommon.Content.ShortText.Font = m_boldNameFont;
                     break;
 
                 case ToolboxItemViewStyle.IconsOnly:
