@@ -51,10 +51,13 @@ namespace YourSiteExplorer.Controls
             : base()
         {
             m_groupName = name;
-            this.Text = displayName;
             m_checkset.AllowUncheck = false;
             m_checkset.CheckedButtonChanged += m_checkset_CheckedButtonChanged;
             this.initializeGroup();
+            if (!string.IsNullOrEmpty(displayName))
+            {
+                this.Text = displayName;
+            }
         }
 
         public void AddGroupItem ( ToolboxGroupItem item )
@@ -73,8 +76,9 @@ namespace YourSiteExplorer.Controls
 
         public void RemoveAllGroupItems ()
         {
-            foreach (var control in m_flowLayoutPanel.Controls)
+            for (int i = m_flowLayoutPanel.Controls.Count - 1; i >= 0; i--)
             {
+                var control = m_flowLayoutPanel.Controls[i];
                 ToolboxGroupItem item = control as ToolboxGroupItem;
                 if (item != null)
                 {
