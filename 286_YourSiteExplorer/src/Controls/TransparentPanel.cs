@@ -140,6 +140,7 @@ namespace YourSiteExplorer.Controls
                         pe.Graphics.FillRectangle(brush, new Rectangle(0, 0, this.Size.Width, this.Size.Height));
                     }
 
+                    if (m_showCaption)
                     using (SolidBrush brush = new SolidBrush(Color.FromArgb(m_AlphaLevelValue, Color.LightGray)))
                     {
                         // Display the caption text centred on the panel.
@@ -152,12 +153,14 @@ namespace YourSiteExplorer.Controls
                         PointF p = new PointF(this.ClientRectangle.X + this.ClientSize.Width / 2 - size.Width / 2,
                                               this.ClientRectangle.Y + this.ClientSize.Height / 2 - size.Height / 2);
                         pe.Graphics.DrawString(m_captionText, f, brush, p);
+                        f.Dispose();
                     }
                 }
             }
             else
             {
-                pe.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(128, this.BackColor)), this.ClientRectangle);
+                using (SolidBrush fill = new SolidBrush(Color.FromArgb(128, this.BackColor)))
+                    pe.Graphics.FillRectangle(fill, this.ClientRectangle);
             }
         }
         protected override void OnLocationChanged(EventArgs e)
