@@ -389,6 +389,10 @@ namespace YourSiteExplorer.Controls
 
 		protected override void Dispose(bool disposing)
 		{
+			if ( disposing && InDesignMode == false )
+			{
+				App.AddedNewCategory -= App_AddedNewCategory;
+			}
 			if (disposing && (components != null))
 			{
 				components.Dispose();
