@@ -156,10 +156,10 @@ namespace YourSiteExplorer.Controls
                                                                                                                              { new CallVariableCollection().WhereIsSpecificType(Elderix.Routing.Workflow.Common.Variable.VariableType.HuntGroup), new BrowseDualEntityCollectionDialogMember (new string[] { CallVariable.Properties.Name.Name }, typeof(CallVariable), CallVariable.New(), true, new Filter(()=> { return Elderix.Routing.Workflow.Common.Variable.VariableType.HuntGroup; })) } };
 
             string[] huntgroupLookupType = new string[] { YourSiteExplorer.Properties.Resources.HuntGroups, YourSiteExplorer.Properties.Resources.CallVariable };
-            // Unlike the other lookups, this one binds to the Action property of Variable and not
-            // to ValueToEvaluate, and no dual-button click handler is attached to it, so it opens
-            // no browse dialog.
-            DualLookupBrowseButtonCellModel huntgroupLookup = new DualLookupBrowseButtonCellModel(this.groupingFilteredList.Grid.TableModel, huntgroupLookupType, huntgroupLookupDialogMembers, jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Variable.Properties.Action.Name, "HuntGroupLookup", 3);
+            // Like the other lookups, this one binds to ValueToEvaluate and opens its browse
+            // dialog through the dual-button click handler.
+            DualLookupBrowseButtonCellModel huntgroupLookup = new DualLookupBrowseButtonCellModel(this.groupingFilteredList.Grid.TableModel, huntgroupLookupType, huntgroupLookupDialogMembers, VariableCompareCondition.Properties.ValueToEvaluate.Name, "HuntGroupLookup", 3);
+            huntgroupLookup.GridDualButtonClick += new EventHandler<DualLookupButtonEditCellClickedEventArgs>(lookup_GridDualButtonClick);
 
             // The text value list offers only call variables of type String.
             var textBoxValues  = System.Linq.Enumerable.Where<CallVariable>(CallVariableCollection.GetAll(), n => n.VariableType == Elderix.Routing.Workflow.Common.Variable.VariableType.String).ToList();
