@@ -466,13 +466,17 @@ namespace YourSiteExplorer.Dialogs
         {
             // This reads the grid's current record, not the checked or selected ones.
             var businessObject = ((mGroupingFilteredPagedList.GroupingFilteredList.Grid.Table.CurrentRecord.GetRecord().GetData()) as IEntity);
-            if (PropertyPage.IsDisposed)
+            if (PropertyPage == null || PropertyPage.IsDisposed)
             {
                 var uieditorType = App.GetDefaultUIEditorTypeFor(businessObject.GetType());
                 if (uieditorType != null)
                 {
                     PropertyPage = (DataPageBase)Activator.CreateInstance(uieditorType);
                 }
+            }
+            if (PropertyPage == null)
+            {
+                return;
             }
 
 
