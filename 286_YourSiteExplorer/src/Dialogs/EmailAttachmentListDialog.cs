@@ -165,6 +165,7 @@ namespace YourSiteExplorer.Dialogs
 			}
 
 			e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), myFont, myBrush, e.Bounds, System.Drawing.StringFormat.GenericTypographic);
+			if (myFont != e.Font) myFont.Dispose();
 		}
 
 		/// <summary>
@@ -354,12 +355,12 @@ namespace YourSiteExplorer.Dialogs
 		}
 
 		/// <summary>
-		/// Cancelling the file dialog leaves FileNames empty, so nothing is added.
+		/// Cancelling the file dialog adds nothing.
 		/// </summary>
 		private void btnBrowse_Click(object sender, EventArgs e)
 		{
 			openAttachmentFile.Multiselect = true;
-			openAttachmentFile.ShowDialog();
+			if (openAttachmentFile.ShowDialog() != DialogResult.OK) return;
 			var strs = openAttachmentFile.FileNames.Where(filepath => !filepath.IsNullOrEmpty());
 			foreach (var str in strs)
 				List.Items.Add(str);
@@ -405,7 +406,7 @@ namespace YourSiteExplorer.Dialogs
 			position.Offset(textBox.Left, textBox.Top + textBox.Font.Height);
 			// If the list would run past the bottom of the form, it is moved above the caret
 			// instead; likewise it is shifted left when it would run past the right edge.
-			if (position.Y + listboxVars.Height + listboxVars.Height > this.Height)
+			if (position.Y + listboxVars.Height > this.Height)
 			{
 				position.Y = position.Y - listboxVars.Height - 10;
 			}
@@ -494,8 +495,11 @@ namespace YourSiteExplorer.Dialogs
 		private void listboxVars_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
 			UnLoadListBox();
-			var selectedRow = listboxVars.SelectedItem as DataRowView;
-			SelectVariable(selectedRow == null ? listboxVars.SelectedItem.ToString() : selectedRow["name"].ToString(), currentlySelectedTextBox);
+			if (listboxVars.SelectedItem != null)
+			{
+				var selectedRow = listboxVars.SelectedItem as DataRowView;
+				SelectVariable(selectedRow == null ? listboxVars.SelectedItem.ToString() : selectedRow["name"].ToString(), currentlySelectedTextBox);
+			}
 			currentlySelectedTextBox.Focus();
 		}
 
