@@ -160,7 +160,7 @@ namespace YourSiteExplorer.Dialogs
 
 		private void AddEmailAddress()
 		{
-			if (ValidateInput())
+			if (ValidateInput() && !String.IsNullOrEmpty(NewValue.Text))
 			{
 				List.Items.Add(NewValue.Text);
 				NewValue.Text = string.Empty;
@@ -170,8 +170,8 @@ namespace YourSiteExplorer.Dialogs
 		private bool ValidateInput()
 		{
 			// Add starts out enabled for any non-empty text, and each failed check then disables
-			// it. An empty box gives no message and returns true, yet AddEmailAddress would then
-			// add an empty string.
+			// it. An empty box gives no message and returns true, so AddEmailAddress checks for
+			// empty text itself.
 			AddButton.Enabled = !String.IsNullOrEmpty(NewValue.Text);
 			string message = String.Empty;
 
@@ -270,6 +270,10 @@ namespace YourSiteExplorer.Dialogs
 			}
 
 			e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), font, textColor, e.Bounds, StringFormat.GenericTypographic);
+			if (font != e.Font)
+			{
+				font.Dispose();
+			}
 		}
 
 		private void SwapListValues(int index1, int index2)
@@ -324,10 +328,11 @@ namespace YourSiteExplorer.Dialogs
 				allAliasAddresses.AddRange((from string s in aliasArr[count].Split(';') where s.Length > 0 select s));
 			}
 
-			// Only addresses already in the list are filtered out, so an address that appears
-			// twice in allAliasAddresses is added twice.
+			// Addresses already in the list are filtered out, and an address that appears
+			// twice in allAliasAddresses is added only once.
 			allAliasAddresses
 				.Where(a => !List.Items.Contains(a))
+				.Distinct()
 				.ToList()
 				.ForEach(a => List.Items.Add(a));
 		}
