@@ -177,6 +177,10 @@ namespace YourSiteExplorer.Dialogs
                     font = new Font(e.Font.Name, e.Font.Size, FontStyle.Bold);
                 }
                 e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), font, black, e.Bounds, StringFormat.GenericTypographic);
+                if (!object.ReferenceEquals(font, e.Font))
+                {
+                    font.Dispose();
+                }
             }
         }
 
