@@ -227,7 +227,7 @@ namespace YourSiteExplorer.Dialogs
                 mCustomManditoryFields[fieldName] = friendlyName;
                 return;
             }
-            mCustomManditoryFields.Add(fieldName, fieldName);
+            mCustomManditoryFields.Add(fieldName, friendlyName);
         }
 
         private void buttonBrowse_Click(object sender, EventArgs e)
@@ -668,6 +668,7 @@ namespace YourSiteExplorer.Dialogs
                     {
                         Logger.Log(Level.Notice, Resources.ImportAgentGroupMediaServerCancelledLogMsg);
                         wizardControl1_CancelButton_Click(this, new EventArgs());
+                        return;
                     }
                 }
                 RunImport();
@@ -679,7 +680,7 @@ namespace YourSiteExplorer.Dialogs
             var msFields = new List<string> { Resources.IsEnabledForVoice,Resources.IsEnabledForEmail,Resources.IsEnabledForChat,Resources.IsEnabledForSMS,Resources.IsEnabledForOpenMedia };
             // Items are matched on their displayed text against the resource captions of the
             // media-enabled fields, so the captions and friendly names must stay identical.
-            var rval = listViewSelected.SelectedItems.Cast<ListViewItem>().Where(item => msFields.Contains(item.Text)).Any();
+            var rval = listViewSelected.Items.Cast<ListViewItem>().Where(item => msFields.Contains(item.Text)).Any();
             return rval;
         }
 
