@@ -215,7 +215,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
             point.Offset(textbox.Left, textbox.Top + textbox.Font.Height);
 
             // Flips the list above the caret when it would run past the form's bottom edge.
-            if (point.Y + listboxVars.Height + listboxVars.Height > Height)
+            if (point.Y + listboxVars.Height > Height)
             {
                 point.Y -= listboxVars.Height + 10;
             }
@@ -269,7 +269,10 @@ namespace YourSiteExplorer.Dialogs.Ivr
                     // Rows come from the bound DataTable as DataRowView; the plain string branch
                     // covers items that are not rows, such as the designer items before DataSource
                     // is set.
-                    SelectVariable(drv == null ? listboxVars.SelectedItem.ToString() : drv["name"].ToString(), sender);
+                    if (listboxVars.SelectedItem != null)
+                    {
+                        SelectVariable(drv == null ? listboxVars.SelectedItem.ToString() : drv["name"].ToString(), sender);
+                    }
                     // Suppressing the key stops Return, Up and Down from also reaching the rich
                     // text box as a newline or caret move.
                     e.Handled = true;
@@ -325,7 +328,10 @@ namespace YourSiteExplorer.Dialogs.Ivr
         {
             UnLoadListBox();
             DataRowView drv = listboxVars.SelectedItem as DataRowView;
-            SelectVariable(drv == null ? listboxVars.SelectedItem.ToString() : drv["name"].ToString(), richTxtBox);
+            if (listboxVars.SelectedItem != null)
+            {
+                SelectVariable(drv == null ? listboxVars.SelectedItem.ToString() : drv["name"].ToString(), richTxtBox);
+            }
         }
 
         private void richTxtBox_MouseClick(object sender, MouseEventArgs e)
