@@ -263,7 +263,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
                                 .Load()
                                 .FirstOrDefault();
 
-                        e.Record.SetValue("SpeechGrammar", SpeechHelper.GetDefaultBuiltinGrammar(selectedVar.VariableType));
+                        e.Record.SetValue("SpeechGrammar", selectedVar != null ? SpeechHelper.GetDefaultBuiltinGrammar(selectedVar.VariableType) : string.Empty);
                     }
                 }
             }
