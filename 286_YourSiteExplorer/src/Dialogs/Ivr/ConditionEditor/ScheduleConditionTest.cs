@@ -42,9 +42,10 @@ namespace YourSiteExplorer.Dialogs.Ivr.ConditionEditor
         /// </summary>
         public ScheduleConditionTest()
         {
+            DateTime now = DateTime.Now;
             mScheduleConditionParameters = new Dictionary<string, ITestParameter>() { 
                 {"Date", new StaticTestParameter<string, DateTime>("Date") { Value = DateTime.Today}},
-                {"Time", new StaticTestParameter<string, TimeSpan>("Time") { Value = new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second)}}
+                {"Time", new StaticTestParameter<string, TimeSpan>("Time") { Value = new TimeSpan(now.Hour, now.Minute, now.Second)}}
             };
         }
 
