@@ -707,7 +707,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 			WindowsFormsHost windowsFormsHost = source as WindowsFormsHost;
 			if (windowsFormsHost.Child is NDHConditionQueue)
 			{
-				(windowsFormsHost.Child as NDHConditionQueue).WorkflowType = ((Context != null) ? ((WorkflowType)Context.Items.GetValue<WorkflowDataSource>()["Type"]) : WorkflowType.Voice);
+				(windowsFormsHost.Child as NDHConditionQueue).WorkflowType = ((Context != null) ? ((Context.Items.GetValue<WorkflowDataSource>()["Type"] as WorkflowType?) ?? WorkflowType.Voice) : WorkflowType.Voice);
 				(windowsFormsHost.Child as NDHostBase).DataSource = Condition;
 			}
 			else if (windowsFormsHost.Child is NDHVariableCompare)
@@ -959,7 +959,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 							break;
 						}
 					}
-					if (i < 20)
+					if (i <= 20)
 					{
 						timeZoneRegionWF = (parent.GetCurrentValue() as ScheduleActivity).TimezoneReason;
 					}
