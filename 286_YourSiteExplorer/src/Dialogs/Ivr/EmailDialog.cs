@@ -207,7 +207,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
                     if (mHasErrors)
                     {
                         mHasErrors = false;
-                        txtTo_MouseEnter(null, EventArgs.Empty);
+                        txtBcc_MouseEnter(null, EventArgs.Empty);
                     }
                 }
             }
@@ -230,7 +230,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
                     if (mHasErrors)
                     {
                         mHasErrors = false;
-                        txtTo_MouseEnter(null, EventArgs.Empty);
+                        txtCc_MouseEnter(null, EventArgs.Empty);
                     }
                 }
             }
@@ -398,6 +398,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
                 };
             attachmentListDialog.StartPosition = FormStartPosition.CenterParent;
             attachmentListDialog.ShowDialog();
+            attachmentListDialog.Dispose();
         }
 
         #region ContextMenu and Tab Features
@@ -554,7 +555,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
             Point position = tb.GetPositionFromCharIndex(tb.SelectionStart);
             position.Offset(tb.Left, tb.Top + tb.Font.Height);
             /// Checks to see if it will fit vertically and repositions the call variable selection listbox accordingly.
-            if (position.Y + listboxVars.Height + listboxVars.Height > this.Height)
+            if (position.Y + listboxVars.Height + 10 > this.Height)
             {
                 position.Y = position.Y - listboxVars.Height - 10;
             }
@@ -618,7 +619,8 @@ namespace YourSiteExplorer.Dialogs.Ivr
                     // After the list is bound to the DataView its items are DataRowView rows.
                     // Before binding they are the plain strings loaded by the designer, so both
                     // forms are handled.
-                    SelectVariable(varValue == null ? listboxVars.SelectedItem.ToString() : varValue["name"].ToString(), sender);
+                    if (listboxVars.SelectedItem != null)
+                        SelectVariable(varValue == null ? listboxVars.SelectedItem.ToString() : varValue["name"].ToString(), sender);
                     e.Handled = true;
                     e.SuppressKeyPress = true;
                 }
@@ -666,7 +668,8 @@ namespace YourSiteExplorer.Dialogs.Ivr
         {
             UnLoadListBox();
             var varValue = listboxVars.SelectedItem as DataRowView;
-            SelectVariable(varValue == null ? listboxVars.SelectedItem.ToString() : varValue["name"].ToString(), currentlySelectedTextBox);
+            if (listboxVars.SelectedItem != null)
+                SelectVariable(varValue == null ? listboxVars.SelectedItem.ToString() : varValue["name"].ToString(), currentlySelectedTextBox);
             // Restore the focus on the text box being edited
             currentlySelectedTextBox.Focus();
         }
@@ -928,7 +931,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
             // "{\pict" marks an image embedded in the RTF. Setting DialogResult to None overrides
             // the OK result given to btnOk, so the dialog stays open after the warning. Template
             // mode skips this check because the body is not used.
-            if (richTxtBody.Rtf.Contains(@"{\pict\") && !checkBoxUseTemplate.Checked)
+            if (richTxtBody.Rtf.Contains(@"{\pict") && !checkBoxUseTemplate.Checked)
             {
                 // allow op to run with pictures, but show a warning.
                 System.Windows.Forms.MessageBox.Show(Resources.WarningRtfContainsImages, Resources.WarningMessageTitle,
