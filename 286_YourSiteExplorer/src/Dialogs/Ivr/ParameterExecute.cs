@@ -69,8 +69,12 @@ namespace YourSiteExplorer.Dialogs.Ivr
         }
 
         private string m_sqlStatement = string.Empty;
+        private bool m_isExecuting = false;
         private void btnExecute_Click(object sender, EventArgs e)
         {
+            if (m_isExecuting)
+                return;
+            m_isExecuting = true;
             List<object> sqlParameters = new List<object>();
 
 			if ( QuerySetting.DBCommandType == System.Data.CommandType.StoredProcedure )
@@ -147,6 +151,8 @@ namespace YourSiteExplorer.Dialogs.Ivr
             {
                 Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error,
                     $"SimpleVerfication:Error loading - workerLoadComboBoxes_DoWork {ex}", new object[0]);
+                if (QuerySetting.DBCommandType == System.Data.CommandType.Text)
+                    QuerySetting.SqlStatement = m_sqlStatement;
                 e.Cancel = true;
             }
         }
@@ -208,7 +214,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
                         paramValue = "'" + ActivityHelper.GetSQLDialPadLikeString(paramValue) + "'";
                     }
 
-                    queryToReturn = queryToReturn.Replace(match.Value, paramValue);
+                    queryToReturn = Regex.Replace(queryToReturn, Regex.Escape(match.Value) + @"(?!\w)", m => paramValue);
                 }
             }
             return queryToReturn;
@@ -235,6 +241,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
             }
             finally
             {
+                m_isExecuting = false;
                 this.pnlSimple.Controls.Remove(mLoadingStatusPanel);
             }
 
