@@ -357,6 +357,8 @@ namespace YourSiteExplorer.Dialogs.Ivr {
             } else if ( patterns.Length == 2) {
                 // Each side of a range is checked against sibling branches, and so may show a
                 // duplicate message. The range itself is stored as one row, e.g. "500-599".
+                if (patterns.Any(ptrn => PatternExistsInSiblingBranches(ptrn, showError)) || m_patterns.Rows.Contains(pattern))
+                    return false;
                 var validPatterns =
                     patterns.Where(ptrn => !PatternExistsInSiblingBranches(ptrn, showError))
                             .Where(ptrn => m_patterns.Rows.Count == 0 || !m_patterns.Rows.Contains(ptrn));
@@ -470,13 +472,13 @@ namespace YourSiteExplorer.Dialogs.Ivr {
                     list.ForEach(lPattern => {
                         if (lPattern.Contains("-")) {
                             string[] range = lPattern.Split('-');
-                            int from = int.Parse(range[0]);
-                            int to = int.Parse(range[1]);
+                            long from = long.Parse(range[0]);
+                            long to = long.Parse(range[1]);
 
                             StringBuilder sb = new StringBuilder();
-                            // Only the leading zeros of the lower bound are kept and prefixed to
-                            // every number. For example, "005-007" yields "005", "006" and "007",
-                            // and "005-010" continues with "0010".
+                            // A lower bound with leading zeros sets the width, and every number is
+                            // padded with zeros to it. For example, "005-007" yields "005", "006"
+                            // and "007", and "005-010" continues with "010".
                             if (range[0].StartsWith("0")) {
                                 foreach (char digitStart in range[0].ToCharArray()) {
                                     if (digitStart != '0')
@@ -485,8 +487,8 @@ namespace YourSiteExplorer.Dialogs.Ivr {
                                 }
                             }
 
-                            for (int i = from; i <= to; i++) {
-                                newList.Add(sb.ToString() + i.ToString());
+                            for (long i = from; i <= to; i++) {
+                                newList.Add(sb.Length > 0 ? i.ToString().PadLeft(range[0].Length, '0') : i.ToString());
                             }
                         }
                         else {
@@ -617,7 +619,7 @@ namespace YourSiteExplorer.Dialogs.Ivr {
                     // after each line, so patterns from one line never reach the next branch. A
                     // line whose items were all rejected leaves m_changes false and creates no
                     // branch.
-                    if (m_addAvailable) {
+                    if (m_addAvailable && fAddBranch != null) {
                         int fileCount = 0;
                         while ((line = reader.ReadLine()) != null) {
                             // m_changes is set by Add only when a row is actually inserted, which
@@ -641,17 +643,18 @@ namespace YourSiteExplorer.Dialogs.Ivr {
 
                     } else {
                         // Without Add Branch, only the first line is read and lines after it are
-                        // ignored. The success count is the number of comma fields read, not the
-                        // number of rows accepted.
+                        // ignored. The success count is the number of rows accepted.
                         line = reader.ReadLine(); //Only need first csv - cannot have more than one Rule in IVR only screen
+                        int rowsBefore = m_patterns.Rows.Count;
                         if (line != null) {
                             fileLines.AddRange(line.Split(','));
                             AddRange(fileLines.ToArray());
                         }
-                        if (fileLines.Count > 0) {
-                            MessageBox.Show(string.Format(Properties.Resources.ImportCSVPatternsSuccess, fileLines.Count), Properties.Resources.ImportCSVPatternsTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        int importedCount = m_patterns.Rows.Count - rowsBefore;
+                        if (importedCount > 0) {
+                            MessageBox.Show(string.Format(Properties.Resources.ImportCSVPatternsSuccess, importedCount), Properties.Resources.ImportCSVPatternsTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         } else {
-                            MessageBox.Show(string.Format(Properties.Resources.ImportCSVPatternsEmpty, fileLines.Count), Properties.Resources.ImportCSVPatternsEmptyTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(string.Format(Properties.Resources.ImportCSVPatternsEmpty, importedCount), Properties.Resources.ImportCSVPatternsEmptyTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         EnableOKButton();
                     }
@@ -1368,6 +1371,11 @@ namespace YourSiteExplorer.Dialogs.Ivr {
                     importForm.Close();
                 }
             }
+            finally {
+                if (importForm != null) {
+                    importForm.Dispose();
+                }
+            }
         }
 
         /// <summary>
@@ -1442,9 +1450,10 @@ namespace YourSiteExplorer.Dialogs.Ivr {
         }
 
         private void EnableOKButton() {
-            // OK and Add Branch are enabled together, by the same rule: the list has rows, or
-            // AllowOKOnEmptyList is set.
-            btnOK.Enabled = btnAddBranch.Enabled = this.AllowOKOnEmptyList || m_patterns.Rows.Count > 0;
+            // OK and Add Branch are enabled by the same rule: the list has rows, or
+            // AllowOKOnEmptyList is set. Add Branch also needs an addBranch function.
+            btnOK.Enabled = this.AllowOKOnEmptyList || m_patterns.Rows.Count > 0;
+            btnAddBranch.Enabled = btnOK.Enabled && fAddBranch != null;
         }
         #endregion
     }
