@@ -149,6 +149,8 @@ namespace YourSiteExplorer.Dialogs.Ivr
             // State goes first so the action pass has the final say on visibility.
             ReactToPresenceStateChange(this, PresenceState);
             ReactToPresenceActionChange(this, PresenceAction);
+            ReasonReferenceSelector.EntityReference = reasonRef;
+            ReasonEntityReference = reasonRef;
 		}
 
         /// <summary>
