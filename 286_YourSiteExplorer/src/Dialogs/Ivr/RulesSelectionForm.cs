@@ -464,7 +464,7 @@ namespace YourSiteExplorer.Dialogs.Ivr
 
                 // This mirrors the move-up handler. Each entry swaps its rule with the row below.
                 // For example, a rule at index 1 ends at 2, and the rule that was at 2 ends at 1.
-                foreach (KeyValuePair<object, int> row in e.Items)
+                foreach (KeyValuePair<object, int> row in e.Items.Cast<KeyValuePair<object, int>>().OrderByDescending(i => i.Value).ToList())
                 {
                     // The last row is skipped. With 5 assigned rules, index 4 stays in place, so
                     // index + 1 never passes the end of the list.
