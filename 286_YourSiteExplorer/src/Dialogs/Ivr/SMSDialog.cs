@@ -21,6 +21,10 @@ namespace YourSiteExplorer.Dialogs.Ivr
 		public SMSDialog(string aFrom, string aTo, string aBody)
 		{
 			this.InitializeComponent();
+			Label obj = this.lblCharacterCount;
+			// Appends the starting length to the designer caption. TxtBody_TextChanged later finds
+			// the colon to replace only the number.
+			obj.Text = obj.Text + ": " + this.richTxtBody.Text.Length;
 			this.txtFrom.Text = aFrom;
 			this.txtTo.Text = aTo;
 			this.richTxtBody.Text = aBody;
@@ -34,10 +38,6 @@ namespace YourSiteExplorer.Dialogs.Ivr
 			this.richTxtBody.MouseLeave += new EventHandler(this.OnMouseLeave);
 			// MaxLength applies to typing and is the limit shown by the count.
 			this.richTxtBody.MaxLength = Helper.GetMaxSmsCharacters();
-			Label obj = this.lblCharacterCount;
-			// Appends the starting length to the designer caption. TxtBody_TextChanged later finds
-			// the colon to replace only the number.
-			obj.Text = obj.Text + ": " + this.richTxtBody.Text.Length;
 		}
 
 		public string From
@@ -343,9 +343,9 @@ namespace YourSiteExplorer.Dialogs.Ivr
 			TextBoxBase textBoxBase = sender as TextBoxBase;
 			Point positionFromCharIndex = textBoxBase.GetPositionFromCharIndex(textBoxBase.SelectionStart);
 			positionFromCharIndex.Offset(textBoxBase.Left, textBoxBase.Top + textBoxBase.Font.Height);
-			// The list's height is added twice, so it flips above the caret while there is still
-			// room below. The X check uses a 10-pixel margin in the same way.
-			if (positionFromCharIndex.Y + this.listboxVars.Height + this.listboxVars.Height > base.Height)
+			// The list flips above the caret only when it would run past the form's bottom edge.
+			// The X check uses a 10-pixel margin.
+			if (positionFromCharIndex.Y + this.listboxVars.Height > base.Height)
 			{
 				positionFromCharIndex.Y = positionFromCharIndex.Y - this.listboxVars.Height - 10;
 			}
@@ -447,8 +447,11 @@ namespace YourSiteExplorer.Dialogs.Ivr
 		private void listboxVars_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
 			this.UnLoadListBox();
-			DataRowView dataRowView = this.listboxVars.SelectedItem as DataRowView;
-			this.SelectVariable((dataRowView == null) ? this.listboxVars.SelectedItem.ToString() : dataRowView["name"].ToString(), this.currentlySelectedTextBox);
+			if (this.listboxVars.SelectedItem != null)
+			{
+				DataRowView dataRowView = this.listboxVars.SelectedItem as DataRowView;
+				this.SelectVariable((dataRowView == null) ? this.listboxVars.SelectedItem.ToString() : dataRowView["name"].ToString(), this.currentlySelectedTextBox);
+			}
 			this.currentlySelectedTextBox.Focus();
 		}
 
