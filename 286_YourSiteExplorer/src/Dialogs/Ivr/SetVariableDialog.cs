@@ -140,7 +140,10 @@ namespace YourSiteExplorer.Dialogs.Ivr
         private void OkButtonClicked(object sender, System.EventArgs e)
         {
             WorkflowHelper.SetVariables(m_variables, ndhSetVariables.DataSource);
-            m_variables.Name = mTbSetVariableName.Text;
+            if (!(string.IsNullOrEmpty(m_variables.Name) && mTbSetVariableName.Text == global::YourSiteExplorer.Properties.Resources.NotAssigned))
+            {
+                m_variables.Name = mTbSetVariableName.Text;
+            }
             this.DialogResult = DialogResult.OK;
         }
         #endregion
