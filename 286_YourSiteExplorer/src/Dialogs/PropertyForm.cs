@@ -158,7 +158,9 @@ namespace YourSiteExplorer.Dialogs
 			}
 			catch( Exception exception )
 			{
+				ShowBusy( false );
 				Logger.Log( Level.Error, "PropertyForm:" + exception );
+				global::jaltaRen.Framework.ContactCenterManagement.Windows.Forms.Dialogs.Tasks.TaskDialog.ShowStandardErrorDialog( exception, global::YourSiteExplorer.Properties.Resources.ErrorSaveFailed, false, this, Text );
 			}
 		}
 
@@ -187,6 +189,15 @@ namespace YourSiteExplorer.Dialogs
 
 		private void OnSaveWorkerComplete( object sender, RunWorkerCompletedEventArgs e )
 		{
+			if ( e.Error != null )
+			{
+				Logger.Log( Level.Error, "Unknown error during save on property form {0}", e.Error );
+				ShowBusy( false );
+				global::jaltaRen.Framework.ContactCenterManagement.Windows.Forms.Dialogs.Tasks.TaskDialog.ShowStandardErrorDialog( e.Error, global::YourSiteExplorer.Properties.Resources.ErrorSaveFailed, false, this, Text );
+				RemoveUnSavedCollection();
+				return;
+			}
+
 			var saveEventArgs = ( SaveEventArgs )e.Result;
 
 			saveEventArgs.SaveResponse.CompleteTime = DateTime.Now;
