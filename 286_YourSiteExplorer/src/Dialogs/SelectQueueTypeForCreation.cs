@@ -478,7 +478,8 @@ namespace YourSiteExplorer.Dialogs
             }
             // The name and reporting number are set inside addMCCQueueToUnifiedQueueGroup. The log
             // line below only shows chatQueue.Name after that call.
-            addMCCQueueToUnifiedQueueGroup(chatQueue);
+            if (!addMCCQueueToUnifiedQueueGroup(chatQueue))
+                return;
 
             if (mSuccessfulCreationOfReportingQueueGroup)
             {
@@ -499,7 +500,8 @@ namespace YourSiteExplorer.Dialogs
             {
                 emailQueue.BusinessHoursRefId = mCurrentQueue.BusinessHoursRefId;
             }
-            addMCCQueueToUnifiedQueueGroup(emailQueue);
+            if (!addMCCQueueToUnifiedQueueGroup(emailQueue))
+                return;
 
             if (mSuccessfulCreationOfReportingQueueGroup)
             {
@@ -520,7 +522,8 @@ namespace YourSiteExplorer.Dialogs
             {
                 openMediaQueue.BusinessHoursRefId = mCurrentQueue.BusinessHoursRefId;
             }
-            addMCCQueueToUnifiedQueueGroup(openMediaQueue);
+            if (!addMCCQueueToUnifiedQueueGroup(openMediaQueue))
+                return;
 
             if (mSuccessfulCreationOfReportingQueueGroup)
             {
@@ -542,7 +545,8 @@ namespace YourSiteExplorer.Dialogs
             {
                 smsQueue.BusinessHoursRefId = mCurrentQueue.BusinessHoursRefId;
             }
-            addMCCQueueToUnifiedQueueGroup(smsQueue);
+            if (!addMCCQueueToUnifiedQueueGroup(smsQueue))
+                return;
 
             if (mSuccessfulCreationOfReportingQueueGroup)
             {
@@ -553,7 +557,7 @@ namespace YourSiteExplorer.Dialogs
             enableMediaTypeInAgentGroup(smsQueue, NodeTypes.SMSMediaServer);
         }
 
-        private void addMCCQueueToUnifiedQueueGroup(QueueBase queue)
+        private bool addMCCQueueToUnifiedQueueGroup(QueueBase queue)
         {
             try
             {
@@ -579,6 +583,7 @@ namespace YourSiteExplorer.Dialogs
 
                 Logger.Log(Level.INFO, "Saving Queue Group");
                 mUnifiedQueueGroup.Save();
+                return true;
             }
 
             catch (Exception ex)
@@ -596,6 +601,7 @@ namespace YourSiteExplorer.Dialogs
                     Logger.Log(Level.ERROR, sb.ToString());
                 }
                 Logger.Log(Level.ERROR, ex);
+                return false;
             }
         }
 
