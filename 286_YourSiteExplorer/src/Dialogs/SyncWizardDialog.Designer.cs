@@ -91,6 +91,7 @@ namespace YourSiteExplorer.Dialogs
             this.headerGroupWarning.ValuesPrimary.Heading = resources.GetString("headerGroupWarning.ValuesPrimary.Heading");
             this.headerGroupWarning.ValuesPrimary.Image = global::YourSiteExplorer.Properties.Resources.warning;
             this.headerGroupWarning.ValuesSecondary.Heading = resources.GetString("headerGroupWarning.ValuesSecondary.Heading");
+            this.headerGroupWarning.Panel.Controls.Add(this.label1);
             // 
             // label1
             // 
