@@ -166,6 +166,14 @@ namespace YourSiteExplorer.Dialogs
 
                     mPBXSelectionBackgroundWorker.RunWorkerCompleted += ( completedSender, completedArgs ) =>
                     {
+                        if( completedArgs.Error != null )
+                        {
+                            Logger.Log( Level.Error, "Error loading SyncPreview: {0}", completedArgs.Error );
+                            headerGroupWhatToSync.Panel.Controls.Remove( mLoadingProgressPanel );
+                            System.Windows.Forms.MessageBox.Show( this, completedArgs.Error.Message, Resources.Error_Title, MessageBoxButtons.OK, MessageBoxIcon.Error );
+                            return;
+                        }
+
                         // A first-time sync shows the warning and checks the root node, so
                         // everything is selected by default.
                         if( IsFirstTimeSync )
@@ -282,8 +290,6 @@ namespace YourSiteExplorer.Dialogs
             {
                 TreeNodeAdv n = e.Node;
 
-                Brush brush = new SolidBrush( e.ForeColor );
-
                 Controls.NodeCountInfo countInfo = treeViewSyncableDevices.GetTotalChildrenCounts( e.Node, false );
 
                 var summaryString = new StringBuilder();
@@ -308,7 +314,10 @@ namespace YourSiteExplorer.Dialogs
                     summaryString.AppendFormat( Resources.SelectedDevicesCount, countInfo.TotalSelectedDesendantsMinusParentNodes, countInfo.TotalDesendantsMinusParentNodes );
                 }
 
-                e.Graphics.DrawString( summaryString.ToString(), n.Font, brush, n.TextBounds.Right + boundsSpacer, n.Bounds.Y + ( n.Height - n.TextBounds.Height ) / 2 );
+                using( Brush brush = new SolidBrush( e.ForeColor ) )
+                {
+                    e.Graphics.DrawString( summaryString.ToString(), n.Font, brush, n.TextBounds.Right + boundsSpacer, n.Bounds.Y + ( n.Height - n.TextBounds.Height ) / 2 );
+                }
             }
         }
 
@@ -459,6 +468,7 @@ namespace YourSiteExplorer.Dialogs
         /// </summary>
         private void wizardDeviceSelectionPage_PageLoad( object sender, EventArgs e )
         {
+            unhookDeviceSelectionPageEvents();
             treeViewDeviceSelection.TreeView.Nodes.Clear();
             treeViewDeviceSelection.TreeView.Office2007ScrollBars = true;
             treeViewDeviceSelection.TreeView.ThemesEnabled = true;
@@ -505,6 +515,15 @@ namespace YourSiteExplorer.Dialogs
 
             mDeviceSelectionBackgroundWorker.RunWorkerCompleted += ( completedSender, completedArgs ) =>
             {
+                if( completedArgs.Error != null )
+                {
+                    Logger.Log( Level.Error, "Error loading SyncPreview: {0}", completedArgs.Error );
+                    wizardDeviceSelectionPage.Controls.Remove( mLoadingProgressPanel );
+                    DisposeLoadingProgressPanel();
+                    System.Windows.Forms.MessageBox.Show( this, completedArgs.Error.Message, Resources.Error_Title, MessageBoxButtons.OK, MessageBoxIcon.Error );
+                    return;
+                }
+
                 if( !completedArgs.Cancelled && mCurrentPBXConfig != null )
                 {
                     var jobHistoryItem = mCurrentPBXConfig.JobHistory.Cast< PbxConfig.JobHistoryRow >().LastOrDefault();
@@ -525,6 +544,7 @@ namespace YourSiteExplorer.Dialogs
                 }
 
                 wizardDeviceSelectionPage.Controls.Remove( mLoadingProgressPanel );
+                DisposeLoadingProgressPanel();
                 // Page events are hooked only after loading, so checks made while building do not
                 // write exclusion flags into the dataset.
                 unhookDeviceSelectionPageEvents();
@@ -599,8 +619,18 @@ namespace YourSiteExplorer.Dialogs
                 color = aArgs.Selected ? Color.White : Color.DarkRed;
                 // Vertical offset is the difference between the text bounds and the measured text
                 // height, halved. The text is white on a selected row and dark red otherwise.
-                aArgs.Graphics.DrawString( countString.ToString(), n.Font, new SolidBrush( color ), n.TextBounds.Right + boundsSpacer, n.Bounds.Y + ( n.TextBounds.Height - TextRenderer.MeasureText( n.Text, n.Font ).Height ) / 2 );
+                using( var brush = new SolidBrush( color ) )
+                {
+                    aArgs.Graphics.DrawString( countString.ToString(), n.Font, brush, n.TextBounds.Right + boundsSpacer, n.Bounds.Y + ( n.TextBounds.Height - TextRenderer.MeasureText( n.Text, n.Font ).Height ) / 2 );
+                }
             }
+        }
+
+        private void DisposeLoadingProgressPanel()
+        {
+            Font font = mLoadingProgressPanel.StatusLabel.Font;
+            mLoadingProgressPanel.Dispose();
+            font.Dispose();
         }
 
         private void hookDeviceSelectionPageEvents()
