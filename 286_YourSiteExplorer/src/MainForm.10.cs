@@ -572,8 +572,8 @@ namespace YourSiteExplorer
 
 		private void toolStripButtonQueueApplyAllBusinessHours_Click(object sender, EventArgs e)
 		{
-			// Both apply buttons are disabled before the confirmation prompt. This code never
-			// re-enables them, even when the user cancels.
+			// Both apply buttons are disabled before the confirmation prompt. They are re-enabled
+			// on cancel, on error, or in applyToAllQueuesWorkComplete.
 			toolStripButtonQueueApplyAllBusinessHours.Enabled = false;
 			toolStripButtonQueueApplyAllSpectrum.Enabled = false;
 
@@ -581,6 +581,12 @@ namespace YourSiteExplorer
 			                                                          Properties.Resources.BusinessHours),
 				Properties.Resources.WarningString, MessageBoxButtons.OKCancel, MessageBoxIcon.Question,
 				MessageBoxDefaultButton.Button2);
+
+			if (DialogResult.OK != result)
+			{
+				toolStripButtonQueueApplyAllBusinessHours.Enabled = true;
+				toolStripButtonQueueApplyAllSpectrum.Enabled = true;
+			}
 
 			if (DialogResult.OK == result)
 			{
@@ -633,6 +639,15 @@ namespace YourSiteExplorer
 
 		private void applyBusinessHoursBackGroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (e.Error != null)
+			{
+				toolStripButtonQueueApplyAllBusinessHours.Enabled = true;
+				toolStripButtonQueueApplyAllSpectrum.Enabled = true;
+				if (mLoadingProgressForm != null) mLoadingProgressForm.Dispose();
+				Logger.Log(Level.Error, "{0} {1}", "Apply business hours to queues failed", e.Error);
+				MessageBox.Show(this, e.Error.Message, Properties.Resources.WarningString, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
 			applyToAllQueuesWorkComplete();
 		}
 		#endregion
