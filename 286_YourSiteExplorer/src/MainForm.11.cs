@@ -43,11 +43,16 @@ namespace YourSiteExplorer
         private void toolStripButtonQueueApplyAllSpectrum_Click(object sender, EventArgs e)
         {
             // Both apply-to-all buttons are disabled so that a second apply cannot start while one
-            // is running. They are re-enabled in applyToAllQueuesWorkComplete.
+            // is running. They are re-enabled on cancel, on error, or in applyToAllQueuesWorkComplete.
             toolStripButtonQueueApplyAllBusinessHours.Enabled = false;
             toolStripButtonQueueApplyAllSpectrum.Enabled = false;
             DialogResult dialogResult = MessageBox.Show(this, String.Format(Resources.ConfirmApplyToAllQueues, Resources.Spectrum),
               Resources.WarningString, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+            if (DialogResult.OK != dialogResult)
+            {
+                toolStripButtonQueueApplyAllBusinessHours.Enabled = true;
+                toolStripButtonQueueApplyAllSpectrum.Enabled = true;
+            }
             if (DialogResult.OK==dialogResult)
             {
                 BackgroundWorker projectWorker = new BackgroundWorker();
@@ -96,6 +101,15 @@ namespace YourSiteExplorer
 
         void applyQueueSpectrumBackGroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {           
+            if (e.Error != null)
+            {
+                toolStripButtonQueueApplyAllBusinessHours.Enabled = true;
+                toolStripButtonQueueApplyAllSpectrum.Enabled = true;
+                if (mLoadingProgressForm != null) mLoadingProgressForm.Dispose();
+                Logger.Log(this, Level.Error, string.Format("Applying settings to queues failed. The error was {0}", e.Error));
+                MessageBox.Show(this, e.Error.Message, Resources.WarningString, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             applyToAllQueuesWorkComplete();
         }
 
@@ -377,8 +391,10 @@ namespace YourSiteExplorer
             
             if (queueGroupList.Count > 0)
             {
-                SelectQueueTypeForCreation selectQueueType = new SelectQueueTypeForCreation(queueGroupList);
-                selectQueueType.ShowDialog();
+                using (SelectQueueTypeForCreation selectQueueType = new SelectQueueTypeForCreation(queueGroupList))
+                {
+                    selectQueueType.ShowDialog();
+                }
                 return;
             }
 
