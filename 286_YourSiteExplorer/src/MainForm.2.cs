@@ -136,6 +136,7 @@ namespace YourSiteExplorer
             Guid id = jaltaRen.Framework.Common.Utils.Helper.IsGuid(displayTextData) ? new Guid(displayTextData) : Guid.Empty;
 
             string[] displayText = {
+                Resources.Extensions,
                 Resources.Queue,
                 Resources.QueueGroup,
                 Resources.CallVariable
@@ -158,10 +159,12 @@ namespace YourSiteExplorer
                 ) },
             };
 
-            BrowseDualEntityCollectionDialog browseDualEntityDialog = new BrowseDualEntityCollectionDialog(Resources.SelectDeviceTitle, displayText, members, id);
-            // Unlike the single-entity pickers, cancelling clears e.Data to null rather than
-            // leaving the incoming id text in place.
-            e.Data = browseDualEntityDialog.ShowDialog() == DialogResult.OK ? browseDualEntityDialog.GetSelectedRecord() : null;
+            using (BrowseDualEntityCollectionDialog browseDualEntityDialog = new BrowseDualEntityCollectionDialog(Resources.SelectDeviceTitle, displayText, members, id))
+            {
+                // Unlike the single-entity pickers, cancelling clears e.Data to null rather than
+                // leaving the incoming id text in place.
+                e.Data = browseDualEntityDialog.ShowDialog() == DialogResult.OK ? browseDualEntityDialog.GetSelectedRecord() : null;
+            }
         }
 
         public void OpenMultipleDeviceSelectionDialog(object sender, GlobalEventEventArgs e)
@@ -194,8 +197,10 @@ namespace YourSiteExplorer
                 { new AgentCollection(), new BrowseDualEntityCollectionDialogMember(new string[] { Agent.Properties.Name.Name, Agent.Properties.Reporting.Name}, typeof(Agent), Agent.New()) },
             };
 
-            BrowseDualEntityCollectionDialog browseDualEntityDialog = new BrowseDualEntityCollectionDialog(Resources.SelectDeviceTitle, displayText, members, id);
-            e.Data = browseDualEntityDialog.ShowDialog() == DialogResult.OK ? browseDualEntityDialog.GetSelectedRecord() : null;
+            using (BrowseDualEntityCollectionDialog browseDualEntityDialog = new BrowseDualEntityCollectionDialog(Resources.SelectDeviceTitle, displayText, members, id))
+            {
+                e.Data = browseDualEntityDialog.ShowDialog() == DialogResult.OK ? browseDualEntityDialog.GetSelectedRecord() : null;
+            }
         }
 
         public void OpenNonSystemPromptSelectionDialog(object sender, GlobalEventEventArgs e)
@@ -373,6 +378,7 @@ namespace YourSiteExplorer
                 // Both cancel and an unsupported type report null to the caller.
                 e.Data = null;
             }
+            propertyForm?.Dispose();
         }
     }
 }
