@@ -7,6 +7,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Net;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.ServiceModel;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -156,13 +157,18 @@ namespace YourSiteExplorer
                 App.Sections.Add(section);
                 TreeBase control = new TreeBase(section.ID);
                 ((Control)this.groupBar).Controls.Add((Control)control);
+                IntPtr hSectionIcon = e.Descriptor.MetaData.SectionImage.GetHicon();
+                Icon sectionIcon;
+                using (Icon tempIcon = Icon.FromHandle(hSectionIcon))
+                    sectionIcon = (Icon)tempIcon.Clone();
+                MainForm.DestroyIconHandle(hSectionIcon);
                 this.groupBar.GroupBarItems.Add(new GroupBarItem()
                 {
                     Text = section.Name,
                     BackColor = Color.White,
                     Client = (Control)control,
                     Padding = 5,
-                    Icon = Icon.FromHandle(e.Descriptor.MetaData.SectionImage.GetHicon()),
+                    Icon = sectionIcon,
                     Tag = (object)section
                 });
             }
@@ -185,6 +191,9 @@ namespace YourSiteExplorer
             // other added categories.
             App.AddNewCategory((object)null, e1);
         }
+
+        [DllImport("user32.dll", EntryPoint = "DestroyIcon")]
+        private static extern bool DestroyIconHandle(IntPtr hIcon);
 
         private void App_Refreshed(object aSender, EventArgs aArgs)
         {
