@@ -307,7 +307,9 @@ namespace YourSiteExplorer
 									  aTab.ContainsContainerOfType(typeof(MediaSync.SyncPreview)) ||
 									  aTab.ContainsContainerOfType(typeof(Agent)) ||
 									  aTab.ContainsContainerOfType(typeof(AgentGroup)) ||
-									  aTab.ContainsContainerOfType(typeof(System.Collections.Queue)) ||
+									  aTab.ContainsContainerOfType(typeof(QueueBase)) ||
+									  aTab.ContainsContainerOfType(typeof(VoiceQueue)) ||
+									  aTab.ContainsContainerOfType(typeof(RingGroup)) ||
 									  aTab.ContainsContainerOfType(typeof(Extension)) ||
 									  aTab.ContainsContainerOfType(typeof(MediaServerCollection)) ||
 									  aTab.ContainsContainerOfType(typeof(AgentCollection)) ||
