@@ -515,6 +515,13 @@ namespace YourSiteExplorer
                     {
                         lLoadingProgressForm.Hide();
                         lLoadingProgressForm.Close();
+                        if (lCompArgs.Error != null)
+                        {
+                            jaltaRen.Framework.Common.Logging.Logger.Log(this, jaltaRen.Framework.Common.Logging.Level.Error,
+                                                                            "Error occurred while loading the sync preview:  {0}", lCompArgs.Error);
+                            tsButtonExecutePBXSync.Checked = false;
+                            return;
+                        }
                         ObjectModel.App.PerformPbxSynchronization(sender, lPbxSyncArgs);
                     };
                 // The worker must start before ShowDialog, because ShowDialog blocks until the
