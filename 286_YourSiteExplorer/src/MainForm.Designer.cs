@@ -69,10 +69,11 @@ namespace YourSiteExplorer
                         as System.Net.HttpWebRequest;
                     checkGuide.Method = "HEAD";
                     var checkResponse = checkGuide.GetResponse() as System.Net.HttpWebResponse;
+                    var checkStatus = checkResponse.StatusCode;
                     checkResponse.Close();
 
                     // The page exists, so we will navigate to it
-                    if (checkResponse.StatusCode == System.Net.HttpStatusCode.OK)
+                    if (checkStatus == System.Net.HttpStatusCode.OK)
                     {
                         checkForGuideUri = string.Format(baseUri, (jaltaRen.BAL.Settings.Common.SSL ? "s" : string.Empty), 
                             jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.ServerIPAddress, 
