@@ -201,7 +201,7 @@ namespace YourSiteExplorer
                     e.ConfirmDelete = false;
                 }
 
-                m_ShowWarningDialog = false;
+                m_ShowWarningDialog = dialogResult != DialogResult.OK;
             }
             else
             {
@@ -298,7 +298,7 @@ namespace YourSiteExplorer
 
                 dualGridMembershipControl.GridNonMembers.GridColumnDescriptorsToFilterOn.Clear();
                 dualGridMembershipControl.GridNonMembers.GridColumnDescriptorsToFilterOn.Add(
-                    dualGridMembershipControl.GridMembers.Grid.TableDescriptor.Columns[PlaylistMember.Properties.Name.Name]);
+                    dualGridMembershipControl.GridNonMembers.Grid.TableDescriptor.Columns[PlaylistMember.Properties.Name.Name]);
 
                 // The sort column is added only if it is missing, because refreshMembershipControl
                 // calls this method again and would otherwise add PlayOrder more than once.
@@ -445,8 +445,10 @@ namespace YourSiteExplorer
                     // The user name is read before any copy so the access-denied message can name
                     // the account that lacked write access.
                     lUserName = WindowsIdentity.GetCurrent().Name.ToString();
-                    if (lOpenFileDialog.OpenFile() != null)
+                    Stream lOpenedStream = lOpenFileDialog.OpenFile();
+                    if (lOpenedStream != null)
                     {
+                        lOpenedStream.Dispose();
                         foreach (string lFileName in lOpenFileDialog.FileNames)
                         {
                             string lFile = Path.GetFileName(lFileName);
