@@ -133,6 +133,15 @@ namespace YourSiteExplorer.NestedDesignerHost.Base
             // it is read back through the Definition property. The lookup must exist before
             // GenerateMainMenu, which clears it. The view is targeted last, so it loads the new
             // root designer.
+            if (m_EventHandlerLookup != null)
+            {
+                foreach (NestedDesignerVerb verb in m_EventHandlerLookup.Values)
+                    verb.PropertyChanged -= Respond_Verb_PropertyChanged;
+            }
+
+            if (m_Definition != null && !ReferenceEquals(m_Definition, definition))
+                m_Definition.Dispose();
+
             m_Definition = definition;
             m_RootDesigner = Definition.Generate_RootDesigner(this);
 
@@ -200,8 +209,9 @@ namespace YourSiteExplorer.NestedDesignerHost.Base
             m_DataSource = m_Definition.Get_DesignedObject(this);
             this.NotifyPropertyChanged("DataSource");
 
-            if (HostVerbs.Count > 0)
-                Definition.Update_Verbs(this, HostVerbs.First().CommandID.Guid);
+            List<NestedDesignerVerb> verbs = HostVerbs;
+            if (verbs != null && verbs.Count > 0)
+                Definition.Update_Verbs(this, verbs.First().CommandID.Guid);
                 
         }
 
