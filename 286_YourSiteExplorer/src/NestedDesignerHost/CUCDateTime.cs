@@ -121,6 +121,9 @@ namespace YourSiteExplorer.NestedDesignerHost {
         /// </summary>
         private void OnOK_Click(object sender, EventArgs e) {
             if (sender == this.btnOK_Existing) {
+                if (this.lbCallVariables.SelectedValue == null) {
+                    return;
+                }
                 this.m_selected = SelectedReference;
             } else if (sender == this.btnOK_New) {
                 this.m_selected = SelectedValue_DateTime;
