@@ -200,14 +200,23 @@ namespace YourSiteExplorer.NestedDesignerHost
         }
 
         /// <summary>
-        /// Builds the result from the calendar day and the time box as shown, and does not read the
-        /// AM/PM choice, so in AM/PM modes 03:30 PM comes back as 03:30.
+        /// Builds the result from the calendar day and the time box, and in AM/PM modes applies the
+        /// AM/PM choice, so 03:30 PM comes back as 15:30 and 12:15 AM as 00:15.
         /// </summary>
         private DateTime GetValue()
         {
+            int hours = c_Time.Value.Hours;
+            if (Controls.Contains(c_AMPM))
+            {
+                if (c_AMPM.SelectedIndex == 1 && hours != 12)
+                    hours += 12;
+                else if (c_AMPM.SelectedIndex == 0 && hours == 12)
+                    hours = 0;
+            }
+
             // Seconds are usually zero because the time box has DisplaySeconds off.
             return new DateTime(c_Date.Value.Year, c_Date.Value.Month, c_Date.Value.Day,
-                c_Time.Value.Hours, c_Time.Value.Minutes, c_Time.Value.Seconds);
+                hours, c_Time.Value.Minutes, c_Time.Value.Seconds);
         }
 
         /// <summary>
