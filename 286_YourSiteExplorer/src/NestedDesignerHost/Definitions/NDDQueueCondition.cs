@@ -733,13 +733,13 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                 //Update the associated grouping...
                 foreach (var grouping in toRefresh.Groupings.GuidConditionGroupings)
                 {
-                    // The end is checked first. A grouping that starts and ends on the same
-                    // condition has only its end moved.
+                    // The end and the start are checked separately. A grouping that starts and
+                    // ends on the same condition has both moved.
                     if (grouping.EndingCondition.Equals(oldID))
                     {
                         grouping.EndingCondition = newID;
                     }
-                    else if (grouping.StartingCondition.Equals(oldID))
+                    if (grouping.StartingCondition.Equals(oldID))
                     {
                         grouping.StartingCondition = newID;
                     }
