@@ -380,7 +380,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
             {
                 // On export, days are joined with '-' because ',' is the CSV field separator. The
                 // display name built below uses ',' instead.
-                string[] parsedDaysOfWeek = tokens[SCHEDULE_CONDITION_VALUE_INDEX].Split('-');
+                string[] parsedDaysOfWeek = tokens[SCHEDULE_CONDITION_VALUE_INDEX].Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
                 List<DayOfWeek> daysofWeek = new List<DayOfWeek>();
                 for (int i = 0; i < parsedDaysOfWeek.Length; i++)
                 {
@@ -471,13 +471,12 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
 
                 foreach (GuidGrouping gc in toRefresh.Groupings.GuidConditionGroupings)
                 {
-                    // A grouping whose start and end are the same member gets only its end
-                    // rewritten, because of the else-if.
+                    // A grouping whose start and end are the same member gets both rewritten.
                     if (gc.EndingCondition.Equals(oldGuid))
                     {
                         gc.EndingCondition = newGuid;
                     }
-                    else if (gc.StartingCondition.Equals(oldGuid))
+                    if (gc.StartingCondition.Equals(oldGuid))
                     {
                         gc.StartingCondition = newGuid;
                     }
@@ -651,12 +650,12 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
         {
             var Dropdown = new DateRangePicker(false);
             Value = Value.Trim();
-            // The stored value is "start-end" with both halves the same length, so the midpoint
-            // splits it. For example, "1/2/2024 12:00:00 AM-1/2/9999 12:00:00 AM" is 41
+            // The stored value is "start-end" with both halves holding the same number of dashes,
+            // so the middle dash splits it. For example, "1/2/2024 12:00:00 AM-1/2/9999 12:00:00 AM" is 41
             // characters, pos is 20, and the dash sits at index 20.
-            var pos = (Value.Length - 1) / 2;
+            var pos = FindRangeSeparator(Value);
             DateTime startDate = DateTime.Parse(Value.Substring(0, pos));
-            DateTime endDate = DateTime.Parse(Value.Substring(pos + 1, pos));
+            DateTime endDate = DateTime.Parse(Value.Substring(pos + 1));
             Dropdown.SelectDate(startDate.ToString());
             // The end year equal to DateTime.MaxValue.Year is the marker for a date that repeats
             // every year. Only the start date is pushed into the picker.
@@ -690,11 +689,11 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
             if (Value != string.Empty)
             {
                 Value = Value.Trim();
-                // Uses the same equal-length midpoint split as the drop-down builder. An end year
+                // Uses the same middle-dash split as the drop-down builder. An end year
                 // equal to DateTime.MaxValue.Year marks a yearly recurring date.
-                var pos = (Value.Length - 1) / 2;
+                var pos = FindRangeSeparator(Value);
                 DateTime startDate = DateTime.Parse(Value.Substring(0, pos));
-                DateTime endDate = DateTime.Parse(Value.Substring(pos + 1, pos));
+                DateTime endDate = DateTime.Parse(Value.Substring(pos + 1));
                 var range = new Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions.DateRange 
                     { 
                         StartDate = startDate, 
@@ -940,12 +939,11 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
                 case ScheduleConditionType.Date:
                     {
                         Value =  Value.Trim();
-                        // Relies on both halves having equal length so the dash sits at the
-                        // midpoint. Start and end date strings of different lengths make this
-                        // split in the wrong place, and DateTime.Parse then throws.
-                        var pos = (Value.Length - 1) / 2;
+                        // Both halves hold the same number of dashes, so the separator is the
+                        // middle dash.
+                        var pos = FindRangeSeparator(Value);
                         DateTime storeStart = DateTime.Parse(Value.Substring(0, pos));
-                        DateTime storeEnd = DateTime.Parse(Value.Substring(pos + 1, pos));
+                        DateTime storeEnd = DateTime.Parse(Value.Substring(pos + 1));
 
                         (This.HostNestedDesigner.DataSource as ConditionScheduleMember).StartDate = storeStart;
                         (This.HostNestedDesigner.DataSource as ConditionScheduleMember).EndDate = storeEnd;
@@ -1068,6 +1066,11 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
         public static Func<ConditionScheduleMember, string> f_MemberJoinExperession = (entity) => entity.DecisionType.ToString();
         #endregion
         #region Common Functions
+        private static int FindRangeSeparator(string value)
+        {
+            var dashes = Enumerable.Range(0, value.Length).Where(i => value[i] == '-').ToList();
+            return dashes[dashes.Count / 2];
+        }
         private static string Get_MemberValueText(ConditionScheduleMember member)
         {
             if (member.ScheduleMemberType == ScheduleConditionType.Date)
