@@ -30,7 +30,7 @@ namespace YourSiteExplorer.NestedDesignerHost.Definitions
             // lists win over the broader list for their media family.
             switch (this.mWorkflowType)
             {
-                case WorkflowType.OpenMediaEntryPoint:
+                case WorkflowType.OpenMediaIntelligentQueue:
                     this.mAllowedVariables = D_WhereInfo_Lookup[WhereID.CallVariable_WhereIsSystemCustomAndOpenMediaInqueue];
                     break;
                 case WorkflowType.ChatIntelligentQueue:
