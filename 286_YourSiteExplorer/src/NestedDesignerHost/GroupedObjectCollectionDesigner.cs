@@ -241,9 +241,9 @@ namespace YourSiteExplorer.NestedDesignerHost
 
         protected GroupedObjectCollectionDesigner<M, N, G, D> Get_SynchedDesigner_ForGroup(G group, List<GroupedObjectCollectionDesigner<M, N, G, D>> existing)
         {
-            // The existing group designers are not reused: a new designer is built and fully
-            // synced each time, so subgroups are rebuilt recursively.
-            var result = Generate_Group_Designer(group, GroupingDataLookup[group]);
+            // An existing group designer is reused when one matches, else a new one is built.
+            // Either way it is fully synced, so subgroups are synced recursively.
+            var result = (existing.Any(gd => Groups_Are_Equal(gd.Grouping, group)) ? existing.Single(gd => Groups_Are_Equal(gd.Grouping, group)) : Generate_Group_Designer(group, GroupingDataLookup[group]));
             result.SyncFromDataSource();
             return result;
         }
