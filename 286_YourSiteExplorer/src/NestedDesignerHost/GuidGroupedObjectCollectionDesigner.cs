@@ -268,13 +268,18 @@ namespace YourSiteExplorer.NestedDesignerHost
                 orderedDS.Remove(newEntity);
 
                 // The new item goes right after the group's end item, or at the end when there is
-                // no group. The group's end is then moved onto it, so the group grows by one.
+                // no group. The group's end, and that of each group around it ending on the same
+                // item, is then moved onto it, so they grow by one.
                 int startIndex = group != null ? orderedDS.IndexOf(GetEntityByGroupingID(group.EndingCondition)) + 1 : orderedDS.Count;
 
                 orderedDS.Insert(startIndex, newEntity);
                 Resolve_OrderedIndices(orderedDS);
                 if (group != null)
+                {
+                    Guid old_endingCondition = group.EndingCondition;
+                    DataSourceGroupings.Where(gg => gg.EndingCondition == old_endingCondition && GF_Group_Contains(gg, group)).ToList().ForEach(gg => gg.EndingCondition = GroupingID(newEntity));
                     group.EndingCondition = GroupingID(newEntity);
+                }
                 if (doSync)
                     CollectionRoot.SyncFromDataSource();
             }
