@@ -57,9 +57,8 @@ namespace YourSiteExplorer.NestedDesignerHost.NDControls
                 if (this.BoundMemberInfo != null)
                 {
                     object sourceValue = BoundMemberInfo.GetValue(info_DataSource.GetValue(this.HostNestedDesigner, null), null);
-                    // A null current value is never overwritten, and an equal value is not written
-                    // again.
-                    if ((sourceValue != null && !sourceValue.Equals((object)value)))
+                    // An equal value is not written again.
+                    if (!object.Equals(sourceValue, (object)value))
                         using (NDDataLoader<NestedDesigner> loader = new NDDataLoader<NestedDesigner>(this.HostNestedDesigner))
                         {
                             BoundMemberInfo.SetValue(info_DataSource.GetValue(this.HostNestedDesigner, null), value, null);
