@@ -116,9 +116,8 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
             // The clone is created once and reused for every paint. Its size is copied on each
             // paint because the overlay may have been resized since.
             if (m_Render_Clone == null) { m_Render_Clone = new NDOButtonEdit<X>(Host) { Size = this.Size }; }
-            // BindingValue must not be null here, or ToString throws. NDOComboDropDown guards
-            // against null in this spot.
-            m_Render_Clone.TextBox.Text = target.BindingValue.ToString();
+            // A null BindingValue shows as empty text, as in NDOComboDropDown.
+            m_Render_Clone.TextBox.Text = null != target.BindingValue ? target.BindingValue.ToString() : string.Empty;
             int height = RenderSize.Height ;
             DetermineHeightsBasedOnFont(tArgs.Graphics, ref height); //height
             m_Render_Clone.Size = Size;
@@ -531,6 +530,7 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
         /// </summary>
         public override void BindTo(INestedDesignerControl<X> target)
         {
+            m_isBrowsing = true;
             if(target.BindingValue != null)
             {
                 if(target.BindingValue is Guid)
@@ -558,6 +558,8 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
             {
                 SelectedEntity = Guid.Empty; // we got nothing.
             }
+            m_isBrowsing = false;
+            m_target = target;
             this.TextBox.Font = Font;
         }
         public override void PaintTarget(INestedDesignerControl<X> target, PaintEventArgs tArgs)
