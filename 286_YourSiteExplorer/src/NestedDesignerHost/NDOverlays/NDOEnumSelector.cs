@@ -113,7 +113,7 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
             {
                 // When nothing matches, FirstOrDefault gives a default pair, so the text becomes
                 // that pair's Value instead of throwing.
-                this.TextBox.Text = m_ListSource.DefaultIfEmpty(default(KeyValuePair<E,string>)).FirstOrDefault(k => k.Key.ToString() == m_target.BindingValue.ToString()).Value;
+                this.TextBox.Text = m_ListSource.DefaultIfEmpty(default(KeyValuePair<E,string>)).FirstOrDefault(k => m_target.BindingValue != null && k.Key.ToString() == m_target.BindingValue.ToString()).Value;
             }
             m_isBinding = false;
         }
@@ -123,12 +123,23 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
             if (!disposed)
             {
                 disposed = true;
+                if (disposing && m_Render_Clone != null)
+                {
+                    m_Render_Clone.Dispose();
+                    m_Render_Clone = null;
+                }
+                if (disposing && m_Render_Font != null)
+                {
+                    m_Render_Font.Dispose();
+                    m_Render_Font = null;
+                }
                 base.Dispose(disposing);
             }
         }
         #endregion
         #region INestedDesignerHostOverlay (Required Interface Definition and nothing else)
         private NDOEnumSelector<E, X> m_Render_Clone = null;
+        private Font m_Render_Font = null;
         public INestedDesignerControl Target { get { return m_target; } }
         public INestedDesignerControl<X> Target_Typed { get { return m_target; } }
         public INestedDesignerHost Host { get { return m_host; } }
@@ -172,7 +183,15 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
 
             bool isDirty = target.HostNestedDesigner.isDirty;
             FontStyle fs = isDirty ? FontStyle.Bold : FontStyle.Regular;
-            m_Render_Clone.Font = new Font(m_Render_Clone.Font,fs);
+            // A Font equal to the current one is not taken by the control, so a new one is made
+            // only when the style changes, and the one it replaces is disposed.
+            if (m_Render_Clone.Font.Style != fs)
+            {
+                Font oldRenderFont = m_Render_Font;
+                m_Render_Font = new Font(m_Render_Clone.Font,fs);
+                m_Render_Clone.Font = m_Render_Font;
+                if (oldRenderFont != null) oldRenderFont.Dispose();
+            }
             int height = this.RenderSize.Height;
             // The height this call computes is never used afterwards; the bitmap uses RenderSize.
             DetermineHeightsBasedOnFont(tArgs.Graphics, ref height);
@@ -192,8 +211,8 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
             // The dirty state is read once here, so this font does not follow later changes. The
             // Font getter still bolds it while the designer is dirty.
             this.Font = new Font(this.Font,target.HostNestedDesigner.isDirty ? FontStyle.Bold : FontStyle.Regular);
-            // Throws if the target's BindingValue is null, because ToString is called on it.
-            this.TextBox.Text = m_ListSource.DefaultIfEmpty(default(KeyValuePair<E, string>)).FirstOrDefault(k => k.Key.ToString() == target.BindingValue.ToString()).Value;
+            // A null BindingValue matches no entry, so the text becomes the default pair's Value.
+            this.TextBox.Text = m_ListSource.DefaultIfEmpty(default(KeyValuePair<E, string>)).FirstOrDefault(k => target.BindingValue != null && k.Key.ToString() == target.BindingValue.ToString()).Value;
             m_isBinding = false;
         }
         #endregion
