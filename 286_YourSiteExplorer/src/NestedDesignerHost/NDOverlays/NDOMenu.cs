@@ -105,6 +105,7 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
                 // The clone is never bound, so its picture is just the plain button whatever the
                 // target is.
                 m_Render_Clone = new NDOMenu(this.Host) { Size = this.Size };
+                this.Disposed += delegate { m_Render_Clone.Dispose(); };
             }
 
             Bitmap bmp = new Bitmap(this.RenderSize.Width, this.RenderSize.Height);
