@@ -25,6 +25,8 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
         private Func<O> f_getNULL = null;
         private bool m_isBrowsing = false;
         private bool m_AllowFreeEntry = false;
+        private Font m_BoldFont = null;
+        private Font m_BoldBase = null;
         #region Public Stateful Properties
         public O SelectedEntity
         {
@@ -79,7 +81,12 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
                 {
                     if (Target.HostNestedDesigner.isDirty)
                     {
-                        return new Font(base.Font, FontStyle.Bold);
+                        if (m_BoldFont == null || m_BoldBase != base.Font)
+                        {
+                            m_BoldBase = base.Font;
+                            m_BoldFont = new Font(m_BoldBase, FontStyle.Bold);
+                        }
+                        return m_BoldFont;
                     }
                 }
                 return base.Font;
@@ -151,17 +158,19 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
 
 
         /// <summary>
-        /// m_target is set before SelectedEntity. With free entry on, the text change therefore
-        /// also writes the displayed string back to the target.
+        /// m_target is set before SelectedEntity. The text change made while binding is not
+        /// written back to the target.
         /// </summary>
         public override void BindTo(INestedDesignerControl<X> target)
         {
             m_target = target;
+            m_isBrowsing = true;
             if (target.BindingValue != null)
             {
                 SelectedEntity = f_unboxFunction(target.BindingValue);
             }
             else SelectedEntity = f_getNULL();
+            m_isBrowsing = false;
             this.TextBox.Font = this.Font;
         }
 
@@ -191,7 +200,8 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
             {
                 var isDirty = ((IEntity)target.HostNestedDesigner.DataSource).IsDirty;
                 FontStyle fs = isDirty ? FontStyle.Bold : FontStyle.Regular;
-                m_Render_Clone.Font = new Font(m_Render_Clone.Font, fs);
+                if (m_Render_Clone.Font.Style != fs)
+                    m_Render_Clone.Font = new Font(m_Render_Clone.Font, fs);
             }
             int height = this.RenderSize.Height;
             DetermineHeightsBasedOnFont(tArgs.Graphics, ref height);
