@@ -33,6 +33,7 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
         private Func<X, O> f_Get = null;
         private Func<O, X> f_Set = null;
         private ButtonEditChildButton m_BrowseButton = null;
+        private Font m_RenderFont = null;
         public ButtonEditChildButton BrowseButton { get { return m_BrowseButton; } }
         public override Font Font
         {
@@ -113,9 +114,18 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
             m_Render_Clone.TextBox.Text = f_displayFunction.Invoke(target.BindingValue);
             bool isDirty = target.HostNestedDesigner.isDirty;
             FontStyle fs = isDirty ? FontStyle.Bold : FontStyle.Regular;
-            // Each paint wraps the clone's current font in a new Font with the style changed;
-            // earlier Font objects are not disposed here.
-            m_Render_Clone.Font = new Font(m_Render_Clone.Font, fs);
+            // A new Font is made only when the style changes, since the control does not take
+            // one equal to its current Font; the Font it replaces is disposed.
+            if (m_Render_Clone.Font.Style != fs)
+            {
+                Font previousFont = m_RenderFont;
+                m_RenderFont = new Font(m_Render_Clone.Font, fs);
+                m_Render_Clone.Font = m_RenderFont;
+                if (previousFont != null)
+                {
+                    previousFont.Dispose();
+                }
+            }
             int height = this.RenderSize.Height;
             DetermineHeightsBasedOnFont(tArgs.Graphics, ref height);
             m_Render_Clone.Size = this.Size;
