@@ -51,15 +51,22 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
         /// Hides the base setter so callers cannot switch away from the list style.
         /// </summary>
         public new System.Windows.Forms.ComboBoxStyle DropDownStyle { get { return System.Windows.Forms.ComboBoxStyle.DropDownList; } }
+        private System.Drawing.Font m_BoldFont;
+        private System.Drawing.Font m_BoldFontBase;
         public override System.Drawing.Font Font
         {
             get
             {
-                // Bold marks a host designer whose value has changed; a new font is built on every
-                // read.
+                // Bold marks a host designer whose value has changed; the bold font is built once
+                // per base font.
                 if(Target != null && Target.HostNestedDesigner.isDirty)
                 {
-                    return new System.Drawing.Font(base.Font, System.Drawing.FontStyle.Bold);
+                    if (m_BoldFont == null || !object.ReferenceEquals(m_BoldFontBase, base.Font))
+                    {
+                        m_BoldFontBase = base.Font;
+                        m_BoldFont = new System.Drawing.Font(base.Font, System.Drawing.FontStyle.Bold);
+                    }
+                    return m_BoldFont;
                 }
                 return base.Font;
             }
@@ -166,6 +173,7 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
         
 
         protected global::Syncfusion.Windows.Forms.Tools.ComboDropDown m_Render_Clone;
+        private System.Drawing.Font m_Render_Font;
         public virtual Size RenderSize { get { return this.Bounds.Size; } }
         public virtual void PaintTarget(INestedDesignerControl<X> target, PaintEventArgs tArgs)
         {
@@ -178,7 +186,15 @@ namespace YourSiteExplorer.NestedDesignerHost.NDOverlays
                     };
             m_Render_Clone.TextBox.Text = this.GetDisplayText(target.BindingValue);
             // Mirrors the bold rule of Font, but for the painted target rather than the bound one.
-            this.m_Render_Clone.Font = new System.Drawing.Font(this.m_Render_Clone.Font, target.HostNestedDesigner.isDirty ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular);
+            System.Drawing.FontStyle renderStyle = target.HostNestedDesigner.isDirty ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular;
+            if (this.m_Render_Clone.Font.Style != renderStyle)
+            {
+                System.Drawing.Font oldRenderFont = this.m_Render_Font;
+                this.m_Render_Font = new System.Drawing.Font(this.m_Render_Clone.Font, renderStyle);
+                this.m_Render_Clone.Font = this.m_Render_Font;
+                if (oldRenderFont != null)
+                    oldRenderFont.Dispose();
+            }
             int renderHeight = RenderSize.Height;
             this.DetermineHeightsBasedOnFont(tArgs.Graphics, ref renderHeight);
             this.m_Render_Clone.Size = this.Size;
