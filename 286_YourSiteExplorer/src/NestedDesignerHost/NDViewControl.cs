@@ -128,11 +128,17 @@ namespace YourSiteExplorer.NestedDesignerHost
             if (e.KeyCode == Keys.Delete)
             {
                 // Each selected designer is removed from its own parent one at a time, so
-                // selections spread over several parents are all handled. Assumes Target is set
-                // and every selected designer has a parent.
-                foreach (NestedDesigner child in Target.GetAllSelected(true))
+                // selections spread over several parents are all handled. Nothing happens without
+                // a Target, and designers without a parent are skipped.
+                if (Target != null)
                 {
-                    child.ParentDesigner.RemoveChildDesigners(new List<NestedDesigner>() { child });
+                    foreach (NestedDesigner child in Target.GetAllSelected(true))
+                    {
+                        if (child.ParentDesigner != null)
+                        {
+                            child.ParentDesigner.RemoveChildDesigners(new List<NestedDesigner>() { child });
+                        }
+                    }
                 }
             }
         }
