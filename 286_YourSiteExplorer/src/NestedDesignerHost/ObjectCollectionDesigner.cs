@@ -118,8 +118,10 @@ namespace YourSiteExplorer.NestedDesignerHost
                 // rebuild, so no stale designer stays on screen.
                 while (ChildDesigners.Count > 0)
                 {
-                    Controls.Remove(ChildDesigners.First());
-                    ChildDesigners.Remove(ChildDesigners.First());
+                    var oldChild = ChildDesigners.First();
+                    Controls.Remove(oldChild);
+                    ChildDesigners.Remove(oldChild);
+                    oldChild.Dispose();
                 }
                 if (this.DataSource != null)
                 {
