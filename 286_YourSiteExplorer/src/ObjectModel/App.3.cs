@@ -312,9 +312,9 @@ namespace YourSiteExplorer.ObjectModel
         {
             var status = ConfirmRefreshTabs(e);
             // Tabs are confirmed before categories, and ConfirmRefreshCategories is evaluated
-            // first in this expression, so it still runs when the tab check has already returned
-            // false.
-            status = ConfirmRefreshCategories(e) && status;
+            // second in this expression, so it does not run when the tab check has already
+            // returned false.
+            status = status && ConfirmRefreshCategories(e);
             return status;
         }
 
@@ -344,15 +344,15 @@ namespace YourSiteExplorer.ObjectModel
                         }
                         stopWatch.Stop();
 
-                        // A failure in RefreshAll is swallowed here, so RunWorkerCompleted sees no
-                        // Error; only the CancelAsync request marks the failure.
+                        // A failure in RefreshAll is rethrown here, so RunWorkerCompleted sees it
+                        // as the Error.
                         try
                         {
                             LookUpManager.RefreshAll();
                         }
                         catch
                         {
-                            refreshWorker.CancelAsync();
+                            throw;
                         }
                     });
 
@@ -395,6 +395,7 @@ namespace YourSiteExplorer.ObjectModel
             }
             finally
             {
+                lpForm.Dispose();
                 lpForm = null;
             }
         }
