@@ -168,17 +168,17 @@ namespace YourSiteExplorer.ObjectModel
                         {//Basically Ignore logging this status message 
                             bool ignore = false;
                             // An InProgress event that arrives after the entry has already moved
-                            // past NotStarted is out of order. The old entry is still removed, but
-                            // the late event is not added, so the entry leaves the list entirely.
+                            // past NotStarted is out of order. The old entry is kept and the late
+                            // event is not added.
                             if (e.State == ProgressState.Downloading && status1.State != ProgressState.Started)
                             {
                                 Logger.Log(Level.Debug, "Ignore record as it was not in the correct order file has already been downloaded");
                                 ignore = true;
                             }
-                            Logger.Log(Level.Debug, string.Format("Removing {0} from {1} App.RemoteFileSynStatus", status1, e.RemoteIvrComputerName));
-                            serverStatusList.Remove(status1);
                             if (!ignore)
                             {
+                                Logger.Log(Level.Debug, string.Format("Removing {0} from {1} App.RemoteFileSynStatus", status1, e.RemoteIvrComputerName));
+                                serverStatusList.Remove(status1);
                                 Logger.Log(Level.Debug, string.Format("Adding {0} from {1} App.RemoteFileSynStatus", e, e.RemoteIvrComputerName));
                                 // New or updated entries always go to the end, so list order
                                 // follows arrival order, not ID.
@@ -443,15 +443,16 @@ namespace YourSiteExplorer.ObjectModel
             collection.ClearOrderBy();
             collection.ClearWhere();
 
+            collection.Where(collection.GetChildPropertyInfoByName(filterOnColumnName), filterString, CriteriaOperator.StartsWith, CombinationOperator.And);
+
             foreach (string column in e.ColumNames)
             {
                 foreach (var token in e.TokenizedSearchString)
                 {
                     IPropertyInfo propInfo = collection.GetChildPropertyInfoByName(column);
 
-                    // Every term here is ANDed. With two columns and two tokens, each column must
-                    // start with filterString and match both tokens.
-                    collection.Where(propInfo, filterString, CriteriaOperator.StartsWith, CombinationOperator.And);
+                    // Every term here is ANDed. The filter column must start with filterString,
+                    // and with two columns and two tokens, each column must match both tokens.
 
                     collection.Where(propInfo, token.Token.Replace("'", "''"), CriteriaOperator.Like,
                         CombinationOperator.And);
