@@ -387,7 +387,7 @@ namespace YourSiteExplorer.ObjectModel
 
                 BeforeSaveAll(this, lBeforeSaveArgs);
 
-                if(lBeforeSaveArgs.Cancel == false ||
+                if(lBeforeSaveArgs.Cancel == false &&
                    (lBeforeSaveArgs.BeforeSaveResponse.HasBrokenRules == false &&
                     lBeforeSaveArgs.BeforeSaveResponse.HasErrors == false))
                     SaveAll(this, lSaveArgs);
