@@ -39,7 +39,7 @@ namespace YourSiteExplorer.ObjectModel
 			"|^(?<path>[x?*#\\d]+)$" +
 			"|(?>^(?<path>[x?*#\\d]+)(?::(?<calltype>[^\\t\\r\\n]*)):(?<rate>[^\\t\\r\\n]*)$)" +
 			"|(?>^(?<path>[x?*#\\d]+)(?::(?<calltype>[^\\t\\r\\n]*))$)" +
-			"|(?>^(?<path>.*[x?*#\\d]+(?<delimiter>,{1})[x\\d]+)*:(?<calltype>[^\\t\\r\\n]*):(?<rate>[^\\t\\r\\n]*)$)" +
+			"|(?>^(?<path>.*[x?*#\\d]+(?<delimiter>,{1})[x?*#\\d]+)*:(?<calltype>[^\\t\\r\\n]*):(?<rate>[^\\t\\r\\n]*)$)" +
 			"|^(?<path>.*[x?*#\\d]+(?<delimiter>,{1})[x?*#\\d]+)*:(?<calltype>[^\\t\\r\\n]*)$";
 
 		/// <summary>
