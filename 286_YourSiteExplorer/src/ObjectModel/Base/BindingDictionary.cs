@@ -19,7 +19,10 @@ namespace YourSiteExplorer.ObjectModel.Base
             m_lookupTable = new Dictionary<Guid, T>();
             foreach (T item in list)
             {
-                Add(item);
+                if (!m_lookupTable.ContainsKey(item.ID))
+                {
+                    m_lookupTable.Add(item.ID, item);
+                }
             }
         }
 
@@ -49,7 +52,8 @@ namespace YourSiteExplorer.ObjectModel.Base
             // Read the item before the base removal, while the index still points at it, so its ID
             // can be dropped from the lookup table.
             T item = this[index];
-            if (m_lookupTable.ContainsKey(item.ID))
+            T indexed;
+            if (m_lookupTable.TryGetValue(item.ID, out indexed) && ReferenceEquals(indexed, item))
             {
                 m_lookupTable.Remove(item.ID);
             }
