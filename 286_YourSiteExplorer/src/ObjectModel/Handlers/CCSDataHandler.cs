@@ -1,4 +1,5 @@
 using jaltaRen.Configuration.BusinessObjects.CCS;
+using jaltaRen.Framework.Common.Logging;
 using System;
 using YourSiteExplorer.ObjectModel.Types;
 using YourSiteExplorer.Properties;
@@ -18,7 +19,7 @@ namespace YourSiteExplorer.ObjectModel.Handlers
 
         private void initialize()
         {
-            // Any failure is swallowed without logging, so later categories are silently skipped.
+            // Any failure is logged, and later categories are skipped.
             try
             {
                 var isNew = false;
@@ -106,8 +107,9 @@ namespace YourSiteExplorer.ObjectModel.Handlers
                     App.AddNewCategory(null, e);
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Log(Level.Exception, "Error in CCS Data Handler {0}", ex);
             }
         }
     }
