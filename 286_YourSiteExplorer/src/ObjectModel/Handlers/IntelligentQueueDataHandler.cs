@@ -212,7 +212,7 @@ namespace YourSiteExplorer.ObjectModel.Handlers
                     if (queueCategory == null)
                     {
                         App.ShowStatusMessage(null, Properties.Resources.Creating + " " + Properties.Resources.Queues);
-                        queueCategory = new Category(Properties.Resources.Employees, App.QueueCategoryIdentifier, new jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueCollection(), Properties.Resources.zenvafenQueueSymbolSmallIcon);
+                        queueCategory = new Category(Properties.Resources.Queues, App.QueueCategoryIdentifier, new jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueCollection(), Properties.Resources.zenvafenQueueSymbolSmallIcon);
                     }
                     AddCategoryEventArgs args = new AddCategoryEventArgs(queueCategory, App.IntelligentQueueSectionIdentifier);
                     // Also needs a voice, MCC or Business Reporter licence, plus the general
