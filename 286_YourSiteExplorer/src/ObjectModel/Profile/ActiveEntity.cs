@@ -8,6 +8,7 @@ namespace YourSiteExplorer.ObjectModel.Profile
 	/// Equality and hashing use only ID, so two entries with the same ID and different name or
 	/// focus count as one.
 	/// </summary>
+	[Serializable]
 	public class ActiveEntity
 	{
 		#region Private Fields
