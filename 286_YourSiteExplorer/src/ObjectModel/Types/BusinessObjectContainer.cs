@@ -243,8 +243,8 @@ namespace YourSiteExplorer.ObjectModel.Types
         }
 
         /// <summary>
-        /// Returns the first entity whose ID matches. For a category item the search goes on, and a
-        /// later category that lacks the ID sets the result back to null.
+        /// Returns the first entity whose ID matches. For a category item the search stops once the
+        /// category holds the ID.
         /// </summary>
         public object FindDataSourceByID(Guid id)
         {
@@ -267,6 +267,8 @@ namespace YourSiteExplorer.ObjectModel.Types
                     else if (category != null)
                     {
                         retVal = category.FindDataSourceItemByID(id);
+                        if (retVal != null)
+                            break;
                     }
                 }
             }
