@@ -411,12 +411,12 @@ namespace YourSiteExplorer.ObjectModel.Types
 
                             Logger.Log(this, jaltaRen.Framework.Common.Logging.Level.Debug, "Saving collection type {0}", lCollection.GetType());
 
-                            // Lazy query: the saves run only while the loop below enumerates it,
-                            // one entity at a time.
+                            // The saves all run here, one entity at a time, before the loop
+                            // below swaps the saved copies into the collection.
                             var lnews = lCollection.Select(entityToUpdate =>
                             {
                                 return (IEntity)((Csla.Core.ISavable)entityToUpdate).Save();
-                            });
+                            }).ToList();
 
                             foreach (IEntity lNew in lnews)
                             {
@@ -440,7 +440,7 @@ namespace YourSiteExplorer.ObjectModel.Types
                             LookUpManager.SyncChanges(lOldUpdates, EntityDataChangeType.Edit);
                         }
                     }
-                    else if (DataSource.GetType().GetGenericArguments().Length > 0 && DataSource.GetType().GetGenericArguments()[0].GetInterface("IPlugin") != null)
+                    else if (DataSource.GetType().GetGenericArguments().Length > 0 && typeof(IPlugin).IsAssignableFrom(DataSource.GetType().GetGenericArguments()[0]))
                     {
                         // The category contains plugins...
                         foreach (IPlugin plugin in DataSource)
