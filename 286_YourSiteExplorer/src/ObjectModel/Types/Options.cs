@@ -361,9 +361,14 @@ namespace YourSiteExplorer.ObjectModel.Types {
                     Logger.Log(Level.Info, "Loading user profile " + OptionsFile);
 
                     FileStream fsOptions = null;
-                    fsOptions = File.OpenRead(OptionsFile);
-                    result = (Options)serializer.Deserialize(fsOptions);
-                    fsOptions.Close();
+                    try {
+                        fsOptions = File.OpenRead(OptionsFile);
+                        result = (Options)serializer.Deserialize(fsOptions);
+                    } finally {
+                        if (fsOptions != null) {
+                            fsOptions.Close();
+                        }
+                    }
 
                     FileStream fsDefaultOptions = null;
                     fsDefaultOptions = File.OpenRead(DefaultOptionsFile);
@@ -373,9 +378,10 @@ namespace YourSiteExplorer.ObjectModel.Types {
                     // A user profile older than the shipped one is thrown away. It is replaced by
                     // the default profile and saved with the default's own version numbers.
                     if (result.ProfileProductVersion < defaultProfile.ProfileProductVersion) {
-                        // This stream is never closed, so the file stays open until the stream is
-                        // finalized.
-                        result = (Options)serializer.Deserialize(File.OpenRead(DefaultOptionsFile));
+                        // The stream is closed as soon as the default profile has been read.
+                        using (FileStream fsDefault = File.OpenRead(DefaultOptionsFile)) {
+                            result = (Options)serializer.Deserialize(fsDefault);
+                        }
                         result.Save(OptionsFile, defaultProfile.Version, defaultProfile.ProductVersion);
                     } else {
                         // The profile is equal or newer. It is merged with the default, written
@@ -415,7 +421,9 @@ namespace YourSiteExplorer.ObjectModel.Types {
 
                     // With no user profile, the default is only loaded and not copied to
                     // OptionsFile until something calls Save.
-                    result = (Options)serializer.Deserialize(File.OpenRead(DefaultOptionsFile));
+                    using (FileStream fsDefault = File.OpenRead(DefaultOptionsFile)) {
+                        result = (Options)serializer.Deserialize(fsDefault);
+                    }
                 }
             }
             catch (Exception ex) {
