@@ -74,16 +74,25 @@ namespace YourSiteExplorer.Pages
         /// </summary>
         protected override void RunButtonClicked(object sender, EventArgs e)
         {
-            mQuickSetupStatusMessage = Resources.QuickSetupAccountCodeGroupProcessing;
-            int differenceInNumber = (Convert.ToInt32(txtEnd.Text) - Convert.ToInt32(txtStart.Text)) + 1;
+            int start;
+            int end;
+            if (!int.TryParse(txtStart.Text, out start) || !int.TryParse(txtEnd.Text, out end))
+            {
+                MessageBox.Show(this, "Start and end must be whole numbers.", Resources.QuickSetup_Text,
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
-            // Convert.ToInt32 throws FormatException for empty or non-numeric text and
-            // OverflowException outside the int range. The length passed is the typed length of
+            mQuickSetupStatusMessage = Resources.QuickSetupAccountCodeGroupProcessing;
+            int differenceInNumber = (end - start) + 1;
+
+            // Start and end are parsed above; text that is not a whole number in the int range
+            // is rejected. The length passed is the typed length of
             // the start text, so "007" passes 3 where "7" passes 1.
             mQuickSetupInfo = new jaltaRen.Configuration.BusinessObjects.QuickSetup.QuickSetupInfoAccountCodeGroup
                 (
-                Convert.ToInt32(txtStart.Text),
-                Convert.ToInt32(txtEnd.Text),
+                start,
+                end,
                 txtPrefix.Text,
                 txtPostfix.Text,
                 txtStart.Text.Length,
