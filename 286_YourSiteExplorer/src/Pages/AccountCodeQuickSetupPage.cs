@@ -92,6 +92,14 @@ namespace YourSiteExplorer.Pages
         /// <param name="e">Event arguments.</param>
         protected override void RunButtonClicked(object sender, EventArgs e)
         {
+            Int32 pStartNo;
+            Int32 pEndNo;
+            if (!Int32.TryParse(txtStart.Text, out pStartNo) || !Int32.TryParse(txtEnd.Text, out pEndNo))
+            {
+                MessageBox.Show(this, "Start and End must be whole numbers.");
+                return;
+            }
+
             mQuickSetupStatusMessage = Properties.Resources.QuickSetupAccountCodesProcessing;
 
             // Both stay 0 when the checkbox is clear, so an increment of 0 marks "no employees";
@@ -107,11 +115,9 @@ namespace YourSiteExplorer.Pages
                 pEmpIncr = Convert.ToInt32(numIncrEmpID.Value);
             }
 
-            // Convert.ToInt32 on the start and end text throws FormatException on empty or
-            // non-numeric input and OverflowException past Int32 range; nothing here catches
-            // either.
-            mQuickSetupInfo = new QuickSetupInfoAccountCode(System.Convert.ToInt32(txtStart.Text), //Start
-                                                            System.Convert.ToInt32(txtEnd.Text), //End
+            // The start and end text were parsed and checked at the top of this handler.
+            mQuickSetupInfo = new QuickSetupInfoAccountCode(pStartNo, //Start
+                                                            pEndNo, //End
                                                             txtPrefix.Text, //Prefix
                                                             txtPostfix.Text, //Postfix
                                                             pStartEmpNo,
