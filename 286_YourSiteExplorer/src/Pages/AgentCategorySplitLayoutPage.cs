@@ -102,9 +102,12 @@ namespace YourSiteExplorer.Pages
                 components.Dispose();
             }
 
-            // This runs whether or not disposing is true, so unhookEvents must cope with partly
-            // released controls.
-            unhookEvents();
+            // This runs only when disposing is true, so unhookEvents never touches child controls
+            // that the finalizer may already have released.
+            if (disposing)
+            {
+                unhookEvents();
+            }
 
             base.Dispose(disposing);
         }
