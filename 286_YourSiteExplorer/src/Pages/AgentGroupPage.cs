@@ -532,11 +532,13 @@ namespace YourSiteExplorer.Pages
                             // Applying the dialog first removes every voice membership the
                             // employee currently has, then adds back exactly the checked agents.
                             // An agent that is left unchecked is therefore dropped from the group.
+                            var membersToRemove = new List<AgentGroupMember>();
+                            var newMembers = new List<AgentGroupMember>();
                             foreach (var id in currentAgentGroupsForEmp)
                             {
                                 var memToRemove = DataSource.Members.Cast <AgentGroupMember>().Where(
                                     agm => agm.AgentRefID == id).ToArray();
-                                DataSource.RemoveFromGroup(memToRemove);
+                                membersToRemove.AddRange(memToRemove);
                             }
 
                             var newAgentAgentIDs = pagedList.CheckedEntities;
@@ -576,13 +578,21 @@ namespace YourSiteExplorer.Pages
                                         }                                        
                                     }
                                 }
-                                DataSource.AddToGroup(newMember);
+                                newMembers.Add(newMember);
+                            }
+
+                            // The group is changed only after every new member has been loaded.
+                            DataSource.RemoveFromGroup(membersToRemove.ToArray());
+                            foreach (var member in newMembers)
+                            {
+                                DataSource.AddToGroup(member);
                             }
                         }
                     }
                     catch (Exception exc)
                     {
                         Logger.Log(Level.Error, "Exception occured in the Voice agent options dialog window: {0}", exc);
+                        MessageBox.Show(exc.Message);
                     }
                     finally
                     {
