@@ -299,7 +299,6 @@ namespace YourSiteExplorer.Pages
           .GetLookupValueList<jaltaRen.Configuration.BusinessObjects.MediaServerCollection>()
           .FindNameByID(id);
       };
-      AddBoundControl(new BindingInfo(ucMediaServer, MediaServerBase.Properties.ID.Name));
 
       // The queue setup group is always hidden on this page, so its controls take no part in the
       // visible flow.
@@ -484,10 +483,10 @@ namespace YourSiteExplorer.Pages
     {
       using (BrowseEntityCollectionDialog aDialog = new BrowseEntityCollectionDialog(Resources.SelectMediaServerTitle, new string[] { MediaServerBase.Properties.Name.FieldName }))
       {
-        if (null != mMediaServer)
+        if (null != mFailOverMediaServer)
         {
           //set selection on display
-          aDialog.GroupingFilteredpagedList.CheckEntity(mMediaServer.ID);
+          aDialog.GroupingFilteredpagedList.CheckEntity(mFailOverMediaServer.ID);
           aDialog.GroupingFilteredpagedList.SortByChecked = true;
         }
         aDialog.Entity = MediaServerBase.New();
