@@ -51,10 +51,12 @@ namespace YourSiteExplorer.Pages
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && ( components != null ))
+            if (disposing)
             {
-                components.Dispose();
-                superToolTip1.Dispose();
+                if (components != null)
+                    components.Dispose();
+                if (superToolTip1 != null)
+                    superToolTip1.Dispose();
             }
             base.Dispose( disposing );
         }
