@@ -175,7 +175,7 @@ namespace YourSiteExplorer.Pages {
 
             // A media server must be chosen. The checks below read mMediaServer, so they come
             // after this test.
-            if (ucMediaServer.Value.Equals(Guid.Empty))
+            if (ucMediaServer.Value.Equals(Guid.Empty) || mMediaServer == null)
                 return new ValidationError(global::YourSiteExplorer.Properties.Resources.RequiredFieldMediaServer);
 
             // Only ICP3300 media servers need a default class of service for extensions. Other
