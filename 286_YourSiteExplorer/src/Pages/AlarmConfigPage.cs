@@ -675,7 +675,7 @@ namespace YourSiteExplorer.Pages
         void OnNameInfoPictureClick(object aSender, EventArgs aArgs)
         {
             const string wBaseUrl = "http://support.example/kb/SystemMessages/";
-            Process lProcess = new Process
+            using (Process lProcess = new Process
             {
                 StartInfo = new ProcessStartInfo
                 {
@@ -683,8 +683,10 @@ namespace YourSiteExplorer.Pages
                     CreateNoWindow = true,
                     UseShellExecute = true,
                 }
-            };
-            lProcess.Start();
+            })
+            {
+                lProcess.Start();
+            }
         }
 
         void OnNameInfoPictureMouseEnter(object aSender, EventArgs aArgs)
