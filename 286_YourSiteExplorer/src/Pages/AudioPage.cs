@@ -29,6 +29,17 @@ namespace YourSiteExplorer.Pages
         private Panel pnlLanguage;
         private Label lblLanguage;
         private Panel panel2;
+        private readonly List<string> tempFiles = new List<string>();
+
+        private static void DeleteFiles(IEnumerable<string> files)
+        {
+            foreach (string file in files)
+            {
+                try { File.Delete(file); }
+                catch (IOException) { }
+                catch (UnauthorizedAccessException) { }
+            }
+        }
 
         /// <summary>
         /// Initializes a new instance of the AudioPage class.
@@ -111,6 +122,8 @@ namespace YourSiteExplorer.Pages
         {   
             this.groupView.GroupViewItems.Clear();
             IWMPPlaylist playlist = axWindowsMediaPlayer.newPlaylist("Playlist", "");
+            List<string> oldFiles = this.tempFiles.ToList();
+            this.tempFiles.Clear();
             
             for (int i = 0; i < item.Count; i++)
             {
@@ -118,11 +131,12 @@ namespace YourSiteExplorer.Pages
                 // Items without stored data stream from the server. Items with stored data are
                 // decompressed into a new GUID-named .wav file, so names never collide.
                 if (item[i].FileData == null)
-                    fileName = string.Format(URL, LookUpManager.Enterprise.ServerIsUsingSSL ? "s" : string.Empty, Common.EnterpriseIPAddress, item[i].Name + ".wav", StringEnum.GetStringValue(item[i].Language));
+                    fileName = string.Format(URL, LookUpManager.Enterprise.ServerIsUsingSSL ? "s" : string.Empty, Common.EnterpriseIPAddress, Uri.EscapeDataString(item[i].Name + ".wav"), StringEnum.GetStringValue(item[i].Language));
                 else
                 {
                     fileName = Path.Combine(App.PATH_MUSICFILES, Guid.NewGuid().ToString() + ".wav");
                     File.WriteAllBytes(fileName, Compressor.Decompress(item[i].FileData));
+                    this.tempFiles.Add(fileName);
                 }
                
 
@@ -133,6 +147,7 @@ namespace YourSiteExplorer.Pages
             }
             // The new playlist is assigned only after the loop, so the player switches lists once.
             axWindowsMediaPlayer.currentPlaylist = playlist;
+            DeleteFiles(oldFiles);
             
         }
 
@@ -150,7 +165,7 @@ namespace YourSiteExplorer.Pages
             {
                 // Every entry becomes a server URL from the item's text plus ".wav". The text must
                 // match the media name, and stored FileData is not used here.
-                IWMPMedia media = axWindowsMediaPlayer.newMedia(string.Format(URL, LookUpManager.Enterprise.ServerIsUsingSSL ? "s" : string.Empty, Common.EnterpriseIPAddress, files[i].Key + ".wav", StringEnum.GetStringValue(files[i].Value)));
+                IWMPMedia media = axWindowsMediaPlayer.newMedia(string.Format(URL, LookUpManager.Enterprise.ServerIsUsingSSL ? "s" : string.Empty, Common.EnterpriseIPAddress, Uri.EscapeDataString(files[i].Key + ".wav"), StringEnum.GetStringValue(files[i].Value)));
                 playlist.insertItem(i, media);
             }
             axWindowsMediaPlayer.currentPlaylist = playlist;
@@ -182,6 +197,11 @@ namespace YourSiteExplorer.Pages
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing)
+            {
+                DeleteFiles(this.tempFiles);
+                this.tempFiles.Clear();
+            }
         }
 
         #region Component Designer generated code
