@@ -76,9 +76,11 @@ namespace YourSiteExplorer.Pages
 
             AddBoundControl(new BindingInfo(mWorkTimerPicker, COS.Properties.WorkTimer));
             // The designer caps this picker at four hours; here the cap is replaced by the owning
-            // node's limit before base.LoadState. The cast assumes the node is an
-            // ICP3300MediaServer and throws InvalidCastException for any other server type.
-            mWorkTimerPicker.MaximumValue = ((ICP3300MediaServer)MediaServerBase.GetByID(DataSource.FKNode)).MaxWorkTimer;
+            // node's limit before base.LoadState when the node is an ICP3300MediaServer; any other
+            // server type keeps the designer cap.
+            ICP3300MediaServer tMediaServer = MediaServerBase.GetByID(DataSource.FKNode) as ICP3300MediaServer;
+            if (tMediaServer != null)
+                mWorkTimerPicker.MaximumValue = tMediaServer.MaxWorkTimer;
 
             base.LoadState();
         }
