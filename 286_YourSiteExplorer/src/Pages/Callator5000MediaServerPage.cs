@@ -59,7 +59,7 @@ namespace YourSiteExplorer.Pages
 				m_activeDataCollectionPage.Dispose();
 				panelDataCollectionContent.Controls.Clear();
 			}
-			this.tabPageDataCollection.Enabled = tabPageDataSummary.Enabled = true;
+			this.tabPageDataCollection.Enabled = tabPageNetworkMonitor.Enabled = tabPageDataSummary.Enabled = true;
 			base.ResetState();
 		}
 
@@ -198,11 +198,14 @@ namespace YourSiteExplorer.Pages
 		}
 
 		/// <summary>
-		/// Raised through the static MediaServerBasePage.HistoricalMediaServer event; the tabs that
-		/// edit live collection are disabled and a message is shown.
+		/// Raised through the static MediaServerBasePage.HistoricalMediaServer event; when this
+		/// page's own server is historical, the tabs that edit live collection are disabled and a
+		/// message is shown.
 		/// </summary>
 		void Callator5000MediaServerPage_HistoricalMediaServer(object sender, EventArgs e)
 		{
+			if (DataSource == null || !DataSource.IsHistorical)
+				return;
 			informationBarControl.ShowInformationMessage(Resources.MessageHistoricalMediaServer);
 			this.tabPageDataCollection.Enabled = tabPageNetworkMonitor.Enabled = tabPageDataSummary.Enabled = false;
 		}
@@ -544,6 +547,10 @@ namespace YourSiteExplorer.Pages
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                MediaServerBasePage.HistoricalMediaServer -= new System.EventHandler(Callator5000MediaServerPage_HistoricalMediaServer);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
