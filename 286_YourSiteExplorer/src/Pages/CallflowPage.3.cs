@@ -50,10 +50,10 @@ namespace YourSiteExplorer.Pages
             // Each cell model is added only when its key is absent, so running this setup more
             // than once on the same grids does not add a duplicate key to CellModels.
             if (!this.dualGridHuntGroupMembershipControl.GridNonMembers.Grid.TableModel.CellModels.ContainsKey("MediaServerLookup"))
-                this.dualGridHuntGroupMembershipControl.GridNonMembers.Grid.TableModel.CellModels.Add("MediaServerLookup", new EntityCollectionLookupCellModel<MediaServerCollection, MediaServerBase>(this.dualGridPortMembershipControl.GridNonMembers.Grid.TableModel, availableMediaServers));
+                this.dualGridHuntGroupMembershipControl.GridNonMembers.Grid.TableModel.CellModels.Add("MediaServerLookup", new EntityCollectionLookupCellModel<MediaServerCollection, MediaServerBase>(this.dualGridHuntGroupMembershipControl.GridNonMembers.Grid.TableModel, availableMediaServers));
 
             if (!this.dualGridHuntGroupMembershipControl.GridMembers.Grid.TableModel.CellModels.ContainsKey("MediaServerLookup"))
-                this.dualGridHuntGroupMembershipControl.GridMembers.Grid.TableModel.CellModels.Add("MediaServerLookup", new EntityCollectionLookupCellModel<MediaServerCollection, MediaServerBase>(this.dualGridPortMembershipControl.GridNonMembers.Grid.TableModel, availableMediaServers));
+                this.dualGridHuntGroupMembershipControl.GridMembers.Grid.TableModel.CellModels.Add("MediaServerLookup", new EntityCollectionLookupCellModel<MediaServerCollection, MediaServerBase>(this.dualGridHuntGroupMembershipControl.GridMembers.Grid.TableModel, availableMediaServers));
 
 
             this.dualGridHuntGroupMembershipControl.GridNonMembers.ShowToolStripTopContainer = true;
@@ -132,13 +132,13 @@ namespace YourSiteExplorer.Pages
             this.dualGridHuntGroupMembershipControl.GridMembers.GridColumnDescriptorsToFilterOn.Add(dialableHGPGColumnDescriptor);
             #region "Port Grids"
 
-            // The port lookups are built on the port member table model for both port grids, and
-            // use the shared voice-only media server list.
+            // Each port lookup is built on its own grid's table model, and both use the shared
+            // voice-only media server list.
             if (!this.dualGridPortMembershipControl.GridMembers.Grid.TableModel.CellModels.ContainsKey("MediaServerLookup"))
                 this.dualGridPortMembershipControl.GridMembers.Grid.TableModel.CellModels.Add("MediaServerLookup", new EntityCollectionLookupCellModel<MediaServerCollection, MediaServerBase>(this.dualGridPortMembershipControl.GridMembers.Grid.TableModel, availableMediaServers));
 
             if (!this.dualGridPortMembershipControl.GridNonMembers.Grid.TableModel.CellModels.ContainsKey("MediaServerLookup"))
-                this.dualGridPortMembershipControl.GridNonMembers.Grid.TableModel.CellModels.Add("MediaServerLookup", new EntityCollectionLookupCellModel<MediaServerCollection, MediaServerBase>(this.dualGridPortMembershipControl.GridMembers.Grid.TableModel, availableMediaServers));
+                this.dualGridPortMembershipControl.GridNonMembers.Grid.TableModel.CellModels.Add("MediaServerLookup", new EntityCollectionLookupCellModel<MediaServerCollection, MediaServerBase>(this.dualGridPortMembershipControl.GridNonMembers.Grid.TableModel, availableMediaServers));
 
             GridColumnDescriptor serverGColumnDescriptor = new GridColumnDescriptor()
             {
@@ -214,7 +214,7 @@ namespace YourSiteExplorer.Pages
                 this.dualGridMediaServerMembershipControl.GridMembers.Grid.TableModel.CellModels.Add("MediaServerLookup", new EntityCollectionLookupCellModel<MediaServerCollection, MediaServerBase>(this.dualGridMediaServerMembershipControl.GridMembers.Grid.TableModel, new MediaServerCollection()));
 
             if (!this.dualGridMediaServerMembershipControl.GridNonMembers.Grid.TableModel.CellModels.ContainsKey("MediaServerLookup"))
-                this.dualGridMediaServerMembershipControl.GridNonMembers.Grid.TableModel.CellModels.Add("MediaServerLookup", new EntityCollectionLookupCellModel<MediaServerCollection, MediaServerBase>(this.dualGridMediaServerMembershipControl.GridMembers.Grid.TableModel, new MediaServerCollection()));
+                this.dualGridMediaServerMembershipControl.GridNonMembers.Grid.TableModel.CellModels.Add("MediaServerLookup", new EntityCollectionLookupCellModel<MediaServerCollection, MediaServerBase>(this.dualGridMediaServerMembershipControl.GridNonMembers.Grid.TableModel, new MediaServerCollection()));
 
             this.dualGridMediaServerMembershipControl.AddAllButtonVisible = !App.VwmPortCallflowDeviceReadOnlyEnabled;
             this.dualGridMediaServerMembershipControl.ShowAddButton = !App.VwmPortCallflowDeviceReadOnlyEnabled;
