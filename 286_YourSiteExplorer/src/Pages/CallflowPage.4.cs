@@ -148,8 +148,9 @@ namespace YourSiteExplorer.Pages
                 // immediately.
                 DataSource.Validate();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
                 
             }
             finally
@@ -205,8 +206,9 @@ namespace YourSiteExplorer.Pages
                 dualGridPortMembershipControl.NonMembersPagingControl.Initialize(dualGridPortMembershipControl.NonMembersPagingControl.CurrentPageIndex, DataSource.UnassignedPorts.Count, DataSource.TotalNumberOfUnassignedPorts(), DataSource.UnassignedPorts.HasMorePages);
                 DataSource.Validate();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
 
             }
             finally
@@ -264,8 +266,9 @@ namespace YourSiteExplorer.Pages
                 dualGridMediaServerMembershipControl.NonMembersPagingControl.Initialize(dualGridMediaServerMembershipControl.NonMembersPagingControl.CurrentPageIndex, DataSource.UnassignedMediaServers.Count, DataSource.TotalNumberOfUnassignedMediaServers(), DataSource.UnassignedMediaServers.HasMorePages);
                 DataSource.Validate();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
                
             }
             finally
@@ -317,8 +320,9 @@ namespace YourSiteExplorer.Pages
                 dualGridMediaServerMembershipControl.NonMembersPagingControl.Initialize(dualGridMediaServerMembershipControl.NonMembersPagingControl.CurrentPageIndex, DataSource.UnassignedMediaServers.Count, DataSource.TotalNumberOfUnassignedMediaServers(), DataSource.UnassignedMediaServers.HasMorePages);
                 DataSource.Validate();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
               
             }
             finally
