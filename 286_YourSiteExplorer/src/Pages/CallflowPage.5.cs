@@ -121,11 +121,12 @@ namespace YourSiteExplorer.Pages
 				dualGridQueueMembershipControl.NonMembersPagingControl.Initialize(dualGridQueueMembershipControl.NonMembersPagingControl.CurrentPageIndex, DataSource.UnassignedQueues.Count, DataSource.TotalNumberOfUnassignedQueues(), DataSource.UnassignedQueues.HasMorePages);
 
 				// Validation runs last, so it sees the final assignment. Errors in any step are
-				// swallowed, and the finally block still ends the grid updates.
+				// reported, and the finally block still ends the grid updates.
 				DataSource.Validate();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 			finally
 			{
@@ -201,9 +202,9 @@ namespace YourSiteExplorer.Pages
 				dualGridQueueMembershipControl.NonMembersPagingControl.Initialize(dualGridQueueMembershipControl.NonMembersPagingControl.CurrentPageIndex, DataSource.UnassignedQueues.Count, DataSource.TotalNumberOfUnassignedQueues(), DataSource.UnassignedQueues.HasMorePages);
 				DataSource.Validate();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-				;
+				MessageBox.Show(ex.Message);
 			}
 			finally
 			{
@@ -272,8 +273,9 @@ namespace YourSiteExplorer.Pages
 
 				DataSource.Validate();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 			finally
 			{
@@ -338,9 +340,9 @@ namespace YourSiteExplorer.Pages
 				dualGridHuntGroupMembershipControl.NonMembersPagingControl.Initialize(dualGridHuntGroupMembershipControl.NonMembersPagingControl.CurrentPageIndex, DataSource.UnassignedHuntGroups.Count, DataSource.TotalNumberOfUnassignedHuntGroups(), DataSource.UnassignedHuntGroups.HasMorePages);
 				DataSource.Validate();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-				;
+				MessageBox.Show(ex.Message);
 			}
 			finally
 			{
@@ -395,22 +397,31 @@ namespace YourSiteExplorer.Pages
 		}
 
 		/// <summary>
-		/// This resumes only the members grids. The non-members grids suspended by
-		/// BeginUpdateDualMembershipGrid are not ended here.
+		/// This resumes the members and non-members grids suspended by
+		/// BeginUpdateDualMembershipGrid.
 		/// </summary>
 		private void EndUpdateDualMembershipGrid()
 		{
 			dualGridHuntGroupMembershipControl.GridMembers.Grid.EndUpdate(true);
 			dualGridHuntGroupMembershipControl.GridMembers.Grid.Reinitialize();
 			dualGridHuntGroupMembershipControl.GridMembers.Grid.Refresh();
+			dualGridHuntGroupMembershipControl.GridNonMembers.Grid.EndUpdate(true);
+			dualGridHuntGroupMembershipControl.GridNonMembers.Grid.Reinitialize();
+			dualGridHuntGroupMembershipControl.GridNonMembers.Grid.Refresh();
 
 			dualGridPortMembershipControl.GridMembers.Grid.EndUpdate(true);
 			dualGridPortMembershipControl.GridMembers.Grid.Reinitialize();
 			dualGridPortMembershipControl.GridMembers.Grid.Refresh();
+			dualGridPortMembershipControl.GridNonMembers.Grid.EndUpdate(true);
+			dualGridPortMembershipControl.GridNonMembers.Grid.Reinitialize();
+			dualGridPortMembershipControl.GridNonMembers.Grid.Refresh();
 
 			dualGridMediaServerMembershipControl.GridMembers.Grid.EndUpdate(true);
 			dualGridMediaServerMembershipControl.GridMembers.Grid.Reinitialize();
 			dualGridMediaServerMembershipControl.GridMembers.Grid.Refresh();
+			dualGridMediaServerMembershipControl.GridNonMembers.Grid.EndUpdate(true);
+			dualGridMediaServerMembershipControl.GridNonMembers.Grid.Reinitialize();
+			dualGridMediaServerMembershipControl.GridNonMembers.Grid.Refresh();
 		}
 
 		#region Paging
