@@ -237,9 +237,9 @@ namespace YourSiteExplorer.Pages
             dualGridMediaServerMembershipControl.GridNonMembers.Grid.DataSource = null;
             dualGridMediaServerMembershipControl.GridNonMembers.Grid.DataSource = m_MediaServerNonMembersSearchResults;
 
-            // This uses the unassigned-port sync and casts the page to ExtensionCollection, unlike
-            // the media server members search.
-            int totalFoundInAssignedCollection = DataSource.SynchronizeUnassignedPort(m_MediaServerNonMembersSearchResults.Load(1, App.Options.PageSize) as ExtensionCollection, false);
+            // This uses the unassigned media server sync and casts the page to
+            // MediaServerCollection, as the media server members search does.
+            int totalFoundInAssignedCollection = DataSource.SynchronizeUnassignedMediaServer(m_MediaServerNonMembersSearchResults.Load(1, App.Options.PageSize) as MediaServerCollection, false);
 
             dualGridMediaServerMembershipControl.GridNonMembers.Grid.DataSource = m_MediaServerNonMembersSearchResults;
             if (dualGridMediaServerMembershipControl.GridNonMembers.Grid.DataSource != null)
@@ -331,9 +331,9 @@ namespace YourSiteExplorer.Pages
             dualGridQueueMembershipControl.GridNonMembers.Grid.DataSource = null;
             dualGridQueueMembershipControl.GridNonMembers.Grid.DataSource = m_QueueNonMembersSearchResults;
 
-            // As with media server non-members, the page goes through the unassigned-port sync as
-            // an ExtensionCollection.
-            int totalFoundInAssignedCollection = DataSource.SynchronizeUnassignedPort(m_QueueNonMembersSearchResults.Load(1, App.Options.PageSize) as ExtensionCollection, false);
+            // As with queue members, the page goes through the matching queue sync as a
+            // QueueCollection.
+            int totalFoundInAssignedCollection = DataSource.SynchronizeUnassignedQueue(m_QueueNonMembersSearchResults.Load(1, App.Options.PageSize) as QueueCollection, false);
 
             dualGridQueueMembershipControl.GridNonMembers.Grid.DataSource = m_QueueNonMembersSearchResults;
             if (dualGridQueueMembershipControl.GridNonMembers.Grid.DataSource != null)
