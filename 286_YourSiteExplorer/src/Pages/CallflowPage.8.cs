@@ -254,8 +254,7 @@ namespace YourSiteExplorer.Pages
 
         /// <summary>
         /// Warnings are only recomputed while the workflow holds at least one
-        /// ConnectToCallerActivity. When the count drops to zero the flags keep whatever value they
-        /// last had.
+        /// ConnectToCallerActivity. When the count drops to zero both flags are cleared.
         /// </summary>
         private void ValidateInqueueWorkflow()
         {
@@ -276,6 +275,11 @@ namespace YourSiteExplorer.Pages
                     DataSource.InqueueWorkflowNoUpiqPortsWarning = false;
                     DataSource.HPiQWorkflowNoHPiQPortsWarning = false;
                 }
+            }
+            else
+            {
+                DataSource.InqueueWorkflowNoUpiqPortsWarning = false;
+                DataSource.HPiQWorkflowNoHPiQPortsWarning = false;
             }
         }
 
