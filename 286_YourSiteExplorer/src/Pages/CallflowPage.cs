@@ -35,6 +35,7 @@ namespace YourSiteExplorer.Pages
         private IEntityCollection m_QueueNonMembersSearchResults = null;
 
         private int mConnectToCallerActivities;
+        private readonly object m_loadLock = new object();
 
         private System.ComponentModel.IContainer components;
         private Syncfusion.Windows.Forms.Tools.TabControlAdv tabControlAdv1;
@@ -217,7 +218,10 @@ namespace YourSiteExplorer.Pages
 
                 try
                 {
-                    InitializeDataSources();
+                    lock (m_loadLock)
+                    {
+                        InitializeDataSources();
+                    }
                 }
                 catch (Exception)
                 {
@@ -343,12 +347,21 @@ namespace YourSiteExplorer.Pages
         }
 
         /// <summary>
-        /// Runs on the UI thread once the worker ends, cancelled or not. It binds each grid to the
-        /// collections the worker loaded, then refreshes tab visibility, member totals and
-        /// validation.
+        /// Runs on the UI thread once the worker ends. Unless the run was cancelled or failed, it
+        /// binds each grid to the collections the worker loaded, then refreshes tab visibility,
+        /// member totals and validation.
         /// </summary>
         private void LoadedData(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Cancelled)
+            {
+                return;
+            }
+            if (e.Error != null)
+            {
+                MessageBox.Show(this, e.Error.Message);
+                return;
+            }
             if (DataSource != null)
             {
                 dualGridHuntGroupMembershipControl.GridMembers.Grid.DataSource = DataSource.AssignedHuntGroups;
