@@ -116,6 +116,7 @@ namespace YourSiteExplorer.Pages
             ImportExportWizard wiz = new ImportExportWizard();
             // Modal, so this handler returns only after the wizard closes.
             wiz.ShowDialog();
+            wiz.Dispose();
         }
 
         protected override void hookEvents()
