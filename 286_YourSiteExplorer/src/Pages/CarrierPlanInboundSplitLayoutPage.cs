@@ -137,14 +137,14 @@ namespace YourSiteExplorer.Pages
         {
             if (Parent != null)
             {
-                // Applies only when the parent is wider than the first panel's minimum width and
+                // Applies only when the parent is taller than the first panel's minimum height and
                 // the split is horizontal.
-                if (Parent.Width > splitContainer.Panel1.MinimumSize.Width
+                if (Parent.Height > splitContainer.Panel1.MinimumSize.Height
                     && splitContainer.Orientation == Orientation.Horizontal)
                 {
-                    // The splitter is placed at 60% of the parent width, e.g. a width of 1000
+                    // The splitter is placed at 60% of the parent height, e.g. a height of 1000
                     // gives 600.
-                    splitContainer.SplitterDistance = Convert.ToInt32(Parent.Width * 0.6);
+                    splitContainer.SplitterDistance = Convert.ToInt32(Parent.Height * 0.6);
                 }
             }
         }
