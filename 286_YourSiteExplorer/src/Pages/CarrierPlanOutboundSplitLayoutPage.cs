@@ -77,9 +77,9 @@ namespace YourSiteExplorer.Pages
          // The tree takes 60% of the split, e.g. a parent width of 1000 gives a SplitterDistance
          // of 600.
          if (this.splitContainer.Orientation == Orientation.Horizontal)
-            this.splitContainer.SplitterDistance = Convert.ToInt32((double)this.Parent.Width * 0.6);
-         else
             this.splitContainer.SplitterDistance = Convert.ToInt32((double)this.Parent.Height * 0.6);
+         else
+            this.splitContainer.SplitterDistance = Convert.ToInt32((double)this.Parent.Width * 0.6);
       }
 
       private void TreeView_SelectedEntityChanged(object sender, SelectedItemChangedEventArgs e)
@@ -101,7 +101,7 @@ namespace YourSiteExplorer.Pages
          base.bindSelectionsToPropertyPage(selectionType, selectedObjects);
          // The root pattern is matched by ID against the plan's OutboundPatternRootRefId; only
          // then is the pattern label hidden, and it is never set back to visible here.
-         if (((CarrierPlan)(object)this.carrierPlanPage.DataSource).OutboundPatternRootRefId.Equals(((Entity<DigitPattern>)this.digitPatternPropertyPage.DataSource).ID))
+         if (this.digitPatternPropertyPage != null && ((CarrierPlan)(object)this.carrierPlanPage.DataSource).OutboundPatternRootRefId.Equals(((Entity<DigitPattern>)this.digitPatternPropertyPage.DataSource).ID))
             this.digitPatternPropertyPage.LabelDigitPatternVisibilty = false;
          // Re-hooks on whatever property page the base just bound, which may be null when nothing
          // is selected.
