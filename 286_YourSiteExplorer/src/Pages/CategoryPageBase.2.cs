@@ -614,14 +614,17 @@ namespace YourSiteExplorer.Pages
 				this.groupingFilteredList.AllowDragAndDropFromAnyCell = false;
 				this.groupingFilteredList.Grid.TableOptions.AllowDropDownCell = true;
 				this.groupingFilteredList.Grid.AllowDrop = false;
+                this.groupingFilteredList.Grid.TableControlMoveCurrentCellDirection -= new GridTableControlMoveCurrentCellDirectionEventHandler(Grid_TableControlMoveCurrentCellDirection);
                 this.groupingFilteredList.Grid.TableControlMoveCurrentCellDirection += new GridTableControlMoveCurrentCellDirectionEventHandler(Grid_TableControlMoveCurrentCellDirection);
                 this.groupingFilteredList.Grid.TableControl.CellDoubleClick -= new GridCellClickEventHandler(this.OnRecordDoubleClicked);
                 this.groupingFilteredList.Grid.AllowDrop = false;
+                this.groupingFilteredList.Grid.TableControlCurrentCellActivated -= new GridTableControlEventHandler(this.Grid_TableControlCurrentCellActivated);
                 this.groupingFilteredList.Grid.TableControlCurrentCellActivated += new GridTableControlEventHandler(this.Grid_TableControlCurrentCellActivated);
                 this.groupingFilteredList.Grid.TableControlKeyPress -= new GridTableControlKeyPressEventHandler(Grid_TableControlKeyPress);
             }
 			else
 			{
+                this.groupingFilteredList.Grid.TableControlKeyPress -= new GridTableControlKeyPressEventHandler(Grid_TableControlKeyPress);
                 this.groupingFilteredList.Grid.TableControlKeyPress += new GridTableControlKeyPressEventHandler(Grid_TableControlKeyPress);
                 this.groupingFilteredList.Grid.TableDescriptor.AllowEdit = false;
                 this.groupingFilteredList.Grid.TableOptions.AllowDropDownCell = false;
@@ -709,7 +712,7 @@ namespace YourSiteExplorer.Pages
 							GridColumnDescriptor lDescriptor = groupingFilteredList.Grid.TableDescriptor.Columns[lInfo.MappingName];
 							if (lDescriptor != null)
 							{
-								lDescriptor.ReadOnly = false;
+								lDescriptor.ReadOnly = true;
 							}
 						}
 					}
