@@ -561,13 +561,15 @@ namespace YourSiteExplorer.Pages
             m_collection.ClearOrderBy();
             ResetWhereClauseOnCollection();
             // The remembered filter is reapplied without the search text. Here each column's
-            // StartsWith condition is combined with And.
+            // StartsWith condition is combined with Or inside one group.
             if (!String.IsNullOrEmpty(pagingControl.CurrentFilterString))
             {
+                m_collection.BeginWhereGroup(CombinationOperator.And);
                 foreach (GridColumnDescriptor lColumn in groupingFilteredList.GridColumnDescriptorsToFilterOn)
                 {
-                    m_collection.Where(m_collection.GetChildPropertyInfoByName(lColumn.ToString()), pagingControl.CurrentFilterString, CriteriaOperator.StartsWith, CombinationOperator.And);
+                    m_collection.Where(m_collection.GetChildPropertyInfoByName(lColumn.ToString()), pagingControl.CurrentFilterString, CriteriaOperator.StartsWith, CombinationOperator.Or);
                 }
+                m_collection.EndWhereGroup();
                 m_collection.OrderBy(m_defaultOrderByInfo);
                 SearchAndFilterWhereClause = m_collection.GetWhereInfos();
             }
