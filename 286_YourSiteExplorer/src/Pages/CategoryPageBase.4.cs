@@ -116,7 +116,8 @@ namespace YourSiteExplorer.Pages
                     {
                         // Progress is the index of the current row within the whole selection, so
                         // skipped rows still advance the bar; IndexOf rescans the list each pass.
-                        lLoadingProgressForm.ProgressBar.Value = LoadingProgressForm.CalculateProgressValue(0, gridRowsToDelete.Count, gridRowsToDelete.IndexOf(gridRow));
+                        int lProgressValue = LoadingProgressForm.CalculateProgressValue(0, gridRowsToDelete.Count, gridRowsToDelete.IndexOf(gridRow));
+                        this.Invoke((MethodInvoker)delegate { lLoadingProgressForm.ProgressBar.Value = lProgressValue; });
 
                         // On cancel the completed args are marked cancelled and the loop stops;
                         // rows gathered so far are not deleted, because the delete pass below
@@ -157,14 +158,15 @@ namespace YourSiteExplorer.Pages
                                 continue;
                             }
 
-                            lLoadingProgressForm.LoadingBoxLabelText = string.Format("{0} '{1}'.", Resources.MessageDeletingItem, lEntityRecordToDelete.Name);
+                            string lLabelText = string.Format("{0} '{1}'.", Resources.MessageDeletingItem, lEntityRecordToDelete.Name);
+                            this.Invoke((MethodInvoker)delegate { lLoadingProgressForm.LoadingBoxLabelText = lLabelText; });
 
                             lEntityItemsToDelete.Add(lEntityRecordToDelete);
                             // The record is disposed before the entity is deleted, so a later
                             // failure in Delete or Save leaves the entity in the collection but
                             // without its record; the rebind in the finally block rebuilds the
                             // rows.
-                            lRecord.Dispose();
+                            this.Invoke((MethodInvoker)delegate { lRecord.Dispose(); });
 
                             if (lTab != null)
                             {
@@ -236,6 +238,7 @@ namespace YourSiteExplorer.Pages
                 {
                     lLoadingProgressForm.RunningInBackgrounWorkerThread = false;
                     lLoadingProgressForm.Close();
+                    lLoadingProgressForm.Dispose();
                     lLoadingProgressForm = null;
                 }
 
