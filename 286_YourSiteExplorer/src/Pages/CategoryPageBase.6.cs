@@ -180,6 +180,7 @@ namespace YourSiteExplorer.Pages
             var dialog = new ImportCSV();
             dialog.Initialize(this.getCollectionWithAdditionalFiledsForCSVImport(), this.m_collection, this.ID);
             DialogResult result = dialog.ShowDialog();
+            dialog.Dispose();
 
             // The list is reloaded only when the dialog ends with OK, so rows imported in a
             // cancelled session are not shown until the next search.
@@ -250,6 +251,7 @@ namespace YourSiteExplorer.Pages
 				{
 					groupingFilteredList.Grid.SourceListRecordChanged -= Grid_SourceListRecordChanged;
 					groupingFilteredList.Grid.Table.QueryCellStyleInfo -= Table_QueryCellStyleInfo;
+					groupingFilteredList.Grid.Table.TableModel.QueryCellInfo -= TableModel_QueryCellInfo;
 					groupingFilteredList.Grid.TableControlCurrentCellEditingComplete -= Grid_TableControlCurrentCellEditingComplete;
 
 					groupingFilteredList.Grid.TableControlPrepareViewStyleInfo -= Grid_TableControlPrepareViewStyleInfo;
