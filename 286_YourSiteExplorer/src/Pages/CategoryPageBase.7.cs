@@ -564,19 +564,25 @@ namespace YourSiteExplorer.Pages
                     }
                 }
 
-                lLoadingProgressForm.Invoke((MethodInvoker)delegate
+                if (lLoadingProgressForm.IsHandleCreated)
                 {
-                    lLoadingProgressForm.LoadingStatusMessage = string.Format("{0}...", Resources.MessageDeleting);
-                });
+                    lLoadingProgressForm.Invoke((MethodInvoker)delegate
+                    {
+                        lLoadingProgressForm.LoadingStatusMessage = string.Format("{0}...", Resources.MessageDeleting);
+                    });
+                }
 
                 var lErrorMessages = new List<string>();
                 try
                 {
                     // Reset the progress bar to zero.
-                    lLoadingProgressForm.ProgressBar.Invoke((MethodInvoker)delegate
-                      {
-                          lLoadingProgressForm.ProgressBar.Value = 0;
-                      });
+                    if (lLoadingProgressForm.IsHandleCreated)
+                    {
+                        lLoadingProgressForm.ProgressBar.Invoke((MethodInvoker)delegate
+                          {
+                              lLoadingProgressForm.ProgressBar.Value = 0;
+                          });
+                    }
 
                     var beforeDeleteEventArgs = new BeforeDeleteEventArgs(lEntityItemsToDelete);
                     page.OnBeforeDelete(page, beforeDeleteEventArgs);
