@@ -298,11 +298,10 @@ namespace YourSiteExplorer.Pages
                         if (lMapping.Equals("MediaServerRefId") || lMapping.Equals("FailOverMediaServerRefId"))
                         {
                             // The group caption looks up media servers from
-                            // WhereIsDeviceMediaOnly, while the MediaServerRefId edit cell uses
-                            // WhereIsVoiceOnly.
+                            // WhereIsVoiceOnly, as the MediaServerRefId edit cell does.
                             name = id == Guid.Empty
                                 ? Properties.Resources.NotAssigned
-                                : LookupManagerEx.GetMediaServerBaseLookupList(new MediaServerCollection().WhereIsDeviceMediaOnly()).FindNameByID(
+                                : LookupManagerEx.GetMediaServerBaseLookupList(new MediaServerCollection().WhereIsVoiceOnly()).FindNameByID(
                                     id);
                         }
                         else if (lMapping.Equals("CallTypeRefId"))
@@ -467,7 +466,7 @@ namespace YourSiteExplorer.Pages
                                     if(lRegexForNumber.IsMatch(lFindString.ToString()))
                                     {
                                         //Searching by number so check if the Name or Reporting is like
-                                        Func<DNIS, bool> lWhereFilter = aDnis => lRegexForNumber.IsMatch(aDnis.Name) || lRegexForNumber.IsMatch(aDnis.Reporting);
+                                        Func<DNIS, bool> lWhereFilter = aDnis => aDnis.Name.Contains(lFindString.ToString()) || aDnis.Reporting.Contains(lFindString.ToString());
                                         var lFilteredColl = DnisCollection
                                             .Where(lWhereFilter).Cast<IEntity>().ToList();
                                         DnisCollection =
@@ -496,9 +495,9 @@ namespace YourSiteExplorer.Pages
 
                         if(!ColumnSortOrderByColumns.IsNullOrEmpty())
                         {
-                            // Each OrderByInfo is applied in turn on top of the result of the one
-                            // before it.
-                            var lSortedColl = ColumnSortOrderByColumns.Aggregate(DnisCollection.Cast<DNIS>().AsEnumerable(), OrderBy).Cast<IEntity>().ToList();
+                            // Each OrderByInfo is applied in reverse order; the stable sort keeps
+                            // the earlier columns as the higher sort priority.
+                            var lSortedColl = Enumerable.Reverse(ColumnSortOrderByColumns).Aggregate(DnisCollection.Cast<DNIS>().AsEnumerable(), OrderBy).Cast<IEntity>().ToList();
                             DnisCollection = new DNISCollection();
                             DnisCollection.AddAll(lSortedColl);
                         }
