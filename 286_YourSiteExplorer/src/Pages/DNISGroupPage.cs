@@ -128,9 +128,12 @@ namespace YourSiteExplorer.Pages
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (this.components != null))
+            if (disposing)
             {
-                this.components.Dispose();
+                if (this.components != null)
+                {
+                    this.components.Dispose();
+                }
                 superToolTip.Dispose();
             }
 
