@@ -135,12 +135,16 @@ namespace YourSiteExplorer.Pages
                     // Activate or ResetState signals the wait handle. As a result,
                     // RunWorkerCompleted, which touches the grids on the UI thread, fires only
                     // once the page has been activated or reset. Waiting in one-second slices lets
-                    // the loop notice e.Cancel between waits instead of blocking forever.
+                    // the loop notice a cancellation request between waits instead of blocking forever.
+                    var worker = (BackgroundWorker)sender;
                     while (!mWaitHandle.WaitOne(1000))
                     {
-                        if (e.Cancel)
+                        if (worker.CancellationPending)
                             break;
                     }
+
+                    if (worker.CancellationPending)
+                        e.Cancel = true;
                 }
             }
         }
@@ -241,6 +245,7 @@ namespace YourSiteExplorer.Pages
 
         protected virtual void PerformNonMembersPageNavigation(PagingEventArgs e)
         {
+            bool updateBegun = false;
             try
             {
                 var membersNonMembers = (IEntityMembership)DataSource;
@@ -280,6 +285,7 @@ namespace YourSiteExplorer.Pages
                     {
                         GroupingFilteredList nonMembers = dualGridMembershipControl.GridNonMembers;
                         nonMembers.Grid.BeginUpdate();
+                        updateBegun = true;
 
                         var searchArgs = new PerformSearchEventArgs();
 
@@ -299,6 +305,7 @@ namespace YourSiteExplorer.Pages
 
                         nonMembers.Grid.DataSource = m_nonMembersSearchResults;
                         nonMembers.Grid.EndUpdate(true);
+                        updateBegun = false;
 
                         if (nonMembers.Grid.DataSource == null)
                             dualGridMembershipControl.NonMembersPagingControl.Initialize(1, 0, -1);
@@ -311,14 +318,20 @@ namespace YourSiteExplorer.Pages
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (updateBegun)
+                    dualGridMembershipControl.GridNonMembers.Grid.EndUpdate(true);
+                Logger.Log(Level.WARN, "Error during non-member page navigation. {0}", ex);
+                MessageBox.Show(Properties.Resources.ErrorUnknown + Environment.NewLine + Environment.NewLine + ex.Message,
+                                Properties.Resources.ErrorUnknown, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 e.Cancel = true;
             }
         }
 
         protected virtual void PerformMembersPageNavigation(PagingEventArgs e)
         {
+            bool updateBegun = false;
             try
             {
                 var membersNonMembers = (IEntityMembership)DataSource;
@@ -355,6 +368,7 @@ namespace YourSiteExplorer.Pages
                     {
                         GroupingFilteredList members = dualGridMembershipControl.GridMembers;
                         members.Grid.BeginUpdate();
+                        updateBegun = true;
 
                         var searchArgs = new PerformSearchEventArgs();
 
@@ -371,6 +385,7 @@ namespace YourSiteExplorer.Pages
 
                         dualGridMembershipControl.GridMembers.Grid.DataSource = m_membersSearchResults;
                         members.Grid.EndUpdate(true);
+                        updateBegun = false;
 
                         if (dualGridMembershipControl.GridMembers.Grid.DataSource == null)
                             dualGridMembershipControl.MembersPagingControl.Initialize(1, 0, -1);
@@ -383,8 +398,13 @@ namespace YourSiteExplorer.Pages
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (updateBegun)
+                    dualGridMembershipControl.GridMembers.Grid.EndUpdate(true);
+                Logger.Log(Level.WARN, "Error during member page navigation. {0}", ex);
+                MessageBox.Show(Properties.Resources.ErrorUnknown + Environment.NewLine + Environment.NewLine + ex.Message,
+                                Properties.Resources.ErrorUnknown, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 e.Cancel = true;
             }
         }
@@ -1686,6 +1706,7 @@ namespace YourSiteExplorer.Pages
             if (gridMembersControl != null)
             {
                 gridMembersControl.TableDescriptor.SortedColumns.Changed -= SortedColumns_Changed;
+                gridMembersControl.TableDescriptor.SortedColumns.Changed -= OnSortedColumnsChanged;
                 gridMembersControl.TableDescriptor.SortedColumns.Changing -= SortedColumns_Changing;
                 gridMembersControl.DragDrop -= GridMembers_DragDrop;
                 gridMembersControl.DragOver -= GridMembers_DragOver;
@@ -1698,6 +1719,7 @@ namespace YourSiteExplorer.Pages
             {
                 gridNonMembersControl.TableDescriptor.SortedColumns.Changing -= SortedColumns_Changing;
                 gridNonMembersControl.TableDescriptor.SortedColumns.Changed -= SortedColumns_Changed;
+                gridNonMembersControl.TableDescriptor.SortedColumns.Changed -= OnSortedColumnsChanged;
                 gridNonMembersControl.DragDrop -= GridNonMembers_DragDrop;
                 gridNonMembersControl.DragOver -= GridNonMembers_DragOver;
                 gridNonMembersControl.Table.QueryCellStyleInfo -= dualGridMembershipControl_TableQueryCellStyleInfo;
