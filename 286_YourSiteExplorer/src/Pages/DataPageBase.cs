@@ -1207,6 +1207,19 @@ namespace YourSiteExplorer.Pages
             // Handlers on the previous panel and timers are detached before new ones are created.
             // Each hover builds a fresh panel, and old timers would otherwise still call into it.
             unhookBrokenRulePopupEvents();
+            if (mBrokenRulesSplashPanel != null)
+            {
+                mBrokenRulesSplashPanel.Controls.Remove(mBrokenRulesDialog);
+                mBrokenRulesSplashPanel.Dispose();
+            }
+            if (mInformationBarHideSplashTimer != null)
+            {
+                mInformationBarHideSplashTimer.Dispose();
+            }
+            if (mInformationBarShowSplashTimer != null)
+            {
+                mInformationBarShowSplashTimer.Dispose();
+            }
 
             // Create and position the SplashPanel to be shown directly under the information bar
             mBrokenRulesSplashPanel = new SplashPanel();
@@ -1247,6 +1260,7 @@ namespace YourSiteExplorer.Pages
             mBrokenRulesSplashPanel.Controls.Add(mBrokenRulesDialog);
             mBrokenRulesDialog.Dock = DockStyle.Fill;
             mBrokenRulesDialog.Show();
+            mBrokenRulesDialog.Move -= RepaintSplashPanel;
             mBrokenRulesDialog.Move += RepaintSplashPanel;
 
             // Both timers fire once only (AutoReset false) and are marshalled to the UI thread
@@ -1437,16 +1451,17 @@ namespace YourSiteExplorer.Pages
                 mInformationBarShowSplashTimer.Dispose();
             }
 
-            // If the container is missing or already disposing, this returns before the sync timer
-            // is disposed and before the container is told to dispose for this page. A derived
-            // override should keep the timers in that order.
-            if (mBusinessObjectContainer == null || mBusinessObjectContainer.IsDisposing)
-            {
-                return;
-            }
             if (mSyncIncompleteTimer != null)
             {
                 mSyncIncompleteTimer.Dispose();
+            }
+
+            // If the container is missing or already disposing, this returns before the container
+            // is told to dispose for this page. A derived override should keep the timers in that
+            // order.
+            if (mBusinessObjectContainer == null || mBusinessObjectContainer.IsDisposing)
+            {
+                return;
             }
 
             DataSourceContainer.Dispose(this);
@@ -1517,11 +1532,15 @@ namespace YourSiteExplorer.Pages
                         else if (control is ComboBox)
                         {
                             ((ComboBox)control).SelectedIndexChanged -= ControlSelectedIndexChanged;
-                            // This removes a TextChanged handler, while hookControlEvents adds
-                            // TextUpdate for drop-down combo boxes.
+                            if (control is CheckedComboBox)
+                            {
+                                ((CheckedComboBox)control).DropDownClosed -= ControlChanged;
+                            }
+                            // This removes the TextUpdate handler that hookControlEvents adds
+                            // for drop-down combo boxes.
                             if (((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
                             {
-                                ((ComboBox)control).TextChanged -=  ControlTextChanged;
+                                ((ComboBox)control).TextUpdate -=  ControlTextChanged;
                             }
                         }
                         // Unhook Regular buttons (not setup as CheckButtons)
@@ -1978,6 +1997,10 @@ namespace YourSiteExplorer.Pages
             else if (control is CheckedComboBox)
             {
                 CheckedComboBox chkCombobox = control as CheckedComboBox;
+                for (int i = 0; i < chkCombobox.Items.Count; i++)
+                {
+                    chkCombobox.SetItemChecked(Convert.ToInt16(i), false);
+                }
                 if (datasource != null)
                 {
                     string datasourceString = datasource as string;
@@ -2249,9 +2272,9 @@ namespace YourSiteExplorer.Pages
         {
             if (DataSourceContainer != null && DataSourceContainer.DataSource != null)
             {
-                // With a single-record DataSource only that record is fixed. FixAll is reached
-                // only when the DataSource property returns null.
-                if (DataSource != null)
+                // With a single record only that record is fixed. When several records are
+                // selected in an entity collection, FixAll is used.
+                if (DataSource != null && !(IsInMultiEditMode() && DataSourceContainer.DataSource is IEntityCollection))
                 {
                     DataSource.Fix();
                 }
@@ -2554,7 +2577,7 @@ namespace YourSiteExplorer.Pages
                             }
                             else if (pInfo.PropertyType == typeof(Int16) && value is Decimal)
                             {
-                                value = (byte)(decimal)value;
+                                value = (Int16)(decimal)value;
                             }
                             else if (pInfo.PropertyType == typeof(decimal) && value is Int32)
                             {
