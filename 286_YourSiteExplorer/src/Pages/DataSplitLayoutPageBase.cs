@@ -39,6 +39,7 @@ namespace YourSiteExplorer.Pages
         protected System.Timers.Timer m_selectionTimer;
 
         private bool m_isValidSelection;
+        private bool m_selectionPausedForRefresh;
         private IBusinessObjectContainer m_container;
         private bool m_isClosing;
         private LoadingStatusPanel mLoadingPanel;
@@ -295,12 +296,19 @@ namespace YourSiteExplorer.Pages
                 LoadProfileState();
             }
 
+            // Unhook first so a repeated LoadState does not subscribe every handler twice.
+            unhookEvents();
+
+            if (m_selectionTimer != null)
+            {
+                m_selectionTimer.Stop();
+                m_selectionTimer.Dispose();
+            }
+
             // Create the timer before hookEvents, which attaches Elapsed to whatever timer is
             // current at that moment.
             initializeSelectionTimer();
 
-            // Unhook first so a repeated LoadState does not subscribe every handler twice.
-            unhookEvents();
             hookEvents();
         }
 
@@ -1119,6 +1127,8 @@ namespace YourSiteExplorer.Pages
 
         protected override void OnLoad(EventArgs aEventArgs)
         {
+            base.OnLoad(aEventArgs);
+
             // Forward the category page's refresh event
             if (CategoryPage != null)
             {
@@ -1174,8 +1184,9 @@ namespace YourSiteExplorer.Pages
         {
             // Restart a pending selection pass that OnRefreshTabs paused. A timer that was idle
             // stays idle.
-            if (m_selectionTimer.Enabled)
+            if (m_selectionPausedForRefresh)
             {
+                m_selectionPausedForRefresh = false;
                 m_selectionTimer.Start();
             }
         }
@@ -1186,6 +1197,7 @@ namespace YourSiteExplorer.Pages
             if (m_selectionTimer.Enabled)
             {
                 m_selectionTimer.Stop();
+                m_selectionPausedForRefresh = true;
             }
         }
 
@@ -1336,11 +1348,10 @@ namespace YourSiteExplorer.Pages
             if ((DataSourceContainer != null) && (!DataSourceContainer.IsDisposing))
             {
                 DataSourceContainer.Dispose(this);   
-
-                // The loading panel is disposed only on this path, so a page without a container
-                // keeps it undisposed.
-                mLoadingPanel.Dispose();
             }
+
+            // The loading panel is disposed whether or not a container was disposed above.
+            mLoadingPanel.Dispose();
         }
 
 
