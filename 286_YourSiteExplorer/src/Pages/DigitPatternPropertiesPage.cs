@@ -203,7 +203,7 @@ namespace YourSiteExplorer.Pages
             else
             {
                 lblDigitPattern.Visible = true;
-                labelDigitPattern.Visible = true;
+                labelDigitPattern.Visible = App.IsCallDirection(DataSource);
             }
 
             checkBoxIsTollFraud.Visible = true;
