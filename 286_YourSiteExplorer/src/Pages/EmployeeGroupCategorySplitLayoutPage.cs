@@ -57,9 +57,9 @@ namespace YourSiteExplorer.Pages
         {
             base.handleSelectionTimerElapsed();
 
-            // While quick setup is open, each selection update sets the quick setup button state
-            // back to false.
-            if (employeeGroupQuickSetupPage.Visible)
+            // While quick setup is open, a selection update that selects a record sets the quick
+            // setup button state back to false.
+            if (employeeGroupQuickSetupPage.Visible && CategoryPage.GroupingFilteredList.Grid.Table.SelectedRecords.Count > 0)
             {
                 CategoryPage.GroupingFilteredList.SetQuickSetupButtonState(false);
             }
