@@ -170,7 +170,7 @@ namespace YourSiteExplorer.Pages {
                             //
                             // Do progress
                             //
-                            mOvertimeAssignmentsWorker.ReportProgress((i * 100) / DataSourceContainer.DataSource.Count);
+                            backgroundWorker.ReportProgress((i * 100) / DataSourceContainer.DataSource.Count);
                         }
                     } catch (System.Threading.ThreadAbortException) {
                         //
@@ -184,6 +184,7 @@ namespace YourSiteExplorer.Pages {
                     // The panel is removed whether the run finished, was cancelled or failed, so
                     // it never stays over the tab.
                     tabCCSWorkHours.Controls.Remove(loadingPanel);
+                    loadingPanel.Dispose();
 
                     // On cancel or error the lists keep their old content rather than showing
                     // half-built sets.
@@ -304,6 +305,7 @@ namespace YourSiteExplorer.Pages {
                                                 sortedAvailabilityCopy.Add(availabilityData, availability);
                                             } else {
                                                 availabilityData.IsPartial = true;
+                                                sortedAvailability.Remove(availabilityData);
                                                 sortedAvailabilityCopy.Add(availabilityData, availability);
                                             }
                                         } else {
@@ -344,7 +346,7 @@ namespace YourSiteExplorer.Pages {
                             //
                             // Do progress
                             //
-                            mAvailabilityListWorker.ReportProgress((i * 100) / DataSourceContainer.DataSource.Count);
+                            backgroundWorker.ReportProgress((i * 100) / DataSourceContainer.DataSource.Count);
                         }
                     } catch (System.Threading.ThreadAbortException) {
                         //
@@ -356,6 +358,7 @@ namespace YourSiteExplorer.Pages {
 
                 mAvailabilityListWorker.RunWorkerCompleted += (sender, args) => {
                     tabCCSAvailability.Controls.Remove(loadingPanel);
+                    loadingPanel.Dispose();
 
                     if (!args.Cancelled && args.Error == null) {
                         // The checkbox is refreshed only after a completed run, together with the
@@ -461,7 +464,7 @@ namespace YourSiteExplorer.Pages {
                             }
 
                             // Do progress
-                            mTimeOffWorker.ReportProgress((i * 100) / DataSourceContainer.DataSource.Count);
+                            backgroundWorker.ReportProgress((i * 100) / DataSourceContainer.DataSource.Count);
                         }
                     } catch (System.Threading.ThreadAbortException) {
                         //
@@ -473,6 +476,7 @@ namespace YourSiteExplorer.Pages {
 
                 mTimeOffWorker.RunWorkerCompleted += (sender, args) => {
                     tabCCSTimeOff.Controls.Remove(loadingPanel);
+                    loadingPanel.Dispose();
 
                     if (!args.Cancelled && args.Error == null) {
                         availableTimeOffListBox.Items.Clear();
@@ -600,7 +604,7 @@ namespace YourSiteExplorer.Pages {
                             //
                             // Do progress
                             //
-                            mSkillWorker.ReportProgress((i * 100) / DataSourceContainer.DataSource.Count);
+                            backgroundWorker.ReportProgress((i * 100) / DataSourceContainer.DataSource.Count);
                         }
                     } catch (System.Threading.ThreadAbortException) {
                         //
@@ -612,6 +616,7 @@ namespace YourSiteExplorer.Pages {
 
                 mSkillWorker.RunWorkerCompleted += (sender, args) => {
                     tabCCSSkills.Controls.Remove(loadingPanel);
+                    loadingPanel.Dispose();
 
                     if (!args.Cancelled && args.Error == null) {
                         availableSkillListBox.Items.Clear();
