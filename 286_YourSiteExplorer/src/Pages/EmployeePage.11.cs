@@ -47,6 +47,7 @@ namespace YourSiteExplorer.Pages
 				// A null selection clears the supervisor by storing Guid.Empty.
 				ucSupervisor.Value = supervisor == null ? Guid.Empty : supervisor.ID;
 			}
+			browseDialog.Dispose();
 			// The text is refreshed even when the dialog is cancelled.
 			ucSupervisor.RefreshText();
 		}
@@ -293,6 +294,7 @@ namespace YourSiteExplorer.Pages
 			{
 				txtPassword.Text = generatePasswordDialog.getGeneratedRandomPassword();
 			}
+			generatePasswordDialog.Dispose();
 			// Masking is turned on even when the dialog is cancelled.
 			txtPassword.UseSystemPasswordChar = true;
 		}
