@@ -76,22 +76,24 @@ namespace YourSiteExplorer.Pages
                     // refreshed.
                     if (extension != null)
                     {
-                        DeleteOptionsDialog dialog = new DeleteOptionsDialog();
-                        dialog.ShowDialog();
-                        if (dialog.SelectedOptions == DeviceDeleteOptions.Delete)
+                        using (DeleteOptionsDialog dialog = new DeleteOptionsDialog())
                         {
-                            DataSource.AssignedExtensions.Delete(extension);
-                        }
-                        else if (dialog.SelectedOptions == DeviceDeleteOptions.Disassociate)
-                        {
-                            DataSource.UnassignExtensions(extension);
-                        }
-                        else if (dialog.SelectedOptions == DeviceDeleteOptions.Historical)
-                        {
-                            // The historical option keeps the extension but turns off real-time
-                            // monitoring. It is saved at once rather than with the employee.
-                            extension.RealtimeMonitoringDisabled = true;
-                            extension.Save();
+                            dialog.ShowDialog();
+                            if (dialog.SelectedOptions == DeviceDeleteOptions.Delete)
+                            {
+                                DataSource.AssignedExtensions.Delete(extension);
+                            }
+                            else if (dialog.SelectedOptions == DeviceDeleteOptions.Disassociate)
+                            {
+                                DataSource.UnassignExtensions(extension);
+                            }
+                            else if (dialog.SelectedOptions == DeviceDeleteOptions.Historical)
+                            {
+                                // The historical option keeps the extension but turns off real-time
+                                // monitoring. It is saved at once rather than with the employee.
+                                extension.RealtimeMonitoringDisabled = true;
+                                extension.Save();
+                            }
                         }
                         UpdateAssignedExtensionList();
                     }
@@ -210,18 +212,20 @@ namespace YourSiteExplorer.Pages
         private void CustomSplitButtonAccountcodeDeleteClicked(object sender, CustomSplitButtonOptionsClickEventArgs e)
         {
             var accountCode = DataSource.AssignedAccountCodes.FirstOrDefault(accountcode => accountcode.ID == e.ItemTag);
-            DeleteOptionsDialog dialog = new DeleteOptionsDialog();
-            // Account codes have no historical option, so the dialog offers only Delete and
-            // Disassociate.
-            dialog.HideHistoricalOption();
-            dialog.ShowDialog();
-            if (dialog.SelectedOptions == DeviceDeleteOptions.Delete)
+            using (DeleteOptionsDialog dialog = new DeleteOptionsDialog())
             {
-                DataSource.AssignedAccountCodes.Delete(accountCode);
-            }
-            else if (dialog.SelectedOptions == DeviceDeleteOptions.Disassociate)
-            {
-                DataSource.UnassignAccountCodes(accountCode);
+                // Account codes have no historical option, so the dialog offers only Delete and
+                // Disassociate.
+                dialog.HideHistoricalOption();
+                dialog.ShowDialog();
+                if (dialog.SelectedOptions == DeviceDeleteOptions.Delete)
+                {
+                    DataSource.AssignedAccountCodes.Delete(accountCode);
+                }
+                else if (dialog.SelectedOptions == DeviceDeleteOptions.Disassociate)
+                {
+                    DataSource.UnassignAccountCodes(accountCode);
+                }
             }
 
             UpdateAssignedAccountCodeList();
@@ -254,10 +258,10 @@ namespace YourSiteExplorer.Pages
                 Width = -1
             };
             aGroupingFilteredList.Grid.TableDescriptor.Columns.Add(gridColumnDescriptor);
-            if (allowGroupBy)
+            if (!allowGroupBy)
             {
-                // Note that allowGroupBy true adds the column to the list of columns that do not
-                // allow group by.
+                // allowGroupBy false adds the column to the list of columns that do not allow
+                // group by.
                 aGroupingFilteredList.GridColumnDescriptorsNotToAllowGroupBy.Add(gridColumnDescriptor);
             }
             if (allowFilteringOn)
