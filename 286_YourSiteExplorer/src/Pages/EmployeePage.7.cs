@@ -356,6 +356,7 @@ namespace YourSiteExplorer.Pages
             catch
             {
                 doWorkEventArgs.Cancel = true;
+                throw;
             }
         }
 
@@ -475,12 +476,10 @@ namespace YourSiteExplorer.Pages
             }
             else if( !BindingSuspended && minimumTimeBetweenShiftsTimeSpanEditControl.Value < TimeSpan.Zero )
             {
-                // A negative value other than the null sentinel is re-expressed as its distance
-                // above TimeSpan.MinValue rather than clamped to zero as the work-hour fields are.
-                // For example, MinValue plus 1 hour becomes 1 hour. The subtraction cannot
-                // overflow because Value is never below MinValue.
+                // A negative value other than the null sentinel is clamped to zero, as the
+                // work-hour fields are.
                 minimumTimeBetweenShiftsTimeSpanEditControl.Value =
-                    TimeSpan.Zero.Add( minimumTimeBetweenShiftsTimeSpanEditControl.Value - TimeSpan.MinValue );
+                    TimeSpan.Zero;
             }
         }
 
