@@ -173,7 +173,7 @@ namespace YourSiteExplorer.Pages
                 yearlySalaryNumericUpDown.IsNull = true;
             }
 
-            if (yearlySalaryNumericUpDown.Value > 0M && yearlySalaryNumericUpDown.Value > 0M)
+            if (yearlySalaryNumericUpDown.Value > 0M && typicalWeeklyHoursTimeSpanEditControl.Value != TimeSpan.MinValue)
             {
                 hourlySalaryNumericUpDown.Value = CalculatePayPerHour(yearlySalaryNumericUpDown.Value);
             }
@@ -354,7 +354,7 @@ namespace YourSiteExplorer.Pages
                             availabilityStartTime = computedStartTime;
                             availabilityEndTime = availabilityEndTime > computedEndTime ? availabilityEndTime : computedEndTime;
                         }
-                        else if (overMidnightWrapAround >= computedStartTime)
+                        else if (overMidnightWrapAround != TimeSpan.Zero && overMidnightWrapAround >= computedStartTime)
                         {
                             // An entry at the start of the week that lies within the wrap-around
                             // is absorbed, and the wrap-around extends to that entry's end.
