@@ -426,9 +426,9 @@ namespace YourSiteExplorer.Pages {
 					EmployeeTimeOff relation = employeeItem.AssignedTimeOff.Find(employeeTimeOffRelationItem => employeeTimeOffRelationItem.TimeOffTypeID == timeOffTypeData.ID);
 					if (relation != null)
 					{
-						// Passing the value through float limits it to single precision, so for
-						// example 4.1 is stored as about 4.0999999046.
-						relation.PercentAccrualAmountOverride = (double)(float)this.overridePercentHoursWorkedNumericUpDown.Value;
+						// The decimal value is converted directly to double, so for example 4.1
+						// is stored as the double nearest to 4.1.
+						relation.PercentAccrualAmountOverride = (double)this.overridePercentHoursWorkedNumericUpDown.Value;
 					}
 				}
 			}
