@@ -90,7 +90,7 @@ namespace YourSiteExplorer.Pages
                                                                                                                                       return employeeTimeOffAmountOverrideItem.TimeOffTypeID == timeOffTypeData.ID &&
                                                                                                                                              employeeTimeOffAmountOverrideItem.OverrideDate == selectedDateOnly;
                                                                                                                                   });
-						if (overrideAllowedCarryOverCheckBox.CheckState == CheckState.Checked && employeeTimeOffAmountOverride == null)
+						if (overrideHoursAvailabeCheckBox.CheckState == CheckState.Checked && employeeTimeOffAmountOverride == null)
 						{
 							EmployeeTimeOffAmountOverride newEmployeeTimeOffAmountOverride = EmployeeTimeOffAmountOverride.New();
 							newEmployeeTimeOffAmountOverride.EmployeeID = employee.ID;
