@@ -44,8 +44,8 @@ namespace YourSiteExplorer.Pages
             // still runs after any failure in the try block.
             BindingSuspended = true;
 
-            // Materialised once, and this single list instance is the DataSource of both failover
-            // combos. Each media-server combo gets its own ToList copy.
+            // Materialised once, and each failover combo binds to its own ToList copy of it. Each
+            // media-server combo gets its own ToList copy.
             IEnumerable<MediaServerBase> failoverMediaServers =
                 Enumerable.ToList<MediaServerBase>(LookUpManager.MediaServerVoiceOnly);
 
@@ -67,7 +67,7 @@ namespace YourSiteExplorer.Pages
                 cmbExtMediaServer.DisplayMember = "Name";
 
                 cmbExtFailover.ValueMember = "ID";
-                cmbExtFailover.DataSource = failoverMediaServers;
+                cmbExtFailover.DataSource = failoverMediaServers.ToList();
                 cmbExtFailover.DisplayMember = "Name";
 
                 cmbAgtMediaServer.ValueMember = "ID";
@@ -75,7 +75,7 @@ namespace YourSiteExplorer.Pages
                 cmbAgtMediaServer.DisplayMember = "Name";
 
                 cmbAgtFailover.ValueMember = "ID";
-                cmbAgtFailover.DataSource = failoverMediaServers;
+                cmbAgtFailover.DataSource = failoverMediaServers.ToList();
                 cmbAgtFailover.DisplayMember = "Name";
 
                 // Extension creation can be enabled only if at least one voice-only media server
@@ -132,12 +132,12 @@ namespace YourSiteExplorer.Pages
                 var numberOfEmployees = Convert.ToInt32(txtEnd.Text) - Convert.ToInt32(txtStart.Text) + 1;
                 var agentStartNumber = Convert.ToInt32(numStartAgtID.Value);
                 var agentIncrement = Convert.ToInt32(numIncAgtID.Value);
-                // This is the start plus the step times the employee count. For example, start
-                // 100, step 2 and 5 employees gives 110.
-                var lastAgentNumber = agentStartNumber + agentIncrement * numberOfEmployees;
+                // This is the start plus the step times one less than the employee count. For
+                // example, start 100, step 2 and 5 employees gives 108.
+                var lastAgentNumber = agentStartNumber + agentIncrement * (numberOfEmployees - 1);
                 var extensionStartNumber = Convert.ToInt32(numStartExtID.Value);
                 var extensionIncrement = Convert.ToInt32(numIncrExtID.Value);
-                var lastExtensionNumber = extensionStartNumber + extensionIncrement * numberOfEmployees;
+                var lastExtensionNumber = extensionStartNumber + extensionIncrement * (numberOfEmployees - 1);
 
                 // This is true when the agent range [start, last] contains the first or the last
                 // extension number. For example, agents 100..110 and extensions 105..115 overlap
