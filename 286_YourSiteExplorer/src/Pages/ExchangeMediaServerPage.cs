@@ -434,9 +434,11 @@ namespace YourSiteExplorer.Pages
             {
                 try
                 {
-                    HttpClient client = new HttpClient();
-                    HttpResponseMessage result = client.GetAsync(url).Result;
-                    e.Result = result;
+                    using (HttpClient client = new HttpClient())
+                    using (HttpResponseMessage result = client.GetAsync(url).Result)
+                    {
+                        e.Result = result;
+                    }
                 }
                 catch (Exception ex)
                 {
