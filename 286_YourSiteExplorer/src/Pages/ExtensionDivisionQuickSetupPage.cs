@@ -38,10 +38,13 @@ namespace YourSiteExplorer.Pages
         {
             this.mQuickSetupStatusMessage = Properties.Resources.QuickSetupDivisionsProcessing;
 
-            // Convert.ToInt32 throws a FormatException on non-numeric text and an
-            // OverflowException on values outside the int range.
-            int end = Convert.ToInt32(this.txtEnd.Text);
-            int begin = Convert.ToInt32(txtStart.Text);
+            // Text that is not a whole number within the int range leaves the run unstarted.
+            int end;
+            int begin;
+            if (!int.TryParse(this.txtEnd.Text, out end) || !int.TryParse(txtStart.Text, out begin))
+            {
+                return;
+            }
 
             // Inclusive count: a start of 100 and an end of 105 gives 6 records.
             int numOfRecordsToCreate = end - begin + 1;
