@@ -116,9 +116,9 @@ namespace YourSiteExplorer.Pages
 
             aGroupingFilteredList.Grid.TableDescriptor.Columns.Add(columnDescriptor);
 
-            if (allowGroupBy)
+            if (!allowGroupBy)
             {
-                // When allowGroupBy is true the column goes into
+                // When allowGroupBy is false the column goes into
                 // GridColumnDescriptorsNotToAllowGroupBy.
                 aGroupingFilteredList.GridColumnDescriptorsNotToAllowGroupBy.Add(columnDescriptor);
             }
