@@ -39,10 +39,14 @@ namespace YourSiteExplorer.Pages
         {
             this.mQuickSetupStatusMessage = Properties.Resources.QuickSetupExtensionGroupsProcessing;
 
-            // Convert.ToInt32 throws a FormatException on non-numeric input and an
-            // OverflowException on values outside the int range.
-            int end = Convert.ToInt32(this.txtEnd.Text);
-            int begin = Convert.ToInt32(txtStart.Text);
+            // Non-numeric input and values outside the int range are rejected here.
+            int end;
+            int begin;
+            if (!int.TryParse(this.txtEnd.Text, out end) || !int.TryParse(txtStart.Text, out begin))
+            {
+                MessageBox.Show("Please enter whole numbers for the start and end values.", this.kryptonHeader.Values.Heading, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
             // Inclusive count: a start of 10 and an end of 12 gives 3 groups.
             int numOfRecordsToCreate = end - begin + 1;
