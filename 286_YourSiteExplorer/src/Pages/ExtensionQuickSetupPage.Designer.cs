@@ -57,6 +57,7 @@ namespace YourSiteExplorer.Pages
             this.chkCreateEmployee = new System.Windows.Forms.CheckBox();
             this.pnlTab.SuspendLayout();
             this.panelContentContainer.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.tabControlAdv)).BeginInit();
             this.tabControlAdv.SuspendLayout();
             this.tabPageGeneral.SuspendLayout();
             this.flowLayoutPanel1.SuspendLayout();
