@@ -129,8 +129,9 @@ namespace YourSiteExplorer.Pages
             }
             else
             {
-                // The key-press handler is added without a prior removal, so each non-extended
-                // call adds another subscription.
+                // The key-press handler is removed before it is added, so repeated non-extended
+                // calls leave exactly one subscription.
+                this.groupingFilteredList.Grid.TableControlKeyPress -= new GridTableControlKeyPressEventHandler(Grid_TableControlKeyPress);
                 this.groupingFilteredList.Grid.TableControlKeyPress += new GridTableControlKeyPressEventHandler(Grid_TableControlKeyPress);
             }
 
