@@ -133,14 +133,15 @@ namespace YourSiteExplorer.Pages
             groupingFilteredList.Grid.TableControl.CellDoubleClick -= OnRecordDoubleClicked;
             groupingFilteredList.Grid.TableControl.CellDoubleClick += OnRecordDoubleClicked;
             // In the Extended layout the key-press handler is detached; in every other layout it
-            // is attached. Repeated non-Extended calls each add another subscription, because
-            // there is no matching removal first.
+            // is attached. It is removed before it is added, so repeated non-Extended calls keep
+            // a single subscription.
             if (displayLayout == DisplayLayout.Extended)
             {
                 groupingFilteredList.Grid.TableControlKeyPress -= Grid_TableControlKeyPress;
             }
             else
             {
+                groupingFilteredList.Grid.TableControlKeyPress -= Grid_TableControlKeyPress;
                 groupingFilteredList.Grid.TableControlKeyPress += Grid_TableControlKeyPress;
             }
             SetColumnAppearance();
