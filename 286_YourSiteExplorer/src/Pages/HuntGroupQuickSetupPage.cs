@@ -82,7 +82,7 @@ namespace YourSiteExplorer.Pages
 
             cmbHGMode.SelectedItem = HuntGroup.Properties.Mode.DefaultValue;
 			cmbHGType.SelectedItem = HuntGroup.Properties.Type.DefaultValue;
-			cmbPortState.SelectedItem = HuntGroup.Properties.PortState.DefaultValue;
+			cmbPortState.SelectedValue = HuntGroup.Properties.PortState.DefaultValue;
 		    // The designer range is 1 to 64, and assigning a NumericUpDown value outside
 		    // Minimum..Maximum throws, so a default outside that range falls back to 1. For
 		    // example, a default of 0 gives 1 and a default of 64 is kept.
@@ -214,9 +214,9 @@ namespace YourSiteExplorer.Pages
         {
             using (var dlg = new BrowseEntityCollectionDialog(YourSiteExplorer.Properties.Resources.SelectMediaServerTitle, new[] { MediaServerBase.Properties.Name.FieldName }))
             {
-                if (mMediaServer != null)
+                if (mFailOverMediaServer != null)
                 {
-                    dlg.GroupingFilteredpagedList.CheckEntity(mMediaServer.ID);
+                    dlg.GroupingFilteredpagedList.CheckEntity(mFailOverMediaServer.ID);
                     dlg.GroupingFilteredpagedList.SortByChecked = true;
                 }
                 dlg.Entity = Entity<MediaServerBase>.New();
