@@ -208,8 +208,9 @@ namespace YourSiteExplorer.Pages
                 container.DataSource.Add(extension);
                 ((ExtensionCollection)gflEndpoints.Grid.DataSource).Add(extension);
             }
-            catch (Exception)
+            catch (Exception exc)
             {
+                MessageBox.Show(exc.Message);
             }
             finally
             {
@@ -240,8 +241,9 @@ namespace YourSiteExplorer.Pages
                     ((ExtensionCollection)gflEndpoints.Grid.DataSource).Delete(entity.ID);
                 }
             }
-            catch (Exception)
+            catch (Exception exc)
             {
+                MessageBox.Show(exc.Message);
             }
             finally
             {
@@ -297,6 +299,7 @@ namespace YourSiteExplorer.Pages
             if (mRecorderConnectionInfoView != null)
             {
                 mRecorderConnectionInfoView.DataSourceChanged -= OnRecorderConnectionInfoView_DataSourceChanged;
+                mRecorderConnectionInfoView.DataBindingComplete -= MRecorderConnectionInfoView_DataBindingComplete;
             }
         }
 
