@@ -255,7 +255,7 @@ namespace YourSiteExplorer.Pages
 
             // A non-null Result always holds a COSException message. A successful fix leaves it
             // null and shows nothing.
-            if (e.Result != null)
+            if (e.Error == null && e.Result != null)
             {
                 MessageBox.Show(this, e.Result.ToString(), Resources.ErrorText, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
             }
