@@ -437,10 +437,11 @@ namespace YourSiteExplorer.Pages
             }
             finally
             {
-                // Cluster membership is derived from whether a cluster ID is present, not read
-                // from the data source. This runs in finally so the check box state and the
-                // enabled state of the cluster controls are set even if binding failed part way.
-                chkElderixCluster.Checked = txtClusterID.Text != string.Empty;
+                // Cluster membership is derived from whether the loaded server has a cluster ID,
+                // not from the text box, which may still show the previous server. This runs in
+                // finally so the check box state and the enabled state of the cluster controls are
+                // set even if binding failed part way.
+                chkElderixCluster.Checked = !string.IsNullOrEmpty(Convert.ToString(DataSource.ClusterID));
                 // base.LoadState runs after the cluster check box is set and before
                 // SetClusterControlsEnabled, so the controls are enabled from the check box's
                 // final state.
