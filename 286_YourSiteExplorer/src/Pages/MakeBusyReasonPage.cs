@@ -73,7 +73,7 @@ namespace YourSiteExplorer.Pages
         protected override void App_BeforeSave(object sender, BeforeSaveEventArgs e)
         {
             // Strip a leading 0 digit from the custom reason code
-            if (DataSource.Reporting.Length > 1)
+            if (DataSource != null && DataSource.Reporting != null && DataSource.Reporting.Length > 1)
                 DataSource.Reporting = DataSource.Reporting.StartsWith("0") ? DataSource.Reporting.Substring(1, DataSource.Reporting.Length - 1) : DataSource.Reporting;
 
             base.App_BeforeSave(sender, e);
