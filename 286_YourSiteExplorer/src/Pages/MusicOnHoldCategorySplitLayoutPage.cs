@@ -152,6 +152,7 @@ namespace YourSiteExplorer.Pages
             this.musicOnHoldCategoryPage.GroupingFilteredList.PlayButtonChecked = false;//toggle for state before entering events are handled
             audioForm.ShowLanguagePanel = false;
             audioForm.ShowDialog();
+            audioForm.Dispose();
         }
 
         /// <summary>
