@@ -550,9 +550,8 @@ namespace YourSiteExplorer.Pages
                 {
                     int newIndex = (song.PlayOrder) + 1;
 
-                    // The upper bound is the member count. Members.Count therefore becomes a valid
-                    // PlayOrder here.
-                    if (newIndex <= DataSource.Members.Count)
+                    // The upper bound is the last zero-based position, one below the member count.
+                    if (newIndex < DataSource.Members.Count)
                     {
                         song.PlayOrder = newIndex;
                     }
@@ -875,6 +874,7 @@ namespace YourSiteExplorer.Pages
                 Location = PointToClient(Control.MousePosition)
             };
             audioForm.ShowDialog();
+            audioForm.Dispose();
         }
 
         private void OnPlayClickedGridNonMember(object sender, PlayEventArgs args)
@@ -886,6 +886,7 @@ namespace YourSiteExplorer.Pages
                 Location = PointToClient(Control.MousePosition)
             };
             audioForm.ShowDialog();
+            audioForm.Dispose();
         }
 
         private void GridNonMembersSongDeletingRow(object sender, DeleteRowEventArgs args)
@@ -917,6 +918,7 @@ namespace YourSiteExplorer.Pages
                     {
                         Logger.Log(Level.Exception, "Error Deleting Song:");
                         Logger.Log(ex);
+                        MessageBox.Show(ex.Message, Resources.ErrorDeletingSong_Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     finally
                     {
@@ -1064,7 +1066,7 @@ namespace YourSiteExplorer.Pages
                             song.Filename = fileName; 
                             song.Length = SoundInfo.GetSoundLengthAsString(fileName);
 
-                            DataSource.AddSong(song);
+                            Invoke((MethodInvoker)(() => DataSource.AddSong(song)));
                         }
                     };
                 // The grid is rebound once all files are imported. The loading indicator is hidden
@@ -1084,12 +1086,12 @@ namespace YourSiteExplorer.Pages
                             App.HideLoadingProgress(sender, new HideLoadingProgressEventArgs());
                         }
                     };
-                backgroundWorker.RunWorkerAsync();
-                App.ShowLoadingProgress(sender, new ShowLoadingProgressEventArgs(Properties.Resources.LoadingSongs));
                 // The paging total is set ahead of time to the existing songs plus the selected
                 // files, while the import is still running.
                 var totalWaveFilesToImport = fileDialog.FileNames.Count() +
                                              DataSource.GetSongCollection(false).Count;
+                backgroundWorker.RunWorkerAsync();
+                App.ShowLoadingProgress(sender, new ShowLoadingProgressEventArgs(Properties.Resources.LoadingSongs));
                 dualGridMembershipControlSongs.NonMembersPagingControl.Initialize(dualGridMembershipControlSongs.NonMembersPagingControl.CurrentPageIndex, totalWaveFilesToImport, totalWaveFilesToImport, false);
             }
         }
