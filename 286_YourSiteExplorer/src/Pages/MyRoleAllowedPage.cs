@@ -52,14 +52,14 @@ namespace YourSiteExplorer.Pages
         {
             base.LoadState();
 
-            NavigateToMyRoleAllowed();
-
             wcMyRoleAllowed.WebView.Engine.Options.RemoteDebugAnyAddress = false;
             wcMyRoleAllowed.WebView.Engine.Options.RemoteDebugPort = 8081;
 
             // Setup Error Handler
             wcMyRoleAllowed.WebView.NeedClientCertificate += wvMyRoleAllowed_NeedClientCertificate;
             wcMyRoleAllowed.WebView.LoadFailed += wvMyRoleAllowed_LoadFailed;
+
+            NavigateToMyRoleAllowed();
 
         }
 
@@ -110,7 +110,7 @@ namespace YourSiteExplorer.Pages
         private void RefreshWebBrowser()
         {
             // Need to refresh the browser so that we can see if there is any change in the server side
-            wbMyRoleAllowed.Refresh();
+            wvMyRoleAllowed.Reload();
         }
 
         private Uri FormatUri(string baseUri)
