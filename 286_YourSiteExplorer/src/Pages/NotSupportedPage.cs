@@ -68,14 +68,16 @@ namespace YourSiteExplorer.Pages
             if (!string.IsNullOrEmpty(this.ProcessToLaunchFileName))
             {
                 // Launch the configuration tool.
-                Process configurationTool = new Process();
-                ProcessStartInfo m_configurationToolStartInfo = new ProcessStartInfo();
-                m_configurationToolStartInfo.FileName = this.ProcessToLaunchFileName;
-                configurationTool.StartInfo = m_configurationToolStartInfo;
+                using (Process configurationTool = new Process())
+                {
+                    ProcessStartInfo m_configurationToolStartInfo = new ProcessStartInfo();
+                    m_configurationToolStartInfo.FileName = this.ProcessToLaunchFileName;
+                    configurationTool.StartInfo = m_configurationToolStartInfo;
 
-                // Start runs whatever file name was set, using the default start settings; a
-                // failure to start is not caught here and reaches the caller.
-                configurationTool.Start();
+                    // Start runs whatever file name was set, using the default start settings; a
+                    // failure to start is not caught here and reaches the caller.
+                    configurationTool.Start();
+                }
             }
         }
 
