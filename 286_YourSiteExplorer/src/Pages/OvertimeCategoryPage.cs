@@ -153,8 +153,8 @@ namespace YourSiteExplorer.Pages
             this.groupingFilteredList.Grid.TableControl.CellDoubleClick += this.OnRecordDoubleClicked;
 
             // In the extended layout the F4 key handler is removed; the other layouts attach it.
-            // Unlike the double-click handler it is not removed first, so repeated non-extended
-            // calls can attach it more than once.
+            // Like the double-click handler it is removed first, so repeated non-extended
+            // calls attach it only once.
             if (displayLayout == DisplayLayout.Extended)
             {
                 // Make sure that we stop editing a cell if F4 key is pressed.
@@ -163,6 +163,7 @@ namespace YourSiteExplorer.Pages
             else
             {
                 // Make sure that we stop editing a cell if F4 key is pressed.
+                this.groupingFilteredList.Grid.TableControlKeyPress -= this.Grid_TableControlKeyPress;
                 this.groupingFilteredList.Grid.TableControlKeyPress += this.Grid_TableControlKeyPress;
             }
 
