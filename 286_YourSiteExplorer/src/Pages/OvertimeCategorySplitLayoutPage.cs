@@ -157,7 +157,7 @@ namespace YourSiteExplorer.Pages
                         {
                             // Same rule by height: for example a height of 600 and a recommended
                             // size of 200 puts the splitter at 400.
-                            this.splitContainer.SplitterDistance = (this.splitContainer.Height < (this.m_propertyPage as OvertimePageHorizontalLayout).RecommendedSize ? 0 : this.Height - (this.m_propertyPage as OvertimePageHorizontalLayout).RecommendedSize);
+                            this.splitContainer.SplitterDistance = (this.splitContainer.Height < (this.m_propertyPage as OvertimePageHorizontalLayout).RecommendedSize ? 0 : this.splitContainer.Height - (this.m_propertyPage as OvertimePageHorizontalLayout).RecommendedSize);
                         }
 
                         break;
