@@ -301,7 +301,7 @@ namespace YourSiteExplorer.Pages
                 })
                 .OnDoWork((o, args) =>
                 {
-                    // This reads ucMediaServer.Value from the worker thread.
+                    // The media server value is read on the UI thread and passed in as the argument.
                     args.Result = GetAllMediaServerCos(args);
                 })
                 .OnWorkComplete((o, args) =>
@@ -309,7 +309,7 @@ namespace YourSiteExplorer.Pages
                     var costCollection = args.Result as COS[];
                     SetupCosComboWithData(costCollection);
                 })
-                .RunWorkerAsyncWithBeforeAction();
+                .RunWorkerAsyncWithBeforeAction(ucMediaServer.Value);
         }
 
         private void SetupCosComboWithData(COS[] lCosCollection)
@@ -327,7 +327,7 @@ namespace YourSiteExplorer.Pages
         {
             // This is null when the selected ID is not in the voice-only lookup. It then returns
             // null rather than an empty array.
-            var server = LookUpManager.MediaServerVoiceOnly.FirstOrDefault(aLookupValue => aLookupValue.ID.Equals(ucMediaServer.Value));
+            var server = LookUpManager.MediaServerVoiceOnly.FirstOrDefault(aLookupValue => aLookupValue.ID.Equals(args.Argument));
             COS[] allCos = null;
 
             if (server != null)
