@@ -174,6 +174,7 @@ namespace YourSiteExplorer.Pages
             }
             else
             {
+                groupingFilteredList.Grid.TableControlKeyPress -= Grid_TableControlKeyPress;
                 groupingFilteredList.Grid.TableControlKeyPress += Grid_TableControlKeyPress;
             }
 
