@@ -152,8 +152,8 @@ namespace YourSiteExplorer.Pages
             groupingFilteredList.Grid.TableControl.CellDoubleClick
                 += OnRecordDoubleClicked;
 
-            // Key presses are handled only outside the extended layout. Adding in the else branch
-            // without removing first could attach a second handler.
+            // Key presses are handled only outside the extended layout. The handler is removed
+            // before it is added, so repeated calls attach it only once.
             if( displayLayout == DisplayLayout.Extended )
             {
                 groupingFilteredList.Grid.TableControlKeyPress
@@ -161,6 +161,8 @@ namespace YourSiteExplorer.Pages
             }
             else
             {
+                groupingFilteredList.Grid.TableControlKeyPress
+                            -= Grid_TableControlKeyPress;
                 groupingFilteredList.Grid.TableControlKeyPress
                             += new GridTableControlKeyPressEventHandler( Grid_TableControlKeyPress );
             }
