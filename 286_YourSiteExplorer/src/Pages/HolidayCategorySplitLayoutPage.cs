@@ -142,7 +142,7 @@ namespace YourSiteExplorer.Pages
                         horizontalLayout = m_propertyPage as HolidayPageHorizontalLayout;
                         if (horizontalLayout != null)
                         {
-                            splitContainer.SplitterDistance = splitContainer.Height < horizontalLayout.RecommendedSize ? 0 : Height - horizontalLayout.RecommendedSize;
+                            splitContainer.SplitterDistance = splitContainer.Height < horizontalLayout.RecommendedSize ? 0 : splitContainer.Height - horizontalLayout.RecommendedSize;
                         }
                         break;
                     case DisplayLayout.Extended:
