@@ -41,15 +41,15 @@ namespace YourSiteExplorer.Pages
         public override void LoadState()
         {
             base.LoadState();
-            // Navigation blocks until the page finishes loading, so the handlers below are
-            // attached only after the first load.
-            NavigateToWorkForceManagement();
             //Enable remote debugging on port 8081
             wcWorkForceManagement.WebView.Engine.Options.RemoteDebugAnyAddress = false;
             wcWorkForceManagement.WebView.Engine.Options.RemoteDebugPort = 8081;
             //client certificate will be omitted.
             wcWorkForceManagement.WebView.NeedClientCertificate += new EO.WebBrowser.GetClientCertificateHandler(wvWorkForceManagement_NeedClientCertificate);
             wcWorkForceManagement.WebView.LoadFailed += new EO.WebBrowser.LoadFailedEventHandler(wvWorkForceManagement_LoadFailed);
+            // Navigation blocks until the page finishes loading, so the handlers above are
+            // attached before the first load.
+            NavigateToWorkForceManagement();
         }
 
         void wvWorkForceManagement_LoadFailed(object sender, EO.WebBrowser.LoadFailedEventArgs e)
@@ -118,7 +118,7 @@ namespace YourSiteExplorer.Pages
 
         private void RefreshWebBrowser()
         {
-            wbWorkForceManagement.Refresh();
+            wvWorkForceManagement.Reload();
         }
         #endregion
 
