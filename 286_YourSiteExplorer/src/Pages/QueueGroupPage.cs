@@ -556,7 +556,7 @@ namespace YourSiteExplorer.Pages
                 Width = -1
             };
             groupingFilteredList.Grid.TableDescriptor.Columns.Add(desc);
-            if (allowGroupBy)
+            if (!allowGroupBy)
             {
                 groupingFilteredList.GridColumnDescriptorsNotToAllowGroupBy.Add(desc);
             }
