@@ -211,6 +211,7 @@ namespace YourSiteExplorer.Pages
             f.ShowLanguagePanel = false;
             f.Location = this.PointToScreen(this.dualGridMembershipControlCustomPrompt.GridNonMembers.ToolStrip.Location);
             f.ShowDialog();
+            f.Dispose();
         }
 
         #endregion
@@ -229,6 +230,7 @@ namespace YourSiteExplorer.Pages
             f.ShowLanguagePanel = false;
             f.Location = this.PointToScreen(this.dualGridMembershipControlCustomPrompt.GridMembers.ToolStrip.Location);
             f.ShowDialog();
+            f.Dispose();
         }
 
         #endregion
