@@ -168,6 +168,7 @@ namespace YourSiteExplorer.Pages
             // pressed while audio plays.
             this.CategoryPage.GroupingFilteredList.PlayButtonChecked = false;
             form.ShowDialog();
+            form.Dispose();
         }
 
         private List<PromptRecording> GetSelectedGridMemberRecordings()
