@@ -159,6 +159,14 @@ namespace YourSiteExplorer.Pages.Queues
             base.hookEvents();
         }
 
+        protected override void unhookEvents()
+        {
+            App.SelectionChanged -= App_SelectionChanged;
+            App.WorkflowManager.ModelChanged -= WorkflowManager_ModelChanged;
+            App.WorkflowManager.ValidationChanged -= WorkflowManager_ValidationChanged;
+            base.unhookEvents();
+        }
+
         protected void SetupAgentWorkflow()
         {
             // A workflow is generated only when the queue has no agent workflow yet; an existing
