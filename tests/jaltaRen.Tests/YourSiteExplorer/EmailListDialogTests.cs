@@ -8,8 +8,9 @@ using YourSiteExplorer.Dialogs;
 namespace jaltaRen.Tests.YourSiteExplorer
 {
     // The address list dialog (queue email addresses, SMTP relay hosts): Add takes a new, well-formed
-    // entry of the dialog's kind and clears the box, refuses a malformed or repeated one, and the
-    // down button moves the selected entry one place on, keeping it selected.
+    // entry of the dialog's kind and clears the box, refuses a malformed or repeated one (Enter on an
+    // empty box adds nothing), and the down button moves the selected entry one place on, keeping
+    // it selected.
     public class EmailListDialogTests
     {
         static T Field<T>(EmailListDialog dialog, string name) =>
@@ -38,6 +39,17 @@ namespace jaltaRen.Tests.YourSiteExplorer
                 Click(dialog, "AddButton");
                 Assert.Equal(new[] { "agent@example.com" }, Entries(dialog));
                 Assert.Equal("not an address", box.Text);
+            }
+        }
+
+        [Fact]
+        public void EnterOnAnEmptyBoxAddsNothing()
+        {
+            using (var dialog = new EmailListDialog())
+            {
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(Field<TextBox>(dialog, "NewValue"), new object[] { new KeyEventArgs(Keys.Return) });
+                Assert.Empty(Entries(dialog));
             }
         }
 
