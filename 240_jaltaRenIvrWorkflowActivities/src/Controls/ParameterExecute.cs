@@ -249,11 +249,11 @@ namespace jaltaRen.Ivr.Workflow.Activities.Controls
                     newvalue = prow["Value"].ToString();
                     if (prow[UseDialPadCompareColumn] != DBNull.Value && Convert.ToBoolean(prow[UseDialPadCompareColumn]))
                         newvalue = "'" + TelephonyActivityHelper.GetSQLDialPadLikeString(newvalue) + "'";
-                    // A plain textual Replace: a parameter whose name is a prefix of another
-                    // parameter's name also rewrites part of the longer one, and values go in
+                    // A parameter is replaced only where no further name character follows, so a
+                    // name that is a prefix of another leaves the longer one alone. Values go in
                     // unquoted, so text values need their quotes typed in the statement or the
                     // value cell.
-                    sql = sql.Replace(m.Value, newvalue);
+                    sql = Regex.Replace(sql, Regex.Escape(m.Value) + @"(?!\w)", x => newvalue);
                 }
 
             }
