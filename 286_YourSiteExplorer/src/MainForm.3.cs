@@ -281,8 +281,6 @@ namespace YourSiteExplorer {
         }
 
         private void OnSaveWorkerComplete(object sender, RunWorkerCompletedEventArgs e) {
-            var saveResults = (SaveEventArgs)e.Result;
-            saveResults.SaveResponse.CompleteTime = DateTime.Now;
             try {
                 if (e.Error != null) {
                     jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, 
@@ -290,6 +288,8 @@ namespace YourSiteExplorer {
                     TaskDialog.ShowStandardErrorDialog(e.Error, YourSiteExplorer.Properties.Resources.ErrorSaveFailed, false, this, this.Text);
                     return;
                 }
+                var saveResults = (SaveEventArgs)e.Result;
+                saveResults.SaveResponse.CompleteTime = DateTime.Now;
                 ValidateSaveResults(this, saveResults);
             } finally {
                 ShowSaving(false);
