@@ -275,6 +275,7 @@ namespace YourSiteExplorer.Dialogs.Ivr.Query
             }
             // The loading panel is removed on success and on failure alike.
             pnlSimple.Controls.Remove(mLoadingStatusPanel); //Remove Loading Panel
+            mLoadingStatusPanel.Dispose();
         }
 
         private void ShowErrorLoadingDialog()
@@ -520,7 +521,7 @@ namespace YourSiteExplorer.Dialogs.Ivr.Query
 
         private void cmbTableNames_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (TableNames != null && TableNames.Rows.Count > 0)
+            if (TableNames != null && TableNames.Rows.Count > 0 && cmbTableNames.SelectedValue != null)
             {
                 // RSSBusDatabase columns are reloaded for the newly chosen table, and both combos
                 // are rebound before the table filter is applied.
