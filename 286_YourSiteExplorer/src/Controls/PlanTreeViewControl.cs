@@ -539,21 +539,30 @@ namespace YourSiteExplorer.Controls
             {
                 if (node.IsDirty && !(node.ID == PlanEntity.GetInboundPatternRoot().ID || node.ID == PlanEntity.GetOutboundPatternRoot().ID || node.ID == PlanEntity.GetInternalPatternRoot().ID))
                 {
-                    Size strLength = TextRenderer.MeasureText(args.Node.Text, new Font(args.Node.NodeStyle.Font, FontStyle.Bold));
-                    var rec = new RectangleF(args.Node.TextBounds.Left, args.Node.TextBounds.Top, strLength.Width, strLength.Height);
-                    args.Graphics.DrawString(args.Node.Text, new Font(args.Node.NodeStyle.Font, FontStyle.Bold), new SolidBrush(Color.Black), rec);
+                    using (Font boldFont = new Font(args.Node.NodeStyle.Font, FontStyle.Bold))
+                    using (SolidBrush brush = new SolidBrush(Color.Black))
+                    {
+                        Size strLength = TextRenderer.MeasureText(args.Node.Text, boldFont);
+                        var rec = new RectangleF(args.Node.TextBounds.Left, args.Node.TextBounds.Top, strLength.Width, strLength.Height);
+                        args.Graphics.DrawString(args.Node.Text, boldFont, brush, rec);
+                    }
                 }
                 else if (node.ID == PlanEntity.GetInboundPatternRoot().ID || node.ID == PlanEntity.GetOutboundPatternRoot().ID || node.ID == PlanEntity.GetInternalPatternRoot().ID)
                 {
-                    Size strLength = TextRenderer.MeasureText(args.Node.Text, new Font(args.Node.NodeStyle.Font, FontStyle.Bold));
-                    var rec = new RectangleF(args.Node.TextBounds.Left, args.Node.TextBounds.Top, strLength.Width, strLength.Height);
-                    args.Graphics.DrawString(args.Node.Text, new Font(args.Node.NodeStyle.Font, FontStyle.Bold), new SolidBrush(treeView.StandardStyle.TextColor), rec);
+                    using (Font boldFont = new Font(args.Node.NodeStyle.Font, FontStyle.Bold))
+                    using (SolidBrush brush = new SolidBrush(treeView.StandardStyle.TextColor))
+                    {
+                        Size strLength = TextRenderer.MeasureText(args.Node.Text, boldFont);
+                        var rec = new RectangleF(args.Node.TextBounds.Left, args.Node.TextBounds.Top, strLength.Width, strLength.Height);
+                        args.Graphics.DrawString(args.Node.Text, boldFont, brush, rec);
+                    }
                 }
                 else
                 {
                     Size strLength = TextRenderer.MeasureText(args.Node.Text, treeView.StandardStyle.Font);
                     var rec = new RectangleF(args.Node.TextBounds.Left, args.Node.TextBounds.Top, strLength.Width, strLength.Height);
-                    args.Graphics.DrawString(args.Node.Text, treeView.StandardStyle.Font, new SolidBrush(treeView.StandardStyle.TextColor), rec);
+                    using (SolidBrush brush = new SolidBrush(treeView.StandardStyle.TextColor))
+                        args.Graphics.DrawString(args.Node.Text, treeView.StandardStyle.Font, brush, rec);
                 }
 
                 args.HandledText = true;
