@@ -113,7 +113,7 @@ namespace YourSiteExplorer.Pages
             base.handleSelectionTimerElapsed();
 
             // If this is visible turn of the quick setup button
-            if (accountCodeQuickSetupPage.Visible)
+            if (accountCodeQuickSetupPage.Visible && CategoryPage.GroupingFilteredList.Grid.Table.SelectedRecords.Count > 0)
                 CategoryPage.GroupingFilteredList.SetQuickSetupButtonState(false);
         }
 
