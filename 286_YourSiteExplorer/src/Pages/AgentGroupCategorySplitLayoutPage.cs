@@ -68,7 +68,7 @@ namespace YourSiteExplorer.Pages
 
             // After the base handles a selection, a visible quick-setup pane turns the list's
             // quick-setup button off.
-            if (this.mAgentGroupQuickSetupPage.Visible)
+            if (this.mAgentGroupQuickSetupPage.Visible && this.CategoryPage.GroupingFilteredList.Grid.Table.SelectedRecords.Count > 0)
             {
                 this.CategoryPage.GroupingFilteredList.SetQuickSetupButtonState(false);
             }
