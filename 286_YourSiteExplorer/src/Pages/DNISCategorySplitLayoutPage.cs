@@ -53,7 +53,7 @@ namespace YourSiteExplorer.Pages
         {
             //Update quick setup button state when the list has selection
             //and disable it if the DNIS Quicksetup page is shown.
-            if (this.dnisQuickSetupPage.Visible)
+            if (this.dnisQuickSetupPage.Visible && this.CategoryPage.GroupingFilteredList.Grid.Table.SelectedRecords.Count > 0)
             {
                 this.CategoryPage.GroupingFilteredList.SetQuickSetupButtonState(false);
             }
