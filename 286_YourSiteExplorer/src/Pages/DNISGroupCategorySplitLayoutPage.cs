@@ -71,7 +71,7 @@ namespace YourSiteExplorer.Pages
 
             // Runs after the base so that disabling the button here wins over any state the base
             // set from the selection.
-            if (this.dnisGroupQuickSetupPage.Visible)
+            if (this.dnisGroupQuickSetupPage.Visible && this.CategoryPage.GroupingFilteredList.Grid.Table.SelectedRecords.Count > 0)
             {
                 this.CategoryPage.GroupingFilteredList.SetQuickSetupButtonState(false);
             }
