@@ -59,7 +59,7 @@ namespace YourSiteExplorer.Pages
         {
             base.handleSelectionTimerElapsed();
 
-            if (this.employeeQuickSetupPage.Visible)
+            if (this.employeeQuickSetupPage.Visible && this.CategoryPage.GroupingFilteredList.Grid.Table.SelectedRecords.Count > 0)
             {
                 this.CategoryPage.GroupingFilteredList.SetQuickSetupButtonState(false);
             }
