@@ -73,7 +73,7 @@ namespace YourSiteExplorer.Pages
 
             // While the quick-setup panel is showing, a selection change leaves the quick-setup
             // button unpressed.
-            if (this.divisionQuickSetupPage.Visible)
+            if (this.divisionQuickSetupPage.Visible && this.CategoryPage.GroupingFilteredList.Grid.Table.SelectedRecords.Count > 0)
             {
                 this.CategoryPage.GroupingFilteredList.SetQuickSetupButtonState(false);
             }
