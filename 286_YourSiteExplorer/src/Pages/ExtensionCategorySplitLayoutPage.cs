@@ -177,8 +177,8 @@ namespace YourSiteExplorer.Pages
             base.handleSelectionTimerElapsed();
 
             // While the quick-setup panel is showing, the list's quick-setup button is set back to
-            // unchecked after each selection change.
-            if (extensionQuickSetupPage.Visible)
+            // unchecked after a selection change that selects a record.
+            if (extensionQuickSetupPage.Visible && this.CategoryPage.GroupingFilteredList.Grid.Table.SelectedRecords.Count > 0)
             {
                 this.CategoryPage.GroupingFilteredList.SetQuickSetupButtonState(false);
             }
