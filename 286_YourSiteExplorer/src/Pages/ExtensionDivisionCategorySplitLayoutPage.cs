@@ -74,7 +74,7 @@ namespace YourSiteExplorer.Pages
 
             // After a selection change with quick setup visible, the list's quick-setup button is
             // reset to unchecked.
-            if (extensionDivisionQuickSetupPage.Visible)
+            if (extensionDivisionQuickSetupPage.Visible && this.CategoryPage.GroupingFilteredList.Grid.Table.SelectedRecords.Count > 0)
             {
                 this.CategoryPage.GroupingFilteredList.SetQuickSetupButtonState(false);
             }
