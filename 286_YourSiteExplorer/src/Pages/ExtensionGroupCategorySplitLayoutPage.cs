@@ -58,8 +58,8 @@ namespace YourSiteExplorer.Pages
             base.handleSelectionTimerElapsed();
 
             // While quick setup is showing, the list's Quick Setup button is set back to off after
-            // each selection change.
-            if (this.extensionGroupQuickSetupPage.Visible)
+            // a selection change that selects a record.
+            if (this.extensionGroupQuickSetupPage.Visible && this.CategoryPage.GroupingFilteredList.Grid.Table.SelectedRecords.Count > 0)
             {
                 this.CategoryPage.GroupingFilteredList.SetQuickSetupButtonState(false);
             }
