@@ -83,7 +83,7 @@ namespace YourSiteExplorer.Pages
         protected override void handleSelectionTimerElapsed()
         {
             base.handleSelectionTimerElapsed();
-            if (huntGroupQuickSetupPage.Visible)
+            if (huntGroupQuickSetupPage.Visible && CategoryPage.GroupingFilteredList.Grid.Table.SelectedRecords.Count > 0)
             {
                 CategoryPage.GroupingFilteredList.SetQuickSetupButtonState(false);
             }
