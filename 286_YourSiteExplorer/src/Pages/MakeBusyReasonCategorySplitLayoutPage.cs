@@ -68,7 +68,7 @@ namespace YourSiteExplorer.Pages
             // Kill any quick setups since we're navigating somewhere else.
             MakeBusyReasonQuickSetupPage quickSetupPage = (MakeBusyReasonQuickSetupPage)this.makeBusyReasonQuickSetupPage;
             // The quick setup button is only switched off when the quick setup page is showing.
-            if (quickSetupPage.Visible)
+            if (quickSetupPage.Visible && CategoryPage.GroupingFilteredList.Grid.Table.SelectedRecords.Count > 0)
             {
                 CategoryPage.GroupingFilteredList.SetQuickSetupButtonState(false);
             }
