@@ -69,7 +69,7 @@ namespace YourSiteExplorer.Pages
 
             // After the base handles a selection, the Quick Setup button is set to false while the
             // quick setup pane is still visible.
-            if (queueGroupQuickSetupPage.Visible)
+            if (queueGroupQuickSetupPage.Visible && this.CategoryPage.GroupingFilteredList.Grid.Table.SelectedRecords.Count > 0)
                 this.CategoryPage.GroupingFilteredList.SetQuickSetupButtonState(false);
         }
 
