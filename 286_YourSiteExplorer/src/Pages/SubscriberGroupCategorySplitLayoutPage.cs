@@ -76,7 +76,7 @@ namespace YourSiteExplorer.Pages
         protected override void handleSelectionTimerElapsed()
         {
             base.handleSelectionTimerElapsed();
-            if (subscriberGroupQuickSetupPage.Visible)
+            if (subscriberGroupQuickSetupPage.Visible && CategoryPage.GroupingFilteredList.Grid.Table.SelectedRecords.Count > 0)
             {
                 CategoryPage.GroupingFilteredList.SetQuickSetupButtonState(false);
             }
