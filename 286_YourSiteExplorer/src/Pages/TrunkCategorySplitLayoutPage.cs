@@ -76,9 +76,9 @@ namespace YourSiteExplorer.Pages
         protected override void handleSelectionTimerElapsed()
         {
             base.handleSelectionTimerElapsed();
-            // While quick setup is visible, each selection tick clears the quick-setup button
-            // state.
-            if (this.trunkQuickSetupPage.Visible)
+            // While quick setup is visible, a selection tick with a selected record clears the
+            // quick-setup button state.
+            if (this.trunkQuickSetupPage.Visible && this.CategoryPage.GroupingFilteredList.Grid.Table.SelectedRecords.Count > 0)
             {
                 this.CategoryPage.GroupingFilteredList.SetQuickSetupButtonState(false);
             }
