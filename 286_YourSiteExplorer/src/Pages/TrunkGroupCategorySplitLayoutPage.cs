@@ -62,7 +62,7 @@ namespace YourSiteExplorer.Pages
 			base.handleSelectionTimerElapsed();
 			// While quick setup is visible, a selection change turns its toggle button off so the
 			// button matches the panel shown.
-			if (this.trunkGroupQuickSetupPage.Visible)
+			if (this.trunkGroupQuickSetupPage.Visible && this.CategoryPage.GroupingFilteredList.Grid.Table.SelectedRecords.Count > 0)
 			{
 				this.CategoryPage.GroupingFilteredList.SetQuickSetupButtonState(false);
 			}
