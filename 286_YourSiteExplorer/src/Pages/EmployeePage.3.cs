@@ -299,6 +299,7 @@ namespace YourSiteExplorer.Pages
             {
                 var selectDeleteOptions = new DeleteOptionsDialog();
                 selectDeleteOptions.ShowDialog();
+                selectDeleteOptions.Dispose();
 
                 // Cancel has no case here, so mButtonAction keeps the Delete value set at the top
                 // of the method. Nothing acts on it, because the check below skips the update on
