@@ -51,6 +51,7 @@ namespace YourSiteExplorer.Pages {
 						MediaServerBase record = (MediaServerBase)(dialog.GetSelectedRecord());
 						returnValue = record;
 					}
+					dialog.Dispose();
 				}
 			}
 			return returnValue;
