@@ -583,8 +583,8 @@ namespace YourSiteExplorer.Pages.Queues
                 this.dualGridMembershipControl.GridMembers.GridColumnDescriptorsToFilterOn.Add(this.dualGridMembershipControl.GridMembers.Grid.TableDescriptor.Columns[QueueMember.Properties.Reporting.Name]);
 
                 this.dualGridMembershipControl.GridNonMembers.GridColumnDescriptorsToFilterOn.Clear();
-                this.dualGridMembershipControl.GridNonMembers.GridColumnDescriptorsToFilterOn.Add(this.dualGridMembershipControl.GridMembers.Grid.TableDescriptor.Columns[QueueMember.Properties.Name.Name]);
-                this.dualGridMembershipControl.GridNonMembers.GridColumnDescriptorsToFilterOn.Add(this.dualGridMembershipControl.GridMembers.Grid.TableDescriptor.Columns[QueueMember.Properties.Reporting.Name]);
+                this.dualGridMembershipControl.GridNonMembers.GridColumnDescriptorsToFilterOn.Add(this.dualGridMembershipControl.GridNonMembers.Grid.TableDescriptor.Columns[QueueMember.Properties.Name.Name]);
+                this.dualGridMembershipControl.GridNonMembers.GridColumnDescriptorsToFilterOn.Add(this.dualGridMembershipControl.GridNonMembers.Grid.TableDescriptor.Columns[QueueMember.Properties.Reporting.Name]);
 
                 // AnswerByPosition is added as a sort once, so it never appears twice in the
                 // sorted columns.
