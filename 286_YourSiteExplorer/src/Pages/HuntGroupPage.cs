@@ -323,8 +323,8 @@ namespace YourSiteExplorer.Pages
             dualGridMembershipControl.GridNonMembers.GridColumnDescriptorsToFilterOn.Add(dualGridMembershipControl.GridNonMembers.Grid.TableDescriptor.Columns[Extension.Properties.Name.FieldName]);
             dualGridMembershipControl.GridNonMembers.GridColumnDescriptorsToFilterOn.Add(dualGridMembershipControl.GridNonMembers.Grid.TableDescriptor.Columns[Extension.Properties.Reporting.FieldName]);
             dualGridMembershipControl.GridMembers.GridColumnDescriptorsToFilterOn.Clear();
-            dualGridMembershipControl.GridMembers.GridColumnDescriptorsToFilterOn.Add(dualGridMembershipControl.GridNonMembers.Grid.TableDescriptor.Columns[Extension.Properties.Name.FieldName]);
-            dualGridMembershipControl.GridMembers.GridColumnDescriptorsToFilterOn.Add(dualGridMembershipControl.GridNonMembers.Grid.TableDescriptor.Columns[Extension.Properties.Reporting.FieldName]);
+            dualGridMembershipControl.GridMembers.GridColumnDescriptorsToFilterOn.Add(dualGridMembershipControl.GridMembers.Grid.TableDescriptor.Columns[Extension.Properties.Name.FieldName]);
+            dualGridMembershipControl.GridMembers.GridColumnDescriptorsToFilterOn.Add(dualGridMembershipControl.GridMembers.Grid.TableDescriptor.Columns[Extension.Properties.Reporting.FieldName]);
 
             dualGridMembershipControl.GridMembers.ShowToolStripTopContainer = true;
             dualGridMembershipControl.GridNonMembers.ShowToolStripTopContainer = true;
