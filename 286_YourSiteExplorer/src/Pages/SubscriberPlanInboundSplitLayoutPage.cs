@@ -151,12 +151,12 @@ namespace YourSiteExplorer.Pages
         {
             if (this.Parent != null)
             {
-                // The splitter only moves in horizontal orientation and when the parent is wider
-                // than the first panel's minimum width; for example a parent 1000 pixels wide puts
+                // The splitter only moves in horizontal orientation and when the parent is taller
+                // than the first panel's minimum height; for example a parent 1000 pixels high puts
                 // the splitter at 600.
-                if (this.Parent.Width > splitContainer.Panel1.MinimumSize.Width && splitContainer.Orientation == System.Windows.Forms.Orientation.Horizontal)
+                if (this.Parent.Height > splitContainer.Panel1.MinimumSize.Height && splitContainer.Orientation == System.Windows.Forms.Orientation.Horizontal)
                 {
-                    splitContainer.SplitterDistance = Convert.ToInt32(this.Parent.Width * 0.6);
+                    splitContainer.SplitterDistance = Convert.ToInt32(this.Parent.Height * 0.6);
                 }
             }
         }
