@@ -117,18 +117,18 @@ namespace YourSiteExplorer.Pages
         {
             if (this.Parent != null)
             {
-                // The same 0.6 ratio uses the width in horizontal orientation and the height
+                // The same 0.6 ratio uses the height in horizontal orientation and the width
                 // otherwise; for example a parent 500 pixels high gives a splitter distance of
                 // 300.
                 if (this.Parent.Width > splitContainer.Panel1.MinimumSize.Width)
                 {
                     if (splitContainer.Orientation == System.Windows.Forms.Orientation.Horizontal)
                     {
-                        splitContainer.SplitterDistance = Convert.ToInt32(this.Parent.Width * 0.6);
+                        splitContainer.SplitterDistance = Convert.ToInt32(this.Parent.Height * 0.6);
                     }
                     else
                     {
-                        splitContainer.SplitterDistance = Convert.ToInt32(this.Parent.Height * 0.6);
+                        splitContainer.SplitterDistance = Convert.ToInt32(this.Parent.Width * 0.6);
                     }
                 }
             }
