@@ -167,7 +167,7 @@ namespace YourSiteExplorer.Pages
                         if (mappingName.Equals("MediaServerRefId"))
                         {
                             valueAsString = (value == Guid.Empty) ? Resources.NotAssigned
-                             : LookupManagerEx.GetMediaServerBaseLookupList(new MediaServerCollection().WhereIsDeviceMediaOnly()).FindNameByID(value);
+                             : LookupManagerEx.GetMediaServerBaseLookupList(new MediaServerCollection().WhereIsVoiceOnly()).FindNameByID(value);
                         }
                         else if (mappingName.Equals("OutBoundCarrierPlanRefId"))
                         {
