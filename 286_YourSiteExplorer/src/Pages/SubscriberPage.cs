@@ -846,9 +846,9 @@ namespace YourSiteExplorer.Pages
                 // change.
                 DataSource.Validate();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -895,9 +895,9 @@ namespace YourSiteExplorer.Pages
                                                                     DataSource.TotalNumberOfUnassignedExtensions(), DataSource.UnassignedExtensions.HasMorePages);
                 DataSource.Validate();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -939,9 +939,9 @@ namespace YourSiteExplorer.Pages
                                                                     DataSource.TotalNumberOfUnassignedAccountCodes(), DataSource.UnassignedAccountCodes.HasMorePages);
                 DataSource.Validate();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -986,9 +986,9 @@ namespace YourSiteExplorer.Pages
                                                                     DataSource.TotalNumberOfUnassignedAccountCodes(), DataSource.UnassignedAccountCodes.HasMorePages);
                 DataSource.Validate();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
             finally
             {
