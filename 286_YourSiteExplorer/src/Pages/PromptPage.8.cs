@@ -202,8 +202,9 @@ namespace YourSiteExplorer.Pages
                 // language reflect the new membership.
                 DataSource.Validate();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             finally
             {
