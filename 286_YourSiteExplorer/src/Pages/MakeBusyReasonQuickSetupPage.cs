@@ -51,11 +51,21 @@ namespace YourSiteExplorer.Pages
         /// </summary>
         protected override void RunButtonClicked(object sender, System.EventArgs e)
         {
+            // Text that is not a whole number in the int range is refused here.
+            int start;
+            int end;
+            if (!int.TryParse(txtStart.Text, out start) || !int.TryParse(txtEnd.Text, out end))
+            {
+                System.Windows.Forms.MessageBox.Show(this, "Start and end must be whole numbers.", kryptonHeader.Values.Heading,
+                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return;
+            }
+
             // Set the QuickSetup status message.
             mQuickSetupStatusMessage = Resources.QuickSetupMakeBusyReasonsProcessing;
 
             // Create the QuickSetupInfo object that will be used in the QuickSetup.AddSequentially method.
-            mQuickSetupInfo = new MakeBusyReasonQuickSetupType(Convert.ToInt32(txtStart.Text), Convert.ToInt32(txtEnd.Text), txtPrefix.Text, txtPostfix.Text, txtStart.Text.Length, ClientContext.AssociatedSite);
+            mQuickSetupInfo = new MakeBusyReasonQuickSetupType(start, end, txtPrefix.Text, txtPostfix.Text, txtStart.Text.Length, ClientContext.AssociatedSite);
 
             // Set the QuickSetup to do work for MakeBusyReasons.
             mQuickSetupFunc = MakeBusyReasonCollection.QuickSetUp;
