@@ -31,12 +31,22 @@ namespace YourSiteExplorer.Pages
 
         protected override void RunButtonClicked(object sender, System.EventArgs e)
         {
+            // Text that is not a whole number in the int range is refused here.
+            int start;
+            int end;
+            if (!int.TryParse(txtStart.Text, out start) || !int.TryParse(txtEnd.Text, out end))
+            {
+                System.Windows.Forms.MessageBox.Show(this, "Start and end must be whole numbers.", kryptonHeader.Values.Heading,
+                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return;
+            }
+
             mQuickSetupStatusMessage = Resources.QuickSetupQueueGroupsProcessing;
             // The start text's length is passed along with the numbers, so a start typed as 007
-            // keeps its width of three even though Convert.ToInt32 yields 7.
+            // keeps its width of three even though the parsed start is 7.
             mQuickSetupInfo = new QuickSetupInfoQueueGroup
-                (Convert.ToInt32(this.txtStart.Text),
-                Convert.ToInt32(this.txtEnd.Text),this.txtPrefix.Text, this.txtPostfix.Text,
+                (start,
+                end,this.txtPrefix.Text, this.txtPostfix.Text,
                 this.txtStart.Text.Length,
                 ClientContext.AssociatedSite);
             // The base page calls this function on a background thread with mQuickSetupInfo, so
