@@ -33,11 +33,21 @@ namespace YourSiteExplorer.Pages
 
     protected override void RunButtonClicked(object sender, EventArgs e)
     {
+      // Text that is not a whole number in the int range is refused here.
+      int start;
+      int end;
+      if (!int.TryParse(txtStart.Text, out start) || !int.TryParse(txtEnd.Text, out end))
+      {
+        System.Windows.Forms.MessageBox.Show(this, "Start and end must be whole numbers.", kryptonHeader.Values.Heading,
+          System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+        return;
+      }
+
       this.mQuickSetupStatusMessage = Resources.QuickSetupSubscriberGroupsProcessing;
 
       // The start text's length is passed as the number width, so a start of "007" keeps
-      // three-digit numbering. Convert.ToInt32 throws on empty or non-numeric start and end text.
-      this.mQuickSetupInfo = new jaltaRen.Configuration.BusinessObjects.QuickSetup.QuickSetupInfoSubscriberGroup(Convert.ToInt32(txtStart.Text), Convert.ToInt32(txtEnd.Text), this.txtPrefix.Text, this.txtPostfix.Text, txtStart.Text.Length);
+      // three-digit numbering.
+      this.mQuickSetupInfo = new jaltaRen.Configuration.BusinessObjects.QuickSetup.QuickSetupInfoSubscriberGroup(start, end, this.txtPrefix.Text, this.txtPostfix.Text, txtStart.Text.Length);
       // The base class runs this function with the info object, so both must be set before calling
       // it.
       this.mQuickSetupFunc = new Func<jaltaRen.Configuration.BusinessObjects.QuickSetup.IQuickSetupInfo, jaltaRen.Configuration.BusinessObjects.Messages.QuickSetUpResponse>(jaltaRen.Configuration.BusinessObjects.CallAccounting.SubscriberGroupCollection.QuickSetUp);
