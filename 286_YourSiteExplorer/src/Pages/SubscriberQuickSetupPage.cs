@@ -60,14 +60,23 @@ namespace YourSiteExplorer.Pages
 
         protected override void RunButtonClicked(object sender, EventArgs e)
         {
+            // Text that is not a whole number in the int range is refused here.
+            int start;
+            int end;
+            if (!int.TryParse(txtStart.Text, out start) || !int.TryParse(txtEnd.Text, out end))
+            {
+                System.Windows.Forms.MessageBox.Show(this, "Start and end must be whole numbers.", kryptonHeader.Values.Heading,
+                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return;
+            }
+
             // The status text and the setup func are set before base.RunButtonClicked, which runs
             // the task.
             mQuickSetupStatusMessage = Properties.Resources.QuickSetupSubscriberProcessing;
 
             // txtStart.Text.Length is passed along with the parsed numbers, so a start like "007"
-            // carries a width of 3 that the number 7 alone loses. Convert.ToInt32 throws on
-            // non-numeric or out-of-range text and returns 0 for null.
-            mQuickSetupInfo = new QuickSetupInfoSubscriber(Convert.ToInt32(txtStart.Text), Convert.ToInt32(txtEnd.Text),
+            // carries a width of 3 that the number 7 alone loses.
+            mQuickSetupInfo = new QuickSetupInfoSubscriber(start, end,
                 txtPrefix.Text, txtPostfix.Text, cmbSubscriberPlan.SelectedItem as SubscriberPlan,txtStart.Text.Length);
 
             // Delegate to execute bulk add
