@@ -50,16 +50,25 @@ namespace YourSiteExplorer.Pages
 
         protected override void RunButtonClicked( object sender, EventArgs e )
         {
+            // Text that is not a whole number in the int range is refused here.
+            int start;
+            int end;
+            if (!int.TryParse(txtStart.Text, out start) || !int.TryParse(txtEnd.Text, out end))
+            {
+                System.Windows.Forms.MessageBox.Show(this, "Start and end must be whole numbers.", kryptonHeader.Values.Heading,
+                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return;
+            }
+
             mQuickSetupStatusMessage = Resources.QuickSetupTeamsProcessing;
 
-            // The count includes both ends, so start 5 and end 9 give 5 teams. Convert.ToInt32
-            // throws on text that is not a number.
-            int qty = Convert.ToInt32( txtEnd.Text ) - Convert.ToInt32( txtStart.Text ) + 1;
+            // The count includes both ends, so start 5 and end 9 give 5 teams.
+            int qty = end - start + 1;
 
             // The length of the start text is passed along with the start value, so leading zeros
             // carry meaning: "007" gives length 3.
-            mQuickSetupInfo = new QuickSetupInfoTeam( Convert.ToInt32( txtStart.Text ),
-                                                        Convert.ToInt32( txtEnd.Text ),
+            mQuickSetupInfo = new QuickSetupInfoTeam( start,
+                                                        end,
                                                         txtPrefix.Text,
                                                         txtPostfix.Text,
                                                         txtStart.Text.Length,
