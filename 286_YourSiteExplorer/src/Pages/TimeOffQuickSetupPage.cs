@@ -26,17 +26,26 @@ namespace YourSiteExplorer.Pages
 
 		protected override void RunButtonClicked(object sender, EventArgs e)
         {
+            // Text that is not a whole number in the int range is refused here.
+            int start;
+            int end;
+            if (!int.TryParse(txtStart.Text, out start) || !int.TryParse(txtEnd.Text, out end))
+            {
+                System.Windows.Forms.MessageBox.Show(this, "Start and end must be whole numbers.", kryptonHeader.Values.Heading,
+                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return;
+            }
+
             // The status message is the same resource string that the team quick setup uses.
             mQuickSetupStatusMessage = Resources.QuickSetupTeamsProcessing;
 
-            // The count includes both ends, for example 1 to 10 gives 10. Non-numeric text makes
-            // Convert.ToInt32 throw.
-            int qty = Convert.ToInt32( this.txtEnd.Text ) - Convert.ToInt32( this.txtStart.Text ) + 1;
+            // The count includes both ends, for example 1 to 10 gives 10.
+            int qty = end - start + 1;
 
             // The length of the start text sets the number width, so "01" gives width 2. No site
             // is passed, unlike in team quick setup.
-            mQuickSetupInfo = new QuickSetupInfoTimeOff( Convert.ToInt32( this.txtStart.Text ),
-                                                        Convert.ToInt32( this.txtEnd.Text ),
+            mQuickSetupInfo = new QuickSetupInfoTimeOff( start,
+                                                        end,
                                                         this.txtPrefix.Text,
                                                         this.txtPostfix.Text,
                                                         this.txtStart.Text.Length );
