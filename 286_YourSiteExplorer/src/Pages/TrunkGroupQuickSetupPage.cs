@@ -77,13 +77,23 @@ namespace YourSiteExplorer.Pages
         /// </summary>
         protected override void RunButtonClicked(object sender, EventArgs e)
         {
+            // Text that is not a whole number in the int range is refused here.
+            int start;
+            int end;
+            if (!int.TryParse(txtStart.Text, out start) || !int.TryParse(txtEnd.Text, out end))
+            {
+                System.Windows.Forms.MessageBox.Show(this, "Start and end must be whole numbers.", kryptonHeader.Values.Heading,
+                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return;
+            }
+
 
             mQuickSetupStatusMessage = Resources.QuickSetupTrunkGroupProcessing;
-            int totalTrunkGroup = Convert.ToInt32(txtEnd.Text) - Convert.ToInt32(txtStart.Text) + 1;
+            int totalTrunkGroup = end - start + 1;
             // The last argument is the number of characters typed as the start value, which keeps
             // leading zeros in view. For example, start "007" to end "010" gives a width of 3 over
             // four groups.
-            mQuickSetupInfo = new QuickSetupInfoTrunkGroup(Convert.ToInt32(txtStart.Text), Convert.ToInt32(txtEnd.Text), 
+            mQuickSetupInfo = new QuickSetupInfoTrunkGroup(start, end, 
                                                                     txtPrefix.Text, txtPostfix.Text, mMediaServer.ID, chkIntraSwitch.Checked, chkCostCalls.Checked,
                                                                     txtStart.Text.Length);
             mQuickSetupFunc = TrunkGroupCollection.QuickSetUp;
