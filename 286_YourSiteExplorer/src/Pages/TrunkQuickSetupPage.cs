@@ -63,12 +63,22 @@ namespace YourSiteExplorer.Pages
 
         protected override void RunButtonClicked(object sender, EventArgs e)
         {
+            // Text that is not a whole number in the int range is refused here.
+            int start;
+            int end;
+            if (!int.TryParse(txtStart.Text, out start) || !int.TryParse(txtEnd.Text, out end))
+            {
+                System.Windows.Forms.MessageBox.Show(this, "Start and end must be whole numbers.", kryptonHeader.Values.Heading,
+                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return;
+            }
+
 
             mQuickSetupStatusMessage = Resources.QuickSetupTrunkProcessing;
-            int totalTrunks = (Convert.ToInt32(txtEnd.Text) - Convert.ToInt32(txtStart.Text) + 1);
+            int totalTrunks = (end - start + 1);
             // The final argument is the typed length of the start value. For example, start "01"
             // to end "12" has a width of 2 and makes 12 trunks.
-            mQuickSetupInfo = new QuickSetupInfoTrunk(Convert.ToInt32(txtStart.Text), Convert.ToInt32(txtEnd.Text),
+            mQuickSetupInfo = new QuickSetupInfoTrunk(start, end,
                                                         txtPrefix.Text, txtPostfix.Text, mMediaServer, txtStart.Text.Length);
             mQuickSetupFunc = TrunkCollection.QuickSetUp;
 
