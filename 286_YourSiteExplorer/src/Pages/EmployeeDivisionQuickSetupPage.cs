@@ -26,12 +26,21 @@ namespace YourSiteExplorer.Pages
 
         protected override void RunButtonClicked(object sender, EventArgs e)
         {
+            // Text that is not a whole number in the int range is refused here.
+            int start;
+            int end;
+            if (!int.TryParse(txtStart.Text, out start) || !int.TryParse(txtEnd.Text, out end))
+            {
+                System.Windows.Forms.MessageBox.Show(this, "Start and end must be whole numbers.", kryptonHeader.Values.Heading,
+                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return;
+            }
+
             mQuickSetupStatusMessage = YourSiteExplorer.Properties.Resources.QuickSetupDivisionsProcessing;
 
             // The start text length is passed as the number width, so a start typed as "001" gives
-            // width 3. Convert.ToInt32 throws FormatException on non-numeric text, before any work
-            // is handed to the base.
-            mQuickSetupInfo = new QuickSetupInfoDivision(Convert.ToInt32(txtStart.Text), Convert.ToInt32(txtEnd.Text), txtPrefix.Text, txtPostfix.Text, txtStart.Text.Length, ClientContext.AssociatedSite);
+            // width 3.
+            mQuickSetupInfo = new QuickSetupInfoDivision(start, end, txtPrefix.Text, txtPostfix.Text, txtStart.Text.Length, ClientContext.AssociatedSite);
 
             // The info object and the function must both be set before base.RunButtonClicked,
             // which runs the setup with them.
