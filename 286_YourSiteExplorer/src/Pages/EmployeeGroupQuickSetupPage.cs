@@ -52,14 +52,23 @@ namespace YourSiteExplorer.Pages
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         protected override void RunButtonClicked(object sender, EventArgs e)
         {
+            // Text that is not a whole number in the int range is refused here.
+            int start;
+            int end;
+            if (!int.TryParse(txtStart.Text, out start) || !int.TryParse(txtEnd.Text, out end))
+            {
+                System.Windows.Forms.MessageBox.Show(this, "Start and end must be whole numbers.", kryptonHeader.Values.Heading,
+                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return;
+            }
+
             // Set before the base run so the progress display shows the employee-group message.
             mQuickSetupStatusMessage = Resources.QuickSetupEmployeeGroupsProcessing;
             
-            // Convert.ToInt32 throws FormatException on non-numeric text and OverflowException
-            // outside the Int32 range; it returns 0 for a null string. The length of txtStart.Text
-            // is passed as the digit width, so a start typed as "007" gives width 3.
-            mQuickSetupInfo = new QuickSetupInfoEmployeeGroup(Convert.ToInt32(txtStart.Text), 
-                                                              Convert.ToInt32(txtEnd.Text), 
+            // The length of txtStart.Text is passed as the digit width, so a start typed as "007"
+            // gives width 3.
+            mQuickSetupInfo = new QuickSetupInfoEmployeeGroup(start, 
+                                                              end, 
                                                               txtPrefix.Text, 
                                                               txtPostfix.Text, 
                                                               txtStart.Text.Length, 
