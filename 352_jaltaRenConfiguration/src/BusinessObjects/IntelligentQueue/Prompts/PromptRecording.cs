@@ -380,7 +380,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                 // The download URL carries the caller's site only when site-based security is on.
                 // Otherwise it carries Guid.Empty.
                 Guid siteRefId = LookUpManager.Enterprise.UseSiteBasedSecurity ?  ClientContext.AssociatedSite : Guid.Empty;
-                return string.Format(URL, sslChar, serverIp, Name, languageId, PromptType, siteRefId);
+                return string.Format(URL, sslChar, serverIp, Uri.EscapeDataString(Name), languageId, PromptType, siteRefId);
             }
             set { }
         }
