@@ -451,7 +451,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 	           	string lName = this.Name.EndsWith(this.Extension) ? this.Name : this.Name + this.Extension;
 	        	return string.Format(URL,
 								LookUpManager.Enterprise.ServerIsUsingSSL ? "s" : string.Empty,
-		    					Authentication.Instance.ServerIPAddress, lName, cSongFolder);
+		    					Authentication.Instance.ServerIPAddress, Uri.EscapeDataString(lName), cSongFolder);
 	        }
         	// Location is always derived, so assignments are ignored.
         	set { }
