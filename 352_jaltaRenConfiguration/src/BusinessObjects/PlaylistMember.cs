@@ -266,7 +266,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                 string lFile = (Name.EndsWith(Extension) ? Name : Name + Extension);
                 // Fills Song.URL with "s" when the server uses SSL, then the server address, the
                 // file name and the song folder, in the order the format expects.
-                return String.Format(Song.URL, LookUpManager.Enterprise.ServerIsUsingSSL ? "s" : string.Empty, Authentication.Instance.ServerIPAddress, lFile, Song.cSongFolder); 
+                return String.Format(Song.URL, LookUpManager.Enterprise.ServerIsUsingSSL ? "s" : string.Empty, Authentication.Instance.ServerIPAddress, Uri.EscapeDataString(lFile), Song.cSongFolder); 
             }
             // Location is always derived, so any value assigned is discarded.
             set { }
