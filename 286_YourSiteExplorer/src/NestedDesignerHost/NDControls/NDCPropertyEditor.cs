@@ -50,9 +50,8 @@ namespace YourSiteExplorer.NestedDesignerHost.NDControls
                 if (this.BoundMemberInfo != null)
                 {
                     object sourceValue = BoundMemberInfo.GetValue(this.HostNestedDesigner, null);
-                    // A null current value is never overwritten, and an equal value is not written
-                    // again.
-                    if (sourceValue != null && !sourceValue.Equals((object)value))
+                    // An equal value is not written again.
+                    if (!object.Equals(sourceValue, (object)value))
                         using (NDPropertyLoader<NestedDesigner> loader = new NDPropertyLoader<NestedDesigner>(this.HostNestedDesigner))
                         {
                             BoundMemberInfo.SetValue(this.HostNestedDesigner, value, null);
