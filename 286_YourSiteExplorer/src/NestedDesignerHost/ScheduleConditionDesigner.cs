@@ -62,8 +62,10 @@ namespace YourSiteExplorer.NestedDesignerHost
                 // leaves stale member lists behind.
                 while (ChildDesigners.Count > 0)
                 {
-                    Controls.Remove(ChildDesigners.First());
-                    ChildDesigners.Remove(ChildDesigners.First());
+                    var oldChild = ChildDesigners.First();
+                    Controls.Remove(oldChild);
+                    ChildDesigners.Remove(oldChild);
+                    oldChild.Dispose();
                 }
 
                 if (DataSource != null)
