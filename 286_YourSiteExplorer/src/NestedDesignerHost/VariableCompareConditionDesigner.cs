@@ -61,8 +61,10 @@ namespace YourSiteExplorer.NestedDesignerHost
                 // would leave stale editors on screen or stack a second collection designer.
                 while (ChildDesigners.Count > 0)
                 {
-                    this.Controls.Remove(ChildDesigners.First());
-                    ChildDesigners.Remove(ChildDesigners.First());
+                    var oldChild = ChildDesigners.First();
+                    this.Controls.Remove(oldChild);
+                    ChildDesigners.Remove(oldChild);
+                    oldChild.Dispose();
                 }
                 
                 // With no data source the designer stays empty and GroupingDesigner returns null.
