@@ -177,6 +177,7 @@ namespace YourSiteExplorer.Pages
             {
                 lProgressForm.RunningInBackgrounWorkerThread = false;
                 lProgressForm.Close();
+                lProgressForm.Dispose();
                 lProgressForm = null;
             }
         }
