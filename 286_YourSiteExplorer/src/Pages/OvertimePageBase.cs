@@ -204,7 +204,7 @@ namespace YourSiteExplorer.Pages
             HolidayCollection holidays = LookUpManager.HolidaysWithBlank;
 
             // With an empty holiday list, the holiday trigger cannot be chosen.
-            holidayWorkedRadioButton.Enabled = holidays.Count > 0;
+            holidayWorkedRadioButton.Enabled = holidays.Count > 1;
 
             // DisplayMember and ValueMember must name properties of the holiday items. The value
             // property is what the HolidayID binding below reads and writes.
@@ -298,11 +298,11 @@ namespace YourSiteExplorer.Pages
 
         private void overtimeColorPicker_Paint(object sender, PaintEventArgs e)
         {
-            // The swatch is half the clip width and 7 pixels shorter than the clip, offset 3
-            // pixels from the corner. For example, a 120 by 24 clip gives a 60 by 17 swatch at (3,
+            // The swatch is half the control width and 7 pixels shorter than the control, offset 3
+            // pixels from the corner. For example, a 120 by 24 control gives a 60 by 17 swatch at (3,
             // 3).
-            int width = (int)(e.ClipRectangle.Width / 2);
-            int height = e.ClipRectangle.Height - 7;
+            int width = (int)(this.overtimeColorPicker.ClientRectangle.Width / 2);
+            int height = this.overtimeColorPicker.ClientRectangle.Height - 7;
 
             Rectangle display = new Rectangle(3, 3, width, height);
 
