@@ -54,6 +54,14 @@ namespace YourSiteExplorer.Pages
         {
             // Clearing the panel first ensures that Controls[0] below is the sub-page created
             // during this load, not one left over from an earlier load.
+            // The old sub-page is detached from the shared container before it is disposed, so
+            // its disposal does not dispose the container that this page goes on using.
+            while (this.pnlPhoneNumberControl.Controls.Count > 0)
+            {
+                PhoneNumberPage oldPage = (PhoneNumberPage)this.pnlPhoneNumberControl.Controls[0];
+                oldPage.DataSourceContainer = null;
+                oldPage.Dispose();
+            }
             this.pnlPhoneNumberControl.Controls.Clear();
             // The outer page hides its own header and information bar because the sub-page placed
             // in the panel shows its own.
