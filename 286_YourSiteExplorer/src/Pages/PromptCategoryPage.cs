@@ -313,27 +313,31 @@ namespace YourSiteExplorer.Pages
             (originalEntity as jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts.Prompt).MarkClean();
             (originalEntity as jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts.Prompt).MarkOld();
 
-            // Case-insensitive prefix match on the copied name; only the first match in collection
-            // order is used below.
+            // Case-insensitive prefix match on the copied name; a new name is only generated when
+            // at least one prompt matches.
             IEnumerable<IEntity> searchPrompts = m_collection.AsEnumerable().Where((ms) => ms.Name.ToLower().StartsWith(copiedEntity.Name.ToLower()));
 
             int promptNumber = 0;
             if (searchPrompts.Count() > 0)
             {
-                string firstMatchingPrompt = searchPrompts.ToList()[0].Name;
-                // Only the last character is parsed, so a number suffix can only run from 1 to 9.
-                // For example, "Hold2" becomes "Hold3", "Hold" becomes "Hold1", and "Hold9"
-                // becomes "Hold10", which is then read as 0 next time and produces "Hold101".
-                int.TryParse(firstMatchingPrompt.Substring(firstMatchingPrompt.Length - 1, 1), out promptNumber);
+                // The trailing digits are removed from the name and the lowest number not already
+                // used by another prompt is appended. For example, "Hold" or "Hold2" becomes
+                // "Hold1" when no prompt has that name yet.
+                string baseName = copiedEntity.Name.TrimEnd("0123456789".ToCharArray());
+                if (baseName.Length == 0)
+                {
+                    baseName = copiedEntity.Name;
+                }
 
-                if(promptNumber != 0)
+                string newName;
+                do
                 {
-                    copiedEntity.Name = firstMatchingPrompt.Substring(0, firstMatchingPrompt.Length-1)  + (promptNumber + 1).ToString();       
+                    promptNumber++;
+                    newName = baseName + promptNumber.ToString();
                 }
-                else
-                {
-                    copiedEntity.Name = firstMatchingPrompt + (promptNumber + 1).ToString();
-                }
+                while (m_collection.AsEnumerable().Any((ms) => string.Equals(ms.Name, newName, StringComparison.OrdinalIgnoreCase)));
+
+                copiedEntity.Name = newName;
             }            
 
             DataSourceContainer.DataSource.Add(copiedEntity);
