@@ -175,9 +175,9 @@ namespace YourSiteExplorer.Pages
             mSaveStopWatch.Stop();
             mSaveStopWatch.Start();
 
-            // When the data source is not dirty the collections are left as they are and only the
-            // base save runs.
-            if (DataSource.IsDirty)
+            // When the data source is missing or not dirty the collections are left as they are and
+            // only the base save runs.
+            if (DataSource != null && DataSource.IsDirty)
             {
                 // Only recordings and texts with IsDirty set are handed to the data source, so the
                 // save carries just what was changed. For example, 3 edited recordings out of 200
