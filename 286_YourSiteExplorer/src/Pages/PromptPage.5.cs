@@ -197,9 +197,9 @@ namespace YourSiteExplorer.Pages
             nameDescriptor.ReadOnly = true;
             GridColumnDescriptor variableTypeDescriptor = new GridColumnDescriptor();
             // The "VariableTypeLookup" cell model must be registered on the non-member grid before
-            // any column uses that cell type. The model is built with the members grid's table
+            // any column uses that cell type. The model is built with the non-member grid's table
             // model and the workflow resource manager, which supplies the localized enum names.
-            GridHelper.InitializeCellModel(this.dualGridMembershipControlVariablePrompt.GridNonMembers.Grid, "VariableTypeLookup", new LocalizedEnumCellModel<Elderix.Routing.Workflow.Common.Variable.VariableType>(this.dualGridMembershipControlVariablePrompt.GridMembers.Grid.TableModel, Elderix.Routing.Workflow.Common.Properties.Resource.ResourceManager));
+            GridHelper.InitializeCellModel(this.dualGridMembershipControlVariablePrompt.GridNonMembers.Grid, "VariableTypeLookup", new LocalizedEnumCellModel<Elderix.Routing.Workflow.Common.Variable.VariableType>(this.dualGridMembershipControlVariablePrompt.GridNonMembers.Grid.TableModel, Elderix.Routing.Workflow.Common.Properties.Resource.ResourceManager));
             variableTypeDescriptor.MappingName = jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariable.Properties.VariableType.Name;
             variableTypeDescriptor.Name = variableTypeDescriptor.MappingName;
             variableTypeDescriptor.HeaderText = Resources.VariableType;
