@@ -149,13 +149,15 @@ namespace YourSiteExplorer.Pages
         private void gridSelectedPrompts_MoveSelectedUp(object sender, GridItemMovedEventArgs e)
         {
             // The source list is re-sorted by Priority first so list positions match the current
-            // order; each selected item then swaps one step up, and an item already at index 0
-            // stays put, so a multi-selection touching the top does not wrap.
+            // order; each selected item then swaps one step up, top first, and an item already at
+            // index 0, or just below a selected item that stayed, stays put, so a multi-selection
+            // touching the top neither wraps nor swaps.
             List<PromptMember> promptMemberList = (e.SourceList.DataSource as IEnumerable<PromptMember>).OrderBy(pm => pm.Priority).ToList();
-            foreach (PromptMember item in e.Items.Keys.ToList())
+            List<PromptMember> selectedItems = e.Items.Keys.Cast<PromptMember>().ToList();
+            foreach (PromptMember item in selectedItems.OrderBy(pm => promptMemberList.IndexOf(pm)))
             {
                 int index = promptMemberList.IndexOf(item);
-                if (index > 0)
+                if (index > 0 && !selectedItems.Contains(promptMemberList[index - 1]))
                 {
                     promptMemberList.Remove(item);
                     promptMemberList.Insert(index - 1, item);
@@ -175,14 +177,15 @@ namespace YourSiteExplorer.Pages
 
         private void gridSelectedPrompts_MoveSelectedDown(object sender, GridItemMovedEventArgs e)
         {
-            // Mirror of the move-up handler: items already last keep their place, and the loop
-            // walks selected keys in their collection order, so two adjacent selected items can
-            // pass each other when moved down together.
+            // Mirror of the move-up handler: the loop walks the selected items bottom first, and
+            // an item already last, or just above a selected item that stayed, keeps its place,
+            // so two adjacent selected items move down together without passing each other.
             List<PromptMember> promptMemberList = (e.SourceList.DataSource as IEnumerable<PromptMember>).OrderBy(pm => pm.Priority).ToList();
-            foreach (PromptMember item in e.Items.Keys.ToList())
+            List<PromptMember> selectedItems = e.Items.Keys.Cast<PromptMember>().ToList();
+            foreach (PromptMember item in selectedItems.OrderByDescending(pm => promptMemberList.IndexOf(pm)))
             {
                 int index = promptMemberList.IndexOf(item);
-                if (index < promptMemberList.Count - 1)
+                if (index < promptMemberList.Count - 1 && !selectedItems.Contains(promptMemberList[index + 1]))
                 {
                     promptMemberList.Remove(item);
                     promptMemberList.Insert(index + 1, item);
@@ -434,6 +437,7 @@ namespace YourSiteExplorer.Pages
 
         private void GridNonMembersVariable_DeletingRow(object sender, Types.DeleteRowEventArgs e)
         {
+            ConfigException exception = null;
             if (e.DeletedRows != null)
             {
                 var list = new List<jaltaRen.Configuration.BusinessObjects.IntelligentQueue.CallVariable>();
@@ -444,16 +448,22 @@ namespace YourSiteExplorer.Pages
                 try
                 {
                     this.BeginUpdateDualMembershipGrid();
-                    // A ConfigException from deleting variables is discarded, so a failed delete
-                    // gives the user no message.
+                    // A ConfigException from deleting variables is shown to the user once the
+                    // grid update has ended.
                     this.mCallVariableCollection.Delete(list);
                 }
-                catch (ConfigException)
+                catch (ConfigException ex)
                 {
+                    exception = ex;
                 }
                 finally
                 {
                     this.EndUpdateDualMembershipGrid();
+                }
+                if (exception != null)
+                {
+                    this.RefreshNonMembersDataSource();
+                    MessageBox.Show(exception.GetFriendlyErrorMessage(), Resources.ConfirmDeleteItemsTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
