@@ -28,6 +28,9 @@ namespace YourSiteExplorer.Pages
         {
             InitializeComponent();
 
+            // The menu is built on each Add click, so it starts empty.
+            mnuAdd.Items.Clear();
+
             pnlAddOptions.LostFocus += new EventHandler(PnlAddOptionsOnLostFocus);
             pnlAddOptions.Leave += new EventHandler(PnlAddOptionsOnLeave);
         }
