@@ -266,6 +266,7 @@ namespace YourSiteExplorer.Pages.Queues
 
             emailEditor.StartPosition = FormStartPosition.CenterParent;
             emailEditor.ShowDialog();
+            emailEditor.Dispose();
         }
         /// <summary>
         /// Initializes the dialableEntityControl.
