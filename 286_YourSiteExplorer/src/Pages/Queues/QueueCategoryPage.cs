@@ -48,6 +48,8 @@ namespace YourSiteExplorer.Pages.Queues
 
 			/* this control is not using the smart layout */
 			pnlAddOptions.Height = mnuAdd.Height = tsAddVoiceQueue.Height * (mnuAdd.Items.Count + 1);
+			// The menu is built on each Add click, so it starts empty.
+			mnuAdd.Items.Clear();
 			// Losing focus or leaving the panel clears the add menu and hides it, so a stale set
 			// of add options is never left on screen.
 			pnlAddOptions.LostFocus += OnPanelAddOptionsLostFocus;
@@ -236,9 +238,9 @@ namespace YourSiteExplorer.Pages.Queues
 					markDeviceInactiveToolStripMenuItem.Visible = queue.IsActive;
 					markDeviceActiveToolStripMenuItem.Visible = !queue.IsActive;
 
-					// Enable is offered for any queue type that has it off, but disable is offered
-					// only for call and ring-group queues that have it on.
-					enableMitaiToolStripMenuItem.Visible = (!queue.IsMitaiEnabled);
+					// Enable and disable are offered only for call and ring-group queues, according
+					// to whether it is currently off or on.
+					enableMitaiToolStripMenuItem.Visible = (queue.QueueType == QueueType.Call || queue.QueueType == QueueType.RingGroup) && !queue.IsMitaiEnabled;
 					disableMitaiToolStripMenuItem.Visible = (queue.QueueType == QueueType.Call || queue.QueueType == QueueType.RingGroup) && queue.IsMitaiEnabled;
 				}
 			}
