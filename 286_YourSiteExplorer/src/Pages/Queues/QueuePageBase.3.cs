@@ -54,9 +54,9 @@ namespace YourSiteExplorer.Pages.Queues
                 .ToList();
             }
 
-            foreach (var columnFromColumnsInfo in columnInfo)
+            foreach (var columnFromColumnsInfo in columnInfo.OrderBy(info => info.ColumnIndex))
             {
-                // Columns are added in the list's current order. A blank DisplayName falls back to
+                // Columns are added in ColumnIndex order. A blank DisplayName falls back to
                 // the MappingName, which is then also used as the resource key for the header
                 // text.
                 SetColumnDescriptor(aGroupingFilteredList, columnFromColumnsInfo.MappingName, columnFromColumnsInfo.MappingName, string.IsNullOrEmpty(columnFromColumnsInfo.DisplayName) ? columnFromColumnsInfo.MappingName : columnFromColumnsInfo.DisplayName, columnFromColumnsInfo.CellViewer);
@@ -65,8 +65,8 @@ namespace YourSiteExplorer.Pages.Queues
             // Rows get no per-record check boxes, so selection for moving members relies on the
             // grid's row selection.
             aGroupingFilteredList.ShowCheckBoxesForEachRecord = false;
-            // This sorts the profile's ColumnInfos list by ColumnIndex. It runs after the
-            // descriptors above have been added in the earlier order.
+            // This sorts the profile's ColumnInfos list by ColumnIndex, matching the order in
+            // which the descriptors above were added.
             gridView.ColumnInfos.Sort(new Comparison<YourSiteExplorer.ObjectModel.Profile.ColumnInfo>((info1, info2) =>
                 info1.ColumnIndex.CompareTo(info2.ColumnIndex)));
 
