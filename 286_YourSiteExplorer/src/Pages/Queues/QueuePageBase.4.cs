@@ -250,7 +250,7 @@ namespace YourSiteExplorer.Pages.Queues
 
 			// When the designer is showing this queue's in-queue workflow, its live export is
 			// validated rather than the stored data, so unsaved designer edits count.
-			if (Equals(App.WorkflowManager.ActiveDataSource, DataSource.InqueueRoutingWorkflowEntity))
+			if (DataSource.InqueueRoutingWorkflowEntity != null && Equals(App.WorkflowManager.ActiveDataSource, DataSource.InqueueRoutingWorkflowEntity))
 			{
 				ValidationResults results = App.WorkflowManager.Validate(App.WorkflowManager.ExportWorkflow());
 
