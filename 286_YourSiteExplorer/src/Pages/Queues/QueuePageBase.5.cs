@@ -69,7 +69,10 @@ namespace YourSiteExplorer.Pages.Queues
 
                     // The designer is loaded only after the chosen workflow is assigned, so it
                     // receives the new selection.
-                    App.WorkflowManager.Load(this.AgentWorkflow, this.AgentWorkflow.Type, GetPlatformType(DataSource), GetMediaServer(DataSource), false, this.ehAgentWorkflow);
+                    if (DataSource.AgentWorkflow != null)
+                    {
+                        App.WorkflowManager.Load(this.AgentWorkflow, this.AgentWorkflow.Type, GetPlatformType(DataSource), GetMediaServer(DataSource), false, this.ehAgentWorkflow);
+                    }
                 }
             }
         }
@@ -141,13 +144,14 @@ namespace YourSiteExplorer.Pages.Queues
                 if (!e.Cancel)
                 {
                     // Unless already cancelled, the worker does not finish until mWaitHandle is
-                    // signalled, polling once a second so that a cancel request set on e ends the
-                    // wait. Completion, and therefore OnLoadMembersWorkerComplete, is held back
+                    // signalled, polling once a second so that a cancel request on the worker ends
+                    // the wait. Completion, and therefore OnLoadMembersWorkerComplete, is held back
                     // until that signal arrives.
                     while (!mWaitHandle.WaitOne(1000))
                     {
-                        if (e.Cancel)
+                        if (e.Cancel || (sender as BackgroundWorker)?.CancellationPending == true)
                         {
+                            e.Cancel = true;
                             break;
                         }
                     }
@@ -297,9 +301,9 @@ namespace YourSiteExplorer.Pages.Queues
             {
                 if (DataSource.Members.Count > 0)
                 {
-                    // The panel is cleared only when there are members. An empty member list
-                    // leaves any previous links and the label as they were.
-                    mMembersFlowLayoutPanel.Controls.Clear();
+                    // The panel is cleared and its previous links disposed before rebuilding. An
+                    // empty member list clears the links and hides the label.
+                    ClearMembersPanel();
                     mMembersLabel.Visible = true;
                     foreach (var member in DataSource.Members)
                     {
@@ -325,8 +329,22 @@ namespace YourSiteExplorer.Pages.Queues
                         mMembersFlowLayoutPanel.Controls.Add(label);
                     }
                 }
+                else
+                {
+                    ClearMembersPanel();
+                    mMembersLabel.Visible = false;
+                }
 
             }
+        }
+
+        private void ClearMembersPanel()
+        {
+            foreach (Control oldLabel in mMembersFlowLayoutPanel.Controls.Cast<Control>().ToList())
+            {
+                oldLabel.Dispose();
+            }
+            mMembersFlowLayoutPanel.Controls.Clear();
         }
 
         private static LinkLabel CreateLinkLabelFromMember(IEntity member)
