@@ -272,6 +272,7 @@ namespace YourSiteExplorer.Pages.Queues
             // 
             this.mSundayColumn.Caption = "Sunday";
             this.mSundayColumn.ColumnName = "SundayColumn";
+            this.mSundayColumn.DataType = typeof(System.DateTime);
             // 
             // mManageBusinessHoursButton
             // 
