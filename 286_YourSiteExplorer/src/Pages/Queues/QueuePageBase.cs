@@ -388,7 +388,7 @@ namespace YourSiteExplorer.Pages.Queues
                 }
             }
             //BVT autocommit currency cell before saving
-                if (dualGridMembershipControl.GridMembers.Grid != null && dualGridMembershipControl.GridMembers.Grid.TableControl.CurrentCell != null)
+                if (dualGridMembershipControl != null && dualGridMembershipControl.GridMembers.Grid != null && dualGridMembershipControl.GridMembers.Grid.TableControl.CurrentCell != null)
                 {
                     // The cell is locked while the table edit is ended, so a pending edit in the
                     // members grid is committed before the save goes on.
