@@ -203,11 +203,11 @@ namespace YourSiteExplorer.Pages.Queues
                 if (dualGridMembershipControl.InvokeRequired)
                 {
                     // When called from another thread, the paging controls are set up on the UI
-                    // thread and always start at page 1, not at the current page.
+                    // thread at the current page.
                     BeginInvoke((MethodInvoker)delegate
                     {
-                        dualGridMembershipControl.MembersPagingControl.Initialize(1, membersCollection.Count, App.Options.PageSize, membershipEntity.GetTotalNumberOfMemberRecords());
-                        dualGridMembershipControl.NonMembersPagingControl.Initialize(1, nonMembersCollection.Count, App.Options.PageSize, membershipEntity.GetTotalNumberOfNonMemberRecords());
+                        dualGridMembershipControl.MembersPagingControl.Initialize(mCurrentPageMember, membersCollection.Count, App.Options.PageSize, membershipEntity.GetTotalNumberOfMemberRecords());
+                        dualGridMembershipControl.NonMembersPagingControl.Initialize(mCurrentPageNonMember, nonMembersCollection.Count, App.Options.PageSize, membershipEntity.GetTotalNumberOfNonMemberRecords());
                     });
                 }
                 else
