@@ -635,7 +635,7 @@ namespace YourSiteExplorer.Pages.Queues
                 new WhereInfo(Callflow.Properties.EnableValidationRule, true),
                 WhereInfo.BeginGroup(),
                 CallflowCollection.WhereClauseByWorkflowType(workflowtype, CombinationOperator.And),
-                CallflowCollection.WhereClauseByWorkflowType(WorkflowType.Fax, CombinationOperator.And),
+                CallflowCollection.WhereClauseByWorkflowType(WorkflowType.Fax, CombinationOperator.Or),
                 WhereInfo.EndGroup()
             };
 
@@ -702,7 +702,7 @@ namespace YourSiteExplorer.Pages.Queues
 
                 }
                 //No need to clear datasource as all binding will be updated when saving.
-                else if (DataSource != null && (App.WorkflowManager.IsActive(this.DataSource.FKAgentWorkflow) || App.WorkflowManager.IsActive(this.DataSource.FKInQueueRoutingWorkflow) || App.WorkflowManager.IsActive(this.DataSource.FKMediaWorkflow)))
+                else if (DataSource != null && (App.WorkflowManager.IsActive(this.DataSource.FKAgentWorkflow) || App.WorkflowManager.IsActive(this.DataSource.FKInQueueRoutingWorkflow) || App.WorkflowManager.IsActive(this.DataSource.FKMediaWorkflow) || App.WorkflowManager.IsActive(this.DataSource.FKHPiQWorkflow)))
                     App.WorkflowManager.Clear();
             }
         }
@@ -822,14 +822,15 @@ namespace YourSiteExplorer.Pages.Queues
             collections.Add(new ExtensionCollection().Where<ExtensionType>(Extension.Properties.ExtType, ExtensionType.VmPort).Where<Guid>(Extension.Properties.MediaServerRefId, this.DataSource.MediaServerRefId),
                 new BrowseDualEntityCollectionDialogMember(new String[] { Extension.Properties.Reporting.Name, Extension.Properties.Name.Name }, typeof(Extension), Extension.New()));
 
-            BrowseDualEntityCollectionDialog collectionDialog = new BrowseDualEntityCollectionDialog(Properties.Resources.SelectFromADeviceTitle, strColumnNames, collections, lControl.Value);
-
-            if (collectionDialog.ShowDialog() == DialogResult.OK)
+            using (BrowseDualEntityCollectionDialog collectionDialog = new BrowseDualEntityCollectionDialog(Properties.Resources.SelectFromADeviceTitle, strColumnNames, collections, lControl.Value))
             {
-                IEntity entity = collectionDialog.GetSelectedRecord();
+                if (collectionDialog.ShowDialog() == DialogResult.OK)
+                {
+                    IEntity entity = collectionDialog.GetSelectedRecord();
 
-                if (entity != null)
-                    lControl.Value = entity.ID;
+                    if (entity != null)
+                        lControl.Value = entity.ID;
+                }
             }
         }
 
