@@ -66,12 +66,13 @@ namespace YourSiteExplorer.Pages
             get
             {
                 // The page counts as dirty when either its own fields or the charge band grid has
-                // unsaved changes. Setting the flag only touches this page's own state.
+                // unsaved changes. Setting the flag sets it on both this page and the charge band grid.
                 return (base.PageIsDirty || this.mChargeBandSubPage.PageIsDirty);
             }
             set
             {
                 base.PageIsDirty = value;
+                this.mChargeBandSubPage.PageIsDirty = value;
             }
         }
 
@@ -231,6 +232,10 @@ namespace YourSiteExplorer.Pages
         {
             // After a save, both dirty flags are read back from the business objects rather than
             // cleared. A failed or partial save leaves the page marked as having unsaved changes.
+            if (this.DataSource == null)
+            {
+                return;
+            }
             this.mChargeBandSubPage.PageIsDirty = this.DataSource.GetChargeBands().IsDirty;
             base.PageIsDirty = this.DataSource.IsDirty;
         }
