@@ -318,7 +318,7 @@ namespace YourSiteExplorer.Pages
             this.userInfoPanel.Controls.Add(this.textBoxFromName, 1, 0);
             this.userInfoPanel.Controls.Add(this.labelFromEmailAddress, 0, 1);
             this.userInfoPanel.Controls.Add(this.lblAliases, 0, 2);
-            this.userInfoPanel.Controls.Add(this.textBoxAliases, 1, 3);
+            this.userInfoPanel.Controls.Add(this.textBoxAliases, 1, 2);
             this.userInfoPanel.Name = "userInfoPanel";
             // 
             // labelFromName
