@@ -32,6 +32,10 @@ namespace YourSiteExplorer.Pages
         private string mErrorMessageTestEmail;
         private Exception mUnknownException;
 
+        private ResultEmailTesting mIncomingResultEmailTesting;
+        private string mIncomingErrorMessageTestEmail;
+        private Exception mIncomingUnknownException;
+
         public enum ResultEmailTesting
         {
             NoEmailAddress,
@@ -119,10 +123,13 @@ namespace YourSiteExplorer.Pages
             var allowedOutgoingProtocols = Enum.GetValues(typeof(OutgoingMailServerProtocol))
                 .Cast<OutgoingMailServerProtocol>().ToList();
 
-            // The outgoing list never offers the two OAuth protocols. OAuth records still hold
+            // The outgoing list offers the two OAuth protocols only when the incoming protocol is
+            // an OAuth one. OAuth records still hold
             // them, and only the defaults below or the stored value can put them there.
             comboBoxOutgoingServerProtocol.DataSource = allowedOutgoingProtocols.Where(p =>
-                p != OutgoingMailServerProtocol.RebexMicrosoft && p != OutgoingMailServerProtocol.RebexGoogle).ToList();
+                DataSource.IncommingServerProtocol == IncommingMailServerProtocol.RebexOffice365 ||
+                DataSource.IncommingServerProtocol == IncommingMailServerProtocol.RebexGmail ||
+                (p != OutgoingMailServerProtocol.RebexMicrosoft && p != OutgoingMailServerProtocol.RebexGoogle)).ToList();
 
             // The protocol lists must be assigned before the base binds the controls. Otherwise
             // the bound SelectedItem would be pushed into an empty combo box.
@@ -256,8 +263,7 @@ namespace YourSiteExplorer.Pages
             bannerTextProvider1.GetBannerText(textBoxOAuthServer).Text = mMicrosoftBannerText;
 
             // There is one worker per direction, so an outgoing and an incoming test may run at
-            // once. Both write the shared mResultEmailTesting, mErrorMessageTestEmail and
-            // mUnknownException fields.
+            // once. Each writes its own result, message and exception fields.
             mBackGroundWorkerOutgoing = new BackgroundWorker();
             mBackGroundWorkerOutgoing.DoWork += BackgroundWorkerOutgoingDoWork;
             mBackGroundWorkerOutgoing.RunWorkerCompleted += BackgroundWorkerOutgoingRunWorkerCompleted;
@@ -537,7 +543,7 @@ namespace YourSiteExplorer.Pages
 
                     DataSource.TestIncomingConnection();
 
-                    mResultEmailTesting = ResultEmailTesting.Success;
+                    mIncomingResultEmailTesting = ResultEmailTesting.Success;
                 }
                 catch (Exception exception)
                 {
@@ -549,7 +555,7 @@ namespace YourSiteExplorer.Pages
                     {
                         // When the library gives an empty message, the user sees only the fixed
                         // lead-in text. Otherwise the message goes on a new line after it.
-                        mErrorMessageTestEmail = String.IsNullOrEmpty(exception.InnerException.InnerException.Message)
+                        mIncomingErrorMessageTestEmail = String.IsNullOrEmpty(exception.InnerException.InnerException.Message)
                             ? Resources.IMAPErrorMessageBeginPart
                             : Resources.IMAPErrorMessageBeginPart
                               + Environment.NewLine
@@ -557,13 +563,13 @@ namespace YourSiteExplorer.Pages
 
                         // Log exception
                         Logger.Log(this, exception);
-                        mResultEmailTesting = ResultEmailTesting.ErrorWhileExecuting;
+                        mIncomingResultEmailTesting = ResultEmailTesting.ErrorWhileExecuting;
                     }
                         // Unknown problems
                     else
                     {
-                        mUnknownException = exception;
-                        mResultEmailTesting = ResultEmailTesting.UnknownException;
+                        mIncomingUnknownException = exception;
+                        mIncomingResultEmailTesting = ResultEmailTesting.UnknownException;
                     }
                 }
             }
@@ -578,20 +584,20 @@ namespace YourSiteExplorer.Pages
         {
             ShowIncomingTestEmailProgress(false);
 
-            // The Completed handler reads the shared result field. If the outgoing worker finished
-            // in between, it may show that worker's result.
-            if (mResultEmailTesting == ResultEmailTesting.ErrorWhileExecuting)
+            // The Completed handler reads the incoming result fields, which only the incoming
+            // worker writes.
+            if (mIncomingResultEmailTesting == ResultEmailTesting.ErrorWhileExecuting)
             {
-                MessageBox.Show(this, mErrorMessageTestEmail, Resources.ErrorMessageTitle, MessageBoxButtons.OK,
+                MessageBox.Show(this, mIncomingErrorMessageTestEmail, Resources.ErrorMessageTitle, MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
             }
-            else if (mResultEmailTesting == ResultEmailTesting.Success)
+            else if (mIncomingResultEmailTesting == ResultEmailTesting.Success)
             {
                 MessageBox.Show(this, Resources.IMAPConnectionTestSuccess, Resources.Success, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            else if (mResultEmailTesting == ResultEmailTesting.UnknownException)
+            else if (mIncomingResultEmailTesting == ResultEmailTesting.UnknownException)
             {
-                throw mUnknownException;
+                throw mIncomingUnknownException;
             }
         }
 
@@ -781,6 +787,7 @@ namespace YourSiteExplorer.Pages
             emailEditor.StartPosition = FormStartPosition.CenterParent;
             // The dialog is modal, so the lambda above runs before ShowDialog returns.
             emailEditor.ShowDialog();
+            emailEditor.Dispose();
         }
 
         private void OnMicrosoftOAuthFromEmailClearButtonClicked(object sender, EventArgs e)
@@ -807,6 +814,7 @@ namespace YourSiteExplorer.Pages
             };
             emailEditor.StartPosition = FormStartPosition.CenterParent;
             emailEditor.ShowDialog();
+            emailEditor.Dispose();
         }
 
         /// <summary>
@@ -825,9 +833,9 @@ namespace YourSiteExplorer.Pages
             }
             else if (serverProtocol == IncommingMailServerProtocol.RebexGmail)
             {
-                // For Gmail, the common checks are overwritten, so only the service account key
-                // decides.
-                enableButton = !string.IsNullOrEmpty(textBoxOAuthServiceAccountKey.Text);
+                // For Gmail, the service account key is required in addition to the common
+                // checks.
+                enableButton = enableButton && !string.IsNullOrEmpty(textBoxOAuthServiceAccountKey.Text);
             }
             return enableButton;
         }
