@@ -414,7 +414,7 @@ namespace YourSiteExplorer.Pages
         this.panelContentContainer.Controls.Add(this.comboBoxScheduleExclusionList);
         resources.ApplyResources(this.panelContentContainer, "panelContentContainer");
         // monthCalendarAdv
-        this.monthCalendarAdv.Culture = new System.Globalization.CultureInfo(global::YourSiteExplorer.Properties.Resources.Text_FormPromptlistEditor1);
+        this.monthCalendarAdv.Culture = System.Globalization.CultureInfo.InvariantCulture;
         this.monthCalendarAdv.DaysFont = new System.Drawing.Font("Verdana", 8F);
         this.monthCalendarAdv.DaysHeaderInterior = new Syncfusion.Drawing.BrushInfo(System.Drawing.SystemColors.Window);
         this.monthCalendarAdv.GridLines = Syncfusion.Windows.Forms.Grid.GridBorderStyle.Solid;
