@@ -419,6 +419,8 @@ namespace YourSiteExplorer.Pages
 				// when LoadState or ShowDialog throws. The dialog form is passed to Dispose as its
 				// owner.
 				pageScheduleExclusionList.DataSourceContainer?.Dispose(entityCollectionForm);
+				pageScheduleExclusionList.Dispose();
+				entityCollectionForm.Dispose();
 			}
 		}
 
