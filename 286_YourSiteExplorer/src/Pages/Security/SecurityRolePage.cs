@@ -453,10 +453,13 @@ namespace YourSiteExplorer.Pages.Security
                 this.grpESConfig.Enabled = value;
             }
 
-            // Unlike the enterprise checkbox, these two follow value on every change, including
-            // the one that binding causes during load.
-            this.chkSecurity.Checked =
-            this.chkWallboard.Checked = value;
+            // Like the enterprise checkbox, these two follow value only on changes made after
+            // load, so binding leaves the stored settings alone.
+            if (this.IsLoaded)
+            {
+                this.chkSecurity.Checked =
+                this.chkWallboard.Checked = value;
+            }
             this.grpYoursite.Enabled = value;
             this.grpDevice.Enabled = value;
             this.grpIVRDevice.Enabled = value;
