@@ -180,7 +180,7 @@ namespace YourSiteExplorer.Pages
 			// Added after the base sets the visible columns so the unbound column is not left out
 			// by the layout.
 			this.groupingFilteredList.Grid.TableDescriptor.VisibleColumns.Add(cFileSyncColumn);
-			this.groupingFilteredList.Grid.TableDescriptor.Columns[cFileSyncColumn].ReadOnly = false;
+			this.groupingFilteredList.Grid.TableDescriptor.Columns[cFileSyncColumn].ReadOnly = true;
 		}
 
         /// <summary>
