@@ -75,8 +75,8 @@ namespace YourSiteExplorer.Pages
             this.tabControlMain.TabPages.Remove(this.tabPageAgentGreeting);
             this.tabControlMain.TabPages.Add(this.tabPageAgentGreeting);
             this.tabCallRecording.TabVisible = false;
-            // These grid handlers are also attached in hookEvents. If both run, each handler fires
-            // twice per event.
+            // These grid handlers are also attached in hookEvents, which detaches them first, so
+            // each handler fires once per event.
             this.mRecorderConnectionInfoView.DataSourceChanged += new EventHandler(
                 this.OnRecorderConnectionInfoView_DataSourceChanged);
             this.mRecorderConnectionInfoView.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(
@@ -353,6 +353,10 @@ namespace YourSiteExplorer.Pages
             this.baRingToneClear.Click += new EventHandler(this.baRingToneClear_Click);
             if (this.mRecorderConnectionInfoView != null)
             {
+                this.mRecorderConnectionInfoView.DataSourceChanged -= new EventHandler(
+                    this.OnRecorderConnectionInfoView_DataSourceChanged);
+                this.mRecorderConnectionInfoView.DataBindingComplete -= new DataGridViewBindingCompleteEventHandler(
+                    this.MRecorderConnectionInfoView_DataBindingComplete);
                 this.mRecorderConnectionInfoView.DataSourceChanged += new EventHandler(
                     this.OnRecorderConnectionInfoView_DataSourceChanged);
                 this.mRecorderConnectionInfoView.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(
@@ -433,16 +437,16 @@ namespace YourSiteExplorer.Pages
         
         protected virtual void WorkflowManager_ModelChanged(object sender, WorkflowModelChangedArgs e)
         {
-            // The page dirty flag mirrors the active workflow's dirty state, but only for this
-            // server's own workflows. A dirty workflow also marks the server and that workflow
+            // A dirty active workflow marks the page dirty, but only for this server's own
+            // workflows. A dirty workflow also marks the server and that workflow
             // dirty, so saving the server persists it.
             if (this.DataSource != null && App.WorkflowManager.ActiveDataSource != null)
             {
                 if (App.WorkflowManager.IsActive(this.DataSource.InboundRoutingWorkflowRefID))
                 {
-                    this.PageIsDirty = App.WorkflowManager.ActiveDataSource.IsDirty;
-                    if (this.PageIsDirty)
+                    if (App.WorkflowManager.ActiveDataSource.IsDirty)
                     {
+                        this.PageIsDirty = true;
                         this.DataSource.MarkDirty();
                         this.DataSource.InboundWorkflow.MarkDirty();
                         App.RefreshingTabs(this, EventArgs.Empty);
@@ -450,9 +454,9 @@ namespace YourSiteExplorer.Pages
                 }
                 else if (App.WorkflowManager.IsActive(this.DataSource.OutboundRoutingWorkflowRefID))
                 {
-                    this.PageIsDirty = App.WorkflowManager.ActiveDataSource.IsDirty;
-                    if (this.PageIsDirty)
+                    if (App.WorkflowManager.ActiveDataSource.IsDirty)
                     {
+                        this.PageIsDirty = true;
                         this.DataSource.MarkDirty();
                         this.DataSource.OutboundWorkflow.MarkDirty();
                         App.RefreshingTabs(this, EventArgs.Empty);
@@ -460,9 +464,9 @@ namespace YourSiteExplorer.Pages
                 }
                 else if (App.WorkflowManager.IsActive(this.DataSource.AgentGreetingWorkflowRefID))
                 {
-                    this.PageIsDirty = App.WorkflowManager.ActiveDataSource.IsDirty;
-                    if (this.PageIsDirty)
+                    if (App.WorkflowManager.ActiveDataSource.IsDirty)
                     {
+                        this.PageIsDirty = true;
                         this.DataSource.MarkDirty();
                         this.DataSource.AgentGreetingWorkflow.MarkDirty();
                         App.RefreshingTabs(this, EventArgs.Empty);
@@ -1041,31 +1045,31 @@ namespace YourSiteExplorer.Pages
             var ips = (from string s in this.txtIPAddress.Text.Split(',') where s.Length > 0 select s);
             var values = ips as string[] ?? ips.ToArray();
 
-            var dlg = new IPAddressListDialog
+            using (var dlg = new IPAddressListDialog
             {
                 Text = Resources.IPAddressesEditorTitle,
                 HighlightTopRow = true,
                 Message = string.Empty,
                 StartPosition = FormStartPosition.CenterParent,
-            };
-
-
-            dlg.AddItems(values);
-
-            if (dlg.ShowDialog() == DialogResult.OK)
+            })
             {
-                var items = (from object item in dlg.ListBox.Items select item.ToString()).ToList();
-                // The edited list is written back comma-joined, and the text change then updates
-                // eccIPAddresses.
-                this.txtIPAddress.Text = string.Join(",", items);
-            }           
+                dlg.AddItems(values);
+
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    var items = (from object item in dlg.ListBox.Items select item.ToString()).ToList();
+                    // The edited list is written back comma-joined, and the text change then updates
+                    // eccIPAddresses.
+                    this.txtIPAddress.Text = string.Join(",", items);
+                }
+            }
         }
 
         void SetUpIPAddresses()
         {
             // The hidden text box stays the bound control for IPAddress; eccIPAddresses only
-            // displays its value. The tooltip splits the value on semicolons, not commas, so
-            // comma-separated entries stay on one line.
+            // displays its value. The tooltip splits the value on commas, so each entry shows on
+            // its own line.
             this.txtIPAddress.Visible = false;
             this.txtIPAddress.Enabled = false;
 
@@ -1073,7 +1077,7 @@ namespace YourSiteExplorer.Pages
             this.eccIPAddresses.UseCustomToolTip = true;
             this.eccIPAddresses.CustomizeToolTip = () =>
               {
-                  return this.txtIPAddress.Text.Replace(";", Environment.NewLine);
+                  return this.txtIPAddress.Text.Replace(",", Environment.NewLine);
               };
 
             this.txtIPAddress.TextChanged += (object sender, EventArgs eventArgs) =>
