@@ -16,10 +16,10 @@ namespace YourSiteExplorer.Pages
     public class SmsProviderPage : DataPageBase
     {
         /// <summary>
-        /// Static, so every instance of this page shares it. It holds the type whose table the grid
+        /// Held per instance of this page. It holds the type whose table the grid
         /// currently shows and is the key under which that table is saved when the type changes.
         /// </summary>
-        private static String comboBoxSelectedValue = "";
+        private String comboBoxSelectedValue = "";
         
         private TextBox mNameTextBox;
         private Label mNameLabel;
@@ -175,6 +175,11 @@ namespace YourSiteExplorer.Pages
                 loadProviderConfigWorker.OnDoWork((o, args) => args.Result = SmsMediaServer.GetProviderDataTableByName((String)args.Argument))
                     .OnWorkComplete((o, args) =>
                                         {
+                                            if (!Equals(selectedComboBoxItemValue, mSmsProviderTypeComboBox.SelectedItem))
+                                            {
+                                                // A newer selection has been made; its own fetch decides what the grid shows.
+                                                return;
+                                            }
                                             if (args.Error == null)
                                             {
                                                 var data = (DataTable)args.Result;
@@ -232,6 +237,13 @@ namespace YourSiteExplorer.Pages
                                                     MessageBox.Show(
                                                         YourSiteExplorer.ObjectModel.App.ApplicationContext.MainForm,
                                                         Resources.SmsServiceInaccessibleException, Resources.ErrorLoadingProviderInfo,
+                                                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                                }
+                                                else
+                                                {
+                                                    MessageBox.Show(
+                                                        YourSiteExplorer.ObjectModel.App.ApplicationContext.MainForm,
+                                                        args.Error.Message, Resources.ErrorLoadingProviderInfo,
                                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                 }
                                             }
