@@ -203,6 +203,8 @@ namespace YourSiteExplorer.Pages
             aTarget.Pattern = aSource.Pattern;
             aTarget.CallTypeRefId = aSource.CallTypeRefId;
             aTarget.RateRefId = aSource.RateRefId;
+            if (aSource.Children == null)
+                return;
             foreach (DigitPattern dp in aSource.Children)
             {
                 DigitPattern dpTarget = DigitPattern.New();
