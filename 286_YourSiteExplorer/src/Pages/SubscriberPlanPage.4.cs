@@ -178,8 +178,8 @@ namespace YourSiteExplorer.Pages
             DataSource.UnassignedSubscribers.OrderBy(ColumnSortOrderByColumnsForNonMembersSubscriber);
             DataSource.LoadUnassignedSubscribers( m_currentPageNonMemberForSubscriber, App.Options.PageSize );
 
-            // The paging controls are reset only when this runs off the UI thread. On the UI
-            // thread they keep their present state.
+            // The paging controls are set on the UI thread. Off it, the reset is queued there and
+            // starts at page 1; on it, the current page numbers are kept.
             if (dualGridMembershipSubscriber.InvokeRequired)
             {
                 BeginInvoke((MethodInvoker)delegate
@@ -195,6 +195,11 @@ namespace YourSiteExplorer.Pages
                         dualGridMembershipSubscriber.NonMembersPagingControl.Initialize(1, DataSource.UnassignedSubscribers.Count, DataSource.TotalNumberOfUnassignedSubscribers());
                     }
                 });
+            }
+            else
+            {
+                dualGridMembershipSubscriber.MembersPagingControl.Initialize(m_currentPageMemberForSubscriber, DataSource.AssignedSubscribers.Count, DataSource.TotalNumberOfAssignedSubscribers());
+                dualGridMembershipSubscriber.NonMembersPagingControl.Initialize(m_currentPageNonMemberForSubscriber, DataSource.UnassignedSubscribers.Count, DataSource.TotalNumberOfUnassignedSubscribers());
             }
         }
 
@@ -212,7 +217,8 @@ namespace YourSiteExplorer.Pages
             DataSource.UnassignedEmployees.OrderBy(ColumnSortOrderByColumnsForNonMembersEmployee);
             DataSource.LoadUnassignedEmployees(m_currentPageNonMemberForEmployee, App.Options.PageSize);
 
-            // The paging controls are reset only when this runs off the UI thread.
+            // The paging controls are set on the UI thread. Off it, the reset is queued there and
+            // starts at page 1; on it, the current page numbers are kept.
             if (dualGridMembershipEmployee.InvokeRequired)
             {
                 BeginInvoke((MethodInvoker)delegate
@@ -225,6 +231,11 @@ namespace YourSiteExplorer.Pages
                         dualGridMembershipEmployee.NonMembersPagingControl.Initialize(1, DataSource.UnassignedEmployees.Count, DataSource.TotalNumberOfUnassignedEmployees());
                     }
                 });
+            }
+            else
+            {
+                dualGridMembershipEmployee.MembersPagingControl.Initialize(m_currentPageMemberForEmployee, DataSource.AssignedEmployees.Count, DataSource.TotalNumberOfAssignedEmployees());
+                dualGridMembershipEmployee.NonMembersPagingControl.Initialize(m_currentPageNonMemberForEmployee, DataSource.UnassignedEmployees.Count, DataSource.TotalNumberOfUnassignedEmployees());
             }
         }
 
@@ -242,7 +253,8 @@ namespace YourSiteExplorer.Pages
             DataSource.UnassignedBillingPeriodOptions.OrderBy(ColumnSortOrderByColumnsForNonMembersBillingPeriodOptions);
             DataSource.LoadUnassignedBillingPeriodOptions(m_currentPageNonMemberForBillingPeriodOptions, App.Options.PageSize);
 
-            // The paging controls are reset only when this runs off the UI thread.
+            // The paging controls are set on the UI thread. Off it, the reset is queued there and
+            // starts at page 1; on it, the current page numbers are kept.
             if (dualGridMembershipBillingPeriodOptions.InvokeRequired)
             {
                 BeginInvoke((MethodInvoker)delegate
@@ -255,6 +267,11 @@ namespace YourSiteExplorer.Pages
                         dualGridMembershipBillingPeriodOptions.NonMembersPagingControl.Initialize(1, DataSource.UnassignedBillingPeriodOptions.Count, DataSource.TotalNumberOfUnassignedBillingPeriodOptions());
                     }
                 });
+            }
+            else
+            {
+                dualGridMembershipBillingPeriodOptions.MembersPagingControl.Initialize(m_currentPageMemberForBillingPeriodOptions, DataSource.AssignedBillingPeriodOptions.Count, DataSource.TotalNumberOfAssignedBillingPeriodOptions());
+                dualGridMembershipBillingPeriodOptions.NonMembersPagingControl.Initialize(m_currentPageNonMemberForBillingPeriodOptions, DataSource.UnassignedBillingPeriodOptions.Count, DataSource.TotalNumberOfUnassignedBillingPeriodOptions());
             }
         }
 
