@@ -177,7 +177,7 @@ namespace YourSiteExplorer.Pages
             ThreadPool.QueueUserWorkItem(
             (stateinfo) =>
             {
-                var populateGridsResponse = stateinfo as PopulateGridResponse;
+                var populateGridsResponse = stateinfo as PopulateMembershipGridsResponse;
                 try
                 {
                     context.Post(
@@ -318,6 +318,7 @@ namespace YourSiteExplorer.Pages
                         sb.AppendLine(ex.Message);
                     }
                     MessageBox.Show(sb.ToString(), Properties.Resources.ErrorMessageTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    m_populateMembershipGridsResponse.Errors.Clear();
                 }
 
             // The base activation and the nested pages run only after the membership grids are
@@ -486,6 +487,8 @@ namespace YourSiteExplorer.Pages
             catch (Exception ex)
             {
                 //precautionary
+                Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, "SubscriberPlanPage_AddingToSelectedList. {0}", ex);
+                MessageBox.Show(Properties.Resources.ErrorUnknown + Environment.NewLine + ex.Message, Properties.Resources.ErrorMessageTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             finally
@@ -552,6 +555,8 @@ namespace YourSiteExplorer.Pages
             catch(Exception ex)
             {
                 //precautionary
+                Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, "SubscriberPlanPage_RemovingFromSelectedList. {0}", ex);
+                MessageBox.Show(Properties.Resources.ErrorUnknown + Environment.NewLine + ex.Message, Properties.Resources.ErrorMessageTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             finally
