@@ -349,6 +349,7 @@ namespace YourSiteExplorer.Pages
 					}
 					else
 					{
+						brush.Dispose();
 						return;
 					}
 				}
@@ -359,6 +360,7 @@ namespace YourSiteExplorer.Pages
 
 				e.Graphics.DrawString(lPaintString.ToString(), node.Font, brush, node.TextBounds.Right + 2, node.Bounds.Y + (node.Height - node.TextBounds.Height) / 2);
                 e.Graphics.DrawString(lPaintString.ToString(), node.Font, brush, node.TextBounds.Right + 2, node.Bounds.Y + (node.Height - node.TextBounds.Height) / 2);
+				brush.Dispose();
 
 			}
 		}
@@ -798,14 +800,14 @@ namespace YourSiteExplorer.Pages
 			mTab.LoadingStatusPanel.ForceResize();
 			mTab.ShowPageLoadingStatusPanel();
 
-			// A worker that is still busy cannot be started again. It is asked to cancel and then
-			// replaced with a new worker, so that the handlers added below attach to a fresh
-			// worker with no old handlers.
+			// A worker that is still busy cannot be started again, so it is asked to cancel. The
+			// worker is then always replaced with a new one, so that the handlers added below
+			// attach to a fresh worker with no old handlers.
 			if (mBackgroundWorker.IsBusy)
 			{
 				mBackgroundWorker.CancelAsync();
-				mBackgroundWorker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
 			}
+			mBackgroundWorker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
 
 			// The handlers below are added every time this method runs. Reusing the same idle
 			// worker would therefore stack up duplicate ProgressChanged, DoWork and
@@ -969,7 +971,7 @@ namespace YourSiteExplorer.Pages
                                 if (lBusinessObjectContainer== null)
                                 {
                                     MediaServerBase lMediaServer = null;
-                                    if (lMediaServerType == typeof (ICP3300MediaServer))
+                                    if (typeof (MediaServerBase).IsAssignableFrom(lMediaServerType))
                                     {
                                         lMediaServer = MediaServerBase.GetByID(lMediaServerID);
                                     }
@@ -1038,8 +1040,10 @@ namespace YourSiteExplorer.Pages
 				mBackgroundWorker.DoWork += (doWorkSender, doWorkArgs) =>
 					{
 						mBackgroundWorker.ReportProgress(0, new ProgressInfo(Resources.Loading, 100, ProgressBarStyle.Marquee));
-						// The tree is built on the worker thread. Progress is reported as a
+						// The tree is built on the UI thread through Invoke. Progress is reported as a
 						// marquee because the number of nodes is not known in advance.
+						Invoke(new MethodInvoker(() =>
+						{
 						treeViewDeviceSelection.DSYourSiteConfigChanges = DataSource.DSYourSiteConfigChanges;
 						treeViewDeviceSelection.BuildEnterpriseTreeView(null, mBackgroundWorker);
 
@@ -1070,6 +1074,7 @@ namespace YourSiteExplorer.Pages
 							treeViewDeviceSelection.BuildEmployeeNode(lEnterpriseNode, mBackgroundWorker);
 							treeViewDeviceSelection.BuildEmployeeGroupNode(lEnterpriseNode, mBackgroundWorker);
 						}
+						}));
 					};
 
 				mBackgroundWorker.RunWorkerCompleted += (completedSender, completedArgs) =>
@@ -1162,9 +1167,8 @@ namespace YourSiteExplorer.Pages
 			// is hidden because this run writes the changes.
 			DataSource.SkipReadPBXData = true;
 			DataSource.Commit = true;
-			// The commit runs ExecuteSync on the UI thread, while LoadState runs it on a pool
-			// thread.
-			DataSource.ExecuteSync();
+			// The commit runs ExecuteSync on a pool thread, as LoadState does.
+			ThreadPool.QueueUserWorkItem(cb => DataSource.ExecuteSync());
 		}
 
 		private void buttonDiscard_Click(object sender, EventArgs e)
