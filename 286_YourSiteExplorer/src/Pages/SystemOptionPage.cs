@@ -86,6 +86,8 @@ namespace YourSiteExplorer.Pages
 
             this.AddBoundControl(new BindingInfo(this.rdoACDMBWalkAwayOn));
             this.AddBoundControl(new BindingInfo(this.rdoACDMBWalkAwayOff));
+            this.AddBoundControl(new BindingInfo(this.rdoACDMakeBusyLoginReason1));
+            this.AddBoundControl(new BindingInfo(this.rdoACDMakeBusyLoginReason0));
 
             this.AddBoundControl(new BindingInfo(this.txtRegistrationAccessCode,
                 SystemOption.Properties.RegistrationAccessCode));
@@ -118,8 +120,8 @@ namespace YourSiteExplorer.Pages
             RadioButtonAdv rdo = (RadioButtonAdv)sender;
             if (rdo.Checked)
             {
-                // The login reason code is pushed into the business object by hand and is not
-                // bound like the other radio pairs. Both buttons share this handler, so a single
+                // The login reason code is bound like the other radio pairs and is also pushed
+                // into the business object by hand. Both buttons share this handler, so a single
                 // click runs it twice, once for the button being cleared and once for the button
                 // being set. Reason1 sets no CheckedInt or UncheckedInt in the designer, so it
                 // relies on the control defaults. Reason0 writes 0 when checked and 1 when
