@@ -186,10 +186,11 @@ namespace YourSiteExplorer.Pages
             this.minimumSchedulingLimitComboBox.DisplayMember = "Name";
             this.minimumSchedulingLimitComboBox.ValueMember = "ID";
 
-            // Both scheduling combos share one list. In Windows Forms, controls given the same
-            // DataSource under one BindingContext share a CurrencyManager, so their selections can
-            // follow each other.
-            this.maximumSchedulingLimitComboBox.DataSource = m_SchedulingLimitInterval;
+            // The maximum combo gets its own copy of the list. In Windows Forms, controls given the
+            // same DataSource under one BindingContext share a CurrencyManager, so a separate list
+            // keeps the two selections independent.
+            this.maximumSchedulingLimitComboBox.DataSource =
+                new List<TimeOffPageBase.SchedulingLimitInterval>( m_SchedulingLimitInterval );
             this.maximumSchedulingLimitComboBox.DisplayMember = "Name";
             this.maximumSchedulingLimitComboBox.ValueMember = "ID";
 
