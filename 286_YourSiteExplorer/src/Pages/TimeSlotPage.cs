@@ -43,8 +43,8 @@ namespace YourSiteExplorer.Pages
 		#region Public methods
 
 		/// <summary>
-		/// Clears every field back to empty, unchecked and midnight. The default check box is left
-		/// as it is.
+		/// Clears every field back to empty, unchecked and midnight. The default check box is
+		/// cleared too.
 		/// </summary>
 		public override void ResetState()
 		{
@@ -57,6 +57,7 @@ namespace YourSiteExplorer.Pages
 			this.mThursdayCheckBox.Checked = false;
 			this.mFridayCheckBox.Checked = false;
 			this.mSaturdayCheckBox.Checked = false;
+			this.mUseAsDefaultCheckBox.Checked = false;
 			// Both pickers accept 00:00:00 up to 1.00:00:00, so zero is the lower bound and a full
 			// day is the upper.
 			this.mStartTimePicker.Value = new TimeSpan(0);
@@ -87,7 +88,7 @@ namespace YourSiteExplorer.Pages
 			this.AddBoundControl(new BindingInfo(this.mSaturdayCheckBox));
 			this.AddBoundControl(new BindingInfo(this.mStartTimePicker));
 			this.AddBoundControl(new BindingInfo(this.mEndTimePicker));
-			// The default flag is bound here even though ResetState never clears it.
+			// The default flag is bound here and ResetState clears it.
 			this.AddBoundControl(new BindingInfo(this.mUseAsDefaultCheckBox));
 			base.LoadState();
 		}
