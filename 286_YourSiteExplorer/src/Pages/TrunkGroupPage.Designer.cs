@@ -137,11 +137,11 @@ namespace YourSiteExplorer.Pages
                 this.ucCarrierPlan, jaltaRen.Configuration.BusinessObjects.TrunkGroup.Properties.OutBoundCarrierPlanRefId.Name,
                 true, true, this.labelOutboundCarrierPlan ) );
 
-            this.chkDoNotCostCalls.Checked = !this.DataSource.DoNotCostCalls;
+            this.chkDoNotCostCalls.Checked = this.DataSource.DoNotCostCalls;
             this.chkDoNotCostCalls.Tag = "DoNotCostCalls";
             this.AddBoundControl( new YourSiteExplorer.ObjectModel.Types.BindingInfo( this.chkDoNotCostCalls, true, true ) );
 
-            this.chkIntraSwitch.Checked = !this.DataSource.IsIntraSwitch;
+            this.chkIntraSwitch.Checked = this.DataSource.IsIntraSwitch;
             this.chkIntraSwitch.Tag = "IsIntraSwitch";
             this.AddBoundControl( new YourSiteExplorer.ObjectModel.Types.BindingInfo( this.chkIntraSwitch, true, true ) );
 
