@@ -13,8 +13,8 @@ namespace YourSiteExplorer.Pages
         #region Fields
 
         /// <summary>
-        /// Stays null until a server is picked in the browse dialog. The run handler reads its ID
-        /// directly, so a run before any pick has no server to pass.
+        /// Stays null until a server is picked in the browse dialog. The run handler refuses to
+        /// run while it is null.
         /// </summary>
         private MediaServerBase mMediaServer;
 
@@ -88,6 +88,12 @@ namespace YourSiteExplorer.Pages
             }
 
 
+            if (mMediaServer == null)
+            {
+                MessageBox.Show(this, Resources.RequiredFieldMediaServer, kryptonHeader.Values.Heading,
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             mQuickSetupStatusMessage = Resources.QuickSetupTrunkGroupProcessing;
             int totalTrunkGroup = end - start + 1;
             // The last argument is the number of characters typed as the start value, which keeps
