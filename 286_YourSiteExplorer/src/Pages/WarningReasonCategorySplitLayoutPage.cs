@@ -25,8 +25,8 @@ namespace YourSiteExplorer.Pages
         public override void PageLoad()
         {
             base.PageLoad();
-            // The splitter starts at half the page width.
-            splitContainer.SplitterDistance = this.Width / 2;
+            // The splitter starts halfway across the page, measured along the direction of the split.
+            splitContainer.SplitterDistance = (splitContainer.Orientation == Orientation.Horizontal ? splitContainer.Height : splitContainer.Width) / 2;
         }
 
         protected override void ChangeDisplayLayout()
