@@ -299,7 +299,7 @@ namespace YourSiteExplorer.Pages
 			// Check to see if the workflow we are about to save has a broken rule set.
 			// Also determine if the selection we are about to save is the one we are displaying
 			// in this page.
-            if (e.BeforeSaveResponse.BusinessObjectContainer.DataSource.OfType<IWorkflowEntity>().Any() &&
+            if (e.BeforeSaveResponse.BusinessObjectContainer.DataSource.Contains(this.DataSource) &&
                 App.WorkflowManager.IsActive(this.DataSource))
 			{
 				// engage validation since it might actually have an error.
