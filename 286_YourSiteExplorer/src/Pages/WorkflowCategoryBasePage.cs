@@ -416,7 +416,7 @@ namespace YourSiteExplorer.Pages
 
        protected override void Table_QueryCellStyleInfo(object sender, GridTableCellStyleInfoEventArgs e)
        {
-           base.HandleTableQueryCellStyleInfo(e);
+           HandleTableQueryCellStyleInfo(e);
            // RowIndex values of 1 and below are header rows. Only data rows in the sync column get
            // a status text.
            if ((e.TableCellIdentity.RowIndex > 1) && (e.TableCellIdentity.Column != null && e.TableCellIdentity.Column.Name == cFileSyncColumn))
@@ -1121,9 +1121,9 @@ namespace YourSiteExplorer.Pages
            const string whichActivityToCheck = "SiteRefIDVariable";
            const string startingActivity = "<mrwais:GetCallbackRequestActivity";
            const string endingActivity = "mrwais:GetCallbackRequestActivity>";
-           // String.Replace already replaces every occurrence in one call. The loop stops only
-           // when the empty-Guid form no longer appears.
-           while (workflow.Contains(wordToReplace))
+           // String.Replace already replaces every occurrence in one call, so a single call is
+           // enough.
+           if (workflow.Contains(wordToReplace))
            {
                workflow = workflow.Replace(wordToReplace, wordToReplaceWith);
            }
