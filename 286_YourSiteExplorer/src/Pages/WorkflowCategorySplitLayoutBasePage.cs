@@ -96,6 +96,7 @@ namespace YourSiteExplorer.Pages
                     {
                         CategoryPage.OpenEntityInNewWindow();
                         selectedObjects.Clear();
+                        break;
                     }
                 }
                 // Export stays enabled for a single selection even when the list was cleared
