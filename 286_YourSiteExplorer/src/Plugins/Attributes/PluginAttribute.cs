@@ -13,13 +13,13 @@ namespace YourSiteExplorer.Plugins.Attributes
 	public static class AttributeUtils
 	{
 		/// <summary>
-		/// Searches only non-public static properties, which matches the internal ResourceManager
-		/// property of a designer-generated resources class. If that class is generated as public,
-		/// nothing matches. The first property of type ResourceManager wins.
+		/// Searches public and non-public static properties, which matches the ResourceManager
+		/// property of a designer-generated resources class, whether it is generated as internal
+		/// or public. The first property of type ResourceManager wins.
 		/// </summary>
 		public static ResourceManager GetResourceProvider(Type resourceProviderType)
 		{
-			foreach (PropertyInfo property in resourceProviderType.GetProperties(BindingFlags.NonPublic | BindingFlags.Static))
+			foreach (PropertyInfo property in resourceProviderType.GetProperties(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
 			{
 				if (property.PropertyType == typeof(ResourceManager))
 				{
