@@ -257,7 +257,7 @@ namespace YourSiteExplorer.Plugins
             {
                 foreach (Type type in d.Dependencies)
                 {
-                    if (Object.Equals(descriptor.Type, type))
+                    if (Object.Equals(descriptor.Type, type) && !d.IsCircularlyDependent)
                     {
                         PluginDescriptorLink subLink = CreateDependencyChainForPluginsThatDependOnThisPlugin( d, descriptors);
                         link.Links.Add(subLink);
