@@ -108,11 +108,15 @@ namespace YourSiteExplorer
                 // Options are reloaded from the default file and saved over the user's profile, so
                 // the next start no longer mismatches. This is why a restart is required.
                 XmlSerializer serializer = new XmlSerializer(typeof(Options));
-                Options opts = (Options)serializer.Deserialize(File.OpenRead(Options.DefaultOptionsFile));
+                Options opts;
+                using (Stream stream = File.OpenRead(Options.DefaultOptionsFile))
+                {
+                    opts = (Options)serializer.Deserialize(stream);
+                }
                 opts.Save();
                 App.ProfileMismatchErrorOccured = true;
                 Logger.Log(Level.Error, (e.Exception as ProfileMismatchException).MisMatchProperty, new object[0]);
-                jaltaRen.Framework.Common.ZenvafenSystemMessage message = new jaltaRen.Framework.Common.ZenvafenSystemMessage("CFG0026", "Profile Mismatch exception occurred. User has to restart the application.", e.ToString(), Level.Error);
+                jaltaRen.Framework.Common.ZenvafenSystemMessage message = new jaltaRen.Framework.Common.ZenvafenSystemMessage("CFG0026", "Profile Mismatch exception occurred. User has to restart the application.", e.Exception.ToString(), Level.Error);
                 message.Log();
                 ShowFatalError(e.Exception, Resources.ProfileMismatchExceptionMessage);
                 return;
