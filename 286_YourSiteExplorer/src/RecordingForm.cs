@@ -69,9 +69,8 @@ namespace YourSiteExplorer
 
         void btnCancel_Click(object sender, System.EventArgs e)
         {
-            // Matches every wav whose name starts with the typed name, so files sharing that
-            // prefix are deleted too, not just this recording.
-            string[] files = System.IO.Directory.GetFiles(ObjectModel.App.PATH_MUSICFILES, Filename + "*.wav");
+            // Deletes only the file recorded in this dialog, if any.
+            string[] files = (string.IsNullOrEmpty(m_filename) || !System.IO.File.Exists(m_filename)) ? new string[0] : new[] { m_filename };
             if (files.Length > 0)
             {
                 foreach (string fileName in files)
@@ -234,12 +233,11 @@ namespace YourSiteExplorer
             var fileName = Filename;
             var fileData = FileData;
 
-            // With several matching files the last one by descending name order is used, e.g.
-            // "welcome2.wav" wins over "welcome.wav".
+            // With several matching files the most recently written one is used.
             if (files.Length > 1) // use only one file when more than one found.
             {
-                fileName = System.IO.Path.GetFileName(files.ToArray().OrderByDescending(p => p).First());
-                fileData = jaltaRen.Framework.IO.Compressor.StreamFileCompressed(files.ToArray().OrderByDescending(p => p).First());
+                fileName = System.IO.Path.GetFileName(files.ToArray().OrderByDescending(p => System.IO.File.GetLastWriteTime(p)).First());
+                fileData = jaltaRen.Framework.IO.Compressor.StreamFileCompressed(files.ToArray().OrderByDescending(p => System.IO.File.GetLastWriteTime(p)).First());
             }
 
             if (fileData.Length > 0)
@@ -281,12 +279,12 @@ namespace YourSiteExplorer
             if (files.Length > 1)
             {
                 // remove the files that aren't required anymore.
+                string chosenFile = System.IO.Path.GetFileName(files.OrderByDescending(p => System.IO.File.GetLastWriteTime(p)).First());
                 foreach (var file in files)
                 {
                     string defaultFile = System.IO.Path.GetFileName(file);
-                    // Deletes by comparing to item.Filename, which may have been replaced by its
-                    // ASCII form and then match no file.
-                    if (!defaultFile.Equals(item.Filename)) // remove the other files now...
+                    // Deletes every matching file except the one chosen for the record.
+                    if (!defaultFile.Equals(chosenFile)) // remove the other files now...
                     {
                         System.IO.File.Delete(file);
                     }
@@ -294,7 +292,7 @@ namespace YourSiteExplorer
 
                 // now adjust the filename saved...
                 string newFilename = System.IO.Path.Combine(ObjectModel.App.PATH_MUSICFILES, string.Concat(txtName.Text, ".wav"));
-                string oldFileName = System.IO.Path.Combine(ObjectModel.App.PATH_MUSICFILES, item.Filename);
+                string oldFileName = System.IO.Path.Combine(ObjectModel.App.PATH_MUSICFILES, chosenFile);
 
                 // Move throws if the target already exists, so all other matching files must be
                 // deleted first.
