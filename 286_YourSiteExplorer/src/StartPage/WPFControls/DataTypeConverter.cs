@@ -14,7 +14,7 @@ namespace YourSiteExplorer.StartPage.WPFControls
 
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            return value.GetType();
+            return value == null ? null : value.GetType();
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
