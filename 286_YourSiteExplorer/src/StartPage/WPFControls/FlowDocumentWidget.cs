@@ -40,9 +40,11 @@ namespace YourSiteExplorer.StartPage.WPFControls
             }
             else if (SourceUri != null)
             {
-                Stream stream = Application.GetResourceStream(SourceUri).Stream;
-                // Null when the XAML root is not a FlowDocument, hence the check below.
-                FlowDocument = XamlReader.Load(stream) as FlowDocument;
+                using (Stream stream = Application.GetResourceStream(SourceUri).Stream)
+                {
+                    // Null when the XAML root is not a FlowDocument, hence the check below.
+                    FlowDocument = XamlReader.Load(stream) as FlowDocument;
+                }
             }
             else
             {
