@@ -47,9 +47,9 @@ namespace YourSiteExplorer.StartPage.WPFControls
             if (Child == null)
                 return new Size(0, 0);
 
-            // Arranges the child in a box 2.6 times the arranged height, starting two heights
-            // above the top edge.
-            Child.Arrange(new Rect(0, -(arrangeBounds.Height * 2), arrangeBounds.Width, arrangeBounds.Height * 2.6));
+            // Arranges the child at the top edge in the height it measured, leaving the rest
+            // for the reflection.
+            Child.Arrange(new Rect(0, 0, arrangeBounds.Width, arrangeBounds.Height / 2.6));
 
             return arrangeBounds;
         }
