@@ -35,7 +35,11 @@ namespace YourSiteExplorer.StartPage.WPFControls
             set
             {
                 SetValue(FeedUrlProperty, value);
-                UpdateDataProvider(value);
+                // A null URL leaves the current feed in place.
+                if (value != null)
+                {
+                    UpdateDataProvider(value);
+                }
             }
         }
 
