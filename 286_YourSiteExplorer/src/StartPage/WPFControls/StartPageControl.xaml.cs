@@ -69,6 +69,9 @@ namespace YourSiteExplorer.StartPage.WPFControls
                         lDataItem.RemoveHandler(TileViewItem.MouseEnterEvent, new MouseEventHandler(TileViewItem_MouseEnter));
                         lDataItem.AddHandler(TileViewItem.MouseEnterEvent, new MouseEventHandler(TileViewItem_MouseEnter));
 
+                        lDataItem.RemoveHandler(TileViewItem.MouseLeaveEvent, new MouseEventHandler(TileViewItem_MouseLeave));
+                        lDataItem.AddHandler(TileViewItem.MouseLeaveEvent, new MouseEventHandler(TileViewItem_MouseLeave));
+
                     }
                 }
             }
@@ -76,7 +79,8 @@ namespace YourSiteExplorer.StartPage.WPFControls
 
         /// <summary>
         /// Only minimized tiles react to a click, so only they get the hand cursor. The override is
-        /// application-wide and is cleared on entering any other tile.
+        /// application-wide and is cleared on leaving the tile, on entering any other tile, and when
+        /// a click maximizes the tile.
         /// </summary>
         private void TileViewItem_MouseEnter(object sender, MouseEventArgs e)
         {
@@ -87,11 +91,19 @@ namespace YourSiteExplorer.StartPage.WPFControls
                 Mouse.OverrideCursor = null;
         }
 
+        private void TileViewItem_MouseLeave(object sender, MouseEventArgs e)
+        {
+            Mouse.OverrideCursor = null;
+        }
+
         private void TileViewItem_MouseUp(object sender, MouseButtonEventArgs e)
         {
             var lSender = sender as TileViewItem;
             if (lSender != null && lSender.TileViewItemState == TileViewItemState.Minimized)
+            {
                     lSender.TileViewItemState = TileViewItemState.Maximized;
+                    Mouse.OverrideCursor = null;
+            }
         }
 
         /// <summary>
