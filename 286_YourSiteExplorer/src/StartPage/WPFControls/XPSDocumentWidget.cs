@@ -15,6 +15,8 @@ namespace YourSiteExplorer.StartPage.WPFControls
         //This property was added to allow resources to be imported from outside of the application.
         public string SourceFilePath { get; set; }
 
+        private XpsDocument openDocument;
+
         public XPSDocumentWidget()
         {
             this.ImageSource = "Images/xpsDocument.png";
@@ -40,20 +42,28 @@ namespace YourSiteExplorer.StartPage.WPFControls
             else
             {
                // With no file path, SourceUri must name an application resource.
-               Stream resourceStream = System.Windows.Application.GetResourceStream(this.SourceUri).Stream;
+               Package package = PackageStore.GetPackage(this.SourceUri);
+               if (package == null)
+               {
+                   Stream resourceStream = System.Windows.Application.GetResourceStream(this.SourceUri).Stream;
                 
-               Package package = Package.Open(resourceStream);
-               // Registers the package under SourceUri so that XpsDocument can resolve it by that
-               // URI.
-               PackageStore.AddPackage(this.SourceUri, package);
+                   package = Package.Open(resourceStream);
+                   // Registers the package under SourceUri so that XpsDocument can resolve it by that
+                   // URI.
+                   PackageStore.AddPackage(this.SourceUri, package);
+               }
                xpsDocument = new XpsDocument(package, CompressionOption.Maximum, this.SourceUri.AbsoluteUri);
             }
 
             if(xpsDocument != null)
             {
                 this.Document = xpsDocument.GetFixedDocumentSequence();
-                // The fixed document sequence is read before the document is closed.
-                xpsDocument.Close();
+                // The document stays open so its pages can load on demand; the previous one is closed.
+                if (this.openDocument != null)
+                {
+                    this.openDocument.Close();
+                }
+                this.openDocument = xpsDocument;
             }
             return this;
         }
