@@ -102,8 +102,9 @@ namespace YourSiteExplorer
                 DataSplitLayoutPageBase dataSplitPage = page as DataSplitLayoutPageBase;
                 if (dataSplitPage != null)
                 {
-                    // Even when the split page or one of its category or property pages matches,
-                    // the result comes from searching the child controls, so a match found here
+                    // When the split page or one of its category or property pages matches, the
+                    // result comes from searching the child controls, falling back to the split
+                    // page's own container when it matches, so a category or property page match
                     // can still give null.
                     if (dataSplitPage.DataSourceContainer.GetDataSourceType().Equals(aType)
                         || (dataSplitPage.CategoryPage != null && dataSplitPage.CategoryPage.DataSourceContainer != null &&
@@ -111,7 +112,8 @@ namespace YourSiteExplorer
                         || (dataSplitPage.PropertyPage != null && dataSplitPage.PropertyPage.DataSourceContainer != null &&
                         dataSplitPage.PropertyPage.DataSourceContainer.GetDataSourceType().Equals(aType)))
                     {
-                        return FindContainerInSubPagesOfType(dataSplitPage, aType);
+                        return FindContainerInSubPagesOfType(dataSplitPage, aType)
+                            ?? (dataSplitPage.DataSourceContainer.GetDataSourceType().Equals(aType) ? dataSplitPage.DataSourceContainer : null);
                     }
                 }
 
@@ -164,7 +166,8 @@ namespace YourSiteExplorer
                 if (dataSplitPage != null)
                 {
                     if (dataSplitPage.DataSourceContainer.GetDataSourceType().Equals(aType)
-                        || (dataSplitPage.CategoryPage != null && dataSplitPage.CategoryPage.DataSourceContainer.GetDataSourceType().Equals(aType))
+                        || (dataSplitPage.CategoryPage != null && dataSplitPage.CategoryPage.DataSourceContainer != null &&
+                        dataSplitPage.CategoryPage.DataSourceContainer.GetDataSourceType().Equals(aType))
                         || (dataSplitPage.PropertyPage != null && dataSplitPage.PropertyPage.DataSourceContainer != null &&
                         dataSplitPage.PropertyPage.DataSourceContainer.GetDataSourceType().Equals(aType)))
                     {
@@ -216,7 +219,8 @@ namespace YourSiteExplorer
                 if (dataSplitPage != null)
                 {
                     if (dataSplitPage.DataSourceContainer.Equals(container)
-                        || (dataSplitPage.CategoryPage != null && dataSplitPage.CategoryPage.DataSourceContainer.Equals(container))
+                        || (dataSplitPage.CategoryPage != null && dataSplitPage.CategoryPage.DataSourceContainer != null &&
+                        dataSplitPage.CategoryPage.DataSourceContainer.Equals(container))
                         || (dataSplitPage.PropertyPage != null && dataSplitPage.PropertyPage.DataSourceContainer != null &&
                         dataSplitPage.PropertyPage.DataSourceContainer.Equals(container)))
                     {
