@@ -51,26 +51,29 @@ namespace YourSiteExplorer.Utils
         }
 
         /// <summary>
-        /// Converts in two passes through a PCM file in the working directory. The first pass goes
+        /// Converts in two passes through a temporary PCM file. The first pass goes
         /// to 11025 Hz, 16-bit mono: 11025 samples times 2 bytes gives 22050 bytes per second.
         /// </summary>
         public static void ConvertMpeg3ToMulaw(NAudio.Wave.WaveFileReader reader, string outputFileName)
         {
             // setup 16bit 11K mono for transform step
             NAudio.Wave.WaveFormat pcmFormat = NAudio.Wave.WaveFormat.CreateCustomFormat(NAudio.Wave.WaveFormatEncoding.Pcm, 11025, 1, 22050, 2, 16);
+            string pcmTempFile = System.IO.Path.GetTempFileName();
+            try
+            {
 
             // write silly temp PCM file
             using (NAudio.Wave.WaveFormatConversionStream stereoPCMStream = new NAudio.Wave.WaveFormatConversionStream(pcmFormat, reader))
             {
                 // Creating and closing the file first leaves an empty file in place before the
                 // writer opens the same path.
-                System.IO.FileStream fsPCM = System.IO.File.Create("TransformToPCM.wav");
+                System.IO.FileStream fsPCM = System.IO.File.Create(pcmTempFile);
                 fsPCM.Close();
-                NAudio.Wave.WaveFileWriter.CreateWaveFile("TransformToPCM.wav", stereoPCMStream);
+                NAudio.Wave.WaveFileWriter.CreateWaveFile(pcmTempFile, stereoPCMStream);
             }
 
             // convert temp file to PCMU
-            using (NAudio.Wave.WaveFileReader wfSilly = new NAudio.Wave.WaveFileReader("TransformToPCM.wav"))
+            using (NAudio.Wave.WaveFileReader wfSilly = new NAudio.Wave.WaveFileReader(pcmTempFile))
             {
                 // The second pass resamples the 11025 Hz PCM to 8 kHz and then encodes it as
                 // mu-law.
@@ -79,6 +82,11 @@ namespace YourSiteExplorer.Utils
                     // write PCMU file
                     NAudio.Wave.WaveFileWriter.CreateWaveFile(outputFileName, str);
                 }
+            }
+            }
+            finally
+            {
+                if (System.IO.File.Exists(pcmTempFile)) System.IO.File.Delete(pcmTempFile);
             }
         }                               
 
@@ -95,10 +103,11 @@ namespace YourSiteExplorer.Utils
 
         public static void ConvertMp3ToPCM(string filename, string outFileName)
         {
-            NAudio.Wave.WaveStream blockAlignedStream = new NAudio.Wave.Mp3FileReader(filename);
-            NAudio.Wave.WaveStream pcmStream = NAudio.Wave.WaveFormatConversionStream.CreatePcmStream(blockAlignedStream);
-
-            NAudio.Wave.WaveFileWriter.CreateWaveFile(outFileName, pcmStream);
+            using (NAudio.Wave.WaveStream blockAlignedStream = new NAudio.Wave.Mp3FileReader(filename))
+            using (NAudio.Wave.WaveStream pcmStream = NAudio.Wave.WaveFormatConversionStream.CreatePcmStream(blockAlignedStream))
+            {
+                NAudio.Wave.WaveFileWriter.CreateWaveFile(outFileName, pcmStream);
+            }
         }
 
         /// <summary>
