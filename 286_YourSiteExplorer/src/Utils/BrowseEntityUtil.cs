@@ -71,9 +71,9 @@ namespace YourSiteExplorer.Utils
 					dialog.GroupingFilteredpagedList.SortByChecked = true;
 					if (aMediaServer.MediaServerType == NodeTypes.CallAccessSwitch)
 					{
-						// The result of this chain is not assigned back to list, so the list
-						// handed to the dialog below is the one built above.
-						list.WhereIsCallator5000Only().Where(MediaServerBase.Properties.ClusterNameRefId, aMediaServer.ClusterNameRefId);
+						// The result of this chain is assigned back to list, so the list
+						// handed to the dialog below holds only same-cluster switches.
+						list = list.WhereIsCallator5000Only().Where(MediaServerBase.Properties.ClusterNameRefId, aMediaServer.ClusterNameRefId);
 					}
 				}
 
