@@ -38,8 +38,8 @@ namespace YourSiteExplorer.Utils
             {
                 string trimmedString = originalString.Remove(originalString.Length - 1, 1);
 
-                // With several "(" in the name, First drops everything after the first one:
-                // "x(y)(2)" becomes "x(3)".
+                // With several "(" in the name, only the last one starts the counter:
+                // "x(y)(2)" becomes "x(y)(3)".
                 var stringArray = trimmedString.Split('(');
 
                 if(stringArray.Length > 0)
@@ -52,7 +52,7 @@ namespace YourSiteExplorer.Utils
                     if (int.TryParse(toIntParse, out parsedEnumerator))
                     {
                         enumerator = parsedEnumerator + 1;
-                        originalString = stringArray.First();
+                        originalString = stringArray.Length > 1 ? string.Join("(", stringArray.Take(stringArray.Length - 1)) : stringArray.First();
                     }
                 }                
             }
