@@ -12,11 +12,26 @@ namespace YourSiteExplorer.Utils
 	public static class SecurityRoleHelper
 	{
 		/// <summary>
-		/// Null means permissions have not been loaded yet. Once set, the values are cached for the
-		/// life of the process, even if the user changes.
+		/// Null means permissions have not been loaded yet. Once set, the values are cached until
+		/// the current identity changes.
 		/// </summary>
 		private static bool? mCanManageEnterpriseConfiguration;
 		private static bool? mCanManageYourSiteConfiguration;
+		private static object mPermissionsIdentity;
+
+		/// <summary>
+		/// Clears the cached permissions when the current identity differs from the one they were loaded for.
+		/// </summary>
+		private static void ResetPermissionsIfIdentityChanged()
+		{
+			object current = Authentication.Instance.IsLoggedIn ? Authentication.Instance.CurrentIdentity : null;
+			if ( !object.Equals(mPermissionsIdentity, current) )
+			{
+				mCanManageEnterpriseConfiguration = null;
+				mCanManageYourSiteConfiguration = null;
+				mPermissionsIdentity = current;
+			}
+		}
 
 		/// <summary>
 		/// Indicates whether the current user can manage enterprise-level configurations
@@ -24,6 +39,7 @@ namespace YourSiteExplorer.Utils
 		/// <returns>True if CanManageEnterpriseConfiguration is true for any of the current identity's roles, false otherwise</returns>
 		public static bool CanCurrentIdentityManageEnterpriseConfiguration()
 		{
+			ResetPermissionsIfIdentityChanged();
 			if ( !mCanManageEnterpriseConfiguration.HasValue )
 			{
 				GetPermissions();
@@ -39,6 +55,7 @@ namespace YourSiteExplorer.Utils
 		/// <returns>True if CanManageYourSiteConfiguration is true for any of the current identity's roles, false otherwise</returns>
 		public static bool CanCurrentIdentityManageYourSiteConfiguration()
 		{
+			ResetPermissionsIfIdentityChanged();
 			if ( !mCanManageYourSiteConfiguration.HasValue )
 			{
 				GetPermissions();
