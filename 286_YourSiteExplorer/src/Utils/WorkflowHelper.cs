@@ -73,7 +73,7 @@ namespace YourSiteExplorer.Utils
         {
             // An empty base name is passed because this overload takes none.
             Callflow callflow = DefaultWorkflowProvider.GetDefaultWorkFlow(platformType, workflowType, "");
-            if ( callflow.WorkflowData == null || callflow.WorkflowData.Length < 0 )
+            if ( callflow.WorkflowData == null || callflow.WorkflowData.Length == 0 )
             {
 
                 if (callflow != null)
@@ -100,7 +100,7 @@ namespace YourSiteExplorer.Utils
         public static Callflow GetDefaultWorkflow(DefaultWorkflowProvider.DefaultWorkflow defaultWorkflow, string workflowBaseName)
         {
             Callflow callflow = DefaultWorkflowProvider.GetDefaultWorkFlow(defaultWorkflow, workflowBaseName);
-            if (callflow.WorkflowData == null || callflow.WorkflowData.Length < 0)
+            if (callflow != null && (callflow.WorkflowData == null || callflow.WorkflowData.Length == 0))
             {
 
                 if (callflow != null)
@@ -121,7 +121,7 @@ namespace YourSiteExplorer.Utils
         public static Callflow GetDefaultWorkflow(string workflowBaseName, PlatformType platformType, WorkflowType workflowType)
         {
             Callflow callflow = DefaultWorkflowProvider.GetDefaultWorkFlow(workflowBaseName, platformType, workflowType);
-            if (callflow.WorkflowData == null || callflow.WorkflowData.Length < 0)
+            if (callflow != null && (callflow.WorkflowData == null || callflow.WorkflowData.Length == 0))
             {
 
                 if (callflow != null)
@@ -138,7 +138,7 @@ namespace YourSiteExplorer.Utils
         public static Callflow GetDefaultWorkflow(PlatformType platformType, WorkflowType workflowType, string workflowBaseName)
         {
             Callflow callflow = DefaultWorkflowProvider.GetDefaultWorkFlow(platformType, workflowType, workflowBaseName);
-            if (callflow.WorkflowData == null || callflow.WorkflowData.Length < 0)
+            if (callflow.WorkflowData == null || callflow.WorkflowData.Length == 0)
             {
 
                 if (callflow != null)
@@ -157,7 +157,7 @@ namespace YourSiteExplorer.Utils
             // The cast to object picks the provider overload that takes the designer definition as
             // its first argument, rather than one of the typed overloads.
             Callflow callflow = DefaultWorkflowProvider.GetDefaultWorkFlow((object)def, platformType, workflowType, workflowBaseName);
-            if (callflow.WorkflowData == null || callflow.WorkflowData.Length < 0)
+            if (callflow.WorkflowData == null || callflow.WorkflowData.Length == 0)
             {
 
                 if (callflow != null)
@@ -178,7 +178,7 @@ namespace YourSiteExplorer.Utils
             WorkflowType workflowType)
         {
             Callflow callflow = DefaultWorkflowProvider.GetDefaultWorkFlow(platformType, workflowType, "");
-            if (callflow.WorkflowData == null || callflow.WorkflowData.Length < 0)
+            if (callflow.WorkflowData == null || callflow.WorkflowData.Length == 0)
             {
 
                 if (callflow != null)
@@ -198,7 +198,7 @@ namespace YourSiteExplorer.Utils
         public static Callflow GetDefaultWorkflow(DefaultWorkflowProvider.DefaultWorkflow workflowType)
         {
             Callflow callflow = DefaultWorkflowProvider.GetDefaultWorkFlow(workflowType, "");
-            if (callflow.WorkflowData == null || callflow.WorkflowData.Length < 0)
+            if (callflow.WorkflowData == null || callflow.WorkflowData.Length == 0)
             {
 
                 if (callflow != null)
