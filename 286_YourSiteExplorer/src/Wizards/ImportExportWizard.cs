@@ -39,9 +39,16 @@ namespace YourSiteExplorer.Wizards
             // Runs after InitializeComponent so the page controls exist; the filename box starts
             // empty, so Next starts disabled.
             ToggleNextButton();
-            // Checking these radios does not set ColumnSeparator or ImportOption; those are only
-            // filled when Browse is clicked, so they stay null and zero (not a defined option)
-            // until then.
+            // ColumnSeparator and ImportOption follow the radios and the custom separator text,
+            // so checking the defaults below fills them.
+            this.rdoComma.CheckedChanged += new System.EventHandler(this.Options_Changed);
+            this.rdoTab.CheckedChanged += new System.EventHandler(this.Options_Changed);
+            this.rdoSemiocolon.CheckedChanged += new System.EventHandler(this.Options_Changed);
+            this.rdoOther.CheckedChanged += new System.EventHandler(this.Options_Changed);
+            this.txtOtherDelimeter.TextChanged += new System.EventHandler(this.Options_Changed);
+            this.rdoOptionReplaceAll.CheckedChanged += new System.EventHandler(this.Options_Changed);
+            this.rdoOptionsAllowDups.CheckedChanged += new System.EventHandler(this.Options_Changed);
+            this.rdoOptionsNotAllowDups.CheckedChanged += new System.EventHandler(this.Options_Changed);
             this.rdoComma.Checked = true;
             this.rdoOptionsAllowDups.Checked = true;
         }
@@ -169,6 +176,12 @@ namespace YourSiteExplorer.Wizards
             this.ImportOption = this.GetOptionSelected();
         }
 
+        private void Options_Changed(object sender, EventArgs e)
+        {
+            this.ColumnSeparator = this.GetSelectedDelimeter();
+            this.ImportOption = this.GetOptionSelected();
+        }
+
         private void rdoOther_CheckedChanged(object sender, EventArgs e)
         {
             // The custom separator box is editable only while Other is checked.
@@ -210,8 +223,8 @@ namespace YourSiteExplorer.Wizards
             try
             {
                 // Preview shows existing carrier plan records, not rows from the chosen file. Any
-                // failure while loading or binding is swallowed, leaving the grid cleared or as it
-                // was.
+                // failure while loading or binding is shown to the user, leaving the grid cleared
+                // or as it was.
                 var entityCollection = new jaltaRen.Configuration.BusinessObjects.CallAccounting.CarrierPlanCollection().Load();
                 dgvImport.Columns.Clear();
                 // Auto-generation is off so only the checked fields appear as columns; with it on,
@@ -222,8 +235,9 @@ namespace YourSiteExplorer.Wizards
                 CreateDataGridColumn(selectedItems);
                 this.dgvImport.DataSource = entityCollection;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
