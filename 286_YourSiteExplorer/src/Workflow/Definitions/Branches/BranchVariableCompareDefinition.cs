@@ -171,9 +171,15 @@ namespace YourSiteExplorer.Workflow.Definitions.Branches
                     }
                     else
                     {
-                      // This branch runs when Condition is not a ConditionVariableCompare, yet the
-                      // same cast is applied, so any other non-null condition type throws here.
-                      ConditionVariableCompare clone = ( (ConditionVariableCompare)branch.Condition ).Clone() as ConditionVariableCompare;
+                      // This branch runs when Condition is not a ConditionVariableCompare: a branch
+                      // without a condition is edited from a new one, and any other condition type
+                      // is skipped with a warning.
+                      if ( branch.Condition != null )
+                      {
+                        jaltaRen.Framework.Common.Logging.Logger.Log( jaltaRen.Framework.Common.Logging.Level.Warning, "BranchVariableCompareDefinition - condition is not a variable compare condition" );
+                        return;
+                      }
+                      ConditionVariableCompare clone = new ConditionVariableCompare();
                       clone.ConditionName = ActivityDefinitionHelper.GetDisplayName(mp.Parent);
 
                       // Without a recognised owner, the dialog is bound to the last menu collected
