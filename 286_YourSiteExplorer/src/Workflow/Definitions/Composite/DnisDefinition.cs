@@ -81,11 +81,11 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
         private static PropertyConfiguration ExportConditions = new PropertyConfiguration(ChildBranches, ExportConditionsKey,
           (mp) =>
           {
-              PatternForm form = new PatternForm(Properties.Resources.DNIS, Properties.Resources.DNIS, mp.Parent, (p) =>
+              using (PatternForm form = new PatternForm(Properties.Resources.DNIS, Properties.Resources.DNIS, mp.Parent, (p) =>
                     {
                         var condition = new ConditionDigitPattern() { Patterns = p, ConditionName = string.Format("{0}", p.Aggregate((x, y) => { return string.Concat(x, ",", y); })), VariableToCompareAgainst = "<<DNIS>>" };
                         return BranchPatternDefinition.Generate(mp.Parent.View, (mp.Parent.GetCurrentValue() as DNISDigitPatternCompare), condition);
-                    }, true, true, false, true, false);
+                    }, true, true, false, true, false))
 
               form.ExportPatterns(Properties.Resources.Text_ExportDnisConditions);
           });
@@ -93,11 +93,11 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
         private static PropertyConfiguration ImportConditions = new PropertyConfiguration(ChildBranches, ImportConditionsKey,
           (mp) =>
           {
-              PatternForm form = new PatternForm(Properties.Resources.DNIS, Properties.Resources.DNIS, mp.Parent, (p) =>
+              using (PatternForm form = new PatternForm(Properties.Resources.DNIS, Properties.Resources.DNIS, mp.Parent, (p) =>
               {
                   var condition = new ConditionDigitPattern() { Patterns = p, ConditionName = string.Format("{0}", p.Aggregate((x, y) => { return string.Concat(x, ",", y); })), VariableToCompareAgainst = "<<DNIS>>" };
                   return BranchPatternDefinition.Generate(mp.Parent.View, (mp.Parent.GetCurrentValue() as DNISDigitPatternCompare), condition);
-              }, true, true, false, true, false);
+              }, true, true, false, true, false))
 
               form.ImportFromFile();
           });
