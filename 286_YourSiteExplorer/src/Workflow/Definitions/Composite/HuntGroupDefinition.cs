@@ -135,7 +135,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
         
             // Export builds a dialog only to call ExportPatterns on it, so the dialog is never
             // shown.
-            PatternForm dlg = new PatternForm(
+            using (PatternForm dlg = new PatternForm(
                 Properties.Resources.HuntGroup,
                 Properties.Resources.HuntGroup,
                 mp.Parent,
@@ -156,10 +156,11 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
                 true,
                 false, //not numeric only
                 true,
-                false);
-
-            // The resource string passed here is the title text used for the export.
-            dlg.ExportPatterns(Properties.Resources.Text_ExportHuntGroupConditions);
+                false))
+            {
+                // The resource string passed here is the title text used for the export.
+                dlg.ExportPatterns(Properties.Resources.Text_ExportHuntGroupConditions);
+            }
         });
 
         /// <summary>
@@ -170,7 +171,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
         
             // Import uses the same branch factory as AddCondition, so imported patterns become
             // branches in the same way.
-            PatternForm dlg = new PatternForm(
+            using (PatternForm dlg = new PatternForm(
                 Properties.Resources.HuntGroup,
                 Properties.Resources.HuntGroup,
                 mp.Parent,
@@ -191,10 +192,11 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
                 true,
                 false, //not numeric only
                 true,
-                false);
-
-            // ImportFromFile is called without showing the dialog.
-            dlg.ImportFromFile();
+                false))
+            {
+                // ImportFromFile is called without showing the dialog.
+                dlg.ImportFromFile();
+            }
         });
 
         /// <summary>
