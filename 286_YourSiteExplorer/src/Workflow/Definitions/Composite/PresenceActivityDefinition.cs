@@ -228,12 +228,16 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
                         presenceActivityDialog.PresenceState);
 
                     // A reason is written only for Busy and DND; for other states the previous
-                    // reason value is left unchanged.
+                    // reason value is cleared.
                     if (presenceActivityDialog.PresenceState == PresenceAvailability.Busy
                         || presenceActivityDialog.PresenceState == PresenceAvailability.DoNotDisturb)
                     {
                         activityModelProperty.Parent.Properties[mReasonReferenceField].SetValue(
                             presenceActivityDialog.ReasonEntityReference.Reference.ToString());
+                    }
+                    else
+                    {
+                        activityModelProperty.Parent.Properties[mReasonReferenceField].SetValue(default);
                     }
                 }
 
