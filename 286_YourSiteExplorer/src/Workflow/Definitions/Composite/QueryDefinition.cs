@@ -206,6 +206,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
 
 
 
+                        currentsetting.DatabaseProvider = activedataprovider;
                         currentsetting.DatabaseProviderID = Activity.DataProviderId;
                         // ExecuteWrite tells the shared DatabaseForm to edit a write command
                         // instead of a query.
