@@ -119,7 +119,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
             {
                 var designer = mp.Parent.View as MiActivityDesigner;
 
-                var form = new PatternForm(Resources.Redirect, Resources.Redirect, mp.Parent,
+                using (var form = new PatternForm(Resources.Redirect, Resources.Redirect, mp.Parent,
                     p =>
                     {
                         var branch = new ConditionDigitPattern
@@ -129,10 +129,11 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
                             VariableToCompareAgainst = "<<Redirect>>"
                         };
                         return BranchPatternDefinition.Generate<RedirectDigitPatternCompare>(designer, mp.Parent.GetCurrentValue() as RedirectDigitPatternCompare, branch);
-                    }, true, true, false, true, false);
-                // The dialog is never shown modally here, only used for ExportPatterns, and it is
-                // not disposed.
-                form.ExportPatterns(Resources.Text_ExportRedirectConditions);
+                    }, true, true, false, true, false))
+                {
+                    // The dialog is never shown modally here, only used for ExportPatterns.
+                    form.ExportPatterns(Resources.Text_ExportRedirectConditions);
+                }
             });
 
         /// <summary>
@@ -144,7 +145,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
             {
                 var designer = mp.Parent.View as MiActivityDesigner;
 
-                var form = new YourSiteExplorer.Dialogs.Ivr.PatternForm(YourSiteExplorer.Properties.Resources.Redirect, YourSiteExplorer.Properties.Resources.Redirect, mp.Parent,
+                using (var form = new YourSiteExplorer.Dialogs.Ivr.PatternForm(YourSiteExplorer.Properties.Resources.Redirect, YourSiteExplorer.Properties.Resources.Redirect, mp.Parent,
                     p =>
                     {
                         var branch = new ConditionDigitPattern
@@ -154,8 +155,10 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
                             VariableToCompareAgainst = "<<Redirect>>"
                         };
                         return BranchPatternDefinition.Generate<RedirectDigitPatternCompare>(designer, mp.Parent.GetCurrentValue() as RedirectDigitPatternCompare, branch);
-                    }, true, true, false, true, false);
-                form.ImportFromFile();
+                    }, true, true, false, true, false))
+                {
+                    form.ImportFromFile();
+                }
             });
 
         /// <summary>
