@@ -37,11 +37,11 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
         /// </summary>
         private static PropertyInfo PastDatesAreValid = typeof(ValidateDateTimeActivity).GetProperty("PastDatesAreValid");
         /// <summary>
-        /// The entry keyed "True" writes false and the "False" entry writes true, so each key flips
-        /// the setting away from its own name.
+        /// The entry keyed "True" writes true and the "False" entry writes false, so each key sets
+        /// the value its own name states.
         /// </summary>
-        private static PropertyConfiguration pPastDatesAreValidTrue = new PropertyConfiguration(PastDatesAreValid, PastDatesAreValidTrue, mp => { mp.SetValue(false); });
-        private static PropertyConfiguration pPastDatesAreValidFalse = new PropertyConfiguration(PastDatesAreValid, PastDatesAreValidFalse, mp => { mp.SetValue(true); });     
+        private static PropertyConfiguration pPastDatesAreValidTrue = new PropertyConfiguration(PastDatesAreValid, PastDatesAreValidTrue, mp => { mp.SetValue(true); });
+        private static PropertyConfiguration pPastDatesAreValidFalse = new PropertyConfiguration(PastDatesAreValid, PastDatesAreValidFalse, mp => { mp.SetValue(false); });     
         /// <summary>
         /// Left empty, so the property grid gets no custom editor settings for this step.
         /// </summary>
