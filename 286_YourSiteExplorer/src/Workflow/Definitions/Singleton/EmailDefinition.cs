@@ -99,7 +99,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
                   model.Properties["Attachments"].SetValue(emailDialog.GetAttachments().ToList());
                   model.Properties["UseTemplate"].SetValue(emailDialog.UseTemplate);
                   model.Properties["TemplatePath"].SetValue(emailDialog.TemplatePath);
-                  string newHeaderValue = string.Format("{0} - {1}", Elderix.Routing.Workflow.Presentation.Properties.Resources.Email_DisplayName, emailDialog.Subject);
+                  string newHeaderValue = string.IsNullOrEmpty(emailDialog.Subject) ? Elderix.Routing.Workflow.Presentation.Properties.Resources.Email_DisplayName : string.Format("{0} - {1}", Elderix.Routing.Workflow.Presentation.Properties.Resources.Email_DisplayName, emailDialog.Subject);
                   // An empty old subject means the header was just the display name, so that plain
                   // form is what gets replaced.
                   string oldHeaderValue = string.IsNullOrEmpty(oldSubject) ? Elderix.Routing.Workflow.Presentation.Properties.Resources.Email_DisplayName : string.Format("{0} - {1}", Elderix.Routing.Workflow.Presentation.Properties.Resources.Email_DisplayName, oldSubject);
