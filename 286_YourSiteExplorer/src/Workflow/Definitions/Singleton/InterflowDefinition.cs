@@ -180,16 +180,17 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
         #region DestinationSettings
 
         /// <summary>
-        /// The text box is bound to the property's Value. Every key press clears the resolved
-        /// destination reference, so text typed by hand is never left pointing at an earlier
-        /// selection. The template is sealed before it is shared across editors.
+        /// The text box is bound to the property's Value. Every edit of the text by the user
+        /// clears the resolved destination reference, so text typed by hand is never left
+        /// pointing at an earlier selection. The template is sealed before it is shared across
+        /// editors.
         /// </summary>
         public static DataTemplate GetDestinationEditorTemplate()
         {
             DataTemplate dataTemplate = new DataTemplate();
             FrameworkElementFactory DestinationTextBoxFactory = new FrameworkElementFactory(typeof(TextBox));
             DestinationTextBoxFactory.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("Value"));
-            DestinationTextBoxFactory.AddHandler(UIElement.PreviewKeyDownEvent, new KeyEventHandler(DestinationTextChanged));
+            DestinationTextBoxFactory.AddHandler(TextBox.TextChangedEvent, new TextChangedEventHandler(DestinationTextEdited));
             dataTemplate.VisualTree = DestinationTextBoxFactory;
             dataTemplate.Seal();
 
@@ -197,8 +198,20 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
         }
 
         /// <summary>
-        /// This runs on PreviewKeyDown, before the key changes the text, including for keys that
-        /// change nothing. It assumes an ObjectEditor ancestor exists, because a null result from
+        /// Runs when the focused text box's text changes, which excludes updates that come from
+        /// the binding while the box is not focused.
+        /// </summary>
+        private static void DestinationTextEdited(object sender, TextChangedEventArgs args)
+        {
+            var textBox = sender as TextBox;
+            if (textBox == null || !textBox.IsKeyboardFocused)
+                return;
+            DestinationTextChanged(sender, null);
+        }
+
+        /// <summary>
+        /// This runs after the user has changed the text. It assumes an ObjectEditor ancestor
+        /// exists, because a null result from
         /// GetParentEditor is dereferenced.
         /// </summary>
         private static void DestinationTextChanged(object sender, KeyEventArgs args)
