@@ -166,8 +166,9 @@ namespace YourSiteExplorer.Workflow.Definitions.Singleton
             var activity = mp.Parent.GetCurrentValue() as SubroutineActivity;
             e.Data = activity.SubroutineId;
             // Read through the model item rather than the activity so the value reflects pending
-            // designer edits; a null value throws on ToString.
-            var subroutineName = mp.Parent.Properties["SubroutineName"].Value.ToString();
+            // designer edits; a null value is treated as empty.
+            var subroutineNameItem = mp.Parent.Properties["SubroutineName"].Value;
+            var subroutineName = subroutineNameItem == null ? null : subroutineNameItem.ToString();
             // An empty stored name falls back to the display name, so the smart header update
             // below compares against what the step currently shows.
             if (string.IsNullOrEmpty(subroutineName)) subroutineName = ActivityDefinitionHelper.GetDisplayName(mp.Parent);
