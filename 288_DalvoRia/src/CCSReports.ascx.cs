@@ -640,7 +640,7 @@ namespace DalvoRia
             }
             else
             {
-                this.calendarControls.Visible = true;
+                this.calendarControls.Visible = OnDemand;
             }
         }
         /// <summary>
@@ -1045,7 +1045,7 @@ namespace DalvoRia
                 else
                 {
                     parms.Add(new ReportParameter() { Name = "FKDevice", Value = employee.ID.ToString(), Display = string.Format("{0}-{1}", employee.Reporting, employee.Name) });
-                    parms.Add(new ReportParameter() { Name = "DeviceType", Value = Convert.ToString(44), Display = "Employee Group" });
+                    parms.Add(new ReportParameter() { Name = "DeviceType", Value = Convert.ToString(44), Display = "Supervisor" });
                 }
 
                 report.ReportParameters = parms;
