@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -36,6 +37,7 @@ namespace UsageStatisticsUploader.ViewModels
         private string mProgressText;
         private string mStatusMessage;
         private bool mShowProgress;
+        private readonly List<string> mArchivedFiles = new List<string>();
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -216,9 +218,9 @@ namespace UsageStatisticsUploader.ViewModels
 
         private bool CanGetArchive(object obj)
         {
-            // Both workers share the progress state, so a new archive cannot start while a build
-            // or save is still running.
-            return !mGetWorker.IsBusy && !mSaveWorker.IsBusy && (!CollectSent || (CollectSent && EndDate >= StartDate));
+            // The workers share the progress state, so a new archive cannot start while a build,
+            // save or move is still running.
+            return !mGetWorker.IsBusy && !mSaveWorker.IsBusy && !mMoveFilesWorker.IsBusy && (!CollectSent || (CollectSent && EndDate >= StartDate));
         }
 
         private void GetArchive(object obj)
@@ -287,6 +289,7 @@ namespace UsageStatisticsUploader.ViewModels
                 {
                     StatusMessage = "Save cancelled.";
                     UsageReportUtil.DeleteFile((string) e.Result);
+                    HideProgressBar();
                 }
             }
         }
@@ -345,6 +348,7 @@ namespace UsageStatisticsUploader.ViewModels
             // zip operation in the process.
             ZipConstants.DefaultCodePage = 850;
 
+            mArchivedFiles.Clear();
             using (var fs = File.Create(combinedFile))
             using (var s = new ZipOutputStream(fs))
             {
@@ -358,8 +362,8 @@ namespace UsageStatisticsUploader.ViewModels
                         break;
                     }
 
-                    // A file that fails to add is logged and skipped, so the archive may hold
-                    // fewer files than counted; progress still advances.
+                    // A file that fails to add is logged and fails the build, so no archive
+                    // missing a file is offered for saving.
                     try
                     {
                         Logger.Log(this, Level.INFO, "Adding file {0} to usage archive.", file.Name);
@@ -372,10 +376,12 @@ namespace UsageStatisticsUploader.ViewModels
                         }
 
                         s.CloseEntry(); // Closes the entry for writing    
+                        mArchivedFiles.Add(file.Name);
                     }
                     catch (Exception ex)
                     {
                         Logger.Log(this, Level.ERROR, "Error adding file {0} to usage archive. {1}", file.Name, ex);
+                        throw;
                     }
                     finally
                     {
@@ -481,7 +487,7 @@ namespace UsageStatisticsUploader.ViewModels
             {
                 var bw = (BackgroundWorker) sender;
                 var files = System.IO.Directory.CreateDirectory(Directory).GetFiles()
-                    .Where(file => file.Extension.EndsWith("Zip", StringComparison.OrdinalIgnoreCase));
+                    .Where(file => file.Extension.EndsWith("Zip", StringComparison.OrdinalIgnoreCase) && mArchivedFiles.Contains(file.Name));
 
                 ResetProgress();
                 MaxProgress = files.Count();
