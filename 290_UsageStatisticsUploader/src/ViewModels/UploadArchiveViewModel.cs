@@ -68,9 +68,9 @@ namespace UsageStatisticsUploader.ViewModels
                 get { return mArchive.ArchiveLocation; }
                 set
                 {
-                    // Empty clears the selection; any other value must be a new path to an
+                    // Empty clears the selection; any other value must be a path to an
                     // existing file, else the path is cleared and an exception is thrown.
-                    if (value == string.Empty || (value != mArchive.ArchiveLocation && File.Exists(value)))
+                    if (value == string.Empty || File.Exists(value))
                     {
                         mArchive.ArchiveLocation = value;
                         OnPropertyChanged();
@@ -337,6 +337,13 @@ namespace UsageStatisticsUploader.ViewModels
                                 {
                                     throw new InvalidOperationException(string.Format("Entry {0} resolves outside the temporary folder.", zipEntry.Name));
                                 }
+
+                                if (zipEntry.IsDirectory)
+                                {
+                                    continue;
+                                }
+
+                                Directory.CreateDirectory(Path.GetDirectoryName(destinationFile));
 
                                 Logger.Log(this, Level.DEBUG, "Extracting {0} to {1}", zipEntry.Name, destinationFile);
 
