@@ -34,10 +34,17 @@ namespace GmailOAuth
                     imap.Timeout = incommingConnectionTimeout * 1000;
                     Logger.Log(Level.Info, "Attempting Incoming Gmail connection to OAuth Server: {0}; Security: {1}", "imap.gmail.com", SslMode.Implicit);
                     // Implicit TLS is negotiated at connect time, before any command is sent.
-                    imap.Connect("imap.gmail.com", SslMode.Implicit);
-                    imap.Login(initialResponse, ImapAuthentication.OAuth20);
-                    Logger.Log(Level.Info, "Successfully Logged into Gmail OAuth using username: {0}", oAuthUsername);
-                    imap.Disconnect();
+                    try
+                    {
+                        imap.Connect("imap.gmail.com", SslMode.Implicit);
+                        imap.Login(initialResponse, ImapAuthentication.OAuth20);
+                        Logger.Log(Level.Info, "Successfully Logged into Gmail OAuth using username: {0}", oAuthUsername);
+                        imap.Disconnect();
+                    }
+                    finally
+                    {
+                        imap.Dispose();
+                    }
                 }
                 else
                 {
@@ -52,10 +59,17 @@ namespace GmailOAuth
                     smtp.EnabledExtensions &= ~(SmtpExtensions.Pipelining | SmtpExtensions.Chunking);
                     smtp.Timeout = outgoingConnectionTimeout * 1000;
                     Logger.Log(Level.Info, "Attempting Outgoing Gmail connection to OAuth Server: {0}; Security: {1}", "smtp.gmail.com", SslMode.Implicit);
-                    smtp.Connect("smtp.gmail.com", SslMode.Implicit);
-                    smtp.Login(initialResponse, SmtpAuthentication.OAuth20);
-                    smtp.Send(mailMessage);
-                    smtp.Disconnect();
+                    try
+                    {
+                        smtp.Connect("smtp.gmail.com", SslMode.Implicit);
+                        smtp.Login(initialResponse, SmtpAuthentication.OAuth20);
+                        smtp.Send(mailMessage);
+                        smtp.Disconnect();
+                    }
+                    finally
+                    {
+                        smtp.Dispose();
+                    }
                     // First() throws if To is empty, and by this point the message has already
                     // been sent.
                     Logger.Log(Level.Info, "The mail has been sent to {0}.", mailMessage.To.First());
