@@ -300,8 +300,8 @@ namespace CertificateValidation
 				return currentToken;
 			}
 
-			// Check to see if this is an operand
-			if (IsOperatorChar(ch)) {
+			// Check to see if this is an operand ("/*" starts a comment instead)
+			if (IsOperatorChar(ch) && !((ch == '/') && (position + 1 < text.Length) && (text[position + 1] == '*'))) {
 				currentToken = ReadOperator();
 				return currentToken;
 			}
@@ -556,9 +556,10 @@ namespace CertificateValidation
 			System.Text.StringBuilder value = new System.Text.StringBuilder();
 			while(!this.AtEnd()) {
 				char ch = this.ReadChar();
-				// ",", ")" and "=" end the number and are left for the next token. Whitespace ends
-				// it and is consumed.
-				if ((ch == ',') || (ch == ')') || (ch == '=')) {
+				// ",", ")", ";" and operators other than "-" and "." end the number and are left
+				// for the next token ("+" after an exponent "e" does not). Whitespace ends it and is
+				// consumed.
+				if ((ch == ',') || (ch == ')') || (ch == '=') || (ch == ';') || (("!<>*+/".IndexOf(ch) >= 0) && !((ch == '+') && (value.Length > 0) && (char.ToUpper(value[value.Length - 1]) == 'E')))) {
 					this.Rewind();
 					break;
 				}
@@ -817,7 +818,7 @@ namespace CertificateValidation
 		/// <param name="ch">The character to be checked.</param>
 		/// <returns>true if it is an operand and false if it is not.</returns>
 		private bool IsOperatorChar(char ch) {
-			return ("!<=>()*,.".IndexOf(ch) >= 0);
+			return ("!<=>()*,.+/".IndexOf(ch) >= 0);
 		}
 
 		/// <summary>
