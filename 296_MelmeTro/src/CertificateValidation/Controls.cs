@@ -1021,8 +1021,10 @@ namespace CertificateValidation {
 		private void ProcessFile(string path) {
 			int count = 0;
 			TextReader reader = null;
+			FileReadStream file = null;
 			try {
-				reader = TextReaderFactory.cr((ContentSource) (Stream) new StreamAdapter((Stream) new FileReadStream(path)), va());
+				file = new FileReadStream(path);
+				reader = TextReaderFactory.cr((ContentSource) (Stream) new StreamAdapter((Stream) file), va());
 				char[] chars = new char[10000];
 				while ((count = reader.Read(chars, 0, chars.Length)) > 0) {
 					WriteCharBuffer(chars, count, false);
@@ -1043,6 +1045,12 @@ namespace CertificateValidation {
 						reader.Close();
 					}
 					catch (IOException) {
+					}
+				} else if (file != null) {
+					try {
+						file.vk();
+					}
+					catch (Exception) {
 					}
 				}
 			}
