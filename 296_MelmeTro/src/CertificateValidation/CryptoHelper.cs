@@ -9,14 +9,14 @@ namespace CertificateValidation
     {
         public static String EncryptAesEcb(String password, byte[] data)
         {
-            if (password.Length > 16)
+            if (System.Text.Encoding.UTF8.GetByteCount(password) > 16)
             {
                 throw new Exception("The password of encrypt should be less than 16 bit.");
             }
 
-            if (password.Length < 16)
+            if (System.Text.Encoding.UTF8.GetByteCount(password) < 16)
             {
-                password = PadToLength(password, ' ', 16);
+                password = PadToLength(password, ' ', password.Length + 16 - System.Text.Encoding.UTF8.GetByteCount(password));
             }
 
             try
@@ -70,14 +70,14 @@ namespace CertificateValidation
 
         public static byte[] DecryptAesEcb(String password, String encoded)
         {
-            if (password.Length > 16)
+            if (System.Text.Encoding.UTF8.GetByteCount(password) > 16)
             {
                 throw new Exception("The password of decrypt should be less than 16 bit.");
             }
 
-            if (password.Length < 16)
+            if (System.Text.Encoding.UTF8.GetByteCount(password) < 16)
             {
-                password = PadToLength(password, ' ', 16);
+                password = PadToLength(password, ' ', password.Length + 16 - System.Text.Encoding.UTF8.GetByteCount(password));
             }
 
             try
