@@ -372,13 +372,13 @@ namespace CertificateValidation
 			switch (type)
 			{
 				case ProviderKind.MSSQL:
-					return new AccessProvider();
-				case ProviderKind.OleDB:
-					return new SqliteProvider();
-				case ProviderKind.Odbc:
-					return new FirebirdProvider();
-				case ProviderKind.Firebird:
 					return new SqlServerProvider();
+				case ProviderKind.OleDB:
+					return new AccessProvider();
+				case ProviderKind.Odbc:
+					return new OdbcProvider();
+				case ProviderKind.Firebird:
+					return new FirebirdProvider();
 				default:
 					return new GenericProvider();
 			}
