@@ -130,23 +130,25 @@ namespace CertificateValidation
                                 }
                                 else
                                 {
-                                    if(field.Equals("link"))
+                                    if(field.Equals("link") || (field.Equals("enclosure@url") && (this.record.Ur("rss:link", false) == null)))
                                     {
                                         // Links are only mapped when no atom link exists.
-                                        // Enclosures are added here too, so they are skipped if an
+                                        // Enclosures are added here too (from the enclosure field
+                                        // when there is no link field), so they are skipped if an
                                         // atom link was already present.
                                         if((this.atomFields.Ur("atom:link@href", false) == null))
                                         {
                                             int k;
                                             k = 0;
-                                            while(k < values.Ug())
+                                            while(field.Equals("link") && (k < values.Ug()))
                                             {
                                                 string href;
                                                 href = ((string)(values.Ul(k)));
-                                                // href and rel are appended in pairs so the two
+                                                // href, rel and length are appended together so the
                                                 // lists stay the same length and line up by index.
                                                 this.atomFields.UH("atom:link@href", href);
                                                 this.atomFields.UH("atom:link@rel", "alternate");
+                                                this.atomFields.UH("atom:link@length", null);
                                                 k = (k + 1);
                                             }
                                             values = this.record.Ur("rss:enclosure@url", false);
@@ -160,12 +162,10 @@ namespace CertificateValidation
                                                     this.atomFields.UH("atom:link@href", href);
                                                     this.atomFields.UH("atom:link@rel", "enclosure");
                                                     string length;
-                                                    length = this.record.Uk("rss:enclosure@length", k);
-                                                    // Each length is stored under a key with the loop
-                                                    // index appended, e.g. "atom:link@length#0".
-                                                    // WriteLinks reads plain "@length", so it does not
-                                                    // pick these values up.
-                                                    this.atomFields.UX(("atom:link@length#" + k), length);
+                                                    length = this.record.Uk("rss:enclosure@length", (k + 1));
+                                                    // Each length is appended to "atom:link@length",
+                                                    // in line with its href, so WriteLinks reads it.
+                                                    this.atomFields.UH("atom:link@length", length);
                                                     k = (k + 1);
                                                 }
                                             }
@@ -294,7 +294,7 @@ namespace CertificateValidation
                     if((name.Equals("id") 
                                 && !this.isAtomSource))
                     {
-                        if((value.StartsWith("http://") == false))
+                        if((value.StartsWith("http://") == false) && (value.StartsWith("https://") == false))
                         {
                             value = ("http://www.melmetro.com/" + value);
                         }
@@ -591,7 +591,7 @@ namespace CertificateValidation
                             {
                                 if((namespaceUri != null))
                                 {
-                                    this.namespaceDeclarations.UM(prefix, namespaceUri);
+                                    this.namespaceDeclarations.UM(prefix, ((((("xmlns:" + prefix) + "=\"" + StringUtil.R(namespaceUri)) + "\""))));
                                 }
                                 else
                                 {
@@ -627,7 +627,7 @@ namespace CertificateValidation
             // RSS items only get the summary table as their description when no description was
             // written and at least one custom field exists.
             if(((((this.contentWritten == false) 
-                            && (this.isAtomSource == false)) 
+                            && (this.isAtomSource == false) && (this.writeRss == false)) 
                             && (hasFields == true)) 
                             && (this.includeDescription == true)))
             {
