@@ -56,11 +56,11 @@ namespace CertificateValidation
                             string key;
                             // Keys are compared in lower case and by prefix, so "Description" and
                             // "desc" both set the same field.
-                            key = ((string)(keys.Ug())).ToLower();
+                            string storedKey = ((string)(keys.Ug()));
+                            key = storedKey.ToLower();
                             string value;
-                            // The lookup uses the lower-cased key, so it only finds keys that were
-                            // already stored in lower case.
-                            value = ((string)(document.t.Uf(key)));
+                            // The lookup uses the key as stored, so keys in any case are found.
+                            value = ((string)(document.t.Uf(storedKey)));
                             if(key.Equals("title"))
                             {
                                 descriptor.info.k = value;
