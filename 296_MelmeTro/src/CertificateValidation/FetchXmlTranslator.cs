@@ -1439,7 +1439,7 @@ namespace CertificateValidation
                     while (selectEnum.MoveNext())
                     {
                         ColumnAssignment item = selectEnum.Current;
-                        if (item.U.ToLower().Equals(columnName.ToLower()))
+                        if (columnName.Equals(item.H, StringComparison.OrdinalIgnoreCase))
                         {
                             columnName = item.U;
                         }
