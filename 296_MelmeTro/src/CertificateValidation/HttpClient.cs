@@ -1043,8 +1043,9 @@ namespace CertificateValidation
                     {
                         CheckCancel(request);
                         pc();
-                        asyncResult.AsyncWaitHandle.WaitOne();
+                        asyncResult.AsyncWaitHandle.WaitOne(100);
                     }
+                    CheckCancel(request);
                     requestStream = request.EndGetRequestStream(asyncResult);
                 }
                 catch (System.Net.WebException ex)
@@ -1079,28 +1080,39 @@ namespace CertificateValidation
                     {
                         dkz[0].W += upload.Length;
                     }
-                    if (postData != null)
+                    try
                     {
-                        try
+                        if (postData != null)
                         {
-                            int remaining = postData.Length;
-                            int offset = 0;
-                            int count = System.Math.Min(remaining, 4096);
-                            while (count > 0)
+                            try
                             {
-                                CheckCancel(request);
-                                requestStream.Write(postData, offset, count);
-                                dky = dky + count;
-                                OnData(0, dky, postData);
-                                remaining -= count;
-                                offset += count;
-                                count = System.Math.Min(remaining, 4096);
+                                int remaining = postData.Length;
+                                int offset = 0;
+                                int count = System.Math.Min(remaining, 4096);
+                                while (count > 0)
+                                {
+                                    CheckCancel(request);
+                                    requestStream.Write(postData, offset, count);
+                                    dky = dky + count;
+                                    OnData(0, dky, postData);
+                                    remaining -= count;
+                                    offset += count;
+                                    count = System.Math.Min(remaining, 4096);
+                                }
+                            }
+                            catch (System.IO.IOException ex)
+                            {
+                                throw new CanonicalizationException(ex, 151, "Cannot upload data: " + CanonicalizationException.rH(ex));
                             }
                         }
-                        catch (System.IO.IOException ex)
+                    }
+                    catch
+                    {
+                        if (closeUpload && upload != null)
                         {
-                            throw new CanonicalizationException(ex, 151, "Cannot upload data: " + CanonicalizationException.rH(ex));
+                            upload.Close();
                         }
+                        throw;
                     }
                     if (upload != null)
                     {
@@ -1145,8 +1157,9 @@ namespace CertificateValidation
                 {
                     CheckCancel(request);
                     pc();
-                    asyncResult.AsyncWaitHandle.WaitOne();
+                    asyncResult.AsyncWaitHandle.WaitOne(100);
                 }
+                CheckCancel(request);
                 response = (System.Net.HttpWebResponse)request.EndGetResponse(asyncResult);
             }
             catch (System.Net.WebException ex)
@@ -1958,7 +1971,7 @@ namespace CertificateValidation
 										break;
 									}
 									int flags=header[offset++];
-									if ((flags & 208) != 0) 
+									if ((flags & 224) != 0) 
 									{
 										throw new CanonicalizationException(102, "The GZIP header is invalid.");
 									}
