@@ -545,8 +545,10 @@ namespace CertificateValidation {
 					rules.Add(rule);
 					return rules;
 				}
-				// This assumes every entry other than "*" has an "=". An entry without one has no
-				// parts[1].
+				// An entry other than "*" without an "=" has no parts[1], so it is skipped.
+				if (parts.Length < 2) {
+					continue;
+				}
 				string[] columns = StringHelper.Hr(parts[1], ",");
 				foreach (string column in columns) {
 					HJ kind;
