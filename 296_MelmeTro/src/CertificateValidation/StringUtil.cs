@@ -336,7 +336,7 @@ namespace CertificateValidation
 				if (parts != null && parts.Length > 0)
 				{
 					if (hash != -1 && parts.Length > 1)
-						parts[0] = TextHelper.J(url, hash + 1, question);
+						parts[0] = TextHelper.J(url, 0, hash);
 					else
 						parts[0] = TextHelper.J(url, 0, question);
 				}
@@ -444,7 +444,7 @@ namespace CertificateValidation
 
 			string lower = url.ToLower();
 			if (cut != -1)
-				lower = (TextHelper.J(lower, 0, question));
+				lower = (TextHelper.J(lower, 0, cut));
 
 			if (context != null && context.Ha().ana)
 			{
@@ -598,20 +598,26 @@ namespace CertificateValidation
 				byte[] buffer = new byte[10240];
 				int count = 0;
 				string chunk = null;
-				// The file is read in chunks of 10240 bytes and each chunk is decoded on its own.
-				// A multi-byte character that spans two chunks may therefore decode differently
-				// than it would in one pass.
+				System.IO.MemoryStream collected = new System.IO.MemoryStream();
+				// The file is read in chunks of 10240 bytes and the collected bytes are decoded
+				// in one pass, so a multi-byte character that spans two chunks stays whole.
 				while ((count = stream.Read(buffer, 0, 10240)) > 0)
 				{
+					collected.Write(buffer, 0, count);
+				}
+
+				if (collected.Length > 0)
+				{
+					byte[] all = collected.ToArray();
 					if (alternateDecoding)
 					{
 						chunk = ListHelper.M(
-						  buffer, 0, count);
+						  all, 0, all.Length);
 					}
 					else
 					{
 						chunk = ListHelper.T(
-						  buffer, 0, count);
+						  all, 0, all.Length);
 					}
 
 					result += chunk;
@@ -1404,7 +1410,7 @@ namespace CertificateValidation
 				result = true;
 				// The text between the last '(' and the last ')' is taken. All single quotes are
 				// removed before splitting on ','.
-				string inner = TextHelper.J(value, open + 1, close - 1);
+				string inner = TextHelper.J(value, open + 1, close);
 
 				if (inner.IndexOf('\'') != -1)
 				{
