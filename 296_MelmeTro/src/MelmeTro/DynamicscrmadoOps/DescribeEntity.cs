@@ -83,7 +83,7 @@ public class DescribeEntity : Core, RSBOperation, RSBCallback {
 				{
 					displayName = item.GetAttr("schemaname");
 				}
-				if (item.GetAttr("key").ToLower().Equals("true") && !isListMember && !isCampaignItem) 
+				if (item.GetAttr("key") != null && item.GetAttr("key").ToLower().Equals("true") && !isListMember && !isCampaignItem) 
 				{
 					displayName = "Id";
 					column.IsKey = "true";
