@@ -299,11 +299,11 @@ namespace MelmeTro.DynamicscrmadoOps
 					{
 						if (bLookForValue && StringHelper.Hc(ic.Values) == false)
 						{
-							ctx.SetOutput(ic.ColumnName, GetPropertyDisplayValue(ic.DataSourceType, item.Ul(ic.SchemaName), ic.Values));
+							ctx.SetOutput(ic.ColumnName, GetPropertyDisplayValue(ic.DataSourceType, item.Ul("crm:" + ic.SchemaName), ic.Values));
 						}
 						else
 						{
-							ctx.SetOutput(ic.ColumnName, item.Ul(ic.SchemaName));
+							ctx.SetOutput(ic.ColumnName, item.Ul("crm:" + ic.SchemaName));
 						}
 					}
 				}
