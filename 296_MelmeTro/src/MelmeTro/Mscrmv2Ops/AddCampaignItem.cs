@@ -96,6 +96,7 @@ return StrBuilder.ToString();
             }
             else if ((xpath.ToLower().Equals(XPATH_ENVELOPE) && !inResult)) {
                 rsbContext.SetOutput("success", "false");
+                rsbContext.PushItem();
             }
         }
 
