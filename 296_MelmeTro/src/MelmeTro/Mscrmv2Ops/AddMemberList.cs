@@ -92,6 +92,7 @@ StrBuilder.Append("</rsb:info>");
             }
             else if ((xpath.ToLower().Equals(XPATH_ENVELOPE) && !inResult)) {
                 rsbContext.SetOutput("success", "false");
+                rsbContext.PushItem();
             }
         }
         
