@@ -115,6 +115,7 @@ namespace MelmeTro.Mscrmv2Ops
         protected internal static string Attribute_Password = "password";
         protected internal static string Attribute_Authscheme = "authscheme";
         protected internal static string Attribute_RALRANORUrl = "stsurl";
+        protected internal static string Attribute_RALRANORAddress = "stsaddress";
         protected internal static string Attribute_CallerId = "callerid";
         protected internal static string Attribute_OrganizationName = "organizationname";
         protected internal static string Attribute_OrganizationId = "organizationid";
@@ -127,6 +128,7 @@ namespace MelmeTro.Mscrmv2Ops
         protected internal static string Attribute_Key = "key";
         protected internal static string Attribute_CRMVersion = "crmversion";
         protected internal static string Attribute_UseV4Services = "usev4services";
+        protected internal static string Attribute_UseV4Service = "usev4service";
 
         /* SELECT & Search Attribute */
         protected internal static string Attribute_FetchXML = "fetchXML";
@@ -488,6 +490,8 @@ namespace MelmeTro.Mscrmv2Ops
         private void loginCRMOrganization(RSBContext ctx, String userName, String passWord)
         {
             ralranorEndpoint = ctx.GetInput(Attribute_RALRANORUrl);
+            if (StringHelper.Hc(ralranorEndpoint))
+                ralranorEndpoint = ctx.GetInput(Attribute_RALRANORAddress);
             if (!this.useIFD)
             {
                 if (StringHelper.Hc(ralranorEndpoint))
@@ -661,7 +665,7 @@ namespace MelmeTro.Mscrmv2Ops
 
             if (StringHelper.Hc(smaRalranorEndPoint))
             {
-                securityToken = String.Format(Spnego_UsernameMixed_CustomSecurityTokenTemplate, userName, passWord);
+                securityToken = String.Format(Spnego_UsernameMixed_CustomSecurityTokenTemplate, StringHelper.HJ(userName), StringHelper.HJ(passWord));
             }
             else
             {
@@ -1199,7 +1203,7 @@ namespace MelmeTro.Mscrmv2Ops
                 String[] orders = orderBy.Split(new char[] { ',' });
                 for (int i = 0; i < orders.Length; i++)
                 {
-                    String[] order = orders[i].Split(new char[] { ' ' });
+                    String[] order = orders[i].Trim().Split(new char[] { ' ' });
                     if (order.Length != 2)
                     {
                         throw new ConnectorException("Invalid ordertype format.");
@@ -1582,9 +1586,12 @@ namespace MelmeTro.Mscrmv2Ops
                 httpClient.UZ(authScheme);
             }
 
-            bool usev4 = StringHelper.Hc(ctx.GetInput(Attribute_UseV4Services), false);
+            String usev4Input = ctx.GetInput(Attribute_UseV4Services);
+            if (StringHelper.Hc(usev4Input))
+                usev4Input = ctx.GetInput(Attribute_UseV4Service);
+            bool usev4 = StringHelper.Hc(usev4Input, false);
 
-            String crmVersion = ctx.GetInput(Attribute_CRMVersion);
+            String crmVersion = GetCRMVersion(ctx.GetInputItem());
 
             if (crmVersion.Equals(Attribute_CRMVersion_CRM2011Online) || crmVersion.Equals(Attribute_CRMVersion_CRM2011OnlineWLID) || crmVersion.Equals(Attribute_CRMVersion_CRM2011OnlineOffice365))
             {
@@ -1664,6 +1671,7 @@ namespace MelmeTro.Mscrmv2Ops
                 if (nowTimeString.CompareTo(expiredTime) > 0)
                 {
                     Authentication(ctx);
+                    return;
                 }
             }
 
@@ -1691,7 +1699,11 @@ namespace MelmeTro.Mscrmv2Ops
                     useSSL = true;
                 }
                 securityData = ctx.GetInput(Attribute_Auth_SecurityData);
-                String[] str = StringHelper.Hr(securityData, ";");
+                String[] str = StringHelper.Hc(securityData) ? new String[0] : StringHelper.Hr(securityData, ";");
+                if (str.Length < 3)
+                {
+                    throw new ConnectorException("Spnego authentication information is null or empty.");
+                }
                 spnegoAuthKey = str[0];
                 spnegoAuthId = str[1];
                 spnegoAuthIdentifier = str[2];
@@ -1704,6 +1716,8 @@ namespace MelmeTro.Mscrmv2Ops
             {
                 securityData = ctx.GetInput(Attribute_Auth_SecurityData);
                 ralranorEndpoint = ctx.GetInput(Attribute_RALRANORUrl);
+                if (StringHelper.Hc(ralranorEndpoint))
+                    ralranorEndpoint = ctx.GetInput(Attribute_RALRANORAddress);
                 if (StringHelper.Hc(securityData))
                 {
                     throw new ConnectorException("Invalid authentication information.");
@@ -3019,7 +3033,7 @@ namespace MelmeTro.Mscrmv2Ops
             {
                 return "TargetOwnedMailMergeTemplate";
             }
-            else if (loweEntityName.Equals("bulkdelteoperation"))
+            else if (loweEntityName.Equals("bulkdeleteoperation"))
             {
                 return "TargetOwnedBulkDeleteOperation";
             }
