@@ -428,6 +428,7 @@ namespace MelmeTro.Mscrmv2Ops
                     }
                     catch (Exception)
                     {
+                        attributeValues = "";
                     }
                 }
 
