@@ -412,8 +412,8 @@ namespace MelmeTro.Mscrmv2Ops {
         moreRecords = elementValue.ToLower();
       }
       else if (xpath.ToLower().Equals(searchPath_pagingcookie_xpath)) {
-        // The cookie is lowercased before it is unescaped, so it is returned in lowercase.
-        nextcookiestring = StringHelper.Unescape(elementValue.ToLower());
+        // The cookie is unescaped and returned with its original case.
+        nextcookiestring = StringHelper.Unescape(elementValue);
       }
       else if (xpath.ToLower().Equals(XPATH_ENVELOPE) && !contentXMLEnd) {
         if (StringHelper.StringIsNullOrEmpty(this.errorMessage)) {
