@@ -11,7 +11,7 @@ namespace MelmeTro.Mscrmv2Ops {
 
     public String Info() {
       StringBuilder sb = new StringBuilder();
-      sb.Append(@"<rsb:info                    desc='State entity' statue and state.'>");
+      sb.Append(@"<rsb:info                    desc='State entity statue and state.'>");
       sb.Append(NS);
       sb.Append(InCommon);
       sb.Append(@"<input name='id'             desc='The guid of the item that is being set statue and state' required='true' />");
