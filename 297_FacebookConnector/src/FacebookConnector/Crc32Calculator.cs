@@ -344,7 +344,7 @@ namespace FacebookConnector {
 		public byte[] GetChecksumBytes() {
 			long value = GetValue();
 			byte[] bytedata = new byte[4];
-			for (int i = 0; i < 4 - 1; i++) {
+			for (int i = 0; i < 4; i++) {
 				bytedata[i] = (byte)((value >> 8 * (3 - i)) & 0x0FF);
 			}
 			return bytedata;
