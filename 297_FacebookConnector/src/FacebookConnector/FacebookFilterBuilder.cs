@@ -92,7 +92,7 @@ namespace FacebookConnector
                 ReadOnlyList<IDataRow> definitions = context.pg;
 
                 StringBuilder buffer = new StringBuilder();
-                if (context.p.z() != null && context.p.z().aet != null)
+                if (context.p != null && context.p.z() != null && context.p.z().aet != null)
                     AppendSelectFields(buffer, context.p.z().aet, definitions);
                 return buffer.ToString();
             }
@@ -253,7 +253,7 @@ namespace FacebookConnector
                     AppendEndUpdatedTime(v.J, output, parameters);
                 }
             }
-            else
+            else if (output.Length == 0) // build once
             {
                 ComparisonFilter co = (ComparisonFilter)node;
                 if (NameComparer.ER(co.afv.agk, "updatedtime"))
