@@ -57,6 +57,7 @@ namespace FacebookConnector
             args.EM("todatetime", to);
 
             this.columns = new ItemList();
+            this.rows = new ItemList();
             ((IOperationHost)context).G(new InsightQuery(), args, this);
 
             // Make the insight
@@ -121,7 +122,7 @@ namespace FacebookConnector
                 " xmlns:rsb=\"http://www.melmetro.com/ns/rsbscript/2\">" +
                 "\r\n" +
                 "\r\n");
-            schema.Append("  <rsb:info title=\"" + insightname + "\" description=\"" + description + ".\">" +
+            schema.Append("  <rsb:info title=\"" + System.Security.SecurityElement.Escape(insightname) + "\" description=\"" + System.Security.SecurityElement.Escape(description) + ".\">" +
                 "\r\n" +
                 "\r\n");
             schema.Append("    <attr name=\"Id\"     xs:type=\"int\"    readonly=\"true\" key=\"true\"      description=\"The row number of the result.\"/>" +
@@ -160,7 +161,7 @@ namespace FacebookConnector
             schema.Append("<rsb:script method='GET'>" +
                 "\r\n");
             schema.Append(
-                "  <rsb:set attr=\"insightname\" value=\"" + insightname + "\"/>" +
+                "  <rsb:set attr=\"insightname\" value=\"" + System.Security.SecurityElement.Escape(insightname) + "\"/>" +
                 "\r\n");
             schema.Append(
                 "  <rsb:set attr=\"operationname\" value=\"facebookGetInsight\"/>" +
