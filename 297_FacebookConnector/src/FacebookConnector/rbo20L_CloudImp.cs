@@ -409,9 +409,9 @@ namespace FacebookConnector
                 {
                     builder.Append(indent + node.Name + ": ");
                 }
-                // Renders as an array only when there are more than 2 children and the first is
-                // "Row". Smaller arrays still render with braces.
-                if (node.Children.Ed() > 2 && ((JsonNode)node.Children.EG(0)).Name.Equals("Row"))
+                // Renders as an array when there is at least one child and the first is
+                // "Row".
+                if (node.Children.Ed() > 0 && ((JsonNode)node.Children.EG(0)).Name.Equals("Row"))
                 {
                     open = '[';
                     close = ']';
