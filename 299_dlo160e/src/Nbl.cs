@@ -39,7 +39,7 @@ namespace dlo160e
       {
         if(folderId.Contains(("/"))) 
         {
-          folderId=NKu.S(folderId, folderId.LastIndexOf(("/")));
+          folderId=NKu.S(folderId, folderId.LastIndexOf(("/")) + 1);
         }
         url=url + ("/") + (folderId) + ("/contents");
       }
