@@ -44,7 +44,7 @@ namespace dlo160e
 );
       a.GY
       ( 
-        "<output name='success'  desc='Returns true if successful, false if not. />"
+        "<output name='success'  desc='Returns true if successful, false if not.' />"
 );
       a.GY
       ( 
