@@ -38,7 +38,7 @@ namespace dlo160e
       {
         if(folderId.Contains(("/"))) 
         {
-          folderId=NKu.S(folderId, folderId.LastIndexOf(("/")));
+          folderId=NKu.S(folderId, folderId.LastIndexOf(("/")) + 1);
         }
         url=url + ("/") + (folderId) + ("/contents");
       }
@@ -217,13 +217,13 @@ namespace dlo160e
       }
       if((!GV.BO(localFile))) 
       {
-        N( NwS.F, "", authorization, location, headers, localFile, contentType, "3.0");
+        response=N( NwS.F, "", authorization, location, headers, localFile, contentType, "3.0");
       }
       else 
       {
         if((data != null)) 
         {
-          N( NwS.F, data, authorization, location, headers, "", contentType, "3.0");
+          response=N( NwS.F, data, authorization, location, headers, "", contentType, "3.0");
         }
         else 
         {
