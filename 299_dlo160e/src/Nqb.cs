@@ -40,7 +40,7 @@ internal class Nqb : Nqh, mG, EE {
       if (a.Equals("Get")) {
         v.hh("Id", "Inbox");
         v.hh("Mailbox", "Inbox");
-        v.hh("MessageCount", "0");
+        v.hh("MessagesCount", "0");
         v.hh("RecentMessagesCount", "0");
         // The fixed Inbox row is emitted before GQ runs, and bmd is never set on this path, so no
         // server call is made.
