@@ -326,7 +326,7 @@ internal class Nql : Nqh, mG, EE {
           for (int i = 0; i < idsAsRanges.Length; i++) {
             if (idsAsRanges[i].Contains(":")) {
               String[] range = idsAsRanges[i].Split(':');
-              for (int j = GV.Bh(range[0]); j < GV.Bh(range[1]); j++) {
+              for (int j = GV.Bh(range[0]); j <= GV.Bh(range[1]); j++) {
                 if (newList.Length > 0) {
                   newList += ",";
                 }
@@ -412,7 +412,7 @@ internal class Nql : Nqh, mG, EE {
     } else if (statementType == StatementType.UPDATE) {
 
       // multiple
-      if (!GV.BO(v.Qt("Labels")) && !GV.BO(v.Qt("Flags")) || !GV.BO(v.Qt("DestinationMailbox")) && !GV.BO(v.Qt("Labels")) || !GV.BO(v.Qt("DestinationMailbox")) && !GV.BO(v.Qt("Flags"))) {
+      if (!GV.BO(v.Qt("Labels")) && !GV.BO(v.Qt("Flags")) || !GV.BO(v.Qt("Mailbox")) && !GV.BO(v.Qt("Labels")) || !GV.BO(v.Qt("Mailbox")) && !GV.BO(v.Qt("Flags"))) {
         throw NhG.E("MailMessages", "You cannot update multiple Labels, Flags, or Mailboxes at the same time.", new object[]{});
       }
       
