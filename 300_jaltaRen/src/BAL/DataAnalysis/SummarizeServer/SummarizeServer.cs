@@ -400,6 +400,7 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
                 if (response.EndDate.Date < DateTime.Today.Date)
                 {
                     Logger.Log(Level.Debug, "Summary for {0}-{1} does not include today. Hence SQLWriter won't be suspended", response.StartDate.Date, response.EndDate.Date);
+                    m_SQLWriterEnabled = true;
                 }
                 else
                 {
@@ -539,8 +540,8 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
             finally
             {   //restart the service no matter what happens in the process above
                 // Runs on success, on failure and after a ReplayNoDataException. This means the
-                // writer is always asked to resume after any suspend above. The flag becomes true
-                // again only if the writer service is found running.
+                // writer is always asked to resume after any suspend above. Here the flag becomes
+                // true again only if the writer service is found running.
                 StartSQLWriterService();
             }
 
@@ -583,6 +584,7 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
 
                 IAsyncResult fillDatasetResult = null;
                 DoFillDataset fillDatasetMethod = null;
+                bool fillFailed = false;
                 smartInspector.InitDataset();
                 // Each day is opened on its own, so a day with no replay data is counted and
                 // skipped without ending the whole search.
@@ -636,6 +638,8 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
 
                         fillDatasetResult.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(5), false);
                     }
+                    if (!fillDatasetMethod.EndInvoke(fillDatasetResult))
+                        fillFailed = true;
                     CallSequencer cs = smartInspector.ReplayStream.GetCallSequencer as CallSequencer;
                     if (cs != null)
                         cs.CleanUp();
@@ -644,9 +648,9 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
                 }
                 smartInspector.ClearTempDataSet();
 
-                // fillDatasetMethod stays null when every day had no data. In that case the check
-                // is skipped and the empty result is still saved and reported as done.
-                if (fillDatasetMethod != null && !fillDatasetMethod.EndInvoke(fillDatasetResult))
+                // fillFailed stays false when every day had no data, so the empty result is
+                // still saved and reported as done.
+                if (fillFailed)
                 {
                     throw new Exception("ACD returned false");
                 }
@@ -728,6 +732,7 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
 
                 IAsyncResult fillDatasetResult = null;
                 DoFillDataset fillDatasetMethod = null;
+                bool fillFailed = false;
                 smartInspector.InitDataset();
                 foreach (DateTime day in response.DaysToSearch)
                 {
@@ -775,6 +780,8 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
 
                         fillDatasetResult.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(5), false);
                     }
+                    if (!fillDatasetMethod.EndInvoke(fillDatasetResult))
+                        fillFailed = true;
                     CallSequencer cs = smartInspector.ReplayStream.GetCallSequencer as CallSequencer;
                     if (cs != null)
                     {
@@ -788,7 +795,7 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
                 }
                 smartInspector.ClearTempDataSet();
 
-                if (fillDatasetMethod != null && !fillDatasetMethod.EndInvoke(fillDatasetResult))
+                if (fillFailed)
                 {
                     throw new Exception("SMDR returned false");
                 }
@@ -836,7 +843,7 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
         private delegate bool DoFillDataset(SmartInspectorMgr smartInspector);
         /// <summary>
         /// Returns false for a null manager or when the fill throws, since the exception is
-        /// swallowed. On false the manager is closed.
+        /// logged and not rethrown. On false the manager is closed.
         /// </summary>
         private bool fillDataset(SmartInspectorMgr smartInspector)
         {
@@ -848,8 +855,9 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
             {
                 result = smartInspector.FillDatasetSync();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Log(Level.Critical, "{0} {1}", ex.Message, ex.StackTrace);
             }
             if (!result && smartInspector != null)
             {
