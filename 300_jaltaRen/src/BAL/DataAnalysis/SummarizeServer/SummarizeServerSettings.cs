@@ -54,9 +54,9 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
 			// discarding the others.
 			try
 			{
-				// A missing key gives null, and Convert.ToInt32(null) returns 0 rather than
-				// throwing, so an absent setting overwrites the default with zero.
-				m_ServiceTimeout = Convert.ToInt32(ConfigurationManager.AppSettings["ServiceTimeout"]);
+				// A missing key gives null, and int.Parse(null) throws, so an absent setting
+				// keeps its default.
+				m_ServiceTimeout = int.Parse(ConfigurationManager.AppSettings["ServiceTimeout"]);
 			}
 			catch
 			{
@@ -64,7 +64,7 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
 
 			try
 			{
-				m_ThreadTick = Convert.ToInt32(ConfigurationManager.AppSettings["ThreadTick"]);
+				m_ThreadTick = int.Parse(ConfigurationManager.AppSettings["ThreadTick"]);
 			}
 			catch
 			{
@@ -72,7 +72,7 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
 
 			try
 			{
-				m_DaysBeforeFlush = Convert.ToInt32(ConfigurationManager.AppSettings["DaysBeforeFlush"]);
+				m_DaysBeforeFlush = int.Parse(ConfigurationManager.AppSettings["DaysBeforeFlush"]);
 			}
 			catch
 			{
@@ -80,7 +80,7 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
 
 			try
 			{
-				m_StatusUpdateInterval = Convert.ToInt32(ConfigurationManager.AppSettings["StatusUpdateInterval"]);
+				m_StatusUpdateInterval = int.Parse(ConfigurationManager.AppSettings["StatusUpdateInterval"]);
 			}
 			catch
 			{
@@ -88,7 +88,7 @@ namespace jaltaRen.BAL.DataAnalysis.SummarizeServer
 
 			try
 			{
-				m_ThreadPoolMax = Convert.ToInt32(ConfigurationManager.AppSettings["ThreadPoolMax"]);
+				m_ThreadPoolMax = int.Parse(ConfigurationManager.AppSettings["ThreadPoolMax"]);
 			}
 			catch { }
 		}
