@@ -45,11 +45,12 @@ namespace jaltaRen.Services.DataService
 			var sumresp = svc.CheckSummarizeStatus(sumreq);
 			sumresp.CheckErrorsAndThrow();
 
-			// Status errors are checked only on the first poll; later responses are not checked,
-			// and a job that never reaches Completed keeps this loop running.
+			// Status errors are checked on every poll; a job that never reaches Completed
+			// without reporting an error keeps this loop running.
 			while (sumresp.ItemStatus != Configuration.EnterpriseServices.Types.WorkItemStatus.Complete)
 			{
 				sumresp = svc.CheckSummarizeStatus(sumreq);
+				sumresp.CheckErrorsAndThrow();
 				System.Threading.Thread.Sleep(TimeSpan.FromSeconds(1));
 			}
 		}
@@ -83,6 +84,7 @@ namespace jaltaRen.Services.DataService
 			while (response.ItemStatus != Configuration.EnterpriseServices.Types.WorkItemStatus.Complete)
 			{
 				response = svc.CheckACDInspectorSearchStatus(request);
+				response.CheckErrorsAndThrow();
 				System.Threading.Thread.Sleep(TimeSpan.FromSeconds(1));
 			}
 		}
@@ -110,6 +112,7 @@ namespace jaltaRen.Services.DataService
 			while (response.ItemStatus != Configuration.EnterpriseServices.Types.WorkItemStatus.Complete)
 			{
 				response = svc.CheckSMDRInspectorSearchStatus(request);
+				response.CheckErrorsAndThrow();
 				System.Threading.Thread.Sleep(TimeSpan.FromSeconds(1));
 			}
 		}
