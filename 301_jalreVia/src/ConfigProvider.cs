@@ -736,6 +736,11 @@ namespace jalreVia
             SmartDispose(mQueueGroups);
             SmartDispose(mAccountCodeGroups);
             SmartDispose(mMediaServers);
+            SmartDispose(mEmployees);
+            SmartDispose(mSites);
+            SmartDispose(mCOS);
+            SmartDispose(mEnterprises);
+            SmartDispose(mBusinessSchedules);
         }
 
         private static void SmartDispose(IDisposable disposable)
