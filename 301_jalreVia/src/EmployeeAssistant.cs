@@ -806,11 +806,8 @@ namespace jalreVia
 				}
 			});
 
-			// This replaces AgentStates with a fresh filtered collection built only from the new
-			// ids, and re-subscribes to it. The next line then resets the filter to every current
-			// agent.
-			MonitorEmployeeAgents(newAgents.Select(agent => agent.ID));
-
+			// The new agents' states arrive through the existing AgentStates monitor. The next
+			// line resets the filter to every current agent.
 			RefreshAgentStates();
 		}
 
@@ -963,7 +960,9 @@ namespace jalreVia
 			agentIds.SmartForEach(id => RealtimeServer.AddAgentMonitor(id));
             
 			// Only CurrentState changes recompute the work-timer flag. The earlier subscription in
-			// mAgentStateObservable is overwritten, not disposed, when this runs again.
+			// mAgentStateObservable is disposed before a new one is made.
+			SmartDispose(ref mAgentStateObservable);
+
 			mAgentStateObservable = AgentStates.AsChildPropertyObservable().Where(args => args.PropertyName == nameof(AgentState.CurrentState))
 												 .Do(args => Logger.Log(Level.Debug,
 																		"Agent State changed: {0} Agent {1} {2} Current State is now {3}",
