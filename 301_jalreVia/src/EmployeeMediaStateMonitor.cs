@@ -279,15 +279,17 @@ namespace jalreVia
     }
 
     /// <summary>
-    /// Restarts only if monitoring was last started and not stopped. StartMonitoring builds new
-    /// subscriptions and a new summarizing collection, replacing the old references without
-    /// disposing them.
+    /// Restarts only if monitoring was last started and not stopped. The previous subscriptions
+    /// and summarizing collection are stopped before StartMonitoring builds new ones.
     /// </summary>
     private void StartMonitoringOnConnect()
     {
       // We should call start monitoring here
       if (this.mWasLastObservingMedia)
+      {
+        this.StopMonitoring();
         this.StartMonitoring();
+      }
     }
 
     #endregion Methods
