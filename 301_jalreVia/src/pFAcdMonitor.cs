@@ -80,9 +80,9 @@ namespace jalreVia
                 throw new ArgumentNullException("context", "Must provide a valid synchronization context");
 
             HasReferences = false;
-            // The composite collection wraps this monitor itself, so bindings see the transformed
+            // The composite collection wraps this monitor in a container, so bindings see the transformed
             // items directly.
-            Media = new CompositeCollection { this };
+            Media = new CompositeCollection { new CollectionContainer { Collection = this } };
 
             // Only changes to the transformed collection are relayed, so observers receive TOutput
             // records and never the raw inputs.
