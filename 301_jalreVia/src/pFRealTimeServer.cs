@@ -37,6 +37,8 @@ namespace jalreVia
         #region Fields
 
         private IEmployeeAssistant mEmployeeAssistant;
+        private IDisposable mDisconnectedSubscription;
+        private IDisposable mConnectedSubscription;
         public bool mOnDemandIVQ;
         #endregion
 
@@ -142,10 +144,12 @@ namespace jalreVia
                 if (loginResult == RTServerReturnCode.Success)
                 {
                     // Observers are subscribed only after a successful login, so disconnect and
-                    // reconnect notifications are not seen before the first connection. They are
-                    // subscribed again on every later successful Connect.
-                    ProviderManager.Subscribe((IObserver<DisconnectedEventArgs>)this);
-                    ProviderManager.Subscribe((IObserver<ConnectedEventArgs>)this);
+                    // reconnect notifications are not seen before the first connection. Each later
+                    // successful Connect replaces the earlier subscriptions.
+                    mDisconnectedSubscription?.Dispose();
+                    mConnectedSubscription?.Dispose();
+                    mDisconnectedSubscription = ProviderManager.Subscribe((IObserver<DisconnectedEventArgs>)this);
+                    mConnectedSubscription = ProviderManager.Subscribe((IObserver<ConnectedEventArgs>)this);
                     IsConnecting = false;
                     IsConnected = true;
                     IsDisconnecting = false;
@@ -889,8 +893,7 @@ namespace jalreVia
         }
 
         /// <summary>
-        /// On failure this returns a null task rather than a failed response, so awaiting it throws
-        /// a NullReferenceException.
+        /// On failure this returns a BadRequest response.
         /// </summary>
         public Task<HttpResponse> SendSms(string @from, string to, string message)
         {
@@ -904,12 +907,15 @@ namespace jalreVia
             {
                 Logger.Log(this, Level.Error, "Failed to send SMS {0}", e);
             }
-            return null;
+            return Task.FromResult(new HttpResponse
+            {
+                HttpStatusCode = HttpStatusCode.BadRequest
+            });
         }
 
         /// <summary>
         /// The employee id is sent as the originator and the arguments are passed as to, then from.
-        /// Like SendSms, a failure returns a null task.
+        /// Like SendSms, a failure returns a BadRequest response.
         /// </summary>
         public Task<HttpResponse> CreateOutboundSMS(string from, string to, string message)
         {
@@ -923,7 +929,10 @@ namespace jalreVia
             {
                 Logger.Log(this, Level.Error, "Failed to send Outbound SMS {0}", e);
             }
-            return null;
+            return Task.FromResult(new HttpResponse
+            {
+                HttpStatusCode = HttpStatusCode.BadRequest
+            });
         }
 
         #endregion
@@ -1183,9 +1192,7 @@ namespace jalreVia
             }
             catch (Exception e)
             {
-                // GetEmployeeId is called again inside the catch; if that was the cause of the
-                // exception, it throws again here and the exception leaves this method.
-                Logger.Log(this, Level.Error, "CancelWorkTimer {0} failed with the following reason: {1}", GetEmployeeId(), e.Message);
+                Logger.Log(this, Level.Error, "CancelWorkTimer failed with the following reason: {0}", e.Message);
             }
             return Task.FromResult(CommandResult.ServerRejection);
         }
@@ -1352,17 +1359,20 @@ namespace jalreVia
                 {
                     Observable.Timer(TimeSpan.FromSeconds(10)).Subscribe(t =>
                     {
-                        // Checked again after the delay; if the provider came back within 10
-                        // seconds nothing changes.
-                        if (!ProviderManager.IsConnected)
+                        Extension.ExecuteOnUIThread = () =>
                         {
-                            IsConnecting = false;
-                            IsDisconnecting = false;
-                            IsConnected = false;
-                            IsFaulted = false;
+                            // Checked again after the delay; if the provider came back within 10
+                            // seconds nothing changes.
+                            if (!ProviderManager.IsConnected)
+                            {
+                                IsConnecting = false;
+                                IsDisconnecting = false;
+                                IsConnected = false;
+                                IsFaulted = false;
 
-                            RaiseDisconnectedEvent();
-                        }
+                                RaiseDisconnectedEvent();
+                            }
+                        };
                     });
                 }
             };
@@ -1572,6 +1582,8 @@ namespace jalreVia
         /// </summary>
         public void Dispose()
         {
+            mDisconnectedSubscription?.Dispose();
+            mConnectedSubscription?.Dispose();
             if (ProviderManager is not null)
             {
                 ((ProviderManager)ProviderManager).Dispose();
