@@ -384,6 +384,7 @@ namespace jalreVia
                 var employeeAssistant = GetValidEmployeeAssistant();
                 if (employeeAssistant == null)
                 {
+                    RemoveCancellationToken(taskId);
                     RaiseSearchNoResultsFound();
                     return true;
                 }
@@ -395,6 +396,7 @@ namespace jalreVia
 
                 if (employeeRestrictions == null)
                 {
+                    RemoveCancellationToken(taskId);
                     RaiseSearchNoResultsFound();
                     return true;
                 }
@@ -407,6 +409,7 @@ namespace jalreVia
                 // unbounded query is never sent.
                 if (string.IsNullOrEmpty(finalSearchPhrase))
                 {
+                    RemoveCancellationToken(taskId);
                     RaiseSearchNoResultsFound();
                     return true;
                 }
@@ -438,6 +441,7 @@ namespace jalreVia
                 catch (Exception ex)
                 {
                     Logger.Log(this, ex);
+                    RemoveCancellationToken(taskId);
                     RaiseSearchNoResultsFound();
                     return false;
                 }
@@ -492,7 +496,10 @@ namespace jalreVia
                     RaiseSearchResultsFound(searchResultItems.Count() == totalCount + 1 ? totalCount : searchResultItems.Count(), searchResultItems.Count() == totalCount + 1);
                 }
                 else
+                {
+                    RemoveCancellationToken(taskId);
                     RaiseSearchNoResultsFound();
+                }
 
                 return true;
             });
@@ -590,23 +597,26 @@ namespace jalreVia
             try
             {
                 // Results are cached per localized word, including misses (empty string), so the
-                // resource lookup and the warning occur once per word. The dictionary has no lock.
-                if (mOperatorConverter.ContainsKey(searchOperator))
-                    return mOperatorConverter[searchOperator];
-
-                var resourceName = GetResourceNameByValue(searchOperator);
-                // The value is found in the current culture's resource set, and the same resource
-                // name is then read for en-US to get the English word.
-                if (resourceName != string.Empty)
+                // resource lookup and the warning occur once per word. The dictionary is locked.
+                lock (mOperatorConverter)
                 {
-                    var cultureInfo = CultureInfo.CreateSpecificCulture("en-US");
-                    var translatedValue = Properties.Resources.ResourceManager.GetString(resourceName, cultureInfo) ?? string.Empty;
-                    mOperatorConverter.Add(searchOperator, translatedValue);
-                    return translatedValue;
-                }
+                    if (mOperatorConverter.ContainsKey(searchOperator))
+                        return mOperatorConverter[searchOperator];
 
-                mOperatorConverter.Add(searchOperator, string.Empty);
-                Logger.Log(this, Level.Warning, "the {0} operator was not translated...", searchOperator.ToUpper());
+                    var resourceName = GetResourceNameByValue(searchOperator);
+                    // The value is found in the current culture's resource set, and the same resource
+                    // name is then read for en-US to get the English word.
+                    if (resourceName != string.Empty)
+                    {
+                        var cultureInfo = CultureInfo.CreateSpecificCulture("en-US");
+                        var translatedValue = Properties.Resources.ResourceManager.GetString(resourceName, cultureInfo) ?? string.Empty;
+                        mOperatorConverter.Add(searchOperator, translatedValue);
+                        return translatedValue;
+                    }
+
+                    mOperatorConverter.Add(searchOperator, string.Empty);
+                    Logger.Log(this, Level.Warning, "the {0} operator was not translated...", searchOperator.ToUpper());
+                }
             }
             catch (Exception e)
             {
