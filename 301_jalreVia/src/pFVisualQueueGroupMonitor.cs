@@ -193,6 +193,9 @@ namespace jalreVia
 
         public void Dispose()
         {
+            if (mQueueMembers != null)
+                mQueueMembers.CollectionChanged -= OnQueueGroupMembersChanged;
+            RealtimeServer.RemoveObserver(this);
             ClearQueueMonitors();
         }
 
@@ -305,8 +308,8 @@ namespace jalreVia
 
         internal void ClearQueueMonitors()
         {
-            // This only assigns the delegate to ExecuteOnUIThread; the removal and Media.Clear run
-            // when and where that delegate is invoked.
+            // The ExecuteOnUIThread setter runs the removal and Media.Clear on the UI thread: at
+            // once when called there, otherwise queued to the dispatcher.
             Extension.ExecuteOnUIThread = () =>
             {
                 // Media is copied to a list first because RemoveQueueMonitor changes Media while
