@@ -199,8 +199,11 @@ namespace jalreVia
 				{
 					// Matches by the string form of the id; if no match is found, Remove(null)
 					// does nothing.
-					var callId = _InternalCollection.FirstOrDefault(a => a.ConversationId.ToString() == item.ConversationId);
-					_InternalCollection.Remove(callId);
+					lock (_InternalCollectionLock)
+					{
+						var callId = _InternalCollection.FirstOrDefault(a => a.ConversationId.ToString() == item.ConversationId);
+						_InternalCollection.Remove(callId);
+					}
 				});
 			}
 
@@ -210,19 +213,21 @@ namespace jalreVia
 				IEnumerable<QueuedConversation> items = e.NewItems.OfType<QueuedConversation>();
 				foreach (QueuedConversation item in items)
 				{
-					_InternalCollection.Add(alroLix.Instance.Encapsulate<IMediaMetadata>(item));
+					lock (_InternalCollectionLock)
+					{
+						_InternalCollection.Add(alroLix.Instance.Encapsulate<IMediaMetadata>(item));
+					}
 				}
 			}
 
 			if (e.Action == NotifyCollectionChangedAction.Reset)
 			{
-				// A Reset carries no item lists, so the mirror is emptied as a whole, after a
-				// short delay on a pool thread.
-				Extension.ExecuteOnThreadPool = delegate
+				// A Reset carries no item lists, so the mirror is emptied as a whole, at once, before
+				// any later additions arrive.
+				lock (_InternalCollectionLock)
 				{
-					System.Threading.Thread.Sleep(50);
-					ClearInternalCollection();
-				};
+					this._InternalCollection.ToList().ForEach(item => this._InternalCollection.Remove(item));
+				}
 			}
 
 		}
@@ -269,7 +274,10 @@ namespace jalreVia
 					// Copies to a list first, because removing items while enumerating the live
 					// collection would throw. Removing one at a time also raises MediaRemoved for
 					// each item.
-					this._InternalCollection.Select(a => a).ToList().ForEach(item => this._InternalCollection.Remove(item));
+					lock (_InternalCollectionLock)
+					{
+						this._InternalCollection.Select(a => a).ToList().ForEach(item => this._InternalCollection.Remove(item));
+					}
 				}
 				catch (Exception ex)
 				{
