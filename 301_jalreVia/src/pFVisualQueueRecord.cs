@@ -335,7 +335,7 @@ namespace jalreVia
 			// Finds the queue by id on each call; a queue missing from the list gives null here.
 			QueueBase queue = EnterpriseAssistant.Queues.Query(items => items.FirstOrDefault(q => q.ID == mSource.QueueId));
 
-			if (!queue.GenerateStatsDuringBusinessHoursOnly)
+			if (queue == null || !queue.GenerateStatsDuringBusinessHoursOnly)
 			{
 				return mSource.GetServiceLevelCountDown(true);
 			}
