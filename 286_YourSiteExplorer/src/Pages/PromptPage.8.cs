@@ -110,14 +110,15 @@ namespace YourSiteExplorer.Pages
         {
             // Call variables are added to the local collection only. Nothing is saved here; the
             // non-members list is rebuilt so the new variable can be selected.
-            var newVarDialog = new AddPromptVariable();
-
-            if (newVarDialog.ShowDialog() == DialogResult.OK)
+            using (var newVarDialog = new AddPromptVariable())
             {
-                mCallVariableCollection.Add(newVarDialog.NewVariable);
+                if (newVarDialog.ShowDialog() == DialogResult.OK)
+                {
+                    mCallVariableCollection.Add(newVarDialog.NewVariable);
 
-                RefreshNonMembersDataSource();
-                InvalidatePromptGrid();
+                    RefreshNonMembersDataSource();
+                    InvalidatePromptGrid();
+                }
             }
         }
 
@@ -131,7 +132,7 @@ namespace YourSiteExplorer.Pages
                 {
                     // The whole batch is typed from its first item, so a batch is expected to be
                     // either all entities or all queue-stat pairs. A mixed batch would fail in the
-                    // loop cast and end in the empty catch.
+                    // loop cast and be reported by the catch.
                     if (e.Items[0] is IEntity)
                     {
                         List<IEntity> members = new List<IEntity>();
@@ -215,17 +216,19 @@ namespace YourSiteExplorer.Pages
 
         void tsRecordNewAudioFile_Click(object sender, EventArgs e)
         {
-            var recordingForm = new RecordingForm((Languages) cmbLanguage.SelectedValue, PromptTypes.Audio);
-            recordingForm.Location = PointToScreen(dualGridMembershipControlCustomPrompt.GridNonMembers.ToolStrip.Location);
-
-            if (recordingForm.ShowDialog() == DialogResult.OK)
+            using (var recordingForm = new RecordingForm((Languages) cmbLanguage.SelectedValue, PromptTypes.Audio))
             {
-                var prompt = recordingForm.GetDefaultRecordedPromptRecord();
-                // The recording is saved before it is added to the local collection, so the list
-                // only ever shows persisted recordings.
-                prompt.Save();
-                mPromptCustomRecordingCollection.Add(prompt);
-                RefreshCustomNonMemberGrid();
+                recordingForm.Location = PointToScreen(dualGridMembershipControlCustomPrompt.GridNonMembers.ToolStrip.Location);
+
+                if (recordingForm.ShowDialog() == DialogResult.OK)
+                {
+                    var prompt = recordingForm.GetDefaultRecordedPromptRecord();
+                    // The recording is saved before it is added to the local collection, so the list
+                    // only ever shows persisted recordings.
+                    prompt.Save();
+                    mPromptCustomRecordingCollection.Add(prompt);
+                    RefreshCustomNonMemberGrid();
+                }
             }
         }
 
@@ -233,12 +236,10 @@ namespace YourSiteExplorer.Pages
         {
             // This call ensures there is a validation error if the new language selected
             // is not in the language collection for the prompt.
-            DataSource.LanguageSelected = (Languages) cmbLanguage.SelectedValue;
-
-            // Selecting a value with no language skips the grid rebuild. LanguageSelected has
-            // already been assigned above either way.
+            // Selecting a value with no language skips both this assignment and the grid rebuild.
             if (cmbLanguage.SelectedValue != null)
             {
+                DataSource.LanguageSelected = (Languages) cmbLanguage.SelectedValue;
                 InitializateMembershipControls();
                 DataSource.Validate();
             }
@@ -373,8 +374,8 @@ namespace YourSiteExplorer.Pages
 						{
 							string shortFilename;
                             // The file name is built from the first 30 characters of the text. Two
-                            // texts sharing those 30 characters produce the same name, and
-                            // WriteAllText overwrites the earlier file.
+                            // texts sharing those 30 characters produce the same name, so a
+                            // numbered suffix is added to keep the earlier file.
                             if (atd.TextToSpeech.Length > 30)
                                 shortFilename = atd.TextToSpeech.Substring(0, 30);
 							else
@@ -391,6 +392,8 @@ namespace YourSiteExplorer.Pages
 							}
 
 							var fullFilename = PromptRecording.GetFullPath(language, shortFilename, PromptTypes.Text, ClientContext.AssociatedSite);
+							for (int i = 1; File.Exists(fullFilename); i++)
+								fullFilename = PromptRecording.GetFullPath(language, Path.GetFileNameWithoutExtension(shortFilename) + "_" + i + Path.GetExtension(shortFilename), PromptTypes.Text, ClientContext.AssociatedSite);
 
 							File.WriteAllText(fullFilename, atd.TextToSpeech);
 
