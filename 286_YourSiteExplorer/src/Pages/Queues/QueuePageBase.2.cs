@@ -190,28 +190,32 @@ namespace YourSiteExplorer.Pages.Queues
 
                         GroupingFilteredList nonMemberList = this.dualGridMembershipControl.GridNonMembers;
                         nonMemberList.Grid.BeginUpdate();
-
-                        PerformSearchEventArgs perform = new PerformSearchEventArgs();
-                        foreach (GridColumnDescriptor descriptor in nonMemberList.GridColumnDescriptorsToFilterOn)
+                        try
                         {
-                            perform.ColumNames.Add(descriptor.Name);
+                            PerformSearchEventArgs perform = new PerformSearchEventArgs();
+                            foreach (GridColumnDescriptor descriptor in nonMemberList.GridColumnDescriptorsToFilterOn)
+                            {
+                                perform.ColumNames.Add(descriptor.Name);
+                            }
+
+                            SearchStringToken token = new SearchStringToken(dualGridMembershipControl.GridNonMembers.SearchText);
+                            perform.TokenizedSearchString.Add(token);
+
+                            // The search collection is rebuilt on every page change. Each page
+                            // therefore reflects the current search text and the sort of the grid's
+                            // first sorted column.
+                            PerformMembershipSearch(perform, out mNonMembersSearchResults, nonMemberList, ((IEntityMembership)this.DataSource).NonMembers);
+
+                            // The grid stays unbound while the paging helper is synchronized with the
+                            // new page, then is rebound to the search results.
+                            nonMemberList.Grid.DataSource = null;
+                            ((IEntityMembership)this.DataSource).PagingStateHelper.SynchronizeNonMembersCollection(mNonMembersSearchResults.Load(e.PageIndex, e.PageSize), false);
+                            nonMemberList.Grid.DataSource = mNonMembersSearchResults;
                         }
-
-                        SearchStringToken token = new SearchStringToken(dualGridMembershipControl.GridNonMembers.SearchText);
-                        perform.TokenizedSearchString.Add(token);
-
-                        // The search collection is rebuilt on every page change. Each page
-                        // therefore reflects the current search text and the sort of the grid's
-                        // first sorted column.
-                        PerformMembershipSearch(perform, out mNonMembersSearchResults, nonMemberList, ((IEntityMembership)this.DataSource).NonMembers);
-
-                        // The grid stays unbound while the paging helper is synchronized with the
-                        // new page, then is rebound to the search results.
-                        nonMemberList.Grid.DataSource = null;
-                        ((IEntityMembership)this.DataSource).PagingStateHelper.SynchronizeNonMembersCollection(mNonMembersSearchResults.Load(e.PageIndex, e.PageSize), false);
-                        nonMemberList.Grid.DataSource = mNonMembersSearchResults;
-
-                        nonMemberList.Grid.EndUpdate(true);
+                        finally
+                        {
+                            nonMemberList.Grid.EndUpdate(true);
+                        }
 
                         // A null source after rebinding resets the pager to page 1 with no
                         // records. Here -1 is passed as the total instead of a count.
@@ -280,25 +284,29 @@ namespace YourSiteExplorer.Pages.Queues
                     {
                         GroupingFilteredList memberList = this.dualGridMembershipControl.GridMembers;
                         memberList.Grid.BeginUpdate();
-
-                        PerformSearchEventArgs perform = new PerformSearchEventArgs();
-                        foreach (GridColumnDescriptor descriptor in memberList.GridColumnDescriptorsToFilterOn)
+                        try
                         {
-                            perform.ColumNames.Add(descriptor.Name);
+                            PerformSearchEventArgs perform = new PerformSearchEventArgs();
+                            foreach (GridColumnDescriptor descriptor in memberList.GridColumnDescriptorsToFilterOn)
+                            {
+                                perform.ColumNames.Add(descriptor.Name);
+                            }
+
+                            SearchStringToken token = new SearchStringToken(this.dualGridMembershipControl.GridMembers.SearchText);
+                            perform.TokenizedSearchString.Add(token);
+
+                            // The members search is rebuilt per page in the same way as the
+                            // non-members search.
+                            PerformMembershipSearch(perform, out mMembersSearchResults, this.dualGridMembershipControl.GridMembers, ((IEntityMembership)this.DataSource).Members);
+
+                            this.dualGridMembershipControl.GridMembers.Grid.DataSource = null;
+                            ((IEntityMembership)this.DataSource).PagingStateHelper.SynchronizeMembersCollection(mMembersSearchResults.Load(e.PageIndex, e.PageSize), false);
+                            this.dualGridMembershipControl.GridMembers.Grid.DataSource = mMembersSearchResults;
                         }
-
-                        SearchStringToken token = new SearchStringToken(this.dualGridMembershipControl.GridMembers.SearchText);
-                        perform.TokenizedSearchString.Add(token);
-
-                        // The members search is rebuilt per page in the same way as the
-                        // non-members search.
-                        PerformMembershipSearch(perform, out mMembersSearchResults, this.dualGridMembershipControl.GridMembers, ((IEntityMembership)this.DataSource).Members);
-
-                        this.dualGridMembershipControl.GridMembers.Grid.DataSource = null;
-                        ((IEntityMembership)this.DataSource).PagingStateHelper.SynchronizeMembersCollection(mMembersSearchResults.Load(e.PageIndex, e.PageSize), false);
-                        this.dualGridMembershipControl.GridMembers.Grid.DataSource = mMembersSearchResults;
-
-                        memberList.Grid.EndUpdate(true);
+                        finally
+                        {
+                            memberList.Grid.EndUpdate(true);
+                        }
 
                         if (this.dualGridMembershipControl.GridMembers.Grid.DataSource == null)
                         {
