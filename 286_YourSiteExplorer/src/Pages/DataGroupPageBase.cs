@@ -788,7 +788,7 @@ namespace YourSiteExplorer.Pages
             CategoryView categoryView = App.Options.GetCategoryView(App.GetCategoryForContainer(DataSourceContainer).ID);
             GridView gridView = App.Options.GetPropertyPageMembershipGrid(categoryView, gridID);
 
-            foreach (ColumnInfo info in gridView.ColumnInfos)
+            foreach (ColumnInfo info in gridView.ColumnInfos.OrderBy(i => i.ColumnIndex))
                 setColumnDescriptor(aGroupingFilteredList,
                                     info.MappingName,
                                     info.MappingName,
