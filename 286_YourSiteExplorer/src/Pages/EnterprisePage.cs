@@ -767,6 +767,7 @@ namespace YourSiteExplorer.Pages
             };
             urlEditor.StartPosition = FormStartPosition.CenterParent;
             urlEditor.ShowDialog();
+            urlEditor.Dispose();
         }
 
         void UpdateCloudLinkAuthenticationCodeRedirectUris()
