@@ -305,6 +305,7 @@ namespace YourSiteExplorer.Pages
                     stringBuilder.AppendLine(e.Message);
                 }
                 MessageBox.Show(stringBuilder.ToString(), Resources.ErrorMessageTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                m_populateMembershipGridsResponse.Errors.Clear();
             }
 
             // we need to call this last, otherwise, the subscriber will get flagged as
@@ -1275,7 +1276,7 @@ namespace YourSiteExplorer.Pages
                 }
                 this.dualGridMembershipExtension.GridMembers.Grid.DataSource = DataSource.LoadAssignedExtensions(1, pagingControl.CurrentPageSize);
                 pagingControl.Initialize(1, DataSource.AssignedExtensions.Count, DataSource.TotalNumberOfAssignedExtensions());
-                m_extensionNonMembersSearchResults = null;
+                m_extensionMembersSearchResults = null;
             }
             finally
             {
