@@ -45,7 +45,9 @@ namespace YourSiteExplorer.Pages {
 				// Validation runs after the lists and pagers reflect the new membership, so the
 				// rules see the final assignment.
 				DataSource.Validate();
-			} catch (Exception) {
+			} catch (Exception ex) {
+				jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, "SubscriberPlanPage_EmployeeAddingToSelectedList. {0}", ex);
+				MessageBox.Show(Properties.Resources.ErrorUnknown + Environment.NewLine + ex.Message, Properties.Resources.ErrorMessageTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			} finally {
 				// EndUpdate sits in finally so every BeginUpdate above is matched even when an
 				// assignment or reload throws. Otherwise the grids would stay frozen.
@@ -85,7 +87,9 @@ namespace YourSiteExplorer.Pages {
 				dualGridMembershipEmployee.MembersPagingControl.Initialize(dualGridMembershipEmployee.MembersPagingControl.CurrentPageIndex, DataSource.AssignedEmployees.Count, DataSource.TotalNumberOfAssignedEmployees(), DataSource.AssignedEmployees.HasMorePages);
 				dualGridMembershipEmployee.NonMembersPagingControl.Initialize(dualGridMembershipEmployee.NonMembersPagingControl.CurrentPageIndex, DataSource.UnassignedEmployees.Count, DataSource.TotalNumberOfUnassignedEmployees(), DataSource.UnassignedEmployees.HasMorePages);
 				DataSource.Validate();
-			} catch (Exception) {
+			} catch (Exception ex) {
+				jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, "SubscriberPlanPage_EmployeeRemovingFromSelectedList. {0}", ex);
+				MessageBox.Show(Properties.Resources.ErrorUnknown + Environment.NewLine + ex.Message, Properties.Resources.ErrorMessageTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			} finally {
 				dualGridMembershipEmployee.GridMembers.Grid.EndUpdate(true);
 				dualGridMembershipEmployee.GridMembers.Grid.Reinitialize();
@@ -121,7 +125,9 @@ namespace YourSiteExplorer.Pages {
 				dualGridMembershipBillingPeriodOptions.MembersPagingControl.Initialize(dualGridMembershipBillingPeriodOptions.MembersPagingControl.CurrentPageIndex, DataSource.AssignedBillingPeriodOptions.Count, DataSource.TotalNumberOfAssignedBillingPeriodOptions(), DataSource.AssignedBillingPeriodOptions.HasMorePages);
 				dualGridMembershipBillingPeriodOptions.NonMembersPagingControl.Initialize(dualGridMembershipBillingPeriodOptions.NonMembersPagingControl.CurrentPageIndex, DataSource.UnassignedBillingPeriodOptions.Count, DataSource.TotalNumberOfUnassignedBillingPeriodOptions(), DataSource.UnassignedBillingPeriodOptions.HasMorePages);
 				DataSource.Validate();
-			} catch (Exception) {
+			} catch (Exception ex) {
+				jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, "SubscriberPlanPage_BillingPeriodOptionsAddingToSelectedList. {0}", ex);
+				MessageBox.Show(Properties.Resources.ErrorUnknown + Environment.NewLine + ex.Message, Properties.Resources.ErrorMessageTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			} finally {
 				dualGridMembershipBillingPeriodOptions.GridMembers.Grid.EndUpdate(true);
 				dualGridMembershipBillingPeriodOptions.GridMembers.Grid.Reinitialize();
@@ -157,7 +163,9 @@ namespace YourSiteExplorer.Pages {
 				dualGridMembershipBillingPeriodOptions.MembersPagingControl.Initialize(dualGridMembershipBillingPeriodOptions.MembersPagingControl.CurrentPageIndex, DataSource.AssignedBillingPeriodOptions.Count, DataSource.TotalNumberOfAssignedBillingPeriodOptions(), DataSource.AssignedBillingPeriodOptions.HasMorePages);
 				dualGridMembershipBillingPeriodOptions.NonMembersPagingControl.Initialize(dualGridMembershipBillingPeriodOptions.NonMembersPagingControl.CurrentPageIndex, DataSource.UnassignedBillingPeriodOptions.Count, DataSource.TotalNumberOfUnassignedBillingPeriodOptions(), DataSource.UnassignedBillingPeriodOptions.HasMorePages);
 				DataSource.Validate();
-			} catch (Exception) {
+			} catch (Exception ex) {
+				jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, "SubscriberPlanPage_BillingPeriodOptionsRemovingFromSelectedList. {0}", ex);
+				MessageBox.Show(Properties.Resources.ErrorUnknown + Environment.NewLine + ex.Message, Properties.Resources.ErrorMessageTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			} finally {
 				dualGridMembershipBillingPeriodOptions.GridMembers.Grid.EndUpdate(true);
 				dualGridMembershipBillingPeriodOptions.GridMembers.Grid.Reinitialize();
