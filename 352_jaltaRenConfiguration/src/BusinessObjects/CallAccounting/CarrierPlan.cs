@@ -1408,6 +1408,8 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
             newDP.RateRefId = origDP.RateRefId;
             newDP.Name = origDP.Name;
 
+            if (origDP.Children == null)
+                return;
             foreach (DigitPattern origChild in origDP.Children)
             {
                 var newChild = DigitPattern.New();
