@@ -50,7 +50,7 @@ namespace YourSiteExplorer.Pages
 
         protected void UpdateValidationStatus(Control lControl)
         {
-            ValidationError lError = CheckValidationRules(lControl);
+            ValidationError lError = CheckValidationRules(lControl) ?? CheckValidationRules(txtStart);
             ToggleRunButton(lError);
             UpdateInformationBar(lError);
         }
@@ -196,6 +196,7 @@ namespace YourSiteExplorer.Pages
                 QuickSetupFailureForm lFailureForm = new QuickSetupFailureForm();
                 lFailureForm.PopulateListView(response);
                 lFailureForm.ShowDialog(App.ApplicationContext.MainForm);
+                lFailureForm.Dispose();
             }
             else
             {
