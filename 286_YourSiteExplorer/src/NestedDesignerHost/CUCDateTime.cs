@@ -359,7 +359,7 @@ namespace YourSiteExplorer.NestedDesignerHost {
                                                     0,
                                                     0,
                                                     false));
-            this.mcaDateSelect.Culture = new System.Globalization.CultureInfo(Properties.Resources.Text_FormPromptlistEditor1);
+            this.mcaDateSelect.Culture = System.Globalization.CultureInfo.InvariantCulture;
             this.mcaDateSelect.DaysFont = new System.Drawing.Font("Verdana", 8F);
             this.mcaDateSelect.DaysHeaderInterior = new Syncfusion.Drawing.BrushInfo(System.Drawing.SystemColors.Window);
             this.mcaDateSelect.GridLines = Syncfusion.Windows.Forms.Grid.GridBorderStyle.FixedSingle;
@@ -517,7 +517,7 @@ namespace YourSiteExplorer.NestedDesignerHost {
             // 
             this.mcaDateOnly.AllowMultipleSelection = false;
             this.mcaDateOnly.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.mcaDateOnly.Culture = new System.Globalization.CultureInfo(Properties.Resources.Text_FormPromptlistEditor1);
+            this.mcaDateOnly.Culture = System.Globalization.CultureInfo.InvariantCulture;
             this.mcaDateOnly.DaysFont = new System.Drawing.Font("Verdana", 8F);
             this.mcaDateOnly.DaysHeaderInterior = new Syncfusion.Drawing.BrushInfo(System.Drawing.SystemColors.Window);
             this.mcaDateOnly.GridLines = Syncfusion.Windows.Forms.Grid.GridBorderStyle.FixedSingle;
