@@ -131,7 +131,7 @@ namespace YourSiteExplorer.Pages.Security
             resources.ApplyResources(this.kryptonHeader, "kryptonHeader");
             this.kryptonHeader.Name = "kryptonHeader";
             this.kryptonHeader.StateCommon.Back.Color1 = System.Drawing.Color.FromArgb(((int)(((byte)(153)))), ((int)(((byte)(180)))), ((int)(((byte)(209)))));
-            this.kryptonHeader.StateCommon.Back.ImageStyle = ComponentFactory.Krypton.Toolkit.PaletteImageStyle.Centre;
+            this.kryptonHeader.StateCommon.Back.ImageStyle = ComponentFactory.Krypton.Toolkit.PaletteImageStyle.CenterMiddle;
             this.kryptonHeader.Values.Description = resources.GetString("kryptonHeader.Values.Description");
             this.kryptonHeader.Values.Heading = resources.GetString("kryptonHeader.Values.Heading");
             this.kryptonHeader.Values.Image = ((System.Drawing.Image)(resources.GetObject("kryptonHeader.Values.Image")));
