@@ -54,10 +54,9 @@ namespace DalvoRia
                     ViewState["LCDeviceType"] = true;
                 }
 
-                // Stored values go through Convert.ToBoolean, so any non-zero int set through the
-                // setter reads back as -1 and zero reads back as 0, and an unset value starts out
-                // as true and gives -1. The getter never returns the number that was set.
-                return -(Convert.ToBoolean(ViewState["LCDeviceType"]) ? 1 : 0);
+                // An unset value starts out as true and gives -1. An int set through the setter
+                // reads back as the number that was set.
+                return ViewState["LCDeviceType"] is bool ? -(Convert.ToBoolean(ViewState["LCDeviceType"]) ? 1 : 0) : Convert.ToInt32(ViewState["LCDeviceType"]);
             }
             set
             {
@@ -406,9 +405,10 @@ namespace DalvoRia
                 sb.Append(Resources.ZENVAFENWebstrings._241);
                 sb.Append(Resources.ZENVAFENWebstrings._311);
                 sb.AppendLine(endString);
-                // The same script is registered both ways, once for full postbacks and once for
-                // partial postbacks inside the UpdatePanel.
-                this.Page.ClientScript.RegisterClientScriptBlock(typeof(System.Web.UI.Page), "LCAlertMessage", sb.ToString(), true);
+                // Both calls register the same startup script under one key, so a full postback
+                // writes it once, and the ScriptManager call also covers partial postbacks inside
+                // the UpdatePanel.
+                this.Page.ClientScript.RegisterStartupScript(typeof(System.Web.UI.Page), "LCAlertMessage", sb.ToString(), true);
                 ScriptManager.RegisterStartupScript(this.Page, typeof(System.Web.UI.Page), "LCAlertMessage", sb.ToString(), true);
             }
         }
