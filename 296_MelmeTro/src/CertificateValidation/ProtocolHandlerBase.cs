@@ -1889,7 +1889,7 @@ namespace CertificateValidation
 			bool result = false;
 			foreach (string entry in names.Split(';'))
 			{
-				if (entry.Trim().Equals(ToString().ToUpper()))
+				if (entry.Trim().ToUpper().Equals(ToString().ToUpper()))
 				{
 					result = true;
 				}
