@@ -103,16 +103,16 @@ namespace SqlFunctions
 							atomItem.AssignAttributeValues("atom:updated", values);
 						}
 					}
-					else if (localName.Equals("link"))
+					else if (localName.Equals("link") || (localName.Equals("enclosure@url") && this.source.CollectValues("rss:link", false) == null))
 					{
-						// The enclosure links ride along with the first RSS link only while no
-						// Atom href exists, so they are never added without at least that check
-						// passing.
+						// The enclosure links ride along with the RSS link (or, with no RSS link,
+						// with the enclosure url) only while no Atom href exists, so they are never
+						// added without at least that check passing.
 						if (atomItem.CollectValues("atom:link@href", false) == null)
 						{
 							// Each RSS link becomes an Atom link with rel "alternate"; rel values
 							// are appended in step with hrefs so both lists keep the same index.
-							for (int valueIndex = 0; valueIndex < values.ItemCount(); valueIndex++)
+							for (int valueIndex = 0; localName.Equals("link") && valueIndex < values.ItemCount(); valueIndex++)
 							{
 								string href = (string)values.ItemAt(valueIndex);
 								atomItem.AppendAttribute("atom:link@href", href);
@@ -225,7 +225,7 @@ namespace SqlFunctions
 			}
 			else if (name.Equals("id") && !isEmbedded)
 			{
-				if (!value.StartsWith("http://"))
+				if (!value.StartsWith("http://") && !value.StartsWith("https://"))
 				{
 					value = "http://www.melmetro.com/" + value;
 				}
@@ -488,7 +488,7 @@ namespace SqlFunctions
 
 			// The description table stands in for a description only on a standalone item that has
 			// custom attributes and no description of its own.
-			if (!contentWritten && !isEmbedded && hasCustom && this.includeDescription)
+			if (!contentWritten && !isEmbedded && !isRss && hasCustom && this.includeDescription)
 			{
 				this.descriptionTable += "</table>";
 				this.WriteElement("description", descriptionTable, true, null, null);
