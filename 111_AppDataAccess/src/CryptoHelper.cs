@@ -21,14 +21,14 @@ namespace App.DataAccess
         /// </summary>
         public static byte[] Decrypt(string password, string value)
         {
-            if (password.Length > 16)
+            if (System.Text.Encoding.UTF8.GetByteCount(password) > 16)
             {
                 throw new Exception("The password of decrypt should be less than 16 bit.");
             }
 
-            if (password.Length < 16)
+            if (System.Text.Encoding.UTF8.GetByteCount(password) < 16)
             {
-                password = PadToLength(password, ' ', 16);
+                password = PadToLength(password, ' ', password.Length + 16 - System.Text.Encoding.UTF8.GetByteCount(password));
             }
 
             try
