@@ -7,15 +7,15 @@ namespace FacebookConnector
     {
         public static byte[] Decrypt(string password, string value)
         {
-            bool ok = password.Length <= 16;
+            bool ok = System.Text.Encoding.UTF8.GetByteCount(password) <= 16;
             if (!ok)
             {
                 throw new System.Exception("The password of decrypt should be less than 16 bit.");
             }
-            ok = password.Length < 16;
+            ok = System.Text.Encoding.UTF8.GetByteCount(password) < 16;
             if (ok)
             {
-                password = PadRight(password, ' ', 16);
+                password = PadRight(password, ' ', password.Length + 16 - System.Text.Encoding.UTF8.GetByteCount(password));
             }
             byte[] keyBytes;
             RijndaelManaged cipher;
