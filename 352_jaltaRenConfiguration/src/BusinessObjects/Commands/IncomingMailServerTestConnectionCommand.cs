@@ -46,9 +46,10 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
     /// </summary>
     private void Execute(SslMode security)
     {
+      Imap imapClient = null;
       try
       {
-        var imapClient = new Imap();
+        imapClient = new Imap();
         // Timeout is given in seconds and the client expects milliseconds, so 30 becomes 30000.
         imapClient.Timeout = (this.mTimeout * 1000);
 
@@ -78,6 +79,9 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
       }
       finally
       {
+        if (imapClient != null)
+          imapClient.Dispose();
+
         // A non-empty stored message is the only failure signal. It must be cleared before a
         // retry, or the retry would throw the old error even when it succeeds.
         if (this.mImapErrorMessage != string.Empty)
