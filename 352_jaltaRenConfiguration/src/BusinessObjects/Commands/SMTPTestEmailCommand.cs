@@ -53,43 +53,45 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
     protected override void DataPortal_Execute()
     {
       // create a new SMTP object
-      var smtp = new Smtp();
-      
-      // Turns off the delivery status notification and pipelining extensions while leaving every
-      // other enabled extension unchanged.
-      smtp.EnabledExtensions &= ~ (SmtpExtensions.Dsn | SmtpExtensions.Pipelining);
-      
-      //set the timeout
-      smtp.Timeout = mTimeout * 1000;
-
-      // With SSL on, the explicit mode is used: the client connects in plain text and then
-      // upgrades the session to TLS.
-      if (this.mEnableSSL)
-        smtp.Connect(this.mServerName, this.mPortNumber, SslMode.Explicit);
-      else
-        smtp.Connect(this.mServerName, this.mPortNumber);
-
-      // Some SMTP servers require you to log in before you can send mail. 
-      // If this server is one of them...
-      if (this.mIsSMTPAuthenticationRequired)
-        smtp.Login(this.mUserName, this.mPassword, SmtpAuthentication.Auto);//to send e-mail, use Login() or SmartLogin()
-
-      // create a message or several
-      var mail = new MailMessage
+      using (var smtp = new Smtp())
       {
-        From = new MailAddressCollection
-                   {
-                     new MailAddress(this.mFromEmailAddress, this.mFromName)
-                   },
-        BodyHtml = Resources.SMTPTestEmailSubject,
-        Subject = Resources.SMTPTestEmailBody,
-        To = this.mToEmailAddress
-      };
+      
+        // Turns off the delivery status notification and pipelining extensions while leaving every
+        // other enabled extension unchanged.
+        smtp.EnabledExtensions &= ~ (SmtpExtensions.Dsn | SmtpExtensions.Pipelining);
+      
+        //set the timeout
+        smtp.Timeout = mTimeout * 1000;
+
+        // With SSL on, the explicit mode is used: the client connects in plain text and then
+        // upgrades the session to TLS.
+        if (this.mEnableSSL)
+          smtp.Connect(this.mServerName, this.mPortNumber, SslMode.Explicit);
+        else
+          smtp.Connect(this.mServerName, this.mPortNumber);
+
+        // Some SMTP servers require you to log in before you can send mail. 
+        // If this server is one of them...
+        if (this.mIsSMTPAuthenticationRequired)
+          smtp.Login(this.mUserName, this.mPassword, SmtpAuthentication.Auto);//to send e-mail, use Login() or SmartLogin()
+
+        // create a message or several
+        var mail = new MailMessage
+        {
+          From = new MailAddressCollection
+                     {
+                       new MailAddress(this.mFromEmailAddress, this.mFromName)
+                     },
+          BodyHtml = Resources.SMTPTestEmailSubject,
+          Subject = Resources.SMTPTestEmailBody,
+          To = this.mToEmailAddress
+        };
 
 
-      // Connection, login and send errors are not caught here, so they go back to the caller as
-      // the test result.
-      smtp.Send(mail); //send the message
+        // Connection, login and send errors are not caught here, so they go back to the caller as
+        // the test result.
+        smtp.Send(mail); //send the message
+      }
     }
        
         
