@@ -902,11 +902,11 @@ namespace DalvoRia
                 sb.Append(Resources.ZENVAFENWebstrings._241);
                 sb.Append(Resources.ZENVAFENWebstrings._311);
                 sb.Append(alertDialogTail);
-                Page.ClientScript.RegisterClientScriptBlock(typeof(Page), "CDRAlertMessage", sb.ToString(), true);
+                Page.ClientScript.RegisterStartupScript(typeof(Page), "CDRAlertMessage", sb.ToString(), true);
 
-                // The alert is registered both as a client script block and as an ScriptManager
-                // startup script under the same key, so it is shown for a full postback as well as
-                // for a partial async one.
+                // The alert is registered both through ClientScript and through ScriptManager as a
+                // startup script under the same key, so a full postback shows it once and a partial
+                // async one shows it too.
                 ScriptManager.RegisterStartupScript(this.Page,
                                                             typeof(Page),
                                                             "CDRAlertMessage",
