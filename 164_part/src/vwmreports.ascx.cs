@@ -722,9 +722,9 @@ public partial class VWMReports : System.Web.UI.UserControl
     private void PrepareValidationErrorMessageScript(bool isADeviceSelected)
     {
 
-        // The alert is registered both through ClientScript and through ScriptManager under the
-        // same key. This way it shows on a full postback as well as on a partial update inside the
-        // UpdatePanel.
+        // The alert is registered as a startup script both through ClientScript and through
+        // ScriptManager under the same key. This way it shows once on a full postback as well as on
+        // a partial update inside the UpdatePanel.
         if (!isADeviceSelected)
         {
             StringBuilder functionscript = new StringBuilder();
@@ -734,7 +734,7 @@ public partial class VWMReports : System.Web.UI.UserControl
             functionscript.Append(ZENVAFENWebstrings._241);
             functionscript.Append(ZENVAFENWebstrings._311);
             functionscript.Append(alert2);
-            this.Page.ClientScript.RegisterClientScriptBlock(this.Page.GetType(), "VWMAlertMessage", functionscript.ToString(), true);
+            this.Page.ClientScript.RegisterStartupScript(this.Page.GetType(), "VWMAlertMessage", functionscript.ToString(), true);
             ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "VWMAlertMessage", functionscript.ToString(), true);
         }
     }
