@@ -1461,9 +1461,9 @@ namespace DalvoRia
          }
          sb.AppendLine(endScript);
 
-         // The client script block covers a full postback and the startup script covers a partial
-         // update, and both use the same key.
-         Page.ClientScript.RegisterClientScriptBlock(typeof(Page), "AlertMessage", sb.ToString(), true);
+         // Both register the same startup script under one key: the first covers a full postback
+         // (once), the second a partial update.
+         Page.ClientScript.RegisterStartupScript(typeof(Page), "AlertMessage", sb.ToString(), true);
          //if it is in callback throw alert...if full postback it does not do anything.
          ScriptManager.RegisterStartupScript(Page, typeof(Page), "AlertMessage", sb.ToString(), true);
       }
