@@ -1784,9 +1784,9 @@ namespace DalvoRia
 			sbErrorMsg.Append(Resources.ZENVAFENWebstrings._311);
 			sbErrorMsg.AppendLine(strEndScript);
 
-			// Both registrations are used: the first covers a full postback, the second a partial
-			// postback from the UpdatePanel.
-			Page.ClientScript.RegisterClientScriptBlock(typeof(Page), "CAAlertMessage", sbErrorMsg.ToString(), true);
+			// Both register the same startup script under one key: the first covers a full postback
+			// (once), the second a partial postback from the UpdatePanel.
+			Page.ClientScript.RegisterStartupScript(typeof(Page), "CAAlertMessage", sbErrorMsg.ToString(), true);
 			ScriptManager.RegisterStartupScript(Page, typeof(Page), "CAAlertMessage", sbErrorMsg.ToString(), true);
 		}
 
