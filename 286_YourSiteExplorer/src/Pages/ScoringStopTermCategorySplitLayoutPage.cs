@@ -30,8 +30,9 @@ namespace YourSiteExplorer.Pages
         {
             base.PageLoad();
 
-            // Splits the width evenly; integer division puts a 701-pixel page's splitter at 350.
-            this.splitContainer.SplitterDistance = this.Width / 2;
+            // Splits the page evenly along the direction of the split; integer division puts a
+            // 701-pixel split's splitter at 350.
+            this.splitContainer.SplitterDistance = (this.splitContainer.Orientation == Orientation.Horizontal ? this.splitContainer.Height : this.splitContainer.Width) / 2;
         }
 
 
