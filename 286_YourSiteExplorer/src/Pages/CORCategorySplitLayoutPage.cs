@@ -67,10 +67,10 @@ namespace YourSiteExplorer.Pages
       {
          base.PageLoad();
 
-         // The splitter is placed at half the page width every time the page is shown, so any
-         // splitter drag by the user is undone. For example, a page 800 wide puts the splitter at
-         // 400.
-         splitContainer.SplitterDistance = (this.Width / 2);
+         // The splitter is placed halfway along the direction of the split every time the page is
+         // shown, so any splitter drag by the user is undone. For example, a split 800 high puts the
+         // splitter at 400.
+         splitContainer.SplitterDistance = ((splitContainer.Orientation == Orientation.Horizontal ? splitContainer.Height : splitContainer.Width) / 2);
       }
 
       /// <summary>
