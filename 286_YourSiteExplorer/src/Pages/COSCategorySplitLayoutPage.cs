@@ -47,7 +47,7 @@ namespace YourSiteExplorer.Pages
         public override void PageLoad()
         {
             base.PageLoad();
-            splitContainer.SplitterDistance = (this.Width / 2);
+            splitContainer.SplitterDistance = ((splitContainer.Orientation == Orientation.Horizontal ? splitContainer.Height : splitContainer.Width) / 2);
         }
 
         public override DisplayLayout PageLayout
