@@ -35,6 +35,14 @@ namespace jaltaRen.Tests.YourSiteExplorer
         [PluginDependency(typeof(First))]
         public class Second : Recording { }
 
+        [PluginDependency(typeof(Storage))]
+        [PluginDependency(typeof(LoopB))]
+        public class LoopA : Recording { }
+
+        [PluginDependency(typeof(Storage))]
+        [PluginDependency(typeof(LoopA))]
+        public class LoopB : Recording { }
+
         private static PluginDescriptor Describe<T>() where T : IPlugin, new()
         {
             return new PluginDescriptor(typeof(T), new T());
@@ -99,6 +107,19 @@ namespace jaltaRen.Tests.YourSiteExplorer
             Assert.False(PluginHostingEngine.Start(second, true, null));
             Assert.True(reports.IsMissingDependency);
             Assert.Empty(Events);
+        }
+
+        [Fact]
+        public void StoppingAPluginWhoseDependentsDependOnEachOtherStopsIt()
+        {
+            var storage = Describe<Storage>();
+            Load(storage, Describe<LoopA>(), Describe<LoopB>());
+            Assert.True(PluginHostingEngine.Start(storage, true, null));
+
+            Events.Clear();
+            Assert.True(PluginHostingEngine.Stop(storage, true, null));
+            Assert.Equal(new[] { "stop Storage" }, Events);
+            Assert.False(storage.IsStarted);
         }
     }
 }
