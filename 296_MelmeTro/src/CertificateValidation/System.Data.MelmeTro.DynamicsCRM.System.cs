@@ -225,10 +225,12 @@ namespace CertificateValidation
 					}
 					string value = StringUtil.cs(line, index).Trim();
 					// A line that starts with a colon carries no name, so its value goes to the
-					// most recently added header instead of creating a new one.
+					// most recently added header instead of creating a new one;
+					// with no header added yet the line is skipped.
 					if(name.Length == 0)
 					{
-						((HttpHeader)headers.q()).t(value);
+						if(headers.t() > 0)
+							((HttpHeader)headers.q()).t(value);
 						continue;
 					}
 					headers.vU(new HttpHeader(name, value));
