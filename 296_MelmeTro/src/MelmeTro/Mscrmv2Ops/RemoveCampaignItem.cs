@@ -58,8 +58,7 @@ namespace MelmeTro.Mscrmv2Ops {
     }
     /// <summary>
     /// Success is reported only when an executeresponse element closes. If the envelope closes
-    /// without one, a single "false" is set but no item is pushed, so that row may never be
-    /// emitted.
+    /// without one, a "false" row is pushed.
     /// </summary>
     protected internal override void GetElementEnd(
       String xpath, String elementName, String elementValue) {
@@ -73,6 +72,7 @@ namespace MelmeTro.Mscrmv2Ops {
         !this.getResult
       ) {
         this.t.SetOutput("success", "false");
+        this.t.PushItem();
       }
     }
     /// <summary>
