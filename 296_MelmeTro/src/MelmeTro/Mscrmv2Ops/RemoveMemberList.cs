@@ -57,7 +57,7 @@ namespace MelmeTro.Mscrmv2Ops {
     }
     /// <summary>
     /// "true" is pushed as a row on executeresponse. When the envelope closes without one, "false"
-    /// is only set and is not pushed.
+    /// is pushed as a row.
     /// </summary>
     protected internal override void GetElementEnd(
       String xpath, String elementName, String elementValue) {
@@ -71,6 +71,7 @@ namespace MelmeTro.Mscrmv2Ops {
         !this.getResult
       ) {
         this.t.SetOutput("success", "false");
+        this.t.PushItem();
       }
     }
     /// <summary>
