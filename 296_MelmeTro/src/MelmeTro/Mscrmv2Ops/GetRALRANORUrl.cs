@@ -30,8 +30,8 @@ namespace MelmeTro.Mscrmv2Ops
             builder.Uf(CertificateValidation.CommonInfoFragments.N);
             builder.Uf(CertificateValidation.CommonInfoFragments.e);
             builder.Uf("");
-            builder.Uf("<output name=stsurl'  desc='The address for security token service.' />");
-            builder.Uf("<output name=stsurl'  desc='The address for security token service.' />");
+            builder.Uf("<output name='stsurl'  desc='The address for security token service.' />");
+            builder.Uf("<output name='stsurl'  desc='The address for security token service.' />");
             builder.Uf("</rsb:info>");
             string ret = builder.HU();
             return ret;
