@@ -59,17 +59,22 @@ namespace jaltaRen.Services.DataService
 						Console.WriteLine("Submit Summarize Job");
 						Console.WriteLine("Enter a date YYYY/MM/DD");
 						DateTime date = DateTime.Now;
-						// TryParse sets date to DateTime.MinValue on failure, and the job is still
-						// queued with that value.
+						// TryParse sets date to DateTime.MinValue on failure, so no job is queued
+						// in that case.
 						if (DateTime.TryParse(Console.ReadLine(), out date) == false)
 						{
 							Console.WriteLine("Bad date");
+							continue;
 						}
 
 						Console.WriteLine("Enter Number of Jobs to Queue.");
-						// int.Parse throws on text that is not a number, and the exception ends
-						// the console session.
-						int jobs = int.Parse(Console.ReadLine());
+						// Text that is not a number is rejected and no job is queued.
+						int jobs;
+						if (int.TryParse(Console.ReadLine(), out jobs) == false)
+						{
+							Console.WriteLine("Bad number");
+							continue;
+						}
 
 						// Each job blocks until the service reports it complete, so jobs run one
 						// after another, not in parallel.
@@ -86,10 +91,16 @@ namespace jaltaRen.Services.DataService
 						if (DateTime.TryParse(Console.ReadLine(), out date) == false)
 						{
 							Console.WriteLine("Bad date");
+							continue;
 						}
 
 						Console.WriteLine("Enter Number of Jobs to Queue.");
-						int jobs = int.Parse(Console.ReadLine());
+						int jobs;
+						if (int.TryParse(Console.ReadLine(), out jobs) == false)
+						{
+							Console.WriteLine("Bad number");
+							continue;
+						}
 
 						for (int i = 0; i < jobs; i++)
 						{
@@ -104,10 +115,16 @@ namespace jaltaRen.Services.DataService
 						if (DateTime.TryParse(Console.ReadLine(), out date) == false)
 						{
 							Console.WriteLine("Bad date");
+							continue;
 						}
 
 						Console.WriteLine("Enter Number of Jobs to Queue.");
-						int jobs = int.Parse(Console.ReadLine());
+						int jobs;
+						if (int.TryParse(Console.ReadLine(), out jobs) == false)
+						{
+							Console.WriteLine("Bad number");
+							continue;
+						}
 
 						for (int i = 0; i < jobs; i++)
 						{
