@@ -256,7 +256,7 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
                 UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged,
                 NotifyOnTargetUpdated = true
             });
-            textBox.AddHandler(UIElement.PreviewKeyDownEvent, new KeyEventHandler(DestinationTextChanged));
+            textBox.AddHandler(TextBox.TextChangedEvent, new TextChangedEventHandler(DestinationTextEdited));
 
             //Expose the TextBox
             template.VisualTree = textBox;
@@ -267,16 +267,27 @@ namespace YourSiteExplorer.Workflow.Definitions.Composite
             return template;
         }
 
+        /// <summary>
+        /// Runs when the focused text box's text changes, which excludes updates that come from
+        /// the binding while the box is not focused.
+        /// </summary>
+        private static void DestinationTextEdited(object sender, TextChangedEventArgs args)
+        {
+            var tb = sender as TextBox;
+            if (tb == null || !tb.IsKeyboardFocused)
+                return;
+            DestinationTextChanged(sender, null);
+        }
+
         private static void DestinationTextChanged(object sender, KeyEventArgs args)
         {
             var tb = sender as TextBox;
             // Walks up the visual tree to the hosting ObjectEditor. Outside an ObjectEditor this
             // returns null, and the following lines would then throw.
             var editor = GetParentEditor(tb);
-            // Any key pressed in the destination box clears the stored reference id and
+            // Any edit of the text in the destination box clears the stored reference id and
             // destination type, so hand-typed text is never paired with an earlier picked
-            // destination. This runs on PreviewKeyDown, before the keystroke changes the text, so
-            // navigation keys also clear the reference.
+            // destination. Keys that change no text leave the reference as it is.
             editor.ModelItem["DestinationRefId"] = Guid.Empty;
             editor.ModelItem["DestinationType"] = TransferDestinationType.None;
         }
