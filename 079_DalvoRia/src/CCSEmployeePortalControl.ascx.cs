@@ -1158,7 +1158,7 @@ namespace DalvoRia
                     Employeecoll = Employeecoll.WhereIn(Employee.Properties.ID, selectedDevices).Load();
 
                     // set the devicetype. it will be the same
-                    reportParms.Add(new ReportParameter { Name = "DeviceType", Value = Conversions.ToString((int)DeviceTypes.SupervisorDevice), Display = "EmployeeGroup" });
+                    reportParms.Add(new ReportParameter { Name = "DeviceType", Value = Conversions.ToString((int)DeviceTypes.SupervisorDevice), Display = "Supervisor" });
 
                     foreach (var employee in Employeecoll)
                     {
