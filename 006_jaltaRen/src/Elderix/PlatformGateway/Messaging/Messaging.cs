@@ -357,7 +357,7 @@ namespace Elderix.PlatformGateway.Messaging
         {
             // This shows both the enum name and its numeric value, for example "Answered(3)". The
             // name is null if the value is not defined.
-            return string.Format("Conversation Event type {0}({1}) received {2}", Enum.GetName(typeof(EventType), EventType), EventType, Time);
+            return string.Format("Conversation Event type {0}({1:D}) received {2}", Enum.GetName(typeof(EventType), EventType), EventType, Time);
         }
     }
 }
