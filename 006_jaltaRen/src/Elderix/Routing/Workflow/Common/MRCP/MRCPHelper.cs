@@ -79,19 +79,21 @@ namespace Elderix.Routing.Workflow.Common.MRCP
                             Instances = new List<String>()
                         };
 
-                        reader.Read();
+                        var isEmptyInterpretation = reader.IsEmptyElement;
+                        if (!isEmptyInterpretation) reader.Read();
                         // The reader is advanced by hand until the matching end tag, so input and
                         // instance children are consumed here and not seen again by the outer
                         // loop.
-                        while (reader.Name.ToLower() != "interpretation" || reader.NodeType != XmlNodeType.EndElement)
+                        while (!isEmptyInterpretation && (reader.Name.ToLower() != "interpretation" || reader.NodeType != XmlNodeType.EndElement))
                         {
                             if (reader.Name.ToLower() == "input" && reader.NodeType == XmlNodeType.Element)
                             {
                                 // <input mode="speech">4884</input>
                                 var modeValue = reader.GetAttribute("mode");
                                 interpretation.Mode = modeValue;
-                                reader.Read();
-                                while (reader.Name.ToLower() != "input" || reader.NodeType != XmlNodeType.EndElement)
+                                var isEmptyInput = reader.IsEmptyElement;
+                                if (!isEmptyInput) reader.Read();
+                                while (!isEmptyInput && (reader.Name.ToLower() != "input" || reader.NodeType != XmlNodeType.EndElement))
                                 {
                                     // Each node up to the closing input tag overwrites Input, so
                                     // the last text or whitespace node before the end tag wins.
@@ -102,10 +104,11 @@ namespace Elderix.Routing.Workflow.Common.MRCP
                             else if (reader.Name.ToLower() == "instance" && reader.NodeType == XmlNodeType.Element)
                             {
                                 String instanceValue = null;
+                                var isEmptyInstance = reader.IsEmptyElement;
 
                                 // v1 format
                                 // <instance>4884</instance>
-                                reader.Read();
+                                if (!isEmptyInstance) reader.Read();
                                 // Plain text directly inside the instance is the first shape; the
                                 // reader is moved past it so the loop below starts at the next
                                 // node.
@@ -119,13 +122,13 @@ namespace Elderix.Routing.Workflow.Common.MRCP
                                 // <instance xsi:type="SWI_literal">
                                 //     <SWI_literal>4884</SWI_literal>
                                 // </instance>
-                                while (reader.Name.ToLower() != "instance" || reader.NodeType != XmlNodeType.EndElement)
+                                while (!isEmptyInstance && (reader.Name.ToLower() != "instance" || reader.NodeType != XmlNodeType.EndElement))
                                 {
                                     // An SWI_literal child overrides any text value read just
                                     // before it.
                                     if (reader.Name.ToLower() == "swi_literal" && reader.NodeType == XmlNodeType.Element)
                                     {
-                                        reader.Read();
+                                        if (!reader.IsEmptyElement) reader.Read();
                                         instanceValue = reader.Value;
                                     }
                                     else if (reader.Name.ToLower() != "swi_literal"
@@ -248,7 +251,7 @@ namespace Elderix.Routing.Workflow.Common.MRCP
 
             public static string FormatGrammarURI(string site, string grammar, string baseURI)
             {
-                if (grammar.StartsWith("http://") || grammar.StartsWith("https://")) return string.Concat(site, "/", grammar);
+                if (grammar.StartsWith("http://") || grammar.StartsWith("https://")) return grammar;
                 return string.Concat(baseURI, site, "/", grammar);
             }
 
@@ -287,9 +290,9 @@ namespace Elderix.Routing.Workflow.Common.MRCP
             {
                 var options = new StringBuilder();
 
-                // Doubles are formatted with the current culture, so the decimal separator depends
-                // on the machine locale.
-                options.Append(string.Format("minallowed={0};maxallowed={1};maxdecimal={2};minexpected={3};maxexpected={4}",
+                // Doubles are formatted with the invariant culture, so the decimal separator is
+                // always a period.
+                options.Append(string.Format(System.Globalization.CultureInfo.InvariantCulture, "minallowed={0};maxallowed={1};maxdecimal={2};minexpected={3};maxexpected={4}",
                     minAllowed, maxAllowed, maxDecimal, minExpected, maxExpected));
 
                 return options.ToString();
