@@ -21,7 +21,7 @@ namespace Elderix.Routing.Workflow.Common.Speech
             StringBuilder grammar = new StringBuilder();
             grammar.Append(@"<?xml version=""1.0"" encoding=""utf-8""?>");
             // The rule name is used both as the grammar root and as the rule id, so the root
-            // always points to the one rule. Items are not XML-escaped.
+            // always points to the one rule. Items are XML-escaped.
             grammar.Append(string.Format(@"<grammar xmlns=""http://www.w3.org/2001/06/grammar"" xml:lang=""{0}"" version=""1.0"" mode=""{1}"" root=""{2}""><rule id=""{3}""><one-of>",
                                                                                                                                           language,
                                                                                                                                           mode,
@@ -30,7 +30,7 @@ namespace Elderix.Routing.Workflow.Common.Speech
             // Items that contain a blocked symbol are dropped silently, so the one-of list can end
             // up empty.
             foreach (var item in CleanItemsForGrammar(ruleItems))
-                grammar.Append(string.Format("<item>{0}</item>", item));
+                grammar.Append(string.Format("<item>{0}</item>", System.Security.SecurityElement.Escape(item)));
 
             grammar.Append("</one-of></rule></grammar>");
 
