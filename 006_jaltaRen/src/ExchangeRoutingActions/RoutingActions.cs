@@ -266,11 +266,8 @@ namespace jaltaRen.ExchangeRoutingActions
 
         public Int32 GetErrorCount()
         {
-            // Reads the count and then resets it in a separate step. An increment made between the
-            // read and the Exchange is dropped from both this result and the next one.
-            Int32 OriginalValue = m_CurrentNumberOfErrors;
-
-            System.Threading.Interlocked.Exchange(ref m_CurrentNumberOfErrors, 0);
+            // Reads the count and resets it in one atomic Exchange, so no increment is dropped.
+            Int32 OriginalValue = System.Threading.Interlocked.Exchange(ref m_CurrentNumberOfErrors, 0);
             return OriginalValue;
         }
         #endregion
