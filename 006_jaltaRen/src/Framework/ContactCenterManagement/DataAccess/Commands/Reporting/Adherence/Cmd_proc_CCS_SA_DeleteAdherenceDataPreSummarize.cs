@@ -36,9 +36,8 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
 		
 		protected string _connectionString = string.Empty;
 		/// <summary>
-		/// Starts true and only GetConnection clears it; once a Connection has been supplied, this
-		/// instance never again disposes a connection, even if Connection is later set to null and
-		/// a new one is created from the string.
+		/// Set by GetConnection on each run: false when a Connection has been supplied, true when a
+		/// new one is created from the string.
 		/// </summary>
 		protected bool _ownsConnection = true;
 		/// <summary>
@@ -158,6 +157,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
 				return Connection;
 			}
 			
+			_ownsConnection = true;
 			return new SqlConnection(ConnectionString);
 		}
 
