@@ -173,8 +173,8 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
 		}
 		
 		/// <summary>
-		/// Once a connection is supplied the command never closes it, and _ownsConnection is not
-		/// reset afterwards.
+		/// Once a connection is supplied the command never closes it; _ownsConnection is set again
+		/// on each call.
 		/// </summary>
 		private SqlConnection GetConnection()
 		{
@@ -184,6 +184,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
 				return Connection;
 			}
 			
+			_ownsConnection = true;
 			return new SqlConnection(ConnectionString);
 		}
 		
