@@ -3,6 +3,7 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Text;
 using System;
+using System.Globalization;
 
 namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporting.Adherence
 {
@@ -108,8 +109,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
 		}
 		
 		/// <summary>
-		/// A supplied connection is borrowed and never closed here; the ownership flag stays false
-		/// for the rest of the instance's life.
+		/// A supplied connection is borrowed and never closed here.
 		/// </summary>
 		private SqlConnection GetConnection()
 		{
@@ -119,6 +119,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
 				return Connection;
 			}
 			
+			_ownsConnection = true;
 			return new SqlConnection(ConnectionString);
 		}
 		
@@ -200,11 +201,10 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
 			else builder.Append(string.Format(@" '{0}',", ShiftEventID));
 			if(TotalTime.IsNull)builder.Append(@" null, ");
 			else builder.Append(string.Format(@" {0},", TotalTime));
-			// The percentage is formatted with the current culture, so under a comma-decimal
-			// culture 97.5 renders as 97,5 and the text no longer splits into the intended
-			// arguments.
+			// The percentage is formatted with the invariant culture, so the text always splits
+			// into the intended arguments.
 			if(AdherencePercentage.IsNull)builder.Append(@" null ");
-			else builder.Append(string.Format(@" {0}", AdherencePercentage));
+			else builder.Append(string.Format(CultureInfo.InvariantCulture, @" {0}", AdherencePercentage.Value));
 			return builder.ToString();
 		}	
 	}
