@@ -18,9 +18,8 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
         protected int _returnValue;
         protected string _connectionString = String.Empty;
         /// <summary>
-        /// Starts true and is cleared by GetConnection once an external Connection is used; it is
-        /// never set back to true, so after that the instance never closes or disposes a
-        /// connection.
+        /// Starts true and is set by GetConnection on each call: false when an external Connection
+        /// is used, true when a connection is built from ConnectionString.
         /// </summary>
         protected bool _ownsConnection = true;
         /// <summary>
@@ -148,6 +147,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
                 return Connection;
             }
 
+            _ownsConnection = true;
             return new SqlConnection(ConnectionString);
         }
 
