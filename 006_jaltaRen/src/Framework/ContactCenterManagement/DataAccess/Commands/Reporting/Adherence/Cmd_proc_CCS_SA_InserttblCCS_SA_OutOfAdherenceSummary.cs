@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
+using System.Globalization;
 using System.Text;
 
 namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporting.Adherence
@@ -124,6 +125,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
                 return Connection;
             }
 
+            _ownsConnection = true;
             return new SqlConnection(ConnectionString);
         }
 
@@ -256,9 +258,9 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
             }
             else
             {
-                // SqlDouble.ToString uses the current culture, so on some machines a value such as
-                // 0.5 is written as 0,5.
-                strExec.Append(String.Format(" {0},", AdherencePercentage));
+                // SqlDouble.ToString uses the current culture, so the value is written with the
+                // invariant culture to keep a decimal point such as 0.5.
+                strExec.Append(String.Format(CultureInfo.InvariantCulture, " {0},", AdherencePercentage.Value));
             }
 
             if (ShiftEventID.IsNull)
