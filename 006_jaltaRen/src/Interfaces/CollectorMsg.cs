@@ -278,6 +278,7 @@ namespace jaltaRen.Interfaces
                 throw new Exception("Invalid Message: " + m_strMsg);
 
             m_msgType = CollectorServerMsg.GetMsgType(m_strMsg);
+            m_tokens[2] = m_tokens[2].TrimEnd(';');
             m_nodeId = GetSubStringAsInt(2);
         }
 
@@ -359,6 +360,7 @@ namespace jaltaRen.Interfaces
             base.Parse();
             // Any positive number means accepted. Zero, a negative number or non-numeric text
             // means rejected.
+            m_tokens[3] = m_tokens[3].TrimEnd(';');
             m_bLoginState = (GetSubStringAsInt(3) > 0);
         }
     }
