@@ -31,9 +31,9 @@ namespace jaltaRen.Lookup.Translation
             if (strKey.Length > 0)
             {
                 int key = -1;
-                // If parsing fails, key ends up as 0, so a non-numeric string is looked up as code
-                // 0.
-                int.TryParse(strKey, out key);
+                // If parsing fails, the string is not a code, so a non-numeric string gives false.
+                if (!int.TryParse(strKey, out key))
+                    return false;
 
                 if (key >= 0)
                     return m_ResKeys.ContainsKey(key);
