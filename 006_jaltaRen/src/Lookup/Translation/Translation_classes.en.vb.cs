@@ -246,9 +246,10 @@ namespace jaltaRen.Lookup.Translation
 		public virtual bool ContainsKey(string Key)
 		{
 			// The keys added by most subclasses are boxed ints, and a string never equals a boxed
-			// int in a Hashtable. So this returns false for "1" even when code 1 exists; only
-			// string keys such as those in Weekdays can match.
-			return m_ResKeys.ContainsKey(Key);
+			// int in a Hashtable, so a numeric string is also tried as an int key. String keys
+			// such as those in Weekdays match directly.
+			int iKey;
+			return m_ResKeys.ContainsKey(Key) || (int.TryParse(Key, out iKey) && m_ResKeys.ContainsKey(iKey));
 		}
 
 		protected void LoadResFile()
