@@ -245,7 +245,8 @@ namespace jaltaRen.Lookup
             try
             {
                 queryCom.Connection.Open();
-                languageCodeString = (string)queryCom.ExecuteScalar();
+                object scalarResult = queryCom.ExecuteScalar();
+                languageCodeString = Convert.IsDBNull(scalarResult) ? null : (string)scalarResult;
             }
             finally
             {
