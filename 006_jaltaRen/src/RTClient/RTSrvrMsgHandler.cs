@@ -54,14 +54,20 @@ namespace jaltaRen.RTClient
         }
 
         /// <summary>
-        /// Sends every remembered monitor again, in dictionary order. This loop does not take the
-        /// lock that save and remove use.
+        /// Sends every remembered monitor again, in dictionary order. The monitors are copied under
+        /// the lock that save and remove use, then sent.
         /// </summary>
         internal void RecoverMonitors()
         {
             if (m_activeMonitorMap != null)
             {
-                foreach (MonitorMsg msg in m_activeMonitorMap.Values)
+                List<MonitorMsg> msgs;
+                lock (m_activeMonitorMap)
+                {
+                    msgs = new List<MonitorMsg>(m_activeMonitorMap.Values);
+                }
+
+                foreach (MonitorMsg msg in msgs)
                 {
                     m_client.SendMsg(msg);
                 }
