@@ -49,9 +49,8 @@ namespace jaltaRen.RTStream
         {
             this.m_type = (byte)ClientMsgType.AddClientCallAnnotationMonitor;
 
-            // The cast to Int16 truncates: values outside -32768 to 32767 wrap, for example 40000
-            // becomes -25536.
-            this.m_maxNumberOfAnnotationsToReceive = ( Int16)maxAnnotations;
+            // The requested maximum is stored as an Int32 without narrowing.
+            this.m_maxNumberOfAnnotationsToReceive = maxAnnotations;
         }
 
         public ClientCallAnnotationMonitorMsg(Guid media, string miTAICallID, Int32 maxAnnotations)
