@@ -366,12 +366,18 @@ namespace jaltaRen.RTStream
 		private static void SerializeBatchMonitorMessage(BinaryWriter writer, BatchMonitorClientMsg message)
 		{
 			writer.Write(message.MonitorMsgs.Count);
-			// Every element except the last writes its version whenever the version is positive.
-			// DeserializeMonitorMessage reads the version only while bytes remain, so the layouts
-			// stay aligned when elements with a positive version are followed by further elements.
+			// Every element except the last always writes its version, with zero standing in for a
+			// version that is not positive. DeserializeMonitorMessage reads the version only while
+			// bytes remain, so the layouts stay aligned when further elements follow.
+			int index = 0;
 			foreach (MonitorMsg monitorMsg in message.MonitorMsgs)
 			{
 				SerializeMonitorMessage(writer, monitorMsg);
+				index++;
+				if (monitorMsg.Version <= 0 && index < message.MonitorMsgs.Count)
+				{
+					writer.Write((int) 0);
+				}
 			}
 		}
 
