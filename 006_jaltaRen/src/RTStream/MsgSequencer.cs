@@ -141,9 +141,9 @@ namespace jaltaRen.RTStream
                 {
                     try
                     {
-                        // Zero counts as unset here, so any step to or from 0, including the wrap
-                        // from 19999, is accepted.
-                        if( m_previousIncomingSeqNumber > 0 && m_currentIncomingSeqNumber > 0 )
+                        // A negative number counts as unset here. A step to 0 is taken as the wrap from
+                        // 19999 or a new connection's first number; a step from 0 is checked.
+                        if( m_previousIncomingSeqNumber >= 0 && m_currentIncomingSeqNumber > 0 )
                         {
                             // For example previous 41 and current 42 pass; 41 then 43 fails.
                             return (m_currentIncomingSeqNumber == (m_previousIncomingSeqNumber + 1 ) % m_cMAX_SEQ_NUMBER);
