@@ -603,8 +603,7 @@ namespace jaltaRen.RTStream
                 globalCallId = DeserializeString(reader);
             }
 
-            // The count is one byte, so a writer with more than 255 annotations wraps the count
-            // (300 becomes 44) and the reader gets out of step.
+            // The count is one byte, so at most 255 annotations are carried in one message.
             int annotationContainerCount = reader.ReadByte();
             var annotations = new CallAnnotation[annotationContainerCount];
 
@@ -639,10 +638,12 @@ namespace jaltaRen.RTStream
             }
             else
             {
-                writer.Write((byte)message.Annotations.Length);
+                int count = System.Math.Min(message.Annotations.Length, byte.MaxValue);
+                writer.Write((byte)count);
 
-                foreach (var t in message.Annotations)
+                for (int i = 0; i < count; i++)
                 {
+                    var t = message.Annotations[i];
                     writer.Write(t.TimeCreated.Ticks);
                     SerializeString(t.CreatedBy, writer);
                     SerializeString(t.Text, writer);
