@@ -53,8 +53,10 @@ namespace jaltaRen.RTStream
         public override string ToString()
         {
             Softphone.ServerMessage serverMessage;
-            // Decodes RawData on every call, so a message built with the parameterless
-            // constructor, where RawData is null, throws here.
+            // Decodes RawData on every call; a message built with the parameterless
+            // constructor, where RawData is null, has no type to show.
+            if (this.RawData == null)
+                return base.ToString() + " SoftphoneServerMsg Type:[]";
             serverMessage = Softphone.SoftphoneServerMessageSerializer.Deserialize(this.RawData, 0, this.RawData.Length);
             StringBuilder strb = new StringBuilder();
             strb.Append(base.ToString());
