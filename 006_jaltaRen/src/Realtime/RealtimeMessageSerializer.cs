@@ -813,10 +813,11 @@ namespace jaltaRen.Realtime
         static void SerializeVisualQueueDelta(VisualQueueDeltaData data, BinaryWriter writer)
         {
             writer.Write(data.PKey.ToByteArray());
-            // A null delta list goes out as a count of 0.
+            // A null delta list goes out as a count of 0 followed by Misc.
             if (data.RecordsDelta == null)
             {
                 writer.Write((Int16)0);
+                SerializeString(data.Misc, writer);
             }
             else
             {
@@ -843,10 +844,12 @@ namespace jaltaRen.Realtime
 
         static void SerializeIVRStateData(IVRStateData data, BinaryWriter writer)
         {
-            // A null record list writes only the Int16 count of 0.
+            // A null record list writes the Int16 count of 0, the key and Misc.
             if (data.Records == null)
             {
                 writer.Write((Int16) 0);
+                writer.Write(data.PKey.ToByteArray());
+                SerializeString(data.Misc, writer);
             }
             else
             {
@@ -923,11 +926,11 @@ namespace jaltaRen.Realtime
         static void SerializeActualEventAdherenceSnapShot(ActualEventAdherenceSnapShotData data, BinaryWriter writer)
         {
             writer.Write(data.PKey.ToByteArray());//agent pkey
-            writer.Write((Int16)data.ActualEventList.Count); //number of items comming down!
-            // The list is locked for the enumeration so that another holder of the same lock
-            // cannot change it mid-write. The count just above is read before the lock, though.
+            // The list is locked for the count and the enumeration so that another holder of the
+            // same lock cannot change it mid-write.
             lock (data.ActualEventList) //lock it bc it is a real list!
             {
+                writer.Write((Int16)data.ActualEventList.Count); //number of items comming down!
                 foreach (ActualEventAdherenceData actual in data.ActualEventList)
                 {
                     // Each entry is a fixed 36 bytes: 16 for the Guid, 4 for the type, and 8 each
@@ -1593,8 +1596,7 @@ namespace jaltaRen.Realtime
                 int position = reader.ReadInt16();
                 calls.Add(new QueueCallEventArgs(eventState, record, queueId, position));
             }//for loop
-            if (recordCount > 0)
-                result.Misc = DeserializeString(reader);
+            result.Misc = DeserializeString(reader);
             return result;
         }//DeserializeVisualQueueDelta
 
@@ -1619,6 +1621,7 @@ namespace jaltaRen.Realtime
                     result.Records.Add(record);
                 }//for loop
             }
+            result.Misc = DeserializeString(reader);
             return result;
         }//DeserializeIVRStateDelta
 
