@@ -11,7 +11,7 @@ namespace jaltaRen.Storage.Common.Helpers
     public class EmailParser
     {
         /// <summary>
-        /// Holds parsed addresses in input order. When parsing fails this may be partial or null.
+        /// Holds parsed addresses in input order. When parsing fails this is empty.
         /// </summary>
         private readonly List<MailAddress> mMailAddressList;
 
@@ -106,14 +106,20 @@ namespace jaltaRen.Storage.Common.Helpers
                 this.mMailAddressList = new List<MailAddress>();
 
                 // Splits on every semicolon. A trailing ';', as in the example input, leaves an
-                // empty last entry that goes through the same MailAddress constructor.
+                // empty last entry, which is skipped.
                 foreach (var email in this.mEmailWithDisplayName.Split(';'))
                 {
+                    if (string.IsNullOrWhiteSpace(email))
+                    {
+                        continue;
+                    }
+
                     this.mMailAddressList.Add(new MailAddress(email));
                 }
             }
             catch (Exception e)
             {
+                this.mMailAddressList?.Clear();
                 jaltaRen.Framework.Common.Logging.Logger.Log(this, jaltaRen.Framework.Common.Logging.Level.Error, "There was a problem parsing the email address [{0}] Error is [{1}]. All calls will return this string.", semicolonSeparatedListOfEmailsWithDisplayNames, e.Message);
             }
         }
