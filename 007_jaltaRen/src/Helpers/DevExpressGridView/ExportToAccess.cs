@@ -97,6 +97,7 @@ namespace jaltaRen.Helpers.DevExpressGridView
             }
             catch (Exception )
             { 
+                throw;
             }
         }
 
@@ -162,16 +163,18 @@ namespace jaltaRen.Helpers.DevExpressGridView
                 command.Connection = m_accessConn;
                 command.CommandText = sql;
                 command.CommandType = CommandType.Text;
-                // The returned row count is 0 for a CREATE TABLE, and also when the statement
-                // throws.
+                // The returned row count is 0 for a CREATE TABLE; a failing statement throws to
+                // the caller.
                 rows = command.ExecuteNonQuery();
                 command.Dispose();
             }
             catch (OleDbException)
             {
+                throw;
             }
             catch (Exception )
             {
+                throw;
             }
 
             return rows;
