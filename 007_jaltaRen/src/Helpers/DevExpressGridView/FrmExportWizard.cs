@@ -1271,7 +1271,8 @@ namespace jaltaRen.Helpers.DevExpressGridView
                 {
                     // The calling thread is blocked for 2.5 seconds before the file is launched.
                     System.Threading.Thread.Sleep(2500);
-                    Process objExplorer = new Process();
+                    using (Process objExplorer = new Process())
+                    {
                     objExplorer.StartInfo= new ProcessStartInfo
                         {
                             FileName = fileName,
@@ -1279,6 +1280,7 @@ namespace jaltaRen.Helpers.DevExpressGridView
                             WindowStyle = ProcessWindowStyle.Normal
                         };
                     objExplorer.Start();
+                    }
 
                 }
                 catch (System.Exception ex)
