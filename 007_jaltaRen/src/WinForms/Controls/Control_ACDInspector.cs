@@ -2374,14 +2374,16 @@ namespace jaltaRen.WinForms.Controls
 		{
 			DatePickerForm selectDateForm = new DatePickerForm();
 			selectDateForm.ShowDialog();
+			var selectedDates = selectDateForm.SelectedDates;
+			selectDateForm.Dispose();
 
 			// A null SelectedDates means the dialog produced no selection, and the list is left
 			// unchanged.
-			if (selectDateForm.SelectedDates == null)
+			if (selectedDates == null)
 				return;
 
 			// Setting up UI and update states
-			foreach (DateTime dt in selectDateForm.SelectedDates)
+			foreach (DateTime dt in selectedDates)
 			{
 				// Dates are keyed as MM/dd/yyyy in the invariant culture, so the duplicate check
 				// below and the later search parse do not depend on the user's locale.
@@ -2567,7 +2569,8 @@ namespace jaltaRen.WinForms.Controls
 			// search runs.
 			tabControl_Main.SelectedIndex  = 1;
 			this.timer1.Start();
-			// The tick handler is attached each time a search starts.
+			// The tick handler is detached and attached again each time a search starts.
+			this.timer1.Tick-= new EventHandler(timer1_Tick);
 			this.timer1.Tick+= new EventHandler(timer1_Tick);
 			this.Invalidate();
 		}
@@ -2953,9 +2956,9 @@ namespace jaltaRen.WinForms.Controls
 				}
 			}
 			
-			// The picker values are written with the current culture's DateTime.ToString inside #
+			// The picker values are written with the invariant culture's DateTime.ToString inside #
 			// delimiters, so the date part of each picker value is part of the literal.
-			aStringBuilder.Append(" AND RecordTime >= #" + dateTimePicker_TimeRanges_Start.Value.ToString() + "# AND RecordTime <= #" + dateTimePicker_TimeRanges_End.Value.ToString() + "#");
+			aStringBuilder.Append(" AND RecordTime >= #" + dateTimePicker_TimeRanges_Start.Value.ToString(CultureInfo.InvariantCulture) + "# AND RecordTime <= #" + dateTimePicker_TimeRanges_End.Value.ToString(CultureInfo.InvariantCulture) + "#");
 			return aStringBuilder.ToString();
 		}
 
@@ -2981,7 +2984,7 @@ namespace jaltaRen.WinForms.Controls
 			aStringBuilder.Append(" AND RemoteLongestWaiting >= " + jaltaRen.WinForms.Controls.Inspectors.Common.getNumberSeconds(dateTimePicker_RemoteLongestWaiting_Start.Value).ToString() + " AND RemoteLongestWaiting <= " + jaltaRen.WinForms.Controls.Inspectors.Common.getNumberSeconds(dateTimePicker_RemoteLongestWaiting_End.Value).ToString());
 
 			// This appends the same time-of-day window as the agent and option filters.
-			aStringBuilder.Append(" AND RecordTime >= #" + dateTimePicker_TimeRanges_Start.Value.ToString() + "# AND RecordTime <= #" + dateTimePicker_TimeRanges_End.Value.ToString() + "#");
+			aStringBuilder.Append(" AND RecordTime >= #" + dateTimePicker_TimeRanges_Start.Value.ToString(CultureInfo.InvariantCulture) + "# AND RecordTime <= #" + dateTimePicker_TimeRanges_End.Value.ToString(CultureInfo.InvariantCulture) + "#");
 			return aStringBuilder.ToString();
 		}
 
@@ -2991,7 +2994,7 @@ namespace jaltaRen.WinForms.Controls
 
 			aStringBuilder.Append("FKReturnCode = 1");						
 
-			aStringBuilder.Append(" AND RecordTime >= #" + dateTimePicker_TimeRanges_Start.Value.ToString() + "# AND RecordTime <= #" + dateTimePicker_TimeRanges_End.Value.ToString() + "#");
+			aStringBuilder.Append(" AND RecordTime >= #" + dateTimePicker_TimeRanges_Start.Value.ToString(CultureInfo.InvariantCulture) + "# AND RecordTime <= #" + dateTimePicker_TimeRanges_End.Value.ToString(CultureInfo.InvariantCulture) + "#");
 
 			return aStringBuilder.ToString();
 		}
@@ -3292,6 +3295,7 @@ namespace jaltaRen.WinForms.Controls
 			State.SearchStarted -= new System.EventHandler(this.State_SearchStarted);
 			State.SearchComplete -= new InspectorsState.TaskCompleteHandler(this.State_SearchComplete);
 			State.ACDStatusUpdate -= new InspectorsState.ACDStatusUpdateHandler(this.State_ACDStatusUpdate);
+			State.DataUpdate -= new InspectorsState.DataUpdateHandler(this.State_DataUpdate);
 		}
 
 		/// <summary>
