@@ -1996,13 +1996,15 @@ namespace jaltaRen.WinForms.Controls
         {
             DatePickerForm form = new DatePickerForm();
             form.ShowDialog();
+            var selectedDates = form.SelectedDates;
+            form.Dispose();
             // A null SelectedDates means the picker returned no dates, so the list is left
             // unchanged.
-            if(form.SelectedDates == null)
+            if(selectedDates == null)
             {
                 return;
             }
-            foreach (DateTime date in form.SelectedDates)
+            foreach (DateTime date in selectedDates)
             {
                 // Dates are stored as invariant MM/dd/yyyy text. This keeps the duplicate check
                 // below and GetDaysToSearch reading the same format whatever the user's culture
@@ -2184,6 +2186,7 @@ namespace jaltaRen.WinForms.Controls
             this.dataView_NonSMDR.RowFilter = string.Empty;
             this.dataView_SMDRParsed.RowFilter = string.Empty;
             this.timer1.Start();
+            this.timer1.Tick -= new EventHandler(this.timer1_Tick);
             this.timer1.Tick += new EventHandler(this.timer1_Tick);
         }
 
@@ -2416,7 +2419,7 @@ namespace jaltaRen.WinForms.Controls
             // Only the time of day matters, because both pickers show time only. setTimeRanges
             // puts both values on 1/1/1753, so the default range covers a full day, from midnight
             // to 23:59:59.
-            retValue.Append(" AND DateTime >= #" + this.dateTimePicker_TimeRanges_Start.Value.ToString() + "# AND DateTime <= #" + this.dateTimePicker_TimeRanges_End.Value.ToString() + "#");
+            retValue.Append(" AND DateTime >= #" + this.dateTimePicker_TimeRanges_Start.Value.ToString(CultureInfo.InvariantCulture) + "# AND DateTime <= #" + this.dateTimePicker_TimeRanges_End.Value.ToString(CultureInfo.InvariantCulture) + "#");
             // Both time-to-answer values at zero means no time-to-answer filter. Any non-zero
             // value applies both bounds in seconds.
             if ((this.numericUpDown_TTA_From.Value != decimal.Zero) || (this.numericUpDown_TTA_To.Value != decimal.Zero))
