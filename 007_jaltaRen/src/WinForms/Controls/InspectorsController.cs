@@ -36,7 +36,7 @@ namespace jaltaRen.WinForms.Controls
         public void LaunchExportWizard(GridView gv)
         {
             frmExportWizard dlg = new frmExportWizard(gv, Properties.Resources.InspectorSearchResultExport);
-            m_state.ResetExportedFlag();
+            State.ResetExportedFlag();
             dlg.Controller = this;
             dlg.ShowDialog();
             dlg.Dispose();
@@ -51,6 +51,7 @@ namespace jaltaRen.WinForms.Controls
         {
             Form_SearchHelp dlg = new Form_SearchHelp();
             dlg.ShowDialog();
+            dlg.Dispose();
         }
 
         public void GetMediaServersToSearch()
