@@ -35,7 +35,10 @@ namespace jaltaRen.WinForms.Controls
 
                 this.Controls[this.ControlType].Dock = DockStyle.Fill;
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(string.Format("Failed to load {0} from {1}: {2}", ControlType, ServerLocation, ex.Message), "Load Failure", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         public string ServerLocation { get; set; }
