@@ -23,9 +23,10 @@ public class ChangeManager
     {
         //Retrieve the user name from the session.
         string str = "ZENVAFENWeb User: ";
-        // Session is read before the null check on HttpContext.Current, so this line throws
-        // outside a request.
-        string userName = HttpContext.Current.Session["UserName"] as String;
+        // Session is read only when a request with session state is present.
+        string userName = (HttpContext.Current != null && HttpContext.Current.Session != null)
+            ? HttpContext.Current.Session["UserName"] as String
+            : null;
         if (!String.IsNullOrEmpty(userName))
         {
             str += userName;
