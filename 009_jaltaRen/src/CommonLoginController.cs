@@ -213,15 +213,17 @@ public class CommonLoginController
 
         // GetResponse throws a WebException for error statuses, and that exception propagates to
         // the caller. False is returned only for a non-error status other than 200, such as 204.
-        var httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-        switch (httpResponse.StatusCode)
+        using (var httpResponse = (HttpWebResponse)httpWebRequest.GetResponse())
         {
-            case HttpStatusCode.OK:
-                Logger.Log(Level.Info, "Password change successful for user: {0}", new object[] { username });
-                return true;
-            default:
-                Logger.Log(Level.Info, "Password change was not successful for user: {0}", new object[] { username });
-                return false;
+            switch (httpResponse.StatusCode)
+            {
+                case HttpStatusCode.OK:
+                    Logger.Log(Level.Info, "Password change successful for user: {0}", new object[] { username });
+                    return true;
+                default:
+                    Logger.Log(Level.Info, "Password change was not successful for user: {0}", new object[] { username });
+                    return false;
+            }
         }
     }
 
