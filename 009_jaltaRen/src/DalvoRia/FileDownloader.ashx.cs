@@ -72,7 +72,7 @@ namespace DalvoRia
                         if (File.Exists(lsfile) && lsfile.StartsWith(asFolder))
                         {
                             //send file to client
-                            context.Response.ContentType = mContentType;
+                            context.Response.ContentType = string.IsNullOrEmpty(context.Request.QueryString[mContentType]) ? "application/octet-stream" : context.Request.QueryString[mContentType];
                             context.Response.AddHeader("content-disposition",
                                                        string.Format("attachment;filename={0}", asfilename));
                             context.Response.WriteFile(lsfile);
