@@ -28,7 +28,7 @@ namespace DalvoRia
             {                
                 if (String.IsNullOrEmpty(filename) || Path.GetFileName(filename) != filename)
                 {
-                    context.Response.Write("Invalid filename: " + filename);
+                    context.Response.Write("Invalid filename: " + HttpUtility.HtmlEncode(filename));
                     context.Response.StatusCode = 400; // BadRequest
                     return;
                 }
@@ -38,7 +38,7 @@ namespace DalvoRia
                 if (!String.IsNullOrEmpty(folderName) && Path.GetFileName(folderName) != folderName)
                 {
                     UtilityCS.AssertSafePath(folderName);
-                    context.Response.Write("Invalid folderName: " + folderName);
+                    context.Response.Write("Invalid folderName: " + HttpUtility.HtmlEncode(folderName));
                     context.Response.StatusCode = 400; // BadRequest
                     return;
                 }
@@ -51,7 +51,7 @@ namespace DalvoRia
                 }
                 else
                 {
-                    context.Response.Write("Invalid language: " + languareCulture);
+                    context.Response.Write("Invalid language: " + HttpUtility.HtmlEncode(languareCulture));
                     context.Response.StatusCode = 400; // BadRequest
                     return;
                 }
