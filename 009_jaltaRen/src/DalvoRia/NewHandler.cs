@@ -59,7 +59,7 @@ namespace DalvoRia
 				// The 500 status is set before the exception is rethrown, so it may be replaced by
 				// whatever the pipeline's error handling sends.
 				context.Response.StatusCode = 500;
-				Logger.Log(Level.error, "couldn't view the report! " + exp.ToString());
+				Logger.Log(Level.Error, "couldn't view the report! " + exp.ToString());
 				throw;
 			}
         
