@@ -55,7 +55,7 @@ namespace DalvoRia
                         // Since the WriteFile does not call flush or end, we know if we have made it into 
                         // this else block that we have not yet Written the file.
                         // This means the we can set the http response code
-                        context.Response.StatusCode = 403;
+                        context.Response.StatusCode = 404;
 
                         // Set the message text we will send to the client
                         context.Response.Write("File report does not exist:  " + HttpUtility.HtmlEncode(fileName));
