@@ -63,9 +63,8 @@ namespace DalvoRia
 		{
 			if (canAccessSite == false)
 			{
-				// Passing false lets the current request keep running instead of aborting the
-				// thread.
-				System.Web.HttpContext.Current.Response.Redirect("/ZENVAFENWeb/webforms/accessdenied.aspx?sectionPageHeadingDisabled=True", false);
+				// Passing true ends the current request so the page does not keep running.
+				System.Web.HttpContext.Current.Response.Redirect("/ZENVAFENWeb/webforms/accessdenied.aspx?sectionPageHeadingDisabled=True", true);
 			}
 		}
 
