@@ -154,10 +154,10 @@ namespace DalvoRia
             {
                 oldBlockedList = mUpdatersBlockedManually.Keys.ToList();
                 oldBlockedKVPList = mUpdatersBlockedManually.Values.ToList();
-                // The dictionary is cleared before the reload, so for a moment requests see no
-                // manual blocks, and if the read throws the list stays empty until the next tick.
-                mUpdatersBlockedManually.Clear();
+                // The file is read before the dictionary is cleared, so a failed read keeps the
+                // previous list; during the reload requests briefly see no manual blocks.
                 var updaterBlockedLines = safeReadAllLines(this.mUpdatersBlockedInfo.FullName);
+                mUpdatersBlockedManually.Clear();
                 foreach (string updaterBlockedLine in updaterBlockedLines)
                 {
                     if (!string.IsNullOrEmpty(updaterBlockedLine.Trim()))
@@ -248,6 +248,7 @@ namespace DalvoRia
             var updaterComputerName = Request.Headers["DraleLio-ComputerName"] ?? string.Empty;
             var selfBlockingUpdater = Request.Headers["DraleLio-UpdaterBlockingItself"] ?? string.Empty;
             bool updaterIsBlockingItself = false;
+            bool addedDownloadSlot = false;
             // A missing or unparsable header leaves this false, so only the literal "true" (any
             // case) marks self-blocking.
             bool.TryParse(selfBlockingUpdater, out updaterIsBlockingItself);
@@ -273,7 +274,7 @@ namespace DalvoRia
                     return;
                 }
                 //Deny request as a 403 if client is manually blocked due to Updaters.blocked file by address or computer name.
-                if (mUpdatersBlockedManually.ContainsKey(clientIP) || mUpdatersBlockedManually.Values.Any(v => (!string.IsNullOrEmpty(updaterComputerName) && v.Contains(updaterComputerName))))
+                if (mUpdatersBlockedManually.ContainsKey(clientIP) || mUpdatersBlockedManually.Values.Any(v => (!string.IsNullOrEmpty(updaterComputerName) && v.Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Contains(updaterComputerName))))
                 {
                     BuildBlockedResponse(Response, true);
                     if (!isSelfBlockedStatusUpdaterHeartbeat)
@@ -290,7 +291,7 @@ namespace DalvoRia
                     {
                         // Re-adds when either the address or the name is not already recorded, so
                         // a machine that changed address gets recorded under its new address.
-                        if (!mUpdatersBlockedAutomatically.ContainsKey(clientIP) || !mUpdatersBlockedAutomatically.Values.Any(v => (!string.IsNullOrEmpty(updaterComputerName) && v.Contains(updaterComputerName))))
+                        if (!mUpdatersBlockedAutomatically.ContainsKey(clientIP) || !mUpdatersBlockedAutomatically.Values.Any(v => (!string.IsNullOrEmpty(updaterComputerName) && v.Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Contains(updaterComputerName))))
                         {
                             mUpdatersBlockedAutomatically.AddOrUpdate(clientIP, string.Format("{0} {1}", clientIP, updaterComputerName), (k, oldValue) => string.Format("{0} {1}", clientIP, updaterComputerName));
                             Logger.Log(Level.Info, mUpdaterBlockingToken, "Added {0} {1} to self blocked list.", new object[] { clientIP, updaterComputerName });
@@ -299,14 +300,14 @@ namespace DalvoRia
                     else
                     {
                         //Auto-remove the client from the blocked list b/c it cleared it's self block flag and user has not blocked the machine either
-                        if (mUpdatersBlockedAutomatically.ContainsKey(clientIP) || mUpdatersBlockedAutomatically.Values.Any(v => (!string.IsNullOrEmpty(updaterComputerName) && v.Contains(updaterComputerName))))
+                        if (mUpdatersBlockedAutomatically.ContainsKey(clientIP) || mUpdatersBlockedAutomatically.Values.Any(v => (!string.IsNullOrEmpty(updaterComputerName) && v.Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Contains(updaterComputerName))))
                         {
                             string oldBanEntry = string.Empty;
                             // Remove by address first, and fall back to the name match when the
                             // machine now reports from a different address.
                             if (!mUpdatersBlockedAutomatically.TryRemove(clientIP, out oldBanEntry))
                             {
-                                var kvpWithUpdaterComputerName = mUpdatersBlockedAutomatically.FirstOrDefault(kvp => kvp.Value.Contains(updaterComputerName));
+                                var kvpWithUpdaterComputerName = mUpdatersBlockedAutomatically.FirstOrDefault(kvp => kvp.Value.Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Contains(updaterComputerName));
                                 var oldKey = kvpWithUpdaterComputerName.Key;
                                 if (oldKey != null)
                                 {
@@ -353,6 +354,7 @@ namespace DalvoRia
                     {
                         Logger.Log(this, Level.Info, "Adding {0} to downloading client list.", new object[] { clientIP });
                         mCurrentlyDownloadingClients.Add(clientIP);
+                        addedDownloadSlot = true;
                     }
                     else
                         Logger.Log(this, Level.Info, "Download denied for {0}", new object[] { clientIP });
@@ -396,9 +398,9 @@ namespace DalvoRia
                         Response.TransmitFile(sourcePath, startlocation, fileLength - startlocation);
                         Response.Flush();
                     }
-                    catch (Exception) when (transferStarted)
+                    catch (HttpException ex) when (transferStarted)
                     {
-                        Logger.Log(this, Level.Fatal, "{0} has closed the connection to the server.", new object[] { clientIP });
+                        Logger.Log(this, Level.Fatal, "{0} has closed the connection to the server: {1}", new object[] { clientIP, ex });
                     }
                 }
                 else
@@ -420,7 +422,7 @@ namespace DalvoRia
                 //re-lock the downloaders list in case download closed the transfer.
                 lock (mCurrentlyDownloadingClients)
                 {
-                    if (mCurrentlyDownloadingClients.Contains(clientIP))
+                    if (addedDownloadSlot && mCurrentlyDownloadingClients.Contains(clientIP))
                     {
                         Logger.Log(this, Level.Info, "Removing {0} from the downloading client list.", new object[] { clientIP });
                         mCurrentlyDownloadingClients.Remove(clientIP);
