@@ -168,7 +168,7 @@ public static class DocsUtility
         // Untranslated Spanish falls back to Chilean Spanish, anything else untranslated to English.
         if (!(mTranslatedCAHtmlHelpFiles.ContainsKey(aCulture)))
         {
-            if (aCulture == "es-ES")
+            if (string.Equals(aCulture, "es-ES", StringComparison.InvariantCultureIgnoreCase))
             {
                 aCulture = "es-CL";
             }
