@@ -208,14 +208,14 @@ public class SyncReportTemplate
         DataView localView = null;
         if (filter != null)
         {
-            // DefaultView belongs to the table and is shared, so a filter set here stays on that
-            // table for later callers.
-            localView = tablename.DefaultView;
+            // A new view is made for each call, so a filter set here does not stay on the table
+            // for later callers.
+            localView = new DataView(tablename);
             localView.RowFilter = filter;
         }
         else
         {
-            localView = tablename.DefaultView;
+            localView = new DataView(tablename);
         }
         return localView;
     }
@@ -275,7 +275,12 @@ public class SyncReportTemplate
         using (DataSet ds = new DataSet())
         {
             //Use a DataSet to leverage DataRelation
-            ds.Tables.AddRange(new DataTable[] { First.Copy(), Second.Copy() });
+            DataTable secondCopy = Second.Copy();
+            if (secondCopy.TableName == First.TableName)
+            {
+                secondCopy.TableName = First.TableName + "_Alt";
+            }
+            ds.Tables.AddRange(new DataTable[] { First.Copy(), secondCopy });
 
             //Create DataColumn Array from the First Columns .
             DataColumn[] c1 = new DataColumn[FJC.Length];
