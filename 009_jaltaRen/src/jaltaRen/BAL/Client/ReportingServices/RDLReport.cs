@@ -345,13 +345,17 @@ namespace jaltaRen.BAL.Client.ReportingServices
                     if (singleValue.Contains("-"))
                     {
                         string[] range = singleValue.Split('-');
-                        if (range.Length == 2)
+                        int min = 0;
+                        int max = 0;
+                        if (range.Length == 2 && range[0].Trim().Length == range[1].Trim().Length &&
+                            int.TryParse(range[0], out min) && int.TryParse(range[1], out max))
                         {
-                            int min = 0;
-                            int.TryParse(range[0], out min);
-
-                            int max = 0;
-                            int.TryParse(range[1], out max);
+                            if (min > max)
+                            {
+                                int swap = min;
+                                min = max;
+                                max = swap;
+                            }
 
                             for (; min < max; ++min)
                             {
@@ -360,6 +364,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
 
                             //append last value in range
                             newValue += string.Format("{0},", max.ToString());
+                        }
+                        else
+                        {
+                            newValue += string.Format("{0},", singleValue);
                         }
                     }
                     else
