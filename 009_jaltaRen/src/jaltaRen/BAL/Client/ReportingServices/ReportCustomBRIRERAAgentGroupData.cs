@@ -40,7 +40,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
             report.ReportIdentifier = ReportIndentifiers.Custom_BRIRERA_Agent_Group_Data;
             // Validation runs before queuing, so a report that throws here never enters m_Reports.
             report.Validate();
-            m_Reports.Add(report);
+            lock (m_SyncRoot)
+            {
+                m_Reports.Add(report);
+            }
 		}
 
 		public static void Update()
@@ -51,7 +54,14 @@ namespace jaltaRen.BAL.Client.ReportingServices
             // Constraints are off while custom rows refer to base rows through FKBaseReport.
             objTblRpts.EnforceConstraints = false;
 
-            foreach (ReportCustomBRIRERAAgentGroupData report in m_Reports)
+            ReportCustomBRIRERAAgentGroupDataCollection reports;
+            lock (m_SyncRoot)
+            {
+                reports = m_Reports;
+                m_Reports = new ReportCustomBRIRERAAgentGroupDataCollection();
+            }
+
+            foreach (ReportCustomBRIRERAAgentGroupData report in reports)
             {
                 // The base row goes in first so the custom row added below has its base report in
                 // the same DataSet.
@@ -102,7 +112,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
             {
                 // The queue is emptied on success and on failure, so reports from a failed call
                 // must be added again.
-                m_Reports.Clear();
+                reports.Clear();
             }
         }
 
@@ -193,5 +203,6 @@ namespace jaltaRen.BAL.Client.ReportingServices
         /// concurrent web requests, until Update clears it.
         /// </summary>
         private static ReportCustomBRIRERAAgentGroupDataCollection m_Reports = new ReportCustomBRIRERAAgentGroupDataCollection();      
+        private static readonly object m_SyncRoot = new object();
 	}
 }
