@@ -58,13 +58,15 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			report.ReportIdentifier = ReportIndentifiers.CustomBenefitAndProvider;
 			// Validation runs before queuing, so a rejected request never enters the batch.
 			report.Validate();
-			m_Reports.Add(report);
+			lock(m_Reports) m_Reports.Add(report);
 		}
 		/// <summary>
 		/// Submitt the entire collection of Reports to the Reporting Service
 		/// </summary>
 		public static void Update()
 		{
+			lock(m_Reports)
+			{
 			Configuration.Reporting.Types.DSReporting dsReporting = new jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReporting();
 			// Constraints are off while base and custom rows are added in pairs.
 			dsReporting.EnforceConstraints = false;
@@ -128,6 +130,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 				// The queue is cleared on success and failure alike; failed requests must be added
 				// again to retry.
 				m_Reports.Clear();
+			}
 			}
 		}
 
