@@ -23,6 +23,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
     {
         #region Variables
         private static ReportCustomBrimeRa4SightCollection m_Reports = new ReportCustomBrimeRa4SightCollection();
+        private static readonly object m_ReportsLock = new object();
         private Guid m_Queue = Guid.Empty;
         private DateTime m_StartDate;
         private DateTime m_EndDate;
@@ -57,7 +58,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
             report.FlatRequestDate = report.RequestDate.Date;
             report.ReportIdentifier = ReportIndentifiers.eRt_CustomBrimeRa4Sight;
             report.Validate();
-            m_Reports.Add(report);
+            lock (m_ReportsLock)
+            {
+                m_Reports.Add(report);
+            }
         }
 
 
@@ -66,11 +70,18 @@ namespace jaltaRen.BAL.Client.ReportingServices
         /// </summary>
         public static void Update()
         {
+            ReportCustomBrimeRa4SightCollection reports;
+            lock (m_ReportsLock)
+            {
+                reports = m_Reports;
+                m_Reports = new ReportCustomBrimeRa4SightCollection();
+            }
+
             DSReporting ds = new DSReporting();
             ds.EnforceConstraints = false;
 
             //add base and custom table rows
-            foreach (ReportCustomBrimeRa4Sight report in m_Reports)
+            foreach (ReportCustomBrimeRa4Sight report in reports)
             {
                 //add base table rows
                 ds.tblReport_Base.Rows.Add(report.CreateBaseTableRow(ds));
@@ -122,7 +133,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
             }
             finally
             {
-                m_Reports.Clear();
+                reports.Clear();
             }
         }
 
