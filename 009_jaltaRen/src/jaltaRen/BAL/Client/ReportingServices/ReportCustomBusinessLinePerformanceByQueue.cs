@@ -22,6 +22,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 		/// every caller in the process because the field is static.
 		/// </summary>
 		static private ReportCustomBusinessLinePerformanceByQueueCollection m_Reports = new ReportCustomBusinessLinePerformanceByQueueCollection();
+		static private readonly object m_ReportsLock = new object();
 
         private DateTime m_StartDate;
         private DateTime m_EndDate;
@@ -76,7 +77,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			// Validate runs before the report is queued, so a report that fails any check throws
 			// and is never added to the pending list.
 			report.Validate();
-			m_Reports.Add(report);
+			lock (m_ReportsLock)
+			{
+				m_Reports.Add(report);
+			}
 		}
 
 		/// <summary>
@@ -91,7 +95,13 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			DS.EnforceConstraints = false;
 
 			Configuration.EnterpriseServices.Reporting.Types.DSReporting.tblReport_Custom_BusinessLinePerformanceByQueueRow customTableRow;
-			foreach(ReportCustomBusinessLinePerformanceByQueue report in m_Reports )
+			ReportCustomBusinessLinePerformanceByQueueCollection reports;
+			lock (m_ReportsLock)
+			{
+				reports = m_Reports;
+				m_Reports = new ReportCustomBusinessLinePerformanceByQueueCollection();
+			}
+			foreach(ReportCustomBusinessLinePerformanceByQueue report in reports )
 			{
 				// The base row is added before its custom row, and the custom row points back to
 				// it through FKBaseReport.
@@ -151,7 +161,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			}
 			finally
 			{
-				m_Reports.Clear();
+				reports.Clear();
 			}
 		}
 
