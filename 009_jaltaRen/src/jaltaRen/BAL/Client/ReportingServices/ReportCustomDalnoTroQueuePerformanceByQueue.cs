@@ -70,7 +70,8 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			
 			// A report that fails validation throws here and is never added to the queue.
 			report.Validate();
-			m_Reports.Add(report);
+			lock(m_Reports)
+				m_Reports.Add(report);
 		}
 
 		/// <summary>
@@ -79,6 +80,8 @@ namespace jaltaRen.BAL.Client.ReportingServices
 		/// </summary>
 		public static void Update()
 		{
+			lock(m_Reports)
+			{
 			Configuration.EnterpriseServices.Reporting.Types.DSReporting DS = new jaltaRen.Configuration.EnterpriseServices.Reporting.Types.DSReporting();
 			// Constraints stay off while base and custom rows are added in pairs.
 			DS.EnforceConstraints = false;
@@ -136,6 +139,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			finally
 			{
 				m_Reports.Clear();
+			}
 			}
 		}
 		
