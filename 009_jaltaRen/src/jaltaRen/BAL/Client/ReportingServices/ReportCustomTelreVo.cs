@@ -165,6 +165,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 		/// Update.
 		/// </summary>
 		private static ReportCustomTelreVoCollection m_Reports = new ReportCustomTelreVoCollection();
+		private static readonly object m_ReportsLock = new object();
 
 		/// <summary>
 		/// Unlike the other report types, no period interval is set here.
@@ -190,7 +191,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			report.ReportIdentifier = ReportIndentifiers.CustomIxroZa_SSC_DTC;
 			// Validation runs before queuing, so a rejected request never enters the batch.
 			report.Validate();
-			m_Reports.Add(report);
+			lock(m_ReportsLock)
+			{
+				m_Reports.Add(report);
+			}
 		}
 		/// <summary>
 		/// Submitt the entire collection of Reports to the Reporting Service
@@ -201,7 +205,14 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			// Constraints are off while base and custom rows are added in pairs.
 			dsReporting.EnforceConstraints = false;
 
-			foreach(ReportCustomTelreVo objReport in m_Reports)
+			ReportCustomTelreVoCollection reports;
+			lock(m_ReportsLock)
+			{
+				reports = m_Reports;
+				m_Reports = new ReportCustomTelreVoCollection();
+			}
+
+			foreach(ReportCustomTelreVo objReport in reports)
 			{
 				dsReporting.tblReport_Base.Rows.Add(objReport.CreateBaseTableRow(dsReporting));
 
@@ -269,7 +280,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			{
 				// The queue is cleared on success and failure alike; failed requests must be added
 				// again to retry.
-				m_Reports.Clear();
+				reports.Clear();
 			}
 		}
 
