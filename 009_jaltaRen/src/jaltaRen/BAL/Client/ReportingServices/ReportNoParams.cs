@@ -17,6 +17,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
     {
         #region Variables
         private static ReportNoParamsCollection m_Reports = new ReportNoParamsCollection();
+        private static readonly object m_ReportsLock = new object();
         #endregion
 
         #region Constructor
@@ -34,7 +35,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
         {
             report.RequestDate = System.DateTime.Now;
             report.FlatRequestDate = report.RequestDate.Date;
-            m_Reports.Add(report);
+            lock (m_ReportsLock)
+            {
+                m_Reports.Add(report);
+            }
         }
 
         /// <summary>
@@ -42,38 +46,41 @@ namespace jaltaRen.BAL.Client.ReportingServices
         /// </summary>
         public static void Update()
         {
-            DSReporting ds = new DSReporting();
-            ds.EnforceConstraints = false;
-
-            //add base table rows
-            foreach (ReportNoParams report in m_Reports)
+            lock (m_ReportsLock)
             {
+                DSReporting ds = new DSReporting();
+                ds.EnforceConstraints = false;
+
                 //add base table rows
-                ds.tblReport_Base.Rows.Add(report.CreateBaseTableRow(ds));
-            }
-
-            EnterpriseReportingService proxy = ClientServiceFactory.Reporting.CreateEnterpriseReportingService();
-            AddReportsRequest request = new AddReportsRequest();
-            AddReportsResponse response = new AddReportsResponse();
-
-            ds.Namespace = "http://schemas.jaltaren.com/reporting/07/05/DSNoParamReport.xsd";
-            request.ReportingDataSet = ds;
-
-            try
-            {
-                response = proxy.AddReports(request);
-                if (response.HasErrors)
+                foreach (ReportNoParams report in m_Reports)
                 {
-                    throw ESException.FromESException(response.Error);
+                    //add base table rows
+                    ds.tblReport_Base.Rows.Add(report.CreateBaseTableRow(ds));
                 }
-            }
-            catch
-            {
-                throw;
-            }
-            finally
-            {
-                m_Reports.Clear();
+
+                EnterpriseReportingService proxy = ClientServiceFactory.Reporting.CreateEnterpriseReportingService();
+                AddReportsRequest request = new AddReportsRequest();
+                AddReportsResponse response = new AddReportsResponse();
+
+                ds.Namespace = "http://schemas.jaltaren.com/reporting/07/05/DSNoParamReport.xsd";
+                request.ReportingDataSet = ds;
+
+                try
+                {
+                    response = proxy.AddReports(request);
+                    if (response.HasErrors)
+                    {
+                        throw ESException.FromESException(response.Error);
+                    }
+                }
+                catch
+                {
+                    throw;
+                }
+                finally
+                {
+                    m_Reports.Clear();
+                }
             }
         }
         #endregion
