@@ -303,7 +303,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
 
 		/// <summary>
 		/// Throws for the same identifiers that GetDeviceTypeForReportIdentifier rejects. It
-		/// returns true only when the mapped type is PhoneExtensionGroup.
+		/// returns true only when the mapped type is one of the PhoneExtensionGroup types.
 		/// </summary>
 		public static bool IsGroupReport(ReportIndentifiers eReportID)
 		{
@@ -312,6 +312,8 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			switch (eDeviceType)
 			{
 				case DeviceTypes.PhoneExtensionGroup:
+				case DeviceTypes.PhoneExtensionGroupInterval:
+				case DeviceTypes.PhoneExtensionGroupIndividualCalls:
 					return true;
 
 				default:
