@@ -21,13 +21,13 @@ namespace jaltaRen.BAL.Client.ReportingServices
         private const string S_REPORTING_SERVICES_WEB_SERVICE_URL = "ReportingServicesDAL.asmx";
 
         /// <summary>
-        /// The constant is joined to itself, so the result is
-        /// "ReportingServicesDAL.asmxReportingServicesDAL.asmx".
+        /// The result is the constant itself,
+        /// "ReportingServicesDAL.asmx".
         /// </summary>
         public static string GetReportingServicesWebServiceURL()
         {
             // returns the path for the ReportingServicesDAL web service
-            return S_REPORTING_SERVICES_WEB_SERVICE_URL + S_REPORTING_SERVICES_WEB_SERVICE_URL;
+            return S_REPORTING_SERVICES_WEB_SERVICE_URL;
         }
 
         /// <summary>
