@@ -34,7 +34,8 @@ namespace JalreNo.Chat
             // segments.
             var path = "/conversations/" + request.conversationId + "/attachments/" + request.attachmentId;
 
-            using (var httpClient = new HttpClient())
+            // The client is not disposed on success, so the returned stream stays readable.
+            var httpClient = new HttpClient();
             {
                 // A fresh token is fetched on every call. The null argument is passed through as
                 // it stands.
@@ -75,6 +76,7 @@ namespace JalreNo.Chat
                     // On failure, the server's body text becomes part of the exception message,
                     // and the HTTP status becomes its code.
                     var content = await response.Content.ReadAsStringAsync();
+                    httpClient.Dispose();
                     var message = $"Error calling GetAttachmentBinary: " + content;
                     throw new ApiException((int) response.StatusCode, message);
                 }
@@ -125,12 +127,10 @@ namespace JalreNo.Chat
 
                 // The caller's stream is sent from its current position.
                 var streamContent = new StreamContent(request.body);
-                // MediaTypeHeaderValue takes only a bare media type such as "image/png". A value
-                // with parameters throws FormatException.
-                streamContent.Headers.ContentType = new MediaTypeHeaderValue(options.HeaderParams["ContentType"]);
-                // This constructor takes only the disposition type, such as "attachment".
-                // Parameters like filename in the string cause a FormatException.
-                streamContent.Headers.ContentDisposition = new ContentDispositionHeaderValue(options.HeaderParams["Content-Disposition"]);
+                // The value is parsed, so parameters such as charset are accepted.
+                streamContent.Headers.ContentType = MediaTypeHeaderValue.Parse(options.HeaderParams["ContentType"]);
+                // The value is parsed, so parameters such as filename are accepted.
+                streamContent.Headers.ContentDisposition = ContentDispositionHeaderValue.Parse(options.HeaderParams["Content-Disposition"]);
                 var response = await httpClient.PutAsync(serviceRequester.GetBaseUrl()?.ToString() + path, streamContent);
 
                 if (response.IsSuccessStatusCode)
