@@ -121,9 +121,8 @@ namespace JalreNo {
 
           if (httpRequest.QueryParams != null) {
             foreach (var item in httpRequest.QueryParams) {
-              // Query and form values are both added as GetOrPost, and RestSharp chooses their
-              // placement by method.
-              request.AddParameter(item.Key, item.Value, ParameterType.GetOrPost);
+              // Query values always go in the URL, whatever the method.
+              request.AddParameter(item.Key, item.Value, ParameterType.QueryString);
             }
           }
 
