@@ -190,12 +190,13 @@ namespace JalreNo.Notifications
             var mqttSubscriptions = await GetSubscriptionsForDevice(mqttSocket.GetClientId());
             await ConnectMqttSocket();
 
-            // The Select is lazy and its tasks are not awaited, so the MQTT subscribes run only if
-            // the caller enumerates the result.
-            return mqttSubscriptions.Select(async (subscription) => await mqttSocket.Subscribe(new MqttSocket.MqttSocketSubscriptionParam
+            // All MQTT subscribes are started and awaited before the completed tasks are returned.
+            var subscribeTasks = mqttSubscriptions.Select(async (subscription) => await mqttSocket.Subscribe(new MqttSocket.MqttSocketSubscriptionParam
             {
                 SubscriptionId = subscription.SubscriptionId,
-            }));
+            })).ToArray();
+            await Task.WhenAll(subscribeTasks);
+            return subscribeTasks;
         }
 
         public async Task<Subscription[]> GetUserSubscriptions()
@@ -221,8 +222,8 @@ namespace JalreNo.Notifications
                     allSubscriptionsList.Add(subscription);
                 }
 
-                // result is dereferenced here even though the line above allows for it being null.
-                nextOdata = Utils.GetOdataNext(new Response { Links = result.Links });
+                // An empty page has no next link.
+                nextOdata = result == null ? null : Utils.GetOdataNext(new Response { Links = result.Links });
 
                 if (nextOdata != null)
                 {
