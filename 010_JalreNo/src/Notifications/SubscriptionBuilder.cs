@@ -61,7 +61,7 @@ namespace JalreNo.Notifications
                 else {
                     // Escaping is off unless EscapeTarget is true, so a raw Target is used as
                     // regex syntax.
-                    var ecapedTarged = resource.EscapeTarget ?? false
+                    var ecapedTarged = (resource.EscapeTarget ?? false) && resource.Target != null
                         ? Regex.Escape(resource.Target)
                         : resource.Target;
 
