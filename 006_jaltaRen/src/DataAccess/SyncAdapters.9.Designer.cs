@@ -64,7 +64,7 @@ namespace jaltaRen.DataAccess {
             // 
             // DeleteCommand
             // 
-            syncAdapter.@DeleteCommand.@CommandText = @"DELETE FROM [tblEnterpriseConfig_NodeMembers] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_NodeMembers') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_NodeMembers', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblEnterpriseConfig_NodeMembers') AND ([DeletedRecordId1] = @Pkey) END";
+            syncAdapter.@DeleteCommand.@CommandText = @"DELETE FROM [tblEnterpriseConfig_NodeMembers] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_NodeMembers') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_NodeMembers', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblEnterpriseConfig_NodeMembers') AND ([DeletedRecordId1] = @Pkey) END END";
             syncAdapter.@DeleteCommand.@CommandType = System.Data.CommandType.Text;
             syncAdapter.@DeleteCommand.@Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             syncAdapter.@DeleteCommand.@Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -96,7 +96,7 @@ namespace jaltaRen.DataAccess {
             // 
             // SelectIncrementalDeletesCommand
             // 
-            syncAdapter.@SelectIncrementalDeletesCommand.@CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_NodeMembers') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            syncAdapter.@SelectIncrementalDeletesCommand.@CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_NodeMembers') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter.@SelectIncrementalDeletesCommand.@CommandType = System.Data.CommandType.Text;
             syncAdapter.@SelectIncrementalDeletesCommand.@Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             syncAdapter.@SelectIncrementalDeletesCommand.@Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_initialized", System.Data.SqlDbType.Bit));
@@ -105,7 +105,7 @@ namespace jaltaRen.DataAccess {
             // 
             // SelectIncrementalUpdatesCommand
             // 
-            syncAdapter.@SelectIncrementalUpdatesCommand.@CommandText = @"SELECT [Pkey], [FKComputer], [FKNode], [Priority], [Threshold], [ApplicationId], [ApplicationGruu], [TrustedApplicationPort], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblEnterpriseConfig_NodeMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+            syncAdapter.@SelectIncrementalUpdatesCommand.@CommandText = @"SELECT [Pkey], [FKComputer], [FKNode], [Priority], [Threshold], [ApplicationId], [ApplicationGruu], [TrustedApplicationPort], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblEnterpriseConfig_NodeMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             syncAdapter.@SelectIncrementalUpdatesCommand.@CommandType = System.Data.CommandType.Text;
             syncAdapter.@SelectIncrementalUpdatesCommand.@Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             syncAdapter.@SelectIncrementalUpdatesCommand.@Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime));
@@ -167,7 +167,7 @@ namespace jaltaRen.DataAccess {
             // 
             // DeleteCommand
             // 
-            syncAdapter.@DeleteCommand.@CommandText = @"DELETE FROM [tblEnterpriseConfig_Endpoint] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_Endpoint') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Endpoint', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblEnterpriseConfig_Endpoint') AND ([DeletedRecordId1] = @Pkey) END";
+            syncAdapter.@DeleteCommand.@CommandText = @"DELETE FROM [tblEnterpriseConfig_Endpoint] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblEnterpriseConfig_Endpoint') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblEnterpriseConfig_Endpoint', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblEnterpriseConfig_Endpoint') AND ([DeletedRecordId1] = @Pkey) END END";
             syncAdapter.@DeleteCommand.@CommandType = System.Data.CommandType.Text;
             syncAdapter.@DeleteCommand.@Parameters.Add(new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey"));
             syncAdapter.@DeleteCommand.@Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -199,7 +199,7 @@ namespace jaltaRen.DataAccess {
             // 
             // SelectIncrementalDeletesCommand
             // 
-            syncAdapter.@SelectIncrementalDeletesCommand.@CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Endpoint') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            syncAdapter.@SelectIncrementalDeletesCommand.@CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblEnterpriseConfig_Endpoint') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             syncAdapter.@SelectIncrementalDeletesCommand.@CommandType = System.Data.CommandType.Text;
             syncAdapter.@SelectIncrementalDeletesCommand.@Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             syncAdapter.@SelectIncrementalDeletesCommand.@Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_initialized", System.Data.SqlDbType.Bit));
@@ -208,7 +208,7 @@ namespace jaltaRen.DataAccess {
             // 
             // SelectIncrementalUpdatesCommand
             // 
-            syncAdapter.@SelectIncrementalUpdatesCommand.@CommandText = @"SELECT [Pkey], [FKNode], [Name], [Sip], [LineUri], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblEnterpriseConfig_Endpoint WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+            syncAdapter.@SelectIncrementalUpdatesCommand.@CommandText = @"SELECT [Pkey], [FKNode], [Name], [Sip], [LineUri], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblEnterpriseConfig_Endpoint WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             syncAdapter.@SelectIncrementalUpdatesCommand.@CommandType = System.Data.CommandType.Text;
             syncAdapter.@SelectIncrementalUpdatesCommand.@Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             syncAdapter.@SelectIncrementalUpdatesCommand.@Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime));
