@@ -137,11 +137,11 @@ namespace jaltaRen.DataAccess {
             tableCommand = tblConfig_QueueAgentGroupMembersAdapter.DeleteCommand;
             // The delete runs only when the caller forces the write or the row has not changed
             // since the last anchor, and @sync_row_count holds the result of that DELETE alone.
-            // The tombstone upsert after it runs either way. A tracking entry is written or
-            // re-stamped with this client's id even when the guard left the row in place. The IF
+            // The tombstone upsert after it runs only if a row was removed, so no tracking entry
+            // is written or re-stamped when the guard left the row in place. The IF
             // NOT EXISTS / UPDATE branch keeps at most one tracking entry per key for this table,
-            // so deleting the same key again does not add a duplicate.
-            tableCommand.CommandText = @"DELETE FROM [tblConfig_QueueAgentGroupMembers] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_QueueAgentGroupMembers') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_QueueAgentGroupMembers', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_QueueAgentGroupMembers') AND ([DeletedRecordId1] = @Pkey) END";
+            // so deleting the same key again does not add a duplicate but resets its DeletedOn.
+            tableCommand.CommandText = @"DELETE FROM [tblConfig_QueueAgentGroupMembers] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_QueueAgentGroupMembers') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_QueueAgentGroupMembers', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_QueueAgentGroupMembers') AND ([DeletedRecordId1] = @Pkey) END END";
             tableCommand.CommandType = System.Data.CommandType.Text;
             parameter = new System.Data.SqlClient.SqlParameter("@Pkey", System.Data.SqlDbType.UniqueIdentifier, 16, "Pkey");
             tableCommand.Parameters.Add(parameter);
@@ -200,10 +200,10 @@ namespace jaltaRen.DataAccess {
             // Select Incremental Deletes Command
             tableCommand = tblConfig_QueueAgentGroupMembersAdapter.SelectIncrementalDeletesCommand;
             // Tombstones are returned only when @sync_initialized is 1, so a first sync gets no
-            // deletes. The client id comparison has no IS NULL branch. Tracking entries whose
-            // DeletedByClientId is NULL are never returned. DeletedRecordId1 is aliased to Pkey so
+            // deletes. The client id comparison has an IS NULL branch, so tracking entries whose
+            // DeletedByClientId is NULL are returned too. DeletedRecordId1 is aliased to Pkey so
             // the rows match the table's key column.
-            tableCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_QueueAgentGroupMembers') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+            tableCommand.CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_QueueAgentGroupMembers') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
             tableCommand.CommandType = System.Data.CommandType.Text;
             parameter = new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier);
             tableCommand.Parameters.Add(parameter);
@@ -221,12 +221,14 @@ namespace jaltaRen.DataAccess {
             // sent as both. Example: last anchor 10:00, new anchor 10:05. A row created at 09:00
             // and modified at 10:02 is returned here. A row created at 10:01 is not. A NULL
             // ModifiedByClientId still qualifies, because "<>" against NULL is never true.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tableCommand.CommandText = "SELECT [Pkey], [FKQueue], [FKAgentGroup], [AnswerByPosition], [OverflowTimeSeconds]," +
                 " [PredictiveOverflowAverageCallSeconds], [SkillPriority], [CreatedOn], [Created" +
                 "By], [ModifiedOn], [ModifiedBy], [ExistsOnMediaServer], [CreatedByClientId], [Mod" +
                 "ifiedByClientId], [FKExtension] FROM tblConfig_QueueAgentGroupMembers WHERE (([M" +
                 "odifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_a" +
-                "nchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <" +
+                "nchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <" +
                 "> @sync_client_id OR [ModifiedByClientId] is NULL))";
             tableCommand.CommandType = System.Data.CommandType.Text;
             parameter = new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier);
