@@ -44,6 +44,7 @@ namespace jaltaRen.DataAccess
 			// Example: window 10:00 to 10:05 with a row created at 10:02 and modified at 10:04
 			// gives an insert only. Rows last modified by the requesting client are excluded; NULL
 			// ModifiedByClientId rows are included.
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
 			tblConfig_CA_PhoneNumberGroupMembersAdapter.SelectIncrementalUpdatesCommand = new SqlCommand();
 			// This name is the key the Sync Framework uses to pair the adapter with its sync
 			// table. It is also the literal written into tblConfig_DeleteTracking.Tablename by the
@@ -92,17 +93,17 @@ namespace jaltaRen.DataAccess
 			UpdateCommandParameter1.Direction = ParameterDirection.Output;
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.UpdateCommand as SqlCommand).Parameters.Add(UpdateCommandParameter1);
 			// Delete command.
-			(tblConfig_CA_PhoneNumberGroupMembersAdapter.DeleteCommand as SqlCommand).CommandText = @"DELETE FROM [tblConfig_CA_PhoneNumberGroupMembers] WHERE ([FKPhoneNumberGroup] = @FKPhoneNumberGroup AND [FKPhoneNumber] = @FKPhoneNumber) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_CA_PhoneNumberGroupMembers') AND ([DeletedRecordId1] = @FKPhoneNumberGroup) AND ([DeletedRecordId2] = @FKPhoneNumber)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedRecordId2], [DeletedByClientId]) VALUES ('tblConfig_CA_PhoneNumberGroupMembers', @FKPhoneNumberGroup, @FKPhoneNumber, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_CA_PhoneNumberGroupMembers') AND ([DeletedRecordId1] = @FKPhoneNumberGroup) AND ([DeletedRecordId2] = @FKPhoneNumber) END";
+			(tblConfig_CA_PhoneNumberGroupMembersAdapter.DeleteCommand as SqlCommand).CommandText = @"DELETE FROM [tblConfig_CA_PhoneNumberGroupMembers] WHERE ([FKPhoneNumberGroup] = @FKPhoneNumberGroup AND [FKPhoneNumber] = @FKPhoneNumber) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1], [DeletedRecordId2] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_CA_PhoneNumberGroupMembers') AND ([DeletedRecordId1] = @FKPhoneNumberGroup) AND ([DeletedRecordId2] = @FKPhoneNumber)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedRecordId2], [DeletedByClientId]) VALUES ('tblConfig_CA_PhoneNumberGroupMembers', @FKPhoneNumberGroup, @FKPhoneNumber, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_CA_PhoneNumberGroupMembers') AND ([DeletedRecordId1] = @FKPhoneNumberGroup) AND ([DeletedRecordId2] = @FKPhoneNumber) END END";
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.DeleteCommand as SqlCommand).CommandType = CommandType.Text;
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.DeleteCommand as SqlCommand).Parameters.Add(new SqlParameter("@FKPhoneNumberGroup", SqlDbType.UniqueIdentifier, 16, "FKPhoneNumberGroup"));
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.DeleteCommand as SqlCommand).Parameters.Add(new SqlParameter("@FKPhoneNumber", SqlDbType.UniqueIdentifier, 16, "FKPhoneNumber"));
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.DeleteCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.DeleteCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_force_write", SqlDbType.Bit));
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.DeleteCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
-			// The delete uses the same anchor guard as the update. Afterwards it upserts a row in
-			// tblConfig_DeleteTracking keyed by table name, FKPhoneNumberGroup and FKPhoneNumber.
-			// A repeated delete of the same pair only refreshes DeletedByClientId and never adds a
-			// second tracking row. @sync_row_count is captured before the tracking statements, so
+			// The delete uses the same anchor guard as the update. If it removed a row, it upserts a
+			// row in tblConfig_DeleteTracking keyed by table name, FKPhoneNumberGroup and FKPhoneNumber.
+			// A repeated delete of the same pair refreshes DeletedByClientId and DeletedOn and never
+			// adds a second tracking row. @sync_row_count is captured before the tracking statements, so
 			// it reflects only the table delete.
 			SqlParameter DeleteCommandParameter1 = new SqlParameter("@sync_row_count", SqlDbType.Int);
 			// This is read by the framework to tell whether the delete applied or conflicted.
@@ -123,13 +124,13 @@ namespace jaltaRen.DataAccess
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.SelectIncrementalInsertsCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.SelectIncrementalInsertsCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.SelectIncrementalInsertsCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
-			(tblConfig_CA_PhoneNumberGroupMembersAdapter.SelectIncrementalDeletesCommand as SqlCommand).CommandText = @"SELECT [DeletedRecordId1] as [FKPhoneNumberGroup], [DeletedRecordId2] as [FKPhoneNumber], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_CA_PhoneNumberGroupMembers') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			(tblConfig_CA_PhoneNumberGroupMembersAdapter.SelectIncrementalDeletesCommand as SqlCommand).CommandText = @"SELECT [DeletedRecordId1] as [FKPhoneNumberGroup], [DeletedRecordId2] as [FKPhoneNumber], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_CA_PhoneNumberGroupMembers') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.SelectIncrementalDeletesCommand as SqlCommand).CommandType = CommandType.Text;
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.SelectIncrementalDeletesCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.SelectIncrementalDeletesCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.SelectIncrementalDeletesCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.SelectIncrementalDeletesCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
-			(tblConfig_CA_PhoneNumberGroupMembersAdapter.SelectIncrementalUpdatesCommand as SqlCommand).CommandText = @"SELECT [FKPhoneNumberGroup], [FKPhoneNumber], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_CA_PhoneNumberGroupMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+			(tblConfig_CA_PhoneNumberGroupMembersAdapter.SelectIncrementalUpdatesCommand as SqlCommand).CommandText = @"SELECT [FKPhoneNumberGroup], [FKPhoneNumber], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_CA_PhoneNumberGroupMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.SelectIncrementalUpdatesCommand as SqlCommand).CommandType = CommandType.Text;
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.SelectIncrementalUpdatesCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			(tblConfig_CA_PhoneNumberGroupMembersAdapter.SelectIncrementalUpdatesCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
@@ -156,6 +157,7 @@ namespace jaltaRen.DataAccess
 			// Inserts, updates and deletes share the half-open window (last anchor, new anchor].
 			// Updates exclude rows created inside the window so each change is sent once. Deletes
 			// need @sync_initialized = 1.
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
 			tblConfig_CA_RateAdapter.SelectIncrementalInsertsCommand = new SqlCommand();
 			tblConfig_CA_RateAdapter.SelectIncrementalDeletesCommand = new SqlCommand();
 			tblConfig_CA_RateAdapter.SelectIncrementalUpdatesCommand = new SqlCommand();
@@ -214,7 +216,7 @@ namespace jaltaRen.DataAccess
 			UpdateCommandParameter1.Direction = ParameterDirection.Output;
 			(tblConfig_CA_RateAdapter.UpdateCommand as SqlCommand).Parameters.Add(UpdateCommandParameter1);
 			// Delete command.
-			(tblConfig_CA_RateAdapter.DeleteCommand as SqlCommand).CommandText = @"DELETE FROM [tblConfig_CA_Rate] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_CA_Rate') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_CA_Rate', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id WHERE ([Tablename] = 'tblConfig_CA_Rate') AND ([DeletedRecordId1] = @Pkey) END";
+			(tblConfig_CA_RateAdapter.DeleteCommand as SqlCommand).CommandText = @"DELETE FROM [tblConfig_CA_Rate] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_CA_Rate') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_CA_Rate', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_CA_Rate') AND ([DeletedRecordId1] = @Pkey) END END";
 			(tblConfig_CA_RateAdapter.DeleteCommand as SqlCommand).CommandType = CommandType.Text;
 			(tblConfig_CA_RateAdapter.DeleteCommand as SqlCommand).Parameters.Add(new SqlParameter("@Pkey", SqlDbType.UniqueIdentifier, 16, "Pkey"));
 			(tblConfig_CA_RateAdapter.DeleteCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -241,13 +243,13 @@ namespace jaltaRen.DataAccess
 			(tblConfig_CA_RateAdapter.SelectIncrementalInsertsCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			(tblConfig_CA_RateAdapter.SelectIncrementalInsertsCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
 			(tblConfig_CA_RateAdapter.SelectIncrementalInsertsCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
-			(tblConfig_CA_RateAdapter.SelectIncrementalDeletesCommand as SqlCommand).CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_CA_Rate') AND ([DeletedByClientId] <> @sync_client_id) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
+			(tblConfig_CA_RateAdapter.SelectIncrementalDeletesCommand as SqlCommand).CommandText = @"SELECT [DeletedRecordId1] as [Pkey], [DeletedOn] FROM tblConfig_DeleteTracking WHERE (Tablename = 'tblConfig_CA_Rate') AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND (@sync_initialized = 1 AND [DeletedOn] > @sync_last_received_anchor AND [DeletedOn] <= @sync_new_received_anchor)";
 			(tblConfig_CA_RateAdapter.SelectIncrementalDeletesCommand as SqlCommand).CommandType = CommandType.Text;
 			(tblConfig_CA_RateAdapter.SelectIncrementalDeletesCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			(tblConfig_CA_RateAdapter.SelectIncrementalDeletesCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_initialized", SqlDbType.Bit));
 			(tblConfig_CA_RateAdapter.SelectIncrementalDeletesCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
 			(tblConfig_CA_RateAdapter.SelectIncrementalDeletesCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
-			(tblConfig_CA_RateAdapter.SelectIncrementalUpdatesCommand as SqlCommand).CommandText = @"SELECT [Pkey], [Name], [SurchargePerCall], [CostBoundarySeconds], [CostBoundaryPercentSurcharge], [CostBoundaryCostSurcharge], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [RoundToCostInterval], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_CA_Rate WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+			(tblConfig_CA_RateAdapter.SelectIncrementalUpdatesCommand as SqlCommand).CommandText = @"SELECT [Pkey], [Name], [SurchargePerCall], [CostBoundarySeconds], [CostBoundaryPercentSurcharge], [CostBoundaryCostSurcharge], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [RoundToCostInterval], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_CA_Rate WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 			(tblConfig_CA_RateAdapter.SelectIncrementalUpdatesCommand as SqlCommand).CommandType = CommandType.Text;
 			(tblConfig_CA_RateAdapter.SelectIncrementalUpdatesCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			(tblConfig_CA_RateAdapter.SelectIncrementalUpdatesCommand as SqlCommand).Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
