@@ -150,13 +150,15 @@ namespace jaltaRen.DataAccess
             adapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
             adapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
             // CreatedOn <= last anchor leaves out rows that are new in this window, so they arrive
-            // only once, as inserts. For example, with last = 10:00 and new = 10:05, a row created
+            // only once, as inserts; the creating client, which gets no insert, still receives
+            // other clients' edits as updates. For example, with last = 10:00 and new = 10:05, a row created
             // at 10:02 and edited at 10:03 comes back as an insert only.
             adapter.SelectIncrementalUpdatesCommand.CommandText =
                 "SELECT [FKQueue], [RingAlgorithm], [CascadeRingTimer], [CallQueuedTimer], [CallRingingTimer], [OverflowPoint], [CallCoverageServiceNumber], " +
                 "[FailoverMediaServerRefId], [FKCOS], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] " +
                 "FROM tblConfig_RingGroupProperties WHERE (([ModifiedOn] > " +
-                "@sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND " +
+                "@sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND " +
                 "([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             adapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             adapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
