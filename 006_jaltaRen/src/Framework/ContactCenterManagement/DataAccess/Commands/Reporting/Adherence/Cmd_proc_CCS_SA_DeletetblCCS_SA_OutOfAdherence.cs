@@ -156,7 +156,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
 		}
 
 		/// <summary>
-		/// Using a caller's Connection clears _ownsConnection for good, so this instance will not
+		/// Using a caller's Connection clears _ownsConnection, so this instance will not
 		/// close or dispose that connection.
 		/// </summary>
 		private SqlConnection GetConnection()
@@ -167,6 +167,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
 				return Connection;
 			}
 			
+			_ownsConnection = true;
 			return new SqlConnection(ConnectionString);
 		}
 
