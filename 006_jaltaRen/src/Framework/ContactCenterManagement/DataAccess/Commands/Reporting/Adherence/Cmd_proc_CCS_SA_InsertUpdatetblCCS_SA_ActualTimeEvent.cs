@@ -126,9 +126,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
 		}
 		
 		/// <summary>
-		/// A caller-supplied connection is borrowed, so Execute leaves it open and undisposed. Once
-		/// a connection has been supplied, _ownsConnection stays false for this instance even if
-		/// Connection is later set to null.
+		/// A caller-supplied connection is borrowed, so Execute leaves it open and undisposed.
 		/// </summary>
 		private SqlConnection GetConnection()
 		{
@@ -138,6 +136,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
 				return Connection;
 			}
 			
+			_ownsConnection = true;
 			return new SqlConnection(ConnectionString);
 		}
 		
