@@ -199,6 +199,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
                 return Connection;
             }
 
+            _ownsConnection = true;
             return new SqlConnection(ConnectionString);
         }
 
