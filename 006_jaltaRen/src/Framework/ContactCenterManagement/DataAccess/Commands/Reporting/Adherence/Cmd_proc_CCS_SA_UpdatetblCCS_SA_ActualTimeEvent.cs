@@ -125,8 +125,8 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
 		}
 		
 		/// <summary>
-		/// A supplied connection is treated as the caller's, and the instance keeps treating its
-		/// connection as borrowed from then on.
+		/// A supplied connection is treated as the caller's; one built from ConnectionString is
+		/// owned.
 		/// </summary>
 		private SqlConnection GetConnection()
 		{
@@ -136,6 +136,7 @@ namespace jaltaRen.Framework.ContactCenterManagement.DataAccess.Commands.Reporti
 				return Connection;
 			}
 			
+			_ownsConnection = true;
 			return new SqlConnection(ConnectionString);
 		}
 		
