@@ -98,8 +98,8 @@ namespace jaltaRen.CCS.Common.Accrual
         }
 
         /// <summary>
-        /// A supplied Connection wins over ConnectionString. Once a caller's connection has been
-        /// used, _ownsConnection stays false for later calls on this instance.
+        /// A supplied Connection wins over ConnectionString, and using it makes the instance a
+        /// non-owner.
         /// </summary>
         private SqlConnection GetConnection()
         {
@@ -108,6 +108,7 @@ namespace jaltaRen.CCS.Common.Accrual
                 _ownsConnection = false;
                 return Connection;
             }
+            _ownsConnection = true;
             return new SqlConnection(ConnectionString);
         }
 
