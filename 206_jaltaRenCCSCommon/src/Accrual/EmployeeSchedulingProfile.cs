@@ -175,8 +175,7 @@ namespace jaltaRen.CCS.Common.Accrual
 		#region Helper Methods
 
 		/// <summary>
-		/// When an outside connection is given, the command stops owning it. The flag is never
-		/// reset, so it remains false after that.
+		/// When an outside connection is given, the command does not own it.
 		/// </summary>
 		private SqlConnection GetConnection()
 		{
@@ -185,6 +184,7 @@ namespace jaltaRen.CCS.Common.Accrual
 				_ownsConnection = false;
 				return this.Connection;
 			}
+			_ownsConnection = true;
 			return new SqlConnection(this.ConnectionString);
 		}
 
