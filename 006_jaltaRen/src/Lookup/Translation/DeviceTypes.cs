@@ -73,15 +73,16 @@ namespace jaltaRen.Lookup.Translation
         }
 
         /// <summary>
-        /// Same parse-then-lookup rule as CostingTollFraudType. A negative number or an empty
-        /// string gives false, and a non-numeric string is looked up as code 0.
+        /// Same parse-then-lookup rule as CostingTollFraudType. A negative number, an empty
+        /// string or a non-numeric string gives false.
         /// </summary>
         public override bool ContainsKey(string strKey)
         {
             if (strKey.Length > 0)
             {
                 int key = -1;
-                int.TryParse(strKey, out key);
+                if (!int.TryParse(strKey, out key))
+                    return false;
 
                 if (key >= 0)
                     return m_ResKeys.ContainsKey(key);
