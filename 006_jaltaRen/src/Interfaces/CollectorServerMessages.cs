@@ -48,6 +48,7 @@ namespace jaltaRen.Interfaces
 
             // Any positive value counts as accepted, so a sender may use a value other than 1 and
             // still be read as accepted.
+            m_tokens[3] = m_tokens[3].TrimEnd(';');
             m_bLogoutState = GetSubStringAsInt(3) > 0;
         }
     }
