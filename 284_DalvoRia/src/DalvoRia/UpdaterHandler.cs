@@ -56,6 +56,7 @@ namespace DalvoRia
 			var response = context.Response;
 			var clientIpAddress = request.ServerVariables ["REMOTE_ADDR"];
 			var isAllowedToDownload = false; // Tell the server to deny access.
+			var addedDownloadSlot = false;
 			var rangeRequested = request.ServerVariables ["HTTP_RANGE"];
 
 			try {
@@ -85,6 +86,7 @@ namespace DalvoRia
 					if (isAllowedToDownload && ! mCurrentlyDownloadingClients.Contains (clientIpAddress)) {
 						Logger.Log (this, Level.Verbose, "Adding {0} to downloading client list.", clientIpAddress);
 						mCurrentlyDownloadingClients.Add (clientIpAddress);
+						addedDownloadSlot = true;
 					} else {
 						Logger.Log (this, Level.Verbose, "Download denied for {0}", clientIpAddress);
 					}
@@ -127,8 +129,8 @@ namespace DalvoRia
 						response.TransmitFile (filesystemLocation, offsetStart, downloadFile.Length - offsetStart);          
 						response.Flush ();
 
-					} catch (System.Exception) when (transferStarted) {
-						Logger.Log (this, Level.Info, "{0} has closed the connection to the server.", clientIpAddress);
+					} catch (HttpException ex) when (transferStarted) {
+						Logger.Log (this, Level.Info, "{0} has closed the connection to the server: {1}", clientIpAddress, ex);
 					}
 				} else {
 					response.StatusCode = 429;
@@ -140,11 +142,10 @@ namespace DalvoRia
 				context.Response.StatusDescription = "An error was encountered while processing this request.  See log for more details.";
 			}
 			finally {
-				// Runs on every exit, including the 404 return, so each address added above is
-				// removed once its request ends; one shared list entry covers all requests from
-				// that address, so the first to finish frees it.
+				// Runs on every exit, including the 404 return; only the request that added the
+				// address frees it, so a second request from that address leaves the slot held.
 				lock (mCurrentlyDownloadingClients) {
-					if (mCurrentlyDownloadingClients.Contains (clientIpAddress)) {
+					if (addedDownloadSlot && mCurrentlyDownloadingClients.Contains (clientIpAddress)) {
 						Logger.Log (this, Level.Verbose, "Removing {0} from the downloading client list.", clientIpAddress);
 						mCurrentlyDownloadingClients.Remove (clientIpAddress);
 					}
