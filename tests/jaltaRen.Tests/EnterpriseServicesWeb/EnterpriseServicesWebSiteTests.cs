@@ -226,14 +226,14 @@ namespace jaltaRen.Tests.EnterpriseServicesWeb
         }
 
         [Fact]
-        public void The_report_handler_asks_for_a_name_and_forbids_a_report_that_is_not_there()
+        public void The_report_handler_asks_for_a_name_and_does_not_find_a_report_that_is_not_there()
         {
             SiteAnswer noName = mSite.Get("ReportHandler.ashx");
             Assert.Equal(400, noName.Status);
             Assert.StartsWith("No report name was specified", noName.Body);
 
             SiteAnswer absent = mSite.Get("ReportHandler.ashx", "FILE=" + Guid.NewGuid().ToString("N") + ".xls");
-            Assert.Equal(403, absent.Status);
+            Assert.Equal(404, absent.Status);
             Assert.StartsWith("File report does not exist:", absent.Body);
         }
 
