@@ -391,6 +391,7 @@ namespace jaltaRen.WinForms.Controls
 						// before the downloaded rows are merged in.
 						DSSearchResult.Clear();
 						DSSearchResult.Merge(rds);
+						FillLookupTables();
 						rds.Clear();
 						rds		= null;
 
@@ -416,10 +417,20 @@ namespace jaltaRen.WinForms.Controls
 				{
 					Logger.Log(Level.Exception, "InspectorState:Polltimer_Elapsed {0}", polltimerExc);
 					this.statusCheckFailureCount	+= 1;
+					// A search that completed but whose results could not be loaded ends here as
+					// failed, and the views suspended by StartUpdate are released.
+					if(abortPoll)
+					{
+						DataUpdateEventArgs	due	= new DataUpdateEventArgs();
+						due.StartUpdate	= false;
+						due.EndUpdate	= true;
+						this.OnDataUpdate(this, due);
+						this.Searching	= false;
+					}
 					// With the defaults of 5 failures and 5000 ms, the search is reported failed
 					// after five consecutive bad checks, roughly 25 seconds. Below the tolerance,
 					// the timer is simply restarted.
-					if(this.statusCheckFailureCount >= this.SearchStatusCheckFailureCountTolerence)
+					if(abortPoll || this.statusCheckFailureCount >= this.SearchStatusCheckFailureCountTolerence)
 					{
 						abortPoll	= true;
 						TaskCompleteEventArgs	tce		= new TaskCompleteEventArgs();
@@ -430,7 +441,7 @@ namespace jaltaRen.WinForms.Controls
 					return;
 				}finally
 				{
-					if(!abortPoll)
+					if(!abortPoll && this.Polltimer != null)
 					{
 						this.Polltimer.Start();
 					}
@@ -523,10 +534,20 @@ namespace jaltaRen.WinForms.Controls
 				{
 					Logger.Log(this, Level.Exception, "InspectorState:Polltimer_Elapsed - {0}", polltimerExc);
 					this.statusCheckFailureCount	+= 1;
+					// A search that completed but whose results could not be loaded ends here as
+					// failed, and the views suspended by StartUpdate are released.
+					if(abortPoll)
+					{
+						DataUpdateEventArgs	due	= new DataUpdateEventArgs();
+						due.StartUpdate	= false;
+						due.EndUpdate	= true;
+						this.OnDataUpdate(this, due);
+						this.Searching	= false;
+					}
 					// With the defaults of 5 failures and 5000 ms, the search is reported failed
 					// after five consecutive bad checks, roughly 25 seconds. Below the tolerance,
 					// the timer is simply restarted.
-					if(this.statusCheckFailureCount >= this.SearchStatusCheckFailureCountTolerence)
+					if(abortPoll || this.statusCheckFailureCount >= this.SearchStatusCheckFailureCountTolerence)
 					{
 						abortPoll	= true;
 						TaskCompleteEventArgs			tce		= new TaskCompleteEventArgs();
@@ -537,7 +558,7 @@ namespace jaltaRen.WinForms.Controls
 					return;
 				}finally
 				{
-					if(!abortPoll)
+					if(!abortPoll && this.Polltimer != null)
 					{
 						this.Polltimer.Start();
 					}
@@ -675,6 +696,7 @@ namespace jaltaRen.WinForms.Controls
 
 			this.Searching	= true;
 			this.StartTime	= DateTime.Now;
+			this.statusCheckFailureCount	= 0;
 			this.OnSearchStarted(this, EventArgs.Empty);
 			startACDSearch	= this.InspectorDataService.StartACDInspectorSearch;
 			startACDSearch.BeginInvoke(request, new AsyncCallback(this.InspectorDataService_StartACDInspectorSearchCompleted), null);
@@ -698,6 +720,7 @@ namespace jaltaRen.WinForms.Controls
 
 			this.Searching	= true;
 			this.StartTime	= DateTime.Now;
+			this.statusCheckFailureCount	= 0;
 			this.OnSearchStarted(this, EventArgs.Empty);
 			startSMDRDel	= this.InspectorDataService.StartSMDRInspectorSearch;
 			startSMDRDel.BeginInvoke(request, new AsyncCallback(this.InspectorDataService_StartSMDRInspectorSearchCompleted), null);
@@ -1445,7 +1468,8 @@ namespace jaltaRen.WinForms.Controls
 				{
 					if(exportType == ExportType.MSExcel)
 					{
-                        ExcelEngine excelEngine = new ExcelEngine();
+                        using(ExcelEngine excelEngine = new ExcelEngine())
+                        {
 
                         IApplication application = excelEngine.Excel;
 
@@ -1477,6 +1501,8 @@ namespace jaltaRen.WinForms.Controls
                         
                         //Saves the generated file.
                         workbook.SaveAs(FileName);
+                        workbook.Close();
+                        }
 					}else	// We are doing HTML or XML or Text
 					{
 						using(DevExpress.XtraExport.IExportProvider provider = this.GetExportProviderFromType(exportType))
