@@ -91,6 +91,18 @@ namespace jaltaRen.Tests.DataAccess
         }
 
         [Fact]
+        public void IvrDataWithNoRecordListKeepsItsKeyAndMisc()
+        {
+            var sent = new IVRStateData(Guid.NewGuid(), null) { Misc = "ivr note" };
+
+            var read = Assert.IsType<IVRStateData>(
+                RealtimeMessageSerializer.DeserializeStateData(RealtimeMessageSerializer.Serialize(sent)));
+            Assert.Equal(sent.PKey, read.PKey);
+            Assert.Empty(read.Records);
+            Assert.Equal("ivr note", read.Misc);
+        }
+
+        [Fact]
         public void UnknownTypeByteGivesNoData()
         {
             Assert.Null(RealtimeMessageSerializer.DeserializeStateData(new byte[] { 250, 1, 2, 3 }));
