@@ -18,9 +18,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
 		#region Static Methods
 		/// <summary>
 		/// This queue is static and shared by every caller in the process. Add fills it and Update
-		/// drains it, and nothing here locks it.
+		/// takes it whole, both under m_ReportsLock.
 		/// </summary>
 		static private ReportStandardCollection m_Reports = new ReportStandardCollection();
+		static private readonly object m_ReportsLock = new object();
 		/// <summary>
 		/// Add stamps the report as a standard report and sets its request time, then validates it.
 		/// It is queued only if Validate does not throw, so an invalid report never reaches
@@ -35,7 +36,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			report.FlatRequestDate = report.RequestDate.Date;
 			report.Validate();
 
-			m_Reports.Add(report);
+			lock (m_ReportsLock)
+			{
+				m_Reports.Add(report);
+			}
 		}
 
 		/// <summary>
@@ -51,7 +55,13 @@ namespace jaltaRen.BAL.Client.ReportingServices
 
 			// Every report queued since the last Update goes into one dataset and one AddReports
 			// call.
-			foreach (ReportStandard standardReport in m_Reports)
+			ReportStandardCollection reports;
+			lock (m_ReportsLock)
+			{
+				reports = m_Reports;
+				m_Reports = new ReportStandardCollection();
+			}
+			foreach (ReportStandard standardReport in reports)
 			{
 				// The base row is added before the standard row. The standard row refers to it
 				// through ReportUniqueID in FKBaseReport.
@@ -108,10 +118,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			}
 			finally
 			{
-				// The queue is cleared in the finally block, so it is emptied even when the
+				// The batch taken above is cleared in the finally block, even when the
 				// service call or CheckErrorsAndThrow throws. Reports that fail to send are
 				// dropped, not kept for a retry, and the exception still reaches the caller.
-				m_Reports.Clear();
+				reports.Clear();
 			}
 		}
 
