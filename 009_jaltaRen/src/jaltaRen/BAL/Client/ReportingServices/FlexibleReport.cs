@@ -46,7 +46,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
             report.FlatRequestDate = report.RequestDate.Date;
             report.Validate();
 
-            m_Reports.Add(report);
+            lock (m_ReportsLock)
+            {
+                m_Reports.Add(report);
+            }
         }
 
         /// <summary>
@@ -61,7 +64,14 @@ namespace jaltaRen.BAL.Client.ReportingServices
             // failing during the build.
             reportingDataset.EnforceConstraints = false;
 
-            foreach (FlexibleReport report in m_Reports)
+            FlexibleReportCollection reports;
+            lock (m_ReportsLock)
+            {
+                reports = m_Reports;
+                m_Reports = new FlexibleReportCollection();
+            }
+
+            foreach (FlexibleReport report in reports)
             {
                 // The base row is added before its submit row so that FKBaseReport points at a row
                 // already present in the same dataset.
@@ -117,10 +127,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
             }
             finally
             {
-                // The pending queue is cleared whether or not the service call succeeds, so a
+                // The batch taken above is cleared whether or not the service call succeeds, so a
                 // failed batch is dropped and must be re-added with Add before calling Update
                 // again.
-                m_Reports.Clear();
+                reports.Clear();
             }
 
         }
@@ -759,9 +769,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
         private PeriodIntervals m_ReportPeriodIntervalKey;
         /// <summary>
         /// Shared by all instances, so the queue holds reports from every caller of Add until the
-        /// next Update. Nothing in this class locks it around Add, Update or Clear.
+        /// next Update. Add and Update take it under m_ReportsLock.
         /// </summary>
         private static FlexibleReportCollection m_Reports = new FlexibleReportCollection();
+        private static readonly object m_ReportsLock = new object();
         private RDLDocument m_rdlSubmitReport;
         private string m_fullName;
         private string m_reporting;
