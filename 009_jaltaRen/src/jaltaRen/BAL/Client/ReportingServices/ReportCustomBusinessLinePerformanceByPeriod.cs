@@ -43,9 +43,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
 
         /// <summary>
         /// One static queue shared by every caller in the process, filled by Add and emptied by
-        /// Update; concurrent callers share and clear the same batch.
+        /// Update; Add and Update take it under m_ReportsLock.
         /// </summary>
         private static ReportCustomBusinessLinePerformanceByPeriodCollection m_Reports = new ReportCustomBusinessLinePerformanceByPeriodCollection();
+        private static readonly object m_ReportsLock = new object();
 
         public ReportCustomBusinessLinePerformanceByPeriod()
             : base()
@@ -73,7 +74,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
             // Validation runs before queuing, so a request that throws is never added to the
             // batch.
             report.Validate();
-            m_Reports.Add(report);
+            lock (m_ReportsLock)
+            {
+                m_Reports.Add(report);
+            }
         }
        /// <summary>
         /// Submitt the entire collection of Reports to the Reporting Service
@@ -84,8 +88,14 @@ namespace jaltaRen.BAL.Client.ReportingServices
             // Constraints are off while base rows and custom rows are added in pairs, so adding a
             // custom row does not fail on key or relation checks partway through the batch.
             dsReporting.EnforceConstraints = false;
+	        ReportCustomBusinessLinePerformanceByPeriodCollection reports;
+	        lock (m_ReportsLock)
+	        {
+		        reports = m_Reports;
+		        m_Reports = new ReportCustomBusinessLinePerformanceByPeriodCollection();
+	        }
 	        // With an empty queue the loop adds no rows, and an empty DataSet is still sent.
-	        foreach(ReportCustomBusinessLinePerformanceByPeriod objReport in m_Reports)
+	        foreach(ReportCustomBusinessLinePerformanceByPeriod objReport in reports)
 	        {
 		        // The base row goes in first; the custom row points back to it through
 		        // FKBaseReport.
@@ -146,9 +156,9 @@ namespace jaltaRen.BAL.Client.ReportingServices
 			}
 			finally
 			{
-				// The queue is cleared whether the call succeeds or fails, so failed requests are
-				// dropped and must be added again to retry.
-				m_Reports.Clear();
+				// The batch taken above is cleared whether the call succeeds or fails, so failed
+				// requests are dropped and must be added again to retry.
+				reports.Clear();
 			}
         }
 
