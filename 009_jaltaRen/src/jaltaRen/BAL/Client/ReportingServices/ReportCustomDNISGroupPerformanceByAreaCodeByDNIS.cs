@@ -21,6 +21,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
     {
         #region Variables
         private static ReportCustomDNISGroupPerformanceByAreaCodeByDNISCollection m_Reports = new ReportCustomDNISGroupPerformanceByAreaCodeByDNISCollection();
+        private static readonly object m_ReportsLock = new object();
         private System.Guid m_DNISGroup = Guid.Empty;
         private DateTime m_StartDate;
         private DateTime m_EndDate;
@@ -54,7 +55,10 @@ namespace jaltaRen.BAL.Client.ReportingServices
             report.FlatRequestDate = report.RequestDate.Date;
             report.ReportIdentifier = ReportIndentifiers.eRt_DNISGroupbyAreaCodebyDNIS;
             report.Validate();
-            m_Reports.Add(report);
+            lock (m_ReportsLock)
+            {
+                m_Reports.Add(report);
+            }
         }
 
         /// <summary>
@@ -62,11 +66,18 @@ namespace jaltaRen.BAL.Client.ReportingServices
         /// </summary>
         public static void Update()
         {
+            ReportCustomDNISGroupPerformanceByAreaCodeByDNISCollection reports;
+            lock (m_ReportsLock)
+            {
+                reports = m_Reports;
+                m_Reports = new ReportCustomDNISGroupPerformanceByAreaCodeByDNISCollection();
+            }
+
             DSReporting ds = new DSReporting();
             ds.EnforceConstraints = false;
 
             //add base table rows
-            foreach (ReportCustomDNISGroupPerformanceByAreaCodeByDNIS report in m_Reports)
+            foreach (ReportCustomDNISGroupPerformanceByAreaCodeByDNIS report in reports)
             {
                 //add base table rows
                 ds.tblReport_Base.Rows.Add(report.CreateBaseTableRow(ds));
@@ -117,7 +128,7 @@ namespace jaltaRen.BAL.Client.ReportingServices
             }
             finally
             {
-                m_Reports.Clear();
+                reports.Clear();
             }
         }
 
