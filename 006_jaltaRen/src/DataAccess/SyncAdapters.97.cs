@@ -136,11 +136,12 @@ namespace jaltaRen.DataAccess {
             // sent once, by the insert query. For example, with anchors 10:00 and 10:05, a row
             // created at 10:02 and edited at 10:04 comes only from
             // SelectIncrementalInsertsCommand.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblEnterprise_GatewayAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Proxy], [IsProtocolUDP], [Username], [Password], [Created" +
                 "On], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByCli" +
                 "entId] FROM tblEnterprise_Gateway WHERE (([ModifiedOn] > @sync_last_received_anch" +
-                "or AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_re" +
-                "ceived_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientI" +
+                "or AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientI" +
                 "d] is NULL))";
             tblEnterprise_GatewayAdapter.SelectIncrementalUpdatesCommand.CommandType = global::System.Data.CommandType.Text;
             tblEnterprise_GatewayAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
@@ -201,8 +202,8 @@ namespace jaltaRen.DataAccess {
             global::System.Data.SqlClient.SqlParameter tblConfig_WarningReasonUpdateCommand_sync_row_count = new global::System.Data.SqlClient.SqlParameter("@sync_row_count", global::System.Data.SqlDbType.Int);
             tblConfig_WarningReasonUpdateCommand_sync_row_count.Direction = global::System.Data.ParameterDirection.Output;
             tblConfig_WarningReasonAdapter.UpdateCommand.Parameters.Add(tblConfig_WarningReasonUpdateCommand_sync_row_count);
-            // There is one tracking row per table name and key, whose DeletedByClientId is
-            // overwritten on each later delete. The 'tblConfig_WarningReason' literal must match
+            // There is one tracking row per table name and key, whose DeletedByClientId and
+            // DeletedOn are refreshed on each later delete. The 'tblConfig_WarningReason' literal must match
             // TableName.
             tblConfig_WarningReasonAdapter.DeleteCommand.CommandText = @"DELETE FROM [tblConfig_WarningReason] WHERE ([Pkey] = @Pkey) AND (@sync_force_write = 1 OR ([ModifiedOn] <= @sync_last_received_anchor)) SET @sync_row_count = @@rowcount; IF @sync_row_count > 0 BEGIN IF NOT EXISTS(SELECT [Tablename], [DeletedRecordId1] FROM [tblConfig_DeleteTracking] WHERE ([Tablename] = 'tblConfig_WarningReason') AND ([DeletedRecordId1] = @Pkey)) BEGIN INSERT INTO [tblConfig_DeleteTracking] ([Tablename] , [DeletedRecordId1], [DeletedByClientId]) VALUES ('tblConfig_WarningReason', @Pkey, @sync_client_id) END ELSE BEGIN UPDATE [tblConfig_DeleteTracking] SET [DeletedByClientId] = @sync_client_id, [DeletedOn] = DEFAULT WHERE ([Tablename] = 'tblConfig_WarningReason') AND ([DeletedRecordId1] = @Pkey) END END";
             tblConfig_WarningReasonAdapter.DeleteCommand.CommandType = global::System.Data.CommandType.Text;
@@ -245,10 +246,12 @@ namespace jaltaRen.DataAccess {
             tblConfig_WarningReasonAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", global::System.Data.SqlDbType.DateTime));
             // Rows created in the same window count as inserts, not updates, so each change is
             // sent only once.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblConfig_WarningReasonAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [Cr" +
                 "eatedByClientId], [ModifiedByClientId] FROM tblConfig_WarningReason WHERE (([Mod" +
                 "ifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anc" +
-                "hor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @" +
+                "hor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @" +
                 "sync_client_id OR [ModifiedByClientId] is NULL))";
             tblConfig_WarningReasonAdapter.SelectIncrementalUpdatesCommand.CommandType = global::System.Data.CommandType.Text;
             tblConfig_WarningReasonAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
