@@ -143,11 +143,12 @@ namespace jaltaRen.DataAccess {
 			// with last 10:00 and new 10:05, a row created at 10:02 and modified at 10:04 is an
 			// insert only. A row created at 09:00 and modified at 10:05 is an update, because the
 			// upper bound is inclusive.
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
 			result.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Reporting], [Name], [AutoProgrammed], [CreatedOn], [CreatedBy], [Mo" +
 				"difiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig" +
 				"_IQueueWebCallbackQueueGroup WHERE (([ModifiedOn] > @sync_last_received_anchor A" +
-				"ND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_rece" +
-				"ived_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is " +
+				"ND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+				"([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is " +
 				"NULL))";
 			result.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 			result.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -277,11 +278,12 @@ namespace jaltaRen.DataAccess {
 			result.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
 			// This follows the same insert-versus-update split as the groups table. A pair created
 			// after the last anchor is reported only by the incremental inserts query.
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
 			result.SelectIncrementalUpdatesCommand.CommandText = "SELECT [FKIQueueWebCallbackQueue], [FKIQueueWebCallbackQueueGroup], [CreatedOn]," +
 				" [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId" +
 				"] FROM tblConfig_IQueueWebCallbackQueueGroupMembers WHERE (([ModifiedOn] > @sync_" +
-				"last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn" +
-				"] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [M" +
+				"last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+				"([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [M" +
 				"odifiedByClientId] is NULL))";
 			result.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 			result.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
