@@ -119,7 +119,8 @@ namespace jaltaRen.DataAccess {
             _tableSyncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKAlarmID], [DeviceType], [DeviceID], [CreatedOn], [CreatedBy], [" +
                 "ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConf" +
                 "ig_AlarmConfigItems WHERE (([ModifiedOn] > @sync_last_received_anchor AND [Modifi" +
-                "edOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor" +
+                "edOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))" +
                 ") AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             _tableSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             _tableSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -231,7 +232,8 @@ namespace jaltaRen.DataAccess {
             _tableSyncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKAlarmID], [FKEmployeeID], [IsRead], [CreatedOn], [CreatedBy], " +
                 "[ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblCo" +
                 "nfig_AlarmSharing WHERE (([ModifiedOn] > @sync_last_received_anchor AND [Modified" +
-                "On] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) A" +
+                "On] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) A" +
                 "ND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             _tableSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             _tableSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
