@@ -223,7 +223,8 @@ END";
 			// edited in the same window is sent once, as an insert. Example: last anchor 10:00,
 			// new anchor 10:05, a row created at 10:02 and modified at 10:04 appears only in the
 			// insert query.
-			tblConfig_AlarmStatusAdapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [Pkey], [FKAlarmID], [FKEmployeeID], [IsAlarming], [LastTimeAlarmTriggered], [LastTimeClearTriggered], [AlarmedConfigItems], [CreatedBy], [CreatedOn], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_AlarmStatus WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
+			tblConfig_AlarmStatusAdapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [Pkey], [FKAlarmID], [FKEmployeeID], [IsAlarming], [LastTimeAlarmTriggered], [LastTimeClearTriggered], [AlarmedConfigItems], [CreatedBy], [CreatedOn], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_AlarmStatus WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 
 
 			////
@@ -396,7 +397,8 @@ END";
 			tblLookup_AlarmDeviceTypeAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
 			// Same rule as the alarm status updates: rows created after the last anchor go out as
 			// inserts only. Rows last modified by the requesting client are skipped.
-			tblLookup_AlarmDeviceTypeAdapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [Pkey], [Name], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblLookup_AlarmDeviceType WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
+			tblLookup_AlarmDeviceTypeAdapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [Pkey], [Name], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblLookup_AlarmDeviceType WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 
 
 			////
