@@ -226,14 +226,15 @@ namespace jaltaRen.DataAccess {
     "mailForReportDistribution], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedBy" +
     "ClientId], [ModifiedByClientId], [TemporaryPasswordCreated], [ForceChangePassword], [FailedLogin" +
     "AttemptCount] FROM tblConfig_Attributes_User_Employee WHERE (([ModifiedOn] > @sync_last_received" +
-    "_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_rece" +
-    "ived_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL" +
+    "_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+    "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL" +
     "))";
             // Rows created inside the current window are excluded by CreatedOn <=
             // @sync_last_received_anchor, because the inserts query already returns them. Without
             // this, a row created and then edited between two syncs would be sent as both an
             // insert and an update. Rows whose ModifiedByClientId is NULL are kept, because a
             // comparison with NULL using <> is never true.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             p_syncadapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             p_syncadapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier, 0));
             p_syncadapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime, 0));
