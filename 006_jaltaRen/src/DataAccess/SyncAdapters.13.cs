@@ -146,11 +146,12 @@ namespace jaltaRen.DataAccess {
             // already returned by the inserts query, so a row created at 10:02 and edited at 10:04
             // is sent once, as an insert. A NULL ModifiedByClientId marks a server-side edit, and
             // such rows go to every client.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblConfig_Attributes_User_PreferencesAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKUser], [FKLanguage], [ItemsToList], [HammerEmployeeAssociation]," +
                 " [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [Modi" +
                 "fiedByClientId] FROM tblConfig_Attributes_User_Preferences WHERE (([ModifiedOn] >" +
-                " @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [C" +
-                "reatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_clie" +
+                " @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_clie" +
                 "nt_id OR [ModifiedByClientId] is NULL))";
             tblConfig_Attributes_User_PreferencesAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_Attributes_User_PreferencesAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
