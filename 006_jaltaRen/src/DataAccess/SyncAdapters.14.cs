@@ -185,7 +185,8 @@ namespace jaltaRen.DataAccess
       // window out of the updates, since the inserts select already delivers it. For example, with
       // anchors 10:00 and 11:00, a row created at 10:30 and changed at 10:45 arrives only as an
       // insert.
-      syncAdapter1.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Service_Level], [Short_Abd], [Reporting], [Auto_Programmed], [Last_Modified], [FKNode], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [PhoneNumber], [UseAsDefault] FROM tblConfig_DNIS WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+      // A row's creating client gets no insert, so it still receives other clients' edits as updates.
+      syncAdapter1.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Service_Level], [Short_Abd], [Reporting], [Auto_Programmed], [Last_Modified], [FKNode], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [PhoneNumber], [UseAsDefault] FROM tblConfig_DNIS WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
       syncAdapter1.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
       SqlParameter sqlParameter11 = new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier);
       syncAdapter1.SelectIncrementalUpdatesCommand.Parameters.Add((object) sqlParameter11);
