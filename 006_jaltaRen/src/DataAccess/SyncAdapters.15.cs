@@ -146,12 +146,13 @@ namespace jaltaRen.DataAccess
 			tblConfig_DNISGroupAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime, 0));
 			tblConfig_DNISGroupAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime, 0));
 			// SelectIncrementalUpdatesCommand
-			tblConfig_DNISGroupAdapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [Pkey], [Name], [Reporting], [Auto_Programmed], [Last_Modified], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [FKSite] FROM tblConfig_DNISGroup WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+			tblConfig_DNISGroupAdapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [Pkey], [Name], [Reporting], [Auto_Programmed], [Last_Modified], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [FKSite] FROM tblConfig_DNISGroup WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 			// The updates query requires CreatedOn at or before the last anchor. A row created and
 			// then changed inside the same window is therefore sent only once, through the inserts
 			// query. For example, with anchors 10:00 and 10:05, a row created at 10:02 and
 			// modified at 10:04 is an insert, not an update. Rows last modified by this client are
 			// skipped unless ModifiedByClientId is NULL.
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
 			tblConfig_DNISGroupAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
 			tblConfig_DNISGroupAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier, 0));
 			tblConfig_DNISGroupAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime, 0));
@@ -269,9 +270,10 @@ namespace jaltaRen.DataAccess
 			tblConfig_DNISGroupMembersAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime, 0));
 			tblConfig_DNISGroupMembersAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime, 0));
 			// SelectIncrementalUpdatesCommand
-			tblConfig_DNISGroupMembersAdapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [FKDNIS], [FKDNISGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_DNISGroupMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+			tblConfig_DNISGroupMembersAdapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [FKDNIS], [FKDNISGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_DNISGroupMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 			// The same rule as for groups applies. Rows created after the last anchor are left to
 			// the inserts query, so a new member is never sent as both an insert and an update.
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
 			tblConfig_DNISGroupMembersAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
 			tblConfig_DNISGroupMembersAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier, 0));
 			tblConfig_DNISGroupMembersAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime, 0));
