@@ -263,11 +263,12 @@ namespace jaltaRen.DataAccess
             // -----------------------------------
             // SelectIncrementalUpdatesCommand
             // -----------------------------------
-            syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [FKEmployee], [FKExtension], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_EmployeeExtensionMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+            syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [FKEmployee], [FKExtension], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_EmployeeExtensionMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             // The clause CreatedOn <= last anchor keeps a row that was created and then modified
             // inside the same window out of this list. That row already appears in the inserts
             // result, so it is not sent twice. The window bounds and the client filter follow the
             // same rules as the inserts query.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 			
             // sync_client_id
@@ -528,9 +529,10 @@ namespace jaltaRen.DataAccess
             // -----------------------------------
             // SelectIncrementalUpdatesCommand
             // -----------------------------------
-            syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Reporting], [Name], [Auto_Programmed], [Last_Modified], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [FKSite] FROM tblConfig_EmployeeGroup WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+            syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Reporting], [Name], [Auto_Programmed], [Last_Modified], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [FKSite] FROM tblConfig_EmployeeGroup WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             // The clause CreatedOn <= last anchor keeps rows created in this window out of the
             // updates list, because the inserts query already returns them.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 			
             // sync_client_id
