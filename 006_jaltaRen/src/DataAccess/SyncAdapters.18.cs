@@ -147,10 +147,12 @@ namespace jaltaRen.DataAccess
             // out of the update set. Take a last anchor of 10:00 and a new anchor of 11:00, with a
             // row created at 10:30 and edited at 10:45: it is sent once, as an insert, and not
             // also as an update.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             SyncAdapter0.SelectIncrementalUpdatesCommand.CommandText = "SELECT [FKEmployee], [FKEmployeeGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [" +
                 "ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_EmployeeGr" +
                 "oupMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= " +
-                "@sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([M" +
+                "@sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([M" +
                 "odifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             SyncAdapter0.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             SyncAdapter0.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -270,11 +272,12 @@ namespace jaltaRen.DataAccess
             SyncAdapter0.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             // Rows created inside the current window are left to the insert query, so a template
             // that is both created and edited in one window reaches the client only once.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             SyncAdapter0.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Description], [Body], [isHTML], [Last_Modified], [CreatedOn], [C" +
                 "reatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId" +
                 "] FROM tblConfig_Exchange_Response WHERE (([ModifiedOn] > @sync_last_received_an" +
-                "chor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last" +
-                "_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByCli" +
+                "chor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByCli" +
                 "entId] is NULL))";
             SyncAdapter0.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             SyncAdapter0.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
