@@ -98,8 +98,8 @@ namespace jaltaRen.DataAccess {
             syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [BackOfficeURL], [FKEmployee], [DeviceIsOk], [DeviceLastTested], [Cr" +
                 "eatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [Modified" +
                 "ByClientId] FROM tblConfig_Attributes_6150_Employee WHERE (([ModifiedOn] > @sync_" +
-                "last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn" +
-                "] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [" +
+                "last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [" +
                 "ModifiedByClientId] is NULL))";
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = global::System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
