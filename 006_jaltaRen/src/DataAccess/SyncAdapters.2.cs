@@ -124,7 +124,8 @@ namespace jaltaRen.DataAccess
 			// updates, because the inserts query already sends them. For example, with anchors
 			// 10:00 and 10:05, a row created at 10:02 and edited at 10:04 goes out only as an
 			// insert.
-			sa.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Reporting], [Auto_Programmed], [Last_Modified], [FKEmployee], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [IsClassificationCodeEnabled], [CreatedByClientId], [ModifiedByClientId], [CategoryPath], [FKSite] FROM tblConfig_AccountCode WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
+			sa.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Reporting], [Auto_Programmed], [Last_Modified], [FKEmployee], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [IsClassificationCodeEnabled], [CreatedByClientId], [ModifiedByClientId], [CategoryPath], [FKSite] FROM tblConfig_AccountCode WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 			sa.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 			sa.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			sa.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
