@@ -142,11 +142,12 @@ namespace jaltaRen.DataAccess {
             // anchor of 10:00 and a new anchor of 10:05, a row created at 10:02 and then edited at
             // 10:04 goes out only as an insert, and the insert already carries the edited values.
             // As with inserts, the IS NULL test keeps rows whose ModifiedByClientId is NULL.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Reporting], [Name], [AutoProgrammed], [FKMediaServerID], [Creat" +
                 "edOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByC" +
                 "lientId] FROM tblConfig_IQueueAction WHERE (([ModifiedOn] > @sync_last_received" +
-                "_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_l" +
-                "ast_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedBy" +
+                "_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedBy" +
                 "ClientId] is NULL))";
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -259,11 +260,12 @@ namespace jaltaRen.DataAccess {
             syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
             // Rows created inside the window are left to the insert select, so each change is sent
             // once.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Reporting], [AutoProgrammed], [CreatedOn], [CreatedBy], " +
                 "[ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblCo" +
                 "nfig_IQueueActionGroup WHERE (([ModifiedOn] > @sync_last_received_anchor AND [Mo" +
-                "difiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_an" +
-                "chor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NU" +
+                "difiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NU" +
                 "LL))";
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
