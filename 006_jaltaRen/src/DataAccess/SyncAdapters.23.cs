@@ -155,11 +155,12 @@ namespace jaltaRen.DataAccess
             // the inserts query sends them instead and no row is sent twice. For example, a row
             // created at 10:02 and edited at 10:04 in a 10:00–10:05 window is sent once, as an
             // insert.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             _tblConfig_IQueueVoiceCallbackQueueAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Reporting], [Name], [AutoProgrammed], [FKMediaServerID], [Creat" +
                 "edOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedBy" +
                 "ClientId] FROM tblConfig_IQueueVoiceCallbackQueue WHERE (([ModifiedOn] > @sync_la" +
-                "st_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] " +
-                "<= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [M" +
+                "st_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [M" +
                 "odifiedByClientId] is NULL))";
             _tblConfig_IQueueVoiceCallbackQueueAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_IQueueVoiceCallbackQueueAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -270,6 +271,7 @@ namespace jaltaRen.DataAccess
             // Inserts are the rows created in the window by other clients or with no creating
             // client. Updates exclude rows created in the same window, so each new row is sent
             // only once.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             _tblConfig_IQueueVoiceCallbackQueueGroupAdapter.SelectIncrementalInsertsCommand.CommandText = "SELECT [Pkey], [Reporting], [Name], [Last_Modified], [AutoProgrammer], [CreatedO" +
                 "n], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClie" +
                 "ntId] FROM tblConfig_IQueueVoiceCallbackQueueGroup WHERE (([CreatedOn] > @sync_la" +
@@ -294,8 +296,8 @@ namespace jaltaRen.DataAccess
             _tblConfig_IQueueVoiceCallbackQueueGroupAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Reporting], [Name], [Last_Modified], [AutoProgrammer], [CreatedO" +
                 "n], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClie" +
                 "ntId] FROM tblConfig_IQueueVoiceCallbackQueueGroup WHERE (([ModifiedOn] > @sync_l" +
-                "ast_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn]" +
-                " <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [M" +
+                "ast_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [M" +
                 "odifiedByClientId] is NULL))";
             _tblConfig_IQueueVoiceCallbackQueueGroupAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_IQueueVoiceCallbackQueueGroupAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
