@@ -187,14 +187,15 @@ namespace jaltaRen.DataAccess
             tblConfig_IQueueVoiceCallbackQueueGroupMembersSyncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [FKIQueueVoiceCallbackQueue], [FKIQueueVoiceCallbackQueueGroup], [CreatedO" +
     "n], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClie" +
     "ntId] FROM tblConfig_IQueueVoiceCallbackQueueGroupMembers WHERE (([ModifiedOn] >" +
-    " @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [C" +
-    "reatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_clien" +
+    " @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+    "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_clien" +
     "t_id OR [ModifiedByClientId] is NULL))";
             // An update is sent only if the row already existed at the last sync (CreatedOn <=
             // last anchor). Rows created inside the current window are left to the inserts query,
             // so the same change is never sent twice. For example, with last anchor 10:00 and new
             // anchor 10:05, a row created at 10:02 and edited at 10:04 goes out once, as an
             // insert. A row created at 09:50 and edited at 10:04 goes out as an update.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblConfig_IQueueVoiceCallbackQueueGroupMembersSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             tblConfig_IQueueVoiceCallbackQueueGroupMembersSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             tblConfig_IQueueVoiceCallbackQueueGroupMembersSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime));
@@ -364,11 +365,12 @@ namespace jaltaRen.DataAccess
             tblConfig_IQueueWebCallbackQueueSyncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Reporting], [Name], [AutoProgrammed], [FKMediaServerID], [Created" +
     "On], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByCli" +
     "entId] FROM tblConfig_IQueueWebCallbackQueue WHERE (([ModifiedOn] > @sync_last_re" +
-    "ceived_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @s" +
-    "ync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [Modif" +
+    "ceived_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+    "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [Modif" +
     "iedByClientId] is NULL))";
             // Rows created before the last anchor are the only ones sent as updates. Newer rows
             // travel through the inserts query, so no change is sent twice.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblConfig_IQueueWebCallbackQueueSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             tblConfig_IQueueWebCallbackQueueSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             tblConfig_IQueueWebCallbackQueueSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime));
