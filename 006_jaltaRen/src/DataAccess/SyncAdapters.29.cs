@@ -156,11 +156,13 @@ namespace jaltaRen.DataAccess {
             // out of the updates, because the inserts query already sends them. For example, a row
             // created at 10:02 and edited at 10:04 with anchors 10:00 and 10:05 goes out once, as
             // an insert.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             result.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKQueueToMonitor], [FKQueueToAffect], [DNToAffect], [XXSecToDelayO" +
                 "pen], [XXSecToDelayClose], [Name], [CreatedOn], [CreatedBy], [ModifiedOn], [Modif" +
                 "iedBy], [CreatedByClientId], [ModifiedByClientId], [FKSite] FROM tblConfig_QueueC" +
                 "ontrolPlan WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <=" +
-                " @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([M" +
+                " @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([M" +
                 "odifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             result.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             result.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
