@@ -100,8 +100,8 @@ namespace jaltaRen.DataAccess {
             tblConfig_Schedule_ExclusionDaysAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Uid], [FKExclusionDaysList], [ExcludeDay], [CreatedOn], [CreatedBy], [Mo" +
                 "difiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfi" +
                 "g_Schedule_ExclusionDays WHERE (([ModifiedOn] > @sync_last_received_anchor AND [" +
-                "ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_" +
-                "anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is N" +
+                "ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is N" +
                 "ULL))";
             tblConfig_Schedule_ExclusionDaysAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_Schedule_ExclusionDaysAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -206,7 +206,8 @@ namespace jaltaRen.DataAccess {
             tblConfig_Schedule_ExclusionDaysListAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [PKey], [Name], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [Cr" +
                 "eatedByClientId], [ModifiedByClientId], [FKSite] FROM tblConfig_Schedule_Exclusi" +
                 "onDaysList WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= " +
-                "@sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([Mo" +
+                "@sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([Mo" +
                 "difiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             tblConfig_Schedule_ExclusionDaysListAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_Schedule_ExclusionDaysListAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
