@@ -163,11 +163,13 @@ namespace jaltaRen.DataAccess {
             // because the insert selection already returns them. For example, with a last anchor
             // of 10:00 and a new anchor of 10:05, a row created at 10:02 and modified at 10:04 is
             // sent once, as an insert.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [FKPlan], [FKVariableToEvaluate], [FKOperator], [ValueToEvaluate], [Decisio" +
                 "nTreeLogical], [ConditionNumber], [CreatedOn], [CreatedBy], [ModifiedOn], [Modif" +
                 "iedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_QueueControlPlan" +
                 "_DecisionTree WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] " +
-                "<= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND " +
+                "<= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND " +
                 "([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
