@@ -164,11 +164,13 @@ namespace jaltaRen.DataAccess
             // row is sent once, as an insert. Example: with a window of 10:00 to 10:05, a row
             // created at 10:02 and edited at 10:04 comes only through the inserts query. A row
             // created at 09:00 and edited at 10:03 comes only through this query.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             _tableAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Reporting], [Auto_Programmed], [Last_Modified], [CreatedOn" +
                 "], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClient" +
                 "Id], [IsVirtual], [IsUnified], [FKSite] FROM tblConfig_QueueGroup WHERE (([Modifie" +
                 "dOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AN" +
-                "D [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_cl" +
+                "D ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_cl" +
                 "ient_id OR [ModifiedByClientId] is NULL))";
             _tableAdapter.SelectIncrementalUpdatesCommand.CommandType = global::System.Data.CommandType.Text;
             _tableAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
@@ -303,10 +305,12 @@ namespace jaltaRen.DataAccess
             _tableAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", global::System.Data.SqlDbType.DateTime));
             // Excludes memberships created inside the window, so each new pair arrives only
             // through the inserts query and never twice.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             _tableAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [FKQueue], [FKQueueGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [Modifi" +
                 "edBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_QueueGroupMembers" +
                 " WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_" +
-                "received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByCli" +
+                "received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByCli" +
                 "entId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             _tableAdapter.SelectIncrementalUpdatesCommand.CommandType = global::System.Data.CommandType.Text;
             _tableAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
