@@ -226,6 +226,7 @@ namespace jaltaRen.DataAccess
 			// insert and an update in one sync. Example: if the last anchor is 10:00 and the new
 			// anchor is 11:00, a row created at 10:30 and edited at 10:45 is sent only as an
 			// insert.
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
 			syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Description], [LastModified], [FKMonStartTime], [FKMonEndTime" +
 				"], [FKTuesStartTime], [FKTuesEndTime], [FKWedStartTime], [FKWedEndTime], [FKThurs" +
 				"StartTime], [FKThursEndTime], [FKFriStartTime], [FKFriEndTime], [FKSatStartTime]," +
@@ -234,7 +235,8 @@ namespace jaltaRen.DataAccess
 				" [FKExclusionDaysList], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [Cr" +
 				"eatedByClientId], [ModifiedByClientId], [FKSite] FROM tblConfig_Schedule WHE" +
 				"RE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_rec" +
-				"eived_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([Modified" +
+				"eived_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+				"([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([Modified" +
 				"ByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 			syncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 			syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
