@@ -113,7 +113,8 @@ namespace jaltaRen.DataAccess {
             // same window from also being sent as an update, because the inserts query already
             // carries it. For example, with a window of 10:00–10:05, a row created at 10:02 and
             // modified at 10:04 goes out only as an insert.
-            tblConfigTeamAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Reporting], [Auto_Programmed], [Last_Modified], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [FKSite] FROM tblConfig_Team WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
+            tblConfigTeamAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Reporting], [Auto_Programmed], [Last_Modified], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [FKSite] FROM tblConfig_Team WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             tblConfigTeamAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             tblConfigTeamAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
             tblConfigTeamAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
@@ -210,7 +211,8 @@ namespace jaltaRen.DataAccess {
             tblConfigTeamAgentGroupMembersAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
             // The CreatedOn bound keeps a link that was created and modified in the same window
             // from being sent twice, once as an insert and once as an update.
-            tblConfigTeamAgentGroupMembersAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [FKTeam], [FKAgentGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_TeamAgentGroupMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
+            tblConfigTeamAgentGroupMembersAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [FKTeam], [FKAgentGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_TeamAgentGroupMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             tblConfigTeamAgentGroupMembersAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             tblConfigTeamAgentGroupMembersAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
             tblConfigTeamAgentGroupMembersAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
