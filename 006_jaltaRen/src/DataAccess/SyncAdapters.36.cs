@@ -207,7 +207,8 @@ namespace jaltaRen.DataAccess
          // inserted and edited since the last sync is already sent as an insert and must not
          // arrive twice. For example, a row created at 10:02 and modified at 10:04, in the window
          // (10:00, 10:05], goes out only through the inserts query.
-         tblConfig_TrunkGroupMembersAdapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [FKTrunk], [FKTrunkGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_TrunkGroupMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+         // A row's creating client gets no insert, so it still receives other clients' edits as updates.
+         tblConfig_TrunkGroupMembersAdapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [FKTrunk], [FKTrunkGroup], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_TrunkGroupMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 
          tblConfig_TrunkGroupMembersAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 
@@ -403,7 +404,8 @@ namespace jaltaRen.DataAccess
 
          // Rows created after the last anchor are left to the inserts query, so each new row is
          // sent only once per window.
-         tblConfig_CA_SubscriberAdapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [Pkey], [Name], [Reporting], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [FKSubscriberPlan], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_CA_Subscriber WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+         // A row's creating client gets no insert, so it still receives other clients' edits as updates.
+         tblConfig_CA_SubscriberAdapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [Pkey], [Name], [Reporting], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [FKSubscriberPlan], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_CA_Subscriber WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 
          tblConfig_CA_SubscriberAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 
