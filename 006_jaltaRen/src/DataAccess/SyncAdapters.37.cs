@@ -138,8 +138,8 @@ namespace jaltaRen.DataAccess
             adapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Reporting], [CreatedOn], [CreatedBy], [Modifi" +
         "edOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_C" +
         "A_SubscriberGroup WHERE (([ModifiedOn] > @sync_last_received_ancho" +
-        "r AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @" +
-        "sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id" +
+        "r AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+        "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id" +
         " OR [ModifiedByClientId] is NULL))";
             adapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             adapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -303,8 +303,8 @@ namespace jaltaRen.DataAccess
         "fiedBy], [FKInboundPatternRoot], [FKInternalPatternRoot], [FKOutboundPatternRo" +
         "ot], [FixedCost], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_CA_S" +
         "ubscriberPlan WHERE (([ModifiedOn] > @sync_last_received_anchor AN" +
-        "D [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @" +
-        "sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id" +
+        "D [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+        "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id" +
         " OR [ModifiedByClientId] is NULL))";
             adapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             adapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
