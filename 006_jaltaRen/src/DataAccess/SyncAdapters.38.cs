@@ -127,8 +127,8 @@ namespace jaltaRen.DataAccess
             result.SelectIncrementalUpdatesCommand.CommandText = "SELECT [FKOption], [FKSubscriberPlan], [CreatedOn], [CreatedBy], [ModifiedOn], [Modif" +
                 "iedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_CA_SubscriberPla" +
                 "n_BillingPeriodOption_Members WHERE (([ModifiedOn] > @sync_last_received_anchor A" +
-                "ND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_receiv" +
-                "ed_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] i" +
+                "ND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] i" +
                 "s NULL))";
             result.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             result.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter(@"@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -240,8 +240,8 @@ namespace jaltaRen.DataAccess
             result.SelectIncrementalUpdatesCommand.CommandText = "SELECT [FKSubscriberPlan], [FKDNIS], [FKRate], [CreatedOn], [CreatedBy], [Modified" +
                 "On], [ModifiedBy], [FKCallType], [CreatedByClientId], [ModifiedByClientId] FROM tb" +
                 "lConfig_CA_SubscriberPlanDNISRates WHERE (([ModifiedOn] > @sync_last_received_anc" +
-                "hor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_r" +
-                "eceived_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClient" +
+                "hor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClient" +
                 "Id] is NULL))";
             result.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             result.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter(@"@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
