@@ -101,7 +101,8 @@ namespace jaltaRen.DataAccess
                 "lan], [FKNode], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedBy" +
                 "ClientId], [ModifiedByClientId], [FKSite] FROM tblConfig_TrunkGroup WHERE (([Mod" +
                 "ifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anc" +
-                "hor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> " +
+                "hor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> " +
                 "@sync_client_id OR [ModifiedByClientId] is NULL))";
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = global::System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
