@@ -160,8 +160,8 @@ using Microsoft.Synchronization;
             syncAdapter1.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKAgent], [FKAgentGroup], [SkillLevel], [CreatedOn], [CreatedBy], [" +
                 "ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [Presence] " +
                 "FROM tblConfig_AgentGroupMembers WHERE (([ModifiedOn] > @sync_last_received_anch" +
-                "or AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_r" +
-                "eceived_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClien" +
+                "or AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClien" +
                 "tId] is NULL))";
             syncAdapter1.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter1.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -326,8 +326,8 @@ using Microsoft.Synchronization;
             syncAdapter1.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [ANI], [DigitsToFollow], [Auto_Programmed], [Last_Modified]" +
                 ", [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [Mod" +
                 "ifiedByClientId], [FKSite] FROM tblConfig_ANI WHERE (([ModifiedOn] > @sync_last_r" +
-                "eceived_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= " +
-                "@sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [Modi" +
+                "eceived_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [Modi" +
                 "fiedByClientId] is NULL))";
             syncAdapter1.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter1.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
