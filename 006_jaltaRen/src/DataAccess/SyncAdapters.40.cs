@@ -303,8 +303,8 @@ namespace jaltaRen.DataAccess
             SyncAdapter_tblConfig_CA_DigitPatterns_ServiceSyncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Pattern], [FKRate], [FKCallType], [FKParent], [IsTollFraud], [Cre" +
     "atedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [Modified" +
     "ByClientId] FROM tblConfig_CA_DigitPatterns WHERE (([ModifiedOn] > @sync_last_re" +
-    "ceived_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @" +
-    "sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [Modi" +
+    "ceived_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+    "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [Modi" +
     "fiedByClientId] is NULL))";
             SyncAdapter_tblConfig_CA_DigitPatterns_ServiceSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             _DMLSQLParameter = new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier);
@@ -594,7 +594,8 @@ namespace jaltaRen.DataAccess
             SyncAdapter_tblConfig_DNDReasonCode_ServiceSyncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Reporting], [CreatedOn], [CreatedBy], [ModifiedOn], [Mod" +
     "ifiedBy], [CreatedByClientId], [ModifiedByClientId], [FKSite] FROM tblConfig_DND" +
     "ReasonCode WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <" +
-    "= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND (" +
+    "= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+    "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND (" +
     "[ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             SyncAdapter_tblConfig_DNDReasonCode_ServiceSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             _DMLSQLParameter = new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier);
