@@ -130,8 +130,8 @@ namespace jaltaRen.DataAccess
 		  tblConfig_CA_DigitPatterns_SubscriberRate_MembersAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [FKPattern], [FKRate], [FKSubscriber], [CreatedOn], [CreatedBy], [ModifiedO" +
 		  "n], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_CA_Di" +
 		  "gitPatterns_SubscriberRate_Members WHERE (([ModifiedOn] > @sync_last_received_an" +
-		  "chor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last" +
-		  "_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByCli" +
+		  "chor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+		  "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByCli" +
 		  "entId] is NULL))";
 		  tblConfig_CA_DigitPatterns_SubscriberRate_MembersAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
 		  tblConfig_CA_DigitPatterns_SubscriberRate_MembersAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -240,7 +240,8 @@ namespace jaltaRen.DataAccess
 		  tblConfig_CA_PhoneNumberGroupAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Reporting], [Name], [CreatedOn], [CreatedBy], [ModifiedOn], [Modi" +
 		  "fiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_CA_PhoneNumber" +
 		  "Group WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @syn" +
-		  "c_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([Modifi" +
+		  "c_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+		  "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([Modifi" +
 		  "edByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 		  tblConfig_CA_PhoneNumberGroupAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
 		  tblConfig_CA_PhoneNumberGroupAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
