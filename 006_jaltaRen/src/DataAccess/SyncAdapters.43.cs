@@ -119,7 +119,8 @@ namespace jaltaRen.DataAccess
 			// Updates only pick up rows created at or before the last anchor, so a row created and
 			// then modified within the same window is sent once, as an insert. Rows last modified
 			// by the requesting client are skipped unless ModifiedByClientId is NULL.
-			adapter1.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKTimeSlot], [FKRate], [FirstCost], [FirstCostIntervalSeconds], [SubsequentCost], [SubsequentCostIntervalSeconds], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_CA_ChargeBand WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
+			adapter1.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKTimeSlot], [FKRate], [FirstCost], [FirstCostIntervalSeconds], [SubsequentCost], [SubsequentCostIntervalSeconds], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_CA_ChargeBand WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 			adapter1.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 			adapter1.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			adapter1.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
