@@ -233,6 +233,7 @@ namespace jaltaRen.DataAccess
             // modified at 09:45, with anchors 09:00 and 10:00, it appears only among the inserts.
             // As with the inserts, rows last changed by this client are skipped, and NULL
             // ModifiedByClientId rows are kept.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblCCS_RecurrenceAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [RecurrenceID], [StartDate], [StartTime], [EndChoice], [MaxOccurrences], [" +
                 "EndDate], [RecurrenceChoice], [DailyChoice], [DailyEveryNthDay], [WeeklyEveryNth" +
                 "Week], [DaysOfWeek], [MonthlyChoice], [MonthlyEveryNthMonth], [MonthlyDay], [Mon" +
@@ -242,8 +243,8 @@ namespace jaltaRen.DataAccess
                 "], [YearlyWeekDayMonth], [YearlyWeekDayType], [Duration], [Name], [CreatedBy], [M" +
                 "odifiedBy], [CreatedOn], [ModifiedOn], [UseAsDefault], [CreatedByClientId], [Modi" +
                 "fiedByClientId] FROM tblCCS_Recurrence WHERE (([ModifiedOn] > @sync_last_receive" +
-                "d_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_l" +
-                "ast_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByC" +
+                "d_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByC" +
                 "lientId] is NULL))";
             tblCCS_RecurrenceAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             tblCCS_RecurrenceAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
