@@ -166,11 +166,12 @@ namespace jaltaRen.DataAccess {
             // modified inside one window is sent only once, as an insert. Example: last anchor
             // 10:00, new anchor 10:05; a row created 10:02 and modified 10:04 is an insert, and a
             // row created 09:00 and modified 10:04 is an update.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             _tblConfig_CA_SubscriberGroup_MembersAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [FKSubscriberGroup], [FKSubscriber], [CreatedOn], [CreatedBy], [Modified" +
                     "On], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_CA_Su" +
                     "bscriberGroup_Members WHERE (([ModifiedOn] > @sync_last_received_anchor AND [Modi" +
-                    "fiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anch" +
-                    "or) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL" +
+                    "fiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                    "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL" +
                     "))";
             _tblConfig_CA_SubscriberGroup_MembersAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             _tblConfig_CA_SubscriberGroup_MembersAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -295,10 +296,12 @@ namespace jaltaRen.DataAccess {
             // An update must have existed before the window opened (CreatedOn <= last anchor).
             // This keeps a row created and edited inside the same window from also being sent as
             // an update.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             _tblEnterprise_ClusterNameAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [C" +
                     "reatedByClientId], [ModifiedByClientId] FROM tblEnterprise_ClusterName WHERE (([M" +
                     "odifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_an" +
-                    "chor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> " +
+                    "chor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                    "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> " +
                     "@sync_client_id OR [ModifiedByClientId] is NULL))";
             _tblEnterprise_ClusterNameAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             _tblEnterprise_ClusterNameAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
