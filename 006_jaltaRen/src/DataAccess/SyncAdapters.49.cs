@@ -289,6 +289,7 @@ namespace jaltaRen.DataAccess
             // edited between two syncs is sent once, as an insert, not twice. The IS NULL branch
             // keeps rows whose ModifiedByClientId is NULL, for the same reason as in the insert
             // query.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [IsMDREnabled], [SecondsToDelayOpen], [MaxMessagePerSecond], [FKA" +
                 "utoSyncMinutes], [FKMiTAIRunTimeVersion], [SMDRComportSettings], [ACDComportSetti" +
                 "ngs], [ClusterID], [FileAllACDStreamRedundantEvents], [IgnoreACDRTSeqErrorsAsReco" +
@@ -300,7 +301,8 @@ namespace jaltaRen.DataAccess
                 "eatedByClientId], [ModifiedByClientId], [IsInGdmMode], [PbxVersion], [MaxWorkTimer" +
                 "Seconds], [PrimaryNodeId] FROM tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI WH" +
                 "ERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_rec" +
-                "eived_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClient" +
+                "eived_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClient" +
                 "Id] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
