@@ -179,6 +179,7 @@ namespace jaltaRen.DataAccess
             // Rows created after the last anchor are left out here because the insert query
             // already returns them, so a new and then edited row is sent once, as an insert. The
             // NULL check on ModifiedByClientId keeps rows that have no client id.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblConfig_Attributes_Chat_QueueSyncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [InterflowTime], [RequeueTime], [HoldRequeueTimeOut], [NonAvailabl" +
                 "eRequeueTime], [TranscriptEmailAddress], [ProvideTranscript], [FKResponseInsideBu" +
                 "sinessHours], [FKResponseOutsideBusinessHours], [FKInterflowQueue], [FKQueue], [" +
@@ -186,7 +187,8 @@ namespace jaltaRen.DataAccess
                 "IsOk], [DeviceLastTested], [MaxRouteToAgent], [CreatedOn], [CreatedBy], [Modified" +
                 "On], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_Attri" +
                 "butes_Chat_Queue WHERE (([ModifiedOn] > @sync_last_received_anchor AND [Modified" +
-                "On] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) " +
+                "On] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) " +
                 "AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             tblConfig_Attributes_Chat_QueueSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             tblConfig_Attributes_Chat_QueueSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
