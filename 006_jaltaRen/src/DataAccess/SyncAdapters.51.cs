@@ -134,11 +134,12 @@ namespace jaltaRen.DataAccess {
             // inside the current window go out once, as inserts. For example, with anchors 10:00
             // and 10:05, a row created at 10:02 and modified at 10:04 is an insert only. A row
             // created at 09:00 and modified at 10:04 is an update.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             objSyncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [ActiveMailServers], [PreferredMakeBusyAgents], [CreatedOn], [Crea" +
                 "tedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FRO" +
                 "M tblEnterpriseConfig_Node_MCCMediaServer_MailMediaServer WHERE (([ModifiedOn] >" +
-                " @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [C" +
-                "reatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_clie" +
+                " @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_clie" +
                 "nt_id OR [ModifiedByClientId] is NULL))";
             objSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = global::System.Data.CommandType.Text;
             objSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
@@ -264,11 +265,12 @@ namespace jaltaRen.DataAccess {
             objSyncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", global::System.Data.SqlDbType.DateTime));
             // The CreatedOn check leaves rows created in this window to the insert query, so each
             // new row is sent once.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             objSyncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByC" +
                 "lientId], [ModifiedByClientId], [SessionIdleTimer], [SmsProvider] FROM tblEnterpr" +
                 "iseConfig_Node_MCCMediaServer_SMSMediaServer WHERE (([ModifiedOn] > @sync_last_r" +
-                "eceived_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @" +
-                "sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [Modif" +
+                "eceived_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [Modif" +
                 "iedByClientId] is NULL))";
             objSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = global::System.Data.CommandType.Text;
             objSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
