@@ -132,7 +132,8 @@ namespace jaltaRen.DataAccess{
 			// window. A row both created and edited in the same window goes out once, as an
 			// insert, not also as an update. The IS NULL branch has the same purpose as in the
 			// inserts query.
-			syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [PreferredMakeBusyAgents], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServer WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";  
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
+			syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [PreferredMakeBusyAgents], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblEnterpriseConfig_Node_MCCMediaServer_OpenMediaMediaServer WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";  
 			syncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;  
 			syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));  
 			syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime));  
@@ -248,7 +249,8 @@ namespace jaltaRen.DataAccess{
 
 			// Rows created inside the window are left to the inserts query, so each change is sent
 			// once. The NULL check keeps rows with no modifying client from being dropped.
-			syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Port], [SessionIdleTimer], [IsSecurePort], [UseAgentNickname], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServer WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";  
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
+			syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Port], [SessionIdleTimer], [IsSecurePort], [UseAgentNickname], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblEnterpriseConfig_Node_MCCMediaServer_ChatMediaServer WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";  
 			syncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;  
 			syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));  
 			syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime));  
