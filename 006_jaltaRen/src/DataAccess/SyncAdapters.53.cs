@@ -111,7 +111,8 @@ namespace jaltaRen.DataAccess
             // The CreatedOn <= last anchor test keeps rows created inside this window out of the
             // updates. They already travel as inserts, so a row created at 10:02 and edited at
             // 10:04 is sent once, as an insert.
-            result.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [ProviderInfo], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [FKSIte] FROM tblConfig_SmsProvider WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
+            result.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [ProviderInfo], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [FKSIte] FROM tblConfig_SmsProvider WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             result.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             result.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             result.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime));
