@@ -185,8 +185,8 @@ public static Microsoft.Synchronization.Data.Server.SyncAdapter Get_tblEnterpris
 				"ttings], [ClusterID], [Is24HourClockFormat], [CreatedOn], [CreatedBy], [ModifiedO" +
 				"n], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblEnterpriseCon" +
 				"fig_Node_Attributes_SX200 WHERE (([ModifiedOn] > @sync_last_received_anchor AND " +
-				"[ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_" +
-				"anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is " +
+				"[ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+				"([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is " +
 				"NULL))";
 			((Microsoft.Synchronization.Data.Server.SyncAdapter)(syncAdapter0)).SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
 			((Microsoft.Synchronization.Data.Server.SyncAdapter)(syncAdapter0)).SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
