@@ -243,7 +243,8 @@ namespace jaltaRen.DataAccess {
                     "VT100Connection], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [Created" +
                     "ByClientId], [ModifiedByClientId] FROM tblEnterpriseConfig_Node_Attributes_SX200" +
                     "0ACD WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync" +
-                    "_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([Modifi" +
+                    "_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                    "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([Modifi" +
                     "edByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
                 // Updates require a ModifiedOn inside the window and a CreatedOn at or before the
                 // last anchor. A row both created and changed within the same window is therefore
@@ -251,6 +252,7 @@ namespace jaltaRen.DataAccess {
                 // window of (10:00, 11:00], a row created at 10:30 and edited at 10:45 goes out as
                 // an insert only. Rows last modified by this client are skipped, and rows with a
                 // NULL ModifiedByClientId are included.
+                // A row's creating client gets no insert, so it still receives other clients' edits as updates.
                 sync_adapter_tblEnterpriseConfig_Node_Attributes_SX2000ACD_Adapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
                 sync_adapter_tblEnterpriseConfig_Node_Attributes_SX2000ACD_Adapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
                 sync_adapter_tblEnterpriseConfig_Node_Attributes_SX2000ACD_Adapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime));
