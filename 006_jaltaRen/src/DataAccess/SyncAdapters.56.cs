@@ -255,6 +255,7 @@ namespace jaltaRen.DataAccess {
             // row created at 10:10 and edited at 10:20 goes out as an insert only. Changes made by
             // the receiving client itself are excluded by ModifiedByClientId, and NULL values are
             // let through as in the insert select.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             _tblEnterpriseConfig_Node_Attributes_SX2000MiTAIAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [IsMDREnabled], [SecondsToDelayOpen], [MaxMessagePerSecond], [FKAuto" +
                 "SyncMinutes], [FKMiTAIRunTimeVersion], [SMDRComportSettings], [ACDComportSetting" +
                 "s], [ClusterID], [FileAllACDStreamRedundantEvents], [IgnoreACDRTSeqErrorsAsRecord" +
@@ -265,7 +266,8 @@ namespace jaltaRen.DataAccess {
                 "reatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [Modified" +
                 "ByClientId] FROM tblEnterpriseConfig_Node_Attributes_SX2000MiTAI WHERE (([Modifie" +
                 "dOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor A" +
-                "ND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_" +
+                "ND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_" +
                 "client_id OR [ModifiedByClientId] is NULL))";
             _tblEnterpriseConfig_Node_Attributes_SX2000MiTAIAdapter.SelectIncrementalUpdatesCommand.CommandType = global::System.Data.CommandType.Text;
             _tblEnterpriseConfig_Node_Attributes_SX2000MiTAIAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
