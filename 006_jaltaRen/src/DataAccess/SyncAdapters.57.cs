@@ -197,6 +197,7 @@ namespace jaltaRen.DataAccess {
             // created on or before the last anchor. A row both created and modified in the same
             // window has CreatedOn after the last anchor, so it is sent only once, through the
             // insert query, and never a second time as an update.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblEnterpriseConfig_Node_Attributes_SX2000UCDSyncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [IsMDREnabled], [SMDRComportSettings], [ClusterID], [FKNode], [RunIn" +
                     "SimulationMode], [RunSimulationStartTime], [RunSimulationEndTime], [RunSimulatio" +
                     "nForThisManyPBXDays], [RunSimulationSpeedAtThisMultiplier], [IsRedundencyEnabled" +
@@ -204,7 +205,8 @@ namespace jaltaRen.DataAccess {
                     "CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [Modif" +
                     "iedByClientId] FROM tblEnterpriseConfig_Node_Attributes_SX2000UCD WHERE (([Modif" +
                     "iedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor" +
-                    " AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @syn" +
+                    " AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                    "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @syn" +
                     "c_client_id OR [ModifiedByClientId] is NULL))";
             tblEnterpriseConfig_Node_Attributes_SX2000UCDSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             tblEnterpriseConfig_Node_Attributes_SX2000UCDSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
