@@ -187,8 +187,8 @@ namespace jaltaRen.DataAccess
                 "dTime], [RunInSimulationMode], [CalcRingState], [CreatedOn], [CreatedBy], [Modifie" +
                 "dOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblEnterpriseCo" +
                 "nfig_Node_Attributes_Callator5000 WHERE (([ModifiedOn] > @sync_last_received_anch" +
-                "or AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last" +
-                "_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClien" +
+                "or AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClien" +
                 "tId] is NULL))";
             sa1.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             sa1.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
