@@ -129,8 +129,8 @@ namespace jaltaRen.DataAccess {
                 "[CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [ReOccuranceType], [IsPerce" +
                 "ntage], [ApplyToSubtotal], [CreatedByClientId], [ModifiedByClientId] FROM tblCon" +
                 "fig_CA_BillingPeriodOption WHERE (([ModifiedOn] > @sync_last_received_anchor AND" +
-                " [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_receive" +
-                "d_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is" +
+                " [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is" +
                 " NULL))";
             currentSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             currentSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -235,7 +235,8 @@ namespace jaltaRen.DataAccess {
             currentSyncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [C" +
                 "reatedByClientId], [ModifiedByClientId] FROM tblConfig_CA_CallType WHERE (([Modif" +
                 "iedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_ancho" +
-                "r AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sy" +
+                "r AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sy" +
                 "nc_client_id OR [ModifiedByClientId] is NULL))";
             currentSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             currentSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
