@@ -210,10 +210,12 @@ namespace jaltaRen.DataAccess
             // 10:03 is sent here. A row created at 10:02 and modified at 10:03 is sent only by the
             // incremental inserts query. Changes whose ModifiedByClientId is the requesting client
             // are not echoed back to it, while rows with a NULL ModifiedByClientId are still sent.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             adapter_EC_Site_Priority.SelectIncrementalUpdatesCommand.CommandText = "SELECT [FKSite], [Priority1MediaType], [Priority2MediaType], " +
                 "[Priority3MediaType], [Priority4MediaType], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] " +
                 "FROM tblEnterpriseConfig_Site_Priority WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor " +
-                "AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+                "AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 
             adapter_EC_Site_Priority.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 
@@ -400,10 +402,12 @@ namespace jaltaRen.DataAccess
             // The same update window as for the priority table. A row created inside the window is
             // left to the inserts query, so it is not sent twice. Rows last modified by the
             // requesting client are skipped, and rows with a NULL ModifiedByClientId are included.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             adapter_EC_Site_Speech.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKSite], [IpAddressTTS], [ServerPortTTS], [ClientPortTTS], [IpAddressASR], [ServerPortASR], [ClientPortASR], " +
                 "[CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] " +
                 "FROM tblEnterpriseConfig_Site_Speech WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor " +
-                "AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+                "AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 
             adapter_EC_Site_Speech.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 
