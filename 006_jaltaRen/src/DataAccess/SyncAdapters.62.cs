@@ -180,7 +180,7 @@ AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND 
             // Base command for fetching updated rows
             tableSyncAdapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [Pkey], [FKSite], [Name], [FKLanguage], [CreatedOn], [CreatedBy], 
 [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblEnterpriseConfig_Site_TTSVoice WHERE 
-(([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND 
+(([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND 
 ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             tableSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             SqlParameter tblEnterpriseConfig_Site_TTSVoicesync_client_idParameter5 = new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier);
@@ -353,7 +353,7 @@ AND ([DeletedByClientId] <> @sync_client_id OR [DeletedByClientId] is NULL) AND 
             // Base command for fetching updated rows
             tableSyncAdapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [PKey], [Description], [ValueSeconds], [CreatedOn], [CreatedBy], 
 [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblLookup_AuditCalls WHERE 
-(([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND 
+(([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND 
 ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             tableSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             SqlParameter tblLookup_AuditCallssync_client_idParameter5 = new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier);
