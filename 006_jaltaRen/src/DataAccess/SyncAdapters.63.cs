@@ -144,10 +144,12 @@ namespace jaltaRen.DataAccess
             // CreatedOn <= last anchor excludes rows created inside the current window. Those rows
             // already travel as inserts, so a row created and then edited between 10:00 and 10:05
             // is sent once, as an insert, not as both an insert and an update.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblLookup_CountryAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [PKey], [Name], [Code], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedB" +
                 "y], [CreatedByClientId], [ModifiedByClientId] FROM tblLookup_Country WHERE (([Mo" +
                 "difiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anc" +
-                "hor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @" +
+                "hor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @" +
                 "sync_client_id OR [ModifiedByClientId] is NULL))";
             tblLookup_CountryAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             tblLookup_CountryAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -256,10 +258,12 @@ namespace jaltaRen.DataAccess
             tblLookup_NodeTypeAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             // Rows created inside the window are left out here, because the insert query already
             // sends them.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblLookup_NodeTypeAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [PKey], [Name], [FKNodeFamily], [CreatedOn], [CreatedBy], [ModifiedOn], [" +
                 "ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblLookup_NodeType WH" +
                 "ERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_re" +
-                "ceived_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClie" +
+                "ceived_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClie" +
                 "ntId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             tblLookup_NodeTypeAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             tblLookup_NodeTypeAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
