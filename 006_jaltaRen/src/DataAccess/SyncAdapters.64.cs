@@ -250,8 +250,8 @@ namespace jaltaRen.DataAccess
     "t], [OAuthServer], [OAuthUsername], [EnableRebexTestIncomingConnectionLogs], [Ena" +
     "bleRebexTestOutgoingConnectionLogs], [OutgoingServerProtocol], [OAuthServiceAccou" +
     "ntKey] FROM tblSmtpServers WHERE (([ModifiedOn] > @sync_last_received_anchor AND" +
-    " [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_receive" +
-    "d_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] i" +
+    " [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+    "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] i" +
     "s NULL))";
             tablesyncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             tablesyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
