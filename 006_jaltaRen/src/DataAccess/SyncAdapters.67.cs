@@ -153,11 +153,12 @@ namespace jaltaRen.DataAccess
                 // goes out once, as an insert, and never also as an update. For example, with last
                 // anchor 10:00 and new anchor 10:05, a row created at 10:02 and modified at 10:04
                 // is an insert only.
+                // A row's creating client gets no insert, so it still receives other clients' edits as updates.
                 tblConfig_ContactGroupMembersAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKContactGroup], [FKContact], [FKEmployee], [CreatedOn], [Create" +
                     "dBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM " +
                     "tblConfig_ContactGroupMembers WHERE (([ModifiedOn] > @sync_last_received_anchor " +
-                    "AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_rece" +
-                    "ived_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId" +
+                    "AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                    "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId" +
                     "] is NULL))";
                 tblConfig_ContactGroupMembersAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
                 tblConfig_ContactGroupMembersAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -284,11 +285,12 @@ namespace jaltaRen.DataAccess
                 tblConfig_ContactGroupAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
                 // An update goes out only for rows created before the last anchor, so a group
                 // created and edited inside one window is sent once, as an insert.
+                // A row's creating client gets no insert, so it still receives other clients' edits as updates.
                 tblConfig_ContactGroupAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Description], [FKUser], [CreatedOn], [CreatedBy], [Modif" +
                     "iedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [FKSite] FROM t" +
                     "blConfig_ContactGroup WHERE (([ModifiedOn] > @sync_last_received_anchor AND [Modi" +
-                    "fiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anc" +
-                    "hor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL" +
+                    "fiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                    "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL" +
                     "))";
                 tblConfig_ContactGroupAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
                 tblConfig_ContactGroupAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
