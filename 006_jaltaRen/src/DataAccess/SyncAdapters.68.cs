@@ -260,6 +260,7 @@ namespace jaltaRen.DataAccess
             // a row created at 09:30 and edited at 09:45 goes out only as an insert. The IS NULL
             // branch keeps rows with no modifying client, for the same reason as in the inserts
             // query.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblConfig_COSAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Comment], [FKNode], [HCI_CTI_TAPI_Call_Control_Allowed" +
                 "], [HCI_CTI_TAPI_Monitor_Allowed], [SMDRExternal], [SMDRInternal], [CreatedOn], [" +
                 "CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]," +
@@ -270,8 +271,8 @@ namespace jaltaRen.DataAccess
                 "], [RecordedAnnouncementDevice], [DefaultType], [AcceptHotDeskLogin], [VoiceMailPo" +
                 "rt], [MessageLengthTimerSeconds], [ExpectedOffHookTimerSeconds], [ExternalHotDesk" +
                 "UserAnswerConfirmation], [WorkTimerSeconds] FROM tblConfig_COS WHERE (([ModifiedOn" +
-                "] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [" +
-                "CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_clie" +
+                "] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_clie" +
                 "nt_id OR [ModifiedByClientId] is NULL))";
             tblConfig_COSAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             // All three incremental queries take the same client id and anchor pair, so the
