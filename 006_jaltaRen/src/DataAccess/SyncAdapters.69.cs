@@ -148,10 +148,11 @@ namespace jaltaRen.DataAccess
             // the update set, so they reach the client once, through the inserts query. Example:
             // with a window of 10:00 to 10:05, a row created at 10:03 and edited at 10:04 is
             // returned only as an insert.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tableSyncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [ClassRestrictionGroup], [FKNode], [CreatedOn], [CreatedBy], [" +
                 "ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_COR WHERE (([ModifiedOn] > " +
-                "@sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received" +
-                "_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+                "@sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             tableSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             tableSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             tableSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime));
@@ -283,8 +284,8 @@ namespace jaltaRen.DataAccess
             tableSyncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [ACD2000_LastLogOn], [ACD_MB_Walk_Away_Codes], [ACD_Real_Time_Event_Fe" +
                 "ature_Level], [ACD_MB_Login_Reason_Code], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [FKNode], [Crea" +
                 "tedByClientId], [ModifiedByClientId], [RegistrationAccessCode], [ReplacementAccessCode] FROM tblConfig_SystemOpt" +
-                "ions WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [Create" +
-                "dOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL" +
+                "ions WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL" +
                 "))";
             tableSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             tableSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
