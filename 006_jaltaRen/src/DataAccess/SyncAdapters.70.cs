@@ -286,6 +286,7 @@ namespace jaltaRen.DataAccess
             // sent again as an update. Example: last anchor 10:00, new anchor 10:05, CreatedOn
             // 10:02, ModifiedOn 10:04 gives an insert only. With CreatedOn 09:50 and the same
             // ModifiedOn, it gives an update only.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             _tblConfig_SMDROptionsAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [ExtendedDigitLength], [McdReportTransfers], [NetworkFormat], [Re" +
                 "portAccountCodes], [ReportIncomingCalls], [ReportInternalCalls], [ReportMeterPul" +
                 "ses], [ReportOutgoingCalls], [SmdrRecordTransfer], [SystemIdentification], [Time" +
@@ -298,8 +299,8 @@ namespace jaltaRen.DataAccess
                 "eatedByClientId], [ModifiedByClientId], [SmdrMeterUnitPerStation], [ExternalHotDe" +
                 "skUserReporting], [LocationInformationReporting], [TwoBChannelTransferReporting] " +
                 "FROM tblConfig_SMDROptions WHERE (([ModifiedOn] > @sync_last_received_anchor AND " +
-                "[ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_" +
-                "anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NU" +
+                "[ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NU" +
                 "LL))";
             _tblConfig_SMDROptionsAdapter.SelectIncrementalUpdatesCommand.CommandType = global::System.Data.CommandType.Text;
             // Changes last made by the requesting client are excluded. A NULL ModifiedByClientId
