@@ -145,8 +145,8 @@ namespace jaltaRen.DataAccess
             syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [PortGroupType], [FKCallFlow], [CreatedOn], [CreatedBy], [" +
                 "ModifiedOn], [ModifiedBy], [PortGroupState], [Reporting], [CreatedByClientId], [Mo" +
                 "difiedByClientId] FROM tblConfig_VWM_PortGroups WHERE (([ModifiedOn] > @sync_la" +
-                "st_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [Created" +
-                "On] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id" +
+                "st_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id" +
                 " OR [ModifiedByClientId] is NULL))";
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -282,8 +282,8 @@ namespace jaltaRen.DataAccess
             syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Description], [Category], [Delay], [CreatedOn], [CreatedB" +
                 "y], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [IsSyst" +
                 "em], [FKSite] FROM tblConfig_VWM_Prompts WHERE (([ModifiedOn] > @sync_last_recei" +
-                "ved_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @" +
-                "sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [M" +
+                "ved_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [M" +
                 "odifiedByClientId] is NULL))";
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
