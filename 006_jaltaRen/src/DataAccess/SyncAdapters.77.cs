@@ -183,7 +183,8 @@ namespace jaltaRen.DataAccess {
                 "duleWeek], [IsActive], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [Cr" +
                 "eatedByClientId], [ModifiedByClientId], [AnnualStartDate] FROM tblCCS_Schedule WH" +
                 "ERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_r" +
-                "eceived_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedBy" +
+                "eceived_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedBy" +
                 "ClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             tblCCS_ScheduleSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             // As with inserts, a NULL ModifiedByClientId still counts as a change made by another
@@ -193,6 +194,7 @@ namespace jaltaRen.DataAccess {
             // CreatedOn <= last anchor keeps rows created in this window out of the updates, since
             // the inserts query already sends them. For example, with a window of (10:00, 11:00],
             // a row created at 10:30 and edited at 10:45 is sent once, as an insert.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblCCS_ScheduleSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             
             // The adapter is fully configured here; the framework supplies all @sync_ parameter
