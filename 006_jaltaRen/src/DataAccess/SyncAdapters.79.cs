@@ -149,7 +149,8 @@ namespace jaltaRen.DataAccess
 			// appears only in the inserts query. Rows last modified by the requesting client are
 			// left out, but a NULL ModifiedByClientId is included explicitly, because `<>` against
 			// NULL is never true.
-			tblCCS_EmployeePayrollAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [EmployeeID], [IsFullTime], [PayType], [PayPeriod], [HourlySalary], [TypicalWeeklyHours], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblCCS_EmployeePayroll WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
+			tblCCS_EmployeePayrollAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [EmployeeID], [IsFullTime], [PayType], [PayPeriod], [HourlySalary], [TypicalWeeklyHours], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblCCS_EmployeePayroll WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 					tblCCS_EmployeePayrollAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
 			tblCCS_EmployeePayrollAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			tblCCS_EmployeePayrollAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
@@ -260,7 +261,8 @@ namespace jaltaRen.DataAccess
 			// The window rules match the payroll updates query: ModifiedOn must fall in (last,
 			// new] and CreatedOn must be <= last, so an assignment created in this window is sent
 			// only as an insert.
-			tblCCS_ScheduleEmployeeRelationAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [ScheduleID], [EmployeeID], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblCCS_ScheduleEmployeeRelation WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
+			tblCCS_ScheduleEmployeeRelationAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [ScheduleID], [EmployeeID], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblCCS_ScheduleEmployeeRelation WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 					tblCCS_ScheduleEmployeeRelationAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
 			tblCCS_ScheduleEmployeeRelationAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			tblCCS_ScheduleEmployeeRelationAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
