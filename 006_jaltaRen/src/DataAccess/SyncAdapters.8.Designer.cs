@@ -149,7 +149,8 @@ namespace jaltaRen.DataAccess {
                 "OpenMedia], [IsOnHoldForSMS], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedB" +
                 "y], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_WorkLoadMediaType W" +
                 "HERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_r" +
-                "eceived_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByCl" +
+                "eceived_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByCl" +
                 "ientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             _tablewriter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             _tablewriter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
