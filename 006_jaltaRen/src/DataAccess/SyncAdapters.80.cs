@@ -311,6 +311,7 @@ namespace jaltaRen.DataAccess
             // set, so each row is sent only once, as an insert. Example: with last anchor 10:00
             // and new anchor 10:05, a row created at 10:02 and edited at 10:04 is returned only by
             // the inserts query.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             adapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [RoleName], [RoleDescription], [Created], [LastModified], [AccessMask], " +
                 "[AccessMask2], [FKReportList], [FKReportDeviceList], [FKRealTimeGlobalProfileList], [FKRealTimeMonitorList], [FKSiteList], [MaxActivity], " +
                 "[FKRealTimeUserChatList], [FKRealTimeInteractiveDeviceList], [FKRealTimeDeviceList], [IsSystem], [MayUseSoftPhone], [MayUseManagementConsole], " +
@@ -320,7 +321,8 @@ namespace jaltaRen.DataAccess
                 "[ManageVWMCallflowPortDeviceConfiguration], [MayAccessEmployeePortal], [MayViewOtherEmployeesOfSchedule], [MayTradeShifts], " +
                 "[MayRequestAvailabilityChanges], [MayRequestTimeOff], [MayManageVWMPromptDeviceConfiguration], [MayPickAndReplyContacts], [MayTransferContacts], " +
                 "[MayJunkContacts], [FKSite], [MayAccessCDRReports], [MaySeeSuggestions], [MayEditContacts], [MayDeleteContacts], [MayImportContacts], " +
-                "[FKSilentMonitorDeviceList] FROM tblSecurity_Role WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) " +
+                "[FKSilentMonitorDeviceList] FROM tblSecurity_Role WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) " +
                 "AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             adapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             adapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
