@@ -148,11 +148,12 @@ namespace jaltaRen.DataAccess
             // Rows created after the last anchor are left out here because the incremental inserts
             // query already returns them, so a row created and then edited in the same window is
             // sent once, as an insert.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             _tblConfig_VWM_Rules_RoutingRulesAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [PKey], [FKRule], [Value], [Type], [CreatedOn], [CreatedBy], [ModifiedOn]," +
                 " [ModifiedBy], [Operator], [CreatedByClientId], [ModifiedByClientId], [DisplayVal" +
                 "ue], [SequenceNumber] FROM tblConfig_VWM_Rules_RoutingRules WHERE (([ModifiedOn] " +
-                "> @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [" +
-                "CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_clie" +
+                "> @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_clie" +
                 "nt_id OR [ModifiedByClientId] is NULL))";
             _tblConfig_VWM_Rules_RoutingRulesAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_VWM_Rules_RoutingRulesAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -277,11 +278,12 @@ namespace jaltaRen.DataAccess
             _tblConfig_VWM_Rules_VariablesAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             // Rows created after the last anchor are excluded because the inserts query sends
             // them, so each new row goes out once.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             _tblConfig_VWM_Rules_VariablesAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [PKey], [FKRule], [FKCallVariable], [Action], [CreatedOn], [CreatedBy], [M" +
                 "odifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [FKSite] FRO" +
                 "M tblConfig_VWM_Rules_Variables WHERE (([ModifiedOn] > @sync_last_received_ancho" +
-                "r AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_rec" +
-                "eived_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId" +
+                "r AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId" +
                 "] is NULL))";
             _tblConfig_VWM_Rules_VariablesAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_VWM_Rules_VariablesAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
