@@ -118,7 +118,7 @@ namespace jaltaRen.DataAccess
 			_tableAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
 			_tableAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
             // SelectIncrementalUpdatesCommand
-            _tableAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Description], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [FKSite], [FolderName] FROM tblConfig_PlayList WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+            _tableAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Description], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [FKSite], [FolderName] FROM tblConfig_PlayList WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             _tableAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 			_tableAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			_tableAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
@@ -220,7 +220,7 @@ namespace jaltaRen.DataAccess
 			_tableAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
 			_tableAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
             // SelectIncrementalUpdatesCommand
-            _tableAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKPlayList], [FKComputer], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_PlayListComputerMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+            _tableAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKPlayList], [FKComputer], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_PlayListComputerMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             _tableAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 			_tableAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			_tableAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
