@@ -174,11 +174,12 @@ public static Microsoft.Synchronization.Data.Server.SyncAdapter Get_tblConfig_VW
             // and edited in the current window is sent once, by the inserts query, and not again
             // here. With last anchor 10:00, new anchor 10:05, CreatedOn 09:00 and ModifiedOn
             // 10:02, the row is an update. With CreatedOn 10:01 it is only an insert.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             _tblConfig_VWM_ConditionBranchesAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [ConditionFriendlyName], [BranchFriendlyName], [BranchSystemName], [FKCallflow], [F" +
                     "KSubroutine], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClien" +
                     "tId], [ModifiedByClientId], [ConditionType], [ConditionSystemName], [FKSite] FROM tblConfig_VWM_ConditionBranches WHERE (([ModifiedOn] > @" +
-                    "sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] " +
-                    "<= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is" +
+                    "sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                    "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is" +
                     " NULL))";
             _tblConfig_VWM_ConditionBranchesAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_VWM_ConditionBranchesAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -304,10 +305,11 @@ public static Microsoft.Synchronization.Data.Server.SyncAdapter Get_tblConfig_VW
             _tblConfig_VWM_CallflowSubroutineMembersAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             // The CreatedOn <= last anchor test keeps newly created rows out of this query,
             // because the inserts query already sends them once.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             _tblConfig_VWM_CallflowSubroutineMembersAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [FKCallflow], [FKSubroutine], [Pkey], [CreatedOn], [CreatedBy], [ModifiedOn], [Modif" +
                     "iedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_VWM_CallflowSubroutineMembers WHERE (([ModifiedOn] " +
-                    "> @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] " +
-                    "<= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId]" +
+                    "> @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                    "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId]" +
                     " is NULL))";
             _tblConfig_VWM_CallflowSubroutineMembersAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             _tblConfig_VWM_CallflowSubroutineMembersAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
