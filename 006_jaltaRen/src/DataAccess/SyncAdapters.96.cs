@@ -137,7 +137,8 @@ namespace jaltaRen.DataAccess
             syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [FKNode], [Expression], [CreatedOn], [CreatedBy], [Modifie" +
                 "dOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblEnterpriseC" +
                 "onfig_SIPEndpoint WHERE (([ModifiedOn] > @sync_last_received_anchor AND [Modified" +
-                "On] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) A" +
+                "On] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) A" +
                 "ND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
@@ -266,8 +267,8 @@ namespace jaltaRen.DataAccess
             syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKEmployee], [FKQueue], [IsDefault], [Name], [CreatedOn], [Create" +
                 "dBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM " +
                 "tblConfig_AgentPreannounce WHERE (([ModifiedOn] > @sync_last_received_anchor AND" +
-                " [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_receive" +
-                "d_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is" +
+                " [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is" +
                 " NULL))";
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
