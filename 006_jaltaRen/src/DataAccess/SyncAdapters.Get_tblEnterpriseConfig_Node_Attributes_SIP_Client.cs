@@ -176,13 +176,14 @@ namespace jaltaRen.DataAccess
             tblEnterpriseConfig_Node_Attributes_SIPAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
     
             // Select Incremental Updates Command
-            tblEnterpriseConfig_Node_Attributes_SIPAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKNode], [IsProtocolUDP], [IsTLS_Supported], [SRTP_Cert_Pass], [Use_SIP_Port_Range], [SIP_Port_Range_Min], [SIP_Port_Range_Max], [Use_RTP_Port_Ranges], [RTP_Audio_Port_Range_Min], [RTP_Audio_Port_Range_Max], [IsDirectMediaEnabled], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [FKGateway], [AudioCodecsSupported], [ServerType], [CTIServer], [PresenceServer], [ConferenceDN], [LocalOfficeNumber] FROM tblEnterpriseConfig_Node_Attributes_SIP WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+            tblEnterpriseConfig_Node_Attributes_SIPAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKNode], [IsProtocolUDP], [IsTLS_Supported], [SRTP_Cert_Pass], [Use_SIP_Port_Range], [SIP_Port_Range_Min], [SIP_Port_Range_Max], [Use_RTP_Port_Ranges], [RTP_Audio_Port_Range_Min], [RTP_Audio_Port_Range_Max], [IsDirectMediaEnabled], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [FKGateway], [AudioCodecsSupported], [ServerType], [CTIServer], [PresenceServer], [ConferenceDN], [LocalOfficeNumber] FROM tblEnterpriseConfig_Node_Attributes_SIP WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             // A row is sent as an update only if it was modified inside the window and created at
             // or before the last anchor. Example: with a last anchor of 10:00 and a new anchor of
             // 10:05, a row created at 09:00 and modified at 10:03 is sent here. A row created at
             // 10:02 is sent only by the inserts command, even if it was edited later. The NULL
             // test keeps rows whose ModifiedByClientId is empty, because "<> @sync_client_id" is
             // unknown for NULL and would drop them.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblEnterpriseConfig_Node_Attributes_SIPAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             tblEnterpriseConfig_Node_Attributes_SIPAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
             tblEnterpriseConfig_Node_Attributes_SIPAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
