@@ -192,14 +192,15 @@ namespace jaltaRen.DataAccess {
             // an insert and an update. Rows last modified by the requesting client are skipped so
             // its own edits are not echoed back, and a NULL ModifiedByClientId counts as someone
             // else's change.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblConfig_QueueAnnouncementAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Comment], [FKWelcomeGreeting], [FKEstimatedWaitTimeMessage" +
                 "], [FKQueueClosedAnnouncement], [FKCallLoadAnnouncement], [CallLoad], [TimeBefore" +
                 "NextAnnouncement], [TimeBetweenCallLoadAnnouncements], [CreatedOn], [CreatedBy], " +
                 "[ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [RepeatLas" +
                 "tAnnouncementIndefinitely], [FKDialOutOfQueueAvailability], [FKDialOutOfQueueConf" +
                 "iguration] FROM tblConfig_QueueAnnouncement WHERE (([ModifiedOn] > @sync_last_re" +
-                "ceived_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @s" +
-                "ync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [Modifi" +
+                "ceived_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [Modifi" +
                 "edByClientId] is NULL))";
             tblConfig_QueueAnnouncementAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_QueueAnnouncementAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(((System.Data.IDataParameter)(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier))));
