@@ -145,10 +145,12 @@ namespace jaltaRen.DataAccess {
             // before the last anchor. A row created inside the window is already sent by the
             // inserts query, so it is not sent twice. For example, with last anchor 10:00 and new
             // anchor 10:05, a row created at 10:02 and modified at 10:04 is an insert only.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Comment], [AnnouncementFile], [CreatedOn], [CreatedBy], [Mod" +
                 "ifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_" +
                 "RecordedAnnouncement WHERE (([ModifiedOn] > @sync_last_received_anchor AND [Modifi" +
-                "edOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor)" +
+                "edOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id)))" +
                 " AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -283,11 +285,12 @@ namespace jaltaRen.DataAccess {
             syncAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             // Rows created inside this window are left to the inserts query by the CreatedOn test.
             // This avoids sending the same row as both an insert and an update.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKQueueAnnouncement], [FKRecordedAnnouncement], [PlayOrder], [Created" +
                 "On], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByCli" +
                 "entId] FROM tblConfig_QueueAnnouncement_RecordedAnnouncement WHERE (([ModifiedOn] " +
-                "> @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [Cr" +
-                "eatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL" +
+                "> @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL" +
                 "))";
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
