@@ -154,12 +154,13 @@ namespace jaltaRen.DataAccess
             // created inside the current window are already sent by the incremental inserts query,
             // so this condition keeps a new row from being sent twice. A NULL ModifiedByClientId
             // is accepted explicitly, because <> against NULL would otherwise drop the row.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblConfig_QueueCondition_DecisionTreeAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [FKQueueCondition], [FKVariableToEvaluate], [FKOperator], [ValueToEvalua" +
     "te], [DecisionTreeLogical], [ConditionNumber], [CreatedOn], [CreatedBy], [Modif" +
     "iedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_" +
     "QueueCondition_DecisionTree WHERE (([ModifiedOn] > @sync_last_received_anchor " +
-    "AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_re" +
-    "ceived_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClien" +
+    "AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+    "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClien" +
     "tId] is NULL))";
             tblConfig_QueueCondition_DecisionTreeAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_QueueCondition_DecisionTreeAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
@@ -280,11 +281,12 @@ namespace jaltaRen.DataAccess
             tblConfig_VWM_RulesAdapter.SelectIncrementalDeletesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_new_received_anchor", System.Data.SqlDbType.DateTime));
             // Rows created inside the current window are excluded so they travel only as inserts.
             // A NULL ModifiedByClientId is still sent.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblConfig_VWM_RulesAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [" +
     "CreatedByClientId], [ModifiedByClientId], [Type], [Groupings], [FKSite] FROM tb" +
     "lConfig_VWM_Rules WHERE (([ModifiedOn] > @sync_last_received_anchor AND [Modifi" +
-    "edOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anch" +
-    "or) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NUL" +
+    "edOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+    "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NUL" +
     "L))";
             tblConfig_VWM_RulesAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_VWM_RulesAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
