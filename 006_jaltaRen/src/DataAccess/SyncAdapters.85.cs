@@ -219,13 +219,15 @@ namespace jaltaRen.DataAccess
 			// this condition stops them from being sent twice. ModifiedOn uses the same (last,
 			// new] window as inserts. Rows last modified by the requesting client are excluded.
 			// Rows with a NULL ModifiedByClientId are explicitly kept.
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
 			tblConfig_VWM_VariablesAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Category], [Description], [CategoryType], [VariableType]" +
 				", [IsReadOnly], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByC" +
 				"lientId], [ModifiedByClientId], [SendToScreenPop], [ScreenPopDisplayName], [Forma" +
 				"tDateType], [FormatTimeType], [FormatCurrencyType], [MaskType], [NumberofCharacte" +
 				"rsToShow], [IsVisible], [FKSite], [IsSticky], [ShowOnAgentToaster] FROM tblConfig" +
 				"_VWM_Variables WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn]" +
-				" <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND " +
+				" <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+				"([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND " +
 				"([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 			tblConfig_VWM_VariablesAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 			tblConfig_VWM_VariablesAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
