@@ -156,12 +156,14 @@ namespace jaltaRen.DataAccess
             syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKPlayList], [FKQueue], [CreatedOn], [CreatedBy], [ModifiedOn], " +
                 "[ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_PlayListQ" +
                 "ueueMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <" +
-                "= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND (" +
+                "= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND (" +
                 "[ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             // The condition CreatedOn <= last anchor keeps new rows out of the update set, so a
             // row that is both created and edited in one window is sent only as an insert.
             // Example: with the last anchor at 10:00 and the new anchor at 10:05, a row created at
             // 10:02 and edited at 10:04 appears only in the insert select.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime));
@@ -308,12 +310,13 @@ namespace jaltaRen.DataAccess
             syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [FKSong], [FKPlayList], [FKPrompt], [PlayOrder], [CreatedOn], [C" +
                 "reatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]" +
                 " FROM tblConfig_PlayListSongMembers WHERE (([ModifiedOn] > @sync_last_received_" +
-                "anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_la" +
-                "st_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByC" +
+                "anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByC" +
                 "lientId] is NULL))";
             // Only rows that existed before the last anchor count as updates. Rows created inside
             // this window are sent through the insert select alone, so the same row is never sent
             // as both an insert and an update.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.DateTime));
