@@ -219,7 +219,8 @@ namespace jaltaRen.DataAccess
 			syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [CreatedOn], [CreatedBy], "
 				+ "[ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [Length], [ExistsOnDisk], [FKSite] "
 				+ "FROM tblConfig_Song WHERE (([ModifiedOn] > @sync_last_received_anchor AND "
-				+ "[ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) "
+				+ "[ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR "
+				+ "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) "
 				+ "AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 			syncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 			parameter = new SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier);
