@@ -116,7 +116,8 @@ namespace jaltaRen.DataAccess
 			// The condition CreatedOn <= last anchor keeps rows created inside this window out of
 			// the update set. Those rows are already sent by the insert query, so no row goes out
 			// twice in one pass.
-			__Sync__Adapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [Pkey], [PublicFolderName], [BackOfficeURL], [FKAgentGroup], [DeviceIsOk], [DeviceLastTested], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_Attributes_SMS_AgentGroup WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+			// A row's creating client gets no insert, so it still receives other clients' edits as updates.
+			__Sync__Adapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [Pkey], [PublicFolderName], [BackOfficeURL], [FKAgentGroup], [DeviceIsOk], [DeviceLastTested], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_Attributes_SMS_AgentGroup WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 			__Sync__Adapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 			__Sync__Adapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 			__Sync__Adapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
