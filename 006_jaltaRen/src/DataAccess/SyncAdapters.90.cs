@@ -120,7 +120,8 @@ namespace jaltaRen.DataAccess
             // then modified inside the same window is sent once, by the inserts query, not by
             // both. Rows last modified by this client are skipped so its own changes are not
             // echoed back; NULL client ids still pass, since "<>" against NULL is never true.
-            tblConfig_HuntGroupMembersAdapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [Pkey], [FKExtension], [FKHuntGroup], [Priority], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_HuntGroupMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
+            tblConfig_HuntGroupMembersAdapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [Pkey], [FKExtension], [FKHuntGroup], [Priority], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblConfig_HuntGroupMembers WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             tblConfig_HuntGroupMembersAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             tblConfig_HuntGroupMembersAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
             tblConfig_HuntGroupMembersAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
