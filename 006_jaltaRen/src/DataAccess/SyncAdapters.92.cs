@@ -166,12 +166,14 @@ namespace jaltaRen.DataAccess {
             // insert query. For example, with last = 10:00 and new = 11:00, a row created at 10:15
             // and modified at 10:40 is an insert only. The same row created at 09:00 and modified
             // at 10:40 is an update.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             _tblConfig_VWM_CallbackGlobalPropertiesAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [CallbacksAllowedPerHourIPAddress], [AllowCallbackRequestOnAbandon]," +
                 " [AllowCallbackRequestOnShortAbandon], [FKQueueForCallbackAbandon], [CreatedOn], " +
                 "[CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId]" +
                 ", [FKOutboundCallbackWorkflowAbandon] FROM tblConfig_VWM_CallbackGlobalPropertie" +
                 "s WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new" +
-                "_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByC" +
+                "_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByC" +
                 "lientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             _tblConfig_VWM_CallbackGlobalPropertiesAdapter.SelectIncrementalUpdatesCommand.CommandType = global::System.Data.CommandType.Text;
             _tblConfig_VWM_CallbackGlobalPropertiesAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@sync_client_id", global::System.Data.SqlDbType.UniqueIdentifier));
