@@ -206,14 +206,15 @@ namespace jaltaRen.DataAccess
             // to the inserts query, so one row is never sent as both an insert and an update. A
             // row created at 09:00 and edited at 10:05 goes out as an update for the window 10:00
             // to 11:00. A row created at 10:30 goes out only as an insert.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             tblConfig_VWM_DBConnectionAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [Username], [Password], [HashKey], [DriverType], [CreatedO" +
                 "n], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClien" +
                 "tId], [ServerName], [DatabaseName], [IsWindowsAuthentication], [SecurityToken], [" +
                 "Url], [FKSite], [CallbackUrl], [ClientId], [ClientSecret], [CrmVersion], [AuthTyp" +
                 "e], [AccessTokenId], [AccessTokenSecret], [TenantId], [IsTenantIDRequired] FROM t" +
                 "blConfig_VWM_DBConnection WHERE (([ModifiedOn] > @sync_last_received_anchor AND [" +
-                "ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_a" +
-                "nchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NU" +
+                "ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NU" +
                 "LL))";
             tblConfig_VWM_DBConnectionAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             tblConfig_VWM_DBConnectionAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
