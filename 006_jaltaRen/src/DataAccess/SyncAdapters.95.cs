@@ -119,7 +119,8 @@ namespace jaltaRen.DataAccess
         	// and then edited inside the same window goes out once, through the inserts query, and
         	// is not sent twice. Rows whose last editor is this client are skipped, but a NULL
         	// editor still passes.
-        	syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [ApplyRuleToOutgoingVoiceCall], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [IsDefault], [FKSite] FROM tblConfig_WorkLoad WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND  ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+        	// A row's creating client gets no insert, so it still receives other clients' edits as updates.
+        	syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Name], [ApplyRuleToOutgoingVoiceCall], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId], [IsDefault], [FKSite] FROM tblConfig_WorkLoad WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND  ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
         	syncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
         	syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
         	syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
