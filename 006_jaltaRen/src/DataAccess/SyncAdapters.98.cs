@@ -129,10 +129,12 @@ namespace jaltaRen.DataAccess {
             // query also requires CreatedOn <= last anchor. Take a last anchor of 10:00 and a new
             // anchor of 11:00. A row created at 10:30 and modified at 10:45 goes out only as an
             // insert. A row created at 09:00 and modified at 10:45 goes out as an update.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             syncAdapter.SelectIncrementalUpdatesCommand.CommandText = "SELECT [Pkey], [Term], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [Cr" +
                 "eatedByClientId], [ModifiedByClientId] FROM tblConfig_ScoringStopTerm WHERE (([Mo" +
                 "difiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_an" +
-                "chor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> " +
+                "chor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> " +
                 "@sync_client_id OR [ModifiedByClientId] is NULL))";
             syncAdapter.SelectIncrementalUpdatesCommand.CommandType = System.Data.CommandType.Text;
             syncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@sync_client_id", System.Data.SqlDbType.UniqueIdentifier));
