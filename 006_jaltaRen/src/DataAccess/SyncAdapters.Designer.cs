@@ -191,7 +191,8 @@ namespace jaltaRen.DataAccess
 						"[HotDeskUserExternalDialingPrefix], [HotDeskUserExternalNumber], [IsOffboardVoice" +
 						"], [IntegratedSoftphonePassword], [FKGatewayMediaServer] FROM tblConfig_Agent WHE" +
 						"RE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_rece" +
-						"ived_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClient" +
+						"ived_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+						"([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClient" +
 						"Id] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 			tblConfig_AgentSyncAdapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 			tblConfig_AgentSyncAdapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
