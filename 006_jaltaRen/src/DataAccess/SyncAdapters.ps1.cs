@@ -129,11 +129,12 @@ _adapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_
 _adapter.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
 
 // SelectIncrementalUpdates Command
-_adapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [Pkey], [Application], [SectionGroup], [Name], [Value], [Description], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM ApplicationConfigurationSettings WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
+_adapter.SelectIncrementalUpdatesCommand.CommandText = @"SELECT [Pkey], [Application], [SectionGroup], [Name], [Value], [Description], [CreatedOn], [CreatedBy], [ModifiedOn], [ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM ApplicationConfigurationSettings WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_new_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR ([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedByClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
 // Rows created after the last anchor are left out here because the inserts query already returns
 // them. For example, a row created and then edited within the same window is sent once, as an
 // insert. Rows last modified by the requesting client are excluded so it does not receive its own
 // changes back.
+// A row's creating client gets no insert, so it still receives other clients' edits as updates.
 _adapter.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
 _adapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
 _adapter.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.DateTime));
