@@ -135,10 +135,12 @@ namespace jaltaRen.DataAccess
             syncAdapter_tblLookup_TimeInterval.SelectIncrementalDeletesCommand.Parameters.Add(new SqlParameter("@sync_new_received_anchor", SqlDbType.DateTime));
             // A row counts as an update only if it was created at or before the last anchor, so a
             // row created and then edited inside one window is sent once as an insert, not twice.
+            // A row's creating client gets no insert, so it still receives other clients' edits as updates.
             syncAdapter_tblLookup_TimeInterval.SelectIncrementalUpdatesCommand.CommandText = "SELECT [PKey], [StartTime], [EndTime], [CreatedOn], [CreatedBy], [ModifiedOn], [" +
                 "ModifiedBy], [CreatedByClientId], [ModifiedByClientId] FROM tblLookup_TimeInterva" +
                 "l WHERE (([ModifiedOn] > @sync_last_received_anchor AND [ModifiedOn] <= @sync_ne" +
-                "w_received_anchor AND [CreatedOn] <= @sync_last_received_anchor) AND ([ModifiedBy" +
+                "w_received_anchor AND ([CreatedOn] <= @sync_last_received_anchor OR " +
+                "([CreatedByClientId] = @sync_client_id AND [ModifiedByClientId] <> @sync_client_id))) AND ([ModifiedBy" +
                 "ClientId] <> @sync_client_id OR [ModifiedByClientId] is NULL))";
             syncAdapter_tblLookup_TimeInterval.SelectIncrementalUpdatesCommand.CommandType = CommandType.Text;
             syncAdapter_tblLookup_TimeInterval.SelectIncrementalUpdatesCommand.Parameters.Add(new SqlParameter("@sync_client_id", SqlDbType.UniqueIdentifier));
