@@ -92,8 +92,10 @@ namespace jaltaRen.Tests.CallControl
                     Assert.Equal(queueRow.Pkey, add.DevicePkey);
 
                     Console.SetOut(printed);
+                    // Console.Out wraps the writer in a synchronized one, which locks itself while the monitor writes.
+                    TextWriter synced = Console.Out;
                     NewRealtimeClientTests.Send(stream, new SrvrStatMsg(3, SrvrMsgType.QNowStats, new QueueNowData(queueRow.Pkey) { CW = 4, AvailableAgents = 2 }));
-                    Assert.True(SpinWait.SpinUntil(() => printed.ToString().Contains("------"), 60000));
+                    Assert.True(SpinWait.SpinUntil(() => { lock (synced) return printed.ToString().Contains("------"); }, 60000));
                 }
             }
             finally
