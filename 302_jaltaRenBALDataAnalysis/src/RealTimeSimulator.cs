@@ -205,7 +205,10 @@ namespace jaltaRen.BAL.DataAnalysis
                 lock (m_executionStateLock)
                 {
                     if (m_executionState != ExecutionState.Initializing)
+                    {
                         m_executionState = ExecutionState.Initializing;
+                        m_recordLoadSignal.Reset();
+                    }
                     else
                         return;
                 }
@@ -239,6 +242,7 @@ namespace jaltaRen.BAL.DataAnalysis
                 }
                 
                 //Node mapping - used for SMDR parsing
+                m_replayNodes.Clear();
                 foreach (Guid id in nodeIDs)
                 {
                     // Nodes without a media server are skipped and get no SMDR node mapping. A
@@ -251,9 +255,8 @@ namespace jaltaRen.BAL.DataAnalysis
                         if (!Int32.TryParse(obj.MediaID, out nodeId))
                             LoggerUtil.LogError(funcName, "Could not parse NodeID for node - {0}", new Object[] { id });
 
-                        // Add throws on a node ID already mapped, so the same ID twice, or a
-                        // second Init with an overlapping node, ends in the catch below and leaves
-                        // the state Invalid.
+                        // Add throws on a node ID already mapped, so the same ID twice ends in the
+                        // catch below and leaves the state Invalid.
                         m_replayNodes.Add(id, nodeId);
                     }
                 }
@@ -273,6 +276,7 @@ namespace jaltaRen.BAL.DataAnalysis
                 {
                     m_executionState = ExecutionState.Invalid;
                 }
+                m_recordLoadSignal.Set();
 
                 LoggerUtil.LogError(funcName, ex.ToString());
                 throw;
@@ -302,10 +306,19 @@ namespace jaltaRen.BAL.DataAnalysis
         /// </summary>
         public void Play(TimeSpan startTime, TimeSpan endTime, Int32 reps, bool catchUpToStartTime)
         {
+            if (startTime > endTime)
+                throw new Exception("Start time is greater than End time");
+
+            if (m_executionState == ExecutionState.Initializing)
+                m_recordLoadSignal.WaitOne();
+
             lock (m_executionStateLock)
             {
                 switch (m_executionState)
                 {
+                    case ExecutionState.Invalid:
+                    case ExecutionState.Initializing:
+                        return;
                     case ExecutionState.Playing:
                     case ExecutionState.CatchingUp:
                         return;
@@ -337,7 +350,11 @@ namespace jaltaRen.BAL.DataAnalysis
                 // Ready and Initializing cannot be stopped, so Stop does nothing before playback
                 // starts.
                 if (m_executionState >= ExecutionState.Paused)                
+                {
+                    if (m_executionState == ExecutionState.Paused)
+                        m_executionSignal.Set();
                     m_executionState = ExecutionState.Stopped;
+                }
             }
         }
         #endregion
@@ -357,7 +374,7 @@ namespace jaltaRen.BAL.DataAnalysis
             if (startTime > endTime)
                 throw new Exception("Start time is greater than End time");
             
-            Int32 startIndex = m_currentRecord, endIndex = m_recordCount, index = 0;
+            Int32 startIndex = m_currentRecord, endIndex = m_recordCount - 1, index = 0;
 
             FireEvent(SimulationStartedEvent);
 
@@ -405,9 +422,9 @@ namespace jaltaRen.BAL.DataAnalysis
                 
                 //Reset Counters
                 m_currentRecord = startIndex;
-                // RecordCount now holds the index of the last record in range, not the number of
-                // records.
-                m_recordCount = endIndex;
+                // RecordCount now holds one past the index of the last record in range, matching
+                // the numbering of CurrentRecord.
+                m_recordCount = endIndex + 1;
                 DateTime lastTime = DateTime.Now;
                 Double currentTime = startTime.TotalSeconds;
                 
@@ -442,6 +459,8 @@ namespace jaltaRen.BAL.DataAnalysis
                             FireEvent(SimulationPausedEvent);
                             m_executionSignal.WaitOne();
                             lastTime = DateTime.Now; //Reset time delta
+                            if (m_executionState == ExecutionState.Stopped)
+                                goto case ExecutionState.Stopped;
                             break;
                     }
                         
@@ -475,7 +494,8 @@ namespace jaltaRen.BAL.DataAnalysis
                     }
                     
                     //Calculate timestamps
-                    currentTime += (DateTime.Now - lastTime).TotalSeconds * Multiplier;
+                    Double nextTime = currentTime + (DateTime.Now - lastTime).TotalSeconds * Multiplier;
+                    currentTime = currentTime < endTime.TotalSeconds ? System.Math.Min(nextTime, endTime.TotalSeconds) : nextTime;
                     lastTime = DateTime.Now;
 
                     try
@@ -506,8 +526,7 @@ namespace jaltaRen.BAL.DataAnalysis
         }
 
         /// <summary>
-        /// For each node, sends a refresh for midnight, then one for 00:00:01. Refreshes for later
-        /// nodes also use 00:00:01.
+        /// For each node, sends a refresh for midnight, then one for 00:00:01.
         /// </summary>
         private void SendInitialRefreshRecords(DateTime simulationDate)
         {
@@ -524,6 +543,8 @@ namespace jaltaRen.BAL.DataAnalysis
                 
                 refreshMessage = GenerateRefreshRecord(recordDate.AddSeconds(1));
                 FireACDRecord(nodeId, refreshMessage);
+
+                refreshMessage = GenerateRefreshRecord(recordDate);
             }
         }
         
@@ -603,6 +624,7 @@ namespace jaltaRen.BAL.DataAnalysis
         /// </summary>
         private void BuildLoggedInAgentMap(DateTime time)
         {
+            m_agentLogoutRecordCollection.Clear();
             StatisticMgr stats = m_replay.StatisticManager;
             SX2KACDSimulationStream simStrm = new SX2KACDSimulationStream("1", new jaltaRen.BAL.DataAnalysis.Engine.SX2KACDParser());
 
