@@ -13,7 +13,7 @@ namespace jaltaRen.BAL.DataAnalysis.Simulation
 
 		private PFMessaging m_MSMQ;
 		/// <summary>
-		/// Used as the message timestamp. The span is 1970 minus now, so TotalSeconds is negative.
+		/// Used as the message timestamp. The span is now minus 1970, so TotalSeconds counts seconds since 1970.
 		/// </summary>
 		private readonly DateTime JAN_1970 = new DateTime(1970, 1, 1);
 
@@ -92,7 +92,7 @@ namespace jaltaRen.BAL.DataAnalysis.Simulation
 
 		private string CreateRecord(string record, int streamType)
 		{
-			TimeSpan span = (JAN_1970 - DateTime.Now);
+			TimeSpan span = (DateTime.Now - JAN_1970);
 			// Voice records get a CRLF so that the queue body matches what a TCP feed would carry.
 			if (MediaTypeHelper.IsVoiceMedia(m_NodeType))
 				record += "\r\n";
