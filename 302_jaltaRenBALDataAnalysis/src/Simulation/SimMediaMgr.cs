@@ -79,6 +79,7 @@ namespace jaltaRen.BAL.DataAnalysis.Simulation
             // The old stream is released first so that a reload does not leave its listeners or
             // queue open.
             UnLoad();
+            m_SimStream = null;
 
             UpdateConfig(nodeRow);
             if (this.m_replayParams.IsRunningInSimulationMode)
@@ -560,7 +561,15 @@ namespace jaltaRen.BAL.DataAnalysis.Simulation
 						}
 						// A duplicate NodeID makes Add throw, the empty catch stops the loop
 						// there, and Load returns false with only part of the medias added.
-						this.m_SimMedias.Add(m.MediaID, m);
+						try
+						{
+							this.m_SimMedias.Add(m.MediaID, m);
+						}
+						catch(Exception)
+						{
+							m.UnLoad();
+							throw;
+						}
 					}
 				}
 				bResult = true;
