@@ -116,6 +116,7 @@ namespace jaltaRen.BAL.DataAnalysis.Simulation
         protected void Start()
         {
             // run up our servers
+            Exception startFailure = null;
             foreach (System.Collections.Generic.KeyValuePair<string, SimServer> pair in m_Servers)
             {
                 try
@@ -126,12 +127,18 @@ namespace jaltaRen.BAL.DataAnalysis.Simulation
                     // Listening is always on loopback; the host in the string is ignored and only
                     // its port is used.
                     pair.Value.Start("127.0.0.1", port);
+                    // Start reports a failed bind through the server's error event, not by throwing.
+                    if (!pair.Value.IsListening)
+                        throw new InvalidOperationException("Simulation server is not listening on port " + port);
                 }
-                catch
+                catch (Exception ex)
                 {
                     //but it would be ideal to stop (label as not listenng) only particular SimServer
+                    startFailure = ex;
                 }
             }
+            if (startFailure != null)
+                throw startFailure;
         }
 
         protected void Stop()
