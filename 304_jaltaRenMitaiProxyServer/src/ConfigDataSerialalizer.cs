@@ -153,13 +153,11 @@ namespace jaltaRen.MitaiProxyServer
                 if (doWriteCache)
                 {
                     MediaServersList.Clear();
-                    foreach (string str in strList)
+                    foreach (PbxInfo mspi in pbxList)
                     {
-                        string[] strSplit = str.Split('|');
-                        // Entries are rebuilt by splitting on '|'; a name, address or credential
-                        // containing '|' shifts the fields and makes Parse or the Guid constructor
-                        // throw, leaving the list partly filled.
-                        MediaServersList.Add(new PbxInfo(strSplit[0], int.Parse(strSplit[1]), strSplit[2], strSplit[3], strSplit[4], strSplit[5]));
+                        // Entries are taken from the incoming list directly, so field values
+                        // containing '|' are kept intact.
+                        MediaServersList.Add(mspi);
                     }
 
                     // m_bNodes is refreshed only after the list is rebuilt, so a throw above
