@@ -211,7 +211,7 @@ namespace jaltaRen.MitaiProxyServer
                                 // node and the rest of the list is still built.
                                 if (IsPbxInfoValid(lEnterpriseConfig_Node.NodeID, lEnterpriseConfig_Node.Name, lEnterpriseConfig_Node.IPAddress))
                                 {
-                                    lPbxInfoList.Add(new PbxInfo(lEnterpriseConfig_Node.Pkey.ToString(), lEnterpriseConfig_Node.NodeID, lEnterpriseConfig_Node.Name, lEnterpriseConfig_Node.IPAddress, lEnterpriseConfig_Node.UserName, lEnterpriseConfig_Node.Password));
+                                    lPbxInfoList.Add(new PbxInfo(lEnterpriseConfig_Node.Pkey.ToString(), lEnterpriseConfig_Node.NodeID, string.IsNullOrEmpty(lEnterpriseConfig_Node.Name) ? lEnterpriseConfig_Node.IPAddress : lEnterpriseConfig_Node.Name, lEnterpriseConfig_Node.IPAddress, lEnterpriseConfig_Node.UserName, lEnterpriseConfig_Node.Password));
                                 }
                             }
                             catch (Exception e)
