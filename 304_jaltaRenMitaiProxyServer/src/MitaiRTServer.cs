@@ -281,7 +281,7 @@ namespace jaltaRen.MitaiProxyServer
                     }
                     catch (Exception ex)
                     {
-                        Logger.Log(Level.Warning, "MiTAI proxy server - Error in PulseClients()", ex);
+                        Logger.Log(Level.Warning, "MiTAI proxy server - Error in PulseClients() - {0}", ex);
                     }
                 }
             }
