@@ -138,8 +138,9 @@ namespace jaltaRen.MitaiProxyServer
                                         else
                                         {
                                             // Without a softphone server, the node is counted but
-                                            // its queues cannot be loaded. This path logs but
-                                            // leaves areAllQueuesLoaded unchanged.
+                                            // its queues cannot be loaded. This path logs and
+                                            // marks the pass as incomplete.
+                                            areAllQueuesLoaded = false;
                                             shouldLog = true;
                                         }
                                     }
