@@ -61,12 +61,14 @@ namespace jaltaRen.MitaiProxyServer
                 if (msg != null)
                 {
                     // This try only covers scheduling the task. An exception thrown inside the
-                    // task body is not caught here and is not logged by this catch.
+                    // task body is caught and logged inside the task instead.
                     try
                     {
                         // The lambda captures msg declared inside the loop body, so each task sees
                         // its own message and not a later one.
                         Task.Factory.StartNew(() => {
+                          try
+                          {
                             var node = Controller.Instance.SoftphoneServer.GetCallControlNode(msg.NodeID);
 
                             // Every command needs the device monitored on its node first. If
@@ -212,6 +214,11 @@ namespace jaltaRen.MitaiProxyServer
                                         break;
                                 }
                             }
+                          }
+                          catch (Exception taskEx)
+                          {
+                              Logger.Log(this, taskEx);
+                          }
                         });
                         
                     }
@@ -265,10 +272,12 @@ namespace jaltaRen.MitaiProxyServer
                     {
                         Thread.Sleep(WAIT_TIME);
                     }
-                    // The device is cached even when the poll timed out, so later messages skip
-                    // setting the monitor again and rely only on the IsDeviceMonitored check
-                    // below.
-                    mMonitoredDevices[monitoredDevice] = monitoredDevice;
+                    // The device is cached only once the engine reports it monitored, so a
+                    // timed-out poll leaves it uncached and a later message sets the monitor again.
+                    if (node.MitaiEngine.DeviceManager.IsDeviceMonitored(dn))
+                    {
+                        mMonitoredDevices[monitoredDevice] = monitoredDevice;
+                    }
                 }
 
                 // Rechecked on every call, so a device whose monitor was lost on the engine fails
