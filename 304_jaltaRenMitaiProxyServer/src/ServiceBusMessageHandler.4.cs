@@ -170,6 +170,8 @@ namespace jaltaRen.MitaiProxyServer
                 // ClearCall cannot change the reason that is reported.
                 callControlSubscription.Dispose();
                 callReturnCodeRecieved.Dispose();
+                waitForMitaiEvt.Dispose();
+                waitForReturnCode.Dispose();
 
                 // Success and Timeout are the only outcomes that leave the line alone; every other
                 // reason, including Unknown, clears the call on the source line.
@@ -329,6 +331,8 @@ namespace jaltaRen.MitaiProxyServer
                 // CancelConsCall cannot change the reason that is reported.
                 callControlSubscription.Dispose();
                 callReturnCodeRecieved.Dispose();
+                waitForMitaiEvt.Dispose();
+                waitForReturnCode.Dispose();
 
                 if (reason != OriginateResponseReason.Success)
                 {
