@@ -155,6 +155,8 @@ namespace jaltaRen.MitaiProxyServer
                 // arrive later are dropped, so a late success is never reflected in the result.
                 mRXMitaiReturnCodeHandler.Dispose();
                 callControlEvtSource.Dispose();
+                waitForMitaiEvt.Dispose();
+                waitForReturnCode.Dispose();
                 
                 // No reply is sent on either path. Failure is only logged, and isRequestSuccessful
                 // can still be false after a timeout even if a late event later sets it.
@@ -292,6 +294,8 @@ namespace jaltaRen.MitaiProxyServer
 
                 mRXMitaiReturnCodeHandler.Dispose();
                 callControlEvtSource2.Dispose();
+                waitForMitaiEvt.Dispose();
+                waitForReturnCode.Dispose();
 
                 if (blindTransferResponse != OriginateResponseReason.RequestSucceeded)
                 {
