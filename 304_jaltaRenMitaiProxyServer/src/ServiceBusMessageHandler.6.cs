@@ -112,17 +112,23 @@ namespace jaltaRen.MitaiProxyServer
                         }
                 });
 
-                node.MitaiEngine.ClearCall(traceTag, mMitaiCompletionCallBack, msg.SourceLine);
+                try
+                {
+                    node.MitaiEngine.ClearCall(traceTag, mMitaiCompletionCallBack, msg.SourceLine);
 
-                // This blocks the calling thread for up to 95 seconds. The result is ignored, so a
-                // timeout and a signalled end are handled the same way, and both subscriptions are
-                // disposed in either case.
-                waitForMaxFirstDigitTimer.WaitOne(maxWaitSeconds * 1000);
+                    // This blocks the calling thread for up to 95 seconds. The result is ignored, so a
+                    // timeout and a signalled end are handled the same way, and both subscriptions are
+                    // disposed in either case.
+                    waitForMaxFirstDigitTimer.WaitOne(maxWaitSeconds * 1000);
+                }
+                finally
+                {
+                    Logger.Log(this, Level.Debug, $"RX un-subscription - PerformHangupCall - DN: [{msg.SourceLine}] - CallID: [{msg.CallID.ID}] Tag: [{traceTag}]");
 
-                Logger.Log(this, Level.Debug, $"RX un-subscription - PerformHangupCall - DN: [{msg.SourceLine}] - CallID: [{msg.CallID.ID}] Tag: [{traceTag}]");
-
-                disp2.Dispose();
-                disp1.Dispose();
+                    disp2.Dispose();
+                    disp1.Dispose();
+                    waitForMaxFirstDigitTimer.Dispose();
+                }
             }
             catch (Exception ex)
             {
@@ -249,7 +255,18 @@ namespace jaltaRen.MitaiProxyServer
 
                 Logger.Log(this, Level.Debug, $"PerformConferenceCall - Performing Conference Call - DN: [{msg.SourceLine}] - CallID: [{msg.CallID.ID}] - CorrelationID: [{correlationID}]");
 
-                node.MitaiEngine.ConferenceCall(correlationID, mMitaiCompletionCallBack, msg.SourceLine, msg.CallID.ID);
+                try
+                {
+                    node.MitaiEngine.ConferenceCall(correlationID, mMitaiCompletionCallBack, msg.SourceLine, msg.CallID.ID);
+                }
+                catch
+                {
+                    disp1.Dispose();
+                    disp2.Dispose();
+                    waitForMitaiEvt.Dispose();
+                    waitForReturnCode.Dispose();
+                    throw;
+                }
 
                 // Both the deciding event and the return code must arrive, within one minute. If
                 // they don't, the reason stays whatever was last set, starting from Unknown.
@@ -264,6 +281,8 @@ namespace jaltaRen.MitaiProxyServer
                 // it after the decision.
                 disp1.Dispose();
                 disp2.Dispose();
+                waitForMitaiEvt.Dispose();
+                waitForReturnCode.Dispose();
 
                 // Every outcome other than Conferenced, including a timeout, clears the agent's
                 // line before the reply is sent.
