@@ -288,13 +288,13 @@ namespace jaltaRen.MitaiProxyServer
                 if ( deviceCtrlMsg != null )
                 {
                     // The context is stored before the destinations are checked, so an early reply
-                    // below leaves it in place.
+                    // below removes it again.
                     AddServiceBusMessageContext( ctx.Message.CorrelationId, ctx );
                     if ( deviceCtrlMsg.ControlMessageType == ControlMessageType.HalfConference )
                     {
-                        // Each destination is resolved and queued in turn. The first empty one
-                        // stops the loop and sends a reply, but destinations before it have
-                        // already been queued.
+                        // Each destination is resolved first. The first empty one stops the loop
+                        // and sends a reply before anything has been queued.
+                        List<string> destinations = new List<string>();
                         foreach ( string device in ctx.Message.DeviceDestinations )
                         {
                             string destination = string.Empty;
@@ -313,12 +313,22 @@ namespace jaltaRen.MitaiProxyServer
                                             "Correlation ID: [{0}] Reason: [{1}] - DestinationDN is EMPTY.",
                                             ctx.Message.CorrelationId, OriginateResponseReason.InvalidDestinationNumber.ToString() );
 
+                                RemoveServiceBusMessageContext( ctx.Message.CorrelationId );
                                 ctx.Respond( new OriginateConversationResponse( ctx.Message.CorrelationId, ctx.Message.MessageID, OriginateResponseReason.InvalidDestinationNumber ) );
                                 return;
                             }
 
-                            deviceCtrlMsg.DestinationDN = destination;
-                            mInboundMessageQueue.Enqueue( deviceCtrlMsg );
+                            destinations.Add( destination );
+                        }
+
+                        for ( int i = 0; i < destinations.Count; i++ )
+                        {
+                            ClientDeviceControlMessage? halfConferenceMsg = i == 0 ? deviceCtrlMsg : GetClientDeviceControlMessage( ctx.Message, ControlMessageType.HalfConference );
+                            if ( halfConferenceMsg != null )
+                            {
+                                halfConferenceMsg.DestinationDN = destinations[i];
+                                mInboundMessageQueue.Enqueue( halfConferenceMsg );
+                            }
                         }
                     }
                     else if ( deviceCtrlMsg.ControlMessageType == ControlMessageType.ConferenceComplete )
@@ -333,13 +343,15 @@ namespace jaltaRen.MitaiProxyServer
             }
             catch ( Exception ex )
             {
+                RemoveServiceBusMessageContext( ctx.Message.CorrelationId );
                 Logger.Log( this, ex );
+                ctx.Respond( new OriginateConversationResponse( ctx.Message.CorrelationId, ctx.Message.MessageID, OriginateResponseReason.InvalidDestinationNumber ) );
             }
         }
 
         public void Consume( global::MassTransit.IConsumeContext<TagSilentMonitor> ctx )
         {
-            OriginateResponseReason reason = OriginateResponseReason.Success;
+            OriginateResponseReason reason = OriginateResponseReason.InvalidDestinationNumber;
             try
             {
                 // The context is stored before the level is examined. Any exception in the switch
@@ -374,7 +386,7 @@ namespace jaltaRen.MitaiProxyServer
                         {
                             // The reason is set before throwing, so the reply sent from the catch
                             // block carries it. Exceptions from anywhere else reply with the
-                            // initial Success reason.
+                            // initial InvalidDestinationNumber reason.
                             reason = OriginateResponseReason.InvalidDestinationNumber;
                             throw new InvalidOperationException( "The destination cannot be silent monitored because it is not in any active call" );
                         }
@@ -433,7 +445,7 @@ namespace jaltaRen.MitaiProxyServer
                     // at once, so the caller is not left waiting.
                     RemoveServiceBusMessageContext( ctx.Message.CorrelationId );
                     Logger.Log( this, Level.Error, "Error enqueing request help call - media specific info {0}", ctx.Message.MediaSpecificInfo );
-                    ctx.Respond( new PerformSilentMonitorResponse( ctx.Message.CorrelationId, string.Empty, Guid.Empty, string.Empty, SilentMonitorLevel.MonitorAndCoach, string.Empty, OriginateResponseReason.Success ) );
+                    ctx.Respond( new PerformSilentMonitorResponse( ctx.Message.CorrelationId, string.Empty, Guid.Empty, string.Empty, SilentMonitorLevel.MonitorAndCoach, string.Empty, OriginateResponseReason.InvalidDestinationNumber ) );
                 }
             }
             catch ( Exception ex )
