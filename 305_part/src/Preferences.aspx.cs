@@ -134,8 +134,8 @@ public partial class Preferences : System.Web.UI.Page
                 else
                 {
                     // Insert preferences record.
-                    sqlCmd.CommandText = "INSERT INTO [ZENVAFENData].[dbo].[tblConfig_Attributes_User_Preferences] VALUES (@PreferenceID, @FKUser, " +
-                                          languageID + ", 25, False)";
+                    sqlCmd.CommandText = "INSERT INTO [ZENVAFENData].[dbo].[tblConfig_Attributes_User_Preferences] ([Pkey], [FKUser], [FKLanguage], [ItemsToList], [HammerEmployeeAssociation]) VALUES (@PreferenceID, @FKUser, " +
+                                          languageID + ", 25, 0)";
                     sqlCmd.Parameters.Add(new SqlParameter("@PreferenceID", Guid.NewGuid().ToString()));
                     result = sqlCmd.ExecuteNonQuery();
                 }
