@@ -52,6 +52,7 @@ public partial class ReviewOthersBids : System.Web.UI.Page
     {
         Label1.Visible = false;
         Label2.Visible = false;
+        labelAcceptOrReject.Visible = false;
         Label4.Visible = false;
         Label5.Visible = false;
         TextBox1.Visible = false;
@@ -81,8 +82,8 @@ public partial class ReviewOthersBids : System.Web.UI.Page
                                               "[RequestState], [bEmployeeID], [bTimeEventID] " + 
                                               "FROM [vwCCS_ShiftBulletinBoard] WHERE ((([RequestState] = " + (byte)RequestState.Trade + ") OR ([RequestState] = " + (byte)RequestState.TakeShift + ")) " +
                                                   "AND ([EmployeeID] = @EmployeeID) " + 
-                                                  "AND ([StartDateTime] > '" + serverDate.ToString(CultureInfo.InvariantCulture) + "') " +
-                                                  "AND (([bStartDateTime] > '" + serverDate.ToString(CultureInfo.InvariantCulture) + "') OR ([bStartDateTime] IS NULL))) " +
+                                                  "AND ([StartDateTime] > '" + serverDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "') " +
+                                                  "AND (([bStartDateTime] > '" + serverDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "') OR ([bStartDateTime] IS NULL))) " +
                                                   "ORDER BY [StartDateTime]";
         GridView1.DataBind();
         GridView1.SelectedIndex = -1;
