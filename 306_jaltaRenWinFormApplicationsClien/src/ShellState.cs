@@ -116,20 +116,16 @@ namespace jaltaRen.WinForm_Applications.ClientShell
 				m_barState = (string)si.GetValue(FORM_BAR_STATE, typeof(string));
                 // These keys may be missing from profiles saved before they existed, so the block
                 // stays quiet and the field defaults stay in place.
-                try
-                {
-                    m_barVisibility = si.GetValue(FORM_BAR_VISIBILITY, typeof(Hashtable)) as Hashtable;
-                    // This replaces the static SharedProperties, which every DockingState shares,
-                    // not just this instance.
-                    DockingState.SharedProperties = si.GetValue(SHARED_PROPERTIES, typeof(Hashtable)) as Hashtable;
-                    m_backgroundColor = (Color)si.GetValue(BACKGROUND_COLOR, typeof(Color));
-                    m_toolbarTypeStyle = si.GetInt32(TOOLBAR_STYLE);
-                    m_usingClassicIcons = si.GetBoolean(USE_CLASSIC_ICONS);
-                    m_activeControlTasks = (Hashtable)si.GetValue(FORM_ACTIVE_CONTROL_TASKS, typeof(Hashtable));
-                    //force a state change event for new profiles or profiles that don't have a control good name in its shared props yet.
-                    FireStateChanged(NEW_PROFILE);
-                }
-                catch { } //do nothing just relying on defaults values for this new feature affecting everything
+                try { m_barVisibility = si.GetValue(FORM_BAR_VISIBILITY, typeof(Hashtable)) as Hashtable; } catch { }
+                // This replaces the static SharedProperties, which every DockingState shares,
+                // not just this instance.
+                try { DockingState.SharedProperties = si.GetValue(SHARED_PROPERTIES, typeof(Hashtable)) as Hashtable; } catch { }
+                try { m_backgroundColor = (Color)si.GetValue(BACKGROUND_COLOR, typeof(Color)); } catch { }
+                try { m_toolbarTypeStyle = si.GetInt32(TOOLBAR_STYLE); } catch { }
+                try { m_usingClassicIcons = si.GetBoolean(USE_CLASSIC_ICONS); } catch { }
+                try { m_activeControlTasks = (Hashtable)si.GetValue(FORM_ACTIVE_CONTROL_TASKS, typeof(Hashtable)); } catch { } //do nothing just relying on defaults values for this new feature affecting everything
+                //force a state change event for new profiles or profiles that don't have a control good name in its shared props yet.
+                try { FireStateChanged(NEW_PROFILE); } catch { }
                 // Each later key has its own handler, so one missing value leaves the others
                 // intact.
                 try
@@ -180,9 +176,9 @@ namespace jaltaRen.WinForm_Applications.ClientShell
             info.AddValue(FORM_ACTIVE_CONTROL_TASKS, m_activeControlTasks);
 			info.AddValue(FORM_BAR_STATE, m_barState);
             info.AddValue(FORM_BAR_VISIBILITY, m_barVisibility);
-            // This is the live static table, so non-serializable entries are removed for every
-            // user of it, not only from the saved copy.
-            Hashtable sharedProps = DockingState.SharedProperties;
+            // This is a copy of the live static table, so non-serializable entries are removed
+            // only from the saved copy.
+            Hashtable sharedProps = new Hashtable(DockingState.SharedProperties);
             // Keys are copied first because removing from a Hashtable while enumerating it throws.
             object[] keyList = new object[sharedProps.Keys.Count];
             sharedProps.Keys.CopyTo(keyList, 0);
