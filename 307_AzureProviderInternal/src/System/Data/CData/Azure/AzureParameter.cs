@@ -150,9 +150,17 @@ public class AzureParameter : DbParameter, ICloneable
 	
 	public AzureParameter() : base()
 	{
-		// Reuses ResetDbType to put every field to its default, so a new parameter starts as an
+		// Puts every field to its default, so a new parameter starts as an
 		// unnamed Input parameter of type Object.
-		ResetDbType();
+		Value = null;
+		DbType = DbType.Object;
+		ParameterName = null;
+		SourceColumn = null;
+		
+		IsNullable = true;
+		SourceVersion = DataRowVersion.Current;
+		
+		Direction = ParameterDirection.Input;
 	}
 	
 	public AzureParameter(String name, DbType dbType) : this ()
@@ -176,17 +184,9 @@ public class AzureParameter : DbParameter, ICloneable
 	
 	public override void ResetDbType()
 	{
-		// Value is cleared before DbType is set, because clearing Value itself sets DbType to
-		// Object.
-		Value = null;
-		DbType = DbType.Object;
-		ParameterName = null;
-		SourceColumn = null;
-		
-		IsNullable = true;
-		SourceVersion = DataRowVersion.Current;
-		
-		Direction = ParameterDirection.Input;
+		// Re-derives DbType from the current Value, or Object when Value is null; other fields
+		// are kept.
+		SetValue(_value);
 	}
 	
 	public static Boolean IsParam(String name)
