@@ -51,7 +51,7 @@ namespace jaltaRen.Reporting.Rendering
                 {
                     // The report's device name uses "<br/>" breaks, which are turned into newline
                     // characters for the rendered text.
-                    mRunTimeValue = new ReportParameter { Name = this.Name, Value = report.DeviceName.Replace("<br/>", "\n\r") };
+                    mRunTimeValue = new ReportParameter { Name = this.Name, Value = report.DeviceName.Replace("<br/>", "\r\n") };
                 }
                 else if (Name.Contains("Site"))
                 {
@@ -413,7 +413,7 @@ namespace jaltaRen.Reporting.Rendering
         private ReportParameter MakeFlexParameter()
         {
             string tempvalue = String.Empty;
-            if (DefaultValues != null)
+            if (DefaultValues != null && DefaultValues.Count > 0)
             {
                 tempvalue = DefaultValues[0];
             }
