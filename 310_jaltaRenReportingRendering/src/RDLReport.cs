@@ -305,10 +305,9 @@ namespace jaltaRen.Reporting.Rendering
                     if (string.IsNullOrEmpty(columnheading))
                         continue;
                     if (!oTable.Columns.Contains(columnheading))
-                        hasData = false;
+                        continue;
 
-                    // IsNull on a column name that is not in the table throws, so a report item
-                    // missing from the result set still stops the cleanup here.
+                    // IsNull is only reached for columns present in the table.
                     if (!oTable.Rows[y].IsNull(columnheading))
                         hasData = false;
                 }
@@ -534,11 +533,13 @@ namespace jaltaRen.Reporting.Rendering
                        string.Format("The report is being generated as PDF."));
 
             string pdfOutput = xlsOutput;
+            PdfDocument pdfDocument = null;
+            ExcelToPdfConverter excelToPdfConverter = null;
 
             try
             {
-                PdfDocument pdfDocument = new PdfDocument();
-                ExcelToPdfConverter excelToPdfConverter = new ExcelToPdfConverter(xlsOutput);
+                pdfDocument = new PdfDocument();
+                excelToPdfConverter = new ExcelToPdfConverter(xlsOutput);
                 ExcelToPdfConverterSettings converterSettings = new ExcelToPdfConverterSettings();
                 if (!ReportHelper.IsChart(this.ReportId))
                 {
@@ -556,9 +557,6 @@ namespace jaltaRen.Reporting.Rendering
                             : xlsOutput.Replace(".xls", ".pdf");
 
                 pdfDocument.Save(pdfOutput); //save & close
-                pdfDocument.Close(true);
-
-                excelToPdfConverter.Dispose();
 
                 Logger.Log(Level.INFO, "RDLReport.SaveAsPDF()",
                            string.Format("Report has been generated as PDF {0}.", pdfOutput));
@@ -568,6 +566,17 @@ namespace jaltaRen.Reporting.Rendering
                 Logger.Log(Level.ERROR, "RDLReport.SaveAsPDF()",
                            "FAILED to generate as PDF. Linking to XLS version. " + exc);
                 new ZenvafenSystemMessage("REP0024","FAILED to generate as PDF. Linking to XLS version. " + exc, Level.ERROR).Log();
+            }
+            finally
+            {
+                if (pdfDocument != null)
+                {
+                    pdfDocument.Close(true);
+                }
+                if (excelToPdfConverter != null)
+                {
+                    excelToPdfConverter.Dispose();
+                }
             }
 
             return pdfOutput;
@@ -588,9 +597,12 @@ namespace jaltaRen.Reporting.Rendering
             if (File.Exists(generatedFile))
             {
                 ExcelEngine excelEngine = new ExcelEngine { ThrowNotSavedOnDestroy = false };
+                IWorkbook workBook = null;
+                try
+                {
                 IApplication application = excelEngine.Excel;
 
-                IWorkbook workBook = application.Workbooks.Open(generatedFile, ExcelVersion.Excel97to2003);
+                workBook = application.Workbooks.Open(generatedFile, ExcelVersion.Excel97to2003);
 
                 IWorksheet workSheet = null;
 
@@ -791,6 +803,9 @@ namespace jaltaRen.Reporting.Rendering
                     renderedFile = SaveAsPdf(renderedFile);
                 }
 
+                }
+                finally
+                {
                 if (workBook != null)
                 {
                     workBook.Close();
@@ -798,6 +813,7 @@ namespace jaltaRen.Reporting.Rendering
                 if (excelEngine != null)
                 {
                     excelEngine.Dispose();
+                }
                 }
             }
 
@@ -1333,7 +1349,7 @@ namespace jaltaRen.Reporting.Rendering
                 if (oDefaultValue.Elements().Any())
                 {
                     paramProps.DefaultValues = new StringCollection();
-                    foreach (XElement value in oDefaultValue.Elements())
+                    foreach (XElement value in oDefaultValue.Descendants().Where(v => v.Name.LocalName.ToLower() == "value"))
                     {
                         defaultValues.Add(value.Value);
                         paramProps.DefaultValues.Add(value.Value);
