@@ -182,9 +182,11 @@ namespace jaltaRen.Reporting.Rendering
 			try
 			{
 				var objectQuery = new ObjectQuery("SELECT * FROM Win32_Printer");
-				var oSearch = new ManagementObjectSearcher(objectQuery);
-				var installedPrints = oSearch.Get();
+				using (var oSearch = new ManagementObjectSearcher(objectQuery))
+				using (var installedPrints = oSearch.Get())
+				{
 				foreach (ManagementObject printer in installedPrints)
+				using (printer)
 				{
 					// The loop does not stop at the first default printer. If more than one is
 					// flagged, the last one wins.
@@ -200,6 +202,7 @@ namespace jaltaRen.Reporting.Rendering
 							Logger.Log(Level.Debug, string.Format("ReportHelper.GetDefaultPrinter() here appears to be a default printer but the name is blank."), new object[] {});							
 						}
 					}
+				}
 				}
 			}
 			catch(Exception ex)
@@ -341,13 +344,12 @@ namespace jaltaRen.Reporting.Rendering
 
 			if (IsValidPrinter(preferredPrinter))
 			{
-				// Both checks are case-sensitive. Replace changes every ".pdf" in the path, not
-				// only the extension.
-				var isPdf = filePath.EndsWith(".pdf");
+				// The check ignores case, and only the extension of the path is changed.
+				var isPdf = filePath.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase);
 		
 				if (isPdf)
 				{
-					filePath = filePath.Replace(".pdf", ".xls");
+					filePath = Path.ChangeExtension(filePath, ".xls");
 					
 					if (!File.Exists(filePath))
 					{
@@ -425,11 +427,11 @@ namespace jaltaRen.Reporting.Rendering
 				return false;
             }
 
-			// The test ignores case but Replace does not. Only lower-case "pdf" is swapped for
-			// "xls", and it is swapped everywhere in the name.
+			// The test and the swap both ignore case. Only a ".pdf" extension is swapped for
+			// ".xls"; the rest of the name is kept.
 			if (fileName.ToUpper().Contains("PDF"))
 			{
-				fileName = fileName.Replace("pdf", "xls");
+				fileName = Regex.Replace(fileName, @"\.pdf$", ".xls", RegexOptions.IgnoreCase);
 			}
 
 			localFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), fileName);
@@ -440,10 +442,17 @@ namespace jaltaRen.Reporting.Rendering
 			Logger.Log(Level.Debug, "ReportHelper.PrintLocal", string.Format("The report {0} will be downloaded from the server to {1}", fileName, localFile));
 			try
 			{
-				FetchFile(url, localFile);
+				try
+				{
+					FetchFile(url, localFile);
+				}
+				catch (WebException webEx) when ((webEx.Response as HttpWebResponse)?.StatusCode == HttpStatusCode.NotFound)
+				{
+					Logger.Log(Level.Debug, "ReportHelper.PrintLocal", string.Format("The report {0} was not found on the server as XLS.", fileName));
+				}
 
-				// An HTTP error makes DownloadFile throw, so this XLSX retry is reached only when
-				// no exception occurred but the file is still missing.
+				// A not-found reply for the XLS file is caught above, so this XLSX retry is reached
+				// whenever the file is still missing.
 				if (!File.Exists(localFile))
 				{	
 					// Replacing "xls" with "xlsx" everywhere would also change a name that already
@@ -1438,8 +1447,9 @@ namespace jaltaRen.Reporting.Rendering
 	
 		    // This finds the Windows service hosted by the current process.
 		    var query = "SELECT * FROM Win32_Service where ProcessId = " + pid;
-		    var searcher = new ManagementObjectSearcher(query);
-		    var queryCollection = searcher.Get();
+		    using (var searcher = new ManagementObjectSearcher(query))
+		    using (var queryCollection = searcher.Get())
+		    {
 
 		    // If the process is not running as a service, the fixed name is returned. If several
 		    // services share the process, the first one WMI returns is used.
@@ -1448,6 +1458,7 @@ namespace jaltaRen.Reporting.Rendering
 			    : "jaltaRen Reporting Service";
 
 		    return serviceName;
+		    }
 	    }
 
 		#endregion Utility Methods
