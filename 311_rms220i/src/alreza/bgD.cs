@@ -118,14 +118,14 @@ namespace alreza
                 String requestName = this.e.AK(bDh.T, i);
                 // An empty entity set or id stops the whole batch before anything is sent, so no
                 // partial request is posted.
-                if (Cr.KY(entityset) == false)
+                if (Cr.KY(entityset))
                 {
                     // This message text must stay exactly as registered in bgM, or the Japanese
                     // locale will show it in English.
                     throw bgM.T("CoreException", "The EntitySet attribute is null or empty");
                 }
 
-                if (Cr.KY(entityid) == false)
+                if (Cr.KY(entityid))
                 {
                     throw bgM.T("CoreException", "The Id attribute is null or empty");
                 }
