@@ -199,8 +199,8 @@ namespace alreza
 				flag = this.entity.bxc.StartsWith("&amp;");
 				if (flag)
 				{
-					// The result of Replace is discarded, so bxc stays unchanged.
-					this.entity.bxc.Replace("&amp;", "&lt;");
+					// The escaped ampersand is replaced with "&lt;" in bxc.
+					this.entity.bxc = this.entity.bxc.Replace("&amp;", "&lt;");
 				}
 				break;
 			}
