@@ -104,6 +104,7 @@ namespace alreza
 			if (flag)
 			{
 				flag = Cr.Wv(e, "Version");
+				this.isVersionKey = false;
 				if (flag)
 				{
 					this.isVersionKey = true;
