@@ -94,6 +94,7 @@ namespace alreza
 					{
 						text3 = text;
 					}
+					throw bgM.T("CoreException", text3, new object[0]);
 				}
 				throw bgM.T("CoreException", Cr.wI(ex), new object[0]);
 			}
