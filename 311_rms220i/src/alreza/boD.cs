@@ -132,7 +132,7 @@ namespace alreza
             else if (expression is SqlConditionNot)
             {
                 // Under NOT the operator is inverted before mapping. For example NOT a >= 5
-                // becomes LessThan-style "LessEqual" here, NOT a = 5 becomes NotEqual, and NOT a
+                // becomes LessThan here, NOT a = 5 becomes NotEqual, and NOT a
                 // IS NULL becomes NotNull. An operator outside this list leaves op empty.
                 SqlConditionNot notCondition = (SqlConditionNot)expression;
                 SqlCriteria criteria = (SqlCriteria)notCondition.GetCondition();
@@ -141,15 +141,15 @@ namespace alreza
                 if (operatorName.Equals("="))
                     op = "NotEqual";
                 else if (operatorName.Equals(">="))
-                    op = "LessEqual";
+                    op = "LessThan";
                 else if (operatorName.Equals("<>") || operatorName.Equals("!="))
                     op = "Equal";
                 else if (operatorName.Equals("<="))
-                    op = "GreaterEqual";
-                else if (operatorName.Equals("<"))
                     op = "GreaterThan";
+                else if (operatorName.Equals("<"))
+                    op = "GreaterEqual";
                 else if (operatorName.Equals(">"))
-                    op = "LessThan";
+                    op = "LessEqual";
                 else if (operatorName.Equals("LIKE"))
                     op = "NotLike";
                 else if (operatorName.Equals("NOT LIKE"))
@@ -183,11 +183,11 @@ namespace alreza
                 string columnName = metadata.ff(column, "sourcecolumnname");
                 string sourceType = metadata.ff(column, "datasourcedatatype");
 
-                // This branch is taken when ExtraCombineKey is empty. The value is split on a
+                // This branch is taken when ExtraCombineKey is not empty. The value is split on a
                 // separator into exactly two parts, which are emitted as two conditions: the
                 // source column and the extraCombineKey column. With any other part count nothing
                 // is emitted.
-                if (Cr.KY(combineKey))
+                if (!Cr.KY(combineKey))
                 {
                     string[] parts = Cr.Wg(val, bFV.buz);
                     if (parts.Length == 2)
@@ -259,7 +259,7 @@ namespace alreza
                 string sourceType = metadata.ff(column, "datasourcedatatype");
 
                 // This follows the same two-part split rule as the NOT branch.
-                if (Cr.KY(combineKey))
+                if (!Cr.KY(combineKey))
                 {
                     string[] parts = Cr.Wg(val, bFV.buz);
                     if (parts.Length == 2)
