@@ -56,7 +56,7 @@ namespace alreza
                 if (Cr.Wv(ex.d(), "The security context token is expired or is not valid"))
                 {
                     base.e.SetConnectionProperty("_expiredtime", "");
-                    X(true);
+                    base.X(true);
                     F(input, o);
                 }
                 else
@@ -124,9 +124,10 @@ namespace alreza
                 else
                 {
                     String serverVersion = m.oE("serverversion");
-                    // The check compares version strings as text. For example "5.0" is less than
-                    // "6.0", so it is rejected. An empty version skips the check.
-                    if (!Cr.KY(serverVersion) && serverVersion.CompareTo("6.0") < 0)
+                    // The check compares versions as numbers. For example "5.0" is less than
+                    // "6.0", so it is rejected, and "10.0" is not. An empty version skips the check.
+                    Version parsedVersion;
+                    if (!Cr.KY(serverVersion) && (Version.TryParse(serverVersion, out parsedVersion) ? parsedVersion < new Version(6, 0) : serverVersion.CompareTo("6.0") < 0))
                     {
                         throw new rs("CoreException", "Batch UPDATE queries (UPDATE-SELECT) are not supported in CRM 4.0 and 2011.");
                     }
