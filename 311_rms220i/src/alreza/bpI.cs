@@ -89,7 +89,7 @@ namespace alreza
 			this.bva.Pi ("internaltablename", item.oE ("entityset"));
 			this.bva.Pi ("logicalname", item.oE ("logicalname"));
 			this.bva.Pi ("schemaname", item.oE ("schemaname"));
-			if (Cr.KY(this.tablesFilter) || this.tablesFilter.Contains(tableName.ToLower())) {
+			if (Cr.KY(this.tablesFilter) || Array.Exists(this.tablesFilter.Split(','), t => t.Trim() == tableName.ToLower())) {
 				this.bva.oA ();
 			}
 		}
