@@ -13,13 +13,15 @@ namespace alreza
 				password = bpK.j(password, ' ', 16);
 			try {
 				byte[] keyBytes = System.Text.Encoding.UTF8.GetBytes (password);
-				AesCryptoServiceProvider aesCryptoServiceProvider = new AesCryptoServiceProvider ();
+				using (AesCryptoServiceProvider aesCryptoServiceProvider = new AesCryptoServiceProvider ()) {
 				aesCryptoServiceProvider.Key = keyBytes;
 				aesCryptoServiceProvider.Mode = CipherMode.ECB;
 				aesCryptoServiceProvider.Padding = PaddingMode.PKCS7;
-				ICryptoTransform encryptor = aesCryptoServiceProvider.CreateEncryptor ();
+				using (ICryptoTransform encryptor = aesCryptoServiceProvider.CreateEncryptor ()) {
 				byte[] encrypted = encryptor.TransformFinalBlock (data, 0, data.Length);
 				return Convert.ToBase64String (encrypted, 0, encrypted.Length);
+				}
+				}
 			} catch (Exception ex) {
 				throw new Exception ("Unable to decrypt value: " + ex.Message);
 			}
