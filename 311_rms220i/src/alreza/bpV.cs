@@ -203,7 +203,7 @@ namespace alreza
 
             // The argument order has to match the placeholders: {0} target id, {1} entity set, {2}
             // assignee id, {3} assignee logical name.
-            request = Cr.Wo(AssignRequestTemplate, new string[] { m, d, l, b });
+            request = Cr.Wo(AssignRequestTemplate, new string[] { System.Security.SecurityElement.Escape(m), System.Security.SecurityElement.Escape(d), System.Security.SecurityElement.Escape(l), System.Security.SecurityElement.Escape(b) });
 
             return request;
         }
