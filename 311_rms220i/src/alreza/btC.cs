@@ -151,8 +151,8 @@ namespace alreza
 					// same template serves both win and lose.
 					string template = btC.opportunityCloseRequest;
 					string[] values = new string[4];
-					values[0] = this.entityId;
-					values[1] = this.subject;
+					values[0] = System.Security.SecurityElement.Escape(this.entityId);
+					values[1] = System.Security.SecurityElement.Escape(this.subject);
 					values[2] = this.statusCode;
                     // State 1 closes the opportunity as won, state 2 as lost.
                     values[3] = "WinOpportunity";
@@ -162,8 +162,8 @@ namespace alreza
 				{
 					string template = btC.opportunityCloseRequest;
 					string[] values = new string[4];
-					values[0] = this.entityId;
-					values[1] = this.subject;
+					values[0] = System.Security.SecurityElement.Escape(this.entityId);
+					values[1] = System.Security.SecurityElement.Escape(this.subject);
 					values[2] = this.statusCode;
                     values[3] = "LoseOpportunity";
                     return Cr.Wo(template, values);
@@ -177,8 +177,8 @@ namespace alreza
 					// Three values suffice because CloseIncident was already written into the
 					// template.
 					string[] values = new string[3];
-					values[0] = this.entityId;
-					values[1] = this.subject;
+					values[0] = System.Security.SecurityElement.Escape(this.entityId);
+					values[1] = System.Security.SecurityElement.Escape(this.subject);
 					values[2] = this.statusCode;
 					return Cr.Wo(template, values);
 				}
@@ -189,8 +189,8 @@ namespace alreza
 				{
 					string template = btC.quoteCloseRequest;
 					string[] values = new string[3];
-					values[0] = this.entityId;
-					values[1] = this.subject;
+					values[0] = System.Security.SecurityElement.Escape(this.entityId);
+					values[1] = System.Security.SecurityElement.Escape(this.subject);
 					values[2] = this.statusCode;
 					return Cr.Wo(template, values);
 				}
@@ -200,7 +200,7 @@ namespace alreza
 			string setStateTemplate = btC.setStateRequest;
 			string[] setStateValues = new string[4];
 			setStateValues[0] = this.entitySet;
-			setStateValues[1] = this.entityId;
+			setStateValues[1] = System.Security.SecurityElement.Escape(this.entityId);
 			setStateValues[2] = this.stateCode;
 			setStateValues[3] = this.statusCode;
 			return Cr.Wo(setStateTemplate, setStateValues);
