@@ -61,11 +61,11 @@ namespace rms220i
 					}
 					else
 					{
-						// Bulk deletes are refused only when a server version is known and sorts
-						// below "6.0". The comparison is ordinal on strings, so "10.0" sorts below
-						// "6.0".
+						// Bulk deletes are refused only when a server version is known and is
+						// below 6.0. The version is compared as a number.
 						string serverVersion = cgv.tq("_persist_serverversion");
-						if (!AC.OJ(serverVersion) && serverVersion.CompareTo("6.0") < 0)
+						Version parsedVersion;
+						if (!AC.OJ(serverVersion) && (Version.TryParse(serverVersion, out parsedVersion) ? parsedVersion < new Version(6, 0) : serverVersion.CompareTo("6.0") < 0))
 						{
 							throw new DY("CoreException", "Upsert queries (UPDATE-SELECT) are not supported in CRM 2011.");
 						}
