@@ -1041,7 +1041,7 @@ namespace rms220i
 			array[907] = "";
 			array[908] = "OrganizationName";
 			// The required tag in slot 16 is compared as written.
-			array[909] = "UnRequiredBasic";
+			array[909] = "UnrequiredBasic";
 			array[910] = "";
 			array[911] = "";
 			array[912] = "Other";
