@@ -105,7 +105,11 @@ namespace rms220i {
         /// <returns>Hashcode value</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            if (this._sechandle == null)
+            {
+                return base.GetHashCode();
+            }
+            return this._sechandle.dwLower.GetHashCode() ^ this._sechandle.dwUpper.GetHashCode();
         }
 
         /// <summary>
