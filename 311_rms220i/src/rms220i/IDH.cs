@@ -12,8 +12,8 @@ namespace rms220i
         private IHe attribute;
         private IHR relationship;
         /// <summary>
-        /// These three flags persist across columns; hasStateOptions and isPartyList are set but
-        /// never cleared, so once seen they stay on for every later column of the same reply.
+        /// These three flags persist across columns; hasStateOptions is set but never cleared, so
+        /// once seen it stays on for every later column of the same reply.
         /// </summary>
         private bool hasStateOptions = false;
         private bool isPartyList = false;
@@ -503,6 +503,7 @@ namespace rms220i
                 case 21:
                     {
                         attribute.V = value;
+                        isPartyList = false;
                         if (AC.tx(attribute.V, "Picklist") || AC.tx(attribute.V, "Status") || AC.tx(attribute.V, "State"))
                         {
                             hasStateOptions = true;
@@ -612,8 +613,8 @@ namespace rms220i
                         break;
                     }
 
-                // Each option starts a new line in the option text; its value, then state if kept,
-                // and label follow tab-separated, e.g. "\n1\t0\tActive\t".
+                // Each option starts a new line in the option text; its label, value and, if kept,
+                // state follow tab-separated in reply order, e.g. "\nActive\t1\t0".
                 case 53:
                     {
                         attribute.q.kC("\n");
@@ -797,22 +798,22 @@ namespace rms220i
                 attribute.i = ItK.s;
                 // The allowed values for status, state and picklist columns come from the comma
                 // list built from option labels.
-                attribute.Q = " " + (string.Format("The {0} column should have one of the following values ({1}).", (object)attribute.G, (object)attribute.B.ToString()));
+                attribute.Q = attribute.Q + " " + (string.Format("The {0} column should have one of the following values ({1}).", (object)attribute.G, (object)attribute.B.ToString()));
             }
             else if (AC.tx(attribute.V, "State"))
             {
                 attribute.i = ItK.chs;
-                attribute.Q = " " + (string.Format("The {0} column should have one of the following values ({1}).", (object)attribute.G, (object)attribute.B.ToString()));
+                attribute.Q = attribute.Q + " " + (string.Format("The {0} column should have one of the following values ({1}).", (object)attribute.G, (object)attribute.B.ToString()));
             }
             else if (AC.tx(attribute.V, "Owner") || AC.tx(attribute.V, "Lookup") || AC.tx(attribute.V, "Customer"))
             {
                 // For owner, lookup and customer columns the hint names a separate column with the
                 // suffix "_LogicalName".
-                attribute.s = string.Format("The {0} column should have one of the following values ({1}).", (object)(attribute.G + "_LogicalName"), (object)attribute.B.ToString());
+                attribute.s = string.Format("The {0} column should have one of the following values ({1}).", (object)(attribute.G + "_LogicalName"), (object)attribute.cim.ToString());
             }
             else if ((AC.tx(attribute.V, "Picklist") || AC.tx(attribute.C, "MultiSelectPicklistAttributeMetadata")))
             {
-                attribute.Q = " " + (string.Format("The {0} column should have one of the following values ({1}).", (object)attribute.G, (object)attribute.B.ToString()));
+                attribute.Q = attribute.Q + " " + (string.Format("The {0} column should have one of the following values ({1}).", (object)attribute.G, (object)attribute.B.ToString()));
             }
         }
 
