@@ -271,13 +271,13 @@ namespace rms220i
         {
             switch (state)
             {
-                // The allowed-values text is rebuilt from the option labels as the option set
-                // ends, so it replaces any description read at state 51.
+                // The allowed-values text is built from the option labels as the option set
+                // ends and follows any description read at state 51.
                 case 17:
                     {
                         // The hint uses the option set's name where a column's would go, e.g. "The
                         // x column should have one of the following values (A,B)."
-                        this.optionSet.S = " " + (string.Format("The {0} column should have one of the following values ({1}).", (object)this.optionSet.o, (object)this.optionSet.i.ToString()));
+                        this.optionSet.S = this.optionSet.S + " " + (string.Format("The {0} column should have one of the following values ({1}).", (object)this.optionSet.o, (object)this.optionSet.i.ToString()));
                         rC(this.optionSet);
                         this.optionSet.V();
                         break;
@@ -337,9 +337,8 @@ namespace rms220i
                         break;
                     }
 
-                // Each label extends the comma list and closes its option line with a tab, so an
-                // option with value 1 and label A gives "\n1A\t" since no tab comes after the
-                // value.
+                // Each label extends the comma list and is followed by a tab; the value comes
+                // after it in the reply, so an option with label A and value 1 gives "\nA\t1".
                 case 64:
                     {
                         if (this.optionSet.i.c() > 0)
