@@ -158,9 +158,9 @@ using System;
                 // count of 3 give indexes 2, 3 and 4.
                 for (int index = eStartIndex; index < (eStartIndex + eCount); index++)
                 {
-                    string optionDescription = modifier.th(IHN.Vt);
-                    string optionValue = modifier.th(IHN.lJ);
-                    string optionLabel = modifier.th(IHN.ls);
+                    string optionDescription = modifier.hI(IHN.Vt, index);
+                    string optionValue = modifier.hI(IHN.lJ, index);
+                    string optionLabel = modifier.hI(IHN.ls, index);
 
                     string option = AC.kL(OptionTemplate, new string[] { optionLabel, languageCode, optionValue, optionDescription });
                     sb.kC(option);
