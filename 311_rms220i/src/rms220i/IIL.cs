@@ -57,12 +57,15 @@ namespace rms220i
                             entity.t = "";
                             entity.G = "";
                             entity.Q = "";
+                            entity.s = "";
+                            entity.u = "";
+                            entity.X = "";
                         }
                         break;
                     }
 
                 // States 32 to 34 hold the display name from the user label, a localized label and
-                // the description; these are set but never cleared by state 16.
+                // the description; these are cleared by state 16 once the table is passed on.
                 case 32:
                     {
                         entity.s = value;
