@@ -128,9 +128,9 @@ namespace rms220i
 			this.R.d("Data could not be obtained from {0}", "{0}からデータを取得できませんでした。");
 			this.R.d("The URN address could not be obtained from the Dynamics CRM URL.", "Dynamics CRM URLからURNアドレスを取得できませんでした。");
 			this.R.d("{0} could not be parsed to a datetime.", "{0}はdatetimeに解析できませんでした。");
-			// The Japanese text uses {1} where the English uses {0}, so the two can format
-			// differently with the same arguments.
-			this.R.d("The same number of attributes for '{0}_ids' and '{0}_logicalnames' must be specified.", "'{0}_ids'および'{1}_logicalnames'に対して同数の属性を指定する必要があります。");
+			// The Japanese text uses {0} in both places, as the English does, so the two format
+			// alike with the same arguments.
+			this.R.d("The same number of attributes for '{0}_ids' and '{0}_logicalnames' must be specified.", "'{0}_ids'および'{0}_logicalnames'に対して同数の属性を指定する必要があります。");
 			this.R.d("The array lengths of '{0}' and '{1}' are not equal.", "'{0}'と'{1}'の配列長さは等しいではありません。");
 			this.R.d("This request is only supported in the CRM 4.0 web service", "このリクエストはCRM 4.0 webサービスのみにサポートされています。");
 			this.R.d("The primary key of the table should be set in MSCRM 4.0.", "MSCRM 4.0にテーブルのプライマリキーを指定する必要があります。");
