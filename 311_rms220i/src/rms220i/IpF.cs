@@ -90,7 +90,7 @@ namespace rms220i
             // Count and start both default to 0. With a count of 0 the loop adds nothing and an
             // empty batch is wrapped.
             int entitycount = AC.R(data.tq("entitycount"), 0);
-            int startIndex = AC.R(data.tq("entityStartIndex"), 0); //0 should be default value
+            int startIndex = AC.R(data.tq("entitystartindex"), 0); //0 should be default value
             // The end index is exclusive. A start of 2 with a count of 3 covers records 2, 3 and
             // 4.
             int endIndex = startIndex + entitycount;
