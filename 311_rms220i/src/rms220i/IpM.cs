@@ -1,4 +1,5 @@
 using System;
+using System.Security;
 
 namespace rms220i
 {
@@ -45,10 +46,11 @@ namespace rms220i
             for (int index = 0; index < data.br(); index++)
             {
                 IIv result = data.hC(index);
-                // Only UpdateOptionValue replies produce rows. When a request also updates the
-                // option set, its UpdateOptionSet reply is skipped, so the caller gets one row per
-                // option value.
-                if (!AC.tx(result.T, "UpdateOptionValue")) { continue; }
+                // Every failure and every UpdateOptionValue reply produce rows. An UpdateOptionSet
+                // reply produces one only when no UpdateOptionValue reply follows it, so the caller
+                // gets one row per option value, or one for an option-set-only rename.
+                bool valueFollows = index + 1 < data.br() && AC.tx(data.hC(index + 1).T, "UpdateOptionValue");
+                if (result.a && !AC.tx(result.T, "UpdateOptionValue") && (!AC.tx(result.T, "UpdateOptionSet") || valueFollows)) { continue; }
                 if (result.a)
                 {
                     i.hr("success", "true");
@@ -262,7 +264,7 @@ namespace rms220i
                 // Argument order fixes the placeholders: {0} option-set name, {1} id, {2} display
                 // name, {3} language code, {4} old display name. Every template above relies on
                 // this order.
-                innerSchema = AC.kL(schema, optionSetName, id, displayName, languageCode, oldDisplayName);
+                innerSchema = AC.kL(schema, SecurityElement.Escape(optionSetName), SecurityElement.Escape(id), SecurityElement.Escape(displayName), SecurityElement.Escape(languageCode), SecurityElement.Escape(oldDisplayName));
                 // The id and "optionset" are placed in the outer wrapper, next to the inner
                 // requests.
                 completeSchema = AC.kL(ItA.U, id, innerSchema, @"optionset");
@@ -310,7 +312,7 @@ namespace rms220i
                 // Here the order differs: {0} entity name, {1} id, {2} display name, {3} old
                 // display name, {4} language code. The label and language code sit in the matching
                 // slots of schema1.
-                innerSchema = AC.kL(schema1, entityName, id, displayName, oldDisplayName, languageCode);
+                innerSchema = AC.kL(schema1, SecurityElement.Escape(entityName), SecurityElement.Escape(id), SecurityElement.Escape(displayName), SecurityElement.Escape(oldDisplayName), SecurityElement.Escape(languageCode));
                 // For an entity attribute, the entity name and "entity" go into the wrapper
                 // instead of the id.
                 completeSchema = AC.kL(ItA.U, entityName, innerSchema, "entity");
