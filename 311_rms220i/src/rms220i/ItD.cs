@@ -121,8 +121,8 @@ else {
          cgv.bt( IHN.VQ  , state );
          cgv.bt( IHN.VX  , status );
 }
-      catch (System.Exception) {
-      throw IMv.H( "CoreException" , "" );
+      catch (System.Exception ex) {
+      throw IMv.H( "CoreException" , ex.Message );
 }
       // Cleared so that responses from an earlier call are not reported again.
       this.F.Clear( );
