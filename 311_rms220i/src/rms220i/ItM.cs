@@ -80,6 +80,10 @@ namespace rms220i
 				// cookie.
 				this.rows.Clear();
 				input.Ob(cgy.IA(), request, (us)this);
+				if (this.rows.a() == 0)
+				{
+					break;
+				}
 				MxL last = (MxL)this.rows.L(this.rows.a() - 1);
 				nextPage = last.f("rows@next");
 				allRows.N((ICollection)this.rows);
