@@ -78,8 +78,8 @@ else {
       result = MLv.FBCRM2011Plus;
 }
 else {
-      // The {0} placeholder is never filled in here.
-      throw IMv.H( "CoreException" , "Set the '{0}' connection string property to one of the following values: CRM 4.0, CRM 2011+, CRM Online." );
+      // The {0} placeholder is filled with the edition property name.
+      throw IMv.H( "CoreException" , "Set the '{0}' connection string property to one of the following values: CRM 4.0, CRM 2011+, CRM Online." , IHN.Vm );
 }
 }
 }
