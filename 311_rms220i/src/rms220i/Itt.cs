@@ -136,7 +136,7 @@ namespace rms220i
 				{
 					// listmember and campaignitem do not use their own key attribute; a combined
 					// Id key is added for them after sorting.
-					if (attribute.tq("key").ToLower().Equals("true") && !isListMember && !isCampaignItem)
+					if (attribute.tq("key") != null && attribute.tq("key").ToLower().Equals("true") && !isListMember && !isCampaignItem)
 					{
 						// The key is renamed "Id" only when neither display nor schema names are
 						// in use.
@@ -241,12 +241,12 @@ namespace rms220i
 						size = attribute.tq(IHN.VY);
 						if (AC.R(size, 0) > 0)
 						{
-							ApplyTypeSize(column, typeMapper, column.R, attribute.tq(IHN.VY), null, null);
+							ApplyTypeSize(column, typeMapper, S(column.R), attribute.tq(IHN.VY), null, null);
 						}
 					}
 					else
 					{
-						ApplyTypeSize(column, typeMapper, column.R, null, null, null);
+						ApplyTypeSize(column, typeMapper, S(column.R), null, null, null);
 					}
 					column.o = S(column.R);
 					if (useSimpleNames)
