@@ -9,7 +9,7 @@ ItN
 {
  /// <summary>
  /// Placeholders: {0} is the campaign id, {1} the entity id, {2} the entity name. The values are
- /// inserted without XML escaping.
+ /// inserted with XML escaping.
  /// </summary>
  private static string addItemCampaignTemplate = @"
   <soap:Body>
@@ -61,7 +61,7 @@ try
 }
       catch ( DY ex )
       {
-      throw ex;
+      throw;
 }
       catch (System.Exception ex) {
       // The original exception is not kept as the inner exception here, unlike in ItF.
@@ -94,9 +94,9 @@ else {
       string template = Itw.addItemCampaignTemplate;
       string result ;
       string[] args = new string[3];
-      args[0] = campaignId;
-      args[1] = entityId;
-      args[2] = entityName;
+      args[0] = System.Security.SecurityElement.Escape( campaignId );
+      args[1] = System.Security.SecurityElement.Escape( entityId );
+      args[2] = System.Security.SecurityElement.Escape( entityName );
       result = AC.kL( template , args );
       return result; 
 }
