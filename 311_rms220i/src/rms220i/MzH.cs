@@ -74,7 +74,7 @@ namespace rms220i
 			    // Ignore errors when searching for tables.
 			}
 			// A table whose extra info under IHN.e is non-empty cannot take part in a join.
-			if (tableInfo != null && AC.OJ(tableInfo.GetExtraInfo(IHN.e)))
+			if (tableInfo != null && !AC.OJ(tableInfo.GetExtraInfo(IHN.e)))
 			{
 			    yA(join);
 			    return false;
@@ -208,8 +208,8 @@ namespace rms220i
 			    
 			    SqlExpression parameter = parameters.Get(0);
 			    
-			    // The stored server version is compared as a string, for example "9.1" against
-			    // "8.0".
+			    // The stored server version is compared as a version number, for example "9.1"
+			    // against "8.0".
 			    string serverVersion = bep.GetConnectionProperty("_persist_serverversion");
 			    
 			    if (parameter is SqlGeneralColumn)
@@ -243,7 +243,8 @@ namespace rms220i
 			       	if (!hasCombineKey)
 			       	{
 				    	// Servers at version 8.0 or later fall back to the base rule.
-				    	if (serverVersion.CompareTo("8.0") >= 0)
+				    	Version parsedServerVersion;
+				    	if (Version.TryParse(serverVersion, out parsedServerVersion) && parsedServerVersion >= new Version(8, 0))
 				    	{
               				return base.yW(column);
               			}
