@@ -87,9 +87,9 @@ namespace rms220i {
           if (setvalue) {
             if (AC.tx("picklist", dataSourceType) || AC.tx("status", dataSourceType) || AC.tx("state", dataSourceType))
             {
-              // Option-set values are translated from the whole column value, not from the split
-              // part val. This only matches when the key has a single part.
-              val = MLN.w(sourceName, dataSourceType, value, info.GetExtraInfo("Values"), null);
+              // Option-set values are translated from the split part val, using the value list of
+              // the matching key column.
+              val = MLN.w(sourceName, dataSourceType, val, t.GetExtraInfo("Values"), null);
             }
           }
 
@@ -236,7 +236,7 @@ namespace rms220i {
             string tmpstrName = MzI.NilName;
             if (!AC.OJ(relateName)) {
               tmpstrName = String.Format(MzI.NameTemplate, new string[] {
-                relateName
+                AC.OA(relateName)
               });
             }
 
@@ -260,6 +260,9 @@ namespace rms220i {
           ));
         }
         else {
+          if (!AC.OJ(striValue) && !ReferenceEquals(MvN.cgl, striValue)) {
+            striValue = AC.OA(striValue);
+          }
           string[] retValue = MzI.ToTypedValue(logicname, type, striValue, paramLogicalname, null, null, true);
 
           string val = String.Format(MzI.TypedValueTemplate,  
@@ -669,7 +672,7 @@ namespace rms220i {
           if ((AC.OJ(value) || ReferenceEquals(MvN.cgl, value)) && !(AC.OJ(externalkeyvalue) || ReferenceEquals(MvN.cgl, externalkeyvalue))) {
             throw new DY("CoreException", String.Format("The {0}_LogicalName and {0}_Id are both required to set {0}.", sourceName));
           }
-          else if ((!AC.OJ(value) && !ReferenceEquals(MvN.cgl, value) && AC.OJ(externalkeyvalue)) || ReferenceEquals(MvN.cgl, externalkeyvalue)) {
+          else if (!AC.OJ(value) && !ReferenceEquals(MvN.cgl, value) && (AC.OJ(externalkeyvalue) || ReferenceEquals(MvN.cgl, externalkeyvalue))) {
             throw new DY("CoreException", String.Format("The {0}_LogicalName and {0}_Id are both required to set {0}.", sourceName));
           }
         }
