@@ -225,11 +225,16 @@ namespace rms220i
 				}
 
 				String value = "";
-				if(criteria.GetRight() is SqlValueExpression)
+				Object valueSide = (criteria.GetLeft() is SqlGeneralColumn) ? criteria.GetRight() : criteria.GetLeft();
+				if(valueSide is SqlValueExpression)
 				{
-					SqlValueExpression valueExpression = (SqlValueExpression)criteria.GetRight();
+					SqlValueExpression valueExpression = (SqlValueExpression)valueSide;
 					
 					value = valueExpression.Evaluate().GetValueAsString(null);
+				}
+				if(!(criteria.GetLeft() is SqlGeneralColumn))
+				{
+					conditionOperator = MirrorOperator(conditionOperator);
 				}
 				
 				String allowedValues = tableInfo.sI(columnName, "Values");
@@ -324,11 +329,16 @@ namespace rms220i
 				}
 
 				String value = "";
-				if(criteria.GetRight() is SqlValueExpression)
+				Object valueSide = (criteria.GetLeft() is SqlGeneralColumn) ? criteria.GetRight() : criteria.GetLeft();
+				if(valueSide is SqlValueExpression)
 				{
-					SqlValueExpression valueExpression = (SqlValueExpression)criteria.GetRight();
+					SqlValueExpression valueExpression = (SqlValueExpression)valueSide;
 					
 					value = valueExpression.Evaluate().GetValueAsString(null);
+				}
+				if(!(criteria.GetLeft() is SqlGeneralColumn))
+				{
+					conditionOperator = MirrorOperator(conditionOperator);
 				}
 				
 				String allowedValues = tableInfo.sI(columnName, "Values");
@@ -435,6 +445,27 @@ namespace rms220i
      		AppendCriteria(builder, condition.GetLeft(), metadata, table, convertValues, true);
      		AppendCriteria(builder, condition.GetRight(), metadata, table, convertValues, true);
      		builder.kC("          </b:Filters>\n");
+     	}
+
+     	/// <summary>
+     	/// Returns the operator that holds when the two sides of a comparison are swapped.
+     	/// </summary>
+     	static private String MirrorOperator(String conditionOperator)
+     	{
+     		if(conditionOperator.Equals("GreaterThan"))
+     		{
+     			return "LessThan";
+     		} else if(conditionOperator.Equals("LessThan"))
+     		{
+     			return "GreaterThan";
+     		} else if(conditionOperator.Equals("GreaterEqual"))
+     		{
+     			return "LessEqual";
+     		} else if(conditionOperator.Equals("LessEqual"))
+     		{
+     			return "GreaterEqual";
+     		}
+     		return conditionOperator;
      	}
 
      	/// <summary>
