@@ -19,6 +19,20 @@ namespace rms220i {
       return r;
     }
 
+    // CompareVersion
+    private static int CompareVersion(string version, string minimum) {
+      string[] a = version.Split('.');
+      string[] b = minimum.Split('.');
+      for (int i = 0; i < Math.Max(a.Length, b.Length); i++) {
+        int x = 0;
+        int y = 0;
+        if (i < a.Length) int.TryParse(a[i].Trim(), out x);
+        if (i < b.Length) int.TryParse(b[i].Trim(), out y);
+        if (x != y) return x.CompareTo(y);
+      }
+      return 0;
+    }
+
 
     // Oz
     public void Oz(MxH context) {
@@ -59,9 +73,8 @@ namespace rms220i {
         string serverVersion;
         if (statement is EvdeFen.Sql.SqlUpsertStatement) {
           serverVersion = this.cgv.tq("_persist_serverversion");
-          // This is an ordinal string comparison, not a numeric one. "10.0" sorts before "7.1", so
-          // a version with a two-digit major part is rejected.
-          if (serverVersion.CompareTo("7.1") < 0) {
+          // The version parts are compared as numbers, so "10.0" ranks above "7.1".
+          if (CompareVersion(serverVersion, "7.1") < 0) {
             throw new DY("CoreException", "Upsert queries (UPDATE-SELECT) are not supported in CRM 2011.");
           }
 
@@ -92,7 +105,7 @@ namespace rms220i {
         serverVersion = this.cgv.tq("_persist_serverversion");
         
         // An empty or missing version skips the check, so the batch is tried anyway.
-        if (!AC.OJ(serverVersion) && serverVersion.CompareTo("6.0") < 0) {
+        if (!AC.OJ(serverVersion) && CompareVersion(serverVersion, "6.0") < 0) {
           throw new DY("CoreException", "Batch INSERT queries (INSERT-SELECT) are not supported in CRM 4.0 and 2011.");
         }
 
