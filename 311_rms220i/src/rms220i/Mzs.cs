@@ -111,7 +111,8 @@ namespace rms220i {
             operation = this.cgy.rF();
           } else {
             string serverVersion = this.cgv.tq("_persist_serverversion");
-            if ( !AC.OJ(serverVersion) && serverVersion.CompareTo("6.0") < 0 ) {
+            Version parsedVersion;
+            if ( !AC.OJ(serverVersion) && (Version.TryParse(serverVersion, out parsedVersion) ? parsedVersion < new Version(6, 0) : serverVersion.CompareTo("6.0") < 0) ) {
               throw new DY("CoreException", "Batch INSERT queries (INSERT-SELECT) are not supported in CRM 4.0 and 2011.");
             }
 
