@@ -105,11 +105,11 @@ namespace rms220i
                 }
                 hasWildcard = true;
                 EvdeFen.Sql.SqlTable columnTable = column.GetTable();
-                // A qualified wildcard for another table stops the scan for this table; the
+                // A qualified wildcard for another table is skipped for this table; the
                 // wildcard still counts, so no explicit columns are emitted here.
                 if (columnTable != null && !AC.tx(columnTable.GetAlias(), table.GetAlias()))
                 {
-                    break;
+                    continue;
                 }
                 bH tableInfo = metadata.H(table.GetValidName().ToLower());
                 // Wildcard attributes are joined with CRLF between them and have no trailing
@@ -246,8 +246,13 @@ namespace rms220i
                     if (aggregate)
                     {
                         // Under aggregation every plain attribute has to be a group-by with its
-                        // own alias. Here the alias is the internal column name.
-                        result.kC(" groupby=\"true\" alias=\"").kC(internalName).kC("\"");
+                        // own alias. Here the alias is the internal column name, unless the
+                        // alternate-name alias was already written above.
+                        result.kC(" groupby=\"true\"");
+                        if (!useAlternateName)
+                        {
+                            result.kC(" alias=\"").kC(internalName).kC("\"");
+                        }
                     }
                     result.kC("/>");
                 }
@@ -486,8 +491,8 @@ namespace rms220i
                         {
                             result.kC("<attribute name=\"").kC(mappedAttribute).kC("\"");
                             string alias = null;
-                            // On a join query with an aggregate, this branch writes a second alias
-                            // attribute after the table-prefixed one.
+                            // On a join query the alias is prefixed with the owning table, and no
+                            // other alias is written after it.
                             if (statement.IsJoinQuery())
                             {
                                 alias = AC.kL("{0}.{1}", new string[] { owner.GetAlias().ToLower(), mappedAttribute });
@@ -495,7 +500,10 @@ namespace rms220i
                             }
                             if (aggregateFunction != null)
                             {
-                                result.kC(" alias=\"").kC(mappedAttribute).kC("\"");
+                                if (AC.OJ(alias))
+                                {
+                                    result.kC(" alias=\"").kC(mappedAttribute).kC("\"");
+                                }
                                 if (AC.tx("count_distinct", aggregateFunction))
                                 {
                                     result.kC(" aggregate=\"countcolumn\" distinct=\"true\"");
@@ -767,12 +775,6 @@ namespace rms220i
             {
                 throw new DY("", MqD.w(ex), ex);
             }
-            if (value != null)
-            {
-                // The value is escaped once here and is then embedded directly in the attribute
-                // value below.
-                value = EscapeXmlValue(value);
-            }
             // SQL "= NULL" and "<> NULL" become the fetch null tests, and a literal "NULL" string
             // is treated the same way.
             if (value == null || AC.tx("NULL", value))
@@ -879,7 +881,7 @@ namespace rms220i
                 // other pattern stays a like.
                 if (sqlOperator.Equals("LIKE") || sqlOperator.Equals("NOT LIKE"))
                 {
-                    bool negated = sqlOperator.Equals("NOT LIKE") || AC.tx("not-like", fetchOperator);
+                    bool negated = AC.tx("not-like", fetchOperator) || (sqlOperator.Equals("NOT LIKE") && !AC.tx("like", fetchOperator));
                     if (value.StartsWith("%") && value.LastIndexOf("%") == 0)
                     {
                         fetchOperator = negated ? "not-end-with" : "ends-with";
@@ -900,6 +902,9 @@ namespace rms220i
                     // Fetch compares booleans as 1 or 0.
                     value = Dxs.d(value) ? "1" : "0";
                 }
+                // The value is escaped once here, after any mapping, and is then embedded directly
+                // in the attribute value.
+                value = EscapeXmlValue(value);
                 result.kC(AC.kL("<condition attribute=\"{0}\" operator=\"{1}\" value=\"{2}\"/>", new string[] { attribute, fetchOperator, value }));
             }
             return result.ToString();
