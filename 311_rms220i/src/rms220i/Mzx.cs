@@ -85,9 +85,10 @@ namespace rms220i
                 {
                     string serverVersion = this.cgv.tq("_persist_serverversion");
 
-                    // The version check is an ordinal string comparison against "6.0", and an
-                    // empty version passes. So "10.0" sorts below "6.0" and would be rejected.
-                    if (!AC.OJ(serverVersion) && serverVersion.CompareTo("6.0") < 0)
+                    // The version is compared as a version number against "6.0", and an empty
+                    // version passes, so "10.0" is accepted.
+                    Version parsedVersion;
+                    if (!AC.OJ(serverVersion) && (Version.TryParse(serverVersion, out parsedVersion) ? parsedVersion < new Version(6, 0) : serverVersion.CompareTo("6.0") < 0))
                     {
                         throw new DY("CoreException", "Batch UPDATE queries (UPDATE-SELECT) are not supported in CRM 4.0 and 2011.");
                     }
@@ -98,7 +99,8 @@ namespace rms220i
                 {
                     string serverVersion = this.cgv.tq("_persist_serverversion");
 
-                    if (!AC.OJ(serverVersion) && serverVersion.CompareTo("6.0") < 0)
+                    Version parsedVersion;
+                    if (!AC.OJ(serverVersion) && (Version.TryParse(serverVersion, out parsedVersion) ? parsedVersion < new Version(6, 0) : serverVersion.CompareTo("6.0") < 0))
                     {
                         throw new DY("CoreException", "Batch UPDATE queries (UPDATE-SELECT) are not supported in CRM 4.0 and 2011.");
                     }
@@ -117,7 +119,8 @@ namespace rms220i
                     {
                         string serverVersion = this.cgv.tq("_persist_serverversion");
 
-                        if (!AC.OJ(serverVersion) && serverVersion.CompareTo("6.0") < 0)
+                        Version parsedVersion;
+                        if (!AC.OJ(serverVersion) && (Version.TryParse(serverVersion, out parsedVersion) ? parsedVersion < new Version(6, 0) : serverVersion.CompareTo("6.0") < 0))
                         {
                             throw new DY("CoreException", "Batch UPDATE queries (UPDATE-SELECT) are not supported in CRM 4.0 and 2011.");
                         }
@@ -128,7 +131,7 @@ namespace rms220i
             }
 			catch (DY ex)
 			{
-				throw ex;
+				throw;
 			}
 			catch (Exception ex)
 			{
@@ -230,7 +233,7 @@ namespace rms220i
             }
             catch (DY ex)
             {
-                throw ex;
+                throw;
             }
             catch (Exception ex)
             {
@@ -355,7 +358,7 @@ namespace rms220i
             }
             catch (DY ex)
             {
-                throw ex;
+                throw;
             }
             catch (Exception ex)
             {
@@ -461,7 +464,7 @@ namespace rms220i
             }
             catch (DY ex)
             {
-                throw ex;
+                throw;
             }
             catch (Exception ex)
             {
@@ -735,15 +738,15 @@ namespace rms220i
 				}
 			}
 
-			// Without a SELECT, the context supplies the single-record request. With a SELECT, a
-			// fresh batch request is created, and its type decides which page builder Mzx uses.
+			// Without a SELECT, a single-record request is created. With a SELECT, the context
+			// supplies the batch request, and its type decides which page builder Mzx uses.
 			if (statusflag)
 			{
-				return updateStatement.GetSelect() == null ? context.rb() : new ItD();
+				return updateStatement.GetSelect() == null ? new ItD() : context.rb();
 			}
             else if (ownerflag)
 			{
-				return updateStatement.GetSelect() == null ? context.rn() : new MLF();
+				return updateStatement.GetSelect() == null ? new MLF() : context.rn();
 			}
 			else
 			{
