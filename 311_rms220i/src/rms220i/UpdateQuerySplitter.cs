@@ -49,8 +49,9 @@ namespace rms220i
 				string tableName = column.GetTable() == null ? parser.GetStatement().GetTableName() : column.GetTableName();
 				if (!tables.ContainsKey(tableName.ToLower()))
 				{
-					// Columns of tables missing from the metadata fall into no group and are
-					// dropped from every split statement.
+					// Columns of tables missing from the metadata have no data type and are
+					// kept with the other columns.
+					otherColumns.Add(column);
 					continue;
 				}
 				bH tableInfo = tables.H(tableName.ToLower());
