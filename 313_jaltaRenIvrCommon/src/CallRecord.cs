@@ -117,12 +117,15 @@ namespace jaltaRen.Ivr.Common
         /// </summary>
         public void InitializeVariables(List<ICallVariable> variables)
         {
+            lock (m_dataLock)
+            {
             foreach (var callVariable in variables)
             {
                 if (! m_variables.ContainsKey(callVariable.ID))
                 {
                     UpdateVariableData(callVariable);
                 }
+            }
             }
 
         }
