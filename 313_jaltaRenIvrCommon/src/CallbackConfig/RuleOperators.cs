@@ -10,7 +10,7 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
     /// <summary>
     /// Enumeration of the types of rules available in the system.
     /// </summary>
-    [DataContract(IsReference = true)]
+    [DataContract]
     public enum RuleTypes
     {
         /// <summary>
@@ -18,27 +18,34 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
         /// that were stored or sent.
         /// </summary>
         [LocalizedName(EnumName = "DNIS", ValueType = typeof(Resource))]
+        [EnumMember]
         Dnis,
 
         [LocalizedName(EnumName = "ANI", ValueType = typeof(Resource))]
+        [EnumMember]
         Ani,
 
         [LocalizedName(EnumName = "SCHEDULE", ValueType = typeof(Resource))]
+        [EnumMember]
         Schedule,
 
         [LocalizedName(EnumName = "REDIRECT", ValueType = typeof(Resource))]
+        [EnumMember]
         Redirect,
 
         [LocalizedName(EnumName = "HUNTGROUP", ValueType = typeof(Resource))]
+        [EnumMember]
         HuntGroup,
 
         [LocalizedName(EnumName = "QUEUE", ValueType = typeof(Resource))]
+        [EnumMember]
         Queue,
 
         /// <summary>
         /// Emergency is 6. New kinds belong after it so existing numbers stay the same.
         /// </summary>
         [LocalizedName(EnumName = "EMERGENCY", ValueType = typeof(Resource))]
+        [EnumMember]
         Emergency
     }
 
@@ -52,12 +59,14 @@ namespace jaltaRen.Ivr.Common.CallbackConfig
         /// The "And" operator.
         /// </summary>
         [LocalizedName(EnumName = "And", ValueType = typeof(Resource))]
+        [EnumMember]
         AND,
 
         /// <summary>
         /// The "Or" operator.
         /// </summary>
         [LocalizedName(EnumName = "Or", ValueType = typeof(Resource))]
+        [EnumMember]
         OR
     }
 }
