@@ -39,8 +39,8 @@ namespace jaltaRen.Ivr.Common
         private object m_lockAudit = new object();
 
         /// <summary>
-        /// Keyed by DriverID. Registering the same ID twice keeps the first driver but still
-        /// subscribes the second one's events.
+        /// Keyed by DriverID. Registering the same ID twice keeps the first driver and does not
+        /// subscribe the second one's events.
         /// </summary>
         protected Dictionary<string, IDriver> m_dicDrivers = new Dictionary<string, IDriver>();
         /// <summary>
@@ -165,9 +165,11 @@ namespace jaltaRen.Ivr.Common
                     this, driver.DriverID);
 
                 if (!m_dicDrivers.ContainsKey(driver.DriverID))
+                {
                     m_dicDrivers.Add(driver.DriverID, driver);
 
-                SubscribeDriverEvent(driver);
+                    SubscribeDriverEvent(driver);
+                }
             }
         }
 
