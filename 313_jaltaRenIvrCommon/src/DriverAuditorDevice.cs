@@ -106,11 +106,13 @@ namespace jaltaRen.Ivr.Common {
 
         private bool IsAuditRequired() {
             bool auditRequired = false;
+            bool slotTaken = false;
             try {
                 // A slot is taken first. If the device has not been idle long enough, or the proxy
                 // is not connected, the slot is given back right away. If it is kept,
                 // EvaluateAudit or OnAuditItemComplete has to release it.
                 if (SimultaneousCounterSingleton.Instance.Increment()) {
+                    slotTaken = true;
                     if (m_auditTimespanTimeout.TimeoutExceeded() && this.Auditor.EventBroker.MiTAIProxyConnectionstatus == eConnectionStatus.CONNECTED) {
                         this.m_auditTimespanTimeout.Reset();
                         // The timer is disabled while an audit runs, so the device does not
@@ -129,6 +131,9 @@ namespace jaltaRen.Ivr.Common {
             }
             catch (Exception exp) {
                 Logger.Log(Level.ERROR, exp.ToString());
+                if (slotTaken && !auditRequired) {
+                    SimultaneousCounterSingleton.Instance.Decrement();
+                }
             }
 
             return auditRequired;
