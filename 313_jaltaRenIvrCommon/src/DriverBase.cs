@@ -137,14 +137,14 @@ namespace jaltaRen.Ivr.Common
         public virtual bool Initialized { get; protected set; }
 
         /// <summary>
-        /// The public property returns an empty Version. The explicit IPlugin property below
-        /// returns the assembly version instead.
+        /// The public property returns the same value as the explicit IPlugin property below,
+        /// the assembly version.
         /// </summary>
         public Version PluginVersion
         {
             get
             {
-                return new Version();
+                return ((jaltaRen.IQInterfaces.IPlugin)this).PluginVersion;
             }
         }
 
@@ -160,9 +160,8 @@ namespace jaltaRen.Ivr.Common
         {
             get
             {
-                // This is the version of the assembly holding DriverBase, not of the derived
-                // driver's assembly.
-                return Assembly.GetExecutingAssembly().GetName().Version;
+                // This is the version of the derived driver's assembly.
+                return GetType().Assembly.GetName().Version;
             }
         }
 
