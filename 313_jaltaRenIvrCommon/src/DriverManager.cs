@@ -73,14 +73,26 @@ namespace jaltaRen.Ivr.Common
                     // T whenever it returns true.
                     if (newInstance != default(T))
                     {
-                        //call the parent start to make sure things are setup correctly
-                        base.StartDevice(deviceID);
+                        try
+                        {
+                            //call the parent start to make sure things are setup correctly
+                            base.StartDevice(deviceID);
 
-                        //setup the instance correctly
-                        SetupInstance(deviceID, ref newInstance);
+                            //setup the instance correctly
+                            SetupInstance(deviceID, ref newInstance);
 
-                        // On new device only:
-                        newInstance.Start();
+                            // On new device only:
+                            newInstance.Start();
+                        }
+                        catch
+                        {
+                            lock (m_syncObject)
+                            {
+                                m_driverInstanceList.Remove(deviceID);
+                            }
+                            base.StopDevice(deviceID);
+                            throw;
+                        }
                     }
                 }
                 else
@@ -96,7 +108,7 @@ namespace jaltaRen.Ivr.Common
             catch (Exception ex)
             {
                 // Failures are logged and never thrown. If SetupInstance or Start fails, the
-                // half-built instance stays in the dictionary.
+                // half-built instance is removed from the dictionary.
                 Logger.Log(Level.Error, ex.ToString());
             }
         }
@@ -175,11 +187,17 @@ namespace jaltaRen.Ivr.Common
                 {
                     // Stop runs outside the lock, so a slow shutdown does not block lookups for
                     // other devices.
-                    instance.Stop();
-                    instance = default(T);
-                    // The base registration is removed only when an instance was actually found
-                    // and stopped.
-                    base.StopDevice(deviceID);
+                    try
+                    {
+                        instance.Stop();
+                        instance = default(T);
+                    }
+                    finally
+                    {
+                        // The base registration is removed whenever an instance was actually
+                        // found, even if its Stop throws.
+                        base.StopDevice(deviceID);
+                    }
                 }
             }
             catch (Exception ex)
@@ -208,8 +226,8 @@ namespace jaltaRen.Ivr.Common
         }
 
         /// <summary>
-        /// Returns a TelephonyResponseFailure when the device is unknown. It returns null when the
-        /// instance throws, because the exception is only logged.
+        /// Returns a TelephonyResponseFailure when the device is unknown or when the instance
+        /// throws.
         /// </summary>
         protected override TelephonyResponse ExecuteCommandSync(TelephonyRequestSync request)
         {
@@ -233,6 +251,7 @@ namespace jaltaRen.Ivr.Common
             catch (Exception ex)
             {
                 Logger.Log(ex);
+                response = new TelephonyResponseFailure(request.DeviceID, ex.Message);
             }
 
             return response;
