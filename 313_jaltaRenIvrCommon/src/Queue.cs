@@ -91,9 +91,9 @@ namespace jaltaRen.Ivr.Common {
 
         //we override because we override equals
         public override int GetHashCode() {
-            // The hash stays reference-based, so two queues that compare equal can still hash
-            // differently in a dictionary or set.
-            return base.GetHashCode();
+            // Queues can compare equal on any one of several keys, so the hash is the same for
+            // every queue.
+            return 0;
         }
 
         public override string ToString() {
