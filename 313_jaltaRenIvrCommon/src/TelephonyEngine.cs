@@ -237,12 +237,21 @@ namespace jaltaRen.Ivr.Common
                         driver.Initialize();
                         
                         // A driver whose Initialize or Add throws is left out of the dictionary,
-                        // but its event subscription stays in place.
+                        // and its event subscription is removed and it is shut down.
                         m_dicDrivers.Add(driver.DriverID, driver);
                     }
                     catch (Exception ex)
                     {
                         Logger.Log(ex);
+                        try
+                        {
+                            driver.UnsubscribeEvents(OnGlobalDriverEvent, OnAlarmEvent);
+                            driver.Shutdown();
+                        }
+                        catch (Exception shutdownEx)
+                        {
+                            Logger.Log(shutdownEx);
+                        }
                     }
                 }
                 Logger.Log(Level.Info, string.Format("{0} - Loaded {1} Drivers.", this, m_dicDrivers.Count));
@@ -302,8 +311,8 @@ namespace jaltaRen.Ivr.Common
 
         private void UnloadDriverAuditors()
         {
-            // The auditor list is not cleared, so calling Initialize again after Shutdown adds a
-            // second copy of each auditor.
+            // The auditor list is cleared afterwards, so calling Initialize again after Shutdown
+            // loads a fresh set of auditors.
             Logger.Log(Level.Info, string.Format("{0} - Unloading {1} Driver Auditor Plugins",this, m_listAllAuditors.Count));
 
             foreach (DriverAuditor auditor in m_listAllAuditors)
@@ -318,6 +327,8 @@ namespace jaltaRen.Ivr.Common
                     Logger.Log(ex);
                 }
             }
+
+            m_listAllAuditors.Clear();
         }
 
         private void AssignDriverAuditors()
