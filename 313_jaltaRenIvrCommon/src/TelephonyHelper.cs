@@ -533,8 +533,8 @@ namespace jaltaRen.Ivr.Common
 
                         dateFormats.Add("d/M/yyyy H:mm tt");
                         dateFormats.Add("d/M/yyyy h:mm tt");
-                        dateFormats.Add("d/M/yyyy H:mm:ss");
-                        dateFormats.Add("d/M/yyyy h:mm:ss");
+                        dateFormats.Add("d/M/yyyy H:mm:ss tt");
+                        dateFormats.Add("d/M/yyyy h:mm:ss tt");
                         dateFormats.Add("d/M/yy H:mm tt");
                         dateFormats.Add("d/M/yy h:mm tt");
                         dateFormats.Add("d/M/yy H:mm:ss tt");
@@ -820,12 +820,11 @@ namespace jaltaRen.Ivr.Common
                 if (unformatted.Length <= 6)
                 {
                     // One or two digits are taken as an hour with no minutes. GetFormattedDate is
-                    // handed an empty minute string here, and Convert.ToInt32 of an empty string
-                    // throws, so the outer catch returns MinValue.
+                    // handed "0" as the minute string here.
                     if (unformatted.Length <= 2)
                     {
                         #region Specifiers: H (06), HHH (600), HHHH, etc...
-                        return GetFormattedDate(dateFormatType, timeFormatType, formatted, unformatted, String.Empty);
+                        return GetFormattedDate(dateFormatType, timeFormatType, formatted, unformatted, "0");
 
                         #endregion
                     }
@@ -911,9 +910,9 @@ namespace jaltaRen.Ivr.Common
                     }
                 }
 
-                // Space and colon positions assume a fixed layout. A four-digit year puts the time
-                // at index 10, "dd/mm/yyyy hh". The YY types put it at index 8 and the colon at
-                // 11.
+                // Space positions assume a fixed layout. A four-digit year puts the time
+                // at index 10, "dd/mm/yyyy hh". The YY types put it at index 8. A military colon
+                // goes before the last two digits.
                 if (timeFormatType != TimeFormatType.None)
                 {
                     if (dateFormatType != DateFormatType.DDMMYY && dateFormatType != DateFormatType.MMDDYY)
@@ -928,11 +927,11 @@ namespace jaltaRen.Ivr.Common
                     {
                         if (dateFormatType != DateFormatType.DDMMYY && dateFormatType != DateFormatType.MMDDYY)
                         {
-                            formatted = formatted.Insert(13, ":");
+                            formatted = formatted.Insert(formatted.Length - 2, ":");
                         }
                         else //date of year may be partial
                         {
-                            formatted = formatted.Insert(11, ":");
+                            formatted = formatted.Insert(formatted.Length - 2, ":");
                         }
                     }
                     else if (timeFormatType == TimeFormatType.AMPM)
@@ -1011,11 +1010,11 @@ namespace jaltaRen.Ivr.Common
                     // ChangeTime comes from the project's extension methods. The "hh ... tt"
                     // output must match one of the Standard patterns from GetDateFormats, or the
                     // round trip returns MinValue.
-                    formatted = formatted.Append(DateTime.Now.ChangeTime(hour24, min12, 0, 0).ToString("dd/MM/yyyy hh:mm tt"));
+                    formatted = formatted.Append(DateTime.Now.ChangeTime(hour24, min12, 0, 0).ToString("dd/MM/yyyy hh:mm tt", new System.Globalization.CultureInfo("en-US")));
                 }
                 else
                 {
-                    formatted = formatted.Append(DateTime.Now.ChangeTime(hour24, min12, 0, 0).ToString("dd/MM/yyyy HH:mm"));
+                    formatted = formatted.Append(DateTime.Now.ChangeTime(hour24, min12, 0, 0).ToString("dd/MM/yyyy HH:mm", new System.Globalization.CultureInfo("en-US")));
                 }
 
                 dateFormats = GetDateFormats(DateFormatType.DDMM, timeFormatType);
@@ -1025,12 +1024,12 @@ namespace jaltaRen.Ivr.Common
                 //MMDD
                 if (timeFormatType == TimeFormatType.AMPM)
                 {
-                    formatted = formatted.Append(DateTime.Now.ChangeTime(hour24, min12, 0, 0).ToString("MM/dd/yyyy hh:mm tt"));
+                    formatted = formatted.Append(DateTime.Now.ChangeTime(hour24, min12, 0, 0).ToString("MM/dd/yyyy hh:mm tt", new System.Globalization.CultureInfo("en-US")));
                     dateFormats = GetDateFormats(DateFormatType.MMDD, timeFormatType);
                 }
                 else
                 {
-                    formatted = formatted.Append(DateTime.Now.ChangeTime(hour24, min12, 0, 0).ToString("MM/dd/yyyy HH:mm"));
+                    formatted = formatted.Append(DateTime.Now.ChangeTime(hour24, min12, 0, 0).ToString("MM/dd/yyyy HH:mm", new System.Globalization.CultureInfo("en-US")));
                     dateFormats = GetDateFormats(DateFormatType.MMDD, timeFormatType);
                 }
             }
