@@ -156,20 +156,17 @@ namespace DraleLio.RedistPacker
         }
 
         /// <summary>
-        /// The updater clause is OR-ed with the CCP/RSP clause, so a finished updater or rehash run
-        /// removes the resume entry even if a selected CCP or RSP pack failed. With the default
-        /// flags (all three repacks on), the first clause is false because repackUpdater is true,
-        /// and removal depends on repackUpdaterFinished alone.
+        /// Every selected stage must have finished, including updater or rehash, before the resume
+        /// entry is removed.
         /// </summary>
         private static void CheckIfFinishedAndRemoveFromRun()
         {
             // If its was running as a startup process and we are finished running all the selected options
             // Then remove it from the startup on reboot
-            if (((!repackCCP || (repackCCP && SystemTrayDisplay.repackCCPFinished)) &&
-                  (!repackRSP || (repackRSP && SystemTrayDisplay.repackRSPFinished)) &&
-                  (!repackUpdater)) ||
-                 (repackUpdater && SystemTrayDisplay.repackUpdaterFinished && !onlyReHash ||
-                  onlyReHash && SystemTrayDisplay.onlyReHashFinished)
+            if ((!repackCCP || (repackCCP && SystemTrayDisplay.repackCCPFinished)) &&
+                 (!repackRSP || (repackRSP && SystemTrayDisplay.repackRSPFinished)) &&
+                 (!repackUpdater || (repackUpdater && SystemTrayDisplay.repackUpdaterFinished)) &&
+                 (!onlyReHash || (onlyReHash && SystemTrayDisplay.onlyReHashFinished))
                )
             {
                 RemoveFromRun();
@@ -191,9 +188,10 @@ namespace DraleLio.RedistPacker
         private static void AddToRun()
         {
             // The path is quoted so the Run entry still works when the install path contains
-            // spaces. No switches are stored, so a resumed run uses the default flags, not the
-            // original ones.
+            // spaces. The original switches are appended, so a resumed run uses the same flags.
             String exePath = String.Format("\"{0}\"", Assembly.GetExecutingAssembly().Location);
+            foreach (String arg in Environment.GetCommandLineArgs().Skip(1))
+                exePath += String.Format(" \"{0}\"", arg);
 
             // Sets us as a STARTUP process so, if we were re-booted during run-through, the process would re-start
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run"))
