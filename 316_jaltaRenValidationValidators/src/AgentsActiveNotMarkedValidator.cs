@@ -269,7 +269,7 @@ namespace jaltaRen.Validation.Validators
 
             public void ReportMitaiRecordFor(string dn)
             {
-                if (!devices.ContainsKey(dn))
+                if (dn == null || !devices.ContainsKey(dn))
                 {
                     return;
                 }
@@ -279,7 +279,7 @@ namespace jaltaRen.Validation.Validators
 
             public void ReportAcdRecordFor(string dn)
             {
-                if (!devices.ContainsKey(dn))
+                if (dn == null || !devices.ContainsKey(dn))
                 {
                     return;
                 }
