@@ -86,15 +86,15 @@ namespace jaltaRen.Validation.Validators
             if ( !statusByMedia.ContainsKey(mediaId) )
                 return;
 
-            // Each SMDR record marks only the first unmatched key whose number appears in any
+            // Each SMDR record marks every unmatched key whose number appears in any
             // party field. The node is not compared, so a record from one node can satisfy a key
             // from another.
             var toUpdate = acdRecordsInNeedOfSmdr.Where(a => !a.Value)
                .Where(pair => AcdMatchesSmdr(pair.Key, record))
-               .Select(pair => pair.Key).FirstOrDefault();
+               .Select(pair => pair.Key).ToList();
 
-            if ( toUpdate != null )
-                acdRecordsInNeedOfSmdr[toUpdate] = true;
+            foreach ( var key in toUpdate )
+                acdRecordsInNeedOfSmdr[key] = true;
         }
 
         private static bool AcdMatchesSmdr( string identifier, SmdrRecord smdr )
