@@ -134,9 +134,9 @@ namespace jaltaRen.Validation.Validators
         private void CheckForDeviceErrorAndAdd(Record record, string deviceType, string device, int mediaId)
         {
             EnsureDeviceTypeHasBeenAdded(deviceType);
-            // An empty device is ignored. A device already filed under this type returns here
-            // without a new lookup and without adding this record.
-            if (string.IsNullOrEmpty(device) || devicesNotInConfiguration[deviceType].Contains(device))
+            // An empty device is ignored. A device already filed under this type is looked up
+            // again, and this record is added to it.
+            if (string.IsNullOrEmpty(device))
             {
                 return;
             }
@@ -168,8 +168,8 @@ namespace jaltaRen.Validation.Validators
                     return;
                 }
 
-                // Exact type test, so subclasses of SmdrRecord skip the DNIS retry.
-                if (record.GetType() == typeof(SmdrRecord) && ((SmdrRecord)record).DNISDigits != null)
+                // SmdrRecord and its subclasses get the DNIS retry.
+                if (record is SmdrRecord && ((SmdrRecord)record).DNISDigits != null)
                 {
                     // DNIS retry. If the digits have at least 3 characters and end the device
                     // without equalling it, the lookup is retried with the digits alone. For
