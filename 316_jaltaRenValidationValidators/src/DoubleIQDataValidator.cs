@@ -62,11 +62,14 @@ namespace jaltaRen.Validation.Validators
             {
                 return;
             }
-            // The first client call detail seen on a port is stored as the baseline whatever its
-            // content, so only later records are tested for PFANI and compared against it.
+            // The first PFANI client call detail seen on a port is stored as the baseline, so only
+            // later records are tested for PFANI and compared against it.
             if (FirstTimeSeemPortData(mediaId, record.Extn))
             {
-                lastPfaniNodeAcdRecord.Add(new PortData(mediaId, record.Extn, record));
+                if (IsPFANI(record))
+                {
+                    lastPfaniNodeAcdRecord.Add(new PortData(mediaId, record.Extn, record));
+                }
                 return;
             }
             if (IsPFANI(record))
@@ -124,9 +127,8 @@ namespace jaltaRen.Validation.Validators
         {
             string recordString = record.RawRecord;
             int cursor = recordString.IndexOf("<");
-            // A '<' at position 0 also fails this test, so a record that is entirely XML counts as
-            // not PFANI.
-            if (cursor > 0)
+            // A '<' at position 0 passes this test, so a record that is entirely XML is parsed too.
+            if (cursor >= 0)
             {
                 XmlReader reader = XmlReader.Create(new StringReader(recordString.Substring(cursor, recordString.Length - cursor)));
 
@@ -165,13 +167,12 @@ namespace jaltaRen.Validation.Validators
 
         private bool IsLessThenTwoSeconds(AcdRecord record, AcdRecord lastPfaniRecord)
         {
-            // Hours and minutes must match exactly, so 10:05:59 followed by 10:06:00 is not
-            // caught. The difference is not absolute: a record whose seconds are lower than the
-            // last one's gives a negative value and counts as within two seconds.
+            // Times are compared as seconds of the day, so 10:05:59 followed by 10:06:00 is
+            // caught. The difference is absolute, so the order of the two records does not matter.
+            var difference = System.Math.Abs((record.Hours * 3600 + record.Minutes * 60 + record.Seconds)
+                - (lastPfaniRecord.Hours * 3600 + lastPfaniRecord.Minutes * 60 + lastPfaniRecord.Seconds));
             if (record.Extn == lastPfaniRecord.Extn
-                && record.Hours == lastPfaniRecord.Hours
-                && record.Minutes == lastPfaniRecord.Minutes
-                && (record.Seconds - lastPfaniRecord.Seconds) <= 2)
+                && System.Math.Min(difference, 86400 - difference) <= 2)
             {
                 return true;
             }
