@@ -112,16 +112,18 @@ namespace jaltaRen.Validation.Validators
         {
             try
             {
-                // mostRecentSyncReport is never updated, so every ".complete" file passes the
-                // filter and the last one in GetFiles order is kept, not the highest.
+                // latestReport starts at the all-zero floor and is raised to each file that beats
+                // it, so the highest ".complete" file is kept whatever the GetFiles order.
+                var latestReport = mostRecentSyncReport;
                 foreach (var file in from file in allSyncReports
                                      let temp = file.Substring(file.LastIndexOf("\\") + 1)
                                      where temp.Contains(".complete")
                                      let syncReport = new SyncReport(temp)
-                                     where syncReport > mostRecentSyncReport
+                                     where syncReport > latestReport
                                      select file)
                 {
                     syncReportFileName = file;
+                    latestReport = new SyncReport(file.Substring(file.LastIndexOf("\\") + 1));
                 }
                 // Null here means no file name contained ".complete".
                 if (syncReportFileName == null)
@@ -137,7 +139,7 @@ namespace jaltaRen.Validation.Validators
                 noSyncReports = true;
                 // Any failure while picking or reading the report, such as a bad name or
                 // unreadable XML, becomes a warning instead of stopping the run.
-                noSyncReportsError = "Could not determine latest complete sync report: " + exc.StackTrace;
+                noSyncReportsError = "Could not determine latest complete sync report: " + exc.Message + Environment.NewLine + exc.StackTrace;
             }
         }
 
@@ -190,6 +192,9 @@ namespace jaltaRen.Validation.Validators
             foreach (var row in syncReportViolations[violationField])
             {
                 ruleFound = false;
+                ruleName = "";
+                properValue = "";
+                nodeName = "";
                 // Column positions are assumed: rule id first; detected value, node and rule view
                 // as the last three columns.
                 rule = ((DataRow)row).ItemArray[0].ToString();
@@ -204,8 +209,8 @@ namespace jaltaRen.Validation.Validators
                                                where rule == currentRow[0].ToString()
                                                select currentRow)
                     {
-                        // ruleName and properValue are fields, so when a row finds no matching
-                        // rule they keep the values from the previous row.
+                        // ruleName and properValue are reset for each row, so when a row finds no
+                        // matching rule they stay empty.
                         ruleName = currentRow[1].ToString();
                         properValue = currentRow[2].ToString();
                         ruleFound = true;
