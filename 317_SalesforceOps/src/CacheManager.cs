@@ -815,7 +815,15 @@ namespace SalesforceOps
 			ItemList<QueryParameter> parameters = commandFactory.GetParameters();
 			// Existence checks log at level 5, so they appear only at the most verbose setting.
 			this.RunCommandQuery(command, commandFactory.GetSelectSql(), CommandBehavior.Default, parameters, 5);
-			return connection.HasRows();
+			try
+			{
+				return connection.HasRows();
+			}
+			finally
+			{
+				// The reader is closed before the next command runs on the shared connection.
+				connection.CloseReader();
+			}
 		}
 
 		private int MergeRow(CacheRequest request)
