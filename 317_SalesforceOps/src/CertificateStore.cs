@@ -175,10 +175,10 @@ namespace SalesforceOps
 						if (Strings.EqualsIgnoreCase(kind,
 								"PUBLIC"))
 						{
-							// The whole matched block, header lines included, is decoded here
+							// The whole matched block, header lines included, is kept here as text
 							// rather than just the body. Select later checks this blob against the
 							// PEM pattern to pick a decoder.
-							PublicKeyBlob = Strings.Base64Decode(block);
+							PublicKeyBlob = Encoding.ASCII.GetBytes(block);
 						}
 
 						Key = ParseKey(body, Label, encryption, kind, format, Password);
@@ -510,6 +510,16 @@ namespace SalesforceOps
 					password, encryption, kind, format, vendor);
 		}
 
+		private static byte[] HexToBytes(string hex)
+		{
+			byte[] result = new byte[hex.Length / 2];
+			for (int i = 0; i < result.Length; i++)
+			{
+				result[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
+			}
+			return result;
+		}
+
 		/// <summary>
 		/// Parses the certificate data and returns an appropriate certificate object (RSA/DSA).
 		/// </summary>
@@ -553,7 +563,7 @@ namespace SalesforceOps
 								cipher = parts[0];
 								// FitLength(8, ...) sets the IV to 8 bytes, the block size of DES
 								// and 3DES.
-								iv = Strings.FitLength(8, Strings.Base64Decode(parts[1]));
+								iv = Strings.FitLength(8, HexToBytes(parts[1].Trim()));
 							}
 						}
 					} while (headers.NextMatch());
@@ -766,11 +776,11 @@ namespace SalesforceOps
 			if (PublicKeyBlob != null && PublicKeyBlob.Length > 0)
 			{
 				options.SetEncoded(PublicKeyBlob);
-				if (Key.GetKeyType() == KeyTypeRsa)
+				if (Key != null && Key.GetKeyType() == KeyTypeRsa)
 				{
 					options.SetKeyAlgorithm(KeyUsage.Rsa);
 				}
-				else if (Key.GetKeyType() == KeyTypeDsa)
+				else if (Key != null && Key.GetKeyType() == KeyTypeDsa)
 				{
 					options.SetKeyAlgorithm(KeyUsage.Dsa);
 				}
@@ -1548,12 +1558,12 @@ namespace SalesforceOps
 			for (int i = 0; i < Certificates.GetCount(); i++)
 			{
 				CertEntry entry = (CertEntry) Certificates.GetItem(i);
-				string  entryIssuer = GetIssuerName(entry.Holder);
+				string  entrySubject = GetSubjectName(entry.Holder);
 
-				// A candidate is chosen by comparing this certificate's subject with the
-				// candidate's issuer name. It is added only if VerifyIssuer succeeds. Signature
+				// A candidate is chosen by comparing this certificate's issuer with the
+				// candidate's subject name. It is added only if VerifyIssuer succeeds. Signature
 				// errors skip the candidate instead of ending the chain.
-				if (subject.Equals(entryIssuer))
+				if (issuer.Equals(entrySubject))
 				{
 					KeyUsage certificate = new KeyUsage(Strings.ToPem(
 							GetPublicKeyBytes(entry.Holder),
