@@ -124,7 +124,7 @@ namespace SalesforceOps {
 
 
          // bubble sort by the sort columns
-         if (ret.nA() > 2 && sorts.nA() > 0) {
+         if (ret.nA() > this.HeaderRowCount() + 1 && sorts.nA() > 0) {
             int count = ret.nA();
 
             for (int pass = this.HeaderRowCount(); pass <= count - 1 - this.HeaderRowCount(); pass++) {
