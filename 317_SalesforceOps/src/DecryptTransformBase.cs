@@ -148,6 +148,13 @@ namespace SalesforceOps
 				switch(paddingMode)
 				{
 					case PaddingMode.PKCS7:
+						padLength = result[result.Length - 1];
+						if((padLength == 0) || (padLength > blockSize) || (padLength > result.Length))
+							throw new CryptographicException("Invalid padding. This may be an indication that the key is incorrect.");
+						for(int index = result.Length - padLength; index < result.Length; index++)
+							if(result[index] != padLength)
+								throw new CryptographicException("Invalid padding. This may be an indication that the key is incorrect.");
+						break;
 					case PaddingMode.ANSIX923:
 					case PaddingMode.ISO10126:
 						// The last byte is taken as the pad length without checking the other pad
