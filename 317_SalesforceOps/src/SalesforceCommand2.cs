@@ -283,7 +283,7 @@ namespace SalesforceOps
 				{
 					header,
 					"<AllOrNoneHeader><allOrNone>",
-					ConnectionUtils.ToBoolean(context.GetValue("AllOrNone"), false),
+					ConnectionUtils.ToBoolean(context.GetValue("AllOrNone"), false).ToString().ToLower(),
 					"</allOrNone></AllOrNoneHeader>"
 				};
 				text2 = string.Concat(parts);
@@ -698,7 +698,7 @@ namespace SalesforceOps
 		protected internal string FormatQuotedValue(CommandContext context, string name)
 		{
 			string text = this.FormatValue(context, name);
-			string text2 = (string)this.FieldTypes.Get(StringUtil.SubstringFrom(name, 4));
+			string text2 = (string)this.FieldTypes.Get(StringUtil.SubstringFrom(name, 4).ToLower());
 			string result;
 			if (ConnectionUtils.IsNullOrEmpty(text2) || text2.ToLower().Equals("string"))
 			{
@@ -714,7 +714,7 @@ namespace SalesforceOps
 		protected internal string FormatValue(CommandContext context, string name)
 		{
 			string text = context.GetValue(name);
-			string text2 = (string)this.FieldTypes.Get(StringUtil.SubstringFrom(name, 4));
+			string text2 = (string)this.FieldTypes.Get(StringUtil.SubstringFrom(name, 4).ToLower());
 			if (!ConnectionUtils.IsNullOrEmpty(text2))
 			{
 				if (text2.ToLower().Equals("date"))
@@ -732,7 +732,7 @@ namespace SalesforceOps
 		protected internal string FormatIndexedValue(CommandContext context, string name, int index)
 		{
 			string text = context.GetValueAt(name, index);
-			string text2 = (string)this.FieldTypes.Get(StringUtil.SubstringFrom(name, 4));
+			string text2 = (string)this.FieldTypes.Get(StringUtil.SubstringFrom(name, 4).ToLower());
 			if (!ConnectionUtils.IsNullOrEmpty(text2))
 			{
 				if (text2.ToLower().Equals("date"))
