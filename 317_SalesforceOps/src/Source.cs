@@ -195,6 +195,7 @@ namespace SalesforceOps
 					altc = ConnectionUtils.Ky(b);
 				}
 
+				parseError = null;
 				parser.sD(altc);
 				// Errors raised inside the text callback are held and thrown here, after parsing,
 				// since the callback cannot abort the parse itself.
@@ -438,6 +439,7 @@ namespace SalesforceOps
 								cparr.Add(cpstr);
 								cparr.Add("");
 								this.currentRecord.nM(src, cparr);
+								val = cparr;
 							}
 							else if (val is NodeList)
 							{
