@@ -308,9 +308,8 @@ namespace SalesforceOps {
                      row);
                }
 
-               // Source is dereferenced here without a null check; with a null context the catch
-               // below ends the scan with no rows.
-               string[] raws = Source.ny().ny("rawxml#");
+               // With a null context there are no rawxml# templates.
+               string[] raws = Source != null ? Source.ny().ny("rawxml#") : new string[0];
                for (int c = 0; c < raws.Length; c++) {
                   this.ApplyTemplate(
                      ((string)paths.nB(i)), // the current item
@@ -460,7 +459,7 @@ namespace SalesforceOps {
 
          // only element templates contain '/', so others are misc (attribute, raw)
          if (template.IndexOf("@") == -1)
-            template = template.StartsWith("/") ? "" : ("/" + template);
+            template = template.StartsWith("/") ? template : ("/" + template);
 
          this.MoveTo(path);
 
@@ -477,7 +476,7 @@ namespace SalesforceOps {
                name = xloc[0];
             }
 
-            // In output-all mode the prefix becomes the template name and the first attribute is
+            // In output-all mode the prefix becomes the template name and every attribute is
             // taken whatever its name; the prefix is then prepended to the column name.
             if (this.ShouldOutputAll()) prefix = name;
 
@@ -526,8 +525,8 @@ namespace SalesforceOps {
                } else
                   row.nM(name, value);
 
-               // Output-all mode takes only the first attribute.
-               if (this.ShouldOutputAll())
+               // Outside output-all mode only the first matching attribute is taken.
+               if (!this.ShouldOutputAll())
                   break;
             }
          } else {
@@ -552,7 +551,7 @@ namespace SalesforceOps {
             } else isAttribute = false;
 
             // make it so we can use the path to build more xpath options from it
-            if (path.EndsWith("/")) path = StringUtil.c(path, 0, path.Length - 2);
+            if (path.EndsWith("/")) path = StringUtil.c(path, 0, path.Length - 1);
             if (original.StartsWith("/")) original = StringUtil.ns(original, 1); // remove the '/' at the beginning
             string localRoot = path + "/" + original;
 
@@ -581,11 +580,12 @@ namespace SalesforceOps {
 
             for (int k = 0; k < paths.nA(); k++) {
                this.MoveTo(((string)paths.nB(k)));
+               value = null;
 
                // search for the first matching attribute
                if (isAttribute) {
                   // Only the first attribute matching prefix and name is taken; with no match the
-                  // value carried over from the previous path is used.
+                  // path adds nothing to the row.
                   for (int i2 = 0; i2 < this.NodeCount(); i2++) {
                      if (!(this.GetNodePrefix(i2).Equals(prefix) && this.GetNodeName(i2).Equals(name)))
                         continue;
@@ -599,6 +599,7 @@ namespace SalesforceOps {
                      }
                      break;
                   }
+                  if (value == null) continue;
                }
                // just a node template
                else {
