@@ -58,10 +58,15 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
                         }
                     }
                 }
+                else
+                {
+                    throw new CmdletInvocationException(psCommand);
+                }
             }
             catch (CmdletInvocationException ex)
             {
                 Logger.Log(Level.Error, logHeader, new object[] { String.Format(@"ComdletInvocationException: Failed to retrieve CsUser from Lync Server configuration. Error: [{0}].", ex.ToString()) });
+                throw;
             }
             catch (Exception ex)
             {
@@ -75,8 +80,9 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
         #region Private Methods
 
         /// <summary>
-        /// A property that is missing or null throws here, and the error is rethrown, so one bad
-        /// user aborts the whole list.
+        /// An unset display name, home server, line URI or registrar pool gives string.Empty. Any
+        /// other property that is missing or null throws here, and the error is rethrown, so one
+        /// bad user aborts the whole list.
         /// </summary>
         private CsUser GetCsUser(PSObject psUser)
         {
@@ -87,10 +93,10 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
                     CsUser csUser = new CsUser()
                     {
                         Identity = psUser.Properties["Identity"].Value.ToString(),
-                        DisplayName = psUser.Properties["DisplayName"].Value.ToString(),
-                        HomeServer = psUser.Properties["HomeServer"].Value.ToString(),
-                        LineUri = psUser.Properties["LineURI"].Value.ToString(),
-                        RegistrarPool = psUser.Properties["RegistrarPool"].Value.ToString(),
+                        DisplayName = Convert.ToString(psUser.Properties["DisplayName"].Value),
+                        HomeServer = Convert.ToString(psUser.Properties["HomeServer"].Value),
+                        LineUri = Convert.ToString(psUser.Properties["LineURI"].Value),
+                        RegistrarPool = Convert.ToString(psUser.Properties["RegistrarPool"].Value),
                         SipAddress = psUser.Properties["SipAddress"].Value.ToString(),
                     };
 
