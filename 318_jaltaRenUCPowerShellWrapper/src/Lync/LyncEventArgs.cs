@@ -20,11 +20,11 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
         }
         
         /// <summary>
-        /// A null exception leaves CommandSuccess false, its default, even though no error is
-        /// given.
+        /// A null exception marks the command as a success.
         /// </summary>
         public LyncEventArgs(string psCommand, Exception psException, string eventName)
         {
+            this.CommandSuccess = psException == null;
             this.PSCommand = psCommand;
             this.EventName = eventName;
             if (psException != null)
