@@ -54,8 +54,8 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
         }
 
         /// <summary>
-        /// Any exception from the load is swallowed, so callers get null on failure and an empty
-        /// list when nothing matches.
+        /// Any exception from the load is logged and not rethrown, so callers get null on failure
+        /// and an empty list when nothing matches.
         /// </summary>
         public List<ApplicationPool> GetApplicationPool(string applicationName)
         {
@@ -63,9 +63,9 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
             {
                 return getApplicationPoolsFromPSW(applicationName);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
+                LyncLogger.LogError(string.Format("Failed to load application pools for {0}. Error {1}", applicationName, ex.ToString()));
             }
 
             return null;
@@ -489,15 +489,15 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
             try
             {
                 // With a site enforced, an endpoint whose registrar pool is in another site is
-                // refused. The check is a case-sensitive Contains, so a configured "1" also
-                // matches "Site:10". Any failure while looking up the site refuses the update.
+                // refused. The site must equal the configured id, with or without the "Site:"
+                // prefix, ignoring case. Any failure while looking up the site refuses the update.
                 if(!string.IsNullOrEmpty(Settings.Default.EnforcedSiteId))
                 {
                     string enforcedSiteId = Settings.Default.EnforcedSiteId;
                     LyncLogger.LogVerbose(string.Format("Enforced Site Id is in effect. Site ID: [{0}]. Trying to retrieve site information for the endpoint [{1}]", enforcedSiteId, updatedContact.ContactUri));
                     string siteId = TrustedApplicationPool.GetSiteByRegistrarPool(lTrustedApplicationEndpoint.RegistrarPool, powerShellConnection);
                     LyncLogger.LogVerbose(string.Format("Site Id for the endpoint with Sip Address [{0}] is [{1}]", lTrustedApplicationEndpoint.SipAddress, siteId));
-                    if(!siteId.Contains(enforcedSiteId))
+                    if(!siteId.Equals(enforcedSiteId, StringComparison.InvariantCultureIgnoreCase) && !siteId.Equals("Site:" + enforcedSiteId, StringComparison.InvariantCultureIgnoreCase))
                     {
                         LyncLogger.LogError(string.Format("Endpoint with Sip Address [{0}] belongs to Site [{1}] and will not be updated. Please ensure you have the correct configuration.", lTrustedApplicationEndpoint.SipAddress, siteId));
                         return false;
