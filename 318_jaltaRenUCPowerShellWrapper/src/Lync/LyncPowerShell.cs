@@ -48,8 +48,8 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
             catch (Exception ex)
             {
                 Logger.Log(Level.Error, logHeader, string.Format("Failed to refresh topology. Error: [{0}].", ex.ToString()));
-                // Rethrowing with "throw ex" resets the stack trace to this line.
-                throw ex;
+                // Rethrow keeping the original stack trace.
+                throw;
             }
         }
 
