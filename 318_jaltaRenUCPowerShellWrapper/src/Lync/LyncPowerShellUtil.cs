@@ -7,8 +7,8 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
 {
 
     /// <summary>
-    /// All instances share one static connection and one static result list. The list is cleared at
-    /// the start of each call, so a caller holding a list from an earlier call will see it change.
+    /// All instances share one static connection and one static result list. Lookups are serialised
+    /// and each call returns its own copy of the list.
     /// </summary>
     public class LyncPowerShellUtil : LyncPowerShell
     {
@@ -22,10 +22,13 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
 
         public static List<string> GetAllFrontEndsByFrontEndFqdn(string FrontEndFqdn)
         {
-            LyncPowerShellUtil testPowerShell = new LyncPowerShellUtil();
-            testPowerShell.getAllFrontEndsByFrontEndFqdn(FrontEndFqdn);
-            // Returns the shared static list itself, not a copy.
-            return frontEnds;
+            lock (synclock)
+            {
+                LyncPowerShellUtil testPowerShell = new LyncPowerShellUtil();
+                testPowerShell.getAllFrontEndsByFrontEndFqdn(FrontEndFqdn);
+                // Returns a copy of the shared static list.
+                return new List<string>(frontEnds);
+            }
         }
 
         private void getAllFrontEndsByFrontEndFqdn(string frontEndFqdn)
@@ -41,10 +44,8 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
 
                 if (!string.IsNullOrEmpty(poolFqdn))
                 {
-                    // Get-CsComputer runs with no filter, so every computer in the topology is
-                    // listed, not only those in poolFqdn. poolFqdn only gates whether the query
-                    // runs.
-                    psCommand = string.Format("Get-CsComputer");
+                    // Get-CsComputer is filtered to the computers in poolFqdn.
+                    psCommand = string.Format("Get-CsComputer -Pool '{0}'", poolFqdn.Replace("'", "''"));
 
                     try
                     {
@@ -75,9 +76,8 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
         private string getLyncPoolFromFrontEnd(string frontEndFqdn)
         {
             // Single quotes are doubled so the FQDN stays inside the PowerShell single-quoted
-            // string. -match treats the value as a regular expression, so dots match any
-            // character.
-            string psCommand = string.Format("Get-CsPool | Where-Object {{$_.Computers -match '{0}'}}", frontEndFqdn.TrimEnd().Replace("'", "''"));
+            // string. -contains compares each computer name exactly, ignoring case.
+            string psCommand = string.Format("Get-CsPool | Where-Object {{$_.Computers -contains '{0}'}}", frontEndFqdn.TrimEnd().Replace("'", "''"));
             // Starts as logheader, not empty, so if the command reports failure, a non-empty value
             // comes back and the caller still goes on to the Get-Computer query.
             string poolFqdn = logheader;
@@ -89,9 +89,14 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
                     lock (synclock)
                     {
                         frontEnds.Clear();
-                        // Takes only the first matching pool. An empty result throws here and is
-                        // rethrown through the general catch.
-                        poolFqdn = PSScriptResult[0].Properties["Fqdn"].Value.ToString();  
+                        // Takes the pool that contains the front end. An empty result gives an
+                        // empty pool name.
+                        poolFqdn = string.Empty;
+                        foreach (PSObject psObject in PSScriptResult)
+                        {
+                            poolFqdn = psObject.Properties["Fqdn"].Value.ToString();
+                            break;
+                        }
                     }
                 }
             }
