@@ -267,8 +267,8 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
 
         /// <summary>
         /// An update is done by removing and registering again, because Register skips an
-        /// application that already exists. OnUpdate is still raised as a success even when Remove
-        /// or Register only reported a failure through its own event.
+        /// application that already exists. OnUpdate is raised as a failure when the application
+        /// is not registered afterwards.
         /// </summary>
         public override void Save()
         {
@@ -278,6 +278,14 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
                 if (exists())
                     Remove();
                 Register();
+
+                if (!registered)
+                {
+                    LyncEventArgs failArgs = new LyncEventArgs("Save", new Exception(string.Format("Failed to update {0} on {1}.", name, lyncPoolFqdn)), eventName);
+                    this.TriggerEvent<LyncEventArgs>(this.OnUpdate, this, failArgs);
+                    Logger.Log(Level.Error, logHeader, string.Format("Failed to update {0} on {1}.", name, lyncPoolFqdn));
+                    return;
+                }
 
                 LyncEventArgs args = new LyncEventArgs("Save", eventName);
                 this.TriggerEvent<LyncEventArgs>(this.OnUpdate, this, args);
