@@ -119,7 +119,7 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
         catch (Exception ex)
         {
           Logger.Log(Level.Critical, this.logHeader, string.Format("Error registering trusted application with Lync Server. Error: [{0}].", ex.ToString()));
-          throw ex;
+          throw;
         }
       }
       else
@@ -131,11 +131,20 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
     }
     public override void Remove()
     {
+      if (this.trustedApplicationPoolFqdn == string.Empty)
+      {
+        this.getTrustedApplication(true);
+      }
+      this.buildIdentity();
       string lyncCommand = string.Format("Remove-CsTrustedApplication -Identity {0} -Force", quote(this.identity));
       this.eventName = "TrustedApplication:OnRemove";
-      // Removal uses the built identity and does not check the result, change registered or raise
-      // OnRemove.
-      this.ExecutePowerShellCommand(lyncCommand);
+      // Removal uses the identity rebuilt from the current pool. On success it clears registered
+      // and raises OnRemove.
+      if (this.ExecutePowerShellCommand(lyncCommand))
+      {
+        this.registered = false;
+        this.RaiseOnRemove();
+      }
     }
     public override void Save()
     {
@@ -152,8 +161,12 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
           // then creates the application with the current pool and port.
           this.Register();
         }
-        // OnUpdate fires as a success even if the update or Register inside it only logged a
-        // cmdlet failure. Those failures are swallowed before they reach this point.
+        // A failed Register reports through OnRegister and does not throw, so Registered is
+        // checked. OnUpdate still fires as a success even if the update only logged a cmdlet failure.
+        if (!this.registered)
+        {
+          return;
+        }
         LyncEventArgs e = new LyncEventArgs("Save", this.eventName);
         this.TriggerEvent<LyncEventArgs>(this.OnUpdate, this, e);
         Logger.Log(Level.Debug, this.logHeader, string.Format("Successfully updated {0} on {1}.", this.applicationId, this.trustedApplicationPoolFqdn));
@@ -167,7 +180,7 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
       catch (Exception ex)
       {
         Logger.Log(Level.Critical, this.logHeader, string.Format("Error updating trusted application. Error: [{0}].", ex.ToString()));
-        throw ex;
+        throw;
       }
     }
     public override void Reload() { this.getTrustedApplication(true); }
@@ -268,6 +281,7 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
       string lyncCommand = string.Empty;
       if (this.trustedApplicationPoolFqdn != string.Empty)
       {
+        this.buildIdentity();
         lyncCommand = string.Format("Get-CsTrustedApplication -Identity {0}", quote(this.identity));
       }
       else
@@ -297,10 +311,10 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
                 // If Port does not parse, TryParse writes 0 into this.port rather than keeping the
                 // old value.
                 int.TryParse(result.Properties["Port"].Value.ToString(), out this.port);
-                this.serviceGruu = result.Properties["ServiceGruu"].Value.ToString();
+                this.serviceGruu = Convert.ToString(result.Properties["ServiceGruu"].Value);
                 this.applicationId = result.Properties["ApplicationId"].Value.ToString();
                 this.trustedApplicationPoolFqdn = result.Properties["TrustedApplicationPoolFqdn"].Value.ToString();
-                this.legacyApplicationName = result.Properties["LegacyApplicationName"].Value.ToString();
+                this.legacyApplicationName = Convert.ToString(result.Properties["LegacyApplicationName"].Value);
               }
             }
           }
@@ -346,11 +360,11 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
       {
         string lyncCommand = string.Format("Get-CsTrustedApplicationEndpoint -ApplicationId {0}", quote(this.applicationId));
         this.getLyncPoolFqdn();
+        PowerShell ps = null;
         try
         {
-          PowerShell ps;
           // Endpoints share the base class's static session when one exists. Otherwise they get
-          // their own, which is ended once the loop finishes.
+          // their own, which is ended once the query completes.
           if (null != PowerShellBase.powerShell)
             ps = PowerShellBase.powerShell;
           else
@@ -363,8 +377,8 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
             foreach (PSObject result in this.PSScriptResult)
             {
               TrustedApplicationEndpoint endpoint = new TrustedApplicationEndpoint(result.Properties["SipAddress"].Value.ToString(), false, ps);
-              endpoint.DisplayName = result.Properties["DisplayName"].Value.ToString();
-              endpoint.DisplayNumber = result.Properties["DisplayNumber"].Value.ToString();
+              endpoint.DisplayName = Convert.ToString(result.Properties["DisplayName"].Value);
+              endpoint.DisplayNumber = Convert.ToString(result.Properties["DisplayNumber"].Value);
               bool flag = false;
               // The same flag is reused for both fields. A failed parse sets it to false rather
               // than carrying over the previous value.
@@ -374,7 +388,7 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
               endpoint.EnterpriseVoiceEnabled = flag;
               endpoint.HomeServer = result.Properties["HomeServer"].Value.ToString();
               endpoint.Identity = result.Properties["Identity"].Value.ToString();
-              endpoint.LineURI = result.Properties["LineURI"].Value.ToString();
+              endpoint.LineURI = Convert.ToString(result.Properties["LineURI"].Value);
               endpoint.OwnerUrn = result.Properties["OwnerUrn"].Value.ToString();
               endpoint.Registered = true;
               endpoint.RegistrarPool = result.Properties["RegistrarPool"].Value.ToString();
@@ -386,8 +400,6 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
                 this.trustedApplicationEndpoints.Add(endpoint);
               }
             }
-            // This ends the session only if it was created here, never the shared static one.
-            if (null == PowerShellBase.powerShell || !ps.InstanceId.Equals(PowerShellBase.powerShell.InstanceId)) { PowerShellBase.EndTransaction(ps); }
           }
         }
         catch (CmdletInvocationException cie)
@@ -398,6 +410,11 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
         {
           Logger.Log(Level.Critical, this.logHeader, string.Format("Error loading trusted application endpoints associated with {0} from Lync Server configuration. Error: [{1}].", this.applicationId, ex.ToString()));
           throw ex;
+        }
+        finally
+        {
+          // This ends the session only if it was created here, never the shared static one.
+          if (null != ps && (null == PowerShellBase.powerShell || !ps.InstanceId.Equals(PowerShellBase.powerShell.InstanceId))) { PowerShellBase.EndTransaction(ps); }
         }
       }
     }
