@@ -504,7 +504,7 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
             catch (Exception e)
             {
                 Logger.Log(Level.Error, logHeader, string.Format("Error removing trusted application endpoint from Lync Server. Error: [{0}].", e.ToString()));
-                throw e;
+                throw;
             }
         }
 
@@ -557,8 +557,13 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
                     Register();
                 }
 
-                // OnUpdate is raised once either branch returns, including after Register, which
-                // reports its own cmdlet failures through OnRegister and does not throw them.
+                // OnUpdate is raised once either branch succeeds. A failed Register reports
+                // through OnRegister and does not throw, so Registered is checked instead.
+                if (!this.registered)
+                {
+                    return;
+                }
+
                 LyncEventArgs args = new LyncEventArgs("Save", eventName);
                 TriggerEvent(this.OnUpdate, this, args);
 
@@ -748,16 +753,16 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
 
                         if (reload)
                         {
-                            // ToString() on a null property value throws a NullReferenceException.
-                            // That is logged and rethrown by the general catch below.
-                            this.registrarPool = psobjTrustedApplicationEndpoint.Properties["RegistrarPool"].Value.ToString();
-                            this.homeServer = psobjTrustedApplicationEndpoint.Properties["HomeServer"].Value.ToString();
-                            this.ownerUrn = psobjTrustedApplicationEndpoint.Properties["OwnerUrn"].Value.ToString();
+                            // Convert.ToString turns a null text value into string.Empty. ToString() on a
+                            // null flag value throws, which is logged and rethrown by the general catch below.
+                            this.registrarPool = Convert.ToString(psobjTrustedApplicationEndpoint.Properties["RegistrarPool"].Value);
+                            this.homeServer = Convert.ToString(psobjTrustedApplicationEndpoint.Properties["HomeServer"].Value);
+                            this.ownerUrn = Convert.ToString(psobjTrustedApplicationEndpoint.Properties["OwnerUrn"].Value);
                             // The field is written directly, so the TrimEnd applied by the
                             // DisplayName setter is not applied to values loaded from the server.
-                            this.displayName = psobjTrustedApplicationEndpoint.Properties["DisplayName"].Value.ToString();
-                            this.displayNumber = psobjTrustedApplicationEndpoint.Properties["DisplayNumber"].Value.ToString();
-                            this.lineURI = psobjTrustedApplicationEndpoint.Properties["LineURI"].Value.ToString();
+                            this.displayName = Convert.ToString(psobjTrustedApplicationEndpoint.Properties["DisplayName"].Value);
+                            this.displayNumber = Convert.ToString(psobjTrustedApplicationEndpoint.Properties["DisplayNumber"].Value);
+                            this.lineURI = Convert.ToString(psobjTrustedApplicationEndpoint.Properties["LineURI"].Value);
                             // If a value does not parse, TryParse writes false into the field, so
                             // an unreadable flag becomes false rather than keeping its previous
                             // value.
@@ -803,39 +808,39 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
                     // holds only what is copied from this row.
                     TrustedApplicationEndpoint tae = new TrustedApplicationEndpoint();
                     // Each ternary yields either the property text or string.Empty, and both are
-                    // the same for a non-null value. A property whose Value is null throws here
-                    // instead, and that exception is logged and rethrown.
-                    tae.SipAddress = !String.IsNullOrEmpty(psTrustedApplicationEndpoint.Properties["SipAddress"].Value.ToString())
+                    // the same for a non-null value. A property whose Value is null gives
+                    // string.Empty.
+                    tae.SipAddress = !String.IsNullOrEmpty(Convert.ToString(psTrustedApplicationEndpoint.Properties["SipAddress"].Value))
                                          ? psTrustedApplicationEndpoint.Properties["SipAddress"].Value.ToString()
                                          : string.Empty;
 
-                    tae.Identity = !String.IsNullOrEmpty(psTrustedApplicationEndpoint.Properties["Identity"].Value.ToString())
+                    tae.Identity = !String.IsNullOrEmpty(Convert.ToString(psTrustedApplicationEndpoint.Properties["Identity"].Value))
                                        ? psTrustedApplicationEndpoint.Properties["Identity"].Value.ToString()
                                        : string.Empty;
 
                     // These are private fields of the same class, so they can be written directly
                     // even though their setters are internal or absent.
-                    tae.registrarPool = !String.IsNullOrEmpty(psTrustedApplicationEndpoint.Properties["RegistrarPool"].Value.ToString())
+                    tae.registrarPool = !String.IsNullOrEmpty(Convert.ToString(psTrustedApplicationEndpoint.Properties["RegistrarPool"].Value))
                                             ? psTrustedApplicationEndpoint.Properties["RegistrarPool"].Value.ToString()
                                             : string.Empty;
 
-                    tae.homeServer = !String.IsNullOrEmpty(psTrustedApplicationEndpoint.Properties["HomeServer"].Value.ToString())
+                    tae.homeServer = !String.IsNullOrEmpty(Convert.ToString(psTrustedApplicationEndpoint.Properties["HomeServer"].Value))
                                          ? psTrustedApplicationEndpoint.Properties["HomeServer"].Value.ToString()
                                          : string.Empty;
 
-                    tae.ownerUrn = !String.IsNullOrEmpty(psTrustedApplicationEndpoint.Properties["OwnerUrn"].Value.ToString())
+                    tae.ownerUrn = !String.IsNullOrEmpty(Convert.ToString(psTrustedApplicationEndpoint.Properties["OwnerUrn"].Value))
                                        ? psTrustedApplicationEndpoint.Properties["OwnerUrn"].Value.ToString()
                                        : string.Empty;
 
-                    tae.displayName = !String.IsNullOrEmpty(psTrustedApplicationEndpoint.Properties["DisplayName"].Value.ToString())
+                    tae.displayName = !String.IsNullOrEmpty(Convert.ToString(psTrustedApplicationEndpoint.Properties["DisplayName"].Value))
                                           ? psTrustedApplicationEndpoint.Properties["DisplayName"].Value.ToString()
                                           : string.Empty;
 
-                    tae.displayNumber = !String.IsNullOrEmpty(psTrustedApplicationEndpoint.Properties["DisplayNumber"].Value.ToString())
+                    tae.displayNumber = !String.IsNullOrEmpty(Convert.ToString(psTrustedApplicationEndpoint.Properties["DisplayNumber"].Value))
                                             ? psTrustedApplicationEndpoint.Properties["DisplayNumber"].Value.ToString()
                                             : string.Empty;
 
-                    tae.lineURI = !String.IsNullOrEmpty(psTrustedApplicationEndpoint.Properties["LineURI"].Value.ToString())
+                    tae.lineURI = !String.IsNullOrEmpty(Convert.ToString(psTrustedApplicationEndpoint.Properties["LineURI"].Value))
                                       ? psTrustedApplicationEndpoint.Properties["LineURI"].Value.ToString()
                                       : string.Empty;
 
