@@ -82,6 +82,8 @@ namespace jaltaRen.UC.PowerShellWrapper
         /// </summary>
         public bool Initialize()
         {
+            lock (synclock)
+            {
             try
             {
                 if (powerShell != null)
@@ -124,6 +126,7 @@ namespace jaltaRen.UC.PowerShellWrapper
             }
             Logger.Log(Level.Info, logHeader, new object[] { "Initialize() complete."});
             return true;
+            }
         }
 
         public bool IsPowerShell2Or3()
@@ -258,6 +261,7 @@ namespace jaltaRen.UC.PowerShellWrapper
         public virtual void ClosePowerShellConnection()
         {
             powerShell.Dispose();
+            powerShell = null;
         }
 
         /// <summary>
