@@ -73,8 +73,10 @@ namespace jaltaRen.UC.PowerShellWrapper
 
         public void RestartPowerShellConnection()
         {
-            // Stop halts any running pipeline. The old instance is not disposed.
+            // Stop halts any running pipeline. The old instance is then disposed.
+            powerShellConnection.InvocationStateChanged -= new EventHandler<PSInvocationStateChangedEventArgs>(powerShellConnection_InvocationStateChanged);
             powerShellConnection.Stop();
+            powerShellConnection.Dispose();
             powerShellConnection = null;
             powerShellConnection = PowerShell.Create();
         }
@@ -97,8 +99,8 @@ namespace jaltaRen.UC.PowerShellWrapper
             {
                 powerShellConnection = availablePowerShellConnections.Pop();
                 // The handler returns the instance to the pool when its invocation completes. It
-                // is attached again on every pop, so an instance popped twice pushes itself back
-                // twice.
+                // is detached before it is attached, so each instance has it only once.
+                powerShellConnection.InvocationStateChanged -= new EventHandler<PSInvocationStateChangedEventArgs>(powerShellConnection_InvocationStateChanged);
                 powerShellConnection.InvocationStateChanged += new EventHandler<PSInvocationStateChangedEventArgs>(powerShellConnection_InvocationStateChanged);
             }
         }
@@ -112,9 +114,9 @@ namespace jaltaRen.UC.PowerShellWrapper
                     var powerShell = sender as PowerShell;
                     if (powerShell != null)
                     {
-                        // Failed and Stopped states are not in this check, so an instance that
-                        // ends that way stays marked busy.
-                        if (powerShell.InvocationStateInfo.State.ToString() == "NotStarted" || powerShell.InvocationStateInfo.State.ToString() == "Completed")
+                        // Any finished state, including Failed and Stopped, returns the instance.
+                        if (powerShell.InvocationStateInfo.State.ToString() == "NotStarted" || powerShell.InvocationStateInfo.State.ToString() == "Completed"
+                            || powerShell.InvocationStateInfo.State.ToString() == "Failed" || powerShell.InvocationStateInfo.State.ToString() == "Stopped")
                         {
                             busyPowerShellConnections.Remove(powerShell.InstanceId);
                             availablePowerShellConnections.Push(powerShell);
