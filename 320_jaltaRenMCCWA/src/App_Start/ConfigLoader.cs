@@ -46,6 +46,10 @@ namespace jaltaRen.MCCWA.App_Start
 			{
 				Logger.Log(this, Level.Info, "Registration to Config Service cancelled.");
 			}
+			catch (AggregateException ex)
+			{
+				Logger.Log(this, Level.Warn, "Failed to authenticate with the Config Service: {0}", ex.GetBaseException().Message);
+			}
 			return false;
 		}
 
