@@ -75,13 +75,18 @@ namespace jaltaRen.MCCWA.App_Start
             if (mTokenSource != null)
                 mTokenSource.Cancel();
 
-            // Unregister the ConfigManager events and timer.
-            var configLoader = GetKernel().Get<ConfigLoader>();
-            configLoader.Unregister();
-
-            // Shutting down the bootstrapper disposes the kernel, so nothing may resolve from
-            // GetKernel after this line.
-            mBootStrapper.ShutDown();
+            try
+            {
+                // Unregister the ConfigManager events and timer.
+                var configLoader = GetKernel().Get<ConfigLoader>();
+                configLoader.Unregister();
+            }
+            finally
+            {
+                // Shutting down the bootstrapper disposes the kernel, so nothing may resolve from
+                // GetKernel after this line.
+                mBootStrapper.ShutDown();
+            }
         }
 
         public static bool InitializeProviderManager()
@@ -153,8 +158,10 @@ namespace jaltaRen.MCCWA.App_Start
 #pragma warning disable 168, 219
                 var accessCheck = Directory.GetCreationTime(storagePath);
 #pragma warning restore 168, 219
-                // The creation time read above is discarded; the call only proves the directory
-                // can be reached, and reaching this line means it succeeded.
+                if (!Directory.Exists(storagePath))
+                    throw new DirectoryNotFoundException(storagePath);
+                // The creation time read above is discarded; the existence check proves the
+                // directory can be reached, and reaching this line means it succeeded.
                 Logger.Log(Level.Debug, "Clearing alarm for StoragePathNotAccessibleToMCCWa ({0})", AlarmIdentifiers.StoragePathNotAccessibleToMCCWa);
                 // The alarm is cleared on every successful check, so a later success undoes an
                 // earlier raise.
