@@ -96,6 +96,10 @@ namespace jaltaRen.MCCWA.Controllers.Api
                             FormattedFileNameWithSize = string.Format("{0} {1}", originalFileName, this.mHelper.FormattedFileSize(fileLength))
                         });
                     }
+                    else
+                    {
+                        source.Dispose();
+                    }
                 }
 
                 if (emailAttachmentResponses.Count == 0)
@@ -196,6 +200,7 @@ namespace jaltaRen.MCCWA.Controllers.Api
 				                        else
 				                        {
 					                        // mime types on this file is wrong
+					                        source.Dispose();
 					                        throw new Exception(string.Format("Invalid file format submitted. File must be of type {0}", value));
 				                        }
 			                        }
@@ -230,6 +235,10 @@ namespace jaltaRen.MCCWA.Controllers.Api
                         }
 
                         
+                    }
+                    else
+                    {
+                        source.Dispose();
                     }
                 }
 
@@ -311,7 +320,7 @@ namespace jaltaRen.MCCWA.Controllers.Api
             }
             catch (Exception ex)
             {
-                Logger.Log(this, Level.Error, "Error embedding data uri for conversationId: {1}",  ex);
+                Logger.Log(this, Level.Error, "Error embedding data uri for conversationId {0}: {1}", request?.ConversationID, ex);
                 throw;
             }
             finally
