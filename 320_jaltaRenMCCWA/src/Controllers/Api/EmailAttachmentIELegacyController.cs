@@ -82,6 +82,10 @@ namespace jaltaRen.MCCWA.Controllers.Api
 							FormattedFileNameWithSize = string.Format("{0} {1}", fileName, mUtility.FormattedFileSize(fileSize))
 						});
 					}
+					else
+					{
+						fs.Dispose();
+					}
 				}
 				if (files.Count == 0)
 				{
@@ -170,6 +174,7 @@ namespace jaltaRen.MCCWA.Controllers.Api
 								mimeType = mUtility.GetMimeType(Path.GetExtension(fileName));
 								if (mimeType.StartsWith(val)) break;
 
+								fs.Dispose();
 								throw new Exception(string.Format("Invalid file format submitted. File must be of type {0}", val));
 							}
 						}
@@ -182,6 +187,7 @@ namespace jaltaRen.MCCWA.Controllers.Api
 							{
 								mimeType = mUtility.GetMimeType(Path.GetExtension(fileName));
 							}
+							fs.Dispose();
 							fs = File.OpenRead(localFilePath);
 							mEmailProvider.QueueFileToEmbed(conversationId, fileName, fs, mimeType, trimmedLocalPath);
 
@@ -197,6 +203,10 @@ namespace jaltaRen.MCCWA.Controllers.Api
 							};
 							files.Add(response);
 						}
+					}
+					else
+					{
+						fs.Dispose();
 					}
 				}
 				if (files.Count == 0)
