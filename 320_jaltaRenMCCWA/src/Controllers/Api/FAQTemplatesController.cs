@@ -163,8 +163,6 @@ namespace jaltaRen.MCCWA.Controllers.Api
                         path = tuple.value;
                         break;
                     default:
-                        employeeId = string.Empty;
-                        path = string.Empty;
                         break;
                 }
             }
