@@ -56,7 +56,7 @@ namespace jaltaRen.MCCWA.Controllers
 
                 SetCulture(employeeId);
 
-                if (string.IsNullOrEmpty(previewUrl))
+                if (string.IsNullOrEmpty(previewUrl) || !Url.IsLocalUrl(previewUrl))
                 {
                     bool isArchive;
                     var archivedMessage = GetPreview(conversationId, monthDateReceived, string.Empty, out isArchive);
@@ -124,7 +124,8 @@ namespace jaltaRen.MCCWA.Controllers
                 }
 
                 // Check if the URI is made to be rendered embedded, if it is then render it so.
-                if (!string.IsNullOrEmpty(targetUriEmbedded) && targetUriEmbedded.ToLowerInvariant().Equals("true"))
+                if (!string.IsNullOrEmpty(targetUriEmbedded) && targetUriEmbedded.ToLowerInvariant().Equals("true")
+                    && (Url.IsLocalUrl(targetUri) || messages.Any() && targetUri == GetVariable(messages[0], OpenMediaVariableConstants.TargetUri)))
                 {
                     return Redirect(targetUri);
                 }
