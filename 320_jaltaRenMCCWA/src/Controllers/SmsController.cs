@@ -48,7 +48,9 @@ namespace jaltaRen.MCCWA.Controllers
                 mHelper.LogRequest(Request, "CreateOutbound", employeeId);
                 SetCulture(employeeId);
 
-                var employee = mConfigProvider.GetEmployees().Query(e => e.FirstOrDefault(emp => emp.ID.ToString() == employeeId));
+                Guid parsedEmployeeId;
+                string normalizedEmployeeId = Guid.TryParse(employeeId, out parsedEmployeeId) ? parsedEmployeeId.ToString() : employeeId;
+                var employee = mConfigProvider.GetEmployees().Query(e => e.FirstOrDefault(emp => emp.ID.ToString() == employeeId || emp.ID.ToString() == normalizedEmployeeId));
                 if (employee == null)
                 {
                     throw new Exception(String.Format("Employee is null for employee id {0}!", employeeId));
