@@ -35,9 +35,10 @@ namespace jaltaRen.MCCWA.Infrastructure
                         {
                             return ServiceBusFactory.New(sbc => sbc.Setup(endPointAddr));
                         }
-                        catch
+                        catch (Exception ex)
                         {
                             // Do not propagate exception in case that a service bus configuration error happens
+                            Logger.Log(Level.Error, "Service bus setup failed: {0}", ex);
                         }
                     }
 
