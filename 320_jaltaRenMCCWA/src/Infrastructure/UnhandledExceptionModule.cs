@@ -50,6 +50,7 @@ namespace jaltaRen.MCCWA.Infrastructure
 
         private static readonly object _initLock = new object();
         private static bool _initialized = false;
+        private static int _instanceCount = 0;
 
         /// <summary>
         /// Called by the IIS ASPNET pipeline to initialize the module.
@@ -59,8 +60,13 @@ namespace jaltaRen.MCCWA.Infrastructure
         {
             // .Net creates one HTTPModule instance per HTTPApplication instance so there can be many instances of this module 
             // within the same application domain. The same initialization logic is invoked on all those instances. We only want to
-            // attach event handlers once per application domain so we use a simple locking construct to ensure that this
-            // occurs only once
+            // attach the domain event handler once per application domain so we use a simple locking construct to ensure
+            // that this occurs only once. The Error handler belongs to each HttpApplication instance, so it is attached on every one.
+            app.Error += AppError;
+            lock (_initLock)
+            {
+                _instanceCount++;
+            }
             if (!_initialized)
             {
                 lock (_initLock)
@@ -68,10 +74,6 @@ namespace jaltaRen.MCCWA.Infrastructure
                     if (!_initialized)
                     {
                         AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
-                        // The Error handler is attached only to the first HttpApplication instance
-                        // to initialize, so errors raised on the other pooled instances do not
-                        // reach AppError.
-                        app.Error += AppError;
 
                         _initialized = true;
                     }
@@ -84,9 +86,18 @@ namespace jaltaRen.MCCWA.Infrastructure
         /// </summary>
         public void Dispose()
         {
-            // Every instance's Dispose removes the domain handler, so the first disposed instance
-            // stops logging for the whole domain.
-            AppDomain.CurrentDomain.UnhandledException -= OnUnhandledException;
+            // The domain handler is removed only when the last instance is disposed, and the flag is
+            // reset so a later Init attaches it again.
+            lock (_initLock)
+            {
+                _instanceCount--;
+                if (_instanceCount <= 0 && _initialized)
+                {
+                    _instanceCount = 0;
+                    AppDomain.CurrentDomain.UnhandledException -= OnUnhandledException;
+                    _initialized = false;
+                }
+            }
         }
     }
 }
