@@ -57,8 +57,8 @@ namespace jaltaRen.MCCWA.Models
 
                 EmailAction emailaction = new EmailAction(draftConversation.ConversationId, originalId: originalConversationId);
 
-                // The HTML and plain text bodies are joined into one BodyText string, HTML first.
-                emailaction.BodyText = emailHtmlBody + emailPlainTextBody;
+                // BodyText holds the HTML body when one is given, otherwise the plain text body.
+                emailaction.BodyText = !string.IsNullOrEmpty(emailHtmlBody) ? emailHtmlBody : emailPlainTextBody;
                 emailaction.Bcc = bcc;
                 emailaction.Cc = cc;
                 emailaction.From = draftConversation.LoadProperty(PropertyName.From);
