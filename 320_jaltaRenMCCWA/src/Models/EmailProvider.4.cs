@@ -137,7 +137,8 @@ namespace jaltaRen.MCCWA.Models
             }
             catch (Exception ex)
             {
-                return new HttpStatusCodeResult(System.Net.HttpStatusCode.BadRequest, string.Format("Item {0} tagged with {1} fail: {2}!", conversation.ConversationId, folder, ex));
+                Logger.Log(ex);
+                return new HttpStatusCodeResult(System.Net.HttpStatusCode.BadRequest, string.Format("Item {0} tagged with {1} fail!", conversation.ConversationId, folder));
             }
         }
 
