@@ -348,14 +348,14 @@ namespace jaltaRen.MCCWA.Models
             }
             catch (Exception ex)
             {
+                Logger.Log(ex);
                 return new HttpStatusCodeResult(
                     HttpStatusCode.BadRequest,
                     string.Format(
-                        "Item {0}; property {1} change to value {2} fail: {3}!",
+                        "Item {0}; property {1} change to value {2} fail!",
                         conversationId,
                         propertyName,
-                        propertyValue,
-                        ex));
+                        propertyValue));
             }
         }
 
@@ -384,7 +384,7 @@ namespace jaltaRen.MCCWA.Models
                             Id = Guid.Empty.ToString(),
                             PrimaryEmail = mailServer.FromEmailAddress,
                             EmailList =
-                                mailServer.EmailAliases.Split(';').Select(ea => ea.Trim()).Where(m => !string.IsNullOrWhiteSpace(m))
+                                (mailServer.EmailAliases ?? string.Empty).Split(';').Select(ea => ea.Trim()).Where(m => !string.IsNullOrWhiteSpace(m))
                                     .ToList()
                         };
                         queueToAdd.EmailList.Add(queueToAdd.PrimaryEmail);
