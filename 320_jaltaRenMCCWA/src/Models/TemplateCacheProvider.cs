@@ -57,9 +57,9 @@ namespace jaltaRen.MCCWA.Models
 
       try
       {
-        // Convert.ToInt32 returns 0 for a missing setting instead of throwing, so only a
-        // non-numeric value reaches the 100000 fallback.
-        mMaxReplyTemplateLength = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["MaxReplyTemplateLength"]);
+        // int.Parse throws for a missing or non-numeric setting, so both reach the 100000
+        // fallback.
+        mMaxReplyTemplateLength = int.Parse(System.Configuration.ConfigurationManager.AppSettings["MaxReplyTemplateLength"]);
       }
       catch (Exception exception)
       {
@@ -93,7 +93,14 @@ namespace jaltaRen.MCCWA.Models
       // Cancel and wait before the cache is cleared, so the loader is not still enumerating
       // entries while they are removed.
       mTaskToken.Cancel();
-      mBackgroundWorkToLoadTemplates.Wait();
+      try
+      {
+        mBackgroundWorkToLoadTemplates.Wait();
+      }
+      catch (AggregateException exception)
+      {
+        exception.Handle(inner => inner is OperationCanceledException);
+      }
       mTaskToken.Dispose();
       mBackgroundWorkToLoadTemplates.Dispose();
       DisposeTemplateFilesWatchers();
@@ -107,6 +114,9 @@ namespace jaltaRen.MCCWA.Models
         watcher.Dispose();
 
       mTemplateFilesWatchers.Clear();
+      foreach (MediaServerBase mediaServer in mSubscribedMediaServers)
+        mediaServer.PropertyChanged -= mediaServer_PropertyChangedEventHandler;
+      mSubscribedMediaServers.Clear();
       // Clearing the flag allows TemplateCacheInitialiser to run again, which OnRestoreComplete
       // relies on.
       mIsInitialised = false;
@@ -223,6 +233,16 @@ namespace jaltaRen.MCCWA.Models
         {
           Lazy<ConcurrentDictionary<string, string>> templateCache;
           mTemplateCache.TryRemove(cacheKey, out templateCache);
+        }
+        // Entries that load every subdirectory, such as the root AllDirectories key, may still
+        // hold files from the deleted directory.
+        foreach (Lazy<ConcurrentDictionary<string, string>> lazyCache in mTemplateCache.Values.Where(v => v.IsValueCreated))
+        {
+          foreach (string templateFile in lazyCache.Value.Keys.Where(f => f.StartsWith(subDirPath)))
+          {
+            string removed;
+            lazyCache.Value.TryRemove(templateFile, out removed);
+          }
         }
       }
     } //mTemplateFilesWatchers_OnTemplateFileDeleted()
@@ -400,7 +420,14 @@ namespace jaltaRen.MCCWA.Models
     {
       //-- cancel task and dispose handles
       mTaskToken.Cancel();
-      mBackgroundWorkToLoadTemplates.Wait();
+      try
+      {
+        mBackgroundWorkToLoadTemplates.Wait();
+      }
+      catch (AggregateException exception)
+      {
+        exception.Handle(inner => inner is OperationCanceledException);
+      }
       mTaskToken.Dispose();
       mBackgroundWorkToLoadTemplates.Dispose();
 
@@ -473,6 +500,7 @@ namespace jaltaRen.MCCWA.Models
       {
         TemplateCacheInitialiser(mediaServer);
         mediaServer.PropertyChanged += mediaServer_PropertyChangedEventHandler;
+        mSubscribedMediaServers.Add(mediaServer);
       }
       StartTemplateFilesWatchers();
       mIsInitialised = true;
@@ -587,20 +615,23 @@ namespace jaltaRen.MCCWA.Models
         {
           // mEmail is one shared instance. Loading a file replaces its BodyText and BodyHtml, so
           // they must be read right after this call.
-          mEmail.Load(fileName, true);
-
-          // The size limit is checked against the plain-text body, even when the HTML body is the
-          // one stored.
-          if (mMaxReplyTemplateLength > mEmail.BodyText.Length)
+          lock (mEmail)
           {
-            // This quick way of getting text should be fine since it's just for templates
-            string parsedText = string.IsNullOrEmpty(mEmail.BodyHtml) ? mEmail.BodyText : mEmail.BodyHtml;
+            mEmail.Load(fileName, true);
 
-            templateCache[fileName] = parsedText;
-          }
-          else
-          {
-            Logger.Log(Level.Error, "Reply template message body text file length ({0}) is too large (max {1}) from path {2} based on your MaxReplyTemplateLength, not adding to list", mEmail.BodyText.Length, mMaxReplyTemplateLength, fileName);
+            // The size limit is checked against the plain-text body, even when the HTML body is the
+            // one stored.
+            if (mMaxReplyTemplateLength > mEmail.BodyText.Length)
+            {
+              // This quick way of getting text should be fine since it's just for templates
+              string parsedText = string.IsNullOrEmpty(mEmail.BodyHtml) ? mEmail.BodyText : mEmail.BodyHtml;
+
+              templateCache[fileName] = parsedText;
+            }
+            else
+            {
+              Logger.Log(Level.Error, "Reply template message body text file length ({0}) is too large (max {1}) from path {2} based on your MaxReplyTemplateLength, not adding to list", mEmail.BodyText.Length, mMaxReplyTemplateLength, fileName);
+            }
           }
         }
       }
@@ -667,10 +698,11 @@ namespace jaltaRen.MCCWA.Models
 
         foreach (var cacheKey in mTemplateCache.Keys)
         {
-          if (!mTemplateCache[cacheKey].IsValueCreated)
+          Lazy<ConcurrentDictionary<string, string>> lazyCache;
+          if (mTemplateCache.TryGetValue(cacheKey, out lazyCache) && !lazyCache.IsValueCreated)
           {
             // Reading Value is what triggers the load. The local variable itself is not used.
-            var templates = mTemplateCache[cacheKey].Value;
+            var templates = lazyCache.Value;
           }
 
           if (token.IsCancellationRequested)
@@ -684,5 +716,6 @@ namespace jaltaRen.MCCWA.Models
     private Task mBackgroundWorkToLoadTemplates;
     private readonly EventWaitHandle mHandle;
     private CancellationTokenSource mTaskToken;
+    private readonly List<MediaServerBase> mSubscribedMediaServers = new List<MediaServerBase>();
   } //TemplateCacheProvider{}
 } //MCCWA.Models{}
