@@ -11,10 +11,10 @@ namespace jaltaRen.MCCWA.Models
         [Required]
         public string To { get; set; }
 
-        [Required]
+        [Required(AllowEmptyStrings = true)]
         public string Cc { get; set; }
 
-        [Required]
+        [Required(AllowEmptyStrings = true)]
         public string Bcc { get; set; }
     }
 }
