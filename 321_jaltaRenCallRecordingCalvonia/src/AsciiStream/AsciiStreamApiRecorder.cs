@@ -53,7 +53,8 @@ namespace jaltaRen.CallRecording.Calvonia.AsciiStream
 			mTransactionManager.Connect(mConnectionInfo);
 			// The socket can open even with bad credentials, so a LOGIN round trip is needed to
 			// surface an authentication failure during Connect.
-			Ping(); //required by Connect to confirm the credentials
+			try { Ping(); } //required by Connect to confirm the credentials
+			catch { Disconnect(); throw; }
 		}
 
 		public void Disconnect()
