@@ -158,6 +158,10 @@ namespace jaltaRen.CallRecording.Calvonia.AsciiStream
             if (aOpeningDelimiter <= quotePosition && quotePosition < tildaPosition)
 			{
 				quotePosition = aMessageText.IndexOf('"', quotePosition + 1);
+				if (quotePosition == -1)
+				{
+					throw new BadMessageFormatException(String.Format("Unterminated quoted field in {0}", aMessageText));
+				}
 				tildaPosition = aMessageText.IndexOf('~', quotePosition);
 			}
 			return tildaPosition;
