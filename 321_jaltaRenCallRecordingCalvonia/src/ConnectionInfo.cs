@@ -148,6 +148,10 @@ namespace jaltaRen.CallRecording.Calvonia
             try
             {
                 var timeout = TransactionTimeout;
+                if (timeout <= TimeSpan.Zero)
+                {
+                    throw new BadConnectionDataException("TransactionTimeout must be greater than 0 and less than 10675199 days", null, Properties.Resources.ErrorTransactionTimeoutOverflow);
+                }
             }
             catch (FormatException exception)
             {
