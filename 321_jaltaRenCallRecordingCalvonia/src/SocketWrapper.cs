@@ -18,6 +18,7 @@ namespace jaltaRen.CallRecording.Calvonia
         private StreamReader mReader;
         private StreamWriter mWriter;
         private bool mIsListening;
+        private Thread mListeningThread;
 
         public delegate void ReceivedMessage(string aMessage);
 
@@ -27,9 +28,8 @@ namespace jaltaRen.CallRecording.Calvonia
         {
             lock (cConnectionLock)
             {
-                // Clears a dropped connection before opening a new one. When still connected the
-                // old socket is replaced without being closed.
-                if (!IsConnected)
+                // Clears any existing connection, dropped or still live, before opening a new one.
+                if (mSocket != null)
                 {
                     Disconnect();
                 }
@@ -47,6 +47,7 @@ namespace jaltaRen.CallRecording.Calvonia
                 // The flag is set before the thread starts, so the listen loop cannot see false
                 // and exit at once.
                 mIsListening = true;
+                mListeningThread = listeningThread;
                 listeningThread.Start();
             }
         }
@@ -74,13 +75,16 @@ namespace jaltaRen.CallRecording.Calvonia
 
         public void Send(string aMessage)
         {
-            if (IsConnected)
+            lock (cConnectionLock)
             {
-                mWriter.Write(aMessage);
-            }
-            else
-            {
-                throw new NotConnectedException();
+                if (IsConnected)
+                {
+                    mWriter.Write(aMessage);
+                }
+                else
+                {
+                    throw new NotConnectedException();
+                }
             }
         }
 
@@ -107,11 +111,28 @@ namespace jaltaRen.CallRecording.Calvonia
 
         private void ListenAndDispense()
         {
-            while (mIsListening)
+            StreamReader reader;
+            lock (cConnectionLock)
+            {
+                reader = mListeningThread == Thread.CurrentThread ? mReader : null;
+            }
+
+            while (mIsListening && reader != null && reader == mReader)
             {
                 try
                 {
-                    var message = mReader.ReadLine();
+                    var message = reader.ReadLine();
+                    if (message == null)
+                    {
+                        lock (cConnectionLock)
+                        {
+                            if (reader == mReader)
+                            {
+                                Disconnect();
+                            }
+                        }
+                        break;
+                    }
                     // ReadLine returns null at end of stream, and those nulls are not passed to
                     // listeners.
                     if (ResponseReceived != null && message != null)
@@ -123,11 +144,23 @@ namespace jaltaRen.CallRecording.Calvonia
                 {
                     // Read failures caused by a closed or broken stream disconnect, and that stops
                     // the loop. Other errors are logged and reading goes on.
-                    SocketReadDisconnect(exception);
+                    lock (cConnectionLock)
+                    {
+                        if (reader == mReader)
+                        {
+                            SocketReadDisconnect(exception);
+                        }
+                    }
                 }
                 catch (ObjectDisposedException exception)
                 {
-                    SocketReadDisconnect(exception);
+                    lock (cConnectionLock)
+                    {
+                        if (reader == mReader)
+                        {
+                            SocketReadDisconnect(exception);
+                        }
+                    }
                 }
                 catch (Exception exception)
                 {
