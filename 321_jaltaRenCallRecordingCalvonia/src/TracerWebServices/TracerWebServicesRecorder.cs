@@ -41,6 +41,7 @@ namespace jaltaRen.CallRecording.Calvonia.TracerWebServices
 		private ConnectionInfo _cnxInfo;
 		private string _sessionId;
 		private readonly System.Timers.Timer _keepAliveTimer;
+		private readonly object _sessionLock = new object();
 
 		#region ICallRecorder.<public methods>
 
@@ -118,6 +119,8 @@ namespace jaltaRen.CallRecording.Calvonia.TracerWebServices
 
 		public void Disconnect()
 		{
+			lock (_sessionLock)
+			{
 			try { Logout(); }
 			catch (Exception e)
 			{
@@ -126,6 +129,7 @@ namespace jaltaRen.CallRecording.Calvonia.TracerWebServices
 			// Clears state even if Logout threw, so the recorder always ends up disconnected.
 			_sessionId = null;
 			_keepAliveTimer.Stop();
+			}
 		}
 
 		public TagRecordingResponse TagRecording(TagRecordingRequest aRequest)
@@ -191,6 +195,9 @@ namespace jaltaRen.CallRecording.Calvonia.TracerWebServices
 		/// </summary>
 		private void _keepAliveTimer_Elapsed(object sender, ElapsedEventArgs e)
 		{
+			lock (_sessionLock)
+			{
+			if (!IsConnected) return;
 			// send a keepalive ping to the tracer web services.
 			try { Ping(); }
 			catch (Exception iE)
@@ -203,6 +210,7 @@ namespace jaltaRen.CallRecording.Calvonia.TracerWebServices
 				{
 					Logger.Log(this, iE2);
 				}
+			}
 			}
 		}
 
@@ -336,7 +344,7 @@ namespace jaltaRen.CallRecording.Calvonia.TracerWebServices
 				var serializer = new DataContractJsonSerializer(data.GetType());
 				// The JSON body is written while the request is being built. Because
 				// GetRequestStream is called, callers cannot change headers afterwards.
-				serializer.WriteObject(request.GetRequestStream(), data);
+				using (var requestStream = request.GetRequestStream()) serializer.WriteObject(requestStream, data);
 			}
 			return request;
 		}
@@ -360,7 +368,7 @@ namespace jaltaRen.CallRecording.Calvonia.TracerWebServices
 				var serializer = new DataContractJsonSerializer(typeof(T));
 				return (T)serializer.ReadObject(response.GetResponseStream());
 			}
-			catch (WebException iE) { throw(BuildException(iE.Response)); }
+			catch (WebException iE) { using (iE.Response) throw(BuildException(iE.Response)); }
 			finally
 			{
 				// Disposal errors are swallowed so they cannot hide the real result or exception.
