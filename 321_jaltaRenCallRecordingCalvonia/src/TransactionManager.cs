@@ -67,7 +67,12 @@ namespace jaltaRen.CallRecording.Calvonia
             Transaction removedTransaction;
             // The entry is removed on both success and timeout, so a late reply finds no match and
             // is only logged.
-            mPendingTransactions.TryRemove(command.RequestId, out removedTransaction);
+            lock (mLock)
+            {
+                mPendingTransactions.TryRemove(command.RequestId, out removedTransaction);
+            }
+
+            transaction.Dispose();
 
             if (!timedOut)
             {
@@ -154,6 +159,11 @@ namespace jaltaRen.CallRecording.Calvonia
             public void Release()
             {
                 mWaitHandle.Set();
+            }
+
+            public void Dispose()
+            {
+                mWaitHandle.Dispose();
             }
         }
 
