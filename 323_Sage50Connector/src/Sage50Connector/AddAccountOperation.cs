@@ -15,7 +15,7 @@ namespace Sage50Connector
             builder.Append(namespaceDeclaration);
             builder.Append(requiredInputs);
             builder.Append("<input name='id'                                       desc='The id of the account.' required='true' />");
-            builder.Append("<input name='classification'                           desc='The type of the account.'values='Cash, Receivable, Inventory, ReceivableRetainage, OtherCurrentAsset, FixedAsset, AccumulatedDepreciation, OtherAssets, Payable, PayableRetainage, OtherCurrentLiability, OtherLiability, EquityNoClose, RetainedEarnings, EquityClose, Income, CostSales, Expense'/>");
+            builder.Append("<input name='classification'                           desc='The type of the account.' values='Cash, Receivable, Inventory, ReceivableRetainage, OtherCurrentAsset, FixedAsset, AccumulatedDepreciation, OtherAssets, Payable, PayableRetainage, OtherCurrentLiability, OtherLiability, EquityNoClose, RetainedEarnings, EquityClose, Income, CostSales, Expense'/>");
             builder.Append("<input name='description'                              desc='The description of the account.' />");
             builder.Append("<input name='isinactive'                               desc='Whether the account is inactive.' />");
 
