@@ -267,13 +267,14 @@ namespace Sage50Connector
                 }
             }
 
-            if (context.rc("customfields") != null)
+            String customFieldsInput = context.rc("customerfields") ?? context.rc("customfields");
+            if (customFieldsInput != null)
             {
                 try
                 {
                     ItemRowCollection customFields;
                     customFields = context.GH();
-                    ApplyCustomFieldXml(customFields, context.rc("customfields"));
+                    ApplyCustomFieldXml(customFields, customFieldsInput);
                     ApplyCustomFieldValues(customer.CustomFieldValues, customFields);
                 }
                 catch (Exception)
