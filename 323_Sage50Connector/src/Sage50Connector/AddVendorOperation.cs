@@ -28,7 +28,7 @@ namespace Sage50Connector
 			builder.Append("<input name=" + "'" + "category" + "'" + "                                                      " + "desc=" + "'" + "The cash account description of the vendor. No more than 8 chars." + "'" + "/>");
 			builder.Append("<input name=" + "'" + "email" + "'" + "                                                         " + "desc=" + "'" + "The email of the vendor." + "'" + "/>");
 			builder.Append("<input name=" + "'" + "expenseaccountid" + "'" + "                                              " + "desc=" + "'" + "The expense account id of the vendor." + "'" + "/>");
-			builder.Append("<input name=" + "'" + "form1099type" + "'" + "                                                  " + "desc=" + "'" + "This property indicates from1099type." + "'" + ", values=" + "'" + "None, Interest, Miscellenous" + "'" + " />");
+			builder.Append("<input name=" + "'" + "form1099type" + "'" + "                                                  " + "desc=" + "'" + "This property indicates from1099type." + "'" + " values=" + "'" + "None, Interest, Miscellenous" + "'" + " />");
 			// Only id is marked required. ProcessCompany still sets the ID only when the input is
 			// present, so a missing id relies on the framework rejecting the request first.
 			builder.Append("<input name=" + "'" + "id" + "'" + "                                                            " + "desc=" + "'" + "The id of the vendor." + "'" + " required=" + "'" + "true" + "'" + "/>");
