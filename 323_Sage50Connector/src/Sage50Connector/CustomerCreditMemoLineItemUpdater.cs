@@ -903,9 +903,9 @@ namespace Sage50Connector
 				line.Description = query.GetInput("itemdescription");
 			}
 
-			// Unlike the sales-line path, itemjobid is checked only for null here. An empty value
-			// is therefore passed to FindJob as well.
-			if (query.GetInput("itemjobid") != null)
+			// As in the sales-line path, an empty itemjobid is skipped here, so an invoice line's
+			// job cannot be cleared through this input.
+			if (!string.IsNullOrEmpty(query.GetInput("itemjobid")))
 			{
 				Job job = FindJob(Company, query.GetInput("itemjobid"));
 				if (job != null)
