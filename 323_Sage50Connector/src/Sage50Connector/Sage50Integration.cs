@@ -92,6 +92,7 @@ namespace Sage50Connector
             {
                 if (null != this.m_oRef)
                 {
+                    bool removed = false;
                     foreach (CustomerCreditMemoSalesLine csl in c.ApplyToSalesLines)
                     {
                         // The match is an exact, case-sensitive string comparison against
@@ -100,11 +101,14 @@ namespace Sage50Connector
                         if (this.m_oRef.Equals(csl.Key.Guid.ToString()))
                         {
                             c.RemoveSalesLine(csl);
+                            removed = true;
                             // Stops right after the removal, so the collection being enumerated is
                             // never touched again after it changes.
                             break;
                         }
                     }
+                    if (!removed)
+                        throw new AdapterException("Can not find the lineitem through the key.");
                 }
                 else
                     throw new AdapterException("The key was wrong, please check your input.");
