@@ -155,7 +155,7 @@ namespace Sage50Connector
                                 }
                                 this.WriteValue(context, "itemquantity#", salesLine.Quantity.ToString());
                                 this.WriteInt(context, "itemtaxtype#", salesLine.SalesTaxType);
-                                this.WriteDouble(context, "itemunitprice#", (double)salesLine.UnitPrice);
+                                this.WriteDecimal(context, "itemunitprice#", salesLine.UnitPrice);
 
                                 this.WriteInvoiceFields(context, company, invoice);
                                 base.SaveEntity(context, company, entity);
@@ -198,7 +198,7 @@ namespace Sage50Connector
                             }
                             this.WriteValue(context, "itemquantity#", salesLine.Quantity.ToString());
                             this.WriteInt(context, "itemtaxtype#", salesLine.SalesTaxType);
-                            this.WriteDouble(context, "itemunitprice#", (double)salesLine.UnitPrice);
+                            this.WriteDecimal(context, "itemunitprice#", salesLine.UnitPrice);
 
                             this.WriteInvoiceFields(context, company, invoice);
                             base.SaveEntity(context, company, entity);
