@@ -110,7 +110,7 @@ namespace Sage50Connector
 			}
 			
 			// if it was provided, set the Sales Rep reference.
-			if (e.GetInput("salesrepresentativeid") != null)
+			if (!(string.IsNullOrEmpty(e.GetInput("salesrepresentativeid"))))
 			{
 				Sage.Peachtree.API.Employee rep = this.FindEmployee(c, e.GetInput("salesrepresentativeid"));
 				if (rep != null)
@@ -423,8 +423,8 @@ namespace Sage50Connector
 				{
 					// When no shipping name or address was given on the order, the customer's
 					// default ship-to is reported instead. If the customer has no ship-to contact,
-					// shipping is reported as empty even when the order has its own ship-to
-					// address.
+					// the order's own ship-to is reported when present, and shipping is otherwise
+					// reported as empty.
 					if (this.IsAddressEmpty(so.ShipToAddress))
 					{
 						this.WriteAddressBasic(e, cust.ShipToContact.Address, "shipping");
@@ -435,6 +435,11 @@ namespace Sage50Connector
 						WriteValue(e, "shippingname", so.ShipToAddress.Name);
 						this.WriteAddressBasic(e, so.ShipToAddress.Address, "shipping");
 					}
+				}
+				else if (!this.IsAddressEmpty(so.ShipToAddress))
+				{
+					WriteValue(e, "shippingname", so.ShipToAddress.Name);
+					this.WriteAddressBasic(e, so.ShipToAddress.Address, "shipping");
 				}
 				else
 				{
