@@ -147,9 +147,8 @@ namespace Sage50Connector
                     so.ReferenceNumber = cxt.GetInput("referencenumber");
                 }
 
-                // Customer, tax code and inventory item are skipped on null or empty input, while
-                // sales rep and job are looked up whenever the input is non-null, so an empty
-                // string for those two goes to the lookup and throws if nothing matches.
+                // Customer, sales rep, tax code, inventory item and job are skipped on null or
+                // empty input.
                 if (!string.IsNullOrEmpty(cxt.GetInput("customerid")))
                 {
                     Customer cus = this.FindCustomer(c, cxt.GetInput("customerid"));
@@ -165,7 +164,7 @@ namespace Sage50Connector
 
                 // A sales rep id that finds no employee aborts the whole operation before the line
                 // is added or the order is saved.
-                if (cxt.GetInput("salesrepresentativeid") != null)
+                if (!string.IsNullOrEmpty(cxt.GetInput("salesrepresentativeid")))
                 {
                     Employee emp = this.FindEmployee(c, cxt.GetInput("salesrepresentativeid"));
                     if (emp != null)
@@ -597,7 +596,7 @@ namespace Sage50Connector
             }
             // A job id that does not match an existing job throws, stopping the add before the
             // order is saved.
-            if (cxt.GetInput("itemjobid") != null)
+            if (!string.IsNullOrEmpty(cxt.GetInput("itemjobid")))
             {
                 var cus = this.FindJob(c, cxt.GetInput("itemjobid"));
                 if (cus != null)
