@@ -148,9 +148,7 @@ namespace Sage50Connector
                     }
                 }
 
-                // Only null is skipped here, so an empty salesrepresentativeid still goes to the
-                // employee lookup. It reaches the not-found error if no employee matches.
-                if (context.GetInput("salesrepresentativeid") != null)
+                if (!String.IsNullOrEmpty(context.GetInput("salesrepresentativeid")))
                 {
                     Employee employee = FindEmployee(company, context.GetInput("salesrepresentativeid"));
                     if (employee != null)
@@ -428,10 +426,9 @@ namespace Sage50Connector
                     WriteEmptyAddress(context, "billing");
                     WriteValue(context, "billingname", "");
                 }
-                // Shipping outputs are produced only when the customer has a ship-to contact.
-                // Without one, blank shipping values are written even if the order has its own
-                // ship-to address.
-                if (customer.ShipToContact != null && customer.ShipToContact.Address != null)
+                // Blank shipping values are written only when the order's ship-to is empty and the
+                // customer has no ship-to contact.
+                if (!IsAddressEmpty(salesOrder.ShipToAddress) || (customer.ShipToContact != null && customer.ShipToContact.Address != null))
                 {
                     // The customer's ship-to is used only when the order's own ship-to is empty.
                     // The order's address wins as soon as any one of its fields is set.
@@ -587,7 +584,7 @@ namespace Sage50Connector
                 }
             }
             // A job id that is given but unknown is an error rather than being silently ignored.
-            if (context.GetInput("itemjobid") != null)
+            if (!String.IsNullOrEmpty(context.GetInput("itemjobid")))
             {
                 Job job = FindJob(company, context.GetInput("itemjobid"));
                 if (job != null)
@@ -601,9 +598,10 @@ namespace Sage50Connector
             }
             // An empty inventory item id leaves the reference unchanged. A non-empty id that
             // matches no item throws.
-            if (!String.IsNullOrEmpty(context.GetInput("iteminventoryitemid")))
+            String inventoryItemId = context.GetInput("inventoryitemid") ?? context.GetInput("iteminventoryitemid");
+            if (!String.IsNullOrEmpty(inventoryItemId))
             {
-                InventoryItem inventoryItem = FindInventoryItem(company, context.GetInput("iteminventoryitemid"));
+                InventoryItem inventoryItem = FindInventoryItem(company, inventoryItemId);
                 if (inventoryItem != null)
                 {
                     line.InventoryItemReference = inventoryItem.Key;
@@ -611,7 +609,7 @@ namespace Sage50Connector
                 }
                 else
                 {
-                    throw new AdapterException(String.Format(SageOperation.fieldNotFoundMessage, "iteminventoryitemid"));
+                    throw new AdapterException(String.Format(SageOperation.fieldNotFoundMessage, "inventoryitemid"));
                 }
             }
         }
