@@ -55,7 +55,7 @@ namespace Sage50Connector
             operationinfo.Append("<input name='cashaccountid'                            desc='The reference cash account id of the customer.' />");
             operationinfo.Append("<input name='usualsalesaccountid'                      desc='The usual sales accout id of the customer.' />");
             operationinfo.Append("<input name='salesrepresentativeid'                    desc='The sales representative id of the customer.' />");
-            // This input is listed as "customefields", but the update reads "customfields".
+            // This input is listed as "customefields"; the update reads it as well as "customfields".
             operationinfo.Append("<input name='customefields'                            desc='The customefields of the customer.' />");
             operationinfo.Append(CustomFieldInputs());
             //output
@@ -326,12 +326,13 @@ namespace Sage50Connector
                 // Custom fields are read into the session entry first and then copied onto the
                 // customer; any failure in either step is reported as one generic input error and
                 // the cause is dropped.
-                if (statement.GET("customfields") != null)
+                String customFieldsInput = statement.GET("customfields") ?? statement.GET("customefields");
+                if (customFieldsInput != null)
                 {
                     try
                     {
                         ItemRowCollection tempEntry = statement.Get_SessionEntry();
-                        this.ApplyCustomFieldXml(tempEntry, statement.GET("customfields"));
+                        this.ApplyCustomFieldXml(tempEntry, customFieldsInput);
                         ApplyCustomFieldValues(SaveCustomer.CustomFieldValues, tempEntry);
                     }
                     catch (System.Exception e)
