@@ -30,7 +30,7 @@ namespace Sage50Connector {
             tk_define.Append("<input name='expenseaccountid'                               " +
                             "desc='The expense account id of the vendor.'/>");
             tk_define.Append("<input name='form1099type'                                   " +
-                            "desc='This property indicates from1099type.', " +
+                            "desc='This property indicates from1099type.' " +
                             "values='None, Interest, Miscellenous' />");
             tk_define.Append("<input name='id'                                             " +
                             "desc='The id of the vendor.'/>");
