@@ -55,7 +55,7 @@ namespace Sage50Connector
 			sb.Append("<output name='sage50:itemaccountid'                                      desc='The account id in the applytoinvoiceline of the vendorcreditmemo.' />");
 			sb.Append("<output name='sage50:itemamount'                                         desc='The amount in the applytoinvoiceline of the vendorcreditmemo.' />");
 			sb.Append("<output name='sage50:itemdescription'                                    desc='The description in the applytoinvoiceline of the vendorcreditmemo.' />");
-			sb.Append("<output name='sage50:itemisused#'                                        desc='Whether the applytoinvoiceline is used of the vendorcreditmemo.' />");
+			sb.Append("<output name='sage50:itemisused'                                         desc='Whether the applytoinvoiceline is used of the vendorcreditmemo.' />");
 			sb.Append("<output name='sage50:iteminventoryitemid'                                desc='The inventory item id in the applytoinvoiceline of the vendorcreditmemo.' />");
 			sb.Append("<output name='sage50:itemjobid'                                          desc='The job id in the applytoinvoiceline of the vendorcreditmemo.' />");
 			sb.Append("<output name='sage50:itemquantity'                                       desc='The quantity in the applytoinvoiceline of the vendorcreditmemo.' />");
