@@ -15,7 +15,7 @@ namespace Sage50Connector {
 
             tk_define.Append("<rsb:info  title='VerifyRuntime'                   desc='Verify Sage Provider Runtime Environment'>");
             tk_define.Append("<output name='success'                             desc='It indicates that whether the Sage API is available or not.' />");
-            tk_define.Append("<output name='description'                         desc='The description of the failure reason.  It's empty if success is true.' />");
+            tk_define.Append("<output name='description'                         desc='The description of the failure reason.  It is empty if success is true.' />");
             tk_define.Append("</rsb:info>");
 
             return tk_define.ToString();
