@@ -774,7 +774,7 @@ namespace Sage50Connector
 			adapterName = adapterName.ToUpper();
 			// Search for the first adapter whose name contains the provided string
 			for (int i = 0; i < iInfo.Count(); i++) {
-				if (iInfo.Entries()[i].ReadName().ToUpper().IndexOf(adapterName) > 0) {
+				if (iInfo.Entries()[i].ReadName().ToUpper().IndexOf(adapterName) >= 0) {
 					int result = 0;
 					if (release) {
 						// The entry's own native pointer is passed, so iInfo must stay alive until
