@@ -61,6 +61,11 @@ namespace Elderix.Routing.Elderix
         /// </summary>
         private System.Timers.Timer mNuPointTimer;
 
+        /// <summary>
+        /// Guards the NuPoint timer and the parked CallReceivedEvents across threads.
+        /// </summary>
+        private readonly object mNuPointLock = new object();
+
         private DateTime mTimeTookToAnswerCall;
 
         private event EventHandler<MiTaiRingingEventArgs> mMitaiRingingEvent;
@@ -126,6 +131,7 @@ namespace Elderix.Routing.Elderix
             }
 
             this.StopRXRingNoAnswerTimer();
+            this.ResetNuPointSettings();
         }
 
         /// <summary>
@@ -560,7 +566,7 @@ namespace Elderix.Routing.Elderix
                     }
                     else 
                     {
-                        ncEvents = Observable.FromEventPattern<MiTaiRingingEventArgs>(handler => this.mMitaiRingingEvent += handler, handler => this.mMitaiRingingEvent -= handler).Select(evt => evt.EventArgs);
+                        ncEvents = Observable.FromEventPattern<MiTaiRingingEventArgs>(handler => this.mMitaiRingingEvent += handler, handler => this.mMitaiRingingEvent -= handler).Select(evt => evt.EventArgs).Synchronize(this.mNuPointLock);
 
                         mRXMiTaiRinging = ncEvents.Subscribe(evt =>
                             {
@@ -655,6 +661,7 @@ namespace Elderix.Routing.Elderix
 
                 // Observable.Timer fires once, off the calling thread. The handler stops the timer
                 // first, so the alarm is raised at most once per ringing period.
+                this.StopRXRingNoAnswerTimer();
                 this.mRXRingNoAnswer = Observable.Timer(TimeSpan.FromSeconds(timeoutSec)).Subscribe(e =>
                 {
                     try
@@ -725,6 +732,7 @@ namespace Elderix.Routing.Elderix
         {
             try
             {
+                this.StopNuPointTimer();
                 Logger.Log(Level.Debug, this.mLoggingToken, "{0} - Starting NuPoint Timer - Waiting up to [{1}] ms for callReceviedEvent - CallID: [{2}].", this.ToString(), this.mCallReceivedEventTimerDelay, this.mCallID.ID);
                 // The interval is the configured delay in milliseconds. This path is only reached
                 // when the delay is greater than zero.
@@ -764,27 +772,35 @@ namespace Elderix.Routing.Elderix
 
         private void OnNuPointTimerElapsed(object sender, ElapsedEventArgs e)
         {
-            try
+            lock (this.mNuPointLock)
             {
-                CallReceivedEvent nuPointEvent = null;
-
-                // TryRemove finds nothing if the second notification already arrived and the reset
-                // cleared the dictionary. In that case the first one is not processed.
-                if (this.mCallReceivedEvent.TryRemove(this.mCallID.ID, out nuPointEvent))
+                if (!ReferenceEquals(sender, this.mNuPointTimer))
                 {
-                    Logger.Log(Level.Info, this.mLoggingToken, "{0} - NuPoint Timer has elapsed. Using FIRST CallReceivedEvent with EventCause: [{1}] - CallID: [{2}] - GlobalCallID: [{3}].", this.ToString(), nuPointEvent.EventCause.ToString(), this.mCallID.ID, nuPointEvent.GlobalCallId.GlobalCallId);
-                    base.ProcessMiTAIEvent(nuPointEvent);
+                    return;
                 }
-            }
-            catch (Exception ex)
-            {
-                Logger.Log(ex);
-            }
-            finally 
-            {
-                // This runs whether or not the first event was used, so the next call starts with
-                // no timer and an empty dictionary.
-                this.ResetNuPointSettings();
+
+                try
+                {
+                    CallReceivedEvent nuPointEvent = null;
+
+                    // TryRemove finds nothing if the second notification already arrived and the reset
+                    // cleared the dictionary. In that case the first one is not processed.
+                    if (this.mCallReceivedEvent.TryRemove(this.mCallID.ID, out nuPointEvent))
+                    {
+                        Logger.Log(Level.Info, this.mLoggingToken, "{0} - NuPoint Timer has elapsed. Using FIRST CallReceivedEvent with EventCause: [{1}] - CallID: [{2}] - GlobalCallID: [{3}].", this.ToString(), nuPointEvent.EventCause.ToString(), this.mCallID.ID, nuPointEvent.GlobalCallId.GlobalCallId);
+                        base.ProcessMiTAIEvent(nuPointEvent);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Logger.Log(ex);
+                }
+                finally 
+                {
+                    // This runs whether or not the first event was used, so the next call starts with
+                    // no timer and an empty dictionary.
+                    this.ResetNuPointSettings();
+                }
             }
         }
 
@@ -792,10 +808,13 @@ namespace Elderix.Routing.Elderix
         {
             try
             {
-                this.StopNuPointTimer();
-                // Dropping parked events here is what discards the first notification once the
-                // second has been used.
-                this.mCallReceivedEvent.Clear();
+                lock (this.mNuPointLock)
+                {
+                    this.StopNuPointTimer();
+                    // Dropping parked events here is what discards the first notification once the
+                    // second has been used.
+                    this.mCallReceivedEvent.Clear();
+                }
             }
             catch (Exception ex) 
             {
