@@ -66,7 +66,7 @@ namespace Elderix.Routing.Elderix
             Logger.Log(Level.Info, mLoggingToken, "{0} - [Callflow] Received PropertyChanged [ContinuouslyExecute = {1}] on Callflow [{2}]", this, mContinuouslyExecute, cfName);
 
             // Start the Workflow if was not active.
-            mStartWorkflow(this, new ElderixOutboundStartWorkflowEventArgs());
+            mStartWorkflow?.Invoke(this, new ElderixOutboundStartWorkflowEventArgs());
         }
 
         #endregion
@@ -170,7 +170,7 @@ namespace Elderix.Routing.Elderix
                             mPrevInstanceId = args.InstanceId;
 
                             Logger.Log(Level.Info, mLoggingToken, "{0} - Workflow State Changed: [{1}] - InstanceId: [{2}]", this, cause.ToString(), args.InstanceId);
-                            mStartWorkflow(this, new ElderixOutboundStartWorkflowEventArgs());
+                            mStartWorkflow?.Invoke(this, new ElderixOutboundStartWorkflowEventArgs());
                         }
                         else
                         {
@@ -462,7 +462,7 @@ namespace Elderix.Routing.Elderix
                     Logger.Log(Level.Info, mLoggingToken, "{0} - RX - MiAUDIO state is: [{1}] - TerminateWorkflowOnIDLE = [{2}]", this, this.mMiAudioState, ElderixConfiguration.OutboundTerminateWorkflowOnIDLE);
 
                     // Start the Workflow if was not active.
-                    mStartWorkflow(this, new ElderixOutboundStartWorkflowEventArgs());
+                    mStartWorkflow?.Invoke(this, new ElderixOutboundStartWorkflowEventArgs());
                 });
             }
             catch (Exception exc)
