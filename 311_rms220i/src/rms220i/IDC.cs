@@ -247,8 +247,7 @@ namespace rms220i {
       else if (id == 20)
         result.a = text;
       else if (id == 8) {
-        if (AC.tx(text, "Version"))
-          isVersionKey = true;
+        isVersionKey = AC.tx(text, "Version");
       } else if (id == 9 && isVersionKey) {
         result.X = text;
         result.N = true;
