@@ -130,9 +130,9 @@ namespace rms220i
 			this.G.hr("BaseCatalogName", this.cgt.GetCatalogName());
 			this.G.hr("BaseSchemaName", this.cgt.GetSchemaName());
 			this.G.hr("Description", row.tq("description"));
-			// The filter is a plain substring test on the lower-cased list, so "account,contact"
-			// also admits "acc". An empty filter admits every table.
-			l = !AC.OJ(this.tableFilter) && !this.tableFilter.Contains(tableName.ToLower());
+			// The filter is a comma-separated list of lower-cased names, so "account,contact"
+			// admits only those two. An empty filter admits every table.
+			l = !AC.OJ(this.tableFilter) && !Array.Exists(this.tableFilter.Split(','), t => t.Trim() == tableName.ToLower());
 			if (!l)
 			{
 				this.G.te();
