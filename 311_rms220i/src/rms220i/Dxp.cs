@@ -26,8 +26,7 @@ namespace rms220i
             // Entries with field 8 "true" come first, in name order; from Verbosity on, every
             // entry has field 8 "false", and most of those also have no description. Category
             // order 99, or an empty one, marks the uncategorised entries. Bool defaults are
-            // written both as "True" and as "true", and the required level appears both as
-            // "UnrequiredBasic" and as "UnRequiredBasic".
+            // written both as "True" and as "true".
             string[] result = new string[]
             {
                 "ADFSServer",
@@ -920,7 +919,7 @@ namespace rms220i
                 "",
                 "",
                 "OrganizationName",
-                "UnRequiredBasic",
+                "UnrequiredBasic",
                 "",
                 "",
                 "Other",
