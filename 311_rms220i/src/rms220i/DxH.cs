@@ -122,9 +122,7 @@ namespace rms220i {
             props[70]="";
             props[71]="";
             // For settings without a required-level tag, offset 16 is "". Tags used in this table
-            // are RequiredBasic and UnrequiredBasic. OrganizationName at 548 spells it
-            // UnRequiredBasic, so a case-sensitive comparison treats that record differently from
-            // the others.
+            // are RequiredBasic and UnrequiredBasic.
             props[72]="BrowsableSchemas";
             props[73]="";
             props[74]="";
@@ -612,7 +610,7 @@ namespace rms220i {
             props[545]="";
             props[546]="";
             props[547]="OrganizationName";
-            props[548]="UnRequiredBasic";
+            props[548]="UnrequiredBasic";
             props[549]="";
             props[550]="";
             props[551]="Other";
