@@ -302,7 +302,7 @@ namespace rms220i
 				"",
 				"",
 				"OrganizationName",
-				"UnRequiredBasic",
+				"UnrequiredBasic",
 				"",
 				"",
 				"Pagesize",
