@@ -851,8 +851,6 @@ namespace rms220i{
       rows[799] = "Organization Name";
       rows[800] = "string";
       rows[801] = "";
-      // The tag is spelled UnRequiredBasic here and UnrequiredBasic elsewhere. An exact,
-      // case-sensitive comparison treats them as different tags.
       rows[802] = "";
       rows[803] = "The name of the organization. In Dynamics CRM 4.0 without IFD, the organization is specified in the URL; for example, http://website/organizationname. In Dynamics CRM 4.0 with IFD, this property must be set. In other versions of CRM, this property is optional.";
       rows[804] = "false";
@@ -865,7 +863,7 @@ namespace rms220i{
       rows[811] = "";
       rows[812] = "";
       rows[813] = "OrganizationName";
-      rows[814] = "UnRequiredBasic";
+      rows[814] = "UnrequiredBasic";
       rows[815] = "";
       rows[816] = "";
       rows[817] = "Other";
