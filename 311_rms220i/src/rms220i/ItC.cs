@@ -8,7 +8,7 @@ internal class ItC  :  ItA,RY,
 ItN
 {
  /// <summary>
- /// Placeholders: {0} is the list id and {1} the entity id. The values are inserted without XML
+ /// Placeholders: {0} is the list id and {1} the entity id. The values are inserted with XML
  /// escaping.
  /// </summary>
  private static string addMemberListTemplate = @"
@@ -56,7 +56,7 @@ try
 }
       catch ( DY ex )
       {
-      throw ex;
+      throw;
 }
       catch (System.Exception ex) {
       throw IMv.H( "CoreException" , MqD.w( ex ) );
@@ -98,8 +98,8 @@ else {
       string template = ItC.addMemberListTemplate;
       string result ;
       string[] args = new string[2];
-      args[0] = listId;
-      args[1] = entityId;
+      args[0] = System.Security.SecurityElement.Escape( listId );
+      args[1] = System.Security.SecurityElement.Escape( entityId );
       result = AC.kL( template , args );
       return result; 
 }
