@@ -55,7 +55,8 @@ namespace alreza
 				this.B (columnProps);
 				if (sstmt is SqlUpsertStatement) {
 					string serverversion = this.m.oE ("serverversion");
-					if (serverversion.CompareTo ("6.0") < 0) {
+					Version parsedVersion;
+					if (Version.TryParse (serverversion, out parsedVersion) ? parsedVersion < new Version (6, 0) : serverversion.CompareTo ("6.0") < 0) {
 						throw new rs ("CoreException", "Upsert queries (UPDATE-SELECT) are not supported in CRM 2011.");
 					}
 					SqlUpsertStatement uStmt = (SqlUpsertStatement)sstmt;
@@ -71,14 +72,15 @@ namespace alreza
 						this.ExecuteInsert (service, iStmt, dInfo, columnProps);
 					} else {
 						string serverversion = this.m.oE ("serverversion");
-						if (Cr.KY (serverversion) || serverversion.CompareTo ("6.0") < 0) {
+						Version parsedVersion;
+						if (Cr.KY (serverversion) || (Version.TryParse (serverversion, out parsedVersion) ? parsedVersion < new Version (6, 0) : serverversion.CompareTo ("6.0") < 0)) {
 							throw new rs ("CoreException", "Batch INSERT queries (INSERT-SELECT) are not supported in CRM 4.0 and 2011.");
 						}
 						this.ExecuteBatch (service, iStmt, dInfo, columnProps);
 					}
 				}
 			} catch (rs ex) {
-				throw ex;
+				throw;
 			} catch (Exception ex) {
 				throw new rs ("CoreException", bIq.q (ex));
 			}
@@ -168,7 +170,7 @@ namespace alreza
 					this.m.Ab (bDh.T, body);
 				}
 			} catch (rs ex) {
-				throw ex;
+				throw;
 			} catch (Exception ex) {
 				throw new rs ("CoreException", bIq.q (ex));
 			}
