@@ -55,7 +55,7 @@ try
       {
       // DY errors pass through unchanged; any other exception is wrapped with its original as the
       // inner exception.
-      throw ex;
+      throw;
 }
       catch (System.Exception ex) {
       throw IMv.V( "CoreException" , MqD.w( ex ) , ex );
@@ -89,7 +89,7 @@ else {
       string template = createTemplate;
       string result ;
       string[] args = new string[3];
-      args[0] = entityName;
+      args[0] = System.Security.SecurityElement.Escape( entityName );
       args[1] = attributes;
       args[2] = id;
       result = AC.kL( template , args );
