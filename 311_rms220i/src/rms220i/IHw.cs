@@ -27,7 +27,7 @@ internal class IHw : ItA, RY, ItN
 		}
 		catch (DY ex)
 		{
-			throw ex;
+			throw;
 		}
 		catch (Exception ex)
 		{
@@ -59,8 +59,8 @@ internal class IHw : ItA, RY, ItN
 		string template = rms220i.IHw.DeleteEnvelope;
 		string entityName = this.v;
 		string[] array = new string[2];
-		array[0] = entityName;
-		array[1] = this.R;
+		array[0] = System.Security.SecurityElement.Escape(entityName);
+		array[1] = System.Security.SecurityElement.Escape(this.R);
 		return AC.kL(template, array);
 	}
 	public void IG(object response)
