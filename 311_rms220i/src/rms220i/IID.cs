@@ -43,7 +43,7 @@ public string Fl() {
 
             }
             catch(DY e) {
-                throw e;
+                throw;
             }
             catch(System.Exception exc) {
                 // Unlike the sibling operations, this wraps the error in a new DY that keeps the
