@@ -45,7 +45,7 @@ public string Fl() {
 
             }
             catch(DY e) {
-                throw e;
+                throw;
             }
             catch(System.Exception exc) {
                 throw IMv.H("CoreException",MqD.w(exc));
