@@ -37,7 +37,7 @@ internal class IHC : ItA, RY, ItN
 		}
 		catch (DY ex)
 		{
-			throw ex;
+			throw;
 		}
 		catch (Exception ex)
 		{
