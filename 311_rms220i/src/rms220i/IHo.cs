@@ -30,7 +30,7 @@ internal class IHo : ItA, RY, ItN
 		}
 		catch (DY ex)
 		{
-			throw ex;
+			throw;
 		}
 		catch (Exception ex)
 		{
