@@ -40,7 +40,7 @@ namespace rms220i
 			}
 			catch (DY ex)
 			{
-				throw ex;
+				throw;
 			}
 			catch (global::System.Exception ex2)
 			{
