@@ -36,7 +36,7 @@ namespace rms220i {
 
             }
             catch(DY e) {
-                throw e;
+                throw;
             }
             catch(System.Exception exc) {
                 throw IMv.H("CoreException",MqD.w(exc));
