@@ -67,7 +67,7 @@ internal class IHL : ItA, RY, ItN
 		}
 		catch (DY ex)
 		{
-			throw ex;
+			throw;
 		}
 		catch (Exception ex)
 		{
