@@ -77,7 +77,7 @@ using rms220i;namespace rms220i {
 		}
 		catch (DY e)
 		{
-			throw e;
+			throw;
 		}
 		finally
 		{
