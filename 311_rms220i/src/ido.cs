@@ -74,7 +74,7 @@ using rms220i;namespace rms220i {
 		}
 		catch (DY e)
 		{
-			throw e;
+			throw;
 		}
 		finally
 		{
