@@ -58,7 +58,7 @@ namespace alreza
 			}
 			catch (rs error)
 			{
-				throw error;
+				throw;
 			}
 			catch (Exception exception)
 			{
