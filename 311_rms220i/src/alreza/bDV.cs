@@ -55,7 +55,7 @@ namespace alreza {
             {
 				svc.AW(orgurl, "<soap:Body>\n    <Execute xmlns=\"http://schemas.microsoft.com/xrm/2011/Contracts/Services\" xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\">\n      <request i:type=\"b:RetrieveVersionRequest\" xmlns:a=\"http://schemas.microsoft.com/xrm/2011/Contracts\" xmlns:b=\"http://schemas.microsoft.com/crm/2011/Contracts\">\n        <a:Parameters xmlns:c=\"http://schemas.datacontract.org/2004/07/System.Collections.Generic\" />\n        <a:RequestId i:nil=\"true\" />\n        <a:RequestName>RetrieveVersion</a:RequestName>\n      </request>\n    </Execute>\n  </soap:Body>\n</soap:Envelope>");
 			} catch (rs e) {
-				throw e;
+				throw;
 			} catch (System.Exception ex) {
 				throw bgM.T("CoreException", bIq.q(ex));
 			}
