@@ -64,7 +64,7 @@ namespace alreza
 			}
 			catch (rs ex)
 			{
-				throw ex;
+				throw;
 			}
 			finally
 			{
