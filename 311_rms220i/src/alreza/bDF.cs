@@ -36,7 +36,7 @@ namespace alreza
 			}
 			catch (rs error)
 			{
-				throw error;
+				throw;
 			}
 			catch (Exception exception)
 			{
