@@ -48,7 +48,7 @@ namespace alreza
 			}
 			catch (rs error)
 			{
-				throw error;
+				throw;
 			}
 			catch (Exception exception)
 			{
