@@ -98,7 +98,7 @@ namespace alreza
 			}
 			catch (rs error)
 			{
-				throw error;
+				throw;
 			}
 			catch (Exception exception)
 			{
