@@ -104,7 +104,7 @@ using System.Security.Cryptography.X509Certificates;
 		catch (DY e)
 		{
 			error = AC.Fr(e);
-			throw e;
+			throw;
 		}
 		finally
 		{
