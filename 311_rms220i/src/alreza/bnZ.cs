@@ -96,7 +96,7 @@ namespace alreza
 				// The response text is only captured from a failure, so a successful call logs no
 				// response.
 				response = Cr.wI(ex);
-				throw ex;
+				throw;
 			}
 			finally
 			{
