@@ -217,7 +217,8 @@ namespace rms220i {
                     string signature = string.Format(IHD.ContextTokenSignatureTemplate, referenceXml, signatureValue, this.contextTokenId);
 
                     string envelope = IHD.SignedEnvelopeTemplate;
-                    if (!AC.OJ(this.serverVersion) && this.serverVersion.CompareTo("8.0") > 0)
+                    Version parsedVersion;
+                    if (!AC.OJ(this.serverVersion) && (Version.TryParse(this.serverVersion, out parsedVersion) ? parsedVersion > new Version(8, 0) : this.serverVersion.CompareTo("8.0") > 0))
                         envelope = this.AddSdkClientVersion(envelope);
 
                     result = string.Format(
@@ -265,7 +266,8 @@ namespace rms220i {
                         " xmlns:o=\"http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd\"", encryptedBody);
 
                     string envelope = IHD.EncryptedEnvelopeTemplate;
-                    if (!AC.OJ(this.serverVersion) && this.serverVersion.CompareTo("8.0") > 0)
+                    Version parsedVersion;
+                    if (!AC.OJ(this.serverVersion) && (Version.TryParse(this.serverVersion, out parsedVersion) ? parsedVersion > new Version(8, 0) : this.serverVersion.CompareTo("8.0") > 0))
                         envelope = this.AddSdkClientVersion(envelope);
 
                     envelope = envelope.Replace("<EncryptedDataID8/>", encryptedHeader).Replace("<EncryptedDataID3/>", encryptedContent);
