@@ -181,7 +181,7 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
                     catch (Exception ex)
                     {
                         Logger.Log(Level.FATAL, string.Empty, string.Format("Error registering trusted application pool with Lync Server. Error: [{0}].", ex.ToString()));
-                        throw ex;
+                        throw;
                     }
                 }
                 else
@@ -206,7 +206,7 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
         
         /// <summary>
         /// Save only registers a missing pool and never changes an existing one. OnUpdate is raised
-        /// in both cases.
+        /// in both cases, unless the registration fails.
         /// </summary>
         public override void Save()
         {
@@ -216,6 +216,10 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
                 if (!exists())
                 {
                     Register();
+                    if (!registered)
+                    {
+                        return;
+                    }
                     Logger.Log(Level.WARN, logHeader, string.Format("Successfully updated {0} on {1}.", identity, siteId));
                 }
                 else
@@ -235,7 +239,7 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
             catch (Exception ex)
             {
                 Logger.Log(Level.FATAL, logHeader, string.Format("Error updating trusted application pool. Error: [{0}].", ex.ToString()));
-                throw ex;
+                throw;
             }
         }
 
@@ -277,7 +281,7 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
             catch (Exception ex)
             {
                 Logger.Log(Level.FATAL, logHeader, string.Format("Error requesting a certificate. Error: [{0}].", ex.ToString()));
-                throw ex;
+                throw;
             }
         }
 
@@ -307,7 +311,7 @@ namespace jaltaRen.UC.PowerShellWrapper.Lync
             catch (Exception ex)
             {
                 Logger.Log(Level.FATAL, logHeader, string.Format("Error assigning a certificate. Error: [{0}].", ex.ToString()));
-                throw ex;
+                throw;
             }
         }
 
