@@ -28,5 +28,21 @@ namespace jaltaRen.Tests.Libraries
             Assert.False(lApplication.Registered);
             Assert.False(PowerShellBase.IsLync);
         }
+
+        [Fact]
+        public void SaveWhoseRegistrationFailsReportsTheUpdateAsFailed()
+        {
+            var lApplication = new ServerApplication("fe01.example.local");
+            lApplication.Name = lApplication.Name + ServerApplication.SERVICENAME + "fe01";
+            LyncEventArgs lUpdated = null;
+            lApplication.OnUpdate += (s, e) => lUpdated = e;
+
+            lApplication.Save();
+
+            Assert.NotNull(lUpdated);
+            Assert.False(lUpdated.CommandSuccess);
+            Assert.NotNull(lUpdated.PSException);
+            Assert.False(lApplication.Registered);
+        }
     }
 }
