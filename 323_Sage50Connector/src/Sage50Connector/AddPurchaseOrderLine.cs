@@ -334,9 +334,7 @@ namespace Sage50Connector {
 					throw new AdapterException(string.Format(invalidInputMessage, "itemamount", error.Message));
 				}
 			}
-			// The job id is also looked up when it is empty. Only the inventory item id below
-			// skips empty values.
-			if (context.GetInput("itemjobid") != null) {
+			if (!String.IsNullOrEmpty(context.GetInput("itemjobid"))) {
 				var job = FindJob(company, context.GetInput("itemjobid"));
 				if (job != null) {
 					((Sage.Peachtree.API.TransactionLine)line).JobReference = job.Key;
