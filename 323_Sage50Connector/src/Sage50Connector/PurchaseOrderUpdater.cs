@@ -375,7 +375,7 @@ namespace Sage50Connector
 		void Update_PurchaseLineitem(RequestContext rsb_param, Company com, PurchaseOrderLine line)
 		{
 			// Only null skips this lookup. An empty itemaccountid still goes to FindAccount and
-			// throws if no account is found. itemjobid behaves the same way.
+			// throws if no account is found.
 			if (rsb_param._GetParam("itemaccountid") != null)
 			{
 				Account account = FindAccount(com, rsb_param._GetParam("itemaccountid"));
@@ -432,7 +432,7 @@ namespace Sage50Connector
 				}
 			}
 
-			if (rsb_param._GetParam("itemjobid") != null)
+			if (!String.IsNullOrEmpty(rsb_param._GetParam("itemjobid")))
 			{
 				Job job = FindJob(com, rsb_param._GetParam("itemjobid"));
 				if (job != null)
