@@ -434,9 +434,7 @@ namespace Sage50Connector
                                 // sales-order-line branches.
                                 this.WriteValue(context, "itemquantity#", line.Quantity.ToString());
                                 this.WriteInt(context, "itemtaxtype#", line.SalesTaxType);
-                                // The unit price is cast to double for WriteDouble here, while the
-                                // sales-order-line branches write it with WriteDecimal.
-                                this.WriteDouble(context, "itemunitprice#", (double)line.UnitPrice);
+                                this.WriteDecimal(context, "itemunitprice#", line.UnitPrice);
                                 this.WriteInvoiceFields(context, company, invoice);
                                 base.SaveEntity(context, company, entity);
                             }
@@ -480,7 +478,7 @@ namespace Sage50Connector
                             }
                             this.WriteValue(context, "itemquantity#", line.Quantity.ToString());
                             this.WriteInt(context, "itemtaxtype#", line.SalesTaxType);
-                            this.WriteDouble(context, "itemunitprice#", (double)line.UnitPrice);
+                            this.WriteDecimal(context, "itemunitprice#", line.UnitPrice);
                             this.WriteInvoiceFields(context, company, invoice);
                             base.SaveEntity(context, company, entity);
                         }
