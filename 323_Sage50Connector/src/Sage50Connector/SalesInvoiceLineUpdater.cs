@@ -516,9 +516,7 @@ namespace Sage50Connector
                                 // order lines use WriteDecimal.
                                 WriteValue(cinfo, "itemquantity#", salesLine.Quantity.ToString());
                                 WriteInt(cinfo, "itemtaxtype#", salesLine.SalesTaxType);
-                                // Sales line unit prices are written as a double, while sales
-                                // order lines below keep the decimal.
-                                WriteDouble(cinfo, "itemunitprice#", (double)salesLine.UnitPrice);
+                                WriteDecimal(cinfo, "itemunitprice#", salesLine.UnitPrice);
 
                                 // common items
                                 WriteInvoiceHeader(cinfo, owncompany, invoice);
@@ -568,7 +566,7 @@ namespace Sage50Connector
 
                             WriteValue(cinfo, "itemquantity#", salesLine.Quantity.ToString());
                             WriteInt(cinfo, "itemtaxtype#", salesLine.SalesTaxType);
-                            WriteDouble(cinfo, "itemunitprice#", (double)salesLine.UnitPrice);
+                            WriteDecimal(cinfo, "itemunitprice#", salesLine.UnitPrice);
 
                             // common items
                             WriteInvoiceHeader(cinfo, owncompany, invoice);
