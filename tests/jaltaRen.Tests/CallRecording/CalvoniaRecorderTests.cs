@@ -20,6 +20,8 @@ namespace jaltaRen.Tests.CallRecording
     {
         private readonly TcpListener mListener = new TcpListener(IPAddress.Loopback, 0);
         private readonly List<string> mReceived = new List<string>();
+        private volatile bool mRejectLogin;
+        private volatile bool mCloseAfterLogin;
 
         public CalvoniaRecorderTests()
         {
@@ -44,7 +46,9 @@ namespace jaltaRen.Tests.CallRecording
                         lock (mReceived) mReceived.Add(lLine);
                         string[] lFields = lLine.Split('~');
                         bool lNoCall = lFields[1] == "ATTACH_INFO";
-                        lWriter.Write("R" + lFields[0] + "~" + lFields[1] + "~" + lFields[2] + "~" + (lNoCall ? "F~No Matching Call" : "S~OK") + "~\r\n");
+                        bool lRejected = mRejectLogin && lFields[1] == "LOGIN";
+                        lWriter.Write("R" + lFields[0] + "~" + lFields[1] + "~" + lFields[2] + "~" + (lNoCall ? "F~No Matching Call" : lRejected ? "F~Invalid login" : "S~OK") + "~\r\n");
+                        if (mCloseAfterLogin && lFields[1] == "LOGIN") break;
                     }
                 }
             }
@@ -53,18 +57,23 @@ namespace jaltaRen.Tests.CallRecording
 
         private CalvoniaWrapper Connected()
         {
+            var lRecorder = new CalvoniaWrapper();
+            Connect(lRecorder);
+            return lRecorder;
+        }
+
+        private void Connect(CalvoniaWrapper lRecorder)
+        {
             var lProbe = new TcpListener(IPAddress.Loopback, 0);
             lProbe.Start();
             int lClosedPort = ((IPEndPoint)lProbe.LocalEndpoint).Port;
             lProbe.Stop();
 
-            var lRecorder = new CalvoniaWrapper();
             var lData = lRecorder.DefaultConnectionData();
             ConnectionUtil.GetRowsForKeyFrom(lData, "RecorderPort")[0]["Value"] = ((IPEndPoint)mListener.LocalEndpoint).Port;
             ConnectionUtil.GetRowsForKeyFrom(lData, "TracerWebServicesUrl")[0]["Value"] = "http://127.0.0.1:" + lClosedPort + "/TracerWebServices2";
             ConnectionUtil.GetRowsForKeyFrom(lData, "TransactionTimeout")[0]["Value"] = TimeSpan.FromSeconds(10);
             lRecorder.Connect(new ConnectRequest(lData));
-            return lRecorder;
         }
 
         [Fact]
@@ -81,6 +90,31 @@ namespace jaltaRen.Tests.CallRecording
                 Assert.EndsWith("~CalvoniaWrapper~user~password~Y~", mReceived[0]);
                 Assert.StartsWith("G~LOGIN~", mReceived[1]);
                 Assert.Matches("^C~RECDSTART~[0-9a-f-]{36}~2001~~~~~~~~$", mReceived[2]);
+            }
+        }
+
+        // The host (RecordedNode.Connect) tries again only while IsConnected is false.
+        [Fact]
+        public void ConnectWithRejectedCredentialsThrowsAndLeavesTheRecorderDisconnected()
+        {
+            mRejectLogin = true;
+            using (var lRecorder = new CalvoniaWrapper())
+            {
+                var lError = Assert.Throws<CalvoniaException>(() => Connect(lRecorder));
+                Assert.Equal("Invalid login", lError.Message);
+                Assert.False(lRecorder.IsConnected);
+            }
+        }
+
+        [Fact]
+        public void RecorderClosingTheConnectionLeavesTheRecorderDisconnected()
+        {
+            mCloseAfterLogin = true;
+            using (var lRecorder = Connected())
+            {
+                DateTime lDeadline = DateTime.UtcNow.AddSeconds(10);
+                while (lRecorder.IsConnected && DateTime.UtcNow < lDeadline) Thread.Sleep(50);
+                Assert.False(lRecorder.IsConnected);
             }
         }
 
