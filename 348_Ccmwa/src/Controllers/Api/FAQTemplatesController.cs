@@ -201,10 +201,6 @@ namespace Ccmwa.Controllers.Api
                         mediaType = item.value;
                         break;
                     default:
-                        // Clear out each individual piece.
-                        agentId = Guid.Empty;
-                        uncPath = string.Empty;
-                        mediaType = string.Empty;
                         break;
                 }
             }
