@@ -49,6 +49,7 @@ namespace Ccmwa.Services
         private Task mBackgroundWorkToLoadTemplates;
         private readonly EventWaitHandle mHandle;
         private CancellationTokenSource mTaskToken;
+        private readonly List<MediaServerBase> mSubscribedMediaServers = new List<MediaServerBase>();
 
         #endregion
 
@@ -67,9 +68,9 @@ namespace Ccmwa.Services
 
             try
             {
-                // A missing setting converts to 0, which rejects every template. Only text that
-                // cannot be parsed falls back to the default below.
-                mMaxReplyTemplateLength = Convert.ToInt32(ConfigurationManager.AppSettings["MaxReplyTemplateLength"]);
+                // int.Parse throws for a missing or non-numeric setting, so both fall back to the
+                // default below.
+                mMaxReplyTemplateLength = int.Parse(ConfigurationManager.AppSettings["MaxReplyTemplateLength"]);
             }
             catch (Exception e)
             {
@@ -133,6 +134,11 @@ namespace Ccmwa.Services
                 mTemplateFilesWatch.Dispose();
             }
             mTemplateFilesWatchers.Clear();
+            foreach (var mediaServer in mSubscribedMediaServers)
+            {
+                mediaServer.PropertyChanged -= mediaServer_PropertyChangedEventHandler;
+            }
+            mSubscribedMediaServers.Clear();
             mIsInitialised = false;
         }
 
@@ -257,6 +263,16 @@ namespace Ccmwa.Services
                 {
                     Lazy<ConcurrentDictionary<string, string>> templateCache;
                     mTemplateCache.TryRemove(key, out templateCache);
+                }
+                // Entries that load every subfolder, such as the root AllDirectories entry, may
+                // still hold files from the deleted folder.
+                foreach (var templateCache in mTemplateCache.Values.Where(v => v.IsValueCreated))
+                {
+                    foreach (var templateFile in templateCache.Value.Keys.Where(f => f.StartsWith(subDirPath)))
+                    {
+                        string templateText;
+                        templateCache.Value.TryRemove(templateFile, out templateText);
+                    }
                 }
             }
         }
@@ -529,8 +545,8 @@ namespace Ccmwa.Services
         #region Private Template Cache Methods
 
         /// <summary>
-        /// Runs once until DisposeTemplateFilesWatchers clears the flag. Each server is subscribed
-        /// to PropertyChanged on every call, so a rebuild after a restore adds the handler again.
+        /// Runs once until DisposeTemplateFilesWatchers clears the flag, which also detaches the
+        /// PropertyChanged handlers, so a rebuild after a restore subscribes each server once.
         /// </summary>
         private void TemplateCacheInitialiser()
         {
@@ -540,6 +556,7 @@ namespace Ccmwa.Services
             {
                 TemplateCacheInitialiser(mediaServer);
                 mediaServer.PropertyChanged += mediaServer_PropertyChangedEventHandler;
+                mSubscribedMediaServers.Add(mediaServer);
             }
             StartTemplateFilesWatchers();
             mIsInitialised = true;
@@ -726,9 +743,10 @@ namespace Ccmwa.Services
                 {
                     // Reading Value runs the Lazy factory. Lazy's default thread safety runs it
                     // once, even when a caller reads the same entry at the same time.
-                    if (!mTemplateCache[cacheKey].IsValueCreated)
+                    Lazy<ConcurrentDictionary<string, string>> lazyCache;
+                    if (mTemplateCache.TryGetValue(cacheKey, out lazyCache) && !lazyCache.IsValueCreated)
                     {
-                        var cache = mTemplateCache[cacheKey].Value;
+                        var cache = lazyCache.Value;
                     }
                     if (token.IsCancellationRequested)
                     {
