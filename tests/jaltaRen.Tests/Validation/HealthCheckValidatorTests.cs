@@ -76,6 +76,25 @@ namespace jaltaRen.Tests.Validation
         }
 
         [Fact]
+        public void CosValidatorMatchesEveryAgentThatOneSmdrRecordNames()
+        {
+            var site = DSYourSite.CreateDralelioYourSite();
+            var node = site.Create3300MediaServer("ms1");
+            site.tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI.Single().HasACDHotDesking = true;
+            var reporter = new SimpleListHoldingReporter();
+            var cos = new COSSettingsValidator { Context = new Context { YourSiteConfig = site }, Reporter = reporter };
+
+            cos.Start();
+            cos.HandleAcdRecord(node.NodeID, new AcdRecord("acd") { Type = AcdRecord.RecordType.AcdAgentAnswerAcd, Agent = "2001" });
+            cos.HandleAcdRecord(node.NodeID, new AcdRecord("acd") { Type = AcdRecord.RecordType.AcdAgentAnswerAcd, Agent = "3005" });
+            cos.HandleSmdrRecord(node.NodeID, Smdr(new DateTime(2026, 3, 14, 10, 0, 0), calling: "2001", called: "3005"));
+            cos.Finish();
+
+            var result = Assert.Single(reporter.Results);
+            Assert.Equal("No problems found", result.Text);
+        }
+
+        [Fact]
         public void PluginLoaderRefusesAValidatorsDllThatIsNoAssembly()
         {
             var folder = Path.Combine(Path.GetTempPath(), "validators-" + Guid.NewGuid().ToString("N"));
