@@ -85,7 +85,7 @@ public partial class RemoveShifts2 : System.Web.UI.Page
         // Lists only shifts this employee has offered (BidStatus 1) starting on or after the
         // chosen date. The date is written with the invariant culture so the SQL literal does not
         // depend on the user's language set in InitializeCulture.
-        SqlDataSource1.SelectCommand = "SELECT [StartDateTime], [EndDateTime], [Notes], [ShiftName], [ScheduleName], [EmployeeID], [TimeEventID] FROM [vwCCS_ShiftTimeEventFromActiveSchedules] WHERE (([BidStatus] = " + 1 + ") AND ([EmployeeID] = '" + (Guid)Session["EmployeeID"] + "') AND ([StartDateTime] >= '" + Calendar1.SelectedDate.Date.ToString(CultureInfo.InvariantCulture) + "')) ORDER BY [StartDateTime]";
+        SqlDataSource1.SelectCommand = "SELECT [StartDateTime], [EndDateTime], [Notes], [ShiftName], [ScheduleName], [EmployeeID], [TimeEventID] FROM [vwCCS_ShiftTimeEventFromActiveSchedules] WHERE (([BidStatus] = " + 1 + ") AND ([EmployeeID] = '" + (Guid)Session["EmployeeID"] + "') AND ([StartDateTime] >= '" + Calendar1.SelectedDate.Date.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "')) ORDER BY [StartDateTime]";
         GridView1.DataBind();
         // Clearing the selection after binding keeps an earlier row index from pointing at a
         // different shift in the new list.
