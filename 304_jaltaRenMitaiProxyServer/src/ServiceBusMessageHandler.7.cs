@@ -184,6 +184,8 @@ namespace jaltaRen.MitaiProxyServer
                 // not seen, and the handler closures can no longer change the reason.
                 callControlEventSub.Dispose();
                 mitaiReturnSub.Dispose();            
+                waitForMitaiEvt.Dispose();
+                waitForReturnCode.Dispose();
 
                 if (reason != OriginateResponseReason.Success)
                 {
