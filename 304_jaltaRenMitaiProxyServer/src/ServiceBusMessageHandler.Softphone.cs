@@ -182,6 +182,8 @@ namespace jaltaRen.MitaiProxyServer
                     //We unsubscribe this evenet ONLY after we have a return (failure or success)
                     evtMonitorCallControl.Dispose();
                 }
+                waitForReturnCode.Dispose();
+                waitForMitaiEvt.Dispose();
             }catch(Exception err){
             	// Any exception, including a bad CorrelationID in the Guid constructor or a failed
             	// cast, is only logged, so the requester gets no reply.
@@ -332,6 +334,8 @@ namespace jaltaRen.MitaiProxyServer
                 // respReason after it is sent.
                 evtMonitorCallControl.Dispose();
                 evtMonitorReturnCodeEvt.Dispose();
+                waitForMitaiEvt.Dispose();
+                waitForReturnCode.Dispose();
                 
                 if (respReason != OriginateResponseReason.Success)
                 {
