@@ -70,5 +70,26 @@ namespace jaltaRen.Tests.DataAnalysis
                 sim.UnLoad();
             }
         }
+
+        [Fact]
+        public void Load_reports_a_port_in_use_and_still_serves_the_other_stream()
+        {
+            int smdrPort = FreePort();
+            var busy = new TcpListener(IPAddress.Loopback, 0);
+            busy.Start();
+            int acdPort = ((IPEndPoint)busy.LocalEndpoint).Port;
+            var sim = new TCPSimStream(7, "tcp;127.0.0.1:" + smdrPort + ";", "tcp;127.0.0.1:" + acdPort + ";");
+            try
+            {
+                Assert.False(sim.Load());
+                Assert.False(sim.AcdServer.IsListening);
+                Assert.True(sim.SmdrServer.IsListening);
+            }
+            finally
+            {
+                sim.UnLoad();
+                busy.Stop();
+            }
+        }
     }
 }
