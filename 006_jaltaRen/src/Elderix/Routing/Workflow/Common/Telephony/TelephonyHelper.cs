@@ -931,8 +931,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
                 }
                 // The time offsets assume the date part is already slash-formatted. The space goes
                 // at 8 for "MM/dd/yy", at 10 for "MM/dd/yyyy", and at 5 for "MM/dd". Military then
-                // puts ':' two digits after the hour start. This assumes two hour digits:
-                // "MM/dd/yy HH:mm" gives offset 11.
+                // puts ':' before the last two digits, the minutes.
                 if (timeFormatType != TimeFormatType.None)
                 {
                     //Add separation for times
@@ -945,12 +944,7 @@ namespace Elderix.Routing.Workflow.Common.Telephony
                     //Insert minutes depending on format
                     if (timeFormatType == TimeFormatType.Military)
                     {
-                        if (dateFormatType == DateFormatType.DDMMYY || dateFormatType == DateFormatType.MMDDYY)
-                            formatted = formatted.Insert(11, ":");
-                        else if (dateFormatType == DateFormatType.DDMM || dateFormatType == DateFormatType.MMDD)
-                            formatted = formatted.Insert(13, ":");
-                        else
-                            formatted = formatted.Insert(8, ":");
+                        formatted = formatted.Insert(formatted.Length - 2, ":");
                     }
                     else if (timeFormatType == TimeFormatType.AMPM)
                     {
