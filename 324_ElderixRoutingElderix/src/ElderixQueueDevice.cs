@@ -248,6 +248,8 @@ namespace Elderix.Routing.Elderix
                         return;
                     }
 
+                    try
+                    {
                     Logger.Log(Level.Debug, CallsLoggingToken, "[Call ID:{0}] [Global Call ID:{1}] has entered queue",callId, globalCallId);
 
                     var mediaRecord = GetMediaRecordFromInqueueDataService(globalCallId, out var isNew);
@@ -280,12 +282,27 @@ namespace Elderix.Routing.Elderix
                     // on this handle. It has to come after the workflow is added to
                     // mWorkflowApplications, so that a waiting termination finds the workflow and
                     // aborts it. Otherwise the termination would log that no workflow was started.
-                    mResetEventForWorkflowsToCallIds[callId].Set();
+                    if (mResetEventForWorkflowsToCallIds.TryGetValue(callId, out var startedEvent))
+                    {
+                        startedEvent.Set();
+                    }
 
                     //Checking if call already left queue while waiting shouldbeRemoved
                     if (!mInqueueDataService.CallExists(callId))
                     {
                         TerminateWorkFlow("Call no longer exists", callId, globalCallId);
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        // The claim is released so another attempt can process the call, and any
+                        // waiting termination is released.
+                        mInqueueDataService.RemoveCall(callId);
+                        Logger.Log(LoggingToken, ex);
+                        if (mResetEventForWorkflowsToCallIds.TryGetValue(callId, out var failedEvent))
+                        {
+                            failedEvent.Set();
+                        }
                     }
                 });
             }
@@ -322,12 +339,16 @@ namespace Elderix.Routing.Elderix
 
                     // The shared claim is only taken when an HPiQ port is free on this node. When
                     // no port is free, the workflow still starts without a claim.
+                    var claimed = false;
                     if (((ElderixMediaProvider)mMediaProvider).IsHpiqPortAvailable(mNodeID))
                     {
                         var result = ProcessCall(callId, globalCallId, shouldBeRemoved);
                         if (!result) return;
+                        claimed = true;
                     }
 
+                    try
+                    {
                     Logger.Log(Level.Debug, CallsLoggingToken, "[Call ID:{0}] [Global Call ID:{1}] has asked for HPiQ callback from queue", callId, globalCallId);
 
                     var mediaRecord = GetMediaRecordFromInqueueDataService(globalCallId, out var isNew);
@@ -352,9 +373,24 @@ namespace Elderix.Routing.Elderix
 
                     // TerminateWorkFlow may already have removed the handle, so it is looked up
                     // before Set to avoid a KeyNotFoundException.
-                    if (mResetEventForWorkflowsToCallIds.ContainsKey(callId))
+                    if (mResetEventForWorkflowsToCallIds.TryGetValue(callId, out var startedEvent))
                     {
-                        mResetEventForWorkflowsToCallIds[callId].Set();
+                        startedEvent.Set();
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        // A claim taken above is released so another attempt can process the
+                        // call, and any waiting termination is released.
+                        if (claimed)
+                        {
+                            mInqueueDataService.RemoveCall(callId);
+                        }
+                        Logger.Log(LoggingToken, ex);
+                        if (mResetEventForWorkflowsToCallIds.TryGetValue(callId, out var failedEvent))
+                        {
+                            failedEvent.Set();
+                        }
                     }
                 });
             }
