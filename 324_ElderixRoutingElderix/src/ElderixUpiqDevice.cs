@@ -261,6 +261,8 @@ public class ElderixUpiqDevice : ElderixInboundDevice
 					// below.
 					Task.Factory.StartNew(() =>
 					{
+						try
+						{
 						// Cleared at every attempt and raised again below only if this start also
 						// fails.
 						mAlarmProvider.ClearAlarm(AlarmIdentifiers.VwmWorkflowFailedToExecute, mPortPBXClassifier);
@@ -291,6 +293,12 @@ public class ElderixUpiqDevice : ElderixInboundDevice
 							mAlarmProvider.RaiseAlarm(AlarmIdentifiers.VwmWorkflowFailedToExecute, mPortPBXClassifier, null);
 
 							Logger.Log(Level.High, mLoggingToken, "{0} - Cannot process call. Could not find a workflow to execute because mWorkflowInfo.FilePath is empty", this);
+						}
+						}
+						catch (Exception taskEx)
+						{
+							mAlarmProvider.RaiseAlarm(AlarmIdentifiers.VwmWorkflowFailedToExecute, mPortPBXClassifier, null);
+							Logger.Log(LoggingToken, taskEx);
 						}
 					});
 				}
