@@ -66,7 +66,7 @@ namespace Elderix.Routing.Elderix.Implementation
             mGreetingPromptToCustomer = greetingPromptToCustomer;
 
             // Replaces the 60 default; it is used only for the established stage, where it is read
-            // as milliseconds.
+            // as milliseconds, the unit the conference caller passes.
             mRXNoAnswerTimeout = actionTimeout;
 
             mCallerName = callerName;
@@ -203,9 +203,9 @@ namespace Elderix.Routing.Elderix.Implementation
                .Select(evt => evt as TelephonyResponseMiTAICallEventArg)
                .Where(evt => evt.MiTAICallEvt.EventType == jaltaRen.CallControl.Events.EventType.CallEstablishedEvent);
 
-                // The established wait uses FromMilliseconds, so actionTimeout is read as
-                // milliseconds here, while the retrieve and transfer waits below use FromSeconds;
-                // a value of 60 gives only 60 ms before the Timeout branch.
+                // The established wait uses FromMilliseconds: the conference caller passes
+                // actionTimeout in milliseconds (60 s as 60000), while the retrieve and transfer
+                // waits below use their own values in seconds.
                 mRXConsultationCallResponse = telephonyResponseSource.Timeout(TimeSpan.FromMilliseconds(this.mRXNoAnswerTimeout))
                 .Subscribe(evt =>
                     {
@@ -411,8 +411,9 @@ namespace Elderix.Routing.Elderix.Implementation
                     jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Trace, mElderixBaseDevice.LoggingToken, "{0} Failed - ReturnCode [{1}].",
                         this, returnCode.ToString());
                     // A failed return code does not end the action at once; a 2 second timer on
-                    // the thread pool then clears the call to Failure. Each failure code replaces
-                    // this field with a new timer without disposing the previous one.
+                    // the thread pool then clears the call to Failure. Each failure code disposes
+                    // the previous timer and replaces this field with a new one.
+                    if (this.mRXMiTAISXError != null) this.mRXMiTAISXError.Dispose();
                     this.mRXMiTAISXError = Observable.Timer(TimeSpan.FromSeconds(2)).ObserveOn(ThreadPoolScheduler.Instance)
                     .Subscribe(e =>
                     {
