@@ -41,6 +41,7 @@ namespace Elderix.Routing.Elderix.Implementation
                     mElderixBaseDevice.MiAUDIOPrimeLineState != Routing.Workflow.Common.Telephony.ePrimeLineState.IDLE)
                 {
                     mElderixBaseDevice.ClearCall();
+                    SetComplete(eBranchType.Success);
                 }
                 else
                 {
