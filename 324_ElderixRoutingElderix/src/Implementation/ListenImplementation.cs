@@ -186,8 +186,13 @@ namespace Elderix.Routing.Elderix.Implementation
                             "{0} - Audio Channel TX/RX Closed.",
                             this);
 
-                        // A 3-second grace timer; each closure replaces the stored timer, leaving
-                        // an earlier one undisposed but still able to complete the action.
+                        // A 3-second grace timer; each closure replaces the stored timer, disposing
+                        // an earlier one first.
+                        if (this.mRXUserHangUp != null)
+                        {
+                            this.mRXUserHangUp.Dispose();
+                        }
+
                         this.mRXUserHangUp = Observable.Timer(TimeSpan.FromSeconds(3.0))
                             .ObserveOn(ThreadPoolScheduler.Instance)
                             .Subscribe(
