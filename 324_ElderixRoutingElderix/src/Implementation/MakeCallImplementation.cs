@@ -77,11 +77,12 @@ namespace Elderix.Routing.Elderix.Implementation
 				if (this.mBranchToFollow == eBranchType.Timeout)
 				{
 					// A timeout on a callback whose destination is a queue is reported as
-					// destination unavailable rather than as a timeout, and no abandon is recorded
-					// for it.
+					// destination unavailable rather than as a timeout, after the abandon is
+					// recorded for it.
 					if (this.mMediaRecord.GetCallBackRefID() != new Guid() && GetQueueForDestination() != null)
 					{
 						Logger.Log(Level.PolicyReport, this.mElderixBaseDevice.LoggingToken, "Device.DN [{0}] - Destination unavailable.", this.mElderixBaseDevice.Device.DN);
+						this.ProcessCallbackFailed();
 
 						throw new MediaProviderDestinationUnavailableException(string.Format("Port: [{0}]", this.mElderixBaseDevice.Device.DN));
 					}
