@@ -153,8 +153,10 @@ namespace Elderix.Routing.Elderix.Implementation
                     {
                         Logger.Log(Level.Debug, mElderixBaseDevice.LoggingToken, "{0} - Audio Channel TX/RX Closed.", this);
                         // Runs on the thread pool so the completion is not set on the
-                        // event-raising thread. A second close event replaces this field without
-                        // disposing the earlier timer.
+                        // event-raising thread. A second close event disposes the earlier timer
+                        // before replacing this field.
+                        if (mRXUserHangUp != null)
+                            mRXUserHangUp.Dispose();
                         mRXUserHangUp = Observable.Timer(TimeSpan.FromSeconds(3))
                                 .ObserveOn(ThreadPoolScheduler.Instance)
                                     .Subscribe(e =>
