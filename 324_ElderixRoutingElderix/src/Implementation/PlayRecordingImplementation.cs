@@ -34,8 +34,8 @@ namespace Elderix.Routing.Elderix.Implementation
                                  .Where( evt => ( evt.EventArgs as TelephonyResponseAudioChannelArg ).TxOpened )
                                  .Select( evt => evt.EventArgs );
 
-                    // The Finally handler is what starts playback, whether the pipeline ends by
-                    // error or otherwise. It plays only while the subscription handle is still
+                    // The Finally handler and the subscriber callbacks start playback, whichever
+                    // comes first. Each plays only while the subscription handle is still
                     // set, then clears it, so playback starts at most once.
                     this.mRXAudioTXChannelState =
                         source.Finally( () =>
@@ -59,15 +59,31 @@ namespace Elderix.Routing.Elderix.Implementation
                          .Retry( this.mRetry )
                          .Subscribe(
                             evt =>
-                            { // No processing when audio channel event is received.
+                            { // Start playback as soon as the audio channel open event is received.
+                                var subscription = this.mRXAudioTXChannelState;
+                                if( subscription != null )
+                                {
+                                    this.mRXAudioTXChannelState = null;
+                                    subscription.Dispose();
+
+                                    Logger.Log( Level.Info, this.mElderixBaseDevice.LoggingToken, "{0} - TX opened, playing recording...", this );
+
+                                    this.mElderixBaseDevice.PlayLastRecording();
+                                }
                             },
                             ex =>
                             {
-                                // Reached only after all Retry attempts have timed out. Setting
-                                // the flag here lets the Finally handler play the recording
-                                // regardless.
+                                // Reached only after all Retry attempts have timed out. The
+                                // recording is played here regardless.
                                 forcePlay = true;
                                 Logger.Log( Level.Error, this.mElderixBaseDevice.LoggingToken, "{0} - TX is still NOT open after {1}ms. Playing Recording anyway.", this, ( this.mRetry - 1 ) * cWaitIntervalSecs );
+                                var subscription = this.mRXAudioTXChannelState;
+                                if( subscription != null )
+                                {
+                                    this.mRXAudioTXChannelState = null;
+                                    subscription.Dispose();
+                                    this.mElderixBaseDevice.PlayLastRecording();
+                                }
                             } );
                 }
                 else
