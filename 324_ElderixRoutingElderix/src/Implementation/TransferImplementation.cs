@@ -246,7 +246,7 @@ namespace Elderix.Routing.Elderix.Implementation
                         // call time to settle first.
                         Task.Factory.StartNew(() =>
                             {
-                                new ManualResetEvent(false).WaitOne(TimeSpan.FromMilliseconds(Settings.Default.WaitBeforeTransferFailedBranch));
+                                Thread.Sleep(TimeSpan.FromMilliseconds(Settings.Default.WaitBeforeTransferFailedBranch));
                                 Logger.Log(Level.Debug, mElderixBaseDevice.LoggingToken,
                                     "{0} Delay {1} ms completed; going to Failure branch if possible.", this, Settings.Default.WaitBeforeTransferFailedBranch);
                                 SetComplete(eBranchType.Failure);
@@ -281,6 +281,10 @@ namespace Elderix.Routing.Elderix.Implementation
                     mTransferInProgress = false;
                     mTransferCompleteInProgress = false;
                     SetComplete(eBranchType.Success);
+                }
+                else
+                {
+                    mTransferCompleteInProgress = false;
                 }
             });
         }
