@@ -192,7 +192,7 @@ namespace Elderix.Routing.Elderix.Mitai
         {
             try
             {
-                return callEvent.EventTime > DateTime.Now && callEvent.EventTime < DateTime.Now &&
+                return callEvent.EventTime > DateTime.Now.AddDays(-7) && callEvent.EventTime < DateTime.Now.AddDays(7) &&
                         (DateTime.Now.Subtract(callEvent.EventTime).TotalDays < 7 || callEvent.EventTime.Subtract(DateTime.Now).TotalDays < 7);
             }
             catch (Exception ex)
