@@ -88,7 +88,9 @@ namespace ClientSupportPackage
             {
                 // The cast throws if the value exists but is not a string; a missing value yields
                 // null, which is not replaced by an empty string the way the install values are.
-                m_AEDLogsFolder = (string)loggingKey.GetValue("Log File Directory");
+                object logDir = loggingKey.GetValue("Log File Directory");
+                loggingKey.Close();
+                m_AEDLogsFolder = (string)logDir;
             }
         }
 
@@ -119,6 +121,7 @@ namespace ClientSupportPackage
                 // string so callers can call Equals or concatenate without a null test.
                 m_InstallationFolder = (string)commonKey.GetValue("InstallDir");
                 m_EnterpriseIPAddress = (string)commonKey.GetValue("EnterpriseIPAddress");
+                commonKey.Close();
             }
 
             // make sure we ALWAYS have something that is not NULL
