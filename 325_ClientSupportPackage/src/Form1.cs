@@ -164,7 +164,7 @@ namespace ClientSupportPackage
             LoadTasksToProcessingListView();
             // The wait cursor is reset to the default in RunWorkerCompleted.
             this.Cursor = Cursors.WaitCursor;
-            bgPackageCreator.RunWorkerAsync();
+            bgPackageCreator.RunWorkerAsync(new string[] { txtUserNotes.Text, txtPackageFolder.Text });
         }
 
         private void lnkLaunchReport_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -586,13 +586,14 @@ namespace ClientSupportPackage
 
             Logger.GetInstance().LogEventToFile(Logger.LOG_LEVEL.INFO, "Firing off the background workder to execute tasks and build the package");
             // Empty notes leave UserNotes untouched. The notes box is limited to 500 characters.
-            if (txtUserNotes.Text.Length > 0)
+            string[] uiValues = (string[])e.Argument;
+            if (uiValues[0].Length > 0)
             {
-                m_ClientSupportPackage.UserNotes = txtUserNotes.Text;
+                m_ClientSupportPackage.UserNotes = uiValues[0];
             }
             // The worker is passed in so CreatePackage can report progress and check for
             // cancellation.
-            m_ClientSupportPackage.CreatePackage(txtPackageFolder.Text, Properties.Settings.Default.DefaultPackageFileName, bgPackageCreator);
+            m_ClientSupportPackage.CreatePackage(uiValues[1], Properties.Settings.Default.DefaultPackageFileName, bgPackageCreator);
         }
 
         private void bgPackageCreator_ProgressChanged(object sender, ProgressChangedEventArgs e)
