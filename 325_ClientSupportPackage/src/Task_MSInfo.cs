@@ -35,7 +35,10 @@ namespace ClientSupportPackage
 				info.UseShellExecute = false;
 
 				// Blocks until msinfo32 exits, so the report is complete before the zip step runs.
-				System.Diagnostics.Process.Start(info).WaitForExit();
+				using (System.Diagnostics.Process proc = System.Diagnostics.Process.Start(info))
+				{
+					proc.WaitForExit();
+				}
 
 				AddStatusMsg("File [" + fileName + "] saved to Client Support Package", true);
 
