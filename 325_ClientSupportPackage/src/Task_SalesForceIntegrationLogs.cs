@@ -36,6 +36,7 @@ namespace ClientSupportPackage
                 }
                 else
                 {
+                    rKey.Close();
                     state1 = AttemptToCopySingleSalesForceLogFile("BrowserConnectorLogFile", "Browser Connector");
                     state2 = AttemptToCopySingleSalesForceLogFile("CtiConnectorLogFile", "CTI Connector");
                 }
@@ -82,7 +83,14 @@ namespace ClientSupportPackage
 
             // The cast throws if the value is not a string; that is caught by the outer Process
             // handler as a general failure.
-            logFilePath = (string)rKey.GetValue(regKey);
+            try
+            {
+                logFilePath = (string)rKey.GetValue(regKey);
+            }
+            finally
+            {
+                rKey.Close();
+            }
 
             // A missing value or a missing file is a WARNING, not a FAIL; only a failed copy
             // fails.
