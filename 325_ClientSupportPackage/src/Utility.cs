@@ -123,10 +123,11 @@ namespace ClientSupportPackage
             int fileDataRead;
 
             FileStream fs = fi.OpenRead();
+            Stream requestStream = null;
             
             try  
             {
-                Stream requestStream = request.GetRequestStream();  
+                requestStream = request.GetRequestStream();  
 
                 fileDataRead = fs.Read(buffer, 0, size); //read a chuck of the file
                 // Read returns 0 only at end of file; partial reads are written with their actual
@@ -146,6 +147,14 @@ namespace ClientSupportPackage
                 Logger.GetInstance().LogExceptionToFile("Could not FTP file to jaltaRen" , e);
                 return false;  
             }  
+            finally
+            {
+                fs.Close();
+                if (requestStream != null)
+                {
+                    requestStream.Close();
+                }
+            }
         }
 
         public static bool IsAdministrator()
