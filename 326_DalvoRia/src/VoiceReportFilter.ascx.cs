@@ -658,12 +658,12 @@ namespace DalvoRia
                     }
             param.Add(new ReportParameter { Name = "ModifyCallsOfferedValue", Value = callsOfferedValue });
             param.Add(new ReportParameter { Name = "ModifyCallsOfferedDays", Value = GetDays(daysToModify) });
-            param.Add(new ReportParameter { Name = "ModifyCallsOfferedStartInterval", Value = cboStartHour.SelectedValue, Display = cboStartHour.Text });
+            param.Add(new ReportParameter { Name = "ModifyCallsOfferedStartInterval", Value = cboStartHour.SelectedValue, Display = cboStartHour.SelectedItem.Text });
             // The _Display parameters carry the shown interval text in Value as well, alongside
             // the selected key.
-            param.Add(new ReportParameter { Name = "ModifyCallsOfferedStartInterval_Display", Value = cboStartHour.Text, Display = cboStartHour.Text });
-            param.Add(new ReportParameter { Name = "ModifyCallsOfferedEndInterval", Value = cboEndHour.SelectedValue, Display = cboEndHour.Text });
-            param.Add(new ReportParameter { Name = "ModifyCallsOfferedEndInterval_Display", Value = cboEndHour.Text, Display = cboEndHour.Text });
+            param.Add(new ReportParameter { Name = "ModifyCallsOfferedStartInterval_Display", Value = cboStartHour.SelectedItem.Text, Display = cboStartHour.SelectedItem.Text });
+            param.Add(new ReportParameter { Name = "ModifyCallsOfferedEndInterval", Value = cboEndHour.SelectedValue, Display = cboEndHour.SelectedItem.Text });
+            param.Add(new ReportParameter { Name = "ModifyCallsOfferedEndInterval_Display", Value = cboEndHour.SelectedItem.Text, Display = cboEndHour.SelectedItem.Text });
             // Only rdlModifyWeekly0 and rdlModifyWeekly1 exist, so the index is shifted to 1 or 2.
             // Here 1 means percent and 2 means the new weekly count.
             int modifyWeeklyIndex = GetRadioButtonSelectedIndex("rdlModifyWeekly", 1) + 1;
