@@ -102,8 +102,8 @@ namespace SmsService
                 while (!finished)
                 {
                     Console.WriteLine(input);
-                    // If the input is null because stdin closed, no option matches, so the loop
-                    // keeps prompting.
+                    // If the input is null because stdin closed, it is treated like 'q', so the
+                    // gateway stops and the loop ends.
                     string val = Console.ReadLine();
                     if (val == "i")
                     {
@@ -113,7 +113,7 @@ namespace SmsService
                     {
                         Uninstall();
                     }
-                    else if (val == "q")
+                    else if (val == "q" || val == null)
                     {
                         // Stop runs OnStop, which also reaches a gateway started by ConsoleStart.
                         service.Stop();
@@ -190,7 +190,7 @@ namespace SmsService
             {
                 // This name must match ServiceName in ProjectInstaller, or the lookup will not
                 // find the installed service.
-                ServiceController myServiceController = new ServiceController("MiContact Center Sms");
+                using (ServiceController myServiceController = new ServiceController("MiContact Center Sms"))
                 if (myServiceController.Status == ServiceControllerStatus.Running)
                 {
                     jaltaRen.Framework.Common.Logging.Logger.Log(Level.Information, "Stopping MiContact Center Sms Service");
