@@ -14,8 +14,8 @@ namespace SmsService
 {
     public class WindowsSmsService : ServiceBase
     {
-        private NinjectSelfHostBootstrapper mSelfHost;
-        private IKernel mKernel;
+        private volatile NinjectSelfHostBootstrapper mSelfHost;
+        private volatile IKernel mKernel;
 
         public WindowsSmsService()
         {
@@ -33,9 +33,11 @@ namespace SmsService
             {
                 // Startup runs on a long-running task so OnStart returns quickly to the service
                 // control manager. Because of this, exceptions thrown inside the task are not
-                // caught by the catch below. They go to the unobserved-task handler instead.
+                // caught by the catch below. They are logged inside the task instead.
                 Task.Factory.StartNew(() =>
                 {
+                  try
+                  {
                     // Set up server configuration
                     HttpSelfHostConfiguration config = SmsWebConfiguration.GenerateSelfHostConfiguration();
 
@@ -46,6 +48,11 @@ namespace SmsService
 
                     // The gateway starts only after the web host is already listening.
                     mKernel.Get<ISmsGateway>().Start();
+                  }
+                  catch (Exception taskError)
+                  {
+                    jaltaRen.Framework.Common.Logging.Logger.Log(this, taskError);
+                  }
                 }, TaskCreationOptions.LongRunning);
             }
             catch (Exception er)
@@ -71,7 +78,17 @@ namespace SmsService
             jaltaRen.Framework.Common.Logging.Logger.Log(this, Level.Information, "Sms Service has been told to stop.");
             // If this runs before the startup task has created the kernel, mKernel is still null
             // here.
-            mKernel.Get<ISmsGateway>().Stop();
+            IKernel kernel = mKernel;
+            if (kernel != null)
+            {
+                kernel.Get<ISmsGateway>().Stop();
+            }
+            NinjectSelfHostBootstrapper selfHost = mSelfHost;
+            if (selfHost != null)
+            {
+                mSelfHost = null;
+                selfHost.Dispose();
+            }
         }
 
         /// <summary> 
