@@ -6,7 +6,7 @@ using EvdeFen.Sql;
 
 namespace App.SapSchemaGenerator {
 	/// <summary>
-	/// Runs a saved query. VARIANT and WORKSPACE filters become the variant; every other filter
+	/// Runs a saved query. VARIANT and WORKSPACE filters become the variant and workspace; every other filter
 	/// becomes a numbered parameter range.
 	/// </summary>
 	internal class QueryExecutor2 : RfcTableBase, IMetadataReader, IRowReceiver {
@@ -40,12 +40,14 @@ namespace App.SapSchemaGenerator {
 			} 
 			
 			// Each non-variant filter adds one index, upper, lower, option and name group, keyed
-			// with "#". A later VARIANT or WORKSPACE filter overrides the variant taken from the
-			// input.
+			// with "#". A later VARIANT or WORKSPACE filter overrides the variant or workspace taken
+			// from the input.
 			for (int i = 0; i < filters.c(); i++) { 
 				QueryParameter2 param = filters.qw(i); 
-				if (StringUtil.D("VARIANT", param.ParamName) || StringUtil.D("WORKSPACE", param.ParamName)) { 
+				if (StringUtil.D("VARIANT", param.ParamName)) { 
 					Properties.qg("Variant", param.UpperLimit); 
+				} else if (StringUtil.D("WORKSPACE", param.ParamName)) { 
+					Properties.qg("Workspace", param.UpperLimit); 
 				} else { 
 					Properties.qg("ParamIndex#", "" + param.Index); 
 					Properties.qg("ParamUpperLimit#", param.UpperLimit); 
