@@ -557,7 +557,7 @@ namespace App.SapSchemaGenerator
 				SelectionField selectionField = (SelectionField) this.selectionFields.t( index );
 				TextValue selName = new TextValue();
 				TextValue kind = new TextValue();
-				selName.H( selectionField.m() );
+				selName.H( selectionField.Y() );
 				SelectionField.Q( selectionField.W(), kind );
 				int paramIndex;
 				for ( paramIndex = 0; paramIndex < selectionField.s().R(); paramIndex++ )
