@@ -120,7 +120,7 @@ namespace App.SapSchemaGenerator {
             } else {
                flag = value[value.Length - 1] == '-';
                if (flag) {
-                  value = value.Replace(' ', '\0');
+                  value = value.Replace(" ", "");
                   value = StringHelper.D(value, 0, value.Length - 1);
                   value = "-" + value;
                }
