@@ -135,7 +135,7 @@ namespace App.SapSchemaGenerator
 										// block reports this prepared message and code 500 instead
 										// of the raw exception text.
 										hasError = true;
-										errorMessage = "Failed on condition \"" + (string)tokens.Get(j) + "\". The entered condition exceeds the maximum length allowed by SAP. Please enter a shorter condition. The allowed length is: " + Query.GetFieldLength(0) + ", the entered length is: " + StringUtil.GetBytes(queryText).Length + ".";
+										errorMessage = "Failed on condition \"" + (string)tokens.Get(j) + "\". The entered condition exceeds the maximum length allowed by SAP. Please enter a shorter condition. The allowed length is: " + Query.GetFieldLength(0) + ", the entered length is: " + StringUtil.GetBytes((string)tokens.Get(j)).Length + ".";
 										errorCode = 500;
 										Query.SetFieldValue(k, (string)tokens.Get(j));
 										hasError = false;
@@ -213,6 +213,10 @@ namespace App.SapSchemaGenerator
 				readingData = true;
 				Query.CallFunction();
 				readingData = false;
+				if (pendingError != null)
+				{
+					throw pendingError;
+				}
 				hasError = false;
 			}
 			catch (System.Exception ex)
@@ -351,8 +355,11 @@ namespace App.SapSchemaGenerator
 			for (int i = 0; i < fieldNames.Count(); i++)
 			{
 				columnNames[i] = fieldNames.Get(i);
-				offsets[i] = fieldOffsets.Get(i);
-				this.lengths[i] = fieldLengths.Get(i);
+				if (!useDelimiter)
+				{
+					offsets[i] = fieldOffsets.Get(i);
+					this.lengths[i] = fieldLengths.Get(i);
+				}
 			}
 		}
 		private void AddFieldAttribute(string fieldName, byte[] value)
