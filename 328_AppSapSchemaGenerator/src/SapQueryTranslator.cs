@@ -120,6 +120,8 @@ namespace App.SapSchemaGenerator
                 {
                     // * Retrieve SAP columns from the cached table metadata
                     sqlBuilder.E(0);
+                    this.selectedColumns = new ResultList<String>();
+                    totalLenUsed = 0;
                     for (int i = 0; i < this.tableInfo.l(); i++)
                     {
                         String val = RfcTableBase.GetColumnAlias(this.tableInfo.U(i));
@@ -244,8 +246,9 @@ namespace App.SapSchemaGenerator
                 }
                 right = this.AppendCriteria(sqlQuery, condBuilder, cond.GetRight());
                 condBuilder.oT(" )");
-                if (left || (right && logic == SqlLogicalOperator.And))
+                if (left || right)
                 {
+                    mvh = true;
                     if ((sqlBuilder.s("NOT ") == (sqlBuilder.t() - 4)))
                     {
                         sqlBuilder.E(sqlBuilder.t() - 4);
@@ -258,8 +261,13 @@ namespace App.SapSchemaGenerator
             }
             else if (expr is SqlConditionNot)
             {
-                sqlBuilder.oT("NOT ");
-                this.AppendCriteria(sqlQuery, sqlBuilder, ((SqlConditionNot)expr).GetCondition());
+                TextBuilder notBuilder = new TextBuilder();
+                mvh = this.AppendCriteria(sqlQuery, notBuilder, ((SqlConditionNot)expr).GetCondition());
+                if (!mvh)
+                {
+                    sqlBuilder.oT("NOT ");
+                    sqlBuilder.oT(notBuilder);
+                }
             }
             else if (expr is SqlCriteria)
             {
@@ -267,6 +275,7 @@ namespace App.SapSchemaGenerator
                 Operand left = new Operand();
                 Operand right = new Operand();
                 ColumnInfo col = null;
+                Boolean grouped = false;
                 if (criteria.GetLeft() is SqlGeneralColumn)
                 {
                     left = this.GetColumnOperand((SqlGeneralColumn)criteria.GetLeft(), true);
@@ -317,7 +326,8 @@ namespace App.SapSchemaGenerator
                         {
                             String op1 = criteria.GetOperator() == ComparisonType.IS ? "=" : "<>";
                             String op2 = criteria.GetOperator() == ComparisonType.IS ? "OR" : "AND";
-                            sqlBuilder.oT(left.h + " " + op1 + " '" + col.GetExtraInfo("other:initialvalue") + "' " + op2 + " ");
+                            sqlBuilder.oT("( " + left.h + " " + op1 + " '" + col.GetExtraInfo("other:initialvalue") + "' " + op2 + " ");
+                            grouped = true;
                         }
                     }
                     else if (criteria.GetRight() is SqlGeneralColumn && criteria.GetLeft() is SqlValueExpression)
@@ -337,6 +347,10 @@ namespace App.SapSchemaGenerator
                     left.h = this.QuoteValue(left);
                     right.h = this.QuoteValue(right);
                     sqlBuilder.oT(left.h + " " + comp + " " + right.h);
+                    if (grouped)
+                    {
+                        sqlBuilder.oT(" )");
+                    }
                 }
             }
             Boolean mvh_loopVariable = mvh;
@@ -398,10 +412,15 @@ namespace App.SapSchemaGenerator
                 TextBuilder condBuilder = new TextBuilder();
                 condBuilder.oT("( ");
                 // * Get processed criteria back
-                QueryParameter2 left = this.BuildFilter(negate, cond.GetLeft());
-                QueryParameter2 right = this.BuildFilter(negate, cond.GetRight());
+                QueryParameter2 left = null;
+                QueryParameter2 right = null;
+                if ((cond.GetLogicOp() == SqlLogicalOperator.And) != negate)
+                {
+                    left = this.BuildFilter(negate, cond.GetLeft());
+                    right = this.BuildFilter(negate, cond.GetRight());
+                }
                 condBuilder.oT(" )");
-                if (left != null && right != null && cond.GetLogicOp() == SqlLogicalOperator.And)
+                if (left != null && right != null)
                 {
                     this.filters.Add(left);
                     this.filters.Add(right);
@@ -519,19 +538,19 @@ namespace App.SapSchemaGenerator
             {
                 if (expr.Equals("GT"))
                 {
-                    expr = "LE";
+                    expr = "LT";
                 }
                 else if (expr.Equals("GE"))
                 {
-                    expr = "LT";
+                    expr = "LE";
                 }
                 else if (expr.Equals("LT"))
                 {
-                    expr = "GE";
+                    expr = "GT";
                 }
                 else if (expr.Equals("LE"))
                 {
-                    expr = "GT";
+                    expr = "GE";
                 }
             }
             // * Negate if nessesary
