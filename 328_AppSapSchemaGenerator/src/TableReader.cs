@@ -164,7 +164,7 @@ namespace App.SapSchemaGenerator {
 			
 			// The filter is logged only on the first page.
 			if (this.rowIndex == 0 && !StringUtil.jc(query)) {
-				Connection.y("Querying SAP with filter: ", this.verbosity); 
+				Connection.y("Querying SAP with filter: " + query, this.verbosity); 
 			} 
 			
 			// The connection id is stored per parser hash, so later pages of the same query reuse
@@ -172,7 +172,7 @@ namespace App.SapSchemaGenerator {
 			if (!queryConnections.ContainsKey(parser.GetHashCode())) {
 				queryConnections.W(parser.GetHashCode(), Connection.nI()); 
 			} 
-			Properties.qg("ConnectionGuid", Connection.nI()); 
+			Properties.qg("ConnectionGuid", "" + queryConnections.l(parser.GetHashCode())); 
 			Properties.qg("QueryGuid", "" + parser.GetHashCode()); 
 			
 			if (!this.countOnly) { 
