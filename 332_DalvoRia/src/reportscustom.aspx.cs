@@ -198,7 +198,7 @@ namespace DalvoRia
             String Url = "/ZENVAFENWeb";
             // The keys 40 and 3 match the resources _40 and _3 that set this page's title and
             // section name.
-            Url = Url + "/webforms/reporting/customrdl.aspx?pageTitleKey=40&sectionTitleKey=3&FKReport=" + Conversions.ToString((int)ReportID) + "&Title=" + HttpUtility.HtmlEncode(cboReportType.SelectedItem.Text) + "";
+            Url = Url + "/webforms/reporting/customrdl.aspx?pageTitleKey=40&sectionTitleKey=3&FKReport=" + Conversions.ToString((int)ReportID) + "&Title=" + HttpUtility.UrlEncode(cboReportType.SelectedItem.Text) + "";
             Response.Redirect(Url);
         }
 
