@@ -73,9 +73,8 @@ namespace  CertStore
  }
  internal ByteBuffer AppendOrReplaceRange(byte[] data, int start, int end)
  {
- // end is passed where ReplaceWith expects a count, so it is treated as a count only when start is
- // 0.
- return length == 0 ? this.ReplaceWith(data, start, end) : this.AppendRange(data, start, end);
+ // end is exclusive, so ReplaceWith is given the count end - start.
+ return length == 0 ? this.ReplaceWith(data, start, end - start) : this.AppendRange(data, start, end);
  }
  internal ByteBuffer AppendEncoded(string text)
  {
