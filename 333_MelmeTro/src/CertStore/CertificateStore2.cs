@@ -68,8 +68,8 @@ namespace CertStore
             string text = ByteConverter.Wx(data);
             bool keepAsIs;
 
-            // Formats 6, 8, 13 and 14 always go through the NP conversion below. Format 16 is kept
-            // as is. Every other format is also kept as is.
+            // Formats 6, 8, 13, 14 and 16 hold a file path and go through the NP conversion below,
+            // which reads the file. Every other format is kept as is.
             switch ( format )
             {
                 case 6:
@@ -242,7 +242,7 @@ namespace CertStore
 
                                     // The XML must produce at least one certificate or one key. A
                                     // document with neither is rejected.
-                                    if ( Entries.Nx() <= 0 && keys.Nx() <= 0 )
+                                    if ( Entries.Nx() <= entryCount && keys.Nx() <= 0 )
                                     {
                                         throw new CertStoreException(271, "Cannot open certificate store: XML encoding method is unknown.");
                                     }
@@ -295,8 +295,8 @@ namespace CertStore
             CertificateWrapper wrapper = new CertificateWrapper();
 
             object keyPair = null;
-            // NO() == 2 takes the RSA provider path. Every other kind is cast to the DSA types.
-            if ( key.NO() == 2 )
+            // NO() == 1 takes the RSA provider path. Every other kind is cast to the DSA types.
+            if ( key.NO() == 1 )
             {
                 keyPair = CertDataHelper.HF( (RsaKeyProvider) key.Nq(), (RsaKeyInfo) key.NL() );
             }
