@@ -34,7 +34,7 @@ public static bool ValidateServerCertificate(RSBContext ctx,byte[] serverCert,bo
 	string sslCert="";
 	try
 	{
-	  sslCert=ctx.GetInput(Constants.u);
+	  sslCert=ctx==null?"":ctx.GetInput(Constants.u);
 	  if(ctx==null)
 	  {
 		LogCertificateAcceptance(ctx,sslCert,serverCert,accepted);
