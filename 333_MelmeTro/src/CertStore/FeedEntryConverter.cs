@@ -114,6 +114,7 @@ namespace CertStore
 								string href = (string)values.Gk(position);
 								this.atomValues.GH("atom:link@href", href);
 								this.atomValues.GH("atom:link@rel", "alternate");
+								this.atomValues.GH("atom:link@length", null);
 								position++;
 							}
 							values = this.source.GW("rss:enclosure@url", false);
@@ -126,10 +127,9 @@ namespace CertStore
 									this.atomValues.GH("atom:link@href", href);
 									this.atomValues.GH("atom:link@rel", "enclosure");
 									string length = this.source.GM("rss:enclosure@length", position);
-									// The length is stored under a key suffixed with the enclosure
-									// position, not under "atom:link@length", so WriteLinks does
-									// not pick it up by index.
-									this.atomValues.Gx("atom:link@length#" + position, length);
+									// The length is stored under "atom:link@length", aligned by
+									// index with the href and rel values, so WriteLinks picks it up.
+									this.atomValues.GH("atom:link@length", length);
 									position++;
 								}
 							}
@@ -536,6 +536,10 @@ namespace CertStore
 				// when properties already form the content element.
 				if (!(this.contentWritten || this.includeProperties))
 				{
+					if (hasCustomValues && !this.descriptionTable.EndsWith("</table>"))
+					{
+						this.descriptionTable += "</table>";
+					}
 					this.output.GB("<content type='xhtml'>");
 					this.output.GB("<div xmlns=\"http://www.w3.org/1999/xhtml\">" + this.descriptionTable + "</div>");
 					this.output.GB("</content>");
@@ -704,7 +708,7 @@ namespace CertStore
 			}
 			if (!handled)
 			{
-				if (name.StartsWith("category"))
+				if (name.Equals("category"))
 				{
 					string[] attributeNames = new string[]
 					{
@@ -811,9 +815,9 @@ namespace CertStore
 				}
 				else
 				{
-					// CDATA output is not escaped, so a value containing "]]>" would end the
-					// section early.
-					markup = markup + "<![CDATA[\n" + value + "\n]]>\n";
+					// CDATA output is not escaped, so a value containing "]]>" is split across
+					// two sections instead of ending the section early.
+					markup = markup + "<![CDATA[\n" + value.Replace("]]>", "]]]]><![CDATA[>") + "\n]]>\n";
 				}
 				markup = markup + "</" + name + ">\n";
 			}
