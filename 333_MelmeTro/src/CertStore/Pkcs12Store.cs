@@ -36,11 +36,17 @@ namespace  CertStore
 	try
 	{
 	FileInput input = new FileInput(file);
+	try
+	{
 	while ((count = input.Read(chunk)) > 0)
 	{
 	content.AppendRange(chunk, 0, count);
 	}
+	}
+	finally
+	{
 	input.Close();
+	}
 	}
 	catch (Exception )
 	{
@@ -183,7 +189,11 @@ else
 		found = entry;
 	}
  }
- // If nothing matched, found is null here.
+ // If nothing matched, an empty string is returned.
+ if (found == null)
+ {
+	return CertConstants.EmptyString;
+ }
  string pem = CertificateStore2.GetPublicKeyPem(found.Certificate);
  return pem;
  }
@@ -506,8 +516,14 @@ else
 	if (Format == 2)
 	{
 	CertFileWriter writer = new CertFileWriter(ByteConverter.BytesToString(SpareBuffer));
+	try
+	{
 	writer.Write(data);
+	}
+	finally
+	{
 	writer.Close();
+	}
 	}
 	else
 	{
