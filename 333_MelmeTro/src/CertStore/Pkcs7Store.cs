@@ -15,7 +15,7 @@ namespace  CertStore
 	ByteBuffer content;
 	byte[] chunk;
 	int count;
-	FileInput input;
+	FileInput input = null;
 	// Format 11 means data holds a file path, not the blob. The file is read fully into memory and
 	// then parsed like raw data.
 	if (format == 11)
@@ -37,11 +37,17 @@ namespace  CertStore
 			{
 				content.AppendRange(chunk, 0, count);
 			}
-			input.Close();
 		}
 		catch (Exception )
 		{
 			throw new CertStoreException(305, "Could not read file (" + file.GetPath() + ").");
+		}
+		finally
+		{
+			if (input != null)
+			{
+				input.Close();
+			}
 		}
 		data = content.ToArray();
 	}
