@@ -45,8 +45,9 @@ namespace CertStore
 						{
 							// Keys are lowercased, so header names match case-insensitively, and
 							// prefixes such as "desc" accept longer names.
-							string key = ((string)keys.GI()).ToLower();
-							string value = (string)header.t.GB(key);
+							string name = (string)keys.GI();
+							string key = name.ToLower();
+							string value = (string)header.t.GB(name);
 							if (key.Equals("title"))
 							{
 								package.Metadata.B = value;
