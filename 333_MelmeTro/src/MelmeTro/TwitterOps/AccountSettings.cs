@@ -76,12 +76,13 @@ public class AccountSettings : Core, MIRORELOperation
 		    this._json1.SetJson(ByteArrayToString(this._https.GetResponse()));
 		    this._json1.SetJSONPath(@"/json");
 
-		    // Unlike the message operations, a body that fails to parse is ignored here rather
-		    // than thrown.
+		    // As with the message operations, a body that fails to parse is thrown rather than
+		    // ignored.
 		    validJson = true;
 
 		}catch(System.Exception e)
 		{
+		  ThrowHttpStatusError(MirorelUtils.AppendMessage(e));
 		}
 
 		//Push Message Outputs
@@ -90,8 +91,7 @@ public class AccountSettings : Core, MIRORELOperation
 		}
 
 
-      // An item is pushed even when the body could not be parsed, so callers may receive an item
-      // with no account fields.
+      // An item is pushed only after the body has been parsed.
       this._ctx.PushItem();
 
 }
