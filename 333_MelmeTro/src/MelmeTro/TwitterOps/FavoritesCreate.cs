@@ -54,8 +54,11 @@ public class FavoritesCreate : Core, MIRORELOperation
 	    String url = "https://api.twitter.com/1.1/favorites/create.json";
 	    SetCommonInput();
 
-	    // Only id is sent; the include_entities input listed in Info is not forwarded.
+	    // id is always sent; include_entities is sent only when the caller set it.
 	    nvc.Add("id", _ctx.GetInput("id"));
+	    if(!MirorelUtils.IsEmpty(_ctx.GetInput("include_entities"))){
+	      nvc.Add("include_entities", _ctx.GetInput("include_entities"));
+	    }
 
 		try
 		{
@@ -74,8 +77,7 @@ public class FavoritesCreate : Core, MIRORELOperation
 
 			this._json1.SetJsonMode(true);
 
-		    // A body that fails to parse is ignored, and an item is still pushed without any
-		    // status fields.
+		    // A body that fails to parse is reported as an error, not ignored.
 		    this._json1.SetJson(ByteArrayToString(this._https.GetResponse()));
 		    this._json1.SetJSONPath(@"/json");
 
@@ -83,6 +85,7 @@ public class FavoritesCreate : Core, MIRORELOperation
 
 		}catch(System.Exception e)
 		{
+			ThrowHttpStatusError(MirorelUtils.AppendMessage(e));
 		}
 
 		//Push Message Outputs
@@ -90,7 +93,7 @@ public class FavoritesCreate : Core, MIRORELOperation
 	      this.PushChildOutputs(@"/json", "");
 		}
 
-      // Exactly one item is pushed per call, whether or not the response parsed.
+      // An item is pushed only after the body has been parsed.
       this._ctx.PushItem();
 }
 
