@@ -60,8 +60,7 @@ namespace MelmeTro.TwitterOps
             RequestParams param = new RequestParams();
             String url = "https://api.twitter.com/1.1/geo/search.json";
 
-            // The attribute_street_address input satisfies the check above but is never added to
-            // the request.
+            // Each input that was given is added to the request.
             if (!AttributeHelpers.IsNullOrEmpty(_lat))
                 param.Add("lat", _lat);
 
@@ -85,6 +84,9 @@ namespace MelmeTro.TwitterOps
 
             if (!AttributeHelpers.IsNullOrEmpty(_containedwithin))
                 param.Add("contained_within", _containedwithin);
+
+            if (!AttributeHelpers.IsNullOrEmpty(_attributestreetaddress))
+                param.Add("attribute:street_address", _attributestreetaddress);
       
             // No return follows this catch, so if ThrowHttpStatusError did not throw, parsing
             // would still run on whatever response exists.
@@ -100,8 +102,7 @@ namespace MelmeTro.TwitterOps
             _json1.SetPerQuery("ReturnRawString=False");
             bool conversionok = false;
 
-            // Parse failures are swallowed, so a bad response yields zero rows instead of an
-            // error.
+            // Parse failures are rethrown and reported as an error.
             try
             {
                 _json1.SetEnableArrays(true);
@@ -111,6 +112,7 @@ namespace MelmeTro.TwitterOps
             }
             catch(Exception ex)
             {                
+                throw new OperationException(AttributeHelpers.GetInnerMostMessage(ex));
             }
 
             if (conversionok)
@@ -122,11 +124,12 @@ namespace MelmeTro.TwitterOps
         /// </summary>
         private void ProcessOtherPlaceOutputs()
         {
+            _json1.SetActiveNode("/json/result/places");
             int count = _json1.GetNumNodes();
 
             for (int i = 1; i <= count; i++)
             {
-                PushChildOutputs("/json/[" + i + "]/place", "");
+                PushChildOutputs("/json/result/places/[" + i + "]", "");
                 _ctx.PushItem();
             }
         }
