@@ -79,7 +79,8 @@ namespace MelmeTro.TwitterOps
                 conversionok = true;
             }
             catch(Exception ex)
-            {                
+            {
+                ThrowHttpStatusError(AttributeHelpers.GetInnerMostMessage(ex));
             }
 
             if (conversionok)
