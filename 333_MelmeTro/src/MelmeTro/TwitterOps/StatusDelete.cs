@@ -56,11 +56,12 @@ namespace MelmeTro.TwitterOps {
 			{
 				this._json1.InputFile = false;
 				this._json1.InputText = ByteArrayToString(this._https.GetDataAsArray());
-				this._json1.XPath = "/json/statuses";
+				this._json1.XPath = "/json";
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
 				error = true;
+				ThrowHttpStatusError(RsbUtils.GetMessage(ex));
 			}
 			
 			// The single returned post at the JSON root becomes the output fields.
