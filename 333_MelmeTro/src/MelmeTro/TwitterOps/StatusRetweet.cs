@@ -56,9 +56,10 @@ namespace MelmeTro.TwitterOps {
 				this._json1.InputText = ByteArrayToString(this._https.GetDataAsArray());
 				this._json1.XPath = "/json";
 			}
-			catch (Exception)
+			catch (Exception runtimeException2)
 			{
 				error = true;
+				ThrowHttpStatusError(RsbUtils.GetMessage(runtimeException2));
 			}
 			
 			// The returned post at the JSON root becomes the output fields.
