@@ -77,8 +77,8 @@ namespace MelmeTro.TwitterOps
 			ThrowHttpStatusError(AttributeHelpers.HO(ex));
 		}
 
-		// If the body cannot be parsed, the error is swallowed and no rows are pushed; the request
-		// error path above is the only one that throws.
+		// If the body cannot be parsed, the error is reported through ThrowHttpStatusError and no
+		// rows are pushed.
 		_json1.BL("ReturnRawString=False");
 		bool parsedJson = false;
 		try
@@ -88,8 +88,9 @@ namespace MelmeTro.TwitterOps
 			_json1.Bq("/json");
 			parsedJson = true;
 		}
-		catch (Exception) 
+		catch (Exception ex)
 		{
+			ThrowHttpStatusError(AttributeHelpers.HO(ex));
 			
 		}
 
