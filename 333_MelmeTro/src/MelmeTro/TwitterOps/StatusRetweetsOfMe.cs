@@ -79,9 +79,10 @@ namespace MelmeTro.TwitterOps
             requestParameters.Gr("include_entities", include_entities);
             
 
-        // The page size is fixed at 100 regardless of input. The declared page input is never
-        // sent.
+        // The page size is fixed at 100 regardless of input. The page input is sent when given.
         requestParameters.Gr("count", "100");
+        if (!AttributeHelpers.Hc(_ctx.GetInput("page")))
+            requestParameters.Gr("page", _ctx.GetInput("page"));
 
 
 		
@@ -91,7 +92,7 @@ namespace MelmeTro.TwitterOps
 			ThrowHttpStatusError(AttributeHelpers.HO(ex));
 		}
 
-		// An unparsable body is swallowed and yields no rows, not an error.
+		// An unparsable body is reported as an error and yields no rows.
 		_json1.BL("ReturnRawString=False");
 		bool parsedJson = false;
 		try
@@ -101,9 +102,9 @@ namespace MelmeTro.TwitterOps
 			_json1.Bq("/json");
 			parsedJson = true;
 		}
-		catch (Exception) 
+		catch (Exception ex) 
 		{
-			
+			ThrowHttpStatusError(AttributeHelpers.HO(ex));
 		}
 
 		if (parsedJson)
