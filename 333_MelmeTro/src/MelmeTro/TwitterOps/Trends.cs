@@ -148,6 +148,7 @@ namespace MelmeTro.TwitterOps
                 ThrowHttpStatusError(AttributeHelpers.HO(ex));
             }
 
+            parsedJson = false;
             try
             {
                 _json1.BF(true);
@@ -157,8 +158,9 @@ namespace MelmeTro.TwitterOps
                 _json1.Bq("/json/[1]/trends");
                 parsedJson = true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {                
+                ThrowHttpStatusError(AttributeHelpers.HO(ex));
             }
 
             if (parsedJson)
