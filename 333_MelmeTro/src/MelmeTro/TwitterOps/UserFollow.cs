@@ -52,9 +52,9 @@ namespace MelmeTro.TwitterOps {
             }
 
             string follow = _ctx.GetInput("follow");
-            // Only the literal lowercase "true" adds the parameter; this call throws if the input
-            // is null.
-            if (follow.Equals("true")) 
+            // Only the literal lowercase "true" adds the parameter; a missing input is treated as
+            // false.
+            if ("true".Equals(follow)) 
             {
                 parameters.Gr("follow", follow);
             }
@@ -78,6 +78,7 @@ namespace MelmeTro.TwitterOps {
                 _json1.XPath = "/json";
                 parsable = true;
             } catch (Exception e) {
+                ThrowHttpStatusError(RsbUtils.HO(e));
             };
             
             if (parsable) {
