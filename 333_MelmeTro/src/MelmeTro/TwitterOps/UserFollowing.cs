@@ -78,6 +78,7 @@ namespace MelmeTro.TwitterOps {
                 _json1.XPath = "/json/ids";
                 parsable = true;
             } catch (Exception e) {
+                ThrowHttpStatusError(RsbUtils.HO(e));
             };
             
             if (parsable) {
