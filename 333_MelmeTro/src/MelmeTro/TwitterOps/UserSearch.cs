@@ -69,11 +69,12 @@ namespace MelmeTro.TwitterOps {
                 _json1.XPath = "/json";
                 parsable = true;
             } catch (Exception e) {
+                ThrowHttpStatusError(RsbUtils.HO(e));
             };
             
             //Increment the page with every request
             if (RsbUtils.Hc(nextpage))
-                nextpage = "1";
+                nextpage = RsbUtils.Hc(_ctx.GetInput("page")) ? "1" : _ctx.GetInput("page");
             //We have all the data, will push to child table
             if (parsable)
                 PushOutputs(""+(int.Parse(nextpage)+1));
