@@ -119,7 +119,7 @@ namespace MelmeTro.TwitteradoOps
                     operationName = "twitterListShow";
                 else if (!AttributeHelpers.Hc(ctx.GetInput("member_id")) || !AttributeHelpers.Hc(ctx.GetInput("member_screen_name")))
                     operationName = "twitterListMemberships";
-                else if (AttributeHelpers.Hc(ctx.GetInput("subscriber_id")) || AttributeHelpers.Hc(ctx.GetInput("subscriber_screen_name")))
+                else if (AttributeHelpers.Hc(ctx.GetInput("subscriber_id")) && AttributeHelpers.Hc(ctx.GetInput("subscriber_screen_name")))
                 {
                     if (AttributeHelpers.Hc(accessToken) || AttributeHelpers.Hc(secret))
                         throw new OperationException("You must specify the Subscriber, Member, Owner, or ListId fields to retrieve Lists with application-only authentication.");
