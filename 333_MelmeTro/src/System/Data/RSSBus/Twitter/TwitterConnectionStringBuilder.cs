@@ -1373,7 +1373,7 @@ namespace System.Data.RSSBus.Twitter {
 						var str = strArray[i];
 						// Entries are lowercased and stripped of whitespace so they compare equal
 						// to a key normalised the same way in TrySetValue.
-						var str1 = Regex.Replace(str.ToLower(), @"\s+", string.Empty);
+						var str1 = Regex.Replace(str.ToLowerInvariant(), @"\s+", string.Empty);
 						_undocumentedProperties.Add(str1);
 					}
 				}
@@ -1548,7 +1548,7 @@ namespace System.Data.RSSBus.Twitter {
 			}
 			// Checked only after every documented key fails to match. The list holds lowercase,
 			// whitespace-free names, so the key is lowered before lookup.
-			if (GetUndocumentedProperties().Contains(key.ToLower())) {
+			if (GetUndocumentedProperties().Contains(key.ToLowerInvariant())) {
 				// Stored under the whitespace-stripped key with its original casing, and only in
 				// the extra dictionary. Nothing is written to the base, so these options never
 				// appear in ConnectionString or Keys. A repeated key overwrites the earlier value.
