@@ -61,8 +61,8 @@ namespace jaltaRen.UnitTests.Common {
 			yf.AddMCCNode( Global.YoursiteDS, nEmailNodeNumber, clusterKey, NodeTypes.MCCEmail/* IP-Blue(MCC) */);
 			
 			Guid voiceAgentForVoiceKey = yf.AddAgent( Global.YoursiteDS, 2001, true, true, "1");
-			Guid voiceAgentForHybridKey = yf.AddAgent( Global.YoursiteDS, 2002, true, true, "2");
-			Guid emailAgentForEmailKey = yf.AddAgent( Global.YoursiteDS, 2003, true, true, "1");
+			Guid emailAgentForEmailKey = yf.AddAgent( Global.YoursiteDS, 2002, true, true, "2");
+			Guid voiceAgentForHybridKey = yf.AddAgent( Global.YoursiteDS, 2003, true, true, "1");
 			Guid emailAgentForHybridKey = yf.AddAgent( Global.YoursiteDS, 2004, true, true, "2");
 
 			Guid voiceAgentGroupForVoice = yf.AddAgentGroup( Global.YoursiteDS, 301, 0 );
