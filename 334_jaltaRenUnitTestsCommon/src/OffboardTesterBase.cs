@@ -666,7 +666,7 @@ namespace jaltaRen.UnitTests.Common
         {
             ///////////////SIP Endpoints//////////////////
             DSYourSite.tblEnterpriseConfig_EndpointRow endpoint = Global.YoursiteDS.tblEnterpriseConfig_Endpoint.NewtblEnterpriseConfig_EndpointRow();
-            endpoint.Pkey = default(Guid);
+            endpoint.Pkey = Guid.NewGuid();
             endpoint.FKNode = fsMedia1.PKey;
             endpoint.LineUri = dialable;
             endpoint.Name = name;
@@ -715,7 +715,7 @@ namespace jaltaRen.UnitTests.Common
             if (dnisRow == null)
             {
                 dnisRow = Global.YoursiteDS.tblConfig_DNIS.NewtblConfig_DNISRow();
-                dnisRow.Pkey = default(Guid);
+                dnisRow.Pkey = Guid.NewGuid();
                 dnisRow.Reporting = reporting;
                 dnisRow.Name = name;
                 dnisRow.FKNode = node.Pkey;
