@@ -828,12 +828,12 @@ namespace jaltaRen.UnitTests.Common
         {
             Guid extensionId = Guid.Empty;
             // Returns Guid.Empty only when the dataset has no nodes. The extension is created with
-            // the Voice type whatever type is passed.
+            // the type that is passed.
             DSYourSite.tblEnterpriseConfig_NodeRow media = GetMediaRow(d, mediaID);
 
             if (media != null)
             {
-                extensionId = AddExtn(d, media.Pkey, dialable, false);
+                extensionId = AddExtn(d, media.Pkey, dialable, type);
             }
 
             return extensionId;
@@ -980,7 +980,7 @@ namespace jaltaRen.UnitTests.Common
                 tmpRow.FKQueueControlSchedule = scheduleKey;
             }
 
-            return queueRow.Pkey;
+            return queueRow != null ? queueRow.Pkey : Guid.Empty;
         }
 
         private Guid CreateAttributesRow(DSYourSite ds, Guid queueKey, Guid scheduleKey)
