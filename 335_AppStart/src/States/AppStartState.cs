@@ -223,6 +223,8 @@ namespace AppStart.States
                             OnProgressStatus(this, e);
                         }
                     }
+                    if (updateFinishedWaitHandle != null)
+                        updateFinishedWaitHandle.Close();
                 }
             } 
 
@@ -323,7 +325,7 @@ namespace AppStart.States
         private bool getUpdater() {                     
             try {
                 Logger.Log( Level.Debug, "Running getUpdater()" );
-                System.ServiceProcess.ServiceController sc = new System.ServiceProcess.ServiceController( "UpdaterService" );
+                using ( System.ServiceProcess.ServiceController sc = new System.ServiceProcess.ServiceController( "UpdaterService" ) ) {
                 // Without the WindowsPrincipal policy, Thread.CurrentPrincipal would not be a
                 // WindowsPrincipal and the cast below would throw.
                 AppDomain.CurrentDomain.SetPrincipalPolicy( PrincipalPolicy.WindowsPrincipal );
@@ -355,6 +357,7 @@ namespace AppStart.States
                 sc.ExecuteCommand( Mode ); 
 
                 return true;
+                }
             } catch( Exception ex ) {
                 Logger.Log( Level.Error, "Exception caught while attempting to work with the updater: " + ex );
             }
