@@ -357,7 +357,7 @@ namespace jaltaRen.BAL.MessageDefinition
 							VariableDefinitionInstance varDef = this.m_varCollection[varID];
 							// The editable form carries the variable's name as text, which
 							// buildInternalMessageNode turns back into an id.
-							OutputVarNodeWithFormatting(sbRetVal, "<Variable{1}>{0}{2}</Variable>", elementNode, varDef.varKey.varName, m_varCollection.GetVariableName(varID), insertDefaultFormat);
+							OutputVarNodeWithFormatting(sbRetVal, "<Variable{1}>{0}{2}</Variable>", elementNode, varDef.varKey.varName, SecurityElement.Escape(m_varCollection.GetVariableName(varID)), insertDefaultFormat);
 						}
 					}
 					else if (node.Name.ToUpper() == "VAR")
