@@ -14,6 +14,7 @@ namespace jaltaRen.Realtime {
 	/// </summary>
 	public static class DeviceConfigurationHelper {
 		private static Dictionary<System.Int16, System.Guid> s_nodeIdPkeyMap;
+		private static readonly object s_nodeIdPkeyMapLock = new object();
 		/// <summary>
 		/// Subscribes once per process to configuration changes, so cached node pkeys never outlive
 		/// a reload.
@@ -25,11 +26,13 @@ namespace jaltaRen.Realtime {
 		}
 
 		/// <summary>
-		/// Swaps in a fresh map rather than clearing the old one. A thread that holds a lock on the
-		/// old map keeps working on it, and later callers lock the new map.
+		/// Swaps in a fresh map rather than clearing the old one, under the same lock that lookups
+		/// take.
 		/// </summary>
 		private static void DeviceConfigurationHelper_ConfigurationDataChanged(object sender, EventArgs e) {
-			s_nodeIdPkeyMap = new Dictionary<System.Int16, System.Guid>();
+			lock(s_nodeIdPkeyMapLock) {
+				s_nodeIdPkeyMap = new Dictionary<System.Int16, System.Guid>();
+			}
 		}
 
 		#region accessors
@@ -264,9 +267,8 @@ namespace jaltaRen.Realtime {
 		/// </summary>
 		public static System.Guid GetNodePkey(System.Int16 nodeId) {
 			System.Guid pkey = System.Guid.Empty;
-			// Locks the current map instance; a configuration reset replaces it, so a lookup may
-			// land in a map that was just discarded.
-			lock(s_nodeIdPkeyMap) {
+			// Takes the same lock as a configuration reset, so the map is never replaced mid-lookup.
+			lock(s_nodeIdPkeyMapLock) {
 				if(s_nodeIdPkeyMap.ContainsKey(nodeId)) {
 					pkey = s_nodeIdPkeyMap[nodeId];
 				} else {
