@@ -30,10 +30,11 @@ namespace jaltaRen.Realtime {
 		}
 
 		/// <summary>
-		/// Checks for the client but detaches nothing; the extension handler stays subscribed.
+		/// Detaches the extension state handler from the monitor client.
 		/// </summary>
 		public void Dispose() {
 			if(m_rtClient != null && m_rtClient.MonitorClient != null) {
+				m_rtClient.MonitorClient.ExtensionStateChanged -= new EventHandler<ExtensionStateChangedEventArgs>(MonitorClient_ExtensionStateChanged);
 			}
 		}
 	}
