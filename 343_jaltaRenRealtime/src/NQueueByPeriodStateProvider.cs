@@ -38,10 +38,11 @@ namespace jaltaRen.Realtime {
 		}
 
 		/// <summary>
-		/// Checks for the client but detaches nothing; the period handler stays subscribed.
+		/// Checks for the client and detaches the period handler.
 		/// </summary>
 		public void Dispose() {
 			if(m_rtClient != null && m_rtClient.MonitorClient != null) {
+				m_rtClient.MonitorClient.QueueByPeriod -= new EventHandler<QueueByPeriodEventArgs>(m_rtClient_OnQueueByPeriodStateChanged);
 			}
 		}
 	}
