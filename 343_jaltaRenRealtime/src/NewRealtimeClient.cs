@@ -1136,15 +1136,18 @@ namespace jaltaRen.Realtime
         /// </summary>
         private IACDStateProvider getStateProviderByDataType(int dataType)
         {
-            IACDStateProvider stateProvider = m_stateProviders[dataType] as IACDStateProvider;
-
-            if (stateProvider == null)
+            lock (m_stateProviders)
             {
-                stateProvider = StateProviderFactory.BuildStateProvider(dataType, this);
-                m_stateProviders.Add(dataType, stateProvider);
-            }
+                IACDStateProvider stateProvider = m_stateProviders[dataType] as IACDStateProvider;
 
-            return stateProvider;
+                if (stateProvider == null)
+                {
+                    stateProvider = StateProviderFactory.BuildStateProvider(dataType, this);
+                    m_stateProviders.Add(dataType, stateProvider);
+                }
+
+                return stateProvider;
+            }
         }
         #endregion
 
