@@ -257,6 +257,10 @@ namespace jaltaRen.Realtime
 		}
 		public void Dispose()
 		{
+			if (m_rtClient != null)
+			{
+				m_rtClient.ReplayModeChanged -= new EventHandler(rtClient_ReplayModeChanged);
+			}
 			// The timer is cleared under the same lock that updateNodeTime uses to re-arm it.
 			lock (m_lockObject)
 			{
