@@ -171,9 +171,17 @@ namespace jaltaRen.Realtime
 			lock (this) 
 			{
 				// The index is added first; if the key already exists, that second Add throws and
-				// leaves an index pointing at the old entry.
+				// the index just added is removed again.
 				m_index.Add(indexKey, key);
-				m_dictionary.Add(key, theValue);
+				try
+				{
+					m_dictionary.Add(key, theValue);
+				}
+				catch
+				{
+					m_index.Remove(indexKey);
+					throw;
+				}
 			}
 		}
 
