@@ -119,10 +119,12 @@ namespace jaltaRen.Realtime {
 		/// </summary>
 		public void ReInitializeMonitors() {
 			reInitRTClientEvents();
-			// Enumerates without taking SyncRoot, so a concurrent add or remove can break the
-			// enumeration.
+			// Enumerates under SyncRoot, so a concurrent add or remove waits until the
+			// enumeration completes.
+			lock(m_monitors.SyncRoot) {
 			foreach(Guid pkey in m_monitors.Keys) {
 				sendAddMonitorRequest(pkey);
+			}
 			}
 		}
 		
