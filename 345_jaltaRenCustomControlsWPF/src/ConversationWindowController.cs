@@ -743,21 +743,26 @@ namespace jaltaRen.CustomControls.WPF
 
                 if (localmachine != null)
                 {
-                    localmachine = localmachine.OpenSubKey("IM Providers");
+                    using (RegistryKey software = localmachine)
+                        localmachine = software.OpenSubKey("IM Providers");
 
                     if (localmachine != null)
                     {
-                        localmachine.OpenSubKey("Communicator");
+                        using (RegistryKey providers = localmachine)
+                            localmachine = providers.OpenSubKey("Communicator");
 
                         if (localmachine != null)
                         {
-                            // A missing value defaults to 2, so it counts as running. Any other
-                            // stored number returns false.
-                            int r = Convert.ToInt32(localmachine.GetValue("UpAndRunning", 2));
-
-                            if (r == 2)
+                            using (localmachine)
                             {
-                                return true;
+                                // A missing value defaults to 2, so it counts as running. Any other
+                                // stored number returns false.
+                                int r = Convert.ToInt32(localmachine.GetValue("UpAndRunning", 2));
+
+                                if (r == 2)
+                                {
+                                    return true;
+                                }
                             }
                         }
                     }
