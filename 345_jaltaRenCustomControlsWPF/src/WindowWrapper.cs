@@ -48,6 +48,7 @@ namespace jaltaRen.CustomControls.WPF
 
         private readonly String EVENT_HEADER = "ConversationWindowWrapper";
         private String _SelfUri = "";
+        private EventHandler _SearchStateChangedHandler;
         #endregion
 
         #region Public Custom Event Accessors
@@ -395,7 +396,7 @@ namespace jaltaRen.CustomControls.WPF
                     // The list is rebuilt on every search-state change. It is cleared first and
                     // refilled only when the search is Completed, so any other state leaves it
                     // empty.
-                    descriptor.AddValueChanged(PART_ContactSearchInputBox, (o, args) => {
+                    descriptor.AddValueChanged(PART_ContactSearchInputBox, _SearchStateChangedHandler = (o, args) => {
                         _TransferSearchResultsList.Clear();
                         if (PART_ContactSearchInputBox.SearchState == SearchState.Completed)
                         {
@@ -427,6 +428,12 @@ namespace jaltaRen.CustomControls.WPF
         {
             try
             {
+                if (_SearchStateChangedHandler != null)
+                {
+                    DependencyPropertyDescriptor.FromProperty(ContactSearchInputBox.SearchStateProperty, typeof(ContactSearchInputBox)).RemoveValueChanged(PART_ContactSearchInputBox, _SearchStateChangedHandler);
+                    _SearchStateChangedHandler = null;
+                }
+
                 // The id is read before End() is called. The handlers receive it only when it is
                 // non-empty, so parents are not notified when there is no conversation or no id.
                 String ConversationSID = String.Empty;
