@@ -31,7 +31,7 @@ namespace CloudLinkProxy.App_Start
 
         public IEnumerable<object> GetServices(Type serviceType)
         {
-            var request = mResolutionRoot.CreateRequest(serviceType, null, new IParameter[0], true, true);
+            var request = mResolutionRoot.CreateRequest(serviceType, null, new IParameter[0], true, false);
             // Materialised with ToList so that resolution happens now and not when the caller
             // enumerates.
             return mResolutionRoot.Resolve(request).ToList();
