@@ -100,7 +100,7 @@ namespace CloudLinkProxy.Controllers
 					else
 					{
 						Logger.Log(this, Level.Warning, "Creating Cloudlink token for {0} - Cloudlink Id {1} failed, user email addresses do not match.", emailAddress, cloudlinkId);
-						return InternalServerError(new Exception("User Email does not match"));
+						return BadRequest("User Email does not match");
 					}
 				}
 
