@@ -163,7 +163,7 @@ namespace CloudLinkProxy.Controllers
                                     Logger.Log(this, Level.Debug, "Restarting interaction auditor service now...");
                                     await mInteractionAuditorService.Restart();    //currently only healthcheck for chat is implemented, so this can only be restarted if chat media server is deleted
                                 }
-                            });
+                            }).Unwrap();
                     }
                 }
                 else
