@@ -24,13 +24,16 @@ namespace CloudLinkProxy.Controllers
     {
         private readonly IKernel mKernel;
 
+        static DiagnosticsController()
+        {
+            // The static handler is added to the AppDomain event once per AppDomain, so each
+            // first-chance exception is logged once however many controllers are constructed.
+            AppDomain.CurrentDomain.FirstChanceException += OnFirstChanceException;
+        }
+
         public DiagnosticsController(IKernel kernel)
         {
             mKernel = kernel;
-            // Every controller instance adds this static handler to the AppDomain event and never
-            // removes it, so each request that constructs the controller adds one more
-            // subscription and each first-chance exception is logged once per subscription.
-            AppDomain.CurrentDomain.FirstChanceException += OnFirstChanceException;
         }
 
         [HttpPut]
