@@ -81,13 +81,14 @@ namespace CloudLinkProxy.Controllers
                 // untouched on a repeated delete.
                 mCachedInteractionService.InteractionsForDeletionPreProcess.TryAdd(interactionId, null);
 
-                // Awaiting ContinueWith with an async lambda only waits for the lambda to reach
-                // its first await, so Ok can be returned while the closing messages and
-                // termination are still running, and exceptions thrown inside never reach this
-                // catch.
+                // The continuation first observes the purge result and the unwrapped task is
+                // awaited, so the closing messages and termination finish before Ok is returned
+                // and exceptions thrown inside reach this catch.
                 await mCachedInteractionService.PurgeChatTranscript(interactionId)
                     .ContinueWith(async task =>
                     {
+                        await task;
+
                         // The order matters: the completion message goes first so that the hidden
                         // "just left" message ends up last in the transcript.
                         await mChatService.AddSessionCompleteSystemMessage(interactionId);
@@ -113,7 +114,7 @@ namespace CloudLinkProxy.Controllers
                                 TerminationReason.EndedByCustomer;
 
                         await mChatService.TerminateInteraction(interactionId, terminationReason);
-                    });
+                    }).Unwrap();
             }
             catch (Exception e)
             {
@@ -142,11 +143,13 @@ namespace CloudLinkProxy.Controllers
                 Logger.Log(this, Level.WARN, "InteractionId {0} was aborted in the router, reason: {1}",
                     interactionId, reason);
 
-                // As in DeleteInteraction, the continuation is not fully awaited, so failures
-                // after purging are not returned to the caller.
+                // As in DeleteInteraction, the continuation is fully awaited, so failures
+                // during or after purging are returned to the caller.
                 await mCachedInteractionService.PurgeChatTranscript(interactionId)
                     .ContinueWith(async task =>
                     {
+                        await task;
+
                         // NOTE: The requirement is that this system message be the last message in the transcript.
                         await mChatService.AddSystemUnavailableSystemMessage(interactionId);
 
@@ -154,7 +157,7 @@ namespace CloudLinkProxy.Controllers
                         // last one in the transcript.
                         await mChatService.TerminateInteraction(interactionId,
                             TerminationReason.InvalidDestination);
-                    });
+                    }).Unwrap();
             }
             catch (Exception e)
             {
@@ -335,18 +338,20 @@ namespace CloudLinkProxy.Controllers
                 // The customer-message relay set up by a transfer is dropped here, so replies stop
                 // going to the router once an agent accepts.
                 mCachedInteractionService.DeleteCustomerMessagesObservableSubscription(interactionId);
-                // Other agents are removed before the join messages are added, but the
-                // continuation is not fully awaited, so the messages may land after Ok is
+                // Other agents are removed before the join messages are added, and the
+                // continuation is fully awaited, so the messages are in place before Ok is
                 // returned.
                 await mChatService.RemoveOtherParticipatingAgents(interactionId, deviceId)
                     .ContinueWith(async task =>
                     {
+                        await task;
+
                         await mChatService.AddParticipantSystemMessage(interactionId, deviceId, true);
 
                         // NOTE: The requirement is that this system message is the last message when observed
                         // by _subsequent participants_.
                         await mChatService.AddHiddenParticipantMessage(interactionId, deviceId, " just joined");
-                    });
+                    }).Unwrap();
 
                 return Ok();
             }
@@ -445,6 +450,8 @@ namespace CloudLinkProxy.Controllers
                 await mCachedInteractionService.PurgeChatTranscript(interactionId)
                     .ContinueWith(async task =>
                     {
+                        await task;
+
                         await mChatService.AddParticipantSystemMessage(interactionId, deviceId, false);
 
                         // NOTE: The requirement is that this system message is the last message when observed
@@ -455,7 +462,7 @@ namespace CloudLinkProxy.Controllers
                         // transcript is processed for the next agent.
                         await mChatService.RemoveParticipant(interactionId, deviceId);
                         await mChatService.ProcessTranscript(interactionId);
-                    });
+                    }).Unwrap();
             }
             catch (Exception e)
             {
