@@ -115,7 +115,7 @@ namespace CloudLinkProxy.Models
                     Name = queueObj["name"].ToString(),
                     UserName = queueObj["dialable"].ToString(),
                 };
-                if (queueObj["businessSchedule"] != null)
+                if (queueObj["businessSchedule"] != null && queueObj["businessSchedule"].Type != JTokenType.Null)
                 {
                     if (TryCreateBusinessSchedule((JObject)queueObj["businessSchedule"], out var schedule))
                     {
@@ -310,7 +310,7 @@ namespace CloudLinkProxy.Models
                 end = TimeSpan.FromMinutes(15 * endTimeInterval);
             }
 
-            return $"{start.TotalHours:00}:{start.Minutes:00} - {end.TotalHours:00}:{end.Minutes:00}";
+            return $"{(int)start.TotalHours:00}:{start.Minutes:00} - {(int)end.TotalHours:00}:{end.Minutes:00}";
 
 
         }
