@@ -56,9 +56,9 @@ namespace CloudLinkProxy.Models
 			}
             else
 			{
-                // Add throws if this device id is already in the map; malformed JSON also throws.
+                // An existing entry for this device id is replaced; malformed JSON throws.
                 tagData = JsonConvert.DeserializeObject<Dictionary<string,string>>(tag.Value) ?? new Dictionary<string, string>();
-                tagData.Add(device.DeviceId.ToString(), device.GetDisplayName());
+                tagData[device.DeviceId.ToString()] = device.GetDisplayName();
             }
 
 
