@@ -220,10 +220,17 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Admin
                     Logger.Log(this, Level.Verbose, "User [{0}] with ID [{1}] has been successfully created, send welcome email to email address [{2}].", string.IsNullOrEmpty(created.Body.Name) ? $"{created.Body.FirstName} {created.Body.LastName}" : created.Body.Name, created.Body.UserId, user.Email);
 
                     // The welcome e-mail is sent only for a user whose creation returned a body.
-                    // If this call throws, control goes to the catch below and the method returns
-                    // null, or throws for a 400, even though the user already exists in CloudLink.
-                    // A retry by the caller may then hit a duplicate.
-                    await this.mAdminWrapper.SendWelcomeEmail(this.GetAccountId(), created.Body.UserId);
+                    // If this call throws, the failure is logged and the created user is still
+                    // returned, since the user already exists in CloudLink.
+                    try
+                    {
+                        await this.mAdminWrapper.SendWelcomeEmail(this.GetAccountId(), created.Body.UserId);
+                    }
+                    catch (Exception emailEx)
+                    {
+                        Logger.Log(this, Level.Error, "An error occurred sending welcome email to user {0}", created.Body.UserId);
+                        Logger.Log(this, emailEx);
+                    }
 
                     return created.Body;
                 }
@@ -243,10 +250,19 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Admin
                     if (apiException.ErrorCode == 400)
                     {
                         // JObject.Parse throws if ErrorContent is not a JSON object, and ToString
-                        // throws if ErrorContent is null. Either exception is raised inside the
-                        // catch block, so it escapes to the caller unlogged.
-                        JObject obj = JObject.Parse(apiException.ErrorContent.ToString());
-                        JToken msg = obj["message"];
+                        // throws if ErrorContent is null. Either exception is logged and the
+                        // method returns null.
+                        JObject obj = null;
+                        try
+                        {
+                            obj = JObject.Parse(apiException.ErrorContent.ToString());
+                        }
+                        catch (Exception parseEx)
+                        {
+                            Logger.Log(this, parseEx);
+                        }
+
+                        JToken msg = obj?["message"];
 
                         if (msg != null && !string.IsNullOrEmpty(msg.ToString()))
                         {
