@@ -429,15 +429,15 @@ public class CloudlinkChatService : ICloudlinkChatService
             Odata nextLink = null;
             do
             {
-                // Skip and SkipToken are never both sent. If the next link carries both, each
-                // nulls the other and neither is sent. The first request has no next link, so it
+                // Skip and SkipToken are never both sent. If the next link carries both, only
+                // SkipToken is sent. The first request has no next link, so it
                 // uses mDefaultPageSize and no offset.
                 var odata = new Odata
                 {
                     Filter = filter,
                     Skip = nextLink?.SkipToken != null ? null : nextLink?.Skip,
                     Top = nextLink != null ? nextLink.Top : mDefaultPageSize,
-                    SkipToken = nextLink?.Skip != null ? null : nextLink?.SkipToken
+                    SkipToken = nextLink?.SkipToken
                 };
                 var interactions = await GetUserConversations(odata, OrderBy.CreatedOn, Order.Ascending);
 
