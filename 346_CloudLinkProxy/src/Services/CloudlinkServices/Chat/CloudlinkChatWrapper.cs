@@ -91,8 +91,8 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Chat
                         {
                             userId = userId,
                             skip = odata == null || odata.SkipToken != null ? null : odata.Skip,
-                            top = odata?.Top ?? 10,
-                            skipToken = odata?.Skip == null ? odata?.SkipToken : null
+                            top = odata?.Top ?? mDefaultPageSize,
+                            skipToken = odata?.SkipToken
                         }
                     );
 
@@ -235,7 +235,7 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Chat
                         conversationId = aConversationId.ToString(),
                         skip = odata == null || odata.SkipToken != null ? null : odata.Skip,
                         top = odata?.Top ?? mDefaultPageSize,
-                        skipToken = odata?.Skip == null ? odata?.SkipToken : null
+                        skipToken = odata?.SkipToken
                     }
                 );
 
@@ -266,7 +266,7 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Chat
                         conversationId = aConversationId.ToString(),
                         skip = odata == null || odata.SkipToken != null ? null : odata.Skip,
                         top = odata?.Top ?? mDefaultPageSize,
-                        skipToken = odata?.Skip == null ? odata?.SkipToken : null
+                        skipToken = odata?.SkipToken
                     }
                 );
 
