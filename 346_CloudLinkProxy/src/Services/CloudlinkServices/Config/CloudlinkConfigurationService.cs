@@ -76,23 +76,29 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Config
 
         public void SetItem(string key, string value)
         {
-            if (!mStorage.ContainsKey(key))
+            lock (mStorage)
             {
-                mStorage.Add(key, value);
-                return;
+                if (!mStorage.ContainsKey(key))
+                {
+                    mStorage.Add(key, value);
+                    return;
+                }
+                mStorage[key] = value;
             }
-            mStorage[key] = value;
         }
 
         public string GetItem(string key)
         {
-            if (!mStorage.ContainsKey(key))
+            lock (mStorage)
             {
-                // A missing key returns an empty string, not null, so callers cannot tell a
-                // missing key from a stored empty value.
-                return string.Empty;
+                if (!mStorage.ContainsKey(key))
+                {
+                    // A missing key returns an empty string, not null, so callers cannot tell a
+                    // missing key from a stored empty value.
+                    return string.Empty;
+                }
+                return mStorage[key];
             }
-            return mStorage[key];            
         }
 
         /// <summary>
@@ -100,10 +106,13 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Config
         /// </summary>
         public void RemoveItem(string key)
         {
-            if (mStorage.ContainsKey(key))
+            lock (mStorage)
             {
-                mStorage.Remove(key);
-            }            
+                if (mStorage.ContainsKey(key))
+                {
+                    mStorage.Remove(key);
+                }
+            }
         }
     }
 }
