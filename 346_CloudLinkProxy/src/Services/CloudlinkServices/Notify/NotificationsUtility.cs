@@ -37,13 +37,13 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Notify
         /// Returns whether WebSocket is connected
         /// </summary>
         /// <returns>TRUE or FALSE</returns>
-        public static bool IsConnected() => NotificationsService.GetMqttSocket().IsConnected();
+        public static bool IsConnected() => NotificationsService?.GetMqttSocket().IsConnected() ?? false;
 
         /// <summary>
         /// Returns whether the WebSocket is trying to connect
         /// </summary>
         /// <returns>TRUE or FALSE</returns>
-        public static bool IsConnecting() => NotificationsService.GetMqttSocket().IsConnecting();
+        public static bool IsConnecting() => NotificationsService?.GetMqttSocket().IsConnecting() ?? false;
 
         /// <summary>
         /// Terminates the WebSocket connection if it is connected
