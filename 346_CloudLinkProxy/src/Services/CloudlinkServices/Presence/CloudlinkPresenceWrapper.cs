@@ -96,7 +96,7 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Presence
                         new PresenceService.GetPresentitiesRequest {
                             filter = "type eq 'external'",
                             skip = (nextodata?.SkipToken == null ? nextodata?.Skip : null) ?? null,
-                            skipToken = nextodata?.Skip == null ? nextodata?.SkipToken : null,
+                            skipToken = nextodata?.SkipToken,
                             top = nextodata != null ? nextodata.Top : this.mDefaultPageSize
                         });
                     // The next link is parsed before this page's items are added, and a null
@@ -207,7 +207,7 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Presence
                 {
                     // Paging uses the same rules as GetPresentities: the skip token beats skip,
                     // and top comes from the next link after the first page.
-                    var response = await mPresenceService.GetSources(new PresenceService.GetSourcesRequest { principalId = principalId, categoryId = categoryId, skip = (nextodata?.SkipToken == null ? nextodata?.Skip : null) ?? null, skipToken = nextodata?.Skip == null ? nextodata?.SkipToken : null, top = nextodata != null ? nextodata.Top : this.mDefaultPageSize });
+                    var response = await mPresenceService.GetSources(new PresenceService.GetSourcesRequest { principalId = principalId, categoryId = categoryId, skip = (nextodata?.SkipToken == null ? nextodata?.Skip : null) ?? null, skipToken = nextodata?.SkipToken, top = nextodata != null ? nextodata.Top : this.mDefaultPageSize });
                     nextodata = Utils.GetOdataNext(response.Body.Links.Next);
                     if (response.Body.Count > 0)
                     {
