@@ -26,8 +26,8 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Router
 
         public CloudlinkRouterWrapper(IKernel kernel) : base(kernel)
         {
-            // A failure here is logged and swallowed, so the object can still be built with
-            // ServiceRequester unset, and later calls then fail when they use it.
+            // A failure here is logged and rethrown, so the object is never built with
+            // ServiceRequester unset.
             try
             {
                 mServiceName = "CloudlinkRouter";
@@ -45,6 +45,7 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Router
             {
                 Logger.Log(this, Level.ERROR, "An error occurred in CloudlinkRouterWrapper CTOR");
                 Logger.Log(this, e);
+                throw;
             }
         }
 
