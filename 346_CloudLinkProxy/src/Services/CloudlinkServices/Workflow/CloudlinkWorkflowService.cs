@@ -145,7 +145,7 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Workflow
             }
             catch (System.Exception ex)
             {
-                Logger.Log(this, Level.Error, "An error occurred Updating Workflow Activity id {0}", activity.Id);
+                Logger.Log(this, Level.Error, "An error occurred Updating Workflow Activity id {0}", activity?.Id);
                 Logger.Log(this, ex);
                 return null;
             }
