@@ -353,10 +353,10 @@ namespace CloudLinkProxy.Services.Common
 								var newToken = currentToken.TokenType == TokenType.Guest || currentToken.TokenType == TokenType.User
 									? mTokenService.GetToken(currentToken.DeviceId)
 									: mTokenService.CloudlinkClientToken;
-								// Same instance and still expired means no other caller replaced
-								// it while this one waited. Otherwise the stored token is reused
-								// and no second refresh is sent.
-								if (ReferenceEquals(newToken, currentToken) && currentToken.IsExpired)
+								// Same instance means no other caller replaced it while this one
+								// waited. Otherwise the stored token is reused and no second
+								// refresh is sent.
+								if (ReferenceEquals(newToken, currentToken))
 								{
 									// Try to refresh the token..
 									if (currentToken.TokenType == TokenType.Guest)
