@@ -87,7 +87,8 @@ namespace CloudLinkProxy.Services.Common
 
         public async Task Disconnect()
         {
-            Dispose();
+            if (mPulseTimer != null) mPulseTimer.Dispose();
+            await StopServices();
             mConnecting = false;
             IsCloudlinkAuthenticated = false;
         }
