@@ -65,7 +65,7 @@ namespace CloudLinkProxy.Services.Common
 				return null;
 			}
 
-			return mTokenDictionary.First(d => d.Value.Token.AccessToken == token).Value;
+			return mTokenDictionary.FirstOrDefault(d => d.Value.Token.AccessToken == token).Value;
 		}
 
 		public ProxyToken GetToken(Guid deviceId)
