@@ -185,9 +185,9 @@ namespace CloudLinkProxy.Services.ContactCenterServices.DralelioAuth
 
     async Task<ProxyToken> GetToken(string clientId, string clientSecret)
     {
-      // The values are sent unencoded in a form-style string, so characters like & or = in the
-      // secret would split the fields.
-      var token = await AuthServerUpload($"grant_type=client_credentials&client_id={clientId}&client_secret={clientSecret}");
+      // The values are sent in a form-style string, and the secret is escaped so characters like
+      // & or = in it do not split the fields.
+      var token = await AuthServerUpload($"grant_type=client_credentials&client_id={clientId}&client_secret={Uri.EscapeDataString(clientSecret ?? string.Empty)}");
       return token;
     }
 
