@@ -138,6 +138,11 @@ namespace CloudLinkProxy.Services.ProxyServices
                 customerObs.Value.Dispose();
             }
             mCustomerMessagesObservableSubscriptions.Clear();
+            foreach (var allObs in mAllMessagesObservableSubscriptions)
+            {
+                allObs.Value.Dispose();
+            }
+            mAllMessagesObservableSubscriptions.Clear();
             mCustomerMessages.Clear();
             mUsers.Clear();
             mModelClients.Clear();
@@ -175,7 +180,10 @@ namespace CloudLinkProxy.Services.ProxyServices
             var chatTranscript = mInteractionChatTranscript.TryGetValue(interactionId, out var value) ? value : null;
             // TryAdd keeps the first copy, so a repeated delete does not replace the ephemeral
             // transcript.
-            mInteractionEphemeralChatTranscript.TryAdd(interactionId, chatTranscript);
+            if (chatTranscript != null)
+            {
+                mInteractionEphemeralChatTranscript.TryAdd(interactionId, chatTranscript);
+            }
             // The expiry is local time, matching the DateTime.Now check in
             // PurgeStaleEphemeralChatTranscripts. For example, with a 10 minute duration, a delete
             // at 12:00 is purged by the first sweep after 12:10. TryAdd means a repeated delete
@@ -284,14 +292,14 @@ namespace CloudLinkProxy.Services.ProxyServices
         /// <returns></returns>
         public CloudlinkParticipant GetCloudlinkParticipant(Guid interactionId, Guid deviceId)
         {
-            if (!mInteractionCloudlinkParticipants.ContainsKey(interactionId))
+            if (!mInteractionCloudlinkParticipants.TryGetValue(interactionId, out var interactionGrouping))
             {
                 return null;
             }
 
             // Takes a snapshot before searching. If several participants share the device, the
             // first one found wins.
-            return mInteractionCloudlinkParticipants[interactionId].Participants.Values.ToList().FirstOrDefault(p => p.IsDralelioDevice && p.DralelioDeviceId == deviceId);
+            return interactionGrouping.Participants.Values.ToList().FirstOrDefault(p => p.IsDralelioDevice && p.DralelioDeviceId == deviceId);
         }
 		
 		/// <summary>
