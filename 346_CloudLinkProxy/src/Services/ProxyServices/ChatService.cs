@@ -70,6 +70,8 @@ namespace CloudLinkProxy.Services.ProxyServices
         // ReSharper disable once NotAccessedField.Local
         private string mCloudlinkProxy;
 
+        private IDisposable mConnectivitySubscription;
+
         #endregion Private Members
 
         #region Constructor
@@ -153,6 +155,9 @@ namespace CloudLinkProxy.Services.ProxyServices
 
             //Remove Cloudlink subscriptions
             mSubscriptionService.DeleteSubscriptions();
+
+            mConnectivitySubscription?.Dispose();
+            mConnectivitySubscription = null;
 
             await mWorkflowManagerService.Stop();
         }
@@ -419,7 +424,10 @@ namespace CloudLinkProxy.Services.ProxyServices
                     var chatMessage = await ProcessTranscriptMessage(message);
                     if (chatMessage != null)
                     {
-                        chatMessages.Add(chatMessage);
+                        lock (chatMessages)
+                        {
+                            chatMessages.Add(chatMessage);
+                        }
                     }
                 });
                 await Task.WhenAll(tasks);
@@ -675,7 +683,8 @@ namespace CloudLinkProxy.Services.ProxyServices
             }
             catch (Exception ex)
             {
-                Logger.Log(this, Level.Error, "An error occurred caching interactions in Cloudlink", ex.Message);
+                Logger.Log(this, Level.Error, "An error occurred caching interactions in Cloudlink: {0}", ex);
+                IsStartingUp = false;
             }
         }
 
@@ -1181,8 +1190,8 @@ namespace CloudLinkProxy.Services.ProxyServices
         }
 
         /// <summary>
-        /// Returns true only when the chat service returned the conversation. A false result has
-        /// already dequeued and uncached the interaction.
+        /// Returns true only when the chat service returned the conversation. A false result from
+        /// a completed read has already dequeued and uncached the interaction.
         /// </summary>
         private async Task<bool> ValidateInteractionExists(Guid interactionId)
         {
@@ -1198,14 +1207,14 @@ namespace CloudLinkProxy.Services.ProxyServices
             {
                 Logger.Log(this, Level.Error, "An error occurred validating Routed interaction {0}.", interactionId);
                 Logger.Log(this, ex);
+                return false;
             }
 
             if (!exists)
             {
                 Logger.Log(this, Level.Warn, "Routed interaction {0} does not exist in the Conversation micro. Dequeueing conversation and removing from cache.", interactionId);
-                // An interaction that cannot be read from the chat service is dequeued from the
-                // cloud router and dropped from the cache. This also happens when the read threw,
-                // not only when it returned null.
+                // An interaction that the chat service returned as null is dequeued from the
+                // cloud router and dropped from the cache.
                 await mCloudlinkRouterService.DequeueConversation(interactionId.ToString(), mCloudlinkRouterSkillgroupId);
                 mCachedInteractionService.DeleteInteraction(interactionId);
             }
@@ -1822,7 +1831,10 @@ namespace CloudLinkProxy.Services.ProxyServices
                 // The ContainsKey check and the TryAdd are separate steps. Two callers racing on
                 // the same id can both pass the check, but TryAdd lets only one of them win the
                 // key.
-                mCachedInteractionService.InteractionsForDeletion.TryAdd(interactionId, DateTime.Now);
+                if (!mCachedInteractionService.InteractionsForDeletion.TryAdd(interactionId, DateTime.Now))
+                {
+                    return;
+                }
                 Logger.Log(this, Level.Debug, "Queuing Conversation {0} for deletion.", interactionId);
                 mCachedInteractionService.InteractionsDeletionQueue.Enqueue(new DeleteInteractionRequest
                 {
@@ -2865,8 +2877,11 @@ namespace CloudLinkProxy.Services.ProxyServices
                     var criticalChatTag = await GetCriticalChatTag(interactionId, criticalChatTagName);
                     if (criticalChatTag != null)
                     {
-                        // Adds from the parallel tasks share an unsynchronised list.
-                        criticalChatTags.Add(criticalChatTag);
+                        // Adds from the parallel tasks share a list guarded by a lock.
+                        lock (criticalChatTags)
+                        {
+                            criticalChatTags.Add(criticalChatTag);
+                        }
                     }
                 });
                 await Task.WhenAll(tasks);
@@ -3042,9 +3057,10 @@ namespace CloudLinkProxy.Services.ProxyServices
             // The observable will continuously fire when the events are triggered
             // The reason it will keep firing indefinitely is so that you can detect the disconnect events while the service
             // is running
-            mCloudlinkNotificationsService.MqttSocketConnectivityObservable()
+            mConnectivitySubscription = mCloudlinkNotificationsService.MqttSocketConnectivityObservable()
               .Subscribe(async (message) =>
            {
+               var recached = false;
                try
                {
                    // The message data is cast straight to ConnectivityEvent. If the data is of
@@ -3062,6 +3078,7 @@ namespace CloudLinkProxy.Services.ProxyServices
                            // IsStartingUp is set before recaching so new publications are queued
                            // in the startup queues and replayed in order, just as on first start.
                            IsStartingUp = true;
+                           recached = true;
                            await CacheAndProcessCloudlinkInteractions();
                        }
                    }
@@ -3090,9 +3107,12 @@ namespace CloudLinkProxy.Services.ProxyServices
                }
                finally
                {
-                   // The finally block clears IsStartingUp after every connectivity event,
-                   // whatever its status, including one that only recorded a disconnect.
-                   IsStartingUp = false;
+                   // The finally block clears IsStartingUp only after a recache pass started
+                   // by this handler.
+                   if (recached)
+                   {
+                       IsStartingUp = false;
+                   }
                }
            });
         }
@@ -3116,13 +3136,12 @@ namespace CloudLinkProxy.Services.ProxyServices
             if (!mCachedInteractionService.InteractionsForTranscriptProcessing.ContainsKey(interactionId))
             {
                 // Because the value is null, the map only records that the id was claimed.
-                // ProcessTranscript still runs when TryAdd returns false, since the ContainsKey
-                // check above has already let this call through.
+                // ProcessTranscript runs only for the call whose TryAdd succeeds.
                 if (mCachedInteractionService.InteractionsForTranscriptProcessing.TryAdd(interactionId, null))
                 {
                     Logger.Log(this, Level.Vomit, "PreProcessTranscript - Successfully added the InteractionID to InteractionsForTranscriptProcessing tracking list. InteractionID: {0}, TerminationReason: {1}", interactionId, terminationReason);
+                    await ProcessTranscript(interactionId, terminationReason);
                 }
-                await ProcessTranscript(interactionId, terminationReason);
             }
             else
             {
