@@ -46,8 +46,8 @@ namespace CloudLinkProxy.Services.ProxyServices
 
 
         /// <summary>
-        /// Set only when a client token is obtained. It is not reset between runs, so a later run
-        /// without stored credentials keeps the value from the earlier run.
+        /// Set only when a client token is obtained. It is reset at the start of each run, so a
+        /// later run without stored credentials does not keep the value from an earlier run.
         /// </summary>
         private bool mConnectedToCloudlink = false;
 
@@ -104,9 +104,17 @@ namespace CloudLinkProxy.Services.ProxyServices
         public async Task RemoveClientAsync(string username)
         {
             // A second call made while a removal is running returns at once without doing
-            // anything. The check and the set below are two separate locks, so two calls arriving
-            // together can both pass.
-            if (!Processing)
+            // anything. The check and the set are made under one lock, so only one call can pass.
+            bool startRun = false;
+            lock (processLock)
+            {
+                if (!Processing)
+                {
+                    Processing = true;
+                    startRun = true;
+                }
+            }
+            if (startRun)
             {
                 Stopwatch sw = new Stopwatch();
                 try
@@ -125,6 +133,7 @@ namespace CloudLinkProxy.Services.ProxyServices
                     var applicationSettings = mApplicationSettingsService.GetSettings();
                     // Without both a client id and a secret there is no token request, and every
                     // cloud-side step below is skipped.
+                    mConnectedToCloudlink = false;
                     if (!String.IsNullOrEmpty(applicationSettings.CloudlinkClientId) && !String.IsNullOrEmpty(applicationSettings.CloudlinkClientSecret))
                     {
                         var token = await mCloudlinkAuthorizationService.GetClientToken(applicationSettings.CloudlinkClientId, applicationSettings.CloudlinkClientSecret);
