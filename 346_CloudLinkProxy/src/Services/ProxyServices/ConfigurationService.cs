@@ -169,6 +169,7 @@ namespace CloudLinkProxy.Services.ProxyServices {
         else {
           Logger.Log(Level.Error, mSyncToken, string.Format("Error getting user for employee Id {0}", deviceId));
         }
+        await UnloadDevice(deviceId, true);
       }
       else {
         Logger.Log(Level.Info, mSyncToken, "Removing DraleLio Employee {0} - {1} from cache.", deviceId, employeeModel.GetDeviceName());
@@ -797,8 +798,8 @@ namespace CloudLinkProxy.Services.ProxyServices {
             return;
           }
 
-          // Only the all-zero GUID counts as missing here. A null or empty id takes this branch.
-          if (employee.CloudlinkId != Guid.Empty.ToString()) {
+          // A null, empty or all-zero GUID id counts as missing and takes the else branch.
+          if (!string.IsNullOrEmpty(employee.CloudlinkId) && employee.CloudlinkId != Guid.Empty.ToString()) {
             await LoadDevice(employee);
             await CheckAndUpdate(cloudlinkUser, employee);
           }
