@@ -87,8 +87,8 @@ namespace CloudLinkProxy.Services.ProxyServices
         public async Task Stop()
         {
             // Clearing IsRunning and swapping in an all-false dictionary makes the running retry
-            // loops end at their next check. Their finally blocks then write false into the new
-            // dictionary.
+            // loops end at their next check. Their finally blocks then write false into a
+            // dictionary that may be the new one.
             IsRunning = false;
             Log(this, jaltaRen.Framework.Common.Logging.Level.Info, "Stopping Connection Service");
             SetConnectionTypeAuditStatus();
@@ -202,6 +202,7 @@ namespace CloudLinkProxy.Services.ProxyServices
         /// </summary>
         private async Task AuditCloudlinkConnection()
         {
+            var auditStatus = mConnectionTypeAuditStatus;
             try
             {
                 if (IsRunning)
@@ -244,7 +245,7 @@ namespace CloudLinkProxy.Services.ProxyServices
                                         "[Cloudlink connection] Unable to Authenticate with cloudlink using stored credentials.");
                                     serverConnection.IsCloudlinkConnected = false;
                                 }
-                                else
+                                else if (response.ProxyToken == null)
                                 {
                                     waitTime = waitTime.Add(mRealTimeDelay);
                                     // Wait before the next try, capped at 30 seconds: 5, 10, 15,
@@ -279,7 +280,7 @@ namespace CloudLinkProxy.Services.ProxyServices
                         } 
                         waitTime = TimeSpan.Zero;
                         // Runs at least once. It repeats only while recovery is enabled and the
-                        // connection is down, and this loop does not check IsRunning.
+                        // connection is down, and only until this audit is stopped.
                         do
                         {
                             serverConnection.IsCloudlinkConnected = await notificationService.IsAvailable();
@@ -310,7 +311,8 @@ namespace CloudLinkProxy.Services.ProxyServices
                                 Log(this, jaltaRen.Framework.Common.Logging.Level.Warn,
                                     "[Cloudlink connection] 'CloudlinkConnectionRecovery' is disabled.");
                             }
-                        } while (recoverConnection && !serverConnection.IsCloudlinkConnected);
+                        } while (recoverConnection && !serverConnection.IsCloudlinkConnected
+                                 && IsRunning && auditStatus == mConnectionTypeAuditStatus);
                         // Runs after the loop whatever the outcome, including when recovery is
                         // disabled and the connection failed.
                         var adminService = mKernel.Get<ICloudlinkAdminService>();
@@ -329,7 +331,7 @@ namespace CloudLinkProxy.Services.ProxyServices
             {
                 // Always cleared, even on an exception or an early return, so a later
                 // AuditConnection call can start a new audit.
-                mConnectionTypeAuditStatus[ConnectionType.Cloudlink] = false;
+                auditStatus[ConnectionType.Cloudlink] = false;
             }
         }
 
@@ -339,10 +341,11 @@ namespace CloudLinkProxy.Services.ProxyServices
         /// </summary>
         private async Task AuditDralelioAuthConnection()
         {
+            var auditStatus = mConnectionTypeAuditStatus;
             try
             {
                 Log(this, jaltaRen.Framework.Common.Logging.Level.Info, "[DraleLio Auth connection] Checking Authentication...");
-                mConnectionTypeAuditStatus[ConnectionType.DralelioAuth] = true;
+                auditStatus[ConnectionType.DralelioAuth] = true;
                 var waitTime = TimeSpan.Zero;
                 var dralelioAuthService = mKernel.Get<IDralelioAuthService>();
                 var serverConnection = mKernel.Get<IServerConnection>();
@@ -351,7 +354,8 @@ namespace CloudLinkProxy.Services.ProxyServices
                 // call is made.
                 while (!serverConnection.IsDralelioAuthenticated
                        && IsRunning
-                       && mConnectionTypeAuditStatus[ConnectionType.DralelioAuth])
+                       && auditStatus == mConnectionTypeAuditStatus
+                       && auditStatus[ConnectionType.DralelioAuth])
                 {
                     Log(this, jaltaRen.Framework.Common.Logging.Level.Info,
                         "[DraleLio Auth connection] Authenticating...");
@@ -378,7 +382,7 @@ namespace CloudLinkProxy.Services.ProxyServices
             }
             finally
             {
-                mConnectionTypeAuditStatus[ConnectionType.DralelioAuth] = false;
+                auditStatus[ConnectionType.DralelioAuth] = false;
             }
         }
 
