@@ -84,7 +84,6 @@ namespace CloudLinkProxy.Services.ProxyServices
                 var settings = mApplicationSettingsService.GetSettings();
                 foreach (var server in servers)
                 {
-                    HttpClient client = new HttpClient();
                     var jsonBody =
                         $"{{\"clientId\":\"{settings.CloudlinkClientId}\",\"clientSecret\":\"{settings.CloudlinkClientSecret}\"}}";
 
@@ -92,11 +91,14 @@ namespace CloudLinkProxy.Services.ProxyServices
                     // Parse transport (s or blank) from EnterpriseUrl
                     var transport = settings.EnterpriseUrl.StartsWith("https:") ? "s" : string.Empty;
                     var url = $"http{transport}://{server}:3334/cld/register";
-                    var response = await client.PostAsync(url,
-                                        new StringContent(jsonBody, System.Text.Encoding.UTF8, "application/json"));
-                    if (!response.IsSuccessStatusCode)
-                        throw new Exception(
-                            $"Error configuring daemon for {server} - status code {response.StatusCode} - error {response.ReasonPhrase}");
+                    using (HttpClient client = new HttpClient())
+                    using (var response = await client.PostAsync(url,
+                                        new StringContent(jsonBody, System.Text.Encoding.UTF8, "application/json")))
+                    {
+                        if (!response.IsSuccessStatusCode)
+                            throw new Exception(
+                                $"Error configuring daemon for {server} - status code {response.StatusCode} - error {response.ReasonPhrase}");
+                    }
                     IsCloudlinkDaemonRegistered = true;
                 }
             }
