@@ -38,9 +38,9 @@ namespace CloudLinkProxy.Services.ProxyServices
 
         public bool DeviceExists(Guid dralelioDeviceId)
         {
-            // Reads the contact center twice under separate locks, so a concurrent clear between
-            // the reads can still surface as a null.
-            return mMediaServers.ContainsKey(dralelioDeviceId) || mQueues.ContainsKey(dralelioDeviceId) || mEmployeesById.ContainsKey(dralelioDeviceId) || (GetContactCenter() != null && GetContactCenter().DeviceId == dralelioDeviceId);
+            // Reads the contact center once under its lock and tests that single snapshot.
+            var contactCenter = GetContactCenter();
+            return mMediaServers.ContainsKey(dralelioDeviceId) || mQueues.ContainsKey(dralelioDeviceId) || mEmployeesById.ContainsKey(dralelioDeviceId) || (contactCenter != null && contactCenter.DeviceId == dralelioDeviceId);
         }
 
         public void DeleteDevices()
@@ -122,8 +122,9 @@ namespace CloudLinkProxy.Services.ProxyServices
         /// </summary>
         public EmployeeModel GetEmployee(Guid employeeId)
         {
-            if (mEmployeesById.ContainsKey(employeeId)) return mEmployeesById[employeeId];
-            if (mEmployeesByCloudlinkId.ContainsKey(employeeId.ToString())) return mEmployeesByCloudlinkId[employeeId.ToString()];
+            EmployeeModel employee;
+            if (mEmployeesById.TryGetValue(employeeId, out employee)) return employee;
+            if (mEmployeesByCloudlinkId.TryGetValue(employeeId.ToString(), out employee)) return employee;
             return null;
         }
 
@@ -223,10 +224,13 @@ namespace CloudLinkProxy.Services.ProxyServices
             // The nickname setting is copied at insert time from whichever media server enumerates
             // first; changing a media server later does not update employees already stored.
             employee.UseAgentNickname = UseAgentNickname();
-            mEmployeesById.AddOrUpdate(employee.DeviceId, employee, (k, v) => employee);
+            EmployeeModel previous = null;
+            mEmployeesById.AddOrUpdate(employee.DeviceId, employee, (k, v) => { previous = v; return employee; });
             // A later employee with the same cloud id replaces the earlier one here but leaves the
             // earlier one in the by-id index.
             mEmployeesByCloudlinkId.AddOrUpdate(employee.CloudlinkId, employee, (k, v) => employee);
+            if (previous != null && previous.CloudlinkId != null && previous.CloudlinkId != employee.CloudlinkId)
+                ((ICollection<KeyValuePair<string, EmployeeModel>>)mEmployeesByCloudlinkId).Remove(new KeyValuePair<string, EmployeeModel>(previous.CloudlinkId, previous));
         }
 
         private void InsertUpdate(QueueModel queue)
@@ -244,7 +248,7 @@ namespace CloudLinkProxy.Services.ProxyServices
             EmployeeModel removed;
             // Removes by the cloud id on the passed model, which must match the stored one for
             // both indexes to be cleared.
-            mEmployeesByCloudlinkId.TryRemove(employee.CloudlinkId, out removed);
+            if (employee.CloudlinkId != null) mEmployeesByCloudlinkId.TryRemove(employee.CloudlinkId, out removed);
             mEmployeesById.TryRemove(employee.DeviceId, out removed);
         }
 
