@@ -81,11 +81,18 @@ namespace CloudLinkProxy.Services.ProxyServices
                 catch (Exception ex)
                 {
                     // Cancellation is the normal way to stop the loop and is not logged. Any other
-                    // error is logged and the loop carries on into the next round.
+                    // error is logged and the loop carries on into the next round after the usual delay.
                     if (!(ex is OperationCanceledException))
                     {
                         Logger.Log(this, Level.Error, "An Error occurred distributing transcripts");
                         Logger.Log(this, ex);
+                        try
+                        {
+                            await Task.Delay(TimeSpan.FromMinutes(1), cancellationToken);
+                        }
+                        catch (OperationCanceledException)
+                        {
+                        }
                     }
                 }
             }
