@@ -153,6 +153,8 @@ namespace CloudLinkProxy.Services.ProxyServices
                             // is cancelled.
                             await mChatService.ProcessTranscript(interactionId).ContinueWith(async task =>
                             {
+                                try
+                                {
                                 var staleCheck = GetInteractionStaleCheck(interactionId);
 
                                 if (staleCheck.IsStale)
@@ -173,9 +175,16 @@ namespace CloudLinkProxy.Services.ProxyServices
                                         await mChatService.TerminateInteraction(
                                                 interactionId,
                                                 startedInteractions.Contains(interactionId) ? TerminationReason.EndedInsteadOfRouted : staleCheck.TerminationReason.Value);
-                                    });
+                                    }).Unwrap();
                                 }
-
+                                }
+                                catch (Exception ex)
+                                {
+                                    Logger.Log(this, Level.Error, "An Error occurred auditing interactionId {0}", interactionId);
+                                    Logger.Log(this, ex);
+                                }
+                                finally
+                                {
                                 // Interlocked keeps the countdown correct when continuations
                                 // finish on different threads. Only the continuation that brings
                                 // it to zero logs completion and releases the audit flag.
@@ -187,6 +196,7 @@ namespace CloudLinkProxy.Services.ProxyServices
                                         "Finished auditing interactions");
 
                                     mIsAuditing = false;
+                                }
                                 }
                             });
                         });
