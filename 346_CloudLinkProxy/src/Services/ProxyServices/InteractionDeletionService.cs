@@ -42,6 +42,7 @@ namespace CloudLinkProxy.Services.ProxyServices
         private readonly IApplicationSettingsService mSettingsService;
 
         private CancellationTokenSource mCancellationTokenSource;
+        private readonly object mDequeueLock = new object();
         private TimeSpan mDeletedConversationTimeToLive;
         private TimeSpan mInteractionForTranscriptProcessingLifetime;
 
@@ -129,10 +130,10 @@ namespace CloudLinkProxy.Services.ProxyServices
                 StartTask();
 
                 // Wait for queue to empty
-                while (!mCachedInteractionService.InteractionsDeletionQueue.IsEmpty)
+                while (IsRunning && !mCachedInteractionService.InteractionsDeletionQueue.IsEmpty)
                 {
                     // Polls once a second. If IsRunning is false the worker loop exits at once, so
-                    // this wait only ends if the queue is emptied elsewhere.
+                    // this wait ends as well.
                     await Task.Delay(TimeSpan.FromSeconds(1));
                 }
 
@@ -165,9 +166,10 @@ namespace CloudLinkProxy.Services.ProxyServices
                 mCancellationTokenSource.Cancel();
             }
             mCancellationTokenSource = new CancellationTokenSource();
-            // The lambda reads the field when it runs, not when it is created. A StartTask call in
-            // between could hand this worker the newer token.
-            Task.Run(async () => { await DeleteInteractions(mCancellationTokenSource.Token); }, mCancellationTokenSource.Token);
+            // The token is captured before the task is queued, so a later StartTask call cannot
+            // hand this worker the newer token.
+            var token = mCancellationTokenSource.Token;
+            Task.Run(async () => { await DeleteInteractions(token); }, token);
         }
 
         private async Task DeleteInteractions(CancellationToken cancellationToken)
@@ -211,13 +213,38 @@ namespace CloudLinkProxy.Services.ProxyServices
 
 
                             // TTL has expired, lets go for it....
-                            // Delete interaction and remove from queue.
-                            await DeleteInteraction(request);
+                            // Delete interaction and remove from queue. A failed delete moves the
+                            // request to the back of the queue, so it does not hold up the
+                            // deletions behind it.
+                            try
+                            {
+                                await DeleteInteraction(request);
+                            }
+                            catch
+                            {
+                                lock (mDequeueLock)
+                                {
+                                    DeleteInteractionRequest head;
+                                    if (mCachedInteractionService.InteractionsDeletionQueue.TryPeek(out head) && Equals(head, request)
+                                        && mCachedInteractionService.InteractionsDeletionQueue.TryDequeue(out head))
+                                    {
+                                        mCachedInteractionService.InteractionsDeletionQueue.Enqueue(head);
+                                    }
+                                }
+                                throw;
+                            }
 
-                            // Dequeues only after a successful delete. This assumes the head is
-                            // still the peeked request, which holds while this worker is the only
-                            // consumer.
-                            mCachedInteractionService.InteractionsDeletionQueue.TryDequeue(out request);
+                            // Dequeues only after a successful delete, and only if the head is
+                            // still the peeked request, so another worker cannot cause a different
+                            // request to be removed.
+                            lock (mDequeueLock)
+                            {
+                                DeleteInteractionRequest head;
+                                if (mCachedInteractionService.InteractionsDeletionQueue.TryPeek(out head) && Equals(head, request))
+                                {
+                                    mCachedInteractionService.InteractionsDeletionQueue.TryDequeue(out head);
+                                }
+                            }
 
                             // if cached cleanup is in progress, remove if it exists
                             mCachedInteractionService.InteractionsForDeletion.TryRemove(request.InteractionId, out timestampPlaceholder);
@@ -289,6 +316,8 @@ namespace CloudLinkProxy.Services.ProxyServices
                     {
                         Logger.Log(this, Level.Error, "An error occurred deleting interactions");
                         Logger.Log(this, ex);
+                        // Pause before the next pass so a persistent error does not spin the loop.
+                        await Task.Delay(TimeSpan.FromSeconds(1), cancellationToken).ContinueWith(t => { });
                     }
                 }
 
@@ -352,9 +381,20 @@ namespace CloudLinkProxy.Services.ProxyServices
             if (tag != null)
             {
                 Logger.Log(this, Level.Info, "Deleting agent assist conversation {0}.", tag.Value);
-                // Guid.Parse throws if the tag value is not a GUID. By then the main conversation
-                // is already deleted, so the retry runs against a conversation that is gone.
-                await mCloudlinkChatService.DeleteConversation(Guid.Parse(tag.Value));
+                // A tag value that is not a GUID is logged and skipped, since the main conversation
+                // is already deleted.
+                Guid linkedConversationId;
+                if (Guid.TryParse(tag.Value, out linkedConversationId))
+                {
+                    await mCloudlinkChatService.DeleteConversation(linkedConversationId);
+                }
+                else
+                {
+                    Logger.Log(this, Level.Warning,
+                                "DeleteInteraction() - Linked conversation id [{0}] for interaction [{1}] is not valid.",
+                                tag.Value,
+                                request.InteractionId);
+                }
             }
 
         }
