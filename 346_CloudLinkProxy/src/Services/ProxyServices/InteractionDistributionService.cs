@@ -14,6 +14,7 @@ namespace CloudLinkProxy.Services.ProxyServices
     {
         private readonly IPresenceAuditorService mPresenceService;
         private CancellationTokenSource mCancellationTokenSource;
+        private Task mDistributionTask;
 
         public InteractionDistributionService(IKernel kernel) : base(kernel)
         {
@@ -43,7 +44,7 @@ namespace CloudLinkProxy.Services.ProxyServices
                 // and cannot be reset. The distribution task is not awaited, so Start returns at
                 // once.
                 mCancellationTokenSource = new CancellationTokenSource();
-                Task _ = Task.Run(async () => await DistributeInteractions(mCancellationTokenSource.Token), mCancellationTokenSource.Token);
+                mDistributionTask = Task.Run(async () => await DistributeInteractions(mCancellationTokenSource.Token), mCancellationTokenSource.Token);
             }
         }
 
@@ -56,6 +57,17 @@ namespace CloudLinkProxy.Services.ProxyServices
                 // Cancelling the token alongside IsRunning = false ends both the outer loop and
                 // any in-progress ProcessQueue batch.
                 mCancellationTokenSource.Cancel();
+                // Wait for the distribution task to end before the queue is cleared.
+                if (mDistributionTask != null)
+                {
+                    try
+                    {
+                        await mDistributionTask;
+                    }
+                    catch (OperationCanceledException)
+                    {
+                    }
+                }
                 // Pending interactions are dropped on Stop, along with their id entries, so a
                 // Restart does not send what was queued before.
                 ClearQueue();
@@ -75,8 +87,8 @@ namespace CloudLinkProxy.Services.ProxyServices
         {
             while (!mCachedInteractionService.DraleLioRouterQueue.IsEmpty)
             {
-                mCachedInteractionService.DraleLioRouterQueue.TryDequeue(out CloudlinkInteractionModel interaction);
-                if (mCachedInteractionService.DraleLioRouterQueueInteractionIds.ContainsKey(interaction.InteractionId))
+                if (mCachedInteractionService.DraleLioRouterQueue.TryDequeue(out CloudlinkInteractionModel interaction)
+                    && mCachedInteractionService.DraleLioRouterQueueInteractionIds.ContainsKey(interaction.InteractionId))
                 {
                     mCachedInteractionService.DraleLioRouterQueueInteractionIds.TryRemove(interaction.InteractionId, out DateTime _);
                 }
