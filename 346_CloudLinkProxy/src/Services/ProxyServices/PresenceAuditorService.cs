@@ -72,8 +72,16 @@ namespace CloudLinkProxy.Services.ProxyServices
                 this.mCancellationTokenSource = new CancellationTokenSource();
                 this.mDevicePresentitiesCache = new ConcurrentDictionary<Guid, Source>();
 
-                await this.AuditOnceContactCenter(this.mCancellationTokenSource.Token);
-                await this.AuditOnceQueues(this.mCancellationTokenSource.Token);
+                try
+                {
+                    await this.AuditOnceContactCenter(this.mCancellationTokenSource.Token);
+                    await this.AuditOnceQueues(this.mCancellationTokenSource.Token);
+                }
+                catch
+                {
+                    this.IsRunning = false;
+                    throw;
+                }
 
                 _ = Task.Run(async () =>
                 {
@@ -531,7 +539,7 @@ namespace CloudLinkProxy.Services.ProxyServices
                     timeout = true;
                 }
 
-                if (source != null)
+                if (source != null && source.RequiresUpdate(req.Status(), req.Reason()) == false)
                 {
                     req.OnSuccess?.Invoke(source);
                 }
@@ -624,6 +632,7 @@ namespace CloudLinkProxy.Services.ProxyServices
                             {
                                 Logger.Log(Level.Info, this.mToken, $"Updating presence source {sourceId} for device {identitifier} to status - {status.ToEnumMember()}");
                                 var updatedSource = await this.mCloudlinkPresenceService.UpdateSource(presenceSource, status, reason);
+                                presenceSource = updatedSource;
 
                                 // The cache holds the source returned by UpdateSource, so the next
                                 // RequiresUpdate check compares against what the service accepted.
