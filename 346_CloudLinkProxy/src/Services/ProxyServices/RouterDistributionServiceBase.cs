@@ -159,9 +159,8 @@ namespace CloudLinkProxy.Services.ProxyServices
                 }
                 else if (tags.Any(t => t.Id.ToLower() == "overlayType".ToLower()))
                 {
-                    // This match is case-sensitive, unlike the Any check above. A tag whose id
-                    // differs only in case leaves tag null and skips the block.
-                    var tag = tags.FirstOrDefault(t => t.Id == "overlayType");
+                    // This match ignores case, like the Any check above.
+                    var tag = tags.FirstOrDefault(t => t.Id.ToLower() == "overlayType".ToLower());
 
                     if (tag?.Value != null && tag.Value.ToDynamic().type == "AI")
                     {
@@ -191,9 +190,8 @@ namespace CloudLinkProxy.Services.ProxyServices
 
                 if (jsonObject.HasValues)
                 {
-                    var properties = jsonObject.Children();
-                    // The explicit cast assumes an object. A JSON array with values would make
-                    // this cast throw.
+                    var properties = jsonObject.Children<JProperty>();
+                    // Only object properties are read; elements of a JSON array are skipped.
                     foreach (JProperty x in properties)
                     {
                         if (variableData.ContainsKey(String.Format("<<{0}>>", x.Name.Trim().ToLower())))
