@@ -46,6 +46,10 @@ private volatile bool mIsRenewingSubscriptions;
 
 private readonly string mCloudlinkSkillgroupId;
 
+private IDisposable mConnectivitySubscription;
+
+private IDisposable mRenewSubscriptionsSubscription;
+
 public SubscriptionAuditorService(IKernel kernel)
 {
 var aSettings = kernel.Get<IApplicationSettingsService>(new Ninject.Parameters.IParameter[0]).GetSettings();
@@ -117,8 +121,8 @@ this.mIsRenewingSubscriptions = false;
 
                 Logger.Log(this, Level.Major, "Starting Subscription Auditor Service", Array.Empty<object>());
 
-                // Handlers are attached on every Start. A Restart therefore adds another set of
-                // observers to the same sources.
+                // Handlers are attached on every Start. Any set left from an earlier Start is
+                // disposed first.
                 SubscribeToWebsocketConnectivityEvents();
                 SubscribeToRenewSubscriptionsEvents();
 
@@ -236,7 +240,7 @@ this.mIsRenewingSubscriptions = false;
                     {
                         var sw = new Stopwatch();
 
-                        var resetEvent = new ManualResetEvent(false);
+                        var resetEvent = new ManualResetEventSlim(false);
 
                         var pingObserved = false;
 
@@ -294,7 +298,7 @@ this.mIsRenewingSubscriptions = false;
                             {
                                 // Blocks this thread for at most mPingWaitTime. The observer sets
                                 // the event, so a ping that arrives early ends the wait at once.
-                                resetEvent.WaitOne(mPingWaitTime);
+                                resetEvent.Wait(mPingWaitTime);
 
                                 if (!pingObserved)
                                 {
@@ -443,7 +447,8 @@ this.mIsRenewingSubscriptions = false;
                 await Task.WhenAll(tasks).ContinueWith(async (task) =>
                 {
                     mIsRenewingSubscriptions = false;
-                });
+                    await task;
+                }).Unwrap();
             }
             catch (Exception ex)
             {
@@ -555,7 +560,8 @@ this.mIsRenewingSubscriptions = false;
 
         private void SubscribeToWebsocketConnectivityEvents()
         {
-            mCloudlinkNotificationsService.MqttSocketConnectivityObservable().Subscribe(async (message) =>
+            mConnectivitySubscription?.Dispose();
+            mConnectivitySubscription = mCloudlinkNotificationsService.MqttSocketConnectivityObservable().Subscribe(async (message) =>
             {
                 if (!IsRunning)
                 {
@@ -600,7 +606,8 @@ this.mIsRenewingSubscriptions = false;
             // Every renewal request (from the audit loop, from a missed ping, from a disconnect)
             // comes through this one subject, so all three sources share the same throttling, the
             // same busy flag and the same cancellation of earlier renewals.
-            mRenewSubscriptionsObservable
+            mRenewSubscriptionsSubscription?.Dispose();
+            mRenewSubscriptionsSubscription = mRenewSubscriptionsObservable
                 .SampleResponsive(TimeSpan.FromSeconds(5))
                 .Where((r) =>
                 {
