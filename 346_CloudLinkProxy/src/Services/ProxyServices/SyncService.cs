@@ -41,7 +41,10 @@ namespace CloudLinkProxy.Services.ProxyServices
 			mLogToken = LoggingTokens.SyncRead;
 			mApplicationSettingsService = kernel.Get<IApplicationSettingsService>();
 			var settings = mApplicationSettingsService.GetSettings();
-			// Returning early leaves mSyncJobs, mKernel and the other services null, so any path
+			mKernel = kernel;
+			mCloudlinkNotificationsService = kernel.Get<ICloudlinkNotificationsService>();
+			mAlarmManagerService = kernel.Get<IAlarmManagerService>();
+			// Returning early leaves mSyncJobs and the device and config services null, so any path
 			// that reaches them must first check SyncReadEnabled.
 			if (!settings.EnableSyncServiceRead)
 			{
@@ -52,11 +55,8 @@ namespace CloudLinkProxy.Services.ProxyServices
 
 			SyncReadEnabled = true;
 			mSyncJobs = new ConcurrentQueue<SyncJob>();
-			mKernel = kernel;
 			mDeviceManagerService = kernel.Get<IDeviceManagerService>();
-			mCloudlinkNotificationsService = kernel.Get<ICloudlinkNotificationsService>();
 			mDralelioConfigurationService = kernel.Get<IDralelioConfigurationService>();
-			mAlarmManagerService = kernel.Get<IAlarmManagerService>();
 			mCancellationTokenSource = new CancellationTokenSource();
 		}
 
@@ -105,7 +105,10 @@ namespace CloudLinkProxy.Services.ProxyServices
 				// queue is being cleared.
 				mCancellationTokenSource.Cancel();
 				await DeleteSubscriptions();
-				ClearQueue();
+				if (SyncReadEnabled)
+				{
+					ClearQueue();
+				}
 				// Forces CloudlinkProxy to re-read the client id from settings on the next start,
 				// picking up any change made while stopped.
 				mClp = string.Empty;
@@ -167,7 +170,15 @@ namespace CloudLinkProxy.Services.ProxyServices
 					Logger.Log(Level.Info, mLogToken, "Created subscription for Users and CloudlinkProxy Client - [{0}]", CloudlinkProxy);
 					newSub.NotificationsObservable().Subscribe(async (pub) =>
 					{
-						await HandleUserClientNotification(pub);
+						try
+						{
+							await HandleUserClientNotification(pub);
+						}
+						catch (Exception e)
+						{
+							Logger.Log(Level.Warning, mLogToken, "An error occurred handling a Users and CloudlinkProxy Client notification");
+							Logger.Log(mLogToken, e);
+						}
 					});
 				},
 				onFailure: (waitTime) =>
