@@ -179,9 +179,18 @@ namespace CloudLinkProxy.Services.ProxyServices
                             Logger.Log(this, jaltaRen.Framework.Common.Logging.Level.Trace, "Sending new Cloudlink interaction {0} to Dralelio Router (where it will be indexed only)", interaction.InteractionId);
                             interaction.IndexOnly = true;
                             // The interaction is only registered here, not closed, and the request
-                            // keeps IsBeingProcessed set to true, so later passes skip it.
-                            RouteInteractionRequest routeInteractionRequest = await BuildRouteInteractionRequest(interaction);
-                            await mDralelioRouterService.RouteInteraction(routeInteractionRequest);
+                            // keeps IsBeingProcessed set to true, so later passes skip it; if
+                            // routing fails, the flag is cleared so a later pass retries it.
+                            try
+                            {
+                                RouteInteractionRequest routeInteractionRequest = await BuildRouteInteractionRequest(interaction);
+                                await mDralelioRouterService.RouteInteraction(routeInteractionRequest);
+                            }
+                            catch
+                            {
+                                transcriptDistributionRequest.IsBeingProcessed = false;
+                                throw;
+                            }
                             await Task.Delay(TimeSpan.FromSeconds(1), cancellationToken);
                         }
                         else
