@@ -41,6 +41,8 @@ namespace CloudLinkProxy.Services.ProxyServices
         private string mClp;
         private DateTime? mLastDisconnectEvent;
         private readonly ConcurrentDictionary<string, ModelClient> mClientsForDeletion;
+        private IDisposable mWorkflowSubscription;
+        private IDisposable mConnectivitySubscription;
 
         public WorkflowManagerService(IKernel kernel)
         {
@@ -86,8 +88,10 @@ namespace CloudLinkProxy.Services.ProxyServices
         public async Task Stop()
         {
             Logger.Log(this, Level.Info, "Stopping Workflow Manager Service");
-            // Stop only clears state and flags. Subscriptions made in Start are not disposed, so
-            // their handlers check IsRunning before doing work.
+            // Stop clears state and flags and disposes the subscriptions made in Start. Their
+            // handlers still check IsRunning before doing work.
+            mWorkflowSubscription?.Dispose();
+            mConnectivitySubscription?.Dispose();
             ResetService();
         }
 
@@ -155,7 +159,7 @@ namespace CloudLinkProxy.Services.ProxyServices
 
         private async Task OnWorkflowEvent(Publication publication, string evntType)
         {
-            // The subscription outlives Stop, so events that arrive after a stop are dropped here.
+            // Events that arrive after a stop are dropped here.
             if (!IsRunning)
             {
                 return;
@@ -231,9 +235,11 @@ namespace CloudLinkProxy.Services.ProxyServices
                             Logger.Log(this, Level.Warning,
                                 "Deactivating Client Overwriting Cloudlink Proxy's identity on Workflows. Client: {0} - {1}",
                                 client.ClientId, client.Name);
+                            try
+                            {
                             var deactivatedClient = await mCloudlinkAdminService.DeactivateClient(client);
 
-                            if (deactivatedClient.Active != null && !deactivatedClient.Active.Value)
+                            if (deactivatedClient != null && deactivatedClient.Active != null && !deactivatedClient.Active.Value)
                             {
                                 Logger.Log(this, Level.Warning, "Deactivated Client: {0} - {1}", deactivatedClient.ClientId,
                                     deactivatedClient.Name);
@@ -243,9 +249,13 @@ namespace CloudLinkProxy.Services.ProxyServices
                                 await Task.Delay(TimeSpan.FromSeconds(5));
                             }
 
+                            }
+                            finally
+                            {
                             // The client is removed from the in-progress set whether or not
                             // deactivation was confirmed, so a later event can retry.
                             mClientsForDeletion.TryRemove(client.ClientId, out client);
+                            }
                         }
                     }
                 }
@@ -268,7 +278,7 @@ namespace CloudLinkProxy.Services.ProxyServices
                     // Each publication is handled in a fire-and-forget async handler. Errors are
                     // caught inside OnWorkflowEdit because an exception here would not reach the
                     // caller.
-                    newSub.NotificationsObservable().Subscribe(async pub => { await OnWorkflowEdit(pub); });
+                    mWorkflowSubscription = newSub.NotificationsObservable().Subscribe(async pub => { await OnWorkflowEdit(pub); });
                 },
                 waitTime => Logger.Log(this, Level.Error,
                     "An error occurred creating subscription for Workflow Adds/Edits. Trying again in {0} seconds...", waitTime),
@@ -298,13 +308,13 @@ namespace CloudLinkProxy.Services.ProxyServices
                     if (lastChanged != null)
                     {
                         // The cutoff is converted to UTC and then compared with CreatedOn
-                        // converted to local time, while LastModifiedOn is compared as it is. A
+                        // converted to UTC, while LastModifiedOn is compared as it is. A
                         // workflow that matches either test is kept.
                         var upsert = ((DateTime)lastChanged).ToUniversalTime();
                         Logger.Log(this, Level.Info, "Filtering workflows created/modified on/after {0}",
                             lastChanged.ToString());
                         workflows = workflows.Where(w =>
-                                w.CreatedOn.Value.ToLocalTime() >= upsert ||
+                                w.CreatedOn.Value.ToUniversalTime() >= upsert ||
                                 (w.LastModifiedOn.HasValue && w.LastModifiedOn.Value >= upsert && w.LastModifiedBy != CloudlinkProxy))
                             .ToList();
                         Logger.Log(this, Level.Info, "Found {0} Workflows created/modified on/after {1}",
@@ -459,7 +469,7 @@ namespace CloudLinkProxy.Services.ProxyServices
 
         private void SubscribeToWebsocketConnectivityEvents()
         {
-            mNotificationsService
+            mConnectivitySubscription = mNotificationsService
                 .MqttSocketConnectivityObservable()
                 .Subscribe(async message =>
                 {
