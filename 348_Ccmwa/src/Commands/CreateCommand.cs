@@ -73,7 +73,7 @@ namespace Ccmwa.Commands
                     mediaServerId = string.Join(" ", mediaServerIdArgs).Trim();
                 }
 
-                if (!lockRoom && !useTopic && !isSession)
+                if (!lockRoom && !useTopic && !isSession && !useMediaServerId && !args.Contains(SessionCommand))
                 {
                     // We don't support spaces in room names yet
                     throw new InvalidOperationException(Ccmwa.Properties.Resources.RoomNameCannotContainSpaces);
