@@ -79,11 +79,11 @@ namespace Ccmwa.Commands
                 Logger.Log(Level.Info, "A chat agent was being added to SMS room [{0}]. The original agent being added was id:{1} name:{2}", roomName, targetUser.Id, targetUser.Name);
                 if (switchAgent != null)
                 {
-                    targetUser = context.Repository.GetUserById(switchAgent.ID.ToString());
+                    targetUser = context.Repository.GetUserById(switchAgent.ID.ToString()) ?? targetUser;
                 }
                 else
                 {
-                    Logger.Log(Level.Warning, "A chat agent was being added to SMS room [{0}] but we were unable to find sms agent for employee id: {0}", device.EmployeeRefId);
+                    Logger.Log(Level.Warning, "A chat agent was being added to SMS room [{0}] but we were unable to find sms agent for employee id: {1}", roomName, device.EmployeeRefId);
                 }
                 if (targetUser != null) {
                     Logger.Log(Level.Info, "A chat agent was being added to SMS room [{0}]. This agent was replaced with sms agent id:{0} name:{1}", targetUser.Id, targetUser.Name);
@@ -97,11 +97,11 @@ namespace Ccmwa.Commands
                 Logger.Log(Level.Info, "An SMS agent was being added to chat room [{0}]. The original agent being added was id:{1} name:{2}", roomName, targetUser.Id, targetUser.Name);
                 if (switchAgent != null)
                 {
-                    targetUser = context.Repository.GetUserById(switchAgent.ID.ToString());
+                    targetUser = context.Repository.GetUserById(switchAgent.ID.ToString()) ?? targetUser;
                 }
                 else
                 {
-                    Logger.Log(Level.Warning, "An SMS agent was being added to chat room [{0}] but we were unable to find chat agent for employee id: {0}", device.EmployeeRefId);
+                    Logger.Log(Level.Warning, "An SMS agent was being added to chat room [{0}] but we were unable to find chat agent for employee id: {1}", roomName, device.EmployeeRefId);
                 }
                 if (targetUser != null)
                 {
