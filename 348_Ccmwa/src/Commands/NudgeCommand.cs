@@ -19,11 +19,16 @@ namespace Ccmwa.Commands
 			}
 			else
 			{
+				// The chat bot nudges a room by its name; any other name is a user's nickname.
 				string roomName = HttpUtility.HtmlDecode(args[0]);
 				ChatRoom room = context.Repository.GetRoomByName(roomName);
 				if (room != null)
 				{
 					NudgeRoom(context, callerContext, callingUser, room);
+				}
+				else
+				{
+					NudgeUser(context, callingUser, args);
 				}
 			}
 		}
