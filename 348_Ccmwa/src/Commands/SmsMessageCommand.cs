@@ -42,9 +42,11 @@ namespace Ccmwa.Commands
 				}
 			}
 
-			ChatRoom targetRoom = context.Repository.GetRoomBySmsNumbers(targetId);
-
+			ChatRoom targetRoom;
 			string targetRoomName;
+			string joinedMessage;
+			try {
+			targetRoom = context.Repository.GetRoomBySmsNumbers(targetId);
 
 			if (targetRoom == null) {
 				// create a nick for them and join room
@@ -84,8 +86,7 @@ namespace Ccmwa.Commands
 			}
 
 			var message = args.Skip(3);
-			var joinedMessage = String.Join(" ", message).Trim();
-			try {
+			joinedMessage = String.Join(" ", message).Trim();
 				// send msg to room as from user
 				new BotSayCommand().Execute(context, callerContext, callingUser, new string[] { from, targetRoomName, smsId, joinedMessage });
 			}
