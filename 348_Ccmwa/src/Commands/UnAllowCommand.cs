@@ -23,7 +23,7 @@ namespace Ccmwa.Commands
             }
 
             string roomName = HttpUtility.HtmlDecode(args[1]);
-            ChatRoom targetRoom = context.Repository.VerifyRoom(roomName, mustBeOpen: true);
+            ChatRoom targetRoom = context.Repository.VerifyRoom(roomName, mustBeOpen: false);
 
             context.Service.UnallowUser(callingUser, targetUser, targetRoom);
             context.NotificationService.UnallowUser(targetUser, targetRoom);
