@@ -42,10 +42,10 @@ namespace Ccmwa.Controllers.Api
         [Route("chataccept/{conversationId}/{agentId}")]
         public HttpResponseMessage PostChatAccept(string conversationId, string agentId)
         {
-            // Format arguments are deliberately out of order: {1} is the conversation id in the
-            // employee slot and {0} the agent id in the conversation slot. The host is the
+            // Format arguments: {0} is the agent id in the
+            // employee slot and {1} the conversation id in the conversation slot. The host is the
             // caller's own request authority.
-            var url = string.Format("{2}/renvovik/api/v1/employees/{1}/conversations/{0}", agentId, conversationId ,Request.RequestUri.GetLeftPart(System.UriPartial.Authority));
+            var url = string.Format("{2}/renvovik/api/v1/employees/{0}/conversations/{1}", agentId, conversationId ,Request.RequestUri.GetLeftPart(System.UriPartial.Authority));
             // The URL is returned in the body with 301 status and no Location header is set.
             return Request.CreateResponse(HttpStatusCode.MovedPermanently, url);
         }
