@@ -59,8 +59,7 @@ namespace Ccmwa.Controllers.Api
 					select joined.culture);
 			}
 			// These four cultures are added whether or not resources exist for them. If a resource
-			// folder also matches one of them, the later Add throws ArgumentException, which the
-			// catch below does not handle.
+			// folder also matches one of them, the map below keeps a single entry for that name.
 			list.Add(new CultureInfo("en-CA"));
 			list.Add(new CultureInfo("en-US"));
 			list.Add(new CultureInfo("en-GB"));
@@ -68,11 +67,10 @@ namespace Ccmwa.Controllers.Api
 			this._editorLanguages = new Dictionary<string, string>();
 			foreach (CultureInfo culture2 in list)
 			{
-				// Only CultureNotFoundException is caught, so a duplicate culture name aborts
-				// construction instead of being skipped.
+				// A duplicate culture name overwrites its entry with the same editor language.
 				try
 				{
-					this._editorLanguages.Add(culture2.Name, LanguageController.GetEditorLanguageByCulture(culture2));
+					this._editorLanguages[culture2.Name] = LanguageController.GetEditorLanguageByCulture(culture2);
 				}
 				catch (CultureNotFoundException ex2)
 				{
