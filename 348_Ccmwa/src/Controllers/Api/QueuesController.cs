@@ -201,7 +201,13 @@ namespace Ccmwa.Controllers.Api
             if (QueueBase.GetByID(Guid.Parse(queueId)) != null)
                 businessScheduleId = QueueBase.GetByID(Guid.Parse(queueId)).BusinessHoursRefId;
 
-            var businessHours = BusinessSchedule.GetByID(businessScheduleId).GetBusinessHours();
+            var businessSchedule = BusinessSchedule.GetByID(businessScheduleId);
+            if (businessSchedule == null)
+            {
+                throw new HttpResponseException(new HttpResponseMessage(HttpStatusCode.NotFound));
+            }
+
+            var businessHours = businessSchedule.GetBusinessHours();
             var queuebusinessHours = new List<QueueBusinessHoursDto>();
 
             // The tuple fields map in order to day, disabled flag, start time and end time.
