@@ -35,7 +35,10 @@ namespace Ccmwa.Controllers.Api
                 
                 return new HttpResponseMessage(response.StatusCode) { Content = new PushStreamContent(async (stream, content1, ctx) =>
                 {
-                    await(await response.Content.ReadAsStreamAsync()).CopyToAsync(stream);
+                    using (response)
+                    {
+                        await(await response.Content.ReadAsStreamAsync()).CopyToAsync(stream);
+                    }
                     stream.Flush();
                     stream.Close();
                 }) };
