@@ -54,7 +54,7 @@ namespace Ccmwa.Controllers.Api
             {
                 try
                 {
-                    _editorLanguages.Add(culture.Name, GetEditorLanguageByCulture(culture));
+                    _editorLanguages[culture.Name] = GetEditorLanguageByCulture(culture);
                 }
                 catch (CultureNotFoundException e)
                 {
