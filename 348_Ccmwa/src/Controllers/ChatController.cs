@@ -122,14 +122,16 @@ namespace Ccmwa.Controllers
         [ActionName("LeaveAllRooms")]
         public ActionResult LeaveAllRooms( string agentId )
         {
-            // A relative redirect, so the target resolves against the current request path.
-            return Redirect("api/v1/chat/leaveallrooms/"+agentId);
+            // An app-rooted redirect that keeps the request method.
+            Response.RedirectLocation = Url.Content("~/api/v1/chat/leaveallrooms/"+agentId);
+            return new HttpStatusCodeResult(307);
         }
         [ActionName("ChatAccept")]
         public ActionResult PostChatAccept(string conversationId, string employeeId, string agentId)
         {
             // employeeId is accepted but is not part of the redirect target.
-            return Redirect("api/v1/chat/chataccept/" + conversationId + "/" + agentId);
+            Response.RedirectLocation = Url.Content("~/api/v1/chat/chataccept/" + conversationId + "/" + agentId);
+            return new HttpStatusCodeResult(307);
         }
     }
 }
