@@ -39,7 +39,7 @@ namespace Ccmwa.Controllers
         }
 
         /// <summary>
-        /// If the view is not found, viewResult.View is null and Render throws.
+        /// If the view is not found, a not-found HttpException is thrown.
         /// </summary>
         private string RenderRazorViewToString( string viewName, object model )
         {
@@ -47,6 +47,8 @@ namespace Ccmwa.Controllers
             using( var sw = new StringWriter() )
             {
                 var viewResult = ViewEngines.Engines.FindPartialView( ControllerContext, viewName );
+                if( viewResult.View == null )
+                    throw new HttpException( 404, "Not found" );
                 var viewContext = new ViewContext( ControllerContext, viewResult.View,
                                              ViewData, TempData, sw );
                 viewResult.View.Render( viewContext, sw );
