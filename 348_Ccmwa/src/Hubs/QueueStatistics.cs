@@ -159,10 +159,9 @@ namespace Ccmwa.Hubs
         }
 
         /// <summary>
-        /// Only the first five characters of the id are used, so queues whose ids share a prefix
-        /// share a state group. For example, ids starting "3f2a9" both map to "S3f2a9".
+        /// Uses the full id, so each queue has its own state group.
         /// </summary>
-        public static string GetQueueStateGroupName(Guid id) => QueueStateGroupName + id.ToString().Substring(0, 5);
+        public static string GetQueueStateGroupName(Guid id) => QueueStateGroupName + id.ToString();
         /// <summary>
         /// Uses the full id, so each queue has its own conversation group.
         /// </summary>
