@@ -13,7 +13,7 @@ namespace Ccmwa.Infrastructure
         private static string DecodeFrom64(string encodedData)
         {
             byte[] encodedDataAsBytes = Convert.FromBase64String(encodedData);
-            string returnValue = Encoding.ASCII.GetString(encodedDataAsBytes);
+            string returnValue = Encoding.UTF8.GetString(encodedDataAsBytes);
             return returnValue;
         }
 
@@ -98,7 +98,7 @@ namespace Ccmwa.Infrastructure
                 {
                     // if this is a "Basic" authorization scheme then it's going to contain a base64 encoded "username:password" value
                     authType = AuthType.Basic;
-                    string[] authArray = AuthenticationUtils.DecodeFrom64(arrTokenValues[1]).Split(new char[] { ':' });
+                    string[] authArray = AuthenticationUtils.DecodeFrom64(arrTokenValues[1]).Split(new char[] { ':' }, 2);
                     usernameOrToken = authArray[0];
                     password = authArray[1];                    
                 }
