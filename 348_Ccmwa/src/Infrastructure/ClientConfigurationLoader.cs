@@ -108,7 +108,7 @@ namespace Ccmwa.Infrastructure
 
                 }
                 //put our list in a dic to prepare for confirm/update
-                return tempList.ToDictionary(k => k.Split('~')[0], v => v.Split('~')[1]);
+                return tempList.GroupBy(k => k.Split('~')[0]).ToDictionary(g => g.Key, g => g.First().Split(new[] { '~' }, 2)[1]);
             }
             else
             {
