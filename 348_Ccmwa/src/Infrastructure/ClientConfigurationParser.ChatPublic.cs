@@ -79,6 +79,8 @@ namespace Ccmwa.Infrastructure
 				UpdateClientVersion(clientConfig);
 
 			//set local patterns based on client version discovered
+			mAdminConfigPattern = string.Empty;
+			mGlobalConfigPattern = string.Empty;
 			switch (clientConfig.ConfigVersion)
 			{
 				case ClientConfigurationVersion.v7_1_0_0:
@@ -230,7 +232,9 @@ namespace Ccmwa.Infrastructure
 					mDefaultConfigPattern, ClientConfigurationManagerRegexPattern.Comma, "DefaultConfig", ClientConfigurationManagerRegexPattern.Colon,
 					':'));
 
-			int cnt = mChatConfigSections[mClientConfigMetaData.DefaultSectionDefinition].Count();
+			int cnt = mChatConfigSections[mClientConfigMetaData.DefaultSectionDefinition] != null
+				? mChatConfigSections[mClientConfigMetaData.DefaultSectionDefinition].Count()
+				: 0;
 
 			if (cnt == 11 && !mChatConfigSections[mClientConfigMetaData.DefaultSectionDefinition].ContainsKey("RequireTopic"))
 				clientConfig.ConfigVersion = ClientConfigurationVersion.v7_1_1_1;
