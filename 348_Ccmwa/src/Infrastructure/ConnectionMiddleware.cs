@@ -26,9 +26,8 @@ namespace Ccmwa.Infrastructure
                 context.Response.StatusCode = 503;
                 context.Response.ReasonPhrase = "The chat server is still initializing";
 
-                // Retry-After is sent as a local date string 30 seconds ahead instead of a seconds
-                // count.
-                context.Response.Headers.Add("Retry-After", new string[] { DateTimeOffset.Now.AddSeconds(30).ToString() });
+                // Retry-After is sent as a seconds count, asking the client to wait 30 seconds.
+                context.Response.Headers.Add("Retry-After", new string[] { "30" });
 
                 Logger.Log(this, Level.Warn, "Blocked request to [{0}]. The web app is initializing...", context.Request.Path);
 
