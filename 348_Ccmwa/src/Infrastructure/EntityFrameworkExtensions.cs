@@ -77,14 +77,21 @@ namespace Ccmwa.Infrastructure
 					// Handle unexpected concurrency with addings or other updates
 					else if (ex.InnerException is UpdateException)
 					{
+						var entries = ex.Entries.ToList();
+						var databaseValues = entries.Count == 1 ? entries[0].GetDatabaseValues() : null;
+						if (databaseValues == null)
+						{
+							throw;
+						}
+
 						retryNeeded = true;
 
 						Logger.Log(Level.Warn, "Error saving changes. Retrying [{0}/{1}]...", retries, maxRetries);
 
 						lastExceptionIfAny = ex;
 
-						var entry = ex.Entries.Single();
-						entry.OriginalValues.SetValues(entry.GetDatabaseValues());
+						var entry = entries[0];
+						entry.OriginalValues.SetValues(databaseValues);
 					}
 					else
 					{
@@ -100,9 +107,8 @@ namespace Ccmwa.Infrastructure
 			}
 			while (retries++ < maxRetries);
 
-			// This check is also true after a success on the final retry, which then logs a
-			// spurious error.
-			if (retries >= maxRetries)
+			// This check is true only when the final attempt also failed.
+			if (retryNeeded)
 			{
 				Logger.Log(Level.Error, "Error saving changes. Max retry attempts [{0}] reached! Unable to save. Final exception to follow in next log line.",
 					maxRetries);
