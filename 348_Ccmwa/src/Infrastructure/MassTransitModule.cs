@@ -58,7 +58,7 @@ namespace Ccmwa.Infrastructure
             // Log
             Logger.Log(Level.Error, "Error recycling app pool: {0}", recyExp);
           }
-          return null;
+          throw;
         }
       }).InSingletonScope();
     }
