@@ -94,6 +94,8 @@ namespace Ccmwa
                             }
                             // The error page is rendered only for HttpExceptions; other exceptions
                             // leave the 500 status with no page written here.
+                            Response.ClearContent();
+                            Server.ClearError();
                             IController errorsController = new Controllers.ErrorController();
                             var wrapper = new System.Web.HttpContextWrapper(Context);
 
