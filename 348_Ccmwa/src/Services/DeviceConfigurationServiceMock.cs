@@ -55,7 +55,7 @@ namespace Ccmwa.Services
             CampaignBase.Reporting = "1000";
             queues.Add(CampaignBase);
 
-            QueueBase QueueBase = Entity<QueueBase>.New(new Guid("bc373ade-1195-44be-a9a0-924833dce21d"));
+            QueueBase QueueBase = Entity<QueueBase>.New(new Guid("5d2f8c1e-7a34-4b6e-9f10-3c8e2a7b4d61"));
             QueueBase.Name = "Support";
             QueueBase.Reporting = "1000";
             queues.Add(QueueBase);
@@ -74,7 +74,7 @@ namespace Ccmwa.Services
              CampaignBase.Reporting = "1000";
             queues.Add(CampaignBase);
 
-            QueueBase QueueBase = Entity<QueueBase>.New(new Guid("bc373ade-1195-44be-a9a0-924833dce21d"));
+            QueueBase QueueBase = Entity<QueueBase>.New(new Guid("5d2f8c1e-7a34-4b6e-9f10-3c8e2a7b4d61"));
             QueueBase.Name = "Support";
             QueueBase.Reporting = "1000";
             queues.Add(QueueBase);
