@@ -147,6 +147,11 @@ namespace Ccmwa.Services
                 // On failure the exception message becomes the result text, with the number 0.
                 return new ResultInfo(false, ex.Message, 0d);
             }
+            finally
+            {
+                smtpClient.Dispose();
+                mail.Dispose();
+            }
 
 			return new ResultInfo(true, "", 1d);
         }
