@@ -1,3 +1,4 @@
+using Ninject;
 using Ninject.Modules;
 using Elderix.Routing.Acd;
 using Elderix.Routing.Common.Providers;
@@ -15,9 +16,9 @@ namespace Elderix.Routing.ServiceBootstrap
             // IConversationRouter and IMediaProvider, so GetAll<IMediaProvider> sees the same
             // router instance.
             Bind<IConversationRouter, IMediaProvider>().To<ConversationRouter>().InSingletonScope();
-            // A separate binding gets its own singleton scope, so diagnostics may resolve a
-            // different ConversationRouter instance than line 18.
-            Bind<IConversationRouterDiagnostics>().To<ConversationRouter>().InSingletonScope();
+            // Diagnostics resolve through IConversationRouter, so they report on the same
+            // singleton ConversationRouter instance as the binding above.
+            Bind<IConversationRouterDiagnostics>().ToMethod(ctx => (IConversationRouterDiagnostics)ctx.Kernel.Get<IConversationRouter>());
         }
 
         #endregion
