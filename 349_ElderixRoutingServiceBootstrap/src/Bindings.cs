@@ -326,8 +326,9 @@ namespace Elderix.Routing.ServiceBootstrap
             {
                 return Util.CreateElasticsearchClient();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Log(Level.Error, "Failed to create search client: {0}", ex);
                 System.Threading.Thread.Sleep(TimeSpan.FromSeconds(5));
                 return null;
             }
