@@ -26,6 +26,8 @@ namespace Elderix.Routing.ServiceBootstrap
     public class MediaService : ServiceBase
     {
         private RouterManager mRouterManager;
+        private readonly object mStartStopLock = new object();
+        private volatile bool mStopRequested;
         private static IDictionary<string, string> mArguments;
         private Bindings mBindings;
         private jaltaRen.Configuration.EnterpriseServices.Client.Configuration.EnterpriseConfigService mEntConfigService;
@@ -65,6 +67,11 @@ namespace Elderix.Routing.ServiceBootstrap
         /// </summary>
         public Task StartUpRouter()
         {
+            lock (mStartStopLock)
+            {
+                mStopRequested = false;
+            }
+
             // Runs startup on a pool thread so OnStart returns quickly to the Service Control
             // Manager; errors are traced, not thrown.
             return Task.Factory.StartNew(() =>
@@ -106,7 +113,7 @@ namespace Elderix.Routing.ServiceBootstrap
                         // HTTP self-host initialises without faulting.
                         globalMediaProvider.Initialization.TraceErrors().Wait();
 
-                        while (globalMediaProvider.Initialization.IsFaulted)
+                        while (globalMediaProvider.Initialization.IsFaulted && !mStopRequested)
                         {
                             Logger.Log(this, Level.Error, "GlobalMediaProvider failed to initialze http self hosting endpoint listening for ringing messages!  Retrying in 5 seconds...");
                             Thread.Sleep(TimeSpan.FromSeconds(5));
@@ -156,7 +163,16 @@ namespace Elderix.Routing.ServiceBootstrap
 
                     Logger.Log(Level.Info, startupToken, "Loaded all objects");
 
-                    mRouterManager.Start(consumers, serviceBus);
+                    lock (mStartStopLock)
+                    {
+                        if (mStopRequested)
+                        {
+                            Logger.Log(Level.Info, startupToken, "Service stopped during startup; router not started");
+                            return;
+                        }
+
+                        mRouterManager.Start(consumers, serviceBus);
+                    }
 
                     Logger.Log(Level.Info, startupToken, "Router started");
 
@@ -217,9 +233,14 @@ namespace Elderix.Routing.ServiceBootstrap
             Logger.Log(Level.Info, "Service OnStop");
             try
             {
-                if (mRouterManager != null)
+                lock (mStartStopLock)
                 {
-                    mRouterManager.Stop();
+                    mStopRequested = true;
+
+                    if (mRouterManager != null)
+                    {
+                        mRouterManager.Stop();
+                    }
                 }
 
                 Logger.Log(Level.Info, "Service OnStop - Completed");
