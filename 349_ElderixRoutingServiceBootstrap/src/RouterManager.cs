@@ -147,9 +147,9 @@ namespace Elderix.Routing.ServiceBootstrap
             if (IsServiceAllowedToPerformSync()) RemoteEvent.FireAsync("http://www.jaltaren.com/events/filesyncevent.evt", new FileSyncStatusEventArgs { FailureReason = Resource.SyncStatusIvrOffline, State = ProgressState.Offline, Description = Resource.SyncStatusIvrOffline });
             if (!string.IsNullOrEmpty(mServiceName))
             {
-                // Only media and inbound stop the diagnostics here, although outbound and HPiQ
-                // also start them.
-                if (mServiceName == mRoutingMediaServiceName || mServiceName == mRoutingInboundServiceName)
+                // Media, inbound, outbound and HPiQ stop the diagnostics here, as they start them.
+                if (mServiceName == mRoutingMediaServiceName || mServiceName == mRoutingInboundServiceName
+                    || mServiceName == mRoutingOutboundServiceName || mServiceName == mRoutingHPiQServiceName)
                 {
                     mRenvoVikDiagnostics.Stop();
                 }
@@ -166,9 +166,16 @@ namespace Elderix.Routing.ServiceBootstrap
 
             // A missing logout is tolerated. The wait is capped at two seconds so a hung logout
             // cannot block shutdown, and a late logout is only logged.
-            if (mLogoutFunc != null && !mLogoutFunc().Wait(mLogoutTimeout))
+            try
             {
-                Logger.Log(this, Level.Info, "Failed to logout within {0} seconds.", mLogoutTimeout.TotalSeconds);
+                if (mLogoutFunc != null && !mLogoutFunc().Wait(mLogoutTimeout))
+                {
+                    Logger.Log(this, Level.Info, "Failed to logout within {0} seconds.", mLogoutTimeout.TotalSeconds);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(this, ex);
             }
 
             Logger.Log(this, Level.Verbose, "Stopping Auth Token Helper thread");
@@ -362,11 +369,13 @@ namespace Elderix.Routing.ServiceBootstrap
             var task = Task.Run(async () =>
             {
                 AuthenticationToken result = null;
+                var syncHandlerAdded = false;
                 // With the defaults of 5 attempts and 2000 ms, failure is declared after about 10
                 // seconds, with a delay even after the last attempt. A value of 0 or less skips
                 // authentication and goes straight to the restart request.
                 for (int attempt = 0; attempt < Settings.Default.InitializeProviderManagerMaxRetryAttempts; attempt++)
                 {
+                    var providersStarted = false;
                     try
                     {
                         // Initialize the Provider Manager and begin listening for notifications.
@@ -376,7 +385,11 @@ namespace Elderix.Routing.ServiceBootstrap
                         if (IsServiceAllowedToPerformSync())
                         {
                             // Refresh folders only when the Authentication is successful
-                            Authentication.Instance.LoggedIn += (sender, arg) => InitializeClientSyncProvider();
+                            if (!syncHandlerAdded)
+                            {
+                                Authentication.Instance.LoggedIn += (sender, arg) => InitializeClientSyncProvider();
+                                syncHandlerAdded = true;
+                            }
                             // MMCC-14741
 
                             // MMCC-8419
@@ -397,6 +410,7 @@ namespace Elderix.Routing.ServiceBootstrap
 
                         // If this is a Elderix supplied service, start media providers.
                         if (IsElderixService) StartProviders();
+                        providersStarted = IsElderixService;
 
                         // The initialize call returns a task of a task. The outer task is awaited
                         // first, and the inner one is checked for a fault before its token is
@@ -417,6 +431,7 @@ namespace Elderix.Routing.ServiceBootstrap
                     catch (Exception e)
                     {
                         Logger.Log(e);
+                        if (providersStarted) StopProviders();
                     }
 
                     Logger.Log(this, Level.Status, "Unable to retrieve authentication token on attempt: [{0}]. Will retry shortly...", attempt);
