@@ -48,6 +48,9 @@ namespace rjo150c
 			// Referrals are followed only when the connection asks for it. Otherwise the first
 			// referral met raises an error below.
 			u = Cq.m(pc.SH("FollowReferrals"), false);
+			bbk = new yC<string>();
+			g = new yC<string>();
+			M = new yC<string>();
 			LoadColumnFormats(pc);
 			S = Cq.t(pc.SH("delimiter"), ";");
 			// A "rows@next" input means this call is following a referral URL instead of running
@@ -233,7 +236,7 @@ namespace rjo150c
 					}
 					else
 					{
-						pc.SR("dn", updateObj.SH("RDN") + "," + updateObj.SH("DN"));
+						pc.SR("dn", updateObj.SH("RDN") + "," + updateObj.SH("basedn"));
 					}
 					FormatAttributes(pc, "ADD");
 					operation = new AAz();
@@ -292,6 +295,7 @@ namespace rjo150c
 			}
 			// The operation calls back into H for each entry. H may set w to a referral, which is
 			// then followed by recursion with the same inputs.
+			w = null;
 			pb.T(operation, pc, this);
 			if (!Cq.Wh(w))
 			{
@@ -501,7 +505,7 @@ namespace rjo150c
 				}
 				// The numeric suffix marks a split-by-column attribute, such as "phone_2" for the
 				// second value of "phone".
-				if (g.Contains(modAttrName.ToLower()))
+				if (ContainsColumn(g, modAttrName))
 				{
 					// A REPLACE overwrites every value. The current values are read first so that
 					// positions not in the update stay as they are.
