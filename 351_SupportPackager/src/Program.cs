@@ -147,7 +147,7 @@ namespace SupportPackager
             }
 
             // Without silent mode the tool waits for a key, which blocks unattended runs.
-            if (!m_silent)
+            if (!m_silent && !Console.IsInputRedirected)
             {
                 Log(Level.Debug, "Press any key to quit.");
                 Console.ReadKey();
@@ -445,7 +445,7 @@ namespace SupportPackager
                         m_help = true;
                         curAction = CommandAction.help;
                     }
-                    else if (arg.IndexOf("silent") > 0)
+                    else if (arg.ToLower().IndexOf("silent") > 0)
                     {
                         m_silent = true;
                         curAction = CommandAction.none;
@@ -983,10 +983,10 @@ namespace SupportPackager
                 try
                 {
                     // The zip is written to the parent of the temp folder, so the archive is never
-                    // inside the folder being compressed. A rooted aFileName makes this
-                    // concatenation an invalid path.
+                    // inside the folder being compressed. A rooted aFileName is used as given, and
+                    // with no name the temp folder's name is used.
                     string directory = path + "\\..\\";
-                    string fullName = directory + aFileName;
+                    string fullName = Path.Combine(directory, string.IsNullOrEmpty(aFileName) ? Path.GetFileName(path.TrimEnd('\\')) + ".zip" : aFileName);
 
                     if (File.Exists(fullName))
                     {
