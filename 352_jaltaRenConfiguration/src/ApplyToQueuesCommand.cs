@@ -36,7 +36,7 @@ namespace jaltaRen.Configuration
 		public ApplyToQueuesCommand(List<Guid> selectedQueuesID, Guid queueId, ApplyToQueuesOption option)
 		{
 			mMode = ApplyToQueuesMode.OnSelectedQueues;
-			mSelectedQueuesID = selectedQueuesID;
+			mSelectedQueuesID = new List<Guid>(selectedQueuesID);
 			mQueueID = queueId;
 			mOption = option;
 
@@ -44,9 +44,9 @@ namespace jaltaRen.Configuration
 			// settings.
 			if (mSelectedQueuesID.Contains(mQueueID))
 			{
-                // List.Remove takes out only the first match, so a duplicate of the source ID
-                // would stay in the selection.
-                mSelectedQueuesID.Remove(mQueueID);
+                // List.RemoveAll takes out every match, so no duplicate of the source ID
+                // stays in the selection.
+                mSelectedQueuesID.RemoveAll(id => id == mQueueID);
             }
 
 			MessageInvalidQueueList = string.Empty;
