@@ -158,7 +158,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 		{
 			// A stored name that matches an en-US resource value is shown through the current
 			// culture's resource. When no resource matches, the stored name is used.
-			get => string.Format( mResources.GetString( GetResourceNameByValue( base.Name ) ) ?? base.Name );
+			get => mResources.GetString( GetResourceNameByValue( base.Name ) ) ?? base.Name;
 			set => base.Name = value ?? string.Empty;
 		}
 
