@@ -526,6 +526,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                         reportingNumberToIsRealtime.Add(agent.Reporting, isRealtime);
                     }
                 }
+                var agentNumbers = new HashSet<string>(reportingNumberToIsRealtime.Keys);
                 foreach (var extn in lAllExtensions.Where(extn => extn.MediaServerRefId.Equals(media.ID)))
                 {
                     var isRealtime = extn.IsRealTime ? 1 : 0;
@@ -539,8 +540,9 @@ namespace jaltaRen.Configuration.BusinessObjects
                         // Weights add up across agents and extensions. For example, a real-time
                         // agent 2001 plus a costed extension 2001 gives 2, which is raised. A
                         // non-real-time agent plus a costed extension gives 1, which is cleared.
-                        // Two counted extensions with one number also reach 2.
-                        reportingNumberToIsRealtime[extn.Reporting] += isRealtime;
+                        // Extensions add weight only to numbers that an agent also uses.
+                        if (agentNumbers.Contains(extn.Reporting))
+                            reportingNumberToIsRealtime[extn.Reporting] += isRealtime;
                     }
                     else
                     {
