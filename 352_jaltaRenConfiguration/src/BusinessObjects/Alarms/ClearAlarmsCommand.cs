@@ -49,7 +49,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Alarms
 
         protected override void DataPortal_Execute ()
         {
-            // Failures are only logged, so the caller sees no exception when clearing fails.
+            // Failures are logged and then passed on to the caller.
             try
             {
                 // Ids are joined for the log line; an empty list logs an empty string.
@@ -69,6 +69,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Alarms
                     Level.Error,
                     "Error occurred clearing alarms:  {0}",
                     exception);
+                throw;
             }
         }
     }
