@@ -156,7 +156,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 			//present in the and there are still more pages availabe to be fetched
 			while ((Unassigned.Count == 0 || //first attempt
 				(PagingStateHelper.MembersRemoved.Count > 0 && Unassigned.Count < aPageSize && 
-				PagingStateHelper.MembersDirtied.Count == Unassigned.Count)) && //else attemps
+				PagingStateHelper.MembersRemoved.Count == Unassigned.Count)) && //else attemps
 				PagingStateHelper.TotalNumberOfNonMemberRecords(Unassigned) > 0 && Unassigned.HasMorePages)
 			{
 				//depending upon how many records are marked dirty now change the pageIndex for fetching next page
