@@ -705,7 +705,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                 if (!m_friEndTime.Equals(value))
                 {
                     m_friEndTime = value;
-                    base.PropertyHasChanged("FriEndtime");
+                    base.PropertyHasChanged(nameof(FriEndTime));
                 }
             }
         }
@@ -915,7 +915,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                 if (!m_tuesStartTime.Equals(value))
                 {
                     m_tuesStartTime = value;
-                    base.PropertyHasChanged("TuesdayStartTime");
+                    base.PropertyHasChanged(nameof(TuesStartTime));
                 }
             }
         }
@@ -936,7 +936,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                 if (!m_monStartTime.Equals(value))
                 {
                     m_monStartTime = value;
-                    base.PropertyHasChanged("MondayStartTime");
+                    base.PropertyHasChanged(nameof(MonStartTime));
                 }
             }
         }
