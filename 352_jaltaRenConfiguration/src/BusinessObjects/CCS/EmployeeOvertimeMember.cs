@@ -60,11 +60,11 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
 
         private Guid mOverTimeRefId;
         /// <summary>
-        /// The plain metadata names the column OvertimeRefId, while the link metadata reads
+        /// The plain metadata names the column OvertimeTypeID, and the link metadata reads
         /// OvertimeTypeID through the relation table. Both must be kept in step with the
         /// LinkedProperty in Properties.
         /// </summary>
-        [PropertyMetadata("OvertimeRefId")]
+        [PropertyMetadata("OvertimeTypeID")]
         [LinkPropertyMetadata("OvertimeTypeID", cJoinTableName, "OvertimeTypeID", "OvertimeTypeID")]
         public Guid OvertimeRefId
         {
@@ -175,12 +175,12 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
         }
 
         /// <summary>
-        /// Only the two link IDs are added as parameters; ID and Name come from the base entity.
+        /// Only the employee link ID is added as a parameter; ID and Name come from the base
+        /// entity, and ID already writes the OvertimeTypeID column that OvertimeRefId maps to.
         /// </summary>
         protected override void AdditionalParams(IDictionary<String, object> aParams)
         {
             AddParamTo(aParams, Properties.EmployeeRefId, EmployeeRefId);
-            AddParamTo(aParams, Properties.OvertimeRefId, OvertimeRefId);
         }
 
         #endregion
@@ -242,8 +242,8 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                              });
 
             /// <summary>
-            /// The outer FieldName OvertimeRefId differs from the linked FieldName OvertimeTypeID,
-            /// so the direct column and the joined column are separate mappings.
+            /// The outer FieldName and the linked FieldName are both OvertimeTypeID; the direct
+            /// column and the joined column are separate mappings.
             /// </summary>
             public static PropertyInfo<Guid> OvertimeRefId =
                 RegisterProperty<Guid>(typeof(EmployeeOvertimeMember), new PropertyInfo<Guid>(
@@ -252,7 +252,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                             default(Guid),
                                             RelationshipTypes.Child)
                                             {
-                                                FieldName="OvertimeRefId",
+                                                FieldName="OvertimeTypeID",
                                                 FieldType=typeof(Guid),
                                                 LinkedProperty = new PropertyInfo<Guid>(
                                                     "OvertimeTypeID",
