@@ -392,8 +392,8 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
 
                     if (false == m_isScheduleableAmountLimited)
                     {
-                        IsFixedAnnualAmount = !IsFixedAnnualAmount;
-                        IsFixedCarryOver = !IsFixedCarryOver;
+                        IsFixedAnnualAmount = false;
+                        IsFixedCarryOver = false;
                     }
                 }
             }
