@@ -181,9 +181,9 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
             Boolean result = true;
             Skill lSkill = (Skill)target;
 
-            // Only the empty string fails this check; a null or whitespace-only name passes it and
-            // goes on to the uniqueness scan.
-            if (lSkill.Name == String.Empty)
+            // A null, empty or whitespace-only name fails this check; any other name goes on to
+            // the uniqueness scan.
+            if (lSkill.Name == null || lSkill.Name.Trim().Length == 0)
             {
                 e.Description = jaltaRen.Configuration.BusinessObjects.Properties.Resources.ErrorNameRequired;
                 result = false;
