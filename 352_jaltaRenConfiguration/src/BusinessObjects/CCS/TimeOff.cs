@@ -284,14 +284,12 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
 
                     if (!m_isScheduleableAmountLimited)
                     {
-                        // Turning the amount limit off flips both modes rather than clearing them,
-                        // so the result depends on their prior values. Flipping
-                        // IsFixedAnnualAmount runs its own setter, which zeroes
-                        // WorkedHoursPercentAmount or clears the fixed amount and accrual;
-                        // flipping IsFixedCarryOver likewise zeroes PercentCarryOverAmount or
-                        // clears FixedCarryOverAmount.
-                        IsFixedAnnualAmount = !IsFixedAnnualAmount;
-                        IsFixedCarryOver = !IsFixedCarryOver;
+                        // Turning the amount limit off resets both fixed modes. Resetting
+                        // IsFixedAnnualAmount runs its own setter, which clears the fixed amount
+                        // and accrual; resetting IsFixedCarryOver likewise clears
+                        // FixedCarryOverAmount.
+                        IsFixedAnnualAmount = false;
+                        IsFixedCarryOver = false;
                     }
                 }
             }
@@ -383,11 +381,11 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
             get { return (!m_isFixedAnnualAmount && (m_workedHoursPercentAmount != 0.0F)); }
             set
             {
-                // This writes the backing field directly, so no PropertyHasChanged is raised and
-                // none of the clearing in IsFixedAnnualAmount's setter runs. The getter also stays
+                // This goes through the IsFixedAnnualAmount setter, so the opposite amount is
+                // cleared and a change is raised. The getter also stays
                 // false until WorkedHoursPercentAmount is non-zero.
-                if (m_isFixedAnnualAmount == value)
-                    m_isFixedAnnualAmount = !value;
+                if (IsFixedAnnualAmount == value)
+                    IsFixedAnnualAmount = !value;
             }
         }
 
@@ -454,7 +452,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
             get { return (!IsFixedCarryOver && (PercentCarryOverAmount != 0.0F)); }
             set
             {
-                // Unlike IsWorkedHoursPercentAmount, this goes through the IsFixedCarryOver
+                // Like IsWorkedHoursPercentAmount, this goes through the IsFixedCarryOver
                 // setter, so the opposite amount is cleared and a change is raised.
                 if (IsFixedCarryOver == value)
                     IsFixedCarryOver = !value;
