@@ -1075,7 +1075,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
                                3 );
 
       ValidationRules.AddRule<TimeSlot, RuleArgs>( NoOverlappingDefaults,
-                               new RuleArgs( Properties.UseAsDefault.Name, RuleSeverity.Error, ResourceProperties.Resources.ErrorNameMustBeUnique ),
+                               new RuleArgs( Properties.UseAsDefault.Name, RuleSeverity.Error, ResourceProperties.Resources.ErrorDefaultTimeSlotOverlap ),
                                4 );
     }
 
