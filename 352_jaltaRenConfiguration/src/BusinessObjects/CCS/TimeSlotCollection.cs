@@ -48,9 +48,9 @@ namespace jaltaRen.Configuration.BusinessObjects.CCS
 						if (lTimeSlot1.OverlapsOn(lTimeSlot2, GetBaseDateTimeFor(lDayOfWeek)))
 						{
 							// The same pair can overlap on several weekdays; AddUnique keeps one
-							// entry when an existing pair has the same two generated ranges.
+							// entry when an existing pair holds the same two slots.
 							lOverlappingTimeSlots.AddUnique(new MatchedPair<TimeSlot>(this[i], this[j]),
-								aPair => aPair.First.Generate().GetRange().Equals(lTimeSlot1.GetRange()) && aPair.Second.Generate().GetRange().Equals(lTimeSlot2.GetRange()));
+								aPair => ReferenceEquals(aPair.First, this[i]) && ReferenceEquals(aPair.Second, this[j]));
 						}
 					}
 				}
