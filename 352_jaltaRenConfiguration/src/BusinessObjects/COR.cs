@@ -219,9 +219,9 @@ namespace jaltaRen.Configuration.BusinessObjects
          {
             // Calls Equals on the current value, so m_CORGroup must never be null; it starts as an
             // empty string.
-            if (!m_CORGroup.Equals(value))
+            if (!m_CORGroup.Equals(value ?? string.Empty))
             {
-               m_CORGroup = value;
+               m_CORGroup = value ?? string.Empty;
                PropertyHasChanged("CORGroup");
             }
          }
@@ -261,7 +261,7 @@ namespace jaltaRen.Configuration.BusinessObjects
          // Only the COR-specific columns are read here; Default has no column and keeps its
          // in-memory value.
          m_fkNode = aQueryResult.GetField<Guid>(Properties.FKNode);
-         m_CORGroup = aQueryResult.GetField<string>(Properties.CORGroup);
+         m_CORGroup = aQueryResult.GetField<string>(Properties.CORGroup) ?? string.Empty;
       }
 
       protected override void AdditionalParams(IDictionary<string, object> aParams)
