@@ -261,7 +261,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
       {
         SupportsBatchDelete = false,
         DNISId = DNISRefId,
-        CarrierPlanId = ID,
+        CarrierPlanId = CarrierPlanRefId,
       };
     }
 
@@ -293,6 +293,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
       m_dnisRefId = aQueryResult.GetField<Guid>(Properties.DNISRefId);
       m_carrierPlanRefID = aQueryResult.GetField<Guid>(Properties.CarrierPlanRefId);
       m_RateRefId = aQueryResult.GetField<Guid>(Properties.RateRefId);
+      m_CallTypeRefId = aQueryResult.GetField<Guid>(Properties.CallTypeRefId);
       // The ID is taken from the call type column, so a loaded row's ID equals its CallTypeRefId
       // rather than a key of its own.
       SetId(aQueryResult.GetField<Guid>(Properties.CallTypeRefId));
