@@ -36,9 +36,8 @@ namespace Elderix.RenvoVik.Infrastructure
                 {
                     context.Response.StatusCode = (int)HttpStatusCode.ServiceUnavailable;
                     context.Response.ReasonPhrase = "The server is still initializing";
-                    // Retry-After here is a local-time string thirty seconds ahead, not a delta in
-                    // seconds and not necessarily in the HTTP date format.
-                    context.Response.Headers.Add("Retry-After", new[] { DateTimeOffset.Now.AddSeconds(30).ToString() });
+                    // Retry-After is sent as a seconds count, asking the client to wait 30 seconds.
+                    context.Response.Headers.Add("Retry-After", new[] { "30" });
 
                     Logger.Log(this, Level.Warning, $"Blocked request to [{context.Request.Path}]. The web app is initializing...");
                     return;
