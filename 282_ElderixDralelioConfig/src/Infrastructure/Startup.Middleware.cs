@@ -32,7 +32,7 @@ namespace Elderix.DralelioConfig.Infrastructure
             {
                 context.Response.StatusCode = (int)HttpStatusCode.ServiceUnavailable;
                 context.Response.ReasonPhrase = "The server is still initializing";
-                context.Response.Headers.Add("Retry-After", new[] { DateTimeOffset.Now.AddSeconds(30).ToString() });
+                context.Response.Headers.Add("Retry-After", new[] { "30" });
                 Logger.Log(this, Level.Warning, $"Blocked request to [{context.Request.Path}]. The web app is initializing...");
                 return;
             }
