@@ -41,6 +41,8 @@ namespace App.DataAccess
 			t();
 			
 			requestParams.c("id", this.h.HT("id") );
+			if (!StringUtil.Sc(this.h.HT("include_entities")))
+				requestParams.c("include_entities", this.h.HT("include_entities"));
 			e(scope, "POST", url, requestParams);
 			f(scope.O(), "/json");   
 		}
