@@ -73,7 +73,7 @@ namespace App.DataAccess
 
             string follow = this.h.HT("follow");
 
-            check = !follow.Equals("true");
+            check = !"true".Equals(follow);
 
             if (!check)
             {
