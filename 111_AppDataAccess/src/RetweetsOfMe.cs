@@ -41,8 +41,10 @@ namespace App.DataAccess {
       if (str2.Equals("true"))
         parameters.c("include_entities", str2);
 
-            // The page size is fixed at 100; the page input in the description is never read.
+            // The page size is fixed at 100; the page input is sent when given.
             parameters.c("count", "100");
+            if (!StringUtil.Sc(h.HT("page")))
+              parameters.c("page", h.HT("page"));
             e(scope, "GET", url, parameters);
       f(scope.O(), "/json");
     }
