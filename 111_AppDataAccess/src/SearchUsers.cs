@@ -107,7 +107,7 @@ namespace App.DataAccess
 
                 if (!check)
                 {
-                    this.nextPage = "2";
+                    this.nextPage = (page > 0 ? page + 1 : 2) + "";
                 }
                 else
                 {
