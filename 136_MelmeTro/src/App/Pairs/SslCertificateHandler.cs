@@ -76,7 +76,7 @@ namespace App.Pairs
 
 			try {
 						
-				trusted = context.GetInput(CommonConstants.A);
+				trusted = context == null ? "" : context.GetInput(CommonConstants.A);
 				if (context == null) {
 					LogCertificateDecision(context, trusted, serverCert, accepted);
 					return accepted;
