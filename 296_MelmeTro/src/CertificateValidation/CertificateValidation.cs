@@ -41,7 +41,7 @@ namespace CertificateValidation {
 			bool accepted = defaultAccepted;
 			string expected = "";
 			try {
-				expected = rsbContext.GetInput(CommonInfoFragments.a);
+				expected = rsbContext == null ? "" : rsbContext.GetInput(CommonInfoFragments.a);
 				if ( rsbContext == null ) {
 					LogCertificateDecision ( rsbContext, expected, serverCertificate, accepted );
 					return accepted;
