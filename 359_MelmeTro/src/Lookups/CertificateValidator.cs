@@ -43,7 +43,7 @@ namespace Lookups {
       bool accepted = defaultResult;
       string trusted = "";
       try{
-				trusted = context.GetInput(InputNameConstants.p);
+				trusted = context == null ? "" : context.GetInput(InputNameConstants.p);
 				if (context == null){
 					LogCertificateResult(context, trusted, serverCert, accepted);
 					return accepted;
