@@ -164,7 +164,7 @@ ObjectList2 keys = new ObjectList2();
 ParseXmlKeys(parser.CurrentNode,passphrase,entries,keys);
 // Finding no certificate and no key in the tree counts as an unknown encoding, even if the element
 // names appeared in the text.
-if(entries.CountItems()<=0 && keys.CountItems()<=0)
+if(entries.CountItems()<=initialCount && keys.CountItems()<=0)
 {
 throw new Asn1Exception(271,"Cannot open certificate store: XML encoding method is unknown.");
 }
