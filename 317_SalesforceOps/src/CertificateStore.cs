@@ -262,7 +262,7 @@ namespace SalesforceOps
 							keys);
 
 					// The XML store fails only when it yields neither a certificate nor a key.
-					if (Certificates.GetCount() <= 0 && keys.GetCount() <= 0)
+					if (Certificates.GetCount() <= count && keys.GetCount() <= 0)
 					{
 						throw new StoreException(ErrorCannotOpen, "Cannot open certificate store: XML encoding method is unknown.");
 					}
