@@ -531,6 +531,10 @@ namespace SqlFunctions
 				// data services already wrote the properties block.
 				if (!contentWritten && !this.useDataServices)
 				{
+					if (hasCustom && !descriptionTable.EndsWith("</table>"))
+					{
+						descriptionTable += "</table>";
+					}
 					this.output.JY("<content type='xhtml'>");
 					this.output.JY("<div xmlns=\"http://www.w3.org/1999/xhtml\">" + descriptionTable + "</div>");
 					this.output.JY("</content>");
@@ -788,7 +792,7 @@ namespace SqlFunctions
 				}
 				else
 				{
-					element += "<![CDATA[\n" + value + "\n]]>\n";
+					element += "<![CDATA[\n" + value.Replace("]]>", "]]]]><![CDATA[>") + "\n]]>\n";
 				}
 
 				element += "</" + name + ">\n";
