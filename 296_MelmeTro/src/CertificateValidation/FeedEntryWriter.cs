@@ -683,6 +683,10 @@ namespace CertificateValidation
                 if(((this.contentWritten == false) 
                             && (this.writeProperties == false)))
                 {
+                    if((hasFields == true) && (this.summary.EndsWith("</table>") == false))
+                    {
+                        this.summary = (this.summary + "</table>");
+                    }
                     this.output.Uf("<content type='xhtml'>");
                     this.output.Uf((("<div xmlns=\"http://www.w3.org/1999/xhtml\">" 
                                     + (this.summary + "</div>"))));
@@ -938,7 +942,7 @@ namespace CertificateValidation
             }
             if((handled == false))
             {
-                if(name.StartsWith("category"))
+                if(name.Equals("category"))
                 {
                     string[] attributeNames;
                     attributeNames = new string[] {
@@ -1071,7 +1075,7 @@ namespace CertificateValidation
                 }
                 else
                 {
-                    xml = ((((xml + "<![CDATA[\n" + value)) + "\n]]>\n"));
+                    xml = ((((xml + "<![CDATA[\n" + value.Replace("]]>", "]]]]><![CDATA[>"))) + "\n]]>\n"));
                 }
                 xml = ((xml + "</") + name + ">\n");
             }
