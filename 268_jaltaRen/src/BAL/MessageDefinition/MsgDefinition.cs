@@ -644,7 +644,7 @@ namespace jaltaRen.BAL.MessageDefinition
 							OutputVarNodeWithFormatting( sbRetVal, @"<Variable{1}>{0}{2}</Variable>",
                                      eChild,
                                      varDef.varKey.varName,
-                                     m_varCollection.GetVariableName( varID ),
+                                     System.Security.SecurityElement.Escape( m_varCollection.GetVariableName( varID ) ),
                                      insertDefaultFormat );
 						}
 					}
