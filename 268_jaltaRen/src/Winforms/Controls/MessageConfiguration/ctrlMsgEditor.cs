@@ -357,7 +357,7 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
                     strFormat = string.Format(" format='{0}'", strFormat);
                 }
 
-                txtMessage.SelectedText = string.Format("<Variable{1}>{0}{2}</Variable>", varName, strFormat, strSuffix);
+                txtMessage.SelectedText = string.Format("<Variable{1}>{0}{2}</Variable>", System.Security.SecurityElement.Escape(varName), strFormat, strSuffix);
             }
             else
             {
@@ -367,6 +367,8 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
 
         public void deleteVariable(string aVariableName)
         {
+            // Names are held escaped in the message text.
+            aVariableName = System.Security.SecurityElement.Escape(aVariableName);
             System.Text.StringBuilder aNewVersion = new System.Text.StringBuilder(this.txtMessage.Text);
 
             // Non-greedy and singleline, so each <Variable ...>...</Variable> pair is matched
@@ -395,6 +397,9 @@ namespace jaltaRen.WinForms.Controls.MessageConfiguration
 
         public void renameVariable(string strOldName, string strNewName)
         {
+            // Names are held escaped in the message text.
+            strOldName = System.Security.SecurityElement.Escape(strOldName);
+            strNewName = System.Security.SecurityElement.Escape(strNewName);
             System.Text.StringBuilder aNewVersion = new System.Text.StringBuilder(this.txtMessage.Text);
 
             System.Text.RegularExpressions.Regex aRegExp = new System.Text.RegularExpressions.Regex(@"(?is)<Variable(?<tagprops>[^>]*)>(?<tagcontent>.*?)</Variable>");
