@@ -46,6 +46,7 @@ namespace jaltaRen.MCCWA.Models
     private readonly ConcurrentDictionary<int, WatcherEx> mTemplateFilesWatchers;
     private int mMaxReplyTemplateLength;
     private bool mIsInitialised;
+    private volatile bool mIsDisposed;
 
     public TemplateCacheProvider(IConfigProvider configuration, IEmail email)
     {
@@ -90,6 +91,7 @@ namespace jaltaRen.MCCWA.Models
 
     public void Dispose()
     {
+      mIsDisposed = true;
       // Cancel and wait before the cache is cleared, so the loader is not still enumerating
       // entries while they are removed.
       mTaskToken.Cancel();
@@ -105,6 +107,8 @@ namespace jaltaRen.MCCWA.Models
       mBackgroundWorkToLoadTemplates.Dispose();
       DisposeTemplateFilesWatchers();
       mTemplateCache.Clear();
+      mFileWatcherTimer.Dispose();
+      mHandle.Dispose();
     } //Dispose()
 
     public void DisposeTemplateFilesWatchers()
@@ -418,6 +422,8 @@ namespace jaltaRen.MCCWA.Models
     /// </summary>
     private void OnRestoreComplete(object sender, ReceivedEventArgs e)
     {
+      // A disposed provider ignores later restore events.
+      if (mIsDisposed) return;
       //-- cancel task and dispose handles
       mTaskToken.Cancel();
       try
