@@ -43,6 +43,7 @@ namespace Ccmwa.Services
         private int mMaxReplyTemplateLength;
 
         private bool mIsInitialised;
+        private volatile bool mIsDisposed;
 
         private readonly ConcurrentDictionary<string, Action> ListToAddOrUpdate;
         private readonly System.Timers.Timer mFileWatcherTimer;
@@ -110,12 +111,15 @@ namespace Ccmwa.Services
         /// </summary>
         public void Dispose()
         {
+            mIsDisposed = true;
             mTaskToken.Cancel();
             WaitForBackgroundWork();
             mTaskToken.Dispose();
             mBackgroundWorkToLoadTemplates.Dispose();
             DisposeTemplateFilesWatchers();
             mTemplateCache.Clear();
+            mFileWatcherTimer.Dispose();
+            mHandle.Dispose();
         }
 
         #endregion 
@@ -464,6 +468,8 @@ namespace Ccmwa.Services
         /// </summary>
         private void OnRestoreComplete(object sender, ReceivedEventArgs e)
         {
+            // A disposed provider ignores later restore events.
+            if (mIsDisposed) return;
             mTaskToken.Cancel();
             WaitForBackgroundWork();
             mTaskToken.Dispose();
