@@ -247,6 +247,11 @@ namespace Ccmwa.Controllers.Api
             }
 
             Agent agent = _Config.GetAgents().Query(ag => ag.FirstOrDefault(a => a.ID == agentId));
+            if (null == agent)
+            {
+                throw new Exception("Site based security requires a valid Agent for this call.");
+            }
+
             var siteId = agent.SiteRefId;
 
             switch (mediaType.ToLower())
