@@ -241,10 +241,8 @@ namespace jaltaRen.BAL.MessageDefinition {
 					break;
 				case eVARIABLE_NAME.empDataEventState:
 					rEmployeeState = m_dsEmployee.tblState.FindByPkey(deviceID);
-					// Unlike the other state reads, this checks only that the row exists and not
-					// whether EventState is null. A null column in a present row lets the typed
-					// accessor throw instead of returning 0.
-					value = (rEmployeeState is DSEmployee.tblStateRow) ? (rEmployeeState as DSEmployee.tblStateRow).EventState : (sbyte)0;
+					// Like the other state reads, a missing row or a null EventState returns 0.
+					value = ((rEmployeeState is DSEmployee.tblStateRow) && (!(rEmployeeState as DSEmployee.tblStateRow).IsEventStateNull())) ? (rEmployeeState as DSEmployee.tblStateRow).EventState : (sbyte)0;
 					break;
 				case eVARIABLE_NAME.empDataMediaType:
 						// This always yields null, whatever the device.
@@ -969,9 +967,8 @@ namespace jaltaRen.BAL.MessageDefinition {
 					value = m_dsEmployee.tblConfig_Employee.TableName;
 					break;
 				case eVARIABLE_NAME.empDataTimeinState:
-					// Employee time in state reports no table here, though its value is read from
-					// the employee state table.
-					value = string.Empty;
+					// Employee time in state is read from the employee state table.
+					value = m_dsEmployee.tblState.TableName;
 					break;
 				case eVARIABLE_NAME.empDataEventStartTime:
 					value = string.Empty;
@@ -1123,9 +1120,8 @@ namespace jaltaRen.BAL.MessageDefinition {
 					value = m_dsQueue.tblQueueNow.TableName;
 					break;
 				case eVARIABLE_NAME.qDataName:
-					// qDataName names tblQueueNow here, while its value is read from
-					// tblConfig_Queue.
-					value = m_dsQueue.tblQueueNow.TableName;
+					// qDataName names tblConfig_Queue here, the table its value is read from.
+					value = m_dsQueue.tblConfig_Queue.TableName;
 					break;
 				case eVARIABLE_NAME.qDataNonACDCount:
 					value = m_dsQueue.tblQueueNow.TableName;
@@ -1390,7 +1386,7 @@ namespace jaltaRen.BAL.MessageDefinition {
 					dataTable = m_dsEmployee.tblConfig_Employee;
 					break;
 				case eVARIABLE_NAME.empDataTimeinState:
-					dataTable = null;
+					dataTable = m_dsEmployee.tblState;
 					break;
 				case eVARIABLE_NAME.empDataEventStartTime:
 					dataTable = null;
@@ -1538,9 +1534,9 @@ namespace jaltaRen.BAL.MessageDefinition {
 					dataTable = m_dsQueue.tblQueueNow;
 					break;
 				case eVARIABLE_NAME.qDataName:
-					// This matches GetTableNameForVariable, which also names tblQueueNow for the
+					// This matches GetTableNameForVariable, which also names tblConfig_Queue for the
 					// queue name.
-					dataTable = m_dsQueue.tblQueueNow;
+					dataTable = m_dsQueue.tblConfig_Queue;
 					break;
 				// qDataMediaServer has a case here but none in the other three methods, so it maps
 				// to a table yet has no value, table name or column.
@@ -1802,8 +1798,8 @@ namespace jaltaRen.BAL.MessageDefinition {
 					value = "MakeBusyCode";
 					break;
 				case eVARIABLE_NAME.empDataTimeinState:
-					// A column is named for employee time in state although GetTableForVariable
-					// returns no table for it.
+					// The column lives in the employee state table returned by
+					// GetTableForVariable.
 					value = "TimeInState";
 					break;
 				case eVARIABLE_NAME.empDataName:
@@ -1959,8 +1955,8 @@ namespace jaltaRen.BAL.MessageDefinition {
 					value = "LongestWaiting";
 					break;
 				case eVARIABLE_NAME.qDataName:
-					// "Name" lives in tblConfig_Queue, while the table reported for qDataName is
-					// tblQueueNow.
+					// "Name" lives in tblConfig_Queue, which is also the table reported for
+					// qDataName.
 					value = "Name";
 					break;
 				case eVARIABLE_NAME.qDataNonACDCount:
