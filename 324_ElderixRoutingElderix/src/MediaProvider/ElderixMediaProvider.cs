@@ -210,13 +210,13 @@ namespace Elderix.Routing.Elderix.MediaProvider
             try
             {
 
-                // Fast shutdown kills the first process with this process's name. No devices are
+                // Fast shutdown kills this process. No devices are
                 // stopped and no drivers are unloaded.
                 if (ElderixConfiguration.EnableFastShutdown)
                 {
                     var currentProcess = Process.GetCurrentProcess();
                     Logger.Log(Level.WARN, "{0} - Self Killing Process: [{1}].", this, currentProcess.ProcessName);
-                    Process.GetProcessesByName(currentProcess.ProcessName).ElementAt(0).Kill();
+                    currentProcess.Kill();
                     return;
                 }
                 else
@@ -1869,8 +1869,8 @@ namespace Elderix.Routing.Elderix.MediaProvider
                         break;
                     case ExtensionType.ElderixOutbound:
                         // Outbound ports need their callflow in the entity cache. Without it,
-                        // device stays null and nothing is added, but the port ID already dequeued
-                        // is not returned to the pool.
+                        // device stays null and nothing is added, and the port ID already dequeued
+                        // is returned to the pool.
                         var callflow = EntityCache.GetDevice<Callflow>(ext.CallflowRefId);
                         if (callflow != null)
                         {
@@ -1898,6 +1898,7 @@ namespace Elderix.Routing.Elderix.MediaProvider
                     default:
                         // Any extension type not listed here throws, which is logged by the catch
                         // below, and the port is skipped.
+                        mPortIDs.Enqueue(portId);
                         throw new NotSupportedException(string.Format("Extension type [{0}] not supported", ext.ExtType));
                 }
 
@@ -1907,6 +1908,10 @@ namespace Elderix.Routing.Elderix.MediaProvider
                 {
                     Logger.Log(Level.INFORM, "Adding device [{0}] of type [{1}] to runtime",ext.Dialable,  ext.ExtType);
                     device.StartDevice();
+                }
+                else
+                {
+                    mPortIDs.Enqueue(portId);
                 }
             }
             catch (Exception ex)
