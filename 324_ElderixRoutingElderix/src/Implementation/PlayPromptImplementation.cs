@@ -44,9 +44,9 @@ namespace Elderix.Routing.Elderix.Implementation
                                                .Where( evt => ( evt.EventArgs as TelephonyResponseAudioChannelArg ).TxOpened )
                                                .Select( evt => evt.EventArgs );
 
-                        // Playback starts from Finally, guarded by the handle so it runs at most
-                        // once. The handle is cleared before playing so a second Finally call does
-                        // nothing.
+                        // Playback starts from Finally or the subscriber callbacks, whichever comes
+                        // first, guarded by the handle so it runs at most once. The handle is
+                        // cleared before playing so a second call does nothing.
                         this.mRXAudioTXChannelState =
                             source.Finally( () =>
                                 {
@@ -67,14 +67,31 @@ namespace Elderix.Routing.Elderix.Implementation
                              .Retry( this.mRetry )
                              .Subscribe(
                                 evt =>
-                                { // No processing when audio channel event is received.
+                                { // Start playback as soon as the audio channel open event is received.
+                                    var subscription = this.mRXAudioTXChannelState;
+                                    if( subscription != null )
+                                    {
+                                        this.mRXAudioTXChannelState = null;
+                                        subscription.Dispose();
+
+                                        Logger.Log( Level.Info, this.mElderixBaseDevice.LoggingToken, "{0} - TX opened, playing Prompt...", this );
+
+                                        this.mElderixBaseDevice.PlayPrompt( this.mCallLeg, this.mPromptsToPlay );
+                                    }
                                 },
                                 ex =>
                                 {
-                                    // Runs only after every retry has timed out. The flag makes
-                                    // the Finally handler play even though TX is still closed.
+                                    // Runs only after every retry has timed out. The prompt is
+                                    // played here even though TX is still closed.
                                     forcePlay = true;
                                     Logger.Log( Level.Error, this.mElderixBaseDevice.LoggingToken, "{0} - TX is still NOT open after {1}ms. Playing Prompt anyway.", this, ( this.mRetry - 1 ) * cWaitIntervalSecs );
+                                    var subscription = this.mRXAudioTXChannelState;
+                                    if( subscription != null )
+                                    {
+                                        this.mRXAudioTXChannelState = null;
+                                        subscription.Dispose();
+                                        this.mElderixBaseDevice.PlayPrompt( this.mCallLeg, this.mPromptsToPlay );
+                                    }
                                 } );
                     }
                     else
