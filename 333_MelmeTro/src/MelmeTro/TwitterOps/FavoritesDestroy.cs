@@ -74,7 +74,7 @@ public class FavoritesDestroy : Core, MIRORELOperation
 
 			this._json1.SetJsonMode(true);
 
-		    // A parse failure is ignored, so the pushed item may carry no status fields.
+		    // A parse failure is reported as an error, not ignored.
 		    this._json1.SetJson(ByteArrayToString(this._https.GetResponse()));
 		    this._json1.SetJSONPath(@"/json");
 
@@ -82,6 +82,7 @@ public class FavoritesDestroy : Core, MIRORELOperation
 
 		}catch(System.Exception e)
 		{
+			ThrowHttpStatusError(MirorelUtils.AppendMessage(e));
 		}
 
 		//Push Message Outputs
