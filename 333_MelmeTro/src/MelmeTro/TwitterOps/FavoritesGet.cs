@@ -105,12 +105,12 @@ public class FavoritesGet : Core, MIRORELOperation
 
 		}catch(System.Exception e)
 		{
+			ThrowHttpStatusError(MirorelUtils.AppendMessage(e));
 		}
 
 		//Push Message Outputs
 		if(validJson){
-	      // Items are pushed only when the body parsed; a parse error yields no items and no
-	      // error.
+	      // Items are pushed only when the body parsed; a parse error is reported as an error.
 	      this.NextPage();
 		}
 }
