@@ -95,8 +95,7 @@ namespace MelmeTro.TwitterOps
             _json1.SetPerQuery("ReturnRawString=False");
             bool conversionok = false;
 
-            // A response that cannot be parsed is swallowed, so the operation ends with no rows
-            // instead of an error.
+            // A response that cannot be parsed is reported as an error.
             try
             {
                 _json1.SetEnableArrays(true);
@@ -106,6 +105,7 @@ namespace MelmeTro.TwitterOps
             }
             catch(Exception ex)
             {                
+                ThrowHttpStatusError(AttributeHelpers.GetInnerMostMessage(ex));
             }
 
             if (conversionok)
