@@ -93,6 +93,7 @@ namespace MelmeTro.TwitterOps
             }
             catch(Exception ex)
             {                
+                ThrowHttpStatusError(AttributeHelpers.GetInnerMostMessage(ex));
             }
 
             if (conversionok)
