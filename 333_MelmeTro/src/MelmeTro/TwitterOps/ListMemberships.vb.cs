@@ -81,6 +81,7 @@ namespace MelmeTro.TwitterOps
             }
             catch(Exception ex)
             {
+                ThrowHttpStatusError(AttributeHelpers.GetInnerMostMessage(ex));
             }
 
             if (conversionok)
