@@ -78,6 +78,7 @@ namespace MelmeTro.TwitterOps
             }
             catch(Exception ex)
             {
+                ThrowHttpStatusError(AttributeHelpers.GetInnerMostMessage(ex));
             }
 
             // At most one row is pushed, and none if the response failed to parse.
