@@ -68,9 +68,10 @@ namespace MelmeTro.TwitterOps {
 				this._json1.InputText = ByteArrayToString(this._https.GetDataAsArray());
 				this._json1.XPath = "/json/users";
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
 				error = true;
+				ThrowHttpStatusError(RsbUtils.GetMessage(ex));
 			}
 
 			if ( !error )
