@@ -54,6 +54,7 @@ namespace MelmeTro.TwitterOps {
 			catch (Exception runtimeException)
 			{
 				error = true;
+				ThrowHttpStatusError(RsbUtils.GetMessage(runtimeException));
 			}
 			
 			if ( error == false )
