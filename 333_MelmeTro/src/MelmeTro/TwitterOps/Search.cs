@@ -85,9 +85,10 @@ namespace MelmeTro.TwitterOps {
 				this._json1.InputText = ByteArrayToString(this._https.GetDataAsArray());
 				this._json1.XPath = "/json/statuses";
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
 				error = true;
+				ThrowHttpStatusError(RsbUtils.GetMessage(ex));
 			}
 			
 			if ( !error )
