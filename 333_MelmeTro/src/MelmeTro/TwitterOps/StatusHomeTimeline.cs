@@ -67,6 +67,7 @@ namespace MelmeTro.TwitterOps {
 			catch (Exception runtimeException1)
 			{
 				error = true;
+				ThrowHttpStatusError(RsbUtils.GetMessage(runtimeException1));
 			}
 	        
 			if(error == false) {
