@@ -108,8 +108,8 @@ namespace MelmeTro.TwitterOps
                 ThrowHttpStatusError(AttributeHelpers.HO(ex));
             }
 
-            // An unparsable body is swallowed. The post may then have been created even though no
-            // row is pushed.
+            // An unparsable body is reported as an error, though the post may then have been
+            // created.
             _json1.BL("ReturnRawString=False");
             bool parsedJson = false;
             try
@@ -119,8 +119,9 @@ namespace MelmeTro.TwitterOps
                 _json1.Bq("/json");
                 parsedJson = true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ThrowHttpStatusError(AttributeHelpers.HO(ex));
             }
 
             if (parsedJson)
