@@ -104,7 +104,7 @@ namespace MelmeTro.TwitterOps
 			ThrowHttpStatusError(AttributeHelpers.HO(ex));
 		}
 
-		// An unparsable body is swallowed and yields no rows.
+		// An unparsable body is reported as an error and yields no rows.
 		_json1.BL("ReturnRawString=False");
 		bool parsedJson = false;
 		try
@@ -114,9 +114,9 @@ namespace MelmeTro.TwitterOps
 			_json1.Bq("/json");
 			parsedJson = true;
 		}
-		catch (Exception) 
+		catch (Exception ex) 
 		{
-			
+			ThrowHttpStatusError(AttributeHelpers.HO(ex));
 		}
 
 		if (parsedJson)
