@@ -78,7 +78,7 @@ namespace MelmeTro.TwitterOps
 			ThrowHttpStatusError(AttributeHelpers.HO(ex));
 		}
 
-		// An unparsable body is swallowed and yields no row.
+		// An unparsable body is reported as an error and yields no row.
 		_json1.BL("ReturnRawString=False");
 		bool parsedJson = false;
 		try
@@ -88,9 +88,9 @@ namespace MelmeTro.TwitterOps
 			_json1.Bq("/json");
 			parsedJson = true;
 		}
-		catch (Exception) 
+		catch (Exception ex) 
 		{
-			
+			ThrowHttpStatusError(AttributeHelpers.HO(ex));
 		}
 
 		// The response is a single object, so at most one row is pushed.
