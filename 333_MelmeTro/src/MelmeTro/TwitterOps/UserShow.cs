@@ -61,6 +61,7 @@ namespace MelmeTro.TwitterOps {
                 _json1.XPath = "/json";
                 parsable = true;
             } catch (Exception e) {
+                ThrowHttpStatusError(RsbUtils.HO(e));
             };
             //We have all the data, will push
             if (parsable)
