@@ -63,6 +63,7 @@ namespace MelmeTro.TwitterOps {
                 _json1.XPath = "/json";
                 parsable = true;
             } catch (Exception e) {
+                ThrowHttpStatusError(RsbUtils.HO(e));
             };
             
             if (parsable) {
