@@ -126,6 +126,33 @@ namespace jaltaRen.Tests.Ccmwa
         }
 
         [Fact]
+        public void ARoomIsCreatedWithOnlyTheSessionOrOnlyTheMediaServerOption()
+        {
+            ChatUser owner = LogOn("alice", "c1");
+
+            Run(new CreateCommand(), owner, null, "help", "/session");
+            Run(new CreateCommand(), owner, null, "sales", "/mediaServerid", "501");
+
+            Assert.True(mContext.Repository.GetRoomByName("help").IsSession);
+            Assert.Equal("501", mContext.Repository.GetRoomByName("sales").MediaServerId);
+        }
+
+        [Fact]
+        public void ANudgeNamingAUserNudgesThatUserAndOneNamingARoomNudgesTheRoom()
+        {
+            ChatUser owner = LogOn("alice", "c1");
+            ChatUser guest = LogOn("bob", "c2");
+            Run(new CreateCommand(), owner, null, "sales", "/topic", "prices");
+
+            Run(new NudgeCommand(), owner, "sales", "bob");
+            Assert.NotNull(guest.LastNudged);
+
+            // The chat bot keeps a room alive by nudging it by name.
+            Run(new NudgeCommand(), owner, null, "sales");
+            Assert.NotNull(mContext.Repository.GetRoomByName("sales").LastNudged);
+        }
+
+        [Fact]
         public void AnSmsIsSaidInItsRoomAsItsSenderOnceHoweverOftenItIsDelivered()
         {
             ChatUser bot = LogOn("smsbot", "b1");

@@ -41,6 +41,13 @@ namespace jaltaRen.Tests.Ccmwa
         }
 
         [Fact]
+        public void AChatAcceptPointsAtTheAgentsConversation()
+        {
+            var accept = Send(HttpMethod.Post, "api/v1/chat/chataccept/c1/a1");
+            Assert.Equal("\"http://localhost/renvovik/api/v1/employees/a1/conversations/c1\"", accept.Content.ReadAsStringAsync().Result);
+        }
+
+        [Fact]
         public void ACallbackRequestWithoutAnOutboundWorkflowIsRefusedWithTheSitesMessage()
         {
             var config = new HttpConfiguration();

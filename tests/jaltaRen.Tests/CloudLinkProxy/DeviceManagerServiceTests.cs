@@ -61,6 +61,21 @@ namespace jaltaRen.Tests.CloudLinkProxy
         }
 
         [Fact]
+        public void AnEmployeeUpdatedWithANewCloudlinkIdIsNoLongerFoundByTheOldOne()
+        {
+            var devices = new DeviceManagerService();
+            var deviceId = Guid.NewGuid();
+            devices.InsertUpdate(new EmployeeModel { DeviceId = deviceId, CloudlinkId = "cl-old" });
+            var updated = new EmployeeModel { DeviceId = deviceId, CloudlinkId = "cl-new" };
+
+            devices.InsertUpdate(updated);
+
+            Assert.Null(devices.GetEmployee("cl-old"));
+            Assert.Same(updated, devices.GetEmployee("cl-new"));
+            Assert.Same(updated, devices.GetEmployee(deviceId));
+        }
+
+        [Fact]
         public void ATranscriptUpdateSendsDefaultsForTheFieldsNotSet()
         {
             var body = JObject.Parse(new RouteTranscriptRequest { MediaType = "chat", TextTranscript = "hi" }.Body);

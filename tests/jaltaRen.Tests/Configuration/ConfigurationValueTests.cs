@@ -1,0 +1,50 @@
+using System;
+using Csla;
+using jaltaRen.Configuration.BusinessObjects;
+using jaltaRen.Configuration.BusinessObjects.CCS;
+using Xunit;
+
+namespace jaltaRen.Tests.Configuration
+{
+    /// <summary>
+    /// Configuration business objects (352) made through the data portal, given plain values a user
+    /// enters or the database holds, and read back.
+    /// </summary>
+    public class ConfigurationValueTests
+    {
+        [Fact]
+        public void Account_code_name_with_braces_reads_back_as_entered()
+        {
+            var code = DataPortal.Create<AccountCode>(Guid.NewGuid());
+            code.Name = "Sales {EU}";
+            Assert.Equal("Sales {EU}", code.Name);
+        }
+
+        [Fact]
+        public void Cor_group_can_be_set_again_after_it_was_cleared_to_null()
+        {
+            var cor = DataPortal.Create<COR>(Guid.NewGuid());
+            cor.CORGroup = null;
+            cor.CORGroup = "5,110";
+            Assert.Equal("5,110", cor.CORGroup);
+        }
+
+        [Fact]
+        public void Time_off_limit_turned_off_keeps_the_percentage_amounts()
+        {
+            var timeOff = DataPortal.Create<TimeOff>(Guid.NewGuid());
+            timeOff.IsScheduleableAmountLimited = true;
+            timeOff.IsFixedAnnualAmount = false;
+            timeOff.WorkedHoursPercentAmount = 5;
+            timeOff.IsFixedCarryOver = false;
+            timeOff.PercentCarryOverAmount = 3;
+
+            timeOff.IsScheduleableAmountLimited = false;
+
+            Assert.False(timeOff.IsFixedAnnualAmount);
+            Assert.False(timeOff.IsFixedCarryOver);
+            Assert.Equal(5, timeOff.WorkedHoursPercentAmount);
+            Assert.Equal(3, timeOff.PercentCarryOverAmount);
+        }
+    }
+}
