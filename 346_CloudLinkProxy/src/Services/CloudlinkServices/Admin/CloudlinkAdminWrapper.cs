@@ -226,7 +226,7 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Admin
                     {
                         skip = odata == null || odata.SkipToken != null ? (int?)null : odata.Skip,
                         top = odata != null ? odata.Top : mDefaultPageSize,
-                        skipToken = odata is { Skip: null } ? odata.SkipToken : null
+                        skipToken = odata?.SkipToken
                     });
                     // The next link is parsed before this page's items are copied, and the loop
                     // stops once it yields null. Any paging state the link does not carry is lost
@@ -345,7 +345,7 @@ namespace CloudLinkProxy.Services.CloudlinkServices.Admin
                         tagId = tagId,
                         skip = odata == null || odata.SkipToken != null ? (int?)null : odata.Skip,
                         top = odata != null ? odata.Top : mDefaultPageSize,
-                        skipToken = odata is {Skip: null} ? odata.SkipToken : null
+                        skipToken = odata?.SkipToken
                     });
                     odata = Utils.GetOdataNext(response.Body.Links.Next);
                     if (response.Body.Count > 0)
