@@ -37,7 +37,7 @@ namespace jaltaRen.MCCWA.App_Start
 
         public IEnumerable<Object> GetServices(Type serviceType)
         {
-			return mResolutionRoot.Resolve(GetServiceTypeRequest(serviceType)).ToList();
+			return mResolutionRoot.Resolve(mResolutionRoot.CreateRequest(serviceType, null, new Ninject.Parameters.Parameter[]{}, isOptional: true, isUnique: false)).ToList();
         }
 
 		private IRequest GetServiceTypeRequest(Type serviceType)
