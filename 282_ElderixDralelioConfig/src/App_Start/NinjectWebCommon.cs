@@ -171,7 +171,7 @@ namespace Elderix.DralelioConfig.App_Start
 
         public System.Collections.Generic.IEnumerable<object> GetServices(Type serviceType)
         {
-            var request = mResolutionRoot.CreateRequest(serviceType, null, new Ninject.Parameters.Parameter[0], true, true);
+            var request = mResolutionRoot.CreateRequest(serviceType, null, new Ninject.Parameters.Parameter[0], true, false);
             // An unbound type gives an empty list rather than an error.
             return mResolutionRoot.Resolve(request).ToList();
         }
