@@ -156,7 +156,7 @@ namespace Elderix.RenvoVik.App_Start
 
         public System.Collections.Generic.IEnumerable<object> GetServices(Type serviceType)
         {
-            var request = mKernel.CreateRequest(serviceType, null, new Ninject.Parameters.Parameter[0], true, true);
+            var request = mKernel.CreateRequest(serviceType, null, new Ninject.Parameters.Parameter[0], true, false);
             return mKernel.Resolve(request).ToList();
         }
 
