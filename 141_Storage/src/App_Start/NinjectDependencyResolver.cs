@@ -45,7 +45,7 @@ namespace Storage.App_Start
 
         public IEnumerable<object> GetServices(Type serviceType)
         {
-            var request = _resolutionRoot.CreateRequest(serviceType, null, new Ninject.Parameters.Parameter[0], true, true);
+            var request = _resolutionRoot.CreateRequest(serviceType, null, new Ninject.Parameters.Parameter[0], true, false);
             return _resolutionRoot.Resolve(request).ToList();
         }
 
