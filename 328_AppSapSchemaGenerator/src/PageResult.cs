@@ -88,11 +88,11 @@ namespace App.SapSchemaGenerator
                 {
                     k = connectionSemaphores.t(l);
                 }
-            }
 
-            // The iterator key cycles through 0 to 9. For example, a counter of 23 gives key "3".
-            n = iteratorCounter % 10;
-            ++iteratorCounter;
+                // The iterator key cycles through 0 to 9. For example, a counter of 23 gives key "3".
+                n = iteratorCounter % 10;
+                ++iteratorCounter;
+            }
             f.W("iterator@key", n + "");
 
             /// Acquire the lock
@@ -180,7 +180,7 @@ namespace App.SapSchemaGenerator
         {
             int d = readIndex % slots.Length;
             PageSlot f = slots[d];
-            if (f.state == StateDone) return null;
+            if (f.state == StateDone && f.rows == null) return null;
             LoadPage(f);
             Monitor.Enter(f);
             try
@@ -230,6 +230,7 @@ namespace App.SapSchemaGenerator
             // drained while it is still being filled from its cursor.
             lock(d)
             {
+                if (d.cursor == null) return;
                 try
                 {
                     string f = null;
