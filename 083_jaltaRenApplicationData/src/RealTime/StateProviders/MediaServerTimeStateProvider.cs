@@ -100,7 +100,7 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
             // Decides at construction whether the local timer starts; replay mode changes decide
             // it again afterwards.
             SetAuditorState();
-            // Never detached in Dispose, so this instance stays reachable from the wrapper.
+            // Detached again in Dispose.
             realTimeClientWrapper.ReplayModeChanged += OnReplayModeChanged;
         }
 
@@ -125,6 +125,7 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
         /// </summary>
         public void Dispose()
         {
+            RealTimeClientWrapper.ReplayModeChanged -= OnReplayModeChanged;
             // The timer is stopped under the lock so that the finally block in UpdateNodeTime
             // cannot reschedule a disposed timer.
             lock (mMediaServerTimeMap)
