@@ -1067,23 +1067,26 @@ namespace jaltaRen.Application.Data.RealTime {
       /// </summary>
       private IACDStateProvider GetStateProviderByDataType(eDATA_TYPE dataType)
       {
-         // Find the state provider with our type
-         var stateProvider = mStateProviders[dataType] as IACDStateProvider; ;
-
-         if (stateProvider == null)
+         lock (mStateProviders)
          {
-            // create a state provider with our type
-            stateProvider = CreateStateProviderFor(dataType);
-            // This should be an uncommon condition if the add below is modified, remove usage of a HybridDictionary collection and replace with a collection that contains the correct equality comparer we can remove this check
-            if (mStateProviders.Contains(dataType))
-            {
-               Logger.Log(Level.Status, "GetStateProviderByDataType: Removing DataType {0} to be re-added", dataType);
-               mStateProviders.Remove(dataType);
-            }
-            mStateProviders.Add(dataType, stateProvider);
-         }
+            // Find the state provider with our type
+            var stateProvider = mStateProviders[dataType] as IACDStateProvider; ;
 
-         return stateProvider;
+            if (stateProvider == null)
+            {
+               // create a state provider with our type
+               stateProvider = CreateStateProviderFor(dataType);
+               // This should be an uncommon condition if the add below is modified, remove usage of a HybridDictionary collection and replace with a collection that contains the correct equality comparer we can remove this check
+               if (mStateProviders.Contains(dataType))
+               {
+                  Logger.Log(Level.Status, "GetStateProviderByDataType: Removing DataType {0} to be re-added", dataType);
+                  mStateProviders.Remove(dataType);
+               }
+               mStateProviders.Add(dataType, stateProvider);
+            }
+
+            return stateProvider;
+         }
       }
 
       private void FireConnectedEvent()
