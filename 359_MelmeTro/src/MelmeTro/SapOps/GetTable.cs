@@ -145,7 +145,7 @@ namespace MelmeTro.SapOps
 											// the flag is cleared right after. An overlong
 											// condition therefore raises no error here.
 											hasError = true;
-											errorMsg = "Failed on condition \"" + (String) list.get_Item(j) + "\". The entered condition exceeds the maximum length allowed by SAP. Please enter a shorter condition. The allowed length is: " + SapClient1.getValueSize(0) + ", the entered length is: " + Conversions.ToBytes(query).Length + ".";
+											errorMsg = "Failed on condition \"" + (String) list.get_Item(j) + "\". The entered condition exceeds the maximum length allowed by SAP. Please enter a shorter condition. The allowed length is: " + SapClient1.getValueSize(0) + ", the entered length is: " + Conversions.ToBytes((String) list.get_Item(j)).Length + ".";
 											errorCode = 500;
 											SapClient1.setValue(k, (String) list.get_Item(j));
 											hasError = false; //.. no exceptions when option has exceed length limit
