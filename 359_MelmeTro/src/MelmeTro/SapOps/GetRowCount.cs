@@ -115,7 +115,7 @@ namespace MelmeTro.SapOps
 											// written. It is cleared again right after, so an
 											// overlong condition raises no error here.
 											hasError = true;
-											errorMsg = "Failed on condition \"" + (String) list.get_Item(j) + "\". The entered condition exceeds the maximum length allowed by SAP. Please enter a shorter condition. The allowed length is: " + SapClient1.getValueSize(0) + ", the entered length is: " + Conversions.ToBytes(query).Length + ".";
+											errorMsg = "Failed on condition \"" + (String) list.get_Item(j) + "\". The entered condition exceeds the maximum length allowed by SAP. Please enter a shorter condition. The allowed length is: " + SapClient1.getValueSize(0) + ", the entered length is: " + Conversions.ToBytes((String) list.get_Item(j)).Length + ".";
 											errorCode = 500;
 											SapClient1.setValue(k, (String) list.get_Item(j));
 											hasError = false; //.. no exceptions when option has exceed length limit
