@@ -201,9 +201,13 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
             {
                 if (m_Children != value)
                 {
+                    if (m_Children != null)
+                    {
+                        m_Children.ListChanged -= children_ListChanged;
+                    }
                     m_Children = value;
                     PropertyHasChanged("Children");
-                    // A previously assigned collection keeps its handler; setting null here throws
+                    // The previously assigned collection is detached above; setting null here throws
                     // when subscribing.
                     m_Children.ListChanged += children_ListChanged;
                 }
@@ -459,7 +463,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
                         callType.ApplyEdit();
                         // Saving here also stores call types created by SetCallType or the CSV
                         // import.
-                        DataPortal.Update(callType);
+                        m_CallType = callType = DataPortal.Update(callType);
 
                         // Ensure the Datasess data is also updated
                         callType.Save();
@@ -489,7 +493,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
                         rate.ApplyEdit();
                         // Also stores rate bands created during CSV import before this row refers
                         // to them.
-                        DataPortal.Update(rate);
+                        m_Rate = rate = DataPortal.Update(rate);
 
                         // Ensure the Datasess data is also updated
                         rate.Save();
