@@ -136,8 +136,10 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 				{
 					m_countryCodeRefID = value;
 					// Name follows the selected country's name. GetCountry returns null for an
-					// empty ID, so setting Guid.Empty would throw here.
-					Name = GetCountry().Name;
+					// empty or unknown ID, and Name is then left as it was.
+					Country country = GetCountry();
+					if (country != null)
+						Name = country.Name;
 					PropertyHasChanged(Properties.CountryCodeRefId);
 					PropertyHasChanged(Properties.DialingNumber);
 				}
@@ -156,8 +158,9 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 
 					// Setting the area reference copies its code and name. This fires their change
 					// events, and DialingNumber follows through AreaCityNumber.
-					AreaCityNumber = GetAreaCity().Code;
-					AreaName = GetAreaCity().Name;
+					AreaCityCode areaCity = GetAreaCity();
+					AreaCityNumber = areaCity != null ? areaCity.Code : String.Empty;
+					AreaName = areaCity != null ? areaCity.Name : String.Empty;
 
 					PropertyHasChanged(Properties.AreaCodeRefId);
 				}
@@ -310,17 +313,17 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting
 		/// <param name="aQueryResult">The query result.</param>
 		protected override void LoadFields( IQueryResult aQueryResult )
 		{
-			m_areaName = aQueryResult.GetField<string>( Properties.AreaName );
-			m_areaCityNumber = aQueryResult.GetField<string>( Properties.AreaCityNumber );
-			// Only CityName and ContactName are defaulted to empty. The property setters call
-			// Equals on the field, so those two must never be null.
+			m_areaName = aQueryResult.GetField<string>( Properties.AreaName ) ?? String.Empty;
+			m_areaCityNumber = aQueryResult.GetField<string>( Properties.AreaCityNumber ) ?? String.Empty;
+			// The string fields are defaulted to empty. The property setters call
+			// Equals on the field, so they must never be null.
 			m_cityName = aQueryResult.GetField<string>( Properties.CityName ) ?? String.Empty;
-			m_cityExchangeCode = aQueryResult.GetField<string>( Properties.CityExchangeCode );
+			m_cityExchangeCode = aQueryResult.GetField<string>( Properties.CityExchangeCode ) ?? String.Empty;
 			m_contactName = aQueryResult.GetField<string>( Properties.ContactName ) ?? String.Empty;
 			m_aredCodeRefID = aQueryResult.GetField<Guid>( Properties.AreaCodeRefId );
 			m_cityCodeRefID = aQueryResult.GetField<Guid>( Properties.CityCodeRefId );
 			m_countryCodeRefID = aQueryResult.GetField<Guid>( Properties.CountryCodeRefId );
-			m_dialingNumber = aQueryResult.GetField<string>( Properties.DialingNumber );
+			m_dialingNumber = aQueryResult.GetField<string>( Properties.DialingNumber ) ?? String.Empty;
 
 			m_HideInReports = aQueryResult.GetField<bool>( Properties.HideInReports );
 
