@@ -261,7 +261,10 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatch
 
 				using (new DebugStopWatch("Updating location tree from cache took", true, Level.Diagnostic))
 				{
-					SetLocationTree(ReadFromCache());
+					// Taken so a write in this process has pointed the registry at its new file
+					// before the cache is read.
+					lock (cLocker)
+						SetLocationTree(ReadFromCache());
 				}
 
 				lWatcher.EnableRaisingEvents = true;
@@ -414,7 +417,17 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatch
 			mRestoreInProgress = false;
 			// The tree is only rebuilt after a restore that reports no errors.
 			if (!lArgs.Response.HasErrors)
-				LoadLocationTreeInBackground(() => BuildLocationTree());
+				LoadLocationTreeInBackground(() =>
+				{
+					try
+					{
+						BuildLocationTree();
+					}
+					catch (Exception lEx)
+					{
+						Logger.Log(Level.Error, "Error building location tree {0}", lEx);
+					}
+				});
 		}
 	}
 }
