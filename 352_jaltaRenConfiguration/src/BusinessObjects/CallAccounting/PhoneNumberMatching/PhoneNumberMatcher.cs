@@ -264,7 +264,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatch
 					lNumber = lNumber.Substring(lInternationlPrefix.Length);
 					lMatched = true;
 				}
-				else if (aNumber.IsE164())
+				else if (aNumber.IsE164() && !lMatched)
                 {
 					lNumber = lNumber.Substring(1);
 					lMatched = true;
