@@ -84,7 +84,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.PhoneNumberMatch
         foreach (var character in ani.ToCharArray()) {
           countryCodeNumber.Append(character);
           // characters of the ANI that differ from the phone number at the current position are collected as a possible country code
-          if (phoneNumber[indexOfPN] != character) {
+          if (indexOfPN >= phoneNumber.Length || phoneNumber[indexOfPN] != character) {
             //check if the country code exists in the countrycollection that we have stored
             var codeExists = countries.Count(c => c.CountryCode == countryCodeNumber.ToString()) >= 1;
             if (codeExists) {
