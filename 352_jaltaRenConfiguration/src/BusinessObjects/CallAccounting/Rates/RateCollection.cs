@@ -79,7 +79,7 @@ namespace jaltaRen.Configuration.BusinessObjects.CallAccounting.Rates
             }
             else
             {
-                TimeSpan.TryParse(work, out ts);
+                if (!TimeSpan.TryParse(work, out ts)) ts = TimeSpan.MinValue;
             }
             // An AM/PM value that doesn't parse leaves the marker in place, and the import row
             // fails with a format error.
