@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using jaltaRen.Configuration.BusinessObjects.Commands;
 using jaltaRen.Configuration.BusinessObjects.ConfigExceptions;
@@ -119,7 +120,12 @@ namespace jaltaRen.Configuration.BusinessObjects
 		    var chatMediaServer = DataPortal.Create<ChatMediaServer>(id);
 		    // CEXM-19268, CEX-54476 - Layer the new media server with a unique password
 			// For purposes of trunk to trunk MS.
-		    chatMediaServer.Password = chatMediaServer.ID.ToString("N");
+		    byte[] passwordBytes = new byte[16];
+		    using (var rng = RandomNumberGenerator.Create())
+		    {
+		        rng.GetBytes(passwordBytes);
+		    }
+		    chatMediaServer.Password = new Guid(passwordBytes).ToString("N");
 		         // End CEXM-19268, CEX-54476
             AssignSiteIfTenanting(chatMediaServer);
 		    // A new server starts with the default chat inbound and response workflows, each
