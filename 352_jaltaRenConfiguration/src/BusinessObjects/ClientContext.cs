@@ -36,7 +36,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         public static System.Threading.SynchronizationContext Context { get; set; }
         /// <summary>
         /// Stands in for the session when there is no HttpContext. It is static and shared by every
-        /// thread in the process and is not locked.
+        /// thread in the process and is accessed under a lock.
         /// </summary>
         private static readonly IDictionary<string, object> mSessionVariables = new Dictionary<string, object>();
         #endregion
@@ -309,7 +309,10 @@ namespace jaltaRen.Configuration.BusinessObjects
 
             // When a session exists, it is the only place read; the static dictionary is used only
             // without one.
-            lValue = lSession == null ? (mSessionVariables.TryGetValue(name, out object lTemp) ? lTemp : lValue) : lSession[name];
+            lock (mSessionVariables)
+            {
+                lValue = lSession == null ? (mSessionVariables.TryGetValue(name, out object lTemp) ? lTemp : lValue) : lSession[name];
+            }
 
             if (lValue == null)
             {
@@ -326,7 +329,10 @@ namespace jaltaRen.Configuration.BusinessObjects
 
             if (lSession == null)
             {
-                mSessionVariables[name] = value;
+                lock (mSessionVariables)
+                {
+                    mSessionVariables[name] = value;
+                }
             }
             else
             {
