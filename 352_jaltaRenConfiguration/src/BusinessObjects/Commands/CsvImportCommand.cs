@@ -283,9 +283,10 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
                     }
                 }
                 // When no row carries an error-severity rule the validation exception is logged
-                // and swallowed, and the import completes without an error.
+                // and rethrown, so the import does not complete as a success.
                 if (!String.IsNullOrEmpty(errorMessage))
                     throw new ImportCSVValidationException(errorMessage);
+                throw;
             }
             finally
             {
