@@ -2,6 +2,7 @@ using Csla;
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using jaltaRen.BAL.Settings;
 using jaltaRen.Framework.Common.Collections;
 
@@ -25,10 +26,16 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
 
         private void DeletePreExistingSyncTimeStampsForThisComputer()
         {
-            // Matches by substring anywhere in the full path, in the top level of the install
-            // directory only. So "PC1" also deletes files for "PC10". A failing delete stops the
+            // Matches the whole computer name within the file name, in the top level of the install
+            // directory only. A failing delete stops the
             // remaining ones.
-            Directory.GetFiles(SettingsCommonWrapper.InstallDir).Where(file => file.Contains(ComputerName) && file.Contains("LastSyncDateTimeStamp")).ForEach(File.Delete);
+            Directory.GetFiles(SettingsCommonWrapper.InstallDir).Where(file => ContainsWholeName(Path.GetFileName(file), ComputerName) && Path.GetFileName(file).Contains("LastSyncDateTimeStamp")).ForEach(File.Delete);
+        }
+
+        private static bool ContainsWholeName(string fileName, string name)
+        {
+            var pattern = "(?:(?<![A-Za-z0-9-])|(?<=LastSyncDateTimeStamp))" + Regex.Escape(name) + "(?:(?![A-Za-z0-9-])|(?=LastSyncDateTimeStamp))";
+            return Regex.IsMatch(fileName, pattern);
         }
     }
 }
