@@ -81,7 +81,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
                 || (isnotIncoming && (mSmtpServer.OutgoingServerProtocol == OutgoingMailServerProtocol.Gmail_OAuth)))
             {
                 GmailOAuth.GmailCommand.HandleTestGmailOAuthCommand(mIsTestEmail, !isnotIncoming, mSmtpServer.OAuthServiceAccountKey,
-                    mSmtpServer.OAuthUsername, mSmtpServer.EnableRebexTestOutgoingConnectionLogs, mSmtpServer.IncommingConnectionTimeout, mSmtpServer.OutgoingConnectionTimeout,
+                    mSmtpServer.OAuthUsername, isnotIncoming ? mSmtpServer.EnableRebexTestOutgoingConnectionLogs : mSmtpServer.EnableRebexTestIncomingConnectionLogs, mSmtpServer.IncommingConnectionTimeout, mSmtpServer.OutgoingConnectionTimeout,
                     mSmtpServer.FromName, mMailMessage);
             }
         }
@@ -242,8 +242,8 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
                         imapClient.LogWriter = new RebexCustomLogger(string.Format("Imap Incoming Connection Test - {0}", Helper.CleanFileName(mSmtpServer.FromName)), Rebex.LogLevel.Info);
                     }
 
-                    // This incoming test uses the outgoing timeout setting.
-                    imapClient.Timeout = mSmtpServer.OutgoingConnectionTimeout * 1000;
+                    // This incoming test uses the incoming timeout setting.
+                    imapClient.Timeout = mSmtpServer.IncommingConnectionTimeout * 1000;
                     SslMode sslSetting = mSmtpServer.IncommingEnableTLS == true ? SslMode.Explicit : SslMode.None;
 
                     if(mSmtpServer.IncommingEnableTLS == true)
@@ -291,7 +291,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
                     if (isIncoming)
                     {
                         // Activate logging for troubleshooting.
-                        if (mSmtpServer.EnableRebexTestOutgoingConnectionLogs)
+                        if (mSmtpServer.EnableRebexTestIncomingConnectionLogs)
                         {
                             ews.LogWriter = new RebexCustomLogger(string.Format("Microsoft OAuth Incoming Connection Test - {0}", Helper.CleanFileName(mSmtpServer.FromName)), Rebex.LogLevel.Info);
                         }
@@ -316,9 +316,9 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
                         ews.Login(mAccessToken, EwsAuthentication.OAuth20);
                         ews.SendMessage(this.mMailMessage);
                         IsMsgSent = true;
-                        // First() throws if the message has no To recipient. Because it runs after
-                        // the send, that error leaves IsMsgSent true and is still rethrown.
-                        Logger.Log(Level.Trace, "The mail has been sent to {0}.", this.mMailMessage.To.First());
+                        // The first To recipient is logged, or none when the message has only Cc
+                        // or Bcc recipients.
+                        Logger.Log(Level.Trace, "The mail has been sent to {0}.", this.mMailMessage.To.FirstOrDefault());
                     }
                 }
                 catch (OAuthAzureException oex)
@@ -347,17 +347,16 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
         }
 
         /// <summary>
-        /// Client-credentials token request. Values go into the form body without URL encoding, so
-        /// a secret containing '&amp;' or '=' would split into extra fields.
+        /// Client-credentials token request. Values are URL-encoded into the form body.
         /// </summary>
         private void RequestMicrosoftAccessToken()
         {
             var scope = EmailGlobalSettings.GetOffice365OAuthAzureScopeFromMailServer(mSmtpServer.OAuthServer, mSmtpServer.ID);
 
             string requestBody = string.Format("client_id={0}&client_secret={1}&scope={2}",
-                                            mSmtpServer.OAuthClientId,
-                                            mSmtpServer.OAuthClientSecret,
-                                            scope);
+                                            Uri.EscapeDataString(mSmtpServer.OAuthClientId ?? string.Empty),
+                                            Uri.EscapeDataString(mSmtpServer.OAuthClientSecret ?? string.Empty),
+                                            Uri.EscapeDataString(scope ?? string.Empty));
 
             var endpointURL = string.Format(mAzureEndPoint, mSmtpServer.OAuthTenantId, "token");
             Logger.Log(Level.Trace, "Requesting Access token for mail server id {0} address {1} from address {2} using scope {3} and endpoint {4}", mSmtpServer.ID, mSmtpServer.OAuthServer, mSmtpServer.FromEmailAddress, scope, endpointURL);
