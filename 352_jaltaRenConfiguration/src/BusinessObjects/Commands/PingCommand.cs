@@ -19,8 +19,8 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
         public string IPAddress { get; set; }
 
         /// <summary>
-        /// On an exception it is only logged and IPStatus keeps its default value, so callers
-        /// cannot tell failure from that status.
+        /// On an exception it is logged and IPStatus is set to Unknown, so callers
+        /// can tell failure from that status.
         /// </summary>
         protected override void DataPortal_Execute()
         {
@@ -33,6 +33,11 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
             catch (Exception ex)
             {
                 jaltaRen.Framework.Common.Logging.Logger.Log(ex);
+                IPStatus = IPStatus.Unknown;
+            }
+            finally
+            {
+                ping.Dispose();
             }
         }
     }
