@@ -113,6 +113,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup
 			{
 				// Built outside the try so the finally block can always read the collections.
 				var lEntityCollections = this.Run();
+				var lUnexpectedError = false;
 
 				try
 				{
@@ -175,6 +176,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup
 					// Other errors are logged and swallowed, so the caller sees only the counts in
 					// Result.
 					Logger.Log(Level.Error, "Error during Quick Setup {0}", lEx);
+					lUnexpectedError = true;
 				}
 				finally
 				{
@@ -191,8 +193,9 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup
 						this.Result.FailedRecord.Add(lFailedRecord);
 					}
 
-					// Inserted is the range size minus all collected failures, e.g. 5 - 2 gives 3.
-					this.Result.InsertedRecordCount = (int)lInsertedRecords - this.Result.FailedRecord.Count;
+					// Inserted is the range size minus all collected failures, e.g. 5 - 2 gives 3,
+					// or none when an unexpected error stopped the save.
+					this.Result.InsertedRecordCount = lUnexpectedError ? 0 : (int)lInsertedRecords - this.Result.FailedRecord.Count;
 				}
 			}
 		}
