@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Csla;
+using jaltaRen.Framework.Common.Security;
 
 namespace jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup
 {
@@ -34,7 +35,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup
 					lEmployee.FirstName = lAccountCode.Name;
 					lEmployee.LastName = lAccountCode.Name;
 					lEmployee.Username = lEmployee.FirstName + lEmployee.LastName;
-					lEmployee.Password = lEmployee.Username;
+					lEmployee.Password = SecurityUtils.PasswordGenerator.GenerateRandomPassword(16, true, true, true, false);
 					lEmployee.SiteRefId = lAccountCode.SiteRefId;
 					lEmployee.SecurityRoleRefId = GetDefaultSecurityRole().ID;
 					lEmployee.Reporting = Convert.ToString(Info.EmpStart + ((i - Info.Start) * Info.IncrementEmpIDBy));
