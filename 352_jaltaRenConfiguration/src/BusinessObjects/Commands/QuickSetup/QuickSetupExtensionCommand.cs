@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Csla;
 using jaltaRen.Framework.Common;
+using jaltaRen.Framework.Common.Security;
 using jaltaRen.Configuration.BusinessObjects.Licensing;
 using jaltaRen.Configuration.BusinessObjects.QuickSetup;
 using jaltaRen.Lookup;
@@ -64,7 +65,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands.QuickSetup
                     employee.FirstName = extension.Name;
                     employee.LastName = extension.Name;
                     employee.Username = employee.FirstName + employee.LastName;
-                    employee.Password = employee.Username;
+                    employee.Password = SecurityUtils.PasswordGenerator.GenerateRandomPassword(16, true, true, true, false);
                     employee.SiteRefId = Info.MediaServer.SiteRefId;
                     employee.SecurityRoleRefId = GetDefaultSecurityRole().ID;
                     employee.Reporting = Convert.ToString(i);
