@@ -55,6 +55,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                 if (!mIPAddress.Equals(value))
                 {
                     mIPAddress = value;
+                    mNetworkAddresses = null;
                     PropertyHasChanged(Properties.IPAddress.Name);
                 }
             }
