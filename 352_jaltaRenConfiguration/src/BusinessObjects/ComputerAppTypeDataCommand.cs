@@ -31,7 +31,6 @@ namespace jaltaRen.Configuration.BusinessObjects
             if (ID != Guid.Empty)
             {
                 lCpu = Computer.GetByID(ID);
-                lCpu.AppTypeValue = AppTypeValue;
             }
             else
             {
