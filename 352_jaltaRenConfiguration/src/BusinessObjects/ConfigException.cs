@@ -262,7 +262,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext aContext)
         {
             base.GetObjectData(info, aContext);
-            info.AddValue(mEntityNameDescriptor, EntityName, EntityName.GetType());
+            info.AddValue(mEntityNameDescriptor, EntityName, typeof(string));
             info.AddValue(mEntityIdDescriptor, EntityID, EntityID.GetType());
             info.AddValue(mFriendlyMessageDescriptor, this.GetFriendlyErrorMessage(), typeof(string));
             info.AddValue(mInnerExceptionDescriptor, this.mInnerExceptionString, typeof(string));
