@@ -102,21 +102,23 @@ namespace jaltaRen.Configuration.BusinessObjects.Configuration
                 try
                 {
                     // The queue is static and shared with NotifyEntityChangedCommand, which may
-                    // already have created it. In that case this instance does not subscribe or
-                    // start listening.
+                    // already have created it. In either case this instance subscribes and
+                    // starts listening.
                     if (mMessageQueue == null)
                     {
                         mMessageQueue = SetupQueue(mQueueName);
-
-                        mMessageQueue.ReceiveMessage += OnReceiveMessage;
-                        mMessageQueue.ListenForMessages();
                     }
+
+                    mMessageQueue.ReceiveMessage -= OnReceiveMessage;
+                    mMessageQueue.ReceiveMessage += OnReceiveMessage;
+                    mMessageQueue.ListenForMessages();
+
+                    // The started flag is set only once the queue is set up and listening, so a
+                    // failed setup is tried again on the next call.
+                    mIsStarted = true;
                 }
                 finally
                 {
-                    // The started flag is set in the finally block, so it becomes true even when
-                    // setting up the queue throws.
-                    mIsStarted = true;
                     Logger.Log(this, Level.Info, @"{0}: Start processing", mQueueName);
                 }
             }
@@ -161,8 +163,8 @@ namespace jaltaRen.Configuration.BusinessObjects.Configuration
                         if (change.ParentId != Guid.Empty)
                         {
                             // A child change is attached only when its parent is already in the
-                            // pending list. If the parent is not there, the child is neither
-                            // attached nor added to the list.
+                            // pending list. If the parent is not there, the child is added to the
+                            // list on its own.
                             EntityDataChange parent = mChangeList.Find(c => c.ID == change.ParentId);
                             if (parent != null)
                             {
@@ -171,6 +173,10 @@ namespace jaltaRen.Configuration.BusinessObjects.Configuration
                                     parent.Tag = new List<EntityDataChange>();
                                 }
                                 ((List<EntityDataChange>)parent.Tag).Add(change);
+                            }
+                            else
+                            {
+                                mChangeList.Add(change);
                             }
                         }
                         else
