@@ -290,7 +290,7 @@ namespace jaltaRen.Configuration.BusinessObjects {
         /// Keeps mRegion and RegionRefId in step; passing null clears the reference to Guid.Empty.
         /// </summary>
         public void SetRegion(Region aRegion) {
-            if (mRegion != aRegion) {
+            if (mRegion != aRegion || aRegion == null) {
                 this.mRegion = aRegion;
                 this.RegionRefId = mRegion == null
                                         ? Guid.Empty
