@@ -321,8 +321,8 @@ namespace jaltaRen.Configuration.BusinessObjects
 
         protected override string[] ConstraintValues()
         {
-            // Name is the uniqueness constraint checked for this table.
-            return new[] { TableName, Name };
+            // Country and prefix together are the uniqueness constraint checked for this table.
+            return new[] { TableName, CountryRefId + "|" + Prefix };
         }
 
         #region Load Related
