@@ -31,7 +31,8 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
 			{
 				// if this isn't the first operator in the expression, we need to append the combination operator
 				// to the filter expression.
-				if (filterExpressionBuilder.Length != 0 && filterExpressionBuilder.LastCharacter() != '(' && whereInfo.ComparisonOperator != CriteriaOperator.EndGroup)
+				if (filterExpressionBuilder.Length != 0 && filterExpressionBuilder.LastCharacter() != '(' && whereInfo.ComparisonOperator != CriteriaOperator.EndGroup
+					&& (whereInfo.ComparisonOperator == CriteriaOperator.BeginGroup || whereInfo.Parameters.Any()))
 				{
 					filterExpressionBuilder.AppendOperator(whereInfo.CombinationOperator);
 				}
@@ -52,9 +53,8 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
 					// As we iterate through the parameter list, output an appropriately formatted filter
 					// expression for each.
 					List<object> parameterList = whereInfo.Parameters.ToList();
-					// A criterion with no parameters writes nothing, not even its "(". A
-					// combination operator may already have been written before it, which leaves a
-					// trailing operator.
+					// A criterion with no parameters writes nothing, not even its "(". No
+					// combination operator is written before it either.
 					for (int parameterIndex = 0; parameterIndex < parameterList.Count; parameterIndex++)
 					{
 						// if we're on the first parameter, open a group.
