@@ -286,9 +286,9 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
           }
           mDynamicTableCache[ dynamicKey ] = returnDataTable;
         }
-      }
 
-      return new DataView( returnDataTable, CreateSelectClause( criteria ), CreateSortClause( criteria ), DataViewRowState.CurrentRows ).ToTable();
+        return new DataView( returnDataTable, CreateSelectClause( criteria ), CreateSortClause( criteria ), DataViewRowState.CurrentRows ).ToTable();
+      }
     }
 
     private static string GetDynamicKeyFor( Type entityType, string sourceTable )
@@ -300,6 +300,7 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
     {
       var relatedTables = new List< string > { sourceTable };
 
+      if ( criteria.Properties != null )
       foreach ( IPropertyInfo propertyInfo in criteria.Properties.Values )
       {
         relatedTables.Add( propertyInfo.SecondaryTableName );
@@ -585,8 +586,8 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
                                                    AreaCityCodeName = a.a.a.a.a.areaCityCode.Field< string >( "Name" ),
                                                    AreaCityCode = a.a.a.a.a.areaCityCode.Field< string >( "AreaCityCode" ),
                                                    FKCityExchangeCode = a.a.a.a.a.cityExchange.Field< Guid >( "Pkey" ),
-                                                   CityExchangeCode = a.a.a.a.a.cityExchange.Field< string >( "Name" ),
-                                                   CityExchangeCodeName = a.a.a.a.a.cityExchange.Field< string >( "CityExchangeCode" ),
+                                                   CityExchangeCode = a.a.a.a.a.cityExchange.Field< string >( "CityExchangeCode" ),
+                                                   CityExchangeCodeName = a.a.a.a.a.cityExchange.Field< string >( "Name" ),
                                                    PhoneNumberOwner = a.a.a.a.a.cityExchange.Field< string >( "ContactName" ),
                                                    UserDefined = a.a.a.a.a.cityExchange.Field< bool >( "UserDefined" ) ? 1 : 0,
                                                    UsageCount = 0,
@@ -629,8 +630,8 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
                                                    CityExchangeCode = (String)null,
                                                    CityExchangeCodeName = (String)null,
                                                    PhoneNumberOwner = (String)null,
-                                                   UserDefined = 0,
-                                                   UsageCount = a.a.a.areaCityCode.Field< bool >( "UserDefined" ) ? 1 : 0,
+                                                   UserDefined = a.a.a.areaCityCode.Field< bool >( "UserDefined" ) ? 1 : 0,
+                                                   UsageCount = 0,
                                                    SearchString = ( IsNotNull( a.a.countryCode ) ? ( string ) a.a.countryCode : string.Empty ) +
                                                                   ( IsNotNull( a.areaCityCodeCode ) ? ( string ) a.areaCityCodeCode : string.Empty ),
                                                    CreatedOn = a.a.a.areaCityCode.Field< DateTime >( "CreatedOn" ),
@@ -696,7 +697,7 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
                                                                                                                         a.qagm.Field<DateTime>( "ModifiedOn" ),
                                                                                                                       a.qagm.IsNull( "CreatedBy" ) ? String.Empty :
                                                                                                                         a.qagm.Field<string>( "CreatedBy" ),
-                                                                                                                      a.qagm.IsNull( "CreatedBy" ) ? String.Empty :
+                                                                                                                      a.qagm.IsNull( "ModifiedBy" ) ? String.Empty :
                                                                                                                         a.qagm.Field<string>( "ModifiedBy" ),
                                                                                                                         a.ecn.GetFieldOrDefault< Guid >( "FKSite" ) ) );
 
