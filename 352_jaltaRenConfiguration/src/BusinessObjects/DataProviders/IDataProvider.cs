@@ -28,8 +28,8 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
             }
             catch (System.ArgumentException)
             {
-                // A null path opens the web configuration at the application root.
-                cfg = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration(null);
+                // The "~" path opens the web configuration at the application root.
+                cfg = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration("~");
             }
 
             // "as" gives null rather than throwing when the section is missing or of a different
