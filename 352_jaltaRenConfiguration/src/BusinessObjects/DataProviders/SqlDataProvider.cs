@@ -29,7 +29,7 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
             using (var command = connection.CreateCommand())
             {
                 command.CommandTimeout = Convert.ToInt32(Settings.Default.DataPortalInsertFetchCommandTimeout.TotalSeconds);
-                command.CommandText = CreateTotalQuery(BuildSqlQuery(criteria));
+                command.CommandText = CreateTotalQuery(BuildCountSource(criteria));
                 // count(*) yields an SQL int, so the scalar unboxes directly to int.
                 return (int)command.ExecuteScalar();
             }
@@ -49,11 +49,11 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
         {
             var connection = OpenConnection();
             var command = connection.CreateCommand();
-            command.CommandTimeout = Convert.ToInt32(Settings.Default.DataPortalInsertFetchCommandTimeout.TotalSeconds);
-            aSetupCommand(command);
 
             try
             {
+                command.CommandTimeout = Convert.ToInt32(Settings.Default.DataPortalInsertFetchCommandTimeout.TotalSeconds);
+                aSetupCommand(command);
                 return new QueryResult(command.ExecuteReader(), command.Cancel, new IDisposable[] { command, connection });
             }
             catch (Exception ex)
@@ -61,12 +61,23 @@ namespace jaltaRen.Configuration.BusinessObjects.DataProviders
                 // Logs the failing SQL text at debug level, then rethrows with the original stack
                 // trace.
                 Logger.Log(Level.Debug, "Error executing sql command: {0}{1}Exception message: {2}", command.CommandText, Environment.NewLine, ex.Message);
+                command.Dispose();
+                connection.Dispose();
                 throw;
             }
         }
 
         public void Initialize(System.Collections.Specialized.NameValueCollection parameters)
         { }
+
+        private static string BuildCountSource(DataProviderCriteria criteria)
+        {
+            var mSqlQuery = BuildSqlQuery(criteria).TrimEnd();
+            var mOrderBy = GetCriteriaExpression(Enumerable.Empty<WhereInfo>(), criteria.OrderByInfos).TrimEnd();
+            return mOrderBy.Length > 0 && mSqlQuery.EndsWith(mOrderBy, StringComparison.Ordinal)
+                ? mSqlQuery.Substring(0, mSqlQuery.Length - mOrderBy.Length)
+                : mSqlQuery;
+        }
 
         private static string CreateTotalQuery(string aSqlQuery)
         {
