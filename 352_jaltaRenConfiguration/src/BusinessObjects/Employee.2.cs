@@ -297,7 +297,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 				if (mTypicalWeeklyHours != value && value > TimeSpan.Zero)
 				{
 					//Is this Salaried?
-					if (IsYearlySalary)
+					if (IsYearlySalary && mTypicalWeeklyHours > TimeSpan.Zero)
 					{
 						//get current yearly salary...
 						
