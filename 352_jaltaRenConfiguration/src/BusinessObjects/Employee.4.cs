@@ -111,8 +111,8 @@ namespace jaltaRen.Configuration.BusinessObjects
                 }, 2
             );
             ////EmployeeID////
-            ValidationRules.AddRule(
-                Util.CommonRules.StringRequired,
+            ValidationRules.AddRule<Employee, RuleArgs>(
+                CheckReportingField,
                 new RuleArgs(Employee.Properties.Reporting, RuleSeverity.Error)
                 {
                     Description = String.Format(Resources.Invalid_EmptyFieldAn, Resources.Reporting),
@@ -514,8 +514,8 @@ namespace jaltaRen.Configuration.BusinessObjects
         /// </returns>
         private static bool CheckReportingField(Employee target, RuleArgs e)
         {
-            // Under site-based security this rule always passes. The separate StringRequired rule
-            // registered on Reporting above is not affected and still runs.
+            // Under site-based security this rule always passes. The other rule registered on
+            // Reporting above uses this method as well.
             return ClientContext.UsingSiteBasedSecurity() ||
                 Util.CommonRules.StringRequired(target, e);
         }
