@@ -89,11 +89,11 @@ namespace jaltaRen.Configuration.BusinessObjects
 			}
 			if (ExtensionAssignmentHelper.PagingStateHelper.MembersRemoved.Count > 0)
 			{
-				// Delete notifications are raised for the extension links loaded for this
-				// employee. This happens before the removed list is saved, while those link rows
+				// Delete notifications are raised for this employee's links to the removed
+				// extensions. This happens before the removed list is saved, while those link rows
 				// still exist to be read.
 				var employeeMembers = new EmployeeExtensionMemberCollection().Where(EmployeeExtensionMember.Properties.EmployeeRefId, ID).Load();
-				foreach (var member in employeeMembers)
+				foreach (var member in employeeMembers.Where(m => ExtensionAssignmentHelper.PagingStateHelper.MembersRemoved.Cast<IEntity>().Any(r => r.ID == m.ExtensionRefId)))
 				{
 					var changeData = Util.Helper.CreateChangeData(member, EnterpriseServices.Configuration.Types.EntityDataChangeType.Delete);
 					GenerateEntityDataChangedEvent(changeData);
@@ -107,6 +107,8 @@ namespace jaltaRen.Configuration.BusinessObjects
 								new KeyValuePair<string, object>("@Member", item.ID),
 								new KeyValuePair<string, object>("@MemberType", EmployeeAssociationType.Extension));
 			}
+			if (AccountCodeAssignmentHelper.PagingStateHelper.MembersDirtied.Count > 0)
+				AccountCodeAssignmentHelper.PagingStateHelper.MembersDirtied.Save();
 			foreach (var item in AccountCodeAssignmentHelper.PagingStateHelper.MembersDirtied.Cast<AccountCode>())
 			{
 				ExecuteNonQuery(aConnection, "proc_Config_Employee_AddMember",
