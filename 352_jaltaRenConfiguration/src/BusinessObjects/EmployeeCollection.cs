@@ -340,9 +340,10 @@ namespace jaltaRen.Configuration.BusinessObjects
                                 this.mCsvImportAgentEmployeeCollection[agent].AssignAgents(agent);
                             }
                         }
-                        // Returns from the whole method, so agents queued after the first handled
-                        // failure are neither saved nor assigned, even when no match was found.
-                        return;
+                        else
+                            throw;
+                        // Moves on to the next queued agent after a handled failure.
+                        continue;
                     }
                     else
                         throw;
