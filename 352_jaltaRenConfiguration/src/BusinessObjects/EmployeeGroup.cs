@@ -207,7 +207,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 			var isValid = true;
 			var ls = new List<string>();
 			var lSB = new System.Text.StringBuilder();
-			lSB.AppendLine(aArgs.Description);
+			lSB.AppendLine(Resources.ErrorMemberHasBadBusinessRules);
 			foreach (IEntity tMember in aEntity.Members)
 			{
 				tMember.Validate();
