@@ -3055,6 +3055,7 @@ namespace jaltaRen.Configuration.BusinessObjects {
             AddParamTo( parameters, Properties.VWMDefaultDestination, VWMDefaultDestination );
             AddParamTo( parameters, Properties.VWMDefaultDestinationType, VWMDefaultDestinationType );
             AddParamTo( parameters, Properties.MisyncDefaultScheduleId, MisyncDefaultScheduleId );
+            AddParamTo( parameters, Properties.MediaDirectory, MediaDirectory );
             AddParamTo( parameters, Properties.ForcedLogin, ForcedLogin );
             AddParamTo( parameters, Properties.LimitAgentScope, LimitAgentScope );
             AddParamTo( parameters, Properties.GlobalResilientDN, GlobalResilientDN );
@@ -3118,9 +3119,9 @@ namespace jaltaRen.Configuration.BusinessObjects {
                 mDbWrapper.SetParamNull( command, Properties.MediaDirectory );
             }
 
-            if ( MisyncDefaultSiteId == Guid.Empty )
+            if ( MisyncDefaultScheduleId == Guid.Empty )
             {
-                mDbWrapper.SetParamNull( command, Properties.MisyncDefaultSiteId );
+                mDbWrapper.SetParamNull( command, Properties.MisyncDefaultScheduleId );
             }
 
             // A null ExternalIP is stored as NULL. The validation rule on this property also
