@@ -49,14 +49,14 @@ namespace jaltaRen.Configuration.BusinessObjects {
         [NotUndoable]
         private EventHandler<ValidationErrorEventArgs> mValidationError;
         /// <summary>
-        /// Adding a handler hooks BrokenRulesCollection.ListChanged and removing one unhooks it,
-        /// whether or not other handlers remain; ListWired makes sure it is hooked at most once.
+        /// Adding a handler hooks BrokenRulesCollection.ListChanged and removing the last one
+        /// unhooks it; ListWired makes sure it is hooked at most once.
         /// </summary>
         public event EventHandler<ValidationErrorEventArgs> ValidationError {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add { WireListChangedEvent(); mValidationError += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { UnWireListChangedEvent(); mValidationError -= value; }
+            remove { mValidationError -= value; if( mValidationError == null ) UnWireListChangedEvent(); }
         }
         [NonSerialized]
         [NotUndoable]
@@ -330,14 +330,14 @@ namespace jaltaRen.Configuration.BusinessObjects {
                 Created = DateTime.UtcNow;
                 LastModified = Created;
             }
+            var isChild = IsChild;
             try
             {
 
                 OnBeforeSave();
                 // IsChild is cleared through reflection for the length of base.Save(), because
                 // CSLA refuses to save a child object directly, and it is put back afterwards. If
-                // the save throws, the flag is not restored.
-                var isChild = IsChild;
+                // the save throws, the flag is restored as well.
                 IsChild = false;
                 var updatedItem = base.Save();
                 // The later of the two LastModified values is kept, so a timestamp read back from
@@ -366,6 +366,10 @@ namespace jaltaRen.Configuration.BusinessObjects {
                 {
                     throw;
                 }
+            }
+            finally
+            {
+                IsChild = isChild;
             }
         }
         public virtual void OnBeforeSave(){
@@ -421,8 +425,8 @@ namespace jaltaRen.Configuration.BusinessObjects {
         }
         /// <summary>
         /// The clone gets a new ID, is marked new and IsCopy, and its name gets a suffix. The
-        /// source's LastModifiedBy is never changed, so the clone's CreatedBy is the source's last
-        /// editor; the source's LastModified is set to now and used as the clone's Created.
+        /// source is not changed; the clone's CreatedBy is the current auditing name, and the
+        /// clone's LastModified is set to now and used as its Created.
         /// </summary>
         public virtual IEntity Copy() {
             var clone = Clone();
@@ -431,9 +435,9 @@ namespace jaltaRen.Configuration.BusinessObjects {
             clone.MarkNew();
             clone.IsCopy = true;
             MarkModifiedBy( clone );
-            mLastModified = DateTime.UtcNow;
-            clone.CreatedBy = LastModifiedBy;
-            clone.Created = LastModified;
+            clone.mLastModified = DateTime.UtcNow;
+            clone.CreatedBy = clone.LastModifiedBy;
+            clone.Created = clone.LastModified;
             return clone;
         }
 
@@ -838,6 +842,7 @@ namespace jaltaRen.Configuration.BusinessObjects {
         /// </summary>
         protected override void OnDeserialized( StreamingContext context ) {
             mFilteredEntityChangeHandler = FilteredEntityChangeHandler.Create( null, null );
+            ListWired = false;
             mCanWriteRules = new Dictionary<string, List<Rule>>();
             AddCanWriteRules();
         }
@@ -1027,8 +1032,8 @@ namespace jaltaRen.Configuration.BusinessObjects {
                             else if (tableSchema.Rows[i].ItemArray[12].ToString() == typeof(Int32).ToString()) 
                             { value = result.GetReader().GetInt32(i); }
                             else { value = result.GetReader().GetString(i); }
-                            // Hashtable.Add throws if two tables report the same column name.
-                            constraints.Add(tableSchema.Rows[i].ItemArray[0], value);
+                            // A column name reported by more than one table keeps the last value read.
+                            constraints[tableSchema.Rows[i].ItemArray[0]] = value;
                         }
                     }
                 }
