@@ -835,7 +835,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         {
             Guid? siteId = null;
 
-            SiteCollection sc = new SiteCollection();
+            SiteCollection sc = new SiteCollection().Load();
 
             Sites site = sc.FirstOrDefault(s => s.Name.Equals(value));
 
@@ -1078,9 +1078,11 @@ namespace jaltaRen.Configuration.BusinessObjects
             {
                 // Lists the Class of Service options and takes the ID of the first one whose
                 // DefaultType matches.
-                if (cp3300.GetCosOptionsCollection().Any())
+                var cosOptions = cp3300.GetCosOptionsCollection();
+                if (cosOptions.Any())
                 {
-                    returnValue = cp3300.GetCosOptionsCollection().Where(COS.Properties.DefaultType, cosType).FirstOrDefault().ID;
+                    COS defaultCos = cosOptions.Cast<COS>().FirstOrDefault(c => c.DefaultType == cosType);
+                    returnValue = defaultCos != null ? defaultCos.ID : Guid.Empty;
                 }
                 else
                 {
@@ -1212,7 +1214,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         public virtual int GetTotalRecordCount()
         {
             TotalCountCommand cmd = new TotalCountCommand(CreateCriteria(CreateCollectionCriteria(GetWhereInfos())));
-            DataPortal.Execute(cmd);
+            cmd = DataPortal.Execute(cmd);
             return cmd.TotalCount;
         }
 
@@ -2195,6 +2197,10 @@ namespace jaltaRen.Configuration.BusinessObjects
                                 string.
                                     Equals(value1.ToString(), value2.ToString(),
                                            StringComparison.CurrentCultureIgnoreCase);
+                            if (!result)
+                            {
+                                break;
+                            }
 
 
                         }
@@ -2381,7 +2387,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                 lCommand = mRootNode == null ? new CsvImportCommand<T, C>(headers, lData, delimiter, duplicateAction, lCollection, fileContentsHeaderRow) :
                                           new CsvImportCommand<T, C>(headers, lData, delimiter, duplicateAction, lCollection, mRootNode, fileContentsHeaderRow);
             }
-            lCommand.AssociatedSite = ClientContext.AssociatedSite;
+            lCommand.AssociatedSite = associatedSite;
             return DataPortal.Execute(lCommand).Response;
 
         }
@@ -2807,7 +2813,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             }
             EntityCollection<T, C> lookup = new T();
             //Either allow to persist to the database or isolate the entities to those within the sites digitpattern tree.
-            if(lookup is DigitPatternCollection)
+            if(lookup is DigitPatternCollection && digitPatternNode != null)
             {
                 //This entity provided the lookup collection to save against IF loading this way.
                 lookup.AddAll(digitPatternNode.Children);
