@@ -761,6 +761,8 @@ namespace jaltaRen.Configuration.BusinessObjects
                         Members.Add(member);
                     }
                 }
+                Members.RaiseListChangedEvents = true;
+                WireListChangedEvent();
                 throw;
             }
 
