@@ -713,7 +713,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             {
                 try
                 {
-                    RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\ICP3300withMiTAI");
+                    using (RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\ICP3300withMiTAI"))
                     if (key != null && key.ValueCount > 0)
                     {
                         Log(Level.Debug, string.Format("{0} Mitai registry Key(s) found, reading values...", key.ValueCount));
