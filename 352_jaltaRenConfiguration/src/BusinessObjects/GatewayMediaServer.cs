@@ -110,17 +110,18 @@ namespace jaltaRen.Configuration.BusinessObjects
 
         #region Methods
         /// <summary>
-        /// Runs before each save and replaces the held password with its encrypted form.
+        /// Runs before each save and replaces a newly entered password with its encrypted form.
         /// </summary>
         public override void OnBeforeSave()
         {
             // An empty password is left as is, so there is nothing to encrypt and the column stays
             // empty.
-            if (!mAdminPassword.IsNullOrEmpty())
+            if (!mAdminPassword.IsNullOrEmpty() && mAdminPassword != mStoredAdminPassword)
             {
                 // The field is written directly, not through the setter, so this change raises no
                 // property notification and does not re-run the rules.
                 mAdminPassword = jaltaRen.Framework.Common.Security.SecurityUtils.Encrypt(mAdminPassword);
+                mStoredAdminPassword = mAdminPassword;
             }
         }
 
@@ -180,6 +181,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             AdminUsername = aQueryResult.GetField<String>(GatewayMediaServer.Properties.AdminUsername);
             // The stored value is already the output of Encrypt from an earlier save.
             AdminPassword = aQueryResult.GetField<String>(GatewayMediaServer.Properties.AdminPassword);
+            mStoredAdminPassword = mAdminPassword;
             OauthToken = aQueryResult.GetField<String>(GatewayMediaServer.Properties.OauthToken);
             OauthTokenSecret = aQueryResult.GetField<String>(GatewayMediaServer.Properties.OauthTokenSecret);
             WriteBack = aQueryResult.GetField<Boolean>(GatewayMediaServer.Properties.WriteBack);
@@ -218,9 +220,9 @@ namespace jaltaRen.Configuration.BusinessObjects
         /// </summary>
         protected override void InsertUpdateCommandSetup(IDbCommand command)
         {
-            // Only a new record of type None authenticates; updates and other types keep whatever
-            // token they already hold.
-            if (IsNew && ServerType == GatewayMediaServerType.None)
+            // Only a new border gateway record authenticates, the one type whose write-back uses
+            // the token; updates and other types keep whatever token they already hold.
+            if (IsNew && ServerType == GatewayMediaServerType.ElderixBorderGateway)
             {
                 var credential = ElderixBorderGatewayWriteBackHelper.Authenticate(this);
                 // Both parts must be present. If either is empty the insert is stopped by the
@@ -421,6 +423,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         private String mSharedSecret = "";
         private String mAdminUsername = "";
         private String mAdminPassword = "";
+        private String mStoredAdminPassword = "";
         private bool mWriteBack = true;
         #endregion
 
