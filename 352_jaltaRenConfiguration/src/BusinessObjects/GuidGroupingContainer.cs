@@ -42,7 +42,10 @@ namespace jaltaRen.Configuration.BusinessObjects
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                return (this.StartingCondition.GetHashCode() * 397) ^ this.EndingCondition.GetHashCode();
+            }
         }
     }
 
