@@ -68,7 +68,7 @@ namespace jaltaRen.Configuration.BusinessObjects
         {
             // SingleOrDefault throws if two members share the same GroupingID; a missing ID gives
             // default(T).
-            return source.Members.DefaultIfEmpty(default(T)).Where(t => t.GroupingID == id).SingleOrDefault();
+            return source.Members.Where(t => t.GroupingID == id).DefaultIfEmpty(default(T)).SingleOrDefault();
         }
 
         public static List<GuidGrouping> Get_Contained_Groupings<T, D>(GuidGrouping toSearch, IGroupByGuid<T, D> source) where T : IGroupedByGuid<D>
