@@ -37,7 +37,7 @@ namespace jaltaRen.Configuration.BusinessObjects
     {
         public const string TableName = "vw_ICP3300MediaServer";
 
-        private readonly object mMediaServerLocker = new object();
+        private static readonly object mMediaServerLocker = new object();
 
         private static readonly IMediaSyncController mMediaSyncController;
 
@@ -968,8 +968,8 @@ namespace jaltaRen.Configuration.BusinessObjects
 
                     if (lMs != null)
                     {
-                        // The lock is per instance, so it serializes only concurrent saves of this
-                        // same object.
+                        // The lock is shared by all instances, so concurrent saves of any media
+                        // servers in this process update the PBX configuration one at a time.
                         lock (mMediaServerLocker)
                         {
                             PbxConfig lConfig = PbxConfig.Load();
@@ -1458,7 +1458,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                 // COR branch. If the edited COR is now the default, the previous default is
                 // cleared. The lookup excludes the edited item by reference, so the item never
                 // finds itself.
-                if (aSender is CORCollection)
+                if (aSender is CORCollection && aArgs.ListChangedType != ListChangedType.ItemDeleted)
                 {
                     COR lSenderChangedCor = ((CORCollection)aSender)[aArgs.NewIndex];
                     COR lOldDefault = mCorOptionsCollection.Find(aCor => aCor.Default && !ReferenceEquals(lSenderChangedCor, aCor));
@@ -1480,7 +1480,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                         DefaultCOR = Convert.ToInt16(lOldDefault.Name);
                     }
                 }
-                else if (aSender is COSCollection)
+                else if (aSender is COSCollection && aArgs.ListChangedType != ListChangedType.ItemDeleted)
                 {
                     // COS branch. Giving a COS a default type takes that type from any other COS
                     // holding it. Example: if COS A is Agent and COS B is set to Agent, A drops to
