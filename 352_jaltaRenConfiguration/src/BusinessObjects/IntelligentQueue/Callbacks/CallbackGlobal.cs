@@ -276,6 +276,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks
                 new RuleArgs(CallbackGlobal.Properties.AllowCallbackRequestOnAbandon.Name, RuleSeverity.Error
                     , Resources.ErrorOutboundCallbackSubroutineRequired
                     ), 2);
+            ValidationRules.AddDependentProperty(CallbackGlobal.Properties.OutboundCallbackWorfklowIdForAbandon.Name,
+                CallbackGlobal.Properties.AllowCallbackRequestOnAbandon.Name);
         }
 
         /// <summary>
