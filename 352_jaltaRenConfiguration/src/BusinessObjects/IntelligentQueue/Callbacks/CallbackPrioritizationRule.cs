@@ -227,13 +227,14 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Callbacks
 
         #endregion
         /// <summary>
-        /// Only Priority and PriorityRule are added here. Other columns are left to the base
-        /// entity.
+        /// Only Priority, PriorityRule and CallbackGlobalSettingId are added here. Other columns
+        /// are left to the base entity.
         /// </summary>
         protected override void AdditionalParams(IDictionary<string, object> aParams)
         {
             AddParamTo(aParams, Properties.Priority, Priority);
             AddParamTo(aParams, Properties.PriorityRule, PriorityRule);
+            AddParamTo(aParams, Properties.CallbackGlobalSettingId, CallbackGlobalSettingId);
         }
 
         /// <summary>
