@@ -1277,8 +1277,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         ///  <param name="doc">The callflow data</param>
 		protected override void SaveSubroutineHierarchy(IDbConnection aConnection, XElement doc)
 		{
-			// Any exception here is logged and not rethrown, so the callflow save carries on even
-			// if its subroutine links were only partly rewritten.
+			// Any exception here is logged and then rethrown, so the callflow save fails if its
+			// subroutine links could not be fully rewritten.
 			try
 			{
 				this.mRecursiveCount = 0;
@@ -1320,6 +1320,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 			catch (Exception error)
 			{
 				Framework.Common.Logging.Logger.Log(error);
+				throw;
 			}
 		}
 
