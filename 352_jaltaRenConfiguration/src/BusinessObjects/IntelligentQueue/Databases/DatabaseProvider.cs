@@ -445,15 +445,14 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
       [Browsable(false)]
       public virtual String SchemaDataTypeNumber { get { return string.Empty; } }
       /// <summary>
-      /// Decrypts only when a HashKey is set. Otherwise Password is returned as it is.
+      /// LoadFields already decrypts Password, so Password is returned as it is.
       /// </summary>
       public String DecryptPassword()
       {
-         //Only bother with decrypting if a key is set
+         //Password already holds the decrypted value once loaded
          if (HashKey != string.Empty)
          {
-            CryptoProvider provider = new CryptoProvider(HashKey);
-            return provider.Decrypt(this.Password);
+            return this.Password;
          }
          
          else
@@ -677,8 +676,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
       protected override void LoadFields(IQueryResult aQueryResult)
       {
          // Fields are assigned during load, so rules are switched off until the end of this
-         // method. The flag is only reset on the last line, after the decrypt block has caught any
-         // error.
+         // method. The flag is only reset on the last line, after the fields are decrypted.
          ValidationRules.SuppressRuleChecking = true;
          // Without a stored HashKey, this provider keeps its default key and decrypts with it.
          CryptoProvider crypto = new CryptoProvider();
@@ -710,23 +708,28 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
          AuthType = aQueryResult.GetField<DynamicAuthenticationType>(Properties.AuthType);
          m_accessTokenId = aQueryResult.GetField<String>(Properties.AccessTokenId);
          m_accessTokenSecret = aQueryResult.GetField<String>(Properties.AccessTokenSecret);
-         // The fields are decrypted one after another. If one fails, the exception is logged and
-         // the load goes on, and any field not yet reached keeps the stored text it was read with.
-         try
+         // The fields are decrypted one after another. One that fails is logged and left empty
+         // for the user to enter again, so no stored text is kept and later encrypted again.
+         string Decrypt(string aStored)
          {
-            // Null or empty stored values become String.Empty without calling Decrypt.
-            m_password = String.IsNullOrEmpty(m_password) ? String.Empty : crypto.Decrypt(m_password);
-            m_clientSecret = String.IsNullOrEmpty(m_clientSecret) ? String.Empty : crypto.Decrypt(m_clientSecret);
-            m_accessTokenId = String.IsNullOrEmpty(m_accessTokenId) ? String.Empty : crypto.Decrypt(m_accessTokenId);
-            m_accessTokenSecret = String.IsNullOrEmpty(m_accessTokenSecret) ? String.Empty : crypto.Decrypt(m_accessTokenSecret);
-            if (DatabaseType == DatabaseType.NetSuite)
+            try
             {
-               m_clientId = String.IsNullOrEmpty(m_clientId) ? String.Empty : crypto.Decrypt(m_clientId);
+               // Null or empty stored values become String.Empty without calling Decrypt.
+               return String.IsNullOrEmpty(aStored) ? String.Empty : crypto.Decrypt(aStored);
+            }
+            catch(Exception ex)
+            {
+               Logger.Log(ex);
+               return String.Empty;
             }
          }
-         catch(Exception ex)
+         m_password = Decrypt(m_password);
+         m_clientSecret = Decrypt(m_clientSecret);
+         m_accessTokenId = Decrypt(m_accessTokenId);
+         m_accessTokenSecret = Decrypt(m_accessTokenSecret);
+         if (DatabaseType == DatabaseType.NetSuite)
          {
-            Logger.Log(ex);
+            m_clientId = Decrypt(m_clientId);
          }
          
          ValidationRules.SuppressRuleChecking = false;
