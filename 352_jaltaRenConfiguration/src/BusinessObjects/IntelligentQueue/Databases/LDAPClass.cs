@@ -180,6 +180,7 @@ string pattern = @"^\( ((?<args>[^\(\s]*|(\([^\)]*\)))\s)+";
             }
             if (m_parents.Count > 0)
             {
+                supStr = "SUP ";
                 if (m_parents.Count > 1)
                 { 
                     supStr += "( ";
@@ -192,9 +193,9 @@ string pattern = @"^\( ((?<args>[^\(\s]*|(\([^\)]*\)))\s)+";
                 else
                     supStr += m_parents[0] + " ";
             }
-            // The literal "TYPE" is placed where the class kind belongs, and "SUP" is written even
-            // when there are no parents.
-            return string.Format("( {0} NAME {1} SUP {2} {3} {4})", this.m_number ,this.m_name, supStr, "TYPE", mayStr);
+            // The literal "TYPE" is placed where the class kind belongs, and "SUP" is written only
+            // when there are parents.
+            return string.Format("( {0} NAME {1} {2} {3} {4})", this.m_number ,this.m_name, supStr, "TYPE", mayStr);
         }
     }
 }
