@@ -107,7 +107,12 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
                 if (IsWindowsAuthentication)
                     return string.Format("Data Source={0};Database={1};Connection Timeout=30;Integrated Security=True;", ServerName, DatabaseName);
                 else
-                    return string.Format("Data Source={0};Database={1};Connection Timeout=30;User ID={2};Password={3};", ServerName, DatabaseName, Username, Password);
+                {
+                    SqlConnectionStringBuilder Builder = new SqlConnectionStringBuilder(string.Format("Data Source={0};Database={1};Connection Timeout=30;", ServerName, DatabaseName));
+                    Builder.UserID = Username ?? string.Empty;
+                    Builder.Password = Password ?? string.Empty;
+                    return Builder.ConnectionString;
+                }
             }
         }
 
@@ -329,8 +334,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
                     {
                         // CloseConnection closes the caller's connection when the reader is
                         // closed. Callers should not expect to reuse it afterwards.
-                        IDataReader Reader = command.ExecuteReader(CommandBehavior.CloseConnection);
-                        Table.Load(Reader);
+                        using (IDataReader Reader = command.ExecuteReader(CommandBehavior.CloseConnection))
+                            Table.Load(Reader);
                     }
                     catch (Exception ex)
                     {
@@ -382,16 +387,26 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
             // returned only if all three succeed.
             tSqlStatements.Add("SET PARSEONLY ON;");
             tSqlStatements.Add(command.CommandText);
-            // If the user's statement throws, this statement is not reached and PARSEONLY is still
-            // on for that connection.
+            // If the user's statement throws, PARSEONLY is switched off in the catch block below
+            // before the exception is rethrown.
             tSqlStatements.Add("SET PARSEONLY OFF; ");
 
-            foreach (String tSQLStatement in tSqlStatements)
+            try
             {
-                // This overwrites the caller's CommandText. After the call, the command holds the
-                // final PARSEONLY OFF statement.
-                command.CommandText = tSQLStatement;
-                command.ExecuteNonQuery();
+                foreach (String tSQLStatement in tSqlStatements)
+                {
+                    // This overwrites the caller's CommandText. After the call, the command holds the
+                    // final PARSEONLY OFF statement.
+                    command.CommandText = tSQLStatement;
+                    command.ExecuteNonQuery();
+                }
+            }
+            catch
+            {
+                command.CommandText = "SET PARSEONLY OFF; ";
+                try { command.ExecuteNonQuery(); }
+                catch (Exception) { }
+                throw;
             }
             return true;
         }
