@@ -102,9 +102,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
             {
                // FileInfo throws on malformed paths; the catch below turns that into an empty
                // connection string instead of an exception. Example: "\\share\data.xls" gets Excel
-               // 8.0, "\\share\data.xlsx" gets Excel 12.0 Xml. The extension test is
-               // case-sensitive, so ".XLS" takes the Excel 12.0 branch.
-               return !ServerName.IsNullOrEmpty() && (new FileInfo(ServerName)).Extension == ".xls" ? string.Format("Provider=Microsoft.ACE.OLEDB.12.0; Data Source={0};Extended Properties=Excel 8.0", (object)ServerName) : string.Format("Provider=Microsoft.ACE.OLEDB.12.0;Data Source='{0}';Extended Properties='Excel 12.0 Xml;HDR=YES';", (object)(ServerName ?? string.Empty));
+               // 8.0, "\\share\data.xlsx" gets Excel 12.0 Xml. The extension test ignores
+               // case, so ".XLS" also gets Excel 8.0.
+               return !ServerName.IsNullOrEmpty() && string.Equals((new FileInfo(ServerName)).Extension, ".xls", StringComparison.OrdinalIgnoreCase) ? string.Format("Provider=Microsoft.ACE.OLEDB.12.0; Data Source={0};Extended Properties=Excel 8.0", (object)ServerName) : string.Format("Provider=Microsoft.ACE.OLEDB.12.0;Data Source='{0}';Extended Properties='Excel 12.0 Xml;HDR=YES';", (object)(ServerName ?? string.Empty));
             }
             catch (Exception ex)
             {
@@ -141,7 +141,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
                zenvafenSystemMessage.Log();
                // This FileNotFoundException is not an OleDbException, so the catch below does not
                // log it a second time.
-               throw new FileNotFoundException(string.Format("Could not find file {0}", (object)oleDbConnection.DataSource));
+               var missingFile = new FileNotFoundException(string.Format("Could not find file {0}", (object)oleDbConnection.DataSource));
+               oleDbConnection.Dispose();
+               throw missingFile;
             }
             // Opening is serialised on the shared lock; only the open is guarded, not the queries
             // run afterwards.
@@ -155,6 +157,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
             ZenvafenSystemMessage zenvafenSystemMessage = new ZenvafenSystemMessage("VWM0011", string.Format("Could not connect to excel file {0}", (object)oleDbConnection.DataSource), Level.CriticalError);
             zenvafenSystemMessage.Log();
             Logger.Log((Exception)ex);
+            oleDbConnection.Dispose();
             // Rethrows the original driver exception so the caller keeps its stack after both log
             // entries are written.
             throw;
@@ -249,9 +252,6 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
       protected override void AddCanWriteRules()
       {
          base.AddCanWriteRules();
-         // ServerName is denied write access through the normal property-write check for this
-         // provider.
-         this.AddCanWriteRule(Properties.ServerName, new Csla.Validation.RuleHandler<DatabaseProvider, Csla.Validation.RuleArgs>(CommonRules.Deny));
       }
 
       protected override void AddBusinessRules()
