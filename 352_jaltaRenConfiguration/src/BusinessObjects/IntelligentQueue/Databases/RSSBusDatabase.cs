@@ -298,8 +298,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
                 case (DatabaseType.Rss):
                     dataProviderFactory = new RssFactory();
                     break;
-                // Sage gets no factory, so dataProviderFactory keeps its previous value, or null.
+                // Sage gets no factory, so dataProviderFactory is cleared to null.
                 case (DatabaseType.Sage):
+                    dataProviderFactory = null;
                     break;
                 case (DatabaseType.Salesforce):
                     dataProviderFactory = new SalesforceFactory();
@@ -554,18 +555,23 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Databases
                     catch (Exception e)
                     {
                         // The one retry is for Dynamics CRM with no tenant ID required, after an
-                        // unauthorized error. Every other failure is swallowed here, leaves rows
-                        // null, and makes the loop below throw into the outer catch, so the test
-                        // reports false.
+                        // unauthorized error. Every other failure is rethrown to the outer catch,
+                        // so the test reports false with the actual cause.
                         if (HttpStatusCodeIsUnauthorized(e) && !IsTenantIDRequired
                             && DatabaseType == DatabaseType.DynamicsCRM)
                         {
                             Logger.Log(Level.Debug, "Access token has expired, let's get a new access token.");
                             GetAccessTokenCommand();
-                            // The retry opens a second connection and assigns it to the using
-                            // variable. Only the first connection is disposed by the using block.
-                            connection = CreateOpenConnection();
+                            // The retry reopens the same connection with a fresh connection
+                            // string, so the using block disposes it.
+                            connection.Close();
+                            connection.ConnectionString = ConnectionString;
+                            connection.Open();
                             rows = dataProviderFactory.GetTables(connection).Rows;
+                        }
+                        else
+                        {
+                            throw;
                         }
                     }
                     // The test passes on the first table whose one-column select runs. It returns
