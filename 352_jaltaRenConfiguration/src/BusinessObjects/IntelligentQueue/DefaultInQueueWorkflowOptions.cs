@@ -11,10 +11,10 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
     /// </summary>
     public class DefaultInQueueWorkflowOptions
     {
-        public List<Guid> AgentIds { get { return mAgentIds; } set { if (mAgentIds != null) { mAgentIds = value; } } }
+        public List<Guid> AgentIds { get { return mAgentIds; } set { if (value != null) { mAgentIds = value; } } }
         private List<Guid> mAgentIds = new List<Guid>();
 
-        public List<String> OverflowTimes { get { return mOverflowTimes; } set { if (mOverflowTimes != null) { mOverflowTimes = value; } } }
+        public List<String> OverflowTimes { get { return mOverflowTimes; } set { if (value != null) { mOverflowTimes = value; } } }
         private List<String> mOverflowTimes = new List<string>();
 
         public Guid SmtpServer { get; set; }
