@@ -359,9 +359,16 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 				catch (IOException e)
 				{
 					Logger.Log(e);
-                    // After an IOException the raw file is loaded without renaming. This second
-                    // load can throw as well, and here nothing catches it.
-                    newWorkFlow.WorkflowData = XElement.Load(localizedpath).ToString();
+                    // After an IOException the raw "en" file is loaded without renaming. If that
+                    // load fails too, the error is logged and no WorkflowData is set.
+                    try
+                    {
+                        newWorkFlow.WorkflowData = XElement.Load(BuildXamlPath(DefaultWorkflowLocation, "en", mDefaultWorkflowNameFileMap[defaultWorkflowType])).ToString();
+                    }
+                    catch (IOException fallbackError)
+                    {
+                        Logger.Log(fallbackError);
+                    }
 
                 }
 			}
