@@ -735,9 +735,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
         protected override void LoadFields(IQueryResult aQueryResult)
         {
             // A null category becomes an empty string, because the Category setter calls Equals on
-            // the stored value. Description has no such fallback here.
+            // the stored value. Description gets the same fallback.
             m_category = aQueryResult.GetField<string>(Properties.Category) ??  string.Empty;
-            m_description = aQueryResult.GetField<string>(Properties.Description);
+            m_description = aQueryResult.GetField<string>(Properties.Description) ?? string.Empty;
             IsSystem = aQueryResult.GetField<bool>(Properties.IsSystem);
 
             // Stored values may be resource keys. If a key resolves, the localized text is shown;
