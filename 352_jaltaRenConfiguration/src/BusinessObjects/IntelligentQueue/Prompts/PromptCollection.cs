@@ -168,7 +168,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
     }
     /// <summary>
     /// The count is static, so it is shared by every instance and holds the size of whichever
-    /// collection last loaded. It is only updated when the directory exists.
+    /// collection last loaded. It is updated when the directory exists or after the server load.
     /// </summary>
     private static int mTotalCustomRecords;
     // Override GetTotalRecordCount
@@ -260,7 +260,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
         var subdirectories = fileInfo.DirectoryName.Split(new[] { string.Format("\\{0}\\", language) }, StringSplitOptions.None);
         record.SubDirectory = subdirectories.Length > 1 ? subdirectories[1] : string.Empty;
 
-        Logger.Log(Level.Error, "CreatePromptRecording - Created entity. Full Name: [{0}] - Prompt Type: [{1}] - Language: [{2}] - Subdirectory: [{3}] - Site ID: [{4}]",
+        Logger.Log(Level.Debug, "CreatePromptRecording - Created entity. Full Name: [{0}] - Prompt Type: [{1}] - Language: [{2}] - Subdirectory: [{3}] - Site ID: [{4}]",
         fileInfo.FullName, promptType, record.Language, record.SubDirectory, record.SiteRefId);
 
         // The record is marked clean and old so that it is treated as existing data, not as a new
@@ -305,6 +305,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
             Add(recording);
           }
         }
+        mTotalCustomRecords = Count;
       }
     }
 
