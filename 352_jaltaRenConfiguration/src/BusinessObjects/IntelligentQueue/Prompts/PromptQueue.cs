@@ -61,10 +61,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                 {
                     m_queueStatType = value;
 
-                    // The change notice is raised as "QueueStatType", which differs from the
-                    // property name QueueStatsType; listeners bound to the property name will not
-                    // match it.
-                    PropertyHasChanged("QueueStatType");
+                    // The change notice is raised under the property name QueueStatsType.
+                    PropertyHasChanged("QueueStatsType");
                 }
             }
         }
@@ -99,9 +97,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
             if (m_queue != value)
             {
                 m_queue = value;
-                // The ID is written to the backing field directly, so no PropertyHasChanged is
+                // The ID is written through the QueueRefID property, so PropertyHasChanged is
                 // raised for QueueRefID when the queue is set this way.
-                m_queueRefID = (m_queue == null ? Guid.Empty : m_queue.ID);
+                QueueRefID = (m_queue == null ? Guid.Empty : m_queue.ID);
             }
         }
 
