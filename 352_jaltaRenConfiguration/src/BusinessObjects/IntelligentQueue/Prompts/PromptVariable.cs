@@ -224,8 +224,11 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                         TimeSpan value;
                         if (variable.Data is TimeSpan)
                             value = (TimeSpan)variable.Data;
-                        else
-                            TimeSpan.TryParse(variable.Data.ToString(), out value);
+                        else if (!TimeSpan.TryParse(variable.Data.ToString(), out value))
+                        {
+                            Logger.Log(Level.Warning, "Could not convert {0} to a time length", variable.Data.ToString());
+                            break;
+                        }
                     
                         // Total seconds are truncated to an int, so fractions of a second are
                         // dropped; for example 1:30.7 becomes 90.
