@@ -77,6 +77,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             {
                 // Changing the type clears Value and DisplayValue, because a value from one rule
                 // type is not valid for another.
+                if (m_type == value) return;
                 SetPropertyValue(ref m_type, value, "Type");
                 SetPropertyValue(ref m_value, string.Empty, "Value");
                 SetPropertyValue(ref m_displayValue, string.Empty, "DisplayValue");
