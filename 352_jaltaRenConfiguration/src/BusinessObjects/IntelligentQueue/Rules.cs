@@ -714,13 +714,13 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             string sData = string.Empty;
             try
             {
-                // If saving to XAML throws, the stored text becomes the exception source, message
-                // and stack trace instead.
+                // If saving to XAML throws, the failure is raised with the exception source,
+                // message and stack trace.
                 sData = XamlServices.Save(data);
             }
             catch (Exception e)
             {
-                sData = string.Format("{0} : {1} : {2}", e.Source, e.Message, e.StackTrace);
+                throw new SerializationException(string.Format("{0} : {1} : {2}", e.Source, e.Message, e.StackTrace), e);
             }
 
             return sData;
