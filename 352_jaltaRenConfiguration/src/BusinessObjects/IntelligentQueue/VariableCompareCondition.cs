@@ -326,9 +326,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
             string retVal = string.Empty;
             CallVariable callVariable = Entity<CallVariable>.GetByID(Variable);
 
-            // Empty is tested after the setter replaced empty input with '', so only values loaded
-            // from the database can be empty here.
-            if (callVariable == null || ValueToEvaluate == string.Empty)
+            // The setter replaces empty input with '', so that text is treated as empty as well as
+            // an empty value loaded from the database.
+            if (callVariable == null || ValueToEvaluate == string.Empty || ValueToEvaluate == "''")
                 return retVal;
 
             switch (callVariable.VariableType)
