@@ -172,24 +172,28 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
 
         public static void CopyWorkflowFile(string sourceWorkflowFullPath, string destWorkflowFilePath)
         {
-            // Falls back to Move when Copy fails. A successful move takes the template away from
-            // its source path. If both fail, this only logs and the caller continues.
+            // Falls back to a shared-read copy when Copy fails, so the template stays at its
+            // source path. If both fail, this only logs and the caller continues.
             try
             {
                 File.Copy(sourceWorkflowFullPath, destWorkflowFilePath);
             }
             catch (Exception)
             {
-                Logger.Log(Level.Warning, "Could not copy file from {0} to {1}, going to try to use the move method",
+                Logger.Log(Level.Warning, "Could not copy file from {0} to {1}, going to try a shared read copy",
                            sourceWorkflowFullPath, destWorkflowFilePath);
 
                 try
                 {
-                    File.Move(sourceWorkflowFullPath, destWorkflowFilePath);
+                    using (var sourceStream = new FileStream(sourceWorkflowFullPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+                    using (var destStream = new FileStream(destWorkflowFilePath, FileMode.CreateNew, FileAccess.Write))
+                    {
+                        sourceStream.CopyTo(destStream);
+                    }
                 }
                 catch (Exception)
                 {
-                    Logger.Log(Level.Warning, "Could not move file from {0} to {1}", sourceWorkflowFullPath,
+                    Logger.Log(Level.Warning, "Could not copy file with shared read from {0} to {1}", sourceWorkflowFullPath,
                                destWorkflowFilePath);
                 }
             }
@@ -686,13 +690,13 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
                 var files = workflowDir.GetFiles();
                 var workFlowFiles = files.Where(aFile => aFile.Name.Contains("jaltaRen.Workflow.") && aFile.Extension.ToLower().Contains("dll")).OrderBy(aFile => aFile.LastWriteTimeUtc).ToList();
 
-                // Deletes every file that is not a compiled workflow DLL, including the XAML
+                // Deletes every file that is not a compiled workflow DLL, except the XAML
                 // definitions that GetXamlFile reads.
-                files.Where(aFile => !workFlowFiles.Contains(aFile)).ForEach(aFile => aFile.Delete());
+                files.Where(aFile => !workFlowFiles.Contains(aFile) && !aFile.Extension.Equals(".xaml", StringComparison.OrdinalIgnoreCase)).ForEach(aFile => aFile.Delete());
 
                 // Keeps only the newest 2 compiled workflow DLLs. The list is sorted oldest first,
                 // so with 5 DLLs, indexes 0 to 2 are deleted. Every other file in the folder,
-                // including XAML, has already been removed by the line before.
+                // except XAML, has already been removed by the line before.
                 if (workFlowFiles.Count > cNumDllsToKeep)
                 {
                     for (var i = 0; i < workFlowFiles.Count - cNumDllsToKeep; ++i)
@@ -918,6 +922,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
                            .Where(c => c.Attributes().Any(displayNameFunction));
 
             DateTime now = DateTime.UtcNow;
+            bool insertFailed = false;
             foreach (var element in FilteredItemList)
             {
                 try
@@ -988,9 +993,9 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
                             mDbWrapper.AddParamWithValue(command, "@ModifiedOn", now);
                             mDbWrapper.AddParamWithValue(command, "@ModifiedBy", LastModifiedBy);
 
-                            // Each returned key is a branch to keep. A failed insert is only
-                            // logged, and its key is missing from the keep list, so the cleanup
-                            // below deletes that branch's existing row.
+                            // Each returned key is a branch to keep. A failed insert is
+                            // logged and the cleanup below is then skipped, so no existing row
+                            // is deleted.
                             IDataReader reader = command.ExecuteReader();
                             if (reader.Read())
                             {
@@ -1002,11 +1007,13 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
                 }
                 catch (Exception ex)
                 {
+                    insertFailed = true;
                     Logger.Log(Level.Error, string.Format("Erorr trying to insert record into proc_Insert_ConditionsInCallflowsAndSubroutines: {0} ", ex));
                 }
             }
 
             // Do Delete cleanup
+            if (!insertFailed)
             using (IDbCommand command = aConnection.CreateCommand())
             {
                 var branchParams = new List<string>();
@@ -1328,10 +1335,13 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue
         protected void DeleteFromHardDisk(object criteria)
         {
             var entityCriteria = (EntityCriteria)criteria;
-            // The compiled folder path here has no site level, so in tenant mode the site-nested
-            // folder is not targeted.
+            // The compiled folder path comes from the entity when it is available, so in tenant
+            // mode the site-nested folder is targeted.
             var xamlPath = Path.Combine(jaltaRen.BAL.Settings.Common.WorkflowDir, entityCriteria.ID + ".xaml");
-            var workflowPath = Path.Combine(jaltaRen.BAL.Settings.Common.WorkflowCompiledDir, entityCriteria.ID.ToString());
+            var workflowEntity = entityCriteria.Entity as WorkflowEntity<T>;
+            var workflowPath = workflowEntity != null
+                                   ? workflowEntity.GetCompiledDirectory()
+                                   : Path.Combine(jaltaRen.BAL.Settings.Common.WorkflowCompiledDir, entityCriteria.ID.ToString());
 
             try
             {
