@@ -76,10 +76,9 @@ namespace jaltaRen.Configuration.BusinessObjects.Login
     {
         private readonly BackgroundWorker mBackgroundWorker;
         /// <summary>
-        /// The culture is static, so it is shared by every BackgroundLogin, and the most recent
-        /// RunAsync call sets it for all of them.
+        /// The UI culture of the thread that called RunAsync on this BackgroundLogin.
         /// </summary>
-        private static CultureInfo currentCulture;
+        private CultureInfo currentCulture;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="BackgroundLogin"/> class.
@@ -125,7 +124,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Login
             mBackgroundWorker.RunWorkerAsync(helper);
         }
 
-        private static void OnDoWork(object sender, DoWorkEventArgs args)
+        private void OnDoWork(object sender, DoWorkEventArgs args)
         {
             // Worker threads do not take on the caller's UI culture, so it is copied across so
             // that login messages are localized the same way as on the calling thread.
