@@ -208,6 +208,7 @@ namespace jaltaRen.Configuration.BusinessObjects {
         /// </returns>
         public static BindingList<ICP3300MediaServerLookupValue> GetICP3300MediaServerLookupList()
         {
+            BindingList<ICP3300MediaServerLookupValue> result;
             // This is a lazy load under its own lock. After Clear or Reset sets the field to null,
             // the next call reloads it.
             lock (mIcp3300MediaServerSyncObject)
@@ -218,10 +219,11 @@ namespace jaltaRen.Configuration.BusinessObjects {
                     mIcp3300MediaServerLookupValues =
                         new BindingList<ICP3300MediaServerLookupValue>(aCollection.LoadICP3300MediaServerLookupValuesList());
                 }
+                result = mIcp3300MediaServerLookupValues;
             }
-            // The field is read after the lock is released, so a Reset racing this call can make
-            // it return null.
-            return mIcp3300MediaServerLookupValues;
+            // The field is read inside the lock, so a Reset racing this call cannot make it
+            // return null.
+            return result;
         }
         #endregion
 
@@ -235,6 +237,7 @@ namespace jaltaRen.Configuration.BusinessObjects {
         /// </returns>
         public static BindingList<Callator5000MediaServerLookupValue> GetCallator5000MediaServerLookupList()
         {
+            BindingList<Callator5000MediaServerLookupValue> result;
             lock (mCallator5000MediaServerSyncObject)
             {
                 if (mCallator5000MediaServerLookup == null)
@@ -243,10 +246,11 @@ namespace jaltaRen.Configuration.BusinessObjects {
                     mCallator5000MediaServerLookup =
                         new BindingList<Callator5000MediaServerLookupValue>(aCollection.LoadCallator5000MediaServerLookupValuesList());
                 }
+                result = mCallator5000MediaServerLookup;
             }
-            // The field is read after the lock is released, so a Reset racing this call can make
-            // it return null.
-            return mCallator5000MediaServerLookup;
+            // The field is read inside the lock, so a Reset racing this call cannot make it
+            // return null.
+            return result;
         }
         #endregion
 
@@ -453,8 +457,10 @@ namespace jaltaRen.Configuration.BusinessObjects {
             // A prefix match removes the unfiltered entry and every filtered entry for T, whose
             // keys are "TypeName+filter". It can also remove keys of other types whose names begin
             // with the same text.
-            foreach (string key in mLookupMap.Keys.Where(key => key.StartsWith(identifier))) {
-                mLookupMap.RemoveSafe(key);
+            lock (mSyncObject) {
+                foreach (string key in mLookupMap.Keys.Where(key => key.StartsWith(identifier))) {
+                    mLookupMap.RemoveSafe(key);
+                }
             }
 
 
