@@ -191,6 +191,11 @@ namespace jaltaRen.Configuration.BusinessObjects
                         lRes = false;
                     }
                 }
+                else if (!string.IsNullOrEmpty(entity.Reporting) && entity.Reporting.All(c => c >= '0' && c <= '9'))
+                {
+                    // Digits that overflow an int are above the allowed range.
+                    lRes = false;
+                }
             }
 
             return lRes;
@@ -208,7 +213,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             {
                 int lNumber;
                 // Same as the high check: unparsable text passes here and overflowing digits also
-                // fail to parse, so they pass both range rules.
+                // fail to parse, so they pass this rule and are rejected by the high check.
                 if (int.TryParse(entity.Reporting, out lNumber))
                 {
                     if (lNumber < mSmallestAllowedMakeBusyReasonCode)
