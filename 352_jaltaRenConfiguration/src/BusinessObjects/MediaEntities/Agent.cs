@@ -838,9 +838,8 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
                 if (lMediaServer.CloudlinkEnabled == true && lAgent.EmployeeRefId != Guid.Empty)
                 {
                     Employee lEmployee = lAgent.GetEmployee();
-                    // LoadAssignedAgents is called before the null check on the next line. If
-                    // GetEmployee returns null here, this call throws.
-                    lEmployee.LoadAssignedAgents();
+                    // LoadAssignedAgents is skipped when GetEmployee returns null here.
+                    lEmployee?.LoadAssignedAgents();
                     if (lEmployee != null && !lEmployee.IsUnassigned(lAgent) && lAgent.IsRealTime)
                     {
                         try
