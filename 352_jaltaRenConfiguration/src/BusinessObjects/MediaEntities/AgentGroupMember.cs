@@ -196,9 +196,9 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             get
             {
                 MediaServerBaseLookupValue lMediaServer =
-                    LookupManagerEx.GetMediaServerBaseLookupList().First(m => m.ID.Equals(MediaServerRefId));
+                    LookupManagerEx.GetMediaServerBaseLookupList().FirstOrDefault(m => m.ID.Equals(MediaServerRefId));
 
-                return lMediaServer.IPAddress;
+                return lMediaServer == null ? null : lMediaServer.IPAddress;
             }
         }
 
