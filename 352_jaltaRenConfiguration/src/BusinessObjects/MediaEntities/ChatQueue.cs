@@ -630,7 +630,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         /// </summary>
         protected override void LoadChildSpecificExtendedAttributes(IQueryResult aQueryResult)
         {
-            mPublicFolderName = aQueryResult.GetField<string>(Properties.PublicFolderName);
+            mPublicFolderName = aQueryResult.GetField<string>(Properties.PublicFolderName) ?? string.Empty;
             mDeliverTranscript = aQueryResult.GetField<bool>(Properties.DeliverTranscript);
             // A null address is coalesced to an empty string, so the setter's Equals call never
             // runs on null.
