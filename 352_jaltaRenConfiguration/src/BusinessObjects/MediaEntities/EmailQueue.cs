@@ -1056,7 +1056,8 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 				return !LookUpManager.Queue.Where(q => q is EmailQueue &&
 					q.IsRealTime &&
 					q.PKey != target.PKey &&
-					target.AllEmailAddresses.Contains(q.Dialable)).Any();
+					(q.Dialable ?? string.Empty).Split(new char[] { ';', ' ' }, StringSplitOptions.RemoveEmptyEntries)
+						.Any(a => target.AllEmailAddresses.Contains(a))).Any();
 			}
 			return true;
 		}
