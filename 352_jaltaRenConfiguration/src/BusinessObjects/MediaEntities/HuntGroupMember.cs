@@ -125,7 +125,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         [PropertyMetadata("FKNodeType", FieldType = typeof(int))]
         [LinkPropertyMetadata("FKNodeType", "tblEnterpriseConfig_Node", "Pkey", "FKNode")]
         public NodeTypes NodeType => LookupManagerEx.GetMediaServerBaseLookupList()
-            .First(m => m.ID.Equals(MediaServerRefId)).MediaServerType;
+            .Where(m => m.ID.Equals(MediaServerRefId)).Select(m => m.MediaServerType).FirstOrDefault();
 
         [PropertyMetadata("IsRealTime")]
         public bool IsRealTime { get; private set; }
