@@ -43,7 +43,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 
         private  bool mDeviceIsOk;
 
-        private static NodeTypes mMultimediaServerType;
+        private NodeTypes mMultimediaServerType;
 		private string mPublicEmailAddress = string.Empty;
 		private string mBackOfficeURL = string.Empty;
 		private TimeSpan mHoldRequeueTimeOut = TimeSpan.FromMinutes( 1 );
@@ -91,7 +91,8 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             /// <returns>the property, or null if a matching property is not found</returns>
             public static IPropertyInfo GetBy(string propertyName)
             {
-                return GetAll()[propertyName];
+                IPropertyInfo lInfo;
+                return GetAll().TryGetValue(propertyName, out lInfo) ? lInfo : null;
             }
 
             private static IDictionary<string, IPropertyInfo> mPropInfoLookup;
@@ -733,7 +734,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 
 		protected override void InsertUpdateQueryPreOp(IDbCommand aCommand, IDbConnection aConnection)
 		{
-            if (aCommand.Parameters.IndexOf(Properties.Dialable.FieldName) > 0)
+            if (aCommand.Parameters.IndexOf(Properties.Dialable.FieldName) >= 0)
             {
                 mDbWrapper.SetParamValue(aCommand, Properties.Dialable.FieldName, Properties.Dialable);
             }
@@ -802,7 +803,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 		{
 			aQueue.mAttributesId= Guid.NewGuid();
 
-            MediaServerBase lDefaultMediaServer = LookUpManager.MediaServerNonHistoricalOnly.FirstOrDefault(m => m.MediaServerType.Equals(mMultimediaServerType));
+            MediaServerBase lDefaultMediaServer = LookUpManager.MediaServerNonHistoricalOnly.FirstOrDefault(m => m.MediaServerType.Equals(aQueue.mMultimediaServerType));
 
             if (lDefaultMediaServer != null)
                 aQueue.MediaServerRefId = lDefaultMediaServer.ID;
@@ -812,7 +813,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
             if( lDefaultBusinessHours != null )
                 aQueue.BusinessHoursRefId = lDefaultBusinessHours.ID;
 
-			aQueue.mInterflowQueueRefId = Guid.NewGuid();
+			aQueue.mInterflowQueueRefId = Guid.Empty;
 			aQueue.mPublicEmailAddress = "eg@example.com";
 			aQueue.mBackOfficeURL = "http://www.example.com/";
 			aQueue.mRequeueTime = TimeSpan.FromSeconds(1);
