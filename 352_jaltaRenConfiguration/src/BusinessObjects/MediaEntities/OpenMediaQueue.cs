@@ -79,7 +79,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 
             // These assignments go to the backing fields, not the properties. PropertyHasChanged
             // is not raised for them, so they count as starting values, not as edits.
-            lOpenMediaQueue.mAddressForEmailReplies = "testemail@false.com";
+            lOpenMediaQueue.mAddressForEmailReplies = String.Empty;
             lOpenMediaQueue.mGFIReplyCommands = String.Empty;
             lOpenMediaQueue.mRequeueTimeStart = TimeSpan.FromSeconds(1);
             lOpenMediaQueue.mHoldRequeueTimeOut = TimeSpan.FromSeconds(1);
