@@ -1437,8 +1437,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 
 		/// <summary>
 		/// After the base adds the entities, each new member gets a sentinel position so
-		/// UpdateAnswerPosition puts it last. Every new member but the last gets int.MaxValue, and
-		/// the last gets -1.
+		/// UpdateAnswerPosition puts it last. Every new member gets int.MaxValue.
 		/// </summary>
 		public override void AddToGroup(IEntity[] nonMembers)
 		{
@@ -1451,14 +1450,9 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 				// are not refreshed once per member. The original flags are restored in finally
 				// even if stamping throws.
 				Members.RaiseListChangedEvents = NonMembers.RaiseListChangedEvents = false;
-				List<QueueMember> members = nonMembers.OfType<QueueMember>().ToList();
-				if (members.Any())
-				{
-					// Example: adding [X,Y,Z] sets X=MaxValue, Y=MaxValue, Z=-1. The ordering by
-					// position then puts Z first and leaves X and Y after the existing members.
-					members.Take(members.Count - 1).ToList().ForEach(member => member.AnswerByPosition = int.MaxValue);
-					members.Last().AnswerByPosition = -1;
-				}
+				// Example: adding [X,Y,Z] sets X=MaxValue, Y=MaxValue, Z=MaxValue. The stable
+				// ordering by position then leaves X, Y and Z after the existing members.
+				nonMembers.OfType<QueueMember>().ToList().ForEach(member => member.AnswerByPosition = int.MaxValue);
 			}
 			finally
 			{
