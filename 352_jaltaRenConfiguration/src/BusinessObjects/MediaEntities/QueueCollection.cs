@@ -70,8 +70,8 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
 		public QueueCollection WhereVoicePathsOnly()
         {
 			// Voice media servers can also host other queue types, so this keeps only rows whose
-			// QueueType is Voice.
-			return base.Where(new[] { VoiceOnlyClause() }).Where(QueueBase.Properties.QueueType, QueueType.Voice);
+			// QueueType is Path.
+			return base.Where(new[] { VoiceOnlyClause() }).Where(QueueBase.Properties.QueueType, QueueType.Path);
 		}
 
 		public QueueCollection WhereSIPQueuesOnly()
