@@ -181,7 +181,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaEntities
         /// </summary>
         protected override void LoadChildSpecificExtendedAttributes(IQueryResult aQueryResult)
         {
-            mPublicFolderName = aQueryResult.GetField<string>(Properties.PublicFolderName);
+            mPublicFolderName = aQueryResult.GetField<string>(Properties.PublicFolderName) ?? string.Empty;
             mDeliverTranscript = aQueryResult.GetField<bool>(Properties.DeliverTranscript);
 
             // A NULL column becomes an empty string. The TranscriptAddress setter calls Equals on
