@@ -1056,10 +1056,9 @@ namespace jaltaRen.Configuration.BusinessObjects
             set
             {
                 mInboundWorkflow = value;
-                // Setting the workflow object also sets its stored ID, but neither one raises
-                // PropertyHasChanged, so changing only the workflow does not mark the server
-                // dirty.
-                mInboundWorkflowID = value == null ? Guid.Empty : value.ID;
+                // Setting the workflow object also sets its stored ID through the ID property, so
+                // a changed ID marks the server dirty.
+                InboundRoutingWorkflowRefID = value == null ? Guid.Empty : value.ID;
             }
         }
         [Browsable(false), PropertyMetadata("")]
@@ -1069,7 +1068,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             set
             {
                 mOutboundWorkflow = value;
-                mOutboundWorkflowID = value == null ? Guid.Empty : value.ID;
+                OutboundRoutingWorkflowRefID = value == null ? Guid.Empty : value.ID;
             }
         }
         [Browsable(false), PropertyMetadata("")]
@@ -1079,7 +1078,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             set
             {
                 mAgentGreetingWorkflow = value;
-                mAgentGreetingWorkflowRefID = value == null ? Guid.Empty : value.ID;
+                AgentGreetingWorkflowRefID = value == null ? Guid.Empty : value.ID;
             }
         }
 
@@ -1138,10 +1137,10 @@ namespace jaltaRen.Configuration.BusinessObjects
             var bEnableMcdOffboardAcd = false;
 
             // The registry value is read from the 32-bit view on every call. A missing value gives
-            // "false", and text that cannot be parsed leaves the flag false. If the key itself is
-            // missing, OpenSubKey32Bit may return null and this line would throw.
+            // "false", and text that cannot be parsed leaves the flag false. A missing key also
+            // leaves the flag false.
             bool.TryParse(jaltaRen.Framework.Common.Registry.RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Common")
-                .GetValue("EnableMcdOffboardAcd", "false").ToString(), out bEnableMcdOffboardAcd);
+                ?.GetValue("EnableMcdOffboardAcd", "false")?.ToString(), out bEnableMcdOffboardAcd);
             return
                 mediaServer == NodeTypes.HMS_MSG ||
                 mediaServer == NodeTypes.Galdevia_CM ||
