@@ -128,9 +128,9 @@ namespace jaltaRen.Configuration.BusinessObjects
 		{
 			get
 			{
-				// An address without dots makes indexes 1 to 3 in the sibling getters go out of
-				// range; this getter and the others also expect the address to be non-null.
-				return m_IPAddress.Length > 0 ? m_IPAddress.Split(char.Parse("." ))[0] : string.Empty;
+				// A null address, or one with fewer parts than the octet asked for, gives an empty
+				// string in this getter and the others.
+				return GetIPOctet(0);
 			}
 		}
 
@@ -138,7 +138,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 		{
 			get
 			{
-				return m_IPAddress.Length > 0 ? m_IPAddress.Split(char.Parse("." ))[1] : string.Empty;
+				return GetIPOctet(1);
 			}
 		}
 
@@ -146,7 +146,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 		{
 			get
 			{
-				return m_IPAddress.Length > 0 ? m_IPAddress.Split(char.Parse("." ))[2] : string.Empty;
+				return GetIPOctet(2);
 			}
 		}
 
@@ -154,8 +154,16 @@ namespace jaltaRen.Configuration.BusinessObjects
 		{
 			get
 			{
-				return m_IPAddress.Length > 0 ? m_IPAddress.Split(char.Parse("." ))[3] : string.Empty;
+				return GetIPOctet(3);
 			}
+		}
+
+		private string GetIPOctet(int index)
+		{
+			if (string.IsNullOrEmpty(m_IPAddress))
+				return string.Empty;
+			string[] octets = m_IPAddress.Split(char.Parse("." ));
+			return index < octets.Length ? octets[index] : string.Empty;
 		}
 
         public string SimFilePath
@@ -485,7 +493,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 
 		/// <summary>
 		/// Applies only to enabled TCP or FTP connections. The message depends on the feed kind,
-		/// but any port of zero or more passes.
+		/// but only a port above zero passes.
 		/// </summary>
 		private static bool CheckValidPort( MediaServerConnection entity, RuleArgs args )
 		{
@@ -519,8 +527,8 @@ namespace jaltaRen.Configuration.BusinessObjects
 						break;
 				}
 
-				// A port of 0, which is the default for an unset int, also passes.
-				return entity.PortNumber >= 0;
+				// A port of 0, which is the default for an unset int, does not pass.
+				return entity.PortNumber > 0;
 			}
 
 			return true;
@@ -541,8 +549,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 				return false;
 			}
 
-			int result;
-			if ( int.TryParse( entity.IPAddress.Replace( ".", "" ), out result ) )
+			if ( Regex.IsMatch( entity.IPAddress.Replace( ".", "" ), "^[0-9]+$" ) )
 			{
 				aArgs.Description = Resources.ErrorInvalidIPAddressOrDNS;
 				string ipRegex = Util.CommonRules.RegExRuleArgs.GetPattern( Util.CommonRules.RegExPatterns.IPAddress );
