@@ -48,7 +48,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml
             base.GetObjectData(aInfo, aContext);
             // The key and type must match what the deserialisation constructor reads, or the round
             // trip fails.
-            aInfo.AddValue(cQueueIdentifiersDescriptor, QueueIdentifiers, QueueIdentifiers.GetType());
+            aInfo.AddValue(cQueueIdentifiersDescriptor, QueueIdentifiers, typeof(List<string>));
         }
 
         private const string cQueueIdentifiersDescriptor = "QueueIdentifiers";
