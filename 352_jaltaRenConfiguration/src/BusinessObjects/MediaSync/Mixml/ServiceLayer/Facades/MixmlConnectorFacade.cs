@@ -85,9 +85,9 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.Fa
 				}
 				else
 				{
-					// Column 0 is compared with the PbxDeviceName object itself. If nothing
+					// Column 0 is compared with the PBX name of the current name. If nothing
 					// matches, which includes a null current name, the first entry is updated.
-					DataRow lEntryToUpdate = (new List<DataRow>(lCurrentEntries)).Find(aDirectoryEntry => aDirectoryEntry[0].Equals(aCurrentName)) ?? lCurrentEntries[0];
+					DataRow lEntryToUpdate = (new List<DataRow>(lCurrentEntries)).Find(aDirectoryEntry => aCurrentName != null && aDirectoryEntry[0].Equals(aCurrentName.PbxName)) ?? lCurrentEntries[0];
 					lNewEntry.ItemArray = lEntryToUpdate.ItemArray;
 					lNewEntry["Name"] = aNewName.PbxName;
 					// A null PNI is set to empty on both the old and the new row, so the criteria
