@@ -73,13 +73,14 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer.Fa
 				{
 					// Works on a clone so the unmodified row can still be passed as the original
 					// to UpdateRow.
-					var updatedDataRow = DataSetUtil.Clone(Get(dialableNumber));
+					var existingInfoRow = Get(dialableNumber);
+					var updatedDataRow = DataSetUtil.Clone(existingInfoRow);
 					updatedDataRow["Path Directory Number"] = dialableNumber;
 					updatedDataRow["Path Reporting Number"] = formattedReportingNumber;
 					// Passes the name currently on the PBX along with the new one so the directory
 					// update can compare them.
 					UpdateDirectory(dialableNumber, PbxDeviceName.FromPbx(updatedDataRow["Path Name"].ToString()), name, shouldUpdateName);
-					mMixmlNode.UpdateRow(mInfoTableName, updatedDataRow, updatedDataRow);
+					mMixmlNode.UpdateRow(mInfoTableName, existingInfoRow, updatedDataRow);
 
 					UpdatePathData(dialableNumber, members, priority, pathUnavailableAnswerPointDirectoryNumber, interflowData, recordingDatas, repeatRecordingData, receiverUnavailableData);
 				}
