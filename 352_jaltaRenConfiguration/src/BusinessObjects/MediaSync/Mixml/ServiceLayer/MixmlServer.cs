@@ -643,8 +643,8 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
                     if (mLeastRecentlyUsedNodes.Count >= global::jaltaRen.Configuration.BusinessObjects.Properties.Settings.Default.MisyncMaxServiceIcpConnections)
                     {
                         var lastNode = mLeastRecentlyUsedNodes.Last;
-                        mLeastRecentlyUsedNodes.RemoveLast();
                         Logout(lastNode.Value);
+                        if (lastNode.List != null) mLeastRecentlyUsedNodes.Remove(lastNode);
                     }
                     listNode = new LinkedListNode<MixmlConnectorNode>(aNode);
                     // Login throws on failure. In that case the node is never added to the list,
