@@ -309,10 +309,14 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
 							row[field.fieldName] = Convert.ChangeType(convertedValue, type);
 						}
 					}
-					catch (InvalidCastException)
-					{ }
-					catch (FormatException)
-					{ }
+					catch (InvalidCastException iE)
+					{
+						Log(Level.Error, @"Unable to convert field {0} value {1}: {2}", field.fieldName, field.value, iE);
+					}
+					catch (FormatException fE)
+					{
+						Log(Level.Error, @"Unable to convert field {0} value {1}: {2}", field.fieldName, field.value, fE);
+					}
 				}
 				newTable.Rows.Add(row);
 			}
@@ -796,31 +800,40 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.Mixml.ServiceLayer
 				// Important: RSACryptoServiceProvider accepts parameters in big-endian order
 				var RSACrypto =
 					new RSACryptoServiceProvider();
-				// The key must carry the private parameters, because CreateSignature needs D, P, Q
-				// and the CRT values and cannot sign with only Modulus and Exponent.
-				RSACrypto.ImportParameters(key);
+				byte[] binarySignature;
+				try
+				{
+					// The key must carry the private parameters, because CreateSignature needs D, P, Q
+					// and the CRT values and cannot sign with only Modulus and Exponent.
+					RSACrypto.ImportParameters(key);
 
-				// a formatter that would be used for signing,
-				// specify the key and hashing algorithm to be used
-				var signFormatter = new RSAPKCS1SignatureFormatter(RSACrypto);
-				signFormatter.SetKey(RSACrypto);
-				// The hash algorithm named here has to match the hash computed below. The PKCS#1
-				// v1.5 signature embeds the SHA1 algorithm identifier next to the digest.
-				signFormatter.SetHashAlgorithm("SHA1");
+					// a formatter that would be used for signing,
+					// specify the key and hashing algorithm to be used
+					var signFormatter = new RSAPKCS1SignatureFormatter(RSACrypto);
+					signFormatter.SetKey(RSACrypto);
+					// The hash algorithm named here has to match the hash computed below. The PKCS#1
+					// v1.5 signature embeds the SHA1 algorithm identifier next to the digest.
+					signFormatter.SetHashAlgorithm("SHA1");
 
-				// compute hash for raw data
-				var sha1 = new SHA1CryptoServiceProvider();
-				// ASCII encoding replaces every non-ASCII character with '?', so the bytes hashed
-				// here must be the same bytes the receiver hashes, or the signature will not
-				// verify.
-				var dataBytes = new ASCIIEncoding().GetBytes(rawInputData);
-				var hash = sha1.ComputeHash(dataBytes);
+					// compute hash for raw data
+					byte[] hash;
+					using (var sha1 = new SHA1CryptoServiceProvider())
+					{
+						// ASCII encoding replaces every non-ASCII character with '?', so the bytes hashed
+						// here must be the same bytes the receiver hashes, or the signature will not
+						// verify.
+						var dataBytes = new ASCIIEncoding().GetBytes(rawInputData);
+						hash = sha1.ComputeHash(dataBytes);
+					}
 
-				//sign the hash with RSA, PKCS#1v1.5, SHA1
-				var binarySignature = signFormatter.CreateSignature(hash);
-
-				// clear RSA crypto provider
-				RSACrypto.Clear();
+					//sign the hash with RSA, PKCS#1v1.5, SHA1
+					binarySignature = signFormatter.CreateSignature(hash);
+				}
+				finally
+				{
+					// clear RSA crypto provider
+					RSACrypto.Clear();
+				}
 
 				// convert signature to base64 encoding
 				var base64SignaturePadding = (long)(4.0 / 3.0 * binarySignature.Length);
