@@ -37,7 +37,7 @@ public class UnknownAgentException : MediaServerException
     public override void GetObjectData(SerializationInfo aInfo, StreamingContext aContext)
     {
         base.GetObjectData(aInfo, aContext);
-        // Uses the runtime type of the descriptor, so a null descriptor would throw here.
-        aInfo.AddValue(cAgentDescriptor, AgentDescriptor, AgentDescriptor.GetType());
+        // Uses the declared type of the descriptor, so a null descriptor is stored as null.
+        aInfo.AddValue(cAgentDescriptor, AgentDescriptor, typeof(string));
     }
 }
