@@ -78,6 +78,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
                 {"FRA", "${fr-ring}"},
                 {"Italy", "${il-ring}"},
                 {"IL", "${il-ring}"},
+                {"IT", "${il-ring}"},
                 {"ITA", "${il-ring}"},
                 {"India", "${in-ring}"},
                 {"IN", "${in-ring}"},
@@ -294,6 +295,8 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
             foreach (jaltaRen.Configuration.BusinessObjects.SIP.SIPMediaServer aEntity in EntityCollection<MediaServerCollection, MediaServerBase>.GetAll().WhereIsSIPOnly().Load())
             {
                 System.Collections.Generic.List<System.Tuple<System.Net.Http.HttpClient, bool>> webServers = GetFreeSwitchWebServers(aEntity);
+                try
+                {
                 foreach (System.Tuple<HttpClient, bool> fs in webServers)
                 {
                     SIPAdapterHelper.ExecuteCommandToFreeSwitchWebServer("?DialPlanConfiguration Action=Reload", fs.Item1);
@@ -306,6 +309,14 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
                     {
                         SIPAdapterHelper.ExecuteCommandToFreeSwitchWebServer(
                             string.Format("?MohConfiguration Action=Update&name={0}&playlistfolder={1}&context=vars", playlist.ID, Song.GetFullPath(playlist.ID.ToString(), aEntity.SiteRefId)), fs.Item1);
+                    }
+                }
+                }
+                finally
+                {
+                    foreach (System.Tuple<HttpClient, bool> fs in webServers)
+                    {
+                        fs.Item1.Dispose();
                     }
                 }
             }
@@ -360,11 +371,15 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
                 if (resolveIP)
                 {
                     //use default logic if no binding IP server IP is found or specified
-                    ip = Dns
+                    System.Net.IPAddress resolved = Dns
                          .GetHostAddresses(jaltaRen.Configuration.EnterpriseServices.Client.Authentication.Instance.ServerIPAddress)
                          .Where(aAddress => !aAddress.IsIPv6LinkLocal && aAddress.AddressFamily
                                  == System.Net.Sockets.AddressFamily.InterNetwork)
-                         .FirstOrDefault().ToString();
+                         .FirstOrDefault();
+                    if (resolved != null)
+                    {
+                        ip = resolved.ToString();
+                    }
                 }
             }
             FrameworkLogger.Log(FrameworkCommon.Logging.Level.Info, "SIPWriteback:Using [{0}] as the IP Address ", ip);
