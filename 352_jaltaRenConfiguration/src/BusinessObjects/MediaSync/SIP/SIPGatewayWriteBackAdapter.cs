@@ -73,9 +73,9 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
 				}
 				catch (Exception ex)
 				{
-					// The failing client is disposed here because the rethrow skips the dispose
-					// after the catch; clients for the remaining servers are not disposed.
-					httpClientTuple?.Item1.Dispose();
+					// All clients are disposed here because the rethrow skips the dispose
+					// after the catch.
+					tasks.ForEach(t => t?.Item1.Dispose());
 					Logger.Log(ex);
 					//if this exception is thrown here, it's already in correct format
 					if (ex is SIPWriteBackException)
@@ -86,10 +86,10 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
 						if (ex is AggregateException)
 						{
 							var aggregateException = ex as AggregateException;
-							aggregateException.Flatten();
+							aggregateException = aggregateException.Flatten();
 							// Only the first inner exception's message reaches the
 							// SIPWriteBackException.
-							ex = ex.InnerException;
+							ex = aggregateException.InnerException;
 						}
 						throw new SIPWriteBackException(ex.Message, ex);
 					}
