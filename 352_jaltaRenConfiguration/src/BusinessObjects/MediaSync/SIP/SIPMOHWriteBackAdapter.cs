@@ -32,7 +32,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
         #endregion
 
         /// <summary>
-        /// Both the old and the new folder use the old entity's SiteRefId. The name is the playlist
+        /// The old folder uses the old entity's SiteRefId and the new folder the entity's own. The name is the playlist
         /// ID, so an update moves nothing unless ID or site change.
         /// </summary>
         protected override string GetDialPlanConfigurationQueryString<T>(T entity, ActionType actionType, T parentEntity)
@@ -50,7 +50,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
                                                 , oldEntity.ID
                                                 , Song.GetFullPath(oldEntity.ID.ToString(), oldEntity.SiteRefId)
                                                 , entity.ID
-                                                , Song.GetFullPath(entity.ID.ToString(), oldEntity.SiteRefId)});
+                                                , Song.GetFullPath(entity.ID.ToString(), (entity as Playlist).SiteRefId)});
             }
             else
             {
