@@ -141,7 +141,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
                 {
                     // A delete removes the access list and every endpoint dial plan, then moves on
                     // to the next web server without the add or update steps.
-                    if (localactionType == ActionType.Delete)
+                    if (actionType == ActionType.Delete)
                     {
                         WriteAclConfiguration(client.Item1,ms, localactionType);
                         ms.EndpointHelper.Members.ToList().ForEach(ep => WriteDialPlanConfiguration(client.Item1, ep, ActionType.Delete, ms));
@@ -269,7 +269,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
                     // Only the first inner exception is kept for the wrapped message.
                     if (ex is AggregateException)
                     {
-                        ((AggregateException) ex).Flatten();
+                        ex = ((AggregateException) ex).Flatten();
                         ex = ex.InnerException;
                     }
                     throw new SIPWriteBackException(ex.Message, ex);
@@ -400,7 +400,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
             }
 
             // The passphrase is sent only when TLS is supported; otherwise it is sent empty.
-            var tls = ms.IsTLSSupported ? ms.SRTPCertPass : "";
+            var tls = ms.IsTLSSupported ? Uri.EscapeDataString(ms.SRTPCertPass ?? "") : "";
 
             // Joins the codecs with commas, for example two codecs as "A,B"; the same list sets
             // both global and outbound preference.
