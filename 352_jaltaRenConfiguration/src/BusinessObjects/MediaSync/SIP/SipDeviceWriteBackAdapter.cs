@@ -66,9 +66,12 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
                 catch (Exception ex)
                 {
                     //If we fail to deploy across all the servers then no point continuing.
-                    if (webServer != null)
+                    foreach (Tuple<HttpClient, bool> server in webServers)
                     {
-                        webServer.Item1.Dispose();
+                        if (server != null)
+                        {
+                            server.Item1.Dispose();
+                        }
                     }
 
                     //Dont want to lose the type of error if we are going to rethrow WriteBackException
@@ -136,7 +139,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
                                     + "&oldexpression={2}"
                                     + "&newname={3}"
                                     + "&newexpression={4}"
-                                    + "&dialplan=default", actionType, obj.Name, obj.Reporting, entity.Name, ((MediaEntities.IMediaEntity)entity).Dialable);
+                                    + "&dialplan=default", actionType, obj.Name, obj.Dialable, entity.Name, ((MediaEntities.IMediaEntity)entity).Dialable);
                 }
                 catch (Exception ex)
                 {
