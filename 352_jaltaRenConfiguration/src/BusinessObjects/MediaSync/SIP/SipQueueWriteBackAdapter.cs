@@ -21,8 +21,10 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
 
             Logger.Log(this, Level.Info, string.Format("SIP Queue Write Back {0}", entity));
 
-            // The playlist fields keep their earlier value when the queue has no hold-music
-            // playlist, so a reused instance can send a previous queue's playlist.
+            // The playlist fields are cleared first, so a queue with no hold-music playlist
+            // sends none.
+            mPlayListName = string.Empty;
+            mSiteRefID = Guid.Empty;
             if (entity.FKMusicOnHoldPlaylist != Guid.Empty)
             {
                 var fplaylist = Playlist.GetByID(entity.FKMusicOnHoldPlaylist);
