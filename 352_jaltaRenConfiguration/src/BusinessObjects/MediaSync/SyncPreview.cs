@@ -170,7 +170,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync
 			if (Logger.ShouldLog(Level.Debug))
 			{
 				Logger.Log(Level.Debug, "Current status of datas sync service is {0} IsJobINProgress {1}",
-				           Enum.GetName(typeof(ServiceControllerStatus), status),((mDSPbxConfig??new PbxConfig()).JobHistory.IsJobInProgress()));
+				           Enum.GetName(typeof(ServiceControllerStatus), status),(lPbxConfig.JobHistory.IsJobInProgress()));
 			}
 
 			// If the service is stopped or stopping, no job can still be running. A job still
