@@ -364,8 +364,11 @@ namespace jaltaRen.Configuration.BusinessObjects
             {
                 foreach (IEntity lMember in mTempMembers)
                 {
-                    Members.Add((M)lMember);
+                    Members.AddUnique((M)lMember);
                 }
+
+                Members.RaiseListChangedEvents = true;
+                WireListChangedEvent();
             }
         }
 
@@ -528,9 +531,9 @@ namespace jaltaRen.Configuration.BusinessObjects
             // results are synced together as you can see when moving pages (you cannot use page 2 because there might be records marked for deletion)
             int lPageIndex = aPageIndex;
 
-            // Same walk as for members, but the trigger here depends on the removed count while it
-            // compares the dirty count against the non-member count.
-            while ((NonMembers.Count == 0 || ((PagingStateHelper.MembersRemoved.Count > 0 && NonMembers.Count < aPageSize && PagingStateHelper.MembersDirtied.Count == NonMembers.Count))) && PagingStateHelper.TotalNumberOfNonMemberRecords(NonMembers) > 0 && NonMembers.HasMorePages)
+            // Same walk as for members, but the trigger here depends on the removed count and
+            // compares it against the non-member count.
+            while ((NonMembers.Count == 0 || ((PagingStateHelper.MembersRemoved.Count > 0 && NonMembers.Count < aPageSize && PagingStateHelper.MembersRemoved.Count == NonMembers.Count))) && PagingStateHelper.TotalNumberOfNonMemberRecords(NonMembers) > 0 && NonMembers.HasMorePages)
             {
                 lPageIndex++;
                 PagingStateHelper.SynchronizeNonMembersCollection(NonMembers.Load(lPageIndex, aPageSize), aPageIndex == 1);
