@@ -86,16 +86,18 @@ namespace jaltaRen.Configuration.BusinessObjects
 
 		/// <summary>
 		/// Moves an entity between the pending lists so it is never both added and removed. An add
-		/// always counts and appends, even if the entity is already there; a removal is recorded
-		/// once per ID.
+		/// and a removal are each recorded once per ID.
 		/// </summary>
 		public void SynchronizeMemberChangeLists( C anEntity, bool memberWasAdded )
 		{
 			if ( memberWasAdded )
 			{
 				MembersRemoved.Remove( anEntity );
-				MembersDirtied.Add( anEntity );
-				this.mTotalNumberOfTimesAMemberWasAdded++;
+				if ( !MembersDirtied.Contains( anEntity.ID ) )
+				{
+					MembersDirtied.Add( anEntity );
+					this.mTotalNumberOfTimesAMemberWasAdded++;
+				}
 			}
 			else
 			{
