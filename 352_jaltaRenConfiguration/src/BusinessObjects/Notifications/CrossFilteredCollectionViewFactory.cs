@@ -39,16 +39,30 @@ namespace jaltaRen.Configuration.BusinessObjects.Notifications
       };
 
       // Move does not change which IDs are present, so it needs no refresh.
-      filterReference.AsCollectionObservable().Where(args => args.Action != NotifyCollectionChangedAction.Move)
-        .Subscribe(args => collectionView.Refresh());
+      RefreshWhileAlive(filterReference.AsCollectionObservable().Where(args => args.Action != NotifyCollectionChangedAction.Move),
+        collectionView);
 
       // Membership edits inside an existing group do not raise collection changes, so this catches
       // them separately.
-      filterReference.AsChildPropertyObservable()
-        .Where(args => args.PropertyName == "MemberIds")
-        .Subscribe(args => collectionView.Refresh());
+      RefreshWhileAlive(filterReference.AsChildPropertyObservable()
+        .Where(args => args.PropertyName == "MemberIds"), collectionView);
 
       return collectionView;
+    }
+
+    private static IDisposable RefreshWhileAlive<T>(IObservable<T> source, ICollectionView view)
+    {
+      var weakView = new WeakReference<ICollectionView>(view);
+      IDisposable subscription = null;
+      subscription = source.Subscribe(args =>
+      {
+        ICollectionView target;
+        if (weakView.TryGetTarget(out target))
+          target.Refresh();
+        else if (subscription != null)
+          subscription.Dispose();
+      });
+      return subscription;
     }
   }
 }
