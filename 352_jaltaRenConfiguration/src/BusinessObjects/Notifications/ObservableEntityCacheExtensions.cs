@@ -31,7 +31,10 @@ namespace jaltaRen.Configuration.BusinessObjects.Notifications
     public static IEnumerable<TDevice> GetDevicesByMembership<TDevice, TGroup>(this IObservableEntityCache entityCache, Guid groupId)
       where TDevice : IEntity where TGroup : IEntityMembership
     {
-      return GetDevicesByMembership<TDevice, TGroup>(entityCache, entityCache.GetDevice<TGroup>(groupId));
+      var group = entityCache.GetDevice<TGroup>(groupId);
+      return group == null
+        ? Enumerable.Empty<TDevice>()
+        : GetDevicesByMembership<TDevice, TGroup>(entityCache, group);
     }
 
     public static IEnumerable<TDevice> GetDevicesByMembership<TDevice, TGroup>(this IObservableEntityCache entityCache, TGroup group)
