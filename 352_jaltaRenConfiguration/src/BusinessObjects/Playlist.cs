@@ -467,6 +467,8 @@ namespace jaltaRen.Configuration.BusinessObjects {
                 newMember.PlaylistRefId = member.PlaylistRefId;
                 newMember.PromptRefId = member.PromptRefId;
                 newMember.SongRefId = member.SongRefId;
+                newMember.Filename = member.Filename;
+                newMember.Extension = member.Extension;
                 // The original play order is carried into the new member before AddToGroup
                 // renumbers it.
                 newMember.PlayOrder = member.PlayOrder;
@@ -519,6 +521,13 @@ namespace jaltaRen.Configuration.BusinessObjects {
                 }
                 else if (item is Prompt) {
                     member.PromptRefId = item.ID;
+                }
+                else if (item is PlaylistMember) {
+                    var source = (PlaylistMember) item;
+                    member.SongRefId = source.SongRefId;
+                    member.PromptRefId = source.PromptRefId;
+                    member.Filename = source.Filename;
+                    member.Extension = source.Extension;
                 }
 
                 // This is a temporary order that appends after the existing members. For example,
@@ -1439,7 +1448,7 @@ namespace jaltaRen.Configuration.BusinessObjects {
               deletedItem.ID);
 
             // Keep the link when another member of this playlist still uses the same file.
-            if (Members.Any(member => member.ID != deletedItem.ID && member.Filename == deletedItem.Filename))
+            if (Members.Any(member => member.ID != deletedItem.ID && member.Filename == deletedItem.Filename && member.Extension == deletedItem.Extension))
                 return;
 
             DeleteMemberSymbolicLink(deletedItem);
@@ -1483,9 +1492,10 @@ namespace jaltaRen.Configuration.BusinessObjects {
                 mDbWrapper.SetParamNull(command, PlaylistMember.Properties.PromptRefId);
             }
 
-            // The file link is made while the insert command is prepared, before that command runs
-            // against the database.
-            CreateMemberSymbolicLink(member);
+            // For a member that has a file, the file link is made while the insert command is
+            // prepared, before that command runs against the database.
+            if (!string.IsNullOrEmpty(member.Filename + member.Extension))
+                CreateMemberSymbolicLink(member);
         }
 
         /// <summary>
@@ -1561,11 +1571,10 @@ namespace jaltaRen.Configuration.BusinessObjects {
         /// <param name="aEntity">The playlist being validated.</param>
         /// <param name="aArgs">The rule arguments.</param>
         private static bool CheckSongOnPlaylist(Playlist aEntity, RuleArgs aArgs) {
-            // Calling with false never returns null, because it creates and caches an empty
-            // collection. Running this rule first therefore leaves an empty song collection in
-            // place.
-            if (aEntity.GetSongCollection(false) != null) {
-                foreach (var song in aEntity.GetSongCollection(false)) {
+            // The cached collection is read directly, so running this rule before the songs are
+            // loaded does not leave an empty song collection in place.
+            if (aEntity.mSongCollection != null) {
+                foreach (var song in aEntity.mSongCollection) {
                     if (song.BrokenRulesCollection.Any()) {
                         // The rule's message is replaced with the first broken rule of the first
                         // failing song, so only one song's problem is reported.
