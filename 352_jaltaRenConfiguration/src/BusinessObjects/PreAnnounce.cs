@@ -125,22 +125,25 @@ namespace jaltaRen.Configuration.BusinessObjects
 			{
 				// Renames the audio file only when a loaded record's name has changed. New records
 				// skip this step.
-				if (mOriginalName != Name && mOriginalName != string.Empty)
+				if (mOriginalName != Name && mOriginalName != string.Empty && AgentGreetingNameValidation(this, null))
 				{
 					string oldPath = GetFilePath(mOriginalName);
 					string newPath = GetFilePath();
 					Logger.Log(this, Level.Info, "Moving agent greeting from [{0}] to [{1}]", oldPath, newPath);
 					// File.Move throws if the source is missing or the target already exists. The
-					// catch below then handles it.
-					File.Move(oldPath, newPath);
+					// catch below then handles it. A greeting assigned to queues has one row per
+					// queue, all naming one file, so a row saved after the first finds it moved.
+					if (File.Exists(oldPath) || !File.Exists(newPath))
+						File.Move(oldPath, newPath);
 				}
 			}
 			catch(Exception ex)
 			{
-				// A failed rename is only logged, and the database save still goes ahead. The
-				// stored name and the file on disk can therefore differ.
+				// A failed rename is logged and rethrown, so the database save does not go ahead
+				// and the stored name keeps matching the file on disk.
 				Logger.Log(this, Level.Error, "Error renaming agent greeting audio file - {0}", ToString());
 				Logger.Log(this, ex);
+				throw;
 			}
 			// The original name is not updated here, so it keeps its value unless the fields are
 			// loaded again.
@@ -311,9 +314,10 @@ namespace jaltaRen.Configuration.BusinessObjects
 		/// </returns>
 		public static bool AgentGreetingNameValidation(PreAnnounce target, RuleArgs e)
 		{
-			// Only the part without the extension is checked, so "Hello.wav" passes while the dot
-			// in the extension is not checked.
-			return IsAgentGreetingNameValid(Path.GetFileNameWithoutExtension(target.Name));
+			// The name must be a bare file name. Only the part without the extension is checked
+			// for characters, so "Hello.wav" passes while the dot in the extension is not checked.
+			return Path.GetFileName(target.Name) == target.Name &&
+				IsAgentGreetingNameValid(Path.GetFileNameWithoutExtension(target.Name));
 		}
 		#endregion
 
