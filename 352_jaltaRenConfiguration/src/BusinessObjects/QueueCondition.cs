@@ -155,9 +155,8 @@ namespace jaltaRen.Configuration.BusinessObjects
         public Guid QueueConditionId
         {
             get { return m_queueConditionId; }
-            // The change is reported under the name "ConditionId", not the registered property
-            // "QueueConditionId", so listeners keyed on the property name do not see it.
-            set { SetPropertyValue(ref m_queueConditionId, value, "ConditionId"); }
+            // The change is reported under the registered property "QueueConditionId".
+            set { SetPropertyValue(ref m_queueConditionId, value, Properties.QueueConditionId); }
         }
 
         [PropertyMetadata("FKVariableToEvaluate", FieldType = typeof(int))]
