@@ -146,9 +146,9 @@ namespace jaltaRen.Configuration.BusinessObjects.QuickSetup
             int numCounter = number.Length - 1; 
             int numInsCounter = 0; 
 
-            // The pattern is applied only when format contains '#' or '*'. Any other format, even
-            // one made of 'X', returns the bare number. A null format throws here.
-            if (format.IndexOfAny(new char[] { '#', '*' }) == -1)
+            // The pattern is applied only when format contains 'X', '#' or '*'. Any other format
+            // returns the bare number. A null format throws here.
+            if (format.IndexOfAny(new char[] { '#', '*', 'X' }) == -1)
             {
                 builder.Append(dialable);
                 return builder.ToString();
