@@ -220,9 +220,8 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
         public List<int> SupportedDeviceTypes
         {
             get { return mReportDeviceTypes; }
-            // Raises the change under "DeviceTypes", which is not the name this property is
-            // registered under.
-            set { SetPropertyValue<List<int>>(ref mReportDeviceTypes, value, "DeviceTypes"); }
+            // Raises the change under the name this property is registered under.
+            set { SetPropertyValue<List<int>>(ref mReportDeviceTypes, value, Properties.SupportedDeviceTypes); }
         }
         #endregion Members
 
