@@ -357,9 +357,9 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
             {
                 if (day)
                 {
-                    // Index 0 maps to Sunday in DayOfWeek, but getDays puts Monday first, so names
-                    // come from DayOfWeek order, not getDays order.
-                    string dayOfWeek = Enum.GetName(typeof(DayOfWeek), idx) + "_Textbox";
+                    // Index 0 maps to Sunday in DayOfWeek, but getDays puts Monday first, so the
+                    // index is shifted by one to follow getDays order.
+                    string dayOfWeek = Enum.GetName(typeof(DayOfWeek), (idx + 1) % 7) + "_Textbox";
                     sb.Append(resName.getStringForResource(dayOfWeek));
                     sb.Append(",");
                 }
