@@ -250,10 +250,10 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
                     myReportParameters.Add(Parameters.ReportParameterTypes.FKDevice_MakeBusyRC.ToString(), GetExecStringParameterValue(Parameters.ReportParameterTypes.FKDevice_MakeBusyRC.ToString(), data), string.Empty, string.Empty, false);
 
                 if (GetExecStringParameterValue(Parameters.ReportParameterTypes.FKDevice_VoiceMailExt.ToString(), data) != "00000000-0000-0000-0000-000000000000")
-                    myReportParameters.Add(Parameters.ReportParameterTypes.FKDevice_VoiceMailExt.ToString(), "00000000-0000-0000-0000-000000000000", string.Empty, string.Empty, false);
+                    myReportParameters.Add(Parameters.ReportParameterTypes.FKDevice_VoiceMailExt.ToString(), GetExecStringParameterValue(Parameters.ReportParameterTypes.FKDevice_VoiceMailExt.ToString(), data), string.Empty, string.Empty, false);
 
                 if (GetExecStringParameterValue(Parameters.ReportParameterTypes.FKDevice_VoiceMailExtGroup.ToString(), data) != "00000000-0000-0000-0000-000000000000")
-                    myReportParameters.Add(Parameters.ReportParameterTypes.FKDevice_VoiceMailExtGroup.ToString(), "00000000-0000-0000-0000-000000000000", string.Empty, string.Empty, false);
+                    myReportParameters.Add(Parameters.ReportParameterTypes.FKDevice_VoiceMailExtGroup.ToString(), GetExecStringParameterValue(Parameters.ReportParameterTypes.FKDevice_VoiceMailExtGroup.ToString(), data), string.Empty, string.Empty, false);
             }
             
             return myReportParameters;
@@ -320,8 +320,8 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
         }
 
         /// <summary>
-        /// Throws when the path is null, empty or exists without overwrite, but serialization
-        /// errors are only traced, so the caller cannot tell a failed write from a good one.
+        /// Throws when the path is null, empty or exists without overwrite, and rethrows
+        /// serialization errors after tracing them.
         /// </summary>
         public virtual void Save(string fileName, bool overwrite)
         {
@@ -345,6 +345,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
             catch (Exception ex)
             {
                 Trace.WriteLine(string.Format("{0} EXCEPTION: An exception was encountered serializing the data [{1}]", DateTime.Now.ToString("HH:mm:ss"), ex.ToString()));
+                throw;
             }
             finally
             {
@@ -448,8 +449,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
         }
 
         /// <summary>
-        /// Returns the XML form, not a description. ASCII decoding turns any character above 127
-        /// into a question mark.
+        /// Returns the XML form, not a description, decoded as UTF-8.
         /// </summary>
         public override string ToString()
         {
@@ -458,7 +458,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
             MemoryStream ms = new MemoryStream();
             x.Serialize(ms, this);
             ms.Position = 0;
-            szData = System.Text.Encoding.ASCII.GetString(ms.ToArray());
+            szData = new StreamReader(ms, System.Text.Encoding.UTF8).ReadToEnd();
             return szData;
         }
 
@@ -555,8 +555,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
                     {
                         sbFilter.Append(translator.getStringForResource(param.Name));
                         sbFilter.Append(": ");
-                        // Coverage names end with no separator, so the next filter follows the
-                        // last name directly.
+                        // Coverage names are joined with commas and end with a separator.
                         string[] szCovName = param.Value.Split(',');
                         for (int i = 0; i < szCovName.Length; i++)
                         {
@@ -564,6 +563,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
                             if (i != szCovName.Length - 1)
                                 sbFilter.Append(", ");
                         }
+                        sbFilter.Append("; ");
                     }
                     else if (param.Name.ToLower().Equals(ParameterType.ClassificationCodes.ToString().ToLower()))
                     {
@@ -679,7 +679,8 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
         }
 
         /// <summary>
-        /// Returns the text from the first occurrence of paramName up to the next semicolon, or to
+        /// Returns the text from the first occurrence of paramName not followed by a letter, digit
+        /// or underscore up to the next semicolon, or to
         /// the end, with the name, every equals sign and every single quote removed, then trimmed.
         /// For "x=1; IncludeDays = '1,2,3'; y=2" and IncludeDays the result is "1,2,3". Returns an
         /// empty string when the name is absent.
@@ -693,6 +694,10 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
             if (sqlExecute.Contains(paramName))
             {
                 int start = sqlExecute.IndexOf(paramName);
+                while (start >= 0 && start + paramName.Length < sqlExecute.Length && (char.IsLetterOrDigit(sqlExecute[start + paramName.Length]) || sqlExecute[start + paramName.Length] == '_'))
+                    start = sqlExecute.IndexOf(paramName, start + 1);
+                if (start < 0)
+                    return parameterValue;
                 int end = sqlExecute.IndexOf(";", start);
                 if (end < 0)
                     end = sqlExecute.Length;
