@@ -565,7 +565,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
             if (!string.IsNullOrEmpty(filePath))
             {
                 //check if the directory exists
-                if (Directory.Exists(filePath))
+                if (!string.IsNullOrEmpty(GeneratedReport) && Directory.Exists(filePath))
                 {
                     //Check if the excel file already exists.
                     string excelFileName = GeneratedReport.EndsWith(".pdf") ? GeneratedReport.Replace(".pdf", ".xls") : GeneratedReport;
@@ -789,15 +789,14 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
                         {
                             case DeviceTypes.AccountCode:
                                 var accountCode = Entity<AccountCode>.GetByID(guidId);
-                                // In both account-code cases the fallback appends reporting with
-                                // no comma, so a fallback directly after another value is joined
-                                // to it.
-                                DeviceReporting = accountCode != null ? DeviceReporting + "," + accountCode.Reporting : DeviceReporting + reporting;
+                                // In both account-code cases the fallback appends the reporting
+                                // value parsed from the display, after a comma.
+                                DeviceReporting = accountCode != null ? DeviceReporting + "," + accountCode.Reporting : DeviceReporting + "," + reporting;
                                 DeviceName = accountCode != null ? DeviceName + "," + accountCode.Name : DeviceName + "," + Name;
                                 break;
                             case DeviceTypes.AccountCodeGroups:
                                 var accountCodeGroup = EntityMembership<AccountCodeGroup, AccountCode, AccountCodeCollection>.GetByID(guidId);
-                                DeviceReporting = accountCodeGroup != null ? DeviceReporting + "," + accountCodeGroup.Reporting : DeviceReporting + reporting;
+                                DeviceReporting = accountCodeGroup != null ? DeviceReporting + "," + accountCodeGroup.Reporting : DeviceReporting + "," + reporting;
                                 DeviceName = accountCodeGroup != null ? DeviceName + "," + accountCodeGroup.Name : DeviceName + "," + Name;
                                 break;
                             case DeviceTypes.Agent:
