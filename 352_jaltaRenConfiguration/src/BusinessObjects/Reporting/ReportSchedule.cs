@@ -304,11 +304,13 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
                 // has been written.
                 foreach (IEntity anEntity in ReportAssignmentHelper.PagingStateHelper.MembersRemoved)
                 {
-                    IDbCommand aCommand = aConnection.CreateCommand();
-                    aCommand.CommandText = "DELETE FROM tblReport_Base WHERE Pkey = @Pkey";
+                    using (IDbCommand aCommand = aConnection.CreateCommand())
+                    {
+                        aCommand.CommandText = "DELETE FROM tblReport_Base WHERE Pkey = @Pkey";
 
-                    mDbWrapper.AddParamWithValue(aCommand, "@Pkey", anEntity.ID);
-                    aCommand.ExecuteNonQuery();
+                        mDbWrapper.AddParamWithValue(aCommand, "@Pkey", anEntity.ID);
+                        aCommand.ExecuteNonQuery();
+                    }
                 }
             }
 
@@ -773,7 +775,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reporting
                 if (User != Guid.Empty)
                 {
                     Employee empUser = Employee.GetByID(User);
-                    if (!empUser.PrintLocally) returnPrinterSetting = empUser.PreferredPrinter;
+                    if (empUser != null && !empUser.PrintLocally) returnPrinterSetting = empUser.PreferredPrinter;
                 }
             }
             return returnPrinterSetting;
