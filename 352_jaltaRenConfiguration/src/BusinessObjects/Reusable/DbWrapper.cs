@@ -214,11 +214,11 @@ namespace jaltaRen.Configuration.BusinessObjects.Reusable
             AddMapping(typeof(ContactGroupContactMember), Tables.Get_tblConfig_ContactGroupMembersAdapter, "tblConfig_ContactGroupMembers");
             AddMapping(typeof(AutoMailer), Tables.Get_tblReport_Schedules_AutoMailDevicesAdapter, "tblReport_Schedules_AutoMailDevices");
 
-            AddMapping(typeof(FlexibleReport), Tables.Get_tblFlexibleReportsAdapter, "tblFlexbileReports");
+            AddMapping(typeof(FlexibleReport), Tables.Get_tblFlexibleReportsAdapter, "tblFlexibleReports");
             AddMapping(typeof(AutomaticNumberIdentifier), Tables.Get_tblConfig_ANIAdapter, "tblConfig_ANI");
             AddMapping(typeof(PreAnnounce), Tables.Get_tblConfig_AgentPreannounceAdapter, "tblConfig_AgentPreannounce");
             AddMapping(typeof(SecurityList), Tables.Get_tblProfile_CardDesignsAdapter, "tblSecurity_CardDesignList");
-            AddMapping(typeof(SecurityListMember), Tables.Get_tblSecurity_CardDesignList_MembersAdapter, "tblSecurity_CardDesignList");
+            AddMapping(typeof(SecurityListMember), Tables.Get_tblSecurity_CardDesignList_MembersAdapter, "tblSecurity_CardDesignList_Members");
             AddMapping(typeof(WarningReason), Tables.Get_tblConfig_WarningReasonAdapter, "tblConfig_WarningReason");
             AddMapping(typeof(ScoringStopTerm), Tables.Get_tblConfig_ScoringStopTermAdapter, "tblConfig_ScoringStopTerm");
             AddMapping(typeof(EmployeeExtensionMember), Tables.Get_tblConfig_EmployeeExtensionMembersAdapter, "tblConfig_EmployeeExtensionMembers");
