@@ -10,24 +10,27 @@ namespace jaltaRen.Configuration.BusinessObjects.Reusable
     static public class GenerationManagerUtil
     {
         static GenerationManager<int> mReportingGenerationManager;
+        static readonly object mReportingGenerationLock = new object();
 
         static void InitGeneratorIfNotCreated()
         {
-            // Lazy setup with no lock; two first calls at the same time can each build a manager
-            // and pending tracker.
-            if (mReportingGenerationManager == null)
+            // Lazy setup under a lock, so only one manager and pending tracker are built.
+            lock (mReportingGenerationLock)
             {
-                mReportingGenerationManager = new GenerationManager<int>();
-                var empGenerator = new ReportingGenerationTracker(() =>
+                if (mReportingGenerationManager == null)
                 {
-                    // Loads every employee on each generation so numbers already saved are seen.
-                    var empCollection = new EmployeeCollection().Load();
-                    // Reporting values that are not integers are dropped, so they never block a
-                    // generated number.
-                    return (empCollection.Select(emp => emp.Reporting).ToIntParsedList());
-                }, mDefaultExpiryPendingExpiryTime);
+                    mReportingGenerationManager = new GenerationManager<int>();
+                    var empGenerator = new ReportingGenerationTracker(() =>
+                    {
+                        // Loads every employee on each generation so numbers already saved are seen.
+                        var empCollection = new EmployeeCollection().Load();
+                        // Reporting values that are not integers are dropped, so they never block a
+                        // generated number.
+                        return (empCollection.Select(emp => emp.Reporting).ToIntParsedList());
+                    }, mDefaultExpiryPendingExpiryTime);
 
-                mReportingGenerationManager.AddGenerator(typeof(Employee), new SequentialReportingGenerator(empGenerator));
+                    mReportingGenerationManager.AddGenerator(typeof(Employee), new SequentialReportingGenerator(empGenerator));
+                }
             }
         }
 
@@ -56,7 +59,10 @@ namespace jaltaRen.Configuration.BusinessObjects.Reusable
         static public string GenerateUnusedReporting(this Type type)
         {
             InitGeneratorIfNotCreated();
-            return mReportingGenerationManager.GenerateNewResource(type).ToString();
+            // One caller at a time picks a number and holds it as pending, so two callers never
+            // get the same one.
+            lock (mReportingGenerationLock)
+                return mReportingGenerationManager.GenerateNewResource(type).ToString();
         }
 
         static public string GenerateEmployeeReporting(this Employee employee)
