@@ -19,6 +19,8 @@ namespace jaltaRen.Configuration.BusinessObjects.Reusable
 
         public List<int> GetUsedList()
         {
+            lock (mLock)
+            {
             ClearExpiredPending();
             // The getter runs on every call, so each call reloads the current values rather than
             // caching them.
@@ -29,6 +31,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reusable
                 occupiedValues.AddUnique(pendingRep);
             }
             return occupiedValues;
+            }
         }
 
         void ClearExpiredPending()
@@ -46,16 +49,19 @@ namespace jaltaRen.Configuration.BusinessObjects.Reusable
         {
             // Uses local time; a clock change can expire entries early or hold them longer than
             // the expiry time.
+            lock (mLock)
             mPendingReportings.Enqueue(new Pair<int, DateTime>(pending ,DateTime.Now));
         }
 
         public void ClearPending()
         {
+            lock (mLock)
             mPendingReportings.Clear();
         }
 
         private readonly Func<List<int>> mOccupiedValuesGettr;
         private readonly TimeSpan mExpiryTime;
         private Queue<Pair<int, DateTime>> mPendingReportings = new Queue<Pair<int, DateTime>>();
+        private readonly object mLock = new object();
     }
 }
