@@ -18,7 +18,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Reusable
         {
             // The used list may hold duplicates; gaps are measured between neighbours in sorted
             // order.
-            List<int> occupiedReportingList = mGenerationTracker.GetUsedList().OrderBy(value => value).ToList();
+            List<int> occupiedReportingList = mGenerationTracker.GetUsedList().Where(value => value >= mMinReportingNum).OrderBy(value => value).ToList();
             bool foundSpace = false;
             int retRep = mMinReportingNum;
 
