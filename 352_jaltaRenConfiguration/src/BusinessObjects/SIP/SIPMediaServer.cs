@@ -1049,7 +1049,7 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
 
         private static bool IsCTIServerValid(SIPMediaServer aEntity, RuleArgs aArgs)
         {
-            bool isValid = (aEntity.ServerType != PbxType.Other || aEntity.ServerType != PbxType.None) && Uri.IsWellFormedUriString(aEntity.CTIServer, UriKind.Absolute) && aEntity.CTIServer.ContainsMoreThanOne(':').Equals(true);
+            bool isValid = (!IsCTIServerEnabled(aEntity, aArgs) && string.IsNullOrEmpty(aEntity.CTIServer)) || (Uri.IsWellFormedUriString(aEntity.CTIServer, UriKind.Absolute) && aEntity.CTIServer.ContainsMoreThanOne(':').Equals(true));
 
             // An empty CTI server is accepted when the type is Other.
             if (string.IsNullOrEmpty(aEntity.CTIServer) && aEntity.ServerType == PbxType.Other)
