@@ -463,7 +463,7 @@ namespace jaltaRen.Configuration.BusinessObjects.SIP
             while ((NonMembers.Count == 0
                 || PagingStateHelper.MembersRemoved.Count > 0
                 && NonMembers.Count < aPageSize
-                && PagingStateHelper.MembersDirtied.Count == NonMembers.Count)
+                && PagingStateHelper.MembersRemoved.Count == NonMembers.Count)
                 && PagingStateHelper.TotalNumberOfNonMemberRecords(NonMembers) > 0
                 && NonMembers.HasMorePages)
             {
