@@ -861,7 +861,7 @@ namespace jaltaRen.Configuration.BusinessObjects
 		}
 
 		/// <summary>
-		/// The subject and body resource strings are assigned to each other's fields. The final
+		/// The subject and body resource strings are assigned to the matching fields. The final
 		/// argument true marks the command as a test.
 		/// </summary>
 		public void TestOutgoingEmail(string toEmailAddress)
@@ -869,8 +869,8 @@ namespace jaltaRen.Configuration.BusinessObjects
 			Rebex.Mail.MailMessage lMsg = new Rebex.Mail.MailMessage
 			{
 				From = new Rebex.Mime.Headers.MailAddressCollection() { new Rebex.Mime.Headers.MailAddress(this.FromEmailAddress, this.FromName) },
-				BodyHtml = jaltaRen.Configuration.BusinessObjects.Properties.Resources.SMTPTestEmailSubject,
-				Subject = jaltaRen.Configuration.BusinessObjects.Properties.Resources.SMTPTestEmailBody,
+				BodyHtml = jaltaRen.Configuration.BusinessObjects.Properties.Resources.SMTPTestEmailBody,
+				Subject = jaltaRen.Configuration.BusinessObjects.Properties.Resources.SMTPTestEmailSubject,
 				To = toEmailAddress
 			};
 			Csla.DataPortal.Execute(new Commands.EmailCommand(this, lMsg, true));
