@@ -51,7 +51,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             // The current server's own mail servers go into a separate list so that they are never
             // excluded and it can keep them.
             MediaServerBase msb = MediaServerBase.GetByID(currentMediaServerID);
-            if (msb is EmailMediaServer)
+            if (msb is EmailMediaServer && (msb as EmailMediaServer).ActiveMailServers != null)
             {
                 foreach (string smtpServer in (msb as EmailMediaServer).ActiveMailServers)
                 {
@@ -63,7 +63,7 @@ namespace jaltaRen.Configuration.BusinessObjects
             foreach (IEntity lMediaServer in lMediaServerCollection)
             {
                 // The null check matters because ActiveMailServers can be null on other servers;
-                // the current server's list is read without that guard above.
+                // the current server's list is read with the same guard above.
                 if (currentMediaServerID != lMediaServer.ID && lMediaServer is EmailMediaServer && (lMediaServer as EmailMediaServer).ActiveMailServers != null)
                 {
                     foreach (string serverId in (lMediaServer as EmailMediaServer).ActiveMailServers)
