@@ -368,11 +368,12 @@ namespace jaltaRen.Configuration.BusinessObjects
 
         /// <summary>
         /// This reloads the settings from the stored reference and replaces the cache. The change
-        /// handler is not reattached, so later edits to this instance do not mark the site changed.
+        /// handler is attached to the new instance, so later edits to it mark the site changed.
         /// </summary>
         public void LoadCallbackSettings()
         {
             mCallbackSettings = CallbackGlobal.GetByID(mCallbackSettingsRefId);
+            mCallbackSettings.PropertyChanged += CallbackSettingsChanged;
         }
 
         #endregion
@@ -1371,13 +1372,14 @@ namespace jaltaRen.Configuration.BusinessObjects
         }
         /// <summary>
         /// This removes the activity folder of the site, which is named after SiteRefId.
-        /// Directory.Delete without recursion throws if the folder is missing or not empty. The
+        /// The folder and its contents are deleted only if it exists. The
         /// delete happens after the row is removed in DeleteCommandPostOp.
         /// </summary>
         private void DeleteDefaultWorklows()
         {
             var dir = Path.Combine(S.WorkflowActivityDir, SiteRefId.ToString());
-            Directory.Delete(dir);
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
             Logger.Log(jaltaRen.Framework.Common.Logging.Level.Info, "Deleting Folder {0}", dir);
         }
         
