@@ -241,7 +241,7 @@ namespace jaltaRen.Configuration.BusinessObjects
                 // Loads all providers on every rule check, so each validation costs a database
                 // read.
                 var allProviders = new SmsProviderCollection().Load();
-                var allProviderInfos = allProviders.Select(provider => new ProviderInfo.ProviderInfo(provider.ProviderInfo, provider.Name)).ToList();
+                var allProviderInfos = allProviders.Where(provider => provider.ID != target.ID).Select(provider => new ProviderInfo.ProviderInfo(provider.ProviderInfo, provider.Name)).ToList();
                 foreach (DataRow connectionItems in providerInfo.Rows)
                 {
                     returnValue = DataSetUtil.IsAccessible(connectionItems) && !string.IsNullOrEmpty(connectionItems[mValueColumnIdentifier] as string);
@@ -303,13 +303,15 @@ namespace jaltaRen.Configuration.BusinessObjects
 
         /// <summary>
         /// An empty or null stored string leaves the table as it was, null when new, and the field
-        /// is set directly, so loading neither raises a change nor watches rows.
+        /// is set directly, so loading raises no change; the rows of the loaded table are watched.
         /// </summary>
         void LoadSmsProviderInfo(string providerString)
         {
             if (!string.IsNullOrEmpty(providerString))
             {
+                UnmonitorConnectionInfo(mProviderInfo);
                 mProviderInfo = ProviderInfoUtil.Deserialize(providerString);
+                MonitorConnectionInfo(mProviderInfo);
             }
 		}
 		#endregion
