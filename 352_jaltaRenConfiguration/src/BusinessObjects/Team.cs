@@ -372,12 +372,12 @@ namespace jaltaRen.Configuration.BusinessObjects
     }
 
     /// <summary>
-    /// A uniqueness failure is reported against the Reporting field and its current value.
+    /// A uniqueness failure is reported against the Name field and its current value.
     /// </summary>
     protected override UniqueConstraintException GenerateUniquenessException()
     {
       return new UniqueConstraintException(
-        new Hashtable { { Properties.Reporting.FieldName, Reporting } });
+        new Hashtable { { Properties.Name.FieldName, Name } });
     }
 
     /// <summary>
