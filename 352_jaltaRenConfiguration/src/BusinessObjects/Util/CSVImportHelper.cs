@@ -137,6 +137,10 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
                             element.Attributes["DoNotAllowOverflow"].Value = true.ToString();
                             element.Attributes["OverflowTime"].Value = "00:00:00";
                         }
+                        else
+                        {
+                            element.Attributes["DoNotAllowOverflow"].Value = false.ToString();
+                        }
 
                         otags.Add(element);
                     }
@@ -546,8 +550,8 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
         {
 
             XmlDocument doc = queue.GetInqueueWorkflow();
-            // First throws when no Offer to Agent Group activity has this ID.
-            XmlElement node = doc.SelectNodes("//*").OfType<XmlElement>().Where(e => e.HasAttribute("AnsweringAgentGroup") && e.Attributes["ID"].Value == nodeToRemove.ToString()).First();
+            // Nothing is removed when no Offer to Agent Group activity has this ID.
+            XmlElement node = doc.SelectNodes("//*").OfType<XmlElement>().Where(e => e.HasAttribute("AnsweringAgentGroup") && e.Attributes["ID"].Value == nodeToRemove.ToString()).FirstOrDefault();
 
             if (node != null)
             {
