@@ -930,6 +930,10 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
                             odata = null;
                         }
                     }
+                    else
+                    {
+                        odata = null;
+                    }
                 } while (odata != null);
 
                 Logger.Log(Level.Verbose, logToken, "Found Details on {0} Active Chat(s) From RenvoVik", found);
