@@ -580,10 +580,10 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
 					var enterpriseIpAddress = BAL.Settings.Common.EnterpriseIPAddress;
 					
 					// The two services are checked in order; the first one that does not answer OK
-					// throws and skips the rest. The path goes into the query string raw here.
-					CheckAppPoolAccess($"http{sslToAppend}://{enterpriseIpAddress}/MCCWA/Email/checkreplytemplatefileAccess?filePath={mEmailSignFilePath}", "MCCWA", false, Properties.Resources.EmailSignatureFileNotAccessibleByMCCWa);
+					// throws and skips the rest. The path goes into the query string URL-escaped here.
+					CheckAppPoolAccess($"http{sslToAppend}://{enterpriseIpAddress}/MCCWA/Email/checkreplytemplatefileAccess?filePath={Uri.EscapeDataString(mEmailSignFilePath)}", "MCCWA", false, Properties.Resources.EmailSignatureFileNotAccessibleByMCCWa);
 					
-					CheckAppPoolAccess($"http{sslToAppend}://{enterpriseIpAddress}/RenvoVik/api/v1/Email/checkreplytemplatefileAccess?filePath={mEmailSignFilePath}", "RenvoVik", true, Properties.Resources.EmailSignatureFileNotAccessibleByRenvoVik);
+					CheckAppPoolAccess($"http{sslToAppend}://{enterpriseIpAddress}/RenvoVik/api/v1/Email/checkreplytemplatefileAccess?filePath={Uri.EscapeDataString(mEmailSignFilePath)}", "RenvoVik", true, Properties.Resources.EmailSignatureFileNotAccessibleByRenvoVik);
 				}
 				catch (FileOrDirectoryDoesNotExistsException ade)
 				{
@@ -609,15 +609,15 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
 			{
 				var sslToAppend = BAL.Settings.Common.SSL ? "s" : string.Empty;
 				var enterpriseIpAddress = BAL.Settings.Common.EnterpriseIPAddress;
-				// Only the CCMWA endpoint receives the location Base64-encoded as UTF-8; the other
-				// two get it raw.
+				// Only the CCMWA endpoint receives the location Base64-encoded as UTF-8; all three get
+				// it URL-escaped.
 				var locationEncoded = Convert.ToBase64String(Encoding.UTF8.GetBytes(mReplyTemplateLocation));
 
-				CheckAppPoolAccess($"http{sslToAppend}://{enterpriseIpAddress}/MCCWA/Email/checkreplytemplatedirectoryAccess?filePath={mReplyTemplateLocation}", "MCCWA", false, string.Format(Properties.Resources.ReplyTemplateDirectoryDoesNotExistsException, "MCCWA"));
+				CheckAppPoolAccess($"http{sslToAppend}://{enterpriseIpAddress}/MCCWA/Email/checkreplytemplatedirectoryAccess?filePath={Uri.EscapeDataString(mReplyTemplateLocation)}", "MCCWA", false, string.Format(Properties.Resources.ReplyTemplateDirectoryDoesNotExistsException, "MCCWA"));
 				
-				CheckAppPoolAccess($"http{sslToAppend}://{enterpriseIpAddress}/CCMWA/api/v1/Email/checkreplytemplatedirectoryAccess?filePath={locationEncoded}", "CCMWA", false, string.Format(Properties.Resources.ReplyTemplateDirectoryDoesNotExistsException, "CCMWA"));
+				CheckAppPoolAccess($"http{sslToAppend}://{enterpriseIpAddress}/CCMWA/api/v1/Email/checkreplytemplatedirectoryAccess?filePath={Uri.EscapeDataString(locationEncoded)}", "CCMWA", false, string.Format(Properties.Resources.ReplyTemplateDirectoryDoesNotExistsException, "CCMWA"));
 				
-				CheckAppPoolAccess($"http{sslToAppend}://{enterpriseIpAddress}/RenvoVik/api/v1/Email/checkreplytemplatedirectoryAccess?filePath={mReplyTemplateLocation}", "RenvoVik", true, string.Format(Properties.Resources.ReplyTemplateDirectoryDoesNotExistsException, "RenvoVik"));
+				CheckAppPoolAccess($"http{sslToAppend}://{enterpriseIpAddress}/RenvoVik/api/v1/Email/checkreplytemplatedirectoryAccess?filePath={Uri.EscapeDataString(mReplyTemplateLocation)}", "RenvoVik", true, string.Format(Properties.Resources.ReplyTemplateDirectoryDoesNotExistsException, "RenvoVik"));
 				
 			}
 			catch (FileOrDirectoryDoesNotExistsException ade)
