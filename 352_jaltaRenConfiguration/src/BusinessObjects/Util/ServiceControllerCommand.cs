@@ -20,8 +20,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
 
         protected override void DataPortal_Execute()
         {
-            ServiceController controller = new ServiceController(ServiceControllerMessage.ServiceName);
-
+            using (ServiceController controller = new ServiceController(ServiceControllerMessage.ServiceName))
             switch(ServiceControllerMessage.Operation)
             {
                 case ServiceControllerOperation.Start:
@@ -79,6 +78,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
     /// <summary>
     /// StatusToWaitFor and WaitForStatusInterval are only read when WaitForStatus is true.
     /// </summary>
+    [Serializable]
     public class ServiceControllerMessage
     {
         public string ServiceName { get; set; }
