@@ -197,8 +197,9 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
                     throw new SmsServiceInaccessibleException();
                 }
 
-                // Any other failure is only logged, and the caller sees the update as successful.
+                // Any other failure is logged and passed on to the caller.
                 Logger.Log(typeof(SmsServiceAccessHelper), e);
+                throw;
             }
         }
     }
