@@ -8,7 +8,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
         /// <summary>
         /// The ServiceController constructor does not check that the service exists. A missing
         /// service usually surfaces as an InvalidOperationException when Status is read, which this
-        /// getter does not catch.
+        /// getter logs and reports as not running.
         /// </summary>
         public static bool IsMSDTCRunning
         {
@@ -19,13 +19,17 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
                 try
                 {
                     sc = new ServiceController("MSDTC");
+                    return (sc != null) && (sc.Status == ServiceControllerStatus.Running);
                 }
                 catch (System.Exception ex)
                 {
                     Logger.Log(Level.Error, "MSDTC is not installed {0}", ex);
+                    return false;
                 }
-
-                return (sc != null) && (sc.Status == ServiceControllerStatus.Running);
+                finally
+                {
+                    if (sc != null) sc.Dispose();
+                }
             }
         }
         /// <summary>
@@ -37,8 +41,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util
             try
             {
                 // Check if MSDTC is there!
-                ServiceController sc = new ServiceController("MSDTC");
-
+                using (ServiceController sc = new ServiceController("MSDTC"))
                 if (sc != null)
                 {
                     if (!IsMSDTCRunning)
