@@ -105,7 +105,7 @@ namespace jaltaRen.Configuration.BusinessObjects.Util.Workflow
 
             if (!File.Exists(xomlFilename))
             {
-                throw new FileNotFoundException("Cannot locate XOML file: " + Path.Combine(Path.GetDirectoryName(xomlFilename), xomlFilename));
+                throw new FileNotFoundException("Cannot locate XOML file: " + Path.GetFullPath(xomlFilename));
             }
 
             FileInfo xomlFileInfo = new FileInfo(xomlFilename);
@@ -178,11 +178,8 @@ namespace jaltaRen.Configuration.BusinessObjects.Util.Workflow
         {
             string xomlWithoutRoot = string.Empty;
 
-            ASCIIEncoding ascii = new ASCIIEncoding();
-
-            // ASCII encoding turns non-ASCII characters into '?' before parsing, so definitions
-            // differing only in such characters compare equal.
-            MemoryStream ms = new MemoryStream(ascii.GetBytes(entity));
+            // The text is encoded as UTF-8 before parsing, so non-ASCII characters are kept.
+            MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(entity));
 
             try
             {
