@@ -169,7 +169,19 @@ namespace jaltaRen.Configuration.BusinessObjects
             try
             {
                 lChannel = CreateChannel();
-                return ResultFromResponse(CallInnerChannelWithRetry(() => aOperation(lChannel)));
+                var lFirstAttempt = true;
+                return ResultFromResponse(CallInnerChannelWithRetry(() =>
+                {
+                    if (!lFirstAttempt)
+                    {
+                        var lOldChannel = lChannel;
+                        lChannel = null;
+                        WcfUtils.Teardown((ICommunicationObject)lOldChannel);
+                        lChannel = CreateChannel();
+                    }
+                    lFirstAttempt = false;
+                    return aOperation(lChannel);
+                }));
             }
             finally
             {
