@@ -24,6 +24,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
             // After Stop it is null again, so Start would launch a new task.
             if(mRenvoVikProxy == null) {
                 mRenvoVikProxy = new RenvoVikProxy();
+                mKeepCheckingAuthentication = true;
                 Task.Factory.StartNew(CheckAuthToken, TaskCreationOptions.LongRunning);
                 Logger.Log(Level.Info, "Started AuthTokenHelper");
             }
@@ -50,8 +51,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
                 mResetEvent.WaitOne(IsTokenValid ? GetInterval() : GetIntervalAfterNoPreviousResponse());
                 if(mKeepCheckingAuthentication) {
                     // Not awaited, so the loop waits its next interval while the check runs; slow
-                    // checks can overlap, and whichever finishes last sets the cached value.
-                    IsAuthTokenValid().ContinueWith(t => mIsTokenValid = t.Result);
+                    // checks can overlap, and whichever finishes last while running sets the cached value.
+                    IsAuthTokenValid().ContinueWith(t => { if(mKeepCheckingAuthentication) mIsTokenValid = t.Result; });
                 }
             }
             // Once the loop ends the token is reported invalid.
