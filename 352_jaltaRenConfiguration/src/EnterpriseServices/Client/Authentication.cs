@@ -200,8 +200,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
             if (string.IsNullOrEmpty(appName))
             {
                 // Falls back to the entry assembly name. GetEntryAssembly can return null when the
-                // code is hosted from unmanaged code.
-                appName = Assembly.GetEntryAssembly().GetName().Name;
+                // code is hosted from unmanaged code, and then this assembly's name is used.
+                appName = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Name;
             }
 
             return LoginCurrentIdentity(serverAddress, true, appName);
@@ -286,13 +286,31 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
                 {
                     if (async)
                     {
+                        var service = SecurityService;
+                        mSecurityService = null;
+                        delLogout d = service.Logout;
                         AsyncCallback callcack = (result) =>
                         {
-                            // Only releases the wait handle. The logout result and any exception
-                            // from the async call are not observed.
-                            result.AsyncWaitHandle.Close();
+                            // Completes the call, logs any exception, then releases the proxy
+                            // and the wait handle.
+                            try
+                            {
+                                d.EndInvoke(result);
+                            }
+                            catch (Exception ex)
+                            {
+                                Logger.Log(this, ex);
+                            }
+                            finally
+                            {
+                                IDisposable serviceDisposable = service as IDisposable;
+                                if (serviceDisposable != null)
+                                {
+                                    serviceDisposable.Dispose();
+                                }
+                                result.AsyncWaitHandle.Close();
+                            }
                         };
-                        delLogout d = SecurityService.Logout;
                         d.BeginInvoke(request, callcack, null);
                     }
                     else
@@ -591,10 +609,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
                 StringBuilder builder = new StringBuilder();
                 builder.Append("http");
 
-                if (RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, mCommonRegistrySubkey) != null
-                    && (int)RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, mCommonRegistrySubkey, false).GetValue("SSL", 0) == 1)
+                using (var commonKey = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, mCommonRegistrySubkey, false))
                 {
-                    builder.Append(@"s");
+                    if (commonKey != null
+                        && (int)commonKey.GetValue("SSL", 0) == 1)
+                    {
+                        builder.Append(@"s");
+                    }
                 }
 
                 builder.Append(@"://");
