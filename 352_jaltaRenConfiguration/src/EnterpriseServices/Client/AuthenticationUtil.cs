@@ -104,7 +104,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
 		{
 			// The stored password is decrypted only for this request and sent as a password grant.
 			string password = new CryptoProvider().Decrypt(identity.EncryptedPassword);
-			string content = string.Format("grant_type={0}&username={1}&password={2}", "password", identity.Name, password);
+			string content = string.Format("grant_type={0}&username={1}&password={2}", "password", Uri.EscapeDataString(identity.Name ?? string.Empty), Uri.EscapeDataString(password ?? string.Empty));
 			await AuthenticationUtil.AuthServerUpload(identity, content, impersonationId);
 			Logger.Log(Level.INFO, AuthenticationUtil.mAuthLoggingToken, "Access token retrieved for identity [{0}]", new object[]
 			{
