@@ -51,52 +51,76 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
 
         public void AddSubscriptionEndedHandler(Delegate handler)
         {
-            // The field is read before Combine takes the lock, so two concurrent adds can start
-            // from the same snapshot.
-            EventProvider.Combine(this.mSubscriptionEndDelegate, handler,
-                /* successfulCombineAction */ subscriptionEndDelegate => this.mSubscriptionEndDelegate = (SubscriptionEndDelegate)subscriptionEndDelegate);
+            // The field is read under the same lock that Combine takes, so two concurrent adds
+            // cannot start from the same snapshot.
+            lock (mSyncObject)
+            {
+                EventProvider.Combine(this.mSubscriptionEndDelegate, handler,
+                    /* successfulCombineAction */ subscriptionEndDelegate => this.mSubscriptionEndDelegate = (SubscriptionEndDelegate)subscriptionEndDelegate);
+            }
         }
 
         public void RemoveSubscriptionEndedHandler(Delegate handler)
         {
-            EventProvider.Remove(this.mSubscriptionEndDelegate, handler,
-                /* successfulRemoveAction */ subscriptionEndDelegate => this.mSubscriptionEndDelegate = (SubscriptionEndDelegate)subscriptionEndDelegate);
+            lock (mSyncObject)
+            {
+                EventProvider.Remove(this.mSubscriptionEndDelegate, handler,
+                    /* successfulRemoveAction */ subscriptionEndDelegate => this.mSubscriptionEndDelegate = (SubscriptionEndDelegate)subscriptionEndDelegate);
+            }
         }
 
         public void AddEventReceivedHandler(Delegate handler)
         {
-            EventProvider.Combine(this.mRemoteEventReceivedDelegate, handler,
-                /* successfulCombineAction */ remoteEventReceivedDelegate => this.mRemoteEventReceivedDelegate = (RemoteEventReceivedDelegate)remoteEventReceivedDelegate);
+            lock (mSyncObject)
+            {
+                EventProvider.Combine(this.mRemoteEventReceivedDelegate, handler,
+                    /* successfulCombineAction */ remoteEventReceivedDelegate => this.mRemoteEventReceivedDelegate = (RemoteEventReceivedDelegate)remoteEventReceivedDelegate);
+            }
         }
 
         public void RemoveEventReceivedHandler(Delegate handler)
         {
-            EventProvider.Remove(this.mRemoteEventReceivedDelegate, handler,
-                /* successfulRemoveAction */ remoteEventReceivedDelegate => this.mRemoteEventReceivedDelegate = (RemoteEventReceivedDelegate)remoteEventReceivedDelegate);
+            lock (mSyncObject)
+            {
+                EventProvider.Remove(this.mRemoteEventReceivedDelegate, handler,
+                    /* successfulRemoveAction */ remoteEventReceivedDelegate => this.mRemoteEventReceivedDelegate = (RemoteEventReceivedDelegate)remoteEventReceivedDelegate);
+            }
         }
 
         public void AddMessageReceivedHandler(Delegate handler)
         {
-            EventProvider.Combine(this.mMessageReceivedDelegate, handler,
-                /* successfulCombineAction */ messageReceivedDelegate => this.mMessageReceivedDelegate = (MessageReceivedDelegate)messageReceivedDelegate);
+            lock (mSyncObject)
+            {
+                EventProvider.Combine(this.mMessageReceivedDelegate, handler,
+                    /* successfulCombineAction */ messageReceivedDelegate => this.mMessageReceivedDelegate = (MessageReceivedDelegate)messageReceivedDelegate);
+            }
         }
 
         public void RemoveMessageReceivedHandler(Delegate handler)
         {
-            EventProvider.Remove(this.mMessageReceivedDelegate, handler,
-                /* successfulRemoveAction */ messageRecievedDelegate => this.mMessageReceivedDelegate = (MessageReceivedDelegate)messageRecievedDelegate);
+            lock (mSyncObject)
+            {
+                EventProvider.Remove(this.mMessageReceivedDelegate, handler,
+                    /* successfulRemoveAction */ messageRecievedDelegate => this.mMessageReceivedDelegate = (MessageReceivedDelegate)messageRecievedDelegate);
+            }
         }
 
         public void AddPingReceivedHandler(Delegate handler)
         {
-            EventProvider.Combine(this.mPingReceived, handler,
-                /* successfulCombineAction */ pingReceivedDelegate => this.mPingReceived = (EventHandler)pingReceivedDelegate);
+            lock (mSyncObject)
+            {
+                EventProvider.Combine(this.mPingReceived, handler,
+                    /* successfulCombineAction */ pingReceivedDelegate => this.mPingReceived = (EventHandler)pingReceivedDelegate);
+            }
         }
 
         public void RemovePingReceivedHandler(Delegate handler)
         {
-            EventProvider.Remove(this.mPingReceived, handler,
-                /* successfulRemoveAction */ pingReceivedDelegate => this.mPingReceived = (EventHandler)pingReceivedDelegate);
+            lock (mSyncObject)
+            {
+                EventProvider.Remove(this.mPingReceived, handler,
+                    /* successfulRemoveAction */ pingReceivedDelegate => this.mPingReceived = (EventHandler)pingReceivedDelegate);
+            }
         }
 
         public void FireEventReceived(Uri eventService, ReceivedEventArgs args)
