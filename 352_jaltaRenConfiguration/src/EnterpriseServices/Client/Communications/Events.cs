@@ -103,7 +103,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
         [DataMember]
         public long TimeToCompleteDownload { get; set; }
         /// <summary>
-        /// This property is computed and has no setter. A successful download needs both no failure
+        /// This property is computed and its setter ignores the value. A successful download needs both no failure
         /// reason and a non-zero duration, so a failure-free result with zero time still reports
         /// false.
         /// </summary>
@@ -115,6 +115,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
                 return String.IsNullOrEmpty(FailureReason) &&
                     TimeToCompleteDownload != 0;
             }
+            private set { }
         }
         [DataMember]
         public string FailureReason { get; set; }
@@ -133,6 +134,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
         public Int32 NumberOfFilesDownloaded
         {
             get { return this.DownloadedFileNames.Count; }
+            private set { }
         }
         [DataMember]
         public DateTime CreatedDateTime {get;set;}
@@ -180,9 +182,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
             this.ID = id;
         }
         /// <summary>
-        /// ID has no DataMember attribute while the class is a DataContract, so the data contract
-        /// serializer does not carry it.
+        /// ID has a DataMember attribute, so the data contract
+        /// serializer carries it.
         /// </summary>
+        [DataMember]
         public Guid ID { get; set; }
     }
     #endregion
