@@ -762,7 +762,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
         #region IDisposable Members
 
         /// <summary>
-        /// Only unsubscribes. Any exception is swallowed so Dispose never throws for this.
+        /// Unsubscribes and releases the retry timer. Any exception from unsubscribing is swallowed so Dispose never throws for this.
         /// </summary>
         public void Dispose()
         {
@@ -775,6 +775,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
                 catch
                 {
                 }
+            }
+            // A subscribe still in flight must not restart the timer disposed below.
+            m_autoSubscribeOnSubscriptionEnd = m_autoSubscribeOnSubscriptionFail = false;
+            if (m_autosubscribeTimer != null)
+            {
+                m_autosubscribeTimer.Stop();
+                m_autosubscribeTimer.Dispose();
             }
         }
 
