@@ -133,10 +133,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
                 // The entry is removed and added again because the name is the value, not the key,
                 // of the SortedList.
                 int index = mAvailableProfiles.IndexOfValue(profileName);
-                mAvailableProfiles.RemoveAt(index);
-                ProfilesSupported.Remove(profileName);
-                ProfilesSupported.Add(currentProfileRow.Name);
-                mAvailableProfiles.Add(currentProfileRow.Uid, currentProfileRow.Name);
+                if (index >= 0)
+                {
+                    mAvailableProfiles.RemoveAt(index);
+                    ProfilesSupported.Remove(profileName);
+                    ProfilesSupported.Add(currentProfileRow.Name);
+                    mAvailableProfiles.Add(currentProfileRow.Uid, currentProfileRow.Name);
+                }
             }
 
             // The rename reaches the store as a modified row in the cached table.
@@ -429,8 +432,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
         {
             if (mDsUserProfiles == null)
             {
-                // The cache is set before the service call, so a failed call leaves an empty table
-                // that later calls will not fetch again.
+                // The cache is set before the service call and cleared again when the call reports
+                // an error, so later calls fetch again.
                 mDsUserProfiles = new DSProfile();
                 UserIdentity userIdentity = Authentication.Instance.CurrentIdentity as UserIdentity;
                 GetProfilesForUserRequest request = new GetProfilesForUserRequest
@@ -442,6 +445,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
                 GetProfilesForUserResponse response = ProfileStateService.GetProfilesForUser(request);
                 if (response.HasErrors)
                 {
+                    mDsUserProfiles = null;
                     throw ESException.FromESException(response.Error);
                 }
 
