@@ -112,7 +112,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
             if (enterpriseConfigServiceType != null)
               m_IEnterpriseConfigService = Activator.CreateInstance(enterpriseConfigServiceType) as IEnterpriseConfigService;
             else
-              return EnterpriseConfigService;
+              return null;
           }
         }
 
@@ -137,7 +137,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
             if (multimediaServiceType != null)
               m_multiMediaService = Activator.CreateInstance(multimediaServiceType) as IMultiMediaService;
             else
-              return MultiMediaService;
+              return null;
           }
         }
 
@@ -237,7 +237,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
             if (reportingService != null)
               m_reportingService = Activator.CreateInstance(reportingService) as IEnterpriseReportingService;
             else
-              return EnterpriseReportingService;
+              return null;
           }
         }
 
@@ -337,7 +337,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
             if (securityService != null)
               m_securityService = Activator.CreateInstance(securityService) as ISecurityService;
             else
-              return SecurityService;
+              return null;
           }
         }
 
@@ -375,14 +375,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
           urlBuilder.Append("://");
           urlBuilder.Append(enterpriseIPAddress);
 
-          url = urlBuilder.ToString();
+          if (!String.IsNullOrEmpty(enterpriseIPAddress))
+            url = urlBuilder.ToString();
         }
         catch (Exception)
         {
         }
 
-        // The URL is still empty only when building it from the registry threw, for example when
-        // the key was missing. In that case the configured services URL is used instead.
+        // The URL is still empty when building it from the registry threw, for example when the
+        // key was missing, or when no enterprise address is stored. In that case the configured
+        // services URL is used instead.
         if (String.IsNullOrEmpty(url))
         {
           try
