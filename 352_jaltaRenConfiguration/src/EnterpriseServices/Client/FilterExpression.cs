@@ -45,7 +45,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
 				// EndsWith terms come only from terms built in code. Example: [Name] = "Bob" &
 				// [Age] > "3" yields two terms.
 				Regex regex = new Regex(
-					@"(?<!\\)(?:\\\\)*\[(?<field>(?:(?:\\.|[^\\\[])*))\]\s*(?<comparisonOperator>=|contains|<>|<|>)\s*(?<!\\)(?:\\\\)*""(?<value>(?:(?:\\.|[^\\""])*))""\s?(?<logicalOperator>[|&]){0,1}");
+					@"(?<!\\)(?:\\\\)*\[(?<field>(?:(?:\\.|[^\\\[])*))\]\s*(?<comparisonOperator>=|contains|<>|<|>)\s*(?<!\\)(?:\\\\)*""(?<value>(?:(?:\\.|[^\\""])*))""\s*(?<logicalOperator>[|&]){0,1}");
 
 				Match match = regex.Match(s);
 				while (match.Success)
@@ -259,11 +259,27 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
 				{
 					// Guid has no conversion through Convert.ChangeType, so it is parsed directly.
 					// All other types are converted from the string value into the property's
-					// type, so the comparison is made on typed values.
-					if (targetProperty.PropertyType == typeof(Guid))
-						comparisonValue = new Guid(Value);
-					else
-						comparisonValue = Convert.ChangeType(Value, targetProperty.PropertyType);
+					// type, so the comparison is made on typed values. A value that cannot be
+					// converted leaves the term unmatched.
+					try
+					{
+						if (targetProperty.PropertyType == typeof(Guid))
+							comparisonValue = new Guid(Value);
+						else
+							comparisonValue = Convert.ChangeType(Value, targetProperty.PropertyType);
+					}
+					catch (FormatException)
+					{
+						comparisonValue = null;
+					}
+					catch (InvalidCastException)
+					{
+						comparisonValue = null;
+					}
+					catch (OverflowException)
+					{
+						comparisonValue = null;
+					}
 				}
 
 				// A null property value never matches, not even for NotEqual.
