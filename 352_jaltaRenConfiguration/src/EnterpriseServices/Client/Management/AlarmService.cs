@@ -38,13 +38,14 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Management
 			{
 				m_alarmEventRaised -= value;
 
-				// Unsubscribes the shared remote event on every removal, even while other local
-				// handlers remain.
-				if (Authentication.Instance.IsRegisteredForRemoteMessages)
+				// Unsubscribes the shared remote event only once the last local handler is gone,
+				// so a later add creates and subscribes it again.
+				if (m_alarmEventRaised == null && m_alarmEvent != null)
 				{
 					m_alarmEvent.EventReceived -=
 						new EventHandler<AlarmEventArgs>(m_alarmEvent_EventReceived);
 					m_alarmEvent.UnSubscribe();
+					m_alarmEvent = null;
 				}
 			}
 		}
