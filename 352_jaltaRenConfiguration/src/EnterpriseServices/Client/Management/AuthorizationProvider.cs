@@ -32,8 +32,14 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Management
 				return SecurityPermission.FullControl;
 			}
 
+			DSAuthorization authorizationData = GetAuthorizationData();
+			if (authorizationData == null)
+			{
+				return SecurityPermission.None;
+			}
+
 			DSAuthorization.tblApplicationPermissionsRow permissionRow =
-				GetAuthorizationData().tblApplicationPermissions.Cast<DSAuthorization.tblApplicationPermissionsRow>()
+				authorizationData.tblApplicationPermissions.Cast<DSAuthorization.tblApplicationPermissionsRow>()
 					.FirstOrDefault(
 						aRow =>
 						aRow.Application == application && aRow.SubSection == subSection);
@@ -75,6 +81,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Management
 
 			if (GetAuthorizationData() == null)
 			{
+				parameters.Clear();
 				throw new ArgumentException("m_authData - Could not load Auth Data from server");
 			}
 
