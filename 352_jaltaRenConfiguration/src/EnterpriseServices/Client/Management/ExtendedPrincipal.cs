@@ -187,7 +187,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Management
         {
 			// Process identities never use employee filtering, even though their access checks
 			// always pass.
-			return !IsCurrentIdentityProcess() && CheckScopeAccess("UsesEmployeeFiltering");
+			return !(mIdentity != null ? mIdentity is ProcessIdentity : IsCurrentIdentityProcess()) && CheckScopeAccess("UsesEmployeeFiltering");
         }
 
 		public bool CanAccessAcdInspector()
