@@ -146,12 +146,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
         /// <value>The current proxy mode.</value>
         public static ProxyMode GetCurrentProxyMode()
         {
-            // Checked without the lock, so two first callers can both parse the setting; both
-            // write the same result.
+            // Checked again under the lock, so only the first caller parses the setting.
             if (!mProxyModeSet)
             {
                 lock (syncObject)
                 {
+                    if (mProxyModeSet) return mProxyMode;
                     mProxyMode = ProxyMode.Client;
 
                     if (ConfigurationManager.AppSettings.HasKeys())
@@ -191,6 +191,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
             {
                 lock (syncObject)
                 {
+                    if (transportSet) return m_transport;
                     m_transport = ProxyTransport.WCFTcp;
 
                     if (ConfigurationManager.AppSettings.HasKeys())
@@ -208,10 +209,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
                     {
                         try
                         {
-                            if (jaltaRen.Framework.Common.Registry.RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, c_VERSION5_COMMON_SUBKEY) != null)
+                            using (var commonKey = jaltaRen.Framework.Common.Registry.RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, c_VERSION5_COMMON_SUBKEY, false))
+                            if (commonKey != null)
                             {
                                 string transportStr
-                                    = jaltaRen.Framework.Common.Registry.RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, c_VERSION5_COMMON_SUBKEY, false).GetValue(c_ProxyTransport, "WCFTcp") as string;
+                                    = commonKey.GetValue(c_ProxyTransport, "WCFTcp") as string;
 
                                 // A missing value or "WCFTcp" keeps the default without parsing.
                                 if (!string.IsNullOrEmpty(transportStr) && transportStr != "WCFTcp")
