@@ -520,7 +520,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Reporting
 			if (m_forecastDataChangedDelegate != null)
 			{
 				//Validate that the delegate does not already exist in the invocation list
-				if (m_forecastDataChangedDelegate.GetInvocationList().Any(d => handler.Target == d.Target))
+				if (m_forecastDataChangedDelegate.GetInvocationList().Any(d => d.Equals(handler)))
 					found = true;
 			}
 
