@@ -259,9 +259,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Reporting {
         }
         
         /// <summary>
-        /// Synchronous fetch of report XML. An overload with the same name takes an AsyncCallback
-        /// and another takes an IAsyncResult. Overload resolution by argument types picks among the
-        /// three.
+        /// Synchronous fetch of report XML. BeginGetReportXML takes an AsyncCallback and
+        /// EndGetReportXML takes an IAsyncResult for the asynchronous form.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.jaltaren.com/es/2005/07/reporting/GetReportXML", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
         [return: System.Xml.Serialization.XmlElementAttribute("GetReportXMLResponse", Namespace="http://www.jaltaren.com/es/2005/07/reporting/messages/")]
@@ -720,20 +719,20 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Reporting {
         }
         
         /// <summary>
-        /// Starting overload for the asynchronous GetReportXML call. It is chosen over the
-        /// synchronous form when a callback and state are passed.
+        /// Starting method for the asynchronous GetReportXML call. Complete it with
+        /// EndGetReportXML.
         /// </summary>
-        public System.IAsyncResult GetReportXML(jaltaRen.Configuration.EnterpriseServices.Reporting.Messages.GetReportXMLRequest GetReportXMLRequest, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetReportXML(jaltaRen.Configuration.EnterpriseServices.Reporting.Messages.GetReportXMLRequest GetReportXMLRequest, System.AsyncCallback callback, object asyncState) {
             // The name resolves to the synchronous GetReportXML method's SOAP attributes.
             return this.BeginInvoke("GetReportXML", new object[] {
                         GetReportXMLRequest}, callback, asyncState);
         }
         
         /// <summary>
-        /// Completing overload, chosen when only an IAsyncResult is passed. It must receive the
-        /// result from the starting overload above.
+        /// Completing method for the asynchronous GetReportXML call. It must receive the
+        /// result from the starting method above.
         /// </summary>
-        public jaltaRen.Configuration.EnterpriseServices.Reporting.Messages.GetReportXMLResponse GetReportXML(System.IAsyncResult asyncResult) {
+        public jaltaRen.Configuration.EnterpriseServices.Reporting.Messages.GetReportXMLResponse EndGetReportXML(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
             return ((jaltaRen.Configuration.EnterpriseServices.Reporting.Messages.GetReportXMLResponse)(results[0]));
         }
