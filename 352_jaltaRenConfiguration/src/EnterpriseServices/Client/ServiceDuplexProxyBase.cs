@@ -69,6 +69,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
                     }
                 }
 
+                // Release the previous factory before creating a new one
+                ICommunicationObject factoryComObj = m_innerChannelFactory as ICommunicationObject;
+                if (factoryComObj != null)
+                {
+                    factoryComObj.Teardown();
+                }
+
                 // Create a new channel for the client.
                 m_innerChannelFactory = new DuplexChannelFactory<T,C>(InstanceContext, mBinding, mEndPoint);
                 // Unlike the base class, the inner-channel disposal flags are not cleared here.
