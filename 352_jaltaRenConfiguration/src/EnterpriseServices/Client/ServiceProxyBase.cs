@@ -316,6 +316,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
                 // Type.GetType with throwOnError false returns null for an unknown name, and
                 // CreateInstance then throws.
                 Type t = Type.GetType(ServerType, false);
+                this.UnhookEvents();
+                this.Teardown();
+                if (m_innerChannelFactory != null)
+                {
+                    m_innerChannelFactory.Teardown();
+                    m_innerChannelFactory = null;
+                }
                 m_innerChannel = (T) Activator.CreateInstance(t);
             }
 
@@ -445,6 +452,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
                     }
                 }
 
+                if (m_innerChannelFactory != null)
+                {
+                    m_innerChannelFactory.Teardown();
+                }
+
                 m_innerChannelFactory = new ChannelFactory<T>(mBinding, mEndPoint);
                 m_innerChannel = m_innerChannelFactory.CreateChannel();
                 mIsInnerChannelDisposing = false;
@@ -549,7 +561,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
                     }
                 }
 
-                if (InnerChannel != null && InnerChannel is IDisposable)
+                if ((m_transport != ProxyTransport.None || mIsDisposing) && InnerChannel != null && InnerChannel is IDisposable)
                 {
                     ((IDisposable)InnerChannel).Dispose();
                 }
