@@ -36,6 +36,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
         /// </summary>
         private bool mIsRetryingToRegister;
         /// <summary>
+        /// Set by Stop and cleared by Start, so a pass running during Stop does not restart the timer.
+        /// </summary>
+        private bool mIsStopped;
+        /// <summary>
         /// Starts true, so the first failed pass raises DisconnectedFromEndPoint and a success
         /// before any failure raises nothing.
         /// </summary>
@@ -120,7 +124,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
 
             // Starting an already running timer restarts nothing harmful; the first Elapsed comes
             // after the current Interval, not at once.
-            this.mReRegisterTimer.Start();
+            lock(mReRegisterLock) {
+                this.mIsStopped = false;
+                this.mReRegisterTimer.Start();
+            }
         }
 
         /// <summary>
@@ -140,7 +147,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
                 );
             }
 
-            this.mReRegisterTimer.Stop();
+            lock(mReRegisterLock) {
+                this.mIsStopped = true;
+                this.mReRegisterTimer.Stop();
+            }
         }
 
         /// <summary>
@@ -194,15 +204,18 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
         private static double getReRegisterTimerDefaultInterval(Binding currentBinding) {
             int interval;
 
-            // Only a null binding falls back to the configured maximum; a non-null binding always
-            // drives the value.
+            // A null binding, or a binding whose value the timer cannot use, falls back to the
+            // configured maximum; otherwise the binding drives the value.
             if(currentBinding != null) {
                 TimeSpan maxInterval = currentBinding.ReceiveTimeout;
                 maxInterval = maxInterval.Subtract(TimeSpan.FromSeconds(5));
                 // Convert.ToInt32 rounds to the nearest whole second. A ReceiveTimeout of 5
-                // seconds or less gives zero or a negative value, which the timer's Interval
-                // setter rejects.
-                interval = Convert.ToInt32(maxInterval.TotalSeconds);
+                // seconds or less, or one too large for the timer, uses the configured maximum
+                // instead, since the timer's Interval setter rejects such values.
+                double seconds = maxInterval.TotalSeconds;
+                interval = seconds >= 1 && seconds <= int.MaxValue / 1000
+                    ? Convert.ToInt32(seconds)
+                    : jaltaRen.Configuration.EnterpriseServices.Properties.Settings.Default.ReRegisterDefaultMaxIntervalSeconds;
             }
             else {
                 interval = jaltaRen.Configuration.EnterpriseServices.Properties.Settings.Default.ReRegisterDefaultMaxIntervalSeconds;
@@ -288,9 +301,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
                                     new jaltaRen.Configuration.EnterpriseServices.Communications.Messages.RegisterServiceRequest(Authentication.Instance.CurrentIdentity.EndPoint));
 
                             // In Proxy mode each subscribed endpoint is registered again under the
-                            // current identity's ListeningUri; response keeps only the last reply,
-                            // so a failure on an earlier endpoint does not block the success
-                            // branch.
+                            // current identity's ListeningUri; response keeps the first reply with
+                            // errors, so a failure on any endpoint takes the fault path.
                             if(ProxyHelper.GetCurrentProxyMode() == ProxyMode.Proxy) {
 
                                 var subscribedServiceEndpoint = SubscriptionManager.GetAllRegisteredServiceEndpoints();
@@ -301,9 +313,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
                                     // before they are sent.
                                     endpoint.ListeningUri = Authentication.Instance.CurrentIdentity.EndPoint.ListeningUri;
 
-                                    response = ServiceFactory.Communications.CreateMessagingService().RegisterService(
+                                    var endpointResponse = ServiceFactory.Communications.CreateMessagingService().RegisterService(
                                         new jaltaRen.Configuration.EnterpriseServices.Communications.Messages.RegisterServiceRequest(
                                             endpoint));
+                                    if (response == null || !response.HasErrors) {
+                                        response = endpointResponse;
+                                    }
                                 }
                             }
                         }
@@ -370,21 +385,25 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
                 // a duplicate.
                 lock(mReRegisterLock) {
                     this.mIsRetryingToRegister = false;
-                }
 
-                // Runs on every exit path that got past the early duplicate return, which keeps
-                // the AutoReset false timer cycling.
-                this.mReRegisterTimer.Start();
+                    // Runs on every exit path that got past the early duplicate return, which keeps
+                    // the AutoReset false timer cycling unless Stop was called.
+                    if (!this.mIsStopped) {
+                        this.mReRegisterTimer.Start();
+                    }
+                }
             }
         }
 
         protected void OnReconnected(object sender, EventArgs e) {
-            // Raised only on the change from disconnected to connected. With no subscriber,
-            // isConnected stays false, so the next success tries again.
-            if (!isConnected && ReconnectedToEndPoint != null) {
+            // Raised only on the change from disconnected to connected, and isConnected is set
+            // even when nobody is subscribed.
+            if (!isConnected) {
                 // We only want to send the event the first time---not on subsequent reconnects
                 isConnected = true;
-                ReconnectedToEndPoint(sender, e);
+                if (ReconnectedToEndPoint != null) {
+                    ReconnectedToEndPoint(sender, e);
+                }
             }
         }
 
