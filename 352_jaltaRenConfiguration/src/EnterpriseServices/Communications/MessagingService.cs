@@ -154,7 +154,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
 
                 if (request.Message != null && request.Message.GetType() == typeof(ChatMessage))
                 {
-                    RegistryKey extensionsKey = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, c_EXTENSIONS_SUBKEY, false);
+                    using (RegistryKey extensionsKey = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, c_EXTENSIONS_SUBKEY, false))
                     if (extensionsKey != null && extensionsKey.GetValue(c_MSMQCHATLOGENABLED, "False").ToString().ToLower() == "true")
                     {
                         XmlDocument chatLog = SerializeChatConversationLog(request.From, request.To, request.Message.ID);
@@ -210,7 +210,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
             foreach (EndPoint participantEndpoint in participants)
             {
                 EndPoint targetEndpoint = SubscriptionManager.GetEndPointFromServiceIdentifier(participantEndpoint.Identifier.ToString());
-                if (targetEndpoint.IsListening && targetEndpoint.ListeningUri != "http://schemas.xmlsoap.org/ws/2004/03/addressing/role/anonymous/")
+                if (targetEndpoint != null && targetEndpoint.IsListening && targetEndpoint.ListeningUri != "http://schemas.xmlsoap.org/ws/2004/03/addressing/role/anonymous/")
                 {
                     XmlElement participant = chatLogDocument.CreateElement("Participant");
                     participant.SetAttribute("ServiceIdentifier", participantEndpoint.Identifier.ToString());
@@ -228,13 +228,15 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
 
         public void SendContentToMSMQ(string messageQueuePath, string content, long MaxNumberOfMessages, string MessageID)
         {
+            System.Messaging.MessageQueue messageQueue = null;
+            MessageEnumerator me = null;
             try
             {
-                System.Messaging.MessageQueue messageQueue = MessageQueueUtilities.CreateQueue(messageQueuePath, null, null, false);
+                messageQueue = MessageQueueUtilities.CreateQueue(messageQueuePath, null, null, false);
 
                 bool messageExists = false;
                 long numOfMessages = 0;
-                MessageEnumerator me = messageQueue.GetMessageEnumerator2();
+                me = messageQueue.GetMessageEnumerator2();
                 while (me.MoveNext())
                 {
                     numOfMessages++;
@@ -274,6 +276,17 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
             catch (Exception ex)
             {
                 Logger.Log(Level.Error, new Token(typeof(MessagingService)), "OutputContentToMSMQ Failed {0}", ex);
+            }
+            finally
+            {
+                if (me != null)
+                {
+                    me.Close();
+                }
+                if (messageQueue != null)
+                {
+                    messageQueue.Close();
+                }
             }
         }
         
@@ -438,6 +451,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
                             }
                             aMessage.ObjectData = data;
                         }
+                    }
+                    catch (OperationCanceledException)
+                    {
+                        throw;
                     }
                     catch (Exception ex)
                     {
