@@ -65,9 +65,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications.Types
                 participants.Add(p.Clone() as ChatUser);
             }
 
-            EndPoint outEndPoint = new EndPoint(new ServiceIdentifier(this.From.Identifier.ToUri()), this.From.ListeningUri);
+            EndPoint outEndPoint = this.From is ChatUser ? (EndPoint)((ChatUser)this.From).Clone() : new EndPoint(new ServiceIdentifier(this.From.Identifier.ToUri()), this.From.ListeningUri);
 
-            return new ChatMessage(new Guid(this.ID), this.Text.Clone() as string, participants, outEndPoint);
+            ChatMessage clone = new ChatMessage(new Guid(this.ID), this.Text.Clone() as string, participants, outEndPoint);
+            clone.IsStatusRequestMessage = m_statusRequest;
+            return clone;
         }
 
         #endregion
