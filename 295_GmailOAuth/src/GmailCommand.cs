@@ -70,9 +70,9 @@ namespace GmailOAuth
                     {
                         smtp.Dispose();
                     }
-                    // First() throws if To is empty, and by this point the message has already
-                    // been sent.
-                    Logger.Log(Level.Info, "The mail has been sent to {0}.", mailMessage.To.First());
+                    // The first To recipient is logged, or none when the message has only Cc
+                    // or Bcc recipients.
+                    Logger.Log(Level.Info, "The mail has been sent to {0}.", mailMessage.To.FirstOrDefault());
                 }
             }
             catch (Exception ex)
