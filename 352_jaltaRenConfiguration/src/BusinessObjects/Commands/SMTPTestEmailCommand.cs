@@ -82,8 +82,8 @@ namespace jaltaRen.Configuration.BusinessObjects.Commands
                      {
                        new MailAddress(this.mFromEmailAddress, this.mFromName)
                      },
-          BodyHtml = Resources.SMTPTestEmailSubject,
-          Subject = Resources.SMTPTestEmailBody,
+          BodyHtml = Resources.SMTPTestEmailBody,
+          Subject = Resources.SMTPTestEmailSubject,
           To = this.mToEmailAddress
         };
 
