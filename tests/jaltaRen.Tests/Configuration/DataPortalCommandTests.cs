@@ -1,5 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Net.NetworkInformation;
 using Csla;
+using jaltaRen.BAL.Settings;
 using jaltaRen.Configuration.BusinessObjects.Commands;
 using Xunit;
 
@@ -16,6 +20,37 @@ namespace jaltaRen.Tests.Configuration
             PingCommand result = DataPortal.Execute(command);
 
             Assert.Equal(IPStatus.Success, result.IPStatus);
+        }
+
+        [Fact]
+        public void A_ping_that_cannot_be_sent_comes_back_Unknown_not_Success()
+        {
+            PingCommand result = DataPortal.Execute(new PingCommand(null));
+
+            Assert.Equal(IPStatus.Unknown, result.IPStatus);
+        }
+
+        [Fact]
+        public void Deleting_the_sync_stamps_of_PC1_keeps_those_of_PC10()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "stamps-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            SettingsCommonWrapper.SetOverride(new Dictionary<string, object> { { "InstallDir", dir } });
+            try
+            {
+                File.WriteAllText(Path.Combine(dir, "PC1_Media_LastSyncDateTimeStamp.txt"), "");
+                File.WriteAllText(Path.Combine(dir, "PC10_Media_LastSyncDateTimeStamp.txt"), "");
+
+                DataPortal.Execute(new DeleteSyncDateTimeStampsForComputer("PC1"));
+
+                Assert.Equal(new[] { "PC10_Media_LastSyncDateTimeStamp.txt" },
+                             Array.ConvertAll(Directory.GetFiles(dir), Path.GetFileName));
+            }
+            finally
+            {
+                SettingsCommonWrapper.SetOverride(null);
+                Directory.Delete(dir, true);
+            }
         }
     }
 }
