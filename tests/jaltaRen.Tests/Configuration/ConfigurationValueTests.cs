@@ -46,5 +46,15 @@ namespace jaltaRen.Tests.Configuration
             Assert.Equal(5, timeOff.WorkedHoursPercentAmount);
             Assert.Equal(3, timeOff.PercentCarryOverAmount);
         }
+
+        [Fact]
+        public void Yearly_salaried_employee_keeps_the_hourly_rate_when_weekly_hours_are_first_set()
+        {
+            var employee = DataPortal.Create<Employee>(Guid.NewGuid());
+            employee.IsYearlySalary = true;
+            employee.HourlySalary = 20;
+            employee.TypicalWeeklyHours = TimeSpan.FromHours(40);
+            Assert.Equal(20, employee.HourlySalary);
+        }
     }
 }

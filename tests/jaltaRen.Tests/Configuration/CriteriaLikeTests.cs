@@ -59,5 +59,14 @@ namespace jaltaRen.Tests.Configuration
         {
             Assert.Empty(Search("Night's"));
         }
+
+        [Fact]
+        public void An_empty_in_list_after_a_search_leaves_the_search_as_it_was()
+        {
+            IEntityCollection schedules = new BusinessScheduleCollection()
+                .Where(BusinessSchedule.Properties.Name, new object[] { "Weekend" }, CriteriaOperator.Equals, CombinationOperator.And)
+                .Where(BusinessSchedule.Properties.Name, new object[0], CriteriaOperator.In, CombinationOperator.And);
+            Assert.Equal(new[] { "Weekend" }, schedules.Load(1, 10).Cast<IEntity>().Select(schedule => schedule.Name).ToArray());
+        }
     }
 }
