@@ -84,7 +84,7 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
                     if (ex is AggregateException)
                     {
                         //Unwrap the reason for failures
-                        ((AggregateException)ex).Flatten();
+                        ex = ((AggregateException)ex).Flatten();
                         ex = ex.InnerException;
                     }
 
