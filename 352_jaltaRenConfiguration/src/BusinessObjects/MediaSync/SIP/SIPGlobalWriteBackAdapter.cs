@@ -118,10 +118,9 @@ namespace jaltaRen.Configuration.BusinessObjects.MediaSync.SIP
                     if (ex is AggregateException)
                     {
                         //Unwrap the reason for failures
-                        ((AggregateException)ex).Flatten();
-                        // Flatten's result is discarded, so only the first direct inner exception
-                        // is used. That inner exception becomes the message and cause of the
-                        // wrapper.
+                        ex = ((AggregateException)ex).Flatten();
+                        // The first inner exception of the flattened result becomes the message
+                        // and cause of the wrapper.
                         ex = ex.InnerException;
                     }
 
