@@ -392,9 +392,10 @@ namespace jaltaRen.Framework.Common.WCF
 
             // ReceiveTimeout minus five seconds, in milliseconds, so the connected pulse comes
             // before the idle link times out; e.g. a 60 s timeout gives 55 * 1000 = 55000 ms, and
-            // no binding gives 30000 ms. A ReceiveTimeout of five seconds or less gives zero or a
-            // negative value.
-            this.m_maxSecondsValue = (binding == null ? 30 : Convert.ToInt32(binding.ReceiveTimeout.Subtract(TimeSpan.FromSeconds(5)).TotalSeconds)) * 1000;
+            // no binding gives 30000 ms, and so does a ReceiveTimeout of five seconds or less, or
+            // one too large for the timer.
+            double seconds = binding == null ? 0 : binding.ReceiveTimeout.Subtract(TimeSpan.FromSeconds(5)).TotalSeconds;
+            this.m_maxSecondsValue = (seconds >= 1 && seconds <= int.MaxValue / 1000 ? Convert.ToInt32(seconds) : 30) * 1000;
 
             if (this.m_timer == null)
             {
