@@ -205,8 +205,12 @@ namespace jaltaRen.EnterpriseServices.Client
             {
                 TimeSpan aServerBindingReceiveTimeout = currentBinding.ReceiveTimeout;
 
-                // make sure the proxy is still connected
-                aTolerance = Convert.ToInt32(aServerBindingReceiveTimeout.Subtract(TimeSpan.FromSeconds(5)).TotalSeconds);
+                // make sure the proxy is still connected; a value the timer cannot use (five
+                // seconds or less, or infinite) falls back to the configured maximum
+                double aSeconds = aServerBindingReceiveTimeout.Subtract(TimeSpan.FromSeconds(5)).TotalSeconds;
+                aTolerance = aSeconds >= 1 && aSeconds <= int.MaxValue / 1000
+                    ? Convert.ToInt32(aSeconds)
+                    : Settings.Default.ReRegisterDefaultMaxIntervalSeconds;
             }
             else
             {
