@@ -111,9 +111,13 @@ namespace jaltaRen.Configuration.BusinessObjects
         {
             SmsMediaServer result = DataPortal.Create<SmsMediaServer>(id);
 
-            // A new server's password starts as its ID in "N" format, which is 32 hex digits with
-            // no hyphens.
-            result.Password = result.ID.ToString("N");
+            // A new server's password starts as 32 random hex digits ("N" format), not as its ID.
+            byte[] passwordBytes = new byte[16];
+            using (var rng = System.Security.Cryptography.RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(passwordBytes);
+            }
+            result.Password = new Guid(passwordBytes).ToString("N");
 
             // When tenanting is in use, the new server is assigned a site before the workflows are
             // set.
