@@ -10,7 +10,7 @@ using static jaltaRen.Tests.Configuration.RootEntityRulesTests;
 namespace jaltaRen.Tests.Configuration
 {
     /// <summary>
-    /// Hunt groups, voice queues, media servers, SIP gateways and OCS endpoints (352) made through the data portal and checked by their own rules.
+    /// Hunt groups, voice queues, media servers and their data feeds, SIP gateways and OCS endpoints (352) made through the data portal (a feed through its constructor) and checked by their own rules.
     /// </summary>
     public class MediaRulesTests
     {
@@ -32,6 +32,29 @@ namespace jaltaRen.Tests.Configuration
             Assert.True(Broken(server, "IPAddress"));
             server.IPAddress = "10.1.2.3";
             Assert.False(Broken(server, "IPAddress"));
+        }
+
+        [Fact]
+        public void Data_feed_needs_a_port_and_an_ftp_address_of_digits_must_be_an_ip_address()
+        {
+            var feed = new MediaServerConnection(string.Empty, ConnectionSettingType.SMDR, false) { ConnectionType = ConnectionTypes.TCP };
+            feed.PortNumber = 0;
+            Assert.True(Broken(feed, "PortNumber"));
+            feed.PortNumber = 1752;
+            Assert.False(Broken(feed, "PortNumber"));
+
+            feed.ConnectionType = ConnectionTypes.FTP;
+            feed.IPAddress = "192.168.100.300";
+            Assert.True(Broken(feed, "IPAddress"));
+            feed.IPAddress = "192.168.100.30";
+            Assert.False(Broken(feed, "IPAddress"));
+        }
+
+        [Fact]
+        public void An_unset_data_feed_shows_empty_address_parts()
+        {
+            var feed = new MediaServerConnection(string.Empty, ConnectionSettingType.ACD);
+            Assert.Equal(new[] { "", "", "", "" }, new[] { feed.IPOctet1, feed.IPOctet2, feed.IPOctet3, feed.IPOctet4 });
         }
 
         [Fact]
