@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using Csla;
 using jaltaRen.Configuration.BusinessObjects;
 using jaltaRen.Configuration.BusinessObjects.CCS;
+using jaltaRen.Configuration.BusinessObjects.Reporting;
+using jaltaRen.Configuration.BusinessObjects.Reusable;
 using Xunit;
 
 namespace jaltaRen.Tests.Configuration
@@ -55,6 +58,34 @@ namespace jaltaRen.Tests.Configuration
             employee.HourlySalary = 20;
             employee.TypicalWeeklyHours = TimeSpan.FromHours(40);
             Assert.Equal(20, employee.HourlySalary);
+        }
+
+        [Fact]
+        public void Report_parameter_with_an_accented_value_reads_back_from_its_stored_xml()
+        {
+            var stored = new Parameters();
+            stored.Add("ShiftName", "Früh", string.Empty, string.Empty, false);
+
+            Assert.Equal("Früh", new Parameters().LoadContent(stored.ToString()).Find("ShiftName").Value);
+        }
+
+        [Fact]
+        public void Legacy_report_content_with_a_voice_mail_group_keeps_the_group_alone()
+        {
+            var group = Guid.NewGuid().ToString();
+
+            var loaded = new Parameters().LoadContent("FKDevice_VoiceMailExtGroup = '" + group + "'");
+
+            Assert.Equal(group, loaded.Find("FKDevice_VoiceMailExtGroup").Value);
+            Assert.Null(loaded.Find("FKDevice_VoiceMailExt"));
+        }
+
+        [Fact]
+        public void Employee_reporting_number_zero_is_not_handed_out_again_when_a_negative_one_is_also_used()
+        {
+            var generator = new SequentialReportingGenerator(new ReportingGenerationTracker(() => new List<int> { -1, 0 }, TimeSpan.FromMinutes(30)));
+
+            Assert.Equal(1, generator.GetNext());
         }
     }
 }
