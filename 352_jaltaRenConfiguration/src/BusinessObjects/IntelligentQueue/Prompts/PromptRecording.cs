@@ -288,7 +288,7 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
         public string FullPath { get; set;}
 
         [DefaultValue(true)]
-        public bool FireEntityDataChangeOnSave { get; set; }
+        public bool FireEntityDataChangeOnSave { get; set; } = true;
 
 
         #endregion
@@ -762,8 +762,8 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
                             Path.GetExtension(fullFilePath).ToLower().EndsWith(".mp3") ? FileData : Compressor.Decompress(FileData),
                             TelephonyHelper.GetMediaFullPath(Language, Name, PromptType,SiteRefId)))
                     {
-                        // On a rename the old file is copied to the new name and then deleted. If
-                        // no old file exists, only the newly written file is left.
+                        // On a rename the old file is copied to the new name only if nothing exists
+                        // there yet, and is then deleted. If no old file exists, only the newly written file is left.
                         if (mOrignalName != Name && mOrignalName != string.Empty && IsPlainFileName(mOrignalName))
                         {
                             string oldPath = TelephonyHelper.GetMediaFullPath(Language, mOrignalName, PromptType,SiteRefId),
@@ -773,9 +773,10 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
 
                             if (File.Exists(oldPath))
                             {
-                                // File.Copy without overwrite throws if the new path already
-                                // exists. The catch below logs that, and the old file is kept.
-                                File.Copy(oldPath, newPath);
+                                // The new path normally holds the data just written, so the
+                                // old file is only copied when nothing exists there yet.
+                                if (!File.Exists(newPath))
+                                    File.Copy(oldPath, newPath);
                                 File.Delete(oldPath);
                             }
                         }
@@ -808,14 +809,17 @@ namespace jaltaRen.Configuration.BusinessObjects.IntelligentQueue.Prompts
             if ((object)pr == null)
                 return false;
 
+            if (this.FullPath == null && pr.FullPath == null)
+                return base.Equals(pr);
+
             return (this.FullPath == pr.FullPath);
         }
 
         /// <summary>
-        /// The hash comes from the base entity while equality compares FullPath. Equal recordings
-        /// can therefore land in different hash buckets.
+        /// The hash comes from FullPath when it is set, matching equality; otherwise it comes
+        /// from the base entity.
         /// </summary>
-        public override int GetHashCode() { return base.GetHashCode();}
+        public override int GetHashCode() { return FullPath != null ? FullPath.GetHashCode() : base.GetHashCode();}
 
         #region Private Fields
         private byte[] mBufferWave;
