@@ -107,7 +107,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications.Types
                 if (m_strSIPEndpoint != string.Empty)
                     return FirstName;
 
-                return this.Identifier.ServiceName;
+                return this.Identifier != null ? this.Identifier.ServiceName : string.Empty;
             }
         }
 
@@ -124,7 +124,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications.Types
             {
                 if (m_strSIPEndpoint != string.Empty)
                     return this.m_strSIPEndpoint;
-                return this.Identifier.ServiceName;
+                return this.Identifier != null ? this.Identifier.ServiceName : string.Empty;
             }
         }
 
@@ -271,11 +271,23 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications.Types
         /// </summary>
         public object Clone()
         {
+            ChatUser clone;
             if (!string.IsNullOrEmpty(m_strSIPEndpoint) || this.m_identifier == null)
-                return new ChatUser(m_strSIPEndpoint, this.m_status);
+            {
+                clone = new ChatUser(m_strSIPEndpoint, this.m_status);
+            }
+            else
+            {
+                EndPoint outEndPoint = new EndPoint(new ServiceIdentifier(this.m_identifier.ToUri()), this.m_listeningUri);
+                clone = new ChatUser(outEndPoint, this.m_status);
+            }
 
-            EndPoint outEndPoint = new EndPoint(new ServiceIdentifier(this.m_identifier.ToUri()), this.m_listeningUri);
-            return new ChatUser(outEndPoint, this.m_status);
+            clone.m_firstName = this.m_firstName;
+            clone.m_lastName = this.m_lastName;
+            clone.m_emailAddress = this.m_emailAddress;
+            clone.m_extensions = this.m_extensions == null ? null : new List<string>(this.m_extensions);
+            clone.IsListening = this.IsListening;
+            return clone;
         }
         #endregion
 
