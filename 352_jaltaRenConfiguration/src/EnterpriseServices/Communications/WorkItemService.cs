@@ -97,6 +97,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
                 // If nothing qualifies, this stays null and the response goes back without
                 // WorkItemData and without an error.
                 usp_SelecttblServices_QueueingByQueueIDRow foundItemRow = null;
+                SqlDateTime claimedTimeStamp = SqlDateTime.Null;
                 if (itemsQueued.Count > 0)
                 {
                     //Sort on priority and executionTime
@@ -109,7 +110,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
                     // The status read and this update are separate database calls. Nothing shown
                     // here holds a lock between them.
                     updateCommand.PIn_Identifier = foundItemRow.Identifier;
-                    updateCommand.PIn_LastUpdatedTimeStamp = new SqlDateTime(DateTime.Now);
+                    claimedTimeStamp = new SqlDateTime(DateTime.Now);
+                    updateCommand.PIn_LastUpdatedTimeStamp = claimedTimeStamp;
                     updateCommand.PIn_ItemStatus = (byte)WorkItemStatus.InProgress;
 
                     // The stored procedure takes every column, so each value not being changed is
@@ -131,12 +133,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
 
                 if (foundItemRow != null)
                 {
-                    // The response is built from the row as it was read, so ItemStatus still shows
-                    // New even though the stored item is now InProgress. LastUpdatedTimeStamp also
-                    // shows the value from before the claim.
+                    // The response is built from the row as it was read, with ItemStatus and
+                    // LastUpdatedTimeStamp set to the values stored by the claim.
                     response.WorkItemData = new WorkItemData(foundItemRow.Identifier.Value, foundItemRow.QueueID.Value, foundItemRow.CreatedTimeStamp.Value
-                        , foundItemRow.LastUpdatedTimeStamp.Value, foundItemRow.RequestData.Value, foundItemRow.ResponseData.Value, foundItemRow.Priority.Value
-                        , (WorkItemStatus)foundItemRow.ItemStatus.Value
+                        , claimedTimeStamp.Value, foundItemRow.RequestData.Value, foundItemRow.ResponseData.Value, foundItemRow.Priority.Value
+                        , WorkItemStatus.InProgress
                         , foundItemRow.CustomStatus.Value, Convert.ToInt32(foundItemRow.TTL.Value), foundItemRow.MarkedForDeletion.Value, foundItemRow.ExecutionTime.Value,foundItemRow.User.Value);
                 }
             } catch (Exception exception) {
@@ -285,9 +286,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
 
                     if (parameters.Contains(UpdateFields.TTL))
                     {
-                        // The TTL value is unboxed as int here. Any other boxed numeric type makes
-                        // this cast throw, unlike the Convert.ToInt64 used in Update.
-                        completeCommand.PIn_TTL = (int)parameters[UpdateFields.TTL];
+                        // The TTL value is converted with Convert.ToInt64, as in Update.
+                        completeCommand.PIn_TTL = Convert.ToInt64(parameters[UpdateFields.TTL]);
                     }
                     else
                     {
