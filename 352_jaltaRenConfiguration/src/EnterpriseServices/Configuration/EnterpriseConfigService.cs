@@ -268,7 +268,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
                 try
                 {
                     string lSaveAs = Path.Combine(jaltaRen.BAL.Settings.Common.LogsDir, "FailedUpdate_" + request.DataChangeSet.DataSetName);
-                    lSaveAs = lSaveAs + DateTime.Now.ToString("yyMMdd_hhMMss") + ".xml";
+                    lSaveAs = lSaveAs + DateTime.Now.ToString("yyMMdd_HHmmss") + ".xml";
                     request.DataChangeSet.WriteXml(lSaveAs, XmlWriteMode.DiffGram);
                 }   
                 catch(Exception ex)
@@ -979,7 +979,14 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
             }
             catch(Exception ex)
             {
-                updateRegistryValue(enterpriseIPAddress, sqlServerName, userName, password, integratedSecurity, updateAddressRequest.Default);
+                try
+                {
+                    updateRegistryValue(enterpriseIPAddress, sqlServerName, userName, password, integratedSecurity, updateAddressRequest.Default);
+                }
+                catch (Exception rollbackEx)
+                {
+                    Logger.Log(Level.Error, "Restoring previous address settings failed {0}", rollbackEx);
+                }
                 Logger.Log(Level.Info, "Update Address Request Failed");
                 response.HasErrors = true;
                 response.Error = ESException.FromException(ex);
@@ -1093,6 +1100,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 				{
 					Logger.Log(Level.Info, "Copying data directory. " + request.DataDirPath);
 					copyDataDirTaskEstimate.Start();
+					totalFilesCopied = 0;
 					string destinationDir = jaltaRen.BAL.Settings.Common.DataDir;
 					Logger.Log(Level.Info, "Copying data directory. " + fileCount.ToString() + " files to copy");
 					copyDirectory(request.DataDirPath, destinationDir, copyDataDirTaskEstimate);
@@ -1188,8 +1196,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 					Logger.Log(Level.Info, "Not requested to summarize..");
 				}
 
-                RegistryKey lRegKey = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, c_UPGRADEHIVE);
-                lRegKey.SetValue(c_UPGRADECOMPLETE, (DateTime.Now).ToString());
+                using (RegistryKey lRegKey = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, c_UPGRADEHIVE))
+                {
+                    lRegKey.SetValue(c_UPGRADECOMPLETE, (DateTime.Now).ToString());
+                }
 			}
 			catch (Exception e)
 			{
@@ -1484,7 +1494,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
                     manager.TelDirDeviceType = CFormReader.eDeviceType.Extension;
                 }
 
-                if (aRequest.AvailableMediaServersNames.Length > 1)
+                if (aRequest.AvailableMediaServersNames.Length == 1)
                 {
                     QCManager.MeidaServerName = aRequest.AvailableMediaServersNames[0];
                 }
@@ -1779,7 +1789,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 			OnUpgradeStatus(new UpgradeStatusEventArgs(upgradeStatus));
 		}
 
-		private static int totalFilesCopied = 0;
+		private int totalFilesCopied = 0;
 
 		private void OnUpgradeStatus(UpgradeStatusEventArgs e)
 		{
@@ -1889,8 +1899,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 					Logger.Log(Level.Info, "Configuration Data Changed via {0} {1}. Sending notification",
 										   firstEntry.Name, firstEntry.LastModifiedBy);
 
-					MessageQueue queue = SetupQueue(DeviceChangedQueueName);
-					entityChanges.ForEach(queue.Send);
+					using (MessageQueue queue = SetupQueue(DeviceChangedQueueName))
+					{
+						entityChanges.ForEach(queue.Send);
+					}
 				}
 			}
 			catch (Exception ex)
@@ -2158,8 +2170,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 					ConnectionUtilty.SetConnectionString(builder.ConnectionString, true);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				Logger.Log(Level.Error, "updateRegistryValue Failed {0}", ex);
+				throw;
 			}
 		}
 
@@ -2329,7 +2343,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 			var avialableMediaServeratYourSite = new List<string>();
 			var mediaServersatTelDirForm = new List<string>();
 			avialableMediaServeratYourSite.AddRange(avialableMediaServer);
-			foreach (var dr in dtTeldir.Rows.Cast<DataRow>().Where(dr => !mediaServersatTelDirForm.Contains(dr["MediaServer"].ToString())))
+			foreach (var dr in dtTeldir.Rows.Cast<DataRow>().Where(dr => !avialableMediaServeratYourSite.Contains(dr["MediaServer"].ToString()) && !mediaServersatTelDirForm.Contains(dr["MediaServer"].ToString())))
 			{
 				mediaServersatTelDirForm.Add(dr["MediaServer"].ToString());
 			}
@@ -2445,6 +2459,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 			catch (Exception lException)
 			{
 				Logger.Log(Level.Error, "Request Failed {0}", lException);
+				throw;
 			}
 			finally
 			{
@@ -2537,7 +2552,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 		    var overrideBackupRestorerLocation = Properties.Settings.Default.OverrideBackupRestorerLocation;
             var backupRestorerLocation = String.IsNullOrEmpty(overrideBackupRestorerLocation) ? Path.Combine(jaltaRen.BAL.Settings.Server.InstallDir, @"Services\ConfigService\BackupRestorer.exe") : overrideBackupRestorerLocation;
 
-            var backupRestorerProcess = new Process
+            using (var backupRestorerProcess = new Process
             {
                 StartInfo =
                 {
@@ -2547,12 +2562,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
                     CreateNoWindow = false,
                     WindowStyle = ProcessWindowStyle.Hidden
                 }
-            };
-
-            Logger.Log(Level.Debug, "Launching BackupRestorer from path {0} with arguments {1}", backupRestorerLocation, aCommandLineArgs);
-		    backupRestorerProcess.Start();
-			backupRestorerProcess.WaitForExit();
-			return backupRestorerProcess.ExitCode;
+            })
+            {
+                Logger.Log(Level.Debug, "Launching BackupRestorer from path {0} with arguments {1}", backupRestorerLocation, aCommandLineArgs);
+                backupRestorerProcess.Start();
+                backupRestorerProcess.WaitForExit();
+                return backupRestorerProcess.ExitCode;
+            }
 		}
 
 	    private static string CreateArgsFrom(string aMode, Request aRequest)
