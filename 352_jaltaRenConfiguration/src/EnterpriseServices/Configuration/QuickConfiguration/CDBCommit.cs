@@ -253,6 +253,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
 				{
 					LogMsg(eMsgType.EXCEPTION, string.Format("{0}.UpdateViaTelDir",ToString()),
 						string.Format("An error occurred updating devices based on the Elderix Telephone Directory: {0}",ex.Message));
+					m_colErrors.Add(new CCommitError(m_eTelDirType, dr["Dialable"].ToString(), dr["Dialable"].ToString(), ex.Message));
 				}
 				finally
 				{
@@ -426,16 +427,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
 		/// </summary>
 		private void CommitMembersToQueue()
 		{
+			SqlCommand myCommand = new SqlCommand();
 			try
 			{
-				SqlCommand myCommand = new SqlCommand();
 				myCommand.Connection = new SqlConnection(m_strConnection);
 				myCommand.Connection.Open();
 				myCommand.CommandText = C_STR_INSERT_QUEUE_MEMBERS;
 				myCommand.CommandType = CommandType.StoredProcedure;
 
-				// There is no per-row try here, so the first failing membership stops the loop and
-				// leaves the connection open. Errors are only logged and are never added to
+				// There is no per-row try here, so the first failing membership stops the loop;
+				// the connection is closed in finally. Errors are only logged and are never added to
 				// Errors.
 				foreach(dsDevices.QueueAgrpMembersRow qrow in m_dsData.QueueAgrpMembers.Rows)
 				{				
@@ -454,6 +455,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
 			{
 				LogMsg(eMsgType.EXCEPTION, string.Format("{0}.CommitMembersToQueue",ToString()),
 					string.Format("An error occurred adding trunks to the trunk groups: {0}",ex.Message));
+			}
+			finally
+			{
+				if (myCommand.Connection != null) { myCommand.Connection.Close(); }
 			}
 		}
 
@@ -619,9 +624,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
                 TrunkGroupMemberAdapter.InsertCommand.Parameters.Add("@FKGroup", SqlDbType.UniqueIdentifier, 16, "FKGroup");
                 TrunkGroupMemberAdapter.InsertCommand.Parameters.Add("@FKTrunk", SqlDbType.UniqueIdentifier, 16, "FKTrunk");
                 TrunkGroupMemberAdapter.ContinueUpdateOnError = true;
-                // Unlike agent group members, row errors here are not copied into Errors. They
-                // stay on the DataTable only, so HasErrors does not reflect them.
+                // As with agent group members, row errors here are copied into Errors below.
                 TrunkGroupMemberAdapter.Update(m_dsData, m_dsData.TrunkGroupMembers.TableName.ToString());
+                if (m_dsData.TrunkGroupMembers.HasErrors)
+                {
+                    LogDBMemberError(m_dsData.TrunkGroupMembers, CFormReader.eDeviceType.TrunkGroupMembers);
+                }
                 LogMsg(eMsgType.INFORMATION, string.Format("{0}.CommitTrunkGroupMembers", ToString()), string.Format("{0} Trunk to Trunk Group memberships have been committed",m_dsData.TrunkGroupMembers.Rows.Count));
             }
             catch (System.Exception ex)
