@@ -175,8 +175,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
 			catch (Exception ex)
 			{
 				LogMsg(eMsgType.EXCEPTION, String.Format("{0}.AddAsMember", ToString()), String.Format("An error occurred adding {0} members to the database: {1}", m_eLinkToDevice.ToString(), ex.Message));
+				throw;
 			}
-			cmdInsert.Connection.Close();
+			finally
+			{
+				cmdInsert.Connection.Close();
+			}
 		}
 
 		void GetName(CFormReader.eDeviceType eType, DataRow dr, ref string strFirst, ref string strLast)
