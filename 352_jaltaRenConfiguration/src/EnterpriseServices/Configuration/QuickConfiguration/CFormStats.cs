@@ -119,8 +119,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
 
 
         /// <summary>
-        /// No setter, unlike the other counts, so operator + can only rebuild this count by calling
-        /// AddUnknownFormFile once per file.
+        /// No setter, unlike the other counts, so operator + sums this count through the member
+        /// field.
         /// </summary>
         public int NumberUnknownForms
         {
@@ -251,9 +251,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
         /// <returns></returns>
         public static CFormStats operator +(CFormStats sAddThis, CFormStats sAndThis)
         {
-            // NumberUnknownForms has no setter, so it is not summed here with the others; the two
-            // blocks below handle unknown forms instead.
+            // NumberUnknownForms has no setter, so its field is summed directly; the two blocks
+            // below list the unknown files.
             CFormStats sResult = new CFormStats();
+            sResult.m_iUnknownForms = sAddThis.NumberUnknownForms + sAndThis.NumberUnknownForms;
             sResult.NumberAgentGroupForms = sAddThis.NumberAgentGroupForms + sAndThis.NumberAgentGroupForms;
             sResult.NumberTrunkGroupForms = sAddThis.NumberTrunkGroupForms + sAndThis.NumberTrunkGroupForms;
             sResult.NumberTrunkForms = sAddThis.NumberTrunkForms + sAndThis.NumberTrunkForms;
@@ -264,7 +265,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
 
 
             //handle unknown forms
-            if (sAddThis.HasUnknownForms)
+            if (sAddThis.UnknownFiles != null)
             {
                 // Files from the left operand are only listed. They go through AddFileToUnknowns
                 // and do not raise the unknown count.
@@ -274,14 +275,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
                 }
             }  
 
-            if (sAndThis.HasUnknownForms)
+            if (sAndThis.UnknownFiles != null)
             {
                 foreach (string strFile in sAndThis.UnknownFiles)
                 {
-                    // Files from the right operand go through AddUnknownFormFile, which also
-                    // raises the unknown count and writes a warning to the trace log for each
-                    // file.
-                    sResult.AddUnknownFormFile(strFile);
+                    // Files from the right operand are also only listed; the unknown count was
+                    // summed above.
+                    sResult.AddFileToUnknowns(strFile);
                 }
             }
 
