@@ -169,15 +169,15 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
         /// <param name="iAnsBy">the priority to add</param>
         private void AddQueueAgentGroupMembership(string strFKQueue, string strFKAgrp, int iAnsBy)
         {
-            if (m_dsData.QueueAgrpMembers != null)
+            if (m_dsData.QueueAgrpMembers != null && strFKQueue.Length > 0)
             {
                 //check to see if this member exists
                 if (!DoesMembershipExist(strFKQueue, strFKAgrp, iAnsBy))  
                 {
 
                     dsDevices.QueueAgrpMembersRow qAgrpMRow = m_dsData.QueueAgrpMembers.NewQueueAgrpMembersRow();
-                    // Both keys must be valid Guid strings. An empty key, such as one left after
-                    // an Overflow 3 reset, throws a FormatException here.
+                    // Both keys must be valid Guid strings. An empty queue key, such as one left
+                    // after an Overflow 3 reset, is skipped above.
                     qAgrpMRow.FKQueue = new Guid(strFKQueue);
                     qAgrpMRow.FKAgentGroup = new Guid(strFKAgrp);
                     qAgrpMRow.AnsBy = iAnsBy;
@@ -213,6 +213,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
                     if (rTemp.GetLength(0) > 1)
                     {
                         LogMsg(string.Format("{0}.DoesElementExist", ToString()), eMsgType.ERROR, string.Format("There is more than one match for the queue, agentgroup, ans by", ToString()));
+                        return true;
                     }
                     else
                     {
