@@ -88,7 +88,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
                     mMatch = Regex.Match(strLine, @"^(?:[\d]+/{1}[\d]+/{1}[\d]+) +(?:[\d]+) +([\d*#]+) +(?:[\d+]) +(?:[\d]+) +(?:[\da-zA-Z]+) +(?:[\d ]+) +(.+)");
                     strNumber = mMatch.Groups[1].Value.Trim();
                     strName = mMatch.Groups[2].Value.Trim();
-                    AddExtension( strNumber, strName, m_iFKMediaServer );
+                    if (!AddExtension( strNumber, strName, m_iFKMediaServer ))
+                    {
+                        throw new System.ApplicationException(String.Format("CSX200Extension::ParseForm FAILS: Can't add extension {0}.", strNumber));
+                    }
                 }
             }
 
