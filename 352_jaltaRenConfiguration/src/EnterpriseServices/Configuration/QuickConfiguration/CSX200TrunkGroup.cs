@@ -37,8 +37,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
             String strLine;
             Match mMatch=null;
 
-            // Set only when a new group row is added. A header for a group that already exists
-            // leaves the previous group here, so later trunks join that one.
+            // Set at each group header, to the new or the existing group, so later trunks join it.
             Guid fkTrunkGroup = Guid.Empty;
 
             for (int iIndex = 0; iIndex < iCount; iIndex++)
@@ -64,6 +63,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
                         fkTrunkGroup  = tgRow.Pkey;
                         m_dsData.TrunkGroup.Rows.Add(tgRow); 
                     }
+                    fkTrunkGroup = new Guid(tstrPkey);
 
                 }
                 else if (Regex.IsMatch(strLine, @"^ *([\d*#]+).+"))
@@ -81,10 +81,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
                     {
                         tstrPkey = System.Guid.NewGuid().ToString(); 
                         tRow.Pkey          = new Guid(tstrPkey);
-                        // An existing trunk leaves tRow.Pkey unset, so no membership row is added
-                        // for it.
+                        // An existing trunk takes the key of the existing row below.
                         m_dsData.Trunk.Rows.Add(tRow); 
                     }
+                    tRow.Pkey = new Guid(tstrPkey);
 
                     // ...and the tgm row..
                     if (!(tRow.Pkey == Guid.Empty) && fkTrunkGroup != Guid.Empty)
