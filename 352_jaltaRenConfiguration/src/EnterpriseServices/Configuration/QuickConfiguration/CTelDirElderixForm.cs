@@ -122,7 +122,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
                 // we need to update the name.  we must do this because there  is no
                 //  marker imported from the form to determine the prime without 
                 //  flipping through mmultiple rows on the in media
-                if (strIsPrime.Equals(C_STR_ISPRIME_YES))
+                if (strIsPrime.Equals(C_STR_ISPRIME_YES) ||
+                    (strIsPrime.Length == 1 && C_STR_ISPRIME_YES.StartsWith(strIsPrime, StringComparison.Ordinal)))
                 {
                     UpdateName(strDialable, strMediaServer, strName);
                 }
