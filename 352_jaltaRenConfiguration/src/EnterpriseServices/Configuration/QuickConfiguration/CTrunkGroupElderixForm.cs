@@ -34,8 +34,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
             int TNCount = 0;
 			String strLine;
 			Match mMatch=null;
-            // Set only when a new group row is added, so trunks listed under a group that already
-            // exists are linked to the group added before it.
+            // Set for each group read, new or already existing, so the trunks listed under it
+            // are linked to that group.
             Guid fkTrunkGroup = Guid.Empty;
 
 			for (int iIndex = 0; iIndex < iCount; iIndex++)
@@ -78,6 +78,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
                             m_dsData.TrunkGroup.Rows.Add(tgRow);
                             TNCount++;
                         }
+                        fkTrunkGroup = new Guid(strPkey);
                     }
                     else if (Regex.IsMatch(strLine, @"^\|{1}.+\|{1} *(\d+) *\|{1}"))
                     {
