@@ -28,9 +28,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
         {
             if (table.Columns.Contains(columnName) && table.Columns[columnName].DataType == typeof(DateTime))
             {
-                // The default is fixed at the moment of this call, so rows added later all get
-                // that same time, not their own insert time.
+                // Each new row is given the time at which it is created.
                 table.Columns[columnName].DefaultValue = DateTime.UtcNow;
+                table.TableNewRow += (sender, e) => e.Row[columnName] = DateTime.UtcNow;
             }
         }
     }
