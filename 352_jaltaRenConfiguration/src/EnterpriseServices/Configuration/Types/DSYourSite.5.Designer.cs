@@ -169,7 +169,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                     if (node.NodeType != NodeTypes.Server_CiscoUnmanaged)
                         continue;
                     var h = node.IPAddress.Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault();
-                    if (string.IsNullOrEmpty(h)) {
+                    if (string.IsNullOrEmpty(h) || IsLineURINull()) {
                         break;
                     }
                     address = string.Format("sip:{0}@{1}", LineURI.ToLower().Replace("tel:", ""), h.Trim()); // Could parse the LineUri, but we need the port.
