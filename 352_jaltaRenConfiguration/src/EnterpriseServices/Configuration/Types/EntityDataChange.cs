@@ -52,9 +52,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             this.m_lastModified = global::System.DateTime.MinValue;
             this.m_lastModifiedBy = emptyStr;
             // The process handle is read only for its name and id here.
-            global::System.Diagnostics.Process currentProcess = global::System.Diagnostics.Process.GetCurrentProcess();
-            this.m_processName = currentProcess.ProcessName;
-            this.m_processID = currentProcess.Id;
+            using (global::System.Diagnostics.Process currentProcess = global::System.Diagnostics.Process.GetCurrentProcess()) {
+                this.m_processName = currentProcess.ProcessName;
+                this.m_processID = currentProcess.Id;
+            }
             // Dns.GetHostName returns the local machine name without a network lookup.
             this.m_computerName = global::System.Net.Dns.GetHostName();
             this.ChangedProperties = new global::System.Collections.Generic.List<string>();
