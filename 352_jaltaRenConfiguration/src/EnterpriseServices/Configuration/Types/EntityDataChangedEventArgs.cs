@@ -95,7 +95,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
         /// Reading this property can replace ChangeList with only the matching changes, so the
         /// getter has a side effect and reading it twice can see a shorter list the second time.
         /// </summary>
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public bool IsMatch {
             get {
                 bool isMatch = false;
