@@ -144,7 +144,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade
 
                 try
                 {
-                    var keyValue = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, @"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\Upgrade").GetValue("ByPassDeleteData", "false").ToString();
+                    string keyValue;
+                    using (var key = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, @"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\Upgrade"))
+                    {
+                        keyValue = key.GetValue("ByPassDeleteData", "false").ToString();
+                    }
                     if (!string.IsNullOrEmpty(keyValue))
                     {
                         rtnVal = bool.Parse(keyValue);
@@ -740,6 +744,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade
             catch (Exception er)
             {
                 Logger.Log(Level.Exception, @"Error on row changed event {0}", er);
+                m_errors.AppendLine(@"There was an error converting a row of table " + e.Row.Table.TableName);
+                m_errors.AppendLine(er.ToString());
             }
             finally
             {
@@ -1052,6 +1058,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade
                 m_currentMappingsCollection = mappings;
 
                 sqlDap = new SqlDataAdapter(string.Format(@"Select * From {0}", quoteTableName(tableName)), ConnVerFour);
+                sqlDap.MissingSchemaAction = MissingSchemaAction.Ignore;
 
                 sqlDap.SelectCommand.CommandTimeout = 300;
 
