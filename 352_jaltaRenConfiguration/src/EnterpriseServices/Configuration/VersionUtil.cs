@@ -67,7 +67,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
                         string dbv = (string)sqlcomm.ExecuteScalar();
                         if (!string.IsNullOrEmpty(dbv))
                         {
-                            if (Regex.IsMatch(dbv, @"\b\d+.\d+.\d+\b"))
+                            if (Regex.IsMatch(dbv, @"^\d+\.\d+\.\d+$"))
                                 dbv = String.Format("{0}.{1}.{2}.0", dbv.Split('.')[0], dbv.Split('.')[1], dbv.Split('.')[2]);
 
                             lastKnownDbVersion = new Version(dbv);
@@ -80,8 +80,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
                 Log(Level.Debug, String.Format(@"Unable to get schema version from DB {0}", e));
             }
 
-            var registryVersion = new Version((string)RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine
-                , cEnterpriseRegPath).GetValue(cLastScriptRun, cDefaultVersion));
+            Version registryVersion;
+            using (var lastRunKey = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine
+                , cEnterpriseRegPath))
+            {
+                registryVersion = new Version((string)lastRunKey?.GetValue(cLastScriptRun, cDefaultVersion) ?? cDefaultVersion);
+            }
             if (lastKnownDbVersion < registryVersion)
             {
                 return registryVersion;
@@ -132,11 +136,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
             }
 
             // Also keep a record of the version in the registry
-            var enterpriseKey = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine
-                , cEnterpriseRegPath, RegistryKeyPermissionCheck.ReadWriteSubTree);
-            // The registry write runs even when the database update failed, and a failure here is
-            // not caught.
-            enterpriseKey.SetValue(cLastScriptRun, aVersion.ToString());
+            using (var enterpriseKey = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine
+                , cEnterpriseRegPath, RegistryKeyPermissionCheck.ReadWriteSubTree))
+            {
+                // The registry write runs even when the database update failed, and a failure here is
+                // not caught.
+                enterpriseKey.SetValue(cLastScriptRun, aVersion.ToString());
+            }
         }
 
         /// <summary>
