@@ -191,7 +191,12 @@ namespace jaltaRen.Configuration.EnterpriseServices
                 // Sort the backup files by the date they were created
                 dbBackupFiles = new SortedList();
                 foreach (FileInfo fileInfo in backupFiles)
-                    dbBackupFiles.Add(fileInfo.LastWriteTime, fileInfo);
+                {
+                    DateTime key = fileInfo.LastWriteTime;
+                    while (dbBackupFiles.ContainsKey(key))
+                        key = key.AddTicks(1);
+                    dbBackupFiles.Add(key, fileInfo);
+                }
             }
             catch (Exception e)
             {
