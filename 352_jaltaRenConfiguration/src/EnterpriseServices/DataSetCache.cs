@@ -238,7 +238,10 @@ namespace jaltaRen.Configuration.EnterpriseServices
 
             try
             {
-                lCacheDir = (String)this.GetRegistryBaseKey().GetValue(cDirectoryKey, String.Empty);
+                using (RegistryKey lRegKey = this.GetRegistryBaseKey())
+                {
+                    lCacheDir = (String)lRegKey.GetValue(cDirectoryKey, String.Empty);
+                }
             }
             catch (Exception aEx)
             {
@@ -252,7 +255,10 @@ namespace jaltaRen.Configuration.EnterpriseServices
                 lCacheDir = this.GetDefaultCacheDir();
                 try
                 {
-                    this.GetRegistryBaseKey().SetValue(cDirectoryKey, lCacheDir);
+                    using (RegistryKey lRegKey = this.GetRegistryBaseKey())
+                    {
+                        lRegKey.SetValue(cDirectoryKey, lCacheDir);
+                    }
                 }
                 catch (Exception aEx)
                 {
@@ -288,7 +294,10 @@ namespace jaltaRen.Configuration.EnterpriseServices
         {
             try
             {
-                return (String)this.GetRegistryBaseKey().GetValue(MakeKey(aDatasetName), String.Empty);
+                using (RegistryKey lRegKey = this.GetRegistryBaseKey())
+                {
+                    return (String)lRegKey.GetValue(MakeKey(aDatasetName), String.Empty);
+                }
             }
             catch (UnauthorizedAccessException)
             {
@@ -385,7 +394,7 @@ namespace jaltaRen.Configuration.EnterpriseServices
                 cClearMutextName,
                 () =>
                     {
-                        RegistryKey lRegKey = this.GetRegistryBaseKey();
+                        using (RegistryKey lRegKey = this.GetRegistryBaseKey())
                         foreach (String key in lRegKey.GetValueNames())
                         {
                             // This is a substring match, not a prefix match, so it removes any
@@ -472,6 +481,7 @@ namespace jaltaRen.Configuration.EnterpriseServices
             }
             // The stored number is treated as seconds, matching the TTLSeconds value name. For
             // example, a stored 300 gives five minutes.
+            lRegKey.Close();
             return TimeSpan.FromSeconds(lMinutesToWait);
         }
 
@@ -500,7 +510,11 @@ namespace jaltaRen.Configuration.EnterpriseServices
         {
             try
             {
-                String lFileName = (String) this.GetRegistryBaseKey().GetValue(aCacheKey, string.Empty);
+                String lFileName;
+                using (RegistryKey lRegKey = this.GetRegistryBaseKey())
+                {
+                    lFileName = (String)lRegKey.GetValue(aCacheKey, string.Empty);
+                }
                 if (!String.IsNullOrEmpty(lFileName))
                 {
                     // The registry holds only the file name, as set in SetCurrentFileName, and the
@@ -560,7 +574,10 @@ namespace jaltaRen.Configuration.EnterpriseServices
         {
             try
             {
-                this.GetRegistryBaseKey().SetValue(aCacheKey, Path.GetFileName(aFileName));
+                using (RegistryKey lRegKey = this.GetRegistryBaseKey())
+                {
+                    lRegKey.SetValue(aCacheKey, Path.GetFileName(aFileName));
+                }
             }
             catch (Exception) { }
         }
@@ -590,11 +607,12 @@ namespace jaltaRen.Configuration.EnterpriseServices
             {
                 StringCollection lKeysCollection = new StringCollection();
 
-                foreach (string lKey in this.GetRegistryBaseKey().GetValueNames())
+                using (RegistryKey lRegKey = this.GetRegistryBaseKey())
+                foreach (string lKey in lRegKey.GetValueNames())
                 {
                     // Every value is collected, including Directory and TTLSeconds. Those are not
                     // cache file names and just never match.
-                    lKeysCollection.Add((String)this.GetRegistryBaseKey().GetValue(lKey, string.Empty));
+                    lKeysCollection.Add((String)lRegKey.GetValue(lKey, string.Empty));
                 }
 
                 String lCacheDir = this.GetCacheDir();
