@@ -30,12 +30,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Diagnostics
                     {
                         if (mInstance == null)
                         {
-                            // The category name and description are assigned after the field is
-                            // published. A thread passing the unlocked check at that moment can
-                            // see the instance before these are set.
-                            mInstance = new EnterpriseConfigServicePerformanceCounters();
-                            mInstance.CategoryName = "ZENVAFEN Enterprise Services Config Service";
-                            mInstance.CategoryDescription = "Performance counters for Enterprise Configuration Service";
+                            // The category name and description are assigned before the field is
+                            // published, so a thread passing the unlocked check never sees the
+                            // instance before these are set.
+                            EnterpriseConfigServicePerformanceCounters counters = new EnterpriseConfigServicePerformanceCounters();
+                            counters.CategoryName = "ZENVAFEN Enterprise Services Config Service";
+                            counters.CategoryDescription = "Performance counters for Enterprise Configuration Service";
+                            mInstance = counters;
                         }
                     }
                 }
