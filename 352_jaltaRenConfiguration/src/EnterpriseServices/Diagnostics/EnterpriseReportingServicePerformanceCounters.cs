@@ -138,7 +138,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Diagnostics
                     // Registering a category writes machine-wide settings and usually needs
                     // administrative rights; without them this throws and the catch below marks
                     // creation as failed.
-                    PerformanceCounterCategory.Create(this.CategoryName, this.CategoryDescription, PerformanceCounterCategoryType.SingleInstance, counterCollection);
+                    PerformanceCounterCategory.Create(this.CategoryName, this.CategoryDescription, PerformanceCounterCategoryType.MultiInstance, counterCollection);
                 }
 
                 // Each opened counter is also added to the shared list so Close can release it
@@ -146,13 +146,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Diagnostics
                 TotalReportPurges = PerformanceCountersHelper.CreatePerformanceCounter("TotalReportPurgesRunSinceServiceStarted", CategoryName, mInstanceName);
                 mAllPerformanceCounters.Add(TotalReportPurges);
 
-                TotalLifeCyclePurges = PerformanceCountersHelper.CreatePerformanceCounter("TotalLifecycleDataPurgesSinceStart", CategoryName, mInstanceName);
+                TotalLifeCyclePurges = PerformanceCountersHelper.CreatePerformanceCounter("TotalLifecyclePurges", CategoryName, mInstanceName);
                 mAllPerformanceCounters.Add(TotalLifeCyclePurges);
 
-                AvgTimeToPurgeLifeCycleDataTables = PerformanceCountersHelper.CreatePerformanceCounter("AverageTimeToPurgeLifeCycleDataTables", CategoryName, mInstanceName);
-                mAllPerformanceCounters.Add(AvgTimeToPurgeLifeCycleDataTables);
-
-                AvgTimeToPurgeLifeCycleDataTables = PerformanceCountersHelper.CreatePerformanceCounter("AverageTimeToPurgeLifeCycleDataTables", CategoryName, mInstanceName);
+                AvgTimeToPurgeLifeCycleDataTables = PerformanceCountersHelper.CreatePerformanceCounter("AverageTimetoPurgeLifecycleTables", CategoryName, mInstanceName);
                 mAllPerformanceCounters.Add(AvgTimeToPurgeLifeCycleDataTables);
 
                 AvgTimeToPurgeLifeCycleDataTablesBase = PerformanceCountersHelper.CreatePerformanceCounter("AverageTimeToPurgeLifeCycleDataTablesBase", CategoryName, mInstanceName);
