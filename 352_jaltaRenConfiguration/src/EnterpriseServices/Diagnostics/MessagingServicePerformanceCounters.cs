@@ -36,9 +36,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Diagnostics
                         // instance while this one waited.
                         if (mInstance == null)
                         {
-                            mInstance = new MessagingServicePerformanceCounters();
-                            mInstance.CategoryName = "ZENVAFEN Enterprise Services Messaging Service";
-                            mInstance.CategoryDescription = "Performance counters for Enterprise Messaging Service";
+                            MessagingServicePerformanceCounters instance = new MessagingServicePerformanceCounters();
+                            instance.CategoryName = "ZENVAFEN Enterprise Services Messaging Service";
+                            instance.CategoryDescription = "Performance counters for Enterprise Messaging Service";
+                            mInstance = instance;
                         }
                     }
                 }
@@ -191,7 +192,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Diagnostics
                 mAllPerformanceCounters.Add(TotalFailedMessages);
 
                 // Ping performance counters
-                TotalPingsSent = PerformanceCountersHelper.CreatePerformanceCounter("Total pings sent", CategoryName, mInstanceName);
+                TotalPingsSent = PerformanceCountersHelper.CreatePerformanceCounter("Total pings fired", CategoryName, mInstanceName);
                 mAllPerformanceCounters.Add(TotalPingsSent);
 
                 TotalPingsPerSecond = PerformanceCountersHelper.CreatePerformanceCounter("# pings per second", CategoryName, mInstanceName);
