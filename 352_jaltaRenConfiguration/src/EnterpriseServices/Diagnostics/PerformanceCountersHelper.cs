@@ -22,6 +22,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Diagnostics
             return new CounterCreationData
             {
                 CounterName = name,
+                CounterHelp = counterHelp,
                 CounterType = type
             };
         }
