@@ -146,6 +146,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                 // HasErrors.
                 Logger.Log(this, Level.Warning, "Error occurred creating the support package:  {0}", e);
             }
+            finally
+            {
+                proc.Dispose();
+            }
 
             return resp;
         }
