@@ -100,7 +100,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
 			{
 				// The key is opened in the 32-bit registry view. A key with no values counts as
 				// not installed.
-				RegistryKey lKey = jaltaRen.Framework.Common.Registry.RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, REGISTRY_ROOT);
+				using (RegistryKey lKey = jaltaRen.Framework.Common.Registry.RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, REGISTRY_ROOT))
 				return (lKey != null && lKey.ValueCount > 0);
 			}
 		}
@@ -114,7 +114,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
 				return lExtensions;
 			try
 			{
-				RegistryKey lKey = jaltaRen.Framework.Common.Registry.RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, REGISTRY_ROOT);
+				using (RegistryKey lKey = jaltaRen.Framework.Common.Registry.RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, REGISTRY_ROOT))
 				if (lKey != null && lKey.ValueCount > 0 || !String.IsNullOrEmpty(ProfessionalServicesInfo.ConnectionStringOverride))
 				{
                     // Comparing with String.Empty lets a null override fall through to the
