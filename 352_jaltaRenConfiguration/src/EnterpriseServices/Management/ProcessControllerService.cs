@@ -168,10 +168,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                         try
                         {
                             // Stop and Start return their failures in the response instead of
-                            // throwing. Those failures are not seen here, and IsStarted is still
-                            // set to true.
-                            this.Stop(new StopRequest { StopAllLocalProcesses = true });
-                            this.Start(new StartRequest { StartAllLocalServices = true });
+                            // throwing. Those failures are collected here as errors.
+                            StopResponse lStopResponse = this.Stop(new StopRequest { StopAllLocalProcesses = true });
+                            if (lStopResponse.HasErrors) lErrors.AppendFormat("Failed to stop all services {0}", lStopResponse.Error);
+                            StartResponse lStartResponse = this.Start(new StartRequest { StartAllLocalServices = true });
+                            if (lStartResponse.HasErrors) lErrors.AppendFormat("Failed to start all services {0}", lStartResponse.Error);
                         }
                         catch (Exception e)
                         {
@@ -304,11 +305,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         {
             try
             {
-                ServiceController lSvcController = new ServiceController(aProcessInfo.ServiceName);
-                ServiceControllerStatus lStatus = lSvcController.Status;
-                aProcessInfo.Status = lStatus.ToString();
-                aProcessInfo.SystemStatus = (int)lStatus;
-                aProcessInfo.IsLocal = true;
+                using (ServiceController lSvcController = new ServiceController(aProcessInfo.ServiceName))
+                {
+                    ServiceControllerStatus lStatus = lSvcController.Status;
+                    aProcessInfo.Status = lStatus.ToString();
+                    aProcessInfo.SystemStatus = (int)lStatus;
+                    aProcessInfo.IsLocal = true;
+                }
             }
             catch (Exception) { }
         }
@@ -367,10 +370,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         private static void StartNTService(ProcessEntry aProcess)
         {
             Logger.Log(Level.Info, "Starting service {0}", aProcess.Name);
-            ServiceController lSvcController = new ServiceController(aProcess.ServiceName);
-
             // A service that is not installed is skipped without error, so starting it reports
             // success.
+            using (ServiceController lSvcController = new ServiceController(aProcess.ServiceName))
             if (ServiceExists(aProcess.ServiceName))
             {
                 if (lSvcController.Status != ServiceControllerStatus.Running)
