@@ -212,6 +212,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                 response.Status = LoginStatus.FailedUnknown;
             }
 
+            AuthenticationLogger.LogLoginRequest(response.Status == LoginStatus.FailedUnknown ? Level.Error : Level.Info, loginMessage.ToString());
             return response;
         }
 
@@ -440,7 +441,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                     }
 
                     // get OAuth2 access token
-                    AuthenticationUtil.SetAccessToken(response.Identity, request).Wait();
+                    AuthenticationUtil.SetAccessToken(response.Identity, request).GetAwaiter().GetResult();
                     
                     if(processIdentity1 != null && processIdentity1.AccessToken != null)
                     {
@@ -594,6 +595,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             {
                 var encryptedPassword = password;
                 ValidateIdentityCreds(ref username, ref encryptedPassword, yourSite, loginMessage, request.UserNameMatchesCurrentUser);
+                loginSuccess = username != null;
             }
             else
             {
@@ -630,7 +632,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
                 loginMessage.Append("Status: FAILED Demo expired");
             }
             else if(loginData != null && loginData.Tables.Count > 0 && loginData.Tables[0].Rows.Count > 0 &&
-                (yourSite.Enterprise.AuthenticationType.Equals((int)AuthenticationType.Windows) || loginSuccess))
+                loginSuccess)
             {
                 var identity = response.Identity = CreateUserIdentity(loginData, username, request);
                 var principal = new ExtendedPrincipal(identity);
@@ -754,8 +756,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         {
             if(!userLoggedInLocallyOnClient && !NTAccountManager.AreCredentialsValid(userName, password))
             {
-                password = null;
                 loginMessage.AppendFormat("Windows authentication failed for user {0}", userName).AppendLine();
+                userName = password = null;
             }
             else
             {
@@ -1463,8 +1465,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
             }
             else if (aIdentity == null && changeOwnPresence)
             {
-                AddPresenceDevice(aAuthorization, DeviceTypes.Employee, "self");
-                AddPresenceDevice(aAuthorization, DeviceTypes.Agent, "self");
+                AddPresenceDevice(aAuthorization, (int)DeviceTypes.Employee, "self");
+                AddPresenceDevice(aAuthorization, (int)DeviceTypes.Agent, "self");
             }
 
             if (changeOthersPresence)
