@@ -119,12 +119,13 @@ namespace jaltaRen.Configuration.EnterpriseServices
 		{
 			get
 			{
-				// The null check happens outside the lock and is not repeated inside it, so
-				// concurrent first calls can each create an instance.
+				// The null check happens outside the lock and is repeated inside it, so
+				// concurrent first calls create only one instance.
 				if (instance == null)
 					lock (syncObject)
 					{
-						instance = new MemoryCacheProvider();
+						if (instance == null)
+							instance = new MemoryCacheProvider();
 					}
 				return instance;
 			}
