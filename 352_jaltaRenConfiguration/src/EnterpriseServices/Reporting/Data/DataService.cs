@@ -1015,7 +1015,17 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
                     zips = info.GetFiles(pattern, SearchOption.AllDirectories);
 
                     foreach (FileInfo zip in zips)
-                        zip.CopyTo(m_WorkingDirectory + zip.Name);
+                    {
+                        try
+                        {
+                            zip.CopyTo(m_WorkingDirectory + zip.Name);
+                        }
+                        catch (IOException ex)
+                        {
+                            Logger.Log(Level.Warning, "Importing Files - failed to import " + zip.FullName
+                                + " to the working directory " + m_WorkingDirectory + "\n" + ex.ToString());
+                        }
+                    }
                 }
             }
             catch (Exception ex)
@@ -1089,18 +1099,25 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
                 string year = string.Empty;
                 foreach (FileInfo file in files)
                 {
-                    date = file.Name.Remove(0, 2);
-                    year = date.Substring(0, 2);
-                    day = date.Substring(2, 2);
-                    month = date.Substring(4, 2);
-                    if (int.Parse(year) > 38)
-                        year = "19" + year;
-                    else
-                        year = "20" + year;
+                    try
+                    {
+                        date = file.Name.Remove(0, 2);
+                        year = date.Substring(0, 2);
+                        day = date.Substring(2, 2);
+                        month = date.Substring(4, 2);
+                        if (int.Parse(year) > 38)
+                            year = "19" + year;
+                        else
+                            year = "20" + year;
 
-                    date = string.Format("{0}{1}{2}{3}.txt", newLeadString, year, day, month);
-                    LogStatus(file.Name.ToString() + " has been renamed to " + date.ToString());
-                    file.CopyTo(m_WorkingDirectory + @"\" + date, true);
+                        date = string.Format("{0}{1}{2}{3}.txt", newLeadString, year, day, month);
+                        LogStatus(file.Name.ToString() + " has been renamed to " + date.ToString());
+                        file.CopyTo(m_WorkingDirectory + @"\" + date, true);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.Log(Level.Warning, "Failed at RenameFiles for " + file.Name + " {0}", ex.Message);
+                    }
                 }
             }
             catch (Exception ex)
@@ -1127,7 +1144,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
                             overwrite = false;
                     }
 
-                    file.CopyTo(m_DestinationDirectory + file.Name, overwrite);
+                    if (overwrite)
+                        file.CopyTo(m_DestinationDirectory + file.Name, overwrite);
                 }
             }
             catch (Exception ex)
@@ -1145,7 +1163,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
             }
             catch (Exception ex)
             {
-                Logger.Log(Level.Verbose, "Cleaning up the file conversion - Couldn't clean up the file conversion: {0}" + ex);
+                Logger.Log(Level.Verbose, "Cleaning up the file conversion - Couldn't clean up the file conversion: {0}", ex);
             }
         }
 
