@@ -1026,6 +1026,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
                 Logger.Log(Level.Error,
                            "Error attempting to purge life cycle reports - An exception was caught while attempting to remove lifeCycle reports {0}",
                            ex);
+                response.HasErrors = true;
                 response.Error = new ESException
                 {
                     Message = ex.Message,
@@ -2316,12 +2317,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
         #region GetTopNDataTable
         public static DataTable GetTopNDataTable(DataTable table, int rowCount)
         {
+            table = table.Copy();
             DataColumn dc = new DataColumn("Indexer", typeof(System.Int32));
             dc.AutoIncrement = true;
             dc.AutoIncrementStep = 1;
             dc.AutoIncrementSeed = 0;
             table.Columns.Add(dc);
-            table.DefaultView.RowFilter = "Indexer <= " + rowCount;
+            table.DefaultView.RowFilter = "Indexer < " + rowCount;
             return table.DefaultView.ToTable();
         }
         #endregion
@@ -2610,6 +2612,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
                     catch (Exception ex)
                     {
                         Logger.Log(Level.Error, "SaveFlexibleReportRDLFile: Failed to write file {0} {1}", filename, ex);
+                        throw;
                     }
                 }
 
@@ -2660,8 +2663,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
                     {
                         using (FileStream stream = File.Open(filePath, FileMode.Open, FileAccess.Read))
                         {
-                            response.RDLFileStream = new byte[stream.Length - 1];
-                            stream.Read(response.RDLFileStream, 0, (int)stream.Length - 1);
+                            response.RDLFileStream = new byte[stream.Length];
+                            stream.Read(response.RDLFileStream, 0, (int)stream.Length);
                         }
                     }
                 }
