@@ -56,11 +56,10 @@ namespace jaltaRen.Configuration.EnterpriseServices {
         }
 
         /// <summary>
-        /// reliableMessagingEnabled is not forwarded. This overload always builds with reliability
-        /// off and no queue.
+        /// reliableMessagingEnabled is forwarded. This overload always builds with no queue.
         /// </summary>
         public static ServiceHost CreateService<I, T>(Uri[] baseAddresses, WCFBinding supportedBindings, bool reliableMessagingEnabled) {
-            return CreateService<I, T>(baseAddresses, supportedBindings, false, String.Empty);
+            return CreateService<I, T>(baseAddresses, supportedBindings, reliableMessagingEnabled, String.Empty);
         }
 
         // Note: At this time, messagequeueing is only used by the EnterpriseConfigService.
