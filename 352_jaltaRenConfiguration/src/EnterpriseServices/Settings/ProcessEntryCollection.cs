@@ -46,7 +46,17 @@ namespace jaltaRen.Configuration.EnterpriseServices.Settings
 					throw new ArgumentNullException("value");
 				}
 
+                ProcessEntry old = (ProcessEntry)m_processList[name];
                 m_processList[name] = value;
+                int pos = (old == null) ? -1 : InnerList.IndexOf(old);
+                if (pos >= 0)
+                {
+                    InnerList[pos] = value;
+                }
+                else
+                {
+                    InnerList.Add(value);
+                }
 			}
 		}
 
@@ -83,6 +93,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Settings
 				throw new ArgumentNullException("value");
 			}
 
+			m_processList.Add(value.Name, value);
+
 			InnerList.Insert( index, value );
 		}
 
@@ -91,6 +103,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Settings
 			if(value == null)
 			{
 				throw new ArgumentNullException("value");
+			}
+
+			if(m_processList[value.Name] == value)
+			{
+				m_processList.Remove(value.Name);
 			}
 
 			InnerList.Remove( value );
