@@ -71,7 +71,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Settings
             var location = string.Empty;
             if (path != null && path.Length > 0)
             {
-                if (path.IndexOf(":\\") > 0 || path.IndexOf(@"\\") > 0)
+                if (path.IndexOf(":\\") > 0 || path.IndexOf(@"\\") >= 0)
                 {
                     location = path;
                 }
