@@ -580,9 +580,12 @@ namespace jaltaRen.Configuration.EnterpriseServices
                             "SELECT DISTINCT sub.EndTo AS ServiceIdentifier, reg.ListeningUri, reg.IsListening, sub.FilterExpression FROM tblSubscriptions sub, tblServiceRegistration reg WHERE sub.SubscriptionID = @SubscriptionID AND sub.EndTo = reg.ServiceIdentifier";
                         comm.Parameters.AddWithValue("@SubscriptionID", (object)request.SubscriptionID ?? DBNull.Value);
                         comm.CommandType = CommandType.Text;
-                        // ExecuteNonQuery returns -1 for a SELECT, so this value does not reflect
-                        // the rows matched.
-                        rowCount = comm.ExecuteNonQuery();
+                        // Each distinct row read counts as one subscriber.
+                        using (SqlDataReader reader = comm.ExecuteReader())
+                        {
+                            while (reader.Read())
+                                rowCount++;
+                        }
                     }
                 }
             }
