@@ -107,13 +107,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.SyncServices
 
         /// <summary>
         /// Disposes the old proxy, if any, before replacing it so its connection is released. It
-        /// takes no lock, so it can run while a sync is using the old proxy.
+        /// takes the write lock, so it waits for any sync using the old proxy to finish.
         /// </summary>
         public void ResetRemoteProvider()
         {
-            var serverProxy = RemoteProvider as ServerSyncProviderProxy;
-            serverProxy?.Dispose();
-            RemoteProvider = new ServerSyncProviderProxy( new SyncService(false) );
+            LockUtil.ActUnderWriteLock( mLocker, () =>
+            {
+                var serverProxy = RemoteProvider as ServerSyncProviderProxy;
+                serverProxy?.Dispose();
+                RemoteProvider = new ServerSyncProviderProxy( new SyncService(false) );
+            } );
         }
 
         private ProxyTransport Transport { get; set; }
