@@ -76,7 +76,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.SyncServices
         {
             // Throws KeyNotFoundException if nothing was stored for T, for example when storage is
             // skipped.
-            return mSerializedDataSetMap[ typeof(T) ];
+            lock( mSerializedDataSetMap )
+            {
+                return mSerializedDataSetMap[ typeof(T) ];
+            }
         }
 
         public SyncContext GetChanges( SyncGroupMetadata metadata, SyncSession syncSession )
@@ -245,14 +248,23 @@ namespace jaltaRen.Configuration.EnterpriseServices.SyncServices
         {
             if( !mSkipDataSetStorage && syncData != null )
             {
-                mSerializedDataSetMap[ typeof ( T ) ] = syncData.ToCompressedBytes();
+                var bytes = syncData.ToCompressedBytes();
+                lock( mSerializedDataSetMap )
+                {
+                    mSerializedDataSetMap[ typeof ( T ) ] = bytes;
+                }
             }
         }
 
         private T DeserializeStoredData<T>() where T : DataSet, new()
         {
             byte[] data;
-            if( mSerializedDataSetMap.TryGetValue( typeof(T), out data ) )
+            bool found;
+            lock( mSerializedDataSetMap )
+            {
+                found = mSerializedDataSetMap.TryGetValue( typeof(T), out data );
+            }
+            if( found )
             {
                 return data.FromCompressedBytes<T>();
             }
