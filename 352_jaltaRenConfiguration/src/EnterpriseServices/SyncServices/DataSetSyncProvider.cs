@@ -340,8 +340,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.SyncServices
 
 		private static string MatchRowCriteria(SyncTableMetadata aMetadata, DateTime aMaxTime, Guid aClientId, string aIdentifier)
 		{
-			// A null client id is mapped to -1 and counts as another client's row.
-			return string.Format("({0}) AND ((ISNULL([{1}], -1) = -1 OR [{1}] <> {2}))",
+			// A null client id counts as another client's row.
+			return string.Format("({0}) AND (([{1}] IS NULL OR [{1}] <> '{2}'))",
 				FieldInRange(string.Format("{0}On", aIdentifier), LastReceivedAnchorFrom(aMetadata), aMaxTime),
 				string.Format("{0}ByClientId", aIdentifier), aClientId);
 		}
@@ -375,16 +375,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.SyncServices
 			if (lContainedTable == null)
 			{
 				aChanges.Merge(lAddedRows);
-
-				// Merge keeps the source row state, so rows are marked Added by key afterwards;
-				// once the table already exists, ImportRow keeps the state the source row has.
-				ChangeRowStates(aChanges, aMetadata.TableName, row => row.SetAdded(),
-								GetPrimaryKeysFrom(lAddedRows));
 			}
 			else
 			{
 				lAddedRows.ForEach(lContainedTable.ImportRow);
 			}
+
+			// Merge and ImportRow keep the source row state, so rows are marked Added by key
+			// afterwards.
+			ChangeRowStates(aChanges, aMetadata.TableName, row => row.SetAdded(),
+							GetPrimaryKeysFrom(lAddedRows));
 		}
 
 		private void MergeModifiedRows(DataSet aChanges, SyncTableMetadata aMetadata, DateTime aNewAnchor, Guid aClientId)
