@@ -17,6 +17,7 @@ namespace duo150U
             ww.oY("<input name='propertyname#'   desc='The name of a property to insert.' />");
             ww.oY("<input name='propertyvalue#'  desc='The value of the property to insert. Use the index# to match the name and data.' />");
             ww.oY("<output name='eloqua:*'       desc='Output all properties of the inserted object.' />");
+            ww.oY("</rsb:info>");
             return ww.ToString();
         }
 
