@@ -301,7 +301,7 @@ abstract class IIt
       string text = (string)values.P (i);
       if (!tM.eV(text))
       {
-        if (i > 0)
+        if (builder.ot () > 1)
         {
           builder.oY (",");
         }
