@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Xml;
 using System.Xml.Serialization;
 
@@ -89,9 +90,9 @@ namespace Elderix.FreeSwitch_Provisioner.Configuration
                 set
                 {
                     mId = value;
-                    // Setting the id overwrites password, vm-password, accountcode and
-                    // effective_caller_id_number with the id itself, so assign Id before any
-                    // custom values for those four or they are lost.
+                    // Setting the id sets password and vm-password to new random values and
+                    // overwrites accountcode and effective_caller_id_number with the id itself,
+                    // so assign Id before any custom values for those four or they are lost.
                     UpudateStandardFields(mId);
                 }
             }
@@ -207,10 +208,28 @@ namespace Elderix.FreeSwitch_Provisioner.Configuration
 
             private void UpudateStandardFields(string mId)
             {
-                AddParam(Password, mId);
-                AddParam(VMPassword, mId);
+                AddParam(Password, GenerateSecret(16, "abcdefghijkmnopqrstuvwxyzABCDEFGHJKLMNPQRSTUVWXYZ23456789"));
+                AddParam(VMPassword, GenerateSecret(8, "0123456789"));
                 AddVariable(AccountCode, mId);
                 AddVariable(EffectiveCallerIdNumber, mId);
+            }
+
+            private static string GenerateSecret(int length, string alphabet)
+            {
+                var chars = new char[length];
+                var buffer = new byte[1];
+                using (var rng = RandomNumberGenerator.Create())
+                {
+                    for (var i = 0; i < length;)
+                    {
+                        rng.GetBytes(buffer);
+                        if (buffer[0] < 256 - 256 % alphabet.Length)
+                        {
+                            chars[i++] = alphabet[buffer[0] % alphabet.Length];
+                        }
+                    }
+                }
+                return new string(chars);
             }
         }
 
