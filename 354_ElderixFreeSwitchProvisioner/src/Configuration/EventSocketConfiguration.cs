@@ -152,8 +152,8 @@ namespace Elderix.FreeSwitch_Provisioner.Configuration
 
             if (isAllowedIpExist == true)
             {
-                // Nodes are grouped by whether they carry a cidr attribute, and ElementAt(0) picks
-                // the first group in document order.
+                // Nodes are grouped by whether they carry a cidr attribute, and only the group
+                // that carries one is searched.
                 var nodes = doc.Descendants("list").Where(ele => ele.Attribute("name").Value == "AllowedIP").Descendants().GroupBy(n => n.Attribute("cidr") != null);
                 int size = nodes.Count();
 
@@ -161,7 +161,7 @@ namespace Elderix.FreeSwitch_Provisioner.Configuration
                 {
                     foreach (var item in pair)
                     {
-                        var found = nodes.ElementAt(0).Where(n => n.Attribute("cidr").Value == item.Value).FirstOrDefault();
+                        var found = nodes.Where(g => g.Key).SelectMany(g => g).Where(n => n.Attribute("cidr").Value == item.Value).FirstOrDefault();
                         if (found != null)
                         {
                             found.Remove();
