@@ -244,9 +244,9 @@ namespace Elderix.FreeSwitch_Provisioner.Configuration
             var tlsPassphrase1 = root.Descendants().FirstOrDefault(n => n.Attribute("name") != null && n.Attribute("name").Value == "tls-passphrase");
             if (tlsPassphrase1 != null)
             {
-                // An absent tls-passphrase key gives null here, which SetValue rejects with an
-                // exception.
-                tlsPassphrase1.Attribute("value").SetValue(tlsPassphrase.Value);
+                // An absent tls-passphrase key gives null here, which is written as an empty
+                // value.
+                tlsPassphrase1.Attribute("value").SetValue(tlsPassphrase.Value ?? string.Empty);
             }
             var tlsCertDir = pair.Find(f => f.Key == "tls-cert-dir");
             var tlsCertDir1 = root.Descendants().FirstOrDefault(n => n.Attribute("name") != null && n.Attribute("name").Value == "tls-cert-dir");
