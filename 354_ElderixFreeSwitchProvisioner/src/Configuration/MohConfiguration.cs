@@ -30,7 +30,7 @@ namespace Elderix.FreeSwitch_Provisioner.Configuration
         private readonly string mMusicOnHoldData = "hold_music=local_stream://{0}";
 
         /// <summary>
-        /// GetMohFile returns null when it fails, and XElement.Load then throws on the null path.
+        /// GetMohFile logs and rethrows when it fails.
         /// </summary>
         public override void Add(List<KeyValuePair<string, string>> pair)
         {
@@ -82,7 +82,7 @@ namespace Elderix.FreeSwitch_Provisioner.Configuration
                 {
                     Logger.CustomLog(LogLevel.Info, string.Format("MohFile: could not find file is {0}", mohFile));
                     // The template must sit under the running directory; any failure is logged and
-                    // turned into a null return.
+                    // rethrown.
                     File.Copy(Path.Combine(Path.Combine(SettingsWrapper.RunningDirectory,SettingsWrapper.TemplateFolder), SettingsWrapper.MohFile), mohFile);
                 }
 
@@ -91,9 +91,8 @@ namespace Elderix.FreeSwitch_Provisioner.Configuration
             catch (Exception ex)
             {
                 Logger.CustomLog(LogLevel.Info, ex.ToString());
+                throw;
             }
-
-            return null;
         }
 
         private void AddAndSaveMohValues(List<KeyValuePair<string, string>> pair, string filename)
@@ -189,11 +188,13 @@ namespace Elderix.FreeSwitch_Provisioner.Configuration
             node.Attribute("name").Value = newName1;
             node.Attribute("path").Value = newplaylistrate1;
 
-            // The stream is reloaded before the file is saved, so the switch is asked to reload
-            // the new name before the renamed entry exists on disk.
-            HttpFS_Client.ReloadLocalStream(newName1);
-
+            // The stream is reloaded after the file is saved and the XML reloaded, so the switch
+            // sees the renamed entry.
             root.Save(filename);
+
+            HttpFS_Client.ReloadXml();
+
+            HttpFS_Client.ReloadLocalStream(newName1);
         }
 
         private void DeleteMohValues(List<KeyValuePair<string, string>> pair, string filename)
