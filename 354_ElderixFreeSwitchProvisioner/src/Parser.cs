@@ -52,7 +52,7 @@ namespace Elderix.FreeSwitch_Provisioner
                     }
                     else
                     {
-                        Logger.CustomLog(LogLevel.Error, string.Format("{0}:: Could not get the action type from {1}", (nameof(Parser)), first[0]));
+                        Logger.CustomLog(LogLevel.Error, string.Format("{0}:: Could not get the action type from {1}", (nameof(Parser)), first[1]));
                     }
                 }
             }
