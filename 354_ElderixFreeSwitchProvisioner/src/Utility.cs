@@ -64,10 +64,11 @@ namespace Elderix.FreeSwitch_Provisioner
             {
                 element.Attribute(attributeValueKey).Value = attributeValueValue;
             }
-            else
+            else if (attributeValueKey == attributeKeyName)
             {
-                // Fallback when no value matched: the first element carrying the key attribute is
-                // updated instead, so an unmatched name overwrites some other entry.
+                // Only a rename, where the key attribute itself is set, falls back to the first
+                // element carrying it (a gateway's new name, a dial plan's new expression); a value
+                // for a name that is not in the list changes nothing.
                 element = paramList.FirstOrDefault(el => el.Attribute(attributeKeyName).Name == attributeKeyName);
                 if (element != null)
                 {
