@@ -211,6 +211,7 @@ namespace Sms.Gateway
             {
                 // create an aggregate exception we can throw at the end of the method
                 var exceptionList = new List<Exception>();
+                var duplicatesFound = false;
 
                 // construct the connection list
                 IConstructConnectionListCommand constructConnectionListCommand =
@@ -248,13 +249,15 @@ namespace Sms.Gateway
                         Logger.Log(this, Level.Error, exceptionString);
 
                         // the connections that have duplicate phone numbers are invalid
-                        throw new InvalidConnectionConfigurationException(configuration, exceptionString);
+                        duplicatesFound = true;
+                        throw new AggregateException(
+                            new InvalidConnectionConfigurationException(configuration, exceptionString));
                     }
                 }
                 catch (AggregateException ex)
                 {
-                    // After this catch, Result is still passed to LoadConfg, so whatever the
-                    // command built is applied anyway.
+                    // After this catch, Result is still passed to LoadConfg unless duplicates were
+                    // found, so whatever the command built is applied anyway.
                     exceptionList.AddRange(ex.InnerExceptions);
 
                     // add alarms for invalid service config
@@ -290,6 +293,12 @@ namespace Sms.Gateway
                 if (!exceptionList.Any(e => e is InvalidConnectionConfigurationException))
                 {
                     mAlarmManager.ClearAlarm(new InvalidConnectionConfigurationAlarm(string.Empty));
+                }
+
+                // duplicate phone numbers are rejected before the connection list is touched
+                if (duplicatesFound)
+                {
+                    throw new AggregateException(exceptionList);
                 }
 
                 // load the new configuration
