@@ -64,9 +64,9 @@ namespace jaltaRen.Server.Registry
 		{
 			get
 			{
-				// Same as EnterpriseSiteID: an absent port throws FormatException instead of
-				// returning 0.
-				return Convert.ToInt32(GetValue(c_ENTERPRISESITEPORT , ""));
+				// An absent port returns 0.
+				string sPort = Convert.ToString(GetValue(c_ENTERPRISESITEPORT , ""));
+				return sPort.Length == 0 ? 0 : Convert.ToInt32(sPort);
 			}
 			set
 			{
