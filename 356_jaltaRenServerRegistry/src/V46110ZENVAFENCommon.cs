@@ -302,7 +302,14 @@ namespace jaltaRen.Server.Registry
 				// Reads from the Enterprise key in the 32-bit registry view, not from this
 				// object's Common hive, while the setter writes through this object's hive. A
 				// value that has been set may therefore not be what is read back.
-				return Conversions.ToString(RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Enterprise\\").GetValue("ConnectionString", "Data Source=.\\SQLEXPRESS;Initial Catalog=ZENVAFENData;Integrated Security=True"));
+				using (var key = RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Enterprise\\"))
+				{
+					if (key == null)
+					{
+						return S_DEFAULT_CONNECTION;
+					}
+					return Conversions.ToString(key.GetValue("ConnectionString", "Data Source=.\\SQLEXPRESS;Initial Catalog=ZENVAFENData;Integrated Security=True"));
+				}
 			}
 			set
 			{
