@@ -403,11 +403,12 @@ namespace StorageService.CaseContactMigration
                 {
                     Logger.Log(this, Level.Error, "Failed to find more messages associated with case '{0}'. Exception: {1}", caseId, e.Message);
                     Logger.Log(this, Level.Warn, "Case '{0}' may not be accurate because all associated messages could not be found", caseId);
+                    scrolledResult = null;
                     return ret;
                 }
                 finally
                 {
-                    if (scrolledResult != null)
+                    if (scrolledResult == null)
                         ElasticClient.ClearScroll(new ClearScrollRequest(elasticResult.ScrollId));
                 }
 
@@ -557,7 +558,7 @@ namespace StorageService.CaseContactMigration
                     SiteKey = lastMessage.SiteKey,
                     DateModified = firstMessage.DateModified,
                     LastMediaType = firstMessage.Media,
-                    MediaTypes = new List<NestedMediaTypeRecord> { new NestedMediaTypeRecord(firstMessage.Media) }
+                    MediaTypes = messages.Select(m => m.Media).Distinct().Select(m => new NestedMediaTypeRecord(m)).ToList()
                 };
 
                 if (firstMessage.LastQueueId != null)
