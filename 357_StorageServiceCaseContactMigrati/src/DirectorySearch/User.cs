@@ -147,8 +147,8 @@ namespace StorageService.CaseContactMigration.DirectorySearch
         }
 
         /// <summary>
-        /// The notification name "LineUri" differs from the property name LyncLineUri, so listeners
-        /// bound to the property name will not see this change.
+        /// The change notification uses the property name LyncLineUri, so listeners bound to the
+        /// property name see this change.
         /// </summary>
         [DirectoryProperty("msRTCSIP-Line")]
         public string LyncLineUri
@@ -159,7 +159,7 @@ namespace StorageService.CaseContactMigration.DirectorySearch
                 if (mLineUri != value)
                 {
                     mLineUri = value;
-                    NotifyPropertyChanged("LineUri");
+                    NotifyPropertyChanged(nameof(LyncLineUri));
                 }
             }
         }
