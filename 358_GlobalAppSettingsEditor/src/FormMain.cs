@@ -390,7 +390,9 @@ namespace GlobalAppSettingsEditor
                 // DropDown, unlike DropDownList, lets the user type a section, key or application
                 // that is not in the list.
                 control.DropDownStyle = ComboBoxStyle.DropDown;
+                control.TextChanged -= combo_TextChanged;
                 control.TextChanged += combo_TextChanged;
+                control.SelectedIndexChanged -= combo_selectedIndexChanged;
 
                 // Only the section column drives the Name list. Application and Name combos just
                 // get free typing.
