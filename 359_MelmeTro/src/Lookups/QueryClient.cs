@@ -1046,13 +1046,6 @@ namespace Lookups
 		{
 			int counting_variable = 0;
 
-			// The name is required here, so the "*" fallback for GENERIC_QUERYNAME below is never
-			// used.
-			if (this.m_query.bN() == 0)
-			{
-				throw new RfcException(-1, "QueryName not specified.");
-			}
-
             //
             // Set up the call
             //
