@@ -10,6 +10,7 @@ namespace Lookups
         private bool parseTables = true;
         protected internal int ActiveTableIndex = -1;
         private int timeout = 60;
+        private bool probingServer;
         protected internal ConnectionParameters ConnectionInfoParams = new ConnectionParameters();
         protected internal RequestParameters ConnectionAttributesData = new RequestParameters();
         protected internal ParameterList Tables = new ParameterList();
@@ -220,7 +221,7 @@ namespace Lookups
         public RfcTable GetTable(int index)
         {
             RfcTable l_VAL;
-            if (index >= GetTableCount())
+            if (index < 0 || index >= GetTableCount())
             {
                 throw new RfcException(432, "Invalid Table Index (out of bounds).");
             }
@@ -710,7 +711,7 @@ namespace Lookups
                 value = config.uX();
                 if (!config.uc())
                 {
-                    if (value > ImportParameters.Jc())
+                    if (value >= ImportParameters.Jc())
                     {
                         l_VAL = FieldType.dcm;
                     }
@@ -730,7 +731,7 @@ namespace Lookups
                 value = config.uX();
                 if (!config.uc())
                 {
-                    if (value > ExportParameters.Jc())
+                    if (value >= ExportParameters.Jc())
                     {
                         l_VAL = FieldType.dcm;
                     }
@@ -1095,10 +1096,14 @@ namespace Lookups
             catch (RfcException ex)
             {
                 // If the lookup fails with code 802, the DDIF_FIELDINFO_GET lookup is tried
-                // instead. Any other code is swallowed and the table is left without fields.
+                // instead. Any other code is rethrown.
                 if (ex.uX() == 802)
                 {
                     RetrieveTableStructureEx(s.bu(), t);
+                }
+                else
+                {
+                    throw;
                 }
             }
 
@@ -1246,6 +1251,7 @@ namespace Lookups
                     ptr = tb.Wk(cnt, this);
                     if (ptr.Length != rowLength)
                     {
+                        Jy(tableHandle);
                         throw new RfcException(508, "Error creating row when loading internal tables.");
                     }
 
@@ -1263,7 +1269,9 @@ namespace Lookups
 
                     if (ret != 0)
                     {
-                        throw BuildRfcException(809, "Unable to add lines to internal table");
+                        RfcException addError = BuildRfcException(809, "Unable to add lines to internal table");
+                        Jy(tableHandle);
+                        throw addError;
                     }
                 }
 
@@ -1415,15 +1423,19 @@ namespace Lookups
             int i = 0;
             QueryParameter ps;
 
-            // Native slots are read in order and the loop stops at the first empty one. It assumes
-            // export slot i lines up with ExportParameters[j].
+            // Native slots are read in order and the loop stops at the first empty one. Parameters
+            // with an empty name are skipped, as in BuildExportParams, so each slot lines up.
             for (j = 0; j < ExportParameters.Jc(); ++j)
             {
+                ps = (QueryParameter)ExportParameters.JN(j);
+                if (ps.GetName().Length == 0)
+                {
+                    continue;
+                }
                 if (NativeExports[i].BaseAddress == IntPtr.Zero)
                 {
                     break;
                 }
-                ps = (QueryParameter)ExportParameters.JN(j);
                 UnmarshalParameter(ps, ref NativeExports[i++], ddi);
             }
         }
@@ -1597,8 +1609,9 @@ namespace Lookups
                 DeleteInternalTables();
 
                 // Connection type 3 is not reconnected after a failure. Every other type
-                // reconnects so the next call starts on a fresh session.
-                if (ConnectionInfoParams.GetConnectionType() != 3)
+                // reconnects, except during the connect probes, so the next call starts on a
+                // fresh session.
+                if (ConnectionInfoParams.GetConnectionType() != 3 && !probingServer)
                 {
                     Disconnect();
                     Connect();
@@ -1648,7 +1661,15 @@ namespace Lookups
                 throw BuildErrorFromResult(808, "Error creating function.", ref errorInfo);
             }
 
-            BindFunctionParams(functionName, FunctionHandle, true);
+            try
+            {
+                BindFunctionParams(functionName, FunctionHandle, true);
+            }
+            catch (Exception)
+            {
+                rL(FunctionHandle, ref errorInfo);
+                throw;
+            }
 
 
             // The transaction path uses its own handle. Every failure in it destroys the function
@@ -1665,6 +1686,7 @@ namespace Lookups
                     Message.bG("Invalid transaction id, the length of transaction id must be ");
                     Message.bm(25);
                     Message.bG(".");
+                    rL(FunctionHandle, ref errorInfo);
                     throw (new RfcException(812, Message.bu()));
                 }
 
@@ -1685,6 +1707,7 @@ namespace Lookups
                 if (rfcCode != 0 || errorInfo.Header != 0)
                 {
                     error = BuildErrorFromResult(802, "Error invoking transaction function.", ref errorInfo);
+                    rs(txnHandle, ref errorInfo);
                     rL(FunctionHandle, ref errorInfo);
                     throw (error);
                 }
@@ -1693,6 +1716,7 @@ namespace Lookups
                 if (rfcCode != 0 || errorInfo.Header != 0)
                 {
                     error = BuildErrorFromResult(802, "Error confirming transaction.", ref errorInfo);
+                    rs(txnHandle, ref errorInfo);
                     rL(FunctionHandle, ref errorInfo);
                     throw (error);
                 }
@@ -2147,6 +2171,7 @@ namespace Lookups
                 check = false;
                 try
                 {
+                    probingServer = true;
                     LoadFunctionInterface("SLDAG_CHECK_FOR_UNICODE", false);
 
                     if (ExportParameters.Jc() > 0)
@@ -2164,6 +2189,10 @@ namespace Lookups
                     failure = ex;
                     Disconnect();
                     throw failure;
+                }
+                finally
+                {
+                    probingServer = false;
                 }
                 SetTransactionMode(savedMode);
 
@@ -2200,6 +2229,7 @@ namespace Lookups
             {
                 try
                 {
+                    probingServer = true;
                     LoadFunctionInterface("TREX_GET_ENDIAN", false);
 
                     if (ExportParameters.Jc() > 0)
@@ -2216,6 +2246,10 @@ namespace Lookups
                     Disconnect();
                     throw new RfcException(816,
                             "Can't get the target server int type, please set the IntType config manually.");
+                }
+                finally
+                {
+                    probingServer = false;
                 }
 
                 SetTransactionMode(savedMode);
@@ -2529,7 +2563,7 @@ namespace Lookups
                 logonParams[14].First = "snc_myname";
                 logonParams[14].Second = ConnectionInfoParams.GetSncMyName().ToString();
                 logonParams[15].First = "snc_partnername";
-                logonParams[15].Second = ConnectionInfoParams.GetSncPartnerName().ToString();
+                logonParams[15].Second = ConnectionInfoParams.GetSncPartnerName() == null ? "" : ConnectionInfoParams.GetSncPartnerName();
                 logonParams[16].First = "snc_lib";
                 logonParams[16].Second = ConnectionInfoParams.GetSncLibrary().ToString();
                 if (ConnectionInfoParams.GetSncQop() != -1)
@@ -2537,6 +2571,10 @@ namespace Lookups
                     logonParams[17].First = "snc_qop";
                     logonParams[17].Second = ConnectionInfoParams.GetSncQop() + "";
                 }
+            }
+            if (ConnectionHandle != IntPtr.Zero)
+            {
+                throw new RfcException(806, "Already connected.");
             }
             errorInfo = new NativeMethods.ServiceInfo();
             ConnectionHandle = Dm(ref logonParams, (uint)paramCount, ref errorInfo);
@@ -3146,7 +3184,7 @@ namespace Lookups
                         int padding = parameter.ColumnIndex - str.Length;
                         if (padding < 0)
                         {
-                            str = str.Substring(parameter.ColumnIndex);
+                            str = str.Substring(-padding);
                         }
                         else
                         {
