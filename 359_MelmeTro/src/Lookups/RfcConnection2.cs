@@ -711,7 +711,7 @@ namespace Lookups
             TextBuilder text = new TextBuilder();
             // The request is reset first so values from an earlier call are not carried into this
             // one.
-            soapRequest.Send();
+            ((IRfcSession)soapRequest).Jk();
             text.yh("http://www.sap.com/");
             text.bG(name);
             soapRequest.SetSoapAction(text.bu());
