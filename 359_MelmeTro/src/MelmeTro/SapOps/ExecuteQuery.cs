@@ -76,8 +76,8 @@ namespace MelmeTro.SapOps {
             paramLowerLimit = ctx.GetInput("paramlowerlimit", i);
             rangeOpt = ctx.GetInput("paramrangeoption", i);
             rangeOption = 0;
-            // The upper bound is inclusive, so an index equal to getParameterCount() is accepted.
-            if(index >= 0 && index <= SapQuery1.getParameterCount()) {
+            // The upper bound is exclusive, so an index equal to getParameterCount() is rejected.
+            if(index >= 0 && index < SapQuery1.getParameterCount()) {
             }
             else {
               throw new OperationException("The specified parameter " + ctx.GetInput("paramname", i) + " is not recognized as a valid selection criteria.");
