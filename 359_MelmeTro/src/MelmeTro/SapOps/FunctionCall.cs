@@ -53,10 +53,10 @@ namespace MelmeTro.SapOps {
               paramName = paramInputNames[i].Substring((paramNS + ":").Length);
               paramValue = ctx.GetInput(paramInputNames[i]);
               for(j = 0; j < SapClient1.getParameterCount(); j++) {
-                // Parameter names are lower-cased before the comparison but the input name is not,
-                // so only lowercase NAME values match. Unmatched names are ignored without an
+                // Parameter names and the input name are both lower-cased before the comparison,
+                // so NAME matches regardless of case. Unmatched names are ignored without an
                 // error.
-                if(SapClient1.getParameterName(j).ToLower().Equals(paramName)) {
+                if(SapClient1.getParameterName(j).ToLower().Equals(paramName.ToLower())) {
                   SapClient1.setValue(j, paramValue);
                 }
               }
