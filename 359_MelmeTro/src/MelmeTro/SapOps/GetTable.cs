@@ -298,6 +298,7 @@ namespace MelmeTro.SapOps
 				{
 					ctx.SetOutput("rawdata", "");
 					ctx.SetOutput("coloffsets", rOffsets);
+					ctx.SetOutput("collengths", rLengths);
 					ctx.SetOutput("colnames", rCols);
 				}
 				ctx.PushItem(ctx.GetInput("table"), null);
