@@ -66,28 +66,29 @@ namespace MelmeTro.SapOps
 			}
 			
 			//Work Out Connection Type
+			int connectionType = -1;
 			if (!Conversions.IsNullOrEmpty(ctx.GetInput("connectiontype")))
 			{
 				System.String connType = ctx.GetInput("connectiontype").ToUpper();
 				if (connType.Equals("NETWEAVER"))
 				{
-					SapABAPCode1.connect(0);
+					connectionType = 0;
 				}
 				else if (connType.Equals("CLASSIC"))
 				{
-					SapABAPCode1.connect(1);
+					connectionType = 1;
 				}
 				else if (connType.Equals("CLASSIC_UNICODE"))
 				{
-					SapABAPCode1.connect(2);
+					connectionType = 2;
 				}
 				else if (connType.Equals("SOAP"))
 				{
-					SapABAPCode1.connect(3);
+					connectionType = 3;
 				}
 				else if (connType.Equals("JCO"))
 				{
-					SapABAPCode1.connect(4);
+					connectionType = 4;
 				}
 				else
 				{
@@ -169,12 +170,12 @@ namespace MelmeTro.SapOps
 			else if (!Conversions.IsNullOrEmpty(ctx.GetInput("host")))
 			{
 				SapABAPCode1.setHost(ctx.GetInput("host"));
-				SapABAPCode1.connect();
+				if (connectionType >= 0) SapABAPCode1.connect(connectionType); else SapABAPCode1.connect();
 			}
 			else if (!Conversions.IsNullOrEmpty(ctx.GetInput("messageserver")))
 			{
 				SapABAPCode1.set("MessageServer=\"" + ctx.GetInput("messageserver") + "\"");
-				SapABAPCode1.connect();
+				if (connectionType >= 0) SapABAPCode1.connect(connectionType); else SapABAPCode1.connect();
 			}
 			else
 			{
