@@ -92,28 +92,29 @@ namespace MelmeTro.SapOps
 			
 			// Any name other than the five listed throws before the firewall, proxy, credentials
 			// or address are applied.
+			int connTypeCode = -1;
 			if (!Conversions.IsNullOrEmpty(ctx.GetInput("connectiontype")))
 			{
 				System.String connType = ctx.GetInput("connectiontype").ToUpper();
 				if (connType.Equals("NETWEAVER"))
 				{
-					SapQuery1.connect(0);
+					connTypeCode = 0;
 				}
 				else if (connType.Equals("CLASSIC"))
 				{
-					SapQuery1.connect(1);
+					connTypeCode = 1;
 				}
 				else if (connType.Equals("CLASSIC_UNICODE"))
 				{
-					SapQuery1.connect(2);
+					connTypeCode = 2;
 				}
 				else if (connType.Equals("SOAP"))
 				{
-					SapQuery1.connect(3);
+					connTypeCode = 3;
 				}
 				else if (connType.Equals("JCO"))
 				{
-					SapQuery1.connect(4);
+					connTypeCode = 4;
 				}
 				else
 				{
@@ -186,12 +187,18 @@ namespace MelmeTro.SapOps
 			else if (!Conversions.IsNullOrEmpty(ctx.GetInput("host")))
 			{
 				SapQuery1.setHost(ctx.GetInput("host"));
-				SapQuery1.connect();
+				if (connTypeCode >= 0)
+					SapQuery1.connect(connTypeCode);
+				else
+					SapQuery1.connect();
 			}
 			else if (!Conversions.IsNullOrEmpty(ctx.GetInput("messageserver")))
 			{
 				SapQuery1.set("MessageServer=\"" + ctx.GetInput("messageserver") + "\"");
-				SapQuery1.connect();
+				if (connTypeCode >= 0)
+					SapQuery1.connect(connTypeCode);
+				else
+					SapQuery1.connect();
 			}
 			else
 			{
