@@ -121,9 +121,8 @@ namespace MelmeTro.SapadoOps {
 				p = Lookups.Conversions.Wb(ctx.GetInput("variant"));
 			if (!Lookups.Conversions.WA(p) && Lookups.Conversions.WA(variants))
 				throw new Lookups.OperationException("A variant may not be specified for this query. There are no variants available for the query.");
-			// This is a substring test on the comma-joined list, so a name that appears inside
-			// another variant name also passes.
-			if (!Lookups.Conversions.WA(p) && !variants.Contains(p))
+			// The name must match one entry of the comma-joined list exactly.
+			if (!Lookups.Conversions.WA(p) && Array.IndexOf(variants.Split(','), p) < 0)
 				throw new Lookups.OperationException("The specified variant is not available for this query. The available variants are: " + Lookups.Conversions.Wy(variants) + ".");
 
 			sb.Append("    <input name='Workspace' xs:type='string' description='The workspace to use when executing the query.' " + "values='Global,Local' default='" + XmlAttr(ctx.GetInput("Workspace")) + "'/>\n");
