@@ -56,12 +56,11 @@ namespace jaltaRen.Log4Net
                     }
                 }
 
-                // The two results are summed, so the sum equals an extension's position only when
-                // the other extension is absent: ".dll" at 20 with no ".exe" gives 20 + -1 + 1 =
-                // 20.
-                var endIndex = name.IndexOf(".dll") +
-                               name.IndexOf(".exe") +
-                               1; // Yields -1 when neither extension is found, otherwise the index of the one found.
+                // When both extensions are present, the earlier one ends the name.
+                var dllIndex = name.IndexOf(".dll");
+                var exeIndex = name.IndexOf(".exe");
+                var endIndex = dllIndex == -1 ? exeIndex :
+                               (exeIndex == -1 ? dllIndex : System.Math.Min(dllIndex, exeIndex)); // Yields -1 when neither extension is found, otherwise the index of the one found.
 
 
                 // The name was found
