@@ -399,9 +399,11 @@ namespace jaltaRen.Log4Net
                     // file values.
                     logName = GlobalContext.Properties["LogName"] as string;
                     // The part up to the first dot is taken here as well. A stored name with no
-                    // dot makes Substring throw, and the catch below then leaves logName as it was
-                    // passed in.
-                    logName = logName.Substring(0, logName.IndexOf("."));
+                    // dot is used whole.
+                    if (logName.IndexOf(".") >= 0)
+                    {
+                        logName = logName.Substring(0, logName.IndexOf("."));
+                    }
                 }
             }
             catch (Exception e)
@@ -754,7 +756,7 @@ namespace jaltaRen.Log4Net
 
                 // The level is looked up by its name in the hierarchy's level map. This relies on
                 // the name of this Level matching a log4net level name.
-                log4netLogger.Level = log4netLogger.Hierarchy.LevelMap[level.ToString()];
+                log4netLogger.Level = log4netLogger.Hierarchy.LevelMap[ToLog4NetLevelName(level)];
                 // Additivity decides whether events also go to the parent loggers' appenders. The
                 // short overload passes false, so events reach only this logger's own appenders.
                 log4netLogger.Additivity = isAdditive;
@@ -845,7 +847,12 @@ namespace jaltaRen.Log4Net
         {
             // The repository threshold filters events for every logger in the repository, in
             // addition to each logger's own level.
-            LogManager.GetRepository().Threshold = LogManager.GetRepository().LevelMap[level.ToString()];
+            LogManager.GetRepository().Threshold = LogManager.GetRepository().LevelMap[ToLog4NetLevelName(level)];
+        }
+
+        private static string ToLog4NetLevelName(Level level)
+        {
+            return level == Level.WARNING ? "WARN" : level.ToString();
         }
         #endregion logger and appender methods
 
@@ -1722,10 +1729,10 @@ namespace jaltaRen.Log4Net
             // method, 2 is the LogError or other level helper, and 3 is the public Log overload.
             GetCallingClassAndMethodName(4, out callingClass, out callingMethod);
             
-            // These are process-wide GlobalContext values, so with several threads logging at
-            // once, one thread's caller can replace another's before its event is written.
-            GlobalContext.Properties["Class"] = callingClass;
-            GlobalContext.Properties["Method"] = callingMethod;
+            // These are per-thread ThreadContext values, so with several threads logging at
+            // once, each event shows the caller from its own thread.
+            ThreadContext.Properties["Class"] = callingClass;
+            ThreadContext.Properties["Method"] = callingMethod;
         }
 
         /// <summary>
