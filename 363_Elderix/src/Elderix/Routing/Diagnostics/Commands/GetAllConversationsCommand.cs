@@ -31,8 +31,18 @@ namespace Elderix.Routing.Diagnostics.Commands
             // failed request surfaces as an AggregateException.
             Response = ServiceBusDiagnosticRequestController.SendAllConversationsRequestAsync().Result;
 
+            if (!Response.Success)
+            {
+                if (Response.Exception != null)
+                {
+                    return Response.Exception;
+                }
+
+                return "Error";
+            }
+
             System.Text.StringBuilder returnMessage = new StringBuilder();
-            // Null entries in the reply are skipped; Success is not checked here, so an empty list
+            // Null entries in the reply are skipped; a successful reply with an empty list
             // just gives an empty string.
             foreach (jaltaRen.Server.Messaging.Diagnostics.Conversation conversation in Response.Conversations.Where(conv => conv != null))
             {
