@@ -135,7 +135,7 @@ namespace jaltaRen.MisslTunnel
 		[DllImport(cInteropDll, EntryPoint = "MiSslTunnelInstDeleteTunnelEntry", CallingConvention = cCallingConvention)]		
 		public static extern MisslTunnelResult DeleteTunnelEntry(IntPtr aTunnelHandle, String aTunnelName);
 		
-		[DllImport(cInteropDll, EntryPoint = "MiSslTunnelQueryListenAddress", CallingConvention = cCallingConvention)]				
+		[DllImport(cInteropDll, EntryPoint = "MiSslTunnelInstQueryListenAddress", CallingConvention = cCallingConvention)]				
 		public static extern MisslTunnelResult QueryListenAddress(IntPtr aTunnelHandle, string aTunnelName, String aLocalEndPoint, Int32 aSizeOfLocalEndPoint);
 
 		[DllImport(cInteropDll, EntryPoint = "MiSslTunnelSetLogVerbosity", CallingConvention = cCallingConvention)]
