@@ -98,7 +98,11 @@ namespace RTStatsSnapshotProcess
                                                                   // An empty queue resets the signal, so the loop
                                                                   // waits instead of spinning until a producer sets it
                                                                   // again.
-                                                                  Program.ThreadSignal.Reset();
+                                                                  lock (queue.SyncRoot)
+                                                                  {
+                                                                      if (queue.Count == 0)
+                                                                          Program.ThreadSignal.Reset();
+                                                                  }
                                                               }
                                                           }
                                                       }))
