@@ -229,6 +229,7 @@ namespace RTStatsSnapshotProcess
                         continue;
                     }
                     wrapper.DataLink.AddMediaTimeMonitor(mediaServer.PKey);
+                    wrapper.Monitor.AddIVRStateMonitor(mediaServer.PKey);
 
 
                     // Only extension-type devices are watched. Other device types in Extns are
@@ -277,7 +278,7 @@ namespace RTStatsSnapshotProcess
                     // get the device for the given node
                     MediaServer mediaServer = Global.GetInstance().DeviceMgr.GetDeviceByPkey(node.Pkey) as MediaServer;
                     // Removal uses node.Pkey directly, while adding uses mediaServer.PKey. Removal
-                    // also takes off the IVR state watch and does not skip Proact nodes.
+                    // does not skip Proact nodes.
                     wrapper.DataLink.RemoveMediaTimeMonitor(node.Pkey);
                     wrapper.Monitor.RemoveIVRStateMonitor(node.Pkey);
 
