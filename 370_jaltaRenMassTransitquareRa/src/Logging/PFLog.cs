@@ -19,7 +19,7 @@ namespace jaltaRen.MassTransit.quareRa.Logging
 
         public void Debug(object message, Exception exception)
         {
-            Framework.Common.Logging.Logger.Log(exception);
+            Framework.Common.Logging.Logger.Log(Framework.Common.Logging.Level.Debug, message + Environment.NewLine + exception);
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace jaltaRen.MassTransit.quareRa.Logging
 
         public void Info(object message, Exception exception)
         {
-            Framework.Common.Logging.Logger.Log(exception);
+            Framework.Common.Logging.Logger.Log(Framework.Common.Logging.Level.Info, message + Environment.NewLine + exception);
         }
 
         public void Info(LogOutputProvider messageProvider)
@@ -88,7 +88,7 @@ namespace jaltaRen.MassTransit.quareRa.Logging
 
         public void Warn(object message, Exception exception)
         {
-            Framework.Common.Logging.Logger.Log(exception);
+            Framework.Common.Logging.Logger.Log(Framework.Common.Logging.Level.Warning, message + Environment.NewLine + exception);
         }
 
         public void Warn(LogOutputProvider messageProvider)
@@ -118,7 +118,7 @@ namespace jaltaRen.MassTransit.quareRa.Logging
 
         public void Error(object message, Exception exception)
         {
-            Framework.Common.Logging.Logger.Log(exception);
+            Framework.Common.Logging.Logger.Log(Framework.Common.Logging.Level.Error, message + Environment.NewLine + exception);
         }
 
         public void Error(LogOutputProvider messageProvider)
