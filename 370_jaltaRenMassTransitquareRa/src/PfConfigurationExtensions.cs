@@ -35,7 +35,7 @@ namespace jaltaRen.MassTransit.quareRa
         {
             // Standard logging is set up before the bus logger is installed, so the framework is
             // ready once the bus starts logging.
-            ConfigureLogging(configFileName);
+            ConfigureLogging();
             PfLogger.Use();
             var logConfigPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, configFileName);
             // The second Use call happens only when the file exists next to the application;
