@@ -169,13 +169,22 @@ namespace Sms.TestCommon
                     foreach (var c in mRingingRequestList)
                     {
                         // The search matches on the conversation id, and only the first hit is
-                        // checked. If the search finds nothing, ElementAt(0) throws, the exception
-                        // is logged and rethrown, and the whole validation stops.
+                        // checked. If the search finds nothing, the conversation is marked as
+                        // failed and validation moves on to the next one.
                         var results = mSearch.SearchQuery(
                             string.Format("{0}:{1}", PropertyName.SearchId, c.ConversationId),
                             0,
                             50,
                             SearchType.Ownership);
+
+                        if (!results.Any())
+                        {
+                            c.FailedValidation = true;
+                            c.FailedValidationReason = string.Format("Conversation [{0}] was not found by search", c.ConversationId);
+                            Logger.Log(this, Level.Error, c.FailedValidationReason);
+                            FireValidationEvent("Validation", i++, c.ConversationId);
+                            continue;
+                        }
 
                         // Validate the search results.
                         ValidateTestConversationFolder(c, results.ElementAt(0), FolderNames.Outbox);
