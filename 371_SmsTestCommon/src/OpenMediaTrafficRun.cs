@@ -169,10 +169,10 @@ namespace Sms.TestCommon
                         continue;
                     }
 
-                    // percent is 0 to 99, and each weight is subtracted until it reaches 0 or
-                    // below. With "A,30;B,70", draws 0 to 30 pick A and 31 to 99 pick B. A draw of
-                    // 0 always picks the first entry, and if the weights sum below the draw, value
-                    // stays empty.
+                    // percent is 0 to 99, and each weight is subtracted until it goes below 0.
+                    // With "A,30;B,70", draws 0 to 29 pick A and 30 to 99 pick B. A draw of 0
+                    // picks the first entry with a positive weight, and if the weights sum to no
+                    // more than the draw, value stays empty.
                     var percent = mRandom.Next(0, 100);
                     var value = string.Empty;
 
@@ -180,7 +180,7 @@ namespace Sms.TestCommon
                     {
                         percent -= tuple.Item2;
 
-                        if(percent <= 0)
+                        if(percent < 0)
                         {
                             value = tuple.Item1;
                             break;
@@ -196,7 +196,7 @@ namespace Sms.TestCommon
 
                 var content = new StringContent(json, System.Text.Encoding.UTF8, "application/json");
 
-                var message = new HttpRequestMessage(HttpMethod.Post, mRoutingClient.BaseAddress?.ToString() + "/api/v1/routing")
+                var message = new HttpRequestMessage(HttpMethod.Post, mRoutingClient.BaseAddress?.ToString().TrimEnd('/') + "/api/v1/routing")
                 {
                     Content = content
                 };
