@@ -54,9 +54,9 @@ namespace Sms.TestCommon
                 int fromNumber = StartingFromNumber + i;
                 string toNumber = destinationList[mRandom.Next(0, destinationList.Count)];
 
-                TimeSpan messageRunTime = runTime;
-                // When there are more messages than whole seconds in runTime, the full runTime is
-                // kept. Otherwise the conversation's span is drawn from [messagesPerConversation,
+                TimeSpan messageRunTime = TimeSpan.FromSeconds(messagesPerConversation);
+                // When there are more messages than whole seconds in runTime, the span is
+                // messagesPerConversation seconds. Otherwise the conversation's span is drawn from [messagesPerConversation,
                 // runTime seconds), e.g. 5 messages over 60s gives a span of 5 to 59 seconds.
                 if (messagesPerConversation <= runTime.TotalSeconds)
                 {
@@ -420,7 +420,7 @@ namespace Sms.TestCommon
         public string FailedValidationReason { get => mFailedValidationReason;
             set
             {
-                if (mFailedValidationReason == string.Empty)
+                if (mFailedValidationReason == string.Empty || value == string.Empty)
                 {
                     mFailedValidationReason = value;
                 }
