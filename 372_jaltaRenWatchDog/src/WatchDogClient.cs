@@ -10,6 +10,7 @@ namespace jaltaRen.WatchDog
 	public class WatchDogClient
 	{
 		private static WatchDogClient s_Instance;
+		private static readonly object s_InstanceLock = new object();
 
 
 		private WatchDogClient()
@@ -34,7 +35,10 @@ namespace jaltaRen.WatchDog
 		public static WatchDogClient GetInstance()
 		{
 			// A single shared client is created lazily on first use.
-			if (s_Instance == null) s_Instance = new WatchDogClient();
+			lock (s_InstanceLock)
+			{
+				if (s_Instance == null) s_Instance = new WatchDogClient();
+			}
 			return s_Instance;
 		}
 
@@ -143,7 +147,7 @@ namespace jaltaRen.WatchDog
 
 		public void Start()
 		{
-			if (m_Pulse == null || !m_Pulse.IsAlive)
+			if (m_Pulse == null || !m_Pulse.IsAlive || !m_DoPulse)
 			{
 				// Starting always begins from a cleared connection, so the new thread fetches the
 				// config again.
@@ -389,7 +393,7 @@ namespace jaltaRen.WatchDog
 			// requests.
 			m_Config = null;
 
-			while (m_DoPulse)
+			while (m_DoPulse && m_Pulse == Thread.CurrentThread)
 			{
 				try
 				{
@@ -400,10 +404,9 @@ namespace jaltaRen.WatchDog
 					//Perform a test remote call now to detect any connectivity issues
 					m_RemoteServer.Test();
 
-					// The config is null only on the first pass or after ClearConnection, so
-					// queued kill and task-list requests are replayed only once a reconnect has
-					// fetched a fresh config.
-					if (m_Connected && m_Config == null)
+					// The config is null on the first pass or after ClearConnection, and queued
+					// kill and task-list requests are replayed whenever they remain pending.
+					if (m_Connected && (m_Config == null || m_QueuedKill || m_QueuedExecuteTask))
 					{
 						GetConfig();
 
