@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -141,14 +142,18 @@ namespace AgentControlExtension.Controls
         /// </summary>
         private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            // A new handler is added on every DataContext change and the old context is never
-            // unsubscribed, so a context that has been replaced still calls back.
+            // On every DataContext change the old context is unsubscribed and the new one subscribed.
+            if (e.OldValue is INotifyPropertyChanged)
+                ((INotifyPropertyChanged) e.OldValue).PropertyChanged -= OnDataContextPropertyChanged;
             if (DataContext is INotifyPropertyChanged)
                 ((INotifyPropertyChanged) DataContext).PropertyChanged += OnDataContextPropertyChanged;
             // IsPassword must be set before the DataContext arrives, because this branch decides
             // whether a binding or manual copying is used.
             if (IsPassword)
             {
+                PART_FieldPasswordInputBox.PasswordChanged -= OnPasswordChanged;
+                if (DataContext == null)
+                    return;
                 // PasswordBox.Password cannot be bound, so the value is copied by reflection in
                 // both directions.
                 PART_FieldPasswordInputBox.PasswordChanged += OnPasswordChanged;
@@ -167,11 +172,13 @@ namespace AgentControlExtension.Controls
                     Source = DataContext,
                     Path = new PropertyPath(PropertyName),
                     Mode = BindingMode.TwoWay,
-                    UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged
+                    UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged,
+                    Converter = new LabelGuardConverter(this)
                 };
                 BindingOperations.SetBinding(PART_FieldInputBox, TextBox.TextProperty, binding);
 
                 // Watches Text changes so the error flag is updated as the binding writes.
+                DependencyPropertyDescriptor.FromProperty(TextBox.TextProperty, typeof (TextBox)).RemoveValueChanged(PART_FieldInputBox, OnInputFieldChanged);
                 DependencyPropertyDescriptor.FromProperty(TextBox.TextProperty, typeof (TextBox)).AddValueChanged(PART_FieldInputBox, OnInputFieldChanged);
 
                 OnLostKeyboardFocus(PART_FieldInputBox, null);
@@ -202,8 +209,9 @@ namespace AgentControlExtension.Controls
 
         private void OnPasswordChanged(object sender, RoutedEventArgs e)
         {
-            // A label shown as a placeholder is also written back to the source here.
-            DataContext.GetType().GetProperty(PropertyName).SetValue(DataContext, InputElementValue);
+            // A label shown as a placeholder is not written back to the source.
+            if (String.IsNullOrEmpty(InputElementValue) || !FieldMatchesLabel(InputElementValue))
+                DataContext.GetType().GetProperty(PropertyName).SetValue(DataContext, InputElementValue);
             UpdateInputFieldValue();
         }
 
@@ -262,6 +270,27 @@ namespace AgentControlExtension.Controls
                 PART_FieldPasswordInputBox.Password = value;
             else
                 PART_FieldInputBox.Text = value;
+        }
+
+        private class LabelGuardConverter : IValueConverter
+        {
+            private readonly ValidatingInputField _owner;
+
+            public LabelGuardConverter(ValidatingInputField owner)
+            {
+                _owner = owner;
+            }
+
+            public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+            {
+                return value;
+            }
+
+            public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+            {
+                var text = value as string;
+                return !String.IsNullOrEmpty(text) && _owner.FieldMatchesLabel(text) ? Binding.DoNothing : value;
+            }
         }
     }
 }
