@@ -41,6 +41,7 @@ internal class AccountCodesViewModel : ViewModelBase, IEnterpriseStatusObserver,
     private IEnumerable<AccountCodeContext> mAccountCodeItems;
     private ICommand mApplyCode;
     private IDisposable mTimer;
+    private readonly object mTimerLock = new object();
 
     public event Action<ISidebarPopoverContent> DismissPopoverContent;
 
@@ -294,7 +295,8 @@ internal class AccountCodesViewModel : ViewModelBase, IEnterpriseStatusObserver,
     {
         // Classification-enabled codes are offered only for voice conversations on a voice media
         // server; every other conversation gets them filtered out.
-        if (EmployeeAssistant.AcdConversationInContext.MediaServerType.IsVoiceServer() && EmployeeAssistant.AcdConversationInContext.ConversationType == ConversationType.Voice)
+        var conversation = EmployeeAssistant.AcdConversationInContext;
+        if (conversation != null && conversation.MediaServerType.IsVoiceServer() && conversation.ConversationType == ConversationType.Voice)
         {
             return EmployeeAccountCodes.ToSafeList();
         }
@@ -377,10 +379,13 @@ internal class AccountCodesViewModel : ViewModelBase, IEnterpriseStatusObserver,
         if (item != null)
         {
             // Cancel a highlight still pending from a previous apply before starting a new one.
-            if (this.mTimer != null)
-            { 
-                this.mTimer.Dispose();
-                this.mTimer = null;
+            lock (mTimerLock)
+            {
+                if (this.mTimer != null)
+                { 
+                    this.mTimer.Dispose();
+                    this.mTimer = null;
+                }
             }
 
             try
@@ -401,14 +406,26 @@ internal class AccountCodesViewModel : ViewModelBase, IEnterpriseStatusObserver,
                 // Only one highlight timer lives at a time: any earlier one was disposed above, so
                 // a quick second apply restarts the two seconds instead of letting an old timer
                 // clear the new highlight early.
-                this.mTimer = Observable.Timer(TimeSpan.FromSeconds(2)).Subscribe (t =>
+                IDisposable timer = null;
+                timer = Observable.Timer(TimeSpan.FromSeconds(2)).Subscribe (t =>
                 {
                     // The callback runs on a Rx scheduler thread, not necessarily the UI thread,
                     // and disposes its own subscription so the next apply sees no pending timer.
-                    agentControlFeature.SetAccountCodeAction.ShowCustomBackground = false;
-                    this.mTimer.Dispose();
-                    this.mTimer = null;
+                    lock (mTimerLock)
+                    {
+                        if (this.mTimer != timer)
+                        {
+                            return;
+                        }
+                        agentControlFeature.SetAccountCodeAction.ShowCustomBackground = false;
+                        this.mTimer.Dispose();
+                        this.mTimer = null;
+                    }
                 });
+                lock (mTimerLock)
+                {
+                    this.mTimer = timer;
+                }
             }
             catch (Exception exception)
             {
