@@ -89,13 +89,14 @@ namespace AgentControlExtension.ViewModels
 
         /// <summary>
         /// Commits the choice by writing the field directly, so IsPresent's setter is bypassed and
-        /// UserSelected is not reassigned. Only IsChanged is announced.
+        /// UserSelected is not reassigned. IsPresent and IsChanged are announced.
         /// </summary>
         public void ApplyChange()
         {
             if (IsChanged)
             {
                 mIsPresent = UserSelected;
+                OnPropertyChanged("IsPresent");
                 OnPropertyChanged("IsChanged");
             }
         }
