@@ -79,7 +79,8 @@ namespace AgentControlExtension.ViewModels
 
         public void Cancel(IContentAction obj)
         {
-            // Dismisses without calling Reset, so pending agent selections are kept.
+            // Resets before dismissing, so pending agent selections are discarded.
+            Reset();
             DismissPopoverContent?.Invoke(this);
         }
         #endregion call-backs for the IContentAction commands
@@ -294,10 +295,10 @@ namespace AgentControlExtension.ViewModels
         public void UnregisterAgentControlViewModel(AgentControlViewModel viewmodel)
         {
             // Detached before removal so that a removed agent no longer drives this group. The
-            // flag is not realigned here, so UserSelected can stay true after the last selected
-            // agent is removed.
+            // flag is realigned afterwards, so UserSelected follows the remaining agents.
             viewmodel.PropertyChanged -= OnAgentItemPropertyChanged;
             Agents.Remove(viewmodel);
+            AlignUserSelected();
         }
         #endregion
     }
