@@ -405,7 +405,7 @@ namespace AgentControlExtension.ViewModels
                     // subscribe to collection change event
                     mAgentStateCollectionObservable =
                         EmployeeAssistant.AgentStates.AsCollectionObservable()
-                            .Where(eventArgs => eventArgs.Action != System.Collections.Specialized.NotifyCollectionChangedAction.Move)
+                            .Where(eventArgs => eventArgs.Action != System.Collections.Specialized.NotifyCollectionChangedAction.Move && eventArgs.NewItems != null)
                             .SelectMany(eventArgs => eventArgs.NewItems)
                             .Subscribe(AlignPresenceFor);
 
@@ -481,8 +481,8 @@ namespace AgentControlExtension.ViewModels
 
         /// <summary>
         /// Runs the handler once right away so subscriptions exist for the current AgentStates, not
-        /// only after it changes. Each call adds one more handler, so repeated employee loads stack
-        /// handlers on the same assistant.
+        /// only after it changes. Each call adds one more handler, so the previous registration must
+        /// be removed before registering again.
         /// </summary>
         private void RegisterForPresenceChanges()
         {
@@ -511,12 +511,15 @@ namespace AgentControlExtension.ViewModels
         }
 
         /// <summary>
-        /// Order matters here. The assistant is swapped first, selections are reset, and then Apply
+        /// Order matters here. Tracking on the old assistant is dropped, the assistant is swapped, selections are reset, and then Apply
         /// sends only the changes still left after Reset. Items is raised next so the view rebinds
         /// to the new groups, and presence tracking starts last, against the new assistant.
         /// </summary>
         void IEnterpriseStatusObserver.OnApplicationLoadedEmployee(object sender, IEmployeeAssistant assistant)
         {
+            if (EmployeeAssistant != null)
+                UnregisterForPresenceChanges();
+
             // Sets the new EmployeeAssistant
             EmployeeAssistant = assistant;
 
