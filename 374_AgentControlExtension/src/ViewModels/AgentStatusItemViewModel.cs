@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Windows;
@@ -29,6 +30,8 @@ namespace AgentControlExtension.ViewModels
         private SummarizingCollection<AgentState, int> mCurrentWorktimers;
         private SummarizingCollection<AgentState, long> mAverageTimeTicks;
         private bool mCanShowVoiceStat;
+        private readonly List<IDisposable> mSubscriptions = new List<IDisposable>();
+        private IEmployeeAssistant mObservedAssistant;
 
         public IExtensionHost ExtensionHost { get; private set; }
 
@@ -272,6 +275,21 @@ namespace AgentControlExtension.ViewModels
                 return;
             }
 
+            // The subscriptions, view and summaries of an earlier initialisation are released
+            // before rebuilding.
+            mSubscriptions.ForEach(subscription => subscription.Dispose());
+            mSubscriptions.Clear();
+            mTotalACDHandled?.Dispose();
+            mTotalACDDurationTicks?.Dispose();
+            mTotalNonACDHandled?.Dispose();
+            mTotalNonACDDurationTicks?.Dispose();
+            mTotalUnavailable?.Dispose();
+            mCurrentActive?.Dispose();
+            mTotalAllowed?.Dispose();
+            mCurrentWorktimers?.Dispose();
+            mAverageTimeTicks?.Dispose();
+            AgentStates?.Dispose();
+
             // Only states whose AgentMediaServerType equals the server type given to this view
             // model are kept. The property name lets the filter re-evaluate an item when its media
             // server type changes.
@@ -284,12 +302,13 @@ namespace AgentControlExtension.ViewModels
 
             // Moves only reorder the states. They change neither the first item nor emptiness, so
             // they are filtered out before Visibility and AgentState are refreshed.
-            AgentStates.AsCollectionObservable().Where(args => args.Action != NotifyCollectionChangedAction.Move).Subscribe(args =>
+            IDisposable changeSubscription = AgentStates.AsCollectionObservable().Where(args => args.Action != NotifyCollectionChangedAction.Move).Subscribe(args =>
                                                                                                                             {
                                                                                                                                 OnPropertyChanged("Visibility");
                                                                                                                                 OnPropertyChanged("AgentState");
                                                                                                                             });
-            AgentStates.AsCollectionObservable().Where(args => args.Action == NotifyCollectionChangedAction.Remove).Subscribe(args => {
+            mSubscriptions.Add(changeSubscription);
+            IDisposable removeSubscription = AgentStates.AsCollectionObservable().Where(args => args.Action == NotifyCollectionChangedAction.Remove).Subscribe(args => {
                 // A removal signs out in two cases: when no agent state is left across all media
                 // types, or when a removed state belonged to a voice server. The check reads the
                 // unfiltered employee collection, not the filtered one, so losing the last state
@@ -313,19 +332,21 @@ namespace AgentControlExtension.ViewModels
                     ExtensionHost.CallCommand("SignOut", true);
                 }
             });
+            mSubscriptions.Add(removeSubscription);
             // AgentState is the first matching state. A change to CurrentState on any child raises
             // AgentState so bindings re-read the status of that first item.
-            AgentStates.AsChildPropertyObservable().Where(args => args.PropertyName == "CurrentState")
+            IDisposable childSubscription = AgentStates.AsChildPropertyObservable().Where(args => args.PropertyName == "CurrentState")
                                                    .Subscribe(args => OnPropertyChanged("AgentState"));
+            mSubscriptions.Add(childSubscription);
             // A refresh of the employee's agent states rebuilds the filtered view and every
             // summary from scratch.
-            EmployeeAssistant.PropertyChanged += (o, a) =>
+            if (mObservedAssistant != null)
             {
-                if (a.PropertyName == "AgentStateRefreshed")
-                {
-                    InitializeViewModel();
-                }
-            };
+                mObservedAssistant.PropertyChanged -= OnEmployeeAssistantPropertyChanged;
+            }
+
+            mObservedAssistant = EmployeeAssistant;
+            mObservedAssistant.PropertyChanged += OnEmployeeAssistantPropertyChanged;
 
             OnPropertyChanged("Visibility");
             OnPropertyChanged("AgentState");
@@ -448,6 +469,14 @@ namespace AgentControlExtension.ViewModels
             OnPropertyChanged("AverageTime");
         }
 
+        private void OnEmployeeAssistantPropertyChanged(object sender, PropertyChangedEventArgs a)
+        {
+            if (a.PropertyName == "AgentStateRefreshed")
+            {
+                InitializeViewModel();
+            }
+        }
+
         /// <summary>
         /// The host registration is removed first so no further load event reinitialises a disposed
         /// instance.
@@ -461,16 +490,24 @@ namespace AgentControlExtension.ViewModels
                 ExtensionHost.RemoveObserver(this);
             }
 
-            AgentStates.Dispose();
-            mTotalACDHandled.Dispose();
-            mTotalACDDurationTicks.Dispose();
-            mTotalNonACDHandled.Dispose();
-            mTotalNonACDDurationTicks.Dispose();
-            mTotalUnavailable.Dispose();
-            mCurrentActive.Dispose();
-            mTotalAllowed.Dispose();
-            mCurrentWorktimers.Dispose();
-            mAverageTimeTicks.Dispose();
+            if (mObservedAssistant != null)
+            {
+                mObservedAssistant.PropertyChanged -= OnEmployeeAssistantPropertyChanged;
+                mObservedAssistant = null;
+            }
+
+            mSubscriptions.ForEach(subscription => subscription.Dispose());
+            mSubscriptions.Clear();
+            AgentStates?.Dispose();
+            mTotalACDHandled?.Dispose();
+            mTotalACDDurationTicks?.Dispose();
+            mTotalNonACDHandled?.Dispose();
+            mTotalNonACDDurationTicks?.Dispose();
+            mTotalUnavailable?.Dispose();
+            mCurrentActive?.Dispose();
+            mTotalAllowed?.Dispose();
+            mCurrentWorktimers?.Dispose();
+            mAverageTimeTicks?.Dispose();
         }
 
         #region IEnterpriseStatusObserver Implementation
