@@ -173,9 +173,9 @@ namespace AgentControlExtension.ViewModels
 
         void IEnterpriseStatusObserver.OnApplicationLoadedEmployee(object sender, IEmployeeAssistant assistant)
         {
-            // Detach from the previous assistant only when a different one arrives, so a reload of
-            // the same assistant does not leave two handlers or remove the one about to be kept.
-            if (EmployeeAssistant != assistant && EmployeeAssistant != null)
+            // Detach from the previous assistant before attaching, so a reload of the same
+            // assistant does not leave two handlers.
+            if (EmployeeAssistant != null)
             {
                 EmployeeAssistant.PropertyChanged -= OnEmployeeAssistantPropertyChanged;
             }
@@ -208,6 +208,9 @@ namespace AgentControlExtension.ViewModels
             // and AgentStatusTitle reports Unknown.
             TurnOffAutoUpdate();
             EmployeeAssistant = null;
+            OnPropertyChanged("AgentStatusTitle");
+            OnPropertyChanged("TimeInState");
+            OnPropertyChanged("CurrentState");
         }
 
         void IEnterpriseStatusObserver.OnApplicationLoadedEnterprise(object sender, IEnterpriseAssistant enterpriseAssistant)
