@@ -59,6 +59,7 @@ namespace AgentControlExtension.ViewModels
         /// </summary>
         private QueueBase mReseizeQueue;
         private bool mIsChangingStateAllowed;
+        private INotifyCollectionChanged mCodesSource;
         /// <summary>
         /// Names returned by GetAutoUpdatePropertyNames. TimeInState has no setter, so it is listed
         /// here to be re-read as time passes.
@@ -285,6 +286,8 @@ namespace AgentControlExtension.ViewModels
             // the list later.
             InitializeAvailability();
 
+            if (EmployeeAssistant != null) AllowChangingState = IsChangingStateAllowed();
+
             OnPropertyChanged(nameof(SelectedItemTitle));
         }
 
@@ -359,6 +362,15 @@ namespace AgentControlExtension.ViewModels
             base.OnDispose();
             // Stops host callbacks from reaching a disposed instance.
             mExtensionHost.RemoveObserver(this);
+            if (EmployeeAssistant != null)
+            {
+                EmployeeAssistant.PropertyChanged -= OnEmployeePropertyChanged;
+            }
+            if (mCodesSource != null)
+            {
+                mCodesSource.CollectionChanged -= OnAvailabilityCollectionChanged;
+                mCodesSource = null;
+            }
             SelectedItem = null;
         }
 
@@ -394,10 +406,16 @@ namespace AgentControlExtension.ViewModels
                 codes = EmployeeAssistant.DoNotDisturbCodes.ToSafeList();
             }
             
+            if (mCodesSource != null)
+            {
+                mCodesSource.CollectionChanged -= OnAvailabilityCollectionChanged;
+            }
+
+            mCodesSource = elCollecttion;
+
             if (elCollecttion != null)
             {
-                // Subscribes on every call. The handler is never removed, so each reload adds
-                // another subscription.
+                // The earlier subscription is removed above, so each reload keeps one subscription.
                 elCollecttion.CollectionChanged += OnAvailabilityCollectionChanged;
             }
 
@@ -408,14 +426,17 @@ namespace AgentControlExtension.ViewModels
                     .ToList().ForEach(AvailabilityCodes.Add);
             }
 
-            // The current code must be chosen before it is recorded as the original. That is what
+            // The current code is recorded as the original before it is chosen. That is what
             // lets Apply stay disabled until the agent picks something else.
-            SelectedItem = SelectCurrentEmployeeAvailabilityCode();
+            var currentCode = SelectCurrentEmployeeAvailabilityCode() as AvailabilityCodeDisplayItem;
 
-            OriginalAvailabilityCode = SelectedItem as AvailabilityCodeDisplayItem;
+            OriginalAvailabilityCode = currentCode;
+
+            SelectedItem = currentCode;
 
             UpdateClearActionButton();
 
+            EmployeeAssistant.PropertyChanged -= OnEmployeePropertyChanged;
             EmployeeAssistant.PropertyChanged += OnEmployeePropertyChanged;
 
             OnPropertyChanged(nameof(AvailabilityCodes));
@@ -427,20 +448,29 @@ namespace AgentControlExtension.ViewModels
             {
                 // Matches on Reporting only. If two codes share a Reporting value, the first one
                 // is removed.
-                args.OldItems.OfType<IReportingEntity>().ToList()
-                    .ForEach(item => AvailabilityCodes.Remove(AvailabilityCodes.FirstOrDefault(codeDisplayItem => codeDisplayItem.Reporting == item.Reporting)));
+                lock (mCodesLock)
+                {
+                    args.OldItems.OfType<IReportingEntity>().ToList()
+                        .ForEach(item => AvailabilityCodes.Remove(AvailabilityCodes.FirstOrDefault(codeDisplayItem => codeDisplayItem.Reporting == item.Reporting)));
+                }
             }
 
             if (args.Action == NotifyCollectionChangedAction.Add || args.Action == NotifyCollectionChangedAction.Replace)
             {
-                args.NewItems.OfType<IReportingEntity>().ToList()
-                    .ForEach(item => AvailabilityCodes.Add(new AvailabilityCodeDisplayItem(item, mRealtimeServer, EmployeeAssistant)));
+                lock (mCodesLock)
+                {
+                    args.NewItems.OfType<IReportingEntity>().ToList()
+                        .ForEach(item => AvailabilityCodes.Add(new AvailabilityCodeDisplayItem(item, mRealtimeServer, EmployeeAssistant)));
+                }
             }
 
             if (args.Action == NotifyCollectionChangedAction.Reset)
             {
                 // A Reset only clears the list. Codes are not reloaded from the source here.
-                ResetAvailability();
+                lock (mCodesLock)
+                {
+                    ResetAvailability();
+                }
             }
         }
 
@@ -580,6 +610,11 @@ namespace AgentControlExtension.ViewModels
 
         void IEnterpriseStatusObserver.OnApplicationLoadedEmployee(object sender, IEmployeeAssistant assistant)
         {
+            if (EmployeeAssistant != null)
+            {
+                EmployeeAssistant.PropertyChanged -= OnEmployeePropertyChanged;
+            }
+
             EmployeeAssistant = assistant;
 
             InitializeAvailability();
@@ -595,6 +630,12 @@ namespace AgentControlExtension.ViewModels
                 // Detached before the reset so no late state change reselects a code in an emptied
                 // list.
                 EmployeeAssistant.PropertyChanged -= OnEmployeePropertyChanged;
+            }
+
+            if (mCodesSource != null)
+            {
+                mCodesSource.CollectionChanged -= OnAvailabilityCollectionChanged;
+                mCodesSource = null;
             }
 
             ResetAvailability();
