@@ -323,14 +323,14 @@ namespace AgentControlExtension.ViewModels {
         }
         /// <summary>
         /// Cleanup errors are swallowed, and the finally block makes sure the host is always told
-        /// to close the popover. Only the Agents handler is detached here, while the AgentStates
-        /// handler stays attached.
+        /// to close the popover. The Agents and AgentStates handlers are both detached here.
         /// </summary>
         public void Dismiss()
         {
             try
             {
                 Extension.Instance.EnterpriseAssistant.Agents.CollectionChanged -= OnAgentsCollectionChanged;
+                Extension.Instance.EnterpriseAssistant.AgentStates.CollectionChanged -= AgentStatesOnCollectionChanged;
 
                 if (VoiceAgents != null)
                 {
@@ -421,6 +421,7 @@ namespace AgentControlExtension.ViewModels {
         {
             base.OnDispose();
             Extension.Instance.EnterpriseAssistant.Agents.CollectionChanged -= OnAgentsCollectionChanged;
+            Extension.Instance.EnterpriseAssistant.AgentStates.CollectionChanged -= AgentStatesOnCollectionChanged;
             SelectedItem = null;
 
             if (VoiceAgents != null)
@@ -487,9 +488,10 @@ namespace AgentControlExtension.ViewModels {
                         .Where(a => a != null && a.MediaServerType.IsVoiceServer() && !IsSameAgent(a) && !a.Name.IsNullOrEmpty())
                         .ForEach(item =>
                         {
-                            // New agents are appended without re-sorting. The view's sort
-                            // description keeps the display ordered by first name.
-                            VoiceAgents.Add(new TransferAgent(item));
+                            // New agents are inserted in first-name order, so the source keeps
+                            // the order that the paging filter counts in.
+                            var index = VoiceAgents.TakeWhile(x => string.Compare(x.Agent.FirstName, item.FirstName) <= 0).Count();
+                            VoiceAgents.Insert(index, new TransferAgent(item));
                         });
 
                     break;
@@ -508,6 +510,7 @@ namespace AgentControlExtension.ViewModels {
             // after the removal avoids continuing to enumerate a collection that has just changed.
             foreach (var item in VoiceAgents.Where(voiceAgent => voiceAgent.Agent.Reporting == agent.Reporting))
             {
+                item.StopMonitoringAgentState();
                 VoiceAgents.Remove(item);
                 return;
             }
@@ -553,9 +556,9 @@ namespace AgentControlExtension.ViewModels {
             mPageIndex = 1;
             mCurrentDisplayedRecords = 0;
             PrepareTransferAgents();
-            // This assigns the field directly, so the selection is cleared without a
+            // This assigns the property, so the selection is cleared with a
             // property-change notification.
-            mSelectedAgentTransferItem = null;
+            SelectedAgentTransferItem = null;
         }
 
         private void ResetWarnings()
