@@ -645,8 +645,11 @@ namespace AgentControlExtension.ViewModels
 
                 // Detaching before attaching keeps one handler on the voice state, which drives
                 // enabling and disabling of editing during calls.
-                voiceAgentState.PropertyChanged -= voiceAgentState_PropertyChanged;
-                voiceAgentState.PropertyChanged += voiceAgentState_PropertyChanged;
+                if (voiceAgentState is not null)
+                {
+                    voiceAgentState.PropertyChanged -= voiceAgentState_PropertyChanged;
+                    voiceAgentState.PropertyChanged += voiceAgentState_PropertyChanged;
+                }
 
                 //model
                 ResetDefault();
