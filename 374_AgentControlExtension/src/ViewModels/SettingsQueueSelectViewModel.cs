@@ -478,7 +478,10 @@ namespace AgentControlExtension.ViewModels
         internal void AddQueueForUnifiedQueues(QueueGroup queue)
         {
             // Add to list
-            UnifiedQueuesCollection.Add(new SettingsQueueGroupViewModel(queue, IndividualQueuesOriginal, false));
+            var unifiedGroup = new SettingsQueueGroupViewModel(queue, IndividualQueuesOriginal, false);
+            unifiedGroup.PropertyChanged += QueueGroup_PropertyChanged;
+            UnifiedQueuesCollection.Add(unifiedGroup);
+            CheckQueuesToDisable();
         }
 
         internal void RemoveQueueForUnifiedQueues(QueueGroup queue)
@@ -527,7 +530,10 @@ namespace AgentControlExtension.ViewModels
         internal void AddQueueForReportingQueues(QueueGroup queue)
         {
             // Add to list
-            ReportingQueuesCollection.Add(new SettingsQueueGroupViewModel(queue, IndividualQueuesOriginal, false));
+            var reportingGroup = new SettingsQueueGroupViewModel(queue, IndividualQueuesOriginal, false);
+            reportingGroup.PropertyChanged += QueueGroup_PropertyChanged;
+            ReportingQueuesCollection.Add(reportingGroup);
+            CheckQueuesToDisable();
         }
 
         internal void RemoveQueueForReportingQueues(QueueGroup queue)
@@ -582,7 +588,10 @@ namespace AgentControlExtension.ViewModels
 
         internal void AddQueueForIndividualQueues(QueueBase queue)
         {
-            IndividualQueuesCollection.Add(new SettingsQueueViewModel(queue, false, true));
+            var individualQueue = new SettingsQueueViewModel(queue, false, true);
+            individualQueue.PropertyChanged += Queue_PropertyChanged;
+            IndividualQueuesCollection.Add(individualQueue);
+            CheckQueuesToDisable();
         }
 
         internal void RemoveQueueForIndividualQueues(QueueBase queue)
