@@ -76,7 +76,8 @@ namespace AgentControlExtension.ViewModels
             mIsEnabled = isEnabled; 
             mIsVisible = false;
             SetGlyph();
-            ((BindableBase)mQueue).PropertyChanged += mQueue_PropertyChanged;
+            if (mQueue != null)
+                ((BindableBase)mQueue).PropertyChanged += mQueue_PropertyChanged;
         }
 
         /// <summary>
@@ -85,7 +86,8 @@ namespace AgentControlExtension.ViewModels
         /// </summary>
         public void RemoveEventHandlers()
         {
-            ((BindableBase)mQueue).PropertyChanged -= mQueue_PropertyChanged;
+            if (mQueue != null)
+                ((BindableBase)mQueue).PropertyChanged -= mQueue_PropertyChanged;
         }
 
         /// <summary>
