@@ -173,7 +173,8 @@ namespace AgentControlExtension.ViewModels
         {
             EmployeeAssistant = assistant;
             // Any change to the employee's agents rebuilds the media list. The handler is
-            // subscribed here, so repeated employee loads would add it again.
+            // subscribed here and detached when the employee is unloaded.
+            EmployeeAssistant.Agents.CollectionChanged -= Agents_CollectionChanged;
             EmployeeAssistant.Agents.CollectionChanged += Agents_CollectionChanged;
             InitializeAgentList();
         }
@@ -183,7 +184,13 @@ namespace AgentControlExtension.ViewModels
             InitializeAgentList();
         }
 
-        void IEnterpriseStatusObserver.OnApplicationUnloadedEmployee(object sender, IEmployeeAssistant assistant) { }
+        void IEnterpriseStatusObserver.OnApplicationUnloadedEmployee(object sender, IEmployeeAssistant assistant)
+        {
+            if (EmployeeAssistant != null)
+            {
+                EmployeeAssistant.Agents.CollectionChanged -= Agents_CollectionChanged;
+            }
+        }
         #endregion
 
         public void OnApplicationLoadedEnterprise(object sender, IEnterpriseAssistant enterpriseAssistant)
@@ -283,13 +290,11 @@ namespace AgentControlExtension.ViewModels
 
         /// <summary>
         /// Returns the first agent whose server type matches the medium, or null. It also sets
-        /// Glyph as a side effect, even when no agent is found, so the displayed glyph can get
-        /// ahead of ActiveAgentType.
+        /// Glyph as a side effect when an agent is found.
         /// </summary>
         private Agent AgentFromSystemMediaType(SystemMediaType mediaType)
         {
             IList<Agent> agents = EmployeeAssistant.Agents.ToSafeList();
-            Glyph = Geometry.Parse(UniversalResources.MediaGlyphData(mediaType));
             Agent agent = null;
 
             switch (mediaType)
@@ -311,6 +316,11 @@ namespace AgentControlExtension.ViewModels
                 case SystemMediaType.Web:
                     agent = agents.FirstOrDefault(a => a.MediaServerType.ToSystemMediaType() == SystemMediaType.Web);
                     break;
+            }
+
+            if (agent != null)
+            {
+                Glyph = Geometry.Parse(UniversalResources.MediaGlyphData(mediaType));
             }
 
             return agent;
