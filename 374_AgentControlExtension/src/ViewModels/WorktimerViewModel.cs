@@ -177,8 +177,8 @@ namespace AgentControlExtension.ViewModels
                 }
                 EmployeeAssistant = assistant;
             }
-            // Subscribes even when the assistant is unchanged, so the same handler can be attached
-            // more than once.
+            // Any existing subscription is removed first, so the handler is attached only once.
+            EmployeeAssistant.PropertyChanged -= OnEmployeeAssistantPropertyChanged;
             EmployeeAssistant.PropertyChanged += OnEmployeeAssistantPropertyChanged;
             TurnOnAutoUpdate();
         }
@@ -206,6 +206,10 @@ namespace AgentControlExtension.ViewModels
             base.OnDispose();
 
             Extension.Instance.ExtensionHost.RemoveObserver(this);
+            if (EmployeeAssistant != null)
+            {
+                EmployeeAssistant.PropertyChanged -= OnEmployeeAssistantPropertyChanged;
+            }
         }
 
         /// <summary>
