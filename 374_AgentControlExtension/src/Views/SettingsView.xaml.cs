@@ -58,12 +58,12 @@ namespace AgentControlExtension.Views
 
         /// <summary>
         /// Switching tabs resets the settings view model, so edits left on the previous tab do not
-        /// carry over. SelectionChanged bubbles, so selection changes in child controls inside the
-        /// tabs also trigger this reset.
+        /// carry over. SelectionChanged bubbles, so selection changes raised by child controls
+        /// inside the tabs are ignored here.
         /// </summary>
         private void SettingsTab_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (this.DataContext is SettingsViewModel)
+            if (this.DataContext is SettingsViewModel && e.OriginalSource == SettingsTabControl)
             {
                 (this.DataContext as SettingsViewModel).Reset();
             }
