@@ -248,12 +248,13 @@ namespace jaltaRen.QueueControlLib
         }
         public void NotifyQueueStateReceived(QueueControlAction action, DateTime acdTime)
         {
-            if (this.PendingCommand != null)
+            PendingQueueCommand pendingCommand = this.PendingCommand;
+            if (pendingCommand != null)
             {
                 
                 // The queue state change may confirm the current command, so the blocked command
                 // is checked right after.
-                this.PendingCommand.NotifyQueueStateReceived(action, acdTime);
+                pendingCommand.NotifyQueueStateReceived(action, acdTime);
             }
             
             CheckForBlockedCommand();
