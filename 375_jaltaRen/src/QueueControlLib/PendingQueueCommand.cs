@@ -310,6 +310,8 @@ namespace jaltaRen.QueueControlLib
 
         public void NotifyQueueStateReceived(QueueControlAction action, DateTime acdTime)
         {
+            lock (locker)
+            {
             switch (State)
             {
                 case CommandState.WaitingForResponse:
@@ -332,6 +334,7 @@ namespace jaltaRen.QueueControlLib
 
                 default:
                     break;
+            }
             }
 
         }
