@@ -426,6 +426,7 @@ namespace jaltaRen.QueueControlLib {
                 string key = GetDeviceKey( media, dn );
                 if ( m_htMiTAIDevices.ContainsKey( key ) ) {
                     device = m_htMiTAIDevices [ key ];
+                    device.Validate( );
                 } else {
                     // A dialable that belongs to a loaded queue returns the queue itself, so a
                     // plan drives the queue object rather than a separate generic device for the
