@@ -127,6 +127,7 @@ namespace jaltaRen.QueueControlLib
 		public virtual bool StartQueueControl()
 		{
 			bool success;
+			bool starting = false;
 
 			try
 			{
@@ -142,6 +143,7 @@ namespace jaltaRen.QueueControlLib
 					}
 
 					m_EngineState = STATE.STARTING;
+					starting = true;
 					LoggingGateway.LogEvent(MethodBase.GetCurrentMethod(), String.Format("QUEUE CONTROL STARTING: {0}", DateTime.Now));
 
 					// Throws if a thread object is still held; StopQueueControl sets it back to
@@ -159,9 +161,10 @@ namespace jaltaRen.QueueControlLib
 			}
 			catch (Exception ex)
 			{
-				// Any failure to start clears the device manager, even when the start was refused
-				// only because the engine was not stopped.
-				m_DeviceManager.ClearAll();
+				// A failure after the engine began starting clears the device manager; a start
+				// refused only because the engine was not stopped leaves it alone.
+				if (starting)
+					m_DeviceManager.ClearAll();
 				success = false;
 				LoggingGateway.LogError(MethodBase.GetCurrentMethod(), String.Format("FAILED TO START QUEUE CONTROL: {0}", ex.Message), ex);
 			}
@@ -492,8 +495,9 @@ namespace jaltaRen.QueueControlLib
 		protected void ExecuteQueueControl()
 		{
 			// The loop condition reads the state without the lock; setting the state to STOPPED or
-			// STOPPING is what ends this thread, and PAUSED or higher keeps it looping.
-			while (m_EngineState > STATE.STOPPING)
+			// STOPPING is what ends this thread, and PAUSED or higher keeps it looping while it is
+			// still the engine's current thread.
+			while (m_EngineState > STATE.STOPPING && m_EngineThread == Thread.CurrentThread)
 			{
 				try
 				{
@@ -522,6 +526,9 @@ namespace jaltaRen.QueueControlLib
 
 			lock (this)
 			{
+				if (m_EngineThread != Thread.CurrentThread)
+					return;
+
 				// Comparing day of year runs ValidateAll once after each change of day, including
 				// the change at year end; the value set in the constructor means the first step
 				// never validates.
