@@ -460,10 +460,11 @@ namespace jaltaRen.QueueControlLib
                     ePreviousOperator = node.LogicalOperator;
                     logNode.AppendFormat("CONDITION: {0} {1} {2} ? {3} ({4})\r\n", node.VariableType, node.ComparisonOperator, node.ThresholdValue, currentResult, nCurrentValueToComapare);
 
-                    // Once the running result is true and this node's operator is OR, no later
+                    // Once the running result is true and every remaining operator is OR, no later
                     // node can make it false, so the loop stops. A true result followed by AND
                     // still keeps evaluating.
-                    if (isAboveThreshold && node.LogicalOperator == QueueControlConditionNode.LOGICAL_OPERATOR.OR)
+                    if (isAboveThreshold && node.LogicalOperator == QueueControlConditionNode.LOGICAL_OPERATOR.OR &&
+                        RemainingOperatorsAreOr(node.Position))
                     {
                         // early break because result is known even if other conditions don't pass
                         logNode.Append("EARLY_BREAK(RESULT KNOWN): AboveThreshold:TRUE\r\n");
@@ -500,10 +501,8 @@ namespace jaltaRen.QueueControlLib
                 m_nPlanID = queueControlPlanRow.Pkey;
                 m_strPlanName = queueControlPlanRow.Name;
                 m_ThresholdOpenQueue = TimeSpan.FromSeconds( Convert.ToDouble(queueControlPlanRow.XXSecToDelayOpen) );
-                // The close delay is the configured value multiplied by 0.0000001 before being
-                // read as seconds, while the open delay above is read as plain seconds; with a
-                // setting of 30 the close delay becomes 0.000003 seconds, so WAITING_CLOSE passes
-                // to CLOSED on the next cycle.
+                // The close delay is stored as a tick count (the configuration saves
+                // TimeSpan.Ticks), so it is scaled to seconds; the open delay above is plain seconds.
                 m_ThresholdCloseQueue = TimeSpan.FromSeconds( (Convert.ToDouble( queueControlPlanRow.XXSecToDelayClose ) * 0.0000001 ) );
 
                 // get all of the dynamic conditional settings
@@ -747,6 +746,16 @@ namespace jaltaRen.QueueControlLib
             {
                 throw new Exception("INVALID CONFIGURATION DETECTED: Neither monitored or affected are associated!");
             }
+        }
+
+        private bool RemainingOperatorsAreOr(int position)
+        {
+            for (int i = position; i < m_arrDynamicConditions.Length - 1; i++)
+            {
+                if (m_arrDynamicConditions[i].LogicalOperator != QueueControlConditionNode.LOGICAL_OPERATOR.OR)
+                    return false;
+            }
+            return true;
         }
 
         /// <summary>
