@@ -190,7 +190,7 @@ namespace jaltaRen.QueueControlLib
         {
             // One interval is added because the stored end is inclusive; an end of 71 yields
             // 18:00.
-            return CalculateTimeSpanFromInterval(m_arrSchedule[(int)day].EndTimeInterval + 1);
+            return CalculateTimeSpanFromInterval(System.Math.Min(m_arrSchedule[(int)day].EndTimeInterval + 1, 96));
         }
 
         public bool IsDayOfWeekEnabled(DayOfWeek mediaDayOfWeek)
