@@ -130,7 +130,7 @@ namespace jaltaRen.Services.EnterpriseServer
                     VoiceDeviceStatStream voiceStat = m_objLinkerMgr.StatisticManager.VoiceDeviceStatStream as VoiceDeviceStatStream;
                     // A reset is wanted when real-time or trace filing is off; life-cycle filing
                     // is not considered here.
-                    bRet = !voiceStat.FlushToRealTimeMSMQ || !voiceStat.FlushToTraceMSMQ;
+                    bRet = voiceStat != null && (!voiceStat.FlushToRealTimeMSMQ || !voiceStat.FlushToTraceMSMQ);
                 }
 
                 return bRet;
@@ -719,12 +719,12 @@ namespace jaltaRen.Services.EnterpriseServer
 
             if (node.IsExchange && mccParser != null && mccParser.IsAgentValid)
             {
-                // The lookup result is used below without a null check.
+                // The lookup result may be null when no agent matches the reporting DN.
                 MCCAgent mccAgent = DeviceMgrAccessors.GetAgentByReportingDN(node.Id.ToString(), mccParser.Agent) as MCCAgent;
 
                 // An idle event counts only when the agent's queue has no wrap-up time, since with
                 // wrap-up the agent is not yet free.
-                bool bAgentIdleQueueNotWrapUpEnabled = mccParser.IsAgentIdleEvent && mccAgent.AssocQueue != null && !mccAgent.AssocQueue.IsWrapUpTimeEnabled;
+                bool bAgentIdleQueueNotWrapUpEnabled = mccParser.IsAgentIdleEvent && mccAgent != null && mccAgent.AssocQueue != null && !mccAgent.AssocQueue.IsWrapUpTimeEnabled;
 
                 if (mccParser.IsAgentRingingEvent ||
                     bAgentIdleQueueNotWrapUpEnabled ||
@@ -800,6 +800,8 @@ namespace jaltaRen.Services.EnterpriseServer
             if (DoesVoiceDeviceStatStreamExist())
             {
                 VoiceDeviceStatStream stream = m_objLinkerMgr.StatisticManager.VoiceDeviceStatStream as VoiceDeviceStatStream;
+                if (stream == null)
+                    return;
 
                 // Only the chosen flag is cleared; unknown filing types do nothing.
                 switch (filingType)
@@ -827,6 +829,8 @@ namespace jaltaRen.Services.EnterpriseServer
             if (DoesVoiceDeviceStatStreamExist())
             {
                 VoiceDeviceStatStream stream = m_objLinkerMgr.StatisticManager.VoiceDeviceStatStream as VoiceDeviceStatStream;
+                if (stream == null)
+                    return;
                 // Re-enabling sets all three flags, even if only one was disabled.
                 stream.FlushToRealTimeMSMQ = true;
                 stream.FlushToTraceMSMQ = true;
@@ -1372,7 +1376,8 @@ namespace jaltaRen.Services.EnterpriseServer
 
             StatisticMgr statMgr = m_objLinkerMgr.StatisticManager;
             // Must use the same delegate instance as registration for the removal to match.
-            statMgr.DeregisterAllEmployeeVoiceStateChangedEvents(m_employeeStateChangeCallback);
+            if (statMgr != null)
+                statMgr.DeregisterAllEmployeeVoiceStateChangedEvents(m_employeeStateChangeCallback);
         }
 
         /// <summary>
