@@ -241,9 +241,16 @@ namespace jaltaRen.Services.EnterpriseServer
             {
                 // Get the offset of the terminator for this message
                 end = GetEndOfMsgIndex(buffer, start, size);
-                if (end <= start || end >= size)
+                if (end < start || end >= size)
                     break; // a return indicates a failure to find the end message delimiter, so leave the buffer
                 // intact and attempt to parse on the next pulse after more data has been buffered
+
+                // Skip empty messages between consecutive delimiters
+                if (end == start)
+                {
+                    start = end + 1;
+                    continue;
+                }
 
                 // Make note of the msg found and queue it
                 string msgVal = System.Text.Encoding.ASCII.GetString(buffer, start, end - start);
