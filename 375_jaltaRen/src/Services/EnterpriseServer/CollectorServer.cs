@@ -19,8 +19,8 @@ namespace jaltaRen.Services.EnterpriseServer
         protected int m_port;
 
         /// <summary>
-        /// Keyed by ClientHandler.Handle. Writes take m_lockObject, but the Broadcast,
-        /// GetCollector, PulseClients and SyncMediaTime loops read it without the lock.
+        /// Keyed by ClientHandler.Handle. Writes take m_lockObject; the Broadcast, GetCollector,
+        /// PulseClients and SyncMediaTime loops walk a copy taken under the lock.
         /// </summary>
         protected Dictionary<long, CollectorClient> m_clients;
         protected jaltaRen.Net.Sockets.Server m_server;
@@ -117,7 +117,7 @@ namespace jaltaRen.Services.EnterpriseServer
             Stopwatch sw = new Stopwatch();
             sw.Start();
 
-            foreach (CollectorClient client in m_clients.Values)
+            foreach (CollectorClient client in GetClientsSnapshot())
             {
                 if (!bMustBeLoggedIn || client.IsLoggedIn())
                 {
@@ -161,7 +161,7 @@ namespace jaltaRen.Services.EnterpriseServer
         /// </summary>
         public CollectorClient GetCollector(int node)
         {
-            foreach (CollectorClient client in m_clients.Values)
+            foreach (CollectorClient client in GetClientsSnapshot())
             {
                 if (client != null && client.IsLoggedIn(node)) return client;
             }
@@ -266,7 +266,7 @@ namespace jaltaRen.Services.EnterpriseServer
         {
             List<CollectorClient> removeList = null;
 
-            foreach (CollectorClient client in m_clients.Values)
+            foreach (CollectorClient client in GetClientsSnapshot())
             {
                 client.Pulse();
 
@@ -292,15 +292,26 @@ namespace jaltaRen.Services.EnterpriseServer
             }
         }
 
+        private List<CollectorClient> GetClientsSnapshot()
+        {
+            using (TimedLock.Lock(m_lockObject))
+            {
+                return new List<CollectorClient>(m_clients.Values);
+            }
+        }
+
         protected CollectorClient GetClient(long clientHandle)
         {
             // Returns null for an unknown handle instead of throwing.
+            using (TimedLock.Lock(m_lockObject))
+            {
             if (!m_clients.ContainsKey(clientHandle))
             {
                 return null;
             }
 
             return m_clients[clientHandle];
+            }
         }
 
         protected void AddClient(ClientHandler clientHandler)
@@ -362,7 +373,7 @@ namespace jaltaRen.Services.EnterpriseServer
             {
                 m_dtLastMediaTimeSync = Utility.Now;
 
-                foreach (CollectorClient collectorClient in m_clients.Values)
+                foreach (CollectorClient collectorClient in GetClientsSnapshot())
                 {
                     foreach (int node in collectorClient.Nodes)
                     {
