@@ -45,7 +45,6 @@ namespace jaltaRen.Services.EnterpriseServer
                         catch (Exception ex)
                         {
                             Logger.Log(Level.EXCEPTION, new Token(typeof(DataServerHost)), "Failed to send message to client. Reason unknown : " + ex);
-                            var client = mClientList[key];
                             mClientList.Remove(key);
                         }
                     });
