@@ -219,12 +219,13 @@ namespace jaltaRen.Services.EnterpriseServer
                                 }
                             }
 
+                            this.InjectACDRecord(Media, ref ACDRecord);
+
                             //MKB
                             if (this.mFeatureStateInfo.IsMKB)
                             {
-                                // ACDRecord holds a single record. When both DND and MKB produce
-                                // one, the MKB record replaces the DND record before the one
-                                // injection below.
+                                // ACDRecord holds a single record, so any DND record is injected
+                                // above before the MKB record is built.
                                 if (this.mExtn.AssocAgent != null && !this.mExtn.AssocAgent.IsMKB)
                                 {
                                     ACDRecord = this.GenerateACDRecord(Media, this.mExtn.ID, this.mExtn.AssocAgent.ID, 'E');
@@ -288,7 +289,7 @@ namespace jaltaRen.Services.EnterpriseServer
                             if (!this.mAgent.LoggedIn || (this.mAgent.LoggedIn && this.mAgent.AssocExtn != null && this.mExtn != null && this.mAgent.AssocExtn.ID != this.mExtn.ID))
                             {
                                 //Log the agent in
-                                ACDRecord = this.CreateACDLoginLogout(Media, this.mExtn.ID, this.mFeatureStateInfo.AgentLoggedIn, 'A');
+                                ACDRecord = this.CreateACDLoginLogout(Media, this.mExtn != null ? this.mExtn.ID : this.mAgent.ID, this.mFeatureStateInfo.AgentLoggedIn, 'A');
 
                                 this.InjectACDRecord(Media, ref ACDRecord);
                             }
@@ -311,11 +312,13 @@ namespace jaltaRen.Services.EnterpriseServer
                                 }
                             }
 
+                            this.InjectACDRecord(Media, ref ACDRecord);
+
                             //MKB
                             if (this.mFeatureStateInfo.IsMKB)
                             {
-                                // As on the extension path, an MKB record replaces a DND record
-                                // built just above, because only one is injected.
+                                // As on the extension path, any DND record built just above is
+                                // injected before the MKB record is built.
                                 if (!this.mAgent.IsMKB)
                                 {
                                     ACDRecord = this.GenerateACDRecord(Media, this.mAgent.ID, this.mAgent.ID, 'E');
