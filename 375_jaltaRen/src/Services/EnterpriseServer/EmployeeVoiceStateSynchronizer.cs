@@ -108,11 +108,17 @@ namespace jaltaRen.Services.EnterpriseServer
                 foreach (var key in existingVoiceAgentsPkeys)
                 {
                     // Agents no longer known to the device manager are dropped from both indexes.
-                    // Their event handlers stay attached.
+                    // Their event handlers are detached.
                     if (mDeviceManager.GetAgentByPkey(key) == null)
                     {
                         if (mVoiceAgentsIndex.ContainsKey(key))
+                        {
+                            var removedAgent = mVoiceAgentsIndex[key];
+                            removedAgent.OnAgentStateChanged -= new AgentStateChanged(voiceAgent_OnAgentStateChanged);
+                            removedAgent.OnAgentMitaiEvent -= new AgentMitaiEvent(agent_OnAgentMitaiEvent);
+                            removedAgent.AgentNow.OnWorktimerStateEnding -= new WorktimerStateEnding(voiceAgentNow_OnWorktimerStateEnding);
                             mVoiceAgentsIndex.Remove(key);
+                        }
 
                         if (mVoiceAgentStatesIndex.ContainsKey(key))
                             mVoiceAgentStatesIndex.Remove(key);
@@ -299,7 +305,7 @@ namespace jaltaRen.Services.EnterpriseServer
             }
             catch (Exception e)
             {
-                Logger.Log(Level.Exception, "EmployeeVoiceStateSynchronizer::handleWorkTimerStateEnding - {0}, voiceAgent[{1}], duration[{2}]", e.ToString(), voiceAgent.ID, duration);
+                Logger.Log(Level.Exception, "EmployeeVoiceStateSynchronizer::handleWorkTimerStateEnding - {0}, voiceAgent[{1}], duration[{2}]", e.ToString(), voiceAgent != null ? voiceAgent.ID : null, duration);
             }
         }
 
