@@ -163,17 +163,20 @@ namespace jaltaRen.Services.EnterpriseServer
             if (m_worker != null)
 			{
 				mStopEvent.Set();
-				// Waits up to 10 seconds. A thread that does not stop is only logged, and its
-				// event is still closed and the field cleared.
+				// Waits up to 10 seconds. A thread that does not stop is only logged, its
+				// event is left open, and the field is cleared.
 				if (!m_worker.Join(WorkerThreadTimeout))
 				{
 					Logger.Log(this, Level.Warning, "Thread '{0}' did not terminate. ThreadState: {1}", m_worker.Name, m_worker.ThreadState);
 				}
+				else
+				{
 				// else block:  Note from Microsoft documentation:
                 // If you are expecting to be disposing of objects (including objects 
                 // registered with ExecuteXxxxOnThread) repeatedly in an application, 
                 // you should dispose of the threads explicitly by calling the Close method.
 				mStopEvent.Close();
+				}
 				m_worker = null;
 			}
 
@@ -653,12 +656,14 @@ namespace jaltaRen.Services.EnterpriseServer
         {
             try
             {
-                RegistryKey registryKey = RegistryKeyEx.OpenSubKey32Bit
-                    (Registry.LocalMachine, ZENVAFENRegistryKeyBase);
+                using (RegistryKey registryKey = RegistryKeyEx.OpenSubKey32Bit
+                    (Registry.LocalMachine, ZENVAFENRegistryKeyBase))
+                {
                 // A missing value defaults to "false". A missing key makes registryKey null, and
                 // the resulting exception is treated as not ready.
                 bool readyInRegistry = Convert.ToBoolean(registryKey.GetValue("MassTransitReady","false"));
                 return readyInRegistry;
+                }
             }
             catch (Exception ex)
             {
