@@ -111,22 +111,21 @@ namespace jaltaRen.Services.EnterpriseServer
         {
             lock (singletonLocker)
             {
-                // Blocks the caller, sleeping one second at a time, until the constructor has
-                // assigned m_instance. While waiting it holds singletonLocker, and the constructor
-                // takes the same lock, so the instance can only appear if it was set before
-                // GetInstance took the lock.
+                // Blocks the caller, waiting one second at a time, until the constructor has
+                // assigned m_instance. While waiting it releases singletonLocker, so the
+                // constructor can take the same lock and assign the instance.
                 while (m_instance == null)
                 {
                     Logger.Log(Level.Info, "Waiting for EnterpriseServer instance to be initialized");
-                    System.Threading.Thread.Sleep(1000);
+                    Monitor.Wait(singletonLocker, 1000);
                 }
             }
             return m_instance;
         }
 
         /// <summary>
-        /// Registers the unhandled-exception handler here. Init registers it again, so the handler
-        /// can run twice per exception; Reset removes only one of the two registrations.
+        /// Registers the unhandled-exception handler here. Init replaces this registration rather
+        /// than adding a second one, so the handler runs once per exception; Reset removes it.
         /// </summary>
         public EnterpriseServer(IServiceBus serviceBus, ILazyElasticClient lazyElasticClient)
         {
@@ -812,6 +811,7 @@ namespace jaltaRen.Services.EnterpriseServer
             try
             {
                 AppDomain domain = AppDomain.CurrentDomain;
+                domain.UnhandledException -= appDomain_UnhandledException;
                 domain.UnhandledException += appDomain_UnhandledException;
 
                 Logger.Log(Level.Info, ".Net Enterprise server is initializing ...");
@@ -952,7 +952,7 @@ namespace jaltaRen.Services.EnterpriseServer
             }
             finally
             {
-                if (!EventDataFeeder.RunningLive)
+                if (EventDataFeeder != null && !EventDataFeeder.RunningLive)
                 {
                     EventDataFeeder.Start();
                 }
@@ -1047,7 +1047,7 @@ namespace jaltaRen.Services.EnterpriseServer
                         // skipped.
                         var node = NodeMgr.GetNode(convo.CurrentMedia.ID);
 
-                        node.OnNewRecordReceived(msg);
+                        node?.OnNewRecordReceived(msg);
                     }
                 }
             }
@@ -1241,15 +1241,17 @@ namespace jaltaRen.Services.EnterpriseServer
                             if (agent.ReseizeTimer != null && agent.ReseizeTimer.Enabled)
                             {
                                 Logger.Log(Level.Warning, "Agent [{0}] already has an active Reseize Timer. Agent State Current [{1}] Previous [{2}]", agent.ID, agentState, agent.PreviousOveridingState);
+                                agent.ReseizeTimer.Stop();
+                                agent.ReseizeTimer.Dispose();
                             }
                             agent.ReseizeTimer = new System.Timers.Timer();
                             agent.ReseizeTimer.Enabled = true;
                             agent.ReseizeTimer.Interval = agent.ReseizeTimerDuration * 1000; // Interval is in Milliseconds, Duration retrieved from EHDA files in Seconds
                             agent.ReseizeTimer.Elapsed += (o, eventArgs) =>
                             {
-                                // agentState was captured when the timer was created, so only the
-                                // MKB code is checked again at fire time.
-                                if (AgentStateHelper.IsMKB(agentState) && agent.MKBCode.ID.Equals(MKBCode.EHDAReseizeTimerCode))
+                                // The agent state and the MKB code are both read again at fire
+                                // time.
+                                if (AgentStateHelper.IsMKB(agent.GetOverridingState()) && agent.MKBCode != null && agent.MKBCode.ID.Equals(MKBCode.EHDAReseizeTimerCode))
                                 {
                                     EmployeeDeviceCtrlMsg msg = new EmployeeDeviceCtrlMsg(
                                         agent.Employee.PKey,
@@ -1654,8 +1656,9 @@ namespace jaltaRen.Services.EnterpriseServer
                 {
                     try
                     {
-                        // A new Replay is created for each day, but only the last one is closed in
-                        // the finally block.
+                        // A new Replay is created for each day; the previous one is closed here and
+                        // the last one in the finally block.
+                        if (replay != null) replay.Close();
                         replay = new Replay(BALStateMachine.ObjectLinkerMgr);
 
                         DateTime today = DateTime.Today;
