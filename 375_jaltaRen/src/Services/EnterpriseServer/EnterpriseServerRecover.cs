@@ -321,6 +321,11 @@ namespace jaltaRen.Services.EnterpriseServer
 					foreach (var pair in m_VisualQueueSnapshot.Values)
 					{
 						var queue1 = m_StatsMgr.GetDeviceByPkey(pair.Queue);
+						if (queue1 == null)
+						{
+							Logger.Log(Level.Confidential, "Can not recover visual queue call for the queue {0}. Queue doesn't exist in the system", pair.Queue);
+							continue;
+						}
 						var mediaServer = queue1.MediaServer;
 						LinkedCall newConv = new LinkedCall(mediaServer, conversationTracker);
 						newConv.CurrentCallData = pair;
@@ -529,7 +534,7 @@ namespace jaltaRen.Services.EnterpriseServer
 							agent.AssocExtn = extn;
 
 							AgentInboxData agentInboxData;
-							if (extn.Lines.Count > 0 && m_AgentInboxes.TryGetValue(agent.PKey, out agentInboxData))
+							if (extn.Lines.Count > 0 && m_AgentInboxes.TryGetValue(agent.PKey, out agentInboxData) && agentInboxData.Items.Any())
 							{
 								// Only the first inbox item sets the line's transition and call
 								// start times.
@@ -580,6 +585,8 @@ namespace jaltaRen.Services.EnterpriseServer
 						foreach (var item in agent.Inbox.Items)
 						{
 							var conv = conversationTracker.GetCallById(item.MessageID);
+							if (conv == null)
+								continue;
 							var line = agent.GetCreateLine(conv.UniqueID.ToString());
 							line.CurrentCall = item.MessageID;
 							// Inbox states not listed here leave the line state as it was.
