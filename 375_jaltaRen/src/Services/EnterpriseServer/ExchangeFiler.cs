@@ -47,7 +47,10 @@ namespace jaltaRen.Services.EnterpriseServer
                 if (m_mccParser != null)
                 {
                     m_mccParser.Parse(record);
-                    now = m_mccParser.RecordTime;
+                    if (m_mccParser.IsParsedSuccessfully)
+                    {
+                        now = m_mccParser.RecordTime;
+                    }
                 }
                 
                 InitWriter(now.Year, now.Month, now.Day);
@@ -70,6 +73,16 @@ namespace jaltaRen.Services.EnterpriseServer
             {
                 m_node.UpdateAlarms(AlarmTypes.DataFilingIOError, true);
                 Logger.Log(Level.Error, "{0} {1}", e.Message, e.StackTrace);
+                if (m_currentWriter != null)
+                {
+                    try
+                    {
+                        m_currentWriter.Close();
+                    }
+                    catch (IOException)
+                    {
+                    }
+                }
                 m_currentWriter = null;
             }
             catch (Exception e)
