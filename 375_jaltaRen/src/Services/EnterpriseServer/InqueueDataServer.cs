@@ -72,15 +72,15 @@ namespace jaltaRen.Services.EnterpriseServer
 				Logger.Log(Level.Info, LoggingToken, "mCurrentCallIds: {0}, mCurrentCallsInQueue: {1}, mCurrentPreAnnounceCallsInProgress: {2}", mCurrentCallIds.Keys.Count, mCurrentCallsInQueue.Keys.Count, mCurrentPreAnnounceCallsInProgress.Keys.Count);
 
 				// The Keys snapshot lets TryRemove run inside the loop. An entry removed by a
-				// client after the snapshot makes the indexer below throw KeyNotFoundException,
-				// which ends this pass.
+				// client after the snapshot is skipped.
 				foreach (var key in mCurrentCallIds.Keys)
 				{
 					// Remove the entry if the call tracker no longer knows the call and the entry
 					// is at least 5 minutes old, or if it is at least 12 hours old whether or not
 					// the call is still tracked. The second rule ends entries for calls that stay
 					// tracked for half a day.
-					if (((callTrack.GetCallById(key) == null) && (mCurrentCallIds[key] <= removalInterval)) || (mCurrentCallIds[key] <= garbageCollectionInterval ))
+					DateTime stamp;
+					if (mCurrentCallIds.TryGetValue(key, out stamp) && (((callTrack.GetCallById(key) == null) && (stamp <= removalInterval)) || (stamp <= garbageCollectionInterval )))
 					{
 						if (Logger.ShouldLog(Level.Debug))
 							Logger.Log(Level.Debug, LoggingToken, "Removing GlobalCallID: [{0}] from mCurrentCallIds List.", key);
@@ -93,7 +93,8 @@ namespace jaltaRen.Services.EnterpriseServer
 				{
 					// Queued calls expire only by age, 5 minutes after ProcessCall added them,
 					// whether or not the call is still tracked.
-					if (mCurrentCallsInQueue[key].Item3 <= removalInterval)
+					Tuple<string, string, DateTime> queued;
+					if (mCurrentCallsInQueue.TryGetValue(key, out queued) && queued.Item3 <= removalInterval)
 					{
 						if (Logger.ShouldLog(Level.Debug))
 							Logger.Log(Level.Debug, LoggingToken, "Removing GlobalCallID: [{0}] from mCurrentCallsInQueue List.", key);
@@ -109,7 +110,8 @@ namespace jaltaRen.Services.EnterpriseServer
 					// ends the whole audit pass for this tick.
 					var globalCallId = key.Substring(0, key.IndexOf('|'));
 
-					if ((callTrack.GetCallById(globalCallId) == null) && (mCurrentPreAnnounceCallsInProgress[key] <= removalInterval))
+					DateTime stamp;
+					if ((callTrack.GetCallById(globalCallId) == null) && mCurrentPreAnnounceCallsInProgress.TryGetValue(key, out stamp) && (stamp <= removalInterval))
 					{
 						if (Logger.ShouldLog(Level.Debug))
 							Logger.Log(Level.Debug, LoggingToken, "Removing GlobalCallID: [{0}] from mCurrentPreAnnounceCallsInProgress List.", key);
