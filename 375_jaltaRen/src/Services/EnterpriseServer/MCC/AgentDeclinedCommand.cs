@@ -268,7 +268,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             string nativeCallId;
             // The native call id is looked up by the employee's primary key. Without it, nothing
             // is sent to the collector.
-            if (call.CallIdsByDeviceIds.TryGetValue(agent.Employee.PKey.ToString(), out nativeCallId))
+            if (agent.Employee != null && call.CallIdsByDeviceIds.TryGetValue(agent.Employee.PKey.ToString(), out nativeCallId))
             {
                 string ctrlMsg = CollectorServerMsg.CreateDeviceControlMsg(0, this.mMessage.Publisher,
                 agent.Employee.LoginUserName, (short)0, Int32.Parse(agent.MediaServer.ID), agent.ID, agent.Employee.LineUri,
