@@ -86,7 +86,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             }
             catch (Exception ex)
             {
-                Logger.Log(Level.Error, ex.InnerException);
+                Logger.Log(Level.Error, ex);
             }
             
             return result;
