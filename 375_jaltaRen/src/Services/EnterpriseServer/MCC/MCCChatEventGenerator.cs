@@ -23,8 +23,8 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         }
 
         /// <summary>
-        /// Hides the base nine-field overload; callerId is written as given, with commas left in,
-        /// unlike the base version, which turns them into semicolons.
+        /// Hides the base nine-field overload; callerId has its commas turned into semicolons,
+        /// as in the base version.
         /// </summary>
         protected string MakeEventAgentItemStatus(
             System.DateTime eventTime,
@@ -41,7 +41,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                 agentId,
                 ItemStartedTime.ToString("yyyy'/'MM'/'dd HH':'mm':'ss"),
                 queueId,
-                callerId,
+                (callerId ?? string.Empty).Replace(',', ';'),
                 caseId,
                 messageId,
                 messageState);
