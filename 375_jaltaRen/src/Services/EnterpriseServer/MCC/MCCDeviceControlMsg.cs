@@ -150,8 +150,8 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                         var call = EnterpriseServer.GetInstance().BALStateMachine.ObjectLinkerMgr.StatisticManager.CallTracking.GetCall(item.MessageID);
 
                         // cannot fallback on event record due to the fact that event record is generated after logout is processed
-                        queue = (EnterpriseServer.GetInstance().BALStateMachine.DeviceMgrAccessors.GetDeviceByPkey(call.GetQueuePkey())) as MCCQueue;
-                        if (queue == null)
+                        queue = call != null ? (EnterpriseServer.GetInstance().BALStateMachine.DeviceMgrAccessors.GetDeviceByPkey(call.GetQueuePkey())) as MCCQueue : null;
+                        if (queue == null && call != null)
                         {
                             queue = EnterpriseServer.GetInstance().BALStateMachine.DeviceMgrAccessors.GetQueue(agent.MediaServer.ID, call.GetData("Queue")) as MCCQueue;
                         }
@@ -245,7 +245,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     {
                         // Only voice agents logged in at their active media's ACD time are
                         // touched.
-                        if (ag.IsLoggedIn(ag.ActiveMedia.ACDTime))
+                        if (ag.ActiveMedia != null && ag.IsLoggedIn(ag.ActiveMedia.ACDTime))
                         {
                             //PATCH Logoff extensions if we logoff: extension can receive calls if we don't do that 
                             string Extension = string.Empty;
@@ -545,6 +545,11 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     // The call must be tracked here, because its park times feed the refresh
                     // record.
                     ConvMetadata call = EnterpriseServer.GetInstance().BALStateMachine.ObjectLinkerMgr.StatisticManager.CallTracking.GetCall(agent.Inbox.Items[ndx].MessageID);
+                    if (call == null)
+                    {
+                        Logger.Log(Level.WARN, "OnMCCAgentControlLogin - no call metadata for inbox item [{0}] of Agent [{1}]", agent.Inbox.Items[ndx].MessageID, ID);
+                        continue;
+                    }
 
                     Device queue = EnterpriseServer.GetInstance().BALStateMachine.DeviceMgrAccessors.GetDeviceByPkey(agent.Inbox.Items[ndx].QueueID);
                     string queueID = string.Empty;
@@ -744,7 +749,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             
             // An overloaded code may be requested only while the employee is in the system busy
             // state. Otherwise the request is dropped with no acknowledgement.
-            if ((agent.MKBCode != null) && (newMkbCode.IsOverloadedCode) && (!agent.Employee.IsSysMKB))
+            if ((agent.MKBCode != null) && (newMkbCode != null) && (newMkbCode.IsOverloadedCode) && (!agent.Employee.IsSysMKB))
             {
                 //We are not in sys_mkb and requested MKBCode is overloaded
                 //Do nothing, overloaded MKB cannot be asked directly unless we enter sys_mkb
