@@ -206,8 +206,8 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             // emitted and then cleared on the call.
             HandleAccountCodes(eventTime, messageId, agent, agent.MediaServer, string.Empty, DateTime.MinValue, queueId);
 
-            String eventQueueCompletedMsg = MCCEventGenerator.GetMCCEventGenerator(agent.MediaServer.ID).MakeEventQueueCompleted(eventTime, queueId, queuedTime, answeredTime, callerName, "", "",
-                messageId, "", agent.ID, handledStatus, toDeviceType, toDeviceId ?? string.Empty);
+            String eventQueueCompletedMsg = MCCEventGenerator.GetMCCEventGenerator(agent.MediaServer.ID).MakeEventQueueCompleted(eventTime, queueId, queuedTime, answeredTime, callerName, callerId ?? string.Empty, caseId ?? string.Empty,
+                messageId, agentGroupId ?? string.Empty, agent.ID, handledStatus, toDeviceType, toDeviceId ?? string.Empty);
             mEnterpriseServer.NodeMgr.GetNode(agent.MediaServer.ID).OnNewRecordReceived(StreamTypes.MCC, eventQueueCompletedMsg);
 
             var accMkb = string.Empty;
