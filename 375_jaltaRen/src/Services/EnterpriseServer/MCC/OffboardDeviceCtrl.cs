@@ -148,7 +148,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
 
                 // This check is only reached when the agent is already in make-busy with a code.
                 // An agent not yet in make-busy can switch to an overloaded code without it.
-                if (code.IsOverloadedCode && !agent.Employee.IsSysMKB)
+                if (code.IsOverloadedCode && agent.Employee != null && !agent.Employee.IsSysMKB)
                 {
                     Logger.Log(Level.Verbose, "Handling OffboardAgentSetMKBCommand - Skipping SetMKB to Overloaded for agentID[{0}] Media[{1}].",
                         Message.ID,
