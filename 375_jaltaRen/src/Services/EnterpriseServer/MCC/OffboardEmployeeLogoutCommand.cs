@@ -200,12 +200,12 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
         private void RequeueInboxItem(IAgentInboxItem item, Agent agent)
         {
             ConvMetadata conv = EnterpriseServer.GetInstance().BALStateMachine.DeviceMgrAccessors.CallTracking.GetCall(item.MessageID);
-            // The queue is looked up by the item's QueueID. The event below dereferences it
-            // without a null check.
+            // The queue is looked up by the item's QueueID. The event below is only raised when
+            // the queue is found.
             Queue queue = EnterpriseServer.GetInstance().BALStateMachine.DeviceMgrAccessors.GetDeviceByPkey(item.QueueID) as Queue;
 
             // Generate call on Queue event
-            if (item.State == InboxItemState.Alert)
+            if (item.State == InboxItemState.Alert && queue != null)
             {
                 // CallOnQueueTimeRemove is raised with the queue as the second device and
                 // NearQueue as the cause. This takes the alerting call off the queue timing for
