@@ -17,9 +17,9 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
             : base(enterpriseServer)
         {
             // The ShouldLog check avoids formatting the arguments when debug logging is off.
-            if (Logger.ShouldLog(Level.debug))
+            if (Logger.ShouldLog(Level.Debug))
             {
-                Logger.Log(Level.debug, "New OriginatedCommand received: MessageID[{0}], EventTime[{1}], MediaID[{2}]", message.MessageID, message.EventTime, message.MediaID);
+                Logger.Log(Level.Debug, "New OriginatedCommand received: MessageID[{0}], EventTime[{1}], MediaID[{2}]", message.MessageID, message.EventTime, message.MediaID);
             }
         }
     }
