@@ -57,7 +57,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     if (dev != null && dev is PF.BAL.DataAnalysis.Devices.Queue)
                     {
                         StreamTypes streamType = StreamTypes.VisualQMediaChat;
-                        if (MediaTypeHelper.IsVoiceMedia(dev.MediaServer.NodeType))
+                        if (dev.MediaServer != null && MediaTypeHelper.IsVoiceMedia(dev.MediaServer.NodeType))
                         {
                             streamType = StreamTypes.VisualQVCenterVoice;
                         }
