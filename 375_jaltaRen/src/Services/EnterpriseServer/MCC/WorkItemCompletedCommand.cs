@@ -152,8 +152,8 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                     // is still percolating; any other reason, or a requeue in another state,
                     // forces it out of the voice inbox by the conversation's original global call
                     // id.
-                    if (m_message.Reason != WorkItemCompletedReason.Requeued ||
-                        inboxItem.State != InboxItemState.Percolating) // Fix for issue 1306
+                    if (conv != null && (m_message.Reason != WorkItemCompletedReason.Requeued ||
+                        inboxItem.State != InboxItemState.Percolating)) // Fix for issue 1306
                         (agent.Inbox as VoiceAgentInbox).ForceRemovalOfInboxItem(conv.OriginalGlobalCallId);
                 }
 
