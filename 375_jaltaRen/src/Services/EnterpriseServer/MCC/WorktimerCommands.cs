@@ -111,7 +111,7 @@ namespace jaltaRen.Services.EnterpriseServer.MCC
                             new DeviceId(DeviceType.Extension, d.LineUri),
                             eEventType: EventType.conference_member_negiative_late,
                             eEventCause: EventCause.callCancelled,
-                            dtTimeEvent: DateTime.Now,
+                            dtTimeEvent: mMessage.EventTime.UtcDateTime,
                             sCallId: mMessage.MessageID,
                             sMcmId: d.ActiveVoiceAgent.MediaServer.ID,
                             dummy: "");
