@@ -81,7 +81,7 @@ namespace jaltaRen.Services.EnterpriseServer.Offboard
             {
                 // This lookup uses the raw, untrimmed IpAddress string. A comma-separated address
                 // never matches a key, so it always goes to UpdateNodesByIPList.
-                if (!mNodesByIp.ContainsKey(node.IpAddress))
+                if (node.IpAddress == null || !mNodesByIp.ContainsKey(node.IpAddress))
                 {
                     UpdateNodesByIPList(node);
                     Logger.Log(jaltaRen.Framework.Common.Logging.Level.Info,"Adding new node to existing SIP Observer. Node [{0}-{1}]", node.Id, node.Name);
@@ -94,15 +94,17 @@ namespace jaltaRen.Services.EnterpriseServer.Offboard
             }
             else
             {
-                // The split parts are not trimmed here, unlike when adding. An entry added from
-                // "a, b" under the key "b" is therefore not removed by the part " b".
+                // The split parts are trimmed here, as when adding, and an entry is only removed
+                // when it still belongs to this node.
                 string[] nodeips = node.IpAddress.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
 
                 foreach (var ip in nodeips)
                 {
-                    if (mNodesByIp.ContainsKey(ip))
+                    var trimmedIp = ip.Trim();
+
+                    if (mNodesByIp.ContainsKey(trimmedIp) && object.Equals(mNodesByIp[trimmedIp].Id, node.Id))
                     {
-                        mNodesByIp.Remove(ip);
+                        mNodesByIp.Remove(trimmedIp);
                         Logger.Log(jaltaRen.Framework.Common.Logging.Level.Info,"Node removed from SIP Observer. Node [{0}-{1}]", node.Id, node.Name);
 
                     }
