@@ -288,12 +288,15 @@ namespace jaltaRen.Services.EnterpriseServer.Offboard
 									// The leg is cleared only when an agent cancel came after the
 									// last transfer, and the field is nulled so it is cleared
 									// once.
-									if (convAgt.AgtConsCallLegToClear != null && lastAgtCancelEvtIdx > lastTransferToEvtIdx)
+									lock (convAgt)
 									{
-										Logger.Log(Level.warning, "{0} - Publishing MT message to clear ConsultationCall Leg - CallID: [{1}] - Agt: [{2}]", this, convAgt.AgtConsCallLegToClear.Item1.ToString(), convAgt.AgtConsCallLegToClear.Item2.ToString());
+										if (convAgt.AgtConsCallLegToClear != null && lastAgtCancelEvtIdx > lastTransferToEvtIdx)
+										{
+											Logger.Log(Level.warning, "{0} - Publishing MT message to clear ConsultationCall Leg - CallID: [{1}] - Agt: [{2}]", this, convAgt.AgtConsCallLegToClear.Item1.ToString(), convAgt.AgtConsCallLegToClear.Item2.ToString());
 
-										EnterpriseServer.GetInstance().ServiceBus.Publish(new WorkItemNativePhoneMessage(convAgt.AgtConsCallLegToClear.Item1.ToString(), convAgt.AgtConsCallLegToClear.Item2.ToString(), "clear", callIds));
-										convAgt.AgtConsCallLegToClear = null;
+											EnterpriseServer.GetInstance().ServiceBus.Publish(new WorkItemNativePhoneMessage(convAgt.AgtConsCallLegToClear.Item1.ToString(), convAgt.AgtConsCallLegToClear.Item2.ToString(), "clear", callIds));
+											convAgt.AgtConsCallLegToClear = null;
+										}
 									}
 								}
 							});
