@@ -176,8 +176,8 @@ namespace jaltaRen.Services.EnterpriseServer
         /// </summary>
         public override void CancelWorktimer()
         {
-            // Routing follows secondary media when active, while the message body below always
-            // carries the primary media server ID.
+            // Routing follows secondary media when active, and the message body below carries
+            // the same media server ID.
             int mediaID = this.Agent.IsOnSecondaryMedia ? Convert.ToInt32(this.Agent.SecondaryMediaServer.ID) : Convert.ToInt32(this.Agent.GetMediaID());
 
             // The extension ID is the normal device; a hotdesking agent uses the agent ID instead.
@@ -197,7 +197,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 storedClientMachineIP,
                 storedClientUserName,
                 storedSequenceNum,
-                Convert.ToInt32(this.Agent.MediaServer.ID),
+                mediaID,
                 Agent.ID,
                 deviceID,
                 string.Empty,
