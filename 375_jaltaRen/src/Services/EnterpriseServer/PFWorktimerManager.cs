@@ -233,14 +233,14 @@ namespace jaltaRen.Services.EnterpriseServer
                     // Start is tested before cancel. A conditional worktimer also passes through
                     // PendingOut, so checking cancel first would remove an instance before it is
                     // set up.
-                    if (IsWorktimerStartEvent(voiceExtn))
+                    if (voiceExtn != null && IsWorktimerStartEvent(voiceExtn))
                     {
                         this.HandleWorktimerStart(voiceAgent, voiceExtn, e.CurrentTime);
                         // Run right after start, so a code typed during the call ends the new
                         // timer at once instead of leaving it running until it expires.
                         this.CancelWorktimerIfClassificationCodeEnteredDuringCall(voiceAgent, voiceExtn);
                     }
-                    else if (IsWorktimerCanceledEvent(voiceExtn))
+                    else if (voiceExtn != null && IsWorktimerCanceledEvent(voiceExtn))
                     {
                         this.CancelWorktimer(voiceAgent.PKey.ToString());
                     }
@@ -510,8 +510,8 @@ namespace jaltaRen.Services.EnterpriseServer
         }
 
         /// <summary>
-        /// Removes every key that starts with keyToCancel, so passing a bare agent PKey also
-        /// removes that agent's MCC per-message timers. It takes the lock, which is reentrant, so
+        /// Removes the key equal to keyToCancel; passing a bare agent PKey also removes that
+        /// agent's MCC per-message timers. It takes the lock, which is reentrant, so
         /// callers that already hold the lock can call it.
         /// </summary>
         protected void RemoveWorktimerInstance(string keyToCancel)
@@ -520,12 +520,14 @@ namespace jaltaRen.Services.EnterpriseServer
             {
 
                 List<string> timerKeysToRemove = new List<string>();
+                Guid agentKey;
+                bool wholeAgent = Guid.TryParse(keyToCancel, out agentKey);
 
                 // Matching keys are collected first and removed afterwards, because removing from
                 // the dictionary while enumerating its keys would throw.
                 foreach (string key in m_activeTimers.Keys)
                 {
-                    if (key.StartsWith(keyToCancel))
+                    if (key == keyToCancel || (wholeAgent && key.StartsWith(keyToCancel + "_")))
                     {
                         timerKeysToRemove.Add(key);
                     }
@@ -638,6 +640,7 @@ namespace jaltaRen.Services.EnterpriseServer
                 // removal path it is taken off only when KillOnClassificationCode is set.
                 if (classCodeSinceLastPeriod)
                 {
+                    extn.OnClassificationCodeEntered -= this.OnClassificationCodeEntered;
                     extn.OnClassificationCodeEntered += this.OnClassificationCodeEntered;
                 }
             }
@@ -681,6 +684,7 @@ namespace jaltaRen.Services.EnterpriseServer
 
                 if (classCodeSinceLastPeriod)
                 {
+                    convAgent.OnClassificationCodeEntered -= this.OnClassificationCodeEntered;
                     convAgent.OnClassificationCodeEntered += this.OnClassificationCodeEntered;
                 }
             }
@@ -889,9 +893,13 @@ namespace jaltaRen.Services.EnterpriseServer
                 agentPKey = device.PKey;
             }
 
-            if (agentPKey == Guid.Empty || !m_activeTimers.ContainsKey(agentPKey.ToString()))
+            PFWorktimerInstance instance;
+            lock (locker)
             {
-                return false;
+                if (agentPKey == Guid.Empty || !m_activeTimers.TryGetValue(agentPKey.ToString(), out instance))
+                {
+                    return false;
+                }
             }
 
             // Stores the last client seen, so later actions are credited to that client.
@@ -900,7 +908,7 @@ namespace jaltaRen.Services.EnterpriseServer
             this.CollectorClientName = clientUserName;
 
 
-            return m_activeTimers[agentPKey.ToString()].Intercept(device, msg, clientHandle, clientMachineIP,  clientUserName);
+            return instance.Intercept(device, msg, clientHandle, clientMachineIP,  clientUserName);
         }
       
     }
