@@ -72,11 +72,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
 					// station service lines have only the dialable, so a name is made from it.
 					if (m_eType == CFormReader.eDeviceType.ExtensionMultilineSet)
 					{
-						AddExtension(m.Groups[2].Value.Trim(), m.Groups[1].Value.Trim(), m_iFKMediaServer);
+						if (!AddExtension(m.Groups[2].Value.Trim(), m.Groups[1].Value.Trim(), m_iFKMediaServer))
+							throw new System.ApplicationException(String.Format("CExtensionElderixForm::ParseForm FAILS: Can't add extension on line {0}.", i));
 					}
 					else
 					{
-						AddExtension(m.Groups[1].Value.Trim(), String.Format("Station Service Extension {0}", m.Groups[1].Value), m_iFKMediaServer);
+						if (!AddExtension(m.Groups[1].Value.Trim(), String.Format("Station Service Extension {0}", m.Groups[1].Value), m_iFKMediaServer))
+							throw new System.ApplicationException(String.Format("CExtensionElderixForm::ParseForm FAILS: Can't add extension on line {0}.", i));
 					}
 				}
 			}
