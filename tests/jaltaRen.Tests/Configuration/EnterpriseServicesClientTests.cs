@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization;
 using System.ServiceModel.Channels;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
@@ -31,6 +34,41 @@ namespace jaltaRen.Tests.Configuration
             var change = new EntityDataChange { Name = "Queue 1", DeviceType = "Queue" };
 
             Assert.False(filter.Evaluate(change));
+        }
+
+        [Fact]
+        public void Default_chat_user_has_a_name_and_a_text()
+        {
+            var user = new ChatUser();
+
+            Assert.Equal(string.Empty, user.Name);
+            Assert.NotEmpty(user.ToString());
+        }
+
+        [Fact]
+        public void Chat_user_clone_keeps_the_names()
+        {
+            var user = new ChatUser("sip:ann@pbx") { FirstName = "Ann", LastName = "Lee" };
+
+            var clone = (ChatUser)user.Clone();
+
+            Assert.Equal("Ann", clone.FirstName);
+            Assert.Equal("Lee", clone.LastName);
+        }
+
+        [Fact]
+        public void Data_change_notice_goes_through_the_data_contract_serializer()
+        {
+            var args = new EntityDataChangedEventArgs("admin", DateTime.UtcNow, Guid.NewGuid(),
+                new List<EntityDataChange> { new EntityDataChange { Name = "Queue 1" } });
+            var serializer = new DataContractSerializer(typeof(EntityDataChangedEventArgs));
+            var stream = new MemoryStream();
+
+            serializer.WriteObject(stream, args);
+            stream.Position = 0;
+            var copy = (EntityDataChangedEventArgs)serializer.ReadObject(stream);
+
+            Assert.Equal("Queue 1", copy.ChangeList[0].Name);
         }
 
         [Fact]
