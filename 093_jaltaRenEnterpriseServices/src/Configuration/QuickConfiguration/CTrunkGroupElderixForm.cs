@@ -57,8 +57,7 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
                         curTrunkGroup.CommitStatus = (int)m_dsData.LookupCommitStatus.Rows[0]["Pkey"];
                         strPkey = string.Empty;
                         strPkey = DoesElementExist(m_eType, curTrunkGroup.Dialable);
-                        // Only a newly added group becomes current. If the group already exists,
-                        // its trunks are linked to the last new group, or to none.
+                        // The group read becomes current, whether newly added or already existing.
                         if (strPkey == string.Empty)
                         {
                             Guid oGuid = Guid.NewGuid();
@@ -68,6 +67,7 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
                             m_dsData.TrunkGroup.Rows.Add(curTrunkGroup);
                             lTGRows += 1L;
                         }
+                        iCurrentGroup = new Guid(strPkey);
                     }
                     else if (Regex.IsMatch(strLine, @"^\|{1}.+\|{1} *(\d+) *\|{1}"))
                     {
