@@ -55,9 +55,8 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
                     curTrunkGroup.CommitStatus = (int)m_dsData.LookupCommitStatus.Rows[0]["Pkey"];
                     strPkey = string.Empty;
                     strPkey = DoesElementExist(m_eType, curTrunkGroup.Dialable);
-                    // Only a new group becomes current. If the group already exists, iCurrentGroup
-                    // keeps its earlier value, so the trunks that follow join the previous new
-                    // group or none at all.
+                    // The group read becomes current, whether new or already existing, so the
+                    // trunks that follow join it.
                     if(strPkey == string.Empty)
                     {
                         var oGuid = System.Guid.NewGuid();
@@ -67,6 +66,7 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
                         m_dsData.TrunkGroup.Rows.Add(curTrunkGroup);
                         lTGRows += 1L;
                     }
+                    iCurrentGroup = new Guid(strPkey);
                 }
                 else if(Regex.IsMatch(strLine, "^ *([\\d*#]+).+"))
                 {
@@ -78,14 +78,14 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
                     oTrunkDataRow.CommitStatus = (int)m_dsData.LookupCommitStatus.Rows[0]["Pkey"];
                     strPkey = string.Empty;
                     strPkey = DoesElementExist(CFormReader.eDeviceType.Trunk, oTrunkDataRow.Dialable);
-                    // When the trunk already exists, this row is never added and its Pkey is never
-                    // set here. The membership below then depends on the row's default Pkey.
+                    // When the trunk already exists, this row is not added but takes its key.
                     if(strPkey == string.Empty)
                     {
                         strPkey = Guid.NewGuid().ToString();
                         oTrunkDataRow.Pkey = new Guid(strPkey);
                         m_dsData.Trunk.Rows.Add(oTrunkDataRow);
                     }
+                    oTrunkDataRow.Pkey = new Guid(strPkey);
                     var oTrunkDataKey = oTrunkDataRow.Pkey;
                     if(oTrunkDataKey != System.Guid.Empty && iCurrentGroup != Guid.Empty)
                     {
