@@ -77,7 +77,8 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
                 if(Regex.IsMatch(strLine, "^(?:[\\d]+/{1}[\\d]+/{1}[\\d]+) +(?:[\\d]+) +([\\d*#]+) +(?:[\\d+]) +(?:[\\d]+) +(?:[\\da-zA-Z]+) +(?:[\\d ]+) +(.+)"))
                 {
                     oMatch = Regex.Match(strLine, "^(?:[\\d]+/{1}[\\d]+/{1}[\\d]+) +(?:[\\d]+) +([\\d*#]+) +(?:[\\d+]) +(?:[\\d]+) +(?:[\\da-zA-Z]+) +(?:[\\d ]+) +(.+)");
-                    AddExtension(oMatch.Groups[1].Value.Trim(), oMatch.Groups[2].Value.Trim(), m_iFKMediaServer);
+                    if (!AddExtension(oMatch.Groups[1].Value.Trim(), oMatch.Groups[2].Value.Trim(), m_iFKMediaServer))
+                        throw new System.ApplicationException(String.Format("CSX200Extension::ParseForm FAILS: Can't add extension {0}.", oMatch.Groups[1].Value.Trim()));
                 }
             }
             return m_dsData;
