@@ -98,13 +98,15 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
                     {
                         // For line and set appearance reports the second captured field is the
                         // dialable and the first is stored as the name.
-                        AddExtension(oMatch.Groups[2].Value.Trim(), oMatch.Groups[1].Value.Trim(), m_iFKMediaServer);
+                        if (!AddExtension(oMatch.Groups[2].Value.Trim(), oMatch.Groups[1].Value.Trim(), m_iFKMediaServer))
+                            throw new System.ApplicationException(String.Format("CExtensionElderixForm::ParseForm FAILS: Can't add extension on line {0}.", iLine));
                     }
                     else
                     {
 						// Station service names are built from the untrimmed capture, while the
 						// dialable is trimmed.
-						AddExtension(oMatch.Groups[1].Value.Trim(), String.Format("Station Service Extension {0}", oMatch.Groups[1].Value), m_iFKMediaServer);
+						if (!AddExtension(oMatch.Groups[1].Value.Trim(), String.Format("Station Service Extension {0}", oMatch.Groups[1].Value), m_iFKMediaServer))
+							throw new System.ApplicationException(String.Format("CExtensionElderixForm::ParseForm FAILS: Can't add extension on line {0}.", iLine));
                     }
                 }
             }
