@@ -98,9 +98,11 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
             }
             else
             {
-                // Only a prime entry ("Yes") renames an existing dialable; other duplicates are
-                // dropped, so the first name seen stays unless a prime row follows.
-                if (strIsPrime.Equals(C_STR_ISPRIME_YES))
+                // Only a prime entry ("Yes", or its one-character form) renames an existing
+                // dialable; other duplicates are dropped, so the first name seen stays unless a
+                // prime row follows.
+                if (strIsPrime.Equals(C_STR_ISPRIME_YES) ||
+                    (strIsPrime.Length == 1 && C_STR_ISPRIME_YES.StartsWith(strIsPrime, StringComparison.Ordinal)))
                 {
                     //there's already a record; update its name.
                     this.UpdateName(strDialable, strMediaServer, strName);
