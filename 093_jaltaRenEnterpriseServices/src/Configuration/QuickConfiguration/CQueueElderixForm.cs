@@ -149,13 +149,13 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
 		/// </summary>
 		private void AddQueueAgentGroupMembership( string strFKQueue, string strFKAgrp, int iAnsBy )
 		{
-            if (m_dsData.QueueAgrpMembers != null)
+            if (m_dsData.QueueAgrpMembers != null && strFKQueue.Length > 0)
 			{
                 if (!DoesMembershipExist(strFKQueue, strFKAgrp, iAnsBy))
 				{
                     dsDevices.QueueAgrpMembersRow membershipRow = m_dsData.QueueAgrpMembers.NewQueueAgrpMembersRow();
-                    // The Guid constructor throws on an empty string, so the queue must have been
-                    // created before any assignment line.
+                    // The Guid constructor throws on an empty string, so an empty queue key is
+                    // skipped above.
                     membershipRow.FKQueue = new Guid(strFKQueue);
                     membershipRow.FKAgentGroup = new Guid(strFKAgrp);
                     membershipRow.AnsBy = iAnsBy;
@@ -183,6 +183,7 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
                     if (rows.GetLength(0) > 1)
                     {
                         LogMsg(string.Format("{0}.DoesElementExist", this.ToString()), eMsgType.ERROR, string.Format("There is more than one match for the queue, agentgroup, ans by",new object[] { }));
+                        return true;
                     }
                     else
                     {
