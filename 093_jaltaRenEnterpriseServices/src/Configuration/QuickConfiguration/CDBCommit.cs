@@ -137,6 +137,7 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
                 catch (Exception ex)
                 {
                     LogMsg(eMsgType.EXCEPTION, string.Format("{0}.{1}", this.ToString(), "UpdateViaTelDir"), string.Format("An error occurred updating devices based on the Elderix Telephone Directory: {0}", ex.Message));
+                    m_colErrors.Add(new CCommitError(m_eTelDirType, dr["Dialable"].ToString(), dr["Dialable"].ToString(), ex.Message));
                 }
                 finally
                 {                    
@@ -322,9 +323,9 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
         // So we manually commit them.
         private void CommitMembersToQueue()
         {
+            SqlCommand myCommand = new System.Data.SqlClient.SqlCommand();
             try
             {
-                SqlCommand myCommand = new System.Data.SqlClient.SqlCommand();
                 myCommand.Connection = new System.Data.SqlClient.SqlConnection(m_strConnection);
                 myCommand.Connection.Open();
 
@@ -332,7 +333,8 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
                 myCommand.CommandType = CommandType.StoredProcedure;
 
                 // A single try block wraps the whole loop. The first failing row stops all the
-                // rows after it, and the error is only traced; it is never added to m_colErrors.
+                // rows after it (the connection is closed in finally), and the error is only
+                // traced; it is never added to m_colErrors.
                 foreach (dsDevices.QueueAgrpMembersRow dr in m_dsData.QueueAgrpMembers.Rows)
                 {
                     
@@ -352,6 +354,10 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
             catch(Exception ex)
             {
                 LogMsg(eMsgType.EXCEPTION, string.Format("{0}.{1}", this.ToString(), "CommitMembersToQueue"), string.Format("An error occurred adding trunks to the trunk groups: {0}", ex.Message));
+            }
+            finally
+            {
+                if (myCommand.Connection != null) { myCommand.Connection.Close(); }
             }
         }
 
@@ -561,12 +567,15 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
                 adapter.InsertCommand.Parameters.Add("@FKGroup", SqlDbType.UniqueIdentifier, 16, "FKGroup");
                 adapter.InsertCommand.Parameters.Add("@FKTrunk", SqlDbType.UniqueIdentifier, 16, "FKTrunk");
 
-                // Failed rows are marked with a RowError but are not copied into m_colErrors here;
-                // only the trace message reports the count.
+                // Failed rows are marked with a RowError and copied into m_colErrors below.
                 adapter.ContinueUpdateOnError = true;
                 // The adapter runs InsertCommand only for rows in the Added state. Rows already
                 // accepted are skipped.
                 adapter.Update(m_dsData, m_dsData.TrunkGroupMembers.TableName.ToString());
+                if (m_dsData.TrunkGroupMembers.HasErrors)
+                {
+                    LogDBMemberError(m_dsData.TrunkGroupMembers, CFormReader.eDeviceType.TrunkGroupMembers);
+                }
 
                 LogMsg(eMsgType.INFORMATION, string.Format("{0}.{1}",this.ToString(), "CommitTrunkGroupMembers"), string.Format("{0} Trunk to Trunk Group memberships have been committed", m_dsData.TrunkGroupMembers.Rows.Count));
             }
