@@ -264,10 +264,13 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
             catch (Exception ex)
             {
                 LogMsg(eMsgType.EXCEPTION, String.Format("{0}.AddAsMember", this.ToString()), String.Format("An error occurred adding {0} members to the database: {1}", this.m_eLinkToDevice.ToString(), ex.Message));
+                throw;
             }
-
-            //Cleanup
-            cmd.Connection.Close();
+            finally
+            {
+                //Cleanup
+                cmd.Connection.Close();
+            }
         }
 
         /// <summary>
