@@ -89,6 +89,7 @@ namespace jaltaRen.EnterpriseServices.Communications
 
 				{
 					jaltaRen.DataAccess.Commands.Communications.usp_SelecttblServices_QueueingByQueueIDRow row = null;
+					DateTime acquiredTimeStamp = DateTime.Now;
 					if (queuedRowsSorted.Count > 0)
 					{
 						// Sorting only the due, Queued rows puts the item to hand out at index 0.
@@ -101,7 +102,7 @@ namespace jaltaRen.EnterpriseServices.Communications
 						// that was read; anything left out here would be written with whatever
 						// default the command holds.
 						cmd.PIn_Identifier = row.Identifier;
-						cmd.PIn_LastUpdatedTimeStamp = DateTime.Now;
+						cmd.PIn_LastUpdatedTimeStamp = acquiredTimeStamp;
 						cmd.PIn_ItemStatus = (byte)jaltaRen.EnterpriseServices.Types.WorkItemStatus.Acquired;
 
 						// Fill in all other fields with the old data
@@ -122,7 +123,7 @@ namespace jaltaRen.EnterpriseServices.Communications
 					// If no item is due, WorkItemData stays unset and no error is reported;
 					// callers must treat that as an empty queue.
 					if (row != null)
-						response.WorkItemData = new jaltaRen.EnterpriseServices.Communications.Types.WorkItemData(row.Identifier.Value, row.QueueID.Value, row.CreatedTimeStamp.Value, row.LastUpdatedTimeStamp.Value, row.RequestData.Value, row.ResponseData.Value, row.Priority.Value, (jaltaRen.EnterpriseServices.Types.WorkItemStatus)row.ItemStatus.Value, row.CustomStatus.Value, Convert.ToInt32(row.TTL.Value), row.MarkedForDeletion.Value, row.ExecutionTime.Value, row.User.Value);
+						response.WorkItemData = new jaltaRen.EnterpriseServices.Communications.Types.WorkItemData(row.Identifier.Value, row.QueueID.Value, row.CreatedTimeStamp.Value, acquiredTimeStamp, row.RequestData.Value, row.ResponseData.Value, row.Priority.Value, jaltaRen.EnterpriseServices.Types.WorkItemStatus.Acquired, row.CustomStatus.Value, Convert.ToInt32(row.TTL.Value), row.MarkedForDeletion.Value, row.ExecutionTime.Value, row.User.Value);
 				}
 			}
 			catch (Exception ex)
