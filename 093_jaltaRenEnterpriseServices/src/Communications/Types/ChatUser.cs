@@ -94,7 +94,7 @@ namespace jaltaRen.EnterpriseServices.Communications.Types
                 }
                 else
                 {
-                    return Identifier.ServiceName;
+                    return Identifier != null ? Identifier.ServiceName : string.Empty;
                 }
             }
         }
@@ -116,7 +116,7 @@ namespace jaltaRen.EnterpriseServices.Communications.Types
                 }
                 else
                 {
-                    return Identifier.ServiceName;
+                    return Identifier != null ? Identifier.ServiceName : string.Empty;
                 }
             }
         }
@@ -240,10 +240,17 @@ namespace jaltaRen.EnterpriseServices.Communications.Types
 
         public object Clone()
         {
+            ChatUser clone;
             if (!string.IsNullOrEmpty(this.m_strSIPEndpoint) || this.m_identifier == null)
-                return new ChatUser(this.m_strSIPEndpoint, this.m_status);
+                clone = new ChatUser(this.m_strSIPEndpoint, this.m_status);
             else
-                return new ChatUser(new EndPoint(new ServiceIdentifier(this.m_identifier.ToUri()), this.m_listeningUri), this.m_status);
+                clone = new ChatUser(new EndPoint(new ServiceIdentifier(this.m_identifier.ToUri()), this.m_listeningUri), this.m_status);
+            clone.m_firstName = this.m_firstName;
+            clone.m_lastName = this.m_lastName;
+            clone.m_emailAddress = this.m_emailAddress;
+            clone.m_extensions = this.m_extensions == null ? null : new List<string>(this.m_extensions);
+            clone.IsListening = this.IsListening;
+            return clone;
         }
         #endregion
     }
