@@ -221,10 +221,15 @@ namespace jaltaRen.EnterpriseServices
 
                 myFileInfoList = new SortedList();
 
-                // SortedList.Add throws on a duplicate key, so two files with the same
-                // LastWriteTime abort the whole listing and the caller gets null.
+                // SortedList.Add throws on a duplicate key, so a file with the same
+                // LastWriteTime as another is keyed one tick later.
                 foreach (FileInfo info in myList)
-                    myFileInfoList.Add(info.LastWriteTime, info);
+                {
+                    DateTime key = info.LastWriteTime;
+                    while (myFileInfoList.ContainsKey(key))
+                        key = key.AddTicks(1);
+                    myFileInfoList.Add(key, info);
+                }
             }
             catch (Exception exception)
             {
