@@ -37,10 +37,12 @@ namespace jaltaRen.EnterpriseServices.Configuration.Types
         if (table.Columns.Contains("ModifiedOn") && table.Columns["ModifiedOn"].DataType == typeof(DateTime))
         {
           table.Columns["ModifiedOn"].DefaultValue = DateTime.Now;
+          table.TableNewRow += (sender, e) => e.Row["ModifiedOn"] = DateTime.Now;
         }
         if (table.Columns.Contains("CreatedOn") && table.Columns["CreatedOn"].DataType == typeof(DateTime))
         {
           table.Columns["CreatedOn"].DefaultValue = DateTime.Now;
+          table.TableNewRow += (sender, e) => e.Row["CreatedOn"] = DateTime.Now;
         }
       }
     }
