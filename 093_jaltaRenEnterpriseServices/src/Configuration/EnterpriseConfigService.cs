@@ -224,7 +224,7 @@ namespace jaltaRen.EnterpriseServices.Configuration
                 try
                 {
                     string lFilename = Path.Combine(jaltaRen.BAL.Settings.Common.LogsDir, "FailedUpdate_" + aRequest.DataChangeSet.DataSetName);
-                    lFilename += DateTime.Now.ToString("yyMMdd_hhMMss") + ".xml";
+                    lFilename += DateTime.Now.ToString("yyMMdd_HHmmss") + ".xml";
                     aRequest.DataChangeSet.WriteXml(lFilename, XmlWriteMode.DiffGram);
                 }
                 catch (Exception ex2)
@@ -1035,7 +1035,14 @@ namespace jaltaRen.EnterpriseServices.Configuration
             }
             catch (Exception ex)
             {
-                updateRegistryValue(lOldEnterpriseAddress, lOldSqlServerName, lOldUserName, lOldPassword, lOldIntegratedSecurity, updateAddressRequest.Default);
+                try
+                {
+                    updateRegistryValue(lOldEnterpriseAddress, lOldSqlServerName, lOldUserName, lOldPassword, lOldIntegratedSecurity, updateAddressRequest.Default);
+                }
+                catch (Exception rollbackEx)
+                {
+                    Logger.Log(Level.Error, "Restoring previous address settings failed {0}", rollbackEx);
+                }
                 Logger.Log(Level.Info, "Update Address Request Failed");
                 lResponse.HasErrors = true;
                 lResponse.Error = ESException.FromException(ex);
@@ -1146,6 +1153,7 @@ namespace jaltaRen.EnterpriseServices.Configuration
                 {
                     Logger.Log(Level.Info, "Copying data directory. " + request.DataDirPath);
                     lCopyDataDirTask.Start();
+                    totalFilesCopied = 0;
                     string lTargetDataDir = jaltaRen.BAL.Settings.Common.DataDir;
                     Logger.Log(Level.Info, "Copying data directory. " + lFilesToCopy + " files to copy");
                     copyDirectory(request.DataDirPath, lTargetDataDir, lCopyDataDirTask);
@@ -1234,7 +1242,8 @@ namespace jaltaRen.EnterpriseServices.Configuration
                     Logger.Log(Level.Info, "Not requested to summarize..");
                 }
 
-                RegistryKeyEx.CreateSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, c_UPGRADEHIVE).SetValue(c_UPGRADECOMPLETE, DateTime.Now.ToString());
+                using (var lRegKey = RegistryKeyEx.CreateSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, c_UPGRADEHIVE))
+                    lRegKey.SetValue(c_UPGRADECOMPLETE, DateTime.Now.ToString());
             }
             catch (Exception ex)
             {
@@ -1432,7 +1441,7 @@ namespace jaltaRen.EnterpriseServices.Configuration
                     lManager.TelDirDeviceType = CFormReader.eDeviceType.Agent;
                 if (aRequest.QuickConfig.CreateExtensionForEachDevice)
                     lManager.TelDirDeviceType = CFormReader.eDeviceType.Extension;
-                if (aRequest.AvailableMediaServersNames.Length > 1)
+                if (aRequest.AvailableMediaServersNames.Length == 1)
                     QCManager.MeidaServerName = aRequest.AvailableMediaServersNames[0];
 
                 lManager.ProcessDirectory();
@@ -1571,7 +1580,8 @@ namespace jaltaRen.EnterpriseServices.Configuration
               {
                   ChangedProperties = new List<string> { "SyncStamp" }
               };
-            SetupQueue(DeviceChangedQueueName).Send(lMessageToSend);
+            using (MessageQueue lMQ = SetupQueue(DeviceChangedQueueName))
+                lMQ.Send(lMessageToSend);
 
             if (EnterpriseConfigServicePerformanceCounters.Instance.CreatedSuccessfully)
             {
@@ -1819,8 +1829,8 @@ namespace jaltaRen.EnterpriseServices.Configuration
                 EntityDataChange lMessageToSend =
                   new EntityDataChange(Guid.Empty, lDescription, EntityDataChangeType.Edit, "Enterprise", "jaltaRen.BusinessObjects.Enterprise", DateTime.Now, lAddress, "", 0, "");
                 
-                MessageQueue lMQ = SetupQueue(DeviceChangedQueueName);
-                lMQ.Send(lMessageToSend);
+                using (MessageQueue lMQ = SetupQueue(DeviceChangedQueueName))
+                    lMQ.Send(lMessageToSend);
             }
             catch (Exception ex)
             {
@@ -2089,8 +2099,10 @@ namespace jaltaRen.EnterpriseServices.Configuration
                     ConnectionUtilty.SetConnectionString(lCSBuilder.ConnectionString, true);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Log(Level.Error, "updateRegistryValue Failed {0}", ex);
+                throw;
             }
         }
 
@@ -2273,7 +2285,7 @@ namespace jaltaRen.EnterpriseServices.Configuration
 
             foreach (DataRow dr in dtTeldir.Rows)
             {
-                if (!mediaServersatTelDirifdifferentfromYourSite.Contains(Convert.ToString(dr["MediaServer"])))
+                if (!availableMediaServeratYourSite.Contains(Convert.ToString(dr["MediaServer"])) && !mediaServersatTelDirifdifferentfromYourSite.Contains(Convert.ToString(dr["MediaServer"])))
                 {
                     mediaServersatTelDirifdifferentfromYourSite.Add(dr["MediaServer"].ToString());
                 }
@@ -2496,16 +2508,18 @@ namespace jaltaRen.EnterpriseServices.Configuration
             string lBackupRestorerLocation = jaltaRen.EnterpriseServices.Properties.Settings.Default.OverrideBackupRestorerLocation;
             string lFullPath = string.IsNullOrEmpty(lBackupRestorerLocation) ? Path.Combine(jaltaRen.BAL.Settings.Server.InstallDir, "Services\\ConfigService\\BackupRestorer.exe") : lBackupRestorerLocation;
 
-            Process lProcess = new Process();
-            lProcess.StartInfo.FileName = lFullPath;
-            lProcess.StartInfo.Arguments = aCommandLineArgs;
-            lProcess.StartInfo.UseShellExecute = true;
-            lProcess.StartInfo.CreateNoWindow = false;
-            lProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            Logger.Log(Level.Debug, "Launching BackupRestorer from path {0} with arguments {1}", lFullPath, aCommandLineArgs);
-            lProcess.Start();
-            lProcess.WaitForExit();
-            return lProcess.ExitCode;
+            using (Process lProcess = new Process())
+            {
+                lProcess.StartInfo.FileName = lFullPath;
+                lProcess.StartInfo.Arguments = aCommandLineArgs;
+                lProcess.StartInfo.UseShellExecute = true;
+                lProcess.StartInfo.CreateNoWindow = false;
+                lProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                Logger.Log(Level.Debug, "Launching BackupRestorer from path {0} with arguments {1}", lFullPath, aCommandLineArgs);
+                lProcess.Start();
+                lProcess.WaitForExit();
+                return lProcess.ExitCode;
+            }
         }
 
         #region Private methods for logging
