@@ -144,8 +144,11 @@ namespace jaltaRen.EnterpriseServices.Configuration.Upgrade
                 bool  status = false;
                 try
                 {
-                    RegistryKey rdkUpgrade = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, @"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\Upgrade");
-                    string value = rdkUpgrade.GetValue("ByPassDeleteData", "false").ToString();
+                    string value;
+                    using (RegistryKey rdkUpgrade = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, @"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\Upgrade"))
+                    {
+                        value = rdkUpgrade.GetValue("ByPassDeleteData", "false").ToString();
+                    }
                     if (!string.IsNullOrEmpty(value))
                     {
                         status = bool.Parse(value);
@@ -737,9 +740,11 @@ namespace jaltaRen.EnterpriseServices.Configuration.Upgrade
             }
             catch (Exception ex)
             {
-                // A row that cannot be mapped is logged and kept. Its mapped columns may still
-                // hold whatever they held before.
+                // A row that cannot be mapped is logged and recorded in m_errors, so the
+                // migration reports it.
                 Logger.Log(Level.Error, "Error on row changed event {0}", ex);
+                m_errors.AppendLine("There was an error converting a row of table " + e.Row.Table.TableName);
+                m_errors.AppendLine(ex.ToString());
             }
             finally
             {
@@ -1134,6 +1139,7 @@ namespace jaltaRen.EnterpriseServices.Configuration.Upgrade
                 // build the new adapter
                 // ----------------------------------------------------------------
                 da = new SqlDataAdapter(string.Format("Select * From {0}",quoteTableName(tableName)), ConnVerFour);
+                da.MissingSchemaAction = MissingSchemaAction.Ignore;
                 da.SelectCommand.CommandTimeout = 300;
     
 
