@@ -293,7 +293,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
         {
             bool ret = Peak(ref record);
             if (ret)
+            {
                 m_PeakRecord = null;
+                m_RecordsRead++;
+            }
             return ret;
         }
 
@@ -1265,12 +1268,17 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
         #region IDisposable Members
 
         /// <summary>
-        /// Cleans up only once; the reader is not closed here, only a downloaded file is removed.
+        /// Cleans up only once; the reader is closed and a downloaded file is removed.
         /// </summary>
         public void Dispose()
         {
             if (!m_Disposed)
             {
+                if (m_RawDataFileReader != null)
+                {
+                    m_RawDataFileReader.Close();
+                    m_RawDataFileReader = null;
+                }
                 CleanUp();
                 m_Disposed = true;
             }
