@@ -358,8 +358,8 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
             bool bSuccessful = Peak(ref record);
             if (bSuccessful)
             {
-                // m_RecordsRead is never increased here, so RecordsRead stays 0.
                 m_PeakRecord = null;
+                m_RecordsRead++;
             }
 
             return bSuccessful;
@@ -1195,8 +1195,11 @@ namespace jaltaRen.BAL.DataAnalysis.Stream
         {
             if (!m_Disposed)
             {
-                // Only the downloaded file is removed here; an open reader is not closed by
-                // Dispose.
+                if (m_RawDataFileReader != null)
+                {
+                    m_RawDataFileReader.Close();
+                    m_RawDataFileReader = null;
+                }
                 CleanUp();
                 m_Disposed = true;
             }            
