@@ -934,6 +934,7 @@ namespace jaltaRen.EnterpriseServices.Reporting
             catch (Exception e)
             {
                 Logger.Log(Level.Error, "Error attempting to purge life cycle reports - An exception was caught while attempting to remove lifeCycle reports {0}", e);
+                response.HasErrors = true;
                 response.Error = new ESException();
                 response.Error.Message = e.Message;
                 response.Error.InnerExceptionMessage = e.InnerException != null ? e.InnerException.Message : null;
@@ -2132,6 +2133,7 @@ namespace jaltaRen.EnterpriseServices.Reporting
 
         public static DataTable GetTopNDataTable(DataTable table, int rowCount)
         {
+            table = table.Copy();
             //-----------------------------------------
             //-- Create a Row Indexer  ----------------
             DataColumn indexer =
@@ -2144,7 +2146,7 @@ namespace jaltaRen.EnterpriseServices.Reporting
             table.Columns.Add(indexer);
             //-----------------------------------------
 
-            table.DefaultView.RowFilter = "Indexer <= " +
+            table.DefaultView.RowFilter = "Indexer < " +
                 rowCount.ToString();
 
             return table.DefaultView.ToTable();
@@ -2485,6 +2487,7 @@ namespace jaltaRen.EnterpriseServices.Reporting
                     catch (Exception e)
                     {
                         Logger.Log(Level.Error, "SaveFlexibleReportRDLFile: Failed to write file {0} {1}", persistReportsDir, e);
+                        throw;
                     }
                     finally
                     {
@@ -2537,8 +2540,8 @@ namespace jaltaRen.EnterpriseServices.Reporting
                     {
                         using (FileStream fs = File.Open(filePath, FileMode.Open, FileAccess.Read))
                         {
-                            response.RDLFileStream = new byte[fs.Length - 1];
-                            fs.Read(response.RDLFileStream, 0, (int)fs.Length - 1);
+                            response.RDLFileStream = new byte[fs.Length];
+                            fs.Read(response.RDLFileStream, 0, (int)fs.Length);
                         }
                     }
                 }
