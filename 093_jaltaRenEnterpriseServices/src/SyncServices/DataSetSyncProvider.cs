@@ -391,7 +391,7 @@ namespace jaltaRen.EnterpriseServices.SyncServices
         /// </summary>
         private static string MatchRowCriteria(SyncTableMetadata aMetadata, DateTime aMaxTime, Guid aClientId, string aIdentifier)
         {
-            return string.Format("({0}) AND ((ISNULL([{1}], -1) = -1 OR [{1}] <> {2}))",
+            return string.Format("({0}) AND (([{1}] IS NULL OR [{1}] <> '{2}'))",
                                  FieldInRange(aIdentifier + "On", LastReceivedAnchorFrom(aMetadata), aMaxTime),
                                  aIdentifier + "ByClientId",
                                  aClientId);
@@ -430,19 +430,18 @@ namespace jaltaRen.EnterpriseServices.SyncServices
             if (lTable == null)
             {
                 aChanges.Merge(lAddedRows);
-
-                // Merged rows keep their source state; resetting them to Added makes the server
-                // insert them. When the table already exists, ImportRow keeps the source state as
-                // it is.
-                ChangeRowStates(aChanges, aMetadata.TableName, aRow =>
-                {
-                    aRow.SetAdded();
-                }, GetPrimaryKeysFrom(lAddedRows));
             }
             else
             {
                 lAddedRows.ForEach(lTable.ImportRow);
             }
+
+            // Merged and imported rows keep their source state; resetting them to Added makes the
+            // server insert them.
+            ChangeRowStates(aChanges, aMetadata.TableName, aRow =>
+            {
+                aRow.SetAdded();
+            }, GetPrimaryKeysFrom(lAddedRows));
         }
 
         private void MergeModifiedRows(DataSet aChanges, SyncTableMetadata aMetadata, DateTime aNewAnchor, Guid aClientId)
