@@ -16,8 +16,7 @@ namespace jaltaRen.EnterpriseServices.Settings
         /// </summary>
         private ArrayList m_processNames = new ArrayList();
         /// <summary>
-        /// Name lookup is kept beside InnerList; only Add fills both, so Insert, Remove and the
-        /// setters let the two drift apart.
+        /// Name lookup is kept beside InnerList; only the index setter changes InnerList alone.
         /// </summary>
         private Hashtable m_processList = new Hashtable();
 
@@ -49,16 +48,17 @@ namespace jaltaRen.EnterpriseServices.Settings
         /// <value></value>
         public ProcessEntry this[string name]
         {
-            // Returns null for an unknown name; a name that was only inserted by index is not
-            // found here.
+            // Returns null for an unknown name.
             get { return (ProcessEntry)m_processList[name]; }
             set
             {
                 if (value == null) throw new ArgumentNullException("value");
 
-                // Changes only the name table; the entry is not added to the indexed list and does
-                // not count toward Count.
+                ProcessEntry old = (ProcessEntry)m_processList[name];
                 m_processList[name] = value;
+                int pos = (old == null) ? -1 : InnerList.IndexOf(old);
+                if (pos >= 0) InnerList[pos] = value;
+                else InnerList.Add(value);
             }
         }
 
@@ -99,7 +99,7 @@ namespace jaltaRen.EnterpriseServices.Settings
         {
             if (value == null) throw new ArgumentNullException("value");
 
-            // The name table is not updated, so this entry cannot be found by name or by Contains.
+            m_processList.Add(value.Name, value);
             InnerList.Insert(index, value);
         }
 
@@ -111,7 +111,7 @@ namespace jaltaRen.EnterpriseServices.Settings
         {
             if (value == null) throw new ArgumentNullException("value");
 
-            // The name table keeps the entry, so lookups by name still find removed entries.
+            if (m_processList[value.Name] == value) m_processList.Remove(value.Name);
             InnerList.Remove(value);
         }
 
