@@ -68,13 +68,13 @@ namespace jaltaRen.EnterpriseServices
 		{
 			get
 			{
-				// The null check is outside the lock and not repeated inside, so two threads can
-				// each build an instance; the later one replaces the earlier.
+				// The null check is repeated inside the lock, so only one instance is built.
 				if (instance == null)
 				{
 					lock (syncObject)
 					{
-						instance = new MemoryCacheProvider();
+						if (instance == null)
+							instance = new MemoryCacheProvider();
 					}
 				}
 
