@@ -145,9 +145,11 @@ namespace jaltaRen.EnterpriseServices.Management
                         try
                         {
                             // Stop and Start report their own failures on their responses and do
-                            // not throw, so this catch sees only exceptions they let escape.
-                            Stop(new StopRequest { StopAllLocalProcesses = true });
-                            Start(new StartRequest { StartAllLocalServices = true });
+                            // not throw, so those failures are collected here as errors.
+                            StopResponse stopResponse = Stop(new StopRequest { StopAllLocalProcesses = true });
+                            if (stopResponse.HasErrors) errors.AppendFormat("Failed to stop all services {0}", stopResponse.Error);
+                            StartResponse startResponse = Start(new StartRequest { StartAllLocalServices = true });
+                            if (startResponse.HasErrors) errors.AppendFormat("Failed to start all services {0}", startResponse.Error);
                         }
                         catch (Exception ex)
                         {
@@ -291,9 +293,11 @@ namespace jaltaRen.EnterpriseServices.Management
         {
             try
             {
-                ServiceController sc = new ServiceController(aProcessInfo.ServiceName);
-                aProcessInfo.Status = sc.Status.ToString();
-                aProcessInfo.IsLocal = true;
+                using (ServiceController sc = new ServiceController(aProcessInfo.ServiceName))
+                {
+                    aProcessInfo.Status = sc.Status.ToString();
+                    aProcessInfo.IsLocal = true;
+                }
             }
             catch (Exception)
             {
@@ -366,9 +370,8 @@ namespace jaltaRen.EnterpriseServices.Management
         /// </summary>
         private static void StartNTService(ProcessEntry aProcess)
         {
-            ServiceController lSC = new ServiceController(aProcess.ServiceName);
-
             // Check if the service exists
+            using (ServiceController lSC = new ServiceController(aProcess.ServiceName))
             if ((ServiceExists(aProcess.ServiceName)) && (lSC.Status != ServiceControllerStatus.Running))
             {
                 lSC.Start();
