@@ -1093,7 +1093,14 @@ namespace jaltaRen.EnterpriseServices.Reporting.Data
 
                     foreach (System.IO.FileInfo info in infos)
                     {
-                        info.CopyTo(m_WorkingDirectory + info.Name);
+                        try
+                        {
+                            info.CopyTo(m_WorkingDirectory + info.Name);
+                        }
+                        catch (System.IO.IOException ex)
+                        {
+                            jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Warning, "Importing Files - failed to import " + info.FullName + " to the working directory " + m_WorkingDirectory + "\n" + ex.ToString());
+                        }
                     }
                 }
             }
@@ -1186,30 +1193,37 @@ namespace jaltaRen.EnterpriseServices.Reporting.Data
 
                 foreach (System.IO.FileInfo info in files)
                 {
-                    // we need to strip the current leading string (ad,sm,ac)...
-                    newName = info.Name.Remove(0, 2);
-
-                    // we have to get our year straightened out before we leave...
-                    year = newName.Substring(0, 2);
-
-                    // so this way we pull out the date portions...
-                    month = newName.Substring(2, 2);
-                    day = newName.Substring(4, 2);
-
-                    // finally we return the leading string with the updated new to amend the + '.txt' to...
-                    if (int.Parse(year) > 38)
+                    try
                     {
-                        year = "19" + year;
+                        // we need to strip the current leading string (ad,sm,ac)...
+                        newName = info.Name.Remove(0, 2);
+
+                        // we have to get our year straightened out before we leave...
+                        year = newName.Substring(0, 2);
+
+                        // so this way we pull out the date portions...
+                        month = newName.Substring(2, 2);
+                        day = newName.Substring(4, 2);
+
+                        // finally we return the leading string with the updated new to amend the + '.txt' to...
+                        if (int.Parse(year) > 38)
+                        {
+                            year = "19" + year;
+                        }
+                        else
+                        {
+                            year = "20" + year;
+                        }
+
+                        newName = string.Format("{0}{1}{2}{3}.txt", newLeadString, year, month, day);
+
+                        LogStatus(info.Name.ToString() + " has been renamed to " + newName.ToString());
+                        info.CopyTo(m_WorkingDirectory + "\\" + newName, true); 
                     }
-                    else
+                    catch (Exception ex)
                     {
-                        year = "20" + year;
+                        jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Warning, "Failed at RenameFiles for " + info.Name + " {0}", ex.Message);
                     }
-
-                    newName = string.Format("{0}{1}{2}{3}.txt", newLeadString, year, month, day);
-
-                    LogStatus(info.Name.ToString() + " has been renamed to " + newName.ToString());
-                    info.CopyTo(m_WorkingDirectory + "\\" + newName, true); 
                 }
             }
             catch (Exception ex)
@@ -1270,7 +1284,7 @@ namespace jaltaRen.EnterpriseServices.Reporting.Data
             }
             catch (Exception ex)
             {
-                jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Info, "Cleaning up the file conversion - Couldn't clean up the file conversion: {0}" + ex);
+                jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Info, "Cleaning up the file conversion - Couldn't clean up the file conversion: {0}", ex);
             }
         }
 
