@@ -108,14 +108,17 @@ namespace jaltaRen.EnterpriseServices.SyncServices
 
         public void ResetRemoteProvider()
         {
-            var lProxy = RemoteProvider as ServerSyncProviderProxy;
-
-            if (lProxy != null)
+            mLocker.ActUnderWriteLock(() =>
             {
-                lProxy.Dispose();
-            }
+                var lProxy = RemoteProvider as ServerSyncProviderProxy;
 
-            RemoteProvider = new ServerSyncProviderProxy(new SyncService(false));
+                if (lProxy != null)
+                {
+                    lProxy.Dispose();
+                }
+
+                RemoteProvider = new ServerSyncProviderProxy(new SyncService(false));
+            });
         }
 
         private void InitializeSyncTables(DataSet aDataSet)
