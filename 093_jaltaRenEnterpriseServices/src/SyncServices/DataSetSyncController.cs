@@ -105,7 +105,10 @@ namespace jaltaRen.EnterpriseServices.SyncServices
         /// </summary>
         public byte[] GetCompressedDataSet<T>()
         {
-            return mSerializedDataSetMap[typeof(T)];
+            lock (mSerializedDataSetMap)
+            {
+                return mSerializedDataSetMap[typeof(T)];
+            }
         }
 
         /// <summary>
@@ -288,14 +291,23 @@ namespace jaltaRen.EnterpriseServices.SyncServices
         {
             if (aSyncData != null)
             {
-                mSerializedDataSetMap[typeof(T)] = Serializer.ToCompressedBytes<T>(aSyncData);
+                var lBytes = Serializer.ToCompressedBytes<T>(aSyncData);
+                lock (mSerializedDataSetMap)
+                {
+                    mSerializedDataSetMap[typeof(T)] = lBytes;
+                }
             }
         }
 
         private T DeserializeStoredData<T>() where T : DataSet, new()
         {
             byte[] lPreviouslySerializedData;
-            if (!mSerializedDataSetMap.TryGetValue(typeof(T), out lPreviouslySerializedData))
+            bool lFound;
+            lock (mSerializedDataSetMap)
+            {
+                lFound = mSerializedDataSetMap.TryGetValue(typeof(T), out lPreviouslySerializedData);
+            }
+            if (!lFound)
             {
                 return null;
             }
