@@ -101,6 +101,7 @@ namespace System.Data.RSSBus.SAP {
       set {
         // Null or empty input falls back to the default string so at least one entry is present.
         if (string.IsNullOrEmpty(value)) {
+          Clear();
           base.ConnectionString = GetDefaultConnectionString();
           return;
         }
@@ -822,6 +823,15 @@ namespace System.Data.RSSBus.SAP {
     /// <summary>Removes the entry with the specified key from the <see cref="SAPConnectionStringBuilder"/> instance.</summary>
     /// <param name="key">The key of the key/value pair to be removed from the connection string in this <see cref="SAPConnectionStringBuilder"/>.</param>
     public override bool Remove(string key) {
+      if (key != null) {
+        string compact = Regex.Replace(key, @"\s+", string.Empty);
+        foreach (string known in Keys) {
+          if (_comparer.Compare(compact, Regex.Replace(known, @"\s+", string.Empty)) == 0) {
+            key = known;
+            break;
+          }
+        }
+      }
       if (_comparer.Compare(key, "Auto Cache") == 0) {
         // Removing from the base first and resetting the field only on success keeps the two in
         // step.
