@@ -1155,11 +1155,7 @@ namespace App.SapSchemaGenerator
 		public void LoadCatalog()
 		{
 			int rowNumber;
-			bool flag = this.queryName.c() == 0;
-			if ( flag )
-			{
-				throw new RfcException( -1, "QueryName not specified." );
-			}
+			bool flag;
 			this.Y( "RSAQ_REMOTE_QUERY_CALL_CATALOG" );
 			base.H();
 			// All function areas are searched. When the user group is empty, "*" is sent so that
