@@ -76,18 +76,19 @@ namespace MelmeTro.SapOps {
       }
 
       // Find the connection type ( -1 by default ). Assume Netweaver if unspecified.
+      int connectionTypeCode = -1;
       if (!Conversions.WA(ctx.GetInput("connectiontype"))) {
         string connectionType = ctx.GetInput("connectiontype").ToUpper();
         if (connectionType.Equals("NETWEAVER"))
-          SapClient1.connect(CONNECTION_TYPE_NETWEAVER);
+          connectionTypeCode = CONNECTION_TYPE_NETWEAVER;
         else if (connectionType.Equals("CLASSIC"))
-          SapClient1.connect(CONNECTION_TYPE_CLASSIC);
+          connectionTypeCode = CONNECTION_TYPE_CLASSIC;
         else if (connectionType.Equals("CLASSIC_UNICODE"))
-          SapClient1.connect(CONNECTION_TYPE_CLASSIC_UNICODE);
+          connectionTypeCode = CONNECTION_TYPE_CLASSIC_UNICODE;
         else if (connectionType.Equals("SOAP"))
-          SapClient1.connect(CONNECTION_TYPE_SOAP);
+          connectionTypeCode = CONNECTION_TYPE_SOAP;
         else if (connectionType.Equals("JCO"))
-          SapClient1.connect(CONNECTION_TYPE_JCO);
+          connectionTypeCode = CONNECTION_TYPE_JCO;
         else {
           throw new OperationException("Could not understand connection type \"" + ctx.GetInput("connectiontype") + "\". Please enter either Netweaver, Classic, Classic_Unicode, Soap, or Jco as the connection type.");
         }
@@ -158,10 +159,10 @@ namespace MelmeTro.SapOps {
         SapClient1.connect(CONNECTION_TYPE_SOAP);
       } else if (!Conversions.WA(ctx.GetInput("host"))) {
         SapClient1.setHost(ctx.GetInput("host"));
-        SapClient1.connect();
+        if (connectionTypeCode >= 0) SapClient1.connect(connectionTypeCode); else SapClient1.connect();
       } else if (!Conversions.WA(ctx.GetInput("messageserver"))) {
         SapClient1.set("MessageServer=\"" + ctx.GetInput("messageserver") + "\"");
-        SapClient1.connect();
+        if (connectionTypeCode >= 0) SapClient1.connect(connectionTypeCode); else SapClient1.connect();
       } else {
         throw new OperationException("The \"host\", \"messageserver\", or the \"rfcurl\" must be specified.");
       }
