@@ -108,7 +108,7 @@ namespace App.SapSchemaGenerator {
       if (!StringUtil.jc(variant) && StringUtil.jc(this.variants)) {
         throw LocalizedErrors.CreateException("CreateQuerySchema", "A variant cannot not be specified for this query. There are no variants available for the query.");
       }
-      if (!StringUtil.jc(variant) && !this.variants.Contains(variant)) {
+      if (!StringUtil.jc(variant) && Array.IndexOf(this.variants.Split(','), variant) < 0) {
         throw LocalizedErrors.CreateException("CreateQuerySchema", "The specified variant is not available for this query. The available variants are the following: {0}.", StringUtil.jz(this.variants));
       }
 
