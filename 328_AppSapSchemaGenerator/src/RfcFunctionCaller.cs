@@ -41,7 +41,7 @@ namespace App.SapSchemaGenerator {
                 string value = ps.Cv(args[i]);
 
                 for (int j = 0; j < Q.F(); j++) {
-                    if (Q.c(j).ToLower().Equals(name)) {
+                    if (Q.c(j).ToLower().Equals(name.ToLower())) {
                         Q.G(j, value);
                     }
                 }
