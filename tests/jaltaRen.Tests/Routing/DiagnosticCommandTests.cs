@@ -88,6 +88,22 @@ namespace jaltaRen.Tests.Routing
         }
 
         [Fact]
+        public void GetAllConversations_reports_the_routers_error_when_the_request_fails()
+        {
+            mManager.RegisterCommand(new GetAllConversationsCommand());
+            mRouterBus.SubscribeContextHandler<AllConversationsRequest>(ctx => ctx.Respond(new AllConversationsResponse(ctx.Message.CorrelationId)
+            {
+                Success = false,
+                Exception = new Exception("No router answered")
+            }));
+            ServiceBusDiagnosticRequestController.Initialize(mConsoleBus);
+
+            object output;
+            Assert.True(mManager.TryHandleCommand("GetAllConversationsCommand", out output));
+            Assert.Equal("No router answered", ((Exception)output).Message);
+        }
+
+        [Fact]
         public void Exit_answers_end_of_file_and_a_second_command_of_a_taken_name_is_refused()
         {
             object output;

@@ -73,6 +73,15 @@ namespace jaltaRen.Tests.Framework.Logging
         }
 
         [Fact]
+        public void TheBusLogKeepsTheMessageBesideTheException()
+        {
+            Logger.Detailed.LoggingLevel = Level.Trace;
+            new jaltaRen.MassTransit.quareRa.Logging.PFLog().Error("bus send failed", new InvalidOperationException("queue gone"));
+
+            Assert.True(WaitFor(() => sDefaultMedium.Events.Any(e => e.Message.Contains("bus send failed") && e.Message.Contains("queue gone"))));
+        }
+
+        [Fact]
         public void EventsGoToTheMediumsOfTheirTokenPrefix_OthersToTheDefault()
         {
             string token = NewToken();
