@@ -127,6 +127,8 @@ namespace jaltaRen.Services.EnterpriseServer
                 Logger.Log(Level.Error, "{0} {1}", e.Message, e.StackTrace);
                 // After an IO failure the writer is dropped; the next record's InitWriter tries to
                 // reopen it.
+                // The failed writer is closed so its file handle is released before it is dropped.
+                try { m_currentWriter?.Close(); } catch (System.IO.IOException) { }
                 m_currentWriter = null;
             }
             catch (Exception e)
