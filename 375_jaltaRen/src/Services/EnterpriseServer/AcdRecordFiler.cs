@@ -48,6 +48,8 @@ namespace jaltaRen.Services.EnterpriseServer
             {
                 UpdateAlarms(AlarmTypes.DataFilingIOError, true);
                 Logger.Log(Level.Error, "{0} {1}", e.Message, e.StackTrace);
+                // The failed writer is closed so its file handle is released before it is dropped.
+                try { m_currentWriter?.Close(); } catch (System.IO.IOException) { }
                 m_currentWriter = null;
             }
             catch (Exception e)
@@ -81,6 +83,8 @@ namespace jaltaRen.Services.EnterpriseServer
             {
                 UpdateAlarms(AlarmTypes.DataFilingIOError, true);
                 Logger.Log(Level.Error, "{0} {1}", e.Message, e.StackTrace);
+                // The failed writer is closed so its file handle is released before it is dropped.
+                try { m_currentWriter?.Close(); } catch (System.IO.IOException) { }
                 m_currentWriter = null;
             }
             finally
