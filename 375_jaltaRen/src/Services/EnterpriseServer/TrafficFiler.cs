@@ -46,6 +46,8 @@ namespace jaltaRen.Services.EnterpriseServer
             {
                 m_node.UpdateAlarms(AlarmTypes.DataFilingIOError, true);
                 Logger.Log(Level.Error, "{0} {1}", e.Message, e.StackTrace);
+                // The failed writer is closed so its file handle is released before it is dropped.
+                try { m_currentWriter?.Close(); } catch (System.IO.IOException) { }
                 m_currentWriter = null;
                 // The writer is reopened at once for the filer's current day, so the next record
                 // can be written.
