@@ -871,8 +871,7 @@ namespace jaltaRen.Services.EnterpriseServer
             }
             catch (Exception ex)
             {
-                // Only the inner exception is logged; when there is none, the message is lost.
-                Logger.Log(Level.Error, ex.InnerException);
+                Logger.Log(Level.Error, ex);
             }
 
             return false;
