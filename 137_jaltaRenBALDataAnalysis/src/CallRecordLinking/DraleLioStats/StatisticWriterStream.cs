@@ -110,7 +110,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
             }
             catch (Exception ex)
             {
-                Logger.Log(Level.ERROR, ex.InnerException);
+                Logger.Log(Level.ERROR, ex);
             }
 
             return false;
