@@ -410,6 +410,10 @@ namespace duo150U
 			{
 				this.AppendReplacement(builder, replacement);
 				flag = this.NextMatch();
+				if (flag)
+				{
+					builder.nr(this.GetTextBefore());
+				}
 			}
 			while (flag);
 			builder.nr(this.GetTextAfter());
@@ -631,8 +635,8 @@ namespace duo150U
 		private void UpdateAuthorization()
 		{
 			bool flag = this.user.Length == 0 || this.password.Length == 0;
-			// Clearing here is not final: with scheme 0 the switch below rebuilds the header when
-			// either user or password is given, e.g. user "a", password "" gives "Basic " over "a:".
+			// Clearing here is final: with scheme 0 the switch below builds the header only when
+			// both user and password are set.
 			if (flag)
 			{
 				this.Authorization = "";
@@ -642,7 +646,7 @@ namespace duo150U
 			case 0:
 				// Only scheme 0 builds a header from user and password; schemes 1 to 4 leave the
 				// current value untouched.
-				if (this.user.Length > 0 || this.password.Length > 0)
+				if (!flag)
 				{
 					this.Authorization = "Basic " + IdI.V(1, this.user + ":" + this.password);
 				}
