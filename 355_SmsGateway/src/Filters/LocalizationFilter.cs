@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Linq;
 using System.Threading;
 using System.Web.Http.Controllers;
 using System.Web.Http.Filters;
@@ -22,13 +23,13 @@ namespace Sms.Gateway.Filters
             {
                 Thread.CurrentThread.CurrentCulture.ClearCachedData();
                 Thread.CurrentThread.CurrentUICulture.ClearCachedData();
-                // The whole header string is passed as one culture name, so a header listing
-                // several languages or quality weights may not parse; the thread then keeps its
-                // culture.
+                // The language with the highest quality weight (first listed on ties) is used as the
+                // culture name; an unknown one leaves the thread its culture.
+                var preferredLanguage = acceptLanguage.OrderByDescending(l => l.Quality ?? 1.0).First().Value;
                 try
                 {
-                    Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(acceptLanguage.ToString());
-                    Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(acceptLanguage.ToString());
+                    Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(preferredLanguage);
+                    Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(preferredLanguage);
                     Logger.Log(Level.Info, "CurrentCulture is set to {0}.", acceptLanguage);
                 }
                 catch (CultureNotFoundException)
