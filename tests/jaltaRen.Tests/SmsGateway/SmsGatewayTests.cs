@@ -104,7 +104,10 @@ namespace jaltaRen.Tests.SmsGateway
             {
                 var gateway = kernel.Get<ISmsGateway>();
 
-                Assert.Throws<InvalidConnectionConfigurationException>(() => gateway.LoadConfig(Config.Replace("+15550002", "+15550001")));
+                var error = Assert.Throws<AggregateException>(() => gateway.LoadConfig(Config.Replace("+15550002", "+15550001")));
+
+                Assert.IsType<InvalidConnectionConfigurationException>(error.InnerExceptions.Single());
+                Assert.Single(kernel.Get<IAlarmManager>().ActiveAlarms().OfType<InvalidConnectionConfigurationAlarm>());
             }
         }
     }
