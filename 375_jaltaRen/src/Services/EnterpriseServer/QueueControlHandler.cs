@@ -220,8 +220,8 @@ namespace jaltaRen.Services.EnterpriseServer
                                             ccIf.CmdMgr.PendingCommand.ResponseReceived = DateTime.Now;
                                         }
                                     }
-                                    // The third format argument is this handler, not the queue.
-                                    Logger.Log(jaltaRen.Framework.Common.Logging.Level.Trace, "Queue Control DND/Closed Message Received for Queue:{2} Result IsClosed:{0} IsClosedDueToBusinessHours:{1}", dev.QueueNow.IsClosed, dev.QueueNow.IsClosedDueToBusinessHours, this);
+                                    // The third format argument is the queue device.
+                                    Logger.Log(jaltaRen.Framework.Common.Logging.Level.Trace, "Queue Control DND/Closed Message Received for Queue:{2} Result IsClosed:{0} IsClosedDueToBusinessHours:{1}", dev.QueueNow.IsClosed, dev.QueueNow.IsClosedDueToBusinessHours, dev);
                                 }
                             }
                             else if (node.IsExchange)
