@@ -109,13 +109,18 @@ namespace jaltaRen.Services.EnterpriseServer
                 msg = string.Format("INFO----{0}", msg);
             }
 
-            if (m_currentWriter != null)
+            StreamWriter writer = m_currentWriter;
+            if (writer != null)
             {
                 // Writes and closes both lock on the writer, so a line is never written to a
                 // writer while it is being closed.
-                lock (m_currentWriter)
+                lock (writer)
                 {
-                    m_currentWriter.WriteLine(string.Format("{0} {1}", msg, Utility.Now));
+                    Stream baseStream = writer.BaseStream;
+                    if (baseStream != null && baseStream.CanWrite)
+                    {
+                        writer.WriteLine(string.Format("{0} {1}", msg, Utility.Now));
+                    }
                 }
             }
 
