@@ -101,9 +101,13 @@ namespace jaltaRen.Services.EnterpriseServer
             RecorderTypeCollection recorderTypes = RecorderTypeFactory.GetRecorderTypes();
 
             // A fresh recorder instance is made on every attempt, and it replaces the previous one
-            // without disposing it.
+            // after disposing it.
             if (recorderTypes.ContainsKey(m_recorderType))
+            {
+                if (m_recorder != null)
+                    ((IDisposable)m_recorder).Dispose();
                 m_recorder = (ICallRecorder)recorderTypes[m_recorderType].CreateInstance();
+            }
 
             LastConnectionAttempt = DateTime.Now;
             // The wait goes back to 15 seconds before each attempt and rises to 600 only if this
