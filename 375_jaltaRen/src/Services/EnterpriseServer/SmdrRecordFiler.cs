@@ -219,8 +219,8 @@ namespace jaltaRen.Services.EnterpriseServer
 
         //+==============================================================================
         #region Access To Properties
-        public override DateTime GeneratedTime { get { return m_parser.RecordGenerated; } }
-        public override bool IsParseable { get { return m_parser.IsParsedSuccessfully; } }
+        public override DateTime GeneratedTime { get { return m_parser == null ? Utility.Now : m_parser.RecordGenerated; } }
+        public override bool IsParseable { get { return m_parser != null && m_parser.IsParsedSuccessfully; } }
         public override int LastError { get { return (int)m_parser.LastError; } }
         #endregion
         //+==============================================================================
