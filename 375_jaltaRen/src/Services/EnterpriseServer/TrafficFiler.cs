@@ -27,20 +27,20 @@ namespace jaltaRen.Services.EnterpriseServer
             try
             {
                 m_dtTimeOfLastDataReceived = Utility.Now;
-                // With no writer, the first record is dropped and only a new writer is opened; the
-                // result is still true.
+                // With no writer, a new writer is opened and the record is written to it; the
+                // result is false if no writer could be opened.
+                if (m_currentWriter == null)
+                {
+                    InitWriter(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day);
+                }
                 if (m_currentWriter != null)
                 {
                     lock (m_currentWriter)
                     {
                         m_currentWriter.Write(record);
                     }
+                    result = true;
                 }
-                else
-                {
-                    InitWriter(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day);
-                }
-                result = true;
             }
             catch (System.IO.IOException e)
             {
