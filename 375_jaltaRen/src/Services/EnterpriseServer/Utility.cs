@@ -179,8 +179,11 @@ namespace jaltaRen.Services.EnterpriseServer
         /// <returns>True if voice is excluded for the employee</returns>
         internal static bool ShouldVoiceBeExcluded(Employee employee, Agent AgentForWhichWorkItemIsPlanningToBeAssigned)
         {
-            // Unlike OverloadedAgentCheck this has no null check on employee or WorkloadSettings.
-            // A null result from Evaluate means not excluded.
+            // Unlike OverloadedAgentCheck this has no null check on employee.
+            // Missing WorkloadSettings or a null result from Evaluate means not excluded.
+            if (employee.WorkloadSettings == null)
+                return false;
+
             var info = employee.WorkloadSettings.Evaluate(BuildBucketList(employee, AgentForWhichWorkItemIsPlanningToBeAssigned));
 
             return info != null && info.IsExcludedForVoice;
