@@ -279,6 +279,7 @@ namespace QueueMonitor
             try
             {
                 this.Cursor = Cursors.WaitCursor;
+                configurationSignal.Reset();
                 deviceManager.Connect(login.ServerAddress, login.ServerPort, login.Username, login.Password);
                 if (deviceManager.IsConnected)
                 {
@@ -353,6 +354,11 @@ namespace QueueMonitor
 
             if (!queue.SetMonitor())
             {
+                queue.DeviceStateChanged -= new EventHandler<DeviceStateChangedEventArgs>(queue_DeviceStateChanged);
+                queue.QueueNow -= new EventHandler<QueueNowEventArgs>(queue_QueueNow);
+                queue.QueueTotals -= new EventHandler<QueueTotalsEventArgs>(queue_QueueTotals);
+                queue.VisualQueueDelta -= new EventHandler<VisualQueueDeltaEventArgs>(queue_VisualQueueDelta);
+                queue.VisualQueueSnapshot -= new EventHandler<VisualQueueSnapshotEventArgs>(queue_VisualQueueSnapshot);
                 return false;
             }
 
@@ -453,7 +459,12 @@ namespace QueueMonitor
             queue.VisualQueueDelta -= new EventHandler<VisualQueueDeltaEventArgs>(queue_VisualQueueDelta);
             queue.VisualQueueSnapshot -= new EventHandler<VisualQueueSnapshotEventArgs>(queue_VisualQueueSnapshot);
 
+            TabPage tabPage = tabControl.TabPages[key];
             tabControl.TabPages.RemoveByKey(key);
+            if (tabPage != null)
+            {
+                tabPage.Dispose();
+            }
             queues.Remove(key);
             queueStates.Remove(key);
 
@@ -758,9 +769,10 @@ namespace QueueMonitor
         {
             Queue queue = sender as Queue;
 
-            // The indexer throws if the key is absent. The lists exist only while the queue's tab
-            // is open, because both are added in OpenQueue and removed in CloseQueue.
-            BindingList<Call> calls = callHistoryData[Utility.MakeKey(queue)];
+            // TryGetValue leaves the list null if the key is absent. The lists exist only while
+            // the queue's tab is open, because both are added in OpenQueue and removed in CloseQueue.
+            BindingList<Call> calls;
+            callHistoryData.TryGetValue(Utility.MakeKey(queue), out calls);
             if (calls != null)
             {
                 foreach (VisualQueueDeltaCall visualQueueDeltaCall in eventArgs.Calls)
@@ -772,7 +784,7 @@ namespace QueueMonitor
                 }
             }
 
-            calls = callsInQueueData[Utility.MakeKey(queue)];
+            callsInQueueData.TryGetValue(Utility.MakeKey(queue), out calls);
             if (calls != null)
             {
                 int index;
@@ -818,8 +830,10 @@ namespace QueueMonitor
         {
             Queue queue = sender as Queue;
 
-            BindingList<Call> calls = callHistoryData[Utility.MakeKey(queue)];
-            BindingList<Call> callsCurrentOnly = callsInQueueData[Utility.MakeKey(queue)];
+            BindingList<Call> calls;
+            BindingList<Call> callsCurrentOnly;
+            callHistoryData.TryGetValue(Utility.MakeKey(queue), out calls);
+            callsInQueueData.TryGetValue(Utility.MakeKey(queue), out callsCurrentOnly);
             if (calls != null)
             {
                 // A snapshot replaces both lists entirely, so clearing them first stops calls from
@@ -871,7 +885,11 @@ namespace QueueMonitor
                 SetCaptionBarTextWrapper("Queue Monitor");
                 // A disconnect raised by the server also closes every tab, not only one started
                 // from the menu.
-                if (tabControl.TabCount > 0)
+                if (this.InvokeRequired)
+                {
+                    this.BeginInvoke(new MethodInvoker(CloseAllQueues));
+                }
+                else if (tabControl.TabCount > 0)
                 {
                     CloseAllQueues();
                 }
@@ -932,11 +950,20 @@ namespace QueueMonitor
 
         private void queue_QueueNow(object sender, QueueNowEventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new EventHandler<QueueNowEventArgs>(queue_QueueNow), new object[] { sender, e });
+                return;
+            }
             Queue queue = sender as Queue;
             string key = Utility.MakeKey(queue);
             string name = Utility.MakeName(queue);
-            // The stored statistics are always refreshed, but the grid is rebound only for the
-            // selected tab. Other tabs show their latest figures when selected.
+            // The stored statistics of an open queue are always refreshed, but the grid is rebound
+            // only for the selected tab. Other tabs show their latest figures when selected.
+            if (!queueNowData.ContainsKey(key))
+            {
+                return;
+            }
             queueNowData[key] = Utility.MakeListOfProperties(e);
             if (selectedTabPageKey == null || !selectedTabPageKey.Equals(key))
             {
@@ -947,10 +974,19 @@ namespace QueueMonitor
 
         private void queue_QueueTotals(object sender, QueueTotalsEventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new EventHandler<QueueTotalsEventArgs>(queue_QueueTotals), new object[] { sender, e });
+                return;
+            }
             Queue queue = sender as Queue;
             string key = Utility.MakeKey(queue);
             string name = Utility.MakeName(queue);
-            // Same rule as queue_QueueNow: store always, display only for the selected tab.
+            // Same rule as queue_QueueNow: store for an open queue, display only for the selected tab.
+            if (!queueTotalsData.ContainsKey(key))
+            {
+                return;
+            }
             queueTotalsData[key] = Utility.MakeListOfProperties(e);
             if (selectedTabPageKey == null || !selectedTabPageKey.Equals(key))
             {
