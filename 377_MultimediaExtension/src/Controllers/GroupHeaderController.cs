@@ -156,7 +156,7 @@ namespace MultimediaExtension.Controllers
         {
             element.Unloaded -= OnUnloaded;
             element.DataContextChanged -= OnDataContextChanged;
-            UnregisterCoordinatorEvents(element as IGroupHeaderCoordinator);
+            UnregisterCoordinatorEvents(element.DataContext as IGroupHeaderCoordinator);
         }
 
         private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
