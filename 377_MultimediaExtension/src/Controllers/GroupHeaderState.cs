@@ -73,9 +73,13 @@ namespace MultimediaExtension.Controllers
         /// </summary>
         public void UpdateGroup(CollectionViewGroup group, FolderContentViewModel model, Dictionary<string, List<string>> expandedGroupList)
         {
+            var oldMessages = _Group.Items as INotifyCollectionChanged;
+            if (oldMessages != null)
+                oldMessages.CollectionChanged -= OnCollectionChanged;
+
             _Group = group;
 
-            // Subscribes again on each update; the previous group's subscription is not removed.
+            // Subscribes again on each update; the previous group's subscription is removed first.
             var messages = _Group.Items as INotifyCollectionChanged;
             if (messages != null)
                 messages.CollectionChanged += OnCollectionChanged;
@@ -99,9 +103,9 @@ namespace MultimediaExtension.Controllers
 
         private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // Replace satisfies both checks, so it raises NewItemCount twice; Move and Reset raise
+            // Replace satisfies both checks, so it raises NewItemCount twice; Move raises
             // nothing.
-            if (e.Action == NotifyCollectionChangedAction.Replace || e.Action == NotifyCollectionChangedAction.Remove) 
+            if (e.Action == NotifyCollectionChangedAction.Replace || e.Action == NotifyCollectionChangedAction.Remove || e.Action == NotifyCollectionChangedAction.Reset) 
             {
                 OnPropertyChanged("NewItemCount");
             }
