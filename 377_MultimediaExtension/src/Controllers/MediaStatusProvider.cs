@@ -62,6 +62,8 @@ namespace MultimediaExtension.Controllers
             // Every view model change is forwarded with the same args, including
             // ConversationState, so bindings on this provider update too.
             PropertyChanged?.Invoke(this, e);
+            if (e.PropertyName == "ConversationState")
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("ConversationStateString"));
         }
 
         /// <summary>
