@@ -25,14 +25,14 @@ namespace MultimediaExtension.Controllers
         private SummarizingCollection<AgentState, int> mTotalAllowed;
 
         /// <summary>
-        /// True only on exact equality; with no agent states both values are 0, so this is also
-        /// true.
+        /// True when the active count reaches or exceeds the allowed total; with no agent states
+        /// both values are 0, so this is also true.
         /// </summary>
         public bool IsLimitReached
         {
             get
             {
-                return CurrentActive == TotalAllowed;
+                return CurrentActive >= TotalAllowed;
             }
         }
 
