@@ -148,6 +148,11 @@ namespace MultimediaExtension
                 // Each dashboard view model is disposed; the list itself is kept.
                 this.DashboardViewModels.ForEach(dashboard => dashboard.Dispose());
             }
+
+            if (this.mRealtimeServer != null)
+            {
+                this.mRealtimeServer.RemoveObserver(this);
+            }
         }
 
         internal void SetDashboardBadge(FrameworkElement badge)
