@@ -44,7 +44,7 @@ namespace MultimediaExtension.Models
         public bool IsSelected
         {
             get { return mIsSelected; }
-            set { SetPropertyValue(false, ref mIsSelected, nameof(IsSelected)); }
+            set { SetPropertyValue(value, ref mIsSelected, nameof(IsSelected)); }
         }
 
         public bool IsSelectedInSideBar
