@@ -186,8 +186,8 @@ namespace MultimediaExtension.Models
       : this()
     {
       Agent = agent;
-      // AgentState is null when no state matches this agent's ID, and reading CurrentState below
-      // would then throw.
+      // AgentState is null when no state matches this agent's ID, and the state then stays
+      // Unknown.
       AgentState = agentState.Query(x => x.FirstOrDefault(s => s.AgentId == Agent.ID));
       Employee = Extension.Instance.EnterpriseAssistant.Employees.Query(x => x.FirstOrDefault(y => y.ID == Agent.EmployeeRefId));
 
@@ -211,7 +211,7 @@ namespace MultimediaExtension.Models
 
       Observer = hostViewModel;
       // Observer is assigned before ShowHideCall runs.
-      ACDState = AgentState.CurrentState.ToAvailabilityState();
+      ACDState = AgentState == null ? SystemAgentState.Unknown : AgentState.CurrentState.ToAvailabilityState();
       ShowHideCall();
     }
 
@@ -411,7 +411,7 @@ namespace MultimediaExtension.Models
         var sClickToIMCmdNoCollabTool = Extension.Instance.ExtensionHost.ClickToIMCommandNoCollabTool;
         // The configured command can hold its own {0}, which takes the dialable number before the
         // result goes into the page.
-        if (!CollectionUtil.IsNullOrEmpty(sClickToIMCmdNoCollabTool))
+        if (Observer != null && !CollectionUtil.IsNullOrEmpty(sClickToIMCmdNoCollabTool))
           Observer.StartIMorCall(sCommand.Replace("{0}", sClickToIMCmdNoCollabTool.Replace("{0}", Agent.Dialable)));
       }
     }
@@ -483,7 +483,7 @@ namespace MultimediaExtension.Models
       catch (Exception ex)
       {
         // Any failure is logged at Info level, and no call is placed.
-        Logger.Log(this, Level.Info, "Error occurred in ClickToCall: ", ex);
+        Logger.Log(this, Level.Info, "Error occurred in ClickToCall: {0}", ex);
       }
     }
 
