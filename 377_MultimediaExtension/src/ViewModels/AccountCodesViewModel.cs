@@ -29,6 +29,7 @@ namespace MultimediaExtension.ViewModels
         /// running.
         /// </summary>
         private IDisposable mTimer;
+        private readonly object mTimerLock = new object();
 
         public IConfigProvider ConfigProvider { get; private set; }
         public IRealtimeServer RealTimeServer { get; private set; }
@@ -219,10 +220,13 @@ namespace MultimediaExtension.ViewModels
 	        }
 
             // If there's a timer for normal media background color for account codes dialog, dispose it first
-            if (mTimer != null)
+            lock (mTimerLock)
             {
-                mTimer.Dispose();
-                mTimer = null;
+                if (mTimer != null)
+                {
+                    mTimer.Dispose();
+                    mTimer = null;
+                }
             }
 
             // Only allow voice conversation to select an code
@@ -239,8 +243,8 @@ namespace MultimediaExtension.ViewModels
                     RealTimeServer.EnterAccountCode(acdConversation, accountCodeContext.AccountCode.ID);    
                 }
 
-                // The selection is reset after entry so the same code can be chosen again.
-                accountCodeContext.IsSelected = false;
+                // The code stays selected after entry until it is removed.
+                accountCodeContext.IsSelected = true;
             }
 
             // after user selected an account code (or classification code) after the conversation left Inbound or after EnterDigits for an inbound voice, 
@@ -255,15 +259,25 @@ namespace MultimediaExtension.ViewModels
                 setAccountCodeAction.GetType().GetProperty("ShowCustomBackground").SetValue(setAccountCodeAction, true);
 
                 // after two seconds, show normal media background
-                mTimer = Observable.Timer(TimeSpan.FromSeconds(2))
-                   .Subscribe(t =>
-                   {
-                       setAccountCodeAction.GetType().GetProperty("ShowCustomBackground").SetValue(setAccountCodeAction, false);
-                       // The timer disposes itself after firing, leaving mTimer null for the next
-                       // entry.
-                       mTimer.Dispose();
-                       mTimer = null;
-                   });
+                IDisposable timer = null;
+                lock (mTimerLock)
+                {
+                    mTimer = timer = Observable.Timer(TimeSpan.FromSeconds(2))
+                       .Subscribe(t =>
+                       {
+                           setAccountCodeAction.GetType().GetProperty("ShowCustomBackground").SetValue(setAccountCodeAction, false);
+                           // The timer disposes itself after firing, leaving mTimer null for the next
+                           // entry, unless a later entry has already replaced it.
+                           lock (mTimerLock)
+                           {
+                               if (mTimer == timer)
+                               {
+                                   mTimer.Dispose();
+                                   mTimer = null;
+                               }
+                           }
+                       });
+                }
             }
             catch (Exception ex)
             {
