@@ -489,28 +489,44 @@ namespace MultimediaExtension.ViewModels
         /// </summary>
         public override void DialPadClicked(DialPadViewModel model)
         {
-            mDigitsStored += model.Digit;
-
-            // The pending timer is dropped first, so the digits already collected are sent
-            // together with the new one.
-            if (mTimer != null)
+            lock (mDigitsLock)
             {
-                mTimer.Dispose();
-                mTimer = null;
+                mDigitsStored += model.Digit;
+
+                // The pending timer is dropped first, so the digits already collected are sent
+                // together with the new one.
+                if (mTimer != null)
+                {
+                    mTimer.Dispose();
+                    mTimer = null;
+                }
+
+                //start a timer to delay the send of the digits
+                IDisposable timer = null;
+                timer = Observable.Timer(TimeSpan.FromSeconds(1)).Subscribe(t =>
+                {
+                    string digits;
+                    AcdConversation source;
+                    lock (mDigitsLock)
+                    {
+                        if (mTimer != timer || mMediaViewModel == null)
+                        {
+                            return;
+                        }
+                        digits = mDigitsStored;
+                        source = (AcdConversation)mMediaViewModel.Model.Source;
+                        //clear the digits
+                        mDigitsStored = String.Empty;
+
+                        // The timer callback runs on a scheduler thread, not the UI thread.
+                        mTimer.Dispose();
+                        mTimer = null;
+                    }
+                    //send the dialed digits
+                    mMultimediaViewModel.Dtmf(source, digits);
+                });
+                mTimer = timer;
             }
-
-            //start a timer to delay the send of the digits
-            mTimer = Observable.Timer(TimeSpan.FromSeconds(1)).Subscribe(t =>
-            {
-                //send the dialed digits
-                mMultimediaViewModel.Dtmf((AcdConversation)mMediaViewModel.Model.Source, mDigitsStored);
-                //clear the digits
-                mDigitsStored = String.Empty;
-
-                // The timer callback runs on a scheduler thread, not the UI thread.
-                mTimer.Dispose();
-                mTimer = null;
-            });
         }
         #endregion
 
@@ -779,7 +795,15 @@ namespace MultimediaExtension.ViewModels
             mVoiceWindow.Close();
 
             //Let the media view model go
-            mMediaViewModel = null;
+            lock (mDigitsLock)
+            {
+                if (mTimer != null)
+                {
+                    mTimer.Dispose();
+                    mTimer = null;
+                }
+                mMediaViewModel = null;
+            }
         }
 
         /// <summary>
@@ -882,6 +906,8 @@ namespace MultimediaExtension.ViewModels
         /// mDigitsStored.
         /// </summary>
         IDisposable mTimer = null;
+
+        private readonly object mDigitsLock = new object();
 
         /// <summary>
         /// This starts as null. Appending a digit to null gives just the digit.
