@@ -223,10 +223,9 @@ namespace MultimediaExtension.ViewModels
 
                         if (populateCustomer)
                         {
-                            // A zero skip starts a fresh load, so the count restarts; with a
-                            // non-zero skip the new count is added to the old one.
-                            if (numberOfItemsToSkip == 0)
-                                CustomerHistoryCount = 0;
+                            // The whole list is fetched again on every load, so the count
+                            // restarts each time.
+                            CustomerHistoryCount = 0;
                             // The query always starts at 0 and takes skip + take items, so the
                             // whole list is replaced; for example, skip 50 and take 50 fetches
                             // items 0 to 99.
@@ -235,8 +234,7 @@ namespace MultimediaExtension.ViewModels
 
                         if (populateCase)
                         {
-                            if (numberOfItemsToSkip == 0)
-                                CaseHistoryCount = 0;
+                            CaseHistoryCount = 0;
                             mPreparedCaseHistoryItems = PopulateCaseHistory(caseId, 0, numberOfItemsToTake + numberOfItemsToSkip);
                         }
 
