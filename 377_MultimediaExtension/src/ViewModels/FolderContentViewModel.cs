@@ -46,6 +46,8 @@ namespace MultimediaExtension.ViewModels
     public class FolderContentViewModel : ViewModelBase, IGroupHeaderCoordinator, IMediaSearchObserver, IMediaObserver, IServerConnectionObserver, IEnterpriseStatusObserver, IMediaViewModelObserver, IHandlePropertyChanged, ISupportEventAggregator, IFilterPaneObserver
     {
         private IDisposable mShowDraftsTimer;
+        private IDisposable mQueueGroupStatesSubscription;
+        private IDisposable mQueueStatesSubscription;
         
         private FolderContentViewModel(FoldersViewModel hostVM, IRealtimeServer realtimeServer) : base(false) 
         {
@@ -980,7 +982,7 @@ namespace MultimediaExtension.ViewModels
 
             AddQueueGroupStateMonitor(Extension.Instance.EnterpriseAssistant.MonitorQueueGroup(group.ID));
 
-            Extension.Instance.EnterpriseAssistant.QueueGroupStates.AsCollectionObservable()
+            mQueueGroupStatesSubscription = Extension.Instance.EnterpriseAssistant.QueueGroupStates.AsCollectionObservable()
                 .Where(args => args.Action == NotifyCollectionChangedAction.Add)
                 .SelectMany(items => items.NewItems)
                 .Where(item => item.QueueGroupId == group.ID)
@@ -998,7 +1000,7 @@ namespace MultimediaExtension.ViewModels
 
                 AddQueueStateMonitor(Extension.Instance.EnterpriseAssistant.MonitorQueue(queue.ID));
 
-                Extension.Instance.EnterpriseAssistant.QueueStates.AsCollectionObservable()
+                mQueueStatesSubscription = Extension.Instance.EnterpriseAssistant.QueueStates.AsCollectionObservable()
                     .Where(args => args.Action == NotifyCollectionChangedAction.Add)
                     .SelectMany(items => items.NewItems)
                     .Where(item => item.QueueId == queue.ID)
@@ -1461,9 +1463,12 @@ namespace MultimediaExtension.ViewModels
             }
             else if(IsACDFolder)
             {
-                var operation = Extension.ExecuteOnUIThreadOperation(() => AddMedia(data));
-                if (operation != null)
-                    mAddingActions.Add(data.ConversationId, operation);
+                lock (mAddingActions)
+                {
+                    var operation = Extension.ExecuteOnUIThreadOperation(() => AddMedia(data));
+                    if (operation != null)
+                        mAddingActions.Add(data.ConversationId, operation);
+                }
                 if (data.MediaServerType.IsVoiceServer())
                 {
                     // Calls AgentGreetingCallReceived on the running Application by reflection.
@@ -1514,6 +1519,8 @@ namespace MultimediaExtension.ViewModels
                     }
                 }
 
+                lock (mAddingActions)
+                {
                 DispatcherOperation operation;
 
                 if (IsSearchFolder || IsShowingDrafts)
@@ -1544,6 +1551,7 @@ namespace MultimediaExtension.ViewModels
                     // pending for it. The guard above only clears the case where both are pending.
                     mAddingActions.Add(data.ConversationId, operation);
                 }
+                }
             }
         }
 
@@ -1559,7 +1567,8 @@ namespace MultimediaExtension.ViewModels
 
             // Removes the pending-add entry first, so a later remove or clear does not abort an
             // operation that is already running.
-            mAddingActions.Remove(data.ConversationId);
+            lock (mAddingActions)
+                mAddingActions.Remove(data.ConversationId);
 
             // Grid selection is captured before Content.Add. Adding a row can reset the Syncfusion
             // grid selection, and it is restored right after.
@@ -1617,7 +1626,8 @@ namespace MultimediaExtension.ViewModels
 
         public void OnMediaPropertyChanged()
         {
-            ContentGridView.SummaryRows.Clear();
+            if (ContentGridView != null)
+                ContentGridView.SummaryRows.Clear();
         }
 
         public void OnMediaRemoved( IMediaMetadata data)
@@ -1632,7 +1642,7 @@ namespace MultimediaExtension.ViewModels
             var operation = Extension.ExecuteOnUIThreadOperation(() => RemoveMediaItem(data));
 
             if (operation != null)
-                mRemovingActions.Add(data.ConversationId, operation);
+                mRemovingActions[data.ConversationId] = operation;
 
             // In the agent's own Failed folder the agent-failed count is re-queried 2 seconds
             // after a removal. That delay gives the search index time to catch up. The query takes
@@ -1793,7 +1803,7 @@ namespace MultimediaExtension.ViewModels
                 {
                     // ... it's gone, dispose of it
                     item.Dispose();
-                    mCachedMediaViewModels.Remove(media);
+                    mCachedMediaViewModels.Remove(item.Model);
                 }
                 if (Name == Resources.Inbox)
                 {
@@ -2922,6 +2932,10 @@ namespace MultimediaExtension.ViewModels
                 mDualModeDataView.ActiveViewIndexChanged -= OnActiveViewIndexChanged;
             
             mQueueGroupObserver = null;
+            mQueueGroupStatesSubscription?.Dispose();
+            mQueueGroupStatesSubscription = null;
+            mQueueStatesSubscription?.Dispose();
+            mQueueStatesSubscription = null;
             mQueueGroupStateObserver = null;
             mQueueObserver = null;
             mQueueStateObserver = null;
