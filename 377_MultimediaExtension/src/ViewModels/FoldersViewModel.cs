@@ -66,6 +66,8 @@ namespace MultimediaExtension.ViewModels
 
 		private FolderContentViewModel mAgentFailedFolderContentViewModel;
 
+		private CancellationTokenSource mPollingCancellation;
+
 		#endregion Private Fields
 		#endregion Fields
 
@@ -350,6 +352,8 @@ namespace MultimediaExtension.ViewModels
 				CreateArchiveFolders();
 				CreateFailedFolders();
 				// Start polling for agent failed folder item counts
+				if (mPollingCancellation != null) mPollingCancellation.Cancel();
+				mPollingCancellation = new CancellationTokenSource();
 				Task.Factory.StartNew(PollAgentFailedFolderItems);
 			}
 		}
@@ -465,7 +469,7 @@ namespace MultimediaExtension.ViewModels
 
 					// Kept in a field because PollAgentFailedFolderItems updates this folder's
 					// item count. If this method fails before this line, the field stays null and
-					// the poller will throw.
+					// the poller skips counting.
 					mAgentFailedFolderContentViewModel = new FolderContentViewModel(this, Resources.Failed, agentFailedFolderProvider, RealtimeServer, DisplayFolderNames.MyFolders.ToString());
 
 					// Each subfolder gets its own provider instance, not the parent's, because
@@ -1011,7 +1015,7 @@ namespace MultimediaExtension.ViewModels
 			{
 				Extension.ExecuteOnUIThread = () =>
 				{
-					if (this.SelectedFolder == folder && MyFolders.Count > 0)
+					if (FoundInFolders(new[] { folder }, this.SelectedFolder) && MyFolders.Count > 0)
 						this.SelectedFolder = MyFolders[0];
 
 					folder.Dispose();
@@ -1213,8 +1217,9 @@ namespace MultimediaExtension.ViewModels
 
 				this.InitializeFolders(true);
 
-				// These window handlers are added on every employee load and are never removed in
-				// the shown code.
+				// These window handlers are added on every employee load and removed on unload.
+				Application.Current.MainWindow.StateChanged -= MainWindow_StateChanged;
+				Application.Current.MainWindow.KeyDown -= MainWindow_KeyDown;
 				Application.Current.MainWindow.StateChanged += MainWindow_StateChanged;
 				Application.Current.MainWindow.KeyDown += MainWindow_KeyDown;
 			};
@@ -1227,6 +1232,10 @@ namespace MultimediaExtension.ViewModels
 				// Clearing the assistant makes IsOrphan return false, so the orphan view filters
 				// out every queue after unload.
 				this.EmployeeAssistant = null;
+				if (mPollingCancellation != null) mPollingCancellation.Cancel();
+				mAgentFailedFolderContentViewModel = null;
+				Application.Current.MainWindow.StateChanged -= MainWindow_StateChanged;
+				Application.Current.MainWindow.KeyDown -= MainWindow_KeyDown;
 
 				this.ClearFolders();
 			};
@@ -1312,13 +1321,14 @@ namespace MultimediaExtension.ViewModels
 			isSortingTreeList = false;
 		}
 		/// <summary>
-		/// Runs forever on a worker thread started by InitializeFolders on first load; nothing here
-		/// stops it, and it reads EmployeeAssistant and mAgentFailedFolderContentViewModel without
-		/// marshalling to the UI thread.
+		/// Runs on a worker thread started by InitializeFolders on first load until the employee is
+		/// unloaded or polling is restarted, and it reads EmployeeAssistant and
+		/// mAgentFailedFolderContentViewModel without marshalling to the UI thread.
 		/// </summary>
 		private void PollAgentFailedFolderItems()
 		{
-			while (true)
+			var cancellation = mPollingCancellation;
+			while (!cancellation.IsCancellationRequested)
 			{
 				int pollingInterval = Settings.Default.FailedBouncedEmailPollingCountInterval;
 				// The configured interval is in seconds and is clamped to at least 30, so a
@@ -1327,21 +1337,23 @@ namespace MultimediaExtension.ViewModels
 
 				// Counting only happens when the employee has an agent on one of the two
 				// multimedia server types; otherwise the loop just sleeps and tries again.
-				var agents = this.EmployeeAssistant.Agents.Query(q => q.FirstOrDefault(a => a.MediaServerType == NodeTypes.MultimediaCessServer || a.MediaServerType == NodeTypes.MultimediaCessServer2));
+				var assistant = this.EmployeeAssistant;
+				var failedFolder = mAgentFailedFolderContentViewModel;
+				var agents = assistant == null || failedFolder == null ? null : assistant.Agents.Query(q => q.FirstOrDefault(a => a.MediaServerType == NodeTypes.MultimediaCessServer || a.MediaServerType == NodeTypes.MultimediaCessServer2));
 				if (agents != null)
 				{
 					// The query asks for at most 50 results starting at 0, so the count shown on
 					// the agent's Failed folder never exceeds 50.
-					var searchResultsItemsList = mAgentFailedFolderContentViewModel.MediaSearchProvider.GetSearchResults(
+					var searchResultsItemsList = failedFolder.MediaSearchProvider.GetSearchResults(
 										string.Format("Folder:FailedRoute;FailedRouteReason:{0} OR {1};HandlingEmployeeId:{2}",
 										FailedRouteReason.SmtpReceipt.ToString(),
 										FailedRouteReason.UndeliverableMailbox.ToString(),
-										EmployeeAssistant.Employee.ID),
-										EmployeeAssistant.SiteKey,
+										assistant.Employee.ID),
+										assistant.SiteKey,
 										0,
 										50,
 										true);
-					mAgentFailedFolderContentViewModel.AgentFailedFolderItemCount = searchResultsItemsList.Count();
+					failedFolder.AgentFailedFolderItemCount = searchResultsItemsList.Count();
 				}
 
 				// The interval is multiplied by 1000 because Thread.Sleep takes milliseconds; the
