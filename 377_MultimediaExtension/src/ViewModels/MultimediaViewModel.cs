@@ -1889,7 +1889,7 @@ namespace MultimediaExtension.ViewModels
                         try
                         {
                             // The bearer header is sent only when a signed-in identity exists.
-                            client.Headers.Add(HttpRequestHeader.Authorization, identity == null ? null : "Bearer " + identity.AccessToken);
+                            client.Headers.Set(HttpRequestHeader.Authorization, identity == null ? null : "Bearer " + identity.AccessToken);
                             client.DownloadFile(realtimeUri, filePath);
                             finalPath = filePath;
                             break;
@@ -2133,9 +2133,20 @@ namespace MultimediaExtension.ViewModels
         {
             if (MediaActionController != null)
             {
-                // The controller is disposed but kept; the next employee load replaces it.
+                // The controller is disposed and cleared; the next employee load creates a new one.
                 MediaActionController.Dispose();
+                MediaActionController = null;
             }
+
+            if (EmployeeAssistant != null)
+            {
+                EmployeeAssistant.Agents.CollectionChanged -= Agents_CollectionChanged;
+            }
+
+            Extension.ExecuteOnUIThread = () =>
+            {
+                ActionBarLeftContent.Clear();
+            };
 
             DisposeAgentWorkloadMonitors();
 
