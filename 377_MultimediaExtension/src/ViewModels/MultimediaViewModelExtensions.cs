@@ -16,10 +16,10 @@ namespace MultimediaExtension.ViewModels
         public static MediaViewModel SelectMediaByLongestAgentResponse(this ObservableCollection<MediaViewModel> items, SystemMediaType mediaType)
         {
 
-            // Orders by the time of the last agent response, newest first, so the item answered
-            // most recently comes first. This is the opposite of the duration ordering used for
-            // longest waiting customer.
-            return items.Where(item => item.IsValidForLongestSelectByType(mediaType)).OrderByDescending(item => item.Model.TimeOfLastAgentResponse).FirstOrDefault();
+            // Orders by the time of the last agent response, oldest first, so the item waiting
+            // longest since the agent's response comes first. This matches the duration ordering
+            // used for longest waiting customer.
+            return items.Where(item => item.IsValidForLongestSelectByType(mediaType)).OrderBy(item => item.Model.TimeOfLastAgentResponse).FirstOrDefault();
         }
 
         /// <summary>
