@@ -1316,6 +1316,15 @@ namespace MultimediaExtension.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Please provide a value for the from field.
+        /// </summary>
+        public static string ProvideFromField {
+            get {
+                return ResourceManager.GetString("ProvideFromField", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Please provide a value for the message field.
         /// </summary>
         public static string ProvideMessageField {

@@ -40,6 +40,7 @@ namespace MultimediaExtension.ViewModels
         private string mErrorMsg;
         private string mMessageWarning = string.Empty;
         private IObservableCollection<SmsProvider> mSMSProviderCollection;
+        private IDisposable mProviderSubscription;
 
         /// <summary>
         /// Gets or sets a value indicating whether was maximized.
@@ -266,11 +267,17 @@ namespace MultimediaExtension.ViewModels
                 return;
             }
 
-            // mProviders[From] throws KeyNotFoundException when From is null or no longer in the
+            // An error is shown and nothing is sent when From is null or no longer in the
             // dictionary, for example after its provider was removed while the dialog was open.
             // Both server calls use the raw phone number, not the display text.
-            this.mMultimediaViewModel.EmployeeAssistant.RealtimeServer.SendSms(mProviders[From], To, Message);
-            this.mMultimediaViewModel.EmployeeAssistant.RealtimeServer.CreateOutboundSMS(mProviders[From], To, Message);
+            if (From == null || !mProviders.TryGetValue(From, out string fromNumber))
+            {
+                ErrorMsg = Resources.ProvideFromField;
+                return;
+            }
+
+            this.mMultimediaViewModel.EmployeeAssistant.RealtimeServer.SendSms(fromNumber, To, Message);
+            this.mMultimediaViewModel.EmployeeAssistant.RealtimeServer.CreateOutboundSMS(fromNumber, To, Message);
             // After a send the form goes back to its defaults, as it does on cancel and close, so
             // the next show starts empty.
             From = FromList.FirstOrDefault();
@@ -333,6 +340,7 @@ namespace MultimediaExtension.ViewModels
                 // Restoring from minimised goes back to Maximized if the window was maximised
                 // before it was minimised. The command states follow from that.
                 this.WindowState = this.WasMaximized ? UIWindowState.Maximized : UIWindowState.Normal;
+                this.WasMaximized = false;
             }
             
             if (this.mNewSMSWindow.WindowState == System.Windows.WindowState.Minimized && this.WindowState == UIWindowState.Maximized)
@@ -423,21 +431,22 @@ namespace MultimediaExtension.ViewModels
 
         private void InitializeProvidersList()
         {
-            // A new live collection is built and subscribed on every call. The child property
-            // subscription is never kept or disposed here, and the provider lists are rebuilt from
+            // A new live collection is built and subscribed on every call. The previous child
+            // property subscription is disposed here, and the provider lists are rebuilt from
             // scratch.
+            this.mProviderSubscription?.Dispose();
             this.mSMSProviderCollection = new SmsProviderCollection().ToLiveObservable();
             this.mSMSProviderCollection.CollectionChanged += SMSProviderCollectionOnCollectionChanged;
             // Any property change on any provider rebuilds the whole list through ResyncProvider,
-            // which calls this method again and adds a further subscription.
-            this.mSMSProviderCollection.AsChildPropertyObservable()
+            // which calls this method again and replaces the subscription.
+            this.mProviderSubscription = this.mSMSProviderCollection.AsChildPropertyObservable()
                                    .Subscribe(ResyncProvider);
 
             FromList = new ObservableCollection<string>();
             mProviders = new Dictionary<string, string>();
             // The dictionary key is the same "Name (PhoneNumber)" text shown in FromList, so From
             // can be mapped back to the raw number. Two providers that format to the same text
-            // make Add throw, because keys must be unique.
+            // are listed once, because keys must be unique.
             foreach (SmsProvider entity in this.mSMSProviderCollection.ToSafeList().OrderBy(x => x.Name))
             {
                 string value = ProviderInfoUtil.GetValueFor(entity.ProviderInfo, "PhoneNumber");
@@ -445,8 +454,11 @@ namespace MultimediaExtension.ViewModels
 
                 // The key text must be built exactly as in the Remove and Add branches of the
                 // change handler, or later removals will not find the entry.
-                mProviders.Add(text, value);
-                FromList.Add(text);
+                if (!mProviders.ContainsKey(text))
+                {
+                    mProviders.Add(text, value);
+                    FromList.Add(text);
+                }
             }
 
             // The first entry in name order becomes the default sender. It is null when no
@@ -504,12 +516,15 @@ namespace MultimediaExtension.ViewModels
             if (e.Action == NotifyCollectionChangedAction.Move || e.Action == NotifyCollectionChangedAction.Reset || e.Action == NotifyCollectionChangedAction.Replace)
             {
                 this.mSMSProviderCollection.CollectionChanged -= SMSProviderCollectionOnCollectionChanged;
+                this.mSMSProviderCollection.Dispose();
                 InitializeProvidersList();
             }
         }
 
         private void ResyncProvider(ChildPropertyChangedEventArgs<SmsProvider> args)
         {
+            this.mSMSProviderCollection.CollectionChanged -= SMSProviderCollectionOnCollectionChanged;
+            this.mSMSProviderCollection.Dispose();
             InitializeProvidersList();
         }
 
