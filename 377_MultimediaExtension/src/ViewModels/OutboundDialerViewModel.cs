@@ -46,8 +46,8 @@ namespace MultimediaExtension.ViewModels
             try
             {
                 ErrorText = string.Empty;
-                // The number stays in the dialed list only while the call request is running; line
-                // 63 takes it back out once a response is returned.
+                // The number stays in the dialed list only while the call request is running; the
+                // finally block below takes it back out once the request ends.
                 Extension.Instance.OutboundDialedNumbers.Add(digitsToDial);
                 IsCallEstablishing = true;
 
@@ -62,20 +62,6 @@ namespace MultimediaExtension.ViewModels
                 }
                 //Call OutboundCall Function
                 var response = mMultimediaViewModel.AgentOutboundCall(digitsToDial);
-
-                // The number is taken out of the dialed list and the establishing flags are
-                // cleared before the status is checked, so they are reset on success and on
-                // failure alike.
-                Extension.Instance.OutboundDialedNumbers.Remove(digitsToDial);
-                IsCallEstablishing = false;
-
-                // Set control flag FINISHED
-                if (AgentsFound != null)
-                {
-                    AgentWithACDState agentstate = AgentsFound.FirstOrDefault(x => x.LineURI == digitsToDial);
-                    if (agentstate != null)
-                        agentstate.IsCallEstablishing = false;
-                }
 
 
                 // Only a 2xx status counts as success; any other code falls through to reading a
@@ -103,18 +89,34 @@ namespace MultimediaExtension.ViewModels
                         ErrorText = string.Format(Properties.Resources.NewCallFailed, digitsToDial);
                         // The reason text is appended to the formatted failure message; if the
                         // body will not deserialize, the exception is logged and ErrorText keeps
-                        // the empty value set at the start.
+                        // the plain failure message.
                         ErrorText += GetErrorReason(conversationResponse.Reason, digitsToDial);
                     }
                     catch (Exception ex)
                     {
                         Logger.Log(this, Level.Error, "Could not parse JSON response from the Originate conversation API: {0}", ex);
+                        ErrorText = string.Format(Properties.Resources.NewCallFailed, digitsToDial);
                     }
                 }
             }
             catch (Exception ex)
             {
                 Logger.Log(this, Level.Error, "An error occurred while start dialing contact: {0}", ex);
+            }
+            finally
+            {
+                // The number is taken out of the dialed list and the establishing flags are
+                // cleared on success, on failure and on exception alike.
+                Extension.Instance.OutboundDialedNumbers.Remove(digitsToDial);
+                IsCallEstablishing = false;
+
+                // Set control flag FINISHED
+                if (AgentsFound != null)
+                {
+                    AgentWithACDState agentstate = AgentsFound.FirstOrDefault(x => x.LineURI == digitsToDial);
+                    if (agentstate != null)
+                        agentstate.IsCallEstablishing = false;
+                }
             }
         }
 
