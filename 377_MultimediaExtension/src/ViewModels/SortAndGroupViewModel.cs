@@ -730,8 +730,8 @@ namespace MultimediaExtension.ViewModels
 
 		/// <summary>
 		/// Drops saved grouping and expanded state for queues and queue groups that no longer exist
-		/// for this employee. Names are compared without case, using the text before the first
-		/// underscore.
+		/// for this employee. Names are compared without case, using the text before the folder
+		/// suffix of the key.
 		/// </summary>
 		private static void FilterGroupSettings()
 		{
@@ -743,7 +743,7 @@ namespace MultimediaExtension.ViewModels
 			// list.
 			foreach (string item in mCardViewGroupSettings.Keys.Where((string x) => x.Contains("_Queue_")).ToList())
 			{
-				string name = item.Substring(0, item.IndexOf("_"));
+				string name = item.Substring(0, item.LastIndexOf("_Queue_"));
 				if (!queues.Any((jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueBase x) => x.Name.ToLower().Equals(name.ToLower())))
 				{
 					GroupHeaderController.mExpandedGroupList.Remove(item);
@@ -754,7 +754,7 @@ namespace MultimediaExtension.ViewModels
 			// unified and non-unified queue groups.
 			foreach (string item2 in mCardViewGroupSettings.Keys.Where((string x) => x.EndsWith("_")).ToList())
 			{
-				string name = item2.Substring(0, item2.IndexOf("_"));
+				string name = item2.Substring(0, item2.Length - 1);
 				if (!list.Any((jaltaRen.Configuration.BusinessObjects.MediaEntities.QueueGroup x) => x.Name.ToLower().Equals(name.ToLower())))
 				{
 					GroupHeaderController.mExpandedGroupList.Remove(item2);
