@@ -461,10 +461,10 @@ namespace MultimediaExtension.ViewModels
         /// <param name="e">The event args.</param>
         private void OnAgentStatePropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == nameof(AgentState.CurrentState))
+            if (e.PropertyName == nameof(AgentState.CurrentState) && this.SelectedAgentTransferItem != null)
             {
                 // Assumes the stored agent selection is still the one whose state is watched. Once
-                // the selection is cleared, this cast gives null and only the state is checked.
+                // the selection is cleared, state changes are ignored.
                 this.ShowHideTransferButton((Agent)this.SelectedAgentTransferItem, (AgentState)sender);
             }
         }
@@ -945,6 +945,8 @@ namespace MultimediaExtension.ViewModels
             }
 
             this.mDoingTransfer = true;
+            try
+            {
             // Web voice and video first leave the browser room. These are the same media types for
             // which the constructor turns off external transfer.
             if (this.HostViewModel.Model.MediaType == SystemMediaType.WebVoice || this.HostViewModel.Model.MediaType == SystemMediaType.Video)
@@ -1012,6 +1014,12 @@ namespace MultimediaExtension.ViewModels
                     this.ShowTransferDestinationTimeout = true;
                     break;
             }
+            }
+            catch (Exception ex)
+            {
+                this.mDoingTransfer = false;
+                Logger.Log(this, Level.Error, "Transfer to {0} failed: {1}", transferTo, ex.Message);
+            }
 
         }
 
@@ -1038,6 +1046,10 @@ namespace MultimediaExtension.ViewModels
             // Disposal goes through the cancel path, so the window closes and the filter cleanup
             // runs before the host reference is dropped.
             this.OnCancelTransfer();
+            if (this.SelectedAgentStateTransferItem != null)
+            {
+                this.SelectedAgentStateTransferItem.PropertyChanged -= OnAgentStatePropertyChanged;
+            }
             this.HostViewModel = null;
 
             base.OnDispose();
