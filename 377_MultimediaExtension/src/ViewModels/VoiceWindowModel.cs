@@ -219,17 +219,17 @@ namespace MultimediaExtension.ViewModels
             });
             AgentsFound.Clear();
 
-            var loggedInAgentIds = string.Empty;
-            var mediaServerIds = string.Empty;
+            var loggedInAgentIds = ",";
+            var mediaServerIds = ",";
 
             // With no employee assistant the list stays empty. DigitsAreNotDND and
             // IsCallEstablishing then keep their last values.
             if (Extension.Instance.EmployeeAssistant == null)
                 return;
 
-            // IDs are joined as "12,34," and tested with string Contains, so an ID that is a
-            // substring of another listed ID also counts as present. For example, 3 matches inside
-            // "34,".
+            // IDs are joined as ",12,34," and tested with string Contains on ",id,", so only a
+            // whole listed ID counts as present. For example, 3 does not match inside
+            // ",34,".
             Extension.Instance.EmployeeAssistant.Agents.ToSafeList().SmartForEach(a => loggedInAgentIds += a.ID + ",");
             Extension.Instance.EnterpriseAssistant.GetVoiceMediaServers().SmartForEach(a => mediaServerIds += a.ID + ",");
 
@@ -243,7 +243,7 @@ namespace MultimediaExtension.ViewModels
                 // are skipped. Take(50) runs before OrderBy, so the list holds the first 50
                 // matches in query order, then sorted by Dialable, not the 50 lowest Dialable
                 // values.
-                var matchingAgents = allAgents.Where(a => ((a.Dialable.Contains(DigitsDialed) || IfLineURIContainsDigitsDialed(a,DigitsDialed)) || a.Name.Contains(DigitsDialed, StringComparison.InvariantCultureIgnoreCase)) && (a.MediaServerType.IsVoiceServer() && !loggedInAgentIds.Contains(a.ID.ToString()))).Take(50).OrderBy(a => a.Dialable);
+                var matchingAgents = allAgents.Where(a => ((a.Dialable.Contains(DigitsDialed) || IfLineURIContainsDigitsDialed(a,DigitsDialed)) || a.Name.Contains(DigitsDialed, StringComparison.InvariantCultureIgnoreCase)) && (a.MediaServerType.IsVoiceServer() && !loggedInAgentIds.Contains("," + a.ID.ToString() + ","))).Take(50).OrderBy(a => a.Dialable);
                 foreach (var agent in matchingAgents)
                 {
                     var agentWithACD = new AgentWithACDState(agent);
@@ -281,10 +281,10 @@ namespace MultimediaExtension.ViewModels
                 }
 
                 // An endpoint is kept only if its media server ID appears in the voice media
-                // server list built above. That list has the same substring matching as the agent
+                // server list built above. That list has the same whole-ID matching as the agent
                 // IDs.
                 var endPoints = Extension.Instance.EnterpriseAssistant.GetMediaServersEndpoints()
-                    .Where(a => mediaServerIds.Contains(a.MediaServerRefId.ToString()) && (a.Dialable.Contains(DigitsDialed) || a.Name.Contains(DigitsDialed, StringComparison.InvariantCultureIgnoreCase)) && (a.MediaServerType.IsVoiceServer()))
+                    .Where(a => mediaServerIds.Contains("," + a.MediaServerRefId.ToString() + ",") && (a.Dialable.Contains(DigitsDialed) || a.Name.Contains(DigitsDialed, StringComparison.InvariantCultureIgnoreCase)) && (a.MediaServerType.IsVoiceServer()))
                     .Take(50).OrderBy(a => a.Dialable);
 
                 foreach (var agent in endPoints)
