@@ -131,7 +131,7 @@ namespace WCFStreamingCommon.Client
         {
             try
             {
-                using (Stream stream = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Write, FileShare.Read))
+                using (Stream stream = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.Read))
                 {
                     var binSerializer = new BinaryFormatter();
                     binSerializer.Serialize(stream, manifest);
@@ -241,7 +241,6 @@ namespace WCFStreamingCommon.Client
                         Logger.Log(Level.Debug, "{0}% complete -> {1:0.00} kbps ({2})", mDownloadPercentage, kbps, throttleDelay);
                     }
                     localFile.Write(buffer, 0, bytesRead);
-                    bytesRead = stream.Read(buffer, 0, 65536);
                     bytesDownloaded += bytesRead;
 
                     if (WCFStreamingCommon.Properties.Settings.Default.ThrottleSpeed != 0)
@@ -261,6 +260,7 @@ namespace WCFStreamingCommon.Client
                         }
                     }
                     idx += bytesRead;
+                    bytesRead = stream.Read(buffer, 0, 65536);
                 }
                 localFile.Close();
             }
@@ -316,13 +316,18 @@ namespace WCFStreamingCommon.Client
             Logger.Log(Level.Debug, string.Format("preping {0} for backup...", manifestFileName));
 
             var oldManifest = ReadManifest(manifestFileName);
+            if (oldManifest == null)
+            {
+                Logger.Log(Level.Warn, "No readable manifest found at {0}.  Skipping backup.", manifestFileName);
+                return;
+            }
             string backupManifestLocation = GetPathWithin(Path.Combine(Common.InstallDir, ApplicationPath), Path.Combine(manifest.Files.Base.Split('/')[manifest.Files.Base.Split('/').Length - 1], oldManifest.ManifestId + ".xml"));
             Logger.Log(Level.Info, "backing up manifest to: " + backupManifestLocation);
             WriteManifest(oldManifest, backupManifestLocation);
             File.SetAttributes(manifestFileName, FileAttributes.Normal);
             File.Delete(manifestFileName);
 
-            var backupPayloadFilename = GetPathWithin(Path.Combine(Common.InstallDir, ApplicationPath), manifest.Files.Base.Split('/')[manifest.Files.Base.Split('/').Length - 1] + oldManifest.ManifestId + ".zip");
+            var backupPayloadFilename = GetPathWithin(Path.Combine(Common.InstallDir, ApplicationPath), Path.Combine(manifest.Files.Base.Split('/')[manifest.Files.Base.Split('/').Length - 1], oldManifest.ManifestId + ".zip"));
             if (File.Exists(backupPayloadFilename))
             {
                 Logger.Log(Level.Info, "Duplicate applied update found.  Delete the duplicate");
@@ -392,6 +397,8 @@ namespace WCFStreamingCommon.Client
                         try
                         {
                             var downloadResponse = client.DownloadFile(request);
+                            using (downloadResponse.FileByteStream)
+                            {
                             Logger.Log(Level.Info, "Response received from server.");
 
                             if (localMetaData.FileOffset == downloadResponse.FileMetaData.FileLength)
@@ -458,6 +465,7 @@ namespace WCFStreamingCommon.Client
                                     Logger.Log(Level.Fatal, "Something unexpected happened while saving file: {0}", ex);
                                     fatalError = true;
                                 }
+                            }
                             }
                         }
                         catch (FaultException<WCFStreamingCommon.Faults.HashDoNotMatchFaultException> ex)
