@@ -30,9 +30,9 @@ namespace WCFStreamingCommon.Server
 				 jaltaRen.Framework.Common.Logging.Level.INFO,
 				 $"manifest path found: {applicationPath}");
 
-			// For the Server type or an unknown type the manifest path is empty, so applications
-			// is null and the foreach throws.
-			IEnumerable<Application> applications = LoadApplicationsFromManifest(GetUpdaterControlManifestPath(request.Type));
+			// For the Server type or an unknown type the manifest path is empty, so no
+			// application matches and an empty response is returned.
+			IEnumerable<Application> applications = LoadApplicationsFromManifest(GetUpdaterControlManifestPath(request.Type)) ?? Enumerable.Empty<Application>();
 
 			jaltaRen.Framework.Common.Logging.Logger.Log(
 				 jaltaRen.Framework.Common.Logging.Level.DEBUG,
@@ -271,13 +271,13 @@ namespace WCFStreamingCommon.Server
 				// Re-throw the fault exception so that our client can handle it accordingly
 				if (ex is System.ServiceModel.FaultException<Faults.HashDoNotMatchFaultException>)
 				{
-					// Only the hash fault reaches the client; other errors fall through and null
-					// is returned.
+					// The hash fault is passed to the client as is.
 					throw ex;
 				}
-			}
 
-			return null;
+				jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.FATAL, "Exception caught while downloading file: {0}", ex);
+				throw;
+			}
 		}
 
 		#endregion
