@@ -78,8 +78,19 @@ namespace ConsoleCallMonitor
                     string deviceNumber = deviceParams[0];
                     string deviceNodeID = deviceParams[1];
                     // The parse ignores case, so "agent" and "Agent" both work. An unknown type
-                    // name throws out of Main and skips the cleanup and Disconnect below.
-                    DeviceType deviceType = (DeviceType)Enum.Parse(typeof(DeviceType), deviceParams[2], true);
+                    // name is reported and skipped like any other malformed argument.
+                    DeviceType deviceType;
+                    try
+                    {
+                        deviceType = (DeviceType)Enum.Parse(typeof(DeviceType), deviceParams[2], true);
+                    }
+                    catch (ArgumentException)
+                    {
+                        Console.WriteLine();
+                        Console.WriteLine(string.Format("Invalid parameter: {0}", deviceString));
+                        Console.WriteLine("Use /? to display usage information.");
+                        continue;
+                    }
 
                     // The "as Voice" cast gives null for a device that is missing or not a Voice,
                     // and that case falls through to the GetDevice failure message.
