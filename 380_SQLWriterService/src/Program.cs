@@ -85,9 +85,9 @@ namespace SQLWriterService
 
                     var line = Console.ReadLine() ?? "exit";
 
-                    // Only the first letter counts, so any line starting with "e", "c" or "a" is a
-                    // command, and a queue name starting with one of those letters can never be
-                    // posted to from here.
+                    // Apart from "count", only the first letter counts, so any line starting with "e",
+                    // "c" or "a" is a command, and a queue name starting with one of those letters can
+                    // never be posted to from here.
                     if ( line.ToLower().StartsWith( "e" ) )
                     {
                         svc1.TearDownService();
@@ -96,7 +96,7 @@ namespace SQLWriterService
                         // next to those already running.
                         continue;
                     }
-                    else if ( line.ToLower().StartsWith( "c" ) )
+                    else if ( line.ToLower().StartsWith( "c" ) && !line.ToLower().StartsWith( "count" ) )
                     {
                         Console.Clear();
                         continue;
@@ -107,7 +107,7 @@ namespace SQLWriterService
                         continue;
                     }
                     // Get Count for a queue.
-                    var terms = line.Split( new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries );
+                    var terms = line.Split( new string[] { ":" }, 2, StringSplitOptions.RemoveEmptyEntries );
 
                     // A line with no colon, or an empty part on either side of it, gives fewer
                     // than two terms.
@@ -130,15 +130,17 @@ namespace SQLWriterService
                         {
                             var queueName = terms[0].Trim();
                             var sql = terms[1].Trim();
-                            // An optional third term repeats the post, as in "queue:sql:10" to
-                            // send the same statement 10 times. Terms past the third are ignored.
+                            // An optional trailing term repeats the post, as in "queue:sql:10" to
+                            // send the same statement 10 times. Other colons stay in the statement.
                             int count = 1;
 
-                            if (terms.Length == 3)
+                            var lastColon = sql.LastIndexOf( ':' );
+                            int repeat;
+                            if (lastColon >= 0 && int.TryParse( sql.Substring( lastColon + 1 ), out repeat ))
                             {
-                                // A non-numeric count throws here, and the catch below logs it and
-                                // keeps the loop running.
-                                count = int.Parse(terms[2]);//number of  times to post message to msmq
+                                // A non-numeric trailing term is kept as part of the statement.
+                                count = repeat;//number of  times to post message to msmq
+                                sql = sql.Substring( 0, lastColon ).Trim();
                             }
 
                             for (int i = 0; i < count; i++)
