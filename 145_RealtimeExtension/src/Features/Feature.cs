@@ -281,6 +281,7 @@ namespace RealtimeExtension.Features
             }
             // Null-conditional, so Dispose before Initialize has no panels to release.
             mDashboardPanels?.ForEach((dashboard) => dashboard.Dispose());
+            mRealtimeServer?.RemoveObserver(this);
         }
     
         public IFeature OnNotificationClicked(string notificationKey)
