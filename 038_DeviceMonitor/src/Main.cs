@@ -530,6 +530,7 @@ namespace DeviceMonitor
                 Refresh();
 
                 deviceManager.ConnectTimeout = login.Timeout;
+                configurationSignal.Reset();
                 if (login.UseWindowsIdentity)
                 {
                     deviceManager.Connect(login.ServerAddress, login.ServerPort);
