@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
@@ -61,6 +62,51 @@ namespace jaltaRen.Tests.Monitoring
                     while ((removed = NextFor(monitors, queuePkey)) != MonitorType.RemoveQueueNow)
                         Assert.NotEqual(MonitorType.AddQueueNow, removed);
                     Assert.True(Pump(() => Row(grid, "CallsWaiting") == null, 60000));
+                }
+                finally
+                {
+                    main.Disconnect();
+                    Detach(main);
+                    main.Dispose();
+                }
+            });
+        }
+
+        /// <summary>
+        /// A visual queue snapshot and delta from the server that the form handles only after the user
+        /// has closed the queue's tab (as when they were queued to the UI thread just before the
+        /// close) are dropped without an exception, and the closed tab page is disposed.
+        /// </summary>
+        [Fact]
+        public void Visual_queue_updates_handled_after_the_tab_closes_are_dropped_and_the_tab_is_disposed()
+        {
+            WithRealtimeServer((port, queuePkey, monitors, send) =>
+            {
+                Main main = new Main();
+                IntPtr handle = main.Handle;
+                try
+                {
+                    main.Connect(new DeviceMonitor.Login("127.0.0.1", port.ToString(), "supervisor", "secret"));
+                    Assert.True(main.OpenQueue("P100", "1"));
+                    var queue = (jaltaRen.CallControl.Toolkit.Queue)DeviceManager.Instance.GetDevice("P100", "1", DeviceType.Queue);
+                    var snapshot = new BlockingCollection<VisualQueueSnapshotEventArgs>();
+                    var delta = new BlockingCollection<VisualQueueDeltaEventArgs>();
+                    queue.VisualQueueSnapshot += (s, e) => snapshot.Add(e);
+                    queue.VisualQueueDelta += (s, e) => delta.Add(e);
+                    send(new SrvrStatMsg(3, SrvrMsgType.VisualQueueSnapshot, new VisualQueueSnapShotData(queuePkey, new List<jaltaRen.CallControl.Events.BaseRecord>())));
+                    send(new SrvrStatMsg(4, SrvrMsgType.VisualQueueDelta, new VisualQueueDeltaData(queuePkey, new List<jaltaRen.CallControl.Events.QueueCallEventArgs>())));
+                    VisualQueueSnapshotEventArgs snapshotArgs;
+                    VisualQueueDeltaEventArgs deltaArgs;
+                    Assert.True(snapshot.TryTake(out snapshotArgs, 60000));
+                    Assert.True(delta.TryTake(out deltaArgs, 60000));
+                    var tabControl = (TabControl)main.Controls.Find("tabControl", true).Single();
+                    TabPage tabPage = tabControl.TabPages[0];
+
+                    main.CloseQueue("P100", "10.1.1.1");
+                    Assert.True(tabPage.IsDisposed);
+                    main.VisualQueueSnapshotWrapper(queue, snapshotArgs);
+                    main.VisualQueueDeltaWrapper(queue, deltaArgs);
+                    Assert.Equal(0, main.MonitoredQueueCount);
                 }
                 finally
                 {
