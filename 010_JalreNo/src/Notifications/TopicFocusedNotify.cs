@@ -301,7 +301,7 @@ namespace JalreNo.Notifications
         private IObservable<Publication> AsObservable(
             AsObservableParam asObservableParam)
         {
-            var subscriptionId = asObservableParam.Subscription.SubscriptionId;
+            var subscriptionId = asObservableParam.Subscription?.SubscriptionId;
 
             // The resource value is inserted unescaped, so regex characters in it change the
             // pattern; e.g. "item" matches a subject ending "/item/42".
@@ -322,7 +322,7 @@ namespace JalreNo.Notifications
                     return subscriptionId != null
                         ? publication.subscription.SubscriptionId == subscriptionId
                         : asObservableParam.Ressource != null
-                            ? resourceRegex.Matches(publication.Subject) != null
+                            ? resourceRegex.IsMatch(publication.Subject)
                             : false;
                 });
         }
