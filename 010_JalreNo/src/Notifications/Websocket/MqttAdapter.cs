@@ -12,7 +12,7 @@ namespace JalreNo.Notifications.Websocket
     /// <summary>
     /// Wraps an MQTTnet client and exposes its messages and connection changes as observables.
     /// </summary>
-    public class MqttAdapter : IMqttAdapter
+    public class MqttAdapter : IMqttAdapter, IDisposable
     {
         private string WebSocketUrl { get; set; }
 
@@ -133,6 +133,11 @@ namespace JalreNo.Notifications.Websocket
         public async Task Unsubscribe(string filter)
         {
             await mqttClient.UnsubscribeAsync(filter);
+        }
+
+        public void Dispose()
+        {
+            mqttClient.Dispose();
         }
 
         public IObservable<ResponseObject> ConnectivityObservable()

@@ -29,6 +29,9 @@ namespace JalreNo.Notifications.Websocket
 
         private Task<object> connectionPromise;
 
+        private IDisposable connectivitySubscription;
+        private IDisposable messageSubscription;
+
         private Subject<ConnectivityEvent> connectivitySubject;
         private Subject<Message> messageArrivedSubject;
         private Subject<string> websocketSubject;
@@ -96,8 +99,11 @@ namespace JalreNo.Notifications.Websocket
         {
             await Task.Run(async () =>
             {
-                // A new adapter is made on every connect; the old one keeps its subscriptions to
-                // this socket's subjects.
+                // A new adapter is made on every connect; the old one and its subscriptions to
+                // this socket's subjects are released first.
+                connectivitySubscription?.Dispose();
+                messageSubscription?.Dispose();
+                (pahoClient as IDisposable)?.Dispose();
                 pahoClient = clientFactory(webSocketUrl, clientId);
                 var context = new Context
                 {
@@ -148,9 +154,9 @@ namespace JalreNo.Notifications.Websocket
                 return Task.FromException(new Exception("not connected"));
             }
 
-            // Topics are "<clientId>/<subscriptionId>". The returned task completes without
-            // awaiting the MQTT subscribe, so its failures do not reach the caller.
-            return Task.Run(() => { pahoClient.Subscribe(GetPahoClientId() + "/" + subscription.SubscriptionId); });
+            // Topics are "<clientId>/<subscriptionId>". The returned task completes with the
+            // MQTT subscribe, so its failures reach the caller.
+            return Task.Run(() => pahoClient.Subscribe(GetPahoClientId() + "/" + subscription.SubscriptionId));
         }
 
         public Task Unsubscribe(NotificationsService.UnsubscriptionParams unsubscriptionParams)
@@ -161,9 +167,7 @@ namespace JalreNo.Notifications.Websocket
             }
 
             return Task.Run(() =>
-            {
-                pahoClient.Unsubscribe(GetPahoClientId() + "/" + unsubscriptionParams.SubscriptionId);
-            });
+                pahoClient.Unsubscribe(GetPahoClientId() + "/" + unsubscriptionParams.SubscriptionId));
         }
 
         private string GetPahoClientId()
@@ -178,20 +182,22 @@ namespace JalreNo.Notifications.Websocket
 
         public Task Disconnect()
         {
-            return Task.Run(() =>
+            return Task.Run(async () =>
             {
-                Observable.Where(connectivitySubject, (eventParam) =>
+                using (Observable.Where(connectivitySubject, (eventParam) =>
                 {
                     return eventParam.EventStatus == EventStatus.Disconnected;
-                }).Subscribe();
-                // Not awaited, so the task may finish before the client has disconnected.
-                pahoClient.Disconnect();
+                }).Subscribe())
+                {
+                    // Awaited, so the task finishes after the client has disconnected.
+                    await pahoClient.Disconnect();
+                }
             });
         }
 
         private void ListenToEvents(IMqttAdapter pahoClient)
         {
-            pahoClient.ConnectivityObservable().Subscribe((response) =>
+            connectivitySubscription = pahoClient.ConnectivityObservable().Subscribe((response) =>
             {
                 // The connected flag follows the adapter's events, not the outcome of Connect
                 // alone.
@@ -203,7 +209,7 @@ namespace JalreNo.Notifications.Websocket
                 });
             });
 
-            pahoClient.MessageObservable().Subscribe((message) => { messageArrivedSubject.OnNext(message); });
+            messageSubscription = pahoClient.MessageObservable().Subscribe((message) => { messageArrivedSubject.OnNext(message); });
         }
 
 
