@@ -63,8 +63,7 @@ namespace JalreNo.Notifications.Websocket
             Reset();
             if (winner == func)
             {
-                await func;
-                return func;
+                return await func;
             }
             throw new System.TimeoutException($"Retry: Not reattempting.");
         }
