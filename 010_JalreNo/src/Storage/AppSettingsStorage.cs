@@ -14,14 +14,14 @@ namespace JalreNo.Storage {
             KeyValueConfigurationCollection settings = configFile.AppSettings.Settings;
             if (settings[key] == null)
             {
-                // The changes stay in memory only; nothing here calls Save, so they are not
-                // written to the file.
+                // The change is made in memory first and written to the file below.
                 settings.Add(key, value);
             }
             else
             {
                 settings[key].Value = value;
             }
+            configFile.Save(ConfigurationSaveMode.Modified);
         }
 
         public string GetItem(string key)
@@ -32,6 +32,7 @@ namespace JalreNo.Storage {
         public void RemoveItem(string key)
         {
             configFile.AppSettings.Settings.Remove(key);
+            configFile.Save(ConfigurationSaveMode.Modified);
         }
     }
 }
