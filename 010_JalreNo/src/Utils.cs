@@ -391,6 +391,34 @@ namespace JalreNo
                 return val;
             }
 
+            if (expected == typeof(long))
+            {
+                var val = reader.Value;
+                reader.Read();
+                return Convert.ToInt64(val);
+            }
+
+            if (expected == typeof(float))
+            {
+                var val = reader.Value;
+                reader.Read();
+                return Convert.ToSingle(val);
+            }
+
+            if (expected == typeof(short))
+            {
+                var val = reader.Value;
+                reader.Read();
+                return Convert.ToInt16(val);
+            }
+
+            if (expected == typeof(object))
+            {
+                var val = reader.Value;
+                reader.Read();
+                return val;
+            }
+
             // Nullable targets are reached when nested in an array or list. A null JSON token
             // never gets here, because ReadJsonValue handles it first.
             if (IsNullable(expected))
@@ -408,7 +436,7 @@ namespace JalreNo
         private static object ReadJsonArray(JsonReader reader, Type expected)
         {
 
-            if (expected == null)
+            if (expected == null || expected == typeof(object))
             {
                 // We have no definition of what the types we should expectdo
                 List<object> items = new List<object>();
@@ -570,9 +598,14 @@ namespace JalreNo
                         return p.Name.ToLower() == key.ToLower();
                     });
 
+                    var dateHandling = reader.DateParseHandling;
+                    if (expectedProperty != null && expectedProperty.PropertyType == typeof(string))
+                        reader.DateParseHandling = DateParseHandling.None;
                     // Moves from the property name onto its value, so SetProperty and the skip
                     // below start at the value.
                     reader.Read(); // Consume 
+
+                    reader.DateParseHandling = dateHandling;
 
                     if (expectedProperty != null)
                     {
@@ -669,8 +702,8 @@ namespace JalreNo
                 object propertyObject = ReadJsonValue(reader, type);
 
                 // If we got a null, and the property type is nullable - set the value to null.
-                // This is only relevant for nullable enums
-                if (type.IsEnum && propertyObject == null)
+                // This covers JSON nulls and unknown values of nullable enums
+                if (propertyObject == null)
                 {
                     property.SetValue(obj, null);
                     return;
