@@ -64,7 +64,7 @@ namespace IvrMusic
         {
             try
             {
-                ServiceController sc = new ServiceController("IvrMusic");
+                using (ServiceController sc = new ServiceController("IvrMusic"))
                 if (sc.Status == ServiceControllerStatus.Running)
                 {
                     Logger.Log(Level.Info, "Stoping IvrMusic....");
