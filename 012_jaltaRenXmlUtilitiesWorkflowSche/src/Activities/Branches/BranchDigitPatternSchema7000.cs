@@ -88,7 +88,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Branches
             BranchDigitPatternSchema6000.CreatedBy[node].Value = ActivityBranchPatternsReportableSchema6000.CreatedBy[obsolete].Value;
             // Condition is optional. Only its first child is copied, and it is imported into the
             // current document because a node cannot be appended across documents.
-            if (ActivityBranchPatternsReportableSchema6000.Condition[obsolete] != null)
+            if (ActivityBranchPatternsReportableSchema6000.Condition[obsolete] != null && ActivityBranchPatternsReportableSchema6000.Condition[obsolete].FirstChild != null)
                 BranchDigitPatternSchema6000.Condition[node].AppendChild(context.CurrentDocument.ImportNode(ActivityBranchPatternsReportableSchema6000.Condition[obsolete].FirstChild, true));
             BranchDigitPatternSchema6000.IsReportable[node].Value = ActivityBranchPatternsReportableSchema6000.IsReportable[obsolete].Value;
             return node;
