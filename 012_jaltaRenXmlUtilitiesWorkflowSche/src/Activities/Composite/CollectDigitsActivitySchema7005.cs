@@ -120,7 +120,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
             Update<CollectDigitsActivitySchema7005>(MultiDigitDelay, CollectDigitsActivitySchema6000.InBetweenDigitDelay, Transformations.PassThroughInt(2, i => i / 1000));
             // NoDigitTimeout keeps its name but changes unit the same way: the 6.X default 10000
             // becomes 10.
-            Update<CollectDigitsActivitySchema7005>(CollectDigitsActivitySchema6000.NoDigitTimeout, CollectDigitsActivitySchema6000.NoDigitTimeout, Transformations.PassThroughInt(2, i => i / 1000));
+            Update<CollectDigitsActivitySchema7005>(CollectDigitsActivitySchema6000.NoDigitTimeout, CollectDigitsActivitySchema6000.NoDigitTimeout, Transformations.PassThroughInt(10, i => i / 1000));
         }
 
         #endregion Constructors
