@@ -65,8 +65,8 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
 
         /// <summary>
         /// Converts the old CollectedDataSettings children into nodes for the current document.
-        /// With more than one child node, every element child is imported as is, so no prefix is
-        /// rewritten. With a single child, that child is imported and "prwaisp" in its
+        /// With more than one child node, every element child is imported and "prwaisp" in its
+        /// x:TypeArguments becomes "mrwaisp". With a single child, that child is imported and "prwaisp" in its
         /// x:TypeArguments becomes "mrwaisp". With no children, the result is null.
         /// </summary>
         private Func<XmlNode, XmlNode, XmlConversionContext, object> CollectedDataSettingsNamespaceFix = (old, newOne, context) =>
@@ -78,7 +78,13 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
                   {
                       // ImportNode is needed because nodes from the old document cannot be
                       // inserted into the new one directly. Deep import keeps the subtree.
-                      fixedNodes.Add(context.CurrentDocument.ImportNode(node, true));
+                      XmlNode importedNode = context.CurrentDocument.ImportNode(node, true);
+                      XmlAttribute typeArgAttribute = importedNode.Attributes["x:TypeArguments"];
+                      if(typeArgAttribute != null)
+                      {
+                          typeArgAttribute.Value = typeArgAttribute.Value.Replace("prwaisp", "mrwaisp");
+                      }
+                      fixedNodes.Add(importedNode);
                   }
 
                   return fixedNodes;
