@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml;
 using jaltaRen.Xml.Utilities.Workflow.Attributes;
 using jaltaRen.Xml.Utilities.Workflow.Base;
@@ -107,14 +108,20 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
             if (root.Attributes?[name] != null)
             {
                 var attribute = root.Attributes[name];
+                var map = new Dictionary<string, string>();
                 foreach (var key in variableDictMap.Keys)
                 {
                     // The "<<" and ">>" markers are removed from both the key and the value before
-                    // matching, so "<<A>>" replaces a bare "A". Replacement is by substring, so
-                    // "A" inside "AB" also matches.
+                    // matching, so "<<A>>" replaces a bare "A". Only whole names match, so
+                    // "A" inside "AB" is left alone, and all names are replaced in one pass.
                     var keyValue = key.Replace("<<", "").Replace(">>", "");
-                    if (attribute.Value.Contains(keyValue))
-                        attribute.Value = attribute.Value.Replace(keyValue, variableDictMap[key].Replace("<<", "").Replace(">>", ""));
+                    if (keyValue.Length > 0 && !map.ContainsKey(keyValue))
+                        map[keyValue] = variableDictMap[key].Replace("<<", "").Replace(">>", "");
+                }
+                if (map.Count > 0)
+                {
+                    var pattern = @"(?<!\w)(?:" + string.Join("|", map.Keys.OrderByDescending(k => k.Length).Select(Regex.Escape)) + @")(?!\w)";
+                    attribute.Value = Regex.Replace(attribute.Value, pattern, m => map[m.Value]);
                 }
             }
 
