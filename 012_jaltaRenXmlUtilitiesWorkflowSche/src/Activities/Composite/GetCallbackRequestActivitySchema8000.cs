@@ -22,12 +22,12 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
     public class GetCallbackRequestActivitySchema8000 : GetCallbackRequestActivitySchema7000
     {
         /// <summary>
-        /// Registers the route activity's properties rather than this type's own; the mappings
+        /// Registers this type's own properties; the mappings
         /// below still use the 7.X members.
         /// </summary>
         public GetCallbackRequestActivitySchema8000()
         {
-            Add<RouteActivitySchema8000>();
+            Add<GetCallbackRequestActivitySchema8000>();
             // Each mapping keeps the same property on both sides, so names line up between 7.X and
             // 8.X.
             this.Update<GetCallbackRequestActivitySchema8000>(GetCallbackRequestActivitySchema7000.ID,
