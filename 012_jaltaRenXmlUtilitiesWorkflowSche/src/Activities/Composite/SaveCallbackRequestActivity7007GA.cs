@@ -69,22 +69,30 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Composite
                 return "Requeued_Fail_ConnectToDestination";
             }
 
-            foreach (var culture in cultureInfos)
+            CultureInfo originalUICulture = Thread.CurrentThread.CurrentUICulture;
+            try
             {
-                // The current thread's UI culture is changed and not restored, so it stays set to
-                // the last language tried after this returns.
-                Thread.CurrentThread.CurrentUICulture = new CultureInfo(culture);
-
-                foreach (var kvp in LocalizableEnumConverter<CallbackRequestReason>.GetLocalizedLookupTable(Thread.CurrentThread.CurrentUICulture))
+                foreach (var culture in cultureInfos)
                 {
-                    // Dots are stripped only from the old text, so "Failed." matches a lookup
-                    // value "failed". ToLower uses the current culture, which the line above has
-                    // just changed. A null old value throws here.
-                    if (old.ToLower().Replace(".", String.Empty) == kvp.Value.ToLower())
+                    // The current thread's UI culture is changed while each language is tried, and
+                    // is restored before this returns.
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo(culture);
+
+                    foreach (var kvp in LocalizableEnumConverter<CallbackRequestReason>.GetLocalizedLookupTable(Thread.CurrentThread.CurrentUICulture))
                     {
-                        return kvp.Key.ToString();
+                        // Dots are stripped only from the old text, so "Failed." matches a lookup
+                        // value "failed". ToLower uses the current culture, which the line above has
+                        // just changed. A null old value throws here.
+                        if (old.ToLower().Replace(".", String.Empty) == kvp.Value.ToLower())
+                        {
+                            return kvp.Key.ToString();
+                        }
                     }
                 }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = originalUICulture;
             }
 
             return "Unknown";
