@@ -22,19 +22,19 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Singleton
         /// </summary>
         public OverflowActivitySchema8000()
         {
-            this.Add<DelayActivitySchema8000>();
-            this.Update<DelayActivitySchema8000>(ID, ID, Transformations.PassThroughValue);
-            this.Update<DelayActivitySchema8000>(SystemName, SystemName, Transformations.PassThroughValue);
-            this.Update<DelayActivitySchema8000>(DisplayName, DisplayName, Transformations.PassThroughValue);
+            this.Add<OverflowActivitySchema8000>();
+            this.Update<OverflowActivitySchema8000>(ID, ID, Transformations.PassThroughValue);
+            this.Update<OverflowActivitySchema8000>(SystemName, SystemName, Transformations.PassThroughValue);
+            this.Update<OverflowActivitySchema8000>(DisplayName, DisplayName, Transformations.PassThroughValue);
             // The only value that is transformed rather than passed through unchanged.
-            this.Update<DelayActivitySchema8000>(Bookmark, Bookmark, Constants8X.Transformations.BookmarkReferenceTransform);
-            this.Update<DelayActivitySchema8000>(MediaRecord, MediaRecord, Transformations.PassThroughValue);
-            this.Update<DelayActivitySchema8000>(Timeout, Timeout, Transformations.PassThroughValue);
-            this.Update<DelayActivitySchema8000>(LastModifiedOn, LastModifiedOn, Transformations.PassThroughValue);
-            this.Update<DelayActivitySchema8000>(LastModifiedBy, LastModifiedBy, Transformations.PassThroughValue);
-            this.Update<DelayActivitySchema8000>(CreatedOn, CreatedOn, Transformations.PassThroughValue);
-            this.Update<DelayActivitySchema8000>(CreatedBy, CreatedBy, Transformations.PassThroughValue);
-            this.Update<DelayActivitySchema8000>(AnnotationText, AnnotationText, Transformations.PassThroughValue);
+            this.Update<OverflowActivitySchema8000>(Bookmark, Bookmark, Constants8X.Transformations.BookmarkReferenceTransform);
+            this.Update<OverflowActivitySchema8000>(MediaRecord, MediaRecord, Transformations.PassThroughValue);
+            this.Update<OverflowActivitySchema8000>(Timeout, Timeout, Transformations.PassThroughValue);
+            this.Update<OverflowActivitySchema8000>(LastModifiedOn, LastModifiedOn, Transformations.PassThroughValue);
+            this.Update<OverflowActivitySchema8000>(LastModifiedBy, LastModifiedBy, Transformations.PassThroughValue);
+            this.Update<OverflowActivitySchema8000>(CreatedOn, CreatedOn, Transformations.PassThroughValue);
+            this.Update<OverflowActivitySchema8000>(CreatedBy, CreatedBy, Transformations.PassThroughValue);
+            this.Update<OverflowActivitySchema8000>(AnnotationText, AnnotationText, Transformations.PassThroughValue);
         }
     }
 }
