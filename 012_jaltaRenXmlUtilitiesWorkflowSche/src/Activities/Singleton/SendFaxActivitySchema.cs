@@ -48,8 +48,10 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Singleton
             // Attachments is carried as a whole node, not a value, because it is stored as a
             // parent-qualified element that can hold child content.
             this.Update<SendFaxActivitySchema8000>(SendFaxActivitySchema7000.Attachments, SendFaxActivitySchema7000.Attachments, Transformations.PassThroughNode);
-            // Timeout and EmailTemplateContainsCallVariables are declared on the 7.X schema but
-            // get no mapping here, so they are not carried into the 8.X form.
+            // Timeout and EmailTemplateContainsCallVariables are declared on the 7.X schema and
+            // are carried into the 8.X form; the flag defaults to false when missing or unparsable.
+            this.Update<SendFaxActivitySchema8000>(SendFaxActivitySchema7000.Timeout, SendFaxActivitySchema7000.Timeout, Transformations.PassThroughValue);
+            this.Update<SendFaxActivitySchema8000>(SendFaxActivitySchema7000.EmailTemplateContainsCallVariables, SendFaxActivitySchema7000.EmailTemplateContainsCallVariables, Transformations.PassThroughBool(false));
             this.Update<SendFaxActivitySchema8000>(SendFaxActivitySchema7000.AnnotationText, SendFaxActivitySchema7000.AnnotationText, Transformations.PassThroughValue);
         }
     }

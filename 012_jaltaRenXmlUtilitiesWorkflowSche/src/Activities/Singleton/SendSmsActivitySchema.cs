@@ -28,8 +28,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Singleton
             // copied around it.
             this.Update<SendSmsActivitySchema8000>(SendSmsActivitySchema7000.Bookmark, SendSmsActivitySchema7000.Bookmark, Constants8X.Transformations.BookmarkReferenceTransform);
             this.Update<SendSmsActivitySchema8000>(SendSmsActivitySchema7000.MediaRecord, SendSmsActivitySchema7000.MediaRecord, Transformations.PassThroughValue);
-            // Timeout is mapped here, unlike in the fax schema, so an SMS step keeps its stored
-            // timeout on upgrade.
+            // Timeout is mapped here, so an SMS step keeps its stored timeout on upgrade.
             this.Update<SendSmsActivitySchema8000>(SendSmsActivitySchema7000.Timeout, SendSmsActivitySchema7000.Timeout, Transformations.PassThroughValue);
             this.Update<SendSmsActivitySchema8000>(SendSmsActivitySchema7000.Destination, SendSmsActivitySchema7000.Destination, Transformations.PassThroughValue);
             this.Update<SendSmsActivitySchema8000>(SendSmsActivitySchema7000.Message, SendSmsActivitySchema7000.Message, Transformations.PassThroughValue);
