@@ -114,6 +114,10 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities
             Type[converted].Value = wkType;
             EnableValidationRule[converted].Value = LanguageBuggedWorkflowCanvasSchema7006.EnableValidationRule[obsolete].Value;
             ContinuouslyExecute[converted].Value = LanguageBuggedWorkflowCanvasSchema7006.ContinuouslyExecute[obsolete].Value;
+            Timeout[converted].Value = LanguageBuggedWorkflowCanvasSchema7006.Timeout[obsolete].Value;
+            MediaRecord[converted].Value = LanguageBuggedWorkflowCanvasSchema7006.MediaRecord[obsolete].Value;
+            CreatedOn[converted].Value = LanguageBuggedWorkflowCanvasSchema7006.CreatedOn[obsolete].Value;
+            LastModifiedOn[converted].Value = LanguageBuggedWorkflowCanvasSchema7006.LastModifiedOn[obsolete].Value;
             AnnotationText[converted].Value = LanguageBuggedWorkflowCanvasSchema7006.AnnotationText[obsolete].Value;
             // The default bookmark child is captured before the replace, because ReplaceChild
             // needs the existing node. If the obsolete node has no bookmark, the generated default
