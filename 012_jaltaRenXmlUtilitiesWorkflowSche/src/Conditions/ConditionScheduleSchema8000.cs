@@ -33,9 +33,8 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Conditions
         /// </summary>
         private System.Func<XmlNode, XmlConversionContext, XmlNode> MembersNamespaceFix = new System.Func<XmlNode, XmlConversionContext, XmlNode>((old, context) =>
         {
-            // Assumes Members has at least one child; FirstChild is dereferenced without a null
-            // check.
-            if (old.FirstChild.LocalName.Contains("List"))
+            // An empty Members element yields an empty generated list.
+            if (old.FirstChild != null && old.FirstChild.LocalName.Contains("List"))
             {
                 var conditionScheduleMemberCollection = context.CurrentDocument.ImportNode(old.FirstChild, true);
 
