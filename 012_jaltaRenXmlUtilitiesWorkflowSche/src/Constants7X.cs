@@ -177,11 +177,9 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas
                     IDictionary<string, string> variableOriginalNames = GetVariableDuplicateMapping();
                     foreach (XmlNode ivrStage in allNodes)
                     {
-                        // Collects all descendant nodes and all attributes of descendant elements.
-                        // The stage's own attributes are not in this set, but the attribute loop
-                        // below reaches them through its child elements' parent chain only
-                        // indirectly, so root attributes stay unchanged.
-                        ivrStage.SelectNodes("descendant::node() | descendant::*/@*").OfType<XmlNode>().ToList()
+                        // Collects all descendant nodes and all attributes of the stage itself
+                        // and of its descendant elements.
+                        ivrStage.SelectNodes("descendant::node() | descendant-or-self::*/@*").OfType<XmlNode>().ToList()
                             .ForEach(dataNode =>
                         {
                             if (!String.IsNullOrEmpty(dataNode.Value))
