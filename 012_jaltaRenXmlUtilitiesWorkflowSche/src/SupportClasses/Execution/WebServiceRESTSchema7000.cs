@@ -7,7 +7,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.SupportClasses.Execution
     /// Element name WebServiceREST, in upper case; it declares no properties or conversions.
     /// </summary>
     [PFXmlVersion("7.X")]
-    [PFXmlName("WebServiceREST", "clr-namespace:Elderix.Routing.Workflow.Activities.Execution;assembly=jaltaRen.Routing.Workflow.Activities")]
+    [PFXmlName("WebServiceREST", "clr-namespace:jaltaRen.Routing.Workflow.Activities.Execution;assembly=jaltaRen.Routing.Workflow.Activities")]
     [PFXmlNamespace("prwae1", "clr-namespace:jaltaRen.Routing.Workflow.Activities.Execution;assembly=jaltaRen.Routing.Workflow.Activities")]
     [PFXmlNamespace("x", "http://schemas.microsoft.com/winfx/2006/xaml")]
     public class WebServiceRESTSchema7000 : PFXmlSchema
