@@ -31,8 +31,8 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Workflow.SupportClasses
             Update<QuerySettingsSchema7000>(QuerySettingsSchema6000.DatabaseProviderID, QuerySettingsSchema6000.DatabaseProviderID, Transformations.PassThroughValue);
             Update<QuerySettingsSchema7000>(QuerySettingsSchema6000.TableName, QuerySettingsSchema6000.TableName, Transformations.PassThroughValue);
             Update<QuerySettingsSchema7000>(QuerySettingsSchema6000.SqlStatement, QuerySettingsSchema6000.SqlStatement, Transformations.PassThroughValue);
-            // A numeric CommandType is mapped to its 7.X name; anything unparseable or unknown
-            // falls back to the first lookup entry.
+            // A numeric CommandType is mapped to its 7.X name and a known name is kept; anything
+            // else falls back to the first lookup entry.
             Update<QuerySettingsSchema7000>(QuerySettingsSchema6000.CommandType, QuerySettingsSchema6000.CommandType, Convert_CommandType);
             Update<QuerySettingsSchema7000>(QuerySettingsSchema6000.DBCommandType, QuerySettingsSchema6000.DBCommandType, Convert_DBCommandType);
             // An absent QueryFormType becomes "Simple", matching the 6.X default.
@@ -86,7 +86,8 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Workflow.SupportClasses
 
             if (!int.TryParse(old, out type) || !CommandTypeLookup.ContainsKey(type))
             {
-                return CommandTypeLookup.Values.First();
+                var name = CommandTypeLookup.Values.FirstOrDefault(v => string.Equals(v, old, StringComparison.OrdinalIgnoreCase));
+                return name ?? CommandTypeLookup.Values.First();
             }
 
             return CommandTypeLookup[type];
