@@ -119,9 +119,11 @@ namespace jaltaRen.Xml.Utilities.Workflow.Attributes
 
         public override int GetHashCode()
         {
-            // The hash uses the raw text, so equal ranges written differently, such as "7" and
-            // "7.X", can hash differently.
-            return (this.Versions ?? string.Empty).GetHashCode();
+            // The hash uses the parsed bounds, so equal ranges written differently, such as "7" and
+            // "7.X", hash alike.
+            var start = this.StartsAt;
+            var end = this.EndsAt;
+            return ((start == null ? 0 : start.GetHashCode()) * 397) ^ (end == null ? 0 : end.GetHashCode());
         }
     }
 }
