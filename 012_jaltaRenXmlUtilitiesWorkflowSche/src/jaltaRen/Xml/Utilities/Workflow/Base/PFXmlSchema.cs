@@ -281,8 +281,9 @@ namespace jaltaRen.Xml.Utilities.Workflow.Base
         public override int GetHashCode()
         {
             // Uses the same three parts as equality, so schemas that compare equal hash the same;
-            // throws if no matching namespace is declared.
-            return XmlLatestVersion.GetHashCode() ^ XmlName.GetHashCode() ^ this[XmlName].GetHashCode();
+            // a missing matching namespace contributes zero.
+            var ns = this[XmlName];
+            return XmlLatestVersion.GetHashCode() ^ XmlName.GetHashCode() ^ (ns != null ? ns.GetHashCode() : 0);
         }
     }
 }
