@@ -177,19 +177,19 @@ namespace jaltaRen.Xml.Utilities.Workflow.Base
         protected static void EnforceIgnorable(XmlDocument document)
         {
             XmlNamespaceManager namespaces = new XmlNamespaceManager(document.NameTable);
-            if (!namespaces.HasNamespace("sap"))
+            if (!document.DocumentElement.HasAttribute("xmlns:sap"))
             {
                 namespaces.AddNamespace("sap", "http://schemas.microsoft.com/netfx/2009/xaml/activities/presentation");
                 document.DocumentElement.SetAttribute("xmlns:sap", "http://schemas.microsoft.com/netfx/2009/xaml/activities/presentation");
             }
 
-            if (!namespaces.HasNamespace("sap2010"))
+            if (!document.DocumentElement.HasAttribute("xmlns:sap2010"))
             {
                 namespaces.AddNamespace("sap2010", "http://schemas.microsoft.com/netfx/2010/xaml/activities/presentation");
                 document.DocumentElement.SetAttribute("xmlns:sap2010", "http://schemas.microsoft.com/netfx/2010/xaml/activities/presentation");
             }
 
-            if (!namespaces.HasNamespace("sads"))
+            if (!document.DocumentElement.HasAttribute("xmlns:sads"))
             {
                 namespaces.AddNamespace("sads", "http://schemas.microsoft.com/netfx/2010/xaml/activities/debugger");
                 document.DocumentElement.SetAttribute("xmlns:sads", "http://schemas.microsoft.com/netfx/2010/xaml/activities/debugger");
@@ -198,9 +198,13 @@ namespace jaltaRen.Xml.Utilities.Workflow.Base
             if (!namespaces.HasNamespace("pfIgnorable"))
             {
                 namespaces.AddNamespace("pfIgnorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
-                // The trailing space in the prefix list comes from the literal and is kept as
-                // written.
-                document.DocumentElement.SetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006", "sap sap2010 sads ");
+                // Prefixes already listed are kept; each prefix added carries a trailing space.
+                string ignorable = document.DocumentElement.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
+                string[] listed = ignorable.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                foreach (string prefix in new[] { "sap", "sap2010", "sads" })
+                    if (!listed.Contains(prefix))
+                        ignorable += (ignorable.Length == 0 || char.IsWhiteSpace(ignorable[ignorable.Length - 1]) ? "" : " ") + prefix + " ";
+                document.DocumentElement.SetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006", ignorable);
             }
         }
         /// <summary>
