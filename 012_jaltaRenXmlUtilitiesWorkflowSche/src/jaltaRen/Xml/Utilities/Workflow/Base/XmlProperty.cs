@@ -139,15 +139,15 @@ namespace jaltaRen.Xml.Utilities.Workflow.Base
             if (this.XmlFormat.HasFlag(XmlNodeFormat.Attribute))
             {
                 // Throws if the attribute is absent, because the indexer returns null.
-                return parent.Attributes[index].InnerXml;
+                return (parent.Attributes[index] ?? parent.Attributes[index, this.Name.NamespaceUri]).InnerXml;
             }
             else
             {
-                // Elements are matched by qualified Name here, so a prefixed element must include
-                // its prefix in the index to be found.
+                // Elements are matched by local name here, so a prefixed element is found by its
+                // index as well.
                 return parent.ChildNodes.OfType<XmlNode>()
                     .DefaultIfEmpty(null)
-                    .SingleOrDefault(n => n.Name == index).InnerXml;
+                    .SingleOrDefault(n => n != null && n.LocalName == index).InnerXml;
             }
         }
 
@@ -156,13 +156,13 @@ namespace jaltaRen.Xml.Utilities.Workflow.Base
             String index = this.GetPropertyIndex(parent);
             if (this.XmlFormat.HasFlag(XmlNodeFormat.Attribute))
             {
-                parent.Attributes[index].Value = value;
+                (parent.Attributes[index] ?? parent.Attributes[index, this.Name.NamespaceUri]).Value = value;
             }
             else
             {
                 parent.ChildNodes.OfType<XmlNode>()
                     .DefaultIfEmpty(null)
-                    .SingleOrDefault(n => n.Name == index).InnerXml = value;
+                    .SingleOrDefault(n => n != null && n.LocalName == index).InnerXml = value;
             }
         }
 
@@ -174,8 +174,8 @@ namespace jaltaRen.Xml.Utilities.Workflow.Base
             {
                 XmlNode c = parent.ChildNodes.OfType<XmlNode>()
                     .DefaultIfEmpty(null)
-                        .SingleOrDefault(n => n.Name == index);
-                return c.FirstChild;
+                        .SingleOrDefault(n => n != null && n.LocalName == index);
+                return c == null ? null : c.FirstChild;
             }
             return null;
         }
@@ -187,7 +187,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Base
             {
                 XmlNode c = parent.ChildNodes.OfType<XmlNode>()
                     .DefaultIfEmpty(null)
-                        .SingleOrDefault(n => n.Name == index);
+                        .SingleOrDefault(n => n != null && n.LocalName == index);
                 // Replaces the existing first child, so the property element must already hold
                 // one.
                 c.ReplaceChild(value, c.FirstChild);
