@@ -202,7 +202,7 @@ namespace jaltaRen.Xml.Utilities.Workflow
         {
             XmlDocument document = null;
 
-            using (var fs = new FileStream(filepath, FileMode.Open))
+            using (var fs = new FileStream(filepath, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 document = LoadFromStream(fs);
             }
