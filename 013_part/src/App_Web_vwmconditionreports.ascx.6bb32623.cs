@@ -501,6 +501,7 @@ public class VWMConditionReports : global::System.Web.UI.UserControl {
             SetSelectedReportType();
             SetSelectedRdlDocument();
             SetBranchLabelText();
+            Session.Remove(CheckedItems);
             gridDevice.Columns[1].HeaderText = getColumnHeader();
             gridDevice.Columns[2].HeaderText = Resources.ZENVAFENWebstrings.ConditionType;
             BindConditions();
