@@ -195,8 +195,8 @@ namespace jaltaRen.Ccmwa
 					AllowedNodes[i] = AllowedNodes[i].TrimStart();
 				}
 
-				// If our list is actually populated check to make sure that there is something greater than 1 character in the first string otherwise there was no comma delimiter present.
-				if (AllowedNodes != null && AllowedNodes.Length > 0 && !AllowedNodes[0].Equals(whiteListNodes, StringComparison.InvariantCultureIgnoreCase))
+				// If our list is actually populated then the nodes are processed.
+				if (AllowedNodes != null && AllowedNodes.Length > 0)
 				{
 					ProcessAllowedNodes = true;
 				}
@@ -216,8 +216,8 @@ namespace jaltaRen.Ccmwa
 					AllowedAttributes[i] = AllowedAttributes[i].TrimStart();
 				}
 
-				// If our list is actually populated check to make sure that there is something greater than 1 character in the first string otherwise there was no comma delimiter present.
-				if (AllowedAttributes != null && AllowedAttributes.Length > 0 && !AllowedAttributes[0].Equals(whiteListAttributes, StringComparison.InvariantCultureIgnoreCase))
+				// If our list is actually populated then the attributes are processed.
+				if (AllowedAttributes != null && AllowedAttributes.Length > 0)
 				{
 					ProcessAllowedAttributes = true;
 				}
@@ -312,7 +312,7 @@ namespace jaltaRen.Ccmwa
                     }
                 }
 
-                if (RemoveStyleExpression && !string.IsNullOrWhiteSpace(this.DisAllowedNodes) && DisAllowedNodes.IndexOf("style") == -1)
+                if (RemoveStyleExpression)
                 {
                     var style = "//*[contains(translate(@style, 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), 'expression')]";
                     var nodes = htmlDoc.DocumentNode.SelectNodes(style);
@@ -329,7 +329,7 @@ namespace jaltaRen.Ccmwa
 
                 if (RemoveScriptExpression)
                 {
-                    var script = "@*[contains(translate(., 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), 'javascript:') or contains(translate(., 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), 'vbscript:') or contains(translate(., 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), '.php') or contains(translate(., 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), '.js') or contains(translate(., 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), '.py')]";
+                    var script = "//*[@*[contains(translate(., 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), 'javascript:') or contains(translate(., 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), 'vbscript:') or contains(translate(., 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), '.php') or contains(translate(., 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), '.js') or contains(translate(., 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), '.py')]]";
                     var nodes = htmlDoc.DocumentNode.SelectNodes(script);
 
                     if (nodes != null)
@@ -344,7 +344,7 @@ namespace jaltaRen.Ccmwa
 
                 if (RemoveUnsupportedSrcAndHrefModifiers)
                 {
-                    var nodes = htmlDoc.DocumentNode.SelectNodes("//a[not(starts-with(translate(@href, 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), 'http'))]");
+                    var nodes = htmlDoc.DocumentNode.SelectNodes("//a[@href and not(starts-with(translate(@href, 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), 'http') or starts-with(translate(@href, 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), 'mailto') or starts-with(translate(@href, 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), 'sip') or starts-with(translate(@href, 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), 'skype') or starts-with(translate(@href, 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), 'tel') or starts-with(translate(@href, 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), 'sms') or starts-with(translate(@href, 'ABCDEFGHIJKLMNOPQRSTUVWXYZ', 'abcdefghijklmnopqrstuvwxyz'), 'facetime'))]");
 
                     if (nodes != null)
                     {
