@@ -948,7 +948,7 @@ namespace DalvoRia {
                         this.rdoReportPeriodInteval.Enabled = document.SupportsWhereParameter(jaltaRen.RDL.ReportParameterTypes.FKReportPeriodInterval);
                         this.cboStartInterval.Enabled = document.SupportsWhereParameter(jaltaRen.RDL.ReportParameterTypes.FKLowTimeInterval);
                         this.cboEndInterval.Enabled = document.SupportsWhereParameter(jaltaRen.RDL.ReportParameterTypes.FKHighTimeInterval);
-                        this.rdoDefault.Enabled = !document.SupportsWhereParameter(jaltaRen.RDL.ReportParameterTypes.ReportMode);
+                        this.rdoDefault.Enabled = document.SupportsWhereParameter(jaltaRen.RDL.ReportParameterTypes.ReportMode);
                         this.rdoOverMidnight.Enabled = document.SupportsWhereParameter(jaltaRen.RDL.ReportParameterTypes.ReportMode);
                         // The saved day cookie is reapplied only when the day list goes from
                         // disabled to enabled. This way the user's ticks are kept while switching
@@ -1177,7 +1177,7 @@ namespace DalvoRia {
                 });
             }
             // This block depends on rdoDefault being enabled, and rdoDefault is enabled only when
-            // the RDL does not support the ReportMode parameter (see
+            // the RDL supports the ReportMode parameter (see
             // SetupDeviceOptionsForSelectedReport). Keep that coupling in mind before changing
             // either side.
             if (this.rdoDefault.Enabled) {
