@@ -138,11 +138,11 @@ namespace DalvoRia {
         /// <summary>
         /// Resolves the typed cluster name to a key: an exact text match in the drop-down reuses
         /// that item's value, otherwise the name is inserted as a new cluster and its returned key
-        /// stored. Skipped when AddFailOver is 1, because the list was emptied and selection is
-        /// locked.
+        /// stored. Skipped when selection is locked (AddFailOver is 1, or the node has home/back
+        /// media), because the list was emptied.
         /// </summary>
         public void saveClusterName() {
-            if (Microsoft.VisualBasic.CompilerServices.Conversions.ToDouble(Request.QueryString["AddFailOver"]) != 1d) {
+            if (Microsoft.VisualBasic.CompilerServices.Conversions.ToDouble(Request.QueryString["AddFailOver"]) != 1d && ddlClusterNames.Enabled) {
                 ListItem id = ddlClusterNames.Items.FindByText(txt_ClusterNames.Text);
                 if (id == null) {
                     //Add the cluster name and save it.
