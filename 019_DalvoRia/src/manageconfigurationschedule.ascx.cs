@@ -1296,28 +1296,28 @@ namespace DalvoRia
 			this.cboSunSt.Enabled=true;
 			this.cboSunEnd.Enabled=true;
 			
-			// SelectedIndex is set here from the same constants that LoadTimes uses as item
+			// SelectedValue is set here from the same constants that LoadTimes uses as item
 			// values.
-			this.cboMonEnd.SelectedIndex= FIVE_PM ;
-			this.cboMonSt.SelectedIndex = EIGHT_AM ;
+			this.cboMonEnd.SelectedValue = FIVE_PM.ToString() ;
+			this.cboMonSt.SelectedValue = EIGHT_AM.ToString() ;
 			
-			this.cboTueEnd.SelectedIndex = FIVE_PM ;
-			this.cboTueSt.SelectedIndex = EIGHT_AM ;
+			this.cboTueEnd.SelectedValue = FIVE_PM.ToString() ;
+			this.cboTueSt.SelectedValue = EIGHT_AM.ToString() ;
 			
-			this.cboWedEnd.SelectedIndex = FIVE_PM ;
-			this.cboWedSt.SelectedIndex = EIGHT_AM  ;
+			this.cboWedEnd.SelectedValue = FIVE_PM.ToString() ;
+			this.cboWedSt.SelectedValue = EIGHT_AM.ToString()  ;
 			
-			this.cboThuSt.SelectedIndex = EIGHT_AM ;
-			this.cboThuEnd.SelectedIndex = FIVE_PM ;
+			this.cboThuSt.SelectedValue = EIGHT_AM.ToString() ;
+			this.cboThuEnd.SelectedValue = FIVE_PM.ToString() ;
 			
-			this.cboFriSt.SelectedIndex = EIGHT_AM ;
-			this.cboFriEnd.SelectedIndex = FIVE_PM ;
+			this.cboFriSt.SelectedValue = EIGHT_AM.ToString() ;
+			this.cboFriEnd.SelectedValue = FIVE_PM.ToString() ;
 			
-			this.cboSatSt.SelectedIndex = EIGHT_AM ;
-			this.cboSatEnd.SelectedIndex = FIVE_PM ;
+			this.cboSatSt.SelectedValue = EIGHT_AM.ToString() ;
+			this.cboSatEnd.SelectedValue = FIVE_PM.ToString() ;
 			
-			this.cboSunSt.SelectedIndex = EIGHT_AM ;
-			this.cboSunEnd.SelectedIndex = FIVE_PM ;
+			this.cboSunSt.SelectedValue = EIGHT_AM.ToString() ;
+			this.cboSunEnd.SelectedValue = FIVE_PM.ToString() ;
 			
 			// Setting Text to null makes the TextBox render as empty.
 			this.txtDescription.Text = null  ;
@@ -1745,6 +1745,7 @@ namespace DalvoRia
 				ViewState[VIEWSTATE_PKEY] = cboSchedules.Items[0].Value ;
 
 				NewScheduleID.Value = cboSchedules.Items[0].Value;
+				GetData();
 			}
 		}//btnDelete_Click
 
