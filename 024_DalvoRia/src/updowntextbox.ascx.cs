@@ -201,6 +201,7 @@ namespace DalvoRia
                 // this point is overwritten. Val reads the leading number and gives 0 for text
                 // that does not start with one.
                 _TextValue = Microsoft.VisualBasic.Conversion.Val(txtBox.Text);
+                RenderScriptBlock();
             }
         }
 
