@@ -50,10 +50,27 @@ namespace Elderix.PlatformGateway
                 ILocalEndpoint localEndpoint = CreateAndStartSipEndpoint(mediaName, mediaServerIPAddresses, fsHostIP, uri, isRoutingEndpoint, enableMediaByPass);
 
                 // If another thread added this mediaID first, TryAdd fails and the endpoint just
-                // started is neither stored nor returned, so the caller gets null.
+                // started joins that list, unless it duplicates one there, in which case it is stopped.
                 if (MediaEndpoints.TryAdd(mediaID, new List<ILocalEndpoint>() { localEndpoint }))
                 {
                     platformEndpoint = localEndpoint;
+                }
+                else
+                {
+                    List<ILocalEndpoint> existing = MediaEndpoints[mediaID];
+                    lock (existing)
+                    {
+                        if (existing.FirstOrDefault(x => x.Uri == uri && x.EndpointHost == fsHostIP) == null)
+                        {
+                            existing.Add(localEndpoint);
+                            platformEndpoint = localEndpoint;
+                        }
+                    }
+
+                    if (platformEndpoint == null)
+                    {
+                        localEndpoint.Stop().Wait();
+                    }
                 }
             }
             else
@@ -64,11 +81,14 @@ namespace Elderix.PlatformGateway
 
                 // An endpoint is identified by the pair of uri and host; the same uri on another
                 // host counts as a separate endpoint.
-                if (item.Value.FirstOrDefault(x => x.Uri == uri && x.EndpointHost == fsHostIP) == null)
+                lock (item.Value)
                 {
-                    ILocalEndpoint localEndpoint = CreateAndStartSipEndpoint(mediaName, mediaServerIPAddresses, fsHostIP, uri, isRoutingEndpoint, enableMediaByPass);
-                    item.Value.Add(localEndpoint);
-                    platformEndpoint = localEndpoint;
+                    if (item.Value.FirstOrDefault(x => x.Uri == uri && x.EndpointHost == fsHostIP) == null)
+                    {
+                        ILocalEndpoint localEndpoint = CreateAndStartSipEndpoint(mediaName, mediaServerIPAddresses, fsHostIP, uri, isRoutingEndpoint, enableMediaByPass);
+                        item.Value.Add(localEndpoint);
+                        platformEndpoint = localEndpoint;
+                    }
                 }
             }
 
@@ -88,15 +108,18 @@ namespace Elderix.PlatformGateway
 
             if (MediaEndpoints.TryGetValue(mediaID, out eps))
             {
-                var endpoint = eps.FirstOrDefault(item => item.Uri == uri && item.EndpointHost == fsHostIP);
-
-                if (endpoint != null)
+                lock (eps)
                 {
-                    // The endpoint is stopped before it leaves the list, and this call blocks
-                    // until Stop completes.
-                    endpoint.Stop().Wait();
-                    eps.RemoveWhere(item => item.Uri == uri && item.EndpointHost == fsHostIP);
-                    localEndpoint = endpoint;
+                    var endpoint = eps.FirstOrDefault(item => item.Uri == uri && item.EndpointHost == fsHostIP);
+
+                    if (endpoint != null)
+                    {
+                        // The endpoint is stopped before it leaves the list, and this call blocks
+                        // until Stop completes.
+                        endpoint.Stop().Wait();
+                        eps.RemoveWhere(item => item.Uri == uri && item.EndpointHost == fsHostIP);
+                        localEndpoint = endpoint;
+                    }
                 }
             }
 
@@ -122,19 +145,22 @@ namespace Elderix.PlatformGateway
 
             if (MediaEndpoints.TryGetValue(mediaID, out media))
             {
-                // The loop walks a copy because the live list is changed inside it.
-                List<ILocalEndpoint> endpoints = new List<ILocalEndpoint>();
-                endpoints.AddRange(media);
-
-                endpoints.ForEach(endpoint =>
+                lock (media)
                 {
-                    if (endpoint.EndpointHost == fsHostIP)
+                    // The loop walks a copy because the live list is changed inside it.
+                    List<ILocalEndpoint> endpoints = new List<ILocalEndpoint>();
+                    endpoints.AddRange(media);
+
+                    endpoints.ForEach(endpoint =>
                     {
-                        endpoint.Stop().Wait();
-                        media.RemoveWhere(item => item.EndpointHost == fsHostIP);
-                        Logger.Log(Level.Info, "{0} Removed Endpoint: [{1}] - Media: [{2}] - fsHostIP: [{3}]", this, endpoint.Uri, mediaID, fsHostIP);
-                    }
-                });
+                        if (endpoint.EndpointHost == fsHostIP)
+                        {
+                            endpoint.Stop().Wait();
+                            media.RemoveWhere(item => item.EndpointHost == fsHostIP);
+                            Logger.Log(Level.Info, "{0} Removed Endpoint: [{1}] - Media: [{2}] - fsHostIP: [{3}]", this, endpoint.Uri, mediaID, fsHostIP);
+                        }
+                    });
+                }
             }
         }
 
@@ -148,20 +174,23 @@ namespace Elderix.PlatformGateway
             {
                 this.MediaEndpoints.Values.ForEach(endpoints =>
                 {
-                    endpoints.ForEach(item =>
+                    lock (endpoints)
                     {
-                        try
+                        endpoints.ForEach(item =>
                         {
-                            if (item != null)
+                            try
                             {
-                                item.Stop().Wait();
+                                if (item != null)
+                                {
+                                    item.Stop().Wait();
+                                }
                             }
-                        }
-                        catch (Exception ex)
-                        {
-                            Logger.Log(ex);
-                        }
-                    });
+                            catch (Exception ex)
+                            {
+                                Logger.Log(ex);
+                            }
+                        });
+                    }
                 });
             }
 
