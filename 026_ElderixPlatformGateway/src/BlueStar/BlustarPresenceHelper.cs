@@ -152,21 +152,21 @@ namespace Elderix.PlatformGateway.BlueStar
             // Request line and Route both target the server's address and port over TCP.
             packetBuilder.AppendLine(string.Format("SUBSCRIBE sip:{0}:{1} SIP/2.0", mBlustarIpAddress, mBlustarPort));
 
-            // The branch and From tag are fixed, so every subscribe from this helper carries the
-            // same transaction and dialog identifiers.
+            // The branch and From tag are generated per request, so every subscribe from this
+            // helper carries new transaction and dialog identifiers.
             packetBuilder.AppendLine(
-                string.Format("Via: SIP/2.0/TCP {0};branch=z9hG4bKed70a7e1b9874b30d;alias;rport={1}", localEndPoint.Address,
-                    localEndPoint.Port));
+                string.Format("Via: SIP/2.0/TCP {0};branch=z9hG4bK{2};alias;rport={1}", localEndPoint.Address,
+                    localEndPoint.Port, Guid.NewGuid().ToString("N")));
             packetBuilder.AppendLine(string.Format("Route: <sip:{0}:{1};lr;transport=TCP>", mBlustarIpAddress,
                 mBlustarPort));
             packetBuilder.AppendLine("Max-Forwards: 70");
-            packetBuilder.AppendLine(string.Format("From: <sip:{0}@{1}:{2}>;tag=4e53d86f7e", mUserName, mDomain,
-                mBlustarPort));
+            packetBuilder.AppendLine(string.Format("From: <sip:{0}@{1}:{2}>;tag={3}", mUserName, mDomain,
+                mBlustarPort, Guid.NewGuid().ToString("N").Substring(0, 10)));
             packetBuilder.AppendLine(string.Format("To: <sip:{0}@{1}:{2}>", mUserName, mDomain,
                 mBlustarPort));
-            // Call-ID and CSeq are fixed as well, so a renewal looks to the server like a repeat
-            // of the first request.
-            packetBuilder.AppendLine("Call-ID: 1");
+            // Call-ID is generated per request as well, so a renewal starts a new subscription
+            // dialog whose first request has CSeq 1.
+            packetBuilder.AppendLine(string.Format("Call-ID: {0}", Guid.NewGuid().ToString("N")));
             packetBuilder.AppendLine("CSeq: 1 SUBSCRIBE");
             packetBuilder.AppendLine(string.Format("Contact: <sip:{0}@{1}:{2};transport=TCP>", mUserName,
                 localEndPoint.Address, localEndPoint.Port));
