@@ -55,7 +55,7 @@ namespace Elderix.PlatformGateway.BlueStar.Parser
 					{
 						if (string.IsNullOrEmpty(mLastEventMsg.Body))
 						{
-							inbuffer = inbuffer.TrimStart('\r');
+							inbuffer = inbuffer.TrimStart('\r', '\n');
 							inbuffer = inbuffer.TrimStart('\n');
 						}
 					}
@@ -66,13 +66,14 @@ namespace Elderix.PlatformGateway.BlueStar.Parser
                     {
                         mLastEventMsg.Type = SipOk;
                         int iPos = inbuffer.IndexOf(mContentLength);
-                        // The acknowledgement ends one character after the "Content-Length: "
-                        // label, which holds the single-digit length of an empty body. A longer
-                        // value would stay at the start of the buffer, so the text that follows
-                        // would not match a known start and would be carried over.
-                        if (iPos > 0)
+                        // The acknowledgement ends after the length value that follows the
+                        // "Content-Length: " label, which holds the length of an empty body.
+                        // Until a character after the label has arrived the text is carried over.
+                        int iStart = iPos + mContentLength.Length;
+                        if (iPos > 0 && iStart < inbuffer.Length)
                         {
-                            iPos = iPos + mContentLength.Length + 1;
+                            iPos = iStart + 1;
+                            while (iPos < inbuffer.Length && char.IsDigit(inbuffer[iPos])) iPos++;
                             mLastEventMsg.Body = inbuffer.Substring(0, iPos);
                             mLastEventMsg.ContentLength = mLastEventMsg.Body.Length;
                             mLastEventMsg.IsContentLengthSet = true;
