@@ -127,15 +127,15 @@ namespace Elderix.PlatformGateway.BlueStar.Socket
         }
 
         /// <summary>
-        /// Blocks until the socket reports connected, retrying forever with a doubling wait of
-        /// 5000, 10000, 20000 … ms, capped at 120000 ms. It does not check mRunning, so it keeps
-        /// retrying after Stop.
+        /// Blocks until the socket reports connected, retrying with a doubling wait of
+        /// 5000, 10000, 20000 … ms, capped at 120000 ms. It stops retrying once mRunning is
+        /// cleared by Stop.
         /// </summary>
         public void Connect()
         {
             var msToWait = 5000;
 
-            while (!mConnected)
+            while (!mConnected && mRunning)
             {
                 try
                 {
@@ -281,16 +281,21 @@ namespace Elderix.PlatformGateway.BlueStar.Socket
 
             mSubscribing = true;
 
-            Logger.Log(this, Level.INFO, "Sending Subscribe request.");
-            var command =
-                mPresenceHelper.GetSubscribeCommand(UserMonitors, mEventSocket.GetLocalEndPoint()) as SubscribeCommand;
-            Logger.Log(this, Level.TRACE, "Request: {0}", command);
+            try
+            {
+                Logger.Log(this, Level.INFO, "Sending Subscribe request.");
+                var command =
+                    mPresenceHelper.GetSubscribeCommand(UserMonitors, mEventSocket.GetLocalEndPoint()) as SubscribeCommand;
+                Logger.Log(this, Level.TRACE, "Request: {0}", command);
 
-            // Blocks until the socket thread has sent the command and either received a reply or
-            // waited out its 2.5 s timeout.
-            mEventSocket.SendCommand(command);
-
-            mSubscribing = false;
+                // Blocks until the socket thread has sent the command and either received a reply or
+                // waited out its 2.5 s timeout.
+                mEventSocket.SendCommand(command);
+            }
+            finally
+            {
+                mSubscribing = false;
+            }
         }
 
         private void StartEventSocket()
