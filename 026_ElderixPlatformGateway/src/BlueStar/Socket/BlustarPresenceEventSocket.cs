@@ -95,6 +95,12 @@ namespace Elderix.PlatformGateway.BlueStar.Socket
                 mSignalEvt.Set();
                 mParseThread.Join(1000);
                 mProcessCommandThread.Join(1000);
+                CmdBase pending;
+                while (mCommands.TryDequeue(out pending))
+                {
+                    if (pending != null && pending.ReplySignal != null)
+                        pending.ReplySignal.Set();
+                }
                 base.Disconnect();
             }
             catch (Exception e)
@@ -105,8 +111,8 @@ namespace Elderix.PlatformGateway.BlueStar.Socket
 
         /// <summary>
         /// Blocks the caller until ProcessCommands signals ReplySignal, which happens after a reply
-        /// or after the 2.5 s timeout. Commands that are discarded on disconnect are never
-        /// signalled.
+        /// or after the 2.5 s timeout. Commands that are discarded on disconnect are signalled
+        /// as well.
         /// </summary>
         public override void SendCommand(CmdBase command)
         {
@@ -150,7 +156,8 @@ namespace Elderix.PlatformGateway.BlueStar.Socket
                 while (mCommands.Any())
                 {
                     CmdBase cmd;
-                    mCommands.TryDequeue(out cmd);
+                    if (mCommands.TryDequeue(out cmd) && cmd != null && cmd.ReplySignal != null)
+                        cmd.ReplySignal.Set();
                 }
 
                 while (mSocketData.Any())
@@ -229,9 +236,10 @@ namespace Elderix.PlatformGateway.BlueStar.Socket
         {
             while(mIsRunning)
             {
-                ProcessSocketData();
-                mSignalEvt.WaitOne(5);
                 mSignalEvt.Reset();
+                while (mIsRunning && mSocketData.Any())
+                    ProcessSocketData();
+                mSignalEvt.WaitOne(5);
             }
 
             Logger.Log(this, Level.INFO, "Exiting ProcessParsedData Thread.");
