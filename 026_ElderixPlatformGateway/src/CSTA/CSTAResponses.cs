@@ -1823,7 +1823,7 @@ namespace Elderix.PlatformGateway.CSTA
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("originatinNIDConnection")]
+        [System.Xml.Serialization.XmlElementAttribute("originatingNIDConnection")]
         public ConnectionID OriginatinNIDConnection
         {
             get
