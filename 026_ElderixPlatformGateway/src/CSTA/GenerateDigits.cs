@@ -35,7 +35,7 @@ namespace Elderix.PlatformGateway.CSTA
 					return this._digitModeField;
 				}
 				else {
-					return PlatformGateway.CSTA.DigitMode.rotaryPulse;
+					return PlatformGateway.CSTA.DigitMode.dtmf;
 				}
 			}
 			set {
