@@ -17,7 +17,7 @@ namespace Elderix.PlatformGateway.CSTA
         public DeviceID Device { get; set; }
 
         /// <remarks/>
-        [XmlElement("auditorityApparatus")]
+        [XmlElement("auditoryApparatus")]
         public string AuditorityApparatus { get; set; }
 
         /// <remarks/>
