@@ -59,13 +59,17 @@ namespace Elderix.PlatformGateway.Freeswitch
                     }
                     else if(line.StartsWith("-ERR"))
                     {
-                        data.Add("COMMANDSTATUS", "ERROR");
-                        data.Add("COMMANDRESULT", line);
+                        if (!data.ContainsKey("COMMANDSTATUS"))
+                            data.Add("COMMANDSTATUS", "ERROR");
+                        if (!data.ContainsKey("COMMANDRESULT"))
+                            data.Add("COMMANDRESULT", line);
                     }
                     else if(line.StartsWith("+OK"))
                     {
-                        data.Add("COMMANDSTATUS", "OK");
-                        data.Add("COMMANDRESULT", line);
+                        if (!data.ContainsKey("COMMANDSTATUS"))
+                            data.Add("COMMANDSTATUS", "OK");
+                        if (!data.ContainsKey("COMMANDRESULT"))
+                            data.Add("COMMANDRESULT", line);
                     }
                     else
                     {
