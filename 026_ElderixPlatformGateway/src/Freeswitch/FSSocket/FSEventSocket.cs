@@ -116,7 +116,7 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
         {
             try
             {
-                mNixEvents = mNixEvents.TrimEnd(' ');
+                mNixEvents = mNixEvents?.TrimEnd(' ');
 
                 // Plain events go straight to HandleMsgReceived on the receiving thread, so they
                 // are never held behind command replies. Everything else is queued for
@@ -124,7 +124,7 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
                 mDataParser.ParsedData += msg =>
                 {
                     mLastParsedData = msg;
-                    mTotalParsedDataProcessed++;
+                    Interlocked.Increment(ref mTotalParsedDataProcessed);
                     if (msg.Type == "Content-Type: text/event-plain") FireMessageReceived(msg);
                     else mSocketData.Enqueue(msg);
                 };
@@ -223,11 +223,13 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
                 // against commands or messages from the next one.
                 while (mCommands.Any())
                 {
-                    mCommands.TryDequeue(out var _);
+                    mCommands.TryDequeue(out var pendingCmd);
+                    ReleaseWaiter(pendingCmd);
                 }
                 while (mProcessedCmds.Any())
                 {
-                    mProcessedCmds.TryDequeue(out var _);
+                    mProcessedCmds.TryDequeue(out var inFlightCmd);
+                    ReleaseWaiter(inFlightCmd);
                 }
                 while (mSocketData.Any())
                 {
@@ -256,6 +258,7 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
             catch (Exception e)
             {
                 Logger.Log(e);
+                throw;
             }
         }
 
@@ -286,7 +289,7 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
                             // dropped.
                             case "Content-Type: api/response":
                             case "Content-Type: command/reply":
-                                mTotalCmdReplyReceived++;
+                                Interlocked.Increment(ref mTotalCmdReplyReceived);
                                 //Pop Cmd being reply to, and fire call back before anything else.
                                 //We want this to be as fast as possible!
                                 if (mProcessedCmds.TryDequeue(out var cmd))
@@ -470,7 +473,7 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
                         // Used per command to hold this loop until the reply callback fires. That
                         // keeps at most one reply-awaiting command outstanding, so FIFO matching
                         // holds.
-                        AutoResetEvent mWaitForFSReply = new AutoResetEvent(false);
+                        AutoResetEvent mWaitForFSReply = cmd.WaitForResponse ? new AutoResetEvent(false) : null;
                         if (cmd.WaitForResponse)
                         {
                             cmd.CallBackCommandReply = (reply =>
@@ -507,8 +510,19 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
                         LogPerformanceInfo($"FSDataProcessing - ProcessCommands - Sending FScmd: {cmd.ToString()}");
                         // When MaskCommand is set, only Command and Arguments are written instead
                         // of ToString. The blank line ends the command on the event socket.
-                        Write(cmd.MaskCommand ? $"{cmd.Command} {cmd.Arguments}" + "\n\n" : cmd.ToString() + "\n\n");
-                        mTotalCmdSent++;
+                        try
+                        {
+                            Write(cmd.MaskCommand ? $"{cmd.Command} {cmd.Arguments}" + "\n\n" : cmd.ToString() + "\n\n");
+                        }
+                        catch (Exception)
+                        {
+                            // The command never went out, so no reply will come for it.
+                            DropProcessedCmd(cmd);
+                            ReleaseWaiter(cmd);
+                            mWaitForFSReply?.Dispose();
+                            continue;
+                        }
+                        Interlocked.Increment(ref mTotalCmdSent);
                         if (cmd.WaitForResponse)
                         {
                             // After 2.5 s without a reply, the loop moves on and the timeout is
@@ -536,11 +550,8 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
 
                             // Releases a caller blocked in SendCommand, whether or not the reply
                             // came in time.
-                            if (cmd.ReplySignal != null)
-                            {
-                                //Unblock whoever might have had to wait for response
-                                cmd.ReplySignal.Set();
-                            }
+                            //Unblock whoever might have had to wait for response
+                            ReleaseWaiter(cmd);
                         }
 
 
@@ -645,6 +656,30 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
             {
                 Logger.Log(DraleLioSipSettings.EnableFreeswitchVerboseLogging ? Level.Informational : Level.Verbose, message);
             }
+        }
+
+        private static void ReleaseWaiter(CmdBase cmd)
+        {
+            var signal = cmd?.ReplySignal;
+            if (signal == null) return;
+            try
+            {
+                signal.Set();
+            }
+            catch (ObjectDisposedException)
+            {
+                // The caller stopped waiting and already released the handle.
+            }
+        }
+
+        private void DropProcessedCmd(CmdBase cmd)
+        {
+            var remaining = new List<CmdBase>();
+            while (mProcessedCmds.TryDequeue(out var c))
+            {
+                if (c != cmd) remaining.Add(c);
+            }
+            foreach (var c in remaining) mProcessedCmds.Enqueue(c);
         }
 
         #endregion Private Methods
