@@ -470,8 +470,8 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
 
         public void SendDatetime()
         {
-            // The time is sent in UTC and set on the event. In async mode NotifySubscribers
-            // overwrites it with DateTime.MinValue.
+            // The time is sent in UTC and set on the event. It is also passed as the received
+            // time, so async mode keeps the same value.
             DateTime currentDateTime = DateTime.UtcNow;
             ConversationEvent evt = new ConversationEvent
             {
@@ -479,7 +479,7 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
                 Time = currentDateTime
             };
 
-            NotifySubscribers(evt);
+            NotifySubscribers(evt, currentDateTime);
         }
 
         public static string BuildPlayAndDetectSpeechArgs(string speakMessage, string voice, double confidenceThreshold, bool startInputTimers, double noInputTimeout, double recognitionTimeout, double speechCompleteTimeout, string grammar, string language)
@@ -1106,9 +1106,9 @@ namespace Elderix.PlatformGateway.Freeswitch.FSSocket
                         Interlocked.Increment(ref mSipEventsIdleThreadCount);
                         // Logs per event when the backlog exceeds 100, when debug or verbose
                         // logging is on, or when the delay is large.
-                        if (mSIPEventQueue.Count > 100 || Logger.ShouldLog(Level.DEBUG) || span.Milliseconds > 2500 || DraleLioSipSettings.EnableFreeswitchVerboseLogging)
+                        if (mSIPEventQueue.Count > 100 || Logger.ShouldLog(Level.DEBUG) || span.TotalMilliseconds > 2500 || DraleLioSipSettings.EnableFreeswitchVerboseLogging)
                         {
-                            Logger.Log(Level.WARNING, "FSDataProcessing - FSEvent Took: [{0}] ms - Evt: [{1} - {2}]- mSIPEventQueue.Count: [{3}] - Idle ThreadCount: [{4} - Lowest: {5}]", span.Milliseconds, evt.EventType, evt.Cause, mSIPEventQueue.Count, mSipEventsIdleThreadCount, mSipEventsLowestIdleThreadCount);
+                            Logger.Log(Level.WARNING, "FSDataProcessing - FSEvent Took: [{0}] ms - Evt: [{1} - {2}]- mSIPEventQueue.Count: [{3}] - Idle ThreadCount: [{4} - Lowest: {5}]", span.TotalMilliseconds, evt.EventType, evt.Cause, mSIPEventQueue.Count, mSipEventsIdleThreadCount, mSipEventsLowestIdleThreadCount);
                         }
                     }
                     // The 1 ms sleep keeps idle workers from spinning; after an exception the loop
