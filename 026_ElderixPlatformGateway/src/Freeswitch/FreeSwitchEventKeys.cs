@@ -48,7 +48,7 @@ namespace Elderix.PlatformGateway.Freeswitch
         {
             // Header name as a channel variable. It has the same "VARIABLE_" form that
             // AppendVariable produces.
-            get { return "VARIABLE_SipUserAgent"; }
+            get { return "VARIABLE_SIP_USER_AGENT"; }
         }
 
         /// <summary>
