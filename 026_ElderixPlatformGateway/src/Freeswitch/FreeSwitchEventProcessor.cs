@@ -1764,7 +1764,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                             DeviceType = DeviceType.TransferConference,
                             Id = transferringDeviceNumber,
                             DeviceCallid = enumCallDirection == CallDirection.Outbound ? 
-                                this.GetValue(FreeSwitchEventKeys.ElderixCustomVariableInitialCallId, this.mParsedData) 
+                                this.GetValue(FSHelper.AppendVariable(FreeSwitchEventKeys.ElderixCustomVariableInitialCallId), this.mParsedData) 
                                 : callId
                         });
                 }
