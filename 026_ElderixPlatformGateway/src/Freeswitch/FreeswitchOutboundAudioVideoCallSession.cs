@@ -227,7 +227,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                                             }
                                             else if (e.CallDirection == CallDirection.Outbound && e.DeviceState == DeviceState.Idle)
                                             {
-                                                tcSource.SetException(new Routing.Workflow.Common.Media.MediaProviderCallAbandonedException("Caller has abandoned the call"));
+                                                tcSource.TrySetException(new Routing.Workflow.Common.Media.MediaProviderCallAbandonedException("Caller has abandoned the call"));
                                                 GeneralExceptionWaitHandle.Set();
                                             }
                                             else if (IsRingingOrEstablished(e.DeviceState))
@@ -318,7 +318,7 @@ namespace Elderix.PlatformGateway.Freeswitch
                         result = Connection.Execute("bridge", $"[origination_uuid={newCallId},origination_caller_id_number='{callerNumber}',origination_caller_id_name='{callerName}'{orignateCancelmetADV}] {destination}", CallId, true);
                     }
 
-                    Log(Level.Info, "Initiated {4} transfer. orig_callid: [{0}] callerName: [{1}] ani: [{2}] destination: [{3}]", CallId, destination, FromName, FromUri, type);
+                    Log(Level.Info, "Initiated {4} transfer. orig_callid: [{0}] callerName: [{1}] ani: [{2}] destination: [{3}]", CallId, FromName, FromUri, destination, type);
                     // A bridge command that reports failure releases the wait immediately. The
                     // task is then still incomplete, so the finally block faults it as an invalid
                     // destination.
