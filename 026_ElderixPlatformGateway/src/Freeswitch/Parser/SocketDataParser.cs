@@ -63,6 +63,7 @@ namespace Elderix.PlatformGateway.Freeswitch.Parser
                             if (Int32.TryParse(mAppendText, out val))
                             {
                                 mLastEventMsg.ContentLength = val;
+                                mLastEventMsg.IsContentLengthSet = true;
 
                                 inbuffer = inbuffer.Substring(newLineIdx, inbuffer.Length - newLineIdx).TrimStart(new char[] { '\n' });
                             }
