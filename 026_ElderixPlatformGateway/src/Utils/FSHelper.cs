@@ -285,6 +285,10 @@ namespace Elderix.PlatformGateway.Utils
                                     //Try of Get Var of Undef Variable Returns _undef_
                                     returnCode = RETURN_CODE.FAILURE;
                                 }
+                                else if (str.StartsWith("-ERR") || str.StartsWith("Reply-Text: -ERR"))
+                                {
+                                    returnCode = RETURN_CODE.FAILURE;
+                                }
                                 else if(!string.IsNullOrEmpty(str))
                                 {
                                     //Typically Returns the Expected Value for the Variable requested for Get type
