@@ -131,11 +131,10 @@ namespace jaltaRen.CallRecording.MIR
         {
             get
             {
-                // The stored URL is kept only when it contains the literal text "RecorderServer";
-                // any other non-empty URL is cleared here and rebuilt from the server address
-                // below.
+                // A stored URL that contains the literal text "RecorderServer" is cleared here and
+                // rebuilt from the server address below; any other non-empty URL is kept.
                 string url = GetKeyValue(mRecorderApiUrlKey);
-                if (!string.IsNullOrEmpty(url) && !string.IsNullOrEmpty(mRecorderServerKey) && !url.Contains(mRecorderServerKey))
+                if (!string.IsNullOrEmpty(url) && !string.IsNullOrEmpty(mRecorderServerKey) && url.Contains(mRecorderServerKey))
                 {
                     url = string.Empty;
                 }
@@ -329,12 +328,12 @@ namespace jaltaRen.CallRecording.MIR
                 var content = new StringContent(body, Encoding.UTF8, "application/json");
                 content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
-                // The timeout is set only when it differs from the current value. HttpClient
+                // The timeout is applied only when it differs from the current value. HttpClient
                 // throws if Timeout changes after the client has sent its first request, so a
-                // changed value after the first post ends in the exception handler below.
+                // new shared client is created with the changed value.
                 if (mHttpClient.Timeout != mHttpTimeOut)
                 {
-                    mHttpClient.Timeout = mHttpTimeOut;
+                    mHttpClient = new HttpClient() { Timeout = mHttpTimeOut };
                 }
                 
                 // Blocks on the task. Failures arrive wrapped in an AggregateException, which is
