@@ -34,8 +34,8 @@ namespace jaltaRen.CallRecording.MIR
                 }
                 else if (pi.PropertyType == typeof(List<String>))
                 {
-                    // The list is joined with commas. A null list would throw here.
-                    dict.Add(pi.Name, string.Join(",",((List<string>)pi.GetValue(facts)).ToArray()));
+                    // The list is joined with commas. A null list gives an empty string.
+                    dict.Add(pi.Name, string.Join(",",((List<string>)pi.GetValue(facts) ?? new List<string>()).ToArray()));
                 }
                 else if (pi.PropertyType == typeof(List<TaggingField>))
                 {
@@ -44,8 +44,10 @@ namespace jaltaRen.CallRecording.MIR
                     // Entries are joined with a leading comma. Example: entries "a" and "b" give
                     // ",a,b". The key is "tagging", not the property name, and is left out when no
                     // entries exist.
-                    foreach (TaggingField tf in taggingField)
+                    foreach (TaggingField tf in taggingField ?? new List<TaggingField>())
                     {
+                        if (tf.Entries == null)
+                            continue;
                         foreach (var item in tf.Entries)
                         {
                             entries = $"{entries},{item.Value}";
