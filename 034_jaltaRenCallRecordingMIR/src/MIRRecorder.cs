@@ -93,7 +93,8 @@ namespace jaltaRen.CallRecording.MIR
         public MIRRecorder(DataTable connectionTable, int httpTimeOut)
         {
             CnxInfo = ConnectionInfo.CreateFrom(connectionTable);
-            // A later PerformCommand call resets this to 100 seconds.
+            // PerformCommand reapplies this same value.
+            mHttpTimeOut = httpTimeOut;
             CnxInfo.HttpClientPostCommandTimeOut = System.TimeSpan.FromSeconds(httpTimeOut);
         }
 
@@ -233,8 +234,8 @@ namespace jaltaRen.CallRecording.MIR
             // Needs CnxInfo to be set; the parameterless constructor leaves it null.
             string uri = CnxInfo.RecordingControlApi;
             string body = CnxInfo.FormatRecordingControlBody(currentCall.deviceExtension, command);
-            // Overwrites any timeout set through the constructor with this class's 100 second
-            // default.
+            // Applies this class's timeout: 100 seconds unless one was set through the
+            // constructor.
             CnxInfo.HttpClientPostCommandTimeOut = System.TimeSpan.FromSeconds(mHttpTimeOut);
             return CnxInfo.PostCommand(uri, body).CurrentDeviceState;
         }
@@ -260,8 +261,13 @@ namespace jaltaRen.CallRecording.MIR
             };
 
             LiveCall results = null;
-            // GetState can return null, and every currentState read below would then throw.
+            // GetState can return null; the request then ends with an error message.
             LiveCall currentState = GetState(aRequest.Extension);
+            if (currentState == null)
+            {
+                response.ErrorMessage = String.Format("MIRRecorder.Start Could not read the current state for device [{0}]", aRequest.Extension);
+                return response;
+            }
             
             response.WasRecording = currentState.currentState == STATE_RECORDING;
                 
@@ -307,7 +313,7 @@ namespace jaltaRen.CallRecording.MIR
             }
            
             // Falls back to the state read before the command whenever no new state came back.
-            response.CurrentState = (results == null) ? currentState.DraleLioState : results.DraleLioState;
+            response.CurrentState = (results == null) ? currentState.DraleLioState : (results.DraleLioState ?? results.currentState);
             response.IsRecording = (results == null) ? (currentState.currentState == STATE_RECORDING) : (results.currentState == STATE_RECORDING);
             response.SupportActions = (results == null) ? currentState.permittedSubsequentEvent : results.permittedSubsequentEvent;
 
@@ -322,8 +328,13 @@ namespace jaltaRen.CallRecording.MIR
             StopRecordingResponse response = new StopRecordingResponse();
             response.Device = aRequest.Extension;
 
-            // A null state here would throw below.
+            // A null state ends the request here.
             LiveCall currentState = GetState(aRequest.Extension);
+            if (currentState == null)
+            {
+                Framework.Common.Logging.Logger.Log(Level.warning, LoggingToken, "StopRecord Could not read the current state for device [{0}]", aRequest.Extension);
+                return response;
+            }
 
             if (currentState.currentState == STATE_RECORDING)
             {
@@ -350,10 +361,10 @@ namespace jaltaRen.CallRecording.MIR
                 RecordControlResponse response2 = CnxInfo.GetLiveCall(CnxInfo.RecordingControlApi, body);
 
                 response.WasRecording = true;
-                // Reported as stopped whenever STOP was sent, even if the post failed or the
-                // device is still recording.
-                response.RecordingStopped = true;
+                // Reported as stopped only when the post succeeded and the device no longer
+                // reports recording.
                 response.IsRecording = (response2.CurrentDeviceState != null && response2.CurrentDeviceState.currentState == STATE_RECORDING);
+                response.RecordingStopped = response2.WasSuccessful && !response.IsRecording;
                 
                 if (response2.CurrentDeviceState != null && Framework.Common.Logging.Logger.ShouldLog(Framework.Common.Logging.Level.debug))
                 {
@@ -379,6 +390,11 @@ namespace jaltaRen.CallRecording.MIR
         {
             // Version 1 gives the caller no result; the outcome only reaches the log.
             LiveCall liveCall = GetState(aRequest.Extension);
+            if (liveCall == null)
+            {
+                Framework.Common.Logging.Logger.Log(Level.warning, LoggingToken, "StopRecording Could not read the current state for device [{0}]", aRequest.Extension);
+                return;
+            }
 
             if (liveCall.currentState == STATE_RECORDING && liveCall.permittedSubsequentEvent.Contains(CMD_STOP))
             {
@@ -404,9 +420,8 @@ namespace jaltaRen.CallRecording.MIR
                 }
                 else if (liveCall.currentState == STATE_ERROR)
                 {
-                    // The message starts empty, so this entry begins with a space and has no
-                    // extension.
-                    logMessage = String.Format("{0} Reported error message [{1}]", logMessage, liveCall.errorMessage);
+                    // The server reported an error state; its message is logged with the extension.
+                    logMessage = String.Format("StopRecording Ingoring request to stop recording for [{0}] : Reported error message [{1}]", aRequest.Extension, liveCall.errorMessage);
                 }
                 else
                 {
