@@ -31,7 +31,7 @@ namespace RssFormatters {
 			builder.vf("<input name='TransactionKey'             desc='The Authorize.Net Transaction Details API Transaction Key. The TransactionKey is generated on the Account page of the Authorize.Net website and is used to authenticate to the Authorize.Net Transaction Details API.' />");
 			builder.vf("<input name='URL'                        desc='The URL of the Authorize.Net Transaction Details web service.' />");
 			builder.vf("<input name='Operation'                  desc='The Authorize.Net API operation to be called.' />");
-			builder.vf("<input name='RepeatElement'              desc='The XML path of the repeated element. e.g /getBatchStatisticsResponse/batch' required=true' />");
+			builder.vf("<input name='RepeatElement'              desc='The XML path of the repeated element. e.g /getBatchStatisticsResponse/batch' required='true' />");
 			builder.vf("<input name='SubRepeatElement'           desc='The XML path of the sub repeated element (ie a line item). e.g /getBatchStatisticsResponse/batch/statistics/statistic' />");
 			builder.vf("<input name='ResponseXML'                desc='The response XML from a previous request, skips the request, and parses this as the response.' />");
 
@@ -173,10 +173,10 @@ namespace RssFormatters {
 			string[] whereAttrs = context.GetInputItem().ListAttrs();
 			
 			for (int i=0; i<whereAttrs.Length; i++) {
-				// The lookup uses the input name as given, while the presence test lowercases it,
-				// so the two agree only for inputs that are already lowercase.
-				if (searchable.ContainsKey(whereAttrs[i].ToLower()) && !(bool)searchable.d(whereAttrs[i])) {
-					throw new MelmeTro.RSBException("AuthorizeDotNetADO", columnNames.d(whereAttrs[i]) + " is not a searchable column and thus cannot be specified in a Where clause.");
+				// The presence test and the lookups all lowercase the input name, matching the
+				// map keys.
+				if (searchable.ContainsKey(whereAttrs[i].ToLower()) && !(bool)searchable.d(whereAttrs[i].ToLower())) {
+					throw new MelmeTro.RSBException("AuthorizeDotNetADO", columnNames.d(whereAttrs[i].ToLower()) + " is not a searchable column and thus cannot be specified in a Where clause.");
 				}
 			}
 		}
