@@ -16,9 +16,9 @@ namespace RssFormatters
       // Both stamps come from Clock.R(), so the age is in Clock.R() units and is compared against
       // expireTime * 1000; an expireTime of 30 means an age above 30000.
       long seconds = Clock.R() - Timestamp;
-      // The product is int arithmetic, so it overflows for expireTime above 2147483. An age
+      // The product is long arithmetic, so large expireTime values do not overflow. An age
       // exactly equal to the limit still counts as fresh.
-      bool bTmp = (seconds > expireTime * 1000);
+      bool bTmp = (seconds > expireTime * 1000L);
       return bTmp;
     }
   }
