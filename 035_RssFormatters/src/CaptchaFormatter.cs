@@ -43,37 +43,46 @@ namespace RssFormatters
 				filename = parameters[0];
 			}
 			Bitmap image = new Bitmap(CAPTCHAX, CAPTCHAY, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-			Graphics graphics = Graphics.FromImage(image);
+			Graphics graphics = null;
+			HatchBrush hatchBrush = null;
+			Font font = null;
+			StringFormat format = null;
+			GraphicsPath path = null;
+			Matrix matrix = null;
+			try
+			{
+			graphics = Graphics.FromImage(image);
 			
 			graphics.SmoothingMode = SmoothingMode.AntiAlias;
 			
 			Rectangle bounds = new Rectangle(0, 0, CAPTCHAX, CAPTCHAY);
 			
-			HatchBrush hatchBrush = new HatchBrush(HatchStyle.Weave, Color.LightGray, Color.White);
+			hatchBrush = new HatchBrush(HatchStyle.Weave, Color.LightGray, Color.White);
 			graphics.FillRectangle(hatchBrush, bounds);
 			
 			// Starts one point above the image height so the first pass of the loop tries a size
 			// equal to the height.
 			float fontSize = bounds.Height + 1;
-			Font font;
 			SizeF textSize;
 			// Shrinks the font one point at a time until the measured text fits the 140-pixel
 			// width. Text that never fits keeps the loop going past zero.
 			do{
 				fontSize--;
+				if (font != null) font.Dispose();
 				font = new Font("Verdana", fontSize, System.Drawing.FontStyle.Bold);
 				textSize = graphics.MeasureString(txt, font);
 			}while(textSize.Width > bounds.Width);
 			
 			// Draws five points larger than the size that fit, so the text may overrun the width
 			// before the warp pulls it in.
+			font.Dispose();
 			font = new Font("Verdana", fontSize + 5, System.Drawing.FontStyle.Bold);
 			
-			StringFormat format = new StringFormat();
+			format = new StringFormat();
 			format.Alignment = StringAlignment.Center;
 			format.LineAlignment = StringAlignment.Center;
 			
-			GraphicsPath path = new GraphicsPath();
+			path = new GraphicsPath();
 			
 			path.AddString(txt, font.FontFamily, (int) font.Style, font.Size, bounds, format);
 			
@@ -88,10 +97,11 @@ namespace RssFormatters
 				new PointF(bounds.Width - random.Next(bounds.Width) / MeshMultiplier, bounds.Height - random.Next(bounds.Height) / MeshMultiplier)
 			};
 			
-			Matrix matrix = new Matrix();
+			matrix = new Matrix();
 			matrix.Translate(0f, 0f);
 			path.Warp(points, bounds, matrix, WarpMode.Perspective, 0f);
 			
+			hatchBrush.Dispose();
 			hatchBrush = new HatchBrush(HatchStyle.LargeConfetti, Color.LightSlateGray, Color.DarkGray);
 			graphics.FillPath(hatchBrush, path);
 			
@@ -120,6 +130,17 @@ namespace RssFormatters
 			else
 			{
 				image.Save(filename, ImageFormat.Jpeg);
+			}
+			}
+			finally
+			{
+				if (matrix != null) matrix.Dispose();
+				if (path != null) path.Dispose();
+				if (format != null) format.Dispose();
+				if (font != null) font.Dispose();
+				if (hatchBrush != null) hatchBrush.Dispose();
+				if (graphics != null) graphics.Dispose();
+				image.Dispose();
 			}
 			return "";
 		}
