@@ -52,7 +52,7 @@ namespace RssFormatters
 					informat = parameters[2];
 				}
 
-				if ( parameters.Length > 1 )
+				if ( parameters.Length > 1 && !string.IsNullOrEmpty(parameters[1]) )
 				{
 					cdate = DateFormatter.k(parameters[1], informat);
 				}
