@@ -69,7 +69,7 @@ namespace RssFormatters
                     if (index != -1)
                     {
                         path = rsbcxt.MapPath(StringHelper.Y(npath, 0, index));
-                        mask = StringHelper.Y(npath, 0, npath.Length);
+                        mask = StringHelper.Y(npath, index + 1, npath.Length);
                     }
                     else
                     {
@@ -385,11 +385,12 @@ namespace RssFormatters
             string fileName;
             string valueString = "";
             string encode = null;
+            RssFileStream oFile = null;
             try
             {
                 fileName = fileServ.GetFileName(path);
                 encode = rsbcxt.GetInput("encoding").ToUpper();
-                RssFileStream oFile = (RssFileStream)fileServ.Open(path, "r", false);
+                oFile = (RssFileStream)fileServ.Open(path, "r", false);
                 int n;
                 byte[] outputBuffer = new byte[0];
                 byte[] buffer = new byte[2 * 1023];
@@ -399,11 +400,17 @@ namespace RssFormatters
                     outputBuffer = AppendBytes(outputBuffer, buffer, n);
                 }
                 valueString = FileOpsHelper.P(outputBuffer, encode);
-                oFile.vt();
             }
             catch (System.IO.IOException e)
             {
                 throw new MelmeTro.RSBException("file:read", FileOpsHelper.B(e));
+            }
+            finally
+            {
+                if (oFile != null)
+                {
+                    oFile.vt();
+                }
             }
             rsbcxt.SetOutput("data", valueString);
             rsbcxt.PushItem("File read.", "File data for " + fileName);
@@ -469,7 +476,6 @@ namespace RssFormatters
                         count++;
                     }
                 }
-                oFile.vt();
                 rsbcxt.SetOutput("data", FileOpsHelper.P(outputBuffer, encode));
                 rsbcxt.SetOutput("line", count.ToString());
                 rsbcxt.PushItem("File read.", "File data for " + fileName);
@@ -477,6 +483,13 @@ namespace RssFormatters
             catch (System.IO.IOException e)
             {
                 throw new MelmeTro.RSBException("file:read", FileOpsHelper.B(e));
+            }
+            finally
+            {
+                if (oFile != null)
+                {
+                    oFile.vt();
+                }
             }
         }
 
@@ -599,8 +612,14 @@ namespace RssFormatters
             {
                 byte[] buffer = System.Text.Encoding.GetEncoding(encode).GetBytes(data);
                 RssFileStream oFile = (RssFileStream)fileServ.OpenWrite(path, options, truncate);
-                oFile.vU(buffer);
-                oFile.vt();
+                try
+                {
+                    oFile.vU(buffer);
+                }
+                finally
+                {
+                    oFile.vt();
+                }
             }
             catch (System.IO.IOException e)
             {
