@@ -65,7 +65,7 @@ using MelmeTro;
 
 	   	  request.SetAttr("repeatelement#", repeatelement);    
 	   	  // Starts at 1 because value 0 was already added above with its slash fixed.
-	   	  for (int i=1; i<request.GetAttrCount("repeatelement"); i++) {
+	   	  for (int i=1, n=request.GetAttrCount("repeatelement") - 1; i<n; i++) {
 		      request.SetAttr("repeatelement#", request.GetAttr("repeatelement", i));    
 	   	  }
 		  request.SetAttr("subrepeatelement", subrepeatelement);	      
