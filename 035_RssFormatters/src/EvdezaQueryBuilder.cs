@@ -183,10 +183,12 @@ using MelmeTro;
 			}
 			
 	        WhereString.vf(left.Replace('_', ' '));
-	        // Equality is written with the ":" separator; other comparators are appended without
-	        // one.
+	        // Equality is written with the ":" separator; other comparators are written as they
+	        // are.
 	        if (StringHelper.vG(comparator, "=")) {
 	            WhereString.vf(":");
+	        } else {
+	            WhereString.vf(comparator);
 	        }
 	        WhereString.vf(right);
 	        WhereString.vf(")");
