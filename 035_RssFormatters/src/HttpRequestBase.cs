@@ -660,6 +660,10 @@ namespace RssFormatters
                     this.Data = filename;
                 }
             }
+            else
+            {
+                this.Data = filename;
+            }
         }
 
         public void SetIfModifiedSince(String date)
