@@ -18,9 +18,9 @@ namespace RssFormatters {
                 throw new MelmeTro.RSBException(FormatterHelpers.GD(this), "You must set at least one parameter.");
 
             if (_params.Length > 1)
-                url = "<a href=\"mailto:" + _params[0] + "?subject=" + _params[1] + "\">" + str + "</a>";
+                url = "<a href=\"mailto:" + System.Net.WebUtility.HtmlEncode(_params[0]) + "?subject=" + System.Uri.EscapeDataString(_params[1] ?? "") + "\">" + str + "</a>";
             else
-                url = "<a href=\"mailto:" + _params[0] + "\">" + str + "</a>";
+                url = "<a href=\"mailto:" + System.Net.WebUtility.HtmlEncode(_params[0]) + "\">" + str + "</a>";
 
             return (url);
         }
