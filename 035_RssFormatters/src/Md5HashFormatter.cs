@@ -22,13 +22,15 @@ namespace RssFormatters
         public override String Format(String val, String[] parameters)
         {
             String source = val;
-            HashAlgorithm hash = new MD5CryptoServiceProvider();
-            // The text is hashed as UTF-8 bytes, and the 16-byte MD5 digest is returned as Base64
-            // rather than hex. Any parameters are ignored.
-            byte[] hashByte = hash.ComputeHash(Encoding.UTF8.GetBytes(source));
-            String result = Convert.ToBase64String(hashByte);
+            using (HashAlgorithm hash = new MD5CryptoServiceProvider())
+            {
+                // The text is hashed as UTF-8 bytes, and the 16-byte MD5 digest is returned as Base64
+                // rather than hex. Any parameters are ignored.
+                byte[] hashByte = hash.ComputeHash(Encoding.UTF8.GetBytes(source));
+                String result = Convert.ToBase64String(hashByte);
 
-            return result;
+                return result;
+            }
         }
     }
 }
