@@ -17,7 +17,7 @@ namespace RssFormatters {
         "May", "June", "July", "August", "September", "October",
         "November", "December"};
 
-            int result = FormatterHelpers.R(str, 1);
+            int result = FormatterHelpers.R(str, 0);
             result--;
 
             if (result < 0 || result >= months.Length)
