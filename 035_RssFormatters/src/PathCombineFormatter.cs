@@ -46,9 +46,13 @@ namespace RssFormatters
                     {
                         if (parts[a].Equals(".."))
                         {
-                            // If no "/" is left, LastIndexOf returns -1, so the slice gets a
-                            // negative length.
-                            result = StringHelper.Y(result, 0, result.LastIndexOf('/'));
+                            // If no "/" is left, the path is already at its root and stays as
+                            // it is.
+                            int cut = result.LastIndexOf('/');
+                            if (cut >= 0)
+                            {
+                                result = StringHelper.Y(result, 0, cut);
+                            }
                         }
                         else
                         {
