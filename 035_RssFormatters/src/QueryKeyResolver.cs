@@ -58,13 +58,13 @@ namespace RssFormatters
             try
             {
                 ItemList<RSBItem> schemaItems = context.q;
-                // When NN() is non-null, J is replaced and no key branch runs in this call, so the
-                // method returns an empty string whatever the key was.
+                // When NN() is non-null, J is replaced by the reparsed nested statement before the
+                // key branches run.
                 if (context.J.NN() != null)
                 {
                     context.J = StatementParser.a(context.J.NN().aez);
                 }
-                else if (StringHelper.vG(key, "Query"))
+                if (StringHelper.vG(key, "Query"))
                 {
                     return context.J.X();
                 }
@@ -557,9 +557,8 @@ namespace RssFormatters
         }
 
         /// <summary>
-        /// Writes the name of the function followed by its arguments in parentheses. For a nested
-        /// function item, the name and an opening parenthesis are written here, and the recursive
-        /// call then writes the name and parenthesis again, so the nested name appears twice.
+        /// Writes the name of the function followed by its arguments in parentheses. A nested
+        /// function item is written by a recursive call as its own function text.
         /// </summary>
         private void AppendFunction(JoinItem function, TextBuilder builder)
         {
@@ -575,9 +574,14 @@ namespace RssFormatters
             {
                 if (child is JoinItem)
                 {
-                    builder.vf(((JoinItem) child).G + "(");
-                    this.AppendFunction((JoinItem) child, builder);
-                    builder.vf(")");
+                    if (!first)
+                    {
+                        builder.vf(",");
+                    }
+                    first = false;
+                    TextBuilder nested = new TextBuilder();
+                    this.AppendFunction((JoinItem) child, nested);
+                    builder.vf(nested.ToString());
                 }
                 else
                 {
