@@ -28,7 +28,12 @@ namespace RssFormatters
 
             // The upper bound is exclusive, so the default gives 0 to 99. A negative limit makes
             // Next throw.
-            String result = FormatterHelpers.VB(random.Next(0, limit));
+            int next;
+            lock (random)
+            {
+                next = random.Next(0, limit);
+            }
+            String result = FormatterHelpers.VB(next);
 
             return result;
         }
