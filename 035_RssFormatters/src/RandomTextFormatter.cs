@@ -34,6 +34,7 @@ namespace RssFormatters
             }
 
             String result = "";
+            lock (random)
             for (int a = 0; a < count; a++)
             {
                 // Even positions are digits. Odd positions that are multiples of 3 are uppercase
