@@ -750,7 +750,7 @@ internal class SchemaHelper
 			while (enumerator.MoveNext())
 			{
 				ColumnRule rule = enumerator.Current;
-				if (NameMatcher.m(rule.ColumnName, name) || rule.Access != ColumnAccess.Exclude || rule.Access == ColumnAccess.All)
+				if (NameMatcher.m(rule.ColumnName, name) && rule.Access == ColumnAccess.Exclude)
 				{
 					return true;
 				}
