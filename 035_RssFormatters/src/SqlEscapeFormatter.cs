@@ -3,7 +3,6 @@ using MelmeTro;
 
 namespace RssFormatters {
     internal class SqlEscapeFormatter : FormatterBase, RSBFormatter {
-        private int dbType = 0;
         private static char[] HexDigits = new char[] {'0', '1', '2', '3', '4', '5', '6', '7', '8', '9',
         'A', 'B', 'C', 'D', 'E', 'F'};
         public string Info() {
@@ -20,6 +19,7 @@ namespace RssFormatters {
         }
 
         public override string Format(string str, string[] _params) {
+            int dbType = 0;
             if (_params != null && _params.Length > 0)
                 if (_params[0].ToLower().Equals("sqlite")) dbType = 1;
 
@@ -59,7 +59,7 @@ namespace RssFormatters {
                         if (result.Length > 0)
                             result += setter + " ";
 
-                        result += CHR(c) + " ";
+                        result += CHR(c, dbType) + " ";
                         break;
                     default:
                         if (!prevQuoted) {
@@ -80,7 +80,7 @@ namespace RssFormatters {
             return result;
         }
 
-        private string CHR(char b) {
+        private string CHR(char b, int dbType) {
             switch (dbType) {
                 case 0:
                     return "CHAR(" + (int)b + ")";
