@@ -717,7 +717,7 @@ namespace RssFormatters {
 
             if (element == "!--" && endtag == "-->") {
                 // comment
-                sRet += "<span style='color:" + myColors["comment"] + "'>&lt;--" + WebUtility.HtmlEncode(args) + "--&gt; </span>";
+                sRet += "<span style='color:" + myColors["comment"] + "'>&lt;!--" + WebUtility.HtmlEncode(args) + "--&gt; </span>";
             } else {
                 sRet += "<span style='color:" + myColors["tag"] + "'>" + starttag.Replace("<", "&lt;").Replace(">", "&gt;") + "</span>";
 
