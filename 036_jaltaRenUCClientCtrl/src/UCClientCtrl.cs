@@ -33,7 +33,7 @@ namespace jaltaRen.UC.ClientCtrl
 
         #region Fields
 
-        private readonly List<Contact> mMycontacts = new List<Contact>();
+        private volatile List<Contact> mMycontacts = new List<Contact>();
 
         #region Flags
 
@@ -138,8 +138,8 @@ namespace jaltaRen.UC.ClientCtrl
                 // The timer is stopped before connecting so that it does not call Initialize again
                 // and connect a second time.
                 StopSetupTimer();
-                // The audit thread may already have connected this client, so the event handlers
-                // can end up subscribed twice.
+                // The audit thread may already have connected this client; subscribing detaches
+                // any earlier handlers first.
                 ConnectToLyncClient();
                 mInitilized = true;
             }
@@ -190,7 +190,7 @@ namespace jaltaRen.UC.ClientCtrl
         }
 
         /// <summary>
-        /// Returns the live list, not a copy; the next reconnect clears and refills it.
+        /// Returns the current list, not a copy; the next reconnect replaces it with a new list.
         /// </summary>
         public List<Contact> GetListOfContacts()
         {
@@ -220,12 +220,19 @@ namespace jaltaRen.UC.ClientCtrl
             }
         }
         /// <summary>
-        /// Only stops the timer and the audit thread; the client stays set and its event handlers
-        /// stay attached.
+        /// Stops and releases the timer, stops the audit thread and detaches the client's event
+        /// handlers.
         /// </summary>
         public void Dispose()
         {
             StopSetupTimer();
+
+            if (mInitializeLyncTimer != null)
+            {
+                mInitializeLyncTimer.Elapsed -= OnSetupTimerEvent;
+                mInitializeLyncTimer.Dispose();
+                mInitializeLyncTimer = null;
+            }
 
             if (mAuditlyncclientthread != null)
             {
@@ -235,6 +242,7 @@ namespace jaltaRen.UC.ClientCtrl
             }
 
             mAuditlyncclient = false;
+            ClearLyncClient();
         }
 
         /// <summary>
@@ -328,10 +336,12 @@ namespace jaltaRen.UC.ClientCtrl
         {
             try
             {
+                mTheclient.StateChanged -= My_StateChanged;
                 mTheclient.StateChanged += My_StateChanged;
 
                 if (mTheclient.Self != null && mTheclient.Self.Contact != null)
                 {
+                    mTheclient.Self.Contact.ContactInformationChanged -= My_PrecesenceChanged;
                     mTheclient.Self.Contact.ContactInformationChanged += My_PrecesenceChanged;
 
                     // force first load of presence.
@@ -369,10 +379,10 @@ namespace jaltaRen.UC.ClientCtrl
         {
             // Self is added first and unconditionally, so a null Self makes this throw, and
             // ConnectToLyncClient then clears the client.
-            mMycontacts.Clear();
+            var contacts = new List<Contact>();
 
             // always add required fields.
-            mMycontacts.Add(mTheclient.Self.Contact);
+            contacts.Add(mTheclient.Self.Contact);
 
             if (mTheclient.ContactManager != null)
             {
@@ -384,7 +394,7 @@ namespace jaltaRen.UC.ClientCtrl
                         // load. A contact in several groups is added once per group.
                         foreach (var contact in group)
                         {
-                            mMycontacts.Add(contact);
+                            contacts.Add(contact);
                         }
                     }
                     catch(Exception e)
@@ -394,7 +404,9 @@ namespace jaltaRen.UC.ClientCtrl
                 }
             }
 
-            Logger.Log(Level.Debug, mLogHeader, new object[] { string.Format("Loaded [{0}] contacts.", mMycontacts.Count) });
+            mMycontacts = contacts;
+
+            Logger.Log(Level.Debug, mLogHeader, new object[] { string.Format("Loaded [{0}] contacts.", contacts.Count) });
         }
 
         private static void StartConversationCallback(IAsyncResult result)
@@ -473,10 +485,11 @@ namespace jaltaRen.UC.ClientCtrl
                 {
                     case ClientState.SignedIn:
 
-                        // The handler is attached again on sign-in, but it was already attached in
-                        // SubscribeToEvents, so each sign-in can add one more copy.
+                        // The handler is detached before it is attached again on sign-in, so only
+                        // one copy stays attached.
                         if (mTheclient != null && mTheclient.Self != null && mTheclient.Self.Contact != null)
                         {                            
+                            mTheclient.Self.Contact.ContactInformationChanged -= My_PrecesenceChanged;
                             mTheclient.Self.Contact.ContactInformationChanged += My_PrecesenceChanged;
                         }
 
