@@ -267,6 +267,7 @@ namespace DalvoRia
             // This stores the Guid itself rather than its string form. The readers call ToString
             // before building a new Guid, so they accept either form.
             ViewState[VIEWSTATE_PKEY] = exch.PKey;
+            exch.Dispose();
             exch = null;
         }
 
@@ -286,6 +287,8 @@ namespace DalvoRia
                         // The saved key goes into the hidden NewID field, which is what Apply
                         // hands back to the calling dialog.
                         NewID.Value = ExchResponse.PKey.ToString();
+                        ViewState[VIEWSTATE_PKEY] = ExchResponse.PKey.ToString();
+                        ViewState[VIEWSTATE_SAVEMODE] = StateManagement.Edit;
                         break;
                     }
 
@@ -320,6 +323,10 @@ namespace DalvoRia
 
         private void btnSave_Click(object sender, EventArgs e)
         {
+            if (!Page.IsValid)
+            {
+                return;
+            }
             jaltaRen.Configuration.Business.ExchangeResponse ExchResponse = null;
             SaveData(ref ExchResponse);
             // SaveData always assigns ExchResponse in both modes, and it is disposed once the save
