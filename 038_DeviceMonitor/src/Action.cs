@@ -315,6 +315,8 @@ namespace DeviceMonitor
             if (voice == null)
                 return false;
             PhoneNumberForm form = new PhoneNumberForm("Make Consultation Call");
+            if (form.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                return false;
             Device userDevice = null;
 			try
 			{
@@ -351,7 +353,7 @@ namespace DeviceMonitor
 			}
             // The consultation is placed only when the dialog returns OK. IsCallAvailable is
             // passed through to the toolkit along with the number.
-            result = (form.ShowDialog() == System.Windows.Forms.DialogResult.OK && voice.MakeConsultationCall(form.NumberToCall, voice.IsCallAvailable)) ? true : false;
+            result = voice.MakeConsultationCall(form.NumberToCall, voice.IsCallAvailable) ? true : false;
             return result;
         }
         /// <summary>
