@@ -614,7 +614,7 @@ namespace DeviceMonitor
                         string pbxIPAddress = tokens[0];
                         string deviceID = tokens[1];
                         DeviceType deviceType = (DeviceType)Enum.Parse(typeof(DeviceType), tokens[2], true);
-                        devices.Add(deviceManager.GetDevice(pbxIPAddress, deviceID, deviceType));
+                        devices.Add(deviceManager.GetDevice(deviceID, pbxIPAddress, deviceType));
                     }
                 }
                 
