@@ -1228,7 +1228,7 @@ namespace DeviceMonitor
             this.largeImageList.Images.SetKeyName(25, "EXT_RINGING");
             this.largeImageList.Images.SetKeyName(26, "EXT_OFF_HOOK");
             this.largeImageList.Images.SetKeyName(27, "EXT_CAMP_ON");
-            this.largeImageList.Images.SetKeyName(28, "EXT_FOWARDED_TO");
+            this.largeImageList.Images.SetKeyName(28, "EXT_FORWARDED_TO");
             // 
             // smallImageList
             // 
