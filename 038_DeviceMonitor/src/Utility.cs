@@ -21,7 +21,7 @@ namespace DeviceMonitor
 
             try
             {
-                RegistryKey pRegKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\CallControlToolkit");
+                using (RegistryKey pRegKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\CallControlToolkit"))
                 if (pRegKey != null)
                 {
                     server = pRegKey.GetValue("Server").ToString();
@@ -44,7 +44,7 @@ namespace DeviceMonitor
         {
             try
             {
-                RegistryKey pRegKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\CallControlToolkit");
+                using (RegistryKey pRegKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\CallControlToolkit"))
                 if (pRegKey != null)
                 {
                     pRegKey.SetValue("Server", server, RegistryValueKind.String);
