@@ -62,7 +62,7 @@ namespace DalvoRia
     protected void customRDL_Load(object sender, System.EventArgs e)
     {
       if (!IsPostBack)
-        Page.Title = System.Convert.ToString(System.Web.HttpContext.Current.Request.QueryString["Title"]);
+        Page.Title = System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(System.Web.HttpContext.Current.Request.QueryString["Title"]));
     }
   }
 }
