@@ -86,15 +86,14 @@ namespace jaltaRen.Services.Collector
 					{
 						m_writer.WriteLine(line);
 					}
+					// Counted inside the lock, and only once the line has been written.
+					m_numLines++;
 				}
 			}
 			catch (LockTimeoutException)
 			{
 				Logger.Log(Level.Minimum, new Token(typeof(AsciiLineDiskBuffer)), "Unable to obtain write lock");
 			}
-			// Counted outside the lock, so a line whose write timed out is still counted, and
-			// HasData may then report a line that never reached the file.
-			m_numLines++;
 		}
 
 		/// <summary>
@@ -216,6 +215,7 @@ namespace jaltaRen.Services.Collector
 			try
 			{
 				using (var lck = TimedLock.Lock(m_writerLock, m_writeLockTimeout))
+				using (var rlck = TimedLock.Lock(m_readLock, m_readLockTimeout))
 				{
 					// Close files
 					if (m_writer != null)
@@ -276,11 +276,15 @@ namespace jaltaRen.Services.Collector
 			{
 				// This runs even when archiving failed, so reading always restarts at line 0 of a
 				// new file.
-				InitWriter(true);
-				m_readFile = m_writeFile;
-				m_reader = new StreamReader(new FileStream(m_readFile, FileMode.Open, FileAccess.Read,FileShare.ReadWrite),Encoding.ASCII);
-				m_readIndex = 0;
-				SaveState();
+				using (var lck = TimedLock.Lock(m_writerLock, m_writeLockTimeout))
+				using (var rlck = TimedLock.Lock(m_readLock, m_readLockTimeout))
+				{
+					InitWriter(true);
+					m_readFile = m_writeFile;
+					m_reader = new StreamReader(new FileStream(m_readFile, FileMode.Open, FileAccess.Read,FileShare.ReadWrite),Encoding.ASCII);
+					m_readIndex = 0;
+					SaveState();
+				}
 			}
 			catch (Exception e)
 			{
