@@ -68,22 +68,18 @@ namespace jaltaRen.Services.Collector
                         int s = int.Parse(record.Substring(7, 2));
                         // These records carry no date, so the node's current date is used.
                         parsedDateTime = new DateTime(nodeTime.Year, nodeTime.Month, nodeTime.Day, h, m, s);
+                        // If the hour is 0 and the node time hour is 23 then the record seems to
+                        // have crossed over to the next day. In that case add a day.
+                        if (parsedDateTime.Hour == 0 && nodeTime.Hour == 23)
+                        {
+                            parsedDateTime = parsedDateTime.AddDays(1);
+                        }
                         long diff;
 
                         // If the time is different by more than 5 seconds, ignore it.
                         // The inconsistency normally happens at midnight when the time for
                         // records before 24 hour seem to have the time beyond the active day.
-                        if (SanityCheckTime(nodeTime, parsedDateTime, out diff))
-                        {
-                            // As noted above if the hour is 0 and the node time hour is not
-                            // then the node seems to have crossed over to the next day.
-                            // In that case add a day.
-                            if (parsedDateTime.Hour == 0 && nodeTime.Hour != 0)
-                            {
-                                parsedDateTime = parsedDateTime.AddDays(1);
-                            }
-                        }
-                        else
+                        if (!SanityCheckTime(nodeTime, parsedDateTime, out diff))
                         {
                             Logger.Log(Level.Warning, "Time {0} received for node {1} different from exisiting time. Maybe timezone difference and 'R' ACD message is required? The time difference is {2}", parsedDateTime, nodeTime, diff / TimeSpan.TicksPerSecond);
                             // MinValue is the shared "unusable" result, so UpdateNodeTime logs the
