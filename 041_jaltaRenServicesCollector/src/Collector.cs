@@ -148,6 +148,11 @@ namespace jaltaRen.Services.Collector
                     m_worker.Join();
                 }
 
+                if (this.dataCollectionThread != null && this.dataCollectionThread.IsAlive)
+                {
+                    this.dataCollectionThread.Join();
+                }
+
                 Logger.Log(this, Level.Verbose, "Logging out...");
 
                 // Logout runs on a task so a hung call can't hold up shutdown past 5 seconds. If
@@ -195,6 +200,7 @@ namespace jaltaRen.Services.Collector
         protected void CollectThreadProc()
         {
             // setup unhandled exception handler
+            AppDomain.CurrentDomain.UnhandledException -= new UnhandledExceptionEventHandler(appDomain_UnhandledException);
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(appDomain_UnhandledException);
 
             ClientContext.Configure(V46110ZENVAFENCommon.Instance.EnterpriseIPAddress, null);
@@ -235,6 +241,7 @@ namespace jaltaRen.Services.Collector
         protected void DataCollectionThreadProc()
         {
             // setup unhandled exception handler
+            AppDomain.CurrentDomain.UnhandledException -= new UnhandledExceptionEventHandler(appDomain_UnhandledException);
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(appDomain_UnhandledException);
 
             // start data collection main loop
@@ -483,7 +490,8 @@ namespace jaltaRen.Services.Collector
 
                 m_bResetting = true;
                 // Clearing the thread reference lets a later Start create a new main thread.
-                m_worker = null;
+                if (Thread.CurrentThread != m_worker)
+                    m_worker = null;
                 m_state = CollectorState.Unknown;
 
                 m_nodeMgr.Unload();
@@ -563,10 +571,8 @@ namespace jaltaRen.Services.Collector
         {
             try
             {
-                // When the key is missing, Convert.ToInt32 gets null and returns 0 instead of
-                // throwing, so every sleep then falls to the 50 ms floor. Only unparsable text
-                // reaches the 100 ms default.
-                m_tickLengthMs = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["TickLength"]);
+                // When the key is missing, or the text is unparsable, the 100 ms default is used.
+                m_tickLengthMs = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["TickLength"] ?? "100");
             }
             catch
             {
