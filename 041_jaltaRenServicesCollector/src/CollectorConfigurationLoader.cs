@@ -27,9 +27,12 @@ namespace jaltaRen.Services.Collector
 			string parameter = this.LoadConfigValue(key);
 			if (!string.IsNullOrEmpty(parameter))
 			{
-				// On a parse failure TryParse leaves val at 0, not at defaultValue, so a malformed
-				// value reads as zero.
-				double.TryParse(parameter, out val);
+				// On a parse failure TryParse leaves val at 0, not at defaultValue, so it is reset
+				// to the default.
+				if (!double.TryParse(parameter, out val))
+				{
+					val = defaultValue;
+				}
 			}
 			return val;
 		}
