@@ -439,10 +439,6 @@ namespace jaltaRen.Services.Collector
 
             String      Reporting   = ctrlMsg.Reporting ;
             string      DN          = ctrlMsg.DN ;
-            // An empty Code means 0. A Code that is not a number throws here, outside the try, so
-            // no failure callback is sent for it and the pending entry made above stays until it
-            // times out.
-            int         code        = (ctrlMsg.Code == "") ? 0 : int.Parse(ctrlMsg.Code);
             string      ip          = ctrlMsg.ClientMachineIP;
             string      name        = ctrlMsg.ClientUserName;
             String[]    Groups      = null;
@@ -457,6 +453,9 @@ namespace jaltaRen.Services.Collector
 
             try
             {
+                // An empty Code means 0. A Code that is not a number throws here, inside the try,
+                // so the failure is reported and the pending entry made above is removed.
+                int code = (ctrlMsg.Code == "") ? 0 : int.Parse(ctrlMsg.Code);
                 switch (action)
                 {
                     case DeviceCtrlActionType.AgentLogin:
@@ -1035,9 +1034,18 @@ namespace jaltaRen.Services.Collector
             if (!PipeDelimitedFormatter.IsCallControlEvent(args.RawEventData))
                 return;
 
-            BaseCallControlEvent deserializedEvent = PipeDelimitedFormatter.Deserialize(args.RawEventData, this.Node.Id);
-            // Deserialize is not guarded here, so a null result or a parse exception reaches the
-            // caller.
+            BaseCallControlEvent deserializedEvent;
+            try
+            {
+                deserializedEvent = PipeDelimitedFormatter.Deserialize(args.RawEventData, this.Node.Id);
+            }
+            catch (Exception ex)
+            {
+                // An event that can't be read is logged and skipped, so the rest of the
+                // callbacks of this pass are still processed.
+                Logger.Log(ex);
+                return;
+            }
             switch (deserializedEvent.EventType)
             {
                 case jaltaRen.CallControl.Events.EventType.ActivateFeatureEvent:
