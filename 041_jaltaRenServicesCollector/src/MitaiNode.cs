@@ -1373,7 +1373,10 @@ namespace jaltaRen.Services.Collector
 			if (msg.DeviceFamily == DeviceFamily.Queue) 
 				QueryQueueById(msg.DeviceDN);
 			else if (msg.DeviceFamily == DeviceFamily.Extension) 
-				m_mitaiStream.QueryExtensionState(msg.DeviceDN);
+			{
+				if (m_mitaiStream != null)
+					m_mitaiStream.QueryExtensionState(msg.DeviceDN);
+			}
 			else 
 				Logger.Log(Level.Warning, "Querying devices of type {0} is not currently supported", msg.DeviceFamily);
 		}
