@@ -230,11 +230,16 @@ namespace jaltaRen.Services.Collector
 		/// </summary>
 		private void CheckLoadLocalIPAddress()
 		{
-			if (!isLocalIPLoaded && (timeToLoadLocalIPAddress < DateTime.Now))
+			// Under the same lock as SetLocalIPAddress, so an address found on a stream meanwhile
+			// is not overwritten from the configuration.
+			lock (m_localIPLock)
 			{
-				Logger.Log(Level.Info, new Token(typeof(NodeMgr)), "No local IP address found yet from ACD or SMDR streams; will attempt to find stored local IP in YourSite config");
-				LoadLocalIPAddress();
-				timeToLoadLocalIPAddress = DateTime.MaxValue;	// We won't need to keep trying from now on.
+				if (!isLocalIPLoaded && (timeToLoadLocalIPAddress < DateTime.Now))
+				{
+					Logger.Log(Level.Info, new Token(typeof(NodeMgr)), "No local IP address found yet from ACD or SMDR streams; will attempt to find stored local IP in YourSite config");
+					LoadLocalIPAddress();
+					timeToLoadLocalIPAddress = DateTime.MaxValue;	// We won't need to keep trying from now on.
+				}
 			}
 		}
 
