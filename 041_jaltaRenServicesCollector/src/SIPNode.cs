@@ -305,9 +305,9 @@ namespace jaltaRen.Services.Collector
 
         public override void AuditAlarms(bool forceAudit = false)
         {
-            // Rate-limited: the forceAudit argument is not read, so calls within five minutes of
+            // Rate-limited: unless forceAudit is set, calls within five minutes of
             // the last audit do nothing.
-            if ((DateTime.Now - m_dtLastAlarmAudit) >= c_AuditAlarmThreshold)
+            if (forceAudit || (DateTime.Now - m_dtLastAlarmAudit) >= c_AuditAlarmThreshold)
             {
                 m_dtLastAlarmAudit = DateTime.Now;
 
@@ -449,9 +449,9 @@ namespace jaltaRen.Services.Collector
                     // leaves CTIServerUri null.
                     if (Uri.TryCreate(str, UriKind.Absolute, out tsapiUri) && (tsapiUri != null))
                     {
-                        // The log line includes UserInfo, so any credentials embedded in the URI
-                        // are written to the log.
-                        Logger.Log(Level.eInfo, "CTI config for SIP node {0} is valid. Server: {1}, Port {2}, User Info: {3}", m_id, tsapiUri.Host, tsapiUri.Port, tsapiUri.UserInfo);
+                        // The log line omits UserInfo, so credentials embedded in the URI are not
+                        // written to the log.
+                        Logger.Log(Level.eInfo, "CTI config for SIP node {0} is valid. Server: {1}, Port {2}", m_id, tsapiUri.Host, tsapiUri.Port);
                         CTIServerUri = tsapiUri;
                     }
                     else
