@@ -41,6 +41,7 @@ namespace jaltaRen.Services.Collector
 
         protected IntPtr m_hPort = IntPtr.Zero;
         protected byte[] m_buffer = new byte[SerialComm.DefaultSizeReceivingQueue];
+        private readonly AutoResetEvent m_readEvent = new AutoResetEvent(false);
 
         // Statistics of some errors that occurred on the commport.
         private UInt32 m_iRXParityErrors = 0;
@@ -198,7 +199,7 @@ namespace jaltaRen.Services.Collector
 
                 ov.Offset = 0;
                 ov.OffsetHigh = 0;
-                SafeWaitHandle waitHandle = new AutoResetEvent(false).SafeWaitHandle;
+                SafeWaitHandle waitHandle = m_readEvent.SafeWaitHandle;
                 ov.hEvent = waitHandle.DangerousGetHandle();
 
                 if (!Win32SerialComm.ReadFile(m_hPort, buffer, bytesToRead, out bytesRead, ref ov))
@@ -320,7 +321,7 @@ namespace jaltaRen.Services.Collector
         // Reads incoming data (asynchronously)
         private void ReadThreadProc()
         {
-            while (IsOpen())
+            while (IsOpen() && Thread.CurrentThread == m_rxThread)
             {
                 try
                 {
