@@ -214,7 +214,7 @@ namespace jaltaRen.Services.Collector
             if ((m_pendingBufferSendState != null) && m_pendingBufferSendState.HasTimedout)
             {
                 // reset the read position to where it was before we sent the data, resend it later
-                m_diskBuffer.ResetReadPosition(m_pendingBufferSendState.ReadFilename, m_pendingBufferSendState.ReadIndex, m_pendingBufferSendState.BufferedRecordsSentCount);
+                m_diskBuffer.ResetReadPosition(m_pendingBufferSendState.ReadFilename, m_pendingBufferSendState.ReadIndex, 0);
                 m_pendingBufferSendState = null;
                 Logger.Log(Level.Error, new Token(typeof(TrafficDataMgr)), "Node {0}, stream: {1}. Timed out on receiving ACK from .Net enterprise server", m_node.Id, m_streamType);
                 m_dtBufferSend = System.DateTime.Now + Utility.SixtySeconds;
