@@ -19,9 +19,10 @@ namespace jaltaRen.Services.Collector
         protected static Thread m_worker;
         /// <summary>
         /// This counts reload requests made during collection. It is changed from both the caller's
-        /// thread and the loader thread without locking.
+        /// thread and the loader thread with atomic operations.
         /// </summary>
         protected static int m_numOfAsyncLoads = 0 ;
+        private static readonly object m_startLock = new object();
         protected static DSYourSite m_YourSiteDS = null;
         protected static bool m_bIsRunningOnServer;
         protected static bool m_IsUsingCachedYourSiteDS = false;
@@ -64,18 +65,21 @@ namespace jaltaRen.Services.Collector
 
         public static void StartYourSiteLoad()
         {
-            // Only one loader thread ever runs. A call while it is alive does nothing.
-            if (m_worker != null && m_worker.IsAlive) return;
-            // An empty data set is created so the YourSiteDataSet getter never returns null before
-            // the first load.
-            if (null == m_YourSiteDS) m_YourSiteDS = new DSYourSite();
-
-            m_worker = new Thread(new ThreadStart(LoadYourSiteThreadProc))
+            lock (m_startLock)
             {
-                Name = "YourSite Loader Thread",
-                IsBackground = true
-            };
-            m_worker.Start();
+                // Only one loader thread ever runs. A call while it is alive does nothing.
+                if (m_worker != null && m_worker.IsAlive) return;
+                // An empty data set is created so the YourSiteDataSet getter never returns null
+                // before the first load.
+                if (null == m_YourSiteDS) m_YourSiteDS = new DSYourSite();
+
+                m_worker = new Thread(new ThreadStart(LoadYourSiteThreadProc))
+                {
+                    Name = "YourSite Loader Thread",
+                    IsBackground = true
+                };
+                m_worker.Start();
+            }
         }
         public static DSYourSite YourSiteDataSet
         {
@@ -94,14 +98,14 @@ namespace jaltaRen.Services.Collector
             // request is queued for the loader thread, and true means accepted, not loaded.
             if (Collector.GetInstance().State == CollectorState.Collecting)
             {
-                m_numOfAsyncLoads++;
+                Interlocked.Increment(ref m_numOfAsyncLoads);
                 return true;
             }
 
             //Try to load your site from yoursite services
             if (!GetYourSiteData(true)) return false;
 
-            LoadInternalData();
+            LoadInternalData(m_IsUsingCachedYourSiteDS);
 
             return true;
         }
@@ -195,6 +199,7 @@ namespace jaltaRen.Services.Collector
                     if (LoadYourSiteFromFile(m_yoursiteCacheFilename, tempDS))
                     {
                         m_YourSiteDS = tempDS;
+                        ProcessOldSchemas();
                         LoadInternalData(true);
                     }
                 }
@@ -394,7 +399,7 @@ namespace jaltaRen.Services.Collector
                             {
                                 // Runs even when the load throws, so each queued request is
                                 // counted down exactly once.
-                                m_numOfAsyncLoads--;
+                                Interlocked.Decrement(ref m_numOfAsyncLoads);
                             }
                         }
                     }
