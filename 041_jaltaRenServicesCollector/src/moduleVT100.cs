@@ -98,8 +98,9 @@ namespace jaltaRen.Services.Collector
 		{
 			if(!m_disposed)
 			{
-				// Only sets the run flag and does not start the thread.
+				// Sets the run flag and starts the thread.
 				m_isRunning = true;
+				m_processThread.Start();
 			}
 			else
 			{
@@ -243,6 +244,7 @@ namespace jaltaRen.Services.Collector
 			
 			Collector collector = Collector.GetInstance();
 			List<FailedNodeInfo> failedNodes = new List<FailedNodeInfo>();
+			int succeeded = 0;
 			
 			for(int i = 0; i != m_failedNodes.Count; ++i)
 			{
@@ -252,7 +254,7 @@ namespace jaltaRen.Services.Collector
 				Node node = collector.NodeMgr.GetNode(nodeInfo.NodeID);
 				
 				// Make sure node should still be processed
-				if(node.VT100ConnectionString != string.Empty)
+				if(node != null && node.VT100ConnectionString != string.Empty)
 				{
 					using(VT100TrafficTransportAgent vt100Agent = new VT100TrafficTransportAgent())
 					{
@@ -261,6 +263,7 @@ namespace jaltaRen.Services.Collector
 							LoadVT100Settings(vt100Agent, node.VT100ConnectionString);
 							LoadTrafficSettings(vt100Agent, node.TrafficConnectionString, node.Id);
 							vt100Agent.Process();
+							++succeeded;
 						}
 						catch(Exception ex)
 						{
@@ -284,13 +287,13 @@ namespace jaltaRen.Services.Collector
 				}
 				else
 				{
-					Logger.Log(this, Level.Warning, "Failed VT100 node is no longer programmed for VT100 traffic collection - Node:[{0}]", node.Id);
+					Logger.Log(this, Level.Warning, "Failed VT100 node is no longer programmed for VT100 traffic collection - Node:[{0}]", nodeInfo.NodeID);
 				}
 			}
 			
 			TimeSpan exec = DateTime.Now - startTime;
 			Logger.Log(this, Level.Info, "Processed {0} failed VT100 traffic nodes - Succeeded:[{1}] Elapsed[{2}]",
-						m_failedNodes.Count, m_failedNodes.Count - failedNodes.Count, exec);
+						m_failedNodes.Count, succeeded, exec);
 			
 			// The list is swapped only at the end so that m_failedNodes is not changed while it is
 			// being walked.
