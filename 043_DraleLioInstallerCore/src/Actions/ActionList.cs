@@ -184,6 +184,7 @@ namespace DraleLio.Installer.Core.Actions
 
                     if (!startArgs.Cancel)
                     {
+                        var abortAfterComplete = false;
                         try
                         {
                             Logger.Log(Level.TRACE, "****************************************************");
@@ -201,12 +202,11 @@ namespace DraleLio.Installer.Core.Actions
                                 };
 
                             OnTaskComplete(endArgs);
-                            // This exception is caught by the catch below, which marks the task
-                            // failed and rethrows because Abort stays set on the new endArgs only
-                            // if a handler sets it again.
+                            // The abort is raised after the finally below, so the completed task
+                            // keeps its successful state.
                             if (endArgs.Abort)
                             {
-                                throw new Exception("One of the tasks has failed. Aborting.");
+                                abortAfterComplete = true;
                             }
                         }
                         catch (Exception ex)
@@ -293,6 +293,11 @@ namespace DraleLio.Installer.Core.Actions
                         finally
                         {
                             Save();
+                        }
+
+                        if (abortAfterComplete)
+                        {
+                            throw new Exception("One of the tasks has failed. Aborting.");
                         }
                     }
                 }
