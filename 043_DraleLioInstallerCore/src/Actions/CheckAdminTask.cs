@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 
 using jaltaRen.Configuration;
 using jaltaRen.Configuration.TaskManagement;
@@ -64,10 +65,10 @@ namespace DraleLio.Installer.Core.Actions
                      !string.IsNullOrEmpty(lServicesCreds.AdminUsername) &&
                      !string.IsNullOrEmpty(lServicesCreds.AdminPassword))
                 {
-                    // Example: "/silent admin secret". The values are joined with single spaces
-                    // and not quoted, so a username or password that contains a space becomes
-                    // extra arguments.
-                    lSilentArg = string.Format("{0} {1} {2}", SilentArg, lServicesCreds.AdminUsername, lServicesCreds.AdminPassword);
+                    // Example: "/silent admin secret". The values are joined with single spaces;
+                    // a value containing a space, tab or quote is quoted so it stays one
+                    // argument.
+                    lSilentArg = string.Format("{0} {1} {2}", SilentArg, QuoteArg(lServicesCreds.AdminUsername), QuoteArg(lServicesCreds.AdminPassword));
                 }
                 else if (lServicesCreds != null)
                 {
@@ -134,6 +135,33 @@ namespace DraleLio.Installer.Core.Actions
             {
                 ConfigureErrorDetail();
             }
+        }
+
+        /// <summary>
+        /// Quotes a command line value using the standard Windows argument rules when it holds a space, tab or quote.
+        /// </summary>
+        private static string QuoteArg(string aValue)
+        {
+            if (aValue.IndexOfAny(new[] { ' ', '\t', '"' }) < 0)
+            {
+                return aValue;
+            }
+            var lBuilder = new StringBuilder("\"");
+            int lSlashes = 0;
+            foreach (char lChar in aValue)
+            {
+                if (lChar == '\\')
+                {
+                    lSlashes++;
+                    continue;
+                }
+                lBuilder.Append('\\', lChar == '"' ? lSlashes * 2 + 1 : lSlashes);
+                lSlashes = 0;
+                lBuilder.Append(lChar);
+            }
+            lBuilder.Append('\\', lSlashes * 2);
+            lBuilder.Append('"');
+            return lBuilder.ToString();
         }
 
         /// <summary>
