@@ -106,13 +106,21 @@ namespace DraleLio.Installer.Core.Actions
                         process.BeginOutputReadLine();
                         process.BeginErrorReadLine();
 
-                        // A Timeout of -1 means wait with no limit. Throwing on timeout leaves the
-                        // process running.
+                        // A Timeout of -1 means wait with no limit. On timeout the process is
+                        // killed before throwing.
                         if (Timeout != -1)
                         {
                             process.WaitForExit(Timeout);
                             if (!process.HasExited)
                             {
+                                try
+                                {
+                                    process.Kill();
+                                }
+                                catch (InvalidOperationException)
+                                {
+                                    // The process exited before it could be killed.
+                                }
                                 throw new TimeoutException("The operation has exceeded the timeout without completion.");
                             }
                         }
