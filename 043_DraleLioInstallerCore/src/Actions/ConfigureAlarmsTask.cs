@@ -58,7 +58,7 @@ namespace DraleLio.Installer.Core.Actions
             }
             catch (Exception ex)
             {
-                Logger.Log(Level.Error, "Exception caught when attempting to Configure Elderix Alarms", ex.ToString());
+                Logger.Log(Level.Error, "Exception caught when attempting to Configure Elderix Alarms: {0}", ex.ToString());
                 mErrors.AppendLine("Error occurred while attempting to configure alarms. Please click Retry, and if the problem persists check the log for more details.");
             }
             finally
