@@ -358,11 +358,26 @@ namespace DraleLio.Installer.Core.Actions
                 }
             }
 
-            // This keeps the text before the first space, so a path containing spaces is cut off
-            // at that space.
-            var containingFolder = fileAndDirectoryManager.GetContainingFolder(commandline.Split(' ').First());
+            // This takes the executable path from the command line, honouring quotes and spaces.
+            var containingFolder = fileAndDirectoryManager.GetContainingFolder(GetExecutablePath(commandline));
             Logger.Log(Level.Debug, "Fetching elasticsearch path: {0}", containingFolder);
             return fileAndDirectoryManager.GetParentDirectoryName(containingFolder);
+        }
+
+        private static string GetExecutablePath(string commandline)
+        {
+            var trimmed = commandline.Trim();
+            if (trimmed.StartsWith("\""))
+            {
+                var closingQuote = trimmed.IndexOf('"', 1);
+                return closingQuote > 0 ? trimmed.Substring(1, closingQuote - 1) : trimmed.Trim('"');
+            }
+            if (Directory.Exists(trimmed))
+            {
+                return trimmed;
+            }
+            var exeIndex = trimmed.IndexOf(".exe", StringComparison.OrdinalIgnoreCase);
+            return exeIndex >= 0 ? trimmed.Substring(0, exeIndex + 4) : trimmed.Split(' ').First();
         }
     }
 }
