@@ -153,6 +153,7 @@ namespace DraleLio.Installer.Core.Actions
                     mEnterpriseWrapper.BrokenRulesCollection.ForEach(x => Logger.Log(Level.Error, x.RuleName));
                     mErrors.AppendLine(
                         "Couldn't update the enterprise business object. Please click Retry, and if the problem persists check the log for more details.");
+                    return;
                 }
                 else
                 {
