@@ -252,8 +252,10 @@ namespace DraleLio.Installer.Core.Actions
             byte[] buff = new byte[bytelength];
 
             // Key material comes from the cryptographic random generator, not from System.Random.
-            RNGCryptoServiceProvider rngCsp = new RNGCryptoServiceProvider();
-            rngCsp.GetBytes( buff );
+            using ( RNGCryptoServiceProvider rngCsp = new RNGCryptoServiceProvider() )
+            {
+                rngCsp.GetBytes( buff );
+            }
 
             StringBuilder sb = new StringBuilder( bytelength * 2 );
             for ( int i = 0; i < buff.Length; i++ )
