@@ -65,9 +65,9 @@ namespace DraleLio.Installer.Core.Actions
             }
             catch (Exception ex)
             {
-                // Every failure is only logged, so this step never reports an error to the
-                // installer.
+                // Every failure is logged and then passed on, so the installer sees this step fail.
                 Logger.Log(this, Level.Severe, ex.ToString());
+                throw;
             }
         }
 
