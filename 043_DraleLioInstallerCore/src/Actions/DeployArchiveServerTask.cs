@@ -116,6 +116,7 @@ namespace DraleLio.Installer.Core.Actions
                 // produced, which sets mExtractionFailed during Process.
                 if (mAsyncLogging)
                 {
+                    ((PowershellTask)mPowershellTask).PowershellOutputEvent -= PstOnPowershellOutputEvent;
                     ((PowershellTask)mPowershellTask).PowershellOutputEvent += PstOnPowershellOutputEvent; //Stream records as they are generated
                 }
                 
