@@ -87,7 +87,7 @@ namespace DraleLio.Installer.Core.Actions
                     {
                         severity = ErrorSeverity.Error;
                     }
-                    else
+                    else if (!GlobalData.ConfigurationData.UninstallMode)
                     {
                         jaltaRen.BAL.Settings.Hotfix.AddHotfix(GlobalData.ConfigurationData.HotfixNumber);
                     }
@@ -222,8 +222,7 @@ namespace DraleLio.Installer.Core.Actions
 
                 Logger.Log(this, Level.Info, "Verifying manifest on current machine...");
                 // The handlers are attached to static events. If verification throws, the removal
-                // below is skipped and the handlers stay attached, so a retry attaches them a
-                // second time.
+                // below is skipped, so the catch block removes them instead.
                 ManifestVerifier.ProgressNotification += ManifestVerifierOnProgressNotification;
                 ManifestVerifier.ExceptionNotification += ManifestVerifierOnExceptionNotification;
 
@@ -252,6 +251,8 @@ namespace DraleLio.Installer.Core.Actions
             }
             catch (Exception ex)
             {
+                ManifestVerifier.ProgressNotification -= ManifestVerifierOnProgressNotification;
+                ManifestVerifier.ExceptionNotification -= ManifestVerifierOnExceptionNotification;
                 mErrors.AppendLine($"Error occurred while attempting to verify deployment. Please click Retry, and if the problem persists check the log for more details.");
                 Logger.Log(this, Level.Error, "Error occurred while attempting to verify deployment manifest. Exception: {0}", ex);
             }
