@@ -107,6 +107,7 @@ namespace DraleLio.Installer.Core.Actions.Elasticsearch
 
                             // Entries ending in a separator are folder entries with no file name,
                             // so they are skipped. Extraction overwrites existing files.
+                            Directory.CreateDirectory(Path.GetDirectoryName(fullPath));
                             if (Path.GetFileName(fullPath).Length != 0)
                                 entry.ExtractToFile(fullPath, true);
                         }
