@@ -73,7 +73,7 @@ namespace DraleLio.Installer.Core.Actions.IISTasks
         /// install adds nothing to the logged output.
         /// </summary>
         internal const string Add7zToMimeTypesScript = 
-            "& $Env:WinDir\\system32\\inetsrv\\appcmd.exe set config /section:staticContent /-\"[fileExtension='.7z']\" > NULL; " +
+            "& $Env:WinDir\\system32\\inetsrv\\appcmd.exe set config /section:staticContent /-\"[fileExtension='.7z']\" > $null; " +
             "& $Env:WinDir\\system32\\inetsrv\\appcmd.exe set config /section:staticContent /+\"[fileExtension='.7z',mimeType='application/x-7z-compressed']\"";
 
         /// <summary>
