@@ -112,8 +112,8 @@ namespace DraleLio.Installer.Core.Actions.IISTasks
                     {
                         if (jaltaRen.BAL.Settings.SettingsCommonWrapper.PreviousVersion != "0.0.0.0")
                         {
-                            Logger.Log(Level.Warning, "Couldn't find App Pool {0}.", param.Key);
-                            mErrors.AppendLine(string.Format("Couldn't find App Pool {0}", param.Key));
+                            Logger.Log(Level.Warning, "Couldn't find App Pool {0}.", param.Value);
+                            mErrors.AppendLine(string.Format("Couldn't find App Pool {0}", param.Value));
                         }
                     }
                 }
