@@ -108,6 +108,7 @@ namespace DraleLio.Installer.Core.Actions
                     // The cast assumes that the injected task is the concrete PowershellTask.
                     if( mAsyncLogging )
                     {
+                        ((PowershellTask)mPowershellTask).PowershellOutputEvent -= PstOnPowershellOutputEvent;
                         ((PowershellTask)mPowershellTask).PowershellOutputEvent += PstOnPowershellOutputEvent;
                     }
 
