@@ -45,12 +45,11 @@ namespace DraleLio.Installer.Core.Actions
                     Logger.Log(Level.Info, "Copying files from {0} to {1}", sourceDestination.Key, sourceDestination.Value);
 
                     // Paths are compared with a trailing backslash added, so "C:\a" and "C:\a\"
-                    // count as the same. The return ends the whole task, not just this pair, so
-                    // any later pairs are not copied.
+                    // count as the same. Such a pair is skipped and later pairs are still copied.
                     if (sourceDestination.Key.AppendIfDoesNotEndWith(@"\").Length == sourceDestination.Value.AppendIfDoesNotEndWith(@"\").Length && sourceDestination.Key.AppendIfDoesNotEndWith(@"\").Equals(sourceDestination.Value.AppendIfDoesNotEndWith(@"\"), StringComparison.CurrentCultureIgnoreCase))
                     {
                         Logger.Log(Level.Debug, "Source and destination are the same. Skipping file migration. Source: {0} , Destination: {1}", sourceDestination.Key, sourceDestination.Value);
-                        return;
+                        continue;
                     }
 
                     if (mFileAndDirectoryManager.DirectoryExists(sourceDestination.Key))
