@@ -223,7 +223,7 @@ namespace DraleLio.Installer.Core.Actions
             // ToArray takes a snapshot, so entries can be removed without modifying the dictionary
             // while it is being enumerated. The match is a culture-sensitive, case-sensitive
             // prefix.
-            foreach (KeyValuePair<string, string> file in fileDictionary.Where(file => file.Key.StartsWith(mInitialManifestSubfolder)).ToArray())
+            foreach (KeyValuePair<string, string> file in fileDictionary.Where(file => file.Key.TrimStart('\\').StartsWith(mInitialManifestSubfolder)).ToArray())
             {
                 fileDictionary.Remove(file.Key);
             }
