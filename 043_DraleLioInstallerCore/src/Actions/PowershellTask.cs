@@ -124,6 +124,15 @@ namespace DraleLio.Installer.Core.Actions
                         {
                             System.Threading.Thread.Sleep(500);
                         }
+
+                        powerShell.EndInvoke(asyncResult);
+
+                        if (powerShell.Streams.Error.Count > 0)
+                        {
+                            Logger.Log(Level.Warning, $"Warning executing {psCommand}");
+                            LogPowerShellErrors(powerShell);
+                            return false;
+                        }
                     }
                     else
                     {
