@@ -70,7 +70,7 @@ namespace DraleLio.Installer.Core.Actions.PreReqs
                 Logger.Log(Level.Info, "Finished writing MSDTC Configuration settings");
 
                 // Keys are closed before the restart so the written values are flushed; if a write
-                // throws, this call is skipped and the keys stay open.
+                // throws, they are closed in the finally block instead.
                 CloseMSDTCRegistryKeys();
 
                 // The service reads its configuration only at startup, so a restart is needed
@@ -84,6 +84,7 @@ namespace DraleLio.Installer.Core.Actions.PreReqs
             }
             finally 
             {
+                CloseMSDTCRegistryKeys();
                 ConfigureErrorDetail(ErrorSeverity.Warning, null);
             }
             Logger.Log(Level.Info, "Finished ConfigureMSDTC Task");            
