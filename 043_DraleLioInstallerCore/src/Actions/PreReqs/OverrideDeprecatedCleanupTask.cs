@@ -63,10 +63,14 @@ namespace DraleLio.Installer.Core.Actions.PreReqs
           mFileAndDirectoryManager.DeleteFile(exeDir);
 
           // copy in our blank assembly, use the blank assembly for the old cleanup.exe path
-          string blankAssembly = mManifestStreamReader.ReadIntoString(typeof(OverrideDeprecatedCleanupTask), uriToBlankAssembly);
-          // The blank assembly takes the old file name, so anything still launching that path
-          // finds an executable rather than a missing file.
-          mFileReaderWriter.WriteToFile(blankAssembly, exeDir);
+          using (Stream blankAssembly = typeof(OverrideDeprecatedCleanupTask).Assembly.GetManifestResourceStream(uriToBlankAssembly))
+          using (MemoryStream blankBytes = new MemoryStream())
+          {
+            blankAssembly.CopyTo(blankBytes);
+            // The blank assembly takes the old file name, so anything still launching that path
+            // finds an executable rather than a missing file.
+            File.WriteAllBytes(exeDir, blankBytes.ToArray());
+          }
         }
 
       }
