@@ -54,7 +54,7 @@ namespace DraleLio.Installer.Core.Actions.PreReqs
       {
         List<System.Version> list = new List<System.Version>();
 
-        RegistryKey sqlServerKey = regManager.OpenSubKey(RegistryHive.LocalMachine, SQL_REG_KEY);
+        using (RegistryKey sqlServerKey = regManager.OpenSubKey(RegistryHive.LocalMachine, SQL_REG_KEY))
         {
           if (sqlServerKey != null)
           {
@@ -154,24 +154,27 @@ namespace DraleLio.Installer.Core.Actions.PreReqs
     internal string FindVersion(String instanceName)
     {
       String version = String.Empty;
-      // A missing key returns null here, and the GetSubKeyNames call below would then throw.
-      RegistryKey instanceKey = regManager.OpenSubKey(RegistryHive.LocalMachine, instanceName);
+      // A missing key returns null here, and the search then ends with no version.
+      using (RegistryKey instanceKey = regManager.OpenSubKey(RegistryHive.LocalMachine, instanceName))
+      {
+        if (instanceKey == null) return version;
 
-      try
-      {
-        version = (String)instanceKey.GetValue(VERSION_REG_KEY, String.Empty);
-        if (version != String.Empty) return version;
-      }
-      catch (InvalidCastException invalidCastException)
-      {
-        Logger.Log(invalidCastException);
-      }
+        try
+        {
+          version = (String)instanceKey.GetValue(VERSION_REG_KEY, String.Empty);
+          if (version != String.Empty) return version;
+        }
+        catch (InvalidCastException invalidCastException)
+        {
+          Logger.Log(invalidCastException);
+        }
 
-      String[] subKeys = instanceKey.GetSubKeyNames();
-      foreach (String subKey in subKeys)
-      {
-        version = FindVersion(instanceName + "\\" + subKey);
-        if (version != String.Empty) break;
+        String[] subKeys = instanceKey.GetSubKeyNames();
+        foreach (String subKey in subKeys)
+        {
+          version = FindVersion(instanceName + "\\" + subKey);
+          if (version != String.Empty) break;
+        }
       }
 
       return version;
