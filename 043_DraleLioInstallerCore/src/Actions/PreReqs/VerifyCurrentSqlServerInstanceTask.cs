@@ -24,7 +24,7 @@ namespace DraleLio.Installer.Core.Actions.PreReqs
     /// <summary>
     /// Default minimum, replaceable through the "minimumversion" task parameter in Initialize.
     /// </summary>
-    private System.Version mMinSqlServerVersion = new System.Version("9.0");
+    private System.Version mMinSqlServerVersion = new System.Version("12.0");
     private const string cMasterdb="master";
 
     private readonly ISqlExecutionWrapper mSqlExecutionWrapper;
