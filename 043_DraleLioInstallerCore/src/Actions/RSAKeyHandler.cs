@@ -74,7 +74,7 @@ namespace DraleLio.Installer.Core.Actions
             {
                 // UseExistingKey makes construction throw when the container is absent. Any
                 // exception, including access denied, is reported as false.
-                new RSACryptoServiceProvider(lParams);
+                using (new RSACryptoServiceProvider(lParams)) { }
             }
             catch (Exception)
             {
