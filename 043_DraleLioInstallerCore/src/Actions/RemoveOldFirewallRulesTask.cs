@@ -42,6 +42,7 @@ namespace DraleLio.Installer.Core.Actions
             Logger.Log(Level.Info, "Begun RemoveOldFirewallRulesTask");
 
             ClearErrorDetail();
+            Boolean restorePending = false;
             try
             {
                 InitializeTask();
@@ -57,6 +58,7 @@ namespace DraleLio.Installer.Core.Actions
                 mFirewallStateHelper.Initialize();
                 // The firewall is switched on before rules are removed, and its earlier state is
                 // put back afterwards.
+                restorePending = true;
                 mFirewallStateHelper.SetStateEnabled();
 
                 // ToList takes a snapshot so rules can be removed from the live collection while
@@ -79,14 +81,25 @@ namespace DraleLio.Installer.Core.Actions
                     mErrors.AppendLine("Please click Retry, and if the problem persists check the log for more details.");
                 }
 
-                // This is skipped when an exception reaches the catch, and then the firewall stays
-                // in whatever state SetStateEnabled left it.
+                // When an exception reaches the catch first, the catch puts the earlier state back.
+                restorePending = false;
                 mFirewallStateHelper.RestorePreviousState();
             }
             catch (Exception exception)
             {
                 Logger.Log(Level.Error, "Exception caught while removing firewall exceptions: {0}", exception);
                 mErrors.AppendLine("An error was encountered while attempting to remove firewall exceptions. Please click Retry, and if the problem persists check the log for more details.");            
+                if (restorePending)
+                {
+                    try
+                    {
+                        mFirewallStateHelper.RestorePreviousState();
+                    }
+                    catch (Exception restoreException)
+                    {
+                        Logger.Log(Level.Error, "Exception caught while restoring the firewall state: {0}", restoreException);
+                    }
+                }
             }
             finally
             {
@@ -124,7 +137,11 @@ namespace DraleLio.Installer.Core.Actions
             List<String> serviceNames = new List<String>();
             // Backslashes and single quotes are escaped for the WQL LIKE string literal. For
             // example, C:\Prog becomes '%C:\\Prog%'.
-            new ManagementObjectSearcher(string.Format("SELECT * FROM Win32_Service WHERE PathName LIKE '%{0}%'", SettingsCommonWrapper.InstallDir.Replace(@"\", @"\\").Replace("'", @"\'"))).Get().Cast<ManagementObject>().ForEach(svc => serviceNames.Add(svc["Name"].ToString()));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(string.Format("SELECT * FROM Win32_Service WHERE PathName LIKE '%{0}%'", SettingsCommonWrapper.InstallDir.Replace(@"\", @"\\").Replace("'", @"\'"))))
+            using (ManagementObjectCollection services = searcher.Get())
+            {
+                services.Cast<ManagementObject>().ForEach(svc => { using (svc) { serviceNames.Add(svc["Name"].ToString()); } });
+            }
             return serviceNames;
         }
 
