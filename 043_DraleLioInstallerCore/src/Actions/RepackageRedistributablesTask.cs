@@ -268,7 +268,7 @@ namespace DraleLio.Installer.Core.Actions
                         if (deleteInitialManifests)
                         {
                             //remove any initial manifests
-                            foreach (var initialManifest in mFileAndDirectoryManager.GetFiles(Path.Combine(mSourceDir, @"Services\UpdaterService\UpdaterService Files\InitialManifests")))
+                            foreach (var initialManifest in mFileAndDirectoryManager.GetFiles(Path.Combine(SettingsCommonWrapper.InstallDir, @"Services\UpdaterService\UpdaterService Files\InitialManifests")))
                             {
                                 // Read-only files would make the delete fail, so attributes are
                                 // reset to Normal first; the same pattern guards every overwrite
