@@ -192,9 +192,9 @@ namespace DraleLio.Installer.Core.Actions.SqlTasks
                 var authType = serviceCreds.AuthType;
 
                 ConnectionStringBuilder lConnectionStringBuilder = new ConnectionStringBuilder(SettingsServerWrapper.ConnectionString);
-                // Targets the catalog named in the resources. The existence checks below use
+                // Targets the configured catalog. The existence checks below use
                 // DefaultSettingsWrapper.DatabaseName.
-                lConnectionStringBuilder.InitialCatalog = Properties.Resources.ZENVAFENDataDatabaseName;
+                lConnectionStringBuilder.InitialCatalog = DefaultSettingsWrapper.DatabaseName;
 
                 if (mSqlExecutionWrapper.DoesDBExist(DraleLio.Installer.Core.Utilities.Wrappers.DefaultSettingsWrapper.DatabaseName) &&
                     mSqlExecutionWrapper.CheckTablesExists(cEnterprisetable, DefaultSettingsWrapper.DatabaseName))
