@@ -123,7 +123,11 @@ namespace DraleLio.Installer.Core.Actions.SqlTasks
           NotifyTaskProgressStatus(String.Format("{0} ({1})", Name, "Clean msmq subscriptions"));
           // The script is loaded from an embedded resource. If the resource name does not match,
           // the stream is null and the StreamReader constructor throws.
-          string stubler = new StreamReader(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("DraleLio.Installer.Core.Supplemental.CleanMsmqSubscriptions.sql")).ReadToEnd();
+          string stubler;
+          using (StreamReader reader = new StreamReader(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("DraleLio.Installer.Core.Supplemental.CleanMsmqSubscriptions.sql")))
+          {
+            stubler = reader.ReadToEnd();
+          }
           string query = string.Format(stubler);
           mSqlExecutionWrapper.ExecuteScript(query, SettingsServerWrapper.ConnectionString);
           // The flag is cleared only after the cleanup script succeeds, so a Retry after a failure
@@ -291,7 +295,7 @@ namespace DraleLio.Installer.Core.Actions.SqlTasks
         }
       }
 
-      return (from x in changeScriptDictionary orderby x.Value select x.Key).ToList();
+      return (from x in changeScriptDictionary orderby new Version(Path.GetFileNameWithoutExtension(x.Key)) select x.Key).ToList();
     }
   }
 }
