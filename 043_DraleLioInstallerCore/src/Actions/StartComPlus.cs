@@ -44,6 +44,7 @@ namespace DraleLio.Installer.Core.Actions
         {
             // Initialize runs outside the try, so an exception while reading parameters is not
             // caught here.
+            ClearErrorDetail();
             Initialize();
             NotifyTaskProgressStatus("Preparing to start " + mComPlusAppName, true);
             
