@@ -42,6 +42,7 @@ namespace DraleLio.Installer.Core.Actions
         #region Public Methods
         public override void Process()
         {
+            ClearErrorDetail();
             Initialize();
 
             NotifyTaskProgressStatus(string.Format("Preparing to stop {0}", mComPlusAppName), true);
