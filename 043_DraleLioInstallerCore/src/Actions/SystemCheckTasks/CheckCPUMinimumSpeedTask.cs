@@ -59,16 +59,15 @@ namespace DraleLio.Installer.Core.Actions.SystemCheckTasks
         {
             try
             {
-                // A missing key gives a null Value, and Convert.ToInt32(null) returns 0, so the
-                // check passes. Null Parameters or an unparsable value gives -1, which also always
-                // passes.
-                return Convert.ToInt32(Parameters.FirstOrDefault(param => param.Key == "minimumspeed").Value);
+                // A missing key gives a null Value, which falls back to the default minimum.
+                // Null Parameters or an unparsable value also falls back to the default minimum.
+                var lValue = Parameters.FirstOrDefault(param => param.Key == "minimumspeed").Value;
+                return lValue == null ? cDefaultMinimumCpuSpeedInMHz : Convert.ToInt32(lValue);
             }
             catch (Exception)
             {
-                // Because the result is -1, the speed check can never fail when the parameter
-                // cannot be read.
-                return -1;
+                // The default minimum applies when the parameter cannot be read.
+                return cDefaultMinimumCpuSpeedInMHz;
             }
         }
     }
