@@ -56,6 +56,7 @@ namespace DraleLio.Installer.Core.Actions.SystemCheckTasks
 		/// </summary>
 		public override void Process()
 		{
+			ClearErrorDetail();
 			try
 			{
 				if (GlobalData.ConfigurationData.UninstallMode)
