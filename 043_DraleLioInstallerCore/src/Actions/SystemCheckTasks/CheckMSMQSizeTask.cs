@@ -64,9 +64,9 @@ namespace DraleLio.Installer.Core.Actions.SystemCheckTasks
                     Logger.Log(ex);
                     Logger.Log(Level.Info, ex.StackTrace);
                     Logger.Log(Level.Info, mGenericMSMQError);
-                    // Only reached when InstallDir is set, so this test is never true. Counter
-                    // failures therefore only log and never report an error.
-                    if (String.IsNullOrEmpty(SettingsCommonWrapper.InstallDir))
+                    // Only reached when InstallDir is set, so counter failures are reported as
+                    // an error.
+                    if (!String.IsNullOrEmpty(SettingsCommonWrapper.InstallDir))
                     {
                         mErrors.AppendLine(mGenericMSMQError);
                         lSeverity = ErrorSeverity.Error;
