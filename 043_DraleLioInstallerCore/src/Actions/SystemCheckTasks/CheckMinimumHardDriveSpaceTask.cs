@@ -86,7 +86,7 @@ namespace DraleLio.Installer.Core.Actions.SystemCheckTasks
 				}
 
 				// Parameters are read before validation so configured sizes are the ones
-				// validated. Initialize iterates Parameters without a null check.
+				// validated. Initialize keeps the defaults when no Parameters are supplied.
 				Initialize();
 
 				ValidateParameters();
@@ -222,6 +222,8 @@ namespace DraleLio.Installer.Core.Actions.SystemCheckTasks
 		private void Initialize()
 		{
 			
+				if (Parameters == null)
+					return;
 				foreach (TaskParameter parameter in Parameters)
 				{
 					if (String.Equals(parameter.Key, "minimumHardDriveSpace", StringComparison.InvariantCultureIgnoreCase))
