@@ -50,10 +50,9 @@ namespace DraleLio.Installer.Core.Actions.SystemCheckTasks
 		{
 			mOperatingSystemUtility = operatingSystemUtility;
 			mLicenseUtility = licenseUtility;
-			// The version info is captured from the injected utility before the field is
-			// overwritten below, so the checks use the injected Current value.
+			// The version info is captured from the injected utility, so the checks use the
+			// injected Current value.
 			mOperatingSystemVersionInfo = operatingSystemUtility.Current;
-			mOperatingSystemUtility = new OperatingSystemUtility().Current as IOperatingSystemUtility;
 			mEnvironmentWrapper = environmentWrapper;
 		}
 
