@@ -68,8 +68,9 @@ namespace DraleLio.Installer.Core.Actions.SystemCheckTasks
 				NotifyTaskProgressStatus("Starting memory checking");
 
 				// Integer division truncates, so one is added to round up: a machine reporting
-				// 7.8GB gives 7 + 1 = 8. An exact 8GB (8589934592 bytes) also becomes 9.
-				TotalInstalledMemoryInGB = (mComputerInfo.TotalPhysicalMemory/cNumberOfBytesInAGigabyte) + 1;
+				// 7.8GB gives 7 + 1 = 8. An exact 8GB (8589934592 bytes) stays 8.
+				TotalInstalledMemoryInGB = (mComputerInfo.TotalPhysicalMemory/cNumberOfBytesInAGigabyte) +
+					(mComputerInfo.TotalPhysicalMemory % cNumberOfBytesInAGigabyte == 0 ? 0UL : 1UL);
 
 				if (Parameters != null)
 				{
