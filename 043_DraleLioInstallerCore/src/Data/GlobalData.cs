@@ -135,8 +135,7 @@ namespace DraleLio.Installer.Core.Data
                 return null;
             }
             // If currentPage is the first page or not in the list, the loop never runs and the
-            // index is -1 or below when the list is read, which throws
-            // ArgumentOutOfRangeException.
+            // index is held at 0 when the list is read, so page 0 is returned.
             int index = PageList.IndexOf(currentPage);
             while ((index = index - 1) >= 0)
             {
@@ -145,7 +144,7 @@ namespace DraleLio.Installer.Core.Data
                     break;
                 }
             }
-            return PageList[index];
+            return PageList[Math.Max(index, 0)];
         }
 
         /// <summary>
