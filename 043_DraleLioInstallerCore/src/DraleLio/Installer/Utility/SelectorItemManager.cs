@@ -79,9 +79,9 @@ namespace DraleLio.Installer.Core.Utilities
             set
             {
                 mIdentifier = value;
-                // This raises "Features" rather than "Identifier", so a binding to Identifier is
-                // not refreshed by this setter.
-                OnNotifyPropertyChanged("Features");
+                // This raises "Identifier", so a binding to Identifier is refreshed by this
+                // setter.
+                OnNotifyPropertyChanged("Identifier");
             }
         }
 
