@@ -452,7 +452,16 @@ namespace DraleLio.Installer.Core {
             }
             catch (Exception exception)
             {
-                Logger.Log(Level.Info, "Couldn't export workflow: {0}", exception);
+                Logger.Log(Level.Error, "Couldn't export workflow: {0}", exception);
+                new MetroMessageBox
+                {
+                    Message = string.Format("Couldn't export workflow: {0}", exception.Message),
+                    Caption = "DraleLio Setup",
+                    WindowStartupLocation = WindowStartupLocation.CenterScreen,
+                    YesButtonVisible = "Collapsed",
+                    NoButtonVisible = "Collapsed",
+                    OkButtonVisible = "Visible"
+                }.ShowDialog();
             }
         }
         private void ProcessBackClickExecuted(object sender, ExecutedRoutedEventArgs e)
