@@ -177,6 +177,8 @@ namespace DraleLio.Installer.Core.Pages
             catch (Exception ex)
             {
                 Logger.Log(Level.ERROR, $"Failed to register redirect Uris due to exception: {ex}");
+                mListener?.Stop();
+                this.AuthenticateButtonText = Properties.Resources.Launch;
                 this.CloudLinkAuthProvisionedText = Properties.Resources.CloudLinkAuthenticationFailed;
                 this.CloudLinkAuthProvisioned.Foreground = new SolidColorBrush(Colors.Tomato);
                 this.AuthenticationResult = TestResult.Failure;
@@ -364,7 +366,7 @@ namespace DraleLio.Installer.Core.Pages
                     if (StringUtil.EqualsIgnoreCase(GlobalData.ConfigurationData.DeploymentName, "Update CloudLink Ports"))
                         return;
                     //get the default admin user email in user data
-                    SetDefaultAdminUserEmailAsync();
+                    await SetDefaultAdminUserEmailAsync();
                 }
                 else
                 {
@@ -415,30 +417,37 @@ namespace DraleLio.Installer.Core.Pages
             }
         }
 
-        private async void SetDefaultAdminUserEmailAsync()
+        private async Task SetDefaultAdminUserEmailAsync()
         {
-            using (var client = new HttpClient())
+            try
             {
-                //set default admin user email in user data
-                var uri = GetCloudLinkTokenkUrl();
-                client.DefaultRequestHeaders.Authorization =
-                    new AuthenticationHeaderValue("Bearer", mCloudLinkAccessToken);
-                var result = await client.GetAsync(uri);
-                if (result.IsSuccessStatusCode)
+                using (var client = new HttpClient())
                 {
-                    //Get username
-                    var json = await result.Content.ReadAsStringAsync();
-                    JObject tokenJson = JObject.Parse(json);
-                    var username = (string)tokenJson["email"];
-                    // Assumes the service credentials data exists; when it is absent, this line
-                    // throws inside async void.
-                    var serviceCredsData = GlobalData.ConfigurationData.GetDataForType<ServiceCredsData>();
-                    serviceCredsData.CloudLinkAdminAccountUsername = username;
+                    //set default admin user email in user data
+                    var uri = GetCloudLinkTokenkUrl();
+                    client.DefaultRequestHeaders.Authorization =
+                        new AuthenticationHeaderValue("Bearer", mCloudLinkAccessToken);
+                    var result = await client.GetAsync(uri);
+                    if (result.IsSuccessStatusCode)
+                    {
+                        //Get username
+                        var json = await result.Content.ReadAsStringAsync();
+                        JObject tokenJson = JObject.Parse(json);
+                        var username = (string)tokenJson["email"];
+                        // Assumes the service credentials data exists; when it is absent, this line
+                        // throws and is logged below.
+                        var serviceCredsData = GlobalData.ConfigurationData.GetDataForType<ServiceCredsData>();
+                        serviceCredsData.CloudLinkAdminAccountUsername = username;
+                    }
+                    else
+                    {
+                        Logger.Log(this, Level.ERROR, "Failed to set default admin user email.");
+                    }
                 }
-                else
-                {
-                    Logger.Log(this, Level.ERROR, "Failed to set default admin user email.");
-                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(this, Level.ERROR, "Failed to set default admin user email, ex: {0}", ex);
             }
         }
 
