@@ -152,6 +152,7 @@ namespace DraleLio.Installer.Core.Pages
             GlobalData.ConfigurationData.DeploymentSteps.TaskStarted -= this.DeploymentStepOnTaskStarted;
             GlobalData.ConfigurationData.DeploymentSteps.Finished -= this.DeploymentTasksOnFinished;
             GlobalData.ConfigurationData.DeploymentSteps.TaskComplete -= this.DeploymentStepOnTaskComplete;
+            GlobalData.ConfigurationData.DeploymentSteps.ForEach(action => action.TaskProgressStatus -= this.SystemChecksOnTaskProgressStatus);
             return null;
         }
 
@@ -492,7 +493,14 @@ namespace DraleLio.Installer.Core.Pages
 
                     if (!GlobalData.ConfigurationData.UninstallMode)
                     {
-                        MigrateLogsFromAssemblyFolder();
+                        try
+                        {
+                            MigrateLogsFromAssemblyFolder();
+                        }
+                        catch (Exception migrationException)
+                        {
+                            Logger.Log(Level.Error, @"Exception caught while migrating logs: {0}", migrationException);
+                        }
                     }
                 }
 
