@@ -64,6 +64,7 @@ namespace DraleLio.Installer.Core.Pages
         private readonly double mDataDriveBuffer = 10.0d * (int)Math.Pow(1024, 3);
 
         private CancellationTokenSource cancelToken = new CancellationTokenSource();
+        private readonly object cancelTokenLock = new object();
         #endregion
 
         #region Public Properties
@@ -170,7 +171,7 @@ namespace DraleLio.Installer.Core.Pages
                     LegacyClient.CheckService(cancelToken.Token);
                     // Recomputes only if the service actually came up. The catch covers
                     // cancellation as well as timeouts, so a cancelled wait also shows this error.
-                    if (LegacyClient.ServiceStarted()) RefreshCalculatedData();
+                    if (LegacyClient.ServiceStarted()) { RefreshCalculatedData(); UpdateDiskSpaceTotals(); }
                 }
                 catch
                 {
@@ -192,6 +193,7 @@ namespace DraleLio.Installer.Core.Pages
                     if (LegacyClient != null && LegacyClient.Connected)
                     {
                         RefreshCalculatedData();
+                        UpdateDiskSpaceTotals();
                     }
                 }
                 catch
@@ -211,7 +213,7 @@ namespace DraleLio.Installer.Core.Pages
                     LegacyClient.CheckCluster(cancelToken.Token);
                     // Health is rechecked after the wait because CheckCluster returning does not
                     // itself prove the cluster is out of red.
-                    if (ClusterIsHealthy()) RefreshCalculatedData();
+                    if (ClusterIsHealthy()) { RefreshCalculatedData(); UpdateDiskSpaceTotals(); }
                 }
                 catch
                 {
@@ -241,7 +243,7 @@ namespace DraleLio.Installer.Core.Pages
 
             // Cancels pending wait tasks on leaving the page, so they do not refresh the UI or log
             // errors after the user moves on.
-            lock (cancelToken)
+            lock (cancelTokenLock)
             {
                 cancelToken.Cancel();
                 cancelToken = new CancellationTokenSource();
@@ -352,68 +354,67 @@ namespace DraleLio.Installer.Core.Pages
             // Cancels any earlier wait task before starting a new check, so that only one
             // background wait can call RefreshCalculatedData at a time. The lock stops two callers
             // from swapping the source at once.
-            lock (cancelToken)
+            lock (cancelTokenLock)
             {
                 cancelToken.Cancel();
                 cancelToken = new CancellationTokenSource();
+            }
+            try
+            {
+                // The source was just replaced, so this only throws if it was cancelled
+                // between creation and here.
+                cancelToken.Token.ThrowIfCancellationRequested();
 
-                try
+                if (!LegacyClient.ServiceStarted())
                 {
-                    // The source was just replaced, so this only throws if it was cancelled
-                    // between creation and here.
-                    cancelToken.Token.ThrowIfCancellationRequested();
+                    WaitForServiceStart();
 
-                    if (!LegacyClient.ServiceStarted())
-                    {
-                        WaitForServiceStart();
-
-                        return false;
-                    }
-
-                    // Connection is checked only after the service is known started; each failure
-                    // starts its own wait and stops further checks.
-                    if (LegacyClient != null && !LegacyClient.Connected)
-                    {
-                        WaitForClientConnect();
-
-                        return false;
-                    }
-
-                    if (!ClusterIsHealthy())
-                    {
-                        WaitForClusterHealthy();
-
-                        return false;
-                    }
-
-                    this.Dispatcher.Invoke(() =>
-                    {
-                        SpecifyKeepOldSnapshots.Visibility = Visibility.Visible;
-                        ElasticsearchIndexPathText.Visibility = Visibility.Visible;
-                        ElasticsearchSnapshotPathText.Visibility = Visibility.Visible;
-                        MigrationOption0.Visibility = Visibility.Visible;
-                        MigrationOption1.Visibility = Visibility.Visible;
-                        MigrationOption2.Visibility = Visibility.Visible;
-                        KeepOldSnapshotsText.Visibility = Visibility.Visible;
-                        StorageRequirementsText.Visibility = Visibility.Visible;
-                        DataRequirementsText.Visibility = Visibility.Visible;
-                        ElasticsearchNoteText.Visibility = Visibility.Visible;
-                        StorageCheckControl.Visibility = Visibility.Visible;
-                        DataCheckControl.Visibility = Visibility.Visible;
-                        ReclaimedText.Visibility = Visibility.Visible;
-                        RecheckButton.Visibility = Visibility.Visible;
-
-                        ClusterWarningPanel.Visibility = Visibility.Collapsed;
-                        ErrorImage.Visibility = Visibility.Collapsed;
-                        WarningImage.Visibility = Visibility.Collapsed;
-                    });
-
-                    return true;
+                    return false;
                 }
-                catch (Exception e)
+
+                // Connection is checked only after the service is known started; each failure
+                // starts its own wait and stops further checks.
+                if (LegacyClient != null && !LegacyClient.Connected)
                 {
-                    Logger.Log(this, Level.Error, "Failed to check Elasticsearch health. {0}", e.Message);
+                    WaitForClientConnect();
+
+                    return false;
                 }
+
+                if (!ClusterIsHealthy())
+                {
+                    WaitForClusterHealthy();
+
+                    return false;
+                }
+
+                this.Dispatcher.Invoke(() =>
+                {
+                    SpecifyKeepOldSnapshots.Visibility = Visibility.Visible;
+                    ElasticsearchIndexPathText.Visibility = Visibility.Visible;
+                    ElasticsearchSnapshotPathText.Visibility = Visibility.Visible;
+                    MigrationOption0.Visibility = Visibility.Visible;
+                    MigrationOption1.Visibility = Visibility.Visible;
+                    MigrationOption2.Visibility = Visibility.Visible;
+                    KeepOldSnapshotsText.Visibility = Visibility.Visible;
+                    StorageRequirementsText.Visibility = Visibility.Visible;
+                    DataRequirementsText.Visibility = Visibility.Visible;
+                    ElasticsearchNoteText.Visibility = Visibility.Visible;
+                    StorageCheckControl.Visibility = Visibility.Visible;
+                    DataCheckControl.Visibility = Visibility.Visible;
+                    ReclaimedText.Visibility = Visibility.Visible;
+                    RecheckButton.Visibility = Visibility.Visible;
+
+                    ClusterWarningPanel.Visibility = Visibility.Collapsed;
+                    ErrorImage.Visibility = Visibility.Collapsed;
+                    WarningImage.Visibility = Visibility.Collapsed;
+                });
+
+                return true;
+            }
+            catch (Exception e)
+            {
+                Logger.Log(this, Level.Error, "Failed to check Elasticsearch health. {0}", e.Message);
             }
 
             return false;
