@@ -84,9 +84,9 @@ namespace DraleLio.Installer.Core.Pages
                 var deploymentName = Regex.Replace(GlobalData.ConfigurationData.DeploymentName, "Repair ", "");
                 deploymentName = Regex.Replace(deploymentName, "Uninstall ", "");
 
-                // The start-at-logon box starts disabled, and no branch of the switch below
-                // enables it again. Only its checked state comes from the data.
-                this.launchOnStartupCheck.IsEnabled = false;
+                // The start-at-logon box starts enabled, and branches of the switch below that
+                // hide it disable it. Only its checked state comes from the data.
+                this.launchOnStartupCheck.IsEnabled = true;
 
                 // This can throw KeyNotFoundException when no FinishedData exists, which is caught
                 // below. A null result also leaves the XAML defaults in place.
