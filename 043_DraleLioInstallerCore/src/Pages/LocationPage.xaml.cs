@@ -39,6 +39,8 @@ namespace DraleLio.Installer.Core.Pages
 
         private CancellationTokenSource mIPTestCancelSource;
 
+        private readonly object mIPTestLock = new object();
+
         private ObservableCollection<string> mStateProvinces;
         private ObservableCollection<string> mCities;
         private ObservableCollection<DisplayableTimeZone> mTimeZones;
@@ -184,77 +186,81 @@ namespace DraleLio.Installer.Core.Pages
 
         private void TestIPAddress(string ip)
         {
-            IPTestResult = TestResult.Checking;
-
-            // we already have a background thread running to check the ip, so before we go start a new one, we should cancel the running one
-            if (mTestIPTask != null && mTestIPTask.Status == TaskStatus.Running)
+            lock (mIPTestLock)
             {
-                try
-                {
-                    mIPTestCancelSource.Cancel();
+                IPTestResult = TestResult.Checking;
 
-                    // wait for the task to actually be cancelled so that we dont have two ip checks running at the same time, 
-                    // which could result in a false negative
-                    mTestIPTask.Wait();
-                }
-                catch (AggregateException)
+                // we already have a background thread running to check the ip, so before we go start a new one, we should cancel the running one
+                if (mTestIPTask != null && !mTestIPTask.IsCompleted)
                 {
-                    // cancelation exception, but thats okay we want it to be cancelled
+                    try
+                    {
+                        mIPTestCancelSource.Cancel();
+
+                        // wait for the task to actually be cancelled so that we dont have two ip checks running at the same time, 
+                        // which could result in a false negative
+                        mTestIPTask.Wait();
+                    }
+                    catch (AggregateException)
+                    {
+                        // cancelation exception, but thats okay we want it to be cancelled
+                    }
+
                     mIPTestCancelSource = new CancellationTokenSource();
                 }
-            }
 
-            // The task gets the current token, so a source that is already cancelled stops the
-            // task from starting.
-            mTestIPTask = Task.Factory.StartNew(() =>
-            {
-                try
+                // The task gets the current token, so a source that is already cancelled stops the
+                // task from starting.
+                mTestIPTask = Task.Factory.StartNew(() =>
                 {
-                    if (string.IsNullOrEmpty(ip))
+                    try
                     {
-                        IPTestResult = TestResult.Failure;
-                    }
-                    else
-                    {
-                        // Validation state belongs to the UI thread, so it is read through the
-                        // dispatcher. If the box already fails its validation rules, no DNS lookup
-                        // is made.
-                        if (Dispatcher.Invoke(() => Validation.GetHasError(IPAddressBox), DispatcherPriority.Normal))
+                        if (string.IsNullOrEmpty(ip))
                         {
                             IPTestResult = TestResult.Failure;
-                            return;
                         }
+                        else
+                        {
+                            // Validation state belongs to the UI thread, so it is read through the
+                            // dispatcher. If the box already fails its validation rules, no DNS lookup
+                            // is made.
+                            if (Dispatcher.Invoke(() => Validation.GetHasError(IPAddressBox), DispatcherPriority.Normal))
+                            {
+                                IPTestResult = TestResult.Failure;
+                                return;
+                            }
 
-                        // An address literal is returned as is. A host name is resolved, and a
-                        // failed lookup throws SocketException, which ends as Failure.
-                        System.Net.IPAddress[] ips = Dns.GetHostAddresses(ip);
+                            // An address literal is returned as is. A host name is resolved, and a
+                            // failed lookup throws SocketException, which ends as Failure.
+                            System.Net.IPAddress[] ips = Dns.GetHostAddresses(ip);
 
-                        // check if our task was cancelled, if it was, simply stop making the request
+                            // check if our task was cancelled, if it was, simply stop making the request
+                            if (mIPTestCancelSource.Token.IsCancellationRequested)
+                            {
+                                Logger.Log(Level.Debug, "cancelled last ip check because of new input.");
+                                mIPTestCancelSource.Token.ThrowIfCancellationRequested();
+                            }
+
+                            IPTestResult = ips.Any() ? TestResult.Success : TestResult.Failure;
+                        }
+                    }
+                    catch (SocketException)
+                    {
+                        // the task was cancelled
                         if (mIPTestCancelSource.Token.IsCancellationRequested)
                         {
                             Logger.Log(Level.Debug, "cancelled last ip check because of new input.");
                             mIPTestCancelSource.Token.ThrowIfCancellationRequested();
                         }
 
-                        IPTestResult = ips.Any() ? TestResult.Success : TestResult.Failure;
-                    }
-                }
-                catch (SocketException)
-                {
-                    // the task was cancelled
-                    if (mIPTestCancelSource.Token.IsCancellationRequested)
-                    {
-                        Logger.Log(Level.Debug, "cancelled last ip check because of new input.");
-                        mIPTestCancelSource.Token.ThrowIfCancellationRequested();
+                        IPTestResult = TestResult.Failure;
                     }
 
-                    IPTestResult = TestResult.Failure;
-                }
-
-                // The command system is told to re-query on the UI thread, so Next's CanExecute
-                // picks up the new result without waiting for user input.
-                Dispatcher.Invoke(new Action(CommandManager.InvalidateRequerySuggested), DispatcherPriority.Normal);
-            }, mIPTestCancelSource.Token);
+                    // The command system is told to re-query on the UI thread, so Next's CanExecute
+                    // picks up the new result without waiting for user input.
+                    Dispatcher.Invoke(new Action(CommandManager.InvalidateRequerySuggested), DispatcherPriority.Normal);
+                }, mIPTestCancelSource.Token);
+            }
         }
 
         private void TestIPAddress(EventPattern<TextChangedEventArgs> args)
@@ -316,7 +322,7 @@ namespace DraleLio.Installer.Core.Pages
 
                 // The first IPv4 address of this machine is the lowest-priority default. Saved
                 // data and the enterprise address below overwrite it.
-                IPAddress = Dns.GetHostAddresses(Dns.GetHostName()).ToList().Find(ip => ip.AddressFamily == AddressFamily.InterNetwork).ToString();
+                IPAddress = Dns.GetHostAddresses(Dns.GetHostName()).Where(ip => ip.AddressFamily == AddressFamily.InterNetwork).Select(ip => ip.ToString()).FirstOrDefault();
 
                 // default the country
                 Country.SelectedValue = "Canada";
@@ -447,6 +453,11 @@ namespace DraleLio.Installer.Core.Pages
                 else if (IPTestResult == TestResult.Checking)
                 {
                     invalidFormReasons.AppendLine("wait for the IP Check to conclude.");
+                    e.CanExecute = false;
+                }
+                else if (IPTestResult == TestResult.Failure)
+                {
+                    invalidFormReasons.AppendLine("enter an ip address that can be resolved.");
                     e.CanExecute = false;
                 }
             }
