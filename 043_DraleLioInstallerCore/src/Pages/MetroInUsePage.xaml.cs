@@ -111,6 +111,10 @@ namespace DraleLio.Installer.Core.Pages
         private void EndSelectedButtonExecuted(object sender, ExecutedRoutedEventArgs e)
         {
             var processToKill = (RunningProcess)RunningProcesses.SelectedValue;
+            if (processToKill == null)
+            {
+                return;
+            }
             Logger.Log(Level.Info, "Attempting to kill process {0}", processToKill.Name);
 
             KillProcess(processToKill.ProcessID);
