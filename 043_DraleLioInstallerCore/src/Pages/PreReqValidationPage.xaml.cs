@@ -148,7 +148,29 @@ namespace DraleLio.Installer.Core.Pages
             // handler below can be raised off the UI thread and marshals through a dispatcher
             // before touching controls.
             NoArgControllerDelegate InstallProcessThread = GlobalData.ConfigurationData.PreReqs.Process;
-            InstallProcessThread.BeginInvoke(null, null);
+            InstallProcessThread.BeginInvoke(ar =>
+            {
+                try
+                {
+                    InstallProcessThread.EndInvoke(ar);
+                }
+                catch (Exception exception)
+                {
+                    Logger.Log(Level.ERROR, exception);
+                    GlobalData.ConfigurationData.PreReqs.TaskStarted -= TasksTaskStarted;
+                    GlobalData.ConfigurationData.PreReqs.TaskProgressStatus -= TasksTaskProgressStatus;
+                    GlobalData.ConfigurationData.PreReqs.Finished -= TasksFinished;
+                    GlobalData.ConfigurationData.PreReqs.TaskComplete -= PreReqsTaskComplete;
+                    ProcessingIsComplete = true;
+                    SetProgressBar(false);
+                    DisplayErrorPanel(true);
+                    Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                    {
+                        CommandManager.InvalidateRequerySuggested();
+                        IsBackAllowed = true;
+                    }));
+                }
+            }, null);
 
             // Called with null arguments, so BasePage_Loaded must tolerate a null sender and event
             // args.
@@ -368,7 +390,7 @@ namespace DraleLio.Installer.Core.Pages
                     {
                         // The path is not quoted, so a path with spaces or commas is passed to
                         // explorer split.
-                        Process.Start(new ProcessStartInfo("explorer.exe", "/select," + e.Parameter));
+                        Process.Start(new ProcessStartInfo("explorer.exe", "/select,\"" + e.Parameter + "\""));
                     }
                     catch(Exception exception)
                     {
@@ -460,8 +482,9 @@ namespace DraleLio.Installer.Core.Pages
 
         public override BaseData GetPageData()
         {
-            // TaskProgressStatus is not detached here, unlike in TasksFinished.
+            // The same handlers are detached here as in TasksFinished.
             GlobalData.ConfigurationData.PreReqs.TaskStarted -= TasksTaskStarted;
+            GlobalData.ConfigurationData.PreReqs.TaskProgressStatus -= TasksTaskProgressStatus;
             GlobalData.ConfigurationData.PreReqs.Finished -= TasksFinished;
             GlobalData.ConfigurationData.PreReqs.TaskComplete -= PreReqsTaskComplete;
 
