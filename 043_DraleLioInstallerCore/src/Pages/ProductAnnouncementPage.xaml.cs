@@ -130,7 +130,7 @@ namespace DraleLio.Installer.Core.Pages
                 // The feed file is read from the entry assembly's folder, not this assembly's; if
                 // it is missing, the exception is logged below and the DRN and upgrade notices
                 // added before it stay in the list.
-                using (var xreader = XmlReader.Create(new FileStream(Path.Combine(new FileInfo(Assembly.GetEntryAssembly().Location).Directory.FullName, "ProductAnnouncements.xml"), FileMode.Open)))
+                using (var xreader = XmlReader.Create(new FileStream(Path.Combine(new FileInfo(Assembly.GetEntryAssembly().Location).Directory.FullName, "ProductAnnouncements.xml"), FileMode.Open), new XmlReaderSettings { CloseInput = true }))
                 {
                     var contentFeed = SyndicationFeed.Load(xreader);
 
