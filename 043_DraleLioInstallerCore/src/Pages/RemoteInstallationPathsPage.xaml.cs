@@ -582,7 +582,7 @@ namespace DraleLio.Installer.Core.Pages
                     try
                     {
                         Logger.Log(jaltaRen.Framework.Common.Logging.Level.DEBUG, @"Test Connection Thread {0} testing {1}", Thread.CurrentThread.ManagedThreadId, url);
-                        result = TestConnectionToUrl(url);
+                        result = TestConnectionToUrl(url, mTestEnterpriseConnectionCancellationTokenSource.Token);
                     }
                     catch (WebException ex)
                     {
@@ -610,6 +610,7 @@ namespace DraleLio.Installer.Core.Pages
                         Logger.Log(jaltaRen.Framework.Common.Logging.Level.DEBUG, @"Test Connection Thread {0} testing {1} FAILED: {2}", Thread.CurrentThread.ManagedThreadId, url, result);
                         TestConnectionToEnterpriseResult = TestResult.Failure;
                     }
+                    result?.Close();
 
                 }
                 catch (Exception ex)
@@ -643,7 +644,7 @@ namespace DraleLio.Installer.Core.Pages
 
                     if (Dispatcher.Invoke(() => Validation.GetHasError(UpdaterIPBox), DispatcherPriority.Normal))
                     {
-                        mTestConnectionToUpdaterResult = TestResult.Failure;
+                        TestConnectionToUpdaterResult = TestResult.Failure;
                         return;
                     }
 
@@ -651,7 +652,7 @@ namespace DraleLio.Installer.Core.Pages
 
                     if (string.IsNullOrEmpty(ipAddress))
                     {
-                        mTestConnectionToUpdaterResult = TestResult.Failure;
+                        TestConnectionToUpdaterResult = TestResult.Failure;
                         return;
                     }
 
@@ -661,7 +662,7 @@ namespace DraleLio.Installer.Core.Pages
                     try
                     {
                         Logger.Log(jaltaRen.Framework.Common.Logging.Level.DEBUG, @"Test Connection Thread {0} testing {1}", Thread.CurrentThread.ManagedThreadId, url);
-                        result = TestConnectionToUrl(url);
+                        result = TestConnectionToUrl(url, mTestUpdaterSourceCancellationTokenSource.Token);
                     }
                     catch (WebException ex)
                     {
@@ -682,6 +683,7 @@ namespace DraleLio.Installer.Core.Pages
                         Logger.Log(jaltaRen.Framework.Common.Logging.Level.DEBUG, @"Test Connection Thread {0} testing {1} FAILED: {2}", Thread.CurrentThread.ManagedThreadId, url, result);
                         TestConnectionToUpdaterResult = TestResult.Failure;
                     }
+                    result?.Close();
 
                 }
                 catch (Exception ex)
@@ -700,7 +702,7 @@ namespace DraleLio.Installer.Core.Pages
             }, mTestUpdaterSourceCancellationTokenSource.Token);
         }
 
-        private WebResponse TestConnectionToUrl(string url, bool withDefaultNetworkCredentials = false)
+        private WebResponse TestConnectionToUrl(string url, CancellationToken cancellationToken, bool withDefaultNetworkCredentials = false)
         {
             WebRequest webRequestToUpdateServer = withDefaultNetworkCredentials
                                                       ? GetWebRequestToUrl(url, CredentialCache.DefaultNetworkCredentials)
@@ -708,9 +710,9 @@ namespace DraleLio.Installer.Core.Pages
             // Cancellation is checked before and after the blocking call. The token cannot
             // interrupt GetResponse itself, so a cancelled test still finishes its request before
             // it throws.
-            mTestEnterpriseConnectionCancellationTokenSource.Token.ThrowIfCancellationRequested();
+            cancellationToken.ThrowIfCancellationRequested();
             WebResponse result = webRequestToUpdateServer.GetResponse();
-            mTestEnterpriseConnectionCancellationTokenSource.Token.ThrowIfCancellationRequested();
+            cancellationToken.ThrowIfCancellationRequested();
             return result;
         }
 
