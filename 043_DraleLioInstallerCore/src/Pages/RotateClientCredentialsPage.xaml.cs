@@ -143,11 +143,11 @@ namespace DraleLio.Installer.Core.Pages
             // false.
             if (lPlatformType == DraleLioPlatform.Elite)
             {
-                // Opens the key with write access even though only a read follows; a missing key
+                // Opens the key read-only, as only a read follows; a missing key
                 // gives null, which counts as hidden.
                 using (RegistryKey? regKey = Registry.LocalMachine.OpenSubKey(
                     "SOFTWARE\\WOW6432Node\\jaltaRen Software Inc\\ZENVAFEN\\Common\\Features",
-                    true))
+                    false))
                 {
                     if (regKey != null)
                     {
