@@ -297,7 +297,7 @@ namespace DraleLio.Installer.Core.Pages
 					        Filename = string.Format("{0} /u", Regex.Replace(repairWorkflow.Filename, "Repair ", "")),
 					        Name = string.Format("Uninstall {0}", repairName),
 					        BackgroundColor = repairWorkflow.BackgroundColor,
-					        Tooltip = string.Format(Properties.Resources.ThisConfigurationOptionIsForDifferentVersion, VersionUtility.AssemblyVersion, SettingsCommonWrapper.ProductVersion)
+					        Tooltip = string.Format("Uninstall {0} version {1}", repairName, VersionUtility.AssemblyVersion)
 					    });
 					}
 					else if (VersionUtility.CheckIsVersionOfInstallerHigherThanVersionOfSystem() && SettingsCommonWrapper.ProductVersion != "0.0.0.0")
@@ -533,16 +533,17 @@ namespace DraleLio.Installer.Core.Pages
 
 		private void ReorderFiles(string[] files)
 		{
-			// Only positions 0 and 1 are ever swapped. For example, {A, Enterprise Server, C}
-			// becomes {Enterprise Server, A, C}. With {A, B, Enterprise Server} the result is {B,
-			// A, Enterprise Server}, and the Enterprise file stays third.
+			// The first Enterprise Server file is moved to position 0 and the other files keep
+			// their order. For example, {A, B, Enterprise Server} becomes {Enterprise Server, A,
+			// B}.
 			if(files.Length > 1)
 			{
 				if(Array.Exists(files, e => e.Contains("Enterprise Server")) && !files[0].Contains("Enterprise Server"))
 				{
-					string[] tmp = (string[])files.Clone();
-					files[0] = files[1];
-					files[1] = tmp[0];
+					int index = Array.FindIndex(files, e => e.Contains("Enterprise Server"));
+					string enterprise = files[index];
+					Array.Copy(files, 0, files, 1, index);
+					files[0] = enterprise;
 				}	
 			}
 		}
