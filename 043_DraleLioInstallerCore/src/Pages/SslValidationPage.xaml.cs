@@ -67,6 +67,7 @@ namespace DraleLio.Installer.Core.Pages
         /// next one.
         /// </summary>
         private CancellationTokenSource mLoadingCertificatesCancellationTokenSource = new CancellationTokenSource();
+        private readonly object mLoadingCertificatesLock = new object();
         public DisplayableCertificate Certificate
         {
             get
@@ -505,13 +506,14 @@ namespace DraleLio.Installer.Core.Pages
 
         private void StartLoadCertificatesTask()
         {
-            // The lock is taken on the source that is current on entry; the field is then replaced
+            // The lock is taken on a dedicated object; the field is then replaced
             // inside the lock. The earlier load is cancelled first, so only the newest load goes
             // on to publish Certificates and the preferred certificate.
-            lock (mLoadingCertificatesCancellationTokenSource)
+            lock (mLoadingCertificatesLock)
             {
                 mLoadingCertificatesCancellationTokenSource.Cancel();
                 mLoadingCertificatesCancellationTokenSource = new CancellationTokenSource();
+                var token = mLoadingCertificatesCancellationTokenSource.Token;
 
                 Task.Factory.StartNew(() =>
                 {
@@ -519,18 +521,22 @@ namespace DraleLio.Installer.Core.Pages
                     {
                         // The cancellation is checked between the slow steps, because a newer call
                         // to StartLoadCertificatesTask may have cancelled this load.
-                        mLoadingCertificatesCancellationTokenSource.Token.ThrowIfCancellationRequested();
+                        token.ThrowIfCancellationRequested();
                         CertTestResult = TestResult.Checking;
                         CertTestToolTip = "Checking for Certificates";
                         LoadingCerts = true;
 
-                        mLoadingCertificatesCancellationTokenSource.Token.ThrowIfCancellationRequested();
+                        token.ThrowIfCancellationRequested();
                         var certificates = new List<DisplayableCertificate>();
 
                         try
                         {
                             certificates = GetLocalCertificates();
-                            mLoadingCertificatesCancellationTokenSource.Token.ThrowIfCancellationRequested();
+                            token.ThrowIfCancellationRequested();
+                        }
+                        catch (OperationCanceledException)
+                        {
+                            throw;
                         }
                         catch (Exception e)
                         {
@@ -723,7 +729,7 @@ namespace DraleLio.Installer.Core.Pages
                 message.AppendLine("add a valid certificate to the local store.");
                 e.CanExecute = false;
             }
-            else if (!CertificateSelected && !ProcessingIsComplete)
+            else if (!CertificateSelected)
             {
                 message.AppendLine("select a certificate from the local store.");
                 e.CanExecute = false;
