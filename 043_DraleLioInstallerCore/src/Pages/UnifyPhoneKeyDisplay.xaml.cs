@@ -136,10 +136,10 @@ namespace DraleLio.Installer.Core.Pages
             // Check if the page data for type EnableFeatureData exists
             EnableFeatureData? selectorData = GlobalData.ConfigurationData.GetDataForType<EnableFeatureData>();
 
-            if (selectorData != null && selectorData.SelectorData != null)
+            if (selectorData != null && selectorData.SelectorData != null && !(lData != null && lData.ForceRunUP))
             {
-                // If rotation and the feature selection both apply, the key is copied twice and
-                // the confirmation appears twice.
+                // If rotation already copied the key above, the feature selection does not copy
+                // it again or show a second confirmation.
                 if (selectorData.SelectorData.ItemDetails.Where(detail => detail.Identifier == jaltaRen.ZENVAFEN.DraleLioFeature.UnifyPhone).Any(detail => detail.Selected))
                 {
                     mPublicKey = keyHandler.RetrieveAndSerializePublicKeyFromContainer("KeyContainerUP");
