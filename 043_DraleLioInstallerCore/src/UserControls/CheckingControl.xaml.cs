@@ -54,7 +54,7 @@ namespace DraleLio.Installer.Core.UserControls
         /// </summary>
         public static readonly DependencyProperty TestResultProperty
             = DependencyProperty.Register("TestResult", typeof(TestResult), typeof(CheckingControl),
-                new FrameworkPropertyMetadata(TestResult.Checking, UpdateTestResultText));
+                new FrameworkPropertyMetadata(TestResult.Checking, (d, e) => { UpdateTestResultText(d, e); UpdateTestResultTooltip(d, e); }));
 
         public string CustomCheckingTooltip
         {
