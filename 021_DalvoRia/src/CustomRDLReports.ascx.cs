@@ -324,7 +324,7 @@ namespace DalvoRia
             }
 
             ucDevices.DeviceTypes = DeviceTypes;
-            Page.Title = HttpContext.Current.Request.QueryString["Title"];
+            Page.Title = HttpUtility.HtmlEncode(HttpContext.Current.Request.QueryString["Title"]);
         }
 
 
