@@ -98,6 +98,7 @@ namespace DalvoRia {
             settings = new jaltaRen.Configuration.Business.ExchangeResponse(ID, SiteConfig.getConnectionString());
 
             this.lblResponseText.InnerHtml = settings.Body;
+            settings.Dispose();
             settings = null;
         }
     }
