@@ -27,6 +27,7 @@ namespace jaltaRen.Tests.CallRecording
         private readonly int mPort;
         private string mState = "INITIALIZED";
         private string[] mPermitted = { "GETSTATE", "START" };
+        private int mStatus = 200;
 
         public MirRecorderTests()
         {
@@ -41,7 +42,8 @@ namespace jaltaRen.Tests.CallRecording
 
         public void Dispose() => mListener.Close();
 
-        // The recorder stand-in: GETSTATE reports the state, START moves the device to RECORDING.
+        // The recorder stand-in: GETSTATE reports the state, START moves the device to RECORDING,
+        // STOP changes nothing; every reply carries mStatus.
         private void Serve()
         {
             while (mListener.IsListening)
@@ -59,20 +61,21 @@ namespace jaltaRen.Tests.CallRecording
                     "</deviceExtension><hasCall>true</hasCall><hasRecording>" + (mState == "RECORDING" ? "true" : "false") + "</hasRecording>" +
                     string.Concat(mPermitted.Select(e => "<permittedSubsequentEvent>" + e + "</permittedSubsequentEvent>")) + "</PhoneApp>";
                 byte[] lBytes = Encoding.UTF8.GetBytes(lXml);
+                lContext.Response.StatusCode = mStatus;
                 lContext.Response.ContentType = "application/xml";
                 lContext.Response.OutputStream.Write(lBytes, 0, lBytes.Length);
                 lContext.Response.Close();
             }
         }
 
-        private MIRRecorder Recorder()
+        private MIRRecorder Recorder(string aServer = null, string aUrl = "")
         {
             var lRecorder = new MIRRecorder();
             DataTable lTable = lRecorder.DefaultConnectionData();
             foreach (DataRow lRow in lTable.Rows)
             {
-                if ((string)lRow[1] == "RecorderServer") lRow[2] = "127.0.0.1:" + mPort;
-                if ((string)lRow[1] == "TracerWebServicesUrl") lRow[2] = string.Empty;
+                if ((string)lRow[1] == "RecorderServer") lRow[2] = aServer ?? "127.0.0.1:" + mPort;
+                if ((string)lRow[1] == "TracerWebServicesUrl") lRow[2] = aUrl;
             }
             return new MIRRecorder(lTable);
         }
@@ -110,6 +113,38 @@ namespace jaltaRen.Tests.CallRecording
             Assert.Single(mPosted);
             Assert.True(lResponse.WasRecording);
             Assert.True(lResponse.IsRecording);
+        }
+
+        [Fact]
+        public void Start_PostsToTheConfiguredWebServicesUrl()
+        {
+            var lResponse = Recorder("127.0.0.1:1", $"http://127.0.0.1:{mPort}/ASCWebService/rest/").Start(new StartRecordingRequest("2001"));
+
+            Assert.Equal(new[] { "GETSTATE", "START" }, mPosted.Select(b => (string)b["recordingEvent"]).ToArray());
+            Assert.True(lResponse.IsRecording);
+        }
+
+        [Fact]
+        public void Start_WhenTheStateCannotBeRead_AnswersWithAnErrorMessage()
+        {
+            mStatus = 500;
+
+            var lResponse = Recorder().Start(new StartRecordingRequest("2001"));
+
+            Assert.Single(mPosted);
+            Assert.False(string.IsNullOrEmpty(lResponse.ErrorMessage));
+        }
+
+        [Fact]
+        public void Stop_WhenTheDeviceKeepsRecording_DoesNotReportItStopped()
+        {
+            mState = "RECORDING";
+            mPermitted = new[] { "GETSTATE", "STOP" };
+
+            var lResponse = Recorder().Stop(new StopRecordingRequest("2001"));
+
+            Assert.Equal("STOP", (string)mPosted[1]["recordingEvent"]);
+            Assert.False(lResponse.RecordingStopped);
         }
     }
 }
