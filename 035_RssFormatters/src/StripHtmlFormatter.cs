@@ -19,8 +19,8 @@ namespace RssFormatters {
             if (str.Length > 0) {
                 str = str.Trim();
 
-                int index = str.IndexOf('<');
-                int end = index >= 0 ? str.IndexOf('>', index) : -1;
+                int index = result.IndexOf('<');
+                int end = index >= 0 ? result.IndexOf('>', index) : -1;
 
                 while (index >= 0 && end > 0 && end > index) {
                     result = StringHelper.Y(result, 0, index) + 
