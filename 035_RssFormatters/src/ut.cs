@@ -37,7 +37,7 @@ namespace RssFormatters {
             }
 
             input_item.SetAttr("repeatelement#", repeat_element_path);
-            for (int i = 1; i < input_item.GetAttrCount("repeatelement"); ++i) {
+            for (int i = 1, n = input_item.GetAttrCount("repeatelement") - 1; i < n; ++i) {
                 input_item.SetAttr("repeatelement#", input_item.GetAttr("repeatelement", i));
             }
 
