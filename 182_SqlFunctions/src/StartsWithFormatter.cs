@@ -654,7 +654,7 @@ namespace SqlFunctions
 			int monthNumber;
 			string output;
 
-			monthNumber = CoreHelpers.ParseIntOrDefault(value, 1);
+			monthNumber = CoreHelpers.ParseIntOrDefault(value, 0);
 			monthNumber--;
 			if (monthNumber < 0 || monthNumber >= monthArray.Length)
 				output = value;
