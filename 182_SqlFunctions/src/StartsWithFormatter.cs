@@ -617,11 +617,11 @@ namespace SqlFunctions
 			if (parameters.Length > 1)
 			{
 				output =
-					   "<a href=\"mailto:" + parameters[0] + "?" +
-					   "subject=" + parameters[1] + "\">" + value + "</a>";
+					   "<a href=\"mailto:" + System.Net.WebUtility.HtmlEncode(parameters[0]) + "?" +
+					   "subject=" + System.Uri.EscapeDataString(parameters[1] ?? "") + "\">" + value + "</a>";
 			}
 			else
-				output = "<a href=\"mailto:" + parameters[0] + "\">" + value + "</a>";
+				output = "<a href=\"mailto:" + System.Net.WebUtility.HtmlEncode(parameters[0]) + "\">" + value + "</a>";
 
 			return output;
 			#endregion
