@@ -94,10 +94,12 @@ namespace SqlFunctions
         public override string Evaluate(string value, string[] parameters)
         {
             string text = value;
-            System.Security.Cryptography.HashAlgorithm algorithm = new System.Security.Cryptography.MD5CryptoServiceProvider();
-            byte[] hash = algorithm.ComputeHash(System.Text.Encoding.UTF8.GetBytes(text));
-            string result = System.Convert.ToBase64String(hash);
-            return result;
+            using (System.Security.Cryptography.HashAlgorithm algorithm = new System.Security.Cryptography.MD5CryptoServiceProvider())
+            {
+                byte[] hash = algorithm.ComputeHash(System.Text.Encoding.UTF8.GetBytes(text));
+                string result = System.Convert.ToBase64String(hash);
+                return result;
+            }
         }
     }
     class MonthFormatter : SingleValueFormatterBase, IFunction
