@@ -271,11 +271,16 @@ namespace SqlFunctions
                 string[] segments = StringUtil.Split(relativePath, "/");
                 for (int i = 0; i < segments.Length; i++)
                 {
-                    // Each ".." drops the last segment of the base. Other segments, including "."
-                    // and empty ones from doubled slashes, are appended as written.
+                    // Each ".." drops the last segment of the base; with no "/" left the base is
+                    // already at its root and stays. Other segments, including "." and empty ones
+                    // from doubled slashes, are appended as written.
                     if (segments[i].Equals(".."))
                     {
-                        basePath = StringUtil.Substring(basePath, 0, basePath.LastIndexOf('/'));
+                        int cut = basePath.LastIndexOf('/');
+                        if (cut >= 0)
+                        {
+                            basePath = StringUtil.Substring(basePath, 0, cut);
+                        }
                     }
                     else
                     {
