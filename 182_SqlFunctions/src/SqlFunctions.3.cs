@@ -463,7 +463,12 @@ namespace SqlFunctions
             // Random.Next excludes the upper bound, so the default gives 0 to 99. A maximum below
             // zero makes Next throw ArgumentOutOfRangeException, and a maximum of 0 always gives
             // 0.
-            string result = CoreHelpers.IntToString(generator.Next(0, maximum));
+            int next;
+            lock (generator)
+            {
+                next = generator.Next(0, maximum);
+            }
+            string result = CoreHelpers.IntToString(next);
             return result;
         }
     }
