@@ -504,6 +504,7 @@ namespace SqlFunctions
                 }
             }
             string result = "";
+            lock (generator)
             for (int i = 0; i < count; i++)
             {
                 if (i % 2 == 0)
