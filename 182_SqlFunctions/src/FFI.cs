@@ -684,7 +684,7 @@ internal class DateDiffFormatter:SingleValueFormatterBase,IFunction {
 				// needs it. The same format is later used for the attribute date.
 				if (args.Length > 2)
 					format = args[2];
-				if (args.Length > 1)
+				if (args.Length > 1 && !CoreHelpers.IsNullOrEmpty(args[1]))
 					xDT = SmartDate.ParseExact(args[1],format);
 			}
 
