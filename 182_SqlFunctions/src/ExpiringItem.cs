@@ -17,7 +17,7 @@ internal sealed class ExpiringItem
 	public bool IsExpired(int t)
 	{
 		long datedff = SystemHelper.CurrentUnixMillis() - this.createdTicks;
-		bool ret = datedff > t * 1000;
+		bool ret = datedff > t * 1000L;
 		return ret;
 	}
 }
