@@ -505,6 +505,8 @@ namespace App.Pairs {
                 } else {
                     this.Body = value;
                 }
+            } else {
+                this.Body = value;
             }
         }
         public void SetIfModifiedSince(string value) {
