@@ -26,11 +26,12 @@ namespace rfo160R
 			string fullPath;
 			string datacontent="";
 			string encoding=null;
+			DDK fileStream=null;
 			try
 			{
 				fullPath=service.Kn(path);
 				encoding=xmlIn.by("encoding").ToUpper();
-				DDK fileStream=(DDK)service.yj(path, "r", false);
+				fileStream=(DDK)service.yj(path, "r", false);
 				int length;
 				byte[] data=new byte[0];
 				byte[] buffer=new byte[2046];
@@ -39,11 +40,15 @@ namespace rfo160R
 					data=append(data, buffer, length);
 				}
 				datacontent=DgD.k(data, encoding);
-				fileStream.KI();
 			}
 			catch(IOException io)
 			{
 				throw new iB("file:read",DgD.U(io));
+			}
+			finally
+			{
+				if (fileStream!=null)
+					fileStream.KI();
 			}
 			
 			xmlIn.nA("data", datacontent);
