@@ -50,8 +50,14 @@ namespace rfo160R
 			{
 				byte[] bytedata = Encoding.GetEncoding(encoding).GetBytes(data);
 				DDK fileStream=(DDK)service.yy(file, openmode, truncate);
-				fileStream.KQ(bytedata);
-				fileStream.KI();
+				try
+				{
+					fileStream.KQ(bytedata);
+				}
+				finally
+				{
+					fileStream.KI();
+				}
 			}
 			catch(IOException io)
 			{
