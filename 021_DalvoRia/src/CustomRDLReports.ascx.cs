@@ -472,7 +472,7 @@ namespace DalvoRia
 
 
             this.rdoRenderTypes.DataSource = dt;
-            this.rdoRenderTypes.DataMember = "text";
+            this.rdoRenderTypes.DataTextField = "text";
             this.rdoRenderTypes.DataValueField = "pkey";
             this.rdoRenderTypes.DataBind();
 
@@ -677,7 +677,7 @@ namespace DalvoRia
                 {
                     Name = "Sorting",
                     Value = cboSorting.SelectedValue,
-                    Display = cboSorting.Text,
+                    Display = cboSorting.SelectedItem != null ? cboSorting.SelectedItem.Text : cboSorting.Text,
                     IsFilter = false
                 });
             }
@@ -715,7 +715,7 @@ namespace DalvoRia
             myReport.ReportID = Conversions.ToInteger(Enum.Parse(typeof(jaltaRen.Lookup.ReportIndentifiers), mSelectedReportType.ReportId.ToString()));
             myReport.User = LoginHelper.GetSessionUserKey();
             myReport.State = jaltaRen.Lookup.States.Pending;
-            myReport.Language = Languages.cs_CZ;
+            myReport.Language = Utility.GetLookupLanguageEnumForSessionLangCode();
 
             //Timestamp
             myReport.Created = DateTime.Now;
@@ -824,7 +824,7 @@ namespace DalvoRia
             // loaded do not survive the postback, and mDeviceType decides the branch below.
             mSelectedReportType = jaltaRen.Configuration.BusinessObjects.Reporting.ReportType.GetByReportId((ReportIndentifiers)Conversions.ToInteger(Enum.Parse(typeof(ReportIndentifiers), HttpContext.Current.Request.QueryString["FKReport"])));
             mDeviceType = mSelectedReportType.ReportDeviceType;
-            // Reports are saved only when validation passes. The redirect below runs either way.
+            // Reports are saved only when validation passes. The redirect below runs only then.
             if (Page.IsValid)
             {
                 if (chkPerDay.Checked)
@@ -893,6 +893,11 @@ namespace DalvoRia
                         myReport.Save();
                     }
                 }
+            }
+
+            if (!Page.IsValid)
+            {
+                return;
             }
 
             // The current URL is encoded so its own query string comes through as one parameter.
