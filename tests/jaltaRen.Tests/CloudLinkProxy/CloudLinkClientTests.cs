@@ -61,6 +61,40 @@ namespace jaltaRen.Tests.CloudLinkProxy
             Assert.Empty(subscriptions);
         }
 
+        [Fact]
+        public void AResourceObserverSeesOnlyThatResourcesPublications()
+        {
+            var messages = new Subject<Message>();
+            var notify = new TopicFocusedNotify<string>(new TopicFocusedNotifyRequest
+            {
+                Notify = Notifications("http://127.0.0.1:9", new ConnectedSocket("device-1", messages)),
+                Topic = "chat"
+            });
+            var seen = new List<object>();
+            notify.AsChangedObservable(new TopicFocusedNotify<string>.ObservableRequest { Resource = "users" }).Subscribe(seen.Add);
+
+            messages.OnNext(new Message { PayloadString = "{\"topic\":\"chat\",\"method\":\"PUT\",\"subject\":\"/groups/7\",\"content\":\"group\"}" });
+            messages.OnNext(new Message { PayloadString = "{\"topic\":\"chat\",\"method\":\"PUT\",\"subject\":\"/users/42\",\"content\":\"user\"}" });
+
+            Assert.Equal(new object[] { "user" }, seen);
+        }
+
+        [Fact]
+        public void AMessageBodyThatLooksLikeADateIsReadAsItsText()
+        {
+            var message = (JalreNo.Chat.Generated.Model.Message)Utils.ReadJson("{\"body\":\"2020-01-02T03:04:05Z\"}", typeof(JalreNo.Chat.Generated.Model.Message));
+
+            Assert.Equal("2020-01-02T03:04:05Z", message.Body);
+        }
+
+        [Fact]
+        public void ANullLifetimeIsReadAsNull()
+        {
+            var token = (JalreNo.Authentication.Generated.Model.Token)Utils.ReadJson("{\"accessToken\":\"a\",\"expiresIn\":null}", typeof(JalreNo.Authentication.Generated.Model.Token));
+
+            Assert.Null(token.ExpiresIn);
+        }
+
         private static NotificationsService Notifications(string url, IMqttSocket socket)
         {
             return new NotificationsService(new CloudLinkParams
@@ -107,9 +141,10 @@ namespace jaltaRen.Tests.CloudLinkProxy
         private class ConnectedSocket : IMqttSocket
         {
             private readonly string clientId;
+            private readonly Subject<Message> messages;
             public readonly List<string> Subscribed = new List<string>();
 
-            public ConnectedSocket(string clientId) { this.clientId = clientId; }
+            public ConnectedSocket(string clientId, Subject<Message> messages = null) { this.clientId = clientId; this.messages = messages ?? new Subject<Message>(); }
 
             public string GetClientId() { return clientId; }
             public Task<object> Connect(MqttSocket.MqttConnectParam param) { return Task.FromResult<object>(this); }
@@ -122,7 +157,7 @@ namespace jaltaRen.Tests.CloudLinkProxy
             }
             public Task Unsubscribe(NotificationsService.UnsubscriptionParams unsubscriptionParams) { return Task.FromResult(0); }
             public Task Disconnect() { return Task.FromResult(0); }
-            public IObservable<Message> AsMessageObservable() { return new Subject<Message>(); }
+            public IObservable<Message> AsMessageObservable() { return messages; }
             public IObservable<MqttSocket.ConnectivityEvent> AsConnectivityObservable() { return new Subject<MqttSocket.ConnectivityEvent>(); }
             public IObservable<string> AsWebsocketObservable() { return new Subject<string>(); }
         }

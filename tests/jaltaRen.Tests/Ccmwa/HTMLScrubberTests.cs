@@ -1,0 +1,16 @@
+using jaltaRen.Ccmwa;
+using Xunit;
+
+namespace jaltaRen.Tests.Ccmwa
+{
+    public class HTMLScrubberTests
+    {
+        [Fact]
+        public void AMailtoLinkIsKeptWhenUnsupportedProtocolsAreRemoved()
+        {
+            var scrubber = new HTMLScrubber("//script", false, false, false, true, "");
+
+            Assert.Contains("<a href=\"mailto:agent@example.com\">mail us</a>", scrubber.RemoveBlacklistedItems("<p><a href=\"mailto:agent@example.com\">mail us</a></p>"));
+        }
+    }
+}
