@@ -40,6 +40,7 @@ namespace jaltaRen.Xml.Utilities.Workflow.Schemas.Activities.Singleton
             this.Update<EmailActivitySchema8000>(CreatedOn, EmailActivitySchema6000.CreatedOn, Transformations.PassThroughValue);
             this.Update<EmailActivitySchema8000>(CreatedBy, EmailActivitySchema6000.CreatedBy, Transformations.PassThroughValue);
             this.Update<EmailActivitySchema8000>(BodyText, EmailActivitySchema7000.BodyText, Transformations.PassThroughValue);
+            this.Update<EmailActivitySchema8000>(EmailTemplateContainsCallVariables, EmailActivitySchema7000.EmailTemplateContainsCallVariables, Transformations.PassThroughBool(false));
             this.Update<EmailActivitySchema8000>(BccField, EmailActivitySchema6000.BccField, Transformations.PassThroughValue);
             this.Update<EmailActivitySchema8000>(FromField, EmailActivitySchema7000.FromField, Transformations.PassThroughValue);
             this.Update<EmailActivitySchema8000>(ToField, EmailActivitySchema6000.ToField, Transformations.PassThroughValue);
