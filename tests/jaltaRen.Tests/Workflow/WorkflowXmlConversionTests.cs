@@ -30,6 +30,23 @@ namespace jaltaRen.Tests.Workflow
             "<prwab:WorkflowCanvas ID=\"6f1c2a9e-0d3b-4c55-9a11-2b7e5d0c4f10\" SystemName=\"Main\" DisplayName=\"Main\" Type=\"Voice\" EnableValidationRule=\"True\"" +
             " Bookmark=\"{x:Reference __ReferenceID9}\" /></Activity>";
 
+        private const string Callflow6XCollectDigits =
+            "<TelephonyCallflow xmlns=\"clr-namespace:jaltaRen.Ivr.Workflow.Activities.Telephony;Assembly=jaltaRen.Ivr.Workflow\"" +
+            " xmlns:x=\"http://schemas.microsoft.com/winfx/2006/xaml\" x:Name=\"Collect\" WorkflowName=\"Collect\"" +
+            " WorkflowID=\"6f1c2a9e-0d3b-4c55-9a11-2b7e5d0c4f10\" Type=\"Voice\" EnableValidationRule=\"True\">" +
+            "<ActivityCollectDigits xmlns=\"clr-namespace:jaltaRen.Ivr.Workflow.Activities;Assembly=jaltaRen.Ivr.Workflow.Activities\" ID=\"2a4e8c51-7b3d-4f09-a1c2-5d6e7f8091a2\"" +
+            " x:Name=\"Digits1\" FriendlyName=\"Account\" Attempts=\"3\" />" +
+            "</TelephonyCallflow>";
+
+        private const string Canvas7XWithOverflow =
+            "<Activity xmlns=\"http://schemas.microsoft.com/netfx/2009/xaml/activities\" xmlns:x=\"http://schemas.microsoft.com/winfx/2006/xaml\"" +
+            " xmlns:prwab=\"clr-namespace:jaltaRen.Routing.Workflow.Activities.Base;assembly=jaltaRen.Routing.Workflow.Activities\"" +
+            " xmlns:prwais=\"clr-namespace:jaltaRen.Routing.Workflow.Activities.Inbound.StaticBranch;assembly=jaltaRen.Routing.Workflow.Activities\" x:Class=\"Main\">" +
+            "<x:Members><x:Property Name=\"MediaRecord\" Type=\"InArgument(prwcm:IMediaRecord)\" /></x:Members>" +
+            "<prwab:WorkflowCanvas ID=\"6f1c2a9e-0d3b-4c55-9a11-2b7e5d0c4f10\" SystemName=\"Main\" DisplayName=\"Main\" Type=\"Voice\" EnableValidationRule=\"True\" Bookmark=\"{x:Null}\">" +
+            "<prwab:WorkflowCanvas.Activities><prwais:OverflowActivity ID=\"3b5f9d62-8c4e-4a1a-b2d3-6e7f8091a2b3\" SystemName=\"Overflow1\"" +
+            " DisplayName=\"To overflow\" Bookmark=\"{x:Null}\" /></prwab:WorkflowCanvas.Activities></prwab:WorkflowCanvas></Activity>";
+
         [Fact]
         public void A_6X_callflow_with_a_menu_stage_comes_out_as_a_current_workflow()
         {
@@ -54,6 +71,30 @@ namespace jaltaRen.Tests.Workflow
             // A 6.X menu without digit branches gets the any-digit branch template.
             var branches = menu.ChildNodes.OfType<XmlElement>().Single(e => e.LocalName == "MenuActivity.ChildBranches");
             Assert.Equal("BranchPattern", branches.ChildNodes.OfType<XmlElement>().Single().LocalName);
+        }
+
+        [Fact]
+        public void A_6X_collect_digits_stage_without_a_timeout_keeps_the_10_second_default()
+        {
+            var source = WorkflowXmlServices.LoadFromXML(Callflow6XCollectDigits);
+
+            var latest = WorkflowXmlServices.LoadFromXML(WorkflowXmlServices.GetXML(WorkflowXmlServices.GetLatest(source)));
+
+            var collect = latest.GetElementsByTagName("*").OfType<XmlElement>().Single(e => e.LocalName == "CollectDigitsActivity");
+            Assert.Equal("00:00:10", collect.GetAttribute("NoDigitTimeout"));
+        }
+
+        [Fact]
+        public void A_7X_overflow_stage_keeps_its_names_in_the_current_workflow()
+        {
+            var source = WorkflowXmlServices.LoadFromXML(Canvas7XWithOverflow);
+
+            var latest = WorkflowXmlServices.LoadFromXML(WorkflowXmlServices.GetXML(WorkflowXmlServices.GetLatest(source)));
+
+            var overflow = latest.GetElementsByTagName("*").OfType<XmlElement>().Single(e => e.LocalName == "OverflowActivity");
+            Assert.Equal("3b5f9d62-8c4e-4a1a-b2d3-6e7f8091a2b3", overflow.GetAttribute("ID"));
+            Assert.Equal("Overflow1", overflow.GetAttribute("SystemName"));
+            Assert.Equal("To overflow", overflow.GetAttribute("DisplayName"));
         }
 
         [Fact]
