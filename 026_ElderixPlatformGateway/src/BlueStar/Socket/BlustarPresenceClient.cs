@@ -490,11 +490,12 @@ namespace Elderix.PlatformGateway.BlueStar.Socket
         {
             while (mRunning)
             {
+                mSignalEvt.Reset();
                 try
                 {
-                    // Takes one state per pass and then waits up to 5 ms, or less if a new state
-                    // is signalled. States are therefore dispatched in arrival order.
-                    if (mEventQueue.Any())
+                    // Takes every queued state and then waits up to 5 ms, or less if a new state
+                    // is signalled. States are dispatched in arrival order.
+                    while (mEventQueue.Any())
                     {
                         BlustarPresenceState state;
                         if (mEventQueue.TryDequeue(out state))
@@ -513,10 +514,7 @@ namespace Elderix.PlatformGateway.BlueStar.Socket
                     Logger.Log(this, e);
                 }
 
-                // Reset after WaitOne can clear a signal that arrived during dispatch. The 5 ms
-                // timeout limits the delay that this causes.
                 mSignalEvt.WaitOne(5);
-                mSignalEvt.Reset();
             }
         }
         #endregion
