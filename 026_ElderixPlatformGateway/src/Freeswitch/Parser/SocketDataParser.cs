@@ -1,5 +1,6 @@
 using System;
 using System.Security.AccessControl;
+using System.Threading;
 using Elderix.PlatformGateway.Common;
 using jaltaRen.Framework.Common.Logging;
 
@@ -267,7 +268,7 @@ namespace Elderix.PlatformGateway.Freeswitch.Parser
                 pem.ContentLength = mLastEventMsg.ContentLength;
                 pem.Body = mLastEventMsg.Body;
                 mLastEventMsg.Reset();
-                TotalParsedReply++;
+                Interlocked.Increment(ref TotalParsedReply);
                 if (ParsedData != null)
                     ParsedData(pem);
             }
