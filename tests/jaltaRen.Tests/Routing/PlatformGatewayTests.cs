@@ -1,9 +1,11 @@
 using System.Collections.Generic;
+using Elderix.PlatformGateway.BlueStar.Parser;
 using Elderix.PlatformGateway.Common;
 using Elderix.PlatformGateway.CSTA;
 using Elderix.PlatformGateway.Messaging;
 using Elderix.PlatformGateway.Freeswitch.Commands;
 using Elderix.PlatformGateway.Freeswitch.Parser;
+using Elderix.PlatformGateway.Utils;
 using Xunit;
 
 namespace jaltaRen.Tests.Routing
@@ -50,6 +52,27 @@ namespace jaltaRen.Tests.Routing
             var filter = new FilterFSEventCommand("nixevent", "HEARTBEAT");
             Assert.Equal(RETURN_CODE.FAILURE, filter.CreateReply("Reply-Text: -ERR invalid event").ReturnCode);
             Assert.Equal(RETURN_CODE.SUCCESS, filter.CreateReply("Reply-Text: +OK").ReturnCode);
+        }
+
+        [Fact]
+        public void Presence_parser_gives_the_notify_that_follows_an_ok_in_the_same_read()
+        {
+            var parser = new BlustarSocketDataParser();
+            var messages = new List<PlainEventMsg>();
+            parser.ParsedData += messages.Add;
+
+            parser.Parse("SIP/2.0 200 OK\r\nContent-Length: 0\r\n\r\nNOTIFY sip:a SIP/2.0\r\n\r\n<presence entity=\"sip:a\"></presence>");
+
+            Assert.Equal(2, messages.Count);
+            Assert.Equal(BlustarSocketDataParser.SipNotify, messages[1].Type);
+        }
+
+        [Fact]
+        public void Error_replies_give_a_failure_return_code()
+        {
+            Assert.Equal(RETURN_CODE.FAILURE, FSHelper.GetReturnCode("-ERR No such channel!"));
+            Assert.Equal(RETURN_CODE.FAILURE, FSHelper.GetReturnCode("Reply-Text: -ERR invalid"));
+            Assert.Equal(RETURN_CODE.SUCCESS, FSHelper.GetReturnCode("Reply-Text: +OK"));
         }
 
         [Fact]
