@@ -472,7 +472,7 @@ namespace jaltaRen.Services.Collector
                 m_diskBuffer.ResetReadPosition(
                     m_pendingBufferSendState.ReadFilename,
                     m_pendingBufferSendState.ReadIndex,
-                    m_pendingBufferSendState.BufferedRecordsSentCount);
+                    0);
 
                 m_pendingBufferSendState = null;
             }
