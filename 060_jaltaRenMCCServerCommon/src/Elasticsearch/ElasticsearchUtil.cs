@@ -151,8 +151,8 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch
 			IRegistryManager registry = new RegistryManager();
 			IFileAndDirectoryManager fileAndDirectoryMgr = new FileAndDirectoryManager();
 			var keyPath = @"SYSTEM\CurrentControlSet\services\{0}";
-			// The service ImagePath is the exe plus arguments. The first space-separated token,
-			// with quotes stripped, is the exe path, and home is two folders up from it.
+			// The service ImagePath is the exe plus arguments. The quoted part, or else the first
+			// space-separated token, is the exe path, and home is two folders up from it.
 			var serviceName = registry.GetKeyValue(RegistryHive.LocalMachine, string.Format(keyPath, "elasticsearch-service-x64"), "ImagePath") ??
 				registry.GetKeyValue(RegistryHive.LocalMachine, string.Format(keyPath, "elasticsearch-service-x86"), "ImagePath");
 
@@ -171,7 +171,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch
 				}
 			}
 
-			var elasticHome = fileAndDirectoryMgr.GetContainingFolder(serviceName.Split(' ').First().Trim('\"'));
+			var elasticHome = fileAndDirectoryMgr.GetContainingFolder(serviceName.StartsWith("\"") ? serviceName.Split('"')[1] : serviceName.Split(' ').First());
 			var parentDirectory = fileAndDirectoryMgr.GetParentDirectoryName(elasticHome);
 			Logger.Log(Level.Information, mToken, "Fetching Elasticsearch path [{0}] returned: [{1}]", elasticHome, parentDirectory);
 			return parentDirectory;
