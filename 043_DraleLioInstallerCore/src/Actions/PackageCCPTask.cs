@@ -164,6 +164,8 @@ namespace DraleLio.Installer.Core.Actions
             }
             finally
             {
+                mSevenZipCompressor.Compressing -= ZipOnCompressingFiles;
+                mFullSevenZipCompressor.Compressing -= ZipOnCompressingDeployment;
                 ConfigureErrorDetail();
             }
 
