@@ -33,7 +33,7 @@ namespace DraleLio.Installer.Core.Actions.SystemCheckTasks
             }
             catch (Exception ex)
             {
-                Logger.Log(Level.Error, "Error while checking updates for application. ", ex);
+                Logger.Log(Level.Error, "Error while checking updates for application. {0}", ex);
             }
         }
     }
