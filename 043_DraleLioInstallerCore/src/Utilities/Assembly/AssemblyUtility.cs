@@ -48,9 +48,10 @@ namespace DraleLio.Installer.Core.Utilities.Assembly
             using (Process process = Process.Start(start))
             {
                 // Waiting before reading output can stall if the tool fills its redirected output
-                // buffer; the 15 second limit then raises a timeout.
+                // buffer; the 15 second limit then stops the tool and raises a timeout.
                 if (!process.WaitForExit(15000))
                 {
+                    process.Kill();
                     throw new TimeoutException("Regasm.exe timed out on " + filePath);
                 }
                 string result = process.StandardOutput.ReadToEnd();
@@ -90,6 +91,7 @@ namespace DraleLio.Installer.Core.Utilities.Assembly
             {
                 if (!process.WaitForExit(15000))
                 {
+                    process.Kill();
                     throw new TimeoutException("Regsvr32.exe timed out on " + filePath);
                 }
                 string result = process.StandardOutput.ReadToEnd();
