@@ -26,6 +26,7 @@ namespace DraleLio.Installer.Core.Actions
         /// </summary>
         public override void Process()
         {
+            ClearErrorDetail();
             Logger.Log(Level.INFO, "Started AppendDoubleQuoteToApplicationPathTask");
             try
             {
