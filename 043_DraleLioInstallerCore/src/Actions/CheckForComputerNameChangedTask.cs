@@ -12,6 +12,7 @@ namespace DraleLio.Installer.Core.Actions
         /// </summary>
         public override void Process()
         {
+            ClearErrorDetail();
             if (GlobalData.ConfigurationData.IsComputerNameChanged)
             {
                 mErrors.AppendLine("The computer name was changed. Please restart Remote IVR servers. The result of ignoring this message will be the inability of the Remote IVR to connect to the Enterprise server.");
