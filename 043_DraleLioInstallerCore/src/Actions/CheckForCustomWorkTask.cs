@@ -10,6 +10,7 @@ namespace DraleLio.Installer.Core.Actions
         /// </summary>
         public override void Process()
         {
+            ClearErrorDetail();
             if (Common.CustomWorkHasBeenDone)
             {
                 mErrors.AppendLine("This system has been identified as a custom installation. Please contact the Elderix Contact Center Support group for information on the best way to proceed. The result of ignoring this message could impact the customers' experience after the upgrade is complete.");
