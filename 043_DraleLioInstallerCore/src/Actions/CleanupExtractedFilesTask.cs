@@ -28,6 +28,7 @@ namespace DraleLio.Installer.Core.Actions
 
         public override void Process()
         {
+            ClearErrorDetail();
             try
             {
                 TaskParameter locationParameter = null;
