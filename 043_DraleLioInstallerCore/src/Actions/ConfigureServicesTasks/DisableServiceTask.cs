@@ -26,6 +26,7 @@ namespace DraleLio.Installer.Core.Actions.ConfigureServicesTasks
 
         public override void Process()
         {
+            ClearErrorDetail();
             Logger.Log(Level.Debug, "Started DisableServiceTask.");
             try
             {
