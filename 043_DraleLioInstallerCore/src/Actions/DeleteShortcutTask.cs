@@ -47,6 +47,7 @@ namespace DraleLio.Installer.Core.Actions
 
         public override void Process()
         {
+            ClearErrorDetail();
             Logger.Log(Level.Debug, "Started Delete Shortcut Task");
             
             try
