@@ -41,6 +41,7 @@ namespace DraleLio.Installer.Core.Actions
         /// </summary>
         public override void Process()
         {
+            ClearErrorDetail();
             if (GlobalData.ConfigurationData.UninstallMode)
             {
                 Logger.Log(Level.Info, "Uninstall mode detected -- Skipping migrating hotfix entries");
