@@ -43,6 +43,7 @@ namespace DraleLio.Installer.Core.Actions
 
         public override void Process()
         {
+            ClearErrorDetail();
             NotifyTaskProgressStatus("Starting registering assemblies", true);
             if (GlobalData.ConfigurationData.UninstallMode)
             {
