@@ -39,6 +39,7 @@ namespace DraleLio.Installer.Core.Actions.SystemCheckTasks
 
         public override void Process()
         {
+            ClearErrorDetail();
             Logger.Log(Level.Debug, "Beginning JAVA_HOME elastic search");
             // The key is looked up in the 32-bit registry view.
             if (mRegistryManager.SubKeyExists32Bit(RegistryHive.LocalMachine, LookUp_RegPath) && !String.IsNullOrEmpty(SettingsCommonWrapper.InstallDir))
