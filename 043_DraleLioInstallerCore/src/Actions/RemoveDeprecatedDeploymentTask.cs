@@ -50,7 +50,7 @@ namespace DraleLio.Installer.Core.Actions
 
         override public void Process()
         {
-            HasErrors = false;
+            ClearErrorDetail();
             Logger.Log(Level.Debug, "Started removing deprecated deployments");
 
             if (GlobalData.ConfigurationData.UninstallMode)
