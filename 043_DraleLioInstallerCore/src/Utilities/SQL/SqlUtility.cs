@@ -110,13 +110,14 @@ namespace DraleLio.Installer.Core.Utilities.SQL
                     Logger.Log(Level.Info, "User does not have db_owner rights to ZENVAFENData or ZENVAFENStatisticalData. Attempting to grant rights...");
                     // The script is an embedded resource; a renamed resource makes
                     // GetManifestResourceStream return null and the reader throw.
-                    StreamReader sr = new StreamReader(System.Reflection.Assembly.GetAssembly(typeof(ValidatingRequiredSQLAccountsTask)).GetManifestResourceStream("DraleLio.Installer.Core.Supplemental.AssignDbOwnerScript.sql"));
-                    
-                    // The user name fills {0} in the script through string.Format, so any literal
-                    // braces in the script must be doubled.
-                    var scriptText = string.Format(sr.ReadToEnd(), userName);
-                    // Allows up to three minutes for the script before the command times out.
-                    DataBaseUtil.ExecuteNonQuery(conn, scriptText, null, CommandType.Text, TimeSpan.FromMinutes(3));
+                    using (StreamReader sr = new StreamReader(System.Reflection.Assembly.GetAssembly(typeof(ValidatingRequiredSQLAccountsTask)).GetManifestResourceStream("DraleLio.Installer.Core.Supplemental.AssignDbOwnerScript.sql")))
+                    {
+                        // The user name fills {0} in the script through string.Format, so any literal
+                        // braces in the script must be doubled.
+                        var scriptText = string.Format(sr.ReadToEnd(), userName);
+                        // Allows up to three minutes for the script before the command times out.
+                        DataBaseUtil.ExecuteNonQuery(conn, scriptText, null, CommandType.Text, TimeSpan.FromMinutes(3));
+                    }
                 }
             }
         }
@@ -135,13 +136,14 @@ namespace DraleLio.Installer.Core.Utilities.SQL
                 // Assign DBCreator role to the new login
                 if (!DoesUserHaveServerPermissions(ServerRoles.dbcreator, connectionString, userName))
                 {
-                    var sr = new StreamReader(System.Reflection.Assembly.GetAssembly(typeof(ValidatingRequiredSQLAccountsTask)).
-                        GetManifestResourceStream("DraleLio.Installer.Core.Supplemental.AddSystemCreateDBAccount.sql"));
-                   
-                    // Same placeholder rule as the db_owner script: the user name is substituted
-                    // for {0}.
-                    var scriptText = String.Format(sr.ReadToEnd(), userName);
-                    DataBaseUtil.ExecuteNonQuery(conn, scriptText, null, CommandType.Text, TimeSpan.FromMinutes(3));
+                    using (var sr = new StreamReader(System.Reflection.Assembly.GetAssembly(typeof(ValidatingRequiredSQLAccountsTask)).
+                        GetManifestResourceStream("DraleLio.Installer.Core.Supplemental.AddSystemCreateDBAccount.sql")))
+                    {
+                        // Same placeholder rule as the db_owner script: the user name is substituted
+                        // for {0}.
+                        var scriptText = String.Format(sr.ReadToEnd(), userName);
+                        DataBaseUtil.ExecuteNonQuery(conn, scriptText, null, CommandType.Text, TimeSpan.FromMinutes(3));
+                    }
                 }
                 Logger.Log(Level.Info, "Completed validating sql account login for logging database on local sql server instance");
             }
