@@ -99,11 +99,11 @@ namespace DraleLio.Installer.Core.Utilities.Assembly
                 Logger.Log(Level.Info, "registration output: {0}", result);
 
                 string error = process.StandardError.ReadToEnd();
-                if (!string.IsNullOrEmpty(error))
+                if (!string.IsNullOrEmpty(error) || process.ExitCode != 0)
                 {
                     Logger.Log(Level.Info, "registration error: {0}", error);
-                    // if regsvr fails it just adds a message in the error stream
-                    throw new Exception(error);
+                    // if regsvr fails it reports through its exit code or the error stream
+                    throw new Exception(string.IsNullOrEmpty(error) ? "Regsvr32.exe exited with code " + process.ExitCode : error);
                 }
             }
         }
