@@ -13,7 +13,7 @@ namespace DraleLio.Installer.Core.Utilities.Security
         /// <returns>The login result. This could be one of several values, including success.</returns>
         public LoginStatus LoginProcess(string ipAddress)
         {
-            return Authentication.Instance.LoginProcess(SettingsCommonWrapper.EnterpriseIPAddress);
+            return Authentication.Instance.LoginProcess(ipAddress);
         }
     }
 }
