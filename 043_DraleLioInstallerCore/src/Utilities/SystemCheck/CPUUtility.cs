@@ -14,8 +14,8 @@ namespace DraleLio.Installer.Core.Utilities.SystemCheck
         public double GetCPUMaxClockSpeed()
         {
             //Get the Max Clock Speed from Windows Management Information class to see if the system meets the minimum CPU requirments
-            ManagementClass cpuManagementClass = new ManagementClass("Win32_Processor");
-            var cpuInformation = cpuManagementClass.GetInstances();
+            using (ManagementClass cpuManagementClass = new ManagementClass("Win32_Processor"))
+            using (var cpuInformation = cpuManagementClass.GetInstances())
             if(cpuInformation.Count > 0)
             {
                 foreach (ManagementObject cpuInformationObject in cpuInformation)
@@ -33,7 +33,9 @@ namespace DraleLio.Installer.Core.Utilities.SystemCheck
             int coreCount = 0;
 
             // Logical processors are summed across all sockets, so hyper-threads are counted too.
-            foreach (var basicCoreInformation in new ManagementObjectSearcher("Select * from Win32_Processor").Get())
+            using (var coreSearcher = new ManagementObjectSearcher("Select * from Win32_Processor"))
+            using (var coreResults = coreSearcher.Get())
+            foreach (var basicCoreInformation in coreResults)
             {
                 coreCount += int.Parse(basicCoreInformation["NumberOfLogicalProcessors"].ToString());
             }
