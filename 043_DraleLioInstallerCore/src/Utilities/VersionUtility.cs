@@ -80,7 +80,7 @@ namespace DraleLio.Installer.Core.Utilities
                 currentVersion = currentVersion.MajorMinorFixPack();
                 var installerVersion = new Version(AssemblyVersion);
 
-                if (currentVersion == v9_1_3 && installerVersion == v9_2)
+                if (currentVersion == v9_1_3 && installerVersion.MajorMinorFixPack() == v9_2.MajorMinorFixPack())
                 {
                     // Text reported to the caller as the lowest installer version allowed for this
                     // path.
