@@ -231,10 +231,10 @@ namespace DraleLio.Installer.Core.Utilities.Web
                 if (IsIIS7OrHigher())
                 {
                     Logger.Log(jaltaRen.Framework.Common.Logging.Level.Info, "{0} virtual directory is being removed due to uninstall.", virtualDirectoryName);
-                    // Removal always builds the path from virtualDirectoryName. A
-                    // customVirtualDirectoryPath that was used when the directory was created is
-                    // not taken into account here.
-                    mServerManagerWrapper.RemoveVirtualDirectory(Path.Combine(SettingsCommonWrapper.InstallDir, "Websites\\", virtualDirectoryName), virtualDirectoryName);
+                    // Removal builds the path the same way as creation: from
+                    // customVirtualDirectoryPath when given, otherwise from
+                    // virtualDirectoryName.
+                    mServerManagerWrapper.RemoveVirtualDirectory(Path.Combine(SettingsCommonWrapper.InstallDir, "Websites\\", customVirtualDirectoryPath ?? virtualDirectoryName), virtualDirectoryName);
                 }
                 else
                 {
