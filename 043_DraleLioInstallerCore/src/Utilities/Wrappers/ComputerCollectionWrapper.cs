@@ -11,7 +11,7 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
     public ComputerCollection ComputerCollection
     {
       // The full collection is loaded lazily on first access and cached. Later calls see that same
-      // instance until Save replaces it in a new wrapper.
+      // instance until a save replaces it.
       get => mComputerCollection ?? (mComputerCollection = ComputerCollection.GetAll());
     }
 
@@ -66,7 +66,7 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
 
       if (ComputerCollection.Remove(comp))
       {
-        ComputerCollection.Save();
+        mComputerCollection = ComputerCollection.Save();
         return true;
       }
 
