@@ -110,7 +110,7 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
                           while (reader.Read ())
                             {
                               var columnValue = reader[columnName];
-                              if (columnValue != null)
+                              if (columnValue != null && !(columnValue is DBNull))
                                 {
                                   result = columnValue;
                                 }
