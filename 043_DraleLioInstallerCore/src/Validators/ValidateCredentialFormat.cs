@@ -11,7 +11,7 @@ namespace DraleLio.Installer.Core.Validators
         {
             try
             {
-                var lPattern = @"[0-9A-Za-z\.]+\\[0-9A-Za-z]+";
+                var lPattern = @"\A[^\\]+\\[^\\]+\z";
                 // A non-string value throws on the cast and is reported by the catch.
                 return new ValidationResult(Regex.IsMatch((string)value, lPattern), "You must enter the username in the format of MachineName\\Username or DomainName\\Username");
             }
