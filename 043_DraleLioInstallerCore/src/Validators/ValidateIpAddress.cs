@@ -63,7 +63,7 @@ namespace DraleLio.Installer.Core.Validators
 
                 // This runs regardless of earlier validity; the unanchored "localhost" test
                 // rejects any name containing it.
-                if (Regex.IsMatch(value as string, @"^127.0.0.1$") || Regex.IsMatch(value as string, @"localhost"))
+                if ((lAddress != null && IPAddress.IsLoopback(lAddress)) || Regex.IsMatch(value as string, @"^127.0.0.1$") || Regex.IsMatch(value as string, @"localhost"))
                 {
                     return new ValidationResult(false, "You cannot use 127.0.0.1 nor localhost as the IP address for this server.");
                 }
