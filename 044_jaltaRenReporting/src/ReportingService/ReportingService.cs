@@ -182,6 +182,10 @@ namespace jaltaRen.Reporting.ReportingService
 			{
 				Logger.Log(Level.Info, "Exiting Main thread");
 			}
+			catch(Exception ex)
+			{
+				Logger.Log(Level.Error, "ReportingService.Setup " + ex.ToString());
+			}
 		}
 
         private void ListenForRestore()
