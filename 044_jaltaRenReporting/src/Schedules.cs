@@ -16,15 +16,29 @@ namespace jaltaRen.Reporting
 		/// </summary>
 		private ReportScheduleCollection mPendingSchedules;
 
+		private readonly object mPendingLock = new object();
+		private volatile bool mRestoreStarted;
+
 		/// <summary>
 		/// Clears the pending batch so no further schedules run against a database being restored.
 		/// </summary>
 		public void RestoreStarted(object sender, Configuration.EnterpriseServices.Configuration.Types.RestoreStartedEventArgs e)
 		{
-			if(mPendingSchedules != null)
+			mRestoreStarted = true;
+			lock(mPendingLock)
 			{
-				mPendingSchedules.Clear();
+				if(mPendingSchedules != null)
+				{
+					mPendingSchedules.Clear();
+				}
 			}
+		}
+		/// <summary>
+		/// Lets schedules run again once the restore has finished.
+		/// </summary>
+		public void RestoreComplete(object sender, Configuration.EnterpriseServices.Configuration.Types.RestoreCompleteEventArgs e)
+		{
+			mRestoreStarted = false;
 		}
 		/// <summary>
 		/// Process all outstanding reports in the pending queue
@@ -38,8 +52,11 @@ namespace jaltaRen.Reporting
 			try
 			{
 				mPendingSchedules = new ReportScheduleCollection().GetPendingSchedules();
+				lock(mPendingLock)
 				foreach (ReportSchedule tempSchedule in mPendingSchedules)
 				{
+					if(mRestoreStarted)
+						break;
 					schedule = tempSchedule;
 
 					try

@@ -220,6 +220,9 @@ namespace jaltaRen.Reporting.ReportingService
         {
 			Logger.Log(Level.Info, "ReportingService.RestoreComplete A database has been restored. Restarting reporting service timer.");
 
+			if(mSchedules != null)
+				mSchedules.RestoreComplete(sender, e);
+
             StartReportWriter();
         }
 
