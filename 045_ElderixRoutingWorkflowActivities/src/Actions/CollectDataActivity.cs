@@ -129,6 +129,8 @@ namespace Elderix.Routing.Workflow.Activities.Actions
                 mTerminationData = string.Empty;
             }
 
+            mCollectingConfirmationData = false;
+
             // Example: MinimumDigits 1, MaximumDigits 1 and an empty end key make this a
             // single-key confirmation.
             if ((MinimumDigits.Get(context) == 1) && (MaximumDigits.Get(context) == 1) && (string.IsNullOrEmpty(mTerminationData)))
@@ -467,7 +469,7 @@ namespace Elderix.Routing.Workflow.Activities.Actions
             // Chat and SMS replies arrive as one whole message, so each reply replaces the earlier
             // text instead of being appended to it.
             var workflowType = mediaRecord.GetVariableData<WorkflowType>("<<WorkflowType>>");
-            if(workflowType.IsChatType() || workflowType.IsSMSType() )
+            if((workflowType.IsChatType() || workflowType.IsSMSType()) && !timedout)
             {
                 collectData = new StringBuilder(data);
             }
