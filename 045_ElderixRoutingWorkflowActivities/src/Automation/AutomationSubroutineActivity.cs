@@ -158,8 +158,8 @@ namespace Elderix.Routing.Workflow.Activities.Automation
             Log(context, exception, true);
         }
 
-        private static string AutomationErrorString = "<<PlinkoTestResult>>";
-        private static string AutomationErrorCode = "<<PlinkoTestErrorString>>";
+        private static string AutomationErrorString = "<<PlinkoTestErrorString>>";
+        private static string AutomationErrorCode = "<<PlinkoTestResult>>";
         private static string AutomationSubroutineErrorString = "<<PlinkoSubroutineErrorString>>";
         private static string AutomationSubroutineErrorCode = "<<PlinkoSubroutineErrorCode>>";
 
@@ -243,7 +243,7 @@ namespace Elderix.Routing.Workflow.Activities.Automation
                 {
                     // Entries with an empty Mapping are skipped, which matches the defaults of a
                     // freshly created AutoSubOutputMapping.
-                    var nonemptyMappings = OutputParameters.Where(op => op.Mapping != Guid.Empty);
+                    var nonemptyMappings = (OutputParameters ?? new List<AutoSubOutputMapping>()).Where(op => op.Mapping != Guid.Empty);
                     Log(context, string.Format("Performing {0} Output Mappings...", nonemptyMappings.Count()));
                     foreach (var mapping in nonemptyMappings)
                     {
