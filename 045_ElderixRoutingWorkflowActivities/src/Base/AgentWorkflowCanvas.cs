@@ -34,9 +34,9 @@ namespace Elderix.Routing.Workflow.Activities.Base
             var container = Body as Parallel;
             if (!container.Branches.Any())
             {
-                // These values are copied when the constructor runs, so the inner canvas gets
-                // Activities, EnableValidationRule and ContinuouslyExecute as they are at
-                // construction time.
+                // These values are copied when the constructor runs; EnableValidationRule and
+                // ContinuouslyExecute are copied again in CacheMetadata so later settings reach
+                // the inner canvas.
                 container.Branches.Add(new RuntimeAgentWorkflowCanvas
                     {
                         Activities = this.Activities,
@@ -58,6 +58,13 @@ namespace Elderix.Routing.Workflow.Activities.Base
         protected override void CacheMetadata(NativeActivityMetadata metadata)
         {
             base.CacheMetadata(metadata);
+
+            var runtimeCanvas = ((Parallel)Body).Branches.OfType<RuntimeAgentWorkflowCanvas>().FirstOrDefault();
+            if (runtimeCanvas != null)
+            {
+                runtimeCanvas.EnableValidationRule = this.EnableValidationRule;
+                runtimeCanvas.ContinuouslyExecute = this.ContinuouslyExecute;
+            }
 
             // Both are implementation children, so they cannot be seen or changed from the
             // workflow that uses this canvas.
