@@ -107,8 +107,14 @@ namespace Elderix.Routing.Workflow.Activities.Base
             catch (Exception arExc)
             {
                 // Failures while starting are logged instead of rethrown, so the activity does not
-                // fault here.
+                // fault here; a pending bookmark is removed so the workflow does not wait on it.
                 this.Log(context, arExc);
+
+                var pendingBookmark = Bookmark.Get(context);
+                if (pendingBookmark != null)
+                {
+                    context.RemoveBookmark(pendingBookmark);
+                }
             }
         }
 
