@@ -41,7 +41,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
         /// <summary>
         /// Sibling Constraint
         /// </summary>
-        private static Func<BranchCondition, BranchCondition, bool> SiblingConstraint = (This, Sibling) => This == Sibling || !This.Condition.Equals(Sibling.Condition);
+        private static Func<BranchCondition, BranchCondition, bool> SiblingConstraint = (This, Sibling) => This == Sibling || !(This.Condition == null ? Sibling.Condition == null : This.Condition.Equals(Sibling.Condition));
         #endregion
     }
 }
