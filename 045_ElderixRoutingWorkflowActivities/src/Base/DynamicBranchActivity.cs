@@ -97,7 +97,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
             // is stored as an action, not as a child activity.
             if (bTarget is ActivityAction)
             {
-                TraceHelper.ConversationLog(this, Level.INFO, record, $"Branching to Match Handler <{DisplayName}:{(bTarget as ActivityAction).Handler.DisplayName}> ...");
+                TraceHelper.ConversationLog(this, Level.INFO, record, $"Branching to Match Handler <{DisplayName}:{(bTarget as ActivityAction).Handler?.DisplayName}> ...");
                 ScheduleNextAction(bTarget as ActivityAction, context);
 
                 return;
