@@ -65,12 +65,12 @@ namespace Elderix.Routing.Workflow.Activities.Base
 
         public bool IsNullReference(NativeActivityContext context)
         {
-            return ResolveToEntity(context) != null;
+            return ResolveToEntity(context) == null;
         }
 
         public bool IsNullReference(EditingContext context)
         {
-            return ResolveToEntity(context) != null;
+            return ResolveToEntity(context) == null;
         }
 
         /// <summary>
