@@ -134,9 +134,17 @@ namespace Elderix.Routing.Workflow.Activities.Base
                 context);
 
             // This runs without the activity context, so it captures the tracking participant and
-            // media record up front. Result will throw here if the put faulted.
+            // media record up front. A faulted or cancelled put is logged instead of its Result.
             task.ContinueWith(task1 =>
             {
+                if (task1.IsFaulted || task1.IsCanceled)
+                {
+                    var error = task1.Exception != null ? task1.Exception.GetBaseException().ToString() : "Cancelled";
+                    TraceHelper.ConversationLog(this, Level.Warn, mediaRecord, LogMessage + " failed [{0}]", error);
+                    TraceHelper.DbTraceLog(this, trackingParticipant, mediaRecord,
+                        string.Format("{0} - Failed [{1}]", LogMessage, error));
+                    return;
+                }
                 TraceHelper.DbTraceLog(this, trackingParticipant, mediaRecord,
                     string.Format("{0} - Result [{1}]", LogMessage, task1.Result));
             });
