@@ -31,7 +31,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
 	    public InqueueWorkflowCanvas()
             : base(WorkflowType.Inqueue)
 	    {
-		    // Only this constructor creates Body. The typed constructor leaves it null.
+		    // Both constructors create Body as a Parallel that completes on the first branch.
 		    this.Constraints.Add(MetadataHelper.GetConstraintsInqueueWorkflowCanvas(this));
 		    Body = new Parallel
 					    {
@@ -42,9 +42,13 @@ namespace Elderix.Routing.Workflow.Activities.Base
 	    public InqueueWorkflowCanvas(WorkflowType lWorkflowType) 
 			: base(lWorkflowType)
 	    {
-		    // Body is not created here, so the branch setup in CacheMetadata is skipped for
+		    // Body is created here as well, so the branch setup in CacheMetadata applies to
 		    // canvases built this way.
 		    this.Constraints.Add(MetadataHelper.GetConstraintsInqueueWorkflowCanvas(this));
+		    Body = new Parallel
+					    {
+						    CompletionCondition = true,
+					    };
 	    }
 
 	    /// <summary>
