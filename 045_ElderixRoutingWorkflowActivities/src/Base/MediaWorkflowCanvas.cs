@@ -37,6 +37,10 @@ namespace Elderix.Routing.Workflow.Activities.Base
         public MediaWorkflowCanvas(WorkflowType workflowType)
             : base(workflowType)
         {
+            Body = new Parallel
+                        {
+                            CompletionCondition = true,
+                        };
         }
 
         #endregion
@@ -86,7 +90,7 @@ namespace Elderix.Routing.Workflow.Activities.Base
 
             //We need to make sure that this parallel component only receives the body once
             Parallel p = Body as Parallel;
-            // This assumes Body was built by the parameterless constructor. The check stops the
+            // This assumes Body was built as a Parallel by a constructor. The check stops the
             // branches being added twice when metadata is cached again.
             if (!p.Branches.Any())
             {
