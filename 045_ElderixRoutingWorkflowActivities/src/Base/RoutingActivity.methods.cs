@@ -325,9 +325,10 @@ namespace Elderix.Routing.Workflow.Activities.Base
                             Thread thr = new Thread(() => { callActions.HangUp(mediaRecord, 10000); }); thr.Start();
                         }
 
-                        // Execution continues after this call, so the counting block below still
-                        // runs for the same target.
+                        // Returning after this call keeps the counting block below from running
+                        // for the same target.
                         TerminateWorkflow(context, "HitCount is greater then configured value.");
+                        return;
                     }
 
                     // if bookmarkIndex is not null then update the hit count and increment the attempts of the target activity.
