@@ -123,7 +123,8 @@ namespace Elderix.Routing.Workflow.Activities.Base
                 // Goto was used, and the target branch was specified (since we didn't wait)
                 Log(context, string.Format("Executing branch based on Goto execution <{0}:{1}> ...", DisplayName, ((ActivityAction)branchToSchedule).Handler.DisplayName));
                 // The stored branch is scheduled right away without creating a bookmark. The
-                // variable is not cleared here.
+                // variable is cleared so the next execution waits again.
+                mBranchToSchedule.Set(context, null);
                 ScheduleNextAction(branchToSchedule as ActivityAction, context);
             }
             else
