@@ -15,7 +15,7 @@ namespace Elderix.Routing.Activities
     /// </summary>
     public class Failure : NativeActivity
     {
-        private int activityCounter;
+        private readonly Variable<int> currentIndex = new Variable<int>();
         private Collection<Activity> _Branches;
         private Collection<Variable> _Variables;
 
@@ -121,6 +121,7 @@ namespace Elderix.Routing.Activities
             // The same applies to the variables the branches use.
             metadata.SetChildrenCollection(Branches);
             metadata.SetVariablesCollection(Variables);
+            metadata.AddImplementationVariable(currentIndex);
         }
 
         protected override void Execute(NativeActivityContext context)
@@ -132,12 +133,13 @@ namespace Elderix.Routing.Activities
         {
             // Once every branch has run, nothing more is scheduled and the activity completes.
             // With no branches it completes at once.
-            if (activityCounter < Branches.Count)
+            int index = currentIndex.Get(context);
+            if (index < Branches.Count)
             {
                 // The completion callback schedules the next branch, which keeps the branches
                 // strictly sequential.
-                context.ScheduleActivity(Branches[activityCounter], OnActivityCompleted);
-                activityCounter++;
+                context.ScheduleActivity(Branches[index], OnActivityCompleted);
+                currentIndex.Set(context, index + 1);
             }
         }
 
@@ -185,6 +187,7 @@ namespace Elderix.Routing.Activities
 				                Argument =  pchild,
 				                Handler = new If
 				                {
+					                Condition = new InArgument<bool>(env => pchild.Get(env).GetType().Name == "Transfer"),
 					                Then = new Assign<bool>
 					                {
 						                Value = true,
