@@ -386,9 +386,11 @@ namespace Elderix.Routing.Workflow.Activities.Execution
 										// Follows chains of Guid values through the entity cache.
 										// For example, "A" maps to device A's Data "B", which maps
 										// to device B's Data "hello", and the result is "hello".
-										// The loop stops at the first value that is not a Guid or
-										// whose device or Data is null, keeping that Guid string.
-										while (value != null && Helper.IsGuid(value.ToString()))
+										// The loop stops at the first value that is not a Guid,
+										// whose device or Data is null, or that was already seen,
+										// keeping that Guid string.
+										HashSet<Guid> visitedIds = new HashSet<Guid>();
+										while (value != null && Helper.IsGuid(value.ToString()) && visitedIds.Add(new Guid(value.ToString())))
 										{
 											CallVariable device = mediaRecord.GetEntityCache().GetDevice<CallVariable>(new Guid(value.ToString()));
 											if (device != null && device.Data != null)
