@@ -258,9 +258,8 @@ namespace Elderix.Routing.Workflow.Activities.Execution.ExecuteProcessChildren
                                         return new XmlDocument();
                                     }
 
-                                    // Unlike the GET branch, this line assumes the response
-                                    // carries a Content-Type header.
-                                    if (httpResponse.Content.Headers.ContentType.MediaType.Contains("json"))
+                                    // A reply without a Content-Type header is parsed as XML.
+                                    if (httpResponse.Content.Headers.ContentType != null && httpResponse.Content.Headers.ContentType.MediaType.Contains("json"))
                                     {
                                         XmlDocument converttoXml;
                                         try
@@ -363,7 +362,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution.ExecuteProcessChildren
                 {
                     // A node given as markup is reduced to its bare name. For example, "<Item
                     // id=\"1\">" becomes "Item".
-                    nodeName = process.XmlSelectedNode.Replace("<", "");
+                    nodeName = process.XmlSelectedNode.Replace("<", "").Replace(">", "");
                     if (nodeName.IndexOf(" ") > 0)
                     {
                         nodeName = nodeName.Substring(0, nodeName.IndexOf(" "));
@@ -387,8 +386,8 @@ namespace Elderix.Routing.Workflow.Activities.Execution.ExecuteProcessChildren
                 {
                     // Attribute.Parent is the matched element and Parent.Parent is that element's
                     // parent. If the matched element is the root, its parent is null and the
-                    // exception is collected below.
-                    if (process.XmlSelectedNodeParentName == attribute.Parent.Parent.Name.LocalName)
+                    // attribute is skipped.
+                    if (attribute.Parent.Parent != null && process.XmlSelectedNodeParentName == attribute.Parent.Parent.Name.LocalName)
                     {
                         listOfOutputs.Add(new ExecutionOutput(attribute.Parent.Name.LocalName, attribute.Value));
                     }
