@@ -433,10 +433,10 @@ namespace Elderix.Routing.Workflow.Activities.Execution
         public override ExecuteProcess Clone()
         {
             ExecuteProcessCrm copy = new ExecuteProcessCrm();
-            // The copy gets the same Target list instance. The OrganizationName and EntityName
-            // setters give it a new list, but the Uri setter writes into the shared one.
-            copy.Target = this.Target;
+            // The copy gets its own Target list, so none of its setters write into this process's list.
+            copy.Target = this.Target is List<string> ? new List<string>((List<string>)this.Target) : this.Target;
             copy.MSCRMVersion = this.MSCRMVersion;
+            copy.CRMOperation = this.CRMOperation;
             copy.DomainName = this.DomainName;
             copy.Username = this.Username;
             copy.Password = this.Password;
