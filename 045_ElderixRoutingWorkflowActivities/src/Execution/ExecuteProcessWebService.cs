@@ -356,7 +356,8 @@ namespace Elderix.Routing.Workflow.Activities.Execution
                 WebServiceInvokerSoap = WebServiceInvokerSoap,
                 WebServiceInvokerRest = WebServiceInvokerRest,
                 XmlSelectedNode = XmlSelectedNode,
-                XmlSelectedNodeParentName = XmlSelectedNodeParentName
+                XmlSelectedNodeParentName = XmlSelectedNodeParentName,
+                UseRestQueryString = UseRestQueryString
             };
             //Deep clone output mappings
             ObservableCollection<ExecutionOutputMapping> cloneOutputMappings = new ObservableCollection<ExecutionOutputMapping>();
@@ -507,7 +508,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
 
         /// <summary>
         /// Value types and plain strings give one output; XML strings also give one output per
-        /// leaf; other objects also give one output per public property.
+        /// leaf; other objects also give one output per public property that takes no index.
         /// </summary>
         private static IEnumerable<ExecutionOutput> InvokeReturnObjectToExecutionOutputs(object returnObject)
         {
@@ -537,6 +538,8 @@ namespace Elderix.Routing.Workflow.Activities.Execution
                 outputs.Add(documentOutput);
                 foreach (var prop in returnObject.GetType().GetProperties())
                 {
+                    if (prop.GetIndexParameters().Length > 0)
+                        continue;
                     var propValue = prop.GetValue(returnObject, null);
                     outputs.Add(new ExecutionOutput(documentOutput.ID + OutIdSeparator + prop.Name, propValue != null ? propValue.ToString() : string.Empty));
                 }
