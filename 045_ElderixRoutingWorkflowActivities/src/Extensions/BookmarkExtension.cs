@@ -59,6 +59,7 @@ namespace Elderix.Routing.Workflow.Activities.Extensions
                         }
                     }
 
+                    Resuming = null;
                     throw new InvalidOperationException("Cannot Resume Bookmark from current scope");
                 }
                 else if (Resuming is WorkflowBookmark)
@@ -219,6 +220,12 @@ if (ib == null)
                     if (ext.mIndexInstanceIds[ext.IndexScope.Peek()] == context.ActivityInstanceId)
                     {
                         ext.IndexScope.Pop();
+
+                        if (ext.IndexScope.Count == 0)
+                        {
+                            ext.Resuming = null;
+                            throw new InvalidOperationException("Cannot Resume Bookmark from current scope");
+                        }
 
                         context.CancelChildren();
                         context.RemoveBookmark(bookmark);
