@@ -92,9 +92,13 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.Arguments
 
         public void ClearSettings()
         {
-            if (this.Tables != null && this.Columns != null)
+            if (this.Tables != null)
             {
                 this.Tables.Clear();
+            }
+
+            if (this.Columns != null)
+            {
                 this.Columns.Clear();
             }
         }
