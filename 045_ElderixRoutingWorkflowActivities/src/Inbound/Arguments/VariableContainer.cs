@@ -36,7 +36,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.Arguments
 
         private string GetCallVariableName(Func<Guid, CallVariable> callVariableLoader)
         {
-            CallVariable cv = callVariableLoader(CallVariableID);
+            CallVariable cv = callVariableLoader != null ? callVariableLoader(CallVariableID) : null;
             return cv != null ? cv.Name : null;
         }
 
