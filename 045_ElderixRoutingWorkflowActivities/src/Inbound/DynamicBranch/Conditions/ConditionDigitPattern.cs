@@ -97,7 +97,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
             return other is ConditionDigitPattern &&
                 (other as ConditionDigitPattern).ValueToCompareAgainst == this.ValueToCompareAgainst &&
                 (other as ConditionDigitPattern).VariableToCompareAgainst == this.VariableToCompareAgainst &&
-                (other as ConditionDigitPattern).Patterns.Union(this.Patterns).Count() == this.Patterns.Count;
+                new HashSet<string>((other as ConditionDigitPattern).Patterns).SetEquals(this.Patterns);
         }
     }
 }
