@@ -362,7 +362,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
             {
                 // Entities match when the other is a string with the same text, or when both are
                 // references to the same target; conditions are compared only after that.
-                if (otherAsQueue.QueueEntity is string && otherAsQueue.QueueEntity.ToString() == QueueEntity.ToString() ||
+                if (otherAsQueue.QueueEntity is string && otherAsQueue.QueueEntity.ToString() == QueueEntity?.ToString() ||
                     otherAsQueue.QueueEntity is IEntityReference && QueueEntity is IEntityReference && ((IEntityReference)otherAsQueue.QueueEntity).Reference == ((IEntityReference)QueueEntity).Reference)
                 {
                     return ConditionBase.AreEquivalent(this, otherAsQueue, 
