@@ -191,7 +191,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
                  }
 
                  expressionBuilder.AppendFormat( "{0} {1} {2}",
-                                                 variable.DisplayName,
+                                                 variable?.DisplayName ?? vcc.Variable.ToString(),
                                                  mOperatorResourceLookup[vcc.Operator],
                                                  valueToEvalStr );
 
@@ -417,7 +417,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Conditions
 
       public string ToStringUseName( NativeActivityContext context )
       {
-         return GuidGroupingHelper.Get_Grouping_Expression( ( VariableCompareCondition member ) => GetCallVariable( context, member.ID ).Name + " " + member.Operator.ToString() + " " + member.ValueToEvaluate,
+         return GuidGroupingHelper.Get_Grouping_Expression( ( VariableCompareCondition member ) => GetCallVariable( context, member.Variable ).Name + " " + member.Operator.ToString() + " " + member.ValueToEvaluate,
                                                             ( VariableCompareCondition memberJoin ) => " " + memberJoin.DecisionType.ToString() + " ",
                                                             this );
       }
