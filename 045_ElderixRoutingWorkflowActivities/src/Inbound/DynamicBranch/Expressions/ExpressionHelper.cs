@@ -48,7 +48,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 			var maskData = string.Empty;
 
 			Guid variableToken;
-			if (Guid.TryParse(persistedValue.Value.ToString(), out variableToken))
+			if (persistedValue.Value != null && Guid.TryParse(persistedValue.Value.ToString(), out variableToken))
 			{
 				//its likely a call variable
 				var v = mediaRecord.GetVariable(variableToken, false);
@@ -185,7 +185,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.DynamicBranch.Expressions
 
 			Guid variableToken;
 			Operand resultToken = null;
-			if (Guid.TryParse(token.Value.ToString(), out variableToken))
+			if (token.Value != null && Guid.TryParse(token.Value.ToString(), out variableToken))
 			{
 				var v = mediaRecord.GetVariable(variableToken, false);
 
