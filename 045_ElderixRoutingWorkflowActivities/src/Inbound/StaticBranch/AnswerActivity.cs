@@ -33,10 +33,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
 		protected override IAsyncResult BeginExecute(NativeActivityContext context, AsyncCallback callback, object state)
 		{
-			_mActions = context.GetExtension<IInteractiveActions>();
+			var actions = context.GetExtension<IInteractiveActions>();
 			// Timeout is in milliseconds; a value of 30000 gives a 30 second limit for the answer
 			// call.
-			mTimeout = TimeSpan.FromMilliseconds(Timeout.Get(context));
+			var timeout = TimeSpan.FromMilliseconds(Timeout.Get(context));
 
 			var message = string.Format("HandleActivity - Timeout [{0}]", Timeout.Get(context));
 			TraceHelper.DbTraceLog(this, context, MediaRecord.Get(context), message);
@@ -45,7 +45,8 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
 			// The media record and timeout are read here on the workflow thread and passed in,
 			// because the delegate runs on another thread without the activity context.
-			return mPerformActionDelegate.BeginInvoke(MediaRecord.Get(context), mTimeout, callback, state);
+			Action<IMediaRecord, TimeSpan> performAction = (mediaRecord, time) => actions.Answer(mediaRecord, time);
+			return performAction.BeginInvoke(MediaRecord.Get(context), timeout, callback, state);
 		}
 
 		private void PerformAction(IMediaRecord mediaRecord, TimeSpan timeout)
@@ -59,7 +60,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 			{
 				// EndInvoke rethrows any exception raised by the answer call, which the handlers
 				// below sort into timeout, caller hang-up and other failures.
-				mPerformActionDelegate.EndInvoke(result);
+				((Action<IMediaRecord, TimeSpan>)((System.Runtime.Remoting.Messaging.AsyncResult)result).AsyncDelegate).EndInvoke(result);
 				ScheduleNextAction(context);
 			}
 			catch (TimeoutException)
