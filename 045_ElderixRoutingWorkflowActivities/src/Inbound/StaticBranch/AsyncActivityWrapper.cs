@@ -44,13 +44,13 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 WorkflowInvoker.Invoke(activity, inputs);
             }, state);
 
-            callback(task);
+            task.ContinueWith(t => callback(t));
             return task;
         }
 
         protected override void EndExecute(AsyncCodeActivityContext context, IAsyncResult result)
         {
-            return;
+            ((Task)result).GetAwaiter().GetResult();
         }
 
         private Activity CreateDynamicActivity(AsyncCodeActivityContext context)
