@@ -12,6 +12,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
         private int mPromptDuration;
         private Action<IVoiceActions, IMediaRecord, Guid> mPerformActionDelegate;
+        private Func<IVoiceActions, IMediaRecord, Guid, int> mCalculateDurationDelegate;
 
         public InArgument<Guid> PromptRefID { get; set; }
         public OutArgument<int> PromptDuration { get; set; }
@@ -22,6 +23,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             this.IsAsync = true;
             PromptDuration = new OutArgument<int>();
             mPerformActionDelegate = PerformAction;
+            mCalculateDurationDelegate = CalculateDuration;
         }
 
         protected override void CacheMetadata(NativeActivityMetadata metadata)
@@ -40,32 +42,38 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
         protected override IAsyncResult BeginExecute(NativeActivityContext context, AsyncCallback callback, object state)
         {
-            return mPerformActionDelegate.BeginInvoke(context.GetExtension<IVoiceActions>(), MediaRecord.Get(context), PromptRefID.Get(context), callback, state);
+            return mCalculateDurationDelegate.BeginInvoke(context.GetExtension<IVoiceActions>(), MediaRecord.Get(context), PromptRefID.Get(context), callback, state);
         }
 
 
         protected void PerformAction(IVoiceActions voiceMediaProvider, IMediaRecord mediaRecord, Guid fileId)
         {
+            mPromptDuration = CalculateDuration(voiceMediaProvider, mediaRecord, fileId);
+        }
 
+        private int CalculateDuration(IVoiceActions voiceMediaProvider, IMediaRecord mediaRecord, Guid fileId)
+        {
+            int promptDuration = 0;
             try
             {
-                mPromptDuration = voiceMediaProvider.CalculatePromptDuration(mediaRecord, fileId, false);
+                promptDuration = voiceMediaProvider.CalculatePromptDuration(mediaRecord, fileId, false);
 
                 Logger.Log(Level.Debug, LoggingTokens.GetRedirectToken(mediaRecord),
-                    "CalculatePromptDuration [added to NoDigitTimeout] - Duration: [{0}] - PromptID: [{1}]", mPromptDuration, fileId);
+                    "CalculatePromptDuration [added to NoDigitTimeout] - Duration: [{0}] - PromptID: [{1}]", promptDuration, fileId);
             }
             catch (MediaProviderFailureException ex)
             {
                 VwmLogWrapper.Log(this, LoggingTokens.GetRedirectToken(mediaRecord), ex, mediaRecord, true);
             }
+            return promptDuration;
         }
 
         protected override void EndExecute(NativeActivityContext context, IAsyncResult result)
         {
             try
             {
-                mPerformActionDelegate.EndInvoke(result);
-                PromptDuration.Set(context, mPromptDuration);
+                int promptDuration = mCalculateDurationDelegate.EndInvoke(result);
+                PromptDuration.Set(context, promptDuration);
             }
             catch (MediaProviderCallAbandonedException ex)
             {
