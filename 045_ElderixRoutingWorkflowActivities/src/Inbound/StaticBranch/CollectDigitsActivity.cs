@@ -474,15 +474,15 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
                 //Increment Number of stored collectedDataSettings
                 LittleCallVariable collectedDataSettingsIndexVar = mediaRecord.CreateOrGetRuntimeVariable(cCollectedDataSettingsIndexVarName);
-                // The index is advanced before the result is checked, so every completed attempt
-                // moves to the next setting, whatever its outcome. With two settings, the first
+                // The index is stored as advanced only on success, so only a successful attempt
+                // moves to the next setting. With two settings, the first
                 // success stores index 1 and collects again, and the second stores 2, which is not
                 // below Count, so the call branches to success.
                 int datasettingsIndex = mediaRecord.GetVariableData<int>(cCollectedDataSettingsIndexVarName) + 1;
-                mediaRecord.UpdateVariableData(collectedDataSettingsIndexVar.ID, datasettingsIndex, collectedDataSettingsIndexVar);
 
                 if (result == eActivityReturns.Success)
                 {
+                    mediaRecord.UpdateVariableData(collectedDataSettingsIndexVar.ID, datasettingsIndex, collectedDataSettingsIndexVar);
                     //If there are multiple "Options" in the Collect Digit Activity - store the digits collected into the respective variables(Moved from CollectDigit Action)
                     var lastCollectedDigits = mediaRecord.GetVariable("<<LastCollectedDigits>>");
 
@@ -558,6 +558,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
                 if (aException.GetType() == typeof(TimeoutException))
                 {
+                    aContext.SetValue(BodyHasFaultedVariable, true);
                     Logger.Log(Level.Info, token, "CollectDigitsActivity - Branching to TimeoutBranch.");
                     ScheduleNextAction(TimeoutBranch, aContext);
                 }
@@ -579,6 +580,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             }
             else
             {
+                aContext.SetValue(BodyHasFaultedVariable, true);
                 Logger.Log(Level.Info, token, "CollectDigitsActivity - Maximum attempts reached {0} - Branching to FailureBranch.", RetryCount);
 
                 // Reset internal state variables - This is done to get a fresh start at the activity when loop back is enabled in the workflow
