@@ -221,7 +221,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     mailMessage.From = new MailAddress(fromAddress, fromName);
 
                     //email may be to more than one email address
-                    string[] toAddresses = toAddress.Split(new[] { ',', ';' });
+                    string[] toAddresses = toAddress.Split(new[] { ',', ';' }).Select(a => a.Trim()).ToArray();
                     foreach (string curToAddress in toAddresses)
                     {
                         if (Settings.Default.BounceProtectionEmailActivityAllowSendToOnlyExternalAddresses &&
