@@ -313,8 +313,9 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 					  resyncQueue,
 					  Enum.GetName(typeof(InQueueEventCause), deliverToQueueCause));
 
-				// A skipped send also skips ScheduleNextAction, so the flow does not continue from
+				// A skipped send still schedules the next action, so the flow continues from
 				// this activity.
+				ScheduleNextAction(context);
 				return;
 			}
 
