@@ -118,10 +118,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     {
                         // check CloudLink to see if the conversation is still active (even though the agent may have left the conversation, the customer may still be on the line)
                         TraceHelper.ConversationLog(this, Level.Verbose, mediaRecord, "Checking if interaction is still active in CloudLink");
-                        // This blocks until CloudLink answers or the timeout runs out. An
+                        // This waits, without blocking, until CloudLink answers or the timeout runs out. An
                         // exception thrown here falls to the catch, so the delete is skipped and
                         // false is returned.
-                        routingActions.ValidateActiveConversation(mediaRecord, mCloudlinkTimeout).Wait();
+                        await routingActions.ValidateActiveConversation(mediaRecord, mCloudlinkTimeout);
                         TraceHelper.ConversationLog(this, Level.Verbose, mediaRecord, "Interaction is still active in CloudLink, ending it now");
                     }
                 }
