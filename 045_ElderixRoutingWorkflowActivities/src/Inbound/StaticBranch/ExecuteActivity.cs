@@ -198,9 +198,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         private void BodyComplete(NativeActivityContext aContext, ActivityInstance aInstance)
         {
             Result = theResultVariable.Get(aContext);
-            // When the flag is already true, BodyFaulted has scheduled the next action, so this
-            // avoids scheduling it a second time.
-            if (MediaRecord.Get(aContext).GetVariableData<bool>(cExecuteTimeoutVarName) == false)
+            // When the body faulted or the flag is already true, BodyFaulted has scheduled the next
+            // action, so this avoids scheduling it a second time.
+            if (aInstance.State != ActivityInstanceState.Faulted &&
+                MediaRecord.Get(aContext).GetVariableData<bool>(cExecuteTimeoutVarName) == false)
             {
                 ScheduleNextAction(aContext);
             }
