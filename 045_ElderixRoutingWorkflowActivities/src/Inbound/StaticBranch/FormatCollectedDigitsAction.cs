@@ -1,5 +1,6 @@
 using System;
 using System.Activities;
+using System.Collections.Concurrent;
 using System.Globalization;
 using Elderix.Routing.Workflow.Activities.Base;
 using Elderix.Routing.Workflow.Common;
@@ -25,7 +26,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             : base()
         {
             IsAsync = true;
-            mPerformActionDelegate = PerformAction;
+            mPerformActionDelegate = PerformActionSerialized;
         }
 
         /// <summary>
@@ -86,8 +87,8 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             LittleCallVariable variable = mediaRecord.GetVariable(variableId, false);
             if(variable == null)
             {
-                // An unknown variable ID makes the activity a no-op. The out arguments keep the
-                // field values from earlier runs.
+                // An unknown variable ID makes the activity a no-op. The out arguments are left
+                // at their defaults.
                 return;
             }
 
@@ -121,12 +122,30 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         DateTime mDatetimeFormatted;
         String mCollectedData;
 
+        private readonly ConcurrentDictionary<IMediaRecord, Tuple<DateTime, String>> mResults = new ConcurrentDictionary<IMediaRecord, Tuple<DateTime, String>>();
+
+        private void PerformActionSerialized(IMediaRecord mediaRecord, Guid variableId, String digits, Boolean isConfirmed)
+        {
+            lock (mResults)
+            {
+                mDatetimeFormatted = DateTime.MinValue;
+                mCollectedData = null;
+                PerformAction(mediaRecord, variableId, digits, isConfirmed);
+                mResults[mediaRecord] = Tuple.Create(mDatetimeFormatted, mCollectedData);
+            }
+        }
+
         protected override void EndExecute(NativeActivityContext context, IAsyncResult result)
         {
             // Set before EndInvoke completes the worker. This relies on the callback firing only
             // after PerformAction has returned.
-            DateTimeValue.Set(context, mDatetimeFormatted);
-            CollectedData.Set(context, mCollectedData);
+            Tuple<DateTime, String> results;
+            if (!mResults.TryRemove(MediaRecord.Get(context), out results))
+            {
+                results = Tuple.Create(DateTime.MinValue, (String)null);
+            }
+            DateTimeValue.Set(context, results.Item1);
+            CollectedData.Set(context, results.Item2);
 
             try
             {
@@ -187,9 +206,9 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                         }
                         if (speechDateTime.Substring(6, 2) == "??")
                         {
-                            // An unknown day becomes today's day. This can yield a date that does
-                            // not exist, such as February 30, which ParseExact then rejects.
-                            speechDateTime = speechDateTime.Substring(0, 6) + DateTime.Today.Day.ToString("00");
+                            // An unknown day becomes today's day, limited to the last day of the
+                            // given month.
+                            speechDateTime = speechDateTime.Substring(0, 6) + Math.Min(DateTime.Today.Day, DateTime.DaysInMonth(int.Parse(speechDateTime.Substring(0, 4), provider), int.Parse(speechDateTime.Substring(4, 2), provider))).ToString("00");
                         }
                     }
                     dateTime = DateTime.ParseExact(speechDateTime, "yyyyMMdd", provider);
@@ -198,9 +217,9 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             else if (speechDateTime.Length == 5)
             {
                 // 1330p, 1330a, 130p, 130a, 13?? 1330?, 0130h
-                if (speechDateTime.EndsWith("h"))
+                if (speechDateTime.EndsWith("h") || (speechDateTime.EndsWith("?") && String.Compare(speechDateTime.Substring(0, 2), "12", StringComparison.Ordinal) > 0))
                 {
-                    // An h suffix marks 24-hour time: "1330h" becomes 13:30.
+                    // An h suffix marks 24-hour time: "1330h" becomes 13:30, as does "1330?".
                     speechDateTime = speechDateTime.Substring(0, 4);
                     dateTime = DateTime.ParseExact(speechDateTime, "HHmm", provider);
                 }
