@@ -157,7 +157,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
             // The current site is saved so ScheduleNextAction can put it back after the body has
             // run against the callback's site.
-            mPreviousSiteRefId = this.MediaRecord.Get(context).GetVariableData<Guid>("<<SiteId>>");
+            mPreviousSiteRefIdVariable.Set(context, this.MediaRecord.Get(context).GetVariableData<Guid>("<<SiteId>>"));
 
             this.MediaRecord.Get(context).UpdateVariableData("<<SiteId>>", SiteRefIDVariable, false); // Set the SITEID to target callback's site
 
@@ -201,12 +201,13 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             var workflowPkey = this.MediaRecord.Get(context).GetVariableData<Guid>("<<CallbackReferenceId>>");
             var resultReason = this.MediaRecord.Get(context).GetVariableData<CallbackRequestReason>("<<CallbackReasonCode>>");
             var port = this.MediaRecord.Get(context).GetVariableData<string>("<<PortDN>>");
+            var callbackResult = CallbackResultVariable.Get(context);
 
             Log(context, Level.Debug, String.Format("Callback request reason code is {0}", resultReason));
 
             // Restored before any branch is chosen so the following activities run against the
             // original site, not the callback's.
-            this.MediaRecord.Get(context).UpdateVariableData("<<SiteId>>", mPreviousSiteRefId, false); // Restore to previously targeted site
+            this.MediaRecord.Get(context).UpdateVariableData("<<SiteId>>", mPreviousSiteRefIdVariable.Get(context), false); // Restore to previously targeted site
 
             bool portAndQueueOnDiffControllerWithRadEnabled = IsPortandQueueOnDifferentControllerWithRadEnabled(context);
             //Check if the port and workflow are on a different controller and if RAD is enabled, if so we will not play the callback workflow. 
@@ -219,7 +220,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
             if (workflowPkey == Guid.Empty)
             {
-                Log(context, Level.Debug, String.Format("Callback pkey is empty meaning no callbacks were found, need to go down the failure branch. Branch Result is {0}", Result));
+                Log(context, Level.Debug, String.Format("Callback pkey is empty meaning no callbacks were found, need to go down the failure branch. Branch Result is {0}", callbackResult));
             }
             else
             {
@@ -249,12 +250,12 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
             // Timeout takes precedence over every other condition, including an empty pkey or a
             // blocked port.
-            if (Result == (int)CallbackState.GetCallbackRequestTimeout)
+            if (callbackResult == (int)CallbackState.GetCallbackRequestTimeout)
             {
                 Log(context, Level.Debug, "Timeout branch executing");
                 ScheduleNextAction(TimeoutBranch, context);
             }
-            else if (Result == (int)CallbackState.GetCallbackRequestFailed ||
+            else if (callbackResult == (int)CallbackState.GetCallbackRequestFailed ||
                         workflowPkey == Guid.Empty ||
                         portAndQueueOnDiffControllerWithRadEnabled ||
                         clientCallbackRecordingExists == false)
@@ -357,6 +358,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             // workflow authors while letting the runtime schedule the body.
             metadata.AddImplementationVariable(MediaRecordVariable);
             metadata.AddImplementationVariable(CallbackResultVariable);
+            metadata.AddImplementationVariable(mPreviousSiteRefIdVariable);
             metadata.AddImplementationChild(Body);
         }
 
@@ -458,5 +460,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         #endregion Properties
 
         private Guid mPreviousSiteRefId = Guid.Empty;
+
+        private readonly Variable<Guid> mPreviousSiteRefIdVariable = new Variable<Guid>();
     }
 }
