@@ -235,7 +235,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                         // keeps this cast in range.
                         hPiQRequestTimeout = (int)timeRequired.TotalMilliseconds;
 
-                        if (isHPIQRecovered)
+                        if (isHPIQRecovered && conversation != null)
                         {
                             if (conversation.HPiQState == HoldPositionInQueueState.PreparingRequest)
                             {
@@ -249,7 +249,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                         }
                         
                         Logger.Log(Level.Debug, "{0} - HPiQSipTrace - Setting Timeout to: [{1} Hours / {2} ms] - HPiQ Record - ConversationID: [{3}] - HPiQState: [{4}] - isHPiQRecovered: [{5}] - CallbackPkey: [{6}]",
-                                    this, timeRequired.TotalHours, hPiQRequestTimeout, callID, conversation.HPiQState.ToString(), isHPIQRecovered, callbackRefId);
+                                    this, timeRequired.TotalHours, hPiQRequestTimeout, callID, conversation?.HPiQState.ToString(), isHPIQRecovered, callbackRefId);
                     }
                     else if (conversation == null)
                     {
@@ -267,6 +267,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             try
             {
                 var callerNumber = CallerNumber;
+                var configuredCallerNumber = CallerNumber;
                 var callerName = CallerName;
 
                 // A value written as "<<name>>" refers to a call variable and is replaced by that
@@ -282,7 +283,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 else if (!TelephonyHelper.IsValidCallerNumber(CallerNumber))
                 {
                     Logger.Log(Level.Warning, LoggingTokens.GetRedirectToken(mediaRecord), $"{this} - Invalid CallerNumber: [{CallerNumber}] - Clearing field");
-                    CallerNumber = string.Empty;
+                    configuredCallerNumber = string.Empty;
                 }
 
                 if (!string.IsNullOrEmpty(CallerName) && CallerName.StartsWith("<<") && CallerName.EndsWith(">>"))
@@ -294,10 +295,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     }
                 }
 
-                // Tests the property, not the resolved local. With no configured number, a
+                // Tests the configured value, not the resolved local. With no configured number, a
                 // callback uses the callback client number and any other call uses the ANI. A null
                 // result becomes empty.
-                if (string.IsNullOrEmpty(CallerNumber))
+                if (string.IsNullOrEmpty(configuredCallerNumber))
                 {
                     callerNumber = mediaRecord.GetVariableData<Guid>("<<CallbackReferenceId>>") != Guid.Empty
                         ? mediaRecord.GetVariableData<string>("<<CallbackClientNumber>>")
@@ -355,7 +356,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             {
                 // Exact type match. Only MediaProviderDestinationUnavailableException itself skips
                 // the abandon report; a subclass of it does not.
-                if (ex.GetType() != typeof(MediaProviderDestinationUnavailableException))
+                if ((ex is AggregateException ? ex.InnerException : ex).GetType() != typeof(MediaProviderDestinationUnavailableException))
                 {
                     ProcessCallbackFailed(mediaRecord, destination, configProvider.EntityCache, reportingProvider,
                         processCallbackFailedTimeStamp);
