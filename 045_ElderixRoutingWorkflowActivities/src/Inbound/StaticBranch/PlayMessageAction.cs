@@ -100,11 +100,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 {
                     Stopwatch playPromptTimeStopwatch = new Stopwatch();
                     playPromptTimeStopwatch.Start();
-                    // Wait blocks the worker thread until the prompt has finished, so the
-                    // stopwatch measures the full playback; a fault arrives wrapped in
-                    // AggregateException, which the MediaProviderFailureException catch below does
-                    // not match.
-                    voiceMediaProvider.PlayPrompt(mediaRecord, callLeg, appendBeep, fileId, bargeEnabled).Wait();
+                    // GetResult blocks the worker thread until the prompt has finished, so the
+                    // stopwatch measures the full playback; a fault is rethrown unwrapped, so the
+                    // MediaProviderFailureException catch below can match it.
+                    voiceMediaProvider.PlayPrompt(mediaRecord, callLeg, appendBeep, fileId, bargeEnabled).GetAwaiter().GetResult();
                     playPromptTimeStopwatch.Stop();
                     // Stored in seconds as a double, for example 2.5 for a prompt that played two
                     // and a half seconds.
