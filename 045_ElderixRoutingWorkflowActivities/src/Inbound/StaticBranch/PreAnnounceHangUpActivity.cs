@@ -57,6 +57,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 _mActions = context.GetExtension<IInteractiveActions>();
                 if (_mActions is IElderixActions)
                 {
+                    ReasonVariable.Set(context, Reason);
                     context.ScheduleActivity(InnerTerminate);
                 }
             }
