@@ -38,6 +38,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             // The target URL is fixed when the activity is constructed, so changes to the SSL or
             // enterprise address settings apply only to activities built afterwards. The
             // {employee} placeholder is filled from the "employee" input parameter at execution.
+            MediaRecordVariable = new Variable<IMediaRecord>();
             mWebService = new ExecuteProcessWebService
             {
                 Target = string.Format("http{0}://{1}/renvovik/api/v1/employees/{{employee}}/state", 
@@ -161,8 +162,9 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             mWebService.InputParameters_Persisted.Clear();
             mWebService.InputParameters_Persisted.Add(new ExecutionInputParameter("employee", employeeReporting));
 
-            // Output mappings are added without clearing first, so every read on this instance
-            // appends another pair of mappings to the shared web service.
+            // Output mappings are cleared first, so each read on this instance sends exactly
+            // one pair of mappings to the shared web service.
+            mWebService.OutputMappings_Persisted.Clear();
             mWebService.OutputMappings_Persisted.Add(new ExecutionOutputMapping("state", "21F16854-FBEC-422F-BD9E-5D8C6FDAA81B"));
             mWebService.OutputMappings_Persisted.Add(new ExecutionOutputMapping("reason", "6A95A6E0-7CAA-4669-80EC-FB5DEE7FA973"));
 
@@ -187,13 +189,16 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
             var success = false;
             // Any PresenceAction other than Update performs a read.
-            if (PresenceAction == PresenceAction.Update)
+            lock (mWebService)
             {
-                success = PerformUpdate(context, mediaRecord, employee, presenceReason);
-            }
-            else
-            {
-                success = PerformRead(context, mediaRecord, employee);
+                if (PresenceAction == PresenceAction.Update)
+                {
+                    success = PerformUpdate(context, mediaRecord, employee, presenceReason);
+                }
+                else
+                {
+                    success = PerformRead(context, mediaRecord, employee);
+                }
             }
 
             ScheduleNextAction(success ? SuccessBranch : FailureBranch, context);
