@@ -313,11 +313,13 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             // keeps running in the background after the timeout. Wait then throws
             // OperationCanceledException, and an exception from func comes out wrapped in an
             // AggregateException. Both reach the catch blocks in ExecuteQuery.
-            var cts = new CancellationTokenSource(timeout);
-            var task = Task.Run(() => func(), cts.Token);
+            using (var cts = new CancellationTokenSource(timeout))
+            {
+                var task = Task.Run(() => func(), cts.Token);
 
-            task.Wait(cts.Token);
-            return task.Result;
+                task.Wait(cts.Token);
+                return task.Result;
+            }
         }
 
         protected DataSet ExecuteQueryWithTimeout(string query, DatabaseProvider databaseProvider, IMediaRecord mediaRecord, 
@@ -556,7 +558,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 if (!string.IsNullOrEmpty(item.ColumnName))
                 {
                     string columnKey = item.ColumnName.Trim();
-                    if (row != null && row.Table.Columns.Contains(columnKey) && row[columnKey] != null)
+                    if (row != null && row.Table.Columns.Contains(columnKey) && row[columnKey] != null && row[columnKey] != DBNull.Value)
                     {
                         var SystemVariable = mediaRecord.GetVariable(item.VariableRefId);
 
