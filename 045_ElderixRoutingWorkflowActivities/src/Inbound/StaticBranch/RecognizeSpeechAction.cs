@@ -125,7 +125,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                          // provider's own exception type instead of an AggregateException.
                          throw t.Exception.InnerException;
                      }
-                 }).Wait();
+                 }).GetAwaiter().GetResult();
 
             
             sw.Stop();
