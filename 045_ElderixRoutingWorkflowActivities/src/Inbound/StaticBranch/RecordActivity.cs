@@ -404,6 +404,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             else
             {
                 context.SetValue(RecordingOutputFilenameVariable, fullRecordingOutputPath.FullName);
+                context.SetValue(GeneratedFileNameVariable, context.GetValue(FileNameVariable));
             }
 
 			context.SetValue(MediaRecordVariable, mediaRecord);
