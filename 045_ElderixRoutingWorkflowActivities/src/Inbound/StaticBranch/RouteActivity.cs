@@ -305,7 +305,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         protected bool IsValidEmail(string emailAddress, IMediaRecord mediaRecord, IWorkflowInstanceInfo workflowInstanceInfo, ITrackingParticipant trackingParticipant)
         {            
             // Check if valid string for email address
-            Match match = Regex.Match(ActivityHelper.ReplaceCallVariablesWithValues(Destination, mediaRecord).ActualValue, @"\b[A-Z0-9._%+-]+@[A-Z0-9.-]+\.[A-Z]{2,4}\b", RegexOptions.IgnoreCase);
+            Match match = Regex.Match(ActivityHelper.ReplaceCallVariablesWithValues(Destination, mediaRecord).ActualValue, @"\b[A-Z0-9._%+-]+@[A-Z0-9.-]+\.[A-Z]{2,}\b", RegexOptions.IgnoreCase);
             if (!match.Success)
             {
                 var message = $"Failed to parse destination [{Destination}] as an email address.";
