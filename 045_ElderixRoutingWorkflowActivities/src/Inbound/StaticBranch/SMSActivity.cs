@@ -110,8 +110,12 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             var formattedFromAddress = ActivityHelper.ReplaceCallVariablesWithValues(fromAddress, mediaRecord);
             var sourceAddress = formattedFromAddress.ActualValue;
             // Keeps only the text before the first space of the resolved sender. If the value has
-            // no space, IndexOf returns -1 and Substring throws.
-            sourceAddress = sourceAddress.Substring(0, sourceAddress.IndexOf(' '));
+            // no space, it is used whole.
+            var spaceIndex = sourceAddress.IndexOf(' ');
+            if (spaceIndex >= 0)
+            {
+                sourceAddress = sourceAddress.Substring(0, spaceIndex);
+            }
             
             var outboundMessage = message.Trim();
 
