@@ -169,10 +169,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 reportingProvider.SubmitCallbackRequest(callbackRequest)
                                  .ContinueWith(c =>
                                  {
-                                     // Errors inside the task are only logged and do not reach the
-                                     // catch below, so the call still takes SuccessBranch and is
-                                     // marked as submitted. A MassTransit request timeout is
-                                     // logged as a warning only.
+                                     // Errors inside the task are logged and rethrown so they reach
+                                     // the catch below and the call takes FailureBranch. A
+                                     // MassTransit request timeout only means the response came
+                                     // late; it is logged as a warning and the call goes on.
                                      if (c.Exception != null)
                                      {
                                          if (c.Exception.InnerException is MassTransit.Exceptions.RequestTimeoutException)
@@ -183,6 +183,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                                          else
                                          {
                                              Log(context, Level.Error, $"Error in publishing callback request with pkey {callbackRequest.Pkey} through MassTransit. Error Message [{c.Exception.InnerException.Message}]");
+                                             throw c.Exception.InnerException;
                                          }
                                      }
                                  }).Wait();
