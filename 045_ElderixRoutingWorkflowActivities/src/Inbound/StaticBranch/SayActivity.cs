@@ -82,8 +82,9 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
         private void BodyFaulted(NativeActivityFaultContext context, Exception exception, ActivityInstance instance)
         {
-            // The fault is handled, so the workflow does not fail, but no next action is scheduled
-            // either, and execution of this branch stops here.
+            // The fault is logged and handled, so the workflow does not fail; BodyComplete still
+            // runs for the handled fault and schedules the next action.
+            TraceHelper.DbTraceError(this, context, MediaRecord.Get(context), exception);
             context.HandleFault();
             context.CancelChildren();
         }
