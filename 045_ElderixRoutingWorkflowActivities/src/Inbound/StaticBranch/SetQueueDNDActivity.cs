@@ -170,13 +170,13 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             var queueMemberIds = new List<Guid>();
             // A queue matches its ID, reporting number or dialable number, and only on this call's
             // node. A queue group matches only its ID or reporting number, on any node.
-            var queue = configProvider.Queues.Query(qs => qs.FirstOrDefault(q => (q.ID.ToString() == userDigits
+            var queue = configProvider.Queues.Query(qs => qs.FirstOrDefault(q => !string.IsNullOrEmpty(userDigits) && (q.ID.ToString() == userDigits
                 || q.Reporting == userDigits
                 || q.Dialable == userDigits)
                 && q.GetMediaServer().NodeID == nodeID));
 
             // first, try the queue
-            if (queue == null)
+            if (queue == null && !string.IsNullOrEmpty(userDigits))
             {
                 // if null, then the queue was not found yet. Try the queue group.
                 QueueGroup queueGroup = configProvider.QueueGroups.Query((qs) => qs.FirstOrDefault(
@@ -190,7 +190,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     queueMemberIds.AddRange(queueGroup.MemberIds);
                 }
             }
-            else
+            else if (queue != null)
             {
                 queueMemberIds.Add(queue.ID);
             }
