@@ -44,11 +44,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             {
                 var bus = context.GetExtension<IServiceBus>();
                 // The message is keyed by the call ID, falling back to the global call ID when the
-                // call ID is null. A null Value would throw at ToString after the variable was
-                // already stored.
+                // call ID is null. A null Value is published as a null case number.
                 var message = new UpdateCaseNumber(
                     (mediaRecord.GetVariableData<string>(SystemVariableConstants.CallID) ??
-                     mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId)), Value.Get(context).ToString(), context.WorkflowInstanceId);
+                     mediaRecord.GetVariableData<string>(SystemVariableConstants.GlobalCallId)), Value.Get(context)?.ToString(), context.WorkflowInstanceId);
                 bus.Publish(message);
             }
         }
