@@ -61,6 +61,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                         if (val.Contains("<<") && val.Contains(">>"))
                         {
                             var tempVal = val;
+                            traceStringBuilder.Clear();
                             var evaluateThis = true;
                             string logMessage;
                             while (tempVal.Contains("<<") && tempVal.Contains(">>"))
@@ -94,7 +95,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                                                 break;
 
                                             case VariableType.DateTime:
-                                                var providedDateTime = TelephonyHelper.ConvertToDateTime(currentCallVariable.Data.ToString(), existingVVC.DateFormatType, existingVVC.TimeFormatType);
+                                                var providedDateTime = TelephonyHelper.ConvertToDateTime(currentCallVariable.Data.ToString(), currentCallVariable.DateFormatType, currentCallVariable.TimeFormatType);
 
                                                 if (providedDateTime != DateTime.MinValue)
                                                 {
@@ -117,7 +118,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                                                                 ticksToBeAdded = ts.Ticks; // treat as time
                                                             }
 
-                                                            tempVal = tempVal.Replace(daysToBeAdded.ToString(), ticksToBeAdded.ToString());
+                                                            tempVal = Regex.Replace(tempVal, @"(?<=[-+*/]\s*)" + daysToBeAdded.ToString() + @"(?!\d)", ticksToBeAdded.ToString());
                                                         }
                                                         else
                                                         {
@@ -387,7 +388,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     }
                     catch (Exception ex)
                     {
-                        var msg = string.Format("{0} - An error occurred while trying to update Variable [{1}] with Value [{2}]", this, existingVVC.Name, newValue);
+                        var msg = string.Format("{0} - An error occurred while trying to update Variable [{1}] with Value [{2}]", this, existingVVC != null ? existingVVC.Name : item.CallVariableName, newValue);
                         TraceHelper.ConversationLog(this, Level.Error, mediaRecord, msg);
                         TraceHelper.DbTraceError(this, context, mediaRecord, ex);
                     }
