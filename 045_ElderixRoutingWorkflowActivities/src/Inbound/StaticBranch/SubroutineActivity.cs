@@ -132,6 +132,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 				WorkflowApplication workflowApplication = null;
 
                 AutoResetEvent mSyncEvent = new AutoResetEvent(false);
+                var activeWorkflowIdLock = new object();
                 // PortDN and GlobalCallId are read once, before the pool thread starts, and the
                 // callback and the thread both use these copies.
                 var portDN = mediaRecord.GetVariableData<string>("<<PortDN>>");
@@ -268,7 +269,11 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                         // While the sub-flow runs, <<ActiveWorkflowId>> points at its instance. It
                         // is pointed back to <<WorkflowId>> after the wait, but only when voice
                         // actions are present.
-                        mediaRecord.UpdateVariableData("<<ActiveWorkflowId>>", workflowApplication.Id, false);
+                        lock (activeWorkflowIdLock)
+                        {
+                            if (mSyncEvent != null)
+                                mediaRecord.UpdateVariableData("<<ActiveWorkflowId>>", workflowApplication.Id, false);
+                        }
 
                     });
 
@@ -280,7 +285,12 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     // The callback captures this same variable, so clearing it makes later state
                     // changes, such as Completed after Idle, only log and no longer touch or
                     // signal the event.
-                    mSyncEvent = null;
+                    var syncEvent = mSyncEvent;
+                    lock (activeWorkflowIdLock)
+                    {
+                        mSyncEvent = null;
+                    }
+                    syncEvent.Dispose();
 
                     if (actions != null)
                     {
@@ -389,7 +399,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             // normally.
             if (subroutineAborted && !isTransferOrConferenceInProgress)
             {
-                TraceHelper.ConversationLog(this, Level.Debug, mediaRecord, $"{this} - Workflow [abort] detected in Subroutine [{this.Subroutine.Name}] - Terminating current workflow...");
+                TraceHelper.ConversationLog(this, Level.Debug, mediaRecord, $"{this} - Workflow [abort] detected in Subroutine [{InternalSubroutineName.Get(context)}] - Terminating current workflow...");
                 TerminateWorkflow(context, CommonHelper.HangUpReason);
             }
             else
@@ -397,7 +407,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                 // If using GoTo Activity in subroutine, handle that now - else just continue as normal and schedule the next activity.
                 context.GetExtension<SubroutineExtension>().HandleRequestedGoTo(this, context);
 
-                TraceHelper.ConversationLog(this, Level.Diagnostic, mediaRecord, $"{this} - Subroutine [{this.Subroutine.Name}] Completed - Scheduling next activity...");
+                TraceHelper.ConversationLog(this, Level.Diagnostic, mediaRecord, $"{this} - Subroutine [{InternalSubroutineName.Get(context)}] Completed - Scheduling next activity...");
                 ScheduleNextAction(context);
             }
         }
@@ -414,7 +424,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
 
             // Internal uses skip the validation-rule check. Non-internal ones read Subroutine
             // through Subroutine.GetByID on every validation.
-            if(!IsInternal && !this.Subroutine.EnableValidationRule)
+            if(!IsInternal && this.Subroutine != null && !this.Subroutine.EnableValidationRule)
             {
                 CacheError(aMetadata, Resources.SubroutineNotEnabledForValidation);
             }
