@@ -358,9 +358,10 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
                         }
                     }
                 } catch (Exception ex) {
-                    // A failed transfer is reported here with the configured Destination, and
-                    // EndExecute reports it again when the exception reaches it.
-                    if (reportingProvider != null) {
+                    // An abandoned or disconnected transfer is reported here with the configured
+                    // Destination; EndExecute reports every other failure when it reaches it.
+                    var reportedEx = ex is AggregateException ? ex.InnerException : ex;
+                    if (reportingProvider != null && (reportedEx is MediaProviderCallAbandonedException || reportedEx is MediaProviderAgentDisconnectedException)) {
                         reportingProvider.Routed(mediaRecord, false, Destination);
                     }
 
@@ -386,14 +387,16 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
             var reportingProvider = context.GetExtension<IReportingProvider>();
             var serviceBus = context.GetExtension<IServiceBus>();
             var record = MediaRecord.Get(context);
+            var transferred = false;
 
             try {
                 // EndInvoke rethrows whatever PerformAction threw, which selects the success,
                 // abandoned or failure path below.
                 mPerformActionDelegate.EndInvoke(result);
-                // The next action is scheduled before reporting, so a reporting or publishing
-                // error is caught below and also sends the flow down the failure path.
+                // The next action is scheduled before reporting; a reporting or publishing error
+                // after the transfer is only logged below and takes no failure path.
                 ScheduleNextAction(context);
+                transferred = true;
 
                 if (reportingProvider != null) {
                     reportingProvider.Routed(record, true, mFinalDestination);
@@ -411,6 +414,11 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch {
             } catch (MediaProviderAgentDisconnectedException) {
                 ScheduleNextAction(AbandonedBranch, context);
             } catch (Exception ex) {
+                if (transferred) {
+                    Log(context, ex, true);
+                    return;
+                }
+
                 // The generic log only writes its own detail when the call identifiers are not all
                 // present; otherwise the line with call and global call IDs replaces it.
                 var shouldLog = true;
