@@ -178,7 +178,8 @@ namespace Elderix.Routing.Workflow.Activities.Inqueue
             try
             {
                 // EndInvoke rethrows any exception from PerformAction; it is logged here and not
-                // rethrown, so a failed offer leaves the activity waiting on its bookmark.
+                // rethrown. A failed offer still waiting on its bookmark removes it and takes the
+                // failure branch; one whose router event has already chosen a branch is left.
                 mPerformActionDelegate.EndInvoke(result);
 
             }
@@ -188,6 +189,9 @@ namespace Elderix.Routing.Workflow.Activities.Inqueue
                 TraceHelper.DbTraceError(this, context, MediaRecord.Get(context), e);
 
                 TraceHelper.ConversationLog(this, MediaRecord.Get(context), e, true);
+
+                if (context.RemoveBookmark(BookmarkName))
+                    ScheduleNextAction(FailureBranch, context);
             }
 
         }
