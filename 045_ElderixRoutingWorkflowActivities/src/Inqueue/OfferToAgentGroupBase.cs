@@ -380,13 +380,12 @@ namespace Elderix.Routing.Workflow.Activities.Inqueue
         public override IEnumerable<Interfaces.IReportable> GetReportableChildren()
         {
             var reportableChildren = new List<Interfaces.IReportable>(base.GetReportableChildren());
-            // Unlike GetBookmarkableChildren, this does not null-check the branches, so
-            // IntervalBranch and CompletedBranch must be set here.
-            if (IntervalBranch.Handler is Interfaces.IReportable)
+            // Like GetBookmarkableChildren, branches that are not set are skipped.
+            if (IntervalBranch != null && IntervalBranch.Handler is Interfaces.IReportable)
             {
                 reportableChildren.Add(IntervalBranch.Handler as Interfaces.IReportable);
             }
-            if (CompletedBranch.Handler is Interfaces.IReportable)
+            if (CompletedBranch != null && CompletedBranch.Handler is Interfaces.IReportable)
             {
                 reportableChildren.Add(CompletedBranch.Handler as Interfaces.IReportable);
             }
