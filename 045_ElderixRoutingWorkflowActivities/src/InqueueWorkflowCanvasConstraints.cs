@@ -101,8 +101,8 @@ namespace Elderix.Routing.Workflow.Activities
                     int lastOTAGindex = sequence.Activities.IndexOf(orderedList.Last());
                     // The as cast yields null when the handler is not a SequenceActivity.
                     var timeoutHandler = orderedList.Last().TimeoutBranch.Handler as SequenceActivity;
-                    bool validated = sequence.Activities.OfType<InQueueTransferActivity>().Where(inq => inq != null && sequence.Activities.IndexOf(inq) > lastOTAGindex).Any() || timeoutHandler.Activities.OfType<InQueueTransferActivity>().Any();
-                    validated |= sequence.Activities.OfType<InterflowActivity>().Where(inter => inter != null && sequence.Activities.IndexOf(inter) > lastOTAGindex).Any() || timeoutHandler.Activities.OfType<InterflowActivity>().Any();
+                    bool validated = sequence.Activities.OfType<InQueueTransferActivity>().Where(inq => inq != null && sequence.Activities.IndexOf(inq) > lastOTAGindex).Any() || (timeoutHandler != null && timeoutHandler.Activities.OfType<InQueueTransferActivity>().Any());
+                    validated |= sequence.Activities.OfType<InterflowActivity>().Where(inter => inter != null && sequence.Activities.IndexOf(inter) > lastOTAGindex).Any() || (timeoutHandler != null && timeoutHandler.Activities.OfType<InterflowActivity>().Any());
 
                     if (!validated)
                     {
