@@ -65,6 +65,7 @@ namespace Elderix.Routing.Workflow.Activities.Media
 		public AddDialOutOfQueueOptionActivity()
 		{
 			this.SubroutineRefId = Guid.Empty;
+			this.MediaRecordVariable = new Variable<IMediaRecord>();
 		}
 
 		protected override void Execute(NativeActivityContext context)
