@@ -76,9 +76,9 @@ namespace Elderix.Routing.Workflow.Activities.Media
 					base.TerminateWorkflow(context, string.Empty);
 					CommonHelper.AbortMediaWorkflowSubroutines(conversation, workflowProvider);
 					// Hold-position options mark the conversation as Set here; further down a Set
-					// state becomes Resumed just before interflow. This line assumes the
+					// state becomes Resumed just before interflow. This is skipped when no
 					// conversation was found.
-					if (options[digits].Item2)
+					if (options[digits].Item2 && conversation != null)
 					{
 						conversation.HPiQState = HoldPositionInQueueState.Set;
 						Logger.Log(Level.Info, "{0} - HPiQSipTrace - HPiQ Record - ConversationID: [{1}] - HPiQState: [{2}]", new object[]
