@@ -164,7 +164,7 @@ namespace Elderix.Routing.Workflow.Activities
                         if (act.TargetActivity == null) return true;
                         var retVal = false;
                         var indexTreeEnum = indexTree.GetEnumerator();
-                        indexTreeEnum.MoveNext();
+                        if (!indexTreeEnum.MoveNext()) return act.TargetActivity.Equals(ParentWorkflowBookmark.Instance);
                         do
                         {
                             // Scanning stops at the first HoldStateActivity in the parent chain,
@@ -346,14 +346,16 @@ namespace Elderix.Routing.Workflow.Activities
         {
             // The bits are copied unchanged, so GuidToDecimal(DecimalToGuid(d)) gives back the bit
             // pattern of d.
-            _converter.Decimal = dec;
-            return _converter.Guid;
+            var converter = new DecimalGuidConverter();
+            converter.Decimal = dec;
+            return converter.Guid;
         }
 
         public static decimal GuidToDecimal(Guid guid)
         {
-            _converter.Guid = guid;
-            return _converter.Decimal;
+            var converter = new DecimalGuidConverter();
+            converter.Guid = guid;
+            return converter.Decimal;
         }
 
         #endregion Public Methods
