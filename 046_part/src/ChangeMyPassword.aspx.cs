@@ -78,9 +78,9 @@ public partial class webforms_myoptions_changemypassword : System.Web.UI.Page
             lblPasswordChanged.Visible = false;
             return;
         }
-        // Both values are upper-cased before comparing, so a confirmation that differs only in
-        // letter case still counts as a match.
-        if (!txtNewPassword.Text.ToUpper().Equals(txtConfirmNewPassword.Text.ToUpper()))
+        // Both values are compared exactly, so a confirmation that differs only in letter case
+        // does not count as a match.
+        if (!txtNewPassword.Text.Equals(txtConfirmNewPassword.Text, StringComparison.Ordinal))
         {
             lblErrorMessage.InnerText = Resources.ZENVAFENWebstrings._891;
             lblErrorMessage.Visible = true;
@@ -104,8 +104,8 @@ public partial class webforms_myoptions_changemypassword : System.Web.UI.Page
                 return;
             }
 
-            // This comparison is case-sensitive, unlike the confirmation check, so a password that
-            // matches the user name except for case is not rejected here.
+            // This comparison is case-sensitive, so a password that matches the user name except
+            // for case is not rejected here.
             if (txtNewPassword.Text.Equals(emp.Username))
             {
                 lblErrorMessage.InnerText = Resources.ZENVAFENWebstrings.ErrorPasswordSameAsUserName;
@@ -150,9 +150,9 @@ public partial class webforms_myoptions_changemypassword : System.Web.UI.Page
                 }
                 foreach (string key in qs.AllKeys)
                 {
-                    // Values are appended as they were parsed, without re-encoding, and the query
+                    // Keys and values are re-encoded before they are appended, and the query
                     // always ends with a trailing ampersand.
-                    str.Append(key + "=" + qs[key] + "&");
+                    str.Append(HttpUtility.UrlEncode(key) + "=" + HttpUtility.UrlEncode(qs[key]) + "&");
                 }
                 var uri = new Uri(Request.Url.AbsoluteUri);
                 string url = uri.GetLeftPart(UriPartial.Path);
