@@ -80,6 +80,7 @@ public partial class webforms_reporting_ElderixSPWebTraceReport : System.Web.UI.
     {
         // The row count is wrapped in a bold span. Index 0 is the count and index 1 is the number
         // of days.
+        dg_InboundTrace.DataBind();
         spnDesc.InnerHtml = string.Format(Resources.ZENVAFENWebstrings.InboundTrace_CallingDesc, "<span style=\"font-weight:bold;font-size:18px;\">" + dg_InboundTrace.Rows.Count + "</span>", m_numberofDays);
         title.Text = Resources.ZENVAFENWebstrings.InboundTrace_Title;
         spnTitle.InnerHtml = Resources.ZENVAFENWebstrings.InboundTrace_Title;
