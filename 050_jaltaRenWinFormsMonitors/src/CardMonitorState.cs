@@ -41,15 +41,15 @@ namespace jaltaRen.WinForms.Monitors
         /// newer list.
         /// </summary>
         private Guid m_cardStyleGUID; // << v1 definition, replaced with m_cardStateStyles >> //
-        private ArrayList m_cardStateStyles;
+        private ArrayList m_cardStateStyles = new ArrayList();
 
         private CardDesignMode m_cardDesignMode;
 
         //Grid Layout properties
         private bool m_showTooltips;
-        private bool m_showPattern;
+        private bool m_showPattern = true;
         private bool m_sortLongestLoggedOutFirstInByTime;
-        private bool m_showIMState;
+        private bool m_showIMState = true;
 
         public CardMonitorState(IStatePersistence statePersistenceProvider)
             :base(statePersistenceProvider)
@@ -147,8 +147,8 @@ namespace jaltaRen.WinForms.Monitors
         }
 
         /// <summary>
-        /// Leaves the design list null, unlike the persistence constructor, so CardStateDesignIDs
-        /// would fail on this path until it is set.
+        /// Starts with an empty design list and the same display defaults as the persistence
+        /// constructor.
         /// </summary>
         public CardMonitorState()
         {            
