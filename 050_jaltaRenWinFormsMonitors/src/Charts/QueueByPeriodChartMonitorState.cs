@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Data;
+using System.Globalization;
 using System.Resources;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
@@ -94,10 +95,9 @@ namespace jaltaRen.WinForms.Monitors.Charts
 			get { return m_fixedStartTime; }
 			set
 			{
-				// The setters rebuild the view only when the new value equals the old one and
-				// CreateDataView has already run; a changed value is stored but the filter is not
-				// recomputed until the next rebuild.
-				bool widgetInited = m_fixedStartTime.Equals(value);
+				// The setters rebuild the view only when the new value differs from the old one and
+				// CreateDataView has already run.
+				bool widgetInited = !m_fixedStartTime.Equals(value);
 				m_fixedStartTime = value;
 				if (widgetInited && m_dvCreated)
 					updateDataView();
@@ -112,7 +112,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
 			get { return m_hoursToChart; }
 			set
 			{
-				bool widgetInited = m_hoursToChart.Equals(value);
+				bool widgetInited = !m_hoursToChart.Equals(value);
 				m_hoursToChart = value;
 				if (widgetInited && m_dvCreated)
 					updateDataView();
@@ -127,7 +127,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
 			get { return m_intervalsToChart; }
 			set
 			{
-				bool widgetInited = m_intervalsToChart.Equals(value);
+				bool widgetInited = !m_intervalsToChart.Equals(value);
 				m_intervalsToChart = value;
 				if (widgetInited && m_dvCreated)
 					updateDataView();
@@ -142,7 +142,7 @@ namespace jaltaRen.WinForms.Monitors.Charts
 			get { return m_intervalType; }
 			set
 			{
-				bool widgetInited = m_intervalType.Equals(value);
+				bool widgetInited = !m_intervalType.Equals(value);
 				m_intervalType = value;
 				if (widgetInited && m_dvCreated)
 					updateDataView();
@@ -521,8 +521,9 @@ namespace jaltaRen.WinForms.Monitors.Charts
 					break;
 			}
 
-			// The date is embedded using the current culture's string form.
-			return string.Format("[IntervalTime] >= '{0}'", m_startTime.ToString());
+			// The date is embedded as an invariant-culture date literal.
+			return string.Format(CultureInfo.InvariantCulture, "[IntervalTime] >= #{0}#",
+				m_startTime.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
 		}
 		#endregion
 
