@@ -129,15 +129,22 @@ namespace jaltaRen.WinForms.Monitors.Charts
 			}
 			catch (Exception)
 			{
+				m_dsQueue = null;
 			}
 		}
 
 		private void configurationDataChanged(object sender, System.EventArgs e)
 		{
-			base.OnConfigurationDataChanged(sender, e);
-			// Dropping the dataset forces the next QueueData access to build a fresh one with the
-			// new configuration.
-			m_dsQueue = null;
+			try
+			{
+				base.OnConfigurationDataChanged(sender, e);
+			}
+			finally
+			{
+				// Dropping the dataset forces the next QueueData access to build a fresh one with the
+				// new configuration.
+				m_dsQueue = null;
+			}
 		}
 		#endregion
 
