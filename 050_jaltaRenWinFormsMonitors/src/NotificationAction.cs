@@ -215,11 +215,11 @@ namespace jaltaRen.WinForms.Monitors
 		}
 
 		/// <summary>
-		/// Hash code comes from the base type and does not follow the fields Equals compares.
+		/// Hash code comes from the duration and stay-open flag, which Equals also compares.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return NotificationDuration.GetHashCode() ^ NotificationStayOpenOnMouseOver.GetHashCode();
 		}
 
 		#endregion MemberFunctions
