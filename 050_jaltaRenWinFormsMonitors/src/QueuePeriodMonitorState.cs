@@ -108,7 +108,7 @@ namespace jaltaRen.WinForms.Monitors
         }
 
 		/// <summary>
-		/// Marshals the configuration change to the UI thread; any exception is swallowed.
+		/// Marshals the configuration change to the UI thread; any exception is traced and not rethrown.
 		/// </summary>
 		protected override void OnConfigurationDataChanged(object sender, EventArgs e)
 		{
@@ -122,8 +122,10 @@ namespace jaltaRen.WinForms.Monitors
 				else
 					configurationDataChanged(sender, e);
 			}
-			catch(Exception)
-			{}	
+			catch(Exception ex)
+			{
+				System.Diagnostics.Trace.TraceError("QueuePeriodMonitorState configuration change failed: {0}", ex);
+			}	
 		}
 
 		/// <summary>
