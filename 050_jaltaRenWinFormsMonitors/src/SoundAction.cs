@@ -221,17 +221,18 @@ namespace jaltaRen.WinForms.Monitors
 		}
 
 		/// <summary>
-		/// The copy gets the default interval, not this action's interval.
+		/// The copy gets this action's interval.
 		/// </summary>
 		public override object Clone()
 		{
 			SoundAction newSoundAction = new SoundAction(m_bBeep, m_strSoundFileName, m_bTriggerOnEnterOnly, m_bPlayOnce);
+			newSoundAction.m_continuousTimer.Interval = m_continuousTimer.Interval;
 			newSoundAction.Disabled = this.Disabled;
 			return newSoundAction;
 		}
 
 		/// <summary>
-		/// Equality ignores the timer interval and throws if SoundFileName is null.
+		/// Equality ignores the timer interval.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
@@ -241,7 +242,7 @@ namespace jaltaRen.WinForms.Monitors
 			{
 				SoundAction action = obj as SoundAction;
 				retVal = ( IsBeep == action.IsBeep 
-					&& SoundFileName.Equals(action.SoundFileName)
+					&& string.Equals(SoundFileName, action.SoundFileName)
 					&& TriggerOnEnterOnly == action.TriggerOnEnterOnly
 					&& PlayOnce == action.PlayOnce);
 			}
