@@ -159,23 +159,31 @@ namespace jaltaRen.Extensions.PluginFramework
         public void Load(List<string[]> lAssembly, ProservPluginSettings pps)
         {
             Logger.Log(Level.DEBUG, "DevMan is connected = " + DeviceMgr.IsConnected);
-            // Each call replaces the list, so instances from an earlier Load are no longer tracked
-            // and will not be updated or unloaded through this loader.
-            ProservPluginInstanceList = new List<ProservPluginInstance>();
+            // Instances from an earlier Load stay in the list, so they can still be updated and
+            // unloaded through this loader.
+            if (ProservPluginInstanceList == null)
+                ProservPluginInstanceList = new List<ProservPluginInstance>();
             this.ProservPluginSettings = pps;
             try
             {
                 foreach (string[] a in lAssembly)
                 {
-                    Logger.Log(Level.DEBUG, string.Format("Load(): Loading Assembly[{0}] Type[{1}]", a[0], a[1]));
-                    // The pair order must match GetPluginList: index 0 is the assembly path and
-                    // index 1 is the type name. The cast fails with InvalidCastException if the
-                    // type does not implement the contract.
-                    IProservPlugin plugin = (IProservPlugin)AppDomain.CurrentDomain.CreateInstanceFrom(a[0], a[1]).Unwrap();
-                    plugin.LoadPlugin(pps);
-                    ProservPluginInstance pfi = new ProservPluginInstance();
-                    pfi.PluginInstance = plugin;
-                    ProservPluginInstanceList.Add(pfi);
+                    try
+                    {
+                        Logger.Log(Level.DEBUG, string.Format("Load(): Loading Assembly[{0}] Type[{1}]", a[0], a[1]));
+                        // The pair order must match GetPluginList: index 0 is the assembly path and
+                        // index 1 is the type name. The cast fails with InvalidCastException if the
+                        // type does not implement the contract.
+                        IProservPlugin plugin = (IProservPlugin)AppDomain.CurrentDomain.CreateInstanceFrom(a[0], a[1]).Unwrap();
+                        plugin.LoadPlugin(pps);
+                        ProservPluginInstance pfi = new ProservPluginInstance();
+                        pfi.PluginInstance = plugin;
+                        ProservPluginInstanceList.Add(pfi);
+                    }
+                    catch (Exception e)
+                    {
+                        Logger.Log(Level.ERROR, string.Format("Load(): Error[{0}]", e));
+                    }
                 }
             }
             catch (ReflectionTypeLoadException e)
@@ -196,7 +204,8 @@ namespace jaltaRen.Extensions.PluginFramework
                 foreach (ProservPluginInstance pInstance in ProservPluginInstanceList)
                 {
                     IProservPlugin plugin = (IProservPlugin)pInstance.PluginInstance;
-                    plugin.UpdatePlugin(pps);
+                    if (plugin != null)
+                        plugin.UpdatePlugin(pps);
                 }
             }
             catch (ReflectionTypeLoadException e)
@@ -235,8 +244,8 @@ namespace jaltaRen.Extensions.PluginFramework
                     try
                     {
                         ((IProservPlugin)p.PluginInstance).UnloadPlugin();
-                        // The entry stays in the list with a null instance, so a later Update on
-                        // it throws NullReferenceException.
+                        // The entry stays in the list with a null instance, which a later Update
+                        // skips.
                         p.PluginInstance = null;
                     }
                     catch { }
