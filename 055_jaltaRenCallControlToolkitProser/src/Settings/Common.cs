@@ -181,7 +181,7 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
                     }
                     else
                     {
-                        value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY).GetValue(c_ENTERPRISEIPADDRESS, string.Empty));
+                        value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY)?.GetValue(c_ENTERPRISEIPADDRESS, string.Empty) ?? string.Empty);
                     }
 
                     if ((value == null) || (value == string.Empty))
@@ -232,7 +232,10 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
                     //We are an administrator, so allow setting of the Enterprise Address		
                     try
                     {
-                        Registry.LocalMachine.CreateSubKey(c_VERSION5_COMMON_SUBKEY).SetValue(Common.c_ENTERPRISEIPADDRESS, value);
+                        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(c_VERSION5_COMMON_SUBKEY))
+                        {
+                            key.SetValue(Common.c_ENTERPRISEIPADDRESS, value);
+                        }
                     }
                     catch (Exception ignore)
                     {
@@ -252,11 +255,20 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
                 bool isInAdministratorRole = principal.IsInRole(WindowsBuiltInRole.Administrator);
                 if (isInAdministratorRole)
                 {
-                    value = (string)(Registry.LocalMachine.CreateSubKey(c_VERSION5_COMMON_SUBKEY).GetValue(c_COMPUTERNAME, string.Empty));
+                    using (RegistryKey key = Registry.LocalMachine.CreateSubKey(c_VERSION5_COMMON_SUBKEY))
+                    {
+                        value = (string)(key.GetValue(c_COMPUTERNAME, string.Empty));
+                    }
                 }
                 else
                 {
-                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY).GetValue(c_COMPUTERNAME, string.Empty));
+                    using (RegistryKey key = Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY))
+                    {
+                        if (key != null)
+                        {
+                            value = (string)(key.GetValue(c_COMPUTERNAME, string.Empty));
+                        }
+                    }
                 }
 
                 return value;
@@ -293,7 +305,13 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
                 }
                 else
                 {
-                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY).GetValue(c_LOGSDIR, string.Empty));
+                    using (RegistryKey key = Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY))
+                    {
+                        if (key != null)
+                        {
+                            value = (string)(key.GetValue(c_LOGSDIR, string.Empty));
+                        }
+                    }
                 }
 
                 return value;
@@ -330,7 +348,7 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
                 }
                 else
                 {
-                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY).GetValue(c_BACKUPDIR, string.Empty));
+                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY)?.GetValue(c_BACKUPDIR, string.Empty) ?? string.Empty);
                 }
 
                 return value;
@@ -367,7 +385,7 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
                 }
                 else
                 {
-                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY).GetValue(c_REPORTINGDIR, string.Empty));
+                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY)?.GetValue(c_REPORTINGDIR, string.Empty) ?? string.Empty);
                     value = Path.Combine(value, c_FLEXDIR);
                 }
 
@@ -390,7 +408,7 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
                 }
                 else
                 {
-                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY).GetValue(c_REPORTINGDIR, string.Empty));
+                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY)?.GetValue(c_REPORTINGDIR, string.Empty) ?? string.Empty);
                 }
 
                 return value;
@@ -427,7 +445,7 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
                 }
                 else
                 {
-                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY).GetValue(c_DATADIR, string.Empty));
+                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY)?.GetValue(c_DATADIR, string.Empty) ?? string.Empty);
                 }
 
                 return value;
@@ -465,7 +483,7 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
                 }
                 else
                 {
-                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY).GetValue(c_REPORTINGDIR, string.Empty));
+                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY)?.GetValue(c_REPORTINGDIR, string.Empty) ?? string.Empty);
                     value = Path.Combine(value, c_SYNCDIR);
                 }
 
@@ -487,7 +505,7 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
                 }
                 else
                 {
-                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY).GetValue(c_SOURCEDIR, string.Empty));
+                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY)?.GetValue(c_SOURCEDIR, string.Empty) ?? string.Empty);
                 }
 
                 return value;
@@ -523,7 +541,7 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
                 }
                 else
                 {
-                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY).GetValue(c_MEDIADIR, string.Empty));
+                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY)?.GetValue(c_MEDIADIR, string.Empty) ?? string.Empty);
                 }
 
                 return value;
@@ -559,7 +577,13 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
                 }
                 else
                 {
-                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY).GetValue(c_WORKFLOWDIR, string.Empty));
+                    using (RegistryKey key = Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY))
+                    {
+                        if (key != null)
+                        {
+                            value = (string)(key.GetValue(c_WORKFLOWDIR, string.Empty));
+                        }
+                    }
                 }
 
                 return value;
@@ -603,7 +627,7 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
                 }
                 else
                 {
-                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY).GetValue(c_SERVERVERSION, string.Empty));
+                    value = (string)(Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY)?.GetValue(c_SERVERVERSION, string.Empty) ?? string.Empty);
                 }
 
                 if (!String.IsNullOrEmpty(value)  )
@@ -635,10 +659,12 @@ namespace jaltaRen.CallControl.Toolkit.Proserv.Settings
             get
             {
                 string value = "0";
-                RegistryKey commonKey = Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY);
-                if (commonKey != null)
+                using (RegistryKey commonKey = Registry.LocalMachine.OpenSubKey(c_VERSION5_COMMON_SUBKEY))
                 {
-                    value = (string)commonKey.GetValue(c_SERVICEPACKLEVEL, "0");
+                    if (commonKey != null)
+                    {
+                        value = (string)commonKey.GetValue(c_SERVICEPACKLEVEL, "0");
+                    }
                 }
                 return value;
             }
