@@ -914,10 +914,10 @@ namespace DalvoRia
                             if (chkExcelMail.Checked)
                             {
                                 // The group and contact lists keep "0" as the entry for no choice,
-                                // so these values must parse as Guids; a plain "0" makes the Guid
-                                // constructor throw.
-                                objReport.ExcelDistMailGroupKey = new Guid(cboContactGroups.SelectedItem.Value);
-                                objReport.ExcelDistMailContactKey = new Guid(cboContacts.SelectedValue);
+                                // which is stored as an empty key instead of being parsed as a
+                                // Guid.
+                                objReport.ExcelDistMailGroupKey = cboContactGroups.SelectedItem.Value == "0" ? System.Guid.Empty : new Guid(cboContactGroups.SelectedItem.Value);
+                                objReport.ExcelDistMailContactKey = cboContacts.SelectedValue == "0" ? System.Guid.Empty : new Guid(cboContacts.SelectedValue);
                                 objReport.ExcelDistEmailSpecifiedAddress = txtSpecifyEmailAddress.Text;
                                 objReport.ExcelMailStateKey = jaltaRen.Lookup.States.Pending;
                             }
@@ -977,8 +977,8 @@ namespace DalvoRia
 
                         if (chkExcelMail.Checked)
                         {
-                            objReport.ExcelDistMailGroupKey = new Guid(cboContactGroups.SelectedItem.Value);
-                            objReport.ExcelDistMailContactKey = new Guid(cboContacts.SelectedValue);
+                            objReport.ExcelDistMailGroupKey = cboContactGroups.SelectedItem.Value == "0" ? System.Guid.Empty : new Guid(cboContactGroups.SelectedItem.Value);
+                            objReport.ExcelDistMailContactKey = cboContacts.SelectedValue == "0" ? System.Guid.Empty : new Guid(cboContacts.SelectedValue);
                             objReport.ExcelDistEmailSpecifiedAddress = txtSpecifyEmailAddress.Text;
                             objReport.ExcelMailStateKey = jaltaRen.Lookup.States.Pending;
                         }
@@ -1137,7 +1137,7 @@ namespace DalvoRia
             clientScriptString += " \t\t\treturn;";
             clientScriptString += " \t\t}";
             clientScriptString += " \t}";
-            clientScriptString += " \tif(document.all." + MailToContactsOptionList.ClientID + "_2.checked)";
+            clientScriptString += " \tif(document.all." + MailToContactsOptionList.ClientID + "_3.checked)";
             clientScriptString += " \t{";
             clientScriptString += " \t\tif(document.all." + txtSpecifyEmailAddress.ClientID + ".value == '')";
             clientScriptString += " \t\t{";
