@@ -24,24 +24,24 @@ namespace jaltaRen.MiAudioLib
         }
 
         /// <summary>
-        /// Array.Resize replaces the local copy of buffer, so the caller's array is never filled.
-        /// The caller receives only the returned size.
+        /// The frame is copied into the caller's buffer starting at offset, and its size is
+        /// returned.
         /// </summary>
         public override int Read(byte[] buffer, int offset, int count)
         {
-            // The offset and count are passed to the interface instead of being used as positions
-            // in buffer.
+            // The offset and count are also passed to the interface.
             PF_MiAUDIO_RC rc = MiAudioInterface.ReadAudioBuffer(ref this.mID, ref this.mAudioBufferFrame,offset, count, false);
             if (rc == PF_MiAUDIO_RC.SUCCESS)
             {
-                Array.Resize<byte>(ref buffer, this.mAudioBufferFrame.m_BufferSize);
-                this.mAudioBufferFrame.CopyBufferTo(buffer);
+                byte[] frame = new byte[this.mAudioBufferFrame.m_BufferSize];
+                this.mAudioBufferFrame.CopyBufferTo(frame);
+                Array.Copy(frame, 0, buffer, offset, frame.Length);
                 Logger.Log(
                     Level.DEBUG,
                     this.mToken,
                     "Read AudioBuffer - Size [{0}] - Buffer[{1}].",
                     this.mAudioBufferFrame.m_BufferSize,
-                    BitConverter.ToString(buffer));
+                    BitConverter.ToString(frame));
             }
             else
             {
@@ -51,9 +51,8 @@ namespace jaltaRen.MiAudioLib
                     "Failed to read AudioBuffer - ReturnCode:[{0}]",
                     rc);
             }
-            // The size from the frame is returned even on failure. This is the frame's leftover
-            // size, which may come from an earlier read, rather than 0.
-            return this.mAudioBufferFrame.m_BufferSize;
+            // The size from the frame is returned on success, and 0 on failure.
+            return rc == PF_MiAUDIO_RC.SUCCESS ? this.mAudioBufferFrame.m_BufferSize : 0;
         }
 
         /// <summary>
