@@ -376,7 +376,7 @@ namespace jaltaRen.MiAudioLib
                         // Logging and trusted-app setup failures are swallowed by the inner catch,
                         // so the driver Init below still runs; only a null or empty appName skips
                         // the trusted setup.
-                        if (appName != string.Empty)
+                        if (!string.IsNullOrEmpty(appName))
                         {
                             rc = MiAudioInterface.InitTrustedAppParam(
                                 new PF_MiAUDIO_TRUSTEDAPP_PARAMS { m_strApplicationName = appName });
