@@ -121,6 +121,7 @@ public partial class BulletinBoard2 : System.Web.UI.Page
         TextBox1.Text = string.Empty;
         labelShiftAlreadyStarted.Visible = false;
         Label28.Visible = false;
+        getNextWizardButton().Enabled = true;
     }
     /// <summary>
     /// Called when an available shift is selected on the employee-portal page.
@@ -170,11 +171,14 @@ public partial class BulletinBoard2 : System.Web.UI.Page
 
                     Session["selectedScheduleID"] = reader.GetGuid(2); // Schedule ID
 
-                    // Notes are optional; when null the session keeps whatever value an earlier
-                    // selection left.
+                    // Notes are optional; when null the session holds an empty string.
                     if (!reader.IsDBNull(1))
                     {
                         Session["biddeeNotes"] = reader.GetString(1); // Biddee notes
+                    }
+                    else
+                    {
+                        Session["biddeeNotes"] = string.Empty;
                     }
 
                     // Retrieve name of shift biddee and store for use in later pages.
@@ -214,18 +218,19 @@ public partial class BulletinBoard2 : System.Web.UI.Page
     /// <param name="e">System Event Type.</param>
     protected void GridView1_DataBound(object sender, EventArgs e)
     {
-        // An empty list hides the calendar as well as the grid, leaving only the no-shifts
-        // message.
+        // An empty list hides the grid, leaving the calendar and the no-shifts message.
         if (GridView1.Rows.Count < 1)
         {
             GridView1.Visible = false;
-            Calendar1.Visible = false;
+            Calendar1.Visible = true;
             labelNoShifts.Visible = true;
             labelClickToViewShiftDetails.Visible = false;
         }
         else
         {
             //prefixes the name in the column cell with the employee's first initial.
+            GridView1.Visible = true;
+            labelNoShifts.Visible = false;
             labelClickToViewShiftDetails.Visible = true;
             foreach (System.Web.UI.WebControls.GridViewRow row in GridView1.Rows)
             {
@@ -261,6 +266,7 @@ public partial class BulletinBoard2 : System.Web.UI.Page
         // Resets paging and selection because the earlier page and row may not exist for the new
         // date.
         GridView1.PageIndex = 0;
+        GridView1.Visible = true;
         GridView1.SelectedIndex = -1;
     }
     /// <summary>
@@ -291,6 +297,7 @@ public partial class BulletinBoard2 : System.Web.UI.Page
             else
             {
                 getNextWizardButton().Enabled = true;
+                Label28.Visible = false;
                 // Selecting a valid shift advances the wizard directly to confirmation.
                 Wizard1.ActiveStepIndex = Wizard1.ActiveStepIndex + 1;
             }
