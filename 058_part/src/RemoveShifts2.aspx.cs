@@ -189,18 +189,14 @@ public partial class RemoveShifts2 : System.Web.UI.Page
             conn.Open();
             // Unlocks the shift, resets its bid status to 0 and clears the notes, which takes it
             // off the trade list.
-            using (SqlCommand command = new SqlCommand("UPDATE [tblCCS_ShiftTimeEvent] SET [Locked] = 0, [BidStatus] = 0, [EmployeeNotes] = NULL WHERE [TimeEventID] = @timeEventID", conn))
+            using (SqlCommand command = new SqlCommand("UPDATE [tblCCS_ShiftTimeEvent] SET [Locked] = 0, [BidStatus] = 0, [EmployeeNotes] = NULL WHERE [TimeEventID] = @timeEventID AND [BidStatus] = 1 AND [EmployeeID] = @employeeID", conn))
             {
                 command.Parameters.AddWithValue("@timeEventID", GridView1.DataKeys[GridView1.SelectedIndex].Value);
+                command.Parameters.AddWithValue("@employeeID", (Guid)Session["EmployeeID"]);
                 result = command.ExecuteNonQuery();
             }
 
         }
-
-        // The scheduling server is told the bid status changed so it picks up the freed shift.
-        EmployeePortalMessage m = new EmployeePortalMessage(PortalEventType.BidStatusUpdated);
-        m.ShiftID = (Guid)GridView1.DataKeys[GridView1.SelectedIndex].Value;
-        ApplicationUtilities.SendCCSServerMessage(m);
 
         // Zero rows affected means the shift no longer exists, and the user sees the unavailable
         // message.
@@ -209,6 +205,11 @@ public partial class RemoveShifts2 : System.Web.UI.Page
             Session["errorMsg"] = Resources.PageCommon.CannotComplete + Resources.PageCommon.ShiftUnavailable;
             Response.Redirect("ErrorMsg.aspx");
         }
+
+        // The scheduling server is told the bid status changed so it picks up the freed shift.
+        EmployeePortalMessage m = new EmployeePortalMessage(PortalEventType.BidStatusUpdated);
+        m.ShiftID = (Guid)GridView1.DataKeys[GridView1.SelectedIndex].Value;
+        ApplicationUtilities.SendCCSServerMessage(m);
         Response.Redirect("~/StartPage.aspx");
     }
 
