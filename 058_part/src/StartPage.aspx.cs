@@ -51,7 +51,7 @@ public partial class ErrorMsg : System.Web.UI.Page
         MenuStatusBar.Visible = false;
 
         // Expects the failing page to have set the message in session before redirecting here.
-        Label1.Text = Session["errorMsg"].ToString();
+        Label1.Text = Convert.ToString(Session["errorMsg"]);
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
