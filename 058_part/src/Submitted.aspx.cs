@@ -311,7 +311,7 @@ public partial class Submitted : System.Web.UI.Page
                     // The bidder frees the shift they proposed in exchange, and only if a proposed
                     // shift exists.
                     portalEvent |= 2; // delete but archive employee2's bulletin board entry
-                    command.CommandText = "UPDATE [tblCCS_ShiftBulletinBoard] SET [ViewState] = @viewState WHERE ([RowID] = @rowID)";
+                    command.CommandText = "UPDATE [tblCCS_ShiftBulletinBoard] SET [ViewState] = [ViewState] | @viewState WHERE ([RowID] = @rowID)";
                     command.Parameters.AddWithValue("@viewState", portalEvent);
                     command.Parameters.AddWithValue("@rowID", GridView1.DataKeys[GridView1.SelectedIndex].Values[6].ToString());
                     command.ExecuteNonQuery();
@@ -332,7 +332,7 @@ public partial class Submitted : System.Web.UI.Page
                 {
                     // The offering employee frees their own offered shift (key 0).
                     portalEvent |= 1; // delete but archive employee1's bulletin board entry
-                    command.CommandText = "UPDATE [tblCCS_ShiftBulletinBoard] SET [ViewState] = @viewState WHERE ([RowID] = @rowID)";
+                    command.CommandText = "UPDATE [tblCCS_ShiftBulletinBoard] SET [ViewState] = [ViewState] | @viewState WHERE ([RowID] = @rowID)";
                     command.Parameters.AddWithValue("@viewState", portalEvent);
                     command.Parameters.AddWithValue("@rowID", GridView1.DataKeys[GridView1.SelectedIndex].Values[6].ToString());
                     command.ExecuteNonQuery();
