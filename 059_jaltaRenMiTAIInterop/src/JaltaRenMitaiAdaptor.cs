@@ -461,7 +461,7 @@ namespace jaltaRen.MiTAI.Interop
             ClipData.CallerNameDisplay = callerNameDisplay;
 
             PF_MiTAI_DN DN = GetMitaiDnStruct(dn);
-            PF_MiTAI_DN SRC = GetMitaiDnStruct(dn);
+            PF_MiTAI_DN SRC = GetMitaiDnStruct(sourceDn);
             PF_MiTAI_DN DSTN = GetMitaiDnStruct(destinationDn);
            
             return MiTAIBase.PF_SXMakeCall(hPBX, ref DN, hMON, ref SRC, ref DSTN, ref defaultUser, ref ClipData);
