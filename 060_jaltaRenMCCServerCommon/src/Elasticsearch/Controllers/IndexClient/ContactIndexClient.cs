@@ -43,9 +43,9 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
 
                 var response = ExecuteOperationWithShardCorruptionControl(() => Client.Get<ContactRecord>(request), indexName);
 
-                // A missing record is reported as MissingRecordException before the validity
-                // check, so callers can tell "not found" from other failures.
-                if (!response.Found)
+                // A missing record (a 404 reply) is reported as MissingRecordException, so callers
+                // can tell "not found" from other failures.
+                if (!response.Found && response.ApiCall?.HttpStatusCode == 404)
                 {
                     throw new MissingRecordException(recordId, $"Record {recordId} not found in index {indexName}");
                 }
