@@ -166,7 +166,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
         /// <summary>
         /// Backs up under the backup directory, or under the logs directory if that cannot be
         /// created. The subfolder is the index name if given, otherwise the name of the folder two
-        /// levels above the shard's "index" folder.
+        /// levels above the shard's "index" folder, with a further subfolder named after the shard folder.
         /// </summary>
         private bool BackupSegmentFile(FileInfo oldestSegmentFile, string indexName = "")
         {
@@ -210,7 +210,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
                 indexDir = indexIdDirectory.Name;
             }
 
-            segmentFilesBackupDir = Path.Combine(segmentFilesBackupDir, indexDir);
+            segmentFilesBackupDir = Path.Combine(segmentFilesBackupDir, indexDir, oldestSegmentFile.Directory?.Parent?.Name ?? string.Empty);
             if (!CreateDirectory(segmentFilesBackupDir))
             {
                 return false;
@@ -224,7 +224,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
         }
 
         /// <summary>
-        /// Same layout as BackupSegmentFile, but under a CorruptedFiles folder.
+        /// Same layout as BackupSegmentFile without the shard subfolder, but under a CorruptedFiles folder.
         /// </summary>
         private bool BackupCorruptedFile(FileInfo corruptedFile, string indexName = "")
         {
