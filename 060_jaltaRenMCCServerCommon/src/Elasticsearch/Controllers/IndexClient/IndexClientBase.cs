@@ -170,9 +170,9 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
                     throw new Exception(response.ServerError != null ? ((global::System.Object)response.ServerError.Error).ToString() : "Unknown error");
                 }
 
-                // The log wording depends only on whether any shard reported success; the request
-                // is not changed by it.
-                Logger.Log(this, Level.Info, response.Shards.Successful > 0
+                // The log wording depends only on whether the server reports the record as newly
+                // created; the request is not changed by it.
+                Logger.Log(this, Level.Info, response.Result == Result.Created
                                   ? "Record '{0}' indexed successfully in index '{1}'"
                                   : "Record '{0}' already indexed in '{1}'; it got re-indexed (overwritten) successfully",
                               record.Id, indexName);
@@ -369,8 +369,9 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
 
                             // Only items that failed with 429 are resent; items that failed for
                             // any other reason in this round are dropped from the retry and are
-                            // not reported as failed.
+                            // reported as failed.
                             var retryItemsDictionary = response.ItemsWithErrors.Where(i => i.Status == 429).ToDictionary(r => r.Id, s => s.Index);
+                            failedRecordIdsTemp.AddRange(response.ItemsWithErrors.Where(i => i.Status != 429).Select(s => s.Id));
 
                             logDeletionFailure(retryItemsDictionary.Keys);
 
@@ -384,20 +385,23 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
                         if (!response.IsValid)
                         {
                             failedRecordIds = new List<string>();
-                            failedRecordIds.AddRange(response.ItemsWithErrors.Where(i => i.Status == 429).Select(s => s.Id).ToList());
+                            failedRecordIds.AddRange(failedRecordIdsTemp);
+                            failedRecordIds.AddRange(response.ItemsWithErrors.Select(s => s.Id).ToList());
 
                             // Considering for valid records to be handled correctly by FTS as a success because bulk delete is only valid for deletes with missing records.
                             logDeletionSuccess(response.Items.Where(i => i.IsValid).ToDictionary(r => r.Id, s => s.Index).Keys);
                             logDeletionFailure(response.Items.Where(i => i.Status == 429).ToDictionary(r => r.Id, s => s.Index).Keys);
 
-                            // On this path failedRecordIds holds only the ids still failing with
-                            // 429 after the last retry, not every id that was passed in.
+                            // On this path failedRecordIds holds the ids that failed in earlier
+                            // rounds plus those still failing after the last retry, not every id
+                            // that was passed in.
                             return;
                         }
 
                         logDeletionSuccess(response.Items.Where(i => i.IsValid).ToDictionary(r => r.Id, s => s.Index).Keys);
                         // Returning here skips the not-found grouping below, so after a retry
                         // round, records that were missing are not reported as failed.
+                        failedRecordIds = failedRecordIdsTemp;
                         return;
                     }
 
@@ -458,9 +462,9 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
             {
                 var response = ExecuteOperationWithShardCorruptionControl(() =>
                     Client.Get<TIndexRecord>(new GetRequest(indexName, recordId)), indexName);
-                // Found is checked first so a missing record raises MissingRecordException; an
-                // invalid call also reports Found as false, so server errors take that path too.
-                if (!response.Found)
+                // A not-found (404) reply raises MissingRecordException; other server errors,
+                // which also report Found as false, fall through to the generic error below.
+                if (!response.Found && response.ApiCall?.HttpStatusCode == 404)
                 {
                     throw new MissingRecordException(recordId, string.Format("Record {0} not found in index {1}", recordId, indexName));
                 }
