@@ -55,9 +55,9 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
             try
             {
                 var response = ExecuteOperationWithShardCorruptionControl(() => Client.Get<MsgRecord>(request), indexName);
-                // Checked before validity so that a missing record surfaces as
+                // Checked before validity so that a missing record (a 404 reply) surfaces as
                 // MissingRecordException, which the caller can tell apart from other failures.
-                if (!response.Found) throw new MissingRecordException(recordId, $"Record {recordId} not found in index {indexName}");
+                if (!response.Found && response.ApiCall?.HttpStatusCode == 404) throw new MissingRecordException(recordId, $"Record {recordId} not found in index {indexName}");
                 if (!response.IsValid) throw new Exception(response.ServerError?.Error.ToString() ?? "Unknown error");
 
                 var result = new Dictionary<AttachmentPropertyName, IEnumerable<string>>();
