@@ -61,9 +61,9 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
 
                 var response = ExecuteOperationWithShardCorruptionControl(()=> Client.Get<PopularityRecord>(request), indexName);
                 
-                // Checked before IsValid because a missing document is reported as its own
-                // exception type, which callers can tell apart from server errors.
-                if (!response.Found)
+                // Checked before IsValid because a missing document (a 404 reply) is reported as
+                // its own exception type, which callers can tell apart from server errors.
+                if (!response.Found && response.ApiCall?.HttpStatusCode == 404)
                 {
                     throw new MissingRecordException(recordId, String.Format("Record {0} not found in index {1}", recordId, indexName));
                 }
