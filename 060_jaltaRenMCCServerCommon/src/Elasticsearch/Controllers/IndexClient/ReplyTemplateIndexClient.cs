@@ -79,10 +79,10 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
                 GetResponse<ReplyTemplateRecord> response =
                     ExecuteOperationWithShardCorruptionControl(() => Client.Get<ReplyTemplateRecord>(request), indexName);
 
-                // Checked before IsValid, so a missing document surfaces as MissingRecordException
-                // rather than the generic error below, letting callers tell "not found" apart from
-                // a server failure.
-                if (!response.Found)
+                // Checked before IsValid, so a missing document (a 404 reply)
+                // surfaces as MissingRecordException rather than the generic error below, letting
+                // callers tell "not found" apart from a server failure.
+                if (!response.Found && response.ApiCall?.HttpStatusCode == 404)
                 {
                     throw new MissingRecordException(recordId, $"Record {recordId} not found in index {indexName}");
                 }
