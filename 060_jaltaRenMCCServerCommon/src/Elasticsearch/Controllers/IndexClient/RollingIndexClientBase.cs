@@ -178,7 +178,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
                     // The Found check comes before IsValid so that a missing document surfaces as
                     // MissingRecordException, which callers can tell apart from other failures,
                     // rather than as a generic error.
-                    if (!result.Found)
+                    if (!result.Found && result.ApiCall?.HttpStatusCode == 404)
                     {
                         throw new MissingRecordException(recordId,
                             $"Record {recordId} not found in index {indexName}");
@@ -294,7 +294,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
                         () => Client.Get<TRollingIndexRecord>(request),
                         indexName);
 
-                    if (!result.Found)
+                    if (!result.Found && result.ApiCall?.HttpStatusCode == 404)
                     {
                         throw new MissingRecordException(recordId,
                             $"Record {recordId} not found in index {indexName}");
