@@ -186,7 +186,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
                     // A missing lock ends the call at once with false and no retry. Found is
                     // tested before IsValid so that a not-found reply is not turned into an
                     // exception and retried.
-                    if (!getResponse.Found) 
+                    if (!getResponse.Found && getResponse.ApiCall != null && getResponse.ApiCall.HttpStatusCode == 404) 
                     {
                         return false;
                     }
@@ -289,7 +289,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
                 try
                 {
                     var getResponse = await DralelioElasticClient.GetAsync<object>(resourceId, g => InitGetDescriptor(g));
-                    if (!getResponse.Found) 
+                    if (!getResponse.Found && getResponse.ApiCall != null && getResponse.ApiCall.HttpStatusCode == 404) 
                     {
                         return false;
                     }
@@ -470,9 +470,9 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
 
                 // Items that are valid but report failed shards are treated as records that do not
                 // exist.
-                if (bulkDeleteResponseItems.Any(r => r.IsValid && r.Shards.Failed > 0))
+                if (bulkDeleteResponseItems.Any(r => r.IsValid && r.Shards.Successful > 0))
                 {
-                        logSuccess(bulkDeleteResponseItems.Where(r => r.IsValid && r.Shards.Failed > 0).Select(r => r.Id));
+                        logSuccess(bulkDeleteResponseItems.Where(r => r.IsValid && r.Shards.Successful > 0).Select(r => r.Id));
                 }
 
                 var failedRecordIdsTemp = new List<string>();
@@ -612,8 +612,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
             // resulting document, which Acquire reads to see who won.
             return descriptor.Index(Index)
                 .Script(s => s.Source("if (ctx._source.owner == params.owner) { if (ctx._source.ttl < params.ttl) { ctx._source.ttl = params.ttl; } else { ctx.op = 'noop' } }")
-                               .Params(p => p.Add(OwnerFieldName, ownerId))
-                               .Params(p => p.Add(TtlFieldName, ttlTicks)))
+                               .Params(p => p.Add(OwnerFieldName, ownerId).Add(TtlFieldName, ttlTicks)))
                 .SourceEnabled(true)
                 .Upsert(new { owner = ownerId, acquired = DateTimeOffset.Now, ttl = ttlTicks});
         }
