@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Extensions
 {
@@ -17,9 +18,9 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Extensions
         public static string ToElasticsearchDateFormat(this DateTime dateTime)
         {
             string format = dateTime.Kind == DateTimeKind.Utc ? UtcTimeFormat : LocalTimeFormat;
-            // The current culture is used, so a culture with a non-Gregorian calendar or other
-            // separators changes the output.
-            return dateTime.ToString(format);
+            // The invariant culture is used, so the calendar and separators do not depend on the
+            // server's culture.
+            return dateTime.ToString(format, CultureInfo.InvariantCulture);
         }
 
         public static string ToElasticsearchDateFormat(this DateTime? dateTime)
