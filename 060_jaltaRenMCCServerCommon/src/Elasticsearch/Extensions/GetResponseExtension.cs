@@ -237,8 +237,8 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Extensions
         }
 
         /// <summary>
-        /// Only the first entry of a multi-valued field is returned. A null array gives an empty
-        /// string, but an empty array throws IndexOutOfRangeException.
+        /// Only the first entry of a multi-valued field is returned. A null or empty array gives an
+        /// empty string.
         /// </summary>
         public static string GetIntPropertyValue<TIndexRecord>(this GetResponse<TIndexRecord> response,
             string propertyNameInIndex)
@@ -247,7 +247,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Extensions
             var propertyValueArray =
                 response.Fields?.ValuesOf<int?>(propertyNameInIndex);
 
-            return propertyValueArray is null
+            return propertyValueArray is null || propertyValueArray.Length == 0
                 ? string.Empty
                 : propertyValueArray[0].ToString();
         }
@@ -277,7 +277,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Extensions
                 var propertyValueArray =
                     response.Fields?.ValuesOf<DateTime?>(propertyNameInIndex);
 
-                if (propertyValueArray is null)
+                if (propertyValueArray is null || propertyValueArray.Length == 0)
                     return string.Empty;
 
                 var propertyValue = propertyValueArray[0];
@@ -305,7 +305,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Extensions
         }
 
         /// <summary>
-        /// A null first entry is returned as null here, not as an empty string.
+        /// A null first entry is returned as an empty string.
         /// </summary>
         public static string GetStringPropertyValue<TIndexRecord>(this GetResponse<TIndexRecord> response,
             string propertyNameInIndex)
@@ -314,9 +314,9 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Extensions
             var propertyValueArray =
                 response.Fields?.ValuesOf<string>(propertyNameInIndex);
 
-            return propertyValueArray is null
+            return propertyValueArray is null || propertyValueArray.Length == 0
                 ? string.Empty
-                : propertyValueArray[0];
+                : propertyValueArray[0] ?? string.Empty;
         }
 
         public static string GetGuidPropertyValue<TIndexRecord>(this GetResponse<TIndexRecord> response,
@@ -326,7 +326,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Extensions
             var propertyValueArray =
                 response.Fields?.ValuesOf<Guid?>(propertyNameInIndex);
 
-            return propertyValueArray is null
+            return propertyValueArray is null || propertyValueArray.Length == 0
                 ? string.Empty
                 : propertyValueArray[0].ToString();
         }
@@ -374,14 +374,13 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Extensions
             var propertyValueArray =
                 response.Fields?.ValuesOf<DateTime?>(propertyNameInIndex);
 
-            // Only UTC values use the index date format. Non-UTC values are converted to UTC and
-            // then formatted with the culture-dependent DateTime.ToString, so the two branches
-            // produce different text formats.
+            // UTC values use the index date format directly. Non-UTC values are converted to UTC and
+            // then formatted with the same index date format.
             return propertyValueArray?.Select(
                 a => a.HasValue
                     ? a.Value.Kind == DateTimeKind.Utc
                         ? a.Value.ToElasticsearchDateFormat()
-                        : a.Value.ToUniversalTime().ToString()
+                        : a.Value.ToUniversalTime().ToElasticsearchDateFormat()
                     : string.Empty) ?? new List<string>();
         }
 
