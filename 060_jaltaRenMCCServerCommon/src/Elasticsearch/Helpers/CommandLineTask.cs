@@ -154,10 +154,19 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Helpers
                             process.WaitForExit(Timeout);
                             if (!process.HasExited)
                             {
-                                // The process is left running when this throws; the catch below
+                                // The process is stopped before this throws; the catch below
                                 // only records the message.
+                                try
+                                {
+                                    process.Kill();
+                                }
+                                catch (InvalidOperationException)
+                                {
+                                    // The process exited before it could be stopped.
+                                }
                                 throw new TimeoutException("The operation has exceeded the timeout without completion.");
                             }
+                            process.WaitForExit(); // lets the asynchronous readers finish
                         }
                         else
                         {
