@@ -54,6 +54,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Helpers
         #region Private Variables
 
         // Define variable to hold the main PowerShell object
+        [ThreadStatic]
         protected static PowerShell powerShell;
 
         #endregion Private Variables
@@ -90,8 +91,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Helpers
 		#endregion
 
         /// <summary>
-        /// Any error in Initialize is only recorded, so the script still runs, possibly with a null
-        /// or stale script value.
+        /// Any error in Initialize is recorded and the script is then not run.
         /// </summary>
         public void Process()
 		{
@@ -99,7 +99,10 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Helpers
             try
             {
                 Initialize();
-                ExecutePowerShellCommand(script);
+                if (initialized)
+                {
+                    ExecutePowerShellCommand(script);
+                }
             }
             catch(Exception except)
             {
@@ -202,7 +205,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Helpers
         /// </summary>
         private void setExecutionPolicy()
 		{
-			ExecutePowerShellCommand("Set-ExecutionPolicy Unrestricted");
+			ExecutePowerShellCommand("Set-ExecutionPolicy -Scope Process Unrestricted");
 		}
 
 		protected bool ExecutePowerShellCommand(string psCommand)
@@ -211,15 +214,15 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Helpers
                                                                                 psCommand ));
 			try
 			{
-                // A fresh runspace is used for each call, so the execution-policy call does not
-                // carry state into the script's run.
+                // A fresh runspace is used for each call; the process-scope execution policy
+                // still applies to the script's run.
                 using(powerShell = PowerShell.Create())
 				{
 					if(string.IsNullOrEmpty(workingDirectory) == false)
 					{
-						// The directory goes inside double quotes without escaping, so a path
-						// containing a quote breaks the generated script.
-						powerShell.AddScript(string.Format("set-location \"{0}\";", workingDirectory));
+						// The directory goes inside single quotes with embedded quotes doubled,
+						// so it is taken literally.
+						powerShell.AddScript(string.Format("set-location '{0}';", workingDirectory.Replace("'", "''")));
 					}
 					powerShell.AddScript(psCommand);
 
@@ -231,14 +234,21 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Helpers
                         var output = new PSDataCollection<PSObject>();
                         output.DataAdded += OutputOnDataAdded;
                         // Polls every 500 ms until a terminal state is reached, with no time
-                        // limit. In this mode, errors in the error stream are not checked or
-                        // recorded.
-                        powerShell.BeginInvoke<PSObject, PSObject>(null, output);
+                        // limit, then ends the invocation and checks the error stream.
+                        IAsyncResult asyncResult = powerShell.BeginInvoke<PSObject, PSObject>(null, output);
                         while(powerShell.InvocationStateInfo.State != PSInvocationState.Completed
                               && powerShell.InvocationStateInfo.State != PSInvocationState.Failed
                               && powerShell.InvocationStateInfo.State != PSInvocationState.Stopped)
                         {
                             Thread.Sleep(500);
+                        }
+                        powerShell.EndInvoke(asyncResult);
+
+                        if(powerShell.Streams.Error.Count > 0)
+                        {
+                            Logger.Log(Level.Warn, mToken, string.Format("Warning executing {0}", psCommand));
+                            LogPowerShellErrors(powerShell);
+                            return false;
                         }
                     }
                     else // synchronously execute PowerShell command
@@ -342,6 +352,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Helpers
         private bool async;
         private string script;
         private string workingDirectory;
+        private bool initialized;
 
         #endregion Private Properties
 
@@ -350,6 +361,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Helpers
 
         void Initialize()
         {
+            initialized = false;
             try
             {
                 // These keys are matched with case, unlike CommandLineTask. The fields are not
@@ -369,6 +381,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Helpers
                         async = Convert.ToBoolean(parameter.Value);
                     }
                 }
+                initialized = true;
                 setExecutionPolicy();
             }
             catch(Exception except)
