@@ -742,8 +742,11 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch
         {
             try
             {
-                var mServiceController = new ServiceController(mServiceName);
-                var started = mServiceController.Status == ServiceControllerStatus.Running;
+                bool started;
+                using (var mServiceController = new ServiceController(mServiceName))
+                {
+                    started = mServiceController.Status == ServiceControllerStatus.Running;
+                }
 
                 if (!started)
                 {
