@@ -17,9 +17,9 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models
             if(lockRecord["acquired"] != null)
             {
                 DateTime time;
-                // A time that cannot be parsed leaves DateTime.MinValue, not an exception.
-                DateTime.TryParse(lockRecord["acquired"].ToString(), out time);
-                AcquiredTime = time;
+                // A time that cannot be parsed leaves DateTimeOffset.MinValue, not an exception.
+                if(DateTime.TryParse(lockRecord["acquired"].ToString(), out time))
+                    AcquiredTime = time;
 
             }
 
