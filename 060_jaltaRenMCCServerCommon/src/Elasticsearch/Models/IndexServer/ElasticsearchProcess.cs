@@ -50,9 +50,8 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexServer
         {
             if (mProcess == null) { return; }
 
-            // Keeps calling until a close message is accepted; this never returns if the process
-            // has no main window.
-            while (!mProcess.CloseMainWindow()) {}
+            // Sends the close message once; a process with no main window does not receive it.
+            mProcess.CloseMainWindow();
 
             mProcess.Close();
             mProcess.Dispose();
