@@ -48,10 +48,18 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models
         {
             const int MaxRetries = 30;
 
-            return await ConnectAsync(
-                ElasticsearchSettings.ElasticsearchEndpoints
-                , cancellationToken
-                , MaxRetries);
+            mReconnecting = true;
+            try
+            {
+                return await ConnectAsync(
+                    ElasticsearchSettings.ElasticsearchEndpoints
+                    , cancellationToken
+                    , MaxRetries);
+            }
+            finally
+            {
+                mReconnecting = false;
+            }
         }
 
         internal bool ConnectToMockElasticsearch()
@@ -97,8 +105,6 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models
             {
                 try
                 {
-                    mReconnecting = true;
-
                     // The sniffing pool queries the cluster for its nodes at startup and after a
                     // connection fault, so the endpoint list only needs to reach one live node.
                     var connSettings = new ConnectionSettings(
@@ -181,10 +187,6 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models
                         throw new ZenvafenSystemException(zenvafenSystemMessage);
                     }
                 }
-                finally
-                {
-                    mReconnecting = false;
-                }
 
 
                 // The delay does not take the cancellation token, so cancelling does not shorten
@@ -203,11 +205,14 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models
         /// </summary>
         public void CheckConnection()
         {
-            if (DralelioElasticClient == null && !mReconnecting)
+            if (DralelioElasticClient == null)
             {
                 // Blocks the calling thread until the whole retry sequence ends, and rethrows the
                 // connect failure wrapped in an AggregateException.
-                ConnectAsync().Wait();
+                if (!mReconnecting)
+                {
+                    ConnectAsync().Wait();
+                }
                 return;
             }
 
@@ -259,6 +264,10 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models
                                 "Elasticsearch endpoint {0} not available (Http Response Status Code = {1}). Attempt {2} out of {3}... Check the log for more details: {4}",
                                 endpoint, httpResponse.StatusCode, retryCount, maxRetries, BAL.Settings.Common.ElasticLogsDir);
                         }
+                        catch (OperationCanceledException) when (cancellationToken.IsCancellationRequested)
+                        {
+                            throw;
+                        }
                         catch (Exception ex)
                         {
                             Logger.Log(Level.INFO, new Token(typeof(LazyElasticClient)),
@@ -267,7 +276,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Models
                         }
                     }
                 }
-                await Task.Delay(TimeSpan.FromSeconds(5));
+                await Task.Delay(TimeSpan.FromSeconds(5), cancellationToken);
             }
 
             return false;
