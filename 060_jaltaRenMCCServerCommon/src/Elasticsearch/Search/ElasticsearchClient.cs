@@ -454,8 +454,8 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search
         }
 
         /// <summary>
-        /// Async twin of SearchForMessagesAndVoiceCalls. It never uses the scroll path. Both of its
-        /// merges order by DateCreated alone, even when sortFields are given.
+        /// Async twin of SearchForMessagesAndVoiceCalls. It never uses the scroll path. The recent
+        /// merge orders by DateCreated alone; the widened merge follows sortFields when given.
         /// </summary>
         private async Task<IEnumerable<IIndexRecord>> SearchForMessagesAndVoiceCallsAsync(string queryString, Guid siteKey, int skip, int take, bool isExtendedSearchDisabled, int timeout, IList<ISort> sortFields = null, List<KeyValuePair<string, string>> orConditions = null)
         {
@@ -549,7 +549,9 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search
             
             // Example: skip 10, take 10, 4 recent hits gives Skip(14).Take(6) over the merged
             // all-data list.
-            var extendedCombinedDocuments = extendedMsgSearchResponseDocuments.Concat<IIndexRecord>(extendedVoiceSearchResponseDocuments).OrderByDescending(c => c.DateCreated).Skip(skip + resultsCount).Take(take - resultsCount);
+            var extendedCombinedDocuments = sortFields != null && sortFields.Any() ?
+                extendedMsgSearchResponseDocuments.ToConversationRecords().Concat(extendedVoiceSearchResponseDocuments.ToConversationRecords()).OrderBy(sortFields).ThenByDescending(c => c.DateCreated).Skip(skip + resultsCount).Take(take - resultsCount) :
+                extendedMsgSearchResponseDocuments.Concat<IIndexRecord>(extendedVoiceSearchResponseDocuments).OrderByDescending(c => c.DateCreated).Skip(skip + resultsCount).Take(take - resultsCount);
 
             return initialCombinedDocuments.Concat(extendedCombinedDocuments);
         }
@@ -798,11 +800,11 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search
             // method throws rather than return a partial list.
             if (!initialResponse.IsValid || string.IsNullOrEmpty(initialResponse.ScrollId))
             {
-                throw new Exception(initialResponse.ServerError.Error.Reason);
+                throw new Exception(initialResponse.ServerError?.Error?.Reason ?? initialResponse.DebugInformation);
             }
 
             bool hasMore = false;
-            string initialScrollId = "";
+            string initialScrollId = initialResponse.ScrollId;
             // An empty first page leaves hasMore false, so no scroll request is made.
             if (initialResponse.Documents.Any())
             {
@@ -835,6 +837,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search
 
                 if (!scrollResponse.IsValid)
                 {
+                    Client.ClearScroll(new ClearScrollRequest(initialScrollId));
                     throw new Exception(scrollResponse.ServerError.Error.Reason);
                 }
 
