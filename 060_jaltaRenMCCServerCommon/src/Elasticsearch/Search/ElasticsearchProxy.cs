@@ -94,6 +94,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search
             try
             {
                 SearchClient = client;
+                mConnected = true;
             }
             catch (Exception ex)
             {
@@ -176,12 +177,12 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search
                     //Get rid of phrase type stopTerms first: use the whole term with word boundaries
                     foreach (var stopPhrase in scoringStopTerms.Where(sst => sst.Contains(" ")).ToList())
                     {
-                        scoreTerms = Regex.Replace(scoreTerms, $@"\b{stopPhrase}\b", string.Empty, RegexOptions.IgnoreCase);
+                        scoreTerms = Regex.Replace(scoreTerms, $@"\b{Regex.Escape(stopPhrase)}\b", string.Empty, RegexOptions.IgnoreCase);
                     }
                     //Will remove any employee names from the search
                     foreach (var employeeName in distinctEmployeeNames)
                     {
-                        scoreTerms = Regex.Replace(scoreTerms, $@"\b{employeeName}\b", string.Empty, RegexOptions.IgnoreCase);
+                        scoreTerms = Regex.Replace(scoreTerms, $@"\b{Regex.Escape(employeeName)}\b", string.Empty, RegexOptions.IgnoreCase);
                     }
 
                     var matchingWords = new StringBuilder();
@@ -192,7 +193,8 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search
                     foreach (var word in Regex.Matches(scoreTerms, @"(\w+)", RegexOptions.IgnoreCase)
                         .Cast<Match>()
                         .Where(word => word.Length >= 3 && !scoringStopTerms.Contains(word.Value.Trim().ToLowerInvariant()) && !IsPhoneNumber(word.Value) && !IsCustomerName(word.Value, excludedFrom))
-                        .Distinct())
+                        .GroupBy(word => word.Value)
+                        .Select(group => group.First()))
                     {
                         matchingWords.Append(word.Value);
                         matchingWords.Append(" ");
@@ -1122,6 +1124,10 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search
             else if (scoreSearchResult.Source is ICaseRecord caseRecord)
             {
                 UpdateScoreSearchResultItem(scoreSearchResultItem, caseRecord);
+                if (caseRecord.UserNotes != null && !caseRecord.UserNotes.Any())
+                {
+                    return null;
+                }
             }
             // Check for ReplyTemplateRecord
             else if (scoreSearchResult.Source is IReplyTemplateRecord replyTemplateRecord)
