@@ -350,9 +350,13 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder
                 {
                     builder.Append(mCollectionQueryParser.SplitKeyValue(new[] { key.ToString() }, value));
                 }
-                else if (!Parse(key, value).StartsWith("\\>"))
+                else
                 {
-                    builder.Append(Parse(key, value));
+                    var parsed = Parse(key, value);
+                    if (!parsed.StartsWith("\\>"))
+                    {
+                        builder.Append(parsed);
+                    }
                 }
 
                 // An OR marker on the value joins this pair to the next one.
