@@ -51,28 +51,35 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryPars
             amount *= -1;
 
             DateTime time;
-            switch (timeframe)
+            try
             {
-                case "h":
-                    time = DateTime.Now.AddHours(amount);
-                    break;
-                case "d":
-                    time = DateTime.Now.AddDays(amount);
-                    break;
-                case "w":
-                    // A count over about 306 million overflows here; it is not checked and wraps.
-                    time = DateTime.Now.AddDays(amount * 7);
-                    break;
-                case "m":
-                    // "m" means months, not minutes. A span reaching before year 1 throws from the
-                    // Add call, which is not caught.
-                    time = DateTime.Now.AddMonths(amount);
-                    break;
-                case "y":
-                    time = DateTime.Now.AddYears(amount);
-                    break;
-                default:
-                    return CallBase();
+                switch (timeframe)
+                {
+                    case "h":
+                        time = DateTime.Now.AddHours(amount);
+                        break;
+                    case "d":
+                        time = DateTime.Now.AddDays(amount);
+                        break;
+                    case "w":
+                        // A count over about 306 million would overflow an int, so the product is a double.
+                        time = DateTime.Now.AddDays(amount * 7.0);
+                        break;
+                    case "m":
+                        // "m" means months, not minutes. A span reaching before year 1 throws from the
+                        // Add call and goes to the base parser.
+                        time = DateTime.Now.AddMonths(amount);
+                        break;
+                    case "y":
+                        time = DateTime.Now.AddYears(amount);
+                        break;
+                    default:
+                        return CallBase();
+                }
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                return CallBase();
             }
 
             // The state has to have changed before the computed time: "2d" run on 10 June at noon
