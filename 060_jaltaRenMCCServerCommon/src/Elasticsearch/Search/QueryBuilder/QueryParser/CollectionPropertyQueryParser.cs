@@ -79,7 +79,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryPars
 
             // Only the "from" alias is narrowed by the value; every other alias returns its full
             // field list unchanged.
-            if (resolvedFields.Any() && property == FromAdvancedSearchFieldName)
+            if (resolvedFields.Any() && string.Equals(property, FromAdvancedSearchFieldName, System.StringComparison.InvariantCultureIgnoreCase))
             {
                 var sendValue = string.Copy(value);
 
