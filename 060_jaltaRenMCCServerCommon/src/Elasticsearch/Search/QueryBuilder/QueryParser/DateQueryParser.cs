@@ -119,7 +119,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryPars
                 fromDate = GetUtcDateTimeString(new[] { monthDay.ToString(mClientCulture) }, filteredSymbol, isTimeProvided: isTimeProvided);
                 toDate = GetUtcDateTimeString(new[] { monthDay.ToString(mClientCulture) }, filteredSymbol, isToDate: true, isTimeProvided: isTimeProvided);
             }
-            else if ((valuesString.Length == 1 || valuesString.Length == 2) && DateTime.TryParseExact(String.Concat(valuesString.Length == 1 ? "0" + valuesString : valuesString, "/", mClientCulture.DateTimeFormat.GetMonthName(DateTime.Today.Month), "/", DateTime.Today.Year.ToString()), "dd/MMMM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out partialMonthAndDay)) {
+            else if ((valuesString.Length == 1 || valuesString.Length == 2) && DateTime.TryParseExact(String.Concat(valuesString.Length == 1 ? "0" + valuesString : valuesString, "/", mClientCulture.DateTimeFormat.GetMonthName(DateTime.Today.Month), "/", DateTime.Today.Year.ToString()), "dd'/'MMMM'/'yyyy", mClientCulture, DateTimeStyles.None, out partialMonthAndDay)) {
                 fromDate = GetUtcDateTimeString(new[] { partialMonthAndDay.ToString(mClientCulture) }, filteredSymbol, isTimeProvided: isTimeProvided);
                 toDate = GetUtcDateTimeString(new[] { partialMonthAndDay.ToString(mClientCulture) }, filteredSymbol, true, isTimeProvided);
             }
@@ -503,9 +503,9 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryPars
                 return 22;
             }
 
-            // For a ones digit of 3 to 9, the days run startDay, +10, +20. For example, 7 gives 7,
-            // 17 and 27.
-            return 20 + startDay;
+            // For a ones digit of 3 to 9, the days run startDay, +10, +20, up to the month's last
+            // day. For example, 7 gives 7, 17 and 27.
+            return Math.Min(20 + startDay, DateTime.DaysInMonth(year, month));
         }
 
         static Int32 GetMaxToDayWildCardAtOnes(Int32 startDay, Int32 month, Int32 year) {
