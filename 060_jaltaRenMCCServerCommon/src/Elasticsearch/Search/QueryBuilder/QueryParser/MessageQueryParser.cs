@@ -18,12 +18,17 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryPars
         /// </summary>
         private static readonly Dictionary<string, IEnumerable<PropertyName>> mAliases = new Dictionary<string, IEnumerable<PropertyName>>(System.StringComparer.InvariantCultureIgnoreCase);
 
+        private static readonly object mAliasesLock = new object();
+
         public MessageQueryParser()
         {
-            // Only an empty dictionary triggers filling. Two threads constructing at once can both
-            // add entries; duplicates are then caught and logged in AddAlias.
-            if (!mAliases.Any())
-                AddAliases();
+            // Only an empty dictionary triggers filling. The lock makes other constructors wait
+            // until the first one has filled it completely.
+            lock (mAliasesLock)
+            {
+                if (!mAliases.Any())
+                    AddAliases();
+            }
         }
 
         #region Overrides of NonCollectionQueryParserBase<PropertyName>
