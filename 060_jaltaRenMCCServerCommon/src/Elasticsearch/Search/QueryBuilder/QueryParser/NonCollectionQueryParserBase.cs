@@ -1,6 +1,7 @@
 using jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryString;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using QueryTerm = jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryString.QueryTerm;
 
 namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryParser
@@ -25,14 +26,15 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryPars
 
         protected override string Parse(string property, QueryTerm.TermValue value)
         {
-            // A property that is not a field name, an alias included, is searched as free text,
+            // A property that is neither a field name nor an alias is searched as free text,
             // not as a field.
-            if (!Enum.TryParse(property, true, out TPropertyName propertyName))
+            var propertyNames = GetCorrespondingPropertyNames(property);
+            if (propertyNames == null || !propertyNames.Any())
             {
                 return SearchQueryBuilder.SplitKeyValueOrWords(value);
             }
 
-            return SplitKeyValue(GetCorrespondingPropertyNames(property), value);
+            return SplitKeyValue(propertyNames, value);
         }
     }
 }
