@@ -74,6 +74,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryPars
             {
                 if (orginalValueCopy.IsQuoted())
                 {
+                    orginalValue = orginalValueCopy.Copy();
                     orginalValue.TrimQuotes();
                     var hasNotTerm = orginalValue.IsNotTerm();
                     if (hasNotTerm)
