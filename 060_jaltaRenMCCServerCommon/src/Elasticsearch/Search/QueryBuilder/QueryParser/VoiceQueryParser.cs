@@ -23,11 +23,13 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryPars
         /// </summary>
         public VoiceQueryParser()
         {
-            // The check and the add are not locked. Two threads building a parser at once can both
-            // add; the second add fails on the duplicate key and is only logged.
-            if (mAliases.Any()) return;
-            
-            AddAliases();
+            // The check and the add are locked, so only one thread building a parser fills the table.
+            lock (mAliases)
+            {
+                if (mAliases.Any()) return;
+
+                AddAliases();
+            }
         }
 
         #endregion
