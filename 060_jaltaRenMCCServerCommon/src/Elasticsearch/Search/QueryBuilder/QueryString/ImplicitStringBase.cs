@@ -49,7 +49,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryStri
         {
             var newString = new TImplicitString
             {
-                mString = string.Copy(mString),
+                mString = string.Copy(mString ?? string.Empty),
             };
 
             return newString;
