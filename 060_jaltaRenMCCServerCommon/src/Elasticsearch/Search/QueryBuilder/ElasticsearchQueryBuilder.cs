@@ -337,8 +337,14 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder
             var propertyValues = searchTerm.BuildPropertyValuePairs<TPropertyTerm>();
             var builder = new StringBuilder();
 
-            foreach (var (key, value) in propertyValues)
+            foreach (var (negatableKey, value) in propertyValues)
             {
+                // A key negated by a "-" or NOT before it is built without its minus sign, and
+                // the part it yields is excluded as a whole.
+                var isNegatedKey = ((string)negatableKey).StartsWith("-");
+                var key = isNegatedKey ? (TPropertyTerm)((string)negatableKey).Substring(1) : negatableKey;
+                var keyStart = builder.Length;
+
                 // Id keys get an id query; nested keys go straight to the collection parser; all
                 // others go through Parse, whose result is dropped when it begins with an escaped
                 // ">".
@@ -357,6 +363,11 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder
                     {
                         builder.Append(parsed);
                     }
+                }
+
+                if (isNegatedKey && builder.Length > keyStart)
+                {
+                    builder.Insert(keyStart, "-(").Append(")");
                 }
 
                 // An OR marker on the value joins this pair to the next one.

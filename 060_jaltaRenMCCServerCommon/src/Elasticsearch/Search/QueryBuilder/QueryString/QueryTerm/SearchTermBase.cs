@@ -338,7 +338,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryStri
 
 		private bool EndsWithNotCharacter()
 		{
-			return mString.EndsWith("-");
+			return mString.EndsWith("-") || mString.EndsWith(" NOT", StringComparison.OrdinalIgnoreCase);
 		}
 
 		private bool IsCollectionPropertyAntecedent()
