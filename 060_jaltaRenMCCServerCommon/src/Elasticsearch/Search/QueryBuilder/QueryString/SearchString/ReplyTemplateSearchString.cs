@@ -39,9 +39,10 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search.QueryBuilder.QueryStri
 
 				if (!string.IsNullOrWhiteSpace(value))
 				{
-					// Quoted exact match on the raw field. A value containing a quote is not
+					// Quoted exact match on the raw field. Backslashes and quotes in the value are
 					// escaped.
-					string valueRestriction = $"{field}:\"{value}\"";
+					var escapedValue = value.Replace("\\", "\\\\").Replace("\"", "\\\"");
+					string valueRestriction = $"{field}:\"{escapedValue}\"";
 					whereRestrictions.Append(valueRestriction);
 				}
 			}
