@@ -320,16 +320,17 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Security
             {
                 // The constructor does not contact the service control manager, so a missing
                 // service surfaces as an exception from Status, not through the null check.
-                var service = new ServiceController("elasticsearchv8");
-
-                if (service == null)
+                using (var service = new ServiceController("elasticsearchv8"))
                 {
-                    throw new Exception(string.Format("'{0}' service not installed.", "elasticsearchv8"));
-                }
+                    if (service == null)
+                    {
+                        throw new Exception(string.Format("'{0}' service not installed.", "elasticsearchv8"));
+                    }
 
-                if (service.Status != ServiceControllerStatus.Running)
-                {
-                    throw new Exception(string.Format("'{0}' service not running.", "elasticsearchv8"));
+                    if (service.Status != ServiceControllerStatus.Running)
+                    {
+                        throw new Exception(string.Format("'{0}' service not running.", "elasticsearchv8"));
+                    }
                 }
             }
             catch
@@ -371,18 +372,26 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Security
 
                 // start the process.
                 process.Start();
-                // Standard output is read only after the process exits. If the tool wrote more
-                // than the pipe buffer holds, it would block on the write and this wait would
-                // never return. Standard error is redirected but never read.
-                process.WaitForExit();
+                // Standard output is read to the end before waiting for exit, and standard error
+                // is drained asynchronously and discarded, so neither pipe can fill up.
+                process.BeginErrorReadLine();
 
                 // get the output.
                 string resultString = process.StandardOutput.ReadToEnd();
 
+                process.WaitForExit();
+
+                int exitCode = process.ExitCode;
+
                 process.Close();
 
+                if (exitCode != 0)
+                {
+                    throw new Exception(string.Format("Password reset failed with exit code {0}. Check the log for more details:\n{1}", exitCode, Settings.Common.ElasticLogsDir));
+                }
+
                 // An empty output is reported as a connection failure, since the tool prints
-                // nothing on success-less runs; the exit code is not checked.
+                // nothing on success-less runs.
                 if (resultString != null && !string.IsNullOrEmpty(resultString))
                 {
                     // split string by space character.
