@@ -101,6 +101,7 @@ namespace jaltaRen.MCC.Server.Common
                 {
                     var newAddress = parsedAddress.Address.Substring(1, parsedAddress.Address.Length - 2);
                     mailMessage.To[i] = new MailAddress(newAddress, parsedAddress.DisplayName);
+                    parsedAddress = mailMessage.To[i];
                 }
 
                 //-- Clean trailing period
@@ -122,6 +123,7 @@ namespace jaltaRen.MCC.Server.Common
                 {
                     var newAddress = parsedAddress.Address.Substring(1, parsedAddress.Address.Length - 2);
                     mailMessage.CC[i] = new MailAddress(newAddress, parsedAddress.DisplayName);
+                    parsedAddress = mailMessage.CC[i];
                 }
 
                 //-- Clean trailing period
