@@ -103,7 +103,9 @@ namespace jaltaRen.MCC.Server.Common
             //
             // Returns the file path in case of any error trying to read properties from index
             //
-            return GetFilePath(Guid.Empty, DateTime.UtcNow, string.Empty);
+            var fallbackPath = GetFilePath(Guid.Empty, DateTime.UtcNow, string.Empty);
+            mFilePath = null;
+            return fallbackPath;
         }
 
         /// <summary>
@@ -282,6 +284,8 @@ namespace jaltaRen.MCC.Server.Common
                     Logger.Log(this, Level.Warning, "Exception occurred while removing properties of message '{0}': {1}", ConversationId, exception.Message);
                     throw;
                 }
+                if (existingTemporaryField.Key == PropertyName.Temporary)
+                    mPropertiesToUpdate.Remove(existingTemporaryField);
                 return;
             }
 
