@@ -442,18 +442,19 @@ namespace jaltaRen.MCC.Server.Common.Models
             {
                 using (var changeEvent = new ManualResetEvent(false))
                 {
-                    observable.CollectionChanged += (sender, args) =>
+                    NotifyCollectionChangedEventHandler handler = (sender, args) =>
                     {
                         if (args.Action == NotifyCollectionChangedAction.Add)
                         {
                             changeEvent.Set();
                         }
                     };
+                    observable.CollectionChanged += handler;
 
-                    // This blocks the calling thread for up to 15 seconds. Once the event is
-                    // disposed at the end of the using block, the handler stays attached until the
-                    // observable itself is disposed.
+                    // This blocks the calling thread for up to 15 seconds. The handler is
+                    // detached before the event is disposed at the end of the using block.
                     changeEvent.WaitOne(TimeSpan.FromSeconds(15));
+                    observable.CollectionChanged -= handler;
                 }
 
                 return observable.Query(acdConversation => acdConversation.FirstOrDefault(conversation => conversation.ConversationId == conversationId));
@@ -469,15 +470,17 @@ namespace jaltaRen.MCC.Server.Common.Models
             {
                 using (var changeEvent = new ManualResetEvent(false))
                 {
-                    observableQueued.CollectionChanged += (sender, args) =>
+                    NotifyCollectionChangedEventHandler handler = (sender, args) =>
                         {
                             if (args.Action == NotifyCollectionChangedAction.Add)
                             {
                                 changeEvent.Set();
                             }
                         };
+                    observableQueued.CollectionChanged += handler;
 
                         changeEvent.WaitOne(TimeSpan.FromSeconds(15));
+                        observableQueued.CollectionChanged -= handler;
                 }
 
                 return observableQueued.Query(acdConversation => acdConversation.FirstOrDefault(conversation => conversation.ConversationId == conversationId));
@@ -513,6 +516,12 @@ namespace jaltaRen.MCC.Server.Common.Models
                     mChatQueueList = null;
                 }
 
+                if (mOpenMediaQueueList != null)
+                {
+                    mOpenMediaQueueList.Dispose();
+                    mOpenMediaQueueList = null;
+                }
+
                 if (mMccQueueList != null)
                 {
                     mMccQueueList.Dispose();
@@ -535,6 +544,12 @@ namespace jaltaRen.MCC.Server.Common.Models
                 {
                     mEmployeeList.Dispose();
                     mEmployeeList = null;
+                }
+
+                if (mOpenMediaMediaServers != null)
+                {
+                    mOpenMediaMediaServers.Dispose();
+                    mOpenMediaMediaServers = null;
                 }
 
                 if (mEmailMediaServers != null)
@@ -584,6 +599,7 @@ namespace jaltaRen.MCC.Server.Common.Models
                 mQueueList = new QueueCollection().WhereIsActive().WhereIsRealTime().ToLiveObservable();
                 mEmailQueueList = new QueueCollection().WhereEmailQueuesOnly().WhereIsActive().WhereIsRealTime().ToLiveObservable();
                 mChatQueueList = new QueueCollection().WhereChatQueuesOnly().WhereIsActive().WhereIsRealTime().ToLiveObservable();
+                mOpenMediaQueueList = new QueueCollection().WhereOpenMediaQueuesOnly().WhereIsActive().WhereIsRealTime().ToLiveObservable();
                 mMccQueueList = new QueueCollection().WhereAllMccQueuesOnly().WhereIsActive().WhereIsRealTime().ToLiveObservable();
                 mAgentList = new AgentCollection().WhereIsActive().WhereIsRealTime().ToLiveObservable();
                 mAgentGroupList = new AgentGroupCollection().WhereIsActive().WhereIsRealTime().ToLiveObservable();
