@@ -268,14 +268,16 @@ namespace jaltaRen.MCC.Server.Common.Models
 
         public MessageConversation Clone(IMessageIndexController messageIndexController, IHelper helper, Guid siteKey)
         {
-            // The clone gets a new 6-character conversation code. Only the MIME file is written,
-            // and a failed save is only logged, so the returned conversation may have no file.
+            // The clone gets a new 6-character conversation code. Only the MIME file is written.
+            // A failed save throws, while a mutex timeout is only logged, so the returned
+            // conversation may then have no file.
             MessageConversation clonedConversation = new MessageConversation(TicketHelper.GetUniqueCode(6), messageIndexController, mConfigProvider);
             Logger.Log(this, Level.Info, "Attempting to clone conversation {0} to {1}", Id, clonedConversation.ConversationId);
 
             Rebex.Mail.MailMessage newInternalMail = mMailMessage.Clone();
             // The clone's path is built from the current UTC time and the site key.
             string filePath = clonedConversation.GetFilePath(siteKey, DateTime.UtcNow, string.Empty);
+            Exception saveError = null;
             string sanitizedFilePath = Util.SanitizeFilePath(filePath);
             if (!MutexUtil.AcquireAndAct(sanitizedFilePath, () =>
             {
@@ -285,11 +287,13 @@ namespace jaltaRen.MCC.Server.Common.Models
                     {
                         newInternalMail.Save(filePath, MailFormat.Mime);
                         Logger.Log(this, Level.Info, "Successfully cloned conversation {0} to {1}", Id, clonedConversation.ConversationId);
+                        saveError = null;
                         return true;
                     }
                     catch (Exception ex)
                     {
                         Logger.Log(this, ex);
+                        saveError = ex;
                     }
                     return false;
                 });
@@ -298,6 +302,11 @@ namespace jaltaRen.MCC.Server.Common.Models
             {
                 Logger.Log(this, Level.Warning, "Unable to aquire access to {0} for save", sanitizedFilePath);
 
+            }
+
+            if (saveError != null)
+            {
+                throw new IOException(string.Format("Unable to save {0}", filePath), saveError);
             }
 
             return clonedConversation;
@@ -354,6 +363,7 @@ namespace jaltaRen.MCC.Server.Common.Models
                 }
 
                 string sanitizedFilePath = Util.SanitizeFilePath(filePath);
+                Exception saveError = null;
 
                 // Every file access in this class goes through a named mutex keyed by the
                 // sanitized path. That serializes readers and writers of the same message across
@@ -370,6 +380,7 @@ namespace jaltaRen.MCC.Server.Common.Models
                             ConvertEmbeddedToCid(this);
                             mMailMessage.Save(filePath, MailFormat.Mime);
                             Logger.Log(this, Level.Debug, "RebexEmail: Saved {0}", filePath);
+                            saveError = null;
                             return true;
                         }
                         catch (MimeException ex)
@@ -388,20 +399,27 @@ namespace jaltaRen.MCC.Server.Common.Models
 
                                 mMailMessage.Save(filePath, MailFormat.Mime);
                                 Logger.Log(this, Level.Debug, "RebexEmail: Saved {0}", filePath);
+                                saveError = null;
                                 return true;
                             }
                             Logger.Log(this, ex);
+                            saveError = ex;
                             return false;
                         }
                         catch (Exception ex)
                         {
                             Logger.Log(this, ex);
+                            saveError = ex;
                             return false;
                         }
                     });
                 }, Settings.Default.StorageCommonMutexTimeout))
                 {
                     Logger.Log(this, Level.Warning, "RebexEmail: Unable to aquire access to {0} for save", sanitizedFilePath);
+                }
+                if (saveError != null)
+                {
+                    throw new IOException(string.Format("Unable to save {0}", filePath), saveError);
                 }
             }
             catch (Exception ex)
@@ -595,6 +613,7 @@ namespace jaltaRen.MCC.Server.Common.Models
                     catch (Exception mimeException)
                     {
                         Logger.Log(this, Level.Critical, "RebexEmail: Exception occured while attempting to load file '{0}' as a read-only stream in the mail message... {1}", filePath, mimeException.Message);
+                        throw;
                     }
                 }
 
@@ -656,42 +675,50 @@ namespace jaltaRen.MCC.Server.Common.Models
             get { return Settings.Default.Mailer_DisableRebexSmtpPipliningAndChunking; }
         }
         /// <summary>
-        /// The connection is not disconnected or disposed after sending, and send errors propagate
-        /// to the caller.
+        /// The connection is disconnected after sending and always disposed, and send errors
+        /// propagate to the caller.
         /// </summary>
         public void Send(string server, int port, string user, string password, bool isSSL, bool isSmtpAuthenticationRequired, string conversationId)
         {
             Logger.Log(this, Level.Info, "Sending Email {5} using... Server: {0}, Port: {1}, SSL: {2}, SMTPAuth: {3} for User: {4}", server, port, isSSL, isSmtpAuthenticationRequired, user, conversationId);
 
             Rebex.Net.Smtp smtp = new Rebex.Net.Smtp();
-            // Pipelining and chunking are disabled only by configuration. Some servers reject
-            // these extensions.
-            if (Settings.Default.Mailer_DisableRebexSmtpPipliningAndChunking)
+            try
             {
-                Logger.Log(this, Level.Debug, "Setting RebexAlternateSendOptions by turning off Pipelining and Chunking during send.");
-                smtp.EnabledExtensions = smtp.EnabledExtensions & ~SmtpExtensions.Pipelining;
-                smtp.EnabledExtensions = smtp.EnabledExtensions & ~SmtpExtensions.Chunking;
-            }
-            if (isSSL)
-            {
-                // With SSL, Explicit mode connects in plain text and upgrades with STARTTLS. It is
-                // not implicit TLS on connect.
-                smtp.Connect(server, port, SslMode.Explicit);
-            }
-            else
-            {
-                smtp.Connect(server, port);
-            }
+                // Pipelining and chunking are disabled only by configuration. Some servers reject
+                // these extensions.
+                if (Settings.Default.Mailer_DisableRebexSmtpPipliningAndChunking)
+                {
+                    Logger.Log(this, Level.Debug, "Setting RebexAlternateSendOptions by turning off Pipelining and Chunking during send.");
+                    smtp.EnabledExtensions = smtp.EnabledExtensions & ~SmtpExtensions.Pipelining;
+                    smtp.EnabledExtensions = smtp.EnabledExtensions & ~SmtpExtensions.Chunking;
+                }
+                if (isSSL)
+                {
+                    // With SSL, Explicit mode connects in plain text and upgrades with STARTTLS. It is
+                    // not implicit TLS on connect.
+                    smtp.Connect(server, port, SslMode.Explicit);
+                }
+                else
+                {
+                    smtp.Connect(server, port);
+                }
 
-            //------------------------------------------------------------------
-            // Authenticate the client with SMTP AUTH
-            if (isSmtpAuthenticationRequired)
-            {
-                smtp.Login(user, password, SmtpAuthentication.Auto);
+                //------------------------------------------------------------------
+                // Authenticate the client with SMTP AUTH
+                if (isSmtpAuthenticationRequired)
+                {
+                    smtp.Login(user, password, SmtpAuthentication.Auto);
+                }
+                //------------------------------------------------------------------
+                // Send the message
+                smtp.Send(MailMessage);
+                smtp.Disconnect();
             }
-            //------------------------------------------------------------------
-            // Send the message
-            smtp.Send(MailMessage);
+            finally
+            {
+                smtp.Dispose();
+            }
         }
 
         public long GetMaxMessageSize(long defaultMaxMessageSize, string server, int port, string user, string password, bool isSSL)
@@ -724,6 +751,10 @@ namespace jaltaRen.MCC.Server.Common.Models
             catch (Exception ex)
             {
                 Logger.Log(this, Level.Warning, "RebexEmail: Couldn't obtain max message size from {0}, using default value [{1} bytes] instead. Exception was: {2}", server, maxMessageSize, ex);
+            }
+            finally
+            {
+                smtp.Dispose();
             }
             return maxMessageSize;
         }
@@ -1108,7 +1139,7 @@ namespace jaltaRen.MCC.Server.Common.Models
                             // The signature's cid images are rewritten to links under messageId,
                             // the target message, and its resources are copied into mail, so those
                             // links resolve against the reply.
-                            ConvertCidToEmbedded(signatureMsg, messageId);
+                            signatureMsg.ConvertCidToEmbedded(signatureMsg, messageId);
                             // The length limit is checked against the plain-text body, while the
                             // HTML source is what gets added.
                             if (maxReplyTemplateLength > signatureMsg.BodyText.Length)
