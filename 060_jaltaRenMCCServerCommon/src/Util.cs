@@ -437,7 +437,7 @@ namespace jaltaRen.MCC.Server.Common
 		{
 			int count = 0;
 
-			while (count++ < maxRetries)
+			while (count++ < System.Math.Max(maxRetries, 1))
 			{
 				foreach (var ep in endpoints)
 				{
@@ -961,7 +961,7 @@ namespace jaltaRen.MCC.Server.Common
 		private static DateTime GetUniversalDateTimeFromString(string universalDateTimeString)
 		{
 			DateTime universalDateTime;
-			if (string.IsNullOrWhiteSpace(universalDateTimeString) || !DateTime.TryParse(universalDateTimeString, CultureInfo.CurrentCulture, DateTimeStyles.AssumeUniversal, out universalDateTime))
+			if (string.IsNullOrWhiteSpace(universalDateTimeString) || !DateTime.TryParse(universalDateTimeString, CultureInfo.CurrentCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out universalDateTime))
 			{
 				universalDateTime = DateTime.UtcNow;
 			}
@@ -990,6 +990,7 @@ namespace jaltaRen.MCC.Server.Common
 		#region Elasticsearch service monitoring
 		private static volatile bool mIsFirstAlarm = true;
 		private static volatile bool mOldIsAlerting; // false the first time we evaluate it
+		private static readonly object mAlarmLock = new object();
 
 		/// <summary>
 		/// Evaluates Elasticsearch by checking its status and posting an alarm.
@@ -997,6 +998,8 @@ namespace jaltaRen.MCC.Server.Common
 		/// <param name="isAlerting">Whether an alarm is being raised or cleared.</param>
 		public static void EvaluateElasticsearchService(bool isAlerting)
 		{
+			lock (mAlarmLock)
+			{
 			if (!mIsFirstAlarm && mOldIsAlerting == isAlerting)
 			{
 				return; // we are still in the same state, no alarm to post
@@ -1011,6 +1014,7 @@ namespace jaltaRen.MCC.Server.Common
 			if (mIsFirstAlarm)
 			{
 				mIsFirstAlarm = false;
+			}
 			}
 		}
 
