@@ -303,9 +303,8 @@ namespace DalvoRia
 			int deviceType = DeviceTypes.Count > 0 ? DeviceTypes[0] : 0;
 			if (DeviceTypes.Count > 1)
 			{
-				// Keys are device types and values are tab order. With more than one type
-				// selected, every selected type must be a key here, or the lookup throws
-				// KeyNotFoundException.
+				// Keys are device types and values are tab order. Selected types that are not
+				// keys here are passed over when looking for the first tab.
 				Dictionary<int, int> tabPosition = new Dictionary<int, int>();
 				tabPosition.Add(1, 0);
 				tabPosition.Add(2, 1);
@@ -324,15 +323,15 @@ namespace DalvoRia
 				tabPosition.Add(44, 23);
 				tabPosition.Add(28, 26);
 
-				int dtPosition = tabPosition[deviceType];
+				int dtPosition = tabPosition.TryGetValue(deviceType, out int firstPosition) ? firstPosition : int.MaxValue;
 
 				//** Find the first tab in the UI to show the visitor
 				//***********************************************************************************************
 				foreach (var deviceTyp in DeviceTypes)
 				{
-					if (dtPosition > tabPosition[deviceTyp])
+					if (tabPosition.TryGetValue(deviceTyp, out int typPosition) && dtPosition > typPosition)
 					{
-						dtPosition = tabPosition[deviceTyp];
+						dtPosition = typPosition;
 						deviceType = deviceTyp;
 					}
 				}
@@ -429,7 +428,7 @@ namespace DalvoRia
 			HideUnusedDeviceGrids(aextensionGroup, extensionGroup, gridExtensionGroup);
 			HideUnusedDeviceGrids(adnisGroup, dnisGroup, gridDNISGroup);
 			HideUnusedDeviceGrids(amakeBusy, makeBusy, gridMakeBusy);
-			HideUnusedDeviceGrids(aaccountCodes, accountCodes, gridAccountCodes);
+			HideUnusedDeviceGrids(aschedules, schedules, gridSchedule);
 			HideUnusedDeviceGrids(anode, node, gridNode);
 			HideUnusedDeviceGrids(asite, site, gridSite);
 			HideUnusedDeviceGrids(asupervisor, supervisor, gridSupervisor);
@@ -605,9 +604,9 @@ namespace DalvoRia
 
 			if (gridSupervisor != null)
 			{
-				gridEmployee.Columns[2].HeaderText = Resources.ZENVAFENWebstrings._117;
-				gridEmployee.Columns[3].HeaderText = Resources.ZENVAFENWebstrings._729;
-				gridEmployee.Columns[6].HeaderText = Resources.ZENVAFENWebstrings.MediaServerName;
+				gridSupervisor.Columns[2].HeaderText = Resources.ZENVAFENWebstrings._117;
+				gridSupervisor.Columns[3].HeaderText = Resources.ZENVAFENWebstrings._729;
+				gridSupervisor.Columns[6].HeaderText = Resources.ZENVAFENWebstrings.MediaServerName;
 			}
 
 			if (gridEmployeeBusObject != null)
@@ -643,7 +642,7 @@ namespace DalvoRia
 
 			if (gridCallflow != null)
 			{
-				gridHuntGroup.Columns[3].HeaderText = Resources.ZENVAFENWebstrings._729;
+				gridCallflow.Columns[3].HeaderText = Resources.ZENVAFENWebstrings._729;
 			}
 
 			if (gridTeam != null)
