@@ -547,9 +547,8 @@ public partial class usercontrols_FlexGridDeviceSelection : System.Web.UI.UserCo
                 {
                     gridSchedule.Visible = false;
                     divSchedules.Visible = true;
-                    // The notice for this type is written to iframeExtnDiv, the same iframe the
-                    // ExtensionDivision case uses.
-                    iframeExtnDiv.Attributes["src"] = string.Format("{0}?Msg={1}&Header=false", "/ZENVAFENWeb/webforms/FRDevicesMissing.aspx", this.WhatMissingDevices);
+                    // The notice for this type is written to iframe1, the schedules tab's iframe.
+                    iframe1.Attributes["src"] = string.Format("{0}?Msg={1}&Header=false", "/ZENVAFENWeb/webforms/FRDevicesMissing.aspx", this.WhatMissingDevices);
                 }
                 else
                 {
