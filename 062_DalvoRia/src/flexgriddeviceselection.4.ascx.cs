@@ -95,8 +95,7 @@ namespace DalvoRia
                     isChecked = ((CheckBox)row.FindControl("chkMark")).Checked;
 
                     // Re-reads the session dictionary on every row, so rows checked in earlier
-                    // grids or earlier postbacks are kept and only added to; unchecking a row
-                    // never removes its entry here.
+                    // grids or earlier postbacks are kept; unchecking a row removes its entry.
                     if (Session[CHECKED_ITEMS] != null)
                     {
                         checkedItems = (Dictionary<Guid, string>)Session[CHECKED_ITEMS];
@@ -107,6 +106,10 @@ namespace DalvoRia
                     if (isChecked && !checkedItems.ContainsKey(pKey))
                     {
                         checkedItems.Add(pKey, key);
+                    }
+                    else if (!isChecked)
+                    {
+                        checkedItems.Remove(pKey);
                     }
 
                     // The session is only written once the dictionary holds at least one item, so
