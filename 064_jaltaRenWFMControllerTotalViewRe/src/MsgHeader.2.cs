@@ -51,7 +51,11 @@ namespace jaltaRen.WFM.Controller.TotalView.RealTime
             // Returns the fourth character of the device type; the getter throws if the device
             // type is null or shorter than four characters.
             get { return m_DeviceType[3].ToString(); }
-            set { m_DeviceType = value; }
+            set
+            {
+                string deviceType = (m_DeviceType ?? "").PadRight(3);
+                m_DeviceType = deviceType.Substring(0, 3) + value + (deviceType.Length > 4 ? deviceType.Substring(4) : "");
+            }
         }
 
         public string DeviceId
@@ -170,10 +174,10 @@ namespace jaltaRen.WFM.Controller.TotalView.RealTime
                 if (rm.Type == "Rennovan")
                 {
                     // This splits the whole message, records included, so the field index spans
-                    // across commas. Fewer than seven fields throws an index exception.
+                    // across commas. With fewer than seven fields the flag is left as it is.
                     string[] loginParams = msg.Split('|');
                     //if the message is Login Message, it follows a different format in WFMO 6.x hence changing the positions as follows
-                    if (Int32.TryParse(loginParams[6], out apx_data_multimedia_enable))
+                    if (loginParams.Length > 6 && Int32.TryParse(loginParams[6], out apx_data_multimedia_enable))
                     {
                         // The flag value 2 enables multimedia ("Y"); any other number disables it.
                         // A non-numeric value leaves the registry unchanged but resets the field
@@ -232,8 +236,8 @@ namespace jaltaRen.WFM.Controller.TotalView.RealTime
                     MsgType = MsgTypes.EmpStats;
                     break;
                 default:
-                    // The message logs the record-count field, not the unknown type name.
-                    Logger.Log(Level.Critical, "Bad Header Type " + fields[2]);
+                    // The message logs the unknown type name.
+                    Logger.Log(Level.Critical, "Bad Header Type " + fields[1]);
                     return false;
             }
 
