@@ -164,13 +164,13 @@ namespace jaltaRen.WFM.Controller.TotalView.RealTime
 		/// </summary>
 		public virtual object Clone()
 		{
-			// The copy is packed from index zero, so its head is 0 and its tail equals the count.
+			// The copy is packed from index zero and exactly full, so its head and tail are both 0.
 			RTMessageQueue q = new RTMessageQueue(_count);
 
 			for (int i=0; i<_count; i++)
 				q._array[i] = this.GetByIndex(i);
 
-			q._tail = q._count = _count;
+			q._count = _count;
 			q._version = _version;
 
 			return q;
@@ -385,8 +385,8 @@ namespace jaltaRen.WFM.Controller.TotalView.RealTime
 			_array = newarray;
 			_head = 0;
 			// After a resize the items are packed from zero, so tail equals count unless the array
-			// is exactly full, where the modulo in Enqueue wraps it.
-			_tail = _count;
+			// is exactly full, where it wraps to zero.
+			_tail = (_count == capacity) ? 0 : _count;
 		}
 		#endregion
 
