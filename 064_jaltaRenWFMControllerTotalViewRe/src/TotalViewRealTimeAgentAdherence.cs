@@ -521,7 +521,7 @@ namespace jaltaRen.WFM.Controller.TotalView.RealTime
             try
             {
                 string msgBuffer = Encoding.ASCII.GetString(buffer, totalBytesParsed, size);
-                Logger.Log(Level.Info, string.Format("{0}: Received Data - {1}", MethodInfo.GetCurrentMethod().Name, msgBuffer));
+                Logger.Log(Level.Info, string.Format("{0}: Received Data - {1} bytes", MethodInfo.GetCurrentMethod().Name, size));
                 bool newFieldDelimiterAdded = false;
                 bool escapedData = false;
                 char[] chars = msgBuffer.ToCharArray();
