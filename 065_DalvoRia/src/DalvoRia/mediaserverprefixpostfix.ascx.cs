@@ -161,16 +161,17 @@ namespace DalvoRia
                 // The prefix result decides whether the postfix is checked at all, so a bad prefix
                 // reports only the prefix message.
                 blnValidate = MatchString(PrefixDigits, strRegExp);
-                // The header and message are written whatever the match result. The caller must
-                // read the returned bool, not just the presence of a message, to know whether the
-                // entry failed.
-                ucServerValidate.HeaderText = Resources.ZENVAFENWebstrings._241;
-                // If the validator is still valid, its message is replaced. Otherwise the new text
-                // is appended so earlier messages are kept.
-                if (ucServerValidate.IsValid == true)
-                    ucServerValidate.ErrorMessage = Resources.ZENVAFENWebstrings.ErrorDigitsDialedPrefix;
-                else
-                    ucServerValidate.AppendErrorMessage(Resources.ZENVAFENWebstrings.ErrorDigitsDialedPrefix);
+                // The header and message are written only when the match fails.
+                if (blnValidate == false)
+                {
+                    ucServerValidate.HeaderText = Resources.ZENVAFENWebstrings._241;
+                    // If the validator is still valid, its message is replaced. Otherwise the new text
+                    // is appended so earlier messages are kept.
+                    if (ucServerValidate.IsValid == true)
+                        ucServerValidate.ErrorMessage = Resources.ZENVAFENWebstrings.ErrorDigitsDialedPrefix;
+                    else
+                        ucServerValidate.AppendErrorMessage(Resources.ZENVAFENWebstrings.ErrorDigitsDialedPrefix);
+                }
             }
 
             // check Postfix
@@ -179,11 +180,14 @@ namespace DalvoRia
                 // This runs only when the prefix matched, so the return value is true only if both
                 // fields match.
                 blnValidate = MatchString(PostFixDigits, strRegExp);
-                ucServerValidate.HeaderText = Resources.ZENVAFENWebstrings._241;
-                if (ucServerValidate.IsValid == true)
-                    ucServerValidate.ErrorMessage = Resources.ZENVAFENWebstrings.ErrorDigitsDialedPostfix;
-                else
-                    ucServerValidate.AppendErrorMessage(Resources.ZENVAFENWebstrings.ErrorDigitsDialedPostfix);
+                if (blnValidate == false)
+                {
+                    ucServerValidate.HeaderText = Resources.ZENVAFENWebstrings._241;
+                    if (ucServerValidate.IsValid == true)
+                        ucServerValidate.ErrorMessage = Resources.ZENVAFENWebstrings.ErrorDigitsDialedPostfix;
+                    else
+                        ucServerValidate.AppendErrorMessage(Resources.ZENVAFENWebstrings.ErrorDigitsDialedPostfix);
+                }
             }
 
             return blnValidate;
