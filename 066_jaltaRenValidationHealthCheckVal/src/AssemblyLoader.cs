@@ -26,7 +26,7 @@ namespace jaltaRen.Validation.HealthCheckValidator.ValidationEngine
                 return;
             }
 
-            Assembly codeBase = Assembly.LoadFile( AssemblyName );
+            Assembly codeBase = Assembly.LoadFile( Path.GetFullPath( AssemblyName ) );
             if( codeBase == null )
             {
                 return;
