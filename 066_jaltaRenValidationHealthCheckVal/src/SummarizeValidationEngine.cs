@@ -25,6 +25,10 @@ namespace jaltaRen.Validation.HealthCheckValidator.ValidationEngine
                 // Rounds down to a step of 5%. Example: 37 of 100 records gives (int)(0.37 × 20) ×
                 // 5 = 35. Holds at 95 until the run is complete, and gives 0 while there are no
                 // records to process.
+                if(numberOfRecordsToProcess == 0)
+                {
+                    return 0;
+                }
                 int value = (int)(((double)numberOfRecordsProcessed / (double)numberOfRecordsToProcess) * 20.0) * 5;
                 if(value == 100)
                 {
@@ -144,10 +148,11 @@ namespace jaltaRen.Validation.HealthCheckValidator.ValidationEngine
             string LogFileExtension;
             RegistryKey baseKey = Registry.LocalMachine;
             RegistryKey localKey;
-            // Reads LogsDir under HKLM in the 32-bit registry view. CreateSubKey needs write
-            // access to that key.
-            localKey = baseKey.CreateSubKey32Bit(@"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\Common");
-            logsDir = (string)localKey.GetValue("LogsDir", string.Empty);
+            // Reads LogsDir under HKLM in the 32-bit registry view. The key is opened read-only.
+            using(localKey = baseKey.OpenSubKey32Bit(@"SOFTWARE\jaltaRen Software Inc\ZENVAFEN\Common", false))
+            {
+                logsDir = localKey == null ? string.Empty : (string)localKey.GetValue("LogsDir", string.Empty);
+            }
 
 
             if(!Directory.Exists(logsDir))
@@ -169,12 +174,12 @@ namespace jaltaRen.Validation.HealthCheckValidator.ValidationEngine
                 }
             }
 
-            // Day, month and year are joined with no padding or separators, so 1 Nov 2023 and 11
-            // Jan 2023 both give "1112023".
+            // Day and month are padded to two digits and joined with the year, so each date
+            // gives a distinct name.
             LogBaseFileName = logsDir + "\\" +
                            "SummarizeHealthCheckLog" +
-                           "." + DateTime.Now.Day.ToString() +
-                           DateTime.Now.Month.ToString() +
+                           "." + DateTime.Now.Day.ToString("00") +
+                           DateTime.Now.Month.ToString("00") +
                            DateTime.Now.Year.ToString();
             LogFileExtension = ".log";
 
@@ -186,8 +191,8 @@ namespace jaltaRen.Validation.HealthCheckValidator.ValidationEngine
             int fileExtension = 0;
             FileStream fileStream;
 
-            // Tries base, base.1, base.2 and so on until a file opens for append. If every attempt
-            // fails, this loop never ends.
+            // Tries base, base.1, base.2 and so on until a file opens for append. A file that
+            // cannot be opened and does not exist ends the loop with the error.
             while(fileInUse)
             {
                 try
@@ -202,6 +207,10 @@ namespace jaltaRen.Validation.HealthCheckValidator.ValidationEngine
                 }
                 catch
                 {
+                    if(!File.Exists(LogFileName + LogFileExtension))
+                    {
+                        throw;
+                    }
                     fileExtension++;
                 }
             }
