@@ -46,6 +46,7 @@ namespace jaltaRen.Validation.HealthCheckValidator.ValidationEngine
 		{
 			serializer.Serialize(textWriter, testResult);
 			textWriter.Flush();
+			textWriter.Close();
 		}
 		
 
