@@ -218,7 +218,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             {
                 CacheError(aMetadata, Resources.CallbackInboundSubroutineNotAssigned);
             }
-            else if (!Subroutine.EnableValidationRule)
+            else if (Subroutine != null && !Subroutine.EnableValidationRule)
             {
                 CacheError(aMetadata, Resources.SubroutineInboundNotEnabledForValidation);
             }
@@ -228,7 +228,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
             {
                 CacheError(aMetadata, Resources.CallbackOutboundSubroutineNotAssigned);
             }
-            else if (!OutboundSubroutine.EnableValidationRule)
+            else if (OutboundSubroutine != null && !OutboundSubroutine.EnableValidationRule)
             {
                 CacheError(aMetadata, Resources.SubroutineOutboundNotEnabledForValidation);
             }
