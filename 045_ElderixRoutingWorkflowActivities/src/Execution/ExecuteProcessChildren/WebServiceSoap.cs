@@ -87,8 +87,11 @@ namespace Elderix.Routing.Workflow.Activities.Execution.ExecuteProcessChildren
             if (methodInfo == null)
             {
                 assembly = GetAssemblyByWebserviceUri(true);
-                methodInfo = method.GetMethod(assembly);
+                methodInfo = assembly != null ? method.GetMethod(assembly) : null;
             }
+
+            if (methodInfo == null)
+                throw new MissingMethodException(method.ParentTypeFull, method.Name);
             
             try
             {
