@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Diagnostics;
 using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Elderix.Routing.Workflow.Activities.Properties;
@@ -106,8 +107,8 @@ namespace Elderix.Routing.Workflow.Activities.Execution
     {
       get
       {
-        // An empty string counts as valid here; only a null Target is rejected.
-        return this.Target != null;
+        // A null Target and an empty string are both rejected.
+        return this.Target != null && this.Target.ToString() != string.Empty;
       }
     }
 
@@ -140,6 +141,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
     {
       ExecuteProcessExecutable processExecutable = new ExecuteProcessExecutable();
       processExecutable.Target = this.Target;
+      processExecutable.mSeparator = this.mSeparator;
       ObservableCollection<ExecutionOutputMapping> outputMappingList = new ObservableCollection<ExecutionOutputMapping>();
       ObservableCollection<ExecutionInputParameter> inputParameterList = new ObservableCollection<ExecutionInputParameter>();
       foreach (ExecutionOutputMapping outputMapping in (Collection<ExecutionOutputMapping>) this.OutputMappings_Persisted)
@@ -179,19 +181,19 @@ namespace Elderix.Routing.Workflow.Activities.Execution
         process.Start();
         if (waitForCompletion)
         {
-          // Standard error is read in the background while standard output is read to the end
-          // before WaitForExit, so neither pipe can stall the child. The timeout therefore
-          // applies only after standard output closes.
+          // Standard error and standard output are read in the background while WaitForExit
+          // applies the timeout, so neither pipe can stall the child.
           StringBuilder errorBuilder = new StringBuilder();
           process.ErrorDataReceived += (sender, e) => { if (e.Data != null) errorBuilder.AppendLine(e.Data); };
           process.BeginErrorReadLine();
-          string end = process.StandardOutput.ReadToEnd();
+          Task<string> outTask = Task.Factory.StartNew(() => process.StandardOutput.ReadToEnd());
           // The timeout is in milliseconds; for example, 30000.0 waits 30 seconds. The process is
           // not killed when the timeout is exceeded.
           if (!process.WaitForExit(Convert.ToInt32(timeout)))
             throw new TimeoutException("Executable/Script has timed out");
-          // Waits for the background read of standard error to finish.
+          // Waits for the background reads of both streams to finish.
           process.WaitForExit();
+          string end = outTask.Result;
           string str = errorBuilder.ToString();
           // Any text on standard error is reported as an error even if the exit code is zero, but
           // the outputs are still produced.
