@@ -110,7 +110,7 @@ namespace Elderix.Routing.Workflow.Activities.Execution
             executionOutputList.Add(new ExecutionOutput(ExecuteProcessExecutable.OutID_ExitCode, powerShell.InvocationStateInfo.State == PSInvocationState.Completed ? "0" : "1"));
             // Each pipeline object becomes an output named PSObject followed by its position, for
             // example PSObject0 and PSObject1.
-            executionOutputList.AddRange(Enumerable.Select<PSObject, ExecutionOutput>((IEnumerable<PSObject>)psDataCollection, (Func<PSObject, int, ExecutionOutput>)((t, i) => new ExecutionOutput(ExecuteProcessPowerShell.OutID_PowerShellObject + i.ToString(), t.BaseObject.ToString()))));
+            executionOutputList.AddRange(Enumerable.Select<PSObject, ExecutionOutput>((IEnumerable<PSObject>)psDataCollection, (Func<PSObject, int, ExecutionOutput>)((t, i) => new ExecutionOutput(ExecuteProcessPowerShell.OutID_PowerShellObject + i.ToString(), t == null || t.BaseObject == null ? string.Empty : t.BaseObject.ToString()))));
             // Script errors are logged only; they do not add to the result's exception list.
             foreach (ErrorRecord element in powerShell.Streams.Error)
               Logger.Log(Level.Error, token, "PowerShell ERROR -> '{0}'", (object) element);
