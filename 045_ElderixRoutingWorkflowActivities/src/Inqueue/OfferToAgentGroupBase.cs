@@ -121,6 +121,7 @@ namespace Elderix.Routing.Workflow.Activities.Inqueue
             else if (goToBranch is ActivityAction)
             {
                 Log(context, string.Format("Executing branch based on Goto execution <{0}:{1}> ...", DisplayName, (goToBranch as ActivityAction).Handler.DisplayName));
+                BranchToSchedule.Set(context, null);
                 ScheduleNextAction((goToBranch as ActivityAction), context);
             }
             else
