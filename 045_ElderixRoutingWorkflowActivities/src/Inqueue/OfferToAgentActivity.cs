@@ -130,6 +130,7 @@ namespace Elderix.Routing.Workflow.Activities.Inqueue
             else if (branch is ActivityAction)
             {
                 Log(context, string.Format("Executing branch based on Goto execution <{0}:{1}> ...", DisplayName, (branch as ActivityAction).Handler.DisplayName));
+                BranchToSchedule.Set(context, null);
                 ScheduleNextAction(branch as ActivityAction, context);
             }
             else
