@@ -238,7 +238,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     if (!string.IsNullOrEmpty(emailActionParams.BccField.Trim()))
                     {
 
-                        string[] bccAddressess = ActivityHelper.ReplaceCallVariablesWithValues(emailActionParams.BccField, mediaRecord).ActualValue.Replace(";", ",").Split(new[] { ',', ';' });
+                        string[] bccAddressess = ActivityHelper.ReplaceCallVariablesWithValues(emailActionParams.BccField, mediaRecord).ActualValue.Replace(";", ",").Split(new[] { ',', ';' }).Select(a => a.Trim()).ToArray();
                         foreach (string curBccAddress in bccAddressess)
                         {
                             if (Settings.Default.BounceProtectionEmailActivityAllowSendToOnlyExternalAddresses &&
@@ -256,7 +256,7 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
                     if (!string.IsNullOrEmpty(emailActionParams.CcField.Trim()))
                     {
 
-                        string[] ccAddresss = ActivityHelper.ReplaceCallVariablesWithValues(emailActionParams.CcField, mediaRecord).ActualValue.Replace(";", ",").Split(new[] { ',', ';' });
+                        string[] ccAddresss = ActivityHelper.ReplaceCallVariablesWithValues(emailActionParams.CcField, mediaRecord).ActualValue.Replace(";", ",").Split(new[] { ',', ';' }).Select(a => a.Trim()).ToArray();
                         foreach (string curCcAddress in ccAddresss)
                         {
                             if (Settings.Default.BounceProtectionEmailActivityAllowSendToOnlyExternalAddresses &&
