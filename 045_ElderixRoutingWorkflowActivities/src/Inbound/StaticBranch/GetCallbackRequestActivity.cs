@@ -179,7 +179,11 @@ namespace Elderix.Routing.Workflow.Activities.Inbound.StaticBranch
         {
             Result = CallbackResultVariable.Get(aContext);
 
-            ScheduleNextAction(aContext);
+            // After a fault BodyFaulted has already scheduled the next action.
+            if (aInstance.State != ActivityInstanceState.Faulted)
+            {
+                ScheduleNextAction(aContext);
+            }
         }
 
         private void BodyFaulted(NativeActivityFaultContext aContext, Exception aException, ActivityInstance aInstance)
