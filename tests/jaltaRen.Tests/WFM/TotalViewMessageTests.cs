@@ -42,5 +42,24 @@ namespace jaltaRen.Tests.WFM
             Assert.False(new AgentStatusReqMsg().Deserialize("RTA|STATREQ|9|01022024130415|1"));
             Assert.Throws<Exception>(() => new LoginMsg().Deserialize("RTA|LOGIN|7"));
         }
+
+        [Fact]
+        public void A_cloned_or_trimmed_full_queue_takes_a_new_message_after_one_is_taken_out()
+        {
+            var queue = new RTMessageQueue(4);
+            for (int i = 0; i < 3; i++)
+                queue.Enqueue(new HeartbeatReqMsg());
+            var clone = (RTMessageQueue)queue.Clone();
+            queue.TrimToSize();
+            var late = new HeartbeatReqMsg();
+
+            foreach (var full in new[] { clone, queue })
+            {
+                full.Dequeue();
+                full.Enqueue(late);
+                Assert.Equal(3, full.Count);
+                Assert.Same(late, full.ToArray()[2]);
+            }
+        }
     }
 }
