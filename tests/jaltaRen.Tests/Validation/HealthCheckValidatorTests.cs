@@ -110,5 +110,32 @@ namespace jaltaRen.Tests.Validation
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void AssemblyLoaderLoadsTheValidatorsOfADllNamedRelativeToTheCurrentFolder()
+        {
+            string current = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(TestFolder);
+            try
+            {
+                var source = new AssemblyLoader { AssemblyName = "Validators.dll" };
+                source.Load(new Context { YourSiteConfig = DSYourSite.CreateDralelioYourSite() }, new SimpleListHoldingReporter());
+
+                Assert.Contains(source, v => v.Name == "Attendant Name in Smdr Validator");
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(current);
+            }
+        }
+
+        [Fact]
+        public void SummarizeEngineIsAtNoPercentBeforeItKnowsHowManyRecordsItHas()
+        {
+            // built without its constructor, which opens its log and reads ClickOnce versions (not in Mono)
+            var engine = (SummarizeValidationEngine)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(SummarizeValidationEngine));
+
+            Assert.Equal(0, engine.PercentCompleted);
+        }
     }
 }
