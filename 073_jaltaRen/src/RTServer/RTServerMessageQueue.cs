@@ -133,14 +133,14 @@ namespace jaltaRen.RTServer
         // Clones a queue
         public virtual object Clone()
         {
-            // The clone is created with capacity equal to the count, so the first Enqueue on it
-            // triggers a grow.
+            // The clone is created with capacity equal to the count, so it is exactly full: its
+            // tail wraps to 0 and the first Enqueue on it triggers a grow.
             RTServerMessageQueue queue = new RTServerMessageQueue(_count);
 
             for (int i = 0; i < _count; i++)
                 queue._array[i] = GetByIndex(i);
 
-            queue._tail = queue._count = _count;
+            queue._count = _count;
             // Copies the version too, so only changes made after cloning move the clone's counter.
             queue._version = _version;
 
@@ -342,10 +342,10 @@ namespace jaltaRen.RTServer
 
             _array = newarray;
 
-            // After the copy the items are contiguous from 0, so head is 0 and tail is the count;
-            // at full capacity the tail wraps to 0 on the next Enqueue.
+            // After the copy the items are contiguous from 0, so head is 0 and tail is the count,
+            // or 0 when the array is exactly full.
             _head = 0;
-            _tail = _count;
+            _tail = (_count == capacity) ? 0 : _count;
         }
 
         [Serializable()]
