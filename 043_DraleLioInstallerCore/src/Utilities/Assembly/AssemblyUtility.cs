@@ -59,13 +59,12 @@ namespace DraleLio.Installer.Core.Utilities.Assembly
                 Logger.Log(Level.Info, "registration output: {0}", result);
 
                 string error = process.StandardError.ReadToEnd();
-                // Any text on the error stream counts as failure, since the exit code is not
-                // checked.
-                if (!string.IsNullOrEmpty(error))
+                // Any text on the error stream or a non-zero exit code counts as failure.
+                if (!string.IsNullOrEmpty(error) || process.ExitCode != 0)
                 {
                     Logger.Log(Level.Info, "registration error: {0}", error);
-                    // if regasm fails it just adds a message in the error stream
-                    throw new Exception(error);
+                    // if regasm fails it reports through its exit code or the error stream
+                    throw new Exception(string.IsNullOrEmpty(error) ? "Regasm.exe exited with code " + process.ExitCode : error);
                 }
             }
         }
