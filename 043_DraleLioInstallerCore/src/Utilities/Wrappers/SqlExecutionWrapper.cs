@@ -229,10 +229,12 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
 				DraleLio.Installer.Core.Actions.SqlTasks.ExecuteSqlTask.ServerName = aServerName.Replace("127.0.0.1", ".");
 				return true;
 			}
-			else if (aServerName.ToLower().StartsWith(System.Net.Dns.GetHostName().ToLower()))
+			else if (aServerName.ToLower() == System.Net.Dns.GetHostName().ToLower()
+				|| aServerName.ToLower().StartsWith(System.Net.Dns.GetHostName().ToLower() + "\\")
+				|| aServerName.ToLower().StartsWith(System.Net.Dns.GetHostName().ToLower() + ","))
 			{
-				// Prefix match, so a server whose name begins with this host name, such as host
-				// "app" and server "app2", also counts as local.
+				// The host name must be the whole name or be followed by "\" or ",", so host
+				// "app" and server "app2" does not count as local.
 				DraleLio.Installer.Core.Actions.SqlTasks.ExecuteSqlTask.ServerName = aServerName.Replace(System.Net.Dns.GetHostName(), ".");
 				return true;
 			}
@@ -782,6 +784,11 @@ namespace DraleLio.Installer.Core.Utilities.Wrappers
 					// literals.
 					statements.Append(curLine.Trim());
 					statements.Append("\n");
+				}
+
+				if (!string.IsNullOrWhiteSpace(statements.ToString()))
+				{
+					ExecuteScriptBlock(statements.ToString(), connection);
 				}
 			}
 		}
