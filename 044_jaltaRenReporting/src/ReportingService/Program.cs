@@ -182,8 +182,10 @@ namespace jaltaRen.Reporting.ReportingService
 
                 Properties.Settings.Default.WatchConfiguration();
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
+				Console.Error.WriteLine("Logging configuration failed: {0}", ex);
+				Logger.Log(Level.Error, "Logging configuration failed {0}", ex);
 			}
 		}
 
