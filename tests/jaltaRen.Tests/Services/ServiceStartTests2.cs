@@ -13,13 +13,14 @@ namespace jaltaRen.Tests.Services
     /// </summary>
     public class ServiceStartTests2
     {
-        private static string StartUntilLogged(string name, string args, string logFile, string expected, bool monoService)
+        private static string StartUntilLogged(string name, string args, string logFile, string expected, bool monoService, bool withFlexDir = true)
         {
             string dir = Path.Combine(Path.GetTempPath(), name + "-" + Guid.NewGuid().ToString("N"));
             string common = Path.Combine(dir, "LocalMachine", "software", "wow6432node", "jaltaren software inc", "zenvafen", "common");
             Directory.CreateDirectory(common);
             File.WriteAllText(Path.Combine(common, "values.xml"),
-                "<values>\n<value name=\"LogsDir\"\ntype=\"string\">" + dir + "</value>\n<value name=\"FlexDir\"\ntype=\"string\">" + dir + "</value>\n" +
+                "<values>\n<value name=\"LogsDir\"\ntype=\"string\">" + dir + "</value>\n" +
+                (withFlexDir ? "<value name=\"FlexDir\"\ntype=\"string\">" + dir + "</value>\n" : string.Empty) +
                 "<value name=\"EnterpriseIPAddress\"\ntype=\"string\">127.0.0.1</value>\n</values>\n");
 
             // tests/jaltaRen.Tests/bin/<Configuration>/net48 -> projects/<name>/bin/<Configuration>/net48
@@ -69,6 +70,16 @@ namespace jaltaRen.Tests.Services
         {
             string log = StartUntilLogged("ReportingService", "x", "ReportingService.log", "failed with status ServerUnavailable", false);
             Assert.Contains("Login to 127.0.0.1 failed with status ServerUnavailable", log);
+        }
+
+        [Fact]
+        public void ReportingServiceWithoutAReportsFolderSettingLogsTheSetupErrorInsteadOfCrashing()
+        {
+            // Setup creates the Excel folder (the FlexDir setting) on its own thread: an error there is
+            // logged, not left to end the process
+            string log = StartUntilLogged("ReportingService", "x", "ReportingService.log", "ReportingService.Setup", false, false);
+            Assert.Contains("ReportingService.Setup System.Argument", log);
+            Assert.DoesNotContain("unhandled exception", log);
         }
 
         [Fact]
