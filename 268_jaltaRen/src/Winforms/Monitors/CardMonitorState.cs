@@ -52,12 +52,12 @@ namespace jaltaRen.WinForms.Monitors
 
         private ICardLayoutProvider mCardLayout;
 
-        private bool m_showIMState;
+        private bool m_showIMState = true;
 
         /// <summary>
         /// This value has default true.
         /// </summary>
-        private bool m_showPattern;
+        private bool m_showPattern = true;
 
         /// <summary>
         /// This value has default value as true.
@@ -92,9 +92,8 @@ namespace jaltaRen.WinForms.Monitors
         /// <param name="statePersistenceProvider">The state persistence provider.</param>
         protected CardMonitorState(IStatePersistence statePersistenceProvider) : base(statePersistenceProvider)
         {
-            // Pattern and IM state are shown by default for a freshly created monitor. The other
-            // constructors leave these fields at false, and only the tooltip field has an
-            // initializer.
+            // Pattern and IM state are shown by default for a freshly created monitor, as their
+            // field initializers also give the other constructors.
             m_showPattern = true;
             SortLoggedOutLongestFirst = false;
             m_showIMState = true;
