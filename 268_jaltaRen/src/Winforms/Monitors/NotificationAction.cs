@@ -226,9 +226,8 @@ namespace jaltaRen.WinForms.Monitors
         /// <see cref="BaseAction.GetHashCode"/>
         public override int GetHashCode()
         {
-            // Equals is overridden but the hash is not, so two equal actions can hash differently
-            // in a hash-based collection.
-            return (base.GetHashCode());
+            // Built from the duration and stay-open flag, which Equals also compares.
+            return (this.NotificationDuration.GetHashCode() ^ this.NotificationStayOpenOnMouseOver.GetHashCode());
         }
 
         #endregion Equality Determination Methods
