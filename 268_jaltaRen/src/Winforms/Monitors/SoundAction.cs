@@ -437,10 +437,9 @@ namespace jaltaRen.WinForms.Monitors
         /// </returns>
         public override object Clone()
         {
-            // The copy always gets the default 10-second interval; the trigger state and timer are
-            // new.
+            // The copy gets this action's interval; the trigger state and timer are new.
             return new SoundAction(this.IsBeep, this.SoundFileName,
-                                   this.TriggerOnEnterOnly, this.PlayOnce) { Disabled = this.Disabled };
+                                   this.TriggerOnEnterOnly, this.PlayOnce, this.SoundInterval) { Disabled = this.Disabled };
         }
 
         /// <summary>
