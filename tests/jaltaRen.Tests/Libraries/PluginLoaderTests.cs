@@ -1,5 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using jaltaRen.CallControl.Toolkit.Proserv;
@@ -24,6 +25,26 @@ public class ToasterPlugin : jaltaRen.Extensions.PluginFramework.IProservPlugin
     public void UpdatePlugin(jaltaRen.Extensions.PluginFramework.ProservPluginSettings s) { System.AppDomain.CurrentDomain.SetData(""ToasterPlugin"", ""updated "" + s.Point); }
     public void UnloadPlugin() { System.AppDomain.CurrentDomain.SetData(""ToasterPlugin"", ""unloaded""); }
     public string GetPluginFriendlyName() { return ""Toaster""; }
+    public void OpenPluginOptions() { }
+}";
+
+        private const string cClockPlugin = @"
+public class ClockPlugin : jaltaRen.Extensions.PluginFramework.IProservPlugin
+{
+    public void LoadPlugin(jaltaRen.Extensions.PluginFramework.ProservPluginSettings s) { System.AppDomain.CurrentDomain.SetData(""ClockPlugin"", ""loaded""); }
+    public void UpdatePlugin(jaltaRen.Extensions.PluginFramework.ProservPluginSettings s) { System.AppDomain.CurrentDomain.SetData(""ClockPlugin"", ""updated "" + s.Point); }
+    public void UnloadPlugin() { System.AppDomain.CurrentDomain.SetData(""ClockPlugin"", ""unloaded""); }
+    public string GetPluginFriendlyName() { return ""Clock""; }
+    public void OpenPluginOptions() { }
+}";
+
+        private const string cBrokenPlugin = @"
+public class BrokenPlugin : jaltaRen.Extensions.PluginFramework.IProservPlugin
+{
+    public void LoadPlugin(jaltaRen.Extensions.PluginFramework.ProservPluginSettings s) { throw new System.InvalidOperationException(""no device""); }
+    public void UpdatePlugin(jaltaRen.Extensions.PluginFramework.ProservPluginSettings s) { }
+    public void UnloadPlugin() { }
+    public string GetPluginFriendlyName() { return ""Broken""; }
     public void OpenPluginOptions() { }
 }";
 
@@ -69,6 +90,42 @@ public class ToasterPlugin : jaltaRen.Extensions.PluginFramework.IProservPlugin
 
             lLoader.Unload(lLoader.ProservPluginInstanceList);
             Assert.Equal("unloaded", AppDomain.CurrentDomain.GetData("ToasterPlugin"));
+        }
+
+        private static void Compile(string aSource, string aPath)
+        {
+            var lParameters = new CompilerParameters(new[] { "System.dll", "System.Drawing.dll", typeof(IProservPlugin).Assembly.Location })
+            {
+                OutputAssembly = aPath
+            };
+            Assert.False(new CSharpCodeProvider().CompileAssemblyFromSource(lParameters, aSource).Errors.HasErrors);
+        }
+
+        [Fact]
+        public void APluginThatFailsToLoadStopsNoOtherAndOnlyPluginsStillLoadedAreUpdated()
+        {
+            string lOther = Path.Combine(mFolder, "Other");
+            Directory.CreateDirectory(lOther);
+            Compile(cBrokenPlugin, Path.Combine(lOther, "BrokenPlugin.dll"));
+            Compile(cClockPlugin, Path.Combine(lOther, "ClockPlugin.dll"));
+            var lLoader = ProservPluginLoader.Instance;
+            lLoader.PluginLocation = mFolder + Path.DirectorySeparatorChar;
+            var lSettings = ProservPluginSettings.Instance;
+            var lBroken = new[] { Path.Combine(lOther, "BrokenPlugin.dll"), "BrokenPlugin" };
+
+            lLoader.Load(new List<string[]> { lBroken, new[] { Path.Combine(lOther, "ClockPlugin.dll"), "ClockPlugin" } }, lSettings);
+            Assert.Equal("loaded", AppDomain.CurrentDomain.GetData("ClockPlugin"));
+
+            // a later load, even a failing one, keeps the plug-ins loaded before it
+            lLoader.Load(lBroken, lSettings);
+            lSettings.Point = new Point(1, 2);
+            lLoader.Update(lSettings);
+            Assert.Equal("updated " + new Point(1, 2), AppDomain.CurrentDomain.GetData("ClockPlugin"));
+
+            lLoader.Unload(lLoader.ProservPluginInstanceList);
+            Assert.Equal("unloaded", AppDomain.CurrentDomain.GetData("ClockPlugin"));
+            lLoader.Update(lSettings);
+            Assert.Equal("unloaded", AppDomain.CurrentDomain.GetData("ClockPlugin"));
         }
     }
 }
