@@ -712,6 +712,10 @@ namespace Elderix.RenvoVik.Services
             {
                 Logger.Log(this, Level.Warn, "RebexEmail: Couldn't obtain max message size from {0}, using default value [{1} bytes] instead. Exception was: {2}", server, maxMessageSize, e);
             }
+            finally
+            {
+                smtp.Dispose();
+            }
             return maxMessageSize;
         }
 
