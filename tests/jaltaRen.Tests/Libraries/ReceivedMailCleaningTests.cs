@@ -41,5 +41,21 @@ namespace jaltaRen.Tests.Libraries
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void AQuotedAddressLosesItsTrailingPeriodToo()
+        {
+            var message = new MailMessage();
+            message.Load(Encoding.UTF8.GetBytes("From: Ann <ann@example.com>\r\n" +
+                                                "To: 'dave@example.com.'\r\n" +
+                                                "Cc: Eve <'eve@example.com.'>\r\n" +
+                                                "Subject: Order\r\n\r\nShipped.\r\n"));
+
+            EmailHelper.CleanToFields(message);
+
+            Assert.Equal("dave@example.com", message.To[0].Address);
+            Assert.Equal("eve@example.com", message.CC[0].Address);
+            Assert.Equal("Eve", message.CC[0].DisplayName);
+        }
     }
 }
