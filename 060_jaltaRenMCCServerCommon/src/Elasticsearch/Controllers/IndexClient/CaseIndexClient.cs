@@ -75,9 +75,10 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
 
                 var response = ExecuteOperationWithShardCorruptionControl(() => Client.Get<CaseRecord>(request), indexName);
 
-                // Found is tested before IsValid, so a 404, which NEST may report as not valid,
-                // surfaces as MissingRecordException rather than as a generic exception.
-                if (!response.Found)
+                // Found is tested before IsValid, so a 404, which NEST reports as not valid,
+                // surfaces as MissingRecordException rather than as a generic exception; other
+                // failures, which also report Found as false, take the generic path.
+                if (!response.Found && response.ApiCall?.HttpStatusCode == 404)
                 {
                     throw new MissingRecordException(recordId, $@"Record {recordId} not found in index {indexName}");
                 }
@@ -133,7 +134,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
             {
                 var response = ExecuteOperationWithShardCorruptionControl(() => Client.Get<CaseRecord>(request), indexName);
 
-                if (!response.Found)
+                if (!response.Found && response.ApiCall?.HttpStatusCode == 404)
                 {
                     throw new MissingRecordException(recordId, $@"Record {recordId} not found in index {indexName}");
                 }
@@ -187,7 +188,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
             {
                 var response = ExecuteOperationWithShardCorruptionControl(() => Client.Get<CaseRecord>(request), indexName);
 
-                if (!response.Found)
+                if (!response.Found && response.ApiCall?.HttpStatusCode == 404)
                 {
                     throw new MissingRecordException(recordId, $@"Record {recordId} not found in index {indexName}");
                 }
@@ -236,7 +237,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
             {
                 var response = ExecuteOperationWithShardCorruptionControl(() => Client.Get<CaseRecord>(request), indexName);
 
-                if (!response.Found)
+                if (!response.Found && response.ApiCall?.HttpStatusCode == 404)
                 {
                     throw new MissingRecordException(recordId, $@"Record {recordId} not found in index {indexName}");
                 }
@@ -282,7 +283,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
             {
                 var response = ExecuteOperationWithShardCorruptionControl(() => Client.Get<CaseRecord>(request), indexName);
 
-                if (!response.Found)
+                if (!response.Found && response.ApiCall?.HttpStatusCode == 404)
                 {
                     throw new MissingRecordException(recordId, $@"Record {recordId} not found in index {indexName}");
                 }
@@ -360,7 +361,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
             {
                 var response = ExecuteOperationWithShardCorruptionControl(() => Client.Get<CaseRecord>(request), indexName);
 
-                if (!response.Found)
+                if (!response.Found && response.ApiCall?.HttpStatusCode == 404)
                 {
                     throw new MissingRecordException(recordId, $@"Record {recordId} not found in index {indexName}");
                 }

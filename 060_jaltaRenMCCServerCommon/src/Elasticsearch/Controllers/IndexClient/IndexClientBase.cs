@@ -498,7 +498,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Controllers.IndexClient
 
             var response = ExecuteOperationWithShardCorruptionControl(() => Client.Get<TIndexRecord>(request), indexName);
 
-            if (!response.Found)
+            if (!response.Found && response.ApiCall?.HttpStatusCode == 404)
             {
                 throw new MissingRecordException(recordId, string.Format("Record {0} not found in index {1}", recordId, indexName));
             }
