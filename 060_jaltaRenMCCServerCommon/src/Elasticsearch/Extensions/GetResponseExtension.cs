@@ -259,7 +259,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Extensions
             var propertyValueArray =
                 response.Fields?.ValuesOf<bool?>(propertyNameInIndex);
 
-            return propertyValueArray is null
+            return propertyValueArray is null || propertyValueArray.Length == 0
                 ? string.Empty
                 : propertyValueArray[0].ToString();
         }
@@ -295,7 +295,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Extensions
                 var propertyValueArray =
                     response.Fields?.ValuesOf<long?>(propertyNameInIndex);
 
-                if (propertyValueArray is null)
+                if (propertyValueArray is null || propertyValueArray.Length == 0)
                     return string.Empty;
 
                 var propertyUnixTimeMilliseconds = propertyValueArray[0];
