@@ -53,7 +53,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Extensions
         {
             // No milliseconds and no offset, so the value is matched as given, without a time
             // zone.
-            return dateTime.ToString("yyyy-MM-dd'T'HH:mm:ss");
+            return dateTime.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         private static DateTime Truncate(this DateTime dateTime, TimeSpan timeSpan)
