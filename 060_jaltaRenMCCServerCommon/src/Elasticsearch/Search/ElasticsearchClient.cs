@@ -838,7 +838,7 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch.Search
                 if (!scrollResponse.IsValid)
                 {
                     Client.ClearScroll(new ClearScrollRequest(initialScrollId));
-                    throw new Exception(scrollResponse.ServerError.Error.Reason);
+                    throw new Exception(scrollResponse.ServerError?.Error?.Reason ?? scrollResponse.DebugInformation);
                 }
 
                 if (scrollResponse.Documents != null && scrollResponse.Documents.Any())
