@@ -2050,8 +2050,8 @@ namespace jaltaRen.MCC.Server.Common.Elasticsearch
 			{
 				if (Utility.ServiceExists(serviceName))
 				{
-					var service = new ServiceController(serviceName);
-					return service.Status == ServiceControllerStatus.Running;
+					using (var service = new ServiceController(serviceName))
+						return service.Status == ServiceControllerStatus.Running;
 				}
 				Logger.Log(Level.Information, mToken, "'{0}' service does not exist.", serviceName);
 				return false;
