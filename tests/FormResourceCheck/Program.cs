@@ -11,7 +11,7 @@ namespace FormResourceCheck
 {
     /// <summary>
     /// Creates, from the index given, every Form and UserControl of jaltaRen whose InitializeComponent makes a
-    /// ComponentResourceManager and that has a parameterless constructor, in the order of their full names,
+    /// ComponentResourceManager or a ResourceManager and that has a parameterless constructor, in the order of their full names,
     /// and prints "START i name", then "OK i", "RESOURCE i name why" or "OTHER i name why".
     /// </summary>
     internal static class Program
@@ -70,7 +70,7 @@ namespace FormResourceCheck
             return types.OrderBy(t => t.FullName, StringComparer.Ordinal).ToList();
         }
 
-        /// <summary>Whether the type's own InitializeComponent makes a ComponentResourceManager.</summary>
+        /// <summary>Whether the type's own InitializeComponent makes a ComponentResourceManager or a ResourceManager.</summary>
         private static bool ReadsResources(Type type)
         {
             MethodInfo init = type.GetMethod("InitializeComponent", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
@@ -82,7 +82,8 @@ namespace FormResourceCheck
                 if (il[i] != 0x73) continue; // newobj
                 try
                 {
-                    if (type.Module.ResolveMethod(BitConverter.ToInt32(il, i + 1)).DeclaringType == typeof(ComponentResourceManager)) return true;
+                    Type made = type.Module.ResolveMethod(BitConverter.ToInt32(il, i + 1)).DeclaringType;
+                    if (made == typeof(ComponentResourceManager) || made == typeof(ResourceManager)) return true;
                 }
                 catch (ArgumentException)
                 {
