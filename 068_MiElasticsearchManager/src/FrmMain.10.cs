@@ -64,6 +64,7 @@ namespace Mi.ElasticsearchManager {
       if (total > 0) {
         mLoadingTask.Start();
         progressDialog.ShowDialog();
+        try { mLoadingTask.Wait(); } catch (AggregateException) { }
         if (mCancelBtnPressed) {
           mGrid.RefreshHeadToolstrip();
           mIndexManagementForm.UncheckAllCheckboxes();
@@ -211,13 +212,13 @@ namespace Mi.ElasticsearchManager {
         task.Start();
         if (showProgressBar) {
           progressDialog.ShowDialog();
+          task.Wait();
         } else {
           task.Wait();
         } //End if-else
       } //End if
-      // This only subtracts failures once the bulk task has set failedDeleteRecords. While the
-      // dialog is shown, the count reflects whatever that task has finished by the time the dialog
-      // closes.
+      // This only subtracts failures once the bulk task has set failedDeleteRecords. The task is
+      // awaited in both modes, so the count reflects its full result.
       deleteCount -= (failedDeleteRecords != null) ? failedDeleteRecords.Count() : 0;
       Logger.Log(this, Level.Information, "DeleteRecords() - {0} '{1}' were bulk deleted.", deleteCount, typeof(T).Name);
       return deleteCount;
@@ -309,6 +310,7 @@ namespace Mi.ElasticsearchManager {
       var total = recordsToSearch.Count();
       mGrid.GetProgressBarWindow().SetStatus2(string.Format("Empty cases {0}: 0", deleteOneAtATime ? "deleted" : "found"), showProgressBar);
       mGrid.GetProgressBarWindow().SetStatus3(string.Format("Popularity records {0}: 0", deleteOneAtATime ? "deleted" : "found"), showProgressBar);
+      popularityRecordsToDelete.Clear();
       Task task = new Task(delegate {
         foreach (var record in recordsToSearch) {
           // A case counts as empty when no message record has a voice id equal to the case id, and
@@ -349,6 +351,7 @@ namespace Mi.ElasticsearchManager {
       // In bulk mode the bulk result replaces the counter, so failures are left out. When nothing
       // was queued, the count of cases found or deleted one by one is kept.
       deleteCount = (casesToDelete.Count > 0) ? DeleteRecords<CaseRecord>(casesToDelete, showProgressBar) : deleteCount;
+      if (popularityRecordsToDelete.Count > 0) DeleteRecords<PopularityRecord>(popularityRecordsToDelete, showProgressBar);
       Logger.Log(this, Level.Information, "Deleted {0} empty cases.", deleteCount);
       return deleteCount;
     } //End Function DeleteEmptyCaseData
@@ -364,6 +367,7 @@ namespace Mi.ElasticsearchManager {
       var total = recordsToSearch.Count();
       progressDialog.SetStatus2(string.Format("Empty popularity records {0}: 0", deleteOneAtATime ? "deleted" : "found"), showProgressBar);
       progressDialog.SetStatus3(string.Format("Associated popularity records {0}: 0", deleteOneAtATime ? "deleted" : "found"), showProgressBar);
+      popularityRecordsToDelete.Clear();
       Task task = new Task(delegate {
         foreach (var record in recordsToSearch) {
           // A popularity record counts as empty when no case record is its case (the popularity
@@ -402,6 +406,7 @@ namespace Mi.ElasticsearchManager {
       // The bulk result replaces the counter only when something was queued, the same as for
       // cases.
       deleteCount = (popularityToDelete.Count > 0) ? DeleteRecords<PopularityRecord>(popularityToDelete, showProgressBar) : deleteCount;
+      if (popularityRecordsToDelete.Count > 0) DeleteRecords<PopularityRecord>(popularityRecordsToDelete, showProgressBar);
       Logger.Log(this, Level.Information, "Deleted {0} empty popularity records.", deleteCount);
       return deleteCount;
     } //End Function DeleteEmptyPopularityData
