@@ -179,8 +179,11 @@ namespace Mi.ElasticsearchManager {
                                 // built from the name produced by the previous index.
                                 snapshotName = CreateSnapshotName(currentIndex, repositoryName, snapshotName);
 
-                                CreateSnapshot(currentIndex, repositoryName, snapshotName, true);
-                                MessageBox.Show("Successfully created snapshot '" + snapshotName + "'.", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                if(CreateSnapshot(currentIndex, repositoryName, snapshotName, true)) {
+                                    MessageBox.Show("Successfully created snapshot '" + snapshotName + "'.", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                } else {
+                                    MessageBox.Show("Failed to create snapshot. Please see the ElasticsearchManager.log for more information.", "Error creating snapshot", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                }
                             } else {
                                 Logger.Log(this, Level.Warning, "Skipping monthly snapshot for index '{0}' because it does not exist", currentIndex.First());
                                 MessageBox.Show("Skipping monthly snapshot for index '" + currentIndex.First() + "' because it does not exist.", "Skipping snapshot", MessageBoxButtons.OK, MessageBoxIcon.Warning);
