@@ -108,7 +108,7 @@ namespace Mi.ElasticsearchManager
                 {
                     // The pattern is compiled when the query runs, so a malformed pattern throws
                     // ArgumentException inside the foreach below, not here.
-                    FindPredicate = cell => Regex.Match(cell.Value.ToString(), findString, RegexOptions.IgnoreCase).Success;
+                    FindPredicate = cell => cell.Value != null && Regex.Match(cell.Value.ToString(), findString, RegexOptions.IgnoreCase).Success;
                 }
 
                 // If the pattern is malformed, matches already marked stay selected. The message
@@ -445,6 +445,10 @@ namespace Mi.ElasticsearchManager
             for (var i = selectedRowIndex + 1; i < rowCollection.Count; i++)
             {
                 var cell = rowCollection[i].Cells[selectedColumn];
+                if (cell.Value == null)
+                {
+                    continue;
+                }
                 // The cell text is lowered once here, so both predicates receive lowercase input.
                 var str = cell.Value.ToString().ToLower();
 
@@ -461,7 +465,10 @@ namespace Mi.ElasticsearchManager
                     // A malformed pattern fails the same way on every row, so the loop stops
                     // instead of logging it once per row.
                     Logger.Log(this, Level.Error, "Bad search text: " + argumentException.Message);
-                    break;
+                    MessageBox.Show("Bad search text: " + argumentException.Message);
+                    mGrid.GetPagingToolStrip().Focus();
+                    mGrid.GetGrid().Rows[0].Cells[0].Selected = true;
+                    return false;
                 }
             }
 
@@ -618,7 +625,7 @@ namespace Mi.ElasticsearchManager
                 }
             }
 
-            return false;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         private void GridOnSearchTextBoxKeyPressed(object myObject, KeyEventArgs myArgs)
@@ -858,7 +865,7 @@ namespace Mi.ElasticsearchManager
 
         /// <summary>
         /// The page number typed by the user starts at 1, while the cache and CurrentPage start at
-        /// 0. int.Parse throws on text that is not a number. Values below 1 are clamped to 1, and
+        /// 0. Text that is not a number is ignored. Values below 1 are clamped to 1, and
         /// values above the total pages are refused.
         /// </summary>
         private async void GridOnPageNumberChange(object myObject, KeyEventArgs myArgs)
@@ -867,7 +874,12 @@ namespace Mi.ElasticsearchManager
             {
                 if (!string.IsNullOrEmpty(mGrid.GetPageNumberTextBox().Text))
                 {
-                    var pageNumber = int.Parse(mGrid.GetPageNumberTextBox().Text);
+                    int pageNumber;
+                    if (!int.TryParse(mGrid.GetPageNumberTextBox().Text, out pageNumber))
+                    {
+                        mGrid.GetPageNumberTextBox().Text = (mGrid.GetGrid().CurrentPage + 1).ToString();
+                        return;
+                    }
 
                     pageNumber = pageNumber < 1 ? 1 : pageNumber;
 
@@ -887,8 +899,10 @@ namespace Mi.ElasticsearchManager
                         return;
                     }
 
+                    bool hasBeenSaved = saveDialogResponse == DialogResult.Yes || mGrid.PageWasSaved();
+
                     // Fetch page from cache if possible
-                    if (powerGrid.PageIsInCache(pageNumber - 1))
+                    if (powerGrid.PageIsInCache(pageNumber - 1) && !hasBeenSaved)
                     {
                         Dictionary<string, int> columnOrder = SaveColumnDisplayOrder();
                         powerGrid.OnPageNumberEntered(pageNumber);
@@ -905,7 +919,7 @@ namespace Mi.ElasticsearchManager
                     {
                         // If the edits were saved, the cached pages are out of date, so the cache
                         // is cleared and the query is run again.
-                        if (saveDialogResponse == DialogResult.Yes || mGrid.PageWasSaved())
+                        if (hasBeenSaved)
                         {
                             powerGrid.CleanUp();
                             QueryElasticIndex();
