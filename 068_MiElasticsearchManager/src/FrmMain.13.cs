@@ -200,8 +200,12 @@ namespace Mi.ElasticsearchManager
                 { e.Cancel = true; }
         }
 
+        private bool mCloseConfirmed;
+
         private async void GridFormClosing(object sender, FormClosingEventArgs e)
         {
+            if (mCloseConfirmed) return;
+            e.Cancel = true;
             var response = await GetSaveDialogResponse();
             if (response == DialogResult.Cancel)
             {
@@ -209,6 +213,7 @@ namespace Mi.ElasticsearchManager
             }
             else
             {
+                mCloseConfirmed = true;
                 Logger.Log(this, Level.VERBOSE, "Form closing...");
                 HideOrShowAllControlsOnForm(this, false);
                 e.Cancel = mGrid.FormIsSaving;
@@ -237,6 +242,7 @@ namespace Mi.ElasticsearchManager
         {
             if (!mGrid.FormIsSaving)
             {
+                ((Timer)sender).Dispose();
                 Logger.Log(this, Level.DEBUG, "Save complete, form closing.");
                 Close();
             }
@@ -784,8 +790,8 @@ namespace Mi.ElasticsearchManager
         public static string GetFilePath(jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord.RecordBase record, string searchStorage)
         {
             string id = record.Id;
-            // This throws InvalidOperationException when DateCreated has no value.
-            DateTime dtCreated = record.DateCreated.Value;
+            // A missing DateCreated becomes MinValue, which the fallback below replaces.
+            DateTime dtCreated = record.DateCreated.GetValueOrDefault();
             Guid siteId = record.SiteKey != null ? record.SiteKey.Value : Guid.Empty;
             string archivePath = record.ArchivePath;
 
