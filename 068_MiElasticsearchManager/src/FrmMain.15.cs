@@ -71,8 +71,8 @@ namespace Mi.ElasticsearchManager
                 // along with an invalid response.
                 if (!initialResponse.IsValid || string.IsNullOrEmpty(initialResponse.ScrollId))
                 {
-                    Logger.Log(this, Level.Error, "initialResponse error: " + initialResponse.ServerError.Error.Reason);
-                    throw new Exception(initialResponse.ServerError.Error.Reason);
+                    Logger.Log(this, Level.Error, "initialResponse error: " + initialResponse.ServerError?.Error?.Reason);
+                    throw new Exception(initialResponse.ServerError?.Error?.Reason ?? "Initial search response was invalid or had no scroll id.");
                 }
 
                 var queryLogsEnabled = jaltaRen.MCC.Server.Common.Properties.Settings.Default.EnableElasticsearchJsonQueryLogs;
@@ -161,9 +161,10 @@ namespace Mi.ElasticsearchManager
                     }
                     catch (Exception)
                     {
-                        // A failed scroll call sets the cancel flag, so the next pass takes the
-                        // cancel branch and the loop ends instead of retrying forever.
+                        // A failed scroll call sets the cancel flag and ends the loop at once
+                        // instead of retrying forever.
                         mCancelBtnPressed = true;
+                        cancelled = true;
                     }
                 }
 
@@ -176,8 +177,9 @@ namespace Mi.ElasticsearchManager
                     this.UpdateProgressDialog(0, updateStatusText: true, showProgressBar: showProgressBar);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Log(this, Level.Error, "GetAllDocumentsInIndex() - " + ex.Message);
             }
         }
 
