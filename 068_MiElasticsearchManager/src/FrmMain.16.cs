@@ -99,7 +99,7 @@ namespace Mi.ElasticsearchManager
                 // empty list.
                 if (!initialResponse.IsValid || string.IsNullOrEmpty(initialResponse.ScrollId))
                 {
-                    throw new Exception(initialResponse.ServerError.Error.Reason);
+                    throw new Exception(initialResponse.ServerError?.Error?.Reason ?? initialResponse.OriginalException?.Message ?? "Search returned no scroll id.");
                 }
                 else
                 {
@@ -149,10 +149,10 @@ namespace Mi.ElasticsearchManager
                         catch (Exception e)
                         {
                             this.Log(Level.Error, "GetAllDocumentsInIndex() - Failed to get documents. {0}", e.Message);
-                            // An error on one page sets the shared cancel flag. The next pass then
-                            // ends the loop through the cancelled branch, and any later operation
-                            // that checks the flag also stops.
+                            // An error on one page sets the shared cancel flag and ends the loop,
+                            // and any later operation that checks the flag also stops.
                             mCancelBtnPressed = true;
+                            cancelled = true;
                         }
                     }
 
@@ -196,6 +196,8 @@ namespace Mi.ElasticsearchManager
                     progress++;
                     progress = Math.Min(progress, 99);
                     UpdateProgressDialog(progress, false, true);
+                    if (deleteComplete)
+                        UpdateProgressDialog(100, false, showProgressBar);
                     System.Threading.Thread.Sleep(100);
                 }
             });
@@ -370,6 +372,9 @@ namespace Mi.ElasticsearchManager
                             Task.Run(() =>
                             {
                                 var getResponse = mClient.Get<MsgRecord>(filename, g => g.Index(string.Format("message_{0}_{1}", dateCreated.Year, dateCreated.Month)));
+
+                                if (getResponse == null || !getResponse.IsValid || !getResponse.Found)
+                                    throw new Exception(getResponse?.ServerError?.Error?.Reason ?? "Message record could not be read.");
 
                                 if (getResponse != null && getResponse.Source != null && getResponse.Source?.Attachments != null)
                                     attachmentRecords.AddRange(getResponse.Source?.Attachments);
