@@ -60,14 +60,18 @@ namespace Mi.ElasticsearchManager
 
         private void CancelAndResetRefreshTaskIfNeeded()
         {
-            // Only a task that has reached the Canceled state is reset. A task that is still
-            // running is left in place, so RunRefreshTask will not start a second loop beside it.
-            if (refreshTask == null || refreshTask.Status != TaskStatus.Canceled)
+            // A task that has reached the Canceled state, or whose token has been cancelled while
+            // its loop finishes its last poll, is reset. A running task that was not cancelled is
+            // left in place, so RunRefreshTask will not start a second loop beside it.
+            if (refreshTask == null || (refreshTask.Status != TaskStatus.Canceled && !cancelToken.IsCancellationRequested))
             {
                 return;
             }
 
-            refreshTask.Dispose();
+            if (refreshTask.IsCompleted)
+            {
+                refreshTask.Dispose();
+            }
             refreshTask = null;
             // The old source was cancelled and disposed in HandleManualRefreshRate, so a new
             // source and token are needed before the loop can run again.
@@ -128,12 +132,13 @@ namespace Mi.ElasticsearchManager
                 {
                     Logger.Log(this, Level.Debug, "BackgroundRefresh() - Starting background refresh task");
                     
-                    // The lambda reads the cancelToken field on every pass rather than a captured
-                    // copy. Replacing the field in CancelAndResetRefreshTaskIfNeeded therefore
-                    // changes which token a loop that is still running will see.
+                    // The lambda reads a copy of the token taken at start. Replacing the field in
+                    // CancelAndResetRefreshTaskIfNeeded therefore does not change which token a
+                    // loop that is still running will see.
+                    var token = cancelToken;
                     refreshTask = Task.Factory.StartNew(() =>
                     {
-                        while (!cancelToken.IsCancellationRequested)
+                        while (!token.IsCancellationRequested)
                         {
                             // Polling every half second lets a change of mGlobal.RefreshRate or a
                             // cancellation take effect within about 0.5 s, without waiting out a
@@ -169,12 +174,12 @@ namespace Mi.ElasticsearchManager
                             sw.Restart();
                         }
                         
-                        if (cancelToken.IsCancellationRequested)
+                        if (token.IsCancellationRequested)
                         {
                             // Throwing here, with the token that was passed to StartNew, moves the
                             // task to Canceled rather than RanToCompletion. That Canceled status
                             // is the one CancelAndResetRefreshTaskIfNeeded looks for.
-                            cancelToken.ThrowIfCancellationRequested();
+                            token.ThrowIfCancellationRequested();
                         }
                     }, cancelTokenSource.Token);
                 }
