@@ -298,9 +298,9 @@ namespace Mi.ElasticsearchManager
                             if (columnName == PropertyName.BodySummaryText.ToString())
                                 return messageController.Read(id, PropertyName.BodySummaryText, dateTimeCreated).Replace("\n", "<br>");
                             if (columnName == ReplyTemplatePropertyName.BodyNoHtml.ToString())
-                                return mGrid.ReplyTemplateIndexController.Read(id, ReplyTemplatePropertyName.BodyNoHtml);
+                                return mGrid.ReplyTemplateIndexController.Read(id, ReplyTemplatePropertyName.BodyNoHtml).Replace("\n", "<br>");
                             if (columnName == ReplyTemplatePropertyName.BodyRawText.ToString())
-                                return mGrid.ReplyTemplateIndexController.Read(id, ReplyTemplatePropertyName.BodyRawText).Replace("\n", "<br>");
+                                return mGrid.ReplyTemplateIndexController.Read(id, ReplyTemplatePropertyName.BodyRawText);
                             // Reached only if the column name matched none of the four body
                             // columns, which the outer check already rules out.
                             return string.Empty;
