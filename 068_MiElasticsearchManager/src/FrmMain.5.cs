@@ -141,11 +141,13 @@ namespace Mi.ElasticsearchManager
             if (attachmentsFound)
             {
                 formAttachments.ShowDialog();
+                formAttachments.Dispose();
                 EnableOrDisableCaseButtons();
                 EnableOrDisableMultimediaButtons();
             }
             else
             {
+                formAttachments.Dispose();
                 mGrid.BtnAttachments.Enabled = false;
                 MessageBox.Show(string.Format("Message {0} does not have attachments", msgId), "View/Update attachments",
                     MessageBoxButtons.OK);
@@ -159,11 +161,11 @@ namespace Mi.ElasticsearchManager
             // record created in March 2023 is read from message_2023_3.
             return Task.Run(() =>
             {
-                var attachments =
+                var response =
                     mClient.Get<MsgRecord>(msgId,
                             desc => desc.Index(string.Format("message_{0}_{1}",
-                                dateCreated.Value.Year, dateCreated.Value.Month)))
-                        .Source.Attachments;
+                                dateCreated.Value.Year, dateCreated.Value.Month)));
+                var attachments = response.Source != null ? response.Source.Attachments : null;
                 // Only attachments with a positive size count. A null list or a list of empty
                 // entries means the message has no attachments.
                 return attachments != null && attachments.Where(s => s.Size > 0).Any();
