@@ -201,7 +201,9 @@ namespace Mi.ElasticsearchManager
                 // Path.GetTempFileName creates an empty file with a unique name; only that name,
                 // without its extension, is reused here as a fresh folder name, with the site key
                 // below it.
-                var tempFolder = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetTempFileName()), siteKey);
+                var tempFile = Path.GetTempFileName();
+                File.Delete(tempFile);
+                var tempFolder = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(tempFile), siteKey);
 
                 bool doesSiteContainEmails = false;
 
@@ -413,7 +415,7 @@ namespace Mi.ElasticsearchManager
                     progressDialog.SetStatus1("Cleaning up temporary files and folders...", true);
                     Logger.Log(this, Level.LogInformation, "RunIndexArchiveExport() - Cleaning up temporary files and folders...");
                     DeleteRepository(repository);
-                    Helper.DeleteFolder(emailsFolderSource);
+                    Helper.DeleteFolder(Path.GetDirectoryName(emailsFolderSource));
                     Helper.DeleteFile(indicesArchiveZipPath);
                     Helper.DeleteFile(emailsArchiveZipPath);
                     UpdateProgressDialog(101, false, true);
@@ -421,9 +423,10 @@ namespace Mi.ElasticsearchManager
             });
 
             mLoadingTask.Start();
-            // This call blocks until the task's finally block closes the progress window, so the
-            // task's Exception can be read safely afterwards.
+            // This call blocks until the task's finally block closes the progress window; the
+            // task is then awaited so its Exception can be read safely afterwards.
             mGrid.GetProgressBarWindow().ShowDialog();
+            Task.WhenAny(mLoadingTask).Wait();
 
             if (mLoadingTask.Exception == null)
             {
@@ -533,7 +536,9 @@ namespace Mi.ElasticsearchManager
             string emailsUnzipFolderDestination = GetMultimediaStoragePath();
             // This uses the same unique temp-name approach as the export; the whole folder is
             // removed in the finally block.
-            string tempFolder = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetTempFileName()));
+            string tempFile = Path.GetTempFileName();
+            File.Delete(tempFile);
+            string tempFolder = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(tempFile));
             string indicesExtractedFilePath = Path.Combine(tempFolder, Helper.INDICES_ARCHIVE_FILENAME);
             string emailsExtractedFilePath = Path.Combine(tempFolder, Helper.EMAILS_ARCHIVE_FILENAME);
             // The list of existing indices is read on the UI thread before the task starts. It is
@@ -652,6 +657,7 @@ namespace Mi.ElasticsearchManager
 
             mLoadingTask.Start();
             mGrid.GetProgressBarWindow().ShowDialog();
+            Task.WhenAny(mLoadingTask).Wait();
 
             // When the user declined after a failed safety snapshot, no result message is shown.
             if (continueWithImport)
