@@ -160,6 +160,7 @@ namespace Mi.ElasticsearchManager
             estimatedSeconds = Math.Max(estimatedSeconds, 1);
 
             Logger.Log(this, Level.Informational, "CreateZipFile() - sourceFilesOrFolders ({0}), destinationFile: [{1}], fileSize: [{2}], bytesPerSecond: [{3}], estimatedSeconds: [{4}]", sourceFilesOrFolders.Count, destinationFile, filesize, bytesPerSecond, estimatedSeconds);
+            string ledgerFile = null;
             
             var cancelToken = new CancellationTokenSource();
             
@@ -172,7 +173,7 @@ namespace Mi.ElasticsearchManager
                 var task = new PowershellTask();
                 // The paths go to 7-Zip through a list file rather than on the command line, so
                 // the number of sources does not lengthen the script.
-                var ledgerFile = Create7ZipListFile(sourceFilesOrFolders);
+                ledgerFile = Create7ZipListFile(sourceFilesOrFolders);
                 task.Parameters = new List<jaltaRen.Configuration.TaskManagement.TaskParameter>
                     {
                         new jaltaRen.Configuration.TaskManagement.TaskParameter("workingdirectory", Path.GetDirectoryName(destinationFile)),
@@ -206,6 +207,24 @@ namespace Mi.ElasticsearchManager
                 // Cancelling here ends the progress loop whether the zip succeeded or threw.
                 // Without it the loop would keep updating the dialog forever.
                 cancelToken.Cancel();
+
+                if (ledgerFile != null)
+                {
+                    try
+                    {
+                        // The list folder is named after the zero-byte .tmp file that reserved it.
+                        var ledgerFolder = Path.GetDirectoryName(ledgerFile);
+                        if (Directory.Exists(ledgerFolder))
+                        {
+                            Directory.Delete(ledgerFolder, true);
+                        }
+                        File.Delete(ledgerFolder + ".tmp");
+                    }
+                    catch (Exception cleanupException)
+                    {
+                        Logger.Log(this, Level.Error, "CreateZipFile() - Failed to remove 7zip source file list. {0}", cleanupException.Message);
+                    }
+                }
             }
         }
 
