@@ -313,6 +313,7 @@ namespace Mi.ElasticsearchManager
             {
                 mLoadingTask.Start();
                 progressDialog.ShowDialog();
+                try { mLoadingTask.Wait(); } catch (AggregateException) { }
 
                 // Check results
                 if (mCancelBtnPressed)
@@ -469,11 +470,9 @@ namespace Mi.ElasticsearchManager
                     catch (Exception Exception)
                     {
                         Logger.Log(this, Level.Error, "Error merging {0} record. {1}", recordType, Exception.Message);
-                        // Any failure on one record sets the shared cancel flag. That stops this
-                        // loop on the next record check, and MergeIndices then stops after this
-                        // index and reports the run as cancelled rather than failed.
-                        mCancelBtnPressed = true;
-                        cancelled = true;
+                        // Any failure on one record ends this loop. The error surfaces through
+                        // task.Wait, and MergeIndices then reports the run as failed.
+                        throw;
                     }
                 }
             });
