@@ -116,6 +116,7 @@ namespace Mi.ElasticsearchManager {
             }
             catch ( Exception ex ) {
                 Logger.Log(this, Level.ERROR, "GridOnDeleteDataClicked() - Failed to delete one or more records. {0}", ex.Message);
+                MessageBox.Show("Failed to delete some of the selected records. See log for details", "Delete records", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             // The label is built before the collections are cleared, so it reports the counts from
@@ -268,6 +269,7 @@ namespace Mi.ElasticsearchManager {
         /// </summary>
         private bool Reindex(string indexName, int count, int total) {
             bool result = true;
+            bool taskStarted = false;
             DialogResult continueDialog = DialogResult.None;
             if ( snapshotBeforeReindex == null ) {
                 continueDialog = MessageBox.Show($"Would you like to take a snapshot of index '{indexName}' before re-indexing?\n\nClick Yes to create a snapshot then re-index.\nClick No to re-index without creating a snapshot.\nClick Cancel to abort.\n\nNOTE: This option will apply to ALL selected indices.", "Snapshot Before Re-index", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
@@ -387,6 +389,7 @@ namespace Mi.ElasticsearchManager {
 
                     //Start
                     mLoadingTask.Start();
+                    taskStarted = true;
 
                     //Display as modal
                     progressDialog.ShowDialog();
@@ -394,13 +397,13 @@ namespace Mi.ElasticsearchManager {
                 else if ( indexCopy == DialogResult.No ) {
                     //Failed to create temp index
                     Logger.Log(this, Level.ERROR, "Failed to create temp index: {0}", indexTemp);
-                    //Not really a failure, nothing was affected though.
+                    //Nothing was affected, but this index was not re-indexed.
                 }
             }
 
-            // Success is judged by whether the task held in mLoadingTask faulted. ShowDialog
-            // blocks until the progress window closes.
-            return ( mLoadingTask.Exception == null );
+            // Success is judged by whether a task was started for this index and whether it
+            // faulted. ShowDialog blocks until the progress window closes.
+            return ( taskStarted && mLoadingTask.Exception == null );
         }
 
         /// <summary>
