@@ -142,9 +142,9 @@ namespace Mi.ElasticsearchManager
             mGrid.GetProgressBarWindow().SetStatus1("Please wait...", true);
             mCancelBtnPressed = false;
             mLoadingCancelToken = new CancellationTokenSource();
-            // Overwritten by every open or close call. It ends up holding the result of the last
-            // index processed.
-            bool resultSuccessful = false;
+            // Combined with every open or close call. It stays true only if every index processed
+            // succeeded.
+            bool resultSuccessful = true;
             string errorMsg = "";
             Logger.Log(this, Level.Info, "OpenMultipleIndices() - {0} selected Indices...", action);
 
@@ -171,7 +171,7 @@ namespace Mi.ElasticsearchManager
                         // The next index starts only when the previous call has returned.
                         Task.Factory.StartNew(() =>
                         {
-                            resultSuccessful = open ? ElasticsearchUtil.OpenIndex(index) : ElasticsearchUtil.CloseIndex(index);
+                            resultSuccessful &= open ? ElasticsearchUtil.OpenIndex(index) : ElasticsearchUtil.CloseIndex(index);
                             count++;
                         }).Wait();
 
@@ -193,6 +193,7 @@ namespace Mi.ElasticsearchManager
                 {
                     Logger.Log(this, Level.Error, "{0} Indices failed. {1}", action, e.Message);
                     errorMsg = e.Message;
+                    resultSuccessful = false;
                     // The exception is rethrown after errorMsg is set. The message box below
                     // therefore shows it once the dialog has closed.
                     throw;
@@ -360,9 +361,10 @@ namespace Mi.ElasticsearchManager
                 if (r.Media.Equals(MediaType.Email.ToString(), StringComparison.OrdinalIgnoreCase))
                 {
                     // delete .msg files
+                    var filePath = "";
                     try
                     {
-                        var filePath = GetFilePath(r, GetSearchStoragePath());
+                        filePath = GetFilePath(r, GetSearchStoragePath());
                         if (File.Exists(filePath))
                         {
                             File.Delete(filePath);
@@ -377,7 +379,7 @@ namespace Mi.ElasticsearchManager
                     {
                         // Any failure to delete the file is logged and swallowed, so removing the
                         // associated records still continues.
-                        Logger.Log(this, Level.Error, "Failed to delete .msg file '{0}' due to exception {1}", r.Case, e.Message);
+                        Logger.Log(this, Level.Error, "Failed to delete .msg file '{0}' due to exception {1}", filePath, e.Message);
                     }
                 }
             }
@@ -447,7 +449,7 @@ namespace Mi.ElasticsearchManager
 
                 foreach (var popularityRecord in popularityRecords)
                 {
-                    if (!popularityRecordsToDelete.Contains(popularityRecord.Id))
+                    if (!popularityRecordsDeleted.Contains(popularityRecord.Id))
                     {
                         try
                         {
@@ -466,9 +468,10 @@ namespace Mi.ElasticsearchManager
 
                             mGrid.GetProgressBarWindow().SetStatus3(string.Format("Popularity records {0}: {1}", deleteOneAtATime ? "deleted" : "found", popularityRecordsDeleted.Count.FormatNumber()), showProgressBar);
                         }
-                        catch
+                        catch (Exception e)
                         {
-                            Logger.Log(this, Level.Error, "Failed to delete popularity record id '{0}' associated with message id '{1}'", popularityRecord.Id, Id);
+                            Logger.Log(this, Level.Error, "Failed to delete popularity record id '{0}' associated with message id '{1}'. {2}", popularityRecord.Id, Id, e.Message);
+                            popularityRecordsDeleted.Remove(popularityRecord.Id);
                         }
                     }
                 }
