@@ -51,10 +51,12 @@ namespace Mi.ElasticsearchManager
                 // Create a new process info object and set its properties
                 ProcessStartInfo processInfo = new ProcessStartInfo(Assembly.GetEntryAssembly().CodeBase)
                 {
+                    Arguments = frmMain.IsInTestMode ? "/t" : string.Empty,
                     UseShellExecute = true,
                     Verb = "runas" // Instructs Windows to run the process with elevated privileges
                 };
 
+                mutex.ReleaseMutex();
                 try
                 {
                     // Start the new process
@@ -66,7 +68,7 @@ namespace Mi.ElasticsearchManager
                     Logger.Log(Level.Error, mToken, "Error running as administrator {0}", ex);
                 }
                 // This instance always exits after trying to relaunch, whether or not the elevated
-                // copy started. It releases its mutex on exit, so the new copy can take it.
+                // copy started. It releases its mutex before relaunching, so the new copy can take it.
                 return -1;
             }
 
