@@ -169,12 +169,13 @@ namespace DalvoRia
 				SetupFormLanguage();
 			}
 
-			// Save runs from Page_Load when the base page requests it, then the user is sent to
-			// the instructions page.
+			// Save runs from Page_Load when the base page requests it, then, if the input was
+			// valid, the user is sent to the instructions page.
 			if (ShouldSave())
 			{
 				Save();
-				Response.Redirect("/ZENVAFENWeb/webforms/realtime/wallsignforms/WallSignInstructions.aspx");
+				if (Page.IsValid)
+					Response.Redirect("/ZENVAFENWeb/webforms/realtime/wallsignforms/WallSignInstructions.aspx");
 			}
 
 		}
