@@ -99,7 +99,11 @@ namespace RTStatsSnapshot
         {
             var Currentdir = AppDomain.CurrentDomain.BaseDirectory + "\\SQLScript\\CreateDatabase.sql";
             FileInfo file = new FileInfo(Currentdir);
-            string script = file.OpenText().ReadToEnd();
+            string script;
+            using (StreamReader reader = file.OpenText())
+            {
+                script = reader.ReadToEnd();
+            }
 
             // split script on GO command
             IEnumerable<string> commandStrings = Regex.Split(script, m_scriptSplitter, RegexOptions.Multiline | RegexOptions.IgnoreCase);
@@ -116,9 +120,11 @@ namespace RTStatsSnapshot
                         {
                             lock (m_syncConfig)
                             {
-                                // The connection is closed after each batch in finally, so it is
-                                // reopened for every batch.
-                                con.Open();
+                                // The connection stays open across batches so the database
+                                // context set by one batch carries to the next; it is opened
+                                // only when it is not already open.
+                                if (con.State != System.Data.ConnectionState.Open)
+                                    con.Open();
                                 cmd.ExecuteNonQuery();
                             }
                         }
@@ -126,12 +132,9 @@ namespace RTStatsSnapshot
                         {
                             Logger.Log(Level.error, ex.Message, ex.StackTrace);
                         }
-                        finally
-                        {
-                            con.Close();
-                        }
                     }
                 }
+                con.Close();
             }
         }
 
@@ -144,7 +147,11 @@ namespace RTStatsSnapshot
             var Currentdir = AppDomain.CurrentDomain.BaseDirectory + "\\SQLScript\\CreateDatabase.sql";
             Logger.Log(Level.info, "CreateDatabaseSmo(): Script path {0}", Currentdir);
             FileInfo file = new FileInfo(Currentdir);
-            string script = file.OpenText().ReadToEnd();
+            string script;
+            using (StreamReader reader = file.OpenText())
+            {
+                script = reader.ReadToEnd();
+            }
             using (SqlConnection con = new SqlConnection(m_ShortConnectionString))
             {
                 try
