@@ -482,16 +482,15 @@ namespace RTStatsSnapshot
             {
                 using (SqlCommand SQLCommand = SQLConnection.CreateCommand())
                 {
-                    // The placeholder row is keyed by @StatsPKey, while the UPDATE matches @PKey,
-                    // which is bound to args.DevicePKey. The row is filled only when the two keys
-                    // are equal.
+                    // The placeholder row and the UPDATE are both keyed by @StatsPKey, so the
+                    // row that is created is the row that is filled.
                     SQLCommand.CommandText =
 
                         "IF NOT EXISTS (SELECT Pkey from tblData_EmployeeState WHERE Pkey=@StatsPKey) " +
                     "BEGIN " +
                         "INSERT INTO tblData_EmployeeState(Pkey, HasData) values(@StatsPKey, 0) " +
                     "END " +
-                        "UPDATE tblData_EmployeeState SET AgentID=@AgentID, AvailableState=@AvailableState, CallerName=@CallerName, CallerNumber=@CallerNumber, CallEstablishedOn=@CallEstablishedOn, CollectedDigits=@CollectedDigits, DialedDigits=@DialedDigits, DNIS=@DNIS, EventStartedAt=@EventStartedAt, EventState=@EventState, Extension=@Extension, GroupsPresentIn=@GroupsPresentIn, IfMakeBusyThisIsTheReason=@IfMakeBusyThisIsTheReason, IsOnSecondaryMedia=@IsOnSecondaryMedia, IsTollFraud=@IsTollFraud, Path=@Path, Rate=@Rate, ReasonCodeIfMakeBusyOrDnd=@ReasonCodeIfMakeBusyOrDnd, ReasonCodeIsMkb=@ReasonCodeIsMkb, HasData=@HasData WHERE PKey=@PKey";
+                        "UPDATE tblData_EmployeeState SET AgentID=@AgentID, AvailableState=@AvailableState, CallerName=@CallerName, CallerNumber=@CallerNumber, CallEstablishedOn=@CallEstablishedOn, CollectedDigits=@CollectedDigits, DialedDigits=@DialedDigits, DNIS=@DNIS, EventStartedAt=@EventStartedAt, EventState=@EventState, Extension=@Extension, GroupsPresentIn=@GroupsPresentIn, IfMakeBusyThisIsTheReason=@IfMakeBusyThisIsTheReason, IsOnSecondaryMedia=@IsOnSecondaryMedia, IsTollFraud=@IsTollFraud, Path=@Path, Rate=@Rate, ReasonCodeIfMakeBusyOrDnd=@ReasonCodeIfMakeBusyOrDnd, ReasonCodeIsMkb=@ReasonCodeIsMkb, HasData=@HasData WHERE PKey=@StatsPKey";
 
                     SQLCommand.Parameters.AddWithValue("@StatsPKey", args.Stats.PKey);
                     SQLCommand.Parameters.AddWithValue("@AgentID", args.Stats.AgentID);
