@@ -26,7 +26,7 @@ namespace ResetZenvafenUserPassword
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 |
                     System.Net.SecurityProtocolType.Tls12 | System.Net.SecurityProtocolType.Tls13;
                 Logger.Detailed.SetupStandardLogging(Common.LogsDir, Level.Debug);
-                Logger.Log(Level.Information, "Running with arguments: ", String.Join(" ", args));
+                Logger.Log(Level.Information, "Running with arguments: {0}", String.Join(" ", args));
                 Authentication.Instance.LoginProcess(Common.EnterpriseIPAddress);
 
                 // Resetting a stored hash only matters when this database does the authentication;
