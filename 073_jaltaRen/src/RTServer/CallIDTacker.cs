@@ -81,7 +81,7 @@ namespace jaltaRen.RTServer
             finally
             {
                 //if app.config value not valid, default it
-                if (m_cStaleCallIDMonitorThreshold.Seconds < 2 || m_cStaleCallIDMonitorThreshold.Seconds > 5)
+                if (m_cStaleCallIDMonitorThreshold.TotalSeconds < 2 || m_cStaleCallIDMonitorThreshold.TotalSeconds > 5)
                 {
                     m_cStaleCallIDMonitorThreshold = TimeSpan.FromSeconds(2);
                 }
@@ -351,10 +351,10 @@ namespace jaltaRen.RTServer
                                 if (Logger.ShouldLog(Level.Info2))
                                 {
                                     Logger.Log(Level.Info2,
-                                        "About to send a CallAnnotations message to RT Client {0}. \r\n Mitai call ID : {1} \r\n Client Info Message : \r\n{2}"
+                                        "About to send a CallAnnotations message to RT Client {0}. \r\n Mitai call ID : {1} \r\n Annotation count : {2}"
                                         , m_rtClient.ConnectionDesc
                                         , annotationMonitorMsg.GlobalCallID
-                                        , callDetailMsg
+                                        , legacyCallAnnotations.Length
                                         );
                                 }
 
