@@ -455,6 +455,10 @@ namespace jaltaRen.RTServer
                         }
                     }
                 }
+                else if (ms != null)
+                {
+                    ms.Dispose();
+                }
             }
         }
 
@@ -1066,6 +1070,7 @@ namespace jaltaRen.RTServer
                 if (MediaTypeHelper.IsOffboardMedia(media.NodeType))
                 {
                     m_server.EnterpriseRTMsgMgr.OnOffboardCallAnnotations(msg);
+                    serverRetCode = (int)RTServerReturnCode.Success;
                 }
                 else
                 {
