@@ -73,10 +73,9 @@ namespace jaltaRen.RTServer
                 var lockTimeout = ConfigurationManager.AppSettings.Get("MaxWaitTimeToAcquireLock");
                 if(!string.IsNullOrEmpty(lockTimeout))
                 {
-                    // If TryParse fails, it leaves m_lockTimeout at 0, which makes every
-                    // AcquireReaderLock and AcquireWriterLock with this timeout fail unless the
-                    // lock is free right away.
-                    Int32.TryParse(lockTimeout, out m_lockTimeout);
+                    // If TryParse fails, m_lockTimeout falls back to the 2000 ms default.
+                    if (!Int32.TryParse(lockTimeout, out m_lockTimeout))
+                        m_lockTimeout = 2000;
                 }
             }
 
@@ -345,7 +344,11 @@ namespace jaltaRen.RTServer
             }
 
             lock (m_outboundMessageQueueSyncObj)
+            {
+                if (OutboundMessageQueue == null)
+                    return;
                 OutboundMessageQueue.Enqueue(new Tuple<long, RecyclableMemoryStream,SrvrMsgType>(clientHandle, ms, msgType));
+            }
                 
             // Wakes the processing thread if it is blocked in its 20 s wait on an empty queue.
             // AutoResetEvent lets one waiter through per Set.
@@ -871,9 +874,13 @@ namespace jaltaRen.RTServer
 
         private void ProcessOutboundMessageQueue()
         {
-            // Replaces any queue created by CheckOutboundClientsBackgroundThread without taking
-            // the lock, so messages enqueued before the thread started are discarded.
-            OutboundMessageQueue = new Queue<Tuple<long, RecyclableMemoryStream, SrvrMsgType>>();
+            // Creates the queue under the lock only if CheckOutboundClientsBackgroundThread has
+            // not already created it, so messages enqueued before the thread started are kept.
+            lock (m_outboundMessageQueueSyncObj)
+            {
+                if (OutboundMessageQueue == null)
+                    OutboundMessageQueue = new Queue<Tuple<long, RecyclableMemoryStream, SrvrMsgType>>();
+            }
 
             var clientMetrics = new Dictionary<RTClientProxy, Dictionary<SrvrMsgType, Tuple<int, long>>>();
             var msgCountAndSizeMetrics = new Dictionary<RTClientProxy, Tuple<int, long>>();
@@ -929,10 +936,10 @@ namespace jaltaRen.RTServer
                                 break;
                             }
 
-                            // GetClient reads m_clients without m_lock from this background
-                            // thread, while writers change the dictionary under the writer lock on
-                            // other threads.
-                            var client = GetClient(message.Item1);
+                            // The client is looked up in the published snapshot, which is never
+                            // changed after it is handed out, so this background thread needs no
+                            // lock.
+                            var client = m_latestClientList.FirstOrDefault(c => c.ClientHandler != null && c.ClientHandler.Handle == message.Item1);
 
                             if (client != null)
                             {
@@ -1333,7 +1340,7 @@ namespace jaltaRen.RTServer
                         var needsLogout = false;
                         // Matches on LoginUserName with ordinal, case-sensitive Equals.
                         // FindDifferentClientByUserName compares case-insensitively instead.
-                        var emp = this.m_objLinkerMgr.StatisticManager.Employees.Values.FirstOrDefault(x => x.LoginUserName.Equals(client.UserName));
+                        var emp = this.m_objLinkerMgr == null ? null : this.m_objLinkerMgr.StatisticManager.Employees.Values.FirstOrDefault(x => x.LoginUserName.Equals(client.UserName));
                         if (emp != null)
                         {
                             needsLogout = emp.HasPendingLogout();
