@@ -21,11 +21,11 @@ namespace jaltaRen.RTServer
       IData         monitorData = monitor.GetData();
       string        monitorDataKey = string.Empty;
 
-      if (monitorData is IntervalData)
+      if (monitorData is IntervalData && monitor.Device != null)
       {
         monitorDataKey = DeviceHelper.MakeKey(monitor.Device.MakeKey(), monitor.Device.ID, ((IntervalData)monitorData).Interval);
       }
-      else if (monitorData is IStreamStatsData)
+      else if (monitorData is IStreamStatsData && monitor.Device != null)
       {
         monitorDataKey = string.Format("{0}{1}{2}", monitor.Device.MakeKey(), monitor.Device.ID, ((IStreamStatsData)monitorData).StreamType);
       }
