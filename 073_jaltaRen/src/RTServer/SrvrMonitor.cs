@@ -50,6 +50,7 @@ namespace jaltaRen.RTServer
         case SrvrMsgType.EmployeeShiftDayStats:
         case SrvrMsgType.EmployeeMultiMediaStats:
         case SrvrMsgType.ConcurrentStateStats:
+        case SrvrMsgType.LongestWaitStateStats:
         case SrvrMsgType.CallbackGlobalStats:
         case SrvrMsgType.CallbackVisualQStats:
           trackerMsg = new SrvrStatMsg( 
@@ -157,7 +158,7 @@ namespace jaltaRen.RTServer
         case SrvrMsgType.CallbackGlobalStats:
         case SrvrMsgType.CallbackVisualQStats:
         case SrvrMsgType.DLStatus:
-        // LongestWaitStateStats can be updated here but CreateServerMessage throws for it.
+        // LongestWaitStateStats is created and updated like the other device stat types.
         case SrvrMsgType.LongestWaitStateStats:
           SrvrMsgDataFactory.UpdateDeviceStateData(monitor.GetData(), ((SrvrStatMsg)message).Data, monitor.Type);
           break;
