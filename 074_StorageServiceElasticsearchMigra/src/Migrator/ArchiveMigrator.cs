@@ -59,6 +59,7 @@ namespace StorageService.ElasticsearchMigration.Migrator
             else
             {
                 Logger.Log(this, Level.Medium, "Cannot delete archive {0} because it is not empty", mArchivePath);
+                return false;
             }
 
             Logger.Log(this, Level.Critical, "Migration finished for archive {0}", mArchivePath);
