@@ -68,9 +68,14 @@ namespace StorageService.ElasticsearchMigration.Migrator
                     }
                     Directory.CreateDirectory(mReplyTemplatesToMigratePath);
                     // .msg files are copied before .txt files. If the first call fails, the second
-                    // is not run, and the staging folder created above is left in place.
+                    // is not run, and the staging folder created above is removed so that the next
+                    // run copies again.
                     if(!CopyTemplatesToTemporaryMigrationFolders(MsgWildCard) || !CopyTemplatesToTemporaryMigrationFolders(TxtWildCard))
+                    {
+                        try { Directory.Delete(mReplyTemplatesToMigratePath, true); }
+                        catch (Exception ex) { Logger.Log(Level.Error, ErrorLoggingToken, ex.Message); }
                         return false;
+                    }
                 }
                 else
                 {
@@ -585,12 +590,11 @@ namespace StorageService.ElasticsearchMigration.Migrator
             }
             catch(Exception ex)
             {
-                Logger.Log(Level.Error, ErrorLoggingToken, "Could not see if the reply template content was already indexed for '{0}'. The migrator will assume it was (to avoid creating duplicate templates). Exception: {1}", 
+                Logger.Log(Level.Error, ErrorLoggingToken, "Could not see if the reply template content was already indexed for '{0}'. The template will be kept for a later run. Exception: {1}", 
                     replyTemplateRecord.CustomerText, ex.Message);
-                // On a search failure the record is treated as already indexed. The file is then
-                // reported as migrated and deleted, so a duplicate is never created, at the cost
-                // of possibly losing that template.
-                return true;
+                // On a search failure the exception is passed on. The file is then reported as
+                // not migrated and stays staged, so a later run retries it.
+                throw;
             }
         }
 
