@@ -160,10 +160,9 @@ namespace StorageService.ElasticsearchMigration.Migrator
                 catch (Exception ex)
                 {
                     Logger.Log(Level.Info, "Error updating mappings: {0}", ex);
-                    // Only reopen when some index is still open, meaning the failure came after
-                    // the analyzer pass had begun reopening; if everything is still closed from
-                    // the first pass, they stay closed.
-                    if (Client.Cat.Indices().Records.Any(r => r.Status.ToLower() != "close"))
+                    // Reopen whenever some index was open when the tool started, wherever the
+                    // failure happened; the loop below closes the previously closed ones again.
+                    if (indices.Records.Any(r => r.Status.ToLower() != "close"))
                     {
                         IndexController.Client.OpenIndex("_all");
                     }
@@ -216,11 +215,11 @@ namespace StorageService.ElasticsearchMigration.Migrator
                     if (mapping.Indices.FirstOrDefault().Value.Mappings.Count == 0)
                     {
                         // Reads the current mapping of the parent field so the remapped text field
-                        // keeps its existing store setting; bool.Parse throws if the first value
-                        // is not "true" or "false".
+                        // keeps its existing store setting; an unmapped parent field counts as
+                        // not stored.
                         var fieldMapping = GetFieldMapping(func.Item1, indexName).Indices.FirstOrDefault().Value.Mappings.FirstOrDefault().Value;
-                        bool store = fieldMapping.Mapping.Values.Any() ?
-                            bool.Parse(fieldMapping.Mapping.Values.FirstOrDefault().ToString()) : false;
+                        bool store = fieldMapping != null &&
+                            fieldMapping.Mapping.Values.FirstOrDefault() is ICoreProperty coreProperty && coreProperty.Store == true;
 
                         var response = Client.Map<T>(m => m.Index(indexName).Properties(props => props.Text(mf => mf.Name(func.Item1).Store(store).Fields(fs => fs.Text(s => s.Name(func.Item3).Index(false)).Text(s => s.Name(func.Item2).Analyzer(RawSortProperties.CaseInsentiveSort))))));
                         if (response.ApiCall.HttpStatusCode == 200)
