@@ -60,12 +60,14 @@ namespace StorageService.ElasticsearchMigration.Reader
       var tags = mTagReader.Read(msgFile.FullName);
 
       //If there is no From tag...
-      if (String.IsNullOrWhiteSpace(tags[PropertyName.From]))
+      string fromTag;
+      if (!tags.TryGetValue(PropertyName.From, out fromTag) || String.IsNullOrWhiteSpace(fromTag))
         //...This record is not ready to be indexed and returns null
         return null;
 
       //DateReceived or DateCreated is added if tags[DateReceived] is not empty
-      if (String.IsNullOrWhiteSpace(tags[PropertyName.DateReceived]))
+      string dateReceivedTag;
+      if (!tags.TryGetValue(PropertyName.DateReceived, out dateReceivedTag) || String.IsNullOrWhiteSpace(dateReceivedTag))
         msgRecord.SetDateReceivedAndDateCreated(msgRebex, msgFile);
       else
       {
@@ -74,7 +76,7 @@ namespace StorageService.ElasticsearchMigration.Reader
 
         // A tag date that cannot be parsed falls back to the current UTC time, not to the message
         // headers.
-        if (DateTime.TryParse(tags[PropertyName.DateReceived], null, DateTimeStyles.AdjustToUniversal, out dateReceived))
+        if (DateTime.TryParse(dateReceivedTag, null, DateTimeStyles.AdjustToUniversal, out dateReceived))
         {
           msgRecord.DateReceived = dateReceived;//Date Received from tags
           msgRecord.DateCreated = dateReceived;
