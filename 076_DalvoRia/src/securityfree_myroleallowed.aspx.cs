@@ -764,7 +764,7 @@ namespace DalvoRia
 
 		private void SetListSpan(string sName, System.Web.UI.HtmlControls.HtmlGenericControl MySpan)
 		{
-			MySpan.InnerHtml = sName;
+			MySpan.InnerText = sName;
 		}
 
 		private void SetSpanForNotRestricted(System.Web.UI.HtmlControls.HtmlGenericControl MySpan)
