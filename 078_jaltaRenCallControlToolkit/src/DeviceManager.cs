@@ -831,8 +831,8 @@ namespace jaltaRen.CallControl.Toolkit
         /// <returns>Successful connect will transition the Call Control Server into a connected state</returns>		
         private bool ConnectToServer(string address, int port, string username, string password)
         {
-            // Disconnect if connected.
-            if (this.IsConnected)
+            // Disconnect if connected, or if a client from a dropped link remains.
+            if (this.IsConnected || this.clientWrapper != null)
             {
                 // A reconnect tears down devices, configuration and login before the new
                 // credentials are stored.
@@ -1238,6 +1238,10 @@ namespace jaltaRen.CallControl.Toolkit
                     DSYourSite.tblConfig_EmployeeExtensionMembersRow eeRow = (DSYourSite.tblConfig_EmployeeExtensionMembersRow)assocExtensionRow;
 
                     DataRow[] extensionRows = this.YourSite.tblConfig_Extension.Select(string.Format("PKey = '{0}'", eeRow.FKExtension));
+                    if (extensionRows.Length == 0)
+                    {
+                        continue;
+                    }
                     // Only the first extension row for each member key is used.
                     DSYourSite.tblConfig_ExtensionRow extensionRow = extensionRows[0] as DSYourSite.tblConfig_ExtensionRow;
 
@@ -1707,9 +1711,8 @@ namespace jaltaRen.CallControl.Toolkit
 
             if (this.clientWrapper != null)
             {
-                // The timeStamp argument is not passed on; the monitor uses the current local
-                // time.
-                this.clientWrapper.Client.ClientCallDetailsCtrl.AddClientCallDetailMonitor(DateTime.Now, this.nodes[pbxIPAddress].Pkey, string.Empty, mitaiGlobalCallID);
+                // The monitor uses the supplied timeStamp and the node key.
+                this.clientWrapper.Client.ClientCallDetailsCtrl.AddClientCallDetailMonitor(timeStamp, this.nodes[pbxIPAddress].Pkey, string.Empty, mitaiGlobalCallID);
             }
         }
         #endregion
