@@ -35,14 +35,13 @@ namespace jaltaRen.CallControl.Toolkit
     /// </summary>
     private IMonitoredDevice monitoredDevice;
 		/// <summary>
-		/// Auto-reset, so each Set releases one WaitOne and then closes again. It is never reset
-		/// before a wait, so a Set left over from an earlier attempt will release the next
-		/// ConferenceCall at once.
+		/// Auto-reset, so each Set releases one WaitOne and then closes again. It is reset
+		/// before each wait, so a Set left over from an earlier attempt is discarded.
 		/// </summary>
 		private AutoResetEvent consultationCallEstablishedSignal = new AutoResetEvent(false);
 		/// <summary>
-		/// Same auto-reset rule as the established signal: a Set left over from a timed-out
-		/// transfer will release the next TransferCall wait at once.
+		/// Same auto-reset rule as the established signal; it is also reset before each
+		/// TransferCall wait.
 		/// </summary>
 		private AutoResetEvent consultationCallDeliveredSignal = new AutoResetEvent(false);
 
@@ -235,6 +234,7 @@ namespace jaltaRen.CallControl.Toolkit
           {
             callControlClient.Dispose();
             callControlClient = null;
+            monitoredDevices = new TSDictionary<string, Pair<IMonitoredDevice, int>>();
           }
 
           if (callControlClient == null)
@@ -781,9 +781,8 @@ namespace jaltaRen.CallControl.Toolkit
     private void RemoveClientCallDetailMonitor(CCTypes.CallClearedEventArgs e)
     {
       var nodePkey = this.Node.Pkey;
-      // This uses e.CallID where the add side used GlobalCallId; the removal only finds the entry
-      // when the two give the same text.
-      var callID = e.CallID.ToString();
+      // This uses GlobalCallId, the same id the add side used for the key.
+      var callID = ((CCTypes.CallEventArgs)e).GlobalCallId;
       var uniqueID = Utility.MakeCallKey(callID, nodePkey);
 
       var calls = DeviceManager.Instance.CallsReceived;
@@ -1480,6 +1479,7 @@ namespace jaltaRen.CallControl.Toolkit
       {
         // Attached just before dialing so a fast delivery is not missed, and detached in finally
         // on every path.
+        this.consultationCallDeliveredSignal.Reset();
         this.monitoredDevice.CallDelivered += monitoredDevice_ConsultationCallDelivered;
         monitoredDevice.ConsultationCall(sessionID, phoneNumber, lastCallEvent.CallID, string.Empty, string.Empty);
 
@@ -1611,6 +1611,7 @@ namespace jaltaRen.CallControl.Toolkit
       {
         // Conference waits for the leg to be established, not just delivered, because the far
         // party must have answered before the calls can be joined.
+        this.consultationCallEstablishedSignal.Reset();
         this.monitoredDevice.CallEstablished += monitoredDevice_ConsultationCallEstablished;
         monitoredDevice.ConsultationCall(sessionID, phoneNumber, lastCallEvent.CallID, string.Empty, string.Empty);
 
