@@ -926,7 +926,7 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
             Guid extensionId2 = Guid.NewGuid();
             // Add the extensions to the cache to prevent new extensions from being created
             m_statsMgr.Extns.Add("0021251", new VoiceExtn(extensionId2, node2, "1251", "Ari", m_statsMgr));
-            m_statsMgr.Extns.Add("0021252", new VoiceExtn(extensionId2, node2, "1252", "Rae", m_statsMgr));
+            m_statsMgr.Extns.Add("0021252", new VoiceExtn(Guid.NewGuid(), node2, "1252", "Rae", m_statsMgr));
 
             var list = new List<CallData>();
             list.Add(new CallData(node1,
