@@ -274,9 +274,9 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
             threads[0].Start();
             threads[1].Start();
 
-            // The assertion reads the count after a fixed ten-second wait rather than waiting on
-            // the threads themselves.
-            Thread.Sleep(10000);
+            // The assertion reads the count only after both threads have finished.
+            threads[0].Join();
+            threads[1].Join();
 
             // The expected count matches the sequential test, 2 + 3 = 5 calls across the two
             // batches.
