@@ -243,7 +243,7 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
             // AddNode always writes SX2000ACD first, so the node type must be overwritten here
             // after the row exists; looking the row up again by its key is how the typed table
             // gives it back.
-            d.tblEnterpriseConfig_Node.FindByPkey(nodePkey).FKNodeType = (Int32)NodeTypes.ICP3300;
+            d.tblEnterpriseConfig_Node.FindByPkey(nodePkey).FKNodeType = (Int32)NodeTypes.ICP3300withMiTAI;
 
             var nodeAttr = d.tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI.NewtblEnterpriseConfig_Node_Attributes_3300ICPMiTAIRow();
             nodeAttr.Pkey = Guid.NewGuid();
@@ -271,9 +271,8 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
             // the default cluster.
             var nodePkey = AddNode(d, nodeID, Guid.Empty);
 
-            // Overrides the type AddNode set; the value here happens to equal that default, so the
-            // explicit set keeps the node type clear at the call site.
-            d.tblEnterpriseConfig_Node.FindByPkey(nodePkey).FKNodeType = (Int32)NodeTypes.SX2000ACD;
+            // Overrides the type AddNode set, so the node is typed as an SX200 node.
+            d.tblEnterpriseConfig_Node.FindByPkey(nodePkey).FKNodeType = (Int32)NodeTypes.SX200ACD;
 
             var nodeAttr = d.tblEnterpriseConfig_Node_Attributes_SX200.NewtblEnterpriseConfig_Node_Attributes_SX200Row();
             nodeAttr.Pkey = Guid.NewGuid();
