@@ -232,6 +232,11 @@ namespace BAL.DataAnalysis.UnitTests.Event
 
             // After Start, the held live events are delivered as well, giving 3000 + 1000 = 4000.
             Assert.AreEqual(1000 * fsArray.Count() /* Number of replay events */ + 1000, device.NumEvents, "Test device should have received " + 1000.ToString() + " events.");
+
+            // Remove the temporary files.
+            File.Delete(fn1);
+            File.Delete(fn2);
+            File.Delete(fn3);
         }
 
         // Our conversation tracker relies heavily on time to determine if calls should or should not be ended.  This simple
