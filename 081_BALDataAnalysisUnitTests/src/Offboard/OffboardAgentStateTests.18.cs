@@ -13,6 +13,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
         /// on every earlier injection in this method. Removing or reordering events shifts the
         /// states checked in later blocks.
         /// </summary>
+        [Test]
         public void A1CallsA2ThenA1CallsEndpointWhichTransfersToA3WhichGetsDoubleInboxItem()
         {
             // The node address given here must match the host part of every sip device id in the
