@@ -134,12 +134,13 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             }
             catch (Exception ex)
             {
+                throw;
                 
             }
             
             // Both checks run after the whole stream is replayed, so they test only the final
-            // state; any event that throws stops the replay early, and the remaining events are
-            // never applied before these asserts run.
+            // state; any event that throws stops the replay early and fails the test before these
+            // asserts run.
             Assert.AreEqual(AgentStates.ReadyNotAvailable, this.fsAgent1Dect.GetOverridingState());
             Assert.AreEqual(AgentStates.ReadyNotAvailable, this.fsAgent2Dect.GetOverridingState());
         }
