@@ -150,6 +150,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             }
             catch (Exception)
             {
+                throw;
             }
 
             // The overriding state is checked rather than a single device state. Any connection
