@@ -275,7 +275,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 			// depends on which side of the call the agent is on.
 			Assert.AreEqual (InboxItemState.Transfer, fsAgent2.Inbox.Items [0].State);
 			Assert.AreEqual ("4006", fsAgent2.Inbox.Items [0].ToAddress);
-			Assert.AreEqual ("3012", fsAgent1.Inbox.Items [1].FromAddress);
+			Assert.AreEqual ("3012", fsAgent2.Inbox.Items [0].FromAddress);
 
 			// A call-detail update on the consult id reports a transfer-ringing state. It must not
 			// change either agent.
