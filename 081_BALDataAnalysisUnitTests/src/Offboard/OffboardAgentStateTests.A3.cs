@@ -340,7 +340,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             // afc39a29 outlives agent 1 hanging up.
             Assert.AreEqual(AgentStates.Assigned, fsAgent3.GetOverridingState());
             Assert.AreEqual(2, fsAgent3.Inbox.Items.Count);
-            Assert.IsTrue(fsAgent3.Inbox.Items[0].State == InboxItemState.AfterHoursWork, string.Format("Expected Worktimer [{0}]", fsAgent3.Inbox.Items[1].State.ToString()));
+            Assert.IsTrue(fsAgent3.Inbox.Items[0].State == InboxItemState.AfterHoursWork, string.Format("Expected Worktimer [{0}]", fsAgent3.Inbox.Items[0].State.ToString()));
             Helper.AssertInboxItem(fsAgent3.Inbox.Items[1], InboxItemState.Assigned, fsAgent2.Name, fsAgent2.Employee.LineUri, fsAgent3.Name, fsAgent3.Employee.LineUri, fsQueue2.PKey, 0, false, "", "86dd882c-f5cc-4328-b6ee-1104f28b6a6d");
             
             // The only event between the two checks: an ET 30 on 4903 with empty call ids. Agent
