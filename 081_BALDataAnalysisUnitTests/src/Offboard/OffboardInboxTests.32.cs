@@ -216,7 +216,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // After the reject, the agent is still expected to be in Talk.
             Helper.AssertAgentState(a1, AgentStates.Talk, (AgentAvailableState)AgentAvailableState.Busy, "Agent 1");
-            Helper.AssertInboxItem(a1.Inbox.Items[0],  InboxItemState.Assigned, Helper.Callback("Max Power"), "8000", a1.Name, a1.ID, q1.PKey, 0, false, "Agent 1");
+            Helper.AssertInboxItem(a1.Inbox.Items[0],  InboxItemState.Assigned, a1.Name, a1.ID, Helper.Callback("Max Power"), "8000", q1.PKey, 0, false, "Agent 1");
 
             //Callback request offered to queue (RECYCLE)
             this.InjectConversationEvent(OffboardInboxTestsResources.OffboardInboxTests_CallbackRequest_73);
@@ -242,7 +242,7 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
             this.InjectConversationEvent(OffboardInboxTestsResources.OffboardInboxTests_CallbackRequest_81);
 
             // An expired item stays in the inbox, marked TimedOut, while the agent is Not Ready.
-            Helper.AssertInboxItem(a1.Inbox.Items[0],  InboxItemState.TimedOut, Helper.Callback("Max Power"), "8000", a1.Name, a1.ID, q1.PKey, 0, false, "Agent 1");
+            Helper.AssertInboxItem(a1.Inbox.Items[0],  InboxItemState.TimedOut, a1.Name, a1.ID, Helper.Callback("Max Power"), "8000", q1.PKey, 0, false, "Agent 1");
 
             //Agent clicks Ready
             this.InjectConversationEvent(OffboardInboxTestsResources.OffboardInboxTests_CallbackRequest_82);
