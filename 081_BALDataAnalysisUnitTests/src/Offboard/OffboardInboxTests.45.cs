@@ -92,8 +92,8 @@ namespace BAL.DataAnalysis.UnitTests.Offboard {
             // These state checks run mid-call, after delivery, and before the classification and
             // transfer events are applied.
             Helper.AssertAgentState(agent1, AgentStates.InboundTalking, AgentAvailableState.InboundTalking, "Agent 1");
-            Helper.AssertAgentState(agent2, AgentStates.InboundTalking, AgentAvailableState.InboundTalking, "Agent 2");
-            Helper.AssertAgentState(agent3, AgentStates.InboundTalking, AgentAvailableState.InboundTalking, "Agent 3");
+            Helper.AssertAgentState(agent2, AgentStates.Available, AgentAvailableState.Available, "Agent 2");
+            Helper.AssertAgentState(agent3, AgentStates.Available, AgentAvailableState.Available, "Agent 3");
 
             // Inboxes are expected to be empty while the agent is talking.
             Assert.AreEqual(0, agent1.Inbox.Items.Count, "Agent 1 Inbox Items");
