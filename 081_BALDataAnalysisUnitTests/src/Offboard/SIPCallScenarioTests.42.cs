@@ -188,10 +188,9 @@ namespace BAL.DataAnalysis.UnitTests.Offboard
 
             // The cast to Agent is needed because GetOverridingState is reached through the Agent
             // type, not through the declared type of fsAgent1. The check expects
-            // AgentStates.OutboundCall, not an available state as the test summary says. The
-            // assertion therefore fixes the state the replay actually leaves behind. If handling
+            // AgentStates.Available, the available state the test summary describes. If handling
             // of any event above changes this outcome, the test fails here first.
-            Assert.IsTrue(((Agent)fsAgent1).GetOverridingState() == AgentStates.OutboundCall);
+            Assert.IsTrue(((Agent)fsAgent1).GetOverridingState() == AgentStates.Available);
             // This confirms that every line opened for the agent during the replay was released.
             // The calls seen for this device include the queued call, the consult leg, the leg
             // toward 3012 and the native call "1643". None of them may survive the final clear.
