@@ -645,7 +645,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 			int1 = emailAgent1.MCCShiftStats.MCCShiftIntervalData.Data[new DateTime(2013, 10, 30, 15, 15, 0)] as MCCAgentByPeriodData;
 			Assert.AreEqual(1, int1.MakeBusyCount);
 			InjectSmdrRecord("PFEM1,009,2013/10/30 15:18:30,REMMKBSY,1001,1001,10.1.3.121:53858,", "1");
-			InjectSmdrRecord("PFEM1,010,2013/04/30 15:18:31,IDLE,1001,p5wxDN,,", "1");
+			InjectSmdrRecord("PFEM1,010,2013/10/30 15:18:31,IDLE,1001,p5wxDN,,", "1");
 			// Once make-busy is removed and the agent is back to IDLE, a new SETMKBSY starts a
 			// fresh period in the same interval, so the count rises to 2.
 			InjectSmdrRecord("PFEM1,011,2013/10/30 15:19:00,SETMKBSY,1001,1001,10.1.3.121:53858," + mkbCode.PKey.ToString() + ",", "1");
