@@ -505,6 +505,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             parseAndQueueTransaction(smdrInputLine5, args);            
 
             parseAndQueueTransaction("PFCH1,012,2013/06/13 10:14:28,QACDDELIVERED,P201,2013/06/13 10:14:28,testPF,test11,0,524b92a8-c4a4-4aa0-8cb8-b6dddf8ccd6a,AgentForceFwd,,AgentForceFwd,Queue,,test11,test11,chat queue,test@test.tse,tester", args);
+            executePendingTransactionsNow();
 
             // verify time pegging on interval
             DateTime intervalTime = new DateTime(2013, 6, 13, 10, 00, 00);
@@ -565,6 +566,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             // the call gets back in the queue so the othher agent can open it.
             parseAndQueueTransaction("PFCH1,014,2013/06/13 09:14:40,QACDDELIVERED,P201,2013/06/13 09:14:40,testPF,test11,0,524b92a8-c4a4-4aa0-8cb8-b6dddf8ccd6a,SysTransferFrom,,SysTransferFrom,Queue,,test11,test11,chat queue,test@test.tse,tester", args);
+            executePendingTransactionsNow();
 
             // verify time pegging on interval
             DateTime intervalTime = new DateTime(2013, 6, 13, 9, 00, 00);
