@@ -545,7 +545,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             // Agent 2 records only the consult as internal non-ACD: 1 call of 34 s.
             VoiceAgentInterval actualVoiceAgentInterval2 = agent2.AgentByPeriod.GetCreateAgentInterval(testInterval);
-            Helper.AssertVoiceAgentInterval(new AgentInterval(agent1, testInterval)
+            Helper.AssertVoiceAgentInterval(new AgentInterval(agent2, testInterval)
             {
                 ACDCount = 0,
                 ACDCountWithAccountCode = 0,
