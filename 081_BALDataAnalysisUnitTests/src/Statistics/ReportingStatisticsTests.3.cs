@@ -496,7 +496,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             var agentPeriod1Data = agent1.AgentByPeriod.GetCreateAgentInterval(testInterval);
 
             Helper.AssertVoiceAgentInterval(agentPeriod1, agentPeriod1Data, "Agent 1");
-            var agentPeriod2 = new AgentInterval(agent1, testInterval)
+            var agentPeriod2 = new AgentInterval(agent2, testInterval)
             {
                 ACDCount = 1,
                 ACDCountWithAccountCode = 0,
