@@ -385,7 +385,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
 			// Expected agent-by-queue figures for the interflowed call as credited to queue 2: one
 			// ACD answer of 33 seconds with 11 seconds time to answer.
-			AgentByQueueData agentByQueueData = new AgentByQueueData(agent1, queue2);
+			AgentByQueueData agentByQueueData = new AgentByQueueData(agent3, queue2);
 			agentByQueueData.ACDCount = 1;
 			agentByQueueData.ACDDuration = 33;
 			agentByQueueData.ACDTimeToAns = 11;
