@@ -113,9 +113,9 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             {
                 Assert.IsTrue(extns[i].GetOverridingState().Equals(AgentStates.Available));
                 Assert.AreEqual(extns[i].ExtensionNow.ACDCount, 0, "Scenario should not have an ACD calls counted.");
-                Assert.AreEqual(extns[1].ExtensionNow.ACDHoldCount, 0, "Scenario should not have any acd holds.");
-                Assert.AreEqual(extns[1].ExtensionNow.NonACDCount, 0);
-                Assert.AreEqual(extns[1].ExtensionNow.NonACDHoldCount, 0);
+                Assert.AreEqual(extns[i].ExtensionNow.ACDHoldCount, 0, "Scenario should not have any acd holds.");
+                Assert.AreEqual(extns[i].ExtensionNow.NonACDCount, 0);
+                Assert.AreEqual(extns[i].ExtensionNow.NonACDHoldCount, 0);
             }
             // With the call gone, all ten members move from ACD to Idle, and the Available and
             // Present counts stay at ten.
@@ -241,9 +241,9 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             {
                 Assert.IsTrue(extns[i].GetOverridingState().Equals(AgentStates.Available));
                 Assert.AreEqual(extns[i].ExtensionNow.ACDCount, 0, "Scenario should not have an ACD calls counted.");
-                Assert.AreEqual(extns[1].ExtensionNow.ACDHoldCount, 0, "Scenario should not have any acd holds.");
-                Assert.AreEqual(extns[1].ExtensionNow.NonACDCount, 0);
-                Assert.AreEqual(extns[1].ExtensionNow.NonACDHoldCount, 0);
+                Assert.AreEqual(extns[i].ExtensionNow.ACDHoldCount, 0, "Scenario should not have any acd holds.");
+                Assert.AreEqual(extns[i].ExtensionNow.NonACDCount, 0);
+                Assert.AreEqual(extns[i].ExtensionNow.NonACDHoldCount, 0);
             }
 
             // These records end the call inside the second group, with 1100 and then 7000 cleared,
