@@ -247,7 +247,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       // The simulated record stream is framed by "R" marker records. The closing marker is stamped
       // 66 s after the last event, which moves the stream clock well past the call's end.
       InjectRecord(string.Format("28R{0}", testTime.ToString("HHmmssyyyyMMdd")));
-      string strCurrentTime = testTime.ToString("hhmmss");
+      string strCurrentTime = testTime.ToString("HHmmss");
       // Each of the ten members, 1001 to 1010, first gets a ringing record and is then offered the
       // call by ring group 1000. The order of the two loops follows the order the switch emits
       // them.
@@ -265,7 +265,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       // released at that same instant.
       testTime = testTime.AddSeconds(time);
       InjectRecord(string.Format("29R{0}", testTime.ToString("HHmmssyyyyMMdd")));
-      strCurrentTime = testTime.ToString("hhmmss");
+      strCurrentTime = testTime.ToString("HHmmss");
 
       InjectRecord(string.Format("--y{0}|37|1|49|1000-|287880052|3032|549|6|2181|10|9203|||||2180|10663||0|7|9204|||||0|BBD450D22B6003E2AED9|||", strCurrentTime));
 
@@ -284,7 +284,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       ringGroup.OverflowPointID = REP_RING_GROUP2;
 
       InjectRecord(string.Format("92R{0}", testTime.ToString("HHmmssyyyyMMdd")));
-      string strCurrentTime = testTime.ToString("hhmmss");
+      string strCurrentTime = testTime.ToString("HHmmss");
 
       for (int j = 1; j < 11; j++)
       {
@@ -299,7 +299,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       // After timeToInterflow seconds the call leaves 1000 for 1100: 1000 reports an overflow, and
       // its ten members are released at that same instant.
       testTime = testTime.AddSeconds(timeToInterflow);
-      strCurrentTime = testTime.ToString("hhmmss");
+      strCurrentTime = testTime.ToString("HHmmss");
 
       InjectRecord(string.Format("--y{0}|50|1|49|7000-|339167996|3010|189|10|408|10|9203|1997302|7.RGE|1000||406|61|7.RGE|3|7|9204|1000||1000||0|7|9204|||||0|1000|BBD450D22B6003E2AED9|||7|9204|1100||1000||0|", strCurrentTime));
       InjectRecord(string.Format("--y{0}|51|1|49|1100-|338898068|3032|541|10|408|10|9203|1997302|7.RGE|1000||406|61|7.RGE|3|7|9204|7000|sample person|||0|BBD450D22B6003E2AED9|||", strCurrentTime));
@@ -310,13 +310,13 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       }
 
       testTime = testTime.AddSeconds(timeRinging);
-      strCurrentTime = testTime.ToString("hhmmss");
+      strCurrentTime = testTime.ToString("HHmmss");
 
       InjectRecord(string.Format("--y{0}|54|1|49|1100-|338898068|3032|545|6|408|10|9203|1997302|7.RGE|||406|61|7.RGE|3|7|9204|7000|sample person|||408|BBD450D22B6003E2AED9|||", strCurrentTime));
       InjectRecord(string.Format("--y{0}|55|1|49|7000-|339167996|3005|78|2|408|10|9203|1997302|7.RGE|1000||406|61|7.RGE|3|7|9204|7000|sample person|1000||0|BBD450D22B6003E2AED9|||", strCurrentTime));
 
       testTime = testTime.AddSeconds(timeOnCall);
-      strCurrentTime = testTime.ToString("hhmmss");
+      strCurrentTime = testTime.ToString("HHmmss");
 
       InjectRecord(string.Format("--y{0}|56|1|49|7000-|339167996|3001|10|6|408|0|BBD450D22B6003E2AED9|||", strCurrentTime));
 
@@ -328,7 +328,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       // After ringTime the call is answered by 1001. Talk time is then split around the hold
       // period.
       InjectRecord(string.Format("60R{0}", testTime.ToString("HHmmssyyyyMMdd")));
-      string strCurrentTime = testTime.ToString("hhmmss");
+      string strCurrentTime = testTime.ToString("HHmmss");
 
       for (int j = 1; j < 11; j++)
       {
@@ -341,7 +341,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       }
 
       testTime = testTime.AddSeconds(ringTime);
-      strCurrentTime = testTime.ToString("hhmmss");
+      strCurrentTime = testTime.ToString("HHmmss");
 
       InjectRecord(string.Format("--y{0}|81|1|49|1000-|336940860|3032|545|6|2172|10|9203|6103|6103|||2171|10661|6103|3|7|9204|1001|1001 RGE|||2172|BBD450D22B6003E2AED9|||", strCurrentTime));
       InjectRecord(string.Format("--y{0}|82|1|49|1001-|340356860|3005|78|2|2172|10|9203|6103|6103|1000||2171|10661|6103|3|7|9204|1001|1001 RGE|1000||0|BBD450D22B6003E2AED9|||", strCurrentTime));
@@ -356,17 +356,17 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       // equals callTime. With callTime 60 and holdTime 20, hold starts 30 s after answer and the
       // call clears 80 s after answer.
       testTime = testTime.AddSeconds(callTime / 2.0);
-      strCurrentTime = testTime.ToString("hhmmss");
+      strCurrentTime = testTime.ToString("HHmmss");
 
       InjectRecord(string.Format("--y{0}|92|1|50|1001-|340356860|3007|142|5|0|BBD450D22B6003E2AED9|||", strCurrentTime));
 
       testTime = testTime.AddSeconds(holdTime);
-      strCurrentTime = testTime.ToString("hhmmss");
+      strCurrentTime = testTime.ToString("HHmmss");
 
       InjectRecord(string.Format("--y{0}|93|1|49|1001-|340356860|3011|234|2|2173|10|9203|6103|6103|1000||2171|10661|6103|3|7|9204|||||0|BBD450D22B6003E2AED9|||", strCurrentTime));
 
       testTime = testTime.AddSeconds(callTime / 2.0);
-      strCurrentTime = testTime.ToString("hhmmss");
+      strCurrentTime = testTime.ToString("HHmmss");
 
       InjectRecord(string.Format("--y{0}|96|1|49|1001-|340356860|3001|10|6|2174|0|BBD450D22B6003E2AED9|||", strCurrentTime));
 
@@ -406,8 +406,8 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
     protected void InjectRingGroupMessage(DateTime eventTime, int callId, string reason, string state)
     {
       StringBuilder message = new StringBuilder("--y");
-      // The time is formatted with the 24-hour "HH" pattern, while the Place* helpers use 12-hour
-      // "hhmmss"; the sequence field is written as "|00", so it is always two digits.
+      // The time is formatted with the 24-hour "HH" pattern, as in the Place* helpers; the
+      // sequence field is written as "|00", so it is always two digits.
       message.Append(eventTime.ToString("HHmmss")).Append(m_NextSequenceNumber.ToString("|00"));
       message.Append("|1|49|").Append(REP_RING_GROUP).Append("-|214083060").Append('|');
       message.Append(TYPE_RING_GROUP_EVENT).Append('|').Append(reason).Append('|').Append(state);
