@@ -331,7 +331,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             }
             Assert.AreEqual(1, queue_SpectrumData.GetColumn(ringGroup.Spectrums[SpectrumTypes.ExternalTalk].MaxBuckets));
 
-            // The following interval is checked at +15 minutes for Talk but at +30 minutes for
+            // The following interval is checked at +15 minutes for both Talk and
             // ExternalTalk. Both may be absent, and if present they must be all zero.
             queue_SpectrumData = (QueueSpectrumData)ringGroup.SpectrumDataMgr.GetIntervalIfExists(interval_StartDT.AddMinutes(15), SpectrumTypes.Talk);
             if (queue_SpectrumData != null)
@@ -342,7 +342,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
                 }
             }
 
-            queue_SpectrumData = (QueueSpectrumData)ringGroup.SpectrumDataMgr.GetIntervalIfExists(interval_StartDT.AddMinutes(30), SpectrumTypes.ExternalTalk);
+            queue_SpectrumData = (QueueSpectrumData)ringGroup.SpectrumDataMgr.GetIntervalIfExists(interval_StartDT.AddMinutes(15), SpectrumTypes.ExternalTalk);
             if (queue_SpectrumData != null)
             {
                 for (int i = 0; i <= ringGroup.Spectrums[SpectrumTypes.ExternalTalk].MaxBuckets; i++)
