@@ -280,7 +280,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             Assert.AreEqual(ringGroup.QueueTotals.AnswerPercent, 100);
             Assert.AreEqual(ringGroup.QueueTotals.AbandonPercent, 0);
             Assert.AreEqual(ringGroup.QueueTotals.InterflowCount, 0);
-            Assert.AreEqual(316d, ringGroup.QueueTotals.TotalTalk, 311d);
+            Assert.AreEqual(316, ringGroup.QueueTotals.TotalTalk);
             // The talk total covers the whole call from answer to clear, hold included.
             Assert.AreEqual(316, ringGroup.QueueTotals.ExternalACDDuration);
             Assert.AreEqual(ringGroup.QueueTotals.TotalTTAns, 2);
