@@ -27,7 +27,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // calls that were not answered.
             mediaServer.CreditNonAnsweredOutboundCalls = true;
             var parser = MockRepository.GenerateStub<ISMDRParser>();
-            parser.Stub(p => p.IsAnsweredCall).Return(true);
+            parser.Stub(p => p.IsAnsweredCall).Return(false);
             var smdrRecord = MockRepository.GenerateStub<ISMDRRecord>();
             smdrRecord.Stub(r => r.IsOutboundCall).Return(true);
             // The helper reaches this configured server through the record's Media property.
