@@ -473,7 +473,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
       DateTime login = yesterday.AddHours(8);
 
       InjectRecord("1", sim.CreateRefreshRecord(login));
-      InjectRecord("1", sim.CreateACDLogout(login, agent.ID, agent.ID, 0));
+      InjectRecord("1", sim.CreateACDLogout(login, extn.ID, agent.ID, 0));
 
       // Each shift opened by a first logout must run from midnight to the logout time.
       foreach (AgentShift shift in agent.ShiftStats.Shifts)
