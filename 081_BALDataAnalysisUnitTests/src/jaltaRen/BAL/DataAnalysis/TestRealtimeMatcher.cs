@@ -104,7 +104,7 @@ namespace jaltaRen.BAL.DataAnalysis
         {
             string[] input =
 				{
-					" 12/04 06:30:00  0000:00:15 T8101   0001 T5550100123 7777 1167      S6165           X X9999                001   5550100123           7777               G0017484 A I0014255",
+					" 12/04 07:30:31  0000:00:15 T8101   0001 T5550100123 7777 1167      S6165           X X9999                001   5550100123           7777               G0017484 A I0014255",
 					" 12/04 07:31:00  0000:01:03 T8102   0014 6061159                     X9999                                 001   5550100123           7777               G0012777 A G0017484"
 				};
 
@@ -118,8 +118,7 @@ namespace jaltaRen.BAL.DataAnalysis
             ISMDRRecord record1 = InjectRecord(cs, input[0]);
             Assert.IsNull(record1.PreviousRecord);
             ISMDRRecord record2 = InjectRecord(cs, input[1]);
-            // The trunks differ (T8101 against T8102), so no link is expected even apart from the
-            // hour gap.
+            // The trunks differ (T8101 against T8102), so no link is expected.
             Assert.IsNull(record2.PreviousRecord);
         }
 
