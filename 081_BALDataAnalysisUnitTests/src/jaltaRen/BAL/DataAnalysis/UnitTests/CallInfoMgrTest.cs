@@ -190,7 +190,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             {
                 Assert.IsTrue(interval.Data.Contains(testData));
             }
-            object.Equals(interval.Dirty, true);
+            Assert.IsTrue(object.Equals(interval.Dirty, true));
         }
         #endregion
 
