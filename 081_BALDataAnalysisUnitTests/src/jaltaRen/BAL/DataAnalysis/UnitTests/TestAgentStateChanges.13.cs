@@ -161,13 +161,13 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             InjectRecord("1", sim.CreateACDLogin(baseTime.AddSeconds(-10), extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDRinging(baseTime, queue.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDAnswerRemoteACD(baseTime.AddSeconds(5), queue.ID, agent.ID, 0));
-            // From here on the worktimer, outbound and idle records pass agent.ID in the slot the
-            // other tests fill with extn.ID. The assertions still read the flag from extn.
-            InjectRecord("1", sim.CreateACDWorktimer(baseTime.AddSeconds(60), agent.ID, agent.ID, 0));
+            // From here on the worktimer, outbound and idle records pass extn.ID in the same slot
+            // as the other tests. The assertions read the flag from extn.
+            InjectRecord("1", sim.CreateACDWorktimer(baseTime.AddSeconds(60), extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateMiTAIExtnAddClassificationCode(baseTime.AddSeconds(65), extn.ID, agent.ID, classificationCode.ID));
             Assert.IsTrue(extn.ClassificationCodeReceivedSinceLastIdle, "Failed to recognise classification code");
-            InjectRecord("1", sim.CreateACDMakeOutbound(baseTime.AddSeconds(70), agent.ID, agent.ID, 0));
-            InjectRecord("1", sim.CreateACDIdle(baseTime.AddSeconds(80), agent.ID, agent.ID, 0, IdleAgentModifier.Direct));
+            InjectRecord("1", sim.CreateACDMakeOutbound(baseTime.AddSeconds(70), extn.ID, agent.ID, 0));
+            InjectRecord("1", sim.CreateACDIdle(baseTime.AddSeconds(80), extn.ID, agent.ID, 0, IdleAgentModifier.Direct));
 
             // A direct idle that ends an outbound call made inside worktimer must not clear the
             // flag. Only the end of the worktimer may clear it.
@@ -175,12 +175,12 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
 
             // A second outbound call and idle inside the same worktimer checks that the flag
             // survives repeated calls, not just the first.
-            InjectRecord("1", sim.CreateACDMakeOutbound(baseTime.AddSeconds(90), agent.ID, agent.ID, 0));
-            InjectRecord("1", sim.CreateACDIdle(baseTime.AddSeconds(100), agent.ID, agent.ID, 0, IdleAgentModifier.Direct));
+            InjectRecord("1", sim.CreateACDMakeOutbound(baseTime.AddSeconds(90), extn.ID, agent.ID, 0));
+            InjectRecord("1", sim.CreateACDIdle(baseTime.AddSeconds(100), extn.ID, agent.ID, 0, IdleAgentModifier.Direct));
 
             Assert.IsTrue(extn.ClassificationCodeReceivedSinceLastIdle, "Lost knowledge of received classification code");
 
-            InjectRecord("1", sim.CreateACDRemoveWorktimer(baseTime.AddSeconds(120), agent.ID, agent.ID, 0));
+            InjectRecord("1", sim.CreateACDRemoveWorktimer(baseTime.AddSeconds(120), extn.ID, agent.ID, 0));
             // After the worktimer is removed the agent must be back at LOGGEDIN, even with calls
             // having been made during the worktimer.
             Assert.AreEqual(AgentStates.LoggedIn, agent.GetOverridingState(), "Failed to return to idle");
