@@ -131,7 +131,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
 				// Same one-second orphaned idle as in the ignore test, now with the setting turned
 				// off.
 				InjectRecord("1", sim.CreateACDIdle(dt.AddSeconds(61), extn.ID, agent.ID, 0, IdleAgentModifier.NoDNDNoMKBSet));
-				Assert.AreEqual(AgentStates.Worktimer, agent.GetOverridingState(), "Agent state failed to be reset to idle");
+				Assert.AreEqual(AgentStates.Idle, agent.GetOverridingState(), "Agent state failed to be reset to idle");
 
 			}
 			finally
