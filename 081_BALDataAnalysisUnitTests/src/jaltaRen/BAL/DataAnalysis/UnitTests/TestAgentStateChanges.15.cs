@@ -75,9 +75,9 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             InjectRecord("1", sim.CreateACDMakeOutbound(timestamp.AddSeconds(40), extn.ID, agent.ID, 0));
             Assert.AreEqual(AcdCallType.Acd, extn.LastAcdCallType, "Improperly overrode ACD call type");
             InjectRecord("1", sim.CreateACDIdle(timestamp.AddSeconds(41), extn.ID, agent.ID, 0, IdleAgentModifier.EndAcdWork));
-            // This record uses the combined "MM/dd" format and is stamped at +41 s, the same
+            // This record is stamped at +41 s, the same
             // moment as the idle record, so the outbound call ends as ACD work ends.
-            smdrRecord = String.Format(" {0:MM/dd} {0:HH:mm:ss}  0000:00:01 {1}         {2} 6011103              A X9999                                 002   21999                                   A0020076 A                 ", timestamp.AddSeconds(41), agent.ID, extn.ID);
+            smdrRecord = String.Format(" {0:MM}/{0:dd} {0:HH:mm:ss}  0000:00:01 {1}         {2} 6011103              A X9999                                 002   21999                                   A0020076 A                 ", timestamp.AddSeconds(41), agent.ID, extn.ID);
             InjectSmdrRecord(smdrRecord, "1");
             Assert.AreEqual(AcdCallType.Acd, extn.LastAcdCallType, "Improperly overrode ACD call type");
         }
