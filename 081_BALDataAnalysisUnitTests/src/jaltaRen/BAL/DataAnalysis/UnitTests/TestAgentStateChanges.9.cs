@@ -123,7 +123,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             //Now make sure the ringing for the logout is included
             ms.CalcRinging = true;
 
-            this.sim.CreateACDLogout(DateTime.Now, this.extn.ID, this.agent.ID, 0);
+            this.InjectRecord("1", this.sim.CreateACDLogout(DateTime.Now, this.extn.ID, this.agent.ID, 0));
             // Unlike the first ringing, this one counts the agent as available and ACD, and keeps
             // it out of the logged-out set.
             this.InjectRecord("1", this.sim.CreateACDRinging(DateTime.Now, this.queue.ID, this.agent.ID, 0));
