@@ -43,6 +43,16 @@ namespace jaltaRen.WFM.Controller.Common
             catch (FtpException e)
             {
                 Logger.Log(jaltaRen.Framework.Common.Logging.Level.ERROR, string.Format("[FTP Manager] Could not login to {0}:{1}, Exception: {2}", ServerAddress, ServerPort, e.ToString()));
+                if (m_FTPClient.Connected)
+                {
+                    try
+                    {
+                        m_FTPClient.Disconnect();
+                    }
+                    catch (FtpException)
+                    {
+                    }
+                }
                 bResult = false;
             }
             return bResult;
@@ -121,7 +131,7 @@ namespace jaltaRen.WFM.Controller.Common
                 m_FTPClient.ChangeCurrentFolder(FolderName);
                 Logger.Log(jaltaRen.Framework.Common.Logging.Level.INFO, "[FTP Manager]: change target folder {0}", FolderName);
             }
-            catch (FtpIOException e)
+            catch (FtpException e)
             {
                 strResult = string.Format("[FTP Manager] Could not change target folder {0}, Exception: {1}", FolderName, e.ToString());
             }
