@@ -4,6 +4,7 @@ using System.Threading;
 using System.IO;
 using System.Data.SqlClient;
 using System.Timers;
+using System.Runtime.CompilerServices;
 using jaltaRen.Framework.Common.Logging;
 using jaltaRen.WFM.Controller.Common.Types;
 
@@ -242,9 +243,9 @@ namespace jaltaRen.WFM.Controller.Common
 
                 int currentMinute = vNow.Minute;
                 int startMinute;
-                // With demand turned off, the timer still runs on the 15-minute grid so that the
-                // first tick falls on a quarter hour.
-                int demandInterval = (this.m_CollectingInterval_Demand == 0) ? TargetStatsInterval : this.m_CollectingInterval_Demand;
+                // With demand turned off, the timer runs on the hourly grid so that the first
+                // period end falls on a whole hour.
+                int demandInterval = (this.m_CollectingInterval_Demand == 0) ? 60 : this.m_CollectingInterval_Demand;
 
                 // Picks the start of the demand period that holds the current minute. For example,
                 // at 10:40 with a 30-minute interval the start is 10:30, and with a 60-minute
@@ -276,6 +277,12 @@ namespace jaltaRen.WFM.Controller.Common
 
                 // Calculate number of minutes the timer need to wait for
                 int minPart = startMinute + demandInterval + this.m_CollectingOffset - currentMinute;
+                // With demand turned off, the first period end is the end of the current
+                // non-demand period, not just the next whole hour.
+                if (this.m_CollectingInterval_Demand == 0 && this.m_CollectingInterval_NonDemand > 0)
+                {
+                    minPart += (this.m_CollectingInterval_NonDemand - 1 - vNow.Hour % this.m_CollectingInterval_NonDemand) * 60;
+                }
 
                 if (this.m_CollectingInterval_Demand > 0)
                 {
@@ -336,6 +343,7 @@ namespace jaltaRen.WFM.Controller.Common
             }
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void Recollect(DateTime collectingStartDateTime, DateTime collectingEndDateTime)
         {
             try
@@ -344,6 +352,7 @@ namespace jaltaRen.WFM.Controller.Common
                 // once and collect a period.
                 if (collectingStartDateTime != collectingEndDateTime)
                 {
+                    DateTime liveStartNonDemand = this.m_CollectingStartDateTime_NonDemand;
                     if (this.m_CollectingInterval_Demand > 0)
                     {
                         this.m_CollectingStartDateTime_Demand =
@@ -380,6 +389,7 @@ namespace jaltaRen.WFM.Controller.Common
                         StartCollectionProcess(tmpDateTime);
                     }
                     while (DateTime.Compare(tmpDateTime, collectingEndDateTime) < 0);
+                    this.m_CollectingStartDateTime_NonDemand = liveStartNonDemand;
 
                     // Uploading happens once after the whole range has been collected, not once
                     // for each period.
@@ -505,6 +515,7 @@ namespace jaltaRen.WFM.Controller.Common
             }
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void StartCollectionProcess(DateTime collectingEndDateTime)
         {
             if (this.m_ReportFolder != string.Empty)
@@ -574,14 +585,18 @@ namespace jaltaRen.WFM.Controller.Common
             // Uses the same gate as collecting, so the device dictionary is never replaced in the
             // middle of a collection.
             m_CollectorGate.WaitOne();
+            try
+            {
+                Logger.Log(Level.INFO, "ESConfigurationDataChanged: GetQueueDevices.");
 
-            Logger.Log(Level.INFO, "ESConfigurationDataChanged: GetQueueDevices.");
+                m_QueueDevices = m_YSManager.GetQueueDevices();
 
-            m_QueueDevices = m_YSManager.GetQueueDevices();
-
-            Logger.Log(Level.INFO, "ESConfigurationDataChanged: Setting Collector Gate.");
-
-            m_CollectorGate.Set();
+                Logger.Log(Level.INFO, "ESConfigurationDataChanged: Setting Collector Gate.");
+            }
+            finally
+            {
+                m_CollectorGate.Set();
+            }
         }
 
         #endregion
