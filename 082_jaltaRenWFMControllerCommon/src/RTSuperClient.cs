@@ -179,7 +179,7 @@ namespace jaltaRen.WFM.Controller.Common
 
             
             // Monitors can only be removed while the session is logged in. If it is not, the
-            // client is left connected and this method does nothing else.
+            // monitors are skipped and a connected client is still disconnected.
             if(m_RTClient.IsConnected && m_RTClient.IsLoggedIn)
             {
                 // Only the QueueNow, QueueTotals, AgentState and EmployeeState types remove
@@ -216,6 +216,9 @@ namespace jaltaRen.WFM.Controller.Common
                         break;
                         
                 }
+            }
+            if(m_RTClient.IsConnected)
+            {
                 m_RTClient.Disconnect();
                 
                 Logger.Log(Level.Informational, "RTSuperClient disconnected");
@@ -734,8 +737,8 @@ namespace jaltaRen.WFM.Controller.Common
                             if(!m_YSMgr.MediaNodes.ContainsKey(gnpkey))
                             {
                                 // The node is recorded even when no monitor could be added because
-                                // the session was not logged in. A later call then skips it, and
-                                // no monitor is ever added for that node.
+                                // the session was not logged in. A later call then skips it until
+                                // the next login rebuilds the node list.
                                 m_YSMgr.MediaNodes.Add(gnpkey, new Node(gnpkey, gid));
 
                                 if(m_RTClient != null)
@@ -776,9 +779,9 @@ namespace jaltaRen.WFM.Controller.Common
                     {
                         if(m_RTClient.DataLink != null)
                         {
-                            // Each call attaches the handler again. With repeated calls, for
-                            // example after a MediaServerBase change, MediaTimeChanged runs once
-                            // per call, while UnwireEvents removes only one copy.
+                            // The handler is detached first, so repeated calls, for example after
+                            // a MediaServerBase change, leave a single copy attached.
+                            m_RTClient.DataLink.MediaTimeChanged -= new EventHandler<MediaTimeChangedEventArgs>(DataLink_MediaTimeChanged);
                             m_RTClient.DataLink.MediaTimeChanged += new EventHandler<MediaTimeChangedEventArgs>(DataLink_MediaTimeChanged);
 
                             Logger.Log(Level.Normal, "Registering MediaTimeChanged event");
@@ -787,8 +790,9 @@ namespace jaltaRen.WFM.Controller.Common
                         if(m_RegisterForDataLinkAlarms)
                         {
                             Logger.Log(Level.Informational, string.Format("{0} Alarm Monitor(s) have been loaded. Registering DataLink Alarms event...", TotalAdded));
-                            // The same repeated-attachment rule applies to alarms, so
-                            // DataLinkAlarmFired can be raised several times for one alarm.
+                            // The same detach-first rule applies to alarms, so
+                            // DataLinkAlarmFired is raised once for one alarm.
+                            m_RTClient.DataLink.Alarms -= new EventHandler<AlarmEventArgs>(DataLink_Alarms);
                             m_RTClient.DataLink.Alarms += new EventHandler<AlarmEventArgs>(DataLink_Alarms);
                         }
                     }
@@ -837,7 +841,7 @@ namespace jaltaRen.WFM.Controller.Common
 
         /// <summary>
         /// Raises DataCaptureCompleted once every device of the current type has reported its first
-        /// state. Duplicate keys count twice, so the total can match early or skip past equality.
+        /// state. A queue that reports several times is counted once.
         /// </summary>
         private void HasAllDataBeenCaptured(object sender)
         {
@@ -980,10 +984,11 @@ namespace jaltaRen.WFM.Controller.Common
         /// <summary>
         /// Sends the add-monitor request again for every device that has not yet produced an event,
         /// which is shown by IsMonitored being false. This runs on the timer thread while the
-        /// dictionaries may be changed by configuration events.
+        /// dictionaries may be changed by configuration events, so both take m_DeviceLock.
         /// </summary>
         private void Audit()
         {
+            lock (m_DeviceLock)
             switch (m_MonitorType)
             {
                 case MonitorType.AgentState:
@@ -1084,6 +1089,7 @@ namespace jaltaRen.WFM.Controller.Common
             {
                 // Each change triggers its own refresh. Several changes of the same kind in one
                 // list repeat the same full refresh.
+                lock (m_DeviceLock)
                 foreach(EntityDataChange edc in e.ChangeList)
                 {
                     Logger.Log(Level.Informational, 
@@ -1217,6 +1223,8 @@ namespace jaltaRen.WFM.Controller.Common
                         Logger.Log(Level.Informational, "Logged into the RealTime Stream.");
 
                         //Called once the proxy is logged into the rt system, rather than when it merely connects
+                        // The node list is rebuilt so every node gets its monitors on this session.
+                        m_YSMgr = null;
                         SetSwitchTimeAndAlarmMonitors();
 
                         // A fresh list starts a new completeness count for this session.
@@ -1345,7 +1353,7 @@ namespace jaltaRen.WFM.Controller.Common
                             // value means this server is ahead. For example, local 10:00:05 and
                             // switch 10:00:00 give +5 s.
                             q.Value.TimeDifference = DateTime.Now - e.ACDTime;
-                            Logger.Log(Level.Normal, "Time difference between PBX and ZENVAFEN servers is: ", q.Value.TimeDifference);
+                            Logger.Log(Level.Normal, "Time difference between PBX and ZENVAFEN servers is: {0}", q.Value.TimeDifference);
                             break;
                         }
                     }
@@ -1407,10 +1415,10 @@ namespace jaltaRen.WFM.Controller.Common
                     m_QueueDeviceMgr.QueueNow[e.DevicePKey].AgentsIdle = Convert.ToInt32(e.Stats.Idle.ToString());
                     m_QueueDeviceMgr.QueueNow[e.DevicePKey].NumberOfCallsWaiting = Convert.ToInt32(e.Stats.CW.ToString());
 
-                    // Every update adds the key again, not only the first one. Repeated updates
-                    // can therefore push the count past the number of queues before each queue has
-                    // reported.
-                    m_DevicesCaptured.Add(e.DevicePKey);
+                    // Only the first update of each queue adds its key, so the count matches the
+                    // number of queues once each queue has reported.
+                    if(!m_DevicesCaptured.Contains(e.DevicePKey))
+                        m_DevicesCaptured.Add(e.DevicePKey);
                 }
                 HasAllDataBeenCaptured(sender);
             }
@@ -1643,6 +1651,7 @@ namespace jaltaRen.WFM.Controller.Common
         #region Audit Timer
 
         private Timer auditTimer;
+        private readonly object m_DeviceLock = new object();
 
         /// <summary>
         /// The timer keeps AutoReset, so it is stopped before Audit and restarted in finally.
