@@ -92,6 +92,7 @@ namespace jaltaRen.WFM.Controller.Common
 
         #region singleton
         private static RegistryManager m_Instance = null;
+        private static readonly object m_InstanceLock = new object();
 		public RegistryManager()
 		{
             InitializeCommonValues();
@@ -100,11 +101,14 @@ namespace jaltaRen.WFM.Controller.Common
 
         public static RegistryManager GetInstance()
         {
-            // This check is not locked, so two threads calling at once could each build an
+            // This check is locked, so two threads calling at once share a single
             // instance.
+            lock (m_InstanceLock)
+            {
             if( m_Instance == null )
             {
                 m_Instance = new RegistryManager();
+            }
             }
 
             return m_Instance;
@@ -131,6 +135,8 @@ namespace jaltaRen.WFM.Controller.Common
             RegistryKey registryKey = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, c_VERSION5_WFM_SUBKEY, false);
             if(registryKey == null)
                 registryKey = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, c_VERSION5_WFM_SUBKEY, RegistryKeyPermissionCheck.ReadSubTree);
+            try
+            {
 
             m_Type = registryKey.GetValue(c_VERSION5_WFM_TYPE, string.Empty).ToString();
             m_Version = registryKey.GetValue(c_VERSION5_WFM_VERSION, string.Empty).ToString();
@@ -195,7 +201,11 @@ namespace jaltaRen.WFM.Controller.Common
                 registryKey.GetValue(c_VERSION5_WFM_XCEEDLICENSEKEY, "XXXXX-XXXXX-XXXXX-XXXX").ToString();
 
             m_Rennovan_Include_Multimedia = registryKey.GetValue(c_VERSIONS_WFM_RENNOVAN_INCLUDE_MULTIMEDIA, "N").ToString();
-            registryKey.Close();
+            }
+            finally
+            {
+                registryKey.Close();
+            }
         }
 
         private void InitializeNodesMapping()
@@ -206,6 +216,7 @@ namespace jaltaRen.WFM.Controller.Common
                 registryKey = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, c_VERSION5_WFM_NODESMAPPING_SUBKEY, RegistryKeyPermissionCheck.ReadSubTree);
 
             var validSwitches = new List<int>();
+            var nodeMapping = new Dictionary<int, string>(m_NodeMapping);
 
             var valueNames = registryKey.GetValueNames();
             foreach (var valueName in valueNames)
@@ -219,10 +230,10 @@ namespace jaltaRen.WFM.Controller.Common
                     var nodeId = registryKey.GetValue(valueName, string.Empty).ToString();
                     if (nodeId != string.Empty)
                     {
-                        if (m_NodeMapping.ContainsKey(switchId))
-                            m_NodeMapping[switchId] = nodeId;
+                        if (nodeMapping.ContainsKey(switchId))
+                            nodeMapping[switchId] = nodeId;
                         else
-                            m_NodeMapping.Add(switchId, nodeId);
+                            nodeMapping.Add(switchId, nodeId);
 
                         validSwitches.Add(switchId);
                     }
@@ -230,8 +241,9 @@ namespace jaltaRen.WFM.Controller.Common
             }
 
             //Now, remove any keys in the dictionary that is not in the newly read list this means that the switch was removed from the registry file
-            var invalidSwitches = m_NodeMapping.Keys.Except(validSwitches).ToList();
-            invalidSwitches.ForEach(k => m_NodeMapping.Remove(k));
+            var invalidSwitches = nodeMapping.Keys.Except(validSwitches).ToList();
+            invalidSwitches.ForEach(k => nodeMapping.Remove(k));
+            m_NodeMapping = nodeMapping;
 
             registryKey.Close();
         }
