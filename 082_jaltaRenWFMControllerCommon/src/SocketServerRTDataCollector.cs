@@ -66,8 +66,8 @@ namespace jaltaRen.WFM.Controller.Common
         private List<Int64> m_RTSuperClientsDisconnected = new List<Int64>();
         /// <summary>
         /// A handle whose socket client disconnected while its RTSuperClient was still running.
-        /// Zero means there is none. The stream is torn down on the next client connection, not at
-        /// disconnect.
+        /// Zero means there is none. The stream is torn down on the next client connection, or when
+        /// a later disconnect records another stale handle.
         /// </summary>
         private Int64 m_StaleSocketClientHandle;
         private bool isRennovanSubType = false;
@@ -437,7 +437,7 @@ namespace jaltaRen.WFM.Controller.Common
                     SendServerBackOnlineMsg(socketClientHandle);
 
                     //Set to false the event was not fire
-                    if (!m_IsInitialAgentStateEventRegistered && !m_IsInitialEmployeeStateEventRegistered)
+                    if ((isRennovanSubType && m_shouldUseRennovanMultimediaFormat) ? !m_IsInitialEmployeeStateEventRegistered : !m_IsInitialAgentStateEventRegistered)
                     {
                         m_RTSuperClientsDisconnected.Remove(socketClientHandle);
                     }
@@ -757,7 +757,7 @@ namespace jaltaRen.WFM.Controller.Common
         /// <summary>
         /// The socket client is disposed and removed, but its RTSuperClient is kept and only
         /// recorded as stale. It is torn down when the next client connects. Only the last such
-        /// handle is remembered.
+        /// handle is remembered; an earlier stale stream is torn down when it is replaced.
         /// </summary>
         private void SocketServer_ClientDisconnected(object sender, EventArgs args)
         {
@@ -778,6 +778,11 @@ namespace jaltaRen.WFM.Controller.Common
                 }
                 if (m_RTSuperClients != null && m_RTSuperClients.ContainsKey(socketClientHandle))
                 {
+                    if (m_StaleSocketClientHandle != 0 && m_StaleSocketClientHandle != socketClientHandle && m_RTSuperClients.ContainsKey(m_StaleSocketClientHandle))
+                    {
+                        m_RTSuperClients[m_StaleSocketClientHandle].Disconnect();
+                        m_RTSuperClients.Remove(m_StaleSocketClientHandle);
+                    }
                     m_StaleSocketClientHandle = socketClientHandle;
                 }
                 SocketClientDisconnectedHandler(socketClientHandle);
