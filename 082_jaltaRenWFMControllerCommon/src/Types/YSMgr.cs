@@ -180,10 +180,10 @@ namespace jaltaRen.WFM.Controller.Common.Types
                     lock (m_employeeTable)
                     {
                         // FindByPkey returns null when the employee is missing from the cached
-                        // table, and the next line reads that row without a null check.
+                        // table, in which case no reporting value is returned.
                         employeeRow = m_employeeTable.FindByPkey(fkEmployee);
                     }
-                    if (!string.IsNullOrEmpty(employeeRow.Reporting))
+                    if (employeeRow != null && !string.IsNullOrEmpty(employeeRow.Reporting))
                     {
                         employeeId = employeeRow.Reporting;
                     }
@@ -233,8 +233,7 @@ namespace jaltaRen.WFM.Controller.Common.Types
 
                 if (fkNodeType != 0)
                 {
-                    // m_nodeTypeTable is never filled by any refresh method, so this lookup only
-                    // ever sees its initially empty table.
+                    // m_nodeTypeTable is filled by refreshNodes together with m_nodeTable.
                     var nodeTypeRow = m_nodeTypeTable.AsEnumerable()
                         .Where(row => row.PKey == fkNodeType);
                     if (nodeTypeRow.Any())
@@ -505,6 +504,7 @@ namespace jaltaRen.WFM.Controller.Common.Types
                         lock (m_nodeTable)
                         {
                             m_nodeTable = response.Data.tblEnterpriseConfig_Node;
+                            m_nodeTypeTable = response.Data.tblLookup_NodeType;
                         }
                     }
                 }
