@@ -287,7 +287,7 @@ namespace jaltaRen.Application.Data.Configuration {
                 this.columnClassificationCodeEntered.AllowDBNull = false;
                 this.columnClassificationCodeEntered.DefaultValue = false;
                 this.columnIMStateText.AllowDBNull = false;
-                this.columnIMStateText.DefaultValue = "string.Empty";
+                this.columnIMStateText.DefaultValue = "";
                 this.columnSilentMonitorState.DefaultValue = ((short)(0));
                 this.columnSilentMonitorStateText.DefaultValue = "";
                 this.columnFirstName.AllowDBNull = false;
