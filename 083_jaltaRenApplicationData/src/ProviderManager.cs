@@ -261,20 +261,22 @@ namespace jaltaRen.Application.Data
 
 					SrvrLoginAckEventArgs receivedArgs = null;
 
-					// This handler is added on every Initialize and never removed, and it captures
-					// this call's wait handle.
-					client.LoggedIn += (SrvrLoginAckEventArgs args) =>
+					// This handler is added on every Initialize and removed once the wait ends, and it
+					// captures this call's wait handle.
+					Action<SrvrLoginAckEventArgs> loggedInHandler = (SrvrLoginAckEventArgs args) =>
 					{
 						receivedArgs = args;
 
 						waitHandle.Set();
 					};
+					client.LoggedIn += loggedInHandler.Invoke;
 
 					client.Open(identity.RealTimeIPAddress, identity.RealTimePort);
 
 					// Blocks the thread-pool thread with no timeout until LoggedIn fires; if the
 					// server never acknowledges, the task never completes.
 					waitHandle.Wait();
+					client.LoggedIn -= loggedInHandler.Invoke;
 
 					if (client.IsLoggedIn())
 					{
@@ -319,9 +321,9 @@ namespace jaltaRen.Application.Data
 				mDisconnectedObservable.Dispose();
 
 				IRealTimeClient client = GetRealTimeClient();
-				client.Close();
 				client.LoggedIn -= OnRealTimeConnect;
 				client.Disconnected -= OnRealTimeDisconnect;
+				client.Close();
 
 				DisposeObject(mCommandController);
 				DisposeObject(mConfigProvider);
@@ -365,14 +367,14 @@ namespace jaltaRen.Application.Data
 				.ContinueWith<Task<AuthenticationToken>>(
 					async (task) =>
 				{
+					await task;
 					ClientContext.Configure(Authentication.Instance.ServerIPAddress, null);
 					ClientContext.ForceLocalToYourSite(mApiFactory.CreateEnterpriseConfigService());
 
 					LookUpManager.AutoSynchronizeChanges();
 					LookUpManager.Reset();
 
-					// Initialize runs only after the enterprise login task completes, whether it
-					// succeeded or faulted.
+					// Initialize runs only after the enterprise login task completes successfully.
 					SrvrLoginAckEventArgs x = await Initialize(RTStream.ClientType.ServiceLogin, jaltaRen.BAL.Settings.Common.SSL, marshallingContext).TraceErrors();
 
 					var e = x;
