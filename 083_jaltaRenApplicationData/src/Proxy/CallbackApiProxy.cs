@@ -52,8 +52,8 @@ namespace jaltaRen.Application.Data.Proxy
         {
             Boolean errors;
 
-            // Get returns null on NotFound and also on a logged HttpRequestException, so a failed
-            // lookup falls through to Insert.
+            // Get returns null on NotFound; a logged HttpRequestException is rethrown, so a failed
+            // lookup does not fall through to Insert.
             if (this.Get(cbrModel.Pkey) != null)
             {
                 errors = this.Update(cbrModel);
@@ -186,6 +186,7 @@ namespace jaltaRen.Application.Data.Proxy
             catch (HttpRequestException riEx)
             {
                 Logger.Log(this, riEx);
+                throw;
             }
 
             return null;
@@ -307,15 +308,15 @@ namespace jaltaRen.Application.Data.Proxy
         #region Local Methods...
 
         /// <summary>
-        /// Returns false after the POST whatever status comes back, and true only when an exception
-        /// was logged.
+        /// Returns false when the POST succeeds, and true on a non-success status or when an
+        /// exception was logged.
         /// </summary>
         private bool Insert(tblAction_VWM_CallbackRequest cbrModel)
         {
             try
             {
                 HttpResponseMessage response = this.mRenvoVikProxy.PostAsync("callbacks/", cbrModel).Result;
-                return false;
+                return !response.IsSuccessStatusCode;
             }
             catch (Exception riEx)
             {
@@ -325,14 +326,14 @@ namespace jaltaRen.Application.Data.Proxy
         }
 
         /// <summary>
-        /// Returns true whether the PUT succeeds or throws, and the response status is not checked.
+        /// Returns false after the PUT and true when it throws; the response status is not checked.
         /// </summary>
         private bool Update(tblAction_VWM_CallbackRequest cbrModel)
         {
             try
             {
                 HttpResponseMessage response = this.mRenvoVikProxy.PutAsync("callbacks/" + cbrModel.Pkey, cbrModel).Result;
-                return true;
+                return false;
             }
             catch (Exception riEx)
             {
