@@ -461,9 +461,24 @@ namespace jaltaRen.Application.Data.RealTime
                                 this.mQueueId = data.InnerText == string.Empty ? System.Guid.Empty : new System.Guid(data.InnerText);
                                 break;
 
-                            // Streams without a case here, such as ExtensionId, ExtensionName,
-                            // ExtensionDescription and OriginatingMedia, are not read from the
-                            // record. Their fields keep their initial values after loading.
+                            case CallInfoStreamType.ExtensionKey:
+                                this.mExtensionId = data.InnerText == string.Empty ? System.Guid.Empty : new System.Guid(data.InnerText);
+                                break;
+
+                            case CallInfoStreamType.ExtensionName:
+                                this.mExtensionName = data.InnerText;
+                                break;
+
+                            case CallInfoStreamType.ExtensionDescription:
+                                this.mExtensionDescription = data.InnerText;
+                                break;
+
+                            case CallInfoStreamType.OriginatingMedia:
+                                this.mOriginatingMedia = (MediaTypes)Enum.Parse(typeof(MediaTypes), data.InnerText);
+                                break;
+
+                            // Streams without a case here are not read from the record. Their
+                            // fields keep their initial values after loading.
                             default:
                                 break;
                         }
