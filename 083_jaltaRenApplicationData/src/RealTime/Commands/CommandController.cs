@@ -975,6 +975,7 @@ namespace jaltaRen.Application.Data.RealTime.Commands
         {
             mTimerDisposable.Dispose();
             mClient.Acknowledgement -= OnAcknowledgementReceived;
+            OnAuditTimerElapsed(DateTime.MaxValue);
         }
 
         #endregion
@@ -1364,9 +1365,10 @@ namespace jaltaRen.Application.Data.RealTime.Commands
                                                                                    clientMessage));
             }
 
-            // There is no timeout on this wait. It relies on the audit timer to set the handle, so
-            // if the timer stops ticking the thread stays blocked.
+            // There is no timeout on this wait. It relies on the audit timer, or Dispose, to set the
+            // handle.
             waitHandle.WaitOne();
+            waitHandle.Dispose();
             lock (mCommandResponseMap)
             {
                 // The result must already be present here: both the acknowledgement path and the
@@ -1479,14 +1481,18 @@ namespace jaltaRen.Application.Data.RealTime.Commands
             if (clientMsg != null)
             {
                 var seqNum = clientMsg.SeqNumber;
+                Tuple<DateTime, ManualResetEvent, ClientMsg> pending;
                 bool exists;
                 lock (mPendingCommandMap)
                 {
-                    exists = mPendingCommandMap.ContainsKey(seqNum);
+                    exists = mPendingCommandMap.TryGetValue(seqNum, out pending);
+                    if (exists)
+                    {
+                        mPendingCommandMap.Remove(seqNum);
+                    }
                 }
-                // The existence check and the removal happen under separate locks. If the audit
-                // timer removes the same entry in between, the Add below can collide with the
-                // Timeout entry, or the indexer can throw on a missing key.
+                // The entry is checked and removed under one lock, so the audit timer cannot
+                // time out the same command once it has been claimed here.
                 if (exists)
                 {
                     lock (mCommandResponseMap)
@@ -1495,11 +1501,7 @@ namespace jaltaRen.Application.Data.RealTime.Commands
                         // wakes up to an empty slot.
                         mCommandResponseMap.Add(seqNum, CommandUtils.ToCommandResult(args));
                     }
-                    lock (mPendingCommandMap)
-                    {
-                        mPendingCommandMap[seqNum].Item2.Set();
-                        mPendingCommandMap.Remove(seqNum);
-                    }
+                    pending.Item2.Set();
                 }
             }
         }
