@@ -22,6 +22,7 @@ namespace jaltaRen.Application.Data.RealTime
         private readonly IRealTimeClient mRealTimeClient;
         private readonly jaltaRen.Framework.Common.TimeServices.ITimeProvider mTimeProvider;
         private readonly IConfigurationProvider mConfigProvider;
+        private readonly ApplicationData.tblEnterpriseConfig_NodeDataTable mNodeTable;
         private readonly IDictionary<Guid, MediaServerTimeTracker> mMediaServerTimeMap = new Dictionary<Guid, MediaServerTimeTracker>();
         private readonly IDictionary<Guid, MediaServerTimeTracker> mLastMediaServerTimeMap = new Dictionary<Guid, MediaServerTimeTracker>();
         private readonly IDictionary<int, Guid> mMediaServerIdMap = new Dictionary<int, Guid>();
@@ -36,7 +37,8 @@ namespace jaltaRen.Application.Data.RealTime
             // Reports arrive as node numbers; OnMediaServerTimeChanged resolves them to server IDs
             // and caches the mapping.
             mRealTimeClient.MediaTimeChanged += OnMediaServerTimeChanged;
-            mConfigProvider.GetApplicationData().tblEnterpriseConfig_Node.RowDeleting += OnMediaServerRowDeleted;
+            mNodeTable = mConfigProvider.GetApplicationData().tblEnterpriseConfig_Node;
+            mNodeTable.RowDeleting += OnMediaServerRowDeleted;
         }
 
         public event EventHandler<MediaServerTimeChangeDeltaArgs> MediaServerTimeChangeDelta;
@@ -54,7 +56,6 @@ namespace jaltaRen.Application.Data.RealTime
                 DateTime serverTime = DateTime.MinValue;
 
                 bool hasMediaServerTime = mMediaServerTimeMap.TryGetValue(mediaServerId, out tracker);
-                IsTimeUpdate = false;
 
                 // Don't continue to update the time for auditor mode playback after pausing and when IsTimeUpdate variable is false
                 if (hasMediaServerTime && mRealTimeClient.IsAuditor && (mRealTimeClient.IsPause || !IsTimeUpdate))
@@ -72,6 +73,7 @@ namespace jaltaRen.Application.Data.RealTime
                         Logger.Log(this, Level.Warn, "GetTimeFor: MediaServerTime time is equal to the minimum value for the Media Server ID:{0}. Replace the minimum time value with the current time on the system: {1}. HasMediaServerTime variable value: {2} ", mediaServerId, serverTime, hasMediaServerTime);
                     }
                 }
+                IsTimeUpdate = false;
                Logger.Log(this, Level.Debug5, "GetTimeFor: Media Server Id:{0}, Time: {1}", mediaServerId, serverTime);
                 return serverTime;
             }
@@ -86,6 +88,7 @@ namespace jaltaRen.Application.Data.RealTime
         public void Dispose()
         {
             mRealTimeClient.MediaTimeChanged -= OnMediaServerTimeChanged;
+            mNodeTable.RowDeleting -= OnMediaServerRowDeleted;
         }
 
         #region Private Methods
@@ -199,9 +202,12 @@ namespace jaltaRen.Application.Data.RealTime
         {
             int id = ((ApplicationData.tblEnterpriseConfig_NodeRow)e.Row).NodeID;
             Guid pkey = ((ApplicationData.tblEnterpriseConfig_NodeRow)e.Row).Pkey;
-            if (mMediaServerIdMap.ContainsKey(id))
+            lock (mMediaServerTimeMap)
             {
-                mMediaServerIdMap.Remove(new KeyValuePair<int, Guid>(id, pkey));
+                if (mMediaServerIdMap.ContainsKey(id))
+                {
+                    mMediaServerIdMap.Remove(new KeyValuePair<int, Guid>(id, pkey));
+                }
             }
         }
         #endregion
