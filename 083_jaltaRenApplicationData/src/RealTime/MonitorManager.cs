@@ -467,13 +467,17 @@ namespace jaltaRen.Application.Data.RealTime
     {
       // The result is true only for the first caller for this key, which is the caller that should
       // create state rows; later callers only raise the count.
-      bool isFirst = !IsMonitoring(monitorType, deviceId);
+      bool isFirst;
+      lock (mNumberOfMonitors)
+      {
+        isFirst = !IsMonitoring(monitorType, deviceId);
+        Dictionary<Guid[], int> numberOfMonitors = GetDeviceMapFor(monitorType, deviceId);
+        // Counts are kept per (type, state table, key array), so the same device monitored under
+        // different composite keys is counted separately; the stateless subscription below is still
+        // added on every call.
+        numberOfMonitors[deviceId]++;
+      }
       AddStatelessMonitor(monitorType, deviceId[0]);
-      Dictionary<Guid[], int> numberOfMonitors = GetDeviceMapFor(monitorType, deviceId);
-      // Counts are kept per (type, state table, key array), so the same device monitored under
-      // different composite keys is counted separately; the stateless subscription above is still
-      // added on every call.
-      numberOfMonitors[deviceId]++;
       return isFirst;
     }
 
@@ -484,15 +488,18 @@ namespace jaltaRen.Application.Data.RealTime
       RemoveStatelessMonitor(monitorType, deviceId[0]);
       // This holds "still counted" despite its name: the count is only lowered when it is above
       // zero, which keeps it from going negative.
-      var hasNoMonitors = IsMonitoring(monitorType, deviceId);
-      if (hasNoMonitors)
+      lock (mNumberOfMonitors)
       {
-        Dictionary<Guid[], int> numberOfMonitors = GetDeviceMapFor(monitorType, deviceId);
-        numberOfMonitors[deviceId]--;
+        var hasNoMonitors = IsMonitoring(monitorType, deviceId);
+        if (hasNoMonitors)
+        {
+          Dictionary<Guid[], int> numberOfMonitors = GetDeviceMapFor(monitorType, deviceId);
+          numberOfMonitors[deviceId]--;
+        }
+        // The result is true only when this call took the count from one to zero, which is the
+        // moment the caller should delete state rows.
+        return hasNoMonitors && !IsMonitoring(monitorType, deviceId);
       }
-      // The result is true only when this call took the count from one to zero, which is the
-      // moment the caller should delete state rows.
-      return hasNoMonitors && !IsMonitoring(monitorType, deviceId);
     }
 
     private Dictionary<Guid[], int> GetDeviceMapFor(eDATA_TYPE monitorType, Guid[] deviceId)
@@ -704,20 +711,26 @@ namespace jaltaRen.Application.Data.RealTime
       // While this flag is set, RemoveRowFrom deletes nothing, so the cascade triggered by this
       // row's deletion does not delete rows inside the RowDeleting event.
       mDeleteInProgress = true;
-      DataRow parentRow = args.Row;
-      var deviceIds =
-        ((IEnumerable<object>) parentRow.GetPrimaryKey(parentRow.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Default))
-          .OfType<Guid>().ToArray();
-      foreach (eDATA_TYPE monitorType in mMapper.GetDataTypeFor(parentRow.Table))
+      try
       {
-        // The loop runs one remove per counted subscription, so rows and client subscriptions are
-        // released as many times as they were added.
-        while (IsMonitoring(monitorType, deviceIds))
+        DataRow parentRow = args.Row;
+        var deviceIds =
+          ((IEnumerable<object>) parentRow.GetPrimaryKey(parentRow.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Default))
+            .OfType<Guid>().ToArray();
+        foreach (eDATA_TYPE monitorType in mMapper.GetDataTypeFor(parentRow.Table))
         {
-          removeAction(monitorType, deviceIds);
+          // The loop runs one remove per counted subscription, so rows and client subscriptions are
+          // released as many times as they were added.
+          while (IsMonitoring(monitorType, deviceIds))
+          {
+            removeAction(monitorType, deviceIds);
+          }
         }
       }
-      mDeleteInProgress = false;
+      finally
+      {
+        mDeleteInProgress = false;
+      }
     }
 
     private void RemoveAllShiftAdherenceMonitors(object sender, DataRowChangeEventArgs args)
@@ -747,7 +760,10 @@ namespace jaltaRen.Application.Data.RealTime
 
     private bool IsMonitoring(eDATA_TYPE dataType, Guid[] aRowId)
     {
-      return GetDeviceMapFor(dataType, aRowId)[aRowId] > 0;
+      lock (mNumberOfMonitors)
+      {
+        return GetDeviceMapFor(dataType, aRowId)[aRowId] > 0;
+      }
     }
 
     private void Invoke(Action action)
