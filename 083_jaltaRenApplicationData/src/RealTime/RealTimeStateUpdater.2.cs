@@ -27,12 +27,12 @@ namespace jaltaRen.Application.Data.RealTime
             // Only the keys are used here: the set of queue keys owned by this media server, used
             // to test membership of queue groups.
             var queueIdsOnMediaServer = mediaServerRow.GettblConfig_QueueRows().ToDictionary(row => row.Pkey);
-            // A queue group is kept when the first accessible member queue seen for it belongs to
-            // this media server; other members of the same group are not checked.
+            // A queue group is kept when any accessible member queue of it belongs to this media
+            // server.
             var allowedQueueGroups = mConfig.tblConfig_QueueGroupMembers
                                         .Where(DataSetUtil.IsAccessible)
                                         .GroupBy(row => row.FKQueueGroup)
-                                        .Where(rows => queueIdsOnMediaServer.ContainsKey(rows.Select(row => row.FKQueue).FirstOrDefault()))
+                                        .Where(rows => rows.Any(row => queueIdsOnMediaServer.ContainsKey(row.FKQueue)))
                                         .Select(rows => rows.First().FKQueueGroup);
 
             UpdateStateRowTimes(mConfig.tblConfig_QueueGroup.SelectIn(mConfig.tblConfig_QueueGroup.PkeyColumn, allowedQueueGroups)
@@ -392,7 +392,7 @@ namespace jaltaRen.Application.Data.RealTime
                 shiftRows.EventStartedAt = args.Stats.EventStartedAt;
                 // The time in state is measured on the media server's clock from the event start.
                 var timeInState = GetTimeInState(mediaServerRow, stats.EventStartedAt, (eAGENT_STATES)shiftRows.AgentState);
-                UpdateAgentShiftCurrentStateTimeColumns(shiftRows, (eAGENT_STATES)stats.EventState, timeInState);
+                UpdateAgentShiftCurrentStateTimeColumns(shiftRows, (eAGENT_STATES)shiftRows.AgentState, timeInState);
                 shiftRows.EndEdit();
             }
         }
