@@ -136,14 +136,14 @@ namespace jaltaRen.Application.Data.RealTime
         }
 
         /// <summary>
-        /// The sum is returned when any of the three counts is non-negative, and -1 only when all
-        /// three are negative. For example, answered 10, abandoned 2 and interflowed 1 give 13,
+        /// The sum is returned when all three counts are non-negative, and -1 when any of the
+        /// three is negative. For example, answered 10, abandoned 2 and interflowed 1 give 13,
         /// while -1, -1 and -1 give -1.
         /// </summary>
         private static int CalculateOffered(int answeredCalls, int abandonedCalls, int interflowedCalls)
         {
-            // With mixed signs the negatives still go into the sum, so 5, -1 and -1 give 3.
-            return ((answeredCalls >= 0 || abandonedCalls >= 0 || interflowedCalls >= 0)
+            // With mixed signs the result is -1, so 5, -1 and -1 give -1.
+            return ((answeredCalls >= 0 && abandonedCalls >= 0 && interflowedCalls >= 0)
                 ? (answeredCalls + abandonedCalls + interflowedCalls) : -1);
         }
 
@@ -163,9 +163,13 @@ namespace jaltaRen.Application.Data.RealTime
         {
             ExtensionNowData stats = extensionArgs.Stats;
             ApplicationData.ExtensionNowRow extension = mConfig.ExtensionNow.FindByPkey(stats.PKey);
-            // FindByPkey returns null when no row has the key, and there is no null check here, so
-            // an unknown extension throws. WrapAction catches and logs that exception when the
+            // FindByPkey returns null when no row has the key, so an unknown extension is
+            // skipped. WrapAction catches and logs any other exception when the
             // work goes through Invoke.
+            if (extension == null)
+            {
+                return;
+            }
             extension.BeginEdit();
             extension.ACDCount = stats.ACDCount;
             extension.NonACDCount = stats.NonACDCount;
