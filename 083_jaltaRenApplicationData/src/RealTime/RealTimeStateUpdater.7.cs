@@ -246,9 +246,9 @@ namespace jaltaRen.Application.Data.RealTime
                     row.TimeOfferedToAgent = item.TimeOfferedToAgent;
                     row.TimeOfferedToQueue = item.TimeOfferedToQueue;
                     // Uses the two values just copied, so it must follow them. With offered to
-                    // queue at 10:05 and to agent at 10:02 this gives 3 minutes; an item offered
-                    // to the agent after the queue gives a negative span.
-                    row.DurationInQueue = row.TimeOfferedToQueue - row.TimeOfferedToAgent;
+                    // queue at 10:02 and to agent at 10:05 this gives 3 minutes; an item offered
+                    // to the agent before the queue gives a negative span.
+                    row.DurationInQueue = row.TimeOfferedToAgent - row.TimeOfferedToQueue;
                     row.TimeOfferedToSystem = item.TimeOfferedToSystem;
                     row.TimeOfLastAgentResponse = item.TimeOfLastAgentResponse;
                     row.TimeOfLastCustomerResponse = item.TimeOfLastCustomerResponse;
