@@ -332,7 +332,10 @@ namespace jaltaRen.Application.Data.RealTime
             }
             // The flag is cleared even when the node is not in configuration. Without this, an
             // unknown node would block every later tick for that id.
-            mMediaTimeUpdateInProgress[nodeId] = false;
+            lock (this)
+            {
+                mMediaTimeUpdateInProgress[nodeId] = false;
+            }
             // Copies the handler to a local first, so a handler removed on another thread between
             // the null check and the call cannot cause a null reference.
             var mediaTimeChanged = MediaTimeChanged;
