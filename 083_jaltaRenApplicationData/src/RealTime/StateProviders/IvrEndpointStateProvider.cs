@@ -98,6 +98,8 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
         {
             // Runs from the base constructor before this class's fields are set, and again on
             // every ReInitializeMonitors call.
+            MonitorClient.IVRSnapshot -= OnIvrSnapshot;
+            MonitorClient.IVRDelta -= OnIvrEndpointChange;
             MonitorClient.IVRSnapshot += OnIvrSnapshot;
             MonitorClient.IVRDelta += OnIvrEndpointChange;
         }
