@@ -73,12 +73,13 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
         protected override void SendAddMonitorRequest(Guid devicePKey)
         {
             // During ReInitializeMonitors every subscribed key is already in the list, so the add
-            // request is skipped for each of them.
+            // request is sent again without adding the key twice.
             if (!mMonitoredList.Contains(devicePKey))
             {
                 mMonitoredList.Add(devicePKey);
-                NetworkClient.AddAlarmMonitor(devicePKey);
             }
+
+            NetworkClient.AddAlarmMonitor(devicePKey);
         }
 
         /// <summary>
@@ -101,6 +102,7 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
         protected override void ReInitializeRealTimeClientEvents()
         {
             // Runs from the base constructor and again on every ReInitializeMonitors call.
+            NetworkClient.Alarms -= OnAlarmsChanged;
             NetworkClient.Alarms += OnAlarmsChanged;
         }
 
@@ -114,7 +116,7 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
         private void OnAlarmsChanged(object sender, AlarmEventArgs args)
         {
             // Runs on the network client's event thread.
-            mEventInvoker.Invoke(args);
+            mEventInvoker?.Invoke(args);
         }
     }
 }
