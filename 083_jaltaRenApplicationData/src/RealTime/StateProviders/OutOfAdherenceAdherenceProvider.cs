@@ -94,8 +94,10 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
         /// </summary>
         protected override void ReInitializeRealTimeClientEvents()
         {
-            // Attached from the base constructor and on each reinitialisation with no removal
-            // first, so attachments can accumulate.
+            // Attached from the base constructor and on each reinitialisation; any earlier
+            // attachment is removed first, so attachments do not accumulate.
+            MonitorClient.OutOfAdherenceSnapShot -= OutOfAdherenceSnapShot;
+            MonitorClient.OutOfAdherenceDelta -= OutOfAdherenceDelta;
             MonitorClient.OutOfAdherenceSnapShot += OutOfAdherenceSnapShot;
             MonitorClient.OutOfAdherenceDelta += OutOfAdherenceDelta;
         }
