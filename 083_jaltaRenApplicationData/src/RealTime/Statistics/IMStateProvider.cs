@@ -5,16 +5,27 @@ namespace jaltaRen.Application.Data.RealTime.Statistics
     public class IMStateProvider
     {
         /// <summary>
-        /// Lazy singleton without locking: two threads reading Instance first at once can each
-        /// create an instance, and one of them is lost with its subscribers.
+        /// Lazy singleton; creation is locked so threads reading Instance first at once share
+        /// one instance.
         /// </summary>
-        private static IMStateProvider mInstance;
+        private static volatile IMStateProvider mInstance;
+        private static readonly object mInstanceLock = new object();
 
         private IMStateProvider() { }
 
         public static IMStateProvider Instance
         {
-            get { return mInstance ?? (mInstance = new IMStateProvider()); }
+            get
+            {
+                if (mInstance == null)
+                {
+                    lock (mInstanceLock)
+                    {
+                        if (mInstance == null) mInstance = new IMStateProvider();
+                    }
+                }
+                return mInstance;
+            }
         }
 
         public event EventHandler<IMStateChangedEventArgs> IMStateChanged;
