@@ -520,12 +520,13 @@ namespace jaltaRen.Application.Data.RealTime.Statistics {
         private static IObservableCollection<T> CreateCollectionObservable<T>(IEnumerable<Guid> deviceIds, Action<Guid> addMonitor, Action<Guid> removeMonitor, Func<IEnumerable<Guid>, IObservableCollection<T>> createDeviceStateObservable) where T : class, INotifyPropertyChanged {
             // Monitors are registered before the view is built. This starts the data for those
             // devices flowing as soon as the collection exists.
+            deviceIds = deviceIds == null ? null : deviceIds.ToList();
             if (deviceIds != null)
                 deviceIds.ForEach<Guid>(addMonitor);
             IObservableCollection<T> observableCollection = createDeviceStateObservable(deviceIds);
-            // The removal closure enumerates deviceIds again at disposal rather than taking a copy
-            // now. A lazy sequence or a list changed later will therefore remove the ids it yields
-            // at that time. Duplicate ids are added and later removed the same number of times.
+            // The removal closure enumerates a copy of deviceIds taken before the monitors were
+            // added, so later changes to the caller's sequence do not change which ids are removed.
+            // Duplicate ids are added and later removed the same number of times.
             if (deviceIds != null)
                 observableCollection.BeforeDispose += (Action<IObservableCollection<T>>)(collection => deviceIds.ForEach<Guid>(removeMonitor));
             return observableCollection;
