@@ -455,14 +455,14 @@ namespace DalvoRia {
                 // Rows linked to a flexible report (non-empty FKFlexibleReport) show their title
                 // together with device, reporting and media-server text. Newlines in those values
                 // become line breaks in the cell.
-                if (DataBinder.Eval(e.Item.DataItem, "FKFlexibleReport") != null && (Guid)DataBinder.Eval(e.Item.DataItem, "FKFlexibleReport") != Guid.Empty) {
+                if (DataBinder.Eval(e.Item.DataItem, "FKFlexibleReport") is Guid && (Guid)DataBinder.Eval(e.Item.DataItem, "FKFlexibleReport") != Guid.Empty) {
                     myLink.Text = Convert.ToString(DataBinder.Eval(e.Item.DataItem, "ReportTitle"));
                     var myTableItem = e.Item.Cells[Convert.ToInt32(GRID_CELL_POSITIONS.gcp_Reporting)];
                     var myTInbound = e.Item.Cells[Convert.ToInt32(GRID_CELL_POSITIONS.gcp_NodeName)];
                     myTableNode.Text = DataBinder.Eval(e.Item.DataItem, "DeviceName").ToString().Replace("\n", @"<Br>");
                     myTableItem.Text = DataBinder.Eval(e.Item.DataItem, "Reporting").ToString().Replace("\n", @"<Br>");
                     myTInbound.Text = DataBinder.Eval(e.Item.DataItem, "MediaServerName").ToString().Replace("\n", @"<Br>");
-                } else if (DataBinder.Eval(e.Item.DataItem, "ReportTitle").ToString().Length > 0 & (Guid)(DataBinder.Eval(e.Item.DataItem, "FKFlexibleReport") ?? Guid.Empty) == System.Guid.Empty) {
+                } else if (DataBinder.Eval(e.Item.DataItem, "ReportTitle").ToString().Length > 0 & (DataBinder.Eval(e.Item.DataItem, "FKFlexibleReport") is Guid ? (Guid)DataBinder.Eval(e.Item.DataItem, "FKFlexibleReport") : Guid.Empty) == System.Guid.Empty) {
                     myLink.Text = Convert.ToString(DataBinder.Eval(e.Item.DataItem, "ReportTitle"));
                 } else {
                     // Without an RDL key, the name is looked up by FKReport; otherwise it is
