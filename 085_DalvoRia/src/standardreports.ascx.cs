@@ -491,9 +491,9 @@ namespace DalvoRia
             BindReportPeriodInterval();
          }
 
-         // This only ever shows the check box. Choosing another report later does not hide it
-         // here.
-         if (mSelectedReportId == ReportIndentifiers.Call_Recording_to_send) chkRunForEachNode.Visible = true;
+         // The check box is shown only for the call recording report, and is cleared when hidden.
+         chkRunForEachNode.Visible = mSelectedReportId == ReportIndentifiers.Call_Recording_to_send;
+         if (!chkRunForEachNode.Visible) chkRunForEachNode.Checked = false;
 
          DualModeDateSelectorStart.Visible = mSelectedRdlDoc.SupportsStartDate;
          DualModeDateSelectorEnd.Visible = mSelectedRdlDoc.SupportsEndDate;
