@@ -61,6 +61,7 @@ namespace jaltaRen.Forecasting
         private DateTime m_lastToValue;
 
         private bool m_CyclicFlag;
+        private MediaType m_mediaType;
 
         /// <summary>
         /// This is the snapping step in minutes that the constructor received.
@@ -203,6 +204,7 @@ namespace jaltaRen.Forecasting
 
             m_timeIncrementInMinutes = timeIncrementInMinutes;
             m_overMidnight = overMidnight;
+            m_mediaType = mediaType;
             m_CyclicFlag = false;
 
             // In the same-day case the pickers themselves are bounded by the window. Values are
@@ -964,11 +966,11 @@ namespace jaltaRen.Forecasting
         private void ApplyToDaysInWeek_Click(object sender, System.EventArgs e)
         {
             ApplyToMediaTypeGroupBox.Enabled = true;
-            ApplyToVoice.Enabled = true;
-            ApplyToEmail.Enabled = true;
-            ApplyToChat.Enabled = true;
-            ApplyToSMS.Enabled = true;
-            ApplyToOpenMedia.Enabled = true;
+            ApplyToVoice.Enabled = m_mediaType.HasVoice;
+            ApplyToEmail.Enabled = m_mediaType.HasEmail;
+            ApplyToChat.Enabled = m_mediaType.HasChat;
+            ApplyToSMS.Enabled = m_mediaType.HasSMS;
+            ApplyToOpenMedia.Enabled = m_mediaType.HasOpenMedia;
             FromLabel.Enabled = true;
             ToLabel.Enabled = true;
         }
