@@ -47,6 +47,7 @@ namespace jaltaRen.Forecasting
         private bool m_fromGrid = false;
         private bool m_fromModify = false;
         private bool m_fromDailyButton = false;
+        private MediaType m_mediaType;
         private DateTime m_applyMinTime;
         private DateTime m_applyMaxTime;
         private DateTime m_lastFromValue;
@@ -271,6 +272,7 @@ namespace jaltaRen.Forecasting
             m_fromGrid = fromGrid;
             m_fromModify = fromModify;
             m_fromDailyButton = fromDailyButton;
+            m_mediaType = mediaType;
            
             // The grid, modify and daily button flags are applied in that order, so when several
             // are true the later block wins for any control they both set.
@@ -912,14 +914,14 @@ namespace jaltaRen.Forecasting
         /// </summary>
         private void ApplyToDaysInWeek_Click(object sender, System.EventArgs e)
         {
-            // This also enables checkboxes the constructor disabled for channels the media type
-            // lacks, since that check is not repeated here.
+            // Only checkboxes for channels the media type has are enabled again, matching the
+            // check made in the constructor.
             this.ApplyToMediaTypeGroupBox.Enabled = true;
-            this.ApplyToVoice.Enabled = true;
-            this.ApplyToEmail.Enabled = true;
-            this.ApplyToChat.Enabled = true;
-            this.ApplyToSMS.Enabled = true;
-            this.ApplyToOpenMedia.Enabled = true;
+            this.ApplyToVoice.Enabled = m_mediaType.HasVoice;
+            this.ApplyToEmail.Enabled = m_mediaType.HasEmail;
+            this.ApplyToChat.Enabled = m_mediaType.HasChat;
+            this.ApplyToSMS.Enabled = m_mediaType.HasSMS;
+            this.ApplyToOpenMedia.Enabled = m_mediaType.HasOpenMedia;
 
         }
       
