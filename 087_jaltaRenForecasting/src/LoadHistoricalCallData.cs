@@ -991,10 +991,10 @@ namespace jaltaRen.Forecasting
             {
                 try
                 {
-                    // The endTime <= startTime argument tells the server the window wraps past
+                    // The endTime < startTime argument tells the server the window wraps past
                     // midnight. Dates are passed in ascending order because they are the keys of a
                     // SortedList.
-                    this.ForecastingData = this.m_ForecastingServer.GetForecastingData(deviceID, isQueue, endTime <= startTime, dates.Keys.ToArray(), startTime, endTime, intervalSize);
+                    this.ForecastingData = this.m_ForecastingServer.GetForecastingData(deviceID, isQueue, endTime < startTime, dates.Keys.ToArray(), startTime, endTime, intervalSize);
                 }
                 catch (SocketException)
                 {
