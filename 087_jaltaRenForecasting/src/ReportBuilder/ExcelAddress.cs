@@ -152,11 +152,11 @@ namespace jaltaRen.Forecasting.ReportBuilder
 			if (strRow.IndexOf(":") > 0)
 				strRow = strRow.Substring(0, strRow.IndexOf(":"));
 			
-			// Convert.ToInt16 throws on non-digits and on rows above 32767.
+			// Convert.ToInt32 throws on non-digits and on rows above 2147483647.
 			if (strRow.Length <= 0)
 				iRet = -1;
 			else
-				iRet = Convert.ToInt16(strRow);
+				iRet = Convert.ToInt32(strRow);
 		
 			return iRet;
 		}
