@@ -100,7 +100,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
         protected void LoadXLValueAxisTitle()
         {
             try{
-                m_XLValueAxisTitle = m_ChartNode.SelectSingleNode(".//chartxlcategoryaxistitle").Attributes.GetNamedItem("reskey").Value;
+                m_XLValueAxisTitle = m_ChartNode.SelectSingleNode(".//chartxlvalueaxistitle").Attributes.GetNamedItem("reskey").Value;
             }
             catch { m_XLValueAxisTitle = String.Empty; }
         }
@@ -109,7 +109,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
         {
             try
             {
-                m_XLCategoryAxisTitle = m_ChartNode.SelectSingleNode(".//chartxlvalueaxistitle").Attributes.GetNamedItem("reskey").Value;
+                m_XLCategoryAxisTitle = m_ChartNode.SelectSingleNode(".//chartxlcategoryaxistitle").Attributes.GetNamedItem("reskey").Value;
             }
             catch { m_XLCategoryAxisTitle = String.Empty; }
         }
