@@ -211,9 +211,10 @@ namespace jaltaRen.Forecasting.ReportBuilder
                 }
                 catch (Exception ex)
                 {
-                    // Errors while opening or copying are only traced, so m_WorkBook can stay null
-                    // or have too few sheets after this returns.
+                    // Errors while opening or copying are traced and then passed back to the
+                    // caller.
                     System.Diagnostics.Trace.WriteLine(ex.ToString());
+                    throw;
                 }
             }
             else
@@ -242,9 +243,9 @@ namespace jaltaRen.Forecasting.ReportBuilder
         private void CreateXMLRuleClass()
         {
             const string cRULEFILENAME = "forecast_rule.xml";
-            // The directory and file name are joined with +, not as two parts of Combine. The
-            // directory setting must therefore end with a path separator.
-            string ruleFile = System.IO.Path.Combine(new string[] { this.m_CCMXMLRuleFileDirectory + cRULEFILENAME });
+            // The directory and file name are joined by Combine, which adds a path separator
+            // when the directory setting does not end with one.
+            string ruleFile = System.IO.Path.Combine(this.m_CCMXMLRuleFileDirectory, cRULEFILENAME);
 
             System.Diagnostics.Trace.WriteLine(DebugManager.GetMsgWithElapsedTime("CreateXMLRuleClass: XML rule file = " + ruleFile));
             if (System.IO.File.Exists(ruleFile))
@@ -388,10 +389,9 @@ namespace jaltaRen.Forecasting.ReportBuilder
             DataTable MyTable = null;
             foreach (var aTableNameRangePair in m_XMLRule.Tables)
             {
-                // Rows.Count is read before Contains is checked, so a missing table throws here
-                // and the Contains check below is always true. An empty table deletes one row of
-                // its range.
-                if (m_Report.Tables[((NameValue)aTableNameRangePair).Name].Rows.Count > 0)
+                // A table missing from the report passes this check and is then skipped by the
+                // Contains check below. An empty table deletes one row of its range.
+                if (!m_Report.Tables.Contains(((NameValue)aTableNameRangePair).Name) || m_Report.Tables[((NameValue)aTableNameRangePair).Name].Rows.Count > 0)
                 {
                     if (m_Report.Tables.Contains(((NameValue)aTableNameRangePair).Name))
                     {
@@ -597,9 +597,11 @@ namespace jaltaRen.Forecasting.ReportBuilder
             finally
             {
                 // The range COM object is released whether the call succeeds or fails. If
-                // MySheet.Range threw, MyRange is still null here, and ReleaseComObject throws on
-                // null.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(MyRange);
+                // MySheet.Range threw, MyRange is still null here and nothing is released.
+                if (MyRange != null)
+                {
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(MyRange);
+                }
                 MyRange = null;
             }
         }
