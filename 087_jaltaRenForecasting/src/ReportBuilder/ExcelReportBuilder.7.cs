@@ -105,7 +105,7 @@ namespace jaltaRen.Forecasting.ReportBuilder {
                     // Section starts are rows whose cell in column intOption (1-based within the
                     // range) is non-empty; each start draws a top border and flips the shading, so
                     // every row of a section up to the next non-empty key shares one state.
-                    if (oRange.Cells[intOption, System.Type.Missing].Value != string.Empty) {
+                    if (Convert.ToString((object)oRange.Cells[intOption, System.Type.Missing].Value) != string.Empty) {
                         oRange.Borders[global::Interop.ExcelStrong.XlBordersIndex.xlEdgeTop].LineStyle = global::Interop.ExcelStrong.XlLineStyle.xlContinuous;
                         oRange.Borders[global::Interop.ExcelStrong.XlBordersIndex.xlEdgeTop].Weight = global::Interop.ExcelStrong.XlBorderWeight.xlThin;
                         oRange.Borders[global::Interop.ExcelStrong.XlBordersIndex.xlEdgeTop].ColorIndex = global::Interop.ExcelStrong.XlColorIndex.xlColorIndexAutomatic;
