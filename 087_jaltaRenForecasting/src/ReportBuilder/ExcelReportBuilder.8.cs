@@ -35,9 +35,9 @@ namespace jaltaRen.Forecasting.ReportBuilder
                     {
                         chartObj.Delete();
                         chart.ChartSheet.Range["B2",Type.Missing].Value = m_ResMan.GetString("48");
-                        // Returning here leaves the whole method, so charts listed after this one
-                        // get no title, axis or series setup.
-                        return;
+                        // Moving on to the next chart here, so charts listed after this one
+                        // still get their title, axis and series setup.
+                        continue;
                     }
                     else
                     {
