@@ -119,7 +119,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
         {
             // Only a non-interactive instance is quit. In the interactive modes Excel stays
             // running so the user keeps the workbook that was shown.
-            if (m_ViewMode == ViewMode.NotInteractive)
+            if (m_ViewMode == ViewMode.NotInteractive && m_ExcelApp != null)
             {
                 Trace.WriteLine("Workbook count is: " + m_ExcelApp.Workbooks.Count);
                 m_ExcelApp.Quit();
@@ -127,17 +127,17 @@ namespace jaltaRen.Forecasting.ReportBuilder
 
             int retVal=0;
             
-            retVal = System.Runtime.InteropServices.Marshal.ReleaseComObject(m_DataSheet);
+            retVal = m_DataSheet == null ? 0 : System.Runtime.InteropServices.Marshal.ReleaseComObject(m_DataSheet);
             // ReleaseComObject returns the remaining runtime reference count, so each object is
             // released until that count reaches zero. Otherwise a leftover reference can keep the
             // Excel process alive after Dispose. The sheet is released first, then the workbook,
             // then the application that owns them.
             while (retVal > 0) { retVal = System.Runtime.InteropServices.Marshal.ReleaseComObject(m_DataSheet); }
 
-            retVal = System.Runtime.InteropServices.Marshal.ReleaseComObject(m_WorkBook);
+            retVal = m_WorkBook == null ? 0 : System.Runtime.InteropServices.Marshal.ReleaseComObject(m_WorkBook);
             while (retVal > 0) { retVal = System.Runtime.InteropServices.Marshal.ReleaseComObject(m_WorkBook); }
 
-            retVal = System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ExcelApp);
+            retVal = m_ExcelApp == null ? 0 : System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ExcelApp);
             while (retVal > 0) { retVal = System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ExcelApp); }
 
             Trace.WriteLine("Marshal.ReleaseComObject return value is: " + retVal.ToString());
@@ -159,10 +159,10 @@ namespace jaltaRen.Forecasting.ReportBuilder
         {
             Excel.Range oRng = null;
             oRng = (Excel.Range)MySheet.get_Range(sRangeName);
-            // The loop walks from the last column down to iColsRequired inclusive. For example, a
-            // 10-column range with iColsRequired 7 clears columns 10, 9, 8 and 7. If the range has
-            // fewer columns than that, nothing is changed.
-            for (int i = oRng.Columns.Count; i >= iColsRequired; i--)
+            // The loop walks from the last column down to the column after iColsRequired. For
+            // example, a 10-column range with iColsRequired 7 clears columns 10, 9 and 8. If the
+            // range has no more columns than that, nothing is changed.
+            for (int i = oRng.Columns.Count; i > iColsRequired; i--)
             {
                 oRng.Columns[i, System.Type.Missing].Value = string.Empty;
             }
@@ -361,7 +361,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
                 SelectA1OnAllSheets();
 
                 Trace.WriteLine(DebugManager.GetMsgWithElapsedTime("BuildWorkbook::Set interactive if inline report viewing()"));
-                m_ExcelApp.Visible = true;
+                m_ExcelApp.Visible = m_ViewMode != ViewMode.NotInteractive;
             }
 
             catch (Exception ex)
@@ -419,8 +419,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
                 catch (System.Runtime.InteropServices.COMException ex)
                 {
                     // Only this one error code is handled, by switching the thread to en-US and
-                    // continuing. Any other COMException is swallowed here, so m_ExcelApp can
-                    // still be null when CreateExcel returns.
+                    // continuing. Any other COMException is rethrown to the caller.
                     if (ex.ErrorCode == -2147319784)
                     {
                         ChangeThread("en-US");
@@ -428,6 +427,10 @@ namespace jaltaRen.Forecasting.ReportBuilder
                         ToggleExcelVisible(false);
 
                         m_ExcelApp.ScreenUpdating = m_excelScreenUpdating;
+                    }
+                    else
+                    {
+                        throw;
                     }
                 }
                 catch (System.Exception ex)
@@ -578,11 +581,11 @@ namespace jaltaRen.Forecasting.ReportBuilder
             {
                 Trace.WriteLine(DebugManager.GetMsgWithElapsedTime("BuildReport::Setting Datasheet"));
                 // Add with no arguments inserts a new worksheet before the active sheet. The
-                // current data sheet is then copied to the position right after that new sheet.
+                // current data sheet is then copied to the end of the workbook.
                 Excel.Worksheet myDataSheet = m_WorkBook.Worksheets.Add(
                     System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing) as Excel.Worksheet;
 
-                m_DataSheet.Copy(System.Reflection.Missing.Value, myDataSheet);
+                m_DataSheet.Copy(System.Reflection.Missing.Value, m_WorkBook.Worksheets[m_WorkBook.Worksheets.Count]);
 
                 // m_DataSheet is re-pointed to the last worksheet in the workbook, and the later
                 // loaders write to that sheet.
