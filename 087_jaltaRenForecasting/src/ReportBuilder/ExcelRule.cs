@@ -71,6 +71,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
             LoadTablesForDisconnectedRange();
             LoadProperties();
             LoadHiddenColumns();
+            LoadTimeRanges();
             LoadSingleRowTableToColumnNameRangeMatches();
             LoadTimeConvertColumns();
             LoadTranslations();
@@ -121,9 +122,9 @@ namespace jaltaRen.Forecasting.ReportBuilder
         //***************************
         protected XmlNode GetReportNode()
         {
-            // The report element is expected to be the second top-level node, for example right
-            // after an XML declaration. If there is no such node, this returns null.
-            return m_XMLRule.FirstChild.NextSibling;
+            // The report element is the root element of the document. If the document is empty,
+            // this returns null.
+            return m_XMLRule.DocumentElement;
         }
         //***************************
         protected void LoadOptions(XmlNode MyTopLevelNode)
@@ -630,9 +631,9 @@ namespace jaltaRen.Forecasting.ReportBuilder
                 {
                     string strResKey = null;
                     strResKey = m_SubTotalNode.SelectSingleNode(".//subtotal").Attributes.GetNamedItem("reskey").Value;
-                    // The key must fit in a 16-bit signed integer, from -32768 to 32767. For
-                    // example, "40000" overflows, so the catch resets the fields.
-                    this.m_iResKey = Convert.ToInt16(strResKey);
+                    // The key must fit in a 32-bit signed integer. A value outside that range
+                    // overflows, so the catch resets the fields.
+                    this.m_iResKey = Convert.ToInt32(strResKey);
                 }
                 else
                 {
@@ -786,13 +787,15 @@ namespace jaltaRen.Forecasting.ReportBuilder
             try
             {
                 string colnum = null;
-                // The loop walks the direct child nodes. The first child without a numeric
-                // "column" attribute ends the loop in the catch, and only the columns read before
-                // it are kept.
+                // The loop walks the direct child nodes. A child without a numeric "column"
+                // attribute, such as a comment, is skipped and the loop goes on.
                 foreach (XmlNode myNode in m_dupsNode)
                 {
-                    colnum = myNode.Attributes.GetNamedItem("column").Value;
-                    m_Columns.Add(int.Parse(colnum));
+                    XmlNode colAttr = (myNode.Attributes == null) ? null : myNode.Attributes.GetNamedItem("column");
+                    int col;
+                    colnum = (colAttr == null) ? null : colAttr.Value;
+                    if (colnum != null && int.TryParse(colnum, out col))
+                        m_Columns.Add(col);
                 }
 
             }

@@ -18,8 +18,8 @@ namespace jaltaRen.Tests.Reporting
             doc.LoadXml("<report><supressduplicatecolumns><col column=\"2\"/><col column=\"5\"/><col/><col column=\"7\"/></supressduplicatecolumns></report>");
             var dups = new SupressDuplicates(doc.SelectSingleNode(".//supressduplicatecolumns"));
 
-            // the column without a number ends the list
-            Assert.Equal(new List<int> { 2, 5 }, dups.Columns);
+            // the column without a number is skipped
+            Assert.Equal(new List<int> { 2, 5, 7 }, dups.Columns);
             Assert.False(dups.IsDuplicate(new List<string> { "Queue A" }));
 
             dups.SetCurrentValue(new List<string> { "Queue A", "Monday" });
