@@ -232,7 +232,7 @@ namespace jaltaRen.Forecasting
             }
             else
             {
-                // Remoting failures are only logged, so the caller cannot tell whether the save
+                // Remoting failures are logged and rethrown, so the caller can tell whether the save
                 // succeeded.
                 try
                 {
@@ -242,6 +242,7 @@ namespace jaltaRen.Forecasting
                 catch (Exception e)
                 {
                     Logger.Log(Level.Error, "ServerAccessor::StoreForecastData: Error, unable to save forecasted data. Error was: " + (e.InnerException ?? e).Message);
+                    throw;
                 }
             }
         }
