@@ -593,6 +593,8 @@ namespace jaltaRen.Forecasting
 
 		private void WeeklyTotalsModification_Load(object sender, System.EventArgs e)
 		{
+			PercentValueChange_CheckedChanged(this, EventArgs.Empty);
+			AbsoluteValueChange_CheckedChanged(this, EventArgs.Empty);
 		}
 	}
 }
