@@ -177,7 +177,7 @@ namespace BAL.DataAnalysis.UnitTests2
 
             var callByGuid = tracker.CallsByGlobalCallIDs.FirstOrDefault();
             // Fails the test when the file produced no tracked call.
-            Assert.IsNotNull(callByGuid);
+            Assert.IsNotNull(callByGuid.Value);
             var ret = callByGuid.Value.CalculateMccStats();
             return ret;
         }
@@ -303,7 +303,11 @@ namespace BAL.DataAnalysis.UnitTests2
             var num = mCallBible.Facts.Count(x => x.Key == factType);
             if (num > 0)
             {
-                factType = string.Format("{0}{1}", factType, ++num);
+                var baseType = factType;
+                do
+                {
+                    factType = string.Format("{0}{1}", baseType, ++num);
+                } while (mCallBible.Facts.Any(x => x.Key == factType));
             }
 
             mCallBible.Facts.Add(factType, mock);
