@@ -83,6 +83,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         [Test, Order(1)]
         public void TestSecondAtoDCall()
         {
+            SetSecondAtoDCall();
 
             Assert.AreEqual("3", DataDictionaryInterpreter<ElderixStatsCreditingJobRequestParameters>.InterpretFromParameterValuesDictionary(q1, "Num Of Calls"));
             // The interpreter returns formatted strings, so the expected duration includes
@@ -109,6 +110,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         [Test, Order(1)]
         public void TestThirdAtoDCall()
         {
+            SetThirdAtoDCall();
 
             Assert.AreEqual("3", DataDictionaryInterpreter<ElderixStatsCreditingJobRequestParameters>.InterpretFromParameterValuesDictionary(q1, "Num Of Calls"));
             // The same call count as the previous case is expected, but with zero duration and no
@@ -205,7 +207,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 
         }
 
-        [Test, Order(01)]
+        [Test, Order(112)]
         public void TestSixthAtoDCall()
         {
             // The runtime setting is removed here so the 1800-second maximum does not carry into
