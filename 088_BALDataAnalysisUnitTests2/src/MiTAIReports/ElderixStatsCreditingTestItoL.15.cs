@@ -310,7 +310,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 					mCallBible.Facts.Add("DeviceFacts1", coreData0);
 				}
 
-				if (dFact.DeviceID == "2303")
+				if (dFact.DeviceID == "2301")
 				{
 					dic = dFact.ToDictionary();
 					Assert.IsTrue(dic.Count == 67, $"[{statName}] Device Fact property count has changed [{dic.Count}]");
