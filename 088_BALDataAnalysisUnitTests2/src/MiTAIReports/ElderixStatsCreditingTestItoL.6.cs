@@ -219,6 +219,12 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
                     deviceFields.HangupTimeStamp = "20200403 115352";
                     deviceFields.DateKey = 20200403;
                     deviceFields.TimeKey = 115323;
+
+                    AssertMock(fieldProps, deviceFields, $"{strTest} DeviceFact Legs");
+                    AssertFacts(fieldProps, deviceFields, $"{strTest} DeviceFact Legs");
+
+                    fieldProps.Clear();
+                    fieldProps = null;
                 }
             }
 
