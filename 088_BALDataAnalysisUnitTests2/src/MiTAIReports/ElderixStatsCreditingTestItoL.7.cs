@@ -193,10 +193,14 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 					deviceMock.NonACDRingingTime = 5;
 					deviceMock.CompleteTimeStamp = "20200403 135118";
 					deviceMock.DateKey = 20200403;
-					// The per-leg mock for 2601 is built but never asserted; its TimeKey 135047
+					// The per-leg mock for 2601 is asserted like the 1401 legs; its TimeKey 135047
 					// differs from the merged fact's 135042, so the answered time is expected per
 					// leg and the offered time after merging.
 					deviceMock.TimeKey = 135047;
+					AssertMock(dFactDictionary, deviceMock, string.Format("{0} DeviceFact Legs", context));
+					AssertFacts(dFactDictionary, deviceMock, string.Format("{0} DeviceFact Legs", context));
+					dFactDictionary.Clear();
+					dFactDictionary = null;
 				}
 			}
 
