@@ -128,7 +128,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
                     dExpected.InteractionKey = dFact.InteractionKey;
                     dExpected.QueueInteractionKey = dFact.QueueInteractionKey;
                     dExpected.OtherPartyDN = "6135555001";
-                    dExpected.GlobalCallID = "3B45F580D65B004D3513";
+                    dExpected.GlobalCallID = "E65DAB6BB9020CDBFA3D";
                     dExpected.NodeID = "2";
                     dExpected.DeviceID = "2601";
                     dExpected.NonACDRingingTime = 10;
