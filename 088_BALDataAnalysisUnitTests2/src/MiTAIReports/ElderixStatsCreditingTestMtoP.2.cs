@@ -227,7 +227,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 
             foreach (var f in mergedDevicesFacts)
             {
-                if (f.DeviceID == "2303")
+                if (f.DeviceID == "2301")
                 {
                     d = f.ToDictionary();
                     Assert.IsTrue(d.Count == 67, $"[{msg}] Device Fact property count has changed [{d.Count}]"); // 67
