@@ -274,6 +274,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             count = 1;
             foreach (var k2 in mfacts)
             {
+                Assert.IsTrue(k2.QueueInteractionKey == q1Gad || k2.QueueInteractionKey == q2Gad, string.Format("[{0}] Merged DeviceFact QueueInteractionKey matches no QueueFact [{1}]", inconclusive, k2.QueueInteractionKey));
                 // The fact matched to 3307 must repeat the answered leg's values, while the fact
                 // matched to 3308 must repeat the requeue leg. This is how each queue is credited
                 // with the right agent activity.
