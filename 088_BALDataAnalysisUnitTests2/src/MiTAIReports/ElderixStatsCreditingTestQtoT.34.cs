@@ -43,7 +43,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 
             var ringGroup = statsMgr.GetRingGroup("1","3303") as RingGroup;
             ringGroup.RingingAlgorithm = jaltaRen.Framework.ContactCenterManagement.Interfaces.RingAlgorithm.Parallel;
-            statsMgr.GetRingGroup("1","3304");
+            ringGroup = statsMgr.GetRingGroup("1","3304") as RingGroup;
             ringGroup.RingingAlgorithm = jaltaRen.Framework.ContactCenterManagement.Interfaces.RingAlgorithm.Parallel;
 
             {
