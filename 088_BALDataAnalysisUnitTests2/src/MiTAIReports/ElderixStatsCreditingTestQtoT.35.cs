@@ -45,8 +45,8 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 			var rg = statsMgr.GetRingGroup("1", "3303") as RingGroup;
 			rg.RingingAlgorithm = RingAlgorithm.AllAvailables;
 
-			var rg2Device = statsMgr.GetRingGroup("1", "3304");
-			rg.RingingAlgorithm = RingAlgorithm.AllAvailables;
+			var rg2Device = statsMgr.GetRingGroup("1", "3304") as RingGroup;
+			rg2Device.RingingAlgorithm = RingAlgorithm.AllAvailables;
 
 			dynamic temp = new ExpandoObject();
 
