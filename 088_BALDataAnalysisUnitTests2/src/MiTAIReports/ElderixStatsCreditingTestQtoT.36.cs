@@ -51,7 +51,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             // or the reload would not see it.
             ringGroupStat.RingingAlgorithm = RingAlgorithm.All;
             RingGroup ringGroupStat4 = statsMgr.GetRingGroup("1", "3304") as RingGroup;
-            ringGroupStat.RingingAlgorithm = RingAlgorithm.All;
+            ringGroupStat4.RingingAlgorithm = RingAlgorithm.All;
 
             dynamic cFactData = new ExpandoObject();
             Dictionary<string, string> factDict;
