@@ -64,8 +64,8 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             // Sequential ringing on 3303 is set after Load, on the loaded ring group object,
             // because this is the instance the replay uses.
             RingGroup3303.RingingAlgorithm = jaltaRen.Framework.ContactCenterManagement.Interfaces.RingAlgorithm.Sequential;
-            var RingGroup3304 = statsMgr.GetRingGroup("1", "3304");
-            RingGroup3303.RingingAlgorithm = jaltaRen.Framework.ContactCenterManagement.Interfaces.RingAlgorithm.Sequential;
+            var RingGroup3304 = statsMgr.GetRingGroup("1", "3304") as jaltaRen.BAL.DataAnalysis.Statistics.Queues.RingGroup;
+            RingGroup3304.RingingAlgorithm = jaltaRen.Framework.ContactCenterManagement.Interfaces.RingAlgorithm.Sequential;
 
             //
             // Load the call record from source files and create stats object from it
