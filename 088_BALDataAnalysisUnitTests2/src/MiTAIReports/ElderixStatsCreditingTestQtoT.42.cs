@@ -52,8 +52,8 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 			// because it affects how ringing is credited.
 			r1Stats.RingingAlgorithm = RingAlgorithm.Simultaneous;
 
-			statsMgr.GetRingGroup( "1", "3304" );
-			r1Stats.RingingAlgorithm = RingAlgorithm.Simultaneous;
+			RingGroup r2Stats = (RingGroup)( statsMgr.GetRingGroup( "1", "3304" ) as RingGroup );
+			r2Stats.RingingAlgorithm = RingAlgorithm.Simultaneous;
 
 			// Test
 			string methodName = MethodBase.GetCurrentMethod( ).Name;
