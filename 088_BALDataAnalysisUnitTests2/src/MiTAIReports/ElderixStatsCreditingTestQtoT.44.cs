@@ -49,8 +49,8 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 
             var rg1 = statsMgr.GetRingGroup("1", "3303") as RingGroup;
             rg1.RingingAlgorithm = RingAlgorithm.RingAll;
-            var rg2 = statsMgr.GetRingGroup("1", "3304");
-            rg1.RingingAlgorithm = RingAlgorithm.RingAll;
+            var rg2 = statsMgr.GetRingGroup("1", "3304") as RingGroup;
+            rg2.RingingAlgorithm = RingAlgorithm.RingAll;
 
             dynamic mock = new System.Dynamic.ExpandoObject();
 
