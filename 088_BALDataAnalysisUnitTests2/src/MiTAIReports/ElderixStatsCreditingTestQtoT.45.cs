@@ -64,7 +64,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 				rgrp1.RingingAlgorithm = RingAlgorithm.Sequential;
 
 				RingGroup rgrp2 = statsMgr.GetRingGroup("1", "3304") as RingGroup;
-				rgrp1.RingingAlgorithm = RingAlgorithm.Sequential;
+				rgrp2.RingingAlgorithm = RingAlgorithm.Sequential;
 			
 			Dictionary<string, string> k;
 
