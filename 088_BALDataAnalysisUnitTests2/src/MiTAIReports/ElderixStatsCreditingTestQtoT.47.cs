@@ -54,9 +54,9 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             // next carry the settings above.
             statsMgr.Load();
             var q = statsMgr.GetRingGroup("1", "3303") as RingGroup;
-            q.RingingAlgorithm = jaltaRen.Framework.ContactCenterManagement.Interfaces.RingAlgorithm.SIMRingAll;
-            var rgB_b = statsMgr.GetRingGroup("1", "3304");
             q.RingingAlgorithm = jaltaRen.Framework.ContactCenterManagement.Interfaces.RingAlgorithm.RingAll;
+            var rgB_b = statsMgr.GetRingGroup("1", "3304") as RingGroup;
+            rgB_b.RingingAlgorithm = jaltaRen.Framework.ContactCenterManagement.Interfaces.RingAlgorithm.RingAll;
 
             dynamic expected = new dx.ExpandoObject();
             #region [Expected]
