@@ -336,7 +336,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 
                 } //end if (mergedFact.DeviceID == "1313")
 
-                if (mergedFact.DeviceID == "6303")
+                if (mergedFact.DeviceID == "6304")
                 {
                     keyValuePairs = mergedFact.ToDictionary();
                     nunit.Assert.IsTrue(keyValuePairs.Count == 67, $"[{prefix}] Device Fact property count has changed [{keyValuePairs.Count}]");
@@ -350,7 +350,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
                     // this device to queue 3303.
                     dynamic.QueueInteractionKey = queueInteractionKey;
                     dynamic.NodeID = "1";
-                    dynamic.DeviceID = "6303";
+                    dynamic.DeviceID = "6304";
                     dynamic.DateKey = 20200409;
                     dynamic.TimeKey = 150859;
                     dynamic.ACDCount = 1;
@@ -365,7 +365,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
                     keyValuePairs.Clear();
                     keyValuePairs = null;
 
-                } //end if (mergedFact.DeviceID == "6303")
+                } //end if (mergedFact.DeviceID == "6304")
             }
 
             #endregion
