@@ -21,7 +21,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
         public void RingGroup_TerminalCascade_505715()
         {
             yf.AddExtn(Global.YoursiteDS, "1", "1001", ExtensionTypes.Terminal);
-            yf.AddExtn(Global.YoursiteDS, "1", "1001", ExtensionTypes.Terminal);
+            yf.AddExtn(Global.YoursiteDS, "1", "1002", ExtensionTypes.Terminal);
 
             // An existing exclusion list is reused when one is present, so a new one is created
             // only when the data set has none.
