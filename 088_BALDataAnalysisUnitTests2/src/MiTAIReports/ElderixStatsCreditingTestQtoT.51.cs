@@ -111,7 +111,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
 
             foreach (KeyValuePair<string, Dictionary<string, QueueFacts>> kvp in mergedQueueFacts)
             {
-                if (kvp.Key == @"3301")
+                if (kvp.Key == @"3303")
                 {
                     foreach (KeyValuePair<string, QueueFacts> kvpmQ in kvp.Value)
                     {
