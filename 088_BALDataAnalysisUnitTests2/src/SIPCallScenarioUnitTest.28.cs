@@ -145,7 +145,7 @@ namespace BAL.DataAnalysis.UnitTests2
 			// ids. They are device-level events, not part of the call, so they must not change any
 			// of the call counts asserted below.
 			InjectConversationEvent(@"{""T"":""2020-06-11T16:21:29.7890734Z"",""ET"":23,""Cause"":120,""CLD"":{""GCId"":""""},""CId"":{""CId"":"""",""DId"":""sip:315@10.46.56.38"",""DPkey"":""94ee0263-70ee-4619-9856-34e92cd55eed""},""FSCId"":"""",""SS"":3}", 2);
-			InjectConversationEvent(@"{""T"":""2020-06-11T16:21:29.7890734Z"",""ET"":23,""Cause"":120,""CLD"":{""GCId"":""""},""CId"":{""CId"":"""",""DId"":""sip:137@10.46.56.38"",""DPkey"":""94ee0263-70ee-4619-9856-34e92cd55eed""},""FSCId"":"""",""SS"":3}", 2);
+			InjectConversationEvent(@"{""T"":""2020-06-11T16:21:29.7890734Z"",""ET"":23,""Cause"":120,""CLD"":{""GCId"":""""},""CId"":{""CId"":"""",""DId"":""sip:137@10.46.56.38"",""DPkey"":""a0e80b7d-545d-47f8-8b9d-e9b03ac33ab3""},""FSCId"":"""",""SS"":3}", 2);
 
 			// Every replayed event lies between 16:20 and 16:21:30 UTC, which is 12:20 to 12:21:30
 			// at the -04:00 offset the native events carry. This key is therefore in that local
