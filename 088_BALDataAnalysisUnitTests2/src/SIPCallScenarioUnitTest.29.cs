@@ -221,7 +221,7 @@ namespace BAL.DataAnalysis.UnitTests2
             // These later events at 13:21 come after the finished check. They cannot change
             // whether the call completed before the asserts.
             InjectConversationEvent("{\"T\":\"2020-06-12T13:21:29.7890734Z\",\"ET\":23,\"Cause\":120,\"CLD\":{\"GCId\":\"\"},\"CId\":{\"CId\":\"\",\"DId\":\"sip:315@10.46.56.38\",\"DPkey\":\"94ee0263-70ee-4619-9856-34e92cd55eed\"},\"FSCId\":\"\",\"SS\":3}", 2);
-            InjectConversationEvent("{\"T\":\"2020-06-12T13:21:29.7890734Z\",\"ET\":23,\"Cause\":120,\"CLD\":{\"GCId\":\"\"},\"CId\":{\"CId\":\"\",\"DId\":\"sip:137@10.46.56.38\",\"DPkey\":\"94ee0263-70ee-4619-9856-34e92cd55eed\"},\"FSCId\":\"\",\"SS\":3}", 2);
+            InjectConversationEvent("{\"T\":\"2020-06-12T13:21:29.7890734Z\",\"ET\":23,\"Cause\":120,\"CLD\":{\"GCId\":\"\"},\"CId\":{\"CId\":\"\",\"DId\":\"sip:137@10.46.56.38\",\"DPkey\":\"a0e80b7d-545d-47f8-8b9d-e9b03ac33ab3\"},\"FSCId\":\"\",\"SS\":3}", 2);
 
             #region Asserts
             // GetCreate returns an interval even when none was recorded. A missing interval
