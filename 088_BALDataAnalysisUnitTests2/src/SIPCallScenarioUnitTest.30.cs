@@ -203,7 +203,7 @@ namespace BAL.DataAnalysis.UnitTests2
             InjectConversationEvent(@"{""T"":""2020-06-13T01:26:42.919"",""ET"":23,""Cause"":120,""CLD"":{""GCId"":""""},""CId"":{""CId"":"""",""DId"":""sip:315@10.46.56.38"",""DPkey"":""94ee0263-70ee-4619-9856-34e92cd55eed""},""FSCId"":"""",""SS"":3}", 2);
             // The second time-advance event pushes the clock ten seconds past the last call event,
             // so any time-based closing is applied before the intervals are read.
-            InjectConversationEvent(@"{""T"":""2020-06-13T01:26:42.919"",""ET"":23,""Cause"":120,""CLD"":{""GCId"":""""},""CId"":{""CId"":"""",""DId"":""sip:137@10.46.56.38"",""DPkey"":""94ee0263-70ee-4619-9856-34e92cd55eed""},""FSCId"":"""",""SS"":3}", 2);
+            InjectConversationEvent(@"{""T"":""2020-06-13T01:26:42.919"",""ET"":23,""Cause"":120,""CLD"":{""GCId"":""""},""CId"":{""CId"":"""",""DId"":""sip:137@10.46.56.38"",""DPkey"":""a0e80b7d-545d-47f8-8b9d-e9b03ac33ab3""},""FSCId"":"""",""SS"":3}", 2);
 
             // GetCreateAgentInterval creates the interval if it is missing. A wrong interval key
             // would therefore give empty counters instead of a failure at this line.
