@@ -145,7 +145,7 @@ namespace BAL.DataAnalysis.UnitTests2
             // These events come after the assertions, so they cannot change the outcomes checked
             // above. They only run the end-of-test handling for both agent devices.
             InjectConversationEvent("{\"T\":\"2020-06-18T15:28:22.746\",\"ET\":23,\"Cause\":120,\"CLD\":{\"GCId\":\"\"},\"CId\":{\"CId\":\"\",\"DId\":\"sip:315@10.46.56.38\",\"DPkey\":\"94ee0263-70ee-4619-9856-34e92cd55eed\"},\"FSCId\":\"\",\"SS\":3}", 2);
-            InjectConversationEvent("{\"T\":\"2020-06-18T15:28:22.746\",\"ET\":23,\"Cause\":120,\"CLD\":{\"GCId\":\"\"},\"CId\":{\"CId\":\"\",\"DId\":\"sip:137@10.46.56.38\",\"DPkey\":\"94ee0263-70ee-4619-9856-34e92cd55eed\"},\"FSCId\":\"\",\"SS\":3}", 2);
+            InjectConversationEvent("{\"T\":\"2020-06-18T15:28:22.746\",\"ET\":23,\"Cause\":120,\"CLD\":{\"GCId\":\"\"},\"CId\":{\"CId\":\"\",\"DId\":\"sip:137@10.46.56.38\",\"DPkey\":\"a0e80b7d-545d-47f8-8b9d-e9b03ac33ab3\"},\"FSCId\":\"\",\"SS\":3}", 2);
         }
     }
 }
