@@ -92,7 +92,7 @@ namespace BAL.DataAnalysis.UnitTests2
 
             var queueInterval2 = ((IntervalDataMgr)queue2.IntervalData).GetCreateInterval(date, false) as QueueByPeriodData;
             NUnit.Framework.Assert.IsTrue(queueInterval2.ACDCount == 1, string.Format("Expected queue2 [ACDCount == 1] was [{0}]", queueInterval2.ACDCount));
-            NUnit.Framework.Assert.IsTrue(queueInterval2.AnsACDByAgentCount == 0, string.Format("Expected queue2 [AnsACDByAgentCount == 1] was [{0}]", queueInterval2.AnsACDByAgentCount));
+            NUnit.Framework.Assert.IsTrue(queueInterval2.AnsACDByAgentCount == 1, string.Format("Expected queue2 [AnsACDByAgentCount == 1] was [{0}]", queueInterval2.AnsACDByAgentCount));
             NUnit.Framework.Assert.IsTrue(queueInterval2.AnsACDByAgentDuration == 17, string.Format("Expected queue1 [AnsACDByAgentDuration == 17] was [{0}]", queueInterval2.AnsACDByAgentDuration));
             NUnit.Framework.Assert.IsTrue(queueInterval2.InternalACDCount == 1, string.Format("Expected queue2 [InternalACDCount == 1] was [{0}]", queueInterval2.InternalACDCount));
             NUnit.Framework.Assert.IsTrue(queueInterval2.InternalACDDuration == 27, string.Format("Expected queue2 [InternalACDDuration == 27] was [{0}]", queueInterval2.InternalACDDuration));
