@@ -681,10 +681,9 @@ namespace BAL.DataAnalysis.UnitTests.CallLinkingTests
             (linker2.SecondaryStream as ManualStream).InjectRecord("--R12553720080101", -1);
 
             Guid queuePkey2 = Guid.NewGuid();
-            // Both extensions share one Guid and are added under different keys. The entry keys
-            // don't depend on the Guid.
+            // Each extension has its own Guid, so the two agents are not conflated.
             m_statsMgr.Extns.Add("0021251", new VoiceExtn(queuePkey2, mediaServer2, "1251", "Alex", m_statsMgr));
-            m_statsMgr.Extns.Add("0021252", new VoiceExtn(queuePkey2, mediaServer2, "1252", "Sam", m_statsMgr));
+            m_statsMgr.Extns.Add("0021252", new VoiceExtn(Guid.NewGuid(), mediaServer2, "1252", "Sam", m_statsMgr));
 
             List<CallData> arrCallInfo = new List<CallData>();
 
