@@ -403,11 +403,10 @@ namespace jaltaRen.UnitTests.Common
 
         public Guid AddSX200Node(DSYourSite d, int nodeID, bool is24HourClockFormat)
         {
-            // No cluster, and the node type is set to the ACD value even though the attribute row
-            // is for SX200.
+            // No cluster; the node is typed as an SX200 node, like its attribute row.
             Guid pkey = AddNode(d, nodeID, Guid.Empty);
             DSYourSite.tblEnterpriseConfig_NodeRow node = d.tblEnterpriseConfig_Node.FindByPkey(pkey);
-            node.FKNodeType = (int)NodeTypes.SX2000ACD;
+            node.FKNodeType = (int)NodeTypes.SX200ACD;
 
             DSYourSite.tblEnterpriseConfig_Node_Attributes_SX200Row sx200 = d.tblEnterpriseConfig_Node_Attributes_SX200.NewtblEnterpriseConfig_Node_Attributes_SX200Row();
 
