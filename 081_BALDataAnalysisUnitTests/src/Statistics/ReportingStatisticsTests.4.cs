@@ -365,7 +365,7 @@ internal partial class ReportingStatisticsTests : ReportingStatisticsTestBase
         Helper.AssertVoiceAgentInterval(expectedInterval, actualAgentInterval, "Agent 1");
 
         // Agent2's expected values: talk 41, wait to answer 9, one transfer in.
-        expectedInterval = new AgentInterval(agent1, testInterval);
+        expectedInterval = new AgentInterval(agent2, testInterval);
 
         expectedInterval.ACDCount = 1;
         expectedInterval.ACDCountWithAccountCode = 0;
@@ -494,7 +494,7 @@ internal partial class ReportingStatisticsTests : ReportingStatisticsTestBase
         Helper.AssertAgentByQueue(expectedQueueByAgent, actualQueueByAgent, "Queue 1 Agent 1");
 
         // Expected values for agent2's share of queue1: talk 41 and wait 9.
-        expectedQueueByAgent = new AgentByQueueData(agent1, queue1)
+        expectedQueueByAgent = new AgentByQueueData(agent2, queue1)
         {
             ACDCount = 1,
             ACDDuration = 41,
