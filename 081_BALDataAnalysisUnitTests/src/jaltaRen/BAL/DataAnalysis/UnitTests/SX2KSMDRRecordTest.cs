@@ -63,7 +63,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             string mediaid = "1";
 
             string smdrRecord = string.Format(
-                @" {0:MM/dd} {0:HH:mm:ss}  0000:00:56 {1}    0002 {2} 303 303              I {3}                                  001                                                                      ",
+                @" {0:MM}/{0:dd} {0:HH:mm:ss}  0000:00:56 {1}    0002 {2} 303 303              I {3}                                  001                                                                      ",
                 time2.AddSeconds(1956), extn.ID, queue.ID, extn2.ID);
             base.InjectSmdrRecord(smdrRecord, mediaid);
 
@@ -73,7 +73,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual(time2.AddSeconds(2012), m_stats.GetSMDRTimeByMedia("1"));
 
             smdrRecord = string.Format(
-                @" {0:MM/dd} {0:HH:mm:ss}  0000:00:33 {1}    0003 {2}                      I {2}           C {3}                 001                                                                      ",
+                @" {0:MM}/{0:dd} {0:HH:mm:ss}  0000:00:33 {1}    0003 {2}                      I {2}           C {3}                 001                                                                      ",
                 time2.AddSeconds(2058), extn2.ID, extn3.ID, extn.ID);
             base.InjectSmdrRecord(smdrRecord, mediaid);
 
@@ -82,14 +82,14 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual(time2.AddSeconds(2091), m_stats.GetSMDRTimeByMedia("1"));
                         
             smdrRecord = string.Format(
-                @" {0:MM/dd} {0:HH:mm:ss}  0000:00:18 {1}    0000                           I {2}           T {3}                 001                                                                      ",
+                @" {0:MM}/{0:dd} {0:HH:mm:ss}  0000:00:18 {1}    0000                           I {2}           T {3}                 001                                                                      ",
                 time2.AddSeconds(2091), extn2.ID, extn3.ID, extn.ID);
             // The record at 2091 with 18 seconds would give 2109, but the assertion comes only
             // after the next record, 2092 + 17 = 2109, so both records give the same end time.
             base.InjectSmdrRecord(smdrRecord, mediaid);
 
             smdrRecord = string.Format(
-                @" {0:MM/dd} {0:HH:mm:ss}  0000:00:17 {1}    0000                           I {2}           T {3}                 001                                                                      ",
+                @" {0:MM}/{0:dd} {0:HH:mm:ss}  0000:00:17 {1}    0000                           I {2}           T {3}                 001                                                                      ",
                 time2.AddSeconds(2092), extn2.ID, extn.ID, extn3.ID);
             base.InjectSmdrRecord(smdrRecord, mediaid);
 
@@ -97,7 +97,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual(time2.AddSeconds(2109), m_stats.GetSMDRTimeByMedia("1"));
 
             smdrRecord = string.Format(
-                @" {0:MM/dd} {0:HH:mm:ss}  0000:00:23 {1}    0000                           I {2}                                  001                                                                      ",
+                @" {0:MM}/{0:dd} {0:HH:mm:ss}  0000:00:23 {1}    0000                           I {2}                                  001                                                                      ",
                 time2.AddSeconds(2109), extn3.ID, extn.ID);
             base.InjectSmdrRecord(smdrRecord, mediaid);
 
@@ -106,7 +106,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             Assert.AreEqual(time2.AddSeconds(2132), m_stats.GetSMDRTimeByMedia("1"));
 
             smdrRecord = string.Format(
-                @" {0:MM/dd} {0:HH:mm:ss}  0000:00:23 {1}    0004 {2}                      I {2}                                  001                                                                      ",
+                @" {0:MM}/{0:dd} {0:HH:mm:ss}  0000:00:23 {1}    0004 {2}                      I {2}                                  001                                                                      ",
                 time2.AddSeconds(2180), extn2.ID, extn.ID);
             base.InjectSmdrRecord(smdrRecord, mediaid);
 
@@ -117,7 +117,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests
             // This record starts earlier, at 2120. The assertions expect the clock to move back to
             // 2120 + 7 = 2127, not to stay at the later value of 2203.
             smdrRecord = string.Format(
-                @" {0:MM/dd} {0:HH:mm:ss}  0000:00:07 {1}    0004 {2}                      I {2}                                  001                                                                      ",
+                @" {0:MM}/{0:dd} {0:HH:mm:ss}  0000:00:07 {1}    0004 {2}                      I {2}                                  001                                                                      ",
                 time2.AddSeconds(2120), extn2.ID, extn3.ID);
             base.InjectSmdrRecord(smdrRecord, mediaid);
 
