@@ -74,16 +74,16 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // The SMDR records come after all the event records, so the linking has to work with
             // both kinds together.
             InjectSmdrRecord(string.Format(
-                            " {0:MM/dd} {0:HHHH:mm:ss}  0000:00:04 6666    0001 6600                      I 6600           X X9999                137                                                                                                 ",
+                            " {0:MM}/{0:dd} {0:HHHH:mm:ss}  0000:00:04 6666    0001 6600                      I 6600           X X9999                137                                                                                                 ",
                             refTime1.AddSeconds(2)), "1");
             InjectSmdrRecord(string.Format(
-                            " {0:MM/dd} {0:HHHH:mm:ss}  0000:00:05 6600         6600 8330313              A X9999          X 6666             123 137   1376600                                 A1370460 A                                            ",
+                            " {0:MM}/{0:dd} {0:HHHH:mm:ss}  0000:00:05 6600         6600 8330313              A X9999          X 6666             123 137   1376600                                 A1370460 A                                            ",
                             refTime1.AddSeconds(3)), "1");
             InjectSmdrRecord(string.Format(
-                            " {0:MM/dd} {0:HHHH:mm:ss}  0000:00:04 X9999   0005 6600 P313 313               {1}                                  137   1376600                                 A1370460 D                                            ",
+                            " {0:MM}/{0:dd} {0:HHHH:mm:ss}  0000:00:04 X9999   0005 6600 P313 313               {1}                                  137   1376600                                 A1370460 D                                            ",
                             refTime1.AddSeconds(8), extn.ID), "1");
             InjectSmdrRecord(string.Format(
-                            " {0:MM/dd} {0:HHHH:mm:ss}  0000:00:04 6666         6600 8330313              A X9999                             123 137   1376600                                 A1370466 A A1370460                                   ",
+                            " {0:MM}/{0:dd} {0:HHHH:mm:ss}  0000:00:04 6666         6600 8330313              A X9999                             123 137   1376600                                 A1370466 A A1370460                                   ",
                             refTime1.AddSeconds(8)), "1");
 
             // ID1 is the first leg; IVREnter and IVRExit are read from the call linked under it.
