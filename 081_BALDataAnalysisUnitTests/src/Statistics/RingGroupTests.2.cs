@@ -693,7 +693,7 @@ namespace BAL.DataAnalysis.UnitTests.Statistics {
             dt = dt.AddSeconds(20);
             // This is a fixed-width SMDR record, column positions and all. It must keep its exact
             // spacing to parse.
-            InjectSmdrRecord(String.Format(" {0:MM/dd} {0:HH:mm:ss}  0000:00:10 7104    0005 P900 101 101              I 1001                                  003                                                                                                 ", dt), "1");
+            InjectSmdrRecord(String.Format(" {0:MM}/{0:dd} {0:HH:mm:ss}  0000:00:10 7104    0005 P900 101 101              I 1001                                  003                                                                                                 ", dt), "1");
             dt = dt.AddMinutes(30);
             InjectSMDRRecord("1", dt, new TimeSpan(10), "1001", "1002", "1002", "", "", 1, "");
             InjectRecord(sim.CreateRefreshRecord(dt));
