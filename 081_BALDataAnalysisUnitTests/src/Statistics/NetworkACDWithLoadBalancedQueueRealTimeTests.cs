@@ -70,12 +70,12 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             // The four connection records share the call ID and are lettered A to D, so they
             // describe one call passing through the queue group, queue 4, the agent and the node 5
             // queue.
-            string queueGroupConnRec = string.Format(" {0} 08:31:49  0000:00:54 T4002   0001 T6098805245 2321 1100 9999 S1949           X P400                 004   6098805245           2321               C0048237 A", baseTime.ToString("MM/dd"));
-            string queue4ConnRec = string.Format(" {0} 08:33:03  0000:01:55 T4002   0020 P400 305 306 306            X9999                                 004   6098805245           2321               G0042665 A C0048237", baseTime.ToString("MM/dd"));
-            string agntConnRec = string.Format(" {0} 08:33:03  0000:01:55 T4002        T6098805245 20011817306   A X9999                                 004   6098805245                              G0042665 B", baseTime.ToString("MM/dd"));
-            string media5QueueConnRec = string.Format(" {0} 08:33:03  0000:01:20 X9999   0010 T6098805245 P400 200118173  5001                                  005   6098805245           1817306            G0042665 C", baseTime.ToString("MM/dd"));
+            string queueGroupConnRec = string.Format(" {0} 08:31:49  0000:00:54 T4002   0001 T6098805245 2321 1100 9999 S1949           X P400                 004   6098805245           2321               C0048237 A", baseTime.ToString("MM'/'dd"));
+            string queue4ConnRec = string.Format(" {0} 08:33:03  0000:01:55 T4002   0020 P400 305 306 306            X9999                                 004   6098805245           2321               G0042665 A C0048237", baseTime.ToString("MM'/'dd"));
+            string agntConnRec = string.Format(" {0} 08:33:03  0000:01:55 T4002        T6098805245 20011817306   A X9999                                 004   6098805245                              G0042665 B", baseTime.ToString("MM'/'dd"));
+            string media5QueueConnRec = string.Format(" {0} 08:33:03  0000:01:20 X9999   0010 T6098805245 P400 200118173  5001                                  005   6098805245           1817306            G0042665 C", baseTime.ToString("MM'/'dd"));
 
-            string q4AbandRec = string.Format("-{0} 08:35:00  0000:10:00 X9999   0004 1234                        1000                                  001                                           O0011234 A", baseTime.ToString("MM/dd"));
+            string q4AbandRec = string.Format("-{0} 08:35:00  0000:10:00 X9999   0004 1234                        1000                                  001                                           O0011234 A", baseTime.ToString("MM'/'dd"));
 
             // Injection order is part of the test. Deliver events for node 5 come first, then the
             // node 4 connection records, then the node 5 deliver and connection records.
@@ -159,12 +159,12 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             string q5ConnMed4 = string.Format("76J1150305001   5001   002", baseTime);
 
-            string q4ConnMed4 = string.Format("-{0} 11:40:34  0000:09:56 X9999   0033 P400 401 401                X9999                                 004   8033251145                              I0056587 B", baseTime.ToString("MM/dd")); 
+            string q4ConnMed4 = string.Format("-{0} 11:40:34  0000:09:56 X9999   0033 P400 401 401                X9999                                 004   8033251145                              I0056587 B", baseTime.ToString("MM'/'dd")); 
 
-            string q5QueueMed5 = string.Format("-{0} 11:40:34  0000:09:56 X9999        T8033251145 21011847301   A X9999                                 004   46355                                   I0056587 C", baseTime.ToString("MM/dd")); 
-            string agntConnQ5Med5 = string.Format("-{0} 11:40:34  0000:09:56 X9999   0004 T8033251145 P400 210118473  5001                                  005   8033251145           1847301            I0056587 D", baseTime.ToString("MM/dd"));
+            string q5QueueMed5 = string.Format("-{0} 11:40:34  0000:09:56 X9999        T8033251145 21011847301   A X9999                                 004   46355                                   I0056587 C", baseTime.ToString("MM'/'dd")); 
+            string agntConnQ5Med5 = string.Format("-{0} 11:40:34  0000:09:56 X9999   0004 T8033251145 P400 210118473  5001                                  005   8033251145           1847301            I0056587 D", baseTime.ToString("MM'/'dd"));
 
-            string smdrRec = string.Format("-{0} 11:41:34  0000:10:00 X9999   0004 1234                        1000                                  001                                           O0011234 A", baseTime.ToString("MM/dd")); 
+            string smdrRec = string.Format("-{0} 11:41:34  0000:10:00 X9999   0004 1234                        1000                                  001                                           O0011234 A", baseTime.ToString("MM'/'dd")); 
 
             InjectRecord(media5ID.ToString(), q4DelvMedia4);
             InjectRecord(media5ID.ToString(), q4MediaWriteMedia4);
@@ -212,12 +212,12 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
 
             string q4ConnMed4 = string.Format("01J0838555001   5001   000", baseTime);
 
-            string q4QueueMed4 = string.Format(" {0} 08:32:41  0000:00:11 X9999   0006 P400 302 302                X9999                                 004   143639                                  U0044342 A W0146858", baseTime.ToString("MM/dd"));
-            string q4SwitchRouteMed88003Gateway = string.Format(" {0} 08:32:41  0000:00:11 88003        88003 7016*1302           A X9999                                 004   19888003                                O0040658 A U0044342", baseTime.ToString("MM/dd"));
-            string agntConnQ4Med4 = string.Format(" {0} 08:32:42  0000:00:10 X9999   0007 3639 P400 7016*1302         5001           T 3639                r005   19888003                                O0040658 B", baseTime.ToString("MM/dd"));
-            string abandonQ4Med4 = string.Format("-{0} 08:32:42  0000:06:12 3639    0007 3639 P400 7016*1302       I 5001           T 3639                R005   19888003                                O0040658 B", baseTime.ToString("MM/dd"));
+            string q4QueueMed4 = string.Format(" {0} 08:32:41  0000:00:11 X9999   0006 P400 302 302                X9999                                 004   143639                                  U0044342 A W0146858", baseTime.ToString("MM'/'dd"));
+            string q4SwitchRouteMed88003Gateway = string.Format(" {0} 08:32:41  0000:00:11 88003        88003 7016*1302           A X9999                                 004   19888003                                O0040658 A U0044342", baseTime.ToString("MM'/'dd"));
+            string agntConnQ4Med4 = string.Format(" {0} 08:32:42  0000:00:10 X9999   0007 3639 P400 7016*1302         5001           T 3639                r005   19888003                                O0040658 B", baseTime.ToString("MM'/'dd"));
+            string abandonQ4Med4 = string.Format("-{0} 08:32:42  0000:06:12 3639    0007 3639 P400 7016*1302       I 5001           T 3639                R005   19888003                                O0040658 B", baseTime.ToString("MM'/'dd"));
 
-            string smdrRec = string.Format("-{0} 08:41:34  0000:10:00 X9999   0004 1234                        1000                                  001                                           O0011234 A", baseTime.ToString("MM/dd"));
+            string smdrRec = string.Format("-{0} 08:41:34  0000:10:00 X9999   0004 1234                        1000                                  001                                           O0011234 A", baseTime.ToString("MM'/'dd"));
 
             InjectRecord(media5ID.ToString(), q4DelvMedia4);
             InjectRecord(media5ID.ToString(), q4MediaWriteMedia4);
