@@ -69,14 +69,14 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             
             //I suppose that this is the duration of the call, not external talk time. 20011817306 is two staffed queues.
 
-            string external = string.Format(" {0} 08:31:49  0000:00:54 T4002   0001 T6098805245 2321 1100 9999 S1949           X P400                 004   6098805245           2321               C0048237 A", baseTime.ToString("MM/dd"));
+            string external = string.Format(" {0} 08:31:49  0000:00:54 T4002   0001 T6098805245 2321 1100 9999 S1949           X P400                 004   6098805245           2321               C0048237 A", baseTime.ToString("MM'/'dd"));
             // This leg shares call id G0042665 with the queue legs and points back to C0048237,
             // letting the engine join all legs into one call.
-            string lastLegInternal = string.Format(" {0} 08:33:03  0000:01:55 T4002   0020 P400 305 306 306            X9999                                 004   6098805245           2321               G0042665 A C0048237", baseTime.ToString("MM/dd"));
+            string lastLegInternal = string.Format(" {0} 08:33:03  0000:01:55 T4002   0020 P400 305 306 306            X9999                                 004   6098805245           2321               G0042665 A C0048237", baseTime.ToString("MM'/'dd"));
             // The ringing queue leg is written on system 4 and the answering leg on system 5, with
             // one call id across both; this split is what could double-count.
-            string ringQueue = string.Format(" {0} 08:33:03  0000:01:55 T4002        T6098805245 20011817306   A X9999                                 004   6098805245                              G0042665 B", baseTime.ToString("MM/dd"));
-            string ringQueue2 = string.Format(" {0} 08:33:03  0000:01:20 X9999   0010 T6098805245 P400 200118173  5001                                  005   6098805245           1817306            G0042665 C", baseTime.ToString("MM/dd"));
+            string ringQueue = string.Format(" {0} 08:33:03  0000:01:55 T4002        T6098805245 20011817306   A X9999                                 004   6098805245                              G0042665 B", baseTime.ToString("MM'/'dd"));
+            string ringQueue2 = string.Format(" {0} 08:33:03  0000:01:20 X9999   0010 T6098805245 P400 200118173  5001                                  005   6098805245           1817306            G0042665 C", baseTime.ToString("MM'/'dd"));
             
             InjectRecord( tempMedia4ID.ToString(), tls49Q00 );
             InjectRecord( tempMedia4ID.ToString(), goo3c00 );
@@ -154,9 +154,9 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             string x08 = "74E1150285001   5001   00";
             string t08 = "76J1150305001   5001   002";
 
-            string publish = string.Format("-{0} 11:40:34  0000:09:56 X9999   0033 P400 401 401                X9999                                 004   8033251145                              I0056587 B", baseTime.ToString("MM/dd"));
-            string rq = string.Format("-{0} 11:40:34  0000:09:56 X9999        T8033251145 21011847301   A X9999                                 004   46355                                   I0056587 C", baseTime.ToString("MM/dd"));
-            string rq1817 = string.Format("-{0} 11:40:34  0000:09:56 X9999   0004 T8033251145 P400 210118473  5001                                  005   8033251145           1847301            I0056587 D", baseTime.ToString("MM/dd"));
+            string publish = string.Format("-{0} 11:40:34  0000:09:56 X9999   0033 P400 401 401                X9999                                 004   8033251145                              I0056587 B", baseTime.ToString("MM'/'dd"));
+            string rq = string.Format("-{0} 11:40:34  0000:09:56 X9999        T8033251145 21011847301   A X9999                                 004   46355                                   I0056587 C", baseTime.ToString("MM'/'dd"));
+            string rq1817 = string.Format("-{0} 11:40:34  0000:09:56 X9999   0004 T8033251145 P400 210118473  5001                                  005   8033251145           1847301            I0056587 D", baseTime.ToString("MM'/'dd"));
 
             InjectRecord(tempMedia4ID.ToString(), sc);
             InjectRecord(tempMedia4ID.ToString(), tls47c00);
@@ -194,12 +194,12 @@ namespace BAL.DataAnalysis.UnitTests.Statistics
             string x08 = "61S083242P400   5001   00";
             string t08 = "01J0838555001   5001   000";
 
-            string publish = string.Format(" {0} 08:32:41  0000:00:11 X9999   0006 P400 302 302                X9999                                 004   143639                                  U0044342 A W0146858", baseTime.ToString("MM/dd"));
-            string rq = string.Format(" {0} 08:32:41  0000:00:11 88003        88003 7016*1302           A X9999                                 004   19888003                                O0040658 A U1984342", baseTime.ToString("MM/dd"));
-            string rq1817 = string.Format(" {0} 08:32:42  0000:00:10 X9999   0007 3639 P400 7016*1302         5001           T 3639                r005   19888003                                O0040658 B", baseTime.ToString("MM/dd"));
+            string publish = string.Format(" {0} 08:32:41  0000:00:11 X9999   0006 P400 302 302                X9999                                 004   143639                                  U0044342 A W0146858", baseTime.ToString("MM'/'dd"));
+            string rq = string.Format(" {0} 08:32:41  0000:00:11 88003        88003 7016*1302           A X9999                                 004   19888003                                O0040658 A U1984342", baseTime.ToString("MM'/'dd"));
+            string rq1817 = string.Format(" {0} 08:32:42  0000:00:10 X9999   0007 3639 P400 7016*1302         5001           T 3639                r005   19888003                                O0040658 B", baseTime.ToString("MM'/'dd"));
             // A second record for call O0040658 leg B, with a longer duration, represents the
             // rerouted leg; it must not add a second offered call.
-            string rq1817reopt = string.Format("-{0} 08:32:42  0000:06:12 3639    0007 3639 P400 7016*1302       I 5001           T 3639                R005   19888003                                O0040658 B", baseTime.ToString("MM/dd"));
+            string rq1817reopt = string.Format("-{0} 08:32:42  0000:06:12 3639    0007 3639 P400 7016*1302       I 5001           T 3639                R005   19888003                                O0040658 B", baseTime.ToString("MM'/'dd"));
 
             InjectRecord(tempMedia4ID.ToString(), sc);
             InjectRecord(tempMedia4ID.ToString(), tls47c00);
