@@ -107,10 +107,7 @@ namespace jaltaRen.BAL.DataAnalysis.UnitTests {
             // state that counts as ACD. In the first pass, with the flag off, the same record left
             // the agent logged out.
             testMedia.CalcRinging = true;
-            // Only the ringing flag is changed before the second pass, so the agent still counts
-            // as logged in and idle from the previous step. That is why one device is already
-            // available and the logged-out count stays at one below the agent total.
-            sim.CreateACDLogout(System.DateTime.Now, extn.ID, agent.ID, 0);
+            InjectRecord("1", sim.CreateACDLogout(System.DateTime.Now, extn.ID, agent.ID, 0));
             InjectRecord("1", sim.CreateACDRinging(System.DateTime.Now, queue.ID, agent.ID, 0));
             Assert.AreEqual(AgentStates.LOGGEDINRINGING, agent.GetOverridingState());
             Assert.AreEqual(1, queue.QueueNow.DevicesAvailable.Count);
