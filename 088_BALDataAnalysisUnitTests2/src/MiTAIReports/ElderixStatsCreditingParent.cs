@@ -201,7 +201,7 @@ namespace BAL.DataAnalysis.UnitTests2.MiTAIReports
             // Only the first tracked conversation is checked, so each test file is expected to
             // hold a single call.
             var convMetaData = convTracker.CallsByGlobalCallIDs.FirstOrDefault();
-            Assert.IsNotNull(convMetaData);
+            Assert.IsNotNull(convMetaData.Value);
             convMetaData.Value.CalculateElderixStats();
 
             return convMetaData.Value.MitaiCallStats;
