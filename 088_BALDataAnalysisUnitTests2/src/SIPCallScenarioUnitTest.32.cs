@@ -159,7 +159,7 @@ namespace BAL.DataAnalysis.UnitTests2
             // These two events come after all calls have finished and carry no call id. They act
             // on agent state only, so they must not change the call counts checked below.
             InjectConversationEvent("{\"T\":\"2020-06-15T20:10:32.129Z\",\"ET\":23,\"Cause\":120,\"CLD\":{\"GCId\":\"\"},\"CId\":{\"CId\":\"\",\"DId\":\"sip:315@10.46.56.38\",\"DPkey\":\"94ee0263-70ee-4619-9856-34e92cd55eed\"},\"FSCId\":\"\",\"SS\":3}", 2);
-            InjectConversationEvent("{\"T\":\"2020-06-15T20:10:32.129Z\",\"ET\":23,\"Cause\":120,\"CLD\":{\"GCId\":\"\"},\"CId\":{\"CId\":\"\",\"DId\":\"sip:137@10.46.56.38\",\"DPkey\":\"94ee0263-70ee-4619-9856-34e92cd55eed\"},\"FSCId\":\"\",\"SS\":3}", 2);
+            InjectConversationEvent("{\"T\":\"2020-06-15T20:10:32.129Z\",\"ET\":23,\"Cause\":120,\"CLD\":{\"GCId\":\"\"},\"CId\":{\"CId\":\"\",\"DId\":\"sip:137@10.46.56.38\",\"DPkey\":\"a0e80b7d-545d-47f8-8b9d-e9b03ac33ab3\"},\"FSCId\":\"\",\"SS\":3}", 2);
             // GetCreateAgentInterval returns the interval for reportTime, creating it if needed.
             // If no event reached an agent, the result is an empty interval and not a failure.
             var a1 = fsAgent1.AgentByPeriod.GetCreateAgentInterval(reportTime);
