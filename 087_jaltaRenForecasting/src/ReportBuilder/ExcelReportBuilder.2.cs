@@ -630,7 +630,10 @@ namespace jaltaRen.Forecasting.ReportBuilder
             }
             finally
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(MyRange);
+                if (MyRange != null)
+                {
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(MyRange);
+                }
                 MyRange = null;
             }
         }
