@@ -547,7 +547,7 @@ namespace jaltaRen.Forecasting.ReportBuilder
 
             }
 
-            m_ExcelApp.Visible = true;
+            m_ExcelApp.Visible = m_ViewMode != ViewMode.NotInteractive;
         }
 
         private void LoadTemplateToWorkbook()
