@@ -51,7 +51,7 @@ namespace InstantAdmin
                    System.Net.SecurityProtocolType.Tls13;
 
             Logger.Detailed.SetupStandardLogging(Common.LogsDir, Level.Debug);
-            Logger.Log(Level.Info, "Running with arguments: ", string.Join(" ", args));
+            Logger.Log(Level.Info, "Running with arguments: {0}", string.Join(" ", args));
             ProxyHelper.SetProxyTransport(ProxyTransport.Webservice);
             InstantAdminReturnCode result = InstantAdminReturnCode.SetAdmin;
 
