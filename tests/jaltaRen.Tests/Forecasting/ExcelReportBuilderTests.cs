@@ -45,5 +45,18 @@ namespace jaltaRen.Tests.Forecasting
 
             Assert.StartsWith("Excel could not be started", e.Message);
         }
+
+        [Fact]
+        public void DisposeAfterExcelCouldNotStartReleasesNothing()
+        {
+            var builder = new ExcelReportBuilder();
+            DataSet report = Report("1");
+            builder.SetReport(report);
+            builder.EnterpriseReportData = new Dictionary<string, DataSet> { { "Voice", report } };
+            Assert.Throws<Exception>(() => builder.BuildWorkbook());
+
+            builder.Dispose();
+            builder.Dispose();
+        }
     }
 }
