@@ -1,4 +1,6 @@
+using System;
 using System.Runtime.Serialization;
+using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using jaltaRen.Forecasting;
 using Xunit;
 
@@ -17,6 +19,16 @@ namespace jaltaRen.Tests.Forecasting
             Assert.True(accessor.isCorrectType(EDeviceType.Dialer, 14));
             Assert.False(accessor.isCorrectType(EDeviceType.Dialer, 1));
             Assert.False(accessor.isCorrectType(EDeviceType.eVoice, 14));
+        }
+
+        // Over remoting with no reachable forecasting server the save fails; ExportForecasting
+        // must hear of it rather than take the forecast as stored.
+        [Fact]
+        public void FailedRemotingSaveReachesTheCaller()
+        {
+            var accessor = (ServerAccessor)FormatterServices.GetUninitializedObject(typeof(ServerAccessor));
+
+            Assert.ThrowsAny<Exception>(() => accessor.StoreForecastData(new DSForecasting()));
         }
     }
 }
