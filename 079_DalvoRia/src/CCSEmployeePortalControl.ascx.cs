@@ -935,11 +935,13 @@ namespace DalvoRia
                         // once.
                         for (DateTime d = DualModeDateSelectorStart.SelectedDate.Date, end = DualModeDateSelectorEnd.SelectedDate.Date; d.Date <= end; d = d.AddDays(1))
                         {
+                            mPerDayDate = d;
                             AddEmployeeReport(reportParms);
                             AddEmployeeGroupReports(reportParms);
                             AddSupervisorReports(reportParms);
                             AddScheduleReports(reportParms);
                         }
+                        mPerDayDate = null;
                     }
                 }
                 // The weekday choice is stored in a cookie only for reports that use days of week.
@@ -1084,10 +1086,10 @@ namespace DalvoRia
                 {
                     devicestringlabel = devicestringlabel.Substring(0, devicestringlabel.Length - 1);
                 }
-                // This adds to the shared parameter set. The group, supervisor and schedule passes
+                // This adds to, or updates, the shared parameter set. The group, supervisor and schedule passes
                 // that follow find this FKDevice and overwrite it instead of adding another.
-                reportParms.Add(new ReportParameter { Name = "FKDevice", Value = devicestring, Display = devicestringlabel });
-                reportParms.Add(new ReportParameter { Name = "DeviceType", Value = Conversions.ToString((int)DeviceTypes.Employee), Display = "Employee" });
+                SetReportParameter(reportParms, "FKDevice", devicestring, devicestringlabel);
+                SetReportParameter(reportParms, "DeviceType", Conversions.ToString((int)DeviceTypes.Employee), "Employee");
                 // The report is only saved when at least one employee is selected. If none are,
                 // the prepared report is dropped without being saved.
                 currReport.ReportParameters = reportParms;
@@ -1106,7 +1108,7 @@ namespace DalvoRia
                 // ******** EMPLOYEE GROUPS
 
                 // set the devicetype. it will be the same
-                reportParms.Add(new ReportParameter { Name = "DeviceType", Value = Conversions.ToString((int)DeviceTypes.EmployeeGroup), Display = "EmployeeGroup" });
+                SetReportParameter(reportParms, "DeviceType", Conversions.ToString((int)DeviceTypes.EmployeeGroup), "EmployeeGroup");
 
                 // One report is saved per group. Keys with no matching row are left out of the
                 // load and produce no report.
@@ -1158,7 +1160,7 @@ namespace DalvoRia
                     Employeecoll = Employeecoll.WhereIn(Employee.Properties.ID, selectedDevices).Load();
 
                     // set the devicetype. it will be the same
-                    reportParms.Add(new ReportParameter { Name = "DeviceType", Value = Conversions.ToString((int)DeviceTypes.SupervisorDevice), Display = "Supervisor" });
+                    SetReportParameter(reportParms, "DeviceType", Conversions.ToString((int)DeviceTypes.SupervisorDevice), "Supervisor");
 
                     foreach (var employee in Employeecoll)
                     {
@@ -1197,7 +1199,7 @@ namespace DalvoRia
             if (selectedDevices.Count > 0)
             {
                 // set the devicetype. it will be the same
-                reportParms.Add(new ReportParameter { Name = "DeviceType", Value = Conversions.ToString((int)DeviceTypes.SupervisorDevice), Display = "EmployeeGroup" });
+                SetReportParameter(reportParms, "DeviceType", Conversions.ToString((int)DeviceTypes.ScheduleDevice), "EmployeeGroup");
                 foreach (var specificSchedule in selectedDevices)
                 {
                     // Schedules are fetched one key at a time. A key with no matching schedule is
@@ -1234,6 +1236,20 @@ namespace DalvoRia
         {
         }
 
+        private static void SetReportParameter(Parameters reportParms, string name, string value, string display)
+        {
+            var parm = reportParms.Find(name);
+            if (parm != null)
+            {
+                parm.Value = value;
+                parm.Display = display;
+            }
+            else
+            {
+                reportParms.Add(new ReportParameter { Name = name, Value = value, Display = display });
+            }
+        }
+
         private void setDeviceType(List<int> value)
         {
             // A monthly schedule hides the grid, since its reports carry no devices. Otherwise the
@@ -1255,6 +1271,7 @@ namespace DalvoRia
         private jaltaRen.Lookup.NodeFamilies m_MediaServerFamilyForDevices;
         private bool m_SupressEarliestReportDate;
         private bool m_IsExtensionCostAllocReport;
+        private DateTime? mPerDayDate;
         private jaltaRen.Configuration.BusinessObjects.Reporting.Report PrepareSingleReport(DateTime dStartDate, DateTime dEndDate)
         {
             // we need to prepare the base data of a Report. this will start the foundation for all inheriting reports, including our own.
@@ -1269,8 +1286,16 @@ namespace DalvoRia
                 tmpReport.ScheduleName = null;
                 // The text round trip keeps the date and time shown by the selector. The
                 // validator, by contrast, compares only the date parts.
-                tmpReport.StartDate = Conversions.ToDate(DualModeDateSelectorStart.SelectedDate.ToString());
-                tmpReport.EndDate = Conversions.ToDate(DualModeDateSelectorEnd.SelectedDate.ToString());
+                if (mPerDayDate.HasValue)
+                {
+                    tmpReport.StartDate = mPerDayDate.Value.Add(DualModeDateSelectorStart.SelectedDate.TimeOfDay);
+                    tmpReport.EndDate = mPerDayDate.Value.Add(DualModeDateSelectorEnd.SelectedDate.TimeOfDay);
+                }
+                else
+                {
+                    tmpReport.StartDate = Conversions.ToDate(DualModeDateSelectorStart.SelectedDate.ToString());
+                    tmpReport.EndDate = Conversions.ToDate(DualModeDateSelectorEnd.SelectedDate.ToString());
+                }
                 // FlatRequestDate is the request time with the time of day cut off.
                 tmpReport.RequestDate = DateTime.Now;
                 tmpReport.FlatRequestDate = tmpReport.RequestDate.Date;
