@@ -76,6 +76,16 @@ namespace jaltaRen.WFM.Controller.Common
             catch (FtpException e)
             {
                 Logger.Log(jaltaRen.Framework.Common.Logging.Level.ERROR, string.Format("[FTP Manager] Could not login to {0}:{1}, Exception: {2}", ServerAddress, ServerPort, e.ToString()));
+                if (m_FTPClient.Connected)
+                {
+                    try
+                    {
+                        m_FTPClient.Disconnect();
+                    }
+                    catch (FtpException)
+                    {
+                    }
+                }
                 bResult = false;
             }
             return bResult;
@@ -95,6 +105,16 @@ namespace jaltaRen.WFM.Controller.Common
             catch (FtpException e)
             {
                 strResult = string.Format("[FTP Manager] Could not login to {0}:{1}, Exception: {2}", ServerAddress, ServerPort, e.ToString());
+                if (m_FTPClient.Connected)
+                {
+                    try
+                    {
+                        m_FTPClient.Disconnect();
+                    }
+                    catch (FtpException)
+                    {
+                    }
+                }
             }
             return strResult;
         }
