@@ -1,7 +1,11 @@
+using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using jaltaRen.BAL.DataAnalysis.Devices;
+using jaltaRen.BAL.DataAnalysis.Statistics;
+using jaltaRen.RTStream;
 using Xunit;
 
 namespace jaltaRen.Tests.EnterpriseServer
@@ -41,6 +45,17 @@ namespace jaltaRen.Tests.EnterpriseServer
             {
                 server.Stop();
             }
+        }
+
+        [Fact]
+        public void A_longest_wait_monitor_gets_its_first_message()
+        {
+            var agent = new Device(jaltaRen.BAL.DeviceTypes.Agent, Guid.NewGuid(), null, "1001", "Agent 1001", null);
+            var monitor = new jaltaRen.RTServer.SrvrMonitor(agent, new IntervalData(DateTime.Now, agent), SrvrMsgType.LongestWaitStateStats);
+
+            SrvrMsg message = new jaltaRen.RTServer.ServerMessagePool().GetMonitorMessage(monitor);
+
+            Assert.Equal(SrvrMsgType.LongestWaitStateStats, message.MsgType);
         }
     }
 }
