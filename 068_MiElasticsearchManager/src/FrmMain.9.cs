@@ -393,6 +393,7 @@ namespace Mi.ElasticsearchManager {
 
                     //Display as modal
                     progressDialog.ShowDialog();
+                    try { mLoadingTask.Wait(); } catch ( AggregateException ) { }
                 }
                 else if ( indexCopy == DialogResult.No ) {
                     //Failed to create temp index
