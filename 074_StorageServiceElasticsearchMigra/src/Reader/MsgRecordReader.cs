@@ -95,7 +95,9 @@ namespace StorageService.ElasticsearchMigration.Reader
       msgRecord.AddAttachments(msgRebex.Attachments);
 
       //Re-read CustomerText
-      msgRecord.CustomerText = msgRebex.GetMessageCustomerText(tags[PropertyName.Folder]);
+      string folderTag;
+      tags.TryGetValue(PropertyName.Folder, out folderTag);
+      msgRecord.CustomerText = msgRebex.GetMessageCustomerText(folderTag);
 
       return msgRecord;
     }
