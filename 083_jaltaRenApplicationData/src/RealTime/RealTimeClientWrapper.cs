@@ -117,7 +117,7 @@ namespace jaltaRen.Application.Data.RealTime {
             if (mCurrentAnnotation != null)
             {
                // Send the new subcriber the current state
-               mCallAnnotationsReceived(this, mCurrentAnnotation);
+               value(this, mCurrentAnnotation);
             }
          }
          remove
@@ -138,7 +138,7 @@ namespace jaltaRen.Application.Data.RealTime {
             // Send the new subcriber the current state
             if (mCurrentCallDetails != null)
             {
-               mCallDetailsReceived(this, mCurrentCallDetails);
+               value(this, mCurrentCallDetails);
             }
          }
          remove
@@ -806,10 +806,11 @@ namespace jaltaRen.Application.Data.RealTime {
           {
           // Subscribers run asynchronously on the thread pool through BeginInvoke, so
           // SendCallDetails returns before handlers finish; EndOnCallDetailsReceived collects the
-          // result. BeginInvoke on a multicast delegate throws when more than one handler is
-          // attached, which the one-per-Target rule in the add accessor keeps from happening for
-          // distinct targets only.
-          mCallDetailsReceived.BeginInvoke(this, mCurrentCallDetails, EndOnCallDetailsReceived, null);
+          // result. Each handler in the list is invoked separately and passes itself as state.
+          foreach (EventHandler<CallDetailsArgs> handler in mCallDetailsReceived.GetInvocationList())
+          {
+             handler.BeginInvoke(this, mCurrentCallDetails, EndOnCallDetailsReceived, handler);
+          }
           }
       }
 
@@ -848,11 +849,11 @@ namespace jaltaRen.Application.Data.RealTime {
 
       private void EndOnCallDetailsReceived(IAsyncResult result)
       {
-          // EndInvoke runs on the current delegate field, which may have changed or become null
-          // since BeginInvoke; with no subscribers left the result is not collected.
-          if (mCallDetailsReceived != null)
+          // EndInvoke runs on the same handler that BeginInvoke was called on, carried as state.
+          var handler = result.AsyncState as EventHandler<CallDetailsArgs>;
+          if (handler != null)
           {
-          mCallDetailsReceived.EndInvoke(result);
+          handler.EndInvoke(result);
           }
       }
       #endregion
