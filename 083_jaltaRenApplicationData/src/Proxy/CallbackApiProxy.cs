@@ -326,14 +326,15 @@ namespace jaltaRen.Application.Data.Proxy
         }
 
         /// <summary>
-        /// Returns false after the PUT and true when it throws; the response status is not checked.
+        /// Returns false when the PUT succeeds, and true on a non-success status or when an
+        /// exception was logged.
         /// </summary>
         private bool Update(tblAction_VWM_CallbackRequest cbrModel)
         {
             try
             {
                 HttpResponseMessage response = this.mRenvoVikProxy.PutAsync("callbacks/" + cbrModel.Pkey, cbrModel).Result;
-                return false;
+                return !response.IsSuccessStatusCode;
             }
             catch (Exception riEx)
             {
