@@ -64,6 +64,7 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
 
       protected override void ReInitializeRealTimeClientEvents()
       {
+         MonitorClient.AgentInboxChanged -= OnAcdConversationChanged;
          MonitorClient.AgentInboxChanged += OnAcdConversationChanged;
       }
 
