@@ -67,7 +67,9 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
       {
          // Subscribing without first unsubscribing means each call adds another handler, so
          // repeated calls duplicate deliveries.
+         MonitorClient.ActualEventAdherenceSnapShot -= ActualEventAdherenceSnapShot;
          MonitorClient.ActualEventAdherenceSnapShot += ActualEventAdherenceSnapShot;
+         MonitorClient.ActualEventAdherenceDelta -= ActualEventAdherenceDelta;
          MonitorClient.ActualEventAdherenceDelta += ActualEventAdherenceDelta;
       }
 
