@@ -59,6 +59,7 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
       {
          // Each call adds another handler, so this relies on the base class calling it once per
          // client.
+         MonitorClient.AgentGroup -= OnAgentGroupChanged;
          MonitorClient.AgentGroup += OnAgentGroupChanged;
       }
 
