@@ -67,7 +67,9 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
       {
          // The presence event is shared with ExtensionStateProvider; each provider receives every
          // presence event raised on the client.
+         MonitorClient.AgentStateChanged -= OnAgentStateChanged;
          MonitorClient.AgentStateChanged += OnAgentStateChanged;
+         MonitorClient.AgentPresence -= OnAgentPresenceChanged;
          MonitorClient.AgentPresence += OnAgentPresenceChanged;
       }
 
