@@ -58,6 +58,7 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
 
       protected override void ReInitializeRealTimeClientEvents()
       {
+         MonitorClient.ConcurrentAgentsChanged -= OnConcurrentAgentsChanged;
          MonitorClient.ConcurrentAgentsChanged += OnConcurrentAgentsChanged;
       }
 
