@@ -62,6 +62,7 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
       protected override void ReInitializeRealTimeClientEvents()
       {
          // Each call adds another handler, so repeated calls duplicate deliveries.
+         MonitorClient.EmployeeAdherenceChanged -= EmployeeAdherenceChanged;
          MonitorClient.EmployeeAdherenceChanged += EmployeeAdherenceChanged;
       }
       
