@@ -59,6 +59,7 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
       protected override void ReInitializeRealTimeClientEvents()
       {
          // Each call adds another handler, so repeated calls duplicate deliveries.
+         MonitorClient.EmployeeShiftDayChanged -= OnEmployeeShiftDayChanged;
          MonitorClient.EmployeeShiftDayChanged += OnEmployeeShiftDayChanged;
       }
 
