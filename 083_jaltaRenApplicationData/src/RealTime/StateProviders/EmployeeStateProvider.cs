@@ -65,6 +65,7 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
       protected override void ReInitializeRealTimeClientEvents()
       {
          // Each call adds another handler, so repeated calls duplicate deliveries.
+         MonitorClient.EmployeeStateChanged -= OnEmployeeStateChanged;
          MonitorClient.EmployeeStateChanged += OnEmployeeStateChanged;
       }
 
