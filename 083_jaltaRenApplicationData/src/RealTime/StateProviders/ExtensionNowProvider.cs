@@ -58,6 +58,7 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
       protected override void ReInitializeRealTimeClientEvents()
       {
          // Each call adds another handler, so this relies on being called once per client.
+         MonitorClient.ExtensionNowChanged -= OnExtensionNowChanged;
          MonitorClient.ExtensionNowChanged += OnExtensionNowChanged;
       }
 
