@@ -63,7 +63,9 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
       {
          // ExtensionStateChanged is also the event CallbackStateProvider listens to, so both
          // providers receive these events.
+         MonitorClient.ExtensionStateChanged -= OnExtensionStateChanged;
          MonitorClient.ExtensionStateChanged += OnExtensionStateChanged;
+         MonitorClient.AgentPresence -= OnExtensionPresenceChanged;
          MonitorClient.AgentPresence += OnExtensionPresenceChanged;
       }
 
