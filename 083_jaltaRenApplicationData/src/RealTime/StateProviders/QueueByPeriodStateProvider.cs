@@ -87,6 +87,7 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
         {
             // Runs from the base constructor and on each ReInitializeMonitors call. The handler is
             // not detached first, so each call adds one more attachment.
+            MonitorClient.QueueByPeriod -= OnQueueByPeriodStateChanged;
             MonitorClient.QueueByPeriod += OnQueueByPeriodStateChanged;
         }
 
