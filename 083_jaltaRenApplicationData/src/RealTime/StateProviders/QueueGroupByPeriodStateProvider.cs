@@ -87,8 +87,9 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
         /// </summary>
         protected override void ReInitializeRealTimeClientEvents()
         {
-            // Called from the base constructor and on each reinitialisation with no removal first,
-            // so attachments can accumulate.
+            // Called from the base constructor and on each reinitialisation, removing any earlier
+            // attachment first, so attachments do not accumulate.
+            MonitorClient.QueueGroupByPeriod -= OnQueueGroupByPeriodStateChanged;
             MonitorClient.QueueGroupByPeriod += OnQueueGroupByPeriodStateChanged;
         }
 
