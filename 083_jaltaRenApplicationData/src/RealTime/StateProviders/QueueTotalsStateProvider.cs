@@ -85,8 +85,9 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
         /// </summary>
         protected override void ReInitializeRealTimeClientEvents()
         {
-            // Attached from the base constructor and on each reinitialisation with no removal
-            // first.
+            // Attached from the base constructor and on each reinitialisation, removing any
+            // earlier attachment first.
+            MonitorClient.QueueTotals -= OnQueueTotalsChanged;
             MonitorClient.QueueTotals += OnQueueTotalsChanged;
         }
 
