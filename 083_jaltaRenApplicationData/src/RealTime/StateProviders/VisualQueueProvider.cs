@@ -94,9 +94,11 @@ namespace jaltaRen.Application.Data.RealTime.StateProviders
         /// </summary>
         protected override void ReInitializeRealTimeClientEvents()
         {
-            // Attached from the base constructor and on each reinitialisation with no removal
-            // first.
+            // Attached from the base constructor and on each reinitialisation, removing any
+            // earlier attachment first.
+            MonitorClient.VisualQueueDelta -= OnVisualQueueDelta;
             MonitorClient.VisualQueueDelta += OnVisualQueueDelta;
+            MonitorClient.VisualQueueSnapshot -= OnVisualQueueSnapshot;
             MonitorClient.VisualQueueSnapshot += OnVisualQueueSnapshot;
         }
 
