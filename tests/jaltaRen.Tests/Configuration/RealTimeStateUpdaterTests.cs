@@ -119,5 +119,23 @@ namespace jaltaRen.Tests.Configuration
             Assert.Equal(active, alarm.FKAlarmGroup);
             Assert.Equal(AlarmCondition.AL_OK, alarm.AlarmCode);
         }
+
+        [Theory]
+        [InlineData(10, 2, 1, 13)]
+        [InlineData(5, -1, -1, -1)]
+        [InlineData(-1, 2, 0, -1)]
+        public void Queue_totals_give_the_offered_sum_or_minus_one_when_a_count_is_unavailable(int answered, int abandoned, int interflowed, int offered)
+        {
+            var data = new ApplicationData(true) { EnforceConstraints = false };
+            var queue = data.QueueNow.NewQueueNowRow();
+            queue.Pkey = Guid.NewGuid();
+            data.QueueNow.AddQueueNowRow(queue);
+
+            var client = Start(data);
+            var stats = new QueueTotalsData(queue.Pkey) { AnsweredCalls = answered, AbandonedCalls = abandoned, InterFlowedCalls = interflowed };
+            client.Handlers["QueueTotals"].DynamicInvoke(null, new QueueTotalsEventArgs(stats));
+
+            Assert.Equal(offered, data.QueueNow.FindByPkey(queue.Pkey).Offered);
+        }
     }
 }
