@@ -137,5 +137,38 @@ namespace jaltaRen.Tests.Configuration
 
             Assert.Equal(offered, data.QueueNow.FindByPkey(queue.Pkey).Offered);
         }
+
+        [Fact]
+        public void An_inbox_item_offered_to_the_queue_before_the_agent_has_a_positive_duration_in_queue()
+        {
+            var data = new ApplicationData(true) { EnforceConstraints = false };
+            var node = data.tblEnterpriseConfig_Node.NewtblEnterpriseConfig_NodeRow();
+            node.Pkey = Guid.NewGuid();
+            node.FKNodeType = 0;
+            data.tblEnterpriseConfig_Node.AddtblEnterpriseConfig_NodeRow(node);
+            var agent = data.tblConfig_Agent.NewtblConfig_AgentRow();
+            agent.Pkey = Guid.NewGuid();
+            agent.FKNode = node.Pkey;
+            agent.FirstName = agent.LastName = agent.Reporting = string.Empty;
+            data.tblConfig_Agent.AddtblConfig_AgentRow(agent);
+
+            var offered = new DateTime(2024, 1, 1, 10, 2, 0);
+            var item = new Fake<jaltaRen.Interfaces.IAgentInboxItem>(name =>
+                name == "get_MessageID" ? "m1"
+                : name == "get_State" ? jaltaRen.Interfaces.InboxItemState.HandlingACD
+                : name == "get_QueueID" ? Guid.Empty
+                : name == "get_TimeOfferedToAgent" ? offered.AddMinutes(3)
+                : name.StartsWith("get_Time") ? offered
+                : name == "get_TransferCount" ? 0
+                : name == "get_ClassCodeRequired" || name == "get_Native" ? false
+                : name == "get_UiState" ? null
+                : (object)string.Empty).Object;
+
+            var client = Start(data);
+            var inbox = new AgentInboxData(agent.Pkey, new List<jaltaRen.Interfaces.IAgentInboxItem> { item });
+            client.Handlers["AcdConversationData"].DynamicInvoke(null, new AgentInboxChangedEventArgs(inbox));
+
+            Assert.Equal(TimeSpan.FromMinutes(3), data.AcdConversation.FindByConversationIdAgentId("m1", agent.Pkey).DurationInQueue);
+        }
     }
 }
