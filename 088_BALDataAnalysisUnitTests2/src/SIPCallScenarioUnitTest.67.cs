@@ -29,9 +29,9 @@ namespace BAL.DataAnalysis.UnitTests2
             InjectRecords(testName, 2);
 
             //Assertions
-            Assert.IsTrue(((Queue)this.fsQueue1).QueueTotals.Offered == 1, "DialOutOfQueue_QueueNow Expected Offered = 1 was ", ((Queue)this.fsQueue1).QueueTotals.Offered);
-            Assert.IsTrue(((Queue)this.fsQueue1).QueueTotals.InterflowCount == 1, "DialOutOfQueue_QueueNow Expected InterflowCount = 1 was ", ((Queue)this.fsQueue1).QueueTotals.InterflowCount);
-            Assert.IsTrue(((Queue)this.fsQueue1).QueueTotals.AbandonedCount == 0, "DialOutOfQueue_QueueNow Expected AbandonedCount = 0 was ", ((Queue)this.fsQueue1).QueueTotals.AbandonedCount);
+            Assert.IsTrue(((Queue)this.fsQueue1).QueueTotals.Offered == 1, "DialOutOfQueue_QueueNow Expected Offered = 1 was {0}", ((Queue)this.fsQueue1).QueueTotals.Offered);
+            Assert.IsTrue(((Queue)this.fsQueue1).QueueTotals.InterflowCount == 1, "DialOutOfQueue_QueueNow Expected InterflowCount = 1 was {0}", ((Queue)this.fsQueue1).QueueTotals.InterflowCount);
+            Assert.IsTrue(((Queue)this.fsQueue1).QueueTotals.AbandonedCount == 0, "DialOutOfQueue_QueueNow Expected AbandonedCount = 0 was {0}", ((Queue)this.fsQueue1).QueueTotals.AbandonedCount);
         }
 
         /// <summary>
