@@ -35,14 +35,14 @@ namespace Elderix.RenvoVik.Controllers
         {
             try
             {
-                // If the enterprise device cannot be read, the failure is only logged and
-                // mIsMultiTenant stays false, so site filtering is off for the life of this
-                // controller.
+                // If the enterprise device cannot be read, the failure is logged and rethrown,
+                // so no controller is built with site filtering wrongly turned off.
                 mIsMultiTenant = EntityCache.GetDevice<Enterprise>().UseSiteBasedSecurity;
             }
             catch (Exception e)
             {
                 Logger.Log(this, e);
+                throw;
             }
         }
 
