@@ -35,6 +35,7 @@ namespace Elderix.RenvoVik.Controllers
         private readonly ICaseIndexController mCaseIndexController;
         private readonly IContactIndexController mContactIndexController;
         private readonly ISearch mSearch;
+        private bool mExpandingState;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="AgentController"/> class.
@@ -126,11 +127,10 @@ namespace Elderix.RenvoVik.Controllers
 
                                    var search = odata.SearchQuery();
                                    // When a search is given, agents match on name or reporting
-                                   // number only. The live-state check below is not applied to
-                                   // them.
+                                   // number and must also have a live state.
                                    if (search != null)
                                    {
-                                       return $"{item.FirstName} {item.LastName} {item.Reporting}".Contains(search.SearchClause, StringComparison.InvariantCultureIgnoreCase);
+                                       return mStatistics.GetAgentState(item.ID) != null && $"{item.FirstName} {item.LastName} {item.Reporting}".Contains(search.SearchClause, StringComparison.InvariantCultureIgnoreCase);
                                    }
 
                                    // Without a search, agents that have no live state are left out
@@ -748,16 +748,24 @@ namespace Elderix.RenvoVik.Controllers
                 }
             }
             
-            if (options.SelectExpand.RawExpand.Contains("state"))
+            if (!mExpandingState && options.SelectExpand.RawExpand.Contains("state"))
             {
                 // This goes through the public endpoint, so the state lookup applies the same
                 // access check and error mapping as a direct call.
-                var result = GetAgentStateById(model.Id.ToString());
-                CheckResult(result);
-                var ok = result as System.Web.Http.Results.OkNegotiatedContentResult<AgentStateModel>;
-                if (ok != null)
+                mExpandingState = true;
+                try
                 {
-                    model.AddEmbeddedResource("state", ok.Content);
+                    var result = GetAgentStateById(model.Id.ToString());
+                    CheckResult(result);
+                    var ok = result as System.Web.Http.Results.OkNegotiatedContentResult<AgentStateModel>;
+                    if (ok != null)
+                    {
+                        model.AddEmbeddedResource("state", ok.Content);
+                    }
+                }
+                finally
+                {
+                    mExpandingState = false;
                 }
             }
         }
