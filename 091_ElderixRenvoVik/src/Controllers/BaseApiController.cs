@@ -218,10 +218,13 @@ namespace Elderix.RenvoVik.Controllers
 
             // NextLink is only set when the framework cut the results at PageSize. A manually
             // built link is only tried when the framework produced none.
-            var nextPageLink = odataRequest.ODataProperties().NextLink;
+            var nextPageLink = odataRequest.ODataProperties().NextLink
+                ?? optionsWithDummy.Request.ODataProperties().NextLink
+                ?? optionsWithExpand.Request.ODataProperties().NextLink;
 
             if (nextPageLink != null)
             {
+                nextPageLink = new Uri(nextPageLink.AbsoluteUri.Replace("$expand2", "$expand"));
                 results.AddLink("next", FormatNextLinkUri(nextPageLink).ToString());
             }
             else if (results.Count > 0
@@ -232,10 +235,12 @@ namespace Elderix.RenvoVik.Controllers
                 // as such, they will make a request that uses the $skip and $top parameters without providing either explicit value (e.g. "...&$skip&$top&")
                 // the OData framework won't detect these as valid and just returns all results and no next.
                 // To get around thus, we detect the scenario and generate the next link manually.
-                if (results.Count >= optionsWithExpand.Top.Value)
+                var top = optionsWithExpand.Top != null ? optionsWithExpand.Top.Value : settings.PageSize.Value;
+                var skip = optionsWithExpand.Skip != null ? optionsWithExpand.Skip.Value : 0;
+                if (results.Count >= top)
                 {
-                    string replaceWith = "$skip=" + ((optionsWithExpand.Skip.Value) + (optionsWithExpand.Top.Value)).ToString();
-                    string replaceMe = "$skip=" + optionsWithExpand.Skip.RawValue;
+                    string replaceWith = "$skip=" + (skip + top).ToString();
+                    string replaceMe = optionsWithExpand.Skip != null ? "$skip=" + optionsWithExpand.Skip.RawValue : "$skip";
                     string newURL = originalUri.AbsoluteUri.Replace(replaceMe, replaceWith);
                     if (!string.IsNullOrEmpty(newURL))
                     {
