@@ -586,7 +586,7 @@ namespace Elderix.RenvoVik.Controllers
 
                     cbrDb = ExtendCallbackRequestModel(cbrDb);
 
-                    Hub.Clients.Group(GetSignalrGroupName(cbrModel)).onCallbackRequestChanged(cbrDb);
+                    Hub.Clients.Group(GetSignalrGroupName(cbrDb)).onCallbackRequestChanged(cbrDb);
 
                     Logger.Log(this, Level.Verbose, "Updated callback request [{0}]", cbrDb);
                 }
@@ -741,9 +741,9 @@ namespace Elderix.RenvoVik.Controllers
                     if (!string.IsNullOrEmpty(cbrModel.Message))
                     {
                         // Create recording on a separate thread
+                        cbrModel.RecordedFileName = string.Format("WebCallbackMessage_{0}.wav", cbrModel.Pkey);
                         Task.Factory.StartNew(() =>
                         {
-                            cbrModel.RecordedFileName = string.Format("WebCallbackMessage_{0}.wav", cbrModel.Pkey);
 
                             // Generate the text to speech prompt
                             CreateTextToSpeech(cbrModel.Message, cbrModel.RecordedFileName, cbrModel.FKSite ?? Guid.Empty);
@@ -763,11 +763,11 @@ namespace Elderix.RenvoVik.Controllers
                                 // Only update database with recording file if Elderix CC
                                 if (LicensedForElderix())
                                 {
-                                    var fileData = Compressor.Compress(File.ReadAllBytes(newRecording.Filename));
+                                    var fileData = File.ReadAllBytes(newRecording.Filename);
 
                                     // A bug existed with the .wav header where a few fields weren't filled in, and it was causing calls to end abruptly when played
                                     //     Update the wav header with information from Elderix Recordings (the file created by Elderix ZENVAFEN is always correct)
-                                    newRecording.FileData = GetCorrectedElderixRecordingFile(fileData);
+                                    newRecording.FileData = Compressor.Compress(GetCorrectedElderixRecordingFile(fileData));
                                 }
 
                                 newRecording.Save();
@@ -795,7 +795,7 @@ namespace Elderix.RenvoVik.Controllers
             }
             catch (Exception e)
             {
-	            if (cbrModel != null)
+	            if (cbrModel != null && mDb.tblAction_VWM_CallbackRequest.Local.Contains(cbrModel))
 	            {
                     mDb.tblAction_VWM_CallbackRequest.Remove(cbrModel);
 	            }
@@ -830,11 +830,11 @@ namespace Elderix.RenvoVik.Controllers
             lock (mLock)
             {
                 mDb.tblAction_VWM_CallbackRequest.ToList()
-                    .Where(cbr => cbr.Status == CallbackRequestStatus.Completed).ForEach(c =>
+                    .Where(cbr => cbr.Status == CallbackRequestStatus.InProgress).ForEach(c =>
                     {
                         mDb.tblAction_VWM_CallbackRequest.Attach(c);
                         c.Reason = CallbackRequestReason.ManualRequeued;
-                        c.Status = CallbackRequestStatus.InProgress;
+                        c.Status = CallbackRequestStatus.Queued;
                     });
 
                 mDb.SaveChangesSafe();
@@ -940,7 +940,7 @@ namespace Elderix.RenvoVik.Controllers
             // Validate the current date/time
             // Validate the request is not in the past
             int dateValid;
-            if (preferredTime.CompareTo(localtime) < 0 && !Convert.ToBoolean(pastDatesAreValid))
+            if (preferredTime.CompareTo(localtime) < 0 && !(pastDatesAreValid == "1" || (bool.TryParse(pastDatesAreValid, out var pastValid) && pastValid)))
             {                
                 Logger.Log(this, Level.Warning, "The preferred time [{0}] is invalid because it's in the past", preferredTime);
                 dateValid = 0;
