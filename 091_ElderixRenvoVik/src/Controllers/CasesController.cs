@@ -280,6 +280,12 @@ namespace Elderix.RenvoVik.Controllers
                 return BadRequest("Invalid contact information");
             }
 
+            Employee callingEmployee = GetCallingEmployee();
+            if (mIsMultiTenantMode && (callingEmployee != null) && !((callingEmployee.Reporting == mServiceReportingId) && (callingEmployee.LastName == mServiceName) && (callingEmployee.FirstName == mServiceName)))
+            {
+                siteId = callingEmployee.SiteRefId;
+            }
+
             if ((siteId == null) || (siteId == Guid.Empty))
             {
                 Employee me = GetCallingEmployee();
@@ -435,6 +441,8 @@ namespace Elderix.RenvoVik.Controllers
         {
             try
             {
+                caseModel.Id = id;
+                bool publishFollowUpRemoved = false;
                 jaltaRen.MCC.Server.Common.Elasticsearch.Models.IndexRecord.CaseRecord caseRecord = await Task.Run(() =>
                 {
                     CaseRecord oldCaseRecord = mCaseIndexController.Read(id);
@@ -452,7 +460,7 @@ namespace Elderix.RenvoVik.Controllers
                         //delete contacts in the new body
                         updatedCaseRecord.Contacts.Clear();
                     }
-                    else if (oldCaseRecord.Contacts?.Count() > 0)
+                    else if (!(updatedCaseRecord.Contacts?.Count() > 0) && oldCaseRecord.Contacts?.Count() > 0)
                     {
                         updatedCaseRecord.Contacts = oldCaseRecord.Contacts;
                     }
@@ -461,7 +469,7 @@ namespace Elderix.RenvoVik.Controllers
                     {
                         updatedCaseRecord.UserNotes.Clear();
                     }
-                    else if (oldCaseRecord.UserNotes?.Count() > 0)
+                    else if (!(updatedCaseRecord.UserNotes?.Count() > 0) && oldCaseRecord.UserNotes?.Count() > 0)
                     {
                         //Older notes copied to the new notes.
                         updatedCaseRecord.UserNotes = oldCaseRecord.UserNotes;
@@ -474,6 +482,7 @@ namespace Elderix.RenvoVik.Controllers
                     {
                         updatedCaseRecord.GlobalReplyTemplateId = null;
                     }
+                    publishFollowUpRemoved = ShouldPublishFollowUpRemovedEvent(caseModel);
                     mCaseIndexController.Update(updatedCaseRecord, true);
 
                     return updatedCaseRecord;
@@ -481,7 +490,7 @@ namespace Elderix.RenvoVik.Controllers
 
                 if (caseRecord != null)
                 {
-                    if (ShouldPublishFollowUpRemovedEvent(caseModel))
+                    if (publishFollowUpRemoved)
                     {
                         PublishFollowUpRemovedEvent(caseRecord);
                     }
@@ -934,7 +943,7 @@ namespace Elderix.RenvoVik.Controllers
                 if (task.Exception != null)
                 {
                     Logger.Log(this, Level.Exception, "An error was encountered when searching for cases in the system...");
-                    return new List<CaseModel>();
+                    throw task.Exception;
                 }
                 else
                 {
