@@ -96,9 +96,15 @@ namespace Elderix.RenvoVik.Controllers
 
             try
             {
-                // new Guid throws a FormatException when the Id is missing or malformed, and that
-                // ends up as a 500 response instead of a validation failure.
-                var item = EntityCache.GetDevice<Contact>(new Guid(value.Id));
+                // A missing Id is treated as all-zero. A malformed Id is reported as a validation
+                // failure.
+                Guid parsedId = Guid.Empty;
+                if (!string.IsNullOrEmpty(value.Id) && !Guid.TryParse(value.Id, out parsedId))
+                {
+                    return new ValidationFailedResult(Request, $"The id {value.Id} is not a valid identifier");
+                }
+
+                var item = EntityCache.GetDevice<Contact>(parsedId);
                 if (item != null)
                 {
                     return BadRequest($"The id {value.Id} already exists in the database. Specify a unique id or use a " +
@@ -107,13 +113,13 @@ namespace Elderix.RenvoVik.Controllers
 
                 // An all-zero Id means the caller did not choose one, so Contact.New supplies the
                 // identity.
-                if (value.Id == Guid.Empty.ToString())
+                if (parsedId == Guid.Empty)
                 {
                     item = Contact.New();
                 }
                 else
                 {
-                    item = Contact.New(new Guid(value.Id));
+                    item = Contact.New(parsedId);
                 }
 
                 var result = (await AddOrUpdate(value, item)).ToModel();
@@ -250,6 +256,12 @@ namespace Elderix.RenvoVik.Controllers
             // An empty name leaves the current name in place. The email, phone and mobile fields
             // below are always overwritten, even with null, so leaving one out of the body clears
             // it.
+            var oldName = item.Name;
+            var oldEmailAddress = item.EmailAddress;
+            var oldPhoneNumber = item.PhoneNumber;
+            var oldSMSNumber = item.SMSNumber;
+            var oldFKUser = item.FKUser;
+
             if (!string.IsNullOrEmpty(value.Name))
             {
                 item.Name = value.Name;
@@ -263,9 +275,21 @@ namespace Elderix.RenvoVik.Controllers
             item.FKUser = value.IsPersonal ? new Guid(Caller.UserAttributeId) : Guid.Empty;
 
             // Validation runs after the fields are set and before saving. A failure throws a
-            // ValidationException, which the actions turn into a validation-failed response. By
-            // that point the cached item has already been changed in place.
-            item.ValidateAndThrow();
+            // ValidationException, which the actions turn into a validation-failed response. On
+            // failure the previous field values are put back on the item.
+            try
+            {
+                item.ValidateAndThrow();
+            }
+            catch (ValidationException)
+            {
+                item.Name = oldName;
+                item.EmailAddress = oldEmailAddress;
+                item.PhoneNumber = oldPhoneNumber;
+                item.SMSNumber = oldSMSNumber;
+                item.FKUser = oldFKUser;
+                throw;
+            }
 
             var result = await ConfigurationService.SaveContact(item);
 
