@@ -489,17 +489,17 @@ namespace Elderix.RenvoVik.Controllers
                         }
                         else
                         {
-                            value.Variables.ToList().ForEach(async item =>
+                            foreach (var item in value.Variables.ToList())
                             {
                                 //Substitute variables
                                 var varValue = item.Value;
                                 if (conversation.SupplementalDetails != null)
                                 {
 
-                                    while (varValue.Contains("<<") && varValue.Contains(">>")) //Substitution needed
+                                    while (varValue.Contains("<<") && varValue.IndexOf(">>", varValue.IndexOf("<<")) >= 0) //Substitution needed
                                     {
                                         var isMatched = false;
-                                        var subVariable = varValue.Substring(varValue.IndexOf("<<"), varValue.IndexOf(">>") - varValue.IndexOf("<<") + 2);
+                                        var subVariable = varValue.Substring(varValue.IndexOf("<<"), varValue.IndexOf(">>", varValue.IndexOf("<<")) - varValue.IndexOf("<<") + 2);
                                         var targetVar = GetVariableNameWithoutVariableIdentifier(subVariable);
                                         // Match with supplementary
                                         foreach (KeyValuePair<string, string> supKeyValue in conversation.SupplementalDetails)
@@ -547,7 +547,7 @@ namespace Elderix.RenvoVik.Controllers
                                         globalCallId, item.Key, varValue);
                                     refreshConvId.Add(globalCallId);
                                 }
-                            });
+                            }
 
                             Thread.Sleep(250);
 
@@ -1192,8 +1192,8 @@ namespace Elderix.RenvoVik.Controllers
                 {
                     if (task.Exception != null)
                     {
-                        Logger.Log(this, Level.Alert, "An error was encountered when searching for conversations in the system...");
-                        return new List<ConversationModel>();
+                        Logger.Log(this, Level.Alert, "An error was encountered when searching for conversations in the system... {0}", task.Exception);
+                        throw task.Exception.GetBaseException();
                     }
 
                     var results = task.Result as IList<SearchResultsItem> ?? task.Result.ToList();
