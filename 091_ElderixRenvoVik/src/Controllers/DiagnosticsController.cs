@@ -571,8 +571,16 @@ namespace Elderix.RenvoVik.Controllers
 		{
 			try
 			{
-				// The id goes straight to the group service, with no employee lookup and no site
-				// check.
+				// When the id matches an employee, the same site check as the monitor actions
+				// applies before the id goes to the group service.
+				if (mIsMultiTenant && !this.Caller.IsSystem)
+				{
+					var employee = GetEmployeeForRequest(id);
+					if (employee != null && this.Caller.SiteRefId != employee.SiteRefId)
+					{
+						return new ForbiddenResult(this.Request, ErrorReason.Security.ToString());
+					}
+				}
 				return Ok(mSignalRGroupService.GetGroups(id));
 			}
 			catch (UnauthorizedAccessException ex)
@@ -727,9 +735,8 @@ namespace Elderix.RenvoVik.Controllers
 			if (employee == null)
 			{
 				Logger.Log(this, Level.Error, "GetEmployeeForRequest - Employee not found - Employee ID: [{0}]", id);
-				// The method throws instead of returning null. The callers' null checks therefore
-				// do not take this path, and their try blocks begin after this call.
-				throw new DeviceNotFoundException(id);
+				// The method returns null, so the callers' null checks handle a missing employee.
+				return null;
 			}
 			return employee;
 		}
