@@ -939,6 +939,15 @@ namespace Elderix.RenvoVik.Controllers
         {
             try
             {
+                var messageRecord = emailUpdateModel != null ? mMessageIndexController.Read(emailUpdateModel.Id) : null;
+
+                var caseRecord = messageRecord != null ? mCaseIndexController.Read(messageRecord.Case) : null;
+
+                if (!mSecurityService.CheckEmailAccess(messageRecord, caseRecord, Caller))
+                {
+                    Logger.Log(this, Level.Warn, "Caller [{0} - {1}] doesn't have permission to forward email message Id: [{2}]", Caller.Reporting, Caller.Name, emailUpdateModel?.Id);
+                    return new ForbiddenResult(Request, ErrorReason.Security.ToString());
+                }
 
                 mEmailService.SendForward(emailUpdateModel.Id, emailUpdateModel.To, emailUpdateModel.Cc, emailUpdateModel.Bcc, emailUpdateModel.Subject, emailUpdateModel.EmailHtmlBody, emailUpdateModel.EmailPlainTextBody, false, Caller.Id);
 
