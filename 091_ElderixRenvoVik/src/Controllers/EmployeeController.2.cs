@@ -254,7 +254,7 @@ namespace Elderix.RenvoVik.Controllers
                         if (Guid.TryParse(value.Reason, out busyReasonId))
                         {
                             var busyReason = EntityCache.GetDevice<MakeBusyReason>(busyReasonId);
-                            if (busyReason != null) busyReasonId = busyReason.ID;
+                            busyReasonId = busyReason != null ? busyReason.ID : Guid.Empty;
                         }
                         else
                         {
@@ -278,7 +278,7 @@ namespace Elderix.RenvoVik.Controllers
                         if (Guid.TryParse(value.Reason, out dndReasonId))
                         {
                             var dndReason = EntityCache.GetDevice<DNDReasonCode>(dndReasonId);
-                            if (dndReason != null) dndReasonId = dndReason.ID;
+                            dndReasonId = dndReason != null ? dndReason.ID : Guid.Empty;
                         }
                         else
                         {
