@@ -185,14 +185,14 @@ namespace Elderix.RenvoVik.Controllers
                 }
 
                 var caller = GetEmployeeForRequest(id);
-                // The group lookup only decides between 404 and going on. The body is sent
-                // unchanged, so its own Id picks the group that gets updated, not the {groupid}
-                // from the route.
+                // The group lookup decides between 404 and going on. The {groupid} from the route
+                // picks the group that gets updated, whatever Id the body carries.
                 var group = EntityCache.GetDevice<AgentGroup>(ag => ag.IsFuzzyIdentifierMatch(groupid));
                 if (group == null)
                 {
                     return NotFound();
                 }
+                value.Id = group.ID;
                 await UpdateAgentGroupPresenceStatus(caller, new[] { value });
                 return Ok();
             }
