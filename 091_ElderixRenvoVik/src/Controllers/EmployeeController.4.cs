@@ -341,11 +341,15 @@ namespace Elderix.RenvoVik.Controllers
 
                 // The second wait and re-read happen only for realtime conversations, and only
                 // when waitTimeForCallDetailsMs is positive. If that re-read returns null, the
-                // code falls through with no conversation and no inbox item.
+                // conversation has ended and Not Found is returned.
                 if (inboxItem == null && waitTimeForCallDetailsMs > 0)
                 {
                     await Task.Delay(waitTimeForCallDetailsMs); // grab the interaction after a short wait so we can get updated call details
                     conversation = mStatistics.GetAcdConversation(conversationId, employee.ID);
+                    if (conversation == null)
+                    {
+                        return NotFound();
+                    }
                 }
 
                 if (conversation != null)
