@@ -88,10 +88,10 @@ namespace Elderix.RenvoVik.Controllers
             }
             catch (Exception exp)
             {
-                // Any failure, including a bad query or a storage read, is logged and swallowed,
-                // so the caller gets the drafts collected so far, or an empty list, instead of an
-                // error.
+                // Any failure, including a bad query or a storage read, is logged and passed on
+                // to the caller as an error.
                 Logger.Log(this, exp);
+                throw;
             }
 
             return results;
