@@ -504,7 +504,7 @@ namespace Elderix.RenvoVik.Controllers
 
             // This overwrites SupportsRecording unconditionally. CanRecord and IsRecording may
             // already hold conversation values at this point.
-            response.SupportsRecording = IsRecordingSupported(conversation);
+            response.SupportsRecording = conversation != null && IsRecordingSupported(conversation);
 
             if (response.SupportsRecording == true)
             {
