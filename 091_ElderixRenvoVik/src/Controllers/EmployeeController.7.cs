@@ -345,7 +345,7 @@ namespace Elderix.RenvoVik.Controllers
                             StatisticsService.OutboundCalls.TryRemove(agent.Dialable, out OutboundCallInfo _);
                         }
 
-                        StatisticsService.OutboundCalls.TryAdd(agent.Dialable, new OutboundCallInfo()
+                        StatisticsService.OutboundCalls[agent.Dialable] = new OutboundCallInfo()
                         {
                             To = model.To,
                             CaseId = model.Case,
@@ -353,7 +353,7 @@ namespace Elderix.RenvoVik.Controllers
                             Employee = employee,
                             ConversationId = null,
                             Contacts = model.LightDirectoryEntryModels?.ToList()
-                        });
+                        };
 
                         // The agent ID comes from the first contact's AgentId. If that is missing
                         // or not a GUID, To is used when it parses as a GUID, and Guid.Empty
