@@ -145,7 +145,7 @@ namespace Elderix.RenvoVik.Controllers
 
                     if (!siteId.HasValue || siteId == Guid.Empty)
                     {
-                        throw new BadRequestException("Site ID must be specified");
+                        return BadRequest("Site ID must be specified");
                     }
                 }
 
@@ -216,6 +216,7 @@ namespace Elderix.RenvoVik.Controllers
                     catch (Exception e)
                     {
                         Logger.Log(this, e);
+                        throw;
                     }
                     return null;
                 });
@@ -476,6 +477,8 @@ namespace Elderix.RenvoVik.Controllers
 
                 CheckIfCallerIsSuperSupervisorOrSupervisorOrSystem();
 
+                CheckIfTemplateBelongsToCallerSite(id);
+
                 globalReplyTemplateModel.Id = id;
 
                 var replyTemplateRecord = GetReplyTemplateRecord(globalReplyTemplateModel);
@@ -552,6 +555,8 @@ namespace Elderix.RenvoVik.Controllers
             {
                 CheckIfCallerIsSuperSupervisorOrSupervisorOrSystem();
 
+                CheckIfTemplateBelongsToCallerSite(id);
+
                 await Task.Run(() => mReplyTemplateIndexController.Delete(id));
                 return Ok();
             }
@@ -601,6 +606,21 @@ namespace Elderix.RenvoVik.Controllers
                 }
             }
             else if (EntityCache.GetDevice<Employee>(item => item.ID.ToString().Equals(Caller.Id) && item.SupervisorLicense != EmployeeSupervisorLicenseType.None) == null)
+            {
+                throw new UnauthorizedAccessException();
+            }
+        }
+
+        private void CheckIfTemplateBelongsToCallerSite(string id)
+        {
+            if (!mIsMultiTenant || Caller.IsSystem)
+            {
+                return;
+            }
+
+            var properties = mReplyTemplateIndexController.Read(id, new List<ReplyTemplatePropertyName> { ReplyTemplatePropertyName.SiteKey });
+            var siteKey = properties[ReplyTemplatePropertyName.SiteKey];
+            if (!String.IsNullOrEmpty(siteKey) && new Guid(siteKey) != Caller.SiteRefId)
             {
                 throw new UnauthorizedAccessException();
             }
@@ -690,7 +710,7 @@ namespace Elderix.RenvoVik.Controllers
                 if (task.Exception != null)
                 {
                     Logger.Log(this, Level.Info, "An error was encountered when aggregating global reply templates...");
-                    return new List<AggregationResultModel>();
+                    throw task.Exception;
                 }
 
                 var resultItems = task.Result as IList<jaltaRen.Storage.Common.Models.AggregationResultItem>;
@@ -788,6 +808,7 @@ namespace Elderix.RenvoVik.Controllers
             catch (Exception e)
             {
                 Logger.Log(this, e);
+                throw;
             }
 
             return templateModel;
