@@ -178,6 +178,8 @@ namespace Elderix.RenvoVik.Controllers
                         server = await AddOrUpdate(value, server);
                         server.MediaServerType = jaltaRen.Lookup.NodeTypes.OpenMedia;
                         break;
+                    default:
+                        return BadRequest($"The media server type {value.MediaServerType} is not supported");
                 }
 
                 server.ValidateAndThrow();
@@ -194,6 +196,12 @@ namespace Elderix.RenvoVik.Controllers
                 Logger.Log(this, ex);
 
                 return new ValidationFailedResult(this.Request, ex.Message);
+            }
+            catch (UnauthorizedAccessException uae)
+            {
+                Logger.Log(this, uae);
+
+                return Unauthorized();
             }
             catch (Exception ex)
             {
@@ -583,6 +591,11 @@ namespace Elderix.RenvoVik.Controllers
             }
             if (value.SiteRefId.HasValue)
             {
+                // In multi-tenant environments, a non-System caller may only assign its own site/tenant
+                if (mIsMultiTenant && !Caller.IsSystem && value.SiteRefId.Value != Caller.SiteRefId)
+                {
+                    throw new UnauthorizedAccessException();
+                }
                 item.SiteRefId = value.SiteRefId.Value;
             }
             if (item.SiteRefId == Guid.Empty)
