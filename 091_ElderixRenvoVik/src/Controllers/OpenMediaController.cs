@@ -480,6 +480,11 @@ namespace Elderix.RenvoVik.Controllers
             {
                 conversation = mStatistics.GetAcdConversations(new[] {id}).FirstOrDefault();
             }
+            if (conversation == null)
+            {
+                conversation = mStatistics.GetIvrConversations().FirstOrDefault(c => c.MediaServerType == NodeTypes.OpenMedia &&
+                    c.ConversationId == id);
+            }
             return conversation;
         }
 
@@ -523,6 +528,12 @@ namespace Elderix.RenvoVik.Controllers
 		        // always validate that the site is valid even if we are not in multitenant mode...
                 // many things we route will depend on site id being correct downstream    
 		        var site = this.EntityCache.GetDevice<Sites>(s => s.IsFuzzyIdentifierMatch(value.Tenant));
+		        if (site != null && mIsMultiTenant)
+		        {
+		            var caller = this.GetCallingEmployee();
+		            if (caller == null || (!Caller.IsSystem && caller.SiteRefId != site.ID))
+		                site = null;
+		        }
 		        if (site == null)
 		        {
 		            throw new ValidationException("You must specify a tenant that is valid on this system. Please specify the tenantId or the tenant name");
