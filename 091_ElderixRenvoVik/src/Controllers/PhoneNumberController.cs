@@ -157,6 +157,13 @@ namespace Elderix.RenvoVik.Controllers
                         if (country != null)
                         {
                             matcher = PhoneNumberMatcherFactory.CreateFrom(webCallbackMediaServer, null);
+                            maxDialLength = webCallbackMediaServer.MaxDigitsDialed;
+                            AreaCityCode webAreaCityCode = GetAreaCityCodeById(webCallbackMediaServer.AreaCodeID);
+                            if (webAreaCityCode != null)
+                            {
+                                outgoingPrefix = webAreaCityCode.Code;
+                            }
+
                             // The country's code is put in front of the number before matching.
                             // For example, code "1" with "6135551234" gives "16135551234".
                             result = string.Format("{0}{1}", country.CountryCode, callerPhoneNumber);
