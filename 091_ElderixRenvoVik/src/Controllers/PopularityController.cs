@@ -65,6 +65,7 @@ namespace Elderix.RenvoVik.Controllers
       catch (Exception ex)
       {
         Logger.Log(this, ex);
+        throw;
       }
     }
 
@@ -206,6 +207,7 @@ namespace Elderix.RenvoVik.Controllers
           catch (Exception ex)
           {
             Logger.Log(this, ex);
+            throw;
           }
           return null;
         });
