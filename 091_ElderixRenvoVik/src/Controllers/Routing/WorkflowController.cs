@@ -238,7 +238,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
                                                                       (search == null || (search != null && $"{item.Name}".Contains(search.SearchClause, StringComparison.InvariantCultureIgnoreCase)))).Select(item =>
                     {
                         var model = item.ToModel();
-                        AddLinks(Request, model);
+                        AddSubroutineLinks(Request, model);
                         return model;
                     });
                 });
@@ -275,7 +275,7 @@ namespace Elderix.RenvoVik.Controllers.Routing
                 var result = item.ToModel();
                 var deserialisedJsonStatement = JsonConvert.SerializeObject(((System.Activities.DynamicActivity)System.Activities.XamlIntegration.ActivityXamlServices.Load(item.GetXamlFile())).Implementation());
                 result.Implementation = deserialisedJsonStatement;
-                AddLinks(Request, result);
+                AddSubroutineLinks(Request, result);
                 return Ok(result);
             }
             catch (UnauthorizedAccessException ex)
@@ -391,9 +391,20 @@ namespace Elderix.RenvoVik.Controllers.Routing
         /// <param name="model"></param>
         private static void AddLinks(HttpRequestMessage request, WorkflowModel model)
         {
-            // The self link is always built from the workflow route, including for subroutine
-            // models.
+            // The self link is built from the workflow route. Subroutine models use
+            // AddSubroutineLinks.
             var link = UrlRouteManager.GetUrl(request, "GetWorkflowById", new { id = model.Id.ToString() });
+
+            model.AddLink("self", link, false);
+        }
+        /// <summary>
+        /// Adds the HATEOAS links to a subroutine model
+        /// </summary>
+        /// <param name="request"></param>
+        /// <param name="model"></param>
+        private static void AddSubroutineLinks(HttpRequestMessage request, WorkflowModel model)
+        {
+            var link = UrlRouteManager.GetUrl(request, "GetSubroutineById", new { id = model.Id.ToString() });
 
             model.AddLink("self", link, false);
         }
