@@ -411,7 +411,7 @@ namespace Elderix.RenvoVik.Controllers
                     var result = employees.GetEmployee() as System.Web.Http.Results.OkNegotiatedContentResult<ResourceCollection>;
                     if (result != null)
                     {
-                        model.AddEmbeddedResource("employees", result);
+                        model.AddEmbeddedResource("employees", result.Content);
                     }
                 }
             }
