@@ -258,7 +258,7 @@ namespace Elderix.RenvoVik.Controllers
             catch (UnauthorizedAccessException e)
             {
                 Logger.Log(this, e);
-                return new ForbiddenResult(Request, e.Message);
+                return Unauthorized();
             }
             catch (FileNotFoundException e)
             {
