@@ -147,6 +147,15 @@ namespace Elderix.RenvoVik.Hubs
         public async Task AddUserAlarmMonitor(Guid employeeId)
         {
             var connectionId = Context.ConnectionId;
+            if (!Caller.IsSystem)
+            {
+                var caller = (Guid.TryParse(Caller.Id, out var id)) ? mEntityCache.GetDevice<Employee>(id) : null;
+                var employee = mEntityCache.GetDevice<Employee>(employeeId);
+                if (employee == null || !mSecurityService.CheckDeviceAccess(caller, employee, null))
+                {
+                    return;
+                }
+            }
             await mUserAlarmService.AddMonitor<EmployeeHub>(CallerIdentity, connectionId, employeeId);
         }
 
