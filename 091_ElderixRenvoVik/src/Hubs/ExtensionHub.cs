@@ -177,7 +177,7 @@ namespace Elderix.RenvoVik.Hubs
                 {
                     // Access is also granted for an agent whose EmployeeRefId is the caller's own
                     // employee.
-                    if (Caller.IsSystem || mSecurityService.CheckDeviceAccess(employee, agent) || agent.EmployeeRefId == employeeId)
+                    if (Caller.IsSystem || mSecurityService.CheckDeviceAccess(employee, agent) || (employeeId != Guid.Empty && agent.EmployeeRefId == employeeId))
                     {
                         await mStatistics.AddMonitor<AgentState, AgentHub>(CallerIdentity, connectionId, id);
 
