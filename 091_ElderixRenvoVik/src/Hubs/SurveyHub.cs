@@ -18,7 +18,7 @@ namespace Elderix.RenvoVik.Hubs
 		public void Ping()
 		{
 			this.Log(Level.Debug, "Ping");
-			Clients.All.ping(DateTime.Now);
+			Clients.Caller.ping(DateTime.Now);
 		}
 
 		public void Start(string agentId)
