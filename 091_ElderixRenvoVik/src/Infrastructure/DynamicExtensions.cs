@@ -39,8 +39,8 @@ namespace Elderix.RenvoVik.Infrastructure
       IDictionary<string, object> dictionary = new ExpandoObject();
       foreach (var propertyInfo in typeof(T).GetProperties())
       {
-        // The lambda is typed to return string, so a property of any other type fails to build.
-        object value = Expression.Lambda<Func<string>>(Expression.Property(Expression.Constant(obj), propertyInfo)).Compile().Invoke();
+        // The property value is converted to object, so a property of any type can be read.
+        object value = Expression.Lambda<Func<object>>(Expression.Convert(Expression.Property(Expression.Constant(obj), propertyInfo), typeof(object))).Compile().Invoke();
         // Keys are lowercased; two properties differing only by case would collide and throw.
         dictionary.Add(propertyInfo.Name.ToLower(), value);
       }
