@@ -108,9 +108,9 @@ namespace Elderix.RenvoVik.Infrastructure
                     throw new ODataException("The number of expansions cannot exceed " + maxExpansions);
                 }
 
-                // Matching against the disallow list is exact and case-sensitive, so " Orders"
-                // with a leading space would not match "Orders".
-                if (disallowList != null && disallowList.Any() && disallowList.Intersect(expands).Any())
+                // Matching against the disallow list is case-sensitive and uses each entry's navigation
+                // name, trimmed and without nested options, so " Orders($select=Id)" matches "Orders".
+                if (disallowList != null && disallowList.Any() && disallowList.Intersect(expands.Select(e => e.Split('(')[0].Trim())).Any())
                 {
                     throw new ODataException("The expand clause is disallowed due to restrictions");
                 }
