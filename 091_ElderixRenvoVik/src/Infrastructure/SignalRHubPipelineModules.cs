@@ -120,7 +120,13 @@ namespace Elderix.RenvoVik.Infrastructure
                 try
                 {
                     // Validate request against resilience pipeline (e.g. rate limiter)
-                    mPipeline.Execute(_ => mRateLimiter.IsAllowed(user));
+                    if (!mPipeline.Execute(_ => mRateLimiter.IsAllowed(user)))
+                    {
+                        Logger.Log(this, Level.Warning,
+                            "SignalR connect blocked for User: [{0}] - Only {1} allowed per {2} second", user,
+                            mRateLimiter.GetLimit(), mRateLimiter.GetTimeSpan().TotalSeconds);
+                        return false;
+                    }
                 }
                 catch (RateLimiterRejectedException ex)
                 {
@@ -150,7 +156,13 @@ namespace Elderix.RenvoVik.Infrastructure
                 try
                 {
                     // Validate request against resilience pipeline (e.g. rate limiter)
-                    mPipeline.Execute(_ => mRateLimiter.IsAllowed(user));
+                    if (!mPipeline.Execute(_ => mRateLimiter.IsAllowed(user)))
+                    {
+                        Logger.Log(this, Level.Warning,
+                            "SignalR reconnect blocked for User: [{0}] - Only {1} allowed per {2} second", user,
+                            mRateLimiter.GetLimit(), mRateLimiter.GetTimeSpan().TotalSeconds);
+                        return false;
+                    }
                 }
                 catch (RateLimiterRejectedException ex)
                 {
