@@ -82,10 +82,13 @@ namespace Elderix.RenvoVik.Infrastructure
         }
         public static string CalculateMD5Hash(this string input)
         {
-            // The MD5 instance is not disposed.
-            var md5 = MD5.Create();
-            var inputBytes = Encoding.ASCII.GetBytes(input);
-            var hash = md5.ComputeHash(inputBytes);
+            // The MD5 instance is disposed once the hash is computed.
+            byte[] hash;
+            using (var md5 = MD5.Create())
+            {
+                var inputBytes = Encoding.ASCII.GetBytes(input);
+                hash = md5.ComputeHash(inputBytes);
+            }
 
             var sb = new StringBuilder();
             foreach (var b in hash)
