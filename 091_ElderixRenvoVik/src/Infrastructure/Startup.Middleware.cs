@@ -59,21 +59,20 @@ namespace Elderix.RenvoVik.Infrastructure
         }
         public override async Task Invoke(IOwinContext context)
         {
-            // The try also wraps Next.Invoke, so exceptions from later middleware are logged with
-            // this counter message and swallowed.
+            // The try wraps only the counter increment; exceptions from later middleware propagate.
             try
             {
                 // Increment Request Counters Per Second
                 counterHelper.Increment(StandardCounters.RequestsPerSecond);
-
-                // Hand off to next middleware component 
-                // UNLESSS an error has been returned as the response
-                await Next.Invoke(context);
             }
             catch (Exception ex)
             {
                 Logger.Log(Level.Error, "Error incrementing Requests Per Second performance counter: {0}.", ex.Message);
             }
+
+            // Hand off to next middleware component 
+            // UNLESSS an error has been returned as the response
+            await Next.Invoke(context);
         }
     }
 }
