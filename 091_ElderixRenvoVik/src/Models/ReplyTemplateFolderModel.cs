@@ -49,9 +49,9 @@ namespace Elderix.RenvoVik.Models
         /// </summary>
         public override int GetHashCode()
         {
-            // The hash is case-sensitive while Equals ignores case, so "Sales" and "sales" are
-            // equal but can hash differently and may miss each other in hashed collections.
-            return Label.GetHashCode();
+            // The hash uses the same case-insensitive comparison as Equals, so "Sales" and "sales"
+            // hash alike.
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(Label);
         }
 
         public override bool Equals(object obj)
