@@ -810,6 +810,10 @@ namespace Elderix.RenvoVik.Services
 
         public void Dispose()
         {
+            AreaCityCodeCollection.EntityDataChanged -= AreaCityCodeCollection_EntityDataChanged;
+            AlarmStatusCollection.EntityDataChanged -= AlarmStatusCollection_EntityDataChanged;
+            AlarmCollection.EntityDataChanged -= AlarmCollection_EntityDataChanged;
+
             StopSendConfigUpdatesThread();
 
             mDisposables.ForEach(disposable =>
