@@ -63,8 +63,8 @@ namespace Elderix.RenvoVik.Services
             // queued digits are sent.
             mProcessDtmfQueueDelay = Settings.Default.ProcessDtmfQueueEveryXMilliseconds;
             Logger.Log(this, Level.Verbose, "Starting ProcessDtmfQueue() task on single thread with {0}ms delay between pulse", mProcessDtmfQueueDelay);
-            // Starts the DTMF pump while the object is still being constructed. It runs until an
-            // exception stops it, and it reads the queue and the delay that were set just above.
+            // Starts the DTMF pump while the object is still being constructed. It runs for the
+            // lifetime of the service, and it reads the queue and the delay that were set just above.
             Task.Factory.StartNew(ProcessDtmfQueue);
         }
 
@@ -94,14 +94,15 @@ namespace Elderix.RenvoVik.Services
             if (conversation.MediaServerType == NodeTypes.CloudLink && Guid.TryParse(conversation.ConversationId, out _))
             {
                 var cloudLinkProxy = new CloudlinkProxy();
-                var response = await cloudLinkProxy.PutAsync(String.Format("interaction/{0}/preview?deviceId={1}", conversation.ConversationId, callingEmployeeId.ToString()), new { });
-
-                if (response.StatusCode == HttpStatusCode.OK)
+                using (var response = await cloudLinkProxy.PutAsync(String.Format("interaction/{0}/preview?deviceId={1}", conversation.ConversationId, callingEmployeeId.ToString()), new { }))
                 {
-                    return true;
-                }
+                    if (response.StatusCode == HttpStatusCode.OK)
+                    {
+                        return true;
+                    }
 
-                Logger.Log(this, Level.Error, "{0} - EmployeeId: [{1}] - InteractionId: [{2}] - HTTP status code {3} was returned when trying to preview the chat interaction in CloudLink", this, callingEmployeeId, conversation.ConversationId, response.StatusCode);
+                    Logger.Log(this, Level.Error, "{0} - EmployeeId: [{1}] - InteractionId: [{2}] - HTTP status code {3} was returned when trying to preview the chat interaction in CloudLink", this, callingEmployeeId, conversation.ConversationId, response.StatusCode);
+                }
             }
             
             return false;
@@ -805,25 +806,33 @@ namespace Elderix.RenvoVik.Services
             var conversationId = mSmsService.Save(employee, agent, model);
             // The request body carries model.Subject as the message text.
             var serializedMessage = JsonConvert.SerializeObject(new { phoneNumber = model.To, from = model.From, text = model.Subject, IsWebViewOpen = true });
-            var response = await mHttpClient.SendAsync(new HttpRequestMessage(HttpMethod.Post, mSmsMessageUri)
-            {
-                Content = new StringContent(serializedMessage, Encoding.UTF8, @"application/json")
-            }, mSmsServiceHost);
 
             // The delete is started on the thread pool and never awaited. A failed delete is not
             // observed, and the result returns before the delete finishes.
             Action deleteConversationFromDatabase = () => Task.Run(() => mSmsService.Delete(conversationId, model.From)); 
 
-            switch (response.StatusCode)
+            try
             {
-                case HttpStatusCode.OK:
-                    return OriginateResponseReason.Success;
-                case HttpStatusCode.RequestTimeout:
-                    deleteConversationFromDatabase();
-                    return OriginateResponseReason.Timeout;
-                default:
-                    deleteConversationFromDatabase();
-                    return OriginateResponseReason.Unknown;
+                using (var response = await mHttpClient.SendAsync(new HttpRequestMessage(HttpMethod.Post, mSmsMessageUri)
+                {
+                    Content = new StringContent(serializedMessage, Encoding.UTF8, @"application/json")
+                }, mSmsServiceHost))
+                switch (response.StatusCode)
+                {
+                    case HttpStatusCode.OK:
+                        return OriginateResponseReason.Success;
+                    case HttpStatusCode.RequestTimeout:
+                        deleteConversationFromDatabase();
+                        return OriginateResponseReason.Timeout;
+                    default:
+                        deleteConversationFromDatabase();
+                        return OriginateResponseReason.Unknown;
+                }
+            }
+            catch
+            {
+                deleteConversationFromDatabase();
+                throw;
             }
         }
 
@@ -1246,11 +1255,12 @@ namespace Elderix.RenvoVik.Services
             try
             {
                 var cloudLinkProxy = new CloudlinkProxy();
-                var response = cloudLinkProxy.PutAsync(String.Format("interaction/{0}/accept?deviceId={1}", interactionId, callingEmployeeId.ToString()), new { }).Result;
-                
-                if (response.StatusCode != HttpStatusCode.OK)
+                using (var response = cloudLinkProxy.PutAsync(String.Format("interaction/{0}/accept?deviceId={1}", interactionId, callingEmployeeId.ToString()), new { }).Result)
                 {
-                    Logger.Log(this, Level.Error, "{0} - EmployeeId: [{1}] - InteractionId: [{2}] - HTTP status code {3} was returned when trying to accept the chat interaction in CloudLink", this, callingEmployeeId, interactionId, response.StatusCode);
+                    if (response.StatusCode != HttpStatusCode.OK)
+                    {
+                        Logger.Log(this, Level.Error, "{0} - EmployeeId: [{1}] - InteractionId: [{2}] - HTTP status code {3} was returned when trying to accept the chat interaction in CloudLink", this, callingEmployeeId, interactionId, response.StatusCode);
+                    }
                 }
             }
             catch (Exception ex)
@@ -1269,11 +1279,10 @@ namespace Elderix.RenvoVik.Services
         /// </summary>
         private void ProcessDtmfQueue()
         {
-            // Any exception escaping a pass ends the loop for good. After that, digits placed on
-            // the queue are never sent and nothing restarts the processing.
-            try
+            // An exception in a pass is logged and the loop carries on with the next pass.
+            while (true)
             {
-                while (true)
+                try
                 {
                     if (mDtmfQueue.Any())
                     {
@@ -1302,13 +1311,13 @@ namespace Elderix.RenvoVik.Services
                             Logger.Log(this, Level.Error, "ProcessDtmfQueue() - Failed to dequeue from mDtmfQueue.");
                         }
                     }
-
-                    Thread.Sleep(mProcessDtmfQueueDelay);
                 }
-            }
-            catch (Exception ex)
-            {
-                Logger.Log(this, Level.Error, "Error in ProcessDtmfQueue(). {0}", ex);
+                catch (Exception ex)
+                {
+                    Logger.Log(this, Level.Error, "Error in ProcessDtmfQueue(). {0}", ex);
+                }
+
+                Thread.Sleep(mProcessDtmfQueueDelay);
             }
         }
         #endregion
