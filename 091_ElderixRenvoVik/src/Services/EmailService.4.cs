@@ -110,7 +110,7 @@ namespace Elderix.RenvoVik.Services
                 // Only the properties the email reports as changed are written back to the index.
                 foreach (var propKeyValue in updates)
                 {
-                    mMessageIndexController.WriteAsync(conversationId, propKeyValue.Key, propKeyValue.Value);
+                    mMessageIndexController.WriteAsync(conversationId, propKeyValue.Key, propKeyValue.Value).GetAwaiter().GetResult();
                 }
                 WriteReply(email, conversationId, employeeId);
                 Logger.Log(this, Level.Info, "EmailService: No Reply saved {0}", mutexName);
@@ -460,7 +460,14 @@ namespace Elderix.RenvoVik.Services
                 // using its own generated name. The client's file name is used only for display
                 // and for the attachment.
                 var streamProvider = new MultipartFormDataStreamProvider(storagePath);
-                await content.ReadAsMultipartAsync(streamProvider);
+                try
+                {
+                    await content.ReadAsMultipartAsync(streamProvider);
+                }
+                finally
+                {
+                    cleanUpList.AddRange(streamProvider.FileData.Select(f => Path.Combine(storagePath, Path.GetFileName(f.LocalFileName.Trim('"')))));
+                }
                 foreach (var file in streamProvider.FileData)
                 {
                     var fileName = file.Headers.ContentDisposition.FileName;
@@ -482,7 +489,10 @@ namespace Elderix.RenvoVik.Services
                     var fullLocalFilePath = Path.Combine(storagePath, localFileName);
                     // Every temporary file is listed for cleanup before it is opened, so the
                     // finally block removes it even if this file is skipped or a later one fails.
-                    cleanUpList.Add(fullLocalFilePath);
+                    if (!cleanUpList.Contains(fullLocalFilePath))
+                    {
+                        cleanUpList.Add(fullLocalFilePath);
+                    }
                     var tempFileStream = File.OpenRead(fullLocalFilePath);
 
                     var size = tempFileStream.Length;
