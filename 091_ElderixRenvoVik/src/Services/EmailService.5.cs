@@ -173,9 +173,11 @@ namespace Elderix.RenvoVik.Services
 
 					var fileStream = IOFile.OpenRead(filePath);
 
-					if (fileStream.Length == 0) continue;
-					if (fileName.ToLower() == "untitled") continue;
-					if (fileName == "") continue;
+					if (fileStream.Length == 0 || fileName.ToLower() == "untitled" || fileName == "")
+					{
+						fileStream.Close();
+						continue;
+					}
 
 					var embedFormat = string.Empty;
 
@@ -343,6 +345,7 @@ namespace Elderix.RenvoVik.Services
 			finally
 			{
 				//Anything saved to the Mime would have already been saved to the BodyParts at this point, so its safe to delete these from the attachments directory
+				ClearFilesToEmbed();
 				ClearAttachmentsFolder(cleanUpList);
 			}
 			return imageList;
