@@ -27,16 +27,24 @@ namespace Elderix.RenvoVik.Services
             {
                 foreach (string ms in emailMediaServer.ActiveMailServers)
                 {
-                    // Each matching active server triggers a search of every cached SMTP server by
-                    // from address, not just this one. The last match wins; null when no active
-                    // server id is in the cache or nothing matches.
+                    // Each active server found in the cache is checked against the from address and
+                    // its aliases. The last match wins; null when no active server id is in the
+                    // cache or nothing matches.
                     var predicateMailServer = mEntityCache.GetDevices<SMTPServer>()
                                                           .FirstOrDefault(e => e.ID.ToString() == ms);
-                    if (predicateMailServer != null)
+                    if (predicateMailServer != null
+                        && (string.Equals(predicateMailServer.FromEmailAddress, fromAddress, StringComparison.CurrentCultureIgnoreCase)
+                            || (predicateMailServer.EmailAliases != null
+                                && predicateMailServer.EmailAliases.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
+                                                                   .Select(ea => ea.Trim())
+                                                                   .Any(curEmailAddress => curEmailAddress.Equals(fromAddress, StringComparison.CurrentCultureIgnoreCase)))))
                     {
-                        // This result does not depend on the loop's server, so the search repeats
-                        // once per matching active server id.
-                        smtpServer = FindAssociatedSmtpServerUsingFromAddress(fromAddress, conversationId);
+                        // Only this active server is taken, and only when it owns the from address.
+                        Logger.Log(this, Level.DEBUG, "Setting associated active SMTP Server for conversation [{0}] to [{1}] ({2})",
+                                       conversationId,
+                                       predicateMailServer.Name,
+                                       predicateMailServer.ID);
+                        smtpServer = predicateMailServer;
                     }
 
                 }
