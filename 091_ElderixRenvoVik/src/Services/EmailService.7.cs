@@ -40,7 +40,14 @@ namespace Elderix.RenvoVik.Services
                     var removeList = filePaths.Where(File.Exists);
                     foreach (var file in removeList)
                     {
-                        File.Delete(file);
+                        try
+                        {
+                            File.Delete(file);
+                        }
+                        catch (Exception e)
+                        {
+                            Logger.Log(Level.Error, "Error clearing attachment folder: {0}", e);
+                        }
                     }
                 }
             }
@@ -173,7 +180,7 @@ namespace Elderix.RenvoVik.Services
             {
                 return dateString;
             }
-            return $"{dateTimeValue.ToLongDateString()} {dateTimeValue.ToLongTimeString()}";
+            return $"{dateTimeValue.ToString("D", clientCultureInfo)} {dateTimeValue.ToString("T", clientCultureInfo)}";
         }
 
         /// <summary>
