@@ -51,6 +51,8 @@ namespace Elderix.RenvoVik.Services
         /// </summary>
         private readonly string mRetryLockString = "RetryLock";
 
+        private static readonly object mLikeLock = new object();
+
         public EmailService(IObservableEntityCache entityCache, IMessageIndexController messageIndexController,
             ICaseIndexController caseIndexController, IConfiguration configuration, ISearch search,
             IServiceBus serviceBus, IContactIndexController contactIndexController,
@@ -487,6 +489,8 @@ namespace Elderix.RenvoVik.Services
             try
             {
                 // get the current likes, increment, save
+                lock (mLikeLock)
+                {
                 var conversationIndex = mMessageIndexController.Read(conversationId, new[]
                 {
                     PropertyName.Likes, PropertyName.DateCreated
@@ -506,6 +510,7 @@ namespace Elderix.RenvoVik.Services
                     DateCreated = GetIndexedDateCreated(conversationIndex[PropertyName.DateCreated]),
                     Likes = likes
                 });
+                }
             }
             catch (Exception ex)
             {
