@@ -56,7 +56,7 @@ namespace Elderix.RenvoVik.Services
         {
             return TaskParallelLibraryUtils.TraceErrors(Task.Run(() =>
             {
-                var resetEvent = new ManualResetEvent(false);
+                using (var resetEvent = new ManualResetEvent(false))
                 // Subscribe before sending any login request, so a state change that arrives while
                 // the requests are being published still sets the event. Disposing the
                 // subscription at the end of the using block stops further callbacks.
@@ -145,7 +145,8 @@ namespace Elderix.RenvoVik.Services
         {
             return TaskParallelLibraryUtils.TraceErrors(Task.Run(() =>
             {
-                var resetEvent = new ManualResetEvent(false);
+                using (var resetEvent = new ManualResetEvent(false))
+                {
                 EmployeeState employeeState = null;
 
                 // CTIFailure notifications are ignored here. Any other state change, including
@@ -216,10 +217,11 @@ namespace Elderix.RenvoVik.Services
                     // Each agent entry ends with " - ", so the last three characters are trimmed.
                     // When there are no agents the text is empty.
                     Logger.Log(this, jaltaRen.Framework.Common.Logging.Level.Warn, "Logout request for employee [{0} - {1}] timed out - Employee State: [{2}] - Agent States: [{3}]",
-                        employeeState.EmployeeReporting, employeeId, employeeState.CurrentState, agentStates.Length >= 3 ? agentStates.ToString().Substring(0, agentStates.ToString().Length - 3) : string.Empty);     // drop last " - " before writing to log
+                        employeeState != null ? (object)employeeState.EmployeeReporting : null, employeeId, employeeState != null ? (object)employeeState.CurrentState : null, agentStates.Length >= 3 ? agentStates.ToString().Substring(0, agentStates.ToString().Length - 3) : string.Empty);     // drop last " - " before writing to log
                     throw new LogoutException(ErrorReason.LogoutTimeout.ToString());
                 }
                 return true;
+                }
             }));
         }
 
@@ -230,9 +232,9 @@ namespace Elderix.RenvoVik.Services
             var employeeAgentIds = mStatistics.GetAgentStatesForEmployee(employeeId).Where(a => a.CurrentState != CurrentState.Unavailable && a.CurrentState != CurrentState.CTIFailure).ToList();
             if (employeeAgentIds.Any())
             {
-                // WhenAny completes as soon as the first agent's command completes. A failure in
-                // any other agent's command does not reach the caller.
-                return Task.WhenAny(employeeAgentIds.Select(a => mAcdCommands.SetAgentMakeBusy(a.AgentId, reasonId, caller)).ToList());
+                // WhenAll completes only after every agent's command completes. A failure in
+                // any agent's command reaches the caller.
+                return Task.WhenAll(employeeAgentIds.Select(a => mAcdCommands.SetAgentMakeBusy(a.AgentId, reasonId, caller)).ToList());
             }
             return Task.FromResult<object>(null);
         }
@@ -244,7 +246,7 @@ namespace Elderix.RenvoVik.Services
             var employeeAgentIds = GetAgents(employeeId).ToList();
             if (employeeAgentIds.Any())
             {
-                return Task.WhenAny(employeeAgentIds.Select(a => mAcdCommands.RemoveAgentMakeBusy(a.ID, caller)).ToList());
+                return Task.WhenAll(employeeAgentIds.Select(a => mAcdCommands.RemoveAgentMakeBusy(a.ID, caller)).ToList());
             }
             return Task.FromResult<object>(null);
         }
@@ -254,7 +256,7 @@ namespace Elderix.RenvoVik.Services
             var employeeAgentIds = mStatistics.GetAgentStatesForEmployee(employeeId).Where(a => a.CurrentState != CurrentState.Unavailable && a.CurrentState != CurrentState.CTIFailure).ToList();
             if (employeeAgentIds.Any())
             {
-                return Task.WhenAny(employeeAgentIds.Select(a => mAcdCommands.SetAgentDoNotDisturb(a.AgentId, reasonId, dndNotes, caller)).ToList());
+                return Task.WhenAll(employeeAgentIds.Select(a => mAcdCommands.SetAgentDoNotDisturb(a.AgentId, reasonId, dndNotes, caller)).ToList());
             }
             return Task.FromResult<object>(null);
         }
@@ -265,7 +267,7 @@ namespace Elderix.RenvoVik.Services
             var employeeAgentIds = GetAgents(employeeId).ToList();
             if (employeeAgentIds.Any())
             {
-                return Task.WhenAny(employeeAgentIds.Select(a => mAcdCommands.RemoveAgentDoNotDisturb(a.ID, caller)).ToList());
+                return Task.WhenAll(employeeAgentIds.Select(a => mAcdCommands.RemoveAgentDoNotDisturb(a.ID, caller)).ToList());
             }
             return Task.FromResult<object>(null);
         }
@@ -287,7 +289,7 @@ namespace Elderix.RenvoVik.Services
 
             if (employeeAgentGroupsIds.Any())
             {
-                // WhenAll, unlike the busy and do-not-disturb methods, so this completes only
+                // WhenAll, like the busy and do-not-disturb methods, so this completes only
                 // after every agent has left its groups, and it surfaces any failure.
                 return Task.WhenAll(employeeAgentGroupsIds
                     .Select(item => mAcdCommands.LeaveAgentGroups(item.AgentId, item.AgentGroupIds)).ToList());
