@@ -53,7 +53,7 @@ namespace Elderix.RenvoVik.Services
                         string escapedValue = (value ?? string.Empty).Replace("\\", "\\\\").Replace("\"", "\\\"");
                         return "\"" + escapedValue + "\"";
                     }
-                    return value;
+                    return bool.TryParse(value, out b) ? (b ? "true" : "false") : value;
                 }
                 return key;
             }, RegexOptions.IgnoreCase);
