@@ -77,8 +77,8 @@ namespace Elderix.RenvoVik.Services
 
                 try
                 {
-                    // A missing record is tolerated here, but the final Update in this method is
-                    // not wrapped, so a still-missing record will throw there.
+                    // A missing record is tolerated here, and likewise at the final Update in this
+                    // method.
                     conversation.Update();
                 }
                 catch (jaltaRen.MCC.Server.Common.Models.MissingRecordException)
@@ -125,7 +125,13 @@ namespace Elderix.RenvoVik.Services
                     conversation.UpdateProperty(PropertyName.HandlingEmployeeId, employeeId);
                 }
                 // Second write commits only the properties set since the first Update.
-                conversation.Update();
+                try
+                {
+                    conversation.Update();
+                }
+                catch (jaltaRen.MCC.Server.Common.Models.MissingRecordException)
+                {
+                }
             }, Settings.Default.EmailMutexTimeout))
             {
                 Logger.Log(this, Level.Warning, "OpenMediaService: Unable to aquire access to {0} for NoReply", mutexName);
