@@ -147,7 +147,7 @@ namespace Elderix.RenvoVik.Services
                                       // settings values echoed to clients from being saved back as
                                       // profile data.
                                       if (kv.Key.ToLower()
-                                          .StartsWith("webignite") == false && !kv.Key.ToLower().Contains("emailclient") && !kv.Key.Equals("TreatADUsersAndGroupsLikeADContactsForOutboundInteractions", StringComparison.OrdinalIgnoreCase))
+                                          .StartsWith("webignite") == false && !kv.Key.ToLower().StartsWith("emailclient") && !kv.Key.Equals("TreatADUsersAndGroupsLikeADContactsForOutboundInteractions", StringComparison.OrdinalIgnoreCase))
                                       {
                                           var existing = dsProfile.tblProfileData.FindByFKProfileProfileKey(profileId, kv.Key);
                                           // A new key is added as it is, unless its value is
