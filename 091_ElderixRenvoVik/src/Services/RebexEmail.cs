@@ -217,10 +217,9 @@ namespace Elderix.RenvoVik.Services
                     {
                         try
                         {
-                            // Reading the creation time only checks that the directory path can be
-                            // reached. It does not create the directory. A failure here is logged
+                            // The missing directory is created here. A failure here is logged
                             // and rethrown.
-                            Directory.GetCreationTime(dir);
+                            Directory.CreateDirectory(dir);
                             Logger.Log(this, Level.Verbose, "RebexEmail: Creating {0}", filePath);
                         }
                         catch (Exception exc)
@@ -409,7 +408,7 @@ namespace Elderix.RenvoVik.Services
                             }
                             string match = matches[i].Value;
                             string cid = Regex.Match(match, "cid:(.*?)[\"']", RegexOptions.IgnoreCase).Groups[1].Value;
-                            string src = Regex.Match(match, "(src=\\\".*?\\\")", RegexOptions.IgnoreCase).Groups[1].Value;
+                            string src = Regex.Match(match, "(src=[\"'].*?[\"'])", RegexOptions.IgnoreCase).Groups[1].Value;
                             if (!string.IsNullOrEmpty(cid))
                             {
                                 LinkedResource resource = null;
@@ -520,7 +519,7 @@ namespace Elderix.RenvoVik.Services
 
                                     string match = matchesNoCid[i].Value;
                                     string srcContent = Regex.Match(match, @"src=[""'](?!data:image/jpeg;base64,)(?!www.)(?!http://)(?!https://)(.+?)[""']", RegexOptions.IgnoreCase).Groups[1].Value;
-                                    string src = Regex.Match(match, "(src=\\\".*?\\\")", RegexOptions.IgnoreCase).Groups[1].Value;
+                                    string src = Regex.Match(match, "(src=[\"'].*?[\"'])", RegexOptions.IgnoreCase).Groups[1].Value;
                                     if (resource.ContentLocation == srcContent)
                                     {
                                         string resourceBase64 = "";
