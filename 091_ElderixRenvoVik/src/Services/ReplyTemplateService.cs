@@ -124,7 +124,7 @@ namespace Elderix.RenvoVik.Services
             // Combine directory and file
             var employeeFile = Path.Combine(employeeDir, fileName);
 
-            if (File.Exists(employeeFile) == false)
+            if (!IsPathWithinDirectory(employeeFile, employeeDir) || File.Exists(employeeFile) == false)
             {
                 throw new FileNotFoundException("Employee personal reply template {0} doesn't exist", fileName);
             }
@@ -148,7 +148,7 @@ namespace Elderix.RenvoVik.Services
             // Combine directory and file
             var employeeFile = Path.Combine(employeeDir, fileName);
 
-            if (File.Exists(employeeFile))
+            if (IsPathWithinDirectory(employeeFile, employeeDir) && File.Exists(employeeFile))
             {
                 if (employeeFile.EndsWith(".msg", StringComparison.OrdinalIgnoreCase))
                 {
@@ -251,7 +251,7 @@ namespace Elderix.RenvoVik.Services
 
             #region Check file path is within allowed directory; prevent access to disallowed path
             string templateDir = GetTemplateDir(employeeId, type);
-            if (string.IsNullOrWhiteSpace(templateDir) || !filePath.StartsWith(templateDir, StringComparison.InvariantCultureIgnoreCase))
+            if (string.IsNullOrWhiteSpace(templateDir) || !IsPathWithinDirectory(filePath, templateDir))
                 return null;
             #endregion
 
@@ -438,7 +438,7 @@ namespace Elderix.RenvoVik.Services
             if (level > 0 && folderTag.Contains("|"))
             {
                 var split = folderTag.Split('|');
-                return string.Join("|", split, 0, level);
+                return string.Join("|", split, 0, Math.Min(level, split.Length));
             }
 
             return folderTag;
@@ -712,12 +712,17 @@ namespace Elderix.RenvoVik.Services
             }
             // Go to the employee directory
             string employeeDir;
-            if (GetPersonalReplyTemplateFolderDirectory(employeeId, out employeeDir, type))
+            if (GetPersonalReplyTemplateFolderDirectory(employeeId, out employeeDir, type) && !Directory.Exists(employeeDir))
             {
                 throw new FileNotFoundException("Personal reply template directory doesn't exist");
             }
 
             var employeeFile = Path.Combine(employeeDir, fileNew);
+
+            if (!IsPathWithinDirectory(employeeFile, employeeDir))
+            {
+                throw new ArgumentException("Invalid personal reply template file name", "fileName");
+            }
 
             if (File.Exists(employeeFile))
             {
@@ -974,6 +979,12 @@ namespace Elderix.RenvoVik.Services
         private static string GetPropertyName<TModel, TProperty>(Expression<Func<TModel, TProperty>> property)
         {
             return ((MemberExpression)property.Body).Member.Name;
+        }
+
+        private static bool IsPathWithinDirectory(string path, string directory)
+        {
+            var fullDirectory = Path.GetFullPath(directory).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            return Path.GetFullPath(path).StartsWith(fullDirectory, StringComparison.OrdinalIgnoreCase);
         }
         #endregion    
     }
