@@ -90,8 +90,8 @@ namespace Elderix.RenvoVik.Services
         {
             mSearch = search;
             mEntityCache = entityCache;
-            // If the enterprise lookup throws, the flag stays false and every search runs without
-            // a site filter. The failure is only logged.
+            // If the enterprise lookup throws, the failure is logged and the service assumes
+            // multi-tenant mode, so every search requires a site.
             try
             {
                 // get "is multi tenant" setup
@@ -100,6 +100,7 @@ namespace Elderix.RenvoVik.Services
             catch (Exception e)
             {
                 Logger.Log(this, e);
+                mIsMultiTenantMode = true;
             }
         }
         /// <summary>
