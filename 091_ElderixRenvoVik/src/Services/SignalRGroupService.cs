@@ -138,9 +138,11 @@ namespace Elderix.RenvoVik.Services
             {
                 // removedUserId receives the previous connection id here; it stays empty when no
                 // reconnection was seen, and the check below relies on that.
-                mUserConnectionMap.TryRemove(userId, out removedUserId);
                 // update the usermap for the new connection
-                mUserConnectionMap.GetOrAdd(userId, connectionId);
+                if (mUserConnectionMap.TryUpdate(userId, connectionId, cachedConnectionId))
+                {
+                    removedUserId = cachedConnectionId;
+                }
             }
 
             // Drops the tracked groups of the previous connection so GetGroups reports only the
@@ -186,9 +188,11 @@ namespace Elderix.RenvoVik.Services
             // the current connection.
             if (cachedConnectionId != connectionId)
             {
-                mUserConnectionMap.TryRemove(userId, out removedUserId);
                 // update the usermap for the new connection
-                mUserConnectionMap.GetOrAdd(userId, connectionId);
+                if (mUserConnectionMap.TryUpdate(userId, connectionId, cachedConnectionId))
+                {
+                    removedUserId = cachedConnectionId;
+                }
             }
 
             if (!string.IsNullOrEmpty(removedUserId) && mConnectionGroupMap.ContainsKey(removedUserId))
