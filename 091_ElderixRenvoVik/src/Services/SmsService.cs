@@ -199,7 +199,7 @@ namespace Elderix.RenvoVik.Services
                             case DirectoryEntryType.Dummy:
                                 // This mirrors the link choice above. With a local match the
                                 // existing contact is attached; otherwise a new contact is created
-                                // from 'To', not from the entry's number.
+                                // from the entry's number.
                                 if (directoryEntry != null)
                                 {
                                     // use local info
@@ -218,7 +218,7 @@ namespace Elderix.RenvoVik.Services
                                 else
                                 {
                                     // need to create new Contact row and use the newly created identity
-                                    CreateElasticsearchContactAndUpdateMsgRecordModel(model.To, siteKey, message);
+                                    CreateElasticsearchContactAndUpdateMsgRecordModel(directoryEntryModel.MobilePhone, siteKey, message);
                                 }
                                 break;
                             case DirectoryEntryType.ADUser:
