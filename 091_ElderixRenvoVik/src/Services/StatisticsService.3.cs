@@ -128,8 +128,8 @@ namespace Elderix.RenvoVik.Services
             var entity = mQueuedConversationsObservable.Query((IEnumerable<QueuedConversation> qcs) => qcs.FirstOrDefault(qc => qc.ConversationId == conversationId));
             // When the direct lookup misses, the id is matched against the call ids kept in each
             // conversation's supplemental details. Ids of 8 characters or fewer skip this second
-            // scan and return null. The AllCallIDs entry is compared only up to its first "|", so
-            // an entry with no "|" makes Substring throw.
+            // scan and return null. The AllCallIDs entry is compared only up to its first "|", or
+            // whole when it has no "|".
             if (entity == null && conversationId.Length > 8)
             {
                 //Sometimes the device id of a call can come after jtapi has been taken over by another CCF i.e. it is transferred. 
@@ -138,7 +138,7 @@ namespace Elderix.RenvoVik.Services
                    || (fqc.SupplementalDetails.ContainsKey(OldestGlobalCallId) && fqc.SupplementalDetails[OldestGlobalCallId].Second == conversationId)
                    || (fqc.SupplementalDetails.ContainsKey(GlobalCallId) && fqc.SupplementalDetails[GlobalCallId].Second == conversationId)
                    || (fqc.SupplementalDetails.ContainsKey(GlobalCallIDs) && fqc.SupplementalDetails[GlobalCallIDs].Second.Contains(conversationId))
-                   || (fqc.SupplementalDetails.ContainsKey(AllCallIDs) && fqc.SupplementalDetails[AllCallIDs].Second.Substring(0, fqc.SupplementalDetails[AllCallIDs].Second.IndexOf("|", StringComparison.CurrentCultureIgnoreCase)) == conversationId)));
+                   || (fqc.SupplementalDetails.ContainsKey(AllCallIDs) && fqc.SupplementalDetails[AllCallIDs].Second.Split('|')[0] == conversationId)));
             }
             return entity;
         }
@@ -350,7 +350,10 @@ namespace Elderix.RenvoVik.Services
                                         // The delay blocks a pool thread for the whole wait. Each
                                         // added agent takes one thread while it waits.
                                         Thread.Sleep(Settings.Default.AgentMonitorDelay);
-                                        addMonitorAction(obj);
+                                        if (configObservable.ToSafeList().Any(item => Equals(item, obj)))
+                                        {
+                                            addMonitorAction(obj);
+                                        }
                                     });
                                 }
                                 else
@@ -360,7 +363,7 @@ namespace Elderix.RenvoVik.Services
                             }));
 
             // Removals use their own subscription, and only Add events go through the delay. A
-            // remove that arrives during an agent's delay can therefore run before its add.
+            // delayed add is skipped when its agent was removed during the delay.
             this.mDisposables.Add(
                 configObservable.AsCollectionObservable()
                             .Where(action => action.Action == NotifyCollectionChangedAction.Remove)
