@@ -204,9 +204,9 @@ namespace Elderix.RenvoVik.Services
 
           if (!isSupervisedTransferCancelled && !isQueued && !isAlreadyHandled)
           {
-            // The queue id is taken from the first conversation in the whole list, not from the
-            // current one, so every conversation in a batch is updated against that same queue.
-            UpdateVoiceConversationIfTransferredOrRequeued(elasticId, distinctUpsertedVoiceConversations.First().QueueId);
+            // The queue id is taken from the current conversation, so each conversation in a batch
+            // is updated against its own queue.
+            UpdateVoiceConversationIfTransferredOrRequeued(elasticId, upsertedVoiceConversation.QueueId);
           }
         }
       });
@@ -293,7 +293,7 @@ namespace Elderix.RenvoVik.Services
             deviceId: grouping.Key.ToString());
 
           // Update Elasticsearch for removed conversations
-          var enforceDistinctByConversationIDAndState = grouping.ToList().Where(c => c.MediaServerType.ToMediaType() == MediaType.Voice).DistinctBy(c => c.ConversationId).DistinctBy(c => c.ConversationState).ToList();
+          var enforceDistinctByConversationIDAndState = grouping.ToList().Where(c => c.MediaServerType.ToMediaType() == MediaType.Voice).DistinctBy(c => c.ConversationId).ToList();
 
           if (Settings.Default.AcdConvAsyncElasticUpdateEnabled)
           {
