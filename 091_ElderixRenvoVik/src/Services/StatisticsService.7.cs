@@ -189,9 +189,9 @@ namespace Elderix.RenvoVik.Services
 
         private string RemoveNDD(string phoneNumber, MediaServerBase mediaServer, ref string originalNDD)
         {
-            // This uses >= while the IDD and country-code steps use >, so a number exactly at the
-            // limit can lose an NDD but not an IDD or country code.
-            if (phoneNumber.Length >= mediaServer.MaxDigitsDialed)
+            // This uses > like the IDD and country-code steps, so a number exactly at the
+            // limit keeps its NDD, IDD and country code.
+            if (phoneNumber.Length > mediaServer.MaxDigitsDialed)
             {
                 var country = mEntityCache.GetDevice<Country>(mediaServer.CountryRefID);
 
