@@ -78,7 +78,7 @@ namespace Elderix.RenvoVik.Services {
                         // The boundary is inclusive: a call that has been ringing for exactly 3
                         // seconds is still not treated as requeued.
                         if (serverUpTime <= TimeSpan.FromSeconds(3)) {
-                            Logger.Log(Level.Verbose, "Call was not requeued: indexed conversation Id {0} was only ringing for {1} msec ({2} s)... Only calls ringing for 3 seconds or more can be requeued (StatisticsService::UpdateVoiceConversationIfTransferedOrRequeued)", conversationId, serverUpTime.Milliseconds, serverUpTime.Seconds);
+                            Logger.Log(Level.Verbose, "Call was not requeued: indexed conversation Id {0} was only ringing for {1} msec ({2} s)... Only calls ringing for 3 seconds or more can be requeued (StatisticsService::UpdateVoiceConversationIfTransferedOrRequeued)", conversationId, serverUpTime.TotalMilliseconds, serverUpTime.TotalSeconds);
                             return;
                         }
                     }
@@ -259,9 +259,9 @@ namespace Elderix.RenvoVik.Services {
                         allCallIds = supplementalDetails[GlobalCallIDs].Second;
                     if (!string.IsNullOrWhiteSpace(allCallIds)) {       // starts at oldest
                         // The first entry before the first "|" is taken as the oldest linked call
-                        // Id. A value holding no "|" makes IndexOf return -1, Substring throws,
-                        // and the catch below returns an empty string.
-                        var globalCallId = allCallIds.Substring(0, allCallIds.IndexOf("|", StringComparison.CurrentCultureIgnoreCase));
+                        // Id. A value holding no "|" is taken whole as that Id.
+                        var separatorIndex = allCallIds.IndexOf("|", StringComparison.CurrentCultureIgnoreCase);
+                        var globalCallId = separatorIndex < 0 ? allCallIds : allCallIds.Substring(0, separatorIndex);
                         Logger.Log(Level.Debug, "ElasticUpdate - GetFirstLinkedCallIdIfAny - allCallIds: [{0}]", globalCallId);
                         return globalCallId;
                     }
