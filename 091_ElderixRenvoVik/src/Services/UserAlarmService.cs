@@ -75,10 +75,10 @@ namespace Elderix.RenvoVik.Services
         private PooledList<AlarmStatusModel> mSignalREventsToSend = new PooledList<AlarmStatusModel>(1000, ClearMode.Always, true);
         private readonly object mSignalREventsLocker = new object();
         /// <summary>
-        /// Static and initially signalled. While it is reset, a timer tick skips evaluation instead
+        /// Initially signalled. While it is reset, a timer tick skips evaluation instead
         /// of overlapping the running pass.
         /// </summary>
-        private static ManualResetEvent mProcessingAlarmsEvent = new ManualResetEvent(true);
+        private ManualResetEvent mProcessingAlarmsEvent = new ManualResetEvent(true);
 
         private Stopwatch mStopwatch = new Stopwatch();
         private Stopwatch mEvaluateStopwatch = new Stopwatch();
@@ -131,7 +131,8 @@ namespace Elderix.RenvoVik.Services
 
             Log(Level.Info, "Stopping AlarmExecutor thread");
             mAlarmExecutor.Dispose();
-            // This event is static, so it is shared with any other instance of the service.
+            // A pass still in progress is allowed to finish before the event is disposed.
+            mProcessingAlarmsEvent.WaitOne();
             mProcessingAlarmsEvent.Dispose();
             Log(Level.Info, "Exiting Dispose");
         }
@@ -598,9 +599,8 @@ namespace Elderix.RenvoVik.Services
                 Log(Level.Error, string.Format("Unknown Agent {0}", deviceID));
                 return null;
             }
-            // String.Format gets the name itself as the format, so braces in a name would be read
-            // as format items.
-            deviceName = String.Format(agentState.AgentFirstName + " " + agentState.AgentLastName);
+            // The name is joined directly, so braces in a name are kept as plain text.
+            deviceName = agentState.AgentFirstName + " " + agentState.AgentLastName;
             string variableValue = string.Empty;
             try
             {
@@ -892,10 +892,19 @@ namespace Elderix.RenvoVik.Services
         private void InvokeURL(string url, AlarmStatusModel alarmStatusModel)
         {
             Logger.Log(Level.Info, "Invoking URL {0} with data of {1}", url, alarmStatusModel.ToString());
-            var client = new HttpClient();
-            client.DefaultRequestHeaders.Accept.Clear();
-            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            client.PostAsJsonAsync(url, alarmStatusModel);
+            try
+            {
+                using (var client = new HttpClient())
+                {
+                    client.DefaultRequestHeaders.Accept.Clear();
+                    client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                    client.PostAsJsonAsync(url, alarmStatusModel).Wait();
+                }
+            }
+            catch (Exception e)
+            {
+                Log(e);
+            }
         }
 
         private void CheckEventBuffer()
@@ -922,9 +931,9 @@ namespace Elderix.RenvoVik.Services
         {
             var creator = mEntityCache.GetDevice<Employee>(alarm.FKEmployeeID);
             int threshold;
-            // TimeSpan.Seconds is only the seconds part, in the range 0 to 59: a threshold of 1
-            // min 30 s gives 30.
-            int.TryParse(alarm.Threshold.Seconds.ToString(), out threshold);
+            // TotalSeconds gives the whole threshold in seconds: a threshold of 1
+            // min 30 s gives 90.
+            int.TryParse(((long)alarm.Threshold.TotalSeconds).ToString(), out threshold);
             var baseAlarmStatus = new AlarmStatusModel()
             {
                 AlarmId = alarm.ID,
