@@ -97,7 +97,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Applications
 				{
 					foreach (Delegate existingDel in m_ccsdatachangedDel.GetInvocationList())
 					{
-						if (del.Target == existingDel.Target)
+						if (del.Target == existingDel.Target && del.Method == existingDel.Method)
 						{
 							foundDup = true;
 							break;
