@@ -356,14 +356,20 @@ namespace jaltaRen.EnterpriseServices.Client
                 {
                     if (async)
                     {
+                        // The proxy is taken out of the shared field so that CloseProxies below
+                        // leaves it open until the call completes.
+                        var service = SecurityService;
+                        m_securityService = null;
+
                         // Closes the wait handle so that each fire-and-forget BeginInvoke does not
-                        // leak it.
+                        // leak it, then releases the proxy.
                         AsyncCallback callback = delegate(IAsyncResult result)
                                                      {
                                                          result.AsyncWaitHandle.Close();
+                                                         service.Dispose();
                                                      };
 
-                        LogoutDel function = SecurityService.Logout;
+                        LogoutDel function = service.Logout;
                         function.BeginInvoke(request, callback, null);
                     }
                     else
@@ -560,6 +566,7 @@ namespace jaltaRen.EnterpriseServices.Client
 						regResponse.CheckErrorsAndThrow();
 
 						m_currentIdentity = response.Identity;
+						m_CurrentPrincipal = null;
 
 						// Must follow the identity assignment, because it fills in realtime
 						// defaults on that object.
@@ -589,6 +596,7 @@ namespace jaltaRen.EnterpriseServices.Client
 					if ( retVal != LoginStatus.Success)
 					{
 						CloseProxies();
+						m_listening = false;
 					}
                     else if (m_securityService != null)
                     {
@@ -652,9 +660,11 @@ namespace jaltaRen.EnterpriseServices.Client
                 StringBuilder serverAddressBuilder = new StringBuilder();
                 serverAddressBuilder.Append(c_HTTP);
 
-                var registrySubKey = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, c_VERSION5_COMMON_SUBKEY);
-                if ((registrySubKey != null) && (int)RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, c_VERSION5_COMMON_SUBKEY, false).GetValue(c_SSL, 0) == 1)
-                    serverAddressBuilder.Append("s");
+                using (var registrySubKey = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, c_VERSION5_COMMON_SUBKEY, false))
+                {
+                    if ((registrySubKey != null) && (int)registrySubKey.GetValue(c_SSL, 0) == 1)
+                        serverAddressBuilder.Append("s");
+                }
 
                 serverAddressBuilder.Append("://");
                 serverAddressBuilder.Append(serverAddress);
