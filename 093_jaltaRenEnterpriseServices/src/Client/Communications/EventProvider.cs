@@ -86,14 +86,18 @@ namespace jaltaRen.EnterpriseServices.Client.Communications
         /// <param name="handler"></param>
         public void RemoveSubscriptionEndedHandler(Delegate handler)
         {
-            // This null check runs outside the lock, so another thread can empty the list between
-            // the check and the walk below.
+            // This null check runs outside the lock, so it is repeated under the lock because another
+            // thread can empty the list between the check and the walk below.
             if (this.m_subscriptionEndDelegate == null)
             {
                 return;
             }
             lock (syncObject)
             {
+                if (this.m_subscriptionEndDelegate == null)
+                {
+                    return;
+                }
                 foreach (Delegate del in m_subscriptionEndDelegate.GetInvocationList())
                 {
                     // The match is by Target, but the -= removes by the exact handler passed in;
@@ -149,6 +153,10 @@ namespace jaltaRen.EnterpriseServices.Client.Communications
             }
             lock (syncObject)
             {
+                if (this.m_remoteEventReceivedDelegate == null)
+                {
+                    return;
+                }
                 foreach (Delegate del in m_remoteEventReceivedDelegate.GetInvocationList())
                 {
                     if (handler.Target == del.Target)
@@ -280,6 +288,10 @@ namespace jaltaRen.EnterpriseServices.Client.Communications
             }
             lock (syncObject)
             {
+                if (this.m_remoteEventReceivedDelegate == null)
+                {
+                    return;
+                }
                 foreach (Delegate del in this.m_remoteEventReceivedDelegate.GetInvocationList())
                 {
                     // Only handlers whose Target is a RemoteEvent are delivered, since the event
@@ -365,6 +377,10 @@ namespace jaltaRen.EnterpriseServices.Client.Communications
                 // handlers themselves run later on pool threads in no set order.
                 AsyncCallback asyncCallback = new AsyncCallback((asyncResult) => asyncResult.AsyncWaitHandle.Close());
 
+                if (this.m_messageReceivedDelegate == null)
+                {
+                    return;
+                }
                 foreach (Delegate del in this.m_messageReceivedDelegate.GetInvocationList())
                 {
                     // Swallowing errors here keeps one failing queue attempt from stopping
