@@ -97,9 +97,9 @@ namespace jaltaRen.EnterpriseServices.Client.Communications
 
         protected override void Receive(SoapEnvelope message)
         {
-            // This reads Action and From without null checks; an envelope lacking either throws
-            // here before it is dispatched.
-            Logger.Log(Level.Verbose, "Soap Message Received ACTION : {0} - {1}", message.Context.Addressing.Action.Value, message.Context.Addressing.From.Address.Value.AbsoluteUri);
+            // This reads Action without a null check; an envelope lacking it throws here before it
+            // is dispatched. A missing From is logged as an empty address.
+            Logger.Log(Level.Verbose, "Soap Message Received ACTION : {0} - {1}", message.Context.Addressing.Action.Value, message.Context.Addressing.From != null ? message.Context.Addressing.From.Address.Value.AbsoluteUri : String.Empty);
             m_hasreceivedmsg = true;
             FilterReceivedMessage(message);
         }
