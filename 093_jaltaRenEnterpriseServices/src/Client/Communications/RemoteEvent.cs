@@ -86,6 +86,10 @@ namespace jaltaRen.EnterpriseServices.Client.Communications
 
         private String m_filterExpression = string.Empty;
 
+        private readonly object m_subscriptionLock = new object();
+
+        private object m_pendingUnSubscribeRequest;
+
         #endregion Privates
         #endregion Private
         #endregion Fields
@@ -362,6 +366,18 @@ namespace jaltaRen.EnterpriseServices.Client.Communications
                 Logger.Log(Level.Error, "UnSubscribe failed {0}", ex);
             }
 
+            // A Subscribe made after this request was queued has taken it over, so a late run
+            // leaves the new subscription alone. EventProvider is called outside this lock,
+            // because it invokes OnSubscriptionEnded, and so Subscribe, under its own lock.
+            lock (m_subscriptionLock)
+            {
+                if (m_pendingUnSubscribeRequest != requestObj)
+                {
+                    return;
+                }
+                m_pendingUnSubscribeRequest = null;
+            }
+
             // The local state is cleared even when the server call failed, so the instance always
             // ends up unsubscribed on the client side.
             m_isSubscribed = false;
@@ -500,6 +516,18 @@ namespace jaltaRen.EnterpriseServices.Client.Communications
                 throw new Exception("You must register for remote events when authenticating");
             }
             
+            // An unsubscribe still queued is taken over here: its state is cleared now and the
+            // handlers it would remove stay registered for this subscription.
+            lock (m_subscriptionLock)
+            {
+                if (m_pendingUnSubscribeRequest != null)
+                {
+                    m_pendingUnSubscribeRequest = null;
+                    m_isSubscribed = false;
+                    m_subscriptionIdentifier = Guid.Empty;
+                }
+            }
+
             // New delegate instances are created on each call, so repeated Subscribe calls can add
             // more handlers to EventProvider than one UnSubscribe removes.
             m_eventReceivedDelegate = OnEventReceived;
@@ -576,6 +604,11 @@ namespace jaltaRen.EnterpriseServices.Client.Communications
             // but whose identifier was set by hand.
             if (m_isSubscribed == false)
             {
+                if (m_autosubscribeTimer != null)
+                {
+                    m_autosubscribeTimer.Stop();
+                    m_numberOfSubscribeAttempts = 0;
+                }
                 return;
             }
 
@@ -585,6 +618,11 @@ namespace jaltaRen.EnterpriseServices.Client.Communications
                 {
                     SubscriptionID = this.m_subscriptionIdentifier.ToString(),
                 };
+
+                lock (m_subscriptionLock)
+                {
+                    m_pendingUnSubscribeRequest = request;
+                }
 
                 // The request is sent on the thread pool, so IsSubscribed stays true until
                 // beginUnSubscribe finishes.
@@ -833,7 +871,7 @@ namespace jaltaRen.EnterpriseServices.Client.Communications
         #region IDisposable Members
 
         /// <summary>
-        /// Only unsubscribes; the timer and the messaging service are not released here.
+        /// Unsubscribes and stops the retry timer; the messaging service is not released here.
         /// </summary>
         public void Dispose()
         {
@@ -844,6 +882,14 @@ namespace jaltaRen.EnterpriseServices.Client.Communications
                     UnSubscribe();
                 }
                 catch {}
+            }
+
+            m_autoSubscribeOnSubscriptionEnd = false;
+            m_autoSubscribeOnSubscriptionFail = false;
+            if (m_autosubscribeTimer != null)
+            {
+                m_autosubscribeTimer.Stop();
+                m_autosubscribeTimer.Dispose();
             }
         }
 
