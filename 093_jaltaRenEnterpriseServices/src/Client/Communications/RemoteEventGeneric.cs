@@ -74,9 +74,9 @@ namespace jaltaRen.EnterpriseServices.Client.Communications
 
             if (_EventReceived != null)
             {
-                // The sender is the message's From endpoint, not this instance, and a null e or
-                // Message throws here.
-                _EventReceived(e.Message.From, args);
+                // The sender is the message's From endpoint, not this instance, or null when
+                // no message was received.
+                _EventReceived((e != null && e.Message != null) ? (object)e.Message.From : null, args);
 
             }
         }
