@@ -470,11 +470,11 @@ namespace jaltaRen.EnterpriseServices.Client.Configuration
         {
             add
             {
-                AddEvent(value, ref mEntityDataChangedHandler, ref mEntityDataChangedEvent, OnEntityDataChanged, "http://events.example/events/entitydatachanged.evt");
+                AddEvent(value, ref mEntityDataChangedHandler, ref mEntityDataChangedEvent, EntityDataChangedEventReceived, "http://events.example/events/entitydatachanged.evt");
             }
             remove
             {
-                RemoveEvent(value, ref mEntityDataChangedHandler, ref mEntityDataChangedEvent, OnEntityDataChanged);
+                RemoveEvent(value, ref mEntityDataChangedHandler, ref mEntityDataChangedEvent, EntityDataChangedEventReceived);
             }
         }
 
@@ -1065,6 +1065,11 @@ namespace jaltaRen.EnterpriseServices.Client.Configuration
             InvokeHandler(mMitaiSyncAllDevicesHandler, aArgs);
         }
 
+        private void EntityDataChangedEventReceived(object aSender, ReceivedEventArgs aArgs)
+        {
+            InvokeHandler(mEntityDataChangedHandler, aArgs);
+        }
+
         /// <summary>
         /// This runs under one global lock, so overlapping change events are serialised. Events
         /// within ConfigChangedEventMinThresholdSeconds of the last reload skip the reload, but
@@ -1139,12 +1144,14 @@ namespace jaltaRen.EnterpriseServices.Client.Configuration
 
         private void RemoveEvent<T>(EventHandler<T> aClientEventHandler, ref EventHandler<T> aLocalEventHandler, ref RemoteEvent aRemoteEvent, RemoteEventReceivedDelegate aRemoteEventHandler) where T : EventArgs
         {
-            if (Transport == ProxyTransport.Normal)
+            // GetProxyEvent must run directly under this helper, which must run directly under
+            // the event accessor, so that frame 2 is the accessor. As in AddEvent<T>, a missing
+            // proxy event falls back to the remote event path.
+            EventInfo proxyEvent = GetProxyEvent();
+
+            if (Transport == ProxyTransport.Normal && proxyEvent != null)
             {
-                // GetProxyEvent must run directly under this helper, which must run directly under
-                // the event accessor, so that frame 2 is the accessor. Unlike AddEvent<T>, this
-                // line does not check for null, so a missing proxy event throws here.
-                GetProxyEvent().RemoveEventHandler(InnerChannel, aClientEventHandler);
+                proxyEvent.RemoveEventHandler(InnerChannel, aClientEventHandler);
             }
             else
             {
