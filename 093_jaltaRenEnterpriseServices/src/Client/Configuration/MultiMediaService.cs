@@ -125,16 +125,16 @@ namespace jaltaRen.EnterpriseServices.Client.Configuration
         /// <param name="handler"></param>
         private void addWallboardNetworkCommandHandler(Delegate handler)
         {
-            // A handler is skipped when any existing handler has the same Target, even a different
-            // method on that object; a static handler (null Target) is skipped once any other
-            // static handler is present.
+            // A handler is skipped when an existing handler has the same Target and the same
+            // method; a static handler (null Target) is skipped only when the same static
+            // method is already present.
             bool delegateFound = false;
             if (m_wbNetworkCommandDelegate != null)
             {
                 foreach (Delegate d in m_wbNetworkCommandDelegate.GetInvocationList())
                 {
                     //We allow duplicate methods as long as it is a different object.
-                    if (handler.Target == d.Target)
+                    if (handler.Target == d.Target && handler.Method == d.Method)
                     {
                         delegateFound = true;
                         break;
