@@ -409,6 +409,10 @@ namespace jaltaRen.EnterpriseServices.Client.Configuration
 
             newProfile.ProfileData = clonedData;
             newProfile.ProfileUID = m_profileUID;
+            newProfile.UserID = m_userID;
+            newProfile.Description = m_description;
+            newProfile.ReadOnly = m_readOnly;
+            newProfile.IsDefaultProfile = m_isDefaultProfile;
 
             return newProfile;
         }
