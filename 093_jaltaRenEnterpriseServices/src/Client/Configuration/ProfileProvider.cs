@@ -203,12 +203,15 @@ namespace jaltaRen.EnterpriseServices.Client.Configuration
             // modify m_availableProfiles collection
             int index = m_availableProfiles.IndexOfValue(profileName);
 
-            m_availableProfiles.RemoveAt(index);
-            m_profilesSupported.Remove(profileName);
-            m_profilesSupported.Add(row.Name);
+            if (index >= 0)
+            {
+                m_availableProfiles.RemoveAt(index);
+                m_profilesSupported.Remove(profileName);
+                m_profilesSupported.Add(row.Name);
 
-            // Re-added under the same uid so the sorted list stays keyed by uid with the new name.
-            m_availableProfiles.Add(row.Uid, row.Name);
+                // Re-added under the same uid so the sorted list stays keyed by uid with the new name.
+                m_availableProfiles.Add(row.Uid, row.Name);
+            }
 
             // The whole user profile set is sent; WriteToStore copies it and accepts changes only
             // on success.
@@ -567,7 +570,10 @@ namespace jaltaRen.EnterpriseServices.Client.Configuration
 					ProfileStateService.GetProfilesForUser(request);
 
                 if (response.HasErrors)
+                {
+                    m_dsUserProfiles = null;
                     throw ESException.FromESException(response.Error);
+                }
 
                 // Only tblProfile is kept; any other tables in the response are ignored.
                 m_dsUserProfiles.Merge(response.ProfileStateData.Tables["tblProfile"]);
