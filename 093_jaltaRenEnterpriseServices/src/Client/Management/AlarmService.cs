@@ -40,13 +40,14 @@ namespace jaltaRen.EnterpriseServices.Client.Management
             remove
             {
                 m_alarmEventRaised -= value;
-                // Every removal unsubscribes the shared remote channel, even if other handlers
-                // remain. The field is not reset, so a later add does not subscribe again. Removal
-                // while registered but with no channel created throws.
-                if ( Authentication.Instance.IsRegisteredForRemoteMessages )
+                // The shared remote channel is unsubscribed and released only when the last handler
+                // is removed, so a later add subscribes again.
+                if ( m_alarmEvent != null && m_alarmEventRaised == null &&
+                    Authentication.Instance.IsRegisteredForRemoteMessages )
                 {
                     m_alarmEvent.EventReceived -= new EventHandler<AlarmEventArgs>( m_alarmEvent_EventReceived );
                     m_alarmEvent.UnSubscribe();
+                    m_alarmEvent = null;
                 }                
             }
         }
