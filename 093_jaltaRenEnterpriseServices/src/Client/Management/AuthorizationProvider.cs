@@ -137,12 +137,12 @@ namespace jaltaRen.EnterpriseServices.Client.Management {
                         {
                             if (oper is string && !string.IsNullOrEmpty(oper as string))
                             {
-                                // In a collection, the first operation whose unrestricted fallback
-                                // matches ends the loop with access granted, and later operations
-                                // are not checked.
+                                // In a collection, an operation whose unrestricted fallback
+                                // matches passes, and the remaining operations are still
+                                // checked.
                                 if (checkUnrestrictedOperation(oper as string, rule))
                                 {
-                                    break;
+                                    continue;
                                 }
                                 else if (!checkOperation(oper as string, rule))
                                 {
