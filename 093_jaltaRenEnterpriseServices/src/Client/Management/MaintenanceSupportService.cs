@@ -45,12 +45,21 @@ namespace jaltaRen.EnterpriseServices.Client.Management
                 }
             }
 
-            // Removing the last handler leaves the remote subscription in place; incoming events
-            // then find a null delegate and are dropped.
+            // Removing the last handler releases the remote subscription; a later add subscribes
+            // again.
             remove
             {
                 this.m_maintEventDelegate = DelegateHelper.RemoveHandler(
                     this.m_maintEventDelegate, value);
+
+                if (this.m_maintEventDelegate == null && this.m_maintEvent != null)
+                {
+                    this.m_maintEvent.UnSubscribe();
+                    this.m_maintEvent.EventReceived -=
+                        new RemoteEventReceivedDelegate(
+                            m_maintenanceEvent_EventReceived);
+                    this.m_maintEvent = null;
+                }
             }
         }
         #endregion
