@@ -186,13 +186,13 @@ namespace jaltaRen.EnterpriseServices.Client
 						// Check Registry
 						try
 						{
-							Microsoft.Win32.RegistryKey key = RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, c_VERSION5_COMMON_SUBKEY);
+							using (Microsoft.Win32.RegistryKey key = RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, c_VERSION5_COMMON_SUBKEY))
 							if (key != null)
 							{
 								// The default "WCFTcp" covers a missing value, and that value is
 								// skipped because it matches the default already set. A value that
 								// does not parse is logged and the transport stays WCFTcp.
-								string transport = RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, c_VERSION5_COMMON_SUBKEY, false).GetValue(c_ProxyTransport, "WCFTcp") as string;
+								string transport = key.GetValue(c_ProxyTransport, "WCFTcp") as string;
 								if (!string.IsNullOrEmpty(transport) && !transport.ToString().Equals("WCFTcp"))
 								{
 									try
@@ -260,12 +260,16 @@ namespace jaltaRen.EnterpriseServices.Client
 			if (ConfigurationManager.AppSettings.HasKeys())
 			{
 				string strPort = ConfigurationManager.AppSettings.Get("WCFTcpPort");
-				// TryParse sets port to 0 when it fails, so a bad setting logs an error and this
-				// method returns 0, not the settings default.
+				// A bad setting logs an error and this method returns the settings default.
+				int parsed = port;
 				if ( (!string.IsNullOrEmpty(strPort)) && 
-					  !int.TryParse(strPort, out port))
+					  !int.TryParse(strPort, out parsed))
 				{
 					Logger.Log(Level.Error, typeof(ProxyHelper), "Bad WCFTcpPort configuration. Cannot convert to integer");
+				}
+				else
+				{
+					port = parsed;
 				}
 			}
 			return port;
