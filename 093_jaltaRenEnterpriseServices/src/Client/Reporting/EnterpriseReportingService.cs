@@ -327,10 +327,9 @@ namespace jaltaRen.EnterpriseServices.Client.Reporting
                 //we dont want to double up on our remote subscribe if the handler gets added twice
                 foreach (Delegate invoker in m_forecastDataChangedDelegate.GetInvocationList())
                 {
-                    // A second handler whose target object is already subscribed is dropped, even
-                    // if it is a different method; comparison is by Target only, so two static
-                    // handlers (both with a null Target) also count as duplicates.
-                    if (handler.Target == invoker.Target)
+                    // A second handler with the same target object and the same method as one
+                    // already subscribed is dropped; comparison is by Target and Method.
+                    if (handler.Target == invoker.Target && handler.Method == invoker.Method)
                     {
                         duplicateHandler = true;
                         break;
@@ -349,13 +348,14 @@ namespace jaltaRen.EnterpriseServices.Client.Reporting
             if (m_forcastDataChangedRemote == null)
             {
                 // Create an event object on a remote machine. 
-                m_forcastDataChangedRemote = new RemoteEvent("http://www.events.example/events/forecastdatachanged.evt");
+                RemoteEvent remote = new RemoteEvent("http://www.events.example/events/forecastdatachanged.evt");
 
                 // Have this class hook up to the remote event.
-                m_forcastDataChangedRemote.EventReceived += new RemoteEventReceivedDelegate(m_forcastDataChangedRemote_EventReceived);
+                remote.EventReceived += new RemoteEventReceivedDelegate(m_forcastDataChangedRemote_EventReceived);
 
                 // Finalize subscription to the remote event.
-                m_forcastDataChangedRemote.Subscribe();
+                remote.Subscribe();
+                m_forcastDataChangedRemote = remote;
             }
         }
 
