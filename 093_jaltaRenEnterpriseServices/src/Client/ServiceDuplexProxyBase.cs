@@ -52,6 +52,9 @@ namespace jaltaRen.EnterpriseServices.Client {
                 if (m_innerChannel != null) {
                     WcfUtils.Teardown(m_innerChannel as System.ServiceModel.ICommunicationObject);
                 }
+                if (m_innerChannelFactory != null) {
+                    WcfUtils.Teardown(m_innerChannelFactory as System.ServiceModel.ICommunicationObject);
+                }
 
                 // Duplex factory: the InstanceContext must already exist, or the callback side has
                 // no target for server calls.
