@@ -279,9 +279,9 @@ namespace jaltaRen.EnterpriseServices.Client
                 {
                     throw new ArgumentException("You must override ServerType and specify the server implementation of the interface");
                 }
-                Type iServerType = Type.GetType(ServerType, false);
-                // The type name is looked up without throwing, so an unknown ServerType reaches
-                // CreateInstance as null.
+                Type iServerType = Type.GetType(ServerType, true);
+                // The type name is looked up with throwing on, so an unknown ServerType fails with
+                // a type-load error before CreateInstance.
                 m_innerChannel = (T)Activator.CreateInstance(iServerType);
             }
 
@@ -411,6 +411,10 @@ namespace jaltaRen.EnterpriseServices.Client
                     {
                         WcfUtils.Teardown(lInnerChannel);
                     }
+                }
+                if (m_innerChannelFactory != null)
+                {
+                    WcfUtils.Teardown(m_innerChannelFactory);
                 }
                 m_innerChannelFactory = new ChannelFactory<T>(mBinding, mEndPoint);
                 m_innerChannel = m_innerChannelFactory.CreateChannel();
