@@ -239,6 +239,8 @@ namespace jaltaRen.EnterpriseServices.Client
                 {
                     return;
                 }
+
+                mIsRetryingToRegister = true;
             }
 
 
@@ -246,8 +248,8 @@ namespace jaltaRen.EnterpriseServices.Client
             {
                 lock (mReRegisterLock)
                 {
-                    // The check above and this set use separate locks, so two threads can both
-                    // pass the check before either sets the flag.
+                    // The flag is already set together with the check above, so setting it
+                    // again here changes nothing.
                     mIsRetryingToRegister = true;
                 }
 
@@ -311,7 +313,7 @@ namespace jaltaRen.EnterpriseServices.Client
                                     new RegisterServiceRequest(Authentication.Instance.CurrentIdentity.EndPoint));
 
                             // In Proxy mode every registered subscription endpoint is pointed at
-                            // the identity's listening URI and registered again. Only the last
+                            // the identity's listening URI and registered again. A failed
                             // response is kept for the success check below.
                             if (ProxyHelper.GetCurrentProxyMode() == ProxyMode.Proxy)
                             {
@@ -320,9 +322,13 @@ namespace jaltaRen.EnterpriseServices.Client
                                 {
                                     aEndPoint.ListeningUri =
                                         Authentication.Instance.CurrentIdentity.EndPoint.ListeningUri;
-                                    aRegisterServiceResponse =
+                                    RegisterServiceResponse aEndPointResponse =
                                         ServiceFactory.Communications.CreateMessagingService().
                                             RegisterService(new RegisterServiceRequest(aEndPoint));
+                                    if (aRegisterServiceResponse != null && !aRegisterServiceResponse.HasErrors)
+                                    {
+                                        aRegisterServiceResponse = aEndPointResponse;
+                                    }
                                 }
                             }
                         }
