@@ -160,7 +160,7 @@ namespace jaltaRen.EnterpriseServices.Communications
                 }
                 if (request.Message != null && request.Message.GetType() == typeof(ChatMessage))
                 { 
-                    RegistryKey Key = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, c_EXTENSIONS_SUBKEY, false);
+                    using (RegistryKey Key = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, c_EXTENSIONS_SUBKEY, false))
                     if (Key != null)
                     {
                         if (Key.GetValue(c_MSMQCHATLOGENABLED, "False").ToString().ToLower() == "true")
@@ -217,7 +217,7 @@ namespace jaltaRen.EnterpriseServices.Communications
             foreach (EndPoint p in participants)
             {
                 EndPoint receiver = SubscriptionManager.GetEndPointFromServiceIdentifier(p.Identifier.ToString());
-                if (receiver.IsListening && receiver.ListeningUri != MessagingConsts.AnonymousUserUri)
+                if (receiver != null && receiver.IsListening && receiver.ListeningUri != MessagingConsts.AnonymousUserUri)
                 {
                     XmlElement participantEntryElement = doc.CreateElement("Participant");
                     participantEntryElement.SetAttribute("ServiceIdentifier", p.Identifier.ToString());
@@ -245,14 +245,15 @@ namespace jaltaRen.EnterpriseServices.Communications
         /// <param name="content"></param>
         public void SendContentToMSMQ(string messageQueuePath, string content, long MaxNumberOfMessages, string MessageID)
         {
+            MessageQueue mq = null;
+            MessageEnumerator me = null;
             try
             {
-                MessageQueue mq;
                 mq = MessageQueueWrapper.CreateQueue(messageQueuePath);
                 bool messageExists = false;
                 long currentNumberOfMessages = 0;
                 
-                MessageEnumerator me = mq.GetMessageEnumerator2();
+                me = mq.GetMessageEnumerator2();
                 while (me.MoveNext())
                 {
                     currentNumberOfMessages++;
@@ -284,6 +285,13 @@ namespace jaltaRen.EnterpriseServices.Communications
             catch (Exception e)
             {
                 Logger.Log(Level.Error, new Token(typeof(MessagingService)), "OutputContentToMSMQ Failed {0}", e);
+            }
+            finally
+            {
+                if (me != null)
+                    me.Close();
+                if (mq != null)
+                    mq.Close();
             }
         }
 
@@ -443,7 +451,7 @@ namespace jaltaRen.EnterpriseServices.Communications
                         if (subscriptionInfo.IsListening && subscriptionInfo.ListeningUri != MessagingConsts.AnonymousUserUri)
                         {
                             //if the message implements IFilteredEventArgs, only publish it to those that will receive it
-                            string tempMessageString = message.ObjectData; //before we messed with the message probably
+                            string tempMessageString = message != null ? message.ObjectData : null; //before we messed with the message probably
                             if (ShouldSendMessage(message, subscriptionInfo))
                             {
                                 //take first chance to cancel. avoid sending events after its canceled
@@ -451,9 +459,10 @@ namespace jaltaRen.EnterpriseServices.Communications
                                     throw new OperationCanceledException(notificationUri);
 
                                 Publisher.Publish(sender, receiver, MessagingConsts.EventAction,
-                                    new Message(message));
+                                    message != null ? new Message(message) : null);
                             }
-                            message.ObjectData = tempMessageString;//retore the old string
+                            if (message != null)
+                                message.ObjectData = tempMessageString;//retore the old string
                         }
                     }
                     catch (Exception e)
@@ -470,7 +479,7 @@ namespace jaltaRen.EnterpriseServices.Communications
 
         private static bool ShouldSendMessage(Message aMessage, SubscriptionInfo aSubscriber)
         {
-            IFilteredEventArgs myEventArgs = aMessage.GetObject() as IFilteredEventArgs;
+            IFilteredEventArgs myEventArgs = aMessage != null ? aMessage.GetObject() as IFilteredEventArgs : null;
             if (myEventArgs != null)            
             {
                 myEventArgs.FilterExpression = aSubscriber.FilterExpression;
