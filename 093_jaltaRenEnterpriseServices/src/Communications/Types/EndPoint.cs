@@ -62,7 +62,7 @@ namespace jaltaRen.EnterpriseServices.Communications.Types
         {
             get
             {
-                return m_listeningUri.StartsWith("soap.tcp", StringComparison.OrdinalIgnoreCase);
+                return m_listeningUri != null && m_listeningUri.StartsWith("soap.tcp", StringComparison.OrdinalIgnoreCase);
             }
         }
 
