@@ -176,8 +176,12 @@ namespace jaltaRen.EnterpriseServices.Communications.Types
                 aList.Add(clonedChatUser);
             }
             ServiceIdentifier toIdentifier = new ServiceIdentifier(this.From.Identifier.ToUri());
-            jaltaRen.EnterpriseServices.Communications.Types.EndPoint from = new EndPoint(toIdentifier, this.From.ListeningUri);
+            jaltaRen.EnterpriseServices.Communications.Types.EndPoint from = this.From is ChatUser ? (EndPoint)((ChatUser)this.From).Clone() : new EndPoint(toIdentifier, this.From.ListeningUri);
             ChatMessage aNewChatMessage = new ChatMessage(new Guid(this.ID), Text.Clone() as string, aList, from);
+            aNewChatMessage.IsStatusRequestMessage = m_statusRequest;
+            aNewChatMessage.ObjectData = this.ObjectData;
+            aNewChatMessage.Created = this.Created;
+            aNewChatMessage.Received = this.Received;
             return aNewChatMessage;
         }
         #endregion
