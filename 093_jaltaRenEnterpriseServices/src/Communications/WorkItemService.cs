@@ -21,6 +21,8 @@ namespace jaltaRen.EnterpriseServices.Communications
 		{
 		}
 
+		private static readonly object AcquireLock = new object();
+
 		public AddResponse Add(AddRequest request)
 		{
 			AddResponse response = new AddResponse();
@@ -71,6 +73,7 @@ namespace jaltaRen.EnterpriseServices.Communications
 		{
 			AcquireResponse response = new AcquireResponse();
 
+			lock (AcquireLock)
 			try
 			{
 				jaltaRen.DataAccess.Commands.Communications.usp_SelecttblServices_QueueingByQueueID cmdSelect = new jaltaRen.DataAccess.Commands.Communications.usp_SelecttblServices_QueueingByQueueID();
