@@ -48,8 +48,8 @@ namespace jaltaRen.EnterpriseServices.Configuration.Messages
         /// </summary>
         public MccBackupRequest()
         {
-            // Every new request starts with the default table list; a caller or the XML serializer
-            // may replace it through Tables.
+            // Every new request starts with the default table list; a caller may replace it through
+            // Tables, and the XML serializer through TablesXml.
             m_tables = MCCpopulate();
         }
 
@@ -72,10 +72,21 @@ namespace jaltaRen.EnterpriseServices.Configuration.Messages
         /// <summary>
         /// The table(s) to backup
         /// </summary>
+        [XmlIgnore]
         public List<string> Tables
         {
             get { return m_tables; }
             set { m_tables = value; }
+        }
+
+        /// <summary>
+        /// The table(s) to backup, as written to and read from XML; reading replaces the whole list
+        /// </summary>
+        [XmlArray("Tables")]
+        public string[] TablesXml
+        {
+            get { return m_tables == null ? null : m_tables.ToArray(); }
+            set { m_tables = value == null ? null : new List<string>(value); }
         }
 
         /// <summary>
