@@ -63,7 +63,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
                 string[] lastAndFirst = strName.Split(',');
 
                 if (eWhichPart == eParseName.eFirstName)
-                    return lastAndFirst[1];
+                    return lastAndFirst[1].Trim();
                 else
                     return lastAndFirst[0];
             }
@@ -96,8 +96,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
 			{
                 if (drSearch.GetLength(0) > 1)
                     LogMsg(string.Format("{0}.DoesElementExist", this.ToString()), eMsgType.ERROR, string.Format("There is more than 1 dialable value = {0}", strDialable));
-                else
-                    return drSearch[0][C_STR_MS_VALUE_PKEY].ToString();
+                return drSearch[0][C_STR_MS_VALUE_PKEY].ToString();
 			}
 
 			return string.Empty;
@@ -147,22 +146,22 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
 			if ( m_dsData != null )
 			{
 				DataRow[] drs;
+				CFormReader.eDeviceType eDevice = m_eType;
 
 				if ( m_eType == CFormReader.eDeviceType.ExtensionMultilineSet || m_eType == CFormReader.eDeviceType.ExtensionStationService )
-					drs	= m_dsData.Devices.Select( string.Format("Pkey = {0}", (int)CFormReader.eDeviceType.ExtensionMultilineSet ));
-				else
-					drs	= m_dsData.Devices.Select( string.Format("Pkey = {0}", (int)m_eType ));
+					eDevice = CFormReader.eDeviceType.ExtensionMultilineSet;
+				drs	= m_dsData.Devices.Select( string.Format("Pkey = {0}", (int)eDevice ));
                 
 				if ( drs.Length <= 0 )
 				{
 					dsDevices.DevicesRow dr = m_dsData.Devices.NewDevicesRow();
-					dr.PKey = (int)m_eType;
-					dr.Name = m_eType.ToString();
+					dr.PKey = (int)eDevice;
+					dr.Name = eDevice.ToString();
 
 					m_dsData.Devices.Rows.Add( dr );
 
                     LogMsg(string.Format("{0}.ConfirmDeviceTypeInDevices", this.ToString()), 
-                        eMsgType.INFORMATION, string.Format("Added a row to the devices table to represent {0}", m_eType.ToString()));
+                        eMsgType.INFORMATION, string.Format("Added a row to the devices table to represent {0}", eDevice.ToString()));
 				}
 			}
 		}
