@@ -121,8 +121,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
                     string strName = mExpressionMatch.Groups[2].Value.Trim();
 
                     // advance to the next non-empty line
-                    strExpression = scForm[++i];
-                    while (strExpression.Length <= 0)
+                    strExpression = string.Empty;
+                    while (strExpression.Length <= 0 && i + 1 < nCol)
                         strExpression = scForm[++i];
 
                     if (Regex.IsMatch(strExpression, @"^\|{1} *(?:Group Reporting Number) *:{1} *([\d*#]+).+"))
