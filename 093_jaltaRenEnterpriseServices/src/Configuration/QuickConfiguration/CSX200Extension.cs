@@ -74,9 +74,9 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
                 // Group 1 is the dialable number (digits, * or #) and group 2 is the rest of the
                 // line, taken as the name. The three leading slash-separated numbers and the other
                 // numeric columns are matched but not captured.
-                if(Regex.IsMatch(strLine, "^(?:[\\d]+/{1}[\\d]+/{1}[\\d]+) +(?:[\\d]+) +([\\d*#]+) +(?:[\\d+]) +(?:[\\d]+) +(?:[\\da-zA-Z]+) +(?:[\\d ]+) +(.+)"))
+                if(Regex.IsMatch(strLine, "^(?:[\\d]+/{1}[\\d]+/{1}[\\d]+) +(?:[\\d]+) +([\\d*#]+) +(?:[\\d]+) +(?:[\\d]+) +(?:[\\da-zA-Z]+) +(?:[\\d ]+) +(.+)"))
                 {
-                    oMatch = Regex.Match(strLine, "^(?:[\\d]+/{1}[\\d]+/{1}[\\d]+) +(?:[\\d]+) +([\\d*#]+) +(?:[\\d+]) +(?:[\\d]+) +(?:[\\da-zA-Z]+) +(?:[\\d ]+) +(.+)");
+                    oMatch = Regex.Match(strLine, "^(?:[\\d]+/{1}[\\d]+/{1}[\\d]+) +(?:[\\d]+) +([\\d*#]+) +(?:[\\d]+) +(?:[\\d]+) +(?:[\\da-zA-Z]+) +(?:[\\d ]+) +(.+)");
                     if (!AddExtension(oMatch.Groups[1].Value.Trim(), oMatch.Groups[2].Value.Trim(), m_iFKMediaServer))
                         throw new System.ApplicationException(String.Format("CSX200Extension::ParseForm FAILS: Can't add extension {0}.", oMatch.Groups[1].Value.Trim()));
                 }
