@@ -185,9 +185,9 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
             {
                 strCurrent = scForm[iLine];
                 // Test to see if the caret-segregated data conforms to our format.
-                if (System.Text.RegularExpressions.Regex.IsMatch(strCurrent,"^\\|{1}([^\\|]+)\\|{1}(.{1})\\|{1}([\\d*#]+) *\\|{1}[^\\|]{1}\\|{1}[0-9a-zA-Z]* *\\|{1}[^\\|]*\\|{1}([^\\|]+)\\|{1}"))
+                if (System.Text.RegularExpressions.Regex.IsMatch(strCurrent,"^\\|{1}([^\\|]+)\\|{1}([^\\|]+)\\|{1} *([\\d*#]+) *\\|{1}[^\\|]{1}\\|{1}[0-9a-zA-Z]* *\\|{1}[^\\|]*\\|{1}([^\\|]+)\\|{1}"))
                 {
-                    m = System.Text.RegularExpressions.Regex.Match(strCurrent, "^\\|{1}([^\\|]+)\\|{1}(.{1})\\|{1}([\\d*#]+) *\\|{1}[^\\|]{1}\\|{1}[0-9a-zA-Z]* *\\|{1}[^\\|]*\\|{1}([^\\|]+)\\|{1}");
+                    m = System.Text.RegularExpressions.Regex.Match(strCurrent, "^\\|{1}([^\\|]+)\\|{1}([^\\|]+)\\|{1} *([\\d*#]+) *\\|{1}[^\\|]{1}\\|{1}[0-9a-zA-Z]* *\\|{1}[^\\|]*\\|{1}([^\\|]+)\\|{1}");
                     strName = m.Groups[1].Value.Trim();
                     strIsPrime = m.Groups[2].Value.Trim();
                     strDialable = m.Groups[3].Value.Trim();
