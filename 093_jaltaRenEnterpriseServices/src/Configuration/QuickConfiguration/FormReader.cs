@@ -435,6 +435,8 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
             bool bNotSupported = true;
             eDeviceType eType = eDeviceType.Unknown;
 
+            try
+            {
             // Keep looking for forms, breaking out when there are no more forms so we can close it cleanly
             eType = FindAForm();
             while (eType != eDeviceType.Unknown)
@@ -452,9 +454,13 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
                 eType = FindAForm();
             }
 
-            // This close is needed before CouldBeOpsMan, which opens the same file again into the
-            // same field.
-            CloseFile();
+            }
+            finally
+            {
+                // This close is needed before CouldBeOpsMan, which opens the same file again into the
+                // same field.
+                CloseFile();
+            }
 
             if (bNotSupported && CouldBeOpsMan())
             {
