@@ -55,10 +55,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
             bool isBaseTable;
             Table t;
 
-            // Every child node is treated as a table, including comment or whitespace nodes. Those
-            // nodes have null Attributes and fail on the next line.
+            // Every child element is treated as a table. Comment or whitespace nodes have no
+            // attributes and are skipped.
             foreach (XmlNode node in m_XmlElementRoot.ChildNodes)
             {
+                if (node.NodeType != XmlNodeType.Element)
+                    continue;
                 name = node.Attributes.GetNamedItem(XML_ATTRIBUTE_NAME).Value;
                 // bool.Parse accepts only "true" or "false", in any case and with surrounding
                 // whitespace allowed. Any other value throws FormatException.
