@@ -106,6 +106,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
             {
                 if (reader != null)
                     reader.Close();
+                if (preVersion4ChkReader != null)
+                    preVersion4ChkReader.Close();
             }
             return transformer;
         }
