@@ -1052,8 +1052,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
         /// Copies each version 4 column into the version 5 row, skipping the first primary key
         /// field and comparing names without regard to case. Columns missing from version 5 are
         /// logged as warnings. Where the types differ, the value goes into the column's RM_
-        /// placeholder. This only works for foreign key columns, which have placeholders. Any other
-        /// mismatch throws, and the exception is only traced, so that value is lost without notice.
+        /// placeholder when one exists, and otherwise is converted into the version 5 column. A
+        /// value that cannot be copied is traced and logged as a warning.
         /// </summary>
         private void CopyRowsFromV4DTToV5DT_IgnoreFKs(DataRow v4Row, DataRow v5Row, Table controlTable)
         {
@@ -1094,13 +1094,18 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
                         (column.DataType == System.Type.GetType("System.Byte") &&
                         v5Column.DataType == System.Type.GetType("System.SByte")))
                         v5Row[v5Column] = v4Row[column];
-                    else
+                    else if (v5Row.Table.Columns.Contains(string.Format(RM_REPLACE_INT, column.ColumnName)))
                         v5Row[string.Format(RM_REPLACE_INT, column.ColumnName)] = v4Row[column];
+                    else
+                        v5Row[v5Column] = v4Row[column];
                 }
                 catch (Exception e)
                 {
 
                     System.Diagnostics.Trace.WriteLine(e.ToString());
+                    MessageManager.LogWarning(string.Format(
+                        "The column {0} in table {1} could not be copied to the version 5 schema: {2}",
+                        column.ColumnName, column.Table.TableName, e.Message));
                 }
             }
         }
@@ -1583,12 +1588,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
 
                 MessageManager.LogVerbose("Retrieving SMTP values from Registry");
 
-                string server = Registry.LocalMachine.OpenSubKey(c_PATHTO_CCMENTERPRISE).GetValue(c_MAILSERVER) as string;
-                string user = Registry.LocalMachine.OpenSubKey(c_PATHTO_CCMENTERPRISE).GetValue(c_SMTPUSERNAME) as string;
-                string pw = Registry.LocalMachine.OpenSubKey(c_PATHTO_CCMENTERPRISE).GetValue(c_SMTPPASSWORD) as string;
-                string email = Registry.LocalMachine.OpenSubKey(c_PATHTO_CCMENTERPRISE).GetValue(c_FROMADDRESS) as string;
-                string port = Registry.LocalMachine.OpenSubKey(c_PATHTO_CCMENTERPRISE).GetValue(c_SMTPPORT) as string;
-                string ssl = Registry.LocalMachine.OpenSubKey(c_PATHTO_CCMENTERPRISE).GetValue(c_SSL) as string;
+                string server, user, pw, email, port, ssl;
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(c_PATHTO_CCMENTERPRISE))
+                {
+                    server = key.GetValue(c_MAILSERVER) as string;
+                    user = key.GetValue(c_SMTPUSERNAME) as string;
+                    pw = key.GetValue(c_SMTPPASSWORD) as string;
+                    email = key.GetValue(c_FROMADDRESS) as string;
+                    port = key.GetValue(c_SMTPPORT) as string;
+                    ssl = key.GetValue(c_SSL) as string;
+                }
 
 
                 if (this.m_v5DS.Tables.Contains("tblSmtpServers"))
