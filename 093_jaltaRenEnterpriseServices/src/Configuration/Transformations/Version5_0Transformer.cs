@@ -357,7 +357,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
                     for (int i = (rowCount - 1); i >= 0; i--)
                     {
                         DataRow row = m_v5DS.Tables[c_SUBMITTED_FR].Rows[i];
-                        if (row["FKBaseReport"].ToString().Length > 0 && !row["FKBaseReport"].ToString().Equals(Guid.Empty))
+                        if (row["FKBaseReport"].ToString().Length > 0 && !row["FKBaseReport"].ToString().Equals(Guid.Empty.ToString()))
                         {
                             Guid fkGuid = new Guid(row["FKBaseReport"].ToString());
                             // Rows.Find needs a primary key on the report base table, which comes
@@ -430,12 +430,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
                 MessageManager.LogVerbose("We need to setup the SMTP server. Version 4.5 did not have this");
                 MessageManager.LogVerbose("Retrieving SMTP values from Registry");
 
-                string MailServer = Registry.LocalMachine.OpenSubKey(c_PATHTO_CCMENTERPRISE).GetValue(c_MAILSERVER) as string;
-                string SmtpUserName = Registry.LocalMachine.OpenSubKey(c_PATHTO_CCMENTERPRISE).GetValue(c_SMTPUSERNAME) as string;
-                string SmtpPassword = Registry.LocalMachine.OpenSubKey(c_PATHTO_CCMENTERPRISE).GetValue(c_SMTPPASSWORD) as string;
-                string FromAddress = Registry.LocalMachine.OpenSubKey(c_PATHTO_CCMENTERPRISE).GetValue(c_FROMADDRESS) as string;
-                string SmtpPort = Registry.LocalMachine.OpenSubKey(c_PATHTO_CCMENTERPRISE).GetValue(c_SMTPPORT) as string;
-                string Ssl = Registry.LocalMachine.OpenSubKey(c_PATHTO_CCMENTERPRISE).GetValue(c_SSL) as string;
+                string MailServer, SmtpUserName, SmtpPassword, FromAddress, SmtpPort, Ssl;
+                using (RegistryKey enterpriseKey = Registry.LocalMachine.OpenSubKey(c_PATHTO_CCMENTERPRISE))
+                {
+                    MailServer = enterpriseKey.GetValue(c_MAILSERVER) as string;
+                    SmtpUserName = enterpriseKey.GetValue(c_SMTPUSERNAME) as string;
+                    SmtpPassword = enterpriseKey.GetValue(c_SMTPPASSWORD) as string;
+                    FromAddress = enterpriseKey.GetValue(c_FROMADDRESS) as string;
+                    SmtpPort = enterpriseKey.GetValue(c_SMTPPORT) as string;
+                    Ssl = enterpriseKey.GetValue(c_SSL) as string;
+                }
 
                 // Check if a data table to store the SMPT server was loaded,
                 // if so load it and configure it with the information above
