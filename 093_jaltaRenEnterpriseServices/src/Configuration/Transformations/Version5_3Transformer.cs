@@ -48,8 +48,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
         }
 
         /// <summary>
-        /// Order matters: report cleanup runs on both sets before backup rows are read, so fixes
-        /// apply to schema-only tables; constraints stay off until every merge and SMTP row is in
+        /// Order matters: report cleanup runs on both sets after backup rows are read, so fixes
+        /// apply to the backup rows; constraints stay off until every merge and SMTP row is in
         /// place.
         /// </summary>
         public DataSet Tranform()
@@ -73,6 +73,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
                     backupDs.ReadXmlSchema(m_schemaFilePath);
                 }
 
+                // The backup XML is read before cleanup, so the cleanup steps below see the
+                // backup rows.
+                backupDs.ReadXml(new StringReader(this.m_dsInfo), System.Data.XmlReadMode.Auto);
+
                 UpdateFlexibleReports(backupDs);
                 UpdateFlexibleReports(m_v5DS);
 
@@ -84,10 +88,6 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
 
                 UpdateReportBaseFKRenderType(backupDs);
                 UpdateReportBaseFKRenderType(m_v5DS);
-
-                // The backup XML is read only after cleanup, so the cleanup steps above see the
-                // schema with no backup rows.
-                backupDs.ReadXml(new StringReader(this.m_dsInfo), System.Data.XmlReadMode.Auto);
 
                 List<string> exceptTables = new List<string>();
                 // The ANI table is skipped here because it is rebuilt from the install file in
@@ -286,7 +286,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
             if (subjectSet.Tables.Contains(c_REPORT_BASE) && subjectSet.Tables[c_REPORT_BASE].Rows.Count > 0)
             {
                 // select all report base rows that contain a flexible report fk?
-                DataRow[] orphanedFR = subjectSet.Tables[c_REPORT_BASE].Select(string.Format("FKFlexibleReport <> '00000000-0000-0000-0000-000000000000' or fkFlexibleReport is not null"));
+                DataRow[] orphanedFR = subjectSet.Tables[c_REPORT_BASE].Select(string.Format("fkFlexibleReport is not null and FKFlexibleReport <> '00000000-0000-0000-0000-000000000000'"));
                 if (orphanedFR.Length > 0)
                 {
                     foreach (DataRow dr in orphanedFR)
@@ -360,12 +360,22 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
 
                 // A missing registry key makes OpenSubKey return null and throws here; the catch
                 // logs it and the transform goes on.
-                String mailServer = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Version5_3Transformer.c_PATHTO_CCMENTERPRISE).GetValue(Version5_3Transformer.c_MAILSERVER) as String;
-                String fromUserName = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Version5_3Transformer.c_PATHTO_CCMENTERPRISE).GetValue(Version5_3Transformer.c_SMTPUSERNAME) as string;
-                String fromPassword = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Version5_3Transformer.c_PATHTO_CCMENTERPRISE).GetValue(Version5_3Transformer.c_SMTPPASSWORD) as string;
-                String fromAddress = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Version5_3Transformer.c_PATHTO_CCMENTERPRISE).GetValue(Version5_3Transformer.c_FROMADDRESS) as string;
-                String smtpPort = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Version5_3Transformer.c_PATHTO_CCMENTERPRISE).GetValue(Version5_3Transformer.c_SMTPPORT) as string;
-                String ssl = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Version5_3Transformer.c_PATHTO_CCMENTERPRISE).GetValue(Version5_3Transformer.c_SSL) as string;
+                Microsoft.Win32.RegistryKey enterpriseKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Version5_3Transformer.c_PATHTO_CCMENTERPRISE);
+                String mailServer, fromUserName, fromPassword, fromAddress, smtpPort, ssl;
+                try
+                {
+                    mailServer = enterpriseKey.GetValue(Version5_3Transformer.c_MAILSERVER) as String;
+                    fromUserName = enterpriseKey.GetValue(Version5_3Transformer.c_SMTPUSERNAME) as string;
+                    fromPassword = enterpriseKey.GetValue(Version5_3Transformer.c_SMTPPASSWORD) as string;
+                    fromAddress = enterpriseKey.GetValue(Version5_3Transformer.c_FROMADDRESS) as string;
+                    smtpPort = enterpriseKey.GetValue(Version5_3Transformer.c_SMTPPORT) as string;
+                    ssl = enterpriseKey.GetValue(Version5_3Transformer.c_SSL) as string;
+                }
+                finally
+                {
+                    if (enterpriseKey != null)
+                        enterpriseKey.Close();
+                }
                
 
                 if (m_v5DS.Tables.Contains("tblSmtpServers"))
