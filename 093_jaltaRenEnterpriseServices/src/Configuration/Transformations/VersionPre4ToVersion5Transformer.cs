@@ -42,13 +42,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
         #region Constructors
         public VersionPre4ToVersion5Transformer()
         {
-            configureLogging();
-            logMessage("VersionPre4ToVersion5Transformer initializing.");
             
             m_TempConnectionString = jaltaRen.Configuration.EnterpriseServices.Properties.Settings.Default.DefaultSQLExpressString;
             m_DatabaseDirectory = Path.Combine(InstallDir, @"Database\");
             m_ESDirectory = Path.Combine(InstallDir, @"Websites\EnterpriseServicesWeb\");
             m_LoggingDirectory = Path.Combine(InstallDir, @"Logs\");
+            configureLogging();
+            logMessage("VersionPre4ToVersion5Transformer initializing.");
             m_TableExclusionListConfigLocation = jaltaRen.Configuration.EnterpriseServices.Settings.SettingsManager.Instance.GetSettings().ESConfigurationSettings.BackupPre45ExclusionFileLocation.ToString();
             m_TableListConfigLocation = jaltaRen.Configuration.EnterpriseServices.Settings.SettingsManager.Instance.GetSettings().ESConfigurationSettings.BackupPre45FileLocation.ToString();
         }
@@ -83,7 +83,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
         {
             get
             {
-                return m_ds.ToString();
+                return m_ds == null ? null : m_ds.GetXml();
             }
         }
         #endregion
@@ -147,15 +147,18 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
                 // Each step runs on its own thread, but Join blocks until it finishes, so the
                 // steps still run one after another. The static lock serializes them across all
                 // instances, which share the fixed temporary database name.
-                ThreadStart attachDBThreadDelegate = delegate() { attachTempDB(); };
+                Exception attachError = null;
+                ThreadStart attachDBThreadDelegate = delegate() { try { attachTempDB(); } catch (Exception attachEx) { attachError = attachEx; } };
                 Thread attachDBThread = new Thread(attachDBThreadDelegate);
                 attachDBThread.Start();
                 attachDBThread.Join();
+                if (attachError != null)
+                    throw attachError;
             }
 
             // Stays false when validateClientSetup switched to the override connection, because
-            // attachTempDB then skips the attach.
-            if (m_AttachSuccessful)
+            // attachTempDB then skips the attach, so the override case is let through separately.
+            if (m_AttachSuccessful || !m_isAutomated)
             {
                 try
                 {
@@ -172,10 +175,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
 
                     lock (syncObject)
                     {
-                        ThreadStart restoreThreadDelegate = delegate() { restoreToVersion4568(); };
+                        Exception restoreError = null;
+                        ThreadStart restoreThreadDelegate = delegate() { try { restoreToVersion4568(); } catch (Exception restoreEx) { restoreError = restoreEx; } };
                         Thread restoreThread = new Thread(restoreThreadDelegate);
                         restoreThread.Start();
                         restoreThread.Join();
+                        if (restoreError != null)
+                            throw restoreError;
                     }
                     //-------------------- - -RESTORE ---------------------------------
 
@@ -186,10 +192,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
 
                     lock (syncObject)
                     {
-                        ThreadStart backupThreadDelegate = delegate() { backupToVersion4568(); };
+                        Exception backupError = null;
+                        ThreadStart backupThreadDelegate = delegate() { try { backupToVersion4568(); } catch (Exception backupEx) { backupError = backupEx; } };
                         Thread backupThread = new Thread(backupThreadDelegate);
                         backupThread.Start();
                         backupThread.Join();
+                        if (backupError != null)
+                            throw backupError;
                     }
                     //------------------------------ BACKUP ------------------------------
 
@@ -363,6 +372,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
             }
             catch (Exception)
             {
+                throw;
 
             }
             if (cds.LastError != null)
