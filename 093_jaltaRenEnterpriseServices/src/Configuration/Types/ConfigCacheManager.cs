@@ -209,6 +209,7 @@ namespace jaltaRen.EnterpriseServices.Configuration.Types
                     Logger.Log(Level.Exception, "{0} {1}", dtInfo, e);
 
                     DataSetCache.GetInstance().ClearCache(response.Data);
+                    response.Data = null;
 
                 }
             }
