@@ -58,101 +58,101 @@ namespace jaltaRen.EnterpriseServices.Configuration.Types {
             this.tabletblEnterpriseConfig_Node.Constraints.Add(new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_AlarmRules_tblEnterpriseConfig_Node_fk_constraint", new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node_AlarmRules.PkeyColumn}, new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node.FKAlarmRuleColumn}));
-            global::System.Data.ForeignKeyConstraint fkc = ((global::System.Data.ForeignKeyConstraint)(this.tabletblEnterpriseConfig_Node.Constraints.Add(new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Site_tblEnterpriseConfig_Node_fk_constraint", new global::System.Data.DataColumn[] {
+            global::System.Data.ForeignKeyConstraint fkc = ((global::System.Data.ForeignKeyConstraint)(this.AddForeignKey(this.tabletblEnterpriseConfig_Node, new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Site_tblEnterpriseConfig_Node_fk_constraint", new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Site.PkeyColumn}, new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node.FKSiteColumn}))));
             fkc.AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
             fkc.DeleteRule = global::System.Data.Rule.Cascade;
             fkc.UpdateRule = global::System.Data.Rule.Cascade;
-            fkc = ((global::System.Data.ForeignKeyConstraint)(this.tabletblEnterpriseConfig_Node_Attributes_3300ICPMiTAI.Constraints.Add(new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI_fk" +
+            fkc = ((global::System.Data.ForeignKeyConstraint)(this.AddForeignKey(this.tabletblEnterpriseConfig_Node_Attributes_3300ICPMiTAI, new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Node_Attributes_3300ICPMiTAI_fk" +
                             "_constraint", new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node.PkeyColumn}, new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node_Attributes_3300ICPMiTAI.FKNodeColumn}))));
             fkc.AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
             fkc.DeleteRule = global::System.Data.Rule.Cascade;
             fkc.UpdateRule = global::System.Data.Rule.Cascade;
-            fkc = ((global::System.Data.ForeignKeyConstraint)(this.tabletblEnterpriseConfig_Node_Attributes_Exchange.Constraints.Add(new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Node_Attributes_Exchange_fk_c" +
+            fkc = ((global::System.Data.ForeignKeyConstraint)(this.AddForeignKey(this.tabletblEnterpriseConfig_Node_Attributes_Exchange, new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Node_Attributes_Exchange_fk_c" +
                             "onstraint", new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node.PkeyColumn}, new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node_Attributes_Exchange.FKNodeColumn}))));
             fkc.AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
             fkc.DeleteRule = global::System.Data.Rule.Cascade;
             fkc.UpdateRule = global::System.Data.Rule.Cascade;
-            fkc = ((global::System.Data.ForeignKeyConstraint)(this.tabletblEnterpriseConfig_Node_Attributes_iQueue.Constraints.Add(new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Node_Attributes_iQueue_fk_cons" +
+            fkc = ((global::System.Data.ForeignKeyConstraint)(this.AddForeignKey(this.tabletblEnterpriseConfig_Node_Attributes_iQueue, new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Node_Attributes_iQueue_fk_cons" +
                             "traint", new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node.PkeyColumn}, new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node_Attributes_iQueue.FKNodeColumn}))));
             fkc.AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
             fkc.DeleteRule = global::System.Data.Rule.Cascade;
             fkc.UpdateRule = global::System.Data.Rule.Cascade;
-            fkc = ((global::System.Data.ForeignKeyConstraint)(this.tabletblEnterpriseConfig_Node_Attributes_SX200.Constraints.Add(new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Node_Attributes_SX200_fk_con" +
+            fkc = ((global::System.Data.ForeignKeyConstraint)(this.AddForeignKey(this.tabletblEnterpriseConfig_Node_Attributes_SX200, new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Node_Attributes_SX200_fk_con" +
                             "straint", new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node.PkeyColumn}, new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node_Attributes_SX200.FKNodeColumn}))));
             fkc.AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
             fkc.DeleteRule = global::System.Data.Rule.Cascade;
             fkc.UpdateRule = global::System.Data.Rule.Cascade;
-            fkc = ((global::System.Data.ForeignKeyConstraint)(this.tabletblEnterpriseConfig_Node_Attributes_SX2000ACD.Constraints.Add(new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Node_Attributes_SX2000ACD_fk" +
+            fkc = ((global::System.Data.ForeignKeyConstraint)(this.AddForeignKey(this.tabletblEnterpriseConfig_Node_Attributes_SX2000ACD, new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Node_Attributes_SX2000ACD_fk" +
                             "_constraint", new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node.PkeyColumn}, new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node_Attributes_SX2000ACD.FKNodeColumn}))));
             fkc.AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
             fkc.DeleteRule = global::System.Data.Rule.Cascade;
             fkc.UpdateRule = global::System.Data.Rule.Cascade;
-            fkc = ((global::System.Data.ForeignKeyConstraint)(this.tabletblEnterpriseConfig_Node_Attributes_SX2000MiTAI.Constraints.Add(new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Node_Attributes_SX2000MiTAI_f" +
+            fkc = ((global::System.Data.ForeignKeyConstraint)(this.AddForeignKey(this.tabletblEnterpriseConfig_Node_Attributes_SX2000MiTAI, new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Node_Attributes_SX2000MiTAI_f" +
                             "k_constraint", new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node.PkeyColumn}, new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node_Attributes_SX2000MiTAI.FKNodeColumn}))));
             fkc.AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
             fkc.DeleteRule = global::System.Data.Rule.Cascade;
             fkc.UpdateRule = global::System.Data.Rule.Cascade;
-            fkc = ((global::System.Data.ForeignKeyConstraint)(this.tabletblEnterpriseConfig_Node_Attributes_SX2000UCD.Constraints.Add(new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Node_Attributes_SX2000UCD_fk" +
+            fkc = ((global::System.Data.ForeignKeyConstraint)(this.AddForeignKey(this.tabletblEnterpriseConfig_Node_Attributes_SX2000UCD, new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Node_Attributes_SX2000UCD_fk" +
                             "_constraint", new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node.PkeyColumn}, new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node_Attributes_SX2000UCD.FKNodeColumn}))));
             fkc.AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
             fkc.DeleteRule = global::System.Data.Rule.Cascade;
             fkc.UpdateRule = global::System.Data.Rule.Cascade;
-            fkc = ((global::System.Data.ForeignKeyConstraint)(this.tabletblEnterpriseConfig_Node_Attributes_SX200RT.Constraints.Add(new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Node_Attributes_SX200RT_fk_" +
+            fkc = ((global::System.Data.ForeignKeyConstraint)(this.AddForeignKey(this.tabletblEnterpriseConfig_Node_Attributes_SX200RT, new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Node_Attributes_SX200RT_fk_" +
                             "constraint", new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node.PkeyColumn}, new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node_Attributes_SX200RT.FKNodeColumn}))));
             fkc.AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
             fkc.DeleteRule = global::System.Data.Rule.Cascade;
             fkc.UpdateRule = global::System.Data.Rule.Cascade;
-            fkc = ((global::System.Data.ForeignKeyConstraint)(this.tabletblEnterpriseConfig_Site.Constraints.Add(new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Enterprise_tblEnterpriseConfig_Site_fk_constraint", new global::System.Data.DataColumn[] {
+            fkc = ((global::System.Data.ForeignKeyConstraint)(this.AddForeignKey(this.tabletblEnterpriseConfig_Site, new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Enterprise_tblEnterpriseConfig_Site_fk_constraint", new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Enterprise.PkeyColumn}, new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Site.FKEnterpriseColumn}))));
             fkc.AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
             fkc.DeleteRule = global::System.Data.Rule.Cascade;
             fkc.UpdateRule = global::System.Data.Rule.Cascade;
-            fkc = ((global::System.Data.ForeignKeyConstraint)(this.tabletblEnterpriseConfig_Site.Constraints.Add(new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Site_fk_constraint", new global::System.Data.DataColumn[] {
+            fkc = ((global::System.Data.ForeignKeyConstraint)(this.AddForeignKey(this.tabletblEnterpriseConfig_Site, new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Node_tblEnterpriseConfig_Site_fk_constraint", new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Node.PkeyColumn}, new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Site.FKNodeToClockAgainstColumn}))));
             fkc.AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
             fkc.DeleteRule = global::System.Data.Rule.Cascade;
             fkc.UpdateRule = global::System.Data.Rule.Cascade;
-            fkc = ((global::System.Data.ForeignKeyConstraint)(this.tabletblEnterpriseConfig_Site.Constraints.Add(new global::System.Data.ForeignKeyConstraint("FK_tblSmtpServers_tblEnterpriseConfig_Site", new global::System.Data.DataColumn[] {
+            fkc = ((global::System.Data.ForeignKeyConstraint)(this.AddForeignKey(this.tabletblEnterpriseConfig_Site, new global::System.Data.ForeignKeyConstraint("FK_tblSmtpServers_tblEnterpriseConfig_Site", new global::System.Data.DataColumn[] {
                             this.tabletblSmtpServers.PkeyColumn}, new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Site.FKSmtpServerColumn}))));
             fkc.AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
             fkc.DeleteRule = global::System.Data.Rule.Cascade;
             fkc.UpdateRule = global::System.Data.Rule.Cascade;
-            fkc = ((global::System.Data.ForeignKeyConstraint)(this.tabletblEnterpriseConfig_Site_Priority.Constraints.Add(new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Site_tblEnterpriseConfig_Site_Priority_fk_constraint" +
+            fkc = ((global::System.Data.ForeignKeyConstraint)(this.AddForeignKey(this.tabletblEnterpriseConfig_Site_Priority, new global::System.Data.ForeignKeyConstraint("tblEnterpriseConfig_Site_tblEnterpriseConfig_Site_Priority_fk_constraint" +
                             "", new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Site.PkeyColumn}, new global::System.Data.DataColumn[] {
                             this.tabletblEnterpriseConfig_Site_Priority.FKSiteColumn}))));
             fkc.AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
             fkc.DeleteRule = global::System.Data.Rule.Cascade;
             fkc.UpdateRule = global::System.Data.Rule.Cascade;
-            fkc = ((global::System.Data.ForeignKeyConstraint)(this.tabletblConfig_AccountCodeGroupMembers.Constraints.Add(new global::System.Data.ForeignKeyConstraint("tblConfig_AccountCodeGroup_tblConfig_AccountCodeGroupMembers_fk_constraint" +
+            fkc = ((global::System.Data.ForeignKeyConstraint)(this.AddForeignKey(this.tabletblConfig_AccountCodeGroupMembers, new global::System.Data.ForeignKeyConstraint("tblConfig_AccountCodeGroup_tblConfig_AccountCodeGroupMembers_fk_constraint" +
                             "", new global::System.Data.DataColumn[] {
                             this.tabletblConfig_AccountCodeGroup.PkeyColumn}, new global::System.Data.DataColumn[] {
                             this.tabletblConfig_AccountCodeGroupMembers.FKAccountCodeGroupColumn}))));
             fkc.AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
             fkc.DeleteRule = global::System.Data.Rule.Cascade;
             fkc.UpdateRule = global::System.Data.Rule.Cascade;
-            fkc = ((global::System.Data.ForeignKeyConstraint)(this.tabletblConfig_AccountCodeGroupMembers.Constraints.Add(new global::System.Data.ForeignKeyConstraint("tblConfig_AccountCode_tblConfig_AccountCodeGroupMembers_fk_constraint", new global::System.Data.DataColumn[] {
+            fkc = ((global::System.Data.ForeignKeyConstraint)(this.AddForeignKey(this.tabletblConfig_AccountCodeGroupMembers, new global::System.Data.ForeignKeyConstraint("tblConfig_AccountCode_tblConfig_AccountCodeGroupMembers_fk_constraint", new global::System.Data.DataColumn[] {
                             this.tabletblConfig_AccountCode.PkeyColumn}, new global::System.Data.DataColumn[] {
                             this.tabletblConfig_AccountCodeGroupMembers.FKAccountCodeColumn}))));
             fkc.AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
@@ -258,6 +258,12 @@ namespace jaltaRen.EnterpriseServices.Configuration.Types {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
         private bool ShouldSerializetblEnterpriseConfig_Node() {
             return false;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private global::System.Data.ForeignKeyConstraint AddForeignKey(global::System.Data.DataTable table, global::System.Data.ForeignKeyConstraint constraint) {
+            table.Constraints.Add(constraint);
+            return constraint;
         }
     }
 }
