@@ -317,7 +317,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
                             this.tableHuntGroup.FkSecondaryMediaServerColumn});
             this.tableHuntGroup.Constraints.Add(fkc);
             fkc.AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
-            fkc.DeleteRule = global::System.Data.Rule.Cascade;
+            fkc.DeleteRule = global::System.Data.Rule.SetNull;
             fkc.UpdateRule = global::System.Data.Rule.Cascade;
             this.Relations.Add(this.relationMediaServerRowByMediaServer_Id_Fk_HuntGroup_FkSecondaryMedia);
             this.relationFK_MediaServer_HuntGroup = new global::System.Data.DataRelation("FK_MediaServer_HuntGroup", new global::System.Data.DataColumn[] {
@@ -334,6 +334,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types {
             // the ring groups' media servers, as the hunt groups' (152's DeviceSyncEngine reads them)
             this.Relations.Add(new global::System.Data.DataRelation("MediaServer_Id_Fk_RingGroup_FkMediaServer", this.tableMediaServer.IdColumn, this.tableRingGroup.FkMediaServerColumn, true));
             this.Relations.Add(new global::System.Data.DataRelation("MediaServer_Id_Fk_RingGroup_FkSecondaryMediaServer", this.tableMediaServer.IdColumn, this.tableRingGroup.FkSecondaryMediaServerColumn, true));
+            this.Relations["MediaServer_Id_Fk_RingGroup_FkSecondaryMediaServer"].ChildKeyConstraint.DeleteRule = global::System.Data.Rule.SetNull;
             this.relationExtension_Id_HuntGroupMember_FkExtension = new global::System.Data.DataRelation("Extension_Id_HuntGroupMember_FkExtension", new global::System.Data.DataColumn[] {
                         this.tableExtension.IdColumn}, new global::System.Data.DataColumn[] {
                         this.tableHuntGroupMember.FkExtensionColumn}, false);
