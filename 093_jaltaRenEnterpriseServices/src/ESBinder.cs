@@ -19,9 +19,9 @@ namespace jaltaRen.EnterpriseServices
             Type typeToDeserialize = null;
             if (assemblyName != null)
             {
-                // An assembly name with no comma makes IndexOf return -1, and Substring then
-                // throws.
-                string alias = assemblyName.Substring(0, assemblyName.IndexOf(","));
+                // An assembly name with no comma is already the short name and is used whole.
+                int comma = assemblyName.IndexOf(",");
+                string alias = comma < 0 ? assemblyName : assemblyName.Substring(0, comma);
                 typeToDeserialize = Type.GetType(
                     string.Format("{0}, {1}",
                     typeName, alias));
