@@ -429,12 +429,17 @@ namespace jaltaRen.EnterpriseServices
                     // A missing subkey makes OpenSubKey32Bit's result null and the call throws. A
                     // non-string value makes the cast throw. Both land in the catch and leave
                     // serverAddress empty.
-                    string REG_EnterpriseIPAddress = (string)RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, c_VERSION5_COMMON_SUBKEY).GetValue( c_ENTERPRISEIPADDRESS, string.Empty );
+                    using (var commonKey = RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, c_VERSION5_COMMON_SUBKEY))
+                    using (var sslKey = RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, c_VERSION5_COMMON_SUBKEY, false))
+                    {
+                    string REG_EnterpriseIPAddress = (string)commonKey.GetValue( c_ENTERPRISEIPADDRESS, string.Empty );
                     // Only the exact value 1 selects https; a missing value defaults to 0 and
                     // gives http. A non-integer value throws into the catch and discards the
                     // address.
-                    int ssl = (int)RegistryKeyEx.OpenSubKey32Bit(Microsoft.Win32.Registry.LocalMachine, c_VERSION5_COMMON_SUBKEY, false).GetValue( c_SSL, 0 );
+                    int ssl = (int)sslKey.GetValue( c_SSL, 0 );
 
+                    if (!string.IsNullOrEmpty(REG_EnterpriseIPAddress))
+                    {
                     System.Text.StringBuilder temp = new System.Text.StringBuilder();
                     temp.Append( "http" );
                     if( ssl == 1 )
@@ -445,6 +450,8 @@ namespace jaltaRen.EnterpriseServices
                     temp.Append( "://" );
                     temp.Append(REG_EnterpriseIPAddress);
                     serverAddress = temp.ToString();
+                    }
+                    }
                 }
                 catch (Exception)
                 {
@@ -455,8 +462,8 @@ namespace jaltaRen.EnterpriseServices
                 {
                     try
                     {
-                        // Reached only when the registry step threw before serverAddress was
-                        // assigned.
+                        // Reached only when the registry step threw or found no address before
+                        // serverAddress was assigned.
                         serverAddress = jaltaRen.EnterpriseServices.Settings.SettingsManager.Instance.GetSettings().StandardServicesURL;
                     }
                     catch (Exception)
