@@ -298,6 +298,11 @@ namespace Elderix.RenvoVik.Controllers
                 ExpandLinks(ODataQueryOptions, model); //issues#102878- add a function to determine wether expand the related resource or not.
                 return this.Ok(model);
             }
+            catch (Microsoft.OData.ODataException x)
+            {
+                Logger.Log(this, x);
+                return this.BadRequest(x.Message);
+            }
             catch (InvalidOperationException x)
             {
                 Logger.Log(this, x);
