@@ -97,6 +97,10 @@ namespace Elderix.RenvoVik.Controllers
                 }
 
                 var originalEnterprise = EntityCache.GetDevice((Enterprise item) => true);
+                if (originalEnterprise is null)
+                {
+                    return NotFound();
+                }
                 await AddEmbeddedMailServers(value);
 
                 var newEnterprise = await UpdateEnterprise(value, originalEnterprise);
