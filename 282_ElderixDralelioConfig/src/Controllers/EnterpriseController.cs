@@ -402,6 +402,10 @@ namespace Elderix.DralelioConfig.Controllers
                     return BadRequest("The body was incorrectly set resulting in a null object. Please inspect the value of the object");
                 }
                 var enterpriseFromDb = new EnterpriseCollection().Load().FirstOrDefault();
+                if (enterpriseFromDb is null)
+                {
+                    return NotFound();
+                }
                 await AddEmbeddedMailServers(value);
                 var updatedEnterprise = await UpdateEnterprise(value, enterpriseFromDb);
                 EnterpriseModel model = updatedEnterprise.ToModel();
@@ -510,6 +514,10 @@ namespace Elderix.DralelioConfig.Controllers
                     return BadRequest("The body was incorrectly set resulting in a null object. Please inspect the value of the object");
                 }
                 var enterpriseFromDb = new EnterpriseCollection().Load().FirstOrDefault();
+                if (enterpriseFromDb is null)
+                {
+                    return NotFound();
+                }
 
                 var updatedEnterprise = await UpdateEnterprise(value, enterpriseFromDb);
 
