@@ -216,6 +216,11 @@ namespace Elderix.DralelioConfig.Controllers
 
                 return Ok(model);
             }
+            catch (ODataException ex)
+            {
+                Logger.Log(this, ex);
+                return BadRequest(ex.Message);
+            }
             catch (InvalidOperationException ex)
             {
                 Logger.Log(this, ex);
