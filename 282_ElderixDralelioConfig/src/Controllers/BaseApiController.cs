@@ -145,13 +145,15 @@ namespace Elderix.DralelioConfig.Controllers
                 // A full page (count at least $top) suggests more rows may follow; a short page
                 // means the end was reached and no next link is added. Example: $skip=20&$top=10
                 // returning 10 items gives a next link with $skip=30.
-                if (resourceCollection.Count >= optionsWithoutExpand.Top.Value)
+                var top = optionsWithoutExpand.Top != null ? optionsWithoutExpand.Top.Value : settings.PageSize.Value;
+                var skip = optionsWithoutExpand.Skip != null ? optionsWithoutExpand.Skip.Value : 0;
+                if (resourceCollection.Count >= top)
                 {
-                    var newSkip = "$skip=" + (optionsWithoutExpand.Skip.Value + optionsWithoutExpand.Top.Value);
+                    var newSkip = "$skip=" + (skip + top);
                     // The old skip text is rebuilt from the raw value so the string replace
                     // matches what the caller typed; if the raw form differs from "$skip=" plus
                     // that value, the replace finds nothing and the link repeats the same page.
-                    var oldSkip = "$skip=" + optionsWithoutExpand.Skip.RawValue;
+                    var oldSkip = optionsWithoutExpand.Skip != null ? "$skip=" + optionsWithoutExpand.Skip.RawValue : "$skip";
                     var nextUri = originalUri.AbsoluteUri.Replace(oldSkip, newSkip);
                     if (!string.IsNullOrEmpty(nextUri))
                     {
