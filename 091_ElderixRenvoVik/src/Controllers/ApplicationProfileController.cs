@@ -34,7 +34,8 @@ namespace Elderix.RenvoVik.Controllers
         {
             this.mProfileService = profileService;
             this.mEntityCache = entityCache;
-            // A failure here is logged and swallowed so the controller can still be constructed.
+            // A failure here is logged and rethrown, so no controller is built with site filtering
+            // wrongly turned off.
             try
             {
                 this.mIsMultiTenant = mEntityCache.GetDevice<jaltaRen.Configuration.BusinessObjects.Enterprise>().UseSiteBasedSecurity; //MultiTenant
@@ -42,6 +43,7 @@ namespace Elderix.RenvoVik.Controllers
             catch (Exception ex)
             {
                 Logger.Log(this, ex);
+                throw;
             }
         }
 
