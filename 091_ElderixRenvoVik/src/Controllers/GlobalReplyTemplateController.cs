@@ -68,6 +68,7 @@ namespace Elderix.RenvoVik.Controllers
             catch (Exception e)
             {
                 Logger.Log(this, e);
+                throw;
             }
         }
 
