@@ -70,13 +70,14 @@ namespace Elderix.RenvoVik.Controllers
             try
             {
                 // Reads the enterprise's site-based security flag once per controller instance. If
-                // the enterprise lookup throws, the error is only logged and construction still
-                // succeeds, so mIsMultiTenant keeps its default of false.
+                // the enterprise lookup throws, the error is logged and rethrown, so no controller
+                // is built with site filtering wrongly turned off.
                 this.mIsMultiTenant = this.EntityCache.GetDevice<Enterprise>((Predicate<Enterprise>)null).UseSiteBasedSecurity;
             }
             catch (Exception x)
             {
                 Logger.Log(this, x);
+                throw;
             }   
             
         }
