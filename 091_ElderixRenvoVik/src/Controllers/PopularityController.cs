@@ -487,7 +487,7 @@ namespace Elderix.RenvoVik.Controllers
         if (task.Exception != null)
         {
           Logger.Log(this, Level.Information, "An error was encountered when searching for popularity in the system...");
-          return new List<PopularityModel>();
+          throw task.Exception;
         }
 
         return from r in (task.Result as IList<PopularitySearchResultItem> ?? task.Result.ToList())
