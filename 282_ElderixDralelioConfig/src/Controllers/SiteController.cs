@@ -466,7 +466,7 @@ namespace Elderix.DralelioConfig.Controllers
                     // the model without employees and raises no error.
                     var response = controller.GetEmployee() as OkNegotiatedContentResult<ResourceCollection>;
                     if (response != null)
-                        model.AddEmbeddedResource("employees", response);
+                        model.AddEmbeddedResource("employees", response.Content);
                 }
             }
 
