@@ -217,6 +217,13 @@ namespace Elderix.DralelioConfig.Controllers
                         if (country != null)
                         {
 							pnm = PhoneNumberMatcherFactory.CreateFrom(mediaServer, null);
+                            maxDigitsDialed = mediaServer.MaxDigitsDialed;
+                            AreaCityCode webAreaCityCode = AreaCityCode.GetByID(mediaServer.AreaCodeID);
+                            if (webAreaCityCode != null)
+                            {
+                                defaultAreaCode = webAreaCityCode.Code;
+                            }
+
                             // The country code is put in front of the caller number as given, e.g.
                             // "1" + "5195551234" gives "15195551234".
                             phoneNumber = string.Format("{0}{1}", country.CountryCode, callerPhoneNumber);
