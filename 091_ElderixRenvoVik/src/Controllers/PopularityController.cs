@@ -145,7 +145,7 @@ namespace Elderix.RenvoVik.Controllers
           }
           if (!siteId.HasValue || siteId == Guid.Empty)
           {
-            throw new BadRequestException("Site ID must be specified");
+            return BadRequest("Site ID must be specified");
           }
         }
 
