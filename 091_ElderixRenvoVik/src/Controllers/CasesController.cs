@@ -132,7 +132,7 @@ namespace Elderix.RenvoVik.Controllers
 
                     if ((siteId == null) || (siteId == Guid.Empty))
                     {
-                        throw new BadRequestException("Site ID must be specified");
+                        return BadRequest("Site ID must be specified");
                     }
                 }
 
