@@ -623,6 +623,7 @@ namespace Elderix.RenvoVik.Controllers
       catch (Exception e)
       {
         Logger.Log(this, e);
+        throw;
       }
       return updatedPopularityModel;
     }
