@@ -145,7 +145,7 @@ namespace Elderix.RenvoVik.Controllers
 
             try
             {
-                SMTPServer item = mEntityCache.GetDevice<SMTPServer>(value.Id);
+                SMTPServer item = mEntityCache.GetDevices<SMTPServer>(x => x.IsFuzzyIdentifierMatch(id)).FirstOrDefault();
                 if (item == null) { return NotFound(); }
 
                 if (mIsMultiTenant && !Caller.IsSystem && item.SiteRefId != Caller.SiteRefId) { return new ForbiddenResult(Request, ErrorReason.Security.ToString()); }
