@@ -166,11 +166,10 @@ namespace Elderix.RenvoVik.Services
                 if (status != jaltaRen.Configuration.EnterpriseServices.Management.Types.LoginStatus.Success)
                 {
                     // The back-off grows by 5 seconds per failure and is capped at one minute: 5,
-                    // 10, 15 ... 60, 60. The log prints waitTime.Seconds, so at the cap it reads 0
-                    // rather than 60.
+                    // 10, 15 ... 60, 60. The log prints the total seconds of the wait.
                     waitTime = waitTime.Add(mRealTimeDelay);
                     waitTime = waitTime <= TimeSpan.FromMinutes(1) ? waitTime : TimeSpan.FromMinutes(1);
-                    Logger.Log(this, Level.Warn, $"{nameof(ServerConnection)} - [DataAccess] Connection failed with result {status}. Trying again in {waitTime.Seconds} seconds...");
+                    Logger.Log(this, Level.Warn, $"{nameof(ServerConnection)} - [DataAccess] Connection failed with result {status}. Trying again in {(int)waitTime.TotalSeconds} seconds...");
                     // Waits without blocking the thread; the connect token stops the wait.
                     await Task.Delay(waitTime, mConnectToken);
                 }
@@ -185,11 +184,11 @@ namespace Elderix.RenvoVik.Services
             Logger.Log(this, Level.Info, $"{nameof(ServerConnection)} - [ApplicationData] Starting...");
 
             TimeSpan waitTime = TimeSpan.Zero;
-            // Retries until the provider manager reports connected. A cancelled token makes Wait
-            // throw, and that is caught and logged like any other failure, so cancellation does
-            // not end this loop.
+            // Retries until the provider manager reports connected. A cancelled token ends this
+            // loop by throwing at the start of the next attempt.
             while (!IsRealtimeConnected)
             {
+                token.ThrowIfCancellationRequested();
                 try
                 {
                     // Blocks the calling thread on the initialization task, then blocks again on
@@ -204,10 +203,10 @@ namespace Elderix.RenvoVik.Services
                 if (!IsRealtimeConnected)
                 {
                     // Same back-off as the data-access loop: plus 5 seconds per failure, capped at
-                    // one minute, with the log showing 0 seconds at the cap.
+                    // one minute.
                     waitTime = waitTime.Add(mRealTimeDelay);
                     waitTime = waitTime <= TimeSpan.FromMinutes(1) ? waitTime : TimeSpan.FromMinutes(1);
-                    Logger.Log(this, Level.Warn, $"{nameof(ServerConnection)} - [ApplicationData] Failed to connect. Trying again in {waitTime.Seconds} seconds");
+                    Logger.Log(this, Level.Warn, $"{nameof(ServerConnection)} - [ApplicationData] Failed to connect. Trying again in {(int)waitTime.TotalSeconds} seconds");
                     Thread.Sleep(waitTime);
                 }
             }
