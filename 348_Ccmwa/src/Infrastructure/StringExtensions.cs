@@ -14,13 +14,19 @@ namespace Ccmwa.Infrastructure
         return null;
       }
 
-      return String.Join("", MD5.Create().ComputeHash(Encoding.Default.GetBytes(value)).Select(b => b.ToString("x2")));
+      using (var md5 = MD5.Create())
+      {
+        return String.Join("", md5.ComputeHash(Encoding.Default.GetBytes(value)).Select(b => b.ToString("x2")));
+      }
     }
 
     public static string ToSha256(this string value, string salt)
     {
       string input = salt + value;
-      return String.Join("", SHA256.Create().ComputeHash(Encoding.Default.GetBytes(input)).Select(b => b.ToString("x2")));
+      using (var sha256 = SHA256.Create())
+      {
+        return String.Join("", sha256.ComputeHash(Encoding.Default.GetBytes(input)).Select(b => b.ToString("x2")));
+      }
     }
   }
 }
