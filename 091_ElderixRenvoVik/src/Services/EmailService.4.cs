@@ -136,7 +136,7 @@ namespace Elderix.RenvoVik.Services
                 email.AddMessageEntry(MessageEntryType.Junk);
                 email.Save();
                 // save to storage
-                mMessageIndexController.WriteAsync(conversationId, PropertyName.IsJunk, true.ToString());
+                mMessageIndexController.WriteAsync(conversationId, PropertyName.IsJunk, true.ToString()).GetAwaiter().GetResult();
                 WriteReply(email, conversationId, employeeId);
                 Logger.Log(this, Level.Info, "EmailService: Junk saved {0}", mutexName);
             },
