@@ -50,7 +50,14 @@ namespace jaltaRen.MCCWA
                 {
                     foreach (var file in filePaths.Where(File.Exists))
                     {
-                        File.Delete(file);
+                        try
+                        {
+                            File.Delete(file);
+                        }
+                        catch (Exception e)
+                        {
+                            Logger.Log(Level.Error, "Error clearing attachment folder: {0}", e);
+                        }
                     }
                 }
             }
