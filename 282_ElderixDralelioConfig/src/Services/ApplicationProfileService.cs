@@ -148,9 +148,9 @@ namespace Elderix.DralelioConfig.Services
                     foreach (var myset in model)
                     {
                         // Webignite and emailclient keys are skipped so the values added from
-                        // local settings are never saved. This check uses Contains for
-                        // emailclient, while AddWebIgniteData uses StartsWith.
-                        if(myset.Key.ToLower().StartsWith("webignite") || myset.Key.ToLower().Contains("emailclient")){
+                        // local settings are never saved. Both use StartsWith, as
+                        // AddWebIgniteData does.
+                        if(myset.Key.ToLower().StartsWith("webignite") || myset.Key.ToLower().StartsWith("emailclient")){
                             continue;
                         }
                         //we want to update existing properties as properties could be in cache
