@@ -348,10 +348,9 @@ namespace jaltaRen.MCC.Server.Common.Models
                     {
                         try
                         {
-                            // This only probes the directory so an access error can be logged and
-                            // thrown. It does not create the directory, and the save that follows
-                            // needs it to exist.
-                            Directory.GetCreationTime(directoryName);
+                            // The missing directory is created here, as the save that follows
+                            // needs it to exist. An access error is logged and thrown.
+                            Directory.CreateDirectory(directoryName);
                             Logger.Log(this, Level.Debug, "RebexEmail: Creating {0}", filePath);
                         }
                         catch (Exception ex)
