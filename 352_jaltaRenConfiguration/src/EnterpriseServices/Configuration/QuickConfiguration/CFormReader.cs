@@ -319,6 +319,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
 			bool		bIsOpsMan		= true;
 			eDeviceType eThisFormType	= eDeviceType.Unknown;
 
+			try
+			{
 			while ((eThisFormType = FindAForm()) != eDeviceType.Unknown)
 			{
 				bIsOpsMan = false;
@@ -329,8 +331,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
 					m_dsData.Merge(dsData);
 				}
 			}
-			
-			CloseFile();
+			}
+			finally
+			{
+				CloseFile();
+			}
 
 			if (bIsOpsMan)
 			{
