@@ -83,9 +83,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
                 strLine = scForm[iIndex];
                 // The line starts with an a/b/c location. The third field is the extension number
                 // and everything after the later numeric fields is the name.
-                if (Regex.IsMatch(strLine, @"^(?:[\d]+/{1}[\d]+/{1}[\d]+) +(?:[\d]+) +([\d*#]+) +(?:[\d+]) +(?:[\d]+) +(?:[\da-zA-Z]+) +(?:[\d ]+) +(.+)"))
+                if (Regex.IsMatch(strLine, @"^(?:[\d]+/{1}[\d]+/{1}[\d]+) +(?:[\d]+) +([\d*#]+) +(?:[\d]+) +(?:[\d]+) +(?:[\da-zA-Z]+) +(?:[\d ]+) +(.+)"))
                 {
-                    mMatch = Regex.Match(strLine, @"^(?:[\d]+/{1}[\d]+/{1}[\d]+) +(?:[\d]+) +([\d*#]+) +(?:[\d+]) +(?:[\d]+) +(?:[\da-zA-Z]+) +(?:[\d ]+) +(.+)");
+                    mMatch = Regex.Match(strLine, @"^(?:[\d]+/{1}[\d]+/{1}[\d]+) +(?:[\d]+) +([\d*#]+) +(?:[\d]+) +(?:[\d]+) +(?:[\da-zA-Z]+) +(?:[\d ]+) +(.+)");
                     strNumber = mMatch.Groups[1].Value.Trim();
                     strName = mMatch.Groups[2].Value.Trim();
                     if (!AddExtension( strNumber, strName, m_iFKMediaServer ))
