@@ -213,11 +213,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
             for (int iIndex = 0; iIndex < iCount; iIndex++)
             {
                 strLine = scForm[iIndex];
-                // The fields are pipe-separated: name, one-character prime flag, number, then
+                // The fields are pipe-separated: name, prime flag, right-aligned number, then
                 // fixed columns, and the media server as the fourth capture.
-                if (Regex.IsMatch(strLine, @"^\|{1}([^\|]+)\|{1}(.{1})\|{1}([\d*#]+) *\|{1}[^\|]{1}\|{1}[0-9a-zA-Z]* *\|{1}[^\|]*\|{1}([^\|]+)\|{1}"))
+                if (Regex.IsMatch(strLine, @"^\|{1}([^\|]+)\|{1}([^\|]+)\|{1} *([\d*#]+) *\|{1}[^\|]{1}\|{1}[0-9a-zA-Z]* *\|{1}[^\|]*\|{1}([^\|]+)\|{1}"))
                 {
-                    Match mMatch = Regex.Match(strLine, @"^\|{1}([^\|]+)\|{1}(.{1})\|{1}([\d*#]+) *\|{1}[^\|]{1}\|{1}[0-9a-zA-Z]* *\|{1}[^\|]*\|{1}([^\|]+)\|{1}");
+                    Match mMatch = Regex.Match(strLine, @"^\|{1}([^\|]+)\|{1}([^\|]+)\|{1} *([\d*#]+) *\|{1}[^\|]{1}\|{1}[0-9a-zA-Z]* *\|{1}[^\|]*\|{1}([^\|]+)\|{1}");
                     strLastName = mMatch.Groups[1].Value.Trim();
                     strPrime = mMatch.Groups[2].Value.Trim();
                     strDialable = mMatch.Groups[3].Value.Trim();
