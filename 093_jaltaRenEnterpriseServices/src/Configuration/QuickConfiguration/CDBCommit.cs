@@ -332,22 +332,31 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
                 myCommand.CommandText = C_STR_INSERT_QUEUE_MEMBERS;
                 myCommand.CommandType = CommandType.StoredProcedure;
 
-                // A single try block wraps the whole loop. The first failing row stops all the
-                // rows after it (the connection is closed in finally), and the error is only
-                // traced; it is never added to m_colErrors.
+                // Each row has its own try block. A failing row is traced and added to
+                // m_colErrors, and the rows after it are still sent.
                 foreach (dsDevices.QueueAgrpMembersRow dr in m_dsData.QueueAgrpMembers.Rows)
                 {
+                    try
+                    {
                     
 
-                    myCommand.Parameters.Add("@FKQueue", SqlDbType.UniqueIdentifier, 16, "FKQueue").Value = dr.FKQueue;
-                    myCommand.Parameters.Add("@FKAgentGroup", SqlDbType.UniqueIdentifier, 16, "FKAgentGroup").Value = dr.FKAgentGroup;
-                    myCommand.Parameters.Add("@AnswerByPosition", SqlDbType.Int, 4, "AnswerByPosition").Value = dr.AnsBy;
+                        myCommand.Parameters.Add("@FKQueue", SqlDbType.UniqueIdentifier, 16, "FKQueue").Value = dr.FKQueue;
+                        myCommand.Parameters.Add("@FKAgentGroup", SqlDbType.UniqueIdentifier, 16, "FKAgentGroup").Value = dr.FKAgentGroup;
+                        myCommand.Parameters.Add("@AnswerByPosition", SqlDbType.Int, 4, "AnswerByPosition").Value = dr.AnsBy;
 
-                    myCommand.ExecuteNonQuery();
+                        myCommand.ExecuteNonQuery();
 
-                    myCommand.Parameters.Clear();
-
-                    LogMsg(eMsgType.INFORMATION, string.Format("{0}.{1}", "CommitMembersToQueue", "CommitMembersToQueue"), string.Format("Agent Group {0} committed to Queue", dr.FKAgentGroup));
+                        LogMsg(eMsgType.INFORMATION, string.Format("{0}.{1}", "CommitMembersToQueue", "CommitMembersToQueue"), string.Format("Agent Group {0} committed to Queue", dr.FKAgentGroup));
+                    }
+                    catch (Exception ex)
+                    {
+                        LogMsg(eMsgType.EXCEPTION, string.Format("{0}.{1}", this.ToString(), "CommitMembersToQueue"), string.Format("An error occurred adding an agent group to a queue: {0}", ex.Message));
+                        m_colErrors.Add(new CCommitError(CFormReader.eDeviceType.Queue, dr[0].ToString(), dr[1].ToString(), ex.Message));
+                    }
+                    finally
+                    {
+                        myCommand.Parameters.Clear();
+                    }
                 }
                 myCommand.Connection.Close();
             }
