@@ -435,18 +435,29 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
 				myCommand.CommandText = C_STR_INSERT_QUEUE_MEMBERS;
 				myCommand.CommandType = CommandType.StoredProcedure;
 
-				// There is no per-row try here, so the first failing membership stops the loop;
-				// the connection is closed in finally. Errors are only logged and are never added to
-				// Errors.
+				// Each membership has its own try, so a failing row is logged and added to Errors,
+				// and the rows after it are still sent; the connection is closed in finally.
 				foreach(dsDevices.QueueAgrpMembersRow qrow in m_dsData.QueueAgrpMembers.Rows)
 				{				
-					myCommand.Parameters.Add("@FKQueue",SqlDbType.UniqueIdentifier,16,"FKQueue").Value = qrow.FKQueue;
-					myCommand.Parameters.Add("@FKAgentGroup",SqlDbType.UniqueIdentifier,16,"FKAgentGroup").Value = qrow.FKAgentGroup;
-					myCommand.Parameters.Add("@AnswerByPosition",SqlDbType.Int,4, "AnswerByPosition").Value = qrow.AnsBy;
-					myCommand.ExecuteNonQuery();
-					myCommand.Parameters.Clear();
-					LogMsg(eMsgType.INFORMATION, string.Format("CommitMembersToQueue.CommitMembersToQueue"),
-						string.Format("Agent Group {0} committed to Queue",qrow.FKAgentGroup));
+					try
+					{
+						myCommand.Parameters.Add("@FKQueue",SqlDbType.UniqueIdentifier,16,"FKQueue").Value = qrow.FKQueue;
+						myCommand.Parameters.Add("@FKAgentGroup",SqlDbType.UniqueIdentifier,16,"FKAgentGroup").Value = qrow.FKAgentGroup;
+						myCommand.Parameters.Add("@AnswerByPosition",SqlDbType.Int,4, "AnswerByPosition").Value = qrow.AnsBy;
+						myCommand.ExecuteNonQuery();
+						LogMsg(eMsgType.INFORMATION, string.Format("CommitMembersToQueue.CommitMembersToQueue"),
+							string.Format("Agent Group {0} committed to Queue",qrow.FKAgentGroup));
+					}
+					catch(Exception ex)
+					{
+						LogMsg(eMsgType.EXCEPTION, string.Format("{0}.CommitMembersToQueue",ToString()),
+							string.Format("An error occurred adding an agent group to a queue: {0}",ex.Message));
+						m_colErrors.Add(new CCommitError(CFormReader.eDeviceType.Queue, qrow[0].ToString(), qrow[1].ToString(), ex.Message));
+					}
+					finally
+					{
+						myCommand.Parameters.Clear();
+					}
 				}
 
 				myCommand.Connection.Close();
