@@ -128,6 +128,8 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
             cmd.Connection = new System.Data.SqlClient.SqlConnection(this.m_strConn);
             cmd.CommandText = C_STR_INSERT_EMPLOYEE;
             cmd.Connection.Open();
+            try
+            {
             // Counts this row among the employees being added, starting at one, so the first row
             // checks that at least one voice licence remains.
             int iNumEmployees = 1;
@@ -195,8 +197,12 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
                 iNumEmployees++;
             }
 
-            //Cleanup
-            cmd.Connection.Close();
+            }
+            finally
+            {
+                //Cleanup
+                cmd.Connection.Close();
+            }
         }
 
         /// <summary>
@@ -235,8 +241,8 @@ namespace jaltaRen.EnterpriseServices.Configuration.QuickConfiguration
             cmd.CommandType = System.Data.CommandType.StoredProcedure;
             cmd.Connection.Open();
 
-            // Errors here are only traced and not added to the error collection, so a failed link
-            // does not set HasErrors.
+            // Errors here are traced and passed on to the caller, which adds them to the error
+            // collection, so a failed link sets HasErrors.
             try
             {
                 // Extension or Station Service
