@@ -82,6 +82,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
 			cmdInsert.CommandText = C_STR_INSERT_EMPLOYEE;
 			cmdInsert.Connection.Open();
 
+			try
+			{
 			foreach (DataRow drDevice in m_dsData.Tables[m_eLinkToDevice.ToString()].Rows)
 			{
 				string	strFirst	= String.Empty;
@@ -120,7 +122,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.QuickConfigura
 					cmdInsert.Parameters.Clear();
 				}
 			}
-			cmdInsert.Connection.Close();
+			}
+			finally
+			{
+				cmdInsert.Connection.Close();
+			}
 		}
 
 		private void LogDBError(DataRow dr, Exception ex)
