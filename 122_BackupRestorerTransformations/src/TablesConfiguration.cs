@@ -54,10 +54,12 @@ namespace BackupRestorer.Transformations
 		#region Parse XML
 		private void ParseXML()
 		{
-			// Every child node must be a table element with name and isbasetable attributes; a
-			// comment or text node, or a missing attribute, throws.
+			// Every child element must be a table element with name and isbasetable attributes; a
+			// missing attribute throws. Comment or whitespace nodes have no attributes and are skipped.
 			foreach( XmlNode node in m_XmlElementRoot.ChildNodes )
 			{
+				if( node.NodeType != XmlNodeType.Element )
+					continue;
 				string name			= node.Attributes.GetNamedItem( XML_ATTRIBUTE_NAME ).Value;
 				// bool.Parse accepts only "true" or "false", in any case; anything else throws.
 				bool isBaseTable	= bool.Parse( node.Attributes.GetNamedItem( XML_ATTRIBUTE_ISBASETABLE ).Value );
