@@ -1090,9 +1090,9 @@ namespace BackupRestorer.Transformations
         /// <summary>
         /// Copies each backup column into the column of the same name, skipping the first
         /// configured primary key, which the caller has already filled. When the types differ, the
-        /// value goes into the RM_&lt;column&gt;_INT working column instead. Foreign key mapping
-        /// later resolves that value. A byte source column feeding an sbyte target is treated as
-        /// the same type.
+        /// value goes into the RM_&lt;column&gt;_INT working column when there is one (foreign key
+        /// mapping later resolves that value), and otherwise is converted into the same-named
+        /// column. A byte source column feeding an sbyte target is treated as the same type.
         /// </summary>
         private static void CopyRowsFromV4DTToV5DT_IgnoreFKs(DataRow v4Row, DataRow v5Row, Table controlTable)
         {
@@ -1123,18 +1123,23 @@ namespace BackupRestorer.Transformations
                         {
                             v5Row[v5DC] = v4Row[v4DC];
                         }
-                        else
+                        else if (v5Row.Table.Columns.Contains(string.Format(RM_REPLACE_INT, v4DC.ColumnName)))
                         {
                             // otherwise copy into the temporary column
                             v5Row[string.Format(RM_REPLACE_INT, v4DC.ColumnName)] = v4Row[v4DC];
+                        }
+                        else
+                        {
+                            v5Row[v5DC] = v4Row[v4DC];
                         }
                     }
 
                     catch (Exception e)
                     {
-                        // A single failed column is only traced. The row is still added with that
-                        // column left at its default.
+                        // A single failed column is traced and logged as a warning. The row is
+                        // still added with that column left at its default.
                         Trace.WriteLine(e.ToString());
+                        MessageManager.LogWarning(string.Format(@"The column {0} in table {1} could not be copied to the version 5 schema: {2}",v4DC.ColumnName,v4DC.Table.TableName,e.Message));
                     }
                 }
             }
