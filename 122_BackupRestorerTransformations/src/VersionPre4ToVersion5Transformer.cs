@@ -163,13 +163,18 @@ namespace BackupRestorer.Transformations
             // files, so steps from different instances never overlap.
             lock(syncObject)
             {
-                var attachThread = new Thread(attachTempDB);
+                Exception attachError = null;
+                var attachThread = new Thread(() => { try { attachTempDB(); } catch (Exception attachEx) { attachError = attachEx; } });
                 attachThread.Start();
 
                 attachThread.Join();
+                if (attachError != null)
+                    throw attachError;
             }
 
-            if (m_AttachSuccessful)
+            // With an override connection attachTempDB skips the attach, so that case is let
+            // through as well.
+            if (m_AttachSuccessful || !m_isAutomated)
             {
                 try
                 {
@@ -178,20 +183,26 @@ namespace BackupRestorer.Transformations
 
                     lock(syncObject)
                     {
-                        var t = new Thread(restoreToVersion4568);
+                        Exception restoreError = null;
+                        var t = new Thread(() => { try { restoreToVersion4568(); } catch (Exception restoreEx) { restoreError = restoreEx; } });
                         t.Start();
 
                         t.Join();
+                        if (restoreError != null)
+                            throw restoreError;
                     }
 
                     logMessage("Backup...");
 
                     lock(syncObject)
                     {
-                        var t = new Thread(backupToVersion4568);
+                        Exception backupError = null;
+                        var t = new Thread(() => { try { backupToVersion4568(); } catch (Exception backupEx) { backupError = backupEx; } });
                         t.Start();
 
                         t.Join();
+                        if (backupError != null)
+                            throw backupError;
                     }
 
                     // Preform the rest of the transform to transform our DB to 5.0 if we are coming from 3.x
@@ -528,6 +539,7 @@ namespace BackupRestorer.Transformations
             }
             catch (Exception)
             {
+                throw;
             }
 
             try
