@@ -2285,7 +2285,7 @@ namespace jaltaRen.EnterpriseServices.Configuration
 
             foreach (DataRow dr in dtTeldir.Rows)
             {
-                if (!availableMediaServeratYourSite.Contains(Convert.ToString(dr["MediaServer"])) && !mediaServersatTelDirifdifferentfromYourSite.Contains(Convert.ToString(dr["MediaServer"])))
+                if ((dr["MediaServer"].ToString() != "") && !availableMediaServeratYourSite.Contains(Convert.ToString(dr["MediaServer"])) && !mediaServersatTelDirifdifferentfromYourSite.Contains(Convert.ToString(dr["MediaServer"])))
                 {
                     mediaServersatTelDirifdifferentfromYourSite.Add(dr["MediaServer"].ToString());
                 }
@@ -2415,6 +2415,7 @@ namespace jaltaRen.EnterpriseServices.Configuration
             catch (Exception ex)
             {
                 Logger.Log(Level.Error, "Request Failed {0}", ex);
+                throw;
             }
             finally
             {
