@@ -115,7 +115,7 @@ namespace jaltaRen.EnterpriseServices.Configuration.Upgrade
                 {
                     // The row total is taken once, when the estimate is first built, and becomes
                     // the number of items the estimate expects.
-                    int totalRows = calculateTotalRows();
+                    int totalRows = TotalRows;
 
                     m_taskEstimate = new TaskEstimate(totalRows, 400, "DataMigrationTask");
                 }
