@@ -435,7 +435,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
                         if (subscriber.IsListening && subscriber.ListeningUri != "http://schemas.xmlsoap.org/ws/2004/03/addressing/role/anonymous/")
                         {
                             //try to make a copy for each send
-                            string data = aMessage.ObjectData;
+                            string data = aMessage != null ? aMessage.ObjectData : null;
                             if (MessagingService.ShouldSendMessage(aMessage, subscriber))
                             {
                                 // we may need to bail out now
@@ -447,9 +447,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
                                     throw new OperationCanceledException(name);
                                 }
 
-                                Publisher.Publish(from, target, "http://www.jaltaren.com/es/2005/07/communications/EventAction", new Message(aMessage));
+                                Publisher.Publish(from, target, "http://www.jaltaren.com/es/2005/07/communications/EventAction", aMessage != null ? new Message(aMessage) : null);
                             }
-                            aMessage.ObjectData = data;
+                            if (aMessage != null)
+                                aMessage.ObjectData = data;
                         }
                     }
                     catch (OperationCanceledException)
@@ -475,7 +476,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
 
         private static bool ShouldSendMessage(Message aMessage, SubscriptionInfo aSubscriber)
         {
-            jaltaRen.Configuration.EnterpriseServices.Client.Communications.IFilteredEventArgs args = aMessage.GetObject() as jaltaRen.Configuration.EnterpriseServices.Client.Communications.IFilteredEventArgs;
+            jaltaRen.Configuration.EnterpriseServices.Client.Communications.IFilteredEventArgs args = aMessage != null ? aMessage.GetObject() as jaltaRen.Configuration.EnterpriseServices.Client.Communications.IFilteredEventArgs : null;
             if (args != null)
             {
                 args.FilterExpression = aSubscriber.FilterExpression;
