@@ -69,6 +69,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications.Types
 
             ChatMessage clone = new ChatMessage(new Guid(this.ID), this.Text.Clone() as string, participants, outEndPoint);
             clone.IsStatusRequestMessage = m_statusRequest;
+            clone.ObjectData = this.ObjectData;
+            clone.Created = this.Created;
+            clone.Received = this.Received;
             return clone;
         }
 
