@@ -19,6 +19,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
 
         }
         #endregion
+
+        private static readonly object AcquireLock = new object();
+
         #region IWorkItemService implementation
         public AddResponse Add(AddRequest request)
         {
@@ -73,6 +76,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Communications
         public AcquireResponse Acquire(AcquireRequest request)
         {
             AcquireResponse response = new AcquireResponse();
+            lock (AcquireLock)
             try 
             {
                 //Find all unclaimed work items for the given QueueID
