@@ -19,8 +19,9 @@ namespace jaltaRen.Configuration.EnterpriseServices
 			// A null assembly name returns null.
 			if (assemblyName != null)
 			{
-				// If the name has no comma, IndexOf is -1 and Substring throws.
-				string assemblyname = assemblyName.Substring(0, assemblyName.IndexOf(","));
+				// A name with no comma is already the short name and is used whole.
+				int comma = assemblyName.IndexOf(",");
+				string assemblyname = comma < 0 ? assemblyName : assemblyName.Substring(0, comma);
 				returnType = Type.GetType(string.Format("{0}, {1}", typeName, assemblyname));
 			}
 			return returnType;
