@@ -359,12 +359,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
         {
           // The enterprise address is read from the 32-bit registry view, so the lookup works the
           // same from 32-bit and 64-bit processes. A missing value comes back as an empty string.
-          string enterpriseIPAddress = (string)Framework.Common.Registry.RegistryKeyEx.OpenSubKey32Bit(
-            Microsoft.Win32.Registry.LocalMachine, cCommonSubkey).GetValue(cEnterpriseIpAddress, string.Empty);
+          string enterpriseIPAddress;
+          int uso_ssl;
+          using (var commonKey = Framework.Common.Registry.RegistryKeyEx.OpenSubKey32Bit(
+            Microsoft.Win32.Registry.LocalMachine, cCommonSubkey))
+            enterpriseIPAddress = (string)commonKey.GetValue(cEnterpriseIpAddress, string.Empty);
           // SSL is stored as a DWORD flag that defaults to 0 when absent; only the exact value 1
           // switches the scheme to https.
-          int uso_ssl = (int)Framework.Common.Registry.RegistryKeyEx.OpenSubKey32Bit(
-            Microsoft.Win32.Registry.LocalMachine, cCommonSubkey, false).GetValue(cSsl, 0);
+          using (var sslKey = Framework.Common.Registry.RegistryKeyEx.OpenSubKey32Bit(
+            Microsoft.Win32.Registry.LocalMachine, cCommonSubkey, false))
+            uso_ssl = (int)sslKey.GetValue(cSsl, 0);
 
           System.Text.StringBuilder urlBuilder = new System.Text.StringBuilder();
           urlBuilder.Append("http");
