@@ -38,7 +38,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
         public MccBackupRequest()
         {
             // The default table set is the five exchange tables, and callers may replace the list
-            // through Tables.
+            // through Tables, and the XML serializer through TablesXml.
             m_tables = MCCpopulate();
         }
 
@@ -54,10 +54,21 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Messages
             set { m_fileName = value; }
         }
 
+        [XmlIgnore]
         public List<string> Tables
         {
             get { return m_tables; }
             set { m_tables = value; }
+        }
+
+        /// <summary>
+        /// The table(s) to backup, as written to and read from XML; reading replaces the whole list
+        /// </summary>
+        [XmlArray("Tables")]
+        public string[] TablesXml
+        {
+            get { return m_tables == null ? null : m_tables.ToArray(); }
+            set { m_tables = value == null ? null : new List<string>(value); }
         }
 
         public XmlWriteMode XmlWriteMode
