@@ -168,7 +168,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
 
         /// <summary>
         /// Fills response.Data from the disk cache by dataset name. On a merge error the disk cache
-        /// for that dataset is cleared and the response keeps whatever data was merged.
+        /// for that dataset is cleared and Data is set to null, as when nothing is cached.
         /// </summary>
         public static void LoadDataSetFromCache(GetDataRequest request, GetDataResponse response)
         {
@@ -197,6 +197,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Types
                     }
                     Logger.Log(Level.I, "{0} {1}", errorInfo, ex);
                     DataSetCache.GetInstance().ClearCache(response.Data);
+                    response.Data = null;
                 }
             }
             else
