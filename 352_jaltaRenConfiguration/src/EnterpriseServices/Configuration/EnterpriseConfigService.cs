@@ -1661,7 +1661,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 
             var lSyncStamp = GetSyncStamp(new GetSyncStampRequest()).SyncStamp;
 
-            var queue = SetupQueue(DeviceChangedQueueName);
+            using (var queue = SetupQueue(DeviceChangedQueueName))
 			queue.Send(new EntityDataChange(Guid.Empty, @"SyncStamp", EntityDataChangeType.Edit,
 				"jaltaRen.Configuration.BusinessObjects.Enterprise", "SyncStamp",
 				DateTime.Now, "SyncStamp", "SyncStamp",  0,
@@ -2343,7 +2343,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration
 			var avialableMediaServeratYourSite = new List<string>();
 			var mediaServersatTelDirForm = new List<string>();
 			avialableMediaServeratYourSite.AddRange(avialableMediaServer);
-			foreach (var dr in dtTeldir.Rows.Cast<DataRow>().Where(dr => !avialableMediaServeratYourSite.Contains(dr["MediaServer"].ToString()) && !mediaServersatTelDirForm.Contains(dr["MediaServer"].ToString())))
+			foreach (var dr in dtTeldir.Rows.Cast<DataRow>().Where(dr => dr["MediaServer"].ToString() != "" && !avialableMediaServeratYourSite.Contains(dr["MediaServer"].ToString()) && !mediaServersatTelDirForm.Contains(dr["MediaServer"].ToString())))
 			{
 				mediaServersatTelDirForm.Add(dr["MediaServer"].ToString());
 			}
