@@ -127,7 +127,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Upgrade
 
         public TaskEstimate TaskEstimate
         {
-            get { return m_taskEstimate ?? (m_taskEstimate = new TaskEstimate(calculateTotalRows(), 400.0, "DataMigrationTask")); }
+            get { return m_taskEstimate ?? (m_taskEstimate = new TaskEstimate(TotalRows, 400.0, "DataMigrationTask")); }
             set { m_taskEstimate = value; }
         }
 
