@@ -38,5 +38,32 @@ namespace jaltaRen.Tests.MediaSync
             Assert.Equal(3, member.Skill);
             Assert.Equal("10.1.1.5", received.GetMediaServers().Single().GetAgentRows().Single().MediaServerRow.IPAddress);
         }
+
+        [Fact]
+        public void Deleting_a_media_server_keeps_the_groups_that_use_it_only_as_secondary()
+        {
+            var config = new PbxConfig();
+            var primary = config.MediaServer.CreateWith("10.1.1.5");
+            var secondary = config.MediaServer.CreateWith("10.1.1.6");
+            var huntGroup = config.HuntGroup.NewRow();
+            huntGroup["Id"] = Guid.NewGuid();
+            huntGroup["Dialable"] = "P200";
+            huntGroup["FkMediaServer"] = primary.Id;
+            huntGroup["FkSecondaryMediaServer"] = secondary.Id;
+            config.HuntGroup.Rows.Add(huntGroup);
+            var ringGroup = config.RingGroup.NewRow();
+            ringGroup["Id"] = Guid.NewGuid();
+            ringGroup["Dialable"] = "P300";
+            ringGroup["FkMediaServer"] = primary.Id;
+            ringGroup["FkSecondaryMediaServer"] = secondary.Id;
+            config.RingGroup.Rows.Add(ringGroup);
+
+            secondary.Delete();
+
+            Assert.Equal("P200", config.HuntGroup.Rows.Cast<DataRow>().Single()["Dialable"]);
+            Assert.True(huntGroup.IsNull("FkSecondaryMediaServer"));
+            Assert.Equal("P300", config.RingGroup.Rows.Cast<DataRow>().Single()["Dialable"]);
+            Assert.True(ringGroup.IsNull("FkSecondaryMediaServer"));
+        }
     }
 }
