@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization;
 using System.ServiceModel.Channels;
+using System.Xml.Serialization;
 using jaltaRen.Configuration.EnterpriseServices.Client;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
+using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
 using Xunit;
 
@@ -69,6 +71,20 @@ namespace jaltaRen.Tests.Configuration
             var copy = (EntityDataChangedEventArgs)serializer.ReadObject(stream);
 
             Assert.Equal("Queue 1", copy.ChangeList[0].Name);
+        }
+
+        [Fact]
+        public void Backup_request_for_one_table_still_names_only_that_table_after_the_xml_trip()
+        {
+            var request = new MccBackupRequest { Tables = new List<string> { "tblExchange_Case" } };
+            var serializer = new XmlSerializer(typeof(MccBackupRequest));
+            var stream = new MemoryStream();
+
+            serializer.Serialize(stream, request);
+            stream.Position = 0;
+            var copy = (MccBackupRequest)serializer.Deserialize(stream);
+
+            Assert.Equal(new List<string> { "tblExchange_Case" }, copy.Tables);
         }
 
         [Fact]
