@@ -861,8 +861,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
             }
             if (EventReceived != null)
             {
-                // The sender passed to handlers is the message's From end point, not this object.
-                EventReceived(e.Message.From, lEventArgs);
+                // The sender passed to handlers is the message's From end point, not this object,
+                // or null when no message was received.
+                EventReceived((e != null && e.Message != null) ? (object)e.Message.From : null, lEventArgs);
             }
         }
     }
