@@ -1446,9 +1446,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
 		/// <param name="remoteEventHandler"></param>
 		private void RemoveEvent<T>(EventHandler<T> clientEventHandler, ref EventHandler<T> localEventHandler, ref RemoteEvent remoteEvent, RemoteEventReceivedDelegate remoteEventHandler) where T : EventArgs
 		{
-			if (Transport == ProxyTransport.None)
+			// As in AddEvent<T>, a missing proxy event falls back to the remote event path.
+			var proxyEvent = GetProxyEvent();
+
+			if (((Transport == ProxyTransport.None) && (proxyEvent != null)))
 			{
-				GetProxyEvent().RemoveEventHandler(InnerChannel, clientEventHandler);
+				proxyEvent.RemoveEventHandler(InnerChannel, clientEventHandler);
 			}
 			else
 			{
@@ -1488,8 +1491,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
 			var proxyEvent = GetProxyEvent();
 
 			// On the Dll transport, a missing proxy event falls back to the remote path rather
-			// than throwing. The other AddEvent and both RemoveEvent overloads do not make this
-			// check.
+			// than throwing, as in RemoveEvent<T>. The other AddEvent and RemoveEvent overloads do
+			// not make this check.
 			if (((Transport == ProxyTransport.None) && (proxyEvent != null)))
 			{
 				proxyEvent.AddEventHandler(InnerChannel, clientEventHandler);
