@@ -116,17 +116,17 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Configuration
 
 
         /// <summary>
-        /// A handler is skipped if any existing handler has the same Target, so two different
-        /// methods on one object register only the first.
+        /// A handler is skipped if an existing handler has the same Target and the same method, so
+        /// two different methods on one object both register.
         /// </summary>
         private void addWallboardNetworkCommandHandler(Delegate handler)
         {
             bool subscriptionExists = false;
             if (m_wbNetworkCommandDelegate != null)
             {
-                // For static handlers Target is null, so a second static handler matches the first
-                // and is dropped.
-                if (m_wbNetworkCommandDelegate.GetInvocationList().Any(d => handler.Target == d.Target))
+                // For static handlers Target is null, so a second static handler is dropped only
+                // when it is the same method.
+                if (m_wbNetworkCommandDelegate.GetInvocationList().Any(d => handler.Target == d.Target && handler.Method == d.Method))
                     subscriptionExists = true;
             }
 
