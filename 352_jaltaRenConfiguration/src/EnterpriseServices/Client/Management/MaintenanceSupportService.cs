@@ -70,9 +70,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Management
             }
             remove
             {
-                // Removing the last handler leaves the remote subscription in place; received
-                // events are then dropped because the delegate is null.
+                // Removing the last handler releases the remote subscription; a later add
+                // subscribes again.
                 m_maintEventDelegate = (EventHandler<MaintenanceEventArgs>)DelegateHelper.RemoveHandler(m_maintEventDelegate, value);
+
+                if (m_maintEventDelegate == null && m_maintEvent != null)
+                {
+                    m_maintEvent.EventReceived -= new RemoteEventReceivedDelegate(m_maintenanceEvent_EventReceived);
+                    m_maintEvent.UnSubscribe();
+                    m_maintEvent = null;
+                }
             }
         }
         #endregion
