@@ -531,9 +531,10 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Reporting
 			// handlers; later adds reuse it rather than subscribing again.
 			if (m_forcastDataChangedRemote == null)
 			{
-				m_forcastDataChangedRemote = new RemoteEvent("http://www.vendor.example/events/forecastdatachanged.evt");
-				m_forcastDataChangedRemote.EventReceived += m_forcastDataChangedRemote_EventReceived;
-				m_forcastDataChangedRemote.Subscribe();
+				RemoteEvent remote = new RemoteEvent("http://www.vendor.example/events/forecastdatachanged.evt");
+				remote.EventReceived += m_forcastDataChangedRemote_EventReceived;
+				remote.Subscribe();
+				m_forcastDataChangedRemote = remote;
 			}
 		}
 
