@@ -313,9 +313,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
                     throw new ArgumentException("You must override ServerType and specify the server implementation of the interface");
                 }
 
-                // Type.GetType with throwOnError false returns null for an unknown name, and
-                // CreateInstance then throws.
-                Type t = Type.GetType(ServerType, false);
+                // Type.GetType with throwOnError true fails with a type-load error for an unknown
+                // name, before CreateInstance.
+                Type t = Type.GetType(ServerType, true);
                 this.UnhookEvents();
                 this.Teardown();
                 if (m_innerChannelFactory != null)
