@@ -231,8 +231,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
             jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Verbose, new Token(tag),
                     $"ServiceProxyWatchDog - OnReRegisterTimerElapsed: Starting");
 
-            // The flag is only checked here and set later under a second lock, so two callbacks
-            // arriving together can both pass this check before either sets it.
+            // The flag is checked and set under one lock, so of two callbacks arriving together
+            // only one passes this check.
             lock(mReRegisterLock) {
 
                 if (this.mIsRetryingToRegister) {
@@ -240,6 +240,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client {
                         $"ServiceProxyWatchDog - mIsRetryingToRegister returing");
                     return;
                 }
+
+                this.mIsRetryingToRegister = true;
             }
 
             try {
