@@ -5,6 +5,7 @@ using System.Runtime.Serialization;
 using System.ServiceModel.Channels;
 using System.Xml.Serialization;
 using jaltaRen.Configuration.EnterpriseServices.Client;
+using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
@@ -95,6 +96,32 @@ namespace jaltaRen.Tests.Configuration
             ServiceProxyWatchDog.Instance.ConfigureWithDefaultInterval(binding);
 
             Assert.True(ServiceProxyWatchDog.Instance.Interval > 0);
+        }
+
+        [Fact]
+        public void Typed_remote_event_that_arrives_without_a_message_reaches_its_handler()
+        {
+            var remoteEvent = new ReceivingRemoteEvent("http://www.jaltaren.com/events/entitydatachanged.evt");
+            var handled = false;
+            object sender = "none";
+            remoteEvent.EventReceived += (s, a) => { handled = true; sender = s; };
+
+            remoteEvent.Receive(new ReceivedEventArgs());
+
+            Assert.True(handled);
+            Assert.Null(sender);
+        }
+
+        private class ReceivingRemoteEvent : RemoteEventGeneric<EntityDataChangedEventArgs>
+        {
+            public ReceivingRemoteEvent(string eventUri) : base(eventUri)
+            {
+            }
+
+            public void Receive(ReceivedEventArgs args)
+            {
+                OnEventReceived(this, args);
+            }
         }
     }
 }
