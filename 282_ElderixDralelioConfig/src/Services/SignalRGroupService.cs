@@ -121,10 +121,12 @@ namespace Elderix.DralelioConfig.Services
             string oldConnectionId = string.Empty;
             if (httpUserConnectionMapValue != connectionId)
             {
-                // The remove and re-add are two separate steps, so a concurrent caller for the
-                // same user can briefly see no entry.
-                mUserConnectionMap.TryRemove(userId, out oldConnectionId);
-                mUserConnectionMap.GetOrAdd(userId, connectionId);
+                // The entry is replaced only while it still holds the id read above, so of two
+                // concurrent callers for the same user only one drops the old connection's groups.
+                if (mUserConnectionMap.TryUpdate(userId, connectionId, httpUserConnectionMapValue))
+                {
+                    oldConnectionId = httpUserConnectionMapValue;
+                }
             }
 
             // update the connection-group map
@@ -180,8 +182,10 @@ namespace Elderix.DralelioConfig.Services
             string oldConnectionId = string.Empty;
             if (httpUserConnectionMapValue != connectionId)
             {
-                mUserConnectionMap.TryRemove(userId, out oldConnectionId);
-                mUserConnectionMap.GetOrAdd(userId, connectionId);
+                if (mUserConnectionMap.TryUpdate(userId, connectionId, httpUserConnectionMapValue))
+                {
+                    oldConnectionId = httpUserConnectionMapValue;
+                }
             }
 
             // update the connection-group map
