@@ -426,10 +426,10 @@ namespace Elderix.RenvoVik.Controllers
         private string RemoveNDD(string phoneNumber, IMediaServer mediaServer, out string originalNDD)
         {
             originalNDD = null;
-            // A national prefix is considered only for numbers of at least the maximum dialed
-            // length; shorter numbers are taken as local. Only the first matching prefix in the
-            // country's list is removed.
-            if (phoneNumber.Length >= mediaServer.MaxDigitsDialed)
+            // A national prefix is considered only for numbers longer than the maximum dialed
+            // length, like the IDD and country-code steps; numbers up to it are taken as local.
+            // Only the first matching prefix in the country's list is removed.
+            if (phoneNumber.Length > mediaServer.MaxDigitsDialed)
             {
                 Country country = EntityCache.GetDevice<Country>(mediaServer.CountryRefID);
                 foreach (var ndd in country.NationalDialingPrefixes.Where(ndd => phoneNumber.StartsWith(ndd)))
