@@ -100,7 +100,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
                 Level.DEBUG, 
                 "Soap Message Received ACTION : {0} - {1}", 
                 message.Context.Addressing.Action.Value,
-                message.Context.Addressing.From.Address.Value.AbsoluteUri);
+                message.Context.Addressing.From != null ? message.Context.Addressing.From.Address.Value.AbsoluteUri : string.Empty);
 
             // Set before filtering, so a message whose body cannot be read still counts as
             // received.
