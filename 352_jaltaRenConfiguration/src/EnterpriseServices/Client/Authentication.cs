@@ -523,6 +523,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
                         MessagingService.RegisterService(request).CheckErrorsAndThrow();
 
                         CurrentIdentity = response.Identity;
+                        mCurrentPrincipal = null;
                         ConfigureCurrentIdentity();
                         IsLoggedIn = true;
                         loginSucceded = response.Status;
@@ -551,6 +552,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client
                     if (loginSucceded != LoginStatus.Success)
                     {
                         CloseProxies();
+                        IsListening = false;
                     }
                     else
                     {
