@@ -37,6 +37,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
         DateTime m_expires;
         RemoteEventReceivedDelegate m_eventReceivedDelegate;
         SubscriptionEndDelegate m_sSubscriptionEndDelegate;
+        object m_pendingUnSubscribeRequest;
         #endregion
 
         #region Events & Delegates
@@ -246,6 +247,16 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
             {
                 Logger.Log(Level.Error, "UnSubscribe failed {0}", ex);
             }
+            // A Subscribe made after this request was queued has taken it over, so a late run
+            // leaves the new subscription alone.
+            lock (m_sync)
+            {
+                if (m_pendingUnSubscribeRequest != requestObj)
+                {
+                    return;
+                }
+                m_pendingUnSubscribeRequest = null;
+            }
             // The local state is cleared even if the server call failed, so this instance stops
             // treating itself as subscribed whatever the outcome.
             IsSubscribed = false;
@@ -371,6 +382,17 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
                 throw new Exception("You must register for remote events when authenticating");
             }
 
+            // An unsubscribe still queued is taken over here: its state is cleared now and the
+            // handlers it would remove stay registered for this subscription.
+            lock (m_sync)
+            {
+                if (m_pendingUnSubscribeRequest != null)
+                {
+                    m_pendingUnSubscribeRequest = null;
+                    IsSubscribed = false;
+                    this.m_subscriptionIdentifier = Guid.Empty;
+                }
+            }
             // The delegates are stored so beginUnSubscribe can remove the same instances. Calling
             // Subscribe again replaces the stored ones and adds them again, which leaves the
             // earlier registrations in place.
@@ -435,15 +457,25 @@ namespace jaltaRen.Configuration.EnterpriseServices.Client.Communications
         /// </summary>
         public virtual void UnSubscribe()
         {
-            // Without an active subscription there is no server ID to release.
+            // Without an active subscription there is no server ID to release, but a retry timer
+            // is still stopped so that it does not subscribe again.
             if (!IsSubscribed)
             {
+                if (m_autosubscribeTimer != null)
+                {
+                    m_autosubscribeTimer.Stop();
+                    this.m_numberOfSubscribeAttempts = 0;
+                }
                 return;
             }
             try
             {
                 UnSubscribeRequest req = new UnSubscribeRequest();
                 req.SubscriptionID = m_subscriptionIdentifier.ToString();
+                lock (m_sync)
+                {
+                    m_pendingUnSubscribeRequest = req;
+                }
                 // The request is queued, so the unsubscribe completes later. IsSubscribed stays
                 // true until beginUnSubscribe has run.
                 System.Threading.ThreadPool.QueueUserWorkItem(this.beginUnSubscribe, req);
