@@ -193,10 +193,10 @@ namespace jaltaRen.EnterpriseServices.Management
         {
             try
             {
-                ManagementClass mc = new ManagementClass("Win32_Processor");
-                if (mc.GetInstances() != null)
+                using (ManagementClass mc = new ManagementClass("Win32_Processor"))
+                using (ManagementObjectCollection runningInstances = mc.GetInstances())
+                if (runningInstances != null)
                 {
-                    ManagementObjectCollection runningInstances = mc.GetInstances();
                     foreach (ManagementObject cpu in runningInstances)
                     {
                         if (cpu.Properties["ProcessorId"] != null && cpu.Properties["ProcessorId"].Value != null)
@@ -281,7 +281,7 @@ namespace jaltaRen.EnterpriseServices.Management
             var response = new RunMaintenanceResponse();
             try
             {
-                ServiceController sc = new ServiceController(MAINTENANCESERVICENAME);
+                using (ServiceController sc = new ServiceController(MAINTENANCESERVICENAME))
                 if (sc.Status == ServiceControllerStatus.Running)
                 {
                     sc.ExecuteCommand(128);
