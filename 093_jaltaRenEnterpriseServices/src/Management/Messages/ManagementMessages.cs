@@ -464,7 +464,7 @@ namespace jaltaRen.EnterpriseServices.Management.Messages
         }
     }
 
-    [XmlType(Namespace = "http://www.jaltaren.com/es/2005/07/management/messages/", TypeName = "LoginRequest")]
+    [XmlType(Namespace = "http://www.jaltaren.com/es/2005/07/management/messages/", TypeName = "RunMaintenanceRequest")]
     public class RunMaintenanceRequest : jaltaRen.EnterpriseServices.Messages.Request
     {
     }
