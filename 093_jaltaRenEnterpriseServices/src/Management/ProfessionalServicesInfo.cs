@@ -43,8 +43,8 @@ namespace jaltaRen.EnterpriseServices.Management
         {
             get 
             {
-                // The registry key returned here is never disposed.
-                RegistryKey rk = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, ProfessionalServicesInfo.REGISTRY_ROOT);
+                // The registry key returned here is disposed once the check completes.
+                using (RegistryKey rk = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, ProfessionalServicesInfo.REGISTRY_ROOT))
                 if (rk != null && rk.ValueCount > 0)
                 {
                     return true;
@@ -70,7 +70,7 @@ namespace jaltaRen.EnterpriseServices.Management
             }
             try
             {
-                RegistryKey rk = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, ProfessionalServicesInfo.REGISTRY_ROOT);
+                using (RegistryKey rk = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, ProfessionalServicesInfo.REGISTRY_ROOT))
                 // The override branch in this test cannot change the result, since the check above
                 // already required the key to have values.
                 if ((rk != null && rk.ValueCount > 0) || !string.IsNullOrEmpty(ProfessionalServicesInfo.ConnectionStringOverride))
