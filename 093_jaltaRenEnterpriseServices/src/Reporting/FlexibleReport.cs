@@ -345,8 +345,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
                 m_RealEndDate = rw.EndDate;
                 m_EndDate = rw.EndDate;
                 // For over-midnight reports the window extends one day past the stored end date.
-                // For example, a stored end of the 10th is queried, displayed and resubmitted as
-                // the 11th.
+                // For example, a stored end of the 10th is queried and displayed as the 11th, and
+                // is resubmitted as the 10th.
                 if (m_rdlDoc.Overmidnight)
                 {
                     m_EndDate = m_EndDate.AddDays(1);
@@ -401,8 +401,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 			DSReporting.tblReport_BaseRow Report_BaseRow = GetReportBaseRow(dsReporting);
             DSReporting.tblReport_SubmitFlexibleReportRow tblSubmitFlexibleReportRow = dsReporting.tblReport_SubmitFlexibleReport.NewtblReport_SubmitFlexibleReportRow();
 			tblSubmitFlexibleReportRow.StartDate = m_StartDate;
-			// This is the end date after the over-midnight extension, not m_RealEndDate.
-			tblSubmitFlexibleReportRow.EndDate = m_EndDate;
+			// When the end date still carries the over-midnight extension added on load, the
+			// stored end date from m_RealEndDate is written instead.
+			tblSubmitFlexibleReportRow.EndDate = (m_rdlDoc != null && m_rdlDoc.Overmidnight && m_EndDate == m_RealEndDate.AddDays(1)) ? m_RealEndDate : m_EndDate;
 			tblSubmitFlexibleReportRow.FKBaseReport = Report_BaseRow.Pkey;
 			tblSubmitFlexibleReportRow.FKFlexibleReport = FlexibleReportIdentifier;
             tblSubmitFlexibleReportRow.ExecuteString = m_execCommand;
