@@ -147,7 +147,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
         [PropertyBag(PropertyBagPropertyTypes.UI)]
         public string OverMidnightString
         {
-            get { return getTranslationForBool(false); }
+            get { return getTranslationForBool(m_OverMidnightValue); }
         }
 
         // include data for days of week
