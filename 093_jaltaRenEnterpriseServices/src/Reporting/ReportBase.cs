@@ -210,6 +210,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 		/// </summary>
 		protected CultureInfo currentCulture;
 
+		/// <summary>
+		/// Holds the formatting culture of the calling thread
+		/// </summary>
+		private CultureInfo currentFormatCulture;
+
 		//*********************************************************************************************
 		//*********************************************************************************************
 		//***********************                Subclass API                  ************************
@@ -312,7 +317,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 			if(
 				(!m_ExcelDistMailGroupKey.Equals(Guid.Empty)) || 
 				(!m_ExcelDistFKMailContact.Equals(Guid.Empty)) ||
-				(m_ExcelDistEmailSpecifiedAddress != string.Empty)
+				(!string.IsNullOrEmpty(m_ExcelDistEmailSpecifiedAddress))
 				)
 			{
 
@@ -326,7 +331,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 					row.SetExcelDistFKMailGroupNull();
 				}
 				// speciifed address
-				if (m_ExcelDistEmailSpecifiedAddress != string.Empty)
+				if (!string.IsNullOrEmpty(m_ExcelDistEmailSpecifiedAddress))
 				{
 					row.ExcelDistEmailSpecifiedAddress = m_ExcelDistEmailSpecifiedAddress;
 				}
@@ -407,9 +412,8 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 			row.FKUser = m_UserKey;
 			// Request date & flat request date
 			DateTime dt = DateTime.Now;
-			// DateTime.Now is read twice, so RequestDate and FlatRequestDate could fall on
-			// different days if the calls straddle midnight.
-			row.RequestDate = DateTime.Now;
+			// DateTime.Now is read once, so RequestDate and FlatRequestDate fall on the same day.
+			row.RequestDate = dt;
 			row.FlatRequestDate = dt.Date;
 
 			
@@ -452,9 +456,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 		/// </summary>
 		protected void ChangeCulture()
 		{
-			// Only the UI culture is saved, but both cultures are replaced. ResetCulture later
-			// restores both to this saved UI culture.
+			// Both cultures are saved and replaced. ResetCulture later restores each one.
 			currentCulture = Thread.CurrentThread.CurrentUICulture;
+			currentFormatCulture = Thread.CurrentThread.CurrentCulture;
 			// The language code must map to a culture name that CultureInfo accepts, or the
 			// constructor throws.
 			Thread.CurrentThread.CurrentUICulture = new CultureInfo(jaltaRen.Lookup.Utility.getLanguageCodeForID(m_langCode));
@@ -472,7 +476,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 			if(currentCulture != null)
 			{
 				Thread.CurrentThread.CurrentUICulture = currentCulture;
-				Thread.CurrentThread.CurrentCulture = currentCulture;
+				Thread.CurrentThread.CurrentCulture = currentFormatCulture != null ? currentFormatCulture : currentCulture;
 			}
 		}
 
@@ -750,11 +754,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 					}
 					finally
 					{
+						// UndefinedReportType (0) is used only when no report identifier was set.
+						if(resultRow.IsNull("ReportType"))
+						{
+							resultRow.ReportType = UndefinedReportType;
+						}
 						ret.tblReportProcessing.Rows.Add(resultRow);
-						// This runs after the row has been added to the result table, so the value
-						// that stays in the returned row is UndefinedReportType (0), not the
-						// report identifier set earlier.
-						resultRow.ReportType = UndefinedReportType;
 					}
 				}
 				// accept changes at the end of the generation so no 
