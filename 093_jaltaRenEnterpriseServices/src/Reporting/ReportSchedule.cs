@@ -135,10 +135,10 @@ namespace jaltaRen.EnterpriseServices.Reporting
                     }
                     finally
                     {
-                        row.NewRunDate = report.RunNextDate;
-
-                        if (report != null)
+                        if (report != null && report.m_ScheduleRow != null)
                         {
+                            row.NewRunDate = report.RunNextDate;
+
                             // Save recalculates the next run date, writes it, and reloads the
                             // schedule, so the schedule is not picked up again on the next pass.
                             report.Save();
@@ -761,6 +761,7 @@ namespace jaltaRen.EnterpriseServices.Reporting
             }
 
             parm.Value2 = SortOrders.Ascending.ToString();
+            parms.Add(parm);
 
             parm = new ReportParameter();
             parm.Name = Parameters.ParameterType.CallDirection.ToString();
