@@ -161,7 +161,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 		public DateTime EndDate
 		{
 			get {return m_EndDate;}
-			set {m_EndDate = value;}
+			set {m_EndDate = value; m_RealEndDate = value;}
 		}	
 
 		public bool IncludeDataForMon
@@ -541,9 +541,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 			DSReporting.tblReport_StandardRow stdRow = ds.tblReport_Standard.NewtblReport_StandardRow();
 
 			stdRow.StartDate									= this.m_StartDate;
-			// This writes m_EndDate, not m_RealEndDate. If the report was loaded with OverMidnight
-			// set, the value saved here is the display date, one day past the stored end.
-			stdRow.EndDate										= this.m_EndDate;		
+			// This writes m_RealEndDate, the end date as stored or as last set through EndDate,
+			// not the display date that Load moves forward a day for OverMidnight.
+			stdRow.EndDate										= this.m_RealEndDate;		
 			stdRow.IncludeDataForFri							= this.m_IncludeDataForFri;
 			stdRow.IncludeDataForMon							= this.m_IncludeDataForMon;
 			stdRow.IncludeDataForSat							= this.m_IncludeDataForSat;
