@@ -85,7 +85,7 @@ namespace jaltaRen.EnterpriseServices {
                 lResponse.SubscriptionID = lSubscriptionIdentifier.ToString( );
                 lResponse.Expires = lExpiry;
             } catch (Exception exc) {
-                Logger.Log(Level.Debug, new Token(typeof(SubscriptionManager)), "Subscribe failure: name:{0} id:{1} end:{2} filter:{3} {4}", request.EventName, lSubscriptionIdentifier, request.EndTo.Identifier, request.FilterExpression, exc);
+                Logger.Log(Level.Debug, new Token(typeof(SubscriptionManager)), "Subscribe failure: name:{0} id:{1} end:{2} filter:{3} {4}", request == null ? null : request.EventName, lSubscriptionIdentifier, (request == null || request.EndTo == null) ? null : (object)request.EndTo.Identifier, request == null ? null : request.FilterExpression, exc);
                 lResponse.HasErrors = true;
                 lResponse.Error = ESException.FromException(exc);
             }
@@ -223,7 +223,7 @@ namespace jaltaRen.EnterpriseServices {
                     CancelSubscriptionsRequest lscRequest = new CancelSubscriptionsRequest {
                         EndTo = request.EndPoint.Identifier.ToString( )
                     };
-                    CancelSubscriptions(lscRequest);
+                    CancelSubscriptions(lscRequest).CheckErrorsAndThrow( );
                 }
                 UnRegisterServiceFromSQL(request);
                 mCallbackContextLookup.RemoveSafe(request.EndPoint.Identifier.ToString( ));
@@ -320,7 +320,9 @@ namespace jaltaRen.EnterpriseServices {
         public static IEnumerable<EndPoint> GetAllRegisteredServiceEndpoints () {
             List<EndPoint> lResults = new List<EndPoint>( );
             foreach (string lKey in GetAllRegisteredServiceIdentifiers( )) {
-                lResults.Add(GetEndPointFromServiceIdentifier(lKey));
+                EndPoint lEndPoint = GetEndPointFromServiceIdentifier(lKey);
+                if (lEndPoint != null)
+                    lResults.Add(lEndPoint);
             }
             return lResults;
         }
