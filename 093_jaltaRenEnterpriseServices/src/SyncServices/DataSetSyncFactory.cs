@@ -63,7 +63,7 @@ namespace jaltaRen.EnterpriseServices.SyncServices
 
         private static Guid GetYourSiteSyncStamp(DataSet aDataSet)
         {
-            return GetValueFrom<DSYourSite, Guid>(aDataSet, aYourSite => aYourSite.tblEnterpriseConfig_Enterprise.SyncStamp);
+            return GetValueFrom<DSYourSite, Guid>(aDataSet, aYourSite => (aYourSite.tblEnterpriseConfig_Enterprise.Rows.Count > 0) ? ((DSYourSite.tblEnterpriseConfig_EnterpriseRow)aYourSite.tblEnterpriseConfig_Enterprise.Rows[0]).SyncStamp : Guid.Empty);
         }
 
         private static TValue GetValueFrom<TDataSet, TValue>(DataSet aDataSet, Func<TDataSet, TValue> aValueFetcher) where TDataSet : DataSet
