@@ -40,12 +40,12 @@ namespace jaltaRen.EnterpriseServices.SyncServices.MediaSync
             SendProgressUpdate(aPhase, aSubPhase, ProgressStatus.InProgress, null, null);
         }
         /// <summary>
-        /// aError is never forwarded: the failed exception is always sent as null.
+        /// aError is forwarded as the failed exception; it may be null.
         /// </summary>
         public void SendFinishedJob(ProgressStatus aStatus, Configuration.Types.DSYourSite aYourSite, Exception aError)
         {
             // A finish update carries no SubPhase. It may carry a site delta.
-            SendProgressUpdate(new Phase { Step = Phase.PhaseStep.Finish }, null, aStatus, aYourSite, null);
+            SendProgressUpdate(new Phase { Step = Phase.PhaseStep.Finish }, null, aStatus, aYourSite, aError);
         }
 
         private EventHandler<CancelJobEventArgs> mCancelJobEventHandler;
