@@ -264,6 +264,15 @@ namespace jaltaRen.CCS.Client
             }
 
             PrimaryTimeEventList<PrimaryTimeEvent> list = sender as PrimaryTimeEventList<PrimaryTimeEvent>;
+            if (e.NewIndex < 0 || e.NewIndex >= list.Count)
+            {
+                if (!timebarView.SuppressSynchedViewsEventing)
+                {
+                    SynchronizeViews();
+                }
+                return; // GUARD!!!
+            }
+
             if (!SchedulingData.Instance.FilteredPrimaryTimeEventList.Contains(list[e.NewIndex]))
             { // Don't synchronize views if changed time event is not visible in the main details
                 return; // GUARD!!!
