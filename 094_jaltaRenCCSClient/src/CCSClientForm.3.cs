@@ -86,7 +86,9 @@ namespace jaltaRen.CCS.Client
                         allowChange = false;
                     }
                     else if ((primaryTimeEvent.EventType == EventType.Shift) &&
-                        !embeddedsContained(primaryTimeEvent as ShiftTimeEvent, startDateTime, endDateTime))
+                        !embeddedsContained(primaryTimeEvent as ShiftTimeEvent,
+                            mainDetailsView.FocusedColumn.Name == "startDateColumn" ? primaryTimeEvent.StartDateTime : startDateTime,
+                            mainDetailsView.FocusedColumn.Name == "startDateColumn" ? primaryTimeEvent.EndDateTime : endDateTime))
                     {
                         MessageBox.Show(Strings.MessageEmbeddedsOutside);
                         allowChange = false;
@@ -584,9 +586,20 @@ namespace jaltaRen.CCS.Client
                 m_ignoreGridViewEvents = true;
                 SchedulingData.Instance.SpanLoading += new SpanLoadedEventHandler(ScheduleSpanLoading);
                 SchedulingData.Instance.SpanLoadingProgress += new SpanLoadingProgressHandler(m_scheduleLoadDialog.ProgressChanged);
-                SchedulingData.Instance.LoadDateTimeSpans(startDate, endDate);
-                SchedulingData.Instance.SpanLoadingProgress -= new SpanLoadingProgressHandler(m_scheduleLoadDialog.ProgressChanged);
-                SchedulingData.Instance.SpanLoading -= new SpanLoadedEventHandler(ScheduleSpanLoading);
+                try
+                {
+                    SchedulingData.Instance.LoadDateTimeSpans(startDate, endDate);
+                }
+                catch
+                {
+                    m_ignoreGridViewEvents = false;
+                    throw;
+                }
+                finally
+                {
+                    SchedulingData.Instance.SpanLoadingProgress -= new SpanLoadingProgressHandler(m_scheduleLoadDialog.ProgressChanged);
+                    SchedulingData.Instance.SpanLoading -= new SpanLoadedEventHandler(ScheduleSpanLoading);
+                }
                 timebarView.SetNewFirstVisibleDate(newDate);
                 totalsView1.StartDateTime = newDate;
                 m_ignoreGridViewEvents = false;
