@@ -75,7 +75,7 @@ namespace jaltaRen.CCS.Client
             Syncfusion.Windows.Forms.Tools.ToolTipInfo superToolTipInfo43 = new Syncfusion.Windows.Forms.Tools.ToolTipInfo();
             Syncfusion.Windows.Forms.Tools.ToolTipInfo superToolTipInfo44 = new Syncfusion.Windows.Forms.Tools.ToolTipInfo();
             Syncfusion.Windows.Forms.Tools.ToolTipInfo superToolTipInfo45 = new Syncfusion.Windows.Forms.Tools.ToolTipInfo();
-            superToolTip1.SetToolTip(this.ribbonControlAdv, superToolTipInfo10);
+            superToolTip1.SetToolTip(this.ribbonControlAdv, null);
             // 
             // backStageViewMain
             // 
