@@ -36,15 +36,15 @@ namespace jaltaRen.CCS.Client.CustomControls
             m_preferenceForCheck = preferenceForCheck;
             this.iconPictureBox.Image = messageIcon;
 
-            // This default size is kept when the message fits on a single line no wider than 318
-            // pixels.
+            // This default size is kept when the message fits in the label, no wider than 318
+            // pixels and no taller than the label.
             Size formSize = new Size(400, 121);
             using (System.Drawing.Graphics g = this.CreateGraphics())
             {
                 SizeF textSize = g.MeasureString(message, this.messageText.Font);
-                if (textSize.Width > MINIMUM_MESSAGE_WIDTH)
+                if (textSize.Width > MINIMUM_MESSAGE_WIDTH || textSize.Height > this.messageText.Height)
                 {
-                    // Text wider than one minimum-width line is re-measured wrapped at 718 pixels.
+                    // Text wider than one minimum-width line, or taller than the label, is re-measured wrapped at 718 pixels.
                     // Its height is capped at 516. Example: text measuring 500 x 600 gives a 582 x
                     // 605 form.
                     textSize = g.MeasureString(message, this.messageText.Font, MAXIMUM_MESSAGE_WIDTH);
