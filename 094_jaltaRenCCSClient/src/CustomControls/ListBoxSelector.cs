@@ -269,13 +269,20 @@ namespace jaltaRen.CCS.Client.CustomControls
                 listBoxAssigned.BeginUpdate();
                 listBoxAvailable.BeginUpdate();
 
-                // The first selected item alone picks the path. If it is a fixed break or job,
-                // every selected row is checked. Otherwise the whole selection moves unchecked,
-                // even if later items are fixed.
-                if ((listBoxAvailable.SelectedItems[0] is ConfigurationData.tblBreakTypeRow &&
-                        ((ConfigurationData.tblBreakTypeRow)listBoxAvailable.SelectedItems[0]).IsFixed) ||
-                    (listBoxAvailable.SelectedItems[0] is ConfigurationData.tblJobTypeRow &&
-                        ((ConfigurationData.tblJobTypeRow)listBoxAvailable.SelectedItems[0]).IsFixed))
+                // If any selected item is a fixed break or job, every selected row is checked.
+                // Otherwise the whole selection moves unchecked.
+                bool anyFixed = false;
+                foreach (object o in listBoxAvailable.SelectedItems)
+                {
+                    if ((o is ConfigurationData.tblBreakTypeRow &&
+                            ((ConfigurationData.tblBreakTypeRow)o).IsFixed) ||
+                        (o is ConfigurationData.tblJobTypeRow &&
+                            ((ConfigurationData.tblJobTypeRow)o).IsFixed))
+                    {
+                        anyFixed = true;
+                    }
+                }
+                if (anyFixed)
                 {
                     List<DataRow> rows = new List<DataRow>();
                     foreach (object o in listBoxAvailable.SelectedItems)
