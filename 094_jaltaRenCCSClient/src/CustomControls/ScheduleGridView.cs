@@ -218,7 +218,7 @@ namespace jaltaRen.CCS.Client.CustomControls
             if (Columns[e.ColumnIndex].Name == displayNameColumnName)
             {
                 // Shows the full formatted name, which a 200-pixel wrapped column may cut off.
-                Rows[e.RowIndex].Cells[displayNameColumnName].ToolTipText = Rows[e.RowIndex].Cells[displayNameColumnName].FormattedValue.ToString();
+                e.ToolTipText = Rows[e.RowIndex].Cells[displayNameColumnName].FormattedValue.ToString();
             }
         }
         /// <summary>
