@@ -83,7 +83,15 @@ namespace jaltaRen.CCS.Client.Dialogs
                     comboBoxSchedules.Items.Add(new ListItem(schedule.ScheduleID, schedule.DisplayName));
                 }
                 // Setting the index raises SelectedIndexChanged, which fills the employee list.
-                comboBoxSchedules.SelectedIndex = 0;
+                if (comboBoxSchedules.Items.Count > 0)
+                {
+                    comboBoxSchedules.SelectedIndex = 0;
+                }
+                else
+                {
+                    checkBoxSchedules.Checked = false;
+                    checkBoxSchedules.Enabled = false;
+                }
 
                 gridControlEmployees.DataSource = m_employeeTable;
                 populateEmployees();
@@ -227,6 +235,8 @@ namespace jaltaRen.CCS.Client.Dialogs
         /// </summary>
         private void populateEmployees()
         {
+            if (m_employeeTable == null) return;
+
             m_employeeTable.Clear();
 
             //create an employee view
