@@ -202,10 +202,11 @@ namespace jaltaRen.CCS.Client.Dialogs
                     // Overwrites only the digits after the first "Timeout=", keeping the key as
                     // written. Example: "...;Connect Timeout=30;Pooling=true" with a setting of
                     // "60" becomes "...;Connect Timeout=60;Pooling=true". A timeout at the very
-                    // end with no closing ';' makes IndexOf return -1 and Remove throw, which
-                    // lands in the general catch.
+                    // end with no closing ';' is overwritten up to the end of the string.
                     int startIndex = connectionString.IndexOf("Timeout=") + 8;
                     int endIndex = connectionString.IndexOf(';', startIndex);
+                    if (endIndex < 0)
+                        endIndex = connectionString.Length;
                     connectionString = connectionString.Remove(startIndex, endIndex - startIndex);
                     connectionString = connectionString.Insert(startIndex, connectionTimeoutString);
                 }
@@ -252,6 +253,8 @@ namespace jaltaRen.CCS.Client.Dialogs
                     (object)sqlException.Message,
                     (object)sqlException.StackTrace
                 });
+                mLoginView.loginViewModel.UpdateLoginAllowed(true);
+                return tcs.Task;
             }
             catch (Exception ex)
             {
@@ -261,10 +264,11 @@ namespace jaltaRen.CCS.Client.Dialogs
                     ex.Message,
                     ex.StackTrace
                 });
+                mLoginView.loginViewModel.UpdateLoginAllowed(true);
+                return tcs.Task;
             }
 
-            // Reached after both catch blocks as well, so the dialog closes as OK even when
-            // database setup failed.
+            // Reached only when database setup succeeded, so the dialog closes as OK.
             Dispatcher.CurrentDispatcher.BeginInvoke(new MethodInvoker(() => ShowStatus(Strings.LaunchingUI, false)));
 
             DialogResult = DialogResult.OK;
