@@ -246,12 +246,14 @@ namespace jaltaRen.CCS.Client.Dialogs {
 		/// </summary>
 		private void processMassDelete() {
 			List<Guid> schedIds = new List<Guid>();
+			bool[] deleteArr = null;
+			Invoke(new MethodInvoker(() => {
 			foreach (ScheduleItem si in checkedListBoxSchedules.CheckedItems)
 				schedIds.Add(si.ScheduleRow.ScheduleID);
 
 			// The flags are positional: unlocked before locked, in the order shifts, time offs,
 			// unavailables, breaks, jobs.
-			bool[] deleteArr = new bool[]{
+			deleteArr = new bool[]{
 				checkBoxUnlockedShifts.Checked,
 				checkBoxLockedShifts.Checked,
 				checkBoxUnlockedTimeoffs.Checked,
@@ -263,6 +265,7 @@ namespace jaltaRen.CCS.Client.Dialogs {
 				checkBoxUnlockedJobs.Checked,
 				checkBoxLockedJobs.Checked
 			};
+			}));
 		}
 
 		/// <summary>
