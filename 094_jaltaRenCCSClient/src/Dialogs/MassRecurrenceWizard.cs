@@ -278,11 +278,11 @@ namespace jaltaRen.CCS.Client.Dialogs
 				DateTime templateStart, templateEnd;
 				if( UseDayTemplateRadio.Checked )
 				{
-					// The start is the chosen day plus the start time. The end adds the end
-					// picker's time of day to that start. For example, a start of 08:00 and an end
-					// picker of 09:00 give 17:00 the same day.
+					// The start is the chosen day plus the start time. The end is the chosen day
+					// plus the end picker's time of day. For example, a start of 08:00 and an end
+					// picker of 09:00 give 09:00 the same day.
 					templateStart = DayTemplateStartDay.Value.Date.Add(DayTemplateStartTime.Value.TimeOfDay);
-					templateEnd = templateStart.Add(DayTemplateEndTime.Value.TimeOfDay);
+					templateEnd = DayTemplateStartDay.Value.Date.Add(DayTemplateEndTime.Value.TimeOfDay);
 				}
 				else // week template
 				{
@@ -604,8 +604,13 @@ namespace jaltaRen.CCS.Client.Dialogs
 		/// </summary>
 		private void processMassRecurrence()
 		{
-			TimeEventData.tblRecurrenceRow recurrenceRow = getRecurrenceRowFromControls();
-			Guid[] recurEventsList = GetSelectedTimeEvents();
+			TimeEventData.tblRecurrenceRow recurrenceRow = null;
+			Guid[] recurEventsList = null;
+			this.Invoke(new MethodInvoker(delegate()
+			{
+				recurrenceRow = getRecurrenceRowFromControls();
+				recurEventsList = GetSelectedTimeEvents();
+			}));
 
 			int callResult = RecurrenceManager.Instance.GenerateRecurrence(
 				recurrenceRow,
