@@ -85,7 +85,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 					// toggling the checkbox refreshes the grid.
 					if (comboBoxSchedules.Enabled)
 					{
-						ListItem listItem = (ListItem)comboBoxSchedules.SelectedItem;
+						ListItem listItem = comboBoxSchedules.SelectedItem is ListItem ? (ListItem)comboBoxSchedules.SelectedItem : new ListItem(Guid.Empty, string.Empty);
 						Guid scheduleID = listItem.ID;
 
 						if (SchedulingData.Instance.ConfigurationData.tblScheduleEmployeeRelation.FindByScheduleIDEmployeeID(scheduleID, employeeID) != null)
