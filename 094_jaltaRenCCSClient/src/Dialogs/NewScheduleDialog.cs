@@ -140,14 +140,13 @@ namespace jaltaRen.CCS.Client.Dialogs
 
 			// The apostrophe check must run before the duplicate check. The name is placed inside
 			// a quoted literal in a DataTable filter expression, and an apostrophe would end that
-			// literal early. The duplicate check always reads the server's configuration table,
-			// even when m_configurationData is a different instance.
+			// literal early. The duplicate check reads the table the row will be added to.
 			if (newScheduleName.Text.Contains ("'"))
 			{
 				MessageBox.Show (DialogResources.NewSchedule_InvalidCharacter, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				valid = false;
 			}
-			else if (SchedulingData.Instance.ConfigurationData.tblSchedule.Select (string.Format ("DisplayName = '{0}'", newScheduleName.Text)).Length > 0)
+			else if (m_configurationData.tblSchedule.Select (string.Format ("DisplayName = '{0}'", newScheduleName.Text)).Length > 0)
 			{
 				MessageBox.Show (string.Format (DialogResources.NewSchedule_NameAlreadyExists, newScheduleName.Text), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				valid = false;
@@ -173,11 +172,11 @@ namespace jaltaRen.CCS.Client.Dialogs
 
 				// The three association radios share groupBox1, so at most one of QueueID and
 				// QueueGroupID is set. "All employees" leaves both unset.
-				if (boundToQueueRadioButton.Checked)
+				if (boundToQueueRadioButton.Checked && queueListComboBox.SelectedItem != null)
 				{
 					newSchedule.QueueID = ((ListItem)(queueListComboBox.SelectedItem)).ID;
 				}
-				if (boundToQueueGroupRadioButton.Checked)
+				if (boundToQueueGroupRadioButton.Checked && queueGroupListComboBox.SelectedItem != null)
 				{
 					newSchedule.QueueGroupID = ((ListItem)(queueGroupListComboBox.SelectedItem)).ID;
 				}
