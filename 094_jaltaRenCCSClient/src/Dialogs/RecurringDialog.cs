@@ -257,7 +257,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 				this.yearlyDayEdit.Value = recurrenceRow.IsYearlyDayMonthNull() ? 1 : recurrenceRow.YearlyDay;
 				this.yearlyDayMonthCombo.SelectedValue = recurrenceRow.IsYearlyDayMonthNull() ? 1 : recurrenceRow.YearlyDayMonth;
 				this.yearlyDayOccurrenceCombo.SelectedValue = recurrenceRow.IsYearlyDayOccurrenceNull() ? 1 : recurrenceRow.YearlyDayOccurrence;
-				this.yearlyDayOfWeekCombo.SelectedValue = recurrenceRow.IsYearlyDayOfWeekMonthNull() ? 1 : recurrenceRow.YearlyDayOfWeekMonth;
+				this.yearlyDayOfWeekCombo.SelectedValue = recurrenceRow.IsYearlyDayOfWeekNull() ? 1 : recurrenceRow.YearlyDayOfWeek;
 				this.yearlyDayOfWeekMonthCombo.SelectedValue = recurrenceRow.IsYearlyDayOfWeekMonthNull() ? 1 : recurrenceRow.YearlyDayOfWeekMonth;
 				this.yearlyNthOccurrenceCombo.SelectedValue = recurrenceRow.IsYearlyNthOccurrenceNull() ? 1 : recurrenceRow.YearlyNthOccurrence;
 				this.yearlyWeekDayMonthCombo.SelectedValue = recurrenceRow.IsYearlyWeekDayMonthNull() ? 1 : recurrenceRow.YearlyWeekDayMonth;
