@@ -129,7 +129,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
                     continue;
                 // Any employee not in UnselectedElements ends up selected, even if it does not
                 // appear in SelectedElements.
-                row[ColumnIsSelected] = !selectedShifts.UnselectedElements.Contains((Guid)row[ColumnTypeID]);
+                SetSelected( row, !selectedShifts.UnselectedElements.Contains((Guid)row[ColumnTypeID]) );
             } // foreach
         } // UpdateFromPreferences
 
