@@ -1405,23 +1405,26 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
                 TimeSpan endTime = shiftType.IsFixed ? shiftType.MinimumStartTime : shiftType.MaximumStartTime;
                 foreach (TimeSpan[] span in operatingHours)
                 {
-                    // A span of a full day accepts every shift type. A shift type can be added
-                    // once for each span that fits it.
+                    // A span of a full day accepts every shift type. A shift type is added once,
+                    // for the first span that fits it.
                     if(span[1] - span[0] == TimeSpan.FromDays(1))
                     {
                         m_common.ShiftSelection.Add(shiftType.ShiftTypeID, true, shiftType.DisplayName, shiftType.IsFixed);
+                        break;
                     }
                     else if(span[1] < startTime)
                     {
-                        break;
+                        continue;
                     }
                     else if (span[0] <= startTime && startTime <= span[1] && startTime.Add(shiftDuration) <= span[1])
                     {
                         m_common.ShiftSelection.Add(shiftType.ShiftTypeID, true, shiftType.DisplayName, shiftType.IsFixed);
+                        break;
                     }
                     else if (startTime <= span[0] && span[0] <= endTime && span[0].Add(shiftDuration) <= span[1])
                     {
                         m_common.ShiftSelection.Add(shiftType.ShiftTypeID, true, shiftType.DisplayName, shiftType.IsFixed);
+                        break;
                     }
                 }
             }
@@ -1737,10 +1740,10 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleBuilder
                 return;
 
             tblEmployeeSchedulingProfileRow row = SchedulingData.Instance.ConfigurationData.tblEmployeeSchedulingProfile.FindByEmployeeID((Guid)e.Row[PriorityColumns.c_ColumnEmployeeID]);
-            // A DBNull value is not null, so only a real null clears the profile's priority; for
+            // A null or DBNull value clears the profile's priority; for
             // any other value, the new priority is also copied into the employee table so its sort
             // order stays current.
-            if (e.ProposedValue != null)
+            if (e.ProposedValue != null && e.ProposedValue != DBNull.Value)
             {
                 row.SchedulingPriorityNumber = (int)e.ProposedValue;
 
