@@ -160,7 +160,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 										if (newStart < otherEnd && newEnd > otherStart) {
 											++numOverlaps;
 										}
-										if (numOverlaps > 1) {
+										if (numOverlaps > 0) {
 											if (showMessage) {
 												m_parentDialog.ShowMessageBox(
 													Strings.ErrorJobOverlap,
@@ -264,8 +264,8 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 			// empty string.
 			DataRow[] dataRows = localData.Select(string.Format(@"DisplayName = '{0}'", (newName ?? string.Empty).Replace("'", "''")));
 			if (dataRows.Length > 0) {
-				// Only the first match is compared with referenceRow.
-				if (dataRows[0] != referenceRow) {
+				// Several matches always include another row; a single match counts unless it is referenceRow.
+				if (dataRows.Length > 1 || dataRows[0] != referenceRow) {
 					string localType = string.Empty;
 					// Tables that are not of the typed classes are recognised by their table name.
 					// If nothing matches, the warning is shown with an empty type word.
