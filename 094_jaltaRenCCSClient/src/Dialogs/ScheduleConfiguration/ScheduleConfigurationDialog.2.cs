@@ -758,9 +758,10 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                 }
                 else if (theTE.Time > DateTime.MinValue)
                 {
-                    // Going down is skipped once the time reaches MinValue, the zero time, so it
-                    // cannot go below zero.
-                    theTE.Time = theTE.Time.AddMinutes(-this.m_snapToGridMinutes);
+                    // Going down is skipped once the time reaches MinValue, the zero time, and a
+                    // step that would pass zero stops at zero, so it cannot go below zero.
+                    theTE.Time = (theTE.Time - DateTime.MinValue).TotalMinutes >= this.m_snapToGridMinutes
+                        ? theTE.Time.AddMinutes(-this.m_snapToGridMinutes) : DateTime.MinValue;
                 }
                 // Setting Time resets the caret, so the earlier selection is put back.
                 theTE.SelectionStart = start;
