@@ -490,12 +490,13 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
             this.listBoxSchedules.Location = new System.Drawing.Point(7, 20);
             this.listBoxSchedules.Name = "listBoxSchedules";
             this.listBoxSchedules.Size = new System.Drawing.Size(233, 121);
-            this.listBoxSchedules.Sorted = true;
+            this.listBoxSchedules.Sorted = false;
             this.listBoxSchedules.TabIndex = 0;
             this.listBoxSchedules.SelectedIndexChanged += new System.EventHandler(this.listBoxSchedules_SelectedIndexChanged);
             // 
             // dataViewSchedule
             // 
+            this.dataViewSchedule.Sort = "DisplayName";
             this.dataViewSchedule.Table = this.localConfigurationData.tblSchedule;
             // 
             // localConfigurationData
