@@ -307,10 +307,10 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                         (m_toComboBoxes[dayOfWeek].SelectedIndex + 1) * 15,
                         0);
 
-                    // When from is at or past to, the period runs past midnight and the end moves
+                    // When from is past to, the period runs past midnight and the end moves
                     // into the next day. For example, from 88 and to 7 on Monday gives 0.22:00 to
                     // 1.02:00.
-                    if (m_fromComboBoxes[dayOfWeek].SelectedIndex >= m_toComboBoxes[dayOfWeek].SelectedIndex)
+                    if (m_fromComboBoxes[dayOfWeek].SelectedIndex > m_toComboBoxes[dayOfWeek].SelectedIndex)
                     {
                         endOffSet += new TimeSpan(24, 0, 0);
                     }
