@@ -322,11 +322,11 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 
                 foreach (DataTable dsTable in localConfigurationData.Tables)
                 {
-                    // These handlers are added, not removed, on the old tables before the copy is
+                    // These handlers are removed from the old tables before the copy is
                     // replaced. The new tables get their own subscriptions further down, so this
-                    // block keeps the discarded tables wired to ConfigurationDataChanged.
-                    dsTable.RowChanged += ConfigurationDataChanged;
-                    dsTable.RowDeleted += ConfigurationDataChanged;
+                    // block unhooks the discarded tables from ConfigurationDataChanged.
+                    dsTable.RowChanged -= ConfigurationDataChanged;
+                    dsTable.RowDeleted -= ConfigurationDataChanged;
                 }
             }
             
