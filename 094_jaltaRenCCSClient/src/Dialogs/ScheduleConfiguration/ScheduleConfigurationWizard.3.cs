@@ -202,7 +202,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 				foreach (jaltaRen.CCS.Data.ACDConfigurationData.tblEmployeeRow employeeRow in SchedulingData.Instance.ACDConfigurationData.tblEmployee)
 				{
 					jaltaRen.CCS.Data.ConfigurationData.tblEmployeeRow cEmpRow = SchedulingData.Instance.ConfigurationData.tblEmployee.FindByEmployeeID(employeeRow.Pkey);
-					Boolean isAssigned = SchedulingData.Instance.ConfigurationData.tblScheduleEmployeeRelation.FindByScheduleIDEmployeeID(scheduleRow.ScheduleID, employeeRow.Pkey) != null;
+					Boolean isAssigned = localConfigurationData.tblScheduleEmployeeRelation.FindByScheduleIDEmployeeID(scheduleRow.ScheduleID, employeeRow.Pkey) != null;
 					Boolean isEnabled = cEmpRow != null;
 					String supervisorName = DialogResources.EmployeeSelection_Unsupervised;
 					if (cEmpRow != null && !cEmpRow.IsSupervisorIDNull())
@@ -355,7 +355,7 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 		private void gridViewFixedShifts_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
 		{
 			DataRowView dvfs = gridViewFixedShifts.GetRow(gridViewFixedShifts.FocusedRowHandle) as DataRowView;
-			if (gridViewFixedShifts.RowCount == 0 || !(bool)dvfs.Row["AddedByWizard"])
+			if (gridViewFixedShifts.RowCount == 0 || dvfs == null || !(bool)dvfs.Row["AddedByWizard"])
 			{
 				buttonDeleteFixedShifts.Enabled = false;
 			}
