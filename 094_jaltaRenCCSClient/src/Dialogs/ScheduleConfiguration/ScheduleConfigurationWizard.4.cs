@@ -206,9 +206,9 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 
                 if (invalidShiftTypes.Length > 0)
                 {
-                    StringBuilder errorMessage = new StringBuilder(Strings.ErrorBreakAssociation);
+                    StringBuilder errorMessage = new StringBuilder(String.Format(Strings.ErrorBreakAssociation, Strings.EventTypeBreak));
                     errorMessage.Append(Environment.NewLine).Append(Environment.NewLine).Append(invalidShiftTypes.ToString());
-                    MessageBox.Show(String.Format(errorMessage.ToString(), Strings.EventTypeBreak),
+                    MessageBox.Show(errorMessage.ToString(),
                         Strings.CaptionUnableToAssociate, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     isValid = false;
                 }
