@@ -63,7 +63,7 @@ namespace jaltaRen.CCS.Client.Dialogs
             m_localConfigurationCopy = SchedulingData.Instance.ConfigurationData.Copy() as ConfigurationData;
 
             listBoxStateGroups.DisplayMember = "DisplayName";
-            listBoxStateGroups.ValueMember = "GroupStateID";
+            listBoxStateGroups.ValueMember = "StateGroupID";
             listBoxStateGroups.DataSource = m_localConfigurationCopy.tblStateGroup;
         }
 
