@@ -7,6 +7,7 @@ namespace jaltaRen.CCS.Client.Dialogs
 	{
 		public static void SetDataSource(ComboBox combo, List<ListControlItem> dataSource)
 		{
+			combo.DataSource = null;
 			combo.Items.Clear();
 			combo.DataSource = dataSource;
 			combo.DisplayMember = "DisplayMember";
