@@ -73,6 +73,7 @@ namespace jaltaRen.CCS.Client.TimebarView
         public MassConvertDialog(Guid employeeID, string employeeName, DateTime date)
         {
             InitializeComponent();
+            timeoffTypesComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 
             // During mass convert, database updates from server should be discarded.
             ServerUpdateManager.BeginSendServerUpdate(DataUpdateType.MassConvert);
@@ -202,7 +203,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     {
                         // Disable buttons and begin mass convert
                         okButton.Enabled = false;
-                        // Both buttons stay disabled until sendServerUpdate closes the dialog, so
+                        // Both buttons stay disabled until the dialog closes, so
                         // the batch cannot be restarted or cancelled midway.
                         cancelButton.Enabled = false;
                         if (timeoffRadioButton.Checked)
@@ -215,6 +216,16 @@ namespace jaltaRen.CCS.Client.TimebarView
                         var arg = rows as object[];
                         BackgroundWorker bw = new BackgroundWorker();
                         bw.DoWork += new DoWorkEventHandler(backgroundWorker_processMassConvert);
+                        bw.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs ce)
+                        {
+                            if (ce.Error != null)
+                            {
+                                Logger.Log(Level.Error, "Mass Convert Exception. {0} {1}", ce.Error.Message, ce.Error.StackTrace);
+                                ServerUpdateManager.CancelServerUpdate(false);
+                                DialogResult = DialogResult.None;
+                                Close();
+                            }
+                        };
                         bw.RunWorkerAsync(arg);
                     }
                     else
@@ -343,7 +354,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 
                 // Allows error messages to show before mass convert dialog closes.
                 Thread.Sleep(100);
-                // After a rethrow the dialog stays open because the close below is skipped.
+                // After a rethrow the close below is skipped; the worker's completion handler closes the dialog.
                 throw;
             }
             
