@@ -717,15 +717,14 @@ namespace jaltaRen.CCS.Client.TimebarView
 
                 if (currentColor != originalColor)
                 {
-                   // Add throws if this type already has a pending change that has not been
-                   // cleared.
-                   m_colorChangesByEventTypeID.Add(r.ShiftTypeID, currentColor);
+                   // A pending change for this type that has not been cleared is replaced.
+                   m_colorChangesByEventTypeID[r.ShiftTypeID] = currentColor;
                 }
 
                 // Names are compared as strings, so an unchanged name adds nothing.
                 if ((String)r["DisplayName", DataRowVersion.Original] != r.DisplayName)
                 {
-                    m_eventTypeNameChangesByEventTypeID.Add(r.ShiftTypeID, r.DisplayName);
+                    m_eventTypeNameChangesByEventTypeID[r.ShiftTypeID] = r.DisplayName;
                 }
             }
         }
@@ -760,13 +759,13 @@ namespace jaltaRen.CCS.Client.TimebarView
 
                 if (currentColor != originalColor)
                 {
-                    m_colorChangesByEventTypeID.Add(r.TimeOffTypeID, currentColor);
+                    m_colorChangesByEventTypeID[r.TimeOffTypeID] = currentColor;
                     changes = true;
                 }
 
                 if ((String)r["DisplayName", DataRowVersion.Original] != r.DisplayName)
                 {
-                    m_eventTypeNameChangesByEventTypeID.Add(r.TimeOffTypeID, r.DisplayName);
+                    m_eventTypeNameChangesByEventTypeID[r.TimeOffTypeID] = r.DisplayName;
                     changes = true;
                 }
 
@@ -816,8 +815,8 @@ namespace jaltaRen.CCS.Client.TimebarView
 
                     if (currentColor != originalColor)
                     {
-                        m_colorChangesByEventTypeID.Add(r.BreakTypeID,
-                            currentColor);
+                        m_colorChangesByEventTypeID[r.BreakTypeID] =
+                            currentColor;
                     }
                 }
             }
@@ -855,7 +854,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 
                     if (currentColor != originalColor)
                     {
-                        m_colorChangesByEventTypeID.Add(r.JobTypeID, currentColor);
+                        m_colorChangesByEventTypeID[r.JobTypeID] = currentColor;
                     }
                 }
             }
@@ -1170,11 +1169,16 @@ namespace jaltaRen.CCS.Client.TimebarView
                             }
                         }
                     }
+                    g.Dispose();
                 }
                 else
                 {
                     // A zero-sized control keeps no buffer. OnPaint then draws nothing until a
                     // later repaint with a positive size.
+                    if (m_backbuffer != null)
+                    {
+                        m_backbuffer.Dispose();
+                    }
                     m_backbuffer = null;
                 }
             }
