@@ -132,6 +132,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                             m_insertTimebar.PaintTimebar(graphics);
                         }
                     }
+                    graphics.Dispose();
                 }
             }
             Invalidate();
@@ -307,13 +308,14 @@ namespace jaltaRen.CCS.Client.TimebarView
                         YesNoToAllDialog dlgConfirmDeletion = new YesNoToAllDialog(warningMessage.ToString()) {Text = Strings.CaptionDeletionConfirmation};
 						dlgConfirmDeletion.ShowDialog();
                         lastTimeEventSelection = dlgConfirmDeletion.Result;
+                        dlgConfirmDeletion.Dispose();
                     }
                 }
 
                 // The last batch answer carries over to later events. Yes deletes only this one
-                // and asks again next time, YesToAllLoseChanges deletes without asking again, and
-                // a plain YesToAll stops further prompts but does not itself count as a yes here.
-                bool tempCondition = lastTimeEventSelection == MultipleQueryResult.Yes || lastTimeEventSelection == MultipleQueryResult.YesToAllLoseChanges;
+                // and asks again next time, while YesToAll and YesToAllLoseChanges delete without
+                // asking again.
+                bool tempCondition = lastTimeEventSelection == MultipleQueryResult.Yes || lastTimeEventSelection == MultipleQueryResult.YesToAll || lastTimeEventSelection == MultipleQueryResult.YesToAllLoseChanges;
 
                 // When showWarning is false, deletion always proceeds without any prompt.
                 if (!showWarning || doDeleteEvent || tempCondition)
@@ -332,6 +334,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                 EditRecurringEventWarningForm dlgEditRecurringTimeEvent = new EditRecurringEventWarningForm(timeEvent);
                 if (dlgEditRecurringTimeEvent.ShowDialog() == DialogResult.Abort)
                     OnRecurrenceDialogAborted();
+                dlgEditRecurringTimeEvent.Dispose();
             }
         }
 
@@ -374,10 +377,11 @@ namespace jaltaRen.CCS.Client.TimebarView
                     YesNoToAllDialog dlgConfirmDeletion = new YesNoToAllDialog(warningMessage.ToString()) {Text = Strings.CaptionDeletionConfirmation};
 					dlgConfirmDeletion.ShowDialog();
                     lastTimeEventSelection = dlgConfirmDeletion.Result;
+                    dlgConfirmDeletion.Dispose();
                 }
             }
 
-            bool tempCondition = lastTimeEventSelection == MultipleQueryResult.Yes || lastTimeEventSelection == MultipleQueryResult.YesToAllLoseChanges;
+            bool tempCondition = lastTimeEventSelection == MultipleQueryResult.Yes || lastTimeEventSelection == MultipleQueryResult.YesToAll || lastTimeEventSelection == MultipleQueryResult.YesToAllLoseChanges;
 
             if (!showWarning || doDeleteEvent || tempCondition)
             {
