@@ -519,7 +519,8 @@ namespace jaltaRen.CCS.Client.TimebarView
 				{
 					rowList = (SortedList<DateTime, Timebar>)timebarsByEmployeeRowSortedByDateTime[employeeRow];
 				}
-				rowList.Add(timebar.TimeEvent.StartDateTime, timebar);
+				if (!rowList.ContainsKey(timebar.TimeEvent.StartDateTime))
+					rowList.Add(timebar.TimeEvent.StartDateTime, timebar);
 				//reset the embedded timebars as well
 				if (timebar.EmbeddedTimebarList != null)
 				{
