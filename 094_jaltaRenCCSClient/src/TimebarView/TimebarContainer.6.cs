@@ -156,6 +156,8 @@ namespace jaltaRen.CCS.Client.TimebarView
                     // Drawing is suspended while the modal dialog is open so the grid does not
                     // repaint a half-moved state behind it.
                     DialogResult result = ercf.ShowDialog();
+                    bool changePerformed = ercf.ChangePerformed;
+                    ercf.Dispose();
                     this.ResumeDrawing();
 
                     //Check if the result was Abort - Revert to original
@@ -168,7 +170,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                         //we can return here because the timebar is dead.  No point in updating anything
                         return;
                     }
-                    else if (ercf.ChangePerformed)
+                    else if (changePerformed)
                     {
                         // If the dialog closes without Abort and without a change, restorePrevious
                         // stays true and the bar snaps back.
@@ -296,6 +298,8 @@ namespace jaltaRen.CCS.Client.TimebarView
             {
                 EditRecurringEventWarningForm reverer = new EditRecurringEventWarningForm(embeddedList.ToArray(), startDeltaList.ToArray(), durationList.ToArray());
                 DialogResult result = reverer.ShowDialog();
+                bool changePerformed = reverer.ChangePerformed;
+                reverer.Dispose();
 
                 // Abort means the dialog has already disposed of the dragged timebar. Touching the
                 // selection after this would use stale objects.
@@ -306,7 +310,7 @@ namespace jaltaRen.CCS.Client.TimebarView
                     //Return here because the timebar is deceased
                     return;
                 }
-                else if (reverer.ChangePerformed == false)
+                else if (changePerformed == false)
                 {
                     restoreSelectedTimebarRects();
                 }
@@ -381,9 +385,9 @@ namespace jaltaRen.CCS.Client.TimebarView
             //Drag Mode, Insert Mode, Not locked
             if (m_timebarContainerLocked == false)
             {
-                // Cursor.Position is in screen coordinates while ClientRectangle is in client
-                // coordinates, so this test compares different spaces.
-                if (ClientRectangle.Contains(Cursor.Position) &&
+                // Cursor.Position is in screen coordinates, so it is converted to client
+                // coordinates before it is tested against ClientRectangle.
+                if (ClientRectangle.Contains(this.PointToClient(Cursor.Position)) &&
                     InsertMode == InsertMode.DropInsert &&
                     m_insertTimebar != null &&
                     m_insertEventType != EventType.Timeoff &&
