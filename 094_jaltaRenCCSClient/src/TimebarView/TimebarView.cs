@@ -925,7 +925,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 
 				// reset the first visible datetime, otherwise lost between 
 				// SetFirstVisibleDateTime and ChangeViewTo
-				if (this.FirstVisibleDateTime != DateTime.MinValue)
+				if (oldStart != DateTime.MinValue && this.FirstVisibleDateTime != DateTime.MinValue)
 					this.SetFirstVisibleDateTime(oldStart);
 			}
 		}
@@ -1014,8 +1014,10 @@ namespace jaltaRen.CCS.Client.TimebarView
 		}
 		private void ExpandTimebarLeft()
 		{
-			// Left expansion does not check for an unset first visible date as the right side
-			// does, and both require ClientForm to be set.
+			// Left expansion skips an unset first visible date as the right side does, and both
+			// require ClientForm to be set.
+			if (this.FirstVisibleDateTime == DateTime.MinValue)
+				return;
 			DateTime newdate = this.FirstVisibleDateTime.AddDays(-1);
 			this.ClientForm.ProcessDateChange(newdate);
 		}
@@ -1418,6 +1420,13 @@ namespace jaltaRen.CCS.Client.TimebarView
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				SchedulingData.Instance.SchedulesLoading -= new SchedulesLoadedEventHandler(SchedulesLoading);
+				SchedulingData.Instance.SchedulesUnloading -= new SchedulesLoadedEventHandler(SchedulesLoading);
+				SchedulingData.Instance.SchedulesLoaded -= new SchedulesLoadedEventHandler(SchedulingData_SchedulesLoaded);
+				SchedulingData.Instance.SchedulesUnLoaded -= new SchedulesUnLoadedEventHandler(SchedulingData_SchedulesUnLoaded);
+			}
 			if (disposing && (components != null))
 			{
 				components.Dispose();
