@@ -208,9 +208,9 @@ namespace jaltaRen.CCS.Client.TimebarView
 							}
 							string filter = "EventType = " + ((byte)EventType.Timeoff).ToString();
 							filter += " AND EmployeeID = '" + employeeID.ToString();
-							// Both bounds are strict, so a time off starting exactly at 00:00:00
-							// on the first day of the interval is not counted.
-							filter += "' AND StartDateTime > '" + dtIgnoreStart.ToString(SchedulingData.Instance.TimeEventData.Locale.DateTimeFormat);
+							// The start bound is inclusive, so a time off starting exactly at 00:00:00
+							// on the first day of the interval is counted.
+							filter += "' AND StartDateTime >= '" + dtIgnoreStart.ToString(SchedulingData.Instance.TimeEventData.Locale.DateTimeFormat);
 							filter += "' AND StartDateTime < '" + dtIgnoreEnd.ToString(SchedulingData.Instance.TimeEventData.Locale.DateTimeFormat) + "'";
 							// An existing event is left out so that its old duration is not
 							// counted alongside the requested new one.
@@ -354,9 +354,9 @@ namespace jaltaRen.CCS.Client.TimebarView
 					if (warnEmployeeOutOfAvailability && retFlag)
 					{
 						// WarnOutsideAvailability shows its own dialog and does not go through
-						// handleScheduleWarning. In text mode it returns false, which stops the
-						// remaining checks.
-						retFlag = WarnOutsideAvailability(showWarning, dtStart, dtEnd, employeeID, messageBuilder, warningsAsErrors);
+						// handleScheduleWarning. In text mode its false result is ignored, so the
+						// remaining checks still run.
+						retFlag = WarnOutsideAvailability(showWarning, dtStart, dtEnd, employeeID, messageBuilder, warningsAsErrors) || !showWarning;
 					}
 					
 					tblEmployeeSchedulingProfileRow employeeProfile = SchedulingData.Instance.ConfigurationData.tblEmployeeSchedulingProfile.FindByEmployeeID(employeeID);
@@ -389,7 +389,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 						DateTime ignoreEnd = new DateTime(dt.Year, dt.Month, dt.Day, 23, 59, 59);
 						string filter = "EventType = " + ((byte)EventType.Shift).ToString();
 						filter += " AND EmployeeID = '" + employeeID.ToString();
-						filter += "' AND StartDateTime > '" + ignoreStart.ToString(SchedulingData.Instance.TimeEventData.Locale.DateTimeFormat);
+						filter += "' AND StartDateTime >= '" + ignoreStart.ToString(SchedulingData.Instance.TimeEventData.Locale.DateTimeFormat);
 						filter += "' AND StartDateTime < '" + ignoreEnd.ToString(SchedulingData.Instance.TimeEventData.Locale.DateTimeFormat) + "'";
 						if (currentTimeEventID != Guid.Empty)
 						{
@@ -496,16 +496,18 @@ namespace jaltaRen.CCS.Client.TimebarView
 						{
 							if (employeeProfile.IsMinimumWeeklyWorkTimeNull() == false)
 							{
-								DateTime dt = dtStart;
-								DayOfWeek dow = dt.DayOfWeek;
-								// This week always runs Sunday to Saturday, whatever
-								// FirstDayOfScheduleWeek says. The strict > at 00:00:00 leaves out
-								// events starting exactly at Sunday midnight.
-								DateTime ignoreStart = new DateTime(dt.Year, dt.Month, dt.Day, 0, 0, 0).AddDays(-(short)dow);
-								DateTime ignoreEnd = new DateTime(dt.Year, dt.Month, dt.Day, 23, 59, 59).AddDays(c_daysOfWeek - 1 - (short)dow);
+								tblScheduleRow scheduleRow = SchedulingData.Instance.ConfigurationData.tblSchedule.FindByScheduleID(scheduleID);
+								DateTime dt = dtStart.Date;
+								// This week starts on the schedule's first weekday, the same week
+								// the maximum weekly check uses, and covers seven whole days.
+								int daysToShiftWeek = (int)dt.DayOfWeek - scheduleRow.FirstDayOfScheduleWeek;
+								if (daysToShiftWeek < 0)
+									daysToShiftWeek += c_daysOfWeek;
+								DateTime ignoreStart = dt.AddDays(-daysToShiftWeek);
+								DateTime ignoreEnd = dt.AddDays(c_daysOfWeek - daysToShiftWeek);
 								string filter = "EventType = " + ((byte)EventType.Shift).ToString();
 								filter += " AND EmployeeID = '" + employeeID.ToString();
-								filter += "' AND StartDateTime > '" + ignoreStart.ToString(SchedulingData.Instance.TimeEventData.Locale.DateTimeFormat);
+								filter += "' AND StartDateTime >= '" + ignoreStart.ToString(SchedulingData.Instance.TimeEventData.Locale.DateTimeFormat);
 								filter += "' AND StartDateTime < '" + ignoreEnd.ToString(SchedulingData.Instance.TimeEventData.Locale.DateTimeFormat) + "'";
 								if (currentTimeEventID != Guid.Empty)
 								{
