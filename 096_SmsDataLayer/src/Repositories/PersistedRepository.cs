@@ -145,11 +145,13 @@ namespace Sms.DataLayer.Repositories
             cmd.Parameters.AddWithValue("@paramRead", !onlyUnread);
 
 
-            var reader = cmd.ExecuteReader();
-
-            while (reader.Read())
+            using (cmd)
+            using (var reader = cmd.ExecuteReader())
             {
-                list.Add(LoadInboundRow(reader));
+                while (reader.Read())
+                {
+                    list.Add(LoadInboundRow(reader));
+                }
             }
 
             return list;
@@ -168,11 +170,13 @@ namespace Sms.DataLayer.Repositories
 
             cmd.Parameters.AddWithValue("@paramNumber", phoneNumber);
 
-            var reader = cmd.ExecuteReader();
-
-            while (reader.Read())
+            using (cmd)
+            using (var reader = cmd.ExecuteReader())
             {
-                list.Add(LoadInboundRow(reader));
+                while (reader.Read())
+                {
+                    list.Add(LoadInboundRow(reader));
+                }
             }
 
             return list;
@@ -211,21 +215,22 @@ namespace Sms.DataLayer.Repositories
 
         public void Dispose()
         {
+            mConnection?.Dispose();
         }
 
         /// <summary>
-        /// Columns are read by position to match SELECT *; Read is never loaded, so it keeps its
-        /// default of false, and a null Body makes GetString throw.
+        /// Columns are read by position to match SELECT *, and a null Body is returned as null.
         /// </summary>
         private InboundMessageData LoadInboundRow(SQLiteDataReader reader)
         {
             return new InboundMessageData()
             {
                 Id = reader.GetString(InboundMessageData.ColId),
-                Body = reader.GetString(InboundMessageData.ColBody),
+                Body = reader.IsDBNull(InboundMessageData.ColBody) ? null : reader.GetString(InboundMessageData.ColBody),
                 From = reader.GetString(InboundMessageData.ColFrom),
                 To = reader.GetString(InboundMessageData.ColTo),
-                DateSent = reader.GetDateTime(InboundMessageData.ColDateSent)
+                DateSent = reader.GetDateTime(InboundMessageData.ColDateSent),
+                Read = reader.GetBoolean(InboundMessageData.ColRead)
             };
         }
     }
