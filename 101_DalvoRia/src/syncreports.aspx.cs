@@ -50,7 +50,7 @@ namespace DalvoRia
             SetUpFormLanguage();
 
             if (!IsPostBack) {
-                chkToggleMarked.Attributes.Add("onclick", "ChangeCheck(document.all.chkToggleMarked,document.all.grdReports);");
+                chkToggleMarked.Attributes.Add("onclick", "ChangeCheck(document.all.chkToggleMarked,document.all." + grdSyncReports.ClientID + ");");
                 DeleteDuplicatePendingFiles();
                 BindGridControl();
                 grdSyncReports.DataBind();
@@ -300,9 +300,9 @@ namespace DalvoRia
                 tmp = String.Empty;
                 string[] fileEntries = Directory.GetFiles(path);
                 foreach (string file in fileEntries) {
-                    // Uses a substring match on the base name. If several non-pending files match,
-                    // the last one listed wins, including a file already named ".deleted".
-                    if (file.Contains(msg.Split('.')[0]) & !(file.Contains("pending"))) {
+                    // Matches the file name's base name exactly. Pending and already deleted files
+                    // are skipped; if several files match, the last one listed wins.
+                    if (Path.GetFileName(file).Split('.')[0] == msg.Split('.')[0] & !(file.Contains("pending")) & !(Path.GetFileName(file).Contains(".deleted."))) {
                         tmp = file;
                     }
                 }
@@ -344,8 +344,7 @@ namespace DalvoRia
         }
 
         /// <summary>
-        /// Compares full paths cut at the first dot. A dot anywhere in the directory path makes
-        /// every file's key identical.
+        /// Compares file names, without the directory, cut at the first dot.
         /// </summary>
         protected void DeleteDuplicatePendingFiles()
         {
@@ -377,7 +376,7 @@ namespace DalvoRia
                             // and the inner loop keeps going. After a delete, a later match can
                             // try to delete it again, and that exception ends the whole scan
                             // through the catch.
-                            if (file.Split('.')[0] == item.Split('.')[0]) {
+                            if (Path.GetFileName(file).Split('.')[0] == Path.GetFileName(item).Split('.')[0]) {
                                 cnt = cnt + 1;
                                 if (cnt == 2) {
                                     IO.File.Delete(file);
@@ -396,9 +395,9 @@ namespace DalvoRia
         #region Delete All Marked Reports
        
         /// <summary>
-        /// Rebuilds each marked file name as "&lt;base&gt;.&lt;status cell text&gt;.xml". This
-        /// works only when the displayed status text equals the status part of the file name. If
-        /// they differ, the source file is missing and RenameFile does nothing.
+        /// Rebuilds each marked file name as "&lt;base&gt;.failed.xml" or
+        /// "&lt;base&gt;.complete.xml", chosen from the localized status cell text. If the source
+        /// file is missing, RenameFile does nothing.
         /// </summary>
         protected void DeleteAllMarked(object sender, EventArgs e)
         {
@@ -411,7 +410,7 @@ namespace DalvoRia
 
                 if (chkMark.Checked) {
                     string msg = item.Cells[(int)GridColumns.gcName].Text;
-                    string dt = item.Cells[(int)GridColumns.gcStatus].Text;
+                    string dt = this.Server.HtmlDecode(item.Cells[(int)GridColumns.gcStatus].Text) == Resources.ZENVAFENWebstrings._3300Failed ? "failed" : "complete";
                     string path = jaltaRen.BAL.Settings.Common.SyncDir;
                    
                     if (!path.EndsWith(@"\")) {
