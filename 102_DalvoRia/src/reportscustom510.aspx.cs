@@ -295,9 +295,17 @@ namespace DalvoRia {
 								reswg.LowTimeIntervalKey = (jaltaRen.Lookup.TimeIntervals) Conversions.ToInteger(cboStartInterval.SelectedItem.Value);
 								reswg.ReportPeriodIntervalKey = (jaltaRen.BAL.PeriodIntervals) Conversions.ToInteger(rdoReportPeriodInteval.SelectedItem.Value);
 								reswg.UserKey = LoginHelper.GetSessionUserKey();
-								// Unlike the single-report branch, ExcelPrintStateKey is not set
-								// here.
+								// As in the single-report branch, ExcelPrintStateKey mirrors the
+								// PrintSelected flag.
 								reswg.ExcelDistPrintOut = ucMailDistribution.PrintSelected;
+								if (ucMailDistribution.PrintSelected)
+								{
+									reswg.ExcelPrintStateKey = jaltaRen.Lookup.States.IS_YES;
+								}
+								else
+								{
+									reswg.ExcelPrintStateKey = jaltaRen.Lookup.States.IS_NO;
+								}
 								reswg.ExcelDistIncludeChart = false;							
 								if(ucMailDistribution.MailSelected)
 								{
