@@ -10,7 +10,7 @@ namespace TinyMCESpell {
     public class RPC {
 
         public static string Safe(string x) {
-            return x.Replace("<", "&lt;").Replace(">", "&gt;");
+            return x.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("<", "&lt;").Replace(">", "&gt;");
         }
 
 		public static string HandlePostRequest(HttpContext context)
