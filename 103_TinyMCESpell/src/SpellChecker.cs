@@ -518,10 +518,10 @@ namespace TinyMCESpell
                         {
                             foreach (KeyValuePair<string, string> pair in G_PosArray)
                             {
-                                // rpos must be above 0. The "$" prefix added when loading means
-                                // that a match is never at index 0.
+                                // rpos must not be negative. The "$" prefix added when loading
+                                // lets the first entry match at index 0.
                                 int rpos = pair.Value.IndexOf("$" + tryword.ToUpper() + "$");
-                                if (rpos > 0)
+                                if (rpos > -1)
                                 {
                                     if (pair.Value.IndexOf("$+=") == 0)
                                     {
@@ -688,19 +688,22 @@ namespace TinyMCESpell
                         {
                             dictionary_text.Append(alphajoiner);
                         }
-                        var subArray = new string[cgroup];
-                        if (!G_DictArray.ContainsKey(cacheId))
+                        if (cacheId != "")
                         {
-                            G_DictArray.Add(cacheId, new Dictionary<int, string[]>());
+                            var subArray = new string[cgroup];
+                            if (!G_DictArray.ContainsKey(cacheId))
+                            {
+                                G_DictArray.Add(cacheId, new Dictionary<int, string[]>());
+                            }
+                            // windex - cgroup is where the current group starts in wordList. With
+                            // windex 10 and cgroup 4, words 6 to 9 are copied.
+                            Array.Copy(wordList, windex - cgroup, subArray, 0, cgroup);
+                            if (G_DictArray[cacheId].ContainsKey(DicIndex(lc[0])))
+                            {
+                                G_DictArray[cacheId].Remove(DicIndex(lc[0]));
+                            }
+                            G_DictArray[cacheId].Add(DicIndex(lc[0]), subArray);
                         }
-                        // windex - cgroup is where the current group starts in wordList. With
-                        // windex 10 and cgroup 4, words 6 to 9 are copied.
-                        Array.Copy(wordList, windex - cgroup, subArray, 0, cgroup);
-                        if (G_DictArray[cacheId].ContainsKey(DicIndex(lc[0])))
-                        {
-                            G_DictArray[cacheId].Remove(DicIndex(lc[0]));
-                        }
-                        G_DictArray[cacheId].Add(DicIndex(lc[0]), subArray);
                         cgroup = 0;
 
                     }
@@ -934,7 +937,7 @@ namespace TinyMCESpell
                                     "Ò", "Ó", "Ô", "Õ", "Ö", "ó", "ô", "õ", "ö", "ø", "Ù", "Ú", "Û", "Ü", "ù", "ú", "û", "ü", "Œ", "œ", "Æ", "æ", "ß", "Š", "š", "Ž", "Ñ", "ñ",
                                     "ð", "Ð", "Þ", "þ"};
             var rep2 = new string[] { "Y", "Y", "y", "y", "A", "A", "A", "A", "A", "A", "a", "a", "a", "a", "a", "a", "E", "E", "E", "E", "e", "e", "e", "e", "I", "I", "I", "I", 
-                                      "i", "i", "i", "i", "", "O", "O", "O", "O", "O", "o", "o", "o", "o", "o", "U", "U", "U", "U", "u", "u", "u", "u", "OE", "oe", "AE", "ae", "ss",
+                                      "i", "i", "i", "i", "O", "O", "O", "O", "O", "o", "o", "o", "o", "o", "U", "U", "U", "U", "u", "u", "u", "u", "OE", "oe", "AE", "ae", "ss",
                                       "SH", "sh", "S", "N", "n", "th", "th", "TH", "TH"};
             for (int i = 0; i < rep.Length; i++)
             {
