@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 using jaltaRen.Framework.Common.Logging;
@@ -9,6 +10,10 @@ namespace ConfigService
     public static class MemoryMonitor
     {
         private static bool mIsRunning;
+
+        // Counters created by the monitor thread, released when its Run method exits.
+        [ThreadStatic]
+        private static List<PerformanceCounter> mCounters;
 
         public static void StartMonitoringThread()
         {
@@ -114,6 +119,15 @@ namespace ConfigService
             {
                 Logger.Log(Level.ERROR, logToken, "There was a problem setting up the MEMORY TRACE.  This is not a critical problem.  Error is: {0}", ex);
             }
+            finally
+            {
+                if (mCounters != null)
+                {
+                    foreach (PerformanceCounter lCounter in mCounters)
+                        lCounter.Dispose();
+                    mCounters = null;
+                }
+            }
         }
 
         private static string GetFormattedCounterBytes(PerformanceCounter lPrivateBytes)
@@ -139,7 +153,9 @@ namespace ConfigService
         {
             try
             {
-                return new PerformanceCounter(aCategory, aCounterName, aInstanceName);
+                PerformanceCounter lCounter = new PerformanceCounter(aCategory, aCounterName, aInstanceName);
+                (mCounters ?? (mCounters = new List<PerformanceCounter>())).Add(lCounter);
+                return lCounter;
             }
             catch (Exception ex)
             {
