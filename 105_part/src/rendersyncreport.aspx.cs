@@ -25,9 +25,9 @@ public partial class _Default : System.Web.UI.Page
 
 	protected void Page_Load(object sender, EventArgs e)
 	{
-        // Any query string at all takes this branch. The report name must come from the
+        // Only a query string with the "syncreport" key takes this branch. The report name must come from the
         // "syncreport" key, and only its first value is used.
-        if (Request.QueryString.Count > 0)
+        if (Request.QueryString.GetValues("syncreport") != null)
         {
             filename = Request.QueryString.GetValues("syncreport")[0];
             // The data must be loaded before the template is created, because the template is
@@ -160,6 +160,7 @@ public partial class _Default : System.Web.UI.Page
         // and TrunkGroupMember are not in this list, so changes only to them get sections without
         // this header.
         if(ds.WarningDetail.Rows.Count > 0 ||
+           ds.Tables["Agent"].Rows.Count > 0 ||
            ds.Employee.Rows.Count > 0 ||
            ds.Queue.Rows.Count > 0 ||
            ds.AgentGroup.Rows.Count > 0 ||
@@ -1148,7 +1149,7 @@ public partial class _Default : System.Web.UI.Page
                                     // only the devices that break that one rule within that view.
                                     syncTemp.setFilter("FKNode = '" + currentNodeID + "' AND FKView = '" + ruleView + "' AND FKRule = '" + ruleGuid + "'");
                                     // need to accommodate for multiple device level rules sections
-                                    syncTemp.setGridID("DeviceViolationsSub" + j + k);
+                                    syncTemp.setGridID("DeviceViolationsSub" + i + j + k);
                                     syncTemp.setTableName("DeviceLevelViolations");
 
                                     syncTemp.addColumn("DeviceID", (string)ds.DeviceLevelRules.Rows[k].ItemArray[1], Unit.Percentage(50));
