@@ -103,9 +103,10 @@ namespace dpp150w
             }
             else
             {
-                // Removes the closed name from the path. Replace removes every "_name" occurrence,
-                // so a name that repeats along the path can cut more than the last part.
-                path = path.Replace("_" + name, "");
+                // Removes the closed name from the path. Only the trailing "_name" part is cut,
+                // so earlier parts of the path stay as they are.
+                if (path.EndsWith("_" + name, StringComparison.Ordinal))
+                    path = path.Substring(0, path.Length - name.Length - 1);
             }
             depth--;
         }
