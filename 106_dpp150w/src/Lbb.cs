@@ -82,9 +82,9 @@ namespace dpp150w
             if (bfh)
             {
                 // 9 is the length of "<a:Lines>", so start points just past the tag. A missing tag
-                // gives -1 + 9 = 8, not -1, so the -1 check cannot catch it; the end > start test
-                // still rejects most such cases.
-                int start = l.IndexOf("<a:Lines>") + 9;
+                // leaves start at -1, which the -1 check rejects.
+                int start = l.IndexOf("<a:Lines>");
+                if (start != -1) start += 9;
                 int end = l.IndexOf("</a:Lines>");
                 if ((start != -1) && (end != -1) && (end > start))
                 {
