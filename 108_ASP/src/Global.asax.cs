@@ -88,7 +88,8 @@ namespace ASP
             Logger.Log(this, Level.Critical, "Application Error occurred:  {0}", ex);
             // Server.GetLastError() is read a second time here rather than reusing ex, so both the
             // session entry and the logged value come from the same last error.
-            Session["LastError"] = Server.GetLastError();
+            if (Context.Session != null)
+                Session["LastError"] = Server.GetLastError();
             ProcessException(ex);
             // Logging and event-log writes must finish before this redirect, since
             // Response.Redirect ends the current response.
@@ -102,9 +103,16 @@ namespace ASP
 
             // The first write that finds the "ZENVAFENWeb" source missing registers it under the
             // "jaltaRen" log; later writes reuse that source.
-            if (!EventLog.SourceExists("ZENVAFENWeb"))
+            try
             {
-                EventLog.CreateEventSource("ZENVAFENWeb", "jaltaRen");
+                if (!EventLog.SourceExists("ZENVAFENWeb"))
+                {
+                    EventLog.CreateEventSource("ZENVAFENWeb", "jaltaRen");
+                }
+            }
+            catch (System.Security.SecurityException)
+            {
+                return;
             }
 
             // Log the exception event
