@@ -133,6 +133,7 @@ namespace jaltaRen.Storage.Common.Models
         /// <summary>
         /// The reporitng group of the queue
         /// </summary>
+        [DataMember]
         public string LastQueueReporting { get; set; }
 
         [DataMember]
@@ -192,8 +193,8 @@ namespace jaltaRen.Storage.Common.Models
             LastAgentReporting = string.Empty;
             LastQueueId = Guid.Empty;
             LastQueueName = string.Empty;
-            // LastQueueReporting has no [DataMember], so this value stays in the process and is
-            // never sent to clients.
+            // LastQueueReporting is a [DataMember], so this value is sent to clients along with
+            // the other queue fields.
             LastQueueReporting = string.Empty;
             // Each instance gets its own empty lists, so UserNotes and Contacts are never null
             // when built through this constructor.
