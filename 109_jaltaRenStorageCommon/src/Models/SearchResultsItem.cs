@@ -158,6 +158,7 @@ namespace jaltaRen.Storage.Common.Models
         /// <summary>
         /// The alias of the queue that last handled the email.
         /// </summary>
+        [DataMember]
         public string LastQueueReporting { get; set; }
 
         /// <summary>
@@ -307,7 +308,7 @@ namespace jaltaRen.Storage.Common.Models
             LastAgentReporting = string.Empty;
             Ticket = string.Empty;
             LastQueueId = Guid.Empty;
-            // LastQueueReporting has no [DataMember] and never leaves the process.
+            // LastQueueReporting is a [DataMember], so it is sent with the other queue values.
             LastQueueReporting = string.Empty;
 
             DuplicateOf = string.Empty;
