@@ -32,9 +32,8 @@ namespace jaltaRen.Storage.Client.Models
             // The query is later appended to this URI as a path segment, so the GET endpoint keeps
             // its trailing slash.
             this.mSearchGETUri = searchUri.AppendPaths("mccwa/api/search/");
-            // Resolved by URI rules, so if searchUri lacks a trailing slash its last segment is
-            // replaced rather than extended.
-            this.mSearchPOSTUri = new Uri(searchUri, "mccwa/api/search");
+            // Appended like the GET endpoint, so the last segment of searchUri is always kept.
+            this.mSearchPOSTUri = searchUri.AppendPaths("mccwa/api/search");
         }
 
         /// <summary>
@@ -130,8 +129,8 @@ namespace jaltaRen.Storage.Client.Models
             return System.Threading.Tasks.Task.Factory.StartNew(() =>
             {
                 // Starts as an empty message so the catch can read StatusCode even when the POST
-                // throws before any response; that status is then the new message's default.
-                var httpResponse = new HttpResponseMessage();
+                // throws before any response; that status is then 500 Internal Server Error.
+                var httpResponse = new HttpResponseMessage(System.Net.HttpStatusCode.InternalServerError);
                 try
                 {
                     using (var httpClient = new HttpClient())
