@@ -111,8 +111,13 @@ namespace App.DataAccess
     // Do not remove as the compiler produces a warning if it doesn't exist.
     public override int GetHashCode()
     {
-      // Return default hash code.
-      return base.GetHashCode();
+      // Hash from the handle contents, matching Equals; default hash when there is no handle.
+      SecHandle SH = this.SecurityHandle;
+      if ((object)SH == null)
+      {
+        return base.GetHashCode();
+      }
+      return SH.dwLower.GetHashCode() ^ SH.dwUpper.GetHashCode();
     }
 
     public void SetOptions(int authMech, bool credHandleNotSupplied, bool useLocalCredentials, bool useSpecificCredentials, int autoOption, string principal, string options, System.IntPtr credentialContext)
