@@ -35,8 +35,9 @@ namespace App.DataAccess
             {
                 byte[] key = System.Text.Encoding.UTF8.GetBytes(password);
 
-                System.Security.Cryptography.AesCryptoServiceProvider aes =
-                    new System.Security.Cryptography.AesCryptoServiceProvider();
+                using (System.Security.Cryptography.AesCryptoServiceProvider aes =
+                    new System.Security.Cryptography.AesCryptoServiceProvider())
+                {
 
                 // Set the basic cypher parameters
                 aes.Key = key;
@@ -46,7 +47,8 @@ namespace App.DataAccess
                 aes.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
 
                 // Perform the cypher operations
-                System.Security.Cryptography.ICryptoTransform decryptor = aes.CreateDecryptor();
+                using (System.Security.Cryptography.ICryptoTransform decryptor = aes.CreateDecryptor())
+                {
 
                 byte[] encrypted = System.Convert.FromBase64String(value);
 
@@ -55,6 +57,8 @@ namespace App.DataAccess
                 byte[] result = decrypted;
 
                 return result;
+                }
+                }
             }
             catch (System.Exception ex)
             {
