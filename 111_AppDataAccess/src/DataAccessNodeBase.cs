@@ -248,7 +248,7 @@ namespace App.DataAccess
 			}
 			if(ignoredTypes.V()>0)
 			{
-				if(ignoredTypes.Contains("*")||ignoredTypes.Contains(type.ToLower()))
+				if(ignoredTypes.Contains("*")||(type!=null&&ignoredTypes.Contains(type.ToLower())))
 				{
 					result="string";
 				}
@@ -695,9 +695,14 @@ namespace App.DataAccess
 			}
 			else if(behavior==4)
 			{
-				// Unlike BuildResultSet, the whole original SQL text is used as the table name
-				// here and not the third token.
-				table=new SqlTable(sql.GetOriginal());
+				// As in BuildResultSet, the third token of the original SQL text is used as the
+				// table name.
+				WX stok=new WX(sql.GetOriginal());
+				string[] tokens=sT.Y(stok);
+				if(tokens.Length>=3)
+				{
+					table=new SqlTable(tokens[2]);
+				}
 			}
 			if(table==null)
 				table=new SqlTable("DUMMY"); 
@@ -859,12 +864,12 @@ namespace App.DataAccess
 				{ 
 					int bigValue=UvP.X(maxValue);
 					int smallValue=UvP.X(minValue);
-					// The returned value is one less than the min value only when max is greater
-					// than min. With max "10" and min "4" the result is "3"; when max is not
+					// The returned value is the min value only when max is greater
+					// than min. With max "10" and min "4" the result is "4"; when max is not
 					// greater than min, max itself is returned.
 					if(bigValue>smallValue)
 					{
-						return (smallValue-1)+"";
+						return smallValue+"";
 					}
 					return maxValue??"";
 				}
