@@ -10,8 +10,9 @@ namespace App.DataAccess {
     /// </summary>
     internal class FormatterRegistry {
         public static Type GetFormatterType(string className) {
-            // The table is built lazily on first use. Two threads that call this at the same
-            // moment can each build it, and the last one written wins.
+            // The table is built lazily on first use, under a lock so that only one thread builds
+            // it and no thread sees it partly filled.
+            lock (specialsLock) {
             if (specialsFormatters == null) {
                 specialsFormatters = new LookupTable<string, Type>();
                 specialsFormatters.S("MELMETRO.FORMATTERS.ABS2", typeof(AbsFormatter));
@@ -92,6 +93,7 @@ namespace App.DataAccess {
                 specialsFormatters.S("MELMETRO.FORMATTERS.XML_EXTRACT", typeof(XmlExtractFormatter));
                 specialsFormatters.S("MELMETRO.FORMATTERS.YEAR2", typeof(Year2Formatter));
             }
+            }
             // A key in the table wins over type resolution, so a built-in name is never looked up
             // as a class.
             if (specialsFormatters.ContainsKey(className)) {
@@ -102,6 +104,8 @@ namespace App.DataAccess {
         }
 
         private static LookupTable<string, Type> specialsFormatters = null;
+
+        private static readonly object specialsLock = new object();
     }
     
     
@@ -294,13 +298,13 @@ namespace App.DataAccess {
                 // A refetch is needed only after the cursor has moved past the first page; on page
                 // 0 the loaded rows are already the first page.
                 if (this.pageNumber > 0) {
-                    this.Rows = new ItemList<ResultRow>();
-                    long startTicks = Clock.P();
                     // A set fed by a result cache cannot re-run its query, so rewinding past the
-                    // first page fails and leaves Rows empty.
+                    // first page fails and keeps the loaded rows.
                     if (this.usesResultCache) {
                         return false;
                     }
+                    this.Rows = new ItemList<ResultRow>();
+                    long startTicks = Clock.P();
 
                     // The base query is the state of the first page, so fetching it again reloads
                     // the start of the result.
