@@ -205,8 +205,8 @@ internal class ProviderSettings {
             settings.SetColumnNameIncludeVowels(StringUtil.QQ(GetOption(row, "ColumnNameIncludeVowels"), settings.GetColumnNameIncludeVowels()));
             settings.SetColumnNameMaxSize(StringUtil.Z(GetOption(row, "ColumnNameMaxSize"), settings.GetColumnNameMaxSize()));
             settings.SetWithTruncate(StringUtil.QQ(GetOption(row, "WithTruncate"), settings.GetWithTruncate()));
-            settings.SetStoreUpperCaseIdentifiers(StringUtil.QQ(GetOption(row, "StoresUpperCaseIdentifiers"), settings.GetStoreUpperCaseIdentifiers()));
-            settings.SetStoreLowerCaseIdentifiers(StringUtil.QQ(GetOption(row, "StoresLowerCaseIdentifiers"), settings.GetStoreLowerCaseIdentifiers()));
+            settings.SetStoreUpperCaseIdentifiers(StringUtil.QQ(GetOption(row, "StoreUpperCaseIdentifiers"), settings.GetStoreUpperCaseIdentifiers()));
+            settings.SetStoreLowerCaseIdentifiers(StringUtil.QQ(GetOption(row, "StoreLowerCaseIdentifiers"), settings.GetStoreLowerCaseIdentifiers()));
             settings.SetEnforcePrimaryKeys(StringUtil.QQ(GetOption(row, "EnforcePrimaryKeys"), settings.enforcePrimaryKeys));
             settings.SetReplaceInvalidDatesWithNull(StringUtil.QQ(GetOption(row, "ReplaceInvalidDatesWithNull"), settings.GetReplaceInvalidDatesWithNull()));
             settings.SetCommandTimeout(StringUtil.Z(GetOption(row, "CommandTimeout"), settings.GetCommandTimeout()));
@@ -362,7 +362,7 @@ internal class ProviderSettings {
         var parts = TextUtil.S(option, "=");
         var value = -1;
         try {
-            value = StringUtil.SS(parts[1]);
+            value = (parts.Length > 1) ? StringUtil.SS(parts[1]) : -1;
         } catch (ReplicationException) {
             value = -1;
         }
