@@ -49,11 +49,6 @@ namespace App.DataAccess
 				SqlParser parser = GetStatementParser();
 				ret = new PagedResultSet(new ItemList<ResultRow>(), parser.GetStatement(), this.h, this);
 			}
-			else if (CacheDisabled)
-			{
-				SqlParser parser = GetStatementParser();
-				ret = new PagedResultSet(new ItemList<ResultRow>(), parser.GetStatement(), this.h, this);
-			}
 			else
 			{
 				bool cached = false;
