@@ -43,14 +43,15 @@ namespace App.DataAccess
 
 			try
 			{
-				return new ReplicateSummary(ToSnapshot(data), this.rowsAffected);
+				return new ReplicateSummary((data == null) ? new ItemList<ResultRow>() : ToSnapshot(data), this.rowsAffected);
 			}
 			finally
 			{
 				// Close errors are ignored so they cannot hide the result or an earlier exception.
 				try
 				{
-					data.Close();
+					if (data != null)
+						data.Close();
 				}
 				catch (System.Exception)
 				{
