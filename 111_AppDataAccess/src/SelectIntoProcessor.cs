@@ -69,6 +69,8 @@ namespace App.DataAccess
 			IDataAccess destination = CreateDestination(this.destinationType, this.destinationPath);
 
 			destination.Connect();
+			try
+			{
 			ColumnInfo[] metadata = datasource.GetMetadata();
 
 			SqlParser createParser = EvdeFen.Sql.SqlParser
@@ -95,9 +97,13 @@ namespace App.DataAccess
 				rowsAffected += rs.GetRowsAffected();
 
 			}
-			destination.Disconnect();
 			IResultSet res = new ReplicateSummary(rowsAffected);
 			return res;
+			}
+			finally
+			{
+				destination.Disconnect();
+			}
 		}
 
 		private static string CreateSQL(SqlTable fqdn, ColumnInfo[] md)
