@@ -115,6 +115,7 @@ namespace App.DataAccess {
 			}catch(Exception e){
 				w.wv("Error: "+StringUtil.hK(e));
 				this.session.x(w.ToString(),0);
+				throw;
 			}finally{
 				try{
 					this.context.X();
@@ -162,6 +163,7 @@ namespace App.DataAccess {
 				if(dt==null){
 					st=qf.BuildSql(SqlParser.Parse("SELECT MAX("+NameQuoter.h(this.context.f(),trackingColumn)+") AS Max FROM "+this.context.f().wY(cacheTable)));
 					w.wv(" ").wv(MessageFormatter.h("Executed cache query: [{0}]",st));
+					reader.Close();
 					reader=context.e(st,CommandBehavior.Default,null,3);
 					while(reader.Read()){
 						int ok=reader.GetOrdinal("Max");
@@ -175,6 +177,7 @@ namespace App.DataAccess {
 				if(w.V()>0) w.wv(" ");
 				w.wv(MessageFormatter.h("Error: {0}",StringUtil.hK(e)));
 				this.session.x(w.ToString(),0);
+				throw;
 			}finally{
 				try{
 					this.context.X();
@@ -260,6 +263,7 @@ namespace App.DataAccess {
 		/// <returns>The number of records affected.</returns>
 		public int ReplicateColumnBatches(SyncTimestamp min,SyncTimestamp max,bool isMax,bool keepAlive){
 			EvdeFen.Sql.IResultSet reader=this.ExecuteStatement(null,"CACHE ["+syncTableName+"] SCHEMA ONLY  SELECT * FROM ["+cacheTableName+"]",keepAlive);
+			reader.Close();
 			int maxColumns=126;
 			int olds=0;
 			string keys="";
@@ -289,11 +293,11 @@ namespace App.DataAccess {
 			for(int i=0;i<others.V();i++){
 				if(batch.V()>0) batch.wv(",");
 				batch.wv(NameQuoter.h(this.context.f(),others.Gs(i).GetColumnName()));
-				// A batch closes after the column where i is a multiple of (maxColumns -
-				// keyCount). With 126 and 2 keys, the first batch holds indices 0..124 and the
-				// next closes at 248. The last column always closes the final batch.
-				int mod=i%(maxColumns-keyCount);
-				if((mod==0 && i!=0) || i==others.V()-1){
+				// A batch closes after the column where i+1 is a multiple of (maxColumns -
+				// keyCount). With 126 and 2 keys, the first batch holds indices 0..123 and the
+				// next closes at 247. The last column always closes the final batch.
+				int mod=(i+1)%(maxColumns-keyCount);
+				if(mod==0 || i==others.V()-1){
 					batches.Add(batch.ToString());
 					batch.n(0);
 				}
@@ -650,11 +654,11 @@ namespace App.DataAccess {
 		/// <returns>The prepared SELECT statement.</returns>
 		private TextBuilder BuildSelectList(bool retOrfCols,int length){
 			TextBuilder buf=new TextBuilder();
-			ExcludedList<string> ecols=parser.GetReplicate().GetTableExcludedColumns();
+			ExcludedList<string> ecols=parser.GetReplicate()==null?null:parser.GetReplicate().GetTableExcludedColumns();
 			// With no length limit, no orphan columns and no exclusions, "*" is used instead of a
 			// column list.
-			if(length==-1 && !retOrfCols && ecols.V()==0) return new TextBuilder("*");
-			else return TableReplicator.BuildColumnList(this.GetColumnInfos(parser.GetReplicate().GetCacheStatement()),retOrfCols,length,parser.GetReplicate().GetCacheStatement()==null,ecols);
+			if(length==-1 && !retOrfCols && (ecols==null || ecols.V()==0)) return new TextBuilder("*");
+			else return TableReplicator.BuildColumnList(this.GetColumnInfos(this.cacheConfig.GetCacheStatement()),retOrfCols,length,this.cacheConfig.GetCacheStatement()==null,ecols);
 		}
 
 		private EvdeFen.Sql.ColumnInfo[] GetColumnInfos(EvdeFen.Sql.SqlStatement s){
