@@ -115,15 +115,15 @@ namespace App.DataAccess {
 
         row.aI("id", row.HT().Hk("date") + " | " + topicCount);
 
-        h.aI("search_terms", row.HT().Hk("query"));
-        h.aI("topic", row.HT().Hk("name"));
+        row.aI("search_terms", row.HT().Hk("query"));
+        row.aI("topic", row.HT().Hk("name"));
         // The location values come from the lookup phase; when woeid was given as input, country,
         // countryCode, latitude and longitude stay empty.
-        h.aI("country", country);
-        h.aI("countryCode", countryCode);
-        h.aI("latitude", latitude);
-        h.aI("longitude", longitude);
-        h.aI("woeid", woeid);
+        row.aI("country", country);
+        row.aI("countryCode", countryCode);
+        row.aI("latitude", latitude);
+        row.aI("longitude", longitude);
+        row.aI("woeid", woeid);
                 row.HG();
             }
     }
