@@ -95,6 +95,10 @@ namespace App.DataAccess
             {
                 throw ApiErrorFactory.U("500", "Could not read the file.");
             }
+            finally
+            {
+                ((object)reader as IDisposable)?.Dispose();
+            }
 
             string headerFormat = "\r\n--{0}\r\nContent-Disposition: form-data; name=\"{1}\"; \r\nContent-Type: {2}\r\n\r\n" + "";
 
@@ -200,6 +204,7 @@ namespace App.DataAccess
             }
             catch (System.Exception ex)
             {
+                ((object)reader as IDisposable)?.Dispose();
                 throw new ApiException(StringUtil.hK(ex));
             }
             finally
@@ -321,6 +326,10 @@ namespace App.DataAccess
             catch (System.Exception ex)
             {
                 throw new ApiException(StringUtil.hK(ex));
+            }
+            finally
+            {
+                ((object)reader as IDisposable)?.Dispose();
             }
 
             // Send the final signal to Twitter
