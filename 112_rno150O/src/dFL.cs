@@ -36,9 +36,11 @@ namespace rno150O {
             if(!nC.us(bbt.Mc("hidelinetotals"))) {
                 hideLineTotals = nC.e(bbt.Mc("hidelinetotals"), false);
             }
-            // This replaces the "LineId" default with whatever the config holds, even when the
-            // setting is absent.
-            collectionIdName = bbt.Mc("collectionidname");
+            // This replaces the "LineId" default with whatever the config holds, when the
+            // setting is present.
+            if(!nC.us(bbt.Mc("collectionidname"))) {
+                collectionIdName = bbt.Mc("collectionidname");
+            }
         }
         /// <summary>
         /// Parses an xml response and pushes the records found under the given path and node name.
@@ -224,8 +226,10 @@ namespace rno150O {
             // This is the fallback close for an aggregate when the parser climbs back above its
             // level and no following start tag closes it.
             if(this.inAggregate && this.depth < this.aggregateDepth - 1) {
-                string _aggregateData = FormatAggregate(aggregateLines, "");
-
+                string _aggregateData = FormatAggregate(aggregateLines, "  ");
+                if(!nC.us(_aggregateData)) {
+                    _aggregateData = "<" + this.aggregateName + "Aggregate>\r\n" + _aggregateData + "</" + this.aggregateName + "Aggregate>";
+                }
                 this.fields.Add(new dFg(QualifiedName(this.aggregateName + "Aggregate"), _aggregateData, this.refName));
                 aggregateLevel = 0;
                 this.aggregateLines.Clear();
@@ -372,7 +376,7 @@ namespace rno150O {
                                 AddValue(_line.j + "_Name", _line.E);
                             }
                         }
-                        if(this.rowCount <= limit || limit < 1) {
+                        if(this.rowCount < limit || limit < 1) {
                             this.rowCount++;
                             if(!(this.rowCount >= limit && limit >= 1) && maxResults == chunkSize) {
                                 bbt.MH("rows@next", "" + (nextStart));
