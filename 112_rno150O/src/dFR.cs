@@ -32,9 +32,10 @@ namespace rno150O {
                     baseUrl = "https://sandbox-quickbooks.api.intuit.com";
                 }
             }
-            // The entity name is lowercased for the URL path, while the request body keeps the
-            // case given in the config.
-            string url = baseUrl + "/v3/company/" + nC.uK(bbt.Mc("realmid")) + "/" + bbt.Mc("entityname").ToLower() + "/" + nC.uO(bbt.Mc("id"));
+            // The url entity (or the entity name when none is set) is lowercased for the URL path,
+            // while the request body keeps the case given in the config.
+            string urlEntity = nC.us(bbt.Mc("urlentity")) ? bbt.Mc("entityname") : bbt.Mc("urlentity");
+            string url = baseUrl + "/v3/company/" + nC.uK(bbt.Mc("realmid")) + "/" + urlEntity.ToLower() + "/" + nC.uO(bbt.Mc("id"));
 
             try {
                 h("Requesting data from url: " + nC.uC(url));
@@ -61,7 +62,7 @@ namespace rno150O {
                 throw new nm("Unable to locate a match for the specified " + bbt.Mc("entityname") + " Id.");
             }
 
-            url = baseUrl + "/v3/company/" + nC.uK(bbt.Mc("realmid")) + "/" + bbt.Mc("entityname").ToLower();
+            url = baseUrl + "/v3/company/" + nC.uK(bbt.Mc("realmid")) + "/" + urlEntity.ToLower();
 
             // The rebuilt body must carry the v3 namespace and the exact entity name as its root
             // element.
