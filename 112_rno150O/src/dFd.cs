@@ -280,8 +280,6 @@ namespace rno150O {
 					parser.j("", "Root", value);
 					RC<dFg> rows = parser.y();
 					this.ReplaceAggregate(requested, rows, name);
-				} else {
-					value = nC.uO(value);
 				}				if (name.IndexOf("#") > 0) {
 					string[] parts = nC.lR(mO.i(name, 0, name.IndexOf("#")), "_");
 					string path = "";
