@@ -30,8 +30,8 @@ namespace rno150O
             String endDueDate = "";
             String startDueDate = "";
             // The report type is always sent, even when it is blank, because the rest of the
-            // request depends on it.
-            this.Q.GI("reporttype", bbl.Mc("reporttype"));
+            // request depends on it. The declared report name is used when no report type is set.
+            this.Q.GI("reporttype", nC.us(bbl.Mc("reporttype")) ? bbl.Mc("reportname") : bbl.Mc("reporttype"));
             if (!nC.us(context.Mc("Account")))
             {
                 this.Q.GI("Account", context.Mc("Account"));
