@@ -353,7 +353,7 @@ namespace rno150O
                 // connection is set. If no cache driver is given, sqlite is used.
                 if ((autoCache != null) && (autoCache.ToLower().Equals("true") && (cacheConnection != null && cacheConnection.Length > 0)))
                 {
-                    gY cache = new gY(((cacheDriver.Length == 0) ? "sqlite" : cacheDriver), cacheConnection);
+                    gY cache = new gY(((cacheDriver == null || cacheDriver.Length == 0) ? "sqlite" : cacheDriver), cacheConnection);
                     try
                     {
                         cache.k();
