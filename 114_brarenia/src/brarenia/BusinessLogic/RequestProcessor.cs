@@ -361,7 +361,7 @@ namespace brarenia.BusinessLogic
         }
 
         /// <summary>
-        /// Only the flag changes. The web client and the call manager are not released here.
+        /// The web client is closed and the call manager's maintenance timer is stopped here.
         /// </summary>
         private void Dispose(bool disposing)
         {
@@ -370,6 +370,11 @@ namespace brarenia.BusinessLogic
                 if (disposing)
                 {
                     Trace.WriteLine("RequestProcessor.Dispose()");
+                    disconnect(false);
+                    if (_pfCallManager != null)
+                    {
+                        _pfCallManager.stopMaintenance();
+                    }
                 }
                 _disposed = true;
             }
@@ -552,6 +557,18 @@ namespace brarenia.BusinessLogic
             }
         }
 
+
+        internal void stopMaintenance()
+        {
+            lock (syncLock)
+            {
+                if (maintenanceTimer != null)
+                {
+                    maintenanceTimer.Dispose();
+                    maintenanceTimer = null;
+                }
+            }
+        }
 
         ~PFCallManager()
         {
