@@ -39,10 +39,10 @@ namespace SchannelInterop {
 			adapterName=adapterName.ToUpper();
 			for (int i=0; i<table.c(); i++) {
 				AdapterHandle adapter=table.g()[i];
-				// The match is a case-insensitive substring test, and a hit at position 0 is
-				// skipped because the test is greater than zero. The first adapter that matches is
+				// The match is a case-insensitive substring test, and a hit at any position,
+				// including position 0, counts. The first adapter that matches is
 				// the one used.
-				if (adapter.c().ToUpper().IndexOf(adapterName)>0) {
+				if (adapter.c().ToUpper().IndexOf(adapterName)>=0) {
 					int status;
 					if (release) {
 						// The handle cast to IntPtr is what the native call receives; a nonzero
