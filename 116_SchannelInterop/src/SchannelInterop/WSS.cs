@@ -86,7 +86,7 @@ namespace SchannelInterop
 		}
 
 		/// <summary>
-		/// Removes cached credentials that are expired or not in use.  Note that
+		/// Removes cached credentials that are not in use, expired or not.  Note that
 		/// the cache is shared by all components in the same process.
 		/// </summary>
 		public static void PurgeContextCache()
@@ -201,13 +201,19 @@ namespace SchannelInterop
 				{
 					//see if we have a copy available to use
 
-					cachedContext = SecurityClient.contextCache.FindContext(userName, domain, targetName);
-					a = cachedContext == null;
+					lock (SecurityClient.contextCache)
+					{
+						cachedContext = SecurityClient.contextCache.FindContext(userName, domain, targetName);
+						a = cachedContext == null;
+						if (!a)
+						{
+							//we have a copy... increase the reference count so it isn't destroyed
+							//out from under us
+							cachedContext.AddRef();
+						}
+					}
 					if (!a)
 					{
-						//we have a copy... increase the reference count so it isn't destroyed
-						//out from under us
-						cachedContext.AddRef();
 
 						// Shared handle; it must not be freed by this instance, see Dispose.
 						credentialsHandle = cachedContext.GetCredentials();
@@ -360,7 +366,7 @@ namespace SchannelInterop
 			try
 			{
 				//call the api
-				p = SecurityClient.DsGetDcName(DomainName, null, System.IntPtr.Zero, null, DS_RETURN_DNS_NAME, out a);
+				p = SecurityClient.DsGetDcName(null, DomainName, System.IntPtr.Zero, null, DS_RETURN_DNS_NAME, out a);
 				ep = p == 0;
 				if (!ep)
 				{
@@ -635,8 +641,8 @@ namespace SchannelInterop
 				foreach (object @do in contexts)
 				{
 					p = (CachedContext)@do;
-					// Keys join user, domain and target with dashes, so a user "a-b" with domain
-					// "c" matches user "a" with domain "b-c".
+					// Keys prefix user and domain with their lengths, so dashes inside names cannot
+					// make two different users share a key.
 					bool ep = ((a == p.GetKey()) && p.IsValid());  //if user, domain and target are the same and it isn't expired then we have a hit
 					if (ep)
 					{
@@ -650,7 +656,7 @@ namespace SchannelInterop
 
 
 		/// <summary>
-		/// Removes credentials that are expired or no longer in use
+		/// Removes credentials that are no longer in use, expired or not
 		/// </summary>
 		public void RemoveExpired()
 		{
@@ -666,9 +672,9 @@ namespace SchannelInterop
 				{
 					p = (CachedContext)(contexts[a]);
 
-					// Entries that are expired or have no references are removed; a valid entry in
-					// use is kept.
-					bool by = p.IsValid() && p.IsInUse();
+					// Entries that have no references are removed; an entry still in use is kept,
+					// even when expired.
+					bool by = p.IsInUse();
 					if (!by)
 					{
 						contexts.RemoveAt(a);
@@ -786,7 +792,7 @@ namespace SchannelInterop
 
 		public static string BuildKey(string userName, string domain, string targetName)
 		{
-			string a = string.Format("{0}-{1}-{2}", userName, domain, targetName );
+			string a = string.Format("{0}:{1}-{2}:{3}-{4}", (userName ?? "").Length, userName, (domain ?? "").Length, domain, targetName );
 
 			return a;
 		}
