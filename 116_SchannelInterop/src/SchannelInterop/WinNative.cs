@@ -19,9 +19,9 @@ namespace SchannelInterop {
         [DllImport("coredll.dll", EntryPoint = "FileTimeToSystemTime")]
         private unsafe static extern bool CeFileTimeToSystemTime(nsoftware.Sys.Internal.Public.MYFILETIME* fileTime, nsoftware.Sys.Internal.Public.SYSTEMTIME* systemTime);
         [DllImport("kernel32.dll", EntryPoint = "GetSystemTime")]
-        private static extern bool NtGetSystemTime(ref nsoftware.Sys.Internal.Public.SYSTEMTIME systemTime);
+        private static extern void NtGetSystemTime(ref nsoftware.Sys.Internal.Public.SYSTEMTIME systemTime);
         [DllImport("coredll.dll", EntryPoint = "GetSystemTime")]
-        private static extern bool CeGetSystemTime(ref nsoftware.Sys.Internal.Public.SYSTEMTIME systemTime);
+        private static extern void CeGetSystemTime(ref nsoftware.Sys.Internal.Public.SYSTEMTIME systemTime);
         [DllImport("kernel32.dll", EntryPoint = "SystemTimeToFileTime")]
         private static extern bool NtSystemTimeToFileTime(ref nsoftware.Sys.Internal.Public.SYSTEMTIME systemTime, ref nsoftware.Sys.Internal.Public.MYFILETIME fileTime);
         [DllImport("coredll.dll", EntryPoint = "SystemTimeToFileTime")]
@@ -34,6 +34,14 @@ namespace SchannelInterop {
         private static extern int NtFormatMessage(int flags, IntPtr source, int messageId, int languageId, ref string buffer, int size, IntPtr arguments);
         [DllImport("coredll.dll", EntryPoint = "FormatMessage", CharSet = CharSet.Auto)]
         private static extern int CeFormatMessage(int flags, IntPtr source, int messageId, int languageId, ref string buffer, int size, IntPtr arguments);
+        [DllImport("kernel32.dll", EntryPoint = "FormatMessage", CharSet = CharSet.Auto)]
+        private static extern int NtFormatMessagePtr(int flags, IntPtr source, int messageId, int languageId, ref IntPtr buffer, int size, IntPtr arguments);
+        [DllImport("coredll.dll", EntryPoint = "FormatMessage", CharSet = CharSet.Auto)]
+        private static extern int CeFormatMessagePtr(int flags, IntPtr source, int messageId, int languageId, ref IntPtr buffer, int size, IntPtr arguments);
+        [DllImport("kernel32.dll", EntryPoint = "LocalFree")]
+        private static extern IntPtr NtLocalFree(IntPtr mem);
+        [DllImport("coredll.dll", EntryPoint = "LocalFree")]
+        private static extern IntPtr CeLocalFree(IntPtr mem);
         /// <summary>
         /// Index 0 is left empty so that SYSTEMTIME's one-based wMonth can index the array
         /// directly.
@@ -108,10 +116,14 @@ namespace SchannelInterop {
             }
         }
         internal static bool GetCurrentSystemTime(ref nsoftware.Sys.Internal.Public.SYSTEMTIME systemTime) {
-            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
-                return WinNative.NtGetSystemTime(ref systemTime);
-            if (Environment.OSVersion.Platform == PlatformID.WinCE)
-                return WinNative.CeGetSystemTime(ref systemTime);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) {
+                WinNative.NtGetSystemTime(ref systemTime);
+                return true;
+            }
+            if (Environment.OSVersion.Platform == PlatformID.WinCE) {
+                WinNative.CeGetSystemTime(ref systemTime);
+                return true;
+            }
             {
                 string message = string.Format("GetSystemTime not supported on current operating system ({0}).", Environment.OSVersion.ToString());
                 throw new SystemException(message);
@@ -150,15 +162,31 @@ namespace SchannelInterop {
         }
         /// <summary>
         /// Flags 0x1300 ask the system to allocate the buffer, to look up a system message and to
-        /// ignore inserts. The result comes back through the ref string. It returns an empty string
-        /// when no message is found.
+        /// ignore inserts. The result comes back through a system-allocated pointer that is read and
+        /// then released. It returns an empty string when no message is found.
         /// </summary>
         internal static string GetLastErrorMessage() {
             var formatMsgOpts = 0x1300;
             string result = "";
             // GetLastErrorCode runs before any other native call here, so the error code from the
             // caller's last call is still intact.
-            var length = FormatMessage(formatMsgOpts, IntPtr.Zero, WinNative.GetLastErrorCode(), 0, ref result, 0, IntPtr.Zero);
+            int errorCode = WinNative.GetLastErrorCode();
+            IntPtr buffer = IntPtr.Zero;
+            int length;
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                length = WinNative.NtFormatMessagePtr(formatMsgOpts, IntPtr.Zero, errorCode, 0, ref buffer, 0, IntPtr.Zero);
+            else if (Environment.OSVersion.Platform == PlatformID.WinCE)
+                length = WinNative.CeFormatMessagePtr(formatMsgOpts, IntPtr.Zero, errorCode, 0, ref buffer, 0, IntPtr.Zero);
+            else
+                length = FormatMessage(formatMsgOpts, IntPtr.Zero, errorCode, 0, ref result, 0, IntPtr.Zero);
+            if (buffer != IntPtr.Zero) {
+                if (length > 0)
+                    result = Marshal.PtrToStringAuto(buffer, length);
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    WinNative.NtLocalFree(buffer);
+                else
+                    WinNative.CeLocalFree(buffer);
+            }
 
             return result;
         }
