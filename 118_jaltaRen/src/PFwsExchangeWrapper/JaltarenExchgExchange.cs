@@ -20,7 +20,7 @@ namespace jaltaRen.PFwsExchangeWrapper {
         private EventLog _Log;
 
         public PFExchangeADSIWrapper(string sIPAddress) {
-            this._Log = new EventLog("6110ZENVAFEN Web");
+            this._Log = new EventLog("6110ZENVAFEN Web", ".", "6110ZENVAFEN Web");
             Url = ("http://" + (sIPAddress + "/PFwsPublicFoldermanager/PFExchangeADSIWrapper.asmx"));
         }
 
