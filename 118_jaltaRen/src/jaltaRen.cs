@@ -44,9 +44,9 @@ namespace jaltaRen
 		public static short GetTotalMinutesForNow()
 		{
 			// This gives the minutes since midnight, from 0 to 1439, so it always fits in a short.
-			// Hour and Minute come from separate reads of Now and can disagree across a minute
-			// boundary.
-			return (short)((DateTime.Now.Hour * 60) + (DateTime.Now.Minute));
+			// Hour and Minute come from a single read of Now.
+			DateTime tmpNow = DateTime.Now;
+			return (short)((tmpNow.Hour * 60) + (tmpNow.Minute));
 		}
 	}
 
@@ -70,9 +70,8 @@ namespace jaltaRen
 		}
 		
 		/// <summary>
-		/// The parts are not zero-padded, so different times can give the same name. For example,
-		/// 1/11 and 11/1 of the same year both start "1112024...". Calls within the same
-		/// millisecond also collide.
+		/// The parts are zero-padded to a fixed width, so different times give different names.
+		/// Calls within the same millisecond still collide.
 		/// </summary>
 		public static string GetTempFileNameByTime(string sDir, string sLead, string sExt)
 		{
@@ -80,13 +79,13 @@ namespace jaltaRen
 			DateTime Now = DateTime.Now;
 			sbTemp.Append(SlashDir(sDir));
 			sbTemp.Append(sLead);
-			sbTemp.Append(Now.Month);
-			sbTemp.Append(Now.Day);
-			sbTemp.Append(Now.Year);
-			sbTemp.Append(Now.Hour);
-			sbTemp.Append(Now.Minute);
-			sbTemp.Append(Now.Second);
-			sbTemp.Append(Now.Millisecond);
+			sbTemp.Append(Now.Month.ToString("00"));
+			sbTemp.Append(Now.Day.ToString("00"));
+			sbTemp.Append(Now.Year.ToString("0000"));
+			sbTemp.Append(Now.Hour.ToString("00"));
+			sbTemp.Append(Now.Minute.ToString("00"));
+			sbTemp.Append(Now.Second.ToString("00"));
+			sbTemp.Append(Now.Millisecond.ToString("000"));
 			sbTemp.Append(sExt);
 			return sbTemp.ToString();
 		}
@@ -96,13 +95,13 @@ namespace jaltaRen
 			System.Text.StringBuilder sbTemp = new System.Text.StringBuilder();
 			DateTime Now = DateTime.Now;
 			sbTemp.Append(SlashDir(sDir));
-			sbTemp.Append(Now.Month);
-			sbTemp.Append(Now.Day);
-			sbTemp.Append(Now.Year);
-			sbTemp.Append(Now.Hour);
-			sbTemp.Append(Now.Minute);
-			sbTemp.Append(Now.Second);
-			sbTemp.Append(Now.Millisecond);
+			sbTemp.Append(Now.Month.ToString("00"));
+			sbTemp.Append(Now.Day.ToString("00"));
+			sbTemp.Append(Now.Year.ToString("0000"));
+			sbTemp.Append(Now.Hour.ToString("00"));
+			sbTemp.Append(Now.Minute.ToString("00"));
+			sbTemp.Append(Now.Second.ToString("00"));
+			sbTemp.Append(Now.Millisecond.ToString("000"));
 			sbTemp.Append(sExt);
 			return sbTemp.ToString();
 		}
@@ -176,10 +175,12 @@ namespace jaltaRen
 			string tmpGetOSQLPath = null;
 			try
 			{
-				Microsoft.Win32.RegistryKey regKeySQLPath = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(S_OSQLSUBKEY, false);
-				// When the key exists but has no SQLPath value, the default folder is used. When
-				// the key is missing, it is null and the dereference falls into the catch below.
-				tmpGetOSQLPath = regKeySQLPath.GetValue("SQLPath", S_DEFAULTOSQLPATH) + "\\Binn\\" + S_OSQL;
+				using (Microsoft.Win32.RegistryKey regKeySQLPath = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(S_OSQLSUBKEY, false))
+				{
+					// When the key exists but has no SQLPath value, the default folder is used. When
+					// the key is missing, it is null and the dereference falls into the catch below.
+					tmpGetOSQLPath = regKeySQLPath.GetValue("SQLPath", S_DEFAULTOSQLPATH) + "\\Binn\\" + S_OSQL;
+				}
 			}
 			catch (System.Exception gexP)
 			{
