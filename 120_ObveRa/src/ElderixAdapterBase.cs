@@ -8,7 +8,7 @@ namespace ObveRa
     /// Bridges the CTI adapter library and the interface: UI actions go in, refresh, menu and data
     /// XML go out through static events.
     /// </summary>
-    public class ElderixAdapterBase : CTIAdapterSharpLib.CTIAdapter
+    public class ElderixAdapterBase : CTIAdapterSharpLib.CTIAdapter, IDisposable
     {
         public Boolean IsError;
 
@@ -89,7 +89,14 @@ namespace ObveRa
         {
             // Runs on the finalizer thread at an unknown time, not when the adapter stops being
             // used.
-            m_UI.Uninitialize();
+            m_UI?.Uninitialize();
+        }
+
+        public void Dispose()
+        {
+            m_UI?.Uninitialize();
+            m_UI = null;
+            GC.SuppressFinalize(this);
         }
 
         public override void SendUIDataEvent(String xml)
