@@ -144,8 +144,11 @@ namespace ObveRa
             listNumbersToSearch.Add(sAniTerm);
 
             // Trim any '+' sign from the phone number we were passed.
-            string sAniStrippedPlus = EscapeSoslTerm(sANI.Substring(1, sANI.Length - 1));
-            listNumbersToSearch.Add(sAniStrippedPlus);
+            if (sANI.StartsWith("+"))
+            {
+                string sAniStrippedPlus = EscapeSoslTerm(sANI.Substring(1, sANI.Length - 1));
+                listNumbersToSearch.Add(sAniStrippedPlus);
+            }
 
             // We are the only one who can check all the '+' sign or not problem...
             if (m_UI.IsE164SearchEnabled && !string.IsNullOrEmpty(m_UI.E164LocalCountryCode))
@@ -498,7 +501,7 @@ namespace ObveRa
             
             DescribeSoftphoneLayout();
 
-            // A failure here leaves the previous m_bCanCreateCallLogs value in place.
+            // A failure here disables call logs for this user.
             try
             {
                 ISObject4 taskObject = ((ISForceSession4)m_Session).CreateObject("Task");
@@ -509,6 +512,7 @@ namespace ObveRa
                 Logger.Log(Level.Debug, new Token("CTIConnector"),
                     String.Format("ElderixAppExchange::UpdateCachedInformation: The user cannot create Task objects, so his is unable to create call logs.  Exception: {0}",
                         e.Message));
+                m_bCanCreateCallLogs = false;
             }
         }
 
