@@ -290,7 +290,7 @@ namespace ObveRa {
                                 }
 
                                 // add restriction
-                                sCpd += sField + "=";
+                                sCpd += "(" + sField + "=";
 
                                 // if the field value to match is a non quoted field use it non quoted (e.g. None boolean, Id)
                                 bool bQuoteTheValue = true;
@@ -312,8 +312,8 @@ namespace ObveRa {
                                 sCpd += bQuoteTheValue ? "'" + sValue + "'" : sValue;
 
                                 // For phone fields, an alternative with the "(xxx) xxx-xxxx"
-                                // format is ORed in. The OR is not bracketed, so it binds looser
-                                // than earlier "and" restrictions.
+                                // format is ORed in. The restriction is bracketed, so the OR stays
+                                // within it and does not loosen earlier "and" restrictions.
                                 if (sField.Contains("Phone"))
                                 {
                                     // The length checks in FormatPhoneNumber count the surrounding
@@ -323,6 +323,7 @@ namespace ObveRa {
                                     if (!CTIUtils.StringIsEqual(sFormattedPhoneNumberField, string.Empty))
                                         sCpd += " or " + sField + "=" + sFormattedPhoneNumberField;
                                 }
+                                sCpd += ")";
 
                                 // Save
                                 if (mapObjectQueries.ContainsKey(sObject))
