@@ -37,9 +37,8 @@ namespace ObveRa
             lock (QueueSync)
             {
                 closing = true;
-                // Pulse wakes one waiter; any other consumers waiting on an empty queue keep
-                // waiting.
-                Monitor.Pulse(QueueSync);
+                // PulseAll wakes every waiter so each consumer waiting on an empty queue returns.
+                Monitor.PulseAll(QueueSync);
             }
         }
 
@@ -58,6 +57,7 @@ namespace ObveRa
                 if (eventQueue.Count == 1)
                     Monitor.PulseAll(QueueSync);
             }
+            OnItemAdded(args);
         }
 
         /// <summary>
