@@ -54,8 +54,8 @@ namespace ObveRa
         private ObveRa m_Engine;
         /// <summary>
         /// This is the line number returned by the last OnCallRinging in the first CallReceived
-        /// branch. CallReceived reads it again at its end, even when that branch did not run for
-        /// the current call.
+        /// branch. At its end, CallReceived finds the line by call id rather than through this
+        /// field.
         /// </summary>
         protected int nLine;
         protected string m_CallReceivedANI;
@@ -1060,8 +1060,8 @@ namespace ObveRa
                     {
                         m_UI.OnAgentStateChange(AgentState.NOT_READY);
                         // No reason is shown while in DND, or for reason -1, -3, 99 or an empty
-                        // reason. A reason absent from the map is shown under key "0", so the map
-                        // must hold "0" for this lookup to succeed.
+                        // reason. A reason absent from the map is shown under key "0", or as the
+                        // code itself when the map holds no "0".
                         if (!IsInDND() && !CTIUtils.StringIsEqual(sIfMakeBusyThisIsTheReason, String.Empty) && !CTIUtils.StringIsEqual(sIfMakeBusyThisIsTheReason, "-1") && !CTIUtils.StringIsEqual(sIfMakeBusyThisIsTheReason, "-3") && !CTIUtils.StringIsEqual(sIfMakeBusyThisIsTheReason, "99"))
                         {
                             string sReasonCode = sIfMakeBusyThisIsTheReason;
@@ -1069,7 +1069,7 @@ namespace ObveRa
                             {
                                 sReasonCode = "0";
                             }
-                            m_UI.UIShowStatusBar(false, Key.REASON_CODE_NOT_READY, mapReasonCodes[sReasonCode], 0);
+                            m_UI.UIShowStatusBar(false, Key.REASON_CODE_NOT_READY, mapReasonCodes.ContainsKey(sReasonCode) ? mapReasonCodes[sReasonCode] : sIfMakeBusyThisIsTheReason, 0);
                             m_UI.UIRefresh();
                         }
                     }
@@ -1079,11 +1079,11 @@ namespace ObveRa
                         CancelWorktimer();
                         m_UI.SaveCallLog();
                         m_UI.OnAgentStateChange(AgentState.NOT_READY);
-                        if (!mapReasonCodes.ContainsKey(sIfMakeBusyThisIsTheReason))
+                        if (!mapReasonCodes.ContainsKey(sIfMakeBusyThisIsTheReason) && mapReasonCodes.ContainsKey("0"))
                         {
                             sIfMakeBusyThisIsTheReason = "0";
                         }
-                        m_UI.UIShowStatusBar(false, Key.REASON_CODE_NOT_READY, mapReasonCodes[sIfMakeBusyThisIsTheReason], 0);
+                        m_UI.UIShowStatusBar(false, Key.REASON_CODE_NOT_READY, mapReasonCodes.ContainsKey(sIfMakeBusyThisIsTheReason) ? mapReasonCodes[sIfMakeBusyThisIsTheReason] : sIfMakeBusyThisIsTheReason, 0);
                         m_UI.UIRefresh();
                     }
                 }
@@ -1439,13 +1439,17 @@ namespace ObveRa
                 }
             }
 
-            // Runs for every cause that gets here, using the line stored in nLine. An internal
+            // Runs for every cause that gets here, using the line that carries this call id. An internal
             // consultation call is thereby shown as an internal PBX call even though it rang as
             // external.
             if (CTIUtils.StringIsEqual(sCallingDeviceDomain, DeviceDomain.Internal.ToString())
                 && !CTIUtils.StringIsEqual(sConsultationCallerANI, string.Empty))
             {
-                m_UI.GetLine(nLine).CallType = CTILine.INTERNAL_PBX;
+                CTILine lineReceived = m_UI.GetLineByCallId(sCallObjectId);
+                if (lineReceived != null)
+                {
+                    lineReceived.CallType = CTILine.INTERNAL_PBX;
+                }
             }
         }
 
@@ -2451,7 +2455,7 @@ namespace ObveRa
                             CTILine toLine = GetLineNotOpen();// hopefully the other line with an active call on it
                             if (toLine != null)
                             {
-                                if (toLine.Fixed) toLine.Fixed = true;
+                                if (!toLine.Fixed) toLine.Fixed = true;
                                 if (toLine.HasLineCookie(CANCEL_CONSULT_CALL))
                                 {
                                     toLine.ClearLineCookie(CANCEL_CONSULT_CALL);
