@@ -338,7 +338,7 @@ namespace ObveRa
                     foreach (KeyValuePair<string, string> pair in m_mapUserParams)
                     {
 
-                        if(!CTIUtils.StringIsEqual(parameters[pair.Key],pair.Value))
+                        if(!parameters.ContainsKey(pair.Key) || !CTIUtils.StringIsEqual(parameters[pair.Key],pair.Value))
                         {
                             bMapDifferent = true;
                             break;  // drop out of foreach loop
@@ -1889,6 +1889,7 @@ namespace ObveRa
 		    // Empty entries are dropped, so ",555,,416," gives two codes stored under the keys "0"
 		    // and "1". Entries are not trimmed, so " 416" keeps its space and will only match
 		    // numbers that start with that space.
+		    m_mapLocalAreaCodes.Clear();
 		    var strCodes = sLocalAreaCodes.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 		    int nCount = 0;
 		    foreach (string item in strCodes)
@@ -1969,7 +1970,7 @@ namespace ObveRa
                 SetAllowDialpadForAllLines(true);
 
                 SetChildrenVisible(true, true, false, true);
-                for (int i=1; i<GetNumberOfFixedLines(); i++)
+                for (int i=1; i<=GetNumberOfFixedLines(); i++)
                 {
                     UIHideDialpad(i, 10, false);
                 }
