@@ -263,7 +263,7 @@ namespace ObveRa
 
                     // For each elderix phone node, at this time only devices we support
                     foreach (DSYourSite.tblEnterpriseConfig_NodeRow drElderixPhoneNode in from r in this.DSYourSite.tblEnterpriseConfig_Node.AsEnumerable()
-                                                                                         where r.Field<int>("FKNodeType") == 16
+                                                                                         where r.Field<int?>("FKNodeType") == 16
                                                                                          select r)
                     {
                         // For each employee extension member
