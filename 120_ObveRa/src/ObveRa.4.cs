@@ -318,10 +318,15 @@ namespace ObveRa
         private bool Connect_CallControlClient()
         {
             // A new RealtimeCallControlClient is created on every call, including every retry. Any
-            // client held before is replaced.
+            // client held before is unsubscribed and disposed first.
             bool connected = false;
             try
             {
+                if (MiTaiProxyCallControlClient != null)
+                {
+                    MiTaiProxyCallControlClient.ConnectionStatusChanged -= ConnectionStatus_Changed;
+                    MiTaiProxyCallControlClient.Dispose();
+                }
                 MiTaiProxyCallControlClient = new RealtimeCallControlClient();
                 StringBuilder initializeParams = new StringBuilder();
                 // The parameters are CCMIP and the port, each followed by "|". For example, CCMIP
@@ -333,7 +338,6 @@ namespace ObveRa
                 LogLocal(String.Format("[{0}] MiTaiProxyCallControlClient.Initialize(InitializeParams: '{1}')", MethodBase.GetCurrentMethod().Name, initializeParams.ToString()));
                 MiTaiProxyCallControlClient.Initialize(initializeParams.ToString());
                 
-                this.m_RetryInitializingCounter = 3;
                 // The status handler is attached before Connect so that status changes raised
                 // while connecting are also seen.
                 MiTaiProxyCallControlClient.ConnectionStatusChanged += ConnectionStatus_Changed;        
@@ -347,6 +351,7 @@ namespace ObveRa
                 // logged as a non-error.
                 if (connected)
                 {
+                    this.m_RetryInitializingCounter = 3;
                     m_EventSink.LogAdded(false, String.Format("Successfully connected the MiTAI Proxy Call Control Client on port {0}", MiTAIProxyPort.ToString()));
                 }
                 else
