@@ -91,6 +91,10 @@ namespace ObveRa
         {
             text = string.Format("{0} {1}", DateTime.Now.ToString(LoggerDateTimeFormat), text);
             Console.WriteLine(text);
+            if (logWriter == null)
+            {
+                return;
+            }
             // Locking on the shared static writer serialises writes from the event thread and from
             // caller threads. The line goes to the console before the lock, so console order can
             // differ from file order.
@@ -231,6 +235,7 @@ namespace ObveRa
             EventQueue = new DeviceEventQueue();
             var eventQueueThread = new DeviceEventThread(this);
             EventQueueThread = new Thread(eventQueueThread.ThreadRun);
+            EventQueueThread.IsBackground = true;
             EventQueueThread.Start();
         }
 
@@ -422,8 +427,8 @@ namespace ObveRa
 
         /// <summary>
         /// This tears down both links, clears the stored credentials and cached codes, and logs out
-        /// of Enterprise Services. Each client is closed and dropped only if it is still open or
-        /// connected; otherwise the reference is kept.
+        /// of Enterprise Services. The call-control client is closed and dropped only if it is still
+        /// open; otherwise the reference is kept. The RT client is always unsubscribed and dropped.
         /// </summary>
         public void Disconnect()
         {
@@ -451,11 +456,11 @@ namespace ObveRa
                         // The one-second wait after Disconnect lets the disconnect callbacks
                         // arrive before the handlers are removed.
                         Thread.Sleep(1000);
-                        UnregisterEnterpriseServerClientEvents();
-
-                        EnterpriseServerClient.Dispose();
-                        EnterpriseServerClient = null;
                     }
+                    UnregisterEnterpriseServerClientEvents();
+
+                    EnterpriseServerClient.Dispose();
+                    EnterpriseServerClient = null;
                 }
 
                 this.EventQueue.Empty();
@@ -466,7 +471,6 @@ namespace ObveRa
                 IsLicensed = false;
                 RTPort = 0;
                 MiTAIProxyPort = 0;
-                MiTaiDevice = null;
 
                 AgentPKey = Guid.Empty;
                 AgentID = null;
