@@ -130,9 +130,9 @@ namespace BackupRestorer.DataSets
 
             // Reports the count of all listed tables, including ones later skipped as missing, so
             // progress totals can be larger than the tables saved.
-            if (TableCountAvailable != null) TableCountAvailable(sourceXMLDoc.ChildNodes[0].ChildNodes.Count);
+            if (TableCountAvailable != null) TableCountAvailable(sourceXMLDoc.DocumentElement.ChildNodes.Count);
 
-            return sourceXMLDoc.ChildNodes[0].ChildNodes;
+            return sourceXMLDoc.DocumentElement.ChildNodes;
         }
 
         private void ParseParameters(XmlNodeList paramList, SqlCommand cmd, DataTable data)
