@@ -91,8 +91,7 @@ namespace BackupRestorer.DataSets
                 RestoreTables();
                 FixQueueUpdgradeChange();
                 // Commit comes before the upgrade steps. Those run without the transaction, so a
-                // failure after this point still rolls back (Rollback on a committed transaction
-                // throws) and leaves the restored data in place.
+                // failure after this point leaves the restored data in place.
                 CommitTransaction();
 
                 if (IsPre4dot2Database())
@@ -124,7 +123,9 @@ namespace BackupRestorer.DataSets
             {
                 Logger.Log(Level.Exception, ex.ToString());
                 m_LastError = ex;
-                RollBackTransaction();
+                if (m_DBTransaction != null && m_DBTransaction.Connection != null)
+                    RollBackTransaction();
+                m_TransactionPending = false;
                 result = RestoreResult.Failed;
             }
             finally
@@ -166,6 +167,14 @@ namespace BackupRestorer.DataSets
             {
                 Console.WriteLine("Delete Data From:" + dataSetTable.TableName);
 
+                // Excluded tables are not restored, so they keep their rows; recording them stops
+                // the control-list pass below from clearing them.
+                if (!ValidateIncludeTable(dataSetTable.TableName))
+                {
+                    m_AlreadyDeleted.Add(dataSetTable.TableName);
+                    continue;
+                }
+
                 // A table with no flag, e.g. from a saved file made without one, is always
                 // cleared.
                 if (dataSetTable.ExtendedProperties["DeleteDataBeforeRestore"] == null ||
@@ -188,11 +197,10 @@ namespace BackupRestorer.DataSets
                                 // the same batch to make the server read them that way.
                                 sCommandSetDateFormat = string.Format(sCommandSetDateFormat, "MDY");
                                 sStartDate = GetDateValue(dataSetTable, "StartDate", DefaultDateType.Floor);
-                                // One more day is added here, on top of the day the backup already
-                                // added, so the delete's upper bound is a day later than the
-                                // backup's.
-                                sEndDate = MakeEndDateString(GetDateValue(dataSetTable, "EndDate",
-                                                                          DefaultDateType.Ceiling));
+                                // The backup already added a day to the end date, so it is used
+                                // as saved and the delete's upper bound matches the backup's.
+                                sEndDate = GetDateValue(dataSetTable, "EndDate",
+                                                        DefaultDateType.Ceiling);
                                 sSQL = string.Format("{0};DELETE FROM ", sCommandSetDateFormat) +
                                        dataSetTable.TableName +
                                        " WHERE startdt >= @StartDate AND startdt < @EndDate";
