@@ -106,6 +106,8 @@ namespace BackupRestorer.DataSets
       if (m_EnableDebugLogging)
         LogWriter = File.AppendText(m_LogFileName);
 
+      try
+      {
       // Remove columns from the datatable that do not exist on the database
       // Doing this will allow us to migrate data from older schemas to current
       // this process may corrupt some data within the tables
@@ -147,10 +149,21 @@ namespace BackupRestorer.DataSets
         m_DGRowInserted(iRowCount, m_DataTable.TableName);
       }
 
-      // The writer is closed only on success. An exception in the loop leaves the log file handle
-      // open.
+      }
+      finally
+      {
+      // The writer is closed whether or not an insert throws.
       if (LogWriter != null)
         LogWriter.Close();
+      }
+    }
+
+    private object EvaluateDefault(string defaultText)
+    {
+      using (var myCommand = new SqlCommand("SELECT " + defaultText) {Transaction = m_DBTransaction, Connection = m_Conn})
+      {
+        return myCommand.ExecuteScalar();
+      }
     }
 
     private SqlCommand CreateInsertCommand(DataRow row)
@@ -286,16 +299,16 @@ namespace BackupRestorer.DataSets
             {
               if (DestColumns.DefaultView[0]["DATA_TYPE"].ToString().ToUpper() == "BIT")
               {
-                // For bit columns the stripped default text is compared with "1", for example
-                // "((1))" gives true and "((0))" gives false.
-                m_DataTable.Rows[i][MyColumn.ColumnName] = getDefaultValue(DestColumns.DefaultView[0]["COLUMN_DEFAULT"].ToString()).Equals("1");
+                // For bit columns the default is evaluated on the server and converted to bit, for
+                // example "((1))" gives true and "((0))" gives false.
+                m_DataTable.Rows[i][MyColumn.ColumnName] = EvaluateDefault("CONVERT(bit, " + DestColumns.DefaultView[0]["COLUMN_DEFAULT"] + ")");
               }
               else
               {
               
-                // Other types receive the stripped default text as-is, so a default such as
-                // "(getdate())" is stored as "getdate(" and can fail the column conversion.
-                m_DataTable.Rows[i][MyColumn.ColumnName] = getDefaultValue(DestColumns.DefaultView[0]["COLUMN_DEFAULT"].ToString());
+                // Other types receive the default evaluated on the server, so a default such as
+                // "(getdate())" is stored as the current date.
+                m_DataTable.Rows[i][MyColumn.ColumnName] = EvaluateDefault(DestColumns.DefaultView[0]["COLUMN_DEFAULT"].ToString());
               }
             }
           }
@@ -617,13 +630,18 @@ namespace BackupRestorer.DataSets
 
       Trace.WriteLine(string.Format("{0}\t{1}-Creating new byte buffer", DateTime.Now, GetType()));
 
-      // The buffer holds one byte more than the stream, so the saved file ends with an extra zero
-      // byte. A single Read call is not guaranteed to fill it.
-      var buffer = new byte[(int) (myStream.Length + 1)];
+      // The buffer holds exactly the stream length and is filled by repeated Read calls.
+      var buffer = new byte[(int) myStream.Length];
 
       Trace.WriteLine(string.Format("{0}\t{1}-Reading stream into byte buffer", DateTime.Now, GetType()));
 
-      myStream.Read(buffer, 0, (int) myStream.Length);
+      for (var read = 0; read < buffer.Length;)
+      {
+        var count = myStream.Read(buffer, read, buffer.Length - read);
+        if (count <= 0)
+          break;
+        read += count;
+      }
 
       // Adds a trailing backslash so the file name joins onto the path.
       if (!FilePath.EndsWith(@"\"))
