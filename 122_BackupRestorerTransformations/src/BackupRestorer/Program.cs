@@ -590,12 +590,6 @@ namespace BackupRestorer
             lExecution.Execute(true, IsolationLevel.ReadCommitted);
             // The MCC file name uses the server version in normalised Version form.
             lMccBackup.DataSetName += $"_{new Version(Common.ServerVersion)}";
-            // Only one MCC backup is kept. Every earlier MCC_* file in the directory is deleted
-            // before the new one is written.
-            foreach (var old in Directory.GetFiles(BackupFilesDirectory, "MCC_*.*", SearchOption.TopDirectoryOnly))
-            {
-               File.Delete(old);
-            }
             var path = Path.Combine(BackupFilesDirectory, "MCC_" + aRequest.FileName);
             var fullPath = path + cXmlExtension;
             lMccBackup.WriteXml(fullPath, aRequest.XmlWriteMode);
@@ -603,6 +597,15 @@ namespace BackupRestorer
             if (File.Exists(fullPath))
             {
                File.Delete(fullPath);
+            }
+            // Only one MCC backup is kept. Every earlier MCC_* file in the directory is deleted
+            // after the new one is written.
+            foreach (var old in Directory.GetFiles(BackupFilesDirectory, "MCC_*.*", SearchOption.TopDirectoryOnly))
+            {
+               if (!string.Equals(Path.GetFileName(old), Path.GetFileName(path + ".zip"), StringComparison.OrdinalIgnoreCase))
+               {
+                  File.Delete(old);
+               }
             }
          }
          catch (Exception ex)
@@ -921,16 +924,20 @@ namespace BackupRestorer
                if (!mWriteToDir)
                {
                   // Cleanup queuing is switched off for the duration of the database write and
-                  // switched back on afterwards. If an exception is thrown before
-                  // EnableQueuingUpCleanupRequests, it stays off, because the enable call is not
-                  // in the finally block.
+                  // switched back on afterwards, even if an exception is thrown.
                   DisableQueuingUpCleanupRequests();
-                  PopulateLocationInformation(dataSet, request);
-                  UpdateDatabase(dataSet, request);
-                  // The post-restore steps must run after UpdateDatabase, because they patch rows
-                  // the restore has just written.
-                  PerformPostRestoreOperations(request);
-                  EnableQueuingUpCleanupRequests();
+                  try
+                  {
+                     PopulateLocationInformation(dataSet, request);
+                     UpdateDatabase(dataSet, request);
+                     // The post-restore steps must run after UpdateDatabase, because they patch rows
+                     // the restore has just written.
+                     PerformPostRestoreOperations(request);
+                  }
+                  finally
+                  {
+                     EnableQueuingUpCleanupRequests();
+                  }
                }
                RestoreReplyTemplates(dataSet.Tables["tblEnterpriseConfig_Node"]);
                ConfigCacheManager.ClearCache();
@@ -1049,9 +1056,9 @@ namespace BackupRestorer
                   {
                      display_names.Add(new KeyValuePair<string, string>(cRow["Pkey"].ToString(), cRow["LatestFileName"].ToString()));
                   }
-                  else
+                  else if (Directory.Exists(Path.Combine(Common.WorkflowCompiledDir, cRow["Pkey"].ToString())))
                   {
-                     var files = new DirectoryInfo(Path.Combine(Common.WorkflowCompiledDir, cRow["Pkey"].ToString())).GetFiles("*.xaml").OrderBy(c => c.LastWriteTime);
+                     var files = new DirectoryInfo(Path.Combine(Common.WorkflowCompiledDir, cRow["Pkey"].ToString())).GetFiles("*.xaml").OrderByDescending(c => c.LastWriteTime);
                      if (files.Any())
                      {
                         display_names.Add(new KeyValuePair<string, string>(cRow["Pkey"].ToString(), files.ElementAt(0).Name));
@@ -1354,6 +1361,10 @@ namespace BackupRestorer
          catch (Exception e2)
          {
             Log(Level.Info, e2.ToString());
+            if (mWriteToDir)
+            {
+               throw;
+            }
          }
       }
 
@@ -1673,12 +1684,12 @@ namespace BackupRestorer
          {
             var lRequest = new UpdateServerAddressRequest();
 
-            if (lRequest.NewEnterpriseAddress != null || lRequest.NewEnterpriseAddress != string.Empty)
+            if (!string.IsNullOrEmpty(aRequest.IPAddress))
             {
                lRequest.NewEnterpriseAddress = aRequest.IPAddress;
             }
-            // The enterprise address is replaced with the request's IPAddress whenever this step
-            // runs, since the guard before it is always true.
+            // The enterprise address is replaced with the request's IPAddress only when one is
+            // supplied.
             lRequest.Default = true;
             try
             {
