@@ -568,9 +568,10 @@ namespace BackupRestorer.Transformations
             found["CostBoundaryPercentSurcharge"] = oldRate["CostBoundaryPercentSurcharge"];
             found["CostBoundaryCostSurcharge"] = oldRate["CostBoundaryCostSurcharge"];
 
-            if (m_restored.Tables[c_NEW_RATE_TABLE].Columns.Contains("RoundToCostInterval"))
+            if (m_restored.Tables[c_NEW_RATE_TABLE].Columns.Contains("RoundToCostInterval") &&
+                oldRate.Table.Columns.Contains("RoundToCostInterval"))
             {
-                found["RoundToCostInterval"] = found["RoundToCostInterval"];
+                found["RoundToCostInterval"] = oldRate["RoundToCostInterval"];
             }
 
             // The increment and peak-hour columns are copied only when the restored schema has
@@ -599,10 +600,10 @@ namespace BackupRestorer.Transformations
         {
             DataRow output = null;
             // Quotes are doubled so the name can sit inside the Select filter literal.
-            value = value.Replace("'", "''");
+            string filterValue = value.Replace("'", "''");
             if (m_restored.Tables.Contains(c_NEW_RATE_TABLE))
             {
-                var target = m_restored.Tables[c_NEW_RATE_TABLE].Select(String.Format("name = '{0}'", value));
+                var target = m_restored.Tables[c_NEW_RATE_TABLE].Select(String.Format("name = '{0}'", filterValue));
                 output = target.Length != 0 ? target[0] : CreateRate(value);
             }
 
@@ -619,12 +620,12 @@ namespace BackupRestorer.Transformations
         private DataRow getCallType(string calltypeName, bool bCreate)
         {
             DataRow output = null;
-            calltypeName = calltypeName.Replace("'", "''");
+            string filterName = calltypeName.Replace("'", "''");
             if (m_restored.Tables.Contains(c_NEW_TYPE_TABLE))
             {
                 // LIKE without wildcards matches the whole name, under the table's CaseSensitive
                 // setting.
-                var row = m_restored.Tables[c_NEW_TYPE_TABLE].Select(String.Format("Name like '{0}'", calltypeName));
+                var row = m_restored.Tables[c_NEW_TYPE_TABLE].Select(String.Format("Name like '{0}'", filterName));
                 if (row.Length != 0)
                 {
                     output = row[0];
@@ -788,7 +789,7 @@ namespace BackupRestorer.Transformations
                     }
 
                     string temp = String.Format("{0}", Number);
-                    if ((prefix != null) && (temp.StartsWith(prefix)))
+                    if ((prefix != null) && (!temp.StartsWith(prefix)))
                     {
                         temp = String.Format("{0}{1}", prefix, temp);
                     }
