@@ -109,10 +109,10 @@ namespace BackupRestorer.Transformations
 		internal override object GetValue(DataRow sourceRow)
 		{
 			// The cast to double throws unless the column holds a double. Zero and negative values
-			// become DBNull, not 0; 1.7 is rounded by Convert.ToInt64 to 2 hours.
+			// become DBNull, not 0; fractional hours are kept in the ticks.
 			return (sourceRow.Table.Columns.Contains(id))
 				&& sourceRow[id] != DBNull.Value
-				&& (double)sourceRow[id] >= double.Epsilon ? (object)(Convert.ToInt64(sourceRow[id]) * ONE_HOUR) : DBNull.Value;
+				&& (double)sourceRow[id] >= double.Epsilon ? (object)(long)((double)sourceRow[id] * ONE_HOUR) : DBNull.Value;
 		}
 	}
 
@@ -143,7 +143,9 @@ namespace BackupRestorer.Transformations
 		internal override object GetValue( DataRow sourceRow )
 		{
 			// Shifts the day number down by one, so 1 becomes 0. A missing column gives null, not
-			// DBNull, and a DBNull value throws in Convert.ToByte.
+			// DBNull, and a DBNull value gives DBNull.
+			if ( sourceRow.Table.Columns.Contains( id ) && sourceRow[ id ] == DBNull.Value )
+				return DBNull.Value;
 			return sourceRow.Table.Columns.Contains( id ) ? (object) ( Convert.ToByte( sourceRow[ id ] ) - 1 ) : null;
 		}
 	}
@@ -172,8 +174,8 @@ namespace BackupRestorer.Transformations
 		internal override object GetValue( DataRow sourceRow )
 		{
 			// Keeps only the time part as ticks: 14:30 gives 522,000,000,000. A DBNull value
-			// throws on the cast.
-			return sourceRow.Table.Columns.Contains( id ) ? ( (DateTime) sourceRow[ id ] ).TimeOfDay.Ticks : defaultValue;
+			// gives the default.
+			return sourceRow.Table.Columns.Contains( id ) && ( sourceRow[ id ] != DBNull.Value ) ? ( (DateTime) sourceRow[ id ] ).TimeOfDay.Ticks : defaultValue;
 		}
 	}
 
