@@ -110,7 +110,7 @@ namespace BackupRestorer.Transformations
                            currentSystemVersion);
                 // Only a strictly newer backup counts as a downgrade. An equal version restores
                 // normally.
-                return dataVersion > currentSystemVersion;
+                return Normalize(dataVersion) > Normalize(currentSystemVersion);
             }
 
             Logger.Log(Level.Info,
@@ -180,7 +180,7 @@ namespace BackupRestorer.Transformations
             // Both sides are normalized, so ordering follows the rotated build rather than the raw
             // one. For example, 6.0.11011.1 becomes 6.0.11101.1 and 6.0.2062.1 becomes
             // 6.0.20206.1, so FP1 runs after GA even though its raw build is smaller.
-            var transformersToAdd = mTransformerCache.Where(pair => Normalize(pair.First) > Normalize(version)).OrderBy(pair => Normalize(pair.First));
+            var transformersToAdd = mTransformerCache.Where(pair => Normalize(pair.First) > Normalize(version == m56Beta2Version ? mVersion55Cap : version)).OrderBy(pair => Normalize(pair.First));
             transformersToAdd.ForEach(pair =>
                                           {
                                               // This sets VersionToConvert on the shared cached
