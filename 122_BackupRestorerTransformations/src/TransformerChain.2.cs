@@ -113,10 +113,10 @@ namespace BackupRestorer.Transformations
                 // Rows with FKMedia 4 are left out; the cast to int assumes the column is never
                 // DBNull.
                 var mediaWorkflows = dataSet.Tables[mWorkflowTable].Rows.OfType<DataRow>().Where(r => (int)r["FKMedia"] != 4);
-                // Only directories whose path equals a workflow PKid string are processed;
-                // GetDirectories returns full paths, so the directory path itself must match the
-                // Guid text for a row to qualify.
-                foreach (var directory in Directory.GetDirectories(SettingsWrapper.GetWorkflowCompiledDirr()).Where(id => mediaWorkflows.Select(w => w.Field<Guid>("PKid").ToString()).Contains(id)))
+                // Only directories whose name equals a workflow PKid string are processed;
+                // GetDirectories returns full paths, so the last segment of each path is matched
+                // against the Guid text for a row to qualify.
+                foreach (var directory in Directory.GetDirectories(SettingsWrapper.GetWorkflowCompiledDirr()).Where(id => mediaWorkflows.Select(w => w.Field<Guid>("PKid").ToString()).Contains(Path.GetFileName(id), StringComparer.OrdinalIgnoreCase)))
                 {
                     // Only the first .xaml file in the directory is converted; an empty directory
                     // gives null and is skipped.
@@ -141,7 +141,7 @@ namespace BackupRestorer.Transformations
                             // Each OfferToAgentGroupActivity nested directly inside another
                             // OfferToAgentGroupActivity is moved out to sit right after it as a
                             // sibling.
-                            foreach (var element in doc.Elements().Descendants().Where(x => x.Name.LocalName == "OfferToAgentGroupActivity"))
+                            foreach (var element in doc.Elements().Descendants().Where(x => x.Name.LocalName == "OfferToAgentGroupActivity").ToList())
                             {
                                 if (element.Ancestors().Any(x => x.Name.LocalName.ToLower().Contains(@"activity")))
                                 {
@@ -425,6 +425,7 @@ namespace BackupRestorer.Transformations
 
                 //to store any exceptions
                 var exceptions = new List<Exception>();
+                var continuations = new List<Task>();
 
                 try
                 {
@@ -450,7 +451,7 @@ namespace BackupRestorer.Transformations
                         var task = fileStream.WriteAsync(bytes, 0, bytes.Length, cancellationToken.Token);
 
                         //add a continuation to say something when the operation is done
-                        task.ContinueWith(t =>
+                        continuations.Add(task.ContinueWith(t =>
                         {
                             // The stream is closed in the continuation because the write is
                             // asynchronous; closing it earlier would cut the write short.
@@ -470,7 +471,8 @@ namespace BackupRestorer.Transformations
                                 Logger.Log(t.Exception);
                                 // The exceptions list is shared by continuations that may run at
                                 // the same time, and the outer task reads it after WaitAll.
-                                exceptions.Add(t.Exception);
+                                lock (exceptions)
+                                    exceptions.Add(t.Exception);
                                 //shut it down if an error occours
                                 cancellationToken.Cancel();
                                 return;
@@ -478,7 +480,7 @@ namespace BackupRestorer.Transformations
 
                             Logger.Log(Level.Info, "    Writing '{0}' Complete", currentFile.FullName);
 
-                        }, cancellationToken.Token);
+                        }, CancellationToken.None));
 
                         //flag a complete operation
                         operations.Add(kvp, task);
@@ -491,9 +493,12 @@ namespace BackupRestorer.Transformations
                 {
                     Logger.Log(Level.Error, "Error during Parallel file Write:");
                     Logger.Log(ex);
-                    exceptions.Add(ex);
+                    lock (exceptions)
+                        exceptions.Add(ex);
 
                 }
+
+                Task.WaitAll(continuations.ToArray());
 
                 if (exceptions.Any())
                     throw new AggregateException("Error(s) Writing Files", exceptions);
