@@ -269,8 +269,12 @@ namespace BackupRestorer.Transformations
 
         private static void OverrideRouterTransferInvalidDestination(DataSet aTransformedData)
         {
-            // No Contains check here. A backup without tblConfig_Alarm, or a key that does not
-            // parse as a Guid, throws out of this method, because nothing here catches.
+            // A backup without tblConfig_Alarm is skipped. A key that does not parse as a Guid
+            // throws out of this method, because nothing here catches.
+            if (!aTransformedData.Tables.Contains("tblConfig_Alarm"))
+            {
+                return;
+            }
             var theRow = aTransformedData.Tables["tblConfig_Alarm"].Rows.Cast<DataRow>().FirstOrDefault(row => 
                 new Guid(row[mPkey].ToString()) == AlarmIdentifiers.RouterTransferInvalidDestination);
             if (theRow != null)
