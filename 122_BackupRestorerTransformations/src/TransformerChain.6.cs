@@ -412,11 +412,15 @@ namespace BackupRestorer.Transformations {
             if (dr[dc.ColumnName].ToString().StartsWith("9999")) {
               lCounter++;
               var lDate = dr[dc.ColumnName].ToString();
-              // Without a trailing "Z" the value is taken to end in a six-character offset such as
-              // "+05:00", which is cut off. A "Z" suffix loses just that one character. A 9999
-              // value with no suffix at all still loses its last six characters.
+              // A value ending in a six-character offset such as "+05:00" has that offset cut
+              // off. A "Z" suffix loses just that one character. A 9999 value with no suffix at
+              // all is left as it is.
               if (!lDate.EndsWith("Z")) {
-                dr[dc.ColumnName] = lDate.Substring(0, lDate.Length-6);
+                if (lDate.Length >= 6 &&
+                    (lDate[lDate.Length-6] == '+' || lDate[lDate.Length-6] == '-') &&
+                    lDate[lDate.Length-3] == ':') {
+                  dr[dc.ColumnName] = lDate.Substring(0, lDate.Length-6);
+                }
               } else {
                 dr[dc.ColumnName] = lDate.Substring(0, lDate.Length-1);
               }
