@@ -221,7 +221,10 @@ namespace BackupRestorer.Transformations
             }
             else
             { // update existing alarm with new values
-                row[mPkey] = aAlarmId;
+                if (!isDataSourcePathBasedClassifierType)
+                {
+                    row[mPkey] = aAlarmId;
+                }
                 row[mName] = aName;
                 row["DataSourcePath"] = String.IsNullOrEmpty(aNewDataSourcePath) ? aDataSourcePath : aNewDataSourcePath;
                 row["ModifiedOn"] = DateTime.UtcNow;
