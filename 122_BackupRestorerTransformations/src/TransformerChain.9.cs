@@ -106,14 +106,14 @@ namespace BackupRestorer.Transformations
                 {
                     if (updatedLocation.Keys.Contains(row[AddressInformation.Properties.ANI.FieldName].ToString()))
                     {
-                        row[AddressInformation.Properties.ANI.FieldName] = updatedLocation[row[AddressInformation.Properties.ANI.FieldName].ToString()];
+                        row[mName] = updatedLocation[row[AddressInformation.Properties.ANI.FieldName].ToString()];
                     }
                 });
 
                 foreach (KeyValuePair<string, string> keyValuePair in updatedLocation.Where(keyValuePair => source.AsEnumerable().Where(row => row.RowState != DataRowState.Deleted).All(row =>
                 {
-                    if (keyValuePair.Key != row[AddressInformation.Properties.ANI.FieldName].ToString() &&
-                        keyValuePair.Value != row[AddressInformation.Properties.ANI.FieldName].ToString())
+                    if (keyValuePair.Key == row[AddressInformation.Properties.ANI.FieldName].ToString() ||
+                        keyValuePair.Value == row[AddressInformation.Properties.ANI.FieldName].ToString())
                     {
                         return false;
                     }
