@@ -505,10 +505,10 @@ namespace BackupRestorer.Transformations
                                     Logger.Log(Level.Debug, "EnableActiveDirectorySearch setting found. Parsing value...");
                                     var value = enableActiveDirectorySearchSetting["Value"] != null ? enableActiveDirectorySearchSetting["Value"].ToString() : string.Empty;
                                     // TryParse writes false into its out argument when parsing
-                                    // fails, so an empty or unparsable value ends up as enableLdap
-                                    // = false. That disables searching despite this initial true.
+                                    // fails, so an empty or unparsable value is set back to
+                                    // enableLdap = true, keeping searching enabled.
                                     bool enableLdap = true; //save has to be true if the setting wasn't found
-                                    bool.TryParse(value, out enableLdap);
+                                    if (!bool.TryParse(value, out enableLdap)) enableLdap = true;
                                     disableLdapSearching = disableLdapSearching || !enableLdap;
                                 }
                                 else
@@ -597,7 +597,7 @@ namespace BackupRestorer.Transformations
 
                     if (commandLine.Contains("ZENVAFENWeb/Webforms/Reporting/ElderixSPWebTraceReport.aspx") && (changeUrlIP || ipChanged))
                     {
-                        commandLine = commandLine.Replace(oldIP, SettingsCommonWrapper.EnterpriseIPAddress);
+                        commandLine = string.IsNullOrEmpty(oldIP) ? commandLine : commandLine.Replace(oldIP, SettingsCommonWrapper.EnterpriseIPAddress);
                         commandLine = SettingsCommonWrapper.SSL ? commandLine.Replace("http://", "https://") : commandLine.Replace("https://", "http://");
                         Logger.Log(Level.Debug, "Updating Enterprise Screenpop command : [{0}].", commandLine);
                         enterprise[Enterprise.Properties.CommandLineValue.FieldName] = commandLine;
