@@ -38,6 +38,11 @@ namespace BackupRestorer.Transformations
         {
             MessageManager.LogVerbose("RemoveBadAreaCityCodes - Removes all area city codes that are set to user defined but should not.");
 
+            if (!aTransformedData.Tables.Contains(TableName.tblConfig_AreaCityCode.ToString()))
+            {
+                return;
+            }
+
             List<DataRow> rowsToRemove = new List<DataRow>();
             // A reference phone-number set is used; a row whose key appears there is a shipped
             // code and is removed below when marked user defined.
