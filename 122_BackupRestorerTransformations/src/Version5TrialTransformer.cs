@@ -131,7 +131,11 @@ namespace BackupRestorer.Transformations
 
             foreach (DataRow reportBaseRow in m_v5Target.Tables["tblReport_Base"].Rows)
             {
-                // Casts to int, so a DBNull FKReport throws.
+                // Rows with a DBNull FKReport have no built-in report, so they are skipped.
+                if (reportBaseRow["FKReport"] == DBNull.Value)
+                {
+                    continue;
+                }
                 int reportId = (int)reportBaseRow["FKReport"];
                 if (reportId == (int)BackupRestorer.Interfaces.Mapping_Report_To_Guid.ForeSight4Audit
                     ||
@@ -236,10 +240,14 @@ namespace BackupRestorer.Transformations
         // Need to do this because of Bug# 183664, this occurs with 2.5, 3.5 and 4.0/4.1/4.2 only
         private void UpdateWBVariableDeviceType()
         {
-            // A DBNull source type throws on the int cast here. The 5.0 transformer checks for
+            // Rows with a DBNull source type are skipped. The 5.0 transformer checks for
             // DBNull first.
             foreach (DataRow dr in m_v5Target.Tables[C_TBLCONFIG_WB_VARIABLES].Rows)
             {
+                if (dr[C_STR_WB_VARIABLE_SOURCE_TYPE] == DBNull.Value)
+                {
+                    continue;
+                }
                 if ((int)dr[C_STR_WB_VARIABLE_SOURCE_TYPE] == (int)Mapping_VariableDeviceType.WinningAgent)
                 {
                     dr[C_STR_WB_VARIABLE_SOURCE_TYPE] = (int)Mapping_VariableDeviceType.AgentSubscription;
