@@ -358,6 +358,7 @@ namespace BackupRestorer.Transformations
                     && lCurrent6150EmployeeRow.RowState != DataRowState.Deleted
                     && lCurrent6150EmployeeRow["EmployeePublicFolderName"].ToString().Equals(
                         publicFolderRow["EmployeePublicFolderName"].ToString(), System.StringComparison.InvariantCultureIgnoreCase)).OrderBy(
+                            lCurrent6150EmployeeRow => lCurrent6150EmployeeRow.IsNull("DeviceLastTested") ? 0 : 1).ThenBy(
                             lCurrent6150EmployeeRow => lCurrent6150EmployeeRow["DeviceLastTested"]).ToList();
 
                 // The last row in the order keeps its name; the others get a "_duplicate" suffix
