@@ -454,10 +454,9 @@ namespace BackupRestorer.Transformations
 
             var listcontactPhoneNumberRow = contactPhoneNumberMemberRows.ToList();
 
-            // This loop stops before the last element, so one membership, the most recently
-            // modified, is always kept. If there are no memberships, or only one, nothing is
-            // deleted.
-            for (int i = 0; i < listcontactPhoneNumberRow.Count - 1; i++)
+            // This loop deletes every membership of the contact. If there are no memberships,
+            // nothing is deleted.
+            for (int i = 0; i < listcontactPhoneNumberRow.Count; i++)
             {
                 var delete = listcontactPhoneNumberRow[i];
                 Logger.Log(Level.Info, "Duplicate city number detected - Deleting memberships.");
