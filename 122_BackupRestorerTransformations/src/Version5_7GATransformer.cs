@@ -220,7 +220,7 @@ namespace BackupRestorer.Transformations
                             // the first node whose pairing with this row's Reporting value is not
                             // already used by another DNIS row, or when candidates run out,
                             // leaving the last node tried in place.
-                            lViolatesUniqueIndex = lDNISTable.AsEnumerable().Where(dr => !ReferenceEquals(dr, lRow) && ((Guid)dr["FKNode"]).Equals((Guid)lRow["FKNode"]) && dr["Reporting"].Equals(lRow["Reporting"])).Any();
+                            lViolatesUniqueIndex = lDNISTable.AsEnumerable().Where(dr => !ReferenceEquals(dr, lRow) && dr["FKNode"].Equals(lRow["FKNode"]) && dr["Reporting"].Equals(lRow["Reporting"])).Any();
                         } while (lVoiceNodes.Any() && lViolatesUniqueIndex);
 
                         // This will occur if we've run out of still-unused candidates
@@ -234,7 +234,7 @@ namespace BackupRestorer.Transformations
                                 // "100*#*", until no other row shares the same FKNode and
                                 // Reporting pair.
                                 lRow["Reporting"] = lRow["Reporting"] + (lRow["Reporting"].ToString().EndsWith("*") ? "#" : "*");
-                            } while (lDNISTable.AsEnumerable().Where(dr => !ReferenceEquals(dr, lRow) && ((Guid)dr["FKNode"]).Equals((Guid)lRow["FKNode"]) && dr["Reporting"].Equals(lRow["Reporting"])).Any());
+                            } while (lDNISTable.AsEnumerable().Where(dr => !ReferenceEquals(dr, lRow) && dr["FKNode"].Equals(lRow["FKNode"]) && dr["Reporting"].Equals(lRow["Reporting"])).Any());
                         }
 
                         // Log the fix for future reference
