@@ -150,7 +150,7 @@ namespace BackupRestorer.Transformations
             {
                 // nte computer is not tied to an enterprise, so bring it out
                 DataRow nteRow = (from p in aTransformedData.Tables[cComputerTable].AsEnumerable()
-                                  where p.Field<string>("ComputerIP").ToLower() == ("None").ToLower()
+                                  where string.Equals(p.Field<string>("ComputerIP"), "None", StringComparison.OrdinalIgnoreCase)
                                   select p).FirstOrDefault();
 
                 Guid FKComputer = Guid.Empty;
@@ -245,6 +245,8 @@ namespace BackupRestorer.Transformations
             {
                 foreach (DataRow row in computerTable.Rows)
                 {
+                    if (row.RowState == DataRowState.Deleted)
+                        continue;
                     var machineName = Convert.ToString(row["ComputerName"]);
                     var machineIp = Convert.ToString(row["ComputerIP"]);
 
@@ -338,7 +340,7 @@ namespace BackupRestorer.Transformations
                 else if (param.Name == "CoverageName")
                 {
                     //Unexpected values so make all parameters to false
-                    if (param.Value.Contains("AcdJob"))
+                    if (param.Value.Replace("nonAcdJob", string.Empty).Contains("AcdJob"))
                     {
                         ReportParameter p = new ReportParameter() { Name = "WFSFilterACDJobs", Visible = false };
                         params61.Add(p);
