@@ -424,12 +424,12 @@ namespace BackupRestorer.Transformations
             aTransformedData.ForEachRowInTable("tblConfig_AccountCode", aRow =>
                                             {
                                                 var originalName = (string)aRow[cName];
-                                                // Every forward slash becomes a backslash, and names
+                                                // Every backslash becomes a forward slash, and names
                                                 // without one are untouched. A DBNull name makes the
                                                 // string cast throw.
-                                                if (originalName.Contains('/'))
+                                                if (originalName.Contains('\\'))
                                                 {
-                                                    aRow[cName] = originalName.Replace('/', '\\');
+                                                    aRow[cName] = originalName.Replace('\\', '/');
                                                 }
                                             }
                 );
