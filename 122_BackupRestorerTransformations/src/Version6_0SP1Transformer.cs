@@ -179,6 +179,10 @@ namespace BackupRestorer.Transformations
 				{
 					foreach (DataRow queue in aTransformedData.Tables[c_Table_Queues].Rows)
 					{
+						if (queue["FKCallbackQueueCondition"] == DBNull.Value)
+							continue;
+						try
+						{
 						//// Callback Queue Conditions relevant for the queue
 						List<DataRow> queue_CallbackConditions = queueConditionsDecisionTree.Tables[0].Select("FKQueueCondition = '" + queue["FKCallbackQueueCondition"]?.ToString() + "'").ToList();
 						// Callback conditions get sequence numbers 0..n-1 in ModifiedOn order, the
@@ -214,6 +218,11 @@ namespace BackupRestorer.Transformations
 						workflowMarkupSer.Serialize(XmlWriter.Create(serializedXml), callbackConditions);
 
 						(queue).SetField("CallbackQueueConditionData", serializedXml.ToString());
+						}
+						catch (Exception ex)
+						{
+							Logger.Log(Level.Error, "[{0}] - Error Transforming Callback Queue Conditions on Queue: {1}", this, ex.ToString());
+						}
 					}
 				}
 				else
@@ -223,8 +232,8 @@ namespace BackupRestorer.Transformations
 			}
 			catch (Exception ex)
 			{
-				// One exception aborts the loop, and queues after the failing one stay
-				// untransformed.
+				// An exception outside the per-queue processing aborts the transformation of all
+				// queues.
 				Logger.Log(Level.Error, "[{0}] - Error Transforming Callback Queue Conditions on Queue: {1}", this, ex.ToString());
 			}
 		}
