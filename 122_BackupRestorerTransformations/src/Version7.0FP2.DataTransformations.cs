@@ -27,13 +27,21 @@ namespace BackupRestorer.Transformations
 		{
 			// The value is read through the 32-bit registry view and decrypted with the existing
 			// scheme; a missing value or key yields no password.
-			var password = SMTPPassword.GetDecryptedPassword(RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, $"{c_PATHTO_ZENVAFEN}{c_ENTERPRISE}").GetValue(regName) as string);
+			string storedPassword;
+			using (var readKey = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, $"{c_PATHTO_ZENVAFEN}{c_ENTERPRISE}"))
+			{
+				storedPassword = readKey?.GetValue(regName) as string;
+			}
+			var password = SMTPPassword.GetDecryptedPassword(storedPassword);
 
 			// Empty or unreadable passwords are left untouched rather than overwritten with an
 			// encrypted empty string.
 			if (!string.IsNullOrEmpty(password))
 			{
-				RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, $"{c_PATHTO_ZENVAFEN}{c_ENTERPRISE}", RegistryKeyPermissionCheck.ReadWriteSubTree).SetValue(regName, SMTPPassword.GetEnryptedSMTPPassowrd(password));
+				using (var writeKey = RegistryKeyEx.CreateSubKey32Bit(Registry.LocalMachine, $"{c_PATHTO_ZENVAFEN}{c_ENTERPRISE}", RegistryKeyPermissionCheck.ReadWriteSubTree))
+				{
+					writeKey.SetValue(regName, SMTPPassword.GetEnryptedSMTPPassowrd(password));
+				}
 			}
 		}
 	} 
