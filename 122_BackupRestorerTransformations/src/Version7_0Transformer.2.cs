@@ -287,12 +287,12 @@ namespace BackupRestorer.Transformations
                     ret.Add(
                         new ReportParameter
                         {
-                            Name = "ModifyCallsOffered",
+                            Name = "ApplyCallsOfferedChangesToData",
                             Value = params1.ApplyCallsOfferedChangesToData.ToString()
                         }
                     );
-                    // This adds a second ModifyCallsOffered entry after the one above, so the
-                    // collection holds two parameters with this name.
+                    // The modify type is stored under its own name, separate from the apply flag
+                    // above.
                     ret.Add(
                         new ReportParameter
                         {
@@ -317,12 +317,12 @@ namespace BackupRestorer.Transformations
                     ret.Add(
                         new ReportParameter
                         {
-                            Name = "ModifyWeeklyTotals",
+                            Name = "ApplyToWeeklyTotalsData",
                             Value = params1.ApplyToWeeklyTotalsData.ToString()
                         }
                     );
-                    // This adds a second ModifyWeeklyTotals entry after the one above, so the
-                    // collection holds two parameters with this name.
+                    // The modify type is stored under its own name, separate from the apply flag
+                    // above.
                     ret.Add(
                         new ReportParameter
                         {
@@ -617,6 +617,8 @@ namespace BackupRestorer.Transformations
             {
                 TextReader tr = new StreamReader(source);
                 TextWriter tw = new StreamWriter(dest);
+                try
+                {
                 var bHeader = false;
                 var bReportItems = false;
                 var bTable = false;
@@ -740,8 +742,12 @@ namespace BackupRestorer.Transformations
 
                 //write out the buffer and close the text streams
                 tw.Flush();
-                tw.Close();
-                tr.Close();
+                }
+                finally
+                {
+                    tw.Close();
+                    tr.Close();
+                }
             }
         }
 
