@@ -217,12 +217,11 @@ namespace BackupRestorer.Transformations
                     }
 
                     // Loading through ActivityXamlServices throws on XAML that cannot build an
-                    // activity tree. Such an exception escapes this method, so the rest of the
-                    // directories are not converted. Only write failures are counted in "failed".
-                    Validate(xamlString);
-
+                    // activity tree. Such an exception is counted in "failed" like a write
+                    // failure, and the rest of the directories are still converted.
                     try
                     {
+                        Validate(xamlString);
                         // The output keeps the source file's base name and takes a .xaml
                         // extension, so a converted .xoml gets a .xaml file next to it. The next
                         // run then picks that .xaml file first.
@@ -380,8 +379,8 @@ namespace BackupRestorer.Transformations
             }
 
             // Each pair is a column name and its expected text. A DBNull cell compares as the text
-            // "null", so FkExclusionDaysList must be empty. Sunday's end time is not among the
-            // checked columns. Boolean cells compare as "True" or "False", the output of
+            // "null", so FkExclusionDaysList must be empty. Sunday's end time is checked like the
+            // other days. Boolean cells compare as "True" or "False", the output of
             // bool.ToString.
             string[][] searchArrays = new[]
             {
@@ -398,6 +397,7 @@ namespace BackupRestorer.Transformations
                 new[] {"FKSatStartTime", Convert.ToInt64(aDailyStartTime).ToString()},
                 new[] {"FKSatEndTime", Convert.ToInt64(aDailyEndTime).ToString()},
                 new[] {"FKSunStartTime", Convert.ToInt64(aDailyStartTime).ToString()},
+                new[] {"FKSunEndTime", Convert.ToInt64(aDailyEndTime).ToString()},
                 new[] {"IsMonEnabled", true.ToString()},
                 new[] {"IsTueEnabled", true.ToString()},
                 new[] {"IsWedEnabled", true.ToString()},
