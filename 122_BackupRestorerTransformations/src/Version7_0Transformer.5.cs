@@ -71,8 +71,8 @@ namespace BackupRestorer.Transformations
                 var confirmationPromptId = callbackPlan["FKSubmittedConfirmationPromptCaller"] == DBNull.Value ? Guid.Empty : new Guid(callbackPlan["FKSubmittedConfirmationPromptCaller"].ToString());
                 var cancelConfirmationPromptId = callbackPlan["FKCancelConfirmationPromptCaller"] == DBNull.Value ? Guid.Empty : new Guid(callbackPlan["FKCancelConfirmationPromptCaller"].ToString());
                 // Split never returns an empty list, so terminatingDigits.Count is always at least
-                // 1. For a DBNull or empty column the single entry is "", and Enum.Parse throws on
-                // it below.
+                // 1. For a DBNull or empty column the single entry is "", which is treated below
+                // as no configured digit.
                 var terminatingDigits = callbackPlan["TerminatingDigitCaller"].ToString().Split(',').ToList();
                 // An empty or DBNull column yields a list holding one empty string. The empty
                 // check below relies on that shape.
@@ -90,9 +90,8 @@ namespace BackupRestorer.Transformations
                 var workflowTree = new ActivityTreeNode(workflow);
 
                 // Only the first configured digit is used, and any later digits in the list are
-                // ignored. The Wildcard fallback applies only if the list were empty, which Split
-                // never produces.
-                var terminatingDigit = terminatingDigits.Count > 0 ? ((eDigit)Enum.Parse(typeof(eDigit), terminatingDigits[0])).GetStringValue() : eDigit.Wildcard.GetStringValue();
+                // ignored. The Wildcard fallback applies when the first entry is empty.
+                var terminatingDigit = terminatingDigits.Count > 0 && !string.IsNullOrEmpty(terminatingDigits[0]) ? ((eDigit)Enum.Parse(typeof(eDigit), terminatingDigits[0])).GetStringValue() : eDigit.Wildcard.GetStringValue();
 
                 // Template activities are found by their SystemName. If the template is renamed,
                 // these lookups return null and the steps that use them are silently skipped.
