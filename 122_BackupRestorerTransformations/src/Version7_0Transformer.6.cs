@@ -128,7 +128,8 @@ namespace BackupRestorer.Transformations
 
             // When legacy queue callback condition data exists, every outbound workflow first runs
             // the shared migrated subroutine. It runs after the hours check and before the agent
-            // call, because canvas activities run in the order they are added.
+            // call, because activities run in the order they are added: with a schedule it goes
+            // first into the open-for-business branch, which also holds the agent call.
             if (HasLegacyQueueCallbackConditionData(aRawData))
             {
                 var resposeGroup = new Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.SubroutineActivity
@@ -138,7 +139,10 @@ namespace BackupRestorer.Transformations
                     SubroutineName = Properties.Resources.MigratedQueueCallbackWorkflow,
                     SubroutineId = cMigratedQueueCallbackWorkflowId
                 };
-                canvas.Activities.Add(resposeGroup);
+                if (scheduleBranch != null)
+                    scheduleBranch.Activities.Add(resposeGroup);
+                else
+                    canvas.Activities.Add(resposeGroup);
             }
                 
             Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.MakeCallActivity callAgentActivity = new Elderix.Routing.Workflow.Activities.Inbound.StaticBranch.MakeCallActivity
@@ -195,8 +199,8 @@ namespace BackupRestorer.Transformations
                 }
                 else
                 {
-                    canvas.Activities.Add(overPhoneSaveActivity);
-                    canvas.Activities.Add(callAgentActivity);
+                    scheduleBranch.Activities.Add(overPhoneSaveActivity);
+                    scheduleBranch.Activities.Add(callAgentActivity);
                 }
             }
 
