@@ -580,7 +580,7 @@ namespace BackupRestorer.Transformations
 										// The display text is filled only when the report type has
 										// a configuration table in the lookup. Otherwise only the
 										// raw id is kept.
-										if (reportTypeConfigLookup.ContainsKey(reportType))
+										if (!string.IsNullOrEmpty(parameterValue) && reportTypeConfigLookup.ContainsKey(reportType))
 										{
 											var cleanDisplay = GetDisplayInfo(new Guid(oldReportRow[column.ColumnName].ToString()), reportTypeConfigLookup[reportType], aTransformedData);
 											parameterDisplayValue = cleanDisplay;
@@ -754,7 +754,7 @@ namespace BackupRestorer.Transformations
 				{
 					// Tables with no Name column, such as people tables, show "FirstName LastName"
 					// instead.
-					returnValue.AppendFormat(deviceRow["FirstName"] + " " + deviceRow["LastName"]);
+					returnValue.AppendFormat("{0} {1}", deviceRow["FirstName"], deviceRow["LastName"]);
 				}
 
 			}
