@@ -190,7 +190,7 @@ namespace BackupRestorer.Transformations
 
                         // The value is parsed as minutes and seconds under the current culture. A
                         // value that does not parse is stored as "0", not kept as it was.
-                        if ( TimeSpan.TryParseExact(averageTalkParameter.Value, "mm:ss", CultureInfo.CurrentCulture,
+                        if ( TimeSpan.TryParseExact(averageTalkParameter.Value, "mm\\:ss", CultureInfo.CurrentCulture,
                             out var averageTalkTime))
                         {
                             var seconds = averageTalkTime.TotalSeconds;
@@ -534,7 +534,7 @@ namespace BackupRestorer.Transformations
                                         // This reads the config table chosen by the report id
                                         // before any spectrum remap. If the report id is not
                                         // mapped, FKDevice is added without display text.
-                                        if ( reportConfigTableMapping.ContainsKey( reportValue ) )
+                                        if ( !String.IsNullOrEmpty( paramValue ) && reportConfigTableMapping.ContainsKey( reportValue ) )
                                         {
                                             displayValue =
                                                 displayValue2 = GetDisplayInfo( new Guid( rawReport[ rawColumn.ColumnName ].ToString() ),
@@ -1240,9 +1240,8 @@ namespace BackupRestorer.Transformations
                 // Other tables have first and last name
                 else if ( configTable.Columns.Contains( "FirstName" ) )
                 {
-                    // The text here is used as the format string itself, so a brace in a name
-                    // would be read as a format item.
-                    displayInfo.AppendFormat( $"{configRow["FirstName"]} {configRow["LastName"]}" );
+                    // The names are appended as plain text, separated by a space.
+                    displayInfo.Append( $"{configRow["FirstName"]} {configRow["LastName"]}" );
                 }
             }
 
