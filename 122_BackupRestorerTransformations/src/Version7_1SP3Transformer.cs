@@ -85,9 +85,10 @@ namespace BackupRestorer.Transformations
                             // leaving the row unchanged.
                             Int32 identicalLanguageCodeFileID = (int)Convert.ToDecimal(temp.Last());
                             // For a code with no Languages member this returns null, and the
-                            // Replace call below then throws, so the row is logged and left
+                            // check below then throws, so the row is logged and left
                             // unchanged.
                             newLanguageName = Enum.GetName(typeof(Languages), identicalLanguageCodeFileID);
+                            if (newLanguageName == null) throw new InvalidOperationException("Unknown language code " + identicalLanguageCodeFileID);
                             // Replace acts on every occurrence of the last word, not only the
                             // trailing one, so a digit repeated earlier in the name is replaced as
                             // well.
@@ -143,7 +144,7 @@ namespace BackupRestorer.Transformations
                         foreach (XElement variableCompareNode in xmlElement.Elements().Descendants().Where(n => n.Name.LocalName.ToLower() == "branchvariablecompare"))
                         {
                             //update the condition's display name
-                            string branchDisplayname = variableCompareNode.Attribute("DisplayName").Value;
+                            string branchDisplayname = (string)variableCompareNode.Attribute("DisplayName");
 
                             if (!string.IsNullOrEmpty(branchDisplayname) && branchDisplayname.Contains(mCallbackCustomerLanguage))
                             {
@@ -153,6 +154,7 @@ namespace BackupRestorer.Transformations
                                     string newUIDName;
                                     Int32 identicalLanguageCodeFileID = (int)Convert.ToDecimal(temp.Last());
                                     newUIDName = Enum.GetName(typeof(Languages), identicalLanguageCodeFileID);
+                                    if (newUIDName == null) throw new InvalidOperationException("Unknown language code " + identicalLanguageCodeFileID);
                                     variableCompareNode.Attribute("DisplayName").SetValue(branchDisplayname.Replace(temp.Last(), newUIDName));
 
                                     //update the lookup value
