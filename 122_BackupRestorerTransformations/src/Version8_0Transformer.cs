@@ -979,7 +979,7 @@ namespace BackupRestorer.Transformations
             //Executing until the new report name is not in the list of names
             int counter = 1;
             string reportName = String.Format("{0}_{1}", report["ReportTitle"].ToString(), counter);
-            while (reportNames.Contains(reportName))
+            while (reportNames.Contains(reportName.ToLower()))
             {
               reportName = String.Format("{0}_{1}", report["ReportTitle"].ToString(), ++counter);
             }
@@ -992,7 +992,7 @@ namespace BackupRestorer.Transformations
 
             // The new name is added to the list so that a later duplicate cannot receive the same
             // suffix.
-            reportNames.Add(reportName);
+            reportNames.Add(reportName.ToLower());
           }
         }
       }
