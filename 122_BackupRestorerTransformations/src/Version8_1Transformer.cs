@@ -152,7 +152,7 @@ namespace BackupRestorer.Transformations
                                     if (transformedData.Tables.Contains("tblConfig_VWM_Callflow"))
                                     {
                                         TransformerChain.CreateDefaultWorkflow(transformedData, newWorkflowID, DefaultWorkflowProvider.DefaultWorkflow.AgentRecordingWorkflow,
-                                            workflowType, "tblConfig_VWM_Callflow", null, $"{row[Name]} - {WorkflowType.AgentRecording}");
+                                            workflowType, "tblConfig_VWM_Callflow", null, $"{row[Name]} - {workflowType}");
                                         row["FKAgentWorkflow"] = newWorkflowID.ToString();
                                     }
                                 }
