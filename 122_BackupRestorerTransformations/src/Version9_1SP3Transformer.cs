@@ -26,6 +26,7 @@ namespace BackupRestorer.Transformations
             {
                 var duplicateAssociatedIdentities =
                     transformedData.Tables["tblConfig_Employee"].Rows.Cast<DataRow>()
+                        .Where(row => !row.IsNull("AssociatedIdentity"))
                         .GroupBy(row => row["AssociatedIdentity"])
                         .Where(groupOfRows => groupOfRows.Count() > 1);
 
