@@ -50,9 +50,9 @@ namespace BackupRestorer.Transformations
                     string dnValue = dataAnalystServiceSpecialDevicesRow["Value"] != null ? dataAnalystServiceSpecialDevicesRow["Value"].ToString() : string.Empty;
                     if (!string.IsNullOrEmpty(dnValue))
                     {
-                        // Entries are split on commas only and not trimmed, so "100, 200" yields
-                        // "100" and " 200", which Distinct treats as different values.
-                        string[] dns = dnValue.Split(',');
+                        // Entries are split on commas and trimmed, so "100, 200" yields
+                        // "100" and "200".
+                        string[] dns = dnValue.Split(',').Select(d => d.Trim()).ToArray();
                         Logger.Log(Level.Info, $"Adding {dns.Length} special device values..");
                         combinedDNs.AddRange(dns);
                     }
@@ -79,7 +79,7 @@ namespace BackupRestorer.Transformations
                     string dnValue = routerServiceSpecialDevicesRow["Value"] != null ? routerServiceSpecialDevicesRow["Value"].ToString() : string.Empty;
                     if (!string.IsNullOrEmpty(dnValue))
                     {
-                        string[] dns = dnValue.Split(',');
+                        string[] dns = dnValue.Split(',').Select(d => d.Trim()).ToArray();
                         Logger.Log(Level.Info, $"Adding {dns.Length} special device values..");
                         combinedDNs.AddRange(dns);
                     }
