@@ -55,9 +55,10 @@ namespace BackupRestorer.Transformations
                         if (rp != null)
                         {
                             // Value is a comma list of disposition ids; "8" gains ",19". The test
-                            // is a substring match, so "18" or "28" also count as containing "8",
-                            // and an existing "119" counts as containing "19".
-                            if (rp.Value.Contains("8") && !rp.Value.Contains("19"))
+                            // compares whole ids, so "18" or "28" do not count as "8", and an
+                            // existing "119" does not count as "19".
+                            var dispositionIds = rp.Value.Split(',').Select(s => s.Trim()).ToArray();
+                            if (dispositionIds.Contains("8") && !dispositionIds.Contains("19"))
                             {
                                 Logger.Log(Level.Debug, string.Format("Version9_4Transformer.CheckScheduledCDRReportsForClassCode Updating report [{0}] to include classification codes", st["Pkey"].ToString()));
                                 rp.Value += string.Format(",{0}", "19");
