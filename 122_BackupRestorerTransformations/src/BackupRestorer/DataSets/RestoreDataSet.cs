@@ -262,7 +262,7 @@ namespace BackupRestorer.DataSets
             var xmlDoc = new XmlDocument();
             xmlDoc.Load(m_SourceTablesXMLFileName);
 
-            foreach (XmlNode selectedTable in xmlDoc.ChildNodes[0].ChildNodes)
+            foreach (XmlNode selectedTable in xmlDoc.DocumentElement.ChildNodes)
             {
                 string sTableName = selectedTable.ChildNodes[0].InnerText;
 
