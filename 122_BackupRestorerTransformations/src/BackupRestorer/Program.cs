@@ -1072,9 +1072,9 @@ namespace BackupRestorer
                   {
                      display_names.Add(new KeyValuePair<string, string>(cRow["Pkey"].ToString(), cRow["LatestFileName"].ToString()));
                   }
-                  else
+                  else if (Directory.Exists(Path.Combine(Common.WorkflowCompiledDir, cRow["Pkey"].ToString())))
                   {
-                     var files = new DirectoryInfo(Path.Combine(Common.WorkflowCompiledDir, cRow["Pkey"].ToString())).GetFiles("*.xaml").OrderBy(c => c.LastWriteTime);
+                     var files = new DirectoryInfo(Path.Combine(Common.WorkflowCompiledDir, cRow["Pkey"].ToString())).GetFiles("*.xaml").OrderByDescending(c => c.LastWriteTime);
                      if (files.Any())
                      {
                         display_names.Add(new KeyValuePair<string, string>(cRow["Pkey"].ToString(), files.ElementAt(0).Name));
