@@ -249,8 +249,11 @@ namespace jaltaRen.Configuration.EnterpriseServices.Configuration.Transformation
 
             foreach (DataRow row in m_v5DS.Tables["tblReport_Base"].Rows)
             {
-                // The cast assumes FKReport is never DBNull. A null value throws here and fails
-                // the whole transform.
+                // Rows with a DBNull FKReport have no built-in report, so they are skipped.
+                if (row["FKReport"] == DBNull.Value)
+                {
+                    continue;
+                }
                 int report = (int)row["FKReport"];
                 if (report == 22 || report == 58)
                 {
