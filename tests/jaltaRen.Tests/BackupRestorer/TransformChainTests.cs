@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using BackupRestorer.Transformations;
 using Xunit;
 
@@ -57,6 +61,47 @@ namespace jaltaRen.Tests.BackupRestorer
             Assert.Equal("Skype backups cannot be restored", lError.Message);
             // The refused backup is left as it was read.
             Assert.Equal("MicrosoftSkypeBusiness", lChain.Backup.Tables["tblEnterpriseConfig_Node_Attributes_SIP"].Rows[0]["ServerType"]);
+        }
+
+        [Fact]
+        public void A56Beta2BackupGetsEveryStepFromBeta3On()
+        {
+            var lCurrent = Directory.GetCurrentDirectory();
+            IDataTransformer lChain;
+            try
+            {
+                Directory.SetCurrentDirectory(mDir);
+                lChain = TransformFactory.GetTransformerFor(new Version(6, 0, 12028, 2));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(lCurrent);
+            }
+
+            var lSteps = ((IEnumerable<IDataTransformer>)typeof(TransformerChain).GetProperty("Transformers", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(lChain)).Select(aStep => aStep.GetType().Name).ToList();
+            Assert.Equal(new[] { "Version5_6Beta2Transformer", "Version5_6Beta3Transformer", "Version5_6Beta4Transformer", "Version5_6GATransformer" }, lSteps.Take(4));
+            Assert.Contains("Version6_0SP2FP2Transformer", lSteps);
+        }
+
+        [Fact]
+        public void ANewAreaCodeRenamesItsAniRowAndMissingNewCodesAreAdded()
+        {
+            var lData = new DataSet();
+            var lAni = lData.Tables.Add("tblConfig_ANI");
+            lAni.Columns.Add("Pkey", typeof(Guid));
+            lAni.Columns.Add("ANI", typeof(string));
+            lAni.Columns.Add("Name", typeof(string));
+            lAni.Columns.Add("Last_Modified", typeof(DateTime));
+            lAni.Rows.Add(Guid.NewGuid(), "226", "Old name", DateTime.Now);
+            lAni.Rows.Add(Guid.NewGuid(), "416", "Toronto", DateTime.Now);
+
+            typeof(TransformerChain).GetMethod("UpdateNewANIInformation", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { lData });
+
+            var lNames = lAni.Rows.Cast<DataRow>().ToDictionary(aRow => (string)aRow["ANI"], aRow => aRow["Name"]);
+            Assert.Equal("Southwestern Ontario", lNames["226"]);
+            Assert.Equal("Toronto", lNames["416"]);
+            Assert.Equal("Eastern Ontario", lNames["343"]);
         }
     }
 }
