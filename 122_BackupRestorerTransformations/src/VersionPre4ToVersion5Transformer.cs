@@ -542,19 +542,20 @@ namespace BackupRestorer.Transformations
                 throw;
             }
 
+            Exception err = null;
             try
             {
-                var err = restoreDataset.LastError ;
-
-                if (err != null)
-                {
-                    logMessage(err.ToString());
-                    throw err;
-                }
+                err = restoreDataset.LastError ;
             }
             catch (Exception error)
             {
                 logMessage("Unable to get last error from restore operation" + error);
+            }
+
+            if (err != null)
+            {
+                logMessage(err.ToString());
+                throw err;
             }
         }
 
