@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using BackupRestorer.Transformations;
+using jaltaRen.Configuration.BusinessObjects.Reporting;
 using Xunit;
 
 namespace jaltaRen.Tests.BackupRestorer
@@ -152,6 +153,40 @@ namespace jaltaRen.Tests.BackupRestorer
 
             Assert.Equal(new object[] { "<<IsContinuingCase>>", "System", (short)13, false }, lAdded.ItemArray.Skip(1));
             Assert.Equal(new object[] { lOwn, "<<IsContinuingCase>>", "Custom", (short)23, true }, lKept.ItemArray);
+        }
+
+        [Fact]
+        public void Version5_7GAGivesAnEmptyGuidDnisItsVoiceNodeBesideADnisWithoutNode()
+        {
+            var lSchema = new DataSet("ZENVAFENData5_7");
+            Table(lSchema, "tblEnterpriseConfig_Node", ("Pkey", typeof(Guid)), ("FKNodeType", typeof(int)), ("ModifiedOn", typeof(DateTime)));
+            Table(lSchema, "tblConfig_DNIS", ("Pkey", typeof(Guid)), ("Reporting", typeof(string)), ("FKNode", typeof(Guid)));
+            var lBackup = lSchema.Clone();
+            var lNode = Guid.NewGuid();
+            lBackup.Tables["tblEnterpriseConfig_Node"].Rows.Add(lNode, 2, DateTime.UtcNow);
+            lBackup.Tables["tblConfig_DNIS"].Rows.Add(Guid.NewGuid(), "100", Guid.Empty);
+            lBackup.Tables["tblConfig_DNIS"].Rows.Add(Guid.NewGuid(), "200", DBNull.Value);
+
+            var lResult = Transform("Version5_7GATransformer", lBackup, lSchema);
+
+            var lNodes = lResult.Tables["tblConfig_DNIS"].Rows.Cast<DataRow>().ToDictionary(aRow => (string)aRow["Reporting"], aRow => aRow["FKNode"]);
+            Assert.Equal(lNode, lNodes["100"]);
+            Assert.Equal(DBNull.Value, lNodes["200"]);
+        }
+
+        [Fact]
+        public void Version7_1SP1TurnsAForecastAverageTalkTimeIntoSeconds()
+        {
+            var lSchema = new DataSet("ZENVAFENData7_1");
+            Table(lSchema, "tblReport_Base", ("Pkey", typeof(Guid)), ("FKReport", typeof(int)), ("ReportParameters", typeof(string)));
+            var lBackup = lSchema.Clone();
+            var lParameters = new Parameters { new ReportParameter { Name = "ModifyAverageTalkTimeValue", Value = "02:30" } };
+            lBackup.Tables["tblReport_Base"].Rows.Add(Guid.NewGuid(), 22, lParameters.ToString());
+
+            var lResult = Transform("Version7_1SP1Transformer", lBackup, lSchema);
+
+            var lStored = new Parameters().LoadContent((string)lResult.Tables["tblReport_Base"].Rows[0]["ReportParameters"]);
+            Assert.Equal("150", lStored.Find("ModifyAverageTalkTimeValue").Value);
         }
     }
 }
