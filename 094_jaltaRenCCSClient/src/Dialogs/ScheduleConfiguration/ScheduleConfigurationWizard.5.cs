@@ -494,7 +494,8 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
                 }
                 else
                 {
-                    timeEdit.Time = timeEdit.Time.AddMinutes(-m_snapToGridMinutes);
+                    timeEdit.Time = (timeEdit.Time - DateTime.MinValue).TotalMinutes >= m_snapToGridMinutes
+                        ? timeEdit.Time.AddMinutes(-m_snapToGridMinutes) : DateTime.MinValue;
                 }
                 // Setting Time resets the text selection, so the caret position and selection are
                 // put back to let repeated spins keep hitting the same part.
