@@ -755,10 +755,10 @@ namespace jaltaRen.CCS.Client.Dialogs.ScheduleConfiguration
 
                 if (uiMessage.Length > 0)
                 {
-                    StringBuilder messageContent = new StringBuilder(Strings.ErrorBreakAssociation);
+                    StringBuilder messageContent = new StringBuilder(String.Format(Strings.ErrorBreakAssociation, Strings.EventTypeBreak));
                     messageContent.Append(Environment.NewLine).Append(Environment.NewLine).Append(uiMessage.ToString());
                     MessageBox.Show(
-                        String.Format(messageContent.ToString(), Strings.EventTypeBreak),
+                        messageContent.ToString(),
                         Strings.CaptionUnableToAssociate,
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Warning);
