@@ -254,7 +254,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 						}
 						string filter = "EventType = " + ((byte)EventType.Timeoff).ToString();
 						filter += " AND EmployeeID = '" + employeeID.ToString();
-						filter += "' AND StartDateTime > '" + dtIgnoreStart.ToString(SchedulingData.Instance.TimeEventData.Locale.DateTimeFormat);
+						filter += "' AND StartDateTime >= '" + dtIgnoreStart.ToString(SchedulingData.Instance.TimeEventData.Locale.DateTimeFormat);
 						filter += "' AND StartDateTime < '" + dtIgnoreEnd.ToString(SchedulingData.Instance.TimeEventData.Locale.DateTimeFormat) + "'";
 						if (currentTimeEventID != Guid.Empty)
 						{
@@ -422,7 +422,7 @@ namespace jaltaRen.CCS.Client.TimebarView
 								DateTime ignoreEnd = new DateTime(dt.Year, dt.Month, dt.Day, 23, 59, 59);
 								string filter = "EventType = " + ((byte)EventType.Shift).ToString();
 								filter += " AND EmployeeID = '" + employeeID.ToString();
-								filter += "' AND StartDateTime > '" + ignoreStart.ToString(SchedulingData.Instance.TimeEventData.Locale.DateTimeFormat);
+								filter += "' AND StartDateTime >= '" + ignoreStart.ToString(SchedulingData.Instance.TimeEventData.Locale.DateTimeFormat);
 								filter += "' AND StartDateTime < '" + ignoreEnd.ToString(SchedulingData.Instance.TimeEventData.Locale.DateTimeFormat) + "'";
 								if (currentTimeEventID != Guid.Empty)
 								{
