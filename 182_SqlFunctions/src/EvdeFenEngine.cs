@@ -630,7 +630,7 @@ namespace SqlFunctions
       }
       /// <summary>
       /// Counts the non-null time values in the cache table. On any error the error is logged and
-      /// the method returns 0, which makes GetDeletedCount skip its lookup.
+      /// rethrown, so GetDeletedCount does not silently skip its lookup.
       /// </summary>
       public int GetRowCount()
       {
@@ -668,6 +668,7 @@ namespace SqlFunctions
             {
                 message.JY("Error: " + CoreHelpers.GetExceptionMessage(ex));
                 this.cache.Log(message.ToString(), 1);
+                throw;
             }
             finally
             {
@@ -697,8 +698,8 @@ namespace SqlFunctions
         }
         /// <summary>
         /// Returns the newest time value already cached, which serves as the lower bound for the
-        /// next copy. It returns null when the time column is "*", when the table is empty, or when
-        /// any error occurs, and errors are only logged.
+        /// next copy. It returns null when the time column is "*" or when the table is empty; an
+        /// error is logged and rethrown.
         /// </summary>
         public SmartDate GetMaxTimestamp()
         {
@@ -738,6 +739,7 @@ namespace SqlFunctions
             {
                 message.JY( "Error: " + CoreHelpers.GetExceptionMessage( ex ) );
                 this.cache.Log( message.ToString(), 1 );
+                throw;
             }
             finally
             {
