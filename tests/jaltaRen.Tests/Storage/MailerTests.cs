@@ -82,5 +82,44 @@ namespace jaltaRen.Tests.Storage
             Assert.Equal("Failed", spent.Folder);
             Assert.Equal("FailedSend", spent.FailedRouteReason);
         }
+
+        [Fact]
+        public void AQueueReportingValueReachesTheClientThroughTheSearchJson()
+        {
+            var json = Newtonsoft.Json.JsonConvert.SerializeObject(new SearchResultsItem { LastQueueReporting = "Sales" });
+            Assert.Equal("Sales", Newtonsoft.Json.JsonConvert.DeserializeObject<SearchResultsItem>(json).LastQueueReporting);
+            json = Newtonsoft.Json.JsonConvert.SerializeObject(new ScoreSearchResultItem { LastQueueReporting = "Sales" });
+            Assert.Equal("Sales", Newtonsoft.Json.JsonConvert.DeserializeObject<ScoreSearchResultItem>(json).LastQueueReporting);
+        }
+
+        [Fact]
+        public void ALongSearchPostsUnderTheSubPathOfTheStorageAddress()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add("http://localhost:" + port + "/");
+            listener.Start();
+            try
+            {
+                var search = new jaltaRen.Storage.Client.Models.SearchProxy(new Uri("http://localhost:" + port + "/storage"))
+                    .Search(new string('a', 231), Guid.Empty);
+                var request = listener.GetContextAsync();
+                Assert.True(request.Wait(TimeSpan.FromSeconds(20)));
+                var context = request.Result;
+                var path = context.Request.Url.AbsolutePath;
+                var body = System.Text.Encoding.UTF8.GetBytes("[]");
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+                search.Wait(TimeSpan.FromSeconds(20));
+                Assert.Equal("/storage/mccwa/api/search", path);
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
     }
 }
