@@ -621,9 +621,15 @@ namespace jaltaRen.CCS.Client
             {
                 SchedulingData.Instance.SpanLoading += new SpanLoadedEventHandler(ScheduleSpanLoading);
                 SchedulingData.Instance.SpanLoadingProgress += new SpanLoadingProgressHandler(m_scheduleLoadDialog.ProgressChanged);
-                SchedulingData.Instance.LoadDateTimeSpans(startDate, endDate);
-                SchedulingData.Instance.SpanLoadingProgress -= new SpanLoadingProgressHandler(m_scheduleLoadDialog.ProgressChanged);
-                SchedulingData.Instance.SpanLoading -= new SpanLoadedEventHandler(ScheduleSpanLoading);
+                try
+                {
+                    SchedulingData.Instance.LoadDateTimeSpans(startDate, endDate);
+                }
+                finally
+                {
+                    SchedulingData.Instance.SpanLoadingProgress -= new SpanLoadingProgressHandler(m_scheduleLoadDialog.ProgressChanged);
+                    SchedulingData.Instance.SpanLoading -= new SpanLoadedEventHandler(ScheduleSpanLoading);
+                }
             }
             timebarView.SetLatestDateOnScrollbar();
         }
