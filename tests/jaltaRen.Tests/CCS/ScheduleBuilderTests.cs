@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using jaltaRen.CCS.Data;
 using jaltaRen.CCS.ScheduleBuilder;
+using CheckedPreferences = jaltaRen.CCS.Client.Data.ScheduleBuilder.CheckedPreferences;
+using EmployeeSelectionType = jaltaRen.CCS.Client.Dialogs.ScheduleBuilder.EmployeeSelectionType;
 using Xunit;
 
 namespace jaltaRen.Tests.CCS
@@ -76,6 +78,22 @@ namespace jaltaRen.Tests.CCS
 
             EmployeeSchedule[,] overridden = Build(ScheduleState.TimeOff, true);
             Assert.NotEqual(ScheduleState.Unscheduled, overridden[0, NineOClock].ScheduledState & ScheduleState.HasWork);
+        }
+
+        /// <summary>The schedule builder dialog's employee list (094 EmployeeSelectionType), whose count the dialog shows.</summary>
+        [Fact]
+        public void Applying_preferences_keeps_the_count_of_a_selected_employee_that_neither_list_names()
+        {
+            var employees = new EmployeeSelectionType(EmployeeSelectionType.c_TableName);
+            Guid unnamed = Guid.NewGuid(), unselected = Guid.NewGuid();
+            employees.Table.Rows.Add(unnamed, true);
+            employees.Table.Rows.Add(unselected, false);
+            var preferences = new CheckedPreferences();
+            preferences.UnselectedElements.Add(unselected);
+
+            employees.UpdateFromPreferences(preferences);
+
+            Assert.Equal(1, employees.SelectedCount);
         }
     }
 }
