@@ -1696,7 +1696,7 @@ namespace jaltaRen.EnterpriseServices.Reporting
 
                     cmd.Parameters.Clear();
                     cmd.Parameters.Add("@StartDate", System.Data.SqlDbType.DateTime).Value = new DateTime(1900,1,1,0,0,0);
-                    cmd.Parameters.Add("@EndDate", System.Data.SqlDbType.DateTime).Value = DateTime.MaxValue;
+                    cmd.Parameters.Add("@EndDate", System.Data.SqlDbType.DateTime).Value = SqlDateTime.MaxValue.Value;
                     cmd.Parameters.Add("@SchedCode", System.Data.SqlDbType.UniqueIdentifier).Value = (Guid)request.Schedule;
 
                     SqlDataReader reader=cmd.ExecuteReader();
