@@ -1838,7 +1838,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
                     cmd.Parameters.Clear();
 
                     cmd.Parameters.Add("@StartDate", SqlDbType.DateTime).Value = new DateTime(1900, 1, 1, 0, 0, 0);
-                    cmd.Parameters.Add("@EndDate", SqlDbType.DateTime).Value = DateTime.MaxValue;
+                    cmd.Parameters.Add("@EndDate", SqlDbType.DateTime).Value = SqlDateTime.MaxValue.Value;
                     cmd.Parameters.Add("@SchedCode", SqlDbType.UniqueIdentifier).Value = request.Schedule;
 
                     SqlDataReader reader = cmd.ExecuteReader();
