@@ -1267,6 +1267,7 @@ namespace jaltaRen.EnterpriseServices.Reporting.Data
             catch (Exception ex)
             {
                 jaltaRen.Framework.Common.Logging.Logger.Log(jaltaRen.Framework.Common.Logging.Level.Error, "ImportingConvertedFiles - Couldn't import converted files:\n" + ex.ToString());
+                throw;
             }
         }
 
