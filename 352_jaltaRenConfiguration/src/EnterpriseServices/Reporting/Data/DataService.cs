@@ -1151,6 +1151,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.Data
             catch (Exception ex)
             {
                 Logger.Log(Level.Warning, "ImportingConvertedFiles - Couldn't import converted files:\n" + ex.ToString());
+                throw;
             }
         }
 
