@@ -103,12 +103,14 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting.ReportClasses
 				}
 				finally
 				{
-					// Runs even when Load failed; schedule may then still be null.
-					row.NewRunDate = schedule.RunNextDate;
+					// Runs even when Load failed; schedule or its row may then still be null.
 					// Saving recalculates the next run date, so a schedule that ran is not picked
 					// up again straight away.
-					if (schedule != null)
+					if (schedule != null && schedule.m_ScheduleRow != null)
+					{
+						row.NewRunDate = schedule.RunNextDate;
 						schedule.Save();
+					}
 					pendingScheduleDS.tblReportScheduleProcessing.Rows.Add(row);
 				}
 			}
