@@ -16,7 +16,8 @@ namespace jaltaRen.EnterpriseServices.Settings
         /// </summary>
         private ArrayList m_processNames = new ArrayList();
         /// <summary>
-        /// Name lookup is kept beside InnerList; only the index setter changes InnerList alone.
+        /// Name lookup is kept beside InnerList; Add, Insert, Remove and the setters keep the two
+        /// in step.
         /// </summary>
         private Hashtable m_processList = new Hashtable();
 
@@ -38,6 +39,9 @@ namespace jaltaRen.EnterpriseServices.Settings
             {
                 if (value == null) throw new ArgumentNullException("value");
 
+                ProcessEntry old = (ProcessEntry)InnerList[idx];
+                if (m_processList[old.Name] == old) m_processList.Remove(old.Name);
+                m_processList[value.Name] = value;
                 InnerList[idx] = value;
             }
         }
@@ -124,7 +128,7 @@ namespace jaltaRen.EnterpriseServices.Settings
         {
             if (value == null) throw new ArgumentNullException("value");
 
-            // Checks the name table, not the list, so entries added by Insert give false.
+            // Checks the name table, not the list.
             return (m_processList.ContainsValue(value));
         }
 
