@@ -29,6 +29,12 @@ namespace jaltaRen.Configuration.EnterpriseServices.Settings
 					throw new ArgumentNullException("value");
 				}
 
+				ProcessEntry old = (ProcessEntry)InnerList[idx];
+				if(m_processList[old.Name] == old)
+				{
+					m_processList.Remove(old.Name);
+				}
+				m_processList[value.Name] = value;
 				InnerList[idx] = value;
 			}
 		}
