@@ -133,9 +133,7 @@ namespace jaltaRen.Configuration.EnterpriseServices
             }
             catch (Exception ex)
             {
-                // When request is null this logging line itself dereferences request and throws
-                // out of the catch, so the null check above does not yield an error response.
-                Logger.Log(Level.Error, new Token(typeof(SubscriptionManager)), "Subscribe failure: name:{0} id:{1} end:{2} filter:{3} {4}", request.EventName, subscriptionID, request.EndTo.Identifier, request.FilterExpression, ex);
+                Logger.Log(Level.Error, new Token(typeof(SubscriptionManager)), "Subscribe failure: name:{0} id:{1} end:{2} filter:{3} {4}", request == null ? null : request.EventName, subscriptionID, (request == null || request.EndTo == null) ? null : (object)request.EndTo.Identifier, request == null ? null : request.FilterExpression, ex);
                 response.HasErrors = true;
                 response.Error = ESException.FromException(ex);
 
@@ -277,9 +275,9 @@ namespace jaltaRen.Configuration.EnterpriseServices
                                                                     {
                                                                         EndTo = request.EndPoint.Identifier.ToString()
                                                                    };
-                        // Its response is ignored, so a failed cancellation does not stop the
-                        // registration from being removed.
-                        CancelSubscriptions(cancelRequest);
+                        // A failed cancellation is thrown, so the registration stays and the
+                        // error is returned.
+                        CancelSubscriptions(cancelRequest).CheckErrorsAndThrow();
                     }
                     UnRegisterServiceFromSQL(request);
 
@@ -394,7 +392,9 @@ namespace jaltaRen.Configuration.EnterpriseServices
             IEnumerable<string> serviceIdentifiers = GetAllRegisteredServiceIdentifiers();
             foreach (string serviceIdentifier in serviceIdentifiers)
             {
-                endpoints.Add(GetEndPointFromServiceIdentifier(serviceIdentifier));
+                EndPoint endpoint = GetEndPointFromServiceIdentifier(serviceIdentifier);
+                if (endpoint != null)
+                    endpoints.Add(endpoint);
             }
             return endpoints;
         }
