@@ -208,7 +208,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 		public DateTime EndDate
 		{
 			get { return m_EndDate; }
-			set { m_EndDate = value; }
+			set { m_EndDate = value; m_RealEndDate = value; }
 		}
 
 		[PropertyBag(PropertyBagPropertyTypes.UI)]
@@ -452,7 +452,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 
 			DSReporting.tblReport_Custom_BrimeRa4SightRow dataRow = data.tblReport_Custom_BrimeRa4Sight.NewtblReport_Custom_BrimeRa4SightRow();
 
-			dataRow.EndDate = m_EndDate;
+			dataRow.EndDate = m_RealEndDate;
 			// Links the custom row to its base row by the base row's key. The base row must come
 			// from GetReportBaseRow on this same DataSet.
 			dataRow.FKBaseReport = baseRow.Pkey;
