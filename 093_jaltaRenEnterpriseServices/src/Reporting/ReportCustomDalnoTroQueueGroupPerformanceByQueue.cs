@@ -165,6 +165,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 			set
 			{
 				m_EndDate = value;
+				m_RealEndDate = value;
 			}
 		}
 
@@ -526,9 +527,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 			DSReporting.tblReport_Custom_DalnoTroQueueGroupPerformanceByQueueRow fvqiRow = ds.tblReport_Custom_DalnoTroQueueGroupPerformanceByQueue.NewtblReport_Custom_DalnoTroQueueGroupPerformanceByQueueRow();
 			
 			fvqiRow.StartDate = this.m_StartDate;
-			// This saves m_EndDate, not m_RealEndDate. After Load with the over-midnight flag set,
-			// that value has already been moved one day forward.
-			fvqiRow.EndDate = this.m_EndDate;
+			// This saves m_RealEndDate, the end date as stored or as last set through EndDate, not
+			// the display date that Load moves one day forward with the over-midnight flag set.
+			fvqiRow.EndDate = this.m_RealEndDate;
 			fvqiRow.IncludeDataForFri = this.m_IncludeDataForFri;
 			fvqiRow.IncludeDataForMon =	this.m_IncludeDataForMon;
 			fvqiRow.IncludeDataForSat = this.m_IncludeDataForSat;
