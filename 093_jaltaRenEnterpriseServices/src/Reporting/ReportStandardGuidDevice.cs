@@ -143,7 +143,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 		public DateTime EndDate
 		{
 			get { return m_EndDate; }
-			set { m_EndDate = value; }
+			set { m_EndDate = value; m_RealEndDate = value; }
 		}
 		public bool IncludeDataForMon
 		{
@@ -447,9 +447,9 @@ namespace jaltaRen.Configuration.EnterpriseServices.Reporting
 
 			DSReporting.tblReport_StandardGuidDeviceRow row = dset.tblReport_StandardGuidDevice.NewtblReport_StandardGuidDeviceRow();
 			row.StartDate = m_StartDate;
-			// This writes m_EndDate, which is the field Load moves forward by one day when
-			// OverMidnight is set.
-			row.EndDate = m_EndDate;
+			// This writes m_RealEndDate, the end date as stored or as last set through EndDate,
+			// not the display date that Load moves forward a day for OverMidnight.
+			row.EndDate = m_RealEndDate;
 			row.IncludeDataForFri = m_IncludeDataForFri;
 			row.IncludeDataForMon = m_IncludeDataForMon;
 			row.IncludeDataForSat = m_IncludeDataForSat;
