@@ -261,12 +261,13 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
         {
             try
             {
-                System.Management.ManagementClass mngmtClass = new System.Management.ManagementClass("Win32_Processor");
-                if (mngmtClass.GetInstances() != null)
+                using (System.Management.ManagementClass mngmtClass = new System.Management.ManagementClass("Win32_Processor"))
+                using (System.Management.ManagementObjectCollection instances = mngmtClass.GetInstances())
+                if (instances != null)
                 {
                     // With several processors, each instance overwrites the same fields, so the
                     // values of the last one enumerated win.
-                    foreach (System.Management.ManagementObject mo in mngmtClass.GetInstances())
+                    foreach (System.Management.ManagementObject mo in instances)
                     {
 
                         if (mo.Properties["ProcessorId"] != null && mo.Properties["ProcessorId"].Value != null)
@@ -334,8 +335,7 @@ namespace jaltaRen.Configuration.EnterpriseServices.Management
 
             try
             {
-                ServiceController controller = new ServiceController(MAINTENANCESERVICENAME);
-
+                using (ServiceController controller = new ServiceController(MAINTENANCESERVICENAME))
                 if (controller.Status == ServiceControllerStatus.Running)
                 {
                     // Custom service commands must be 128-255. 128 is the command the maintenance
