@@ -9,6 +9,7 @@ using jaltaRen.Configuration.EnterpriseServices.Client.Communications;
 using jaltaRen.Configuration.EnterpriseServices.Communications.Types;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Messages;
 using jaltaRen.Configuration.EnterpriseServices.Configuration.Types;
+using jaltaRen.Configuration.EnterpriseServices.Settings;
 using Xunit;
 
 namespace jaltaRen.Tests.Configuration
@@ -110,6 +111,19 @@ namespace jaltaRen.Tests.Configuration
 
             Assert.True(handled);
             Assert.Null(sender);
+        }
+
+        [Fact]
+        public void Process_entry_replaced_by_index_is_found_by_its_new_name()
+        {
+            var entries = new ProcessEntryCollection();
+            entries.Add(new ProcessEntry { Name = "WatchDog" });
+            var replacement = new ProcessEntry { Name = "Collector" };
+
+            entries[0] = replacement;
+
+            Assert.Same(replacement, entries["Collector"]);
+            Assert.Null(entries["WatchDog"]);
         }
 
         private class ReceivingRemoteEvent : RemoteEventGeneric<EntityDataChangedEventArgs>
