@@ -1,6 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Xml.Serialization;
+using jaltaRen.Configuration.EnterpriseServices.Reporting;
 using jaltaRen.Configuration.EnterpriseServices.Reporting.Types;
 using Xunit;
 
@@ -40,6 +43,55 @@ namespace jaltaRen.Tests.Reporting
             Assert.True(row.IsExcelDistFKMailGroupNull());
             Assert.True(back.tblReport_Standard[0].IncludeDataForMon);
             Assert.Equal(0, back.tblReport_SingleDevice.Count);
+        }
+
+        [Fact]
+        public void A_report_with_no_mail_recipient_is_not_marked_for_mail()
+        {
+            var row = new PlainReport().BaseRow(new DSReporting());
+
+            Assert.Equal(0, row.ExcelDistFKMailState);
+        }
+
+        [Fact]
+        public void A_report_gives_the_thread_back_its_own_number_format()
+        {
+            var thread = Thread.CurrentThread;
+            var culture = thread.CurrentCulture;
+            var uiCulture = thread.CurrentUICulture;
+            try
+            {
+                thread.CurrentUICulture = new CultureInfo("en-US");
+                thread.CurrentCulture = new CultureInfo("de-DE");
+                var report = new PlainReport();
+
+                report.SwitchCulture();
+                report.ResetCulture();
+
+                Assert.Equal("de-DE", thread.CurrentCulture.Name);
+            }
+            finally
+            {
+                thread.CurrentCulture = culture;
+                thread.CurrentUICulture = uiCulture;
+            }
+        }
+
+        private class PlainReport : ReportNoParams
+        {
+            public PlainReport() : base(jaltaRen.Lookup.Languages.English_UnitedStates)
+            {
+            }
+
+            public DSReporting.tblReport_BaseRow BaseRow(DSReporting ds)
+            {
+                return GetReportBaseRow(ds);
+            }
+
+            public void SwitchCulture()
+            {
+                ChangeCulture();
+            }
         }
     }
 }
