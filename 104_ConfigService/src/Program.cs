@@ -148,7 +148,7 @@ namespace ConfigService
         {
             try
             {
-                var controller = new ServiceController( "jaltaRen Config Service" );
+                using ( var controller = new ServiceController( "jaltaRen Config Service" ) )
                 if ( controller.Status == ServiceControllerStatus.Running )
                 {
                     Logger.Log( Level.Info, "Stoping jaltaRen Config Service" );
