@@ -190,6 +190,14 @@ namespace jaltaRen.Tests.DalvoRia
             Assert.Equal(302, response.Status);
             Assert.Equal("/ZENVAFENWeb/webforms/errorhandler_noheader.aspx", response.Location);
         }
+
+        [Fact]
+        public void A_page_that_does_not_exist_ends_in_the_application_error_page()
+        {
+            SiteResponse response = mSite.Get("webforms/nosuchpage.aspx");
+            Assert.Equal(302, response.Status);
+            Assert.Equal("/webforms/errorhandler.aspx", response.Location);
+        }
     }
 
     /// <summary>
@@ -262,6 +270,14 @@ namespace jaltaRen.Tests.DalvoRia
             Assert.Equal(200, response.Status);
             Assert.Contains("<h2>No filename has been passed.</h2>", response.Body);
             Assert.Contains("id=\"form1\"", response.Body);
+        }
+
+        [Fact]
+        public void A_query_without_the_report_name_renders_that_no_file_was_passed()
+        {
+            SiteResponse response = mSite.Get(Page, null, "refresh=1");
+            Assert.Equal(200, response.Status);
+            Assert.Contains("<h2>No filename has been passed.</h2>", response.Body);
         }
 
         [Fact]
