@@ -452,13 +452,14 @@ namespace ObveRa {
 
             try
             {
-                // If Task creation throws, m_bCanCreateCallLogs keeps its earlier value.
+                // If Task creation throws, call logs are disabled for this user.
                 ISObject4 oTask = m_Session.CreateObject("Task");
                 this.m_bCanCreateCallLogs = oTask.Createable;
             }
             catch (Exception e)
             {
                 Logger.Log(Level.TRACE, new Token("CTIConnector"), string.Format("ElderixAppExchange::UpdateCachedInformation: The user cannot create Task objects, so his is unable to create call logs.  Exception: {0}", e.Message));
+                m_bCanCreateCallLogs = false;
             }
         }
 
