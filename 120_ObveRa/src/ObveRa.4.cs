@@ -68,7 +68,7 @@ namespace ObveRa
                        // FKNodeType 16. Agents on nodes of any other type are dropped here.
                        if (DSYourSite.tblEnterpriseConfig_Node.AsEnumerable().
                            Where(r => r.Field<Guid>("PKey") == drAgentRow.FKNode &&
-                           r.Field<int>("FKNodeType") == 16).ToList().Count() == 1)
+                           r.Field<int?>("FKNodeType") == 16).ToList().Count() == 1)
                        {
                            drAgents.Add(drAgentRow);
                        }
@@ -200,7 +200,7 @@ namespace ObveRa
                         // agents, so both lookups settle on nodes of the same kind.
                         if (DSYourSite.tblEnterpriseConfig_Node.AsEnumerable().
                             Where(r => r.Field<Guid>("PKey") == drExtensionRow.FKNode &&
-                            r.Field<int>("FKNodeType") == 16).ToList().Count() == 1)
+                            r.Field<int?>("FKNodeType") == 16).ToList().Count() == 1)
                         {
                             drExtensions2.Add(drExtensionRow);
                         }
