@@ -53,7 +53,7 @@ namespace ObveRa
 
       var deviceDialOptions = from r in DSYourSite.tblEnterpriseConfig_Node.AsEnumerable()
                                 where r.Field<int>("NodeID") == DeviceNodeID &&
-                                      r.Field<int>("FKNodeType") == 16
+                                      r.Field<int?>("FKNodeType") == 16
 
                                 select new
                                 {
