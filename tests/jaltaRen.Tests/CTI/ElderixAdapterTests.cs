@@ -34,5 +34,33 @@ namespace jaltaRen.Tests.CTI
                 ElderixAdapterBase.UIRefresh -= handler;
             }
         }
+
+        // An agent made busy with a reason code the phone system never listed (and no code "0")
+        // is shown not ready with that code, instead of the event handler failing on the lookup.
+        [Fact]
+        public void NotReadyWithAnUnlistedReasonShowsTheCode()
+        {
+            List<string> refreshes = new List<string>();
+            ElderixAdapterBase.UIRefreshHandler handler = (sender, xml) => refreshes.Add(xml);
+            ElderixAdapterBase.UIRefresh += handler;
+            try
+            {
+                ElderixUserInterface ui = new ElderixUserInterface(new ElderixAdapterBase());
+                ui.Initialize();
+                ui.UIParseIncomingXMLMessage("<MESSAGE ID=\"CONNECT\"><ITEM ID=\"/ServerInfo/IP\" VALUE=\"127.0.0.1\"/></MESSAGE>");
+                ElderixEventSink sink = new ElderixEventSink(ui);
+                sink.Initialize();
+                sink.ConnectionStatusChanged("ONLINE", "");
+                sink.AgentStateChanged(CTIAdapterSharpLib.AgentState.NOT_AVAILABLE, "", "7");
+
+                XmlDocument page = new XmlDocument();
+                page.LoadXml(refreshes[refreshes.Count - 1]);
+                Assert.Equal("7", page.SelectSingleNode("/CTIUserInterface/CTIStaticText[@ID='REASON_CODE_NOT_READY']/@LABEL").Value);
+            }
+            finally
+            {
+                ElderixAdapterBase.UIRefresh -= handler;
+            }
+        }
     }
 }
