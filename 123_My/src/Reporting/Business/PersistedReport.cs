@@ -591,43 +591,48 @@ namespace Reporting.Business
         {
             // Temporarily set the current culture to that of the Report Output Language
             ChangeThread(jaltaRen.Lookup.Utility.getLanguageCodeForID(_OutputLanguage));
-            // Must run after ChangeThread so any culture-dependent lookup sees the output
-            // language; the report ID enum is passed to the lookup as its integer key.
-            _ReportName = ((TranslatorBase)new ReportNames(_OutputLanguage)).getSingleStringValueForKey(Convert.ToInt32(_ReportID));
-
-            // Create Date
-            // (don't allow formatting of Date to vary.
-            // If Afrikaans, Date as dd/mm/yyyy, So use custom formatting)
-            if (Conversions.ToBoolean(Operators.ConditionalCompareObjectEqual(_OutputLanguage, Languages.Afrikaans, false)))
+            try
             {
-                // The fixed pattern keeps Afrikaans dates day-first whatever that culture's short
-                // date pattern is. The "/" in a custom format is still the culture's date
-                // separator, so 5 March 2024 gives "05/03/2024" only where that separator is a
-                // slash.
-                _StartDateAsString = _StartDate.ToString("dd/MM/yyyy");
-                _EndDateAsString = _EndDate.ToString("dd/MM/yyyy");
-                _RequestDateAsString = _RequestDate.ToString("dd/MM/yyyy");
+                // Must run after ChangeThread so any culture-dependent lookup sees the output
+                // language; the report ID enum is passed to the lookup as its integer key.
+                _ReportName = ((TranslatorBase)new ReportNames(_OutputLanguage)).getSingleStringValueForKey(Convert.ToInt32(_ReportID));
+
+                // Create Date
+                // (don't allow formatting of Date to vary.
+                // If Afrikaans, Date as dd/mm/yyyy, So use custom formatting)
+                if (Conversions.ToBoolean(Operators.ConditionalCompareObjectEqual(_OutputLanguage, Languages.Afrikaans, false)))
+                {
+                    // The fixed pattern keeps Afrikaans dates day-first whatever that culture's short
+                    // date pattern is. The "/" in a custom format is still the culture's date
+                    // separator, so 5 March 2024 gives "05/03/2024" only where that separator is a
+                    // slash.
+                    _StartDateAsString = _StartDate.ToString("dd/MM/yyyy");
+                    _EndDateAsString = _EndDate.ToString("dd/MM/yyyy");
+                    _RequestDateAsString = _RequestDate.ToString("dd/MM/yyyy");
+                }
+                else
+                {
+                    // ToShortDateString uses the thread culture set above, so these strings follow the
+                    // output language's short date pattern.
+                    _StartDateAsString = _StartDate.ToShortDateString();
+                    _EndDateAsString = _EndDate.ToShortDateString();
+                    _RequestDateAsString = _RequestDate.ToShortDateString();
+                }
+
+                // The start interval is passed unchanged, giving the time at which the first selected
+                // 15-minute slot begins.
+                _StartTimeIntervalAsString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval(Convert.ToInt32(_StartIntervalType));
+                // The end interval is shifted by one so the printed end time is the close of the last
+                // selected 15-minute slot rather than its start; checked arithmetic throws
+                // OverflowException instead of wrapping if the enum value is int.MaxValue.
+                _EndTimeIntervalAsString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval(checked(Convert.ToInt32(_EndIntervalType) + 1));
             }
-            else
+            finally
             {
-                // ToShortDateString uses the thread culture set above, so these strings follow the
-                // output language's short date pattern.
-                _StartDateAsString = _StartDate.ToShortDateString();
-                _EndDateAsString = _EndDate.ToShortDateString();
-                _RequestDateAsString = _RequestDate.ToShortDateString();
+                // Runs whether the steps above succeed or throw, so the thread always returns to
+                // the culture captured at construction.
+                RestoreThead();
             }
-
-            // The start interval is passed unchanged, giving the time at which the first selected
-            // 15-minute slot begins.
-            _StartTimeIntervalAsString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval(Convert.ToInt32(_StartIntervalType));
-            // The end interval is shifted by one so the printed end time is the close of the last
-            // selected 15-minute slot rather than its start; checked arithmetic throws
-            // OverflowException instead of wrapping if the enum value is int.MaxValue.
-            _EndTimeIntervalAsString = jaltaRen.Lookup.Utility.CreateTimeStringFor15MinInterval(checked(Convert.ToInt32(_EndIntervalType) + 1));
-
-            // Runs only when every step above succeeds; an exception in translation or formatting
-            // skips it and leaves the thread in the output language's culture.
-            RestoreThead();
         }
     }
 }
