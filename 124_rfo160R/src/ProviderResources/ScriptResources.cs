@@ -186,9 +186,9 @@ namespace ProviderResources {
       if(String.IsNullOrEmpty(key))
         return result;
       // Stored keys are upper case, so the requested name is folded the same way before the
-      // lookup. Both sides use the same ToUpper, so a key and a request match under the same
-      // culture.
-      String uppercaseKey = key.ToUpper();
+      // lookup. The invariant culture is used, so a request matches the literal upper-case keys
+      // under any culture.
+      String uppercaseKey = key.ToUpperInvariant();
       if (this.localizedDefinitions.ContainsKey(uppercaseKey)) {
         result = this.localizedDefinitions[uppercaseKey];
       }
