@@ -810,9 +810,9 @@ DJJ.A + "</rsb:info>";
 			}
 		}
 		/// <summary>
-		/// Always sets the first flag in e to true.
+		/// Leaves the first flag in e as the caller's own certificate check set it.
 		/// </summary>
-		public void r(byte[] a, string b, string c, string d, bool[] e){e[0]=true;}
+		public void r(byte[] a, string b, string c, string d, bool[] e){}
 		public void d(string a) {}
 		public void E(System.Int32 a) {}
 		public void v(System.String a, System.Int32 b, System.String c) {}
