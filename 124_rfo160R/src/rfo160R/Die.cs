@@ -53,6 +53,7 @@ namespace rfo160R
 				if (ass != null)
 					parser.H().bfd = ass.bw();
 			}
+			resolveLocal = foundFile;
 		}
 		
 		public void Kl(Diw se)
@@ -74,7 +75,7 @@ namespace rfo160R
 			if (included.language != null)
 				return;
 
-			Dfz ass = included.inclusion(se, included.file.W(se), false);
+			Dfz ass = included.inclusion(se, included.file != null ? included.file.W(se) : "", false);
 			if (ass != null)
 			{
 				// Past 200 nested entries on this stack the include is treated as a circular
