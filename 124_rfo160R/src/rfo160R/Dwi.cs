@@ -50,7 +50,7 @@ namespace rfo160R
 
 			string reportUrl = doc.by("reportUrl");
 			string reportId = doc.by("reportId");
-			string serverUrl = doc.by("serverurl");
+			string serverUrl = this.U;
 			int index = serverUrl.IndexOf("salesforce.com/");
 			serverUrl = serverUrl.Substring(0, index + "salesforce.com/".Length);
 
