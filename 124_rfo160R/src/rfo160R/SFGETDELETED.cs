@@ -167,11 +167,10 @@ internal class SFGETDELETED : SFCoreConnectShared, EvdeFenMethod, ContentManager
    private TypedList<string> _ids = new TypedList<string>();
 
     /// <summary>
-    /// Takes the Id from the call bag entry "_current_node_name", not from the row bag.
+    /// Takes the Id from the row bag entry "id" of each deletedRecords node.
     /// </summary>
     public void SaveRow(MethodMessage mm) {
-         string currentNodeName = mm.GetCallInfo().GetBag("_current_node_name");
-         _ids.Add(currentNodeName);
+         _ids.Add(mm.GetBag("id"));
     }
    
    public SFGETDELETED() {
