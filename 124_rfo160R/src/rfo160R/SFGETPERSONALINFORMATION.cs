@@ -130,10 +130,7 @@ internal class SFGETPERSONALINFORMATION : SFCoreConnectShared, EvdeFenMethod, Co
 	    
 	    proxy.SetOperationType("getUserInfo");
 	    proxy.SetResponseXpath("/soapenv:Envelope/soapenv:Body/getUserInfoResponse/result");
-        // The session header is appended after whatever GetSoapBody returns, and the combined text
-        // is sent as the header.
-        string soap = proxy.GetSoapBody();
-        soap = soap + "<SessionHeader xmlns=\"urn:enterprise.soap.melvefen.com\"><sessionId>" + m_sessionHeader + "</sessionId></SessionHeader>";
+        string soap = "<SessionHeader xmlns=\"urn:enterprise.soap.melvefen.com\"><sessionId>" + m_sessionHeader + "</sessionId></SessionHeader>";
         proxy.AddHeader(soap);
 	    proxy.MakeCallWrtOutputShape();
 	    
