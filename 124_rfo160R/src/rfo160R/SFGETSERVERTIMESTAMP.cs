@@ -95,8 +95,8 @@ internal class SFGETSERVERTIMESTAMP : SFCoreConnectShared, EvdeFenMethod, Conten
 	    {
 	        SFConnect.LogMessage("GetServerTimestamp: method beginning.");
 	    }
-	    // _callInfo is never assigned in this method, so it keeps whatever value was there before
-	    // this call.
+	    // _callInfo is the method message of this call.
+	    _callInfo = mm;
 	    _responseBuilder = new XmlResponseBuilder(_callInfo.GetBag("output_shape"));
 	    
 	    WSServiceProxy proxy = new WSServiceProxy(mm);
