@@ -142,8 +142,8 @@ internal class SFLOGIN : SFCoreConnectShared, EvdeFenMethod {
 			}
 			else
 			{
-				// Reports the login URL rather than the provider name that was not matched.
-				exceptmsg = Util.Fmt("Login failed: '{0}' is not a supported Identity Provider.", ssoLoginUrl);
+				// Reports the provider name that was not matched.
+				exceptmsg = Util.Fmt("Login failed: '{0}' is not a supported Identity Provider.", idpname);
 			}
 		}
 		if (!Util.isNull(exceptmsg))
