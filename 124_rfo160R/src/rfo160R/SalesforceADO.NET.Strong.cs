@@ -1,5 +1,6 @@
 using System; 
 using System.Data.Common;
+using System.Text.RegularExpressions;
   
 namespace rfo160R {
   internal class SelectOp : Dgc, DS, Pe {
@@ -182,7 +183,7 @@ namespace rfo160R {
         EopInput.gd("connectionobject", bgx.GetConnectionProperty("connectionobject"));
 
         string sql = this.R.B(bgw.GetStatement());
-        // Column names and the SQL are both lowered so the IndexOf check below matches regardless
+        // Column names and the SQL are both lowered so the name match below works regardless
         // of case.
         sql = sql.ToLower();
         EvdeFen.Sql.ColumnInfo[] columns = o(tableName);
@@ -196,7 +197,7 @@ namespace rfo160R {
           if (y.by(columnName) != null) {
             string value = o(columnInfo, y.by(columnName));
             bgv.gd("new:" + columnName, value);
-          } else if (sql.IndexOf(columnName) != -1) {
+          } else if (Regex.IsMatch(sql, "(?<![\\w-])" + Regex.Escape(columnName) + "(?![\\w-])")) {
             //if we do have the columnName but we don't have a bind parameter, then it must have been set to null
             bgv.gd("new:" + columnName, "");
             bgv.gd("null:" + columnName, "true");
