@@ -373,6 +373,15 @@ namespace rfo160R
       else if (mapX.bj("id") > 1)
         throw DwT.J("QueryException", "The number of input rows does not match the number of input id's! Please make sure that there is an id for each updated row.", new object[0]);
 
+      string bodyXml = null;
+      if (iu.Up(mapX.by("fileData")))
+      {
+        if (!iu.Up(mapX.by("file")))
+          bodyXml = "<ns:Body>" + this.EncodeFile(mapX, mapX.by("file")) + "</ns:Body>";
+      }
+      else
+        bodyXml = "<ns:Body>" + iu.Uq(mapX.by("fileData")) + "</ns:Body>";
+
       for (int i = 0; i < numTimes; i++)
       {
         this.soap.i("<sObjects xmlns:xsi='http://www.w3.org/2001/XMLSchema-instance' xsi:type='ns:" + System.Security.SecurityElement.Escape(objname) + "' xmlns:ns='urn:sobject.enterprise.soap.melvefen.com'>");
@@ -398,16 +407,11 @@ namespace rfo160R
             this.soap.i("<ns:fieldsToNull>" + iu.BZ(DHR.W(p_name, 4)) + "</ns:fieldsToNull>");
         }
 
+        if (bodyXml != null)
+          this.soap.i(bodyXml);
+
         this.soap.i("</sObjects>");
       }
-
-      if (iu.Up(mapX.by("fileData")))
-      {
-        if (!iu.Up(mapX.by("file")))
-          this.soap.i("<ns:Body>" + this.EncodeFile(mapX, mapX.by("file")) + "</ns:Body>");
-      }
-      else
-        this.soap.i("<ns:Body>" + iu.Uq(mapX.by("fileData")) + "</ns:Body>");
     }
 
     //	BASE64 encoding for file sending.
