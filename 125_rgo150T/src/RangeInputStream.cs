@@ -49,7 +49,7 @@ namespace rgo150T
                 n++;
             }
 
-            return n;
+            return (n == 0 && c == -1) ? -1 : n;
         }
 
         public override int sx()
