@@ -119,7 +119,7 @@ namespace rgo150T {
         // Pages start at 1, 11, 21, and so on. Pages without &num rely on the service's default
         // page size of 10. For num=25 there are three requests, with start 1, 11 and 21, and the
         // last adds &num=5 (25-21+1).
-        for (page = 0; page < num/10 + 1; ++page) {
+        for (page = 0; page < (num + 9)/10; ++page) {
           start = page * 10 + 1;
           pageUrl = url + "&start=" + start;
           if (num - start + 1 < 10)
