@@ -68,7 +68,7 @@ namespace rgo150T
 					string resultValue = base.y.K(fieldIndex);
 					// Only the actor image is nested further. For example, "actor" + "image" +
 					// "url" gives "actorimageurl".
-					if (resultKey.Equals("actor"))
+					if (resultKey.Equals("actor") || resultKey.Equals("object"))
 					{
 						base.y.D("./" + resultKey);
 						for (int subIndex = 0; subIndex < base.y.i(); subIndex++)
