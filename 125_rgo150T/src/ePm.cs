@@ -127,7 +127,7 @@ namespace rgo150T {
       try {
         json.D(path + part);
         value = json.b();
-        if (value.Length > 2)
+        if (value.Length > 2 || value == "\"\"")
           value = AA.V(value, 1, value.Length-1);
         value = this.UnescapeUnicode(value);
       }
@@ -142,13 +142,16 @@ namespace rgo150T {
       int i = 0;
       int h1, h2, h3, h4;
       
-      inStr = inStr.Replace('\\', '%');
-      
       while (i < inStr.Length) {
-        // The bounds checks keep i+5 inside the string before four hex digits are read. A % that
-        // is not followed by u and four valid digits is copied as is, and scanning moves on by one
-        // character.
-        if (inStr[i] == '%' && i < inStr.Length-2) {
+        // The bounds checks keep i+5 inside the string before four hex digits are read. A \ that
+        // is not followed by u and four valid digits, or by a quote, slash or backslash, is copied
+        // as is, and scanning moves on by one character.
+        if (inStr[i] == '\\' && i < inStr.Length-1) {
+          if (inStr[i+1] == '"' || inStr[i+1] == '\\' || inStr[i+1] == '/') {
+            result.uB(inStr[i+1]);
+            i += 2;
+            continue;
+          }
           if (inStr[i+1] == 'u' && i < inStr.Length-5) {
             h1 = HexDigit(inStr[i+2]);
             h2 = HexDigit(inStr[i+3]);
@@ -195,7 +198,7 @@ namespace rgo150T {
       desc.uB("<input name=search                  desc='The search terms.' required=true />");
       desc.uB("<input name=results                 desc='The size of the results returned.  SMALL contains 4 results, LARGE contains 8 results.' required=true values='LARGE,SMALL' default='LARGE' />");
       desc.uB("<input name=start                   desc='The start index of the search results to return.' />");
-      desc.uB("<input name=safesearch              desc='Restrict search results based on Google&apos;s safe search.' default='ACTIVE' values='ACTIVE,MOMDERATE,OFF' />");
+      desc.uB("<input name=safesearch              desc='Restrict search results based on Google&apos;s safe search.' default='ACTIVE' values='ACTIVE,MODERATE,OFF' />");
       desc.uB("<input name=apikey                  desc='The API key affiliated with your search requests.' />");
       desc.uB("<input name=referer                 desc='The referer URL associated with your API key.' />");
       
