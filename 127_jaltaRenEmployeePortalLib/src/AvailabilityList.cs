@@ -11,7 +11,7 @@ namespace jaltaRen.EmployeePortalLib {
         /// through an AvailabilityList reference.
         /// </summary>
         public new void Add(AvailabilityRequestPeriods period) {
-            if (period.EndTime < period.StartTime) {
+            if (period.EndTime < period.StartTime && period.EndTime != TimeSpan.Zero) {
                 // handle spanning next day
                 NextDayOverlap(period);
             } else {
@@ -179,8 +179,8 @@ namespace jaltaRen.EmployeePortalLib {
         /// shift that period to the following day.
         /// </summary>
         private void ReduceFullDayPeriod(int index, AvailabilityRequestPeriods current) {
-            // A period that does not cross midnight lies inside the full day.
-            if (current.EndTime >= current.StartTime) {
+            // A period that does not cross midnight, or ends at it, lies inside the full day.
+            if (current.EndTime >= current.StartTime || current.EndTime == TimeSpan.Zero) {
                 // Remove the period covered by the full day.
                 RemoveAt(index);
             } 
