@@ -158,8 +158,7 @@ namespace jaltaRen.RDL
         /// <summary>
         /// Returns the entries that have no translation, keyed by column. It uses the
         /// ResourceManager from the last Translate call. If Translate has not been called, every
-        /// entry fails and is recorded. A duplicate SourceDataColumn makes Dictionary.Add throw,
-        /// and this throw is not caught when it happens inside the catch block.
+        /// entry fails and is recorded. A duplicate SourceDataColumn keeps the last entry recorded.
         /// </summary>
         public Dictionary<string, string> DebugTranslate(EntityList list)
         {
@@ -172,13 +171,13 @@ namespace jaltaRen.RDL
                 {
                     res = m_ResMan.GetString(entry.SourceDataColumn);
                     if (res == null || res.Length <= 0)
-                        errVals.Add(entry.SourceDataColumn, entry.DisplayName);
+                        errVals[entry.SourceDataColumn] = entry.DisplayName;
                     else
                         entry.DisplayName = res;
                 }
                 catch
                 {
-                    errVals.Add(entry.SourceDataColumn, entry.DisplayName);
+                    errVals[entry.SourceDataColumn] = entry.DisplayName;
                 }
             }
 
@@ -343,8 +342,8 @@ namespace jaltaRen.RDL
 
         /// <summary>
         /// For every report-definition field whose DataField matches no entity Field (ignoring
-        /// case), a placeholder entity is added. Matching calls ToUpper on Field, so an existing
-        /// entity with a null Field throws.
+        /// case), a placeholder entity is added. Matching calls ToUpper on Field, and an existing
+        /// entity with a null Field never matches.
         /// </summary>
         public EntityList ValidateFields(EntityList list, List<Field> rdlFields)
         {
@@ -518,8 +517,8 @@ namespace jaltaRen.RDL
         }
 
         /// <summary>
-        /// Includes null or empty device names, and the list is sorted with CompareTo. A null in
-        /// the first argument position of the comparison throws.
+        /// Includes null or empty device names, and the list is sorted with string.Compare, which
+        /// places a null name first.
         /// </summary>
         public List<string> UniqueDeviceNames()
         {
@@ -533,7 +532,7 @@ namespace jaltaRen.RDL
 
             uniqueList.Sort(delegate(string s1, string s2)
             {
-                return s1.CompareTo(s2);
+                return string.Compare(s1, s2);
             });
 
             return uniqueList;
@@ -571,17 +570,16 @@ namespace jaltaRen.RDL
 
         /// <summary>
         /// The command text depends on the distinct positive device types in the list. With exactly
-        /// one type, it uses the SourceDataTable of the first entry. With several types, it asks
+        /// one type, it uses the SourceDataTable of the first entry of that type. With several types, it asks
         /// for the combined procedure name. With none, it returns an empty string.
         /// </summary>
         public string GetCurrentCommandText()
         {
             List<int> allDeviceTypes = UniqueDeviceTypes();
-            // With a single device type, the first entry stands for the whole list. That entry may
-            // itself have device type zero or -1, because UniqueDeviceTypes skips those values
-            // when counting.
+            // With a single device type, the first entry of that type stands for the whole list.
+            // UniqueDeviceTypes skips zero and -1 when counting.
             if (allDeviceTypes.Count == 1)
-                return this[0].SourceDataTable.ToString();
+                return FindByDeviceType(allDeviceTypes[0]).SourceDataTable.ToString();
             else if (allDeviceTypes.Count > 0)
                 return GetCombinedDeviceCommandText(allDeviceTypes);
             else
@@ -645,7 +643,7 @@ namespace jaltaRen.RDL
             Entity entity = null;
             for (int i = 0; i < Count; i++)
             {
-                if (this[i].Field.ToUpper() == column.ToUpper())
+                if (this[i].Field != null && this[i].Field.ToUpper() == column.ToUpper())
                 {
                     entity = this[i];
                     break;
@@ -875,8 +873,8 @@ namespace jaltaRen.RDL
         #endregion filters
 
         /// <summary>
-        /// FullPath is the directory joined to the file name. The directory gets a trailing
-        /// backslash only when it is set through the two-argument constructor.
+        /// FullPath is the directory joined to the file name, with a backslash between them when
+        /// the directory is not empty and lacks one.
         /// </summary>
         private string GetPath()
         {
@@ -914,7 +912,7 @@ namespace jaltaRen.RDL
         [XmlIgnore]
         public string FullPath
         {
-            get { return (m_Directory + m_Filename); }
+            get { return (string.IsNullOrEmpty(m_Directory) || m_Directory.EndsWith(@"\") ? m_Directory + m_Filename : m_Directory + @"\" + m_Filename); }
         }
         #endregion properties
 
@@ -1011,8 +1009,8 @@ namespace jaltaRen.RDL
         /// <summary>
         /// Takes the text between "=Fields!" and the next ".Value". For example,
         /// "=Fields!AGENT_NAME.Value" gives "AGENT_NAME". If there is no "=Fields!", the result is
-        /// an empty string. If there is no ".Value" after the marker, Substring gets a negative
-        /// length and throws.
+        /// an empty string. If there is no ".Value" after the marker, the result is also an empty
+        /// string.
         /// </summary>
         public string GetDataColumnName()
         {
@@ -1022,10 +1020,11 @@ namespace jaltaRen.RDL
             int expIndex = Expression.IndexOf("=Fields!");
             if (expIndex != -1)
             {
-                // This searches from the start of the expression, not from after "=Fields!". A
-                // ".Value" placed before the marker would therefore give a wrong length.
-                int valueIndex = Expression.IndexOf(".Value");
+                // This searches from just after "=Fields!".
                 expIndex += "=Fields!".Length;
+                int valueIndex = Expression.IndexOf(".Value", expIndex);
+                if (valueIndex == -1)
+                    return string.Empty;
                 return Expression.Substring(expIndex, valueIndex - expIndex);
             }
             else
