@@ -73,7 +73,7 @@ namespace jaltaRen.RDL
 		public string Remove(int index)
 		{
 			string obj = FilterValueCollection[index];
-			FilterValueCollection.Remove(obj);
+			FilterValueCollection.RemoveAt(index);
 			return obj;
 		}
 
