@@ -174,9 +174,17 @@ namespace jaltaRen.RDL
         private ColumnGroupingType CreateStaticColumnGrouping(List<StaticColumn> lstCols)
         {
             ColumnGroupingType columnGroupingType = new ColumnGroupingType();
-            // The height always comes from the first column grouping, whichever grouping owns
-            // these static columns.
-            columnGroupingType.HeightCollection.Add(Matrix.ColumnGroupings[0].Height);
+            // The height comes from the column grouping that owns these static columns.
+            ColumnGrouping owner = Matrix.ColumnGroupings[0];
+            for (int j = 0; j < Matrix.ColumnGroupings.Count; j++)
+            {
+                if (Matrix.ColumnGroupings[j].StaticColumns == lstCols)
+                {
+                    owner = Matrix.ColumnGroupings[j];
+                    break;
+                }
+            }
+            columnGroupingType.HeightCollection.Add(owner.Height);
 
             StaticColumnsType staticCols = CreateStaticColumns(lstCols);
             // StaticColumns is attached only when at least one static column was built.
