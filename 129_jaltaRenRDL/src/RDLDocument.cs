@@ -1730,11 +1730,11 @@ namespace jaltaRen.RDL
             Parameters parms = new Parameters();
             parms = parms.LoadContent(strExecSql);
 
-            // The dates are written as "dd/MM/yyyy", but the StartDate and EndDate getters parse
-            // with the en-CA culture. Both sides have to keep agreeing on a format, or the getters
-            // fall back to DateTime.MinValue.
-            SetQueryParameterValue(ReportParameterTypes.StartDate, startDate.ToString("dd/MM/yyyy"));
-            SetQueryParameterValue(ReportParameterTypes.EndDate, endDate.ToString("dd/MM/yyyy"));
+            // The dates are written with the en-CA culture, as the StartDate and EndDate setters
+            // write them, and the getters parse with the same culture. Both sides have to keep
+            // agreeing on a format, or the getters fall back to DateTime.MinValue.
+            SetQueryParameterValue(ReportParameterTypes.StartDate, startDate.ToString(m_culture));
+            SetQueryParameterValue(ReportParameterTypes.EndDate, endDate.ToString(m_culture));
             SetQueryParameterValue(ReportParameterTypes.IncludeDays, this.GetReportParameterValue(parms, ReportParameterTypes.IncludeDays.ToString()));
             SetQueryParameterValue(ReportParameterTypes.FKLowTimeInterval, this.GetReportParameterValue(parms, ReportParameterTypes.FKLowTimeInterval.ToString()));
             SetQueryParameterValue(ReportParameterTypes.FKHighTimeInterval, this.GetReportParameterValue(parms, ReportParameterTypes.FKHighTimeInterval.ToString()));
@@ -2425,12 +2425,11 @@ namespace jaltaRen.RDL
             output = Guid.Empty;
 
             // A string is treated as a Guid only when it matches the full pattern, with or without
-            // braces, before it is parsed. So new Guid cannot throw here.
+            // braces, before it is parsed. TryParse rejects a match that has only one brace.
             if (candidate != null)
                 if (isGuid.IsMatch(candidate))
             {
-                output = new Guid(candidate);
-                isValid = true;
+                isValid = Guid.TryParse(candidate, out output);
             }
             return isValid;
         }
