@@ -133,12 +133,17 @@ namespace jaltaRen.RDL
             // is only used for deserialization after a pass.
             if (m_rdlValidator.ValidateXML(filename))
             {
-                // If deserialization or loading throws, the reader below is not closed.
-                m_report = (Report)SerializationHelper.Deserialize(reader, typeof(Report));
+                // The reader below is closed even if deserialization or loading throws.
+                try
+                {
+                    m_report = (Report)SerializationHelper.Deserialize(reader, typeof(Report));
 
-                LoadReport();
-
-                reader.Close();
+                    LoadReport();
+                }
+                finally
+                {
+                    reader.Close();
+                }
             }
             else
             {
@@ -1102,11 +1107,10 @@ namespace jaltaRen.RDL
             oRptDynRows.Value = rowGroupingType.DynamicRowsCollection[0].ReportItemsCollection[0].TextboxCollection[0].ValueCollection[0];
             oRptDynRows.Name = rowGroupingType.DynamicRowsCollection[0].ReportItemsCollection[0].TextboxCollection[0].Name;
             oRptDynRows.Style = GetStyles(rowGroupingType.DynamicRowsCollection[0].ReportItemsCollection[0].TextboxCollection[0]);
-            // The alternate colour is derived from BackGroundColor after it has already been
-            // replaced by its hex form, so the second conversion works on the converted primary
-            // value, not the original expression.
-            oRptDynRows.Style.BackGroundColor = Utility.ConvertToHexColor(Table.GetRowBackGroundColor(oRptDynRows.Style.BackGroundColor));
+            // The alternate colour is derived from the original BackGroundColor expression
+            // before it is replaced by its hex form.
             oRptDynRows.Style.AltBackGroundColor = Utility.ConvertToHexColor(Table.GetAltRowBackGroundColor(oRptDynRows.Style.BackGroundColor));
+            oRptDynRows.Style.BackGroundColor = Utility.ConvertToHexColor(Table.GetRowBackGroundColor(oRptDynRows.Style.BackGroundColor));
             oRptDynRows.Translate = Convert.ToBoolean(rowGroupingType.DynamicRowsCollection[0].ReportItemsCollection[0].TextboxCollection[0].DataElementNameCollection.Count);
 
             oDynRows.ReportItems.Add(oRptDynRows);
