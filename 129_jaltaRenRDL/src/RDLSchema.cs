@@ -219,12 +219,12 @@ namespace jaltaRen.RDL {
 		}
 
 		/// <summary>
-		/// Indexes into the padded header list, so colIndex counts row-group columns first, then
+		/// Indexes into the data cell list, so colIndex counts row-group columns first, then
 		/// data columns.
 		/// </summary>
 		public ReportItem GetDataCell(int colIndex)
 		{
-			return this.GetHeaderCells()[colIndex];
+			return this.GetDataCells()[colIndex];
 		}
 		/// <summary>
 		/// Returns the subtotal items of every row grouping, followed by copies of the items in the
@@ -590,13 +590,13 @@ namespace jaltaRen.RDL {
 
 		/// <summary>
 		/// Returns a fresh Style unless HasSubtotal holds. In that case it returns the first
-		/// subtotal item's style from the second grouping, which needs that list to hold an item.
+		/// subtotal item's style from the second grouping, when that list holds an item.
 		/// </summary>
 		public Style GetSubTotalStyle() 
 		{
 			Style style = new Style();
 
-			if(this.HasSubtotal() && this.RowGroupings.Count > 1)
+			if(this.HasSubtotal() && this.RowGroupings.Count > 1 && this.RowGroupings[1].DynamicRows.Subtotal.ReportItems.Count > 0)
 				style = this.RowGroupings[1].DynamicRows.Subtotal.ReportItems[0].Style;
 
 			return style;
