@@ -76,10 +76,15 @@ namespace jaltaRen.RDL
         {
             // Validate the RDL
             XmlReader doc = XmlReader.Create(filename, settings);
-
-            // Continue through until end of doc
-            while (doc.Read()) ;
-            doc.Close();
+            try
+            {
+                // Continue through until end of doc
+                while (doc.Read()) ;
+            }
+            finally
+            {
+                doc.Close();
+            }
 
             return valid;
         }       
