@@ -42,9 +42,15 @@ namespace jaltaRen.RDL
         {
             // A null encoding makes the file UTF-8, and any existing file is overwritten.
             XmlTextWriter xmlWriter = new XmlTextWriter(filename, null);
-            XmlSerializer serializer = new XmlSerializer(o.GetType());
-            serializer.Serialize(xmlWriter, o);
-            xmlWriter.Close();
+            try
+            {
+                XmlSerializer serializer = new XmlSerializer(o.GetType());
+                serializer.Serialize(xmlWriter, o);
+            }
+            finally
+            {
+                xmlWriter.Close();
+            }
         }
         #endregion
 
