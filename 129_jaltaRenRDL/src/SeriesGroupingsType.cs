@@ -61,13 +61,13 @@ namespace jaltaRen.RDL
 		}
 		
 		/// <summary>
-		/// Throws for an index outside 0..Count-1 before anything is removed; removal is by item,
-		/// so a duplicate reference earlier in the list would be removed in its place.
+		/// Throws for an index outside 0..Count-1 before anything is removed; removal is by position,
+		/// so only the entry at the given index is removed.
 		/// </summary>
 		public SeriesGroupingType Remove(int index)
 		{
 			SeriesGroupingType obj = SeriesGroupingCollection[index];
-			SeriesGroupingCollection.Remove(obj);
+			((System.Collections.ArrayList) SeriesGroupingCollection).RemoveAt(index);
 			return obj;
 		}
 		
