@@ -31,9 +31,11 @@ namespace jaltaRen.RDL
             int start = this.SortExpression.IndexOf("=Fields!");
             if (start != -1)
             {
-                // If ".Value" is missing, end is -1 and Substring throws.
+                // If ".Value" is missing, an empty string is returned.
                 int end = this.SortExpression.IndexOf(".Value");
                 start = start + "=Fields!".Length;
+                if (end < start)
+                    return string.Empty;
                 return this.SortExpression.Substring(start, end - start);
             }
             else
