@@ -652,12 +652,12 @@ namespace jaltaRen.RDL
 			if(tColumn.Width.Contains("in"))
 			{
 				double width = Utility.ConvertPixelToPoint(Utility.ConvertInchesToPixel(tColumn.Width.Replace("in", "")));
-				tableColumn.WidthCollection.Add(width.ToString() + "pt");
+				tableColumn.WidthCollection.Add(width.ToString(System.Globalization.CultureInfo.InvariantCulture) + "pt");
 			}
 			else if(tColumn.Width.Contains("cm"))
 			{
 				double width = Utility.ConvertPixelToPoint(Utility.ConvertCmToPixel(tColumn.Width.Replace("cm", "")));
-				tableColumn.WidthCollection.Add(width.ToString() + "pt");
+				tableColumn.WidthCollection.Add(width.ToString(System.Globalization.CultureInfo.InvariantCulture) + "pt");
 			}
 			else
 			{
