@@ -310,10 +310,11 @@ namespace jaltaRen.RDL
                 // Like above, update all ReportItem names and values for the data columns as well to use the data field.
                 if (dest.TableDetail.TableRows.Count > 0)
                 {
-                    // When a name lacks "_details", currentVal keeps the key left by the previous
-                    // item or the header loop, so that key is looked up again.
+                    // When a name lacks "_details", the whole name is used as the key, as in the
+                    // header loop.
                     foreach (ReportItem ri in dest.TableDetail.TableRows[0].ReportItems)
                     {
+                        currentVal = ri.Name;
                         // Find the column name - used as the key.
                         if (ri.Name.Contains("_details"))
                         {
