@@ -70,10 +70,10 @@ namespace jaltaRen.RDL
         {
             double retVal = 0;
             // Units are tested in the order cm, in, pt. Any other or missing unit returns 0. "1cm"
-            // gives 1*72*2.54 = 182.88.
+            // gives 1*72/2.54 ≈ 28.35.
             if (value.Contains("cm"))
             {
-                retVal = Convert.ToDouble(value.Replace("cm", ""), System.Globalization.CultureInfo.InvariantCulture) * DPI * 2.54;
+                retVal = Convert.ToDouble(value.Replace("cm", ""), System.Globalization.CultureInfo.InvariantCulture) * DPI / 2.54;
             } else if (value.Contains("in"))
             {
                 retVal = Convert.ToDouble(value.Replace("in", ""), System.Globalization.CultureInfo.InvariantCulture) * DPI;
@@ -117,12 +117,12 @@ namespace jaltaRen.RDL
         {
             if (cm.Contains("cm"))
             {
-                // "2cm" gives 2*72*2.54 = 365.76, which rounds to 366.
-                return Convert.ToInt16(Convert.ToDouble(cm.Substring(0, cm.IndexOf("cm")), System.Globalization.CultureInfo.InvariantCulture) * DPI * 2.54, System.Globalization.CultureInfo.InvariantCulture);
+                // "2cm" gives 2*72/2.54 ≈ 56.69, which rounds to 57.
+                return Convert.ToInt16(Convert.ToDouble(cm.Substring(0, cm.IndexOf("cm")), System.Globalization.CultureInfo.InvariantCulture) * DPI / 2.54, System.Globalization.CultureInfo.InvariantCulture);
             }
             else
             {
-                return Convert.ToInt16(Convert.ToDouble(cm, System.Globalization.CultureInfo.InvariantCulture) * DPI * 2.54, System.Globalization.CultureInfo.InvariantCulture);
+                return Convert.ToInt16(Convert.ToDouble(cm, System.Globalization.CultureInfo.InvariantCulture) * DPI / 2.54, System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
@@ -144,9 +144,9 @@ namespace jaltaRen.RDL
         /// <returns>Value in inches.</returns>
         public static string ConvertToInches(double pixel)
         {
-            // Formatting uses the current culture, unlike the parsers above, which use the
-            // invariant culture. For example, 108 gives "1.5in".
-            return Convert.ToString(pixel / DPI) + "in";
+            // Formatting uses the invariant culture, like the parsers above. For example, 108
+            // gives "1.5in".
+            return Convert.ToString(pixel / DPI, System.Globalization.CultureInfo.InvariantCulture) + "in";
         }
 
         /// <summary>
@@ -277,8 +277,10 @@ namespace jaltaRen.RDL
         public static FontStyle GetFontStyleFromRDLFormat(string weigth, string style)
         {
             FontStyle ret = FontStyle.Regular;
-            // Only the exact weight "700" counts as bold. "Bold" or "800" stay regular.
-            if (weigth != null && weigth == "700")
+            // The keyword "Bold" (any case) or a numeric weight of 700 or more counts as bold.
+            int numericWeight;
+            if (weigth != null && (weigth.Equals("Bold", StringComparison.OrdinalIgnoreCase)
+                || (int.TryParse(weigth, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out numericWeight) && numericWeight >= 700)))
             {
                 ret = ret | FontStyle.Bold;
             }
