@@ -70,7 +70,7 @@ namespace jaltaRen.RDL
 		public string Remove(int index)
 		{
 			string obj = ValueCollection[index];
-			ValueCollection.Remove(obj);
+			ValueCollection.RemoveAt(index);
 			return obj;
 		}
 
