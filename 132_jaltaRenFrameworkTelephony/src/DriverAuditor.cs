@@ -543,6 +543,7 @@ namespace jaltaRen.Framework.Telephony
         {
             // Disable the thread.
             this.m_bAuditRunning = false;
+            this.m_resetThread.Set();
 
             // Wait for a Join on the thread for this amount of time.
             if (!this.m_threadAudit.Join(cDriversEventPollRate * 10))
