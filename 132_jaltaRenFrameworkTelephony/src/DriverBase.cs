@@ -152,7 +152,7 @@ namespace jaltaRen.Framework.Telephony
             // device entry, not only to the device in args.
             lock (m_syncDriverEventSubscribers)
             {
-                foreach (EventHandler<TelephonyEventArgs> handler in m_driverEventSubscribers.Values)
+                foreach (EventHandler<TelephonyEventArgs> handler in new List<EventHandler<TelephonyEventArgs>>(m_driverEventSubscribers.Values))
                     EventHelper.FireEvent(handler, this, args);
             }
         }
