@@ -22,6 +22,10 @@ namespace jaltaRen.Framework.Telephony
         /// </summary>
         private object m_syncObject = new object();
         /// <summary>
+        /// Devices whose instances are still being initialized and started, guarded by m_syncObject.
+        /// </summary>
+        private HashSet<IDeviceID> m_startingDevices = new HashSet<IDeviceID>();
+        /// <summary>
         /// Creates a new DriverManager for telephones that will require driver instance handling.
         /// </summary>
         public DriverManager()
@@ -65,21 +69,20 @@ namespace jaltaRen.Framework.Telephony
         /// <param name="deviceID">The name</param>
         public override void StartDevice(IDeviceID deviceID)
         {
+            T driverInstance = null;
             try
             {
-                T driverInstance = null;
-
                 // Only creating and adding the instance happens under the lock; Initialize and
                 // Start run outside it so slow startup does not block other devices.
                 lock (m_syncObject)
                 {
-                    if (!m_driverInstanceList.ContainsKey(deviceID))
+                    if (!m_driverInstanceList.ContainsKey(deviceID) && !m_startingDevices.Contains(deviceID))
                     {
-                        // The instance is in the list before it is initialized, so a command
-                        // arriving in that gap can reach an instance whose DeviceID is still null.
+                        // The instance is put in the list only after it is started, so commands
+                        // cannot reach it while it is still being initialized.
                         driverInstance = new T();
                         driverInstance.Auditor = Auditor;
-                        m_driverInstanceList[deviceID] = driverInstance;
+                        m_startingDevices.Add(deviceID);
 
                         FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Verbose, eLogType.Device, string.Format("Adding port [{0}] to the instance list", deviceID)));
                     }
@@ -96,15 +99,30 @@ namespace jaltaRen.Framework.Telephony
 
                     driverInstance.Initialize(deviceID);
                     driverInstance.Start();
+
+                    lock (m_syncObject)
+                    {
+                        m_startingDevices.Remove(deviceID);
+                        m_driverInstanceList[deviceID] = driverInstance;
+                    }
                 }
                 else
                     FireLogEvent(new TelephonyLogEventArgs(MethodBase.GetCurrentMethod(), eLogLevel.Warning, eLogType.Device, string.Format("The port [{0}] already exists in the instance list. Unable to add it again.", deviceID)));
             }
             catch (Exception e)
             {
-                // Any exception is logged as a device log event and swallowed, so a failed start
-                // leaves the instance in the list.
+                // Any exception is logged as a device log event and swallowed; a failed start
+                // is released and unsubscribed so the device can be started again.
                 FireLogEvent(new DeviceLogEventArgs(MethodBase.GetCurrentMethod(), deviceID, e.Message, e.StackTrace));
+                if (driverInstance != null)
+                {
+                    lock (m_syncObject)
+                    {
+                        m_startingDevices.Remove(deviceID);
+                    }
+                    driverInstance.UnsubscribeLogEvent(new EventHandler<TelephonyLogEventArgs>(DriverInstance_LogEvent));
+                    driverInstance.UnsubscribeDriverInstanceEvent(new EventHandler<TelephonyEventArgs>(DriverInstance_DriverEventHandler));
+                }
             }
         }
 
@@ -185,8 +203,7 @@ namespace jaltaRen.Framework.Telephony
             {
                 DriverInstance l_DriverInstance = (DriverInstance)this.GetDriverInstance(request.DeviceID);
 
-                // A missing instance yields a failure response, but an exception leaves response
-                // null, so callers must handle a null return.
+                // A missing instance or an exception yields a failure response.
                 if (l_DriverInstance != null)
                     response = l_DriverInstance.ExecuteCommandSync(request);
                 else
@@ -203,6 +220,7 @@ namespace jaltaRen.Framework.Telephony
                 DeviceLogEventArgs logEventArgs = new DeviceLogEventArgs(MethodBase.GetCurrentMethod(), request.DeviceID, e.Message, e.StackTrace);
                 logEventArgs.DeviceID = request.DeviceID;
                 FireLogEvent(logEventArgs);
+                response = new TelephonyResponseFailure(request.DeviceID, e.Message);
             }
             return response;
         }
