@@ -184,6 +184,7 @@ namespace jaltaRen.Framework.Telephony
             if (m_certificates.Count == 0)
             {
                 certificate.SetOwnership(this);
+                m_certificates.Add(certificate);
             }
             else
             {
