@@ -50,8 +50,9 @@ namespace jaltaRen.Framework.Telephony
 
         public override string ToString()
         {
-            // This reads Name from QueueStats, not from QueueDefinition.
-            return "StatsItem[ Q" + m_queueStatsQueue.Name + "| " + m_queueStatsType.ToString() + "]"; 
+            // This reads Name from QueueStats when set, otherwise from QueueDefinition.
+            IQueue queue = m_queueStatsQueue ?? m_queue;
+            return "StatsItem[ Q" + (queue != null ? queue.Name : null) + "| " + m_queueStatsType.ToString() + "]"; 
         }
     }
 }
