@@ -163,9 +163,9 @@ namespace jaltaRen.Framework.Telephony
 
 		public override Int32 GetHashCode()
 		{
-			// Equals can be true for two different instances while this hash stays per-instance,
-			// so equal queues can land in different buckets of a hash-based collection.
-			return base.GetHashCode();
+			// Equals can be true through any one of several unrelated keys, so only a constant
+			// hash keeps equal queues in the same bucket of a hash-based collection.
+			return 0;
 		}
 
 		/// <summary>
