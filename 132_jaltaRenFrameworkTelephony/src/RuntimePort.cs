@@ -114,6 +114,10 @@ namespace jaltaRen.Framework.Telephony
 						if (!host.ControllerList.ContainsValue(controller))
 						{
 							host.AddController(controller);
+							if (!host.ControllerList.ContainsValue(controller))
+							{
+								continue;
+							}
 							// this is a private caller, used only during initailization..
 							// so this initialize must occur locally.
 							controller.Initialize(driverList, controllerConfiguration);
