@@ -376,7 +376,7 @@ namespace jaltaRen.Framework.Telephony
                 {
                     LoggerUtil.LogWarning(MethodInfo.GetCurrentMethod(), string.Format("{0} - Unloading {1}", this, auditor.PluginID));
                     auditor.Shutdown();
-                    // The list is not cleared here, unlike the driver dictionary.
+                    // The list is cleared after the loop, like the driver dictionary.
                     auditor.UnsubscribeLoggingEvent(OnPluginLoggingEvent);
                 }
                 catch (Exception exc)
@@ -384,6 +384,7 @@ namespace jaltaRen.Framework.Telephony
                     System.Console.WriteLine(exc.Message + exc.StackTrace);
                 }
             }
+            m_listAllAuditors.Clear();
         }
 
         /// <summary>
