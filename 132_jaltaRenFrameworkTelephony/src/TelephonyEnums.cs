@@ -355,7 +355,10 @@ namespace jaltaRen.Framework.Telephony
 
             try
             {
-                edRet = (eDigit)digit;
+                if (Enum.IsDefined(typeof(eDigit), digit))
+                {
+                    edRet = (eDigit)digit;
+                }
             }
             catch(Exception) { }
 
