@@ -98,6 +98,7 @@ namespace jaltaRen.Framework.Telephony
             
             // Now populate through the configuration file.
             dsPorts dsListITeliDev = new dsPorts();
+            bool readFailed = false;
             // Path is relative to the executing assembly's folder, not the working directory, so
             // it holds when run as a service.
             string strFile = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), cPortConfigDir);
@@ -117,7 +118,11 @@ namespace jaltaRen.Framework.Telephony
                     LoggerUtil.LogWarning(MethodInfo.GetCurrentMethod(), "WARNING: Cannot find ports. Service will not work as expected.");
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                readFailed = true;
+                LoggerUtil.LogWarning(MethodInfo.GetCurrentMethod(), string.Format("{0} - Could not read port file: [{1}]. {2}", this, fileInfo.FullName, ex));
+            }
 
             try
             {
@@ -135,7 +140,7 @@ namespace jaltaRen.Framework.Telephony
                 {
                     // No ports are specified so lets use some defaults
                     dsListITeliDev.tblConfig_Port.AddtblConfig_PortRow("3110", "10.1.2.19", @"C:\MyWorkflow.Xoml");
-                    dsListITeliDev.WriteXml(fileInfo.FullName);
+                    if (!readFailed) dsListITeliDev.WriteXml(fileInfo.FullName);
                     LoggerUtil.LogWarning(MethodInfo.GetCurrentMethod(), "WARNING: Cannot find ports. Service will not work as expected.");
                 }
             }
@@ -172,7 +177,10 @@ namespace jaltaRen.Framework.Telephony
                     LoggerUtil.LogWarning(MethodInfo.GetCurrentMethod(), string.Format("{0} - Could not find port file: [{1}].", this, fileInfo.FullName));
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                LoggerUtil.LogWarning(MethodInfo.GetCurrentMethod(), string.Format("{0} - Could not read port file: [{1}]. {2}", this, fileInfo.FullName, ex));
+            }
 
             try
             {
