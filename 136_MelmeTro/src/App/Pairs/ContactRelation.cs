@@ -50,7 +50,7 @@ namespace App.Pairs
             // "relation_domesticpartner#".
             String typeName = relationType.GetName().Replace("-", "");
             if (relationType.IsCustom()) {
-                context.SetOutput("relation_customtype#", typeName);
+                context.SetOutput("relation_customtype#", relationType.GetName());
                 context.SetOutput("relation_custom#", value);
             }
             else {
