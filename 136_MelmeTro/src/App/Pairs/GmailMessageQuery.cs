@@ -289,8 +289,8 @@ internal class GmailMessageQuery : global::QueryItemBase {
 	private static string SearchCriteriaAttribute = "MailMessagesSearchCriteria";
 	private static string MessagesCountAttribute = "MailMessagesCount";
 	/// <summary>
-	/// Static and shared by every instance, so each constructor call adds the same keywords again.
+	/// Held by each instance and filled once by its constructor.
 	/// </summary>
-	private static AttributeList<string> dateKeywords = new AttributeList<string>();
+	private AttributeList<string> dateKeywords = new AttributeList<string>();
 }
 }
