@@ -207,7 +207,7 @@ namespace App.Pairs {
             this.DebugLogFile = value;
         }
         public void AddCookie(string name, string value) {
-            FormData.Set(name, value);
+            Cookies.Set(name, value);
         }
         public void SetEventListener(nsoftware.IPWorksSSL.IEHTTPSEvents listener) {
             EventListener = listener;
