@@ -176,9 +176,10 @@ internal class ImapActions : SslCertificateHandler, nsoftware.InGoogle.IEGMailEv
     while (connections.ContainsKey(key)) {
       nsoftware.InGoogle.EGMail gMail = (nsoftware.InGoogle.EGMail)connections.Get(key);
       string state = gMail.Decode("Idle");
-      if (StringHelper.AreEqual(state, "true")) {
+      if (StringHelper.AreEqual(state, "true") && !busyConnections.Contains(gMail)) {
         if (gmail == null) {
           gmail = gMail;
+          busyConnections.Add(gmail);
           gmail.SetEventSink(this);
         } else {
           if (gMail.IsConnected()) {
@@ -205,6 +206,7 @@ internal class ImapActions : SslCertificateHandler, nsoftware.InGoogle.IEGMailEv
   private void CreateConnection(string fp) {
     gmail = new nsoftware.InGoogle.EGMail(this);
     connections.Put(fp, gmail);
+    busyConnections.Add(gmail);
   }
 
   /// <summary>
@@ -213,8 +215,15 @@ internal class ImapActions : SslCertificateHandler, nsoftware.InGoogle.IEGMailEv
   private void CloseConnection() {
     // With keepAlive the connection is left open in the pool for reuse. The field is cleared in
     // both cases, so each operation must call OpenConnection again.
-    if (gmail != null && !keepAlive && gmail.IsConnected()) {
-      gmail.Open();
+    if (gmail != null && !keepAlive) {
+      if (gmail.IsConnected()) {
+        gmail.Open();
+      }
+      gmail.Dispose();
+    } else if (gmail != null) {
+      lock (connectionLock) {
+        busyConnections.Remove(gmail);
+      }
     }
     gmail = null;
   }
@@ -518,6 +527,7 @@ internal class ImapActions : SslCertificateHandler, nsoftware.InGoogle.IEGMailEv
       if (extendedFetch) {
         showLabels = ApiHelper.ToBool(Context.GetInput("showlabels"), false);
         showThreadId = ApiHelper.ToBool(Context.GetInput("showthreadid"), false);
+        showMsgId = ApiHelper.ToBool(Context.GetInput("showmsgid"), false);
         if (showLabels) {
           currentMailbox = gmail.GetFolderName();
           gmail.Decode("FetchOption=(X-GM-LABELS)");
@@ -660,7 +670,7 @@ internal class ImapActions : SslCertificateHandler, nsoftware.InGoogle.IEGMailEv
         if (showThreadId) {
           Context.SetOutput("threadid", gmail.GetLocalFile());
         }
-        if (showThreadId) {
+        if (showMsgId) {
           Context.SetOutput("msgid", gmail.GetBcc());
         }
       }
@@ -868,7 +878,7 @@ internal class ImapActions : SslCertificateHandler, nsoftware.InGoogle.IEGMailEv
         nsoftware.IPWorksSSL.ESMTPS emailer = new nsoftware.IPWorksSSL.ESMTPS();
         // Values that are not recognised leave the library's default for importance. The same
         // holds for priority and sensitivity below.
-        string importance = Context.GetInput("importance").ToLower();
+        string importance = (Context.GetInput("importance") ?? "").ToLower();
         if (importance.Equals("unspecified")) {
           emailer.SetImportance(0);
         } else if (importance.Equals("high")) {
@@ -879,7 +889,7 @@ internal class ImapActions : SslCertificateHandler, nsoftware.InGoogle.IEGMailEv
           emailer.SetImportance(3);
         }
 
-        string priority = Context.GetInput("priority").ToLower();
+        string priority = (Context.GetInput("priority") ?? "").ToLower();
         if (priority.Equals("unspecified")) {
           emailer.SetPriority(0);
         } else if (priority.Equals("normal")) {
@@ -890,7 +900,7 @@ internal class ImapActions : SslCertificateHandler, nsoftware.InGoogle.IEGMailEv
           emailer.SetPriority(3);
         }
 
-        string sensitivity = Context.GetInput("sensitivity").ToLower();
+        string sensitivity = (Context.GetInput("sensitivity") ?? "").ToLower();
         if (sensitivity.Equals("unspecified")) {
           emailer.SetSensitivity(0);
         } else if (sensitivity.Equals("personal")) {
@@ -1078,6 +1088,8 @@ internal class ImapActions : SslCertificateHandler, nsoftware.InGoogle.IEGMailEv
         gmail.Decode("FetchAfterSearch=False");
         listingMessages = true;
         messageInfos.Clear();
+        maxItems = 0;
+        messageInfoCount = 0;
         gmail.Close();
         gmail.SetAttachmentFile(Context.GetInput("searchcriteria"));
         listingMessages = false;
@@ -1462,22 +1474,18 @@ internal class ImapActions : SslCertificateHandler, nsoftware.InGoogle.IEGMailEv
       for (int i = 0; i < gmail.GetHeaderCount(); i++) {
         // Names and addresses are joined with ", " here, while the quoted forms below are joined
         // with "; ".
-        if (!toNames.Equals("")) {
-          toNames = toNames + ", ";
-        }
-        if (!toEmails.Equals("")) {
-          toEmails = toEmails + ", ";
-        }
-        if (!ccNames.Equals("")) {
-          ccNames = ccNames + ", ";
-        }
-        if (!ccEmails.Equals("")) {
-          ccEmails = ccEmails + ", ";
-        }
         if (gmail.GetHeaderLength(i) == 0) {
+          if (!toEmails.Equals("")) {
+            toNames = toNames + ", ";
+            toEmails = toEmails + ", ";
+          }
           toNames = toNames + gmail.GetHeaderValue(i);
           toEmails = toEmails + gmail.GetHeaderName(i);
         } else if (gmail.GetHeaderLength(i) == 1) {
+          if (!ccEmails.Equals("")) {
+            ccNames = ccNames + ", ";
+            ccEmails = ccEmails + ", ";
+          }
           ccNames = ccNames + gmail.GetHeaderValue(i);
           ccEmails = ccEmails + gmail.GetHeaderName(i);
         }
@@ -1693,6 +1701,7 @@ internal class ImapActions : SslCertificateHandler, nsoftware.InGoogle.IEGMailEv
   /// same lock used in OpenConnection and ApplySslOutputs.
   /// </summary>
   private static QueryParameters connections = new QueryParameters();
+  private static HashSet<nsoftware.InGoogle.EGMail> busyConnections = new HashSet<nsoftware.InGoogle.EGMail>();
   private static object connectionLock = new object();
 }
 }
