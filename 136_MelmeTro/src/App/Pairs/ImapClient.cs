@@ -2246,9 +2246,13 @@ namespace App.Pairs
 								searchResult = dgs;
 								break;
 							default:
-								// A line other than a SORT reply clears the message set, and
+								// Other untagged lines, such as EXISTS or RECENT, leave the
+								// message set as it is. An empty SORT reply clears it, and
 								// EnsureMessageSet then rejects the action.
-								this.SetMessageSet(dgs.StartsWith("* SORT ") ? StringHelper2.pM(dgs, 7).Replace(' ', ',') : ImapCore.ddm);
+								if (dgs.StartsWith("* SORT"))
+								{
+									this.SetMessageSet(StringHelper2.pM(dgs, 6).Trim().Replace(' ', ','));
+								}
 								break;
 						}
 					}
@@ -2838,6 +2842,7 @@ namespace App.Pairs
 						break;
 
 					case 16: // ListSubscribedMailboxes
+						mailboxes.Clear();
 						SendCommand("LSUB \"\"", EncodeMailboxName(mailbox));
 						break;
 
@@ -2951,10 +2956,9 @@ namespace App.Pairs
 						EnsureMailboxSelected();
 						EnsureMessageSet();
 						partHeaders = "";
-						// This uses the part argument rather than partId, and always sends a plain
-						// FETCH, even in UID mode.
+						// This uses the part argument rather than partId.
 						items = "BODY[" + part + ".MIME]";
-						SendCommand("FETCH", messageSet, items);
+						SendCommand(uidMode ? "UID FETCH" : "FETCH", messageSet, items);
 						break;
 
 					case 28: // Command
@@ -3080,7 +3084,7 @@ namespace App.Pairs
 
 				string criteria = (GetSortCriteria().StartsWith("(") ? ImapCore.ddm : "(") + sortCriteria + (GetSortCriteria().EndsWith(")") ? ImapCore.ddm : ")");
 				string charset = ((ImapCore) this).IC().Length > 0 ? ((ImapCore) this).IC() : "UTF-8";
-				string set = GetMessageSet().Length > 0 ? messageSet : searchCriteria.Length > 0 ? searchCriteria : "ALL";
+				string set = GetMessageSet().Length > 0 ? (uidMode ? "UID " + messageSet : messageSet) : searchCriteria.Length > 0 ? searchCriteria : "ALL";
 				actionMode = 30; // sort
 
 				string sortCommand = uidMode ? "UID SORT" : "SORT";
