@@ -295,7 +295,7 @@ namespace App.Pairs
 					}			
 					
 				    // "rawxml#"
-				    string[] rawxml	= Context.GetInputItem().ListAttrs("rawxml#");
+				    string[] rawxml	= Context != null ? Context.GetInputItem().ListAttrs("rawxml#") : new string[0];
 				    for(int i=0; i < rawxml.Length; i++) {
 						// A rawxml# input names a path whose value is stored as name="value" text
 						// through the Config flag.
