@@ -106,7 +106,7 @@ void Verify(){this.SendCommand(MailHelper.qU("VRFY ",this.GetTo(),maxLineLength)
 /// Restoring "*" puts Date and Message-Id back to automatic generation. Priority, importance and
 /// sensitivity return to 0, which emits no header.
 /// </summary>
-protected internal virtual void Reset(){from=replyTo=subject=otherHeaders=this.body=dgt=this.dispositionNotificationTo=returnReceiptTo=this.returnPath=this.generatedDate=this.generatedMessageId=ImapCore.ddm;this.date=this.messageId="*";sensitivity=importance=priority=0;recipients.Clear();}
+protected internal virtual void Reset(){from=replyTo=subject=otherHeaders=this.body=dgt=this.dispositionNotificationTo=returnReceiptTo=this.returnPath=this.generatedDate=this.generatedMessageId=ImapCore.ddm;bodyBytes=null;this.date=this.messageId="*";sensitivity=importance=priority=0;recipients.Clear();}
 internal override void MarkConnected(){base.C=3;}
 void Connect(){if(base.Ht()){return;}string name=this.hello;if(this.hello.Length==0){name=LocalHost.OV();}this.OnLog(2,"Connecting to mail server.");this.IC();bool greeted=false;try{
 // Mode 0 picks by port. Port 25 uses mode 2: read the greeting, send HELO and STARTTLS, then
