@@ -351,7 +351,7 @@ namespace App.Pairs
                             this.Attributes.qS(columnName, this.XmlParser.MY(i));
                             columnName = null;
                         }
-                    } else if (this.inRepeat && this.ElementValues.ContainsKey(this.qualifiedPath)) {
+                    } else if (this.inRepeat && this.ElementValues.ContainsKey(this.qualifiedPath + "@" + this.XmlParser.Lf(i))) {
                         columnName = (string)this.ElementValues.qB(this.qualifiedPath + "@" + this.XmlParser.Lf(i));
                     } else if (this.keepRoot && this.repeatMatched) {
                         columnName = this.BuildColumnName("/");
