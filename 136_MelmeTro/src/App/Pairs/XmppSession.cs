@@ -881,6 +881,7 @@ namespace App.Pairs{
 		}
 	}
 	private void HandleMessage(){
+		var M=lastSentData;
 	    var Y=responseXml.Ir("from");
 		var q=responseXml.Ir("to");
 		var j=responseXml.Ir("id");
@@ -933,7 +934,7 @@ namespace App.Pairs{
 		    C.BU(responseXml.If());
 		  }
 		lock(ddz){
-		messageXml=lastSentData;
+		messageXml=M;
 	       NotifyMessage(j,Y,p,L,U,W,A,C.Bp());
 	       messageXml=ImapCore.ddm;
 		   receiptId=ImapCore.ddm;
@@ -1266,7 +1267,7 @@ namespace App.Pairs{
 				if(IsElement("iq")){
 					var H=responseXml.Ir("id");
 					var O=responseXml.Ir("type");
-					p=StringHelper2.pU(H,lastId)&&StringHelper2.pU(O,"result");
+					p=StringHelper2.pU(H,lastId)&&(StringHelper2.pU(O,"result")||StringHelper2.pU(O,"error"));
 				}
 				else
 					p=true;
@@ -1451,7 +1452,7 @@ namespace App.Pairs{
 			var H=p.Bq();
 			AppendTo(htmlBuilder," "+I);
 			if(H.Length>0){
-				var O=H.IndexOf("\"")>0?'\'':'"';
+				var O=H.IndexOf("\"")>=0?'\'':'"';
 				AppendTo(htmlBuilder,"="+O);
 				foreach(var B in H.ToCharArray())
 					switch(B){
