@@ -32,7 +32,7 @@ namespace MelmeTro.GmailOps
         public static string NS = "<ns prefix='ggl' name='http://www.vendor.example/ns?GmailOps/v1/' />";
         /// <summary>
         /// Input block shared by all operations: connection, login, logging, timeouts, proxy and
-        /// common inputs. Operations that also append CONNECT_SSL list it twice.
+        /// common inputs.
         /// </summary>
         public static string COMMON = "" +
             CommonConstants.CONNECT_SSL +
