@@ -36,7 +36,7 @@ namespace MelmeTro.GmailOps
             result.Append(COMMON);
             // Names the mailbox to remove; there is no default, so an empty value is left to the
             // server.
-            result.Append("<input name=mailbox     desc='The mailbox to be deleted.' required=true '/>");
+            result.Append("<input name=mailbox     desc='The mailbox to be deleted.' required='true'/>");
             result.Append("<output name=success    desc='Boolean response indicating whether or not the operation was successful.'/>");
             result.Append(CommonConstants.OUT_STATUS);
             result.Append(CommonConstants.OUT_TIMEELAPSED);
