@@ -66,8 +66,8 @@ namespace MelmeTro.GmailOps
 
             // Paging works with startpageindex, which counts from zero; nextpageindex in the
             // output is the index to ask for next.
-            result.Append("<input name=itemsperpage         desc='The maximum number of items to be returned per page.'");
-            result.Append("<input name=startpageindex       desc='The page index to begin listing items at. (Zero-based index)'");
+            result.Append("<input name=itemsperpage         desc='The maximum number of items to be returned per page.' />");
+            result.Append("<input name=startpageindex       desc='The page index to begin listing items at. (Zero-based index)' />");
             // When true, items are pushed in the order asked for, such as 4,3,2,1, even if the
             // server answers 1,2,3,4; when false, the answer order is kept.
             result.Append("<input name=pagewisePush         desc='Determines what order to push items returned by the fetch.  This necessary so page orders arent flipped when the msgSet=4,3,2,1 and the fetch response msgset=1,2,3,4.  If false, we assume response msgset to be ascending, ignoring the msgSet order input.' default='FALSE' />");
@@ -75,7 +75,7 @@ namespace MelmeTro.GmailOps
             // Fetching bodies and headers costs one more round of data per message, so it stays
             // off by default.
             result.Append("<input name=IncludeMessage       desc='Determines whether to include message body and message headers in the listing.  This will greatly decrease performance.' default='FALSE'/>");
-            result.Append("<input name=downloadattachments  desc='Whether to return attachment data in the mail msesage. This will be Base64 Encoded. default='FALSE' />");
+            result.Append("<input name=downloadattachments  desc='Whether to return attachment data in the mail msesage. This will be Base64 Encoded.' default='FALSE' />");
             // When a folder is given, attachments are written to files there and attachmentdata
             // stays empty.
             result.Append("<input name=attachmentfolder     desc='Folder to download attachments to.  If this is set, AttachmentData will not contain data, data will be written to files.' />");
