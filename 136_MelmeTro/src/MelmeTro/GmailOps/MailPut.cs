@@ -53,9 +53,9 @@ namespace MelmeTro.GmailOps
             result.Append("<input name=attachment#     desc='File(s) to attach to the message.'/>");
             result.Append("<input name=cc              desc='A comma separated list of addresses for the cc field.' />");
             result.Append("<input name=bcc             desc='A comma separated list of addresses for the bcc field.' />");
-            result.Append("<input name=importance      desc='Importance of the mail message.' values='UNSPECICIFIED,LOW,NORMAL,HIGH' default='UNSPECIFIED' />");
-            result.Append("<input name=priority        desc='Priority of the mail message.' values='UNSPECICIFIED,NONURGENT,NORMAL,URGENT' default='UNSPECIFIED' />");
-            result.Append("<input name=sensitivity     desc='Sensitivity of the mail message.' values='UNSPECICIFIED,PERSONAL,PRIVATE,COMPANYCONFIDENTIAL' default='UNSPECIFIED' />");
+            result.Append("<input name=importance      desc='Importance of the mail message.' values='UNSPECIFIED,LOW,NORMAL,HIGH' default='UNSPECIFIED' />");
+            result.Append("<input name=priority        desc='Priority of the mail message.' values='UNSPECIFIED,NONURGENT,NORMAL,URGENT' default='UNSPECIFIED' />");
+            result.Append("<input name=sensitivity     desc='Sensitivity of the mail message.' values='UNSPECIFIED,PERSONAL,PRIVATE,COMPANYCONFIDENTIAL' default='UNSPECIFIED' />");
 
             result.Append("<output name=success        desc='Boolean response indicating whether or not the operation was successful.'/>");
             result.Append(CommonConstants.OUT_STATUS);
