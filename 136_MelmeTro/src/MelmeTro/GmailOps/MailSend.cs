@@ -212,8 +212,8 @@ namespace MelmeTro.GmailOps
 						throw new OperationException("either html or text must be specified.");
 					}
 				}
-				// The attachment count decides how many attachmentdata and attachments entries are
-				// read, so all three lists are indexed together.
+				// The attachment count decides how many attachmentdata entries are read, so both
+				// lists are indexed together.
 				for (int i = 0; i < ctx.GetInputCount("attachment"); i++)
 				{		
 					Stream sr = null;
@@ -221,15 +221,15 @@ namespace MelmeTro.GmailOps
 					String data = "";
 					String filename = "";
 					// Non-empty attachmentdata makes this entry stream-based: it is decoded from
-					// Base64 and named by attachments, and attachment is ignored.
+					// Base64 and named by attachment, which is then not read as a file path.
 					if(!ApiHelper.IsEmptyString(ctx.GetInput("attachmentdata",i)))
 					{
 						data = ctx.GetInput("attachmentdata",i);
 						filebased = false;
 					}
-					if (!ApiHelper.IsEmptyString(ctx.GetInput("attachments",i)))
+					if (!ApiHelper.IsEmptyString(ctx.GetInput("attachment",i)))
 					{
-						filename = ctx.GetInput("attachments", i);
+						filename = ctx.GetInput("attachment", i);
 					}
 					try {
 						if(filebased)
