@@ -14,11 +14,12 @@ namespace MelmeTro.GoogleOps
     public void Exec(RSBContext rsbContext)
     {
    
-      // When the caller only wants the method list, fill it in here; the update below still runs
-      // afterwards.
+      // When the caller only wants the method list, fill it in here and return without running
+      // the update below.
       if (ApiHelper.InMethodList())
       {
         ApiHelper.PopulateMethodList(rsbContext, null);
+        return;
       }
 
       Client = new GoogleClient(rsbContext);
