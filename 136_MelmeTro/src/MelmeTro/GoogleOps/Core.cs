@@ -40,11 +40,11 @@ namespace MelmeTro.GoogleOps
 
 		private static String AppName = "YOUR_APP_NAME";
 		/// <summary>
-		/// Static, so it is shared by every instance and thread; it holds the service from the most
-		/// recent Authorize and is used for the retry in HttpRequest.
+		/// Per instance; it holds the service from this instance's most recent Authorize and is
+		/// used for the retry in HttpRequest.
 		/// </summary>
-		private static String LoggedService = "";
-		private static String APIKey = "YOUR_API_KEY";
+		private String LoggedService = "";
+		private String APIKey = "YOUR_API_KEY";
 		internal GoogleClient Client;
 
 		/// <summary>
@@ -112,9 +112,8 @@ namespace MelmeTro.GoogleOps
 			}
 
 			String token = "";
-			// Form body for ClientLogin; the values are concatenated as they are, without URL
-			// encoding.
-			Client._SetMessage("accountType=HOSTED_OR_GOOGLE&service=" + service + "&Email=" + email + "&Passwd=" + password + "&source=" + AppName);
+			// Form body for ClientLogin; the email and password are URL encoded.
+			Client._SetMessage("accountType=HOSTED_OR_GOOGLE&service=" + service + "&Email=" + Uri.EscapeDataString(email) + "&Passwd=" + Uri.EscapeDataString(password) + "&source=" + AppName);
 			Client._SetContentType("application/x-www-form-urlencoded");
 			Client._SetFollowRedirects(true);
 			try 
@@ -356,6 +355,17 @@ namespace MelmeTro.GoogleOps
 						// The re-fetched token is always sent with the GoogleLogin scheme,
 						// whatever its length.
 						auth = "GoogleLogin auth=" + Authorize(Context, LoggedService, tryAgain);	
+						Client._AddRequestHeader("GData-Version", gDataVersion);
+						Client._AddRequestHeader("Accept", "text/*, image/gif, image/jpeg, *; q=.2, */*; q=.2");
+						if (addHeaders != null)
+						{
+							ParameterEnumerator retryIter = addHeaders.NewIterator();
+							while(retryIter.MoveNext()) 
+							{
+								String retryKey = (String)retryIter.GetKey();
+								Client._AddRequestHeader(retryKey, (String)addHeaders.Get(retryKey));
+							}
+						}
 					}
 					else
 					{
