@@ -184,7 +184,7 @@ namespace MelmeTro.GoogleOps
               // so reply links of different types get separate columns.
               if (sName.Equals("replies"))
               {
-                String sTmp = (String)um.Get("type");
+                String sTmp = (String)um.Get("type") ?? "";
                 if (sTmp.IndexOf("/") > -1)
                 {
                   sTmp = StringHelper.Substring(sTmp, sTmp.LastIndexOf('/') + 1);
