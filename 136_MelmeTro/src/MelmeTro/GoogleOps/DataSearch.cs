@@ -33,7 +33,7 @@ namespace MelmeTro.GoogleOps
 			string query = null;
 
 			//check for a query string
-			query = (ApiHelper.IsNullOrEmpty(ctx.GetInput("query"))) ? "" : ApiHelper.UrlEncode(ctx.GetInput("query"));
+			query = (ApiHelper.IsNullOrEmpty(ctx.GetInput("query"))) ? "" : ctx.GetInput("query");
 
 			//Send the search request and wrap it in an exception handler ------------------------
 			string answer = null;
