@@ -80,22 +80,22 @@ namespace MelmeTro.GoogleOps
 						{
 							// Replacement is by plain text match on the old value followed by the
 							// closing tag, so every identical occurrence in the document changes,
-							// and the new value is inserted without XML encoding.
-							xmlres = xmlres.Replace(xp.ElementDataOfIndex[i] + "</content>", ctx.GetInput("content") + "</content>");
+							// and the new value is XML-encoded before insertion.
+							xmlres = xmlres.Replace(xp.ElementDataOfIndex[i] + "</content>", System.Security.SecurityElement.Escape(ctx.GetInput("content")) + "</content>");
 						}
 					}
 					else if (xp.ElementData[i].ToLower().Equals("title"))
 					{
 						if (!ApiHelper.IsNullOrEmpty(ctx.GetInput("title")))
 						{
-							xmlres = xmlres.Replace(xp.ElementDataOfIndex[i] + "</title>", ctx.GetInput("title") + "</title>");
+							xmlres = xmlres.Replace(xp.ElementDataOfIndex[i] + "</title>", System.Security.SecurityElement.Escape(ctx.GetInput("title")) + "</title>");
 						}
 					}
 					else if (xp.ElementData[i].ToLower().Equals("subtitle"))
 					{
 						if (!ApiHelper.IsNullOrEmpty(ctx.GetInput("subtitle")))
 						{
-							xmlres = xmlres.Replace(xp.ElementDataOfIndex[i] + "</subtitle>", ctx.GetInput("subtitle") + "</subtitle>");
+							xmlres = xmlres.Replace(xp.ElementDataOfIndex[i] + "</subtitle>", System.Security.SecurityElement.Escape(ctx.GetInput("subtitle")) + "</subtitle>");
 						}
 					}
 				}
