@@ -62,7 +62,7 @@ namespace MelmeTro.GoogleOps
 				uri.Append("&waypoints=");
 				// The optimize prefix goes before the encoded list, so its own separator stays
 				// literal while the waypoint list is encoded with it.
-				if (!ApiHelper.IsNullOrEmpty(ctx.GetInput("waypoints_optimize")) && ctx.GetInput("waypoints_optimize").Equals("true"))
+				if (!ApiHelper.IsNullOrEmpty(ctx.GetInput("waypoints_optimize")) && ctx.GetInput("waypoints_optimize").ToLower().Equals("true"))
 				{
 					uri.Append("optimize:true|");
 				}
