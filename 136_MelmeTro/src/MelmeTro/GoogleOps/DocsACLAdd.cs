@@ -40,7 +40,7 @@ namespace MelmeTro.GoogleOps
             string aclentry = BuildACLEntry(role.ToLower(), scope, type.ToLower());
             // Unlike the folder code, the slash is kept here, so the concatenation below yields
             // exactly one slash between the feed URL and the resource id.
-            string resourceid = id.Substring(id.LastIndexOf("/"));
+            string resourceid = "/" + id.Substring(id.LastIndexOf("/") + 1);
 
             url = url + resourceid + "/acl";
             //if not send the emails, needs a parameter
