@@ -28,7 +28,7 @@ namespace MelmeTro.GoogleOps
                 throw new OperationException("The id must be specified.");
 
             // The leading slash is kept, so the id joins the feed URL with one slash.
-            string resourceid = id.Substring(id.LastIndexOf("/"));
+            string resourceid = id.LastIndexOf("/") >= 0 ? id.Substring(id.LastIndexOf("/")) : "/" + id;
 
             url = url + resourceid + "/acl";
 
