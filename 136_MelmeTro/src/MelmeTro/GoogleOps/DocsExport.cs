@@ -80,6 +80,10 @@ namespace MelmeTro.GoogleOps
           throw new OperationException("The pdflink must be specified for downloading a file.");
         }
       }
+      else
+      {
+        throw new OperationException("The id specified does not refer to a document that can be exported.");
+      }
 
       string auth = Authorize(ctx, service);
       string resultXml = "";
@@ -94,7 +98,7 @@ namespace MelmeTro.GoogleOps
         ApiHelper.WriteFile(ctx, bytes, ctx.GetInput("localfile")); 
       }
 
-      ctx.SetOutput("size",      resultXml.Length.ToString());
+      ctx.SetOutput("size",      bytes.Length.ToString());
       ctx.SetOutput("format",    ctx.GetInput("format"));
       ctx.SetOutput("localfile", ctx.GetInput("localfile"));
       ctx.SetOutput("success",   "true");
