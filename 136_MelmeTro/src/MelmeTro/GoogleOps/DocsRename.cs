@@ -21,7 +21,7 @@ namespace MelmeTro.GoogleOps
       x.Append("<input  name='newname'  desc='The new name to rename the document to.' required=true />");
       x.Append("<input  name='id'       desc='The ID of the document to be deleted. Required if &apos;name&apos; is not specified. Providing this reducing the traffic to the Google server.' required=true />");
       x.Append("<input  name='etag'     desc='The etag value for the document. This prevents deleting a documented updated since the etag value was retreived.' required=true />");
-      x.Append("<output name='success'  desc='Returns true if successful, false if not. />");
+      x.Append("<output name='success'  desc='Returns true if successful, false if not.' />");
       x.Append("</rsb:info>");
 
       String info = x.Build();
