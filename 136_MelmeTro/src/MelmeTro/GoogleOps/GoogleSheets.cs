@@ -128,7 +128,10 @@ protected internal string GetRowLink(RSBContext ctx, string authToken)
 	String id = ctx.GetInput("id");
 	String listLink = "";
 	if (ApiHelper.IsEmpty(id))
+	{
 		listLink = GetListLink(ctx, authToken);
+		if (ApiHelper.IsEmpty(listLink)) return listLink;
+	}
 	else
 		listLink = id.Replace("/worksheets/","/list/") + "/private/full";
 	
