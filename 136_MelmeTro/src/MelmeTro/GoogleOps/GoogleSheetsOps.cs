@@ -348,10 +348,10 @@ namespace MelmeTro.GoogleOps
 			info.Append("<input name=sheetname   desc='The worksheet name.' default='sheet1' />");
 			info.Append("<input name=id          desc='The ID of this worksheet. This can be obtained from the googleSheetListWorksheets operation. If you know the ID, enter it to avoid the extra requests to the server. If left empty, the spreadsheet and worksheet names are required.' />");
 			info.Append("<input name=cellsfeed   desc='The cells feed of the worksheet. This can be obtained from the googleSheetListWorksheets operation. If you know the cellsfeed, enter it to avoid the extra requests to the server. If left empty, the &apos;name&apos; and &apos;sheetname&apos; or id are required.'/>");
-			info.Append("<input name=range       desc='The cell range you want to get (i.e. &apos;A1:C4&apos;, &apos;A1&apos). If the range is not specified, all cells will be returned.' />");
+			info.Append("<input name=range       desc='The cell range you want to get (i.e. &apos;A1:C4&apos;, &apos;A1&apos;). If the range is not specified, all cells will be returned.' />");
 			info.Append("<input name=minrow      desc='Specifies a minumum row number to return.'/>");
 			info.Append("<input name=maxrow      desc='Specifies a maximum row number to return.'/>");
-			info.Append("<input name=showformula desc='Whether to return the formula in a cell, or the cell's value.' Values='TRUE,FALSE' default='FALSE'");
+			info.Append("<input name=showformula desc='Whether to return the formula in a cell, or the cell&apos;s value.' Values='TRUE,FALSE' default='FALSE' />");
 			info.Append(IN_SHARE_AUTH_TOKEN);
 			info.Append("<output name=*          desc='Values of the cells within the specified range. Names of the output parameters will be the columns (i.e. a,b,c...aa,ab,ab...).' />");
 			info.Append("</rsb:info>");
