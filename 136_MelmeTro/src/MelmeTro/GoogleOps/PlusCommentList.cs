@@ -157,8 +157,8 @@ namespace MelmeTro.GoogleOps {
             sb.append("<output name=actorid               desc='The ID of the actor.'/>");
             sb.append("<output name=actordisplayname      desc='The name of this actor, suitable for display.'/>");
             sb.append("<output name=actorurl              desc='A link to the person resource for this actor.'/>");
-            sb.append("<output name=actorimageurl         desc='The URL of the actor's profile photo. To re-size the image and crop it to a square, append the query string ?sz=x, where x is the dimension in pixels of each side.'/>");
-            sb.append("<output name=verb                  desc='This comment's verb, indicating what action was performed.'/>");
+            sb.append("<output name=actorimageurl         desc='The URL of the actor&apos;s profile photo. To re-size the image and crop it to a square, append the query string ?sz=x, where x is the dimension in pixels of each side.'/>");
+            sb.append("<output name=verb                  desc='This comment&apos;s verb, indicating what action was performed.'/>");
             sb.append("<output name=objectobjecttype      desc='The object type of this comment.'/>");
             sb.append("<output name=objectcontent         desc='The content of this comment.'/>");
             sb.append("<output name=selflink              desc='Link to this comment resource.'/>");
