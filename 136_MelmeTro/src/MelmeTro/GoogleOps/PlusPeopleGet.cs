@@ -74,10 +74,10 @@ namespace MelmeTro.GoogleOps {
                     for (int k = 0; k < numcProps; k++) {
                         string cpro = _jparser.getXName(k);
                         string cval = _jparser.getXValue(k);
-                        // The output value is the parent's value followed by the child's, not the
-                        // child's alone. The output name joins the keys, for example
+                        // The output value is the child's value alone. The output name joins the
+                        // keys, for example
                         // "name"+"givenName".
-                        ctx.SetOutput(bpro + cpro, bval + cval);
+                        ctx.SetOutput(bpro + cpro, cval);
                     }
                     _jparser.setPath("..");
                 } else if (bpro.Equals("emails") || bpro.Equals("urls") || bpro.Equals("organizations") || bpro.Equals("placesLived")) {
@@ -89,7 +89,7 @@ namespace MelmeTro.GoogleOps {
                         for (int l = 0; l < numdProps; l++) {
                             string cpro = _jparser.getXName(l);
                             string cval = _jparser.getXValue(l);
-                            ctx.SetOutput(bpro + cpro + "#", bval + cval);
+                            ctx.SetOutput(bpro + cpro + "#", cval);
                         }
                         _jparser.setPath("..");
                     }
