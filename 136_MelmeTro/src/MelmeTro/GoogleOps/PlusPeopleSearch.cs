@@ -67,7 +67,7 @@ namespace MelmeTro.GoogleOps {
 						for (int k = 0; k < this._jparser.getCount (); k++) {
 							string outSubTagName = this._jparser.getName (k);
 							string outSubValue = this._jparser.getValue (k);
-							ctx.SetOutput (outTagName + outSubTagName, outValue + outSubValue);
+							ctx.SetOutput (outTagName + outSubTagName, outSubValue);
 						}
 						this._jparser.setElementIndex ("..");
 					} else if (outTagName.Equals ("emails") || outTagName.Equals ("urls") || outTagName.Equals ("organizations") 
@@ -82,7 +82,7 @@ namespace MelmeTro.GoogleOps {
 							for (int n = 0; n < this._jparser.getCount (); n++) {
 								string outSubTagName = this._jparser.getName (n);
 								string outSubValue = this._jparser.getValue (n);
-								ctx.SetOutput (outTagName + outSubTagName + "#", outValue + outSubValue);
+								ctx.SetOutput (outTagName + outSubTagName + "#", outSubValue);
 							}
 							this._jparser.setElementIndex ("..");
 						}
