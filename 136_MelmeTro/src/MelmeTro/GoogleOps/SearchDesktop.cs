@@ -64,7 +64,7 @@ namespace MelmeTro.GoogleOps {
 				ctx.SetOutput("time", NormalizeDateTime (doc.GetValue ("/results/result[" + i + "]/time", null)));
 				ctx.SetOutput("title", doc.GetValue ("/results/result[" + i + "]/title", null));
 				ctx.SetOutput("url", doc.GetValue ("/results/result[" + i + "]/url", null));
-				ctx.SetOutput("flags", doc.GetValue ("/results/*[" + i + "]/flags", null));
+				ctx.SetOutput("flags", doc.GetValue ("/results/result[" + i + "]/flags", null));
 				// The item title and description are the result's title and snippet.
 				ctx.PushItem(doc.GetValue ("/results/result[" + i + "]/title", null), 
 					doc.GetValue ("/results/result[" + i + "]/snippet", null));
@@ -91,12 +91,12 @@ namespace MelmeTro.GoogleOps {
 				.qB("<output name=from       desc='The name of either the person an email message was from, or the other party in an Instant Message chat.' />")
 				.qB("<output name=icon       desc='A Google Desktop-relative URL to an icon representing this result or its type. This will either be one of the standard Google Desktop " +
 					"Search result type icons (envelope for email, Word icon for a Word file, etc.) or a favicon obtained from a website.' />")
-				.qB("<output name=snippet    desc='A snippet from the result's content that contains at least one of the search terms.'/>")
+				.qB("<output name=snippet    desc='A snippet from the result&apos;s content that contains at least one of the search terms.'/>")
 				.qB("<output name=thumbnail  desc='A relative URL to the icon for this result at the Google Desktop webserver.' />")
 				.qB("<output name=time       desc='The time value from the event that put this content into Google Desktop. Usually this will be the time the content was indexed by " +
-					"Google Desktop, but, for example, it could also be a file's last modified time. The format is per the Windows FILETIME structure; the number of 100-nanosecond intervals " +
+					"Google Desktop, but, for example, it could also be a file&apos;s last modified time. The format is per the Windows FILETIME structure; the number of 100-nanosecond intervals " +
 					"since January 1, 1601 represented as a 64-bit number.' />")
-				.qB("<output name=title      desc='The result&apos;s title, which varies depending on its type. For example, for a web page it'&apos' pages title, for an email it&apos; the subject line.'  />")
+				.qB("<output name=title      desc='The result&apos;s title, which varies depending on its type. For example, for a web page it&apos;s pages title, for an email it&apos; the subject line.'  />")
 				.qB("<output name=totalhits  desc='The total number of matches found for the search terms.'/>")
 				.qB("<output name=url        desc='The result&apos;s URL. For files and web pages, this is the usual path to the result. For chats and email messages, Google Desktop " +
 					"generates a URL for the location where it has stored its cached copy.'  />")
@@ -115,8 +115,9 @@ namespace MelmeTro.GoogleOps {
 			RegistryKey key = null;
 			try {
 				key = Registry.CurrentUser;
-				RegistryKey sk1 = key.OpenSubKey (@"Software\Google\Google Desktop\API", false);
-				return sk1.GetValue ("search_url").ToString ();
+				using (RegistryKey sk1 = key.OpenSubKey (@"Software\Google\Google Desktop\API", false)) {
+					return sk1.GetValue ("search_url").ToString ();
+				}
 			} catch (Exception) {
 				return "";
 			} finally {
