@@ -90,7 +90,7 @@ namespace MelmeTro.GoogleOps {
 
 		/// <summary>
 		/// Returns the value at basePath plus name, with its first and last characters removed when
-		/// longer than two, then decoded by unpack. Any exception returns s as it stood, which is
+		/// longer than two or an empty quoted string, then decoded by unpack. Any exception returns s as it stood, which is
 		/// the empty string if nothing was read.
 		/// </summary>
 		private string getValue(string basePath, string name) {
@@ -98,7 +98,7 @@ namespace MelmeTro.GoogleOps {
 			try {
 				this.jsonParser.setElementIndex(basePath + name);
 				s = this.jsonParser.getValueB();
-				if (s.Length > 2)
+				if (s.Length > 2 || s == "\"\"")
 					s = StringHelper.M(s, 1, s.Length - 1);
 				s = this.unpack(s);
 			}
@@ -108,10 +108,9 @@ namespace MelmeTro.GoogleOps {
 
 		private string unpack(string text) {
 			InfoBuilder r = new InfoBuilder();
-			text = text.Replace('\\', '%');
 			for (int i = 0; i < text.Length; ++i) {
 				// These bound checks keep i+5 inside the string before the four digits are read.
-				if (text[i] == '%' && i < text.Length - 2) {
+				if (text[i] == '\\' && i < text.Length - 1) {
 					if (text[i + 1] == 'u' && i < text.Length - 5) {
 						int d1 = hexa(text[i + 2]);
 						int d2 = hexa(text[i + 3]);
@@ -122,6 +121,11 @@ namespace MelmeTro.GoogleOps {
 							i += 5;
 							continue;
 						}
+					}
+					if (text[i + 1] == '"' || text[i + 1] == '/' || text[i + 1] == '\\') {
+						r.qB(text[i + 1]);
+						i += 1;
+						continue;
 					}
 				}
 				r.qB(text[i]);
@@ -155,7 +159,7 @@ namespace MelmeTro.GoogleOps {
 				.qB("<input name=results                 desc='The size of the results returned.  SMALL contains 4 results, LARGE contains 8 results.' required=true " +
 					"values='LARGE,SMALL' default='LARGE' />")
 				.qB("<input name=start                   desc='The start index of the search results to return.' />")
-				.qB("<input name=safesearch              desc='Restrict search results based on Google&apos;s safe search.' default='ACTIVE' values='ACTIVE,MOMDERATE,OFF' />")
+				.qB("<input name=safesearch              desc='Restrict search results based on Google&apos;s safe search.' default='ACTIVE' values='ACTIVE,MODERATE,OFF' />")
 				.qB("<input name=apikey                  desc='The API key affiliated with your search requests.' />")
 				.qB("<input name=referer                 desc='The referer URL associated with your API key.' />")
 
