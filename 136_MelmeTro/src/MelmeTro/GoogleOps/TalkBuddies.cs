@@ -31,6 +31,7 @@ namespace MelmeTro.GoogleOps {
 
             // Connects with the email and password inputs; the settings from ConfigureClient must
             // already be applied by then.
+            try {
             xmpp.pk(username, ctx.GetInput("password"));
             xmpp.Bz();
 
@@ -47,9 +48,10 @@ namespace MelmeTro.GoogleOps {
 
                 PublishOutput();
             }
-            // Only reached when everything before it succeeds; an exception earlier skips this
-            // call.
-            xmpp.Bk();
+            } finally {
+                // Runs whether or not an exception occurs earlier.
+                xmpp.Bk();
+            }
         }
 
         /// <summary>
