@@ -51,6 +51,7 @@ namespace MelmeTro.GoogleOps {
                 us.LA(ctx.GetInput("domain"));
             }
 
+            try {
             // Connects only after the message and HTML parsing are set up.
             us.pk(username, ctx.GetInput("password"));
 
@@ -65,8 +66,10 @@ namespace MelmeTro.GoogleOps {
             //Push the event data.
             PublishOutput("Google Talk message sent to " + buddyid, null);
 
+            } finally {
             //cleanup
             us.Bk();
+            }
         }
 
         /// <summary>
