@@ -236,7 +236,7 @@ namespace MelmeTro
           {
             CopyInputCollectionDataToSDK(inputItem, new String[] { "attachmentData" }, new String[] { "AttachmentData" });
             // Every attachment needs one data item, because the two lists are matched by position.
-            if (inputItem.GetAttrCount("Attachments") != inputItem.GetAttrCount("AttachmentData"))
+            if (inputItem.GetAttrCount("attachment") != inputItem.GetAttrCount("attachmentData"))
               throw new App.Pairs.OperationException("Attachments and AttachmentData must contain the same number of items when specifying attachment data.");
           }
         }
