@@ -75,6 +75,10 @@ namespace MelmeTro
         RSBLanguageService rls = (RSBLanguageService)ctx.GetService("language.service");
         RSBItem queryParamsItem = rls.GetItem("_query");
 
+        // Without a query context no attributes are set.
+        if (queryParamsItem == null)
+          return;
+
         for (int i = 0; i < queryParams.Length; i++)
         {
           string param = queryParams[i];
