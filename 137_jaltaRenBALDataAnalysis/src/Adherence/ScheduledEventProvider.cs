@@ -119,6 +119,17 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
 			{
 				if (!AdherenceData.ScheduledEmployees.Contains(employeeID))
 				{
+					if (m_shiftsByEmployee[employeeID] != null)
+					{
+						foreach (ShiftEvent shift in m_shiftsByEmployee[employeeID])
+						{
+							foreach (EmbeddedEvent embeddedEvent in shift.getEmbeddedEvents())
+							{
+								m_scheduledEvents.Remove(embeddedEvent.EventID);
+							}
+							m_scheduledEvents.Remove(shift.EventID);
+						}
+					}
 					m_shiftsByEmployee.Remove(employeeID);
 					m_scheduledEventsGraphByEmployee.Remove(employeeID);
 					m_scheduleStatesGraphsByEmployee.Remove(employeeID);
@@ -995,7 +1006,7 @@ namespace jaltaRen.BAL.DataAnalysis.Adherence
 			if (!isTolerant)
 			{
 				int startIndex = graph.IndexOfKey(start);
-				int endIndex = graph.IndexOfKey(end);
+				int endIndex = graph.ContainsKey(end) ? graph.IndexOfKey(end) : graph.Count;
 
 				for (int i = startIndex; i < endIndex; i++)
 				{
