@@ -40,6 +40,7 @@ namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection
 
         protected void OnDateChanged(object sender, DateChangedEventArgs args)
         {
+            smdrDate = args.NewDate;
             NewDayStarted(args.NewDate);
         }
 
@@ -58,8 +59,8 @@ namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection
         }
 
         /// <summary>
-        /// smdrDate is only ever assigned its initial value here, so this passes DateTime.MinValue
-        /// plus one day.
+        /// smdrDate holds the new date of the latest day change seen in call history, so this
+        /// passes that date plus one day.
         /// </summary>
         public void SummaryComplete()
         {
