@@ -54,16 +54,17 @@ namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection
         #region IDisposable Members
 
         /// <summary>
-        /// The writer must be disposed before the load so the file is complete. A second Close runs
-        /// the load again.
+        /// The writer must be disposed before the load so the file is complete. A second Close does
+        /// nothing.
         /// </summary>
         public virtual void Close()
         {
             if (csvOutputStream != null)
             {
                 csvOutputStream.Dispose();
+                csvOutputStream = null;
+                FlushToSQL();
             }
-            FlushToSQL();
         }
         public void Dispose()
         {
