@@ -76,14 +76,14 @@ namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection
 
         public void ProcessCostedRecord(CostedRecord costRecord, string determineLocation, CostingTraceData costingTraceData)
         {
-            // From the second costed record onward, each call first writes a fresh call and
-            // summary row for the costed record. Every call buffers an empty crediting row, which
+            // A costed record writes its call and summary rows only when the preceding record has
+            // not already written them. Every call buffers an empty crediting row, which
             // is written at the next flush.
-            if (recordRowCredited)
+            if (!recordRowCredited)
             {
                 WriteRecordRow(costRecord.Record, determineLocation);
             }
-            recordRowCredited = true;
+            recordRowCredited = false;
 
             var cdrRow = new FactCallHistoryCreditingRow();
             bufferedFactRows.Add(cdrRow);
@@ -127,8 +127,8 @@ namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection
             }
             bufferedFactRows.Add(deviceCreditingRow);
 
-            // Marks that this record's rows exist, so the next ProcessCostedRecord first writes a
-            // fresh record row.
+            // Marks that this record's rows exist, so the next ProcessCostedRecord does not write
+            // them again.
             recordRowCredited = true;
 
             // The dialed digits are added to the called row after it is buffered. This still takes
@@ -186,6 +186,8 @@ namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection
         {
             FlushBufferedFactRows();
 
+            currentSmdrRecord = null;
+
             var summaryRecordKey = WriteRecordRow(record);
 
             deviceCreditingRow = new FactCallHistoryCreditingRow
@@ -206,7 +208,7 @@ namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection
             deviceCreditingRow.AddDeviceKey(record.AccountCode);
             bufferedFactRows.Add(deviceCreditingRow);
 
-            recordRowCredited = true;
+            recordRowCredited = false;
         }
 
         /// <summary>
@@ -800,15 +802,15 @@ namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection
         }
 
         /// <summary>
-        /// The raw text is read from the current SMDR record, so this requires that an SMDR record
-        /// has been processed. On MCC-only input, currentSmdrRecord is null.
+        /// The raw text is read from the current SMDR record. When the last record processed was
+        /// not an SMDR record, currentSmdrRecord is null and no raw text is logged.
         /// </summary>
         private ChangedDataSummary BuildDifferenceSummary(Extn voiceExtn, ExtnInterval diff)
         {
             var changedDataSummary = new ChangedDataSummary
                                                     {
                                                         Device = voiceExtn,
-                                                        RawRecord = currentSmdrRecord.Parser.Record
+                                                        RawRecord = currentSmdrRecord?.Parser.Record
                                                     };
             changedDataSummary.RegisterDifference("AbandonCount", diff.AbandonCount);
             changedDataSummary.RegisterDifference("TotalTTAbd", diff.TotalTTAbd);
@@ -834,7 +836,7 @@ namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection
             var changedDataSummary = new ChangedDataSummary
                                                     {
                                                         Device = dnis,
-                                                        RawRecord = currentSmdrRecord.Parser.Record
+                                                        RawRecord = currentSmdrRecord?.Parser.Record
                                                     };
             changedDataSummary.RegisterDifference("AbandonCount", diff.AbandonCount);
             changedDataSummary.RegisterDifference("ACDCount", diff.ACDCount);
