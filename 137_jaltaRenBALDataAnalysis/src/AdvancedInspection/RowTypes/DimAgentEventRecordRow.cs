@@ -90,9 +90,9 @@ namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection.RowTypes
                 }
             }
 
-            // DateTime.Now is read separately for each part, so a second boundary crossed mid-line
-            // can give a mixed timestamp.
-            TimeProcessed = DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString() + "-" + DateTime.Now.Day.ToString() + " " + DateTime.Now.Hour.ToString() + ":" + DateTime.Now.Minute.ToString() + ":" + DateTime.Now.Second.ToString();
+            // DateTime.Now is read once so every part of the timestamp comes from the same instant.
+            DateTime now = DateTime.Now;
+            TimeProcessed = now.Year.ToString() + "-" + now.Month.ToString() + "-" + now.Day.ToString() + " " + now.Hour.ToString() + ":" + now.Minute.ToString() + ":" + now.Second.ToString();
             CollectedRecord = record.Parser.Record;
         }
 
