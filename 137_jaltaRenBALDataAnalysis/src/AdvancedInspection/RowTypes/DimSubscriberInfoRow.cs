@@ -62,7 +62,7 @@ namespace jaltaRen.BAL.DataAnalysis.AdvancedInspection.RowTypes
       string subscriberRateName = "";
       foreach ( tblConfig_CA_RateRow row in Global.YoursiteDS.tblConfig_CA_Rate )
       {
-        if ( record.CostedRecord.SubscriberCallRatePKey == row.Pkey )
+        if ( record.CostedRecord != null && record.CostedRecord.SubscriberCallRatePKey == row.Pkey )
         {
           subscriberRateName = row.Name;
           break;
