@@ -341,7 +341,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallAccounting
 			MediaServer media = record.Media;
 
 			// Attempt to obtain via the trunk
-			if (trunk != null && IsCostingEnabled(trunk) && trunk.TrunkGroups != null)
+			if (trunk != null && trunk.TrunkGroups != null && IsCostingEnabled(trunk))
 			{
 
 				// Look through all trunks to find the first with an assigned costing
@@ -461,6 +461,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallAccounting
 			retval.CarrierPKey = costedRecord.CarrierPKey;
 			retval.TollFraudType = costedRecord.TollFraudType;
 			retval.Cost = costedRecord.Cost;
+			retval.SubscriberCallRatePKey = costedRecord.SubscriberCallRatePKey;
+			retval.SubscriberCost = costedRecord.SubscriberCost;
 
 			CallAccountingPlan plan = null;
 			CallType callType = null;
