@@ -62,6 +62,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallAccounting
                 if (row != null)
                 {
                     m_Name = row.Name;
+                    m_IsValid = true;
                     success = true;
                 }
             }
