@@ -270,9 +270,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallAccounting
                     if (statMgr != null && statMgr.CallInfoManager != null)
                     {
                         CallLifeCycle.CallInfo callInfo = statMgr.CallInfoManager.GetCallInfo(Record.Parser.CallID, Record.Parser.AssocCallID);
-                        // This compares against the empty string only. A null CallerIdentification
-                        // would pass this check and then fail at Length.
-                        if (callInfo != null && callInfo.CallerIdentification != string.Empty)
+                        // A null or empty CallerIdentification is skipped.
+                        if (callInfo != null && !string.IsNullOrEmpty(callInfo.CallerIdentification))
                         {
                             // The value is cut to at most 50 characters. For example, a
                             // 64-character value returns only its first 50.
