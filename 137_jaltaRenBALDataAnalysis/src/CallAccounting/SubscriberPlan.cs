@@ -100,13 +100,15 @@ namespace jaltaRen.BAL.DataAnalysis.CallAccounting
                         m_DNISRateLookup.Add(spdrRows[i].FKDNIS,
                             m_DeviceMgr.GetCreateRate(spdrRows[i].FKRate));
                     }
+
+                    return true;
                 }
             }
             catch (Exception e)
             {
                 Logger.Log(Level.BULLET, "{0} {1}", e.Message, e.StackTrace);
             }
-            // Always returns false, even after a successful load.
+            // Returns false when the row is missing or the load throws.
             return false;
         }
     }
