@@ -186,9 +186,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents
             DateTime eventGeneratedAbsoluteTime = m_EventTime;
             if (Call != null)
             {
-                // With no call the local time is used as the absolute time. This call is the only
-                // null guard here: Call is dereferenced without a check a few lines above and
-                // below.
+                // With no call the local time is used as the absolute time. Call is still
+                // dereferenced without a check a few lines above, in the call recording
+                // branch.
                 eventGeneratedAbsoluteTime = Call.CallInfoManager.GetAbsoluteACDTime(m_EventTime);
             }
             m_EventAbsoluteTime = m_EventGeneratedAbsoluteTime = m_EventStartAbsoluteTime = eventGeneratedAbsoluteTime;
@@ -198,7 +198,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents
 
             // If there was a previous ACD event, check for a change in event type for certain work timer events.
 
-            if (Call.LastACDEvent != null)
+            if (Call != null && Call.LastACDEvent != null)
             {
                 // On a PFWKT call, a remove-make-busy event becomes FinishWorktimer unless the
                 // previous ACD event already finished the work timer. This avoids finishing the
