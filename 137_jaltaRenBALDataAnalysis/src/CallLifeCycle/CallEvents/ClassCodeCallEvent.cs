@@ -53,9 +53,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents
             m_EventSource = CallEventSource.ACD;
             m_EventType = CallEventType.MiTaiClassificationCode;
 			
-			// Call is dereferenced without a null check. On ACD calls the queue comes from the
+			// Call may be null, so it is checked first. On ACD calls the queue comes from the
 			// first ACD event, which must exist.
-			if (Call.IsACDCall)
+			if (Call != null && Call.IsACDCall)
 			{
 				m_Queue = Call.FirstACDEvent.Queue as StatisticsQueue;
 			}
