@@ -747,7 +747,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle.CallEvents
             }
             else if (smdrRecord.Parser.IsThirdPartyValid)
             {
-                new Device(DeviceTypes.OTHERNODE, Guid.Empty, smdrRecord.Media, smdrRecord.Parser.ThirdParty, "", deviceMgr);
+                m_ThirdParty = new Device(DeviceTypes.OTHERNODE, Guid.Empty, smdrRecord.Media, smdrRecord.Parser.ThirdParty, "", deviceMgr);
             }
 
             m_TransConfFlag = StatStreamHelper.CalcTransConf(smdrRecord);
