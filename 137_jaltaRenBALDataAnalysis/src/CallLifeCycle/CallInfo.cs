@@ -448,10 +448,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
 
             // Internal records always qualify. For external records, the direction they report
             // must equal the call's current direction. Among the qualifying records, the one with
-            // the latest generated time is kept, even though the field is named "first".
+            // the earliest generated time is kept.
             if (smdrRecord.IsInternalCall || CallLifeCycleHelper.GetDirection(smdrRecord) == m_CallDirection) {
                 if (m_FirstSMDREventWithSameCallDirection == null
-                    || m_FirstSMDREventWithSameCallDirection.EventGeneratedTime.ToUniversalTime() <= callEvent.EventGeneratedTime.ToUniversalTime()) {
+                    || m_FirstSMDREventWithSameCallDirection.EventGeneratedTime.ToUniversalTime() > callEvent.EventGeneratedTime.ToUniversalTime()) {
                     m_FirstSMDREventWithSameCallDirection = callEvent as SMDRCallEvent;
                 }
             }
@@ -740,6 +740,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
             }
             Merged.m_GlobalCallID = GlobalCallID;
             Merged.ContainsPFWKT = ContainsPFWKT || MergeFrom.ContainsPFWKT;
+            Merged.ContainsEndedWorktimer = ContainsEndedWorktimer || MergeFrom.ContainsEndedWorktimer;
             Merged.ContainsWorktimer = ContainsWorktimer || MergeFrom.ContainsWorktimer;
             Merged.m_IsConferenceCall = m_IsConferenceCall || MergeFrom.m_IsConferenceCall;
             Merged.m_IsDirty = true;
@@ -825,9 +826,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
             }
 
             Merged.GlobalCallIds.UnionWith(MergeFrom.GlobalCallIds);
-            // Registers this call's IDs, not the merged call's. The merged GlobalCallIds holds
-            // only MergeFrom's IDs.
-            CallInfoManager.AddGlobalCallIdsToIvrMap(this);
+            Merged.GlobalCallIds.UnionWith(GlobalCallIds);
+            // Registers the merged call's IDs, which hold the IDs of both calls.
+            CallInfoManager.AddGlobalCallIdsToIvrMap(Merged);
         }
 
         /// <summary>
@@ -1087,9 +1088,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                         interflownObjects.Add(new Tuple<CallEvent, CallEvent>(interflowEvent, ringing));
                         
                         //remove elems from ringings
-                        for (int removeGoneRingings = indexRingings; removeGoneRingings < ringingEvents.Count; removeGoneRingings++) {
-                            ringingEvents.RemoveAt(removeGoneRingings);
-                        }
+                        ringingEvents.RemoveRange(indexRingings, ringingEvents.Count - indexRingings);
                         break;
                     }
                 }
@@ -1260,8 +1259,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
 
         /// <summary>
         /// Direction decides the primary source. When the number is empty, the record's own phone
-        /// number is used instead. If the number equals the handling device ID it is kept, because
-        /// the guard inside then fails.
+        /// number is used instead. If the number equals the handling device ID, the record's own
+        /// phone number is used when it differs from that ID.
         /// </summary>
         private string GetPhoneNumber(ISMDRRecord smdrRecord) {
             string phone = null;
@@ -1287,7 +1286,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
 
             if (string.IsNullOrEmpty(phone) || phone == deviceId) {
                 if (smdrRecord.PhoneNumber != null && string.IsNullOrEmpty(smdrRecord.PhoneNumber.ID) == false &&
-                    phone != deviceId) {
+                    smdrRecord.PhoneNumber.ID != deviceId) {
                     phone = smdrRecord.PhoneNumber.ID;
                 }
             }
@@ -2383,7 +2382,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                     return returnedEvent;
                 }
                 //Loop the call events to see if there is any outbound call event that is correlated
-                for (int index = 0; index < this.CallEvents.Count - 1; ++index) {
+                for (int index = 0; index < this.CallEvents.Count; ++index) {
                     CallEvent ce = this.CallEvents[index];
                     if (ce is SMDRCallEvent) {
                         if (ce.EventTime.ToUniversalTime() >= callEventToMatch.EventTime.ToUniversalTime()) {
