@@ -743,7 +743,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
             m_ConferenceCallsInProgress = new Dictionary<string, CallInfo>();
             m_IDLinker = new Dictionary<string, Guid>();
             m_InformationalCalls = new Dictionary<string, CallInfo>();
-            m_IntervalManager = new MinuteIntervalManager<Guid>(m_FlushIntervalWindowSizeInMinutes);
+            m_IntervalManager = new MinuteIntervalManager<Guid>(m_FlushIntervalSizeInMinutes);
             
             RegistryKey regKey = RegistryKeyEx.OpenSubKey32Bit(Registry.LocalMachine, "SOFTWARE\\jaltaRen Software Inc\\ZENVAFEN\\Common");
             object regVal = regKey == null ? null : regKey.GetValue("LifeCycleFlushLocation");
