@@ -583,8 +583,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallLifeCycle
                         localIDs.Add(id);
                     }
 
-                    // When this is skipped, id still holds the record-time ID, and the check below
-                    // adds that same string a second time.
+                    // When this is skipped, id is cleared, so the check below adds nothing more.
+                    id = null;
                     if (!smdrRecord.IsOutboundCall || smdrRecord.CallingAgent == null)
                     {
                         id = CreateLocalID(smdrRecord.Media.ID, DN, parser.RecordGenerated);
