@@ -73,12 +73,13 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         /// <param name="detail">The data to add</param>
         public void AddDetail(CallEventDetail detail)
         {
-            // The warning says the new value is ignored, yet it is still appended. Both values
-            // remain in Details.
-            CallEventDetail existingDetail = details.FirstOrDefault(x => x.DetailType == detail.DetailType);
+            // When a detail of the same name already exists, the new value is ignored and only
+            // the existing value remains in Details.
+            CallEventDetail existingDetail = details.FirstOrDefault(x => x.DetailName == detail.DetailName);
             if (existingDetail != null)
             {
-                Logger.Log(Level.Warning, loggingToken, "Call event already has {0} value of '{1}'; will ignore new value of '{2}'", detail.DetailType, existingDetail.Value, detail.Value);
+                Logger.Log(Level.Warning, loggingToken, "Call event already has {0} value of '{1}'; will ignore new value of '{2}'", detail.DetailName, existingDetail.Value, detail.Value);
+                return;
             }
 
             details.Add(detail);
