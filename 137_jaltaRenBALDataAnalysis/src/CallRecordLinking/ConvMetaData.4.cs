@@ -96,15 +96,24 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
     public InboxItemState GetOriginalInboxState(Device device, string globalCallId)
     {
+      InboxItemState state = this.GetOriginalInboxStateForId(device, globalCallId);
+      // With no match for the call id, the device's first recorded state is used instead.
+      if (state == InboxItemState.Unknown && this.DevicesByOriginalInbox.ContainsKey(device))
+      {
+        Tuple<InboxItemState, string> local = this.DevicesByOriginalInbox[device].FirstOrDefault<Tuple<InboxItemState, string>>();
+        if (local != null)
+          return local.Item1;
+      }
+      return state;
+    }
+
+    private InboxItemState GetOriginalInboxStateForId(Device device, string globalCallId)
+    {
       if (this.DevicesByOriginalInbox.ContainsKey(device))
       {
         Tuple<InboxItemState, string> tuple = this.DevicesByOriginalInbox[device].FirstOrDefault<Tuple<InboxItemState, string>>((Func<Tuple<InboxItemState, string>, bool>) (f => f.Item2 == globalCallId));
         if (tuple != null)
           return tuple.Item1;
-        // With no match for the call id, the device's first recorded state is used instead.
-        Tuple<InboxItemState, string> local = this.DevicesByOriginalInbox[device].FirstOrDefault<Tuple<InboxItemState, string>>();
-        if (local != null)
-          return local.Item1;
       }
       return InboxItemState.Unknown;
     }
@@ -113,11 +122,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
     {
       // Tries the global id, then the primary, then the secondary, stopping at the first known
       // state.
-      InboxItemState state1 = this.GetOriginalInboxState(device, globalCallId.GlobalCallId);
+      InboxItemState state1 = this.GetOriginalInboxStateForId(device, globalCallId.GlobalCallId);
       if (state1 == InboxItemState.Unknown)
-        state1 = this.GetOriginalInboxState(device, globalCallId.PrimaryGlobalCallId);
+        state1 = this.GetOriginalInboxStateForId(device, globalCallId.PrimaryGlobalCallId);
       if (state1 == InboxItemState.Unknown)
-        state1 = this.GetOriginalInboxState(device, globalCallId.SecondaryGlobalCallId);
+        state1 = this.GetOriginalInboxStateForId(device, globalCallId.SecondaryGlobalCallId);
       return state1;
     }
 
