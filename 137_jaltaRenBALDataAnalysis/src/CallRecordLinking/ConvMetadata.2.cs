@@ -605,9 +605,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         {
             try
             {
-                // endTime is passed as the offer time, so the earliest-kept offer time is the
-                // earliest span end seen for the device.
-                SetTimeOfferedToDevice(device, endTime);
+                // startTime is passed as the offer time, so the earliest-kept offer time is the
+                // earliest span start seen for the device.
+                SetTimeOfferedToDevice(device, startTime);
                 AddDeviceAffected(device);
                 AddDeviceAffected(queue);
 
@@ -626,7 +626,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 // for that queue.
                 if (queue != null)
                 {
-                    SetTimeOfferedToDevice(queue, endTime);
+                    SetTimeOfferedToDevice(queue, startTime);
                     IsACD = true;
 
                     // Queue spans are kept raw, not summed, so that overlapping spans can be
@@ -677,8 +677,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
             if (device != null)
             {
-                holdTime += GetStateDuration(device, AgentStates.Talk);
-                holdTime += GetStateDuration(device, AgentStates.ACDHold);
+                holdTime += GetStateDuration(device, AgentStates.Hold);
                 holdTime += GetStateDuration(device, AgentStates.ACDHold);
             }
 
@@ -736,7 +735,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         }
 
         /// <summary>
-        /// Sums the queue durations of a state, joining spans that begin before the earliest span ends.
+        /// Sums the queue durations of a state, joining spans that begin before the merged group ends.
         /// </summary>
         private int GetQueueStateDuration(Device device, AgentStates state)
         {
@@ -747,7 +746,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 {
                     List<QueueStateDuration> remaining = new List<QueueStateDuration>(QueueStateDurations[device.PKey][(int)state]);
                     // Repeatedly takes the earliest-starting span and merges the spans that start
-                    // before it ends, then adds the length of the group.
+                    // before the group ends, then adds the length of the group.
                     while (remaining.Count > 0)
                     {
                         QueueStateDuration earliest = remaining[0];
@@ -770,11 +769,14 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                             {
                                 remaining.RemoveAt(index);
                             }
-                            else if (remaining[index].mStartTime < earliest.mEndTime)
+                            else if (remaining[index].mStartTime < latest.mEndTime)
                             {
                                 if (remaining[index].mEndTime > latest.mEndTime)
                                 {
                                     latest = remaining[index];
+                                    remaining.RemoveAt(index);
+                                    index = 0;
+                                    continue;
                                 }
                                 remaining.RemoveAt(index);
                             }
