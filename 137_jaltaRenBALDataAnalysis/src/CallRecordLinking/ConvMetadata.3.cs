@@ -208,6 +208,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     CallSegmentInfo callSegment = CallSegmentInfos[device.PKey][i];
                     acdDuration -= callSegment.acdTime;
                     nonAcdDuration -= callSegment.nonAcdTime;
+                    nonAcdOnlyDuration -= callSegment.nonACDOnly;
+                    onlyOutDuration -= callSegment.outOnly;
                     // Both branches give the same value. ttaTotal ends as the timeToAnswer of the
                     // segment at the target index, so writing it back below leaves that value as
                     // it was.
@@ -218,6 +220,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 // reached.
                 if (acdDuration < 0) acdDuration = 0;
                 if (nonAcdDuration < 0) nonAcdDuration = 0;
+                if (nonAcdOnlyDuration < 0) nonAcdOnlyDuration = 0;
+                if (onlyOutDuration < 0) onlyOutDuration = 0;
 
                 if (acdDuration > 0)
                 {
@@ -265,9 +269,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 {
                     CallSegmentInfo callSegment = CallSegmentInfos[device.PKey][indexOfCallSegmentToAppend];
                     callSegment.nonAcdTime += nonAcdDuration;
-                    // nonACDOnly and outOnly are added as whole conversation totals, not as
-                    // remainders, unlike nonAcdTime. Each call that adds non-ACD time adds them
-                    // again in full.
+                    // nonACDOnly and outOnly are added as remainders, like nonAcdTime, so each
+                    // call adds only the part not already held by earlier segments.
                     callSegment.nonACDOnly += nonAcdOnlyDuration;
                     callSegment.outOnly += onlyOutDuration;
                 }
