@@ -52,7 +52,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 				IQPort = targetCall.IQPort;
 
 			// Merge call info - only overwrite existing info if target call info has more knowledge
-			foreach (var entry in targetCall.m_callInfoMap.Where(pair => pair.Value != null || pair.Value.Item1 != string.Empty))
+			foreach (var entry in targetCall.m_callInfoMap.Where(pair => pair.Value != null && pair.Value.Item1 != string.Empty))
 			{
 				// If the source has a valid metadata attribute, then overwrite the target entry
 				// unless the target call is more important, in which case don't overwrite
@@ -375,11 +375,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
 			if (Queue != null && targetCall.Queue != null)
 			{
-				// A differing queue key on the target is kept as the previous queue before this
-				// call's queue is replaced below.
+				// When the target's queue key differs, this call's queue key is kept as the previous
+				// queue before this call's queue is replaced below.
 				if (Queue.PKey != targetCall.Queue.PKey)
 				{
-					PreviousQueuePkey = targetCall.Queue.PKey;
+					PreviousQueuePkey = Queue.PKey;
 				}
 			}
 
@@ -428,7 +428,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
 			// Copy time offered to devices - this may not be needed but is here just in case - targetConvo
 			// will have pointer to target metaData object which might be itself as well?
-			foreach (var kvp in targetCall.mTimeOfferedToDevice)
+			foreach (var kvp in targetCall.mTimeOfferedToDevice.Where(p => !mTimeOfferedToDevice.ContainsKey(p.Key)))
 				mTimeOfferedToDevice[kvp.Key] = kvp.Value;
 
 			// if the target call has a source queue, then overwrite this value with the target call queue
