@@ -815,6 +815,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 }
             }
 
+            if (abandonedCallsData == null)
+            {
+                abandonedCallsData = new AbandonedCallsData();
+            }
+
             if (DequeuedUnansweredQueues != null)
             {
                 foreach (Guid guid in DequeuedUnansweredQueues.Keys)
