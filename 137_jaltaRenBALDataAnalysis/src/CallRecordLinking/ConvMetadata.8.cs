@@ -314,7 +314,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                 }
                                 UpdateCallInfo(c_TO_NAME, ced.Name, true, true);
                             }
-                            else
+                            else if (cedId is not null)
                             {
                                 UpdateCallInfo(c_TO_NAME, cedId.CLID, false, false);
                                 UpdateCallInfo(c_TO_ADDRESS, cedId.Id, false, false);
