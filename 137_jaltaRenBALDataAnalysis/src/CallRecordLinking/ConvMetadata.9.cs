@@ -518,12 +518,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         {
             if (m_callInfoMap.ContainsKey(c_QUEUE_KEY) && m_callInfoMap[c_QUEUE_KEY].Item1 != queuePKey)
             {
-                // The event's own date is used only when its day, month and year each differ from
+                // The event's own date is used unless it is the date of
                 // DateTime.MinValue (1 Jan 0001). Otherwise the tracker's current date is combined
                 // with the event's time of day.
-                if (eventTime.Day != DateTime.MinValue.Day
-                    && eventTime.Month != DateTime.MinValue.Month
-                    && eventTime.Year != DateTime.MinValue.Year)
+                if (eventTime.Date != DateTime.MinValue.Date)
                 {
                     // Sub-second precision is dropped. 10:15:30.750 becomes 10:15:30.
                     TimeOfferedToQueue = new DateTime(eventTime.Year, eventTime.Month, eventTime.Day, eventTime.Hour, eventTime.Minute, eventTime.Second);    
