@@ -53,8 +53,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 EventData = startData;
                 PreviousSegment = previousSegment;
 
-                // The event is stamped with this segment's UniqueId as it stands when this base
-                // constructor runs.
+                // The event is stamped with this segment's UniqueId here, and again whenever
+                // UniqueId is assigned.
                 startData.SegmentId = UniqueId;
 
                 // All three times start at the event time, so a segment that is never updated has
@@ -253,7 +253,22 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
         public ConvMetadata Conversation   { get; set; }
         public CallEventData  EventData     { get; set; }
-        public long           UniqueId      { get; set; }
+        private long mUniqueId;
+        public long           UniqueId
+        {
+            get
+            {
+                return mUniqueId;
+            }
+            set
+            {
+                mUniqueId = value;
+                if (EventData != null)
+                {
+                    EventData.SegmentId = value;
+                }
+            }
+        }
         public string ConvId { get; protected set; }
         public CallType ConvType { get; set; }
 
