@@ -560,6 +560,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                                                     {
                                                                         CollectionUtil.AddUnique(cEvent.AffectedDevices, emp);
                                                                         ConvAgent empagent = emp.ActiveVoiceAgent as ConvAgent;
+                                                                        if (empagent == null)
+                                                                        {
+                                                                            return;
+                                                                        }
                                                                         // add both the native calls to the old call list so that the abandon can ignore the call gid for recall
                                                                         foreach (AgnLineInfo heldLine in empagent.LinesEnumerable)
                                                                         {
