@@ -185,9 +185,11 @@ public partial class ConversationTracker
             cEvent.EventCause == EventCause.Retrieved && cEvent.EventType == EventType.ServiceInitiated)
         {
             // kind of a pseudo-implementation of CCR overlap
+            if (calledDevice == null)
+                calledDevice = redirectionDevice;
             calledDevice.Id = redirectionDevice.Id;
-            // This overwrites fields on the event's own called device object. The code does not
-            // check that the called device is present here.
+            // This overwrites fields on the event's own called device object. When the event has
+            // no called device, the redirection device is used in its place.
             calledDevice.DevicePkey = redirectionDevice.DevicePkey;
             Logger.Log(Level.Trace,
                        "SearchExistingCall - Called device in Event {0} has be replaced with LastRedirectionDevice ID: {1}", cEvent.EventType, calledDevice.Id);
@@ -342,12 +344,12 @@ public partial class ConversationTracker
                         // it is possible the call is redirected back to the original caller. the linked list will link them in that case
                         if (cEvent.IsNative && (DevicesMatch(curCall.DNIS, calledstr) &&
                                                 (!DevicesMatch(curCall.ANI, "anonymous") &&
-                                                string.IsNullOrEmpty(callingDevice.Id))))
+                                                (callingDevice == null || string.IsNullOrEmpty(callingDevice.Id)))))
                         {
                             callfound = true;
                             Logger.Log(Level.Trace,
                                 "Potential Call found for agent [{4}], but not an exact match. ANI [{0}] DNIS [{1}] - Native ANI [{2}] DNIS [{3}]",
-                                curCall.ANI, curCall.DNIS, callingDevice.Id, calledDevice.Id,
+                                curCall.ANI, curCall.DNIS, callingDevice != null ? callingDevice.Id : "NULL", calledDevice.Id,
                                 calledAgent.ID);
                             break;
                         }
@@ -380,7 +382,7 @@ public partial class ConversationTracker
                         {
                             Logger.Log(Level.Trace,
                                 "Potential Call found for agent [{4}] (silent monitoring), but not an exact match. ANI [{0}] DNIS [{1}] - Native ANI [{2}] DNIS [{3}]",
-                                curCall.ANI, curCall.DNIS, callingDevice.Id, calledDevice.Id,
+                                curCall.ANI, curCall.DNIS, callingDevice != null ? callingDevice.Id : "NULL", calledDevice.Id,
                                 calledAgent.ID);
                             callfound = true;
                             break;
