@@ -211,10 +211,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                         }
                         else if (call.IsKilled)
                         {
-                            // Unlike ProcessToFinish, a killed call is not passed to CallFinished
-                            // here. Only the active count is lowered and the lookups keep the
-                            // call.
-                            ActiveCalls--;
+                            // As in ProcessToFinish, a killed call is passed to CallFinished,
+                            // which removes it from the lookups and lowers the active count.
+                            CallFinished(call);
                             Logger.Log(Level.Info, "Call {0} is killed so it will not be credited.", call);
                         }
                         else if (call.IsCleanedUp)
@@ -381,8 +380,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 
         private void AuditExpiredCall(ConcurrentDictionary<string, ConvMetadata> handledList, string callIdOrGlobalCallId, bool forceRemoval, bool pegCalls)
         {
-            // Indexing throws if the id was removed between the filter above and this line.
-            AuditedCallVerification(handledList[callIdOrGlobalCallId]);
+            // An id removed between the filter above and this line is skipped.
+            ConvMetadata auditedCall;
+            if (handledList.TryGetValue(callIdOrGlobalCallId, out auditedCall))
+                AuditedCallVerification(auditedCall);
 
             // Possiby still in process of being finished and it may be pegged, so remove from this weak list when noticed.
             ConvMetadata call;
@@ -651,13 +652,17 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 {
                     var conferenceIdsVsCallIds = call.ConferenceIdsByDeviceIds;
 
-                    // Only the first call id seen for a device key is stored. Later call ids for
-                    // the same device are not added to its set.
+                    // The first call id seen for a device key creates its set. Later call ids for
+                    // the same device are added to that set.
                     if (!conferenceIdsVsCallIds.ContainsKey(cEvent.PrimaryDeviceId.DevicePkey.ToString()))
                     {
                         HashSet<string> callIdsList = new HashSet<string>();
                         callIdsList.Add(callID);
                         conferenceIdsVsCallIds.Add(cEvent.PrimaryDeviceId.DevicePkey.ToString(), callIdsList);
+                    }
+                    else
+                    {
+                        conferenceIdsVsCallIds[cEvent.PrimaryDeviceId.DevicePkey.ToString()].Add(callID);
                     }
                 }
             }
