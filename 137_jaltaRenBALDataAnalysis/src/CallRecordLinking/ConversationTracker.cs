@@ -623,7 +623,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
             if (!CollectionUtil.IsNullOrEmpty(info.IQPort) && details.ContainsKey("CallbackTimeReceived"))
             {
                 //check if it's HPiq
-                Extn extn = this.DeviceMgr.GetExtn(mediaSrv.ID, info.IQPort);
+                Extn extn = mediaSrv != null ? this.DeviceMgr.GetExtn(mediaSrv.ID, info.IQPort) : null;
                 if (extn != null && extn.ExtensionType == ExtensionType.IQCallback)
                 {
                     info.IsHPiQ = true;
@@ -814,11 +814,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                 // Records without an ACD time are stamped with CurrentTime. The dumped text still
                 // formats the raw ACDTime.
                 DateTime time = (record.ACDTime == DateTime.MinValue) ? this.CurrentTime : record.ACDTime;
-                string evtString = string.Format("--{0}{1:HHmmss}{2,-7}{3,-7}G{4,-6}{5,-1}{6,-40}{7}", 'a',
+                string evtString = string.Format("--{0}{1:HHmmss}{2,-7}{3,-7}G{4,-6}{5,-24}{6,-40}{7}", 'a',
                                                                                            record.ACDTime,
                                                                                            record.Extn.ID,
                                                                                            record.Agent != null ? record.Agent.ID : string.Empty,
-                                                                                           record.Parser.GlobalCallID,
+                                                                                           record.Parser.CallID,
                                                                                            string.Empty,
                                                                                            globalCallID,
                                                                                            record.Parser.CallInfo);
