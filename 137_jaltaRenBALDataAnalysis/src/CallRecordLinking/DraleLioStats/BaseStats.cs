@@ -77,9 +77,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
                 // so this test detects "not found".
                 if (keyvaluePair.Value != null)
                 { 
-                    // Takes the first value in the DN's inner dictionary, which may belong to a
-                    // different call ID than the one searched for.
-                    mDeviceFacts = keyvaluePair.Value.Values.ElementAt<DeviceFacts>(0);
+                    // Takes the value for the searched call ID from the DN's inner dictionary.
+                    mDeviceFacts = keyvaluePair.Value[callid];
                 }
             }
             catch (Exception exception)
