@@ -97,14 +97,14 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
         public int Picked { get; protected set; }
 
         /// <summary>
-        /// Key used to merge facts: device ID followed by call ID with no separator, so device
-        /// "2001" with call "15" gives "200115", as does device "20011" with call "5".
+        /// Key used to merge facts: length of the device ID, then device ID and call ID, so device
+        /// "2001" with call "15" gives "4:200115" and device "20011" with call "5" gives "5:200115".
         /// </summary>
         private String MergeCallID
         {
             get
             {
-                return string.Format("{0}{1}", DeviceID, mCallID);
+                return string.Format("{0}:{1}{2}", (DeviceID ?? string.Empty).Length, DeviceID, mCallID);
             }
         }
 
