@@ -734,7 +734,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                     // opened unless an internal caller is doing the retrieving.
                     if (isCallerNumberInEstablishedState(dralelioEvt))
                     {
-                        HoldDuration += (int)(dralelioEvt.EventTime - mHoldTime).TotalSeconds;
+                        if (mHoldTime != DateTime.MinValue)
+                            HoldDuration += (int)(dralelioEvt.EventTime - mHoldTime).TotalSeconds;
                         mHoldTime = DateTime.MinValue;
                     }
                     else if (IsInternalCustomerHolding(dralelioEvt))
@@ -817,7 +818,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         break;
                 }
 
-                if (IsHoldCompensationDone)
+                if (IsHoldCompensationDone && mHoldTime != DateTime.MinValue)
                 {
                     // The duration is truncated to whole seconds and mHoldTime is reset, so each
                     // hold is added only once.
