@@ -318,8 +318,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
         #region processors
         public override void DispatchDraleLioEvent(IDralelioRawReportingEvent dralelioEvt)
         {
-            // Each fact instance handles at most one event. Once an event has gone through without
-            // an exception, every later call returns here without doing anything.
+            // Each fact instance handles an event at most once. Once an event has gone through
+            // without an exception, later calls return here until MitaiCallStats clears the flag
+            // (ResetDispatchFlag) after that event.
             if (mHasBeenDispatched) return;
 
             try
@@ -444,7 +445,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
         public void ProcessCallAnsweredEvent(IDralelioRawReportingEvent dralelioEvt)
         {
             //dumping the delta time into all incomplete ring all calls.
-            if (dralelioEvt.GroupMember != DeviceID)
+            if (!string.IsNullOrEmpty(dralelioEvt.GroupMember) && dralelioEvt.GroupMember != DeviceID)
             {
                 // The answer came from another group member. A ring-all leg still marked ACD is
                 // re-booked as ring-all ringing, and this leg is closed.
@@ -2028,16 +2029,16 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
             {
                 if (ACDCount == 1 && ACDHoldCount >= 1)
                 {
-                    ACDHoldDuration += (int)(dralelioEvt.EventTime - mHoldStartTime).TotalSeconds;
+                    ACDHoldDuration += (int)(dralelioEvt.EventTime - holdStartTime).TotalSeconds;
                 }
                 else 
                     if (this.NonACDCount == 1 && NonACDHoldCount >= 1)
                 {
-                    NonACDHoldDuration += (int)(dralelioEvt.EventTime - mHoldStartTime).TotalSeconds;
+                    NonACDHoldDuration += (int)(dralelioEvt.EventTime - holdStartTime).TotalSeconds;
                 }
                 if (OutHoldCount != 0)
                 {
-                    OutHoldDuration += (int)(dralelioEvt.EventTime - mHoldStartTime).TotalSeconds;
+                    OutHoldDuration += (int)(dralelioEvt.EventTime - holdStartTime).TotalSeconds;
                 }
             }
 
@@ -2210,7 +2211,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                 if(ACDCount == 1)
                 {
                     ACDDuration = (int)(dralelioEvt.EventTime - mEstablishedTime).TotalSeconds;
-                    if (!mIsHeld)
+                    if (!mIsHeld && mHoldStartTime != DateTime.MinValue)
                     {
                         ACDHoldDuration += (int)(dralelioEvt.EventTime - mHoldStartTime).TotalSeconds;
                     }
@@ -2218,7 +2219,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                 else
                 {
                     NonACDDuration = (int)(dralelioEvt.EventTime - mEstablishedTime).TotalSeconds;
-                    if (!mIsHeld)
+                    if (!mIsHeld && mHoldStartTime != DateTime.MinValue)
                     {
                         NonACDHoldDuration += (int)(dralelioEvt.EventTime - mHoldStartTime).TotalSeconds;
                     }
