@@ -102,8 +102,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
         /// <param name="dralelioEvt"></param>
         public void UpdateDnisToInternalDigitsDialed(DeviceMgr deviceMgr, DralelioRawReportingEvent dralelioEvt)
         {
-            // Internally originated calls keep their current DNIS untouched.
-            if (this.CallOriginatedInternal)
+            // Calls not originated internally keep their current DNIS untouched.
+            if (!this.CallOriginatedInternal)
             {
                 return;
             }
