@@ -304,7 +304,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         this.AnswerCount = 0;
                         this.RequeueCount++;
                         this.mRequeueTime += this.TimeToAbandon;
-                        this.TimeToAbandon = this.TimeToAbandon;
+                        this.TimeToAbandon = this.mRequeueTime;
                         this.AbandonCount = 0;
                     }
                 }
