@@ -188,7 +188,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         }
                     case jaltaRen.CallControl.Events.EventType.Path_Waiting:
                         {
-                            qFact = CreateRingGroupFact(dralelioEvt, dralelioEvt.MonitoredDN);
+                            qFact = GetQueueFacts(dralelioEvt.MonitoredDN, dralelioEvt.GlobalCallID);
+                            if (qFact == null)
+                            {
+                                qFact = CreateRingGroupFact(dralelioEvt, dralelioEvt.MonitoredDN);
+                            }
                             if (qFact != null)
                             {
                                 qFact.DispatchDraleLioEvent(dralelioEvt);
@@ -395,16 +399,12 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                 // "7" give the key "G1_7".
                 string newCallID = $"{dralelioEvt.GlobalCallID}_{dralelioEvt.CallID}";
 
-                if (DeviceFacts[dralelioEvt.MonitoredDN].ContainsKey(oldCallID))
+                if (DeviceFacts[dralelioEvt.MonitoredDN].ContainsKey(oldCallID) && !DeviceFacts[dralelioEvt.MonitoredDN].ContainsKey(newCallID))
                 {
+                    // The old key is kept when the composite key is already taken, so the
+                    // existing fact stays in this device's dictionary.
                     DeviceFacts[dralelioEvt.MonitoredDN].Remove(oldCallID);
-                    // The old key is removed even when the composite key is already taken. In that
-                    // case the existing fact is dropped from this device's dictionary rather than
-                    // kept under two keys.
-                    if (!DeviceFacts[dralelioEvt.MonitoredDN].ContainsKey(newCallID))
-                    {
-                        DeviceFacts[dralelioEvt.MonitoredDN].Add(newCallID, existing);
-                    }
+                    DeviceFacts[dralelioEvt.MonitoredDN].Add(newCallID, existing);
                 }
             }
             catch (Exception e)
@@ -938,7 +938,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
 					// A queue fact that is still keyed by the primary call ID is moved to the
 					// current GlobalCallID. This is the same re-key pattern used throughout:
 					// remove the old key, then add the same object under the new key.
-					if (qFactsCollection.ContainsKey(dralelioEvt.PrimaryCallID))
+					if (qFactsCollection.ContainsKey(dralelioEvt.PrimaryCallID) && (dralelioEvt.PrimaryCallID == GlobalCallID || !qFactsCollection.ContainsKey(GlobalCallID)))
 					{
 						qFact = qFactsCollection[dralelioEvt.PrimaryCallID];
 						qFactsCollection.Remove(dralelioEvt.PrimaryCallID);
@@ -1740,11 +1740,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         string queueDn = ((MiTAIDeviceFacts)dFact).GetQueueDN();
                         qFact = GetQueueFacts(queueDn, dralelioEvt.GlobalCallID);
 
-                        if (qFact == null)
+                        if (qFact == null && this.QueueFacts.ContainsKey(queueDn))
                         {
-                            // The indexer throws when the queue DN has no dictionary. The catch in
-                            // ProcessCallEvent then logs the exception and skips the rest of this
-                            // event.
+                            // Only a queue DN that already has a dictionary is searched for a
+                            // fact under the primary call ID.
                             qFactsCollection = this.QueueFacts[queueDn];
                             if (qFactsCollection.ContainsKey(dralelioEvt.PrimaryCallID))
                             {
@@ -3939,8 +3938,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                 else if (DeviceFacts.ContainsKey(dralelioEvt.MonitoredDN) && QueueFacts.Count > 0)
                 {
                     string queueDN = string.Empty;
-                    // The loop does not stop on a match. The last queue DN checked decides the
-                    // result, which may be null.
+                    // The loop stops at the first queue DN that holds a match.
                     foreach (var item in QueueFacts)
                     {
                         if (item.Value.ContainsKey(dralelioEvt.GlobalCallID))
@@ -3958,6 +3956,11 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MiTAIFacts
                         else
                         {
                             qFact = item.Value.FirstOrDefault(x => (x.Value as MiTAIQueueFacts).CallID == dralelioEvt.CallID).Value;
+                        }
+
+                        if (qFact != null)
+                        {
+                            break;
                         }
                     }
                 }   
