@@ -40,6 +40,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
                         // not move the answered time.
                         if (AnsweredTimeStamp == DateTime.MinValue)
                             AnsweredTimeStamp = dralelioEvt.EventTime;
+                        // An answer ends any hold that is still open, such as time in queue.
+                        if (IsHolding())
+                            RemoveHold(dralelioEvt);
                         break;
                     // Time in queue counts as hold for the caller, the same as an explicit hold.
                     case CallControl.Events.EventType.EV_INQUEUE:
