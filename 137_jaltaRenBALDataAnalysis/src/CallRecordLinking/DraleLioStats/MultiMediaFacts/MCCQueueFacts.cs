@@ -57,10 +57,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
                             //If the acdagentnumber is null the use the group number, the acd number is going to come from
                             //coded call activity reports.
                             string agentGroup = dralelioEvt.AcdAgentGroupNumber != null ? dralelioEvt.AcdAgentGroupNumber : dralelioEvt.GroupNumber;
-                            string routingNodeId = dralelioEvt.GroupNumber;
+                            string routingNodeId = dralelioEvt.GroupNumber ?? string.Empty;
                             // GroupNumber picks the routing slot from 1 to 4. Each slot keeps its
                             // first offer time, except unknown nodes, which overwrite slot 1 every
-                            // time. A null GroupNumber throws here and is only logged.
+                            // time. A null GroupNumber is treated as an unknown node.
                             if(routingNodeId.Equals("1"))
                             {
                                 AgentGroup1 = agentGroup;
@@ -171,7 +171,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
                         {
                             AbandonCount = 1;
 
-                            TimeToAbandon = (int)(dralelioEvt.EventTime - mPathRequestTime).TotalSeconds;                            
+                            if (mPathRequestTime != DateTime.MinValue)
+                                TimeToAbandon = (int)(dralelioEvt.EventTime - mPathRequestTime).TotalSeconds;                            
                         }
 
                         break;
