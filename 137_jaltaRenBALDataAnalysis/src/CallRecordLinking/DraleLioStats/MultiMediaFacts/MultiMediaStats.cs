@@ -237,7 +237,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
                                 if (deviceFact == null)
                                 {
                                     deviceFact = new MCCDeviceFacts(dralelioEvt, this.InteractionFacts.InteractionID, qFact != null ? qFact.QueueInteractionKey : Guid.Empty, qFact != null ? qFact.QueueID : string.Empty);
-                                    DeviceCallEvents.Add(globalCallID, deviceFact);
+                                    this.DeviceFacts[dralelioEvt.MonitoredDN][globalCallID] = deviceFact;
                                 }
                             }
 
@@ -312,12 +312,16 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
                         {
                             if (!this.QueueFacts.ContainsKey(dralelioEvt.MonitoredDN))
                             {
-                                qFact = new MCCQueueFacts(dralelioEvt, this.InteractionFacts.InteractionID);
-                                QueueCallEvents.Add(globalCallID, qFact);
                                 this.QueueFacts.Add(dralelioEvt.MonitoredDN, QueueCallEvents);
+                            }
 
-                                // Only a queue created by this event is marked as chat. A queue DN
-                                // already in the map keeps its existing flag.
+                            if (!this.QueueFacts[dralelioEvt.MonitoredDN].ContainsKey(globalCallID))
+                            {
+                                qFact = new MCCQueueFacts(dralelioEvt, this.InteractionFacts.InteractionID);
+                                this.QueueFacts[dralelioEvt.MonitoredDN].Add(globalCallID, qFact);
+
+                                // Only a queue fact created by this event is marked as chat. A
+                                // queue fact already in the map keeps its existing flag.
                                 if (DetermineQueueType(dralelioEvt.MonitoredDN, dralelioEvt.NodeID) == QueueType.Chat)
                                 {
                                     (qFact as MCCQueueFacts).IsChatQueue = true;
@@ -505,8 +509,15 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats.MultiMediaFa
                     // The new target-device fact inherits the caller's queue key and ID.
                     // TryFindQueueFact can later link it back to the queue that routed the call.
                     transferToDeviceFact = new MCCDeviceFacts(dralelioEvt.CalledNumber, dralelioEvt, this.InteractionFacts.InteractionID, qFact != null ? qFact.QueueInteractionKey : Guid.Empty, qFact != null ? qFact.QueueID : string.Empty);
-                    deviceEvents.Add(globalCallID, transferToDeviceFact);
-                    this.DeviceFacts.Add(dralelioEvt.CalledNumber, deviceEvents);
+                    if (this.DeviceFacts.ContainsKey(dralelioEvt.CalledNumber))
+                    {
+                        this.DeviceFacts[dralelioEvt.CalledNumber][globalCallID] = transferToDeviceFact;
+                    }
+                    else
+                    {
+                        deviceEvents.Add(globalCallID, transferToDeviceFact);
+                        this.DeviceFacts.Add(dralelioEvt.CalledNumber, deviceEvents);
+                    }
                 }
 
                 transferToDeviceFact.DispatchDraleLioEvent(dralelioEvt);
