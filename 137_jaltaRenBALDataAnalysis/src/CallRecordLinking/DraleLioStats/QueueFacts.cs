@@ -160,7 +160,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking.DraleLioStats
                 && dralelioEvt.Cause != EventCause.POST_ANS_REDIRECT)
             {
                 AbandonCount = 1;
-                TimeToAbandon = (int)(dralelioEvt.EventTime - mPathRequestTime).TotalSeconds;
+                if (mPathRequestTime != DateTime.MinValue)
+                {
+                    TimeToAbandon = (int)(dralelioEvt.EventTime - mPathRequestTime).TotalSeconds;
+                }
                 // Null is used here, while the requeue handler uses an empty string. Consumers of
                 // AnsweringAgentGroup may see either value.
                 AnsweringAgentGroup = null;
