@@ -64,7 +64,10 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		{
 			this.m_callReceivedEvents = new List<CallReceivedEvent>();
 			this.m_CallInfoAlreadyUpdatedByAgentCallReceivedEvent = false;
-			this.LastEventTime = this.Tracker.CurrentTime;
+			if (this.Tracker != null)
+			{
+				this.LastEventTime = this.Tracker.CurrentTime;
+			}
 			int endCallSeconds = 15;
 			if (int.TryParse(ConfigurationManager.AppSettings["MitaiLinkerMaxTimeInSecsToRecycleAfterCallCleared"], out endCallSeconds))
 			{
@@ -1102,7 +1105,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 							CallEventData callEventData = enumerator2.Current;
 							// A redirect whose exit device got a CallDeliveredEvent at the same
 							// event time was delivered, not dropped, so the call stays open.
-							if (callEventData.BaseEvent.EventType == EventType.CallDeliveredEvent && ((CallDeliveredEvent)callEventData.BaseEvent).CalledDevice.Dn == pathCallRedirected.AcdPathExitDevice.Dn && callEventData.BaseEvent.EventTime.Equals(baseEvent.EventTime))
+							if (callEventData.BaseEvent.EventType == EventType.CallDeliveredEvent && ((CallDeliveredEvent)callEventData.BaseEvent).CalledDevice != null && pathCallRedirected.AcdPathExitDevice != null && ((CallDeliveredEvent)callEventData.BaseEvent).CalledDevice.Dn == pathCallRedirected.AcdPathExitDevice.Dn && callEventData.BaseEvent.EventTime.Equals(baseEvent.EventTime))
 							{
 								return;
 							}
@@ -1149,9 +1152,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 		{
 			if (this.Events.Count == 0 && this.HasValidIQPort && call.Events.Count > 0 && !this.IsValidIQPort(call.IQPort))
 			{
-				// The other call's last event must be MiTAICallEventData; any other type gives
-				// null and a NullReferenceException here.
-				BaseEvent baseEvent = (call.Events[call.Events.Count - 1] as MiTAICallEventData).BaseEvent;
+				// When the other call's last event is not MiTAICallEventData, baseEvent is null and
+				// no match is made here.
+				BaseEvent baseEvent = (call.Events[call.Events.Count - 1] is MiTAICallEventData) ? call.Events[call.Events.Count - 1].BaseEvent : null;
 				if (baseEvent != null && baseEvent.EventType == EventType.QueuedEvent && ((PathRequestEvent)baseEvent).AcdCallerDevice != null && ((PathRequestEvent)baseEvent).AcdCallerDevice.Dn == this.IQPort)
 				{
 					return true;
@@ -1167,8 +1170,12 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 			{
 				return false;
 			}
-			BaseEvent baseEvent2 = (this.Events[this.Events.Count - 1] as MiTAICallEventData).BaseEvent;
-			BaseEvent baseEvent3 = (call.Events[call.Events.Count - 1] as MiTAICallEventData).BaseEvent;
+			BaseEvent baseEvent2 = (this.Events[this.Events.Count - 1] is MiTAICallEventData) ? this.Events[this.Events.Count - 1].BaseEvent : null;
+			BaseEvent baseEvent3 = (call.Events[call.Events.Count - 1] is MiTAICallEventData) ? call.Events[call.Events.Count - 1].BaseEvent : null;
+			if (baseEvent2 == null || baseEvent3 == null)
+			{
+				return false;
+			}
 			if (baseEvent2.EventType == EventType.CallReceivedEvent && baseEvent3.EventType == EventType.PathCallDelivered)
 			{
 				CallReceivedEvent callReceivedEvent = baseEvent2 as CallReceivedEvent;
@@ -1584,7 +1591,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
 								else if (callEventData2.BaseEvent is CallReceivedEvent)
 								{
 									CallReceivedEvent callReceivedEvent2 = callEventData2.BaseEvent as CallReceivedEvent;
-									if (callReceivedEvent2.EventCause == CallReceivedCause.SingleStepConferenceInitiated && callReceivedEvent2.DN == text && callReceivedEvent.DN == callReceivedEvent2.OriginalDestinationDevice.Dn)
+									if (callReceivedEvent2.EventCause == CallReceivedCause.SingleStepConferenceInitiated && callReceivedEvent2.DN == text && callReceivedEvent2.OriginalDestinationDevice != null && callReceivedEvent.DN == callReceivedEvent2.OriginalDestinationDevice.Dn)
 									{
 										return true;
 									}
