@@ -232,9 +232,8 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                     break;
 
                 case CallEventDataType.Picked:
-                    // RawDevice is never null at this point, so this reads Queue without a guard;
-                    // a pick with no queue throws.
-                    if (startData.RawDevice != null)
+                    // The queue fills the destination only when the record carries one.
+                    if (startData.MccRecord.Queue != null)
                     {
                         this.ToId = startData.MccRecord.Queue.PKey;
                         this.ToName = startData.MccRecord.Queue.Name;
