@@ -391,7 +391,7 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
                                 }
                             }
 
-                            if (isAcdForPartition)
+                            if (isAcdForPartition && calledDeviceId != null)
                             {
                                 // tie to the terminal consult call partition
                                 ToId = calledDeviceId.DevicePkey;
@@ -470,9 +470,9 @@ namespace jaltaRen.BAL.DataAnalysis.CallRecordLinking
         {
             bool bShouldUpdateConvEnd = true;
             // Once the work timer is complete and the end still matches the previous segment,
-            // later different times do not move the conversation end; this requires a previous
-            // segment.
-            if (SegmentDisposition == Disposition.Worktimer && WTIsMarkedComplete && ConvEndTime.Equals(PreviousSegment.ConvEndTime) && !ConvEndTime.Equals(data.EventTime))
+            // later different times do not move the conversation end; without a previous
+            // segment the end always moves.
+            if (SegmentDisposition == Disposition.Worktimer && WTIsMarkedComplete && PreviousSegment != null && ConvEndTime.Equals(PreviousSegment.ConvEndTime) && !ConvEndTime.Equals(data.EventTime))
             {
                 bShouldUpdateConvEnd = false;
             }
