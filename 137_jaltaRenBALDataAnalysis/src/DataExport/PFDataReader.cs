@@ -164,7 +164,7 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
       {
         // Dates must match "MM/dd/yyyy HH:mm:ss" exactly. An empty value leaves the column unset
         // rather than storing a default.
-        row[x] = DateTime.ParseExact(value, "MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+        row[x] = DateTime.ParseExact(value, "MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
       }
     }
 
@@ -180,7 +180,7 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
 
       double d;
       // The current culture is tried first; the separator guessing below only runs if that fails.
-      if (Double.TryParse(value, out d))
+      if (Double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.CurrentCulture, out d))
       {
         row[x] = d;
         return;
@@ -276,6 +276,7 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
 
     public void Close()
     {
+      if (m_File == null) return;
       m_File.Close();
       m_File.Dispose();
       m_File = null;
@@ -335,9 +336,9 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
       for (int iColumnIndex = 0; iColumnIndex < iCount + 1; ++iColumnIndex)
       {
         iSplitterIndex = sTempString.IndexOf(Splitter);
-        if ((iSplitterIndex != -1) && (iSplitterIndex != 0))
+        if (iSplitterIndex != -1)
         {
-          arrMultipleColumns[iColumnIndex] = sTempString.Substring(0, iSplitterIndex);
+          arrMultipleColumns[iColumnIndex] = (iSplitterIndex != 0) ? sTempString.Substring(0, iSplitterIndex) : null;
           sTempString = sTempString.Substring(iSplitterIndex + Splitter.Length);
         }
         if ((iSplitterIndex == -1) && (sTempString.Length > 0))
@@ -426,7 +427,7 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
               {
                 if (!String.IsNullOrEmpty(val))
                 {
-                  m_current[ColumnName] = DateTime.ParseExact(val, "MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                  m_current[ColumnName] = DateTime.ParseExact(val, "MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                 }
               }
               else if (m_current.Table.Columns[ColumnName].DataType == typeof(int))
@@ -438,7 +439,7 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
                 if (String.IsNullOrEmpty(val)) { m_current[ColumnName] = 0; continue; }
 
                 double d;
-                if (Double.TryParse(val, out d))
+                if (Double.TryParse(val, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.CurrentCulture, out d))
                 {
                   m_current[ColumnName] = d;
                   continue;
@@ -476,7 +477,7 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
               }
               else
               {
-                m_current[ColumnName] = val;
+                m_current[ColumnName] = val.Replace(TAG_COMMA, ",");
               }
             }
             else
@@ -512,7 +513,7 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
         catch (Exception e)
         {
           throw new Exception(String.Format("Problem processing column {0} with value {1} in table {2} \n The data line is as follows: {3} \n Original exception message : {4} ",  
-            ColumnName.ToString(), val.ToString(), m_current.Table.TableName, data.ToString(),e.Message));
+            ColumnName.ToString(), val.ToString(), m_current.Table.TableName, data.ToString(),e.Message), e);
         }
         return true;
       }
@@ -602,7 +603,7 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
 
     public Type GetFieldType(int i)
     {
-      return m_current[i].GetType();
+      return m_Table.Columns[i].DataType;
     }
 
     public float GetFloat(int i)
@@ -652,13 +653,13 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
     }
 
     /// <summary>
-    /// Assumes values has room for every column, and reports values.Length even when the array is
-    /// longer than the row.
+    /// Copies as many values as fit in the array and reports how many were copied.
     /// </summary>
     public int GetValues(object[] values)
     {
-      m_current.ItemArray.CopyTo(values, 0);
-      return values.Length;
+      int count = System.Math.Min(values.Length, m_FieldCount);
+      Array.Copy(m_current.ItemArray, values, count);
+      return count;
     }
 
     public bool IsDBNull(int i)
