@@ -266,8 +266,8 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
         public static String ConvertDate(DateTime time)
 		{
 			// Fixed month-first, 24-hour format, for example 03/04/2024 13:05:09.
-			// DateTime.ToString still uses the current culture's date separator.
-			return time.ToString("MM/dd/yyyy HH:mm:ss");
+			// The invariant culture keeps the slash separator whatever the current culture.
+			return time.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
 		}
 
 		public static bool DeleteStats(DateTime start, DateTime end, StatStream stream)
@@ -457,6 +457,10 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
                                         if (Global.SummarizeOpenMediaData && IsOpenMediaPkey(medias[j]) != Guid.Empty)
                                         {
                                             CommandWrapper.ExecuteNonQuery(transaction, "proc_OpenMedia_DeleteDataFromAgentTraceEventsForTimeRange", start, end, medias[j]);
+                                        }
+                                        if (Global.SummarizeSmsData && IsSmsPkey(medias[j]) != Guid.Empty)
+                                        {
+                                            CommandWrapper.ExecuteNonQuery(transaction, "proc_Sms_DeleteDataFromAgentTraceEventsForTimeRange", start, end, medias[j]);
                                         }
                                     }
                                 }
@@ -690,67 +694,67 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
                                     Logger.Log(Level.Trace, $"DeleteStats: Life Cycle iteration is {i}");
                                     try
                                     {
-                                        lifeCycleTransaction = conn.BeginTransaction();
+                                        lifeCycleTransaction = lifeCycleConn.BeginTransaction();
                                         if (medias != null)
                                         {
                                             for (int j = 0; j < medias.Count; j++)
                                             {
                                                 if (Global.SummarizeVoiceData)
                                                 {
-                                                    CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_Voice_DeleteDataFromLifeCycleTraceForTimeRange", start, end, medias[j]);
-                                                    CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_Voice_DeleteDataFromLifeCycleNoteForTimeRange", start, end, medias[j]);
+                                                    CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_Voice_DeleteDataFromLifeCycleTraceForTimeRange", start, end, medias[j]);
+                                                    CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_Voice_DeleteDataFromLifeCycleNoteForTimeRange", start, end, medias[j]);
                                                 }
                                                 if (Global.SummarizeEmailData)
                                                 {
-                                                    CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_Email_DeleteDataFromLifeCycleTraceForTimeRange", start, end, medias[j]);
-                                                    CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_Email_DeleteDataFromLifeCycleNoteForTimeRange", start, end, medias[j]);
+                                                    CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_Email_DeleteDataFromLifeCycleTraceForTimeRange", start, end, medias[j]);
+                                                    CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_Email_DeleteDataFromLifeCycleNoteForTimeRange", start, end, medias[j]);
                                                 }
                                                 if (Global.SummarizeOpenMediaData)
                                                 {
-                                                    CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_OpenMedia_DeleteDataFromLifeCycleTraceForTimeRange", start, end, medias[j]);
-                                                    CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_OpenMedia_DeleteDataFromLifeCycleNoteForTimeRange", start, end, medias[j]);
+                                                    CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_OpenMedia_DeleteDataFromLifeCycleTraceForTimeRange", start, end, medias[j]);
+                                                    CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_OpenMedia_DeleteDataFromLifeCycleNoteForTimeRange", start, end, medias[j]);
                                                 }
                                                 if (Global.SummarizeChatData)
                                                 {
-                                                    CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_Chat_DeleteDataFromLifeCycleTraceForTimeRange", start, end, medias[j]);
-                                                    CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_Chat_DeleteDataFromLifeCycleNoteForTimeRange", start, end, medias[j]);
+                                                    CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_Chat_DeleteDataFromLifeCycleTraceForTimeRange", start, end, medias[j]);
+                                                    CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_Chat_DeleteDataFromLifeCycleNoteForTimeRange", start, end, medias[j]);
                                                 }
                                                 if (Global.SummarizeSmsData)
                                                 {
-                                                    CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_Sms_DeleteDataFromLifeCycleTraceForTimeRange", start, end, medias[j]);
-                                                    CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_Sms_DeleteDataFromLifeCycleNoteForTimeRange", start, end, medias[j]);
+                                                    CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_Sms_DeleteDataFromLifeCycleTraceForTimeRange", start, end, medias[j]);
+                                                    CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_Sms_DeleteDataFromLifeCycleNoteForTimeRange", start, end, medias[j]);
                                                 }
-                                                CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_DeleteDataFromLifeCycleCallRecordingForTimeRange", start, end, medias[j]);
+                                                CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_DeleteDataFromLifeCycleCallRecordingForTimeRange", start, end, medias[j]);
                                             }
                                         }
                                         else
                                         {
                                             if (Global.SummarizeVoiceData)
                                             {
-                                                CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_Voice_DeleteDataFromLifeCycleTraceForTimeRange", start, end, null);
-                                                CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_Voice_DeleteDataFromLifeCycleNoteForTimeRange", start, end, null);
+                                                CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_Voice_DeleteDataFromLifeCycleTraceForTimeRange", start, end, null);
+                                                CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_Voice_DeleteDataFromLifeCycleNoteForTimeRange", start, end, null);
                                             }
                                             if (Global.SummarizeEmailData)
                                             {
-                                                CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_Email_DeleteDataFromLifeCycleTraceForTimeRange", start, end, null);
-                                                CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_Email_DeleteDataFromLifeCycleNoteForTimeRange", start, end, null);
+                                                CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_Email_DeleteDataFromLifeCycleTraceForTimeRange", start, end, null);
+                                                CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_Email_DeleteDataFromLifeCycleNoteForTimeRange", start, end, null);
                                             }
                                             if (Global.SummarizeChatData)
                                             {
-                                                CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_Chat_DeleteDataFromLifeCycleTraceForTimeRange", start, end, null);
-                                                CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_Chat_DeleteDataFromLifeCycleNoteForTimeRange", start, end, null);
+                                                CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_Chat_DeleteDataFromLifeCycleTraceForTimeRange", start, end, null);
+                                                CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_Chat_DeleteDataFromLifeCycleNoteForTimeRange", start, end, null);
                                             }
                                             if (Global.SummarizeOpenMediaData)
                                             {
-                                                CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_OpenMedia_DeleteDataFromLifeCycleTraceForTimeRange", start, end, null);
-                                                CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_OpenMedia_DeleteDataFromLifeCycleNoteForTimeRange", start, end, null);
+                                                CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_OpenMedia_DeleteDataFromLifeCycleTraceForTimeRange", start, end, null);
+                                                CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_OpenMedia_DeleteDataFromLifeCycleNoteForTimeRange", start, end, null);
                                             }
                                             if (Global.SummarizeSmsData)
                                             {
-                                                CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_Sms_DeleteDataFromLifeCycleTraceForTimeRange", start, end, null);
-                                                CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_Sms_DeleteDataFromLifeCycleNoteForTimeRange", start, end, null);
+                                                CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_Sms_DeleteDataFromLifeCycleTraceForTimeRange", start, end, null);
+                                                CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_Sms_DeleteDataFromLifeCycleNoteForTimeRange", start, end, null);
                                             }
-                                            CommandWrapper.ExecuteNonQuery(lifeCycleConn, "proc_DeleteDataFromLifeCycleCallRecordingForTimeRange", start, end, null);
+                                            CommandWrapper.ExecuteNonQuery(lifeCycleTransaction, "proc_DeleteDataFromLifeCycleCallRecordingForTimeRange", start, end, null);
                                         }
 
                                         lifeCycleTransaction.Commit();
@@ -1098,7 +1102,7 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
 
 				if (smdrRecord.IsOutboundCall && 
 					smdrRecord.Parser.IsANIValid && 
-					smdrRecord.Parser.IsCalledPartyTrunk && smdrRecord.CalledTrunk.IsIntraSwitch &&
+					smdrRecord.Parser.IsCalledPartyTrunk && smdrRecord.CalledTrunk != null && smdrRecord.CalledTrunk.IsIntraSwitch &&
 					!string.IsNullOrEmpty(outPhoneNumber) &&
 					minLengthOfNationalPhoneNumber > 0 &&
 					outPhoneNumber.Length >= minLengthOfNationalPhoneNumber)
@@ -1243,7 +1247,7 @@ namespace jaltaRen.BAL.DataAnalysis.DataExport
 			int adjustedDurationInSeconds = durationInSeconds;
 			if (StatisticGlobal.Settings.RoundCallDurationUpToWholeMinutes &&
 				smdrRecord != null && smdrRecord.IsAnsweredOutboundCall && smdrRecord.Parser.IsCalledPartyTrunk && 
-				!smdrRecord.CalledTrunk.IsIntraSwitch)
+				smdrRecord.CalledTrunk != null && !smdrRecord.CalledTrunk.IsIntraSwitch)
 			{
 				var remainder = adjustedDurationInSeconds % 60;
 				if (remainder > 0)
